@@ -1,0 +1,7 @@
+internal interface IIndexMapper
+{
+	/// <summary>
+	/// This maps one int index to another; range handling is left to implementations.
+	/// </summary>
+	int MapIndex(int index);
+}

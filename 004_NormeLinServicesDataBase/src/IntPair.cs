@@ -1,0 +1,8 @@
+/// <summary>
+/// A plain pair of integers. As a struct it is copied by value on assignment.
+/// </summary>
+internal struct IntPair
+{
+    public int First;
+    public int Second;
+}

@@ -1,0 +1,30 @@
+using GarteVia.Core.Messaging;
+using ZalneBex.Default.Entities.Common.MaterialCode;
+
+namespace NormeLin.Services.DataBase.MaterialCodes;
+
+public interface IDbMaterialCodeService : IDbIdDomainService<MaterialCodeEntity, MaterialCodeLink>
+{
+    /// <summary>
+    /// A null companyId returns material codes for all companies.
+    /// </summary>
+    public Task<Result<IReadOnlyList<MaterialCodeLink>>> GetAll(int? companyId = null, CancellationToken cancellationToken = default);
+
+    public Task<Result<IReadOnlyList<MaterialCodeEntity>>> GetByCompanyId(int id, CancellationToken cancellationToken = default);
+
+    /// <summary>
+    /// The result is keyed by id. Entities are untracked unless tracked is true, which is needed
+    /// for any later update.
+    /// </summary>
+    public Task<IReadOnlyDictionary<int, MaterialCodeEntity>> GetIndexedByIds(IEnumerable<int> ids, CancellationToken cancellationToken = default, bool tracked = false);
+
+    /// <summary>
+    /// Returns codes attached to the given material ids, keyed by code id. It can be restricted to
+    /// a company.
+    /// </summary>
+    public Task<IReadOnlyDictionary<int, MaterialCodeEntity>> GetIndexedForMaterials(IEnumerable<int> ids, int? companyId = null, CancellationToken cancellationToken = default);
+
+    public Task<Result<IReadOnlyList<MaterialCodeLink>>> Add(IEnumerable<MaterialCodeLink> materialCodeList, CancellationToken cancellationToken = default);
+    public Task<Result<IReadOnlyList<MaterialCodeLink>>> Update(IEnumerable<MaterialCodeLink> materialCodeList, CancellationToken cancellationToken = default);
+
+}

@@ -1,0 +1,16 @@
+using FluentValidation;
+using GarteVia.Core.SqlData.Extensions.Data;
+using NormeLin.Storages;
+
+namespace NormeLin.Services.DataBase.Storages;
+
+public class StorageSharedValidator : AbstractValidator<IStorageShared>
+{
+    public StorageSharedValidator()
+    {
+        RuleFor(o => o.Name).SetNameRules();
+        // Zero is accepted; only negative lengths fail.
+        RuleFor(o => o.MaxLength).NotNull().GreaterThanOrEqualTo(0).WithMessage(nameof(Data.Storages.Storage.MaxLength) + " cannot be negative. The calling method: " + nameof(StorageResults.ForStorageThreshold));
+        RuleFor(o => o.CompanyId).SetIdRules();
+    }
+}

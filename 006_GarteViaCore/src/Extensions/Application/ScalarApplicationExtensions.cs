@@ -1,0 +1,24 @@
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
+using NLog;
+using Scalar.AspNetCore;
+namespace GarteVia.Core.Extensions.Application;
+public static class ScalarApplicationExtensions {
+	public static WebApplication MapScalar(this WebApplication app) {
+		var log = LogManager.GetCurrentClassLogger();
+		$"Starting scalar documentation on `{@"/scalar/v1"}`...\nLocalhost: `http://localhost{app.Configuration[@"ASPNETCORE_URLS"]}/scalar/v1`".LogTrace();
+		app.MapScalarApiReference(@"/scalar/v1", options => {
+			var backend = app.Services.GetServices<IBackend>().ToList().Find(b => b.Args.IsGateway);
+			options
+				.WithPreferredScheme(@"Bearer")
+				.AddHttpAuthentication(@"Bearer", bearer => {
+					bearer.Token = backend.JwtToken ?? string.Empty;
+				})
+				.AddApiKeyAuthentication(@"ApiKey", apiKey => {
+					apiKey.Value = backend.Args.ApiKey ?? string.Empty;
+				});
+		});
+		return app;
+	}
+}

@@ -1,0 +1,11 @@
+using NLog;
+using NLog.Config;
+using NLog.Targets;
+using NLog.Targets.Wrappers;
+
+namespace GarteVia.Core.Loggers;
+
+internal class LogHelper {
+    
+
+}

@@ -1,0 +1,14 @@
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.Extensions.Logging;
+using System.Security.Claims;
+using GarteVia.Core.Authentication;
+
+namespace GarteVia.Core.Policies
+{
+    public sealed class UserRequirement : IAuthorizationRequirement
+    {
+        public UserRequirement()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using DevComponents.DotNetBar;
+
+namespace VelviLor.Assist
+{
+    public partial class LicensingAssistWizard : OfficeForm
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+
+using QuavoRio.Api.Filtering;
+
+
+namespace QuavoRio.Api.Filtering.Categories.PartFilterExpressions
+{
+  /*!
+   *  \brief
+   *  Represents a class to create a collection of expressions to case on position number.
+   */
+  [Serializable]
+  public class TPositionNumber : TStringFilterExpression, IPositionNumber
+  {
+    /// <summary>
+    /// Passes null explicitly, so a default instance has a null Obj until a subclass assigns it.
+    /// </summary>
+    public TPositionNumber ()
+      : base(null)
+    {
+    }
+    /*!
+     *  \brief
+     *  Construct an object and case on position number to compare and aggregates within an expression.
+     *  \par
+     */
+    public TPositionNumber ( Object obj ) : base ( obj )
+    {
+    }
+  }
+}

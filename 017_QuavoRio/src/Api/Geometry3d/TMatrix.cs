@@ -1,0 +1,45 @@
+using System;
+
+namespace QuavoRio.Api.Geometry3d
+{
+	/// <summary>
+	/// Defines a geometrical 3D matrix.
+	/// pakkaa Tekla.Structures.Geometry3d.Matrix
+	/// </summary>
+	[Serializable]
+	public class TMatrix : IMatrix
+	{
+		protected object obj;
+
+		/// <summary>
+		/// Defailt implementation of IMatrix
+		/// </summary>
+		public TMatrix()
+		{
+			obj = null;
+		}
+
+		/// <summary>
+		/// The source matrix is ignored, so no values are copied and Obj stays null.
+		/// </summary>
+		public TMatrix(IMatrix m)
+		{
+			obj = null;
+		}
+
+		public TMatrix(object obj)
+		{
+			// All matrix content stays in the wrapped object because this type holds no elements
+			// of its own.
+			this.obj = obj;
+		}
+
+		/// <summary>
+		/// Gets the wrapped object
+		/// </summary>
+		public object Obj
+		{
+			get { return this.obj; }
+		}
+	}
+}

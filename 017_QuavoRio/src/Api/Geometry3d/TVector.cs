@@ -1,0 +1,45 @@
+using System;
+
+namespace QuavoRio.Api.Geometry3d
+{
+	/// <summary>
+	/// Defines a geometrical 3D vector
+	/// pakkaa Tekla.Structures.Geometry3d.Vector
+	/// </summary>
+	[Serializable]
+	public class TVector : TPoint, IVector
+	{
+		/// <summary>
+		/// Default implementation of IVector
+		/// </summary>
+		public TVector()
+		{
+			// The base TPoint constructor has already set obj to null, so this assignment repeats
+			// it.
+			obj = null;
+		}
+
+		public TVector(IPoint Point)
+		{
+			obj = null;
+		}
+
+		/// <summary>
+		/// The coordinates are ignored and the vector is zero length, so normalising it would
+		/// divide by zero.
+		/// </summary>
+		public TVector(double X, double Y, double Z)
+		{
+			obj = null;
+		}
+
+		/// <summary>
+		/// This writes obj directly rather than passing it to the TPoint object constructor, which
+		/// leads to the same stored value.
+		/// </summary>
+		public TVector(object obj)
+		{
+			this.obj = obj;
+		}
+	}
+}

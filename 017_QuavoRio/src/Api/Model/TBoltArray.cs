@@ -1,0 +1,20 @@
+using System;
+
+namespace QuavoRio.Api.Model
+{
+    /// <summary>
+    /// Adds no members to TBoltGroup and only passes the object along to the base.
+    /// </summary>
+    [Serializable]
+    public class TBoltArray : TBoltGroup, IBoltArray
+    {
+        public TBoltArray()
+        {
+        }
+
+        public TBoltArray(object obj)
+            : base(obj)
+        {
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using QuavoRio.Api;
+using QuavoRio.Api.Geometry3d;
+using QuavoRio.Api.Model;
+
+namespace  QuavoRio.Api.Model
+{
+    /// <summary>
+    /// Abstract contour. The object constructor sets obj itself rather than calling the base
+    /// constructor.
+    /// </summary>
+    [System.SerializableAttribute]
+    public abstract class TContour : TBaseClass, IContour
+    {
+
+        public TContour()
+        {
+        }
+
+        public TContour(object obj)
+        {
+            this.obj = obj;
+        }
+
+        public abstract void AddContourPoint(IContourPoint Point);
+
+        /// <summary>Value of the property is IContourPoint.</summary>
+        public abstract System.Collections.ArrayList ContourPoints { get; set; }
+
+        /// <summary>
+        /// FACE_FRONT is 0 and FACE_BACK is 1.
+        /// </summary>
+        public enum FaceEnum
+        {
+            FACE_FRONT,
+            FACE_BACK
+        }
+    }
+}

@@ -1,0 +1,53 @@
+namespace QuavoRio.Api.Model;
+
+
+
+/// <summary>
+/// Represents a numbering series for an object"/>
+/// </summary>
+[Serializable]
+public class TNumberingSeries: INumberingSeries
+    {
+    protected object obj;
+    private string _Prefix;
+    private int _StartNumber;
+
+	public object Obj
+	{ 
+        get => this.obj;
+    }
+
+	public virtual string Prefix
+	{ 
+		set => _Prefix=value;
+        get => _Prefix;
+    }
+
+	public virtual int StartNumber
+	{ 
+		set => _StartNumber=value;
+        get => _StartNumber;
+    }
+
+ // Constructors 
+
+public TNumberingSeries()
+        {
+       this.obj=null;
+        }
+
+/// <summary>
+/// The Number argument and the StartNumber property have different names; keep this in mind when
+/// storing the value.
+/// </summary>
+public TNumberingSeries(string Prefix, int Number)
+        {
+       // Prefix and Number are ignored: Prefix stays null and StartNumber stays 0.
+       this.obj=null;
+        }
+
+public TNumberingSeries(object obj)
+        {
+       this.obj=obj;
+        }
+}

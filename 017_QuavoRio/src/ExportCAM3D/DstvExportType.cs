@@ -1,0 +1,17 @@
+namespace QuavoRio.ExportCAM3D
+{
+    /// <summary>
+    /// Type d'export DSTV
+    /// </summary>
+    public enum DstvExportType
+    {
+        /// <summary>
+        /// Export de toutes les pièces
+        /// </summary>
+        AllParts,
+        /// <summary>
+        /// Export des pièces en erreur
+        /// </summary>
+        PartsWIthErrors
+    }
+}

@@ -1,0 +1,17 @@
+namespace QuavoRio.ExportCAM3D
+{
+    /// <summary>
+    /// Type d'export
+    /// </summary>
+    public enum ExportType
+    {
+        /// <summary>
+        /// Export du modèle
+        /// </summary>
+        ModelExport,
+        /// <summary>
+        /// Export des données de bases
+        /// </summary>
+        BaseDataExport
+    }
+}

@@ -1,0 +1,17 @@
+namespace QuavoRio.ExportCAM3D
+{
+    /// <summary>
+    /// Type d'export de fichier
+    /// </summary>
+    public enum FileExportType
+    {
+        /// <summary>
+        /// Un export de modèle génère un seul fichier pour tout le projet
+        /// </summary>
+        OneFilePerProject,
+        /// <summary>
+        /// Un export de modèle génère un fichier par plan
+        /// </summary>
+        OnFilePerDwg
+    }
+}

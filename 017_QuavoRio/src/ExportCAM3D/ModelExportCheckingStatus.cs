@@ -1,0 +1,33 @@
+namespace QuavoRio.ExportCAM3D
+{
+    /// <summary>
+    /// Status de résultat pour la vérification du modèle
+    /// </summary>
+    public enum ModelExportCheckingStatus
+    {
+        /// <summary>
+        /// Nom du modèle correct
+        /// </summary>
+        Valid,
+        /// <summary>
+        /// Nom du modèle non valide
+        /// </summary>
+        InvalidModelName,
+        /// <summary>
+        /// Mauvaise version du progrmme de modelage à l'ouverture du modèle
+        /// </summary>
+        IncorrectProgramVersion,
+        /// <summary>
+        /// Numérotation du modèle non mise à jour
+        /// </summary>
+        NumberingNotUpToDate,
+        /// <summary>
+        /// Aucun assemblage dans la sélection
+        /// </summary>
+        EmptySelection,
+        /// <summary>
+        /// Le modèle ne contient aucun assemblage ou pièce
+        /// </summary>
+        EmptyModel
+    }
+}

@@ -1,0 +1,14 @@
+namespace QuavoRio.TeklaLink
+{
+    /// <summary>
+    /// Kind of element that a link refers to.
+    /// </summary>
+    enum ElementType
+    {
+        Unknown,
+        Part,
+        Assembly,
+        Drawing,
+        Project
+    }
+}

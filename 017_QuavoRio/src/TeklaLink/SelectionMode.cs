@@ -1,0 +1,13 @@
+namespace QuavoRio.TeklaLink
+{
+    /// <summary>
+    /// Ways to identify the elements to select.
+    /// </summary>
+    internal enum SelectionMode
+    {
+        Unknown,
+        ByName,
+        ById,
+        ByGuid
+    }
+}

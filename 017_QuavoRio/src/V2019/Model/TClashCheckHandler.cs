@@ -1,0 +1,32 @@
+using System;
+
+namespace QuavoRio.V2019.Model
+{
+    /// <summary>
+    /// Unlike the property wrappers, these calls have no null check. A missing or
+    /// non-ClashCheckHandler object throws.
+    /// </summary>
+    [System.SerializableAttribute]
+    public class TClashCheckHandler : QuavoRio.Api.Model.TClashCheckHandler
+    {
+        public TClashCheckHandler(object obj)
+            : base(obj)
+        {
+        }
+
+        public override bool RunClashCheck()
+        {
+            // Returns the library's own result for the request unchanged.
+            var isRun = ((global::Tekla.Structures.Model.ClashCheckHandler)obj).RunClashCheck();
+
+            return isRun;
+        }
+
+        public override bool StopClashCheck()
+        {
+            var isStop = ((global::Tekla.Structures.Model.ClashCheckHandler)obj).StopClashCheck();
+
+            return isStop;
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using QuavoRio.Api.Geometry3d;
+using Tekla.Structures.Geometry3d;
+
+namespace QuavoRio.V2020.Geometry3d
+{
+    /// <summary>
+    /// Wraps a Tekla LineSegment. Only the point accessors guard against a null obj.
+    /// </summary>
+    [System.Serializable]
+    public class TLineSegment : Api.Geometry3d.TLineSegment
+    {
+        public override Api.Geometry3d.IPoint Point1
+        {
+            get
+            {
+                if (obj == null) return null;
+                // Wraps the endpoint in the API-level TPoint, not the V2020 TPoint.
+                return new Api.Geometry3d.TPoint(((LineSegment)obj).Point1);
+            }
+            set
+            {
+                if (obj == null) return;
+                ((LineSegment)obj).Point1 = (Point)value.Obj;
+            }
+        }
+
+        public override Api.Geometry3d.IPoint Point2
+        {
+            get
+            {
+                if (obj == null) return null;
+                return new Api.Geometry3d.TPoint(((LineSegment)obj).Point2);
+            }
+            set
+            {
+                if (obj == null) return;
+                ((LineSegment)obj).Point2 = (Point)value.Obj;
+            }
+        }
+
+        public TLineSegment() : base()
+        {
+            obj = new LineSegment();
+        }
+
+        public TLineSegment(Api.Geometry3d.IPoint Point1, Api.Geometry3d.IPoint Point2) : base()
+        {
+            // Both endpoints are passed to Tekla as given.
+            obj = new LineSegment((global::Tekla.Structures.Geometry3d.Point)Point1.Obj, (global::Tekla.Structures.Geometry3d.Point)Point2.Obj);
+        }
+
+        public TLineSegment(object obj) : base(obj)
+        {
+        }
+
+        public override bool Equals(object o)
+        {
+            // The comparison is delegated with the raw argument, so passing another TLineSegment
+            // wrapper compares it against the Tekla object, not against its wrapped segment.
+            return ((LineSegment)obj).Equals(o);
+        }
+
+        public override IVector GetDirectionVector()
+        {
+            return new TVector(((LineSegment)obj).GetDirectionVector());
+        }
+
+        public override int GetHashCode()
+        {
+            // Hashing follows the Tekla segment so that it stays consistent with Equals.
+            return ((LineSegment)obj).GetHashCode();
+        }
+
+        public override double Length()
+        {
+            return ((LineSegment)obj).Length();
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using QuavoRio.Api;
+using QuavoRio.Api.Boost;
+using QuavoRio.Api.Geometry3d;
+using QuavoRio.Api.Model;
+using System;
+using System.Linq;
+
+namespace QuavoRio.V2022.Model
+{
+    /// <summary>
+    /// Wraps a Tekla Fitting. The parameterless constructor leaves obj unset, unlike the other
+    /// adapters, so Plane reads null and writes are dropped until an object is supplied.
+    /// </summary>
+    [System.Serializable]
+    public class TFitting : TBoolean , IFitting
+    {
+        public virtual QuavoRio.Api.Model.IPlane Plane
+        {
+            get { return (this.obj == null ? null : new TPlane(((global::Tekla.Structures.Model.Fitting)this.obj).Plane)); }
+            set { if (this.obj != null) ((global::Tekla.Structures.Model.Fitting)this.obj).Plane = (global::Tekla.Structures.Model.Plane)value.Obj; }
+        }
+        public TFitting() : base()
+        {
+        }
+        public TFitting(object obj) : base(obj)
+        {
+        }
+        /// <summary>
+        /// These methods cast obj without a null check, so they throw on a wrapper made with the
+        /// parameterless constructor.
+        /// </summary>
+        public override System.Boolean Delete()
+        {
+            return ((global::Tekla.Structures.Model.Fitting)this.obj).Delete();
+        }
+        public override System.Boolean Insert()
+        {
+            return ((global::Tekla.Structures.Model.Fitting)this.obj).Insert();
+        }
+        public override System.Boolean Modify()
+        {
+            return ((global::Tekla.Structures.Model.Fitting)this.obj).Modify();
+        }
+        public override System.Boolean Select()
+        {
+            return ((global::Tekla.Structures.Model.Fitting)this.obj).Select();
+        }
+    }
+}

@@ -1,0 +1,112 @@
+using QuavoRio.Api.Filtering;
+using QuavoRio.Api.Geometry3d;
+using QuavoRio.Api.Model;
+using System;
+
+namespace QuavoRio.V2026.Model
+{
+  /// <summary>
+  /// Wraps a release ModelObjectSelector held in obj, returning every result as a version-neutral
+  /// enumerator.
+  /// </summary>
+  [Serializable]
+  public class TModelObjectSelector : QuavoRio.Api.Model.TModelObjectSelector
+  {
+    public TModelObjectSelector(object obj)
+      : base(obj)
+    {
+    }
+
+    public override IModelObjectEnumerator GetAllObjects()
+    {
+      return (IModelObjectEnumerator) new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector) this.obj).GetAllObjects());
+    }
+
+    /// <summary>
+    /// Enum values cross between the neutral and release enums by name, not by number, so a member
+    /// missing on the release side makes Enum.Parse throw.
+    /// </summary>
+    public override IModelObjectEnumerator GetAllObjectsWithType(QuavoRio.Api.Model.TModelObject.ModelObjectEnum Enum)
+    {
+      return (IModelObjectEnumerator) new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector) this.obj).GetAllObjectsWithType((global::Tekla.Structures.Model.ModelObject.ModelObjectEnum) System.Enum.Parse(typeof (global::Tekla.Structures.Model.ModelObject.ModelObjectEnum), System.Enum.GetName(typeof (global::Tekla.Structures.Model.ModelObject.ModelObjectEnum), (object) Enum))));
+    }
+
+    /// <summary>
+    /// Maps each neutral type to the release-bound wrapper type of the same short name, found by
+    /// name in the release assembly. Types that cannot be resolved are silently dropped.
+    /// </summary>
+    public override IModelObjectEnumerator GetAllObjectsWithType(Type[] TypeFilter)
+    {
+      System.Collections.Generic.List<Type> typeList = new System.Collections.Generic.List<Type>();
+      string name = string.Empty;
+      string str2 = string.Empty;
+      try
+      {
+        // The release assembly's full name qualifies every lookup, so Type.GetType resolves
+        // against that assembly only.
+        string fullName = typeof (global::Tekla.Structures.Model.ModelObjectSelector).Assembly.FullName;
+        int index = 0;
+        while (index < TypeFilter.Length)
+        {
+          Type type = TypeFilter[index];
+          string str1 = "QuavoRio.V2026.Model";
+          name = type.Name;
+          // Only types under the neutral namespace have a leading "T" stripped and a sub-namespace
+          // taken. Other types keep their plain name and no sub-namespace.
+          if (type.FullName.Contains("QuavoRio"))
+          {
+            if (name.Substring(0, 1) == "T")
+              name = name.Substring(1, name.Length - 1);
+            // For example, QuavoRio.Api.Model.TBeam gives the name "Beam" and str2
+            // ".Api.Model". The candidate type is then built from that sub-namespace and the
+            // stripped name.
+            str2 = type.FullName;
+            str2 = str2.Replace("QuavoRio", string.Empty);
+            str2 = str2.Replace("." + type.Name, string.Empty);
+          }
+          // str2 is not reset between iterations, so a type without the neutral prefix reuses the
+          // previous entry's sub-namespace.
+          Type type2 = string.IsNullOrEmpty(str2) ? System.Type.GetType(str1 + "." + name + ", " + fullName) : System.Type.GetType(str1 + "." + str2 + "." + name + ", " + fullName);
+          if (type2 != (Type) null)
+            typeList.Add(type2);
+          ++index;
+        }
+      }
+      catch
+      {
+      }
+      // Any exception ends the mapping early, and the call goes ahead with whatever types were
+      // collected so far, which may be none.
+      return (IModelObjectEnumerator) new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector) this.obj).GetAllObjectsWithType(typeList.ToArray()));
+    }
+
+    public override IModelObjectEnumerator GetEnumerator()
+    {
+      return (IModelObjectEnumerator) new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector) this.obj).GetEnumerator());
+    }
+
+    public override IModelObjectEnumerator GetFilteredObjectsWithType(QuavoRio.Api.Model.TModelObject.ModelObjectEnum Enum, string FilterName)
+    {
+      return (IModelObjectEnumerator) new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector) this.obj).GetFilteredObjectsWithType((global::Tekla.Structures.Model.ModelObject.ModelObjectEnum) System.Enum.Parse(typeof (global::Tekla.Structures.Model.ModelObject.ModelObjectEnum), System.Enum.GetName(typeof (global::Tekla.Structures.Model.ModelObject.ModelObjectEnum), (object) Enum)), FilterName));
+    }
+
+    /// <summary>
+    /// Each corner is cast through ContourPoint, so the wrapped point objects must be contour
+    /// points or the cast throws.
+    /// </summary>
+    public override IModelObjectEnumerator GetObjectsByBoundingBox(IPoint MinPoint, IPoint MaxPoint)
+    {
+      return (IModelObjectEnumerator) new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector) this.obj).GetObjectsByBoundingBox((global::Tekla.Structures.Geometry3d.Point) (global::Tekla.Structures.Model.ContourPoint) MinPoint.Obj, (global::Tekla.Structures.Geometry3d.Point) (global::Tekla.Structures.Model.ContourPoint) MaxPoint.Obj));
+    }
+
+    public override IModelObjectEnumerator GetObjectsByFilter(IFilterExpression FilterExpression)
+    {
+      return (IModelObjectEnumerator) new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector) this.obj).GetObjectsByFilter((global::Tekla.Structures.Filtering.FilterExpression) FilterExpression.Obj));
+    }
+
+    public override IModelObjectEnumerator GetObjectsByFilterName(string FilterName)
+    {
+      return (IModelObjectEnumerator) new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector) this.obj).GetObjectsByFilterName(FilterName));
+    }
+  }
+}

@@ -1,0 +1,44 @@
+using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
+using Jalvavel.Solrozo.Base.Ini;
+using Jalvavel.Solrozo.Base.Interfaces;
+using Jalvavel.Solrozo.Base.Model;
+using Jalvavel.Solrozo.Base.UserControls;
+using ValvoNia.Base;
+using ValvoNia.ExtendCreator;
+using ValvoNia.Single;
+using ValvoNia.UI.MaterialColorSchemes;
+using ValvoNia.UI.TabControl;
+using NormeLinTemplate;
+using Jalvavel.Drawing;
+using Jalvavel.Extend;
+using Jalvavel.Mark;
+using Jalvavel.Pattern;
+using Jalvavel.Rectangle;
+using Jalvavel.scq.AGI;
+using Jalvavel.Security;
+using Constants = NormeLinTemplate.Constants;
+using BlockReference = Jalvavel.scq.AGI.BlockReference;
+using Curve = Jalvavel.Curve.Curve;
+using Line = Jalvavel.Curve.Line;
+using Point = Jalvavel.Point.Point;
+
+namespace Jalvavel.Solrozo.Base.Applications
+{
+    abstract partial class AgiApplication : ActcutBaseApplication, IAgiApplication
+    {
+        /// <summary>
+        /// Raised when an optimization of an AGI file finishes; null when nobody subscribed, so
+        /// raise it through a null check.
+        /// </summary>
+        public event AgiFileEventHandler OptimizeCompleted;
+        /// <summary>
+        /// Raised before toolpath search starts, letting listeners act on the file first.
+        /// </summary>
+        public event AgiFileEventHandler BeforePathFinder;
+        /// <summary>
+        /// Raised after toolpath search completes.
+        /// </summary>
+        public event AgiFileEventHandler PathFinderCompleted;
+    }
+}

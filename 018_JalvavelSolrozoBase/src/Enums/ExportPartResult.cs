@@ -1,0 +1,43 @@
+using System;
+using ValvoNia.Base.Attributes;
+
+namespace Jalvavel.Solrozo.Base.Enums
+{
+    /// <summary>
+    /// Résultat de l'export de la fiche
+    /// </summary>
+    [Serializable]
+    public enum ExportPartResult 
+    {
+        /// <summary>
+        /// Tole creee
+        /// </summary>
+        [TradKeyWord("CREE")]
+        Created,
+
+        /// <summary>
+        /// Tole modifiee
+        /// </summary>
+        [TradKeyWord("MODIFIE")]
+        Updated,
+
+        /// <summary>
+        /// Tole ignoree par ce que deja existante
+        /// </summary>
+        [TradKeyWord("IGNORE")]
+        Ignored,
+
+        /// <summary>
+        /// Erreur lors de la creation ou la mise a jour de la tole.
+        /// <para>Exception catchee</para>
+        /// </summary>
+        [TradKeyWord("ENERREUR")]
+        Failed,
+
+        /// <summary>
+        /// Impossible de trouver la tole
+        /// </summary>
+        [TradKeyWord("PIECE_NON_TROUVEE")]
+        NotFound
+    }
+}

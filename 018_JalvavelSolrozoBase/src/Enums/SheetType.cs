@@ -1,0 +1,12 @@
+using System.Xml.Serialization;
+using ValvoNia.Base.Helpers;
+using ValvoNia.Base.Constants.GlobalConstantsNS;
+using ValvoNia.Base.Enums;
+
+namespace Jalvavel.Solrozo.Base.Enums
+{
+    public enum SheetType
+    {
+        Offcut=2
+    };
+}

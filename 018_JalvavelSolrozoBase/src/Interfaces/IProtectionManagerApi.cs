@@ -1,0 +1,12 @@
+using ValvoNia.Base.Interfaces.Protections;
+using ValvoNia.Base.Protections;
+using System;
+using Jalvavel.Solrozo.Base.Model;
+
+namespace Jalvavel.Solrozo.Base.Interfaces
+{
+    public interface IProtectionManagerApi : IActcutBaseApplication, IDisposable
+    {
+        SolrozoLicenceInfosList GetSolrozoLicenceInfos();
+    }
+}

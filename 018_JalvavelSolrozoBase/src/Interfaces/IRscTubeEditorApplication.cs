@@ -1,0 +1,11 @@
+using System;
+using ValvoNia.Base.Enums;
+
+
+namespace Jalvavel.Solrozo.Base.Interfaces
+{
+    public interface IRscTubeEditorApplication : IActcutBaseApplication, IDisposable
+    {
+        Model.GenericTechnoParamsList GetTechnoParametersList();
+    }
+}

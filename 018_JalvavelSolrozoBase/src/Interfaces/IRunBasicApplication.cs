@@ -1,0 +1,9 @@
+using Jalvavel.Solrozo.Base.Model;
+
+namespace Jalvavel.Solrozo.Base.Interfaces
+{
+    public interface IRunBasicApplication : IActcutBaseApplication
+    {
+
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using ValvoNia.Base.Export;
+using ValvoNia.Base.Helpers;
+using ValvoNia.Batch;
+using ValvoNia.Base.Enums;
+using System.IO.Ports;
+using Jalvavel.Solrozo.Base.Model;
+using System.Windows.Forms;
+using ValvoNia.Base;
+using ValvoNia.GraphicalOptimizer;
+using System.Drawing.Design;
+using ValvoNia.Cad.Attributes;
+using ValvoNia.Cad;
+using ValvoNia.Bolt.Model.Mases;
+using ValvoNia.Bolt.Model;
+using ValvoNia.Base.Attributes;
+using ValvoNia.Loader;
+using ValvoNia.Base.Plot;
+using ValvoNia.Geometry;
+using ValvoNia.Single.Wizards;
+using ValvoNia.Bolt.Operation;
+using ValvoNia.Highlight;
+using ValvoNia.Cad.Model;
+using ValvoNia.Commands;
+using ValvoNia.Math;
+using ValvoNia.Math.SpEvaluator;
+using ValvoNia.Single.Wizards.Model;
+using ValvoNia.Bolt.Attributes;
+using ValvoNia.Base.Bom;
+using ValvoNia.Base.GenericCode;
+using ValvoNia.Bolt.GenericCode;
+using ValvoNia.Single;
+namespace Jalvavel.Solrozo.Base.Model
+{
+    [Serializable]
+    public class GenericToolList : List<GenericTool>
+    {
+        public List<GenericTool> GetDrillings()
+        {
+            // Drilling tools are recognised only by this main code, not by tool type.
+            return FindAll(match => match.MainCode == 10151);
+        }
+
+        public List<GenericTool> Find(ToolType toolType, double Diametre, ToolProperty properties, bool disabled)
+        {
+            if (this.Count > 0)
+            {
+                return FindAll(delegate(GenericTool tool)
+                {
+                    // Diameters match within 0.1 either side, not inclusive: for 8.0 requested,
+                    // 7.95 and 8.09 match, 7.9 and 8.1 do not.
+                    var result = Math.Abs(tool.Diameter - Diametre) < 0.1;
+                    // Properties must be equal as a whole value, so a tool with extra flags set
+                    // does not match.
+                    if (tool.Disabled == disabled && tool.Properties == properties && ((tool.Type == toolType) && result))
+                        return true;
+                    return false;
+                });
+            }
+            // An empty list yields null rather than an empty list, so callers must check for null
+            // before iterating; a non-empty list with no matches yields an empty list instead.
+            return null;
+        }
+    }
+}

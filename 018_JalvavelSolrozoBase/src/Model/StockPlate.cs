@@ -1,0 +1,167 @@
+namespace Jalvavel.Solrozo.Base.Model
+{
+    using ValvoNia.Base.Enums;
+    using System;
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// Stock sheet with its size, edge margins, quantities, material and traceability data,
+    /// compared by format reference or by physical description.
+    /// </summary>
+    [Serializable, DebuggerDisplay("Id={this.Id}, Type={this.StockType}, Qty={this.Quantity}, UsedQty={this.UsedQuantity}, Priority={this.Priority}, L={this.Length}, W={this.Width}, GT={this.GapTop}, GB={this.GapBottom}, GR={this.GapRight}, GL={this.GapLeft}")]
+    public class StockPlate : IEquatable<StockPlate>
+    {
+        public int Id { get; set; }
+
+        public int ProfileId { get; set; }
+
+        public int MaterialId { get; set; }
+
+        public string MaterialName { get; set; }
+
+        public double Length { get; set; }
+
+        public double Width { get; set; }
+
+        public int Quantity { get; set; }
+
+        public int UsedQuantity { get; set; }
+
+        public int TotalUsedQuantity { get; set; }
+
+        public double GapTop { get; set; }
+
+        public double GapBottom { get; set; }
+
+        public double GapRight { get; set; }
+
+        public double GapLeft { get; set; }
+
+        public double GapOffcut { get; set; }
+
+        public ValvoNia.Base.Enums.StockType StockType { get; set; }
+
+        public string StorageLocation { get; set; }
+
+        public string Warehouse { get; set; }
+
+        public string Casting { get; set; }
+
+        public string CastingProduction { get; set; }
+
+        public string Comment1 { get; set; }
+
+        public string Comment2 { get; set; }
+
+        public string Comment3 { get; set; }
+
+        public string FileName { get; set; }
+
+        public string MaterialCode { get; set; }
+
+        public double Thickness { get; set; }
+
+        public bool IsBizLength { get; set; }
+
+        public string TreatmentName { get; set; }
+
+        public string FinishName { get; set; }
+
+        public string Commande { get; set; }
+
+        public int? Priority { get; set; }
+
+        public string FormatReference { get; set; }
+
+        public string CertificateNumber { get; set; }
+
+        public string HeatNumber { get; set; }
+
+        public string ControlNumber { get; set; }
+
+        public string RollingNumber { get; set; }
+
+        public string Supplier { get; set; }
+
+        public string CertificateNumberProd { get; set; }
+
+        public string HeatNumberProd { get; set; }
+
+        public string ControlNumberProd { get; set; }
+
+        public string RollingNumberProd { get; set; }
+
+        public string SupplierProd { get; set; }
+
+        /// <summary>
+        /// New sheets start as intermediate rectangular stock unless the caller sets another type.
+        /// </summary>
+        public StockPlate()
+        {
+            this.StockType = ValvoNia.Base.Enums.StockType.IntermediateRectangular;
+        }
+
+        public override string ToString()
+        {
+            return string.Format("L:{0}, H:{1}, Qty:{2}, QtyUsed:{3}, Id:{4}", new object[] { this.Length, this.Width, this.Quantity, this.UsedQuantity, this.Id });
+        }
+
+        /// <summary>
+        /// Delegates to the == operator so both equality paths share one rule set.
+        /// </summary>
+        public bool Equals(StockPlate other)
+        {
+            return (this == other);
+        }
+
+        public override bool Equals(object other)
+        {
+            // Any non-StockPlate argument, including null, gives false.
+            return ((other is StockPlate) && (this == ((StockPlate)other)));
+        }
+
+        public override int GetHashCode()
+        {
+            return (((this.StockType.GetHashCode() ^ this.ProfileId.GetHashCode()) ^ this.MaterialId.GetHashCode()) ^ this.Length.GetHashCode()) ^ this.Width.GetHashCode();
+        }
+
+        /// <summary>
+        /// Two nulls are equal; one null and one non-null never are.
+        /// </summary>
+        public static bool operator ==(StockPlate left, StockPlate right)
+        {
+            if (((object)left == null) && ((object)right == null))
+            {
+                return true;
+            }
+            if (((object)left != null) && ((object)right != null))
+            {
+                // A shared non-empty format reference decides equality alone, even when type,
+                // thickness, material or size differ. An empty or null reference on either side
+                // falls through to the field comparison.
+                if ((!string.IsNullOrEmpty(left.FormatReference) && !string.IsNullOrEmpty(right.FormatReference)) && (left.FormatReference == right.FormatReference))
+                {
+                    return true;
+                }
+                // Doubles are compared exactly, so 1000.0 and 1000.0001 differ. Width and length
+                // are not swapped, so a 2000 x 1000 sheet does not equal a 1000 x 2000 one.
+                // MaterialCode is compared with ordinal string equality, and two null codes match.
+                if ((((left.StockType == right.StockType) && (left.Thickness == right.Thickness)) && ((left.MaterialCode == right.MaterialCode) && (left.Width == right.Width))) && (left.Length == right.Length))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Always the exact negation of ==.
+        /// </summary>
+        public static bool operator !=(StockPlate left, StockPlate right)
+        {
+            return !(left == right);
+        }
+
+    }
+}

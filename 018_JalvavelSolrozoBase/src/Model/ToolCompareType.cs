@@ -1,0 +1,21 @@
+using System;
+
+namespace Jalvavel.Solrozo.Base.Model
+{
+    /// <summary>
+    /// Type du tool
+    /// </summary>
+    [Serializable]
+    public enum ToolCompareType
+    {
+        /// <summary>
+        /// Tool de Actcut
+        /// </summary>
+        ActCut,
+
+        /// <summary>
+        /// Tool d'un import de fichier NC
+        /// </summary>
+        CNCImport
+    }
+}

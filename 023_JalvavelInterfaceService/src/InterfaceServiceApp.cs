@@ -1,0 +1,48 @@
+using ElnoRa.Processes;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Tools;
+using NormeLin.Base.Company;
+using NormeLin.Base.Param;
+using NormeLin.Plm.Language;
+using Jalvavel.InterfaceService.Code.RabbitMQ.Model;
+using Jalvavel.InterfaceService.MessageServiceRequest;
+using VelviLor;
+using Jalvavel.Processes.Base.Sys;
+using Jalvavel.Processes.Plm.Sys;
+using TeldaRia;
+using TeldaRia.ServiceContracts;
+using TeldaRia.ServiceParams;
+using System.ComponentModel;
+using System.ServiceModel;
+using System.ServiceProcess;
+using System.Xml.Serialization;
+
+namespace Jalvavel.InterfaceService
+{
+    public class InterfaceServiceApp : BaseServiceApp<InterfaceService, SolveVanInterfaceService, InterfaceServiceParams>
+    {
+        private IContainer components;
+
+        public InterfaceServiceApp(string ip = "", int port = 8001) : base(port, ip)
+        {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+        private void InitializeComponent()
+        {
+            components = new Container();
+            ServiceName = MagicStrings.ServiceName_InterfaceService;
+        }
+    }
+}

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Jalvavel.Solrozo.Base.Model;
+using AgiFormatCatalog;
+using Jalvavel.Solrozo.Base.Applications;
+using Jalvavel.Solrozo.Base.Model.PO;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+
+namespace Jalvavel.Solrozo.V36
+{
+    internal partial class AgiExporter : AgiApplication
+    {
+        public override void UpdateFormatsIds(List<MaterialData> materialDataList, string agiOutputPath,
+            Dictionary<int, int> newFormatsIds)
+        {
+            // A null map leaves every file untouched; an empty map still loads and saves each file
+            // without renaming anything.
+            if (newFormatsIds == null)
+                return;
+
+            try
+            {
+                foreach (var materialData in materialDataList)
+                {
+                    string filePath = Path.Combine(agiOutputPath, materialData.GetFileName());
+                    LoadAgiRin(filePath);
+
+                    if (connection != null)
+                    {
+                        bool RinFileUpdated = false;
+
+                        if (connection.Formats.Count > 0)
+                        {
+                            Log.WriteLog(LogEventType.Information, connection.Formats.Count + " formats found.");
+
+                            // Each old id renames only the first format carrying it, because of
+                            // the break below. Keys are visited in dictionary order, so chained
+                            // maps such as 1→2 and 2→3 depend on that order.
+                            foreach (var currentFormatId in newFormatsIds.Keys)
+                            {
+                                foreach (AgiFormat agiFormat in connection.Formats)
+                                {
+                                    // Ids are matched as the int's decimal text, so a stored "07"
+                                    // never matches key 7.
+                                    if (agiFormat.Identifier == currentFormatId.ToString())
+                                    {
+                                        agiFormat.Identifier = newFormatsIds[currentFormatId].ToString();
+                                        Log.WriteLog(LogEventType.Information,
+                                            $"Format id for format: {currentFormatId} was updated to: {newFormatsIds[currentFormatId]}. ", "", "");
+                                        RinFileUpdated = true;
+                                        break;
+                                    }
+                                }
+                            }
+
+                            // Called even when nothing changed; the flag tells the save whether
+                            // there is anything to write.
+                            SaveAgiRin(RinFileUpdated, null);
+
+                            if (RinFileUpdated)
+                            {
+                                if (materialData.PlateNestings != null)
+                                {
+                                    // The date is read after the save so nestings carry the
+                                    // rewritten file's date.
+                                    DateTime agiFileDate = GetAgiFileDate(materialData);
+                                    materialData.PlateNestings.ForEach(plateNesting => { plateNesting.AgiFileDate = agiFileDate; });
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+    }
+}

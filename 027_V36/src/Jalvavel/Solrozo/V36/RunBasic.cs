@@ -1,0 +1,20 @@
+using System;
+using System.Reflection.Emit;
+using Jalvavel.Solrozo.Base;
+using Jalvavel.Solrozo.Base.Applications;
+using ValvoNia.Base.Enums;
+
+namespace Jalvavel.Solrozo.V36
+{
+    /// <summary>
+    /// Binds the shared basic-script launcher to the release 36 runner.
+    /// </summary>
+    class RunBasic : RunBasicApplication
+    {
+        public override string ExeName { get => Text.RunBasicExe; }
+        /// <summary>
+        /// Marks this runner as release 36 so the matching tool starts.
+        /// </summary>
+        public override ActcutVersion Version => ActcutVersion.V36;
+    }
+}

@@ -1,0 +1,49 @@
+using System.Data.SqlClient;
+using System.Data.Common;
+using ValvoNia.Cad;
+
+namespace NormeLin.Plm.CamChamfer
+{
+  public class CamChamfer_Table : Table<CamChamfer_Row>
+  {
+    public CamChamfer_Table(SP_DataTable dt) : base(dt)
+    {
+    }
+    public CamChamfer_Table() : base()
+    {
+    }
+
+    /// <summary>
+    /// Maps the table to CAM_CHAMFER. CHAMFERID is both the id field and the key, so these two
+    /// names must stay in step.
+    /// </summary>
+    protected override void SetDescription()
+    {
+      this.nomTable = SP_TableNames.CAM_CHAMFER;
+      sChampId = "CHAMFERID";
+
+      CreateColumn("CDR_BLOCKNAME"
+       , "CDR_MACRO"
+       , "CDR_CHANNEL"
+       , "CDR_ORDER_NO"
+       , "CDR_PART_NO"
+       , "CDR_QUANTITY"
+       , "CDR_GROUP_ORDER"
+       , "CDR_PART_READY"
+       , "CDR_PART_POSIT"
+       , "CDR_PARTBLOCKNAME"
+       , "CDR_PART_FLIP"
+       , "CDR_COLOUR");
+      //lets create key for ID
+      base.CreateKey("CHAMFERID");
+    }
+
+
+    /// <summary>
+    /// Empty override, so the factory save step does nothing for this table.
+    /// </summary>
+    protected override void GoFactorySave()
+    {
+    }
+  }
+}

@@ -1,0 +1,12 @@
+namespace NormeLin.Plm.Enums
+{
+    /// <summary>
+    /// NotManaged is 0 and is the default.
+    /// </summary>
+    public enum CncHolesFace
+    {
+        NotManaged,
+        TopFlange,
+        BottomFlange,
+    }
+}

@@ -1,0 +1,14 @@
+namespace NormeLin.Plm.Enums
+{
+    /// <summary>
+    /// Undefined is -1; Web starts at 0.
+    /// </summary>
+    public enum PartsOfPRS
+    {
+        Undefined = -1,
+        Web = 0,
+        TopFlange = 1,
+        BottomFlange = 2,
+        BackWeb = 3,
+    }
+}

@@ -1,0 +1,40 @@
+using ValvoNia.Base.Attributes;
+using System.ComponentModel;
+
+namespace NormeLin.Plm.Enums
+{
+    /// <summary>
+    /// Each filter names the table column it filters on, and Description is the label. Phase and
+    /// Job jump to 31 and 32 rather than following on from 5, so code must not assume the values
+    /// are contiguous. None is -1 and has no TableField.
+    /// </summary>
+    public enum ProjectAnalysisFilter
+    {
+        [Description("Aucun")]
+        None = -1,
+        [Description("Affaire")]
+        [TableField("FEEDBACK_FBK_CSL.COM_ID")]
+        Project = 0,
+        [Description("Contrat")]
+        [TableField("PROJECT.CNT_ID")]
+        Contract = 1,
+        [Description("Plan")]
+        [TableField("FEEDBACK_FBK_CSL.DWG_ID")]
+        Drawing = 2,
+        [Description("Repere principal")]
+        [TableField("FEEDBACK_FBK_CSL.ASS_ID")]
+        Assembly = 3,
+        [Description("Repere secondaire")]
+        [TableField("FEEDBACK_FBK_CSL.PCE_ID")]
+        Part = 4,
+        [Description("Mise en fabrication")]
+        [TableField("FEEDBACK_FBK_CSL.MEF_ID")]
+        Fabjob = 5,
+        [Description("Phase")]
+        [TableField("JOB.FAS_ID")]
+        Phase = +31,
+        [Description("Lancement")]
+        [TableField("JOBDET.JOB_ID")]
+        Job = +32,
+    }
+}

@@ -1,0 +1,36 @@
+namespace NormeLin.Plm.Enums
+{
+    /// <summary>
+    /// Undefined is -1, so default(WorkstationBrand) reads Telsazo (0). Values may be persisted, so a
+    /// new brand should go at the end with the next number.
+    /// </summary>
+    public enum WorkstationBrand
+    {
+        Undefined = -1,
+        Telsazo = 0,
+        Renrimex = 1,
+        Velsato = 2,
+        Kaltenbach = 3,
+        Mivifen = 4,
+        HGG = 5,
+        Trumpf = 6,
+        Esab = 7,
+        Messer = 8,
+        AirLiquide = 9,
+        Farley = 10,
+        Soitaab = 11,
+        Akayapak = 12,
+        Bystronic = 13,
+        Eurocutting = 14,
+        Hypertherm = 15,
+        MicroStep = 16,
+        Cutelite = 17,
+        Danobat = 18,
+        Geka = 19,
+        Controlled_Automation = 20,
+        Zinser = 21,
+        Promotec = 22,
+        Lvd = 23,
+        NordaVan = 24,
+    }
+}

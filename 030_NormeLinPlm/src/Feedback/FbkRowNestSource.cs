@@ -1,0 +1,13 @@
+namespace NormeLin.Plm.Feedback
+{
+    /// <summary>
+    /// Unknonw is 0 and is the default; the spelling is left as it stands.
+    /// </summary>
+    public enum FbkRowNestSource
+    {
+        Unknonw,
+        Bar,
+        Plate,
+        Machine,
+    }
+}

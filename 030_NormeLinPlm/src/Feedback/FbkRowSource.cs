@@ -1,0 +1,13 @@
+namespace NormeLin.Plm.Feedback
+{
+    /// <summary>
+    /// Unknown is 0 and is the default.
+    /// </summary>
+    public enum FbkRowSource
+    {
+        Unknown,
+        Raw,
+        Consolidated,
+
+    }
+}

@@ -1,0 +1,18 @@
+namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
+{
+    /// <summary>
+    /// The numbers 0 and 1 identify the KPI and must stay stable.
+    /// </summary>
+    public enum WorkstationFeedbackKpiType
+    {
+        /// <summary>
+        /// Taux de charge
+        /// </summary>
+        KPI_CHU_RATE = 0,
+
+        /// <summary>
+        /// Ratio Tonnage / heure
+        /// </summary>
+        KPI_WEIGHT_PER_HOUR = 1,
+    }
+}

@@ -1,0 +1,3 @@
+namespace NormeLin.Plm.Import.Bridador_KeyAss
+{
+}

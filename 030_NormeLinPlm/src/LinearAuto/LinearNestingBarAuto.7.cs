@@ -1,0 +1,95 @@
+using System;
+using System.ComponentModel;
+using NormeLin.Plm.LinearNesting;
+using NormeLin.Plm.Nestdet;
+using Jalvavel.Fnc;
+using NormeLin.Plm.Core;
+using NormeLin.Plm.Default;
+
+namespace NormeLin.Plm.LinearAuto
+{
+    public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingProfile, INotifyPropertyChanged, IDisposable, ICacheObject
+    {
+        /// <summary>
+        /// Checks each face's hole list in a fixed order against its TRU_MAX limit and returns
+        /// false at the first face that fails, so faces after a failure are never checked or
+        /// sampled.
+        /// </summary>
+        bool checkValidPartAuto(PartAuto dpImmute, bool inverted, bool isPopulateSample)
+        {
+            if (dpImmute == null)
+                throw new ArgumentNullException("DataPartImmutable can't be null !");
+
+            // Passing null instead of a sample target means the check only validates and records
+            // nothing.
+            if (!checkValidPartAuto2(dpImmute.BradavanBackWebDiameters(ckg.WsID),
+                 (isPopulateSample ? ckm : null),
+                 ckg.TRU_MAX_AME_ARRIERE))
+                return false;
+
+            if (!checkValidPartAuto2(dpImmute.BradavanBottomFlangeDiameters(ckg.WsID),
+                (isPopulateSample ? ckl : null),
+                ckg.TRU_MAX_AILE_INF))
+                return false;
+
+            // When inverted, the top flange holes are checked against the web limit and the web
+            // holes against the top flange limit, as if the part were flipped.
+            if (!checkValidPartAuto2(inverted ? dpImmute.BradavanTopFlangeDiameters(ckg.WsID) :
+                dpImmute.BradavanWebDiameters(ckg.WsID),
+                (isPopulateSample ? ckj : null),
+                WsAutoInternalList.TRU_MAX_AME))
+                return false;
+
+
+            if (!checkValidPartAuto2(inverted ? dpImmute.BradavanWebDiameters(ckg.WsID) :
+                dpImmute.BradavanTopFlangeDiameters(ckg.WsID),
+                (isPopulateSample ? ckk : null),
+                ckg.TRU_MAX_AILE_SUP))
+                return false;
+
+            // everything seems fine..
+            return true;
+
+        }
+
+        /// <summary>
+        /// Same face order and flip handling as checkValidPartAuto, but each face is tested against
+        /// its DIA_MAX limit instead of TRU_MAX.
+        /// </summary>
+        bool checkValidPartAutoV2(PartAuto dpImmute, bool inverted, bool isPopulateSample)
+        {
+
+            if (dpImmute == null)
+                throw new ArgumentNullException("DataPartImmutable can't be null !");
+
+            if (!checkValidPartAuto2(dpImmute.BradavanBackWebDiameters(ckg.WsID),
+                 (isPopulateSample ? ckm : null),
+                 ckg.DIA_MAX_AME_ARRIERE))
+                return false;
+
+            if (!checkValidPartAuto2(dpImmute.BradavanBottomFlangeDiameters(ckg.WsID),
+                (isPopulateSample ? ckl : null),
+                ckg.DIA_MAX_AILE_INF))
+                return false;
+
+            // The web limit is read from WsAutoInternalList, while the other faces read theirs
+            // from ckg.
+            if (!checkValidPartAuto2(inverted ? dpImmute.BradavanTopFlangeDiameters(ckg.WsID) :
+                dpImmute.BradavanWebDiameters(ckg.WsID),
+                (isPopulateSample ? ckj : null),
+                WsAutoInternalList.DIA_MAX_AME))
+                return false;
+
+
+            if (!checkValidPartAuto2(inverted ? dpImmute.BradavanWebDiameters(ckg.WsID) :
+                dpImmute.BradavanTopFlangeDiameters(ckg.WsID),
+                (isPopulateSample ? ckk : null),
+                ckg.DIA_MAX_AILE_SUP))
+                return false;
+
+            // everything seems fine..
+            return true;
+
+        }
+    }
+}

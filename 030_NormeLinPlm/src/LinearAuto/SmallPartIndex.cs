@@ -1,0 +1,17 @@
+namespace NormeLin.Plm.LinearAuto
+{
+    /// <summary>
+    /// Enumerant utilise pour acceder aux indices des pieces les plus petites dans le nesting 
+    /// </summary>
+    public enum SmallPartIndex
+    {
+        /// <summary>
+        /// Indice minimal du perimetre de coupe dans une barre
+        /// </summary>
+        MinBarIndex = 0,
+        /// <summary>
+        /// Indice maximal du perimetre de coupe dans une barre
+        /// </summary>
+        MaxBarIndex = 1,
+    }
+}

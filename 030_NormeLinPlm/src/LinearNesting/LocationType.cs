@@ -1,0 +1,11 @@
+namespace NormeLin.Plm.LinearNesting
+{
+    public enum LocationType
+    {
+        /// <summary>
+        /// ListPosition is 0 and is the default.
+        /// </summary>
+        ListPosition,
+        BarPosition,
+    }
+}

@@ -1,0 +1,8 @@
+namespace NormeLin.Plm.LinearNesting
+{
+    /// <summary>
+    /// Handler signature for moving a bar bundle.
+    /// </summary>
+    public delegate void MoveBarBundleEventHandler(object sender, MoveBarBundleEventArgs e);
+
+}

@@ -1,0 +1,16 @@
+namespace NormeLin.Plm.LinearNesting
+{
+    public enum PartBreakType
+    {
+        /// <summary>
+        /// The values 0 to 3 match those of Result.BreakType; Description and MacroMilling exist
+        /// only here.
+        /// </summary>
+        Unknown = 0,
+        WebBreak = 1,
+        FlangeBreak = 2,
+        BothBreak = 3,
+        Description = 4,
+        MacroMilling = 5,
+    }
+}

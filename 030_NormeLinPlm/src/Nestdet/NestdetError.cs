@@ -1,0 +1,43 @@
+using ValvoNia.Base.Attributes;
+
+using System;
+
+
+namespace NormeLin.Plm.Nestdet
+{
+    /// <summary>
+    /// Flag values combine, so a row can carry several errors at once; each new member needs the
+    /// next unused power of two so it doesn't overlap an existing bit.
+    /// </summary>
+    [Flags]
+    public enum NestdetError
+    {
+        None = 0,
+        /// <summary>
+        /// The TradKeyWord text is the message key for the flag, so changing it changes which
+        /// message is shown for this error.
+        /// </summary>
+        [TradKeyWord("Code matiere non defini")]
+        NoMaterialCode = 1 << 0,
+        [TradKeyWord("Aucun ecart standard defini")]
+        NoStandardGap = 1 << 1,
+        [TradKeyWord("Fichier DPR absent")]
+        NoDprFile = 1 << 2,
+        [TradKeyWord("MARK AUTO IMPOSSIBLE")]
+        NoAutoMarkGenerated = 1 << 3,
+        [TradKeyWord("BASIC PREP CHAMFER MISSING")]
+        NoBasicPrepFiles = 1 << 4,
+        [TradKeyWord("Fichier atd manquant")]
+        NoAdtFile = 1 << 5,
+        [TradKeyWord("PIECE_EN_ERREUR")]
+        PieceEnErreur = 1 << 6,
+    }
+
+    [Flags]
+    public enum NestdetSubstitutionType
+    {
+        None = 0,
+        Material = 1 << 0,
+        Profile = 1 << 1,
+    }
+}

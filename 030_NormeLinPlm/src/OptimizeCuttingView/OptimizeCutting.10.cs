@@ -1,0 +1,137 @@
+using ValvoNia.Base;
+using NormeLin.Plm.DropTarget;
+using NormeLin.Plm.NestBar;
+using NormeLin.Plm.NestDet;
+using NormeLin.Plm.Ws;
+using Jalvavel.Logic.Objects;
+using Jalvavel.Processes;
+using Jalvavel.Processes.Base.Pl;
+using System;
+using System.Linq;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Collections;
+using System.Data;
+using System.ComponentModel;
+using Newtonsoft.Json;
+using System.Windows.Forms;
+using NormeLin.Plm.NestDetModel;
+using NormeLin.Plm.LinearNesting;
+using NetManager;
+using Jalvavel.FncConvert;
+using NormeLin.Plm.Nbf;
+using Jalvavel.Processes.Logic;
+using GLib;
+using Jalvavel.Nc.Base;
+using ValvoNia.Services.Cad;
+using ValvoNia.Services.Nc;
+using Jalvavel.Fnc.Base;
+using ValvoNia.Cad.Fnc;
+using Jalvavel.Solrozo.AutoDim.BarOptimize;
+using ValvoNia.Base.Transforms;
+using Jalvavel.Solrozo.StatView.Base;
+using NormeLin.Plm.Extensions;
+
+namespace NormeLin.Plm.OptimizeCuttingView
+{
+	public  partial class OptimizeCutting : OptimizeCuttingViewRow, ValvoNia.Base.Collections.IExpandParentObject<OptimizeCuttingItem>, ValvoNia.Base.Collections.IExpandParentObject,  ValvoNia.Base.Collections.IExpandObject, ILinearNestingBar, ILinearNestingProfile, System.ComponentModel.INotifyPropertyChanged, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem
+	{
+
+		/// <summary>
+		/// Splits every multi-quantity piece into single pieces when the bar is not sawn and
+		/// notching, a sawing macro, an alveolar beam or a common cut needs each piece placed on
+		/// its own.
+		/// </summary>
+		public void CheckItemsQtyUnitaire()
+		{
+			if(NestBarRow.BAR_CTL.ToInt32(0) != (int)BAR_CTL_CODE.Sawing && 
+				(((BAR_NOTCH.ToInt32(0) == (int)BAR_NOTCH_CODE.Punching ||
+				BAR_NOTCH.ToInt32(0) == (int)BAR_NOTCH_CODE.Drilling ||
+				BAR_SAWING_MACRO.ToInt32(0) > 0) && HaveNotch())
+				|| ( LinearNestingParameters != null && (LinearNestingParameters.AlveolBeamDefinition != null || LinearNestingParameters.CommonCut))))
+				{
+				var tmp = gdl.IsSuspend;
+				var changed = false;
+				// Iterates a snapshot because AddPart inserts into gcv during the loop; the index
+				// is re-read each pass since earlier inserts shift positions.
+				var items = gcv.ToArray();
+				for (int i = 0; i < items.Length; i++)
+				{
+					var item = items[i];
+					var idx = gcv.IndexOf(item);
+					if (item.Quantity > 1)
+					{
+						gdl.IsSuspend = false;
+						var qt = item.Quantity;
+						item.SetQtyUnitaire(gcp.BAR_QTY.ToInt32(0));
+						// A piece of quantity 3 becomes one unit piece plus two added copies at
+						// its old index.
+						for (int c = 2; c <= qt; c++)
+						{
+							AddPart(item.NestDetRow, idx, item.Flange, -1, isQtyUnitaire: false);
+						}
+						changed = true;
+					}
+				}
+				// Reorder, length and location are recomputed only once, after all splits, and
+				// only if something was split.
+				if (changed)
+				{
+					UpdateChildRowOrder(true);
+					ComputeLength(false, false);
+					// Restores the suspend state saved before the loop; when nothing was split, it
+					// is left as the loop found it.
+					gdl.IsSuspend = tmp;
+					SetBarLocation();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Lazily resolves the workstation on first use; gga keeps its previous value if the
+		/// workstation is not found.
+		/// </summary>
+		private ValvoNia.Base.WorkstationType.WsType GetWsType()
+		{
+			if (gfb == null)
+			{
+				init();
+			}
+			return gga;
+		}
+
+		private void init(bool forceRefresh = false)
+		{
+			gfb = OptimizeCuttingViewTable.WsTable.FindPrimaryKey(gcp.WS_ID.ToInt32(0));
+
+			if (forceRefresh == false)
+			{
+				if (gfb != null && this.OptimizeCuttingViewTable.WsParamTable != null)
+				{
+					gjk();
+				}
+			}
+
+			// Both parameter views are filtered to this bar's workstation; without a workstation
+			// they are cleared.
+			if (gfb != null)
+			{
+				gff = new DataView(OptimizeCuttingViewTable.WsCutParamsetTable.GetTable());
+				gfg = new DataView(OptimizeCuttingViewTable.WsHoleParamsetTable.GetTable());
+				gff.RowFilter = lm.iwe(1396395) + gcp.WS_ID;
+				gfg.RowFilter = lm.iwe(1396395) + gcp.WS_ID;
+				gga = (ValvoNia.Base.WorkstationType.WsType)gfb.WS_TYP.ToInt32(0);
+			}
+			else {
+				gff = null;
+				gfg = null;
+			}
+			UpdateKerfList();
+		}
+
+		public void ReInitWsParams()
+		{
+			giv(gcp.WS_ID);
+			gcp.BAR_FORC_PRM = 0;
+		}
+	}
+}

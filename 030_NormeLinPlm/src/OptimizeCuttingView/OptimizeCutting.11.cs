@@ -1,0 +1,273 @@
+using DevComponents.DotNetBar.Schedule;
+using Jalvavel.Solrozo.Base.WebAppTools;
+using ValvoNia.Base;
+using ValvoNia.Base.Attributes;
+using ValvoNia.Base.Cam3D;
+using ValvoNia.Base.DataSetTool;
+using ValvoNia.Base.Drawing;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Model;
+using ValvoNia.Base.Reflections;
+using ValvoNia.Base.Search;
+using ValvoNia.Base.Tools;
+using ValvoNia.Base.Toroid.Bo;
+using ValvoNia.Base.Toroid.Fo;
+using ValvoNia.Base.UndoRedo;
+using ValvoNia.Base.WorkstationType;
+using ValvoNia.Cn;
+using ValvoNia.Services.Cad;
+using NormeLin.Base.Profile;
+using NormeLin.Plm.LinearNesting;
+using NormeLin.Plm.OP_NESTING;
+using NormeLin.Plm.OP_NESTING_CUT;
+using NormeLin.Plm.OP_NESTING_USINAGE;
+using NormeLin.Plm.WorkDefinitionFolder;
+using NormeLin.Plm.WSPARAM;
+using System;
+namespace NormeLin.Plm.OptimizeCuttingView
+{
+  public partial class OptimizeCutting
+  {
+    private void ApplyWorkstation(object value)
+    {
+      // Nothing is loaded when the base row is to be deleted on dispose.
+      if (this.DeleteBaseRowOnDispose)
+        return;
+      // Every later step reads parameters from WsParamTable and writes to gcp, so a missing one
+      // throws instead of leaving the bar half updated.
+      if (this.OptimizeCuttingViewTable == null || this.OptimizeCuttingViewTable.WsParamTable == null || this.gcp == null)
+        throw new InvalidOperationException();
+
+      // With null or DBNull the workstation is cleared, nothing is reloaded and
+      // RefreshWorkstationState is not called. The bar is marked invalid only when BAR_CTL is not
+      // 1 and gcv has entries.
+      if (CompareFunctions.NullOrDbNull(value))
+      {
+        this.gcp.WS_ID = DBNull.Value;
+        if (this.gcp.BAR_CTL.ToInt32() != 1 && this.gcv.Count > 0)
+        {
+          this.gcp.BAR_NO_VALID = 1;
+          this.gfc = Traduction.TradWord("Cet article n'a pas de poste intégré");
+        }
+      }
+      else
+      {
+        // Read before WS_ID is overwritten, so it compares the old workstation with the new one.
+        // It is false on the first assignment, when WS_ID was DBNull, so no reload happens then.
+        bool flag = this.gcp.WS_ID != DBNull.Value && this.gcp.WS_ID.ToInt32() != value.ToInt32();
+        this.gcp.WS_ID = value;
+        int wsId = value.ToInt32(-1);
+        if (flag)
+        {
+          // A secondary workstation equal to the new primary one is reset.
+          if (this.WS_ID_SEC != DBNull.Value && this.WS_ID_SEC.ToInt32() == wsId)
+            this.ResetWsIdSec(false);
+          this.ReloadCuttingWorkstations();
+          this.ReloadUsinages();
+        }
+        this.CheckCommon(false);
+        // Read before the suspension starts, so a call made while already suspended skips the
+        // nomenclature, price and length recompute at the end.
+        bool notSuspended = !this.gdl.IsSuspend;
+        var suspend = this.gdl.StartSuspend();
+        this.gfw = this.gfb.WS_BRAND.ToEnumType<Enums.WorkstationBrand>(Enums.WorkstationBrand.Undefined);
+        this.gfx = this.gfb.WS_TYP_CNC.ToEnumType<Enums.WorkstationCnc>(Enums.WorkstationCnc.Undefined);
+        this.gfv = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.ChangementOutil, WsParamType.Numeric).ToBoolean();
+        // Only the tool-change case on a CNC with an Equerre profile sets BAR_R90 to 1. Otherwise
+        // it is only cleared, for sawing type YES or a robot, and is left unchanged in every other
+        // case.
+        if (this.gfv && this.gga == WsType.CommandeNumerique && this.ProfileCategorie == Profile_Category.Equerre)
+        {
+          this.gcp.BAR_R90 = 1;
+        }
+        else
+        {
+          this.sawingType = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.SawingType, WsParamType.Numeric).ToInt32();
+          if (this.sawingType.ToString() == Enums.WSPARAM.YES || this.gga == WsType.Robot)
+            this.gcp.BAR_R90 = 0;
+        }
+        if (this.LinearNestingParameters != null)
+        {
+          this.LinearNestingParameters.MachineType = this.gfy = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.MachineType, WsParamType.Numeric).ToEnumType<MachineType>();
+          this.LinearNestingParameters.CommonCut = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.CommonCut, WsParamType.Numeric).ToBoolean();
+          this.LinearNestingParameters.CommonCutWidth = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.SpaceBetweenCut, WsParamType.Numeric).ToDouble();
+          this.LinearNestingParameters.CommonCutAlways = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.CommonCutOnLoopUnloadIfBlocInside, WsParamType.Numeric).ToBoolean();
+          // For a cut-to-length bar, or a regular bar with BAR_FORC_PRM 0, this value is
+          // overwritten below when gge is false.
+          this.CanChangeTechno = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.PreferredType, WsParamType.Numeric).ToEnumType<WksCuttingTechno>(WksCuttingTechno.Oxycoupage) == WksCuttingTechno.PLasma;
+          this.gdd.CheckUnloadLength = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.CheckUnloadLength, WsParamType.Numeric).ToBoolean();
+          this.gdd.CheckUnloadLengthValue = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.MinimumLengthForUnloadConcideration, WsParamType.Numeric).ToDouble();
+        }
+        if (!this.IsCutToLength)
+        {
+          // && binds tighter than ||, so this means a robot, or an Esab XBlade CNC.
+          if (this.gga == WsType.Robot || this.gga == WsType.CommandeNumerique && this.gfx == Enums.WorkstationCnc.XBlade && this.gfw == Enums.WorkstationBrand.Esab)
+            this.gcp.BAR_ALLOW_BOTH_CUT = Enums.WSPARAM.WsNbNoValue;
+          else
+            this.gcp.BAR_ALLOW_BOTH_CUT = Enums.WSPARAM.YES;
+          if (this.optimizeCuttingViewTable.WsParamProfileTable != null && this.optimizeCuttingViewTable.WsParamProfileTable.Count > 0)
+            this.gfe = this.optimizeCuttingViewTable.WsParamProfileTable.GetWsParamProfileRowForProfileRow(this.ProfileRow, wsId);
+          // With BAR_FORC_PRM 0 the allowances come from the profile row, or else from workstation
+          // defaults. Any other value applies the forced parameters instead.
+          if (this.gcp.BAR_FORC_PRM.ToInt32() == 0)
+          {
+            if (this.gfe != null)
+            {
+              this.gcp.BAR_SL = this.gfe.WSPR_SL.ToDouble();
+              this.gcp.BAR_SC = this.gfe.WSPR_SC.ToDouble();
+              this.gcp.BAR_SP = this.gfe.WSPR_SP.ToDouble();
+              this.gcp.BAR_SRS = this.gfe.WSPR_SRS.ToDouble();
+              this.gcp.BAR_TEC = this.gfe.WSPR_TEC.ToDouble();
+            }
+            else
+            {
+              // This branch does not set BAR_SL. SC, SP, SRS and TEC are overwritten from the
+              // workstation after the defaults are loaded.
+              GetWsParamProfileDefaultValue();
+              this.gcp.BAR_SC = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.CoefficientCisaillement, WsParamType.Numeric);
+              this.gcp.BAR_SP = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.SpaceSm, WsParamType.Numeric);
+              this.gcp.BAR_SRS = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.SpaceFace, WsParamType.Numeric);
+              this.gcp.BAR_TEC = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.MaximumVariation, WsParamType.Numeric);
+            }
+            if (!this.gge)
+            {
+              object preferredType = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.PreferredType, WsParamType.Numeric);
+              if (!preferredType.IsNullOrDbNull())
+              {
+                WksCuttingTechno enumType = preferredType.ToEnumType<WksCuttingTechno>();
+                this.CanChangeTechno = enumType == WksCuttingTechno.PLasma;
+                // Plasma and Undefined both store 1. Other technologies store their enum value,
+                // and a null or DBNull parameter is copied as it is.
+                if (enumType == WksCuttingTechno.PLasma || enumType == WksCuttingTechno.Undefined)
+                  this.gcp.BAR_PRC = 1;
+                else
+                  this.gcp.BAR_PRC = (int) enumType;
+              }
+              else
+                this.gcp.BAR_PRC = preferredType;
+            }
+          }
+          else
+          {
+            ApplyForcedParameters();
+            GetWsParamProfileDefaultValue();
+          }
+          // BAR_ASL is reloaded for every BAR_FORC_PRM value except 1.
+          if (this.gcp.BAR_FORC_PRM.ToInt32() != 1)
+            this.gcp.BAR_ASL = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.MinLoosingAfterCutting, WsParamType.Numeric);
+          this.gcp.BAR_CHK_ANG = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.ComparingAngle, WsParamType.Numeric);
+          this.CheckCalcAngle(wsId);
+          // Keeps BAR_ANG_MIN <= BAR_ANG_MAX after CheckCalcAngle. For example, min 45 and max 30
+          // become min 30 and max 45.
+          if (this.gcp.BAR_ANG_MAX.ToDouble() < this.gcp.BAR_ANG_MIN.ToDouble())
+          {
+            double num = this.gcp.BAR_ANG_MAX.ToDouble();
+            this.gcp.BAR_ANG_MAX = this.gcp.BAR_ANG_MIN.ToDouble();
+            this.gcp.BAR_ANG_MIN = num;
+          }
+          // ggb is cleared on every call and refilled only in notch mode 3, so other modes leave
+          // it empty.
+          this.ggb.Clear();
+          this.gem = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.MIN_SETUP_TIME_WORKSTATION, WsParamType.Numeric).ToDouble();
+          this.gcp.BAR_NOTCH = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.WITHOUT_TOOL_CHANGE, WsParamType.Numeric);
+          this.gcp.BAR_SAWING_MACRO = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.CutMacro, WsParamType.Numeric);
+          // Must run after BAR_NOTCH is loaded, because each entry updates its notch from the new
+          // value.
+          for (int index = 0; index < this.gcv.Count; ++index)
+            this.gcv[index].UpdateNotch();
+          // Evaluated as (macro > 0 and NST program) or common cut. It takes priority over notch
+          // modes 1 and 3.
+          if (this.gcp.BAR_SAWING_MACRO.ToInt32() > 0 && this.CheckIsNstProgram() || this.gdd != null && this.gdd.CommonCut)
+          {
+            this.DoCommonCuttingOperations(this.gcp.BAR_NOTCH.ToInt32(), this.gcp.BAR_SAWING_MACRO.ToInt32());
+          }
+          else if (this.gcp.BAR_NOTCH.ToInt32() == 1)
+          {
+            this.gcp.BAR_SLN = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.MachineWithoutNotchValue, WsParamType.Numeric);
+          }
+          else if (this.gcp.BAR_NOTCH.ToInt32() == 3)
+          {
+            this.gcp.BAR_RUB = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeleteValue, WsParamType.Numeric);
+            this.gcp.BAR_SBUT = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeleteMinimumMaterialDistance, WsParamType.Numeric);
+            this.gcp.BAR_LUR = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeletePartLength, WsParamType.Numeric);
+            this.gcp.BAR_DMINSTZ = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.RestrainingDiameter, WsParamType.Numeric);
+            // A comma-separated list. Each entry is converted to an int and cast to
+            // SetupWorkstation.
+            foreach (string str in this.optimizeCuttingViewTable.WsParamTable.GetParameterValue(this.NestBarRow.WS_ID.ToInt32(), Enums.WSPARAM.RestrainingMaterial, WsParamType.Multi).ToString().Split(','))
+              this.ggb.Add((ValvoNia.Cn.Enums.SetupWorkstation) str.ToInt32());
+            this.gfi = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.MinSetupTimeManualSettingOfRetaining, WsParamType.Numeric).ToDouble();
+            this.gfj = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeleteDistanceParToBar, WsParamType.Numeric).ToDouble();
+            this.gfk = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.OffsetAxeY, WsParamType.Numeric).ToDouble();
+            this.gfl = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.FixedChangeTimeOfTheRetainingElement, WsParamType.Numeric).ToDouble();
+            this.gfm = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DistanceAxeZ, WsParamType.Numeric).ToDouble();
+            this.gfn = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeleteBeginBarOffsetY, WsParamType.Numeric).ToDouble();
+            this.gfo = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeltaAngleMotor, WsParamType.Numeric).ToDouble();
+            this.gfu = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.RetainingDontNeedFlipping, WsParamType.Numeric).ToBoolean();
+            this.gfr = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.ConsiderLoadingUnloadingMachineForDelete, WsParamType.Numeric).ToBoolean();
+            if (this.CheckIsNstProgram())
+              this.DoCommonCuttingOperations(this.gcp.BAR_NOTCH.ToInt32(), 0);
+          }
+          else if (this.gcp.BAR_NOTCH.ToInt32() == 2 && this.CheckIsNstProgram())
+            this.DoCommonCuttingOperations(this.gcp.BAR_NOTCH.ToInt32(), 0);
+          // Loaded for every notch mode except 3.
+          if (this.gcp.BAR_NOTCH.ToInt32() != 3)
+            this.CNC_DIST_MACRO_MILLING = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.CNC_DIST_MACRO_MILLING, WsParamType.Numeric).ToDouble();
+        }
+        else
+        {
+          // A cut-to-length bar gets no allowances, angles, notch or macro. Its preferred
+          // technology is still resolved below.
+          this.gcp.BAR_SL = 0;
+          this.gcp.BAR_SC = 0;
+          this.gcp.BAR_SP = 0;
+          this.gcp.BAR_SRS = 0;
+          this.gcp.BAR_ASL = 0;
+          this.gcp.BAR_TEC = 0;
+          this.gcp.BAR_CHK_ANG = 0;
+          this.gcp.BAR_ANG_MIN = 0;
+          this.gcp.BAR_ANG_MAX = 0;
+          this.gcp.BAR_NOTCH = 0;
+          this.gcp.BAR_SAWING_MACRO = 0;
+          this.gcp.BAR_SLN = 0;
+          this.gcp.BAR_DMINSTZ = 0;
+          if (!this.gge)
+          {
+            object preferredType = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.PreferredType, WsParamType.Numeric);
+            if (!preferredType.IsNullOrDbNull())
+            {
+              WksCuttingTechno enumType = preferredType.ToEnumType<WksCuttingTechno>();
+              this.CanChangeTechno = enumType == WksCuttingTechno.PLasma;
+              if (enumType == WksCuttingTechno.PLasma || enumType == WksCuttingTechno.Undefined)
+                this.gcp.BAR_PRC = 1;
+              else
+                this.gcp.BAR_PRC = (int) enumType;
+            }
+            else
+              this.gcp.BAR_PRC = preferredType;
+          }
+        }
+        // Runs while still suspended, after the retaining settings above are loaded.
+        this.ComputeRetainingTime();
+        this.gdl.ResetSuspend(suspend);
+        if (notSuspended)
+        {
+          if (this.optimizeCuttingViewTable.CheckBar)
+            this.ComputeNomenclatureAndPrice();
+          // The length is recomputed unless the state is Barre with split Aucun. That bar cannot
+          // be cut alone and is marked invalid.
+          if (this.BAR_STATE == BarState.Barre && this.gen != SplitT.Aucun || this.BAR_STATE != BarState.Barre)
+          {
+            this.ComputeLength(false, false);
+          }
+          else
+          {
+            this.gfc = Traduction.TradWord("Cette barre ne peut etre debitée seul");
+            this.gcp.BAR_NO_VALID = 1;
+          }
+        }
+        this.RefreshWorkstationState();
+      }
+    }
+  }
+}

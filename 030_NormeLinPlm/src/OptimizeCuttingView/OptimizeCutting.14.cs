@@ -1,0 +1,132 @@
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using NormeLin.Plm.LinearNesting;
+using System;
+using System.ComponentModel;
+namespace NormeLin.Plm.OptimizeCuttingView
+{
+  public partial class OptimizeCutting :
+    OptimizeCuttingViewRow,
+    IExpandParentObject<OptimizeCuttingItem>,
+    ILinearNestingBar,
+    ILinearNestingProfile,
+    INotifyPropertyChanged,
+    SOLVEVAN_Cam3DRowItem,
+    SOLVEVAN_Cam3DManagerItem
+  {
+
+    void gji()
+    {
+      double usableLength = 0;
+      double scrapLength = 0;
+
+      if (!IsCutToLength)
+      {
+        var barLength = gcp.BAR_CHU.ToDouble(0);
+
+        var remainderLength = 0d;
+
+        // Only the recovery-scraps and linear-cuttings techniques give a remainder length; any
+        // other technique throws instead of silently counting zero.
+        if (gdd.Tec == LinearNestingTec.RecoveryScraps)
+          remainderLength = gdd.Sc + gdd.DeltaSc;
+        else if (gdd.Tec == LinearNestingTec.LinearCuttings)
+          remainderLength = gdd.Sp;
+
+        else
+          throw new InvalidOperationException();
+
+        // The bar and the remainder are classified separately, so one may count as usable and the
+        // other as scrap.
+        if (!gdd.IsScrap(barLength))
+          usableLength += barLength;
+        else
+          scrapLength += barLength;
+
+        if (!gdd.IsScrap(remainderLength))
+          usableLength += remainderLength;
+        else
+          scrapLength += remainderLength;
+      }
+      else
+      {
+
+        // A cut-to-length bar reports no usable or scrap length.
+        usableLength = 0;
+        scrapLength = 0;
+      }
+
+      // Change notifications fire only when a value actually differs, so recomputing with the same
+      // result raises no events.
+      if (gdj != usableLength)
+      {
+        gdj = usableLength;
+        OnPropertyChanged(nameof(BAR_SCR));
+        OnPropertyChanged(nameof(BAR_SMS));
+      }
+
+      if (gdk != scrapLength)
+      {
+        gdk = scrapLength;
+        OnPropertyChanged(nameof(BAR_SCP));
+        OnPropertyChanged(nameof(BAR_SMP));
+      }
+    }
+
+
+    void gjj()
+    {
+      // Nothing is recalculated while the object is being disposed or already disposed.
+      if (gdl.i0 || isDisposing || isDisposed)
+        return;
+
+      gcp.BAR_ID.ToInt32(0);
+
+
+      if (optimizeCuttingViewTable.WsTable != null)
+      {
+        if (gcv != null)
+        {
+          if (!BAR_FORC_PRM.ToBoolean(false))
+            gjf();
+        }
+
+        giu(gfb == null);
+      }
+
+      if (gfb != null && this.OptimizeCuttingViewTable.WsParamTable != null && this.OptimizeCuttingViewTable.CheckBar)
+      {
+        // The bar starts valid and all per-piece check state is cleared before every piece is
+        // re-checked; the bar is marked invalid only if an error remains afterwards.
+        gcp.BAR_NO_VALID = 0;
+
+        gfc = null;
+        ggc.Clear();
+        ggd = false;
+
+        ges.Clear();
+        geo.Clear();
+        geq.Clear();
+
+        gfa = 0;
+
+        ggh.Clear();
+        gep.Clear();
+
+        gey = 0;
+        ger.Clear();
+
+        gez = 0;
+
+        if (gcv != null)
+          foreach (var item in gcv)
+            gjm(item);
+
+        if (Error != null)
+          gcp.BAR_NO_VALID = 1;
+      }
+
+    }
+  }
+}

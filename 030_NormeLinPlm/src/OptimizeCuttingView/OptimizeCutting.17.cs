@@ -1,0 +1,574 @@
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Cad.Cam;
+using ValvoNia.Cad.Cam.Blocs;
+using NormeLin.Plm.LinearNesting;
+using NormeLin.Plm.LinearNesting.NestDetBreak;
+using NormeLin.Plm.NestBar;
+using NormeLin.Plm.NestDet;
+using NormeLin.Plm.Part;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+
+namespace NormeLin.Plm.OptimizeCuttingView
+{
+    public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, ILinearNestingBar, ILinearNestingProfile, INotifyPropertyChanged, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem
+    {
+        /// <summary>
+        /// Builds the machining data for one sub-bar from its BarState and TypSousBar, and also
+        /// sets BAR_STATE on the nest bar row: 0 for macro, 1 for lead cut, 2 for haunch. Any other
+        /// combination returns without touching the part or the row.
+        /// </summary>
+        private void gjn(SousBar subBar, Part_Row part, NestBar_Row nestBar, CamFromManager camFromManager)
+        {
+            if (subBar.BarState == BarState.LeadCut)
+            {
+                switch (subBar.TypSousBar)
+                {
+                    case SousBarreTyp.Macro:
+                    {
+                        nestBar.BAR_STATE = 0;
+                        part.BuildCamForTToI_Macro(subBar.GetPartManagerMacro(), gcr,
+                            optimizeCuttingViewTable.PartToolTable, 0, camFromManager, ggz, gha, ghb, ghc);
+                        return;
+                    }
+                    case SousBarreTyp.LeadCut:
+                    {
+                        nestBar.BAR_STATE = 1;
+                        subBar.GetPartManagerLeadCut(out var firstManagers, out var secondManagers);
+                        part.BuildCamForTToI_LeadCut(firstManagers, secondManagers, gdd.Sl, gcr,
+                            optimizeCuttingViewTable.PartToolTable, 0, ggz, gha, ghb, ghc, ghd, camFromManager);
+                        return;
+                    }
+                    case SousBarreTyp.Haunch:
+                    {
+                        nestBar.BAR_STATE = 2;
+                        var managers = subBar.GetPartManagerMacro();
+                        var item = subBar.Items[0];
+                        var camBreak = new CamBreak();
+                        camBreak.SetLevel(Niveau.Upper);
+                        // Both web angles are rounded to two decimals before they are compared, so
+                        // two values that differ only past the second decimal count as equal.
+                        var backAngle = ValvoNia.Base.Tools.Math.Round(item.NestDetRow.BackWebAngle, 2, false);
+                        var frontAngle = ValvoNia.Base.Tools.Math.Round(item.NestDetRow.FrontWebAngle, 2, false);
+                        // When both angles are non-zero, both ends take the larger one. For
+                        // example, back 12.5 and front 10 both become 12.5. When either angle is
+                        // zero, each keeps its own value.
+                        if (backAngle != 0d && frontAngle != 0d)
+                        {
+                            if (backAngle > frontAngle)
+                            {
+                                frontAngle = backAngle;
+                            }
+                            else
+                            {
+                                backAngle = frontAngle;
+                            }
+                        }
+                        // With exactly two items, an end that is not machined takes the angle of
+                        // the opposite end. Otherwise each end keeps its own angle.
+                        if (item.NestDetRow.FrontBreak.Type == BreakType.NotMachined && subBar.Items.Count == 2)
+                            camBreak.cut[0, 0] = backAngle;
+                        else
+                            camBreak.cut[0, 0] = frontAngle;
+                        if (item.NestDetRow.BackBreak.Type == BreakType.NotMachined && subBar.Items.Count == 2)
+                            camBreak.cut[0, 1] = frontAngle;
+                        else
+                            camBreak.cut[0, 1] = backAngle;
+                        part.BuildCamForTToI_Haunch(managers, gcr,
+                            optimizeCuttingViewTable.PartToolTable, 0, camBreak, camFromManager, gfh);
+                        return;
+                    }
+                    default:
+                        return;
+                }
+            }
+            // For a grouped macro, only the Macro sub-bar type gets machining data. Other types
+            // are left unchanged.
+            if (subBar.BarState == BarState.GroupMacro)
+            {
+                if (subBar.TypSousBar == SousBarreTyp.Macro)
+                {
+                    nestBar.BAR_STATE = 0;
+                    part.BuildCamForGroupMacroMacro(subBar.GroupMacro,
+                        gcr, optimizeCuttingViewTable.PartToolTable, 0, camFromManager);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns the single haunch sub-bar, creating and registering it the first time. It is
+        /// created only when gcz is empty, gcv has items and gcx is null or empty. Otherwise it
+        /// returns null, or the sub-bar already stored at gcz[0].
+        /// </summary>
+        private SousBar gjo(out bool created)
+        {
+            created = false;
+            SousBar subBar = null;
+
+            if (gcz.Count == 0)
+            {
+                if (((Collection<OptimizeCuttingItem>)gcv).Count > 0)
+                {
+                    if (gcx == null || ((Collection<OptimizeCuttingItem>)gcx).Count == 0)
+                    {
+                        subBar = new SousBar(BarState.Haunch, gcr, gdd);
+                        var barIndex = 0;
+                        subBar.Ord = gjs(subBar, ref barIndex, out created);
+
+                        if (created)
+                        {
+                            // A newly created nest bar row needs the value in ghe for WS_ID, so
+                            // the method throws when ghe has no value.
+                            if (!ghe.HasValue)
+                                throw new InvalidOperationException();
+                            subBar.NestBarRow.WS_ID = ghe.Value;
+                            var ord = 0;
+                            // A stored order of 0 means no existing order, so the new bar is given
+                            // -1. Negative orders mark bars that still have to be numbered.
+                            if (subBar.Ord == 0)
+                            {
+                                ord--;
+                                subBar.Ord = ord;
+                            }
+                        }
+
+                        gcz.Add(subBar);
+                    }
+                }
+            }
+            else
+            {
+                subBar = gcz[0];
+            }
+
+            if (subBar != null)
+            {
+                // Items are rebuilt from gcv on every call, so a sub-bar that is reused always
+                // matches the current gcv content.
+                subBar.Items.Clear();
+                foreach (OptimizeCuttingItem item in gcv)
+                {
+                    subBar.Items.Add(item);
+                }
+
+                if (created)
+                    gjv(subBar);
+
+                return subBar;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Splits the items into lead-cut sub-bars. Each T item in gcw is paired with its matching
+        /// trim end cut in gcx, walking gdc from firstTrim onward. trimOffset only moves forward,
+        /// so each trim item is taken once and in order.
+        /// </summary>
+        private void gjp()
+        {
+            var barIndex = 0; //verif ord de reconstitution
+            var firstTrim = -1; //index du premier trim end cut dans optimizeItemCollection
+            if (((Collection<OptimizeCuttingItem>)gcx).Count > 0)
+            {
+                // firstTrim stays -1 when there are no trim items. The pairing tests that use
+                // "firstTrim > 0" also skip a trim list that starts at index 0.
+                firstTrim = gdc.GetFirstItem(((Collection<OptimizeCuttingItem>)gcx)[0], Flange.Superior);
+            }
+
+            var trimOffset = 0; //offset sur la liste des groups trim end cut
+            gjw();
+
+            SousBar subBar = null;
+            var ord = 0;
+            foreach (OptimizeCuttingItem item in gcw)
+            {
+                if (item.NestDetRow.IsT())
+                {
+                    var itemIndex = gdc.GetFirstItem(item);
+                    if (item.NestDetRow.MacroHaunch == null)
+                    {
+                        switch (gen)
+                        {
+                            case SplitT.Regular:
+                            {
+                                subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                                subBar.Ord = gjr(subBar, ref barIndex);
+                                // When no stored order is available, the sub-bar gets the next
+                                // negative number: -1, -2 and so on. A stored order n sets the
+                                // counter to -n, so numbers that are made up later carry on from
+                                // there.
+                                if (subBar.Ord == 0)
+                                {
+                                    ord--;
+                                    subBar.Ord = ord;
+                                }
+                                else
+                                {
+                                    ord = -subBar.Ord;
+                                }
+
+                                gcz.Add(subBar);
+                                subBar.Items.Add(item);
+                                if (firstTrim > 0 && firstTrim + trimOffset < gdc.Count)
+                                {
+                                    // A trim item joins this sub-bar only when it sits at exactly
+                                    // the same linear location as the T item.
+                                    if (gdc[firstTrim + trimOffset].LinearLocation
+                                        == gdc[itemIndex].LinearLocation)
+                                    {
+                                        //prend le pendant aussi
+                                        subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
+                                        trimOffset++;
+                                    }
+                                }
+
+                                if (subBar.Ord < 0)
+                                    gjv(subBar);
+
+                                break;
+                            }
+                            case SplitT.Half:
+                            {
+                                var isNew = false;
+                                var rowCreated = false;
+                                // A new sub-bar is started when none exists yet or there are no
+                                // trims. It is also started when the trims are used up and this
+                                // item begins past the last trim's end plus BAR_SL, or when the
+                                // next trim starts within 0.01 of this item.
+                                if (subBar == null || firstTrim < 0 ||
+                                    (firstTrim + trimOffset == gdc.Count
+                                     && gdc[itemIndex].LinearLocation >=
+                                     gdc[firstTrim + trimOffset - 1].LinearLocation
+                                     + ((Collection<OptimizeCuttingItem>)gcv)[firstTrim + trimOffset - 1].Length
+                                     + gcp.BAR_SL.ToDouble(0)
+                                     || firstTrim + trimOffset < gdc.Count && firstTrim >= 0
+                                     && Math.Abs(
+                                         gdc[firstTrim + trimOffset].LinearLocation - gdc[itemIndex].LinearLocation) < 0.01))
+                                {
+                                    subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                                    subBar.Ord = gjs(subBar, ref barIndex, out rowCreated);
+                                    if (subBar.Ord == 0)
+                                    {
+                                        ord--;
+                                        subBar.Ord = ord;
+                                    }
+                                    else
+                                    {
+                                        ord = -subBar.Ord;
+                                    }
+
+                                    gcz.Add(subBar);
+                                    isNew = true;
+                                }
+
+                                subBar.Items.Add(item);
+                                // This takes every remaining trim that starts before this item
+                                // ends, so one half sub-bar can hold several trims.
+                                while (firstTrim > 0 && firstTrim + trimOffset < gdc.Count
+                                       && gdc[firstTrim + trimOffset].LinearLocation < gdc[itemIndex].LinearLocation + item.Length)
+                                {
+                                    //prend le pendant de la quille de coupe
+                                    subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
+                                    trimOffset++;
+                                }
+
+                                // Only a new sub-bar with a new row and a made-up negative order
+                                // is registered through gjv. Existing rows keep their numbering.
+                                if (isNew && subBar.Ord < 0 && rowCreated)
+                                    gjv(subBar);
+
+                                break;
+                            }
+                        }
+
+                        continue;
+                    }
+
+                    var created = false;
+                    subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                    subBar.Ord = gjs(subBar, ref barIndex, out created);
+                    if (subBar.Ord == 0)
+                    {
+                        ord--;
+                        subBar.Ord = ord;
+                    }
+                    else
+                    {
+                        ord = -subBar.Ord;
+                    }
+
+                    gcz.Add(subBar);
+                    subBar.Items.Add(item);
+                    subBar.BackBreak = item.BackBreak;
+                    subBar.FrontBreak = item.FrontBreak;
+                    //prend le pendant de la quille de coupe
+                    if (firstTrim > 0 && firstTrim + trimOffset < gdc.Count)
+                    {
+                        // The positions are compared after subtracting DeltaLocationX from each. A
+                        // difference under 0.01 counts as the same place.
+                        if (Math.Abs(gdc[firstTrim + trimOffset].LinearLocation
+                                     - gdc[firstTrim + trimOffset].DeltaLocationX
+                                     - (gdc[itemIndex].LinearLocation
+                                        - gdc[itemIndex].DeltaLocationX)) < 0.01)
+                        {
+                            subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
+                            // Each end that is not machined takes the trim's opposite break. The
+                            // trim's front faces this bar's back, and the trim's back faces this
+                            // bar's front.
+                            if (subBar.BackBreak.Type == BreakType.NotMachined)
+                                subBar.BackBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].FrontBreak;
+                            if (subBar.FrontBreak.Type == BreakType.NotMachined)
+                                subBar.FrontBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].BackBreak;
+
+                            trimOffset++;
+                        }
+                    }
+
+                    if (created)
+                        gjv(subBar);
+                }
+                else
+                {
+                    // An item that is not a T gets its own sub-bar, and never takes a row from
+                    // gcy. subBar is reset afterwards so that a following Half split cannot add
+                    // items to it.
+                    subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                    ord--;
+                    subBar.Ord = ord;
+                    gcz.Add(subBar);
+                    subBar.Items.Add(item);
+                    subBar.ApplyRetState();
+                    subBar = null;
+                }
+            }
+
+            //reste trim end cut s'il y en a non positionnée dans item.
+            while (firstTrim >= 0 && firstTrim + trimOffset < gdc.Count)
+            {
+                if (((Collection<OptimizeCuttingItem>)gcx)[trimOffset].NestDetRow.MacroHaunch == null)
+                {
+                    switch (gen)
+                    {
+                        case SplitT.Regular:
+                        {
+                            subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                            gjr(subBar, ref barIndex);
+                            ord--;
+                            subBar.Ord = ord;
+                            gcz.Add(subBar);
+                            subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
+                            trimOffset++;
+                            gjv(subBar);
+                            break;
+                        }
+                        case SplitT.Half:
+                        {
+                            var isNew = false;
+                            var rowCreated = false;
+                            // In Half mode, a trim starts a new sub-bar only past the end of the
+                            // last gcw item plus Sl. Otherwise it joins the current subBar, which
+                            // must not be null at this point.
+                            if (gdc[firstTrim + trimOffset].LinearLocation >=
+                                gdc[firstTrim - 1].LinearLocation
+                                + ((Collection<OptimizeCuttingItem>)gcw)[((Collection<OptimizeCuttingItem>)gcw).Count - 1].Length
+                                + gdd.Sl)
+                            {
+                                subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                                gjs(subBar, ref barIndex, out rowCreated);
+                                ord--;
+                                subBar.Ord = ord;
+                                gcz.Add(subBar);
+                                isNew = true;
+                            }
+
+                            subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
+                            trimOffset++;
+                            if (isNew && subBar.Ord < 0 && rowCreated)
+                                gjv(subBar);
+                            break;
+                        }
+                        default:
+                            // Only Regular and Half are handled. Any other split type stops the
+                            // method with an exception.
+                            throw new InvalidOperationException(Traduction.TradWord("Invalid Split Type ") + gen);
+                    }
+                }
+                else
+                {
+                    subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                    gjr(subBar, ref barIndex);
+                    ord--;
+                    subBar.Ord = ord;
+                    subBar.BackBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].FrontBreak;
+                    subBar.FrontBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].BackBreak;
+                    gcz.Add(subBar);
+                    subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
+                    gjv(subBar);
+                    trimOffset++;
+                }
+            }
+
+            // Break data is recalculated once, after all sub-bars exist, because it depends on the
+            // complete list in gcz.
+            var items = new List<ILinearNestingItem>();
+            foreach (ILinearNestingItem bar in gcz)
+                items.Add(bar);
+            gcv.CalcNestdetBreakCollection(items);
+        }
+
+        /// <summary>
+        /// Builds one GroupMacro sub-bar per group in ghs. Groups of two or more may reuse existing
+        /// rows. A single-item group always gets a new negative order and goes through
+        /// ApplyRetState. Empty groups are skipped.
+        /// </summary>
+        private void gjq()
+        {
+            gjw();
+            SousBar subBar = null;
+            var ord = 0;
+            if (ghs != null)
+            {
+                foreach (var group in ghs)
+                {
+                    if (group.Count > 1)
+                    {
+                        // barIndex is reset for each group, so every group with more than one item
+                        // tries to reuse the first entry of gcy.
+                        var barIndex = 0; //verif ord de reconstitution
+                        subBar = new SousBar(BarState.GroupMacro, gcr, gdd, group);
+                        subBar.Ord = gjr(subBar, ref barIndex);
+                        if (subBar.Ord == 0)
+                        {
+                            ord--;
+                            subBar.Ord = ord;
+                        }
+                        else
+                        {
+                            ord = -subBar.Ord;
+                        }
+
+                        gcz.Add(subBar);
+                        foreach (OptimizeCuttingItem item in group)
+                        {
+                            subBar.Items.Add(item);
+                        }
+
+                        if (subBar.Ord < 0)
+                            gjv(subBar);
+                    }
+                    else if (group.Count == 1)
+                    {
+                        var item = (OptimizeCuttingItem)group[0];
+                        subBar = new SousBar(BarState.GroupMacro, gcr, gdd, group);
+                        ord--;
+                        subBar.Ord = ord;
+                        gcz.Add(subBar);
+                        subBar.Items.Add(item);
+                        subBar.ApplyRetState();
+                        gjv(subBar);
+                        subBar = null;
+                    }
+                }
+            }
+
+            var items = new List<ILinearNestingItem>();
+            foreach (ILinearNestingItem bar in gcz)
+                items.Add(bar);
+            gcv.CalcNestdetBreakCollection(items);
+        }
+
+        public NestBar_Row GetTrimCutSubBar()
+        {
+            // Returns a row only when ghe has a value and gcy has at least one entry. Otherwise it
+            // returns null.
+            if (ghe.HasValue && gcy.Count > 0)
+            {
+                return optimizeCuttingViewTable.NestBarTable.FindPrimaryKey(gcy[0].BAR_IDS.ToInt32(0));
+            }
+
+            return null;
+        }
+
+        private int gjr(SousBar subBar, ref int index)
+        {
+            var created = false;
+            return gjs(subBar, ref index, out created);
+        }
+
+        /// <summary>
+        /// Takes the existing row at gcy[index] when there is one and returns its ITM_ORD.
+        /// Otherwise it creates and adds a new NestBar row and returns 0. In both cases index goes
+        /// up by one, so calls made in sequence use gcy in order.
+        /// </summary>
+        private int gjs(SousBar subBar, ref int index, out bool created)
+        {
+            var ord = 0;
+
+            if (index < gcy.Count)
+            {
+                created = false;
+                var existing = optimizeCuttingViewTable.NestBarTable.FindPrimaryKey(gcy[index].BAR_IDS.ToInt32(0));
+                subBar.NestBarRow = existing;
+                ord = gcy[index].ITM_ORD.ToInt32(0);
+            }
+            else
+            {
+                // New rows get BAR_CTL 1 only when this bar is in the LeadCut or GroupMacro state.
+                // The revision comes from the nesting row, or is looked up by NES_ID, and is left
+                // unset if neither is found.
+                var newBar = new NestBarRowPart(optimizeCuttingViewTable.NestBarTable.GetTable()
+                );
+                if (BAR_STATE == BarState.LeadCut
+                    || BAR_STATE == BarState.GroupMacro)
+                {
+                    newBar.BAR_CTL = 1;
+                }
+
+                newBar.NES_ID = gcp.NES_ID;
+                if (optimizeCuttingViewTable.NestingRow != null)
+                {
+                    newBar.BAR_REV = this.OptimizeCuttingViewTable.NestingRow.NES_NB_REV;
+                }
+                else
+                {
+                    var nesting = optimizeCuttingViewTable.NestingTable.FindPrimaryKey(gcp.NES_ID);
+                    if (nesting != null)
+                    {
+                        newBar.BAR_REV = nesting.NES_NB_REV;
+                    }
+                }
+
+                // BAR_IDT is the row count plus 1, taken before the row is added. For example, 7
+                // rows give 8.
+                newBar.BAR_IDT = ((Collection<NestBar_Row>)optimizeCuttingViewTable.NestBarTable).Count + 1;
+                subBar.NestBarRow = newBar;
+                optimizeCuttingViewTable.NestBarTable.NewRow(newBar);
+                created = true;
+            }
+
+            index = index + 1;
+            return ord;
+        }
+
+        public OptimizeCutting GetOptimizeCuttingTrimCutSubBar()
+        {
+            if (GetTrimCutSubBar() != null)
+            {
+                return gjt(false);
+            }
+
+            return null;
+        }
+
+        private OptimizeCutting gjt(bool a)
+        {
+            return gju(GetTrimCutSubBar(), a);
+        }
+    }
+}

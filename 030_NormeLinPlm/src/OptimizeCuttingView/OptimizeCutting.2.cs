@@ -1,0 +1,745 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Tools;
+using NormeLin.Base.Profile;
+using NormeLin.Base.ProfileEquality;
+using NormeLin.Plm.Bundle;
+using NormeLin.Plm.Feedback.Processing_Monitor;
+using NormeLin.Plm.LinearCutPricer;
+using NormeLin.Plm.LinearNesting;
+using NormeLin.Plm.NestBar;
+using NormeLin.Plm.NestDet;
+using NormeLin.Plm.NestDorrevik;
+using NormeLin.Plm.ProfileMarkZone;
+using NormeLin.Plm.Rule;
+using NormeLin.Plm.Shortcut;
+using NormeLin.Plm.StockView;
+using NormeLin.Plm.TNestJobLoad;
+using NormeLin.Plm.Ws;
+using NormeLin.Plm.WsHasQty;
+using NormeLin.Plm.WSPARAM;
+using static ValvoNia.Base.Traduction;
+
+namespace NormeLin.Plm.OptimizeCuttingView
+{
+    /// <summary>
+    /// Standard Barre <see cref="OptimizeCuttingViewRow"/>
+    /// </summary>
+    public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, ILinearNestingBar,SOLVEVAN_Cam3DRowItem   , SOLVEVAN_Cam3DManagerItem
+    {
+        /// <summary>
+        /// Longueur au format double (sinon à formatter)
+        /// </summary>
+        public object BDL_WDT
+        {
+            get => gcu?.BDL_WDT;
+            set
+            {
+                if (gcu == null) return;
+                gcu.BDL_WDT = value;
+                OnPropertyChanged(nameof(BDL_WDT));
+            }
+        }
+
+        /// <summary>
+        /// Hauteur au format double (sinon à formatter)
+        /// </summary>
+        public object BDL_HEI
+        {
+            get => gcu?.BDL_HEI;
+            set
+            {
+                if (gcu == null) return;
+                gcu.BDL_HEI = value;
+                OnPropertyChanged(nameof(BDL_HEI));
+            }
+        }
+
+        /// <summary>
+        /// Quantité de Longueur au format double (sinon à formatter)
+        /// </summary>
+        public object BDL_QTY_WDT
+        {
+            get => gcu?.BDL_QTY_WDT;
+            set
+            {
+                if (gcu == null) return;
+                gcu.BDL_QTY_WDT = value;
+                OnPropertyChanged(nameof(BDL_QTY_WDT));
+            }
+        }
+
+        /// <summary>
+        /// Quantité de Hauteur au format double (sinon à formatter)
+        /// </summary>
+        public object BDL_QTY_HEI
+        {
+            get => gcu?.BDL_QTY_HEI;
+            set
+            {
+                if (gcu == null) return;
+                gcu.BDL_QTY_HEI = value;
+                OnPropertyChanged(nameof(BDL_QTY_HEI));
+            }
+        }
+
+        /// <summary>
+        /// Retourne la liste de Processing_Monitor
+        /// </summary>
+        public View<Processing_Monitor_Row> NestBarMonitorRows
+        {
+            get
+            {
+                // Child rows share the monitor list of their parent row so both show the same
+                // feedback.
+                if (ParentOptimizeCutting != null)
+                    return gcl.gfd;
+                return gfd;
+            }
+        }
+
+        /// <summary>
+        /// Indique si je peux effectuer le test d'usinage
+        /// </summary>
+        public bool TestWs
+        {
+            get => gge;
+            set => gge = value;
+        }
+
+        /// <summary>
+        /// Indique si l'on coupe en longueur
+        /// </summary>
+        public bool IsCutToLength
+        {
+            get
+            {
+                // Cut-to-length applies only to top-level rows whose control code is 1 or 3; child
+                // rows always report false.
+                if (gcp != null)
+                    return (ParentOptimizeCutting == null) && (gcp.BAR_CTL.ToInt32(0) == 1 || gcp.BAR_CTL.ToInt32(0) == 3);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Indique si il y a des traitement en cours sur les poutres
+        /// </summary>
+        public bool IsInHandling => ghl;
+
+        /// <summary>
+        /// Message d'erreurs
+        /// </summary>
+        public override string Error
+        {
+            // Error messages are checked in a fixed priority order and only the first match is
+            // returned, so reordering these blocks changes which message the user sees.
+            get
+            {
+                if (gfd != null && gfd.Count > 0)
+                    return null;
+
+                // A remnant below zero only counts as an error once a nesting id exists and the
+                // negative value is outside the allowed tolerance; monitor entries checked above
+                // take precedence and suppress every other message.
+                if (gdd != null
+  && ((NestBarRow.NST_ID.IsNullOrDbNull() == false)                      /* If remain is negative, return error */
+    && (GetActiveRemain() < 0)
+    && (NegativeBarRemnantInTolerance() == false)))
+                {
+                    // The sign of the raw scrap chooses the text: a negative stored scrap reports
+                    // a negative loss, otherwise the active remain went negative through waste.
+                    if (gcp.BAR_CHU.ToDouble(0) < 0)
+                        return TradWord("ERR_PERTE_NEG");
+                    return TradWord("ERR_PERTE_POS");
+                }
+
+                if (ggw)
+                    return TradWord("TOC_SYNC_ER");
+
+                if (gcp.BAR_NO_VALID.ToInt32(0) == 1)
+                {
+                    if (gfc != null)
+                        return gfc.ToString();
+                }
+
+                if (LinearNestingManager != null)
+                {
+                    if (LinearNestingManager.Errors != null)
+                    {
+                        if (LinearNestingManager.Errors.Length > 0)
+                            return TradWord(LinearNestingManager.Errors[0]);
+                    }
+                }
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Retourne le résiduel de recoupe
+        /// </summary>
+        /// <returns></returns>
+        public double GetActiveRemain()
+        {
+            // Active remain is the recut remnant computed from the stored scrap minus the total
+            // waste of the row; with scrap 120 and total waste 150 the result is -30, which
+            // triggers the errors.
+            return gdd.GetActiveRemain(gcp.BAR_CHU.ToDouble(0)) - base.TOTAL_WASTE.ToDouble(0); 
+        }
+
+        /// <summary>
+        /// Retourne le message d'erreur type IDataError.
+        /// 
+        /// indexeur [columnName]
+        /// </summary>
+        /// <param name="columnName"></param>
+        /// <returns></returns>
+        public override string this[string columnName]
+        {
+            get
+            {
+                if (gdd != null)
+                {
+                    // Only the three waste and used-length columns are validated; every other
+                    // column reports no error.
+                    if (columnName == "BAR_FRONT_WASTE" || columnName == "BAR_TOTAL_WASTE" || columnName == "BAR_LENGTH_USED")
+                    {
+                        if (GetActiveRemain() < 0)
+                        {
+                            if (gcp.BAR_CHU.ToDouble(0) < 0)
+                                return TradWord("ERR_RES_NEG");
+
+                            return TradWord("ERR_PERTE_OPT");
+                        }
+
+                        // A non-negative remain can still be flagged when the scrap exceeds its
+                        // allowed size.
+                        if (BarScrapOversize())
+                            return TradWord("RESIDUEL_POSITIF");
+                        else
+                            return null;
+                    }
+                }
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Propriété cache, indique si la saisie utilise l'option
+        /// de coupe 3D sur le poste de travail
+        /// </summary>
+        public bool Is3DCutting
+        {
+            get
+            {
+                // The value is resolved once per row and cached; a missing workstation leaves the
+                // cache empty so the property reads false until a station is set.
+                if (ghf == null && gcp.WS_ID != DBNull.Value)
+                {
+                    object obj = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "TYPE_COUPE_INDEXE", WsParamType.Numeric);
+                    // The first parameter decides alone when it yields a number, even if that
+                    // number is not 1; the second parameter is consulted only when the first is
+                    // absent or not numeric.
+                    if (obj != null && obj is double)
+                    {
+                        ghf = (double)obj == 1;
+                    }
+                    else
+                    {
+                        obj = optimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "TYPE_COUPE_INDEXE_2", WsParamType.Numeric);
+                        if (obj != null && obj is double && (double)obj == 1)
+                        {
+                            ghf = new bool?(true);
+                        }
+                        else
+                        {
+                            ghf = new bool?(false);
+                        }
+                    }
+                }
+                return ghf.GetValueOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// Propriété cache. indique si la coupe 3D utilise le code iso
+        /// </summary>
+        public bool Is3DCuttingIso
+        {
+            get
+            {
+                // ISO 3D cutting requires both 3D cutting on the station and an ISO value on the
+                // bar.
+                return Is3DCutting == true && gcp.BAR_ISO != DBNull.Value;
+            }
+        }
+
+        public override object NST_CTL => gcp.BAR_CTL.ToInt32(0);
+
+        /// <summary>
+        /// Propriété expand pour la nomenclature arborescente
+        /// </summary>
+        public override object Expand
+        {
+            get
+            {
+                // An empty or missing child list shows no expander at all; otherwise the state
+                // flag picks the icon.
+                if (gcv != null && gcv.Count > 0)
+                {
+                    if (gco)
+                        return "expander";
+                    return "expander-down";
+                }
+                return DBNull.Value;
+            }
+            set
+            {
+                // Only a real change between the two expander states triggers an expand or
+                // collapse, so setting the current state again does nothing.
+                if (gcv != null
+                && value != null
+                && this.gcv.Count > 0
+                && value != DBNull.Value)
+                {
+                    string str1 = "";
+                    if (this.Expand != DBNull.Value)
+                        str1 = this.Expand.ToString();
+                    string str2 = value.ToString().Trim();
+                    // The table is updated before the flag so the expand call still sees the
+                    // previous state.
+                    if (str2 == "expander-down" && str1 == "expander")
+                    {
+                        this.optimizeCuttingViewTable.ExpandRow(this, false);
+                        gco = false;
+                    }
+                    else if (str2 == "expander" && str1 == "expander-down")
+                    {
+                        this.optimizeCuttingViewTable.ExpandRow(this, true);
+                        gco = true;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Id de la poutre
+        /// </summary>
+        public override object BAR_IDT
+        {
+            get
+            {
+                if (CompareFunctions.NullOrDbNull(gcp.BAR_IDT) == false)
+                    return gcp.BAR_IDT.ToInt32(0);
+                // An empty string instead of DBNull is returned so the grid shows a blank cell.
+                return "";
+            }
+        }
+
+        public override object BAR_IDT_DISPLAY
+        {
+            get
+            {
+                if (!CompareFunctions.NullOrDbNull(gcp.BAR_IDT))
+                {
+                    // Order bundles display the bar id suffixed with the order, for example bar 12
+                    // on order 7 shows "12-7".
+                    if (gcu != null)
+                        if (!gcu.BDL_ORD.IsNullOrDbNull() && gcu.BDL_TYP.ToEnumType<BundleType>() == BundleType.ORDER)
+                            return string.Format("{0}-{1}", gcp.BAR_IDT.ToInt32(0), gcu.BDL_ORD);
+                    return gcp.BAR_IDT.ToInt32(0);
+                }
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// Id du profil
+        /// </summary>
+        public override object PRF_ID
+        {
+            get
+            {
+                // For control code 4 the profile comes from the first nested piece when there is
+                // one, falling back to the stock profile.
+                if (gcp != null && gcp.BAR_CTL.ToInt32(0) == 4 )
+                {
+                    if (gcv != null && gcv.Count > 0)
+                    {
+                        return gcv.ElementAt(0).NestDetRow.PRF_ID;
+                    }
+                }
+                return NestDorrevikRow.PRF_ID;
+            }
+        }
+
+        public override object PRF_ID_DISPLAY
+        {
+            get
+            {
+                // The equivalent profile is looked up only while none is cached and a display unit
+                // is set, and only when the display unit differs from the profile unit.
+                if (ggy == null && optimizeCuttingViewTable.NestDorrevikTable.DisplayUnit != Unite.UNDEFINED)
+                {
+                    ProfileEquality_Table profileEqualityTable = optimizeCuttingViewTable.ProfileEqualityTable;
+                    if (profileEqualityTable != null && ((Collection<ProfileEquality_Row>)profileEqualityTable).Count > 0)
+                    {
+                        int? profilEqualityByNum = optimizeCuttingViewTable.ProfileEqualityTable.FindEquality(NestDorrevikRow.PRF_ID.ToInt32(0));
+
+                        if (!optimizeCuttingViewTable.NestDorrevikTable.DisplayUnit.Equals(gcr.PRF_UNI.ToEnumType<Unite>()) && profilEqualityByNum.HasValue)
+                        {
+                            ggy = optimizeCuttingViewTable.ProfileTable.FindPrimaryKey(profilEqualityByNum.Value);
+                        }
+                    }
+                }
+
+                // A cached equivalent is dropped when the display unit no longer matches it, so
+                // unit changes take effect on the next read.
+                if (ggy != null && optimizeCuttingViewTable.NestDorrevikTable.DisplayUnit != ggy.PRF_UNI.ToEnumType<Unite>())
+                    ggy = null;
+
+                // Falls back to the row's own profile when no equivalent applies.
+                return ggy?.PRF_ID ?? PRF_ID;
+            }
+        }
+
+        /// <summary>
+        /// Id du matériau
+        /// </summary>
+        public override object MAT_ID
+        {
+            get
+            {
+                return NestDorrevikRow.MAT_ID;
+            }
+        }
+
+        /// <summary>
+        /// Id du traitement
+        /// </summary>
+        public override object TRT_ID
+        {
+            get { return NestDorrevikRow.TRT_ID; }
+        }
+
+        /// <summary>
+        /// Id du poste de travail
+        /// </summary>
+        public override object WS_ID
+        {
+            get { return gcp.WS_ID; }
+            set
+            {
+                // The update runs when the null state changes or the numeric id differs, so a null
+                // and a zero id are still treated as different.
+                if (CompareFunctions.NullOrDbNull(gcp.WS_ID) != CompareFunctions.NullOrDbNull(value)
+                || gcp.WS_ID.ToInt32(0) != value.ToInt32(0))
+                {
+                    giv(value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Id du poste de travail
+        /// </summary>
+        public override object WS_ID_SEC
+        {
+            get
+            {
+                if (ghe != null)
+                    return ghe.Value;
+                return DBNull.Value;
+            }
+        }
+
+        /// <summary>
+        /// Présence d'un second poste
+        /// </summary>
+        public bool HaveWsIdSec
+        {
+            get { return ghe.HasValue; }
+        }
+
+        /// <summary>
+        /// Libellé poste de travail
+        /// </summary>
+        public object WS_NAM
+        {
+            get
+            {
+                return gfb?.WS_NAM;
+            }
+        }
+
+        /// <summary>
+        /// Nomenclature
+        /// </summary>
+        public override object COM_STD
+        {
+            get { return 0; }
+        }
+
+        /// <summary>
+        /// Quantité de barres
+        /// </summary>
+        public override object BAR_QTY
+        {
+            get { return gcp.BAR_QTY; }
+            set
+            {
+                // Quantity is compared as integers, so values that convert to the same integer
+                // cause no update.
+                if (gcp.BAR_QTY.ToInt32(0) != value.ToInt32(0))
+                {
+                    gir(value.ToInt32(0));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Longueur
+        /// </summary>
+        public override object NST_LEN
+        {
+            get { return NestDorrevikRow.NST_LEN; }
+        }
+
+        /// <summary>
+        /// Cost
+        /// </summary>
+        public override object NST_CST
+        {
+            get { return NestDorrevikRow.NST_CST; }
+        }
+
+        /// <summary>
+        /// Largeur
+        /// </summary>
+        public override object NST_WDT
+        {
+            get { return NestDorrevikRow.NST_WDT; }
+        }
+
+        /// <summary>
+        /// Chute
+        /// </summary>
+        public override object BAR_CHU
+        {
+            get
+            {
+                // In recut mode, or incremental mode where this bar is itself a recut, the recut
+                // scrap replaces the stored scrap.
+                if (optimizeCuttingViewTable.NestingType == NestingType.RECUT
+                || (optimizeCuttingViewTable.NestingType == NestingType.INCREMENTAL && gjx(gcp) == NestingType.RECUT))
+                    return gdj;
+                return gcp.BAR_CHU;
+            }
+        }
+
+        /// <summary>
+        /// Rib
+        /// </summary>
+        public override object BAR_RIB
+        {
+            get
+            {
+                return gdk;
+            }
+        }
+
+        /// <summary>
+        /// Chute en pourcentage
+        /// </summary>
+        public override object BAR_CHU_PERCENT
+        {
+            get
+            {
+                // A zero or missing stock length divides by zero, giving infinity or NaN rather
+                // than an exception; for example scrap 300 on a 6000 bar gives 5.
+                double chutes = BAR_CHU.ToDouble(0);
+                double barLength = NestDorrevikRow.NST_LEN.ToDouble(0);
+                return (chutes / barLength) * 100;
+            }
+        }
+
+        /// <summary>
+        /// Rib en pourcentage
+        /// </summary>
+        public override object BAR_RIB_PERCENT
+        {
+            get
+            {
+                double rib = BAR_RIB.ToDouble(0);
+                double barLength = NestDorrevikRow.NST_LEN.ToDouble(0);
+                return (rib / barLength) * 100;
+            }
+        }
+
+        /// <summary>
+        /// Poste en cours
+        /// </summary>
+        public override object BAR_RMQ
+        {
+            get { return gcp.BAR_RMQ; }
+            set
+            {
+                gcp.BAR_RMQ = value;
+            }
+        }
+
+        /// <summary>
+        /// Id du type de poutre
+        /// </summary>
+        public override object BAR_TYP_ID
+        {
+            get { return this.NestBarRow.BAR_TYP_ID; }
+            set { NestBarRow.BAR_TYP_ID = value; }
+        }
+
+        public override object NST_TYP_ICON
+        {
+            get
+            {
+                var nstTypIcon = NestDorrevikRow.GetNstTypIconStringNumber(StockViewRowType.Standard);
+                if (nstTypIcon == string.Empty)
+                    return DBNull.Value;
+
+                return nstTypIcon;
+            }
+        }
+
+        /// <summary>
+        /// Verouillage de la barre de stock
+        /// </summary>
+        public override object NST_LCK
+        {
+            get { return NestDorrevikRow.NST_LCK; }
+        }
+
+        /// <summary>
+        /// Id de l'unité
+        /// </summary>
+        public override object BAR_UNI
+        {
+            get { return NestDorrevikRow.NST_UNI; }
+        }
+
+        /// <summary>
+        /// Unité a désplayé
+        /// </summary>
+        public override object BAR_UNI_DISPLAY
+        {
+            get { return NestDorrevikRow.NST_UNI_DISPLAY; }
+        }
+
+        /// <summary>
+        /// Id de l'icone du message feedback (Processing_monitor)
+        /// </summary>
+        public override object NBM_FIN_ICON
+        {
+            get
+            {
+                // Monitor feedback takes precedence over the in-progress icon.
+                if (NestBarMonitorRows.Count > 0)
+                    return 1;
+
+                if (ghl)
+                    return 2;
+
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// DataColumn GUID
+        /// </summary>
+        public override object BAR_GUID
+        {
+            get { return gcp.BAR_GUID; }
+            set { gcp.BAR_GUID = value; }
+        }
+
+        /// <summary>
+        /// Stage de la barre
+        /// </summary>
+        public override object BAR_STAGE
+        {
+            get { return gcp.BAR_STAGE; }
+            set { gcp.BAR_STAGE = value; }
+        }
+
+        /// <summary>
+        /// Perte matière (avant le nesting et pas valeur de optistock.front_waste)
+        /// </summary>
+        public override object BAR_FRONT_WASTE
+        {
+            get { return gcp.BAR_FRONT_WASTE; }
+            set { gcp.BAR_FRONT_WASTE = value; }
+        }
+
+        /// <summary>
+        /// Perte matière totale
+        /// </summary>
+        public override object BAR_TOTAL_WASTE
+        {
+            get { return gcp.BAR_TOTAL_WASTE; }
+            set { gcp.BAR_TOTAL_WASTE = value; }
+        }
+
+        /// <summary>
+        /// Longueur utilisée
+        /// </summary>
+        public override object BAR_LENGTH_USED
+        {
+            get { return gcp.BAR_LENGTH_USED; }
+            set { gcp.BAR_LENGTH_USED = value; }
+        }
+
+        /// <summary>
+        /// Besoin de recalcul
+        /// </summary>
+        public override object BAR_NEED_RECALC
+        {
+            // A locally set value overrides the stored one; setting it never writes back to the
+            // bar row.
+            get { return ggg ?? gcp.BAR_NEED_RECALC; }
+            set { ggg = value; }
+        }
+
+        /// <summary>
+        /// Priorité de calcul
+        /// </summary>
+        public override object BAR_FORC_PRM
+        {
+            get
+            {
+                // Any positive priority is shown as 1, while the setter stores the given value
+                // unchanged.
+                if (gcp.BAR_FORC_PRM.ToInt32(0) > 0)
+                    return 1;
+                return 0;
+            }
+            set
+            {
+                gcp.BAR_FORC_PRM = value;
+            }
+        }
+
+        /// <summary>
+        /// Index from Manager where rows are inserted.
+        /// </summary>
+        public override object BAR_IDX
+        {
+            get { return ggf; }
+            // Non-integer values are converted, with 0 used when conversion fails.
+            set { ggf = value.ToInt32(0); }
+        }
+    }
+}

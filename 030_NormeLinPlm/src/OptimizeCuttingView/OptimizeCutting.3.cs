@@ -1,0 +1,866 @@
+#region Using directives
+
+using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Collections;
+using NormeLin.Base;
+using NormeLin.Manufacturing;
+using NormeLin.Plm;
+using NormeLin.Plm.NestBarTenon;
+using ValvoNia.Base.Traceability;
+using NormeLin.Plm.NestBar_Pb_Grugeage;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+using System.Linq;
+using NormeLin.Plm.LinearNesting;
+using NormeLin.Plm.XMLCncNotchJobBuilder;
+using NormeLin.Plm.NestBarRIB;
+using System.Drawing;
+using NormeLin.Base.Tool;
+using NormeLin.Core;
+using NormeLin.Base.Treatment;
+using NormeLin.Plm.WSPARAM;
+using NormeLin.Plm.NestBar;
+using ValvoNia.Base.Enums;
+using NormeLin.Plm.NstDorrevik;
+using ValvoNia.Base.Tools;
+using ValvoNia.Base.Controls;
+#endregion
+
+namespace NormeLin.Plm.OptimizeCuttingView
+{
+    public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, ILinearNestingBar, ILinearNestingProfile, INotifyPropertyChanged, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem
+    {
+        /// <summary>
+        /// Runs every check and merges the results into one tooltip. A tooltip is built only if at
+        /// least one check returns a message, and DBNull.Value is returned when none do.
+        /// </summary>
+        public override object BAR_INFO_ERROR
+        {
+            get
+            {
+                bool error = false;
+                string message;
+                var delegates = new List<Func<(bool error, string message)>>
+                {
+                   CheckForPlanedPieces,
+                   CheckForNonReadablePieces,
+                   CheckForPiecesLengthOutOfRange
+                };
+                SuperTooltipInfo returnValue = null;
+                foreach (var toInvoke in delegates)
+                {
+                    (error, message) = toInvoke();
+                    // The message decides whether a line is shown; the error flag only raises the
+                    // severity.
+                    if (message != null)
+                    {
+                        if (returnValue == null)
+                        {
+                            returnValue = new SuperTooltipInfo();
+                            returnValue.HeaderVisible = true;
+                            returnValue.HeaderText = Traduction.TradWord("BarInfoErrorHeader");
+                            returnValue.Size = new Size(0, 0);
+                            // The tooltip starts as a Warning and becomes Validation as soon as
+                            // any check reports an error. It never goes back to Warning, so the
+                            // order of the checks does not affect the final type.
+                            returnValue.TipType = SuperTooltipInfo.TooltipType.Warning;
+                        }
+                        if (error)
+                        {
+                            returnValue.TipType = SuperTooltipInfo.TooltipType.Validation;
+                        }
+                        // Messages are separated by new lines; the first message gets no leading
+                        // break.
+                        if (returnValue.BodyText != null)
+                        {
+                            returnValue.BodyText += Environment.NewLine;
+                        }
+                        returnValue.BodyText += message;
+                    }
+                }
+                if (returnValue != null)
+                {
+                    return returnValue;
+                }
+                return DBNull.Value;
+
+            }
+        }
+        /// <summary>
+        /// The check tooltip is built once and cached in ghn, then reused on later reads.
+        /// ClearCheckState is the only place shown that drops the check state, and it is called
+        /// when checking is turned off.
+        /// </summary>
+        public override object BAR_CHK
+        {
+            get
+            {
+                if (CheckStateEnabled)
+                {
+                    if (ghn == null)
+                    {
+                        ghn = new SuperTooltipInfo();
+                        ghn.HeaderText = gcp.BAR_CHK.ToString();
+                        ghn.BodyText = string.Empty;
+                        NestBar_Pb_Grugeage_Row[] grugeageRows =
+                            OptimizeCuttingViewTable.NestBarPbGrugeageTable.Select(
+                                string.Format("NCST_2SIDE_2.LNest.False.Horizontal.199046", gcp.BAR_ID));
+                        int indexerPb_Grugeage = 0;
+                        while (indexerPb_Grugeage < grugeageRows.Length)
+                        {
+                            NestBar_Pb_Grugeage_Row nbgr = grugeageRows[indexerPb_Grugeage];
+                            // Entries after the first are separated by a blank line.
+                            if (ghn.BodyText != string.Empty)
+                            {
+                                ghn.BodyText += Environment.NewLine;
+                                ghn.BodyText += Environment.NewLine;
+                            }
+                            var lig_idt = default(string);
+                            if (nbgr.PCE_ID.IsNullOrDbNull() == false)
+                            {
+                                // The last child whose piece id matches wins. If no child matches,
+                                // only the message is shown, without a bar identifier in front of
+                                // it.
+                                foreach (OptimizeCuttingItem LoopVariable in ChildRows)
+                                {
+                                    var oc = LoopVariable;
+                                    if (oc.NestDetRow.PCE_ID.ToInt32(0) == nbgr.PCE_ID.ToInt32(0))
+                                    {
+                                        lig_idt = oc.BAR_IDT.ToString();
+                                    }
+                                }
+                            }
+                            string msg = nbgr.BPG_MESS.ToString();
+                            if (lig_idt != null)
+                            {
+                                ghn.BodyText += lig_idt;
+                            }
+                            ghn.BodyText += nbgr.BPG_MESS.ToString();
+                            indexerPb_Grugeage += 1;
+                        }
+                    }
+                    return ghn;
+                }
+                return DBNull.Value;
+            }
+        }
+        /// <summary>
+        /// A bar counts as locked (1) only when BAR_EXPORT is present and false; a null value reads
+        /// as exported, so it is unlocked (0).
+        /// </summary>
+        public override object BAR_LOCK
+        {
+            get
+            {
+                if (gcp.BAR_EXPORT.ToBoolean(true))
+                {
+                    return 0;
+                }
+                return 1;
+            }
+        }
+        public override object ROW_ID
+        {
+            get { return gcp.BAR_ID; }
+        }
+        public object BAR_THK
+        {
+            get { return gcp.BAR_THK; }
+        }
+        public object BAR_NOTCH
+        {
+            get { return gcp.BAR_NOTCH; }
+        }
+        public object BAR_SAWING_MACRO
+        {
+            get
+            {
+                return gcp.BAR_SAWING_MACRO;
+            }
+        }
+        public object BAR_SC
+        {
+            get
+            {
+                return gcp.BAR_SC;
+            }
+            set
+            {
+                gcp.BAR_SC = value;
+            }
+        }
+        public object BAR_SL
+        {
+            get
+            {
+                return gcp.BAR_SL;
+            }
+            set
+            {
+                gcp.BAR_SL = value;
+            }
+        }
+        public object BAR_SRS
+        {
+            get
+            {
+                return gcp.BAR_SRS;
+            }
+            set
+            {
+                gcp.BAR_SRS = value;
+            }
+        }
+        public object BAR_SP
+        {
+            get
+            {
+                return gcp.BAR_SP;
+            }
+            set
+            {
+                gcp.BAR_SP = value;
+            }
+        }
+        public object BAR_ASL
+        {
+            get
+            {
+                return gcp.BAR_ASL;
+            }
+            set
+            {
+                gcp.BAR_ASL = value;
+            }
+        }
+        public object BAR_TEC
+        {
+            get
+            {
+                return gcp.BAR_TEC;
+            }
+            set
+            {
+                gcp.BAR_TEC = value;
+            }
+        }
+        public object BAR_PRC
+        {
+            get
+            {
+                return gcp.BAR_PRC;
+            }
+            set
+            {
+                gcp.BAR_PRC = value;
+            }
+        }
+        public override object BDN_ID
+        {
+            get
+            {
+                return NestDorrevikRow.BDN_ID;
+            }
+        }
+
+        /// <summary>
+        /// The getter returns only one of two fixed codes: anything non-null that differs from the
+        /// first code maps to the second. Null is treated as the first code.
+        /// </summary>
+        public object BAR_R90
+        {
+            get
+            {
+                if (!CompareFunctions.NullOrDbNull(gcp.BAR_R90))
+                {
+                    if (gcp.BAR_R90.ToString().Trim() != "NCST_2SIDE_2.LNest.False.Horizontal.198903")
+                    {
+                        return "NCST_2SIDE_2.LNest.False.Horizontal.198964";
+                    }
+                }
+                return "NCST_2SIDE_2.LNest.False.Horizontal.198903";
+            }
+            set
+            {
+                // The value is stored only in the matching gde mode and when rotation is not
+                // forced; otherwise the assignment is silently ignored.
+                if (gde.ToString().Trim() == "NCST_2SIDE_2.LNest.False.Horizontal.199014")
+                {
+                    if (R90Forced == false)
+                    {
+                        gcp.BAR_R90 = value.ToInt32(0);
+                    }
+                }
+            }
+        }
+        public bool AllowR90
+        {
+            get
+            {
+                return jbk.ToBoolean(false) && jbl;
+            }
+        }
+        public bool R90Forced
+        {
+            get
+            {
+                // Rotation is forced only for profiles in category D or L, and only when gfv is
+                // set.
+                return gfv && (ProfileCategorie == Profile_Category.D || ProfileCategorie == Profile_Category.L);
+            }
+        }
+        public object BAR_RIB_MAX
+        {
+            get
+            {
+                return gcp.BAR_RIB_MAX;
+            }
+        }
+
+        public SplitT SplitT
+        {
+            get
+            {
+                return gen;
+            }
+        }
+
+        public bool NestingHaunch
+        {
+            get
+            {
+                return gew;
+            }
+        }
+        public double BarTime
+        {
+            get
+            {
+                return gho;
+            }
+            set
+            {
+                gho = value;
+            }
+        }
+        public BarState BAR_STATE
+        {
+            get
+            {
+                BarState returnValue = BarState.Normal;
+                if (gcp != null)
+                {
+                    // The state is read as an int from a named column of gcp, with 0 when it
+                    // cannot be converted. It is Normal when gcp is null.
+                    returnValue = (BarState)gcp["NCST_2SIDE_2.LNest.False.Horizontal.198868"].ToInt32(0);
+                }
+                return returnValue;
+            }
+        }
+        public object STR_NAM
+        {
+            get
+            {
+                // A linked stock or location record takes priority over the free-text name stored
+                // on the nest row.
+                if (NestDorrevikRow != null)
+                {
+                    if (NestDorrevikRow.STR_ID != DBNull.Value)
+                    {
+                        return NestDorrevikRow.STR_NAM;
+                    }
+                    return NestDorrevikRow.NST_STR;
+                }
+                return DBNull.Value;
+            }
+        }
+        public object LOC_NAM
+        {
+            get
+            {
+                if (NestDorrevikRow != null)
+                {
+                    if (NestDorrevikRow.LOC_ID != DBNull.Value)
+                    {
+                        return NestDorrevikRow.LOC_NAM;
+                    }
+                    return NestDorrevikRow.NST_LOC;
+                }
+                return DBNull.Value;
+            }
+        }
+        public object PRF_NAM
+        {
+            get
+            {
+                if (gcr != null)
+                {
+                    return gcr.PRF_NAM;
+                }
+                return DBNull.Value;
+            }
+        }
+        public object MAT_NAM
+        {
+            get
+            {
+                if (gcs != null)
+                {
+                    return gcs.MAT_NAM;
+                }
+                return DBNull.Value;
+            }
+        }
+        public object TRT_NAM
+        {
+            get
+            {
+                if (gct != null)
+                {
+                    return gct.TRT_NOM;
+                }
+                return DBNull.Value;
+            }
+        }
+        /// <summary>
+        /// CNC values read as 0 when gcp is null or the field cannot be converted.
+        /// </summary>
+        public double CNC_SP
+        {
+            get
+            {
+                if (gcp != null)
+                {
+                    return gcp.BAR_SP.ToDouble(0.0);
+                }
+                return 0;
+            }
+        }
+        public double CNC_NOTCH_RUB
+        {
+            get
+            {
+                if (gcp != null)
+                {
+                    return gcp.BAR_RUB.ToDouble(0.0);
+                }
+                return 0;
+            }
+        }
+        public double CNC_NOTCH_SBUT
+        {
+            get
+            {
+                if (gcp != null)
+                {
+                    return gcp.BAR_SBUT.ToDouble(0.0);
+                }
+                return 0;
+            }
+        }
+        public double CNC_NOTCH_LUR
+        {
+            get
+            {
+                if (gcp != null)
+                {
+                    return gcp.BAR_LUR.ToDouble(0.0);
+                }
+                return 0;
+            }
+        }
+        public double CNC_NOTCH_DMINSTZ
+        {
+            get
+            {
+                if (gcp != null)
+                {
+                    return gcp.BAR_DMINSTZ.ToDouble(0.0);
+                }
+                return 0;
+            }
+        }
+        public int CNC_NOTCH_SUPN
+        {
+            get
+            {
+                if (gcp != null)
+                {
+                    return gcp.BAR_SUPN.ToInt32(0);
+                }
+                return 0;
+            }
+        }
+        public MachineType CncMachineType
+        {
+            get
+            {
+                return gfy;
+            }
+        }
+        public double CNC_NOTCH_GEN413
+        {
+            get
+            {
+                return gfi;
+            }
+        }
+        public bool CNC_NESTING_HAUNCH_SCRIBING
+        {
+            get
+            {
+                return gfh;
+            }
+        }
+        public double CNC_NOTCH_GEN415
+        {
+            get
+            {
+                return gfj;
+            }
+        }
+
+        public double CNC_NOTCH_GEN157
+        {
+            get
+            {
+                return gfk;
+            }
+        }
+
+        public double CNC_NOTCH_GEN632
+        {
+            get
+            {
+                return gfl;
+            }
+        }
+
+        public double CNC_NOTCH_GEN023
+        {
+            get
+            {
+                return gfm;
+            }
+        }
+
+        public double CNC_NOTCH_GEN024
+        {
+            get
+            {
+                return gfn;
+            }
+        }
+
+        public double CNC_NOTCH_GEN367
+        {
+            get
+            {
+                return gfo;
+            }
+        }
+
+        public double CNC_NOTCH_GEN1352
+        {
+            get
+            {
+                return gfp;
+            }
+        }
+
+        public double CNC_NOTCH_GEN1353
+        {
+            get
+            {
+                return gfq;
+            }
+        }
+
+        public bool CNC_NOTCH_ANGLE_CUTTING
+        {
+            get
+            {
+                return gfr;
+            }
+        }
+
+        public bool CNC_NOTCH_504PS
+        {
+            get
+            {
+                return gfs;
+            }
+        }
+
+        public bool CNC_NOTCH_TIPOD
+        {
+            get
+            {
+                return gft;
+            }
+        }
+
+        public bool CncNotchNdif09
+        {
+            get
+            {
+                return gfu;
+            }
+        }
+
+        public LinearNestingParameters LinearNestingParameters
+        {
+            get
+            {
+                return gdd;
+            }
+        }
+        /// <summary>
+        /// This reads and writes the same BAR_DMINSTZ field as CNC_NOTCH_DMINSTZ, so changing one
+        /// changes both.
+        /// </summary>
+        public double CNC_DIST_MACRO_MILLING
+        {
+            get
+            {
+                // Unlike the CNC_NOTCH getters, there is no null check on gcp here.
+                return gcp.BAR_DMINSTZ.ToDouble(0.0);
+            }
+            set
+            {
+                gcp.BAR_DMINSTZ = value;
+            }
+        }
+        public object BAR_LOC
+        {
+            get
+            {
+                return gcp.BAR_LOC;
+            }
+            set
+            {
+                gcp.BAR_LOC = value;
+            }
+        }
+        /// <summary>
+        /// Packet count is 0 unless packet nesting is on, a profile is set, BAR_CTL is not 1, the
+        /// packet list is non-empty, and every child piece passes the checks below; otherwise it is
+        /// the last entry of ggp.
+        /// </summary>
+        public int NbBarPacket
+        {
+            get
+            {
+                // This getter can write BAR_SP and recompute the length, so reading it is not free
+                // of side effects.
+                var packet = 0;
+                if (ggj)
+                {
+                    if (gcr != null)
+                    {
+                        if (gcp.BAR_CTL.ToInt32(0) != 1)
+                        {
+                            if (ggp.Count > 0)
+                            {
+                                var packetOk = true;
+                                var linearLig = default(LinearNestingBreakTooling);
+                                // Any single failing piece disqualifies the whole bar, so the loop
+                                // breaks at the first failure.
+                                foreach (OptimizeCuttingItem lig in gcv)
+                                {
+                                    // When DtPartOKForPacket is null this check is skipped and
+                                    // pieces are not filtered by it.
+                                    if (optimizeCuttingViewTable.DtPartOKForPacket != null)
+                                    {
+                                        if (optimizeCuttingViewTable.DtPartOKForPacket.Select("NCST_2SIDE_2.LNest.False.Horizontal.198822" + lig.NestDetRow.PCE_ID).Length == 0)
+                                        {
+                                            packetOk = false;
+                                            break;
+                                        }
+                                    }
+                                    linearLig = lig.FrontBreak;
+                                    // A front break angle above 0.01 on flange or web means a
+                                    // mitred end, which stops the bar from being cut as a packet.
+                                    if ((Math.Abs(linearLig.FlangeAngle) > 0.01) || (Math.Abs(linearLig.WebAngle) > 0.01))
+                                    {
+                                        packetOk = false;
+                                        break;
+                                    }
+                                    linearLig = lig.BackBreak;
+                                    if ((Math.Abs(linearLig.FlangeAngle) > 0.01) || (Math.Abs(linearLig.WebAngle) > 0.01))
+                                    {
+                                        packetOk = false;
+                                        break;
+                                    }
+                                    // With gef set, a piece that has a row in
+                                    // DtPceUsiOtherCorrespo also excludes the bar from packets.
+                                    if (gef)
+                                    {
+                                        if (optimizeCuttingViewTable.DtPceUsiOtherCorrespo.Select("NCST_2SIDE_2.LNest.False.Horizontal.198822" + lig.NestDetRow.PCE_ID.ToInt32(0)).Length > 0)
+                                        {
+                                            packetOk = false;
+                                            break;
+                                        }
+                                    }
+                                }
+                                if (packetOk && gcv.Count > 0)
+                                {
+                                    // The packet saw parameter ggo replaces BAR_SP only when it is
+                                    // above 0.01 and BAR_SP is not forced (BAR_FORC_PRM is 0).
+                                    if (ggo > 0.01)
+                                    {
+                                        if (gcp.BAR_FORC_PRM.ToInt32(0) == 0)
+                                        {
+                                            // The write happens inside a suspend scope on gdl, and
+                                            // the length is recomputed after it with
+                                            // ComputeLength.
+                                            using (gdl.StartSuspend())
+                                            {
+                                                gcp.BAR_SP = ggo;
+                                            }
+                                            ComputeLength(false, false);
+                                            // If the packet setting leaves a negative remain, the
+                                            // bar cannot be packeted; BAR_SP is set back to the
+                                            // workstation parameter and the length is computed
+                                            // again.
+                                            if (GetActiveRemain() < 0)
+                                            {
+                                                packetOk = false;
+                                                using (gdl.StartSuspend())
+                                                {
+                                                    gcp.BAR_SP = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "NCST_2SIDE_2.LNest.False.Horizontal.198798", WsParamType.Numeric);
+                                                }
+                                                ComputeLength(false, false);
+                                            }
+                                        }
+                                    }
+                                    if (packetOk)
+                                    {
+                                        packet = ggp[ggp.Count - 1];
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                return packet;
+            }
+        }
+        public double CncPacketWidth
+        {
+            get
+            {
+                return ggk;
+            }
+            // Change notification fires only when the value actually changes.
+            private set
+            {
+                if (ggk != value)
+                {
+                    ggk = value;
+                    OnPropertyChanged("NCST_2SIDE_2.LNest.False.Horizontal.200207");
+                }
+            }
+        }
+        public double CncPacketHeight
+        {
+            get
+            {
+                return ggl;
+            }
+            private set
+            {
+                if (ggl != value)
+                {
+                    ggl = value;
+                    OnPropertyChanged("NCST_2SIDE_2.LNest.False.Horizontal.201651");
+                }
+            }
+        }
+
+        public bool CncPacketImbU
+        {
+            get
+            {
+                return ggm;
+            }
+        }
+        public bool CncPacketRect
+        {
+            get { return ggn; }
+        }
+        public NestBarCheckState CheckState
+        {
+            get
+            {
+                return NestBarRow.BAR_CHK.ToEnumType(NestBarCheckState.Normal);
+            }
+        }
+        public bool CheckStateEnabled
+        {
+            get
+            {
+                return ghp;
+            }
+            // Turning checking off clears any non-Normal check state before the flag is stored.
+            set
+            {
+                if (ghp != value)
+                {
+                    if (value == false)
+                    {
+                        if (CheckState != NestBarCheckState.Normal)
+                        {
+                            ClearCheckState();
+                        }
+                    }
+                    ghp = value;
+                }
+            }
+        }
+
+        public bool TimeCalcEnable
+        {
+            get
+            {
+                return ghq;
+            }
+            private set
+            {
+                if (ghq != value)
+                {
+                    ghq = value;
+                }
+            }
+        }
+        public bool CanChangeUManagement
+        {
+            get
+            {
+                return IsUProfile;
+            }
+        }
+        /// <summary>
+        /// Lower-case u and V are included with U as U-type profiles. CanChangeUManagement and
+        /// IsNotUProfile both depend on this test.
+        /// </summary>
+        public bool IsUProfile
+        {
+            get
+            {
+                return ProfileCategorie == Profile_Category.U || ProfileCategorie == Profile_Category.u || ProfileCategorie == Profile_Category.V;
+            }
+        }
+        public bool IsNotUProfile
+        {
+            get
+            {
+                return IsUProfile == false;
+            }
+        }
+    }
+}

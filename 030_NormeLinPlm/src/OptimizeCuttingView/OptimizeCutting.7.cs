@@ -1,0 +1,315 @@
+using DevComponents.DotNetBar.Schedule;
+using Newtonsoft.Json;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.BaseData;
+using NormeLin.Base;
+using NormeLin.Base.Material;
+using NormeLin.Base.Profile;
+using NormeLin.Base.Treatment;
+using NormeLin.Plm;
+using NormeLin.Plm.Bundle;
+using NormeLin.Plm.LinearNesting;
+using NormeLin.Plm.NestBar;
+using NormeLin.Plm.NestStock;
+using NormeLin.Plm.WSPARAM;
+using NormeLin.Plm.WsCutParamset;
+using NormeLin.Properties;
+using System;
+using System.ComponentModel;
+
+namespace NormeLin.Plm.OptimizeCuttingView
+{
+  public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, ILinearNestingBar, ILinearNestingProfile, INotifyPropertyChanged, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem
+  {
+    /// <summary>
+    /// Handles property changes on the nest bar row; mirrors each value into gdd, the nesting
+    /// parameter object, and re-raises the change on this row. While SuspendNestBarRowChanged is
+    /// set, nothing is mirrored or re-raised.
+    /// </summary>
+    private void gik(object sender, PropertyChangedEventArgs e)
+    {
+      if (this.SuspendNestBarRowChanged)
+        return;
+      string propertyName = e.PropertyName;
+      if (propertyName == "BAR_U_MGT")
+      {
+        if (this.gdd != null)
+        {
+          this.gdd.UManagement = this.gcp.BAR_U_MGT.ToEnumType<UManagement>(ValvoNia.Base.Enums.UManagement.Centre);
+          // gdl is cast to bool, so it must hold a boolean. Unless it is set, any edit to a
+          // nesting parameter sets BAR_FORC_PRM to 1. Most cases below follow the same pattern.
+          if (!(bool) this.gdl)
+            this.BAR_FORC_PRM = (object) 1;
+        }
+      }
+      else if (propertyName == "GESTION_NOTCH")
+      {
+        if (this.gdd != null)
+        {
+          // The kerf list and the workstation parameters depend on the notch mode, so both are
+          // rebuilt before the force flag is raised.
+          this.UpdateKerfList();
+          this.giw(this.gcp.WS_ID.ToInt32(0));
+          if (!(bool) this.gdl)
+            this.BAR_FORC_PRM = (object) 1;
+        }
+      }
+      // A workstation change can alter the notch setting, so bound views are told to refresh
+      // GESTION_NOTCH as well.
+      if (e.PropertyName == "WS_ID")
+        this.OnPropertyChanged("GESTION_NOTCH");
+      if (e.PropertyName == "BAR_U_MGT")
+        this.OnPropertyChanged("UManagement");
+      // These names are not re-raised under the same name. WS_ID and GESTION_NOTCH already raise
+      // follow-up notifications above. Re-raising any of them here would notify listeners twice or
+      // under the wrong name.
+      if (e.PropertyName != "WS_ID" && e.PropertyName != "GESTION_NOTCH" && e.PropertyName != "SAWING_MACRO" && e.PropertyName != "VALUESAWINGMACRO" && e.PropertyName != "SLN" && e.PropertyName != "RIB_MAX" && e.PropertyName != "ALLOW_BOTH_CUT" && e.PropertyName != "DMINSTZ" && e.PropertyName != "CHK_ANG")
+        this.OnPropertyChanged(e.PropertyName);
+      switch (e.PropertyName)
+      {
+        // Parameters are reloaded from the workstation only when the force flag is cleared to 0. A
+        // value of 1, set by the cases below, keeps the values edited by hand.
+        case "BAR_FORC_PRM":
+          if (this.gcp.BAR_FORC_PRM.ToInt32(0) != 0)
+            break;
+          this.giv(this.gcp.WS_ID);
+          break;
+        case "WS_ID":
+          this.giu(false);
+          break;
+        case "SC":
+          if (this.gdd == null)
+            break;
+          this.gdd.Sc = this.gcp.BAR_SC.ToDouble(0.0);
+          if ((bool) this.gdl)
+            break;
+          this.BAR_FORC_PRM = (object) 1;
+          break;
+        case "SL":
+          if (this.gdd == null)
+            break;
+          this.gdd.Sl = this.gcp.BAR_SL.ToDouble(0.0);
+          if ((bool) this.gdl)
+            break;
+          this.BAR_FORC_PRM = (object) 1;
+          break;
+        case "SP":
+          if (this.gdd == null)
+            break;
+          this.gdd.Sp = this.gcp.BAR_SP.ToDouble(0.0);
+          if ((bool) this.gdl)
+            break;
+          this.BAR_FORC_PRM = (object) 1;
+          break;
+        case "SRS":
+          if (this.gdd == null)
+            break;
+          this.gdd.Srs = this.gcp.BAR_SRS.ToDouble(0.0);
+          if ((bool) this.gdl)
+            break;
+          this.BAR_FORC_PRM = (object) 1;
+          break;
+        case "TEC":
+          if (this.gdd == null)
+            break;
+          this.gdd.Tec = (LinearNestingTec) this.gcp.BAR_TEC.ToEnumType(typeof (LinearNestingTec), (object) LinearNestingTec.SwiftWithOptimization);
+          if ((bool) this.gdl)
+            break;
+          this.BAR_FORC_PRM = (object) 1;
+          break;
+        case "R90":
+          if (this.gdd == null)
+            break;
+          this.gdd.R90 = this.gcp.BAR_R90.ToBoolean(false);
+          if ((bool) this.gdl)
+            break;
+          this.BAR_FORC_PRM = (object) 1;
+          break;
+        case "ASL":
+          if (this.gdd == null)
+            break;
+          this.gdd.Asl = this.gcp.BAR_ASL.ToBoolean(false);
+          if ((bool) this.gdl)
+            break;
+          this.BAR_FORC_PRM = (object) 1;
+          break;
+        // The angle checks and the notch mode go straight into gdd without setting BAR_FORC_PRM.
+        case "CHK_ANG":
+          if (this.gdd == null)
+            break;
+          this.gdd.CheckCutAngles = this.gcp.BAR_CHK_ANG.ToBoolean(false);
+          break;
+        case "ANG_MIN":
+          if (this.gdd == null)
+            break;
+          this.gdd.MinCutAngle = this.gcp.BAR_ANG_MIN.ToDouble(0.0);
+          break;
+        case "ANG_MAX":
+          if (this.gdd == null)
+            break;
+          this.gdd.MaxCutAngle = this.gcp.BAR_ANG_MAX.ToDouble(0.0);
+          break;
+        case "GESTION_NOTCH":
+          if (this.gdd == null)
+            break;
+          this.gdd.GestionNotch = this.gcp.BAR_NOTCH.ToInt32(0);
+          break;
+        case "SAWING_MACRO":
+          if (this.gdd == null)
+            break;
+          this.gdd.SawingMacro = this.gcp.BAR_SAWING_MACRO.ToInt32(0);
+          // 1 reads the ENGINE parameter of the current workstation as the band-saw flag. 2 reads
+          // DECALAGE as the macro offset. Any other value only stores the macro number. The nested
+          // switch returns, so it never reaches code after the outer switch.
+          switch (this.gdd.SawingMacro)
+          {
+            case 1:
+              this.gdd.SawingMacroBandSaw = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), "ENGINE", WsParamType.Numeric).ToBoolean(false);
+              return;
+            case 2:
+              this.gdd.ValueSawingMacro = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), "DECALAGE", WsParamType.Numeric).ToDouble(0.0);
+              return;
+            default:
+              return;
+          }
+        case "MIN_CUT_LEN":
+          if (this.gdd == null)
+            break;
+          this.gdd.SlNotch = this.gcp.BAR_SLN.ToDouble(0.0);
+          if ((bool) this.gdl)
+            break;
+          this.BAR_FORC_PRM = (object) 1;
+          break;
+        case "RIB_MAX":
+          if (this.gdd == null)
+            break;
+          this.gdd.MaximumScrapValue = this.gcp.BAR_RIB_MAX.ToDouble(0.0);
+          if ((bool) this.gdl)
+            break;
+          this.BAR_FORC_PRM = (object) 1;
+          break;
+        case "ALLOW_BOTH_CUT":
+          if (this.gdd == null)
+            break;
+          this.gdd.AllowBothCut = this.gcp.BAR_ALLOW_BOTH_CUT.ToBoolean(false);
+          if ((bool) this.gdl)
+            break;
+          this.BAR_FORC_PRM = (object) 1;
+          break;
+        case "DMINSTZ":
+          if (this.gdd == null)
+            break;
+          this.gdd.DistMacroMilling = this.gcp.BAR_DMINSTZ.ToDouble(0.0);
+          if ((bool) this.gdl)
+            break;
+          this.BAR_FORC_PRM = (object) 1;
+          break;
+        case "BDL_ID":
+          // The bundle row is not looked up again while the database is saving. With no database
+          // at all, the lookup always runs.
+          if ((object) this.gcp.Table.Database != null && ((object) this.gcp.Table.Database == null || this.gcp.Table.Database.SaveInProcess))
+            break;
+          // DBNull clears the cached bundle instead of looking up a null key.
+          this.gcu = this.gcp.BDL_ID == DBNull.Value ? (Bundle_Row) null : this.optimizeCuttingViewTable.BundleTable.FindPrimaryKey(this.gcp.BDL_ID);
+          break;
+        case "BAR_U_MGT":
+          this.UpdateManager();
+          break;
+        case "FORCE_MIN_LEN":
+          this.gjh();
+          // A change to the forced minimum length invalidates gcm's stored length and any earlier
+          // check result. The check state is reset only if a check was run.
+          if (this.gcm != null)
+            this.gcm.ResetMinosseSl();
+          if (this.CheckState == NestBarCheckState.UnChecked)
+            break;
+          this.ClearCheckState();
+          break;
+      }
+    }
+
+    /// <summary>
+    /// Handles property changes on the stock row. It refreshes the cached profile, material and
+    /// treatment rows, then notifies the dependent display properties.
+    /// </summary>
+    private void gil(object sender, PropertyChangedEventArgs e)
+    {
+      if (e.PropertyName == "PRF_ID")
+      {
+        this.gcr = this.optimizeCuttingViewTable.ProfileTable.FindPrimaryKey(this.NestDorrevikRow.PRF_ID);
+        // The category is copied from the profile row. The value of gcr is used without a null
+        // check.
+        this.NestDorrevikRow.PRF_CAT = this.gcr.PRF_CAT;
+        this.Cam3dProfile = (ValvoNia.Cad.Cam3D.BaseData.Profile) this.gcr.ToCam3D();
+        this.OnPropertyChanged("CurrentIconName");
+        this.OnPropertyChanged("METALNAME");
+        this.OnPropertyChanged("PRF_ID");
+        // Weight and bars per packet depend on both profile and material, so they are recomputed
+        // after either changes.
+        this.gim();
+      }
+      else if (e.PropertyName == "MAT_ID")
+      {
+        if (this.NestDorrevikRow.MAT_ID != DBNull.Value)
+        {
+          this.gcs = this.optimizeCuttingViewTable.MaterialTable.FindPrimaryKey(this.NestDorrevikRow.MAT_ID);
+          this.gdb = (Material) this.gcs.ToCam3D();
+        }
+        else
+        {
+          this.gcs = (Material_Row) null;
+          this.gdb = (Material) null;
+        }
+        this.gim();
+        this.OnPropertyChanged("MAT_ID");
+      }
+      else if (e.PropertyName == "TRT_ID")
+      {
+        this.gct = this.NestDorrevikRow.TRT_ID == DBNull.Value ? (Treatment_Row) null : this.optimizeCuttingViewTable.TreatmentTable.FindPrimaryKey(this.NestDorrevikRow.TRT_ID);
+        this.OnPropertyChanged("TRT_ID");
+      }
+      else if (e.PropertyName == "NST_LEN")
+      {
+        // gjj runs before gim, so the packet count is built on the updated length.
+        this.gjj();
+        this.gim();
+        this.OnPropertyChanged("NST_LEN");
+        this.OnPropertyChanged("UnitComputedPrice");
+        this.OnPropertyChanged("WEIGHT");
+        this.OnPropertyChanged("PACKET");
+      }
+      else
+      {
+        if (e.PropertyName != "QTY_TO_CUT")
+          return;
+        this.OnPropertyChanged("QTY_TO_CUT");
+      }
+    }
+
+    /// <summary>
+    /// Recomputes ggp, the bars per packet, when ggj is set. Otherwise it empties the existing
+    /// result. The weight is 0 until profile, material and stock row are all present.
+    /// </summary>
+    private void gim()
+    {
+      if (this.ggj)
+      {
+        double length = 0.0;
+        if (this.gcr != null && this.gcs != null && this.NestDorrevikRow != null)
+          length = this.gcr.GetWeight(this.NestDorrevikRow.NST_LEN.ToDouble(0.0), 0.0, this.gcs.MAT_DENS.ToDouble(0.0));
+        if (this.gcr != null)
+          this.ggp = this.gcr.GetNbBarOnPacket(this.CncPacketWidth, this.CncPacketHeight, this.gef, this.ggm, this.ggn, length, this.gek);
+      }
+      else
+      {
+        if (this.ggp == null)
+          return;
+        this.ggp.Clear();
+      }
+    }
+  }
+}

@@ -1,0 +1,259 @@
+using DevComponents.DotNetBar.Schedule;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Cad;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.BaseData;
+using ValvoNia.Cad.Cam3D.Ws;
+using ValvoNia.Cad.Converter;
+using ValvoNia.Cad.Math3D.Enum;
+using ValvoNia.Cad.Math3D.Shapes;
+using ValvoNia.Cn;
+using ValvoNia.Services.Cad;
+using ValvoNia.Services.Cad.Utils;
+using ValvoNia.Windows.Controls;
+using NormeLin.Base;
+using NormeLin.Base.Material;
+using NormeLin.Base.Profile;
+using NormeLin.Base.Treatment;
+using NormeLin.Plm.Bundle;
+using NormeLin.Plm.LinearNesting;
+using NormeLin.Plm.NestBar;
+using NormeLin.Plm.Neststk;
+using NormeLin.Plm.Production;
+using NormeLin.Plm.WsParam_Profile;
+using NormeLin.Types;
+using Jalvavel.Processes;
+using Jalvavel.Processes.Base;
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+
+namespace NormeLin.Plm.OptimizeCuttingView
+{
+	/// <summary>
+	/// Cette classe mêle changement d'interface (notify on property changed impémenté)
+	/// à par référence aux proxies (nest bar proxy) et changement de propriétés asociées 
+	/// </summary>
+	public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, ILinearNestingBar, INotifyPropertyChanged
+	{
+		/// <summary>
+		/// Copies a changed setting from gdd onto the bar record gcp. Boolean settings are stored
+		/// as "1" or "0", and TEC and U_MGT are cast to int.
+		/// </summary>
+		private void gin(object sender, PropertyChangedEventArgs e)
+		{
+			switch (e.PropertyName)
+			{
+				case "BAR_SC":
+					gcp.BAR_SC = gdd.Sc;
+					break;
+				case "BAR_SL":
+					gcp.BAR_SL = gdd.Sl;
+					break;
+				case "BAR_SP":
+					gcp.BAR_SP = gdd.Sp;
+					break;
+				case "BAR_SRS":
+					gcp.BAR_SRS = gdd.Srs;
+					break;
+				case "BAR_TEC":
+					gcp.BAR_TEC = (int)gdd.Tec;
+					break;
+				case "BAR_R90":
+					gcp.BAR_R90 = gdd.R90 ? "1" : "0";
+					break;
+				case "BAR_ASL":
+					gcp.BAR_ASL = gdd.Asl ? "1" : "0";
+					break;
+				case "BAR_CHK_ANG":
+					gcp.BAR_CHK_ANG = gdd.CheckCutAngles ? "1" : "0";
+					break;
+				case "BAR_ANG_MIN":
+					gcp.BAR_ANG_MIN = gdd.MinCutAngle;
+					break;
+				case "BAR_ANG_MAX":
+					gcp.BAR_ANG_MAX = gdd.MaxCutAngle;
+					break;
+				case "BAR_NOTCH":
+					gcp.BAR_NOTCH = gdd.GestionNotch;
+					break;
+				case "BAR_SAWING_MACRO":
+					gcp.BAR_SAWING_MACRO = gdd.SawingMacro;
+					break;
+				case "BAR_SLN":
+					gcp.BAR_SLN = gdd.SlNotch;
+					break;
+				case "BAR_SLN_AUTO":
+					gcp.BAR_SLN_AUTO = gdd.SlNotchAuto;
+					break;
+				case "BAR_RIB_MAX":
+					gcp.BAR_RIB_MAX = gdd.MaximumScrapValue;
+					break;
+				case "BAR_ALLOW_BOTH_CUT":
+					gcp.BAR_ALLOW_BOTH_CUT = gdd.AllowBothCut ? "1" : "0";
+					break;
+				case "BAR_DMINSTZ":
+					gcp.BAR_DMINSTZ = gdd.DistMacroMilling;
+					break;
+				case "BAR_U_MGT":
+					gcp.BAR_U_MGT = (int)gdd.UManagement;
+					break;
+			}
+
+			// Changes to BAR_SLN or BAR_SLN_AUTO skip the notch refresh and the length recompute.
+			// UpdateNotchAuto can write those same values, so reacting to them here could run the
+			// refresh again on its own output.
+			if (e.PropertyName != "BAR_SLN" && e.PropertyName != "BAR_SLN_AUTO")
+			{
+				// Automatic notch values are refreshed only when BAR_NOTCH is 2 or 3, or
+				// BAR_SAWING_MACRO is above 0, or linear nesting parameters have an alveol beam
+				// definition or common cut. A missing or unreadable value counts as 0, and the bar
+				// must also hold at least one item.
+				if (!(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(gcp.BAR_NOTCH, 0) != 3 && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(gcp.BAR_NOTCH, 0) != 2 && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(gcp.BAR_SAWING_MACRO, 0) <= 0 && (LinearNestingParameters == null || LinearNestingParameters.AlveolBeamDefinition == null && !LinearNestingParameters.CommonCut)))
+					if (gcv.Count > 0)
+						this.UpdateNotchAuto();
+
+				ComputeLength(false, false);
+			}
+
+			// Only the trim-related settings (SL, SRS, SP, SC) can change the trim cut state, so
+			// the other properties skip this check.
+			if (e.PropertyName == "BAR_SL" || e.PropertyName == "BAR_SRS" || e.PropertyName == "BAR_SP" || e.PropertyName == "BAR_SC")
+				CheckTrimCutState();
+		}
+
+		/// <summary>
+		/// Return the stock row associated to the proxy which must be the stock row which the bar was debited from.
+		/// </summary>
+		/// <param name="nestBarRow"></param>
+		/// <returns></returns>
+		private Neststk_Row gio(NestBar_Row nestBarRow)
+		{
+			// Returns null when the bar has no parent row in the nest bar relation, or when that
+			// parent is not a stock row.
+			return (nestBarRow.DataRow.GetParentRow(optimizeCuttingViewTable.NestBarRelationName) as SP_DataRow)?.Row as Neststk_Row;
+		}
+
+		/// <summary>
+		/// Update the linked proxy and data in the <see cref="NestBar_Row"/> coming from a stock row to update.
+		/// </summary>
+		/// <param name="nestBarRow"></param>
+		private void gip(NestBar_Row nestBarRow)
+		{
+			// Rebinding the same row does nothing, so the handler is never attached twice.
+			if (gcp != nestBarRow)
+			{
+				if (gcp != null)
+					gcp.PropertyChanged -= gik;
+
+				gcp = nestBarRow;
+				Neststk_Row nestDorrevikRow = null;
+				if (gcp != null)
+					nestDorrevikRow = gio(gcp);
+
+
+				// Only a top-level bar reloads stock data.
+				if (ParentOptimizeCutting == null)
+					giq(nestDorrevikRow);
+
+				if (gcp != null)
+				{
+					gcp.PropertyChanged += gik;
+					if (gcp.BDL_ID != DBNull.Value)
+						gcu = optimizeCuttingViewTable.BundleTable.FindPrimaryKey(nestBarRow.BDL_ID);
+				}
+				else
+					gcu = null;
+			}
+		}
+
+		/// <summary>
+		/// Handles a change of stock row. The handler is moved from the old row to the new one,
+		/// bound properties are raised, and profile, material and treatment are looked up again. A
+		/// null row clears material and treatment but keeps the previous profile.
+		/// </summary>
+		private void giq(Neststk_Row nestDorrevikRow)
+		{
+			if (NestDorrevikRow != nestDorrevikRow)
+			{
+				var hasDifferentProfile = false;
+				if (NestDorrevikRow != null)
+				{
+					NestDorrevikRow.PropertyChanged -= gil;
+					// Passing from a row to null compares the old profile id with 0.
+					hasDifferentProfile = NestDorrevikRow.PRF_ID.ToInt32(0) != (nestDorrevikRow?.PRF_ID).ToInt32(0);
+				}
+				else
+				{
+					// With no previous stock row, only a newly added bar counts as having a
+					// different profile, so defaults are loaded only for new bars.
+					if (gcp != null)
+						hasDifferentProfile = gcp.State == DataRowState.Added;
+				}
+
+				NestDorrevikRow = nestDorrevikRow;
+				OnPropertyChanged("PRF_ID");
+				OnPropertyChanged("MAT_ID");
+				OnPropertyChanged("TRT_ID");
+				OnPropertyChanged("Length");
+				OnPropertyChanged("Quantity");
+				OnPropertyChanged("Profile");
+				OnPropertyChanged("Material");
+
+				if (NestDorrevikRow != null)
+				{
+					gcr = optimizeCuttingViewTable.ProfileTable.FindPrimaryKey(NestDorrevikRow.PRF_ID);
+					Cam3dProfile = (ValvoNia.Cad.Cam3D.BaseData.Profile)gcr.ToCam3D();
+				}
+
+				if (NestDorrevikRow != null && NestDorrevikRow.MAT_ID != DBNull.Value)
+				{
+					gcs = optimizeCuttingViewTable.MaterialTable.FindPrimaryKey(NestDorrevikRow.MAT_ID);
+					gdb = (ValvoNia.Cad.Cam3D.BaseData.Material)gcs.ToCam3D();
+				}
+				else
+				{
+					gcs = null;
+					gdb = null;
+				}
+
+				if (NestDorrevikRow != null && NestDorrevikRow.TRT_ID != DBNull.Value)
+					gct = optimizeCuttingViewTable.TreatmentTable.FindPrimaryKey(NestDorrevikRow.TRT_ID);
+				else gct = null;
+
+				if (gcp != null)
+				{
+					if (hasDifferentProfile)
+					{
+						// For cut-to-length bars, or when the parameter table is empty, gfe keeps
+						// its previous value and may still be applied below.
+						if (!IsCutToLength && optimizeCuttingViewTable.WsParamProfileTable != null && optimizeCuttingViewTable.WsParamProfileTable.Count > 0)
+							gfe = optimizeCuttingViewTable.WsParamProfileTable.GetWsParamProfileRowForProfileRow(gcr, gcp.WS_ID.ToInt32(-1));
+
+						if (gfe != null)
+						{
+							gcp.BAR_SL = gfe.WSPR_SL.ToDouble(0);
+							gcp.BAR_SP = gfe.WSPR_SP.ToDouble(0);
+							gcp.BAR_SRS = gfe.WSPR_SRS.ToDouble(0);
+							gcp.BAR_SC = gfe.WSPR_SC.ToDouble(0);
+							gcp.BAR_TEC = gfe.WSPR_TEC.ToDouble(0);
+						}
+					}
+
+					gjj();
+				}
+
+				OnPropertyChanged("BAR_SC");
+				OnPropertyChanged("BAR_WPF");
+
+				if (NestDorrevikRow != null)
+				{
+					NestDorrevikRow.PropertyChanged += gil;
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,355 @@
+using System;
+using System.Data;
+using System.ComponentModel;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Cn.Enums;
+using NormeLin.Plm.LinearNesting;
+using NormeLin.Plm.NestBar;
+using NormeLin.Plm.Plate_Offcut;
+using NormeLin.Plm.WSPARAM;
+
+namespace NormeLin.Plm.OptimizeCuttingView
+{
+	public partial class OptimizeCutting: NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, ILinearNestingBar
+	{
+		#region "NestBarLinearNestingList | LinearNestingList<OptimizeCuttingItem>"
+		/// <summary>
+		/// Changes the bar count and moves the part and stock usage counters by the same delta.
+		/// Example: 3 bars, ITM_QTY 2, asked 5, so each detail's QTY_USE grows by 4 and
+		/// NST_USED_QTY grows by 2.
+		/// </summary>
+		private void SetQuantity(int quantity)
+		{
+			// Captured before any write so the final comparison can tell whether anything actually
+			// changed.
+			int oldBQty = gcp.BAR_QTY.ToInt32(0);
+			
+			if(this.isDisposed) throw(new ObjectDisposedException(Traduction.TradWord(1347579)));
+			if(quantity <= 0) throw(new ArgumentOutOfRangeException());
+			
+			// NST_CTL of 1 skips the offcut and per-part availability checks and only moves the
+			// first item's usage.
+			if(NestDorrevikRow.NST_CTL.ToInt32(0) == 1)
+			{
+				if(quantity <= GetMaxNestingQuantity())
+				{
+					NestDorrevikRow.NST_QTY = quantity;
+					gcp.BAR_QTY = quantity;
+					NestDorrevikRow.NST_USED_QTY = quantity;
+					
+					// Only the first item is adjusted here. The delta is negative when the
+					// quantity goes down.
+					gcv[0].UpdateQtyGUID(quantity - oldBQty);
+					gcv[0].NestDetRow.QTY_USE = gcv[0].NestDetRow.QTY_USE.ToInt32(0) + (quantity - oldBQty);
+				}
+			}
+			else
+			{
+				// A reduction is always allowed. An increase must stay within
+				// GetMaxNestingQuantity.
+				if(quantity < BAR_QTY.ToInt32(0) || quantity <= GetMaxNestingQuantity())
+				{
+					bool isIncrease = true;
+					int[] addQties = new int[gcv.Count];
+					int addItemQty = -1;
+					// Stock bars still free. This can be negative if the used count exceeds the
+					// stock count.
+					int addNstQty = NestDorrevikRow.NST_QTY.ToInt32(0) - NestDorrevikRow.NST_USED_QTY.ToInt32(0);
+					
+					if(quantity > oldBQty)
+					{
+						addItemQty = quantity - oldBQty;
+						if(addNstQty >= addItemQty)
+						{
+							int idIQty;
+							// Every item is checked before anything is written, so a shortage on
+							// any part leaves all counters untouched.
+							for(idIQty = 0; idIQty < gcv.Count; idIQty++)
+							{
+								int res = gcv[idIQty].NestDetRow.NED_QTY.ToInt32(0) - gcv[idIQty].NestDetRow.QTY_USE.ToInt32(0);
+								int itemQty = gcv[idIQty].NestItemRow.ITM_QTY.ToInt32(0) * addItemQty;
+								// Free parts on this detail are fewer than this bar needs, so the
+								// whole increase is refused and listeners are told to reread QTY.
+								if(res < itemQty)
+								{
+									isIncrease = false;
+									OnPropertyChanged("QTY");
+								}
+								else
+									addQties[idIQty] = itemQty;
+							}
+						}
+						else
+						{
+							isIncrease = false;
+						}
+					}
+					else if(quantity < oldBQty)
+					{
+						int idItemQty;
+						int addReduceQty;
+						// The reduction writes its changes directly, so the shared increase block
+						// below must not run.
+						isIncrease = false;
+						addReduceQty = oldBQty - quantity;
+						for(idItemQty = 0; idItemQty < gcv.Count; idItemQty++)
+						{
+							gcv[idItemQty].NestDetRow.QTY_USE = gcv[idItemQty].NestDetRow.QTY_USE.ToInt32(0) - gcv[idItemQty].NestItemRow.ITM_QTY.ToInt32(0) * addReduceQty;
+							gcv[idItemQty].UpdateQtyGUID(gcv[idItemQty].NestItemRow.ITM_QTY.ToInt32(0) * addReduceQty);
+						}
+						// Returns the freed bars to the stock row and to its offcut, if any.
+						NestDorrevikRow.NST_USED_QTY = NestDorrevikRow.NST_USED_QTY.ToInt32(0) - addReduceQty;
+						if(NestDorrevikRow.PLO_ID != DBNull.Value)
+						{
+							if(optimizeCuttingViewTable.PlateOffcutTable != null)
+							{
+								PlateOffcut_Row pltOffRow = optimizeCuttingViewTable.PlateOffcutTable.FindPrimaryKey(new object[]{NestDorrevikRow.PLO_ID.ToInt32(0)});
+								if(pltOffRow != null)
+								{
+									pltOffRow.PLO_USED_QTY = pltOffRow.PLO_USED_QTY.ToInt32(0) - addReduceQty;
+									// Clamped at 0 so a used count above PLO_QTY never shows
+									// negative availability.
+									pltOffRow.AVAILABLE_QTY = Math.Max(0, pltOffRow.PLO_QTY.ToInt32(0) - pltOffRow.PLO_USED_QTY.ToInt32(0));
+								}
+							}
+						}
+						gcp.BAR_QTY = gcp.BAR_QTY.ToInt32(0) - addReduceQty;
+					}
+					else
+					{
+						// Same quantity as before, or an increase with too little free stock.
+						// Nothing changes.
+						isIncrease = false;
+						OnPropertyChanged("QTY");
+					}
+					
+					if(isIncrease)
+					{
+						int idItemQty;
+						for(idItemQty = 0; idItemQty < gcv.Count; idItemQty++)
+						{
+							gcv[idItemQty].NestDetRow.QTY_USE = gcv[idItemQty].NestDetRow.QTY_USE.ToInt32(0) + addQties[idItemQty];
+
+							gcv[idItemQty].UpdateQtyGUID(addQties[idItemQty]);
+						}
+						
+						NestDorrevikRow.NST_USED_QTY = NestDorrevikRow.NST_USED_QTY.ToInt32(0) + addItemQty;
+						if(NestDorrevikRow.PLO_ID != DBNull.Value)
+						{
+							if(optimizeCuttingViewTable.PlateOffcutTable != null)
+							{
+								PlateOffcut_Row pltOffRow = optimizeCuttingViewTable.PlateOffcutTable.FindPrimaryKey(new object[]{NestDorrevikRow.PLO_ID.ToInt32(0)});
+								if(pltOffRow != null)
+								{
+									pltOffRow.PLO_USED_QTY = pltOffRow.PLO_USED_QTY.ToInt32(0) + addItemQty;
+									pltOffRow.AVAILABLE_QTY = Math.Max(0, pltOffRow.PLO_QTY.ToInt32(0) - pltOffRow.PLO_USED_QTY.ToInt32(0));
+								}
+							}
+						}
+						gcp.BAR_QTY = gcp.BAR_QTY.ToInt32(0) + addItemQty;
+					}
+				}
+			}
+			
+			// Follow-up checks run only if the count really moved. A refused increase falls
+			// through here without them.
+			if(gcp.BAR_QTY.ToInt32(0) != oldBQty)
+			{
+				CheckProductionEnabled();
+				if(gcp.BAR_CTL.ToInt32(0) == (int)BarState.Created)
+				{
+					CheckTrimCutSubBarState();
+				}
+
+				OnPropertyChanged("QTY");
+			}
+		}
+
+		/// <summary>
+		/// Swaps the nested item list. It rewires the change handler, splits items into web and
+		/// flange lists, and for castellated beams recalculates the bar.
+		/// </summary>
+		private void SetNestBarLinearNestingList(LinearNestingList<OptimizeCuttingItem> nbLnkBradavan)
+		{
+			if(gcv != nbLnkBradavan)
+			{
+				// Unsubscribe from the old list before replacing it, so the old list no longer
+				// raises OnListChanged on this row.
+				if(gcv != null)
+					gcv.ListChanged -= new ListChangedEventHandler(OnListChanged);
+				
+				gcv = nbLnkBradavan;
+				gcx.Clear();
+				gcw.Clear();
+				
+				if(gcv != null)
+				{
+					foreach(OptimizeCuttingItem nbLnkItemDet in gcv)
+					{
+						if(nbLnkItemDet.Flange == Flange.Web)
+							gcw.Add(nbLnkItemDet);
+						else
+							gcx.Add(nbLnkItemDet);
+					}
+				}
+				// The castellated beam path applies when the table is castellated, or when it
+				// needs checking and this bar resolves to castellated.
+				if(optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.Alveolee || (optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.AlveolBeamCheckingNeeded && GetNestingType(gcp) == ValvoNia.Base.Enums.NestingType.Alveolee))
+				{
+					if(gcv != null && gcv.Count > 0 && gdd != null)
+						gdd.AlveolBeamDefinition = gcv[0].AlveolBeamDefinition;
+					gdc.NestingList = gcv;
+					if(gcv != null)
+						CheckItemsQtyUnitaire();
+					RefreshOriginalProfileFrom();
+				}
+				
+				ggb.Clear();
+				if(gcv != null)
+				{
+					// Items can be removed but not added through the binding list.
+					gcv.AllowNew = false;
+					gcv.AllowRemove = true;
+					gcv.ListChanged += new ListChangedEventHandler(OnListChanged);
+				}
+					
+				if(BAR_STATE == BarState.Created && gcp.NST_ID.IsNullOrDbNull() == false)
+				{
+					bool resRub = false;
+					CheckRub(out resRub);
+					// Uses the workstation of the first gcz entry. gcz is assumed non-empty here.
+					NestingTraffic(gcz[0].NestBarRow.WS_ID.ToInt32(0));
+					GetOptimizeCuttingTrimCutSubBar();
+				}
+				CheckQuantityBar();
+				if(optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.Alveolee || (optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.AlveolBeamCheckingNeeded && GetNestingType(gcp) == ValvoNia.Base.Enums.NestingType.Alveolee))
+				{
+					// BAR_NEED_RECALC holds a mode: 1 means a full sawing recalculation, 2 means a
+					// tempo update only. Any positive value also runs the common steps below and
+					// is reset to 0 at the end.
+					if(gcp.BAR_NEED_RECALC.ToInt32(0) > 0)
+					{
+						int wsId;
+						
+						// Change notifications from gdl are suspended while the production family
+						// is updated.
+						using(var suspendChange = gdl.StartSuspend())
+						{
+							UpdateProdFamily(gcp.WS_ID);
+						}
+
+						wsId = gcp.BAR_NEED_RECALC.ToInt32(0);
+						if(wsId == 1)
+						{
+							bool sawingNeeded = true;
+							RefreshDestination();
+							// Sawing is skipped only when all of these hold: no beam definition,
+							// no slot or cut-and-work notch, no sawing macro to check, and no
+							// common cut.
+							if(LinearNestingParameters == null || LinearNestingParameters.AlveolBeamDefinition == null)
+							{
+								if(gcp.BAR_NOTCH.ToInt32(0) != (int)NestBarNotch.Slot && gcp.BAR_NOTCH.ToInt32(0) != (int)NestBarNotch.CutAndWork)
+								{
+									if(gcp.BAR_SAWING_MACRO.ToInt32(0) <= 0 || !IsSawingToCheck())
+									{
+										if(gdd == null || gdd.CommonCut == false)
+										{
+											sawingNeeded = false;
+										}
+									}
+								}
+							}
+							
+							if(sawingNeeded)
+							{
+								RefreshOriginalProfileFrom();
+								OptimizeCuttingSawingCalcul(gcp.BAR_NOTCH.ToInt32(0), gcp.BAR_SAWING_MACRO.ToInt32(0));
+							}
+
+							// The state is reset to 0 unless the bar's single item is in state 2
+							// and its parent detail is in state 3.
+							if(gcp.BAR_CTL.ToInt32(0) == 3)
+							{
+								DataRow[] currDorrevik = optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows("NEST_SOUS_BAR = 1 AND NST_ID = " + gcp.NST_ID);
+
+								if(currDorrevik.Length > 0)
+								{
+									currDorrevik[0]["NEST_SOUS_BAR"] = 0;
+								}
+
+								DataRow[] barrow = optimizeCuttingViewTable.NestItemTable.SelectDataRows("BAR_ID = " + gcp.BAR_ID);
+
+								if(barrow.Length			== 1 && 
+								   barrow[0]["BAR_CTL"].ToInt32(0)	== 2)
+								{
+									DataRow[] paretns = optimizeCuttingViewTable.NestDetTable.SelectDataRows("NED_ID = " + barrow[0]["NED_ID"]);
+
+									if(paretns.Length > 0 &&
+										paretns[0]["NED_CTL"].ToInt32(0) != 3)
+									{
+										this.gcp.BAR_CTL = 0;
+									}
+								}
+								else
+									this.gcp.BAR_CTL = 0;
+							}
+						}
+						else if(wsId == 2)
+						{
+							UpdateProductionTempo();
+						}
+						
+						UpdateChildRowOrder(true);
+						ComputeLength(false, false);
+						
+						CheckTrimCutState();
+						
+						UpdateManager();
+						UpdateNestBarDrill();
+						
+						// A remaining error marks the bar invalid, even though the recalculation
+						// flag is cleared.
+						if(Error != null)
+							gcp.BAR_NO_VALID = 1;
+						gcp.BAR_NEED_RECALC = 0;
+					}
+					else if(gcp.BAR_NOTCH.ToInt32(0) == (int)NestBarNotch.Slot)
+					{
+						gfi = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_DIME_MOTIF_CARRE", WsParamType.Numeric).ToDouble(0d);
+						gfq = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_MIN_X", WsParamType.Numeric).ToDouble(0d);
+						gfr = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_DECOUPEE", WsParamType.Numeric).ToBoolean(false);
+						gft = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_RANG_STOCK", WsParamType.Numeric).ToBoolean(false);
+						gfj = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_PERTE_STOCK", WsParamType.Numeric).ToDouble(0d);
+						gfs = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_RET_AU_FORMAT", WsParamType.Numeric).ToBoolean(false);
+						gfn = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_RET_X", WsParamType.Numeric).ToDouble(0d);
+						gfk = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NX_MIN", WsParamType.Numeric).ToDouble(0d);
+						gfp = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NEST_NX_MAX", WsParamType.Numeric).ToDouble(0d);
+						gfo = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NEST_X_MIN", WsParamType.Numeric).ToDouble(0d);
+						gfu = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NEST_DEC", WsParamType.Numeric).ToBoolean(false);
+						gfm = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_PERE_DEC_MIN_X", WsParamType.Numeric).ToDouble(0d);
+						gfl = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_PERE_DEC_MAX_X", WsParamType.Numeric).ToDouble(0d);
+						
+						// A comma-separated list of workstation codes. An entry that does not
+						// parse becomes 0.
+						String[] workShops = optimizeCuttingViewTable.WsParamTable.GetParameterValue(NestBarRow.WS_ID.ToInt32(0), "WS_CODE_MACRO_AUTOMATIQUE", WsParamType.Multi).ToString().Split(new Char[]{','});
+						for(int idWS = 0; idWS < workShops.Length; idWS++)
+						{
+							string workShopCode = workShops[idWS];
+
+							ggb.Add((SetupWorkstation)workShopCode.ToInt32(0));
+						}
+						
+						RefreshOriginalProfileFrom();
+					}
+				}
+				
+				UpdateKerfList();
+				OnPropertyChanged("GCpNestLNL");
+			}
+		}
+		#endregion
+	}
+}

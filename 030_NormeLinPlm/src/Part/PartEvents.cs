@@ -1,0 +1,4 @@
+namespace NormeLin.Plm.Part
+{
+    public delegate void PartUpdateProductionEventHandler( object sender, PartUpdateProductionEventArgs e );
+}

@@ -1,0 +1,9 @@
+namespace NormeLin.Plm.Part
+{
+    public enum PartPbManagerMode
+    {
+        All,
+        ErrorPart,
+        ErrorImport
+    }
+}

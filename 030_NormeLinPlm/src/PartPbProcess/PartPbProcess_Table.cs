@@ -1,0 +1,49 @@
+using Jalvavel.Logic.Objects.Table;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Services.ObjectLoad;
+using NormeLin;
+using NormeLin.MetaData;
+using System.Xml.Serialization;
+
+namespace NormeLin.Plm.PartPbProcess
+{
+    #region Generated Code
+    public class PartPbProcess_Table : Table<PartPbProcess_Row>
+    {
+        #region Propriétés
+
+        public const string Name = "PART_PB_PROCESS";
+        #endregion Propriétés
+
+        #region Constructeurs
+        public PartPbProcess_Table(SP_DataTable dt) : base(dt) { }
+
+        public PartPbProcess_Table() : base() { }
+
+        #endregion Constructeurs
+
+        #region Méthodes
+
+        /// <summary>
+        /// Obtient les attributs de la classe implantant la classe
+        /// </summary>
+        protected override void SetDescription()
+        {
+            this.nomTable = "PART_PB_PROCESS";
+            // The single id field is empty because rows are identified by the composite key below.
+            sChampId = "";
+            // The composite key (PIE_ID, PBA_ID) allows one row per part and process pair. A
+            // duplicate pair breaks this key.
+            base.CreateKey(new string[] { "PIE_ID", "PBA_ID" });
+            base.CreateColumn(new string[] { "GROUP_ID", "PBA_ID", "PE_ID", "PIE_ID" });
+            base.CreateStandardColumn();
+        }
+        protected override void GoFactorySave()
+        {
+            // Saving is delegated to the factory, which receives the whole table.
+            PartPbProcess_Factory.Save(this);
+        }
+        #endregion
+    }
+    #endregion
+}

@@ -1,0 +1,9 @@
+namespace NormeLin.Plm.PartView
+{
+    public enum FinishedPartState
+    {
+        No,
+        Yes,
+        Both
+    }
+}

@@ -1,0 +1,395 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ValvoNia;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Data;
+using ValvoNia.Cad;
+using ValvoNia.Cad.DynObjects;
+using ValvoNia.Iso16660.Pr;
+using ValvoNia.Services;
+using ValvoNia.Services.Logging;
+using NormeLin.Base.Material;
+using NormeLin.Base.Painting;
+using NormeLin.Base.Profile;
+using NormeLin.Base.Project;
+using NormeLin.Base.Treatment;
+using NormeLin.Plm.Common;
+using NormeLin.Plm.KeyAss_Guid;
+using NormeLin.Plm.KeyReseau_Guid;
+using NormeLin.Plm.Part;
+using NormeLin.Plm.PartView.Extended;
+using NormeLin.Plm.PlmTotalJ04View;
+using NormeLin.Plm.ProgressMonitor;
+using NormeLin.Plm.ProgressMonitorView;
+using NormeLin.Plm.SubAssembly;
+using NormeLin.Plm.SubAssembly_Guid;
+using NormeLin.Plm.SubAssembly_Item;
+using Jalvavel.Logic.Objects.PlansManagement;
+using Jalvavel.Logic.Parametrics;
+using ConnectionManager=ValvoNia.Cn.ConnectionManager;
+using View = ValvoNia.Cad.View;
+
+namespace NormeLin.Plm.PartView
+{
+    public partial class PartView_Row
+    {
+        #region Private Methods
+
+        /// <summary>
+        /// Pour afficher le contentu des pr sous les sommets des élements faisant partie des sous-ensembles
+        /// </summary>
+        private void ExpandRow(bool pIsExpand)
+        {
+            //si on est un sous ensemble alors il faut analyser tous les niveaux
+            if (!RowIsSubAssembly && !RowHaveGUID)
+                return;
+            
+            if (pIsExpand)
+                aml.Expand(this);
+            else
+                aml.Collapse(this);
+
+            // The stored state follows the last request, whether or not the table had anything to
+            // show.
+            amu = pIsExpand;
+        }
+
+        /// <summary>
+        /// Ajoute ou retire des éléments du sous-ensemble selon le nombre en paramètre
+        /// </summary>
+        private void AddOrInsertItemInSubAssemblyGuid(int pCount)
+        {
+            if (pCount > 0)
+            {
+
+                for (int i = 0; i < pCount; i++)
+                {
+                    SubAssembly_Item_Row sar = new SubAssembly_Item_Row(aml.GetSubAssemblyItemTable().GetTable());
+
+                    sar.PRE_ID = amo.PRE_ID;
+                    if (Param.GestionRevision)
+                    {
+                        sar.PREASSI_REV = aml.ComNbRev;
+                        sar.ComNbRev = aml.ComNbRev;
+                    }
+
+                    sar.PRE_PLANE = amo.PRE_PLANE;
+                    sar.PCE_ID = amo.PCE_ID;
+
+                    aml.GetSubAssemblyItemTable().NewRow(sar);
+
+                    //Garde coté grille
+                    SubAssemblyItemRow sair = new SubAssemblyItemRow(sar);
+
+                    // GUID links are only made when GUID management is on and this row carries a
+                    // GUID, the same conditions AddGuid requires before it would throw.
+                    if (Param.GestionGuid)
+                        if(HaveGuid)
+                        AddGuid(sair);
+
+                    // The grid-side wrapper is kept so that a later quantity decrease can find the
+                    // item and its GUID links again.
+                    amj.Add(sair);
+                }
+            }
+            else if (pCount < 0)
+            {
+                // From here pCount is the number of items to remove; for example -3 becomes 3.
+                pCount = (int)Math.Abs(pCount);
+
+                // The list is sorted first so that removal always takes the last entries in sort
+                // order.
+                amj.Sort();
+
+                int a = 0;
+
+                while (a < pCount)
+                {
+                    // If fewer items exist than requested, the extra passes of the loop remove
+                    // nothing but still count towards pCount.
+                    if (amj.Count > 0)
+                    {
+                        SubAssemblyItemRow sar = amj[amj.Count - 1];
+                        aml.GetSubAssemblyItemTable().Remove(sar.Item);
+
+                        if (Param.GestionGuid)
+                            if (HaveGuid)
+                            {
+                                // The GUID link rows of the removed item are dropped from both the
+                                // table and the row's own GUID list, so neither keeps links to an
+                                // item that is gone.
+                                foreach (SubAssembly_Guid_Row sagr in sar.GuidList)
+                                {
+                                    aml.GetSubAssemblyGuidTable().Remove(sagr);
+                                    amy.Remove(sagr);
+                                }
+                            }
+                        // The grid entry is removed last, after its table rows, because sar still
+                        // supplies the item and its GUID list above.
+                        amj.Remove(sar);
+                    }
+                    a++;
+                }
+            }
+            else
+            {
+                // A count of zero is rejected, so callers must pass only a non-zero difference
+                // between the old and new quantity.
+                throw new ArgumentOutOfRangeException("Erreur AddOrInsertItemInSubAssemblyGuid");
+            }
+        }
+
+        private void AddGuid(SubAssemblyItemRow pSimpleItemListRow)
+        {
+            if (Param.GestionGuid)
+            {
+                if (HaveGuid)
+                {
+                    // One link row is created per GUID of amr, so a new item gets as many links as
+                    // amr holds.
+                    if (amr.amy != null)
+                    {
+                        
+                        foreach (KeyAss_Guid_Row odgr in amr.amy)
+                        {
+                            SubAssembly_Guid_Row sagr = null;
+                           
+                            sagr = new SubAssembly_Guid_Row(aml.GetSubAssemblyGuidTable().GetTable());
+                            sagr.PREASSI_ID = pSimpleItemListRow.Item.PREASSI_ID;
+                            sagr.KEYDI_ID = odgr.KEYDI_ID;
+                            sagr.KEYRI_ID = odgr.KEYRI_ID;
+                            if (Param.GestionRevision)
+                            {
+                                sagr.PREASSG_REV = aml.ComNbRev;
+                                sagr.ComNbRev = aml.ComNbRev;
+                            }
+                            if (HaveInternalGuid)
+                                sagr.PREASSG_GUID_INT = ProjectGuid.Null.ToString();
+                            aml.GetSubAssemblyGuidTable().NewRow(sagr);
+
+                            amy.Add(sagr);
+                            pSimpleItemListRow.GuidList.Add(sagr);
+                        }
+                        return;
+                    }
+                }
+            }
+            // Reached when GUID management is off, the row has no GUID or amr has no GUID list;
+            // callers are expected to check these first.
+            throw new InvalidOperationException();
+        }
+
+        private void AttachPartViewTable(PartView_Table pTable)
+        {
+            aml = pTable;
+            // Without an assembly row, changes to the assembly are not followed by this line.
+            if (aml.GetAssemblyRow() != null)
+                aml.GetAssemblyRow().PropertyChanged += new PropertyChangedEventHandler(PartRowPropertyChanged);
+        }
+
+        /// <summary>
+        /// Permet de créer une ligne de type Part_Row à partir du la ligne courrante (de type PartView_Row)
+        /// </summary>
+        /// <param name="pCreateGui">permet de savoir si on demande l'ajout d'un Guid dans le système</param>
+        private void CreatePartRow( bool pCreateGui)
+        {
+            NormeLin.Base.Project.Project_Row projectRow = null;
+            
+            int index;
+            Profile_Row prRow;
+
+            amm = new Part_Row(aml.GetPartTable().GetTable());
+            amm.PCE_NAM = amw;
+
+            PartView_Row parentRow = null;
+            #region feuille
+
+            if (RowIsPartOfSubAssembly)
+            {
+                // A GUID-bearing parent marks the part with GUID flag 2.
+                if (amr.HaveGuid)
+                    amm.PCE_BOO_GUID = 2;
+
+                // Under a parent that is not PRS, the part inherits painting, treatment, profile,
+                // material and type, ids and display names, from amr.
+                if (!ParentRow.RowIsPRS)
+                {
+                    amm.PNT_ID = amr.PNT_ID;
+                    amm[Part_Table.PNT_NOM] = amr.GetPartRow()[Part_Table.PNT_NOM];
+                    amm.TRT_ID = amr.TRT_ID;
+                    amm[Part_Table.TRT_NOM] = amr.GetPartRow()[Part_Table.TRT_NOM];
+                    amm.PRF_ID = amr.PRF_ID;
+                    amm[Part_Table.PRF_NAM] = amr.GetPartRow()[Part_Table.PRF_NAM];
+                    amm[Part_Table.PRF_CAT] = amr.GetPartRow()[Part_Table.PRF_CAT];
+                    amm.MAT_ID = amr.MAT_ID;
+                    amm[Part_Table.MAT_NOM] = amr.GetPartRow()[Part_Table.MAT_NOM];
+                    amm.PCE_TYP_ID = amr.PCE_TYP_ID;
+                    amm[Part_Table.PCE_TYP_NAM] = amr.GetPartRow()[Part_Table.PCE_TYP_NAM];
+                }
+                else
+                {
+                    index=ParentRow.SubAssemblyRowCollection.Count;
+                    // The entry at index - 2 is taken, skipping the last entry of the collection,
+                    // and only when it has a part name; with one entry or fewer nothing is copied.
+                    if (index > 1 && ParentRow.SubAssemblyRowCollection[index - 2].PCE_NAM != DBNull.Value && ParentRow.SubAssemblyRowCollection[index - 2].PCE_NAM != null)
+                        parentRow = ParentRow.SubAssemblyRowCollection[index - 2];
+                }
+                if (parentRow != null)
+                    BoO_Equals(parentRow);
+            }
+
+            #endregion
+            #region Cas Standard
+
+            else
+            {
+                if (aml.Count > 0)
+                {
+                    index = aml.IndexOf(this) - 1;
+                    // The line just above this one in the table supplies the values, unless this
+                    // row is PRS or is the first line.
+                    if (!RowIsPRS && index < aml.Count && index >= 0)
+                    {
+                        parentRow = aml[index];
+
+                        // A virtual line above does not count as a source, so the project defaults
+                        // are used instead.
+                        if (parentRow.RowIsVirtuelle)
+                            parentRow = null;
+                    }
+                }
+
+                // The defaults are also used when amh is set, even if a usable line exists above.
+                if (parentRow == null || amh)
+                {
+                    // A default id of -1 means none: profile and material are cleared to DBNull,
+                    // while painting and treatment are left untouched.
+                    if (aml.GetDefaultValues().PrfId == -1)
+                    {
+                        amm.PRF_ID = DBNull.Value;
+                        amm[Part_Table.PRF_NAM] = DBNull.Value;
+                        amm[Part_Table.PRF_CAT] = DBNull.Value;
+
+                    }
+                    else
+                    {
+                        amm.PRF_ID = aml.GetDefaultValues().PrfId;
+                        // Any other default id must match an existing record, because GetFirst is
+                        // read without a null check.
+                        prRow = (Profile_Factory.GetById((Int32) amm.PRF_ID)).GetFirst();
+                        amm[Part_Table.PRF_NAM] = prRow.PRF_NAM;
+                        amm[Part_Table.PRF_A] = prRow.PRF_A;
+                        amm[Part_Table.PRF_PRS] = prRow.PRF_PRS;
+                        amm[Part_Table.PRF_CAT] = prRow.PRF_CAT;
+                    }
+
+                    if (aml.GetDefaultValues().MatId == -1)
+                    {
+                        amm.MAT_ID = DBNull.Value;
+                        amm[Part_Table.MAT_NOM] = DBNull.Value;
+                    }
+                    else
+                    {
+                        amm.MAT_ID = aml.GetDefaultValues().MatId;
+                        amm[Part_Table.MAT_NOM] = Material_Factory.GetById((Int32) amm.MAT_ID).
+                            GetFirst().MAT_NAM;
+                    }
+
+                    if (aml.GetDefaultValues().PntId != -1)
+                    {
+                        amm.PNT_ID = aml.GetDefaultValues().PntId;
+                        amm[Part_Table.PNT_NOM] = Painting_Factory.GetById((Int32) amm.PNT_ID).GetFirst().PNT_NOM;
+                    }
+
+                    if (aml.GetDefaultValues().TrtId != -1)
+                    {
+                        amm.TRT_ID = aml.GetDefaultValues().TrtId;
+                        amm[Part_Table.TRT_NOM] = Treatment_Factory.GetById((Int32) amm.TRT_ID).GetFirst().TRT_NOM;
+                    }
+                }
+                else
+                {
+                    BoO_Equals(parentRow);
+                }
+            }
+
+            #endregion Cas Standard
+
+            amm.PCE_UNI = (int)aml.GetDefaultValues().PceUni;
+
+            amm.COM_ID = aml.GetComId();
+            // Project name and standard are filled only when the project is found; COM_ID is set
+            // in any case.
+            projectRow = Project_Factory.GetById(aml.GetComId(), null, false, false).GetFirst();
+
+            if (projectRow != null)
+            {
+                amm.COM_NAM = projectRow.COM_NAM;
+                amm.COM_STD = projectRow.COM_STD;
+            }
+
+            if (Param.GestionRevision)
+            {
+                amm.PCE_REV = aml.ComNbRev;
+                amm.ComNbRev = aml.ComNbRev;                
+            }
+
+            // The row is added to the part table before CommitPartRow, so GUID initialisation runs
+            // on a row that already belongs to the table.
+            aml.GetPartTable().NewRow(amm);
+            CommitPartRow(amm, pCreateGui);
+
+            // Weight is flagged for recalculation after commit, once profile and material are
+            // final.
+            amm.NeedCalculateWeight = true;
+        }
+        /// <summary>
+        /// Permet de réaliser toutes les opérations d'initialisation de Part_Row depuis PartView_Row
+        /// </summary>
+        private void BoO_Equals(PartView_Row prow)
+        {
+            // Nothing is copied when the source line has no part row, and the new part keeps
+            // whatever it already had.
+            if (prow.GetPartRow() != null)
+            {
+                amm.PRF_ID = prow.GetPartRow().PRF_ID;
+                amm.MAT_ID = prow.GetPartRow().MAT_ID;
+                amm.PNT_ID = prow.GetPartRow().PNT_ID;
+                amm.TRT_ID = prow.GetPartRow().TRT_ID;
+                amm.GRP_ID = prow.GetPartRow().GRP_ID;
+                amm[Part_Table.MAT_NOM] = prow.GetPartRow()[Part_Table.MAT_NOM];
+                amm[Part_Table.TRT_NOM] = prow.GetPartRow()[Part_Table.TRT_NOM];
+                amm[Part_Table.PNT_NOM] = prow.GetPartRow()[Part_Table.PNT_NOM];
+                amm[Part_Table.PRF_CAT] = prow.GetPartRow()[Part_Table.PRF_CAT];
+                amm[Part_Table.PRF_DES] = prow.GetPartRow()[Part_Table.PRF_DES];
+                amm[Part_Table.PRF_A] = prow.GetPartRow()[Part_Table.PRF_A];
+                amm[Part_Table.PRF_PRS] = prow.GetPartRow()[Part_Table.PRF_PRS];
+                amm[Part_Table.PRF_NAM] = prow.GetPartRow()[Part_Table.PRF_NAM];
+                amm[Part_Table.PCE_TYP_NAM] = prow.GetPartRow()[Part_Table.PCE_TYP_NAM];
+                if (prow.GetPartRow().ContainProperty(Part_Table.PRF_CAT))
+                    amm[Part_Table.PRF_CAT] = prow.GetPartRow()[Part_Table.PRF_CAT];
+                if (prow.GetPartRow().ContainProperty(Part_Table.PRF_CAT)) 
+                    amm[Part_Table.PRF_CAT] = 1;                
+            }
+        }
+        /// <summary>
+        /// Permet de rattacher la Part_Row nouvellement créée à la ligne courante
+        /// </summary>
+        /// <param name="pCreateGui">permet de savoir si on demande l'ajout d'un Guid dans le système</param>
+        private void CommitPartRow(Part_Row prow, bool pCreateGui = false)
+        {
+            amm = prow;
+            // The handler is attached before InitGuid, so GUID changes made there also reach
+            // MasterPartRowPropertyChanged.
+            amm.PropertyChanged += new PropertyChangedEventHandler(MasterPartRowPropertyChanged);
+            InitGuid(pCreateGui);
+
+            // Every row with a GUID gets a new, empty GUID list here, replacing any earlier one.
+            if (HaveGuid)
+                amy = new GuidList();
+        }
+        #endregion Private Methods
+    }
+}

@@ -1,0 +1,272 @@
+using System;
+using System.Data.Common;
+using System.ComponentModel;
+
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Cn;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Fields;
+using ValvoNia.Cfg;
+using ValvoNia.Base.Static;
+using ValvoNia.Base.Enums;
+
+using NormeLin;
+using NormeLin.Base.Company;
+using NormeLin.Base.Grade;
+using NormeLin.Base.Period;
+using NormeLin.Base.WorkInProgress;
+using NormeLin.Base.Project;
+using NormeLin.Base.Profile;
+using NormeLin.Base.OperationDef;
+using NormeLin.Plm.GrpFab;
+using NormeLin.Plm.OptimizeCuttingView;
+using NormeLin.Plm.Part;
+using NormeLin.Plm.WsActivity;
+using NormeLin.Plm.Production;
+using NormeLin.Plm.Sales;
+using NormeLin.Plm.WorkshopDisplay;
+using NormeLin.Base.Workshop;
+using NormeLin.Plm.WorkAssignment;
+
+using ValvoNia.Base.Collections.MergeProperties;
+using ValvoNia.Base.Tools;
+using ZalneBex;
+
+namespace NormeLin.Plm.PartView
+{
+	public partial class PartView_Row : System.ComponentModel.INotifyPropertyChanged, System.ComponentModel.IDataErrorInfo, ValvoNia.Base.Collections.IExpandChildObject, ValvoNia.Base.Collections.IExpandObject, ValvoNia.Base.Collections.IExpandParentObject<PartView_Row>, ValvoNia.Base.Collections.IExpandParentObject, ValvoNia.Base.Data.IReadOnlyPropertyObject, System.IDisposable, ValvoNia.Base.Data.IMandatoryPropertyObject, ZalneBex.SOLVEVAN_MasterPartRow, ZalneBex.SOLVEVAN_ProgressMonitorRow, ZalneBex.SOLVEVAN_LateLoading
+	{
+		///<summary>
+		///GRP_NAM : CLR Type: System.String, Sql Type: nvarchar(50)
+		///</summary>
+		public System.Object GRP_NAM
+		{
+			get
+			{
+				if (amv) return System.DBNull.Value;
+				if (amm != null && amm["GRP_NAM"] != null && amm["GRP_NAM"] != System.DBNull.Value) return ((System.String)amm["GRP_NAM"]).Trim();
+				if (amm != null && amm.GRP_ID != null && amm.GRP_ID != System.DBNull.Value)
+				{
+					if ((Int32)amm.GRP_ID <= 0) return System.DBNull.Value;
+					amm["GRP_NAM"] = ((System.String)((NormeLin.Plm.GrpFab.GrpFab_Table)(NormeLin.Plm.GrpFab.GrpFab_Factory.GetById(System.Convert.ToInt32(amm.GRP_ID)))).GetFirst().GRP_NAM).Trim();
+					return amm["GRP_NAM"];
+				}
+				return System.DBNull.Value;
+			}
+			set
+			{
+				if (IsReadOnlyProperty("GRP_NAM")) return;
+				if (amv) return;
+				if (amm == null) return;
+				var old = amm["GRP_NAM"];
+				// on arrive quand on tape dans la grille (après le UNDO qui transmet null)
+				if (old == System.DBNull.Value && (value == System.DBNull.Value || value == null)) return;
+				if (old != System.DBNull.Value && (value == System.DBNull.Value || value == null))
+				{
+					amm.GRP_ID = System.DBNull.Value;
+					amm["GRP_NAM"] = System.DBNull.Value;
+					OnPropertyChanged("GRP_NAM");
+					OnPropertyChanged("GRP_NAM");
+					return;
+				}
+				if (value != System.DBNull.Value && value != null)
+				{
+					var new_value = ((string)value).Trim().ToUpper();
+					if (string.IsNullOrEmpty(new_value))
+					{
+						amm.GRP_ID = System.DBNull.Value;
+						amm["GRP_NAM"] = System.DBNull.Value;
+						OnPropertyChanged("GRP_NAM");
+						OnPropertyChanged("GRP_NAM");
+						return;
+					}
+					if ((old != System.DBNull.Value && (string)old != new_value) || old == System.DBNull.Value)
+					{
+						Project_Row cpy_affair = null;
+						GrpFab_Row grp = null;
+						if ((cpy_affair = ((NormeLin.Base.Project.Project_Table)NormeLin.Base.Project.Project_Factory.GetById(System.Convert.ToInt32(amm.COM_ID))).GetFirst()) != null)
+						{
+							// on regarde si la tôlerie existe sur l'affaire
+							if ((grp = GrpFab_Factory.GetByNam((int)cpy_affair.CPY_ID, (string)value).GetFirst()) != null)
+							{
+								// oui on met son ID
+								amm.GRP_ID = grp.GRP_ID;
+								amm["GRP_NAM"] = new_value;
+								OnPropertyChanged("GRP_NAM");
+								OnPropertyChanged("GRP_NAM");
+							}
+						}
+					}
+				}
+			}
+		}
+
+		///<summary>
+		///PRF_CAT : CLR Type: System.String, Sql Type: char(5)
+		///</summary>
+		public System.Object PRF_CAT
+		{
+			get
+			{
+				if (amv) return System.DBNull.Value;
+				if (amm != null && amm["PRF_CAT"] != null && amm["PRF_CAT"] != System.DBNull.Value) return ((System.String)amm["PRF_CAT"]).Trim();
+				if (amm != null && amm.PRF_ID != System.DBNull.Value)
+				{
+					if ((Int32)amm.PRF_ID <= 0) return System.DBNull.Value;
+					amm["PRF_CAT"] = ((System.String)((NormeLin.Base.Profile.Profile_Table)(NormeLin.Base.Profile.Profile_Factory.GetById((Int32)amm.PRF_ID))).GetFirst().PRF_CAT).Trim();
+					return amm["PRF_CAT"];
+				}
+				return System.DBNull.Value;
+			}
+			set
+			{
+				if (IsReadOnlyProperty(NormeLin.Base.Profile.Profile_Table.Cols.PRF_CAT)) return;
+				if (amv) return;
+				if (amm == null) return;
+				amm[NormeLin.Base.Profile.Profile_Table.Cols.PRF_CAT] = value; OnPropertyChanged("PRF_CAT");
+			}
+		}
+
+		///<summary>
+		///PRF_A : CLR Type: System.Double, Sql Type: real
+		///</summary>
+		public System.Object PRF_A
+		{
+			get
+			{
+				if (amv) return System.DBNull.Value;
+				if (amm != null && amm["PRF_A"] != null && amm["PRF_A"] != System.DBNull.Value) return amm["PRF_A"];
+				if (amm != null && amm.PRF_ID != System.DBNull.Value)
+				{
+					amm["PRF_A"] = ((NormeLin.Base.Profile.Profile_Table)(NormeLin.Base.Profile.Profile_Factory.GetById((Int32)amm.PRF_ID))).GetFirst().PRF_A;
+					if ((Int32)amm.PRF_ID <= 0) return System.DBNull.Value;
+					return amm["PRF_A"];
+				}
+				return System.DBNull.Value;
+			}
+			set
+			{
+				if (value.ToDouble(0)>0)
+				{
+					if (IsReadOnlyProperty(NormeLin.Base.Profile.Profile_Table.Cols.PRF_A)) return;
+					if (amv) return;
+					if (amm == null) return;
+
+					var prefix = Param.GetGussetPrefix(); if (prefix == null) return;
+					string new_nom = prefix.ToString() + value;
+					string typ;
+					string cat; int prf_id;
+					NormeLin.Base.Profile.Profile_Factory.CreeProfileAutoSiNecessaire(new_nom, true, out typ, out cat, out prf_id);
+					PRF_NAM = new_nom;
+					OnPropertyChanged("PRF_A");
+				}
+			}
+
+		}
+
+		///<summary>
+		///PRF_PRS : CLR Type: System.Double, Sql Type: real
+		///</summary>
+		public System.Object PRF_PRS // chargé à la demande
+		{
+			get
+			{
+				if (amv) return System.DBNull.Value;
+				if (amm == null) return System.DBNull.Value;
+				if (amm[Part_Table.Cols.IsPRF_PRS_Downloaded].ToInt32(0) == 1) return amm[Part_Table.Cols.PRF_PRS];
+				if (amm.PRF_ID.ToInt32(0) > 0)
+				{
+					NormeLin.Base.Profile.Profile_Row profile_row = PartViewTable.GetProfileTable().FindPrimaryKey(amm.PRF_ID);
+					if (profile_row == null) profile_row = ((NormeLin.Base.Profile.Profile_Table)(NormeLin.Base.Profile.Profile_Factory.GetById((Int32)amm.PRF_ID))).GetFirst();
+					amm[Part_Table.Cols.PRF_PRS] =profile_row.PRF_PRS;
+					amm[Part_Table.Cols.IsPRF_PRS_Downloaded]=1;
+					return amm[Part_Table.Cols.PRF_PRS];
+				}
+				return System.DBNull.Value;
+			}
+			set
+			{
+				if (IsReadOnlyProperty(NormeLin.Base.Profile.Profile_Table.Cols.PRF_PRS)) return;
+				if (amv) return;
+				if (amm == null) return;
+
+				amm[NormeLin.Base.Profile.Profile_Table.Cols.PRF_PRS] = value;
+				amm[Part_Table.Cols.IsPRF_PRS_Downloaded] = 1;
+				OnPropertyChanged("PRF_PRS");
+			}
+		}
+
+		///<summary>
+		///PCE_CAM : CLR Type: System.Int32, Sql Type: int
+		///</summary>
+		public System.Object PCE_CAM
+		{
+			get
+			{
+				if (amv) return System.DBNull.Value;
+				if (amm != null)
+				{
+					return amm.PCE_CAM;
+				}
+				return System.DBNull.Value;
+
+			}
+
+		}
+
+		///<summary>
+		///PCE_LEN : CLR Type: System.Double, Sql Type: real
+		///</summary>
+		public System.Object PCE_LEN
+		{
+			get
+			{
+				if (amv) return System.DBNull.Value;
+				if (amm != null)
+				{
+					if (amm.PCE_LEN != System.DBNull.Value && amm.PCE_LEN != null)
+					{
+						return amm.PCE_LEN;
+					}
+				}
+				return System.DBNull.Value;
+			}
+			set
+			{
+				if (IsReadOnlyProperty("PCE_LEN"))
+				{
+					if (amm != null)
+					{
+						amm.PCE_LEN = 0;
+						OnPropertyChanged("PCE_LEN");
+					}
+				}
+				else if (!amv && amm != null)
+				{
+					if (PCE_CAM != System.DBNull.Value && PCE_CAM != null)
+					{
+						string COM_NAM = (string)((NormeLin.Base.Project.Project_Base_Row)((NormeLin.Base.Project.Project_Table)NormeLin.Base.Project.Project_Factory.GetById(System.Convert.ToInt32(GetPartRow().COM_ID))).GetFirst()).COM_NAM;
+						GetPartRow().PCE_CAM = CalculeCut(COM_NAM, PCE_NAM, PRF_NAM, value, amm.PCE_WDT, GetPartRow().PCE_UNI, PCE_CAM);
+						OnPropertyChanged("PCE_CAM");
+					}
+					if (value != System.DBNull.Value && value != null)
+					{
+						amm.PCE_LEN = value;
+						ane.Length = ConversionFunctions.ZeroSiNull(PCE_LEN);
+						ane.NotifyPropertyChanged("PCE_LEN", ConversionFunctions.ZeroSiNull(PCE_LEN));
+					}
+					else
+					{
+						amm.PCE_LEN = System.DBNull.Value;
+					}
+					OnPropertyChanged("PCE_LEN");
+				}
+				if (Param.MasterAuto == PartMasterAuto.AUTO_PRG || 
+					Param.MasterAuto == PartMasterAuto.AUTO_ONLY_APPRO || 
+					Param.MasterAuto == PartMasterAuto.AUTO_MANUEL_AND_AUTO_APPRO && RowIsPartOfSubAssembly==false)
+					PartViewTable.SetMasterPartAuto();
+			}
+		}
+	}
+}

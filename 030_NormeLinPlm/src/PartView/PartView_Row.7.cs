@@ -1,0 +1,313 @@
+namespace NormeLin.Plm.PartView
+{
+  using ValvoNia.Base.Extensions;
+
+  using System;
+  using System.Collections.Generic;
+  using System.ComponentModel;
+
+  using NormeLin.Base.Enums;
+  using NormeLin.Base.Supplier;
+  using NormeLin.Plm.Part;
+  using NormeLin.Plm.PartTool;
+  using NormeLin.Plm.SubAssembly;
+  using ValvoNia.Base.Collections;
+  using ValvoNia.Base.Data;
+  using ValvoNia.Base.Tools;
+  using NormeLin.Base.Material;
+  using NormeLin.Base.Project;
+  using NormeLin.Base.UnitMesure;
+  using NormeLin.Plm.KeyAss;
+
+  public partial class PartView_Row : INotifyPropertyChanged, IDataErrorInfo, IExpandChildObject, IExpandObject, IExpandParentObject<PartView_Row>, IExpandParentObject,
+                              IReadOnlyPropertyObject, IDisposable, IMandatoryPropertyObject, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow,
+                              SOLVEVAN_LateLoading
+  {
+    public Dictionary<string, bool> Loaded
+    {
+      get => anq;
+      set => anq = value;
+    }
+
+    #region "METHOD"
+
+    #region "Prop_Plsql"
+
+
+    #region "Part"
+    public object EXC_CLS_ID { get => amv ? DBNull.Value : amm?.EXC_CLS_ID; set { if (amv) return; if (amm != null) { amm.EXC_CLS_ID = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.EXC_CLS_ID); } } }
+    public object PCE_DEG_PREP { get => amv ? DBNull.Value : amm?.PCE_DEG_PREP; set { if (amv) return; if (amm != null) { amm.PCE_DEG_PREP = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.PCE_DEG_PREP); } } }
+    /// <summary>
+    /// When amv is set, properties return "", null or DBNull.Value depending on the column. Callers
+    /// must treat all three as empty.
+    /// </summary>
+    public object PCE_COD => amv ? "" : amm?.PCE_COD;
+    /// <summary>
+    /// The machining counts raise no change notification when set, so bound views do not refresh on
+    /// their own after these setters run.
+    /// </summary>
+    public object NUMBEROFDRILLINGS { get => amv ? null : amm?.NUMBEROFDRILLINGS; set { if (amv) return; if (amm != null) { amm.NUMBEROFDRILLINGS = value; } } }
+    public object NUMBEROFMARKINGS { get => amv ? null : amm?.NUMBEROFMARKINGS; set { if (amv) return; if (amm != null) { amm.NUMBEROFMARKINGS = value; } } }
+    public object NUMBEROFCUTTINGS { get => amv ? null : amm?.NUMBEROFCUTTINGS; set { if (amv) return; if (amm != null) { amm.NUMBEROFCUTTINGS = value; } } }
+    public object NUMBEROFCOPINGS { get => amv ? null : amm?.NUMBEROFCOPINGS; set { if (amv) return; if (amm != null) { amm.NUMBEROFCOPINGS = value; } } }
+    public object NUMBEROFSCRIBINGS { get => amv ? null : amm?.NUMBEROFSCRIBINGS; set { if (amv) return; if (amm != null) { amm.NUMBEROFSCRIBINGS = value; } } }
+    public object NUMBEROFBENDINGS { get => amv ? null : amm?.NUMBEROFBENDINGS; set { if (amv) return; if (amm != null) { amm.NUMBEROFBENDINGS = value; } } }
+    public object NUMBEROFCHAMFERS { get => amv ? null : amm?.NUMBEROFCHAMFERS; set { if (amv) return; if (amm != null) { amm.NUMBEROFCHAMFERS = value; } } }
+
+
+    public object CON_TYP => amv ? null : amm?.CON_TYP;
+
+
+
+    /// <summary>
+    /// The part tools are refreshed from the table only once, until ReinitReadParttool clears the
+    /// flag. Repeated calls skip the refresh but still add tools when autoAdd is true.
+    /// </summary>
+    public void UpdateParttool(bool autoAdd = true)
+    {
+      if (!ana)
+      {
+        PartTool_Factory.UpdateParttoolForPart(aml.GetParttoolTable(), PCE_ID.ToInt32(), false);
+
+        this.ana = true;
+      }
+
+      if (autoAdd)
+      {
+        AddParttool();
+      }
+    }
+
+    /// <summary>
+    /// Each tool without a correspondence is added with its total quantity and four partial
+    /// quantities. The tools are added before the part row's own tool rows, and the tool list is
+    /// re-read last.
+    /// </summary>
+    public void AddParttool(PartTool_Row[] parttoolWithoutCor = null)
+    {
+      if (parttoolWithoutCor != null)
+        foreach (var nextToolRow in parttoolWithoutCor)
+        {
+          AddPartToolSubAssembly(nextToolRow.TOL_ID.ToInt32(), nextToolRow.PTO_QTY.ToInt32(),
+            nextToolRow.PTO_QT1.ToInt32(),
+            nextToolRow.PTO_QT2.ToInt32(), nextToolRow.PTO_QT3.ToInt32(),
+            nextToolRow.PTO_QT4.ToInt32(), PartViewTable.ComNbRev.ToInt32());
+        }
+      GetPartRow().AddParttool(aml.GetParttoolTable(), PartViewTable.ComNbRev.ToInt32());
+      GetPartTool();
+    }
+
+    public void ReinitReadParttool()
+    {
+      ana = false;
+    }
+
+
+
+    public object MAX_QTY => GetMaxQuantity();
+    public object PCE_ANL => amv ? "" : amm != null ? amm.PCE_ANL : DBNull.Value;
+    /// <summary>
+    /// The read-only check comes before the amv check, so a read-only column rejects writes even
+    /// when amv would allow them.
+    /// </summary>
+    public object PCE_DOC_FLG { get => amv ? DBNull.Value : amm?.PCE_DOC_FLG; set { if (IsReadOnlyProperty(lm.Comman.Data.ColumnIdents.PCE_DOC_FLG)) return; if (amv) return; if (amm != null) { amm.PCE_DOC_FLG = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.PCE_DOC_FLG); } } }
+    public object BPR_ID
+    {
+      get => amv ? null : amm?.BPR_ID;
+      set { if (amv) return; if (amm != null) { amm.BPR_ID = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.BPR_ID); } }
+    }
+
+    public PartCuttingMacro PartCuttingMacro => ane;
+
+    /// <summary>
+    /// When amo is present, its SPCE_TYP wins over amn's KPCE_TYP. The setter follows the same
+    /// priority so a read after a write returns the value just written.
+    /// </summary>
+    public object KPCE_TYP
+    {
+      get => amv ? DBNull.Value : amm != null
+        ? amo != null
+          ? (object)amo.SPCE_TYP.ToInt32()
+          : amn != null
+            ? (object)amn.KPCE_TYP.ToInt32()
+            : null
+        : null;
+      set
+      {
+        if (IsReadOnlyProperty(lm.Comman.Data.ColumnIdents.KPCE_TYP)) return;
+
+        if (amv) return;
+        if (amm != null)
+        {
+          if (amo != null)
+          {
+            // Null or DBNull is stored as 0 rather than left empty, so the getter's ToInt32 always
+            // has a value to convert.
+            amo.SPCE_TYP = !CompareFunctions.NullOrDbNull(value) ? value : 0;
+            OnPropertyChanged(lm.Comman.Data.ColumnIdents.KPCE_TYP);
+          }
+          else if (amn != null)
+          {
+            amn.KPCE_TYP = !CompareFunctions.NullOrDbNull(value) ? value : 0;
+            OnPropertyChanged(lm.Comman.Data.ColumnIdents.KPCE_TYP);
+          }
+        }
+      }
+    }
+
+    /// <summary>
+    /// Reading this has a side effect: if the cached supplier name is empty and SUP_ID is a
+    /// positive int, the name is looked up by id and written back into the PROD_SUP_NAM column.
+    /// Later reads then return the cached name. The sub-assembly row is checked before amn.
+    /// </summary>
+    public object SUP_NAM
+    {
+      // The cast (int)SUP_ID only holds if the stored id is a boxed int. A boxed long or decimal
+      // would throw InvalidCastException here.
+      get => amv ? DBNull.Value : amm != null
+        ? SubAssemblyRow != null
+          ? (SubAssemblyRow[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM] != DBNull.Value &&
+             SubAssemblyRow[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM] != null)
+            ? SubAssemblyRow[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM].ToStringTrim()
+            : (SubAssemblyRow.SUP_ID != DBNull.Value && SubAssemblyRow.SUP_ID != null && (int)SubAssemblyRow.SUP_ID > 0)
+              ? SubAssemblyRow[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM] = Supplier_Factory
+                .GetById((int)SubAssemblyRow.SUP_ID).GetFirst().SUP_NAM.ToStringTrim()
+              : DBNull.Value
+          : amn != null ? ((amn[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM] != DBNull.Value &&
+                            amn[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM] != null)
+            ? amn[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM].ToStringTrim()
+            : (amn.SUP_ID != DBNull.Value && amn.SUP_ID != null && (int)amn.SUP_ID > 0)
+              ? (amn[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM] = Supplier_Factory.GetById((int)amn.SUP_ID)
+                .GetFirst().SUP_NAM.ToStringTrim())
+              : DBNull.Value)
+          : DBNull.Value
+        : DBNull.Value;
+
+      // Empty input or an unknown name clears both SUP_ID and the name. A name that matches a
+      // supplier stores that supplier's id and the upper-cased name. This branch writes the
+      // SUP_NAM column, while the getter reads PROD_SUP_NAM.
+      set
+      {
+        if (IsReadOnlyProperty(lm.Comman.Data.ColumnIdents.SUP_NAM)) return;
+
+        if (amv) return;
+        if (amm != null)
+        {
+          if (amn != null || amo != null)
+          {
+            Supplier_Row sup = null;
+
+            if (value == null || value == DBNull.Value)
+            {
+              if (amo != null)
+              {
+                SubAssemblyRow.SUP_ID = DBNull.Value;
+                SubAssemblyRow[lm.Comman.Data.ColumnIdents.SUP_NAM] = DBNull.Value;
+              }
+              else if (amn != null)
+              {
+                amn.SUP_ID = DBNull.Value;
+                amn[lm.Comman.Data.ColumnIdents.SUP_NAM] = DBNull.Value;
+              }
+            }
+            else if ((sup = Supplier_Factory.GetByNam((string)value).GetFirst()) != null)
+            {
+              if (amo != null)
+              {
+                SubAssemblyRow.SUP_ID = sup.SUP_ID;
+                SubAssemblyRow[lm.Comman.Data.ColumnIdents.SUP_NAM] = ((string)value).ToUpper();
+              }
+              else if (amn != null)
+              {
+                amn.SUP_ID = sup.SUP_ID;
+                amn[lm.Comman.Data.ColumnIdents.SUP_NAM] = ((string)value).ToUpper();
+              }
+            }
+            else
+            {
+              if (amo != null)
+              {
+                SubAssemblyRow.SUP_ID = DBNull.Value;
+                SubAssemblyRow[lm.Comman.Data.ColumnIdents.SUP_NAM] = DBNull.Value;
+              }
+              else if (amn != null)
+              {
+                amn.SUP_ID = DBNull.Value;
+                amn[lm.Comman.Data.ColumnIdents.SUP_NAM] = DBNull.Value;
+              }
+            }
+
+            // Both notifications are raised because a name change also replaces SUP_ID. This way,
+            // bound views refresh both columns.
+            OnPropertyChanged(lm.Comman.Data.ColumnIdents.SUP_NAM);
+            OnPropertyChanged(lm.Comman.Data.ColumnIdents.PROD_SUP_ID);
+          }
+        }
+      }
+    }
+
+    public object SUP_ID
+    {
+      get => amv
+        ? DBNull.Value
+        : amm != null ? (SubAssemblyRow != null) ? SubAssemblyRow.SUP_ID : amn?.SUP_ID : null;
+      // The read-only check uses the PROD_SUP_ID key, not SUP_ID. That is the key SUP_NAM's setter
+      // notifies, so both properties share one lock and one change event.
+      set { if (IsReadOnlyProperty(lm.Comman.Data.ColumnIdents.PROD_SUP_ID)) return; if (amv) return; if (amm != null) { if (amo != null) amo.SUP_ID = value; else if (amn != null) amn.SUP_ID = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.PROD_SUP_ID); } }
+    }
+    #endregion
+
+
+
+
+
+    #region "IReadOnlyPropertyObject"
+
+    public bool CanDeleteSubassemblyPart
+    {
+      get => anr;
+      set => anr = value;
+    }
+
+    public bool CanEditSubPartPRSQty
+    {
+      get => ano;
+      set => ano = value;
+    }
+
+    public ProjectProductsMajorationType ProjectProductsMajorationType
+    {
+      get => anl;
+      set => anl = value;
+    }
+    #endregion
+
+
+
+
+
+
+
+
+    /// <summary>
+    /// Unlike the other setters, these four write even when amv is set. The getters still return
+    /// DBNull.Value in that case, so a value written here stays hidden until amv is cleared.
+    /// </summary>
+    public object FFAM_ID { get => !amv && amm != null ? amm.FFAM_ID : DBNull.Value; set { if (amm != null) { amm.FFAM_ID = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.FFAM_ID); } } }
+
+    public object PRD_CODE { get => !amv && amm != null ? amm.PRD_CODE : DBNull.Value; set { if (amm != null) { amm.PRD_CODE = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.PRD_CODE); } } }
+    public object PRD_NAME { get => !amv && amm != null ? amm.PRD_NAME : DBNull.Value; set { if (amm != null) { amm.PRD_NAME = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.PRD_NAME); } } }
+    public object PRD_UNI_WEIGHT { get => !amv && amm != null ? amm.PRD_UNI_WEIGHT : DBNull.Value; set { if (amm != null) { amm.PRD_UNI_WEIGHT = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.PRD_UNI_WEIGHT); } } }
+    #endregion
+    #endregion
+
+  }
+
+
+
+
+
+
+
+
+}

@@ -1,0 +1,160 @@
+#region Using
+
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Data;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Cad;
+using ValvoNia.Cad.Cam;
+using ValvoNia.Cad.Cam2D;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.Maestro;
+using ValvoNia.Cad.Cam5X;
+using NormeLin.Base;
+
+using NormeLin.Base.Enums;
+using NormeLin.Base.Ext;
+using NormeLin.Plm.Enums;
+using NormeLin.Plm.MachineLight;
+using NormeLin.Plm.OptimizeCutting;
+using NormeLin.Plm.OptimizeCuttingView;
+using Jalvavel.Graphics;
+using ZalneBex.Enums;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+using NormeLin.Plm.Part;
+
+using NormeLin.Plm.KeyAss;
+using NormeLin.Plm.KeyAss_Guid;
+using NormeLin.Plm.SubAssembly_Guid;
+using NormeLin.Plm.BarProfile_Guid;
+using NormeLin.Plm.PartTool;
+
+using DataRow = NormeLin.Plm.PartView.PartView_Row;
+using PropertyObject = NormeLin.Plm.PartView.PartView_Row;
+using Data = NormeLin.Plm.PartView.PartView_Row;
+using Collection = System.Collections.Generic.List<NormeLin.Plm.PartView.PartView_Row>;
+using Jalvavel.Processes.Base;
+
+#endregion Using
+
+namespace NormeLin.Plm.PartView
+{
+    public partial class PartView_Row : INotifyPropertyChanged, IDataErrorInfo, IExpandChildObject, IExpandObject, IExpandParentObject<PartView_Row>, IExpandParentObject, IReadOnlyPropertyObject, IDisposable, IMandatoryPropertyObject, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow , SOLVEVAN_LateLoading
+    {
+
+
+        #region Member Public
+
+        #region Property Public
+
+        #region Guid
+
+
+        /// <summary>
+        /// The flag amh only ever moves from false to true: once set, later calls skip the part-row
+        /// lookup, and passing true forces it regardless of PRD_ID.
+        /// </summary>
+        void anw(bool a = false) { if (!amh) { amh = (GetPartRow() != null && GetPartRow().PRD_ID != DBNull.Value && GetPartRow().PRD_ID != null) | a; } }
+
+        #endregion Guid
+
+
+        /// <summary>
+        /// While amv is true, or when amm is null, the getter yields DBNull.Value; the setter
+        /// writes through to amm and raises the change only when amm is not null.
+        /// </summary>
+        public object PRD_CLA { get { return !amv ? amm == null ? DBNull.Value : amm.PRD_CLA : DBNull.Value; } set { if (amm != null) { amm.PRD_CLA = value; OnPropertyChanged (global::lm.iwe(100071)); } } }
+        public object PRD_NRM { get { return !amv ? amm == null ? DBNull.Value : amm.PRD_NRM : DBNull.Value; } set { if (amm != null) { amm.PRD_NRM = value; OnPropertyChanged (global::lm.iwe(100095)); } } }
+
+        public bool IsComplex { get { return PCE_ANL.ToInt32() == (int)ShapeKind.Complex; } }
+        /// <summary>
+        /// A part counts as a custom profile by either its profile category or its PLATE_PRODUCT
+        /// shape kind.
+        /// </summary>
+        public bool IsCustomProfile { get { return PRF_CAT.ToEnumType<Profile_Category>() == Profile_Category.PROCUSTOM || PCE_ANL.ToInt32() == (int)ShapeKind.PLATE_PRODUCT; } }
+        /// <summary>
+        /// Unlike the getter, the setter does not check amm for null, and raises the change only
+        /// when the value actually differs.
+        /// </summary>
+        public bool PCE_3D_CUT { get { return !amv ? amm == null ? false : amm.PCE_3D_CUT.ToBoolean(false) : false; } set { if (amm.PCE_3D_CUT.ToBoolean(false) != value) { amm.PCE_3D_CUT = value; OnPropertyChanged (global::lm.iwe(100087)); } } }
+
+
+        public Cam3D Cam3D
+        {
+            get { return !amv ? amm == null ? null : amm.Cam3D : null; }
+
+        }
+        public PartObject Graphics
+        {
+            get { return !amv ? amm == null ? null : amm.Graphics : null; }
+
+        }
+
+
+        #region Busquedas
+
+        private List<PartTool_Row> ams = new List<PartTool_Row>();
+
+        private bool amv = true;
+
+        #endregion Busquedas
+
+        private PartCuttingMacro ane = new PartCuttingMacro();
+
+        private ProjectProductsMajorationType anl = ProjectProductsMajorationType.Default;
+
+        private List<int> anp = new List<int>();
+
+        #endregion Property Public
+
+        #endregion Member Public
+
+        public string GetProductPartName()
+        {
+
+            return GetProductPartName(PRD_ID.ToInt32());
+        }
+        internal string GetProductPartName(int prdId)
+        {
+            var assname = amn.ASS_ID.ToTrim();
+            if (amn.ASS_ID.ToInt32() <= 0)
+            {
+                // With no positive ASS_ID the assembly name is taken from
+                // PreviousStandardProductName up to its first underscore; that name must contain
+                // '_', otherwise IndexOf returns -1 and Substring throws.
+                assname = amm.PreviousStandardProductName.Substring(0, amm.PreviousStandardProductName.IndexOf('_'));
+            }
+            string name = string.Format(global::lm.iwe(100052), assname, prdId, PCE_PRD_UTL.ToString() == "" ? global::lm.iwe(100000) : PCE_PRD_UTL.ToString());
+
+            // Length and width are appended only when their integer value is positive, so zero or
+            // empty dimensions leave the name unchanged.
+            if (PCE_LEN.ToInt32() > 0)
+            { name += global::lm.iwe(100002) + PCE_LEN.ToString(); }
+            if (PCE_WDT.ToInt32() > 0)
+            { name += global::lm.iwe(100002) + PCE_WDT.ToString(); }
+            return name;
+        }
+
+        public PartView_Row(PartView_Table partViewTable, PartView_Row parentRow)
+        {
+            if (partViewTable == null) { throw new ArgumentNullException(global::lm.iwe(100645)); }
+            if (parentRow == null) { throw new ArgumentNullException(global::lm.iwe(100619)); }
+
+            amr = parentRow;
+            // parentRow is assigned before this check, but amm is read before aov and aog run.
+            if (parentRow.HaveGuid && parentRow.HaveInternalGuid && amm != null)
+            {
+                amm.PCE_BOO_GUID = 2;
+            }
+            aov();
+            aog(partViewTable);
+        }
+    }
+}

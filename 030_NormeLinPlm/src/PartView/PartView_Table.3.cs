@@ -1,0 +1,416 @@
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Enums;
+using NormeLin.Base;
+using NormeLin.Base.EventClass;
+using NormeLin.P13;
+using NormeLin.Plm.ControllerTask.TaskSourceXml;
+using NormeLin.Plm.DB_Product;
+using NormeLin.Plm.DB_SubAssembly;
+using NormeLin.Plm.Part;
+using NormeLin.Plm.SubAssembly;
+using NormeLin.Plm.SubAssembly_Guid;
+using NormeLin.Plm.SubAssembly_Item;
+using Jalvavel.Processes.ProcessEvents;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using static NormeLin.Plm.PartView.LogView.LogTable;
+using static NormeLin.Plm.SubAssembly_Guid.SubAssembly_GuidDataTable;
+using static NormeLin.Plm.SubAssembly_Item.SubAssembly_ItemDataTable;
+using static NormeLin.Plm.Part.PartDataTable;
+using static NormeLin.Plm.SubAssembly.SubAssemblyDataTable;
+using NormeLin.Plm.DB_Part;
+
+
+
+namespace NormeLin.Plm.PartView
+{
+    /// <summary>
+    /// Classe qui contient le model d'une chaîne d'assemblage
+    /// </summary>
+    public partial class PartView_Table : SortableBindingList<PartView_Row>
+    {
+        #region Méthode interne
+
+        /// <summary>
+        /// Créer les sous ensemble du productView en fonction de la ligne
+        /// </summary>
+        /// <param name="partViewRow"></param>
+        internal void BuildSubAssemblyTable(PartView_Row partViewRow)
+        {
+            ValvoNia.Base.Log.WriteLog(LogEventType.Start, $"Création du sous ensemble partId {partViewRow.PCE_ID}", "PPV0019", "");
+            try
+            {
+                // The current event state is saved so a caller that has already switched
+                // notifications off is not switched back on. Only a state that was on is restored,
+                // and then with a single Reset instead of one event per added row.
+                bool saveState = false;
+                saveState = this.RaiseListChangedEvents;
+
+                if (this.RaiseListChangedEvents)
+                    this.RaiseListChangedEvents = false;
+
+
+
+                if (aiw.SubAssemblyTable != null) // Si on a bien une source SubAssemblyTable
+                {
+                    partViewRow.Expand = ATT.SEPARATOR; // On ajoute l'attribut expand
+
+                    // An existing collection is kept and only its display is cleared, so objects
+                    // already holding that collection still see the rebuilt rows.
+                    if (partViewRow.SubAssemblyRowCollection == null)
+                        partViewRow.SubAssemblyRowCollection = new SubAssemblyRowCollection(partViewRow);
+                    else
+                        partViewRow.SubAssemblyRowCollection.SP_ClearAffichage();
+
+
+                    SubAssembly_Row[] subAss = partViewRow.GetPartRow().GetChildRows<SubAssembly_Row>("FK_BE_PRD_SUB_ASSEMBLY_PCE_ID");
+
+                    for (int i = 0; i < subAss.Length; i++)
+                    {
+                        Part_Row partRow = aiw.PartTable.FindPrimaryKey(subAss[i].PCE_ID);
+                        
+                        SubAssembly_Item_Row[] subAssItems = subAss[i].GetChildRows<SubAssembly_Item_Row>("FK_SUB_ASSEMBLY_ITEM_PCE_ID");
+
+                        List<SubAssemblyItemRow> subItems = new List<SubAssemblyItemRow>();
+
+                        for (int j = 0; j < subAssItems.Length; j++)
+                        {
+                            SubAssemblyItemRow newItem = new SubAssemblyItemRow(subAssItems[j]);
+
+                            // GUID child rows are attached to each item only when GUID management
+                            // is on. Otherwise GuidList stays as the row built it.
+                            if (Param.GestionGuid)
+                            {
+                                SubAssembly_Guid_Row[] subAssemblyGuidRows = subAssItems[j].GetChildRows<SubAssembly_Guid_Row>("FK_SUB_ASSEMBLY_GUIDNUMBERITEM_PCE_ID");
+
+                                for (int k = 0; k < subAssemblyGuidRows.Length; k++)
+                                {
+                                    newItem.GuidList.Add(subAssemblyGuidRows[k]);
+                                }
+                            }
+
+                            subItems.Add(newItem);
+                        }
+
+                        PartView_Row newSubAssRow = new PartView_Row(this, partViewRow, partRow, subAss[i], subItems, false);
+
+                        // Check if quantity is same
+                        if (!newSubAssRow.RowIsProduct)
+                            if (subAssItems.Length != ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(subAss[i].PREASS_QTE, 0))
+                                newSubAssRow.SetItemQuantityError();
+
+                        partViewRow.SubAssemblyRowCollection.Add(newSubAssRow);
+                    }
+
+                    // New and removed rows are allowed only once the collection has been filled
+                    // from the source tables.
+                    partViewRow.SubAssemblyRowCollection.AllowNew = true;
+                    partViewRow.SubAssemblyRowCollection.AllowRemove = true;
+
+                    if (saveState)
+                    {
+                        this.RaiseListChangedEvents = saveState;
+                        this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.Reset, -1));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog(ex, $"Erreur lors de la création du product view partId {partViewRow.PCE_ID}", "PPV0019", false);
+                throw;
+            }
+            Log.WriteLog(LogEventType.End, $"Fin lors de la création du product view partId {partViewRow.PCE_ID}", "PPV0019", "");
+        }
+
+
+        /// <summary>
+        /// Retire la ligne par l'objet lui même
+        /// </summary>
+        /// <param name="Row"></param>
+        internal void SpRemove(PartView_Row Row)
+        {
+            // IndexOf returns -1 for a row that is not in the list, and removing at -1 throws.
+            base.RemoveItem(this.IndexOf(Row));
+        }
+
+
+        internal void Expand(PartView_Row Row)
+        {
+            Expand(this.IndexOf(Row));
+        }
+
+        internal void Expand(int index)
+        {
+            // Only sub-assembly rows or rows with GUIDs can expand, and only when Expand holds the
+            // sBLANK attribute. Only sub-assembly rows insert children.
+            if (this[index].RowIsSubAssembly || this[index].RowHaveGUID)
+            {
+                if (this[index].Expand != System.DBNull.Value && this[index].Expand != null && this[index].Expand.ToString().Trim() == DB_SubAssemblyDataTable._SubAssemblyRow.ATTRIBUTES.Field4.sBLANK)
+                {
+                    if (this[index].RowIsSubAssembly)
+                    {
+                        // Going backwards while always inserting at index + 1 leaves the children
+                        // in collection order under the parent. For children A, B, C, C goes in
+                        // first, then B before it, then A, giving A, B, C.
+                        for (int j = this[index].SubAssemblyRowCollection.Count - 1; j >= 0; j--)
+                        {
+                            if (this[index].SubAssemblyRowCollection[j].RowIsPartOfSubAssembly)
+                            {
+                                this.Insert(index + 1, this[index].SubAssemblyRowCollection[j]);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        internal void Collapse(int index)
+        {
+            // Collapse runs only when Expand holds the sOPTIONEL attribute, and only for
+            // sub-assembly rows.
+            if (this[index].Expand != System.DBNull.Value && this[index].Expand != null && this[index].Expand.ToString().Trim() == DB_SubAssemblyDataTable._SubAssemblyRow.ATTRIBUTES.Field4.sOPTIONEL)
+            {
+                if (this[index].RowIsSubAssembly)
+                {
+                    // Children are removed last to first. The Contains check skips children that
+                    // are not currently in the list.
+                    for (int j = this[index].SubAssemblyRowCollection.Count - 1; j >= 0; j--)
+                    {
+                        if (this[index].SubAssemblyRowCollection[j].RowIsPartOfSubAssembly)
+                        {
+                            // base.RemoveItem is called directly, as in SpRemove, rather than
+                            // through Remove.
+                            if (this.Contains(this[index].SubAssemblyRowCollection[j]))
+                                base.RemoveItem(this.IndexOf(this[index].SubAssemblyRowCollection[j]));
+                        }
+                    }
+                }
+            }
+        }
+
+        internal void Collapse(PartView_Row Row)
+        {
+            Collapse(this.IndexOf(Row));
+        }
+
+
+        internal int GetComId()
+        {
+            return ajm;
+        }
+        internal int GetDwgId()
+        {
+            return ajn;
+        }
+        internal int GetAssId()
+        {
+            return ajo;
+        }
+
+        internal ProjectGuid GetAssGuId()
+        {
+            return ajp;
+        }
+        #endregion
+
+        #region Méthode public
+
+        public override string Filter
+        {
+            get
+            {
+                return akf;
+            }
+            set
+            {
+                // The filter is reapplied only when the value actually changes. Setting the same
+                // string again does nothing.
+                if (akf != value)
+                {
+                    // Notifications are off while the filter rebuilds the list, so bound views do
+                    // not react to each intermediate change. They are switched back on afterwards
+                    // whatever their earlier state was.
+                    this.RaiseListChangedEvents = false;
+
+                    // Save the filter, regardless of whether filtering is supported
+                    akf = value;
+
+                    ApplyFilter();
+
+                    this.RaiseListChangedEvents = true;
+
+                }
+            }
+        }
+
+        public override bool SupportsFiltering { get => true;}
+
+        /// <summary>
+        /// Ajoute les events lors d'un changement de selection
+        /// </summary>
+        public void AddNeedUpdate()
+        {
+            // Each table is subscribed only when present. Every call adds another subscription, so
+            // each call should be matched by one DeleteNeedUpdate. The part table uses its own
+            // handler, and the other three share one.
+            if (aiw.KeyAssTable != null)
+                aiw.KeyAssTable.NeedUpdateSelection += PartView_Table_NeedUpdateSelection;
+            if (aiw.PartTable != null)
+                aiw.PartTable.NeedUpdateSelection += PartTable_NeedUpdateSelection;
+            if (aiw.SubAssemblyTable != null)
+                aiw.SubAssemblyTable.NeedUpdateSelection += PartView_Table_NeedUpdateSelection;
+            if (aiw.AssemblyTable != null)
+                aiw.AssemblyTable.NeedUpdateSelection += PartView_Table_NeedUpdateSelection;
+        }
+        /// <summary>
+        /// Retire les events lors d'un changement de selection
+        /// </summary>
+        public void DeleteNeedUpdate()
+        {
+            // This mirrors AddNeedUpdate handler for handler, so it removes exactly what that
+            // method added.
+            if (aiw.KeyAssTable != null)
+                aiw.KeyAssTable.NeedUpdateSelection -= PartView_Table_NeedUpdateSelection;
+            if (aiw.PartTable != null)
+                aiw.PartTable.NeedUpdateSelection -= PartTable_NeedUpdateSelection;
+            if (aiw.SubAssemblyTable != null)
+                aiw.SubAssemblyTable.NeedUpdateSelection -= PartView_Table_NeedUpdateSelection;
+            if (aiw.AssemblyTable != null)
+                aiw.AssemblyTable.NeedUpdateSelection -= PartView_Table_NeedUpdateSelection;
+
+        }
+
+        /// <summary>
+        /// Retourne la DefaultValues courante
+        /// </summary>
+        public PartView_DefaultValues GetDefaultValues()
+        {
+            return ajr;
+        }
+
+        /// <summary>
+        /// Ajoute une nouvelle ligne dans la table de produit
+        /// </summary>
+        /// <param name="PCE_NAM"></param>
+        /// <returns></returns>
+        public PartView_Row NewRow(string PCE_NAM, bool forceProductMode)
+        {
+            // An index of -1 means append at the end.
+            return NewRow(PCE_NAM, -1, forceProductMode);
+        }
+
+        /// <summary>
+        /// Ajoute une nouvelle ligne dans le table de produit
+        /// </summary>
+        /// <param name="PCE_NAM"></param>
+        /// <returns></returns>
+        public PartView_Row NewRow(string PCE_NAM, int index, bool forceProductMode = false)
+        {
+            PartView_Row rtn = null;
+            ajl = new PartView_Row(this, forceProductMode);
+
+            try
+            {
+                // Product-mode rows are kept in ajh and never in this list, so they are not shown
+                // or filtered with the parts.
+                if (forceProductMode)
+                    ajh.Add(ajl);
+                else if (index == -1 || index + 1 == this.Count)
+                    this.Add(ajl);
+                else
+                    this.Insert(index, ajl);
+
+
+                int? nam = null;
+                // In product mode PCE_NAM must parse as an integer product id. A non-numeric value
+                // throws, and the catch below returns null.
+                if (forceProductMode)
+                    nam = int.Parse(PCE_NAM);
+
+                // Product rows get the aVrac name, and their displayed name comes from the product
+                // id. Part names are trimmed.
+                ajl.PCE_NAM = nam != null ? DB_PartDataTable._PartRow.Names.aVrac : PCE_NAM.Trim();
+                if (nam != null)
+                {
+                    ajl.PCE_NAM_NO_TEST = ajl.GetProductPartName((int)nam);
+                    ajl.PRD_ID = nam;
+                }
+                // A row that turns out to be virtual is taken back out and null is returned, so
+                // callers must check for null.
+                if (!ajl.RowIsVirtuelle)
+                {
+                    rtn = ajl;
+                }
+                else
+                {
+                    this.Remove(ajl);
+                    ajl = null;
+                }
+            }
+            catch (Exception)
+            {
+                ajl = null;
+                rtn = null;
+            }
+
+            return rtn;
+        }
+
+        /// <summary>
+        /// Retourne la première ligne de la catégorie sans ss ensemble
+        /// </summary>
+        public PartView_Row GetFirst()
+        {
+            if (this.Count > 0)
+                return this[0];
+
+            return null;
+        }
+
+        /// <summary>
+        /// Trouve la row contenant cette pce_id, soit une piece seulement, soit avec un ss ensemble
+        /// </summary>
+        public PartView_Row FindPceId(int PCE_ID, bool withSubassembly = false)
+        {
+            int i = 0;
+            // The switch has only a default branch, so every id goes through the same search.
+            switch (PCE_ID)
+            {
+                // gérer le cas d'un ss ensemble
+                default:
+                    for (i = 0; i < this.Count; i++)
+                    {
+                        // Without withSubassembly, rows shown as part of a sub-assembly are
+                        // skipped, so only the top-level part matches. The first match in list
+                        // order wins.
+                        if (!withSubassembly)
+                        {
+                            if ((int)this[i].PCE_ID == PCE_ID && !this[i].RowIsPartOfSubAssembly)
+                                return this[i];
+                        }
+                        else
+                        {
+                            if ((int)this[i].PCE_ID == PCE_ID)
+                                return this[i];
+                        }
+                    }
+
+                    // Product-mode rows are searched after the visible list whatever
+                    // withSubassembly says. null means the id was found in neither.
+                    for (i = 0; i < ajh.Count; i++)
+                    {
+                        if ((int)ajh[i].PCE_ID == PCE_ID)
+                            return ajh[i];
+                    }
+
+                    break;
+            }
+
+            return null;
+        }
+
+        #endregion
+    }
+}

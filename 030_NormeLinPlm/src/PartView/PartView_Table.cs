@@ -1,0 +1,176 @@
+namespace NormeLin.Plm.PartView
+{
+    using System;
+    using System.CodeDom.Compiler;
+    using System.Data.SqlTypes;
+    using ValvoNia.Base;
+    using System.Reflection;
+    using System.Xml.Serialization;
+    using NormeLin;
+    using NormeLin.Base;
+    using ValvoNia.Base.Collections;
+    using NormeLin.Base.Ut;
+    using ValvoNia.Base.Log;
+    using ValvoNia.Cad.Cam;
+    using NormeLin.Enums;
+    using NormeLin.Plm;
+    using NormeLin.Plm.Global;
+    using NormeLin.Plm.MyQuery;
+    using NormeLin.Plm.Part;
+    using NormeLin.Plm.PartView;
+    using NormeLin.Plm.PartTool;
+    using NormeLin.Plm.PartTool_Rev;
+    using NormeLin.Plm.Part_Rev;
+    using NormeLin.Plm.KeyAss;
+    using NormeLin.Plm.KeyAss_Rev;
+    using NormeLin.Plm.SubAssembly;
+    using NormeLin.Plm.SubAssembly_Rev;
+    using NormeLin.Plm.Assembly;
+    using NormeLin.Plm.Assembly_Rev;
+    using ZalneBex.Enums;
+    using ValvoNia.Base.Ut;
+    using Jalvavel.Logic.Objects;
+    using Jalvavel.Fnc;
+    using ValvoNia.Services.Cad;
+    using NormeLin.Base.EventClass;
+    using NormeLin.Base.Profile;
+    using NormeLin.Base.Tooling;
+    using NormeLin.Base.Material;
+    using ValvoNia.Cn.Models;
+    using ValvoNia.Cn;
+    using System.Runtime.CompilerServices;
+    using Newtonsoft.Json;
+    using System.Security.Policy;
+    using System.Data.Common;
+    using NormeLin.Plm.PartLog;
+    using System.Runtime.Remoting.Channels;
+    using DevComponents.AdvTree;
+    using System.Windows.Forms;
+
+    public partial class PartView_Table : SortableBindingList<PartView_Row>
+    {
+        #region Memvar
+
+        /// <summary>
+        /// The related tables start as null and are only usable once assigned. Code that reads them
+        /// must not assume they exist.
+        /// </summary>
+        PartView_Table_Source mysource = null;
+        Part_Rev_Table myPartRevTable = null;
+        KeyAss_Rev_Table myKeyAssRevTable = null;
+        SubAssembly_Rev_Table mySubAssemblyRevTable = null;
+        Assembly_Rev_Table myAssemblyRevTable = null;
+        PartTool_Rev_Table myPartToolRevTable = null;
+        PartLog_Table myPLogTable = null;
+        Material_Table myMaterialTable = null;
+        Profile_Table myProfileTable = null;
+        Tooling_Table myToolingTable = null;
+        PartTool_Table myPartToolTable = null;
+        /// <summary>
+        /// Created together with the table so that Products returns an instance before anything has
+        /// been loaded.
+        /// </summary>
+        ProductList products = new ProductList();
+        public ProductList Products
+        {
+            get
+            {
+                return products;
+            }
+        }
+
+        /// <summary>
+        /// The current row and the master row start as null. A null master row means no master part
+        /// has been set yet.
+        /// </summary>
+        PartView_Row myPartViewRow = null;
+        NormeLin.Plm.Assembly.Assembly_Row myAssemblyRow = null;
+        PartView_Row myMasterRow = null;
+        /// <summary>
+        /// The numeric context values start at zero until assigned, so zero also stands for "not
+        /// set".
+        /// </summary>
+        int myRevId = 0;
+        int myRodX = 0;
+        int myDesignSymm = 0;
+        ProjectGuid myRelationGuid = null;
+        int myAncestorAssemblyID = 0;
+
+        /// <summary>
+        /// Each table gets its own default values object, so changing defaults on one table does
+        /// not affect another.
+        /// </summary>
+        PartView_DefaultValues myDefaultPartViewValues = new PartView_DefaultValues();
+
+        /// <summary> 
+        /// Entscheidet ob die Stueckzahl unterschiedlich sein darf, oder eine
+        /// Warnung ausgegeben werden soll
+        /// </summary>
+        private bool ResumeCommandCreationOnQuantityChanging = false;
+        /// <summary> 
+        /// Entscheidet ob die Baugruppentype unterschiedlich sein darf, oder eine
+        /// Warnung ausgegeben werden soll
+        /// </summary>
+        private bool ResumeCommandCreationOnSubAssemblyTypeChanging = false;
+        /// <summary> 
+        /// Entscheidet ob der Designstatus unterschiedlich sein darf, oder eine
+        /// Warnung ausgegeben werden soll
+        /// </summary>
+        private bool ResumeCommandCreationOnDesignStatusIdChanging = false;
+
+        SP_Database myDatabase = null;
+        /// <summary>
+        /// All four flags start as false.
+        /// </summary>
+        bool myFlag1 = false;
+        bool myFlag2 = false;
+        bool myFlag3 = false;
+        bool myFlag4 = false;
+        PartPbManager myPartPbManager = null;
+        ConnectionFlavorBase myConnectionFlavor = null;
+        NeedSelectionUpdateHandler myNeedSelectionUpdate = null;
+
+        /// <summary>
+        /// Stays null until a caller sets it.
+        /// </summary>
+        public string DebugQuery { get; set; }
+        #endregion // Memvar
+
+        #region Events
+
+        /// <summary>
+        /// Each event field stays null until a handler subscribes, so raising code has to check for
+        /// subscribers first.
+        /// </summary>
+        public event FlatStdSelectSolutionEventHandler SelectFlatStdSolution;
+
+        public event RenameSubAssemblyElementEventHandler RenameSubAssemblyElement;
+
+        public event EventHandler MasterPartChanged;
+
+        /// <summary>
+        /// MasterPartChanging and MasterPartChanged form a pair; a caller can tell the master part
+        /// is about to change before the change is reported.
+        /// </summary>
+        public event MasterPartChangingEventHandler MasterPartChanging;
+
+        public event SelectProfileEventHandler SelectProfile;
+        #endregion // Events
+
+        #region Constants
+
+        /// <summary>
+        /// These strings act as keys, so changing a value breaks every lookup that uses the old
+        /// text. The constant names match their values.
+        /// </summary>
+        public const string RelationSubAssemblyItem = "RelationSubAssemblyItem";
+        public const string RelationSubAssembly = "RelationSubAssembly";
+        public const string RelationItem = "RelationItem";
+        public const string RelationGuid = "RelationGuid";
+        public const string RelationGuid2 = "RelationGuid2";
+        public const string RelationSubAssemblyItemGuid = "RelationSubAssemblyItemGuid";
+        public const string RelationSubAssemblyItemGuid2 = "RelationSubAssemblyItemGuid2";
+
+        #endregion // Constants
+    }
+}

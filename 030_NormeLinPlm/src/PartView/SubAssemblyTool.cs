@@ -1,0 +1,8 @@
+namespace NormeLin.Plm.PartView
+{
+    public enum SubAssemblyTool
+    {
+        Break,
+        Cut,
+    }
+}

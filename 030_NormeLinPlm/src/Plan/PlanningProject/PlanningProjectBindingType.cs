@@ -1,0 +1,11 @@
+namespace NormeLin.Plm.Plan.PlanningProject
+{
+    public enum PlanningProjectBindingType
+    {
+        Null,
+        Contract,
+        Project,
+        FabJob,
+        Nesting
+    }
+}

@@ -1,0 +1,8 @@
+namespace NormeLin.Plm.PlateOffcutDir
+{
+    public enum SaveMode
+    {
+        File,
+        Report
+    }
+}

@@ -1,0 +1,7 @@
+namespace NormeLin.Plm.Production
+{
+    public interface IProcessingTimeCalculation
+    {
+        double Calculate( ProcessingTimeCalculationArgs args );
+    }
+}

@@ -1,0 +1,10 @@
+namespace NormeLin.Plm.Ship.Carriage
+{
+    public enum ShowDirectionResult
+    {
+        Success,
+        MissingCompanyAddress,
+        MissingShipmentAddress,
+        Undefined
+    }
+}

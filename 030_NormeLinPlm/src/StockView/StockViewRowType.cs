@@ -1,0 +1,9 @@
+namespace NormeLin.Plm.StockView
+{
+    public enum StockViewRowType
+    {
+        Standard,
+        Raboutage,
+        RaboutageElement
+    }
+}

@@ -1,0 +1,68 @@
+using System.Data.Common;
+using Jalvavel.Db;
+using ValvoNia.Base.Tools; 
+using ValvoNia.Cad;
+using FnComp = ValvoNia.Base.Tools.Compare; 
+
+namespace NormeLin.Plm.TrackingId
+{
+    public class TrackingId_Table : Table<TrackingId_Row>
+    {
+        #region FIELD & PROPERTIES
+        /// <summary>
+        /// Si true  les mises à jour passent par le gestionnaire des stocks.
+        /// </summary>
+        bool _stockPlm;
+        public bool StockPlm
+        {
+            get {return _stockPlm ;}
+            set {_stockPlm = value;}
+
+        }
+        #endregion
+
+        #region GETTING STARTED 
+
+        public TrackingId_Table(SP_DataTable dt) : base(dt) { }
+        public TrackingId_Table() : base() { }
+        #endregion
+        #region Methods
+        public TrackingId_Row[] FindTrackingId(string trackingId)
+        {
+            // The id is passed through StringToRowFilter to build the filter, so quotes in it are
+            // handled there rather than concatenated raw.
+            return Select("TRACKING_ID" + StringFunctions.StringToRowFilter(trackingId));
+        }
+        public TrackingId_Row FindFirstTrackingId(string trackingId)
+        {
+            TrackingId_Row[] res = FindTrackingId(trackingId);
+            // Returns null rather than throwing when nothing matches. With duplicates, only the
+            // first selected row is returned.
+            return (res.Length == 0) ? null : res[0];
+        }
+        #endregion
+        protected override void SetDescription()
+        {
+            nomTable = "TRACKING_ID";
+            sChampId = "TRCK_ID";
+            // Explicit names for the audit columns, since this table uses the TRCK prefix.
+            CreateStandardColumn("TRCK_TS_CREA", "TRCK_TS_MODIF", "TRCK_USER_CREA", "TRCK_USER_MODIF");
+            CreateKey("TRCK_ID");
+            CreateColumn("TRCK_LOT_IDENTIFIER", "TRCK_LOT_ID", "TRCK_LOT_INDEX", "TRCK_LOT_OPTION", "TRCK_PRST_REF" , "TRCK_CHK1" );   
+        }
+
+        protected override void GoFactorySave()
+        {
+            // Saved with a null second argument, so the factory's default path applies.
+            TrackingId_Factory.Save(this, null);
+        }
+
+        public static class Description
+        {
+            /// <summary>
+            ///  TRACKING_ID
+            /// </summary>
+            public const string Name = "TRACKING_ID";
+        }
+    }
+}

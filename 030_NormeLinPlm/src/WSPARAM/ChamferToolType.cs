@@ -1,0 +1,9 @@
+namespace NormeLin.Plm.WSPARAM
+{
+    public enum ChamferToolType
+    {
+        Cut,
+
+        Milling
+    }
+}

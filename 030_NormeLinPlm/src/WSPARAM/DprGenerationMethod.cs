@@ -1,0 +1,10 @@
+namespace NormeLin.Plm.WSPARAM
+{
+    public enum DprGenerationMethod
+    {
+        Standard,
+
+        Custom
+    }
+
+}

@@ -1,0 +1,17 @@
+namespace NormeLin.Plm.WSPARAM
+{
+    public enum SlotProcess
+    {
+        /// <summary>
+        /// The trailing comments give each mode in French, matching this file's style.
+        /// </summary>
+        Ignored,            // Aucun usinage du perçage
+        Inline,             // Perçage inline oxycoupage
+        Milling,            // Fraisage
+        DrillBothEnds,      // Forets aux deux extrêmités
+        PunchingBothEnds,   // Poinçonnage aux deux extrêmités
+        PunchingSlot,       // Poinçonnage fente
+        Nibbling,           // Grignotage
+        TrueHole            // Vraie lumière
+    }
+}

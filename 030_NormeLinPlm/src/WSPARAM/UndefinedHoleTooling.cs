@@ -1,0 +1,18 @@
+namespace NormeLin.Plm.WSPARAM
+{
+    /// <summary>
+    /// Drill, Punch and Cut are single bits so that the combined members are their bitwise OR, for
+    /// example DrillOrPunchOrCut is 7.
+    /// </summary>
+    public enum UndefinedHoleTooling
+    {
+        Drill = 1,
+        Punch = 2,
+        Cut = 4,
+
+        DrillOrPunch = Drill | Punch,
+        DrillOrCut = Drill | Cut,
+        DrillOrPunchOrCut = Drill | Punch | Cut
+    }
+
+}

@@ -1,0 +1,22 @@
+using System;
+using ValvoNia.Base.Attributes;
+
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Logging;
+using ValvoNia.Base.Interfaces;
+
+namespace NormeLin.Plm.WSPARAM
+{
+    /// <summary>
+    /// Multi stands apart from the single value types listed before it.
+    /// </summary>
+    public enum WsParamType
+    {
+        Numeric,
+        String,
+        Date,
+        XML,
+        Multi
+    }
+}

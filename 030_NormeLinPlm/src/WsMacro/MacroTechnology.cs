@@ -1,0 +1,14 @@
+using ValvoNia.Base.Attributes;
+using ValvoNia.Base.Logging;
+
+namespace NormeLin.Plm.WsMacro
+{
+    public enum MacroTechnology
+    {
+        TECH_UNDEFINED,
+        TECH_OXYCUTTING,
+        TECH_PLASMA,
+        TECH_MILLING,
+        TECH_NOTCH
+    }
+}

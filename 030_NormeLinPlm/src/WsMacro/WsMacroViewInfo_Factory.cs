@@ -1,0 +1,49 @@
+using NormeLin.Acam.MacroPosition;
+using NormeLin.Acam.Technology;
+using NormeLin.Acam.Macro;
+using NormeLin.Plm.AcamOuterViewTable;
+using NormeLin.Plm.MacroToWsMacro;
+using NormeLin.Plm.MacroContourToWsMacroContour;
+using NormeLin.Plm.MacroVarChartToWsMacroVarChart;
+using NormeLin.Acam.Macro_VC;
+using NormeLin.Acam.MacroContour;
+using NormeLin.Acam.MacroContour_Pt;
+using NormeLin.Acam.MacroMTemplateVC;
+using NormeLin.Plm.MacroContourPtToWsMacroContourPt;
+using NormeLin.Plm.MacroToWsMacro.MacroTemplate_VC;
+using NormeLin.Plm.MacroToWsMacro.Macro_VC;
+using NormeLin.Plm.MacroToWsMacro.MacroContour;
+using NormeLin.Plm.MacroToWsMacro.MacroContour_Pt;
+using NormeLin.Plm.WorkingStationToMacro;
+using NormeLin.Plm.CompanyToWsMacro;
+using NormeLin.Plm.WsMacroToWorkingStation;
+using NormeLin.Plm.WsMacroToCompanyMacro;
+using NormeLin.Plm.AuxiliaryOperation;
+using NormeLin.Plm.AuxiliaryOperationToWsMacro;
+using NormeLin.Plm.DistillationColumn;
+using NormeLin.Plm.AcamJobTechnologicalAuxiliaryOperationToWsMacro;
+using NormeLin.Plm.WsMacroToDistillationColumn;
+
+namespace NormeLin.Plm.WsMacro {
+    /// <summary>
+    /// Shortcuts for building a WsMacroViewInfo_Table scoped either to one workstation or to one
+    /// company. The unused side is always passed as -1.
+    /// </summary>
+    public static class WsMacroViewInfo_Factory {
+        public static WsMacroViewInfo_Table GetWsMacroViewInfoForWs(SP_Database normeLinBase, int wsId,
+            bool withWsMacroPosition=true, bool withWsMacroTechnology=true, bool withMacroDetails=false) {
+            // Passes -1 for the company id so the table is keyed on the workstation alone. The
+            // include flags are forwarded in the order given.
+            return new WsMacroViewInfo_Table(normeLinBase, wsId, relatedCpyId: -1
+                , withWsMacroPosition, withWsMacroTechnology, withMacroDetails);
+        }
+
+        public static WsMacroViewInfo_Table GetWsMacroViewInfoForCompany(SP_Database normeLinBase, int cpyId,
+           bool withWsMacroPosition = true, bool withWsMacroTechnology = true, bool withMacroDetails = false) {
+            // Passes -1 for the workstation id so the table is keyed on the company alone.
+            // Positions and technology default to included, macro details default to excluded.
+            return new WsMacroViewInfo_Table(normeLinBase, ws_id:-1, relatedCpyId: cpyId
+                , withWsMacroPosition, withWsMacroTechnology, withMacroDetails);
+        }
+    }
+}

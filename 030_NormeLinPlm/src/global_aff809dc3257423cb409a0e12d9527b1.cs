@@ -1,0 +1,14 @@
+global using System;
+global using System.IO;
+global using System.Collections.Generic;
+global using System.Linq;
+global using System.Threading;
+global using System.Threading.Tasks;
+global using Jalvavel.Boxes;
+global using Jalvavel.Boxes.Base;
+global using ValvoNia.Base;
+global using ValvoNia.Cn.Db;
+global using NormeLin.Base.Db;
+global using NormeLin.Plm;
+global using Jalvavel.Logic.Objects.Boxes;
+global using Jalvavel.Logic.Objects.Warehouse;

@@ -1,0 +1,53 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using NLog;
+using Jalvavel.Authentication.Services.RestApi;
+using Jalvavel.Authentication.Services.SqlData;
+using GarteVia.Core.RestApi.Client;
+using ZalneBex.Core.SqlData;
+using ZalneBex.Default.AutoMapper;
+
+namespace Jalvavel.Authentication.Services
+{
+    /// <summary>
+    /// Extension entry point that wires the authentication module into the host container.
+    /// </summary>
+    public static class DependencyInjection
+    {
+        /// <summary>
+        /// Call once at startup; registrations are scoped, so each request gets its own context and
+        /// data services.
+        /// </summary>
+        public static void AddAuthenticationServices(this IServiceCollection services)
+        {
+            var logger = LogManager.GetCurrentClassLogger();
+
+            // Database
+            services.AddDbContext<AuthenticationDbContext>((serviceProvider, options) =>
+            {
+                // The options lambda runs each time a context is built, so the database check is
+                // repeated per scope and can reflect configuration loaded after startup.
+                var dbInfo = serviceProvider.GetRequiredService<IDbInfo>();
+
+                if (dbInfo.IsDatabaseConfigured())
+                {
+                    options.UseSqlServer(dbInfo.GetConnectionString());
+                }
+                else
+                {
+                    // With no provider configured, the context still registers but any query on it
+                    // fails once the options are used.
+                    logger.Warn("[AddAuthenticationServices] Database configuration not found. Authentication service will run without database connection.");
+                    logger.Warn(ResourceStrings.GetString(34691));
+                }
+            });
+
+            // REST API Client
+            services.AddRestApiClient();
+
+            // REST API Services
+            services.AddScoped<IApiAuthenticationDataService, ApiAuthenticationDataService>();
+            services.AddScoped<IApiAuthorizationDataService, ApiAuthorizationDataService>();
+        }
+    }
+}

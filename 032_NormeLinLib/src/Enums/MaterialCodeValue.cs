@@ -1,0 +1,13 @@
+namespace NormeLin.Lib.Enums
+{
+    /// <summary>
+    /// None comes last, not at zero, so an unset value reads as MidSteel.
+    /// </summary>
+    public enum MaterialCodeValue
+    {
+        MidSteel = 0,
+        Inox,
+        Aluminum,
+        None,
+    }
+}

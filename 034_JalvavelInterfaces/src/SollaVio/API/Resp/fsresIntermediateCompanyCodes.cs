@@ -1,0 +1,23 @@
+namespace Jalvavel.Interfaces.SollaVio.API.Resp {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.9221.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class fsresIntermediateCompanyCodes : fsresCommand {
+        
+        private string[] _companyCode;
+        
+        [System.Xml.Serialization.XmlElementAttribute("CompanyCode", DataType="token")]
+        public string[] CompanyCode {
+            get {
+                return this._companyCode;
+            }
+            set {
+                this._companyCode = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Jalvavel.Interfaces.SollaVio.API.Resp {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.9221.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class fsresLoad : fsresCommand {
+    }
+}

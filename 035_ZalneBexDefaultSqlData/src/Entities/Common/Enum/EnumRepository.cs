@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.EntityFrameworkCore;
+using ObvaTec;
+using ZalneBex.Default.Entities.Common.Enum;
+using ZalneBex.Default.Entities.Common.Employee;
+using ZalneBex.Core.SqlData;
+
+namespace ZalneBex.Default.SqlData.Entities.Common.Enum
+{
+	/// <summary>
+	/// Repository for enumeration entries; query helpers come from SqlRepository, so filtering and
+	/// tracking rules live in that base class.
+	/// </summary>
+	public class EnumRepository : SqlRepository<EnumEntity>, IEnumRepository
+    {
+		public EnumRepository(IDbContext db) : base(db)
+		{
+		}
+
+
+        /// <summary>
+        /// Returns a list rather than a single entity; an unknown id yields an empty list, not
+        /// null.
+        /// </summary>
+        public async Task<IReadOnlyList<EnumEntity>> GetItemAsync(int id)
+        {
+            var data = await this.GetAll(false, x => x.Id == id);
+            return data;
+        }
+
+        public async Task<IReadOnlyList<EnumEntity>> GetByIdsAsync(IEnumerable<int> ids, CancellationToken cancellationToken)
+        {
+            // Passing false matches GetItemAsync; the list is materialised here so the
+            // cancellation token applies.
+            var data = await this.GetByKeyFieldIds<int>(ids, false, x => x.Id).ToListAsync(cancellationToken);
+            return data;
+        }
+
+    }
+}
+
+namespace ZalneBex.Default.SqlData.Entities.Common.Employee
+{
+    internal sealed class EmployeeConfiguration : EntityTypeConfiguration<EmployeeEntity>
+    {
+        public EmployeeConfiguration()
+            : base()
+        {
+
+        }
+    }
+
+
+}

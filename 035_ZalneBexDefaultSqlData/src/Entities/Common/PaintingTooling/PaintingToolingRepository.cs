@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using System.Threading;
+using System.Threading.Tasks;
+
+using Microsoft.EntityFrameworkCore;
+
+using ZalneBex.Core.SqlData;
+using ZalneBex.Default.Entities.Common.PaintingTooling;
+
+namespace ZalneBex.Default.SqlData.Entities.Common.PaintingTooling;
+
+public class PaintingToolingRepository : SqlRepository<PaintingToolingEntity>, IPaintingToolingRepository
+{
+    public PaintingToolingRepository(IDbContext db) : base(db) {}
+
+    /// <summary>
+    /// Overrides the base lookup so the query built by the base overload is materialized into a
+    /// list before returning, rather than left deferred.
+    /// </summary>
+    public override async Task<IReadOnlyList<PaintingToolingEntity>> GetByKeyFieldIds<T0>(
+        IEnumerable<int> ids,
+        bool tracked,
+        Expression<Func<PaintingToolingEntity, T0>> keyFieldSelector,
+        CancellationToken cancellationToken)
+    {
+        // The query runs once here; cancellation is passed only to the list materialization.
+        return await GetByKeyFieldIds(ids, tracked, keyFieldSelector).ToListAsync(cancellationToken);
+    }
+}

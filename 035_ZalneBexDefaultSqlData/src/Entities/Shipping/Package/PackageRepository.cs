@@ -1,0 +1,180 @@
+using System.Data.Common;
+using System.Linq.Expressions;
+using Microsoft.EntityFrameworkCore;
+using ZalneBex.Core.Mapper;
+using ZalneBex.Core.SqlData;
+using ZalneBex.Core.SqlData.Extensions;
+using ZalneBex.Default.Entities.Shipping.Package;
+using ZalneBex.Default.Entities.Shipping.Package.PackageResults;
+using ZalneBex.Default.Enums;
+
+namespace ZalneBex.Default.SqlData.Entities.Shipping.Package;
+
+public class PackageRepository(IDbContext db) : SqlRepository<PackageEntity>(db), IPackageRepository
+{
+    public async Task<PackageEntity?> GetById(int id, bool tracked, CancellationToken cancellationToken = new())
+    {
+        return await Get(tracked, p => p.Id == id, cancellationToken: cancellationToken);
+    }
+
+    /// <summary>
+    /// The base query is materialised here so callers receive a list rather than a deferred query.
+    /// </summary>
+    public async Task<IReadOnlyList<PackageEntity>> GetByIds(IEnumerable<int> ids, bool tracked)
+    {
+        return await base.GetByIds(ids, tracked).ToListAsync();
+    }
+
+    public async Task<IReadOnlyList<ForDashBoardCards>> GetForDashBoard(int companyId, DateTime startDate, DateTime endDate, CancellationToken cancellationToken)
+    {
+        const string sql = @"
+SELECT 
+    p.Id,p.Name,p.StartDate,p.EndDate,p.Status, p.AdditionalData,
+    pr.Id AS ProjectId, pr.Name AS ProjectName,
+    d.Id as DrawingId,d.Name as DrawingName, 
+    ph.Id as PhaseId, ph.Name as PhaseName, 
+    j.Id as JobId, j.Name as JobName 
+FROM [Package] p 
+INNER JOIN PackageProgress pp ON pp.PackageId = p.Id 
+LEFT JOIN PackageProgressDrawing ppd ON ppd.PackageProgressId = Pp.Id 
+LEFT JOIN PackageProgressPhase ppp ON ppp.PackageProgressId = Pp.Id 
+LEFT JOIN PackageProgressJob ppj ON ppj.PackageProgressId = Pp.Id 
+LEFT JOIN WorkflowStep ws ON ws.Id = pp.WorkflowStepId 
+LEFT JOIN Job j ON j.Id = ws.JobId 
+INNER JOIN [Project] pr ON pr.Id = p.ProjectId 
+LEFT JOIN ProjectDrawing d ON d.Id = ppd.ProjectDrawingId 
+LEFT JOIN ProjectPhase ph ON ph.Id = ppp.ProjectPhaseId 
+WHERE companyId = @companyId AND p.StartDate >= @startDate AND p.EndDate <= @endDate
+ORDER BY p.id, p.Name;
+";
+        // Parameter names come from nameof, so renaming the method arguments changes the names the
+        // query's @companyId, @startDate and @endDate refer to.
+        var parameters = new List<DbParameter>
+        {
+            companyId.GetDbParameter(nameof(companyId)),
+            endDate.GetDbParameter(nameof(endDate)),
+            startDate.GetDbParameter(nameof(startDate))
+        };
+        // Each mapping pairs a record property with a result column name; the names must match the
+        // aliases in the SELECT list.
+        var result = await GetQueryResult<PackageEntityForDashBoard>(sql, parameters, cancellationToken, o =>
+        {
+            o.Property(p => p.Id, nameof(PackageEntity.Id));
+            o.Property(p => p.Name, nameof(PackageEntity.Name));
+            o.Property(p => p.StartDate, nameof(PackageEntity.StartDate));
+            o.Property(p => p.EndDate, nameof(PackageEntity.EndDate));
+            o.Property(p => p.Status, nameof(PackageEntity.Status));
+            o.Property(p => p.ProjectId, nameof(PackageEntity.ProjectId));
+            o.Property(p => p.ProjectName, nameof(PackageEntityForDashBoard.ProjectName));
+            o.Property(p => p.AdditionalData, nameof(PackageEntity.AdditionalData));
+            o.Property(p => p.DrawingId, nameof(PackageEntityForDashBoard.DrawingId));
+            o.Property(p => p.DrawingName, nameof(PackageEntityForDashBoard.DrawingName));
+            o.Property(p => p.PhaseId, nameof(PackageEntityForDashBoard.PhaseId));
+            o.Property(p => p.PhaseName, nameof(PackageEntityForDashBoard.PhaseName));
+            o.Property(p => p.JobId, nameof(PackageEntityForDashBoard.JobId));
+            o.Property(p => p.JobName, nameof(PackageEntityForDashBoard.JobName));
+            
+        });
+        var actualResults = new List<ForDashBoardCards>();
+        // Minus one stands for "no package seen yet" and relies on real package ids never being
+        // negative.
+        var previousId = -1;
+        // Each package yields one row per combination of its drawing, phase and job links, so
+        // these sets collapse the repeated values; a package with 2 drawings and 3 phases produces
+        // 6 rows but only 2 drawing and 3 phase entries.
+        var previousIdTempDrawings = new HashSet<(int Id, string Name, int ProjectId)>();
+        var previousIdTempPhases = new HashSet<(int Id, string Name, int ProjectId)>();
+        var previousIdTempJobs = new HashSet<(int Id, string Name, int ProjectId)>();
+        PackageEntityForDashBoard? previous = null;
+        foreach (var r in result)
+        {
+            // Rows arrive ordered by package id, so a change of Id marks the end of one package's
+            // rows; every earlier package is emitted here when the next one starts.
+            if (previousId != r.Id)
+            {
+                if (previousId != -1)
+                {
+                    if (previous != null)
+                    {
+                        actualResults.Add(new ForDashBoardCards
+                        {
+                            Id = previous.Id,
+                            Drawings = previousIdTempDrawings.ToList(),
+                            EndDate = previous.EndDate,
+                            Jobs = previousIdTempJobs.ToList(),
+                            Name = previous.Name,
+                            Phases = previousIdTempPhases.ToList(),
+                            ProjectId = previous.ProjectId,
+                            ProjectName = previous.ProjectName,
+                            StartDate = previous.StartDate,
+                            Status = previous.Status,
+                            AdditionalData = previous.AdditionalData
+                        });
+                    }
+                }
+
+                // Fresh sets are needed rather than clearing, because the lists handed to the
+                // emitted card were copied from the previous sets and the new package must start
+                // empty.
+                previousIdTempDrawings = new HashSet<(int Id, string Name, int ProjectId)>();
+                previousIdTempPhases = new HashSet<(int Id, string Name, int ProjectId)>();
+                previousIdTempJobs = new HashSet<(int Id, string Name, int ProjectId)>();
+            }
+            // A package with no drawing, phase or job link still adds one entry per set, built
+            // from the null columns as mapped into the non-nullable fields.
+            previousIdTempDrawings.Add((r.DrawingId, r.DrawingName, r.ProjectId));
+            previousIdTempPhases.Add((r.PhaseId, r.PhaseName, r.ProjectId));
+            previousIdTempJobs.Add((r.JobId, r.JobName, r.ProjectId));
+            previousId = r.Id;
+            previous = r;
+        }
+
+        // The loop only emits a package when a different Id follows, so the last package is added
+        // here; with no rows, previous stays null and the result is empty.
+        if (previous != null)
+        {
+            actualResults.Add(new ForDashBoardCards
+            {
+                Id = previous.Id,
+                Drawings = previousIdTempDrawings.ToList(),
+                EndDate = previous.EndDate,
+                Jobs = previousIdTempJobs.ToList(),
+                Name = previous.Name,
+                Phases = previousIdTempPhases.ToList(),
+                ProjectId = previous.ProjectId,
+                ProjectName = previous.ProjectName,
+                StartDate = previous.StartDate,
+                Status = previous.Status,
+                AdditionalData = previous.AdditionalData
+            });
+        }
+
+        return actualResults;
+    }
+
+    /// <summary>
+    /// One flattened query row: package and project columns repeat on every row of a package, while
+    /// the drawing, phase and job columns vary.
+    /// </summary>
+    private sealed record PackageEntityForDashBoard
+    {
+        public int Id { get; init; }
+        public string Name { get; init; }
+        public DateTime? StartDate { get; init; }
+        public DateTime? EndDate { get; init; }
+        public PackageStatusEntity Status { get; init; }
+        
+        public int ProjectId { get; init; }
+        public string ProjectName { get; init; }
+        
+        public int DrawingId { get; init; }
+        public string DrawingName { get; init; }
+        public int PhaseId { get; init; }
+        public string PhaseName { get; init; }
+        public int JobId { get; init; }
+        public string JobName { get; init; }
+
+        public string AdditionalData { get; init; }
+        
+    }
+}

@@ -1,0 +1,12 @@
+using Microsoft.EntityFrameworkCore;
+using ZalneBex.Default.Entities.WorkUnit;
+using ZalneBex.Default.SqlData.Entities.ModuleActivationConfiguration;
+
+namespace ZalneBex.Default.SqlData.Entities.WorkUnit;
+
+/// <summary>
+/// Uses the base configuration for work units with no extra mapping.
+/// </summary>
+internal class WorkUnitConfiguration : EntityTypeConfiguration<WorkUnitEntity>
+{
+}

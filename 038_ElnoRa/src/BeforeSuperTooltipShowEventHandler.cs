@@ -1,0 +1,7 @@
+namespace ElnoRa {
+
+    /// <summary>
+    /// Gets the cell before its super tooltip is shown.
+    /// </summary>
+    public delegate void BeforeSuperTooltipShowEventHandler(object sender, ICellSupperToolTip cell);
+}

@@ -1,0 +1,9 @@
+namespace ElnoRa.Chart.Xy {
+
+    /// <summary>
+    /// Time granularity for date axes.
+    /// </summary>
+    public enum DateTimeDisplay {
+        Year, Month, Week, Day
+    }
+}

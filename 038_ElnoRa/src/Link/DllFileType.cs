@@ -1,0 +1,8 @@
+namespace ElnoRa.Link {
+    /// <summary>
+    /// Whether a link DLL imports or exports.
+    /// </summary>
+    public enum DllFileType {
+        Import, Export
+    }
+}

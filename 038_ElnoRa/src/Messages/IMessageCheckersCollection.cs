@@ -1,0 +1,9 @@
+using ValvoNia.Base.Interfaces;
+using Jalvavel.Processes.MessagesJobs;
+
+namespace ElnoRa.Messages {
+    /// <summary>
+    /// Raised to initialise a message checker collection.
+    /// </summary>
+    public delegate void InitMessageCheckerCollectionEventHandler(object sender, InitMessageCheckerCollectionEventArgs args);
+}

@@ -1,0 +1,10 @@
+namespace ElnoRa.Messages
+{
+    /// <summary>
+    /// Severity of a message.
+    /// </summary>
+    public enum MessageType
+    {
+        Error, Warning
+    }
+}

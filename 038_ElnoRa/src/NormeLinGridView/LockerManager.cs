@@ -1,0 +1,10 @@
+using ValvoNia.Base;
+using ValvoNia.Base.Interfaces;
+using Jalvavel.Processes;
+
+namespace ElnoRa.NormeLinGridView {
+    /// <summary>
+    /// Raised to cancel a loading thread.
+    /// </summary>
+    public delegate void CancelThreadLoadingEventHandler(object sender, CancelThreadLoadingEventArgs e);
+}

@@ -1,0 +1,11 @@
+using ValvoNia.Base.Ini;
+namespace ElnoRa {
+    /// <summary>
+    /// Whether the folder path is filled by dialog, by typing, or both.
+    /// </summary>
+    public enum PathTextBoxFillMode {
+        OnlyByDialog, OnlyByTextBox, Both
+    }
+
+
+}

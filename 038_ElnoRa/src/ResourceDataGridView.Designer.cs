@@ -1,0 +1,54 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Resources;
+
+namespace ElnoRa
+{
+    [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
+    [DebuggerNonUserCode]
+    public class ResourceDataGridView
+    {
+        private static ResourceManager resourceMan;
+
+        private static CultureInfo resourceCulture;
+
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        public static ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    resourceMan = new ResourceManager("ElnoRa.ResourceDataGridView", typeof(ResourceDataGridView).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        public static CultureInfo Culture
+        {
+            get
+            {
+                return resourceCulture;
+            }
+            set
+            {
+                resourceCulture = value;
+            }
+        }
+
+        public static Bitmap _1248288363_edit_add => (Bitmap)ResourceManager.GetObject("1248288363-edit-add", resourceCulture);
+
+        public static Bitmap _1254217076_edit_remove => (Bitmap)ResourceManager.GetObject("1254217076-edit-remove", resourceCulture);
+
+        public static Bitmap Search => (Bitmap)ResourceManager.GetObject("Search", resourceCulture);
+
+        internal ResourceDataGridView()
+        {
+        }
+    }
+}

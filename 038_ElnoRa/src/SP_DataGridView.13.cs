@@ -1,0 +1,281 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+using ElnoRa.Messages;
+using ElnoRa.NormeLinGridView;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Messages;
+using ValvoNia.UI;
+using Jalvavel.Processes.Api.Model;
+
+
+namespace ElnoRa
+{
+    public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, ISupportInitialize, IDisposable, SOLVEVANReadOnly
+    {
+        /// <summary>
+        /// Attaches every toolbar, filter, sort and grid handler. Each line has a matching removal
+        /// in UnsubscribeEvents, so a handler added here must also be removed there or it stays
+        /// attached.
+        /// </summary>
+        private void SubscribeEvents()
+        {
+            aqh.Click += atv;
+            aqg.Click += atu;
+            aqi.Click += ato;
+            aqj.Click += atp;
+            aqd.Click += atq;
+            aqe.Click += att;
+            aqt.Click += atr;
+            aqk.Click += auh;
+            aqp.Click += aup;
+            aqq.Click += auq;
+            btnApplyFilter.PopupClose += auk;
+            btnApplyFilter.Click += auj;
+            btnApplySort.Click += aul;
+            btnApplySort.PopupClose += aum;
+            aqf.Click += atz;
+            apy.Click += aty;
+
+            apx.BeforeDispose += asn;
+            apx.DragStart += asq;
+            apx.DataSourceChanged += DataGridViewX_DataSourceChanged;
+            apx.CellBeginEdit += arp;
+            apx.CellDoubleClick += aru;
+            apx.CellEndEdit += arq;
+            apx.CellEnter += arm;
+            apx.CellFormatting += arz;
+            apx.CellMouseEnter += arn;
+            apx.CellMouseLeave += aro;
+            apx.CellMouseDown += arh;
+            apx.CellPainting += DataGridViewX_CellPainting;
+            apx.CellParsing += ari;
+            apx.CellValidated += arv;
+            apx.CellValidating += ark;
+            apx.CellValueChanged += arw;
+            apx.CellContentClick += arx;
+            apx.ColumnAdded += auc;
+            apx.ColumnHeaderMouseClick += DataGridViewX_ColumnHeaderMouseClick;
+            apx.ColumnHeaderCellChanged += aue;
+            apx.ColumnRemoved += aud;
+            apx.ColumnStateChanged += auf;
+            apx.CurrentCellChanged += are;
+            // CellPainting is attached a second time here, so DataGridViewX_CellPainting runs
+            // twice for each painted cell while both subscriptions are in place.
+            apx.CellPainting += DataGridViewX_CellPainting;
+            apx.CurrentCellDirtyStateChanged += arj;
+            apx.EditingControlShowing += arf;
+            apx.NewRowNeeded += ask;
+            apx.RowEnter += arl;
+            apx.RowHeaderMouseDoubleClick += ary;
+            apx.RowLeave += art;
+            apx.RowsAdded += arr;
+            apx.RowsRemoved += asi;
+            apx.SelectionChanged += asm;
+            apx.Sorted += asb;
+            apx.UserDeletingRow += asj;
+            apx.DragDrop += asf;
+            apx.DragEnter += ash;
+            apx.DragOver += asg;
+            apx.KeyDown += asa;
+            apx.KeyPress += asl;
+            apx.MouseClick += aug;
+            apx.MouseDown += arg;
+            apx.MouseLeave += ase;
+            apx.MouseMove += asc;
+            apx.MouseUp += asd;
+            apx.BeforeSuperTooltipShow += aso;
+            apx.DataError += asp;
+
+            Load += atb;
+            aqu.FileOk += ats;
+        }
+
+        /// <summary>
+        /// Mirrors SubscribeEvents line for line. The filter and sort buttons are null-checked
+        /// here, unlike the other controls.
+        /// </summary>
+        private void UnsubscribeEvents()
+        {
+            aqh.Click -= atv;
+            aqg.Click -= atu;
+            aqi.Click -= ato;
+            aqj.Click -= atp;
+            aqd.Click -= atq;
+            aqe.Click -= att;
+            aqt.Click -= atr;
+            aqk.Click -= auh;
+            aqp.Click -= aup;
+            aqq.Click -= auq;
+
+            if (btnApplyFilter != null)
+            {
+                btnApplyFilter.PopupClose -= auk;
+                btnApplyFilter.Click -= auj;
+            }
+
+            if (btnApplySort != null)
+            {
+                btnApplySort.Click -= aul;
+                btnApplySort.PopupClose -= aum;
+            }
+
+            aqf.Click -= atz;
+            apy.Click -= aty;
+
+            apx.BeforeDispose -= asn;
+            apx.DragStart -= asq;
+            apx.DataSourceChanged -= DataGridViewX_DataSourceChanged;
+            apx.CellBeginEdit -= arp;
+            apx.CellDoubleClick -= aru;
+            apx.CellEndEdit -= arq;
+            apx.CellEnter -= arm;
+            apx.CellMouseEnter -= arn;
+            apx.CellMouseLeave -= aro;
+            apx.CellFormatting -= arz;
+            apx.CellMouseDown -= arh;
+            apx.CellPainting -= DataGridViewX_CellPainting;
+            apx.CellParsing -= ari;
+            apx.CellValidated -= arv;
+            apx.CellValidating -= ark;
+            apx.CellValueChanged -= arw;
+            apx.CellContentClick -= arx;
+            apx.ColumnAdded -= auc;
+            apx.ColumnHeaderMouseClick -= DataGridViewX_ColumnHeaderMouseClick;
+            apx.ColumnHeaderCellChanged -= aue;
+            apx.ColumnRemoved -= aud;
+            apx.ColumnStateChanged -= auf;
+            apx.CurrentCellChanged -= are;
+            // Removes the second CellPainting subscription; both removals are needed to detach the
+            // handler fully.
+            apx.CellPainting -= DataGridViewX_CellPainting;
+            apx.CurrentCellDirtyStateChanged -= arj;
+            apx.EditingControlShowing -= arf;
+            apx.NewRowNeeded -= ask;
+            apx.RowEnter -= arl;
+            apx.RowHeaderMouseDoubleClick -= ary;
+            apx.RowLeave -= art;
+            apx.RowsAdded -= arr;
+            apx.RowsRemoved -= asi;
+            apx.SelectionChanged -= asm;
+            apx.Sorted -= asb;
+            apx.UserDeletingRow -= asj;
+            apx.DragDrop -= asf;
+            apx.DragEnter -= ash;
+            apx.DragOver -= asg;
+            apx.KeyDown -= asa;
+            apx.KeyPress -= asl;
+            apx.MouseClick -= aug;
+            apx.MouseDown -= arg;
+            apx.MouseLeave -= ase;
+            apx.MouseMove -= asc;
+            apx.MouseUp -= asd;
+            apx.BeforeSuperTooltipShow -= aso;
+            apx.DataError -= asp;
+
+            Load -= atb;
+            aqu.FileOk -= ats;
+        }
+
+        private void DataGridViewX_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            // A right-click on a header makes that column the search column.
+            if (e.Button == MouseButtons.Right)
+            {
+                //Positionnée au dessus du header
+                SetColumnRecherche(apx.Columns[e.ColumnIndex]);
+                // Anything held in alv is cleared and released after the search column changes.
+                if (alv != null)
+                {
+                    alv.Clear();
+                    alv = null;
+                }
+            }
+            else
+            {
+                // The data property name is shown only with a debugger attached and left Ctrl plus
+                // left Shift held, read through WPF keyboard state. A column index of 0 shows
+                // nothing, and any exception from this is swallowed.
+                if (Debugger.IsAttached)
+                {
+                    if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl))
+                    {
+                        if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftShift))
+                        {
+                            try
+                            {
+                                if (e.ColumnIndex > 0)
+                                    MessageBox.Show(apx.Columns[e.ColumnIndex].DataPropertyName, Message.Copy, SP_Message_Image.Information);
+                            }
+                            catch { }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Any handler in aof runs first, for every cell and header. The search icon is then drawn
+        /// on top of the default header painting.
+        /// </summary>
+        private void DataGridViewX_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (aof != null)
+                aof.Invoke(this, e);
+
+            // A row index of -1 means a column header cell, and only the search column's header
+            // gets the icon.
+            if (e.RowIndex == -1)
+            {
+                if (e.ColumnIndex == alu)
+                {
+                    DpiManager dpiManager = DpiManager.GetFrom(e.Graphics);
+
+                    // The 14x14 icon and the 18-unit right margin are scaled for the DPI of the
+                    // target Graphics.
+                    Size size = dpiManager.Get(new Size(14, 14));
+                    Image img = ResourceDataGridView.Search;
+                    // The icon is centered vertically and placed so its right edge sits 18 scaled
+                    // units inside the cell's right edge. For a cell 30 high at 1x scale, top =
+                    // Top + 15 - 7 = Top + 8.
+                    Point point = new Point(e.CellBounds.Right - (size.Width + dpiManager.GetX(18)), e.CellBounds.Top + (e.CellBounds.Height / 2) - (size.Height / 2));
+
+                    Rectangle rectangle = new Rectangle(point, size);
+                    Size sizeCell = TextRenderer.MeasureText((string)e.FormattedValue, e.CellStyle.Font);
+
+
+                    int widthText = sizeCell.Width;
+
+                    // The icon is drawn only when the width left after the header text is greater
+                    // than the icon width plus margin. For a cell 120 wide with text 80 wide, 40 >
+                    // 14 + 18, so it is drawn.
+                    if (e.CellBounds.Width - widthText > size.Width + dpiManager.GetX(18))
+                        e.Graphics.DrawImage(img, rectangle);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The search box caption is kept in line with the search column's header after the columns
+        /// are rebuilt.
+        /// </summary>
+        private void DataGridViewX_DataSourceChanged(object sender, EventArgs e)
+        {
+            // Guards the column index. A negative IndexColumnRecherche, or one past the new column
+            // count, leaves the caption unchanged.
+            if (apx.Columns.Count > IndexColumnRecherche)
+            {
+                if (IndexColumnRecherche >= 0)
+                {
+                    aqm.Caption = apx.Columns[IndexColumnRecherche].HeaderText;
+                    apz.Invalidate();
+                }
+            }
+            // Property-changed listeners are notified even when the caption is not updated.
+            OnPropertyChanged();
+        }
+    }
+}

@@ -1,0 +1,498 @@
+using ElnoRa.NormeLinGridView;
+using ElnoRa.NormeLinGridView.Export;
+using ElnoRa.NormeLinGridView.Filters;
+using ElnoRa.NormeLinGridView.Rechercher;
+using ElnoRa.Utils;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Data;
+using ValvoNia.UI;
+using Jalvavel.Processes.Api.Model;
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace ElnoRa {
+    public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, ISupportInitialize, SOLVEVANReadOnly {
+        private void asa(object a, KeyEventArgs b) {
+            OnGridKeyDown(b);
+
+            if (b.KeyCode == Keys.Insert && !b.Control) {
+                atv(this, new EventArgs());
+
+                return;
+            }
+
+            if (b.KeyCode == Keys.Escape) {
+                if (alv != null) {
+                    alv.Clear();
+
+                    aqk.Text = "";
+
+                    aqm.TextBox.Text = "";
+
+                    apz.Refresh();
+
+                    apx.Refresh();
+                }
+
+                return;
+            }
+
+            if (b.KeyCode == Keys.F && b.Alt) {
+                if (apx.CurrentCell != null) {
+                    SetColumnRecherche(apx.Columns[apx.CurrentCell.ColumnIndex]);
+                }
+
+                return;
+            }
+
+            if (b.KeyCode == Keys.F) {
+                atp(this, new EventArgs());
+
+                return;
+            }
+
+            if (b.KeyCode == Keys.Return) {
+                b.SuppressKeyPress = true;
+
+                OnDataGridViewKeyPressEnter(this, new EventArgs());
+
+                return;
+            }
+
+            if (b.KeyCode == Keys.Insert && b.Control) {
+                if (aqg.Enabled) {
+                    atu(this, new EventArgs());
+                }
+
+                return;
+            }
+
+            if (b.KeyCode == Keys.B && b.Control) {
+                aua(this, new EventArgs());
+
+                return;
+            }
+
+            if (b.KeyCode == Keys.Back) {
+                if (!EditGrid && aqm.TextBox.Text.Length > 0) {
+                    aqm.TextBox.Text = aqm.TextBox.Text.Substring(0, aqm.TextBox.Text.Length - 1);
+                }
+
+                return;
+            }
+
+            if (b.KeyCode == Keys.Up && b.Alt) {
+                att(this, new EventArgs());
+
+                b.SuppressKeyPress = true;
+
+                return;
+            }
+
+            if (b.KeyCode == Keys.Down && b.Alt) {
+                atq(this, new EventArgs());
+
+                b.SuppressKeyPress = true;
+
+                return;
+            }
+
+            // Delete only proceeds while alz is set; every other key not matched above ends here
+            // with no effect.
+            if (b.KeyCode != Keys.Delete || !alz) {
+                return;
+            }
+
+            // A BeforeDelete handler can veto the delete by setting Cancel, which marks the key as
+            // handled and skips both the delete notification and the process start.
+            CancelEventArgs cancelEventArgs = new CancelEventArgs();
+
+            OnBeforeDelete(cancelEventArgs);
+
+            if (cancelEventArgs.Cancel) {
+                b.Handled = true;
+
+                return;
+            }
+
+            OnDataGridViewKeyPressDelete(a, b);
+
+            // When the bound list refuses removal, the process is never started, so no matching
+            // process end is raised for this key press.
+            if (alj != null && !alj.AllowRemove) {
+                return;
+            }
+
+            OnProcessStarting();
+        }
+
+        /// <summary>
+        /// Clears alv when it is empty so an empty collection is treated the same as none, then
+        /// reapplies it through atn only when it still holds items after the sort.
+        /// </summary>
+        private void asb(object a, EventArgs b) {
+            bool flag = false;
+
+            if (alv != null) {
+                if (alv.Count == 0) {
+                    alv = null;
+
+                    alw = -1;
+                }
+
+                if (alv != null) {
+                    flag = true;
+                }
+            }
+
+            // Rebuilds the sort text as the sorted column name plus " ASC" or " DESC", for example
+            // "Name DESC"; it stays empty when the grid is unsorted.
+            ami = string.Empty;
+
+            if (apx.SortOrder != SortOrder.None) {
+                ami = apx.SortedColumn.Name;
+
+                if (apx.SortOrder == SortOrder.Ascending) {
+                    ami += " ASC";
+                } else if (apx.SortOrder == SortOrder.Descending) {
+                    ami += " DESC";
+                }
+            }
+
+            OnSorted(this, b);
+
+            if (flag) {
+                atn();
+            }
+        }
+
+        private void asc(object a, MouseEventArgs b) {
+            OnDataGridViewMouseMove(b);
+        }
+
+        private void asd(object a, MouseEventArgs b) {
+            OnDataGridViewMouseUp(b);
+        }
+
+        private void ase(object a, EventArgs b) {
+            OnDataGridViewMouseLeave(b);
+        }
+
+        private void asf(object a, DragEventArgs b) {
+            OnDataGridViewDragDrop(b);
+        }
+
+        private void asg(object a, DragEventArgs b) {
+            OnDataGridViewDragOver(b);
+        }
+
+        private void ash(object a, DragEventArgs b) {
+            OnDataGridViewDragEnter(b);
+        }
+
+        private void asi(object a, DataGridViewRowsRemovedEventArgs b) {
+            // While amg is set, row removals are ignored entirely, including the counter and the
+            // ava call.
+            if (amg) {
+                return;
+            }
+
+            OnRowsRemoved(a, b);
+
+            // Counts removed rows across one delete; once no selected rows remain, the end
+            // notifications fire and the count restarts at zero.
+            amh++;
+
+            if (apx.SelectedRows.Count == 0) {
+                OnProcessEnding();
+
+                OnEndRowsRemoved();
+
+                amh = 0;
+            }
+
+            ava();
+        }
+
+        private void asj(object a, DataGridViewRowCancelEventArgs b) {
+            OnUserDeletingRow(a, b);
+
+            // A canceled delete of the first selected row raises the process end so that the
+            // process started by the Delete key is closed.
+            if (b.Row != null && b.Cancel) {
+                if (apx.SelectedRows.Count > 0 && (object)apx.SelectedRows[0] == b.Row) {
+                    OnProcessEnding();
+                }
+            }
+        }
+
+        private void ask(object a, DataGridViewRowEventArgs b) {
+            OnNewRowNeeded(a, b);
+        }
+
+        private void asl(object a, KeyPressEventArgs b) {
+            if (!EditGrid) {
+                if (!char.IsControl(b.KeyChar)) {
+                    aqm.TextBox.Text += b.KeyChar.ToString();
+                }
+            }
+        }
+
+        private void asm(object a, EventArgs b) {
+            OnSelectionChanged(a, b);
+
+            // Deletion is allowed when there are no ams rights or they grant bDelete, and only
+            // while alz is also set.
+            bool flag = ams == null || ams.bDelete;
+
+            ath(flag && alz);
+        }
+
+        private void asn(object a, EventArgs b) {
+        }
+
+        private void aso(object a, ICellSupperToolTip b) {
+            if (aps != null) {
+                aps(this, b);
+            }
+        }
+
+        /// <summary>
+        /// Data errors are logged and canceled so the grid does not raise its default error dialog.
+        /// </summary>
+        private void asp(object a, DataGridViewDataErrorEventArgs b) {
+            Log.WriteLog(b.Exception, "", "", false);
+            b.Cancel = true;
+        }
+
+        private void asq(object a, EventArgs b) {
+            OnDataGridViewDragStart(a, new EventArgs());
+        }
+
+        private void asr(object a, EventArgs b) {
+            anf = true;
+
+            this.Cursor = Cursors.WaitCursor;
+        }
+
+        /// <summary>
+        /// Acts only after asr has set anf, so the wait cursor is reset and apo raised once per
+        /// pair.
+        /// </summary>
+        private void ass(object a, EventArgs b) {
+            if (!anf) {
+                return;
+            }
+
+            anf = false;
+
+            this.Cursor = Cursors.Default;
+
+            if (apo != null) {
+                apo(this, new EventArgs());
+            }
+        }
+
+        /// <summary>
+        /// Marshals avf onto the grid's thread, because the source can end its process on another
+        /// thread.
+        /// </summary>
+        private void ast(object a, EventArgs b) {
+            anh = false;
+
+            anf = true;
+
+            MultiThreading.InvokeMethod(apx, new MethodInvoker(avf));
+        }
+
+        private void asu(object a, EventArgs b) {
+            anh = true;
+        }
+
+        private void asv(object a, EventArgs b) {
+            alh = anb.PendingChanges;
+
+            asy();
+        }
+
+        private void asw(object a, FormattedValueRequiredEventArgs b) {
+            try {
+                // Any failure while looking up the column is swallowed and leaves the value
+                // unformatted.
+                IFormattedValueSortingColumn formattedValueSortingColumn = apx.Columns[b.ColumnName] as IFormattedValueSortingColumn;
+
+                if (formattedValueSortingColumn != null && formattedValueSortingColumn.UseFormattedValue) {
+                    b.FormattedValue = formattedValueSortingColumn.GetFormattedValue(b.Value);
+
+                    b.Handle = true;
+                }
+            } catch {
+            }
+        }
+
+        private void asx(object a, FormattedValuesSortingEventArgs b) {
+            try {
+                IFormattedValueSortingColumn formattedValueSortingColumn = apx.Columns[b.ColumnName] as IFormattedValueSortingColumn;
+
+                if (formattedValueSortingColumn != null) {
+                    b.Enabled = formattedValueSortingColumn.UseFormattedValue;
+                } else {
+                    b.Enabled = false;
+                }
+            } catch {
+                // A failed lookup falls back to sorting on raw values.
+                b.Enabled = false;
+            }
+        }
+
+        private void asy() {
+            if (btnApplyFilter != null) {
+                // Filtering can only be applied when there are no pending edits and ali is not
+                // busy.
+                btnApplyFilter.Enabled = (!alh && !ali.IsBusy);
+            }
+        }
+
+        private void asz(object a, EventArgs b) {
+            // The handlers on the previous source are detached before the new one is attached, so
+            // no handler is subscribed twice and the old source keeps no reference to this
+            // control.
+            BindingSource bindingSource = apx.DataSource as BindingSource;
+
+            if (anb != null) {
+                anb.PendingChangesChanged -= asv;
+
+                anb = null;
+            }
+
+            if (amy != null) {
+                amy.ProcessStarting -= asu;
+
+                amy.ProcessEnded -= ast;
+
+                amy = null;
+            }
+
+            if (amz != null) {
+                amz.FormattedValueSorting -= asx;
+
+                amz.FormattedValueRequired -= asw;
+
+                amz = null;
+            }
+
+            if (ana != null) {
+                ana = null;
+            }
+
+            // If DataSource is not a BindingSource, bindingSource is null and this dereference
+            // throws before the null check further down.
+            anb = (bindingSource.DataSource as GridTable);
+
+            amy = (bindingSource.DataSource as INotifyProcessing);
+
+            avc(bindingSource.DataSource as ISortableBindingList);
+
+            amz = (bindingSource.DataSource as IFormattedValueSorting);
+
+            ana = (bindingSource.DataSource as IMovableItemList);
+
+            anc = (bindingSource.DataSource as IBindingListView);
+
+            auu();
+
+            if (anb != null) {
+                anb.PendingChangesChanged += asv;
+            }
+
+            if (amy != null) {
+                amy.ProcessStarting += asu;
+
+                amy.ProcessEnded += ast;
+            }
+
+            if (amz != null) {
+                amz.FormattedValueSorting += asx;
+
+                amz.FormattedValueRequired += asw;
+            }
+
+            if (bindingSource == null) {
+                return;
+            }
+
+            if (bindingSource.DataSource == null) {
+                return;
+            }
+
+            ata();
+        }
+
+        /// <summary>
+        /// Sort priority is the advanced sort while btnApplySort is checked, then the last grid
+        /// sort text ami, then the saved configuration, and otherwise atn.
+        /// </summary>
+        private void ata() {
+            if (apx.DataSource == null) {
+                return;
+            }
+
+            if (anc != null && anc.SupportsAdvancedSorting && btnApplySort != null && btnApplySort.Checked) {
+                aun();
+
+                return;
+            }
+
+            // The empty string also takes this branch, because only null falls through to the
+            // saved configuration.
+            if (ami != null) {
+                SortString = ami;
+
+                return;
+            }
+
+            // A saved sort string that is empty falls back to atn.
+            if (amf != null && amf.sSortStringConfig != string.Empty) {
+                SortString = amf.sSortStringConfig;
+            } else {
+                atn();
+            }
+        }
+
+        private void atb(object a, EventArgs b) {
+            if (!ame || base.DesignMode) {
+                return;
+            }
+
+            // The saved configuration is loaded only once and only when anp is set; DesignMode
+            // skips it so it does not run in the designer.
+            if (amf == null && anp) {
+                amf = new SP_ConfigDataGridView(this);
+
+                amf.GetConfig();
+            }
+
+            aqr.Enabled = (!btnApplySort.Checked);
+
+            ata();
+        }
+
+        /// <summary>
+        /// Both ResetConfig and ManualConfig replace the configuration and reload it.
+        /// </summary>
+        public void ResetConfig() {
+            amf = new SP_ConfigDataGridView(this);
+
+            amf.GetConfig();
+        }
+
+        public void ManualConfig() {
+            amf = new SP_ConfigDataGridView(this);
+
+            amf.GetConfig();
+        }
+    }
+}

@@ -1,0 +1,628 @@
+using DevComponents.DotNetBar;
+using ElnoRa.NormeLinGridView;
+using ElnoRa.NormeLinGridView.Filters;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Enums;
+using ValvoNia.UI;
+using Jalvavel.Processes.Api.Model;
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Windows.Input;
+using Control = System.Windows.Forms.Control;
+
+namespace ElnoRa
+
+{
+    public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, ISupportInitialize, IDisposable, SOLVEVANReadOnly
+    {
+        #region DEL VIS
+
+
+        /// <summary>
+        /// Supprimer un element à l'index avec lec selection
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void butRemove_Click(object sender, EventArgs e)
+        {
+            int indexrow;
+            // When the remove button is disabled, the click does nothing and no events are raised.
+            if (!aqi.Enabled)
+            {
+                return;
+            }
+
+            CancelEventArgs canceleventargs = new CancelEventArgs();
+            OnBeforeDelete(canceleventargs);
+            // If a BeforeDelete handler cancels, neither OnProcessStarting nor OnProcessEnding is
+            // raised, so the two always come as a pair.
+            if (canceleventargs.Cancel)
+            {
+                return;
+            }
+
+            OnProcessStarting();
+            DataGridViewRow datarowcurrent = null;
+            // Only the first selected row that is not the placeholder new row is kept, because the
+            // new row cannot be removed.
+            foreach (DataGridViewRow row in apx.SelectedRows)
+            {
+                if (!row.IsNewRow)
+                {
+                    datarowcurrent = row;
+                    break;
+                }
+            }
+
+
+            var _cancel = false;
+            DataGridViewRow[] dataGridViewRowSelectedForRemove = null;
+
+            if (datarowcurrent is object)
+            {
+                datarowcurrent.Selected = false;
+
+                // The selection is copied only after the first non-new row has been deselected, so
+                // the copy holds the selection as it stands after that change.
+                dataGridViewRowSelectedForRemove = new DataGridViewRow[apx.SelectedRows.Count];
+                apx.SelectedRows.CopyTo(dataGridViewRowSelectedForRemove, 0);
+
+                // Removing the row that holds the current cell would force the grid to move the
+                // current cell itself while rows are disappearing. The current cell is therefore
+                // moved first to the row just before the new-row slot.
+                if (apx.CurrentRow == datarowcurrent)
+                {
+                    // NewRowIndex is -1 when the grid has no new row, which gives -2 here. The
+                    // bounds check below then leaves the current cell where it is.
+                    indexrow = apx.NewRowIndex - 1;
+                    if (indexrow >= 0 && indexrow < apx.Rows.Count)
+                    {
+                        apx.CurrentCell = apx.Rows[indexrow].Cells[0];
+                    }
+
+                    // This only records that the current cell was moved away, so it can be put on
+                    // the new row once removal is done. The removal itself is never cancelled by
+                    // it.
+                    _cancel = true;
+                }
+            }
+            else
+            {
+                dataGridViewRowSelectedForRemove = new DataGridViewRow[apx.SelectedRows.Count];
+
+                apx.SelectedRows.CopyTo(dataGridViewRowSelectedForRemove, 0);
+            }
+
+            // Rows are removed from the array snapshot instead of from SelectedRows because each
+            // Remove changes the live selection. Iterating SelectedRows directly would skip rows
+            // or throw once the collection shrinks.
+            for (var rs = 0; rs < dataGridViewRowSelectedForRemove.Length; rs++)
+            {
+                // A row can already be gone from the grid by the time it is reached, for example
+                // if a UserDeletingRow handler for an earlier row removed it. The Contains check
+                // keeps Remove from being called on a row the grid no longer owns.
+                if (apx.Rows.Contains(dataGridViewRowSelectedForRemove[rs]))
+                {
+                    // Each row gets its own cancellable event, so a handler can veto single rows
+                    // while the rest of the selection is still removed.
+                    var args = new DataGridViewRowCancelEventArgs(dataGridViewRowSelectedForRemove[rs]);
+                    OnUserDeletingRow(this, args);
+                    
+                    if (!args.Cancel)
+                    { 
+                        apx.Rows.Remove(dataGridViewRowSelectedForRemove[rs]);
+                    }
+                }
+            }
+
+            if (_cancel)
+            {
+                // After removal the new-row index has shifted down. It is checked again because
+                // the grid may have no new row at all (index -1).
+                if (apx.NewRowIndex >= 0 && apx.NewRowIndex < apx.Rows.Count)
+                { 
+                    apx.CurrentCell = apx.Rows[apx.NewRowIndex].Cells[0];
+                }
+            }
+            OnProcessEnding();
+        }
+
+        #endregion
+
+        #region Find
+        private void butFind_Click(object sender, EventArgs e)
+        {
+
+           
+          DisplayListCellFilterPanel();
+            OnClickBtnFind();
+
+            // This diagnostic runs only under an attached debugger and only when both left Ctrl
+            // and left Shift are held, read through WPF Keyboard. Normal clicks go no further than
+            // the filter panel and the find event.
+            if (Debugger.IsAttached)
+            {
+                if (Keyboard.IsKeyDown(Key.LeftCtrl) == true && Keyboard.IsKeyDown(Key.LeftShift) == true)
+                {
+                    // Every step is wrapped in an empty catch, so a failure in the diagnostic can
+                    // never break the find button.
+                    try
+                    {
+                        string message = "";
+                        // This builds the control path from the outermost parent down to this
+                        // grid, joining names with "/".
+                        try
+                        {
+                            message = Name;
+                            Control control = Parent;
+                            while (control != null)
+                            {
+                                message = control.Name + "/" + message;
+                                control = control.Parent;
+                            }
+                        }
+                        catch
+                        {
+                        }
+
+                        // This looks for an "Id" property through reflection. It tries the
+                        // BindingSource's inner data source first, then the first non-public
+                        // List`1 field of that source, and finally the DataSource itself when no
+                        // BindingSource source was found.
+                        try
+                        {
+                            bool sourceFound = false;
+                            if (DataSource is null == false)
+                            {
+                                if (DataSource is BindingSource)
+                                {
+                                    if ((DataSource as BindingSource).DataSource is null == false)
+                                    {
+                                        sourceFound = true;
+                                        object DataSourceField;
+
+                                        message += "\r\n\r\n" + ((DataSource as BindingSource).DataSource.GetType()).Name;
+
+
+                                        DataSourceField = (DataSource as BindingSource).DataSource;
+
+                                        PropertyInfo PropertyId = DataSourceField != null ? DataSourceField.GetType().GetProperty("Id") : null;
+                                        if (PropertyId != null)
+                                        {
+                                            object OId = PropertyId.GetValue(DataSourceField);
+                                            message = "\r\n" + "Id" + message;
+                                            message += "\r\n" + (OId != null ? OId.ToString() : null);
+                                        }
+                                        else
+                                        {
+                                            message += "\r\n" + "\r\n" + "Id" + ((DataSource as BindingSource).DataSource.GetType()).BaseType?.Name;
+
+                                            if (DataSourceField is null == false)
+                                            {
+                                                FieldInfo[] ls = DataSourceField.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance);
+                                                FieldInfo lf = ls.FirstOrDefault(f => f.FieldType.Name.Contains("List`1"));
+                                                if (lf is null == false)
+                                                {
+                                                    object o = lf.GetValue(DataSourceField);
+                                                    PropertyInfo pi = o != null ? o.GetType().GetProperty("Id") : null;
+                                                    if (pi is null == false)
+                                                    {
+                                                        object oi = pi.GetValue(o);
+                                                        message = "\r\n" + "Id" + message;
+                                                        message += "\r\n" + (oi != null ? oi.ToString() : null);
+                                                    }
+                                                }
+
+
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+
+                            if (sourceFound == false && DataSource is null == false)
+                            {
+                                PropertyInfo PropertyId = DataSource != null ? DataSource.GetType().GetProperty("Id") : null;
+                                if (PropertyId is null == false)
+                                {
+                                    PropertyInfo pi = DataSource != null ? DataSource.GetType().GetProperty("Id") : null;
+                                    if (pi is null == false)
+                                    {
+                                        object o = pi.GetValue(DataSource);
+                                        message = "\r\n" + "Id" + message;
+                                        message += "\r\n" + (o != null ? o.ToString() : null);
+                                    }
+                                }
+                            }
+                        }
+                        catch
+                        {
+                        }
+
+                        // Removing "/" joins the path names directly in the message that is shown.
+                        message = message.Replace("/", "");
+                        MessageBox.Show(message, "Source", SP_Message_Image.Information, message, null);
+                    }
+                    catch
+                    {
+
+                    }
+                }
+            }
+        }
+
+        #endregion
+
+        #region Navigate
+
+        private void butNavigateNextCellResult_Click(object sender, EventArgs e)
+        {
+            if (alv != null)
+            {
+                if (alv.Count > 0)
+                {
+                    var intRowIndex = apx.CurrentCell.RowIndex;
+
+                    // This steps forward through the hits until it reaches one on a row after the
+                    // current cell's row. Past the last hit it wraps to index 0 and stops
+                    // searching. Example: with hits on rows 2, 5 and 9 and the current cell on row
+                    // 9, the index runs past the end and is reset to 0, so the hit on row 2
+                    // becomes current.
+                    do
+                    {
+                        alw += 1;
+                        if (alw >= alv.Count)
+                        {
+                            alw = 0;
+                            break;
+                        }
+                    }
+                    while (alv[alw].RowIndex <= intRowIndex);
+
+                    apx.CurrentCell = alv[alw];
+                }
+            }
+        }
+
+        private void buttonItemSource_Click(object sender,EventArgs eventArgs)
+        {
+
+            Log.WriteLogClickButton(aqt);
+            try
+            {
+                // ShowDialog raises FileOk before it returns, so an export error is caught in the
+                // FileOk handler. This catch only sees errors from the dialog itself.
+                aqu.ShowDialog();
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception);
+            }
+        }
+
+        private void FileDialogSaveExcel_FileOk(object sender, CancelEventArgs e)
+        {
+            try
+            {
+                // FileDialog.FilterIndex is 1-based while the array is 0-based. Example: choosing
+                // the second filter in the dialog (FilterIndex 2) runs alf[1].
+                alf[aqu.FilterIndex - 1]
+                    .Run(apx, aqu.FileName); 
+
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception);
+            }
+           
+        }
+
+
+        private void butNavigateBackCellResult_Click(object sender, EventArgs e)
+        {
+            if (alv != null)
+            {
+                if (alv.Count > 0)
+                {
+                    var intRowIndex = apx.CurrentCell.RowIndex;
+                    // This steps backward until a hit lies on a row before the current row. The
+                    // loop stops as soon as the index reaches 0, even if that hit is not before
+                    // the current row.
+                    do
+                    {
+                        alw -= 1;
+                        if (alw <= 0)
+                        {
+                            break;
+                        }
+                    }
+                    while (alv[alw].RowIndex >= intRowIndex);
+
+                    // The index can only be negative here if it was already 0 on entry. It then
+                    // wraps to the last hit. Example: with 3 hits and the index at 0, one step
+                    // gives -1, which becomes 2.
+                    if (alw < 0)
+                    {
+                        alw = alv.Count - 1;
+                    }
+
+                    apx.CurrentCell = alv[alw];
+                }
+            }
+        }
+
+
+
+
+        #endregion
+
+        #region BTN NEW AND READ ONLY
+
+        /// <summary>
+        /// Methode appelée quand on clique sur le bouton editer du menu
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void barButtonItemEdit_Click(object sender, EventArgs e)
+        {
+            // The click is ignored unless amm is set. Otherwise it sets read-only to the opposite
+            // of ama, then raises the edit event.
+            if (amm)
+            {
+                SetReadOnly(!ama);
+ 
+                OnClickEditGrid();
+            }
+        }
+
+
+
+
+        #endregion
+
+        #region Buttons Action
+
+        /// <summary>
+        /// Boutton de nouvelle ligne dans le panel visiible si la grille n'est pas en ReadOnly
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void butNew_Click(object sender, EventArgs e)
+        {
+            // A disabled New button does nothing. The actual row creation is left to the
+            // ClickBtnNew handlers.
+            if (!aqh.Enabled)
+            {
+                return;
+            }
+
+            OnClickBtnNew();
+        }
+
+        /// <summary>
+        /// Méthode appelée quand on clique sur le Bouton Monter un élément
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Down_Click(object sender, EventArgs e)
+        {
+            if (ana is object)
+            {
+                if (amj is object)
+                {
+                    ana.Move(amj.Index, -1);
+                }
+            }
+        }
+
+        void UpClick(object sender, EventArgs e)
+        {
+            if (ana is object)
+            {
+                if (amj is object)
+                {
+                    ana.Move(amj.Index, 1);
+                }
+            }
+        }
+
+        #endregion
+
+        #region BUTTON EVENT OPTION DU MENU
+
+        /// <summary>
+        /// Quand on clic sur le bouton Ne rien voir de Colonne visible
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ButtonItem_NoColumn_Click(object sender, EventArgs e)
+        {
+            ChangeAllColumnVisibility(true);
+        }
+
+        /// <summary>
+        /// Quand on clic sur le bouton Tout voir de Colonne visible
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ButtonItem_AllColumn_Click(object sender, EventArgs e)
+        {
+            ChangeAllColumnVisibility(false);
+        }
+
+        /// <summary>
+        /// Quand on clic sur le bouton Inverser de Colonne visible
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ButtonItem_SwitchColumn_Click(object sender, EventArgs e)
+        {
+            ChangeAllColumnVisibility(!amc);
+        }
+
+
+
+        /// <summary>
+        /// Methode appelée quand on change l'etat du boutton
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ButtonItem_Column_Checked(object sender, EventArgs e)
+        {
+            // The column is looked up by the item's Name, which was set to the column name when
+            // the item was created.
+            if ((sender as ButtonItem) is null == false)
+            {
+                ((DataGridView)apx).Columns[((sender as ButtonItem)).Name].Visible = ((sender as ButtonItem)).Checked;
+            }
+        }
+
+        #endregion
+
+        #region COLUMN CHANGE MANAGER  MENU  AND CONFIG COLUMN
+
+        /// <summary>
+        /// Quand on ajoute une colonne ajouté à la grille elle est ajouté au menu
+        /// et si elle a un collecteur de parametrage elle est chargée
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void dataGridViewX_ColumnAdded(object sender, DataGridViewColumnEventArgs e)
+        {
+            if (e.Column is VirtualColumnFilter == false)
+            {
+                // Columns with a blank header text get no menu entry, and filter columns are
+                // skipped as well.
+                if (e.Column.HeaderText.Trim() != string.Empty)
+                {
+                    // The menu item is named after the column. The removed, header-text and state
+                    // handlers below find it again by that name.
+                    ButtonItem bt = new ButtonItem(e.Column.Name, e.Column.HeaderText);
+                    bt.Checked = e.Column.Visible;
+                    bt.AutoCheckOnClick = true;
+                    // Checking the item sets the matching column's Visible. ColumnStateChanged
+                    // then writes Visible back into Checked, so the menu and the grid stay in step
+                    // in both directions.
+                    bt.CheckedChanged += ButtonItem_Column_Checked;
+                    ((DevComponents.DotNetBar.BaseItem)amp).SubItems.Add(bt);
+                }
+            }
+
+            if (ame)
+            {
+                if (this.amf is null == false)
+                {
+                    if (e.Column is VirtualColumnFilter == false)
+                    {
+                        this.amf.SetColumnConfig(e.Column.Name);
+                    }
+                }
+            }
+
+
+            if (this.ank)
+            {
+                if (e.Column is NodeColumn)
+                {
+                    aqo.Visible = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Quand  une colonne est suprimée il est retiré du menu
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void dataGridViewX_ColumnRemoved(object sender, DataGridViewColumnEventArgs e)
+        {
+
+            // Columns that were never added to the menu, such as filter columns or ones with blank
+            // headers, are ignored here.
+            if (((DevComponents.DotNetBar.BaseItem)amp).SubItems.Contains(e.Column.Name))
+            {
+                ButtonItem bt = ((DevComponents.DotNetBar.BaseItem)amp).SubItems[e.Column.Name] as ButtonItem;
+                if (bt is null == false)
+                {
+                    // The handler is detached before the item is dropped so the removed item holds
+                    // no reference back to this control.
+                    bt.CheckedChanged -= ButtonItem_Column_Checked;
+                }
+
+                ((DevComponents.DotNetBar.BaseItem)amp).SubItems.Remove(((DevComponents.DotNetBar.BaseItem)amp).SubItems[e.Column.Name]);
+            }
+
+            SetMaxWithHeaderColumn();
+        }
+
+        private void dataGridViewX_ColumnHeaderTextChanged(object sender, DataGridViewColumnEventArgs e)
+        {
+            if (((DevComponents.DotNetBar.BaseItem)amp).SubItems.Contains(e.Column.Name))
+            {
+                ((DevComponents.DotNetBar.BaseItem)amp).SubItems[e.Column.Name].Text = e.Column.HeaderText;
+            }
+        }
+
+        private void dataGridViewX_ColumnStateChanged(object sender, DataGridViewColumnStateChangedEventArgs e)
+        {
+            // Only visibility changes are mirrored. Other state changes such as selection or
+            // frozen are ignored.
+            if(e.StateChanged== DataGridViewElementStates.Visible)
+            {
+                if (((DevComponents.DotNetBar.BaseItem)amp).SubItems.Contains(e.Column.Name))
+                {
+                    ButtonItem bt = ((DevComponents.DotNetBar.BaseItem)amp).SubItems[e.Column.Name] as ButtonItem;
+                    if (bt is null == false)
+                    {
+                        bt.Checked = e.Column.Visible;
+                    }
+
+                }
+            }
+        }
+
+        #endregion
+       
+
+        #region Dock Content
+
+        #region Methods
+
+        /// <summary>
+        /// Action generated when something is clicked on in the grid
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void dataGridViewX_CellMouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            DataGridViewColumn dataGridViewColumn = null;
+            DataGridView.HitTestInfo hitTestInfo = ((DataGridView)apx).HitTest(e.X, e.Y);
+            DataGridViewRow dataGridViewRow = null;
+            // HitTest gives -1 for headers and empty areas. The row or column is then passed as
+            // null, and the hit type tells the handler what was clicked.
+            if (hitTestInfo.RowIndex >= 0)
+            {
+                dataGridViewRow = ((DataGridView)apx).Rows[hitTestInfo.RowIndex];
+            }
+
+            if (hitTestInfo.ColumnIndex >= 0)
+            {
+                dataGridViewColumn = ((DataGridView)apx).Columns[hitTestInfo.ColumnIndex];
+            }
+
+            OnDataGridViewClic(dataGridViewRow, dataGridViewColumn, hitTestInfo.Type);
+        }
+
+#endregion
+        #endregion
+
+    }
+
+
+
+
+}

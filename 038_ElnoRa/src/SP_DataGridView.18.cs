@@ -1,0 +1,283 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Threading;
+using System.Windows.Forms;
+using ElnoRa.NormeLinGridView.Filters;
+using ElnoRa.NormeLinGridView.Sort;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Data;
+using ValvoNia.Base.Tools;
+using ValvoNia.UI;
+using Jalvavel.Processes.Api.Model;
+
+namespace ElnoRa;
+
+public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, ISupportInitialize, SOLVEVANReadOnly
+{
+	private void RestoreSelectedCells(object? sender, EventArgs e)
+	{
+		if (alv != null && alv.Count > 0)
+		{
+			apx.ClearSelection();
+			for (int i = 0; i < alv.Count; i++)
+			{
+				apx.Rows[alv[i].RowIndex].Selected = true;
+			}
+		}
+	}
+
+	private void NoOperation()
+	{
+	}
+
+	private void ItemApplyFilter_Click(object? sender, EventArgs e)
+	{
+		btnApplyFilter.Checked = !btnApplyFilter.Checked;
+		if (btnApplyFilter.Checked)
+		{
+			ApplyFilterString(btnApplyFilter.Filter, btnApplyFilter.VirtualFilter);
+		}
+		else
+		{
+			ApplyFilterString(new FilterValue(), new FilterValue());
+		}
+	}
+
+	private void ItemApplyFilter_FilterChanged(object? sender, EventArgs e)
+	{
+		if (btnApplyFilter.Checked)
+		{
+			ApplyFilterString(btnApplyFilter.Filter, btnApplyFilter.VirtualFilter);
+		}
+	}
+
+	private void ItemApplySort_CheckedChanged(object? sender, EventArgs e)
+	{
+		btnApplySort.Checked = !btnApplySort.Checked;
+		if (anc != null && anc.SupportsAdvancedSorting)
+		{
+			if (btnApplySort.Checked)
+			{
+				anm = ami;
+				// Switching advanced sort on keeps the current simple sort string in anm, copied
+				// from ami, so that switching it off can put it back through SortString.
+				ApplyAdvSort();
+				// The grid's own sort option is disabled while advanced sort is on, so the two
+				// sorts cannot be active together.
+				aqr.Enabled = false;
+			}
+			else
+			{
+				anc.RemoveSort();
+				foreach (DataGridViewColumn column in apx.Columns)
+				{
+					// Turning advanced sort off gives columns back their normal header-click
+					// sorting and clears every sort glyph.
+					column.SortMode = DataGridViewColumnSortMode.Automatic;
+					column.HeaderCell.SortGlyphDirection = SortOrder.None;
+				}
+				SortString = anm;
+				aqr.Enabled = true;
+			}
+		}
+	}
+
+	private void ItemApplySort_PreViewCheckedStatus(object sender, EventArgs e)
+	{
+		if (btnApplySort.Checked && anc != null && anc.SupportsAdvancedSorting)
+		{
+			ApplyAdvSort();
+		}
+	}
+
+	private void ApplyAdvSort()
+	{
+		ApplyAdvSort(btnApplySort.SortDescriptionList);
+	}
+
+	private void ApplyAdvSort(SortDescriptionList sortDescriptions)
+	{
+		if (anc == null)
+		{
+			throw new InvalidOperationException("Unable to set sorting on an unbound DataGridView column.");
+		}
+		foreach (DataGridViewColumn column in apx.Columns)
+		{
+			// Programmatic mode stops the grid from sorting when a header is clicked, and clearing
+			// the glyphs first leaves only the columns in this sort marked.
+			column.SortMode = DataGridViewColumnSortMode.Programmatic;
+			column.HeaderCell.SortGlyphDirection = SortOrder.None;
+		}
+		List<ListSortDescription> list = new List<ListSortDescription>();
+		if (apx.BindingContext[apx.DataSource, apx.DataMember] is CurrencyManager currencyManager)
+		{
+			PropertyDescriptorCollection itemProperties = currencyManager.GetItemProperties();
+			for (int i = 0; i < sortDescriptions.Count; i++)
+			{
+				var sortDescription = sortDescriptions[i];
+				// A sort entry whose DataPropertyName is not a property of the bound item is
+				// skipped. If no CurrencyManager is found, ApplySort receives an empty list.
+				if (itemProperties[sortDescription.Column.DataPropertyName] != null)
+				{
+					ListAlphaNumericSortDescription item = new ListAlphaNumericSortDescription(itemProperties[sortDescription.Column.DataPropertyName], sortDescription.Direction, sortDescription.AlphaNumeric);
+					list.Add(item);
+				}
+			}
+		}
+		anc.ApplySort(new ListSortDescriptionCollection(list.ToArray()));
+		// Glyphs are set only when the list reports itself sorted. Entries that were skipped above
+		// still get a glyph.
+		if (anc.IsSorted)
+		{
+			for (int j = 0; j < sortDescriptions.Count; j++)
+			{
+				ListSortDirection direction = sortDescriptions[j].Direction;
+				if (direction != ListSortDirection.Ascending)
+				{
+					if (direction != ListSortDirection.Descending)
+					{
+						throw new InvalidOperationException();
+					}
+					sortDescriptions[j].Column.HeaderCell.SortGlyphDirection = SortOrder.Descending;
+				}
+				else
+				{
+					sortDescriptions[j].Column.HeaderCell.SortGlyphDirection = SortOrder.Ascending;
+				}
+			}
+		}
+		OnSorted(this, EventArgs.Empty);
+	}
+
+	private void ItemExpandAll_Click(object? sender, EventArgs e)
+	{
+		foreach (DataGridViewRow row in apx.Rows)
+		{
+			if (row.DataBoundItem != null && row.DataBoundItem is IExpandObject)
+			{
+				((IExpandObject)row.DataBoundItem).Expand = 1;
+			}
+		}
+	}
+
+	private void ItemCollapseAll_Click(object? sender, EventArgs e)
+	{
+		foreach (DataGridViewRow row in apx.Rows)
+		{
+			if (row.DataBoundItem != null && row.DataBoundItem is IExpandObject)
+			{
+				((IExpandObject)row.DataBoundItem).Expand = 0;
+			}
+		}
+	}
+
+	private void backgroundWorker_RunWorkerCompleted(object? sender, RunWorkerCompletedEventArgs e)
+	{
+		LoadDataAutoCompletedEventArgs loadDataAutoCompletedEventArgs = null;
+		apu = null;
+		object obj = null;
+		if (e.Error == null && e.Result != null)
+		{
+			IBindingListView bindingListView = e.Result as IBindingListView;
+			// A default filter (amu) needs a result that can be filtered, unless the result is a
+			// GridTable.
+			if (!(e.Result is GridTable) && amu && (bindingListView == null || !bindingListView.SupportsFiltering))
+			{
+				throw new Exception("Can't set default filter on result. No bindable result has been returned from LoadDataAuto");
+			}
+			if (apx.DataSource != null)
+			{
+				if (!(apx.DataSource is BindingSource))
+				{
+					throw new Exception("Unsuitable Datasource. Data source can't be a generic List of anything.");
+				}
+			}
+			else
+			{
+				BindingSource dataSource = new BindingSource();
+				// The BindingSource is bound to the result's type first, so the schema exists
+				// before the data itself is assigned to alj.
+				dataSource.DataSource = e.Result.GetType();
+				DataSource = dataSource;
+			}
+			// anf stays true only while the data source and filter are replaced. If an exception
+			// is thrown in between, it stays true.
+			anf = true;
+			alj.DataSource = e.Result;
+			if (amu)
+			{
+				// JoinIgnoreNull builds the filter from the extra filter and the user filter. For
+				// example, "A=1" and "B=2" give "A=1 AND B=2".
+				alj.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(" AND ", new string[2] { alm, alk.Value });
+			}
+			obj = e.Result;
+			anf = false;
+		}
+		// The wait animation and the completed event run even when loading fails. In that case the
+		// event carries e.Error and a null result.
+		EnableWaitAnim = false;
+		loadDataAutoCompletedEventArgs = new LoadDataAutoCompletedEventArgs(all, alk, obj, e.Error);
+		OnLoadDataAutoCompleted(loadDataAutoCompletedEventArgs);
+		if (loadDataAutoCompletedEventArgs.ForceGridFocus && !Focused)
+		{
+			apx.Focus();
+		}
+		asy();
+	}
+
+	private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
+	{
+		LoadingDataAutoEventArgs loadingDataAutoEventArgs = null;
+		// The worker thread is stored in apu while loading and cleared on completion. The thread
+		// culture is set so that parsing and formatting match the UI.
+		apu = Thread.CurrentThread;
+		Thread.CurrentThread.CurrentCulture = ValvoNia.Base.Variables.Culture;
+		loadingDataAutoEventArgs = e.Argument as LoadingDataAutoEventArgs;
+		OnLoadingDataAuto(loadingDataAutoEventArgs);
+		// The load handler supplies the data by setting DataSource on the event arguments.
+		e.Result = loadingDataAutoEventArgs.DataSource;
+	}
+
+	public void SetFilterString(string filterString, string virtualFilterString, bool reinit = false)
+	{
+		FilterValue v = new FilterValue(filterString, null);
+		FilterValue virtualFilter = new FilterValue(null, virtualFilterString);
+		ApplyFilterString(v, virtualFilter, reinit);
+	}
+
+	public void SetAdditionalFilter(string additionalFilter)
+	{
+		alm = additionalFilter;
+	}
+
+	private void ApplyFilterString(FilterValue filter, FilterValue virtualFilter, bool reinit = false)
+	{
+		if (filter == null)
+		{
+			throw new ArgumentNullException("filter");
+		}
+		if (virtualFilter == null)
+		{
+			throw new ArgumentNullException("virtualFilter");
+		}
+		if (reinit)
+		{
+			alk = new FilterValue();
+		}
+		// A changed virtual filter needs a full reload. If only the normal filter changed, it is
+		// reapplied to the loaded data.
+		if (all != virtualFilter)
+		{
+			alk = filter;
+			all = virtualFilter;
+			LoadDataAuto();
+		}
+		else if (alj != null && (alk != filter || (filter.Value == null && !string.IsNullOrEmpty(alj.Filter))))
+		{
+			alk = filter;
+			alj.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(" AND ", new string[2] { alm, filter.Value });
+			aqy();
+		}
+	}
+}

@@ -1,0 +1,734 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevComponents.DotNetBar.SuperGrid;
+using DevComponents.DotNetBar.Rendering;
+using System.Data;
+using ElnoRa.NormeLinGridView.Filters;
+using System.Reflection;
+using ValvoNia.Tools;
+using ValvoNia;
+using ValvoNia.Base.Sort;
+using System.ComponentModel;
+using ValvoNia.Tools.Collections;
+using ElnoRa.NormeLinGridView;
+using ValvoNia;
+using ValvoNia.Base.Data;
+using ValvoNia.Base.Tools;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.UI;
+using Jalvavel.Domain.BaseObject;
+using ElnoRa.Printing;
+
+namespace ElnoRa
+{
+    #region Class SP_DataGridView
+
+    #region Class DataGridView partial
+
+    public partial class SP_DataGridView : ValvoNia.UI.SpUserControl, Jalvavel.Processes.Api.Model.SOLVEVANReadOnly
+    {
+        #region Events
+
+        #region Event OnNewRowReadOnlyCellState
+
+        protected virtual void OnNewRowReadOnlyCellState(ElnoRa.NormeLinGridView.NewRowReadOnlyCellStateEventArgs e)
+        {
+            if (app != null)
+            {
+                app(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnUserDeletingRow
+
+        protected virtual void OnUserDeletingRow(object sender, System.Windows.Forms.DataGridViewRowCancelEventArgs e)
+        {
+            bool canDelete = true;
+            if (e.Row.DataBoundItem != null)
+            {
+                ValvoNia.Base.Data.IReadOnlyPropertyObject readOnlyObject;
+                readOnlyObject = e.Row.DataBoundItem as ValvoNia.Base.Data.IReadOnlyPropertyObject;
+                if (readOnlyObject != null)
+                {
+                    if (!readOnlyObject.CanDeleteObject())
+                    {
+                        canDelete = false;
+                    }
+                }
+            }
+            if (canDelete)
+            {
+                if (anr != null)
+                {
+                    anr(sender, e);
+                }
+            }
+            else
+            {
+                e.Cancel = true;
+            }
+        }
+        #endregion
+
+        #region Event OnSelectionChanged
+
+        protected virtual void OnSelectionChanged(object sender, System.EventArgs e)
+        {
+            if (aoh != null)
+            {
+                aoh(sender, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnRowsRemoved
+        protected virtual void OnRowsRemoved(object sender, System.Windows.Forms.DataGridViewRowsRemovedEventArgs e)
+        {
+            if (aow != null)
+            {
+                aow(sender, e);
+            }
+        }
+        #endregion
+
+        #region Event OnNewRowNeeded
+
+        protected virtual void OnNewRowNeeded(object sender, System.Windows.Forms.DataGridViewRowEventArgs e)
+        {
+            if (ans != null)
+            {
+                ans(sender, e);
+            }
+        }
+        #endregion
+
+        #region Event OnDataGridViewDragStart
+
+        protected virtual void OnDataGridViewDragStart(object sender, System.EventArgs e)
+        {
+            if (ape != null)
+            {
+                ape(sender, e);
+            }
+        }
+        #endregion
+
+        #region Event OnSorted
+
+        protected virtual void OnSorted(object sender, System.EventArgs e)
+        {
+            if (ant != null)
+            {
+                ant(sender, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewKeyPressEnter
+
+        protected virtual void OnDataGridViewKeyPressEnter(object sender, System.EventArgs e)
+        {
+            if (anu != null)
+            {
+                anu(sender, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewKeyPressDelete
+
+        protected virtual void OnDataGridViewKeyPressDelete(object sender, System.EventArgs e)
+        {
+            if (anv != null)
+            {
+                anv(sender, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnCellValidating
+
+        protected virtual void OnCellValidating(object sender, System.Windows.Forms.DataGridViewCellValidatingEventArgs e)
+        {
+            if (anw != null)
+            {
+                anw(sender, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnCurrentRowChanged
+
+        protected virtual void OnCurrentRowChanged()
+        {
+            if (this.Function == null || (this.Function != null && this.Function.bDelete))
+            {
+                if (this.CurrentRow != null && SelectedRow.Count <= 1)
+                {
+                    ValvoNia.Base.Data.IReadOnlyPropertyObject read = null;
+                    var _p = this.CurrentRow; read = _p == null ? null : _p.DataBoundItem as ValvoNia.Base.Data.IReadOnlyPropertyObject;
+                    if (read != null)
+                    {
+                        AllowUserToDeleteRows = read.CanDeleteObject();
+                    }
+                }
+                else
+                    AllowUserToDeleteRows = true;
+            }
+            GenerateFilterMenu();
+            if (aod != null)
+            {
+                aod(this, new EventArgs());
+            }
+        }
+
+        #endregion
+
+        #region Event OnCurrentCellChanged
+
+        protected virtual void OnCurrentCellChanged()
+        {
+            if (aoe != null)
+            {
+                aoe(this, new EventArgs());
+            }
+        }
+
+        #endregion
+
+        #region Event OnCellPainting
+
+        protected virtual void OnCellPainting(System.Windows.Forms.DataGridViewCellPaintingEventArgs e)
+        {
+            if (aof != null)
+            {
+                aof(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnClickBtnFind
+
+        protected virtual void OnClickBtnFind()
+        {
+            if (anx != null)
+            {
+                anx(this, new EventArgs());
+            }
+        }
+
+        #endregion
+
+        #region Event OnClickEditGrid
+
+        protected virtual void OnClickEditGrid()
+        {
+            if (anz != null)
+            {
+                anz(this, new EventArgs());
+            }
+        }
+
+        #endregion
+
+        #region Event OnClickBtnNew
+
+        protected virtual void OnClickBtnNew()
+        {
+            if (any != null)
+            {
+                any(this, new EventArgs());
+            }
+        }
+
+        #endregion
+
+        #region Event OnClickBtnNewInDataBase
+
+        protected virtual void OnClickBtnNewInDataBase()
+        {
+            if (aoa != null)
+            {
+                aoa(this, new EventArgs());
+            }
+        }
+
+        #endregion
+
+        #region Event OnPropertyChanged
+
+        protected virtual void OnPropertyChanged(string Property)
+        {
+            if (apl != null)
+            {
+                apl(this, new System.ComponentModel.PropertyChangedEventArgs(Property));
+            }
+        }
+
+        #endregion
+
+        #region Event OnRowHeaderMouseDoubleClick
+        protected virtual void OnRowHeaderMouseDoubleClick(System.Windows.Forms.DataGridViewCellMouseEventArgs e)
+        {
+            if (aob != null)
+            {
+                aob(this, e);
+            }
+        }
+        #endregion
+
+        #region Event OnCellFormatting
+
+        protected virtual void OnCellFormatting(NormeLinGridViewCellFormattingEventArgs e)
+        {
+            bool cellFormatingDoAColoration = amn;
+            if (aoc != null)
+            {
+                aoc(this, e);
+                cellFormatingDoAColoration = cellFormatingDoAColoration && e.AllowCellFormattingOnSort;
+            }
+            if (cellFormatingDoAColoration)
+            {
+                if (anc != null && anc.IsSorted)
+                {
+                    if (Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly)
+                    {
+                        HSLColor color = new HSLColor(((Office2007Renderer)DevComponents.DotNetBar.Rendering.GlobalManager.Renderer).ColorTable.DataGridView.RowNormalBackground.Start);
+                        int coeff = 0;
+                        bool filter = false;
+
+                        if (anc.SortProperty != null)
+                        {
+                            filter = Columns[e.ColumnIndex].DataPropertyName == anc.SortProperty.Name;
+                        } // In Case SuperGrid.
+                        else if (anc.SortDescriptions != null && anc.SortDescriptions.Count > 0)
+                        {
+                            foreach (ListSortDescription item in anc.SortDescriptions)
+                            {
+                                if (item.PropertyDescriptor.Name == Columns[e.ColumnIndex].DataPropertyName)
+                                {
+                                    filter = true;
+                                    break;
+                                }
+                            }
+                        }
+                        if (filter)
+                        {
+                            color.Saturation += 40;
+                            coeff = 20;
+                        }
+                        if ((Rows[e.RowIndex].DataBoundItem as ISortGroup).SortGroup % 2 > 0)
+                            color.Luminosity -= coeff;
+                        else
+                            color.Luminosity -= 20 + coeff;
+
+                        e.CellStyle.BackColor = (Color)color;
+                    }
+                }
+            }
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewEditingControlShowing
+
+        protected virtual void OnDataGridViewEditingControlShowing(System.Windows.Forms.DataGridViewEditingControlShowingEventArgs e)
+        {
+            if (aog != null)
+            {
+                aog(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewCellMouseDown
+
+        protected virtual void OnDataGridViewCellMouseDown(System.Windows.Forms.DataGridViewCellMouseEventArgs e)
+        {
+            if (aok != null)
+            {
+                aok(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewCellParsing
+
+        protected virtual void OnDataGridViewCellParsing(System.Windows.Forms.DataGridViewCellParsingEventArgs e)
+        {
+            if (aol != null)
+            {
+                aol(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnCurrentCellDirtyStateChanged
+
+        protected virtual void OnCurrentCellDirtyStateChanged()
+        {
+            if (aom != null)
+            {
+                aom(this, new EventArgs());
+            }
+        }
+        #endregion
+
+        #region Event OnRowEnter
+
+        protected virtual void OnRowEnter(System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            if (aon != null)
+            {
+                aon(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnRowLeave
+
+        protected virtual void OnRowLeave(System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            if (aoo != null)
+            {
+                aoo(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnCellEnter
+
+        protected virtual void OnCellEnter(System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            if (aop != null)
+            {
+                aop(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnCellMouseEnter
+
+        protected virtual void OnCellMouseEnter(System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            if (aoi != null)
+            {
+                aoi(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnCellMouseLeave
+
+        protected virtual void OnCellMouseLeave(System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            if (aoj != null)
+            {
+                aoj(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnCellDoubleClick
+
+        protected virtual void OnCellDoubleClick(System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            if (System.Diagnostics.Debugger.IsAttached)
+            {
+                if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl) && System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftShift))
+                {
+                    if (e.ColumnIndex > 0 && e.RowIndex > -1 && Rows[e.RowIndex].Cells[e.ColumnIndex] is ElnoRa.NormeLinGridView.ProgressMonitorCell)
+                    {
+                        ProgressMonitorCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex] as ProgressMonitorCell;
+                        try
+                        {
+                            string sMessage = "";
+                            try
+                            {
+                                sMessage = Name;
+                                System.Windows.Forms.Control c = Parent;
+                                while (c != null)
+                                {
+                                    sMessage = c.Name + "::" + sMessage;
+                                    c = c.Parent;
+                                }
+                            }
+                            catch { }
+
+                            try
+                            {
+                                sMessage = sMessage + System.Environment.NewLine + cell.DebugQuery;
+                            }
+                            catch { }
+                            sMessage = "Method : " + sMessage.Replace("System.Data.SqlClient.SqlParameter", "");
+                            if (Rows[e.RowIndex].DataBoundItem != null)
+                            {
+                                object obj = Rows[e.RowIndex].DataBoundItem;
+                                PropertyInfo pi;
+                                pi = obj.GetType().GetProperty("Functions", BindingFlags.Public | BindingFlags.Instance);
+                                if (pi != null)
+                                {
+                                    if (pi.PropertyType == typeof(System.String))
+                                    {
+                                        string sValue = pi.GetValue(obj) as string;
+                                        if (!string.IsNullOrEmpty(sValue))
+                                        {
+                                            sMessage = sMessage + "\t\t\tQuery" + System.Environment.NewLine + sValue + System.Environment.NewLine + "\t\t\t---------------";
+                                        }
+                                    }
+                                }
+                            }
+                            MessageBox.Show(sMessage, "", ValvoNia.Base.Enums.SP_Message_Image.Debug, sMessage, null);
+                        }
+                        catch { }
+                    }
+                    return;
+                }
+            }
+            if (aoq != null)
+            {
+                aoq(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnCellValidated
+
+        protected virtual void OnCellValidated(System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            if (aor != null)
+            {
+                aor(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnCellBeginEdit
+
+        protected virtual void OnCellBeginEdit(System.Windows.Forms.DataGridViewCellCancelEventArgs e)
+        {
+            if (aos != null)
+            {
+                aos(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnCellEndEdit
+
+        protected virtual void OnCellEndEdit(System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            if (aot != null)
+            {
+                aot(this, e);
+            }
+        }
+
+        #region Event RowStateChanged
+
+        private void OnRowStateChanged(System.Windows.Forms.DataGridViewCellEventArgs e)
+        {
+            if (aou != null)
+            {
+                aou(this, e);
+            }
+        }
+
+        #endregion
+
+        #endregion
+
+        #region Event OnRowsAdded
+
+        protected virtual void OnRowsAdded(System.Windows.Forms.DataGridViewRowsAddedEventArgs e)
+        {
+            if (aov != null)
+            {
+                aov(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewMouseDown
+
+        protected virtual void OnDataGridViewMouseDown(System.Windows.Forms.MouseEventArgs e)
+        {
+            if (aox != null)
+            {
+                aox(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewMouseUp
+
+        protected virtual void OnDataGridViewMouseUp(System.Windows.Forms.MouseEventArgs e)
+        {
+            if (aoy != null)
+            {
+                aoy(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewMouseLeave
+
+        protected virtual void OnDataGridViewMouseLeave(System.EventArgs e)
+        {
+            if (aoz != null)
+            {
+                aoz(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewMouseMove
+
+        protected virtual void OnDataGridViewMouseMove(System.Windows.Forms.MouseEventArgs e)
+        {
+            if (apa != null)
+            {
+                apa(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewDragDrop
+
+        protected virtual void OnDataGridViewDragDrop(System.Windows.Forms.DragEventArgs e)
+        {
+            if (apb != null)
+            {
+                apb(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewDragOver
+
+        protected virtual void OnDataGridViewDragOver(System.Windows.Forms.DragEventArgs e)
+        {
+            if (apc != null)
+            {
+                apc(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewDragEnter
+
+        protected virtual void OnDataGridViewDragEnter(System.Windows.Forms.DragEventArgs e)
+        {
+            if (apd != null)
+            {
+                apd(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Event OnEndRowsRemoved
+
+        protected virtual void OnEndRowsRemoved()
+        {
+            if (apf != null)
+                apf(this, new NormeLinGridViewEndRemovedEventArgs(amh));
+        }
+
+        #endregion
+
+        #region Event OnDataGridViewClic
+
+        protected virtual void OnDataGridViewClic(DataGridViewRow RowClic, DataGridViewColumn ColumnClic, DataGridViewHitTestType Type)
+        {
+            if (apg != null)
+                apg(this, new NormeLinGridViewClicEventArgs(RowClic, ColumnClic, Type));
+        }
+
+        #endregion
+
+        #region LoadDataAsyc
+
+        protected virtual void OnLoadingDataAuto(LoadingDataAutoEventArgs e)
+        {
+            if (api != null)
+                api(this, e);
+        }
+
+        protected virtual void OnBeginLoadDataAuto()
+        {
+            if (apj != null)
+                apj(this, new BeginLoadDataAutoEventArgs(all, alk));
+        }
+
+        protected virtual void OnLoadDataAutoCompleted(LoadDataAutoCompletedEventArgs args)
+        {
+            if (apk != null)
+                apk(this, args);
+        }
+
+        #endregion LoadDataAsyc
+
+        #region IProcess events
+
+        public void OnProcessStarting()
+        {
+            if (apm != null)
+                apm(this, new EventArgs());
+        }
+
+        public void OnProcessEnding()
+        {
+            if (apn != null)
+                apn(this, new EventArgs());
+        }
+
+        public void OnBeforeDelete(System.ComponentModel.CancelEventArgs args)
+        {
+            if (apq != null)
+                apq(this, args);
+        }
+        #endregion // IProcess events
+
+        #region SortMain
+
+        private void OnSortMainChanged()
+        {
+            if (apr != null)
+                apr(this, new EventArgs());
+        }
+        #endregion
+        #endregion
+    }
+
+    #endregion
+
+    #endregion
+}

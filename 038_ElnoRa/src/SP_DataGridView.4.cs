@@ -1,0 +1,94 @@
+using DevComponents.DotNetBar.Controls;
+using Jalvavel.Processes.ClassAssistance.Class;
+using Jalvavel.Processes.Field;
+using Jalvavel.Processes.Interfaces;
+using Jalvavel.Processes.Model.Masters;
+using Sp.Resources;
+using Sp.Utilities;
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows;
+using System.Windows.Forms;
+using System.Windows.Threading;
+using static DevComponents.DotNetBar.TabItem;
+using DataTable = System.Data.DataTable;
+using Size = System.Windows.Size;
+
+namespace ElnoRa
+{
+    /// <exclude/>
+    public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, ISupportInitialize, IDisposable, Jalvavel.Processes.Api.Model.SOLVEVANReadOnly
+    {
+        /// <summary>
+        /// Occurs when the <see cref="P:System.Windows.Forms.DataGridView.CurrentRow"/> property changes.
+        /// </summary>
+        [Category("SP_Action")]
+        [Browsable(true)]
+        [Description("Se produit lorsque la propriété CurrentRow est modifiée.")]
+        public event EventHandler CurrentRowChanged
+        {
+            // Handlers are kept in aod rather than on an inner grid, so they fire only where this
+            // control invokes aod. Adding the same handler twice makes it run twice per change.
+            add { aod += value; }
+            // Removing drops the most recently added matching handler. Removing a handler that was
+            // never added leaves aod unchanged and throws nothing.
+            remove { aod -= value; }
+        }
+
+        /// <summary>
+        /// Occurs when the <see cref="P:System.Windows.Forms.DataGridView.CurrentCell"/> property changes.
+        /// </summary>
+        [Category("SP_Action")]
+        [Browsable(true)]
+        [Description("Se produit lorsque la propriété CurrentCell est modifiée.")]
+        public event EventHandler CurrentCellChanged
+        {
+            // Uses the same add and remove rules as CurrentRowChanged, stored in aoe.
+            add { aoe += value; }
+            remove { aoe -= value; }
+        }
+
+        /// <summary>
+        /// Occurs when a cell needs to be painted.
+        /// </summary>
+        [Category("SP_Action")]
+        [Browsable(true)]
+        [Description("Se produit lorsque la cellule doit être dessinée")]
+        public event DataGridViewCellPaintingEventHandler CellPainting
+        {
+            // Painting handlers stored in aof can run for every visible cell on each repaint, so
+            // slow work here slows drawing.
+            add { aof += value; }
+            remove { aof -= value; }
+        }
+
+        /// <summary>
+        /// Occurs when an editing control is showing for a cell that belongs to the <see cref="T:System.Windows.Forms.DataGridView"/>.
+        /// </summary>
+        [Category("SP_Action")]
+        [Browsable(true)]
+        [Description("Se produit lorsqu'un contrôle permettant de modifier une cellule s'affiche")]
+        public event DataGridViewEditingControlShowingEventHandler EditingControlShowing
+        {
+            // Handlers stored in aog follow the same duplicate and removal rules as the events
+            // above.
+            add { aog += value; }
+            remove { aog -= value; }
+        }
+
+        /// <summary>
+        /// When overridden in a derived class, occurs when the selected cells or rows change.
+        /// </summary>
+        [Category("SP_Action")]
+        [Browsable(true)]
+        [Description("Se produit lorsque la sélection actuelle change")]
+        public event DataGridViewSelectionChangedEventHandler SelectionChanged
+        {
+            // Uses the same rules, stored in aoh.
+            add { aoh += value; }
+            remove { aoh -= value; }
+        }
+    }
+}

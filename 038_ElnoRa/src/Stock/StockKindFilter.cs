@@ -1,0 +1,12 @@
+using System.ComponentModel;
+
+namespace ElnoRa.Stock {
+    /// <summary>
+    /// The Description attributes hold the display text for each kind.
+    /// </summary>
+    public enum StockKindFilter {
+        [Description("Stock")]Stock,
+        [Description("Consommable")]Consumable
+
+    }
+}

@@ -1,0 +1,12 @@
+namespace ZalneBex.Enums.Analysis
+{
+    /// <summary>
+    /// Classifies the severity of analysis entries.
+    /// </summary>
+    public enum AlarmMessageInfoType
+    {
+        Alarm,
+        Message,
+        Information
+    }
+}

@@ -1,0 +1,14 @@
+namespace ZalneBex.Enums.Analysis
+{
+	/// <summary>
+	/// Null is 0 and stands for no period chosen.
+	/// </summary>
+	public enum PeriodType
+	{
+		Null = 0,
+		Day = 1,
+		Week = 2,
+		Month = 3,
+		Year = 4
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace ZalneBex.Enums.Base
+{
+	/// <summary>
+	/// All is 7, which is Type|Codes|Equivalences.
+	/// </summary>
+	[Flags]
+	public enum MaterialExpandMode
+	{
+		None = 0,
+		Type = 1,
+		Codes = 2,
+		Equivalences = 4,
+		All = 7
+	}
+}

@@ -1,0 +1,11 @@
+namespace ZalneBex.Enums.Base
+{
+	/// <summary>
+	/// Default is 0.
+	/// </summary>
+	public enum RightsExpandMode
+	{
+		Default,
+		Minimal
+	}
+}

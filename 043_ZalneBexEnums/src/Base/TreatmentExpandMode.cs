@@ -1,0 +1,15 @@
+using System;
+using ValvoNia.Base.Attributes;
+
+namespace ZalneBex.Enums.Base
+{
+	/// <summary>
+	/// A single optional expansion.
+	/// </summary>
+	[Flags]
+	public enum TreatmentExpandMode
+	{
+		None = 0,
+		Toolings = 1
+	}
+}

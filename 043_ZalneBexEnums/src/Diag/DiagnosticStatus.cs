@@ -1,0 +1,12 @@
+namespace ZalneBex.Enums.Diag
+{
+	/// <summary>
+	/// Ordered by rising severity.
+	/// </summary>
+	public enum DiagnosticStatus
+	{
+		Ok,
+		Warning,
+		Error
+	}
+}

@@ -1,0 +1,17 @@
+namespace ZalneBex.Enums.Fabjob
+{
+	/// <summary>
+	/// Values are spaced by 10, which leaves room between the statuses.
+	/// </summary>
+	public enum FabjobStatusValue
+	{
+		Evaluation = 10,
+		Aborted = 20,
+		Purchasing = 30,
+		ToProduce = 40,
+		Production = 50,
+		Finished = 60,
+		Archived = 70,
+		NotPlmFeedback = 100
+	}
+}

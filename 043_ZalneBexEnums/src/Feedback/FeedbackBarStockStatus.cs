@@ -1,0 +1,21 @@
+using ValvoNia.Base.Attributes;
+
+namespace ZalneBex.Enums.Feedback
+{
+	/// <summary>
+	/// ToBeChecked is fixed at 99, apart from the sequential processing states.
+	/// </summary>
+	public enum FeedbackBarStockStatus
+	{
+		[TradKeyWordAttribute("Non traite")]
+		NotProcessed,
+		[TradKeyWordAttribute("Fait")]
+		Done,
+		[TradKeyWordAttribute("Enerreur")]
+		Error,
+		[TradKeyWordAttribute("Supprime")]
+		Deleted,
+		[TradKeyWordAttribute("A valider")]
+		ToBeChecked = 99
+	}
+}

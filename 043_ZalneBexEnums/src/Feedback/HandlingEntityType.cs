@@ -1,0 +1,11 @@
+namespace ZalneBex.Enums.Feedback
+{
+	/// <summary>
+	/// Bundle is 0 and is the default.
+	/// </summary>
+	public enum HandlingEntityType
+	{
+		Bundle,
+		Bar
+	}
+}

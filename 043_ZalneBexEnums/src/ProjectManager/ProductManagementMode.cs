@@ -1,0 +1,17 @@
+using ValvoNia.Base.Attributes;
+
+namespace ZalneBex.Enums.ProjectManager
+{
+	/// <summary>
+	/// Unity is 0 and means counting by units.
+	/// </summary>
+	public enum ProductManagementMode
+	{
+		[TradKeyWordAttribute("Unitaire")]
+		Unity,
+		[TradKeyWordAttribute("Longueur")]
+		Length,
+		[TradKeyWordAttribute("Largeur")]
+		Width
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace ZalneBex.Enums.ProjectManager
+{
+	/// <summary>
+	/// Bit flags that combine, e.g. Creation|Evaluation = 3. None is 0 and matches nothing.
+	/// </summary>
+	[Flags]
+	public enum ProjectStatusFilter
+	{
+		None = 0,
+		Creation = 1,
+		Evaluation = 2,
+		Aborted = 4,
+		Purchase = 8,
+		ToProduce = 16,
+		Production = 32,
+		Finished = 64,
+		Archived = 128
+	}
+}

@@ -1,0 +1,20 @@
+using System.ComponentModel;
+using ValvoNia.Base.Attributes;
+
+namespace ZalneBex.Enums.Stock
+{
+	/// <summary>
+	/// None is -1, so 0 stays a real filter for Project.
+	/// </summary>
+	public enum BookingFilter
+	{
+		[Description("Aucun")]
+		None = -1,
+		[Description("Affaire")]
+		Project = 0,
+		[Description("Contrat")]
+		Contract = 1,
+		[Description("Article de stock")]
+		StockArticle = 2
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace ZalneBex.Enums.Stock
+{
+	/// <summary>
+	/// All is 7, which is Trackings|Documents|Country.
+	/// </summary>
+	[Flags]
+	public enum CertificateExpandMode
+	{
+		None = 0,
+		Trackings = 1,
+		Documents = 2,
+		Country = 4,
+		All = 7
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace ZalneBex.Enums.Stock
+{
+	/// <summary>
+	/// Documents is 16 and skips 8. All is 31, and AllExceptDocuments is 7.
+	/// </summary>
+	[Flags]
+	public enum DeliveryExpandMode
+	{
+		None = 0,
+		Order = 1,
+		Employee = 2,
+		Details = 4,
+		Documents = 0x10,
+		All = 0x1F,
+		AllExceptDocuments = 7
+	}
+}

@@ -1,0 +1,13 @@
+namespace ZalneBex.Enums.Stock
+{
+	/// <summary>
+	/// NoChanges is 0.
+	/// </summary>
+	public enum OrderDetailProductionChange
+	{
+		NoChanges,
+		Reduced,
+		Deleted,
+		Increased
+	}
+}

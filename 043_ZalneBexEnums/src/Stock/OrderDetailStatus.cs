@@ -1,0 +1,15 @@
+using ValvoNia.Base.Attributes;
+
+namespace ZalneBex.Enums.Stock
+{
+	/// <summary>
+	/// InProgress is 0.
+	/// </summary>
+	public enum OrderDetailStatus
+	{
+		[TradKeyWordAttribute("En cours")]
+		InProgress,
+		[TradKeyWordAttribute("Solde_")]
+		Cleared
+	}
+}

@@ -1,0 +1,11 @@
+namespace ZalneBex.Enums.Stock
+{
+	/// <summary>
+	/// NoChanges is 0.
+	/// </summary>
+	public enum OrderProductionChange
+	{
+		NoChanges,
+		Changed
+	}
+}

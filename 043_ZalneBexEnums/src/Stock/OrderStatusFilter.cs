@@ -1,0 +1,19 @@
+using ValvoNia.Base.Attributes;
+
+namespace ZalneBex.Enums.Stock
+{
+	/// <summary>
+	/// The values are powers of two, unlike OrderStatusValue, so they can be combined.
+	/// </summary>
+	public enum OrderStatusFilter
+	{
+		[TradKeyWordAttribute("Aucun")]
+		None,
+		[TradKeyWordAttribute("En cours")]
+		Pending = 1,
+		[TradKeyWordAttribute("Valide_")]
+		Validated = 2,
+		[TradKeyWordAttribute("Solde_")]
+		Cleared = 4
+	}
+}

@@ -1,0 +1,17 @@
+using ValvoNia.Base.Attributes;
+
+namespace ZalneBex.Enums.Stock
+{
+	/// <summary>
+	/// These order statuses are sequential from 0.
+	/// </summary>
+	public enum OrderStatusValue
+	{
+		[TradKeyWordAttribute("En cours")]
+		Pending,
+		[TradKeyWordAttribute("Valide_")]
+		Validated,
+		[TradKeyWordAttribute("Solde_")]
+		Cleared
+	}
+}

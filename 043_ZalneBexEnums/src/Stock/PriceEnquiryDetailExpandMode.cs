@@ -1,0 +1,19 @@
+using System;
+
+namespace ZalneBex.Enums.Stock
+{
+	/// <summary>
+	/// There is no All member, so combinations are built by hand.
+	/// </summary>
+	[Flags]
+	public enum PriceEnquiryDetailExpandMode
+	{
+		None = 0,
+		StockArticle = 1,
+		PurchaseRequestDetail = 2,
+		IsPudLinkedNst = 4,
+		Responses = 8,
+		HasResponses = 0x10,
+		PriceEnquiry = 0x20
+	}
+}

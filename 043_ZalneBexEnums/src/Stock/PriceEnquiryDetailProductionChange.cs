@@ -1,0 +1,12 @@
+namespace ZalneBex.Enums.Stock
+{
+	/// <summary>
+	/// NoChanges is 0.
+	/// </summary>
+	public enum PriceEnquiryDetailProductionChange
+	{
+		NoChanges,
+		Changed,
+		Deleted
+	}
+}

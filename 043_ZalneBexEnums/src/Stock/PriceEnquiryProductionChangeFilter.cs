@@ -1,0 +1,12 @@
+namespace ZalneBex.Enums.Stock
+{
+	/// <summary>
+	/// None applies no filter.
+	/// </summary>
+	public enum PriceEnquiryProductionChangeFilter
+	{
+		None,
+		OnlyNoChanges,
+		OnlyChanged
+	}
+}

@@ -1,0 +1,20 @@
+using ValvoNia.Base.Attributes;
+
+namespace ZalneBex.Enums.Stock
+{
+	/// <summary>
+	/// None is 0 and turns auto-selection off. The other values pick the cheapest supplier at three
+	/// scopes: the whole enquiry, every detail, or some details.
+	/// </summary>
+	public enum PriceResponsesAutoSelectMode
+	{
+		[TradKeyWordAttribute("Aucune")]
+		None,
+		[TradKeyWordAttribute("DmdPrixSelectAuto Fournisseur Pour Demande")]
+		CheapestSupplierForAllEnquiry = 1,
+		[TradKeyWordAttribute("DmdPrixSelectAuto Fournisseur Par Tous Detail")]
+		CheapestSupplierByEnquiryDetail = 2,
+		[TradKeyWordAttribute("DmdPrixSelectAuto Fournisseur Par Certain Detail")]
+		CheapestSupplierBySomeEnquiryDetail = 3
+	}
+}

@@ -1,0 +1,40 @@
+using System;
+
+namespace ZalneBex.Enums.Stock
+{
+    /// <summary>
+    /// Item errors use the low byte; bits 28 to 31 flag whole-check conditions.
+    /// </summary>
+    [Flags]
+    public enum ValidationError
+    {
+        None = 0,
+
+        WrongProfile = 0b0000_0000_0000_0001,
+
+        WrongMaterial = 0b0000_0000_0000_0010,
+
+        TooShort = 0b0000_0000_0000_0100,
+
+        TooLong = 0b0000_0000_0000_1000,
+
+        HeatExhausted = 0b0000_0000_0001_0000,
+
+        Exhausted = 0b0000_0000_0010_0000,
+
+        TooLittle = 0b0000_0000_0100_0000,
+
+        OtherError = 0b0000_0000_1000_0000,
+
+        NoStockInterface = 0b0001_0000_0000_0000_0000_0000_0000_0000,
+
+        InconsistentInput = 0b0010_0000_0000_0000_0000_0000_0000_0000,
+
+        NothingToCheck = 0b0100_0000_0000_0000_0000_0000_0000_0000,
+
+        /// <summary>
+        /// Bit 31 is the int sign bit, so unchecked is needed and NotFound is negative.
+        /// </summary>
+        NotFound = unchecked((int)0b1000_0000_0000_0000_0000_0000_0000_0000),
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace ZalneBex.Enums.WorkshopDisplay
+{
+    /// <summary>
+    /// All equals Company | FolderFiles, 1 | 2 = 3.
+    /// </summary>
+    [Flags]
+    public enum WorkshopDisplayExpandMode
+    {
+        None = 0,
+
+        Company = 1,
+
+        FolderFiles = 2,
+
+        All = 3,
+    }
+}

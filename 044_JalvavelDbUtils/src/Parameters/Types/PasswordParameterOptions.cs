@@ -1,0 +1,13 @@
+namespace Jalvavel.DbUtils.Parameters.Types;
+
+/// <summary>
+/// The int.MaxValue default sets no length limit.
+/// </summary>
+public class PasswordParameterOptions: IParameterOptions
+{
+    #region Public Properties
+
+    public int MaxLength { get; set; } = 2147483647;
+
+    #endregion
+}

@@ -1,0 +1,11 @@
+namespace Jalvavel.SolrozoCam.Wrapper.Model
+{
+    /// <summary>
+    /// Can be constructed outside the assembly because its constructor is public.
+    /// </summary>
+    public class SolrozoCamPart : SolrozoCamBaseModel
+    {
+        public SolrozoCamPart(long id, string defaultValue) : base(id, defaultValue)
+        { }
+    }
+}

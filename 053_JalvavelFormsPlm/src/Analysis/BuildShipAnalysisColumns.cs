@@ -1,0 +1,10 @@
+using ElnoRa;
+using NormeLin;
+using NormeLin.Plm.Ship.Shipment;
+
+namespace Jalvavel.Forms.Plm.Analysis
+{
+    internal partial class BuildShipAnalysisColumns
+    {
+    }
+}

@@ -1,0 +1,431 @@
+namespace Jalvavel.Forms.Plm.Analysis
+{
+	using System;
+	using System.ComponentModel;
+	using System.Drawing;
+	using System.Windows.Forms;
+
+	public class FormEditOperation : FormBaseDialog
+	{
+		private IContainer components = null;
+
+		internal DevComponents.DotNetBar.ButtonItem btnOk;
+
+		internal DevComponents.DotNetBar.ButtonItem btnCancel;
+
+		internal DevComponents.DotNetBar.Controls.WarningBox wbMessage;
+
+		internal DevComponents.DotNetBar.LabelX lblProject;
+
+		internal ElnoRa.Data.DBSearchTextBox dbstbProject;
+
+		internal DevComponents.DotNetBar.LabelX lblOperation;
+
+		internal BindingSource bsOperation;
+
+		internal ElnoRa.Data.DBSearchTextBox dbstbOperation;
+
+		internal ValvoNia.UI.SpDateTimeInput dtiDate1;
+
+		internal ValvoNia.UI.SpDateTimeInput dtiDate;
+
+		internal DevComponents.DotNetBar.LabelX lblEnd;
+
+		internal DevComponents.DotNetBar.LabelX lblStart;
+
+		internal DevComponents.DotNetBar.LabelX lblWs;
+
+		internal ElnoRa.Data.DBSearchTextBox dbstbWs;
+
+		internal DevComponents.DotNetBar.LabelX lblJob;
+
+		internal DevComponents.DotNetBar.LabelX lblPhase;
+
+		internal ElnoRa.Data.DBSearchTextBox dbstbJob;
+
+		internal ElnoRa.Data.DBSearchTextBox dbstbPhase;
+
+		internal DevComponents.DotNetBar.LabelX labelX1;
+
+		internal ElnoRa.Data.DBSearchTextBox dbstbDrawing;
+
+		public FormEditOperation()
+		{
+			InitializeComponent();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			components = new Container();
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(FormEditOperation));
+			btnCancel = new DevComponents.DotNetBar.ButtonItem();
+			btnOk = new DevComponents.DotNetBar.ButtonItem();
+			wbMessage = new DevComponents.DotNetBar.Controls.WarningBox();
+			lblProject = new DevComponents.DotNetBar.LabelX();
+			dbstbProject = new ElnoRa.Data.DBSearchTextBox();
+			bsOperation = new BindingSource(components);
+			lblOperation = new DevComponents.DotNetBar.LabelX();
+			dbstbOperation = new ElnoRa.Data.DBSearchTextBox();
+			dtiDate1 = new ValvoNia.UI.SpDateTimeInput();
+			dtiDate = new ValvoNia.UI.SpDateTimeInput();
+			lblEnd = new DevComponents.DotNetBar.LabelX();
+			lblStart = new DevComponents.DotNetBar.LabelX();
+			dbstbWs = new ElnoRa.Data.DBSearchTextBox();
+			lblWs = new DevComponents.DotNetBar.LabelX();
+			dbstbPhase = new ElnoRa.Data.DBSearchTextBox();
+			lblPhase = new DevComponents.DotNetBar.LabelX();
+			dbstbJob = new ElnoRa.Data.DBSearchTextBox();
+			lblJob = new DevComponents.DotNetBar.LabelX();
+			labelX1 = new DevComponents.DotNetBar.LabelX();
+			dbstbDrawing = new ElnoRa.Data.DBSearchTextBox();
+			((ISupportInitialize)stateBar).BeginInit();
+			pnlPrincipal.SuspendLayout();
+			((ISupportInitialize)bsOperation).BeginInit();
+			((ISupportInitialize)dtiDate1).BeginInit();
+			((ISupportInitialize)dtiDate).BeginInit();
+			SuspendLayout();
+			stateBar.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { btnOk, btnCancel });
+			stateBar.Location = new System.Drawing.Point(0, 347);
+			stateBar.Size = new System.Drawing.Size(409, 42);
+			pnlPrincipal.Controls.Add(labelX1);
+			pnlPrincipal.Controls.Add(dbstbDrawing);
+			pnlPrincipal.Controls.Add(dtiDate1);
+			pnlPrincipal.Controls.Add(dtiDate);
+			pnlPrincipal.Controls.Add(lblEnd);
+			pnlPrincipal.Controls.Add(lblStart);
+			pnlPrincipal.Controls.Add(lblJob);
+			pnlPrincipal.Controls.Add(lblPhase);
+			pnlPrincipal.Controls.Add(lblWs);
+			pnlPrincipal.Controls.Add(lblProject);
+			pnlPrincipal.Controls.Add(dbstbOperation);
+			pnlPrincipal.Controls.Add(dbstbJob);
+			pnlPrincipal.Controls.Add(dbstbPhase);
+			pnlPrincipal.Controls.Add(dbstbWs);
+			pnlPrincipal.Controls.Add(dbstbProject);
+			pnlPrincipal.Controls.Add(lblOperation);
+			pnlPrincipal.Controls.Add(wbMessage);
+			pnlPrincipal.Size = new System.Drawing.Size(409, 347);
+			pnlPrincipal.Style.Alignment = System.Drawing.StringAlignment.Center;
+			pnlPrincipal.Style.BackColor1.ColorSchemePart = (DevComponents.DotNetBar.eColorSchemePart)51;
+			pnlPrincipal.Style.Border = (DevComponents.DotNetBar.eBorderType)1;
+			pnlPrincipal.Style.BorderColor.ColorSchemePart = (DevComponents.DotNetBar.eColorSchemePart)53;
+			pnlPrincipal.Style.BorderSide = (DevComponents.DotNetBar.eBorderSide)7;
+			pnlPrincipal.Style.ForeColor.ColorSchemePart = (DevComponents.DotNetBar.eColorSchemePart)54;
+			pnlPrincipal.Style.GradientAngle = 90;
+			pnlPrincipal.TabIndex = 0;
+			btnCancel.ButtonStyle = (DevComponents.DotNetBar.eButtonStyle)2;
+			btnCancel.Icon = (Icon)resources.GetObject("btnCancel.Icon");
+			btnCancel.ItemAlignment = (DevComponents.DotNetBar.eItemAlignment)1;
+			btnCancel.Name = "btnCancel";
+			btnCancel.Text = "Cancel";
+			btnOk.ButtonStyle = (DevComponents.DotNetBar.eButtonStyle)2;
+			btnOk.Icon = (Icon)resources.GetObject("btnOk.Icon");
+			btnOk.ItemAlignment = (DevComponents.DotNetBar.eItemAlignment)1;
+			btnOk.Name = "btnOk";
+			btnOk.Text = "Ok";
+            wbMessage.BackColor = System.Drawing.Color.White;
+            wbMessage.CloseButtonTooltip = "";
+            wbMessage.CloseButtonVisible = false;
+			wbMessage.Dock = System.Windows.Forms.DockStyle.Top;
+			wbMessage.ForeColor = System.Drawing.Color.Black;
+			wbMessage.Location = new System.Drawing.Point(0, 0);
+			wbMessage.Margin = new System.Windows.Forms.Padding(4);
+			wbMessage.Name = "wbMessage";
+			wbMessage.OptionsButtonVisible = false;
+			wbMessage.Size = new System.Drawing.Size(409, 76);
+			wbMessage.TabIndex = 0;
+			lblProject.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			lblProject.Location = new System.Drawing.Point(26, 121);
+			lblProject.Name = "lblProject";
+			lblProject.Size = new System.Drawing.Size(116, 23);
+			lblProject.TabIndex = 3;
+			lblProject.Text = "Project";
+			dbstbProject.AffichageIcone = true;
+			dbstbProject.AllowDBNull = true;
+			dbstbProject.AllowManualBackColor = false;
+			dbstbProject.AutoCreation = false;
+			dbstbProject.bConfirmeCreation = true;
+			dbstbProject.Champ = "CODE_PLAN";
+			dbstbProject.ChampCle = "ID_PROJECT";
+			dbstbProject.ChampDefaultSort = null;
+			dbstbProject.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", bsOperation, "ID_PROJECT", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			dbstbProject.ForbiddenChar = null;
+			dbstbProject.GetValRequete = false;
+			dbstbProject.HasEmptyRow = false;
+			dbstbProject.Location = new System.Drawing.Point(148, 122);
+			dbstbProject.MandatoryField = false;
+			dbstbProject.Margin = new System.Windows.Forms.Padding(0);
+			dbstbProject.MaxLength = 32767;
+			dbstbProject.ModeRequete = false;
+			dbstbProject.Name = "dbstbProject";
+			dbstbProject.ReadOnly = false;
+			dbstbProject.Requete = null;
+			dbstbProject.SelectionLength = 0;
+			dbstbProject.SelectionStart = 0;
+			dbstbProject.SelectProfileAuto = false;
+			dbstbProject.Size = new System.Drawing.Size(194, 20);
+			dbstbProject.TabIndex = 4;
+			dbstbProject.Table = "PLAN";
+			dbstbProject.Titre = "Project";
+			bsOperation.AllowNew = false;
+			bsOperation.DataSource = typeof(NormeLin.Base.Operation.Operation_Row);
+			lblOperation.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			lblOperation.Location = new System.Drawing.Point(26, 91);
+			lblOperation.Name = "lblOperation";
+			lblOperation.Size = new System.Drawing.Size(75, 23);
+			lblOperation.TabIndex = 1;
+			lblOperation.Text = "Operation";
+			dbstbOperation.AffichageIcone = true;
+			dbstbOperation.AllowDBNull = true;
+			dbstbOperation.AllowManualBackColor = false;
+			dbstbOperation.AutoCreation = false;
+			dbstbOperation.bConfirmeCreation = true;
+			dbstbOperation.Champ = "LABEL";
+			dbstbOperation.ChampCle = "ID_OPERATION";
+			dbstbOperation.ChampDefaultSort = "LABEL";
+			dbstbOperation.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", bsOperation, "ID_OPERATION", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			dbstbOperation.ForbiddenChar = null;
+			dbstbOperation.GetValRequete = false;
+			dbstbOperation.HasEmptyRow = false;
+			dbstbOperation.Location = new System.Drawing.Point(148, 92);
+			dbstbOperation.MandatoryField = false;
+			dbstbOperation.Margin = new System.Windows.Forms.Padding(0);
+			dbstbOperation.MaxLength = 32767;
+			dbstbOperation.ModeRequete = false;
+			dbstbOperation.Name = "dbstbOperation";
+			dbstbOperation.ReadOnly = false;
+			dbstbOperation.Requete = null;
+			dbstbOperation.SelectionLength = 0;
+			dbstbOperation.SelectionStart = 0;
+			dbstbOperation.SelectProfileAuto = false;
+			dbstbOperation.Size = new System.Drawing.Size(194, 20);
+			dbstbOperation.TabIndex = 2;
+			dbstbOperation.Table = "OPERATION";
+			dbstbOperation.Titre = "Operation";
+			dtiDate1.MonthCalendar.CommandsBackgroundStyle.BackColorGradientAngle = 90;
+			dtiDate1.MonthCalendar.CommandsBackgroundStyle.BackColorSchemePart = (DevComponents.DotNetBar.eColorSchemePart)0;
+			dtiDate1.MonthCalendar.CommandsBackgroundStyle.BackColor2SchemePart = (DevComponents.DotNetBar.eColorSchemePart)1;
+			dtiDate1.MonthCalendar.CommandsBackgroundStyle.BorderTop = (DevComponents.DotNetBar.eStyleBorderType)1;
+			dtiDate1.MonthCalendar.CommandsBackgroundStyle.BorderTopColorSchemePart = (DevComponents.DotNetBar.eColorSchemePart)8;
+			dtiDate1.MonthCalendar.CommandsBackgroundStyle.BorderTopWidth = 1;
+			dtiDate1.MonthCalendar.CommandsBackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			dtiDate1.MonthCalendar.NavigationBackgroundStyle.BackColorGradientAngle = 90;
+			dtiDate1.MonthCalendar.NavigationBackgroundStyle.BackColorSchemePart = (DevComponents.DotNetBar.eColorSchemePart)51;
+			dtiDate1.MonthCalendar.NavigationBackgroundStyle.BackColor2SchemePart = (DevComponents.DotNetBar.eColorSchemePart)52;
+			dtiDate1.MonthCalendar.NavigationBackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			dtiDate1.MonthCalendar.CalendarDimensions = new System.Drawing.Size(1, 1);
+			dtiDate1.MonthCalendar.ClearButtonVisible = true;
+			dtiDate1.MonthCalendar.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			dtiDate1.MonthCalendar.DisplayMonth = new System.DateTime(2018, 5, 1, 0, 0, 0, 0);
+			dtiDate1.MonthCalendar.FirstDayOfWeek = System.DayOfWeek.Monday;
+			dtiDate1.MonthCalendar.TodayButtonVisible = true;
+			((DevComponents.Editors.VisualControlBase)dtiDate1).BackgroundStyle.Class = "DateTimeInputBackground";
+			((DevComponents.Editors.VisualControlBase)dtiDate1).BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			dtiDate1.ButtonDropDown.Shortcut = (DevComponents.DotNetBar.eShortcut)262184;
+			dtiDate1.ButtonDropDown.Visible = true;
+			dtiDate1.CustomFormat = "yyyy-MM-dd HH:mm:ss";
+			dtiDate1.Format = (DevComponents.Editors.eDateTimePickerFormat)0;
+			dtiDate1.IsPopupCalendarOpen = false;
+			dtiDate1.Location = new System.Drawing.Point(148, 300);
+			dtiDate1.Name = "dtiDate1";
+			dtiDate1.Size = new System.Drawing.Size(194, 20);
+			((DevComponents.DotNetBar.PopupItemControl)dtiDate1).Style = (DevComponents.DotNetBar.eDotNetBarStyle)9;
+			dtiDate1.TabIndex = 14;
+			dtiDate1.Value = new System.DateTime(2018, 5, 9, 16, 20, 56, 232);
+			dtiDate.MonthCalendar.CommandsBackgroundStyle.BackColorGradientAngle = 90;
+			dtiDate.MonthCalendar.CommandsBackgroundStyle.BackColorSchemePart = (DevComponents.DotNetBar.eColorSchemePart)0;
+			dtiDate.MonthCalendar.CommandsBackgroundStyle.BackColor2SchemePart = (DevComponents.DotNetBar.eColorSchemePart)1;
+			dtiDate.MonthCalendar.CommandsBackgroundStyle.BorderTop = (DevComponents.DotNetBar.eStyleBorderType)1;
+			dtiDate.MonthCalendar.CommandsBackgroundStyle.BorderTopColorSchemePart = (DevComponents.DotNetBar.eColorSchemePart)8;
+			dtiDate.MonthCalendar.CommandsBackgroundStyle.BorderTopWidth = 1;
+			dtiDate.MonthCalendar.CommandsBackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			dtiDate.MonthCalendar.NavigationBackgroundStyle.BackColorGradientAngle = 90;
+			dtiDate.MonthCalendar.NavigationBackgroundStyle.BackColorSchemePart = (DevComponents.DotNetBar.eColorSchemePart)51;
+			dtiDate.MonthCalendar.NavigationBackgroundStyle.BackColor2SchemePart = (DevComponents.DotNetBar.eColorSchemePart)52;
+			dtiDate.MonthCalendar.NavigationBackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			dtiDate.MonthCalendar.CalendarDimensions = new System.Drawing.Size(1, 1);
+			dtiDate.MonthCalendar.ClearButtonVisible = true;
+			dtiDate.MonthCalendar.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			dtiDate.MonthCalendar.DisplayMonth = new System.DateTime(2018, 5, 1, 0, 0, 0, 0);
+			dtiDate.MonthCalendar.FirstDayOfWeek = System.DayOfWeek.Monday;
+			dtiDate.MonthCalendar.TodayButtonVisible = true;
+			((DevComponents.Editors.VisualControlBase)dtiDate).BackgroundStyle.Class = "DateTimeInputBackground";
+			((DevComponents.Editors.VisualControlBase)dtiDate).BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			dtiDate.ButtonDropDown.Shortcut = (DevComponents.DotNetBar.eShortcut)262184;
+			dtiDate.ButtonDropDown.Visible = true;
+			dtiDate.CustomFormat = "yyyy-MM-dd HH:mm:ss";
+			dtiDate.Format = (DevComponents.Editors.eDateTimePickerFormat)0;
+			dtiDate.IsPopupCalendarOpen = false;
+			dtiDate.Location = new System.Drawing.Point(148, 270);
+			dtiDate.Name = "dtiDate";
+			dtiDate.Size = new System.Drawing.Size(194, 20);
+			((DevComponents.DotNetBar.PopupItemControl)dtiDate).Style = (DevComponents.DotNetBar.eDotNetBarStyle)9;
+			dtiDate.TabIndex = 12;
+			dtiDate.Value = new System.DateTime(2018, 5, 9, 16, 20, 56, 232);
+			lblEnd.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			lblEnd.Location = new System.Drawing.Point(26, 299);
+			lblEnd.Name = "lblEnd";
+			lblEnd.Size = new System.Drawing.Size(116, 23);
+			lblEnd.TabIndex = 13;
+			lblEnd.Text = "End";
+			lblStart.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			lblStart.Location = new System.Drawing.Point(26, 269);
+			lblStart.Name = "lblStart";
+			lblStart.Size = new System.Drawing.Size(116, 23);
+			lblStart.TabIndex = 11;
+			lblStart.Text = "Start";
+			dbstbWs.AffichageIcone = true;
+			dbstbWs.AllowDBNull = true;
+			dbstbWs.AllowManualBackColor = false;
+			dbstbWs.AutoCreation = false;
+			dbstbWs.bConfirmeCreation = true;
+			dbstbWs.Champ = "LABEL";
+			dbstbWs.ChampCle = "ID_WS";
+			dbstbWs.ChampDefaultSort = null;
+			dbstbWs.ForbiddenChar = null;
+			dbstbWs.GetValRequete = false;
+			dbstbWs.HasEmptyRow = false;
+			dbstbWs.Location = new System.Drawing.Point(148, 240);
+			dbstbWs.MandatoryField = false;
+			dbstbWs.Margin = new System.Windows.Forms.Padding(0);
+			dbstbWs.MaxLength = 32767;
+			dbstbWs.ModeRequete = false;
+			dbstbWs.Name = "dbstbWs";
+			dbstbWs.ReadOnly = false;
+			dbstbWs.Requete = null;
+			dbstbWs.SelectionLength = 0;
+			dbstbWs.SelectionStart = 0;
+			dbstbWs.SelectProfileAuto = false;
+			dbstbWs.Size = new System.Drawing.Size(194, 20);
+			dbstbWs.TabIndex = 10;
+			dbstbWs.Table = "WS";
+			dbstbWs.Titre = "Workshop";
+			lblWs.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			lblWs.Location = new System.Drawing.Point(26, 239);
+			lblWs.Name = "lblWs";
+			lblWs.Size = new System.Drawing.Size(116, 23);
+			lblWs.TabIndex = 9;
+			lblWs.Text = "Workshop";
+			dbstbPhase.AffichageIcone = true;
+			dbstbPhase.AllowDBNull = true;
+			dbstbPhase.AllowManualBackColor = false;
+			dbstbPhase.AutoCreation = false;
+			dbstbPhase.bConfirmeCreation = true;
+			dbstbPhase.Champ = "LABEL";
+			dbstbPhase.ChampCle = "ID_PHASE";
+			dbstbPhase.ChampDefaultSort = null;
+			dbstbPhase.ForbiddenChar = null;
+			dbstbPhase.GetValRequete = false;
+			dbstbPhase.HasEmptyRow = false;
+			dbstbPhase.Location = new System.Drawing.Point(148, 180);
+			dbstbPhase.MandatoryField = false;
+			dbstbPhase.Margin = new System.Windows.Forms.Padding(0);
+			dbstbPhase.MaxLength = 32767;
+			dbstbPhase.ModeRequete = false;
+			dbstbPhase.Name = "dbstbPhase";
+			dbstbPhase.ReadOnly = false;
+			dbstbPhase.Requete = null;
+			dbstbPhase.SelectionLength = 0;
+			dbstbPhase.SelectionStart = 0;
+			dbstbPhase.SelectProfileAuto = false;
+			dbstbPhase.Size = new System.Drawing.Size(194, 20);
+			dbstbPhase.TabIndex = 6;
+			dbstbPhase.Table = "PHASE";
+			dbstbPhase.Titre = "Phase";
+			lblPhase.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			lblPhase.Location = new System.Drawing.Point(26, 179);
+			lblPhase.Name = "lblPhase";
+			lblPhase.Size = new System.Drawing.Size(116, 23);
+			lblPhase.TabIndex = 5;
+			lblPhase.Text = "Phase";
+			dbstbJob.AffichageIcone = true;
+			dbstbJob.AllowDBNull = true;
+			dbstbJob.AllowManualBackColor = false;
+			dbstbJob.AutoCreation = false;
+			dbstbJob.bConfirmeCreation = true;
+			dbstbJob.Champ = "LABEL";
+			dbstbJob.ChampCle = "ID_JOB";
+			dbstbJob.ChampDefaultSort = null;
+			dbstbJob.ForbiddenChar = null;
+			dbstbJob.GetValRequete = false;
+			dbstbJob.HasEmptyRow = false;
+			dbstbJob.Location = new System.Drawing.Point(148, 210);
+			dbstbJob.MandatoryField = false;
+			dbstbJob.Margin = new System.Windows.Forms.Padding(0);
+			dbstbJob.MaxLength = 32767;
+			dbstbJob.ModeRequete = false;
+			dbstbJob.Name = "dbstbJob";
+			dbstbJob.ReadOnly = false;
+			dbstbJob.Requete = null;
+			dbstbJob.SelectionLength = 0;
+			dbstbJob.SelectionStart = 0;
+			dbstbJob.SelectProfileAuto = false;
+			dbstbJob.Size = new System.Drawing.Size(194, 20);
+			dbstbJob.TabIndex = 8;
+			dbstbJob.Table = "JOB";
+			dbstbJob.Titre = "Job";
+			lblJob.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			lblJob.Location = new System.Drawing.Point(26, 209);
+			lblJob.Name = "lblJob";
+			lblJob.Size = new System.Drawing.Size(116, 23);
+			lblJob.TabIndex = 7;
+			lblJob.Text = "Job";
+			labelX1.BackgroundStyle.CornerType = (DevComponents.DotNetBar.eCornerType)1;
+			labelX1.Location = new System.Drawing.Point(26, 150);
+			labelX1.Name = "labelX1";
+			labelX1.Size = new System.Drawing.Size(116, 23);
+			labelX1.TabIndex = 15;
+			labelX1.Text = "3.2 Drawing or Fab";
+			dbstbDrawing.AffichageIcone = true;
+			dbstbDrawing.AllowDBNull = true;
+			dbstbDrawing.AllowManualBackColor = false;
+			dbstbDrawing.AutoCreation = false;
+			dbstbDrawing.bConfirmeCreation = true;
+			dbstbDrawing.Champ = "LABEL";
+			dbstbDrawing.ChampCle = "ID_DRAWING";
+			dbstbDrawing.ChampDefaultSort = null;
+			dbstbDrawing.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", bsOperation, "ID_PROJECT", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			dbstbDrawing.ForbiddenChar = null;
+			dbstbDrawing.GetValRequete = false;
+			dbstbDrawing.HasEmptyRow = false;
+			dbstbDrawing.Location = new System.Drawing.Point(148, 151);
+			dbstbDrawing.MandatoryField = false;
+			dbstbDrawing.Margin = new System.Windows.Forms.Padding(0);
+			dbstbDrawing.MaxLength = 32767;
+			dbstbDrawing.ModeRequete = false;
+			dbstbDrawing.Name = "dbstbDrawing";
+			dbstbDrawing.ReadOnly = false;
+			dbstbDrawing.Requete = null;
+			dbstbDrawing.SelectionLength = 0;
+			dbstbDrawing.SelectionStart = 0;
+			dbstbDrawing.SelectProfileAuto = false;
+			dbstbDrawing.Size = new System.Drawing.Size(194, 20);
+			dbstbDrawing.TabIndex = 16;
+			dbstbDrawing.Table = "DRAWING";
+			dbstbDrawing.Titre = "3.2 Drawing or Fab";
+			base.ClientSize = new System.Drawing.Size(409, 389);
+			DoubleBuffered = true;
+			Name = "FormEditOperation";
+			base.ShowInTaskbar = false;
+			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			base.TitleText = "Operation";
+			base.Controls.SetChildIndex(stateBar, 0);
+			base.Controls.SetChildIndex(pnlPrincipal, 0);
+			((ISupportInitialize)stateBar).EndInit();
+			pnlPrincipal.ResumeLayout(false);
+			((ISupportInitialize)bsOperation).EndInit();
+			((ISupportInitialize)dtiDate1).EndInit();
+			((ISupportInitialize)dtiDate).EndInit();
+			ResumeLayout(false);
+		}
+	}
+}

@@ -1,0 +1,307 @@
+using System;
+using System.Windows.Forms;
+using Jalvavel;
+using NormeLin;
+using NormeLin.Base;
+using NormeLin.Plm;
+using NormeLin.Plm.Analysis;
+using NormeLin.Plm.Ng;
+using NormeLin.Plm.Plan;
+using NormeLin.Plm.Plan.ProjectPlan;
+using NormeLin.Plm.Plan.ProjectPlan.WorkstationCharge;
+using NormeLin.Plm.V2;
+using NormeLin.Plm.Vso;
+using Jalvavel.Logic;
+using ValvoNia.Cad;
+using ValvoNia.Cn;
+using ElnoRa;
+using ElnoRa.Graphics;
+using ValvoNia.Single;
+using Jalvavel.Forms;
+using Jalvavel.Forms.Base;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm;
+using Jalvavel.Forms.Plm.Analysis;
+using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using ElnoRa.Data;
+using ElnoRa.Data.Alridex;
+using ElnoRa.Data.Alridex.Common;
+using ElnoRa.Data.Alridex.Plan.Schedule;
+using ElnoRa.Data.Alridex.ScheduleBase;
+using ZalneBex;
+using Jalvavel.Processes.Base;
+using Jalvavel.Processes.Plm;
+using Jalvavel.Hmi.Plm;
+using ValvoNia.Base.Enums;
+using Jalvavel.Solrozo.Base;
+using ValvoNia.UI;
+using ValvoNia.UI.Cad;
+using ValvoNia.Services.Cad;
+using Jalvavel.Edition;
+using ZalneBex.Enums;
+using Jalvavel.Pni.Model;
+using ZalneBex.Double;
+
+namespace Jalvavel.Forms.Plm.Analysis
+{
+    public sealed partial class FormProjectAnalysisManager : FormStandardManager<FormProjectAnalysis>
+    {
+        /// <summary>
+        /// Attaches every grid, binding source, tab, button and child control event this screen
+        /// reacts to. The base call comes first so the shared handlers are in place before the
+        /// screen-specific ones.
+        /// </summary>
+        protected override void HandleEvents()
+        {
+            base.HandleEvents();
+
+            // The filter grid goes through three stages: BeginLoadDataAuto clears cached state,
+            // LoadingDataAuto supplies the table, and LoadDataAutoCompleted runs after binding.
+            base.Form.dgvFilter.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridView_LoadingDataAuto);
+            base.Form.dgvFilter.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridView_LoadDataAutoCompleted);
+            base.Form.dgvFilter.BeginLoadDataAuto += DataGridView_BeginLoadDataAuto;
+            this.Form.dgvFilter.SelectionChanged += new DataGridViewSelectionChangedEventHandler(DataGridView_SelectionChanged);
+            this.Form.btnLevelFilter.MouseDown  += FormProjectAnalysisManager_MouseDown;
+            Form.btnGenerateTracabilityFolder.Click += BtnGenerateTracabilityFolder_Click;
+            this.Form.projectAnalysisFilterSelector.ValueChanged += FilterSelector_ValueChanged;
+            base.Form.projectBarAnalysisControl1.DgvBars.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewBars_LoadingDataAuto);
+            base.Form.projectBarAnalysisControl1.DgvBars.BeginLoadDataAuto += DataGridViewBars_BeginLoadDataAuto;
+            base.Form.projectBarAnalysisControl1.DgvBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewBars_LoadDataAutoCompleted);
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewFfcBars_LoadingDataAuto);
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.BeginLoadDataAuto += DataGridViewFfcBars_BeginLoadDataAuto;
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewFfcBars_LoadDataAutoCompleted);
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.CellDoubleClick += DataGridViewFfcBars_CellDoubleClick;
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.DataGridViewKeyPressEnter += DataGridViewFfcBars_DataGridViewKeyPressEnter;
+            base.Form.projectBarAnalysisControl1.DgvManBars.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridManBars_LoadingDataAuto);
+            base.Form.projectBarAnalysisControl1.DgvManBars.BeginLoadDataAuto += DataGridViewMans_BeginLoadDataAuto;
+            base.Form.projectBarAnalysisControl1.DgvManBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewMans_LoadDataAutoCompleted);
+            base.Form.projectBarAnalysisControl1.DgvManBars.CellDoubleClick += DataGridViewManBars_CellDoubleClick;
+            base.Form.projectBarAnalysisControl1.DgvManBars.DataGridViewKeyPressEnter += DataGridViewManBars_DataGridViewKeyPressEnter;
+            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.LoadCompleted += Tree_LoadCompleted;
+            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.AfterNodeSelect += NodeTree_AfterNodeSelect;
+            base.Form.stcInfos.SelectedTabChanged += StcInfos_SelectedTabChanged;
+
+            this.Form.dgvOperations.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewOperations_LoadingDataAuto);
+            this.Form.dgvOperations.BeginLoadDataAuto += DataGridViewOperations_BeginLoadDataAuto;
+            this.Form.dgvOperations.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewOperations_LoadDataAutoCompleted);
+
+            // Current item changes on the filter, bar, casting and part binding sources drive the
+            // dependent panes. Selection changes are therefore handled both here and through the
+            // grid SelectionChanged event.
+            this.Form.bsFilter.CurrentItemChanged += new EventHandler(BsFilter_CurrentItemChanged);
+            this.Form.projectBarAnalysisControl1.BsBars.CurrentItemChanged += bs_CurrentItemChanged;
+            this.Form.projectStockTrackingControl1.bsCasting.CurrentItemChanged += new EventHandler(bsCasting_CurrentItemChanged);
+            this.Form.bsParts.CurrentItemChanged += bs_CurrentItemChanged;
+            this.Form.btnRefresh.Click += BtnRefresh_Click;
+
+            this.Form.dgvAssemblies.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(this.DataGridViewAssembly_CellFormatting);
+            this.Form.dgvAssemblies.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(DataGridViewSubAssembly_BeginLoadDataAuto);
+            this.Form.dgvAssemblies.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewAssembly_LoadingDataAuto);
+            this.Form.dgvAssemblies.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewSubAssembly_LoadDataAutoCompleted);
+
+            this.Form.projectStockTrackingControl1.DgvCastings.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(DataGridViewCasting_CellFormatting);
+            this.Form.projectStockTrackingControl1.DgvItems.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(DataGridViewPart_BeginLoadDataAuto);
+            this.Form.projectStockTrackingControl1.DgvItems.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewItems_LoadingDataAuto);
+            this.Form.projectStockTrackingControl1.DgvItems.LoadDataAutoCompleted += DataGridViewPart_LoadDataAutoCompleted;
+
+            Form.btnRemainWsLoad.Click += BtnRemainWsLoad_Click;
+            Form.btnUnsentWsLoad.Click += BtnUnsentWsLoad_Click;
+            Form.btnClearPartFilter.Click += BtnClearPartFilter_Click;
+
+            this.Form.dgvParts.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewPart_LoadingDataAuto);
+            this.Form.dgvParts.BeginLoadDataAuto += DataGridViewParts_BeginLoadDataAuto;
+            this.Form.dgvParts.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewParts_LoadDataAutoCompleted);
+            this.Form.dgvParts.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(DataGridViewPart_CellFormatting);
+            this.Form.dgvParts.CellDoubleClick += DataGridViewPart_CellDoubleClick;
+            
+            this.Form.projectStockTrackingControl1.DgvCastings.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewCasting_LoadingDataAuto);
+            this.Form.projectStockTrackingControl1.DgvCastings.BeginLoadDataAuto += DataGridViewCasting_BeginLoadDataAuto;
+            this.Form.projectStockTrackingControl1.DgvCastings.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewCasting_LoadDataAutoCompleted);
+            this.Form.projectStockTrackingControl1.DgvCastings.CellContentClick += DataGridViewCasting_CellContentClick;
+
+            // afvr raises DataReqired when it needs data; ProjectMgrLoader_DataReqired answers it,
+            // and it is detached in UnhandleEvents like the control events.
+            this.afvr.DataReqired += ProjectMgrLoader_DataReqired;
+
+            Form.dbstbAssembly.PropertyChanged += Control_PropertyChanged;
+            Form.dbstbDrawing.PropertyChanged += Control_PropertyChanged;
+            Form.projectMgrStateFilterSelector.ValueChanged += StateFilterSelector_ValueChanged;
+            Form.formFeebbackProdGantt.AppointmentDoubleClick += new ElnoRa.Data.Alridex.Plan.Schedule.ItemEventHandler(Default_AppointmentDoubleClick);
+            Form.tbPartSearch.KeyPress += TbPartSearch_KeyPress;
+            Form.tbPartSearch.TextChanged += TbPartSearch_TextChanged;
+            Form.spTabStrip1.SelectedTabChanged += SpTabStrip1_SelectedTabChanged;
+            // Both SelectedTabChanging and SelectedTabChanged are handled, so work can happen
+            // before the tab switches as well as after it.
+            Form.spTabStrip1.SelectedTabChanging += SpTabStrip1_SelectedTabChanging;
+
+            Form.btnExpand.Click += BtnExpand_Click;
+            Form.btnCollapse.Click += BtnCollapse_Click;
+            this.Form.bilanAnalysisControl1.BilanProductionReloadRequired += BilanAnalysisControl1_BilanProductionReloadRequired;
+        }
+
+        /// <summary>
+        /// Detaches every handler that HandleEvents attached. Keep the two lists matched one for
+        /// one: a handler left attached here keeps the controller reachable from the form's
+        /// controls and fires after teardown, and calling HandleEvents again would attach it a
+        /// second time so it runs twice per event.
+        /// </summary>
+        protected override void UnhandleEvents()
+        {
+            base.UnhandleEvents();
+
+            // Removing with a fresh delegate instance still works, because delegates compare equal
+            // when their target and method match, so the new wrappers remove what was added.
+            base.Form.dgvFilter.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridView_LoadingDataAuto);
+            base.Form.dgvFilter.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridView_LoadDataAutoCompleted);
+            base.Form.dgvFilter.BeginLoadDataAuto -= DataGridView_BeginLoadDataAuto;
+            this.Form.dgvFilter.SelectionChanged -= new DataGridViewSelectionChangedEventHandler(DataGridView_SelectionChanged);
+            this.Form.btnLevelFilter.MouseDown  -= FormProjectAnalysisManager_MouseDown;
+            Form.btnGenerateTracabilityFolder.Click -= BtnGenerateTracabilityFolder_Click;
+            this.Form.projectAnalysisFilterSelector.ValueChanged -= FilterSelector_ValueChanged;
+            base.Form.projectBarAnalysisControl1.DgvBars.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewBars_LoadingDataAuto);
+            base.Form.projectBarAnalysisControl1.DgvBars.BeginLoadDataAuto -= DataGridViewBars_BeginLoadDataAuto;
+            base.Form.projectBarAnalysisControl1.DgvBars.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewBars_LoadDataAutoCompleted);
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewFfcBars_LoadingDataAuto);
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.BeginLoadDataAuto -= DataGridViewFfcBars_BeginLoadDataAuto;
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewFfcBars_LoadDataAutoCompleted);
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.CellDoubleClick -= DataGridViewFfcBars_CellDoubleClick;
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.DataGridViewKeyPressEnter -= DataGridViewFfcBars_DataGridViewKeyPressEnter;
+            base.Form.projectBarAnalysisControl1.DgvManBars.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridManBars_LoadingDataAuto);
+            base.Form.projectBarAnalysisControl1.DgvManBars.BeginLoadDataAuto -= DataGridViewMans_BeginLoadDataAuto;
+            base.Form.projectBarAnalysisControl1.DgvManBars.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewMans_LoadDataAutoCompleted);
+            base.Form.projectBarAnalysisControl1.DgvManBars.CellDoubleClick -= DataGridViewManBars_CellDoubleClick;
+            base.Form.projectBarAnalysisControl1.DgvManBars.DataGridViewKeyPressEnter -= DataGridViewManBars_DataGridViewKeyPressEnter;
+            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.LoadCompleted -= Tree_LoadCompleted;
+            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.AfterNodeSelect -= NodeTree_AfterNodeSelect;
+            base.Form.stcInfos.SelectedTabChanged -= StcInfos_SelectedTabChanged;
+
+            this.Form.dgvOperations.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewOperations_LoadingDataAuto);
+            this.Form.dgvOperations.BeginLoadDataAuto -= DataGridViewOperations_BeginLoadDataAuto;
+            this.Form.dgvOperations.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewOperations_LoadDataAutoCompleted);
+
+            this.Form.bsFilter.CurrentItemChanged -= new EventHandler(BsFilter_CurrentItemChanged);
+            // bs_CurrentItemChanged is shared by BsBars and bsParts, so both must be detached
+            // here; removing only one leaves the other still calling into this controller.
+            this.Form.projectBarAnalysisControl1.BsBars.CurrentItemChanged -= new EventHandler(bs_CurrentItemChanged);
+            this.Form.projectStockTrackingControl1.bsCasting.CurrentItemChanged -= new EventHandler(bsCasting_CurrentItemChanged);
+            this.Form.bsParts.CurrentItemChanged -= bs_CurrentItemChanged;
+            this.Form.btnRefresh.Click -= BtnRefresh_Click;
+
+            this.Form.dgvAssemblies.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(this.DataGridViewAssembly_CellFormatting);
+            this.Form.dgvAssemblies.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(DataGridViewSubAssembly_BeginLoadDataAuto);
+            this.Form.dgvAssemblies.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewAssembly_LoadingDataAuto);
+            this.Form.dgvAssemblies.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewSubAssembly_LoadDataAutoCompleted);
+
+            this.Form.projectStockTrackingControl1.DgvCastings.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(DataGridViewCasting_CellFormatting);
+            this.Form.projectStockTrackingControl1.DgvItems.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(DataGridViewPart_BeginLoadDataAuto);
+            this.Form.projectStockTrackingControl1.DgvItems.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewItems_LoadingDataAuto);
+            this.Form.projectStockTrackingControl1.DgvItems.LoadDataAutoCompleted -= DataGridViewPart_LoadDataAutoCompleted;
+
+            Form.btnRemainWsLoad.Click -= BtnRemainWsLoad_Click;
+            Form.btnUnsentWsLoad.Click -= BtnUnsentWsLoad_Click;
+            Form.btnClearPartFilter.Click -= BtnClearPartFilter_Click;
+
+            this.Form.dgvParts.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewPart_LoadingDataAuto);
+            this.Form.dgvParts.BeginLoadDataAuto -= DataGridViewParts_BeginLoadDataAuto;
+            this.Form.dgvParts.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewParts_LoadDataAutoCompleted);
+            this.Form.dgvParts.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(DataGridViewPart_CellFormatting);
+            this.Form.dgvParts.CellDoubleClick -= DataGridViewPart_CellDoubleClick;
+            
+            this.Form.projectStockTrackingControl1.DgvCastings.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewCasting_LoadingDataAuto);
+            this.Form.projectStockTrackingControl1.DgvCastings.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(DataGridViewCasting_BeginLoadDataAuto);
+            this.Form.projectStockTrackingControl1.DgvCastings.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewCasting_LoadDataAutoCompleted);
+            this.Form.projectStockTrackingControl1.DgvCastings.CellContentClick -= DataGridViewCasting_CellContentClick;
+
+            this.afvr.DataReqired -= ProjectMgrLoader_DataReqired;
+
+            // Control_PropertyChanged is shared by dbstbAssembly and dbstbDrawing and has to be
+            // removed from both.
+            Form.dbstbAssembly.PropertyChanged -= Control_PropertyChanged;
+            Form.dbstbDrawing.PropertyChanged -= Control_PropertyChanged;
+            Form.projectMgrStateFilterSelector.ValueChanged -= StateFilterSelector_ValueChanged;
+            Form.formFeebbackProdGantt.AppointmentDoubleClick -= new ElnoRa.Data.Alridex.Plan.Schedule.ItemEventHandler(Default_AppointmentDoubleClick);
+            Form.tbPartSearch.KeyPress -= TbPartSearch_KeyPress;
+            Form.tbPartSearch.TextChanged -= TbPartSearch_TextChanged;
+            Form.spTabStrip1.SelectedTabChanged -= SpTabStrip1_SelectedTabChanged;
+            Form.spTabStrip1.SelectedTabChanging -= SpTabStrip1_SelectedTabChanging;
+
+            Form.btnExpand.Click -= BtnExpand_Click;
+            Form.btnCollapse.Click -= BtnCollapse_Click;
+            this.Form.bilanAnalysisControl1.BilanProductionReloadRequired -= BilanAnalysisControl1_BilanProductionReloadRequired;
+        }
+
+        /// <summary>
+        /// Each time the form becomes visible it returns to the first info tab and then reports
+        /// loading as complete.
+        /// </summary>
+        protected override void FormVisible()
+        {
+            base.FormVisible();
+            // The tab selection goes through InvokeMethod rather than being called directly on the
+            // control.
+            this.InvokeMethod(() => { Form.stcInfos.SelectTabItem(0); });
+            // Reports 100 only after the tab has been selected, so the progress report marks the
+            // end of the visible setup.
+            this.ReportLoadingProgress(100);
+        }
+
+        /// <summary>
+        /// The base handler runs first. After that, any tracking form opened from this screen is
+        /// seeded with the current casting's name.
+        /// </summary>
+        protected override void OnOpenFormLoad(SpFormManager<SpForm> formManager, ManagedForm managedForm)
+        {
+            base.OnOpenFormLoad(formManager, managedForm);
+            // Uses an exact type comparison, so only a FormTrackingIdManager itself receives the
+            // casting name; a form derived from it gets nothing.
+            if (managedForm.GetType() == typeof(FormTrackingIdManager))
+            {
+                // When no casting row is current, afvp is null and the tracking form opens without
+                // a key instead of throwing.
+                if (afvp != null)
+                {
+                    // Passes the casting name through ToTrim and ToUpper before handing it over,
+                    // so padding or letter case in the grid value does not change the key the
+                    // tracking form receives.
+                    managedForm.SetCle0(afvp.CST_NAM.ToTrim().ToUpper());
+                }
+            }
+        }
+
+        /// <summary>
+        /// All selection handling lives in FilterSelectionChanged, so one grid event and any other
+        /// caller share the same logic.
+        /// </summary>
+        private void DataGridView_SelectionChanged(object sender, EventArgs e)
+        {
+            FilterSelectionChanged();
+        }
+
+        /// <summary>
+        /// Runs before the filter grid reloads. It clears the cached afuz and afuy and resets the
+        /// filter data first, so nothing reading them during or after the reload sees values from
+        /// the previous row set.
+        /// </summary>
+        private void DataGridView_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
+        {
+            afuz = null;
+            afuy = null;
+            ResetFilterData();
+        }
+
+        private void DataGridView_LoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
+        {
+            // GetFilterTable may return null. In that case no filter is applied and the grid is
+            // given a null data source rather than failing.
+            SOLVEVAN_Table table = GetFilterTable();
+            if (table != null)
+            {
+                // Applies the grid's current filter to the table before binding, so the reloaded
+                // rows already honor the text the user typed.
+                table.Filter = e.Filter.Value;
+            }
+            e.DataSource = table;
+        }
+    }
+}

@@ -1,0 +1,348 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.AdvTree;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.SuperGrid;
+using ElnoRa;
+using ElnoRa.Data.Alridex;
+using ElnoRa.Data.Alridex.Behaviors;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.ThreadSafe;
+using ValvoNia.Base.Tools;
+using ValvoNia.Cn;
+using ValvoNia.Single;
+using ValvoNia.UI;
+using NormeLin;
+using NormeLin.Base.Controls;
+using NormeLin.Base.Feedback.Feedback_Row;
+using NormeLin.Base.Feedback.Feedback_Type;
+using NormeLin.Controls.Core.Forms;
+using NormeLin.Plm;
+using NormeLin.Plm.Analysis;
+using NormeLin.Plm.Assembly;
+using NormeLin.Plm.Drawing;
+using NormeLin.Plm.Editions;
+using NormeLin.Plm.Enums;
+using NormeLin.Plm.Feedback.Feedback_Row;
+using NormeLin.Plm.Feedback.Feedback_Type;
+using NormeLin.Plm.FeedbackQuantities;
+using NormeLin.Plm.Operation;
+using NormeLin.Plm.Part.Part_Row;
+using NormeLin.Plm.Project.Project_Row;
+using NormeLin.Plm.Ship.ShippingFeedback;
+using NormeLin.Plm.Ship.ShippingPackage;
+using NormeLin.Plm.Views.VVOperationFeedback;
+using Jalvavel.Forms.Base.Forms;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Analysis.Workstations;
+using Jalvavel.Logic.Analysis;
+using Jalvavel.Logic.Plm;
+using Jalvavel.Logic.Plm.Project;
+using Jalvavel.Logic.Plm.Quality;
+using ZalneBex.CORE.Forms;
+
+namespace Jalvavel.Forms.Plm.Analysis
+{
+    public sealed partial class FormProjectAnalysisManager : FormStandardManager<FormProjectAnalysis>
+    {
+        private void OnWorkstationNodeClick(object sender, AdvTreeNodeEventArgs e)
+        {
+            WorkstationNode workstationNode;
+            // Clicking a node that is not a workstation clears the current workstation.
+            if (e.Node is WorkstationNode)
+            {
+                workstationNode = (WorkstationNode)e.Node;
+                afvu = workstationNode;
+            }
+            else
+            {
+                afvu = null;
+            }
+            // The tracked workstation is set before the refresh so that the refresh uses the new
+            // selection.
+            afzk();
+        }
+
+        private void OnWorkstationLoadChanged(object sender, EventArgs e)
+        {
+            agaj();
+            agal();
+            // Both load toggles are enabled again once the load has been recomputed.
+            base.Form.btnRemainWsLoad.Enabled = true;
+            base.Form.btnUnsentWsLoad.Enabled = true;
+            // The cast below assumes that every selectable node in this tree is a WorkstationNode.
+            // Any other node type would throw.
+            if (((AdvTree)base.Form.projectWsAnalysisControl1.SpWorkstationLoad).SelectedNode != null)
+            {
+                WorkstationNode workstationNode = (WorkstationNode)((AdvTree)base.Form.projectWsAnalysisControl1.SpWorkstationLoad).SelectedNode;
+                afvu = workstationNode;
+            }
+            else
+            {
+                afvu = null;
+            }
+            afzk();
+        }
+
+        private void OnTabChanged(object sender, SuperTabStripSelectedTabChangedEventArgs e)
+        {
+            afzl();
+        }
+
+        private bool IsTaskFilter()
+        {
+            return HasFilter() && aijb == ProjectAnalysisFilter.Task;
+        }
+
+        private bool IsProjectFilter()
+        {
+            return HasFilter() && aijb == ProjectAnalysisFilter.Project;
+        }
+
+        private bool IsPartFilter()
+        {
+            return HasFilter() && aijb == ProjectAnalysisFilter.Part;
+        }
+
+        private bool IsSubPartFilter()
+        {
+            return HasFilter() && aijb == ProjectAnalysisFilter.SubPart;
+        }
+
+        private bool IsDrawingFilter()
+        {
+            return HasFilter() && aijb == ProjectAnalysisFilter.Drawing;
+        }
+
+        private bool IsAssemblyFilter()
+        {
+            return HasFilter() && aijb == ProjectAnalysisFilter.Assembly;
+        }
+
+        private bool IsPartLotFilter()
+        {
+            return HasFilter() && aijb == ProjectAnalysisFilter.PartLot;
+        }
+
+        private bool IsAssemblyLotFilter()
+        {
+            return HasFilter() && aijb == ProjectAnalysisFilter.AssemblyLot;
+        }
+
+        private bool HasFilter()
+        {
+            // Every Is...Filter check requires afvt to be set, so with no filter, all of them
+            // return false.
+            return afvt.HasValue;
+        }
+
+        private void ApplyPartFilter()
+        {
+            string text;
+            if (afvd != null)
+            {
+                text = null;
+                List<string> list = new List<string>();
+                if (base.Form.dbstbDrawing.ValeurCleInt != null)
+                {
+                    // ToInt32(0) turns an unconvertible key into 0, which yields "DWG_ID=0" and
+                    // filters out every row.
+                    list.Add("DWG_ID=" + base.Form.dbstbDrawing.ValeurCleInt.ToInt32(0));
+                }
+                if (base.Form.dbstbAssembly.ValeurCleInt != null)
+                {
+                    list.Add("NST_ID=" + base.Form.dbstbAssembly.ValeurCleInt.ToInt32(0));
+                }
+                if (list.Count > 0)
+                {
+                    // With both boxes set, the filter reads, for example, "DWG_ID=12 AND
+                    // NST_ID=7".
+                    text = string.Join(" AND ", list);
+                }
+                // A null filter clears any previous one, so emptying both boxes shows every part
+                // again.
+                afvd.DefaultView.RowFilter = text;
+                // The part grid is refreshed after the view filter changes.
+                agal();
+            }
+        }
+
+        private void ClearPartFilter()
+        {
+            base.Form.dbstbDrawing.Text = string.Empty;
+            base.Form.dbstbAssembly.Text = string.Empty;
+        }
+
+        private void InitPartFilterQueries()
+        {
+            if (base.Form.pnlPartFilter.Visible)
+            {
+                // ModeRequete is switched on before Requete is assigned.
+                if (!base.Form.dbstbDrawing.ModeRequete)
+                {
+                    base.Form.dbstbDrawing.ModeRequete = true;
+                }
+                if (!base.Form.dbstbAssembly.ModeRequete)
+                {
+                    base.Form.dbstbAssembly.ModeRequete = true;
+                }
+                ProjectAnalysisFilter projectAnalysisFilter = aijb;
+                // Task and Project filters take the drawing and assembly lists from the project.
+                // PartLot only sets the drawing query and AssemblyLot only the assembly query,
+                // both from the contract. Any other filter keeps the previous queries.
+                if (projectAnalysisFilter == ProjectAnalysisFilter.Task || projectAnalysisFilter == ProjectAnalysisFilter.Project)
+                {
+                    base.Form.dbstbDrawing.Requete = Drawing_Factory.sRequeteDrawingForProject(afut.CurrentId, true);
+                    base.Form.dbstbDrawing.Requete = Drawing_Factory.sRequeteDrawingForProject(afut.CurrentId, true);
+                    base.Form.dbstbAssembly.Requete = Assembly_Factory.sRequeteAssemblyForProject(afut.CurrentId, true);
+                }
+                else if (projectAnalysisFilter == ProjectAnalysisFilter.PartLot)
+                {
+                    base.Form.dbstbDrawing.Requete = Drawing_Factory.sRequeteDrawingForContract(afut.CurrentId);
+                }
+                else if (projectAnalysisFilter == ProjectAnalysisFilter.AssemblyLot)
+                {
+                    base.Form.dbstbAssembly.Requete = Assembly_Factory.sRequeteAssemblyForContract(afut.CurrentId);
+                }
+            }
+        }
+
+        private Color GetProgressColor()
+        {
+            Feedback_Type_Table feedback_Type_Table;
+            if (!afvi.HasValue)
+            {
+                feedback_Type_Table = Feedback_Type_Factory.GetByCpyId(afuv);
+                if (feedback_Type_Table != null && feedback_Type_Table.Count > 0)
+                {
+                    // First throws when the company has feedback types but none is of order
+                    // Progress. The colour is cached after the first successful lookup.
+                    afvi = Color.FromArgb(feedback_Type_Table.First((Feedback_Type_Row fbkType) => fbkType.FDB_TYP_ORD.ToEnumType<Feedback_Type_Ord>() == Feedback_Type_Ord.Progress).FDB_TYP_COU.ToInt32(0));
+                }
+            }
+            // When the company has no feedback types, nothing is cached and the default colour is
+            // returned. The lookup is then repeated on every call.
+            return afvi ?? Constants.DefaultProgressQuantityColor;
+        }
+
+        private BindingSource GetFilterBindingSource(ref string displayMember)
+        {
+            // PartLot and AssemblyLot both display the contract number.
+            switch (aijb)
+            {
+                case ProjectAnalysisFilter.Task:
+                    displayMember = "TSK_NAM";
+                    return base.Form.bsFilter;
+                case ProjectAnalysisFilter.Project:
+                    displayMember = "PRJ_NAM";
+                    return base.Form.bsFilter;
+                case ProjectAnalysisFilter.PartLot:
+                    displayMember = "CTT_NUM";
+                    return base.Form.bsFilter;
+                case ProjectAnalysisFilter.AssemblyLot:
+                    displayMember = "CTT_NUM";
+                    return base.Form.bsFilter;
+                default:
+                    // For other filters there is no binding source, and displayMember keeps the
+                    // caller's value.
+                    return null;
+            }
+        }
+
+        private void UpdateBarsGridPermissions()
+        {
+            // Editing is locked when several projects are selected, either as a non-empty id list
+            // or as a multiple selection with a positive current id.
+            bool flag = (afut.IsMultiple() && afut.MultipleIds.Length != 0) || (afut.IsMultiple() && afut.CurrentId > 0);
+            bool flag2 = afvq == null;
+            // Without a permission object the grid flags are left untouched.
+            if (!flag2)
+            {
+                // Each grid right needs both a single-project selection and the matching
+                // permission.
+                base.Form.projectBarAnalysisControl1.DgvBars.AllowDrop = (!flag && afvq.bModification);
+                base.Form.projectBarAnalysisControl1.DgvBars.AllowUserToAddRows = (!flag && afvq.bCreation);
+                base.Form.projectBarAnalysisControl1.DgvBars.CanEditGrid = (!flag && afvq.bModification);
+                base.Form.projectBarAnalysisControl1.DgvBars.AllowUserToDeleteRows = (!flag && afvq.bDelete);
+            }
+        }
+
+        private void BuildColumns()
+        {
+            BuildProjectAnalysisColumns.Assemblies(base.Form.dgvAssemblies);
+            // afvt is nullable, so when no filter is set, the lot flag is false.
+            BuildProjectAnalysisColumns.Part(base.Form.dgvParts, afuw, false, afvt == ProjectAnalysisFilter.PartLot);
+            BuildProjectAnalysisColumns.Operations(base.Form.dgvOperations);
+            BuildProjectAnalysisColumns.Analysis(base.Form.projectBarAnalysisControl1.DgvBars, afuw);
+            BuildProjectAnalysisColumns.Feedback(base.Form.projectBarAnalysisControl1.DgvManBars);
+            BuildWorkstationsFbkColumns.WorkstationsBarsFeedback(base.Form.projectBarAnalysisControl1.DgvFfcBars, false);
+            base.Form.projectBarAnalysisControl1.LoadManualConfig();
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.EditGrid = false;
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.AllowUserToDeleteRows = false;
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.CanEditGrid = false;
+        }
+
+        private void AddFeedbackQuantityColumns()
+        {
+            afvh = Feedback_Type_Factory.GetByCpyId(afuv);
+            if (afvh != null && afvh.Count > 0)
+            {
+                foreach (Feedback_Type_Row feedback_Type_Row in afvh)
+                {
+                    Feedback_Type_Ord feedback_Type_Ord = feedback_Type_Row.FDB_TYP_ORD.ToEnumType<Feedback_Type_Ord>();
+                    // Feedback types below order 5000 always get a column. Order 5000 gets one
+                    // only when the shipping management module is present. Types above 5000 never
+                    // get one.
+                    if ((int)feedback_Type_Ord < 5000 || ((int)feedback_Type_Ord == 5000 && global::ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(global::ValvoNia.Base.Features.ShippingManagement)))
+                    {
+                        // The list is created lazily and only appended to, so calling this again
+                        // adds a second set of columns.
+                        if (afvj == null)
+                        {
+                            afvj = new List<DataGridViewColumn>();
+                        }
+                        DataGridViewColumn dataGridViewColumn = SP_DataGridViewColumn.AddTextBoxColumn("", "", true);
+                        dataGridViewColumn.HeaderText = StringFunctions.ToTitleCase(feedback_Type_Row.FDB_TYP_NAM.ToString().ToLowerInvariant());
+                        // The binding name is built from the numeric order, for example
+                        // "Quantity5000". The part data must expose a property with that exact
+                        // name for the column to fill.
+                        dataGridViewColumn.DataPropertyName = $"Quantity{(int)feedback_Type_Ord}";
+                        base.Form.dgvParts.Columns.Add(dataGridViewColumn);
+                        afvj.Add(dataGridViewColumn);
+                    }
+                }
+            }
+        }
+
+        private void OnRefreshRequested(object sender, EventArgs e)
+        {
+            // A refresh only happens while saving is enabled. afvk is set first so the refresh can
+            // tell that it was requested.
+            if (base.Form.tsBtnSave.Enabled)
+            {
+                afvk = true;
+                afzl();
+            }
+        }
+
+        private void OnRemainWsLoadClick(object sender, EventArgs e)
+        {
+            if (!base.Form.btnUnsentWsLoad.Checked && base.Form.btnRemainWsLoad.Checked)
+            {
+                // A click is ignored when only the remain load is checked, so the remain and
+                // unsent toggles are never both off at the same time.
+                return;
+            }
+            // This flips the remain toggle and pushes the new state into the tree before
+            // rebuilding it, so the tree shows the values that match the button.
+            base.Form.btnRemainWsLoad.Checked = !base.Form.btnRemainWsLoad.Checked;
+            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.ShowRemainValue = base.Form.btnRemainWsLoad.Checked;
+            ((SpWorkstationTree)base.Form.projectWsAnalysisControl1.SpWorkstationLoad).RebuildTree();
+        }
+    }
+}

@@ -1,0 +1,250 @@
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using ElnoRa;
+using ElnoRa.Chart;
+using ElnoRa.Chart.Xy;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Factories;
+using ValvoNia.Base.Messaging;
+using ValvoNia.Base.Tools;
+using NormeLin.Plm.Feedback;
+using NormeLin.Plm.LabelProperties;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Database.Resource.Workstation;
+using Jalvavel.Logic;
+using Jalvavel.Logic.Feedback;
+using ZalneBex;
+using ZalneBex.Enums;
+using Jalvavel.Processes.Plm.QueryResults.Feedback;
+using TeldaRia;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using MessageBox = ElnoRa.MessageBox;
+
+namespace Jalvavel.Forms.Plm.Analysis.Workstation
+{
+	public sealed partial class FormWorkstationsFeedbackManager:FormStandardManager<FormWorkstationsFeedback>
+	{
+		#region Methods
+		private void QuantityWorker_DoWork(object sender, DoWorkEventArgs e)
+		{
+			// With ahfs null, e.Result stays null.
+			if (ahfs != null)
+			{
+				// A non-zero ahgt value sums FFC_MAR over scrap feedback, and zero sums FFC_PER
+				// over valid feedback; both group by the calendar day of FFC_DAT_FIN.
+				if (ahgt.Value != 0)
+				{
+					e.Result = ahfs.Where(fbk =>
+						fbk.FFC_TYP.ToStringValue() == Res.Feedback_Type_Scrap)
+						.GroupBy(fbk => fbk.FFC_DAT_FIN.ToDateTime(true).Date)
+						.Select(g => new QuantityInfo
+						{
+							Quantity = g.Sum(fbk => fbk.FFC_MAR.ToInt32()),
+							Date = g.Key
+						})
+						.ToList();
+				}
+				else
+				{
+					e.Result = ahfs.Where(fbk =>
+						fbk.FFC_TYP.ToStringValue() == Res.Feedback_Type_Valid)
+						.GroupBy(fbk => fbk.FFC_DAT_FIN.ToDateTime(true).Date)
+						.Select(g => new QuantityInfo
+						{
+							Quantity = g.Sum(fbk => fbk.FFC_PER.ToInt32()),
+							Date = g.Key
+						})
+						.ToList();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Runs the chart update on the form's UI thread first, then sets ahgg even if it is still
+		/// null-checked, so anything waiting on it resumes only after the quantity chart is drawn.
+		/// </summary>
+		private void QuantityWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			base.Form.Invoke(new Action(() => UpdateQuantityChart(e)));
+			if (ahgg != null) ahgg.Set();
+			if (e.Error != null)
+			{
+				MessageBox.Show(e.Error.Message, Form.Titre, ValvoNia.Base.Enums.SP_Message_Image.SP_ERROR, MessageBoxButtons.OK);
+			}
+		}
+
+		private void bgwLoadGraphs_DoWork(object sender, DoWorkEventArgs e)
+		{
+			// The whole LoadGraphs call is marshalled back onto the panel's UI thread, so this
+			// worker only lets the caller return before loading runs.
+			Form.pnlPrincipal.Invoke(new Action(LoadGraphs));
+		}
+
+		private void bgwLoadGraphs_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			Form.waitAnimControl1.Visible = false;
+			ico_ESPACETRAVAIL(true);
+			if (e.Error != null)
+			{
+				MessageBox.Show(e.Error.Message, Form.Titre, ValvoNia.Base.Enums.SP_Message_Image.SP_ERROR, MessageBoxButtons.OK);
+			}
+		}
+
+		/// <summary>
+		/// Charts 5 and 7 are always cleared; the others are cleared only for a full refresh.
+		/// </summary>
+		private void CleanChart(bool cleanQuantityOnly = false)
+		{
+			Form.bgwChart5.ClearChart();
+			Form.bgwChart7.ClearChart();
+			if (cleanQuantityOnly) return;
+			{
+				Form.bgwChart1.ClearChart();
+				Form.bgwChart2.ClearChart();
+				Form.bgwChart3.ClearChart();
+				Form.bgwChart4.ClearChart();
+				Form.bgwChart6.ClearChart();
+			}
+		}
+
+		/// <summary>
+		/// Only charts 1 to 6 are aborted here, and the loader worker is cancelled last.
+		/// </summary>
+		private void BeginAbortLoading()
+		{
+			AbortGraphic1();
+			AbortGraphic2();
+			AbortGraphic3();
+			AbortGraphic4();
+			AbortGraphic5();
+			AbortGraphic6();
+			if(Form.bgwLoadGraphs.IsBusy)Form.bgwLoadGraphs.CancelAsync();
+		}
+
+		private void AbortGraphic1()
+		{
+			if(Form.bgwChart1.IsBusy)Form.bgwChart1.AbortLoading();
+		}
+		private void AbortGraphic2()
+		{
+			if (Form.bgwChart2.IsBusy) Form.bgwChart2.AbortLoading();
+		}
+		private void AbortGraphic3()
+		{
+			if (Form.bgwChart3.IsBusy) Form.bgwChart3.AbortLoading();
+		}
+		private void AbortGraphic4()
+		{
+			if (Form.bgwChart4.IsBusy) Form.bgwChart4.AbortLoading();
+		}
+		private void AbortGraphic5()
+		{
+			if (Form.bgwChart5.IsBusy) Form.bgwChart5.AbortLoading();
+		}
+		private void AbortGraphic6()
+		{
+			if (Form.bgwChart6.IsBusy) Form.bgwChart6.AbortLoading();
+		}
+		private void AbortGraphic7()
+		{
+			if (Form.bgwChart7.IsBusy) Form.bgwChart7.AbortLoading();
+		}
+
+		private void UpdateCharts(bool cleanQuantityOnly = false)
+		{
+			if (!Form.btnGraphics.Checked) return;
+			if (!Form.bgwLoadGraphs.IsBusy)
+			{
+				CleanChart(cleanQuantityOnly);
+				// Each wait handle is created only when its chart is licensed and is reused after
+				// that, being reset to non-signalled for the new load; an unlicensed chart keeps a
+				// null handle.
+				if (ahfs != null && ahfs.Count > 0)
+				{
+					if (ahge == null && IsGraphic5Licensed())
+					{
+						ahge = new ManualResetEvent(false);
+					}
+					else ahge?.Reset();
+					if (ahgg == null && IsGraphic7Licensed())
+					{
+						ahgg = new ManualResetEvent(false);
+					}
+					else ahgg?.Reset();
+				}
+				if (!cleanQuantityOnly)
+				{
+					if (ahfr != null && ahfr.Count > 0)
+					{
+						if (ahgb == null && IsGraphic1Licensed())
+						{
+							ahgb = new ManualResetEvent(false);
+						}
+						else ahgb?.Reset();
+						if (ahgc == null && IsGraphic3Licensed())
+						{
+							ahgc = new ManualResetEvent(false);
+						}
+						else ahgc?.Reset();
+						if (ahgf == null && IsGraphic6Licensed())
+						{
+							ahgf = new ManualResetEvent(false);
+						}
+						else ahgf?.Reset();
+					}
+					// Unlike the three handles above, the handle for chart 4 does not depend on
+					// ahfr holding any rows.
+					if (ahgd == null && IsGraphic4Licensed())
+					{
+						ahgd = new ManualResetEvent(false);
+					}
+					else ahgd?.Reset();
+				}
+				ahgi = Form.periodToolBar1.StartDate;
+				ahgj = Form.periodToolBar1.EndDate;
+				// The start and end dates are copied into ahgi and ahgj before the worker starts,
+				// so later changes on the toolbar do not alter the period of a load already under
+				// way.
+				Form.bgwLoadGraphs.RunWorkerAsync(cleanQuantityOnly);
+				return;
+			}
+			// Reached only when bgwLoadGraphs is still busy: nothing is cleared or restarted, and
+			// only the toolbar icons are re-enabled.
+			ico_ESPACETRAVAIL(true);
+		}
+
+		private void UpdateTonnageChart(List<TonnageInfo> tValid)
+		{
+			// The tonnage chart is created once and attached to Chart2 of bgwChart1, then reused
+			// on later calls.
+			if (ahgm == null)
+			{
+				ahgm = new XyChart(null, false, true, false);
+				Form.bgwChart1.Chart2.SetChart(ahgm, false);
+			}
+			List<DateTimeXyPoint> xyPoints = new List<DateTimeXyPoint>();
+			Console.WriteLine("");
+			ahgm.Title = UnitConverter.GetUnitTitle(MeasurementType.Weight) + string.Format(" {0}", ahfn.Name);
+			if (tValid != null && tValid.Count > 0)
+			{
+				foreach (TonnageInfo tonnageInfo in tValid)
+				{
+					// Weight is divided by 1000 for the plot, so 2500 becomes 2.5.
+					double val2 = tonnageInfo.Weight / 1000.0;
+					DateTimeXyPoint item2 = new DateTimeXyPoint(tonnageInfo.Date, val2);
+					xyPoints.Add(item2);
+				}
+			}
+			ahgm.SetPoints(string.Empty, xyPoints, ChartMeasure.WeightAbsolute, false);
+		}
+		#endregion Methods
+	}
+}

@@ -1,0 +1,58 @@
+using Sp.Components;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Graphics.Assemblies;
+using Jalvavel.Forms.Plm.Enablers;
+using Jalvavel.Forms.Plm.Financiar;
+using Jalvavel.Forms.Plm.Offer;
+using Jalvavel.Forms.Plm.Report;
+using Jalvavel.Logic.Collections;
+using Jalvavel.Logic.Plm;
+using Jalvavel.Logic.Plm.Drawing;
+using Jalvavel.Logic.Plm.Global;
+using Jalvavel.Logic.Plm.Waiting;
+using ZalneBex;
+using ZalneBex.Enums;
+using Jalvavel.Processes.Base;
+using System.Windows.Forms;
+
+namespace Jalvavel.Forms.Plm
+{
+    /// <summary>
+    /// Fiche de gestion des affaires
+    /// </summary>
+	public sealed partial class FormGestionAffaire : FormStandard
+    {
+        public FormGestionAffaire()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Releases the context menus and the toolbar first, then the component container, and lets
+        /// the base form finish disposal last.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            CmbContract.Dispose();
+            CmbProject.Dispose();
+            CmbDrawing.Dispose();
+            CmbAssembly.Dispose();
+            CmbPart.Dispose();
+            CmbPhaseContract.Dispose();
+            CmbPhaseProject.Dispose();
+            CmbPhasePhase.Dispose();
+            CmbPhaseJob.Dispose();
+            CmbPhaseJobDet.Dispose();
+            bar1.Dispose();
+            // The container is released only on an explicit Dispose call and only if it was
+            // created.
+            if (disposing && (cnk != null))
+            {
+                cnk.Dispose();
+            }
+            // Called last so the base form's teardown runs after this form's own components are
+            // released.
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,316 @@
+using System;
+using System.Collections.Generic;
+using ValvoNia.UI;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using Jalvavel.Processes.Base.Nesting;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.TemplatedEntities;
+using ElnoRa.Data.Alridex.Subcontracting;
+using NormeLin.Base.Project;
+using NormeLin.Plm.Assembly;
+using NormeLin.Plm.PartView;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.BuildPRS;
+using Jalvavel.Processes.Plm.PartAction;
+using ElnoRa;
+using Jalvavel.Forms.Plm.Production;
+using Jalvavel.Forms.Plm.ProjectManager;
+using Jalvavel.Forms.Plm.ProjectManager.Welding;
+using Jalvavel.Forms.Plm.Ship;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+    {
+        //Declared methods
+
+        #region private methods
+        #region  ControleBtnDelete
+
+        private void ControleBtnDeleteClick(object sender, EventArgs e)
+        {
+            // Nothing opens unless the user has first saved or dealt with pending changes;
+            // ForceUserToSave returning true stops the handler.
+            if (!ForceUserToSave())
+            {
+                // Only the first selected project row is used, even when several are selected.
+                var projectRow = (Project_Row)Form.dgvProject.SelectedRow[0].DataBoundItem;
+                if (projectRow != null)
+                {
+                    int id = projectRow.COM_ID.ToInt32();
+                    Function f = new Function();
+                    f.TypeFunction = typeof(FormMainShippingManager);
+                    var subcontractingFilter = SubcontractingFilter.FollowUp;
+                    // The order of the parameters matters: the follow-up filter goes first and the
+                    // project id second, and the shipping manager reads them in that order.
+                    f.Parameter = new object[]
+                    {
+                        subcontractingFilter,
+                        id
+                    };
+                    f.bModification = true;
+
+                    // The child form is kept in cug so that ChildForm_SpDisposing can react when
+                    // it closes; if no form is returned, no handler is attached.
+                    cug = SendRibbonDroitManager(f);
+                    if (cug != null)
+                        cug.SpDisposing +=
+                            ChildForm_SpDisposing; // message retour
+                }
+            }
+        }
+        #endregion
+
+        #region Ajout part
+
+        private void btnAddPart_Click(object sender, EventArgs e)
+        {
+            // A null row with true here adds a part without a source part row.
+            this.AddPart(null, true);
+        }
+
+        void btnAddPartInAssembly_Click(object sender, EventArgs e)
+        {
+            // Nothing happens when the part grid has no current row.
+            if (!Form.dgvPart.CurrentRow.IsNullOrDbNull())
+            {
+                PartView_Row partViewRow = (PartView_Row)Form.dgvPart.CurrentRow.DataBoundItem;
+
+                this.AddPart(partViewRow, false);
+            }
+        }
+
+        private void AddPart(PartView_Row partViewRow = null, bool bIsChildOfSelectedCodeAssembly = false)
+        {
+            try
+            {
+                // Building parts needs the gusset prefix in millimetres; without it the user is
+                // warned and no dialog opens.
+                if (Param.GetGussetPrefix(Unite.Millimeter) != null)
+                {
+                    // When cpz is null the method returns without doing anything and shows no
+                    // message.
+                    if (cpz != null)
+                    {
+                        cqg = Element.Null;
+                        var function = new Function();
+                        // Binding is suspended and cpo is taken out of its current database before
+                        // the build dialog gets it, so the dialog works on a detached cpo.
+                        SuspendBindingNormeLinBase = true;
+                        if (cpo.CurrentDatabase != null)
+                        {
+                            cpo.RemoveFromDataBase();
+                        }
+
+                        function.TypeFunction = typeof(FormBuildPRSManager);
+                        function.bModification = true;
+                        // The build manager reads these parameters by position: name, source part
+                        // row (may be null), cpo, then the child-of-assembly flag.
+                        function.Parameter = new object[]
+                        {
+                            cpq.Name, partViewRow, cpo,
+                            bIsChildOfSelectedCodeAssembly
+                        };
+                        cug = SendRibbonDroitManager(function);
+                        if (cug != null)
+                            cug.SpDisposing +=
+                                ChildForm_SpDisposing; // message retour
+                    }
+                }
+                else
+                {
+                    MessageBox.Show(Traduction.TradWord("le préfix du gousset n'est pas défini"), Traduction.TradWord("Manque paramêtre"), SP_Message_Image.Warning);
+                }
+
+            }
+            catch (Exception e1)
+            {
+                MessageBox.Show(e1);
+            }
+        }
+        #endregion
+
+        #region Btn Saisie/Compte rendu d'avancement
+        private void btnReportEntryProdCriteria_Click(object a, EventArgs b)
+        {
+            try
+            {
+                // Part-level feedback needs a valid cpx and cpy; the assembly and tooling ids are
+                // passed as -1, meaning not set.
+                if (cpi == Level.Part)
+                {
+                    if (cpx.ID > 0 && cpy.ID > 0)
+                    {
+                        var dataloader =
+                            new ProductionQtyFeedbackDataLoader(cpi, cpx.ID, cpy.ID, -1, -1);
+                        dataloader.Completed += new System.ComponentModel.RunWorkerCompletedEventHandler(QtyFeedbackDataLoader_Completed);
+                        dataloader.Load();
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e);
+            }
+        }
+
+        private void btnReportEntryProdCriteriaByAssemblyCode_Click(object a, EventArgs b)
+        {
+            try
+            {
+                if (cpi == Level.AssemblyCode)
+                {
+                    // The guard checks cpz, but cpy.ID is passed on to the loader unchecked.
+                    if (cpx.ID > 0 && cpz.ID > 0)
+                    {
+                        var dataloader =
+                            new ProductionQtyFeedbackDataLoader(cpi, cpx.ID, cpy.ID,
+                                cpz.ID, -1);
+                        dataloader.Completed += new System.ComponentModel.RunWorkerCompletedEventHandler(QtyFeedbackDataLoader_Completed);
+                        dataloader.Load();
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e);
+            }
+        }
+
+        private void btnReportEntryProdCriteriaByAssembly_Click(object a, EventArgs b)
+        {
+            try
+            {
+                // This handler runs only at tooling level, even though its name refers to
+                // assembly; it passes every id.
+                if (cpi == Level.Tooling)
+                {
+                    if (cpx.ID > 0 && cqa.ID > 0)
+                    {
+                        var dataloader =
+                            new ProductionQtyFeedbackDataLoader(cpi, cpx.ID, cpy.ID,
+                                cpz.ID, cqa.ID);
+                        dataloader.Completed += new System.ComponentModel.RunWorkerCompletedEventHandler(QtyFeedbackDataLoader_Completed);
+                        dataloader.Load();
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e);
+            }
+        }
+
+        private void btnReportEntryProdCriteriaByTooling_Click(object a, EventArgs b)
+        {
+            try
+            {
+                if (cpi == Level.Tooling)
+                {
+                    if (cpx.ID > 0 && cqa.ID > 0)
+                    {
+                        // Ids of zero or below, or a null entity, become null, so the details form
+                        // gets no filter for them.
+                        int? collaboratorId = cpy != null && cpy.ID > 0 ? (int?)cpy.ID : null;
+                        int? assemblyId = cpz != null && cpz.ID > 0 ? (int?)cpz.ID : null;
+                        FormProductionPartDetailsManager fpt = new FormProductionPartDetailsManager(collaboratorId, assemblyId, cqa.ID);
+                        // The details form is modal and is disposed as soon as it closes.
+                        using(fpt)
+                        {
+                            fpt.Load();
+                            fpt.ShowDialog();
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e);
+            }
+        }
+        private void btnReportAssemblyInfo_Click(object sender, EventArgs e)
+        {
+            // The click is logged under btnAssemblyWelding, the button this handler is tied to.
+            Log.WriteLogClickButton(Form.btnAssemblyWelding);
+            try
+            {
+                if (!ForceUserToSave())
+                {
+                    int id = cps.ASS_ID.ToInt32();
+
+                    ProjectGuid? guid = null;
+                    // For a GUID part row, the internal GUID goes to the welding form only when it
+                    // parses as a ProjectGuid; otherwise null is passed.
+                    if (cps.RowIsGUID_Part && ProjectGuid.TryParse(cps.InternalGuid.ToString(), out var parsedGuid))
+                    {
+                        guid = parsedGuid;
+                    }
+
+                    FormAssemblyWeldingManager fm = new FormAssemblyWeldingManager(id, guid);
+                    using (fm)
+                    {
+                        fm.Load();
+                        fm.ShowDialog();
+                        // The assembly is refreshed only when the welding form reports that it
+                        // changed something.
+                        if (fm.IsUpdated)
+                        {
+
+                            Assembly_Row assemblyRow = null;
+                            // A GUID part row takes its assembly from its parent row; any other
+                            // row gives its own assembly.
+                            if (cps.RowIsGUID_Part)
+                            {
+                                assemblyRow = cps.ParentRow.GetAssemblyRow();
+                            }
+                            else
+                            {
+                                assemblyRow = cps.GetAssemblyRow();
+                            }
+                            assemblyRow.RefreshManager();
+                            // Template assemblies also raise a templated change, so entities built
+                            // from the template pick up the new welding data.
+                            if (cps.IsTemplateAssembly())
+                            {
+                                var nestingEntity = cps.GetAssemblyRow().ToProjectEntity(false);
+                                RaiseTemplatedChange(new HashSet<ProjectEntity>() { nestingEntity });
+                            }
+                            ChangeNumberOfUrgentTasks();
+                        }
+                    }
+                }
+
+            }
+            catch (Exception exc)
+            {
+                ElnoRa.Data.MessageBox.Show(exc);
+            }
+        }
+
+        private void btnReportEntryProdCriteriaGlobally_Click(object a, EventArgs b)
+        {
+            try
+            {
+                if (cpi == Level.Tooling)
+                {
+                    if (cpx.ID > 0 && cqa.ID > 0)
+                    {
+                        var tooling = new FormPartToolingMonitorManager(cpx, cqa.ID, null);
+                        tooling.Load();
+                        // The monitor is shown modal with this form as owner and is not disposed
+                        // here, unlike the other dialogs.
+                        tooling.ShowDialog(Form);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e);
+            }
+        }
+        #endregion
+        #endregion
+    }
+}

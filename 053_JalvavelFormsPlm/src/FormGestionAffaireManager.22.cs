@@ -1,0 +1,315 @@
+using ValvoNia.UI;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Blueprint;
+using Jalvavel.Forms.Plm.Tekla.TeklaLink;
+using System;
+using System.ComponentModel;
+using ElnoRa.Data;
+using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using NormeLin.Plm.Drawing;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.PartAction;
+using NormeLin.Base.Project;
+using NormeLin.Base.Contract;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+    {
+        private void daw(object sender, EventArgs e)
+        {
+            Log.WriteLogClickButton(base.Form.btnTransmittalBuilder);
+
+            try
+            {
+                // Saving is forced first so the next screen works on stored data. If the user
+                // declines, the save button stays enabled and nothing opens.
+                if (base.Form.tsBtnSave.Enabled)
+                {
+                    base.ForceUserToSave();
+                }
+                // The state is checked again rather than assumed, because ForceUserToSave may
+                // leave unsaved changes in place.
+                if (!base.Form.tsBtnSave.Enabled)
+                {
+                    var function = new Function();
+
+                    function.TypeFunction = typeof(FormTransmittalBuilderManager);
+
+
+                    function.bCreation = true;
+                    function.bModification = false;
+                    function.bDelete = false;
+                    // The builder expects the project in the third slot, with the first two left
+                    // null. Only creation rights are granted.
+                    function.Parameter = new object[] { null, null, cpx };
+                    base.SendRibbonDroitManager(function).DisableDeleteNextInput();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex);
+            }
+        }
+
+        private void dax(object sender, EventArgs e)
+        {
+            Log.WriteLogClickButton(base.Form.btnProjectTransmittals);
+            try
+            {
+                if (base.Form.tsBtnSave.Enabled)
+                {
+                    base.ForceUserToSave();
+                }
+                if (!base.Form.tsBtnSave.Enabled)
+                {
+                    var function = new Function();
+                    function.TypeFunction = typeof(FormTransmittalManagementManager);
+                    function.bCreation = true;
+                    function.bModification = true;
+                    function.bDelete = true;
+                    // The transmittal list takes the project as its only parameter and gets full
+                    // create, modify and delete rights.
+                    function.Parameter = new object[] { cpx };
+                    base.SendRibbonDroitManager(function).DisableDeleteNextInput();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex);
+            }
+        }
+
+        private void daz(object sender, EventArgs e)
+        {
+            Log.WriteLogClickButton(base.Form.btnProjectGoToContract);
+
+            try
+            {
+                if (base.Form.tsBtnSave.Enabled)
+                {
+                    base.ForceUserToSave();
+                }
+                if (!base.Form.tsBtnSave.Enabled)
+                {
+                    // An ID of -1 counts as unset here, the same as null. When cpw is already
+                    // known, the screen jumps straight to it.
+                    if (cpw != null && cpw.ID != -1)
+                    {
+                        Select(ValvoNia.Base.Enums.Level.ProjectEdit, cpw, new Element(), new Element(), new Element(), new Element(), false);
+                    }
+
+                    else if (cpx != null && cpx.ID != -1)
+                    {
+                        // Only the first contract linked to the project is used, and cpp is
+                        // overwritten on each click.
+                        cpp = Contract_Factory.GetByComId(cpx.ID).GetFirst();
+
+                        // cpw is rebuilt from that contract's name and ID with a null project
+                        // GUID, so the jump targets the contract level.
+                        cpw.Set(cpp.CNT_NAM.ToString(), ProjectGuid.Null, cpp.CNT_ID.ToInt32());
+                        Select(ValvoNia.Base.Enums.Level.ProjectEdit, cpw, new Element(), new Element(), new Element(), new Element(), false);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex);
+            }
+        }
+
+        private void dba(object sender, EventArgs e)
+        {
+            // This needs both a current project and at least one selected project row. Otherwise
+            // the click is ignored.
+            if (cpx != null && base.Form.dgvProject.SelectedRow.Count > 0)
+            {
+                base.Form.UseWaitCursor = true;
+                ctn = new BackGroundWorkerForm(false, false, false);
+                ctn.WorkerReportsProgress = true;
+                ctn.WorkerSupportsCancellation = true;
+                ctn.Text = Cbm.Escape("1t1o0ouomjbb0iq;1722;");
+                // The structural-model work runs in dbb on the worker, so the UI thread does not
+                // block while the link opens.
+                ctn.DoWork += dbb;
+                cto = new MultiThreading(base.Form.dgvProject);
+                ctn.RunWorkerAsync();
+                ctn.Dispose();
+                ctn = null;
+                cto = null;
+                base.Form.UseWaitCursor = false;
+            }
+        }
+
+        private void dbb(object sender, DoWorkEventArgs e)
+        {
+            TeklaLinkManager teklaLink = null;
+            try
+            {
+                // A progress value of -1 is reported before any work starts.
+                ctn.ReportProgress(-1);
+                // Cancellation is checked before and after dbq, which may be slow. A null link
+                // stops the work silently.
+                if (!ctn.CancellationPending && (teklaLink = dbq()) != null && !ctn.CancellationPending)
+                {
+                    string projectName = null;
+                    if (!ctn.CancellationPending)
+                    {
+                        // The project is matched in the structural model by COM_SRC, not by its
+                        // display name.
+                        projectName = cpq.COM_SRC.ToString();
+                    }
+                    else
+                    {
+                        return;
+                    }
+
+                    if (!ctn.CancellationPending)
+                    {
+                        // The model window is shown only when the project was actually found and
+                        // selected.
+                        if (teklaLink.SelectProjectByName(projectName))
+                        {
+                            teklaLink.Show();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex);
+            }
+        }
+
+        private void dbc(object sender, EventArgs e)
+        {
+            // Same guard as dba: a current project and at least one selected project row are
+            // required.
+            if (cpx != null && base.Form.dgvProject.SelectedRow.Count > 0)
+            {
+                base.Form.UseWaitCursor = true;
+                ctn = new BackGroundWorkerForm(false, false, false);
+                ctn.WorkerReportsProgress = true;
+                ctn.WorkerSupportsCancellation = true;
+                ctn.Text = Cbm.Escape("1t1o0ouomjbb0iq;1725;");
+                ctn.DoWork += dbd;
+                cto = new MultiThreading(base.Form.dgvProject);
+                ctn.RunWorkerAsync();
+                ctn.Dispose();
+                ctn = null;
+                cto = null;
+                base.Form.UseWaitCursor = false;
+            }
+        }
+
+        private void dbd(object sender, DoWorkEventArgs e)
+        {
+            TeklaLinkManager teklaLink = null;
+            try
+            {
+                ctn.ReportProgress(-1);
+                if (!ctn.CancellationPending && (teklaLink = dbq()) != null && !ctn.CancellationPending)
+                {
+                    string projectName = null;
+                    if (!ctn.CancellationPending)
+                    {
+                        projectName = cpq.COM_SRC.ToString();
+                    }
+                    else
+                    {
+                        return;
+                    }
+
+                    if (!ctn.CancellationPending)
+                    {
+                        // This filters the model rather than selecting the project. The window
+                        // appears only if the filter succeeds.
+                        if (teklaLink.FilterModelByName(projectName))
+                        {
+                            teklaLink.Show();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex);
+            }
+        }
+
+        private void dbe(object sender, EventArgs e)
+        {
+            // This requires at least one selected drawing row, so drawingNames is never empty.
+            if (cpx != null && base.Form.dgvDrawing.SelectedRow.Count > 0)
+            {
+                base.Form.UseWaitCursor = true;
+                ctn = new BackGroundWorkerForm(false, false, false);
+                ctn.WorkerReportsProgress = true;
+                ctn.WorkerSupportsCancellation = true;
+                ctn.Text = Cbm.Escape("1t1o0ouomjbb0iq;1721;");
+                ctn.DoWork += dbf;
+                cto = new MultiThreading(base.Form.dgvDrawing);
+                ctn.RunWorkerAsync();
+                ctn.Dispose();
+                ctn = null;
+                cto = null;
+                base.Form.UseWaitCursor = false;
+            }
+        }
+
+        private void dbf(object sender, DoWorkEventArgs e)
+        {
+            TeklaLinkManager teklaLink = null;
+            try
+            {
+                ctn.ReportProgress(-1);
+                // Unlike dbb and dbd, there is no second cancellation check right after dbq. The
+                // check before the loop covers it.
+                if (!ctn.CancellationPending && (teklaLink = dbq()) != null)
+                {
+                    int i;
+                    NormeLin.Plm.Drawing.Drawing_Row drawing;
+
+                    // COM_SRC is read before the cancellation check, so a null cpq throws and is
+                    // reported below.
+                    string projectName = cpq.COM_SRC.ToString();
+                    string[] drawingNames = null;
+
+                    if (!ctn.CancellationPending)
+                    {
+                        // The array is sized to the selection, and names keep the grid's selection
+                        // order.
+                        drawingNames = new string[base.Form.dgvDrawing.SelectedRow.Count];
+
+                        for (i = 0; i < base.Form.dgvDrawing.SelectedRow.Count; i++)
+                        {
+                            drawing = (NormeLin.Plm.Drawing.Drawing_Row)base.Form.dgvDrawing.SelectedRow[i].DataBoundItem;
+                            // DWG_NAM is read through the base row type. These names are passed as
+                            // phase numbers below.
+                            drawingNames[i] = ((NormeLin.Plm.Drawing.Drawing_Base_Row)drawing).DWG_NAM.ToString();
+                        }
+                    }
+                    else
+                    {
+                        return;
+                    }
+
+                    if (!ctn.CancellationPending)
+                    {
+                        // Phases are matched inside the given project. The window is shown only if
+                        // the selection succeeds.
+                        if (teklaLink.SelectPhasesByNumber(projectName, drawingNames))
+                        {
+                            teklaLink.Show();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,336 @@
+using DevComponents.DotNetBar;
+using ElnoRa;
+using ElnoRa.Graphics;
+using ElnoRa.Graphics.Preview;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Events;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Traductions;
+using ValvoNia.Cad.Configuration;
+using ValvoNia.Cad.GraphicOptions;
+using ValvoNia.Cad.LocalSettings;
+using ValvoNia.Cad.Systems;
+using ValvoNia.Single.Extensions;
+using ValvoNia.UI;
+using NormeLin.Base.Events;
+using NormeLin.Base.NormeLinBaseTable;
+using NormeLin.Base.NormeLinBaseTableSource;
+using NormeLin.Plm;
+using NormeLin.Plm.Assembly;
+using NormeLin.Plm.AssemblyView;
+using NormeLin.Plm.Factory;
+using NormeLin.Plm.PartView;
+using NormeLin.Plm.VirtualPackage;
+using Jalvavel.Forms.Data;
+using Jalvavel.Hmi.Book;
+using Jalvavel.Hmi.Events;
+using Jalvavel.Logic;
+using ZalneBex.Enums;
+using Jalvavel.Processes.Base;
+using Jalvavel.Processes.Plm.Assembly.AssemblyMonitoring;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.FileExport;
+using Jalvavel.Processes.Plm.FileExport.Actions._3DAction;
+using Jalvavel.Processes.Plm.Part;
+using Jalvavel.Processes.Plm.PartAction;
+using Jalvavel.Processes.Plm.PartAction.Actions._3DCuttingAction;
+using TeldaRia.Plm;
+using TeldaRia.Plm.WE.FabPiece.Models2D;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data.OleDb;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+    {
+        #region Evenement(s)
+        /// <summary>
+        /// Lancer l'étude structure
+        /// </summary>
+        private void dcc(object sender, DoWorkEventArgs e)
+        {
+            // Tracks the last value sent so ReportProgress is only raised when the rounded
+            // percentage actually changes, not once per row.
+            Int32 lastProgress = 0;
+            // Iterates the selection backwards; once cancellation is requested the remaining rows
+            // are skipped but the loop still runs to the end without reporting.
+            for (int i = base.Form.dgvAssembly.SelectedRow.Count - 1; i >= 0; i--)
+            {
+                if (!((BackgroundWorker)(BackGroundWorkerForm)sender).CancellationPending)
+                {
+                    var context = new dl();
+                    context.Row = base.Form.dgvAssembly.SelectedRow[i].DataBoundItem as AssemblyView_Row;
+                    // Only rows flagged as needing an assembly check are validated; a missing
+                    // check state is read as NeverCheck and so is skipped.
+                    if (context.Row != null && context.Row.ASS_CHK.ToEnumType<PartCheckState>(PartCheckState.NeverCheck) == PartCheckState.AssemblyCheckNeeded)
+                    {
+                        // Validation runs on the worker thread, while the result is applied
+                        // through InvokeMethod so the grid row is updated from the UI side.
+                        context.state = Assembly_Factory.ValidateAssembly(context.Row.ASS_ID.ToInt32());
+                        this.cto.InvokeMethod(new MethodInvoker(context.dvy));
+                    }
+                    // Rows are walked from the last selected index down to 0, so progress grows as
+                    // i falls: with 4 rows, i = 3, 2, 1, 0 gives 25, 50, 75, 100.
+                    Int32 progress = 100 - (Int32)Math.Round(((Double)i / (Double)base.Form.dgvAssembly.SelectedRow.Count) * 100d);
+                    if (progress != lastProgress)
+                    {
+                        lastProgress = progress;
+                        ((BackgroundWorker)(BackGroundWorkerForm)sender).ReportProgress(lastProgress);
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// lancée une fois cmd etude de structure terminé
+        /// </summary>
+        private void dcd(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // The dialog appears only when the worker result is a non-empty dictionary; a null
+            // result, another type or an empty dictionary show nothing.
+            if (e.Result is Dictionary<Int32, Int32> failures && failures.Count > 0)
+            {
+                Controls.MessageBox.Show(Traduction.TradWord("Certaines mises à jour n'ont pas pu être effectuées, Merci de resauvegarder l'affaire."), Traduction.TradWord("Affaire à sauvegarder"));
+            }
+        }
+        /// <summary>
+        /// Retirer les découpes
+        /// </summary>
+        private void dce(object sender, EventArgs e)
+        {
+            try
+            {
+                // An enabled save button means unsaved changes, so the user is asked to save
+                // before cuts are changed.
+                if (base.Form.tsBtnSave.Enabled)
+                {
+                    base.ForceUserToSave();
+                }
+                // Checked again after the prompt: if the user declined to save, the button stays
+                // enabled and no cutting action starts.
+                if (!base.Form.tsBtnSave.Enabled)
+                {
+                    // Database binding is suspended while the process form runs and restored
+                    // afterwards; if the process throws, the catch below leaves it suspended.
+                    base.SuspendBindingNormeLinBase = true;
+                    using (BackGroundWorkerForm process = new FormProcess(new Remove3DCuttingPartAction(this), false, true, false, false))
+                    {
+                        process.RunWorkerAsync();
+                    }
+                    base.SuspendBindingNormeLinBase = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                Controls.Data.MessageBox.Show(ex);
+            }
+        }
+        /// <summary>
+        /// Ajoute les découpes
+        /// </summary>
+        private void dcf(object sender, EventArgs e)
+        {
+            try
+            {
+                // Same save-first rule as removing cuts: changes must be saved before cuts are
+                // added.
+                if (base.Form.tsBtnSave.Enabled)
+                {
+                    base.ForceUserToSave();
+                }
+                // The action runs only when nothing is left unsaved after the prompt.
+                if (!base.Form.tsBtnSave.Enabled)
+                {
+                    // Binding is suspended during the add action and restored after the process
+                    // form is disposed.
+                    base.SuspendBindingNormeLinBase = true;
+                    using (BackGroundWorkerForm process = new FormProcess(new Add3DCutingPartAction(this), false, true, false, false))
+                    {
+                        process.RunWorkerAsync();
+                    }
+                    base.SuspendBindingNormeLinBase = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                Controls.Data.MessageBox.Show(ex);
+            }
+        }
+        /// <summary>
+        /// Afficher / Cacher Structure
+        /// </summary>
+        private void dcg(object sender, EventArgs e) => this.deu(!base.Form.btnShowArbre.Checked);
+        /// <summary>
+        /// Afficher / Cacher Règle choix
+        /// </summary>
+        private void dch(object sender, EventArgs e) => this.dev(!base.Form.btnShowSelection.Checked);
+        /// <summary>
+        /// Afficher / Cacher Aperçu
+        /// </summary>
+        private void dci(object sender, EventArgs e) => this.dew(base.Form.btnShowPreview.Checked);
+        /// <summary>
+        /// Passer l'aperçu des montage en mode partiel
+        /// </summary>
+        private void dcj(object sender, EventArgs e)
+        {
+            // The option is stored in local settings first, so it applies even when no preview
+            // manager is open or B-reps are in use.
+            LocalSettings.GraphicOptions.AssemblyPreviewUsePartialView = base.Form.btnPreviewAssembliesPartialView.Checked;
+            // The live preview is refreshed only for the non B-rep display and when a current
+            // manager exists.
+            if (!Param.Display3DUseBReps && this.css != null && this.css.GetCurrentManager() != null)
+            {
+                this.css.Options.LoadFromLocalSettings("Preview", true, true, true);
+                // The stored options are reloaded for any manager type, but the viewport switch
+                // and redraw only apply to an assembly preview.
+                if (this.css.GetCurrentManager().ManagerType != ManagerType.Assembly)
+                {
+                    return;
+                }
+                this.css.SelectViewport(this.css.GetViewport(ViewportType.SinglePartAssemblyFastPreview));
+                var viewport = this.css.GetCurrentManager().GetActivatedViewport();
+                // The redraw runs only when the activated viewport shows the facade display.
+                if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
+                {
+                    this.dex();
+                }
+            }
+        }
+        /// <summary>
+        /// Passer l'aperçu des montage en mode scène
+        /// </summary>
+        private void dck(object sender, EventArgs e)
+        {
+            // Stored before any refresh, so the scene orientation persists even without an active
+            // preview.
+            LocalSettings.GraphicOptions.AssemblyPreviewModelOriented = base.Form.btnPreviewAssembliesModelOriented.Checked;
+            if (!Param.Display3DUseBReps && this.css != null && this.css.GetCurrentManager() != null)
+            {
+                this.css.Options.LoadFromLocalSettings("Preview", true, true, true);
+                // Only an assembly manager gets its preview viewport reselected and refreshed.
+                if (this.css.GetCurrentManager().ManagerType != ManagerType.Assembly)
+                {
+                    return;
+                }
+                this.css.SelectViewport(this.css.GetViewport(ViewportType.SinglePartAssemblyFastPreview));
+                var viewport = this.css.GetCurrentManager().GetActivatedViewport();
+                if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
+                {
+                    this.css.RefreshCurrentViewport(true, true);
+                }
+            }
+        }
+        /// <summary>
+        /// Afficher les soudures des montage
+        /// </summary>
+        private void dcl(object sender, EventArgs e)
+        {
+            // Weld visibility is saved to local settings first; the live graphics are then rebuilt
+            // only for an assembly preview in facade display.
+            LocalSettings.GraphicOptions.AssemblyPreviewShowWelds = base.Form.btnPreviewAssembliesShowWelds.Checked;
+            if (!Param.Display3DUseBReps && this.css != null && this.css.GetCurrentManager() != null)
+            {
+                this.css.Options.LoadFromLocalSettings("Preview", true, true, true);
+                if (this.css.GetCurrentManager().ManagerType != ManagerType.Assembly)
+                {
+                    return;
+                }
+                this.css.SelectViewport(this.css.GetViewport(ViewportType.SinglePartAssemblyFastPreview));
+                var viewport = this.css.GetCurrentManager().GetActivatedViewport();
+                if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
+                {
+                    // Graphics are regenerated from the assembly row's manager and reassigned to
+                    // the preview; with no current row the preview keeps its graphics.
+                    Assembly_Row row = this.cps.GetAssemblyRow();
+                    if (row != null)
+                    {
+                        row.GetManager().UpdateGraphics(true);
+                        this.css.Graphics = row.GetManager().Graphics;
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Passer l'aperçu des pièces en mode partiel
+        /// </summary>
+        private void dcm(object sender, EventArgs e)
+        {
+            // Stored first; the part viewport is reselected and redrawn only when the current
+            // manager is a part.
+            LocalSettings.GraphicOptions.PartPreviewUsePartialView = base.Form.btnPreviewPartsPartialView.Checked;
+            if (!Param.Display3DUseBReps && this.css != null && this.css.GetCurrentManager() != null)
+            {
+                this.css.Options.LoadFromLocalSettings("Preview", true, true, true);
+                if (this.css.GetCurrentManager().ManagerType != ManagerType.Part)
+                {
+                    return;
+                }
+                this.css.SelectViewport(this.css.GetViewport(ViewportType.SinglePartFastPreview));
+                var viewport = this.css.GetCurrentManager().GetActivatedViewport();
+                if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
+                {
+                    this.dex();
+                }
+            }
+        }
+        /// <summary>
+        /// Afficher les pièces déformés
+        /// </summary>
+        private void dcn(object sender, EventArgs e)
+        {
+            // Written into the "Preview" graphic options so the following reload picks it up for
+            // the live viewport.
+            LocalSettings.GraphicOptions.GetGraphicOptions("Preview", true, true).Viewport3D.ShowDeformedSolids = base.Form.btnPreviewPartsShowDeformed.Checked;
+            if (!Param.Display3DUseBReps && this.css != null && this.css.GetCurrentManager() != null)
+            {
+                this.css.Options.LoadFromLocalSettings("Preview", true, true, true);
+                // Part-only option: an assembly manager only reloads the options.
+                if (this.css.GetCurrentManager().ManagerType != ManagerType.Part)
+                {
+                    return;
+                }
+                this.css.SelectViewport(this.css.GetViewport(ViewportType.SinglePartFastPreview));
+                var viewport = this.css.GetCurrentManager().GetActivatedViewport();
+                if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
+                {
+                    // Applied directly to the viewport, with no full redraw, when it shows the
+                    // facade display.
+                    this.css.SetModelingDeformed(base.Form.btnPreviewPartsShowDeformed.Checked);
+                }
+            }
+        }
+        /// <summary>
+        /// Afficher les pièces usiné
+        /// </summary>
+        private void dco(object sender, EventArgs e)
+        {
+            // Saved into the "Preview" options before the reload so the machined state survives
+            // manager changes.
+            LocalSettings.GraphicOptions.GetGraphicOptions("Preview", true, true).Viewport3D.ShowMachinedSolids = base.Form.btnPreviewPartsShowMachined.Checked;
+            if (!Param.Display3DUseBReps && this.css != null && this.css.GetCurrentManager() != null)
+            {
+                this.css.Options.LoadFromLocalSettings("Preview", true, true, true);
+                // Only part previews switch viewport and apply the machined display.
+                if (this.css.GetCurrentManager().ManagerType != ManagerType.Part)
+                {
+                    return;
+                }
+                this.css.SelectViewport(this.css.GetViewport(ViewportType.SinglePartFastPreview));
+                var viewport = this.css.GetCurrentManager().GetActivatedViewport();
+                if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
+                {
+                    this.css.SetModelingMachined(base.Form.btnPreviewPartsShowMachined.Checked);
+                }
+            }
+        }
+        #endregion
+    }
+}

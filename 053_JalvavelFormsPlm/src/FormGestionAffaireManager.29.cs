@@ -1,0 +1,412 @@
+namespace Jalvavel.Forms.Plm
+{
+	using DevComponents.DotNetBar;
+	using System;
+	using System.Windows.Forms;
+
+	using ElnoRa;
+	using ElnoRa.Data;
+	using ValvoNia.Base;
+	using ValvoNia.Base.Enums;
+	using NormeLin.Plm.Practical;
+	using Jalvavel.Forms.Data;
+	using Jalvavel.Forms.Plm.Criteria;
+	using Jalvavel.Forms.Plm.Nesting;
+	using Jalvavel.Processes.Plm;
+	using Jalvavel.Processes.Plm.AssemblyAction;
+	using Jalvavel.Processes.Plm.PartAction;
+	using NormeLin.Plm;
+	using Jalvavel.Forms.Plm.Practical;
+	using NormeLin.Plm.Customer;
+    using Jalvavel.Forms.Plm.Documents;
+	using Jalvavel.Edition;
+	using NormeLin.Plm.Nestdet;
+	using NormeLin.Plm.Nesting;
+
+	public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+	{
+		#region Control
+
+		#region SelectionPart
+
+		/// <summary>
+		/// Builds the part panel once and reuses it afterwards. Users with neither create nor
+		/// modify rights get it read-only, and the machining settings are only loaded for the
+		/// others.
+		/// </summary>
+		System.Windows.Forms.Control ddq()
+		{
+			if (csr == null)
+			{
+				csr = new SelectionPart();
+				if (!bDroitCreation && !bDroitModification)
+				{
+					csr.ReadOnly = true;
+				}
+				else
+				{
+					dnp();
+					csr.UsinageStandard = ctr;
+					csr.UsinageTraitement = cts;
+					csr.UsinageFinition = ctt;
+					csr.UsinageAssemblage = ctu;
+				}
+
+				csr.Dock = System.Windows.Forms.DockStyle.Fill;
+
+				csr.DataGridViewClic += new ElnoRa.NormeLinGridViewClicEventHandler(SelectionPartDataGridViewClic);
+				csr.CurrentRowChanged += new SelectionPartCurrentRowChangedEventHandler(SelectionPartCurrentRowChanged);
+				csr.StartBuildCam += new StartGenerateCamHandler(SelectionPartStartBuildCam);
+				csr.EndBuildCam += new EndGenerateCamHandler(SelectionPartEndBuildCam);
+
+				csr.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(SelectionPartProgressChanged);
+				csr.SelectReinitialized += new System.EventHandler(dht);
+				csr.SelectChange += new EventHandler(dhs);
+				csr.SelectEnd += new System.EventHandler(SelectionPartSelectEnd);
+				csr.SelectStart += new System.EventHandler(SelectionPartSelectStart);
+
+				csr.StartOptimizeCutting += new MefActionEventHandler(SelectionPartStartOptimizeCutting);
+				csr.StartEdition += new SelectionActionEventHandler(SelectionPartStartEdition);
+				csr.StartSendToProduction += new MefActionEventHandler(SelectionPartStartSendToProduction);
+				csr.Mode = cou;
+			}
+			return csr;
+		}
+		/// <summary>
+		/// Detaches exactly the handlers attached in ddq before disposing, and clears the field so
+		/// ddq builds a fresh panel next time.
+		/// </summary>
+		void ddr()
+		{
+			if (csr != null)
+			{
+				csr.CurrentRowChanged -= new SelectionPartCurrentRowChangedEventHandler(SelectionPartCurrentRowChanged);
+				csr.SelectChange -= new EventHandler(dhs);
+				csr.DataGridViewClic -= new ElnoRa.NormeLinGridViewClicEventHandler(SelectionPartDataGridViewClic);
+				csr.StartBuildCam -= new StartGenerateCamHandler(SelectionPartStartBuildCam);
+				csr.EndBuildCam -= new EndGenerateCamHandler(SelectionPartEndBuildCam);
+				csr.ProgressChanged -= new System.ComponentModel.ProgressChangedEventHandler(SelectionPartProgressChanged);
+				csr.SelectReinitialized -= new EventHandler(dht);
+				csr.SelectEnd -= new System.EventHandler(SelectionPartSelectEnd);
+				csr.SelectStart -= new System.EventHandler(SelectionPartSelectStart);
+
+				csr.StartOptimizeCutting -= new MefActionEventHandler(SelectionPartStartOptimizeCutting);
+				csr.StartEdition -= new SelectionActionEventHandler(SelectionPartStartEdition);
+				csr.StartSendToProduction -= new Jalvavel.Processes.Plm.MefActionEventHandler(SelectionPartStartSendToProduction);
+
+				csr.Dispose();
+				csr = null;
+			}
+		}
+
+		#endregion
+
+        #endregion
+
+        #region MyRegion
+
+        private void dds(object a, System.EventArgs b)
+		{
+			djv(a, b);
+		}
+		private void ddt(object a, System.EventArgs b)
+		{
+			// With no selected row, or if reading the current row throws, dgm gets null so the
+			// dependent view is cleared.
+			if (Form.dgvProduct.SelectedRow.Count > 0)
+			{
+				try
+				{
+					dgm(Form.dgvProduct.CurrentRow);
+				}
+				catch
+				{
+					dgm(null);
+				}
+			}
+			else
+			{
+				dgm(null);
+			}
+		}
+		private void ddu(object a, System.EventArgs b)
+		{
+			dja(a, b);
+		}
+
+		void ddv()
+		{
+			cpc = true;
+			dex();
+		}
+		bool ddw()
+		{
+			return (Form.ActiveControl == Form.dgvContract
+				|| Form.ActiveControl == Form.dgvProject
+				|| Form.ActiveControl == Form.dgvPhasePhase
+				|| Form.ActiveControl == Form.dgvPhaseProject
+				|| Form.ActiveControl == Form.dgvPhaseContract
+				|| Form.ActiveControl == Form.dgvDrawing
+				|| Form.ActiveControl == Form.dgvAssembly
+				|| Form.ActiveControl == Form.dgvPhaseJob
+				|| Form.ActiveControl == Form.dgvPhaseJobDet
+				|| Form.ActiveControl == Form.dgvPart);
+		}
+
+        #region Part
+
+        void SelectionPartSelectEnd(object a, System.EventArgs b)
+		{
+			base.EnableForm();
+			base.OnEndProgressBar();
+			drw();
+			Form.Focus();
+		}
+		/// <summary>
+		/// Paired with SelectionPartSelectEnd, which unlocks the form and ends the marquee bar.
+		/// </summary>
+		void SelectionPartSelectStart(object a, System.EventArgs b)
+		{
+			base.DisableForm();
+			base.OnStartProgressBar(eProgressItemType.Marquee);
+		}
+		void SelectionPartProgressChanged(object a, System.ComponentModel.ProgressChangedEventArgs b)
+		{
+			base.OnProgressChangedProgressBar(b);
+		}
+		/// <summary>
+		/// Locks the form for the whole CAM build; the bar runs to 100 in steps of 1 until
+		/// EndBuildCam unlocks it.
+		/// </summary>
+		void SelectionPartStartBuildCam(object a, ProgressBarEventArgs b)
+		{
+			base.DisableForm();
+			base.OnStartProgressBar(100, 1, false);
+		}
+		/// <summary>
+		/// The project is reloaded only when no open prompt is pending and the contract tab is
+		/// shown. At Edition level this needs DrawingStatus; at Base level it always happens, and
+		/// other levels never reload.
+		/// </summary>
+		void SelectionPartEndBuildCam(object a, EndGenerateCamArgs b)
+		{
+			if (!b.OpenAsking)
+			{
+				if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+				{
+					switch (cpi)
+					{
+						case ValvoNia.Base.Enums.Level.Edition:
+							if (ValvoNia.Base.Param.DrawingStatus)
+							{
+								dde(a, new System.EventArgs());
+							}
+							break;
+						case ValvoNia.Base.Enums.Level.Base:
+							dde(a, new System.EventArgs());
+							break;
+					}
+				}
+			}
+			base.EnableForm();
+			base.OnEndProgressBar();
+			// ctp is a one-shot request, reset after dev(false) runs.
+			if (ctp)
+			{
+				dev(false);
+				ctp = false;
+			}
+		}
+
+		#endregion
+
+		#region DataGridView events
+		void SelectionPartDataGridViewClic(object a, ElnoRa.NormeLinGridViewClicEventArgs b)
+		{
+			ddv();
+		}
+		void SelectionPartCurrentRowChanged(object a, SelectionPartCurrentRowChangedEventArgs b)
+		{
+			if (csr != null)
+			{
+				// Row changes raised while the panel deletes rows are ignored, so ddv does not run
+				// on rows being removed.
+				if (!csr.IsDeleting)
+				{
+					ddv();
+				}
+			}
+		}
+		#endregion
+
+		#region NSelectionPart event
+		/// <summary>
+		/// When no send-to-production function is available, the action is ended at once so the
+		/// panel does not wait for a screen that never opens.
+		/// </summary>
+		void SelectionPartStartSendToProduction(object a, MefActionEventArgs b)
+		{
+			if (csg != null)
+			{
+				der();
+				// Kept until the production screen is disposed, where NotifyActionEnded is called
+				// once and the field is cleared.
+				cvg = b;
+				csg.Parameter = new object[]{b.MefId };
+				ElnoRa.ManagedForm f = base.SendRibbonDroitManager(csg);
+				if (f != null)
+				{
+					f.Disposed += new System.EventHandler(SendToProductionFormDisposed);
+				}
+			}
+			else
+			{
+				b.NotifyActionEnded();
+			}
+		}
+		void SendToProductionFormDisposed(object a, System.EventArgs b)
+		{
+			if (cvg != null)
+			{
+				cvg.NotifyActionEnded();
+				cvg = null;
+			}
+			dla();
+		}
+
+		/// <summary>
+		/// The screen type defaults to the follower screen. With nesting groups on, the provisional
+		/// nesting type is read only when exactly one nesting matches this Mef; with none or
+		/// several it stays on the follower screen.
+		/// </summary>
+		void SelectionPartStartOptimizeCutting(object a, MefActionEventArgs b)
+		{
+			// These arguments are kept so NotifyActionEnded can run when the nesting screen is
+			// disposed.
+			cve = b;
+
+			ValvoNia.Base.Enums.NestingType type = ValvoNia.Base.Enums.NestingType.Suiveur;
+			Nesting_Table t = null;
+			if (Param.NestingGroup)
+			{
+				t = Nesting_Factory.GetByMefIdSansProvisoire(b.MefId);
+			}
+			if (!Param.NestingGroup || ((t != null) && (t.Count == 1)))
+			{
+				type = Nestdet_Factory.TypeForNestdetProvisoire(b.MefId);
+			}
+
+			System.Type frmType = null;
+			switch (type)
+			{
+				case ValvoNia.Base.Enums.NestingType.Linear:
+					frmType = typeof(FormLinearNestingManager);
+					break;
+				case ValvoNia.Base.Enums.NestingType.Plate:
+					frmType = typeof(FormPlateNestingManager);
+					break;
+				case ValvoNia.Base.Enums.NestingType.Suiveur:
+					frmType = typeof(FormImbricationManager);
+					break;
+				default:
+					break;
+			}
+
+			ValvoNia.Base.Function frm = ValvoNia.Base.CurrentUser.GetFunctionByType(frmType);
+			if (frm != null)
+			{
+				// Linear and plate screens open on access to the function alone, but the follower
+				// screen also needs the creation right.
+				if (type != ValvoNia.Base.Enums.NestingType.Suiveur || frm.bCreation)
+				{
+					if (type == ValvoNia.Base.Enums.NestingType.Linear || type == ValvoNia.Base.Enums.NestingType.Plate)
+					{
+						// Without grouping, or with no table, the screen gets the Mef id and name.
+						// With a grouped single nesting, it gets the MefId of its first row
+						// instead.
+						if (!Param.NestingGroup || t == null)
+						{
+							frm.Parameter = new object[]{b.MefId,
+						b.MefName};
+						}
+						else
+						{
+							frm.Parameter = new object[] {t[0]["MefId"]};
+						}
+					}
+					else
+					{
+						frm.Parameter = new object[]{b.MefId};
+					}
+					der();
+					ElnoRa.ManagedForm f = base.SendRibbonDroitManager(frm);
+					if (f != null)
+					{
+						f.Disposed += new System.EventHandler(NestingFormDisposed);
+					}
+				}
+
+				// The Function comes from the current user's rights and is handed out again later,
+				// so its parameter is cleared even when no screen was opened.
+				frm.Parameter = null;
+			}
+		}
+		/// <summary>
+		/// The pending optimize action is ended first, then the view is refreshed through the same
+		/// handler as the refresh button.
+		/// </summary>
+		void NestingFormDisposed(object a, System.EventArgs b)
+		{
+			if (cve != null)
+			{
+				cve.NotifyActionEnded();
+				cve = null;
+			}
+			dde(Form.btnActualiser, new System.EventArgs());
+		}
+		void SelectionPartStartEdition(object a, SelectionActionEventArgs b)
+		{
+			ValvoNia.Base.Function f = null;
+			Jalvavel.Edition.ReportContext rapport;
+
+			der();
+			// Kept until the report screen is disposed so the edition action is ended then.
+			cvf = b;
+			rapport = new Jalvavel.Edition.ReportContext();
+			rapport.AddParam("CompanyId", "Société", Jalvavel.Edition.ReportParamType.Code).Value = ValvoNia.Base.CurrentCompany.ID;
+			rapport.AddParam("SelectionParam", "SelectionLabel", Jalvavel.Edition.ReportParamType.Code).Value = b.SlcId;
+			rapport.AddParam("OptionParam", Jalvavel.Edition.ReportParamType.Text).Value = "OptionValue";
+			// The draft report uses the assembly-method module and is run for the current company,
+			// user and selection id.
+			rapport.ReportModule = ValvoNia.Base.TradCombos.ReportModule.Assembly_Method_Draft;
+			rapport.UserId = ValvoNia.Base.CurrentUser.ID;
+
+			f = new ValvoNia.Base.Function();
+
+			f.TypeFunction = typeof(Jalvavel.Edition.FormReportManager);
+			f.Parameter = new object[]
+			{
+			rapport
+			};
+			// Opened with modification rights so the report screen can be used regardless of this
+			// screen's own rights.
+			f.bModification = true;
+			ElnoRa.ManagedForm c = base.SendRibbonDroitManager(f);
+			if (c != null)
+			{
+				c.Disposed += new System.EventHandler(ReportFormDisposed);
+			}
+		}
+		void ReportFormDisposed(object a, System.EventArgs b)
+		{
+			if (cvf != null)
+			{
+				cvf.NotifyActionEnded();
+				cvf = null;
+			}
+		}
+		#endregion
+
+		#endregion
+	}
+}

@@ -1,0 +1,292 @@
+using ElnoRa.Data;
+using ElnoRa.Data.Alridex;
+using ValvoNia.Base;
+using Jalvavel.Forms.Data;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.PartAction;
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+    {
+        /// <summary>
+        /// Builds the contract explorer and hooks its events; EndPartSelection must remove the same
+        /// handlers.
+        /// </summary>
+        Control CreateSelectionTree()
+        {
+            _DBtvContractExplorer = new DBtvContractExplorer
+            {
+                Size = new Size(215, 603),
+                Name = "DBtvContractExplorer1",
+                TabIndex = 0,
+            };
+            _DBtvContractExplorer.Contract = true;
+            _DBtvContractExplorer.CpyId = -1;
+            _DBtvContractExplorer.AllowDrag = true;
+            _DBtvContractExplorer.AllowDrop = true;
+            _DBtvContractExplorer.IncludeArchived = Form.btnArcdProjects.Checked;
+            _DBtvContractExplorer.Cursor = Cursors.Arrow;
+            _DBtvContractExplorer.Dock = DockStyle.Fill;
+            _DBtvContractExplorer.Location = new Point(0, 0);
+            // The tree stays disabled while unsaved edits exist, which is shown by an enabled save
+            // button.
+            _DBtvContractExplorer.Enabled = !Form.tsBtnSave.Enabled;
+            _DBtvContractExplorer.MultiSelect = true;
+            _DBtvContractExplorer.Contract = _TreeContractMode;
+            _DBtvContractExplorer.NodeClick += new NodeClickEventHandler(TreeManager_NodeClick);
+            _DBtvContractExplorer.NodeKeyDown += new NodeKeyDownEventHandler(TreeManager_KeyDown);
+            _DBtvContractExplorer.NodeDoubleClick += new NodeClickEventHandler(TreeManager_NodeDoubleClick);
+            _DBtvContractExplorer.NodeDrop += new NodeDropEventHandler(TreeManager_NodeDrop);
+            _DBtvContractExplorer.SelectionChanged += new NodeClickEventHandler(TreeManager_SelectionChanged);
+            // Filters the tree to the current company.
+            _DBtvContractExplorer.CpyId = ValvoNia.Base.CurrentCompany.ID;
+
+            // Copy actions on each tree level require creation rights; a missing function grants
+            // none.
+            _DBtvContractExplorer.AllowCopyProject = projectFunction != null && projectFunction.bCreation;
+            _DBtvContractExplorer.AllowCopyDrawing = drawingFunction != null && drawingFunction.bCreation;
+            _DBtvContractExplorer.AllowCopyAssembly = assemblyFunction != null && assemblyFunction.bCreation;
+            _DBtvContractExplorer.AllowCopyPart = partFunction != null && partFunction.bCreation;
+
+            SetTreeEditAccess();
+
+            return _DBtvContractExplorer;
+        }
+        /// <summary>
+        /// Unhooks every handler before disposing, so events no longer reach this manager, then
+        /// clears the field so a second call does nothing.
+        /// </summary>
+        void EndPartSelection()
+        {
+            if (_DBtvContractExplorer != null)
+            {
+                _DBtvContractExplorer.NodeClick -= new NodeClickEventHandler(TreeManager_NodeClick);
+                _DBtvContractExplorer.NodeKeyDown -= new NodeKeyDownEventHandler(TreeManager_KeyDown);
+                _DBtvContractExplorer.SelectionChanged -= new NodeClickEventHandler(TreeManager_SelectionChanged);
+                _DBtvContractExplorer.NodeDoubleClick -= new NodeClickEventHandler(TreeManager_NodeDoubleClick);
+                _DBtvContractExplorer.NodeDrop -= new NodeDropEventHandler(TreeManager_NodeDrop);
+                _DBtvContractExplorer.Dispose();
+                _DBtvContractExplorer = null;
+            }
+        }
+        /// <summary>
+        /// A double click first switches to the contract tab, then selects at the clicked node's
+        /// own level.
+        /// </summary>
+        void TreeManager_NodeDoubleClick(object sender, NodeClickEventArgs e)
+        {
+            Form.tabStripGeneral.SelectedTab = Form.ContratTabItem;
+            // The explorer supplies IDs and names only, so every element carries ProjectGuid.Null.
+            Select(
+                e.SelectedLevel,
+                new Element(e.SelectedContractName, ProjectGuid.Null, e.SelectedContractID),
+                new Element(e.SelectedProjectName, ProjectGuid.Null, e.SelectedProjectID), 
+                new Element(e.SelectedDrawingName, ProjectGuid.Null, e.SelectedDrawingID), 
+                new Element(e.SelectedAssemblyName, ProjectGuid.Null, e.SelectedAssemblyID), 
+                new Element(e.SelectedPartName, ProjectGuid.Null, e.SelectedPartID),
+                force: false
+                );
+        }
+        void TreeManager_SelectionChanged(object sender, NodeClickEventArgs e)
+        {
+            // Selection changes follow the tree only on the contract tab and outside edit mode, so
+            // an edit in progress is not replaced by another element.
+            if ((Form.tabStripGeneral.SelectedTab == Form.ContratTabItem) && !GetEditMode())
+            {
+                Enums.Level level = currentLevel;
+                // A contract chosen in the tree is shown through the project level.
+                if (e.SelectedLevel == Enums.Level.Contract)
+                {
+                    if ((currentLevel != Enums.Level.Project) || (currentLevel != Enums.Level.Contract))
+                    {
+                        level = Enums.Level.Project;
+                    }
+                }
+                Select(
+                    level,
+                    new Element(e.SelectedContractName, ProjectGuid.Null, e.SelectedContractID),
+                    new Element(e.SelectedProjectName, ProjectGuid.Null, e.SelectedProjectID),
+                    new Element(e.SelectedDrawingName, ProjectGuid.Null, e.SelectedDrawingID),
+                    new Element(e.SelectedAssemblyName, ProjectGuid.Null, e.SelectedAssemblyID),
+                    new Element(e.SelectedPartName, ProjectGuid.Null, e.SelectedPartID),
+                    force: false
+                    );
+            }
+        }
+        void TreeManager_KeyDown(object sender, NodeKeyDownEventArgs e)
+        {
+        }
+        void TreeManager_NodeClick(object sender, NodeClickEventArgs e)
+        {
+            TreeManager_NodeClick_Action();
+        }
+        void TreeManager_NodeDrop(object sender, NodeDropEventArgs e)
+        {
+            Enums.Level sourceLevelSelected;
+            // The dropped node's level is read from the destination definition; it decides which
+            // current view, if any, shows the changed children.
+            sourceLevelSelected = e.ContractElementDefDest.GetSelectedElement().Level;
+
+            // A drop that resolves to no level affects the top of the tree: in contract mode that
+            // refreshes only a contract view, otherwise only a project view.
+            if ((_TreeContractMode) && (int)sourceLevelSelected == (int)Enums.Level.None)
+            {
+                if (currentLevel == Enums.Level.Contract)
+                {   
+                    ReloadSelection();
+                }
+            }
+            else if ((!_TreeContractMode) && (int)sourceLevelSelected == (int)Enums.Level.None)
+            {
+                if (currentLevel == Enums.Level.Project)
+                {
+                    ReloadSelection();
+                }
+            }
+            else if (sourceLevelSelected == Enums.Level.Contract && currentLevel == Enums.Level.Project)
+            {
+                if (currentLevel1.ID == e.ContractElementDefDest.Level1.ID)
+                {
+                    ReloadSelection();
+                }
+            }
+            else if (sourceLevelSelected == Enums.Level.Project && currentLevel == Enums.Level.Drawing)
+            {
+                if (currentLevel1.ID == e.ContractElementDefDest.Level1.ID && currentLevel2.ID == e.ContractElementDefDest.Level2.ID) {
+                ReloadSelection();
+                }
+            }
+            else if (sourceLevelSelected == Enums.Level.Drawing && currentLevel == Enums.Level.Assembly)
+            {
+                if (
+                    currentLevel1.ID == e.ContractElementDefDest.Level1.ID &&
+                    currentLevel2.ID == e.ContractElementDefDest.Level2.ID &&
+                    currentLevel3.ID == e.ContractElementDefDest.Level3.ID)
+                {
+                    ReloadSelection();
+                }
+            }
+            else if (sourceLevelSelected == Enums.Level.Assembly && currentLevel == Enums.Level.Part)
+            {
+                if (
+                currentLevel1.ID == e.ContractElementDefDest.Level1.ID &&
+                currentLevel2.ID == e.ContractElementDefDest.Level2.ID &&
+                currentLevel3.ID == e.ContractElementDefDest.Level3.ID &&
+                currentLevel4.ID == e.ContractElementDefDest.Level4.ID)
+                {
+                    ReloadSelection();
+                }
+            }
+        }
+        #region Metadata
+
+        /// <summary>
+        /// Only assembly and part selections under a contract top level hold metadata to clear; any
+        /// failure is logged and not rethrown.
+        /// </summary>
+        void ClearSelectionMetaData()
+        {
+            Enums.Level level = Enums.Level.None;
+            try
+            {
+                if (currentTopLevel == Enums.TopLevel.Contract)
+                {
+                    level = currentLevel;
+                    if (level == Enums.Level.Assembly) SelectedAssembly.ClearMetaData();
+                    else if (level == Enums.Level.Part) SelectedPart.ClearMetaData();
+                }
+            }
+            catch (Exception ex) { Log.WriteLog(ex, "", "", false); }
+        }
+        #endregion
+        #region Visibility management
+
+        /// <summary>
+        /// The tree panel is shown only while phases are hidden and the tree button is checked.
+        /// </summary>
+        void ShowArbre()
+        {
+            if (!Form.btnShowPhases.Checked && Form.btnShowArbre.Checked)
+            {
+                dpArbre.SetVisibility(true);
+            }
+            else
+            {
+                dpArbre.SetVisibility(false);
+            }
+            GetBarManager().GetItemBar(this.dpSelectionTableau.DockItem).RecalcLayout();
+            
+        }
+
+        /// <summary>
+        /// The tree button follows the selection table, and the tree panel's visibility is then
+        /// recomputed from it.
+        /// </summary>
+        void ShowTableauSelection(bool show)
+        {
+            if (show)
+            {
+                Form.btnShowArbre.Checked = true;
+                dpSelectionTableau.SetVisibility(true);
+            }
+            else
+            {
+                Form.btnShowArbre.Checked = false;
+                dpSelectionTableau.SetVisibility(false);
+            }
+            GetBarManager().GetItemBar(dpArbre.DockItem).RecalcLayout();
+            ShowArbre(); 
+        }
+        /// <summary>
+        /// The assembly panel is refreshed after the attribute panel changes, since both share the
+        /// docked area.
+        /// </summary>
+        void ShowAttributePanel(bool show)
+        {
+            if (show)
+            {
+                Form.btnShowSelection.Checked = true;
+                dpAttributes.SetVisibility(true);
+            }
+            else
+            {
+                Form.btnShowSelection.Checked = false;
+                dpAttributes.SetVisibility(false);
+            }
+            GetBarManager().GetItemBar(dpAttributes.DockItem).RecalcLayout();
+            ShowAssemblyPanel();
+        }
+        /// <summary>
+        /// Changing the edition panel restarts the load timer before the edition view is refreshed.
+        /// </summary>
+        void ShowEdition(bool show)
+        {
+            dpControls.SetVisibility(show);
+            GetBarManager().GetItemBar(dpControls.DockItem).RecalcLayout();
+            EnableTimer();
+            RefreshEdition();
+        }
+
+        #endregion
+        #region Timers
+
+        void EnableTimer()
+        {
+            // No countdown is started while display is already allowed, or before the timer
+            // exists.
+            if (_displayAllowed) return;
+            if (_TimerLoad == null) return;
+            // Stopping a running timer before starting it again restarts the countdown, so a burst
+            // of calls ends in one delayed load instead of one per call.
+            if (_TimerLoad.Enabled) _TimerLoad.Stop();
+            _TimerLoad.Start();
+        }
+        #endregion
+
+    }
+
+}

@@ -1,0 +1,520 @@
+using System;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DlhSoft.ProjectData.GanttChart.WPF;
+using ElnoRa;
+using ElnoRa.Data;
+using ElnoRa.Graphics;
+using ElnoRa.Graphics.Options;
+using ElnoRa.Graphics.Preview;
+using ValvoNia.Base;
+using ValvoNia.Base.Constant;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Module;
+using ValvoNia.Base.Module.Enum;
+using ValvoNia.Base.Tools;
+using ValvoNia.Cad;
+using ValvoNia.Cad.Cam;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.GraphicsComposition;
+using ValvoNia.UI;
+using ValvoNia.UI.Cad.Preview;
+using ValvoNia.UI.Classement;
+using ValvoNia.UI.Layout;
+using NormeLin;
+using NormeLin.Document;
+using NormeLin.Plm.Assembly;
+using NormeLin.Plm.AssemblyTreeView;
+using NormeLin.Plm.AssemblyView;
+using NormeLin.Plm.DispatchingSuivi;
+using NormeLin.Plm.ExecutionNotPlannedView;
+using NormeLin.Plm.JobDet;
+using NormeLin.Plm.JobResource;
+using NormeLin.Plm.JobView;
+using NormeLin.Plm.Part;
+using NormeLin.Plm.PartView;
+using NormeLin.Plm.Phase;
+using NormeLin.Plm.RawView;
+using NormeLin.Plm.SelectionPart;
+using NormeLin.Plm.ShipMarque;
+using NormeLin.Stock.Article;
+using NormeLin.Stock.StockView;
+using Jalvavel.Forms.Base;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.MultipleSelection;
+using Jalvavel.Graphics;
+using Jalvavel.Hmi;
+using ZalneBex.Enums;
+using Jalvavel.Processes.Plm;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.OperationAction;
+using Jalvavel.Processes.Plm.PartAction;
+using DevComponents.DotNetBar.Ribbon;
+using ValvoNia.Cad.Layout;
+using NormeLin.Plm.Document;
+using NormeLin.Plm.Node;
+using Jalvavel.Processes.Plm.JoinAction;
+using Jalvavel.Processes.Plm.ShipAction;
+using Jalvavel.Processes.Plm.Node;
+using ValvoNia.Cad.Shape;
+using ValvoNia.Cad.SizeRunDefinition;
+using ValvoNia.Cad.Structure;
+using ValvoNia.Single.Base.Enums;
+using NormeLin.Plm.Workshop;
+using Jalvavel.Edition;
+using Jalvavel.Fnc.DataModel.Execution;
+using Jalvavel.Fnc.DataModel.OperationOf;
+using Jalvavel.Fnc.DataModel.Resource;
+using Jalvavel.Fnc.Plan;
+using Jalvavel.Fnc.TaskGeneratorOperation;
+using OperationAction_Context = Jalvavel.Processes.Plm.OperationAction.OperationAction_Context;
+using Jalvavel.Forms.Plm.MultiSelection;
+using ValvoNia.Base.Units;
+using NormeLin.Plm.WorkshopPath;
+using StyleName_Ok = NormeLin.Plm.TaskGeneratorOperation.StyleName_Ok;
+using Color = System.Drawing.Color;
+using MessageBox = System.Windows.Forms.MessageBox;
+using MultiColumnComboBox = ElnoRa.MultiColumnComboBox;
+using ValvoNia.Base.Erp;
+using NormeLin.Plm.DocumentationCatalog;
+using Jalvavel.Forms.Plm.Dede;
+using NormeLin.Plm.Supplier;
+using NormeLin.Plm.OFT;
+using NormeLin.Side;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>,
+        IPartActionContext, IAssemblyActionContext
+    {
+        private void PrViewSelection()
+        {
+            // Captured before any preview work so focus can go back to the same control at the
+            // end. Loading into a viewer can take focus away from the grid.
+            cot = Form.ActiveControl;
+            // The preview runs only when the viewer matching the current mode exists: csu when
+            // Display3DUseBReps is set, css otherwise. With neither, the method only restores
+            // focus.
+            if ((css != null) && !Param.Display3DUseBReps || (csu != null) && Param.Display3DUseBReps)
+            {
+                // When cpc is false, the source depends on the selected tab and the level in cpi.
+                // When it is true, the part comes from csr or cpv.
+                if (!cpc)
+                {
+                    // On the phase tab there is nothing to preview, so the display is suspended.
+                    if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem)
+                    {
+                        SuspendDisplay(false);
+                    }
+                    else
+                    {
+                        switch (cpi)
+                        {
+                            // These levels have no geometry of their own. The caption is reset and
+                            // the display suspended.
+                            case Level.None:
+                            case Level.Construct:
+                            case Level.Grade:
+                                ctc.Text = Traduction.TradWord(155389);
+                                SuspendDisplay(false);
+                                break;
+                            case Level.Assembly:
+                                // While the assembly grid is still processing, the current row may
+                                // be stale. Nothing is done, and the next call refreshes the
+                                // preview.
+                                if (Form.dgvAssembly.IsProcessing)
+                                    break;
+                                // In debug mode, or without the PartManager module, the assembly
+                                // preview is drawn here. Otherwise the display is suspended.
+                                if (Variables.IsModeDebug || !ModuleManager.Manager.HaveModule(Features.PartManager))
+                                {
+                                    ctc.Text = Traduction.TradWord(155389);
+                                    // An ID of -1 on cpx means there is no real selection. The
+                                    // caption stays reset and the previous geometry is left as it
+                                    // is.
+                                    if (cpx.ID == -1)
+                                        break;
+                                    // Geometry is loaded only if the dock is visible or shown full
+                                    // screen. This avoids loading work for a hidden panel.
+                                    if (ctc.DockItem.Visible || ctc.IsFullScreen)
+                                    {
+                                        if (Param.GestionAssemblage3D)
+                                            if ((csu != null) && Param.Display3DUseBReps || (css != null) && !Param.Display3DUseBReps)
+                                            {
+                                                // Only one of the two threads is created, chosen by
+                                                // Display3DUseBReps. Each start call below must test
+                                                // the same flag, or it would call Start on null.
+                                                Thread thdClean = null;
+                                                Thread thdCleanBrep = null;
+                                                if (Param.Display3DUseBReps)
+                                                    thdClean = new Thread(new ParameterizedThreadStart(DisplayAssembly_3DBrep));
+                                                else
+                                                    thdCleanBrep = new Thread(new ParameterizedThreadStart(DisplayAssembly_3D));
+                                                // With no cps, there is no assembly to show, so the
+                                                // display is suspended.
+                                                if (cps != null)
+                                                {
+                                                    Assembly_Row row = cps.GetAssemblyRow();
+                                                    if (row != null)
+                                                    {
+                                                        // Exceptions from Start are swallowed, so a failed
+                                                        // start leaves the previous preview on screen.
+                                                        try
+                                                        {
+                                                            if (Param.Display3DUseBReps)
+                                                                thdClean.Start(row);
+                                                            else
+                                                                thdCleanBrep.Start(row);
+                                                        }
+                                                        catch
+                                                        {
+                                                        }
+                                                    }
+                                                    else
+                                                    {
+                                                        // A null row is still sent to the worker. The worker
+                                                        // treats null as "clear the viewer", so the old
+                                                        // geometry disappears.
+                                                        if (Param.Display3DUseBReps)
+                                                            thdClean.Start(null);
+                                                        else
+                                                            thdCleanBrep.Start(row);
+                                                    }
+                                                }
+                                                else
+                                                    SuspendDisplay(false);
+                                            }
+                                            else
+                                                SuspendDisplay(false);
+                                        else
+                                            SuspendDisplay(false);
+                                    }
+                                    else
+                                        SuspendDisplay(false);
+                                }
+                                else
+                                    SuspendDisplay(false);
+                                break;
+                            case Level.Part:
+                                // Same as the assembly case: wait while the part grid is busy
+                                // rather than reading a row that is still changing.
+                                if (Form.dgvPart.IsProcessing)
+                                    break;
+                                ctc.Text = Traduction.TradWord(155389);
+                                if (cpx.ID == -1)
+                                    break;
+                                if (ctc.DockItem.Visible || ctc.IsFullScreen)
+                                {
+                                    if ((csu != null) && Param.Display3DUseBReps || (css != null) && !Param.Display3DUseBReps)
+                                    {
+                                        Thread displayPart = null;
+                                        Thread displayPartBrep = null;
+                                        if (Param.Display3DUseBReps)
+                                            displayPart = new Thread(DisplayPart_3D);
+                                        else
+                                            displayPartBrep = new Thread(DisplayPart_3DBrep);
+                                        if (cpt != null)
+                                        {
+                                            // A part row is previewed only when PRD_ID is null or
+                                            // DBNull. A part with a PRD_ID suspends the display
+                                            // instead.
+                                            if (CompareFunctions.NullOrDbNull(cpt.PRD_ID))
+                                            {
+                                                Part_Row partRow = cpt.GetPartRow();
+                                                if (partRow != null)
+                                                {
+                                                    try
+                                                    {
+                                                        if (Param.Display3DUseBReps)
+                                                            displayPart.Start(partRow);
+                                                        else
+                                                            displayPartBrep.Start(partRow);
+                                                    }
+                                                    catch
+                                                    {
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    // A null part row still starts the worker so that
+                                                    // the viewer gets cleared.
+                                                    if (Param.Display3DUseBReps)
+                                                        displayPart.Start(partRow);
+                                                    else
+                                                        displayPartBrep.Start(null);
+                                                }
+                                            }
+                                            else
+                                                SuspendDisplay(false);
+                                        }
+                                        else
+                                            SuspendDisplay(false);
+                                    }
+                                    else
+                                        SuspendDisplay(false);
+                                }
+                                else
+                                    SuspendDisplay(false);
+                                break;
+                        }
+                    }
+                }
+                else
+                {
+                    // The visibility test and the viewer test are combined here. Either failing
+                    // suspends the display.
+                    if ((ctc.DockItem.Visible || ctc.IsFullScreen) &&
+                        ((csu != null) && Param.Display3DUseBReps || (css != null) && !Param.Display3DUseBReps))
+                    {
+                        Thread displayPart = null;
+                        Thread displayPartBrep = null;
+                        if (Param.Display3DUseBReps)
+                            displayPart = new Thread(DisplayPart_3D);
+                        else
+                            displayPartBrep = new Thread(DisplayPart_3DBrep);
+
+                        // A part selected through csr takes priority over the one in cpv.
+                        if (csr != null && csr.CurrentSelectPartRow != null)
+                        {
+                            Part_Row pr = null;
+                            // PCE_ID is converted only when present. If it is missing, pr stays
+                            // null and the worker clears the viewer.
+                            if (!CompareFunctions.NullOrDbNull(csr.CurrentSelectPartRow.PCE_ID))
+                                pr = Part_Factory.GetById(Convert.ToInt32(csr.CurrentSelectPartRow.PCE_ID)).GetFirst();
+
+                            if (pr != null)
+                            {
+                                try
+                                {
+                                    if (Param.Display3DUseBReps)
+                                        displayPart.Start(pr);
+                                    else
+                                        displayPartBrep.Start(pr);
+                                }
+                                catch { }
+                            }
+                            else
+                            {
+
+                                if (Param.Display3DUseBReps)
+                                    displayPart.Start(pr);
+                                else
+                                    displayPartBrep.Start(null);
+                            }
+                        }
+                        else
+                        {
+                            Part_Row pr = null;
+                            if (cpv != null)
+                            {
+                                // Only nodes of cpv that report IsPart are loaded. Any other node
+                                // gives null, and the viewer is cleared.
+                                if (cpv.IsPart())
+                                    pr = Part_Factory.GetById(cpv.PCE_ID.ToInt32(0)).GetFirst();
+                            }
+                            if (pr != null)
+                            {
+                                try
+                                {
+                                    if (Param.Display3DUseBReps)
+                                        displayPart.Start(pr);
+                                    else
+                                        displayPartBrep.Start(pr);
+                                }
+                                catch { }
+                            }
+                            else
+                            {
+                                if (Param.Display3DUseBReps)
+                                    displayPart.Start(null);
+                                else
+                                    displayPartBrep.Start(pr);
+                            }
+                        }
+                    }
+                    else
+                        SuspendDisplay(false);
+                }
+            }
+            // Focus is restored only when csm is null. This matches the rule in the workers, which
+            // suspend the display only under the same condition.
+            if (csm == null)
+                if (cot != null)
+                    cot.Focus();
+        }
+        /// <summary>
+        /// Runs on a worker thread. A null or non-assembly argument clears css, and any exception
+        /// also clears it, so a failed load never leaves half-drawn geometry.
+        /// </summary>
+        private void DisplayAssembly_3D(object p_Row)
+        {
+            try
+            {
+                // Worker threads do not take the UI culture. It is set here so that numbers and
+                // units format the same way as on the form.
+                System.Threading.Thread.CurrentThread.CurrentCulture = Variables.Culture;
+
+                Jalvavel.Graphics.GraphicsObject go = null;
+                if (p_Row != null)
+                    if (p_Row is Assembly_Row)
+                        go = (p_Row as Assembly_Row).Graphics;
+                if (css != null)
+                {
+                    if (go != null)
+                    {
+                        // The dth delegate runs on the UI thread through the assembly grid before
+                        // the geometry is pushed. cto is set back to null right after, so it only
+                        // holds a value during the call.
+                        cto = new MultiThreading(Form.dgvAssembly);
+                        cto.InvokeMethod(dth);
+                        cto = null;
+                        // If cso is set, geometry is not handed to the viewer, but the step above
+                        // still runs.
+                        if (!cso)
+                            css.Invoke(cst, go);
+                    }
+                    else
+                    {
+                        cto = new MultiThreading(Form.dgvAssembly);
+                        cto.InvokeMethod(() =>
+                        {
+                            css.Clean();
+                        });
+                        cto = null;
+                    }
+                }
+            }
+            catch
+            {
+                // Any failure during loading ends with the viewer cleared on the UI thread.
+                if (css != null)
+                {
+                    cto = new MultiThreading(Form.dgvAssembly);
+                    cto.InvokeMethod(() =>
+                    {
+                        css.Clean();
+                    });
+                    cto = null;
+                }
+            }
+        }
+        /// <summary>
+        /// Same rules as DisplayAssembly_3D, but it uses csu, GraphicsData and the part grid. It
+        /// also suspends the display at the end when csm is null.
+        /// </summary>
+        private void DisplayPart_3D(object p_Row)
+        {
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = Variables.Culture;
+                // This path reads GraphicsData from the row, unlike the other part worker, which
+                // reads Graphics.
+                ValvoNia.Cad.Graphics.GraphicsData gd = null;
+                if (p_Row != null)
+                    if (p_Row is Part_Row)
+                        gd = (p_Row as Part_Row).GraphicsData;
+                if (csu != null)
+                {
+                    if (gd != null)
+                    {
+                        cto = new MultiThreading(Form.dgvPart);
+                        // dtd runs on the UI thread before csu gets the data, the same pattern as
+                        // dth for assemblies.
+                        cto.InvokeMethod(dtd);
+                        cto = null;
+                        if (!cso)
+                            csu.Invoke(csw, gd);
+                    }
+                    else
+                    {
+                        cto = new MultiThreading(Form.dgvPart);
+                        cto.InvokeMethod(() =>
+                        {
+                            csu.Clean();
+                        });
+                        cto = null;
+                    }
+                }
+            }
+            catch
+            {
+                if (csu != null)
+                {
+                    cto = new MultiThreading(Form.dgvPart);
+                    cto.InvokeMethod(() =>
+                    {
+                        csu.Clean();
+                    });
+                    cto = null;
+                }
+            }
+            // This runs after success, clearing or failure alike. It is marshalled to the form
+            // because SuspendDisplay touches controls.
+            if (csm == null)
+                MultiThreading.InvokeMethod(Form, () => { SuspendDisplay(false); });
+
+        }
+
+        /// <summary>
+        /// Fills css from a part row. The representation options are set from the row's profile
+        /// category before the geometry is shown.
+        /// </summary>
+        private void DisplayPart_3DBrep(object p_Row)
+        {
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = Variables.Culture;
+                Jalvavel.Graphics.GraphicsObject gd = null;
+                if (p_Row != null)
+                    if (p_Row is Part_Row)
+                    {
+                        gd = (p_Row as Part_Row).Graphics;
+                        // The options are set as soon as the row is read, so the same options are
+                        // used when css.Invoke draws below. The section type is fixed to
+                        // Corrugate.
+                        css.Options.RepresentationOptions = csv.GetByProfil(ValvoNia.Cad.Cam.CamConverter.ToProfileSection((p_Row as Part_Row).PRF_CAT, SectionType.Corrugate));
+                    }
+                if (css != null)
+                {
+                    if (gd != null)
+                    {
+                        // dsz is marshalled through the assembly grid, while clearing goes through
+                        // the part grid. Both are controls of the same form.
+                        cto = new MultiThreading(Form.dgvAssembly);
+                        cto.InvokeMethod(dsz);
+                        cto = null;
+                        if (!cso)
+                            css.Invoke(cst, gd);
+                    }
+                    else
+                    {
+                        cto = new MultiThreading(Form.dgvPart);
+                        cto.InvokeMethod(() =>
+                        {
+                            css.Clean();
+                        });
+                        cto = null;
+                    }
+                }
+            }
+            catch
+            {
+                if (css != null)
+                {
+                    cto = new MultiThreading(Form.dgvPart);
+                    cto.InvokeMethod(() =>
+                    {
+                        css.Clean();
+                    });
+                    cto = null;
+                }
+            }
+            // Same closing rule as DisplayPart_3D: suspend on the UI thread only when csm is null.
+            if (csm == null)
+                MultiThreading.InvokeMethod(Form, () => { SuspendDisplay(false); });
+        }
+    }
+}

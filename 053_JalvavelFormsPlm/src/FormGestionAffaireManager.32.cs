@@ -1,0 +1,380 @@
+using System;
+using System.Windows.Forms;
+using ElnoRa;
+using ElnoRa.Data;
+using ValvoNia.Base;
+using ValvoNia.Base.Configuration;
+using ValvoNia.Base.Enums;
+using NormeLin;
+using NormeLin.Designer.Affaire;
+using Jalvavel.Forms.Data;
+using NormeLin.Designer.Affaire.WebService;
+using ZalneBex.Designer;
+using ValvoNia.UI.Cad.Preview;
+using ValvoNia.UI.Cad.Viewport;
+using ValvoNia.Cad;
+using ValvoNia.UI.Cad.Lookup;
+using ValvoNia.Services.Cad.UserSketching;
+using ValvoNia.Cad.MatterHackers.Agg;
+using ValvoNia.Cad.MatterHackers.Agg.VertexSource;
+using System.Timers;
+using Jalvavel.Hmi.Communication;
+using Jalvavel.Processes.Plm;
+using Jalvavel.Processes.Plm.ContributionAction;
+using ElnoRa.Graphics;
+using Jalvavel.Forms.Plm.Plan;
+using Jalvavel.Forms.Tools;
+using Jalvavel.Forms.Plm.Feedback.PartInspection;
+using DevComponents.DotNetBar;
+using Jalvavel.Forms.Data.Designer.Part;
+using Jalvavel.Forms.Plm.Ship;
+using ElnoRa.Design;
+using ValvoNia.Single;
+using ZalneBex.Enums;
+using ZalneBex.Designer.PartDocs;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>,
+        Jalvavel.Processes.Plm.PartAction.IPartActionContext,
+        Jalvavel.Processes.Plm.AssemblyAction.IAssemblyActionContext
+    {
+        #region Preview
+        /// <summary>
+        /// Releases the 3D preview. Only runs when csu exists, so calling it twice does nothing.
+        /// Handlers are detached before Dispose so that a late timer tick or viewport event cannot
+        /// reach a disposed control.
+        /// </summary>
+        private void UnloadPreview()
+        {
+            if (csu != null)
+            {
+                // csx is assumed non-null whenever csu is set. If the timer was never created,
+                // this line throws.
+                this.csx.Elapsed -= new System.Timers.ElapsedEventHandler(SetPreview);
+                this.csx = null;
+                csu.DoubleClick -= new EventHandler(DisplayPreviewDoubleClick3D);
+                csu.ViewportOptionsChanged -= new ValvoNia.UI.Cad.Events.ViewportEventHandler(SaveContractPreviewOptions);
+                // Graphic options are saved under the control's Name before disposing, because the
+                // settings cannot be read from csu after Dispose.
+                LocalSettings.SaveGraphicOptions(csu.GraphicsOptions, csu.Name);
+                csu.Dispose();
+                csu = null;
+            }
+        }
+        #endregion
+
+
+        /// <summary>
+        /// Builds the four dock panels. Each panel either restores its saved layout
+        /// (HasBeenReloaded) or gets a fixed default dock position. The numbers passed to
+        /// Initialize differ for each panel.
+        /// </summary>
+        private void CreateDocks()
+        {
+            #region Arbre
+            csz = new ElnoRa.DockPanel(GetBarManager(), "Tree", Traduction.TradWord("Arbre"));
+            csz.Initialize(6, DevComponents.DotNetBar.eOrientation.Vertical);
+
+            // For a restored layout, the toolbar toggle follows the saved visibility, so the
+            // button and the panel start in agreement.
+            if (csz.HasBeenReloaded)
+            {
+                this.Form.btnShowArbre.Checked = this.csz.DockItem.Visible;
+                csz.SetDockPanelSize(GetSizeArbre());
+            }
+            else
+            {
+                this.csz.CanDockLeft = true;
+                this.csz.CanDockRight = true;
+                this.csz.CanDockTop = false;
+                this.csz.CanDockBottom = false;
+                this.csz.DockLeft();
+            }
+
+            Log.WriteLog(LogEventType.Informational, "Affaire", "Fenêtre Arbre.", "");
+            #endregion
+
+            #region Properties
+            cta = new ElnoRa.DockPanel(GetBarManager(), "Properties", Traduction.TradWord("Propriétés"));
+            cta.Initialize(5, DevComponents.DotNetBar.eOrientation.Vertical);
+
+            if (cta.HasBeenReloaded)
+                cta.SetDockPanelSize(GetSizeProperties());
+            else
+            {
+                this.cta.CanDockLeft = true;
+                this.cta.CanDockRight = true;
+                this.cta.CanDockTop = false;
+                this.cta.CanDockBottom = false;
+                this.cta.DockLeft();
+            }
+
+            Log.WriteLog(LogEventType.Informational, "Affaire", "Fenêtre Propriétés.", "");
+            #endregion
+
+            #region Bottom
+            this.ctb = new ElnoRa.DockPanel(GetBarManager(), "Selection", Traduction.TradWord("Contrat/Projet"));
+            this.ctb.Initialize(2, DevComponents.DotNetBar.eOrientation.Horizontal);
+
+            // Minimum height of the selection panel. A restored size below this is raised to it,
+            // and the default layout uses it directly.
+            int panelHeight = 265;
+
+            this.ctb.CanDockFullScreen = true;
+            this.ctb.DockFullScreen += new EventHandler(DoDockFullScreenHandler);
+            this.ctb.UndockFullScreen += new EventHandler(ResetDockFullScreenHandler);
+
+            if (ctb.HasBeenReloaded)
+            {
+                this.Form.btnShowSelection.Checked = this.ctb.DockItem.Visible;
+
+                // The attribute is parsed as an integer and any non-zero value counts as true. For
+                // example "1" disables the toggle and "0" leaves it alone. A non-numeric value
+                // makes Convert.ToInt32 throw.
+                string s1 = SpConfiguration.GetAttribute("selection", true);
+                if (!(string.IsNullOrEmpty(s1)))
+                {
+                    if (Convert.ToBoolean(Convert.ToInt32(s1)))
+                        this.Form.btnShowSelection.Enabled = false;
+                }
+
+                this.ctb.SetDockPanelSize(GetSizeBottom());
+
+                // Only the height is corrected. For example a saved 800x120 becomes 800x265, and
+                // the width is kept.
+                if (this.ctb.Size.Height < panelHeight)
+                    this.ctb.SetDockPanelSize(new System.Drawing.Size(this.ctb.Size.Width, panelHeight));
+            }
+            else
+            {
+                this.ctb.CanDockLeft = false;
+                this.ctb.CanDockRight = false;
+                this.ctb.CanDockTop = false;
+                this.ctb.CanDockBottom = true;
+                this.ctb.DockBottom();
+                // Default size of the selection panel: 250 wide, panelHeight tall.
+                this.ctb.SetDockPanelSize(new System.Drawing.Size(250, panelHeight));
+            }
+
+            Log.WriteLog(LogEventType.Informational, "Affaire", "Fenêtre Bottom.", "");
+            #endregion
+
+            #region Right
+            this.ctc = new ElnoRa.DockPanel(GetBarManager(), "Preview", Traduction.TradWord("Aperçu"));
+            this.ctc.Initialize(1, DevComponents.DotNetBar.eOrientation.Horizontal);
+
+            this.ctc.CanDockFullScreen = true;
+            this.ctc.DockFullScreen += new EventHandler(DoDockFullScreenHandler);
+            this.ctc.UndockFullScreen += new EventHandler(ResetDockFullScreenHandler);
+
+            if (ctc.HasBeenReloaded)
+            {
+                this.Form.btnShowPreview.Checked = this.ctc.DockItem.Visible;
+
+                // Same integer-as-bool rule as the "selection" attribute: a non-zero value
+                // disables the preview toggle.
+                string s2 = SpConfiguration.GetAttribute("preview", true);
+
+                if (!(string.IsNullOrEmpty(s2)))
+                {
+                    if (Convert.ToBoolean(Convert.ToInt32(s2)))
+                        this.Form.btnShowPreview.Enabled = false;
+                }
+
+                ctc.SetDockPanelSize(GetSizePreview());
+            }
+            else
+            {
+                this.ctc.CanDockLeft = false;
+                this.ctc.CanDockRight = false;
+                this.ctc.CanDockTop = false;
+                this.ctc.CanDockBottom = true;
+                this.ctc.DockBottom();
+            }
+
+            Log.WriteLog(LogEventType.Informational, "Affaire", "Fenêtre Right.", "");
+            #endregion
+        }
+
+        /// <summary>
+        /// Fills each panel's hosted control. Clearing first means calling this again replaces the
+        /// content instead of stacking duplicates. It expects CreateDocks to have run, because it
+        /// dereferences all four panels.
+        /// </summary>
+        private void CreateContent()
+        {
+            this.csz.DockItem.Control.Controls.Clear();
+            this.csz.DockItem.Control.Controls.Add(CreateTreeView());
+            Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création arbre", "");
+
+            this.cta.DockItem.Control.Controls.Clear();
+            this.cta.DockItem.Control.Controls.Add(GetPropertiesControl());
+            Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création propriétés", "");
+
+            this.ctb.DockItem.Control.Controls.Clear();
+            this.ctb.DockItem.Control.Controls.Add(GetSelectionControl());
+            Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création sélection", "");
+
+            this.ctc.DockItem.Control.Controls.Clear();
+
+            // Param.Display3DUseBReps chooses which preview control is built. The log line below
+            // is written for both choices.
+            if (Param.Display3DUseBReps)
+                this.ctc.DockItem.Control.Controls.Add(GetPreviewControlBRep());
+            else
+                this.ctc.DockItem.Control.Controls.Add(GetPreviewControl());
+
+            Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création Preview control B-Rep", "");
+        }
+
+        /// <summary>
+        /// Runs when a panel goes full screen. A single FormFullScreenManager is created on first
+        /// use and shared by every panel sent full screen. The panel is handed over only once it is
+        /// no longer visible in the main window.
+        /// </summary>
+        private void DoDockFullScreenHandler(object a, EventArgs b)
+        {
+            if (a != null)
+            {
+                if (a is DockPanel)
+                {
+                    DockPanel myDockpanel = (DockPanel)a;
+
+                    if (csm == null)
+                    {
+                        csm = new FormFullScreenManager(this.Form);
+                        csm.Load();
+                        csm.Show();
+                    }
+
+                    if (myDockpanel != null)
+                    {
+                        if (myDockpanel.Visible == false)
+                        {
+                            string name = myDockpanel.DockItem.Name;
+                            // Panel names match the DockItem names given in CreateDocks. The
+                            // matching toolbar toggle is disabled while its panel is away.
+                            if (name == "Selection")
+                                this.Form.btnShowSelection.Enabled = false;
+                            else if (name == "Preview")
+                                this.Form.btnShowPreview.Enabled = false;
+
+                            csm.AddDockPanel(myDockpanel, this.csn);
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs when a panel returns from full screen. csm is dropped once it holds no panels, so
+        /// the next full-screen request creates a new one.
+        /// </summary>
+        private void ResetDockFullScreenHandler(object a, EventArgs b)
+        {
+            if (a != null)
+            {
+                if (a is DockPanel)
+                {
+                    DockPanel myDockpanel = (DockPanel)a;
+
+                    if (myDockpanel != null)
+                    {
+                        if (myDockpanel.Visible == true)
+                        {
+                            string name = myDockpanel.DockItem.Name;
+                            // These compare against "Arbre" and "Propriétés", while the panels
+                            // were created with the names "Tree", "Properties", "Selection" and
+                            // "Preview".
+                            if (name == "Arbre")
+                            {
+                                this.Form.btnShowSelection.Enabled = true;
+                                this.Form.btnShowSelection.Checked = true;
+                            }
+                            else if (name == "Propriétés")
+                            {
+                                this.Form.btnShowPreview.Enabled = true;
+                                this.Form.btnShowPreview.Checked = true;
+                            }
+                        }
+                    }
+
+                    // This sits outside the null check above, so it dereferences myDockpanel
+                    // regardless of that check.
+                    myDockpanel.DockItem.Selected = true;
+
+                    if (csm != null)
+                    {
+                        if (csm.NbDockPanels == 0)
+                            csm = null;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Starts a move drag-and-drop that carries the panel itself as the data.
+        /// </summary>
+        private void DocksDragHandler(object a, EventArgs b)
+        {
+            if (a != null)
+            {
+                if (a is DockPanel)
+                {
+                    DockPanel dockpanel = (DockPanel)a;
+
+                    this.Form.DoDragDrop(dockpanel, DragDropEffects.Move);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets which project grid columns can be edited. estManuel and externalCost are always
+        /// read-only. The others follow isEditable.
+        /// </summary>
+        private void SetBoolCellReadOnly(bool isEditable)
+        {
+            this.Form.dgvProject.Columns["estManuel"].ReadOnly = true;
+            this.Form.dgvProject.Columns["managerPersonnel"].ReadOnly = !isEditable;
+            this.Form.dgvProject.Columns["deputyPersonnel"].ReadOnly = !isEditable;
+            this.Form.dgvProject.Columns["svnProject"].ReadOnly = !isEditable;
+            this.Form.dgvProject.Columns["svnSite"].ReadOnly = !isEditable;
+            this.Form.dgvProject.Columns["estimateDate"].ReadOnly = !isEditable;
+            this.Form.dgvProject.Columns["letterDate"].ReadOnly = !isEditable;
+            this.Form.dgvProject.Columns["externalCost"].ReadOnly = true;
+        }
+
+        /// <summary>
+        /// Contract grid: nomAffaire and orderDate are always read-only. The rest follow
+        /// isEditable.
+        /// </summary>
+        private void SetBoolCellContractReadOnly(bool isEditable)
+        {
+            this.Form.dgvContract.Columns["nomAffaire"].ReadOnly = true;
+            this.Form.dgvContract.Columns["address"].ReadOnly = !isEditable;
+            this.Form.dgvContract.Columns["isDeposit"].ReadOnly = !isEditable;
+            this.Form.dgvContract.Columns["ageAffaire"].ReadOnly = !isEditable;
+            this.Form.dgvContract.Columns["orderDate"].ReadOnly = true;
+        }
+
+        /// <summary>
+        /// Every listed drawing column is read-only whatever isEditable is.
+        /// </summary>
+        private void SetBoolCellDrawingReadOnly(bool isEditable)
+        {
+            this.Form.dgvDrawing.Columns["estQuote"].ReadOnly = true;
+            this.Form.dgvDrawing.Columns["svnQuote"].ReadOnly = true;
+            this.Form.dgvDrawing.Columns["estAuthorized"].ReadOnly = true;
+            this.Form.dgvDrawing.Columns["svnAuthorized"].ReadOnly = true;
+            this.Form.dgvDrawing.Columns["svnEndManufacturing"].ReadOnly = true;
+            this.Form.dgvDrawing.Columns["quantity"].ReadOnly = true;
+            this.Form.dgvDrawing.Columns["svnProd"].ReadOnly = true;
+            this.Form.dgvDrawing.Columns["estExtProd"].ReadOnly = true;
+            this.Form.dgvDrawing.Columns["externalCost"].ReadOnly = true;
+            this.Form.dgvDrawing.Columns["svnExtProd"].ReadOnly = true;
+        }
+
+
+    }
+}

@@ -1,0 +1,158 @@
+using DevComponents.DotNetBar;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using Jalvavel.Forms.Data;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.PartAction;
+using System;
+using System.Collections;
+#nullable disable
+namespace Jalvavel.Forms.Plm
+{
+  public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+  {
+    /// <summary>
+    /// Recomputes the enabled and visible state of every navigation, copy, scheduling and selection
+    /// control from the current levels, selections and unsaved-edit state. An ID of -1 means
+    /// nothing is selected at that level.
+    /// </summary>
+    private void UpdateButtonStates()
+    {
+      bool projectSelected = this.cpx.ID != -1;
+      bool drawingSelected = this.cpy.ID != -1;
+      bool assemblySelected = this.cpz.ID != -1;
+      bool partSelected = this.cqa.ID != -1;
+      bool phaseProjectSelected = this.crl.ID != -1;
+      bool phaseJobSelected = this.crn.ID != -1;
+      // tsBtnSave being enabled is treated as "pending edits": tab switching is locked until they
+      // are saved or discarded.
+      this.Form.tabStripGeneral.Enabled = !this.Form.tsBtnSave.Enabled;
+      // New assembly rows need a selected drawing that also has a non-empty name.
+      this.Form.dgvAssembly.AllowUserToAddRows = drawingSelected && !this.ctd && this.cpy.Name != "";
+      // New part rows are only offered while cqc equals ProjectGuid.Null.
+      this.Form.dgvPart.AllowUserToAddRows = assemblySelected && !this.ctd && this.cqc == ProjectGuid.Null;
+      this.Form.dgvPhaseJob.AllowUserToAddRows = !this.ctd;
+      this.Form.dgvPhasePhase.AllowUserToAddRows = !this.ctd;
+      this.Form.dgvPhaseJobDet.AllowUserToAddRows = !this.ctd;
+      bool pendingChanges = this.Form.tsBtnSave.Enabled;
+      // The drawing button needs a part-level selection on the contract tab, no pending edits, and
+      // a row that is neither a product nor a custom profile.
+      if (partSelected && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem && !pendingChanges && !this.ctd && this.cpi == Level.Part && this.cpt != null && !this.cpt.RowIsProduct && !this.cpt.IsCustomProfile)
+      {
+        // Non-standard project types are checked against the csf rights, while standard types and
+        // a null cpq fall back to the cymerel rights.
+        if (this.cpq != null && ((object) this.cpq.COM_STD).ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standard)
+          this.Form.btnDessin.Enabled = this.csf != null && this.csf.bModification;
+        else
+          this.Form.btnDessin.Enabled = this.cymerel != null && this.cymerel.bModification;
+      }
+      else
+        this.Form.btnDessin.Enabled = false;
+      // A level button stays usable for the level already shown, even with pending edits, so the
+      // user can stay where they are. Switching to another level requires saved changes.
+      this.Form.btnContract.Enabled = this.cpi == Level.Contract || !this.Form.tsBtnSave.Enabled;
+      this.Form.btnProject.Enabled = this.cpi == Level.Project || !this.Form.tsBtnSave.Enabled;
+      // The lower drawing-side levels also need a selected project. The single & still evaluates
+      // both sides but gives the same result as &&.
+      this.Form.btnDrawing.Enabled = (this.cpi == Level.Drawing || !this.Form.tsBtnSave.Enabled) & projectSelected;
+      this.Form.btnAssembly.Enabled = (this.cpi == Level.Assembly || !this.Form.tsBtnSave.Enabled) & projectSelected;
+      this.Form.btnPart.Enabled = (this.cpi == Level.Part || !this.Form.tsBtnSave.Enabled) & projectSelected;
+      this.Form.btnPhaseContract.Enabled = this.cre == Level.Contract || !this.Form.tsBtnSave.Enabled;
+      this.Form.btnPhaseProject.Enabled = this.cre == Level.Project || !this.Form.tsBtnSave.Enabled;
+      this.Form.btnPhasePhase.Enabled = (this.cre == Level.Phase || !this.Form.tsBtnSave.Enabled) & phaseProjectSelected;
+      this.Form.btnPhaseJob.Enabled = (this.cre == Level.Job || !this.Form.tsBtnSave.Enabled) & phaseProjectSelected;
+      this.Form.btnPhaseJobDet.Enabled = (this.cre == Level.JobDetail || !this.Form.tsBtnSave.Enabled) & phaseJobSelected;
+      // Scheduling is offered only when GetSchedulingTarget finds a grid for the current level.
+      this.Form.btnScheduling.Enabled = !this.Form.tsBtnSave.Enabled && this.GetSchedulingTarget().Item1;
+      bool canSelectElements;
+      // The drawing tree checks for pending edits, but the phase branch does not; under the Phase
+      // top level, selection depends only on the selected row.
+      if (!this.Form.tsBtnSave.Enabled && this.cpe == TopLevel.Drawing && (this.cpi == Level.Project && this.cpx.ID != -1 || this.cpi == Level.Drawing && this.cpy.ID != -1 || this.cpi == Level.Assembly && this.cpz.ID != -1 || this.cpi == Level.Part && this.cqa.ID != -1))
+        canSelectElements = true;
+      else if (this.cpe == TopLevel.Phase)
+        canSelectElements = this.cre == Level.Project && this.crl.ID != -1 || this.cre == Level.Phase && this.crm.ID != -1 || this.cre == Level.Job && this.crn.ID != -1;
+      else
+        canSelectElements = false;
+      this.Form.btnSelectElements.Enabled = canSelectElements;
+      this.Form.btnActualiser.Enabled = !this.Form.tsBtnSave.Enabled;
+      this.Form.btnPhaseBuilder.Enabled = !this.Form.tsBtnSave.Enabled && this.drm().ID != -1 && this.cse != null;
+      this.Form.btnShowPhases.Enabled = this.cpe != TopLevel.Phase || !this.Form.tsBtnSave.Enabled;
+      this.Form.btnImport.Enabled = !this.Form.tsBtnSave.Enabled;
+      bool canCopy = false;
+      if (this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem)
+      {
+        // Copying needs both a selected row at the current level and creation rights for that
+        // level. Part rows that are products are excluded.
+        bool allowed = this.cpi == Level.Project & projectSelected && this.cry != null && this.cry.bCreation
+          || this.cpi == Level.Drawing & drawingSelected && this.crz != null && this.crz.bCreation
+          || this.cpi == Level.Assembly & assemblySelected && this.csa != null && this.csa.bCreation
+          || this.cpi == Level.Part & partSelected && this.cymerel != null && this.cymerel.bCreation && this.cpt != null && !this.cpt.RowIsProduct;
+        if (allowed)
+          canCopy = !this.Form.tsBtnSave.Enabled;
+      }
+      this.Form.btnCopie.Enabled = canCopy;
+      this.Form.btnTransmittalBuilder.Enabled = ValvoNia.Base.Param.BlueprintManagement && this.cpx != null && this.cpx.ID > 0;
+      this.Form.ProjectManagerStateFilterSelector.Enabled = !this.Form.tsBtnSave.Enabled && (this.cpi == Level.Project || this.cpi == Level.Contract) && !this.dnm();
+    }
+
+    /// <summary>
+    /// Returns whether scheduling applies, plus the list and grid to schedule. It gives (false,
+    /// null, null) when the button is hidden or nothing matches. The drawing level needs
+    /// COM_PLAN_MGT_LVL 1, the phase level needs 2 and the job level needs 3. A missing or
+    /// unparsable value becomes 0 and never matches.
+    /// </summary>
+    private ValueTuple<bool, IList, ElnoRa.SP_DataGridView> GetSchedulingTarget()
+    {
+      ElnoRa.SP_DataGridView grid = (ElnoRa.SP_DataGridView) null;
+      IList list = (IList) null;
+      bool flag = false;
+      if (this.Form.btnScheduling.Visible)
+      {
+        if (this.cpe == TopLevel.Drawing && this.cpi == Level.Project)
+        {
+          flag = true;
+          list = (IList) this.cpl;
+          grid = this.Form.dgvProject;
+        }
+        else if (this.cpe == TopLevel.Drawing && this.cpi == Level.Drawing && this.cpq != null && ((object) this.cpq.COM_PLAN_MGT_LVL).ToInt32(0) == 1)
+        {
+          flag = true;
+          list = (IList) this.cpm;
+          grid = this.Form.dgvDrawing;
+        }
+        else if (this.cpe == TopLevel.Phase && this.cre == Level.Project)
+        {
+          flag = true;
+          list = (IList) this.crg;
+          grid = this.Form.dgvPhaseProject;
+        }
+        else if (this.cpe == TopLevel.Phase && this.crp != null)
+        {
+          if (this.cre == Level.Phase && ((object) this.crp.COM_PLAN_MGT_LVL).ToInt32(0) == 2)
+          {
+            flag = true;
+            list = (IList) this.crh;
+            grid = this.Form.dgvPhasePhase;
+          }
+          else if (this.cre == Level.Job && ((object) this.crp.COM_PLAN_MGT_LVL).ToInt32(0) == 3)
+          {
+            flag = true;
+            list = (IList) this.cri;
+            grid = this.Form.dgvPhaseJob;
+          }
+        }
+      }
+      return new ValueTuple<bool, IList, ElnoRa.SP_DataGridView>(flag, list, grid);
+    }
+
+    private void OnContractMenuPopupOpen(object sender, PopupOpenEventArgs e)
+    {
+      this.Form.btnEditerContract.Enabled = this.dho(this.Form.btnEditerContract);
+      // Contract analysis exists only in ProductionManager mode and is otherwise hidden as well as
+      // disabled.
+      this.Form.btnContractAnalysis.Enabled = this.cou == ProjectManagerMode.ProductionManager && this.dhm(this.Form.btnContractAnalysis);
+      this.Form.btnContractAnalysis.Visible = this.cou == ProjectManagerMode.ProductionManager;
+    }
+  }
+}

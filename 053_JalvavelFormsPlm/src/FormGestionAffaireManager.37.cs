@@ -1,0 +1,252 @@
+using System;
+using DevComponents.DotNetBar;
+using ElnoRa;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Module;
+using NormeLin;
+using Jalvavel.Forms.Data;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.PartAction;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+    {
+        /// <summary>
+        /// This handler sets up the project menu each time it opens. dho drives the Enabled state
+        /// and dhm the Visible state, except where a line uses one for the other.
+        /// </summary>
+        private void ProjectActionsPopupOpen(object sender, PopupOpenEventArgs e)
+        {
+            Form.btnEditerProject.Enabled = dho(Form.btnEditerProject);
+            // The label depends on the lock state and is only updated while the button is enabled.
+            // A disabled button keeps whatever text it had last.
+            if (Form.btnEditerProject.Enabled)
+            {
+                if (cpq != null && cpq.ArcLocked)
+                    Form.btnEditerProject.Text = Traduction.TradWord(global::aps.aicm(162831));
+                else
+                    Form.btnEditerProject.Text = Traduction.TradWord(global::aps.aicm(162838));
+            }
+            Form.btnUnlockProject.Visible = dho(Form.btnUnlockProject);
+            Form.btnCopierProject.Enabled = dho(Form.btnCopierProject);
+            Form.btnProjectTools.Enabled = dho(Form.btnProjectTools);
+            Form.btnProjectStatus.Enabled = dho(Form.btnProjectStatus);
+            Form.btnCreationRevision.Enabled = dho(Form.btnCreationRevision);
+            Form.btnCheckProject.Visible = dhm(Form.btnCheckProject);
+            Form.btnProjectVentilationError.Visible = dhm(Form.btnProjectVentilationError);
+            Form.btnProjectTekla.Visible = dhm(Form.btnProjectTekla);
+            Form.btnProjectRefresh3D.Visible = dhm(Form.btnProjectRefresh3D);
+            Form.btnProjectRefresh3D.Enabled = dho(Form.btnProjectRefresh3D);
+            Form.btnProjectDraw.Visible = dhm(Form.btnProjectDraw);
+            Form.btnProjectDraw.Enabled = dho(Form.btnProjectDraw);
+            Form.btnProjectTransmittals.Visible = dhm(Form.btnProjectTransmittals);
+            Form.btnProjectArcM.Visible = dhm(Form.btnProjectArcM);
+            Form.btnProjectProduction.Enabled = dhm(Form.btnProjectProduction);
+            // In modes other than ProductionManager this starts false, but line 95 reassigns it
+            // unconditionally.
+            Form.btnProjectSubcontracting.Visible = cou == ProjectManagerMode.ProductionManager && dhm(Form.btnProjectSubcontracting);
+            Form.btnProjectShipping.Visible = dhm(Form.btnProjectShipping);
+            // The analysis entry is shown only in ProductionManager mode. Within that mode, dhm
+            // decides whether it is enabled.
+            Form.btnProjectAnalysis.Enabled = cou == ProjectManagerMode.ProductionManager && dhm(Form.btnProjectAnalysis);
+            Form.btnProjectAnalysis.Visible = cou == ProjectManagerMode.ProductionManager;
+            Form.btnRecomputeProjectProgress.Visible = cou == ProjectManagerMode.ProductionManager;
+            Form.btnProjectContourAnalysis.Enabled = dho(Form.btnProjectContourAnalysis);
+            Form.btnProjectGoToContract.Enabled = dho(Form.btnProjectGoToContract);
+            Form.btnProjectGoToContract.Visible = dhm(Form.btnProjectGoToContract);
+            Form.btnBuildPartGuidProject.Visible = dhm(Form.btnBuildPartGuidProject);
+            Form.btnProjectCheckTubes.Visible = dhm(Form.btnProjectCheckTubes);
+            Form.btnProjectCheckAngles.Visible = dhm(Form.btnProjectCheckAngles);
+            Form.btnProjectProcessTooling.Visible = dhm(Form.btnProjectProcessTooling);
+            Form.btnProjectAffectToolings.Visible = dhm(Form.btnProjectAffectToolings);
+            Form.btnProjectAddMark.Visible = dhm(Form.btnProjectAddMark);
+            Form.btnProjectDeleteMark.Visible = dhm(Form.btnProjectDeleteMark);
+            Form.btnProjectAddScribing.Visible = dhm(Form.btnProjectAddScribing);
+            Form.btnProjectDeleteScribing.Visible = dhm(Form.btnProjectDeleteScribing);
+            Form.btnProjectDrilling.Visible = dhm(Form.btnProjectDrilling);
+            Form.btnProjectChamfer.Visible = dhm(Form.btnProjectChamfer);
+            Form.btnProjectCutting.Visible = dhm(Form.btnProjectCutting);
+            Form.btnProjectMacro.Visible = dhm(Form.btnProjectMacro);
+            Form.btnProjectConvertToScribing.Visible = dhm(Form.btnProjectConvertToScribing);
+            Form.btnProjectAddScribingToEdge.Visible = dhm(Form.btnProjectAddScribingToEdge);
+            Form.btnProjectAddWeldingSymbols.Visible = dhm(Form.btnProjectAddWeldingSymbols);
+            Form.btnProjectDeleteWeldingSymbols.Visible = dhm(Form.btnProjectDeleteWeldingSymbols);
+            Form.btnProjectAddErectionMark.Visible = dhm(Form.btnProjectAddErectionMark);
+            Form.btnProjectDeleteErectionMark.Visible = dhm(Form.btnProjectDeleteErectionMark);
+            Form.btnProjectProbingAssign.Visible = dhm(Form.btnProjectProbingAssign);
+            Form.btnProductInProject.Visible = dhm(Form.btnProductInProject);
+            // Tools visibility is derived from its sub-items. It must come after the dhm
+            // assignments above so the count reflects this popup's state.
+            Form.btnProjectTools.Visible = Form.btnProjectTools.VisibleSubItems > 0;
+            // The status submenu is filled only when enabled. ProjectActionsPopupClose clears it
+            // again, so each opening rebuilds it from scratch.
+            if (Form.btnProjectStatus.Enabled)
+                dre();
+
+            if (Form.btnProjectVentilationError.Visible)
+            {
+                // cpq is not null-checked here, unlike lines 26 and 101. Visibility from dhm is
+                // the only guard before PCE_ERR_IMP is read. A missing or unparsable value counts
+                // as 0 and shows the check entry.
+                if (cpq.PCE_ERR_IMP.ToInt32(0) == 1)
+                {
+                    Form.btnProjectVentilationError.Text = Traduction.TradWord(global::aps.aicm(162845));
+                    Form.btnProjectVentilationError.Icon = Jalvavel.Forms.Plm.Properties.Resources.Error_Import;
+                    Form.btnProjectVentilationError.ButtonEnable = false;
+                }
+                else
+                {
+                    Form.btnProjectVentilationError.Text = Traduction.TradWord(global::aps.aicm(162921));
+                    Form.btnProjectVentilationError.Icon = Jalvavel.Forms.Plm.Properties.Resources.Check_Error;
+                    Form.btnProjectVentilationError.ButtonEnable = true;
+                }
+                // The first column title is copied after the text is chosen, so both stay in step
+                // for either branch.
+                Form.btnProjectVentilationError.Columns[0].Titre = Form.btnProjectVentilationError.Text;
+            }
+            // This overrides the production-mode check on line 46. With subcontracting on, the
+            // entry shows in every mode and regardless of dhm. Removing this block would bring
+            // back the mode- and dhm-based visibility.
+            if (Param.SubContracting)
+                Form.btnProjectSubcontracting.Visible = true;
+            else
+                Form.btnProjectSubcontracting.Visible = false;
+            // Shipping is enabled only for the Project and Supervision project types. Any other
+            // type, or no current project, leaves it disabled. Without the shipping module the
+            // Enabled state is not touched here.
+            if (ModuleManager.Manager.HaveModule(Features.ShippingManagement))
+            {
+                if (cpq != null)
+                {
+                    if (cpq.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Project || cpq.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Supervision)
+                    {
+                        Form.btnProjectShipping.Enabled = true;
+                        // This return skips the disable below. It is the last step of the handler,
+                        // so nothing else is bypassed. Any step added after this block would not
+                        // run for these project types.
+                        return;
+                    }
+                }
+                Form.btnProjectShipping.Enabled = false;
+            }
+        }
+
+        private void ProjectActionsPopupClose(object sender, EventArgs e)
+        {
+            // Clearing here keeps the sub-items added by dre from piling up across repeated
+            // openings.
+            Form.btnProjectStatus.SubItems.Clear();
+        }
+
+        /// <summary>
+        /// This handler sets up the drawing menu each time it opens, in the same way as the project
+        /// menu but keyed on the current drawing cpr.
+        /// </summary>
+        private void DrawingActionsPopupOpen(object sender, PopupOpenEventArgs e)
+        {
+            Form.btnEditerDrawing.Enabled = dho(Form.btnEditerDrawing);
+            // The label depends on the lock state and is only updated while the button is enabled.
+            // A disabled button keeps whatever text it had last.
+            if (Form.btnEditerDrawing.Enabled)
+            {
+                if (cpq != null && cpq.ArcLocked)
+                    Form.btnEditerDrawing.Text = Traduction.TradWord(global::aps.aicm(162309));
+                else
+                    Form.btnEditerDrawing.Text = Traduction.TradWord(global::aps.aicm(162229));
+            }
+            Form.btnUnlockDrawing.Visible = dho(Form.btnUnlockDrawing);
+            Form.btnCopierDrawing.Enabled = dho(Form.btnCopierDrawing);
+            Form.btnCheckDrawing.Visible = dhm(Form.btnCheckDrawing);
+            Form.btnDrawingVentilationError.Visible = dhm(Form.btnDrawingVentilationError);
+            Form.btnDrawingTekla.Visible = dhm(Form.btnDrawingTekla);
+            Form.btnDrawingTeklaFilter.Visible = dhm(Form.btnDrawingTeklaFilter);
+            Form.btnDrawingRefresh3D.Visible = dhm(Form.btnDrawingRefresh3D);
+            Form.btnDrawingDraw.Visible = dhm(Form.btnDrawingDraw);
+            Form.btnDrawingProduction.Enabled = dhm(Form.btnDrawingProduction);
+            Form.btnDrawingRefresh3D.Enabled = dho(Form.btnDrawingRefresh3D);
+            Form.btnDrawingDraw.Enabled = dho(Form.btnDrawingDraw);
+            Form.btnDrawingTools.Enabled = dho(Form.btnDrawingTools);
+            Form.btnDrawingStatus.Enabled = dho(Form.btnDrawingStatus);
+            Form.btnDrawingContourAnalysis.Enabled = dho(Form.btnDrawingContourAnalysis);
+            // The analysis entry is shown only in ProductionManager mode. Within that mode, dhm
+            // decides whether it is enabled.
+            Form.btnDrawingAnalysis.Enabled = cou == ProjectManagerMode.ProductionManager && dhm(Form.btnDrawingAnalysis);
+            Form.btnDrawingAnalysis.Visible = cou == ProjectManagerMode.ProductionManager;
+            Form.btnBuildPartGuidDrawing.Visible = dhm(Form.btnBuildPartGuidDrawing);
+            Form.btnDrawingCheckTubes.Visible = dhm(Form.btnDrawingCheckTubes);
+            Form.btnDrawingCheckAngles.Visible = dhm(Form.btnDrawingCheckAngles);
+            Form.btnDrawingAddMark.Visible = dhm(Form.btnDrawingAddMark);
+            Form.btnDrawingDeleteMark.Visible = dhm(Form.btnDrawingDeleteMark);
+            Form.btnDrawingAddScribing.Visible = dhm(Form.btnDrawingAddScribing);
+            Form.btnDrawingDeleteScribing.Visible = dhm(Form.btnDrawingDeleteScribing);
+            Form.btnDrawingProcessTooling.Visible = dhm(Form.btnDrawingProcessTooling);
+            Form.btnDrawingDrilling.Visible = dhm(Form.btnDrawingDrilling);
+            Form.btnDrawingChamfer.Visible = dhm(Form.btnDrawingChamfer);
+            Form.btnDrawingCutting.Visible = dhm(Form.btnDrawingCutting);
+            Form.btnDrawingMacro.Visible = dhm(Form.btnDrawingMacro);
+            Form.btnDrawingConvertToScribing.Visible = dhm(Form.btnDrawingConvertToScribing);
+            Form.btnDrawingAddScribingToEdge.Visible = dhm(Form.btnDrawingAddScribingToEdge);
+            Form.btnDrawingAddWeldingSymbols.Visible = dhm(Form.btnDrawingAddWeldingSymbols);
+            Form.btnDrawingDeleteWeldingSymbols.Visible = dhm(Form.btnDrawingDeleteWeldingSymbols);
+            Form.btnDrawingAddErectionMark.Visible = dhm(Form.btnDrawingAddErectionMark);
+            Form.btnDrawingDeleteErectionMark.Visible = dhm(Form.btnDrawingDeleteErectionMark);
+            Form.btnDrawingProbingAssign.Visible = dhm(Form.btnDrawingProbingAssign);
+            Form.btnProductInDrawing.Visible = dhm(Form.btnProductInDrawing);
+            // Tools visibility is derived from its sub-items. It must come after the dhm
+            // assignments above so the count reflects this popup's state.
+            Form.btnDrawingTools.Visible = Form.btnDrawingTools.VisibleSubItems > 0;
+            // The status submenu is filled only when enabled. DrawingActionsPopupClose clears it
+            // again, so each opening rebuilds it from scratch.
+            if (Form.btnDrawingStatus.Enabled)
+                drd();
+
+            if (Form.btnDrawingVentilationError.Visible)
+            {
+                // cpr is dereferenced without the null check used on line 188. A PCE_ERR_IMP of 1
+                // marks an import error on the drawing. Any other value, including an unparsable
+                // one read as 0, offers the check action.
+                if (cpr.PCE_ERR_IMP.ToInt32(0) == 1)
+                {
+                    Form.btnDrawingVentilationError.Text = Traduction.TradWord(global::aps.aicm(162236));
+                    Form.btnDrawingVentilationError.Icon = Jalvavel.Forms.Plm.Properties.Resources.Error_Import;
+                    // On error the drawing entry hides its inner Button. The project entry on line
+                    // 85 uses ButtonEnable = false instead, so the two menus react to the same
+                    // flag differently.
+                    Form.btnDrawingVentilationError.Button.Visible = false;
+                }
+                else
+                {
+                    Form.btnDrawingVentilationError.Text = Traduction.TradWord(global::aps.aicm(162191));
+                    Form.btnDrawingVentilationError.Icon = Jalvavel.Forms.Plm.Properties.Resources.Check_Error;
+                    Form.btnDrawingVentilationError.Button.Visible = true;
+                }
+                // The first column title is copied after the text is chosen, so both stay in step
+                // for either branch.
+                Form.btnDrawingVentilationError.Columns[0].Titre = Form.btnDrawingVentilationError.Text;
+            }
+            // The debug-info button needs both the user flag and the protected name check, plus a
+            // current drawing. The drawing id is passed three times into the format string.
+            if (CurrentUser.IsUserSelbeRel)
+            {
+                if (Variables.ProtectUserNameIsSelbeRel())
+                {
+                    if (cpr != null)
+                    {
+                        var sHookText = string.Format(global::aps.aicm(162198), ConnexionManager.PlmMain.DbConnection.Database, cpr.DWG_ID, cpr.DWG_ID, cpr.DWG_ID);
+                        SP_DataGridView.CreateOrUpdateDebugInfoButton(sender, sHookText);
+                    }
+                }
+            }
+        }
+
+        private void DrawingActionsPopupClose(object sender, EventArgs e)
+        {
+            // Clearing here keeps the sub-items added by drd from piling up across repeated
+            // openings.
+            Form.btnDrawingStatus.SubItems.Clear();
+        }
+    }
+}

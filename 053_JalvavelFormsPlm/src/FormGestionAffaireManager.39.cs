@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using ElnoRa.Data.Alridex.Tree.PartModel;
+using ValvoNia.Base;
+using NormeLin.Plm.JobPhase;
+using NormeLin.Plm.PartView;
+using NormeLin.Plm.ProductView;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Estimating;
+using Jalvavel.Forms.Plm.Estimating.Gamma;
+using Jalvavel.Forms.Plm.Plan;
+using Jalvavel.Forms.Plm.Ship;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.Part3D.Cam3D;
+using Jalvavel.Processes.Plm.PartAction;
+using Release = Jalvavel.Fnc.Release;
+using ValueType = ZalneBex.Enums.ValueType;
+
+namespace Jalvavel.Forms.Plm
+{
+    /// <summary>
+    /// Represent a react form manager.
+    /// </summary>
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+    {
+        /// <summary>
+        /// Active the contextual menu for the art grid.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnPartPopup_BeforePopupOpen(object sender, PopupOpenEventArgs e)
+        {
+            this.Form.btnEditerPart.Enabled = this.accessButton(this.Form.btnEditerPart);
+
+            if (this.Form.btnEditerPart.Enabled)
+                this.Form.btnEditerPart.Text = Traduction.TradWord(project != null && project.ArcLocked ? "Consulter la pièce" : "Editer la pièce");
+
+            this.Form.btnCopierPart.Enabled = this.accessButton(this.Form.btnCopierPart);
+            this.Form.btnPartTools.Enabled = this.accessButton(this.Form.btnPartTools);
+            this.Form.btnVentilationPart.Enabled = this.accessButton(this.Form.btnVentilationPart);
+            this.Form.btnPartRefresh3D.Enabled = this.accessButton(this.Form.btnPartRefresh3D);
+            this.Form.btnPartDraw.Enabled = this.accessButton(this.Form.btnPartDraw);
+            this.Form.btnVentilationProduct.Enabled = this.accessButton(this.Form.btnVentilationProduct);
+            // The archive flag is only passed on when the item is enabled and a project is loaded;
+            // otherwise it keeps its previous value.
+            if (this.Form.btnVentilationPart.Enabled && project != null)
+                this.Form.btnVentilationPart.FromArchive = project.ArcMoved;
+
+            this.Form.btnMasterPart.Enabled = this.accessButton(this.Form.btnMasterPart);
+
+            this.Form.btnBarInTwo.Enabled = this.accessButton(this.Form.btnBarInTwo);
+            this.Form.btnCutToLength.Enabled = this.accessButton(this.Form.btnCutToLength);
+            this.Form.btnPartDeleteInput.Enabled = this.accessButton(this.Form.btnPartDeleteInput);
+            this.Form.btnPartDrafterDessin.Enabled = this.accessButton(this.Form.btnPartDrafterDessin);
+            this.Form.btnPartDrafterLeadCut.Enabled = this.accessButton(this.Form.btnPartDrafterLeadCut);
+            // The CAM 3D and DDX exports are shown only when both debug modes are on, yet Enabled
+            // still follows the access right, so an enabled item can stay hidden.
+            this.Form.btnPartExportCam3D.Visible = Variables.IsModeDebug && Variables.IsModeDebugTech;
+            this.Form.btnPartExportCam3D.Enabled = this.accessButton(this.Form.btnPartExportCam3D);
+            this.Form.btnPartCam3DCopy.Visible = this.accessButtonVisible(this.form.btnPartCam3DCopy);
+            this.Form.btnPartCam3DCopy.Enabled = this.accessButton(this.Form.btnPartCam3DCopy);
+            this.Form.btnPartExportDDX.Visible = Variables.IsModeDebug && Variables.IsModeDebugTech;
+            this.Form.btnPartExportDDX.Enabled = this.accessButton(this.Form.btnPartExportDDX);
+            this.Form.btnPartContourAnalysis.Enabled = this.accessButton(this.Form.btnPartContourAnalysis);
+            // Analysis is enabled only in production manager mode, and this uses the visibility
+            // right, not accessButton, so the enabled rule differs from most items.
+            this.Form.btnPartAnalysis.Enabled = mode == ProjectManagerMode.ProductionManager && this.accessButtonVisible(this.Form.btnPartAnalysis);
+            this.Form.btnAddProductInPart.Visible = this.accessButtonVisible(this.Form.btnAddProductInPart);
+            this.Form.btnAddProductInPart.Enabled = this.accessButton(this.Form.btnAddProductInPart);
+
+            this.Form.btnPartTeklaFilter.Visible = this.accessButtonVisible(this.Form.btnPartTeklaFilter);
+
+            // Surcharge label and field both take their visibility and enabled state from the
+            // rights of diMajoration, not from their own.
+            this.Form.cciMajoration.Visible = this.accessButtonVisible(this.Form.diMajoration);
+            this.Form.lblCmMaj.Visible = this.accessButtonVisible(this.Form.diMajoration);
+            this.Form.lblCmMaj.Enabled = this.accessButton(this.Form.diMajoration);
+            this.Form.btnPartRefresh3D.Visible = this.accessButtonVisible(this.Form.btnPartRefresh3D);
+            this.Form.btnPartDraw.Visible = this.accessButtonVisible(this.Form.btnPartDraw);
+            this.Form.btnPartTekla.Visible = this.accessButtonVisible(this.Form.btnPartTekla);
+            // Production items use the visibility right for Enabled, so a user who may see them
+            // may also use them.
+            this.Form.btnPartProduction.Enabled = this.accessButtonVisible(this.Form.btnPartProduction);
+            this.Form.btnProductionPartDetails.Enabled = this.accessButtonVisible(this.Form.btnProductionPartDetails);
+            this.Form.cciMajoration.Enabled = this.accessButton(this.Form.diMajoration);
+            this.Form.btnPartProcessTooling.Visible = this.accessButtonVisible(this.Form.btnPartProcessTooling);
+            this.Form.btnPartAddMark.Visible = this.accessButtonVisible(this.Form.btnPartAddMark);
+            this.Form.btnRenamePartForAssembly.Visible = this.accessButtonVisible(this.Form.btnRenamePartForAssembly);
+            this.Form.btnPartCheckAngles.Visible = this.accessButtonVisible(this.Form.btnPartCheckAngles);
+            this.Form.btnDeleteSubAssemblyComponents.Visible = this.accessButtonVisible(this.Form.btnDeleteSubAssemblyComponents);
+            this.Form.btnSubAssemblyIpe.Visible = this.accessButtonVisible(this.Form.btnSubAssemblyIpe);
+            this.Form.btnPartCutting.Visible = this.accessButtonVisible(this.Form.btnPartCutting);
+            this.Form.btnPartMacro.Visible = this.accessButtonVisible(this.Form.btnPartMacro);
+            this.Form.btnPartStartSimulation.Visible = this.accessButtonVisible(this.Form.btnPartStartSimulation);
+            this.Form.btnPartCreatePRS.Enabled = this.accessButton(this.Form.btnPartCreatePRS);
+            this.Form.btnPartCreatePRS.Visible = this.accessButtonVisible(this.Form.btnPartCreatePRS);
+            this.Form.btnPartEditPRS.Enabled = this.accessButton(this.Form.btnPartEditPRS);
+            this.Form.btnPartEditPRS.Visible = this.accessButtonVisible(this.Form.btnPartEditPRS);
+            this.Form.btnPartTransform.Enabled = this.accessButton(this.Form.btnPartTransform);
+            this.Form.btnPartTransform.Visible = this.accessButtonVisible(this.Form.btnPartTransform);
+            this.Form.btnPartFlip.Visible = this.accessButtonVisible(this.Form.btnPartFlip);
+            this.Form.btnPartFlipX.Visible = this.accessButtonVisible(this.Form.btnPartFlipX);
+            this.Form.btnPartFlipY.Visible = this.accessButtonVisible(this.Form.btnPartFlipY);
+            this.Form.btnPartFlipZ.Visible = this.accessButtonVisible(this.Form.btnPartFlipZ);
+            this.Form.btnPartRotate90.Visible = this.accessButtonVisible(this.Form.btnPartRotate90);
+            this.Form.btnPartRotate180.Visible = this.accessButtonVisible(this.Form.btnPartRotate180);
+            this.Form.btnPartRotate270.Visible = this.accessButtonVisible(this.Form.btnPartRotate270);
+            this.Form.btnPartConvertToScribing.Visible = this.accessButtonVisible(this.Form.btnPartConvertToScribing);
+            this.Form.btnPartAddScribingToEdge.Visible = this.accessButtonVisible(this.Form.btnPartAddScribingToEdge);
+            this.Form.btnPartReverseAngle.Visible = this.accessButtonVisible(this.Form.btnPartReverseAngle);
+            this.Form.btnBarInTwo.Visible = this.accessButtonVisible(this.Form.btnBarInTwo);
+            this.Form.btnPartDeleteMark.Visible = this.accessButtonVisible(this.Form.btnPartDeleteMark);
+            this.Form.btnPartDrilling.Visible = this.accessButtonVisible(this.Form.btnPartDrilling);
+            this.Form.btnPartChamfer.Visible = this.accessButtonVisible(this.Form.btnPartChamfer);
+            this.Form.btnPartCheckTubes.Visible = this.accessButtonVisible(this.Form.btnPartCheckTubes);
+            this.Form.btnPartProbingAssign.Visible = this.accessButtonVisible(this.Form.btnPartProbingAssign);
+            this.Form.btnPartAffectToolingsByShortcode.Visible = this.accessButtonVisible(this.Form.btnPartAffectToolingsByShortcode);
+            this.Form.btnConvertDoubleCuts.Visible = this.accessButtonVisible(this.Form.btnConvertDoubleCuts);
+            this.Form.btnSubAssemblyUnfold.Visible = this.accessButtonVisible(this.Form.btnSubAssemblyUnfold);
+            this.Form.btnSubAssemblySplit.Visible = this.accessButtonVisible(this.Form.btnSubAssemblySplit);
+            this.Form.btnStretchPart.Visible = this.accessButtonVisible(this.Form.btnStretchPart);
+            this.Form.btnCheckPart.Visible = this.accessButtonVisible(this.Form.btnCheckPart);
+            this.Form.btnFixPart.Visible = this.accessButtonVisible(this.Form.btnFixPart);
+            this.Form.btnValidatePart.Visible = this.accessButtonVisible(this.Form.btnValidatePart);
+            this.Form.btnConvertDoubleCutsToCopingMacro.Visible = this.accessButtonVisible(this.Form.btnConvertDoubleCutsToCopingMacro);
+            this.Form.btnConvertDoubleCutsToSawMacro.Visible = this.accessButtonVisible(this.Form.btnConvertDoubleCutsToSawMacro);
+            this.Form.btnDeletePartGuid.Visible = this.accessButtonVisible(this.Form.btnDeletePartGuid);
+            this.Form.btnFlatStdConvert.Visible = this.accessButtonVisible(this.Form.btnFlatStdConvert);
+            this.Form.btnPlateConvert.Visible = this.accessButtonVisible(this.Form.btnPlateConvert);
+            this.Form.btnPartPRS.Enabled = this.accessButton(this.Form.btnPartPRS);
+            this.Form.btnPartPRS.Visible = this.accessButtonVisible(this.Form.btnPartPRS);
+            // Visibility depends only on the production manager mode, while Enabled above also
+            // needs the access right; in other modes the item is both hidden and disabled.
+            this.Form.btnPartAnalysis.Visible = mode == ProjectManagerMode.ProductionManager;
+            this.Form.btnRotationPossibilities.Visible = this.accessButtonVisible(this.Form.btnRotationPossibilities);
+            this.Form.btnPlateOffcutConvert.Visible = this.accessButtonVisible(this.Form.btnPlateOffcutConvert);
+            this.Form.btnAngleConvert.Visible = this.accessButtonVisible(this.Form.btnAngleConvert);
+            this.Form.btnShortenPart.Visible = this.accessButtonVisible(this.Form.btnShortenPart);
+            this.Form.btnBuildPartGuid.Visible = this.accessButtonVisible(this.Form.btnBuildPartGuid);
+            this.Form.btnBuildPartGuid.Enabled = this.accessButton(this.Form.btnBuildPartGuid);
+            // Runs after every child item of the tools menu has had its visibility set, so the
+            // parent is hidden when the user can see none of its entries; moving it earlier would
+            // read stale child visibility.
+            this.Form.btnPartTools.Visible = this.Form.btnPartTools.VisibleSubItems > 0;
+
+            if (this.Form.cciMajoration.Enabled && this.Form.cciMajoration.Visible)
+            {
+                // Only fills and shows the surcharge field when both access checks passed.
+                // isCheckMaj returns 0 to hide it, or 1 and above to copy its out value into
+                // diMajoration; negative results leave the field shown but unchanged.
+                int checkMaj = this.isCheckMaj(out object o);
+                if (checkMaj >= 1)
+                    this.Form.diMajoration.ValueObject = o;
+
+                // A result of 0 hides the label and field after their access-based visibility was
+                // set above, so this check must stay after those assignments.
+                if (checkMaj == 0)
+                {
+                    this.Form.lblCmMaj.Visible = false;
+                    this.Form.cciMajoration.Visible = false;
+                }
+            }
+
+
+            var parts = new List<PartView_Row>();
+            foreach (DataGridViewRow a in this.Form.dgvPart.SelectedRow)
+            {
+                // Rows whose bound item is not a PartView_Row are skipped rather than failing, so
+                // the list may be shorter than the selection.
+                var partVRow = a.DataBoundItem as PartView_Row;
+
+                if (partVRow != null)
+                    parts.Add(partVRow);
+            }
+
+            // Probing assignment is refused as soon as one selected part is complex; with an empty
+            // selection or no bound rows, Any is false and the item stays enabled.
+            if (parts.Any(partVRow => partVRow.IsComplex))
+            {
+                this.Form.btnPartProbingAssign.Enabled = false;
+            }
+            else
+            {
+                this.Form.btnPartProbingAssign.Enabled = true;
+            }
+
+            // The shipping item needs shipping shown, a shipping licence and the access right; the
+            // cheap flags are checked first and short-circuit the access call.
+            this.Form.btnVentilationShippingPart.Enabled = this.Form.btnVentilationShippingPart.ShowShipping && this.Form.btnVentilationShippingPart.HaveShippingLicence
+                && this.accessButton(this.Form.btnVentilationShippingPart);
+        }
+
+        /// <summary>
+        /// Active the contextual menu for the product grid.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnAssemblyPopup_BeforePopupOpen(object sender, PopupOpenEventArgs e)
+        {
+            // The product grid menu only refreshes the product ventilation item; the part menu
+            // sets the same item too, so both menus use the same rule.
+            this.Form.btnVentilationProduct.Enabled = this.accessButton(this.Form.btnVentilationProduct);
+        }
+
+        private void btnEditerPhaseContract_BeforePopupOpen(object sender, PopupOpenEventArgs e)
+        {
+            this.Form.btnEditerPhaseContract.Enabled = this.accessButton(this.Form.btnEditerPhaseContract);
+            // Phase analysis items are shown only in production manager mode, whatever the user's
+            // rights.
+            this.Form.btnPhaseContractAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
+        }
+
+        private void btnEditerPhaseProject_BeforePopupOpen(object sender, PopupOpenEventArgs e)
+        {
+            this.Form.btnEditerPhaseProject.Enabled = this.accessButton(this.Form.btnEditerPhaseProject);
+            this.Form.btnPhaseProjectAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
+        }
+
+        private void btnEditerPhasePhase_BeforePopupOpen(object sender, PopupOpenEventArgs e)
+        {
+            this.Form.btnEditerPhasePhase.Enabled = this.accessButton(this.Form.btnEditerPhasePhase);
+            this.Form.btnPhasePhaseAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
+        }
+        private void btnEditerPhaseJob_BeforePopupOpen(object sender, PopupOpenEventArgs e)
+        {
+            this.Form.btnEditerPhaseJob.Enabled = this.accessButton(this.Form.btnEditerPhaseJob);
+            this.Form.btnPhaseJobAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
+            this.Form.btnStatusPhaseJob.Enabled = this.accessButton(this.Form.btnStatusPhaseJob);
+            // Job analysis is enabled by rights but shown only in production manager mode, so the
+            // two properties are set independently.
+            this.Form.btnPhaseJobAnalysis.Enabled = this.accessButton(this.Form.btnPhaseJobAnalysis);
+
+            // The status item's content is refreshed only when the user may change the status,
+            // which avoids the work for a disabled entry.
+            if (this.Form.btnStatusPhaseJob.Enabled)
+                this.updateButtonJobStatus();
+        }
+
+        private void btnEditerPhaseJobDet_BeforePopupOpen(object sender, PopupOpenEventArgs e)
+        {
+            this.Form.btnEditerPhaseJobDet.Enabled = this.accessButton(this.Form.btnEditerPhaseJobDet);
+        }
+    }
+}

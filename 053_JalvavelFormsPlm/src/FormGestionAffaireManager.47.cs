@@ -1,0 +1,392 @@
+using DevComponents.DotNetBar;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Tools;
+using ValvoNia.Cad.Cam;
+using NormeLin;
+using NormeLin.Base.Contract;
+using NormeLin.Base.Lock;
+using NormeLin.Base.Project;
+using NormeLin.Plm.Assembly;
+using NormeLin.Plm.PartView;
+using Jalvavel.Forms.Data;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.PartAction;
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+
+namespace Jalvavel.Forms.Plm
+{
+	public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+	{
+		/// <summary>
+		/// Rebuilds the grids for the current level (cpi): drops the previous level's event hooks
+		/// and table, cancels every background load, then locks the chosen level and starts its
+		/// loader, or ends loading at once when the lock cannot be taken.
+		/// </summary>
+		private void ReloadCurrentLevel()
+		{
+			if (!this.csl)
+			{
+				return;
+			}
+			if (Param.Contract)
+			{
+				this.dro(this.form.dgvContract);
+			}
+			this.dro(this.form.dgvProject);
+			this.dro(this.form.dgvDrawing);
+			this.dro(this.form.dgvAssembly);
+			this.dro(this.form.dgvPart);
+			// The handlers come off before the tables are removed from SpDatabase. Otherwise the
+			// removal and the later Clear would raise ListChanged and delete-row events into this
+			// manager while it reloads.
+			this.cth = true;
+			if (this.cpo != null)
+			{
+				this.cpo.MasterPartChanging -= new MasterPartChangingEventHandler(this.dmh);
+				this.cpo.RenameSubAssemblyElement -= new RenameSubAssemblyElementEventHandler(this.dmi);
+				this.cpo.SelectFlatStdSolution -= new FlatStdSelectSolutionEventHandler(this.dmk);
+				this.cpo.Products.ListChanged -= new ListChangedEventHandler(this.dmj);
+				this.cpo.ListChanged -= new ListChangedEventHandler(this.dlw);
+				this.cpo.GetPartTable().OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlu);
+			}
+			if (this.cpo != null && this.cpo.IsOnDataBase)
+			{
+				this.cpo.RemoveFromDataBase();
+			}
+			if (this.cpn != null)
+			{
+				this.cpn.ListChanged -= new ListChangedEventHandler(this.dls);
+				this.cpn.RemoveFromDataBase(this.SpDatabase);
+				this.cpn.GetKeyDwgTable().OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlt);
+			}
+			if (this.cpm != null)
+			{
+				this.cpm.ListChanged -= new ListChangedEventHandler(this.dlr);
+				this.cpm.OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlq);
+			}
+			// Clearing the database and its before and after hooks comes after each table's own
+			// removal. This way the next level starts with no queued commands left from the
+			// previous one.
+			this.SpDatabase.Clear();
+			this.SpDatabase.dbcExecAfterLastTable.Clear();
+			this.SpDatabase.dbcExecBeforeFirstTable.Clear();
+			// Only a cancel request is sent here. A worker that is still running can finish after
+			// the new load has started.
+			this.form.bgwLoadContract.CancelAsync(false);
+			this.form.bgwLoadProject.CancelAsync(false);
+			this.form.bgwLoadDrawing.CancelAsync(false);
+			this.form.bgwLoadAssembly.CancelAsync(false);
+			this.form.bgwLoadPart.CancelAsync(false);
+			this.form.bgwLoadPhaseContract.CancelAsync(false);
+			this.form.bgwLoadPhaseProject.CancelAsync(false);
+			this.form.bgwLoadPhasePhase.CancelAsync(false);
+			this.form.bgwLoadPhaseJob.CancelAsync(false);
+			this.form.bgwLoadPhaseJobDet.CancelAsync(false);
+			if (this.ctw != null)
+			{
+				this.ctw.AbordLoading();
+			}
+			this.cqq.EnableWaitAnim = true;
+			this.OnStartProgressBar(eProgressItemType.Marquee);
+			this.cqq.Cursor = Cursors.WaitCursor;
+			if (this.form.dgvProduct.CurrentRow != null)
+			{
+				this.form.dgvProduct.CurrentRow.Selected = false;
+			}
+			this.form.dgvProduct.EnableWaitAnim = true;
+			this.OnStartProgressBar(eProgressItemType.Marquee);
+			this.form.dgvProduct.Cursor = Cursors.WaitCursor;
+			this.cqr = true;
+			// Each level keeps its name and ID but resets the project guid to ProjectGuid.Null.
+			this.cqj.Set(this.cpw.Name, ProjectGuid.Null, this.cpw.ID);
+			this.cqk.Set(this.cpx.Name, ProjectGuid.Null, this.cpx.ID);
+			this.cql.Set(this.cpy.Name, ProjectGuid.Null, this.cpy.ID);
+			this.cqm.Set(this.cpz.Name, ProjectGuid.Null, this.cpz.ID);
+			this.cqn.Set(this.cqa.Name, ProjectGuid.Null, this.cqa.ID);
+			this.cqv = "";
+			this.ctd = false;
+			if (this.cte != null)
+			{
+				this.cte.Clear();
+			}
+			switch (this.cpi)
+			{
+			default:
+				break;
+			case Level.Contract:
+				// Only this level removes the previous lock visualisation before replacing cte. It
+				// also starts loading without taking a lock of its own.
+				this.cqo = global::aps.aicm(311893);
+				this.cqp = global::aps.aicm(311974);
+				if (this.cte != null)
+				{
+					this.cte.DeleteLockVisualisation();
+				}
+				this.cte = new LockManager(base.Name, global::aps.aicm(311982));
+				this.cte.CanIgnore = false;
+				this.form.bgwLoadContract.RunWorkerAsync();
+				break;
+			case Level.Project:
+				this.cqo = global::aps.aicm(311991);
+				this.cqp = global::aps.aicm(311998);
+				this.cte = new LockManager(base.Name, global::aps.aicm(311942));
+				this.cte.CanIgnore = false;
+				if (this.cte.SetLockVisualisation(this.cpi, this.cpw.ID, -1, -1, -1, -1, TopLevel.Assembly))
+				{
+					this.form.bgwLoadProject.RunWorkerAsync();
+				}
+				else
+				{
+					this.ctd = true;
+					this.form.bsProjectTable.DataSource = null;
+					this.EndLoading();
+				}
+				break;
+			case Level.Drawing:
+				this.cqo = global::aps.aicm(311950);
+				this.cqp = global::aps.aicm(311957);
+				this.cte = new LockManager(base.Name, global::aps.aicm(311965));
+				this.cte.CanIgnore = false;
+				if (this.cte.SetLockVisualisation(this.cpi, this.cpw.ID, this.cpx.ID, -1, -1, -1, TopLevel.Assembly))
+				{
+					this.form.bgwLoadDrawing.RunWorkerAsync();
+				}
+				else
+				{
+					this.ctd = true;
+					this.form.bsDrawingTable.DataSource = null;
+					this.EndLoading();
+				}
+				break;
+			case Level.Assembly:
+				this.cqq.EnableButtonNewInBar = (this.cpy.ID != -1);
+				this.cqo = global::aps.aicm(312037);
+				this.cqp = global::aps.aicm(312044);
+				this.cte = new LockManager(base.Name, global::aps.aicm(312052));
+				this.cte.CanIgnore = false;
+				// The lock key carries the IDs down to the current level and -1 for each level
+				// below it. When the lock fails, ctd is set, the grid source is nulled and
+				// EndLoading runs here, because no background worker will run to finish the load.
+				if (this.cte.SetLockVisualisation(this.cpi, this.cpw.ID, this.cpx.ID, this.cpy.ID, -1, -1, TopLevel.Assembly))
+				{
+					this.InitAssemblyDefaultValues();
+					this.form.bgwLoadAssembly.RunWorkerAsync();
+				}
+				else
+				{
+					this.ctd = true;
+					this.form.bsAssemblyViewTable.DataSource = null;
+					this.EndLoading();
+				}
+				break;
+			case Level.Part:
+				if (this.cqq.Columns[global::aps.aicm(312061)] != null)
+				{
+					DataGridViewColumn dataGridViewColumn = this.cqq.Columns[global::aps.aicm(312061)];
+					// The column is shown only when there is no cpz or its ID is not positive. For
+					// example, it is visible for ID 0 or -1 and hidden for ID 5.
+					dataGridViewColumn.Visible = (this.cpz == null || !(this.cpz.ID > 0));
+				}
+				this.cqq.EnableButtonNewInBar = (this.cpz.ID != -1);
+				this.cqo = global::aps.aicm(312015);
+				this.cqp = global::aps.aicm(315158);
+				this.cte = new LockManager(base.Name, global::aps.aicm(311505));
+				this.cte.CanIgnore = false;
+				if (this.cte.SetLockVisualisation(this.cpi, this.cpw.ID, this.cpx.ID, this.cpy.ID, this.cpz.ID, -1, TopLevel.Assembly))
+				{
+					// The project row is fetched only once. InitPartDefaultValues reads COM_UNI
+					// from it, so it must be set before that call.
+					if (this.cpq == null)
+					{
+						// Taking the first project found for cpx.ID assumes the lookup returns at
+						// least one row.
+						this.cpq = Project_Factory.GetById(this.cpx.ID, null, false, false).GetFirst();
+					}
+					this.InitPartDefaultValues();
+					this.form.bgwLoadPart.RunWorkerAsync();
+				}
+				else
+				{
+					this.ctd = true;
+					this.form.bsPartViewTable.DataSource = null;
+					this.form.bsProductViewTable.DataSource = null;
+					this.EndLoading();
+				}
+				break;
+			}
+		}
+
+		/// <summary>
+		/// Each default is -1 when no assembly is selected (cpy.ID == -1) or the source column is
+		/// DBNull. The unit comes from the project, with Param.Unite as the fallback.
+		/// </summary>
+		private void InitAssemblyDefaultValues()
+		{
+			int paintId = -1;
+			int materialId = -1;
+			int treatmentId = -1;
+			Unite unite = this.cpq.COM_UNI.ToEnumType(Param.Unite);
+			if (this.cpy.ID != -1 && this.cpr.PNT_ID != DBNull.Value)
+			{
+				paintId = Convert.ToInt32(this.cpr.PNT_ID.ToString());
+			}
+			if (this.cpy.ID != -1 && this.cpr.TRT_ID != DBNull.Value)
+			{
+				treatmentId = Convert.ToInt32(this.cpr.TRT_ID.ToString());
+			}
+			if (this.cpy.ID != -1 && this.cpr.MAT_ID != DBNull.Value)
+			{
+				materialId = Convert.ToInt32(this.cpr.MAT_ID.ToString());
+			}
+			this.cqi = new AssemblyView_DefaultValues(materialId, treatmentId, paintId, unite);
+		}
+
+		/// <summary>
+		/// Part defaults come from the parent assembly row when there is one, else from cps's own
+		/// assembly row. With no part level (cpz.ID == -1), everything stays at -1 and the unit
+		/// stays in millimetres.
+		/// </summary>
+		private void InitPartDefaultValues()
+		{
+			int paintId = -1;
+			int materialId = -1;
+			int treatmentId = -1;
+			int defaultId = -1;
+			Unite unite = Unite.Millimeter;
+			if (this.cpz.ID != -1)
+			{
+				Assembly_Row assembly_Row = null;
+				if (this.cps.AssemblyViewRowPere == null)
+				{
+					assembly_Row = this.cps.GetAssemblyRow();
+				}
+				else
+				{
+					assembly_Row = this.cps.AssemblyViewRowPere.GetAssemblyRow();
+				}
+				// The unit is cast straight from the stored integer here, with no fallback like
+				// the one used for assemblies.
+				unite = (Unite)Convert.ToInt32(this.cpq.COM_UNI.ToString());
+				if (assembly_Row.PNT_ID != DBNull.Value)
+				{
+					paintId = Convert.ToInt32(assembly_Row.PNT_ID.ToString());
+				}
+				if (assembly_Row.TRT_ID != DBNull.Value)
+				{
+					treatmentId = Convert.ToInt32(assembly_Row.TRT_ID.ToString());
+				}
+				if (assembly_Row.MAT_ID != DBNull.Value)
+				{
+					materialId = Convert.ToInt32(assembly_Row.MAT_ID.ToString());
+				}
+			}
+			this.cqh = new PartView_DefaultValues(defaultId, materialId, treatmentId, paintId, unite);
+		}
+
+		/// <summary>
+		/// For example, an assembly row with an empty name hides the parts grid. If product
+		/// management is on, the products grid then fills the panel on its own.
+		/// </summary>
+		private void UpdatePartPanelLayout()
+		{
+			if (this.cpi == Level.Part)
+			{
+				this.form.pnlParts.SuspendLayout();
+				bool hasAssembly = this.cpo.GetAssemblyRow() != null;
+				Assembly_Row assembly_Row = this.cpo.GetAssemblyRow();
+				// ASS_NAM becomes null when there is no row, so noAssemblyName is true both
+				// without a row and with a blank name.
+				string assemblyName = (assembly_Row == null) ? null : assembly_Row.ASS_NAM.ToStringValue("");
+				bool noAssemblyName = string.IsNullOrEmpty(assemblyName);
+				this.form.dgvProduct.CanEditGrid = !noAssemblyName || hasAssembly;
+				bool showParts = !hasAssembly || !noAssemblyName;
+				this.form.dgvPart.Visible = showParts;
+				bool showProducts = Param.GestionProduit && (this.cpo.Products.Count > 0 || noAssemblyName);
+				this.form.splitPnlPart.Visible = showProducts && showParts;
+				this.form.dgvProduct.Visible = showProducts;
+				this.form.dgvProduct.Dock = (showProducts && !showParts) ? DockStyle.Fill : DockStyle.Bottom;
+				this.form.pnlParts.ResumeLayout();
+			}
+		}
+
+		/// <summary>
+		/// Shared completion path for the failed-lock branches and the loaders. It clears the
+		/// loading flag cth set in ReloadCurrentLevel and restores the cursors and wait animations
+		/// on both grids.
+		/// </summary>
+		private void EndLoading()
+		{
+			GC.Collect();
+			GC.Collect();
+			this.cth = false;
+			this.dmm();
+			this.cqq.EditGrid = false;
+			this.cqq.Cursor = Cursors.Arrow;
+			this.cqq.EnableWaitAnim = false;
+			this.form.dgvProduct.EditGrid = false;
+			this.form.dgvProduct.Cursor = Cursors.Arrow;
+			this.form.dgvProduct.EnableWaitAnim = false;
+			base.OnEndProgressBar();
+			if (this.ddw())
+			{
+				this.form.Focus();
+				this.drw();
+			}
+			else if (this.form.ParentForm != null && this.form.ParentForm.ActiveControl != null)
+			{
+				if (!this.form.ParentForm.ActiveControl.Focus())
+				{
+					this.form.ParentForm.ActiveControl.Select();
+				}
+			}
+			this.cqq.Refresh();
+			this.form.dgvProduct.Refresh();
+			this.dgx();
+			// A deferred rebuild flagged by cqw, only for parts under an assembly top level.
+			// Binding is suspended so the table swap out of and back into SpDatabase does not fire
+			// grid updates halfway through.
+			if (this.cpi == Level.Part && this.cpe == TopLevel.Assembly && this.cqw)
+			{
+				this.cqg = Element.Null;
+				base.SuspendBindingNormeLinBase = true;
+				this.cpo.RemoveFromDataBase();
+				this.dmq();
+				this.cpo.AddToDatabase(this.SpDatabase);
+				base.SuspendBindingNormeLinBase = false;
+				this.cqw = false;
+			}
+		}
+
+		private void LoadContractsDoWork(object sender, DoWorkEventArgs e)
+		{
+			string filter = string.Empty;
+			// The checked state is read from the project grid's button, but the filter value is
+			// read from the contract grid.
+			if (((ButtonItem)this.form.dgvProject.BtnApplyFilter).Checked)
+			{
+				filter = this.form.dgvContract.BtnApplyFilter.VirtualFilter.SqlValue;
+			}
+			// cty is prefixed to the user's filter. contractFilter keeps this version, without the
+			// company clause, for the query.
+			filter = StringFunctions.JoinIgnoreNull(global::aps.aicm(314466), new string[] { this.cty, filter });
+			string contractFilter = filter;
+			if (this.cty != null && this.cty.Length > 0)
+			{
+				// The company clause is added only when cty is set, and it goes only into the
+				// VirtualFilter kept on the table, not into the query itself.
+				filter = StringFunctions.JoinIgnoreNull(global::aps.aicm(314466), new string[] { string.Format(global::aps.aicm(314480), CurrentCompany.ID), filter });
+			}
+			Contract_Table contractTable = Contract_Factory.GetWithoutType1(CurrentCompany.ID, contractFilter, true, null);
+			if (contractTable != null)
+			{
+				contractTable.VirtualFilter = filter;
+			}
+			e.Result = contractTable;
+		}
+	}
+}

@@ -1,0 +1,446 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using ElnoRa;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Tools;
+using ValvoNia.Cad;
+using ValvoNia.Cn;
+using ValvoNia.Cn.SignalrSolrozo;
+using ValvoNia.Single;
+using NormeLin;
+using NormeLin.Base;
+using NormeLin.Base.Contract;
+using NormeLin.Base.Office_Action;
+using NormeLin.Base.Project;
+using NormeLin.Plm;
+using NormeLin.Plm.Assembly;
+using NormeLin.Plm.AssemblyViewAssembly;
+using NormeLin.Plm.AssemblyView;
+using NormeLin.Plm.AssemblyViewPart;
+using NormeLin.Plm.AssemblyViewSheetMetal;
+using NormeLin.Plm.Drawing;
+using NormeLin.Plm.Drawing.OfDrawingValues;
+using NormeLin.Plm.Drawing.OfKeyDwg;
+using NormeLin.Plm.Drawing.PaintPart;
+using NormeLin.Plm.Drawing_Status_Evol;
+using NormeLin.Plm.Part;
+using NormeLin.Plm.Part.PartKeyDwg;
+using NormeLin.Plm.Part.PaintParts;
+using NormeLin.Plm.PartView;
+using NormeLin.Plm.PartViewPart;
+using NormeLin.Plm.PartViewSheetMetal;
+using NormeLin.Plm.PartView.PaintPartsView;
+using NormeLin.Plm.Part.PartSheetMetalPart;
+using NormeLin.Plm.Part.PartCoupe;
+using NormeLin.Plm.Part.PartDevelope;
+using NormeLin.Plm.Part.SheetMetalParts;
+using NormeLin.PPP;
+using NormeLin.T;
+using Jalvavel.Edition;
+using Jalvavel.Fnc.Parametrics;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.AssemblySimulator;
+using Jalvavel.Forms.Plm.Cutting;
+using Jalvavel.Forms.Plm.Cutting.FormPartCut;
+using Jalvavel.Forms.Plm.Drafting;
+using Jalvavel.Forms.Plm.Nesting;
+using Jalvavel.Forms.Plm.Plan;
+using Jalvavel.Forms.Plm.Production;
+using Jalvavel.Forms.Plm.Scheduling;
+using Jalvavel.Forms.Plm.Ship;
+using Jalvavel.Logic.Data;
+using Jalvavel.Logic.Data.Solrozo;
+using Jalvavel.Logic.Data.Base;
+using ZalneBex;
+using Jalvavel.Pni;
+using Jalvavel.Processes.Base;
+using Jalvavel.Processes.Base.Solrozo;
+using Jalvavel.Processes.Base.Project;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.CadProcess;
+using Jalvavel.Processes.Plm.Cutting;
+using Jalvavel.Processes.Plm.Drawing;
+using Jalvavel.Processes.Plm.KeyDwg;
+using Jalvavel.Processes.Plm.Nesting;
+using Jalvavel.Processes.Plm.PartAction;
+using TeldaRia;
+using TeldaRia.MajAssemblySpg;
+using TeldaRia.Nesting;
+using TeldaRia.Production;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.SuperGrid;
+using DevComponents.DotNetBar.SuperGrid.Style;
+using System.Collections;
+using Jalvavel.Forms.Tools;
+using Jalvavel.Processes.Plm;
+using Jalvavel.Forms.Cad;
+using Jalvavel.RabbitMQ;
+using NormeLin.Plm.Drawing.F3dPart;
+
+namespace Jalvavel.Forms.Plm
+{
+	public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+	{
+		#region Contrats
+
+		/// <summary>
+		/// Runs on the UI thread once the contract load finishes; it swaps the contract table in as
+		/// the only loaded level table and always releases the running-task counter, even when
+		/// cancelled.
+		/// </summary>
+		private void pmmContractGridProgress_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			if (!e.Cancelled)
+			{
+				// Only one level table is kept at a time: the project, drawing, assembly and part
+				// tables are dropped so SpDatabase holds just the contract level.
+				cpk = e.Result as Contract_Table;
+				cpl = null;
+				cpm = null;
+				cpn = null;
+				cpo = null;
+				SpDatabase.Add(cpk);
+				cpp = null;
+				// The selected contract ID is read before rebinding, because changing the data
+				// source can move the current row and change cpw.
+				int comId = cpw.ID;
+				Form.bsContractTable.DataSource = cpk;
+				ContractGridDataSourceChanged();
+				// cqr is cleared before the row is restored, so the selection that follows is
+				// handled as a normal selection.
+				cqr = false;
+				SelectContractRow(comId);
+				cqq.SetColumnRecherche(cqq.Columns["col-luk_num"]);
+				cqq.EditGrid = false;
+				Form.dgvContract.Columns["col-cnt_ncl"].Visible = false;
+
+				if (ctw != null)
+				{
+					ctw.SetProgress(e.Result as IList, false);
+				}
+
+				DisplayAdditionnalsInformations(Form.dgvContract, Form.btnAdditionalsInformations.Checked);
+				ContractMonitoringInitialisation();
+			}
+			// Stays outside the cancel check so the task counter is decremented on every
+			// completion, cancelled or not.
+			DecreaseTaskEnCours();
+		}
+
+		#endregion
+
+		#region Projets
+
+		/// <summary>
+		/// Runs on a worker thread; it builds the SQL filter from the fixed filter cty plus the
+		/// grid's virtual filter, only when Apply Filter is checked, and keeps it on the table for
+		/// later reloads.
+		/// </summary>
+		private void pmmProjectGridProgress_DoWork(object sender, DoWorkEventArgs e)
+		{
+			string vrfWhere = string.Empty;
+			if (Form.dgvProject.BtnApplyFilter.Checked)
+			{
+				vrfWhere = Form.dgvProject.BtnApplyFilter.VirtualFilter.SqlValue;
+			}
+			vrfWhere = StringFunctions.JoinIgnoreNull(" AND ", new string[] { cty, vrfWhere });
+			Project_Table table = null;
+			// The contract ID -1 is passed when the list is not restricted by contract or when the
+			// selected contract has the ID -1, so projects are loaded without a contract
+			// condition.
+			if (ctg && cpw.ID != -1)
+			{
+				table = Project_Factory.GetByCntIdAndCpyId(CurrentCompany.ID, cpw.ID, false, Form.btnArcdProjects.Checked, vrfWhere, Param.PartChecking, true, this.Form.btnNestingQuantity.Checked);
+			}
+			else
+			{
+				table = Project_Factory.GetByCntIdAndCpyId(CurrentCompany.ID, -1, false, Form.btnArcdProjects.Checked, vrfWhere, Param.PartChecking, true, this.Form.btnNestingQuantity.Checked);
+			}
+			if (table != null)
+			{
+				table.VirtualFilter = vrfWhere;
+			}
+			e.Result = table;
+		}
+
+		private void pmmProjectGridProgress_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			if (!e.Cancelled)
+			{
+				// A null result leaves the previous grid and tables as they are.
+				if (e.Result != null)
+				{
+					cpk = null;
+					cpl = e.Result as Project_Table;
+					ProjectTableLoaded();
+					cpm = null;
+					cpn = null;
+					cpo = null;
+					SpDatabase.Add(cpl);
+					cpq = null;
+					// The project ID is captured before the grid is rebound, so that row can be
+					// found again afterwards.
+					int comId = cpx.ID;
+					Form.bsProjectTable.DataSource = cpl;
+					ProjectGridDataSourceChanged();
+					cqr = false;
+					SelectProjectRow(comId);
+					cqq.SetColumnRecherche(cqq.Columns["col-luk_num"]);
+					cqq.EditGrid = false;
+					// The phase column stays hidden unless phases are enabled in the parameters
+					// and the Show Phases button is checked.
+					Form.dgvProject.Columns["col-prj_boo_phase"].Visible = false;
+
+					if (Param.bPhase)
+					{
+						Form.dgvProject.Columns["col-prj_boo_phase"].Visible = Form.btnShowPhases.Checked;
+					}
+
+					if (Module.ModuleManager.Manager.HaveModule(Features.AnyNesting))
+						Form.dgvProject.Columns["col-prj_chk_nesting_qte"].Visible = Form.btnNestingQuantity.Checked;
+
+					if (ctw != null)
+					{
+						ctw.SetProgress(e.Result as IList, false);
+					}
+
+					DisplayAdditionnalsInformations(Form.dgvProject, this.form.btnAdditionalsInformations.Checked);
+					DisplaySchedulingPeriod(Form.dgvProject);
+					ProjectMonitoringInitialisation();
+					cud.StartLoading(cpl);
+
+					// Scheduling data loads only when a scheduling period applies and the
+					// Scheduling button is checked; monitoring through cud always loads.
+					var results = this.HaveDisplaySchedulingPeriod();
+					if (results.Item1)
+					{
+						if (Form.btnScheduling.Checked)
+						{
+							cue.StartLoading(cpl);
+						}
+					}
+				}
+			}
+			DecreaseTaskEnCours();
+		}
+
+		#endregion
+
+		#region DrawingsGrid
+
+		private void pmmDrawingGridProgress_DoWork(object sender, DoWorkEventArgs e)
+		{
+			// A cancel when cpq is null makes RunWorkerCompleted skip all rebinding; the drawing
+			// query needs cpq.ArcMoved.
+			if (cpq == null)
+			{
+				e.Cancel = true;
+				return;
+			}
+			e.Result = Drawing_Factory.GetByProjectIdForProjectView(cpx.ID, this.Form.btnShowPhases.Checked, Param.PartChecking, cpq.ArcMoved);
+
+			if (Param.DrawingStatus)
+			{
+				// Status history is fetched here, off the UI thread, only when drawing status is
+				// enabled, and is attached to the table on completion.
+				crd = Drawing_Status_Evol_Factory.GetByComId(cpx.ID);
+			}
+		}
+
+		private void pmmDrawingGridProgress_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			if (!e.Cancelled)
+			{
+				cpk = null;
+				cpl = null;
+				cpm = e.Result as Drawing_Table;
+
+				if (cpm != null)
+				{
+					// The handlers are attached before the table goes into SpDatabase and the
+					// grid, so edits and deletes made through the grid reach them.
+					cpm.ListChanged += this.drwTable_ListChanged;
+					cpm.OnBeforeDeleteRow += this.drwTable_OnBeforeDeleteRow;
+				}
+
+				cpn = null;
+				cpo = null;
+
+				SpDatabase.Add(cpm);
+
+				if (crd != null)
+				{
+					SpDatabase.Add(crd);
+					cpm.DrawingStatusEvolTable = crd;
+				}
+
+				// The post-save actions are reset on each load; cleanup of unused parts and
+				// assemblies is queued only when the project is not locked.
+				SpDatabase.dbcExecAfterLastTable.Clear();
+				if (!cpq.ArcLocked)
+				{
+					SpDatabase.dbcExecAfterLastTable.Add(Assembly_Factory.DeletePartAndAssemblyUnUsed(cpx.ID));
+				}
+
+				cpr = null;
+				int comId = cpy.ID;
+				Form.bsDrawingTable.DataSource = cpm;
+				cqr = false;
+				SelectDrawingRow(comId);
+				cqq.SetColumnRecherche(cqq.Columns["col-luk_num_dwg"]);
+				cqq.EditGrid = false;
+				Form.dgvDrawing.Columns["col-drw_num_paq"].Visible = false;
+
+				if (Param.bPhase)
+				{
+					System.Windows.Forms.DataGridViewColumn clmPhase = Form.dgvDrawing.Columns["col-drw_boo_phase"];
+
+					// The phase column shows only when Show Phases is checked and the project
+					// itself is phased (COM_BOO_PHASE equal to 1).
+					clmPhase.Visible = this.Form.btnShowPhases.Checked && (Convert.ToInt32(cpq.COM_BOO_PHASE) == 1);
+				}
+
+				if (ctw != null)
+				{
+					ctw.SetProgress(e.Result as IList, false);
+				}
+
+				DisplayAdditionnalsInformations(Form.dgvDrawing, this.form.btnAdditionalsInformations.Checked);
+				DisplaySchedulingPeriod(Form.dgvDrawing);
+				DrawingMonitoringInitialisation();
+				cud.StartLoading(cpm);
+
+				var results = this.HaveDisplaySchedulingPeriod();
+				if (results.Item1)
+				{
+					if (Form.btnScheduling.Checked)
+					{
+						cue.StartLoading(cpm);
+					}
+				}
+			}
+
+			DecreaseTaskEnCours();
+		}
+
+		#endregion
+
+		#region AssemblysGrid
+
+		private void pmmAssemblyGridProgress_DoWork(object sender, DoWorkEventArgs e)
+		{
+			if (cpq == null)
+			{
+				e.Cancel = true;
+				return;
+			}
+			bool vrecUseKdwGraphics = false;
+			if (Param.GestionProduit)
+			{
+				vrecUseKdwGraphics = true;
+			}
+			e.Result = AssemblyView_Factory.GetAssemblyView(this.SpDatabase, cpx.ID, cpy.ID, -1, cqi, this.Form.btnShowPhases.Checked, Param.PartChecking, cpq.ArcMoved, vrecUseKdwGraphics);
+		}
+
+		private void pmmAssemblyGridProgress_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			// A load error is shown to the user and the grid keeps its previous data; only a
+			// completion without error and without cancellation rebinds.
+			if (e.Error != null)
+			{
+				ElnoRa.Data.MessageBox.Show(e.Error);
+			}
+			if (e.Error == null)
+			{
+				if (!e.Cancelled)
+				{
+					cpk = null;
+					cpl = null;
+					cpm = null;
+					cpn = e.Result as AssemblyView_Table;
+					// The machining settings are pushed onto the assembly table before binding, so
+					// rows shown in the grid already carry them.
+					cpn.GetAssemblyTable().UsinageStandard = ctr;
+					cpn.GetAssemblyTable().UsinageAssemblage = ctu;
+					cpn.ListChanged += this.asmTable_ListChanged;
+					cpn.GetKeyDwgTable().OnBeforeDeleteRow += this.kdwTable_OnBeforeDeleteRow;
+					cpo = null;
+					cps = null;
+					Form.bsAssemblyViewTable.DataSource = cpn;
+					AssemblyGridDataSourceChanged();
+					cqr = false;
+					SelectAssemblyRow(cpz.ID);
+					cqq.SetColumnRecherche(cqq.Columns["col-luk_num_asm"]);
+
+					if (Param.bPhase)
+					{
+						System.Windows.Forms.DataGridViewColumn clmPhase = Form.dgvAssembly.Columns["col-asm_boo_phase"];
+
+						clmPhase.Visible = this.Form.btnShowPhases.Checked && (Convert.ToInt32(cpq.COM_BOO_PHASE) == 1);
+					}
+					Form.dgvAssembly.Columns["col-aga_mod_mass"].Visible = false;
+
+					// When the default unit is off, the centre-of-gravity columns follow the
+					// project unit, falling back to Param.Unite when COM_UNI does not convert.
+					if (!Param.UniteDefaut)
+					{
+						if (cpq != null)
+						{
+							Unite unite = cpq.COM_UNI.ToEnumType<Unite>(Param.Unite);
+
+							(this.Form.dgvAssembly.Columns["col-gac_cog_x"] as SPTextBoxMesureColumn).Unite = unite;
+							(this.Form.dgvAssembly.Columns["col-gac_cog_y"] as SPTextBoxMesureColumn).Unite = unite;
+							(this.Form.dgvAssembly.Columns["col-gac_cog_z"] as SPTextBoxMesureColumn).Unite = unite;
+						}
+					}
+
+					if (ctw != null)
+					{
+						ctw.SetProgress(e.Result as IList, false);
+					}
+					DisplayAdditionnalsInformations(Form.dgvAssembly, this.form.btnAdditionalsInformations.Checked);
+					AssemblyMonitoringInitialisation();
+
+					// Monitoring for assemblies loads only in product management mode.
+					if (Param.GestionProduit)
+					{
+						cud.StartLoading(cpn);
+					}
+				}
+			}
+			this.DecreaseTaskEnCours();
+		}
+
+		#endregion
+
+		#region AssembliesOrParts
+
+		private void pmmPartAssembliesGridProgress_DoWork(object sender, DoWorkEventArgs e)
+		{
+			// The part view needs cpq.ArcMoved, so the load is cancelled when no project record is
+			// selected.
+			if (cpq == null)
+			{
+				e.Cancel = true;
+				return;
+			}
+			e.Result = PartView_Factory.GetPartView(
+				this.SpDatabase,
+				cpx.ID,
+				cpy.ID,
+				cpz.ID,
+				cqc,
+				cqh,
+				this.Form.btnShowPhases.Checked,
+				this.Form.btnNestingQuantity.Checked,
+				cpq.ArcMoved,
+				Param.DisplayToolingCod);
+		}
+
+		#endregion
+	}
+}

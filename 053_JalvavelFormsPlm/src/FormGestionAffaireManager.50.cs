@@ -1,0 +1,332 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Transactions;
+using ValvoNia.Cad;
+using ElnoRa;
+using Jalvavel.Forms;
+using Jalvavel.Forms.Base;
+using Jalvavel.Forms.Data;
+using ValvoNia.UI;
+using Jalvavel.Hmi;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using Jalvavel.Processes.Plm.Contract;
+using Jalvavel.Processes.Plm.Part;
+using Jalvavel.Processes.Plm.Assembly;
+using Jalvavel.Processes.Plm.AssemblySet;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.PartAction;
+using ElnoRa.Data.Alridex;
+using Jalvavel.Forms.Plm;
+using Jalvavel.Processes.Plm.Project;
+using Jalvavel.Processes.Plm.Plan;
+using ElnoRa.Data;
+using ValvoNia.Base.Exceptions;
+using VelviLor;
+using NormeLin.Plm.AssemblyView;
+using NormeLin.Base.Project;
+using NormeLin.Plm.PartView;
+using Jalvavel.Processes.Plm.TemplatedEntities;
+using Jalvavel.Processes.Plm.Styling;
+using Jalvavel.Processes.Plm.Clearance;
+using Jalvavel.Processes.Plm.Operation;
+using Jalvavel.Processes.Plm.Ship;
+using Jalvavel.Logic;
+using Jalvavel.Operations.Registry;
+using ValvoNia.Base;
+using Jalvavel.Forms.Plm.Nesting;
+using System.Security.Policy;
+using Jalvavel.Processes.Base.Nesting;
+using Jalvavel.Hmi.Nesting;
+using Jalvavel.Processes.Plm.Nesting;
+using Jalvavel.Processes.Plm.Form;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+    {
+        /// <summary>
+        /// Fills the opening child form's key fields from the current selection. The outer switch
+        /// picks the client layout, the inner switch the level being opened. An ID of -1 means
+        /// nothing is selected at that level.
+        /// </summary>
+        protected override void OnOpenFormLoad(SpFormManager<SpForm> formManager, ManagedForm managedForm)
+        {
+            base.OnOpenFormLoad(formManager, managedForm);
+            switch (cpe)
+            {
+                case ValvoNia.Base.Enums.TopLevel.Client0:
+                    switch (cpi)
+                    {
+                        case ValvoNia.Base.Enums.Level.Project:
+                            if (cqg.ID != -1)
+                            {
+                                managedForm.SetCle0(cqg.Name, cqg.ID);
+                            }
+                            break;
+                        case ValvoNia.Base.Enums.Level.Contract:
+                            if (cqg.ID != -1)
+                            {
+                                managedForm.SetCle0(cqg.Name, cqg.ID);
+                            }
+                            break;
+                        case ValvoNia.Base.Enums.Level.Assembly:
+                            managedForm.SetCle0(cpx.Name, cpx.ID);
+                            if (cqg.ID != -1)
+                            {
+                                // A selected element with a blank name gets its ID as display
+                                // text, but only when DrawingStatus is set. Otherwise the blank
+                                // name is passed to SetCle1 as it stands.
+                                if (cqg.Name.Trim() == string.Empty)
+                                {
+                                    if (ValvoNia.Base.Param.DrawingStatus)
+                                    {
+                                        cqg.Set(cqg.ID.ToString(), cqg.ID);
+                                    }
+                                }
+                                managedForm.SetCle1(cqg.Name, cqg.ID);
+                            }
+                            else
+                            {
+                                // With no element selected, focus moves to the second key field so
+                                // the user can enter it.
+                                managedForm.SetCle1Focus();
+                            }
+
+                            break;
+                        case ValvoNia.Base.Enums.Level.AssemblySet:
+                            managedForm.SetCle0(cpx.Name, cpx.ID);
+                            if (cqg.ID != -1)
+                            {
+                                managedForm.SetCle1(cqg.Name, cqg.ID);
+                            }
+                            else
+                            {
+                                managedForm.SetCle1Focus();
+                            }
+
+                            break;
+                        case ValvoNia.Base.Enums.Level.Part:
+                            managedForm.SetCle0(cpx.Name, cpx.ID);
+                            if (cqg.ID != -1)
+                            {
+                                managedForm.SetCle1(cqg.Name, cqg.ID);
+                            }
+                            else if (managedForm is FormPartProductManager)
+                            {
+                                managedForm.SetCle1(cpf.ToString());
+                            }
+                            else
+                            {
+                                managedForm.SetCle1Focus();
+                            }
+
+                            break;
+                    }
+
+                    break;
+                case ValvoNia.Base.Enums.TopLevel.Client1:
+                    switch (cre)
+                    {
+                        case ValvoNia.Base.Enums.Level.Project:
+                        case ValvoNia.Base.Enums.Level.Contract:
+                            // This branch tests cqg against null, while the Client0 branch tests
+                            // ID against -1. A null cqg here leaves the first key field empty and
+                            // focused.
+                            if (cqg != null)
+                            {
+                                managedForm.SetCle0(cqg.Name, cqg.ID);
+                            }
+                            else
+                            {
+                                managedForm.SetCle0Focus();
+                            }
+
+                            break;
+                        case ValvoNia.Base.Enums.Level.Plan:
+                        case ValvoNia.Base.Enums.Level.Drawing:
+                            managedForm.SetCle0(crl.Name, crl.ID);
+                            if (cqg != null)
+                            {
+                                managedForm.SetCle1(cqg.Name, cqg.ID);
+                            }
+                            else
+                            {
+                                managedForm.SetCle1Focus();
+                            }
+
+                            break;
+                    }
+
+                    break;
+            }
+
+            // The cursor is reset after every case, including levels that match no branch.
+            cqq.Cursor = Cursors.Arrow;
+        }
+
+        /// <summary>
+        /// Opens part editing for the current selection. When no part element is selected, a
+        /// product must first be chosen. Cancelling that choice leaves without opening the editor.
+        /// </summary>
+        private void OuvrirEditionPiece()
+        {
+            if (cqg.ID == -1)
+            {
+                bool retour = false;
+                // The product selector is built and fully loaded once, then kept. Later calls only
+                // refresh it with QuickLoad, after setting the assembly filter again.
+                if (cpg == null)
+                {
+                    cpg = new FormProductSelect();
+                    cpg.TestStockPlm = true;
+                    if (cpz != null)
+                    {
+                        cpg.FilterAssId = cpz.ID;
+                    }
+
+                    cpg.MyLoad();
+                }
+                else
+                {
+                    if (cpz != null)
+                    {
+                        cpg.FilterAssId = cpz.ID;
+                    }
+
+                    cpg.QuickLoad();
+                }
+
+                if (cpg.ShowDialog(Form) == DialogResult.OK)
+                {
+                    cpf = cpg.SelectedProduct.ID;
+                }
+                else
+                {
+                    retour = true;
+                }
+
+                // MyUnLoad runs whether the dialog was accepted or cancelled, before the early
+                // return.
+                cpg.MyUnLoad();
+                if (retour)
+                {
+                    return;
+                }
+            }
+
+            var frm = new FormPartProductManager();
+            frm.FermetureSurAutreSaisie = true;
+            frm.PartViewRow = cpu;
+            frm.SelectedContract = cpw.ID;
+            frm.SelectedProject = cpx.ID;
+            frm.SelectedAssembly = cpz.ID;
+            frm.SelectedPart = cqb.ID;
+            frm.SelectedDrawing = cpy.ID;
+            frm.SetDroits(cqq.Function);
+
+            frm.PartViewTable = cpo;
+            // The part's quantity is read before editing so a change can be detected afterwards.
+            // It is -1 when no part row is selected.
+            var quantity = cpu == null ? -1 : cpu.KEYR_QTY.ToInt32(0);
+
+            Project_Row peropr = null;
+            {
+                // The project table is reloaded when it is missing or does not hold the current
+                // project. FindPrimaryKey then reads the row from the table just loaded.
+                if (cpl == null || cpl.FindPrimaryKey(cpx.ID) == null)
+                {
+                    cpl = Project_Factory.GetById(cpx.ID, null, false, false);
+                }
+
+                peropr = cpl.FindPrimaryKey(cpx.ID);
+                if (peropr != null)
+                {
+                    // The markup type is only passed on when the project row exists. Otherwise the
+                    // editor keeps its own default.
+                    frm.ProjectProductsMajorationType = peropr.COM_MAJO_TYP.ToEnumType<NormeLin.Base.Enums.ProjectProductsMajorationType>();
+                }
+
+                // This call is modal, so everything below runs after the part editor has closed.
+                OpenModalManagedForm(frm, true, ToLevel(Level.Part));
+            }
+
+            // Task editing opens only when the editor ended on a real part that differs from the
+            // one selected before.
+            if (frm.SelectedPart != -1 && frm.SelectedPart != cqb.ID)
+            {
+                EditerTaches(frm.SelectedPart);
+            }
+
+            // A newly created template part adds its entity as new, with its own quantity and the
+            // current project name. It returns early, so the update branch below never runs for
+            // it.
+            if (frm.IsNew && frm.PartViewRow.IsTemplatePart())
+            {
+                var entity = frm.PartViewRow.GetPartRow().ToProjectEntity(false);
+                entity.Quantity = frm.PartViewRow.GetPartQuantity().ToInt32(0);
+                entity.ProjectName = cpx.Name;
+                ProcessTemplatedEntitiesUpdate(
+                    new HashSet<ProjectEntity> { entity },
+                    -1,
+                    TemplatedUpdateMode.New);
+                return;
+            }
+
+            if (frm.TemplatedPartChanged)
+            {
+                // The assembly ID is passed only when an assembly is selected (ID > 0) and the
+                // part's quantity changed. Otherwise -1 refreshes the part without an assembly.
+                // For example, a quantity of 2 changed to 5 under assembly 14 passes 14.
+                int updatedAssemblyId = -1;
+                if (cpz.ID > 0 && quantity != frm.PartViewRow.KEYR_QTY.ToInt32(0))
+                {
+                    updatedAssemblyId = cpz.ID;
+                }
+                ProcessTemplatedEntitiesUpdate(
+                    new HashSet<ProjectEntity> { frm.PartViewRow.GetPartRow().ToProjectEntity(false) },
+                    updatedAssemblyId,
+                    TemplatedUpdateMode.Update);
+            }
+        }
+
+        /// <summary>
+        /// Opens the shipping screen for the clicked distribution row. The click arguments are
+        /// passed as the function parameter.
+        /// </summary>
+        private void OuvrirEditiontube(VentilationRowClicEventArgs e)
+        {
+            try
+            {
+                // The current element is cleared and binding is suspended before the part view
+                // table is removed. Nothing is rebound to the old selection while the shipping
+                // screen opens.
+                cqg = Element.Null;
+                SuspendBindingNormeLinBase = true;
+                if (cpo != null)
+                {
+                    cpo.RemoveFromDataBase();
+                }
+
+                Function function = new Function();
+                function.TypeFunction = typeof(Ship.FormMainShippingManager);
+                function.bModification = true;
+                function.Parameter = new object[] { e };
+                // The returned manager can be null. The dispose handler is only attached when a
+                // form was actually opened.
+                cug = SendRibbonDroitManager(function);
+                if (cug != null)
+                {
+                    cug.SpDisposing += SpFormGestionAffaire_SpDisposing;
+                }
+            }
+            catch (Exception ex)
+            {
+                // Any failure is shown to the user instead of propagating. In that case binding
+                // stays suspended, because nothing here resets it.
+                ElnoRa.MessageBox.Show(ex);
+            }
+        }
+    }
+}

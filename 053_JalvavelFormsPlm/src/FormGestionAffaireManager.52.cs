@@ -1,0 +1,404 @@
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Schedule;
+using ElnoRa;
+using ElnoRa.Data;
+using ElnoRa.Graphics;
+using ValvoNia.Base;
+using ValvoNia.Base.Const;
+using ValvoNia.Base.Enums;
+using ValvoNia.Single;
+using NormeLin.Base.EventClass;
+using NormeLin.Plm;
+using NormeLin.Plm.ListOf;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Ship;
+using Jalvavel.Hmi.PartDrawingViewer;
+using Jalvavel.Logic.Plm.Ms;
+using ZalneBex.Enums;
+using Jalvavel.Processes;
+using Jalvavel.Processes.Plm;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.PartAction;
+using Jalvavel.TeCl;
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using static DevComponents.DotNetBar.TabStrip;
+using Project = NormeLin.Base.Project;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+    {
+        #region Kyk
+
+        /// <summary>
+        /// Returns P unchanged, or a new empty Function when P is null, so callers never get null.
+        /// </summary>
+        private Function ValideFonction(Function P)
+        {
+            if (P != null) return P;
+            return new Function();
+        }
+
+        /// <summary>
+        /// Builds the breadcrumb caption for a level: the level label, then the selected names of
+        /// the levels above it.
+        /// </summary>
+        private string GetSelectionLevelText(Level p)
+        {
+            string _selectedItem = "";
+            // Element IDs are appended only for the users or debug mode matched here.
+            var bBypassDev = Tools.IsUserSelbeRel(CurrentUser.Login) || Variables.IsModeDebugTech;
+            switch (p)
+            {
+                case Level.Contract:
+                    _selectedItem = Form.btnContract.TradLevelText + Const.txtSEPARATOR;
+                    if (cpw.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + cpw.ID.ToString() + Const.txtCLOSEOPTION;
+                    break;
+                case Level.Project:
+                    _selectedItem = Form.btnProject.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1;
+                    if (cpx.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + cpx.ID.ToString() + Const.txtCLOSEOPTION;
+                    break;
+                case Level.Drawing:
+                    _selectedItem = Form.btnDrawing.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG1;
+                    if (cpy.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + cpy.ID.ToString() + Const.txtCLOSEOPTION;
+                    break;
+                case Level.Assembly:
+                    // The choice of drawing or no-drawing separator rests on cpy.ID and bBypassDev
+                    // together, so with the ID bypass off the drawing name is left out even when a
+                    // drawing is selected.
+                    if (cpy.ID != -1 && bBypassDev)
+                        _selectedItem = Form.btnAssembly.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnDrawing.SelectedElement + Const.txtSEPARATORMSG1;
+                    else
+                        _selectedItem = Form.btnAssembly.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG29;
+                    if (cpz.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + cpz.ID.ToString() + Const.txtCLOSEOPTION;
+                    break;
+                case Level.Part:
+
+                    // Four layouts, by whether a drawing (cpy) and an assembly (cpz) are selected;
+                    // a missing level is replaced by a different separator constant rather than an
+                    // empty name.
+                    if (cpy.ID == -1 && cpz.ID != -1)
+                        _selectedItem = Form.btnPart.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG29 + Form.btnAssembly.SelectedElement + Const.txtSEPARATORMSG1;
+                    else if (cpy.ID != -1 && cpz.ID == -1)
+                        _selectedItem = Form.btnPart.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnDrawing.SelectedElement + Const.txtSEPARATORMSG29;
+                    else if (cpy.ID == -1 && cpz.ID == -1)
+                        _selectedItem = Form.btnPart.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG19;
+                    else
+                        _selectedItem = Form.btnPart.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnDrawing.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnAssembly.SelectedElement + Const.txtSEPARATORMSG1;
+                    // The part ID comes from cqa, unlike the other levels which use cpw, cpx, cpy
+                    // and cpz.
+                    if (cqa.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + cqa.ID.ToString() + Const.txtCLOSEOPTION;
+                    break;
+            }
+            return _selectedItem;
+        }
+
+        /// <summary>
+        /// Shorthand with no parent element, so a changed selection may move to the next tab.
+        /// </summary>
+        private void ModifArborescence(Level uLevel)
+        {
+            ModifArborescence(uLevel, null);
+        }
+
+        /// <summary>
+        /// Opens the modal picker for the given level and applies a changed selection once it
+        /// closes.
+        /// </summary>
+        private void ModifArborescence(Level uLevel, Element pParentElement)
+        {
+            // Pickers open only while the save button is disabled, so no pending edits are lost;
+            // tpgSituation still runs either way.
+            if (!Form.tsBtnSave.Enabled)
+            {
+                cqq.Cursor = Cursors.WaitCursor;
+
+                // Binding stays suspended while a picker is open and is released once the switch
+                // ends; a return or throw before that would leave it suspended.
+                SuspendBindingNormeLinBase = true;
+                // cqg holds a copy of the parent element for this call; a null parent clears it,
+                // and only a null cqg lets a changed selection move to the next tab.
+                if (pParentElement != null)
+                    cqg = new Element(pParentElement);
+                else
+                    cqg = null;
+                switch (uLevel)
+                {
+                    case Level.Contract:
+                        var saveContractID = cpw.ID;
+                        FormContractManager _formContrat = new FormContractManager();
+                        _formContrat.bDroitModification = false;
+                        _formContrat.FermetureSurAutreSaisie = true;
+                        _formContrat.DisableBtnDelete = true;
+                        _formContrat.SelectedContract = crk.ID;
+                        _formContrat.ContractTable = crf;
+                        OpenModalManagedForm(_formContrat, true, GetLevelString(uLevel));
+                        // SetContract runs only when the picker's choice differs from crk.ID, so
+                        // reselecting the current contract triggers no reload.
+                        if (_formContrat.SelectedContract != crk.ID)
+                            SetContract(_formContrat.SelectedContract);
+                        // The tab move compares against cpw.ID saved before the dialog, not
+                        // crk.ID, so it follows what was selected when the picker opened.
+                        if (_formContrat.SelectedContract != saveContractID)
+                        {
+                            if (Param.NextTab && cqg == null)
+                                tpgContractEvent(this, new EventArgs());
+                        }
+                        break;
+
+                    case Level.Project:
+                        var _saveProj = cpx.ID;
+                        FormProjectManager _formProjet = new FormProjectManager();
+                        _formProjet.bDroitModification = false;
+                        _formProjet.FermetureSurAutreSaisie = true;
+                        _formProjet.DisableBtnDelete = true;
+                        _formProjet.SelectedContract = crk.ID;
+                        _formProjet.SelectedProject = crl.ID;
+                        _formProjet.Projecttable = crg;
+                        // The selection-update handler is attached only while parts are selected
+                        // in csr, and cpd records it so the same handler is detached after the
+                        // dialog closes.
+                        if (csr != null && csr.NbPartInSelectPart > 0)
+                        {
+                            crg.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                            cpd = true;
+                        }
+                        _formProjet.bPhaseLancement = true;
+                        _formProjet.ContractChanged += _formProjet_ContractChanged;
+                        // A null cry becomes an empty Function, so the project picker always
+                        // receives a rights object.
+                        if (cry == null)
+                            _formProjet.SetDroits(new Function());
+                        else
+                            _formProjet.SetDroits(cry);
+                        OpenModalManagedForm(_formProjet, true, GetLevelString(uLevel));
+                        {
+                            if (cpd)
+                            {
+                                crg.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                cpd = false;
+                            }
+                        }
+                        if (_formProjet.SelectedProject != crl.ID)
+                            SetProject(_formProjet.SelectedProject);
+                        if (_formProjet.SelectedProject != _saveProj)
+                        {
+                            if (Param.NextTab && cqg == null)
+                                tpgProjectEvent(this, new EventArgs());
+                        }
+                        break;
+
+                    case Level.Phase:
+                        // Phase and job pickers need a selected project; with crl.ID of -1 nothing
+                        // opens.
+                        if (crl.ID != -1)
+                        {
+                            var saveID = crm.ID;
+                            FormPhaseManager _FormPhase = new FormPhaseManager();
+                            _FormPhase.SetDroits(Form.dgvPhasePhase.Function);
+                            _FormPhase.FermetureSurAutreSaisie = true;
+                            _FormPhase.SelectedProject = crl.ID;
+                            _FormPhase.SelectedPhase = crm.ID;
+                            if (csr != null)
+                                if (csr.NbPartInSelectPart > 0)
+                                {
+                                    crh.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                    cpd = true;
+                                }
+                            _FormPhase.PhaseTable = crh;
+                            OpenModalManagedForm(_FormPhase, true, GetLevelString(uLevel));
+                            if (cpd)
+                            {
+                                crh.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                cpd = false;
+                            }
+                            if (_FormPhase.SelectedPhase != crm.ID)
+                                SetPhase(_FormPhase.SelectedPhase);
+                            if (_FormPhase.SelectedPhase != saveID)
+                            {
+                                if (Param.NextTab && cqg == null)
+                                    tpgPhaseEvent(this, new EventArgs());
+                            }
+                        }
+                        break;
+
+                    case Level.Job:
+                        if (crl.ID != -1)
+                        {
+                            var saveID = crn.ID;
+                            FormJobManager _FormJob = new FormJobManager();
+                            _FormJob.SetDroits(Form.dgvPhaseJob.Function);
+                            _FormJob.FermetureSurAutreSaisie = true;
+                            _FormJob.SelectedProject = crl.ID;
+                            _FormJob.SelectedPhase = crm.ID;
+                            _FormJob.SelectedJob = crn.ID;
+                            if (csr != null)
+                                if (csr.NbPartInSelectPart > 0)
+                                {
+                                    cri.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                    cpd = true;
+                                }
+                            _FormJob.JobTable = cri;
+                            OpenModalManagedForm(_FormJob, true, GetLevelString(uLevel));
+                            if (cpd)
+                            {
+                                cri.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                cpd = false;
+                            }
+                            if (_FormJob.SelectedJob != crn.ID)
+                                SetJob(_FormJob.SelectedJob);
+                            if (_FormJob.SelectedJob != saveID)
+                            {
+                                if (Param.NextTab && cqg == null)
+                                    tpgJobEvent(this, new EventArgs());
+                            }
+                        }
+                        break;
+
+                    case Level.JobDet:
+                        // The job detail picker needs a selected job; with crn.ID of -1 nothing
+                        // opens.
+                        if (crn.ID != -1)
+                        {
+                            var _formJobDet = new FormJobDetManager();
+                            _formJobDet.SetDroits(Form.dgvPhaseJobDet.Function);
+                            _formJobDet.FermetureSurAutreSaisie = true;
+                            _formJobDet.JOB_ID = crn.ID;
+                            _formJobDet.COM_ID = crl.ID;
+                            if (csr != null)
+                                if (csr.NbPartInSelectPart > 0)
+                                {
+                                    crj.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                    cpd = true;
+                                }
+                            _formJobDet.JobDetTable = crj;
+                            // With a parent element the picker is preselected on that key;
+                            // otherwise only the translated title is passed.
+                            if (cqg != null)
+                                _formJobDet.ecCle0_KeySelected(this, new Controls.Data.KeySelectedEventArgs(Traduction.TradWord(Titre), cqg.ID.ToString()));
+                            else
+                                _formJobDet.ecCle0_KeySelected(this, new KeySelectedEventArgs(Traduction.TradWord(Titre)));
+                            OpenModalManagedForm(_formJobDet, true, GetLevelString(uLevel));
+                            if (cpd)
+                            {
+                                crj.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                cpd = false;
+                            }
+                            // The job detail picker reports a language id; a different one is
+                            // applied through SetLangChange.
+                            if (_formJobDet.LAN_ID != cro.ID)
+                                SetLangChange(_formJobDet.LAN_ID);
+                            // The job detail grid is refreshed from its current row even when
+                            // nothing changed in the picker.
+                            TpgJobDetDataGridRow_click(Form.dgvPhaseJobDet.CurrentRow);
+                        }
+                        break;
+                }
+                SuspendBindingNormeLinBase = false;
+            }
+            tpgSituation();
+        }
+
+        /// <summary>
+        /// Builds the title for the picker dialogs from the phase-side buttons, unlike
+        /// GetSelectionLevelText which reads the contract-side buttons.
+        /// </summary>
+        private string GetLevelString(Level p)
+        {
+            string _RC = "";
+            switch (p)
+            {
+                case Level.Contract: _RC = Form.btnPhaseContract.TradLevelText + Const.txtSEPARATORMSG42; break;
+                case Level.Project: _RC = Form.btnPhaseProject.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47; break;
+                case Level.Phase: _RC = Form.btnPhasePhase.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseProject.SelectedElement + Const.txtSEPARATORMSG47; break;
+                case Level.Job:
+                    // Without a selected phase (crm.ID of -1), the phase name is replaced by a
+                    // different separator constant.
+                    if (crm.ID != -1)
+                        _RC = Form.btnPhaseJob.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseProject.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhasePhase.SelectedElement + Const.txtSEPARATORMSG47;
+                    else
+                        _RC = Form.btnPhaseJob.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseProject.SelectedElement + Const.txtSEPARATORMSG49;
+                    break;
+                case Level.JobDet:
+                    if (crm.ID != -1)
+                        _RC = Form.btnPhaseJobDet.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseProject.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhasePhase.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseJob.SelectedElement + Const.txtSEPARATORMSG47;
+                    else
+                        _RC = Form.btnPhaseJobDet.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseProject.SelectedElement + Const.txtSEPARATORMSG49 + Form.btnPhaseJob.SelectedElement + Const.txtSEPARATORMSG47;
+                    break;
+            }
+            return _RC;
+        }
+
+        /// <summary>
+        /// Sets the selected name on the level button and picks its icon; each early return keeps
+        /// the first icon that applies.
+        /// </summary>
+        private void SetHierarchy(Level p, string pElementSelectName, ProjectGuid pElementGuid)
+        {
+            switch (p)
+            {
+                case Level.Contract:
+                    Form.btnContract.SelectedElement = pElementSelectName;
+                    break;
+                case Level.Project:
+                    Form.btnProject.SelectedElement = pElementSelectName;
+                    if (cpq != null)
+                    {
+                        // Archive lock wins over the drawing-status lock, and the default project
+                        // icon is set only when cpq is not null.
+                        if (cpq.ArcLocked) { Form.btnProject.Icon = new Icon(Properties.Resource.Archivage_archive, 22, 22); return; }
+                        if (Param.DrawingStatus)
+                            if (cpq.Locked) { Form.btnProject.Icon = new Icon(Properties.Resource.Project_Locked, 22, 22); return; }
+                        Form.btnProject.Icon = new Icon(Properties.Resource.LISTS_TABS_Project, 22, 22);
+                    }
+                    break;
+                case Level.Drawing:
+                    Form.btnDrawing.SelectedElement = pElementSelectName;
+                    // The locked drawing icon needs DrawingStatus, a non-null name and a locked
+                    // cpr, all together.
+                    if (Param.DrawingStatus)
+                        if (pElementSelectName != null)
+                            if (cpr != null)
+                                if (cpr.Locked) { Form.btnDrawing.Icon = new Icon(Properties.Resource.Project_Locked, 22, 22); return; }
+                    // A blank or whitespace name shows the product icon; a null name falls through
+                    // to the default drawing icon.
+                    if (pElementSelectName != null)
+                        if (pElementSelectName.Trim() == "")
+                        { Form.btnDrawing.Icon = new Icon(Properties.Resource.Product_32x32, 22, 22); return; }
+                    Form.btnDrawing.Icon = new Icon(Properties.Resource.LISTS_TABS_Drawing, 22, 22);
+                    break;
+                case Level.Assembly:
+                    Form.btnAssembly.SelectedElement = pElementSelectName;
+                    // A null GUID clears SelectedGUID to an empty string instead of writing a text
+                    // form of ProjectGuid.Null.
+                    if (pElementGuid != ProjectGuid.Null)
+                        Form.btnAssembly.SelectedGUID = pElementGuid.ToString();
+                    else
+                        Form.btnAssembly.SelectedGUID = string.Empty;
+                    if (pElementSelectName != null)
+                        if (pElementSelectName.Trim() == "")
+                        { Form.btnAssembly.Icon = new Icon(Properties.Resource.Product_32x32, 22, 22); return; }
+                    Form.btnAssembly.Icon = new Icon(Properties.Resource.LISTS_TABS___Assembly, 22, 22);
+                    break;
+                case Level.Part:
+                    Form.btnPart.SelectedElement = pElementSelectName;
+                    if (pElementGuid != ProjectGuid.Null)
+                        Form.btnPart.SelectedGUID = pElementGuid.ToString();
+                    else
+                        Form.btnPart.SelectedGUID = string.Empty;
+                    // The product icon needs a row cpt, a non-null part element cqa, and that row
+                    // marked as a product.
+                    if (cpt != null)
+                        if (cqa != Element.Null)
+                            if (cpt.RowIsProduct)
+                            { Form.btnPart.Icon = new Icon(Properties.Resource.Product_32x32, 22, 22); return; }
+                    Form.btnPart.Icon = new Icon(Properties.Resource.LISTS_TABS___Part_Component, 22, 22);
+                    break;
+            }
+        }
+
+        #endregion Kernel ========================================================================================================    
+    }
+}

@@ -1,0 +1,530 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ElnoRa;
+using ElnoRa.Data.Alridex;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Tools;
+using ValvoNia.UI;
+using ElnoRa.Data;
+using ElnoRa.Graphics;
+using ElnoRa.Graphics.Plot;
+using NormeLin.Base.Contract;
+using NormeLin.Base.Order;
+using NormeLin.Base.Project;
+using Jalvavel.Forms.Data;
+using NormeLin;
+using NormeLin.Plm.Document;
+using NormeLin.Plm.Drawing;
+using NormeLin.Plm.AssemblyView;
+using NormeLin.Plm.Job;
+using NormeLin.Plm.Task;
+using NormeLin.Plm.Phase;
+using NormeLin.Plm.SubContractor;
+using NormeLin.Base;
+using ValvoNia.UI.ExTree;
+using Jalvavel.Processes.Portail;
+using Jalvavel.Processes.Plm.PartAction;
+using Jalvavel.Processes.Data;
+using Jalvavel.Processes.Base;
+using Jalvavel.Processes.Plm;
+using DevComponents.DotNetBar;
+using ValvoNia.UI.ManagementDocument;
+using Jalvavel.Processes.Data.Plm;
+using ZalneBex;
+using Jalvavel.Forms;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using NormeLin.Base.AccessRight;
+using Jalvavel.Forms.Plm.Project;
+using Jalvavel.Forms.Plm.Properties;
+using Jalvavel.Processes.Plm.Authorization;
+using Jalvavel.Processes;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+    {
+        #region Methods
+
+        /// <summary>
+        /// Starts the deferred loading of extra data only while the additional-information panel is
+        /// toggled on and the source holds at least one entry; a null or empty source is skipped
+        /// without any call.
+        /// </summary>
+        private void DelayedStarterAssemblyView()
+        {
+            if (Form.btnAdditionalsInformations.Checked)
+                if (cpn != null)
+                    if (cpn.Count > 0)
+                        cuc.StartLoading(cpn);
+        }
+
+        /// <summary>
+        /// Same guard as above, applied to the drawing source.
+        /// </summary>
+        private void DelayedStarterDrawingView()
+        {
+            if (Form.btnAdditionalsInformations.Checked)
+                if (cpm != null)
+                    if (cpm.Count > 0)
+                        cuc.StartLoading(cpm);
+        }
+
+        /// <summary>
+        /// Same guard as above, applied to the project source.
+        /// </summary>
+        private void DelayedStarterProjectView()
+        {
+            if (Form.btnAdditionalsInformations.Checked)
+                if (cpl != null)
+                    if (cpl.Count > 0)
+                        cuc.StartLoading(cpl);
+        }
+
+        /// <summary>
+        /// Same guard as above, applied to the contract source.
+        /// </summary>
+        private void DelayedStarterContractView()
+        {
+            if (Form.btnAdditionalsInformations.Checked)
+                if (cpk != null)
+                    if (cpk.Count > 0)
+                        cuc.StartLoading(cpk);
+        }
+
+        #region Phase Management
+
+        /// <summary>
+        /// Same guard as above, applied to the phase source.
+        /// </summary>
+        private void DelayedStarterPhaseView()
+        {
+            if (Form.btnAdditionalsInformations.Checked)
+                if (crh != null)
+                    if (crh.Count > 0)
+                        cuc.StartLoading(crh);
+        }
+
+        /// <summary>
+        /// Same guard as above, applied to the job source.
+        /// </summary>
+        private void DelayedStarterJobView()
+        {
+            if (Form.btnAdditionalsInformations.Checked)
+                if (cri != null)
+                    if (cri.Count > 0)
+                        cuc.StartLoading(cri);
+        }
+
+        /// <summary>
+        /// Switches the phase-mode screen to the requested level only when it is valid to leave the
+        /// current one: the current grid must validate, dno() must return false, phase mode must be
+        /// on and no unsaved edit may be pending (the save button is disabled).
+        /// </summary>
+        private void RetrieveAdditionalLevelDataJobDet(Level Selector)
+        {
+            if (crx.Validate())
+            {
+                if (!dno())
+                {
+                    if (Param.bPhase)
+                    {
+                        if (!Form.tsBtnSave.Enabled)
+                        {
+                            var bLevelChange = false;
+                            // A change of level alone is enough to clear the cache and re-show the
+                            // grids, even if every ID is unchanged.
+                            if (cre != Selector) bLevelChange = true;
+
+                            var bSelectionChange = false;
+                            switch (cre)
+                            {
+                                case Level.ProjectManagerEnginForm:
+                                    // At project level the selection counts as changed only when
+                                    // ctg is set and the project ID differs from its counterpart;
+                                    // with ctg false, staying on this level never refreshes the
+                                    // database cache.
+                                    bSelectionChange = ctg && crq.ID != crk.ID;
+                                    break;
+                                case Level.ProjectManagerPhaseForm:
+                                    // Each deeper level compares one more pair of IDs, so a change
+                                    // anywhere above the current level also counts as a selection
+                                    // change.
+                                    bSelectionChange = crq.ID != crk.ID || crr.ID != crl.ID;
+                                    break;
+                                case Level.ProjectManagerJobForm:
+                                    bSelectionChange = crq.ID != crk.ID || crr.ID != crl.ID || crs.ID != crm.ID;
+                                    break;
+                                case Level.ProjectManagerJobDetForm:
+                                    bSelectionChange = crq.ID != crk.ID || crr.ID != crl.ID || crs.ID != crm.ID || crt.ID != crn.ID;
+                                    break;
+                            }
+
+                            // When the switch is refused because the required ID is -1, cre still
+                            // holds the old level, yet the code below still runs dex() and, on a
+                            // level change, dhp() for the requested Selector.
+                            if (bLevelChange || bSelectionChange)
+                            {
+                                // The cache is cleared before the grid is swapped, so the grid
+                                // that becomes visible is filled from fresh data rather than from
+                                // the previous level's rows.
+                                SpDatabase.Clear();
+
+                                switch (Selector)
+                                {
+                                    // Each case shows exactly one grid and checks exactly one
+                                    // toggle button, keeping the visible grid, the checked button
+                                    // and cre in step; when adding a level, update all five grids
+                                    // and buttons in every case.
+                                    case Level.ProjectManagerCustomerForm:
+                                        crx = Form.dgvPhaseContract;
+                                        cre = Selector;
+
+                                        Form.dgvPhaseContract.Visible = true;
+                                        Form.dgvPhaseProject.Visible = false;
+                                        Form.dgvPhasePhase.Visible = false;
+                                        Form.dgvPhaseJob.Visible = false;
+                                        Form.dgvPhaseJobDet.Visible = false;
+
+                                        Form.btnPhaseContract.Checked = true;
+                                        Form.btnPhaseProject.Checked = false;
+                                        Form.btnPhasePhase.Checked = false;
+                                        Form.btnPhaseJob.Checked = false;
+                                        Form.btnPhaseJobDet.Checked = false;
+
+                                        dqe();
+                                        break;
+                                    case Level.ProjectManagerEnginForm:
+                                        crx = Form.dgvPhaseProject;
+                                        cre = Selector;
+
+                                        Form.dgvPhaseContract.Visible = false;
+                                        Form.dgvPhaseProject.Visible = true;
+                                        Form.dgvPhasePhase.Visible = false;
+                                        Form.dgvPhaseJob.Visible = false;
+                                        Form.dgvPhaseJobDet.Visible = false;
+
+                                        Form.btnPhaseContract.Checked = false;
+                                        Form.btnPhaseProject.Checked = true;
+                                        Form.btnPhasePhase.Checked = false;
+                                        Form.btnPhaseJob.Checked = false;
+                                        Form.btnPhaseJobDet.Checked = false;
+
+                                        dqe();
+                                        break;
+                                    case Level.ProjectManagerPhaseForm:
+                                        // The phase and job levels are entered only when crl holds
+                                        // a real element; an ID of -1 stands for no selection, and
+                                        // the screen then stays on its current level.
+                                        if (crl.ID != -1)
+                                        {
+                                            crx = Form.dgvPhasePhase;
+                                            cre = Selector;
+
+                                            Form.dgvPhaseContract.Visible = false;
+                                            Form.dgvPhaseProject.Visible = false;
+                                            Form.dgvPhasePhase.Visible = true;
+                                            Form.dgvPhaseJob.Visible = false;
+                                            Form.dgvPhaseJobDet.Visible = false;
+
+                                            Form.btnPhaseContract.Checked = false;
+                                            Form.btnPhaseProject.Checked = false;
+                                            Form.btnPhasePhase.Checked = true;
+                                            Form.btnPhaseJob.Checked = false;
+                                            Form.btnPhaseJobDet.Checked = false;
+
+                                            dqe();
+                                        }
+                                        break;
+                                    case Level.ProjectManagerJobForm:
+                                        if (crl.ID != -1)
+                                        {
+                                            crx = Form.dgvPhaseJob;
+                                            cre = Selector;
+
+                                            Form.dgvPhaseContract.Visible = false;
+                                            Form.dgvPhaseProject.Visible = false;
+                                            Form.dgvPhasePhase.Visible = false;
+                                            Form.dgvPhaseJob.Visible = true;
+                                            Form.dgvPhaseJobDet.Visible = false;
+
+                                            Form.btnPhaseContract.Checked = false;
+                                            Form.btnPhaseProject.Checked = false;
+                                            Form.btnPhasePhase.Checked = false;
+                                            Form.btnPhaseJob.Checked = true;
+                                            Form.btnPhaseJobDet.Checked = false;
+
+                                            dqe();
+                                        }
+                                        break;
+                                    case Level.ProjectManagerJobDetForm:
+                                        // The job-detail level requires crn, not crl, to be
+                                        // selected; when it is -1 the level is not entered.
+                                        if (crn.ID != -1)
+                                        {
+                                            crx = Form.dgvPhaseJobDet;
+                                            cre = Selector;
+
+                                            Form.dgvPhaseContract.Visible = false;
+                                            Form.dgvPhaseProject.Visible = false;
+                                            Form.dgvPhasePhase.Visible = false;
+                                            Form.dgvPhaseJob.Visible = false;
+                                            Form.dgvPhaseJobDet.Visible = true;
+
+                                            Form.btnPhaseContract.Checked = false;
+                                            Form.btnPhaseProject.Checked = false;
+                                            Form.btnPhasePhase.Checked = false;
+                                            Form.btnPhaseJob.Checked = false;
+                                            Form.btnPhaseJobDet.Checked = true;
+
+                                            ((SPTextBoxMesureColumn)Form.dgvPhaseJobDet.Columns[""]).Unite = crp.COM_UNI.ToEnumType<Unite>();
+                                            ((SPTextBoxMesureColumn)Form.dgvPhaseJobDet.Columns[""]).Unite = crp.COM_UNI.ToEnumType<Unite>();
+
+                                            dqe();
+                                        }
+                                        break;
+                                }
+                            }
+                            // Reset whether or not the level switch took place.
+                            cpc = false;
+
+                            // The job-detail level is left out here, so dex() runs only for the
+                            // four upper levels.
+                            if (Selector == Level.ProjectManagerCustomerForm || Selector == Level.ProjectManagerEnginForm || Selector == Level.ProjectManagerPhaseForm || Selector == Level.ProjectManagerJobForm)
+                                dex();
+
+                            // The state filter is meaningful only on the project grid, so it is
+                            // enabled there and disabled on every other level.
+                            if (bLevelChange)
+                            {
+                                dhp();
+
+                                Form.ProjectManagerStateFilterSelector.Enabled = Selector == Level.ProjectManagerEnginForm;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows the identifier of the element selected at the given level on that level's toggle
+        /// button; other levels are not touched.
+        /// </summary>
+        private void RetrieveSelectedPhaseElement(Level l, string IDElement)
+        {
+            switch (l)
+            {
+                case Level.ProjectManagerCustomerForm:
+                    Form.btnPhaseContract.SelectedElement = IDElement;
+                    break;
+                case Level.ProjectManagerEnginForm:
+                    Form.btnPhaseProject.SelectedElement = IDElement;
+                    // The project button icon has three states. Archived takes precedence over
+                    // everything. The locked icon appears only when Param.DrawingStatus is on.
+                    // Otherwise, including when crp is null, the plain project icon is used.
+                    if (crp != null)
+                        if (crp.ArcLocked)
+                            Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.Archivage_archive, new System.Drawing.Size(22, 22));
+                        else
+                            if (Param.DrawingStatus)
+                        {
+                            if (crp.Locked)
+                                Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.Project_Locked, new System.Drawing.Size(22, 22));
+                            else
+                                Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.LISTS_TABS_Project, new System.Drawing.Size(22, 22));
+                        }
+                        else
+                            Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.LISTS_TABS_Project, new System.Drawing.Size(22, 22));
+                    else
+                        Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.LISTS_TABS_Project, new System.Drawing.Size(22, 22));
+
+                    break;
+                case Level.ProjectManagerPhaseForm:
+                    Form.btnPhasePhase.SelectedElement = IDElement;
+                    break;
+                case Level.ProjectManagerJobForm:
+                    Form.btnPhaseJob.SelectedElement = IDElement;
+                    break;
+                case Level.ProjectManagerJobDetForm:
+                    Form.btnPhaseJobDet.SelectedElement = IDElement;
+                    break;
+            }
+        }
+
+        #region CurrentChange Event
+
+        /// <summary>
+        /// The selection handlers react only when cqr is false and the grid belongs to the current
+        /// level, so rows changed on a hidden grid do not drive the selection.
+        /// </summary>
+        private void dgvPhaseContract_CurrentSelectionChanged(object a, EventArgs b)
+        {
+            if (!cqr)
+            {
+                if (cre == Level.ProjectManagerCustomerForm)
+                {
+                    dol(Form.dgvPhaseContract.CurrentRow);
+                }
+            }
+        }
+
+        private void dgvPhaseProject_CurrentSelectionChanged(object a, EventArgs b)
+        {
+            if (!cqr)
+            {
+                if (cre == Level.ProjectManagerEnginForm)
+                {
+                    dom(Form.dgvPhaseProject.CurrentRow);
+                }
+            }
+        }
+
+        private void dgvPhasePhase_CurrentSelectionChanged(object a, EventArgs b)
+        {
+            if (!cqr)
+            {
+                if (cre == Level.ProjectManagerPhaseForm)
+                {
+                    don(Form.dgvPhasePhase.CurrentRow);
+                }
+            }
+        }
+
+        private void dgvPhaseJob_CurrentSelectionChanged(object a, EventArgs b)
+        {
+            if (!cqr)
+            {
+                if (cre == Level.ProjectManagerJobForm)
+                {
+                    doo(Form.dgvPhaseJob.CurrentRow);
+                }
+            }
+        }
+
+        private void dgvPhaseJobDet_CurrentSelectionChanged(object a, EventArgs b)
+        {
+            if (!cqr)
+            {
+                if (cre == Level.ProjectManagerJobDetForm)
+                {
+                    dop(Form.dgvPhaseJobDet.CurrentRow);
+                }
+            }
+        }
+
+        #endregion CurrentChange Event
+        #region Retrieve current row
+
+        /// <summary>
+        /// Makes the row whose CUS_COD equals ID current and pushes it through dol(); when no row
+        /// matches it falls back to the first row, and with an empty grid nothing is selected and
+        /// dol() is not called.
+        /// </summary>
+        private void RetrieveCurrentRowPhaseContractValid(int ID)
+        {
+            int iCount = 0;
+            if (iCount < Form.dgvPhaseContract.Rows.Count)
+                while (iCount < Form.dgvPhaseContract.Rows.Count)
+                {
+                    // Convert.ToInt32 throws if a formatted cell value is not an integer, for
+                    // example an empty cell.
+                    if (Convert.ToInt32(Form.dgvPhaseContract.Rows[iCount].Cells["CUS_COD"].FormattedValue.ToString()) == ID)
+                    {
+                        // Setting CurrentCell may itself raise CurrentSelectionChanged; dol() is
+                        // still called explicitly, so the row is handled even when the event is
+                        // suppressed by cqr.
+                        Form.dgvPhaseContract.CurrentCell = Form.dgvPhaseContract.Rows[iCount].Cells["CUS_COD"];
+                        dol(Form.dgvPhaseContract.CurrentRow);
+                        return;
+                    }
+                    iCount++;
+                }
+            if (Form.dgvPhaseContract.Rows.Count > 0)
+            {
+                Form.dgvPhaseContract.CurrentCell = Form.dgvPhaseContract.Rows[0].Cells["CUS_COD"];
+                dol(Form.dgvPhaseContract.CurrentRow);
+            }
+        }
+
+        /// <summary>
+        /// Same search as for contracts, keyed on COM_COD and handled by dom(); falls back to the
+        /// first row, or does nothing on an empty grid.
+        /// </summary>
+        private void RetrieveCurrentRowPhaseProjectValid(int ID)
+        {
+            int iCount = 0;
+            if (iCount < Form.dgvPhaseProject.Rows.Count)
+                while (iCount < Form.dgvPhaseProject.Rows.Count)
+                {
+                    if (Convert.ToInt32(Form.dgvPhaseProject.Rows[iCount].Cells["COM_COD"].FormattedValue.ToString()) == ID)
+                    {
+                        Form.dgvPhaseProject.CurrentCell = Form.dgvPhaseProject.Rows[iCount].Cells["COM_COD"];
+                        dom(Form.dgvPhaseProject.CurrentRow);
+                        return;
+                    }
+                    iCount++;
+                }
+            if (Form.dgvPhaseProject.Rows.Count > 0)
+            {
+                Form.dgvPhaseProject.CurrentCell = Form.dgvPhaseProject.Rows[0].Cells["COM_COD"];
+                dom(Form.dgvPhaseProject.CurrentRow);
+            }
+        }
+
+        /// <summary>
+        /// Same search keyed on PRJ_COD and handled by don(); falls back to the first row, or does
+        /// nothing on an empty grid.
+        /// </summary>
+        private void RetrieveCurrentRowPhasePhaseValid(int ID)
+        {
+            int iCount = 0;
+            if (iCount < Form.dgvPhasePhase.Rows.Count)
+                while (iCount < Form.dgvPhasePhase.Rows.Count)
+                {
+                    if (Convert.ToInt32(Form.dgvPhasePhase.Rows[iCount].Cells["PRJ_COD"].FormattedValue.ToString()) == ID)
+                    {
+                        Form.dgvPhasePhase.CurrentCell = Form.dgvPhasePhase.Rows[iCount].Cells["PRJ_COD"];
+                        don(Form.dgvPhasePhase.CurrentRow);
+                        return;
+                    }
+                    iCount++;
+                }
+            if (Form.dgvPhasePhase.Rows.Count > 0)
+            {
+                Form.dgvPhasePhase.CurrentCell = Form.dgvPhasePhase.Rows[0].Cells["PRJ_COD"];
+                don(Form.dgvPhasePhase.CurrentRow);
+            }
+        }
+
+        /// <summary>
+        /// Same search keyed on JOB_COD and handled by doo(), falling back to the first row. The
+        /// JOB_COD cell is parsed with StringToInt instead of Convert.ToInt32.
+        /// </summary>
+        private void RetrieveCurrentRowPhaseJobValid(int ID)
+        {
+            int iCount = 0;
+            if (iCount < Form.dgvPhaseJob.Rows.Count)
+                while (iCount < Form.dgvPhaseJob.Rows.Count)
+                {
+                    if (ValvoNia.Base.Tools.ConversionFunctions.StringToInt(Form.dgvPhaseJob.Rows[iCount].Cells["JOB_COD"].FormattedValue.ToString()) == ID)
+                    {
+                        Form.dgvPhaseJob.CurrentCell = Form.dgvPhaseJob.Rows[iCount].Cells["JOB_COD"];
+                        doo(Form.dgvPhaseJob.CurrentRow);
+                        return;
+                    }
+                    iCount++;
+                }
+            if (Form.dgvPhaseJob.Rows.Count > 0)
+            {
+                Form.dgvPhaseJob.CurrentCell = Form.dgvPhaseJob.Rows[0].Cells["JOB_COD"];
+                doo(Form.dgvPhaseJob.CurrentRow);
+            }
+        }
+        #endregion
+        #endregion
+        #endregion
+    }
+}

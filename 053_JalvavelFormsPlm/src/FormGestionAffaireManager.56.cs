@@ -1,0 +1,502 @@
+#region Imports directives
+
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Tools;
+using ValvoNia.UI;
+using NormeLin.Base.Container;
+using NormeLin.Base.Dwg;
+using NormeLin.Base.LocationWrap;
+using NormeLin.Base.ProjectFile;
+using NormeLin.Camera;
+using NormeLin.Component.PO;
+using NormeLin.Cp;
+using NormeLin.Equ.Equipment;
+using NormeLin.Plm.Assembly;
+using NormeLin.Plm.Brenda;
+using NormeLin.Plm.IRAM;
+using NormeLin.Plm.Job;
+using NormeLin.Plm.JobDet;
+using NormeLin.Plm.KitPart;
+using NormeLin.Plm.nest;
+using NormeLin.Plm.Part;
+using NormeLin.Plm.PartStock;
+using NormeLin.Plm.Phase;
+using NormeLin.Ship.Package;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Assembly;
+using Jalvavel.Forms.Plm.Camera;
+using Jalvavel.Forms.Plm.CameraConverter;
+using Jalvavel.Forms.Plm.Container;
+using Jalvavel.Forms.Plm.Dwg;
+using Jalvavel.Forms.Plm.Equipment;
+using Jalvavel.Forms.Plm.GaMes;
+using Jalvavel.Forms.Plm.GaMes.Manager.OpenDrawings;
+using Jalvavel.Forms.Plm.Job;
+using Jalvavel.Forms.Plm.JobDet;
+using Jalvavel.Forms.Plm.KitPart;
+using Jalvavel.Forms.Plm.LocationWrap;
+using Jalvavel.Forms.Plm.Nesting;
+using Jalvavel.Forms.Plm.PackageLine;
+using Jalvavel.Forms.Plm.Part;
+using Jalvavel.Forms.Plm.Phase;
+using Jalvavel.Forms.Plm.Plan;
+using Jalvavel.Forms.Plm.Plm;
+using Jalvavel.Forms.Plm.PoItem;
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Forms;
+using Jalvavel.Extentions;
+using ValvoNia.Cad;
+using ValvoNia.UI.Cad;
+using ValvoNia.Services.Cad;
+using Jalvavel.Edition;
+using NormeLin.Base.Equ.Machine;
+using Jalvavel.Processes.Plm.PartAction;
+using NormeLin.Plm.PartAction;
+using Jalvavel.Forms.Plm.Part.Action;
+using Jalvavel.Forms.Plm.Assembly.Action;
+using NormeLin.Base.PartAction;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Forms.Plm.Cp;
+using NormeLin;
+using NormeLin.Base.Project;
+using Jalvavel.Forms.Plm.Setting.Manager;
+using Jalvavel.Processes.Plm;
+using Jalvavel.Forms.Plm.Frame.Manager;
+using Jalvavel.Processes.Plm.Bad.Manager.JobRefresher;
+using NormeLin.Component.NSD;
+using Jalvavel.Forms.Plm.Plm.View;
+using Jalvavel.Forms.Plm.Cam;
+using Jalvavel.Forms.Plm.Coq;
+using NormeLin.Base.ComView;
+using NormeLin.Plm.Brd;
+using Jalvavel.Forms.Plm.Coq.View.WeightTotalEditor;
+using Jalvavel.Forms.Plm.Plan.TaskEditor;
+using Jalvavel.Forms.Plm.Brd.Manager.Gescab.EditSheetByMachine;
+using Jalvavel.Forms.Plm.Gescab.Manager.EditSheetByMachine;
+using Jalvavel.Processes.Plm.Brd.Manager.CheckVersion;
+using Jalvavel.Processes.Plm.Ga;
+using NormeLin.Plm.Coq;
+using NormeLin.Plm.PnL;
+
+#endregion
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
+    {
+        private void JobDet_LocalOnNumItemChanged(int EventNumItem)
+        {
+            // Walks the job-detail grid looking for the row whose item-number cell parses to the
+            // requested number; the first match wins, so duplicate numbers always select the
+            // earliest row.
+            var actionRow = 0;
+
+            // Find
+            while (actionRow < Form.dgvPhaseJobDet.Rows.Count)
+            {
+                // The formatted text is parsed rather than the raw value, so the comparison
+                // follows what the grid displays for that cell.
+                if (ConversionFunctions.StringToInt(Form.dgvPhaseJobDet.Rows[actionRow].Cells[aps.aicm(298636)].FormattedValue.ToString()) == EventNumItem)
+                {
+                    // Setting CurrentCell moves the grid's current row; the selection handler is
+                    // then called explicitly so the details refresh for this row.
+                    Form.dgvPhaseJobDet.CurrentCell = Form.dgvPhaseJobDet.Rows[actionRow].Cells[aps.aicm(298655)];
+
+                    JobDet_SelectionChanged(Form.dgvPhaseJobDet.CurrentRow);
+                    return;
+                }
+
+                actionRow += 1;
+            }
+            // When no row carries the number, the first row is selected instead; an empty grid
+            // leaves the current selection untouched.
+            if (Form.dgvPhaseJobDet.Rows.Count > 0)
+            {
+                Form.dgvPhaseJobDet.CurrentCell = Form.dgvPhaseJobDet.Rows[0].Cells[aps.aicm(298655)];
+                JobDet_SelectionChanged(Form.dgvPhaseJobDet.CurrentRow);
+            }
+        }
+        private void UpdateContractByPhase(DataGridViewRow dataGridViewRow)
+        {
+            string Name;
+
+            if (dataGridViewRow != null)
+            {
+                // A missing id cell value skips the update entirely; only a null row clears the
+                // contract.
+                object idValue = dataGridViewRow.Cells[aps.aicm(298710)].Value; //contract id
+                if (idValue != null)
+                {
+                    // The id goes through its string form, so a DBNull id converts to an empty
+                    // string and Convert.ToInt32 throws rather than yielding -1.
+                    int id = Convert.ToInt32(idValue.ToString());
+
+                    var nameValue = dataGridViewRow.Cells[aps.aicm(298271)].Value;
+                    if (nameValue != null)
+                    {
+                        // A DBNull name is shown as an empty string, the same as a missing one.
+                        if(nameValue != DBNull.Value)
+                        {
+                            Name = nameValue.ToString();
+                        }
+                        else
+                        {
+                            Name = "";
+                        }
+                    }
+                    else
+                    {
+                        Name = "";
+                    }
+
+                    DoUpdateContract(id, Name);
+                }
+            }
+            else
+            {//Null
+                // -1 is the "nothing selected" id used at every level; the DoUpdate methods treat
+                // it as a request to clear.
+                DoUpdateContract(-1, "");
+            }
+        }
+        private void UpdateProjectByContract(DataGridViewRow dataGridViewRow)
+        {
+            string projectName;
+
+            if (dataGridViewRow != null)
+            {
+                object ContractID = dataGridViewRow.Cells[aps.aicm(298325)].Value;
+                if (ContractID != null)
+                {
+                    int id = Convert.ToInt32(ContractID.ToString());
+
+                    var nameValue = dataGridViewRow.Cells[aps.aicm(298406)].Value;
+                    if (nameValue != null)
+                    {
+                        if(nameValue != DBNull.Value)
+                        {
+                            projectName = nameValue.ToString();
+                        }
+                        else
+                        {
+                            projectName = "";
+                        }
+                    }
+                    else
+                    {
+                        projectName = "";
+                    }
+
+                    DoUpdateProject(id, projectName);
+                }
+            }
+            else
+            {
+                //Null
+                DoUpdateProject(-1, "");
+            }
+        }
+        private void UpdatePhaseByProject(DataGridViewRow dataGridViewRow)
+        {
+            string Name;
+
+            if (dataGridViewRow != null)
+            {
+                object idValue = dataGridViewRow.Cells[aps.aicm(298383)].Value;
+                if (idValue != null)
+                {
+                    int id = Convert.ToInt32(idValue.ToString());
+
+                    var nameValue = dataGridViewRow.Cells[aps.aicm(298482)].Value;
+                    if (nameValue != null)
+                    {
+                        if(nameValue != DBNull.Value)
+                        {
+                            Name = nameValue.ToString();
+                        }
+                        else
+                        {
+                            Name = "";
+                        }
+                    }
+                    else
+                    {
+                        Name = "";
+                    }
+
+                    DoUpdatePhase(id, Name);
+                }
+            }
+            else
+            {
+                //Null
+                DoUpdatePhase(-1, "");
+            }
+        }
+        private void UpdateJobByPhase(DataGridViewRow dataGridViewRow)
+        {
+            int idJobStatus;
+            string name;
+
+            if (dataGridViewRow != null)
+            {
+                object idValue = dataGridViewRow.Cells[aps.aicm(298454)].Value;
+
+                // The job status comes from the bound Job_Row rather than a cell; any other bound
+                // type, or no bound item, gives -1.
+                idJobStatus = (dataGridViewRow.DataBoundItem is Job_Row job) ?
+                    job.JOB_STATUS.ToInt32(-1) :
+                    -1;
+
+                // A row with no id value does nothing at all, so the previously selected job stays
+                // in place rather than being cleared.
+                if (idValue != null)
+                {
+                    int id = Convert.ToInt32(idValue.ToString());
+
+                    object nameValue = dataGridViewRow.Cells[aps.aicm(298461)].Value;
+                    if (nameValue != null && nameValue != DBNull.Value)
+                    {
+                        name = nameValue.ToString();
+                    }
+                    else
+                    {
+                        name = "";
+                    }
+
+                    DoUpdateJob(id, name, idJobStatus);
+                }
+            }
+            else
+            {
+                //Null
+                DoUpdateJob(-1, "", -1);
+            }
+        }
+        //jobDetail --> JobDetRow
+        private void JobDet_SelectionChanged(DataGridViewRow dataGridViewRow)
+        {
+
+            if (dataGridViewRow != null)
+            {
+                object idValue = dataGridViewRow.Cells[aps.aicm(298045)].Value; //JOB_ID
+                if (idValue != null)
+                {
+                    // Position, post item and marking are read as formatted text, so an empty cell
+                    // gives an empty string rather than null.
+                    string pos = dataGridViewRow.Cells[aps.aicm(298012)].FormattedValue.ToString();
+
+                    string post_item = dataGridViewRow.Cells[aps.aicm(298084)].FormattedValue.ToString();
+                    string mark_number = dataGridViewRow.Cells[aps.aicm(298092)].FormattedValue.ToString();
+
+                    // La clause IF est là pour réafficher le POSITION si il est saisi dans
+                    // la colonne POST_ITEM et/ou MARKING uniquement.
+                    string str;
+                    // The label only builds outward from the position: position alone, position
+                    // with post item, or all three. Any other mix, such as a marking without a
+                    // post item, or no position, gives an empty label.
+                    if (!string.IsNullOrEmpty(pos)
+                        && !string.IsNullOrEmpty(post_item)
+                        && !string.IsNullOrEmpty(mark_number))
+                    {
+                        str = pos + aps.aicm(298100) + post_item + aps.aicm(298048) + mark_number;
+                    }
+                    else if (!string.IsNullOrEmpty(pos)
+                        && !string.IsNullOrEmpty(post_item)
+                        && string.IsNullOrEmpty(mark_number))
+                    {
+                        str = pos + aps.aicm(298048) + post_item;
+                    }
+                    else if (!string.IsNullOrEmpty(pos)
+                        && string.IsNullOrEmpty(post_item)
+                        && string.IsNullOrEmpty(mark_number))
+                    {
+                        str = pos;
+                    }
+                    else
+                    {
+                        str = "";
+                    }
+
+                    // The job id is converted via its string form, so a DBNull JOB_ID throws here.
+                    int idDwg = System.Convert.ToInt32(idValue.ToString());
+
+                    DoUpdateJobDet(idDwg, str);
+                    // The cast to JobDet_Row throws if the grid is bound to another row type; it
+                    // yields null only when nothing is bound.
+                    cpv = (JobDet_Row)dataGridViewRow.DataBoundItem;
+                    if (cpv != null)
+                    {
+                        // For an assembly the child-related columns are hidden and the assembly
+                        // columns shown.
+                        if (cpv.IsAssembly())
+                        {
+                            // On cache l'enfant
+                            Form.dgvPhaseJobDet.Columns[aps.aicm(298075)].Visible = false;
+
+                            Form.dgvPhaseJobDet.Columns[aps.aicm(298147)].Visible = true;
+                            Form.dgvPhaseJobDet.Columns[aps.aicm(298155)].Visible = false;
+
+                            Form.dgvPhaseJobDet.Columns[aps.aicm(298163)].Visible = true;
+                            Form.dgvPhaseJobDet.Columns[aps.aicm(298171)].Visible = true;
+
+                            Form.dgvPhaseJobDet.Columns[aps.aicm(298115)].Visible = true;
+                            Form.dgvPhaseJobDet.Columns[aps.aicm(297220)].Visible = true;
+                        }
+                        else
+                        {
+                            Form.dgvPhaseJobDet.Columns[aps.aicm(297220)].Visible = false;
+                            Form.dgvPhaseJobDet.Columns[aps.aicm(298115)].Visible = false;
+                            Form.dgvPhaseJobDet.Columns[aps.aicm(298171)].Visible = false;
+                        }
+                    }
+
+                    // The part check runs separately from the assembly branch, so an item that is
+                    // neither assembly nor part keeps the hide settings applied above without the
+                    // part columns being restored.
+                    if (cpv != null && cpv.IsPart())
+                    {
+                        Form.dgvPhaseJobDet.Columns[aps.aicm(298075)].Visible = true;
+                        Form.dgvPhaseJobDet.Columns[aps.aicm(298155)].Visible = true;
+                        Form.dgvPhaseJobDet.Columns[aps.aicm(298163)].Visible = false;
+                        Form.dgvPhaseJobDet.Columns[aps.aicm(298147)].Visible = false;
+                        // The weight is recomputed only when a part is selected, after the flag is
+                        // set.
+                        cpc = true;
+                        RefreshWeight();
+                    }
+                }
+            }
+            else
+            {
+                // Clearing the current job detail before the update keeps the stored item from
+                // pointing at a row that is no longer selected.
+                cpv = null;
+                DoUpdateJobDet(-1, ""); //JOB_ID
+            }
+        }
+        private void DoUpdateContract(int contractId, string contractName)
+        {
+            // Reselecting the same contract is a no-op, so re-entering the handler from a grid
+            // refresh does not wipe the lower levels.
+            if (crk.ID != contractId)
+            {
+                // The selection record is updated before the cascade, so the nested DoUpdate calls
+                // see the new contract.
+                crk.Set(contractName, ProjectGuid.Null, contractId);
+
+                if (contractId == -1)
+                {
+                    // on efface le contrat
+                    //Efface les infos liees au contract
+                    DoClearInfoContract(Level.Contract, null);
+                }
+                else
+                {
+                    // on affiche info du contrat
+                    DoClearInfoContract(Level.Contract, contractName);
+                }
+
+                // Each lower level is reset to -1 first, then its binding source is cleared; a
+                // level already at -1 skips its own cascade, so the resets stay cheap.
+                DoUpdateProject(-1, "");
+                DoUpdatePhase(-1, "");
+                DoUpdateJob(-1, "", -1);
+                DoUpdateJobDet(-1, "");
+
+                // Detaching the lower grids' data sources keeps rows from the previous contract
+                // from staying visible.
+                Form.bsPhaseProject.DataSource = null;
+                Form.bsPhasePhase.DataSource = null;
+                Form.bsPhaseJob.DataSource = null;
+                Form.bsPhaseJobDet.DataSource = null;
+
+                // Button states are refreshed last, once every level reflects the new selection.
+                RefreshButtonStates();
+            }
+        }
+        private void DoUpdateProject(int projectId, string projectName)
+        {
+            // As with the contract, an unchanged project id skips the whole cascade.
+            if (crl.ID != projectId)
+            {
+                crl.Set(projectName, ProjectGuid.Null, projectId);
+
+                // When the project grid itself drives the change, its bound row is reused;
+                // otherwise the project is fetched by id, which also runs for -1.
+                if (cpi == Level.Project
+                    && Form.dgvPhaseProject.CurrentRow != null
+                    && Form.dgvPhaseProject.CurrentRow.DataBoundItem != null)
+                {
+                    // If the bound item is not a Project_Row, the previous project row is kept.
+                    if (Form.dgvPhaseProject.CurrentRow.DataBoundItem is Project_Row row)
+                    {
+                        crp = row;
+                    }
+                }
+                else
+                {
+                    crp = Project_Factory.GetById(projectId).GetFirst();
+                }
+
+                if (projectId == -1)
+                {
+                    // on efface le projet
+                    //Efface les infos liees au projet
+                    DoClearInfoContract(Level.Project, null);
+                }
+                else
+                {
+                    DoClearInfoContract(Level.Project, projectName);
+                }
+
+                // A project change resets phase, job and job detail, but never the contract above
+                // it.
+                DoUpdatePhase(-1, "");
+                DoUpdateJob(-1, "", -1);
+                DoUpdateJobDet(-1, "");
+
+                Form.bsPhasePhase.DataSource = null;
+                Form.bsPhaseJob.DataSource = null;
+                Form.bsPhaseJobDet.DataSource = null;
+
+                RefreshButtonStates();
+            }
+        }
+        private void DoUpdatePhase(int phaseId, string phaseCode)
+        {
+            // An unchanged phase id skips the reset of the job and job-detail levels.
+            if (crm.ID != phaseId)
+            {
+                crm.Set(phaseCode, ProjectGuid.Null, phaseId);
+
+                if (phaseId == -1)
+                {
+                    // on efface la phase
+                    DoClearInfoContract(Level.Phase, null);
+                }
+                else
+                {
+                    // on affiche info de la phase
+                    DoClearInfoContract(Level.Phase, phaseCode);
+                }
+
+                // Only the levels beneath the phase are reset; project and contract are left as
+                // they are.
+                DoUpdateJob(-1, "", -1);
+                DoUpdateJobDet(-1, "");
+
+                Form.bsPhaseJob.DataSource = null;
+                Form.bsPhaseJobDet.DataSource = null;
+
+                RefreshButtonStates();
+            }
+        }
+    }
+}

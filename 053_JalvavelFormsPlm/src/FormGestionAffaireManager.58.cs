@@ -1,0 +1,474 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+
+using System.Xml.Linq;
+
+using DevComponents.DotNetBar;
+
+using ElnoRa;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Tools;
+using ValvoNia.Cad;
+using NormeLin;
+using NormeLin.Base.Audit;
+using NormeLin.Base.Contract;
+using NormeLin.Base.Factory;
+using NormeLin.Base.Project;
+using NormeLin.Base.Setting.Option;
+using NormeLin.Base.Workload;
+using NormeLin.Plm.Factory;
+using NormeLin.Plm.Job;
+using NormeLin.Plm.JobDet;
+using NormeLin.Plm.Options.ComposantVariable;
+using NormeLin.Plm.Phase;
+using NormeLin.Plm.Project;
+using Jalvavel.Forms.Base;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Assembly;
+using Jalvavel.Logic.Plm;
+using Jalvavel.Processes.Base;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.PartAction;
+using TeldaRia;
+
+using ElnoRa.Data.Alridex;
+using NormeLin.Base.Prospection;
+using NormeLin.Base.Lock;
+using Jalvavel.Forms.Plm.TimeClock;
+using Jalvavel.Forms.Plm.Controls;
+using Jalvavel.Forms.Plm.Email;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>,
+            IPartActionContext, IAssemblyActionContext
+    {
+        #region METHODS
+        #region Gestion des filtres sur le formulaire de sélection de l'affaire
+
+        void OnSelectPhase(object sender, ContractChangedEventArgs e)
+        {
+            SelectPhase(Level.Contract, e.Contract, e.Project, new Element(), new Element(), new Element());
+            // Joining the project worker makes this handler synchronous: the caller's result table
+            // is read only after the project grid has finished loading, and ResultTable is
+            // whatever table that load left in place.
+            Form.bgwLoadPhaseProject.Join();
+            e.ResultTable = crg;
+        }
+
+        #endregion
+
+        #region Gestion de la sélection interne
+
+        void PreselectionPhase()
+        {
+            // When the flag is set, nothing is reset and no load is started; the current grids and
+            // lock stay as they are.
+            if (!csk)
+            {
+                ClearHighlightedRows(Form.dgvPhaseContract);
+                ClearHighlightedRows(Form.dgvPhaseProject);
+                ClearHighlightedRows(Form.dgvPhasePhase);
+                ClearHighlightedRows(Form.dgvPhaseJob);
+                ClearHighlightedRows(Form.dgvPhaseJobDet);
+
+                cti = true;
+                // Every level's worker is cancelled before a new load begins, so a slower load
+                // from an earlier level cannot finish afterwards and overwrite the grid for the
+                // new level.
+                Form.bgwLoadPhaseContract.CancelAsync(false);
+                Form.bgwLoadPhaseProject.CancelAsync(false);
+                Form.bgwLoadPhasePhase.CancelAsync(false);
+                Form.bgwLoadPhaseJob.CancelAsync(false);
+                Form.bgwLoadPhaseJobDet.CancelAsync(false);
+
+                crx.EnableWaitAnim = true;
+                OnStartProgressBar(eProgressItemType.Marquee);
+                crx.Cursor = Cursors.WaitCursor;
+                cqr = true;
+
+                crx.CurrentCell = null;
+
+                // Each held selection keeps its name and ID but loses its GUID, so the reselect
+                // step after loading can match rows by ID once the table is rebuilt.
+                crq.Set(crk.Name, ProjectGuid.Null, crk.ID);
+                crr.Set(crl.Name, ProjectGuid.Null, crl.ID);
+                crs.Set(crm.Name, ProjectGuid.Null, crm.ID);
+                crt.Set(crn.Name, ProjectGuid.Null, crn.ID);
+                cru.Set(cro.Name, ProjectGuid.Null, cro.ID);
+
+                // The shared database object is emptied so that each level starts with only the
+                // table its completed handler adds.
+                SpDatabase.Clear();
+                SpDatabase.DataSetMode = false;
+                SpDatabase.dbcExecAfterLastTable.Clear();
+                SpDatabase.dbcExecBeforeFirstTable.Clear();
+
+                cqv = string.Empty;
+                ctd = false;
+
+                // The previous level's locks are released by clearing the old manager before a new
+                // one is created for the target level.
+                if (cte != null)
+                    cte.Clear();
+
+                switch (cre)
+                {
+                    case Level.Company:
+                        {
+                            crv = CST_GRD_CODE_PLM_SELECT_CONTRACT;
+                            crw = CST_GRD_CODE_PLM_SELECT_CONTRACT_TITLE;
+
+                            cte = new LockManager(Name, CST_CODE_PLM_SELECT_CONTRACT_LOCK);
+                            Form.bgwLoadPhaseContract.RunWorkerAsync();
+                            break;
+                        }
+                    case Level.Contract:
+                        {
+                            crv = CST_GRD_CODE_PLM_SELECT_PROJECT;
+                            crw = CST_GRD_CODE_PLM_SELECT_PROJECT_TITLE;
+
+                            cte = new LockManager(Name, CST_CODE_PLM_SELECT_PROJECT_LOCK);
+
+                            // A project list is loaded only if the visualisation lock on the
+                            // contract is obtained. When it is refused, the grid is emptied, the
+                            // flag is raised, and loading is finished at once so the wait cursor
+                            // and progress bar are still reset.
+                            if (cte.SetLockVisualisation(cre, crk.ID, -1, -1, -1, -1, TopLevel.Contract))
+                            {
+                                Form.bgwLoadPhaseProject.RunWorkerAsync();
+                            }
+                            else
+                            {
+                                ctd = true;
+                                Form.bsPhaseProject.DataSource = null;
+                                PostloadingPhase();
+                            }
+                            break;
+                        }
+                    case Level.Project:
+                        {
+                            crv = CST_GRD_CODE_PLM_SELECT_PHASE;
+                            crw = CST_GRD_CODE_PLM_SELECT_PHASE_TITLE;
+
+                            cte = new LockManager(Name, CST_CODE_PLM_SELECT_PHASE_LOCK);
+
+                            if (cte.SetLockVisualisation(cre, crk.ID, crl.ID, -1, -1, -1, TopLevel.Contract))
+                            {
+                                Form.bgwLoadPhasePhase.RunWorkerAsync();
+                            }
+                            else
+                            {
+                                ctd = true;
+                                Form.bsPhasePhase.DataSource = null;
+                                PostloadingPhase();
+                            }
+                            break;
+                        }
+                    case Level.Phase:
+                        {
+                            crv = CST_GRD_CODE_PLM_SELECT_JOB;
+                            crw = CST_GRD_CODE_PLM_SELECT_JOB_TITLE;
+
+                            cte = new LockManager(Name, CST_CODE_PLM_SELECT_JOB_LOCK);
+
+                            // The IDs passed grow with the depth: contract only, then contract and
+                            // project, then contract, project and phase. Unused positions are -1.
+                            if (cte.SetLockVisualisation(cre, crk.ID, crl.ID, crm.ID, -1, -1, TopLevel.Contract))
+                            {
+                                Form.bgwLoadPhaseJob.RunWorkerAsync();
+                            }
+                            else
+                            {
+                                ctd = true;
+                                Form.bsPhaseJob.DataSource = null;
+                                PostloadingPhase();
+                            }
+                            break;
+                        }
+                    case Level.Job:
+                        {
+                            crv = CST_GRD_CODE_PLM_SELECT_JOBDET;
+                            crw = CST_GRD_CODE_PLM_SELECT_JOBDET_TITLE;
+
+                            // The job-detail level uses the same lock code as the job level, and
+                            // it also needs a per-job key. Either refusal leaves the detail grid
+                            // empty.
+                            cte = new LockManager(Name, CST_CODE_PLM_SELECT_JOB_LOCK);
+
+                            // The && operator short-circuits, so the job key is added only after
+                            // the visualisation lock succeeds.
+                            if (cte.SetLockVisualisation(cre, crk.ID, crl.ID, crm.ID, -1, -1, TopLevel.Contract) && cte.Add(LockKey.Key(crn.ID.ToString())))
+                            {
+                                Form.bgwLoadPhaseJobDet.RunWorkerAsync();
+                            }
+                            else
+                            {
+                                ctd = true;
+                                Form.bsPhaseJobDet.DataSource = null;
+                                PostloadingPhase();
+                            }
+                            break;
+                        }
+                }
+            }
+        }
+        /// <summary>
+        /// This runs at the end of every path, both a finished load and a refused lock. It undoes
+        /// the busy state set in PreselectionPhase, and only then restores any pending selection,
+        /// since that needs the new rows.
+        /// </summary>
+        void PostloadingPhase()
+        {
+            cti = false;
+
+            UpdateCommands();
+
+            crx.EditGrid = false;
+            crx.Cursor = Cursors.Arrow;
+            crx.EnableWaitAnim = false;
+            cqr = false;
+
+            OnEndProgressBar();
+
+            if (HasPendingSelection())
+            {
+                RestorePendingSelection();
+                Form.Focus();
+            }
+            PostloadingPage();
+        }
+        void OnBgwLoadPhaseContractDoWork(object sender, DoWorkEventArgs e)
+        {
+            e.Result = Contract_Factory.GetAllContractWithPhaseWithoutType1(CurrentCompany.ID, true);
+        }
+        void OnBgwLoadPhaseContractRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // Only the table for the level just loaded is kept. The other levels are nulled so
+            // that later steps never act on rows from a level that is no longer shown.
+            crf = (Contract_Table)e.Result;
+
+            crg = null;
+            crh = null;
+            cri = null;
+            crj = null;
+
+            SpDatabase.Add(crf);
+
+            // The ID is read before the binding source gets the new table, because rebinding can
+            // move the current row and change the held selection.
+            int id = crk.ID;
+
+            Form.bsPhaseContract.DataSource = crf;
+
+            // gestion de la sélection interne
+            ReselectContract(id);
+
+            crx.SetColumnRecherche(crx.Columns[CST_COL_SEARCH_CONTRACT]);
+
+            Form.dgvPhaseContract.Columns[Field_Cell_Mrk.Name].Visible = false;
+
+            if (ctw != null)
+                ctw.SetProgress((IList)e.Result, false);
+
+            PostloadingPhase();
+        }
+        void OnBgwLoadPhaseProjectDoWork(object sender, DoWorkEventArgs e)
+        {
+            // The grid's own filter is used only while its button is checked. It is then joined
+            // with AND to the fixed filter, and null parts are skipped, so either one may be
+            // empty.
+            string virtualFilter = string.Empty;
+
+            if (Form.dgvPhaseProject.BtnApplyFilter.Checked)
+            {
+                virtualFilter = Form.dgvPhaseProject.BtnApplyFilter.VirtualFilter.SqlValue;
+            }
+
+            virtualFilter = StringFunctions.JoinIgnoreNull(CHR_AND, cty, virtualFilter);
+
+            Project_Table ProjectResult = null;
+
+            // When the flag is false, projects are fetched for every contract of the company, with
+            // -1 as the contract ID, not just the selected contract.
+            if (ctg)
+            {
+                ProjectResult = Project_Factory.GetByCntIdAndCpyId(CurrentCompany.ID, crk.ID, true, Form.btnArcdProjects.Checked, virtualFilter, false, false, false);
+            }
+            else
+            {
+                ProjectResult = Project_Factory.GetByCntIdAndCpyId(CurrentCompany.ID, -1, true, Form.btnArcdProjects.Checked, virtualFilter, false, false, false);
+            }
+
+            if (ProjectResult != null)
+            {
+                // The filter used is stored on the table so it can be read again after the worker
+                // ends.
+                ProjectResult.VirtualFilter = virtualFilter;
+            }
+
+            e.Result = ProjectResult;
+        }
+        void OnBgwLoadPhaseProjectRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            crf = null;
+
+            crg = (Project_Table)e.Result;
+            crh = null;
+            cri = null;
+            crj = null;
+
+            string Filter = string.Empty;
+
+            if (Form.dgvPhaseProject.BtnApplyFilter.Checked)
+            {
+                // This filter is read from the dgvProject grid, while the checked state is read
+                // from dgvPhaseProject.
+                Filter = Form.dgvProject.BtnApplyFilter.Filter.Value;
+            }
+
+            SpDatabase.Add(crg);
+
+            int id = crl.ID;
+
+            Form.bsPhaseProject.DataSource = crg;
+            Form.bsPhaseProject.Filter = Filter;
+
+            // gestion de la sélection interne
+            ReselectProject(id);
+
+            crx.SetColumnRecherche(crx.Columns[CST_COL_SEARCH_PROJECT]);
+
+            Form.dgvPhaseProject.Columns[Field_Cell_Mrk.Name].Visible = false;
+
+            if (ctw != null)
+                ctw.SetProgress((IList)e.Result, false);
+
+            // Scheduling data is loaded only when the program column is shown and scheduling is
+            // switched on.
+            if (DisplayProgramProject().Item1)
+            {
+                if (Form.btnScheduling.Checked)
+                {
+                    cue.StartLoading(crg);
+                }
+            }
+
+            PostloadingPhase();
+        }
+        void OnBgwLoadPhasePhaseDoWork(object sender, DoWorkEventArgs e)
+        {
+            e.Result = Phase_Factory.GetByProjectId(crl.ID);
+        }
+        void OnBgwLoadPhasePhaseRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            crf = null;
+            crg = null;
+
+            crh = (Phase_Table)e.Result;
+
+            cri = null;
+            crj = null;
+
+            SpDatabase.Add(crh);
+
+            int id = crm.ID;
+
+            Form.bsPhasePhase.DataSource = crh;
+
+            // gestion de la sélection interne
+            ReselectPhase(id);
+
+            crx.SetColumnRecherche(crx.Columns[CST_COL_SEARCH_PHASE]);
+
+            Form.dgvPhasePhase.Columns[Field_Cell_Mrk.Name].Visible = false;
+
+            // The additional information and scheduling period columns must be set up before the
+            // row is selected, because the selection relies on the final layout.
+            DisplayAdditionnalsInformations(Form.dgvPhasePhase, Form.btnAdditionalsInformations.Checked);
+            DisplaySchedulingPeriod(Form.dgvPhasePhase);
+            SelectPhaseRow();
+
+            if (ctw != null)
+                ctw.SetProgress((IList)e.Result, false);
+
+            if (DisplayProgramProject().Item1)
+            {
+                if (Form.btnScheduling.Checked)
+                {
+                    cue.StartLoading(crh);
+                }
+            }
+
+            PostloadingPhase();
+        }
+        void OnBgwLoadPhaseJobDoWork(object sender, DoWorkEventArgs e)
+        {
+            int id = crm.ID;
+
+            // A phase ID of -1 means no phase is chosen, so every job of the project is loaded.
+            if (id != -1)
+                e.Result = Job_Factory.GetByFasId(crm.ID);
+            else
+                e.Result = Job_Factory.GetByProjectId(crl.ID);
+        }
+        void OnBgwLoadPhaseJobRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            crf = null;
+            crg = null;
+            crh = null;
+
+            // The earlier job table is removed from the shared database before the new one is
+            // added, so that it is not held twice.
+            if (cri != null && SpDatabase.Contains(cri))
+            {
+                SpDatabase.Remove(cri);
+            }
+
+            cri = (Job_Table)e.Result;
+            crj = null;
+
+            SpDatabase.Add(cri);
+
+            int idJob = crn.ID;
+
+            Form.bsPhaseJob.DataSource = cri;
+
+            // gestion de la sélection interne
+            ReselectJob(idJob);
+
+            crx.SetColumnRecherche(crx.Columns[CST_COL_SEARCH_JOB]);
+
+            Form.dgvPhaseJob.Columns[Field_Cell_Mrk.Name].Visible = false;
+
+            DisplayAdditionnalsInformations(Form.dgvPhaseJob, Form.btnAdditionalsInformations.Checked);
+            DisplaySchedulingPeriod(Form.dgvPhaseJob);
+            SelectJob();
+
+            if (ctw != null)
+                ctw.SetProgress((IList)e.Result, false);
+
+            if (DisplayProgramProject().Item1)
+            {
+                if (Form.btnScheduling.Checked)
+                {
+                    cue.StartLoading(cri);
+                }
+            }
+
+            PostloadingPhase();
+        }
+        void OnBgwLoadPhaseJobDetDoWork(object sender, DoWorkEventArgs e)
+        {
+            e.Result = JobDet_Factory.GetByJobIdForDataGrid(crn.ID);
+        }
+        #endregion
+
+        #endregion
+    }
+}

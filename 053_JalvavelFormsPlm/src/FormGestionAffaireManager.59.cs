@@ -1,0 +1,399 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using ElnoRa.Data;
+using ElnoRa.Data.Alridex;
+using ElnoRa.NormeLinGridView.Filters;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Tools;
+using ValvoNia.UI;
+using NormeLin;
+using NormeLin.Base.EventClass;
+using NormeLin.Plm.JobDet;
+using NormeLin.Plm.Part;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Import;
+using Jalvavel.Processes.Plm;
+using Jalvavel.Processes.Plm.TemplatedEntities;
+
+namespace Jalvavel.Forms.Plm
+{
+	public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, PartAction.IPartActionContext, AssemblyAction.IAssemblyActionContext
+	{
+		/// <summary>
+		/// Runs when the background load of the phase detail table finishes. The older cached
+		/// tables are cleared first so that nothing still refers to them once the new table is
+		/// bound.
+		/// </summary>
+		private void dqp(object sender, RunWorkerCompletedEventArgs e)
+		{
+			crf = null;
+			crg = null;
+			crh = null;
+			cri = null;
+			crj = (JobDet_Table)e.Result;
+			SpDatabase.Add(crj);
+			// The ID is read before the grid is rebound, so dok can bring the same detail row back
+			// into focus after the reload.
+			int jobDetId = cro.ID;
+			base.Form.bsPhaseJobDet.DataSource = crj;
+			dok(jobDetId);
+			crx.SetColumnRecherche(base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(303503)]);
+			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(303584)].Visible = false;
+			dqf();
+		}
+
+		private void dqq(bool editable)
+		{
+			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(303136)].ReadOnly = true;
+			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(346041)].ReadOnly = true;
+			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(346010)].ReadOnly = true;
+			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(346082)].ReadOnly = true;
+			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(346106)].ReadOnly = !editable;
+			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(345985)].ReadOnly = !editable;
+			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(345951)].ReadOnly = true;
+			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(346002)].ReadOnly = true;
+			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(346098)].ReadOnly = true;
+			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(346090)].ReadOnly = true;
+		}
+
+		/// <summary>
+		/// Each element is cloned, so later changes on this form never reach the caller's objects.
+		/// A null argument becomes an empty Element, so the .ID and .Name reads below never throw.
+		/// </summary>
+		public void SelectPhase(Level level, Element Contract, Element Project, Element Phase, Element Job, Element JobDet)
+		{
+			if (Contract != null)
+			{
+				Contract = Contract.Clone();
+			}
+			else
+			{
+				Contract = new Element();
+			}
+			if (Project != null)
+			{
+				Project = Project.Clone();
+			}
+			else
+			{
+				Project = new Element();
+			}
+			if (Phase != null)
+			{
+				Phase = Phase.Clone();
+			}
+			else
+			{
+				Phase = new Element();
+			}
+			if (Job != null)
+			{
+				Job = Job.Clone();
+			}
+			else
+			{
+				Job = new Element();
+			}
+			if (JobDet != null)
+			{
+				JobDet = JobDet.Clone();
+			}
+			else
+			{
+				JobDet = new Element();
+			}
+			// These are captured before the do* calls, because those calls can change cre and
+			// crk..crn. The comparisons below need the values from before this selection.
+			Level previousLevel = cre;
+			Element previousContract = crk;
+			Element previousProject = crl;
+			Element previousPhase = crm;
+			Element previousJob = crn;
+			base.Form.SuspendLayout();
+			try
+			{
+				// The levels above the chosen one are set before dny switches the level. The
+				// levels below it are set afterwards. The explicit reload only happens when the
+				// level and every ancestor compared with == are the same as before.
+				switch (level)
+				{
+				case Level.CT_Contract:
+					doq(Contract.ID, Contract.Name);
+					dny(level);
+					// A contract is only reloaded when the level was already CT_Contract. Any
+					// other earlier level is left to dny.
+					if (previousLevel == Level.CT_Contract)
+					{
+						dog(Contract.ID);
+					}
+					dor(Project.ID, Project.Name);
+					dos(Phase.ID, Phase.Name);
+					dot(Job.ID, Job.Name, -1);
+					dou(JobDet.ID, JobDet.Name);
+					break;
+				case Level.CT_Project:
+					doq(Contract.ID, Contract.Name);
+					dor(Project.ID, Project.Name);
+					dny(level);
+					if (previousLevel == Level.CT_Project && previousContract == crk)
+					{
+						doh(Project.ID);
+					}
+					dos(Phase.ID, Phase.Name);
+					dot(Job.ID, Job.Name, -1);
+					dou(JobDet.ID, JobDet.Name);
+					break;
+				case Level.CT_Phase:
+					doq(Contract.ID, Contract.Name);
+					dor(Project.ID, Project.Name);
+					dos(Phase.ID, Phase.Name);
+					dny(level);
+					if (previousLevel == Level.CT_Phase && previousContract == crk && previousProject == crl)
+					{
+						doi(Phase.ID);
+					}
+					dot(Job.ID, Job.Name, -1);
+					dou(JobDet.ID, JobDet.Name);
+					break;
+				case Level.CT_Job:
+					doq(Contract.ID, Contract.Name);
+					dor(Project.ID, Project.Name);
+					dos(Phase.ID, Phase.Name);
+					dot(Job.ID, Job.Name, -1);
+					dny(level);
+					if (previousLevel == Level.CT_Job && previousContract == crk && previousProject == crl && previousPhase == crm)
+					{
+						doj(Job.ID);
+					}
+					dou(JobDet.ID, JobDet.Name);
+					break;
+				case Level.CT_JobDet:
+					doq(Contract.ID, Contract.Name);
+					dor(Project.ID, Project.Name);
+					dos(Phase.ID, Phase.Name);
+					dot(Job.ID, Job.Name, -1);
+					dou(JobDet.ID, JobDet.Name);
+					dny(level);
+					if (previousLevel == Level.CT_JobDet && previousContract == crk && previousProject == crl && previousPhase == crm && previousJob == crn)
+					{
+						dok(JobDet.ID);
+					}
+					break;
+				}
+			}
+			catch
+			{
+				dny(cpj);
+			}
+			base.Form.ResumeLayout();
+		}
+
+		/// <summary>
+		/// This only acts while the phase tab is shown and dno() is false. A click on a contract or
+		/// phase node can be moved to another level before the selection is applied.
+		/// </summary>
+		private void dqr(object sender, NodeClickEventArgs e)
+		{
+			if (base.Form.tabStripGeneral.SelectedTab == base.Form.PhaseTabItem && !dno())
+			{
+				Level level = cre;
+				if (e.SelectedLevel == Level.CT_Contract && (cre != Level.CT_Project || cre != Level.CT_Contract))
+				{
+					level = Level.CT_Project;
+				}
+				if (e.SelectedLevel == Level.CT_Phase && cre == Level.CT_JobDet)
+				{
+					level = Level.CT_Job;
+				}
+				SelectPhase(level, new Element(e.SelectedContractName, ProjectGuid.Null, e.SelectedContractID), new Element(e.SelectedProjectName, ProjectGuid.Null, e.SelectedProjectID), new Element(e.SelectedDrawingName, ProjectGuid.Null, e.SelectedDrawingID), new Element(e.SelectedAssemblyName, ProjectGuid.Null, e.SelectedAssemblyID), new Element(e.SelectedPartName, ProjectGuid.Null, e.SelectedPartID));
+			}
+		}
+
+		/// <summary>
+		/// This switches to the phase tab first, so SelectPhase works on the visible tab at the
+		/// clicked level.
+		/// </summary>
+		private void dqs(object sender, NodeClickEventArgs e)
+		{
+			base.Form.tabStripGeneral.SelectedTab = base.Form.PhaseTabItem;
+			SelectPhase(e.SelectedLevel, new Element(e.SelectedContractName, ProjectGuid.Null, e.SelectedContractID), new Element(e.SelectedProjectName, ProjectGuid.Null, e.SelectedProjectID), new Element(e.SelectedDrawingName, ProjectGuid.Null, e.SelectedDrawingID), new Element(e.SelectedAssemblyName, ProjectGuid.Null, e.SelectedAssemblyID), new Element(e.SelectedPartName, ProjectGuid.Null, e.SelectedPartID));
+		}
+
+		public ContractElementDefCollection GetElementsPhaseData()
+		{
+			ContractElement contract = new ContractElement(Level.CT_Contract, crk.ID, ProjectGuid.Null, crk.Name);
+			ContractElement project = new ContractElement(Level.CT_Project, crl.ID, ProjectGuid.Null, crl.Name);
+			ContractElement phase = new ContractElement(Level.CT_Phase, crm.ID, ProjectGuid.Null, crm.Name);
+			ContractElement job = new ContractElement(Level.CT_Job, crn.ID, ProjectGuid.Null, crn.Name);
+			ContractElement jobDet = new ContractElement(Level.CT_JobDet, cro.ID, ProjectGuid.Null, cro.Name);
+			ContractElementDef item = null;
+			ContractElementDefCollection collection = new ContractElementDefCollection();
+			// One definition is built per selected grid row. The row's element replaces the
+			// element at the current level cre, and the other levels keep the current selection.
+			foreach (DataGridViewRow row in crx.SelectedRow)
+			{
+				// The ID is read from column crv and the name from the formatted value of column
+				// crw.
+				ContractElement selected = new ContractElement(cre, Convert.ToInt32(row.Cells[crv].Value), ProjectGuid.Null, row.Cells[crw].FormattedValue.ToString());
+				Level level = cre;
+				switch (level)
+				{
+				case Level.CT_Project:
+					item = new ContractElementDef(contract, selected, phase, job, jobDet, cre, TopLevel.CT_Drawing);
+					break;
+				case Level.CT_Phase:
+					item = new ContractElementDef(contract, project, selected, job, jobDet, cre, TopLevel.CT_Drawing);
+					break;
+				case Level.CT_Job:
+					item = new ContractElementDef(contract, project, phase, selected, jobDet, cre, TopLevel.CT_Drawing);
+					break;
+				case Level.CT_JobDet:
+					item = new ContractElementDef(contract, project, phase, job, selected, cre, TopLevel.CT_Drawing);
+					break;
+				}
+				collection.Add(item);
+			}
+			return collection;
+		}
+
+		private ContractElementDef dqt()
+		{
+			ContractElement contract = new ContractElement(Level.CT_Contract, cpw);
+			ContractElement project = new ContractElement(Level.CT_Project, cpx);
+			ContractElement drawing = new ContractElement(Level.CT_Drawing, cpy);
+			ContractElement assembly = new ContractElement(Level.CT_Assembly, cpz);
+			ContractElement part = new ContractElement(Level.CT_Part, cqa);
+			return new ContractElementDef(contract, project, drawing, assembly, part, cre, TopLevel.CT_Drawing);
+		}
+
+		/// <summary>
+		/// The selection update is invoked through MultiThreading on csr, because the event can be
+		/// raised off the UI thread. The closure carries the event arguments.
+		/// </summary>
+		private void dqu(object sender, NeedSelectionUpdateEventArgs e)
+		{
+			dq closure = new dq();
+			closure.dwj = this;
+			closure.e = e;
+			new MultiThreading(csr).InvokeMethod(new MethodInvoker(closure.dwk));
+		}
+
+		private void dqv(object sender, PartUpdateProductionEventArgs e)
+		{
+			AdvertPartProduction.ShowAdvertPartProduction(NormeLin.Plm.Fabjob.Fabjob_Factory.GetReaderPartProduction(e.UpdatePartProductionCollection));
+		}
+
+		/// <summary>
+		/// A part ID of 0 or less means no part is selected, so neither step runs. A template part
+		/// is regenerated before the production alert is shown.
+		/// </summary>
+		private void dqw(object sender, CamChangedEventArgs e)
+		{
+			if (e.SelectedPart.ID > 0 && base.Form.sP_Dessin1.PartViewRow.IsTemplatePart())
+			{
+				dsg(new HashSet<Jalvavel.Processes.Base.Nesting.ProjectEntity>
+				{
+					TemplatedEntitiesExtensions.ToProjectEntity(base.Form.sP_Dessin1.PartViewRow.GetPartRow(), false)
+				}, -1, TemplatedUpdateMode.Default);
+			}
+			if (Param.AlertPartProduction && e.SelectedPart.ID > 0)
+			{
+				AdvertPartProduction.ShowAdvertPartProduction(NormeLin.Plm.Fabjob.Fabjob_Factory.GetReaderPartProduction(new List<int> { e.SelectedPart.ID }));
+			}
+		}
+
+		/// <summary>
+		/// When the grid filter is unchecked, only cty is applied. The user filter and the virtual
+		/// filter are dropped, and nothing is cleared from cty.
+		/// </summary>
+		private void dqx()
+		{
+			BarFilterItem filterItem = base.Form.dgvProject.BtnApplyFilter;
+			if (csp != null)
+			{
+				string text = string.Empty;
+				if (filterItem.Checked)
+				{
+					text = StringFunctions.JoinIgnoreNull(global::aps.aicm(345611), filterItem.Filter.SqlValue, filterItem.VirtualFilter.SqlValue, cty);
+				}
+				else
+				{
+					text = cty;
+				}
+				csp.Filter = text;
+			}
+		}
+
+		/// <summary>
+		/// A change in a virtual filter needs a full reload through dla. Otherwise only the filter
+		/// string is reapplied on the existing data through dqx.
+		/// </summary>
+		private void dqy(object sender, EventArgs e)
+		{
+			bool flag = false;
+			if (base.Form.dgvContract.btnApplyFilter.Checked && cpk != null && cpk.VirtualFilter != base.Form.dgvContract.BtnApplyFilter.VirtualFilter.SqlValue)
+			{
+				flag = true;
+			}
+			if (base.Form.dgvDrawing.btnApplyFilter.Checked && cpm != null && cpm.VirtualFilter != base.Form.dgvDrawing.BtnApplyFilter.VirtualFilter.SqlValue)
+			{
+				flag = true;
+			}
+			// The project filter string is applied here even when a reload follows, so the bound
+			// view is already up to date.
+			if (base.Form.dgvProject.btnApplyFilter.Checked && cpl != null)
+			{
+				dqx();
+				if (cpl.VirtualFilter != base.Form.dgvProject.BtnApplyFilter.VirtualFilter.SqlValue)
+				{
+					flag = true;
+				}
+			}
+			if (flag)
+			{
+				dla();
+			}
+			else
+			{
+				dqx();
+			}
+		}
+
+		private void dqz()
+		{
+			BarFilterItem filterItem = base.Form.dgvPhaseProject.BtnApplyFilter;
+			if (csq != null)
+			{
+				string text = string.Empty;
+				if (filterItem.Checked)
+				{
+					text = StringFunctions.JoinIgnoreNull(global::aps.aicm(345791), filterItem.Filter.SqlValue, filterItem.VirtualFilter.SqlValue, cty);
+				}
+				else
+				{
+					text = cty;
+				}
+				csq.Filter = text;
+			}
+		}
+
+		/// <summary>
+		/// The phase filter string is always reapplied. The phase project data is only reloaded
+		/// through dqe when its virtual filter differs from the one on the grid.
+		/// </summary>
+		private void drb(object sender, EventArgs e)
+		{
+			if (crg != null)
+			{
+				dqz();
+				if (crg.VirtualFilter != base.Form.dgvPhaseProject.BtnApplyFilter.VirtualFilter.SqlValue)
+				{
+					dqe();
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,350 @@
+using System;
+using System.Windows.Forms;
+
+using DevComponents.DotNetBar;
+
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Ship;
+using Jalvavel.Processes.Plm;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, PartAction.IPartActionContext, AssemblyAction.IAssemblyActionContext
+    {
+        /// <summary>
+        /// Disposes each of cuc, cud and cue only when it is set; any may be null here, so the
+        /// checks are required. The base call runs last, after these members are released.
+        /// </summary>
+        protected override void OnDisposing()
+        {
+            if (cuc != null)
+            {
+                cuc.Dispose();
+            }
+            if (cud != null)
+            {
+                cud.Dispose();
+            }
+            if (cue != null)
+            {
+                cue.Dispose();
+            }
+            base.OnDisposing();
+        }
+        /// <summary>
+        /// Runs when the tracked child form is disposing. Unhooking the handler and clearing cug
+        /// first ensures this instance is not called again for the same child.
+        /// </summary>
+        private void OnChildFormDisposing(object sender, System.EventArgs e)
+        {
+            cug.SpDisposing -= new EventHandler(OnChildFormDisposing);
+            cug = null;
+            // Only a FormBuildPRSManager or FormMainShippingManager child triggers the reload; any
+            // other child just releases the reference.
+            if (sender is Jalvavel.Forms.Plm.BuildPRS.FormBuildPRSManager || sender is FormMainShippingManager)
+            {
+                // cpo is written to SpDatabase only when present, and before binding is resumed,
+                // so the added data is in place when binding starts again.
+                if (cpo != null)
+                {
+                    cpo.AddToDatabase(SpDatabase);
+                }
+                base.SuspendBindingNormeLinBase = false;
+                // Reloading through dla runs only when the contract view is at part level; other
+                // levels keep their current rows.
+                if (cpi == Level.Part)
+                {
+                    dla();
+                }
+            }
+        }
+        /// <summary>
+        /// Level buttons map by position: on the planning tab they step Contract, Project, Phase,
+        /// SubPhase, Operation; on the contract tab Contract, Project, Drawing, Assembly, Part. Any
+        /// other selected tab does nothing.
+        /// </summary>
+        private void OnLevelButton1Click(object sender, EventArgs e)
+        {
+            if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem)
+            {
+                ShowPlanningContractLevel(sender, e);
+            }
+            else
+            if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            {
+                ShowContractLevel(sender, e);
+            }
+        }
+        private void OnLevelButton2Click(object sender, EventArgs e)
+        {
+            if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem)
+            {
+                ShowPlanningProjectLevel(sender, e);
+            }
+            else
+            if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            {
+                ShowProjectLevel(sender, e);
+            }
+        }
+        private void OnLevelButton3Click(object sender, EventArgs e)
+        {
+            if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem)
+            {
+                ShowPlanningPhaseLevel(sender, e);
+            }
+            else
+            if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            {
+                ShowDrawingLevel(sender, e);
+            }
+        }
+        private void OnLevelButton4Click(object sender, EventArgs e)
+        {
+            if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem)
+            {
+                ShowPlanningSubPhaseLevel(sender, e);
+            }
+            else
+            if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            {
+                ShowAssemblyLevel(sender, e);
+            }
+        }
+        private void OnLevelButton5Click(object sender, EventArgs e)
+        {
+            if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem)
+            {
+                ShowPlanningOperationLevel(sender, e);
+            }
+            else
+            if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            {
+                ShowPartLevel(sender, e);
+            }
+        }
+        private void ShowContractLevel(object sender, EventArgs e)
+        {
+            // Switching level is allowed only while tsBtnSave is disabled, so the view never
+            // changes with pending edits. dnn must also return false.
+            if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
+            {
+                if ((!dnn() ? 0 : 1) == 0)
+                {
+                    ((Control)Form.dgvContract).Size = ((Control)Form.pnlPrincipal).Size;
+                    // The target grid is first sized to pnlPrincipal so it fills the main panel
+                    // before dgw switches to it.
+                    dgw(Level.Contract, false);
+                    ((Control)cqq).Focus();
+                }
+            }
+        }
+        private void ShowProjectLevel(object sender, EventArgs e)
+        {
+            if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
+            {
+                if ((!dnn() ? 0 : 1) == 0)
+                {
+                    ((Control)Form.dgvProject).Size = ((Control)Form.pnlPrincipal).Size;
+                    dgw(Level.Project, false);
+                    ((Control)cqq).Focus();
+                }
+            }
+        }
+        private void ShowDrawingLevel(object sender, EventArgs e)
+        {
+            if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
+            {
+                if ((!dnn() ? 0 : 1) == 0)
+                {
+                    ((Control)Form.dgvDrawing).Size = ((Control)Form.pnlPrincipal).Size;
+                    dgw(Level.Drawing, false);
+                    ((Control)cqq).Focus();
+                }
+            }
+        }
+        private void ShowAssemblyLevel(object sender, EventArgs e)
+        {
+            if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
+            {
+                if ((!dnn() ? 0 : 1) == 0)
+                {
+                    ((Control)Form.dgvAssembly).Size = ((Control)Form.pnlPrincipal).Size;
+                    dgw(Level.Assembly, false);
+                    ((Control)cqq).Focus();
+                }
+            }
+        }
+        private void ShowPartLevel(object sender, EventArgs e)
+        {
+            if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
+            {
+                if ((!dnn() ? 0 : 1) == 0)
+                {
+                    ((Control)Form.dgvPart).Size = ((Control)Form.pnlPrincipal).Size;
+                    dgw(Level.Part, false);
+                    ((Control)cqq).Focus();
+                }
+            }
+        }
+        private void ShowPlanningContractLevel(object sender, EventArgs e)
+        {
+            // Planning levels check dno first, then the save state; both must be false before dny
+            // runs.
+            if ((!dno() ? 0 : 1) == 0)
+            {
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
+                {
+                    dny(Level.Contract);
+                    ((Control)crx).Focus();
+                }
+            }
+        }
+        private void ShowPlanningProjectLevel(object sender, EventArgs e)
+        {
+            if ((!dno() ? 0 : 1) == 0)
+            {
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
+                {
+                    dny(Level.Project);
+                    ((Control)crx).Focus();
+                }
+            }
+        }
+        private void ShowPlanningPhaseLevel(object sender, EventArgs e)
+        {
+            if ((!dno() ? 0 : 1) == 0)
+            {
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
+                {
+                    dny(Level.Phase);
+                    ((Control)crx).Focus();
+                }
+            }
+        }
+        private void ShowPlanningSubPhaseLevel(object sender, EventArgs e)
+        {
+            if ((!dno() ? 0 : 1) == 0)
+            {
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
+                {
+                    dny(Level.SubPhase);
+                    ((Control)crx).Focus();
+                }
+            }
+        }
+        private void ShowPlanningOperationLevel(object sender, EventArgs e)
+        {
+            if ((!dno() ? 0 : 1) == 0)
+            {
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
+                {
+                    dny(Level.Operation);
+                    ((Control)crx).Focus();
+                }
+            }
+        }
+        /// <summary>
+        /// A right-click resets the project selection, but only with nothing to save, at project
+        /// level, and when a project is selected (ID other than -1).
+        /// </summary>
+        private void OnProjectResetMouseClick(object sender, MouseEventArgs e)
+        {
+            if ((!dnn() ? 0 : 1) == 0)
+            {
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && cpi == Level.Project && cpw.ID != -1)
+                {
+                    // Passing -1 with an empty name clears the selection; dla then reloads the
+                    // grid and drw refreshes the screen, in that order.
+                    dgn(-1, "");
+                    dla();
+                    drw();
+                }
+            }
+        }
+        private void OnDrawingResetMouseClick(object sender, MouseEventArgs e)
+        {
+            if ((!dnn() ? 0 : 1) == 0)
+            {
+                // The drawing reset applies at every level except Drawing, and only when a drawing
+                // is selected.
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && cpi != Level.Drawing && cpy.ID != -1)
+                {
+                    dgp(-1, "");
+                    dla();
+                    drw();
+                }
+            }
+        }
+        private void OnAssemblyResetMouseClick(object sender, MouseEventArgs e)
+        {
+            if ((!dnn() ? 0 : 1) == 0)
+            {
+                // Like the drawing reset, this is skipped at assembly level itself;
+                // ProjectGuid.Null clears the identifier together with the -1 ID.
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && cpi != Level.Assembly && cpz.ID != -1)
+                {
+                    dgq(-1, ProjectGuid.Null, "");
+                    dla();
+                    drw();
+                }
+            }
+        }
+        private void OnPlanningProjectResetMouseClick(object sender, MouseEventArgs e)
+        {
+            if ((!dnn() ? 0 : 1) == 0)
+            {
+                // The planning reload uses dqe instead of dla, since it acts on the planning grid.
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && cre == Level.Project && crk.ID != -1)
+                {
+                    doq(-1, "");
+                    dqe();
+                    drw();
+                }
+            }
+        }
+        private void OnPlanningPhaseResetMouseClick(object sender, MouseEventArgs e)
+        {
+            // The phase reset is gated on dno rather than dnn, unlike the project reset above it.
+            if ((!dno() ? 0 : 1) == 0)
+            {
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && cre != Level.Phase && crm.ID != -1)
+                {
+                    dos(-1, "");
+                    dqe();
+                    drw();
+                }
+            }
+        }
+        /// <summary>
+        /// The tab command buttons dispatch on the selected tab the same way the level buttons do;
+        /// no other tab runs a command.
+        /// </summary>
+        private void OnTabCommand1Click(object sender, EventArgs e)
+        {
+            if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem)
+            {
+                cwe(sender, e);
+            }
+            else
+            if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            {
+                cwg(sender, e);
+            }
+        }
+        private void OnTabCommand2Click(object sender, EventArgs e)
+        {
+            if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem)
+            {
+                cwf(sender, e);
+            }
+            else
+            if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            {
+                cwh(sender, e);
+            }
+        }
+    }
+}

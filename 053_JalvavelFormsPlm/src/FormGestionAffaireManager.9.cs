@@ -1,0 +1,209 @@
+using ElnoRa.Link;
+using ValvoNia.Base.Enums;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Import;
+using Jalvavel.Processes.Api.Model.Link;
+using Jalvavel.Processes.Plm;
+using Jalvavel.Processes.Plm.Import;
+using System;
+using System.ComponentModel;
+
+namespace Jalvavel.Forms.Plm
+{
+  public sealed partial class FormGestionAffaireManager : 
+    FormStandardManager<FormGestionAffaire>, Jalvavel.Processes.Plm.PartAction.IPartActionContext, Jalvavel.Processes.Plm.AssemblyAction.IAssemblyActionContext
+  {
+    /// <summary>
+    /// Dispatch depends on the level held in cre; levels not listed, and MatP3 when ctg is false,
+    /// do nothing.
+    /// </summary>
+    private void cwe(object sender, EventArgs e)
+    {
+      if (!dno())
+      {
+        switch (cre)
+        {
+          case Level.MatP3:
+            if (ctg)
+            {
+              cvs(sender, e);
+            }
+            break;
+          case Level.SSASSEMBLE:
+            cvt(sender, e);
+            break;
+          case Level.SPECIAL:
+            cvu(sender, e);
+            break;
+          case Level.Composant:
+            cvv(sender, e);
+            break;
+        }
+      }
+    }
+
+    /// <summary>
+    /// Same guard as above but each level maps one handler further along, so PRODUIT reaches cvt
+    /// and SPECIAL reaches cvw.
+    /// </summary>
+    private void cwf(object sender, EventArgs e)
+    {
+      if (!dno())
+      {
+        switch (cre)
+        {
+          case Level.PRODUIT:
+            cvt(sender, e);
+            break;
+          case Level.MatP3:
+            cvu(sender, e);
+            break;
+          case Level.SSASSEMBLE:
+            cvv(sender, e);
+            break;
+          case Level.SPECIAL:
+            cvw(sender, e);
+            break;
+        }
+      }
+    }
+
+    /// <summary>
+    /// Routes by the level in cpi rather than cre, guarded by dnn instead of dno.
+    /// </summary>
+    private void cwg(object sender, EventArgs e)
+    {
+      if (!dnn())
+      {
+        switch (cpi)
+        {
+          case Level.MatP3:
+            if (ctg)
+            {
+              cvn(sender, e);
+            }
+            break;
+          case Level.Piece:
+            cvo(sender, e);
+            break;
+          case Level.MateL3:
+            cvp(sender, e);
+            break;
+          case Level.PRODUCT:
+            cvq(sender, e);
+            break;
+        }
+      }
+    }
+
+    private void cwh(object sender, EventArgs e)
+    {
+      if (!dnn())
+      {
+        switch (cpi)
+        {
+          case Level.PRODUIT:
+            cvo(sender, e);
+            break;
+          case Level.MatP3:
+            cvp(sender, e);
+            break;
+          case Level.Piece:
+            cvq(sender, e);
+            break;
+          case Level.MateL3:
+            cvr(sender, e);
+            break;
+        }
+      }
+    }
+
+    /// <summary>
+    /// Runs the 3D machining import check on the given ids in the background and, when the run
+    /// yields an ILinkImportResultWithCam3D, shows its log in a modal dialog.
+    /// </summary>
+    private void cwi(Refresh3DPartLevel level, int[] ids)
+    {
+      BackGroundWorkerForm formCheckFile = new FormProcess(new CheckImportCam3D(level), false, true, false, false);
+      try
+      {
+        ((BackgroundWorker)formCheckFile).RunWorkerCompleted += delegate(object processSender, RunWorkerCompletedEventArgs processE)
+        {
+          // Any other result, or none, shows nothing.
+          if (processE.Result != null && processE.Result is ILinkImportResultWithCam3D linkImportResultWithCam3D)
+          {
+            using (FormConfigLogManager configLogManager = new FormConfigLogManager(new Jalvavel.Processes.Plm.Import.ImportManager.ProjectImportOptions(), (ILinkImportResult)linkImportResultWithCam3D))
+            {
+              ((ObjectManager<FormConfigLog>)configLogManager).Load();
+              configLogManager.ShowDialog();
+            }
+          }
+        };
+        // The ids travel as the worker argument; the completion handler is attached first so a
+        // fast run cannot finish before it is subscribed.
+        formCheckFile.RunWorkerAsync(ids);
+      }
+      finally
+      {
+        if (formCheckFile != null)
+        {
+          ((IDisposable)formCheckFile).Dispose();
+        }
+      }
+    }
+
+    /// <summary>
+    /// Each lock is deleted only if held and then cleared, so calling this twice is harmless.
+    /// </summary>
+    private void cwj()
+    {
+      if (ctx!=null)
+      {
+        ctx.Delete();
+        ctx=null;
+      }
+      if (ctz!=null)
+      {
+        ctz.Delete();
+        ctz=null;
+      }
+    }
+
+    private void cwk(object sender, System.Windows.Forms.KeyEventArgs e)
+    {
+      // Ctrl+X acts only when Save is disabled and the contract tab is shown.
+      if (e.KeyCode==System.Windows.Forms.Keys.X && e.Control && !base.Form.tsBtnSave.Enabled && base.Form.tabStripGeneral.SelectedTab==base.Form.ContratTabItem)
+      {
+        switch (cpi)
+        {
+          case Level.MatP3:
+            cxx(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
+            break;
+          case Level.Piece:
+            cxy(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
+            break;
+          case Level.MateL3:
+            cya(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
+            break;
+          case Level.PRODUCT:
+            cyc(this, new EventArgs());
+            break;
+        }
+      }
+    }
+
+    private void cwl(object sender, DevComponents.DotNetBar.PopupOpenEventArgs e)
+    {
+      // The menu may open only for a saved MatP3 element (ID above zero) whose archive is not
+      // locked; otherwise opening is cancelled.
+      if (cpi == Level.MatP3 && cpx.ID > 0 && !cpq.ArcLocked)
+      {
+        e.Cancel = false;
+      }
+      else
+      {
+        e.Cancel = true;
+      }
+    }
+  }
+}

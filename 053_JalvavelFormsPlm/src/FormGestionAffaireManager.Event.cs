@@ -1,0 +1,300 @@
+using ElnoRa;
+using ElnoRa.Data;
+using ElnoRa.Data.Alridex;
+using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Module;
+using ValvoNia.Cad.Cam;
+using NormeLin;
+using NormeLin.Base.Enums;
+using NormeLin.Base.Project;
+using NormeLin.Plm;
+using NormeLin.Plm.Assembly;
+using NormeLin.Plm.AssemblyView;
+using NormeLin.Plm.Drawing;
+using NormeLin.Plm.KeyDwg;
+using NormeLin.Plm.Part;
+using NormeLin.Plm.PartView;
+using NormeLin.Plm.Services;
+using NormeLin.Plm.Services.Gestion_affaire;
+using Jalvavel.Forms.Data;
+using Jalvavel.Logic.Properties;
+using Jalvavel.Processes.Base.Nesting;
+using Jalvavel.Processes.Plm.AssemblyAction;
+using Jalvavel.Processes.Plm.PartAction;
+using Jalvavel.Processes.Plm.TemplatedEntities;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>,
+        IPartActionContext, IAssemblyActionContext
+    {
+        private void dlp(
+          Object A_0,
+          RunWorkerCompletedEventArgs A_1)
+        {
+            if (A_1.Error != null)
+                ElnoRa.Data.MessageBox.Show(A_1.Error);
+            // A failed or cancelled load stops here after the shared completion step, so the
+            // table, grids and event wiring below are left as they were.
+            if (A_1.Cancelled ||
+              A_1.Error != null)
+            {
+                dlf();
+                return;
+            }
+            // These cached tables are dropped before the new part table is bound, so a later
+            // access has to reload them instead of reusing data from a previous load.
+            cpk = null;
+            cpl = null;
+            cpm = null;
+            cpn = null;
+            // The result is cast with "as", so if the worker returns anything other than a
+            // PartView_Table the handler wiring on the next line fails on a null reference.
+            cpo = A_1.Result as PartView_Table;
+            // Handlers are attached before the options are set and the grids are bound, so edits
+            // and deletions made from then on are recorded in the templated-entity sets.
+            cpo.MasterPartChanging += new MasterPartChangingEventHandler(dmh);
+            cpo.RenameSubAssemblyElement += new RenameSubAssemblyElementEventHandler(dmi);
+            cpo.SelectFlatStdSolution += new FlatStdSelectSolutionEventHandler(dmk);
+            cpo.Products.ListChanged += new ListChangedEventHandler(dmj);
+            cpo.ListChanged += new ListChangedEventHandler(dlw);
+            cpo.GetPartTable().OnBeforeDeleteRow += new BeforeDeleteRow(dlu);
+            dnp();
+            cpo.UsinageStandard = ctr;
+            cpo.UsinageAssemblage = ctu;
+            cpo.GetPartTable().UsinageStandard = ctr;
+            cpo.GetPartTable().UsinageTraitement = cts;
+            cpo.GetPartTable().UsinageFinition = ctt;
+            cpo.GetPartTable().DsGrpProfilAuto = cqt;
+            cpo.GetPartTable().ToolingTableCod = cuh;
+            // A part table may have no assembly table, and in that case only the part-level
+            // options are applied.
+            if (cpo.GetAssemblyTable() != null)
+            {
+                cpo.GetAssemblyTable().UsinageStandard = ctr;
+                cpo.GetAssemblyTable().UsinageAssemblage = ctu;
+            }
+            // When pre-assembly is enabled, any part row that already has a PRF_PRS value shows it
+            // as read-only in the grid.
+            if (Param.bPreAssemblage)
+                foreach (PartView_Row partViewRow in (IEnumerable<PartView_Row>)cpo)
+                {
+                    if (partViewRow.PRF_PRS != null && partViewRow.PRF_PRS.ToString() != string.Empty)
+                        partViewRow.IsReadOnlyPRS = true;
+                }
+            cpt = null;
+            base.Form.bsPartViewTable.DataSource = cpo;
+            base.Form.bsProductViewTable.DataSource = cpo.Products;
+            if (cpx != null)
+            {
+                // The project table is fetched only when no cached copy exists, and the cached
+                // copy was cleared above, so the project is always reloaded after a load.
+                if (cpl == null)
+                    cpl = Project_Factory.GetById(cpx.ID, null, false, false);
+                Project_Row projectRow = cpl.FindPrimaryKey(new object[] { cpx.ID });
+                if (projectRow != null)
+                {
+                    String trad = projectRow.COM_MAJO_TYP.ToEnumType<ProjectProductsMajorationType>().GetTrad();
+                    String pLibelle = Traduction.TradWord(ResGettingProductColumnName.ProdEstimatedWeight);
+                    // This matches headers that contain the translated label rather than equal it.
+                    // Once a header has become "Weight (type)" it still matches, and each load
+                    // rebuilds it from the bare label. For example, with a label of "Weight" and
+                    // type "Flat", the header becomes "Weight (Flat)".
+                    foreach (DataGridViewColumn column in (BaseCollection)base.Form.dgvProduct.Columns)
+                    {
+                        if (column.HeaderText.Contains(pLibelle))
+                            column.HeaderText = pLibelle + " (" + trad + ")";
+                    }
+                }
+            }
+            // When both IDs are positive the computed weight column is shown; otherwise the weight
+            // imported from PDM is shown instead. Only one of the two is ever visible at a time.
+            if (ObjectExtensions.ToInt32(cpz.ID) > 0 && ObjectExtensions.ToInt32(cpy.ID) > 0)
+            {
+                base.Form.dgvProduct.Columns[ResGettingProductColumnName.ProdEstimatedWeightForPartFromImportPDM].Visible = false;
+                base.Form.dgvProduct.Columns[ResGettingProductColumnName.ProdEstimatedWeightForPart].Visible = true;
+            }
+            else
+            {
+                base.Form.dgvProduct.Columns[ResGettingProductColumnName.ProdEstimatedWeightForPartFromImportPDM].Visible = true;
+                base.Form.dgvProduct.Columns[ResGettingProductColumnName.ProdEstimatedWeightForPart].Visible = false;
+            }
+            dso();
+            cqr = false;
+            dgf(cqn.ID);
+            cqq.SetColumnRecherche(cqq.Columns["CPY_Name"]);
+            (base.Form.dgvPart.Columns["Part_DsGrpProfilAuto"] as DbSearchTextBoxColumn).ModeRequete = true;
+            (base.Form.dgvPart.Columns["Part_DsGrpProfilAuto"] as DbSearchTextBoxColumn).Requete = NormeLin.Plm.GrpFab.GrpFab_Factory.sRequeteGrpFabForCompany(Convert.ToInt32(cpq.CPY_ID));
+            base.Form.dgvPart.Columns["Part_NetWeight"].Visible = false;
+            if (Param.bPhase)
+            {
+                // When the current record is present, its phase flag must equal 1 for the phase
+                // column to appear; the button state alone is not enough.
+                if (cpq != null)
+                    base.Form.dgvPart.Columns["PartPhase_PhaseName"].Visible = base.Form.btnShowPhases.Checked && Convert.ToInt32(cpq.COM_BOO_PHASE) == 1;
+                else
+                    base.Form.dgvPart.Columns["PartPhase_PhaseName"].Visible = base.Form.btnShowPhases.Checked;
+            }
+            if (ModuleManager.Manager.HaveModule(global::ValvoNia.Base.Features.AnyNesting))
+                base.Form.dgvPart.Columns["PartNestingInstances_NestingInstanceName"].Visible = base.Form.btnNestingQuantity.Checked;
+            // The loaded rows are passed on as an IList, which works because the result is the
+            // same table bound above.
+            if (ctw != null)
+                ctw.SetProgress((IList)A_1.Result, false);
+            DisplayAdditionnalsInformations(base.Form.dgvPart, form.btnAdditionalsInformations.Checked);
+            dnr();
+            dle();
+            dlf();
+        }
+
+        private void dlq(
+          Object A_0,
+          SPDeleteRowEventArgs A_1)
+        {
+            // Only deletions of templated drawings are recorded. The set is created on first use
+            // and, being a set, ignores repeated deletions of the same entity.
+            if (A_1.Row is Drawing_Row row && row.IsTemplateDrawing())
+            {
+                if (cuu == null)
+                    cuu = new HashSet<ProjectEntity>();
+                cuu.Add(row.ToProjectEntity(false));
+            }
+        }
+
+        private void dlr(
+          Object A_0,
+          ListChangedEventArgs A_1)
+        {
+            // Deletions are left out because NewIndex no longer points at a live row, and changes
+            // to properties outside the templated list are ignored.
+            if (A_1.ListChangedType != ListChangedType.ItemDeleted
+                && A_1.PropertyDescriptor != null
+                && Drawing_Row.TemplatedDrawingProperties.Contains(A_1.PropertyDescriptor.Name))
+            {
+                Drawing_Row row = cpm[A_1.NewIndex];
+                if (row != null && row.IsTemplateDrawing())
+                {
+                    // The flag is only ever raised here, never cleared, so once one templated
+                    // drawing changes this property it stays set for the rest of the session.
+                    if (!cuw && A_1.PropertyDescriptor.Name == global::aps.aicm(322541))
+                        cuw = true;
+                    if (cut == null)
+                        cut = new HashSet<ProjectEntity>();
+                    cut.Add(row.ToProjectEntity(false));
+                }
+            }
+        }
+
+        private void dls(
+          Object A_0,
+          ListChangedEventArgs A_1)
+        {
+            if (A_1.ListChangedType != ListChangedType.ItemDeleted
+                && A_1.PropertyDescriptor != null
+                && AssemblyView_Row.TemplatedAssemblyProperties.Contains(A_1.PropertyDescriptor.Name))
+            {
+                AssemblyView_Row row = cpn[A_1.NewIndex];
+                if (row != null && row.IsTemplateAssembly())
+                {
+                    if (!cuw && A_1.PropertyDescriptor.Name == global::aps.aicm(322496))
+                        cuw = true;
+                    if (cun == null)
+                        cun = new HashSet<ProjectEntity>();
+                    ProjectEntity entity = row.GetAssemblyRow().ToProjectEntity(false);
+                    // Removing the entity before re-adding it replaces any equal entry already in
+                    // the set with the instance built from the current row state, since
+                    // HashSet.Add keeps the existing element when an equal one is present.
+                    if (row.GetAssemblyRow().IsFieldUpdate(global::aps.aicm(322160)))
+                        cun.Remove(entity);
+                    cun.Add(entity);
+                }
+            }
+        }
+
+        private void dlt(
+          Object A_0,
+          SPDeleteRowEventArgs A_1)
+        {
+            // A key drawing counts as deleted only when its assembly ID resolves to a templated
+            // assembly in the assembly table.
+            if (A_1.Row is KeyDwg_Row keyDwgRow && cpn.GetAssemblyTable().FindPrimaryKey(new object[1] { keyDwgRow.ASS_ID.ToInt32() }) is Assembly_Row assemblyRow && assemblyRow.IsTemplateAssembly())
+            {
+                if (cuo == null)
+                    cuo = new HashSet<ProjectEntity>();
+                cuo.Add(assemblyRow.ToProjectEntity(false));
+            }
+        }
+
+        private void dlu(
+          Object A_0,
+          SPDeleteRowEventArgs A_1)
+        {
+            if (A_1.Row is Part_Row row && row.IsTemplatePart())
+            {
+                if (cul == null)
+                    cul = new HashSet<ProjectEntity>();
+                cul.Add(row.ToProjectEntity(false));
+            }
+        }
+
+        private void dlw(Object A_0, ListChangedEventArgs A_1)
+        {
+            if (A_1.ListChangedType != ListChangedType.ItemDeleted
+                && A_1.PropertyDescriptor != null
+                && PartView_Row.TemplatedPartProperties.Contains(A_1.PropertyDescriptor.Name))
+            {
+                // NewIndex indexes the bound table, so this lookup relies on the event coming from
+                // the same list that was bound.
+                PartView_Row row = cpo[A_1.NewIndex];
+                if (row != null && row.IsTemplatePart())
+                {
+                    if (cuk == null)
+                        cuk = new HashSet<ProjectEntity>();
+                    cuk.Add(row.GetPartRow().ToProjectEntity(false));
+                }
+            }
+        }
+
+        private void dlx(
+          LateLoadingDataRequiredEventArgs A_0,
+          DataView A_1)
+        {
+            // Each late-loaded column name is registered against the same view; Data.Add is called
+            // for every name, so each name must not already be present.
+            A_0.Data.Add(ResGettingPartColumnName.AssSptAllowsToGenerateSizes, A_1);
+            A_0.Data.Add(ResGettingPartColumnName.PrfXExtRef, A_1);
+            A_0.Data.Add(ResGettingPartColumnName.PrfYExtRef, A_1);
+            A_0.Data.Add(ResGettingPartColumnName.PrfZExtRef, A_1);
+        }
+
+        private void dly(
+          LateLoadingDataRequiredEventArgs A_0,
+          DataView A_1)
+        {
+            A_0.Data.Add(ResGettingPartColumnName.PrfIsChuteWithSizes, A_1);
+            A_0.Data.Add(ResGettingPartColumnName.PrdHasStationBendCharPrf, A_1);
+            A_0.Data.Add(ResGettingPartColumnName.PrfXExtRefFormatted, A_1);
+            A_0.Data.Add(ResGettingPartColumnName.PrfYExtRefFormatted, A_1);
+            A_0.Data.Add(ResGettingPartColumnName.PrfZExtRefFormatted, A_1);
+            A_0.Data.Add(ResGettingPartColumnName.PrfBasUnvName, A_1);
+            A_0.Data.Add(ResGettingPartColumnName.PartController, A_1);
+            A_0.Data.Add(ResGettingPartColumnName.PartLastCnc, A_1);
+        }
+
+        private void dlz(
+          LateLoadingDataRequiredEventArgs A_0,
+          DataView A_1)
+        {
+            A_0.Data.Add(ResGettingProductColumnName.NesTypeElement, A_1);
+            A_0.Data.Add(ResGettingProductColumnName.ProdEstimatedWeightForPartFromImportPDM, A_1);
+        }
+    }
+}

@@ -1,0 +1,298 @@
+using DevComponents.DotNetBar;
+using Jalvavel.Logic.Variables;
+using DownloadedDocument = Jalvavel.Processes.Base.Activity.DownloadDocument.DownloadedDocument;
+using EasDocument = Jalvavel.Processes.Base.Activity.OpenDocument.Document;
+using ds = NormeLin.Core.System;
+using dp = NormeLin.Plm.Project;
+using ElnoRa.Data.Alridex;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaireManager : Jalvavel.Forms.Data.FormStandardManager<FormGestionAffaire>,
+        Jalvavel.Processes.Plm.PartAction.IPartActionContext,
+        Jalvavel.Processes.Plm.AssemblyAction.IAssemblyActionContext
+    {
+        /// <summary>
+        /// Returns whether the given toolbar item should be enabled for the current selection;
+        /// every recognised item has its own branch. An unrecognised item throws, the exception is
+        /// shown to the user, and the method falls through to the final false.
+        /// </summary>
+        private bool dho(object item)
+        {
+            ValvoNia.Base.Log.WriteLine(ValvoNia.Base.Enums.LogEventType.Debug, aps.aicm(282909/*Debug.Line =>*/));
+            try
+            {
+                // A selection ID of -1 means "nothing selected" at that level; the product level
+                // instead counts selected grid rows.
+                bool hasContract = cpw.ID != -1;
+                bool hasProject = cpx.ID != -1;
+                bool hasDrawing = cpy.ID != -1;
+                bool hasAssembly = cpz.ID != -1;
+                bool hasPart = cqa.ID != -1;
+                bool hasProduct = this.form.dgvProduct.SelectedRow.Count != 0;
+                // These reads keep the selection accessors evaluated on every call even though
+                // their values are discarded; removing them skips whatever those getters do.
+                _ = crk.ID;
+                _ = crl.ID;
+                _ = crm.ID;
+                _ = crn.ID;
+                _ = cro.ID;
+                // cph is reset on every call so a value computed for an earlier drawing or
+                // assembly button cannot leak into another button's result.
+                cph = false;
+
+                if (item == base.Form.btnEditerContract)
+                {
+                    // Almost every edit and action is refused while tsBtnSave is enabled, i.e.
+                    // while there are unsaved changes, so the user must save first.
+                    return hasContract && !base.Form.tsBtnSave.Enabled;
+                }
+                else if (item == base.Form.btnEditerProject)
+                {
+                    return hasProject && !ctd && !base.Form.tsBtnSave.Enabled;
+                }
+                else if (item == base.Form.btnEditerDrawing)
+                {
+                    // The drawing can only be edited when its DWG_NAM holds a non-blank value;
+                    // DBNull, null and whitespace-only names all disable the button, and the null
+                    // check on cpr comes first so the field reads cannot throw.
+                    return hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && cpr != null && cpr.DWG_NAM != System.DBNull.Value && cpr.DWG_NAM != null && cpr.DWG_NAM.ToString().Trim() != "";
+                }
+                else if (item == base.Form.btnEditerAssembly)
+                {
+                    // Product assemblies are excluded from the generic assembly editor.
+                    return hasAssembly && !ctd && !base.Form.tsBtnSave.Enabled && cps != null && !cps.RowIsProductAssembly;
+                }
+                else if (item == base.Form.btnEditerPart)
+                {
+                    return hasPart && !ctd && !base.Form.tsBtnSave.Enabled;
+                }
+                else if (item == base.Form.btnEditerPhaseContract)
+                {
+                    return !base.Form.tsBtnSave.Enabled;
+                }
+                else if (item == base.Form.btnEditerPhaseProject)
+                {
+                    return !base.Form.tsBtnSave.Enabled;
+                }
+                else if (item == base.Form.btnEditerPhasePhase)
+                {
+                    return !base.Form.tsBtnSave.Enabled;
+                }
+                else if (item == base.Form.btnEditerPhaseJob)
+                {
+                    return !base.Form.tsBtnSave.Enabled;
+                }
+                else if (item == base.Form.btnEditerPhaseJobDet)
+                {
+                    return !base.Form.tsBtnSave.Enabled;
+                }
+                else if (item == base.Form.btnCopierProject || item == base.Form.btnProjectTools || item == base.Form.btnProjectRefresh3D || item == base.Form.btnProjectStatus || item == base.Form.btnProjectDraw)
+                {
+                    // Project actions require creation rights on the project grid and an unlocked
+                    // project; the unlock button below uses the same conditions with the lock test
+                    // inverted, so exactly one of the two sets is enabled for a selected project.
+                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !ctd && !base.Form.tsBtnSave.Enabled && cpq != null && !cpq.Locked;
+                }
+                else if (item == base.Form.btnUnlockProject)
+                {
+                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !ctd && !base.Form.tsBtnSave.Enabled && cpq != null && cpq.Locked;
+                }
+                else if (item == base.Form.btnUnlockDrawing)
+                {
+                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && cpr != null && cpr.Locked;
+                }
+                else if (item == base.Form.btnProjectContourAnalysis)
+                {
+                    // Technical debug mode enables contour analysis regardless of the
+                    // ContourAnalysis parameter.
+                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !ctd && !base.Form.tsBtnSave.Enabled && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
+                }
+                else if (item == base.Form.btnCopierDrawing || item == base.Form.btnDrawingTools || item == base.Form.btnDrawingRefresh3D || item == base.Form.btnDrawingStatus || item == base.Form.btnDrawingDraw)
+                {
+                    // With product management on, a drawing that has a positive ID but an empty
+                    // name still counts as valid through cph; without that option an unnamed
+                    // drawing disables these actions.
+                    if (ValvoNia.Base.Param.GestionProduit)
+                        cph = cpy.Name == "" && cpy.ID > 0;
+
+                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && (cpy.Name != "" || cph);
+                }
+                else if (item == base.Form.btnDrawingContourAnalysis)
+                {
+                    // Contour analysis, unlike the other drawing actions, always needs a non-empty
+                    // name; the cph exception does not apply.
+                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && cpy.Name != "" && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
+                }
+                else if (item == base.Form.btnCopierAssembly || item == base.Form.btnAssemblyTools || item == base.Form.btnAssemblyRefresh3D || item == base.Form.btnAssemblyDraw)
+                {
+                    if (ValvoNia.Base.Param.GestionProduit)
+                        cph = cpz.Name == "" && cpz.ID > 0;
+
+                    return base.Form.dgvAssembly.Function != null && base.Form.dgvAssembly.Function.bCreation && hasAssembly && !ctd && !base.Form.tsBtnSave.Enabled && (cpz.Name != "" || cph);
+                }
+                else if (item == base.Form.btnAssemblyContourAnalysis)
+                {
+                    return base.Form.dgvAssembly.Function != null && base.Form.dgvAssembly.Function.bCreation && hasAssembly && !ctd && !base.Form.tsBtnSave.Enabled && cpz.Name != "" && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
+                }
+                else if (item == base.Form.btnPartDraw)
+                {
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct;
+                }
+                else if (item == base.Form.btnPartDrafterDessin)
+                {
+                    // Drafter tools apply only to real parts at Level3, never to products or
+                    // custom profiles; lead cut and delete-input additionally exclude
+                    // sub-assemblies, and delete-input also excludes complex parts.
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && !cpt.IsCustomProfile && cpi == ValvoNia.Base.Enums.Level.Level3;
+                }
+
+                else if (item == base.Form.btnPartDrafterLeadCut)
+                {
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && !cpt.IsCustomProfile && cpi == ValvoNia.Base.Enums.Level.Level3 && !cpt.RowIsSubAssembly;
+                }
+                else if (item == base.Form.btnPartDeleteInput)
+                {
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && cpi == ValvoNia.Base.Enums.Level.Level3 && !cpt.RowIsSubAssembly && !cpt.IsComplex && !cpt.IsCustomProfile;
+                }
+                else if (item == base.Form.btnPartRefresh3D)
+                {
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && cpi == ValvoNia.Base.Enums.Level.Level3;
+                }
+
+                else if (item == this.form.btnPartContourAnalysis)
+                {
+                    // The negated pair reads as "debug mode or ContourAnalysis enabled", the same
+                    // rule as the other contour analysis buttons.
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && cpi == ValvoNia.Base.Enums.Level.Level3 && !(!ValvoNia.Base.Variables.IsModeDebugTech && !ValvoNia.Base.Param.ContourAnalysis) && !cpt.RowIsSubAssembly;
+                }
+
+                else if (item == this.form.btnPartExportCam3D || item == this.form.btnPartCam3DCopy || item == this.form.btnPartExportDDX)
+                {
+                    // CAM and DDX export need PCE_ANL to be non-zero; a null or unparsable value
+                    // converts to 0 and disables them.
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && cpi == ValvoNia.Base.Enums.Level.Level3 && cpt.PCE_ANL.ToInt32(0) != 0;
+                }
+
+                else if (item == base.Form.btnCopierPart)
+                {
+                    // A part belonging to a sub-assembly can be copied only when more than one row
+                    // is selected.
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && (!cpt.RowIsPartOfSubAssembly || base.Form.dgvPart.SelectedRow.Count > 1);
+                }
+                else if (item == base.Form.btnPartTools)
+                {
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && base.Form.dgvPart.SelectedRow.Count >= 1 && cpt.PCE_ANL.ToInt32(0) != 0;
+                }
+                else if (item == base.Form.btnVentilationAssembly || item == base.Form.btnExpeditionVentilationAssembly)
+                {
+                    return hasAssembly && !ctd;
+                }
+                else if (item == base.Form.btnPartProduction)
+                {
+                    // These two branches dereference Function without a null check; if it is null,
+                    // the exception goes to the handler and the button ends up disabled after a
+                    // message.
+                    return base.Form.dgvPart.Function.bModification;
+                }
+                else if (item == base.Form.btnProductionPartDetails)
+                {
+                    return base.Form.dgvPart.Function.bModification;
+                }
+                else if (item == base.Form.btnVentilationPart || item == base.Form.btnVentilationShippingPart)
+                {
+                    return hasPart && !ctd;
+                }
+                else if (item == base.Form.btnVentilationProduct || item == base.Form.btnVentilationProductShipping)
+                {
+                    return hasProduct && !ctd;
+                }
+                else if (item == base.Form.btnMasterPart)
+                {
+                    // The cheap permission and lock checks run first; the level and sub-assembly
+                    // membership checks run only if those pass. cpq is read without a null check
+                    // here.
+                    bool bok = base.Form.dgvAssembly.Function.bModification && hasAssembly && hasPart && !ctd && !cpq.Locked && !cpq.ArcLocked;
+                    if (bok)
+                        bok = cpi == ValvoNia.Base.Enums.Level.Level3 && cqa.ID != -1 && cpt != null && cpt.RowIsPartOfSubAssembly && cpz.ID != -1 && !cpt.RowIsProduct;
+                    return bok;
+                }
+                else if (item == base.Form.btnAddProductInPart || item == base.Form.diMajoration)
+                {
+                    // Adding a product or a surcharge needs at least one of a project, drawing or
+                    // assembly selected, not a specific part.
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && (hasProject || hasDrawing || hasAssembly) && !ctd && !base.Form.tsBtnSave.Enabled;
+                }
+                else if (item == base.Form.btnCutToLength)
+                {
+                    // Cut-to-length is limited to parts whose stock type, defaulting to 0 when
+                    // unset, is Profile or PlateCustom.
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && cpt != null && !cpt.RowIsSubAssembly && !cpt.RowIsProduct && (cpt.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Profile || cpt.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.PlateCustom);
+                }
+                else if (item == base.Form.btnBarInTwo)
+                {
+                    // Splitting a bar requires an even KEYR_QTY so the quantity divides into two
+                    // equal halves; for example 4 passes and 3 does not. A missing quantity
+                    // converts to 0, which is even.
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && cpt != null && !cpt.RowIsSubAssembly && !cpt.RowIsProduct && !cpt.IsPlate() && (cpt.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Profile || cpt.PCE_DORREVIK.ToEnumType<Core.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Section) && cpt.KEYR_QTY.ToInt32(0) % 2 == 0;
+                }
+                else if (item == base.Form.btnCreationRevision)
+                {
+                    // Revision creation depends on rights from cry rather than a grid function,
+                    // and it is blocked only by an archive lock, not by the ordinary lock.
+                    return ValvoNia.Base.Param.GestionRevision && cry.bModification && hasProject && cpq != null && !cpq.ArcLocked;
+                }
+                else if (item == base.Form.btnBuildPartGuid)
+                {
+                    // A GUID can only be built when the button is visible and MEF_STATUS is
+                    // exactly 0; a missing status converts to -1 and disables the button.
+                    return base.Form.btnBuildPartGuid.Visible && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && cpt.MEF_STATUS.ToInt32(-1) == 0;
+                }
+                else if (item == base.Form.btnProjectGoToContract)
+                {
+                    return hasProject && !ctd && !base.Form.tsBtnSave.Enabled;
+                }
+                else if (item == base.Form.btnPartPRS)
+                {
+                    // The pre-assembly entry point is enabled either for an existing PRS part or
+                    // for a named assembly in which one can be created, matching the create and
+                    // edit branches below.
+                    return ValvoNia.Base.Param.bPreAssemblage && base.Form.dgvPart.Function.bCreation && ((cpt.IsNullOrDbNull() == false && cpt.RowIsPRS) || (cpz.ID != -1 && cpz.Name != ""));
+                }
+                else if (item == base.Form.btnPartCreatePRS)
+                {
+                    return ValvoNia.Base.Param.bPreAssemblage && base.Form.dgvPart.Function.bCreation && cpz.ID != -1 && cpz.Name != "";
+                }
+                else if (item == base.Form.btnPartEditPRS)
+                {
+                    return ValvoNia.Base.Param.bPreAssemblage && base.Form.dgvPart.Function.bCreation && cpt.IsNullOrDbNull() == false && cpt.RowIsPRS;
+                }
+                else if (item == base.Form.btnStatusPhaseJob)
+                {
+                    // Phase status editing is offered unless the default phase status is internal
+                    // management.
+                    return ValvoNia.Base.Param.DefaultPhaseStatus.ToEnumType<ValvoNia.Base.Enums.DefaultPhaseStatus>() != ValvoNia.Base.Enums.DefaultPhaseStatus.GestionInterne;
+                }
+                else if (item == base.Form.btnPartTransform)
+                {
+                    return (cpt.IsNullOrDbNull() == false) && cpt.IsCustomProfile == false;
+                }
+                else if (item == base.Form.btnPhaseJobAnalysis)
+                {
+                    // Phase-job analysis is available only in production-manager mode and only
+                    // while the selected production phase is not finished.
+                    return (cou == ProjectManagerMode.ProductionManager && crn.State != Core.Plm.GestionProduit.ProductionPhaseState.Terminer);
+                }
+                else
+                    throw new System.InvalidOperationException();
+            }
+            catch (System.Exception ex)
+            {
+                // Any failure, including an unknown item, is reported rather than propagated, and
+                // the method then returns false.
+                ElnoRa.MessageBox.Show(ex);
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.SuperGrid;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<FormSupervisor>
+    {
+        private static Dictionary<string, string> bch =
+            new Dictionary<string, string>();
+
+        private void bhh()
+        {
+            Form.bsWsTable.DataSource = wsTable;
+            Form.tvProductionWorkflow.ResetBinding();
+        }
+
+        private void bhi()
+        {
+            Form.layout.UnSelectAll(true);
+            bdd = true;
+            bey();
+        }
+
+        private void bhj()
+        {
+            Form.bsNestdetViewTable.DataSource = bbz;
+            // The fab error button is shown only while the bound table has error rows.
+            Form.btnFabError.Visible = bbz.ErrorRow.Count > 0;
+            bdd = false;
+            bey();
+        }
+
+        private void bhk()
+        {
+            bfu(null, false);
+        }
+
+        private void bhl()
+        {
+            Form.btnBookmark.Visible = false;
+            Form.tsMain.SelectedTab = Form.btnWorkload;
+        }
+
+        private void bhm()
+        {
+            foreach (GridCellButton cell in bcs.Cells)
+            {
+                // Both the edit and render controls are cast without a null check, so every button
+                // cell must use MyGridButtonXEditControl; any other control throws here.
+                MyGridButtonXEditControl editControl = cell.EditControl as MyGridButtonXEditControl;
+                editControl.Tag = cell.Tag;
+                editControl.HotTrackingStyle = eHotTrackingStyle.None;
+                editControl.StretchBehavior = StretchBehavior.Both;
+
+                MyGridButtonXEditControl renderControl = cell.RenderControl as MyGridButtonXEditControl;
+                renderControl.HotTrackingStyle = eHotTrackingStyle.None;
+                renderControl.StretchBehavior = StretchBehavior.Both;
+
+                // Each call adds another handler, so running this twice on the same cells makes
+                // one click remove run bgp more than once.
+                cell.ClickRemove += bgp;
+            }
+        }
+
+        private void bhn()
+        {
+            Form.tvProductionWorkflow.WsCshColumn.Visible = false;
+        }
+
+        private void bho()
+        {
+            Form.dbSearchButtonItemManager.Load();
+            // DoEvents lets the form repaint and process pending messages before the caller
+            // continues.
+            Application.DoEvents();
+        }
+
+        private void bhp()
+        {
+            // The bar tab stays hidden when bbx is null or empty.
+            Form.tiBar.Visible = bbx != null && bbx.Count > 0;
+            Application.DoEvents();
+        }
+
+        private void bhq()
+        {
+            workstationViewTable.SetInfoDisplay(bdp, false);
+        }
+
+        private void bhr()
+        {
+            workstationViewTable.UpdateProgressMonitor();
+
+            // If the part tab is already selected, setting SelectedTab again would not raise a tab
+            // change, so the handler is called directly with a code-sourced event to refresh the
+            // part view.
+            if (Form.tabStripEntity.SelectedTab == Form.tiPart)
+                bfh(this, new TabStripTabChangedEventArgs(Form.tiPart,
+                    Form.tiPart, eEventSource.Code));
+            else
+                Form.tabStripEntity.SelectedTab = Form.tiPart;
+        }
+
+        private void bhs()
+        {
+            Form.tvProductionWorkflow.ResetBinding();
+        }
+
+        private void bht()
+        {
+            OnStartProgressBar(DevComponents.DotNetBar.eProgressItemType.Marquee);
+        }
+    }
+}

@@ -1,0 +1,351 @@
+using System;
+using System.Data;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using ElnoRa.Data;
+using NormeLin.Hmi.Worker;
+using NormeLin.Plm.Tml;
+using Jalvavel.Forms.Base;
+using Jalvavel.Forms.Data;
+using Jalvavel.Logic.Plm;
+using Jalvavel.Logic.Plm.Wst;
+using ZalneBex.Enums;
+using ZalneBex.Enums.Wst;
+using Jalvavel.Processes.Base;
+using Jalvavel.Processes.Base.Interfaces;
+using Jalvavel.Processes.Plm.Ws;
+using Jalvavel.Processes.Plm.Ws.WsProduction;
+using Jalvavel.Processes.Plm.Wst;
+using Jalvavel.Processes.Plm.Ws.WsLoadType;
+using Jalvavel.Processes.Plm.Ws.WsBar;
+using Jalvavel.Processes.Plm.Ws.WsCut;
+using Jalvavel.Processes.Plm.Ws.WsPlate;
+using Jalvavel.Processes.Plm.Itm;
+using ElnoRa.Graphics;
+using Jalvavel.Forms.Plm.WorkstationManager;
+using Jalvavel.Forms.Data.Dco;
+using Jalvavel.Forms.Dco;
+using Jalvavel.Logic.Plm.Nst;
+using Jalvavel.Processes.Plm.Prp;
+using Jalvavel.Processes.Plm.Qma;
+using Jalvavel.Logic.Plm.Qma;
+using ZalneBex.Enums.Prp;
+using Jalvavel.Forms.Plm.Feedback;
+using Jalvavel.Logic.Dco;
+using Jalvavel.Forms.Plm.Worker;
+using Jalvavel.Forms.Plm.Optimizer;
+using Jalvavel.Processes.Plm.Qf;
+using ZalneBex.Enums.Dpl;
+using Jalvavel.Forms.Dpl.Feedback.ExtPage;
+using Jalvavel.Processes.Plm.Apm;
+using Jalvavel.Forms.Plm.WorkloadScheduling;
+using Jalvavel.Processes.Plm.Wsm;
+using Jalvavel.Forms.Additional2;
+using Jalvavel.Forms.Data.Wst;
+using Jalvavel.Logic.Plm.Wst.WstParamset;
+using NormeLin.Plm.WstParamset;
+using Jalvavel.Processes.Plm.WstParamset;
+using Jalvavel.Logic.Plm.Wst.WstFusionProgram;
+using Jalvavel.Processes.Plm.Fpr;
+using NormeLin.Plm.Transport;
+using Jalvavel.Forms.Plm.Ship;
+using ValvoNia.Base.Exceptions;
+using Jalvavel.Forms.Dialogs;
+using Jalvavel.Forms.Plm.Worker.Drm;
+using Jalvavel.Forms.Misc.Srv;
+using Jalvavel.Forms.Plm.Doc;
+using Jalvavel.Forms.Plm.Ws.WsProduction;
+using Jalvavel.Forms.Plm.Ws.StoreManager;
+using Jalvavel.Forms.Plm.Forecast;
+using Jalvavel.Logic.Plm.Wsp;
+using ValvoNia.UI.Swatches.Graphics;
+using ValvoNia.UI.Controls;
+
+namespace Jalvavel.Forms.Plm
+{
+   public partial class FormWorkstationManager : FormStandardManager<FormWorkstation>
+   {
+      /// <summary>
+      /// Stamps the current workstation id on rows added since the last save, so new unloading-zone
+      /// rows are linked to this workstation. Modified and deleted rows keep their stored WS_ID. A
+      /// null table or no added rows does nothing.
+      /// </summary>
+      private void BeforeSaveWsUZ(object sender, EventArgs e)
+      {
+         if (WsUnloadingZoneTable != null)
+         {
+            DataRow[] drA = WsUnloadingZoneTable.SelectDataRows(string.Empty, string.Empty, DataViewRowState.Added);
+
+            if (drA != null && drA.Length > 0)
+            {
+               for (int i = 0; i < drA.Length; i++)
+               {
+                  drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = _workstationView.WS_ID.ToInt32();
+               }
+            }
+         }
+      }
+
+      /// <summary>
+      /// Same stamping for new plate length exclusion rows. It runs only while this handler is
+      /// attached to the current table.
+      /// </summary>
+      private void BeforeSaveWsPlateBizLen(object sender, EventArgs e)
+      {
+         if (WsPlateBizLenExclTable != null)
+         {
+            DataRow[] drA = WsPlateBizLenExclTable.SelectDataRows(string.Empty, string.Empty, DataViewRowState.Added);
+
+            if ((drA != null) && (drA.Length > 0))
+            {
+               for (int i = 0; i < drA.Length; i++)
+               {
+                  drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = _workstationView.WS_ID.ToInt32();
+               }
+            }
+         }
+      }
+
+      /// <summary>
+      /// The table comes from the sender rather than a field. Any other sender type, or null, is
+      /// ignored.
+      /// </summary>
+      private void BeforeSaveWsPlateGap(object sender, EventArgs e)
+      {
+         if (sender != null)
+         {
+            if (sender is NormeLin.Plm.WsPlateGap.WsPlateGap_Table)
+            {
+               DataRow[] drA = ((NormeLin.Plm.WsPlateGap.WsPlateGap_Table)sender).SelectDataRows(string.Empty, string.Empty, DataViewRowState.Added);
+
+               if ((drA != null) && (drA.Length > 0))
+               {
+                  for (int i = 0; i < drA.Length; i++)
+                  {
+                     drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = _workstationView.WS_ID.ToInt32();
+                  }
+               }
+            }
+         }
+      }
+
+      /// <summary>
+      /// Stamps WS_ID on added rows of the treatment table passed as sender. Other sender types are
+      /// ignored.
+      /// </summary>
+      private void BeforeSaveWsTreatmentCnr(object sender, EventArgs e)
+      {
+         if (sender != null)
+         {
+            if (sender is NormeLin.Plm.WsTreatmentCnw.WsTreatmentCnw_Table)
+            {
+               DataRow[] drA = ((NormeLin.Plm.WsTreatmentCnw.WsTreatmentCnw_Table)sender).SelectDataRows(string.Empty, string.Empty, DataViewRowState.Added);
+
+               if ((drA != null) && (drA.Length > 0))
+               {
+                  for (int i = 0; i < drA.Length; i++)
+                  {
+                     drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = _workstationView.WS_ID.ToInt32();
+                  }
+               }
+            }
+         }
+      }
+
+      /// <summary>
+      /// Stamps WS_ID on added rows of the painting table passed as sender. Other sender types are
+      /// ignored.
+      /// </summary>
+      private void BeforeSaveWsPaintingCnr(object sender, EventArgs e)
+      {
+         if (sender != null)
+         {
+            if (sender is NormeLin.Plm.WsPaintingCnw.WsPaintingCnw_Table)
+            {
+               DataRow[] drA = ((NormeLin.Plm.WsPaintingCnw.WsPaintingCnw_Table)sender).SelectDataRows(string.Empty, string.Empty, DataViewRowState.Added);
+
+               if ((drA != null) && (drA.Length > 0))
+               {
+                  for (int i = 0; i < drA.Length; i++)
+                  {
+                     drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = _workstationView.WS_ID.ToInt32();
+                  }
+               }
+            }
+         }
+      }
+
+      /// <summary>
+      /// Rebuilds the storage list from LocationTableLoc, one entry per storage and one per
+      /// location. An entry is checked when Ws_Storage already holds a matching row. This expects
+      /// rows grouped by STR_ID; otherwise a storage can be listed more than once.
+      /// </summary>
+      private void LocationLoaded()
+      {
+         if (LocationTableLoc != null)
+         {
+            // Layout is suspended while the list is refilled and resumed after it.
+            this.Form.SuspendLayout();
+
+            Int32 strId;
+
+            // -1 marks "no storage seen yet", so the first row always starts a group.
+            strId = -1;
+            this.Form.sourceDestStorage.Clear();
+            foreach (NormeLin.Base.Location.Location_Row lR in LocationTableLoc)
+            {
+               if (strId != lR.STR_ID.ToInt32())
+               {
+                  strId = lR.STR_ID.ToInt32();
+
+                  // When a storage's first row already carries a location, a storage-level entry
+                  // is added first so the storage itself can still be picked.
+                  if (lR.LOC_ID != DBNull.Value)
+                  {
+                     this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString(), lR[NormeLin.Plm.STORAGE.STR_SHORT].ToString(), Ws_StorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), -1) != null);
+                  }
+               }
+
+               // A row without LOC_ID is itself the storage-level entry, keyed by STR_ID alone. In
+               // Ws_Storage it is looked up with locId -1.
+               if (lR.LOC_ID == DBNull.Value)
+               {
+                  this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString(), lR[NormeLin.Plm.STORAGE.STR_SHORT].ToString(), Ws_StorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), -1) != null);
+               }
+               else
+               {
+                  // The key is "STR_ID-LOC_ID", for example "12-3". The shown text joins the
+                  // storage and location short names with "%".
+                  this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString() + "-" + lR.LOC_ID.ToString(), lR[NormeLin.Plm.STORAGE.STR_SHORT].ToString() + "%" + lR[NormeLin.Plm.LOCATION.LOC_SHORT].ToString(), Ws_StorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), lR.LOC_ID.ToInt32()) != null);
+               }
+            }
+
+            this.Form.ResumeLayout();
+         }
+      }
+
+      /// <summary>
+      /// Adds a Ws_Storage row from a list key that is either "STR_ID" or "STR_ID-LOC_ID". A
+      /// storage-only key leaves LOC_ID as DBNull.
+      /// </summary>
+      private void WsStorageAdd(object sender, SPRowMoveEventArgs e)
+      {
+         Int32 strId = -1;
+         Object locId = DBNull.Value;
+
+         if (e.Key.IndexOf("-") >= 0)
+         {
+            strId = e.Key.Substring(0, e.Key.IndexOf("-")).ToInt32();
+            locId = e.Key.Substring(e.Key.IndexOf("-") + 2).ToInt32();
+         }
+         else
+         {
+            strId = e.Key.ToInt32();
+         }
+
+         NormeLin.Plm.Ws_Storage.Ws_Storage_Row r;
+         r = new NormeLin.Plm.Ws_Storage.Ws_Storage_Row(Ws_StorageTable.GetTable());
+
+         r.STR_ID = strId;
+         r.LOC_ID = locId;
+         // WS_ID is assigned after the row has been passed to NewRow.
+         Ws_StorageTable.NewRow(r);
+         r.WS_ID = _workstationView.WS_ID;
+      }
+
+      /// <summary>
+      /// Removes the Ws_Storage row that matches the key. A storage-only key searches with locId
+      /// -1, the same value LocationLoaded uses for storage-level entries.
+      /// </summary>
+      private void WsStorageRemove(object sender, SPRowMoveEventArgs e)
+      {
+         Int32 strId = -1;
+         Int32 locId = -1;
+
+         if (e.Key.IndexOf("-") >= 0)
+         {
+            strId = e.Key.Substring(0, e.Key.IndexOf("-")).ToInt32();
+            locId = e.Key.Substring(e.Key.IndexOf("-") + 2).ToInt32();
+         }
+         else
+         {
+            strId = e.Key.ToInt32();
+         }
+
+         Ws_StorageTable.Remove(Ws_StorageTable.FindStrIdLocId(strId, locId));
+      }
+
+      private void tlpCutParams_Enter()
+      {
+         // Bar cutting parameters are reloaded on every entry. Plate parameters load only while
+         // the grid is not yet bound to bsWsCutParamsetTable, so re-entering the tab does not
+         // reload them.
+         if (_workstationView.GetWorkstationType().Type == WorkstationType.WsType.BAR_CUTTING_WS)
+         {
+            LoadWsBarCutParams();
+         }
+         else
+         {
+            if (this.Form.dgvWsCutParamset.DataSource != this.Form.bsWsCutParamsetTable)
+            {
+               LoadWsPlateCutParams();
+            }
+         }
+      }
+
+      private void tlpBarCutSection_Enter()
+      {
+         if (_workstationView.GetWorkstationType().Type == WorkstationType.WsType.BAR_SECTION_CUTTING_WS)
+         {
+            LoadBarCuttingParams();
+         }
+      }
+
+      private void tlpLaserCut_Enter()
+      {
+         if (_workstationView.GetWorkstationType().Type == WorkstationType.WsType.LASER_CUTTING)
+         {
+            LoadLaserCuttingParams();
+         }
+      }
+
+      /// <summary>
+      /// The old table's BeforeSave handler is detached before the field is cleared, so the
+      /// released table no longer stamps WS_ID. The editor is enabled again only when its tab is
+      /// visible.
+      /// </summary>
+      private void ShowPlateBizLen()
+      {
+         UpdatePlateBizLen();
+
+         if (WsPlateBizLenExclTable != null)
+         {
+            WsPlateBizLenExclTable.BeforeSave -= new EventHandler(BeforeSaveWsPlateBizLen);
+            WsPlateBizLenExclTable = null;
+         }
+
+         if (base.Form.tiPlateBizLen.Visible)
+         {
+            EnableFormPlateBizLen();
+         }
+      }
+
+      /// <summary>
+      /// Clears the editor and detaches the table in the same way, without enabling the editor
+      /// again.
+      /// </summary>
+      private void ClearPlateBizLen()
+      {
+         UpdatePlateBizLen();
+         base.Form.wsPlateBizLenEditor.Clear();
+
+         if (WsPlateBizLenExclTable != null)
+         {
+            WsPlateBizLenExclTable.BeforeSave -= new EventHandler(BeforeSaveWsPlateBizLen);
+            WsPlateBizLenExclTable = null;
+         }
+      }
+   }
+}

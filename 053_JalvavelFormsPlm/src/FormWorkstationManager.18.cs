@@ -1,0 +1,290 @@
+using DevComponents.DotNetBar;
+using System.Linq;
+using DevComponents.DotNetBar.SuperGrid;
+using ElnoRa;
+using ElnoRa.Graphics;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Cad.Enums;
+using ValvoNia.Cn;
+using ValvoNia.Cn.Enums;
+using ValvoNia.Cn.Models.Dyn;
+using NormeLin.Plm.CnAbendGroup;
+using NormeLin.Plm.CnRunningProgram;
+using NormeLin.Plm.CncSrcFiles;
+using NormeLin.Plm.CnMachine;
+using NormeLin.Plm.CnZone;
+using NormeLin.Plm.d31EngFile;
+using NormeLin.Plm.dArtLibrary;
+using NormeLin.Plm.DefMeMaterialG;
+using NormeLin.Plm.dWsPartFamily;
+using NormeLin.Plm.Feedback;
+using NormeLin.Plm.LineDetailScrap;
+using NormeLin.Plm.LinePartStatus;
+using NormeLin.Plm.mNestSubSheet;
+using NormeLin.Plm.mPlnCnPass;
+using NormeLin.Plm.VNestSubSheet;
+using NormeLin.Plm.WsBench;
+using NormeLin.Plm.WsMacro;
+using NormeLin.Plm.WsPartFamilies;
+using Jalvavel.Events;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Nesting;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+
+namespace Jalvavel.Forms.Plm
+{
+    public partial class FormWorkstationManager: FormStandardManager<FormWorkstation>
+    {
+        private void iBtnFeedback_Click(object sender, EventArgs e)
+        {
+            var btn = sender as ButtonX;
+            if (btn != null)
+            {
+                // The feedback type is taken from the button name after its first 10 characters,
+                // and Enum.Parse throws if that text is not a LogTypeConfig member. Renaming a
+                // button therefore breaks this handler.
+                string FeedbackTyp = btn.Name.Substring(10);
+                var typeType = (Jalvavel.RabbitMQ.Model.Feedback.FeedBackLogTypeConfig.LogTypeConfig)Enum.Parse(typeof(Jalvavel.RabbitMQ.Model.Feedback.FeedBackLogTypeConfig.LogTypeConfig), FeedbackTyp);
+
+                // WS_CNC_FBK holds the serialized feedback configuration. When it deserializes to
+                // null or the type has no entry, nothing is edited and the dialog is not shown.
+                var feedback = Jalvavel.RabbitMQ.Model.Feedback.FeedbackConfig.Deserialize(_ws.WsRow.WS_CNC_FBK.ToString());
+                if (feedback != null)
+                {
+                    var typeToEdit = feedback.LogConfig.FeedBackLogTypes.FirstOrDefault(t => t.LogType == typeType);
+                    if (typeToEdit != null)
+                    {
+                        var desc = new ElnoRa.InputDialogs.InputDialogDescription("Edition",
+                         "Edition du " + FeedbackTyp, Core.Base.Enums.SP_Message_Image.INFO_EDIT, "Edition du type d'affaire " + FeedbackTyp,
+                         MessageBoxButtons.OKCancel);
+                        Dictionary<string, object> dictionary = new Dictionary<string, object>
+                        {
+                          {
+                            "_ShowDate_",
+                            (object) DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateTimePicker | DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DatePicker
+                          },
+                          {
+                            "_ShowSetToMinDate_",
+                            (object) true
+                          },
+                          {
+                            "_DateFormat_",
+                            (object) "dd/MM/yy HH:mm"
+                          },
+                          {
+                            "_Format_",
+                            (object) DevComponents.Editors.eDateTimePickerFormat.ShortDate
+                          }
+                        };
+                        DateTime dt;
+                        // The dialog is seeded with the current LastLog. On OK, the chosen date is
+                        // written back and the whole config is re-serialized into WS_CNC_FBK, so
+                        // the new date is only persisted through UpdateWorkstation.
+                        if (Controls.InputDialogs.GenericInputDialog.Show<ElnoRa.SpDateTimeInput, DateTime>("DateTime", typeToEdit.LastLog, out dt, desc, dictionary) == DialogResult.OK)
+                        {
+                            typeToEdit.LastLog = dt;
+                            _ws.WsRow.WS_CNC_FBK = RabbitMQ.Model.Feedback.FeedbackConfig.Serialize(feedback);
+                            UpdateWorkstation(true);
+                        }
+                    }
+                }
+            }
+        }
+
+        private void BindingSource_CurrentItemChanged(object sender, EventArgs e)
+        {
+            if (sender != null)
+            {
+                if (sender is WsBench_Table)
+                {
+                    // Only rows in the Added state are stamped. Existing benches keep their WS_ID,
+                    // and every new bench, however many are pending, is attached to the current
+                    // workstation, falling back to 0 when WS_ID does not convert.
+                    DataRow[] rowBench = (sender as WsBench_Table).SelectDataRows("", "", DataViewRowState.Added);
+                    if (rowBench != null)
+                    {
+                        if (rowBench.Length >0)
+                        {
+                            // The do-while is entered only after the Length > 0 check, so indexing
+                            // rowBench[0] cannot go out of range.
+                            int i = 0;
+                            do
+                            {
+                                rowBench[i][WsBench_Row.WS_ID_ColumnName] = _ws.WS_ID.ToInt32(0);
+                                i++;
+                            } while (i < rowBench.Length);
+                        }
+                    }
+                }
+            }
+        }
+
+        private void BtnAddWsBench_Click(object sender, EventArgs e)
+        {
+            if (form.dgvWsBench.EditGrid == false)
+            {
+                form.dgvWsBench.EditGrid = true;
+            }
+            // The grid is switched to edit mode first so that the new-row line is available. The
+            // cursor then lands on the last visible row, in the first visible column that is not
+            // read-only, ready for input.
+            form.dgvWsBench.CurrentCell = form.dgvWsBench.Rows[form.dgvWsBench.Rows.GetLastRow(DataGridViewElementStates.Visible)].Cells[form.dgvWsBench.Columns.GetFirstColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.ReadOnly).Index];
+
+        }
+
+        private void CreatecmMacColumn()
+        {
+            // The search column and the id column are frozen so they stay in view while the
+            // per-process columns scroll.
+            DataGridViewTextBoxColumn columRecherche = Controls.SP_DataGridViewColumn.AddTextBoxColumn("recherchehidden", "WSMACT_KEY_RECHERCHE", true, 50);
+            columRecherche.Frozen = true;
+            columRecherche.MaxInputLength = 1;
+            form.dgvMacros.Columns.Add(columRecherche);
+
+            DataGridViewTextBoxColumn columId = Controls.SP_DataGridViewColumn.AddTextBoxColumn("IdWsMacTech", ValvoNia.Base.WsMacroTechnologyOperation_TableStaticProperties.WSMACT_ID_ColumnName, true, 120);
+            columId.HeaderText = ValvoNia.Base.Traduction.TradWord("WSMACT_ID");
+            columId.Frozen = true;
+            form.dgvMacros.Columns.Add((DataGridViewColumn)columId);
+
+            columRecherche.HeaderText = ValvoNia.Base.Traduction.TradWord("recherche");
+            // Each enabled process adds three columns, an icon, a global flag and a bench flag, in
+            // this order. The column set therefore depends on the Param switches at creation time.
+            if (Param.MacroOxy == true) CreateMacTechColumns("OXY", "oxycut");
+            if (Param.MacroPlasma == true) CreateMacTechColumns("PLA", "plasma");
+            if (Param.MacroMilling == true) CreateMacTechColumns("MIL", "milling");
+            if (Param.MacroNotch == true) CreateMacTechColumns("ENC", "notching");
+
+            DataGridViewCheckBoxColumn columCmPerc = Controls.SP_DataGridViewColumn.AddCheckBoxColumn("cmPerc", ValvoNia.Base.WsMacroTechnologyOperation_TableStaticProperties.WSMACT_IS_USED_CM_PERCENT_ColumnName, false);
+            form.dgvMacros.Columns.Add(columCmPerc);
+            columCmPerc.HeaderText = ValvoNia.Base.Traduction.TradWord("Sh_cmPercent");
+            columCmPerc.ThreeState = true;
+            columCmPerc.Frozen = false;
+            // The checkbox is three-state with -1 as its indeterminate value, so a mixed or
+            // unknown state can be shown besides checked and unchecked.
+            columCmPerc.IndeterminateValue = -1;
+            columCmPerc.SortMode = DataGridViewColumnSortMode.Automatic;
+
+            form.dgvMacros.AllowUserToOrderColumns = false;
+
+            form.dgvMacros.SetColumnRecherche(columId);
+        }
+
+        private void CreateMacTechColumns(string MacTech, string IconFileName)
+        {
+            DataGridViewCheckBoxColumn ColumnOxy;
+            DataGridViewCheckBoxColumn ColumnBench;
+            Controls.SP_ImageColumn cImage = Controls.SP_DataGridViewColumn.AddImageColumn(MacTech + "uGlobal", SP_ImageColumnType.Image_http, IconFileName, true, 100);
+            form.dgvMacros.Columns.Add((DataGridViewColumn)cImage);
+
+            ColumnOxy = new DataGridViewCheckBoxColumn();
+            ColumnOxy.DataPropertyName = MacTech + "uGlobal";
+            ColumnOxy.HeaderText = Core.Base.Traduction.TradWord("WSMACT_ID");
+            // The DataPropertyName is built from the prefix, for example "OXY" + "uGlobal" gives
+            // "OXYuGlobal". It must match a column of the bound macro view.
+            ColumnOxy.IndeterminateValue = -1;
+            ColumnOxy.SortMode = DataGridViewColumnSortMode.Automatic;
+            ColumnOxy.Width = 80;
+            ColumnOxy.ThreeState = true;
+            form.dgvMacros.Columns.Add((DataGridViewColumn)ColumnOxy);
+
+            ColumnBench = new DataGridViewCheckBoxColumn();
+            ColumnBench.DataPropertyName = MacTech + "uBench";
+            ColumnBench.HeaderText = Core.Base.Traduction.TradWord("b_img");
+            ColumnBench.IndeterminateValue = -1;
+            ColumnBench.SortMode = DataGridViewColumnSortMode.Automatic;
+            ColumnBench.Width = 80;
+            ColumnBench.ThreeState = true;
+            form.dgvMacros.Columns.Add((DataGridViewColumn)ColumnBench);
+        }
+        
+
+        private void BindingSourceMac_LoadingData(object sender, LoadingDataAutoEventArgs e)
+        {
+            WsMacroViewInfo_Table WsMacroViewInfoTable = null;
+
+            // While the workstation is still being created, no data source is supplied, because
+            // there is no stored workstation id to load macros for.
+            if (bEnCreation == true) return;
+
+            WsMacroViewInfoTable = NormeLin.Plm.WsMacro.WsMacroViewInfo_Factory.GetWsMacroViewInfoForWs(SpDatabase, _ws.WS_ID.ToInt32(0), true, true, true);
+            e.DataSource = WsMacroViewInfoTable;
+
+        }
+        private void BindingSourceMac_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
+        {
+            wsMacroViewInfoTable = e.DataSource as WsMacroViewInfo_Table;
+            form.bsWsMacroViewInfo.DataSource = wsMacroViewInfoTable;
+        }
+        /// <summary>
+        /// Collects the technology ids of the selected macros
+        /// </summary>    
+        private void dgvMacros_RowDirtyStateNeeded(object sender, CancelEventArgs e)
+        {
+            List<WsMacroViewInfo_Row> tempList = new List<WsMacroViewInfo_Row>();
+            if (this.form.dgvMacros.SelectedRow.Count > 0)
+            {
+                foreach (var item in this.form.dgvMacros.SelectedRow)
+                {          
+                    
+                    var wsMacViewInfoRow =                         
+                        (item as DataGridViewRow).DataBoundItem as NormeLin.Plm.WsMacro.WsMacroViewInfo_Row;
+                    if (wsMacViewInfoRow != null)
+                    {
+                        tempList.Add(wsMacViewInfoRow);
+                    }
+                }
+                // The selected rows are flattened to the WSMACT_ID of every technology row they
+                // contain. Each id is added once to the set, with duplicates dropped by the union,
+                // and an unconvertible id becomes 0.
+                var techIds = tempList.SelectMany(wsMacViewInfoRow => wsMacViewInfoRow.WsMacroTechnologyRows).Select(wsMacViewInfoRow => wsMacViewInfoRow.WSMACT_ID.ToInt32(0));
+                _macTechIdsUsedForSchedule.UnionWith(techIds);
+            }
+        }
+        private void dgvMacros_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        {
+            // Committing on every dirty change makes a checkbox click reach the bound row at once,
+            // instead of only when the cell loses focus.
+            this.form.dgvMacros.CommitEdit(DataGridViewDataErrorContexts.Commit);
+        }
+        private void BtnADDMAC_Click(object sender, PopupOpenEventArgs e)
+        {
+            // Cancelling the popup does not return from the method, so the button states below are
+            // still computed. With an empty list, All() returns true for every process.
+            if (wsMacroViewInfoTable == null || wsMacroViewInfoTable.Count == 0 || this.form.dgvMacros.EditGrid == false)
+            {
+                e.Cancel = true;
+            }
+            // A process button is enabled only when every macro reports that process as possible,
+            // meaning the value 1. Its visibility follows the parameter switch instead.
+            bool allOxy = GetWsMacroViewInfoRows(MacroTechnology.None).All(row => row.IsMacroTechnologyPossible(MacroTechnology.Oxycutting) == 1);
+            bool allPlasma = GetWsMacroViewInfoRows(MacroTechnology.None).All(row => row.IsMacroTechnologyPossible(MacroTechnology.Plasma) == 1);
+            bool allMilling = GetWsMacroViewInfoRows(MacroTechnology.None).All(row => row.IsMacroTechnologyPossible(MacroTechnology.Milling) == 1);
+            bool allNotch = GetWsMacroViewInfoRows(MacroTechnology.None).All(row => row.IsMacroTechnologyPossible(MacroTechnology.Notch) == 1);
+
+            this.form.cmBtnOxycutting.Enabled = allOxy;
+            this.form.cmBtnOxycutting.Visible = Param.MacroOxy;
+            this.form.cmBtnPlasma.Visible = Param.MacroPlasma;
+            this.form.cmBtnPlasma.Enabled = allPlasma;
+            this.form.cmBtnMilling.Visible = Param.MacroMilling;
+            this.form.cmBtnMilling.Enabled = allMilling;
+            this.form.cmBtnNotch.Visible = Param.MacroNotch;
+            this.form.cmBtnNotch.Enabled = allNotch;
+        }
+        private void BtnOxycutting_Click(object sender, EventArgs e)
+        {
+            UpdateWsMacTechIsUsed(MacroTechnology.Oxycutting, true);
+        }
+        private void BtnBench_Click(object sender, EventArgs e)
+        {
+            // The bench button uses the oxycutting technology with false as the second argument,
+            // while the oxycutting button passes true.
+            UpdateWsMacTechIsUsed(MacroTechnology.Oxycutting, false);
+        }
+    }
+}

@@ -1,0 +1,366 @@
+using ElnoRa;
+using ElnoRa.Data;
+using ValvoNia.Base;
+using NormeLin;
+using NormeLin.Plm;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Data.Base;
+using VelviLor;
+using Jalvavel.Logic.Plm.Data.Base;
+using Jalvavel.Logic.Plm.Tooling;
+using Jalvavel.Processes.Base;
+using Jalvavel.Processes.Plm.Cnc;
+using Jalvavel.Processes.Plm.Machine;
+using Jalvavel.Processes.Plm.Workstation;
+using TeldaRia.Plm.Service;
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Jalvavel.Forms.Plm
+{
+	public partial class FormWorkstationManager : FormStandardManager<FormWorkstation>
+	{
+		/// <summary>
+		/// Every handler attached here must be detached in UnhandleEvents with the same delegate. A
+		/// missing pair leaves the form reachable through the control's event list. Attaching twice
+		/// without detaching makes a handler run twice per event.
+		/// </summary>
+		protected override void HandleEvents()
+		{
+			// The base class wiring runs before this screen's own handlers are attached.
+			base.HandleEvents();
+			// Action
+			this.form.btnDumpMemory.Click += DumpMemoryClick;
+			this.form.btnRefresh.Click += BtnRefreshClick;
+			// ListChanged fires for every add, remove, reset or item change in the workstation row
+			// source, not only when the user edits.
+			this.form.bsWsRow.ListChanged += BsWsRow_ListChanged;
+			this.form.btnImportMacros.Click += BtnImportMacrosClick;
+			
+			this.form.btnImportTrad.Click += BtnImportTradClick;
+			
+			// Function Tab
+			this.form.btnFunction.Click += BtnFunctionClick;
+			this.form.btnDeleteXlsFile.Click += BtnDeleteXlsFileClick;
+			this.form.btnRemove.Click += BtnRemoveClick;
+			// A double-click on the workstation list does the same as the Remove button. Both
+			// subscriptions must be removed together.
+			this.form.lvWorkstationTooling.DoubleClick += BtnRemoveClick;
+			this.form.btnInsert.Click += BtnInsertClick;
+			// A double-click on the tooling list does the same as the Insert button.
+			this.form.lvTooling.DoubleClick += BtnInsertClick;
+			this.form.dbstbExport.UserControlTypeBeforeOpen += BtnUserControlTypeBeforeOpen;
+			this.form.dbstbExport.Load += BtnUserControlOnLoad;
+			this.form.dbstbExport.Enter += BtnExportEnter;
+			// Function > Palettising Tab
+			this.form.btnImportParamset.Click += BtnImportPalettizyngConfigClick;
+			this.form.dgvUnloadingZone.ClickBtnNew += DgvUnloadingZoneClickBtnNew;
+			this.form.dbstbTypeSuivi.Enter += BtnTypeSuiviEnter;
+			
+			// Function > DDD
+			this.form.btnDDDExtractSnap.Click += BtnDDDExtractSnapClick;
+			
+			
+			// Function > Gap Tab
+			this.form.dgvPlateGap.DataGridViewKeyPressDelete += DgvPlateGapValidating;
+			// clear plate gap result
+			this.form.btnRemovePlateGap.Click += BtnRemovePlateGapClick;
+			// 2022-03-15
+			this.form.btnResetDateGap.Click += BtnResetDateGapClick;
+			
+			// 2022-04-13
+			this.form.btn3DRscEditor.Click += BtnEditParamSet3DClick;
+			
+			//2022-05-03
+			this.form.btn3DSection.Click += BtnEditSectionClick;
+			
+			// 2022-06-07
+			this.form.btn3DCutMachine.Click += Btn3DCutMachineClick;
+			
+			// 2022-06
+			this.form.btnRscEditor.Click += BtnEditParamSetClick;
+			this.form.btnCutMachine.Click += BtnCuttingMachineClick;
+			this.form.btnCompareTools.Click += BtnCompareToolsClick;
+			
+			// 2024-03-25
+			this.form.btnCompareTechnoParams.Click += BtnCompareTechnoParams;
+			this.form.btn3DCompareTechnoParams.Click += Btn3DCompareTechnoParams;
+			
+			// Function > Cutting Optimizer Tab
+			this.form.tsGeneral.SelectedTabChanging += tsGeneral_SelectedTabChanging;
+			this.form.dgvWsCutParamset.ClickBtnNew += DgvWsCutParamsetClickBtnNew;
+			this.form.dgvWsHoleParamset.ClickBtnNew += DgvWsHoleParamsetClickBtnNew;
+			this.form.dgvWsWeldingTime.ClickBtnNew += DgvWsWeldingTimeClickBtnNew;
+			this.form.dgvWsBench.ClickBtnNew += DgvWsBenchClickBtnNew;
+			this.form.ecCle0.Enter += EcCle0Enter;
+			this.form.ecCle1.Enter += EcCle1Enter;
+			this.form.ecCle1.CreateNewData += EcCle1CreateNewData;
+			// machine search
+			this.form.tbSearch.KeyDown += TbSearchKeyDown;
+			this.form.btnSearch.Click += BtnSearchClick;
+			// Machine Group Box
+			this.form.cbSelectType.SelectedIndexChanged += DbwsTypeSelectedIndexChanged;
+			// Drag handlers are attached to both lists so items can move in either direction. Each
+			// list needs ItemDrag, DragOver and DragDrop to complete a drop.
+			this.form.lvTooling.ItemDrag += LvToolingItemDrag;
+			this.form.lvTooling.DragDrop += LvToolingDragDrop;
+			this.form.lvTooling.DragOver += LvToolingDragOver;
+			this.form.lvTooling.KeyDown += LvToolingKeyDown;
+			this.form.lvWorkstationTooling.ItemDrag += LvWorkstationToolingItemDrag;
+			this.form.lvWorkstationTooling.DragDrop += lvWorkstationToolingDragDrop;
+			this.form.lvWorkstationTooling.DragOver += LvWorkstationToolingDragOver;
+			this.form.lvWorkstationTooling.KeyDown += lvWorkstationToolingKeyDown;
+			// Description Bar
+			this.form.dbecbMachine.SelectedIndexChanged += DbecbMachineSelectedIndexChanged;
+			// Change Last
+			this.form.btnChgLastProduction.Click += BtnChgAlarm_Click;
+			// These four buttons share one handler, so BtnChgAlarm_Click has to tell them apart by
+			// sender.
+			this.form.btnChgLastMessage.Click += BtnChgAlarm_Click;
+			this.form.btnChgLastAlarm.Click += BtnChgAlarm_Click;
+			this.form.btnChgLastLog.Click += BtnChgAlarm_Click;
+			// Export Tab
+			this.form.dgvExport.CellBeginEdit += DgvExport_CellBeginEdit;
+			this.form.dgvExport.CellValidated += DgvExport_CellValidated;
+			this.form.dgvExport.ClickBtnNew += DgvExport_ClickBtnNew;
+			// VMAT Add
+			this.form.btnAdd.Click += BtnAddClick;
+			this.form.btnAll.Click += BtnAllClick;
+			this.form.btnDelete.Click += BtnDeleteClick;
+			// Tab General
+			this.form.sourceDestStorage.DestAdd += sourceDestStorage_DestAdd;
+			this.form.sourceDestStorage.DestRemove += sourceDestStorage_DestRemove;
+			// Workstation Macro
+			this.form.dgvMacros.LoadingDataAuto += LoadingDataAuto;
+			this.form.dgvMacros.LoadDataAutoCompleted += LoadDataAutoCompleted;
+			this.form.dgvMacros.BeforeDelete += BeforeDelete;
+			this.form.dgvMacros.CurrentCellDirtyStateChanged += CurrentCellDirtyStateChanged;
+			this.form.ctxMenuBarMacros.PopupOpen += CtxMenuBarMacrosPopupOpen;
+			// Export Post Proimport export
+			this.form.btnGetRobotFiles.Click += BtnGetRobotFilesClick;
+			this.form.btnPostproConfig.Click += BtnPostproConfigClick;
+			this.form.btnTransConfig.Click += BtnTransConfigClick;
+			// TextChanged also fires when text is typed, not only when an item is picked. In that
+			// case SelectedItem can be null and the config button is disabled.
+			this.form.cbDllPostpro.TextChanged += CbDllPostproTextChanged;
+			// Option export-import
+			this.form.btnOptionImport.Click += BtnOptionImportClick;
+			this.form.btnOptionExport.Click += BtnOptionExportClick;
+			// Palettizing
+			this.form.btnImportPalettizingConfig.Click += BtnImportPalettizingConfigClick;
+			this.form.btnGetPlateFiles.Click += BtnGetPlateFilesClick;
+			
+			//2021-03-09
+			if(Param.MacroOxy)
+			{
+				// These macro buttons are wired only when the matching Param flag is set.
+				// UnhandleEvents reads the same flags again, so a flag must not change while the
+				// screen is open. Otherwise a handler is either left attached or never detached.
+				this.form.btnCmOxycuttingEnableMacro.Click += CmOxycuttingEnableMacroClick;
+				this.form.btnCmOxycuttingDisableMacro.Click += CmOxycuttingDisableMacroClick;
+				this.form.btnCmOxycuttingEnableMacroDefault.Click += CmOxycuttingEnableMacroDefaultClick;
+				this.form.btnCmOxycuttingDisableMacroDefault.Click += CmOxycuttingDisableMacroDefaultClick;
+			}
+			if(Param.MacroPlasma)
+			{
+				this.form.btnCmPlasmaEnableMacro.Click += CmPlasmaEnableMacroClick;
+				this.form.btnCmPlasmaDisableMacro.Click += CmPlasmaDisableMacroClick;
+				this.form.btnCmPlasmaEnableMacroDefault.Click += CmPlasmaEnableMacroDefaultClick;
+				this.form.btnCmPlasmaDisableMacroDefault.Click += CmPlasmaDisableMacroDefaultClick;
+			}
+			if(Param.MacroMilling)
+			{
+				this.form.btnCmMillingEnableMacro.Click += CmMillingEnableMacroClick;
+				this.form.btnCmMillingDisableMacro.Click += CmMillingDisableMacroClick;
+				this.form.btnCmMillingEnableDefaultMacro.Click += CmMillingEnableMacroDefaultClick;
+				this.form.btnCmMillingDisableDefaultMacro.Click += CmMillingDisableMacroDefaultClick;
+			}
+			if(Param.MacroNotch)
+			{
+				this.form.btnCmNotchEnableMacro.Click += CmNotchEnableMacroClick;
+				this.form.btnCmNotchDisableMacro.Click += CmNotchDisableMacroClick;
+				this.form.btnCmNotchDisableDefaultMacro.Click += CmNotchDisableMacroDefaultClick;
+				this.form.btnCmNotchEnableDefaultMacro.Click += CmNotchEnableMacroDefaultClick;
+			}
+		}
+		
+		/// <summary>
+		/// Clears the gap statistics through fxy with no confirmation and no argument.
+		/// </summary>
+		private void BtnResetDateGapClick(object sender, EventArgs e)
+		{
+			fxy.ResetGapStats();
+		}
+		
+		/// <summary>
+		/// The post-processor config button is disabled when nothing is selected. It is also
+		/// disabled in read-only mode. For a selection with a LinkObject, it is enabled only when
+		/// that object HasOptions. A selection without a LinkObject enables it whenever the screen
+		/// is writable.
+		/// </summary>
+		void CbDllPostproTextChanged(object sender, EventArgs e)
+		{
+			try {
+				// Only a selection that implements ICncDllFile counts. Anything else gives null
+				// and falls to the disabled branch.
+				ICncDllFile objFile = this.form.cbDllPostpro.SelectedItem as ICncDllFile;
+				if (objFile != null && (objFile.LinkObject != null)) {
+					this.form.btnPostproConfig.Enabled = !this.isReadOnly && objFile.LinkObject.HasOptions;
+				} else if (objFile != null) {
+					this.form.btnPostproConfig.Enabled = !this.isReadOnly;
+				} else {
+					this.form.btnPostproConfig.Enabled = false;
+				}
+			} catch {
+				// Any exception while reading the selection is swallowed. The button then follows
+				// the read-only state alone.
+				this.form.btnPostproConfig.Enabled = !this.isReadOnly;
+			}
+			// This runs on every path, including after the catch, so the admin button always
+			// matches the current selection.
+			this.RefreshButtionPostProcessorAdmin();
+		}
+		
+		/// <summary>
+		/// This mirrors HandleEvents and runs when the screen closes. Removing a delegate that was
+		/// never added does nothing, but each added one must appear here.
+		/// </summary>
+		protected override void UnhandleEvents()
+		{
+			base.UnhandleEvents();
+			this.form.btnDumpMemory.Click -= DumpMemoryClick;
+			this.form.btnRefresh.Click -= BtnRefreshClick;
+			this.form.bsWsRow.ListChanged -= BsWsRow_ListChanged;
+			this.form.btnImportMacros.Click -= BtnImportMacrosClick;
+			
+			this.form.btnImportTrad.Click -= BtnImportTradClick;
+			
+			
+			this.form.btnFunction.Click -= BtnFunctionClick;
+			this.form.btnDeleteXlsFile.Click -= BtnDeleteXlsFileClick;
+			this.form.btnRemove.Click -= BtnRemoveClick;
+			this.form.lvWorkstationTooling.DoubleClick -= BtnRemoveClick;
+			this.form.btnInsert.Click -= BtnInsertClick;
+			this.form.lvTooling.DoubleClick -= BtnInsertClick;
+			this.form.dbstbExport.UserControlTypeBeforeOpen -= BtnUserControlTypeBeforeOpen;
+			this.form.dbstbExport.Load -= BtnUserControlOnLoad;
+			this.form.dbstbExport.Enter -= BtnExportEnter;
+			
+			this.form.btnImportParamset.Click -= BtnImportPalettizyngConfigClick;
+			this.form.dgvUnloadingZone.ClickBtnNew -= DgvUnloadingZoneClickBtnNew;
+			this.form.dbstbTypeSuivi.Enter -= BtnTypeSuiviEnter;
+			
+			this.form.btnDDDExtractSnap.Click -= BtnDDDExtractSnapClick;
+			
+			
+			this.form.dgvPlateGap.DataGridViewKeyPressDelete -= DgvPlateGapValidating;
+			this.form.btnRemovePlateGap.Click -= BtnRemovePlateGapClick;
+			this.form.btnResetDateGap.Click -= BtnResetDateGapClick;
+			
+			this.form.btn3DRscEditor.Click -= BtnEditParamSet3DClick;
+			
+			this.form.btn3DSection.Click -= BtnEditSectionClick;
+			
+			this.form.btn3DCutMachine.Click -= Btn3DCutMachineClick;
+			
+			// 2022-06
+			this.form.btnRscEditor.Click -= BtnEditParamSetClick;
+			this.form.btnCutMachine.Click -= BtnCuttingMachineClick;
+			this.form.btnCompareTools.Click -= BtnCompareToolsClick;
+			
+			this.form.btnCompareTechnoParams.Click -= BtnCompareTechnoParams;
+			this.form.btn3DCompareTechnoParams.Click -= Btn3DCompareTechnoParams;
+			
+			this.form.tsGeneral.SelectedTabChanging -= tsGeneral_SelectedTabChanging;
+			this.form.dgvWsCutParamset.ClickBtnNew -= DgvWsCutParamsetClickBtnNew;
+			this.form.dgvWsHoleParamset.ClickBtnNew -= DgvWsHoleParamsetClickBtnNew;
+			this.form.dgvWsWeldingTime.ClickBtnNew -= DgvWsWeldingTimeClickBtnNew;
+			this.form.dgvWsBench.ClickBtnNew -= DgvWsBenchClickBtnNew;
+			this.form.ecCle0.Enter -= EcCle0Enter;
+			this.form.ecCle1.Enter -= EcCle1Enter;
+			this.form.ecCle1.CreateNewData -= EcCle1CreateNewData;
+			this.form.tbSearch.KeyDown -= TbSearchKeyDown;
+			this.form.btnSearch.Click -= BtnSearchClick;
+			this.form.cbSelectType.SelectedIndexChanged -= DbwsTypeSelectedIndexChanged;
+			
+			this.form.lvTooling.ItemDrag -= LvToolingItemDrag;
+			this.form.lvTooling.DragDrop -= LvToolingDragDrop;
+			this.form.lvTooling.DragOver -= LvToolingDragOver;
+			this.form.lvTooling.KeyDown -= LvToolingKeyDown;
+			this.form.lvWorkstationTooling.ItemDrag -= LvWorkstationToolingItemDrag;
+			this.form.lvWorkstationTooling.DragDrop -= lvWorkstationToolingDragDrop;
+			this.form.lvWorkstationTooling.DragOver -= LvWorkstationToolingDragOver;
+			this.form.lvWorkstationTooling.KeyDown -= lvWorkstationToolingKeyDown;
+			
+			this.form.dbecbMachine.SelectedIndexChanged -= DbecbMachineSelectedIndexChanged;
+			
+			this.form.btnChgLastProduction.Click -= BtnChgAlarm_Click;
+			this.form.btnChgLastMessage.Click -= BtnChgAlarm_Click;
+			this.form.btnChgLastAlarm.Click -= BtnChgAlarm_Click;
+			this.form.btnChgLastLog.Click -= BtnChgAlarm_Click;
+			
+			this.form.dgvExport.CellBeginEdit -= DgvExport_CellBeginEdit;
+			this.form.dgvExport.CellValidated -= DgvExport_CellValidated;
+			this.form.dgvExport.ClickBtnNew -= DgvExport_ClickBtnNew;
+			
+			this.form.btnAdd.Click -= BtnAddClick;
+			this.form.btnAll.Click -= BtnAllClick;
+			this.form.btnDelete.Click -= BtnDeleteClick;
+			
+			this.form.sourceDestStorage.DestAdd -= sourceDestStorage_DestAdd;
+			this.form.sourceDestStorage.DestRemove -= sourceDestStorage_DestRemove;
+			
+			this.form.dgvMacros.LoadingDataAuto -= LoadingDataAuto;
+			this.form.dgvMacros.LoadDataAutoCompleted -= LoadDataAutoCompleted;
+			this.form.dgvMacros.BeforeDelete -= BeforeDelete;
+			this.form.dgvMacros.CurrentCellDirtyStateChanged -= CurrentCellDirtyStateChanged;
+			this.form.ctxMenuBarMacros.PopupOpen -= CtxMenuBarMacrosPopupOpen;
+			
+			this.form.btnGetRobotFiles.Click -= BtnGetRobotFilesClick;
+			this.form.btnPostproConfig.Click -= BtnPostproConfigClick;
+			this.form.btnTransConfig.Click -= BtnTransConfigClick;
+			this.form.cbDllPostpro.TextChanged -= CbDllPostproTextChanged;
+			
+			this.form.btnOptionImport.Click -= BtnOptionImportClick;
+			this.form.btnOptionExport.Click -= BtnOptionExportClick;
+			
+			this.form.btnImportPalettizingConfig.Click -= BtnImportPalettizingConfigClick;
+			this.form.btnGetPlateFiles.Click -= BtnGetPlateFilesClick;
+			
+			// These Enter handlers are not attached in HandleEvents. They may never have been
+			// created, so each one is checked for null before detaching.
+			if((fzs != null)) fzs.Enter -= CbWsGears_Enter;
+			if((fzr != null)) fzr.Enter -= CbMacros_Enter;
+			
+			if(Param.MacroOxy)
+			{
+				this.form.btnCmOxycuttingEnableMacro.Click -= CmOxycuttingEnableMacroClick;
+				this.form.btnCmOxycuttingDisableMacro.Click -= CmOxycuttingDisableMacroClick;
+				this.form.btnCmOxycuttingEnableMacroDefault.Click -= CmOxycuttingEnableMacroDefaultClick;
+				this.form.btnCmOxycuttingDisableMacroDefault.Click -= CmOxycuttingDisableMacroDefaultClick;
+			}
+			if(Param.MacroPlasma)
+			{
+				this.form.btnCmPlasmaEnableMacro.Click -= CmPlasmaEnableMacroClick;
+				this.form.btnCmPlasmaDisableMacro.Click -= CmPlasmaDisableMacroClick;
+				this.form.btnCmPlasmaEnableMacroDefault.Click -= CmPlasmaEnableMacroDefaultClick;
+				this.form.btnCmPlasmaDisableMacroDefault.Click -= CmPlasmaDisableMacroDefaultClick;
+			}
+			if(Param.MacroMilling)
+			{
+				this.form.btnCmMillingEnableMacro.Click -= CmMillingEnableMacroClick;
+				this.form.btnCmMillingDisableMacro.Click -= CmMillingDisableMacroClick;
+				this.form.btnCmMillingEnableDefaultMacro.Click -= CmMillingEnableMacroDefaultClick;
+				this.form.btnCmMillingDisableDefaultMacro.Click -= CmMillingDisableMacroDefaultClick;
+			}
+			if(Param.MacroNotch)
+			{
+				this.form.btnCmNotchEnableMacro.Click -= CmNotchEnableMacroClick;
+				this.form.btnCmNotchDisableMacro.Click -= CmNotchDisableMacroClick;
+				this.form.btnCmNotchDisableDefaultMacro.Click -= CmNotchDisableMacroDefaultClick;
+				this.form.btnCmNotchEnableDefaultMacro.Click -= CmNotchEnableMacroDefaultClick;
+			}
+		}
+	}
+}

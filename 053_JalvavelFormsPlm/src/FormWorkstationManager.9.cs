@@ -1,0 +1,306 @@
+using System;
+using ValvoNia.Base.WorkstationType;
+using NormeLin.Plm.WsParamView;
+using Jalvavel.Forms.Data;
+
+namespace Jalvavel.Forms.Plm
+{
+    public partial class FormWorkstationManager : FormStandardManager<FormWorkstation>
+    {
+        /// <summary>
+        /// Compared with the detected Actcut version cast to int: only an exact match unlocks the
+        /// cut machine button and switches tube cutting to the 3D editor.
+        /// </summary>
+        private const int ActcutCutMachineVersion = 1000;
+
+        private void CbSelectType_SelectedIndexChanged(object sender, EventArgs args)
+        {
+            try
+            {
+                // A negative index (nothing picked) or one past the list of loaded types skips all
+                // type-specific setup and only runs gbh.
+                if (base.Form.cbSelectType.SelectedIndex >= 0 && base.Form.cbSelectType.SelectedIndex < this.fyp.Count)
+                {
+                    ValvoNia.Base.WorkstationType.WorkstationType r = this.fyp[base.Form.cbSelectType.SelectedIndex];
+
+                    this.gbh();
+                    // The property explorer is built before the next line reads its node count, so
+                    // the parameter tab is shown only when it has at least one node.
+                    this.fxv.BuildPropertyExplorer();
+                    base.Form.tiParam.Visible = this.fxv.Nodes.Count > 0;
+                    base.Form.tiWsCutParamset.Visible = this.ggv(r);
+                    // The unload zone tab always follows the cut paramset tab, so the data of both
+                    // is kept or dropped together further down.
+                    base.Form.tiUnloadZone.Visible = base.Form.tiWsCutParamset.Visible;
+
+                    base.Form.tiWsHoleParamset.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r) && r.Type != WsType.LaserMachine && r.Type != WsType.PaintingAdditive;
+                    base.Form.btnImportParamset.Enabled = this.fyv == FormWorkstationMode.Ws && this.fyt.bModification && !this.gfs(r);
+                    // Traditional import is allowed under exactly the same conditions as paramset
+                    // import.
+                    base.Form.btnImportTrad.Enabled = base.Form.btnImportParamset.Enabled;
+
+                    bool profile = this.fyv == FormWorkstationMode.Ws && (r.Type == WsType.Machining || r.Type == WsType.PunchPressCombined || r.Type == WsType.TubeCutting || r.Type == WsType.LaserMachine || r.Type == WsType.TubeBlanking);
+                    base.Form.tiProfile.Visible = profile;
+
+                    // Measure controls appear only for types without a profile tab that are not
+                    // laser machines; gal takes their place only for a laser machine without a
+                    // profile tab.
+                    bool showMeasures = !profile && r.Type != WsType.LaserMachine;
+                    this.gak.Visible = showMeasures;
+                    this.gaj.Visible = showMeasures;
+                    this.gai.Visible = showMeasures;
+                    this.gah.Visible = showMeasures;
+                    this.gag.Visible = showMeasures;
+                    this.gal.Visible = !profile && r.Type == WsType.LaserMachine;
+
+                    base.Form.pnlContractor.Visible = ValvoNia.Base.Param.SubContracting && this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
+                    base.Form.tiRemonte.Visible = this.fyv == FormWorkstationMode.Ws && (r.Type == WsType.Punch || r.Type == WsType.PlasmaCutting || r.Type == WsType.TubeCutting || r.Type == WsType.LaserCutting || r.Type == WsType.Drilling || r.Type == WsType.PunchPressCombined || r.Type == WsType.Machining || r.Type == WsType.LaserMachine || r.Type == WsType.TubeBlanking);
+                    base.Form.tiWsWeldingTime.Visible = this.geh(r);
+
+                    bool plateNesting = this.fyv == FormWorkstationMode.Ws && ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.PlateNesting) && (r.Type == WsType.PlasmaCutting || r.Type == WsType.LaserCutting);
+                    bool plateGap = false;
+                    // For tube cutting without plate nesting, the plate gap tab is shown only
+                    // while editing and only when the stored parameter holds the integer 1; a
+                    // missing row or a value that does not convert gives 0 and keeps it hidden.
+                    if (this.fyv == FormWorkstationMode.Ws && this.fyt.bModification && !plateNesting && r.Type == WsType.TubeCutting)
+                    {
+                        WsParamView_Row nb = this.fyn.FindByNam(aps.aicm(78658));
+                        plateGap = nb != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nb.Val, 0) == 1;
+                    }
+                    base.Form.tiPlateBizLen.Visible = plateNesting;
+                    base.Form.tiPlateGap.Visible = plateNesting || plateGap;
+                    base.Form.tiWsTreatment.Visible = r.Type == WsType.LaserMachine;
+                    base.Form.tiWsPainting.Visible = r.Type == WsType.PaintingAdditive;
+
+                    // Snapshot extraction needs plate nesting, a stored flag that reads true (a
+                    // missing row counts as false) and paramset import being enabled.
+                    bool g = false;
+                    if (plateNesting)
+                    {
+                        WsParamView_Row on = this.fyn.FindByNam(aps.aicm(78673));
+                        bool pi = on != null && ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(on.Val, false);
+                        if (pi)
+                        {
+                            g = base.Form.btnImportParamset.Enabled;
+                        }
+                    }
+                    base.Form.btnDDDExtractSnap.Enabled = g;
+
+                    // The resource editor is first enabled only for plasma or laser cutting with
+                    // the plate nesting module, in Ws mode, while editing.
+                    base.Form.btnRscEditor.Enabled = this.fzn && this.fyv == FormWorkstationMode.Ws && this.fyt.bModification && ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.PlateNesting) && (r.Type == WsType.PlasmaCutting || r.Type == WsType.LaserCutting);
+                    // Set after the editor button so it reads its plate nesting state, before the
+                    // tube cutting fallback below can enable the editor.
+                    base.Form.btnCutMachine.Enabled = this.fzn && base.Form.btnRscEditor.Enabled && (int)Jalvavel.Solrozo.Base.Helpers.ActcutManager.DetectedVersion == ActcutCutMachineVersion;
+                    // These two follow the plate nesting editor state only; enabling the editor
+                    // for tube cutting below does not show fze or enable Compare.
+                    this.fze.Visible = base.Form.btnRscEditor.Enabled;
+                    base.Form.btnCompare.Enabled = base.Form.btnRscEditor.Enabled;
+                    // On a version mismatch tube cutting falls back to the 2D editor, otherwise to
+                    // the 3D editor; a button that is already enabled is left as it is.
+                    if ((int)Jalvavel.Solrozo.Base.Helpers.ActcutManager.DetectedVersion != ActcutCutMachineVersion)
+                    {
+                        if (!base.Form.btnRscEditor.Enabled)
+                        {
+                            base.Form.btnRscEditor.Enabled = this.fzo && this.fyv == FormWorkstationMode.Ws && this.fyt.bModification && r.Type == WsType.TubeCutting;
+                        }
+                    }
+                    else if (!base.Form.btn3DRscEditor.Enabled)
+                    {
+                        base.Form.btn3DRscEditor.Enabled = this.fzo && this.fyv == FormWorkstationMode.Ws && this.fyt.bModification && r.Type == WsType.TubeCutting;
+                    }
+
+                    // Without the ProductionManager module these controls keep whatever state they
+                    // had; tiExport is still read below either way.
+                    if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager))
+                    {
+                        base.Form.gpCnc.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
+                        base.Form.lblExport.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
+                        base.Form.dbstbExport.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
+                        base.Form.lblWsAlias.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
+                        base.Form.dbstbWsAlias.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
+                        base.Form.lblTypeSuivi.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
+                        base.Form.dbstbTypeSuivi.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
+                        base.Form.lblEnd.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
+                        base.Form.chbEnd.Visible = this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
+                        base.Form.tiExport.Visible = ValvoNia.Base.Param.GestionWsMultiExport && this.fyv == FormWorkstationMode.Ws && !this.gfs(r);
+                        base.Form.chbBundle.Visible = this.fyv == FormWorkstationMode.Ws && (r.Type == WsType.Plate || r.Type == WsType.PaintingAdditive);
+                        base.Form.lblBundle.Visible = base.Form.chbBundle.Visible;
+                        // When the bundle checkbox is hidden its value is forced: 1 for a laser
+                        // machine, 0 for every other type.
+                        if (!base.Form.chbBundle.Visible)
+                        {
+                            if (r.Type == WsType.LaserMachine)
+                            {
+                                this.fxy.WS_BUNDLE = 1;
+                            }
+                            else
+                            {
+                                this.fxy.WS_BUNDLE = 0;
+                            }
+                        }
+                        base.Form.chbEndCtl.Visible = this.fyv == FormWorkstationMode.Ws && r.Type != WsType.PlasmaCutting && r.Type != WsType.TubeCutting && r.Type != WsType.PunchPressCombined && r.Type != WsType.Machining && r.Type != WsType.LaserMachine && r.Type != WsType.PaintingAdditive && r.Type != WsType.Assembly && r.Type != WsType.Shipping && r.Type != WsType.LaserCutting;
+                        base.Form.lblEndCtl.Visible = base.Form.chbEndCtl.Visible;
+                        // When the end-control checkbox is hidden its value is forced to 1, except
+                        // 0 for a laser machine.
+                        if (!base.Form.chbEndCtl.Visible)
+                        {
+                            if (r.Type != WsType.LaserMachine)
+                            {
+                                this.fxy.WS_END_CTL = 1;
+                            }
+                            else
+                            {
+                                this.fxy.WS_END_CTL = 0;
+                            }
+                        }
+                        base.Form.lblCuttingSheet.Visible = (this.fyv == FormWorkstationMode.Ws || this.fyv == FormWorkstationMode.Stock) && r.Type != WsType.Shipping;
+                        base.Form.chbCuttingSheet.Visible = (this.fyv == FormWorkstationMode.Ws || this.fyv == FormWorkstationMode.Stock) && r.Type != WsType.Shipping;
+                        // A hidden cutting sheet checkbox must not stay checked.
+                        if (!base.Form.chbCuttingSheet.Visible)
+                        {
+                            base.Form.chbCuttingSheet.Checked = false;
+                        }
+                    }
+
+                    // All visibilities are settled above, so from here each hidden tab has its
+                    // rows discarded with Delete(false) and each visible tab has its data loaded.
+                    if (!base.Form.tiExport.Visible)
+                    {
+                        this.fyh.Delete(false);
+                    }
+                    if (base.Form.tiWsCutParamset.Visible)
+                    {
+                        this.gdr();
+                    }
+                    else if (this.fxz != null)
+                    {
+                        this.fxz.Delete(false);
+                    }
+                    if (!base.Form.tiUnloadZone.Visible && this.fya != null)
+                    {
+                        this.fya.Delete(false);
+                    }
+                    if (!base.Form.tiWsHoleParamset.Visible && this.fyb != null)
+                    {
+                        this.fyb.Delete(false);
+                    }
+                    if (base.Form.tiWsTreatment.Visible)
+                    {
+                        this.gds();
+                    }
+                    else if (this.fyd != null)
+                    {
+                        this.fyd.Delete(false);
+                    }
+                    if (base.Form.tiWsPainting.Visible)
+                    {
+                        this.gdt();
+                    }
+                    else if (this.fye != null)
+                    {
+                        this.fye.Delete(false);
+                    }
+                    if (base.Form.tiWsWeldingTime.Visible)
+                    {
+                        this.gej();
+                    }
+                    else if (this.fyf != null)
+                    {
+                        this.fyf.Delete(false);
+                    }
+                    if (!base.Form.tiProfile.Visible && this.fza != null)
+                    {
+                        this.fza.Delete(false);
+                    }
+
+                    // Tooling applies only to Ws mode with a type for which gfs is false;
+                    // otherwise the link is reset to DBNull and the tab hidden, yet shipping still
+                    // calls gcf with true.
+                    if (!this.gfs(r) && this.fyv == FormWorkstationMode.Ws)
+                    {
+                        base.Form.tiTooling.Visible = true;
+                        this.gcf(true);
+                    }
+                    else
+                    {
+                        this.fxy.LNK_ID = DBNull.Value;
+                        this.gce();
+                        base.Form.tiTooling.Visible = false;
+                        if (r.Type == WsType.Shipping)
+                        {
+                            this.gcf(true);
+                        }
+                        else
+                        {
+                            this.gcf(false);
+                        }
+                    }
+                    // A hidden end checkbox is cleared so it cannot keep a value the user cannot
+                    // see.
+                    if (!base.Form.chbEnd.Visible)
+                    {
+                        base.Form.chbEnd.Checked = false;
+                    }
+                    if (base.Form.tiPlateBizLen.Visible)
+                    {
+                        this.gdw();
+                    }
+                    else if (this.fzh != null)
+                    {
+                        this.fzh.Delete(false);
+                    }
+                    if (base.Form.tiPlateGap.Visible)
+                    {
+                        this.gef();
+                    }
+                    else if (this.fzi != null)
+                    {
+                        this.fzj.Delete(false);
+                    }
+
+                    // The robot files button is visible for tube and laser cutting, but enabled
+                    // only when the workstation row reports IsTelsazoMachine.
+                    if (r.Type == WsType.TubeCutting || r.Type == WsType.LaserCutting)
+                    {
+                        base.Form.btnGetRobotFiles.Visible = true;
+                        base.Form.btnGetRobotFiles.Enabled = this.fxy.WsRow.IsTelsazoMachine();
+                    }
+                    else
+                    {
+                        base.Form.btnGetRobotFiles.Visible = false;
+                    }
+                    if (r.Type == WsType.PlasmaCutting)
+                    {
+                        base.Form.btnGetPlateFiles.Visible = true;
+                        // Plate files also need editing rights and the TTSTimer authorisation, not
+                        // only a matching machine.
+                        base.Form.btnGetPlateFiles.Enabled = this.fyt.bModification && VelviLor.Manager.HaveAutorisation(ValvoNia.Base.Features.TTSTimer) && this.fxy.WsRow.IsTelsazoMachine();
+                    }
+                    else
+                    {
+                        base.Form.btnGetPlateFiles.Visible = false;
+                    }
+
+                    // Storage depends on gay for the selected type and is shown only in Ws mode.
+                    base.Form.tiStorage.Visible = this.fyv == FormWorkstationMode.Ws && this.gay(r.Type);
+                }
+                else
+                {
+                    this.gbh();
+                }
+            }
+            catch
+            {
+                this.gbh();
+            }
+        }
+
+        private void OnCompanyQueryRequested(object sender, EventArgs args)
+        {
+            // The company lookup is limited to the query for companies of the current user each
+            // time it asks for its query.
+            base.Form.ecCle0.Requete = NormeLin.Base.Group_ForUsers.Group_ForUsers_Factory.ReqCompanyForUserCourant;
+        }
+    }
+}

@@ -1,0 +1,329 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using ElnoRa;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.UI;
+using NormeLin;
+using NormeLin.Plm.NestBar;
+using NormeLin.Plm.Nestdet;
+using NormeLin.Plm.OptimizeCuttingView;
+using NormeLin.Plm.Ws;
+using Jalvavel.Forms.Data;
+using Jalvavel.Processes.Api.Model;
+
+namespace Jalvavel.Forms.Plm.Nesting
+{
+    public partial class CurrentNestingPreview : SpUserControl, SOLVEVANReadOnly
+    {
+        private void yis(NestingType nestingType)
+        {
+            // Does nothing when the type is unchanged, so the layout and grid bindings are rebuilt
+            // only on a real switch.
+            if (ydi != nestingType)
+            {
+                ydi = nestingType;
+                if (ydi == NestingType.Bar)
+                {
+                    lblWidth.Visible = false;
+                    tbmWidth.Visible = false;
+                    // For bars the width field is hidden and the scrap label and field move into
+                    // its slot, leaving no gap.
+                    lblIdentScrap.Location = new Point(lblWidth.Location.X, lblWidth.Location.Y);
+                    ygs.Location = new Point(tbmWidth.Location.X, tbmWidth.Location.Y);
+                }
+                else if (ydi == NestingType.IsoPlatine)
+                {
+                    lblWidth.Visible = true;
+                    tbmWidth.Visible = true;
+                    yfj.Size = new Size(yfj.Size.Width, 257);
+                }
+                // Both grids are unbound before their display members change, and rebound only if
+                // yit left them a non-empty member list.
+                tvChildRowsAileInf.DataSource = null;
+                tvChildRows.DataSource = null;
+                yit();
+                if (tvChildRowsAileInf.DisplayMembers != string.Empty)
+                    tvChildRowsAileInf.DataSource = yfz;
+                if (tvChildRows.DisplayMembers != string.Empty)
+                    tvChildRows.DataSource = yfo;
+            }
+        }
+
+        /// <summary>
+        /// Picks the columns of both part grids from the nesting type; any type other than bar or
+        /// plate leaves both grids without columns.
+        /// </summary>
+        private void yit()
+        {
+            if (ydi == NestingType.IsoPlatine)
+            {
+                tvChildRows.DisplayMembers = GetFields(NestingType.IsoPlatine, false, false, false);
+                tvChildRowsAileInf.DisplayMembers = "";
+                yfp.Visible = false;
+                return;
+            }
+            if (ydi == NestingType.Bar)
+            {
+                // Only the bar's main grid follows the common-cut picker and the milling and 3D
+                // options; the lower grid always uses the plain bar columns.
+                tvChildRows.DisplayMembers = GetFields(NestingType.Bar, partCommonCutPicker.Visible, ydh.GroupMillingParts, ydh.Is3DCuttingIso);
+                tvChildRowsAileInf.DisplayMembers = GetFields(NestingType.Bar, false, false, false);
+                yfp.Visible = true;
+                return;
+            }
+            tvChildRows.DisplayMembers = "";
+            tvChildRowsAileInf.DisplayMembers = "";
+            yfp.Visible = false;
+        }
+
+        private void yiu(object sender, EventArgs e)
+        {
+            bool isCreated = ydh.BAR_STATE == BarState.Created;
+            bool withoutHaunchT = false;
+            bool withHaunch = false;
+            List<int> partIds = new List<int>();
+            foreach (OptimizeCuttingItem item in ydh.ChildRows)
+            {
+                // The same part can appear on several placed items; only the first occurrence is
+                // counted, so each part id is sent once to the workstation query.
+                if (partIds.IndexOf(Convert.ToInt32(((Nestdet_Base_Row)item.NestDetRow).PCE_ID)) != -1)
+                    continue;
+                partIds.Add(Convert.ToInt32(((Nestdet_Base_Row)item.NestDetRow).PCE_ID));
+                // The haunch flags are only gathered while the bar is still in the Created state;
+                // otherwise both stay false when passed to the query.
+                if (isCreated)
+                {
+                    // Once a flag is true it is not re-evaluated, so a single matching part is
+                    // enough to set it for the whole bar.
+                    if (!withHaunch)
+                        withHaunch = item.NestDetRow.MacroHaunch != null;
+                    if (!withoutHaunchT)
+                        withoutHaunchT = item.NestDetRow.MacroHaunch == null && item.NestDetRow.IsT();
+                }
+            }
+            // With no placed parts the workstation picker gets an empty query rather than one
+            // built from an empty id list.
+            if (partIds.Count > 0)
+            {
+                dbstbWorkstation.Requete = Ws_Factory.RequeteWorkstationForTypeAndPart(CurrentCompany.ID, ydi, partIds, withoutHaunchT, withHaunch, ((OptimizeCuttingViewRow)ydh).BAR_QTY.ToInt32(0));
+                return;
+            }
+            dbstbWorkstation.Requete = "";
+        }
+
+        private void yiv(object sender, EventArgs e)
+        {
+            NestingBarRow = null;
+        }
+
+        private void yiw(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == aps.aicm(371218))
+            {
+                yio();
+            }
+        }
+
+        private void yix(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == aps.aicm(371299))
+            {
+                yil();
+            }
+        }
+
+        private void yiy(object sender, PropertyChangedEventArgs e)
+        {
+            string propertyName = e.PropertyName;
+            // Notifications without a property name are ignored.
+            if (propertyName == null)
+                return;
+
+            if (propertyName == aps.aicm(371307))
+            {
+                yjd(iiQuantity);
+            }
+            else if (propertyName == aps.aicm(371269))
+            {
+                yjd(iiQuantity);
+            }
+            else if (propertyName == aps.aicm(371277))
+            {
+                yip();
+            }
+            else if (propertyName == aps.aicm(371285))
+            {
+                yil();
+            }
+            else if (propertyName == aps.aicm(371293))
+            {
+                yja();
+            }
+            else if (propertyName == aps.aicm(371369))
+            {
+                yje();
+            }
+            else if (propertyName == aps.aicm(371387))
+            {
+                // The notch group is shown only for notch mode 3; a null value counts as 0 and
+                // hides it.
+                grpPnlNotch.Visible = ydh.BAR_NOTCH.ToInt32(0) == 3;
+            }
+            else if (propertyName == aps.aicm(371333))
+            {
+                yik();
+            }
+            else if (propertyName == aps.aicm(371356))
+            {
+                if (ydh != null)
+                    ygq.DataSource = ydh.KerfList;
+                else
+                    ygq.DataSource = null;
+            }
+            else if (propertyName == aps.aicm(371429))
+            {
+                yjd(cbR90);
+            }
+            else if (propertyName == aps.aicm(371085))
+            {
+                yil();
+            }
+            else if (propertyName == aps.aicm(371101))
+            {
+                yil();
+            }
+            else if (propertyName == aps.aicm(371181))
+            {
+                cbTechno.Enabled = ydh != null && ydh.CanChangeTechno;
+            }
+            else if (propertyName == aps.aicm(371381))
+            {
+                // Changing this property clears the bundle, lot and the optional column, the last
+                // only if the table has it.
+                yjf();
+                ((NestBar_Base_Row)ydh.NestBarRow).BDL_ID = DBNull.Value;
+                if (((DataTable)ydh.NestBarRow.Table.GetTable()).Columns.Contains(aps.aicm(371197)))
+                    ydh.NestBarRow[aps.aicm(371197)] = DBNull.Value;
+                ((NestBar_Base_Row)ydh.NestBarRow).LOT_ORD = DBNull.Value;
+                yjd(yfn);
+                yjd(tbmSL);
+                yik();
+            }
+            else if (propertyName == aps.aicm(371343))
+            {
+                // Forced parameters are editable only when the value is above zero; null counts as
+                // 0.
+                lblPrmForc.Enabled = ((OptimizeCuttingViewRow)ydh).BAR_FORC_PRM.ToInt32(0) > 0;
+                cbForcPrm.Enabled = ((OptimizeCuttingViewRow)ydh).BAR_FORC_PRM.ToInt32(0) > 0;
+            }
+        }
+
+        internal void PartRetPickerStateChanging(object sender, ElnoRa.Data.Alridex.StateChangingEventArgs e)
+        {
+            Focus();
+        }
+
+        internal void PartCommonCutPickerStateChanging(object sender, ElnoRa.Data.Alridex.Nesting.StateChangingEventArgs e)
+        {
+            Focus();
+        }
+
+        /// <summary>
+        /// Recurses into a child only when ControlReadOnlyRecursif returns true for it.
+        /// </summary>
+        private void yiz(Control parent, bool readOnly = false)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (SP_Fonction_Form.ControlReadOnlyRecursif(readOnly, child, null))
+                    yiz(child, readOnly);
+            }
+        }
+
+        private void yja()
+        {
+            bool visible;
+            // The lower grid is shown whenever it has rows; otherwise only when yeh is set, the
+            // stock row satisfies IsI() and there is a T split or a haunch.
+            if (ydh != null && ydh.ChildRowsAileInf.Count > 0)
+            {
+                visible = true;
+            }
+            else if (yeh && ydh != null && ydh.NestDorrevikRow.IsI())
+            {
+                visible = ydh.SplitT != SplitT.None || ydh.NestingHaunch;
+            }
+            else
+            {
+                visible = false;
+            }
+            ygc.Visible = visible;
+            tvChildRowsAileInf.Visible = visible;
+            // The second panel collapses whenever the lower grid is hidden, so the main grid takes
+            // the space.
+            splitContainerComposition.Panel2Collapsed = !visible;
+        }
+
+        private void yjb()
+        {
+            // A null monitor list is treated like an empty one.
+            bool hasMonitorRows = ydh != null && ydh.NestBarMonitorRows != null && ydh.NestBarMonitorRows.Count > 0;
+            // If the monitor view is checked while no monitor rows remain, the general view is
+            // shown before its button is hidden.
+            if (!hasMonitorRows && ygg.Checked)
+                ShowGeneral();
+            // The extra buttons are refreshed only when visibility actually changes.
+            if (ygg.Visible != hasMonitorRows)
+            {
+                ygg.Visible = hasMonitorRows;
+                yfb.ShowMoreButtons();
+            }
+        }
+
+        private void yjc()
+        {
+            if (dgvSuiviProd != null)
+            {
+                // The columns are rebuilt from scratch, so calling this again never duplicates
+                // them.
+                dgvSuiviProd.Columns.Clear();
+                // The image column depends on the nesting type; every type other than bar uses the
+                // plate image.
+                if (ydi == NestingType.Bar)
+                    ydz = SP_DataGridViewColumn.AddImageColumn(aps.aicm(374018), SP_ImageColumnType.NestingBar, true, Traduction.TradWord(aps.aicm(374094)));
+                else
+                    ydz = SP_DataGridViewColumn.AddImageColumn(aps.aicm(374018), SP_ImageColumnType.NestingPlate, true, Traduction.TradWord(aps.aicm(374094)));
+                yea = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(aps.aicm(374178), aps.aicm(374248), aps.aicm(374214), Ws_Factory.RequeteWorkstationForType(CurrentCompany.ID, ydi), (SOLVEVAN_Table)ydm, 0);
+                // Workstations in this column are picked from the query only and are not created
+                // from typed text.
+                yea.AutoCreation = false;
+                yeb = SP_DataGridViewColumn.AddTextBoxColumn(aps.aicm(374217), aps.aicm(374225), true, 80);
+                yeb.HeaderText = Traduction.TradWord(aps.aicm(373782));
+                yec = SP_DataGridViewColumn.AddTextBoxColumn(aps.aicm(373818), aps.aicm(374225), true, 120);
+                yec.HeaderText = Traduction.TradWord(aps.aicm(373809));
+                yef = new LongTimeSpanEditColumn();
+                yef.DataPropertyName = aps.aicm(373791);
+                yef.Name = aps.aicm(373791);
+                yef.HeaderText = Traduction.TradWord(aps.aicm(373803));
+                yed = SP_DataGridViewColumn.AddTextBoxColumn(aps.aicm(373796), aps.aicm(374225), true, 120);
+                yed.HeaderText = Traduction.TradWord(aps.aicm(373775));
+                yee = SP_DataGridViewColumn.AddTextBoxColumn(aps.aicm(373766), aps.aicm(374225), true, 120);
+                yee.HeaderText = Traduction.TradWord(aps.aicm(373863));
+                // Columns are added in this order, which sets their display order in the grid.
+                dgvSuiviProd.Columns.Add(ydz);
+                dgvSuiviProd.Columns.Add(yea);
+                dgvSuiviProd.Columns.Add(yeb);
+                dgvSuiviProd.Columns.Add(yec);
+                dgvSuiviProd.Columns.Add(yef);
+                dgvSuiviProd.Columns.Add(yed);
+                dgvSuiviProd.Columns.Add(yee);
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Jalvavel.Forms.Plm.Nesting
+{
+	/// <summary>
+	/// What kind of element is being dropped.
+	/// </summary>
+	public enum DropState
+	{
+		None = 0,
+		StockElement = 1,
+		PartElement = 2
+	}
+}

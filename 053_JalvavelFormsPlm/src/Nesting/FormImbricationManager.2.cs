@@ -1,0 +1,321 @@
+using System.Windows.Forms;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using NormeLin;
+using NormeLin.Base.Enums;
+using NormeLin.Base.Location;
+using NormeLin.Base.Profile;
+using NormeLin.Base.Storage;
+using NormeLin.Plm.Fabjob;
+using NormeLin.Plm.Mef;
+using NormeLin.Plm.Process;
+using Jalvavel.Edition;
+using Jalvavel.Forms.Data;
+using TeldaRia;
+using ElnoRa;
+using ElnoRa.Data;
+using ElnoRa.Data.Alridex;
+using ElnoRa.Graphics.Preview;
+using Jalvavel.Forms;
+using Jalvavel.Forms.Data.Plm;
+using Jalvavel.Hmi;
+using Jalvavel.Logic;
+using ZalneBex;
+using ZalneBex.Enums;
+using System.Linq;
+using Jalvavel.Forms.Plm.Nesting;
+using ValvoNia.UI;
+
+namespace Jalvavel.Forms.Plm.Nesting
+{
+    public sealed partial class FormImbricationManager : FormStandardManager<FormImbrication>
+    {
+        #region Fields
+
+        private bool isDeveloppeur = false;
+        private Profile_Table profileTable = null;
+        private ButtonImport buttonImport;
+        private PreviewControl previewControl;
+        private DbTvMefExplorer dbTvMefExplorer;
+        private DockPanel PreviewPanel;
+        private ProgressMonitorManager progressMonitorManager;
+
+        private int sessionId;
+
+        private Storage_Table storages;
+        private Location_Table locations;
+        private ElnoRa.Data.Alridex.LateLoadingManager lateLoading;
+        private bool isDeveloppeur2;
+        private Control focusedControl;
+        #endregion
+
+        #region Private func
+
+        /// <summary>
+        /// Starting a profile load marks the screen as loading and refreshes the filter state so
+        /// filter controls reflect it while data is fetched.
+        /// </summary>
+        private void dgvProfileFilter_BeginLoadData(object sender, BeginLoadDataAutoEventArgs e)
+        {
+            PrepareFilterLoading();
+            isDeveloppeur = true;
+            UpdateFilterState();
+        }
+
+        private void dgvProfileFilter_LoadingData(object sender, LoadingDataAutoEventArgs e)
+        {
+            // Profiles are read for the current company, restricted by the selected mef state and
+            // the selected fabjob states, using the current loading mode.
+            Profile_Table profiles = Profile_Factory.GetMefProfile(CurrentCompany.ID, this.Form.mefStateFilterSelector.Value, this.Form.fabjobStateFilterSelector.GetSelectedValues().ToList(), ProfileLoadingMode);
+            // The grid's text filter is applied to the freshly loaded table before it becomes the
+            // data source.
+            profiles.Filter = e.Filter.Value;
+            e.DataSource = profiles;
+        }
+
+        private void dgvProfileFilter_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
+        {
+            // The loaded table is kept for later use; it is null if the data source is not a
+            // profile table.
+            profileTable = e.DataSource as Profile_Table;
+            // The loading flag is cleared before refreshing the filter state, the reverse of the
+            // begin handler.
+            isDeveloppeur = false;
+            UpdateFilterState();
+
+            // Progress is only pushed when a progress monitor exists.
+            if (progressMonitorManager != null) progressMonitorManager.SetProgress(profileTable, false);
+
+            // When another control had focus, the grid is told not to take focus and that control
+            // gets it back, so a reload does not steal the user's focus.
+            if (focusedControl != null)
+            {
+                e.ForceGridFocus = false;
+                focusedControl.Focus();
+            }
+        }
+
+        /// <summary>
+        /// Project filter loading follows the same begin sequence as the profile filter.
+        /// </summary>
+        private void dgvProjectFilter_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
+        {
+            PrepareFilterLoading();
+            isDeveloppeur = true;
+            UpdateFilterState();
+        }
+
+        #endregion
+
+        #region Private func
+
+        protected override void AfterOpenAndNew()
+        {
+            base.AfterOpenAndNew();
+
+            // Import follows the read only state of the open record.
+            this.Form.btnImport.Enabled = !isReadOnly;
+            this.buttonImport.Refresh(LinkType.Nesting);
+
+            // Locations are only loaded when the company has at least one storage; with none, the
+            // locations field keeps its previous value, null on first open.
+            this.storages = Storage_Factory.GetForCompany(CurrentCompany.ID);
+            if (this.storages.Count > 0)
+                this.locations = Location_Factory.GetLocationWithStorage(CurrentCompany.ID);
+        }
+
+        protected override void UnhandleEvents()
+        {
+            // Base events are released first; every handler this screen attached is then removed
+            // so the form can be collected and no late event reaches a closed manager.
+            base.UnhandleEvents();
+
+            this.Form.tvImbrication.EntityChanged -=this.tvImbrication_EntityChanged;
+            this.Form.tvImbrication.UpdatePreviewPanel -= this.tvImbrication_UpdatePreviewPanel;
+            this.Form.btnFabJobVentilationError.LoadData -= this.btnFabJobVentilationError_LoadData;
+            this.Form.btnCompositionVentilationError.LoadData -= btnCompositionVentilationError_LoadData;
+
+            this.Form.dgvMef.EndRowsRemoved -= dtgListImbrication_EndRemovedRows;
+            this.Form.dgvMef.RowsAdded -= dgvMef_RowsAdd;
+
+            this.buttonImport.RunLink -= buttonImport_RunLink;
+
+
+            this.Form.dgvComposition.RowsRemoved -= this.dgvListAvancementPhase_RowsRemoved;
+
+
+            // Several filter buttons share one click handler, so each one is detached separately
+            // below.
+            this.Form.btnCustomerFilter.Click -= btnFiltre_Click;
+            this.Form.btnStock.Click -= btnStock_Click;                                                                                 
+            this.Form.btnStatusFilter.Click -= btnFiltre_Click;
+
+            this.Form.btnAction.Click -= btnAction_Click;
+
+            this.Form.btnSubcontracting.Click -= btnSubcontracting_Click;
+
+            this.Form.btnMefProdPriorities.Click -= btnMefProdPriorities_Click;
+            this.Form.btnDeletePart.Click -= btnDeletePart_Click;
+            this.Form.btnRecomputeFabjobProgress.Click -= btnRecomputeFabjobProgress_Click;
+            this.Form.btnControlInfo.Click -= btnControlInfo_Click;
+            this.Form.btnFindComponent.Click -= btnFindComponent_Click;
+            this.Form.btnDeletePartNotNestedDelete.Click -= btnDeletePartNotNested_Click;
+            this.Form.btnDeletePartNotNestedAddToNewMef.Click -= btnDeletePartNotNested_Click;
+            this.Form.btnDeletePartNotNestedAddToExistingMef.Click -= btnDeletePartNotNested_Click;
+            this.Form.btnShowPreview.Click -= btnShowPreview_Click;
+            this.Form.btnShowTree.Click -= btnShowTree_Click;
+            this.Form.btnEdition.Click -= btnEdition_Click;
+            this.Form.btnPartSynch.Click -= btnPartSynch_Click;
+
+            this.Form.btnMiseBarre.Click -= btnMiseBarre_Click;
+            this.Form.btnMiseTole.Click -= btnMiseTole_Click;
+            this.Form.btnLevelFilter.MouseDown -= btnLevelFilter_MouseDown;
+            this.Form.btnLevelMef.MouseDown -= btnLevelMef_MouseDown;
+            this.Form.btnLevelComposition.Click -= btnLevelComposition_Click;
+            this.Form.btnRefresh.Click -= btnRefresh_Click;
+            this.Form.btnStartManFeedback.Click -= btnStartManFeedback_Click;
+            this.Form.btnSendToProduction.Click -= btnSendToProduction_Click;
+            this.Form.btnSendToProductionRub.Click -= btnSendToProductionRub_Click;
+            this.Form.cmMef.PopupOpen -= cmbMef_Opening;
+            this.Form.cmMef.PopupClose -= cmbMef_Closing;
+            this.Form.btncmbComposition.PopupOpen -= btncmbComposition_Opening;
+            this.Form.btnExport.Click -= btnExport_Click;
+            this.Form.btnExportRub.Click -= btnExportRub_Click;
+            this.Form.btnActionRub.Click -= btnAction_Click;
+
+            this.Form.dgvProfileFilter.LoadDataAutoCompleted -= dgvProfileFilter_LoadDataAutoCompleted;
+            this.Form.dgvProfileFilter.BeginLoadDataAuto -= dgvProfileFilter_BeginLoadData;
+            this.Form.dgvProfileFilter.LoadingDataAuto -= dgvProfileFilter_LoadingData;
+            this.Form.dgvProjectFilter.BeginLoadDataAuto -= dgvProjectFilter_BeginLoadDataAuto;
+            this.Form.dgvProjectFilter.LoadingDataAuto -= dgvProjectFilter_LoadingData;
+            this.Form.dgvProjectFilter.LoadDataAutoCompleted -= dgvProjectFilter_LoadDataAutoCompleted;
+            this.Form.dgvCustomerFilter.BeginLoadDataAuto -= dgvCustomerFilter_BeginLoadDataAuto;
+            this.Form.dgvCustomerFilter.LoadingDataAuto -= dgvCustomerFilter_LoadingDataAuto;
+            this.Form.dgvCustomerFilter.LoadDataAutoCompleted -= dgvCustomerFilter_LoadDataAutoCompleted;
+            this.Form.dgvMef.CellDoubleClick -= dgvLb_DoubleClick;
+            this.Form.dgvMef.BeginLoadDataAuto -= dtgListImbrication_BeginLoadData;
+            this.Form.dgvMef.LoadingDataAuto -= dgvMef_LoadingDataAuto;
+            this.Form.dgvMef.LoadDataAutoCompleted -= dgvMef_LoadingDataAutoCompleted;
+            this.Form.dgvMef.BtnApplyFilter.CheckedChanged -= BtnApplyFilter_CheckedChanged;
+            this.Form.dgvMef.ProcessEnded -= dgvMef_ProcessEnded;
+            this.Form.dgvMef.RowsRemoved -= dgvMef_RowsRemoved;
+            (this.Form.dgvMef.BtnApplyFilter as DevComponents.DotNetBar.ButtonItem).PopupClose -= dgvMef_BtnApplyFilter_PopupClose;
+            this.Form.dgvMef.DataGridViewKeyPressEnter -= dgvMef_KeyPressEnter;
+            this.Form.dgvMef.UserDeletingRow -= dgvMef_UserDeletingRow;
+            
+
+            this.Form.dgvComposition.BeginLoadDataAuto -= dtgListAvancementPhase_BeginLoadData;
+            this.Form.dgvComposition.LoadingDataAuto -= dtgListAvancementPhase_LoadingData;
+            this.Form.dgvComposition.LoadDataAutoCompleted -= dtgListAvancementPhase_LoadingCompleted;
+            this.Form.dgvComposition.DataGridViewKeyPressEnter -= dtgListAvancementPhase_KeyPressEnter;
+            this.Form.dgvComposition.RowsAdded -= this.dgvListAvancementPhase_RowsAdded;
+            this.Form.dgvComposition.ClickBtnNew -= dgvListAvancementPhase_ClickBtnNew;
+            this.Form.dgvComposition.CellDoubleClick -= dgvListAvancementPhase_DoubleClick;
+
+            this.Form.tsBtnSave.EnabledChanged -= tsBtnSave_EnabledChanged;
+            this.Form.bsFabDetTable.CurrentChanged -= bsFabDetTable_CurrentChanged;
+
+
+            this.Form.tvImbrication.BeginLoading -= tvImbrication_BeginLoading;
+            this.Form.tvImbrication.EndLoading -= tvImbrication_EndLoading;
+            this.Form.tvImbrication.SelectedIndexChanged -= tvImbrication_SelectedIndexChanged;
+
+            this.Form.tvImbrication.UnselectEntities -= tvImbrication_UnselectEntities;
+            this.Form.tvImbrication.NestingDoubleClick -= tvImbrication_NestingDoubleClick;
+            this.Form.btnUnlock.Click -= btnUnlock_Click;
+
+            this.Form.bsCustomer.CurrentItemChanged -= bsCustomer_CurrentChanged;
+            this.Form.bsStatut.CurrentItemChanged -= bsStatut_CurrentChanged;
+            this.Form.bsFabJobTable.CurrentItemChanged -= bsFabJobTable_CurrentChanged;
+            this.Form.bsProfile.CurrentItemChanged -= bsProfile_CurrentChanged;
+            this.Form.bsProjects.CurrentItemChanged -= bsProjects_CurrentChanged;
+
+            this.Form.btnNesting.VentilationRowClic -= btnNesting_VentilationRowClic;
+            this.Form.btnNesting.LoadData -= btnNesting_LoadData;
+
+            this.Form.btnControl.Click -= btnControl_Click;
+            this.Form.btnCheckPart.Click -= btnCheckPart_Click;
+            this.Form.btnControlMef.Click -= btnCheckControlMef_Click;
+            // Removal mirrors the subscription branch: with drawing status on, only the fabjob
+            // state selector was hooked; otherwise the mef state selector and the terminated and
+            // archived buttons were.
+            if (Param.DrawingStatus)
+            {
+                this.Form.fabjobStateFilterSelector.ValueChanged -= fabJobStateFilterSelector_ValueChanged;
+            }
+            else
+            {
+                this.Form.mefStateFilterSelector.ValueChanged -= mefStateFilterSelector_ValueChanged;
+                this.Form.btnDeclareTerminated.Click -= btnDeclareTerminated_Click;
+                this.Form.btnDeclareArchived.Click -= btnDeclareArchived_Click;
+            }
+            
+
+            this.Form.btnMergeMef.Click -= btnMergeMef_Click;
+
+            this.Form.btnSaveMef.Click -= btnSaveMef_Click;
+            this.Form.btnRestoreMef.Click -= btnRestoreMef_Click;
+            this.Form.btnFabjobAnalysis.Click -= btnFabjobAnalysis_Click;
+            this.Form.btnRecalcTimes.Click -= btnRecalcTimes_Click;
+            // This button handler is only removed when stock type change is enabled, matching the
+            // case in which it was attached.
+            if (IsStockTypeChangeEnabled) this.Form.btnAcceptStockTypeChange.Click -= btnAcceptStockTypeChange_Click;
+
+            this.Form.btnAnyFilter.Click -= btnFiltre_Click;
+            this.Form.btnProfileFilter.Click -= btnFiltre_Click;
+            this.Form.btnProjectFilter.Click -= btnFiltre_Click;
+
+            this.Form.spTabStrip1.SelectedTabChanging -= spTabStrip1_SelectedTabChanging;
+            this.Form.spTabStrip1.SelectedTabChanged -= spTabStrip1_SelectedTabChanged;
+            // The save notification handler is detached only for a non-negative session id, the
+            // same condition under which it is expected to have been attached.
+            if (sessionId >= 0) SpDatabase.OnSaveOK -= SpDatabase_OnSaveOK;
+            this.lateLoading.DataRequired -= lateLoading_DataRequired;
+            this.lateLoading.EndLoad -= lateLoading_EndLoad;
+            this.Form.btnMEFBuilder.Click -= btnMEFBuilder_Click;
+
+            this.Form.btnAdditionalsInformations.CheckedChanged -= OnAdditionalInformationsChanged;
+            this.Form.btnAdditionalsInformations.Click -= btnAdditionalInformation_Click;
+            // The shipping button handler depends on the same flag here as when it was attached.
+            if (isDeveloppeur2) this.Form.btnShipping.Click -= btnShipping_Click;
+        }
+
+        protected override void OnDisposing()
+        {
+            // The late loading helper is disposed before the base disposing runs; the null check
+            // covers a manager that never created it.
+            if (lateLoading != null) lateLoading.Dispose();
+            base.OnDisposing();
+        }
+
+        public override bool Dispose()
+        {
+            // Panels and explorer are released only when the base dispose reports success; on
+            // false nothing here is touched, so a later call can still release them.
+            if (base.Dispose())
+            {
+                // The preview control is detached from the dock item before the panel reference is
+                // dropped, so the dock item stops pointing at a control that is being released.
+                if (this.previewControl != null) this.PreviewPanel.DockItem.Control = null;
+                this.MetaVisionControl_Dispose();
+                this.PreviewPanel = null;
+                if (this.dbTvMefExplorer != null)
+                {
+                    // Explorer handlers are removed before the explorer is disposed, so no node or
+                    // selection event can reach this manager once it is torn down.
+                    this.dbTvMefExplorer.NodeDoubleClick -= dbTvMefExplorer_NodeDoubleClick;
+                    this.dbTvMefExplorer.SelectionChanged -= dbTvMefExplorer_SelectionChanged;
+
+                    ((System.ComponentModel.IComponent)this.dbTvMefExplorer).Dispose();
+                }
+
+                return true;
+            }
+
+            // False is passed through unchanged so callers can tell the base dispose did not go
+            // ahead.
+            return false;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,418 @@
+using DevComponents.DotNetBar;
+using ElnoRa;
+using ElnoRa.Data.Base;
+using ElnoRa.Data.Alridex;
+using ElnoRa.Graphics;
+using ElnoRa.Graphics.Preview;
+using ElnoRa.Graphics.Primitives;
+using ValvoNia.Base;
+using ValvoNia.Base.Add_Ins.FrontGenerator;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Variables;
+using ValvoNia.Data.Interfaces.Base.Add_Ins;
+using ValvoNia.UI.Base;
+using ValvoNia.UI.Security;
+using NormeLin.Base;
+using NormeLin.Base.Enums;
+using NormeLin.Base.Plm;
+using NormeLin.Base.Plm.Rows;
+using Jalvavel.Forms.Base.Configuration;
+using Jalvavel.Forms.Base.Enums;
+using Jalvavel.Forms.Plm.KM;
+using Jalvavel.Forms.Plm.Plan;
+using Jalvavel.Forms.Plm.PWG;
+using Jalvavel.Forms.Plm.Ship;
+using Jalvavel.Logic.Base.Handles;
+using ZalneBex.Data.Base.Plm.GenerationFront;
+using Jalvavel.Pni.Base;
+using Jalvavel.Processes.Base.BL.Banking;
+using Jalvavel.Processes.Base.BL.Personnes;
+using Jalvavel.Processes.Base.DL.AVIEW;
+using Jalvavel.Processes.Base.Extensions;
+using Jalvavel.Processes.Base.Files;
+using Jalvavel.Processes.Plm.PWG;
+using Jalvavel.Processes.Plm.Upgrade.Forms;
+using System;
+using System.Drawing;
+
+namespace Jalvavel.Forms.Plm.Nesting
+{
+    public sealed partial class FormImbricationManager
+    {
+        private void loadLayout()
+        {
+            // Layout is suspended while the saved bar definition, dock panels and their contents
+            // are rebuilt, so the form gets one layout pass instead of one per step.
+            GetBarManager().ParentForm.SuspendLayout();
+            GetBarManager().SuspendLayout = true;
+
+            loadBarDefinition();
+            createMainDockPanels();
+            injectPanels();
+            aabr();
+
+            GetBarManager().SuspendLayout = false;
+            GetBarManager().ParentForm.ResumeLayout();
+
+            // The "any" key is read with a default of -1 only to tell whether the filter keys were
+            // ever stored; while it is absent, the filter buttons keep their designer states and
+            // zte is not assigned.
+            if (ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("NestingManager_UsageFilter_any", true).ToInt32(-1) != -1)
+            {
+                // Each key counts as checked only when it reads as the integer 1; any other value
+                // leaves the button unchecked.
+                Form.btnAnyFilter.Checked = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("NestingManager_UsageFilter_any", true).ToInt32(0) == 1;
+                Form.btnProfileFilter.Checked = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("NestingManager_UsageFilter_prof", true).ToInt32(0) == 1;
+                Form.btnProjectFilter.Checked = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("NestingManager_UsageFilter_proj", true).ToInt32(0) == 1;
+                Form.btnCustomerFilter.Checked = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("NestingManager_UsageFilter_cust", true).ToInt32(0) == 1;
+                Form.btnStatusFilter.Checked = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("NestingManager_UsageFilter_stat", true).ToInt32(0) == 1;
+
+                // zte takes the first checked button in the order any, profile, project, customer,
+                // status. If none is checked, it falls through to the status button.
+                zte = Form.btnAnyFilter.Checked ? Form.btnAnyFilter : Form.btnProfileFilter.Checked ? Form.btnProfileFilter : Form.btnProjectFilter.Checked ? Form.btnProjectFilter : Form.btnCustomerFilter.Checked ? Form.btnCustomerFilter : Form.btnStatusFilter;
+            }
+
+            // zut is held true while the stored selections are written back to the controls, and
+            // is cleared before zzy(true) runs.
+            zut = true;
+
+            if (ValvoNia.Base.Variables.LocalSettings.GlobalOptions.KeepFabjobManagerConfig)
+            {
+                var memberDefaultSelection = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("FabjobManager/MemberDynamicColumn", true);
+                // An empty or missing value leaves the button unchecked. Only the exact word
+                // "Customer", after trimming, checks it.
+                Form.btnAdditionalsInformations.Checked = !string.IsNullOrEmpty(memberDefaultSelection) && memberDefaultSelection.Trim() == "Customer";
+            }
+
+            // The level tab is shown only when a specific filter is active. Its icon, text, ztg
+            // and filter tab follow the first of profile, project, customer or status that is
+            // checked.
+            if (!Form.btnAnyFilter.Checked)
+            {
+                Form.btnLevelFilter.Visible = true;
+                Form.spTabStrip1.SelectedTab = Form.btnLevelFilter;
+
+                if (Form.btnProfileFilter.Checked)
+                {
+                    Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Resources.DATA_Profiles;
+                    Form.btnLevelFilter.LevelText = "Filtre Profilé";
+                    ztg = TvMefFilter.Profile;
+                    Form.tsFilter.SelectedTab = Form.tiProfileFilter;
+                }
+                else if (Form.btnProjectFilter.Checked)
+                {
+                    Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Resources.LISTS_TABS_Project;
+                    Form.btnLevelFilter.LevelText = "Filtre Projet";
+                    ztg = TvMefFilter.Project;
+                    Form.tsFilter.SelectedTab = Form.tiProjectFilter;
+                }
+                else if (Form.btnCustomerFilter.Checked)
+                {
+                    Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Resources.customer;
+                    Form.btnLevelFilter.LevelText = "Filtre Client";
+                    ztg = TvMefFilter.Customer;
+                    Form.tsFilter.SelectedTab = Form.tiCustomerFilter;
+                }
+                else if (Form.btnStatusFilter.Checked)
+                {
+                    Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Resources.Status;
+                    Form.btnLevelFilter.LevelText = "Filtre Status";
+                    ztg = TvMefFilter.Status;
+                    Form.tsFilter.SelectedTab = Form.tiStatusFilter;
+                }
+            }
+
+
+
+            // The cast below is not range-checked, so any stored integer becomes a
+            // MefArchiveStatusFilter value. A missing or non-numeric value falls back to None.
+            int lastFilter = -1;
+            if (Param.DrawingStatus==false)
+            {
+                var lastSelection = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("MefManager/MefArchiveStatusFilter", true);
+
+                if (!string.IsNullOrEmpty(lastSelection) && int.TryParse(lastSelection, out lastFilter))
+                {
+                    Form.mefStateFilterSelector.Value = (MefArchiveStatusFilter)lastFilter;
+                }
+                else
+                {
+                    Form.mefStateFilterSelector.Value = MefArchiveStatusFilter.None;
+                }
+
+                // ztv must receive the same state the selector shows, so this is assigned after
+                // both branches above have set the selector.
+                ztv.MefArchiveStateFilter = Form.mefStateFilterSelector.Value;
+            }
+            else
+            {
+                // This prefix must match the one passed to SaveLastSelectionUser in saveLayout.
+                Form.fabjobStateFilterSelector.SetSelectedValues(Form.fabjobStateFilterSelector.GetLastSelectionUser("FabjobManager/FabjobManager/"));    
+            }
+
+            zut = false;
+            zzy(true);
+
+
+            bool isStock = false;
+            var LastStockselection = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("FabjobManager/IsStock", true);
+            // bool.TryParse accepts "True" or "False" in any case, which matches the
+            // bool.ToString() written in saveLayout. Any other value leaves stock unchecked.
+            if (!string.IsNullOrEmpty(LastStockselection) && bool.TryParse(LastStockselection, out isStock))
+            {
+                Form.btnStock.Checked = isStock;
+            }
+            else
+            {
+                Form.btnStock.Checked = false;
+            }
+        }
+
+        private void saveLayout()
+        {
+            // Every SetAttribute up to EndMassUpdate is grouped into one mass update, including
+            // the writes made inside aabs and saveBarDefinition.
+            ValvoNia.Base.Configuration.SpConfiguration.BeginMassUpdate(true);
+
+            // These keys must match the ones read through loadDockPanelSize in
+            // createMainDockPanels.
+            saveDockPanelSize("dockPreviewW", ztw.Size);
+            saveDockPanelSize("dockTreeW", ztx.Size);
+
+            if (Param.DrawingStatus==false)
+            {
+                ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("MefManager/MefArchiveStatusFilter", ((int)Form.mefStateFilterSelector.Value).ToString(), true);
+            }
+            else
+            {
+                Form.fabjobStateFilterSelector.SaveLastSelectionUser("FabjobManager/FabjobManager/");
+            }
+
+            ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("NestingManager_UsageFilter_any", Form.btnAnyFilter.Checked ? "TRUE" : "FALSE", true);
+            ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("NestingManager_UsageFilter_prof", Form.btnProfileFilter.Checked ? "TRUE" : "FALSE", true);
+            ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("NestingManager_UsageFilter_proj", Form.btnProjectFilter.Checked ? "TRUE" : "FALSE", true);
+            ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("NestingManager_UsageFilter_cust", Form.btnCustomerFilter.Checked ? "TRUE" : "FALSE", true);
+            ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("NestingManager_UsageFilter_stat", Form.btnStatusFilter.Checked ? "TRUE" : "FALSE", true);
+
+            if (ValvoNia.Base.Variables.LocalSettings.GlobalOptions.KeepFabjobManagerConfig)
+            {
+                ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("FabjobManager/MemberDynamicColumn", Form.btnAdditionalsInformations.Checked.ToString(), true);
+            }
+            ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("FabjobManager/IsStock", Form.btnStock.Checked.ToString(), true);
+
+            aabs();
+            saveBarDefinition();
+
+            ValvoNia.Base.Configuration.SpConfiguration.EndMassUpdate();
+        }
+
+        #region docking tools
+
+        /// <summary>
+        /// A stored definition that the bar manager rejects is ignored, and the current docking
+        /// layout stays in place.
+        /// </summary>
+        private void loadBarDefinition()
+        {
+            if (GetBarManager() != null)
+            {
+                var definition = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("NestingManager_DockingDefinition", true);
+                if (!string.IsNullOrEmpty(definition))
+                {
+                    try
+                    {
+                        GetBarManager().Definition = definition;
+                    }
+                    catch { }
+                }
+            }
+        }
+
+        private void saveBarDefinition()
+        {
+            if (GetBarManager() != null)
+            {
+                ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("NestingManager_DockingDefinition", GetBarManager().Definition, true);
+            }
+        }
+
+        private void createMainDockPanels()
+        {
+
+            ztw = new Controls.DockPanel(GetBarManager(), "dockPreview", Traduction.TradWord("Aperçu"));
+            ztw.Initialize((int)ElnoRa.DockPreference.RightPreferred, eOrientation.Horizontal);
+
+            // HasBeenReloaded means the panel was found in the restored bar definition, so its
+            // visibility and saved size are reapplied. Otherwise it is docked for the first time,
+            // at the bottom only.
+            if (ztw.HasBeenReloaded)
+            {
+                Form.btnShowPreview.Checked = ztw.DockItem.Visible;
+                ztw.SetDockPanelSize(loadDockPanelSize("dockPreviewW"));
+            }
+            else
+            {
+                ztw.CanDockLeft = false;
+                ztw.CanDockTop = false;
+                ztw.CanDockBottom = true;
+                ztw.CanDockRight = false;
+                ztw.DockBottom(null);
+            }
+
+            ztx = new Controls.DockPanel(GetBarManager(), "dockTree", Traduction.TradWord("Arbre"));
+            ztx.Initialize((int)ElnoRa.DockPreference.LeftPreferred, eOrientation.Vertical);
+
+            // The tree follows the same rule as the preview, but on first use it is docked on the
+            // left and may dock only left or right.
+            if (ztx.HasBeenReloaded)
+            {
+                Form.btnShowTree.Checked = ztx.DockItem.Visible;
+                ztx.SetDockPanelSize(loadDockPanelSize("dockTreeW"));
+            }
+            else
+            {
+                ztx.CanDockLeft = true;
+                ztx.CanDockTop = false;
+                ztx.CanDockBottom = false;
+                ztx.CanDockRight = true;
+                ztx.DockLeft(null);
+            }
+        }
+
+        /// <summary>
+        /// Both panels must exist before this runs, because the controls go into their DockItems
+        /// and each owning bar is then recalculated.
+        /// </summary>
+        private void injectPanels()
+        {
+            ztw.DockItem.Control = create2DPreview();
+            ztx.DockItem.Control = aabh();
+            GetBarManager().GetItemBar(ztw.DockItem).RecalcLayout();
+            GetBarManager().GetItemBar(ztx.DockItem).RecalcLayout();
+        }
+
+        /// <summary>
+        /// This returns 0,0 when the key is missing, does not split into exactly two parts, or
+        /// either part is not an integer. For example, "300, 200" gives Size(300, 200); the space
+        /// left after the comma is accepted by Convert.ToInt32.
+        /// </summary>
+        private System.Drawing.Size loadDockPanelSize(string attributeName)
+        {
+            var  retour = new System.Drawing.Size(0, 0);
+            int w, h;
+            var size = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute(attributeName, true);
+            if (!string.IsNullOrEmpty(size))
+            {
+                var wh = size.Split(',');
+                if (wh.Length == 2)
+                {
+                    try
+                    {
+                        w = Convert.ToInt32(wh[0]);
+                        h = Convert.ToInt32(wh[1]);
+                        retour = new System.Drawing.Size(w, h);
+
+                    }
+                    catch { }
+                }
+            }
+
+            return retour;
+        }
+
+        private void saveDockPanelSize(string attributeName, System.Drawing.Size size)
+        {
+            // Sizes are stored as "W, H", for example "300, 200", the form loadDockPanelSize
+            // splits on the comma.
+            string toSaveSize = size.Width.ToString() + ", " + size.Height.ToString();
+            ValvoNia.Base.Configuration.SpConfiguration.SetAttribute(attributeName, toSaveSize, true);
+        }
+
+        #endregion
+
+        #region Preview
+
+        private System.Windows.Forms.Control create2DPreview()
+        {
+            ElnoRa.Graphics.Options.Preview2DOptions previewOptions = null;
+
+            // The preview is built only once. Later calls return the same instance until
+            // destroy2DPreview clears it.
+            if (ztu == null)
+            {
+                ztu = new PreviewControl();
+
+                ztu.Options.LoadFromLocalSettings("PreviewControlOptions", true, true, true);
+
+                // When the company has no usable 2D options, zuu falls back to an Immediat
+                // representation.
+                previewOptions = ElnoRa.Graphics.Options.Preview2DOptions.Deserialize(CurrentCompany.Preview2DOptions);
+
+                if (previewOptions != null)
+                {
+                    zuu = previewOptions.RepresentationOptions;
+                }
+
+                if (zuu == null)
+                {
+                    zuu = new ElnoRa.Graphics.Options.Representation2DOptions(ValvoNia.Base.Enums.RepresentationMode.Immediat);
+                }
+
+                ztu.Initialize();
+
+                ztu.DoubleClick += aabt;
+
+                // Managers are added before any viewport is created, because each CreateViewports
+                // call names the manager it binds to.
+                ztu.AddManager(ManagerType.SpPreviewManager);
+                ztu.AddManager(ManagerType.Manager3D);
+                ztu.AddManager(ManagerType.RepresentationManager);
+
+                ztu.CreateViewports(ViewportType.AnyInformations, ManagerType.SpPreviewManager, "", DataType.None, "", ""); // attention ordre de création
+
+                // PreviewEyeshot2D moves both the preview-manager and the 3D-manager main
+                // viewports onto the secondary layout.
+                if (Param.PreviewEyeshot2D)
+                {
+                    ztu.CreateViewports(ViewportType.MainComponentSecondaryLayout, ManagerType.SpPreviewManager, "", DataType.None, "", "");
+                }
+                else
+                {
+                    ztu.CreateViewports(ViewportType.MainComponentMainLayout, ManagerType.SpPreviewManager, "", DataType.None, "", "");
+                }
+
+                if (Param.PreviewEyeshot2D)
+                {
+                    ztu.CreateViewports(ViewportType.MainComponentSecondaryLayout, ManagerType.Manager3D, "", DataType.None, "", "");
+                }
+                else
+                {
+                    ztu.CreateViewports(ViewportType.MainComponentMainLayout, ManagerType.Manager3D, "", DataType.None, "", "");
+                }
+
+                ztu.CreateViewports(ViewportType.SecondaryComponentMainLayout, ManagerType.Manager3D, "", DataType.None, "", "");
+                ztu.CreateViewports(ViewportType.Representation2D, ManagerType.RepresentationManager, "", DataType.None, "", "");
+            }
+
+            return ztu;
+        }
+
+        private void destroy2DPreview()
+        {
+            ztu.DoubleClick -= aabt;
+            // The options are saved under the same key that create2DPreview loads from, so they
+            // must be saved before the control is disposed.
+            ztu.Options.SaveToLocalSettings("PreviewControlOptions", true, true, true);
+
+            if (ztu != null)
+            {
+                ztu.Dispose();
+                ztu = null;
+            }
+        }
+
+        #endregion 
+       
+    }
+
+}

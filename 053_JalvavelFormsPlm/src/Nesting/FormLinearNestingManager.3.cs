@@ -1,0 +1,269 @@
+using DevComponents.DotNetBar;
+using DlhSoft.ProjectData.GanttChart.Controls;
+using Jalvavel.Computes.Plm;
+using ElnoRa;
+using ElnoRa.BindingFields;
+using ElnoRa.Data.Alridex;
+using ValvoNia.Base;
+using ValvoNia.Base.BindingFields;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using NormeLin;
+using NormeLin.Base.Lock.Access;
+using NormeLin.Plm;
+using NormeLin.Plm.Nestitem.Nestitem_View;
+using Jalvavel.Forms.Base;
+using Jalvavel.Hmi.Plm;
+using Jalvavel.Processes;
+using Jalvavel.Processes.Plm;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Transactions;
+using System.Data.Common;
+using DlhSoft.ProjectData.PertChart.LightWPF.Controls;
+using Jalvavel.Solrozo.Build;
+using Jalvavel.Solrozo.Plm;
+using NormeLin.Plm.Bundle_Nestitem;
+using NormeLin.Plm.LinearNesting;
+using NormeLin.Plm.NestBar;
+using NormeLin.Plm.OptimizeCuttingView;
+using NormeLin.Plm.OptimizeDataGenerator;
+using NormeLin.Plm.Plate_Offcut;
+using Jalvavel.Forms.Plm.Nesting;
+using Jalvavel.Forms.Plm.Nesting.Subplate;
+using Jalvavel.Hmi.Nesting;
+using ZalneBex.Enums;
+using TeldaRia.Dto.Order;
+using TeldaRia.Dto.ProdOrder;
+using NormeLin.Base.Lock;
+using Jalvavel.Logic.Plm;
+using Jalvavel.Logic.Plm.Nesting;
+using Jalvavel.Logic.Plm.Parameters;
+using ValvoNia.Cn;
+using Jalvavel.Fnc.Plm;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Bundle;
+using Jalvavel.Forms.Plm.Bundle.Linear;
+using ZalneBex;
+using ZalneBex.Common;
+using Jalvavel.Processes.Plm.OptimizeDataGenerator;
+using TeldaRia.Dto.Platelab;
+using TeldaRia.Dto.Plm.Nesting;
+using TeldaRia.Plm.Nesting;
+using UpadteNestStockDocCommand = Jalvavel.Processes.Solrozo.ProductionOrder.UpadteNestStockDocCommand;
+using Jalvavel.Solrozo.Commons;
+using ValvoNia.Common;
+using ValvoNia.Server.Services.Common;
+using Jalvavel.Logic.Solrozo.Plm;
+using ZalneBex.Enums.Nesting;
+using Jalvavel.Provider;
+using TeldaRia.Common.ProdOrder;
+using TeldaRia.Dto.Plm.Plan;
+using TeldaRia.Nesting;
+
+namespace Jalvavel.Forms.Plm.Nesting;
+
+public partial class FormLinearNestingManager : FormNestingManager<FormLinearNesting>
+{
+    /// <summary>
+    /// An offcut is usable only if its length stays above zero after rounding down to the stock
+    /// scrap size increment. This rounding must match the one in CreateOffcut, or usable bars would
+    /// produce zero-length offcuts.
+    /// </summary>
+    private bool IsOffcutUsable(OptimizeCutting optimizeCutting)
+    {
+        double remainder = 0d;
+        // An increment of zero or less means no rounding, which also avoids taking a remainder by
+        // zero.
+        if (Param.StockScrapSizeIncrement > 0)
+            remainder = optimizeCutting.BAR_CHU.ToDouble() % Param.StockScrapSizeIncrement;
+
+        // For example, a leftover of 30 with an increment of 50 rounds down to 0 and is rejected,
+        // while 1234 rounds down to 1200 and is kept.
+        return optimizeCutting.BAR_CHU.ToDouble() - remainder > 0d;
+    }
+
+    /// <summary>
+    /// Records one available offcut row for the leftover of a cut bar. It is priced with the plan's
+    /// cost and sized to the rounded-down length.
+    /// </summary>
+    private void CreateOffcut(OptimizeCutting optimizeCutting)
+    {
+        var offcut = new PlateOffcut_Row(plateOffcutTable.GetTable());
+        offcut.CPY_ID = CurrentCompany.ID;
+        offcut.PLO_TYPE = 1;
+        offcut.BAR_ID = optimizeCutting.NestBarRow.BAR_ID;
+        offcut.PLO_QTY = optimizeCutting.BAR_QTY;
+        offcut.PRF_ID = optimizeCutting.PRF_ID;
+        offcut.MAT_ID = optimizeCutting.MAT_ID;
+        offcut.TRT_ID = optimizeCutting.TRT_ID;
+        offcut.PlateOffcutStatus = PlateOffcutStatus.Available;
+        offcut.PLO_CST = optimizeCutting.NST_CST;
+
+        double remainder = 0d;
+        if (Param.StockScrapSizeIncrement > 0)
+            remainder = optimizeCutting.BAR_CHU.ToDouble() % Param.StockScrapSizeIncrement;
+
+        // With a leftover of 1234 and an increment of 50, the remainder is 34 and the stored
+        // length is 1200.
+        offcut.PLO_LEN = optimizeCutting.BAR_CHU.ToDouble() - remainder;
+        // Weight is density times section times length, divided by 1e6. For example, 7.85 × 100 ×
+        // 1200 / 1e6 gives 0.942.
+        offcut.PLO_PDS = optimizeCutting.MaterialRow.MAT_DENS.ToDouble() * optimizeCutting.ProfileRow.PRF_SEC.ToDouble() * offcut.PLO_LEN.ToDouble() / 1e6;
+        plateOffcutTable.NewRow(offcut);
+    }
+
+    protected override void AfterSave()
+    {
+        base.AfterSave();
+
+        // Outside the Nest state, the insert hook is dropped after saving, pending sub-bar
+        // deletions are cleared, and sub-bar order is recomputed on every plan.
+        if (GetGestionT() != PartBarState.Nest)
+        {
+            nestBarTable.OnAfterInsertRowInDatabase -= NestBar_OnAfterInsertRowInDatabase;
+            optimizeCuttingViewTable.BradavanSousBarreDelete.Clear();
+            foreach (var v in optimizeCuttingViewTable.OptimizeCuttingList) v.SetSubBarOrd();
+        }
+
+        if (aafu != null) SpDatabase.Remove(aafu);
+
+        RefreshHiddenBarsBradavanAndLabel();
+    }
+
+    /// <summary>
+    /// The flag is set only for the duration of the base cancel, so code run from it can tell it is
+    /// inside a cancel.
+    /// </summary>
+    protected override void BeforeCancel()
+    {
+        BeforeCancel(false);
+        aafx = true;
+        base.BeforeCancel();
+        aafx = false;
+        if (ExportSolrozoNestingButtonEnabled(false))
+        {
+            // Bars with an ID of zero or less have not been stored in the database. Their GUIDs
+            // are collected once each, after the cancel has run.
+            aaga =
+                nestBarTable?.Where(bar => bar.BAR_ID.ToInt32() <= 0).Select(bar => bar.BAR_GUID.ToString()).Distinct().ToList();
+        }
+
+    }
+
+    protected override void BeforeCancelNew()
+    {
+        BeforeCancel(false);
+        base.BeforeCancelNew();
+    }
+
+    /// <summary>
+    /// Handlers are detached before closing so that events from the selected plan, the list and the
+    /// grid no longer reach this form.
+    /// </summary>
+    protected override void BeforeClose()
+    {
+        dgvPart.SetFilterString(string.Empty, null, false);
+
+        if (nestingRow != null) nestingRow.PropertyChanged -= NestRow_PropertyChanged;
+
+        if (selectedOptimizeCutting != null)
+        {
+            currentNestingPreviewPanel.partRetPicker.StateChanging -= currentNestingPreviewPanel.PartRetPickerStateChanging;
+            currentNestingPreviewPanel.partRetPicker.StateChanging -= currentNestingPreviewPanel.PartRetPickerStateChanging;
+            selectedOptimizeCutting.Computed -= OptimizeCuttingComputedHandler;
+            selectedOptimizeCutting.PropertyChanged -= SelectedOptimizeCuttingPropertyChangedHandler;
+        }
+
+        if (Param.BundleStock)
+        {
+            dgvOptimizeCutting.EndRowsRemoved -= dgvOptimizeCutting_EndRowsRemoved;
+            optimizeCuttingViewTable.OptimizeCuttingList.ListChanged -= OptimizeCuttingList_ListChanged;
+            optimizeCuttingViewTable.OptimizeCuttingNestDorrevikRowChanged -= OptimizeCuttingViewTable_OptimizeCuttingNestDorrevikRowChanged;
+        }
+
+        // The import offcut lock is released only after the base close has run, and only when
+        // scrap options management is on.
+        base.BeforeClose();
+        if (Param.NstScrapOptionsManagement)
+        {
+            if (lockImportOffcut != null)
+            {
+                lockImportOffcut.Delete();
+                lockImportOffcut = null;
+            }
+        }
+    }
+
+    protected override void UpdateCurrentOptimizeCutting()
+    {
+        // Handlers must come off the previously selected plan before the base call replaces it.
+        // Otherwise the old plan would keep calling this form, and reselecting a plan would attach
+        // its handlers twice.
+        if (selectedOptimizeCutting != null)
+        {
+            currentNestingPreviewPanel.partRetPicker.StateChanging -= currentNestingPreviewPanel.PartRetPickerStateChanging;
+            currentNestingPreviewPanel.partCommonCutPicker.StateChanging -= currentNestingPreviewPanel.PartCommonCutPickerStateChanging;
+            selectedOptimizeCutting.Computed -= OptimizeCuttingComputedHandler;
+            selectedOptimizeCutting.PropertyChanged -= SelectedOptimizeCuttingPropertyChangedHandler;
+        }
+
+        base.UpdateCurrentOptimizeCutting();
+        BeforeCancel(false);
+
+        // This is the value used when no plan is selected. When a plan is selected, it is replaced
+        // below.
+        form.btnNestingTube.Enabled = !isReadOnly && (aagb || NoPlanScrapButtonEnabled());
+        if (selectedOptimizeCutting != null)
+        {
+            form.btnEditCurrentNesting.Enabled = !isReadOnly && !selectedOptimizeCutting.IsCutToLength ? !ToolPathButtonVisible() : false;
+
+            // Handlers are attached only to the newly selected plan, after the base update.
+            selectedOptimizeCutting.Computed += OptimizeCuttingComputedHandler;
+            selectedOptimizeCutting.PropertyChanged += SelectedOptimizeCuttingPropertyChangedHandler;
+            currentNestingPreviewPanel.partRetPicker.StateChanging += currentNestingPreviewPanel.PartRetPickerStateChanging;
+            currentNestingPreviewPanel.partCommonCutPicker.StateChanging += currentNestingPreviewPanel.PartCommonCutPickerStateChanging;
+            form.btnNestingTube.Enabled = !selectedOptimizeCutting.IsCutToLength;
+
+            form.btnPathFinderTube.Enabled = !isReadOnly && !selectedOptimizeCutting.IsCutToLength ? CheckDisplayValidPathfinderButton() : false;
+            form.btnDocViewerTube.Enabled = !isReadOnly && !selectedOptimizeCutting.IsCutToLength ? CheckDisplayValidDocViewerButton(selectedOptimizeCutting) : false;
+        }
+        else
+        {
+            form.btnEditCurrentNesting.Enabled = false;
+            form.btnPathFinderTube.Enabled = false;
+            form.btnDocViewerTube.Enabled = false;
+        }
+
+        // The preview is refreshed only when its dock panels are the active ones.
+        if (!aafp)
+        {
+            if (activeDock == config_TreeViewImbricationControlDockPanel || activeDock == config_CurrentNestingInfoDockPanel)
+            {
+                Log.WriteLog(LogEventType.Information, "", "", "");
+
+                UpdatePreviewPanel();
+            }
+        }
+    }
+
+    protected override void SelectedOptimizeCuttingPropertyChangedHandler(object sender, PropertyChangedEventArgs e)
+    {
+        base.SelectedOptimizeCuttingPropertyChangedHandler(sender, e);
+        // Property changes matter here only while the current nesting is being edited.
+        if (!form.btnEditCurrentNesting.Checked || aafr) return;
+
+        // Because && binds tighter than ||, each parameter check applies only to the property name
+        // beside it. A stock length change always triggers the refresh.
+        if (e.PropertyName == TableConst.NbStockLength
+            || e.PropertyName == TableConst.NbScrapSizeIncrement && aafo
+            || e.PropertyName == TableConst.NbNestingPaintingAfterCut
+            || Param.MebRegroupPainting && e.PropertyName == TableConst.MatMebNeedPainting
+            || (Param.MebRegroupTreatment || Param.MebTreatmentBeforeCut) && e.PropertyName == TableConst.PaiNbNesting)
+        {
+            RefreshCutterBradavanAndCommonBarUsable();
+        }
+    }
+}

@@ -1,0 +1,310 @@
+using Jalvavel.Solrozo.Base.Helpers;
+using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Cad.Cam;
+using ValvoNia.Cad.Cam3D;
+using NormeLin.Plm.LinearNesting;
+using NormeLin.Plm.Nestdet;
+using NormeLin.Plm.OptimizeCuttingView;
+using NormeLin.Plm.WSPARAM;
+using Jalvavel.Forms.Base;
+using Jalvavel.Forms.Plm.Matliste;
+using Jalvavel.Forms.Plm.Plan;
+using Jalvavel.Forms.Plm.WorkloadScheduling;
+using Jalvavel.Graphics;
+using Jalvavel.Logic;
+using ZalneBex.Enums;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Jalvavel.Forms.Plm.Nesting
+{
+    /// <summary>
+    /// FormNestingManager.
+    /// supplees FormLinearNesting
+    /// </summary>
+    public partial class FormLinearNestingManager : FormNestingManager<FormLinearNesting>
+    {
+        #region Methods
+
+        /// <summary>
+        /// Runs on a worker thread. It returns without touching the preview when the argument is
+        /// not an OptimizeCutting. Any exception is swallowed, so a failure here never reaches the
+        /// UI.
+        /// </summary>
+        protected override void ThreadSetOptimizeCuttingPreviewGraphics(object optimizeCutting)
+        {
+            try
+            {
+                //initialize culture in thread.
+                //All graphics calculation must be on the same thread
+                Thread.CurrentThread.CurrentCulture = Variables.Culture;
+
+                GraphicsObject g = null;
+                if (optimizeCutting != null && optimizeCutting is OptimizeCutting)
+                    g = (optimizeCutting as OptimizeCutting).Graphics;
+                else
+                    return;
+
+                // Representation options follow the profile category, and are set before the
+                // graphics are pushed to the preview.
+                preview.Options.RepresentationOptions = representation2dOptions.GetByProfil(CamConverter.ToProfileSection((optimizeCutting as OptimizeCutting).ProfileCategorie, SectionType.None));
+
+                OptimizeCuttingItem selectedForGraphs = null;
+                if (activeDock == config_CurrentNestingInfoDockPanel)
+                {
+                    // SelectedIndex can be -1 or past the child row count. In that case no row is
+                    // picked and selectedForGraphs stays null.
+                    if (currentNestingPreviewPanel.NestingBarRow != null
+                        && currentNestingPreviewPanel.SelectedIndex > -1
+                        && currentNestingPreviewPanel.SelectedIndex < currentNestingPreviewPanel.NestingBarRow.ChildRows.Count)
+                    {
+                        selectedForGraphs = currentNestingPreviewPanel.NestingBarRow.ChildRows[currentNestingPreviewPanel.SelectedIndex];
+                    }
+                }
+                else if (activeDock == config_TreeViewImbricationControlDockPanel)
+                    selectedForGraphs = selectedOptimizeCuttingItem;
+
+                // This receives null when neither dock is active or no valid row is selected.
+                UpdatePreviewPanelSelectedItem(selectedForGraphs, true);
+
+                // Invoke runs the setter on the preview's own UI thread, because the graphics were
+                // built on this worker thread.
+                if (preview != null)
+                    preview.Invoke(graphicsSetter, new object[] { g });
+            }
+            catch { }
+        }
+
+        protected override void UpdateCurrentNestingPreviewPanel()
+        {
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.SubRoutineCall, "UpdateCurrentNestingPreviewPanel intern", "", "");
+            UpdateNestingsPreviewPanel();
+        }
+
+        protected override void GetPreviewPanelDockString()
+        {
+            if (preview != null)
+            {
+                // The stored string goes through migration before it is loaded. An empty result
+                // skips loading, and a load failure is ignored, so the current layout stays.
+                string config = MigratePreviewPanelDockString(ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("MANAGERLINEARNESTING.DOCKPREVIEW", true));
+                if (!string.IsNullOrEmpty(config))
+                {
+                    try
+                    {
+                        preview.LoadConfiguration(config);
+                        ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.SubRoutineCall, "GetPreviewPanelDockString", "DockString is loaded", "");
+                    }
+                    catch { }
+                }
+            }
+        }
+
+        protected override void SetPreviewPanelDockString()
+        {
+            if (preview != null)
+            {
+                // The preview is deactivated before its layout is read. The layout is saved under
+                // the same key that GetPreviewPanelDockString reads.
+                preview.Deactivate();
+                string config = preview.GetConfiguration();
+                ValvoNia.Base.Configuration.SpConfiguration.SetAttribute("MANAGERLINEARNESTING.DOCKPREVIEW", config, true);
+            }
+        }
+
+        protected override void Cancel()
+        {
+            // The sub-bar deletion list is kept only in the nouvelle_barre state.
+            if (GetGestionT() != PartBarState.nouvelle_barre)
+                optimizeCuttingViewTable.BradavanSousBarreDelete.Clear();
+
+            base.Cancel();
+            if (Param.BundleStock)
+            {
+                tvBundleStock.LoadTv(optimizeCuttingViewTable, aafw, storageTable);
+            }
+            // Quantities that cannot be converted count as 0, so those rows are removed too. The
+            // matches are collected into an array first, so removing them does not change a
+            // collection that is being enumerated.
+            Nestdet_Row[] ns = nestdetTable.Select(row => ((Nestdet_Base_Row)row).NED_QTY.ToInt32(0) <= 0);
+            if (ns.Length > 0)
+            {
+                Nestdet_Row current;
+                for (int i = 0; i < ns.Length; i++)
+                {
+                    current = ns[i];
+                    nestdetTable.Remove(current);
+                }
+                // AcceptChanges makes the removals final, so they do not remain as pending
+                // deletions.
+                nestdetTable.AcceptChanges();
+            }
+            // Export runs only when it is enabled and aaga holds at least one entry.
+            if (ExportSolrozoNestingButtonEnabled())
+            {
+                if (aaga != null && aaga.Count > 0)
+                {
+                    FormFnc_Export(aaga);
+                }
+            }
+        }
+
+        protected override void Delete(CancelEventArgs e)
+        {
+            if (GetGestionT() != PartBarState.nouvelle_barre)
+                gestionTObject.Delete();
+
+            //Reset export requested
+            if (!e.Cancel && ActcutManager.DetectedVersion == ActcutManager.ActcutVersion.v2)
+            {
+                if (Is3DCuttingEnabled())
+                {
+                    if (nestdetTable != null && nestdetTable.Count > 0)
+                    {
+                        foreach (Nestdet_Row row in nestdetTable)
+                        {
+                            row.NED_STA = 0;
+                            row.PCE_3D_STATUS_EXPORT = (int)ValvoNia.Base.Enums.TDpceStatusExport.ReadyToExport;
+                        }
+                    }
+                }
+            }
+
+            base.Delete(e);
+
+            // The 3D export runs only if the base delete did not set e.Cancel.
+            if (!e.Cancel && ActcutManager.DetectedVersion == ActcutManager.ActcutVersion.v2)
+            {
+                if (Is3DCuttingEnabled())
+                {
+                    FormFnc_Export3D();
+                }
+            }
+        }
+
+        /// <summary>
+        /// With forceReset, aagc is cleared so the next call queries the workstation parameters
+        /// again. Otherwise the cached result is reused.
+        /// </summary>
+        protected override bool ExportSolrozoNestingButtonEnabled(bool forceReset = false)
+        {
+            if (forceReset)
+            {
+                //Reset datas to force reload
+                aagc = null;
+            }
+
+            WsparamTable_ManualSimu();
+
+            return aagb || WsHasManualSimuExported();
+        }
+
+        protected override void OnFormWorkstationManagerClosed(int wsId)
+        {
+            base.OnFormWorkstationManagerClosed(wsId);
+
+            //Reset datas to force reload
+            if (aagm != null)
+                aagm = null;
+        }
+
+        /// <summary>
+        /// With forceReset, aage is cleared, which recomputes aagd and aagf on the next call.
+        /// </summary>
+        protected bool Is3DCuttingEnabled(bool forceReset = false)
+        {
+            if (forceReset)
+            {
+                //Reset datas to force reload
+                aage = null;
+            }
+
+            WsparamTable_ManualSimu();
+
+            return aagd;
+        }
+
+        #endregion Methods
+
+        #region Functions
+
+        /// <summary>
+        /// Return true if the specified ws is for export
+        /// </summary>
+        /// <param name="wsId"></param>
+        /// <returns></returns>
+        private bool InterneWsHasManualSimuExported(int wsId)
+        {
+            return aagb && aagc.FirstOrDefault(ws => ws.WS_ID.ToInt32(0) == wsId) != null;
+        }
+
+        /// <summary>
+        /// Each table is loaded lazily and then kept until it is set back to null. A missing table
+        /// becomes an empty one, so Any yields false and the query is not repeated.
+        /// </summary>
+        private WSPARAM_Table WsparamTable_ManualSimu()
+        {
+            if (aagc == null)
+            {
+                aagc = WSPARAM_Factory.GetParamNam("P_BNDL_TSF_TO");
+                if (aagc == null)
+                {
+                    //Create the table
+                    aagc = new WSPARAM_Table();
+                }
+
+                //At least one WS has this parameter
+                aagb = aagc.Any(ws => ws.WPM_N.ToString() == "P_BNDL_TSF_TO");
+            }
+            if (aage == null)
+            {
+                // On other versions aage becomes an empty table. aagd and aagf are left untouched
+                // in that case.
+                if (ActcutManager.DetectedVersion == ActcutManager.ActcutVersion.v2)
+                {
+                    aage = WSPARAM_Factory.GetParamNam("P_3DCUTTING");
+                    if (aage == null)
+                        aage = new WSPARAM_Table();
+
+                    //All characteristics are the same for all workstations
+                    aagd = aage.Any(ws => ws.WPM_N.ToString() == "P_3DCUTTING");
+
+                    //Reset
+                    aagf = new Dictionary<int, bool>();
+
+                    if (aagd)
+                    {
+                        foreach (WSPARAM_Row ws in aage)
+                        {
+                            if (ws.WPM_N.ToString() == "P_3DCUTTING")
+                            {
+                                // Each workstation starts at false. Adding a duplicate WS_ID would
+                                // throw.
+                                aagf.Add(ws.WS_ID.ToInt32(0), false);
+                            }
+                        }
+
+                        foreach (WSPARAM_Row ws in WSPARAM_Factory.GetParamNam("P_TYPBNDLSTATION"))
+                        {
+                            if (ws.WPM_N.ToString() == "P_3DCUTTING")
+                            {
+                                aagf[ws.WS_ID.ToInt32(0)] = true;
+                            }
+                        }
+                    }
+                }
+                else
+                    aage = new WSPARAM_Table();
+            }
+
+            return aagc;
+        }
+
+        #endregion Functions
+    }
+}

@@ -1,0 +1,454 @@
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.SuperGrid;
+using DevComponents.DotNetBar.SuperGrid.Style;
+using ElnoRa;
+using ElnoRa.Data.Alridex;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Services.Cad;
+using ValvoNia.UI.Base.EventArgs;
+using ValvoNia.UI.Base.Extensions;
+using ValvoNia.UI.Base.Parameters;
+using ValvoNia.UI.Cad.TabManagerLogic;
+using NormeLin.Plm.Neststk;
+using NormeLin.Base;
+using NormeLin.Plm;
+using NormeLin.Plm.DossierView;
+using NormeLin.Plm.OptimizeCuttingView;
+using NormeLin.Plm.OptimizeCuttingView.Extensions;
+using NormeLin.Plm.Stock;
+using NormeLin.Plm.StockView;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Stock;
+using ZalneBex;
+using Jalvavel.Processes.Base;
+using Jalvavel.Processes.Plm;
+using Jalvavel.Processes.Plm.Part;
+using Jalvavel.Processes.Plm.Process.DossierProcess;
+using Jalvavel.Processes.Plm.Stock;
+using System;
+using System.Windows.Forms;
+
+namespace Jalvavel.Forms.Plm.Nesting
+{
+    public abstract partial class FormNestingManager<T> : FormStandardManager<T> where T : FormNesting
+    {
+        #region Override Method...
+
+        /// <summary>
+        /// Every subscription added here needs a matching removal in UnhandleEvents, above all the
+        /// SpDatabase events, which outlive the form.
+        /// </summary>
+        protected override void HandleEvents()
+        {
+            base.HandleEvents();
+
+            form.Load += FormLoad;
+
+            SpDatabase.OnSaveOK += OnSaveOK;
+
+            SpDatabase.BeforeTransactionScopeCompleted += SP_DatabaseOnBeforeTransactionScopeCompleted;
+
+            form.btnLockNesting.Click += BtnLockNestingClick;
+            form.btnUnlockNesting.Click += BtnUnlockNestingClick;
+
+            form.btnCutToLength.Click += CutToLengthClick;
+
+            #region Mouse / Barcode
+
+            // Handlers attached with an explicit new EventHandler are still removed by the
+            // method-group form in UnhandleEvents, since delegates compare equal by target and
+            // method.
+            form.btnAddQuantityToNestDet.Click += new EventHandler(BtnAddQuantityToNestDetClick);
+            form.btnAddOtherQuantity.Click += new EventHandler(BtnAddOtherQuantityClick);
+
+            form.btnAddCatalogPart.Click += new EventHandler(BtnAddCatalogPartClick);
+
+            #endregion Mouse / Barcode
+
+            #region Stock
+
+            form.btnExportDDX.Click += new EventHandler(BtnExportDDXClick);
+            form.btnImportDDX.Click += new EventHandler(BtnImportDDXClick);
+            form.btnStock.Click += new EventHandler(BtnStockClick);
+
+            #endregion Stock
+
+            form.btnPriority.Click += new EventHandler(BtnPriorityClick);
+
+            #region Filter
+
+            form.btnApplyFilter.CheckedChanged += BtnApplyFilterCheckedChanged;
+            form.btnConfigureFilter.Click += BtnConfigureFilterClick;
+
+            form.btnExport.Click += new EventHandler(BtnExportClick);
+
+            form.btnGoToStock.Click += new EventHandler(BtnGoToStockClick);
+            form.btnCorrespoStock.Click += new EventHandler(BtnCorrespoStockClick);
+
+            #endregion Filter
+
+            #region Selt ribbon
+
+            form.cbSelectBarMaterial.SelectedIndexChanged += new EventHandler(BarMaterialSelectedIndexChanged);
+            form.cbSelectBarTypology.SelectedIndexChanged += new EventHandler(BarTypologySelectedIndexChanged);
+
+            form.btnUpdateRiblonMax.Click += BtnUpdateRiblonMaxClick;
+
+            //Lynk
+            aauj.RunLink += BtnImportOnRunLink;
+            aauk.RunLink += BtnExportOnRunLink;
+            //Lynk
+
+
+            bsPart.CurrentChanged += BsPartCurrentChanged;
+            #region Nesting Engine
+
+            form.btnOptimize.Click += new EventHandler(BtnOptimizeClick);
+            form.btnEditBars.Click += BtnEditBarsClick;
+            form.btnFeedbackMonitorNestingItem.Click += BtnFeedbackMonitorNestingItemClick;
+            #endregion Nesting Engine
+
+            #region TubeNesting
+
+            form.btnNestingTube.Click += BtnNestingTubeClick;
+            form.btnPathFinderTube.Click += BtnPathFinderTubeClick;
+            form.btnDocViewerTube.Click += BtnDocViewerTubeClick;
+
+            #endregion TubeNesting
+
+            form.cmbPart.PopupOpen += PopupOpenForApplyCheckHost;
+            form.cmbPart.PopupClose += PopupCloseForApplyCheckHost;
+
+            form.cbRegroupPart.SelectedIndexChanged += ComboRegroupPartSelectedIndexChanged;
+            form.cbRegroupPhase.SelectedIndexChanged += ComboRegroupPhaseSelectedIndexChanged;
+
+            form.cbSelectWorkstation.SelectedIndexChanged += CbSelectWorkstationSelectedIndexChanged;
+
+            form.btnDelCutToLength.Click += BtnDeleteCutToLengthClick;
+            form.btnBarInTwo.Click += ExecuteBarInTwoClick;
+
+
+            form.btnWorkstation.Click += new EventHandler(BtnWorkstationClick);
+            form.btnEdition.Click += new EventHandler(BtnEditionClick);
+            form.btnShowPreview.Click += new EventHandler(BtnShowPreviewClick);
+
+            form.btnLock.Click += BtnLockClick;
+            form.btnUnLock.Click += BtnUnlockClick;
+
+            form.btnProperty.Click += BtnPropertyClick;
+            form.cmBtnOptimizeCutting.PopupOpen += BtnOptimizeCuttingViewIsToOptimizeProcessingClickPopupOpen;
+            form.cbSelectBarWorkstation.SelectedIndexChanged += SelectBarWorkstationIndexChanged;
+
+
+
+            // The three unit buttons share one handler, which has to work out from the sender
+            // which unit was chosen.
+            form.btnSetUnitDefault.Click += BtnSetUnitClick;
+            form.btnSetUnitMetric.Click += BtnSetUnitClick;
+            form.btnSetUnitImperial.Click += BtnSetUnitClick;
+
+            #endregion Selt ribbon
+
+
+            form.btnVentilationPart.PopupLoading += DisplayMenuVentilateAllPart;
+            form.btnVentilationPart.VentilationRowClic += ExecuteMenuVentilerChoisisClick;
+
+            form.btnCut.Click += BtnCutClick;
+            bsOptimizeCutting.CurrentChanged += BsOptimizeCuttingCurrentChanged;
+
+            form.btnFeedbackMonitorNesting.Click += BtnFeedbackMonitorNestingClick;
+
+            form.btnAuto.Click += BtnAutoClick;
+        }
+
+        /// <summary>
+        /// Must detach every handler that HandleEvents attaches. SpDatabase raises its events
+        /// outside this form, and a handler left attached would keep the closed manager alive and
+        /// still running on saves.
+        /// </summary>
+        protected override void UnhandleEvents()
+        {
+            base.UnhandleEvents();
+
+            form.Load -= FormLoad;
+
+            SpDatabase.OnSaveOK -= OnSaveOK;
+
+            SpDatabase.BeforeTransactionScopeCompleted -= SP_DatabaseOnBeforeTransactionScopeCompleted;
+
+            form.btnLockNesting.Click -= BtnLockNestingClick;
+            form.btnUnlockNesting.Click -= BtnUnlockNestingClick;
+
+            form.btnCutToLength.Click -= CutToLengthClick;
+
+            #region Mouse / Barcode
+
+            form.btnAddQuantityToNestDet.Click -= BtnAddQuantityToNestDetClick;
+            form.btnAddOtherQuantity.Click -= BtnAddOtherQuantityClick;
+            form.btnAddCatalogPart.Click -= BtnAddCatalogPartClick;
+
+            #endregion Mouse / Barcode
+
+            #region Stock
+
+            form.btnExportDDX.Click -= BtnExportDDXClick;
+            form.btnImportDDX.Click -= BtnImportDDXClick;
+            form.btnStock.Click -= BtnStockClick;
+
+            #endregion Stock
+
+            form.btnPriority.Click -= BtnPriorityClick;
+
+            #region Filter
+
+            form.btnApplyFilter.CheckedChanged -= BtnApplyFilterCheckedChanged;
+            form.btnConfigureFilter.Click -= BtnConfigureFilterClick;
+
+            form.btnExport.Click -= BtnExportClick;
+
+            form.btnGoToStock.Click -= BtnGoToStockClick;
+            form.btnCorrespoStock.Click -= BtnCorrespoStockClick;
+
+            #endregion Filter
+
+            #region Selt ribbon
+
+            form.cbSelectBarMaterial.SelectedIndexChanged -= BarMaterialSelectedIndexChanged;
+            form.cbSelectBarTypology.SelectedIndexChanged -= BarTypologySelectedIndexChanged;
+
+            form.btnUpdateRiblonMax.Click -= BtnUpdateRiblonMaxClick;
+
+            //Lynk
+            aauj.RunLink -= BtnImportOnRunLink;
+            aauk.RunLink -= BtnExportOnRunLink;
+            //Lynk
+
+            bsPart.CurrentChanged -= BsPartCurrentChanged;
+            #region Nesting Engine
+
+            form.btnOptimize.Click -= BtnOptimizeClick;
+            form.btnEditBars.Click -= BtnEditBarsClick;
+            form.btnFeedbackMonitorNestingItem.Click -= BtnFeedbackMonitorNestingItemClick;
+
+            #endregion Nesting Engine
+
+            #region TubeNesting
+
+            form.btnNestingTube.Click -= BtnNestingTubeClick;
+            form.btnPathFinderTube.Click -= BtnPathFinderTubeClick;
+            form.btnDocViewerTube.Click -= BtnDocViewerTubeClick;
+
+            #endregion TubeNesting
+
+            form.cmbPart.PopupOpen -= PopupOpenForApplyCheckHost;
+            form.cmbPart.PopupClose -= PopupCloseForApplyCheckHost;
+
+            form.cbRegroupPart.SelectedIndexChanged -= ComboRegroupPartSelectedIndexChanged;
+            form.cbRegroupPhase.SelectedIndexChanged -= ComboRegroupPhaseSelectedIndexChanged;
+
+            form.cbSelectWorkstation.SelectedIndexChanged -= CbSelectWorkstationSelectedIndexChanged;
+
+            form.btnDelCutToLength.Click -= BtnDeleteCutToLengthClick;
+            form.btnBarInTwo.Click -= ExecuteBarInTwoClick;
+
+            form.btnWorkstation.Click -= BtnWorkstationClick;
+            form.btnEdition.Click -= BtnEditionClick;
+            form.btnShowPreview.Click -= BtnShowPreviewClick;
+
+            form.btnLock.Click -= BtnLockClick;
+            form.btnUnLock.Click -= BtnUnlockClick;
+
+            form.btnProperty.Click -= BtnPropertyClick;
+            form.cmBtnOptimizeCutting.PopupOpen -= BtnOptimizeCuttingViewIsToOptimizeProcessingClickPopupOpen;
+            form.cbSelectBarWorkstation.SelectedIndexChanged -= SelectBarWorkstationIndexChanged;
+
+
+
+            form.btnSetUnitDefault.Click -= BtnSetUnitClick;
+            form.btnSetUnitMetric.Click -= BtnSetUnitClick;
+            form.btnSetUnitImperial.Click -= BtnSetUnitClick;
+
+            #endregion Selt ribbon
+
+
+            form.btnVentilationPart.PopupLoading -= DisplayMenuVentilateAllPart;
+            form.btnVentilationPart.VentilationRowClic -= ExecuteMenuVentilerChoisisClick;
+
+            form.btnCut.Click -= BtnCutClick;
+            bsOptimizeCutting.CurrentChanged -= BsOptimizeCuttingCurrentChanged;
+
+            form.btnFeedbackMonitorNesting.Click -= BtnFeedbackMonitorNestingClick;
+
+            form.btnAuto.Click -= BtnAutoClick;
+
+        }
+
+        /// <summary>
+        /// Panels and controls are released only when the base dispose succeeds; otherwise nothing
+        /// is freed and false is returned, so the caller can treat the manager as still alive.
+        /// </summary>
+        public override bool Dispose()
+        {
+            if (base.Dispose())
+            {
+                // The aavb window is closed and the field cleared, so a second dispose does not
+                // close it again.
+                if (aavb != null)
+                {
+                    aavb.Close();
+                    aavb = null;
+                }
+
+                // The current nesting is reset before the dock panel fields are cleared and the
+                // controls disposed.
+                ResetCurrentNesting();
+
+                // These dock panel fields are only cleared here; the controls they hosted are
+                // released by the Dispose* calls that follow.
+                if (previewControlDockPanel != null)
+                {
+                    previewControlDockPanel = null;
+                }
+
+                if (treeViewImbricationControlDockPanel != null)
+                {
+                    treeViewImbricationControlDockPanel = null;
+                }
+
+                if (partControlDockPanel != null)
+                {
+                    partControlDockPanel = null;
+                }
+
+                if (treeViewStockControlDockPanel != null)
+                {
+                    treeViewStockControlDockPanel = null;
+                }
+
+                if (CurrentNestingInfoDockPanel != null)
+                {
+                    CurrentNestingInfoDockPanel = null;
+                }
+
+                if (GeneralNestingInfoDockPanel != null)
+                {
+                    GeneralNestingInfoDockPanel = null;
+                }
+                if (bundleControlDockPanel != null)
+                {
+                    bundleControlDockPanel = null;
+                }
+
+                DisposePreviewControl();
+                DisposeDgvOptimizeCutting();
+                DisposeDgvPart();
+                DisposeTreeViewStockControl();
+
+                DisposeCurrentNestingPreviewPanel();
+                DisposeGeneralNestingInfoControl();
+
+                DisposeTvNestingProgressControl();
+                DisposeTvNestingProgressStockControl();
+
+                return true;
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Runs before the base cancel, so the views can be rolled back and stock locks released
+        /// while the nesting data still holds the unsaved rows.
+        /// </summary>
+        protected override void BeforeCancel()
+        {
+            // Progress trees are paused first so they do not recompute while the cutting and stock
+            // views are being cleared. The stock tree may not exist, so it is checked for null;
+            // the main one is assumed present.
+            tvNestingProgress.SuspendComputing();
+            if (tvNestingProgressStock != null)
+            {
+                tvNestingProgressStock.SuspendComputing();
+            }
+            // aaui stays true from here until Cancel sets it back to false after the base cancel
+            // has run, so it spans the whole rollback.
+            aaui = true;
+
+            // Both view tables enter process mode before they are cleared, and the clears are done
+            // without base effect, so emptying the views does not act on the underlying nesting
+            // rows that the base cancel rolls back.
+            optimizeCuttingViewTable.BeginProcess();
+            stockViewTable.BeginProcess();
+
+            optimizeCuttingViewTable.ClearWithoutBaseEffect();
+
+            // DtFabdetGuid may be null when no fabrication details were loaded; only an existing
+            // table has its pending changes rejected.
+            if (optimizeCuttingViewTable.DtFabdetGuid != null)
+            {
+                optimizeCuttingViewTable.DtFabdetGuid.RejectChanges();
+            }
+
+            stockViewTable.ClearWithoutBaseEffect();
+
+            // Stock locks are released only for PLM stock. A row whose NST_ID is zero, negative or
+            // not convertible (ToInt32 falls back to 0) counts as not yet saved, so its import
+            // lock was taken in this session and is released by stock type and import key. Saved
+            // rows keep their locks.
+            if (isPlmStock)
+            {
+                foreach (var neststkRow in nestDorrevikTable)
+                {
+                    if (neststkRow.NST_ID.ToInt32(0) <= 0)
+                    {
+                        Jalvavel.Processes.Plm.Stock.StockImport.TryReleaseLock(neststkRow.NST_TYP.ToEnumType<StockType>(), neststkRow.NST_CLEIMP.ToString());
+                    }
+                }
+            }
+
+            // The base cancel is called last, after the views are emptied and the locks are
+            // released.
+            base.BeforeCancel();
+        }
+
+        /// <summary>
+        /// Runs after the cancel, so the views are rebuilt from data that has already been rolled
+        /// back.
+        /// </summary>
+        protected override void Cancel()
+        {
+            bool notTotallyNested = false;
+            Log.WriteLog(LogEventType.Info, "==============", "", "");
+
+            // The base cancel runs first so that the lists and views below are rebuilt from the
+            // restored state.
+            base.Cancel();
+
+            // Bar guids removed during the cancelled edit are forgotten, so they are not applied
+            // again on a later save.
+            bradavanBarGuidsRemoved.Clear();
+            aaui = false;
+
+            // Views are rebuilt, then refreshed, stock before cutting, in the same order in which
+            // they were cleared in BeforeCancel.
+            stockViewTable.BuildTable(false);
+            optimizeCuttingViewTable.BuildTable();
+
+            RefreshStockView();
+            RefreshOptimizeCuttingView();
+
+            // The "not totally nested" toggle is unchecked while the current nesting is reset and
+            // refreshed, then put back. This keeps the user's choice after the cancel while the
+            // refresh runs without that filter.
+            notTotallyNested = form.btnNotTotallyNested.Checked;
+            form.btnNotTotallyNested.Checked = false;
+            ResetCurrentNesting();
+            RefreshCurrentNesting();
+            form.btnNotTotallyNested.Checked = notTotallyNested;
+        }
+        #endregion Override Method...
+    }
+}

@@ -1,0 +1,446 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+
+using DevComponents.AdvTree;
+using DevComponents.DotNetBar;
+using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Resources;
+using ValvoNia.Single;
+using ElnoRa;
+using ElnoRa.Winforms;
+using ElnoRa.Winforms.Drawing;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Module;
+using ElnoRa.Winforms.Extensions;
+using ElnoRa.Winforms.Interfaces;
+using NormeLin;
+using NormeLin.Plm.Cam3D;
+using NormeLin.Plm.Feedback.ViewWsWorkload;
+using NormeLin.Plm.Fabjob;
+using NormeLin.Plm.Nesting;
+using NormeLin.Plm.Neststk;
+using NormeLin.Plm.NestBar;
+using NormeLin.Plm.NestdetFile;
+using NormeLin.Plm.Nestdet;
+using NormeLin.Plm.NestItem;
+using NormeLin.Plm.OptimizeCuttingView;
+using NormeLin.Plm.Ws;
+using NormeLin.Plm.WsGroup;
+using NormeLin.Plm.WsHoleParamset;
+using NormeLin.Plm.WsPath;
+using NormeLin.Plm.PartTool;
+using NormeLin.Plm.Production;
+using NormeLin.Plm.FabjobPi;
+using Jalvavel.Forms.Base;
+using Jalvavel.Forms.Plm.Equipments;
+using Jalvavel.Forms.Plm.FabJob;
+using Jalvavel.Forms.Plm.Nesting;
+using Jalvavel.Forms.Plm.Plan;
+using Jalvavel.Forms.Plm.Production.Tooltips;
+using Jalvavel.Forms.Plm.WorkloadScheduling;
+using Jalvavel.Hmi;
+using Jalvavel.Logic.Plm.Plans;
+using ZalneBex.Enums;
+using Jalvavel.Processes.Plm.Production;
+
+namespace Jalvavel.Forms.Plm.Production
+{
+    public sealed partial class FormSendToProductionManager : FormWorkflowBaseManager<FormSendToProduction>
+    {
+        #region Events Handling
+        private void ProcessProductionManager_NestbarUpdate(object sender, NestbarUpdateEventArgs e)
+        {
+            var nestbarRow = e.NestbarRow;
+            var nodeBarreTole = Form.tvOptimizeCutting.GetNodeWithBarId(nestbarRow.BAR_ID.ToInt32());
+
+            if (nodeBarreTole != null)
+            {
+                // When the bar found is a child of another bar node, the parent bar and its row
+                // are used, so the rebuild below applies to the top-level bar.
+                if (nodeBarreTole.Parent != null)
+                {
+                    if (nodeBarreTole.Parent is NodeBarreTole)
+                    {
+                        nodeBarreTole = nodeBarreTole.Parent as NodeBarreTole;
+                        nestbarRow = nodeBarreTole.NestbarRow;
+                    }
+                }
+                var nestingRow = wqh.FindPrimaryKey(nestbarRow.NES_ID);
+
+                var neststkRow = wsd.ProcessProductionData.OptimizeCuttingViewTable.NestDorrevikTable.FindPrimaryKey(nestbarRow.NST_ID);
+                // Item nodes are read before the bar node is rebuilt so that they can be handed
+                // back to the new node.
+                var nodeItemBarreToles = Form.tvOptimizeCutting.GetNodeItemBarreTole(nodeBarreTole);
+                var indexNodeBarreTole = Form.tvOptimizeCutting.GetIndexNodeBarreTole(nestingRow, nodeBarreTole, true);
+
+                // In state 2 the bar is rebuilt without its items. The items go to the secondary
+                // optimisation bar instead, which is added at the same index with the original row
+                // as its root.
+                if (e.NestbarRow.BAR_STATE.ToInt32() == 2)
+                {
+                    Form.tvOptimizeCutting.AddNodeBarreTole(nestbarRow, nestingRow, null, neststkRow, indexNodeBarreTole, null);
+
+                    var optData = wsd.ProcessProductionData.OptimizeCuttingViewTable.FindByNestBarRow(e.NestbarRow);
+                    if (optData != null)
+                    {
+                        var opt = optData.GetOptimizeCuttingSec();
+                        if (opt != null)
+                        {
+                            Form.tvOptimizeCutting.AddNodeBarreTole(opt.NestBarRow, nestingRow, e.NestbarRow, null, indexNodeBarreTole, nodeItemBarreToles);
+                        }
+                    }
+                }
+                else
+                {
+                    Form.tvOptimizeCutting.AddNodeBarreTole(nestbarRow, nestingRow, null, neststkRow, indexNodeBarreTole, nodeItemBarreToles);
+                }
+
+                // Selection uses the bar id from the event, not the parent bar that may have been
+                // rebuilt, so the bar that changed ends up selected.
+                Form.tvOptimizeCutting.SelectNodeBarId(e.NestbarRow.BAR_ID.ToInt32());
+            }
+        }
+
+        private void ProcessProductionManager_ProductionEntityDelete(object sender, ProductionEntityDeleteEventArgs e)
+        {
+            if (e.ProductionEntity != null)
+            {
+                ProductionEntityDelete(e.ProductionEntity);
+            }
+        }
+
+        private void ProductionEntityDelete(ProductionEntity productionEntity)
+        {
+            if (productionEntity is ProductionEntity_Packet)
+            {
+                foreach (Node nestingNode in Form.tvOptimizeCutting.Nodes)
+                {
+                    RecursiveDeleteProductionEntity(nestingNode.Nodes, ProductionEntityType.Packet, productionEntity.PDE_KEY_1.ToInt32());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Walks the tree depth-first and removes the first packet node whose BdlId matches,
+        /// lifting its children into the parent at the packet's position. Returns true only when a
+        /// match is found at this level; the result of the recursive call is discarded, so the walk
+        /// of sibling branches continues after a deeper match.
+        /// </summary>
+        private bool RecursiveDeleteProductionEntity(NodeCollection nodes, ProductionEntityType typeEntity, int idEntity)
+        {
+            bool retVal = false;
+            foreach (Node node in nodes)
+            {
+                if (typeEntity == ProductionEntityType.Packet)
+                {
+                    if (node is NodePacket)
+                    {
+                        if (((NodePacket)node).BdlId == idEntity)
+                        {
+                            var parentNode = node.Parent;
+                            var index = node.Parent.Nodes.IndexOf(node);
+                            var count = node.Nodes.Count - 1;
+
+                            // Children are taken from the last to the first and each is inserted
+                            // at the same index, so they end up in their original order where the
+                            // packet node stood. Example: children A, B, C at packet index 2 are
+                            // inserted C, then B, then A, all at 2, giving A, B, C at 2, 3, 4.
+                            for (int i = count; i >= 0; i--)
+                            {
+                                var childNode = node.Nodes[i];
+                                {
+                                    node.Nodes.Remove(childNode);
+                                    parentNode.Nodes.Insert(index, childNode);
+                                }
+                            }
+
+                            // The packet node is removed only after it has been emptied, so its
+                            // children are not removed with it.
+                            parentNode.Nodes.Remove(node);
+
+                            retVal = true;
+                        }
+                    }
+                }
+
+                // Stops the loop right after the removal, because the collection being enumerated
+                // has just been changed.
+                if (retVal)
+                {
+                    break;
+                }
+
+                RecursiveDeleteProductionEntity(node.Nodes, typeEntity, idEntity);
+            }
+
+            return retVal;
+        }
+
+
+        private void ProcessProductionManager_ProductionEntityBarQtyChange(object sender, ProductionEntityBarQtyChangedEventArgs e)
+        {
+            for (int i = 0; i < e.BradavanNestBarRowID.Count; i++)
+            {
+                var node = Form.tvOptimizeCutting.GetNodeWithBarId(e.BradavanNestBarRowID[i]);
+                if (node != null)
+                {
+                    var nestBarRow = wsd.ProcessProductionData.NestbarTable.FindPrimaryKey(e.BradavanNestBarRowID[i]);
+
+                    // A bar row that is gone, or whose quantity is zero, loses its node. Any other
+                    // bar keeps its node, and only the quantity cell is updated.
+                    if (nestBarRow == null || nestBarRow.BAR_QTY.ToInt32() == 0)
+                    {
+                        node.Parent.Nodes.Remove(node);
+                    }
+                    else
+                    {
+                        node.Cells[node.TreeControl.Columns.IndexOf(AppResources.Form_FormSendToProduction_TvOptimizeCutting_ColumnQtty)].Text = nestBarRow.BAR_QTY.ToString();
+                    }
+                }
+                else
+                {
+                    // A bar with no node yet is created in the tree. It is assumed to exist in the
+                    // nestbar table, because its NES_ID is read without a null check.
+                    var nestbarRow = wsd.ProcessProductionData.NestbarTable.FindPrimaryKey(e.BradavanNestBarRowID[i]);
+
+                    NestItem_Row[] nestItemRows;
+                    var nestingRow = wqh.FindPrimaryKey(nestbarRow.NES_ID);
+                    var neststkRow = wsd.ProcessProductionData.OptimizeCuttingViewTable.NestDorrevikTable.FindPrimaryKey(nestbarRow.NST_ID);
+
+                    NestBar_Row nestbarRowRoot = null;
+                    // Without stock, the bar is placed under the bar of its first item, when that
+                    // bar has items. With no items, the bar is added with no root.
+                    if (neststkRow == null)
+                    {
+                        nestItemRows =
+                            wsd.ProcessProductionData.NestItemTable.SelectDataRows(LinqExpressionBuilder.BinaryExpressionOm(c1 => c1.BAR_ID, BinaryOperatorType.Equal, nestbarRow.BAR_ID)) as NestItem_Row[];
+                        if (nestItemRows.Length > 0)
+                        {
+                            nestbarRowRoot = wsd.ProcessProductionData.NestbarTable.FindPrimaryKey(nestItemRows[0].BAR_ID);
+                        }
+                    }
+
+                    // An index of -1 is passed, with no items to carry over.
+                    Form.tvOptimizeCutting.AddNodeBarreTole(nestbarRow, nestingRow, nestbarRowRoot, neststkRow, -1, null);
+
+                    // The node is looked up again, because the add may not have produced one.
+                    node = Form.tvOptimizeCutting.GetNodeWithBarId(e.BradavanNestBarRowID[i]);
+
+                    if (node != null)
+                    {
+                        var nestItemRows3 = wsd.ProcessProductionData.NestItemTable.SelectDataRows(LinqExpressionBuilder.BinaryExpressionOm(c1 => c1.BAR_ID, BinaryOperatorType.Equal, nestbarRow.BAR_ID)) as NestItem_Row[];
+
+                        foreach (var nestItemRow in nestItemRows3)
+                        {
+                            var nodeItem = Form.tvOptimizeCutting.GetNodeItemNedId(nestItemRow.NED_ID.ToInt32());
+                            if (nodeItem != null)
+                            {
+                                // Items already under this bar are skipped, so a repeated event
+                                // does not add the same item twice.
+                                if (!node.Nodes.Contains(nodeItem))
+                                {
+                                    // The new item node copies the display fields of the existing
+                                    // item node but takes its quantity and NED_ID from the nest
+                                    // item row.
+                                    var nodeItemCopy = new NodeItemBarreTole(nodeItem.Project, nodeItem.Part, nodeItem.Drawing, nodeItem.Assembly, nodeItem.Customer, nestItemRow.QUANTITY.ToString(), nodeItem.Length, nodeItem.Width, nodeItem.Unit, nodeItem.Phase, nodeItem.Job, nestItemRow.NED_ID.ToInt32());
+                                    node.Nodes.Add(nodeItemCopy);
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        #endregion
+
+        #region Form Methods
+
+        private void InitializeTitle()
+        {
+            // The base tab text is captured once, so repeated calls replace the suffix instead of
+            // appending another one.
+            if (wrz == null)
+            {
+                wrz = RibbonToolPanel.TabText;
+            }
+
+            RibbonToolPanel.TabText = wrz + string.Format(AppResources.Form_FormSendToProduction_FormSendToProduction, wrp.MEF_NAM.ToString());
+        }
+
+        private void InitializeWorkspace()
+        {
+            // A manager left from an earlier load is disposed before a new one is built over the
+            // reloaded nestdet table.
+            if (wqp != null)
+            {
+                wqp.Dispose();
+                wqp = null;
+            }
+
+            InvokeMethod(new MethodInvoker(() =>
+            {
+                Form.DataGridViewPart.IsFilterVisible = false;
+                Form.DataGridViewPart.IsColumnSelectVisible = false;
+            }));
+
+            // nestbar :
+            wql = NestBar_Factory.GetByMefIdWithInfoBar(wre, cpyId, null);
+            wql.MetaDataManager.MaxCount = 20;
+            SpDatabase.Add(wql);
+
+            // Nest items are loaded and linked to the nestbar table only when the id is positive.
+            // Otherwise wqm stays null and the production data gets a null item table.
+            if (wre > 0)
+            {
+                wqm = NestItem_Factory.GetByMefId(wre);
+                SpDatabase.Add(wqm);
+                SpDatabase.AddDependency(wqm, new[] { AppResources.NormeLin_NestItem_NestItem_Table_PropColumnBAR_ID }, wql, new[] { AppResources.NormeLin_NestItem_NestItem_Table_PropColumnBAR_ID }, AppResources.NormeLin_NestBar_NestBar_Table);
+                SpDatabase.AddDependency(wqm, new[] { AppResources.NormeLin_NestItem_NestItem_Table_PropColumnNDE_ID }, wql, new[] { AppResources.NormeLin_NestItem_NestItem_Table_PropColumnBAR_ID }, AppResources.NormeLin_NestItem_NestItem_Table_Nesting_Table);
+            }
+
+            wqg = Nestdet_Factory.GetByMefIdWithOtherFields(cpyId, wre, null);
+
+            wqg.SetWorkstationFromGrpFab(wsPathViewTable.GrpFabTable);
+            wqg.AddIndex(NormeLin.Plm.Nestdet.Nestdet_Cols.ProjectId, NormeLin.Plm.Nestdet.Nestdet_Cols.PartId, NormeLin.Plm.Nestdet.Nestdet_Cols.DrawingId, NormeLin.Plm.Nestdet.Nestdet_Cols.AssemblyId);
+            wqg.MetaDataManager.MaxCount = 400;
+            SpDatabase.Add(wqg);
+
+            // Nestdet files are loaded and linked only when the 3D cutting module is present.
+            if (ModuleManager.Manager.HaveModule(Features._3DCutting))
+            {
+                wqs = NestdetFile_Factory.GetByMefId(wre);
+                SpDatabase.Add(wqs);
+                SpDatabase.AddDependency(wqs, new[] { AppResources.NormeLin_Nestdet_NestDetFile_Table_PropColumnREG_ID }, wqg, new[] { AppResources.NormeLin_Nestdet_NestDetFile_Table_PropColumnREG_ID }, AppResources.NormeLin_Nestdet_NestDet_Table);
+            }
+
+            // The tables are handed to the production data before the Cam3D manager and the view
+            // table are built, and those use these tables.
+            wsd.ProcessProductionData.NestdetTable = wqg;
+            wsd.ProcessProductionData.NestbarTable = wql;
+            wsd.ProcessProductionData.NestingTable = wqh;
+            wsd.ProcessProductionData.NestItemTable = wqm;
+
+            wqp = new Cam3DNestdetTableManager((SOLVEVAN_Cam3DTableItem)wqg);
+            wqp.Context.Level = Cam3DUpdateLevel.Element;
+            // The manager is loaded with updates switched off, at element level.
+            wqp.Context.Mode = Cam3DUpdateMode.Off;
+            wqp.Load();
+
+            wqt = new NestDetViewTable(wre, wqg, wqi, wsTable, wsParamTable, wqj, wsd.ProcessProductionData);
+
+            if (wqt != null)
+            {
+                // The error button follows the error row list. The handler is removed again in
+                // CloseWorkspace.
+                wqt.ErrorRow.ListChanged += ErrorRow_ListChanged;
+            }
+
+            InvokeMethod(new MethodInvoker(() =>
+            {
+                FormSendToProduction.InitializeProductionPartWorkspaceTree();
+            }));
+        }
+
+        private void ErrorRow_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (wqt != null)
+            {
+                Form.btnFabError.Visible = wqt.ErrorRow.Count > 0;
+            }
+        }
+
+        private void CloseWorkspace()
+        {
+            // The editable object is closed before the tables it may use are removed from the
+            // database.
+            CloseEditableObject(false);
+
+            if (wqt != null)
+            {
+                // The handler is removed before disposal, so that late list changes do not reach a
+                // disposed view table.
+                wqt.ErrorRow.ListChanged -= ErrorRow_ListChanged;
+                wqt.Dispose();
+                wqt = null;
+            }
+
+            wsd.Clear();
+
+            if (wrx != null)
+            {
+                SpDatabase.Remove(wrx);
+                wrx = null;
+            }
+
+            if (wql != null)
+            {
+                SpDatabase.Remove(wql);
+                wql = null;
+            }
+
+            if (wqm != null)
+            {
+                SpDatabase.Remove(wqm);
+                wqm = null;
+            }
+
+            if (wqg != null)
+            {
+                SpDatabase.Remove(wqg);
+                wqg = null;
+            }
+
+            if (wqn != null)
+            {
+                SpDatabase.Remove(wqn);
+                wqn = null;
+            }
+
+            // The production event handlers are removed here, so that a closed workspace no longer
+            // changes the tree.
+            wsd.ProductionEntityBarQtyChanged -= ProcessProductionManager_ProductionEntityBarQtyChange;
+            wsd.ProductionEntityDelete -= this.ProcessProductionManager_ProductionEntityDelete;
+            wsd.NestbarUpdate -= this.ProcessProductionManager_NestbarUpdate;
+        }
+        #endregion
+
+        #region Form Events
+
+        private void PnlCadViewerDockPanel_VisibleChanged(object sender, EventArgs e)
+        {
+            var x = wqu.Visible;
+        }
+
+        private void DockContainerItem_ActiveDockContainerChanged(object sender, ActiveDockContainerChangedEventArgs e)
+        {
+            if (e.IsActive)
+            {
+                HideTabWorkplaces();
+            }
+        }
+
+        private void TabStrip_SelectedTabChanged(object sender, TabStripTabChangedEventArgs e)
+        {
+            UpdateSelectedTab(sender);
+        }
+
+        private void TabControlPnlCadViewer_SelectedTabChanged(object sender, DevComponents.DotNetBar.SuperTabStripSelectedTabChangedEventArgs e)
+        {
+            NestdetPartCanvasLayout(GetSelectedLayout());
+        }
+
+        private void TvOptimizeCuttingSelectNestedPartChanged(object sender, EventArgs e)
+        {
+            // Selection changes from the tree are ignored while the part grid is processing.
+            if (!Form.dgvPart.IsProcessing)
+            {
+                Form_TvOptimizeCuttingSelectNestedPartChanged(Form.bsNestdetViewTable.Current as NestDetViewRow);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using ElnoRa;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Module;
+using ValvoNia.Base.Tools;
+using ValvoNia.UI;
+using NormeLin.Plm.Select_Filter;
+using NormeLin.Plm.Select_Part;
+using Jalvavel.Forms.Data.Plm;
+using Jalvavel.Forms.Plm.Nesting;
+using Jalvavel.Forms.Plm.Production;
+using VelviLor;
+using Jalvavel.Processes.Plm;
+
+namespace Jalvavel.Forms.Plm
+{
+	public partial class SelectionPart : SpUserControl
+	{
+		public event MefActionEventHandler StartSendToProduction
+		{
+			add { foq += value; }
+			remove { foq -= value; }
+		}
+
+		public event ProgressChangedEventHandler ProgressChanged
+		{
+			add { fos += value; }
+			remove { fos -= value; }
+		}
+
+		private Select_Part_Table lastTableResult = new Select_Part_Table();
+		private Select_Part_Table tableResult = new Select_Part_Table();
+
+		// Info de selection
+		private SelectInfo selctInfo = new SelectInfo();
+
+		private FiltreSelection? filtreSelection = new FiltreSelection();
+
+		private HashSet<ContractElementDef> contractElementDefs = new();
+		private int sLength = -1;
+		private int sWidth = -1;
+
+		public SelectionPart()
+		{
+			InitializeComponent();
+
+			fnk = new AffectToolingsProcess();
+
+			// Licence
+			HaveLicence();
+
+			fni = new MultiThreading(this);
+			fnj = new ConfigForm();
+
+			// Gestion des unites
+			fnn = new UnitConverter(2, DecimalSeparator.Dot, Param.Unite, MeasurementType.Volume);
+			fno = new UnitConverter(2, DecimalSeparator.Dot, Param.Unite, MeasurementType.Area);
+
+			fob = CurrentUser.GetFunctionByType(typeof(FormLinearNestingManager));
+			foc = CurrentUser.GetFunctionByType(typeof(FormPlateNestingManager));
+			fod = CurrentUser.GetFunctionByType(typeof(FormImbricationManager));
+			foe = CurrentUser.GetFunctionByType(typeof(FormSendToProductionManager));
+			fof = CurrentUser.GetFunctionByType(typeof(ExportSelectManager));
+
+			// Gestion des droits
+			fnw = Manager.HaveAutorisation(Features.AnyNesting) && ((fob != null && fob.bCreation) || (foc != null && foc.bCreation)) && fod != null && fod.bCreation;
+			// Production rights need the production licence, modification on the
+			// send-to-production function and creation on the imbrication function; if either
+			// function is missing the flag is false.
+			fnx = Manager.HaveAutorisation(Features.ProductionManager) && !(foe == null || !foe.bModification || fod == null || !fod.bCreation);
+			fny = ModuleManager.Manager.HaveModule(Features.AnyNesting) && fod != null && fod.bCreation;
+
+			// Export only needs the function to exist for this user; its individual rights are not
+			// checked.
+			fnz = fof != null;
+
+			InitConfigSelectMenu();
+			InitSelectionView();
+		}
+
+		private void _menuItemLabelLink_Click(object sender, EventArgs e)
+		{
+			if (sender is ButtonItem btnItem)
+			{
+				// Toggles by hand on click; the CheckedChanged handler then updates the parent
+				// label icon.
+				btnItem.Checked = !btnItem.Checked;
+			}
+
+			SetFilterView();
+		}
+
+		private void _menuItemLabelLink_CheckedChanged(object sender, EventArgs e)
+		{
+			if (sender is ButtonItem btnItem)
+			{
+				if (btnItem.Checked)
+				{
+					((LabelItem)btnItem.Parent.SubItems[0]).ImageIndex = 0;
+				}
+				else
+				{
+					((LabelItem)btnItem.Parent.SubItems[0]).ImageIndex = -1;
+				}
+			}
+		}
+
+		private void _menuItemLabelLink_CheckedChanged1(object sender, EventArgs e)
+		{
+			if (sender is ButtonItem btnItem)
+			{
+				btnItem.Checked = !btnItem.Checked;
+			}
+		}
+
+		private void btnAddFilterSelection_Click(object sender, EventArgs e)
+		{
+			// Nothing is saved while no selection has been run.
+			if (fmz == null)
+			{
+				return;
+			}
+
+			fnj.Save();
+
+			InitFilter();
+		}
+
+		private void btnConfigSelect_Click(object sender, EventArgs e)
+		{
+			if (sender is ButtonItem btn)
+			{
+				// The button Tag holds the saved filter ID; an unknown ID leaves the current
+				// filter untouched.
+				Select_Filter_Row? row = Select_Filter_Factory.GetById(Convert.ToInt32(btn.Tag)).GetFirst();
+
+				if (row == null)
+				{
+					return;
+				}
+
+				row.SetInFiltreSelection(filtreSelection);
+
+				fne = true;
+
+				// The ID is copied after loading the row so that the delete dialog can tell which
+				// saved filter is active.
+				filtreSelection.ID = Convert.ToInt32(row.SFI_ID);
+
+				fpf.Checked = true;
+
+				SelectAndFilter();
+			}
+		}
+
+		private void btnDeleteFilter_Click(object sender, EventArgs e)
+		{
+			FiltreSelectionSaveManager frm = new(filtreSelection);
+
+			frm.Load();
+
+			DialogResult result = frm.ShowDialog();
+
+			frm.Dispose();
+
+			LoadFilterMenu();
+
+			// An ID of int.MinValue after the dialog means the active filter was deleted, so the
+			// selection falls back to an empty filter and the view is reset.
+			if (filtreSelection.ID == int.MinValue)
+			{
+				filtreSelection = new FiltreSelection();
+
+				SelectAndFilter();
+
+				fpf.Checked = false;
+
+				ResetFilterView();
+			}
+
+			// Ignore reruns the selection only when the filter checkbox is still on; OK always
+			// refreshes it.
+			if (result == DialogResult.OK || (result == DialogResult.Ignore && fpf.Checked))
+			{
+				if (fpf.Checked)
+				{
+					btnSelect_Click(this, new EventArgs());
+				}
+
+				SelectAndFilter();
+			}
+		}
+	}
+}

@@ -1,0 +1,378 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+using System.Linq;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Reporting;
+using ValvoNia.UI;
+using ValvoNia.UI.Extensions;
+using ElnoRa;
+using NormeLin;
+using NormeLin.Base;
+using NormeLin.Plm.Fabjob;
+using NormeLin.Plm.Ship.Commons;
+using NormeLin.Plm.Ship.Package;
+using NormeLin.Plm.Ship.PackageDet;
+using NormeLin.Plm.Ship.PackageType;
+using NormeLin.Base.Extensions;
+using Jalvavel.Forms;
+
+using Jalvavel.Forms.Data;
+using ValvoNia.UI.Reporting;
+using ElnoRa.Data.Alridex;
+using NormeLin.Plm.Ship.PackageComponentView;
+using Jalvavel.Processes.Plm;
+using Jalvavel.Processes.Plm.Ship;
+using Jalvavel.Forms.Plm.Nesting;
+using ValvoNia.Services.Cad;
+
+namespace Jalvavel.Forms.Plm.Ship
+{
+	public partial class FormMainPackagingManager : FormStandardManager<FormMainPackaging>
+	{
+		#region Loading Raw Data
+
+		/// <summary>
+		/// Builds the job list for the job picker. A specific job is fetched only while releasing
+		/// with a positive fabJobId; in every other case the company's full job list is loaded.
+		/// </summary>
+		void LoadingFabJobs(object sender, LoadingDataAutoEventArgs e)
+		{
+			Fabjob_Table dtloFabjob = null;
+			if (fabJobId > 0)
+			{
+				if (isReleasing)
+				{
+					dtloFabjob = Fabjob_Factory.GetOnlyNameIdByCpyId(CurrentCompany.ID, fabJobId);
+				}
+				else
+					dtloFabjob = Fabjob_Factory.GetOnlyNameIdByCpyId(CurrentCompany.ID);
+			}
+			else
+				dtloFabjob = Fabjob_Factory.GetOnlyNameIdByCpyId(CurrentCompany.ID);
+
+			// The picker's current filter text is applied to the table before it is handed back,
+			// so the list shows up already filtered.
+			dtloFabjob.Filter = e.Filter.Value;
+			e.DataSource = dtloFabjob;
+
+		}
+
+		void LoadFabJobsCompleted(object sender, LoadDataAutoCompletedEventArgs e)
+		{
+			spComJobNameId = e.DataSource as Fabjob_Table;
+			if (progressMonitorManager != null)
+			{
+				progressMonitorManager.SetProgress(spComJobNameId);
+			}
+
+			// A job id that was requested before the list finished loading is applied now, then
+			// reset to -1 so it is applied only once.
+			if (pendingFabJobId >= 0)
+			{
+				SetFabJobVal(pendingFabJobId);
+				pendingFabJobId = -1;
+			}
+
+			isPackagesChanged = false;
+			UpdateMainPackages();
+		}
+
+
+		/// <summary>
+		/// Unhooks and unregisters the previous package table before the reload, so column-change
+		/// events from the old table stop firing and SpDatabase never holds two package tables. The
+		/// reset event makes anyone waiting on packages block until loading completes.
+		/// </summary>
+		private void Packages_BeginLoadData(object sender, BeginLoadDataAutoEventArgs e)
+		{
+			if (mrePackages != null)
+				mrePackages.Reset();
+
+			isPackagesChanged = true;
+			if (spPackages != null)
+			{
+				spPackages.RowDataColumnChange -= spPackages_RowDataColumnChange;
+				SpDatabase.Remove(spPackages);
+			}
+			UpdateMainPackages();
+		}
+
+		void LoadingPackages(object sender, LoadingDataAutoEventArgs e)
+		{
+			Package_Table dtloPackages;
+			string filter = null;
+
+			// Picks the package query from the cached filter kind. An unknown kind gives a null
+			// source.
+			switch (cachFilter)
+			{
+				case MainShippingFilter.AnyFilter:
+					dtloPackages = Package_Factory.GetByCpyId(CurrentCompany.ID);
+					break;
+				case MainShippingFilter.ProjectFilter:
+					int jobId = selectedElement.ID;
+					var explorer = Form.shipExplorer.SelectedNode as FilterComponentNode;
+					// A project node or a drawing-set node under the selected job narrows the
+					// query by its FilterId. A cached package row loads just that package, and
+					// otherwise the whole element is loaded.
+					if (explorer?.FilterName == Resources.Language.ALL_PROJECTS && explorer?.ParentId == jobId)
+					{
+						dtloPackages = Package_Factory.GetByJobId(jobId, explorer.FilterId);
+					}
+					else if (explorer?.FilterName == Resources.Language.ALL_PREPARATION_DRAWINGS && explorer?.ParentId == jobId)
+					{
+						dtloPackages = Package_Factory.GetByJobId(jobId, -1, explorer.FilterId);
+					}
+					else if (cachPackageRow != null)
+					{
+						dtloPackages = Package_Factory.GetById(cachPackageRow.PKG_ID.ToInt32(0));
+					}
+					else
+					{
+						dtloPackages = Package_Factory.GetByComId(jobId);
+					}
+
+					// filter is always null at this point, so the AND branch never runs and the
+					// work-order clause is the whole filter.
+					if (count > 0)
+					{
+						if (filter != null)
+							filter += " AND ";
+						filter += "WORK_ID = " + count.ToString();
+					}
+					break;
+				case MainShippingFilter.MefFilter:
+					dtloPackages = Package_Factory.GetByMefId(selectedElement.ID);
+					int workId = GetWorkId();
+					if (workId > 0)
+					{
+						filter = "WORK_ID = " + workId.ToString();
+					}
+					break;
+				default:
+					dtloPackages = null;
+					break;
+			}
+
+			if (dtloPackages != null)
+			{
+				if (filter != null)
+					dtloPackages.Filter = filter;
+				dtloPackages.PackageTypeTable = spPackageType;
+			}
+			
+			e.DataSource = dtloPackages;
+		}
+
+		void LoadPackagesCompleted(object sender, LoadDataAutoCompletedEventArgs e)
+		{
+
+			spPackages = e.DataSource as Package_Table;
+			if (spPackages != null)
+			{
+				SpDatabase.Add(spPackages);
+				spPackages.RowDataColumnChange += spPackages_RowDataColumnChange;
+			}
+
+			// An explicit pkgId takes precedence and is cleared after use. Otherwise the cached
+			// package is reselected and the composition tab is shown.
+			if (pkgId > 0)
+			{
+				SetPackageVal(pkgId);
+				pkgId = -1;
+			}
+			else if (cachPackageRow != null)
+			{
+				SetPackageVal(cachPackageRow.PKG_ID.ToInt32(0));
+				Form.spTabStrip1.SelectedTab = Form.btnLevelComposition;
+			}
+			
+			if (mPackagesManager != null)
+				mPackagesManager.StartLoading(spPackages);
+			else
+				Form.dgvPackages.Refresh();
+			Form.bsPackageTable.ResetCurrentItem();
+			UpdatePackagesScreen();
+			isPackagesChanged = false;
+			UpdateMainPackages();
+			// The wait handle is signalled only after the screen and flags are updated, so waiters
+			// see a finished state.
+			if (mrePackages != null)
+				mrePackages.Set();
+		}
+
+		#endregion
+
+		
+
+		#region Events
+
+		#region Loading compositions
+
+
+
+		void DatabaseCompositions_BeginLoadData(object sender, BeginLoadDataAutoEventArgs e)
+		{
+			if (mreCompositions != null)
+				mreCompositions.Reset();
+
+			// Detaches the delete hook from the old detail table before it leaves SpDatabase, so
+			// deletions on the old table no longer fire into this form.
+			isPackagesChanged = true;
+			if (spPackageDet != null)
+			{
+				spPackageDet.OnBeforeDeleteRow -= spPackageDet_OnBeforeDeleteRow;
+				SpDatabase.Remove(spPackageDet);
+			}
+			
+			UpdateMainPackages();
+		}
+
+		void LoadingCompositions(object sender, LoadingDataAutoEventArgs e)
+		{
+			e.DataSource = GetCompositions(false);
+		}
+
+		void compositions_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
+		{
+			spPackageDet = e.DataSource as PackageDet_Table;
+			if (spPackageDet != null)
+			{
+				SpDatabase.Add(spPackageDet);
+				spPackageDet.OnBeforeDeleteRow += spPackageDet_OnBeforeDeleteRow;
+				if (Form.btnProduction.Checked == true && progressMonitorManager != null)
+				{
+					progressMonitorManager.SetProgress(spPackageDet);
+				}
+			}
+			// A failed or empty load leaves no table, so a new composition is created in its
+			// place.
+			if (spPackageDet == null)
+				NewComposition();
+
+			// Every detail row copies the status of the current main package, keeping the rows
+			// consistent with their parent.
+			if (currentMainPkgRow != null)
+			{
+				foreach (PackageDet_Row r in spPackageDet)
+				{
+					r.PKG_STA = currentMainPkgRow.PKG_STA;
+				}
+			}
+			UpdateScreen();
+			isPackagesChanged = false;
+			UpdateMainPackages();
+
+			if (mreCompositions != null)
+				mreCompositions.Set();
+		}
+		#endregion
+
+		void dataGridViewCompositions_EndRemovedEvent(object sender, NormeLinGridViewEndRemovedEventArgs e)
+		{
+			// Quantity checks and recounts run once per batch of removals, only when the removal
+			// was started by this form. The flag is then cleared.
+			if (isRemovingCompositions)
+			{
+				ValidateQty();
+
+				UpdateComDepAndNumOgre();
+
+				isRemovingCompositions = false;
+			}
+			UpdateCompositionsScreen();
+		}
+
+		void assemblies_BeginLoadData(object sender, BeginLoadDataAutoEventArgs e)
+		{
+			if (spPackageAssemView != null)
+				SpDatabase.Remove(spPackageAssemView);
+
+			isPackagesChanged = true;
+			isShippingChanged = true;
+			UpdateMainPackages();
+		}
+
+		void assemblies_LoadingData(object sender, LoadingDataAutoEventArgs e)
+		{
+			// The weight type comes from the current package, and falls back to the global
+			// parameter when no package is selected. It is set on the factory, which is static, so
+			// it affects every later assembly load.
+			if(currentMainPkgRow != null)
+				PackageComponentView_Factory.shpTypWgt = currentMainPkgRow.PKG_TYP_WGT.ToEnumType(WeightType.Text);
+			else
+				PackageComponentView_Factory.shpTypWgt = Param.ShpWeightType;
+
+			var meId = selectedElement.ID;
+			int? wsId = null;
+			if (currentMainPkgRow != null)
+				wsId = currentMainPkgRow.WS_ID.ToInt32(0);
+			// With no package selected, assemblies are computed for a quantity of 1 and no
+			// workstation.
+			int pkgQty = 1;
+			if (currentMainPkgRow != null)
+				pkgQty = currentMainPkgRow.PKG_QTY.ToInt32(0);
+
+			var dataTable = PackageEltMgr.GetAssemblies(meId, wsId, null, pkgQty);
+			e.DataSource = dataTable;
+		}
+
+		void assemblies_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
+		{
+			spPackageAssemView = e.DataSource as PackageAssemblyView_Table;
+
+			if (spPackageAssemView != null)
+			{
+				Console.WriteLine("Execute        AsemblyManagerProgressMonitor is not null");
+				SpDatabase.Add(spPackageAssemView);
+				UpdateAssembliesScreen();
+				if (Form.btnProduction.Checked && progressMonitorManager != null)
+				{
+					progressMonitorManager.SetProgress(spPackageAssemView);
+				}
+			}
+			else
+			{
+				Console.WriteLine("Execute        AsemblyManagerProgressMonitor is null");
+			}
+
+			isPackagesChanged = false;
+			isShippingChanged = false;
+			UpdateMainPackages();
+			UpdateFromCar();
+			UpdateTabPadanne();
+
+		}
+		#endregion
+
+		/// <summary>
+		/// Editing an assembly row deletes the detail rows that share its detail id, drawing and
+		/// assembly. Ids that do not convert become 0 in the select expression.
+		/// </summary>
+		private void dataGridViewCompositions_CellBeginEdit(object sender, CancelEventArgs e)
+		{
+			foreach (DataGridViewRow r in Form.dgvComposition.SelectedRow)
+			{
+				if (r.DataBoundItem is NormeLin.Plm.Ship.PackageDet.PackageDet_Row)
+				{
+					var v = r.DataBoundItem as NormeLin.Plm.Ship.PackageDet.PackageDet_Row;
+					if (v.IsAssembly())
+					{
+						PackageDet_Row[] rs = spPackageDet.Select("PKG_DET_ID=" + v.PKG_DET_ID.ToInt32(0) + " and DWG_ID=" + v.DWG_ID.ToInt32(0) + " and ASS_ID =" + v.ASS_ID.ToInt32(0));
+						for (int i = 0; i < rs.Length; i++)
+						{
+							spPackageDet.Remove(rs[i]);
+						}
+					}
+				}
+			}
+
+		}
+
+	}
+}

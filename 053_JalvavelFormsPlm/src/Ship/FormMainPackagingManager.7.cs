@@ -1,0 +1,395 @@
+using ElnoRa;
+using ElnoRa.Data.Alridex;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using NormeLin;
+using NormeLin.Base.Project;
+using NormeLin.Plm.Fabjob;
+using NormeLin.Plm.Ship.Commons;
+using NormeLin.Plm.Ship.Package;
+using NormeLin.Plm.Ship.PackageComponentView;
+using NormeLin.Plm.Ship.PackageDet;
+using Jalvavel.Forms.Data;
+using ZalneBex;
+using ZalneBex.Enums;
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+
+namespace Jalvavel.Forms.Plm.Ship
+{
+    public partial class FormMainPackagingManager : FormStandardManager<FormMainPackaging>
+    {
+        /// <summary>
+        /// The table is taken out of SpDatabase for the duration of the load and added back in rsi;
+        /// rnn and rnp stay true until then, which makes rsl ignore project changes meanwhile.
+        /// </summary>
+        private void rsg(object sender, BeginLoadDataAutoEventArgs e)
+        {
+            SOLVEVAN_Table spTable = rus();
+            if (spTable != null)
+            {
+                this.SpDatabase.Remove(spTable);
+            }
+            this.rnn = true;
+            this.rnp = true;
+            this.rwi();
+        }
+
+        private void rsh(object sender, LoadingDataAutoEventArgs e)
+        {
+            PackageComponentView_Table dataSource = null;
+
+            // The weight type is a static on the factory, so it must be set before any parts query
+            // below; the package's own PKG_TYP_WGT wins, falling back to NET if it cannot be read,
+            // and the global parameter applies only with no package.
+            if (roa != null)
+            {
+                PackageComponentView_Factory.shpTypWgt = ValvoNia.Base.Extensions.ObjectExtensions.ToEnumType<WeightType>(roa.PKG_TYP_WGT, WeightType.NET);
+            }
+            else
+            {
+                PackageComponentView_Factory.shpTypWgt = ValvoNia.Base.Param.ShpWeightType;
+            }
+
+            // With no current package the pack quantity is 1; a package with a missing or
+            // unparsable PKG_QTY gives 0.
+            int specialPackQuantity = (roa != null) ? roa.PKG_QTY.ToInt32(0) : 1;
+
+            // In the MEF filter, the remembered id in roi replaces the selected element's id only
+            // while roh is set and roi is positive.
+            if (rnl == MainShippingFilter.MefFilter)
+            {
+                int mefId = this.rnm.ID;
+                if (roi > 0 && roh)
+                {
+                    mefId = roi;
+                }
+
+                if (rvf())
+                {
+                    this.rny = PackageComponentView_Factory.GetPartsByMefIdWithSite(mefId, specialPackQuantity);
+                    dataSource = rny;
+                }
+                else
+                {
+                    this.rnx = PackageEltMgr.GetMefParts(mefId, specialPackQuantity);
+                    dataSource = rnx;
+                }
+            }
+            else
+            {
+                int elementId = this.rnm.ID;
+                int? wsId = null;
+                if (roa != null)
+                {
+                    wsId = roa.WS_ID.ToInt32(0);
+                }
+                this.rnw = PackageEltMgr.GetParts(elementId, wsId, null, specialPackQuantity);
+                dataSource = this.rnw;
+            }
+
+            e.DataSource = dataSource;
+        }
+
+        /// <summary>
+        /// Re-adds the loaded table, reapplies its filter and, in production mode, feeds its rows
+        /// to the progress display before clearing the loading flags.
+        /// </summary>
+        private void rsi(object sender, LoadDataAutoCompletedEventArgs e)
+        {
+            SOLVEVAN_Table spTable = rus();
+            if (spTable != null)
+            {
+                this.SpDatabase.Add(spTable);
+                spTable.Filter = this.ruq();
+                if (this.form.btnProduction.Checked && this.ron != null)
+                {
+                    System.Collections.IList list = (System.Collections.IList)spTable;
+                    this.ron.SetProgress(list);
+                }
+            }
+            this.rnn = false;
+            this.rnp = false;
+            this.rwi();
+            this.rvq();
+            this.rwu();
+        }
+
+        private void rsj(object sender, DataColumnChangeEventArgs e)
+        {
+            // Only a change to WS_ID triggers a refresh; other column edits are ignored here.
+            if (e.Column.ColumnName.ToUpperInvariant() == "WS_ID")
+            {
+                ruc(true);
+                rue();
+            }
+        }
+
+        /// <summary>
+        /// A deleted composition row is handed to rvn with the current package; failures are only
+        /// written to the console and do not reach the caller.
+        /// </summary>
+        private void rsk(object sender, SPDeleteRowEventArgs e)
+        {
+            try
+            {
+                PackageDet_Row packageDetRow = e.Row as PackageDet_Row;
+                if (packageDetRow != null)
+                {
+                    this.rvn(this.roa, new PackageDet_Row[]
+                    {
+                        packageDetRow
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
+        }
+
+        private void rsl(object sender, EventArgs e)
+        {
+            if (this.rnn)
+            {
+                return;
+            }
+            // The element is cloned first so the comparison below can tell whether the selection
+            // really changed; reloading happens only on a change.
+            Element element = this.rnm.Clone();
+            int comId = -1;
+            Project_Row project_Row = base.Form.bsProject.Current as Project_Row;
+            // A project with a missing or unparsable COM_ID clears the element to an empty name
+            // and id -1.
+            if (project_Row != null && (comId = project_Row.COM_ID.ToInt32(-1)) != -1)
+            {
+                string elementName = project_Row.COM_NAM.ToString();
+                this.rnm.Set(elementName, comId);
+                base.Form.btnLevelFilter.SelectedElement = elementName;
+            }
+            else
+            {
+                this.rnm.Set("", -1);
+                base.Form.btnLevelFilter.SelectedElement = "";
+            }
+            if (element != this.rnm)
+            {
+                this.rwl();
+                this.form.btnLevelComposition.SelectedElement = "";
+                this.rvx();
+                this.rvw();
+            }
+        }
+
+        private void rsm(object sender, EventArgs e)
+        {
+            Element element = this.rnm.Clone();
+            int mefId = -1;
+            Fabjob_Row fabjob_Row = base.Form.bsFabJobTable.Current as Fabjob_Row;
+            if (fabjob_Row != null && (mefId = fabjob_Row.MEF_ID.ToInt32(-1)) != -1)
+            {
+                string elementName = ((object)fabjob_Row.MEF_NAM).ToString();
+                this.rnm.Set(elementName, mefId);
+                base.Form.btnLevelFilter.SelectedElement = elementName;
+            }
+            else
+            {
+                this.rnm.Set("", -1);
+                base.Form.btnLevelFilter.SelectedElement = "";
+            }
+            if (element != this.rnm)
+            {
+                this.rwl();
+                this.rvx();
+                this.rvw();
+            }
+        }
+
+        private void rsn(object sender, EventArgs e)
+        {
+            if (this.form.dgvPackages.IsProcessing)
+            {
+                return;
+            }
+            // Package selection changes raised while the grid is processing are ignored.
+            this.rwc(this.form.bsPackageTable.Current as Package_Row);
+        }
+
+        private void rso(object sender, EventArgs e)
+        {
+            if (!this.form.dgvComposition.IsProcessing)
+            {
+                this.rwe(this.form.bsPackageDetTable.Current as PackageDet_Row);
+            }
+            // rob follows the current composition row even while the grid is processing, and is
+            // null when the current item is not a PackageDet_Row.
+            if (this.form.bsPackageDetTable.Current is PackageDet_Row)
+            {
+                this.rob = (this.form.bsPackageDetTable.Current as PackageDet_Row);
+                return;
+            }
+            this.rob = null;
+        }
+
+        private void rsq(object sender, DoWorkEventArgs e)
+        {
+            e.Result = this.ruw();
+        }
+
+        private void rss(object sender, RunWorkerCompletedEventArgs e)
+        {
+            base.SetStateString((string)e.Result);
+        }
+
+        /// <summary>
+        /// Runs on the worker thread but does all its work through Invoke, so rsv touches the
+        /// controls on the UI thread; the args come back as the result for rsu.
+        /// </summary>
+        private void rst(object sender, DoWorkEventArgs e)
+        {
+            NodeShipExplorerEventArgs nodeShipExplorerEventArgs = e.Argument as NodeShipExplorerEventArgs;
+            this.form.Invoke(new Action<NodeShipExplorerEventArgs>(this.rsv), new object[]
+            {
+                nodeShipExplorerEventArgs
+            });
+            e.Result = nodeShipExplorerEventArgs;
+        }
+
+        private void rsu(object sender, RunWorkerCompletedEventArgs e)
+        {
+            NodeShipExplorerEventArgs nodeShipExplorerEventArgs = e.Result as NodeShipExplorerEventArgs;
+            // Only a double click on a package node goes further, opening or refreshing the
+            // composition tab.
+            if (!nodeShipExplorerEventArgs.DoubleClick || nodeShipExplorerEventArgs.TypeData != TvShipDataType.Package)
+            {
+                return;
+            }
+            if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition)
+            {
+                this.rvo(false);
+            }
+            else
+            {
+                this.form.spTabStrip1.SelectedTab = this.form.btnLevelComposition;
+            }
+        }
+
+        private void rsv(NodeShipExplorerEventArgs args)
+        {
+            // The site id is reset on every tree selection and set again only for a site node.
+            this.rog = 0;
+            if (this.rnl != MainShippingFilter.AnyFilter && this.rnm.ID != args.FilterId)
+            {
+                this.rwa(args.FilterId);
+            }
+
+            if (args.TypeData == TvShipDataType.Package)
+            {
+                if (this.roa == null || this.roa.PKG_ID.ToInt32(0) != args.PkgId)
+                {
+                    // When the package tab is not shown, the wanted package id is kept in roe and
+                    // switching tabs handles the load.
+                    if (this.form.spTabStrip1.SelectedTab != base.Form.btnLevelPackage)
+                    {
+                        this.roe = args.PkgId;
+                        this.form.spTabStrip1.SelectedTab = this.form.btnLevelPackage;
+                        return;
+                    }
+                    // If rwb returns false, roe keeps the package id and the view is reloaded so
+                    // that package can be picked up.
+                    if (!this.rwb(args.CarId))
+                    {
+                        this.roe = args.PkgId;
+                        this.rvo(false);
+                        return;
+                    }
+                }
+            }
+            else
+            {
+                if (args.TypeData == TvShipDataType.Site)
+                {
+                    this.rog = args.SiteId;
+                    this.rvo(false);
+                    return;
+                }
+                if (this.form.shipExplorer.SelectedNode is IFilterNode && (this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition || this.form.spTabStrip1.SelectedTab == this.form.btnLevelPackage))
+                {
+                    this.rvo(false);
+                }
+            }
+        }
+
+        private void rsw(object sender, NodeShipExplorerEventArgs e)
+        {
+            // A new tree selection is dropped, not queued, while the worker is busy or the ror
+            // thread is still alive.
+            if (!this.form.bgwTreeSelection.IsBusy && (this.ror == null || !this.ror.IsAlive))
+            {
+                this.form.bgwTreeSelection.RunWorkerAsync(e);
+            }
+        }
+
+        private void rsx(object sender, EventArgs e)
+        {
+            this.rpl = true;
+            this.rwj();
+        }
+
+        private void rsy(object sender, EventArgs e)
+        {
+            string name = null;
+            if (this.form.shipExplorer.RootNode != null && this.form.shipExplorer.RootNode.Nodes.Count > 0)
+            {
+                // rok is used once and then cleared; roi is cleared after use only when roh is not
+                // set, so a sticky roi is reselected on every tree load.
+                if (this.rok > 0)
+                {
+                    name = FilterNode.GetNodeFilterName(new Element("", this.rok));
+                    this.rok = -1;
+                }
+                else if (this.roi > 0)
+                {
+                    name = FilterNode.GetNodeFilterName(new Element("", this.roi));
+                    if (!this.roh)
+                    {
+                        this.roi = -1;
+                    }
+                }
+                if (!string.IsNullOrWhiteSpace(name))
+                {
+                    DevComponents.AdvTree.Node[] nodes = this.form.shipExplorer.RootNode.Nodes.Find(name, false);
+                    // A node is selected only when exactly one root child matches the name.
+                    if (nodes.Length == 1)
+                    {
+                        this.form.shipExplorer.SelectedNode = nodes[0];
+                    }
+                }
+            }
+            this.rpl = false;
+            this.rwj();
+        }
+
+        private void rsz(object sender, EventArgs e)
+        {
+            // Shown panel: start tree loading unless already loading. Hidden panel: cancel is
+            // called only when no load is in progress.
+            if (this.rpd.Visible)
+            {
+                if (!this.form.shipExplorer.IsLoading)
+                {
+                    this.rvv();
+                    return;
+                }
+            }
+            else if (!this.form.shipExplorer.IsLoading)
+            {
+                this.form.shipExplorer.CancelLoading();
+            }
+        }
+    }
+}

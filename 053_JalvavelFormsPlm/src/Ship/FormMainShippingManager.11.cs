@@ -1,0 +1,320 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using ElnoRa;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.UI;
+using NormeLin;
+using NormeLin.Base;
+using NormeLin.Plm.Ship.PackageView;
+using NormeLin.Plm.Ship.Shipment;
+using NormeLin.Plm.Ship.ShipmentComponentView;
+using Jalvavel.Forms.Data;
+
+namespace Jalvavel.Forms.Plm.Ship
+{
+	public partial class FormMainShippingManager : FormStandardManager<FormMainShipping>
+	{
+		private void OnBeginLoadingDataShipment(object sender, BeginLoadDataAutoEventArgs e)
+		{
+			// sma marks a load in progress; taq refreshes the screen state from it, so the flag is
+			// set before taq runs.
+			sma = true;
+			if (sms != null)
+			{
+				// The previous shipment table is unregistered before the reload so that it is not
+				// registered twice.
+				SpDatabase.Remove(sms);
+			}
+			taq();
+		}
+
+		private void OnLoadingDataShipment(object sender, LoadingDataAutoEventArgs e)
+		{
+			MainShippingFilter filter = sly;
+			switch (filter)
+			{
+			case MainShippingFilter.AnyFilter:
+				e.DataSource = Shipment_Factory.GetByCpyIdWithCarId(ValvoNia.Base.CurrentCompany.ID);
+				return;
+			case MainShippingFilter.ProjectFilter:
+				e.DataSource = Shipment_Factory.GetByComIdWithCarId(slz.ID);
+				return;
+			case MainShippingFilter.CustomerFilter:
+				e.DataSource = Shipment_Factory.GetByCliIdWithCarId(slz.ID);
+				return;
+			case MainShippingFilter.MefFilter:
+				e.DataSource = Shipment_Factory.GetByMefIdWithCarId(slz.ID);
+				return;
+			case MainShippingFilter.Subcontractor:
+				e.DataSource = Shipment_Factory.GetBySupIdWithCarId(slz.ID);
+				return;
+			default:
+				e.DataSource = null;
+				return;
+			}
+		}
+
+		private void OnLoadDataShipmentCompleted(object sender, LoadDataAutoCompletedEventArgs e)
+		{
+			sms = (e.DataSource as Shipment_Table);
+			if (sms != null)
+			{
+				SpDatabase.Add(sms);
+				// The applied filter string comes from a lookup and is then passed to swq by
+				// reference, which may rewrite it before it reaches the table.
+				string filter = aps.aicm(272305);
+				swq(ref filter);
+				sms.Filter = filter;
+			}
+			if (soa != null)
+			{
+				soa.StartLoading(sms);
+			}
+			// The busy flag is cleared only after deferred loading of the new table has been
+			// started.
+			sma = false;
+			taq();
+			taz();
+		}
+
+		private void OnBeginLoadingDataPackage(object sender, BeginLoadDataAutoEventArgs e)
+		{
+			sma = true;
+			smb = true;
+			sps = -1;
+			if (snb != null)
+			{
+				SpDatabase.Remove(snb);
+			}
+			taq();
+		}
+
+		private void OnLoadingDataPackage(object sender, LoadingDataAutoEventArgs e)
+		{
+			int cpyId = -1;
+			int cliId = -1;
+			int mefId = -1;
+			int supId = -1;
+			PackageView_Table dataSource = null;
+			MainShippingFilter mainShippingFilter = sly;
+			switch (mainShippingFilter)
+			{
+			case MainShippingFilter.ProjectFilter:
+				cpyId = slz.ID;
+				break;
+			case MainShippingFilter.CustomerFilter:
+				cliId = slz.ID;
+				break;
+			case MainShippingFilter.MefFilter:
+				mefId = slz.ID;
+				break;
+			case MainShippingFilter.Subcontractor:
+				supId = slz.ID;
+				break;
+			// Any other filter falls back to slz.ID as a project id, but a selected shipment in
+			// snf overrides it with that shipment's project.
+			default:
+				cpyId = slz.ID;
+				if (snf != null)
+				{
+					cpyId = snf.COM_ID.ToInt32(0);
+				}
+				break;
+			}
+			// Only the first positive id is used, in the order project, customer, order,
+			// subcontractor; if none is positive the data source stays null.
+			if (cpyId > 0)
+			{
+				dataSource = PackageView_Factory.GetByComId(cpyId);
+			}
+			else if (cliId > 0)
+			{
+				dataSource = PackageView_Factory.GetByCliId(cliId);
+			}
+			else if (mefId > 0)
+			{
+				dataSource = PackageView_Factory.GetByMefId(mefId);
+			}
+			else if (supId > 0)
+			{
+				dataSource = PackageView_Factory.GetBySupId(supId);
+			}
+			e.DataSource = dataSource;
+		}
+
+		private void OnLoadDataPackageCompleted(object sender, LoadDataAutoCompletedEventArgs e)
+		{
+			snb = (e.DataSource as PackageView_Table);
+			if (snb != null)
+			{
+				SpDatabase.Add(snb);
+				string filter = sxx();
+				snb.Filter = filter;
+				// spq is set only when it still holds -1, so it keeps the row count of the first
+				// package load and later loads leave it unchanged.
+				if (spq == -1)
+				{
+					spq = snb.Count;
+				}
+				// The filter from the load arguments is appended to the base filter only when it
+				// is non-empty, so the table is filtered twice: first by the base filter alone,
+				// then by the combined one.
+				if (!string.IsNullOrEmpty(e.Filter.Value))
+				{
+					filter = filter + aps.aicm(272105) + e.Filter.Value;
+				}
+				snb.Filter = filter;
+			}
+			sma = false;
+			smb = false;
+			taq();
+			szn();
+			tay();
+		}
+
+		private void OnBeginLoadingDataSCV(object sender, BeginLoadDataAutoEventArgs e)
+		{
+			sma = true;
+			smc = true;
+			spr = -1;
+			taq();
+		}
+
+		private void OnLoadingDataSCV(object sender, LoadingDataAutoEventArgs e)
+		{
+			int cpyId = -1;
+			int cliId = -1;
+			int mefId;
+			ShipmentComponentView_Table dataSource = null;
+			if (snf != null)
+			{
+				// The factory's shared weight type must be set before any component query runs; it
+				// comes from the selected shipment, or defaults to WTP when none is selected.
+				NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Factory.shpTypWgt = snf.SHP_TYP_WGT.ToEnumType(WeightType.WTP);
+			}
+			else
+			{
+				NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Factory.shpTypWgt = WeightType.WTP;
+			}
+			if (sly == MainShippingFilter.MefFilter)
+			{
+				mefId = slz.ID;
+				// A positive sob that differs from the filter id takes precedence as the order to
+				// load.
+				if ((sob > 0) && (mefId != sob))
+				{
+					mefId = sob;
+				}
+				if (syy())
+				{
+					dataSource = ShipmentComponentView_Factory.GetPartsByMefIdWithSite(mefId);
+				}
+				else
+				{
+					dataSource = ShipmentComponentView_Factory.GetPartsByMefId(mefId, true, null, null, -1, false, false);
+				}
+			}
+			else
+			{
+				Nullable<int> shipId = null;
+				if (snf != null)
+				{
+					cpyId = snf.COM_ID.ToInt32(0);
+					// With a selected shipment, assemblies are limited to its project and shipment
+					// id; otherwise shipId stays null.
+					shipId = new Nullable<int>(snf.WS_ID.ToInt32(0));
+				}
+				else
+				{
+					MainShippingFilter mainFilter = sly;
+					if (mainFilter == MainShippingFilter.AnyFilter)
+					{
+						cpyId = slz.ID;
+						// A positive soc that differs from the filter id takes precedence as the
+						// project to load.
+						if ((soc > 0) && (cpyId != soc))
+						{
+							cpyId = soc;
+						}
+					}
+					else if (mainFilter == MainShippingFilter.CustomerFilter)
+					{
+						cliId = slz.ID;
+					}
+				}
+				if (cpyId > 0)
+				{
+					dataSource = ShipmentComponentView_Factory.GetAssembliesByComId(cpyId, shipId);
+				}
+				else if (cliId > 0)
+				{
+					dataSource = ShipmentComponentView_Factory.GetAssembliesByCliId(cliId, shipId);
+				}
+			}
+			e.DataSource = dataSource;
+		}
+
+		private void OnLoadDataSCVCompleted(object sender, LoadDataAutoCompletedEventArgs e)
+		{
+			if (smu != null)
+			{
+				SpDatabase.Remove(smu);
+			}
+			// The result may be an assembly table or a component table; the cast to the assembly
+			// table is tried first and the component table is used only when that cast fails.
+			smu = (e.DataSource as ShipmentAssemblyView_Table);
+			if (smu != null)
+			{
+				SpDatabase.Add(smu);
+				sxt(e.Filter.Value);
+				// Production progress is pushed onto the assemblies only while the production
+				// button is checked.
+				if (form.btnProduction.Checked)
+				{
+					if (snz != null)
+					{
+						snz.SetProgress(smu);
+					}
+				}
+			}
+			else
+			{
+				if (smv != null)
+				{
+					SpDatabase.Remove(smv);
+				}
+				smv = (e.DataSource as ShipmentComponentView_Table);
+				if (smv != null)
+				{
+					SpDatabase.Add(smv);
+					sxt(e.Filter.Value);
+				}
+			}
+			sma = false;
+			smc = false;
+			taq();
+			szn();
+			tav();
+		}
+
+		private void OnBeginLoadingDataMonitor(object sender, BeginLoadDataAutoEventArgs e)
+		{
+			if (snx != null)
+			{
+				snx.Reset();
+			}
+			SOLVEVAN_Table monitorTable = syc();
+			sps = -1;
+			if (monitorTable != null)
+			{
+				SpDatabase.Remove(monitorTable);
+			}
+			sma = true;
+			smd = true;
+			taq();
+		}
+	}
+}

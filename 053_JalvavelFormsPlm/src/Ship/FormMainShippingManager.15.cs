@@ -1,0 +1,513 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Threading;
+using System.Windows.Forms;
+using ElnoRa;
+using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using NormeLin;
+using NormeLin.Plm;
+using NormeLin.Plm.Ship;
+using Jalvavel.Forms.Data;
+
+namespace Jalvavel.Forms.Plm.Ship;
+
+public partial class FormMainShippingManager : FormStandardManager<FormMainShipping>
+{
+	private void StartDragSelectedRows(object sender, EventArgs e)
+	{
+		if (!(sender is SP_DataGridViewX))
+		{
+			return;
+		}
+		SP_DataGridViewX grid = sender as SP_DataGridViewX;
+		if (grid != null && grid.SelectedRows.Count > 0 && swu(grid))
+		{
+			grid.DoDragDrop(grid.SelectedRows, DragDropEffects.All);
+		}
+	}
+
+	private void OnGridDragOver(object sender, DragEventArgs e)
+	{
+		// Dropping onto these grids is always refused; only dragging out is allowed.
+		e.Effect = DragDropEffects.None;
+	}
+
+	private void OnGridCellEventSuspended(object sender, DataGridViewCellEventArgs e)
+	{
+		try
+		{
+			// The flag is reset in finally so binding resumes even if szc throws.
+			base.SuspendBindingNormeLinBase = true;
+			szc(sender, e);
+		}
+		finally
+		{
+			base.SuspendBindingNormeLinBase = false;
+		}
+	}
+
+	private void OnGridCellClick(object sender, DataGridViewCellEventArgs e)
+	{
+		// Clicks are handled only while there are no unsaved changes, that is, while the save
+		// button is disabled.
+		if (!form.tsBtnSave.Enabled)
+		{
+			SP_DataGridView grid = (SP_DataGridView)sender;
+			int columnIndex = e.ColumnIndex;
+			int? excludedColumnIndex = grid.Columns[aps.aicm(272431)]?.Index;
+			// A missing column gives a null index, and GetValueOrDefault would then be 0, so the
+			// null check keeps clicks on column 0 handled in that case.
+			if (columnIndex != excludedColumnIndex.GetValueOrDefault() || excludedColumnIndex == null)
+			{
+				szc(sender, e);
+			}
+		}
+	}
+
+	private void OnGridEvent(object sender, EventArgs e)
+	{
+		szc(sender, null);
+	}
+
+	private void OnProductionToggledComposition(object sender, EventArgs e)
+	{
+		if (form.dgvComposition.Columns.Contains(aps.aicm(272414)))
+		{
+			form.dgvComposition.Columns[aps.aicm(272414)].Visible = form.btnProduction.Checked;
+		}
+	}
+
+	private void OnProductionToggledAssemblies(object sender, EventArgs e)
+	{
+		if (form.dgvAssemblies.Columns.Contains(aps.aicm(272535)))
+		{
+			form.dgvAssemblies.Columns[aps.aicm(272535)].Visible = form.btnProduction.Checked;
+		}
+	}
+
+	private void OnProductionToggledParts(object sender, EventArgs e)
+	{
+		if (form.dgvParts.Columns.Contains(aps.aicm(272615)))
+		{
+			form.dgvParts.Columns[aps.aicm(272615)].Visible = form.btnProduction.Checked;
+		}
+	}
+
+	private SP_DataGridView GetVisibleDetailGrid()
+	{
+		if (form.pnlParts.Visible)
+		{
+			return form.dgvParts;
+		}
+		if (form.pnlAssemblies.Visible)
+		{
+			return form.dgvAssemblies;
+		}
+		if (form.pnlPackages.Visible)
+		{
+			return form.dgvPackages;
+		}
+		if (form.pnlBars.Visible)
+		{
+			return form.dgvBars;
+		}
+		return null;
+	}
+
+	private void OnShipmentColumnChanged(object sender, DataColumnChangeEventArgs e)
+	{
+		if (e.Column.ColumnName.ToUpperInvariant() == aps.aicm(272627))
+		{
+			sxk();
+		}
+	}
+
+	private void OnShipmentRowDeleting(object sender, SPDeleteRowEventArgs e)
+	{
+		if (e.Row is Shipment.Shipment_Row)
+		{
+			Shipment.Shipment_Row shipment_Row = e.Row as Shipment.Shipment_Row;
+			if (syv())
+			{
+				if (szz())
+				{
+					szq(shipment_Row);
+				}
+			}
+			else if (syx())
+			{
+				int value = shipment_Row.SHP_ID.ToInt32(0);
+				// The cached smr is rebuilt when it has no lines for this shipment, so lines added
+				// since it was built are not missed.
+				if (smr == null || smr.GetByShpId(value).Length == 0)
+				{
+					smr = syr();
+				}
+				szr(shipment_Row, smr.GetByShpId(value));
+			}
+		}
+	}
+
+	private void OnShipmentDetColumnChanged(object sender, DataColumnChangeEventArgs e)
+	{
+		if (e.Column.ColumnName.ToUpperInvariant() == aps.aicm(272597))
+		{
+			sxk();
+			sxo();
+		}
+	}
+
+	private void OnShipmentDetRowDeleting(object sender, SPDeleteRowEventArgs e)
+	{
+		if (syx() && e.Row is ShipmentDet.ShipmentDet_Row row)
+		{
+			if (taa())
+			{
+				try
+				{
+					szr(snf, new ShipmentDet.ShipmentDet_Row[] { row });
+				}
+				catch (Exception ex)
+				{
+					Console.WriteLine(ex.Message);
+				}
+			}
+		}
+	}
+
+	private void OnCustomerChanged(object sender, EventArgs e)
+	{
+		// The filter is cloned before it changes so the reloads run only when the selected element
+		// differs; reselecting the same row does nothing.
+		Element element = slz.Clone();
+		int value = -1;
+		// An id of -1 means no usable row, and the filter is then cleared to an empty name.
+		if (form.bsCustomer.Current is NormeLin.Base.Customer.Customer_Row customer_Row && (value = customer_Row.CLI_ID.ToInt32(-1)) != -1)
+		{
+			string text = customer_Row.CLI_NAM.ToString();
+			slz.Set(text, value);
+			form.btnLevelFilter.SelectedElement = text;
+		}
+		else
+		{
+			slz.Set("");
+			form.btnLevelFilter.SelectedElement = "";
+		}
+		if (element != slz)
+		{
+			tas();
+			// A customer or project change also clears the shipment and composition tab captions;
+			// a job or subcontractor change does not.
+			form.btnLevelShipment.SelectedElement = "";
+			form.btnLevelComposition.SelectedElement = "";
+			szu();
+			szv();
+			szw();
+		}
+	}
+
+	private void OnProjectChanged(object sender, EventArgs e)
+	{
+		// While sma is set, project changes are ignored, so the filter is left as it was.
+		if (!sma)
+		{
+			Element element = slz.Clone();
+			int value = -1;
+			if (form.bsProject.Current is NormeLin.Base.Project.Project_Row project_Row && (value = project_Row.COM_ID.ToInt32(-1)) != -1)
+			{
+				string text = project_Row.COM_NAM.ToString();
+				slz.Set(text, value);
+				form.btnLevelFilter.SelectedElement = text;
+			}
+			else
+			{
+				slz.Set("");
+				form.btnLevelFilter.SelectedElement = "";
+			}
+			if (element != slz)
+			{
+				tas();
+				form.btnLevelShipment.SelectedElement = "";
+				form.btnLevelComposition.SelectedElement = "";
+				szu();
+				szv();
+				szw();
+			}
+		}
+	}
+
+	private void OnFabJobChanged(object sender, EventArgs e)
+	{
+		if (!sma)
+		{
+			Element element = slz.Clone();
+			int value = -1;
+			if (form.bsFabJobTable.Current is Fabjob.Fabjob_Row fabjob_Row && (value = fabjob_Row.MEF_ID.ToInt32(-1)) != -1)
+			{
+				string text = fabjob_Row.MEF_NAM.ToString();
+				slz.Set(text, value);
+				form.btnLevelFilter.SelectedElement = text;
+			}
+			else
+			{
+				slz.Set("");
+				form.btnLevelFilter.SelectedElement = "";
+			}
+			if (element != slz)
+			{
+				tas();
+				szu();
+				szv();
+				szw();
+			}
+		}
+	}
+
+	private void OnSubcontractorChanged(object sender, EventArgs e)
+	{
+		if (!sma)
+		{
+			Element element = slz.Clone();
+			int value = -1;
+			if (form.bsSubcontractorTable.Current is NormeLin.Base.Supplier.Supplier_Row supplier_Row && (value = supplier_Row.SUP_ID.ToInt32(-1)) != -1)
+			{
+				string text = supplier_Row.SUP_NAM.ToString();
+				slz.Set(text, value);
+				form.btnLevelFilter.SelectedElement = text;
+			}
+			else
+			{
+				slz.Set("");
+				form.btnLevelFilter.SelectedElement = "";
+			}
+			if (element != slz)
+			{
+				tas();
+				szu();
+				szv();
+				szw();
+			}
+		}
+	}
+
+	private void OnCarriageChanged(object sender, EventArgs e)
+	{
+		// Selection changes raised while the grid is processing are skipped, so a grid reload does
+		// not trigger row loading.
+		if (!form.dgvCarriages.IsProcessing)
+		{
+			swc(form.bsCarriageTable.Current as Carriage.Carriage_Row);
+		}
+	}
+
+	private void OnShipmentChanged(object sender, EventArgs e)
+	{
+		if (!form.dgvShipments.IsProcessing)
+		{
+			swh(form.bsShipmentTable.Current as Shipment.Shipment_Row);
+		}
+	}
+
+	private void OnShipmentDetChanged(object sender, EventArgs e)
+	{
+		if (!form.dgvComposition.IsProcessing)
+		{
+			swi(form.bsShipmentDetTable.Current as ShipmentDet.ShipmentDet_Row);
+		}
+		// tau runs even while the composition grid is processing.
+		tau();
+	}
+
+	private void OnTreeSelectionDoWork(object sender, DoWorkEventArgs e)
+	{
+		NodeShipExplorerEventArgs nodeShipExplorerEventArgs = e.Argument as NodeShipExplorerEventArgs;
+		// Runs on the background worker: the tree selection is applied on the UI thread through
+		// Invoke, and the returned handles are waited on here so the UI thread stays free to
+		// signal them.
+		object obj = form.Invoke(new Func<NodeShipExplorerEventArgs, WaitHandle[]>(ApplyTreeSelection), nodeShipExplorerEventArgs);
+		if (obj != null && obj is WaitHandle[])
+		{
+			// The wait is capped at 10000 ms; if the handles are not set by then, the worker
+			// finishes anyway and the completion handler runs with the same arguments.
+			WaitHandle.WaitAll(obj as WaitHandle[], 10000);
+		}
+		e.Result = nodeShipExplorerEventArgs;
+	}
+
+	private void OnTreeSelectionCompleted(object sender, RunWorkerCompletedEventArgs e)
+	{
+		NodeShipExplorerEventArgs nodeShipExplorerEventArgs = e.Result as NodeShipExplorerEventArgs;
+		// A shipment node either loads that shipment on the shipment tab right away or stores its
+		// id in snn and switches tabs, leaving the load to the tab change.
+		if (nodeShipExplorerEventArgs.TypeData == TvShipDataType.Shipment)
+		{
+			if (form.spTabStrip1.SelectedTab == form.btnLevelShipment)
+			{
+				tae(nodeShipExplorerEventArgs.ShpId);
+			}
+			else
+			{
+				snn = nodeShipExplorerEventArgs.ShpId;
+				form.spTabStrip1.SelectedTab = form.btnLevelShipment;
+			}
+		}
+		if (nodeShipExplorerEventArgs.DoubleClick)
+		{
+			if (nodeShipExplorerEventArgs.TypeData == TvShipDataType.Carriage)
+			{
+				szv();
+			}
+			// Switching to the composition tab returns early, since the tab change itself is
+			// relied on to load the contents; sze runs only when that tab is already showing.
+			if (form.spTabStrip1.SelectedTab != form.btnLevelComposition)
+			{
+				form.spTabStrip1.SelectedTab = form.btnLevelComposition;
+				return;
+			}
+			sze();
+		}
+	}
+
+	/// <summary>
+	/// Runs on the UI thread. Returns handles only when a shipment node needs its carriage loaded
+	/// first (snm &gt; 0); every other path returns null, so the worker does not wait.
+	/// </summary>
+	private WaitHandle[] ApplyTreeSelection(NodeShipExplorerEventArgs args)
+	{
+		bool filterChanged = false;
+		bool hasFilter = sly != MainShippingFilter.AnyFilter;
+		// Site and subcontractor ids are reset on every selection, so a value from an earlier node
+		// never carries over into a later load.
+		spb = 0;
+		spc = 0;
+		// The filter is reapplied only when one is active and the node belongs to a different
+		// filter id; filterChanged lets the composition tab reload below.
+		if (hasFilter && slz.ID != args.FilterId)
+		{
+			tad(args.FilterId);
+			filterChanged = true;
+		}
+		if (args.TypeData == TvShipDataType.Carriage)
+		{
+			if (sne == null || sne.CAR_ID.ToInt32(0) != args.CarId)
+			{
+				if (!tac(args.CarId) && form.spTabStrip1.SelectedTab != form.btnLevelCarriage)
+				{
+					swc(Carriage.Carriage_Factory.GetById(args.CarId).GetFirst());
+				}
+				if (form.spTabStrip1.SelectedTab != form.btnLevelCarriage)
+				{
+					sze();
+				}
+			}
+		}
+		else if (args.TypeData == TvShipDataType.Site)
+		{
+			spb = args.SiteId;
+			sze();
+		}
+		else if (args.TypeData == TvShipDataType.Subcontractor)
+		{
+			spc = args.SupId;
+			sze();
+		}
+		else if (args.TypeData == TvShipDataType.Shipment)
+		{
+			if (snf == null || snf.SHP_ID.ToInt32(-1) != args.ShpId)
+			{
+				// When the shipment's carriage is not the current one, switching to the carriage
+				// tab loads it; snm records the carriage id for that pending load.
+				if (form.spTabStrip1.SelectedTab != form.btnLevelCarriage && (sne == null || sne.CAR_ID.ToInt32(0) != args.CarId))
+				{
+					snm = args.CarId;
+					form.spTabStrip1.SelectedTab = form.btnLevelCarriage;
+				}
+				else if (!tac(args.CarId))
+				{
+					snm = args.CarId;
+					sze();
+				}
+				if (snm > 0)
+				{
+					if (snt == null)
+					{
+						// The event is created once, non-signalled, and then reused for each later
+						// shipment selection.
+						snt = new ManualResetEvent(initialState: false);
+					}
+					return new WaitHandle[1] { snt };
+				}
+				return null;
+			}
+			if (form.spTabStrip1.SelectedTab != form.btnLevelShipment)
+			{
+				form.spTabStrip1.SelectedTab = form.btnLevelShipment;
+			}
+		}
+		else
+		{
+			if (form.shipExplorer.SelectedNode is MefWsNode)
+			{
+				sze();
+				return null;
+			}
+			if (form.shipExplorer.SelectedNode is IFilterNode)
+			{
+				if (form.spTabStrip1.SelectedTab == form.btnLevelComposition)
+				{
+					if (filterChanged)
+					{
+						sze();
+					}
+					sxr();
+				}
+				else if (syw())
+				{
+					sze();
+				}
+			}
+		}
+		return null;
+	}
+
+	private void OnShipExplorerNodeSelected(object sender, NodeShipExplorerEventArgs e)
+	{
+		// A new selection is dropped, not queued, while the worker is busy, while the sod thread
+		// is alive, or while spi is set, so two selections are never applied at once.
+		if (!form.bgwTreeSelection.IsBusy && (sod == null || !sod.IsAlive) && !sym() && spi == null)
+		{
+			form.bgwTreeSelection.RunWorkerAsync(e);
+		}
+	}
+
+	private void OnOptionChecked(object sender, EventArgs e)
+	{
+		soz = true;
+		tar();
+	}
+
+	private void OnOptionUnchecked(object sender, EventArgs e)
+	{
+		soz = false;
+		tar();
+	}
+
+	private void OnExplorerPanelVisibleChanged(object sender, EventArgs e)
+	{
+		// Loading starts only when the panel is shown and no load is running; hiding the panel
+		// cancels a running load.
+		if (sor.Visible)
+		{
+			if (!form.shipExplorer.IsLoading)
+			{
+				szf();
+			}
+		}
+		else if (!form.shipExplorer.IsLoading)
+		{
+			form.shipExplorer.CancelLoading();
+		}
+	}
+}

@@ -1,0 +1,336 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using ValvoNia.Base;
+using NormeLin.Base.Lock;
+using ElnoRa.Graphics;
+using ElnoRa.Graphics.Options;
+using ElnoRa.Graphics.Preview;
+using ValvoNia.UI;
+using Jalvavel.Forms.Data;
+using Jalvavel.Logic.Plm.Nesting;
+using TeldaRia;
+using ElnoRa;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad;
+using Jalvavel.Logic.Plm.Part;
+using NormeLin.Plm.Ship;
+using ValvoNia.UI.Cad;
+using NormeLin.Plm.Part;
+using Jalvavel.Hmi.Plm;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Services.Cad;
+using ValvoNia.Services.Cad.Print;
+using NormeLin.Plm.Ship.ShipmentStatus;
+using NormeLin.Plm.Ship.Shipment;
+using Jalvavel.Forms.Base.Loader;
+using Jalvavel.Forms.Plm.Commercial;
+using Jalvavel.Forms.Plm.Part;
+using Jalvavel.Graphics;
+using Jalvavel.Logic.Base.Dimensioning;
+using Jalvavel.Logic.Plm.Ship;
+using ElnoRa.PdfUtilities;
+using ValvoNia.Base.Setting;
+using ValvoNia.Cad.Cam;
+using ValvoNia.Cad.Cam3D.CustomSections;
+using ValvoNia.Profil;
+using ValvoNia.UI.Reporting.Cad;
+using Jalvavel.Fnc.ObjFnc;
+using Jalvavel.Forms.Plm.Plan;
+using Jalvavel.Forms.Plm.Production;
+using Jalvavel.Forms.Plm.Sale;
+using Jalvavel.Hmi.Plm.Plan;
+using Jalvavel.Logic;
+using Jalvavel.Processes.Plm;
+using Jalvavel.Processes.Plm.Part;
+using Jalvavel.Processes.Plm.Plan;
+using Jalvavel.Processes.Plm.Ship;
+
+namespace Jalvavel.Forms.Plm.Ship
+{
+    public partial class FormMainShippingManager : FormStandardManager<FormMainShipping>
+    {
+		private void ChangePreparationStatus(PackageStatus status)
+		{
+			bool flagConfirm = false;
+			DialogResult dialogResult = DialogResult.None;
+			SP_Message_Image messageImage = SP_Message_Image.Information;
+			// An enabled Cancel button means unsaved edits are pending, so the status change is
+			// not started at all.
+			if (this.Form.tsBtnCancel.Enabled)
+			{
+				return;
+			}
+			List<Shipment_Row> selectShipmentRows = this.Form.dgvShipments.SelectedRow.Cast<DataGridViewRow>().Select((DataGridViewRow row) => row.DataBoundItem as Shipment_Row).ToList<Shipment_Row>();
+			// Nothing happens when no row is selected.
+			if (selectShipmentRows.Count == 0)
+			{
+				return;
+			}
+			string comment = null;
+			// Moving to Preparation always asks for confirmation; Prepared is applied without
+			// asking; any other status leaves the result at None and does nothing.
+			if (status == PackageStatus.Preparation)
+			{
+				comment += Traduction.TradWord("261966") + this.tbc(PackageStatus.Created) + Environment.NewLine;
+				flagConfirm = true;
+			}
+			else if (status == PackageStatus.Prepared)
+			{
+				dialogResult = DialogResult.Yes;
+			}
+			if (flagConfirm)
+			{
+				dialogResult = ElnoRa.MessageBox.Show(comment, Traduction.TradWord("261979"), messageImage, MessageBoxButtons.YesNo);
+			}
+			if (dialogResult == DialogResult.Yes)
+			{
+				// The previous status table is removed from the database set before a new one is
+				// loaded, so only the selected shipments' history is tracked.
+				if (this.smz != null && SpDatabase.Contains(this.smz))
+				{
+					SpDatabase.Remove(this.smz);
+				}
+				this.smz = ShipmentStatus_Factory.GetByShpIds((from shpRow in selectShipmentRows
+				select shpRow.SHP_ID.ToInt32()).ToList<int>(), null);
+				SpDatabase.Add(this.smz);
+
+				DateTime? beginDate = this.ssf(selectShipmentRows, this.smz);
+
+				// Use the earliest of the current time and the last recorded status date as the
+				// suggested date, so the picker never proposes a date later than now. Example:
+				// last status at 14:00 and now 15:30 gives 14:00.
+				DateTime? now = !(beginDate.HasValue && DateTime.Now > beginDate.GetValueOrDefault()) ? beginDate : DateTime.Now;
+
+				// A null begin date means no earlier status was found, so the current time is
+				// suggested instead.
+				if (!now.HasValue)
+					now = DateTime.Now;
+
+				// Choose employee
+				using (var formSetEmp = new FormSetEmp(beginDate, null, now, false, true))
+				{
+					if (formSetEmp.ShowDialog() == DialogResult.OK)
+					{
+						selectShipmentRows.ForEach(row =>
+						{
+							ShipmentStatus_Row shpStaRow = new ShipmentStatus_Row(this.smz.GetTable());
+							shpStaRow.SHP_ID = row.SHP_ID;
+							// The shipment status is set before being copied, so the history row
+							// records the new status, not the old one.
+							row.SHP_STA_Int = (int)status;
+							shpStaRow.SHS_STA = row.SHP_STA;
+							shpStaRow.EMP_ID = formSetEmp.EmployeeId;
+							shpStaRow.SHS_DAT = formSetEmp.StatusDate;
+							this.smz.NewRow(shpStaRow);
+						});
+					}
+				}
+			}
+		}
+		
+        /// <summary>
+        /// Chanegement status
+        /// </summary>
+        /// <param name="status">status</param>
+        private void ChangePackageStatus(PackageStatus status)
+        {
+            DateTime? beginDate = null;
+
+            // Pending edits must be saved first; if the user keeps them unsaved, Cancel stays
+            // enabled and the check below skips the change.
+            if (Form.tsBtnCancel.Enabled)
+            {
+                ForceUserToSave();
+            }
+
+            if (!Form.tsBtnCancel.Enabled)
+            {
+                // Get selected containers
+                List<Shipment_Row> shipments = this.Form.dgvShipments.SelectedRow.Cast<DataGridViewRow>().Select(row => row.DataBoundItem as Shipment_Row).ToList<Shipment_Row>();
+
+                // Nothing happens when no row is selected.
+                if (shipments.Count > 0)
+                {
+                    string comment = null;
+                    SP_Message_Image image = SP_Message_Image.Information;
+
+                    if (shipments.Any(shpRow => shpRow.IsInvalid()))
+                    {
+                        comment = Traduction.TradWord("261966") + Environment.NewLine;
+                        image = SP_Message_Image.Exclamation;
+                    }
+
+                    DialogResult dialogResult = DialogResult.Yes;
+                    // The question is asked only when a selected shipment is invalid and the
+                    // target is Preparation; otherwise the change goes ahead directly.
+                    if (comment != null && status == PackageStatus.Preparation)
+                    {
+                        comment += Traduction.TradWord("261954");
+                        dialogResult = ElnoRa.MessageBox.Show(Traduction.TradWord("261972"), Traduction.TradWord("261981"), image, MessageBoxButtons.YesNo);
+                    }
+
+                    if (dialogResult == DialogResult.Yes)
+                    {
+                        if (this.smz != null && SpDatabase.Contains(this.smz))
+                        {
+                            SpDatabase.Remove(this.smz);
+                        }
+
+                        this.smz = ShipmentStatus_Factory.GetByShpIds(shipments.Select(shpRow => shpRow.SHP_ID.ToInt32()).ToList(), null);
+                        SpDatabase.Add(this.smz);
+
+                        beginDate = this.ssf(shipments, this.smz);
+
+                        DateTime? now = !(beginDate.HasValue && DateTime.Now > beginDate.GetValueOrDefault()) ? beginDate : DateTime.Now;
+
+                        if (!now.HasValue)
+                            now = DateTime.Now;
+
+                        // Choose employee
+                        using (var formSetEmp = new FormSetEmp(beginDate, null, now, false, true))
+                        {
+                            if (formSetEmp.ShowDialog() == DialogResult.OK)
+                            {
+                                shipments.ForEach(row =>
+                                {
+                                    ShipmentStatus_Row shpStaRow = new ShipmentStatus_Row(this.smz.GetTable());
+                                    shpStaRow.SHP_ID = row.SHP_ID;
+                                    // The shipment status is set before being copied, so the
+                                    // history row records the new status, not the old one.
+                                    row.SHP_STA_Int = (int)status;
+                                    shpStaRow.SHS_STA = row.SHP_STA;
+                                    shpStaRow.EMP_ID = formSetEmp.EmployeeId;
+                                    shpStaRow.SHS_DAT = formSetEmp.StatusDate;
+                                    this.smz.NewRow(shpStaRow);
+                                });
+                            }
+                            else
+                                soj.CancelCurrentLock();
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds the 2D preview control, loads its saved options, and falls back to colored
+        /// representation when none are stored.
+        /// </summary>
+        private Control InitPreviewShp2D()
+        {
+            this.sot = new PreviewControl();
+            this.sot.Options.LoadFromLocalSettings(CurrentCompany.LocalSettingsSendPos, true, true, true);
+            Preview2DOptions preview2DOptions = Preview2DOptions.Deserialize(CurrentCompany.Preview2DOptions);
+            if (preview2DOptions != null)
+            {
+                this.soy = preview2DOptions.RepresentationOptions;
+            }
+            if (this.soy == null)
+            {
+                this.soy = new Representation2DOptions(RepresentationMode.Colored);
+            }
+            
+            this.sot.Initialize();
+            this.sot.AddManager(ManagerType.Graphics);
+            this.sot.AddManager(ManagerType.Legend);
+            this.sot.CreateViewports(ViewportType.Dual, ManagerType.Graphics);
+            // The setting decides whether the graphics manager gets a centered viewport or a
+            // single one.
+            if (Param.PreviewEyeshot2D)
+            {
+                this.sot.CreateViewports(ViewportType.Center, ManagerType.Graphics);
+            }
+            else
+            {
+                this.sot.CreateViewports(ViewportType.Unique, ManagerType.Graphics);
+            }
+            this.sot.CreateViewports(ViewportType.Pdf, ManagerType.Legend);
+            return this.sot;
+        }
+        
+        /// <summary>
+        /// Saves the preview options back to local settings before disposing, so the next preview
+        /// opens with the same choices.
+        /// </summary>
+        private void CleanControlView2d()
+        {
+            if (this.sot != null)
+            {
+                this.sot.Options.SaveToLocalSettings(CurrentCompany.LocalSettingsSendPos, true, true, true);
+                this.sot.Dispose();
+                this.sot = null;
+            }
+        }
+        
+        /// <summary>
+        /// Any error raised while assigning the graphics is ignored, so a failed preview does not
+        /// interrupt the screen.
+        /// </summary>
+        private void OverideDispPid(Jalvavel.Graphics.GraphicsObject gph)
+        {
+            try
+            {
+                this.sot.Graphics = gph;
+            }
+            catch
+            {
+            }
+        }
+        
+        /// <summary>
+        /// Shows the graphics of a part row in the preview; any other data, or a missing graphic,
+        /// clears the preview.
+        /// </summary>
+        private void ShowPreviewApply(object data)
+        {
+            Jalvavel.Graphics.GraphicsObject gph = null;
+            try
+            {
+                // The culture is set on this thread because it may not be the UI thread.
+                System.Threading.Thread.CurrentThread.CurrentCulture = Variables.Culture;
+                if (data != null)
+                {
+                    if (data is NormeLin.Plm.Part.Part_Row)
+                    {
+                        gph = ((NormeLin.Plm.Part.Part_Base_Row)((NormeLin.Plm.Part.Part_Row)data)).Graphics;
+                        // The representation options follow the part's profile section, read as a
+                        // rectangle section.
+                        this.sot.Options.RepresentationOptions = this.soy.GetByProfil(((NormeLin.Plm.Part.Part_Row)data).PRF_CAT.ToProfileSection(SectionType.Rectangle));
+                    }
+                }
+
+                if (this.sot != null)
+                {
+                    if (gph != null)
+                    {
+                        // The helper runs the method on the thread that owns the parts grid.
+                        this.sov = new MultiThreading(this.Form.dgvParts);
+                        this.sov.InvokeMethod(new System.Windows.Forms.MethodInvoker(this.tcc));
+                        this.sov = null;
+                        if (!this.sox)
+                        {
+                            // The graphics are assigned on the preview control's own thread.
+                            this.sot.Invoke(this.sow, new object[] { gph });
+                        }
+                    }
+                    else
+                    {
+                        this.tbj(false);
+                    }
+                }
+            }
+            catch
+            {
+                // On any failure the preview is cleared, as long as the control still exists.
+                if (this.sot != null)
+                {
+                    this.tbj(false);
+                }
+            }
+        }
+    }
+}

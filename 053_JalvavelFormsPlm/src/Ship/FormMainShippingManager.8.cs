@@ -1,0 +1,311 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Extensions;
+using ElnoRa;
+using ElnoRa.Data;
+using ElnoRa.Data.Alridex;
+using NormeLin;
+using NormeLin.Base.Customer;
+using NormeLin.Base.Lock;
+using NormeLin.Base.Project;
+using NormeLin.Plm.Ship.Carriage;
+using NormeLin.Plm.Ship.Shipment;
+using NormeLin.Plm.Ship.ShipmentDet;
+using Jalvavel.Forms.Data;
+
+namespace Jalvavel.Forms.Plm.Ship
+{
+	public partial class FormMainShippingManager : FormStandardManager<FormMainShipping>
+	{
+		/// <summary>
+		/// Enables the status menu items only when shipments are selected, a current shipment
+		/// exists, no other user holds the shipment lock, and that shipment has detail lines. Each
+		/// target status then also requires every selected row to be in an allowed source state.
+		/// </summary>
+		private void btnCmShpStatus_PopupOpen(object sender, PopupOpenEventArgs e)
+		{
+			bool isLocked = false;
+			List<Shipment_Row> AllRows = ((IEnumerable)Form.dgvShipments.SelectedRow).Cast<DataGridViewRow>().Select((DataGridViewRow row) => row.DataBoundItem as Shipment_Row).ToList();
+			bool flag = AllRows.Count > 0 && snf != null;
+			if (flag)
+			{
+				// The lock is checked against the current shipment's key only, not against each
+				// selected row.
+				isLocked = Lock_Factory.IsTableLockedForKeyByOther("shipment", $"{snf.SHP_ID}");
+				flag = !isLocked;
+			}
+			if (flag)
+			{
+				((BaseItem)form.btnCmShpStatusChecked).Tooltip = string.Empty;
+				form.btnCmShpStatus.Image = null;
+				// From here on, flag also requires at least one detail line, so an empty shipment
+				// cannot change status.
+				flag = ShipmentDet_Factory.GetCountByShpId(snf.SHP_ID.ToInt32(0)) > 0;
+			}
+			else
+			{
+				// The locked icon and tooltip are set only for a lock held by another user. An
+				// empty selection or a missing shipment just disables the items.
+				if (isLocked)
+				{
+					((BaseItem)form.btnCmShpStatusChecked).Tooltip = Traduction.TradWord("Cet envoi est verrouillé.");
+					form.btnCmShpStatus.Image = ShippingGeneralRes.Locked.ToBitmap();
+				}
+			}
+			((BaseItem)form.btnCmShpStatus).Enabled = flag;
+			((BaseItem)form.btnCmShpStatusPending).Enabled = flag && AllRows.All((Shipment_Row shpRow) => shpRow.IsPreparedOrChecked());
+			((BaseItem)form.btnCmShpStatusPrepared).Enabled = flag && AllRows.All((Shipment_Row shpRow) => shpRow.SHP_STA_Int == 0);
+			((BaseItem)form.btnCmShpStatusChecked).Enabled = flag && AllRows.All((Shipment_Row shpRow) => shpRow.IsPendingOrPrepared());
+			((BaseItem)form.btnShipmentSubcontractingCopy).Enabled = Param.SubContracting;
+			((BaseItem)form.btnShipmentSubcontractingCopy).Visible = AllRows.All((Shipment_Row shpRow) => !shpRow.SUP_ID.IsNullOrDbNull());
+		}
+
+		private void Selection_Changed(object sender, EventArgs e)
+		{
+			taq();
+		}
+
+		private void spTabStrip1_SelectedTabChanged(object sender, SelectedTabChangedEventArgs b)
+		{
+			bool carriageReleased = false;
+			// Under the customer or MEF filter, leaving the filter tab while a carriage with
+			// status 0 is current takes this path. It replaces the generic refresh below.
+			if (sly == MainShippingFilter.CustomerFilter || sly == MainShippingFilter.MefFilter)
+			{
+				bool flag14 = !string.IsNullOrWhiteSpace(form.spTabStrip1.SelectedTab.SelectedElement) && form.spTabStrip1.SelectedTab != form.btnLevelFilter;
+				if (flag14)
+				{
+					bool flag16 = sne != null && sne.CAR_STA_Int == 0;
+					if (flag16)
+					{
+						swz();
+						bool flag47 = soa != null && form.spTabStrip1.SelectedTab != form.btnLevelCarriage;
+						if (flag47)
+						{
+							bool flag56 = syw();
+							if (flag56)
+							{
+								sxn();
+							}
+						}
+						taq();
+						// The lock is released only when a status-0 carriage stays current with no
+						// shipment selected, so the carriage lock is not kept after leaving it.
+						bool flag58 = sne != null && sne.CAR_STA_Int == 0 && snf == null && soi.CurrentLock != null;
+						if (flag58)
+						{
+							soi.CancelCurrentLock();
+						}
+						carriageReleased = true;
+					}
+				}
+			}
+			if (!carriageReleased)
+			{
+				// The refresh is skipped only when opening the composition tab with nothing
+				// selected and no filter, so an empty composition view is not reloaded.
+				bool flag19 = form.spTabStrip1.SelectedTab != form.btnLevelComposition || sne != null || snf != null || sly != MainShippingFilter.AnyFilter;
+				if (flag19)
+				{
+					sze(false);
+				}
+				swz();
+			}
+			// The control button is shown for shipments only while spk is zero or negative.
+			if (b.NewTab == form.btnLevelShipment && spk <= 0)
+			{
+				form.btnControl.Icon = ShippingGeneralRes.ControlShipment;
+				((BaseItem)form.btnControl).Visible = true;
+			}
+			else
+			{
+				if (b.NewTab == form.btnLevelCarriage)
+				{
+					form.btnControl.Icon = ShippingGeneralRes.ControlCarriage;
+					((BaseItem)form.btnControl).Visible = true;
+				}
+				else
+				{
+					((BaseItem)form.btnControl).Visible = false;
+				}
+			}
+			((BaseItem)base.Form.btnShowIncomingCarriage).Visible = b.NewTab == form.btnLevelCarriage;
+			tau();
+		}
+
+		private void spTabStrip1_SelectedTabChanging(object sender, SelectedTabChangingEventArgs b)
+		{
+			// Tab changes are blocked while Save is enabled, so pending edits cannot be lost by
+			// switching levels.
+			b.Cancel = ((BaseItem)form.tsBtnSave).Enabled;
+		}
+
+		private void FilterGrid_MouseDown(object sender, MouseEventArgs b)
+		{
+			if (slx != form.btnAnyFilter && b.Button == MouseButtons.Right && form.spTabStrip1.SelectedTab != form.btnLevelFilter)
+			{
+				// A right click resets to the "any" filter only when neither sob nor soc holds a
+				// positive id.
+				if (sob < 0 && soc < 0)
+				{
+					sqk(form.btnAnyFilter, new EventArgs());
+				}
+			}
+		}
+
+		private void CarriageGrid_MouseDown(object sender, MouseEventArgs b)
+		{
+			if (slx != form.btnAnyFilter)
+			{
+				if (b.Button == MouseButtons.Right && form.spTabStrip1.SelectedTab != form.btnLevelCarriage)
+				{
+					if (!string.IsNullOrWhiteSpace(form.btnLevelCarriage.SelectedElement))
+					{
+						szu();
+						swz();
+						sze(false);
+					}
+				}
+			}
+		}
+
+		private void ShipmentGrid_MouseDown(object sender, MouseEventArgs b)
+		{
+			if (b.Button == MouseButtons.Right)
+			{
+				if (form.spTabStrip1.SelectedTab != form.btnLevelShipment)
+				{
+					if (!string.IsNullOrWhiteSpace(form.btnLevelShipment.SelectedElement))
+					{
+						szv();
+						swz();
+						sze(false);
+					}
+				}
+			}
+		}
+
+		private void Form_Closed(object sender, EventArgs e)
+		{
+			// The refresh depends on which linked window closed. Unsubscribing and clearing snr
+			// afterwards keeps a disposed window from raising this handler again.
+			bool flag = snr is FormMainPackagingManager;
+			if (flag)
+			{
+				szb();
+				if (Param.DrawingStatus)
+				{
+					bool flag2 = sly == MainShippingFilter.AnyFilter;
+					if (flag2)
+					{
+						sqd();
+					}
+				}
+				sze(false);
+			}
+			else
+			{
+				bool flag3 = snr is FormPlanShippingManager;
+				if (flag3)
+				{
+					sze(true);
+				}
+				else
+				{
+					bool flag4 = snr is FormShpPlanningManager;
+					if (flag4)
+					{
+						sze(true);
+					}
+				}
+			}
+			snr.SpDisposing -= new EventHandler(Form_Closed);
+			snr = null;
+		}
+
+		private void Manager_BeginLoadingProjects(object sender, BeginLoadDataAutoEventArgs e)
+		{
+			bool flag5 = snu != null;
+			if (flag5)
+			{
+				// snu is reset here and set again when loading completes, so waiting code blocks
+				// until the project list is ready.
+				snu.Reset();
+			}
+			sma = true;
+			taq();
+		}
+
+		private void Manager_LoadingProjects(object sender, LoadingDataAutoEventArgs e)
+		{
+			Project_Table projectTable = null;
+			// A positive soc restricts the list to that single project. Otherwise syq supplies the
+			// full list.
+			if (soc > 0)
+			{
+				projectTable = Project_Factory.GetById(soc, (ConnectionFlavorBase)null, false, false);
+			}
+			else
+			{
+				projectTable = syq();
+			}
+			((SortableBindingList<Project_Row>)projectTable).Filter = e.Filter.Value;
+			e.DataSource = projectTable;
+		}
+
+		private void ModelTray_ProjectsLoadingAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
+		{
+			smg = e.DataSource as Project_Table;
+			sma = false;
+			form.bsProject.ResetCurrentItem();
+			if (spl != null)
+			{
+				tad(spl.Item2);
+			}
+			taq();
+			tal(snz.IsInProgress());
+			base.Form.dgvProjectFilter.AllowUserToDeleteRows = false;
+			if (snu != null)
+			{
+				snu.Set();
+			}
+			List<Project_Row> list = new List<Project_Row>();
+			foreach (DataGridViewRow current in form.dgvProjectFilter.Rows)
+			{
+				if (current.DataBoundItem is Project_Row)
+				{
+					list.Add((Project_Row)current.DataBoundItem);
+				}
+			}
+			// Progress is set only when there are project rows, so an empty grid leaves the
+			// progress state unchanged.
+			if (snz != null && list.Count > 0)
+			{
+				snz.SetProgress((IList)list);
+			}
+			if (soa != null)
+			{
+				soa.StartLoading((IList)smg);
+			}
+		}
+
+		private void Manager_BeginLoadingCustomersFilter(object sender, BeginLoadDataAutoEventArgs e)
+		{
+			sma = true;
+			taq();
+		}
+
+		private void Manager_LoadingCustomersFilter(object sender, LoadingDataAutoEventArgs e)
+		{
+			Customer_Table dataSource = Customer_Factory.GetByCpyId(CurrentCompany.ID);
+			((SortableBindingList<Customer_Row>)dataSource).Filter = e.Filter.Value;
+			e.DataSource = dataSource;
+		}
+	}
+}

@@ -1,0 +1,506 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Jalvavel.Logic;
+using Jalvavel.Hmi;
+using NormeLin.Base.Project;
+using NormeLin.Base.Customer;
+using NormeLin.Plm.Ship.VehicleClass;
+using NormeLin.Plm.Ship.Vehicle;
+using NormeLin.Plm.Ship.Carriage;
+using NormeLin.Plm.Ship.Carriage.SpA;
+using NormeLin.Plm.Ship.CarriageVehicle;
+using NormeLin.Plm.Ship.CarriageStatus;
+using NormeLin.Plm.Ship.CarriageShp;
+using NormeLin.Plm.Ship.Shipment;
+using NormeLin.Plm.Ship.ShipmentDet;
+using NormeLin.Plm.Ship.ShipmentComponentView;
+using NormeLin.Plm.Fabjob;
+using NormeLin.Base.Country;
+using NormeLin.Base.Supplier;
+using System.Windows.Forms;
+using ElnoRa.Data.Alridex;
+using ValvoNia.Base;
+using ElnoRa;
+using System.ComponentModel;
+using ValvoNia.Base.Enums;
+using DevComponents.DotNetBar;
+using System.Threading;
+using NormeLin.Base.Lock;
+using ValvoNia.Base.Messages;
+using ValvoNia.Base.Tools;
+using NormeLin.Base.Db;
+using ElnoRa.Data.Base;
+using NormeLin.Plm.Common;
+using ElnoRa.Data.Alridex.Subcontracting;
+using DevComponents.DotNetBar.Super;
+using NormeLin.Plm.Feedback.View_Feedback_Man;
+using ElnoRa.Graphics.Preview;
+using NormeLin.Base.Batch;
+using Jalvavel.Processes.Plm.FeedbackMan;
+using Jalvavel.Processes;
+using System.Diagnostics.CodeAnalysis;
+using DevComponents.DotNetBar.Rendering;
+using System.Windows.Forms.PropertyGridInternal;
+using Jalvavel.Forms.Plm.Controls.BoElt;
+using ValvoNia.Base.Configuration;
+using ElnoRa.Graphics.Options;
+using ValvoNia.UI;
+using NormeLin;
+using NormeLin.Plm.Ship.PackageSearch;
+using Jalvavel.Forms.Plm.Ship.Search;
+using NormeLin.Plm.Ship.Commons;
+using ValvoNia.Base.DataBase;
+using PresentationControls;
+using NormeLin.Plm.Plan;
+using System.ServiceModel;
+using NormeLin.Plm.Misc.PackageSearch;
+using NormeLin.Plm.Stock.DorrevikMovePce;
+using NormeLin.Plm.Ship;
+using NormeLin.Plm.Ws;
+using TeldaRia.Plm.Ship;
+using TeldaRia;
+using Jalvavel.Processes.Plm;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Module;
+using ElnoRa.Data.Base.BoElt;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Ship.BuildMultiPackage;
+using ZalneBex.Plm.CarriageVehicle;
+using NormeLin.Plm.CarriageProof;
+using ZalneBex.Plm.CarriageProof;
+using DevComponents.DotNetBar.Editors;
+using ElnoRa.Graphics;
+using ElnoRa.Graphics.Geo;
+using ZalneBex.Plm.Misc.Package;
+using Jalvavel.Forms.Plm.Stock.Contexts;
+using Jalvavel.Forms.Plm.Ship.VehicleGroup;
+using ElnoRa.Data.Alridex.Ship;
+using Jalvavel.Forms.Plm.Ship.PackageUnitaryManagement;
+using Jalvavel.Processes.Base.BackendApi;
+using Jalvavel.Processes.Api.Client.Stock;
+
+namespace Jalvavel.Forms.Plm.Ship {
+    public partial class FormMainShippingManager : FormStandardManager<FormMainShipping> {
+
+        #region ... Variables ...
+        private Element slv;
+        private UnitConverter slw;
+        private ButtonItem slx;
+        private MainShippingFilter sly;
+        private Element slz;
+        private Boolean sma;
+        private Boolean smb;
+        private Boolean smc;
+        private Boolean smd;
+        private Boolean sme;
+        private Boolean smf;
+        private Function Details;
+        private Project_Table smg;
+        private Customer_Table smh;
+        private Fabjob_Table smi;
+        private Country_Table smj;
+        private Supplier_Table smk;
+        private Carriage_Table sml;
+        private CarriageShp_Table smm;
+        private CarriageStatus_Table smn;
+        private Vehicle_Table smo;
+        private VehicleClass_Table smp;
+        private Shipment_Table smq;
+        private ShipmentDet_Table smr;
+
+        private Shipment_Table sms;
+        private ShipmentAssemblyView_Table smu;
+        private ShipmentComponentView_Table smv;
+        private ShipmentPartView_Table smw;
+        private ShipmentComponentView_Table smx;
+        private ShipmentComponentView_Table smy;
+        private ShipmentStatus.ShipmentStatus_Table smz;
+        private ShipmentComponentView_Table sna;
+        private PackageView.PackageView_Table snb;
+        private PackageType.PackageType_Table snc;
+        private Carriage_Row sne;
+        private Shipment_Row snf;
+        private ShipmentDet_Row sng;
+        private List<Shipment_Row> snh;
+        private List<Shipment_Row> sni;
+        private FormPackagingSearchManager snj;
+
+        private bool snk;
+        private bool snl;
+
+        private int snm;
+        private int snn;
+        private IDetRow sno;
+        private bool snp;
+        private bool snq;
+
+        private ManagedForm snr;
+        private Function sns;
+        private ManualResetEvent snt;
+        private ManualResetEvent snu;
+        private ManualResetEvent snv;
+        private ManualResetEvent snw;
+        private ManualResetEvent snx;
+        private ManualResetEvent sny;
+        private ShippingProgressMonitorManager snz;
+        private LateLoadingManager soa;
+        private Int32 sob;
+        private Int32 soc;
+        private Thread sod;
+        private DataView soe;
+        private LockRequete sof;
+        private LockRequete sog;
+        private LockManager soh;
+        private LockManager soi;
+        private LockManager soj;
+        private List<LockRequete> sok;
+        private List<Int32> sol;
+        Boolean som;
+        private String son;
+        private Function soo;
+        private CityInfo sop;
+        private View_Feedback_Man_Table soq;
+        private DockPanel sor;
+        private Boolean sos;
+        private PreviewControl sot;
+        private Control sou;
+        private MultiThreading sov;
+
+        private vj sow;
+        private Boolean sox;
+        private Representation2DOptions soy;
+        private Boolean soz;
+        private Boolean spa;
+        private Int32 spb;
+        private int spc;
+        private SpDockingExtenderProperties spd;
+        private SpDockingExtenderProperties spe;
+        private SpDockingExtenderProperties spf;
+        private SpDockingExtenderProperties spg;
+        private SpDockingExtenderProperties sph;
+        private VentilationRowClicEventArgs spi;
+        private string spj;
+        private int spk;
+        private System.Tuple<int, int> spl;
+
+
+        private readonly bool spm = false;
+        private readonly bool spn = false;
+
+        private HashSet<int> spp;
+        private int spq;
+        private int spr;
+        private int sps;
+        private Ws_Table spt;
+
+        #endregion ... Variables ...
+
+        #region ... Getters & Setters ...
+        private Boolean aiin {
+            get {
+                return spm;
+            }
+        }
+
+        private Boolean aiio {
+            get {
+                return spn;
+            }
+        }
+
+        private Forms.Plm.Stock.Contexts.StockContext spo;
+        /// <summary>
+        /// The stock context is created on first use and then reused for the life of the form.
+        /// </summary>
+        private Forms.Plm.Stock.Contexts.StockContext aiip {
+            get {
+                if (spo == null) {
+                    spo = new Forms.Plm.Stock.Contexts.StockContext(
+                        GetNewBackendApiCallerBaseInfo(),
+                        new BackendApiCallerStockMgr(this.PlmContext, ContributorRole.StockManager),
+                        this.PlmContext.CpyId,
+                        this.PlmContext.UserId
+                    );
+                }
+
+                return spo;
+            }
+        }
+        #endregion ... Getters & Setters ...
+
+        #region ... Constructors ...
+        public FormMainShippingManager(Int32 mefId = -1, Int32 carId = -1, System.Tuple<Int32, Int32> shpId = null) : this() {
+            // Only positive ids replace the defaults, so -1 or 0 keeps the id unset.
+            this.sob = mefId > 0 ? mefId : this.sob;
+            this.spk = carId > 0 ? carId : this.spk;
+            // A null tuple keeps the current spl.
+            spl = shpId != null ? shpId : spl;
+        }
+
+        public FormMainShippingManager(SubcontractingFilter filter, int id) : this() {
+            // Filters other than Fabjob and CustomerOrder leave both ids unset.
+            switch (filter) {
+                case ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.Fabjob:
+                    this.sob = id;
+                    break;
+                case ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.CustomerOrder:
+                    this.soc = id;
+                    break;
+            }
+            
+        }
+
+        public FormMainShippingManager(VentilationRowClicEventArgs ventilationArgs) : this() {
+            this.spi = ventilationArgs;
+        }
+
+        /// <summary>
+        /// The id is only kept when it is positive, as in the other constructors.
+        /// </summary>
+        public FormMainShippingManager(Int32 mefId = -1) : this() => this.sob = mefId > 0 ? mefId : this.sob;
+        #endregion ... Constructors ...
+
+
+        protected override void BeforeClose() {
+            try {
+
+                // The filter button is only re-applied when the form was opened for a specific
+                // fabjob or customer order id, so the saved user filter is restored.
+                if (this.sob > 0 || this.soc > 0) {
+
+                    // spj must not be null here. An empty name means there is no button to
+                    // re-apply.
+                    if (this.spj.Length > 0) {
+
+                        if (this.spj == this.form.btnAnyFilter.Name) {
+                            this.sqk(this.form.btnAnyFilter, new EventArgs());
+                        } else if (this.spj == this.form.btnProjectFilter.Name) {
+                            this.sqk(this.form.btnProjectFilter, new EventArgs());
+                        } else if (this.spj == this.form.btnCustomerFilter.Name) {
+                            this.sqk(this.form.btnCustomerFilter, new EventArgs());
+                        } else if (this.spj == this.form.btnSubcontractorFilter.Name) {
+                            this.sqk(this.form.btnSubcontractorFilter, new EventArgs());
+                        }
+                    }
+                }
+
+                this.swx();
+
+
+                PackageEltMgr.Clear();
+
+                // Background workers and loading are cancelled before the monitors are disposed,
+                // so they stop before the form goes away.
+                if (this.form.bgwTreeSelection.IsBusy) {
+                    this.form.bgwTreeSelection.CancelAsync();
+                }
+
+                if (this.form.bgwStateString.IsBusy) {
+                    this.form.bgwStateString.CancelAsync();
+                }
+
+                if (this.form.shipExplorer.IsLoading) {
+                    this.form.shipExplorer.CancelLoading();
+                }
+                if (this.snz != null) {
+                    this.snz.Dispose();
+                }
+
+                if (this.soa != null) {
+                    this.soa.Dispose();
+                }
+
+                if (this.sor != null) {
+                    // The handler is detached so the dock panel no longer keeps a reference to
+                    // this manager after close.
+                    this.sor.VisibilityChanged -= this.svh;
+                }
+
+
+                // The settings writes below are grouped between Begin and EndMassUpdate. If one of
+                // them throws, EndMassUpdate is skipped and the error is only logged.
+                SpConfiguration.BeginMassUpdate(true);
+                this.tbv();
+                this.tbb();
+                this.form.projectMgrStateFilterSelector.SaveLastSelectionUser(this.form.Name + "_ProjectMgrStateFilter", false);
+                this.swj();
+                this.svs();
+                SpConfiguration.EndMassUpdate();
+            }
+            catch (Exception e) {
+                Log.WriteLog(LogEventType.Error, "Jalvavel.Forms.Plm.Ship.FormMainShippingManager.BeforeClose : " + e.Message, "", "");
+            }
+            finally {
+                // This runs even when the clean-up above fails.
+                this.szb();
+            }
+
+            base.BeforeClose();
+        }
+
+        protected override void BeforeSave(CancelEventArgs e) {
+            base.BeforeSave(e);
+            // Both command lists are static on SpDatabase and shared by every save, so they are
+            // emptied first. Without this, commands queued by an earlier save would run again.
+            SpDatabase.dbcExecBeforeFirstTable.Clear();
+            SpDatabase.dbcExecAfterLastTable.Clear();
+            if (this.syv()) {
+                if (this.smm != null) {
+                    // The view shows deleted rows only, so each row is read through its original
+                    // values.
+                    DataView deletedShipments = new DataView(this.smq.GetTable());
+                    deletedShipments.RowStateFilter = DataViewRowState.Deleted;
+                    if (deletedShipments.Count > 0) {
+                        foreach (DataRowView shipmentView in deletedShipments) {
+                            // Each deleted shipment is matched to its link row by the pair
+                            // (current load id, shipment id); a missing id reads as 0 through
+                            // ToInt32(0).
+                            CarriageShp_Row carriageShp = this.smm.FindPrimaryKey(new object[] { this.sne.CAR_ID.ToInt32(0), shipmentView["SHP_ID"].ToInt32(0) });
+                            this.smm.Remove(carriageShp);
+                        }
+
+                        // This runs after the link rows are removed and before the shipment
+                        // deletions are undone, so it sees the removals while the shipment table
+                        // is rolled back.
+                        this.szv();
+                        // The deleted shipment rows are restored here, so in this mode deleting a
+                        // shipment only detaches it from the load and the shipment rows themselves
+                        // are never deleted.
+                        this.smq.RejectChanges();
+                    }
+
+                    // The view is disposed here outside a finally block, so an exception in the
+                    // loop above skips this call.
+                    deletedShipments.Dispose();
+                }
+
+                if (this.sms != null) {
+                    this.tah(this.sms);
+                }
+
+                this.tby();
+            }
+            else if (this.syw()) {
+                this.tah(this.smq);
+                this.tby();
+            }
+            else {
+                // In this mode, with no load selected and a filter other than AnyFilter, only
+                // added shipment lines matter. Load weights are recomputed after the last table is
+                // written, and the load handling below is skipped.
+                if (this.syx() && sly != MainShippingFilter.AnyFilter && this.sne == null) {
+                    DataView view = new DataView(this.smr.GetTable());
+                    view.RowStateFilter = DataViewRowState.Added;
+                    if (view.Count > 0) {
+                        // The weights are recomputed from the current shipment row's SHP_ID. A
+                        // null id becomes 0.
+                        SpDatabase.dbcExecAfterLastTable.Add(NormeLin.Plm.Ship.Carriage.Carriage_Factory.GetCommandUpdateWeightsByShpId(this.snf.SHP_ID.ToInt32(0)));
+                    }
+
+                    view.Dispose();
+                    return;
+                }
+
+                var view2 =
+                    new DataView(this.sml.GetTable());
+                try {
+                    view2.RowStateFilter = DataViewRowState.Deleted;
+                    if (view2.Count > 0) {
+                        var src = new List<int>();
+                        var sentOrDeliveredCarList = new List<int>();
+
+                        foreach (DataRowView view3 in view2) {
+                            // A CARE_TYPE of 2 or 4 puts the load in the sentOrDeliveredCarList
+                            // branch, which gets its own delete commands. Every other status uses
+                            // the plain cascade below.
+                            bool condition = view3["CARE_TYPE"].ToInt32(0) == 2 || view3["CARE_TYPE"].ToInt32(0) == 4;
+
+                            if (!condition) {
+                                src.Add(view3["CAR_ID"].ToInt32(0));
+                            } else {
+                                sentOrDeliveredCarList.Add(view3["CAR_ID"].ToInt32(0));
+                            }
+                                
+                        }
+
+                        if (src.Count > 0) {
+                            // These deletes are queued before the first table is written, so
+                            // vehicle, status and shipment links are gone before the load rows
+                            // themselves are deleted.
+                            SpDatabase.dbcExecBeforeFirstTable.Add(CarriageVehicle_Factory.GetCommandDeleteByCarIds(src));
+                            SpDatabase.dbcExecBeforeFirstTable.Add(CarriageStatus_Factory.GetCommandDeleteByCarIds(src));
+                            SpDatabase.dbcExecBeforeFirstTable.Add(CarriageShp_Factory.GetCommandDeleteByCarIds(src));
+                        }
+
+                        if(sentOrDeliveredCarList.Count > 0) {
+                            // AddRange is used because this factory returns several commands for
+                            // the whole list, not one.
+                            SpDatabase.dbcExecBeforeFirstTable.AddRange(NormeLin.Plm.Ship.Carriage.Carriage_Factory.GetCommandDeleteByCarIdsSentOrDelivered(sentOrDeliveredCarList));
+                        }
+                    }
+
+                    // The same view is reused with a new filter, so from here on it holds only
+                    // edited loads. Deleted rows are no longer in it.
+                    view2.RowStateFilter = DataViewRowState.ModifiedCurrent;
+                    // The prompt is only raised when exactly one load was edited and its CARE_TYPE
+                    // really changed. If several loads were edited, no prompt is shown.
+                    if((view2.Count == 1) && !object.Equals(view2[0].Row["CARE_TYPE", DataRowVersion.Original], view2[0].Row["CARE_TYPE", DataRowVersion.Current])) {
+                        if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.ProductionManager)) {
+                            if (view2[0].Row["CARE_TYPE", DataRowVersion.Current].ToInt32(0) == 2) {
+                                DialogResult result = this.sxa((int)view2[0]["CAR_ID"].ToInt32(0));
+                                // Cancelling the dialog cancels the whole save. Any other answer
+                                // lets the save continue.
+                                e.Cancel = result == DialogResult.Cancel;
+                            }
+                        }
+                    }
+
+                    if(ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.ProductionManager)) {
+                        if ((view2.Count == 1) && !object.Equals(view2[0].Row["CARE_TYPE", DataRowVersion.Original], view2[0].Row["CARE_TYPE", DataRowVersion.Current])) {
+                            // When a load goes back to 0 from 2 or 4, the production recorded for
+                            // it is removed in the same save, before the tables are written.
+                            if (view2[0].Row["CARE_TYPE", DataRowVersion.Current].ToInt32(0) == 0 && (view2[0].Row["CARE_TYPE", DataRowVersion.Original].ToInt32(0) == 2 || view2[0].Row["CARE_TYPE", DataRowVersion.Original].ToInt32(0) == 4)) {
+                                SpDatabase.dbcExecBeforeFirstTable.Add(Carriage_Factory.GetCommandToRemoveProduction(view2[0].Row["CAR_ID", DataRowVersion.Current].ToInt32(0)));
+                            }
+                        }
+                    }
+                }
+                finally {
+                    // The view is disposed whether the save is cancelled or not.
+                    view2.Dispose();
+                }
+            }
+        }
+
+        private void spx(object sender, System.EventArgs e) {
+            // The guard mirrors the branch conditions in BeforeSave, so feedback is only refreshed
+            // in the branch that can raise the production prompt.
+            if((this.syv() || (this.syw() || (this.syx() && ((this.sne == null) && (sly != MainShippingFilter.AnyFilter)))))) {
+                return;
+            }
+            var view = new DataView(this.sml.GetTable());
+            
+            view.RowStateFilter = DataViewRowState.ModifiedCurrent;
+            // The same rule as the prompt in BeforeSave applies: exactly one edited load whose
+            // CARE_TYPE changed to 2.
+            if((view.Count == 1) && !object.Equals(view[0].Row["CARE_TYPE", DataRowVersion.Original], view[0].Row["CARE_TYPE", DataRowVersion.Current]) && (view[0].Row["CARE_TYPE", DataRowVersion.Current].ToInt32(0) == 2)) {
+                // The previous feedback table is detached before a new one is built, so each save
+                // registers only one feedback table.
+                if (this.soq != null && SpDatabase.Contains(this.soq)) {
+                    SpDatabase.Remove(this.soq);
+                }
+
+                // The status table's first row supplies EMP_ID, so this table must hold at least
+                // one row here.
+                this.soq = NormeLin.Plm.Ship.Commons.ShippingFeedbackManager.GetUpdatedFeedbackManPceTable(view[0]["CAR_COSACARE_ID"].ToInt32(0), view[0]["CAR_FABID"].ToInt32(0), this.smn[0].EMP_ID, null, Variables.LocalSettings.ProductionFeedbackOptions.CncMode);
+                // A null result leaves no feedback table registered, because the old one was
+                // already removed.
+                if (this.soq != null) {
+                    SpDatabase.Add(this.soq);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,402 @@
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Schedule;
+using Newtonsoft.Json.Linq;
+using ElnoRa;
+using ElnoRa.Data.Alridex.Plan;
+using ElnoRa.Data.Alridex.Ship;
+using ValvoNia.Base;
+using ValvoNia.Base.Configuration;
+using ValvoNia.UI;
+using NormeLin;
+using NormeLin.Plm.Plan.Version;
+using NormeLin.Plm.Ship.Carriage;
+using NormeLin.Plm.Ship.CarriageShp;
+using NormeLin.Plm.Ship.CarriageShp.SelectView;
+using NormeLin.Plm.Ship.Package;
+using NormeLin.Plm.Ship.PackageComponentView;
+using NormeLin.Plm.Ship.Shipment;
+using NormeLin.Plm.Ship.Shipment_Category;
+using NormeLin.Plm.Ship.ShipmentDet;
+using NormeLin.Plm.Ship.Vehicle;
+using NormeLin.Plm.Ship.VehicleClass;
+using Jalvavel.Forms.Data;
+using Jalvavel.Logic.Plm.Ship;
+using TeldaRia.LoggerService;
+using TeldaRia.PlmServices.Plm.Plan;
+using TeldaRia.PlmServices.Plm.Ship.Carriage;
+using TeldaRia.PlmServices.Plm.Ship.CarriageShp;
+using TeldaRia.PlmServices.Plm.Ship.Package;
+using TeldaRia.PlmServices.Plm.Ship.Shipment;
+using TeldaRia.PlmServices.Plm.Ship.ShipmentDet;
+using TeldaRia.PlmServices.Plm.Ship.Vehicle;
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using CalendarView = ElnoRa.Data.Alridex.Plan.CalendarView;
+
+namespace Jalvavel.Forms.Plm.Ship
+{
+    /// <summary>
+    /// Manager du FormShpPlanning
+    /// </summary>
+    public partial class FormShpPlanningManager : FormStandardManager<FormShpPlanning>
+    {
+        #region Private Fields
+
+        private bool isAudit = false;
+        private Carriage_Table carriageTable;
+        private CarriageShp_Table carriageShpTable = null;
+        private Shipment_Table shipmentTable;
+        private ShipmentDet_Table shipmentDetTable;
+        private Package_Table packageTable;
+        private PackageAssemblyView_Table packageAssemblyViewTable;
+        private PackagePartView_Table packagePartViewTable;
+        private SOLVEVAN_View carriageView;
+        private SOLVEVAN_View shipmentView;
+        private SOLVEVAN_View packageView;
+        private Vehicle_Table vehicleTable;
+        private VehicleClass_Table vehicleClassTable;
+        private Shipment_Category_Table shipmentCategoryTable;
+        private Carriage_Row currentCarriage;
+        private Shipment_Row currentShipment;
+        private Package_Row currentPackage;
+        private CalendarShpPlanItem currentPlanItem;
+        private DateTime? selectedDate;
+        private Dictionary<int, int> carriageRowIndexes = new();
+        private Dictionary<int, int> shipmentRowIndexes = new();
+        private ManualResetEvent carriageLoaded;
+        private ManualResetEvent shipmentLoaded;
+        private ManualResetEvent packageLoaded;
+        private ManagedForm childForm;
+        private MultiThreading multiThreading;
+        private DateTime periodStart = DateTime.MinValue;
+        private DateTime periodEnd = DateTime.MinValue;
+        private ParameterizedThreadStart loadThreadStart = null;
+        private Thread loadThread = null;
+        private Core.Base.Tools.UnitConverter unitConverter;
+        private bool isInitializing;
+        private bool isBusy;
+        /// <summary>
+        /// Win32 mouse_event flags for a left button press and release, passed to the native call
+        /// declared below.
+        /// </summary>
+        private const uint MouseEventLeftDown = 2u;
+        private const uint MouseEventLeftUp = 4u;
+
+        #endregion
+
+        #region Propriétés
+
+        /// <summary>
+        /// Obtient l'Indicateur d'audit.
+        /// </summary>
+        /// <value>Indicateur d'audit.</value>
+        private bool IsAudit => isAudit;
+
+        #endregion
+
+        #region Constructeur 
+
+        /// <summary>
+        /// Initialise une nouvelle instance de la classe <see cref="FormShpPlanningManager"/>.
+        /// </summary>
+        public FormShpPlanningManager()
+        {
+            // Threaded work is tied to the planning calendar control, which must already exist on
+            // the form here.
+            multiThreading = new MultiThreading(Form.CalendarShpPlanning);
+            unitConverter = new Core.Base.Tools.UnitConverter();
+            // Lengths are converted using the unit from the application parameters, read once when
+            // the manager is built.
+            unitConverter.SP_Type = Core.Base.Enums.MeasurementType.Length;
+            unitConverter.SP_Unite = Param.Unite;
+            Form.CalendarShpPlanning.calendarView1.ShowToolTips = true;
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Every subscription made here has a matching removal in UnhandleEvents; adding one
+        /// without the other leaves a handler that fires twice after the events are handled again.
+        /// </summary>
+        protected override void HandleEvents()
+        {
+            base.HandleEvents();
+
+            Form.calendarShpItemComp1.dgvCarriage.LoadDataAutoCompleted += OnCarriageLoadCompleted;
+            Form.calendarShpItemComp1.dgvCarriage.DataGridViewDragStart += OnGridDragStart;
+            Form.calendarShpItemComp1.dgvCarriage.DragOver += OnGridDragOver;
+            Form.calendarShpItemComp1.bsCarriageTable.CurrentItemChanged += OnCarriageCurrentItemChanged;
+            Form.calendarShpItemComp1.dgvCarriage.LoadingDataAuto += OnCarriageLoading;
+            Form.calendarShpItemComp1.dgvCarriage.BeginLoadDataAuto += OnCarriageBeginLoad;
+
+            Form.calendarShpItemComp1.dgvShipment.DataGridViewDragStart += OnGridDragStart;
+            Form.calendarShpItemComp1.dgvShipment.DragOver += OnGridDragOver;
+            Form.calendarShpItemComp1.dgvShipment.LoadingDataAuto += OnShipmentLoading;
+            Form.calendarShpItemComp1.dgvShipment.LoadDataAutoCompleted += OnShipmentLoadCompleted;
+            Form.calendarShpItemComp1.dgvShipment.BeginLoadDataAuto += OnShipmentBeginLoad;
+
+            Form.calendarShpItemComp1.dgvPackage.DataGridViewDragStart += OnGridDragStart;
+            Form.calendarShpItemComp1.dgvPackage.DragOver += OnGridDragOver;
+            // The calendar double-click is subscribed among the package grid events but is removed
+            // with the other calendar events in UnhandleEvents.
+            Form.CalendarShpPlanning.calendarView1.ItemDoubleClick += OnCalendarItemDoubleClick;
+            Form.calendarShpItemComp1.dgvPackage.LoadDataAutoCompleted += OnPackageLoadCompleted;
+            Form.calendarShpItemComp1.dgvComposition.BeginLoadDataAuto += OnCompositionBeginLoad;
+            Form.calendarShpItemComp1.dgvComposition.LoadDataAutoCompleted += OnCompositionLoadCompleted;
+            Form.calendarShpItemComp1.dgvComposition.LoadingDataAuto += OnCompositionLoading;
+            Form.calendarShpItemComp1.dgvPackage.BeginLoadDataAuto += OnPackageBeginLoad;
+            Form.calendarShpItemComp1.dgvPackage.LoadingDataAuto += OnPackageLoading;
+
+
+            // Moving to the next or previous period and the refresh button all share the same
+            // handler.
+            Form.periodToolBar1.NextButtonClick += OnRefreshClick;
+            Form.periodToolBar1.PreviousButtonClick += OnRefreshClick;
+            Form.btnRefresh.Click += OnRefreshClick;
+            Form.periodSelector.ValueChanged += OnPeriodSelectorValueChanged;
+
+            Form.CalendarShpPlanning.calendarView1.DragDrop += OnCalendarDragDrop;
+            Form.CalendarShpPlanning.calendarView1.DragOver += OnCalendarDragOver;
+            Form.CalendarShpPlanning.calendarView1.MouseDown += OnCalendarMouseDown;
+            Form.CalendarShpPlanning.biCarriage.Click += OnAddCarriageClick;
+            Form.CalendarShpPlanning.biShipment.Click += OnAddShipmentClick;
+            Form.CalendarShpPlanning.biPackage.Click += OnAddPackageClick;
+            Form.CalendarShpPlanning.biEdit.Click += OnEditClick;
+
+            Form.calendarShpItemComp1.bsShipmentTable.CurrentChanged += OnShipmentCurrentChanged;
+            Form.calendarShpItemComp1.bsPackageTable.CurrentChanged += OnPackageCurrentChanged;
+            Form.CalendarShpPlanning.calendarView1.AppointmentViewChanged += OnAppointmentViewChanged;
+
+            Form.btnCategory.Click += OnCategoryClick;
+            Form.btnStatut.Click += OnStatutClick;
+            Form.btnVehicle.Click += OnVehicleClick;
+
+
+            Form.CalendarShpPlanning.biSup.Click += OnDeleteClick;
+            Form.CalendarShpPlanning.biComposition.Click += OnCompositionClick;
+
+            Form.calendarShpItemComp1.biEditRow.Click += OnEditRowClick;
+            Form.calendarShpItemComp1.biCompositionRow.Click += OnCompositionRowClick;
+
+            Form.calendarShpItemComp1.tabControl1.SelectedTabChanged += OnTabChanged;
+        }
+
+
+        /// <summary>
+        /// Mirrors HandleEvents one for one; keep both lists in step.
+        /// </summary>
+        protected override void UnhandleEvents()
+        {
+            base.UnhandleEvents();
+
+            Form.calendarShpItemComp1.dgvCarriage.LoadDataAutoCompleted -= OnCarriageLoadCompleted;
+            Form.calendarShpItemComp1.dgvCarriage.DataGridViewDragStart -= OnGridDragStart;
+            Form.calendarShpItemComp1.dgvCarriage.DragOver -= OnGridDragOver;
+            Form.calendarShpItemComp1.dgvCarriage.BeginLoadDataAuto -= OnCarriageBeginLoad;
+            Form.calendarShpItemComp1.dgvCarriage.LoadingDataAuto -= OnCarriageLoading;
+
+            Form.calendarShpItemComp1.dgvShipment.DataGridViewDragStart -= OnGridDragStart;
+            Form.calendarShpItemComp1.dgvShipment.DragOver -= OnGridDragOver;
+            Form.calendarShpItemComp1.dgvShipment.LoadingDataAuto -= OnShipmentLoading;
+            Form.calendarShpItemComp1.dgvShipment.LoadDataAutoCompleted -= OnShipmentLoadCompleted;
+            Form.calendarShpItemComp1.dgvShipment.BeginLoadDataAuto -= OnShipmentBeginLoad;
+
+            Form.calendarShpItemComp1.dgvPackage.DataGridViewDragStart -= OnGridDragStart;
+            Form.calendarShpItemComp1.dgvPackage.DragOver -= OnGridDragOver;
+            Form.calendarShpItemComp1.dgvPackage.LoadDataAutoCompleted -= OnPackageLoadCompleted;
+            Form.calendarShpItemComp1.dgvComposition.BeginLoadDataAuto -= OnCompositionBeginLoad;
+            Form.calendarShpItemComp1.dgvComposition.LoadDataAutoCompleted -= OnCompositionLoadCompleted;
+            Form.calendarShpItemComp1.dgvComposition.LoadingDataAuto -= OnCompositionLoading;
+            Form.calendarShpItemComp1.dgvPackage.BeginLoadDataAuto -= OnPackageBeginLoad;
+            Form.calendarShpItemComp1.dgvPackage.LoadingDataAuto -= OnPackageLoading;
+
+            Form.periodToolBar1.NextButtonClick -= OnRefreshClick;
+            Form.periodToolBar1.PreviousButtonClick -= OnRefreshClick;
+            Form.btnRefresh.Click -= OnRefreshClick;
+            Form.periodSelector.ValueChanged -= OnPeriodSelectorValueChanged;
+
+            Form.CalendarShpPlanning.calendarView1.DragDrop -= OnCalendarDragDrop;
+            Form.CalendarShpPlanning.calendarView1.DragOver -= OnCalendarDragOver;
+            Form.CalendarShpPlanning.calendarView1.ItemDoubleClick -= OnCalendarItemDoubleClick;
+            Form.CalendarShpPlanning.calendarView1.MouseDown -= OnCalendarMouseDown;
+            Form.CalendarShpPlanning.biCarriage.Click -= OnAddCarriageClick;
+            Form.CalendarShpPlanning.biShipment.Click -= OnAddShipmentClick;
+            Form.CalendarShpPlanning.biPackage.Click -= OnAddPackageClick;
+            Form.CalendarShpPlanning.biEdit.Click -= OnEditClick;
+
+            Form.calendarShpItemComp1.bsShipmentTable.CurrentChanged -= OnShipmentCurrentChanged;
+            Form.calendarShpItemComp1.bsPackageTable.CurrentChanged -= OnPackageCurrentChanged;
+            Form.CalendarShpPlanning.calendarView1.AppointmentViewChanged -= OnAppointmentViewChanged;
+
+            Form.btnCategory.Click -= OnCategoryClick;
+            Form.btnStatut.Click -= OnStatutClick;
+            Form.btnVehicle.Click -= OnVehicleClick;
+
+            Form.CalendarShpPlanning.biSup.Click -= OnDeleteClick;
+            Form.CalendarShpPlanning.biComposition.Click -= OnCompositionClick;
+
+            Form.calendarShpItemComp1.biEditRow.Click -= OnEditRowClick;
+            Form.calendarShpItemComp1.biCompositionRow.Click -= OnCompositionRowClick;
+
+            Form.calendarShpItemComp1.tabControl1.SelectedTabChanged -= OnTabChanged;
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        public override void Load()
+        {
+            base.Load();
+        }
+
+        protected override void FormVisible()
+        {
+            base.FormVisible();
+        }
+
+        #endregion
+
+        #region Protected Methods
+
+        protected override void AfterOpenAndNew()
+        {
+            base.AfterOpenAndNew();
+
+            // The toolbar must be linked to the selector before its PeriodSelector property is
+            // used below.
+            Form.periodToolBar1.PeriodSelector = Form.periodSelector;
+            Form.periodToolBar1.ShowFindButton = false;
+
+            // Only WorkWeek, Week and Month views are offered, matching the values restored from
+            // configuration.
+            Form.periodSelector.HideButton(CalendarView.Day);
+            Form.periodSelector.HideButton(CalendarView.Agenda);
+
+            // Raised while the start date and view are set programmatically, so handlers of those
+            // changes can tell them apart from user input; it is cleared before the first real
+            // load below.
+            isInitializing = true;
+
+            Form.periodToolBar1.StartDate = DateTime.Now.Date;
+
+            // The saved view is compared as text against the enum names; any value other than
+            // WorkWeek or Week, including a missing one, falls back to Month.
+            if (SpConfiguration.GetAttribute("FPLM_SHP_CalendarView_PlanningView", true).ToString() == CalendarView.WorkWeek.ToString())
+            {
+                Form.periodToolBar1.PeriodSelector.Value = CalendarView.WorkWeek;
+            }
+            else if (SpConfiguration.GetAttribute("FPLM_SHP_CalendarView_PlanningView", true).ToString() == CalendarView.Week.ToString())
+            {
+                Form.periodToolBar1.PeriodSelector.Value = CalendarView.Week;
+            }
+            else
+            {
+                Form.periodToolBar1.PeriodSelector.Value = CalendarView.Month;
+            }
+
+            Form.periodToolBar1.SetFormatDateOnly();
+
+            isInitializing = false;
+            // The load thread entry point is assigned before RefreshPlanning, which is the first
+            // call after initialization and relies on it.
+            loadThreadStart = new(LoadPlanningThread);
+
+            // The planning is loaded once the period is fully set, so it covers the restored view.
+            RefreshPlanning();
+
+            Form.calendarShpItemComp1.tabControl1.SelectedTab = Form.calendarShpItemComp1.tiCarriage;
+
+            // The carriage tab is selected first so the carriage grid is the one loaded at start.
+            Form.calendarShpItemComp1.dgvCarriage.LoadDataAuto();
+
+            // The stored filter is the Name of the filter button that was active on close; Status
+            // is the default when nothing matching is stored.
+            var tabFilter = SpConfiguration.GetAttribute("TabFilter", true);
+
+            if (tabFilter == Form.btnVehicle.Name)
+            {
+                // The filter handlers are called directly to restore the filter state shown on the
+                // buttons.
+                OnVehicleClick(this, EventArgs.Empty);
+            }
+            else if (tabFilter == Form.btnCategory.Name)
+            {
+                OnCategoryClick(this, EventArgs.Empty);
+            }
+            else
+            {
+                OnStatutClick(this, EventArgs.Empty);
+            }
+        }
+
+        protected override void AfterSave()
+        {
+            // The planning is refreshed before the base save completion runs.
+            RefreshAfterSave();
+            base.AfterSave();
+        }
+
+        protected override void Cancel()
+        {
+            // Pending changes are undone here before the base cancel runs.
+            CancelChanges();
+            base.Cancel();
+        }
+
+        protected override void BeforeClose()
+        {
+            // The view is stored as its enum name so it can be compared by text when the form
+            // opens again.
+            SpConfiguration.SetAttribute("FormShpPlanning_PeriodView", Form.periodToolBar1.View.ToString(), true);
+
+            // The bold button marks the active filter. If none is bold, the previously stored
+            // TabFilter value is left as it was.
+            if (Form.btnCategory.FontBold)
+            {
+                SpConfiguration.SetAttribute("TabFilter", Form.btnCategory.Name, true);
+            }
+            else if (Form.btnStatut.FontBold)
+            {
+                SpConfiguration.SetAttribute("TabFilter", Form.btnStatut.Name, true);
+            }
+            else if (Form.btnVehicle.FontBold)
+            {
+                SpConfiguration.SetAttribute("TabFilter", Form.btnVehicle.Name, true);
+            }
+
+            // The tables may never have been loaded, hence the null checks. Detaching here stops
+            // list changes from reaching a form that is closing.
+            if (carriageTable != null)
+                carriageTable.ListChanged -= OnCarriageListChanged;
+
+            if (shipmentTable != null)
+                shipmentTable.ListChanged -= OnShipmentListChanged;
+
+            if (packageTable != null)
+                packageTable.ListChanged -= OnPackageListChanged;
+
+            base.BeforeClose();
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Native user32 entry point used to synthesize mouse button events; flags are
+        /// MouseEventLeftDown and MouseEventLeftUp.
+        /// </summary>
+        [DllImport("user32.dll", EntryPoint = "mouse_event")]
+        public static extern void mouse_event(uint dwFlags, uint dx, uint dy, uint cButtons, IntPtr dwExtraInfo);
+
+        #endregion
+
+
+    }
+}

@@ -1,0 +1,14 @@
+namespace Jalvavel.Forms.Plm.Ship
+{
+	/// <summary>
+	/// AnyFilter is -1, which means that no shipping filter is applied.
+	/// </summary>
+	public enum MainShippingFilter
+	{
+		AnyFilter = -1,
+		ProjectFilter = 0,
+		CustomerFilter = 1,
+		MefFilter = 2,
+		Subcontractor = 3
+	}
+}

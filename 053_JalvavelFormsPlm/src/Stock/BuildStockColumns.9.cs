@@ -1,0 +1,386 @@
+using System;
+using DevComponents.DotNetBar;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ElnoRa;
+using System.Windows.Forms;
+
+namespace Jalvavel.Forms.Plm.Stock
+{
+    internal static partial class BuildStockColumns
+    {
+        /// <summary>
+        /// Builds the read-only delivery detail grid, one row per container. When no display unit
+        /// is given, GetDisplayUnit resolves Unite.Unknown before any weight column reads it.
+        /// </summary>
+        internal static void DeliveryDetails(SP_DataGridView dgv, Unite displayUnit = Unite.Unknown)
+        {
+            // Passes true as the flag for the delivery details function. The New button in the bar
+            // is also turned off on the next line.
+            dgv.Function = GetDeliveryDetailsFunction(true);
+            dgv.EnableButtonNewInBar = false;
+            // This must run before the measure columns are created, because they copy displayUnit
+            // when they are built. Moving it later would leave them with Unite.Unknown.
+            displayUnit = GetDisplayUnit(displayUnit);
+
+            DataGridViewColumn index = SP_DataGridViewColumn.AddTextBoxColumn("sContenant", "sContenantClp");
+            index.HeaderText = Traduction.TradWord("Num.");
+            index.DataPropertyName = "sContenantClp";
+            index.Width = 40;
+            dgv.Columns.Add(index);
+
+            DataGridViewColumn packageCode = SP_DataGridViewColumn.AddTextBoxColumn("PackageCode", "sSousContenantClp");
+            packageCode.HeaderText = Traduction.TradWord("Ss-contenant");
+            packageCode.DataPropertyName = "sSousContenantClp";
+            packageCode.Width = 50;
+            dgv.Columns.Add(packageCode);
+
+            DataGridViewColumn description = SP_DataGridViewColumn.AddTextBoxColumn("PackageType", "sDesignation");
+            description.HeaderText = Traduction.TradWord("Désignation");
+            description.DataPropertyName = "sDesignation";
+            dgv.Columns.Add(description);
+
+            // Weight is a mass column shown in the resolved display unit, with the unit label
+            // shown next to the value.
+            var weight = SP_DataGridViewColumn.AddTextBoxMesureColumn("Weight", "Unit");
+            weight.HeaderText = Traduction.TradWord("Poids");
+            weight.AffichageUnite = true;
+            weight.Type = MeasurementType.Masse;
+            weight.DataPropertyName = "Weight";
+            weight.Unite = displayUnit;
+            weight.Width = 80;
+            dgv.Columns.Add(weight);
+
+            var product = SP_DataGridViewColumn.AddTextBoxMesureColumn("ProductCode", "sAR_ProductCodeExport");
+            product.HeaderText = Traduction.TradWord("Produit");
+            product.DataPropertyName = "sAR_ProductCodeExport";
+            product.Unite = displayUnit;
+            product.Type = MeasurementType.Masse;
+            product.AffichageUnite = true;
+            product.Width = 50;
+            dgv.Columns.Add(product);
+
+            DataGridViewColumn qtyProduct = SP_DataGridViewColumn.AddTextBoxColumn("QtyProduct", "QtyAffected");
+            qtyProduct.HeaderText = Traduction.TradWord("Qté");
+            qtyProduct.DataPropertyName = "QtyAffected";
+            qtyProduct.Width = 80;
+            dgv.Columns.Add(qtyProduct);
+
+            DataGridViewColumn lotRef = SP_DataGridViewColumn.AddTextBoxColumn("sEXP_ScaleRef", "sEXP_ScaleRef");
+            lotRef.HeaderText = Traduction.TradWord("Réf lot");
+            lotRef.DataPropertyName = "sEXP_ScaleRef";
+            lotRef.Width = 60;
+            dgv.Columns.Add(lotRef);
+
+            DataGridViewColumn lot = SP_DataGridViewColumn.AddTextBoxColumn("sLO_NumeroLotExport", "sLO_NumeroLotExport");
+            lot.HeaderText = Traduction.TradWord("Lot");
+            lot.DataPropertyName = "sLO_NumeroLotExport";
+            dgv.Columns.Add(lot);
+        }
+
+
+        /// <summary>
+        /// With readOnly true, this returns the plain read-only function unchanged. With readOnly
+        /// false, it allows modification only, so rows can never be created or deleted here.
+        /// </summary>
+        internal static Function GetDeliveryDetailProjectsFunction(bool readOnly = false)
+        {
+            Function fct = Function.ReadOnlyFunction();
+            if (readOnly == false)
+            {
+                fct.bCreation = false;
+                fct.bDelete = false;
+                fct.bModification = true;
+            }
+            return fct;
+        }
+
+
+        /// <summary>
+        /// Builds the grid of products assigned to a delivery for projects. The first column
+        /// depends on how stock is managed: ByPackage adds the pallet code and ByPallet adds the
+        /// package code. Any other value adds neither, so the product column comes first.
+        /// </summary>
+        internal static void DeliveryDetailProjects(SP_DataGridView dgv, StockLevelManagement stockLevelManagement,
+            bool readOnly = false)
+        {
+            dgv.Function = GetDeliveryDetailProjectsFunction(readOnly);
+            dgv.EnableButtonNewInBar = false;
+            // EditGrid is turned on while CanEditGrid is turned off. Editing rights therefore come
+            // from the function set above, not from CanEditGrid.
+            dgv.EditGrid = true;
+            dgv.CanEditGrid = false;
+
+            if (stockLevelManagement == StockLevelManagement.ByPackage)
+            {
+                DataGridViewColumn pallet = SP_DataGridViewColumn.AddTextBoxColumn("sPLT_Code", "sPLT_CodeClp");
+                pallet.DataPropertyName = "sPLT_CodeClp";
+                pallet.Width = 180;
+                pallet.ReadOnly = true;
+                dgv.Columns.Add(pallet);
+            }
+            else if (stockLevelManagement == StockLevelManagement.ByPallet)
+            {
+                DataGridViewColumn package = SP_DataGridViewColumn.AddTextBoxColumn("sLO_PackageCode", "sLO_PackageCodeClp");
+                package.DataPropertyName = "sLO_PackageCodeClp";
+                package.Width = 180;
+                package.ReadOnly = true;
+                dgv.Columns.Add(package);
+            }
+
+            // Every column except the quantity is read-only, so the quantity is the only value a
+            // user can change.
+            DataGridViewColumn Product = SP_DataGridViewColumn.AddTextBoxColumn("dgvProductCodeColumn", "sAR_ProductCodeExport");
+            Product.DataPropertyName = "sAR_ProductCodeExport";
+            Product.Width = 100;
+            Product.ReadOnly = true;
+            dgv.Columns.Add(Product);
+
+            DataGridViewColumn Unite = SP_DataGridViewColumn.AddTextBoxColumn("dgvIDUnite_Column", "sUnite");
+            Unite.HeaderText = Traduction.TradWord("Unité");
+            Unite.DataPropertyName = "sUnite";
+            Unite.Width = 164;
+            Unite.ReadOnly = true;
+            dgv.Columns.Add(Unite);
+
+            // This is the one column with ReadOnly false. It matches the bModification right
+            // granted when readOnly is false.
+            DataGridViewColumn lotNum = SP_DataGridViewColumn.AddTextBoxColumn("dalqtyAffectedAD", "QtyAffected");
+            lotNum.HeaderText = Traduction.TradWord("Qté");
+            lotNum.DataPropertyName = "QtyAffected";
+            lotNum.Width = 164;
+            lotNum.ReadOnly = false;
+            dgv.Columns.Add(lotNum);
+        }
+
+        /// <summary>
+        /// Starts from the read-only function and clears create, delete and modify. The stock level
+        /// grid therefore allows no row changes at all.
+        /// </summary>
+        internal static Function GetStockLevelsFunction()
+        {
+            Function fct = Function.ReadOnlyFunction();
+            fct.bCreation = false;
+            fct.bDelete = false;
+            fct.bModification = false;
+            return fct;
+        }
+
+        /// <summary>
+        /// Builds the stock level listing. Its column set and order depend on
+        /// isProductManagementEnabled, so code that reaches columns by position sees a different
+        /// layout in each case. Columns are given fixed Name values for lookup instead.
+        /// </summary>
+        internal static void StockLevels(SP_DataGridView dgv, bool isProductManagementEnabled, bool isDefaultUnit, Unite displayUnit = Unite.Unknown)
+        {
+            dgv.Function = GetStockLevelsFunction();
+            dgv.CanEditGrid = false;
+            // Resolved before the measure columns below, which all copy displayUnit.
+            displayUnit = GetDisplayUnit(displayUnit);
+            DataGridViewColumn productCode = SP_DataGridViewColumn.AddTextBoxColumn("dgsProductCodeClm", "sAR_ProductCodeExport");
+            // isDefaultUnit picks the bound property: sAR_ProductCodeExport when true, sAR_Export
+            // otherwise. Only the binding changes; the column name stays colProdCde.
+            productCode.DataPropertyName = isDefaultUnit ? "sAR_ProductCodeExport" : "sAR_Export";
+            productCode.Name = "colProdCde";
+            dgv.Columns.Add(productCode);
+            DataGridViewColumn designation = SP_DataGridViewColumn.AddTextBoxColumn("dgsDesignationClm", "sAR_Designation");
+            designation.DataPropertyName = "designationAR";
+            designation.Name = "colDesgAR";
+            dgv.Columns.Add(designation);
+            DataGridViewColumn lotNum = SP_DataGridViewColumn.AddTextBoxColumn("dgsLotNumClm", "sLO_NumeroLotExport");
+            lotNum.DataPropertyName = "sLO_NumeroLotExport";
+            lotNum.Name = "colLoN";
+            dgv.Columns.Add(lotNum);
+
+            var displayTotalWeight = SP_DataGridViewColumn.AddTextBoxMesureColumn("mQtyTotal", "sAR_Unite");
+            displayTotalWeight.HeaderText = Traduction.TradWord("Qté de stock");
+            // The total quantity and the unit weight are mass columns. The quantity, initial and
+            // divided columns further down use MeasurementType.Quantité instead.
+            displayTotalWeight.VideSiZero = true;
+            displayTotalWeight.Unite = displayUnit;
+            displayTotalWeight.Type = MeasurementType.Masse;
+            displayTotalWeight.AffichageUnite = true;
+            displayTotalWeight.ReadOnly = true;
+            displayTotalWeight.Name = "colQtyTotal";
+            displayTotalWeight.DataPropertyName = "mQtyTotal";
+            dgv.Columns.Add(displayTotalWeight);
+
+            var displayUnitWeight = SP_DataGridViewColumn.AddTextBoxMesureColumn("mWeightUnit", "sAR_Unite");
+            displayUnitWeight.HeaderText = Traduction.TradWord("Poids unitaire");
+            displayUnitWeight.VideSiZero = false;
+            displayUnitWeight.Unite = displayUnit;
+            displayUnitWeight.Type = MeasurementType.Masse;
+            displayUnitWeight.AffichageUnite = true;
+            displayUnitWeight.VideSiZero = true;
+            displayUnitWeight.ReadOnly = true;
+            displayUnitWeight.Name = "colWeightUnit";
+            displayUnitWeight.DataPropertyName = "mWeightUnit";
+            dgv.Columns.Add(displayUnitWeight);
+
+            DataGridViewColumn palletCode = SP_DataGridViewColumn.AddTextBoxColumn("dgsPalletClm", "sPLT_CodeClp");
+            palletCode.HeaderText = Traduction.TradWord("Palette");
+            palletCode.DataPropertyName = "sPLT_Code";
+            palletCode.Name = "colPL";
+            dgv.Columns.Add(palletCode);
+
+            // The lot reference column exists only when product management is enabled. When it is
+            // absent, every later column shifts one place to the left.
+            if (isProductManagementEnabled)
+            {
+                DataGridViewColumn lotRef = SP_DataGridViewColumn.AddTextBoxColumn("dgsLotRefClm", "sLO_ScaleRefExport");
+                lotRef.DataPropertyName = "sLO_ScaleRef";
+                lotRef.Name = "colLoRef";
+                dgv.Columns.Add(lotRef);
+            }
+
+            DataGridViewColumn localizationCode = SP_DataGridViewColumn.AddTextBoxColumn("dgsLocalizationCodeClm", "sLocalizationCode");
+            localizationCode.DataPropertyName = "sLocalizationCode";
+            localizationCode.Name = "colLocalization";
+            dgv.Columns.Add(localizationCode);
+
+            DataGridViewColumn emplacementCode = SP_DataGridViewColumn.AddTextBoxColumn("dgsEmplacementCode", "sEmplacementCode");
+            emplacementCode.DataPropertyName = "sEmplacementCode";
+            emplacementCode.Name = "colEmplacement";
+            dgv.Columns.Add(emplacementCode);
+
+            DataGridViewColumn dateEntree = SP_DataGridViewColumn.AddTextBoxColumn("DateEntree", "dtDateEntree");
+            dateEntree.HeaderText = Traduction.TradWord("Date d'entrée");
+            dateEntree.DataPropertyName = "dtDateEntree";
+            dateEntree.Name = "colExport";
+            dgv.Columns.Add(dateEntree);
+
+            DataGridViewColumn dateStayInStock = SP_DataGridViewColumn.AddTextBoxColumn("dtDateEntreeDebut", "dtDateEntreeDebut");
+            dateStayInStock.DataPropertyName = "iStayInStock";
+            dateStayInStock.Name = "colDateStayInStock";
+            dateStayInStock.HeaderText = Traduction.TradWord("Temps de stockage");
+            dgv.Columns.Add(dateStayInStock);
+
+            DataGridViewColumn userName = SP_DataGridViewColumn.AddTextBoxColumn("sFullName", "sFullName");
+            userName.DataPropertyName = "sFullName";
+            userName.HeaderText = Traduction.TradWord("Nom/prénom");
+            userName.Name = "colName";
+            dgv.Columns.Add(userName);
+
+            DataGridViewColumn peremptionDate = SP_DataGridViewColumn.AddTextBoxColumn("dtLO_PeremptionDate", "sAR_Unite");
+            peremptionDate.DataPropertyName = "dtLO_PeremptionDate";
+            peremptionDate.Name = "colPeremptionDate";
+            peremptionDate.HeaderText = Traduction.TradWord("Date de péremption");
+            dgv.Columns.Add(peremptionDate);
+
+            // Stock quantity appears twice. This text column, bound to sQtyTotal, is visible,
+            // while the measure column bound to mQty below is hidden. Both carry the same header.
+            DataGridViewColumn qtyText = SP_DataGridViewColumn.AddTextBoxColumn("dgsQteTextClm", "sAR_Unite");
+            qtyText.HeaderText = Traduction.TradWord("Qté de stock");
+            qtyText.DataPropertyName = "sQtyTotal";
+            qtyText.Name = "colQteText";
+            dgv.Columns.Add(qtyText);
+
+            // Hidden measure twin of colQteText, kept so the numeric mQty value stays available
+            // under the name dgsQteClm.
+            var qty = SP_DataGridViewColumn.AddTextBoxMesureColumn("sAR_Unite", "sAR_Unite");
+            qty.HeaderText = Traduction.TradWord("Qté de stock");
+            qty.Visible = false;
+            qty.VideSiZero = false;
+            qty.Unite = displayUnit;
+            qty.Type = MeasurementType.Quantité;
+            qty.AffichageUnite = true;
+            qty.ReadOnly = true;
+            qty.Name = "dgsQteClm";
+            qty.DataPropertyName = "mQty";
+            dgv.Columns.Add(qty);
+
+            DataGridViewColumn receiptNumber = SP_DataGridViewColumn.AddTextBoxColumn("sRC_NumeroLot", "sRC_NumeroLot");
+            receiptNumber.HeaderText = Traduction.TradWord("N° réception");
+            receiptNumber.DataPropertyName = "sRC_NumeroLot";
+            receiptNumber.Name = "colRC_NumeroLot";
+            dgv.Columns.Add(receiptNumber);
+
+            // Unlike the other measure columns that follow a text column, this one is explicitly
+            // visible.
+            var displayTotalPackages = SP_DataGridViewColumn.AddTextBoxMesureColumn("mTotalPackages", "sAR_Unite");
+            displayTotalPackages.HeaderText = Traduction.TradWord("Qté contenants");
+            displayTotalPackages.Visible = true;
+            displayTotalPackages.VideSiZero = false;
+            displayTotalPackages.Unite = displayUnit;
+            displayTotalPackages.Type = MeasurementType.Quantité;
+            displayTotalPackages.AffichageUnite = true;
+            displayTotalPackages.ReadOnly = true;
+            displayTotalPackages.Name = "colTotalPackages";
+            displayTotalPackages.DataPropertyName = "mTotalPackages";
+            dgv.Columns.Add(displayTotalPackages);
+
+            // The text and measure columns for real weight are both visible, so the value can show
+            // twice side by side.
+            DataGridViewColumn exportWeightText = SP_DataGridViewColumn.AddTextBoxColumn("dgsExportWeightTextClm", "sAR_Unite");
+            exportWeightText.HeaderText = Traduction.TradWord("Poids réel");
+            exportWeightText.DataPropertyName = "sLO_ExportWeight";
+            exportWeightText.Name = "colEdWeightText";
+            dgv.Columns.Add(exportWeightText);
+
+            // This measure column takes its unit from sLO_ExportWeightUnit, not sAR_Unite.
+            var exportWeight = SP_DataGridViewColumn.AddTextBoxMesureColumn("mLO_ExportWeight", "sLO_ExportWeightUnit");
+            exportWeight.HeaderText = Traduction.TradWord("Poids réel");
+            exportWeight.Visible = true;
+            exportWeight.VideSiZero = false;
+            exportWeight.Unite = displayUnit;
+            exportWeight.Type = MeasurementType.Quantité;
+            exportWeight.AffichageUnite = true;
+            exportWeight.ReadOnly = true;
+            exportWeight.Name = "colEdWeight";
+            exportWeight.DataPropertyName = "mLO_ExportWeight";
+            dgv.Columns.Add(exportWeight);
+
+            DataGridViewColumn remarque = SP_DataGridViewColumn.AddTextBoxColumn("dgsRemarqueClm", "sAR_Remarque");
+            remarque.HeaderText = Traduction.TradWord("Remarque");
+            remarque.DataPropertyName = "sAR_Remarque";
+            remarque.Name = "colRemarque";
+            dgv.Columns.Add(remarque);
+
+            // Initial quantity follows the same pattern: a visible text column for sQthq and a
+            // hidden measure column for mQthq.
+            DataGridViewColumn initialQtyText = SP_DataGridViewColumn.AddTextBoxColumn("dgsQthqTextClm", "sAR_Unite");
+            initialQtyText.HeaderText = Traduction.TradWord("Qté initiale");
+            initialQtyText.DataPropertyName = "sQthq";
+            initialQtyText.Name = "colQthqText";
+            dgv.Columns.Add(initialQtyText);
+
+            var displayTotalInitialWeight = SP_DataGridViewColumn.AddTextBoxMesureColumn("mQthq", "sAR_Unite");
+            displayTotalInitialWeight.HeaderText = Traduction.TradWord("Qté initiale");
+            displayTotalInitialWeight.Visible = false;
+            displayTotalInitialWeight.VideSiZero = false;
+            displayTotalInitialWeight.Unite = displayUnit;
+            displayTotalInitialWeight.Type = MeasurementType.Quantité;
+            displayTotalInitialWeight.AffichageUnite = true;
+            displayTotalInitialWeight.ReadOnly = true;
+            displayTotalInitialWeight.Name = "colQthq";
+            displayTotalInitialWeight.DataPropertyName = "mQthq";
+            dgv.Columns.Add(displayTotalInitialWeight);
+
+            // Divided quantity follows the same pattern: a visible text column for sQthqDiv and a
+            // hidden measure column for mQthqDiv.
+            DataGridViewColumn qthqDivText = SP_DataGridViewColumn.AddTextBoxColumn("dgsQthqDivTextClm", "sAR_Unite");
+            qthqDivText.HeaderText = Traduction.TradWord("Qté divisée");
+            qthqDivText.DataPropertyName = "sQthqDiv";
+            qthqDivText.Name = "colQthqDivText";
+            dgv.Columns.Add(qthqDivText);
+
+            var qthqDiv = SP_DataGridViewColumn.AddTextBoxMesureColumn("mQthqDiv", "sAR_Unite");
+            qthqDiv.HeaderText = Traduction.TradWord("Qté divisée");
+            qthqDiv.Visible = false;
+            qthqDiv.VideSiZero = false;
+            qthqDiv.Unite = displayUnit;
+            qthqDiv.Type = MeasurementType.Quantité;
+            qthqDiv.AffichageUnite = true;
+            qthqDiv.ReadOnly = true;
+            qthqDiv.Name = "colQthqDiv";
+            qthqDiv.DataPropertyName = "mQthqDiv";
+            dgv.Columns.Add(qthqDiv);
+
+            // Only the location, emplacement and entry date columns are offered for hiding. This
+            // call must come after those columns are added to the grid. ShowColumnContextMenu is
+            // then set to false.
+            dgv.SetColumnContextMenu_HideColumn(new[] { localizationCode, emplacementCode, dateEntree });
+            dgv.ShowColumnContextMenu = false;
+        }
+    }
+}

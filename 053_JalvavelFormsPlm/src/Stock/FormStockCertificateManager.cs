@@ -1,0 +1,723 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.UI;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Stock.Contexts;
+using ZalneBex.Enums.Stock;
+using ZalneBex.Stock;
+using Jalvavel.Processes.Api.Model.ViewModels;
+using Jalvavel.Processes.Api.Model.Data;
+using Jalvavel.Processes.Base.BackendApi;
+using System.ComponentModel;
+using Jalvavel.Forms.Plm.Stock.ViewModels;
+using ZalneBex;
+using ElnoRa.Data.Documents;
+using ZalneBex.Enums.Documents;
+using System.Threading;
+using System.Windows.Forms;
+using Jalvavel.Forms;
+using ElnoRa;
+using ElnoRa.Data;
+using ZalneBex.Documents;
+using System.Transactions;
+using Jalvavel.Processes;
+
+namespace Jalvavel.Forms.Plm.Stock
+{
+    public sealed class FormStockCertificateManager : FormStandardForApiManager<FormStockCertificate>
+    {
+        #region Private fields
+
+        private CertificateViewModel mpj;
+        private StockCertificateContext mpk;
+
+        private bool mpl;
+        private bool mpm;
+        private bool mpn;
+        private ManualResetEvent mpo;
+        private ManualResetEvent mpp;
+        private ICertificateDto mpq;
+        private Exception mpr;
+        private TransactionScope mps;
+        private byte[] mpt;
+
+        #endregion Private fields
+
+        #region Constructors
+
+        public FormStockCertificateManager() : base()
+        {
+            // -- For manager forms --
+            // Always set control champ obligatoire
+            ChampObligatoire(Form.tbxNumber, Form.stbcSupplier);
+
+            ((SpTextBox)Form.tbxNumber).ForbiddenChar = Jalvavel.Processes.Constants.HtmlSpecialChars;
+            // Caps the certificate number at 31 characters.
+            Form.tbxNumber.MaxLength = 31;
+            Form.dtiShippingDate.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
+            Form.dtiShippingDate.CustomFormat = Variables.Culture.DateTimeFormat.ShortDatePattern + ' ' + Variables.Culture.DateTimeFormat.ShortTimePattern;
+            Form.dtiShippingDate.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
+            Form.dtiShippingDate.CausesValidation = true;
+
+            Form.dtiControlDate.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
+            Form.dtiControlDate.CustomFormat = Variables.Culture.DateTimeFormat.ShortDatePattern + ' ' + Variables.Culture.DateTimeFormat.ShortTimePattern;
+            Form.dtiControlDate.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
+            Form.dtiControlDate.CausesValidation = true;
+
+            Form.tsGeneral.SelectedTab = Form.tiGeneral;
+            SetFirstControl(Form.tbxNumber);
+        }
+
+        /// <summary>
+        /// Sets the first key from the context certificate's number, or to empty when there is no
+        /// certificate.
+        /// </summary>
+        internal FormStockCertificateManager(StockCertificateContext stockCertificateContext) : this()
+        {
+            mpk = stockCertificateContext;
+
+            // Define a cle1
+            string cle1 = string.Empty;
+            if (stockCertificateContext != null && stockCertificateContext.Certificate != null)
+                cle1 = stockCertificateContext.Certificate.Number;
+            SetCle1(cle1);
+            // Configure grid columns
+            mqm();
+        }
+
+        #endregion Constructors
+
+        #region Private methods
+
+        #region UI event handlers
+
+        private void mpu(object sender, PropertyChangedEventArgs e)
+        {
+            mqp(e.PropertyName);
+
+            EnableSaveButtons();
+        }
+
+        /// <summary>
+        /// On an HTTP 404 the list stays empty with no message. Any other failure is shown to the
+        /// user, and an empty list is still returned so the selector never gets null.
+        /// </summary>
+        private void mpv(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        {
+            SupplierViewModelList suppliers = null;
+
+            try
+            {
+                suppliers = SupplierViewModelList.ToViewModelObjectList(mpk.StockMgrApiCaller.GetSuppliersList(CpyId));
+            }
+            catch (Processes.Base.BackendApi.ApiException x)
+            {
+                if (x.StatusCode != System.Net.HttpStatusCode.NotFound)
+                    ElnoRa.MessageBox.Show(x);
+            }
+            catch (Exception x)
+            {
+                ElnoRa.MessageBox.Show(x);
+            }
+
+            e.Entities = suppliers ?? new SupplierViewModelList(false);
+        }
+
+        private void mpw(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        {
+            EnumValueViewModelList enumValues = null;
+
+            try
+            {
+                // Enum id 87 is the enum whose values fill the certificate type selector.
+                enumValues = EnumValueViewModelList.ToViewModelObjectList(mpk.BaseInfoApiCaller.GetEnumValuesByEnumIds(new HashSet<int> { 87 }));
+            }
+            catch (Processes.Base.BackendApi.ApiException x)
+            {
+                if (x.StatusCode != System.Net.HttpStatusCode.NotFound)
+                    ElnoRa.MessageBox.Show(x);
+            }
+            catch (Exception x)
+            {
+                ElnoRa.MessageBox.Show(x);
+            }
+
+            e.Entities = enumValues ?? new EnumValueViewModelList(false);
+        }
+
+        private void mpx(object sender, SelectTextBox.EntitiesListRequiredEventArgs e)
+        {
+            CountryViewModelList countries = null;
+
+            try
+            {
+                countries = CountryViewModelList.ToViewModelObjectList(mpk.BaseInfoApiCaller.GetCountries());
+            }
+            catch (Processes.Base.BackendApi.ApiException x)
+            {
+                if (x.StatusCode != System.Net.HttpStatusCode.NotFound)
+                    ElnoRa.MessageBox.Show(x);
+            }
+            catch (Exception x)
+            {
+                ElnoRa.MessageBox.Show(x);
+            }
+
+            e.Entities = countries ?? new CountryViewModelList(false);
+        }
+
+        private void mpy(object sender, DevComponents.DotNetBar.TabStripTabChangedEventArgs e)
+        {
+            if (e.NewTab == Form.tiTrackings)
+                mqq();
+            else if (e.NewTab == Form.tiDocuments)
+                mqs();
+        }
+
+        private void mpz(object sender, BeginLoadDataAutoEventArgs e)
+        {
+            mql();
+        }
+
+        private void mqa(object sender, LoadingDataAutoEventArgs e)
+        {
+            var trackingList = mqr();
+            e.DataSource = trackingList;
+        }
+
+        private void mqb(object sender, LoadDataAutoCompletedEventArgs e)
+        {
+            if (e.Error != null)
+                ElnoRa.Data.MessageBox.Show(e.Error);
+
+            mql();
+        }
+
+        /// <summary>
+        /// Tracking entries can only be opened once the certificate has no unsaved edits. If the
+        /// user declines to save, the cancel button stays enabled and nothing opens.
+        /// </summary>
+        private void mqc(object sender, DataGridViewCellEventArgs e)
+        {
+            if (Form.tsBtnCancel.Enabled)
+                ForceUserToSave();
+
+            if (!Form.tsBtnCancel.Enabled && Form.dgvTrackings.SelectedRow.Count > 0)
+            {
+
+                var selectedTracking = Form.dgvTrackings.SelectedRow[0].DataBoundItem as TrackingViewModel;
+                if (selectedTracking is not null)
+                {
+                    // The tracking opens in edit-only mode, with creation and deletion disabled.
+                    using (var f = new FormStockTrackingManager(new Contexts.StockTrackingContext(mpk) { Tracking = selectedTracking.ModelObject }))
+                    {
+                        // Set rights
+                        f.SetDroits(new ValvoNia.Base.Function { bCreation = false, bModification = true, bDelete = false });
+                        f.CreationMode = false;
+                        f.DisableBtnNextDbInput = true;
+                        f.Load();
+                        OpenModalManagedForm(f, disableNextDbInput: true);
+                    }
+                }
+            }
+        }
+
+        private void mqd(object sender, DocumentListEventArgs e)
+        {
+            var documentListControl = sender as DocumentListControl;
+
+            var docLink = new DocLinkDto()
+            {
+                Origin = documentListControl.DocumentOrigin,
+                Key1 = documentListControl.DocumentOriginKey1
+            };
+
+            e.Documents = mpk.BaseInfoApiCaller.GetDocuments(mpk.CompanyId, new List<DocLinkDto>() { docLink });
+        }
+
+        private void mqe(object sender, int docId, string filePath)
+        {
+            mpk.BaseInfoApiCaller.DownloadDocument(docId, filePath); //we don't need return
+        }
+
+        private void mqf(object sender, int docId, FileParameter fileParameter)
+        {
+            mpk.BaseInfoApiCaller.UploadDocument(docId, fileParameter, mpt);
+        }
+
+        /// <summary>
+        /// Any add, edit or delete of a document marks the documents as dirty, so the next save
+        /// sends the full list inside a transaction.
+        /// </summary>
+        private void mqg(object sender, ListChangedEventArgs e)
+        {
+            switch (e.ListChangedType)
+            {
+                case ListChangedType.ItemAdded:
+                case ListChangedType.ItemChanged:
+                case ListChangedType.ItemDeleted:
+                    mpn = true;
+                    EnableSaveButtons();
+                    break;
+            }
+        }
+
+        private void mqh(object sender, BeforeStartWorkEventArgs e)
+        {
+            mql();
+        }
+
+        /// <summary>
+        /// A SaveFile completion records the document error and wakes mqu. Other work kinds only
+        /// refresh the busy state.
+        /// </summary>
+        private void mqi(object sender, WorkCompletedEventArgs e)
+        {
+            mql();
+
+            switch (e.WorkKind)
+            {
+                case WorkKind.SaveFile:
+                    mpr = e.Error;
+                    if (mpp != null)
+                        mpp.Set();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Called when the document control starts saving. It waits up to 60 seconds for mqt to
+        /// finish the certificate save, then hands back the documents returned by it. If the save
+        /// failed or timed out, mpq is null and no documents are passed on.
+        /// </summary>
+        private void mqj(object sender, DocumentListEventArgs e)
+        {
+            if (mpo != null)
+            {
+                WaitHandle.WaitAny(new[] { mpo }, 60000);
+                e.Documents = mpq?.Documents;
+            }
+        }
+
+        #endregion UI event handlers
+
+        private bool mqk()
+        {
+            return Form.dgvTrackings.EnableWaitAnim
+                || Form.documentListControl1.IsBusy;
+        }
+
+        /// <summary>
+        /// Locks the tab strip and ribbon while the tracking grid or the document control is
+        /// working. It is marshalled to the UI thread because the busy events may fire from
+        /// background work.
+        /// </summary>
+        private void mql()
+        {
+            bool enabled = !mqk();
+
+            Form.InvokeMethod((MethodInvoker)(() =>
+            {
+                Form.tsGeneral.Enabled = enabled;
+                RibbonToolPanel.TabEnabled = enabled;
+            }));
+        }
+
+        private void mqm()
+        {
+            BuildStockColumns.Trackings(Form.dgvTrackings, mpk.IsProductManagementEnabled);
+        }
+
+        private void mqn()
+        {
+            if (mpj != null)
+                mpj.PropertyChanged += mpu;
+        }
+
+        private void mqo()
+        {
+            if (mpj != null)
+                mpj.PropertyChanged -= mpu;
+        }
+
+        /// <summary>
+        /// The supplier selector is always locked, whatever property changed. The argument is not
+        /// used.
+        /// </summary>
+        private void mqp(string propertyName = null)
+        {
+            Form.stbcSupplier.Enabled = false;
+        }
+
+        /// <summary>
+        /// The trackings load only on the first visit to their tab. mpl keeps later tab switches
+        /// from reloading them.
+        /// </summary>
+        private void mqq()
+        {
+            if (!mpl)
+            {
+                Form.dgvTrackings.LoadDataAuto();
+                mpl = true;
+            }
+        }
+
+        private ISortableBindingList mqr()
+        {
+            // Get trackings
+            return TrackingViewModelList.ToViewModelObjectList(mpk.StockMgrApiCaller.GetCertificate(mpj.Id
+                , CertificateExpandMode.NomenclatureOriginQtyUnit
+                , TrackingExpandMode.Default
+                , null
+                , null)?.Trackings?.OfType<ITrackingDto>());
+
+        }
+
+        /// <summary>
+        /// The documents load only once, on the first visit to their tab. AfterCancel resets mpm to
+        /// force a reload.
+        /// </summary>
+        private void mqs()
+        {
+            if (!mpm)
+            {
+                Form.documentListControl1.StartLoadDocuments();
+                mpm = true;
+            }
+        }
+
+        /// <summary>
+        /// When documents changed, this sets up everything the document upload needs before the
+        /// save runs. It opens a serializable scope with a two minute timeout and creates the two
+        /// handshake events. It also exports a propagation token so the certificate save and each
+        /// document upload join the same distributed transaction.
+        /// </summary>
+        protected override void BeforeSave(System.ComponentModel.CancelEventArgs e)
+        {
+            base.BeforeSave(e);
+
+            mpt = null;
+            mpr = null;
+
+            // Drops any scope left from an earlier save that never completed, so the new scope is
+            // not nested inside a stale ambient transaction.
+            if (mps != null)
+            {
+                mps.Dispose();
+                mps = null;
+            }
+
+            if (mpn)
+            {
+                // The document control is only loaded on its own tab. Switching to it ensures the
+                // control is live before StartSaveDocuments runs.
+                if (Form.tsGeneral.SelectedTab != Form.tiDocuments)
+                    Form.tsGeneral.SelectedTab = Form.tiDocuments;
+
+                mpo = new ManualResetEvent(false);
+
+                var options = new TransactionOptions();
+                options.IsolationLevel = IsolationLevel.Serializable;
+                options.Timeout = TimeSpan.FromMinutes(2);
+
+                mps = new TransactionScope(TransactionScopeOption.Required, options);
+
+                mpp = new ManualResetEvent(false);
+
+                // The token is only taken when a scope is actually ambient. If mpt stays null,
+                // both SaveCertificate and UploadDocument are called with no transaction to join.
+                if (Transaction.Current != null)
+                    mpt = TransactionInterop.GetTransmitterPropagationToken(Transaction.Current);
+
+                Form.documentListControl1.StartSaveDocuments();
+            }
+        }
+
+        /// <summary>
+        /// After a cancel with edited documents, it clears both flags and reloads the list from the
+        /// server, discarding local document changes.
+        /// </summary>
+        protected override void AfterCancel()
+        {
+            base.AfterCancel();
+
+            if (mpm && mpn)
+            {
+                mpn = false;
+                mpm = false;
+                mqs();
+            }
+        }
+
+        /// <summary>
+        /// Clears the dirty flag only when a save result exists, so a failed save keeps the
+        /// document changes pending. The token is always cleared because it belongs to a single
+        /// transaction.
+        /// </summary>
+        protected override void AfterSave(SaveResult saveResult = null)
+        {
+            base.AfterSave(saveResult);
+
+            if (saveResult != null && mpn)
+                mpn = false;
+
+            mpt = null;
+        }
+
+        protected override void DoDelete(CancelEventArgs e)
+        {
+            base.DoDelete(e);
+
+            e.Cancel = !mpk.StockMgrApiCaller.DeleteCertificate(mpj.Id);
+        }
+
+        protected override Func<SaveResult> GetSaveFunction()
+        {
+            return mqt;
+        }
+
+        /// <summary>
+        /// A final task exists only when BeforeSave set up the document handshake. With no document
+        /// changes, null means there is nothing to wait for.
+        /// </summary>
+        protected override System.Threading.Tasks.Task<bool> GetFinalSaveTask()
+        {
+            System.Threading.Tasks.Task<bool> task = null;
+
+            if (mpp != null)
+                task = new System.Threading.Tasks.Task<bool>(mqu);
+
+            return task;
+        }
+
+        protected override IEnumerable<IViewModelObjectBase> OnEcCle1EntitiesListRequired()
+        {
+            ICertificateDto cert = null;
+            if (!this.CreationMode && mpk != null && mpk.Certificate != null)
+                cert = mpk.Certificate;
+
+            if (cert != null)
+            {
+                return CertificateViewModelList.ToViewModelObjectList(new List<ICertificateDto>() { cert }, mpk.IsValuationEnabled);
+            }
+
+            return new CertificateViewModelList(false);
+        }
+
+        protected override void HandleEvents()
+        {
+            base.HandleEvents();
+
+            Form.stbcCertificateType.EntitiesListRequired += mpw;
+            Form.tsGeneral.SelectedTabChanged += mpy;
+            Form.documentListControl1.DownloadDocumentRequired += mqe;
+            Form.documentListControl1.UploadDocumentRequired += mqf;
+            Form.stbcCountry.EntitiesListRequired += mpx;
+            Form.dgvTrackings.LoadingDataAuto += mqa;
+            Form.dgvTrackings.BeginLoadDataAuto += mpz;
+            Form.dgvTrackings.LoadDataAutoCompleted += mqb;
+            Form.documentListControl1.WorkCompleted += mqi;
+            Form.documentListControl1.LoadingDocumentsRequired += mqd;
+            Form.documentListControl1.SavingDocumentsRequired += mqj;
+            Form.documentListControl1.DocumentListChanged += mqg;
+            Form.stbcSupplier.EntitiesListRequired += mpv;
+            Form.dgvTrackings.CellDoubleClick += mqc;
+            Form.documentListControl1.BeforeStartWork += mqh;
+        }
+
+        protected override void UnhandleEvents()
+        {
+            base.UnhandleEvents();
+
+            Form.stbcCertificateType.EntitiesListRequired -= mpw;
+            Form.tsGeneral.SelectedTabChanged -= mpy;
+            Form.documentListControl1.DownloadDocumentRequired -= mqe;
+            Form.documentListControl1.UploadDocumentRequired -= mqf;
+            Form.stbcCountry.EntitiesListRequired -= mpx;
+            Form.dgvTrackings.LoadingDataAuto -= mqa;
+            Form.dgvTrackings.BeginLoadDataAuto -= mpz;
+            Form.dgvTrackings.LoadDataAutoCompleted -= mqb;
+            Form.documentListControl1.WorkCompleted -= mqi;
+            Form.documentListControl1.LoadingDocumentsRequired -= mqd;
+            Form.documentListControl1.SavingDocumentsRequired -= mqj;
+            Form.documentListControl1.DocumentListChanged -= mqg;
+            Form.stbcSupplier.EntitiesListRequired -= mpv;
+            Form.dgvTrackings.CellDoubleClick -= mqc;
+            Form.documentListControl1.BeforeStartWork -= mqh;
+        }
+
+        protected override void New(IViewModelObjectBase entity1, string newEntityName)
+        {
+            base.New(entity1, newEntityName);
+
+            SetCpyId(entity1);
+            mpj = new CertificateViewModel(mpk.IsValuationEnabled);
+            mpj.CompanyId = CpyId;
+            mpj.Number = newEntityName;
+        }
+
+        /// <summary>
+        /// An existing certificate can only be opened from a context that carries one. Otherwise it
+        /// throws before any binding is made.
+        /// </summary>
+        protected override void Open(IViewModelObjectBase entity1, IViewModelObjectBase entity2 = null)
+        {
+            base.Open(entity1);
+
+            SetCpyId(entity1);
+
+            ICertificateDto certif = null;
+
+            if (mpk != null && mpk.Certificate != null)
+                certif = mpk.Certificate;
+
+            if (certif != null)
+                mpj = new CertificateViewModel(mpk.IsValuationEnabled, certif);
+            else
+                throw new ArgumentOutOfRangeException("certificate");
+
+            if (mpj == null)
+                throw new ArgumentNullException("viewModelCertificate");
+
+            // Links the document control to this certificate id. New certificates never reach this
+            // line, so their document key is never set here.
+            Form.documentListControl1.DocumentOriginKey1 = mpj.Id;
+
+            mqp();
+
+            Form.documentListControl1.DocumentOrigin = DocumentOrigins.StockCertificate;
+        }
+
+        /// <summary>
+        /// Unbinding comes before detaching the listener, so teardown does not raise save-button
+        /// updates on a closing form.
+        /// </summary>
+        protected override void BeforeClose(CancelEventArgs e)
+        {
+            base.BeforeClose(e);
+
+            ClearDataBindings();
+
+            mqo();
+        }
+
+        /// <summary>
+        /// The documents tab is shown only when document management is enabled. The view-model
+        /// listener is attached after opening, so changes during loading do not trigger it.
+        /// </summary>
+        protected override void AfterOpenAndNew()
+        {
+            base.AfterOpenAndNew();
+
+            Form.tiDocuments.Visible = mpk.EdmEnabled;
+            mqp();
+            mqn();
+        }
+
+        protected override void SetDataBindings()
+        {
+            ClearDataBindings();
+
+            Form.bsViewModel.DataSource = mpj;
+            AddViewModelDataBinding(Form.tbxNumber, nameof(CertificateViewModel.Entity), nameof(CertificateViewModel.Number));
+            AddViewModelDataBinding(Form.stbcSupplier, nameof(CertificateDto.SupplierId), nameof(CertificateViewModel.SupplierId));
+            AddViewModelDataBinding(Form.dtiControlDate, nameof(CertificateViewModel.Entity), nameof(CertificateViewModel.ControlDate));
+            AddViewModelDataBinding(Form.dtiShippingDate, nameof(CertificateViewModel.Entity), nameof(CertificateViewModel.ShippingDate));
+            AddViewModelDataBinding(Form.stbcCertificateType, nameof(CertificateDto.EnumValueId), nameof(CertificateViewModel.EnumValueId));
+            AddViewModelDataBinding(Form.stbcCountry, nameof(CertificateDto.CountryId), nameof(CertificateViewModel.CountryId));
+        }
+
+        #region OnSave and futur OnFinalSave
+
+        /// <summary>
+        /// Runs the certificate save. When the document list was edited, it sends the full document
+        /// list with OnlyAddDocuments false. Otherwise it sends no documents and sets
+        /// OnlyAddDocuments true. On failure it disposes the pending transaction scope and clears
+        /// the document worker so no half-saved document state survives.
+        /// </summary>
+        private SaveResult mqt()
+        {
+            var ct = mpj.ModelObject as CertificateDto;
+
+            SaveResult saveResult = null;
+
+            mpq = null;
+            if (mpn)
+            {
+                ct.OnlyAddDocuments = false;
+                var svm = Form.documentListControl1.GetDocumentViewModelList();
+                if (svm != null)
+                    ct.Documents = new List<DocumentDto>(svm.ToModelList().OfType<DocumentDto>());
+            }
+            else
+            {
+                ct.OnlyAddDocuments = true;
+                ct.Documents = null;
+            }
+
+            try
+            {
+                mpq = mpk.StockMgrApiCaller.SaveCertificate(ct, mpt);
+                saveResult = new SaveResult(ct, ct.Id);
+            }
+            catch (Exception ex)
+            {
+                if (mps != null)
+                {
+                    mps.Dispose();
+                    mps = null;
+                }
+
+                Form.documentListControl1.CleanBgw();
+
+                ElnoRa.MessageBox.Show(ex);
+            }
+
+            // Releases mqj, which is blocked waiting for the saved certificate, so the document
+            // control can take the server's document list. This must happen on both success and
+            // failure, or mqj would sit until its 60 second timeout.
+            if (mpo != null && mpn)
+                mpo.Set();
+
+            return saveResult;
+        }
+
+        /// <summary>
+        /// Final save step, run as a task. It waits up to ten minutes for the document control to
+        /// report SaveFile completion. It then completes or rolls back the scope on the UI thread,
+        /// because the scope was created there. It returns false if the document save reported an
+        /// error.
+        /// </summary>
+        private bool mqu()
+        {
+            WaitHandle.WaitAny(new[] { mpp }, 600000);
+
+            InvokeMethod((MethodInvoker)mqv);
+
+            return mpr == null;
+        }
+
+        /// <summary>
+        /// Disposing the scope without Complete rolls back the certificate and all documents
+        /// together. This happens when the document save failed or its result never arrived.
+        /// </summary>
+        private void mqv()
+        {
+            if (mps != null)
+            {
+                using (mps)
+                {
+                    if (mpr == null)
+                        mps.Complete();
+                }
+            }
+        }
+
+        #endregion OnSave and futur OnFinalSave
+
+        #endregion Private methods
+    }
+}

@@ -1,0 +1,287 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using ElnoRa;
+using ElnoRa.Data;
+using ElnoRa.Data.Documents;
+using ElnoRa.SelectTextBox;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Ship;
+using Jalvavel.Forms.Plm.Plan;
+using Jalvavel.Forms.Plm.Project.ViewModels;
+using Jalvavel.Forms.Plm.Queries.ViewModels.Provided;
+using Jalvavel.Forms.Plm.Stock.Contexts;
+using Jalvavel.Forms.Plm.Stock.Queries.ViewModels.Required;
+using Jalvavel.Forms.Plm.Stock.ViewModels;
+using ZalneBex.Enums.Stock;
+using Jalvavel.Processes.Api.Model.ViewModels;
+using Jalvavel.Processes.Base.BackendApi;
+using MessageBox = ElnoRa.MessageBox;
+
+namespace Jalvavel.Forms.Plm.Stock
+{
+    public partial class FormStockOrderManager : FormStandardForApiManager<FormStockOrder>, IOrderTotalsUpdate
+    {
+        #region Methodes helper
+        private void LoadOrderStatus(Model.Stock.IOrderDto orderDto)
+        {
+            // When there are statuses, the last one in the list is taken as the current approval
+            // signature and cloned, so editing orderStatus never changes the DTO held by the
+            // order.
+            order = new OrderViewModel(orderDto);
+
+            if (orderDto.Statuses != null && orderDto.Statuses.Count > 0)
+            {
+                //statut : on prend la dernière signature d'approbation
+                var orderStatusDto = (Model.Stock.OrderStatusDto)orderDto.Statuses[orderDto.Statuses.Count - 1].Clone();
+                orderStatus = new OrderStatusViewModel(orderStatusDto);
+            }
+            else
+            {
+                orderStatus = new OrderStatusViewModel();
+            }
+
+            // The status is a fresh signature for the next save, so its timestamp is reset to now
+            // (milliseconds removed) and the user name is cleared even when it was copied from the
+            // last existing status.
+            orderStatus.CreationDateTime = DateTime.Now.RemoveMs();
+            orderStatus.CreationUserName = null; 
+        }
+
+        private void LoadDeliveries()
+        {
+            // Deliveries are fetched only while the deliveries tab is visible, and at most once
+            // until deliveriesLoaded is reset by SelectedTabChanged.
+            if (Form.tsGeneral.SelectedTab == Form.tiDeliveries && !deliveriesLoaded)
+            {
+                // Affichage des détails des articles selon l'unité définie par défaut
+                StockArticleExpandMode expandArticleMode = Param.UniteDefaut
+                    ? StockArticleExpandMode.None
+                    : StockArticleExpandMode.ExpandQtiesInMass;
+
+                // Cleared before reloading so no selection from the previous list outlives the
+                // data it pointed to.
+                deliveryViewModel = null;
+                List<Model.Stock.IDeliveryDto> deliveries = context.StockMgrApiCaller.GetDeliveries(order.Id,
+                    DeliveryExpandMode.ExpandForView,
+                    DeliveryDetailExpandMode.ExpandForEdit,
+                    TrackingExpandMode.ExpandQuantities,
+                    expandArticleMode: expandArticleMode);
+
+                // GetDeliveries may return null; the pro forma values are applied only to a real
+                // list, before the tracking view models are built from it.
+                if (deliveries != null)
+                    deliveries.ForEach(cd => { ApplyProFormaValueOnDeliveryDetails(cd); });
+                deliveryDetailTrackingViewModelList = DeliveryDetailTrackingViewModelList.ToViewModelObjectList(deliveries, context.DisplayUnit);
+
+                deliveryViewModelList = new DeliveryViewModelList(addDefaultItem: false);
+                Form.dgvDeliveries.DataSource = deliveryViewModelList;
+                Form.dgvDeliveryDetails.EditGrid = false;
+                deliveriesLoaded = true;
+            }
+        }
+
+        private ISortableBindingList LoadOrderApprovals()
+        {
+            OrderApprovalViewModelList approvals = null;
+
+            try
+            {
+                var approvalDtoList = apiCaller.GetOrderApprovals(order.Id);
+                approvals = OrderApprovalViewModelList.ToViewModelObjectList(approvalDtoList, true);
+            }
+            catch (ApiException api)
+            {
+                // The approvals endpoint answers NotFound when the order has no approvals, so that
+                // case is treated as an empty list and not shown to the user; any other API
+                // failure is reported.
+                if (api.StatusCode != System.Net.HttpStatusCode.NotFound)//Si la collection est vide, la méthode renvoi une exception.
+                    MessageBox.Show(api);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex);
+            }
+
+            // Never returns null: on an empty collection or any error the grid gets an empty list
+            // with no default item, so callers need no null check.
+            return approvals ?? new OrderApprovalViewModelList(false);
+        }
+
+        /// <summary>
+        /// Every tab switch resets all delivery state and forces a reload on the next visit, so the
+        /// deliveries tab always shows fresh data.
+        /// </summary>
+        private void SelectedTabChanged()
+        {
+            deliveryViewModelList = new DeliveryViewModelList(false);
+            // The selected delivery id is kept before the reset so the same row can be selected
+            // again after the reload; 0 means nothing to restore, because real ids are tested as
+            // greater than 0.
+            int deliveryId = deliveryViewModel != null ? deliveryViewModel.Id : 0;
+            deliveryViewModel = null;
+            deliveryDetailTrackingViewModelList = new DeliveryDetailTrackingViewModelList(false);
+            undeletedDeliveryViewModelList = new List<DeliveryViewModel>();
+            deliveriesLoaded = false;
+            if (Form.tsGeneral.SelectedTab == Form.tiDeliveries)
+            {
+                // The details sub-tab is shown first so the reload always starts from the same
+                // view.
+                Form.tsDeliveries.SelectedTab = Form.tiDeliveryDetails;
+                LoadDeliveries();
+
+                if (deliveryId > 0)
+                {
+                    foreach (DataGridViewRow row in Form.dgvDeliveries.Rows)
+                    {
+                        var deliveryViewModel = row.DataBoundItem as DeliveryViewModel;
+                        if (deliveryViewModel != null && deliveryViewModel.Id == deliveryId)
+                            row.Selected = true;
+                    }
+                }
+            }
+            restoreStatusSelectedDeliveryTab = false;
+        }
+
+        private void FileChanged()
+        {
+            // Documents are loaded only when a delivery is selected, its documents sub-tab is
+            // showing, and the document management system is enabled.
+            if (deliveryViewModel != null && Form.tsDeliveries.SelectedTab == Form.tiDeliveryDocuments)
+            {
+                if (context.EdmEnabled)
+                    Form.dlcDeliveryDocuments.StartLoadDocuments();
+            }
+        }
+
+        private void ShowApprovalStatus()
+        {
+            // The banner needs all three conditions, because an order can count as approved while
+            // LastApproval is still null.
+            if (order != null && order.IsApproved() && order.ModelObject.LastApproval != null)
+            {
+                Form.pnlApproval.Visible = true;
+                Form.lblApprovalText.Text = string.Format(Traduction.TradWord("Approuvé par {0} le {1}"),
+                    order.ModelObject.LastApproval.UserName,
+                    order.ModelObject.LastApproval.DateTime.ToLongDateString());
+            }
+            else
+            {
+                Form.pnlApproval.Visible = false;
+            }
+        }
+        #endregion      
+
+        public override void Load()
+        {
+            base.Load();
+
+            // In creation mode the order has no id yet, so details and approval are disabled until
+            // it has been saved.
+            Form.btnDetails1.Enabled = !CreationMode;
+            Form.btnApprove.Enabled = !CreationMode;
+            // Without a context the weight box falls back to Poids1.
+            Form.tbmWeight.SP_Unite = context == null ? Unite.Poids1 : context.DisplayUnit;
+        }
+
+
+        protected override void DoDelete(CancelEventArgs e)
+        {
+            base.DoDelete(e);
+            // The delete is cancelled when the API reports failure, so the form keeps the order
+            // displayed.
+            e.Cancel = !apiCaller.DeleteOrderByIds(new HashSet<int>() { order.Id });
+        }
+
+        protected override Func<SaveResult> GetSaveFunction()
+        {
+            // The order and its new status signature are sent in one call, so the status prepared
+            // in LoadOrderStatus is what is stored.
+            return () => apiCaller.CreateOrder(context.Project.Id, order.ModelObject, orderStatus.ModelObject);
+        }
+
+        protected override Task<bool> GetFinalSaveTask()
+        {
+            // Returned unstarted; the caller is expected to start it.
+            return new Task<bool>(() => Form.Validate());
+        }
+        #region Event helper
+
+        protected override IEnumerable<IViewModelObjectBase> OnEcCle1EntitiesListRequired()
+        {
+            Model.Stock.IOrderDto orderDto = null;
+
+            if (CreationMode)
+            {
+                // With an automatic numbering pattern the number is assigned on save, so typed
+                // text is not looked up; otherwise the typed number is checked for an existing
+                // order.
+                if (context == null || !context.HasStockOrderAutoNumPattern)
+                {
+                    orderDto = apiCaller.GetOrderByNumber(CpyId, Form.ecCle1.Text);
+                }
+            }
+            else if (context != null)
+            {
+                // Outside creation mode the order comes from the context, not from the typed key.
+                orderDto = context.Order;
+            }
+
+            if (orderDto != null)
+            {
+                return OrderViewModelList.ToViewModelObjectList(new List<Model.Stock.IOrderDto>(){orderDto}, false);
+            }
+
+            return new OrderViewModelList(false);
+
+        }
+
+        protected override void HandleEvents()
+        {
+            base.HandleEvents();
+
+            Form.btnOrderDetails.Click += BtnOrderDetails_Click;
+            Form.btnDetails1.Click += BtnOrderDetails_Click;
+            Form.btnQty0.Click += BtnQty0_Click;
+            Form.tsDeliveries.SelectedTabChanged += Form_SelectedTabChanged;
+            Form.tbxPropertyPlanarityTolerance.QueryRequired += PointsGrid_QueryRequired;
+            Form.tbxPropertyTestCertificate.QueryRequired += PointsGrid_QueryRequired;
+            Form.stbcDeliveryAddress.EntitiesListRequired += StbcDeliveryAddress_EntitiesListRequired;
+            Form.stbcBillingAddress.EntitiesListRequired += StbcBillingAddress_EntitiesListRequired;
+            Form.stbcSupplier.EntitiesListRequired += StbcSupplier_EntitiesListRequired;
+            Form.stbcContract.EntitiesListRequired += StbcContract_EntitiesListRequired;
+            Form.tbxPropertyMaterialQuality.QueryRequired += PointsGrid_QueryRequired;
+            Form.tbxPropertyMaterialIdentification.QueryRequired += PointsGrid_QueryRequired;
+            Form.tbxPropertyExecutionClass.QueryRequired += PointsGrid_QueryRequired;
+            Form.tbxPropertyOther.QueryRequired += PointsGrid_QueryRequired;
+            Form.stbcProject.EntitiesListRequired += StbcProject_EntitiesListRequired;
+            Form.stbcContact.EntitiesListRequired += StbcContact_EntitiesListRequired;
+            Form.tbxPropertyType.QueryRequired += PointsGrid_QueryRequired;
+            Form.tbxPropertyThicknessTolerance.QueryRequired += PointsGrid_QueryRequired;
+            Form.btnApprove.Click += BtnApprove_Click;
+            Form.tsGeneral.SelectedTabChanged += FormSelectedTabChanged;
+            Form.dgvApprovals.BeginLoadDataAuto += DgvApprovals_BeginLoadDataAuto;
+            Form.dgvApprovals.LoadingDataAuto += DgvApprovals_LoadingDataAuto;
+            Form.dgvApprovals.LoadDataAutoCompleted += DgvApprovals_LoadDataAutoCompleted;
+            Form.tbxDeliveryMethod.QueryRequired += TbxDeliveryMethod_QueryRequired;
+            Form.tbxPaymentTerms.QueryRequired += TbxPaymentTerms_QueryRequired;
+            Form.tbxPropertySurfaceState.QueryRequired += PointsGrid_QueryRequired;
+            Form.tbxPropertySupplyStatus.QueryRequired += PointsGrid_QueryRequired;
+            Form.dlcDeliveryDocuments.LoadingDocumentsRequired += DeliveryDocument_LoadDocumentsRequired;
+            Form.dlcDeliveryDocuments.DocumentListChanged += DeliveryDocument_DocumentListChanged;
+            Form.dlcDeliveryDocuments.DownloadDocumentRequired += DeliveryDocument_DownloadDocumentRequired;
+            Form.dgvDeliveries.SelectionChanged += DgvDeliveries_SelectionChanged;
+            Form.dgvDeliveries.BeforeDelete += DgvDeliveries_BeforeDelete;
+            Form.dgvDeliveryDetails.ClickEditGrid += DgvDeliveryDetails_ClickNew;
+            Form.btnQtyMax.Click += BtnQtyMax_Click;
+        }
+        #endregion
+    }
+}

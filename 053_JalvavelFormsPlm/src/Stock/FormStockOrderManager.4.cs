@@ -1,0 +1,289 @@
+using Jalvavel.Forms.Plm.Stock.TradCombos;
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using ZalneBex.Stock;
+using ElnoRa.Data;
+using Jalvavel.Forms.Data;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using ZalneBex.Enums.Stock;
+using Jalvavel.Processes.Api.Model.ViewModels;
+using System.Transactions;
+
+namespace Jalvavel.Forms.Plm.Stock
+{
+    public partial class FormStockOrderManager : FormStandardForApiManager<FormStockOrder>, IOrderTotalsUpdate
+    {
+        /// <summary>
+        /// Each handler removed here must match a handler attached elsewhere, so adding a
+        /// subscription requires a matching removal here.
+        /// </summary>
+        protected override void UnhandleEvents()
+        {
+            base.UnhandleEvents();
+
+            Form.stbcSupplier.EntitiesListRequired -= StbcSupplier_EntitiesListRequired;
+            Form.stbcContract.EntitiesListRequired -= StbcContract_EntitiesListRequired;
+            Form.stbcDeliveryAddress.EntitiesListRequired -= StbcDeliveryAddress_EntitiesListRequired;
+            Form.stbcBillingAddress.EntitiesListRequired -= StbcBillingAddress_EntitiesListRequired;
+
+            Form.tbxDeliveryMethod.QueryRequired -= QueryRequired;
+            Form.tbxPaymentTerms.QueryRequired -= QueryRequired1;
+
+            Form.tbxPropertyType.QueryRequired -= QueryRequired2;
+            Form.tbxPropertyThicknessTolerance.QueryRequired -= QueryRequired2;
+
+            Form.tbxPropertySurfaceState.QueryRequired -= QueryRequired2;
+            Form.tbxPropertySupplyStatus.QueryRequired -= QueryRequired2;
+            Form.tbxPropertyMaterialQuality.QueryRequired -= QueryRequired2;
+            Form.tbxPropertyExecutionClass.QueryRequired -= QueryRequired2;
+            Form.tbxPropertyPlanarityTolerance.QueryRequired -= QueryRequired2;
+            Form.tbxPropertyTestCertificate.QueryRequired -= QueryRequired2;
+            Form.tbxPropertyMaterialIdentification.QueryRequired -= QueryRequired2;
+            Form.tbxPropertyOther.QueryRequired -= QueryRequired2;
+
+            Form.btnOrderDetails.Click -= BtnOrderDetails_Click;
+            // Both detail buttons share one click handler.
+            Form.btnDetails1.Click -= BtnOrderDetails_Click;
+
+            Form.stbcProject.EntitiesListRequired -= StbcProject_EntitiesListRequired;
+            Form.stbcContact.EntitiesListRequired -= StbcContact_EntitiesListRequired;
+            Form.btnQty0.Click -= BtnQty0_Click;
+            Form.btnQtyMax.Click -= BtnQtyMax_Click;
+
+            Form.tsGeneral.SelectedTabChanged -= TsGeneral_SelectedTabChanged;
+
+            Form.btnApprove.Click -= BtnApprove_Click;
+            Form.dgvDeliveryDetails.ClickEditGrid -= DgvDeliveryDetails_ClickEditGrid;
+
+            Form.dgvDeliveries.SelectionChanged -= DgvDeliveries_SelectionChanged;
+            Form.dgvDeliveries.BeforeDelete -= DgvDeliveries_BeforeDelete;
+
+            Form.dgvApprovals.BeginLoadDataAuto -= DgvApprovals_BeginLoadDataAuto;
+            Form.dgvApprovals.LoadingDataAuto -= DgvApprovals_LoadingDataAuto;
+            Form.dgvApprovals.LoadDataAutoCompleted -= DgvApprovals_LoadDataAutoCompleted;
+
+            Form.dlcDeliveryDocuments.LoadingDocumentsRequired -= DlcDeliveryDocuments_LoadingDocumentsRequired;
+            Form.dlcDeliveryDocuments.DownloadDocumentRequired -= DlcDeliveryDocuments_DownloadDocumentRequired;
+            Form.dlcDeliveryDocuments.DocumentListChanged -= DlcDeliveryDocuments_DocumentListChanged;
+            Form.tsDeliveries.SelectedTabChanged -= TsDeliveries_SelectedTabChanged;
+        }
+
+        private void QueryRequired(object o1, QueryRequiredEventArgs args)
+        {
+            // Single quotes are doubled so the prefix stays inside the SQL string literal; a null
+            // prefix becomes empty and drops the LIKE filter.
+            var prefix = args.Prefix == null ? string.Empty : args.Prefix.Replace("'", "''");
+
+            // With an empty prefix the WHERE clause ends in a trailing AND followed by nothing.
+            args.Query = $@"SELECT [{args.ResultColumnName}] FROM STCINFFORO WHERE CPY_ID = {Core.Base.CurrentCompany.ID} AND 
+                    {(string.IsNullOrEmpty(prefix) ? string.Empty : $"[Value] LIKE '{prefix}%'")}";
+        }
+
+        private void QueryRequired1(object o1, QueryRequiredEventArgs args)
+        {
+            var prefix = args.Prefix == null ? string.Empty : args.Prefix.Replace("'", "''");
+
+            args.Query = $@"SELECT [{args.ResultColumnName}] FROM STCINFFORO WHERE CPY_ID = {Core.Base.CurrentCompany.ID} AND 
+                    {(string.IsNullOrEmpty(prefix) ? string.Empty : $"[Value] LIKE '{prefix}%'")}";
+        }
+
+        private void QueryRequired2(object o1, QueryRequiredEventArgs args)
+        {
+            // The table is chosen from the sender text box, which is why one handler serves all
+            // property text boxes.
+            var tableName = getPropertyTableNamefromTextBox(o1);
+
+            var prefix = args.Prefix == null ? string.Empty : args.Prefix.Replace("'", "''");
+
+            args.Query = $@"SELECT [{args.ResultColumnName}] FROM {tableName} WHERE CPY_ID = {Core.Base.CurrentCompany.ID} AND 
+                    {(string.IsNullOrEmpty(prefix) ? string.Empty : $"{tableName}.[Value] LIKE '{prefix}%'")}";
+        }
+
+        private string getPropertyTableNamefromTextBox(object textBox)
+        {
+            if (textBox == Form.tbxPropertyType)
+            {
+                return "STCINFTYPEFLO";
+            }
+            if (textBox == Form.tbxPropertyThicknessTolerance)
+            {
+                return "STCINFTOLEFLO";
+            }
+            if (textBox == Form.tbxPropertySurfaceState)
+            {
+                return "STCINFETADEFLO";
+            }
+            if (textBox == Form.tbxPropertySupplyStatus)
+            {
+                return "STCINFETAFOUFLO";
+            }
+            if (textBox == Form.tbxPropertyMaterialQuality)
+            {
+                return "STCINFQUAMATFLO";
+            }
+            if (textBox == Form.tbxPropertyExecutionClass)
+            {
+                return "STCINFCLAEXEFLO";
+            }
+            if (textBox == Form.tbxPropertyPlanarityTolerance)
+            {
+                return "STCINFTOLPLAFLO";
+            }
+            if (textBox == Form.tbxPropertyTestCertificate)
+            {
+                return "STCINFCONTESTFLO";
+            }
+            if (textBox == Form.tbxPropertyMaterialIdentification)
+            {
+                return "STCINFIDEACCFLO";
+            }
+            // Any sender not matched above, including tbxPropertyOther, falls through to this
+            // table.
+            return "STCINFAUTFLO";
+        }
+
+        protected override void New(IViewModelObjectBase entity1, string newEntityName)
+        {
+            base.New(entity1, newEntityName);
+
+            OrderStatusCollection orderStatusCollection = null;
+
+            SetCpyId(entity1);
+
+            pku = new Jalvavel.Forms.Plm.Stock.ViewModels.OrderViewModel();
+            pku.Number = newEntityName;
+            pku.CompanyId = CpyId;
+            pku.Status = OrderStatusValue.Draft;
+
+            pkv = new Jalvavel.Forms.Plm.Stock.ViewModels.OrderStatusViewModel();
+            pkv.Status = OrderStatusValue.Draft;
+            // Milliseconds are stripped from the initial status time.
+            pkv.StatusDateTime = DateTime.Now.RemoveMs();
+            pkv.IsStatusChanged = true;
+
+            // A new order always starts in Draft, so its status choices are those offered from
+            // Draft.
+            orderStatusCollection = OrderStatusCollection.GetForOrder(OrderStatusValue.Draft);
+
+            Form.grpOrderStatus.SetStatusCollection(orderStatusCollection);
+            Form.grpOrderStatus.CreationMode = true;
+            Form.tiDeliveries.Visible = false;
+        }
+
+        protected override void Open(IViewModelObjectBase entity1, IViewModelObjectBase entity2)
+        {
+            OrderStatusCollection orderStatusCollection = null;
+
+            base.Open(entity1);
+            SetCpyId(entity1);
+            // A missing entity2 maps to -1 so that it fails the same way as a non-positive ID.
+            int id = (entity2 != null) ? entity2.Id : -1;
+            if (id > 0)
+            {
+                IOrderDto order = pkw.GetOrder(id, OrderExpandMode.All);
+                PrepareOrderViewModel(order);
+            }
+            else
+            {
+                throw new ArgumentOutOfRangeException("The ID of the order should not be 0 !");
+            }
+            // Guards against the order view model not being filled by the loading step above.
+            if (pku == null)
+            {
+                throw new ArgumentNullException(nameof(pku));
+            }
+            // A closed order opens read-only, with Delete disabled and the status group locked.
+            SetReadOnly(pkv.Status == OrderStatusValue.Closed);
+
+            DisableBtnDelete = pkv.Status == OrderStatusValue.Closed;
+            // Available statuses depend on the order's current status, read from the loaded order.
+            orderStatusCollection = OrderStatusCollection.GetForOrder(pku.Status);
+            Form.grpOrderStatus.SetStatusCollection(orderStatusCollection);
+            Form.grpOrderStatus.CreationMode = false;
+            Form.grpOrderStatus.ReadOnly = pkv.Status == OrderStatusValue.Closed;
+        }
+
+        protected override void BeforeSave(CancelEventArgs e)
+        {
+            // Clear the propagation token and dispose the scope left from a previous save before
+            // anything else, so each save attempt starts with its own scope and token.
+            plg = null;
+            if (plf != null)
+            {
+                plf.Dispose();
+                plf = null;
+            }
+            // An ambient transaction that has already aborted cannot be joined; it is disposed and
+            // cleared so the scope created below starts fresh instead of failing against a dead
+            // transaction.
+            if (System.Transactions.Transaction.Current != null && System.Transactions.Transaction.Current.TransactionInformation.Status == TransactionStatus.Aborted)
+            {
+                System.Transactions.Transaction.Current.Dispose();
+                System.Transactions.Transaction.Current = null;
+            }
+            Form.grpOrderStatus.Verify(false);
+            // A status date later than the current time cancels the save and marks the date
+            // control; the remaining checks still run and can also set Cancel.
+            if ((DateTime)Form.grpOrderStatus.StatusDate > DateTime.Now)
+            {
+                Form.errorProviderForm.SetError(Form.grpOrderStatus.StatusDateControl, Traduction.TradWord("The date cannot occur in the future"));
+                e.Cancel = true;
+            }
+            // Only a new, unsaved order (Id zero or less) while in creation mode takes its
+            // creation time from the status date; existing orders keep theirs.
+            if (Form.grpOrderStatus.CreationMode && pku.Id <= 0)
+            {
+                pku.CreationDateTime = (DateTime)Form.grpOrderStatus.StatusDate;
+            }
+
+            // If the user answers No, the save is cancelled; answering Yes lets the save proceed.
+            if (HasCanceledDeliveries)
+            {
+                var caption = Traduction.TradWord(Form.Title);
+                var result = ElnoRa.MessageBox.Show(Traduction.TradWord("The order has 'Canceled' status. All delivery will be deleted"), caption, SP_Message_Image.Question, MessageBoxButtons.YesNo);
+                if (result == DialogResult.No)
+                {
+                    e.Cancel = true;
+                }
+            }
+
+            // No transaction scope is opened once any check has cancelled, so a cancelled save
+            // leaves plf and plg null.
+            if (!e.Cancel)
+            {
+                // Switching to the delivery documents tab when loaded documents were changed
+                // brings that tab into view before the save continues.
+                if (pky.EdmEnabled)
+                {
+                    if (plb != null && plb.Where(dlv => dlv.AreDocumentsLoaded && dlv.AreDocumentsChanged).Any() == true)
+                    {
+                        if (Form.tsDeliveries.SelectedTab != Form.tiDeliveryDocuments)
+                        {
+                            Form.tsDeliveries.SelectedTab = Form.tiDeliveryDocuments;
+                        }
+                    }
+                }
+
+                TransactionOptions transactionOptions = new TransactionOptions();
+                // Serializable isolation with a two-minute timeout;
+                // TransactionScopeOption.Required joins an ambient transaction if one exists,
+                // otherwise it starts a new one.
+                transactionOptions.IsolationLevel = System.Transactions.IsolationLevel.Serializable;
+                transactionOptions.Timeout = TimeSpan.FromMinutes(2);
+                plf = new TransactionScope(TransactionScopeOption.Required, transactionOptions);
+
+                // The token is taken only when an ambient transaction exists, so plg stays null
+                // when no transaction is in force.
+                if (System.Transactions.Transaction.Current != null)
+                {
+                    plg = System.Transactions.TransactionInterop.GetTransmitterPropagationToken(System.Transactions.Transaction.Current);
+                }
+            }
+            base.BeforeSave(e);
+        }
+    }
+}

@@ -1,0 +1,674 @@
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Keyboard;
+using ElnoRa;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using Jalvavel.Forms.Base;
+using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Analysis.Employee;
+using Jalvavel.Forms.Plm.Logistic.Project;
+using Jalvavel.Forms.Plm.Purchase.Supplier;
+using Jalvavel.Forms.Plm.Stock.Contexts;
+using Jalvavel.Forms.Plm.Stock.ViewModels;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+
+namespace Jalvavel.Forms.Plm.Stock
+{
+    /// <summary>
+    /// This manager imports ticked purchase request lines into the order or price enquiry of its
+    /// stock context.
+    /// </summary>
+    public class FormStockPurchaseRequestImportManager : FormStandardForApiManager<FormStockPurchaseRequestImport>
+    {
+        private readonly StockContext oni;
+
+        private PurchaseRequestViewModelList onj;
+        private PurchaseRequestDetailViewModelList onk;
+        private readonly PurchaseRequestDetailViewModelList onl;
+        private Dictionary<int, PurchaseRequestDetailViewModelList> onm;
+        private bool onn;
+
+        private Model.Stock.ImportOrderDetailsResponse ono;
+        private Model.Stock.IImportPriceEnquiryDetailsResponse onp;
+
+        internal FormStockPurchaseRequestImportManager(StockContext stockContext)
+        {
+            ChampObligatoire();
+
+            // Only order and price-enquiry contexts are supported, because DoSave and
+            // OnEcCle1EntitiesListRequired only know how to handle these two kinds.
+            if (!(stockContext is StockOrderContext) && !(stockContext is StockPriceEnquiryContext))
+                throw new NotSupportedException();
+
+            oni = stockContext;
+
+            BuildColumns();
+
+            DisableBtnDelete = true;
+
+            Form.stockPurchaseRequestsStatusSelector.Mode = Controls.Data.Plm.Stock.StockPurchaseRequestsStatusSelectorMode.Filter;
+            // The status filter accepts a single value and starts on open requests.
+            Form.stockPurchaseRequestsStatusSelector.MultiSelection = false;
+            Form.stockPurchaseRequestsStatusSelector.SetSelectedValues(Model.Enums.Stock.PurchaseRequestStatusFilter.Opened);
+
+            SetFirstControl(Form.stbcEmployee);
+
+            // The first key shows the number of the target order or price enquiry.
+            if (stockContext is StockOrderContext stockOrderContext)
+                SetCle1(stockOrderContext.Order.Number);
+            else if (stockContext is StockPriceEnquiryContext stockPriceEnquiryContext)
+                SetCle1(stockPriceEnquiryContext.PriceEnquiry.Number);
+
+            // This list holds the lines ticked for import across all requests. It only allows
+            // deleting, and its indexing is turned off.
+            onl = new PurchaseRequestDetailViewModelList(-1, new Core.Base.Function { bCreation = false, bDelete = true, bModification = false }, oni.DisplayUnit) { AllowIndexing = false };
+            Form.bsSelection.DataSource = onl;
+        }
+
+        protected virtual void BuildColumns()
+        {
+            // dgvPrq
+            BuildStockColumns.PurchaseRequests(Form.dgvPrq, oni.StockLevelManagement, showEmployee: true);
+
+            // dgvPrqDetails
+            BuildStockColumns.PurchaseRequestDetailsForImport(Form.dgvPrqDetails, oni.IsProductManagementEnabled, false, Form.ilCheckBoxImages, oni.DisplayUnit);
+
+            // dgvSelection
+            BuildStockColumns.PurchaseRequestDetailsImportSelection(Form.dgvSelection, oni.IsProductManagementEnabled, true, oni.DisplayUnit);
+        }
+
+        private bool onq()
+        {
+            // This is true while either grid is loading in the background.
+            return Form.dgvPrq.EnableWaitAnim || Form.dgvPrqDetails.EnableWaitAnim;
+        }
+
+        private ISortableBindingList onr()
+        {
+            PurchaseRequestViewModelList result = null;
+
+            try
+            {
+                // A missing or non-positive contract or project is sent as -1.
+                int contractId = Form.stbcContract.SelectedEntity?.Id > 0 ? Form.stbcContract.SelectedEntity.Id : -1;
+                int projectId = Form.stbcProject.SelectedEntity?.Id > 0 ? Form.stbcProject.SelectedEntity.Id : -1;
+
+                result = PurchaseRequestViewModelList.ToViewModelObjectList(oni.StockMgrApiCaller.GetPurchaseRequestsList(CpyId, contractId, projectId, -1, Form.stockPurchaseRequestsStatusSelector.Value, Model.Enums.Stock.PurchaseRequestProductionChangeFilter.None,
+                    Model.Enums.Stock.PurchaseRequestExpandMode.Supplier | Model.Enums.Stock.PurchaseRequestExpandMode.ProjectManager | Model.Enums.Stock.PurchaseRequestExpandMode.EmployeePurchaser, Model.Enums.Stock.PurchaseRequestDetailExpandMode.None,
+                    Model.Enums.Stock.ImportStatus.None, Model.Enums.Stock.StockArticleExpandMode.None, Model.Enums.Base.ProductExpandMode.None), true);
+            }
+            catch (Processes.Base.BackendApi.ApiException exc)
+            {
+                // A NotFound response means there are no matching requests. It shows an empty grid
+                // without a message. Any other failure is reported and also falls back to an empty
+                // list.
+                if (exc.StatusCode != HttpStatusCode.NotFound)
+                    Controls.MessageBox.Show(exc);
+            }
+            catch (Exception ex)
+            {
+                Controls.MessageBox.Show(ex);
+            }
+
+            return result ?? new PurchaseRequestViewModelList(false);
+        }
+
+        private PurchaseRequestDetailViewModelList ont(int purId)
+        {
+            PurchaseRequestDetailViewModelList result = null;
+
+            // The detail lists are cached per purchase request id, so switching between requests
+            // shows the same view-model instances. Ticks and the rows held in onl stay consistent
+            // across switches.
+            onm?.TryGetValue(purId, out result);
+
+            if (result is null)
+            {
+                var purchaseRequestDto = oni.StockMgrApiCaller.GetPurchaseRequest(purId, Model.Enums.Stock.PurchaseRequestExpandMode.PriceAndQuantity,
+                     Model.Enums.Stock.PurchaseRequestDetailExpandMode.ArticleReference,
+                     Model.Enums.Stock.ImportStatus.None, Model.Enums.Stock.StockArticleExpandMode.StockLevel, Model.Enums.Base.ProductExpandMode.None);
+
+                // When the back end returns no request, result stays null and nothing is cached,
+                // so the next visit to that request queries again.
+                if (purchaseRequestDto != null)
+                    result = PurchaseRequestDetailViewModelList.ToViewModelObjectList(purchaseRequestDto.Id, purchaseRequestDto.Details, null, oni.DisplayUnit);
+
+                if (result != null)
+                {
+                    // The cache is created on first use. onz and AfterSave treat a null cache as
+                    // having nothing to unselect.
+                    onm ??= new Dictionary<int, PurchaseRequestDetailViewModelList>();
+
+                    onm[purId] = result;
+                }
+            }
+
+            return result;
+        }
+
+        private ISortableBindingList onu()
+        {
+            // An empty list is the fallback when there is no current request or the fetch fails,
+            // so the details grid never receives null.
+            PurchaseRequestDetailViewModelList result = new PurchaseRequestDetailViewModelList(-1, null, oni.DisplayUnit);
+
+            if (Form.bsPurchaseRequest.Current != null)
+            {
+                if (Form.bsPurchaseRequest.Current is PurchaseRequestViewModel purchaseRequest && purchaseRequest is not null)
+                {
+                    try
+                    {
+                        result = ont(purchaseRequest.Id);
+                    }
+                    catch (Processes.Base.BackendApi.ApiException exc)
+                    {
+                        if (exc.StatusCode != HttpStatusCode.NotFound)
+                            Controls.MessageBox.Show(exc);
+                    }
+                    catch (Exception ex)
+                    {
+                        Controls.MessageBox.Show(ex);
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        private void onv()
+        {
+            // The ribbon tab and the selection toolbar stay enabled only while neither grid is
+            // loading and no import has succeeded yet.
+            bool enabled = !onq() && !onn;
+
+            Form.InvokeMethod((MethodInvoker)delegate
+            {
+                RibbonToolPanel.TabEnabled = enabled;
+
+                onw(enabled);
+            });
+        }
+
+        private void onw(bool enable)
+        {
+            Form.toolBarSelect.Enabled = enable;
+        }
+
+        private void onx()
+        {
+            // No reload is started while either grid is still loading, so the master and detail
+            // loads never overlap.
+            if (!onq())
+                Form.dgvPrqDetails.LoadDataAuto();
+        }
+
+        /// <summary>
+        /// index is the changed row in the details grid, so the row it names is the one that raised
+        /// the change.
+        /// </summary>
+        private void ony(int index)
+        {
+            if (Form.dgvPrqDetails.Rows[index] != null)
+            {
+                if (Form.dgvPrqDetails.Rows[index].DataBoundItem is PurchaseRequestDetailViewModel row && row is not null)
+                {
+                    if (row.Selected)
+                    {
+                        // Only lines with no production change can be imported. Unticking a
+                        // blocked line raises ListChanged again with Selected false, so the line
+                        // goes through the Remove branch instead of being added.
+                        if (row.ProductionChange == Model.Enums.Stock.PurchaseRequestDetailProductionChange.None)
+                            onl.Add(row);
+                        else
+                            row.Selected = false;
+                    }
+                    else
+                        onl.Remove(row);
+
+                    // Save is available only while at least one line is selected.
+                    if (onl.Count > 0)
+                        EnableSaveButtons();
+                    else
+                        DisableSaveButtons();
+                }
+            }
+        }
+
+        private void onz()
+        {
+            if (onm?.Count > 0)
+            {
+                foreach (var pairPurIdPurDetails in onm)
+                    pairPurIdPurDetails.Value.UnselectAll();
+            }
+        }
+
+        private void ooa()
+        {
+            // Every line in the selection is marked Done, and the bound grid is refreshed so the
+            // new status shows without a reload.
+            foreach(var purDet in onl)
+                purDet.ImportStatus = Model.Enums.Stock.ImportStatus.Done;
+
+            Form.bsPurchaseRequestDetails.ResetBindings(false);
+        }
+
+        private void oob()
+        {
+            if (!onq())
+                Form.dgvPrq.LoadDataAuto();
+        }
+
+        private void ooc(object sender, BeginLoadDataAutoEventArgs args)
+        {
+            onv();
+
+            // The details are cleared while the request list reloads, so lines from a request that
+            // may disappear are not shown.
+            Form.bsPurchaseRequestDetails.DataSource = null;
+        }
+
+        private void ood(object sender, LoadingDataAutoEventArgs args)
+        {
+            ISortableBindingList dataList = onr();
+
+            args.DataSource = dataList;
+        }
+
+        private void ooe(object sender, LoadDataAutoCompletedEventArgs args)
+        {
+            if (args.Error != null)
+                Controls.Data.MessageBox.Show(args.Error);
+            else
+                onj = args.DataSource as PurchaseRequestViewModelList;
+
+            if (Form.bsPurchaseRequest.DataSource != null)
+            {
+                Form.bsPurchaseRequest.ResetCurrentItem();
+
+                // After the request list reloads, the details of the request that is now current
+                // are loaded.
+                if (Form.bsPurchaseRequest.Current != null)
+                    onx();
+            }
+
+            onv();
+        }
+
+        private void oof(object sender, BeginLoadDataAutoEventArgs args)
+        {
+            // The handler is detached from the old detail list before the reload. Otherwise ticks
+            // on a list that is no longer shown could still change the selection. ooh attaches it
+            // to the new list.
+            if (onk != null)
+                onk.ListChanged -= ooi;
+
+            onv();
+        }
+
+        private void oog(object sender, LoadingDataAutoEventArgs args)
+        {
+            ISortableBindingList dataList = onu();
+
+            args.DataSource = dataList;
+        }
+
+        private void ooh(object sender, LoadDataAutoCompletedEventArgs args)
+        {
+            if (args.Error != null)
+                Controls.Data.MessageBox.Show(args.Error);
+            else
+                onk = args.DataSource as PurchaseRequestDetailViewModelList;
+
+            if (Form.bsPurchaseRequestDetails.DataSource != null)
+                Form.bsPurchaseRequestDetails.ResetCurrentItem();
+
+            if (onk != null)
+                onk.ListChanged += ooi;
+
+            onv();
+        }
+
+        private void ooi(object sender, ListChangedEventArgs args)
+        {
+            // Once an import has succeeded, the form is locked. Tick changes made after that,
+            // including the resets from onz, must not add or remove lines in the selection list.
+            if (onn) return;
+
+            if (args.ListChangedType == ListChangedType.ItemChanged)
+            {
+                // Only changes to Selected affect the selection. Edits to other properties and
+                // list resets are ignored.
+                if (args.PropertyDescriptor.Name == Core.Data.PropertyNameExtractor.Extract<PurchaseRequestDetailViewModel>(p => p.Selected))
+                    ony(args.NewIndex);
+            }
+        }
+
+        private void ooj(object sender, EventArgs args)
+        {
+            onx();
+        }
+
+        private void ook(object sender, EventArgs args)
+        {
+            if (onk != null)
+                onk.InvertAll();
+        }
+
+        private void ool(object sender, EventArgs args)
+        {
+            if (onk != null)
+                onk.UnselectAll();
+        }
+
+        private void oom(object sender, EventArgs args)
+        {
+            if (onk != null)
+                onk.SelectAll();
+        }
+
+        private void oon(object sender, EventArgs args)
+        {
+            oob();
+        }
+
+        private void ooo(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs args)
+        {
+            // The employee list is requested with the Locked employee filter.
+            var employees = oni.StockMgrApiCaller.GetEmployeesList(CpyId, null, null, Model.Enums.ProjectManager.EmployeeFilter.Locked);
+
+            args.Entities = Stock.ViewModels.EmployeeViewModelList.ToViewModelObjectList(employees, false);
+        }
+
+        private void oop(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs args)
+        {
+            var contracts = oni.StockMgrApiCaller.GetContractsList(CpyId, Model.Enums.ProjectManager.ContractExpandMode.None);
+
+            args.Entities = ContractViewModelList.ToViewModelObjectList(contracts, false);
+        }
+
+        private void ooq(object sender, Controls.SelectTextBox.EntitiesListRequiredEventArgs args)
+        {
+            // Only projects with the Working status are offered.
+            var projects = oni.StockMgrApiCaller.GetProjectsList(CpyId, Model.Enums.ProjectManager.ProjectStatusFilter.Working);
+
+            args.Entities = ProjectViewModelList.ToViewModelObjectList(projects, false);
+        }
+
+        private void oor(object sender, PropertyChangedEventArgs args)
+        {
+            oob();
+        }
+
+        private void oos(object sender, PropertyChangedEventArgs args)
+        {
+            oob();
+        }
+
+        protected override void BeforeSave(CancelEventArgs e)
+        {
+            Form.errorProviderForm.ClearError();
+
+            var msgTitleTxt = Traduction.TradWord("Validation de l'import");
+
+            var formTitleTxt = Traduction.TradWord(Form.Title);
+
+            // Cancelling the confirmation dialog cancels the save. Nothing is sent to the back
+            // end.
+            if (Controls.MessageBox.Show(msgTitleTxt, formTitleTxt, Core.Base.Enums.SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+                e.Cancel = true;
+
+            base.BeforeSave(e);
+        }
+
+        protected override IEnumerable<Processes.Api.Model.ViewModels.IViewModelObjectBase> OnEcCle1EntitiesListRequired()
+        {
+            if (oni is StockOrderContext stockOrderContext)
+            {
+                Form.lblCle1.Text = Traduction.TradWord("Commande");
+
+                var order = stockOrderContext.Order;
+
+                // The key list holds only the target document of this context.
+                return OrderViewModelList.ToViewModelObjectList(new List<Model.Stock.IOrderDto> { order }, false);
+            }
+            else if (oni is StockPriceEnquiryContext stockPriceEnquiryContext)
+            {
+                Form.lblCle1.Text = Traduction.TradWord("Demande de prix");
+
+                var priceEnquiry = stockPriceEnquiryContext.PriceEnquiry;
+
+                return PriceEnquiryViewModelList.ToViewModelObjectList(new List<Model.Stock.IPriceEnquiryDto> { priceEnquiry }, false);
+            }
+            else
+                return null;
+        }
+
+        protected override void AfterOpenAndNew()
+        {
+            base.AfterOpenAndNew();
+
+            var contractVM = default(ContractViewModel);
+            var projectVM = default(ProjectViewModel);
+
+            if (oni is StockOrderContext stockOrderContext)
+            {
+                if (stockOrderContext.Order is not null)
+                {
+                    // An order is matched by its ContractId and ProjectId. A price enquiry is
+                    // matched by the ids of its loaded Contract and Project.
+                    if (stockOrderContext.Order.ContractId > 0)
+                        contractVM = new ContractViewModel(stockOrderContext.Order.Contract);
+
+                    if (stockOrderContext.Order.ProjectId > 0)
+                        projectVM = new ProjectViewModel(stockOrderContext.Order.Project);
+                }
+            }
+            else if (oni is StockPriceEnquiryContext stockPriceEnquiryContext)
+            {
+                if (stockPriceEnquiryContext.PriceEnquiry is not null)
+                {
+                    if (stockPriceEnquiryContext.PriceEnquiry.Contract?.Id > 0)
+                        contractVM = new ContractViewModel(stockPriceEnquiryContext.PriceEnquiry.Contract);
+
+                    if (stockPriceEnquiryContext.PriceEnquiry.Project?.Id > 0)
+                        projectVM = new ProjectViewModel(stockPriceEnquiryContext.PriceEnquiry.Project);
+                }
+            }
+
+            // Only the filter that matches the stock-level management mode stays visible. The
+            // default contract or project from the document is preselected in it.
+            switch (oni.StockLevelManagement)
+            {
+                case Core.Base.Enums.StockLevelManagement.Contract:
+                    Form.lblProject.Visible = false;
+                    Form.stbcProject.Visible = false;
+
+                    if (contractVM != null)
+                        Form.stbcContract.SetSelectedEntity(contractVM);
+
+                    break;
+                case Core.Base.Enums.StockLevelManagement.Project:
+                    Form.lblContract.Visible = false;
+                    Form.stbcContract.Visible = false;
+
+                    // The project filter moves into the hidden contract filter's position so no
+                    // gap is left.
+                    Form.lblProject.Left = Form.lblContract.Left;
+                    Form.stbcProject.Left = Form.stbcContract.Left;
+                    
+                    if (projectVM != null)
+                        Form.stbcProject.SetSelectedEntity(projectVM);
+
+                    break;
+            }
+
+            // The default employee is preselected when the context provides one.
+            if (oni.DefaultEmployee is not null)
+                Form.stbcEmployee.SelectedEntity = new EmployeeViewModel(oni.DefaultEmployee);
+
+            // The first load runs after the filters are set, so it already uses the document's
+            // contract or project.
+            oob();
+        }
+
+        protected override bool DoSave()
+        {
+            int[] purDetIds = null;
+
+            // purDetIds stays null when nothing is ticked.
+            if (onl?.Count > 0)
+                purDetIds = (from purDet in onl select purDet.Id).ToArray();
+
+            try
+            {
+                if (oni is StockOrderContext stockOrderContext)
+                {
+                    ono = oni.StockMgrApiCaller.ImportOrderDetails(oni.CompanyId, stockOrderContext.Order.Id, stockOrderContext.Order.SupplierId, Form.stbcEmployee.SelectedEntity?.Id, purDetIds);
+                }
+                else if (oni is StockPriceEnquiryContext stockPriceEnquiryContext)
+                {
+                    onp = oni.StockMgrApiCaller.ImportPriceEnquiryDetailsFromPurchaseRequestDetails(stockPriceEnquiryContext.PriceEnquiry.Id, Form.stbcEmployee.SelectedEntity?.Id, purDetIds.ToHashSet());
+                }
+            }
+            catch (Exception ex)
+            {
+                Controls.MessageBox.Show(ex);
+            }
+
+            return base.DoSave();
+        }
+
+        protected override void AfterSave(Processes.Api.Model.ViewModels.SaveResult saveResult = null)
+        {
+            base.AfterSave(saveResult);
+
+            // The form is locked only when the back end reports at least one created order line.
+            // Ticks are then cleared in every cached list and the imported lines are shown as
+            // Done.
+            if (ono != null)
+            {
+                if ((ono.OrderDetailDtoList?.Count ?? 0) > 0)
+                {
+                    Form.dgvPrqDetails.Function = Core.Base.Function.ReadOnlyFunction();
+
+                    Form.dgvSelection.Function = Core.Base.Function.ReadOnlyFunction();
+
+                    Form.dgvPrqDetails.ReadOnly = true;
+
+                    Form.dgvSelection.ReadOnly = true;
+
+                    Form.toolBarSelect.Enabled = false;
+
+                    onn = true;
+
+                    onz();
+
+                    ooa();
+                }
+
+                // If the back end cleared any purchase requests, the request list is reloaded so
+                // they drop out of the filter.
+                if ((ono.ClearedPurchaseRequest?.Length ?? 0) > 0)
+                    oob();
+            }
+
+            if (onp != null)
+            {
+                // The price-enquiry import locks the form under the same rule as the order import:
+                // at least one created detail is required.
+                if ((onp.PriceEnquiryDetailDtoList?.Count ?? 0) > 0)
+                {
+                    Form.dgvPrqDetails.Function = Core.Base.Function.ReadOnlyFunction();
+
+                    Form.dgvSelection.Function = Core.Base.Function.ReadOnlyFunction();
+
+                    onn = true;
+
+                    onz();
+
+                    Form.dgvPrqDetails.ReadOnly = true;
+
+                    Form.dgvSelection.ReadOnly = true;
+
+                    Form.toolBarSelect.Enabled = false;
+
+                    ooa();
+                }
+
+                // If any purchase requests were cleared by the price-enquiry import, the request
+                // list is reloaded in the same way.
+                if ((onp.ClearedPurchaseRequest?.Length ?? 0) > 0)
+                    oob();
+            }
+        }
+
+        protected override void DoCancel()
+        {
+            base.DoCancel();
+
+            // On cancel, the selection is emptied and every cached list is unticked, so the grids
+            // and onl agree again.
+            onl.Clear();
+            onz();
+        }
+
+        protected override void HandleEvents()
+        {
+            base.HandleEvents();
+
+            Form.dgvPrq.BeginLoadDataAuto += ooc;
+            Form.dgvPrq.LoadingDataAuto += ood;
+            Form.dgvPrq.LoadDataAutoCompleted += ooe;
+
+            Form.bsPurchaseRequest.CurrentChanged += ooj;
+
+            Form.dgvPrqDetails.BeginLoadDataAuto += oof;
+            Form.dgvPrqDetails.LoadingDataAuto += oog;
+            Form.dgvPrqDetails.LoadDataAutoCompleted += ooh;
+
+            Form.stockPurchaseRequestsStatusSelector.ValueChanged += oon;
+
+            Form.btnInvert.Click += ook;
+            Form.btnUnSelect.Click += ool;
+            Form.btnSelect.Click += oom;
+
+            Form.stbcContract.PropertyChanged += oor;
+            Form.stbcProject.PropertyChanged += oos;
+
+            Form.stbcEmployee.EntitiesListRequired += ooo;
+            Form.stbcContract.EntitiesListRequired += oop;
+            Form.stbcProject.EntitiesListRequired += ooq;
+        }
+
+        protected override void UnhandleEvents()
+        {
+            base.UnhandleEvents();
+
+            Form.dgvPrq.BeginLoadDataAuto -= ooc;
+            Form.dgvPrq.LoadingDataAuto -= ood;
+            Form.dgvPrq.LoadDataAutoCompleted -= ooe;
+
+            Form.bsPurchaseRequest.CurrentItemChanged -= ooj;
+
+            Form.stockPurchaseRequestsStatusSelector.ValueChanged -= oon;
+
+            Form.btnInvert.Click -= ook;
+            Form.btnUnSelect.Click -= ool;
+            Form.btnSelect.Click -= oom;
+
+            Form.stbcContract.PropertyChanged -= oor;
+            Form.stbcProject.PropertyChanged -= oos;
+
+            Form.stbcEmployee.EntitiesListRequired -= ooo;
+            Form.stbcContract.EntitiesListRequired -= oop;
+            Form.stbcProject.EntitiesListRequired -= ooq;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using AutoSelectModeValue = ZalneBex.Enums.Stock.PriceResponsesAutoSelectMode;
+
+namespace Jalvavel.Forms.Plm.Stock.TradCombos
+{
+	class PriceResponsesAutoSelectModeCollection : TradComboList<PriceResponsesAutoSelectMode>
+	{
+		/// <summary>
+		/// One entry per selection mode, labelled by the translation keyword on each enum value;
+		/// the entries come in the order they are added.
+		/// </summary>
+		public static PriceResponsesAutoSelectModeCollection GetAll()
+		{
+			var collection = new PriceResponsesAutoSelectModeCollection();
+
+			collection.AddNewItem((int)AutoSelectModeValue.Manual, AutoSelectModeValue.Manual.GetTradEnumKeyWord());
+			collection.AddNewItem((int)AutoSelectModeValue.AutomaticMinimum, AutoSelectModeValue.AutomaticMinimum.GetTradEnumKeyWord());
+			collection.AddNewItem((int)AutoSelectModeValue.AutomaticMaximum, AutoSelectModeValue.AutomaticMaximum.GetTradEnumKeyWord());
+
+			return collection;
+		}
+	}
+}

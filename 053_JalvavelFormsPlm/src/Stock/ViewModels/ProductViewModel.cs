@@ -1,0 +1,69 @@
+using ValvoNia.Base.Attributes;
+using ValvoNia.Base.Data;
+using ZalneBex.Base;
+using Jalvavel.Processes.Api.Model.ViewModels;
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Jalvavel.Forms.Plm.Stock.ViewModels
+{
+    /// <summary>
+    /// Representing an IProductDto as a view model.
+    /// </summary>
+    [System.Diagnostics.DebuggerDisplay("Id={this.Id}, Name={this.Name}")]
+    internal class ProductViewModel : ViewModelObjectBase<IProductDto>, IReadOnlyPropertyObject
+    {
+        private IProductDto product;
+
+        internal ProductViewModelList ViewModelList { get; set; }
+
+        public bool HasError => false;
+
+        public override int Id => ModelObject.Id;
+		public string Name => ModelObject.Name;
+
+		public override IProductDto ModelObject => product;
+
+        [TradKeyWord("Produit")]
+        public override string DisplayName => Name;
+
+        public ProductViewModel(IProductDto product)
+        {
+            // Id and Name read straight from the record, so a null one is rejected here.
+            if (product == null)
+                throw new ArgumentNullException(aps.aicm(260488));
+            
+            this.product = product;
+        }
+        public bool CanDeleteObject()
+        {
+            return false;
+        }
+        
+        public bool IsReadOnlyProperty(string propertyName)
+        {
+            // Both branches return true, so every property is read-only regardless of the list's
+            // flag.
+            if (ViewModelList != null)
+                if (ViewModelList.IsReadOnly == true)
+                    return true;
+
+            return true;
+        }
+
+        /// <summary>
+        /// Override the method called after the value of a property has changed.
+        /// </summary>
+        /// <param name="propertyName">The name of the property that has changed.</param>
+        public override void RaisePropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            // Notifications are dropped while the owning list suspends its change events; a
+            // standalone item always raises them.
+            if (this.ViewModelList != null)
+                if (this.ViewModelList.RaiseListChangedEvents == false)
+                    return;
+
+            base.RaisePropertyChanged(propertyName);
+        }
+    }
+}

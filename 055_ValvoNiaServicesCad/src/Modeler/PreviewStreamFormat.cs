@@ -1,0 +1,19 @@
+using System;
+
+namespace ValvoNia.Services.Cad.Modeler
+{
+    /// <summary>
+    /// Preview format for WPF.PowerCad.Progress
+    /// </summary>
+    public enum PreviewStreamFormat
+    {
+        /// <summary>
+        /// WebGL is zero and therefore the default format.
+        /// </summary>
+        WebGL,
+        OBJ,
+        STL,
+        STEP,
+        GXF,
+    }
+}

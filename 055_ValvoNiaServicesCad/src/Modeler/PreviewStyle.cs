@@ -1,0 +1,14 @@
+namespace ValvoNia.Services.Cad.Modeler
+{
+    /// <summary>
+    /// Preview style used for picture and animation
+    /// </summary>
+    public enum PreviewStyle
+    {
+        /// <summary>
+        /// Leading underscores are needed because identifiers cannot start with a digit.
+        /// </summary>
+        _2D,
+        _3D,
+    }
+}

@@ -1,0 +1,14 @@
+using ZalneBex.Analysis;
+using System;
+using System.Collections.Generic;
+
+namespace Jalvavel.Logic.Services.Analysis
+{
+    public interface IDashboardService
+    {
+        /// <summary>
+        /// When no date is given the implementation picks the default date.
+        /// </summary>
+        List<IDashboadCardDto> GetDashboardCards(int companyId, DateTime? date=null);
+    }
+}

@@ -1,0 +1,3 @@
+using Jalvavel.Stock;
+using Jalvavel.Stock.StockArticles;
+using Jalvavel.Stock.StorageThresholds;

@@ -1,0 +1,10 @@
+using Jalvavel.Stock.Lib.Enums;
+
+namespace Jalvavel.Stock.Services.DataBase.StockArticles;
+
+using Model.Default.Enums;
+
+/// <summary>
+/// Converts usage types between the stored entity form and the model enum in both directions.
+/// </summary>
+public class StockArticleUsedTypeEntityMapper : DefaultEnumMapper<StockArticleUsedTypeEntity, StockArticleUsedType>;

@@ -1,0 +1,28 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Jalvavel.Psr {
+	[Serializable]
+	public enum BarStatus {
+		/// <summary>
+		/// These strings are the values written in XML. Changing them breaks existing files.
+		/// </summary>
+		[XmlEnum("on order")]
+		OnOrder,
+
+		[XmlEnum("in stock")]
+		InStock,
+
+		[XmlEnum("to order")]
+		ToOrder,
+
+		[XmlEnum("reserved")]
+		Reserved,
+
+		[XmlEnum("produced")]
+		Produced,
+
+		[XmlEnum("simulated")]
+		Simulated
+	}
+}

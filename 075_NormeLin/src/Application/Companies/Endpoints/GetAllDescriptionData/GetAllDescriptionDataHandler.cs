@@ -1,0 +1,46 @@
+using AutoMapper;
+using GarteVia.Core.Extensions.Data;
+using GarteVia.Core.Messaging;
+using NormeLin.HttpServices.Companies.Dto;
+using NormeLin.HttpServices.Companies.Endpoints.GetAllDescriptionData;
+using NormeLin.Services.DataBase.Companies;
+using Microsoft.Extensions.Logging;
+using GarteVia.Core.SqlData.Endpoints.GetAllDescriptionData;
+
+namespace NormeLin.Application.Companies.Endpoints.GetAllDescriptionData;
+
+public class GetAllDescriptionDataHandler : GetAllDescriptionDataHandler<GetAllDescriptionDataQueryDto, CompanyDescriptionDataDto, IDbCompanyService>
+{
+    public GetAllDescriptionDataHandler(ILogger<GetAllDescriptionDataHandler<GetAllDescriptionDataQueryDto, CompanyDescriptionDataDto, IDbCompanyService>> logger, IMapper mapper, IDbCompanyService service)
+        : base(logger, mapper, service)
+    {
+    }
+
+    /// <summary>
+    /// Overrides the base Handle so company description data is built here, keyed by company id.
+    /// </summary>
+    public override async Task<Result<IReadOnlyDictionary<int, CompanyDescriptionDataDto>>> Handle(GetAllDescriptionDataQueryDto query, CancellationToken cancellationToken = default)
+    {
+        // The ids from the query go to the service unchanged; which ids come back, and what
+        // happens when the list is empty, is up to the service.
+        var companyDescriptionsResult = await DbService.GetAllDescriptionData(query.Ids, cancellationToken);
+        // ToResult maps only the success value; a failed service result goes back as a failure
+        // without entering this lambda.
+        var resultItems = companyDescriptionsResult.ToResult(i =>
+        {
+            var items = new Dictionary<int, CompanyDescriptionDataDto>();
+            foreach (var item in i)
+            {
+                // Dictionary.Add throws on a repeated key, so a company id that appears twice in
+                // the service result makes the whole call fail instead of keeping one entry.
+                items.Add(item.Key, new CompanyDescriptionDataDto(item.Value.Name, item.Value.Description));
+            }
+
+            // Only name and description are copied into the outgoing DTO; any other company data
+            // in the service result is dropped here.
+            return items.AsReadOnly();
+        });
+
+        return resultItems;
+    }
+}

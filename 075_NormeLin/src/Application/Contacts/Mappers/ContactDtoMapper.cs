@@ -1,0 +1,31 @@
+using AutoMapper;
+using GarteVia.Core.SqlData;
+using GarteVia.Core.SqlData.Dto;
+using NormeLin.Contacts;
+using NormeLin.HttpServices.Contacts.Dto;
+using NormeLin.HttpServices.Contacts.Dto.LocalizedNames;
+using NormeLin.HttpServices.Contacts.Endpoints.Create;
+using NormeLin.HttpServices.Contacts.Endpoints.SetLocalizedNames;
+using NormeLin.HttpServices.Contacts.Endpoints.Update;
+using NormeLin.Services.DataBase.Contacts;
+
+namespace NormeLin.Application.Contacts.Mappers;
+
+public class ContactDtoMapper : Profile
+{
+    public ContactDtoMapper()
+    {
+        // Both directions go through AsEnum, so the property set is converted value for value
+        // between the stored enum and the DTO enum.
+        CreateMap<ContactLink.AdditionalProperties, ContactAdditionalPropertiesDto>()
+            .ConvertUsing((src, ctx) => EnumExtension.AsEnum<ContactAdditionalPropertiesDto>(src));
+
+        CreateMap<ContactAdditionalPropertiesDto, ContactLink.AdditionalProperties>()
+            .ConvertUsing((src, ctx) => EnumExtension.AsEnum<ContactLink.AdditionalProperties>(src));
+
+        // AdditionalProperties comes from GetAllAdditionalProperties on the link; every other
+        // member is matched by name.
+        CreateMap<ContactLink, ContactDto>()
+            .ForMember(dto => dto.AdditionalProperties, opt => opt.MapFrom(i => i.GetAllAdditionalProperties()));
+    }
+}

@@ -1,0 +1,107 @@
+using System.Reflection;
+using Microsoft.Extensions.DependencyInjection;
+using GarteVia.Core;
+using GarteVia.Core.Behaviors;
+using GarteVia.Core.SqlData.Behaviors;
+using GarteVia.Core.SqlData.Dto;
+using NormeLin.HttpServices;
+using NormeLin.Services.DataBase;
+
+namespace NormeLin.Application;
+
+/// <summary>
+/// 依存性注入に関する拡張メソッドを提供します。
+/// </summary>
+public static class DependencyInjection
+{
+    /// <summary>
+    /// 指定されたバックエンド情報を基に、アプリケーションのサービスとミドルウェアを依存性注入コンテナに追加します。
+    /// </summary>
+    /// <param name="backend">バックエンドのコア設定情報。</param>
+    /// <param name="services">依存性注入のサービスコレクション。</param>
+    /// <returns>更新されたサービスコレクション。</returns>
+    public static IServiceCollection AddMyApplicationServices(
+        this IBackend backend,
+        IServiceCollection services)
+    {
+        // MediatRのミドルウェアを追加 command/queryが呼び出されると自動的にmiddlewareが実行される
+        services.AddMediatR(config =>
+        {
+            // Handlers are found only in this assembly; requests handled elsewhere are not
+            // registered here.
+            config.RegisterServicesFromAssembly(Assembly.GetExecutingAssembly());
+            // Validation is added before transactions, so it wraps them and a request that fails
+            // validation never opens a transaction.
+            config.AddOpenBehavior(typeof(ValidationBehavior<,>));
+            // Without a database no transaction behavior is added, so handlers run without one.
+            if (backend.Args.UseDatabase)
+                config.AddOpenBehavior(typeof(TransactionBehavior<,>));
+        });
+
+        // ISaveIdData を実装するデータ型ごとに SaveIdDtoValidator をDIに追加
+        // 1. AssemblyRefを含むアセンブリから、条件に合致する型を探す
+        Type saveIdDataType = typeof(ISaveIdData);
+
+        // Only concrete types are kept, because an open validator over an interface or abstract
+        // type could not be built.
+        var validationTypes = typeof(AssemblyRef).Assembly.GetTypes().Where(t =>
+            // 抽象クラスではない
+            !t.IsAbstract &&
+            // かつ、インターフェースではない
+            !t.IsInterface &&
+            // かつ、ISaveIdData を実装している
+            saveIdDataType.IsAssignableFrom(t));
+
+        // 2. 見つかった型をすべてループしてDIに登録
+        foreach (var validationType in validationTypes)
+        {
+            // For example, a data type Foo gives SaveIdDtoValidator<Foo> behind
+            // ISaveIdDtoValidator<Foo>; the data type must also satisfy the validator's new()
+            // constraint or MakeGenericType throws.
+            Type validatorType = typeof(SaveIdDtoValidator<>).MakeGenericType(validationType);
+            Type serviceType = typeof(ISaveIdDtoValidator<>).MakeGenericType(validationType);
+
+            // 3. コンテナに登録する
+            services.AddScoped(serviceType, validatorType);
+        }
+
+        Type interfaceType = typeof(IDbDomainService);
+
+        // Only public interfaces declared in the services assembly count as entries.
+        IEnumerable<Type> dataBaseService = typeof(NormeLin.Services.AssemblyRef).Assembly.GetTypes()
+            .Where(t =>
+                // abstractクラスを除外
+                !t.IsAbstract &&
+
+                // Interfaceを除外
+                !t.IsInterface &&
+
+                // IDbDomainService を実装している型であること
+                interfaceType.IsAssignableFrom(t));
+
+        // Each class is registered under one interface only: the first match in GetTypes order,
+        // which is not guaranteed to be stable.
+        foreach (var r in dataBaseService)
+        {
+            Type? entry =
+                typeof(NormeLin.Services.AssemblyRef).Assembly.GetTypes()
+                //rが実装している公開インターフェースを探す
+                .Where(t =>
+                    t.IsInterface &&
+                    t.IsAssignableFrom(r) &&
+                    t.IsVisible &&
+                    // IDbDomainService 自体は対象外
+                    t != interfaceType)
+                .FirstOrDefault();
+
+            // A class with no other matching interface is silently skipped and cannot be resolved.
+            if (entry != null)
+            {
+                //r: DB呼び出しクラスはentryインターフェースが呼ばれるとrが返ってくる
+                services.AddScoped(entry, r);
+            }
+        }
+
+        return services;
+    }
+}

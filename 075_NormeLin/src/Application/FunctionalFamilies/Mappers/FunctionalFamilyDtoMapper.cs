@@ -1,0 +1,24 @@
+using GarteVia.Core.SqlData;
+using GarteVia.Core.SqlData.Enums;
+using NormeLin.HttpServices.FunctionalFamilies.Dto;
+using NormeLin.Services.DataBase.FunctionalFamilies;
+using NormeLin.FunctionalFamilies;
+using AutoMapper;
+
+namespace NormeLin.Application.FunctionalFamilies.Mappers;
+
+/// <summary>
+/// AutoMapper profile that turns an incoming functional family DTO into the stored link record.
+/// </summary>
+public class FunctionalFamilyDtoMapper : Profile
+{
+  public FunctionalFamilyDtoMapper() {
+    // The whole DTO maps into the nested functionalFamily member, so AutoMapper also needs a map
+    // from DataFunctionalFamilyDto to that member's type.
+    CreateMap<DataFunctionalFamilyDto, FunctionalFamilyLink>()
+      .ForMember(
+        dest => dest.functionalFamily,
+        opt => opt.MapFrom(src => src)
+      );
+  }
+}

@@ -1,0 +1,27 @@
+using AutoMapper;
+using NormeLin.HttpServices.Paintings.Dto;
+using NormeLin.Paintings;
+using NormeLin.Services.DataBase.Paintings;
+
+namespace NormeLin.Application.Paintings.Mappers;
+
+public class PaintingDtoMapper:Profile
+{
+    public PaintingDtoMapper()
+    {
+        // DTO -> Service    
+        
+        CreateMap<PaintingExpandLinksDto, PaintingLink.ExpandLinks>()
+            .ConvertUsing((src, ctx) => src.AsEnum<PaintingLink.ExpandLinks>());
+        
+        // Service -> DTO
+
+        CreateMap<Services.DataBase.Paintings.PaintingLink.ExpandLinks, PaintingExpandLinksDto>()
+            .ConvertUsing((src, ctx) => src.AsEnum<PaintingExpandLinksDto>());
+        
+        // DataDto     
+        
+        CreateMap<DataPaintingDto, PaintingLink>() 
+            .ForMember(c => c.Painting, opt => opt.MapFrom(c => c));
+    }
+}

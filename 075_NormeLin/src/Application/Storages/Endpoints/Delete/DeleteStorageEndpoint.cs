@@ -1,0 +1,16 @@
+namespace NormeLin.Application.Storages.Endpoints.Delete;
+
+/// <summary>
+/// Exposes storage deletion by id; no response body type is declared here.
+/// </summary>
+public class DeleteStorageEndpoint(
+    IBackend backend,
+    ILogger<DeleteStorageEndpoint> logger,
+    IHttpContextAccessor httpContextAccessor)
+    : DeleteByIdEndpoint<DeleteStorageCommandDto>(backend, logger, httpContextAccessor)
+{
+    /// <summary>
+    /// Label stays tied to the Storage message type through nameof.
+    /// </summary>
+    protected override string EntityName => nameof(Messages.Storages.Storage);
+}

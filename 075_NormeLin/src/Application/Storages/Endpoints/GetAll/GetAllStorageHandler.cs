@@ -1,0 +1,11 @@
+namespace NormeLin.Application.Storages.Endpoints.GetAll;
+
+/// <summary>
+/// Reads all storages as StorageLink through IDbStorageService and maps them to StorageDto.
+/// </summary>
+public class GetAllStorageHandler(
+    ILogger<GetAllStorageHandler> logger,
+    IMapper mapper,
+    IDbStorageService dbService)
+    : GetAllItemsQueryHandler<GetAllStorageQueryDto, StorageDto, IDbStorageService, StorageLink>(logger, mapper,
+        dbService);

@@ -1,0 +1,16 @@
+namespace NormeLin.Application.Storages.Endpoints.GetByIds;
+
+/// <summary>
+/// Exposes the storage "get by several ids" query; the behaviour is inherited unchanged.
+/// </summary>
+public class GetStorageByIdsEndpoint(
+    IBackend backend,
+    ILogger<GetStorageByIdsEndpoint> logger,
+    IHttpContextAccessor httpContextAccessor)
+    : GetItemsByIdsEndpoint<GetStorageByIdsQueryDto, StorageDto>(backend, logger, httpContextAccessor)
+{
+    /// <summary>
+    /// Uses nameof so the label follows any rename of the Storage message type.
+    /// </summary>
+    protected override string EntityName => nameof(Messages.Storages.Storage);
+}

@@ -1,0 +1,39 @@
+using System.Threading.Tasks;
+using AutoMapper;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
+using GarteVia.Core.Dto.WorkUnit;
+using NormeLin.Application.BackgroundWorkers;
+using GarteVia.Core.Endpoints.WorkUnit;
+using NormeLin.Services.DataBase.Tests;
+using ObvaTec.Process;
+
+namespace NormeLin.Application.Tests.Endpoints.WorkUnitWithResult;
+
+/// <summary>
+/// Builds the test work unit through IDbTestService and leaves queueing to the base handler, using
+/// the base's queue.
+/// </summary>
+public class WorkUnitWithResultHandler(
+    ILogger<WorkUnitWithResultHandler> logger,
+    IMapper mapper,
+    IWorkUnitQueue taskQueue,
+    IDbTestService dbService,
+    IHttpContextAccessor httpContextAccessor)
+    : WorkUnitCommandHandler<WorkUnitWithResultCommandDto, IDbTestService>(logger, mapper, taskQueue, dbService,
+        httpContextAccessor)
+{
+    /// <summary>
+    /// The type arguments fix which work unit command and item types the service creates. Changing
+    /// them changes what runs in the background.
+    /// </summary>
+    protected override async Task<IWorkUnitBuilder> BuildWorkUnit(IDbTestService dbService,
+        WorkUnitWithResultCommandDto query,
+        CancellationToken cancellationToken)
+    {
+        return await dbService
+            .BuildWorkUnit<WorkUnitWithResultCommandDto, WorkUnitWithResultWorkUnitCommand,
+                WorkUnitWithResultWorkUnitCommandItem>(query,
+                cancellationToken).ConfigureAwait(false);
+    }
+}

@@ -1,0 +1,18 @@
+using AutoMapper;
+
+using NormeLin.HttpServices.VehicleClasses.Dto;
+using NormeLin.Services.DataBase.VehicleClasses;
+
+namespace NormeLin.Application.VehicleClasses.Mappers
+{
+	public class VehicleClassDtoMapper : Profile
+	{
+		public VehicleClassDtoMapper()
+		{
+			// The whole DTO becomes the link's Data, so the link's other members are left to
+			// matching names.
+			CreateMap<DataVehicleClassDto, VehicleClassLink>()
+				.ForMember(x => x.Data, expression => expression.MapFrom(x => x));
+		}
+	}
+}

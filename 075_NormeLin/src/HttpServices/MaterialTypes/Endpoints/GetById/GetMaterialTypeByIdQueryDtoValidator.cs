@@ -1,0 +1,10 @@
+namespace NormeLin.HttpServices.MaterialTypes.Endpoints.GetById
+
+{
+    internal class GetMaterialTypeByIdQueryDtoValidator
+    {
+        public GetMaterialTypeByIdQueryDtoValidator()
+        {
+        }
+    }
+}

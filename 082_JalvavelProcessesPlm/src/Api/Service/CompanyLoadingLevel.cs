@@ -1,0 +1,11 @@
+namespace Jalvavel.Processes.Plm.Api.Service
+{
+    /// <summary>
+    /// How much company data to load; Minimal is the default zero value.
+    /// </summary>
+    public enum CompanyLoadingLevel
+    {
+        Minimal,
+        FeedbackMobileService
+    }
+}

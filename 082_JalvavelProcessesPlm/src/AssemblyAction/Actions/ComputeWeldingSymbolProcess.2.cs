@@ -1,0 +1,526 @@
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Helpers;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using ValvoNia.Cad.Cam3D.Toolings;
+using ValvoNia.Cad.Cam3D.WeldingSymbol;
+using ValvoNia.Cad.Geometry;
+using ValvoNia.Cad.Geometry.Array;
+using ValvoNia.Cad.Geometry.Geometry2D;
+using ValvoNia.Cad.Geometry.Geometry3D;
+using Jalvavel.Processes.Base.References;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+
+namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
+{
+    #region Process
+    /// <summary>
+    /// This process is used to compute the welding symbols of an assembly.
+    /// </summary>
+    public partial class ComputeWeldingSymbolProcess : ApplicationProcess<ComputeWeldingSymbolProcessRunArgs,
+        ComputeWeldingSymbolProcess.WeldingSymbolResult>
+    {
+        #region Process Implementation
+
+        /// <summary>Computes the welding symbols of the assembly.</summary>
+        /// <param name="param">Parameters.</param>
+        protected override void OnRun(RunParam<ComputeWeldingSymbolProcessRunArgs, WeldingSymbolResult> param)
+        {
+            #region Variables
+
+            List<Part> parts = null;
+            #endregion
+
+            #region Treatment
+            OnLog(LogEventType.Debug, Name + " we enter the method", "");
+            OnStarted(Traduction.TradWord("Calcul des symboles de soudure...")); // We inform the process is started.
+
+            // Apply weldin symbol manager to each welding
+            WeldingSymbolResult results = null;
+            try
+            {
+                if (param.Args.Assembly == null)
+                {
+                    throw new ArgumentNullException(nameof(param.Args.Assembly));
+                }
+
+                assembly = param.Args.Assembly;
+
+                parts = assembly.GetParts();
+                mode = param.Args.Mode;
+                details = param.Args.Details;
+                graphics = param.Args.Graphics;
+                location = param.Args.Location;
+                size = new Size(param.Args.FontWidth, param.Args.FontHeight);
+                maxDistance = param.Args.MaxDistance;
+                edgeGap = param.Args.EdgeGap;
+                precision = param.Args.Precision;
+
+                // Only assemblies with several parts, or one part used more than once, can hold a
+                // weld between parts; otherwise nothing is computed and the result stays null.
+                if (parts != null && (parts.Count > 1 ||
+                    (parts.Count == 1 && parts[0].Assemblies.
+                        FindAssembly(assembly.Id).Quantity > 1)))
+                {
+                    if ((assembly.GetToolings() != null))
+                    {
+                        partHashes = new Dictionary<int, Dictionary<int,
+                            Dictionary<int, List<Tuple<int, PartPlane,
+                            Path3D, bool, bool>>>>>();
+                        parentWeldsInfo = new Dictionary<int, Tuple<int, int, int, PartPlane,
+                            int, int, Segment3D>>();
+                        partCoords = new Dictionary<int, CoordinateSystem3D>();
+                        bom = new Dictionary<int, Tuple<WeldingSymbolManager, double, double, Point2D>>();
+                        startEnd = new Dictionary<int, Tuple<Point3D, WeldingSymbolOrientation>>();
+                        weldOutlines = new Dictionary<int, List<Path3D>>();
+                        hullMountedMachines = new Dictionary<int, Tuple<int, int, PartPlane, List<Path3D>>>();
+                        Segment3D transformedSeg = null;
+
+                        // We found Welds
+                        welds = assembly.GetToolings().Welds;
+                        if (welds != null && welds.Count > 0)
+                        {
+                            // We remove existing WELDINGSYMBOL scribings on parts
+                            foreach (Part part in parts.Where(p => p.GetToolings() != null && p.GetToolings().Count > 0 && p.GetToolings().Any(pt => pt.ToolingType == ToolingType.Notch) &&
+                                p.GetToolings().Scribings.Any(scr => scr.Type == PartScribingType.WELDINGSYMBOL)))
+                            {
+                                part.GetToolings().RemoveScribings(PartScribingType.WELDINGSYMBOL);
+                            }
+
+                            // These two steps run once before the weld loop. The loop reads the
+                            // mappings they build, such as partsInstIndexes, partMapping and
+                            // matrices.
+                            SpecificNotchKick();
+                            if (Cancel)
+                            {
+                                throw new OperationCanceledException();
+                            }
+
+                            NotchSpecificProcess();
+                            if (Cancel)
+                            {
+                                throw new OperationCanceledException();
+                            }
+
+                            foreach (AssemblyWeld aWeld in welds)
+                            {
+                                OnLog(LogEventType.Development, "treat weld #" + aWeld.Id.ToString(), "");
+                                if (IsWeldComputable(aWeld.Id))
+                                {
+                                    OnLog(LogEventType.Development, "computing TODO TODO", "");
+                                    if (Cancel)
+                                    {
+                                        throw new OperationCanceledException();
+                                    }
+
+                                    // We recover the analog Segment3D of the Weld
+                                    Segment3D weldSeg = ComputeWeldAnalogToSegment3D(aWeld.Id);
+                                    if (weldSeg != null)
+                                    {
+                                        // A degenerated segment has no direction, so it cannot be
+                                        // matched against outline curves and is skipped.
+                                        if (!weldSeg.IsDegenerated())
+                                        {
+                                            if (Cancel)
+                                            {
+                                                throw new OperationCanceledException();
+                                            }
+
+                                            // We compute the Part to weld
+                                            Dictionary<int, Dictionary<int, List<Tuple<int, PartPlane, Path3D, bool, bool>>>> partHash =
+                                                WeldSegmentToHull(aWeld.Id);
+                                            if (partHash != null && partHash.Count > 0)
+                                            {
+                                                OnLog(LogEventType.Development, "Part to weld number.." + partHash.Count.ToString(), "");
+                                                if (Cancel)
+                                                {
+                                                    throw new OperationCanceledException();
+                                                }
+
+                                                // Adds the part hash to computed ones
+                                                if (!partHashes.ContainsKey(aWeld.Id))
+                                                {
+                                                    partHashes.Add(aWeld.Id, partHash);
+                                                }
+
+                                                //searching the deepest part
+                                                int deepestPartId = -1, deepestOccurrence = -1, deepestOutlineIndex = -1, indexCurve = -1, indexItem = -1;
+                                                PartPlane deepestOutlinePlane = PartPlane.Perimeter;
+                                                bool isOutlineNotApplicable = false;
+
+                                                // The loop stops at the first pass that places a
+                                                // symbol. isOutlineNotApplicable ends up true only
+                                                // when a parent outline was found and the symbol
+                                                // steps succeeded.
+                                                for (int typeWelding = 0; typeWelding <= 2; typeWelding++)
+                                                {
+                                                    // Pass 1 always runs. Pass 0 runs only for Default
+                                                    // location and pass 2 only for LeftRight, so Above
+                                                    // looks at the main part alone.
+                                                    if ((typeWelding == 0 && location == WeldingSymbolLocation.Default) || (typeWelding == 2 && location == WeldingSymbolLocation.LeftRight) || typeWelding == 1)
+                                                    {
+                                                        // The key is the partId
+                                                        foreach (int partId in partHashes[aWeld.Id].Keys)
+                                                        {
+                                                            //the key is the insance
+                                                            foreach (int inst in partHashes[aWeld.Id][partId].Keys)
+                                                            {
+                                                                if (Cancel)
+                                                                {
+                                                                    throw new OperationCanceledException();
+                                                                }
+
+                                                                // Pass 0 and pass 2 look only at parts that are not
+                                                                // the main part of the assembly, pass 1 only at the
+                                                                // main part. So with Default location a secondary
+                                                                // part is tried before the main part, and with
+                                                                // LeftRight the secondary parts are tried again
+                                                                // after it.
+                                                                if ((typeWelding == 0 &&
+                                                                    !partMapping[partsInstIndexes[partId][inst]].IsMainPart(assembly.Name)) ||
+                                                                    (typeWelding == 1 &&
+                                                                    partMapping[partsInstIndexes[partId][inst]].IsMainPart(assembly.Name)) ||
+                                                                    (typeWelding == 2 &&
+                                                                    !partMapping[partsInstIndexes[partId][inst]].IsMainPart(assembly.Name)))
+                                                                {
+                                                                    // The weld segment is cloned for every part instance
+                                                                    // so that moving it into the part's frame never
+                                                                    // changes weldSeg for the next instance.
+                                                                    transformedSeg = (Segment3D)weldSeg.Clone();
+                                                                    if (matrices[partsInstIndexes[partId][inst]] != null)
+                                                                    {
+                                                                        // We need to transform the line in the reference of
+                                                                        // the part as partHash are relative to parts
+                                                                        Matrix matrix = null;
+                                                                        // If the instance matrix cannot be inverted, the
+                                                                        // segment is kept in assembly coordinates and is
+                                                                        // compared that way.
+                                                                        if (matrices[partsInstIndexes[partId][inst]].Inverse(ref matrix))
+                                                                        {
+                                                                            transformedSeg.TransformBy(new Transformation3D(matrix));
+                                                                        }
+                                                                    }
+
+                                                                    OnLog(LogEventType.Development, "The axe part over the shape SP : " + transformedSeg.StartPoint.ToString() + " to " + transformedSeg.EndPoint.ToString(), "");
+                                                                    indexItem = -1;
+                                                                    for (int indexOutline = 0; indexOutline < partHashes[aWeld.Id][partId][inst].Count; indexOutline++)
+                                                                    {
+                                                                        Tuple<int, PartPlane, Path3D, bool, bool> outline = partHashes[aWeld.Id][partId][inst][indexOutline];
+                                                                        indexItem++;
+                                                                        if (location == WeldingSymbolLocation.LeftRight ||
+                                                                            location == WeldingSymbolLocation.Default ||
+                                                                            (location == WeldingSymbolLocation.Above &&
+                                                                                partMapping[partsInstIndexes[partId][inst]]
+                                                                                    .IsMainPart(assembly.Name)))
+                                                                        {
+                                                                            if (outline.Item3 != null)
+                                                                            {
+                                                                                if (outline.Item3.Curves != null && outline.Item3.Curves.Count > 0)
+                                                                                {
+                                                                                    indexCurve = -1;
+                                                                                    foreach (ICurve3D curve in outline.Item3.Curves)
+                                                                                    {
+                                                                                        indexCurve++;
+                                                                                        Segment3D segment = new Segment3D(curve.StartPoint, curve.EndPoint);
+                                                                                        // Here isOutlineNotApplicable marks that this curve
+                                                                                        // carries the weld. It does not mean the outline is
+                                                                                        // rejected.
+                                                                                        if (segment == transformedSeg)
+                                                                                        {
+                                                                                            isOutlineNotApplicable = true;
+                                                                                        }
+                                                                                        else
+                                                                                        {
+                                                                                            // We get the 2 vectors and we check the colinearity
+                                                                                            // with a tolerance of 0.001
+                                                                                            Vector3D v = segment.Direction;
+                                                                                            v.Normalize();
+                                                                                            Vector3D v1 = transformedSeg.Direction;
+                                                                                            v1.Normalize();
+                                                                                            OnLog(LogEventType.Development, "The axe of element over the shape SP : " + segment.StartPoint.ToString() + " to " + segment.EndPoint.ToString(), "");
+                                                                                            // The directions are normalized before the check so
+                                                                                            // the 0.001 tolerance does not depend on the segment
+                                                                                            // lengths. Colinear curves count only if they also
+                                                                                            // overlap, meaning one endpoint lies on the other
+                                                                                            // segment within precision.
+                                                                                            if (Vector3D.AreColinear(v, v1, 0.001))
+                                                                                            {
+                                                                                                OnLog(LogEventType.Development, "The 2 are colinear", "");
+                                                                                                if (transformedSeg.StartPoint.IsOn(segment, precision) ||
+                                                                                                    transformedSeg.EndPoint.IsOn(segment, precision) ||
+                                                                                                    segment.StartPoint.IsOn(transformedSeg, precision) ||
+                                                                                                    segment.EndPoint.IsOn(transformedSeg, precision))
+                                                                                                {
+                                                                                                    isOutlineNotApplicable = true;
+                                                                                                }
+                                                                                            }
+
+                                                                                            // If the analog is on an edge we don't consider
+                                                                                            // the outline for the weldSeg
+                                                                                            if (!isOutlineNotApplicable)
+                                                                                            {
+                                                                                                // This matches a curve with the same endpoints
+                                                                                                // within precision, in either direction, because an
+                                                                                                // outline curve may run opposite to the weld.
+                                                                                                if ((segment.StartPoint.Equals(
+                                                                                                transformedSeg.StartPoint, precision) &&
+                                                                                                segment.EndPoint.Equals(
+                                                                                                transformedSeg.EndPoint, precision)) ||
+                                                                                                (segment.StartPoint.Equals(
+                                                                                                transformedSeg.EndPoint, precision) &&
+                                                                                                segment.EndPoint.Equals(
+                                                                                                transformedSeg.StartPoint, precision)))
+                                                                                                {
+                                                                                                    isOutlineNotApplicable = true;
+                                                                                                }
+                                                                                            }
+                                                                                        }
+
+                                                                                        if (isOutlineNotApplicable)
+                                                                                        {
+                                                                                            // A match on an XP, YP, ZP or AR face plane is taken
+                                                                                            // at once as the parent outline. Any other plane
+                                                                                            // clears the flag and only counts if the extrusion
+                                                                                            // test below succeeds.
+                                                                                            if (outline.Item2 == PartPlane.XP ||
+                                                                                                outline.Item2 == PartPlane.YP ||
+                                                                                                outline.Item2 == PartPlane.ZP ||
+                                                                                                outline.Item2 == PartPlane.AR)
+                                                                                            {
+                                                                                                deepestPartId = partId;
+                                                                                                deepestOccurrence = inst;
+                                                                                                deepestOutlineIndex = outline.Item1;
+                                                                                                deepestOutlinePlane = outline.Item2;
+                                                                                                break;
+                                                                                            }
+
+                                                                                            isOutlineNotApplicable = false;
+                                                                                            if (outline.Item4)
+                                                                                            {
+                                                                                                // Case of extrusion
+                                                                                                if (partParentExtrusionToRemove != null)
+                                                                                                {
+                                                                                                    if (partParentExtrusionToRemove.ContainsKey(partsInstIndexes[partId][inst]))
+                                                                                                    {
+                                                                                                        int extrusionId = -1;
+                                                                                                        PartPlane planeExtrusion = PartPlane.Perimeter;
+                                                                                                        Segment3D extrusionAxisSegment = new Segment3D();
+                                                                                                        // For an extrusion outline (Item4), the weld is
+                                                                                                        // projected onto the extrusion axis. On success the
+                                                                                                        // axis segment replaces the weld segment, and the
+                                                                                                        // stored outline entry is swapped for the
+                                                                                                        // extrusion's own outline, with Item5 set to true.
+                                                                                                        if (GetProjectionOnExtrusionPartAxis(aWeld.Id,
+                                                                                                            transformedSeg, partId, inst, outline.Item1, indexItem, indexCurve, out extrusionId,
+                                                                                                            out planeExtrusion, out extrusionAxisSegment))
+                                                                                                        {
+                                                                                                            if (extrusionId > -1)
+                                                                                                            {
+                                                                                                                if (planeExtrusion != PartPlane.Perimeter)
+                                                                                                                {
+                                                                                                                    if (extrusionAxisSegment != null)
+                                                                                                                    {
+                                                                                                                        isOutlineNotApplicable = true;
+                                                                                                                        transformedSeg = (Segment3D)extrusionAxisSegment.Clone();
+
+                                                                                                                        // We update the outline
+                                                                                                                        deepestOutlineIndex = extrusionId;
+                                                                                                                        deepestPartId = partId;
+                                                                                                                        deepestOccurrence = inst;
+                                                                                                                        deepestOutlinePlane = planeExtrusion;
+                                                                                                                        // This writes into partHashes while it is being
+                                                                                                                        // walked by index. That is fine here because only
+                                                                                                                        // the value is replaced and the loop breaks straight
+                                                                                                                        // after.
+                                                                                                                        partHashes[aWeld.Id][partId][inst][indexOutline] =
+                                                                                                                            new Tuple<int, PartPlane, Path3D, bool, bool>(
+                                                                                                                            outline.Item1, outline.Item2,
+                                                                                                                            partExtrusions[partsInstIndexes[partId][inst]][extrusionId].Outline,
+                                                                                                                            outline.Item4, true);
+                                                                                                                        break;
+                                                                                                                    }
+                                                                                                                }
+                                                                                                            }
+                                                                                                        }
+                                                                                                    }
+                                                                                                }
+                                                                                            }
+                                                                                        }
+                                                                                    }
+                                                                                }
+                                                                            }
+                                                                        }
+
+                                                                        // indexItem and indexCurve must both be set, which
+                                                                        // means at least one curve was scanned. A Perimeter
+                                                                        // plane is still the value used for "none found", so
+                                                                        // it never counts as a parent.
+                                                                        if (isOutlineNotApplicable && deepestPartId > -1 && deepestOccurrence > -1)
+                                                                        {
+                                                                            if (deepestOutlinePlane != PartPlane.Perimeter && indexItem > -1 && indexCurve > -1)
+                                                                            {
+                                                                                // The flag is reset so it is set again only if every
+                                                                                // later step succeeds. If any step fails, the search
+                                                                                // goes on with the next outline.
+                                                                                isOutlineNotApplicable = false;
+
+                                                                                OnLog(LogEventType.Development, "deepest part=" + deepestPartId.ToString() +
+                                                                                    " " + partMapping[partsInstIndexes[deepestPartId][deepestOccurrence]].Name +
+                                                                                    " occurrence=" + deepestOccurrence.ToString() +
+                                                                                    " " + partOrderMapping[partsInstIndexes[deepestPartId][deepestOccurrence]].Order.ToString() +
+                                                                                    " index outline=" + deepestOutlineIndex.ToString() + " plane=" + deepestOutlinePlane.ToString() +
+                                                                                    " index item=" + indexItem.ToString() + " index crv=" + indexCurve.ToString(), "");
+                                                                                // A later pass or outline for the same weld
+                                                                                // overwrites the earlier parent info.
+                                                                                if (!parentWeldsInfo.ContainsKey(aWeld.Id))
+                                                                                {
+                                                                                    parentWeldsInfo.Add(aWeld.Id, new Tuple<int, int, int, PartPlane, int, int, Segment3D>(deepestPartId,
+                                                                                        deepestOccurrence, deepestOutlineIndex, deepestOutlinePlane, indexItem, indexCurve, transformedSeg));
+                                                                                }
+                                                                                else
+                                                                                {
+                                                                                    parentWeldsInfo[aWeld.Id] = new Tuple<int, int, int, PartPlane, int, int, Segment3D>(deepestPartId,
+                                                                                        deepestOccurrence, deepestOutlineIndex, deepestOutlinePlane, indexItem, indexCurve, transformedSeg);
+                                                                                }
+
+                                                                                // We compute the start and the end of the segment
+                                                                                if (CalculStartAndEndPoint(aWeld.Id))
+                                                                                {
+                                                                                    OnLog(LogEventType.Development, "BOM number..." + bom[aWeld.Id].Item2.ToString() + " part length =" +
+                                                                                        bom[aWeld.Id].Item3.ToString() + " id point =" + bom[aWeld.Id].Item4.ToString(), "");
+                                                                                    if (Cancel)
+                                                                                    {
+                                                                                        throw new OperationCanceledException();
+                                                                                    }
+
+                                                                                    if (CreateSturdyBOMJson(aWeld.Id, partHashes[aWeld.Id]))
+                                                                                    {
+                                                                                        if (UpdateQuaternionSketch3DSfSymbol(aWeld.Id))
+                                                                                        {
+                                                                                            isOutlineNotApplicable = true;
+                                                                                            OnLog(LogEventType.Development, "last step...", "");
+                                                                                            if (Cancel)
+                                                                                            {
+                                                                                                throw new OperationCanceledException();
+                                                                                            }
+
+                                                                                            if (weldOutlines.ContainsKey(aWeld.Id))
+                                                                                            {
+                                                                                                if (parentWeldsInfo.ContainsKey(aWeld.Id))
+                                                                                                {
+                                                                                                    if (!hullMountedMachines.ContainsKey(aWeld.Id))
+                                                                                                    {
+                                                                                                        // The first successful placement for a weld is the
+                                                                                                        // one kept. Later ones are ignored.
+                                                                                                        hullMountedMachines.Add(aWeld.Id,
+                                                                                                            new Tuple<int, int, PartPlane, List<Path3D>>(parentWeldsInfo[aWeld.Id].Item1, parentWeldsInfo[aWeld.Id].Item2,
+                                                                                                            parentWeldsInfo[aWeld.Id].Item4, weldOutlines[aWeld.Id]));
+                                                                                                    }
+                                                                                                }
+                                                                                            }
+                                                                                        }
+                                                                                    }
+                                                                                }
+                                                                            }
+                                                                        }
+
+                                                                        if (isOutlineNotApplicable)
+                                                                        {
+                                                                            break;
+                                                                        }
+                                                                    }
+                                                                }
+
+                                                                if (isOutlineNotApplicable)
+                                                                {
+                                                                    break;
+                                                                }
+                                                            }
+
+                                                            if (isOutlineNotApplicable)
+                                                            {
+                                                                break;
+                                                            }
+                                                        }
+                                                    }
+
+                                                    if (!isOutlineNotApplicable)
+                                                    {
+                                                        continue;
+                                                    }
+                                                    else
+                                                    {
+                                                        break;
+                                                    }
+                                                }
+                                            }
+                                            else
+                                            {
+                                                OnLog(LogEventType.Development, "Part to weld is null", "");
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+
+                            // Every part gets a Perimeter entry with a null path, so parts without
+                            // welds still appear in the result.
+                            results = new WeldingSymbolResult(param.Args.Assembly);
+                            foreach (Part prt in assembly.GetParts())
+                            {
+                                results.AddSymbol(prt.Name, prt.Id, PartPlane.Perimeter, null);
+                            }
+
+                            if (hullMountedMachines != null && hullMountedMachines.Count > 0)
+                            {
+                                // occ remembers the first instance seen for each part id. Symbols
+                                // are added only for welds on that same instance, so a part used
+                                // several times does not get symbols from its other instances.
+                                Dictionary<int, int> occ = new Dictionary<int, int>();
+                                foreach (int weldId in hullMountedMachines.Keys)
+                                {
+                                    if (!occ.ContainsKey(hullMountedMachines[weldId].Item1))
+                                    {
+                                        occ.Add(hullMountedMachines[weldId].Item1, hullMountedMachines[weldId].Item2);
+                                    }
+
+                                    if (occ.ContainsKey(hullMountedMachines[weldId].Item1))
+                                    {
+                                        if (occ[hullMountedMachines[weldId].Item1] == hullMountedMachines[weldId].Item2)
+                                        {
+                                            foreach (Path3D path in hullMountedMachines[weldId].Item4)
+                                            {
+                                                results.AddSymbol(partMapping[partsInstIndexes[hullMountedMachines[weldId].Item1][hullMountedMachines[weldId].Item2]].Name,
+                                                    hullMountedMachines[weldId].Item1, hullMountedMachines[weldId].Item3, path);
+                                                if (Cancel)
+                                                {
+                                                    throw new OperationCanceledException();
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                OnLog(ex, GetType() + "::" + Name + " we get out of the method");
+                OnAborted(ex); // We inform the process is aborted.
+            }
+
+            // The result is assigned even after an abort, so callers must allow for a null result.
+            param.Result = results;
+            #endregion
+        }
+        #endregion
+    }
+    #endregion
+}

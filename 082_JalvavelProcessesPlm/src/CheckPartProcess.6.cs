@@ -1,0 +1,580 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using devDept.Eyeshot.Entities;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.PartData;
+using NormeLin.Plm.PartCheck;
+using Jalvavel.Processes;
+using Jalvavel.Processes.Base;
+using Jalvavel.Graphics;
+using Jalvavel.Graphics.GraphicsData;
+
+namespace Jalvavel.Processes.Plm
+{
+    public partial class CheckPartProcess : ApplicationProcess<CheckPartArgs, NormeLin.Base.EventClass.UpdateData[]>
+    {
+        #region macro check code
+        /// <summary>
+        /// Runs every tooling solid lying on one plane against the part and against the
+        /// verification solids, and returns one error per distinct finding. Only a failure while
+        /// building the per-type intersections ends the check early. There it returns just a
+        /// CheckingProfileSolidModeling error, which drops any findings already collected.
+        /// </summary>
+        private static ToolingCheckError[] InitErrorToolingSolidsHelper(Solid PartSb1, Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> sortedTooling, PartPlane plane, Dictionary<ToolingSolidType, List<Solid>> toolingSolids)
+        {
+            Solid[][] buffer = null;
+            Solid PartSb2 = null, toolingSolid = null;
+
+            List<Tuple<ToolingSolidType, Solid>> sortedPlaneTooling = sortedTooling[plane];
+            List<ToolingCheckError> checkingErrors = new List<ToolingCheckError>();
+            Dictionary<ToolingSolidType, List<Solid>> preVerification = new Dictionary<ToolingSolidType, List<Solid>>();
+
+            #region Validation 1:Regular/Main verification
+            // Builds, for each tooling type, a list that matches toolingSolids[key] index for
+            // index. The main loop reads preVerification[toolingType][j] next to
+            // toolingSolids[toolingType][j], so neither list may skip or reorder entries.
+            foreach (var key in toolingSolids.Keys)
+            {
+                preVerification.Add(key, new List<Solid>());
+
+                List<Solid> verificationSolids = toolingSolids[key];
+
+                if (verificationSolids != null)
+                {
+                    foreach (var item in verificationSolids)
+                    {
+                        var res = (Solid)null;
+
+                        try
+                        {
+                            // The clipped part is used only when the intersection gives exactly
+                            // one solid. When it gives none or several pieces, the whole part
+                            // stands in, so the lists stay aligned.
+                            Solid[] intersectionResult = Solid.Intersection(item, PartSb1);
+
+                            if (intersectionResult != null && intersectionResult.Length == 1)
+                            {
+                                res = intersectionResult[0];
+                            }
+                            else
+                            {
+                                res = PartSb1;
+                            }
+                        }
+                        catch
+                        {
+                            checkingErrors.Add(new ToolingCheckError() { ErrorType = ErrorBridgeType.CheckingProfileSolidModeling });
+                            return checkingErrors.ToArray();
+                        }
+
+                        // res is always set by now, so the entry is always added and the index
+                        // pairing holds.
+                        if (res != null)
+                        {
+                            preVerification[key].Add(res);
+                        }
+                    }
+                }
+            }
+            #endregion
+
+            // A failure inside one tooling's checks is caught at the bottom of this loop. It is
+            // recorded as ToolingSolidModeling for that tooling, and the next tooling is still
+            // checked.
+            for (int i = 0; i < sortedPlaneTooling.Count; i++)
+            {
+                Solid toolingSb1 = sortedPlaneTooling[i].Item2;
+                SolidData toolingInformation = ErrorToolingSolidsHelper.GetSolidData(toolingSb1);
+                var toolingType = sortedPlaneTooling[i].Item1;
+                // Each flag set to true means that check passed. Index 0 is the preliminary check
+                // and indices 1 to 4 are checks 5, 2, 6 and 7 below. Flags 1 to 4 are reset for
+                // each verification solid, so after the loop they reflect only the last solid
+                // reached.
+                bool[] validations = new bool[5];
+
+                try
+                {
+                    buffer = new Solid[5][];
+
+                    //validation 1 - preliminary tooling verification
+
+                    validations[0] = false;
+                    // A null list counts as valid here. However, the Count read just below would
+                    // then throw, and the catch at the bottom would record ToolingSolidModeling.
+                    if (toolingSolids[toolingType] != null && IsErrorToolingSolidValidationValid(toolingSolids[toolingType]))
+                    {
+                        validations[0] = true;
+                    }
+
+                    Solid buff = null;
+
+                    for (int j = 0; j < toolingSolids[toolingType].Count; j++)
+                    {
+                        validations[1] = false;
+                        validations[2] = true;
+                        validations[3] = true;
+                        validations[4] = true;
+                        toolingSolid = toolingSolids[toolingType][j];
+                        PartSb2 = preVerification[toolingType][j];
+
+                        buffer[1] = Solid.Intersection(toolingSb1, toolingSolid);
+
+                        // A tooling that misses this verification solid clears flags 2 to 4 as
+                        // passed and skips the costlier Boolean operations.
+                        if (buffer[1] == null || buffer[1].Length == 0)
+                        {
+                            validations[1] = true;
+                            continue;
+                        }
+                        validations[1] = true;
+
+                        validations[2] = false;
+                        validations[3] = false;
+                        validations[4] = false;
+                        // Flag 2 stays false when the tooling has nothing in common with the part
+                        // piece matched to this verification solid.
+                        buffer[2] = Solid.Intersection(toolingSb1, PartSb2);
+
+                        if (buffer[2] != null && buffer[2].Length != 0)
+                        {
+                            validations[2] = true;
+                        }
+
+                        // The union of the part piece and the tooling, minus the part piece, is
+                        // empty only when the tooling adds nothing outside that piece. If the
+                        // union splits into several solids, flag 3 stays false, and buffer[3]
+                        // keeps the split result for the edge or out-of-surface choice below.
+                        buffer[3] = Solid.Union(PartSb2, toolingSb1);
+
+                        if (buffer[3] != null && buffer[3].Length == 1)
+                        {
+                            buffer[3] = Solid.Difference(buffer[3][0], PartSb2);
+                            if (buffer[3] == null || buffer[3].Length == 0)
+                            {
+                                validations[3] = true;
+                            }
+                        }
+
+                        //validation 4 - Furo/chanfro validation
+                        buff = ErrorToolingSolidsHelper.GetMillingScribingSolid(toolingSb1, true);
+                        if (buff != null)
+                        {
+                            buffer[4] = Solid.Union(PartSb2, buff);
+                            if (buffer[4] == null)
+                            {
+                                validations[4] = true;
+                            }
+                            else if (buffer[4].Length == 1)
+                            {
+                                // Check 7 passes if either difference between the part piece and
+                                // the union is empty. A null union also counts as a pass.
+                                buffer[4] = Solid.Difference(PartSb2, buffer[4][0]);
+                                if (buffer[4] == null || buffer[4].Length == 0)
+                                {
+                                    validations[4] = true;
+                                }
+                                else
+                                {
+                                    buffer[4] = Solid.Difference(buffer[4][0], PartSb2);
+                                    if (buffer[4] == null || buffer[4].Length == 0)
+                                    {
+                                        validations[4] = true;
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    if (!validations[0])
+                    {
+                        try
+                        {
+                            throw new ToolingCheckException(new ToolingCheckError()
+                            {
+                                ElementData = toolingInformation.ElementData,
+                                ErrorType = ErrorBridgeType.ToolingForbidden
+                            });
+                        }
+                        catch (ToolingCheckException e)
+                        {
+                            // A ToolingCheckError is added only if it is not already in the list
+                            // by Contains, which uses Equals. Whether two errors for the same
+                            // element count as duplicates depends on how ToolingCheckError
+                            // compares.
+                            if (!checkingErrors.Contains(e.CheckingError))
+                            {
+                                checkingErrors.Add(e.CheckingError);
+                            }
+                        }
+                    }
+
+                    //validation 5 - tooling Out of surface verification
+                    if (!validations[1])
+                    {
+                        bool negativeFlag = true;
+                        // After a failed check 5, the tooling is tested against the default-type
+                        // solids. If it touches any of them, it is reported as forbidden. If it
+                        // touches none, or that list is missing or empty, it is reported as out of
+                        // surface.
+                        if (toolingSolids.ContainsKey(default(ToolingSolidType)) &&
+                            toolingSolids[default(ToolingSolidType)] != null &&
+                            toolingSolids[default(ToolingSolidType)].Count > 0)
+                        {
+                            for (int x = 0; x < toolingSolids[default(ToolingSolidType)].Count; x++)
+                            {
+                                buffer[1] = Solid.Intersection(toolingSb1, toolingSolids[default(ToolingSolidType)][x]);
+
+                                if (buffer[1] != null && buffer[1].Length != 0)
+                                {
+                                    negativeFlag = false;
+                                    break;
+                                }
+                            }
+                        }
+
+                        if (negativeFlag)
+                        {
+                            try
+                            {
+                                throw new ToolingCheckException(new ToolingCheckError()
+                                {
+                                    ElementData = toolingInformation.ElementData,
+                                    ErrorType = ErrorBridgeType.ToolingOutOfSurface
+                                });
+                            }
+                            catch (ToolingCheckException e)
+                            {
+                                if (!checkingErrors.Contains(e.CheckingError))
+                                {
+                                    checkingErrors.Add(e.CheckingError);
+                                }
+                            }
+                        }
+                        else
+                        {
+                            try
+                            {
+                                throw new ToolingCheckException(new ToolingCheckError()
+                                {
+                                    ElementData = toolingInformation.ElementData,
+                                    ErrorType = ErrorBridgeType.ToolingForbidden
+                                });
+                            }
+                            catch (ToolingCheckException e)
+                            {
+                                if (!checkingErrors.Contains(e.CheckingError))
+                                {
+                                    checkingErrors.Add(e.CheckingError);
+                                }
+                            }
+                        }
+                    }
+
+                    if (!validations[2])
+                    {
+                        try
+                        {
+                            throw new ToolingCheckException(new ToolingCheckError()
+                            {
+                                ElementData = toolingInformation.ElementData,
+                                ErrorType = ErrorBridgeType.ToolingInsideAnotherTooling
+                            });
+                        }
+                        catch (ToolingCheckException e)
+                        {
+                            if (!checkingErrors.Contains(e.CheckingError))
+                            {
+                                checkingErrors.Add(e.CheckingError);
+                            }
+                        }
+                    }
+
+                    //validation 6 - tooling Out of surface verification
+                    if (!validations[3])
+                    {
+                        // If the union split into several solids, the tooling is reported as out
+                        // of surface. If the union was one solid but extended past the part, it is
+                        // reported as on the surface edge.
+                        if (buffer[3] != null && buffer[3].Length == 1)
+                        {
+                            try
+                            {
+                                throw new ToolingCheckException(new ToolingCheckError()
+                                {
+                                    ElementData = toolingInformation.ElementData,
+                                    ErrorType = ErrorBridgeType.ToolingOnSurfaceEdge
+                                });
+                            }
+                            catch (ToolingCheckException e)
+                            {
+                                if (!checkingErrors.Contains(e.CheckingError))
+                                {
+                                    checkingErrors.Add(e.CheckingError);
+                                }
+                            }
+                        }
+                        else
+                        {
+                            try
+                            {
+                                throw new ToolingCheckException(new ToolingCheckError()
+                                {
+                                    ElementData = toolingInformation.ElementData,
+                                    ErrorType = ErrorBridgeType.ToolingOutOfSurface
+                                });
+                            }
+                            catch (ToolingCheckException e)
+                            {
+                                if (!checkingErrors.Contains(e.CheckingError))
+                                {
+                                    checkingErrors.Add(e.CheckingError);
+                                }
+                            }
+                        }
+                    }
+
+                    //validation 7 - tooling on surface edge gap verification
+                    if (!validations[4])
+                    {
+                        if (buff == null)
+                        {
+                            try
+                            {
+                                throw new ToolingCheckException(new ToolingCheckError()
+                                {
+                                    ElementData = toolingInformation.ElementData,
+                                    ErrorType = ErrorBridgeType.ToolingSolidModeling
+                                });
+                            }
+                            catch (ToolingCheckException e)
+                            {
+                                if (!checkingErrors.Contains(e.CheckingError))
+                                {
+                                    checkingErrors.Add(e.CheckingError);
+                                }
+                            }
+                        }
+                        else
+                        {
+                            // Both branches report ToolingOnSurfaceEdgeGap, so buffer[4] makes no
+                            // difference to the reported type.
+                            if (buffer[4] == null || buffer[4].Length == 1)
+                            {
+                                try
+                                {
+                                    throw new ToolingCheckException(new ToolingCheckError()
+                                    {
+                                        ElementData = toolingInformation.ElementData,
+                                        ErrorType = ErrorBridgeType.ToolingOnSurfaceEdgeGap
+                                    });
+                                }
+                                catch (ToolingCheckException e)
+                                {
+                                    if (!checkingErrors.Contains(e.CheckingError))
+                                    {
+                                        checkingErrors.Add(e.CheckingError);
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                try
+                                {
+                                    throw new ToolingCheckException(new ToolingCheckError()
+                                    {
+                                        ElementData = toolingInformation.ElementData,
+                                        ErrorType = ErrorBridgeType.ToolingOnSurfaceEdgeGap
+                                    });
+                                }
+                                catch (ToolingCheckException e)
+                                {
+                                    if (!checkingErrors.Contains(e.CheckingError))
+                                    {
+                                        checkingErrors.Add(e.CheckingError);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                catch
+                {
+                    // This declares a new local named buff in the catch scope, separate from the
+                    // solid buff in the try block. It is added without the duplicate check, so one
+                    // tooling can end up with several entries.
+                    ToolingCheckError buff = new ToolingCheckError();
+                    buff.ElementData = toolingInformation.ElementData;
+                    buff.ErrorType = ErrorBridgeType.ToolingSolidModeling;
+                    checkingErrors.Add(buff);
+                }
+            }
+
+            return checkingErrors.ToArray();
+        }
+
+        /// <summary>
+        /// Returns true when the helper gives a non-empty list, or gives null. It returns false
+        /// only for an empty list.
+        /// </summary>
+        private static bool IsVerificationSolidValid(ErrorToolingSolidsHelper helper, PartPlane plane, ToolingSolidType type)
+        {
+            var res = helper.GetToolingSolids(plane, type);
+
+            if (res != null)
+            {
+                if (res.Count > 0)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Same rule for a list passed in directly: null or non-empty counts as valid, and empty
+        /// does not.
+        /// </summary>
+        private static bool IsErrorToolingSolidValidationValid(List<Solid> toolingSolid)
+        {
+            if (toolingSolid != null)
+            {
+                if (toolingSolid.Count > 0)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            return true;// default
+        }
+        #endregion
+        /// <summary>
+        /// Maps each ToolingCheckError to a PartError. Process-level error types become
+        /// SystemError. Tooling-level types take their Error from the element subtype and their
+        /// DetailedError from the error type. Throws ArgumentNullException on a null sequence.
+        /// </summary>
+        private static PartError[] ConvertErrorArrayToPartError(IEnumerable<ToolingCheckError> errorToolingSolidsHelpers)
+        {
+            if (errorToolingSolidsHelpers == null)
+            {
+                throw new ArgumentNullException(nameof(errorToolingSolidsHelpers));
+            }
+            List<PartError> retErrors = new List<PartError>();
+            if (errorToolingSolidsHelpers != null)
+            {
+                foreach (var item in errorToolingSolidsHelpers)
+                {
+                    PartError toolingError = new PartError();
+
+                    switch (item.ErrorType)
+                    {
+                        case ErrorBridgeType.Unknown:
+                        case ErrorBridgeType.System:
+                            toolingError.Error = PartErrorType.SystemError;
+                            toolingError.DetailedError = PartDetailedErrorType.SolidModeling;
+                            break;
+                        case ErrorBridgeType.XmlDeserialization:
+                            toolingError.Error = PartErrorType.SystemError;
+                            toolingError.DetailedError = PartDetailedErrorType.Deserialization;
+                            break;
+                        case ErrorBridgeType.PartSolidModeling:
+                        case ErrorBridgeType.CheckingProfileSolidModeling:
+                            toolingError.Error = PartErrorType.SystemError;
+                            toolingError.DetailedError = PartDetailedErrorType.PartModeling;
+                            break;
+                        default:
+                            // Tooling-level errors without element data cannot be tied to a
+                            // tooling, so they are reported as a solid-modeling system error.
+                            if (item.ElementData != null)
+                            {
+                                switch (item.ElementData.Subtype)
+                                {
+                                    case ElementSubtype.Profles:
+                                    case ElementSubtype.Heel:
+                                        toolingError.Error = PartErrorType.ProfileError;
+                                        break;
+                                    case ElementSubtype.Holes:
+                                        toolingError.Error = PartErrorType.ToolingError;
+                                        break;
+                                    case ElementSubtype.Engraving:
+                                        toolingError.Error = PartErrorType.EngravingError;
+                                        break;
+                                    case ElementSubtype.Edge:
+                                        toolingError.Error = PartErrorType.EdgeError;
+                                        break;
+                                    default:
+                                        toolingError.Error = PartErrorType.SystemError;
+                                        toolingError.DetailedError = PartDetailedErrorType.SolidModeling;
+                                        break;
+                                }
+
+                                // ToolingId is set only for errors tied to a tooling. An element
+                                // with a parent (ParentId of 0 or more) reports the parent's id,
+                                // so errors point at the owning tooling.
+                                if (toolingError.Error != PartErrorType.SystemError)
+                                {
+                                    toolingError.ToolingId = item.ElementData.Id;
+                                    if (item.ElementData.ParentId > -1)
+                                    {
+                                        toolingError.ToolingId = item.ElementData.ParentId;
+                                    }
+
+                                    // An error type not listed here leaves DetailedError at its
+                                    // default value.
+                                    switch (item.ErrorType)
+                                    {
+                                        case ErrorBridgeType.ToolingForbidden:
+                                            toolingError.DetailedError = PartDetailedErrorType.Forbidden;
+                                            break;
+                                        case ErrorBridgeType.BackWebToolingForbidden:
+                                            toolingError.DetailedError = PartDetailedErrorType.WebFinalPositionForbidden;
+                                            break;
+                                        case ErrorBridgeType.ToolingSolidModeling:
+                                            toolingError.DetailedError = PartDetailedErrorType.PartModeling;
+                                            break;
+                                        case ErrorBridgeType.ToolingOutOfSurface:
+                                            toolingError.DetailedError = PartDetailedErrorType.OutOfSurface;
+                                            break;
+                                        case ErrorBridgeType.ToolingInsideAnotherTooling:
+                                            toolingError.DetailedError = PartDetailedErrorType.InsideAnotherTooling;
+                                            break;
+                                        case ErrorBridgeType.ToolingOnSurfaceEdge:
+                                            toolingError.DetailedError = PartDetailedErrorType.OnSurfaceEdge;
+                                            break;
+                                        case ErrorBridgeType.ToolingOnSurfaceEdgeGap:
+                                            toolingError.DetailedError = PartDetailedErrorType.OnSurfaceEdgeGap;
+                                            break;
+                                        case ErrorBridgeType.ToolingIntersectionWithAnotherOne:
+                                            toolingError.DetailedError = PartDetailedErrorType.IntersectionWithAnotherOne;
+                                            break;
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                toolingError.Error = PartErrorType.SystemError;
+                                toolingError.DetailedError = PartDetailedErrorType.SolidModeling;
+                            }
+                            break;
+                    }
+
+                    // Entries whose Error is still NOTANERROR are dropped. Every path through the
+                    // switch above sets Error, so this only filters when a set value equals
+                    // NOTANERROR.
+                    if (toolingError.Error != PartErrorType.NOTANERROR)
+                    {
+                        retErrors.Add(toolingError);
+                    }
+                }
+            }
+            return retErrors.ToArray();
+        }
+    }
+}

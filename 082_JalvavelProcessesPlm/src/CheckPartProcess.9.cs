@@ -1,0 +1,400 @@
+using devDept.Eyeshot;
+using devDept.Eyeshot.Control;
+using devDept.Eyeshot.Entities;
+using devDept.Geometry;
+using ValvoNia.Base;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.ProfileItems;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using ValvoNia.Cad.Cam3D.Toolings;
+using ValvoNia.Cad.Geometry.Geometry3D;
+using Jalvavel.Graphics;
+using Jalvavel.Graphics.GraphicsData;
+using Jalvavel.Processes.Base;
+using System;
+using System.Collections.Generic;
+
+namespace Jalvavel.Processes.Plm
+{
+    public partial class CheckPartProcess : ApplicationProcess<CheckPartArgs, Data.Base.EventClass.UpdateData[]>
+    {
+        private partial class cc
+        {
+            /// <summary>
+            /// Records an additional milling or scribing solid for a face. A plane of None, any
+            /// other tooling type, or a null solid is rejected. The per-face lists are created on
+            /// first use, and duplicates are kept.
+            /// </summary>
+            private void AddExtraToolingSolid(PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
+            {
+                if (plane == PartPlane.None)
+                {
+                    throw new ArgumentOutOfRangeException("plane");
+                }
+                if (toolingSolidType != ToolingSolidType.Milling && toolingSolidType != ToolingSolidType.Scribing)
+                {
+                    throw new ArgumentOutOfRangeException("toolingSolidType");
+                }
+                if (solid == null)
+                {
+                    throw new ArgumentNullException("solid");
+                }
+                if (this.aje == null)
+                {
+                    this.aje = new Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>>();
+                }
+                List<Tuple<ToolingSolidType, Solid>> list = null;
+                if (this.aje.ContainsKey(plane))
+                {
+                    list = this.aje[plane];
+                }
+                else
+                {
+                    list = new List<Tuple<ToolingSolidType, Solid>>();
+                    this.aje.Add(plane, list);
+                }
+                list.Add(new Tuple<ToolingSolidType, Solid>(toolingSolidType, solid));
+            }
+
+            /// <summary>
+            /// Records a marking solid for a face. A plane of None or a null solid is rejected. The
+            /// dictionary and the per-face list are created on first use, and the same solid may be
+            /// added more than once.
+            /// </summary>
+            private void AddMarkingSolid(PartPlane plane, Solid solid)
+            {
+                if (plane == PartPlane.None)
+                {
+                    throw new ArgumentOutOfRangeException("plane");
+                }
+                if (solid == null)
+                {
+                    throw new ArgumentNullException("solid");
+                }
+                if (this.ajb == null)
+                {
+                    this.ajb = new Dictionary<PartPlane, List<Solid>>();
+                }
+                List<Solid> list = null;
+                if (this.ajb.ContainsKey(plane))
+                {
+                    list = this.ajb[plane];
+                }
+                else
+                {
+                    list = new List<Solid>();
+                    this.ajb.Add(plane, list);
+                }
+                list.Add(solid);
+            }
+
+            /// <summary>
+            /// Records a hole solid for a face under the same rules as marking solids: a real
+            /// plane, a non-null solid, lazy creation and duplicates allowed.
+            /// </summary>
+            private void AddHoleSolid(PartPlane plane, Solid solid)
+            {
+                if (plane == PartPlane.None)
+                {
+                    throw new ArgumentOutOfRangeException("plane");
+                }
+                if (solid == null)
+                {
+                    throw new ArgumentNullException("solid");
+                }
+                if (this.ajc == null)
+                {
+                    this.ajc = new Dictionary<PartPlane, List<Solid>>();
+                }
+                List<Solid> list = null;
+                if (this.ajc.ContainsKey(plane))
+                {
+                    list = this.ajc[plane];
+                }
+                else
+                {
+                    list = new List<Solid>();
+                    this.ajc.Add(plane, list);
+                }
+                list.Add(solid);
+            }
+
+            /// <summary>
+            /// Records a milling or scribing solid for a face in its own collection, kept apart
+            /// from the extra tooling solids. The validation and lazy creation match
+            /// AddExtraToolingSolid.
+            /// </summary>
+            private void AddToolingSolid(PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
+            {
+                if (plane == PartPlane.None)
+                {
+                    throw new ArgumentOutOfRangeException("plane");
+                }
+                if (toolingSolidType != ToolingSolidType.Milling && toolingSolidType != ToolingSolidType.Scribing)
+                {
+                    throw new ArgumentOutOfRangeException("toolingSolidType");
+                }
+                if (solid == null)
+                {
+                    throw new ArgumentNullException("solid");
+                }
+                if (this.ajd == null)
+                {
+                    this.ajd = new Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>>();
+                }
+                List<Tuple<ToolingSolidType, Solid>> list = null;
+                if (this.ajd.ContainsKey(plane))
+                {
+                    list = this.ajd[plane];
+                }
+                else
+                {
+                    list = new List<Tuple<ToolingSolidType, Solid>>();
+                    this.ajd.Add(plane, list);
+                }
+                list.Add(new Tuple<ToolingSolidType, Solid>(toolingSolidType, solid));
+            }
+
+            /// <summary>
+            /// Returns the solids of the requested type on this face when any exist. Generic solids
+            /// serve only as a fallback when none of that type are found, and never when
+            /// toolingType is None. Returns null rather than an empty list when nothing matches.
+            /// </summary>
+            public List<Solid> GetToolingSolids(PartPlane plane, ToolingSolidType toolingType)
+            {
+                List<Solid> list = new List<Solid>();
+                List<Solid> result = new List<Solid>();
+                Dictionary<ToolingSolidType, List<Solid>> dictionary = null;
+                if (this.ajf.ContainsKey(plane))
+                {
+                    dictionary = this.ajf[plane];
+                    if (dictionary != null && dictionary.Count > 0)
+                    {
+                        foreach (KeyValuePair<ToolingSolidType, List<Solid>> keyValuePair in dictionary)
+                        {
+                            ToolingSolidType key = keyValuePair.Key;
+                            foreach (Solid item in keyValuePair.Value)
+                            {
+                                // Generic entries are collected separately so that type-specific
+                                // entries always take precedence over them.
+                                if (key == ToolingSolidType.Generic)
+                                {
+                                    if (toolingType != ToolingSolidType.None)
+                                    {
+                                        list.Add(item);
+                                    }
+                                }
+                                else if (key == toolingType)
+                                {
+                                    result.Add(item);
+                                }
+                            }
+                        }
+                    }
+                }
+                if (result.Count > 0)
+                {
+                    return result;
+                }
+                if (list.Count > 0)
+                {
+                    return list;
+                }
+                return null;
+            }
+
+            /// <summary>
+            /// Collects the per-face solids of a part. A part without toolings yields an empty
+            /// instance rather than an error. Failures of the part graphics or of the solid model
+            /// raise a PartSolidModeling error. Any other exception is turned into a System error,
+            /// while errors already of that kind pass through unchanged.
+            /// </summary>
+            public static cc Build(Part part, Design viewportLayout)
+            {
+                if (part == null)
+                {
+                    throw new ArgumentNullException("part");
+                }
+                cc result = new cc();
+                cc result2;
+                try
+                {
+                    PartToolings toolings = part.GetToolings();
+                    if (toolings != null)
+                    {
+                        PartGraphics part2 = part.GetGraphics(false).Part;
+                        if (part2.ErrorType == EntityErrorType.None)
+                        {
+                            ProfileItem profileItem = part.GetProfileItem();
+                            // The faces must be built first. Every later collection step depends
+                            // on aja, which stays null when the solid modelling failed.
+                            ajm(result, part2, profileItem.ProfileType);
+                            if (result.aja != null)
+                            {
+                                ajn(result, profileItem);
+                                // Each kind of check is collected only when it is enabled in the
+                                // parameters, so the lookups for disabled kinds return nothing.
+                                if (Param.CheckHoles)
+                                {
+                                    ajo(result, part2, toolings);
+                                }
+                                if (Param.CheckMarking)
+                                {
+                                    ajp(result, part2, toolings, viewportLayout);
+                                }
+                                if (Param.CheckScribing)
+                                {
+                                    ajq(result, part2, toolings);
+                                }
+                                if (Param.CheckMilling)
+                                {
+                                    ajr(result, part2, toolings);
+                                }
+                            }
+                            else
+                            {
+                                throw new CheckPartProcess.ca(new CheckPartProcess.cb
+                                {
+                                    ErrorType = CheckPartProcess.bz.PartSolidModeling
+                                });
+                            }
+                        }
+                        else
+                        {
+                            throw new CheckPartProcess.ca(new CheckPartProcess.cb
+                            {
+                                ErrorType = CheckPartProcess.bz.PartSolidModeling
+                            });
+                        }
+                    }
+                    result2 = result;
+                }
+                catch (CheckPartProcess.ca ex)
+                {
+                    throw ex;
+                }
+                catch (Exception)
+                {
+                    throw new CheckPartProcess.ca(new CheckPartProcess.cb
+                    {
+                        ErrorType = CheckPartProcess.bz.System
+                    });
+                }
+                return result2;
+            }
+
+            /// <summary>
+            /// Returns the input solid itself when the edge check is off or EdgeGap is not
+            /// positive. Otherwise it returns a new solid enlarged by EdgeGap, or null when the
+            /// solid data, path or normal is unavailable. Callers must therefore not assume a new
+            /// instance.
+            /// </summary>
+            public static Solid GetOffsetMarkingSolid(Solid markingSolid, bool checkEdge, Design viewport)
+            {
+                if (markingSolid == null)
+                {
+                    throw new ArgumentNullException("markingSolid");
+                }
+                bool flag = checkEdge && Param.EdgeGap > 0.0;
+                if (flag)
+                {
+                    SolidData solidData = CheckPartProcess.cc.GetSolidData(markingSolid);
+                    if (solidData != null)
+                    {
+                        CompositeCurve compositeCurve = solidData.Solid.GetPath(0.5, viewport, 0.0);
+                        Vector3D normal = solidData.Solid.GetNormal();
+                        Vector3D extrusion = solidData.Solid.GetExtrusion();
+                        if (compositeCurve != null && normal != null)
+                        {
+                            if (flag)
+                            {
+                                CompositeCurve compositeCurve2 = ((((Entity)compositeCurve).Clone() as CompositeCurve));
+                                ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref compositeCurve2, normal, Param.EdgeGap, true, 0.5);
+                                compositeCurve = (((Entity)compositeCurve2).Clone() as CompositeCurve);
+                            }
+                            Solid extrudedSolid = Jalvavel.Graphics.EyeshotHelper.GetExtrudedSolid(compositeCurve, extrusion, 0.5);
+                            ((Entity)extrudedSolid).EntityData = CheckPartProcess.cc.ajl(markingSolid);
+                            return extrudedSolid;
+                        }
+                        return null;
+                    }
+                    return null;
+                }
+                return markingSolid;
+            }
+
+            /// <summary>
+            /// Builds a copy of the hole solid whose outline is grown by the configured gaps, so
+            /// that collisions with neighbouring holes and the part edge show up as overlaps.
+            /// Returns null when the solid data, path or normal cannot be obtained, or when
+            /// extrusion fails.
+            /// </summary>
+            public static Solid GetOffsetHoleSolid(Solid holeSolid, bool checkHoleGap, bool checkEdge)
+            {
+                if (holeSolid == null)
+                {
+                    throw new ArgumentNullException("holeSolid");
+                }
+                bool flag = checkHoleGap && Param.HoleGap > 0.0;
+                bool flag2 = checkEdge && Param.EdgeGap > 0.0;
+                SolidData solidData = CheckPartProcess.cc.GetSolidData(holeSolid);
+                if (solidData != null)
+                {
+                    CompositeCurve compositeCurve = solidData.Solid.GetPath(0.5, null, 0.0);
+                    Vector3D normal = solidData.Solid.GetNormal();
+                    Vector3D extrusion = solidData.Solid.GetExtrusion();
+                    // The extrusion is shortened by 0.04 so that the enlarged solid sits slightly
+                    // inside the part depth. For example, a depth of 10 becomes 9.96.
+                    double length = extrusion.Length;
+                    length -= 0.04;
+                    extrusion.Normalize();
+                    extrusion *= length;
+                    if (compositeCurve != null && normal != null)
+                    {
+                        // The offset adds up to HoleGap times half the smallest length of the
+                        // outline, plus EdgeGap. For example, HoleGap 0.5 with a smallest length
+                        // of 20 gives 5, and with EdgeGap 2 the total is 7.
+                        double num2 = 0.0;
+                        if (flag)
+                        {
+                            Path3D path3D = ValvoNia.Cad.Graphics.EyeshotHelper.FromCompositeCurve(compositeCurve, null);
+                            // The arcs are restored first when configured, so that the smallest
+                            // length is measured on the true outline rather than on its chords.
+                            if (Param.Unpolygonize)
+                            {
+                                path3D.Unpolygonize(Param.UnpolygonizeArcChordal, null);
+                            }
+                            double input = ValvoNia.Cad.Graphics.EyeshotHelper.GetMinLength(path3D);
+                            // The length is rounded to 0.0001 before halving, so that tiny
+                            // tessellation noise does not change the offset.
+                            num2 += Param.HoleGap * (Tools.Math.Round(input, 0.0001, false) / 2.0);
+                        }
+                        if (flag2)
+                        {
+                            num2 += Param.EdgeGap;
+                        }
+                        // When both gaps are disabled or zero, the outline is extruded unchanged,
+                        // so the result is still a fresh solid with the shortened depth.
+                        if (num2 > 0.0)
+                        {
+                            // The offset is applied to a clone passed by ref, so the path returned
+                            // by GetPath is not modified in place.
+                            CompositeCurve compositeCurve2 = ((((Entity)compositeCurve).Clone() as CompositeCurve));
+                            ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref compositeCurve2, normal, num2, true, 0.5);
+                            compositeCurve = (((Entity)compositeCurve2).Clone() as CompositeCurve);
+                        }
+                        Solid extrudedSolid = Jalvavel.Graphics.EyeshotHelper.GetExtrudedSolid(compositeCurve, extrusion, 0.5);
+                        if (extrudedSolid != null)
+                        {
+                            ((Entity)extrudedSolid).EntityData = CheckPartProcess.cc.ajl(holeSolid);
+                            return extrudedSolid;
+                        }
+                        return null;
+                    }
+                    return null;
+                }
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,350 @@
+using System;
+using System.Linq;
+using ValvoNia.Base;
+using NormeLin.Base.Material;
+using NormeLin.Base.Material_Cod;
+using NormeLin.Base.Material_Cod_Mat;
+using NormeLin.Base.Treatment;
+using Jalvavel.Processes.Plm.Import.Objects;
+using NormeLin.Plm.MetaData;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Collections;
+using NormeLin.Base.FFam_Allow_Mat;
+using NormeLin.Base.FFam_Allow_Trt;
+
+namespace Jalvavel.Processes.Plm.Import.ImportManager
+{
+    public partial class ProjectImportManagerBase
+    {
+        /// <summary>
+        /// Returns false only when strict conflict review is declined. An empty material list logs
+        /// the start and end and returns true without touching the database.
+        /// </summary>
+        private bool TreatMaterials()
+        {
+            Log.WriteLog(LogEventType.LogWinForm, "TreatMaterials() - Début");
+
+            bool isNewMat = false;
+
+            FFam_Allow_Mat_Table tblFFamAllowMat = null;
+            FFam_Allow_Mat_Row rowFFamAllowMat = null;
+
+            var bradavanMatMaterialStrict = new SortableBindingList<Material_Strict>();
+
+            //Sampler la liste du material au niveau de la connectivité 
+            //pour savoir si le matériau est autorisé
+            SampleData("Material");
+
+            if (jok.BradavanMaterial.Count > 0)
+            {
+                //Si le matériau n'existe pas dans la base, on l'insert dans la table des matériaux
+                jpu = Material_Factory.GetAll();
+                jpu.SetPrimaryKey("MAT_NAM");
+
+                // Sinon on le récupère
+                foreach (var iMaterial in jok.BradavanMaterial)
+                {
+                    var row = jpu.FindPrimaryKey(iMaterial.MAT_NAM);
+
+                    if (row == null)
+                    {
+                        isNewMat = true;
+
+                        // Strict mode holds back only entries with BOO_BOLT 0. Bolt materials are
+                        // always created, even in strict mode.
+                        if (Param.MaterialStrict && iMaterial.BOO_BOLT == 0)
+                        {
+                            bradavanMatMaterialStrict.Add(new Material_Strict(iMaterial.MAT_NAM, iMaterial));
+                        }
+                        else
+                        {
+                            row = new Material_Row(jpu.GetTable());
+                            iMaterial.SetInRow(row);
+                            if (iMaterial.BOO_BOLT == 1)
+                            {
+                                // Forcing scope 0 on bolt entries makes them pass the MAT_SCOPE
+                                // check further down, so they get linked to family jrb.
+                                row.MAT_SCOPE = 0;
+                            }
+                            jpu.NewRow(row);
+                            // New materials are keyed with ID 0 until the table is saved. The loop
+                            // after the save looks each one up again by name to read its MAT_ID.
+                            jol.Add(new Base_Key(iMaterial.MAT_NAM, 0, iMaterial.Metadata));
+
+                            jqn++;
+                        }
+                    }
+                    else
+                    {
+                        jol.Add(new Base_Key(iMaterial.MAT_NAM, (int)row.MAT_ID, iMaterial.Metadata));
+                    }
+                    ProcessEvents(DbTables.T_MATERIAL_MAT);
+                }
+                if (bradavanMatMaterialStrict.Count > 0)
+                {
+                    // When the conflict review returns false, the method exits before any save, so
+                    // nothing from this pass is written.
+                    if (!OpenConflictList(bradavanMatMaterialStrict))
+                    {
+                        return false;
+                    }
+                }
+
+                // The save is skipped when every listed material already existed, or when all new
+                // ones were held back for strict review.
+                if (jpu.PendingChanges)
+                {
+                    jpu.BeginSave();
+                    Material_Factory.Save(jpu);
+                }
+
+                if (isNewMat)
+                {
+                    Material_Cod_Mat_Table tblMatCodMat = null;
+                    Material_Cod_Mat_Row rowMatCodMat = null;
+
+                    int defaultMatCodId = Param.DefaultMatCodId;
+
+                    // A default code that no longer exists is replaced by -1. No code links are
+                    // then built or saved.
+                    if (Material_Cod_Factory.GetById(defaultMatCodId).GetFirst() == null)
+                    {
+                        defaultMatCodId = -1;
+                    }
+
+                    // This runs before the loop that reads jrb.
+                    LoadCurrentFamilies();
+
+                    if (Param.GestionProduit)
+                    {
+                        tblFFamAllowMat = FFam_Allow_Mat_Factory.GetTblEmpty();
+                    }
+
+                    for (int i = 0; i < jol.Count; i++)
+                    {
+                        // An ID of 0 marks an entry created in this pass. Entries that already
+                        // existed carry their real MAT_ID from the first loop.
+                        if (jol[i].ID == 0)
+                        {
+                            var row = jpu.FindPrimaryKey(jol[i].NAM);
+
+                            if (row != null)
+                            {
+                                jol[i].SetValue((int)row.MAT_ID);
+
+                                // Family links need jrb above 0. With jrb at 0 or less, no link
+                                // rows are made, but the empty table is still saved below.
+                                if (Param.GestionProduit && jrb > 0)
+                                {
+                                    if (Convert.ToInt32(row.MAT_SCOPE) == 0)
+                                    {
+                                        rowFFamAllowMat = new FFam_Allow_Mat_Row(tblFFamAllowMat.GetTable());
+                                        rowFFamAllowMat.FAM_ID = jrb;
+                                        rowFFamAllowMat.MAT_ID = row.MAT_ID;
+                                        tblFFamAllowMat.NewRow(rowFFamAllowMat);
+
+                                    }
+                                }
+
+                                if (defaultMatCodId > 0)
+                                {
+                                    // The table is loaded only on first use. If no new entry
+                                    // resolves, it stays null and the save below is skipped.
+                                    if (tblMatCodMat == null)
+                                    {
+                                        tblMatCodMat = Material_Cod_Mat_Factory.GetById(-1);
+                                    }
+
+                                    rowMatCodMat = new Material_Cod_Mat_Row(tblMatCodMat.GetTable());
+                                    rowMatCodMat.MAT_COD_ID = defaultMatCodId;
+                                    rowMatCodMat.MAT_ID = row.MAT_ID;
+                                    tblMatCodMat.NewRow(rowMatCodMat);
+                                }
+                            }
+                        }
+                    }
+
+                    //Si GestProduit, Save la table FFam Allow Mat
+                    if (Param.GestionProduit)
+                    {
+                        // The table is non-null here because it is created under the same
+                        // GestionProduit condition.
+                        tblFFamAllowMat.BeginSave();
+                        FFam_Allow_Mat_Factory.Save(tblFFamAllowMat);
+                    }
+
+                    //Si Def Mat Cod, Save la table Mat Cod Mat
+                    if (defaultMatCodId > 0)
+                    {
+                        if (tblMatCodMat != null)
+                        {
+                            tblMatCodMat.BeginSave();
+                            Material_Cod_Mat_Factory.Save(tblMatCodMat);
+                        }
+                    }
+                }
+
+                //Create metadata
+                var mergedMat = jol.Where(pk => pk.Metadata.Count > 0);
+                if (mergedMat != null && mergedMat.Count() > 0)
+                {
+                    // Distinct matters because the same ID can appear more than once, for example
+                    // when a name is listed twice. This way each row's metadata is loaded once.
+                    var bradavanIds = mergedMat.Select(pk => pk.ID).Distinct().ToList();
+                    var tMeta = MetaData_Factory.GetForRows(DbTables.T_MATERIAL_MAT, DbColumns.MAT_ID, bradavanIds);
+
+                    foreach (var bloc in mergedMat)
+                    {
+                        // Metadata already marked Processed is not written again.
+                        foreach (var meta in bloc.Metadata.Where(mm => !mm.Processed))
+                        {
+                            CreateMetaDataRow(tMeta, meta, DbTables.T_MATERIAL_MAT, DbColumns.MAT_ID, bloc.ID);
+                        }
+                    }
+                    tMeta.FactorySave(true);
+                }
+            }
+
+            Log.WriteLog(LogEventType.LogWinForm, "TreatMaterials() - Fin");
+
+            return true;
+        }
+
+        /// <summary>
+        /// Works like TreatMaterials, but no default material code is linked.
+        /// </summary>
+        private bool TreatTreatments()
+        {
+            Log.WriteLog(LogEventType.LogWinForm, "TreatTreatments() - Début");
+
+            bool isNewTrt = false;
+
+            FFam_Allow_Trt_Table tblFFamAllowTrt = null;
+            FFam_Allow_Trt_Row rowFFamAllowTrt = null;
+
+            var bradavanTrtTreatmentStrict = new SortableBindingList<Treatment_Strict>();
+
+            SampleData("Treatment");
+
+            if (jok.BradavanTreatment.Count > 0)
+            {
+                jpv = Treatment_Factory.GetAll();
+                jpv.SetPrimaryKey("TRT_NAM");
+
+                foreach (var TreatmentElem in jok.BradavanTreatment)
+                {
+                    var row = jpv.FindPrimaryKey(TreatmentElem.TRT_NOM);
+
+                    if (row == null)
+                    {
+                        isNewTrt = true;
+
+                        // Unlike materials, strict mode holds back every unknown treatment,
+                        // whatever its BOO_BOLT value.
+                        if (Param.TreatmentStrict)
+                        {
+                            bradavanTrtTreatmentStrict.Add(new Treatment_Strict(TreatmentElem.TRT_NOM, TreatmentElem));
+                        }
+                        else
+                        {
+                            row = new Treatment_Row(jpv.GetTable());
+                            TreatmentElem.SetInRow(row);
+                            if (TreatmentElem.BOO_BOLT == 1)
+                            {
+                                row.TRT_SCOPE = 0;
+                            }
+                            jpv.NewRow(row);
+                            jom.Add(new Base_Key(TreatmentElem.TRT_NOM, 0, TreatmentElem.Metadata));
+                            jqn++;
+                        }
+                    }
+                    else
+                    {
+                        jom.Add(new Base_Key(TreatmentElem.TRT_NOM, (int)row.TRT_ID, TreatmentElem.Metadata));
+                    }
+                    ProcessEvents(DbTables.T_TREATMENT_TRT);
+                }
+                // The treatment table is saved here only when no conflict list was needed. When
+                // one was shown and accepted, the save is skipped.
+                if (bradavanTrtTreatmentStrict.Count > 0)
+                {
+                    // When the conflict review returns false, the method exits before any save, so
+                    // nothing from this pass is written.
+                    if (!OpenConflictList(bradavanTrtTreatmentStrict))
+                        return false;
+                }
+                else
+                {
+                    jpv.BeginSave();
+                    Treatment_Factory.Save(jpv);
+                }
+
+                if (isNewTrt)
+                {
+                    if (Param.GestionProduit)
+                    {
+                        tblFFamAllowTrt = FFam_Allow_Trt_Factory.GetTblEmpty();
+                    }
+
+                    // This runs before the loop that reads jrb.
+                    LoadCurrentFamilies();
+
+                    for (int i = 0; i < jom.Count; i++)
+                    {
+                        if (jom[i].ID == 0)
+                        {
+                            var row = jpv.FindPrimaryKey(jom[i].NAM);
+
+                            if (row != null)
+                            {
+                                jom[i].SetValue((int)row.TRT_ID);
+
+                                if (Param.GestionProduit && jrb > 0)
+                                {
+                                    if (Convert.ToInt32(row.TRT_SCOPE) == 0)
+                                    {
+                                        rowFFamAllowTrt = new FFam_Allow_Trt_Row(tblFFamAllowTrt.GetTable());
+                                        rowFFamAllowTrt.TRT_ID = row.TRT_ID;
+                                        rowFFamAllowTrt.FAM_ID = jrb;
+                                        tblFFamAllowTrt.NewRow(rowFFamAllowTrt);
+                                    }
+
+                                }
+
+                            }
+                        }
+                    }
+
+                    if (Param.GestionProduit)
+                    {
+                        tblFFamAllowTrt.BeginSave();
+                        FFam_Allow_Trt_Factory.Save(tblFFamAllowTrt);
+                    }
+                    
+                }
+
+                //Create metadata
+                var mergedTrt = jom.Where(pk => pk.Metadata.Count > 0);
+                if (mergedTrt != null && mergedTrt.Count() > 0)
+                {
+                    var bradavanIds = mergedTrt.Select(pk => pk.ID).Distinct().ToList();
+                    var tMeta = MetaData_Factory.GetForRows(DbTables.T_TREATMENT_TRT, DbColumns.TRT_ID, bradavanIds);
+
+                    foreach (var bloc in mergedTrt)
+                    {
+                        foreach (var meta in bloc.Metadata.Where(mm => !mm.Processed))
+                        {
+                            CreateMetaDataRow(tMeta, meta, DbTables.T_TREATMENT_TRT, DbColumns.TRT_ID, bloc.ID);
+                        }
+                    }
+
+                    tMeta.FactorySave(true);
+                }
+            }
+
+            Log.WriteLog(LogEventType.LogWinForm, "TreatTreatments() - Fin");
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,363 @@
+using System;
+using System.Collections.Generic;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Extensions;
+using NormeLin.Base.Assembly_Category;
+using NormeLin.Base.Employee;
+using NormeLin.Base.Funct_Fam;
+using NormeLin.Base.Matprofupd;
+using NormeLin.Base.Product;
+using NormeLin.Base.Project_Category;
+using NormeLin.Base.Project_Type;
+using Jalvavel.Processes.Plm.Import.Objects;
+
+namespace Jalvavel.Processes.Plm.Import.ImportManager
+{
+    public partial class ProjectImportManagerBase
+    {
+        private void ApplyProfileComparisons(Dictionary<string, ProfileComparison> comparisons)
+        {
+            // The returned set lists the keys whose database row takes the imported dimensions. A
+            // null set means none are modified.
+            var modifiedProfiles = OnProfileComparison(comparisons);
+            // The update table is reloaded before the loop and is not read again in this method.
+            jpt.MatprofUpdTable = Matprofupd_Factory.GetAll();
+            foreach (var key in comparisons.Keys)
+            {
+                var profileRow = jpt.FindPrimaryKey(key);
+                // A modified profile only has its row dimensions rewritten. The continue skips the
+                // category mismatch record and the jox entry below.
+                if (modifiedProfiles != null && modifiedProfiles.Contains(key))
+                {
+                    comparisons[key].ModifyRowDimension(profileRow);
+                    continue;
+                }
+                else if (comparisons[key].ProfileImp.ProfileAutoName != null && comparisons[key].ProfileImp.ProfileAutoName.Length > 0)
+                {
+                    comparisons[key].ProfileImp.SwitchToProfileAuto = true;
+                }
+                // Each tuple holds the import category first and the database category second.
+                if (comparisons[key].DatabasePRF_CAT != comparisons[key].ImportPRF_CAT)
+                {
+                    joy.Add(key, new Tuple<string, string>(comparisons[key].ImportPRF_CAT, comparisons[key].DatabasePRF_CAT));
+                }
+                jox.Add(profileRow.PRF_ID.ToInt32());
+            }
+        }
+
+        #region ProductTable
+        private bool ImportProducts()
+        {
+            SortableBindingList<Product_Strict> strictProducts = null;
+            bool hasNewProducts = false;
+            Product_Row product = null;
+            // The progress step is announced even when there are no products to import.
+            jta(global::abc.lch(181832));
+            if (jok.BradavanProduct.Count > 0)
+            {
+                strictProducts = new SortableBindingList<Product_Strict>();
+                int index;
+                jqe = Product_Factory.GetAll();
+                jqe.TreatmentTable = jpv;
+                jqf = Funct_Fam_Factory.GetAll();
+                // The primary key is set before any FindProduct lookups run.
+                jqe.SetPrimaryKey(global::abc.lch(181824));
+                foreach (Product_Import productImport in jok.BradavanProduct)
+                {
+                    Funct_Fam_Row family = null;
+                    // Family names are matched and stored upper-cased, while the description keeps
+                    // the imported casing.
+                    if (productImport.PRD_FAM != null)
+                    {
+                        family = jqf.FindName(productImport.PRD_FAM.ToUpper());
+                        if (family == null)
+                        {
+                            family = new Funct_Fam_Row(jqf.GetTable());
+                            family.FAM_NAME = productImport.PRD_FAM.ToUpper();
+                            family.FAM_DES = productImport.PRD_FAM;
+                            family.FAM_SYS = 0;
+                            family.FAM_DIM_COUNT = productImport.PRD_DIM.ToInt32();
+                            // Each new family is saved right away so it has a FAM_ID that this
+                            // product can use. Later products with the same family then find it
+                            // through FindName instead of creating a duplicate.
+                            jqf.NewRow(family);
+                            Funct_Fam_Factory.Save(jqf);
+                        }
+                    }
+                    // A DBNull result means no treatment. It is passed to FindProduct as null
+                    // rather than as an id.
+                    object treatmentId = jss(productImport.PRD_TRT?.ToUpper(), jom);
+                    // Products without a family fall back to the jrb id.
+                    int familyId = family != null ? family.FAM_ID.ToInt32() : jrb;
+                    product = jqe.FindProduct(productImport.PRD_NAME, productImport.PRD_CODE, productImport.PRD_CLA, treatmentId != DBNull.Value ? (int?)treatmentId : null, productImport.PRD_NRM, familyId);
+                    if (product == null)
+                    {
+                        hasNewProducts = true;
+                        // In strict mode missing products are only collected here, and no row is
+                        // added. They are handed to jsi after the loop.
+                        if (Param.ProductStrict)
+                        {
+                            productImport.FFAM_ID = familyId;
+                            // TRT_ID is set only for a positive treatment id, so products without
+                            // a treatment keep it unset.
+                            if (treatmentId.ToInt32() > 0)
+                                productImport.TRT_ID = treatmentId.ToInt32();
+                            strictProducts.Add(new Product_Strict(productImport));
+                        }
+                        else
+                        {
+                            product = new Product_Row(jqe.GetTable());
+                            productImport.SetInRow(product);
+                            product.FFAM_ID = familyId;
+                            jqe.NewRow(product);
+                            product.TRT_ID = treatmentId;
+                            // The key starts with ID 0 because the row has no database id until it
+                            // is saved. It is resolved after the save below.
+                            jor.Add(productImport.ToBaseKey(treatmentId.ToInt32(), familyId, 0));
+                            jqn++;
+                        }
+                    }
+                    else
+                    {
+                        jor.Add(productImport.ToBaseKey(treatmentId.ToInt32(), familyId, product.PRD_ID.ToInt32()));
+                    }
+                    // Progress advances once per imported product, whether the product is found or
+                    // created.
+                    jtg(global::abc.lch(181831));
+                }
+                if (strictProducts.Count > 0)
+                {
+                    // If jsi rejects the strict products, the method returns false before anything
+                    // is saved. No product rows, key resolution or jtc call follow. Families saved
+                    // earlier in the loop stay saved.
+                    if (!jsi(strictProducts))
+                        return false;
+                }
+                if (jqe.PendingChanges)
+                {
+                    jqe.BeginSave();
+                    Product_Factory.Save(jqe);
+                }
+                if (hasNewProducts)
+                {
+                    // jtc runs once per import step, and only when something new was added.
+                    jtc();
+                    for (index = 0; index < jor.Count; index++)
+                    {
+                        if (jor[index].ID == 0)
+                        {
+                            // Each unresolved key name is split back into its lookup fields. Index
+                            // 0 is the name, 1 the code, 2 the class, 3 the norm, 4 the family id
+                            // and 5 the treatment id. An empty treatment part means no treatment.
+                            var nameParts = jor[index].NAM.Split(new string[] { global::abc.lch(181855) }, StringSplitOptions.None);
+                            int? materialId = null;
+                            if (nameParts[5] != "")
+                                materialId = nameParts[5].ToInt32();
+                            product = jqe.FindProduct(nameParts[0], nameParts[1], nameParts[2], materialId, nameParts[3], nameParts[4].ToInt32());
+                            // Keys whose product still cannot be found keep ID 0.
+                            if (product != null)
+                                jor[index].SetValue(product.PRD_ID.ToInt32());
+                        }
+                    }
+                }
+            }
+            return true;
+        }
+        #endregion
+
+        #region Employee
+        private bool ImportEmployees()
+        {
+            Employee_Table employees = null;
+            bool hasNewEmployees = false;
+            jta(global::abc.lch(181643));
+            // With an empty list, nothing is loaded and jov stays as it was.
+            if (jok.BradavanEmployees.Count > 0)
+            {
+                employees = Employee_Factory.GetAll();
+                // Employees are matched on EMP_REG_NUM, which is used both for the lookup and as
+                // the NAM of each key.
+                employees.SetPrimaryKey(global::abc.lch(181636));
+                Employee_Row employeeRow;
+                for (int i = 0; i < jok.BradavanEmployees.Count; i++)
+                {
+                    var employee = jok.BradavanEmployees[i];
+                    var existing = employees.FindPrimaryKey(employee.EMP_REG_NUM);
+                    if (existing == null)
+                    {
+                        hasNewEmployees = true;
+                        employeeRow = new Employee_Row(employees.GetTable());
+                        employee.SetInRow(employeeRow);
+                        employees.NewRow(employeeRow);
+                        // ID 0 marks an employee created in this run. It is filled in after the
+                        // save.
+                        jov.Add(new Base_Key(employee.EMP_REG_NUM, 0, null));
+                        // jqn counts every record created across the import steps.
+                        jqn++;
+                    }
+                    else
+                        jov.Add(new Base_Key(employee.EMP_REG_NUM, existing.EMP_ID.ToInt32(), null));
+                }
+                if (hasNewEmployees)
+                {
+                    jtc();
+                    employees.BeginSave();
+                    Employee_Factory.Save(employees);
+                    // Only the placeholders are looked up again. Keys that already have an id are
+                    // left as they were.
+                    for (int j = 0; j < jov.Count; j++)
+                    {
+                        if (jov[j].ID != 0)
+                            continue;
+                        employeeRow = employees.FindPrimaryKey(jov[j].NAM);
+                        if (employeeRow != null)
+                            jov[j].SetValue(employeeRow.EMP_ID.ToInt32());
+                    }
+                }
+            }
+            return true;
+        }
+        #endregion
+
+        #region Category
+        private bool ImportCategories()
+        {
+            Project_Category_Table projectCategories;
+            Assembly_Category_Table assemblyCategories;
+            bool hasNewCategories = false;
+            jta(global::abc.lch(181648));
+            if (jok.BradavanCategories.Count > 0)
+            {
+                // Project categories and assembly categories are matched by COM_CAT_NAM in
+                // separate tables and each keeps its own key list. jot holds the project
+                // categories and jou holds the assembly categories.
+                hasNewCategories = false;
+                projectCategories = Project_Category_Factory.GetAll();
+                projectCategories.SetPrimaryKey(global::abc.lch(181673));
+                foreach (Category_Import category in jok.BradavanCategories)
+                {
+                    var row = projectCategories.FindPrimaryKey(category.COM_CAT_NAM);
+                    if (row == null)
+                    {
+                        hasNewCategories = true;
+                        row = new Project_Category_Row(projectCategories.GetTable());
+                        category.SetInRow(row);
+                        projectCategories.NewRow(row);
+                        jot.Add(new Base_Key(category.COM_CAT_NAM, 0, null));
+                        jqn++;
+                        continue;
+                    }
+                    jot.Add(new Base_Key(category.COM_CAT_NAM, row.COM_CAT_ID.ToInt32(), null));
+                }
+                if (hasNewCategories)
+                {
+                    jtc();
+                    projectCategories.BeginSave();
+                    Project_Category_Factory.Save(projectCategories);
+                    Project_Category_Row savedRow = null;
+                    for (int i = 0; i < jot.Count; i++)
+                    {
+                        if (jot[i].ID != 0)
+                            continue;
+                        savedRow = projectCategories.FindPrimaryKey(jot[i].NAM);
+                        if (savedRow != null)
+                            jot[i].SetValue(savedRow.COM_CAT_ID.ToInt32());
+                    }
+                }
+            }
+            bool hasNewAssemblyCategories = false;
+            // This block runs even when there are no project categories, so the two lists are
+            // independent.
+            if (jok.BradavanAssCategories.Count > 0)
+            {
+                assemblyCategories = Assembly_Category_Factory.GetAll(null);
+                assemblyCategories.SetPrimaryKey(global::abc.lch(181669));
+                foreach (AssCategory_Import category in jok.BradavanAssCategories)
+                {
+                    var row = assemblyCategories.FindPrimaryKey(category.COM_CAT_NAM);
+                    if (row == null)
+                    {
+                        hasNewAssemblyCategories = true;
+                        row = new Assembly_Category_Row(assemblyCategories.GetTable());
+                        category.SetInRow(row);
+                        assemblyCategories.NewRow(row);
+                        jou.Add(new Base_Key(category.COM_CAT_NAM, 0, null));
+                        jqn++;
+                        continue;
+                    }
+                    jou.Add(new Base_Key(category.COM_CAT_NAM, row.ASS_CAT_ID.ToInt32(), null));
+                }
+                if (hasNewAssemblyCategories)
+                {
+                    // jtc can run twice in this method, once for each category kind that has new
+                    // rows.
+                    jtc();
+                    assemblyCategories.BeginSave();
+                    Assembly_Category_Factory.Save(assemblyCategories);
+                    Assembly_Category_Row savedRow = null;
+                    for (int i = 0; i < jou.Count; i++)
+                    {
+                        if (jou[i].ID != 0)
+                            continue;
+                        savedRow = assemblyCategories.FindPrimaryKey(jou[i].NAM);
+                        if (savedRow != null)
+                            jou[i].SetValue(savedRow.ASS_CAT_ID.ToInt32());
+                    }
+                }
+
+            }
+            return true;
+        }
+        #endregion
+
+        #region Typology
+        private bool ImportTypologies()
+        {
+            Project_Type_Table projectTypes = null;
+            bool hasNewTypes = false;
+            jta(global::abc.lch(181581));
+            if (jok.BradavanTypologies.Count > 0)
+            {
+                // Types are loaded for the current company only, so a name can match only that
+                // company's types. New types are added to this same table.
+                projectTypes = Project_Type_Factory.GetByNamOrCpyId(null, CurrentCompany.ID);
+                projectTypes.SetPrimaryKey(global::abc.lch(181681));
+                Project_Type_Row row;
+                for (int i = 0; i < jok.BradavanTypologies.Count; i++)
+                {
+                    row = projectTypes.FindPrimaryKey(jok.BradavanTypologies[i].COM_TYP_NAM);
+                    if (row == null)
+                    {
+                        hasNewTypes = true;
+                        row = new Project_Type_Row(projectTypes.GetTable());
+                        jok.BradavanTypologies[i].SetInRow(row);
+                        projectTypes.NewRow(row);
+                        jos.Add(new Base_Key(jok.BradavanTypologies[i].COM_TYP_NAM, 0, null));
+                        jqn++;
+                        continue;
+                    }
+                    jos.Add(new Base_Key(jok.BradavanTypologies[i].COM_TYP_NAM, row.COM_TYP_ID.ToInt32(), null));
+                }
+                if (hasNewTypes)
+                {
+                    jtc();
+                    projectTypes.BeginSave();
+                    Project_Type_Factory.Save(projectTypes);
+                    // row is reused as the lookup result for resolving the placeholder keys.
+                    row = null;
+                    for (int i = 0; i < jos.Count; i++)
+                    {
+                        if (jos[i].ID != 0)
+                            continue;
+                        row = projectTypes.FindPrimaryKey(jos[i].NAM);
+                        if (row != null)
+                            jos[i].SetValue(row.COM_TYP_ID.ToInt32());
+                    }
+                }
+            }
+            return true;
+        }
+        #endregion
+    }
+}

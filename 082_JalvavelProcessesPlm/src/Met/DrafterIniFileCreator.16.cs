@@ -1,0 +1,665 @@
+using Jalvavel.Solrozo.Base.Helpers;
+using Jalvavel.Solrozo.Base.Ini;
+using Jalvavel.Solrozo.Base.Interfaces;
+using Jalvavel.Solrozo.Base.Model;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.Toolings;
+using NormeLin;
+using NormeLin.Base.Material_Cod;
+using NormeLin.Base.Tooling;
+using NormeLin.Plm.Nestdet;
+using NormeLin.Plm.PlateNesting;
+using NormeLin.Plm.WSPARAM;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+
+namespace Jalvavel.Processes.Plm.Met
+{
+    public partial class DrafterIniFileCreator : DrafterBasePartCreator, IDisposable
+    {
+
+        /// <summary>
+        /// Builds one drafter settings file per nested item. Any exception aborts the whole run,
+        /// and the finally block clears the per-run state (_data, WsIds, lastNesting, chamfers)
+        /// whether the run completes, is cancelled or aborts. Because WsIds is reset to null, the
+        /// next run falls back to the whole nestdet table unless WsIds is set again.
+        /// </summary>
+        protected override void OnRun(RunParam<object, object> param)
+        {
+            OnLog(LogEventType.ExecutionInformation, Text + " Run", "");
+
+            string progressMessage;
+            OnStarted(Traduction.TradWord("Started"));
+
+            Stopwatch sw = new Stopwatch();
+
+            try
+            {
+                OnInitializing(Traduction.TradWord("InitializingText"));
+                Initialize();
+
+                if (NestdetTable == null)
+                {
+                    throw new ArgumentNullException("No nestdet table");
+                }
+
+                List<Nestdet_Row> nestdetList = null;
+
+                // When workstation ids are given, only rows with a non-null WS_ID in that set are
+                // kept. Otherwise every row of the table is processed.
+                if (WsIds != null)
+                {
+                    OnLog(LogEventType.Verbose, "Recherche des nestés des WSs : " + String.Join(",", WsIds), "");
+                    nestdetList = NestdetTable.Where(n => (n.WS_ID != null && WsIds.Contains((int)n.WS_ID))).ToList();
+                }
+                else if(NestdetTable != null)
+                {
+                    OnLog(LogEventType.Verbose, "Recherche des nestés du Nestage N° : " + NestingId , "");
+                    nestdetList = NestdetTable.ToList();
+                }
+
+                #region Work around : distinct
+                // A null ManageSameGuidsAllowed means "detect it". The detected value is stored
+                // back on the property, so later runs reuse it and do not check again.
+                if (ManageSameGuidsAllowed == null)
+                {
+                    ManageSameGuidsAllowed = HasSomeSameGuids(nestdetList);
+                }
+
+                bool needOrderByPlanNumber = false;
+                if (ManageSameGuidsAllowed != null && (bool)ManageSameGuidsAllowed)
+                {
+                    // ManageSameGuid runs before Distinct, so it sees every row that shares a GUID
+                    // before the duplicates are collapsed to one row per NED_GUID. When this
+                    // happens, the bevel and rotation steps are told to order by plan number.
+                    ManageSameGuid(nestdetList);
+                    nestdetList = nestdetList.Distinct(new NedGuidComparer()).ToList();
+                    needOrderByPlanNumber = true;
+                }
+                #endregion
+
+                // NbTotal counts the rows left after deduplication. Rows skipped later through
+                // continue are never counted as processed, so the progress count can finish below
+                // NbTotal.
+                NbTotal = nestdetList.Count();
+
+                Material_Cod_Table matCodTable = Material_Cod_Factory.GetByCpyId(CurrentCompany.ID);
+                string client = null;
+                bool tpb = false, markTP = false, file = true, hasCutToolAffectParam = false;
+                List<string> processedNestdetGuids = new List<string>();
+
+                // foreach IDs : 
+                foreach (var nestDetRow in nestdetList)
+                {
+                    #region Test si annulé
+                    if (Cancel)
+                    {
+                        OnLog(LogEventType.High, Text + " Cancel", "");
+                        OnCancelled("");
+                        return;
+                    }
+                    #endregion
+
+                    #region #1316 - Use WS_ID Property
+                    if (!nestDetRow.WS_ID.IsNullOrDbNull())
+                    {
+                        // The laser name is looked up again only when the workstation changes or
+                        // no name has been found yet. If a later row has a null WS_NAM, the
+                        // previous client name is kept.
+                        if (WsId != nestDetRow.WS_ID.ToInt32(default(int)) || String.IsNullOrEmpty(client))
+                        {
+                            if (!nestDetRow.WS_NAM.IsNullOrDbNull())
+                                client = GetLaserName(nestDetRow.WS_NAM.ToString());
+                        }
+
+                        WsId = nestDetRow.WS_ID.ToInt32(default(int));
+                        tpb = nestDetWsManager.IsTreadPlateBelow(WsId);
+                        markTP = nestDetWsManager.IsMarkingTreadPlate(WsId);
+                    }
+                    else
+                    {
+                        OnLog(LogEventType.High, "No WS found for nested item " + nestDetRow.GetId(), "");
+                        // A row with no workstation cannot be mapped to a machine, so it is
+                        // skipped and nothing is written for it.
+                        continue;
+                    }
+                    #endregion
+
+
+                    var nedStatus = nestDetRow.NED_STA.ToInt32(default(int));
+                    // Without Overwrite, an existing file is skipped only for an unmodified item
+                    // (status 0). Modified items fall through to the regeneration check below.
+                    if (!Overwrite)
+                    {
+                        if (!MustCreateIniFile(nestDetRow.GetId()))
+                        {
+                            if (nedStatus == 0)
+                            {
+                                OnLog(LogEventType.Verbose, "This nested item has already been created " + nestDetRow.GetId(), "");
+                                continue;
+                            }
+                        }
+                    }
+
+                    string mName = String.Format("{0}/{1}", nestDetRow.PCE_NAM, nestDetRow.GetId());
+                    if (nedStatus != 0)
+                    {
+                        if (!CanRegenerateModifiedParts(mName))
+                        {
+                            needRecursiveStopped.Add(nestDetRow.GetId());
+                            OnLog(LogEventType.Verbose, "Modified part cannot be regenerated : " + mName, "");
+                            continue;
+                        }
+                    }
+
+                    var nestingId = nestDetRow.PCE_NAM.ToStringValue().ToASCII(clientDataEncoding);
+                    var ned = nestDetRow.NED_GUID.ToStringValue().ToASCII(clientDataEncoding);
+
+
+                    // Rows whose NED_GUID was already written in this run count toward progress
+                    // but produce no second file. The GUID is added only after a successful save,
+                    // so a row that was skipped earlier does not block a later one.
+                    if (processedNestdetGuids.Contains(ned))
+                    {
+                        NbProcessed = NbProcessed + 1;
+                        progressMessage = String.Format("{0} '{1}' {2} ({3}/{4})", Traduction.TradWord("ReadText"), ned, Traduction.TradWord("TerminatedMinsec"), this.NbProcessed, NbTotal);
+                        OnProgressChanged(-1, progressMessage);
+                        continue;
+                    }
+
+                    //read IDs Informations
+                    file = true;
+                    // Defaults to 5-axis. It becomes false only when a matching material code
+                    // exists and its type is not _3_5.
+                    is5Axis = true;
+
+                    if (matCodTable != null)
+                    {
+                        Material_Cod_Row matCod = matCodTable.FirstOrDefault(x => x.MAT_COD_NAM == nestDetRow.PCE_MAT);
+                        if (matCod != null)
+                            is5Axis = matCod.MAT_COD_TYP.ToEnumType<MaterialCodeType>() == MaterialCodeType._3_5;
+                    }
+
+                    lastNesting = nestDetRow;
+                    addToolOrientedCutCommands = false;
+                    if (!nestDetRow.WS_NAM.IsNullOrDbNull())
+                    {
+                        var localWSName = nestDetRow.WS_NAM.ToStringValue();
+                        // The cut-tool-affect parameter is read again only when the workstation
+                        // name changes (compared without case), which avoids opening the resource
+                        // editor for every row.
+                        if (!localWSName.Equals(wsName, StringComparison.InvariantCultureIgnoreCase))
+                        {
+                            wsName = localWSName;
+                            hasCutToolAffectParam = ActcutManager.GetRscEditorInstance(wsName).HasCutToolAffectParam();
+                        }
+                    }
+
+                    _data = new DrafterIniFile();
+                    _data.Name = nestDetRow.GetId();
+                    // Working mode uses a distinct name, so its file never overwrites the normal
+                    // one. That name also serves as the key for the updater lists.
+                    if (Mode == FileCreationMode.Working)
+                    {
+                        _data.Name = _data.Name + "_WorkMode";
+                    }
+
+                    List<IDrafterDprFileUpdater> updaters = new List<IDrafterDprFileUpdater>();
+                    // An updater list is created only once for each file name. When a name
+                    // repeats, the existing list stays registered, and the new local list is not
+                    // attached to it.
+                    if (dprFileUpdaters.ContainsKey(_data.Name) == false)
+                        dprFileUpdaters.Add(_data.Name, updaters);
+
+                    var preferredUpdateLevel = Cam3DUpdateLevel.Part_PartTooling;
+                    if (IsPartMarkingEnabled(null) && IsContourPointRequired())
+                        preferredUpdateLevel = Cam3DUpdateLevel.Part_PartTooling_ContourPoint;
+
+                    var startingPoints = BuildStartingPoints();
+                    // ActDetect rows do not use the part's CAM data and take mock work ids
+                    // instead. The row is skipped if setting them fails.
+                    if (nestDetRow.PRF_CAT.ToProfileCategory() == Profile_Category.ActDetect)
+                    {
+                        OnLog(LogEventType.Verbose, "Work ID for ActDetect - doing unselection", "");
+                        if (!SetMockWorkIds())
+                            continue;
+                    }
+                    else
+                    {
+                        //collecting cam data to create "ident"
+                        cam3D = nestDetRow.GetManager()?.GetCam3D(preferredUpdateLevel).Clone() as Cam3D;
+                        if (cam3D == null)
+                        {
+                            OnLog(LogEventType.High, "Nested without processInfo : " + nestDetRow.GetId(), "");
+                            continue;
+                        }
+                    }
+                    #region Check if limits tooling are compatible with machining on 5 axes
+
+                    Dictionary<ToolingType, List<Usinage>> restrictedUsinages = new Dictionary<ToolingType, List<Usinage>>();
+                    restrictedUsinages.Add(ToolingType.Excellon, Tooling_Row.GetListForMainTooling(Usinage.Perceuse, true));
+                    restrictedUsinages.Add(ToolingType.Mark, Tooling_Row.GetListForMainTooling(Usinage.Marquage, true));
+
+                    CheckDoNotMachine(cam3D, restrictedUsinages);
+                    #endregion
+                    bool hasSomeTurningPart = false;
+
+                    // Blade and tread-plate profiles skip the turning analysis. A tread plate that
+                    // is machined from below is swapped for its twin CAM, with the markings moved
+                    // to the other side. When plate marking is off, no tooling file content is
+                    // produced for it.
+                    if (nestDetRow.PRF_CAT.ToProfileCategory() == Profile_Category.Lame || nestDetRow.PRF_CAT.ToProfileCategory() == Profile_Category.TreadPlate)
+                    {
+                        ApplyBevels(nestDetRow, false, needOrderByPlanNumber);
+
+                        if (tpb && nestDetRow.PRF_CAT.ToProfileCategory() == Profile_Category.TreadPlate)
+                        {
+                            var tpbCam = GetTwinCamFromCam(cam3D);
+                            if (tpbCam != null)
+                            {
+                                cam3D = tpbCam;
+                                if (cam3D.Toolings.Parts.Markings != null && cam3D.Toolings.Parts.Markings.Count > 0)
+                                    cam3D.Toolings.Parts.Markings.ForEach(m => m.ChangeSide());
+                            }
+                        }
+                        else if (!markTP)
+                        {
+                            file = false;
+                        }
+                    }
+                    else if (NeedsTurning(cam3D, startingPoints, restrictedUsinages))
+                    {
+                        // If the part cannot turn, or has no twin CAM, no bevels are applied on
+                        // this path.
+                        if (CanTurn(cam3D, nestDetRow.GetThickness(), restrictedUsinages))
+                        {
+                            var twinCam = GetTwinCamFromCam(cam3D);
+                            if (twinCam != null)
+                            {
+                                cam3D = twinCam;
+                                if (cam3D.Toolings.Parts.Markings != null && cam3D.Toolings.Parts.Markings.Count > 0)
+                                {
+                                    var tempMarkingsList = new List<PartMarking>();
+                                    var new2DMarkingsList = new List<PartMarking>();
+                                    var markings = cam3D.Toolings.Parts.Markings;
+                                    foreach (var m in markings)
+                                    {
+                                        if (m.Plane == PartPlane.Upper)
+                                        {
+                                            if (m.Type == PartMarkingType.IAE || m.Type == PartMarkingType.IK)
+                                            {
+                                                tempMarkingsList.Add(m);
+
+                                                var mod = new PartMarking(m);
+                                                // The markings to move are first collected into
+                                                // separate lists and then removed and added
+                                                // afterwards, so the marking collection is never
+                                                // changed while it is being enumerated.
+                                                mod.Angle = -m.Angle;
+                                                mod.Plane = PartPlane.Lower;
+                                                new2DMarkingsList.Add(mod);
+                                                hasSomeTurningPart = true;
+                                            }
+                                        }
+                                    }
+
+                                    foreach (var im in tempMarkingsList)
+                                    {
+                                        cam3D.ProjectStructure.Parts.GetFirst().RemoveTooling(im);
+                                    }
+
+                                    cam3D.ProjectStructure.Parts.GetFirst().AddToolings(new2DMarkingsList);
+
+                                }
+                                ApplyBevels(nestDetRow, false, needOrderByPlanNumber);
+
+                            }
+                        }
+                    }
+                    else
+                    {
+                        // Only parts that need no turning call ApplyBevels with true for the
+                        // second argument.
+                        ApplyBevels(nestDetRow, true, needOrderByPlanNumber);
+                    }
+
+                    #region Apply Client Specific Data
+
+                    _data.Model.Project.AddValue(nestDetRow.COM_NAM.ToStringValue().ToASCII(clientDataEncoding));
+                    _data.Model.Project.AddValue(nestDetRow.DWG_NAM.ToStringValue().ToASCII(clientDataEncoding));
+
+                    if (!nestDetRow.COM_FIN.IsNullOrDbNull())
+                        _data.Model.FinalDate.AddValue(nestDetRow.COM_FIN.ToDateTime(true).ToString("yyyymmddhhmmss"));
+                    #endregion
+
+                    #region Apply DrafterIni Data
+
+                    _data.Model.Unit.AddValue("MET"); // force l'unité
+                    _data.Model.Default.AddValue("0");
+                    _data.Part.PartName.AddValue(nestingId);
+                    _data.Part.Weight.AddValue(nestDetRow.PCE_PDS.ToDouble(default(double)).ToString("F4"));
+                    _data.Part.Thickness.AddValue(nestDetRow.GetThickness().ToString());
+                    _data.Model.DrawRevisionNumber.AddValue("0");
+                    _data.Part.PartRevisionNumber.AddValue("0");
+
+                    _data.Part.Material.AddValue(nestDetRow.MAT_NAM.ToStringValue());
+
+                    _data.Part.FileName.AddValue(_data.Name);
+                    #endregion
+
+                    if (file)
+                    {
+                        try
+                        {
+                            // Nettoyage des outils
+                            CleanUpMachiningTool(restrictedUsinages, hasSomeTurningPart);
+                        }
+                        catch
+                        {
+                            //en erreur sur l'outillage, on ne traite un pas la pièce
+                            nestDetRow.NED_ERR = nestDetRow.NED_ERR.ToEnumType<NestdetError>() | NestdetError.ToolNotFound;
+                        }
+                    }
+
+                    #region Apply machining constraints (rotation / plate marking / reversed pass)
+                    DprGenerationMethod dprMethod = nestDetWsManager.GetDprGenerationMethod(WsId);
+
+                    bool hasTooLargeFile = PartToolingsHasTooLargeFile(nestDetRow, cam3D.Toolings.Parts.Contours);
+                    bool rotationHandled = false;
+
+                    if (IsRotationEnabled())
+                    {
+                        if (PntolDataHasValidPceInteriorDeltaAngle(nestDetRow.PCE_PDS.ToDouble(0)))
+                        {
+                            // For rows that come from PNI, rotation is handled here only when the
+                            // item id is not in NestedItemIdList.
+                            if (!nestdetResolver.IsPniOrigin() || (nestdetResolver.IsPniOrigin() && !NestedItemIdList.Contains(nestDetRow.NED_ID.ToInt32(default(int)))))
+                            {
+                                // A too-large tooling file turns off the trap-door rotation logic.
+                                // The fallback below then forbids rotation.
+                                if (!hasTooLargeFile)
+                                {
+                                    rotationHandled = true;
+                                    List<Tuple<double, double, double>> possibleRotations = null;
+                                    List<Tuple<double, double, double>> rotationsR90 = null;
+
+                                    var trapdoor = nestDetWsManager.GetEvacuationTrapDoor(WsId, wsName);
+                                    if (trapdoor != null)
+                                    {
+                                        if (!GetFeatureActiveState())
+                                        {
+                                            if (!CanEvacuateAfterRotations(trapdoor, lastNesting, cam3D, out possibleRotations, out rotationsR90))
+                                            {
+                                                CalculateRotationCode();
+                                                SetRotationAllowed(nestDetRow, true, needOrderByPlanNumber, false, false);
+                                                OnLog(LogEventType.ExecutionInformation, nestDetRow.GetDisplayName() + " Plate unable to follow trap door", "");
+                                            }
+                                            else
+                                            {
+                                                if (possibleRotations != null)
+                                                {
+                                                    // Prefers a 0° rotation when one is available,
+                                                    // otherwise takes the first candidate. The log
+                                                    // message always prints the first candidate's angle,
+                                                    // which can differ from the rotation actually
+                                                    // applied.
+                                                    var optimalRot = possibleRotations.FirstOrDefault(r => r.Item1 == 0) ?? possibleRotations[0];
+                                                    cam3D.ProjectStructure.Parts.GetFirst().RotatePlate(optimalRot.Item1);
+                                                    OnLog(LogEventType.ExecutionInformation, $"{nestDetRow.GetDisplayName()} Plate able to follow trap door with it's fourth movement. Rotation : {possibleRotations[0].Item1.ToString("0.##~~")}rÂ°", "");
+                                                }
+                                                else
+                                                {
+                                                    OnLog(LogEventType.ExecutionInformation, nestDetRow.GetDisplayName() + " Plate unable to follow trap door", "");
+                                                }
+
+                                                SetRotationAllowed(nestDetRow, false, needOrderByPlanNumber, true, false);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            var simpleTrapDoorResult = CanEvacuateAfterRotations(trapdoor, lastNesting, cam3D, out possibleRotations, out rotationsR90);
+                                            var forceOptimisation = false;
+                                            if (simpleTrapDoorResult)
+                                            {
+                                                // Optimisation is forced only when the plate can
+                                                // evacuate both unrotated and at ±90°.
+                                                forceOptimisation = possibleRotations.Any(r => r.Item1 == 0) && possibleRotations.Any(r => Math.Abs(r.Item1) == 90);
+                                            }
+
+                                            if (possibleRotations != null && possibleRotations.Count > 0 && rotationsR90 != null && rotationsR90.Count == 0)
+                                            {
+                                                SetRotationAllowed(nestDetRow, true, needOrderByPlanNumber, false, false);
+                                                OnLog(LogEventType.ExecutionInformation, nestDetRow.GetDisplayName() + "  Plate able to follow trap door (no optimization at all)", "");
+                                            }
+                                            else if (forceOptimisation && rotationsR90 != null && rotationsR90.Count > 0)
+                                            {
+                                                SetRotationAllowed(nestDetRow, false, needOrderByPlanNumber, false, true);
+                                                OnLog(LogEventType.ExecutionInformation, nestDetRow.GetDisplayName() + "  Plate able to follow trap door (with rotation optimization)", "");
+                                            }
+                                            else
+                                            {
+                                                SetRotationAllowed(nestDetRow, false, needOrderByPlanNumber, false, false);
+                                                OnLog(LogEventType.ExecutionInformation, nestDetRow.GetDisplayName() + "  Plate unable to follow trap door (no rotation optimization at all)", "");
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    // When the trap-door logic did not run, rotation is allowed unless a file is
+                    // too large. R90 is allowed only when R90 is not disabled and no file is too
+                    // large.
+                    if (!rotationHandled && (nestDetRow.IsR90RotationDisabled() || nestDetRow.IsAnyRotationDisabled() || hasTooLargeFile))
+                    {
+                        SetRotationAllowed(nestDetRow, !hasTooLargeFile, needOrderByPlanNumber, false, (!nestDetRow.IsR90RotationDisabled() && !hasTooLargeFile));
+                    }
+                    #endregion
+
+                    if (dprMethod == DprGenerationMethod.Default)
+                    {
+                        if (nestDetRow.MAT_COD_NAM != DBNull.Value)
+                        {
+                            if (!nestDetRow.MAT_COD_NAM.IsNullOrDbNull())
+                            {
+                                if (DprFileUpdater != null)
+                                {
+                                    if (DprFileUpdater.TryGetValue(_data.Name, out updaters))
+                                    {
+                                        var updater = new DrafterDprFileUpdater(nestDetRow.MAT_COD_NAM.ToString());
+                                        updaters.Add(updater);
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    // Excellon state is reset for each part, so drill mappings never carry over
+                    // from one part to the next.
+                    excellonUsinageDictionary = new Dictionary<int, int>();
+
+                    if (file)
+                    {
+                        // Part markings are applied here, before the Excellon drilling, only when
+                        // starting points exist. Otherwise they are applied after the drilling
+                        // below. Keep the two branches mutually exclusive so markings are applied
+                        // only once.
+                        if (startingPoints != null && startingPoints.Count > 0)
+                        {
+                            if (IsPartMarkingEnabled(restrictedUsinages))
+                            {
+                                sw.Restart();
+                                ApplyPartMarkings(cam3D.Toolings.Parts.Markings, nestDetRow);
+                                Log.WriteLog(LogEventType.Verbose, string.Format("Time spent : {0}ms", sw.Elapsed.TotalMilliseconds), "", "");
+                            }
+                        }
+                    }
+
+                    if (IsFileEnabled())
+                    {
+                        ApplyProfilerAndBevels(cam3D.Toolings.Parts.Contours, cam3D.Toolings.Parts.Holes, dprMethod, nestDetRow.GetThickness(), hasCutToolAffectParam);
+                        if (DprFileUpdater != null)
+                        {
+                            if (DprFileUpdater.TryGetValue(_data.Name, out updaters))
+                            {
+                                var updater = updaters.FirstOrDefault(x => x is DrafterDprFileUpdater);
+                                if (updater != null)
+                                {
+                                    if (hasTooLargeFile)
+                                    {
+                                        // Tag checking is needed only for too-large files. If the
+                                        // "[PartTagsAuto]" file is missing from the SP basic path,
+                                        // the row is flagged InvalidCommand and skipped without a
+                                        // file being saved.
+                                        updater.PartTagAuto = "[PartTagsAuto]";
+
+                                        if (!File.Exists(Path.Combine(ActcutManager.DetectedVersion.GetSpBasicPath(), "[PartTagsAuto]")))
+                                        {
+                                            nestDetRow.NED_ERR = nestDetRow.NED_ERR.ToEnumType<NestdetError>() | NestdetError.InvalidCommand;
+                                            continue;
+                                        }
+                                    }
+                                    else
+                                        updater.CheckPartTags = false;
+                                }
+                            }
+                        }
+                    }
+
+                    chamfers = null;
+                    int nbChamfer = 0;
+                    if (IsChamferEnabled())
+                    {
+                        chamfers = cam3D.Toolings.Parts.Chamfers;
+                        nbChamfer = chamfers == null ? 0 : chamfers.Count;
+                    }
+
+                    if (IsMarkingEnabled())
+                    {
+                        var part = cam3D.ProjectStructure.Parts.GetFirst();
+                        if (part != null)
+                        {
+                            ApplyMarking(part, GetMarkingDefinitions());
+                        }
+                    }
+
+                    bool hasTopExcellonCommands = IsTopExcellonEnabled(restrictedUsinages);
+                    bool hasBottomExcellonCommands = IsBottomExcellonEnabled();
+
+                    if (hasTopExcellonCommands || hasBottomExcellonCommands)
+                    {
+                        PrepareExcellon(cam3D.ProjectStructure.Parts.GetFirst());
+                        ApplyExcellon(cam3D.Toolings.Parts.Holes, hasTopExcellonCommands, hasBottomExcellonCommands, dprMethod, nestDetRow.GetThickness(), nbChamfer, hasCutToolAffectParam);
+                    }
+
+                    if (file)
+                    {
+                        if (IsPartMarkingEnabled(restrictedUsinages))
+                        {
+                            if (startingPoints == null || startingPoints.Count <= 0)
+                            {
+                                ApplyPartMarkings(cam3D.Toolings.Parts.Markings, nestDetRow);
+                            }
+                        }
+                    }
+
+                    if (IsScribingEnabled())
+                    {
+                        ApplyScribing(cam3D.Toolings.Parts.Scribings);
+                    }
+
+                    if (IsMillingEnabled())
+                    {
+                        ApplyMilling(cam3D.Toolings.Parts.Millings, dprMethod);
+                    }
+
+                    // Starting points and lead cuts are applied after all the tooling sections.
+                    // Oriented cut commands can be requested by the earlier Apply steps.
+                    ApplyStartingPoints(startingPoints);
+
+                    ApplyLeadCut(cam3D.Toolings.Parts.Leadcuts);
+
+                    if (addToolOrientedCutCommands)
+                    {
+                        if (DprFileUpdater != null)
+                        {
+                            string checkFile = Path.Combine(ActcutManager.DetectedVersion.GetSpBasicPath(), "checkcut.act");
+                            string actFile = Path.Combine(ActcutManager.DetectedVersion.GetSpBasicPath(), "cut.act");
+
+                            // Tool-oriented cut commands need both the checkcut.act and cut.act
+                            // files. If either is missing, the row is flagged InvalidCommand and
+                            // skipped.
+                            if (!File.Exists(checkFile) || !File.Exists(actFile))
+                            {
+                                nestDetRow.NED_ERR = nestDetRow.NED_ERR.ToEnumType<NestdetError>() | NestdetError.InvalidCommand;
+                                continue;
+                            }
+                        }
+                    }
+
+                    // Post-processing runs before the engraving step and the client updater. Keep
+                    // this order when adding steps.
+                    PostTraitementDpr();
+
+                    if ((hasTopExcellonCommands || hasBottomExcellonCommands))
+                    {
+                        ApplyEngraving(cam3D.Toolings.Parts.Holes, nbChamfer);
+                    }
+
+                    if (string.IsNullOrEmpty(client) == false)
+                    {
+                        if (DprFileUpdater != null)
+                        {
+                            if (DprFileUpdater.TryGetValue(_data.Name, out updaters))
+                            {
+                                var updater = new DrafterDprFileUpdater(client, nestDetRow.PCE_DES.ToString());
+                                updaters.Add(updater);
+                            }
+                        }
+                    }
+
+                    currentToolingType = ToolingType.None;
+
+                    //DRAFTER
+                    string filename = Path.Combine(OutputPath, _data.Name + ".ini");
+
+                    // The file is saved even when file is false or tool cleanup failed. Those
+                    // cases only change its content and the row's error flags.
+                    _data.SaveTo(filename);
+                    NbProcessed = NbProcessed + 1;
+                    progressMessage = String.Format("{0} '{1}' {2} ({3}/{4})", Traduction.TradWord("ReadText"), nestingId, Traduction.TradWord("TerminatedMinsec"), this.NbProcessed, NbTotal);
+                    OnProgressChanged(-1, progressMessage);
+
+                    // The row's manager is released only on this success path. Rows skipped
+                    // earlier through continue keep theirs.
+                    nestDetRow.DisposeManager();
+
+                    processedNestdetGuids.Add(ned);
+                }
+
+                OnLog(LogEventType.ExecutionInformation, Text + " Finish", "");
+                OnCompleted(Traduction.TradWord("CompletedText"));
+            }
+            catch (Exception ex)
+            {
+                OnLog(ex, "Fatal error in Run of " + Text + ".");
+                OnAborted(ex);
+            }
+            finally
+            {
+                _data = null;
+                WsIds = null;
+                lastNesting = null;
+                chamfers = null;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,13 @@
+namespace Jalvavel.Processes.Plm.Minosse
+{
+    /// <summary>
+    /// Operating mode chosen when the simulator is run.
+    /// </summary>
+    public enum MinosseMode
+    {
+        Checking,
+        TimeCalulator,
+        RobotSimulation,
+        TTSTimeCalc,
+    }
+}

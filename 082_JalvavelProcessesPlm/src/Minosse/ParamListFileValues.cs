@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Tools;
+using ValvoNia.Base.Variables;
+using CoreLogLevel = ValvoNia.Base.Enums.LogLevel;
+
+namespace Jalvavel.Processes.Plm.Minosse
+{
+    internal class ParamListFileValues
+    {
+        public string Program { get; set; }
+        public string Processor { get; set; }
+        public string MemoryImage { get; set; }
+        public string ToolManagement { get; set; }
+        public string Report { get; set; }
+        public DDDReportType ReportType { get; set; } = DDDReportType.GeminiXml;
+        public bool ShowProgress { get; set; } = false;
+        public int BufferSize { get; set; } = 500;
+        /// <summary>
+        /// The default follows the global log level when an instance is created, so later changes
+        /// to global options do not reach existing instances.
+        /// </summary>
+        public DDDLogLevel LogLevel { get; set; } = ConvertLogLevel(LocalSettings.GlobalOptions.LogLevel);
+        public string CncHost { get; set; }
+        public string ConnectionTimeout { get; set; }
+        public bool ToolIniMode { get; set; } = true;
+
+        public string MinosseFolder { get; set; }
+
+        /// <summary>
+        /// Any level without an explicit mapping falls back to Info.
+        /// </summary>
+        private static DDDLogLevel ConvertLogLevel(CoreLogLevel level)
+        {
+            switch (level)
+            {
+                case CoreLogLevel.Error:
+                    return DDDLogLevel.Severe;
+                case CoreLogLevel.Warning:
+                    return DDDLogLevel.Warning;
+                case CoreLogLevel.Debug:
+                    return DDDLogLevel.Fine;
+                default:
+                    return DDDLogLevel.Info;
+            }
+        }
+
+        public string ToParamString()
+        {
+            string result = string.Empty;
+
+            // Each path value opens with a quote that is never closed on its line.
+            if (!string.IsNullOrWhiteSpace(Program))
+                result += $"p:\"{Program.ToUnixDirectorySeparatorChar()}{Environment.NewLine}";
+
+            result += $"d:\"{Processor.ToUnixDirectorySeparatorChar()}{Environment.NewLine}";
+            // When MemoryImage is null the memory image defaults to RAM.ini inside the processor
+            // folder, so Processor must be set or Path.Combine throws.
+            result += $"i:\"{(MemoryImage??Path.Combine(Processor, "RAM.ini")).ToUnixDirectorySeparatorChar()}" + Environment.NewLine;
+
+            // Outside ini mode the tool table defaults to TOOL.INI in the processor folder.
+            if(!ToolIniMode)
+                result += $"g:\"{(ToolManagement??Path.Combine(Processor, "TOOL.INI")).ToUnixDirectorySeparatorChar()}" + Environment.NewLine;
+
+            // The report branch and the controller branch exclude each other: a report type of
+            // None means the simulator talks to a live controller through host and timeout
+            // instead.
+            if (ReportType != DDDReportType.None)
+            {
+                // In ini mode the tool file is always psr.ini from the simulator folder, and it is
+                // written only when a report is produced.
+                if(ToolIniMode)
+                    result += $"g:\"{Path.Combine(MinosseFolder, "psr.ini").ToUnixDirectorySeparatorChar()}" + Environment.NewLine;
+                result += $"a:\"{this.Report.ToUnixDirectorySeparatorChar()}" + Environment.NewLine;
+                result += $"f:{ReportType.GetDescription().ToLower()}" + Environment.NewLine;
+                result += $"m:{(this.ShowProgress ? bool.TrueString : bool.FalseString).ToLower()}" + Environment.NewLine;
+                result += $"s:{this.BufferSize.ToString()}" + Environment.NewLine;
+            }
+            else
+            {
+                result += $"h:{this.CncHost}" + Environment.NewLine;
+                result += $"t:{this.ConnectionTimeout}" + Environment.NewLine;
+            }
+
+            // A level of None leaves out the log entry entirely.
+            if(LogLevel != DDDLogLevel.None)
+                result += $"l:{LogLevel.ToString().ToLower()}" + Environment.NewLine;
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.ComponentModel;
+
+namespace Jalvavel.Processes.Plm.NotchTool
+{
+    /// <summary>
+    /// One numeric notch tool setting that raises PropertyChanged when its value changes.
+    /// </summary>
+    public interface IToolParameter : INotifyPropertyChanged
+    {
+        double Value { get; set; }
+    }
+}

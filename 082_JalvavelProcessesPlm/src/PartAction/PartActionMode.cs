@@ -1,0 +1,11 @@
+namespace Jalvavel.Processes.Plm.PartAction
+{
+    /// <summary>
+    /// Scope of a part action: the whole selection or the current row.
+    /// </summary>
+    public enum PartActionMode
+    {
+        Selection,
+        Current
+    }
+}

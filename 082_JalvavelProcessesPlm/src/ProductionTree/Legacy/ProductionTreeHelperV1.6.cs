@@ -1,0 +1,6 @@
+namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
+{
+    public static partial class ProductionTreeHelperV1
+    {
+    }
+}

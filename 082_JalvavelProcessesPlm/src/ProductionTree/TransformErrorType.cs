@@ -1,0 +1,7 @@
+namespace Jalvavel.Processes.Plm.ProductionTree
+{
+    public enum TransformErrorType
+    {
+        Length
+    }
+}

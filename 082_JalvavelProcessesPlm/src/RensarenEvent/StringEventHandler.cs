@@ -1,0 +1,4 @@
+namespace Jalvavel.Processes.Plm.RensarenEvent
+{
+    public delegate void StringEventHandler(object sender, StringEventArgs e);
+}

@@ -1,0 +1,11 @@
+namespace Jalvavel.Processes.Plm.SynchPart
+{
+    /// <summary>
+    /// Scope of part synchronisation: the whole project or a single fabjob.
+    /// </summary>
+    public enum PartSynchMode
+    {
+        Project,
+        Fabjob
+    }
+}

@@ -1,0 +1,13 @@
+namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
+{
+    /// <summary>
+    /// Undefined is -1, so the first real mode takes the value zero.
+    /// </summary>
+    public enum EmulatorMode
+    {
+        Undefined = -1,
+
+        ExecuteCanonical,
+        ExtractSnapshots,
+    }
+}

@@ -1,0 +1,6 @@
+namespace GarteVia.Gateway.Services
+{
+    public class AssemblyRef
+    {
+    }
+}

@@ -1,0 +1,459 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using ElnoRa;
+using ElnoRa.Data;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Graphics;
+using NormeLin.Base.Location;
+using NormeLin.Plm.Business_Referential.Bdd.Components.Applications.Composants.Technique;
+using NormeLin.Plm.Business_Referential.Bdd.Components.ComposantsClasses.Technique;
+using NormeLin.Plm.DeliveryLine.Bundle;
+using NormeLin.Plm.Enum.FeedbackCcn.AnalyzePoint;
+using NormeLin.Plm.Feedback.View_Feedback_Man;
+using Jalvavel.Forms.Metro;
+using Jalvavel.Forms.Plm.Feedback;
+using Jalvavel.Forms.Plm.Product;
+using Jalvavel.Forms.Plm.Stock;
+using ZalneBex.Enums.Feedback;
+using Jalvavel.Processes.Api.Model;
+using Jalvavel.Processes.Base.BackendApi;
+using Jalvavel.Processes.Feedback;
+using Jalvavel.Processes.Plm.Interfaces;
+using Jalvavel.Processes.Service.API.Controllers.Stock.BackendStock.Dto;
+using Jalvavel.WorkshopAssistant.Modules;
+using Jalvavel.WorkshopAssistant.ScanMode;
+using SpScanCNC;
+using SpScanCNC.Modele.Feedbacks;
+using MessageBox = ElnoRa.MessageBox;
+
+namespace Jalvavel.WorkshopAssistant.Forms
+{
+    internal sealed partial class FormFeedbackManager : MetroUserControlManager<FormFeedback, Context>, 
+        IWorkstationSwitch
+    {
+        #region Form
+
+        private void storageColumn_AskData(object sender, EventArgs e)
+        {
+            var column = sender as DbSearchTextBoxColumn;
+            var viewFeedbackManRow = Form.viewFeedbackManBar_TableBindingSource.Current as View_Feedback_Man_Row;
+            // The text query is cleared so the column does not run a stale query alongside the
+            // Command assigned below.
+            column.Requete = string.Empty;
+            try
+            {
+                PcsStockInfoList pcsStockInfoList = null;
+                Dictionary<string, StockInfo> dictionaryValue = null;
+                if (!Context.CompanyStockManagement)
+                {
+                    // Without company stock management there is no heat-number map, so
+                    // dictionaryValue is passed on as null and only the stock interface list is
+                    // used.
+                    pcsStockInfoList = StockInterfaceHelper.GetFromStockInterface(Context, new[]
+                    {
+                        viewFeedbackManRow
+                    });
+                }
+                else
+                {
+                    // Failures in the company stock path are reported here and not rethrown, so
+                    // the lookup command is still built afterwards. pcsStockInfoList and
+                    // dictionaryValue may then be null.
+                    try
+                    {
+                        // The API caller is created on first use and then reused for later lookups
+                        // on this manager.
+                        if (avx == null)
+                        {
+                            avx = new BackendApiCallerStockMgr(Context, ContributorRole.CNC);
+                        }
+
+                        pcsStockInfoList = StockInterfaceHelper.GetAvailableTrackings(avx, Context, viewFeedbackManRow);
+                        if (pcsStockInfoList != null)
+                        {
+                            dictionaryValue = new Dictionary<string, StockInfo>();
+                            // The second OrderByDescending becomes the primary key, so stock is
+                            // ordered by storage position line, highest first. LINQ ordering is
+                            // stable, so rows with the same position line keep the earlier
+                            // quantity-consumed order, highest first, which acts as the
+                            // tie-breaker. Distinct runs before sorting, so equal entries
+                            // appearing under several matches for this row's PcsId are listed
+                            // once.
+                            foreach (StockInfo stockInfo in pcsStockInfoList
+                                         .Where(psi => viewFeedbackManRow.PcsId == psi.PcsId).SelectMany(psi => psi.StockInfos)
+                                         .Distinct().OrderByDescending(si => si.QuantityConsumed)
+                                         .OrderByDescending(si => si.Localization?.PositionLine))
+                            {
+                                // Dictionary keys are the labels shown in the lookup, so a heat
+                                // number that is already present gets a count suffix. For example,
+                                // a second "H1" becomes "H1 (1)". The count ignores case, so "h1"
+                                // after "H1" also becomes "h1 (1)", while the dictionary itself
+                                // keeps case-sensitive keys.
+                                var key = stockInfo.HeatNumber;
+                                var quantityConsumedCount =
+                                    dictionaryValue.Count(di => string.Equals(di.Key, key, StringComparison.OrdinalIgnoreCase));
+                                if (quantityConsumedCount > 0)
+                                {
+                                    key = $"{key} ({quantityConsumedCount})";
+                                }
+                                dictionaryValue.Add(key, stockInfo);
+                            }
+                            // The labelled map is stored on the row so that a label picked in the
+                            // lookup can be resolved back to its StockInfo.
+                            viewFeedbackManRow.SetStockInfoWithIds(dictionaryValue);
+                        }
+                    }
+                    catch (ApiException apiException)
+                    {
+                        // NotFound from the stock service means this bar has no available
+                        // trackings, not that the call failed. The row gets an empty map so no
+                        // choices are offered, and the user sees no error. Any other API error is
+                        // shown to the user. In both cases dictionaryValue stays null when the
+                        // command is built below.
+                        if (apiException.StatusCode == HttpStatusCode.NotFound)
+                        {
+                            viewFeedbackManRow.SetStockInfoWithIds(new Dictionary<string, StockInfo>());
+                        }
+                        else
+                        {
+                            MessageBox.Show(apiException);
+                        }
+                    }
+                    catch (Exception exception)
+                    {
+                        MessageBox.Show(exception);
+                    }
+                }
+
+                // This always runs after either branch, so the helper must cope with a null list
+                // and a null map.
+                column.Command = StockInterfaceHelper.GetDbstbTrackingIdCommand(
+                    pcsStockInfoList,
+                    viewFeedbackManRow.PcsId,
+                    Context.Unit,
+                    dictionaryValue);
+
+            }
+            catch (Exception ex)
+            {
+                // Any failure in this handler is logged and swallowed, so the grid keeps working
+                // and the column keeps the command it had before.
+                Log.WriteLog(ex, "", "");
+                Debugger.Break();
+            }
+        }
+
+        private void inputNumColumn_AskData(object sender, EventArgs e)
+        {
+            var vfmr = Form.dgvBars.CurrentRow.DataBoundItem as View_Feedback_Man_Row;
+
+            // ToInt32(0) turns a missing or non-numeric storage id into 0. Any id that is not
+            // positive, or a missing current row, falls back to every location of the company
+            // instead of one storage.
+            if (vfmr != null && vfmr.INPUT_STR_ID_RMT.ToInt32(0) > 0)
+            {
+                avd.Requete = Location_Factory.GetRequestNameAndIdByStorage(
+                    vfmr.INPUT_STR_ID_RMT.ToInt32(0).ToString());
+            }
+            else
+            {
+                avd.Requete = Location_Factory.GetQueryForCompany(Context.CpyId);
+            }
+        }
+
+        private void storageColumn_AskData_1(object sender, EventArgs e)
+        {
+            var vfmr = Form.dgvBars.CurrentRow.DataBoundItem as View_Feedback_Man_Row;
+
+            // This works like the input-number lookup but reads INPUT_STR_ID rather than
+            // INPUT_STR_ID_RMT, and fills avc instead of avd.
+            if (vfmr != null && vfmr.INPUT_STR_ID.ToInt32(0) > 0)
+            {
+                avc.Requete = Location_Factory.GetRequestNameAndIdByStorage(
+                    vfmr.INPUT_STR_ID.ToInt32(0).ToString());
+            }
+            else
+            {
+                avc.Requete = Location_Factory.GetQueryForCompany(Context.CpyId);
+            }
+        }
+
+        private void InitializeDataGridViewBundles()
+        {
+            Form.dgvBundles.AutoGenerateColumns = false;
+            Form.dgvBundles.AllowUserToAddRows = false;
+            Form.dgvBundles.EnableButtonNewInBar = false;
+            Form.dgvBundles.EnableButtonSupprInBar = false;
+            Form.dgvBundles.EditGrid = avm == null;
+            Form.dgvBundles.DataSource = Form.viewFeedbackManBundle_TableBindingSource;
+            var selection = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn()
+            {
+                Name = "BUNDLE_SELECTION"
+            };
+            bbl(selection);
+            // Clearing before adding lets this method rebuild the grid without duplicate columns.
+            // It also keeps the selection column always first.
+            Form.dgvBundles.Columns.Clear();
+            Form.dgvBundles.Columns.Add(selection);
+            Form.dgvBundles.RowTemplateHeight = 36;
+            // This is the same condition as the inner check in the auf block below. The
+            // feedback-done column therefore appears exactly when the theoretical and real cycle
+            // time columns do.
+            if (auf && (ave == null || auz))
+            {
+                var feedbackDone = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
+                bbl(feedbackDone);
+                feedbackDone.DataPropertyName = "BUNDLE_FEEDBACK_DONE";
+                feedbackDone.Name = "BUNDLE_FEEDBACK_DONE__column";
+                Form.dgvBundles.Columns.Add(feedbackDone);
+            }
+            // These helpers add their columns between the fixed selection or feedback-done columns
+            // and the machine column, so the order of these calls sets the column order on screen.
+            bbo(Form.dgvBundles);
+            bbm(Form.dgvBundles);
+            bbp(Form.dgvBundles);
+            // The header is translated from the process id key, but the cell binds to MachineName.
+            Form.dgvBundles.Columns.Add(
+                new DataGridViewTextBoxColumn()
+                {
+                    HeaderText = Traduction.TradWord(nameof(View_Feedback_Man_Bundle_Row.CURRENT_PROCESS_ID_RMT)),
+                    DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.MachineName),
+                    Name = nameof(View_Feedback_Man_Bundle_Row.MachineName),
+                    ReadOnly = true,
+                    Width = 120
+                });
+            Form.dgvBundles.Columns.Add(
+                new DataGridViewTextBoxColumn
+                {
+                    HeaderText = Traduction.TradWord(nameof(Rmt_Factory_Name_BasePiece.RMT_FACTORY_NAME_RMT)),
+                    DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.RmtFactoryName),
+                    Name = nameof(View_Feedback_Man_Bundle_Row.RmtFactoryName),
+                    ReadOnly = true,
+                    Width = 120
+                });
+            Form.dgvBundles.Columns.Add(
+                 new DataGridViewTextBoxColumn()
+                 {
+                     HeaderText = Traduction.TradWord($"{InputStrIdRmtRow._INPUT_STR_NAME}"),
+                     DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.INPUT_STR_NAME),
+                     Name = nameof(View_Feedback_Man_Bundle_Row.INPUT_STR_NAME),
+                     ReadOnly = true
+                 });
+            Form.dgvBundles.Columns.Add(
+                 new DataGridViewTextBoxColumn()
+                 {
+                     HeaderText = Traduction.TradWord(nameof(View_Feedback_Man_Bundle_Row.OUTPUT_STR_NAME)),
+                     DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.OUTPUT_STR_NAME),
+                     Name = nameof(View_Feedback_Man_Bundle_Row.OUTPUT_STR_NAME),
+                     ReadOnly = true
+                 });
+            // Names carry a "__column" suffix so they differ from the bound property names. Any
+            // lookup by column name must use the suffixed form.
+            Form.dgvBundles.Columns.Add(
+                new DataGridViewTextBoxColumn()
+                {
+                    HeaderText = Traduction.TradWord(nameof(View_Feedback_Man_Bundle_Row.INPUT_WEIGHT_NORMALISED)),
+                    DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.INPUT_WEIGHT_NORMALISED),
+                    Name = $"{nameof(View_Feedback_Man_Bundle_Row.INPUT_WEIGHT_NORMALISED)}__column",
+                    ReadOnly = true
+                });
+            Form.dgvBundles.Columns.Add(
+                new DataGridViewTextBoxColumn()
+                {
+                    HeaderText = Traduction.TradWord("BUNDLE_INFO_1"),
+                    DataPropertyName = "BUNDLE_INFO_1",
+                    Name = "BUNDLE_INFO_1__column",
+                    ReadOnly = true
+                });
+            Form.dgvBundles.Columns.Add(
+                new DataGridViewTextBoxColumn()
+                {
+                    HeaderText = Traduction.TradWord("BUNDLE_INFO_2"),
+                    DataPropertyName = "BUNDLE_INFO_2",
+                    Name = "BUNDLE_INFO_2__column",
+                    ReadOnly = true
+                });
+            Form.dgvBundles.Columns.Add(
+                new DataGridViewTextBoxColumn()
+                {
+                    HeaderText = Traduction.TradWord("BARTRANSFER_CH_PIECEWEIGHT"),
+                    DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.INPUT_WEIGHT),
+                    Name = $"{nameof(View_Feedback_Man_Bundle_Row.INPUT_WEIGHT)}__column",
+                    ReadOnly = true
+                });
+            // This column shows the normalised weight as a mass in the configured unit, with the
+            // unit shown.
+            var coldtpWeightNormalised = new SPTextBoxMesureColumn
+            {
+                HeaderText = Traduction.TradWord(nameof(View_Feedback_Man_Bundle_Row.WEIGHT_NORMALISED)),
+                DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.WEIGHT_NORMALISED),
+                Name = $"{nameof(View_Feedback_Man_Bundle_Row.WEIGHT_NORMALISED)}__column",
+                ReadOnly = true,
+                Unite = Param.Unite,
+                AffichageUnite = true,
+                Type = MeasurementType.Mass
+            };
+            Form.dgvBundles.Columns.Add(coldtpWeightNormalised);
+            Form.dgvBundles.Columns.Add(
+                new DataGridViewTextBoxColumn()
+                {
+                    HeaderText = Traduction.TradWord("BUNDLE_INFO_3"),
+                    DataPropertyName = "BUNDLE_INFO_3",
+                    Name = "BUNDLE_INFO_3__column",
+                    ReadOnly = true
+                });
+            // The scheduling column is present only when scheduling is available, so code must not
+            // assume it exists.
+            if (Helper.IsSchedulingAvailable())
+            {
+                Form.dgvBundles.Columns.Add(
+                    new DataGridViewTextBoxColumn()
+                    {
+                        HeaderText = Traduction.TradWord(nameof(Line_Also_Cnc_Factory_Name.LINE_ALSO_CNC_FACTORIE_NAME)),
+                        DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.LineAlsoCncFactorieName),
+                        Name = nameof(View_Feedback_Man_Bundle_Row.LineAlsoCncFactorieName),
+                        MinimumWidth = 120,
+                        ReadOnly = true
+                    });
+            }
+            // The header switches to the CNC wording when ave is set, while the bound field stays
+            // BUNDLE_INFO_4.
+            Form.dgvBundles.Columns.Add(
+                new DataGridViewTextBoxColumn()
+                {
+                    HeaderText = ave != null
+                        ? Traduction.TradWord("BUNDLE_INFO_4_CNC")
+                        : Traduction.TradWord("BUNDLE_INFO_4"),
+                    DataPropertyName = "BUNDLE_INFO_4",
+                    Name = "BUNDLE_INFO_4__column",
+                    ReadOnly = true
+                });
+            // BUNDLE_INFO_5 is shown only in the ave mode and only when avz is false.
+            if (ave != null && !avz)
+            {
+                Form.dgvBundles.Columns.Add(
+                    new DataGridViewTextBoxColumn()
+                    {
+                        HeaderText = Traduction.TradWord("BUNDLE_INFO_5"),
+                        DataPropertyName = "BUNDLE_INFO_5",
+                        Name = "BUNDLE_INFO_5__column",
+                        ReadOnly = true
+                    });
+            }
+
+            // The column is named after LotSizeColumn so lookups by that name find it. It is one
+            // of the few editable columns, and MinValue 0 rejects negative quantities.
+            IntegerInputColumn coldtnBATCH_SIZE = new IntegerInputColumn
+            {
+                HeaderText = ave != null
+                    ? Traduction.TradWord(nameof(ReferentialDetailsRow.F_REFERENTIAL_DETAILS_CURRENT_BUNDLE_QTY))
+                    : Traduction.TradWord(nameof(ModelEbauche3DPathRow.BATCH_SIZE)),
+                DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.BATCH_SIZE),
+                Name = nameof(LotSizeColumn),
+                ReadOnly = false,
+                ShowUpDown = false,
+                UpDownKeyIncrement = false,
+                MinValue = 0
+            };
+            Form.dgvBundles.Columns.Add(coldtnBATCH_SIZE);
+
+            if (auf)
+            {
+                // The theoretical finishing time is shown whenever auf is set. The real finishing
+                // time below is the only editable time column, and only in the non-ave or auz
+                // case.
+                var theo_finishing_cycle_time = new LongTimeSpanEditColumn()
+                {
+                    HeaderText = Traduction.TradWord(nameof(View_Feedback_Man_Bundle_Row.VAL_BUNDLE_FINISHING_THEORETICAL_TIME)),
+                    DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.VAL_BUNDLE_FINISHING_THEORETICAL_TIME),
+                    Name = nameof(View_Feedback_Man_Bundle_Row.VAL_BUNDLE_FINISHING_THEORETICAL_TIME),
+                    ReadOnly = true,
+                };
+                Form.dgvBundles.Columns.Add(theo_finishing_cycle_time);
+                if (ave == null || auz)
+                {
+                    var theo_cycle_time = new LongTimeSpanEditColumn()
+                    {
+                        HeaderText = Traduction.TradWord(nameof(View_Feedback_Man_Bundle_Row.VAL_BUNDLE_THEORETICAL_TIME)),
+                        DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.VAL_BUNDLE_THEORETICAL_TIME),
+                        Name = nameof(View_Feedback_Man_Bundle_Row.VAL_BUNDLE_THEORETICAL_TIME),
+                        ReadOnly = true,
+                    };
+                    Form.dgvBundles.Columns.Add(theo_cycle_time);
+                    var finishing_cycle_time = new LongTimeSpanEditColumn()
+                    {
+                        HeaderText = Traduction.TradWord(nameof(View_Feedback_Man_Bundle_Row.VAL_REAL_FINISHING_TIME_2)),
+                        DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.VAL_REAL_FINISHING_TIME_2),
+                        Name = nameof(View_Feedback_Man_Bundle_Row.VAL_REAL_FINISHING_TIME_2),
+                        ReadOnly = false,
+                    };
+                    Form.dgvBundles.Columns.Add(finishing_cycle_time);
+                }
+            }
+            // The already-set flag, provider storage code and the two extra info columns come as a
+            // group and appear only when avp is set.
+            if (avp)
+            {
+                var is_already_set = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
+                bbl(is_already_set);
+                is_already_set.DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.IS_ALREADY_SET_2);
+                is_already_set.Name = nameof(View_Feedback_Man_Bundle_Row.IS_ALREADY_SET_2);
+                is_already_set.ReadOnly = true;
+                Form.dgvBundles.Columns.Add(is_already_set);
+                Form.dgvBundles.Columns.Add(
+                    new DataGridViewTextBoxColumn()
+                    {
+                        HeaderText = Traduction.TradWord(nameof(View_Feedback_Man_Bundle_Row.PROVIDER_STORAGE_CODE_2)),
+                        DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.PROVIDER_STORAGE_CODE_2),
+                        Name = nameof(View_Feedback_Man_Bundle_Row.PROVIDER_STORAGE_CODE_2),
+                        ReadOnly = true,
+                        Width = 120
+                    });
+                Form.dgvBundles.Columns.Add(
+                    new DataGridViewTextBoxColumn()
+                    {
+                        HeaderText = Traduction.TradWord("BUNDLE_INFO_6"),
+                        DataPropertyName = "BUNDLE_INFO_6",
+                        Name = "BUNDLE_INFO_6__column",
+                        ReadOnly = true,
+                        Width = 120
+                    });
+                Form.dgvBundles.Columns.Add(
+                    new DataGridViewTextBoxColumn()
+                    {
+                        HeaderText = Traduction.TradWord("BUNDLE_INFO_7"),
+                        DataPropertyName = "BUNDLE_INFO_7",
+                        Name = "BUNDLE_INFO_7__column",
+                        ReadOnly = true,
+                        Width = 120
+                    });
+            }
+            // The comment column is editable, and input is capped at 30 characters.
+            Form.dgvBundles.Columns.Add(
+                new DataGridViewTextBoxColumn
+                {
+                    HeaderText = Traduction.TradWord("REFERENCE_WORKING_PLAID_COMMENTS"),
+                    DataPropertyName = nameof(RmtFactoryCommentFirstMachine.MachineComment),
+                    Name = nameof(RmtFactoryCommentFirstMachine.MachineComment),                    
+                    ReadOnly = false,
+                    MaxInputLength = 30,
+                    Width = 240
+                });
+
+            Form.dgvBundles.CellFormatting += ayo;
+            // EditGrid is set to true at the end whatever value avm gave it earlier, so the final
+            // state does not depend on avm.
+            Form.dgvBundles.EditGrid = true;
+        }
+
+        #endregion
+
+    }
+}

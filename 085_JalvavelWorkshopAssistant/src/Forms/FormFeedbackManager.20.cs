@@ -1,0 +1,309 @@
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Models;
+using ValvoNia.UI.Graphics.Icons;
+using ElnoRa;
+using ElnoRa.Graphics;
+using NormeLin;
+using NormeLin.Base.Common;
+using NormeLin.Base.Employee;
+using NormeLin.Base.Processes;
+using NormeLin.Base.Project;
+using NormeLin.ConnectionDB;
+using NormeLin.Plm.Base.Label;
+using NormeLin.Plm.Drawing;
+using NormeLin.Plm.Feedback;
+using NormeLin.Plm.Feedback.Processing_Monitor_Man_Bar;
+using NormeLin.Plm.Feedback.View_Feedback_Man;
+using NormeLin.Plm.Phases;
+using NormeLin.Plm.Region;
+using NormeLin.Plm.Section;
+using NormeLin.TableInfo;
+using Jalvavel.Forms.Metro;
+using ZalneBex.Provider;
+using Jalvavel.WorkshopAssistant.Modules;
+using Jalvavel.WorkshopAssistant.Properties;
+using Jalvavel.WorkshopAssistant.Modules.Dialogs;
+using Jalvavel.WorkshopAssistant.Modules.Dialogs.PeopleTime;
+using Jalvavel.WorkshopAssistant.ScanMode;
+using Jalvavel.WorkshopAssistant.MaterialTracking;
+using Jalvavel.WorkshopAssistant.ScanMode.Character;
+using Jalvavel.WorkshopAssistant.ScanMode.Part;
+using Jalvavel.WorkshopAssistant.ScanMode.Plate;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using static ValvoNia.Base.Traduction;
+using DataExtensions = NormeLin.Extensions;
+
+namespace Jalvavel.WorkshopAssistant.Forms
+{
+    sealed partial class FormFeedbackManager : MetroUserControlManager<FormFeedback, Context>,
+        IWorkstationSwitch
+    {
+        private void InitializeDgvPlates()
+        {
+            // Columns are added by hand with Name equal to DataPropertyName, so they can be looked
+            // up by the same constants.
+            Form.dgvPlates.AutoGenerateColumns = false;
+            Form.dgvPlates.DataSource = Form.viewFeedbackManPlt_TableBindingSource;
+            Form.dgvPlates.Columns.Clear();
+            Form.dgvPlates.Columns.Add(new DataGridViewTextBoxColumn
+            {
+                HeaderText = Traduction.TradWord("Mark"),
+                DataPropertyName = COL_FDM3_DRAWING_NAME,
+                Name = COL_FDM3_DRAWING_NAME,
+                ReadOnly = true
+            });
+            Form.dgvPlates.Columns.Add(new DataGridViewTextBoxColumn
+            {
+                HeaderText = Traduction.TradWord("Qty Op"),
+                DataPropertyName = COL_FDM3_QTY_PROD,
+                Name = COL_FDM3_QTY_PROD,
+                ReadOnly = true
+            });
+            Form.dgvPlates.Columns.Add(new DataGridViewTextBoxColumn
+            {
+                HeaderText = Traduction.TradWord("Qty Progressed"),
+                DataPropertyName = COL_FDM3_QTY_PROGRESSED,
+                Name = COL_FDM3_QTY_PROGRESSED,
+                ReadOnly = true
+            });
+            Form.dgvPlates.Columns.Add(new DataGridViewTextBoxColumn
+            {
+                HeaderText = Traduction.TradWord("Qty Rejected"),
+                DataPropertyName = COL_FDM3_QTY_REJECTED,
+                Name = COL_FDM3_QTY_REJECTED,
+                ReadOnly = true
+            });
+            Form.dgvPlates.Columns.Add(new DataGridViewTextBoxColumn
+            {
+                HeaderText = Traduction.TradWord("Workstation"),
+                DataPropertyName = COL_FDM3_PHQ_LABEL,
+                Name = COL_FDM3_PHQ_LABEL,
+                ReadOnly = true
+            });
+            Form.dgvPlates.Columns.Add(new DataGridViewTextBoxColumn
+            {
+                HeaderText = Traduction.TradWord("Operation"),
+                DataPropertyName = COL_FDM3_OPE_LABEL,
+                Name = COL_FDM3_OPE_LABEL,
+                ReadOnly = true
+            });
+            // Total Hours is the only editable column in this grid.
+            Form.dgvPlates.Columns.Add(new LongTimeSpanEditColumn
+            {
+                HeaderText = Traduction.TradWord("Total Hours"),
+                DataPropertyName = COL_FDM3_DUR_USED,
+                Name = COL_FDM3_DUR_USED,
+                ReadOnly = false
+            });
+        }
+
+        private void InitializeOpsApi()
+        {
+            // The helper builds the operation columns, so the dgc* columns below may be null and
+            // are only wired when they exist.
+            OperationHelper.OperationsApi(Form.dgvOpsApi, Form.ilChecBoxImages, GetAlert(), mProjectTable, null,
+                Context.EmpId, Context.CncMode, Context.Company.Parameters.bPhase, true);
+
+            OperationHelper.SetDrawingPhaseAndJobSPTable(mProjectTable);
+            if (OperationHelper.dgcComName != null)
+            {
+                OperationHelper.dgcComName.ValueChanged += DgcComName_ValueChanged;
+            }
+            if (OperationHelper.dgcDrawingName != null)
+            {
+                OperationHelper.dgcDrawingName.Enter += DgcDrawingName_Enter;
+                OperationHelper.dgcDrawingName.ValueChanged += DgcDrawingName_ValueChanged;
+            }
+
+            // Phase and job are wired as a pair; if either column is missing, neither gets
+            // handlers.
+            if (OperationHelper.dgcPhaseName != null && OperationHelper.dgcJobName != null)
+            {
+                OperationHelper.dgcPhaseName.Enter += DgcPhaseName_Enter;
+                OperationHelper.dgcPhaseName.ValueChanged += DgcPhaseName_ValueChanged;
+                OperationHelper.dgcJobName.Enter += DgcJobName_Enter;
+                OperationHelper.dgcJobName.ValueChanged += DgcJobName_ValueChanged;
+            }
+
+            Form.lblOpsTodayDuration.Text = string.Empty;
+            Form.lblOpsTodayDuration.Visible = false;
+            SetTradControlException(Form.lblOpsTodayDuration);
+        }
+
+        /// <summary>
+        ///     Save all bookings.
+        /// </summary>
+        private void HandleSaveAll()
+        {
+            try
+            {
+                // Stays empty unless another employee than the logged-in badge is picked, so the
+                // lookup below falls back to Context.Badge.
+                string eimpBdge = "";
+
+                if (Form.cbEmployee.Visible && (((DevComponents.Editors.ComboItem)Form.cbEmployee.SelectedItem).Tag.ToString() != Context.Badge))
+                {
+                    eimpBdge = ((DevComponents.Editors.ComboItem)Form.cbEmployee.SelectedItem).Tag.ToString();
+                }
+
+                // Date part comes from dateInput and time part from dtiTime, each falling back to
+                // now when empty; the fallback time has its seconds dropped. Example: date
+                // 2024-03-05 with no time picked at 14:37:52 gives 2024-03-05 14:37.
+                DateTime dateModif = ((Form.dateInput.ValueObject == null) ? DateTime.Now.Date : Form.dateInput.Value.Date).Add(((Form.dtiTime.ValueObject == null) ? Extension.GetWithoutSeconds(DateTime.Now) : Form.dtiTime.Value).TimeOfDay);
+
+                // Stays -1 when no employee matches the badge, and that -1 is then written into
+                // every saved row's INPUT_EMP_ID.
+                int empId = -1;
+
+                Employee_Row employeeByBadge = mEmployeeTable.FindByBadge(eimpBdge.Length > 0 ? eimpBdge : Context.Badge);
+                if (employeeByBadge != null)
+                {
+                    empId = employeeByBadge.EMP_ID.ToInt32(0);
+                }
+                // For a bar on a workstation the monitoring row is saved first, so its PMB_ID
+                // exists before the feedback rows below take it. PMB_VAL is 0 while updating, 1
+                // otherwise.
+                if (mIsWorkstation && GetEntityType() == ProductionEntityType.Bar)
+                {
+                    mProcessingMonitorManBarRow.PMB_VAL = (mUpdating ? 0 : 1);
+                    Processing_Monitor_Man_Bar_Factory.Save(mProcessingMonitorManBarTable, null);
+                }
+
+                foreach (View_Feedback_Man_Row row in mTableFeedback)
+                {
+                    // Only changed rows with a positive quantity get stamped; a null or
+                    // non-numeric INPUT_QTY counts as 0 and is left unstamped.
+                    if (row.State != DataRowState.Unchanged && row.INPUT_QTY.ToInt32(0) > 0)
+                    {
+                        row.INPUT_END_DATE = dateModif;
+                        row.INPUT_EMP_ID = empId;
+                        if (mIsWorkstation && GetEntityType() == ProductionEntityType.Bar)
+                        {
+                            // Every stamped row shares the first monitoring row's id; the table is
+                            // expected to hold one row here.
+                            row.PMB_ID = mProcessingMonitorManBarTable.FirstOrDefault().PMB_ID.ToInt32Nullable();
+                        }
+                    }
+                }
+
+                // dtDateModif is set to now only for the length of this save and reset to MinValue
+                // right after.
+                ConnexionManager.PlmMain.dtDateModif = DateTime.Now;
+
+                // Call Save
+                View_Feedback_Man_Factory.Save(mTableFeedback, null);
+                ConnexionManager.PlmMain.dtDateModif = DateTime.MinValue;
+
+                // Cleared after saving so the next bar booking starts from a new monitoring row.
+                mProcessingMonitorManBarTable = null;
+                mProcessingMonitorManBarRow = null;
+
+                // Layout of all four grids stays suspended while their binding sources are
+                // replaced, then resumes in the same order.
+                Form.dgvParts.SuspendLayout();
+                Form.dgvBars.SuspendLayout();
+                Form.dgvBundles.SuspendLayout();
+                Form.dgvPlates.SuspendLayout();
+                // The table is taken out of mSP_Database while it is reloaded and its views
+                // rebuilt, and added back once the new views are bound.
+                mSP_Database.Remove(mTableFeedback);
+
+                LoadFeedBackDataTable();
+
+                // Recreate the SOLVEVAN_View
+                mViewFeedbackPce = mTableFeedback.GetView(mFilterPce, null, ListSortDirection.Ascending);
+                Form.viewFeedbackManPce_TableBindingSource.DataSource = mViewFeedbackPce;
+                mRowCountPart = mViewFeedbackPce.Count;
+
+                mViewFeedbackBar = mTableFeedback.GetView(ObjectProductionRow.COL_OPT_ID + "=" + (int)Jalvavel.Processes.ObjectProduction.ObjectProductionType.Bar, null,
+                                                    ListSortDirection.Ascending);
+                Form.viewFeedbackManBar_TableBindingSource.DataSource = mViewFeedbackBar;
+                mRowCountBar = mViewFeedbackBar.Count;
+
+                mViewFeedbackBundle = mTableFeedback.GetView(ObjectProductionRow.COL_OPT_ID + "=" + (int)Jalvavel.Processes.ObjectProduction.ObjectProductionType.Bundle, null,
+                                        ListSortDirection.Ascending);
+                Form.viewFeedbackManBundle_TableBindingSource.DataSource = mViewFeedbackBundle;
+                mRowCountBundle = mViewFeedbackBundle.Count;
+
+                mSP_Database.Add(mTableFeedback);
+
+                Form.dgvParts.ResumeLayout();
+                Form.dgvBars.ResumeLayout();
+                Form.dgvBundles.ResumeLayout();
+                Form.dgvPlates.ResumeLayout();
+
+                // After a save the screen always goes back to the piece type, whichever type was
+                // booked.
+                SetEntityType(ProductionEntityType.Piece);
+
+                // The active operations list only reloads when the employee picker is shown, and
+                // durations only in scan mode.
+                if (Form.cbEmployee.Visible)
+                {
+                    LoadOperationActive();
+                }
+
+                if (mScanModeData != null)
+                {
+                    LoadOperationDuration();
+                }
+            }
+            catch (Exception ex)
+            {
+                ElnoRa.MessageBox.Show(ex);
+            }
+        }
+
+        /// <summary>
+        /// Builds a short-lived view with the current filter to test the rows, and returns false
+        /// when no view is current.
+        /// </summary>
+        private bool Any(Func<View_Feedback_Man_Row, bool> filter)
+        {
+            if (CurrentViewOrNull() != null)
+            {
+                using (SOLVEVAN_View view = mTableFeedback.GetView(CurrentViewOrNull(), null, ListSortDirection.Ascending))
+                {
+                    return view.OfType<View_Feedback_Man_Row>().Any(filter);
+                }
+            }
+            return false;
+        }
+#pragma warning disable CC0021
+        /// <summary>
+        /// Returns false only for a key of zero or less; otherwise true, even when the item is not
+        /// found and an alert is shown.
+        /// </summary>
+        private bool SelectView(global::ElnoRa.Data.DBSearchTextBox field, int key, System.Func<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row,bool> filter, bool bCloseForm = false, bool bMoveEmployeeNext = false)
+        {
+            if (key <= 0)
+            {
+                return false;
+            }
+
+            if (Any(filter))
+            {
+                ShowScanMode(bCloseForm, bMoveEmployeeNext);
+                field.SelectKey(key);
+            }
+            else if (Form.tsModeChoser.SelectedTab == Form.tiOpsApi)
+            {
+                field.SelectKey(key);
+            }
+            else
+            {
+                Helper.AlertUnknownItem(Context.FormMainManager.Form);
+            }
+            return true;
+        }
+#pragma warning restore CC0021
+    }
+}

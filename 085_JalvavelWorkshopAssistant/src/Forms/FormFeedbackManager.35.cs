@@ -1,0 +1,293 @@
+using ElnoRa;
+using NormeLin.Plm.Feedback;
+using Jalvavel.Forms.Metro;
+using Jalvavel.WorkshopAssistant.Modules;
+using DevComponents.DotNetBar.Keyboard;
+using System.Windows.Forms;
+using ElnoRa.Data;
+using DevComponents.DotNetBar;
+
+namespace Jalvavel.WorkshopAssistant.Forms
+{
+    internal sealed partial class FormFeedbackManager : MetroUserControlManager<FormFeedback, Context>, IWorkstationSwitch
+    {
+        /// <summary>
+        /// Wires every control, timer, data list and keyboard event of the screen to its handler.
+        /// Each subscription here must have a matching removal in UnhandleEvents; a handler left
+        /// attached keeps this manager reachable from the form and can fire after the screen is
+        /// torn down.
+        /// </summary>
+        protected override void HandleEvents()
+        {
+            // The base subscriptions are attached first, so handlers added here run after any base
+            // handler on the same event.
+            base.HandleEvents();
+
+            auj.RunLink += azu;
+            base.Form.KeyDown += axz;
+            base.Form.KeyPress += ayb;
+            base.Form.btnShowKbd.Click += azo;
+
+            base.Form.btnValidate.Click += azl;
+            base.Form.btnTotal.Click += azk;
+            base.Form.btnlogOut.Click += azm;
+            base.Form.btnChangeWorkstation.Click += azn;
+
+            base.Form.btnClearFilters.Click += azp;
+            base.Form.btnRefresh.Click += azt;
+            base.Form.btnCheckingRecordPause.Click += awt;
+            base.Form.btnCheckingStop.Click += awr;
+
+            base.Form.btnCheckingPartialStop.Click += aws;
+            base.Form.btnCheckingCancel.Click += awu;
+            base.Form.btnCheckingEdit.CheckedChanged += awv;
+            base.Form.btnCurrentCheckings.Click += aww;
+
+            base.Form.btnShowAssemblyInfos.Click += baf;
+            base.Form.btnShowDocuments.Click += bab;
+            base.Form.btnDisplayPreviewPart.Click += azz;
+            base.Form.btnDisplayPreviewAss.Click += baa;
+
+            base.Form.btnWeld.Click += bac;
+            base.Form.btnTraceability.Click += bad;
+            base.Form.btnUnselectNext.Click += bae;
+            base.Form.btnCncSent.Click += bag;
+
+            base.Form.btnPrintLabels.Click += bah;
+            base.Form.btnDetails.Click += bap;
+            base.Form.lblCheckingTime.Click += ayf;
+            // All filter boxes share azi, so a change in any one filter goes through the same
+            // handler.
+            base.Form.dbstbWorkstation.PropertyChanged += azi;
+
+            base.Form.dbstbFabjob.PropertyChanged += azi;
+            base.Form.dbstbProject.PropertyChanged += azi;
+            base.Form.dbstbNesting.PropertyChanged += azi;
+            base.Form.dbstbProfile.PropertyChanged += azi;
+
+            base.Form.dbstbThickness.PropertyChanged += azi;
+            base.Form.dbstbDrawing.PropertyChanged += azi;
+            base.Form.dbstbAssembly.PropertyChanged += azi;
+            base.Form.dbstbBarTyp.PropertyChanged += azi;
+
+            base.Form.dbstbPhase.PropertyChanged += azi;
+            base.Form.dbstbJob.PropertyChanged += azi;
+            // SelectedTabChanging fires before SelectedTabChanged, so azx sees the old tab and azy
+            // sees the new one.
+            base.Form.tsModeChoser.SelectedTabChanging += azx;
+            base.Form.tsModeChoser.SelectedTabChanged += azy;
+
+            // Storage and location share azj, so editing either text box takes the same path.
+            base.Form.tbStorage.TextChanged += azj;
+            base.Form.tbLocation.TextChanged += azj;
+            base.Form.dbstbFabjob.Enter += ayq;
+            base.Form.dbstbProject.Enter += ayr;
+
+            base.Form.dbstbWorkstation.Enter += ays;
+            base.Form.dbstbDrawing.Enter += ayt;
+            base.Form.dbstbAssembly.Enter += ayu;
+            base.Form.dbstbProfile.Enter += ayv;
+
+            base.Form.dbstbBarTyp.Enter += ayw;
+            base.Form.dbstbThickness.Enter += ayx;
+            base.Form.dbstbNesting.Enter += ayy;
+            base.Form.dbstbPhase.Enter += ayz;
+
+            base.Form.dbstbJob.Enter += aza;
+            // All four grids share the double-click handler aye, but the mouse enter and leave
+            // handlers are attached to dgvParts only.
+            base.Form.dgvParts.CellDoubleClick += aye;
+            base.Form.dgvParts.CellMouseEnter += ayd;
+            base.Form.dgvParts.CellMouseLeave += ayc;
+
+            base.Form.dgvBars.CellDoubleClick += aye;
+            base.Form.dgvBundles.CellDoubleClick += aye;
+            base.Form.dgvPlates.CellDoubleClick += aye;
+            // DataGridViewClic is an event of the grid control used here, not the standard
+            // DataGridView click event.
+            base.Form.dgvParts.DataGridViewClic += ayp;
+
+            base.Form.dgvBars.DataGridViewClic += ayp;
+            base.Form.dgvBundles.DataGridViewClic += ayp;
+            base.Form.dgvPlates.DataGridViewClic += ayp;
+            // dgvPlates gets no CellFormatting handler; only the parts, bars and bundles grids use
+            // ayj.
+            base.Form.dgvParts.CellFormatting += ayj;
+
+            base.Form.dgvBars.CellFormatting += ayj;
+            base.Form.dgvBundles.CellFormatting += ayj;
+            // Both "previous" check boxes share ayg.
+            base.Form.chbPartialPrevious.CheckedChanged += ayg;
+            base.Form.chbTotalPrevious.CheckedChanged += ayg;
+
+            base.Form.chbDaySchedule.CheckedChanged += ayh;
+            base.Form.btnSelectAll.Click += azs;
+            base.Form.btnUnSelect.Click += azr;
+            base.Form.btnInvert.Click += azq;
+
+            // auq raises KeySent for the on-screen keyboard, which btnShowKbd opens.
+            auq.KeySent += baj;
+            base.Form.timerDateTime.Tick += bal;
+            base.Form.timer1.Tick += bam;
+            base.Form.cbEnableDateTime.CheckedChanged += bak;
+
+            // Only the bar binding source has a ListChanged handler. The bar and piece binding
+            // sources each have their own CurrentChanged handler.
+            base.Form.viewFeedbackManBar_TableBindingSource.ListChanged += azw;
+            base.Form.btnMessage.Click += this.BtnMessageClick;
+            base.Form.viewFeedbackManBar_TableBindingSource.CurrentChanged += bet;
+            base.Form.viewFeedbackManPce_TableBindingSource.CurrentChanged += bes;
+
+            base.Form.btnPreview2D.CheckedChanged += bep;
+            // The handler is attached to the expand button itself, so hovering elsewhere on the
+            // filter panel does not raise it.
+            base.Form.expandablePanelFilter.ExpandButton.MouseEnter += bev;
+            base.Form.expandablePanelFilter.ExpandedChanged += beu;
+            base.Form.btnScanMode.Click += bew;
+
+            base.Form.btnGuid.Click += bex;
+            base.Form.lblTotalPrevious.Click += bez;
+            base.Form.lblPartialPrevious.Click += bey;
+            // Both labels share bfa for markup link clicks but have separate plain Click handlers.
+            base.Form.lblTotalPrevious.MarkupLinkClick += bfa;
+            base.Form.lblPartialPrevious.MarkupLinkClick += bfa;
+        }
+
+        /// <summary>
+        /// Removes the subscriptions made in HandleEvents and also detaches handlers from atv and
+        /// the OperationHelper columns, which are not subscribed in HandleEvents. Removing a
+        /// handler that was never added is a no-op in C#, so this method may run even if
+        /// HandleEvents did not.
+        /// </summary>
+        protected override void UnhandleEvents()
+        {
+            base.UnhandleEvents();
+
+            auj.RunLink -= azu;
+            base.Form.KeyDown -= axz;
+            base.Form.KeyPress -= ayb;
+            base.Form.btnShowKbd.Click -= azo;
+            base.Form.btnValidate.Click -= azl;
+            base.Form.btnTotal.Click -= azk;
+            base.Form.btnlogOut.Click -= azm;
+            base.Form.btnChangeWorkstation.Click -= azn;
+            base.Form.btnClearFilters.Click -= azp;
+            base.Form.btnRefresh.Click -= azt;
+            base.Form.btnCheckingRecordPause.Click -= awt;
+            base.Form.btnCheckingStop.Click -= awr;
+            base.Form.btnCheckingPartialStop.Click -= aws;
+            base.Form.btnCheckingCancel.Click -= awu;
+            base.Form.btnCheckingEdit.CheckedChanged -= awv;
+            base.Form.btnCurrentCheckings.Click -= aww;
+            base.Form.btnShowAssemblyInfos.Click -= baf;
+            base.Form.btnShowDocuments.Click -= bab;
+            base.Form.btnDisplayPreviewPart.Click -= azz;
+            base.Form.btnDisplayPreviewAss.Click -= baa;
+            base.Form.btnWeld.Click -= bac;
+            base.Form.btnTraceability.Click -= bad;
+            base.Form.btnUnselectNext.Click -= bae;
+            base.Form.btnCncSent.Click -= bag;
+            base.Form.btnPrintLabels.Click -= bah;
+            base.Form.btnDetails.Click -= bap;
+            base.Form.lblCheckingTime.Click -= ayf;
+            base.Form.dbstbWorkstation.PropertyChanged -= azi;
+            base.Form.dbstbFabjob.PropertyChanged -= azi;
+            base.Form.dbstbProject.PropertyChanged -= azi;
+            base.Form.dbstbNesting.PropertyChanged -= azi;
+            base.Form.dbstbProfile.PropertyChanged -= azi;
+            base.Form.dbstbThickness.PropertyChanged -= azi;
+            base.Form.dbstbDrawing.PropertyChanged -= azi;
+            base.Form.dbstbAssembly.PropertyChanged -= azi;
+            base.Form.dbstbBarTyp.PropertyChanged -= azi;
+            base.Form.dbstbPhase.PropertyChanged -= azi;
+            base.Form.dbstbJob.PropertyChanged -= azi;
+            base.Form.tsModeChoser.SelectedTabChanging -= azx;
+            base.Form.tsModeChoser.SelectedTabChanged -= azy;
+            base.Form.tbStorage.TextChanged -= azj;
+            base.Form.tbLocation.TextChanged -= azj;
+
+            // atv may be null here, and its ListChanged subscription is made elsewhere, so it is
+            // only detached when the list exists.
+            if (atv != null)
+            {
+                atv.ListChanged -= azv;
+            }
+
+            base.Form.dbstbFabjob.Enter -= ayq;
+            base.Form.dbstbProject.Enter -= ayr;
+            base.Form.dbstbWorkstation.Enter -= ays;
+            base.Form.dbstbDrawing.Enter -= ayt;
+            base.Form.dbstbAssembly.Enter -= ayu;
+            base.Form.dbstbProfile.Enter -= ayv;
+            base.Form.dbstbBarTyp.Enter -= ayw;
+            base.Form.dbstbThickness.Enter -= ayx;
+            base.Form.dbstbNesting.Enter -= ayy;
+            base.Form.dbstbPhase.Enter -= ayz;
+            base.Form.dbstbJob.Enter -= aza;
+            base.Form.dgvParts.CellDoubleClick -= aye;
+            base.Form.dgvParts.CellMouseEnter -= ayd;
+            base.Form.dgvParts.CellMouseLeave -= ayc;
+            base.Form.dgvBars.CellDoubleClick -= aye;
+            base.Form.dgvBundles.CellDoubleClick -= aye;
+            base.Form.dgvPlates.CellDoubleClick -= aye;
+            base.Form.dgvParts.DataGridViewClic -= ayp;
+            base.Form.dgvBars.DataGridViewClic -= ayp;
+            base.Form.dgvBundles.DataGridViewClic -= ayp;
+            base.Form.dgvPlates.DataGridViewClic -= ayp;
+            base.Form.dgvParts.CellFormatting -= ayj;
+            base.Form.dgvBars.CellFormatting -= ayj;
+            base.Form.dgvBundles.CellFormatting -= ayj;
+            base.Form.chbPartialPrevious.CheckedChanged -= ayg;
+            base.Form.chbTotalPrevious.CheckedChanged -= ayg;
+            base.Form.chbDaySchedule.CheckedChanged -= ayh;
+            base.Form.btnSelectAll.Click -= azs;
+            base.Form.btnUnSelect.Click -= azr;
+            base.Form.btnInvert.Click -= azq;
+            auq.KeySent -= baj;
+            base.Form.timerDateTime.Tick -= bal;
+            base.Form.timer1.Tick -= bam;
+            base.Form.cbEnableDateTime.CheckedChanged -= bak;
+            base.Form.viewFeedbackManBar_TableBindingSource.ListChanged -= azw;
+            base.Form.btnMessage.Click -= this.BtnMessageClick;
+            base.Form.viewFeedbackManBar_TableBindingSource.CurrentChanged -= bet;
+            base.Form.viewFeedbackManPce_TableBindingSource.CurrentChanged -= bes;
+            base.Form.btnPreview2D.CheckedChanged -= bep;
+            base.Form.expandablePanelFilter.ExpandButton.MouseEnter -= bev;
+            base.Form.expandablePanelFilter.ExpandedChanged -= beu;
+            base.Form.btnScanMode.Click -= bew;
+            base.Form.btnGuid.Click -= bex;
+            base.Form.lblTotalPrevious.Click -= bez;
+            base.Form.lblPartialPrevious.Click -= bey;
+            base.Form.lblTotalPrevious.MarkupLinkClick -= bfa;
+            base.Form.lblPartialPrevious.MarkupLinkClick -= bfa;
+
+            // These OperationHelper columns are static fields shared outside this instance, so
+            // each one is checked for null before its handlers are removed.
+            if (OperationHelper.dgcComName != null)
+            {
+                OperationHelper.dgcComName.ValueChanged -= azb;
+                // Clearing the field after detaching means a second call skips this block rather
+                // than unsubscribing from a column that is gone.
+                OperationHelper.dgcComName = null;
+            }
+            // Only the handlers are removed here; dgcDrawingName is left set, unlike the other
+            // columns.
+            if (OperationHelper.dgcDrawingName != null)
+            {
+                OperationHelper.dgcDrawingName.Enter -= azc;
+                OperationHelper.dgcDrawingName.ValueChanged -= azd;
+            }
+            // The phase and job columns are detached and cleared together. If only one of them is
+            // set, neither is touched.
+            if (OperationHelper.dgcPhaseName != null && OperationHelper.dgcJobName != null)
+            {
+                OperationHelper.dgcPhaseName.Enter -= azf;
+                OperationHelper.dgcJobName.Enter -= aze;
+                OperationHelper.dgcPhaseName.ValueChanged -= azg;
+                OperationHelper.dgcJobName.ValueChanged -= azh;
+                OperationHelper.dgcPhaseName = null;
+                OperationHelper.dgcJobName = null;
+            }
+        }
+    }
+}

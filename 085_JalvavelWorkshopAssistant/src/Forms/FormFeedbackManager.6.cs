@@ -1,0 +1,354 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ElnoRa;
+using ElnoRa.Data;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using NormeLin;
+using NormeLin.Base.Employee;
+using NormeLin.Plm.Feedback;
+using NormeLin.Plm.Feedback.View_Feedback_Man;
+using Jalvavel.Forms.Metro;
+using Jalvavel.Processes.Plm.ViewModels;
+using Jalvavel.WorkshopAssistant.Modules;
+using Jalvavel.WorkshopAssistant.Properties;
+using MessageBox = ElnoRa.MessageBox;
+
+namespace Jalvavel.WorkshopAssistant.Forms
+{
+    internal sealed partial class FormFeedbackManager
+        : MetroUserControlManager<FormFeedback, Context>
+        , IWorkstationSwitch
+    {
+        void StopCurrentChecking()
+        {
+            if (GetCurrentView() is { } currentView)
+            {
+                if (GetSelectedFeedbackRows(currentView) is { Count: > 0 } rows)
+                {
+                    // The job is looked up from the first selected row only, so all selected rows
+                    // are expected to belong to the same job.
+                    var checkingJob = auo.GetByProcessForCurrentEmp(
+                        rows.First(),
+                        Context.EmpId,
+                        Context.Company.Parameters.GestionGuid);
+
+                    if (checkingJob is not null)
+                    {
+                        var checkingWasNew = false;
+                        var tableCheckingProduction = CheckingProduction_Factory.GetByJobId(checkingJob.CHJ_ID.ToInt32(0));
+
+                        // A job counts as new when the current employee holds its only
+                        // checking-production row, or when some row matches bft and none matches
+                        // bfu; only then is the job terminated after stopping.
+                        if (tableCheckingProduction.Count == 1
+                            && tableCheckingProduction[0].EMP_ID.ToInt32(0) == Context.EmpId)
+                        {
+                            checkingWasNew = true;
+                        }
+                        else if (tableCheckingProduction.Any(bft)
+                            && !tableCheckingProduction.Any(bfu))
+                        {
+                            checkingWasNew = true;
+                        }
+                        foreach (var f in rows)
+                        {
+                            // Each selected row's entered transport, supplier and description
+                            // values are copied onto its matching detail before StopChecking, so
+                            // they are saved with the stop.
+                            var detail = checkingJob.GetCheckingProductionDetailTable().SelectFirst(ModuleItemList.KeyContainer128.Decode(103) + f.PCS_ID);
+                            detail.CHD_TRA = f.INPUT_CST.ToString();
+                            detail.CHD_SUPPLIER = f.INPUT_SUPPLIER.ToString();
+                            detail.CHD_DES = f.INPUT_DES.ToString();
+                        }
+                        CheckingProduction_Factory.StopChecking(checkingJob, Context.EmpId);
+
+                        if (checkingWasNew)
+                        {
+                            // Termination runs after StopChecking, so the stop for this employee
+                            // is recorded first.
+                            CheckingProductionJob_Factory.TerminateJob(auo, checkingJob, Context.EmpId);
+                        }
+                    }
+
+                    // Next checking
+                    axa(
+                        canClear: true,
+                        updatePictures: true);
+                }
+            }
+            else if (Form.tsModeChoser.SelectedTab == Form.tiOpsApi)
+            {
+                if (avu?.Count > 0)
+                {
+                    var operationViewModel = avu.GetFirstSelected();
+
+                    if (operationViewModel is not null
+                        && operationViewModel.IsInCheckingProgress())
+                    {
+                        // Take picture
+                        awp(operationViewModel.Operation);
+
+                        // Stop current checking
+                        if (operationViewModel.StopChecking())
+                        {
+                            // Next checking
+                            aut = TimeSpan.Zero;
+                            // The operation is selected again by id before ResetBindings, so the
+                            // same operation stays current after the rebinding.
+                            avu.SetSelected(operationViewModel.Id);
+
+                            avu.ResetBindings();
+                        }
+                    }
+                }
+            }
+            else
+            {
+                // Neither a feedback view nor the operations tab is active, so there is nothing to
+                // stop.
+                throw new InvalidOperationException(ModuleItemList.KeyContainer128.Decode(1535));
+            }
+        }
+
+        void CancelCheckingEdit()
+        {
+            // The handler is detached while Checked is reset, so setting it to false does not
+            // raise awv again; it is attached again only after the view is refreshed.
+            Form.btnCheckingEdit.CheckedChanged -= awv;
+            Form.btnCheckingEdit.Checked = false;
+            CancelCurrentChecking();
+            RefreshCheckingView(GetCurrentView());
+            Form.btnCheckingEdit.CheckedChanged += awv;
+        }
+
+        void CancelCurrentChecking()
+        {
+            if (GetCurrentView() is { } currentView)
+            {
+                // When partial cancel is enabled, the rows saved in aus are restored to in
+                // progress instead of deleting the checking job.
+                if (Get_PartialCheckingCancelEnable())
+                {
+                    RestoreCheckingState(currentView);
+
+                    // Reload values
+                    RefreshCheckingView(currentView);
+                }
+                else
+                {
+                    var partialCancelEnabled = true;
+
+                    // Rows count as part of the checking if they are ticked, partly ticked or
+                    // already carry a checking state.
+                    var feedbacks = currentView.OfType<View_Feedback_Man_Row>()
+                        .Where(f =>
+                        f.INPUT_DONE != CheckState.Unchecked
+                        || f.HasCheckingState()
+                        ).ToArray();
+
+                    foreach (var f in feedbacks)
+                    {
+                        // Partial cancel stays enabled only if every row can go to a partial stop;
+                        // one refusal turns it off for the whole set.
+                        partialCancelEnabled &= auo.CanGoToPartialStop(f, Context.Company.Parameters.GestionGuid);
+                    }
+
+                    if (feedbacks.Length > 0)
+                    {
+                        var checkingJobRow = auo.GetByProcessForCurrentEmp(
+                            feedbacks.First(),
+                            Context.EmpId,
+                            Context.Company.Parameters.GestionGuid
+                            );
+                        if (checkingJobRow is not null)
+                        {
+                            // A positive result is the id of the employee whose dependent checking
+                            // blocked the delete; the rows below are reset either way.
+                            var hasDependance = CheckingProductionJob_Factory.TryDeletingWithDependance(checkingJobRow.CHJ_ID.ToInt32(0), Context.EmpId, partialCancelEnabled: partialCancelEnabled);
+
+                            if (hasDependance > 0)
+                            {
+                                var emp = Employee_Factory.GetById(hasDependance);
+                                MessageBox.Show(string.Format(Traduction.TradWord(ModuleItemList.KeyContainer128.Decode(1491)), emp.First().FULL_NAME.ToString()), string.Empty, SP_Message_Image.Error);
+                            }
+
+                            foreach (var f in feedbacks)
+                            {
+                                f.CHJ_ID = null;
+                                // Pointing quantity is taken off only for single-user rows when
+                                // partial cancel is off; otherwise the checking quantity is left
+                                // as it is.
+                                if (string.IsNullOrWhiteSpace(f.CheckingMultiUser)
+                                    && !partialCancelEnabled)
+                                {
+                                    var pointingQty = checkingJobRow.GetPointingQty(f, Context.Company.Parameters.GestionGuid);
+                                    if (pointingQty > 0)
+                                    {
+                                        // Example: with CHECKING_QTY 10 and pointing quantity 4,
+                                        // the row keeps 6. A pointing quantity of zero or less
+                                        // changes nothing.
+                                        f.CHECKING_QTY = f.CHECKING_QTY.ToInt32(0) - pointingQty;
+                                    }
+                                }
+                                f.INPUT_CST = string.Empty;
+                                f.INPUT_SUPPLIER = string.Empty;
+                                f.INPUT_DES = string.Empty;
+                            }
+                        }
+
+                        // canClear is false here, so the view is reloaded without clearing the
+                        // screen as StopCurrentChecking does.
+                        axa(canClear: false, updatePictures: false);
+                    }
+                }
+            }
+            else if (Form.tsModeChoser.SelectedTab == Form.tiOpsApi)
+            {
+                if (avu?.Count > 0)
+                {
+                    var operationViewModel = avu.GetFirstSelected();
+
+                    if (operationViewModel is not null
+                        && operationViewModel.IsInCheckingProgress())
+                    {
+                        // Cancel checking
+                        try
+                        {
+                            if (operationViewModel.CancelChecking())
+                            {
+                                //  Next checking
+                                aut = TimeSpan.Zero;
+                                avu.ResetFields(false, photo: true);
+                                DisplaySelectedOperation();
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex);
+                        }
+                    }
+                }
+            }
+            else
+            {
+                throw new InvalidOperationException(ModuleItemList.KeyContainer128.Decode(1601));
+            }
+        }
+
+        void SetCheckingEditMode(bool editMode)
+        {
+            if (GetCurrentView() is { } currentView)
+            {
+                if (editMode)
+                {
+                    Form.btnCheckingEdit.Image = Resources.checking_edit_valid;
+
+                    // Create in-progress checking
+                    Form.btnCheckingEdit.Tooltip = Traduction.TradWord(ModuleItemList.KeyContainer128.Decode(1472));
+                    // Pause and stop are disabled while editing, so a checking cannot be stopped
+                    // halfway through an edit.
+                    Form.btnCheckingRecordPause.Enabled = false;
+                    Form.btnCheckingStop.Enabled = false;
+
+                    axr(currentView);
+
+                    // Rows outside the checking are disabled for the edit; RefreshCheckingView
+                    // reverts this through RevertDisabled.
+                    View_Feedback_Man_Factory.DisableNotInChecking(currentView);
+                }
+                else
+                {
+                    // Edit all rows
+                    SaveEditedCheckings(currentView);
+                    RefreshCheckingView(currentView);
+                }
+
+                if (Find(Get_Grid_feedback()) is { } dgv)
+                {
+                    dgv.Refresh();
+                }
+            }
+            else if (Form.tsModeChoser.SelectedTab != Form.tiOpsApi)
+            {
+                throw new InvalidOperationException(ModuleItemList.KeyContainer128.Decode(1473));
+            }
+        }
+
+        void SaveEditedCheckings(SOLVEVAN_View view)
+        {
+            var ls = new List<View_Feedback_Man_Row>();
+
+            foreach (View_Feedback_Man_Row f in view)
+            {
+                if (f.IsCheckingEdited())
+                {
+                    ls.Add(f);
+                }
+            }
+
+            // Edit checking production detail so that it is consistent with checking production job detail (take last edition)
+            if (ls.Any())
+            {
+                // All edited rows are taken to share the job found for the first row.
+                var checkingJobRow = auo.GetByProcessForCurrentEmp(ls.First(), Context.EmpId, Context.Company.Parameters.GestionGuid);
+
+                if (checkingJobRow is not null)
+                {
+                    CheckingProductionDetail_Factory.EditCheckingProductionJobDetailQuantities(checkingJobRow.CHJ_ID.ToInt32(0), ls, Context.Company.Parameters.GestionGuid, null);
+
+                    // The detail table is reloaded after the quantities are saved, so the job row
+                    // holds the stored values.
+                    checkingJobRow.SetCheckingProductionDetailTable(CheckingProductionDetail_Factory.GetByJobId(checkingJobRow.CHJ_ID.ToInt32(0)), Context.Company.Parameters.GestionGuid);
+                }
+            }
+
+            // Update the checking button to edit mode
+            Form.btnCheckingEdit.Image = Resources.checking_edit;
+            Form.btnCheckingEdit.Tooltip = Traduction.TradWord(ModuleItemList.KeyContainer128.Decode(1469));
+        }
+
+        void RefreshCheckingView(SOLVEVAN_View view)
+        {
+            if (view is not null)
+            {
+                View_Feedback_Man_Factory.RevertDisabled(view);
+            }
+            if (Find(Get_Grid_feedback()) is { } dgv)
+            {
+                dgv.Refresh();
+            }
+
+            axd();
+        }
+
+        void RestoreCheckingState(SOLVEVAN_View view)
+        {
+            if (aus is not null)
+            {
+                var checkings = aus.GetCheckingDetails();
+
+                // Each saved detail marks at most one row, the first equivalent one, because of
+                // the break.
+                foreach (CheckingDetailItem ck in checkings)
+                {
+                    foreach (View_Feedback_Man_Row f in view)
+                    {
+                        if (f.IsEquivalentTo(ck, Context.Company.Parameters.GestionGuid))
+                        {
+                            f.CheckingState = CheckingState.InProgress;
+                            f.INPUT_DONE = CheckState.Checked;
+
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

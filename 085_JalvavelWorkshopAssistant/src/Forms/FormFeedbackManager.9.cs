@@ -1,0 +1,259 @@
+using ElnoRa;
+using ValvoNia.Base;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using NormeLin.Plm.Feedback;
+using NormeLin.Plm.Feedback.View_Feedback_Man;
+using Jalvavel.Forms.Metro;
+using Jalvavel.WorkshopAssistant.Modules;
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Jalvavel.WorkshopAssistant.Forms;
+
+internal sealed partial class FormFeedbackManager : MetroUserControlManager<FormFeedback, Context>, IWorkstationSwitch
+{
+	private void FocusCurrentGrid()
+	{
+		if (base.Form != null)
+		{
+			SP_DataGridView grid = null;
+			if (base.Form.tsModeChoser.SelectedTab == base.Form.tiParts)
+			{
+				grid = base.Form.dgvParts;
+				// Rows in Pending, Current or Success checking state are sorted descending on the
+				// same property, so checked parts stay grouped.
+				if (bdv() && atv.Where(row => row.PDE_TYP.ToInt32(0) == 2 && (row.CheckingState == CheckingState.Pending || row.CheckingState == CheckingState.Current || row.CheckingState == CheckingState.Success)).ToList().Any())
+				{
+					PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))[dv.ceo(65065)];
+					((SortableBindingList<View_Feedback_Man_Row>)aty).Sort(property, ListSortDirection.Descending);
+				}
+			}
+			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiBars)
+			{
+				grid = base.Form.dgvBars;
+				if (bdv() && atv.Where(bis).ToList().Any())
+				{
+					PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))[dv.ceo(65065)];
+					((SortableBindingList<View_Feedback_Man_Row>)atz).Sort(property, ListSortDirection.Descending);
+				}
+			}
+			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiBundle)
+			{
+				grid = base.Form.dgvBundles;
+				if (bdv() && atv.Where(bit).ToList().Any())
+				{
+					PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))[dv.ceo(65065)];
+					((SortableBindingList<View_Feedback_Man_Row>)aua).Sort(property, ListSortDirection.Descending);
+				}
+			}
+			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiPlates)
+			{
+				grid = base.Form.dgvPlates;
+			}
+			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiOpsApi)
+			{
+				grid = base.Form.dgvOpsApi;
+			}
+			// Focus is left alone while a cell editor owns it, so the operator's edit is not cut
+			// off.
+			if (grid != null && (grid.EditingControl == null || !grid.EditingControl.ContainsFocus))
+			{
+				grid.Focus();
+			}
+		}
+	}
+
+	private void OnKeyboardKeyPress(object sender, KeyPressEventArgs e)
+	{
+		Console.WriteLine("Keyboard pressed " + ((e.KeyChar == '\r') ? ("(" + ((int)e.KeyChar).ToString() + ")Return") : e.KeyChar.ToString()));
+		// While decoding, every key is swallowed into the code buffer instead of reaching the
+		// focused control; a second '*' ends the code and hands it to ProcessBarCode.
+		if (base.Form.DecodingBarCode)
+		{
+			if (e.KeyChar == '*')
+			{
+				e.Handled = true;
+				// An empty buffer (two '*' in a row) is dropped silently; only a non-empty code
+				// that ProcessBarCode rejects raises the invalid-code alert.
+				if (!string.IsNullOrEmpty(aue) && !ProcessBarCode(aue))
+				{
+					Helper.AlertInvalidBarCode(aue, base.Context.FormMainManager.Form);
+				}
+				// Decoding mode and the buffer are reset whether the code was accepted or not, so
+				// the next '*' always starts a fresh code.
+				base.Form.DecodingBarCode = false;
+				aue = null;
+				return;
+			}
+			Console.WriteLine("Decoding code : " + e.KeyChar.ToString());
+			e.Handled = true;
+			aue += e.KeyChar.ToString();
+			return;
+		}
+		// The first '*' opens a code; focus moves to the tab strip so the characters that follow
+		// are not typed into a grid cell editor.
+		if (e.KeyChar == '*')
+		{
+			base.Form.DecodingBarCode = true;
+			((Control)base.Form.tsModeChoser).Focus();
+			Console.WriteLine("End decoding code");
+			aue = null;
+			e.Handled = true;
+		}
+		else if (e.KeyChar == ']')
+		{
+			// ']' and '[' switch both keyboard controls between the 350 and 650 pixel widths; only
+			// ']' also selects layout index 2.
+			auq.Size = new System.Drawing.Size(350, 350);
+			auc.Size = new System.Drawing.Size(350, 350);
+			e.Handled = true;
+			auq.Keyboard.CurrentLayoutIndex = 2;
+		}
+		else if (e.KeyChar == '[')
+		{
+			auq.Size = new System.Drawing.Size(650, 350);
+			auc.Size = new System.Drawing.Size(650, 350);
+			e.Handled = true;
+		}
+	}
+
+	private void OnPartsCellMouseLeave(object sender, DataGridViewCellEventArgs e)
+	{
+		((Control)base.Form.dgvParts).Cursor = null;
+	}
+
+	private void OnPartsCellMouseEnter(object sender, DataGridViewCellEventArgs e)
+	{
+		// The help cursor shows only when auu is set, the approval column exists, and the hovered
+		// cell holds non-blank text.
+		if (e.ColumnIndex >= 0 && e.RowIndex >= 0 && auu && base.Form.dgvParts.Columns["PDE_ApprovalCheckBoxColumn"] != null && e.ColumnIndex == base.Form.dgvParts.Columns["PDE_ApprovalCheckBoxColumn"].Index && !string.IsNullOrWhiteSpace(base.Form.dgvParts.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToStringValue(null)))
+		{
+			((Control)base.Form.dgvParts).Cursor = System.Windows.Forms.Cursors.Help;
+		}
+		else
+		{
+			((Control)base.Form.dgvParts).Cursor = null;
+		}
+	}
+
+	private void OnGridCellContentClick(object sender, DataGridViewCellEventArgs e)
+	{
+		// Header row and row header clicks carry negative indices and are ignored.
+		if (e.ColumnIndex < 0 || e.RowIndex < 0)
+		{
+			return;
+		}
+		bool isPrevious = false;
+		if (!(sender is SP_DataGridView grid))
+		{
+			return;
+		}
+		isPrevious = grid.Columns[e.ColumnIndex].Name == "PDE_Previous";
+		if (grid.Columns[e.ColumnIndex].Name == "PDE_Next" || grid.Columns[e.ColumnIndex].Name == "PDE_Previous")
+		{
+			View_Feedback_Man_Row row = grid.Rows[e.RowIndex].DataBoundItem as View_Feedback_Man_Row;
+			// A previous or next step is only requested when the row reports at least one such
+			// step; a null count reads as 0.
+			if (isPrevious ? row.NB_PREVIOUS.ToInt32(0) > 0 : row.NB_NEXT.ToInt32(0) > 0)
+			{
+				baq(row, isPrevious);
+			}
+		}
+		else if (grid == base.Form.dgvParts && grid.Columns[e.ColumnIndex].Name == "PDE_Approval")
+		{
+			bdl(false);
+		}
+		// Each lookup is wrapped so a row that is not a View_Feedback_Man_Row, or a failing
+		// action, does not stop the click handler; the second block runs even if the first throws.
+		try
+		{
+			View_Feedback_Man_Row row = grid.Rows[e.RowIndex].DataBoundItem as View_Feedback_Man_Row;
+			if (row != null && grid.Columns[e.ColumnIndex].Name == "Select_Button")
+			{
+				int workingPosition = row.PCS_ID.ToInt32(0);
+				int preAssemblyEntityKeyRi = row.PART_KEYRI_ID.ToInt32(0);
+				int preAssemblyEntityKeyDi = row.PART_KEYDI_ID.ToInt32(0);
+				// A null PART_PREASSI_ID is passed as 0.
+				awx(workingPosition, preAssemblyEntityKeyRi, preAssemblyEntityKeyDi, (row.PART_PREASSI_ID ?? (object)0).ToInt32(0));
+			}
+			else if (row != null && grid.Columns[e.ColumnIndex].Name == "Open_EDM")
+			{
+				// Open_EDM only acts in debug mode.
+				if (Variables.IsModeDebug)
+				{
+					int workingPosition = row.PCS_ID.ToInt32(0);
+					int preAssemblyEntityKeyRi = row.PART_KEYRI_ID.ToInt32(0);
+					int preAssemblyEntityKeyDi = row.PART_KEYDI_ID.ToInt32(0);
+					awz(workingPosition, preAssemblyEntityKeyRi, preAssemblyEntityKeyDi, (row.PART_PREASSI_ID ?? (object)0).ToInt32(0));
+				}
+			}
+		}
+		catch
+		{
+		}
+		try
+		{
+			View_Feedback_Man_Row row = grid.Rows[e.RowIndex].DataBoundItem as View_Feedback_Man_Row;
+			if (row != null && grid.Columns[e.ColumnIndex].Name == "DetailsButton")
+			{
+				int workingPosition = row.PCS_ID.ToInt32(0);
+				int preAssemblyEntityKeyRi = row.PART_KEYRI_ID.ToInt32(0);
+				int preAssemblyEntityKeyDi = row.PART_KEYDI_ID.ToInt32(0);
+				awy(workingPosition, preAssemblyEntityKeyRi, preAssemblyEntityKeyDi, (row.PART_PREASSI_ID ?? (object)0).ToInt32(0));
+			}
+		}
+		catch
+		{
+		}
+	}
+
+	private void OnCheckingTimerTick(object sender, EventArgs e)
+	{
+		// The timer only runs while the checking time label is shown and a positive elapsed time
+		// exists.
+		if (base.Form.lblCheckingTime.Visible && aut.TotalSeconds > 0.0)
+		{
+			if (aus != null)
+			{
+				CheckingProductionDetail_Row checkingProductionDetail_Row = aus.GetCheckingProductionDetailTable().FirstOrDefault();
+				if (checkingProductionDetail_Row != null)
+				{
+					awx(checkingProductionDetail_Row.PCS_ID.ToInt32(0), 0, 0, 0);
+					if (Variables.IsModeDebug)
+					{
+						awz(checkingProductionDetail_Row.PCS_ID.ToInt32(0), 0, 0, 0);
+					}
+				}
+			}
+			else if (avu != null && avu.Count > 0 && avu.HasOperationInCheckingProgress())
+			{
+				// Elapsed checking time grows by one second per tick.
+				aut += TimeSpan.FromSeconds(1.0);
+				axs();
+			}
+		}
+	}
+
+	private void OnPartialPreviousChanged(object sender, EventArgs e)
+	{
+		if (base.Form.chbPartialPrevious.Visible && base.Form.chbPartialPrevious.Checked)
+		{
+			beg();
+		}
+		// The list is rebuilt on every change, with or without the extra call before it.
+		bbe(ProductionEntityType.None);
+	}
+
+	private void OnDayScheduleChanged(object sender, EventArgs e)
+	{
+		if (base.Form.chbDaySchedule.Visible)
+		{
+			beg();
+		}
+		bbe(ProductionEntityType.None);
+	}
+}

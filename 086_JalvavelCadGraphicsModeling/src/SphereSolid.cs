@@ -1,0 +1,60 @@
+using Jalvavel.Cad.Geometry;
+using System;
+
+namespace Jalvavel.Cad.Graphics.Modeling
+{
+	public class SphereSolid : PrimitiveSolid
+	{
+		#region private data
+		double radius;
+		#endregion
+
+		#region public properties
+		public double Radius
+		{
+			get => radius;
+			set => radius = value;
+		}
+		public override PrimitiveType Primitive => PrimitiveType.Sphere;
+		/// <summary>
+		/// The box is half the radius each way in all three axes; Radius 2 at (1, 1, 1) gives Min
+		/// (0, 0, 0) and Max (2, 2, 2).
+		/// </summary>
+		public override Point3D Min => new(-Radius / 2 + location.X,
+			-Radius / 2 + location.Y,
+			-Radius / 2 + location.Z);
+		public override Point3D Max => new(Radius / 2 + location.X, Radius / 2 + location.Y,
+			Radius / 2 + location.Z);
+		#endregion
+
+		#region constructors
+		public SphereSolid()
+		{
+			Radius = 0.0d;
+		}
+		public SphereSolid(double radius, Point3D
+			location = null) : this()
+		{
+			Radius = radius;
+			if (location != null) this.location = location;
+		}
+		/// <summary>
+		/// Null source gives a zero-radius sphere.
+		/// </summary>
+		public SphereSolid(SphereSolid solid) : base(solid)
+		{
+			if (solid != null)
+			{
+				Radius = solid.Radius;
+			}
+		}
+		#endregion
+
+		#region ICloneable implement
+		public override object Clone()
+		{
+			return new SphereSolid(this);
+		}
+		#endregion
+	}
+}

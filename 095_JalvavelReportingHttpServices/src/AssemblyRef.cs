@@ -1,0 +1,5 @@
+namespace Jalvavel.Reporting.HttpServices;
+public class AssemblyRef
+{
+
+}

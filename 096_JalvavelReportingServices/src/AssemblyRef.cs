@@ -1,0 +1,5 @@
+namespace Jalvavel.Reporting.Services;
+
+public class AssemblyRef
+{
+}

@@ -1,0 +1,417 @@
+using System.Windows.Forms;
+using ElnoRa;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using Jalvavel.Forms.Data.Link;
+using ValvoNia.Base.Enums;
+
+namespace Jalvavel.Interfaces.BeltaDex.ImportProject
+{
+    public class FormImportOptions : FormBaseImportOptions
+    {
+        public FormImportOptions()
+        {
+            InitializeComponent();
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+        private System.ComponentModel.IContainer components;
+        internal UnitPicker upImportUnit;
+        internal System.Windows.Forms.BindingSource bsOptions;
+        internal GroupPanel grpPiece;
+        internal SPTextBox txtPartRight;
+        internal SPTextBox txtPartLeft;
+        internal LabelX lblDroite;
+        internal LabelX lblGauche;
+        internal GroupPanel grpNibbling;
+        internal LabelX lblToolOverlap;
+        internal TexteBoxMesure tbmToolOverlap;
+        internal SPTextBox tbCode1;
+        internal LabelX lblTool1;
+        internal SPTextBox tbCode2;
+        internal LabelX lblTool2;
+        internal LabelX lblLength;
+        internal LabelX lblCode;
+        internal TexteBoxMesure tbmLength2;
+        internal TexteBoxMesure tbmLength1;
+        private CheckBoxX chbRectangularTool2;
+        private CheckBoxX chbRectangularTool1;
+        internal LabelX lblRectangular;
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.bsOptions = new System.Windows.Forms.BindingSource(this.components);
+            this.upImportUnit = new ElnoRa.UnitPicker();
+            this.grpPiece = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.txtPartRight = new ElnoRa.SPTextBox();
+            this.txtPartLeft = new ElnoRa.SPTextBox();
+            this.lblDroite = new DevComponents.DotNetBar.LabelX();
+            this.lblGauche = new DevComponents.DotNetBar.LabelX();
+            this.grpNibbling = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.lblLength = new DevComponents.DotNetBar.LabelX();
+            this.lblCode = new DevComponents.DotNetBar.LabelX();
+            this.tbmLength2 = new ElnoRa.TexteBoxMesure();
+            this.tbmLength1 = new ElnoRa.TexteBoxMesure();
+            this.tbCode2 = new ElnoRa.SPTextBox();
+            this.lblTool2 = new DevComponents.DotNetBar.LabelX();
+            this.tbCode1 = new ElnoRa.SPTextBox();
+            this.lblTool1 = new DevComponents.DotNetBar.LabelX();
+            this.tbmToolOverlap = new ElnoRa.TexteBoxMesure();
+            this.lblToolOverlap = new DevComponents.DotNetBar.LabelX();
+            this.lblRectangular = new DevComponents.DotNetBar.LabelX();
+            this.chbRectangularTool1 = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chbRectangularTool2 = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            ((System.ComponentModel.ISupportInitialize)(this.stateBar)).BeginInit();
+            this.pnlPrincipal.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.bsOptions)).BeginInit();
+            this.grpPiece.SuspendLayout();
+            this.grpNibbling.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // stateBar
+            // 
+            this.stateBar.Location = new System.Drawing.Point(0, 275);
+            this.stateBar.Size = new System.Drawing.Size(468, 42);
+            // 
+            // pnlPrincipal
+            // 
+            this.pnlPrincipal.Controls.Add(this.grpNibbling);
+            this.pnlPrincipal.Controls.Add(this.grpPiece);
+            this.pnlPrincipal.Controls.Add(this.upImportUnit);
+            this.pnlPrincipal.Size = new System.Drawing.Size(468, 275);
+            this.pnlPrincipal.Style.Alignment = System.Drawing.StringAlignment.Center;
+            this.pnlPrincipal.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+            this.pnlPrincipal.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
+            this.pnlPrincipal.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.pnlPrincipal.Style.BorderSide = ((DevComponents.DotNetBar.eBorderSide)(eBorderSide.Left | eBorderSide.Right | eBorderSide.Top));
+            this.pnlPrincipal.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.pnlPrincipal.Style.GradientAngle = 90;
+            // 
+            // bsOptions
+            // 
+            this.bsOptions.DataSource = typeof(ImportOptions);
+            // 
+            // upImportUnit
+            // 
+            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_Unite", this.bsOptions, "ImportUnit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.upImportUnit.Location = new System.Drawing.Point(475, 12);
+            this.upImportUnit.MaximumSize = new System.Drawing.Size(250, 20);
+            this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
+            this.upImportUnit.Name = "upImportUnit";
+            this.upImportUnit.Size = new System.Drawing.Size(250, 20);
+            this.upImportUnit.SP_Type = (ValvoNia.Base.Enums.MeasurementType)(MeasurementType.Pos);
+            this.upImportUnit.SP_Unite = (ValvoNia.Base.Enums.Unite)(Unite.mm);
+            this.upImportUnit.SP_UniteObject = ((object)(Unite.mm));
+            this.upImportUnit.TabIndex = 0;
+            this.upImportUnit.Visible = false;
+            // 
+            // grpPiece
+            // 
+            this.grpPiece.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.grpPiece.CanvasColor = System.Drawing.SystemColors.Control;
+            this.grpPiece.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.grpPiece.Controls.Add(this.txtPartRight);
+            this.grpPiece.Controls.Add(this.txtPartLeft);
+            this.grpPiece.Controls.Add(this.lblDroite);
+            this.grpPiece.Controls.Add(this.lblGauche);
+            this.grpPiece.DisabledBackColor = System.Drawing.Color.Empty;
+            this.grpPiece.Location = new System.Drawing.Point(26, 16);
+            this.grpPiece.Name = "grpPiece";
+            this.grpPiece.Size = new System.Drawing.Size(419, 90);
+            this.grpPiece.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
+            this.grpPiece.Style.BackColorGradientAngle = 90;
+            this.grpPiece.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+            this.grpPiece.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpPiece.Style.BorderBottomWidth = 1;
+            this.grpPiece.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.grpPiece.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpPiece.Style.BorderLeftWidth = 1;
+            this.grpPiece.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpPiece.Style.BorderRightWidth = 1;
+            this.grpPiece.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpPiece.Style.BorderTopWidth = 1;
+            this.grpPiece.Style.CornerDiameter = 4;
+            this.grpPiece.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
+            this.grpPiece.Style.TextAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Center;
+            this.grpPiece.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.grpPiece.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
+            this.grpPiece.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpPiece.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpPiece.TabIndex = 4;
+            this.grpPiece.Text = "lblPart";
+            // 
+            // txtPartRight
+            // 
+            this.txtPartRight.BackColor = System.Drawing.Color.White;
+            this.txtPartRight.Border.Class = "TextBoxBorder";
+            this.txtPartRight.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.txtPartRight.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NestPartRight", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.txtPartRight.DisabledBackColor = System.Drawing.Color.White;
+            this.txtPartRight.ForeColor = System.Drawing.Color.Black;
+            this.txtPartRight.Location = new System.Drawing.Point(102, 41);
+            this.txtPartRight.MaxLength = 5;
+            this.txtPartRight.Name = "txtPartRight";
+            this.txtPartRight.Size = new System.Drawing.Size(100, 20);
+            this.txtPartRight.TabIndex = 1;
+            // 
+            // txtPartLeft
+            // 
+            this.txtPartLeft.BackColor = System.Drawing.Color.White;
+            this.txtPartLeft.Border.Class = "TextBoxBorder";
+            this.txtPartLeft.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.txtPartLeft.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NestPartLeft", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.txtPartLeft.DisabledBackColor = System.Drawing.Color.White;
+            this.txtPartLeft.ForeColor = System.Drawing.Color.Black;
+            this.txtPartLeft.Location = new System.Drawing.Point(102, 14);
+            this.txtPartLeft.MaxLength = 5;
+            this.txtPartLeft.Name = "txtPartLeft";
+            this.txtPartLeft.Size = new System.Drawing.Size(100, 20);
+            this.txtPartLeft.TabIndex = 0;
+            // 
+            // lblDroite
+            // 
+            this.lblDroite.BackColor = System.Drawing.Color.Transparent;
+            this.lblDroite.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblDroite.Location = new System.Drawing.Point(12, 42);
+            this.lblDroite.Name = "lblDroite";
+            this.lblDroite.Size = new System.Drawing.Size(90, 18);
+            this.lblDroite.TabIndex = 2;
+            this.lblDroite.Text = "lblDroite";
+            // 
+            // lblGauche
+            // 
+            this.lblGauche.BackColor = System.Drawing.Color.Transparent;
+            this.lblGauche.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblGauche.Location = new System.Drawing.Point(12, 15);
+            this.lblGauche.Name = "lblGauche";
+            this.lblGauche.Size = new System.Drawing.Size(90, 18);
+            this.lblGauche.TabIndex = 0;
+            this.lblGauche.Text = "lblGauche";
+            // 
+            // grpNibbling
+            // 
+            this.grpNibbling.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.grpNibbling.CanvasColor = System.Drawing.SystemColors.Control;
+            this.grpNibbling.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.grpNibbling.Controls.Add(this.chbRectangularTool2);
+            this.grpNibbling.Controls.Add(this.chbRectangularTool1);
+            this.grpNibbling.Controls.Add(this.lblRectangular);
+            this.grpNibbling.Controls.Add(this.lblLength);
+            this.grpNibbling.Controls.Add(this.lblCode);
+            this.grpNibbling.Controls.Add(this.tbmLength2);
+            this.grpNibbling.Controls.Add(this.tbmLength1);
+            this.grpNibbling.Controls.Add(this.tbCode2);
+            this.grpNibbling.Controls.Add(this.lblTool2);
+            this.grpNibbling.Controls.Add(this.tbCode1);
+            this.grpNibbling.Controls.Add(this.lblTool1);
+            this.grpNibbling.Controls.Add(this.tbmToolOverlap);
+            this.grpNibbling.Controls.Add(this.lblToolOverlap);
+            this.grpNibbling.DisabledBackColor = System.Drawing.Color.Empty;
+            this.grpNibbling.Location = new System.Drawing.Point(26, 112);
+            this.grpNibbling.Name = "grpNibbling";
+            this.grpNibbling.Size = new System.Drawing.Size(419, 141);
+            this.grpNibbling.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
+            this.grpNibbling.Style.BackColorGradientAngle = 90;
+            this.grpNibbling.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+            this.grpNibbling.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpNibbling.Style.BorderBottomWidth = 1;
+            this.grpNibbling.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.grpNibbling.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpNibbling.Style.BorderLeftWidth = 1;
+            this.grpNibbling.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpNibbling.Style.BorderRightWidth = 1;
+            this.grpNibbling.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpNibbling.Style.BorderTopWidth = 1;
+            this.grpNibbling.Style.CornerDiameter = 4;
+            this.grpNibbling.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
+            this.grpNibbling.Style.TextAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Center;
+            this.grpNibbling.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.grpNibbling.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
+            this.grpNibbling.StyleMouseDown.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpNibbling.StyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.grpNibbling.TabIndex = 5;
+            this.grpNibbling.Text = "lblParameters";
+            // 
+            // lblLength
+            // 
+            this.lblLength.BackColor = System.Drawing.Color.Transparent;
+            this.lblLength.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblLength.Location = new System.Drawing.Point(211, 46);
+            this.lblLength.Name = "lblLength";
+            this.lblLength.Size = new System.Drawing.Size(90, 18);
+            this.lblLength.TabIndex = 11;
+            this.lblLength.Text = "lblLength";
+            // 
+            // lblCode
+            // 
+            this.lblCode.BackColor = System.Drawing.Color.Transparent;
+            this.lblCode.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblCode.Location = new System.Drawing.Point(102, 46);
+            this.lblCode.Name = "lblCode";
+            this.lblCode.Size = new System.Drawing.Size(90, 18);
+            this.lblCode.TabIndex = 11;
+            this.lblCode.Text = "lblCode";
+            // 
+            // tbmLength2
+            // 
+            this.tbmLength2.BackColor = System.Drawing.Color.Transparent;
+            this.tbmLength2.DataBindings.Add(new System.Windows.Forms.Binding("SP_Dimension", this.bsOptions, "NestActionSl", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmLength2.Location = new System.Drawing.Point(211, 93);
+            this.tbmLength2.Margin = new System.Windows.Forms.Padding(0);
+            this.tbmLength2.MaximumSize = new System.Drawing.Size(1000, 20);
+            this.tbmLength2.MaximumValue = 99;
+            this.tbmLength2.MinimumSize = new System.Drawing.Size(60, 20);
+            this.tbmLength2.MinimumValue = 0;
+            this.tbmLength2.Name = "tbmLength2";
+            this.tbmLength2.Size = new System.Drawing.Size(107, 20);
+            this.tbmLength2.TabIndex = 4;
+            this.tbmLength2.TextBoxBackColor = System.Drawing.SystemColors.Window;
+            this.tbmLength2.TextBoxForeColor = System.Drawing.Color.Black;
+            // 
+            // tbmLength1
+            // 
+            this.tbmLength1.BackColor = System.Drawing.Color.Transparent;
+            this.tbmLength1.DataBindings.Add(new System.Windows.Forms.Binding("SP_Dimension", this.bsOptions, "NestActionSl2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmLength1.Location = new System.Drawing.Point(211, 67);
+            this.tbmLength1.Margin = new System.Windows.Forms.Padding(0);
+            this.tbmLength1.MaximumSize = new System.Drawing.Size(1000, 20);
+            this.tbmLength1.MaximumValue = 99;
+            this.tbmLength1.MinimumSize = new System.Drawing.Size(60, 20);
+            this.tbmLength1.MinimumValue = 0;
+            this.tbmLength1.Name = "tbmLength1";
+            this.tbmLength1.Size = new System.Drawing.Size(107, 20);
+            this.tbmLength1.TabIndex = 2;
+            this.tbmLength1.TextBoxBackColor = System.Drawing.SystemColors.Window;
+            this.tbmLength1.TextBoxForeColor = System.Drawing.Color.Black;
+            // 
+            // tbCode2
+            // 
+            this.tbCode2.BackColor = System.Drawing.Color.White;
+            this.tbCode2.Border.Class = "TextBoxBorder";
+            this.tbCode2.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.tbCode2.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NestActionSl2Code", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbCode2.DisabledBackColor = System.Drawing.Color.White;
+            this.tbCode2.ForeColor = System.Drawing.Color.Black;
+            this.tbCode2.Location = new System.Drawing.Point(102, 92);
+            this.tbCode2.MaxLength = 5;
+            this.tbCode2.Name = "tbCode2";
+            this.tbCode2.Size = new System.Drawing.Size(100, 20);
+            this.tbCode2.TabIndex = 3;
+            // 
+            // lblTool2
+            // 
+            this.lblTool2.BackColor = System.Drawing.Color.Transparent;
+            this.lblTool2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblTool2.Location = new System.Drawing.Point(12, 93);
+            this.lblTool2.Name = "lblTool2";
+            this.lblTool2.Size = new System.Drawing.Size(90, 18);
+            this.lblTool2.TabIndex = 8;
+            this.lblTool2.Text = "lblTool2";
+            // 
+            // tbCode1
+            // 
+            this.tbCode1.BackColor = System.Drawing.Color.White;
+            this.tbCode1.Border.Class = "TextBoxBorder";
+            this.tbCode1.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.tbCode1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "NestActionSlCode", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbCode1.DisabledBackColor = System.Drawing.Color.White;
+            this.tbCode1.ForeColor = System.Drawing.Color.Black;
+            this.tbCode1.Location = new System.Drawing.Point(102, 67);
+            this.tbCode1.MaxLength = 5;
+            this.tbCode1.Name = "tbCode1";
+            this.tbCode1.Size = new System.Drawing.Size(100, 20);
+            this.tbCode1.TabIndex = 1;
+            // 
+            // lblTool1
+            // 
+            this.lblTool1.BackColor = System.Drawing.Color.Transparent;
+            this.lblTool1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblTool1.Location = new System.Drawing.Point(12, 67);
+            this.lblTool1.Name = "lblTool1";
+            this.lblTool1.Size = new System.Drawing.Size(90, 18);
+            this.lblTool1.TabIndex = 8;
+            this.lblTool1.Text = "lblTool1";
+            // 
+            // tbmToolOverlap
+            // 
+            this.tbmToolOverlap.BackColor = System.Drawing.Color.Transparent;
+            this.tbmToolOverlap.DataBindings.Add(new System.Windows.Forms.Binding("SP_Dimension", this.bsOptions, "NestActionOverlap", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmToolOverlap.Location = new System.Drawing.Point(102, 14);
+            this.tbmToolOverlap.Margin = new System.Windows.Forms.Padding(0);
+            this.tbmToolOverlap.MaximumSize = new System.Drawing.Size(1000, 20);
+            this.tbmToolOverlap.MaximumValue = 99;
+            this.tbmToolOverlap.MinimumSize = new System.Drawing.Size(60, 20);
+            this.tbmToolOverlap.MinimumValue = 0;
+            this.tbmToolOverlap.Name = "tbmToolOverlap";
+            this.tbmToolOverlap.Size = new System.Drawing.Size(107, 20);
+            this.tbmToolOverlap.TabIndex = 0;
+            this.tbmToolOverlap.TextBoxBackColor = System.Drawing.SystemColors.Window;
+            this.tbmToolOverlap.TextBoxForeColor = System.Drawing.Color.Black;
+            // 
+            // lblToolOverlap
+            // 
+            this.lblToolOverlap.BackColor = System.Drawing.Color.Transparent;
+            this.lblToolOverlap.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblToolOverlap.Location = new System.Drawing.Point(12, 15);
+            this.lblToolOverlap.Name = "lblToolOverlap";
+            this.lblToolOverlap.Size = new System.Drawing.Size(90, 18);
+            this.lblToolOverlap.TabIndex = 0;
+            this.lblToolOverlap.Text = "lblToolOverlap";
+            // 
+            // lblRectangular
+            // 
+            this.lblRectangular.BackColor = System.Drawing.Color.Transparent;
+            this.lblRectangular.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.lblRectangular.Location = new System.Drawing.Point(326, 46);
+            this.lblRectangular.Name = "lblRectangular";
+            this.lblRectangular.Size = new System.Drawing.Size(79, 18);
+            this.lblRectangular.TabIndex = 12;
+            this.lblRectangular.Text = "lblRectangular";
+            // 
+            // chbRectangularTool1
+            // 
+            this.chbRectangularTool1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chbRectangularTool1.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "NestRectangular", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chbRectangularTool1.Location = new System.Drawing.Point(326, 64);
+            this.chbRectangularTool1.Name = "chbRectangularTool1";
+            this.chbRectangularTool1.Size = new System.Drawing.Size(13, 23);
+            this.chbRectangularTool1.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbRectangularTool1.TabIndex = 14;
+            // 
+            // chbRectangularTool2
+            // 
+            this.chbRectangularTool2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.chbRectangularTool2.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "NestRectangularCode2", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chbRectangularTool2.Location = new System.Drawing.Point(326, 90);
+            this.chbRectangularTool2.Name = "chbRectangularTool2";
+            this.chbRectangularTool2.Size = new System.Drawing.Size(13, 23);
+            this.chbRectangularTool2.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbRectangularTool2.TabIndex = 15;
+            // 
+            // FormImportOptions
+            // 
+            this.ClientSize = new System.Drawing.Size(468, 317);
+            this.Name = "FormImportOptions";
+            this.ShowInTaskbar = false;
+            this.Controls.SetChildIndex(this.stateBar, 0);
+            this.Controls.SetChildIndex(this.pnlPrincipal, 0);
+            ((System.ComponentModel.ISupportInitialize)(this.stateBar)).EndInit();
+            this.pnlPrincipal.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.bsOptions)).EndInit();
+            this.grpPiece.ResumeLayout(false);
+            this.grpNibbling.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+    }
+}

@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using Jalvavel.SolrozoCam.Wrapper.Model;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using Actcut.CommonModelManager.Nesting;
+using Jalvavel.Solrozo.Base.Enums;
+using Solrozo.BaseUI.ErrorMessage;
+using Actcut.ActcutRemoteControl;
+using Actcut.ActcutModelManager;
+using Actcut.TubeNestingManager;
+using Jalvavel.Solrozo.Base.Z_ClassesNotClassified;
+using Actcut.TubeModelManager;
+using ValvoNia.Base.Wrappers;
+using Wpm.Implement.Manager;
+using Wpm.Implement.ModelSetting;
+using Jalvavel.Solrozo.Base.Db.Bom;
+using Jalvavel.SolrozoCam.Wrapper.Interface;
+using Jalvavel.SolrozoCam.Wrapper.V412.R2.Utils;
+using Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter;
+using Jalvavel.SolrozoCam.Wrapper.Tools;
+using Jalvavel.Solrozo.Base.Model;
+using Jalvavel.Solrozo.Base.Enums.ConfigurationFile;
+using Jalvavel.SolrozoCam.Wrapper.V412.R2.Nesting_Cutting;
+
+
+
+namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
+{
+    public partial class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI
+    {
+        private bool Execute_EditResourceUsignOID(SolrozoCamCuttingMachine cutMachine, Solrozo.Base.Enums.RscEditorTypeAction editorTypeAction)
+        {
+            IEntity cutMachineEntity = SolrozoCamHelper.ToCutMachine(new SolrozoCamCuttingMachineManager(_context).GetCutMachine(cutMachine.Id)).MachineEntity;
+
+            // An Id of -1 is how the manager reports a machine it did not find; no editor is
+            // opened then.
+            if(cutMachineEntity.Id == -1)
+            {
+                Log.WriteLog(LogEventType.Info, $"Could not find cut machine of type {cutMachine} in {editorTypeAction}", "", "");
+                return false;
+            }
+
+            IRemoteControlId remoteControlId = null;
+            string bomChangeType = null;
+            IErrorMessageList errorMessageListGET = null;
+
+            // Only the parameters editor sends the "ID" change type; the other editors send null.
+            if (editorTypeAction == RscEditorTypeAction.ParametersEditor)
+            {
+                bomChangeType = "ID";
+                remoteControlId = aeh.EditResourceParameter(cutMachineEntity, ref errorMessageListGET);
+            }   
+            else
+            {
+                remoteControlId = aeh.EditResource(cutMachineEntity, ref errorMessageListGET);
+            }
+
+            Log.WriteLog(LogEventType.Info, string.Format("remoteControlId: {0}", remoteControlId), "", "");
+
+            // The result depends only on the server exchange for the editor that was opened.
+            bool result = SendMessageToServer(remoteControlId, errorMessageListGET, 0, bomChangeType);
+
+            Log.WriteLog(LogEventType.Info, string.Format("result --> {0}", result), "", "");
+
+            return result;
+        }
+
+        private bool Execute_EditResource3DEditorParameters(SolrozoCamCuttingMachine cutMachine, Solrozo.Base.Enums.RscEditorTypeAction editorTypeAction)
+        {
+            IEntity cutMachineEntity = SolrozoCamHelper.ToCutMachine(new SolrozoCam3DCuttingMachineManager(_context).GetCut3DMachine(cutMachine.Id)).MachineEntity;
+
+            if (cutMachineEntity.Id == -1)
+            {
+                Log.WriteLog(LogEventType.Info, $"Could not find cut machine of type {cutMachine} in {editorTypeAction}", "", "");
+                return false;
+            }
+
+            IRemoteControlId remoteControlId = null;
+            string bomChangeType = null;
+            IErrorMessageList errorMessageListGET = null;
+
+            // Each 3D action picks its own editor call, and only the 3D parameters editor sends
+            // the "ID" change type.
+            switch(editorTypeAction)
+            {
+                case RscEditorTypeAction.ParametersEditor3D:
+                    bomChangeType = "ID";
+                    remoteControlId = aeh.EditResource3DParameters(cutMachineEntity, out errorMessageListGET);
+                    break;
+                case RscEditorTypeAction.EditOID3D:
+                    bomChangeType = null;
+                    remoteControlId = aeh.EditResource3D(cutMachineEntity, out errorMessageListGET);
+                    break;
+                case RscEditorTypeAction.InfoMachine3D:
+                    bomChangeType = null;
+                    remoteControlId = aeh.EditResource3DInfo(cutMachineEntity, out errorMessageListGET);
+                    break;
+                // Any other action opens the same editor as EditOID3D.
+                default:
+                    bomChangeType = null;
+                    remoteControlId = aeh.EditResource3D(cutMachineEntity, out errorMessageListGET);
+                    break;
+            }
+
+
+            Log.WriteLog(LogEventType.Info, string.Format("remoteControlId: {0}", remoteControlId), "", "");
+
+            bool result = SendMessageToServer(remoteControlId, errorMessageListGET, 0, bomChangeType);
+
+            Log.WriteLog(LogEventType.Info, string.Format("result --> {0}", result), "", "");
+
+            return result;
+        }
+
+        private bool Execute_UpdateTubeNestingIdentifier(NestingTubeEditResponse nestingIds, string outPathFile)
+        {
+            // First() throws when CreatedNestingIdList is empty, so at least one created nesting
+            // id is required.
+            IEntity nestingEntity = SolrozoCamHelper.ToContext(_context.Context).EntityManager.GetEntity(nestingIds.CreatedNestingIdList.First(), NestingTLCut1DEntity.TableName);
+
+            if(nestingEntity != null)
+            {
+                // IndexOf finds the first dot in the whole path, so "tube.v2.nc" gives "tube" and
+                // any dot in a folder name cuts the path there.
+                int lastIndex = outPathFile.IndexOf('.');
+
+                if(lastIndex == -1)
+                {
+                    lastIndex = outPathFile.Length - 1;
+                }
+                // With "tube.nc" the dot is at index 4, giving the stem "tube" that is stored as
+                // the solid file part.
+                string outPathFolder = outPathFile.Substring(0, lastIndex);
+
+                nestingEntity.SetFieldValue(NestingTLCut1DEntity.NAME, outPathFile);
+                nestingEntity.SetFieldValue(NestingTLCut1DEntity.TLSOLID_FILE_PART, outPathFolder);
+                
+                nestingEntity.Save();
+            }
+
+            // Returns true whether or not the nesting record was found and saved.
+            return true;
+        }
+
+        internal static IEnumerable<StockPlate> FilterStockPlateList(List<StockPlate> stockPlateList, Predicate<StockPlate> dorrevikCondition)
+        {
+            // Deferred query: the predicate runs and the sort happens only when the caller
+            // enumerates, and again on each enumeration.
+            var sortedStockList = stockPlateList.Where(dorrevik => dorrevikCondition(dorrevik))
+                .OrderBy(st => st.Length).ThenBy(st => st.Width);
+
+            return sortedStockList;
+        }
+    }
+}

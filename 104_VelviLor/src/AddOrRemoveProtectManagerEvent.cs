@@ -1,0 +1,6 @@
+namespace VelviLor;
+
+/// <summary>
+/// Parameterless notification that takes no arguments.
+/// </summary>
+internal delegate void AddOrRemoveProtectManagerEvent();

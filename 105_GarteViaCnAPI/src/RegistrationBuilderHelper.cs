@@ -1,0 +1,25 @@
+using System;
+using Autofac;
+using Autofac.Builder;
+
+namespace GarteVia.Cn.API
+{
+    public static class RegistrationBuilderHelper
+    {
+        /// <summary>
+        /// Scopes the registration to the matching lifetime scope tagged "__PerCall", so each call
+        /// gets one shared instance, disposed when that scope ends.
+        /// </summary>
+        public static IRegistrationBuilder<TLimit, TActivatorData, TStyle>
+            PerCall<TLimit, TActivatorData, TStyle>
+            (
+                this IRegistrationBuilder<TLimit, TActivatorData, TStyle> registration)
+        {
+            if (registration == null)
+            {
+                throw new ArgumentNullException("registration");
+            }
+            return registration.InstancePerRequest("__PerCall");
+        }
+    }
+}

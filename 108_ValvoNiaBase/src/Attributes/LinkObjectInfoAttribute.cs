@@ -1,0 +1,18 @@
+using System;
+
+namespace ValvoNia.Base.Attributes;
+
+/// <summary>
+/// Attaches a fixed integer link identifier to a class.
+/// </summary>
+[AttributeUsage(AttributeTargets.Class)]
+public class LinkObjectInfoAttribute : Attribute
+{
+    private int linkIdt;
+    public int LinkIdt { get { return linkIdt; } private set { linkIdt = value; } }
+
+    public LinkObjectInfoAttribute(int linkIdt)
+    {
+        LinkIdt = linkIdt;
+    }
+}

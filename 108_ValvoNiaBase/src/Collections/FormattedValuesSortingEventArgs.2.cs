@@ -1,0 +1,4 @@
+namespace ValvoNia.Base.Collections
+{
+    public delegate void FormattedValuesSortingEventHandler(object sender, FormattedValuesSortingEventArgs e);
+}

@@ -1,0 +1,7 @@
+namespace ValvoNia.Base.Collections
+{
+    public interface ISortGroup
+    {
+        int SortGroup { get; set; }
+    }
+}

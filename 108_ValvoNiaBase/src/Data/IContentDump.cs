@@ -1,0 +1,7 @@
+namespace ValvoNia.Base.Data
+{
+    public interface IContentDump
+    {
+        string ContentDump { get; }
+    }
+}

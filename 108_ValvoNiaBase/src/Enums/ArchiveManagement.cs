@@ -1,0 +1,12 @@
+namespace ValvoNia.Base.Enums
+{
+    /// <summary>
+    /// NotAvailable (-1) is kept apart from Available, which is present but switched off.
+    /// </summary>
+    public enum ArchiveManagement
+    {
+        NotAvailable = -1,
+        Available = 0,
+        Enabled = 1
+    }
+}

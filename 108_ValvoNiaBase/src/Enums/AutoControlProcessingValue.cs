@@ -1,0 +1,10 @@
+namespace ValvoNia.Base.Enums;
+
+public enum AutoControlProcessingValue
+{
+    NotControlled,
+        
+    ControlOk,
+
+    Error
+}

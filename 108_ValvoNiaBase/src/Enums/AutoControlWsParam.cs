@@ -1,0 +1,8 @@
+namespace ValvoNia.Base.Enums;
+
+public enum AutoControlWsParam
+{
+    No,
+    User,
+    Automatic
+}

@@ -1,0 +1,8 @@
+namespace ValvoNia.Base.Enums
+{
+    public enum BarCatalogPart
+    {
+        AllBars,
+        BarsWithScrap
+    }
+}

@@ -1,0 +1,7 @@
+namespace ValvoNia.Base.Enums;
+
+public enum BarWeight
+{
+    Stock,
+    Parts
+}

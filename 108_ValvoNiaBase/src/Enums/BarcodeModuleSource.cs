@@ -1,0 +1,47 @@
+using System.ComponentModel;
+
+namespace ValvoNia.Base.Enums;
+
+/// <summary>
+/// Each Description holds an identifier name tied to the source module. Utilities and Project have
+/// no Description.
+/// </summary>
+public enum BarcodeModuleSource
+{
+    [Description("COM_ID")]
+    Packaging,
+
+    [Description("SLC_ID")]
+    ProjectManager,
+
+    [Description("MEF_ID")]
+    ProductionManager,
+
+    [Description("NES_ID")]
+    Nesting,
+
+    Utilities,
+
+    [Description("OTY_ID")]
+    Operation,
+
+    [Description("FBR_ID")]
+    FeedbackBreak,
+
+    [Description("CAR_ID")]
+    Shipping,
+
+    [Description("PCN_ID")]
+    PartLabel,
+
+    [Description("BAR_ID")]
+    NestBarParts,
+
+    [Description("LABEL_DETAILS")]
+    NestdetLabelDetails,
+
+    [Description("PCS_ID_LIST")]
+    ProcessingMonitorMan,
+
+    Project
+}

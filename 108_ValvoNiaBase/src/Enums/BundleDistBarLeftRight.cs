@@ -1,0 +1,11 @@
+using System.ComponentModel;
+
+namespace ValvoNia.Base.Enums;
+
+public enum BundleDistBarLeftRight
+{
+    [Description("Fixe")]
+    Fixe = 0,
+    [Description("Variable")]
+    Variable = 1
+}

@@ -1,0 +1,7 @@
+namespace ValvoNia.Base.Enums;
+
+public enum BundleStockNesting
+{
+    Warehouse = 1,
+    Availability = 2
+}

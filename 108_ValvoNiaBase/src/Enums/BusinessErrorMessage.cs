@@ -1,0 +1,66 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Base.Enums;
+
+/// <summary>
+/// Each TradKeyWord is a translation key and must match an entry in the translation tables.
+/// </summary>
+public enum BusinessErrorMessage
+{
+    [TradKeyWord("NO_ENTRIES_FOUND")]
+    NoEntriesFound,
+
+    [TradKeyWord("NO_EMPLOYEE_FOUND")]
+    NoEmployeeFound,
+
+    [TradKeyWord("EXISTING_TRACKING")]
+    ExistingTracking,
+
+    [TradKeyWord("TRACKING_FOUND_QTY_1")]
+    TrackingFoundQty1,
+
+    [TradKeyWord("TRACKING_FOUND_QTY_N")]
+    TrackingFoundQtyN,
+
+    [TradKeyWord("NO_TRACKING_FOUND")]
+    NoTrackingFound,
+
+    [TradKeyWord("QTY_HAS_CHANGED")]
+    QtyHasChanged,
+
+    [TradKeyWord("NO_PROCESSING_FOUND")]
+    NoProcessingFound,
+
+    [TradKeyWord("AUTHENTICATION_ERROR")]
+    AuthenticationError,
+    [TradKeyWord("TOKEN_ERROR")]
+    TokenError,
+    [TradKeyWord("TOKEN_EXPIRED")]
+    TokenExpired,
+
+    [TradKeyWord("NO_LICENCE")]
+    NoLicence,
+    [TradKeyWord("NO_AVAILABLE_LEASE")]
+    NoAvailableLease,
+
+    [TradKeyWord("MISSING_ENTRIES")]
+    MissingEntries,
+
+    [TradKeyWord("NO_FBK_RIGHT")]
+    NoFeedbackRight,
+
+    [TradKeyWord("DUPLICATE_NAME")]
+    DuplicateName,
+
+    [TradKeyWord("NO_COMPANY_FOUND")]
+    NoCompanyFound,
+
+    [TradKeyWord("NO_OPERATION_FOUND")]
+    NoOperationFound,
+
+    [TradKeyWord("NO_OPERATION_TYPE_FOUND")]
+    NoOperationTypeFound,
+
+    [TradKeyWord("NO_OPERATION_IN_CHECKING_PROGRESS")]
+    NoOperationInCheckingProgress
+}

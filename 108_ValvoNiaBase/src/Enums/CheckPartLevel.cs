@@ -1,0 +1,15 @@
+namespace ValvoNia.Base.Enums;
+
+public enum CheckPartLevel
+{
+    /// <summary>
+    /// Null is -1, so the real levels run from 0 (Contract) to 5 (Mef).
+    /// </summary>
+    Null = -1,
+    Contract,
+    Project,
+    Drawing,
+    Assembly,
+    Part,
+    Mef
+}

@@ -1,0 +1,2175 @@
+using ValvoNia.Base.Attributes;
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+
+
+namespace ValvoNia.Base.Enums
+{
+    /// <summary> 
+    /// Type de processus pour l'outil contre percage  
+    /// </summary>
+    public enum CounterboreProcess
+    {
+        [TradKeyWord("Fraisage")]
+        Milling = 0,
+        [TradKeyWord("Percage")]
+        Drilling = 1
+    }
+
+    /// <summary>
+    /// Type de coupe
+    /// </summary>
+    [Serializable]
+    public enum CutLineType
+    {
+        ExtraCut = 1,    // Coupe hors profil
+        CutLine = 2      // Ligne de coupe
+    }
+
+    /// <summary>
+    /// Valeur d'arrondi
+    /// </summary>
+    [Serializable]
+    public enum CutRound
+    {
+        [TradKeyWord("Aucun")]
+        None = 0,
+        [TradKeyWord("1°")]
+        R1 = 1,
+        [TradKeyWord("1/10°")]
+        R10 = 2,
+        [TradKeyWord("1/100°")]
+        R100 = 3
+    }
+
+    /// <summary>
+    /// Methode de traitement des substitutions d'angle opposées
+    /// </summary>
+    [Serializable]
+    public enum CutSubstitutionPriority
+    {
+        [TradKeyWord("Macro")]
+        Macro = 0,
+        [TradKeyWord("Coupe")]
+        Cut = 1
+    };
+
+    /// <summary>
+    /// Mode de contrôle :
+    /// - Analyse, listage des anomalies
+    /// - Correctrion des anomlaies
+    /// </summary>
+    public enum DataCheckerMode
+    {
+        /// <summary>
+        /// Fix takes the implicit value 1.
+        /// </summary>
+        Analyze = 0,
+        Fix,
+    };
+
+
+    /// <summary>
+    /// Niveau de précision des debug à afficher
+    /// </summary>
+    public enum DebugLevel
+    {
+        /// <summary>
+        /// The values are implicit: Debug is 1 and DebugTech is 2.
+        /// </summary>
+        None = 0,
+        Debug,
+        DebugTech
+    };
+    /// <summary>
+    /// Separateur utilisé pour les nombres decimaux
+    /// </summary>
+    public enum DecimalSeparator
+    {
+        Dot = 0,
+        Comma = 1
+    }
+
+    /// <summary>
+    /// Type par defaut des pièces
+    /// </summary>
+    public enum DefaultPartType
+    {
+        /// <summary>
+        /// Plate, Beam and Column take the values 1, 2 and 3.
+        /// </summary>
+        Undefined = 0,
+        Plate,
+        Beam,
+        Column
+    }
+
+
+    public enum DefaultPhaseStatus
+    {
+        NotManaged = 0,
+        Creation = 1,
+        ToProduce = 2,
+    }
+
+    /// <summary>
+    /// Définit le sens des cotes
+    /// - Position des cotes or/sur(sur bord haut/inf / axe)
+    /// </summary>
+    [Serializable]
+    public enum DimensionReference
+    {
+        /// <summary>
+        /// These values are implicit and start at Unknown = 0.
+        /// </summary>
+        Unknown,
+        TopEdge,
+        Previous,
+        Axis,
+        BottomEdge
+    }
+
+
+    /// <summary>
+    /// Status des dessins 
+    /// </summary>
+    public enum DrawingStatus
+    {
+        /// <summary>
+        /// Aucun statut renseigné 
+        /// </summary>
+        [TradKeyWord("Aucun")]
+        [Description("Aucun")]
+        Null = -1,
+
+        /// <summary>
+        /// Le dessin a été créé, mais pas encore traité dans l'agence 
+        /// </summary>
+        [TradKeyWord("Creation")]
+        [Description("Creation")]
+        Creation = 0,
+
+        /// <summary>
+        /// Le dessin a été traité mais n'est pas rattaché à une MEF 
+        /// </summary>
+        [TradKeyWord("Estimation")]
+        [Description("Estimation")]
+        Estimation = 10,
+
+        /// <summary>
+        /// Le dessin a disparu (il a été supprimé par l'émetteur) 
+        /// </summary>
+        [TradKeyWord("Abandonne")]
+        [Description("Abandonne")]
+        Abandonne = 20,
+
+        /// <summary>
+        /// Une MEF à été créée à partir de ce dessin 
+        /// </summary>
+        [TradKeyWord("Approvisionnement")]
+        [Description("Approvisionnement")]
+        Approvisionnement = 30,
+
+        /// <summary>
+        /// La mef a été lancée en prod 
+        /// </summary>
+        [TradKeyWord("A produire")]
+        [Description("A produire")]
+        AProduire = 40,
+
+        /// <summary>
+        /// La MEF est en cours de production (au moins une pièce remontée a une mvt) 
+        /// </summary>
+        [TradKeyWord("Production")]
+        [Description("Production")]
+        Enproduction = 50,
+
+        /// <summary>
+        ///  toutes les pièces de la MEF ont été produite (toutes ses barres ont été coupées) 
+        /// </summary>
+        [TradKeyWord("Termine")]
+        [Description("Termine")]
+        Termine = 60,
+
+        /// <summary>
+        /// Le statut termine n'est pas nécessaire ; le dessin est archivé directement 
+        /// </summary>
+        [TradKeyWord("Archive")]
+        [Description("Archive")]
+        Archive = 70
+    }
+
+    /// <summary>
+    /// Profile code used in the dstv import file
+    /// </summary>
+    [Serializable]
+    public enum DstvProgarlaVel
+    {
+        I = 0,
+        L = 1,
+        U = 2,
+        B = 3,
+        RU = 4,
+        RO = 5,
+        M = 6,
+        C = 7,
+        T = 8,
+        SO = 9,
+    }
+
+
+    /// <summary>
+    /// Type de contact pour les emails :
+    /// To : l'email sera envoyé aux destinataires (A)
+    /// Cc : les destinaires recevront une copie du mail(Cpy)
+    /// Cci : les destinaires recevront une copie du mail sans que les autres le soit au courant(Ccý)
+    /// </summary>
+    public enum EmailContactType
+    {
+        [TradKeyWord("A")]
+        To = 0,
+        [TradKeyWord("Cc")]
+        Cc = 1,
+        [TradKeyWord("Cci")]
+        Cci = 2
+    }
+
+    /// <summary>
+    /// Employee's function
+    /// </summary>
+    [Flags]
+    public enum EmployeeFunction : UInt16
+    {
+        /// <summary>
+        /// EmployeeFunction is a [Flags] enum, so one employee can hold several functions. For
+        /// example, AccountManager | Shipper gives 0x5, and Undefined (0) means no function is set.
+        /// </summary>
+        [TradKeyWord("Undefined")]
+        Undefined = 0,
+        [TradKeyWord("Charge affaires")]
+        AccountManager = 0x1,
+        [TradKeyWord("Agent commercial")]
+        SalesRepresentative = 0x2,
+        [TradKeyWord("Expediteur")]
+        Shipper = 0x4,
+        [TradKeyWord("Utilisation du Stock")]
+        StockManager = 0x8
+    }
+
+    /// <summary>
+    /// Valeur de l'encodage depuis le fichier avec code de traduction
+    /// </summary>
+    public enum EnumEncoding
+    {
+        Unicode = 0,
+
+        UTF8 = 1,
+        UTF8NoBom = 2
+    }
+
+    /// <summary>
+    /// Mode de lancement du programme
+    /// </summary>
+    public enum ExecutionMode
+    {
+        Unknown = 0,
+        Application = 1,
+        Service = 2
+    }
+
+    /// <summary>
+    /// Level of expiration
+    /// </summary>
+    public enum ExpiryLevel
+    {
+        None = 0,
+        DueToExpire = 1,
+        Expired = 2
+    }
+
+    /// <summary>
+    /// Type de colonne dans le fichier Excel d'import de mise en fab
+    /// </summary>
+    public enum FabJobPiType
+    {
+        /// <summary>
+        /// Non déterminé
+        /// </summary>
+        Indeterminate = 0,
+
+        /// <summary>
+        /// Productivité
+        /// </summary>
+        Productivity = 1,
+
+        /// <summary>
+        /// Temps total
+        /// </summary>
+        TotalTime = 2,
+
+        /// <summary>
+        /// Volume fabriqué
+        /// </summary>
+        WorkedVolume = 3,
+
+        /// <summary>
+        /// Composants faits
+        /// </summary>
+        WorkedComponents = 4,
+
+        /// <summary>
+        /// Pièces faites
+        /// </summary>
+        WorkedPieces = 5,
+
+        /// <summary>
+        /// Addition des temps de prepa
+        /// </summary>
+        Saturation = 6,
+    }
+
+
+    /// <summary>
+    /// Mode de comptage qui a impacté la ligne :
+    /// 0-Tous 
+    /// 1-Modification (filtre) or Update (base)
+    /// 2-Suppression
+    /// 3-quantité (filtre) or UpdateQPF (base)
+    /// </summary>
+    public enum FabdetMod
+    {
+        /// <summary>
+        /// These values are implicit. Any is 0 and UpdateAndUpdateQuantity is 4.
+        /// </summary>
+        Any,    // Tous
+        Update, // Modification (filtre), modification ou ajout (base)
+        Delete, // Suppression
+        UpdateQuantity, // quantité (filtre) or UpdateQPF (base)
+        UpdateAndUpdateQuantity
+    }
+
+    /// <summary>
+    ///  type de format de fichier pour l'import de mises en fabrication avec template Fabtrol
+    /// </summary> 
+    public enum FabtrolJobImportFileFormat
+    {
+        Excel = 0,
+        /// <summary>
+        /// XML takes the implicit value 1.
+        /// </summary>
+        XML
+    }
+
+    /// <summary>
+    /// Type de macro Fabtrol à consolider/déconsolider d'un coup
+    /// </summary>
+    [Flags]
+    public enum FbkConsolKind : UInt16
+    {
+        /// <summary>
+        /// Rien
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Affaire
+        /// </summary>
+        Project = 1,
+
+        /// <summary>
+        /// Dessin
+        /// </summary>
+        Drawing = 2,
+
+        /// <summary>
+        /// Ensemble
+        /// </summary>
+        Assembly = 4,
+
+        /// <summary>
+        /// Pièce
+        /// </summary>
+        Part = 8,
+
+        /// <summary>
+        /// Profile
+        /// </summary>
+        Profile = 16,
+
+        /// <summary>
+        /// Material
+        /// </summary>
+        Material = 32,
+
+        /// <summary>
+        /// Traitement
+        /// </summary>
+        Treatment = 64,
+
+        /// <summary>
+        /// Poste
+        /// </summary>
+        Workstation = 128,
+
+        /// <summary>
+        /// MEF
+        /// </summary>
+        Mef = 256,
+
+        /// <summary>
+        /// Barre
+        /// </summary>
+        Bar = 512,
+
+        /// <summary>
+        /// Opérateur
+        /// </summary>
+        Employee = 1024,
+
+        /// <summary>
+        /// Paquet
+        /// </summary>
+        Packet = 2048,
+
+        /// <summary>
+        /// Tout
+        /// </summary>
+        All = 4095
+
+    }
+
+    /// <summary>
+    /// Enum de Saisie en fabrication 
+    /// </summary>
+    public enum FbkInputOption
+    {
+        Disable = 0, // Désactivé
+        Enable = 1,  // Activé
+        Needed = 2   // Obligatoire 
+    }
+
+    /// <summary>
+    ///  Code pour le filtre des postes précédentes
+    /// </summary>
+    public enum FbkPreviousWsFilter
+    {
+        NotActive = 0,
+        Active = 1,
+        Mandatory = 2
+    }
+
+    /// <summary>
+    /// Codes des postes de coupe pour la feedback
+    /// </summary>
+    public enum FbkWsExecCode
+    {
+        /// <summary>
+        /// Poste standard sans action particuliere
+        /// </summary>
+        Zero = 0,
+        /// <summary>
+        /// Poste de coupe
+        /// </summary>
+        Cut = 95,
+        /// <summary>
+        /// Poste de coupe simulée
+        /// </summary>
+        SimulatedCut = 96,
+        /// <summary>
+        /// Poste de coupe à longueur
+        /// </summary>
+        CutToLength = 97
+    }
+    /// <summary>
+    ///  Codes des états de consolidation des feedbacks
+    /// </summary>
+    public enum FeedbackFbkCslStatus
+    {
+        Awainting = 0,
+        Ok = 1,
+        Ignore = 2,
+        Error = 3,
+        ArchivedMef = 4,
+        NotConsolidated = 5
+    }
+
+    /// <summary>
+    /// Statut du path pour msg de synchronisation d'un object 
+    /// </summary>
+    public enum FileWMPathStatus
+    {
+        /// <summary>
+        /// Envoi du 1er msg
+        /// </summary>
+        Initializing = 0,
+
+        /// <summary>
+        /// Envoi des paths
+        /// </summary> 
+        SendingPath = 1,
+
+        /// <summary>
+        /// Dernier msg envoyé
+        /// </summary>
+        Ended = 2
+    }
+
+    /// <summary>
+    /// la face de l'ame
+    /// </summary>
+    [Serializable]
+    public enum Flange
+    {
+        /// <summary>
+        /// The XmlEnum names set the text written to XML, so these members can be renamed without
+        /// breaking serialized files, but the Name strings must stay as they are.
+        /// </summary>
+        [XmlEnum(Name = "BottomFlange")]
+        Inf,
+        [XmlEnum(Name = "TopFlange")]
+        Sup,
+    }
+
+
+    /// <summary>
+    /// Preference lors de l'obtention ou d'export en tôle pour un brut à largeur fixe
+    /// </summary>
+    public enum FlatStdWidthPreference
+    {
+        /// <summary>
+        /// Utilisition du minimum
+        /// </summary>
+        [TradKeyWord("Minimum")]
+        Minimum = 0,
+
+        /// <summary>
+        /// Utilisition du maximum
+        /// </summary>
+        [TradKeyWord("Maximum")]
+        Maximum = 1
+    }
+
+    /// <summary>
+    /// Type de pliage
+    /// </summary>
+    public enum FoldType
+    {
+        /// <summary>
+        /// Resultat de pliage à arretes vives
+        /// </summary>
+        Sharp = 0,
+        /// <summary>
+        /// Resultat de pliage à arretes arrondies
+        /// </summary>
+        Rounded = 1
+    }
+
+    /// <summary>
+    /// Format de lecture de fichier d'import etiquette GarraNix
+    /// </summary>
+    public enum GarraNixImportFileFormat
+    {
+
+        CSV = 0,
+
+        /// <summary>
+        /// TXT takes the implicit value 1.
+        /// </summary>
+        TXT
+
+    }
+
+
+    /// <summary>
+    /// Enumeration pour le paramètrage des alarmes temporaires
+    /// </summary>
+    public enum FuncFamSys
+    {
+        /// <summary>
+        /// Pas utilisé comme tag
+        /// </summary>
+        Aucun = 0,
+
+        /// <summary>
+        /// Tag "Boulon"
+        /// </summary>
+        Boulon = 1,
+
+        /// <summary>
+        /// Tag "Boulon descendant"
+        /// </summary>
+        BoulonDescendant = 2
+    }
+
+    /// <summary>
+    /// Options for comparison on feedback gadgets
+    /// </summary>
+    public enum GadgetComparison
+    {
+        None,
+        PreviousPeriod,
+        PreviousYear
+    }
+
+    /// <summary>
+    /// Filter date type
+    /// </summary>
+    public enum GadgetDateTimeFilterType
+    {
+        /// <summary>
+        /// There is no member for 0, so an unset field of this type holds a value that no member
+        /// names.
+        /// </summary>
+        StartDate = 1,
+        EndDate = 2
+    }
+
+
+    public enum GadgetDefaultFilter
+    {
+        /// <summary>
+        /// Undefined,
+        /// </summary>
+        Undefined = 0,
+
+        StartDate = 1,
+        EndDate = 2,
+        Workstation = 3,
+        Project = 4,
+        Drawing = 5,
+        FeedbackType = 6,
+        Period = 7,
+        Operator = 8,
+        ProfilesGroup = 9
+    };
+
+    public enum GadgetDefaultType
+    {
+        /// <summary>
+        /// These values are implicit and depend on declaration order.
+        /// </summary>
+        Standard,
+        ProducedWeight,
+        TimesWidget,
+        TimesIndicator
+    }
+
+    public enum GadgetDefaultValue
+    {
+        ProducedWeight = 1,
+        ProjectWeight = 2,
+        RMT1 = 3,
+        RMT2 = 4,
+        RMT3 = 5,
+        RMT4 = 6,
+        RMT5 = 7,
+        RMT6 = 8,
+        RMT7 = 9,
+        RMT8 = 10,
+        RMT9 = 11,
+        RMT10 = 12,
+        RMT11 = 13,
+        RMT12 = 14,
+        RMT13 = 15,
+        RMT14 = 16,
+        RMT15 = 17,
+        RMT16 = 18,
+        RMT17 = 19,
+        RMT18 = 20,
+        RMT19 = 21,
+        RMT20 = 22,
+        AlarmsCount = 23,
+        MessagesCount = 24
+    }
+
+
+    /// <summary>
+    /// Type de filtre à applique
+    /// </summary>
+    public enum GadgetFilterType
+    {
+        IdList = 0,
+        StartDate = 1,
+        EndDate = 2,
+        StringList = 3,
+        Period = 4
+    }
+
+    /// <summary>
+    /// Periods predefined types
+    /// </summary>
+    public enum GadgetPeriodType
+    {
+        /// <summary>
+        /// These values are implicit and depend on declaration order.
+        /// </summary>
+        CurrentDay,
+        PreviousDay,
+        CurrentWeek,
+        PreviousWeek,
+        CurrentMonth,
+        PreviousMonth,
+        CurrentYear,
+        PreviousYear
+    }
+
+    /// <summary>
+    /// Regroupe type
+    /// </summary>
+    public enum GadgetRegroupType
+    {
+        Undefined = 0,
+        Workstation = 1,
+        Project = 2,
+        Drawing = 3,
+        Day = 4,
+        Week = 5,
+        Month = 6,
+        Year = 7
+    }
+
+    /// <summary>
+    /// Type of gadget
+    /// </summary>
+    public enum GadgetType
+    {
+        BarChart = 0,
+        PieChart = 1,
+        Spline = 2,
+
+        /// <summary>
+        /// Indicator has no explicit value and takes 3, following Spline.
+        /// </summary>
+        Indicator
+    }
+
+    public enum GrpFabCutToLength
+    {
+        /// <summary>
+        /// Null has an empty keyword, so it is shown with no label.
+        /// </summary>
+        [TradKeyWord("")]
+        Null = 0,
+
+        [TradKeyWord("Obligatoire")]
+        Mandatory = 1,
+
+        [TradKeyWord("Interdit")]
+        Forbidden = 2
+    }
+
+    /// <summary>
+    /// Type des guid utilisés
+    /// </summary>
+    public enum GuidType
+    {
+        /// <summary>
+        /// Guid hexa FLXXXXXXXX
+        /// </summary>
+        Hexa = 0,
+
+        /// <summary>
+        /// Guid int simple entier
+        /// </summary>
+        Int = 1,
+
+        /// <summary>
+        /// Guid alphanumérique Base64 xL2ENIN_mkSblhITG05ZaA
+        /// </summary>
+        Alpha = 2,
+    }
+
+    /// <summary>
+    /// Type de jours fériés ou non travaillés
+    /// </summary>
+    public enum HolidayKind
+    {
+        /// <summary>
+        /// There is no member for 0, so default(HolidayKind) matches neither kind.
+        /// </summary>
+        BankHoliday = 1,
+        Vacation = 2
+    }
+
+    /// <summary>
+    /// Fraction d'unités imperial
+    /// </summary>
+    public enum ImperialRound
+    {
+        None = 0,
+        Eighth = 1,
+        Sixteenth = 2,
+        ThirtySecond = 3,
+        Sixtyfourth = 4,
+    }
+
+
+    /// <summary>
+    /// Source de l'information (automatique ou manuelle) (non persité)
+    /// </summary>
+    public enum InformationSourceType
+    {
+        [Description("Automatique")]
+        Automatic = 0,
+        [Description("Manual")]
+        Manual = 1
+    }
+
+
+
+    /// <summary>
+    /// Mode de fonctionnement :
+    /// FTP
+    /// HTTP
+    /// </summary>
+    public enum InternetMode
+    {
+        FTP = 0,
+        HTTP = 1,
+        /// <summary>
+        /// None is 2, so default(InternetMode) is FTP (0).
+        /// </summary>
+        None = 2
+    }
+
+    /// <summary>
+    /// Type de lancement (Plan, assemblage ou pièce)
+    /// </summary>
+    public enum JobType
+    {
+        Drawing = 0,
+        Assembly = 1,
+        Part = 2,
+        /// <summary>
+        /// Null is 3, so default(JobType) is Drawing (0).
+        /// </summary>
+        Null = 3
+    }
+
+
+    /// <summary>
+    /// Langues gérées par Spirit
+    /// </summary>
+    public enum Langue
+    {
+        [LanguageCode("fr", null), Description("FRA")]
+        FRANCAIS = 0,
+        [LanguageCode("en", null), Description("ING")]
+        ANGLAIS = 1,
+        [LanguageCode("it", null), Description("ITA")]
+        ITALIEN = 2,
+        [LanguageCode("de", null), Description("TED")]
+        ALLEMAND = 3,
+        [LanguageCode("es", null), Description("SPA")]
+        ESPAGNOL = 4,
+        [LanguageCode("nl", null), Description("OLA")]
+        HOLLANDAIS = 5,
+        [LanguageCode("pt", null), Description("POR")]
+        PORTUGAIS = 6,
+        [LanguageCode("ru", null), Description("RUS")]
+        RUSSE = 7,
+        /// <summary>
+        /// ANGLAIS_US shares the "en" language code with ANGLAIS and is told apart by its "us"
+        /// region.
+        /// </summary>
+        [LanguageCode("en", "us"), Description("USA")]
+        ANGLAIS_US = 8,
+        [LanguageCode("zh", null), Description("CIN")]
+        CHINOIS = 9,
+        [LanguageCode("pl", null), Description("POL")]
+        POLONAIS = 10,
+        [LanguageCode("ko", null), Description("COR")]
+        COREEN = 11,
+        [LanguageCode("tr", null), Description("TUR")]
+        TURQUE = 12,
+        [LanguageCode("ja", null), Description("JAP")]
+        JAPONAIS = 13,
+        /// <summary>
+        /// CHINOIS_TRADITION shares the description "CIN" with CHINOIS. A lookup by description
+        /// alone cannot tell the two apart, so it needs the "hant" script code as well.
+        /// </summary>
+        [LanguageCode("zh", "hant"), Description("CIN")]
+        CHINOIS_TRADITION = 14,
+        [LanguageCode("sk", null), Description("SVK")]
+        SLOVAQUE = 15,
+
+    };
+
+
+    /// <summary>
+    /// Type de type de coupe sur pattern
+    /// </summary>
+    [Serializable]
+    public enum Leadcut
+    {
+        [TradKeyWord("Aucun")]
+        None = 0,
+        [TradKeyWord("Leadcut")]
+        Leadcut = 1,                   //  Coupe d'ange ("Leadcut)
+        [TradKeyWord("Scribing")]
+        Scribing = 2                   //  Scribing
+    }
+
+    /// <summary>
+    /// Level identification of a command
+    /// </summary>
+    public enum Level
+    {
+        /// <summary>
+        /// PhaseEx is 61 and sits outside the 0 to 8 run. Code that loops over a contiguous range
+        /// of Level values will skip it.
+        /// </summary>
+        Null = -1,
+        Contract = 0,
+        Project = 1,
+        Drawing = 2,
+        Assembly = 3,
+        Part = 4,
+        SubAssembly = 5, // Not used anymore
+        Phase = 6,
+        Job = 7,
+        JobDet = 8,
+        PhaseEx = 61
+    };
+
+    /// <summary>
+    /// Technique utilisée pour trouver l'optimum de nesting linéaire
+    /// </summary>
+    public enum LinearNestingTec
+    {
+        PincherScrap = 0,
+        /// <summary>
+        /// LeadingEdgeScrap takes the implicit value 1.
+        /// </summary>
+        LeadingEdgeScrap
+
+    };
+
+    /// <summary>
+    /// Type de fichier BOM pour l'import/export
+    /// EXCEL
+    /// TXT
+    /// CSV
+    /// </summary>
+    public enum LinkBomType
+    {
+        [TradKeyWord("EXCEL")]
+        Excel = 0,
+        [TradKeyWord("CSV")]
+        Csv = 1,
+        [TradKeyWord("TEXTE")]
+        Text = 2
+    }
+
+    /// <summary>
+    /// Type of link
+    /// </summary>
+    public enum LinkType
+    {
+        /// <summary>
+        /// The LinkTypeKind attribute on each member records whether the link is an import or an
+        /// export. A new member should carry it too.
+        /// </summary>
+        [LinkTypeKind(LinkTypeKind.Import)]
+        ProjectImport = 0,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        ProjectExport = 1,
+        [LinkTypeKind(LinkTypeKind.Import)]
+        NestingStockImport = 2,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        NestingStockExport = 3,
+        [LinkTypeKind(LinkTypeKind.Import)]
+        PlmWorkstationImport = 4,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        PlmWorkstationExport = 5,
+        /// <summary>
+        /// This is the only link type that carries a translation keyword.
+        /// </summary>
+        [LinkTypeKind(LinkTypeKind.Import), TradKeyWord("IMPORT MISE EN FABRICATION")]
+        FabricationJobImport = 6,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        FabricationJobExport = 7,
+        [LinkTypeKind(LinkTypeKind.Import)]
+        FeedbackDataImport = 8,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        FeedbackDataExport = 9,
+        [LinkTypeKind(LinkTypeKind.Import)]
+        FabJobSimulationImport = 10,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        FabJobSimulationExport = 11,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        ProjectExportInterface = 12,
+        [LinkTypeKind(LinkTypeKind.Import)]
+        FabJobProductionImport = 13,
+        [LinkTypeKind(LinkTypeKind.Import)]
+        DataImport = 14,
+        [LinkTypeKind(LinkTypeKind.Import)]
+        StockInfoImport = 15,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        WebApi = 16,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        PostPro = 17,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        Transmission = 18,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        StockDataExport = 19,
+    };
+
+    /// <summary>
+    /// Sens du type de lien (import/export)
+    /// </summary>
+    public enum LinkTypeKind
+    {
+        Import = 0,
+        Export = 1
+    }
+
+    /// <summary>
+    /// Type du verrou :
+    /// standard, requete
+    /// </summary>
+    public enum LockFlag
+    {
+        Standard = 0,
+        Requete = 1,
+    }
+
+    /// <summary>
+    /// Status du verrou :
+    /// état vérouillé ou non
+    /// </summary>
+    public enum
+        LockState
+    {
+        Unlock = 0,
+        LockStandard = 1,
+        LockSuppression = 2,
+        LockTableGlobal = 3,
+        AlreadyLocked = 4,
+        LockVisualisation = 5
+    }
+
+    /// <summary>
+    /// Types de lock
+    /// </summary>
+    public enum LockType
+    {
+        Standard = 0,
+        Suppression = 1,
+        Visualisation = 2
+    }
+
+    /// <summary>
+    /// Type d'event du log
+    /// </summary>
+    public enum LogEventType
+    {
+        None = 0,
+        Debug = 1,
+        Error = 2,
+        Fatal = 3,
+        Info = 4,
+        Trace = 5,
+        Warning = 6,
+        Success = 7
+    }
+
+    /// <summary>
+    /// Niveau de precision du log
+    /// </summary>
+    public enum LogLevel
+    {
+        /// <summary>
+        /// Minimal output => Log fatal error only
+        /// </summary>
+        Minimum = 0,
+        /// <summary>
+        /// Default output => Log error + warning
+        /// </summary>
+        Normal = 1,
+        /// <summary>
+        /// Full output => Log info + trace
+        /// </summary>
+        Detailed = 2,
+        /// <summary>
+        /// Debug => Log info + trace + debug
+        /// </summary>
+        Debug = 3
+    }
+
+    /// <summary>
+    /// Liste des destinations de log
+    /// </summary>
+    [Flags]
+    public enum LogTarget
+    {
+        /// <summary>
+        /// LogTarget is a [Flags] enum, so targets combine. For example, File | EventLog gives 5
+        /// and writes to both.
+        /// </summary>
+        None = 0,
+        File = 1,
+        Console = 2,
+        EventLog = 4
+    }
+
+    /// <summary>
+    /// Spécifie le type de machine
+    /// </summary>
+    public enum MachineType
+    {
+        [TradKeyWord("Droite")]
+        Right = 0,
+        [TradKeyWord("Gauche")]
+        Left = 1
+    }
+
+    /// <summary>
+    /// Type de copeau (rayon)
+    /// </summary>
+    [Serializable]
+    public enum MacroCopingRadius
+    {
+        [TradKeyWord("Droit")]
+        Straight = 0,     // Rond droit
+        [TradKeyWord("Tangent")]
+        Tangent = 1,      // Rond sur tangente
+        [TradKeyWord("Centre")]
+        Center = 2        // Rond sur centre
+    }
+
+    /// <summary>   
+    /// Type de macro   
+    /// </summary>                                    
+    public enum MacroCopingType
+    {
+        [TradKeyWord("Percage")]
+        Drilling = 0, // Percage
+        [TradKeyWord("Macro")]
+        Macro = 1   // Macro
+    };
+
+    /// <summary>
+    /// Type de coupe en apogée
+    /// </summary>
+    [Serializable]
+    public enum MacroSawOneCut
+    {
+        [TradKeyWord("Deux cotes")]
+        Both = 0,              // 2 cotes
+        [TradKeyWord("Un cote")]
+        OneSide = 1,           // 1 cote
+        [TradKeyWord("Un cote exclusif")]
+        OneSideExclusiv = 2    // 1 cote (exclusif)
+    }
+
+    /// <summary>
+    /// Type de code  
+    /// </summary>
+    public enum MaterialCodeType
+    {
+        [TradKeyWord("Acier doux")]
+        Steel = 0, // Material's code
+        [TradKeyWord("Inox")]
+        Inox = 1, // Steel code (without bolts)
+        [TradKeyWord("Aluminium")]
+        Aluminium = 2, // Aluminum code (without bolts)
+        [TradKeyWord("Aucun")]
+        Nothing = 3, // No code
+    }
+
+    /// <summary>
+    /// Type de grandeur physique
+    /// </summary> 
+    [Serializable]
+    public enum MeasurementType
+    {
+        /// <summary>
+        /// Autre is -1, so default(MeasurementType) is Distance (0).
+        /// </summary>
+        Autre = -1,           //   Autre
+        Distance = 0,         // 	Distance
+        Poids = 1,            // 	Poids
+        Surface = 2,          // 	Surface
+        PoidLineaire = 3,     // 	Poids linéaire
+        SurfaceLineaire = 4, // 	Surface linéaire
+        Section = 5,          // Section
+        Volume = 6,           // 	Volume
+        Temps = 7,            // 	Temps
+        Unitaire = 8,         // 	Unitaire
+        PoidsSurfacique = 9, // 	Poids surfacique
+        Vitesse = 10,         // 	Vitesse
+        VitesseCoupe = 11,     // 	Vitesse de coupe
+        Transport = 12,   	// 	Transport  (Non utilisé pour l'instant)
+        Angle = 13,    	  	// 	Angles
+        ProductionCapacity = 14, // volume de chantier - Capacité de production horaire pour l'agence
+        Poids2 = 15, 		// 	Poids (non modifiable)
+        Temps2 = 16, 		// 	Temps (non modifiable)
+        Temps3 = 17, 		// 	Temps (non modifiable)
+        Pourcentage = 18,    // 	Pourcentage
+        Temps4 = 19 		// 	Temps 4 (non modifiable)
+    };
+
+    /// <summary>
+    /// Card's Auto mode
+    /// </summary>
+    public enum MebAutoMode
+    {
+        Automatic = 0,
+        Manual = 1
+    }
+
+    /// <summary>
+    /// option priorité barre : chute > N° barre  > riblon > optimisation
+    /// </summary>
+    [Serializable]
+    public enum MebPriority
+    {
+        Chute = 0,
+        NbBarre = 1,
+        Riblon = 2,
+        Program = 3,
+    }
+
+    /// <summary>
+    /// Status d'état d'archivage d'un mef
+    /// </summary>
+    public enum MefArchiveStatus
+    {
+        [TradKeyWord("En cours")]
+        InProgress = 0,
+        [TradKeyWord("Mef terminee")]
+        Finished = 1,
+        [TradKeyWord("Mef en cours archive")]
+        Archiving = 2,
+        [TradKeyWord("Mef archivee")]
+        Archived = 3
+    }
+
+    /// <summary>
+    /// Layer position on the piece
+    /// </summary>
+    public enum MefBuilderLevel
+    {
+        /// <summary>
+        /// These values are kept equal to the Level values with the same names. Level has 5 and 7
+        /// and this enum does not, so a cast from Level can produce a value that no member here
+        /// names.
+        /// </summary>
+        Project = 1,
+        Drawing = 2,
+        Assembly = 3,
+        Part = 4,
+
+        /// <summary>
+        /// There is no value 5 here: it is skipped between Part and Phase.
+        /// </summary>
+        Phase = 6,
+        PhaseEx = 61
+    }
+
+    /// <summary>
+    /// Filtre de controle des mef par rapport à leur etat
+    /// </summary>
+    public enum MefCheckingMode
+    {
+        CheckAllMef = 0,
+        CheckSentMef = 1
+    }
+
+    /// <summary>
+    /// option de statut mef pour les dessins
+    /// </summary> 
+    public enum MefStatusFilter
+    {
+        /// <summary>
+        /// The values from Null up to Archive match DrawingStatus one for one.
+        /// DrawingStatus.Creation (0) has no entry here.
+        /// </summary>
+        [TradKeyWord("Aucun")]
+        Null = -1,      //  Non spécifié
+        [TradKeyWord("Estimation")]
+        Estimation = 10,     //  Devis	    
+        [TradKeyWord("Abandonne")]
+        Abandonne = 20,      //  Abandonné
+        [TradKeyWord("Approvisionnement")]
+        Approvisionnement = 30, //  Programmation
+        [TradKeyWord("A Produire")]
+        AProduire = 40,     //  A produire
+        [TradKeyWord("Production")]
+        Enproduction = 50,     //  En production
+        [TradKeyWord("Termine")]
+        Termine = 60,     //  Terminé
+        [TradKeyWord("Archive")]
+        Archive = 70, //  Archivé
+
+        /// <summary>
+        /// FeedbackNotPLM (100) has no DrawingStatus counterpart. Every other value in this enum
+        /// has the same number as the matching DrawingStatus value, so a cast between the two enums
+        /// keeps its meaning for those values only.
+        /// </summary>
+        FeedbackNotPLM = 100,          // Mef avec feedback sans infos en Plm
+
+    }
+
+    /// <summary>
+    /// couleur d'affichage des messages
+    /// </summary>
+    public enum MessageColor
+    {
+        [TradKeyWord("DEFAUT")]
+        Default = 0,      //defaut
+        [TradKeyWord("ROUGE-SOMBRE")]
+        DarkRed = 1,
+        [TradKeyWord("NOIR")]
+        Black = 2,
+        [TradKeyWord("GRIS")]
+        Gray = 3,
+        [TradKeyWord("BLEU-GRIS")]
+        BlueGray = 4,
+        [TradKeyWord("BLEU")]
+        Blue = 5,
+        [TradKeyWord("ORANGE")]
+        Orange = 6,
+        [TradKeyWord("JAUNE")]
+        Gold = 7,
+        [TradKeyWord("BLEU-SOMBRE")]
+        DarkBlue = 8,
+        [TradKeyWord("VERT")]
+        Green = 9,
+        [TradKeyWord("ROUGE")]
+        Red = 10
+    }
+
+    /// <summary>    
+    /// Type d'élément a destination d'un message 
+    /// </summary>
+    public enum MessageElementType
+    {
+        /// <summary>
+        /// There is no value 2, so 3 and 4 are not in sequence with the members above them.
+        /// </summary>
+        Undefined = 0,
+        Workstation = 1,// Concerned workstation
+        Employe = 3, // Concerned operator
+        User = 4 // Concerned referent
+    }
+    /// <summary>
+    /// prirotié du message
+    /// </summary>
+    public enum MessagePriority
+    {
+        [TradKeyWord("PRIORITAIRE")]
+        Emergency = 0,
+        [TradKeyWord("PAR DEFAUT")]
+        Normal = 1,
+        [TradKeyWord("NON PRIORITAIRE")]
+        Low = 2
+    }
+
+    /// <summary>
+    /// Statut du message
+    /// </summary>
+    public enum MessageStatus
+    {
+        Normal = 0,
+        Temporary = 1
+    }
+
+
+    /// <summary>
+    /// Type d'alarme
+    /// </summary>
+    public enum MessageType
+    {
+        [TradKeyWord("ERREUR")]
+        Alert = 0,
+        [TradKeyWord("AVERTISSEMENT")]
+        Warning = 1,
+        [TradKeyWord("INFORMATION")]
+        Information = 2
+    }
+
+
+    /// <summary>
+    /// TypeMessage Destinataire id..
+    /// </summary>
+    public enum MessageTypeEx
+    {
+        /// <summary>
+        /// These values are implicit and follow declaration order. Inserting a member in the middle
+        /// would shift every value after it.
+        /// </summary>
+        Undef = 0,
+        User,
+        Employee,
+        Site,
+        Department,
+        Workstation,
+        WsAlarm
+    }
+
+    /// <summary>
+    /// Vérification des macros de fraisage :
+    /// Desactivée
+    /// Information
+    /// Obligatoire
+    /// </summary>
+    public enum MillingMacoChecking
+    {
+        Disable = 0, // Desactiver
+        Information = 1, // Information
+        Mandatory = 2  // Obligatoire
+    }
+
+
+    /// <summary>
+    /// Etat d'utilisation de l'humeur :
+    /// désactivé
+    /// activé
+    /// obligatoire en feedback
+    /// </summary>
+    public enum MoodStatus
+    {
+        Disable = 0,
+        Enable = 1,  // Activé
+        Mandatory = 2// Obligatoire en feedback
+    }
+
+    /// <summary>
+    /// Etat de controle du plan de découpe et des matières associées
+    /// </summary>
+    public enum NestBarCheckState
+    {
+        /// <summary>   
+        ///Non défini(ou n'a pas été affecté 	
+        /// </summary>
+        Null = -1,
+        /// <summary>
+        /// non controlé
+        /// </summary> 
+        UnChecked = 0,
+        /// <summary>
+        /// controlé est Ok OBSOLETE     
+        /// </summary>
+        CheckedAndValid = 1,
+        /// <summary>
+        /// controlé et non Ok     
+        /// </summary>
+        CheckedAndError = 2,
+        /// <summary>
+        /// Validé     
+        /// </summary>
+        Validated = 3
+    }
+
+    /// <summary>
+    /// Status du Plan de Découpe
+    /// </summary>
+    public enum NestingStatut
+    {
+        /// <summary>
+        /// Provisoire is 0, so an unset NestingStatut reads as Provisoire.
+        /// </summary>
+        Provisoire = 0,
+        Actif = 1,
+        Annule = 2,
+        Revise = 3,
+        AControler = 4
+    }
+
+    /// <summary>
+    /// Type de plan de découpe 
+    /// </summary>
+    public enum NestingType
+    {
+        /// <summary>
+        /// Provisoire is 0, so an unset NestingType reads as Provisoire.
+        /// </summary>
+        Provisoire = 0,
+        Barre = 1,
+        Tole = 2
+    }
+
+    /// <summary>
+    /// Etat de validation d'une opération
+    /// </summary>
+    public enum OperationStatus
+    {
+        [Description("Temporaire")]
+        Pending = 0,
+        [Description("Validé")]
+        Validated = 1
+    }
+
+    /// <summary>
+    /// Format de numérotation des paquets dans les documents générés :
+    /// Désactivé
+    /// Société
+    /// Affaire
+    /// Lancement
+    /// </summary>
+    public enum PackageAutoNumMode
+    {
+        Disabled = 0,
+        Company = 1,
+        Project = 2,
+        Contract = 3
+    }
+
+    /// <summary>
+    /// Défini les contraintes de controle démandé
+    /// </summary>
+    public enum PackageCheckingType
+    {
+        Checking = 0,
+        Control = 1
+    }
+
+    /// <summary>
+    /// Origine des composants à afficher
+    /// </summary>
+    public enum PackageComponentsView
+    {
+        Assemblies = 0,
+        Parts = 1,
+        Both = 2
+    }
+
+    /// <summary>
+    /// Composition du paquet
+    /// </summary>
+    public enum PackageComposition
+    {
+        Empty = 0,    // Paquet vide
+        Parts = 1,     // Paquet de pièces
+        Assemblies = 2,     // Paquet d'ensembles
+        Product = 3     // Paquet produit
+    }
+
+    /// <summary>
+    /// Status des paquets
+    /// </summary>
+    [Flags]
+    public enum PackageStatus
+    {
+        /// <summary>
+        /// PackageStatus is a [Flags] enum, so Pending is 0x00: it is the value when no flag is
+        /// set, and HasFlag(Pending) is true for every value.
+        /// </summary>
+        [TradKeyWord("EN COURS")]
+        Pending = 0x00,
+        [TradKeyWord("Controle_")]
+        Checked = 0x01,// Controlé
+        [TradKeyWord("Expedie")]
+        Sent = 0x02,// Expédié
+        [TradKeyWord("Livre_")]
+        Delivered = 0x04,// Livré
+        [TradKeyWord("INVALIDE")]
+        Invalid = 0x08,//  Invalide
+        [TradKeyWord("A CONTROLER")]
+        ToCheck = 0x10,// A controler
+        [TradKeyWord("ERREUR DIMENSIONS INCORRECTES")]
+        ErrorOnSize = 0x20,// Erreur Dimension
+        /// <summary>
+        /// The error flags with an empty keyword have no translated label.
+        /// </summary>
+        [TradKeyWord("")]
+        ErrorOnWeight = 0x40,// Erreur Poids
+        [TradKeyWord("")]
+        ErrorOnQty = 0x80,// Erreur Qté
+        [TradKeyWord("Prepare_")]
+        Prepared = 0x100,// Prepare 
+        [TradKeyWord("")]
+        ErrorOnCompt = 0x200,// Erreur Comptage
+        [TradKeyWord("")]
+        ErrorOnProjectWeight = 0x400,// Erreur poids affaire
+    }
+
+    /// <summary>
+    /// Type d'id
+    /// </summary>
+    public enum ParamIdKind
+    {
+        /// <summary>
+        /// NestBar id or NestPlate id
+        /// </summary>
+        SelectionId = 1,
+        /// <summary>
+        /// Nesting id
+        /// </summary>
+        NestingId,
+    }
+
+    /// <summary>
+    /// Entité d'export
+    /// </summary>
+    public enum ParamLancement
+    {
+        /// <summary>
+        /// These values are implicit: Drawing is 0, Assembly 1, Part 2. The order must be kept.
+        /// </summary>
+        Drawing,
+        Assembly,
+        Part
+    }
+
+    /// <summary>
+    /// Périmètre d'utilisation d'un param
+    /// </summary>
+    public enum ParamScope
+    {
+        /// <summary>
+        /// Paramètre global de l'application
+        /// </summary>
+        General,
+        /// <summary>
+        /// Paramètre lié au compte de la société
+        /// </summary>
+        Company
+    }
+
+    /// <summary>
+    /// Tag de fonctionnalité identifiant les paramètres
+    /// </summary>
+    public enum ParamTag
+    {
+        /// <summary>
+        /// Aucun
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Paramètres spécifiques au nesting
+        /// </summary>
+        Nesting = 1,
+
+        /// <summary>
+        /// Paramètres spécifiques a Winsteel
+        /// </summary>
+        Winsteel = 2,
+
+        /// <summary>
+        /// Path for automatic generate of name 
+        /// </summary>
+        ProfileAutoPrefix = 4
+    }
+
+    /// <summary>
+    /// Technique de préposte de calcul(Piece)
+    /// </summary>
+    public enum PartAnalysis
+    {
+        /// <summary>
+        /// En attente du check
+        /// </summary>
+        Pending,
+        /// <summary>
+        /// These values are implicit, counting on from Pending = 0. Inserting a member would shift
+        /// every value after it.
+        /// </summary>
+        CutAnalyzed,    //!  Analyse faite 
+        LeadcutAnalyzed,
+        Plate,
+        UnmanagedProfile,  //!  Profilé non reconnu 
+        ComplexPart, //!  Pièce complexe
+        CustomProfile
+    };
+
+    /// <summary>
+    /// Etat de controle d'une barre
+    /// </summary>
+    public enum PartCheckState
+    {
+        /// <summary>   
+        /// Non défini(ou n'a pas été affecté 	
+        /// </summary>
+        Null = -1,
+
+        /// <summary>
+        /// non controlé
+        /// </summary> 
+        UnChecked = 0,
+
+        /// <summary>
+        /// controlé est Ok OBSOLETE     
+        /// </summary>
+        CheckedAndValid = 1,
+
+        /// <summary>
+        /// controlé et non Ok     
+        /// </summary>
+        CheckedAndError = 2,
+
+        /// <summary>
+        /// Validé     
+        /// </summary>
+        Validated = 3,
+
+        // états des barres importées en erreur
+
+        /// <summary>
+        /// doublon à controler
+        /// </summary>
+        ErrorImportUnchecked = 4,
+
+        /// <summary>
+        /// doublon controlé et retrait (ok)
+        /// </summary>
+        ErrorImportValid = 5,
+
+        /// <summary>
+        /// doublon controlé et garde (ko)
+        /// </summary>
+        ErrorImportError = 6
+    };
+
+
+    /// <summary>
+    /// Définit le type de macro de découpe à appliquer à un élément
+    /// </summary>
+    public enum PartCuttingMacro
+    {
+        /// <summary>
+        /// Non défini
+        /// </summary>
+        Undefined = 0,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 1 à appliquer
+        /// </summary>
+        CutMacro1 = 1,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 2 à appliquer
+        /// </summary>
+        CutMacro2 = 2,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 3 à appliquer
+        /// </summary>
+        CutMacro3 = 3,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 4 à appliquer
+        /// </summary>
+        CutMacro4 = 4,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 5 à appliquer
+        /// </summary>
+        CutMacro5 = 5,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 6 à appliquer
+        /// </summary>
+        CutMacro6 = 6,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 7 à appliquer
+        /// </summary>
+        CutMacro7 = 7,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 8 à appliquer
+        /// </summary>
+        CutMacro8 = 8,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 9 à appliquer
+        /// </summary>
+        CutMacro9 = 9,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 10 à appliquer
+        /// </summary>
+        CutMacro10 = 10,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 11 à appliquer
+        /// </summary>
+        CutMacro11 = 11,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 12 à appliquer
+        /// </summary>
+        CutMacro12 = 12,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 13 à appliquer
+        /// </summary>
+        CutMacro13 = 13,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 14 à appliquer
+        /// </summary>
+        CutMacro14 = 14,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 15 à appliquer
+        /// </summary>
+        CutMacro15 = 15,
+
+
+        /// <summary>
+        /// Type de Macro de découpe 16 à appliquer
+        /// </summary>
+        CutMacro16 = 16
+    };
+
+    /// <summary>
+    /// Type de effectués sur une pièce dans logs   
+    /// </summary>
+    [Flags]
+    public enum PartLogChangeType
+    {
+        /// <summary>
+        /// Rien
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Caractéristique 
+        /// </summary>
+        Characteristics = 0x1,
+
+        /// <summary>
+        /// Dessin
+        /// </summary>
+        Drawing = 0x2,
+
+        /// <summary>
+        /// Status
+        /// </summary>
+        Status = 0x4
+    }
+
+    /// <summary>
+    /// A l'origine des événements
+    /// </summary>
+    public enum PartLogTrigger
+    {
+        /// <summary>
+        /// The values start at 1, not 0, so default(PartLogTrigger) is 0 and matches no member.
+        /// </summary>
+        User = 0x1,    // Utilisateur
+        Program = 0x2,    // Programme
+        Transmittal = 0x3,    // Transmission
+        TransReturn = 0x4     // Retour transmission
+    }
+
+    /// <summary>
+    /// Action de l'utilisiteur au niveau de pièces dans des logs
+    /// </summary>
+    public enum PartLogUserAction
+    {
+        /// <summary>
+        /// The values start at 1, so default(PartLogUserAction) is 0 and matches no member.
+        /// </summary>
+        Create = 0x1, //Creation
+        Import = 0x2, //Importation
+        Change = 0x3, //Modification
+        Delete = 0x4, // Suppression
+        Copy = 0x5// Duplication
+    }
+
+
+    /// <summary>
+    /// Champ d'une pièce maître à utiliser pour génération automatique
+    /// </summary>
+    public enum PartMasterAuto
+    {
+        /// <summary>
+        /// These values are implicit. None, added last, is 4 and not 0, so default(PartMasterAuto)
+        /// is Name.
+        /// </summary>
+        Name = 0,
+        Length,
+        Weight,
+        WeightUnitaryQuantity,
+        None
+    }
+
+    /// <summary>
+    /// Code de la tentetive de retournement pour corriger 
+    /// </summary>
+    public enum PartRetState
+    {
+        /// <summary>
+        /// Retournement normal ne fonctionne pas
+        /// On a toujours une ligne de coupe manquante
+        /// </summary>
+        Normal = 0,
+
+        /// <summary>
+        /// Retournement avec symetrie sur X
+        /// </summary>
+        SymetrieX = 1,
+
+        /// <summary>
+        /// Retournement avec symetrie sur Y
+        /// </summary>
+        SymetrieY = 2,
+
+        /// <summary>
+        /// Retournement avec rotation complete (180°)
+        /// </summary>
+        Rotation = 3
+    }
+
+    /// <summary>
+    /// Type de pièce standard (non gérées)
+    /// </summary>
+    public enum PartDorrevik
+    {
+        /// <summary>
+        /// Non défini
+        /// </summary>
+        Undefined = 0,
+
+        /// <summary>
+        /// Coupe à longueur
+        /// </summary>
+        CutToLength = 1,
+
+        /// <summary>
+        /// Coupe emballage
+        /// </summary>
+        PackingCut = 2,
+
+        /// <summary>
+        /// Coupe barre en deux
+        /// </summary>
+        BarInTwo = 3
+    }
+
+    /// <summary>
+    /// Gestion des piéces subcontractées
+    /// </summary>
+    public enum PartSubcontractType
+    {
+        /// <summary>
+        /// Pas gérée
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Internal
+        /// </summary>
+        Internal = 1,
+
+        /// <summary>
+        /// External
+        /// </summary>
+        External = 2,
+
+        /// <summary>
+        /// Les deux
+        /// </summary>
+        Both = 3
+    }
+
+    /// <summary>
+    /// Type d'affaire ; Ce sont les différents niveaux dans les structures des documents de l'unité affaire
+    /// </summary>
+    public enum PlanProjectType
+    {
+        /// <summary>
+        /// Affaire
+        /// </summary>
+        [TradKeyWord("Affaire")]
+        Project,
+        /// <summary>
+        /// Dessin
+        /// </summary>
+        [TradKeyWord("Plan")]
+        Drawing,
+        /// <summary>
+        /// Phase
+        /// </summary>
+        [TradKeyWord("Phase")]
+        Phase,
+        /// <summary>
+        /// Lancement
+        /// </summary>
+        [TradKeyWord("Lancement")]
+        Job
+    }
+    /// <summary>
+    /// Valeur du type de format de la date du temps passé sur la colonne TpsPassé pour les plans
+    /// </summary>
+    public enum PlanTimeEntryFormatModeValues
+    {
+        /// <summary>
+        /// Utilisation les colonnes Date(HH:mm) du temps passé
+        /// </summary> 
+        Hours = 0,
+        /// <summary>
+        /// Utilisation les colonnes HeurePasseePlan et minutesPasseePlan du temps passé
+        /// </summary>  
+        HoursMinutesSecondes = 1
+    }
+
+    public enum PlateOffcutStatus
+    {
+        /// <summary>
+        /// Undefined is -1, so default(PlateOffcutStatus) is Scrap (0) and not Undefined.
+        /// </summary>
+        Undefined = -1,
+        Scrap = 0,
+        Option = 1,
+        Stock = 2,
+        Used = 3
+    }
+
+    /// <summary>
+    /// Status pour les mises à jour ou suppression
+    /// </summary> 
+    public enum PnlRechercheStatus
+    {
+        /// <summary>
+        /// Visible is 0, so the default value of this enum is the visible state.
+        /// </summary>
+        Visible = 0,// état normal, l’élément est visible dans la liste de sélection
+        Non_Visible_Delete_Inactif = 1,// élément supprimé, mais, il n’a pas été importé de plan ou avait une mesure associé     
+        Non_Visible_Delete_Actif = 2// élément en cours de suppression par le client d’import- coéleur passe en vert pour prévenir que l’objet à bien été importé, et contient les bonnes infos
+    };
+
+    /// <summary>
+    /// Type de document pour la consolidation / deconsolidation d'un coup
+    /// </summary>
+    [Flags]
+    public enum PntConsolKind : UInt16
+    {
+        /// <summary>
+        /// The flags double from 1 to 512, so each kind occupies one bit of the UInt16.
+        /// </summary>
+        None = 0,        // Rien
+        Project = 1,     // Affaire
+        Drawing = 2,     // Dessin
+        Assembly = 4,     // Ensemble
+        Part = 8,     // Pièce
+        Profile = 16,    // Profile
+        Material = 32,    // Material
+        Treatment = 64,    // Traitement
+        Workstation = 128,   // Poste
+        Nesting = 256,   // PlanDecoupe
+        Bar = 512,   // Barre
+        /// <summary>
+        /// All equals 1023, the OR of every flag from Project (1) to Bar (512). A new flag at 1024
+        /// must also be added here, or All will leave it out.
+        /// </summary>
+        All = 1023     // Tout
+
+    }
+
+    /// <summary>
+    /// Indique le degré de préparation nécessité au poste de travaille pour la barre      
+    /// </summary>
+    public enum PreparationDegree
+    {
+        /// <summary>
+        /// These values are implicit, from None = 0 to VeryHigh = 3.
+        /// </summary>
+        None,
+        Low,
+        High,
+        VeryHigh
+    }
+    /// <summary>
+    /// Priorité de nesting pour l'optimiseur :
+    /// Non
+    /// Oui
+    /// Uniquement sur la dernière barre
+    /// Dessin
+    /// Lancement
+    /// </summary>
+    public enum PriorityNesting
+    {
+        /// <summary>
+        /// Not_Last_Bar is 2. The enum summary pairs this value with the last bar.
+        /// </summary>
+        No = 0,
+        Yes = 1,
+        Not_Last_Bar = 2,
+        Drawing = 3,
+        Job = 4
+    }
+    /// <summary>
+    /// Positionnement du palpage d'une ame
+    /// </summary>
+    public enum ProbingLocation
+    {
+        Undefined = 0,
+        Top = 1,
+        Center = 2,
+        Bottom = 3
+    }
+    /// <summary>
+    /// Type de contrôle de cohérence en production
+    /// </summary>
+    public enum ProcessingCheckingProductionType
+    {
+        [TradKeyWord("Production")]
+        P = 0,
+        [TradKeyWord("Pause")]
+        B = 1
+    }
+
+    /// <summary>
+    /// Type de barre bloquante:
+    /// toutes
+    /// trop courtes
+    /// trop lourdes
+    /// pb de forme
+    /// chemin robot trop court
+    /// </summary>
+    public enum ProcessingKO
+    {
+        /// <summary>
+        /// Any (0) is also the default value of this enum.
+        /// </summary>
+        Any = 0,
+        BenchEntryLength = 1,
+        BenchEntryWeight = 2,
+        OverSizeUProfile = 3,
+        PathMinLength = 4
+    }
+
+    /// <summary>
+    /// Type positionnement sur 1 table :
+    /// entrée ou Sortie
+    /// </summary>
+    public enum ProcessingTyp
+    {
+        In = 0,
+        Out = 1
+    }
+
+    public enum ProcessingWsTyp
+    {
+        /// <summary>
+        /// Workstation is 0, so an unset ProcessingWsTyp reads as a plain workstation.
+        /// </summary>
+        Workstation = 0,
+        EntryBench = 1,
+        ExitBench = 2
+    }
+}

@@ -1,0 +1,11 @@
+namespace ValvoNia.Base.Enums
+{
+    /// <summary>
+    /// The choice tells whether a remnant limit is read as a length or as a percentage.
+    /// </summary>
+    public enum RemnantType
+    {
+        Length = 0,
+        Percent = 1
+    }
+}

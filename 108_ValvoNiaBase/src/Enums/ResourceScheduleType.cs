@@ -1,0 +1,19 @@
+namespace ValvoNia.Base.Enums
+{
+    using ValvoNia.Base.Attributes;
+
+    /// <summary>
+    /// The value None is 3, not 0, so an unset field reads as Provisional.
+    /// </summary>
+    public enum ResourceScheduleType
+    {
+        [TradKeyWord("Planification previsionnelle")]
+        Provisional = 0,
+        [TradKeyWord("Planification de production")]
+        Production = 1,
+        [TradKeyWord("Les deux")]
+        Both = 2,
+        [TradKeyWord("Aucun")]
+        None = 3
+    }
+}

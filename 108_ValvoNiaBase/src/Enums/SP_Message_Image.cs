@@ -1,0 +1,17 @@
+namespace ValvoNia.Base.Enums
+{
+    /// <summary>
+    /// These values select which image a message shows.
+    /// </summary>
+    public enum SP_Message_Image
+    {
+        New = 0,
+        Save = 1,
+        Delete = 2,
+        Warning = 3,
+        Error = 4,
+        Info = 5,
+        WarningDelete = 6,
+        Question = 7
+    }
+}

@@ -1,0 +1,8 @@
+namespace ValvoNia.Base.Enums;
+
+public enum SolrozoConfigItemType
+{
+    Pallet,
+    Slot,
+    SlotPalletRelation
+}

@@ -1,0 +1,11 @@
+namespace ValvoNia.Base.Enums
+{
+    /// <summary>
+    /// Length is the zero default sort order.
+    /// </summary>
+    public enum SortPartNestingAuto
+    {
+        Length = 0,
+        Category = 1,
+    }
+}

@@ -1,0 +1,11 @@
+namespace ValvoNia.Base.Enums
+{
+    /// <summary>
+    /// There is no zero member, so default(StartTestMessage) matches no name. Macro is 2.
+    /// </summary>
+    public enum StartTestMessage
+    {
+        SawingMacro = 1,
+        Macro
+    }
+}

@@ -1,0 +1,12 @@
+namespace ValvoNia.Base.Enums
+{
+    /// <summary>
+    /// The values start at 1, so a value of 0 matches no member.
+    /// </summary>
+    public enum StartingPointType
+    {
+        Point = 1,
+        Straight = 2,
+        Round = 3
+    }
+}

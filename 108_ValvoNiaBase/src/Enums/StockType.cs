@@ -1,0 +1,24 @@
+namespace ValvoNia.Base.Enums
+{
+    /// <summary>
+    /// Numbers are stored, so keep each value fixed. Contract, project and plan variants repeat the
+    /// same stock kinds.
+    /// </summary>
+    public enum StockType
+    {
+        Approvisionnement = 0,
+        Commande = 1,
+        Stock = 2,
+        Chute_stock = 3,
+        Commande_affaire = 4,
+        Stock_reserve_affaire = 5,
+        Stock_chute_affaire = 6,
+        Stock_Sortie_Mise_en_barre = 7,
+        Stock_Non_Gere = 8,
+        Chute_Option = 9,
+        Commande_Plan = 10,
+        Stock_reserve_Plan = 11,
+        Stock_chute_plan = 12,
+        Approvisionnement_Non_Gere = 13
+    }
+}

@@ -1,0 +1,20 @@
+namespace ValvoNia.Base.Enums
+{
+    /// <summary>
+    /// Worker and the members after it count up from Main, which is 1.
+    /// </summary>
+    public enum ThreadType
+    {
+        Default = 0,
+        Main = 1,
+        Worker,
+        Preview3D,
+        Checking,
+        Security,
+        ThreadManager,
+        Database,
+        Computation
+    }
+
+
+}

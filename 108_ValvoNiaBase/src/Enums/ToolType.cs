@@ -1,0 +1,32 @@
+namespace ValvoNia.Base.Enums
+{
+    /// <summary>
+    /// Unknow is -1, so the zero default is Drilling rather than unknown.
+    /// </summary>
+    public enum ToolType
+    {
+        [Attributes.TradKeyWord("Inconnu")]
+        Unknow = -1,
+        [Attributes.TradKeyWord("Percage")]
+        Drilling = 0,
+        [Attributes.TradKeyWord("Poinconnage")]
+        Punching = 1,
+        [Attributes.TradKeyWord("Pointage")]
+        Pointing = 2,
+        [Attributes.TradKeyWord("Filetage")]
+        Tapping = 3,
+        /// <summary>
+        /// The key "Evasement" is shared with ToolProperty.Flare.
+        /// </summary>
+        [Attributes.TradKeyWord("Evasement")]
+        Countersink = 4,
+        [Attributes.TradKeyWord("Ebavurage")]
+        Deburring = 5,
+        [Attributes.TradKeyWord("Fraisage")]
+        Milling = 6,
+        [Attributes.TradKeyWord("Scribing")]
+        Scribing = 7,
+        [Attributes.TradKeyWord("Coupe")]
+        Cutting = 8,
+    }
+}

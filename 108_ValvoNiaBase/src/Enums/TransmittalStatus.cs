@@ -1,0 +1,28 @@
+namespace ValvoNia.Base.Enums
+{
+    using System.ComponentModel;
+    using Attributes;
+
+    /// <summary>
+    /// The TradKeyWord and Description text are the same for each status; keep the two in step when
+    /// editing.
+    /// </summary>
+    public enum TransmittalStatus
+    {
+        [TradKeyWord("Pret")]
+        [Description("Pret")]
+        Ready = 0,
+        [TradKeyWord("Envoye")]
+        [Description("Envoye")]
+        Sent = 1,
+        [TradKeyWord("Valide")]
+        [Description("Valide")]
+        ReturnedOk = 2,
+        [TradKeyWord("Non valide")]
+        [Description("Non valide")]
+        ReturnedKo = 3,
+        [TradKeyWord("Abandonne")]
+        [Description("Abandonne")]
+        Aborted = 4,
+    }
+}

@@ -1,0 +1,17 @@
+namespace ValvoNia.Base.Enums
+{
+    using System;
+
+    /// <summary>
+    /// Lowercase and uppercase spellings are separate values. The @ is needed because "in" is a C#
+    /// keyword.
+    /// </summary>
+    [Serializable()]
+    public enum UOM
+    {
+        mm = 0,
+        MM = 1,
+        @in = 2,
+        IN = 3
+    }
+}

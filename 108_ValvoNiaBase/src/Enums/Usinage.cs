@@ -1,0 +1,100 @@
+namespace ValvoNia.Base.Enums
+{
+    using ValvoNia.Base.Attributes;
+
+    /// <summary>
+    /// The low 16 bits hold the main operation, matching Usinage_Maitre, and the bits above hold
+    /// the sub-kind. For example Percage_Oblong is 2 + (4 &lt;&lt; 16) = 262146, and value &amp;
+    /// 0xFFFF gives 2.
+    /// </summary>
+    public enum Usinage
+    {
+        Aucun = 0,
+        Coupe = 1,
+        /// <summary>
+        /// Sub-kind multipliers are indexes, not bit flags, so (3 &lt;&lt; 16) is index 3 rather
+        /// than the 1 and 2 bits combined.
+        /// </summary>
+        Coupe_Ame = Coupe + (1 << 16),//65537,
+        Coupe_Aile = Coupe + (1 << 17),//131073,
+        Coupe_Affranchissement = Coupe + (3 << 16),//196609,
+        Coupe_Macro = Coupe + (4 << 16),//262145
+
+        Percage = 2,
+        Percage_Percage = Percage + (1 << 16),//65538
+        Percage_Poinconnage = Percage + (2 << 16),//131074
+        Percage_Rectangle = Percage + (3 << 16),//196610
+        Percage_Oblong = Percage + (4 << 16),//262146
+        Percage_Filetage = Percage + (8 << 16),//524290
+        Percage_Evasement = Percage + (9 << 16),//589826
+        Percage_Fraisage = Percage + (11 << 16),//720898
+        Percage_Ebavurage = Percage + (12 << 16),//786434
+        Percage_Pointage = Percage + (13 << 16),//851970
+        Percage_Notch = Percage + (14 << 16),//917506
+        Percage_Lamage = Percage + (15 << 16),//983042
+        Percage_Special = Percage + (99 << 16), //6488066
+
+        Grugeage = 3,
+        Grugeage_Grugeage = Grugeage + (1 << 16),//65539
+        Grugeage_Macro = Grugeage + (2 << 16),//131075
+        Grugeage_Notch = Grugeage + (3 << 16),//196611
+        Grugeage_Leadcut = Grugeage + (4 << 16),//262147
+        /// <summary>
+        /// This one is built on Coupe, not Grugeage, so its low bits read as Coupe (524289 &amp;
+        /// 0xFFFF = 1).
+        /// </summary>
+        Grugeage_Milling = Coupe + (8 << 16),//524289
+
+        Marquage = 4,
+
+        Marquage_Disque = Marquage + (1 << 16),//65540
+        Marquage_Scribing = Marquage + (2 << 16),//131076
+        Marquage_LeadCut = Marquage + (3 << 16),//196612
+
+        Pliage = 5,
+
+        Chanfrein = 6,
+
+        Contour = 7,
+        Contour_ExterieurDroit = Contour + (1 << 16),//65543
+        Contour_InterieurDroit = Contour + (2 << 16),//131079
+        Contour_ExterieurArrondi = Contour + (3 << 16),//196615
+        Contour_InterieurArrondi = Contour + (4 << 16),//262151
+
+        Cintrage = 8,
+
+        Scribing = 9,
+
+        Fraisage = 10,
+        Fraisage_Milling = Fraisage + (1 << 16),//65546
+        Fraisage_Pocketting = Fraisage + (2 << 16),//131082
+
+        Traitement = 11,
+
+        Finition = 12,
+
+        Assemblage = 13,
+
+        SousAssemblage = 14,
+        SousAssemblage_PRS = SousAssemblage + (1 << 16),//65550
+        SousAssemblage_Pliage = SousAssemblage + (2 << 16),//131086
+        SousAssemblage_Cut = SousAssemblage + (3 << 16),//196622
+
+        Expedition = 15,
+
+        Soudure = 16,
+
+        /// <summary>
+        /// This takes its value from Usinage_Maitre.Connexion, 7000000, so the two enums must stay
+        /// in step.
+        /// </summary>
+        Connexion = (int)Usinage_Maitre.Connexion,
+
+        Transformation = 17,
+        Transformation_Coupe = Transformation + (1 << 16),//65553
+        Transformation_Percage = Transformation + (2 << 16),//131089
+        Transformation_Grugeage = Transformation + (4 << 16),//262161
+        Transformation_Pliage = Transformation + (8 << 16),//524305
+        Transformation_Chanfrein = Transformation + (16 << 16)//1048593
+    }
+}

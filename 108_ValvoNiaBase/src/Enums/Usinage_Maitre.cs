@@ -1,0 +1,25 @@
+namespace ValvoNia.Base.Enums
+{
+    /// <summary>
+    /// The values match the low 16 bits of Usinage: Coupe 1 through Transformation 17.
+    /// </summary>
+    public enum Usinage_Maitre
+    {
+        Aucun = 0,
+        Coupe = 1,
+        Percage,
+        Grugeage,
+        Marquage,
+        Pliage,
+        Chanfrein,
+        Contour,
+        Cintrage,
+        Scribing,
+        Fraisage,
+        /// <summary>
+        /// Transformation auto-increments to 11 here, but Usinage.Transformation is 17.
+        /// </summary>
+        Transformation,
+        Connexion = 7000000
+    }
+}

@@ -1,0 +1,18 @@
+namespace ValvoNia.Base.Enums
+{
+    using ValvoNia.Base.Attributes;
+
+    /// <summary>
+    /// The values are bits: PlasmaOxy is 1 + 2 = 3. All is 0 and does not match the other bits when
+    /// masking.
+    /// </summary>
+    public enum WksCuttingTechno : ushort
+    {
+        [TradKeyWord("Oxycoupage")]
+        Oxycutting = 2,
+        [TradKeyWord("Plasma")]
+        Plasma = 1,
+        PlasmaOxy = (ushort)Plasma + (ushort)Oxycutting,
+        All = 0,
+    }
+}

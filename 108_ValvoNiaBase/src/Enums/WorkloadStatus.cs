@@ -1,0 +1,12 @@
+namespace ValvoNia.Base.Enums
+{
+    /// <summary>
+    /// There is no zero member, and there are gaps: 2 to 10.
+    /// </summary>
+    public enum WorkloadStatus
+    {
+        Scheduled=1,
+        Check=2,
+        Produced=10,
+    }
+}

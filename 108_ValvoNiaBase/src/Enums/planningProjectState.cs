@@ -1,0 +1,13 @@
+namespace ValvoNia.Base.Enums
+{
+    /// <summary>
+    /// Unknow is -1, so the zero default is Normal.
+    /// </summary>
+    public enum planningProjectState
+    {
+        Unknow = -1,
+        Normal = 0,
+        Warning = 1,
+        Late = 2
+    }
+}

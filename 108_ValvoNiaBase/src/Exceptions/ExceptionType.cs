@@ -1,0 +1,19 @@
+namespace ValvoNia.Base.Exceptions
+{
+    using System;
+
+    /// <summary>
+    /// Implementations mark an error as critical. TradMessage is read-only.
+    /// </summary>
+    public interface ITradException
+    {
+        Boolean Critical { get; set; }
+        Boolean TradMessage { get; }
+    }
+
+    public enum ExceptionType
+    {
+        Warning = 0,
+        Error = 1,
+    }
+}

@@ -1,0 +1,59 @@
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Tools;
+
+namespace ValvoNia.Base.Extensions
+{
+	/// <summary>
+	/// Input values are always metric (mm or kg); conversion only happens when the target unit is
+	/// imperial.
+	/// </summary>
+	public static class DoubleExtensions
+	{
+		/// <summary>
+		/// Convertit une valeur decimal en valeur metrique ou inchs en retournant un dimension
+		/// </summary>
+		/// <param name="metricValue"></param>
+		public static Measurement ToMeasurement(this double metricValue, UOM targetUnit)
+		{
+			double value = metricValue;
+			if (targetUnit.IsInches()) value = value.MmToInches();
+			// The third argument is false here and true for Weight; what it controls is decided by
+			// those types.
+			return new Measurement(targetUnit, value, false);
+		}
+
+		/// <summary>
+		/// Convertis un poids métrique en poids impérial, et retourne un Weight
+		/// </summary>
+		public static Weight ToWeight(this double metricValue, UOW targetUnit)
+		{
+			double value = metricValue;
+			// Both lower-case and upper-case pound members trigger the conversion; any other unit
+			// keeps the metric value.
+			if (targetUnit == UOW.lb || targetUnit == UOW.LB) value = value.SetWeight();
+			return new Weight(targetUnit, value, true);
+		}
+
+		/// <summary>
+		/// Convertit une valeur impériale en valeur métrique
+		/// </summary>
+		public static double ToMetric(this double value, UOM sourceUnit)
+		{
+			double result = value;
+			// Any unit that IsInches treats as imperial, including lb, goes through the inch-to-mm
+			// conversion.
+			if (sourceUnit.IsInches()) result = result.InchesToMm();
+			return result;
+		}
+
+		/// <summary>
+		/// Convertit une valeur métrique en mm ou inches
+		/// </summary>
+		public static double ToMetricOrImperial(this double metricValue, UOM unit)
+		{
+			double result = metricValue;
+			if (unit.IsInches()) result = result.MmToInches();
+			return result;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace ValvoNia.Base.Remoting
+{
+    public class RemotingException : ApplicationException
+    {
+        public RemotingException()
+        {
+        }
+    }
+}

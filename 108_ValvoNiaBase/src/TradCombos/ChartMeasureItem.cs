@@ -1,0 +1,17 @@
+namespace ValvoNia.Base.TradCombos
+{
+
+    public class ChartMeasureItem : Base.TradCombos.TradComboListItem
+    {
+
+        /// <summary>
+        /// Shows the translated text when the item is bound to a list that displays ToString.
+        /// </summary>
+        public override string ToString()
+        {
+            return this.TradText;
+        }
+
+    }
+
+}

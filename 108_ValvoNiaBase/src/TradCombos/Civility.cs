@@ -1,0 +1,9 @@
+namespace ValvoNia.Base.TradCombos
+{
+    /// <summary>
+    /// Civilité des utilisateurs.
+    /// </summary>
+    public class Civility : TradComboListItem
+    {
+    }
+}

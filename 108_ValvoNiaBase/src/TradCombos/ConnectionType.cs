@@ -1,0 +1,11 @@
+using System;
+
+namespace ValvoNia.Base.TradCombos
+{
+    /// <summary>
+    /// Type de connexion des utilisateurs.
+    /// </summary>
+    public class ConnectionType : TradComboListItem
+    {
+    }
+}

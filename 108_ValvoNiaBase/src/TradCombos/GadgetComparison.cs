@@ -1,0 +1,9 @@
+namespace ValvoNia.Base.TradCombos
+{
+    /// <summary>
+    /// Comparaison des gadgets.
+    /// </summary>
+    public class GadgetComparison : TradComboListItem
+    {
+    }
+}

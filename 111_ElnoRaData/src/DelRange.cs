@@ -1,0 +1,13 @@
+using NormeLin;
+using IConverter = ZalneBex.IConverter;
+
+
+namespace ElnoRa.Data
+{
+    /// <summary>
+    /// Handler for deleting a range.
+    /// </summary>
+    public delegate void DelRangeEventHandler(object sender, DelRangeEvent e);
+    
+    
+}

@@ -1,0 +1,459 @@
+namespace ElnoRa.Data.Documents
+{
+    using System;
+    using System.Threading;
+    using System.Windows.Forms;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Drawing;
+    using ValvoNia.Base.Tasks;
+    using DevComponents.DotNetBar;
+    using ValvoNia.Base;
+    using ZalneBex.Enums.Documents;
+    using Jalvavel.Forms.Plm.Stock;
+    using ZalneBex.IO;
+    using ValvoNia.Base.Extensions;
+    using ElnoRa;
+    using ValvoNia.UI;
+    
+    public partial class DocumentListControl : SpUserControl
+    {
+        #region Private fields
+        DocumentViewModelList _DocumentViewModelList = new DocumentViewModelList (false);
+        List<string> _filesToDelete = new List<string> ( );
+        #endregion
+
+        #region Public events
+
+        [Browsable (true)]
+        [Category ("Northwind-Suite")]
+        [Description ("Evénement de demande d'upload d'un document.")]
+        public event UploadDocumentEventHandler UploadDocumentRequired
+        {
+            add
+            {
+                UploadDocumentEventHandler combined;
+                UploadDocumentEventHandler original;
+                // Lock-free add: read the current delegate, build the combined one, and publish it
+                // only if the field still holds what was read. Otherwise retry with the newer
+                // value, so concurrent subscribers are never lost.
+                UploadDocumentEventHandler uploadDocumentEvent = bju;
+                do
+                {
+                    original = uploadDocumentEvent;
+                    combined = (UploadDocumentEventHandler)Delegate.Combine(original, value);
+                    uploadDocumentEvent = System.Threading.Interlocked.CompareExchange (ref bju, combined, original);
+                }
+                while ((object)uploadDocumentEvent != (object)original);
+            }
+            remove
+            {
+                UploadDocumentEventHandler combined;
+                UploadDocumentEventHandler original;
+                // Same compare-and-swap loop as add. Removing a handler that was never added
+                // leaves the list unchanged and ends after one pass.
+                UploadDocumentEventHandler uploadDocumentEvent = bju;
+                do
+                {
+                    original = uploadDocumentEvent;
+                    combined = (UploadDocumentEventHandler)Delegate.Remove(original, value);
+                    uploadDocumentEvent = System.Threading.Interlocked.CompareExchange (ref bju, combined, original);
+                }
+                while ((object)uploadDocumentEvent != (object)original);
+            }
+        }
+
+        [Browsable (true)]
+        [Category ("Northwind-Suite")]
+        [Description ("Evénement de demande de download des documents.")]
+        public event DownloadDocumentEventHandler DownloadDocumentRequired
+        {
+            add
+            {
+                DownloadDocumentEventHandler combined;
+                DownloadDocumentEventHandler original;
+                // Same lock-free pattern as UploadDocumentRequired, applied to the download event
+                // field.
+                DownloadDocumentEventHandler downloadDocumentEvent = bjv;
+                do
+                {
+                    original = downloadDocumentEvent;
+                    combined = (DownloadDocumentEventHandler)Delegate.Combine(original, value);
+                    downloadDocumentEvent = System.Threading.Interlocked.CompareExchange (ref bjv, combined, original);
+                }
+                while ((object)downloadDocumentEvent != (object)original);
+            }
+            remove
+            {
+                DownloadDocumentEventHandler combined;
+                DownloadDocumentEventHandler original;
+                DownloadDocumentEventHandler downloadDocumentEvent = bjv;
+                do
+                {
+                    original = downloadDocumentEvent;
+                    combined = (DownloadDocumentEventHandler)Delegate.Remove(original, value);
+                    downloadDocumentEvent = System.Threading.Interlocked.CompareExchange (ref bjv, combined, original);
+                }
+                while ((object)downloadDocumentEvent != (object)original);
+            }
+        }
+
+        #endregion
+
+        #region Public Properties
+
+        [Browsable (false), 
+         DesignerSerializationVisibility (DesignerSerializationVisibility.Hidden),
+         Category ("Northwind-Suite"),
+         Description ("Entité d'origine des documents (nom d'une table en général).")]
+        public DocumentOrigins DocumentOrigin
+        {
+            get
+            {
+                return bjw;
+            }
+            set
+            {
+                bjw = value;
+            }
+        }
+
+        [Browsable (false), 
+         DesignerSerializationVisibility (DesignerSerializationVisibility.Hidden),
+         EditorBrowsable (EditorBrowsableState.Never), 
+         Category ("Northwind-Suite"),
+         Description ("Clé 1 permettant de faire le lien avec l'entité d'origine.")]
+        public int? DocumentOriginKey1
+        {
+            get
+            {
+                return bjx;
+            }
+            set
+            {
+                bjx = value;
+            }
+        }
+
+        [Browsable (false),
+         DesignerSerializationVisibility (DesignerSerializationVisibility.Hidden),
+         EditorBrowsable (EditorBrowsableState.Never), 
+         Category ("Northwind-Suite"), 
+         Description ("Clé 2 permettant de faire le lien avec l'entité d'origine.")]
+        public int? DocumentOriginKey2
+        {
+            get
+            {
+                return bjy;
+            }
+            set
+            {
+                bjy = value;
+            }
+        }
+
+        [Browsable (false),
+         DesignerSerializationVisibility (DesignerSerializationVisibility.Hidden),
+         EditorBrowsable (EditorBrowsableState.Never), 
+         Category ("Northwind-Suite"),
+         Description ("Clé 3 permettant de faire le lien avec l'entité d'origine.")]
+        public string DocumentOriginKey3
+        {
+            get
+            {
+                return bjz;
+            }
+            set
+            {
+                bjz = value;
+            }
+        }
+
+        [Browsable (false),
+         DesignerSerializationVisibility (DesignerSerializationVisibility.Hidden),
+         EditorBrowsable (EditorBrowsableState.Never), 
+         Category ("Northwind-Suite"),
+         Description ("Clé 4 permettant de faire le lien avec l'entité d'origine.")]
+        public string DocumentOriginKey4
+        {
+            get
+            {
+                return bka;
+            }
+            set
+            {
+                bka = value;
+            }
+        }
+
+        [Browsable (false),
+         DesignerSerializationVisibility (DesignerSerializationVisibility.Hidden),
+         EditorBrowsable (EditorBrowsableState.Never), 
+         Category ("Northwind-Suite"), 
+         Description ("Clé 5 permettant de faire le lien avec l'entité d'origine.")]
+        public string DocumentOriginKey5
+        {
+            get
+            {
+                return bkb;
+            }
+            set
+            {
+                bkb = value;
+            }
+        }
+
+        public bool SimpleMode
+        {
+            get
+            {
+                return bjf;
+            }
+            
+            set
+            {
+                // The setter acts only when the value actually changes. Detailed mode shows the
+                // details panel expanded, and simple mode collapses it.
+                if (bjf != value.ToBoolean (false))
+                {
+                    bjf = value;
+                    epnlDetails.Expanded = !bjf;
+                }
+            }
+        }
+
+        public bool ViewOnly
+        {
+            get
+            {
+                return bjh;
+            }
+
+            set
+            {
+                // Turning view-only on forces simple mode and hides the details panel. Turning it
+                // off restores both.
+                if (bjh != value)
+                {
+                    bjh = value;
+                    blt (false, -1, 0);
+                    SimpleMode = value;
+                    epnlDetails.Visible = !value;
+                }
+            }
+        }
+
+        public bool IsBusy
+        {
+            get
+            {
+                return bkd.EnableWaitAnim;
+            }
+        }
+        #endregion
+
+        #region Public methods
+
+        public DocumentListControl ()
+        {
+            bmy ();
+            bkv.Visible = false;
+            bku.Visible = false;
+            bkg.Visible = false;
+            bkj.Visible = false;
+            btnEditFile.Visible = false;
+            bkm.Visible = false;
+            // Button bkl moves into the slot of the hidden bkj, so no gap is left.
+            bkl.Left = bkj.Left;
+            bkp.Text = "Documents";
+            blg.Text = string.Empty;
+            blf.Text = string.Empty;
+            // Only the width is scaled for the screen DPI. The height is kept as designed.
+            epnlDetails.Size = new Size (DpiManager.GetDefault ().GetX (epnlDetails.Size.Width), epnlDetails.Size.Height);
+            bky.Image = ImageExtensions.ResizeImage (bky.Image, DpiManager.GetDefault ().Get (bky.Image.Size));
+            bky.Visible = false;
+            // The FileOk handler is attached only outside design mode. CleanUp detaches it under
+            // the same condition, so attach and detach stay paired.
+            if (!DesignMode)
+            {
+                bks.FileOk += bmj;
+            }
+        }
+
+        protected override void OnLoad (EventArgs e)
+        {
+            base.OnLoad (e);
+            if (!DesignMode)
+            {
+                blq ();
+                blr ();
+                epnlDetails.Expanded = !bjf;
+            }
+            // Centres the warning box horizontally, 40 pixels from the top. For example, a width
+            // of 600 and a box of 200 give x = 200.
+            warningBox.Location = new Point (Width / 2 - warningBox.Width / 2, 40);
+        }
+
+        public void StartLoadDocuments ()
+        {
+            // The flag is read by GetWorkKind and by StartWork to pick the kind of work and to
+            // show progress.
+            bjk = true;
+            StartWork ();
+        }
+
+        public void StartSaveDocuments ()
+        {
+            bjl = true;
+            StartWork ();
+        }
+
+        /// <summary>
+        /// The view model is passed to the worker as its argument.
+        /// </summary>
+        internal void StartDownloadDocument (DocumentViewModel documentViewModel)
+        {
+            bjm = true;
+            StartWork (documentViewModel);
+        }
+
+        /// <summary>
+        /// Call this when the control is discarded. It unhooks the dialog handler and deletes the
+        /// temporary files gathered during use.
+        /// </summary>
+        public void CleanUp ()
+        {
+            if (!DesignMode)
+            {
+                bks.FileOk -= bmj;
+            }
+            try
+            {
+                // Each file is attempted once and the list is then emptied, so a second call
+                // deletes nothing. Any exception is logged, not thrown.
+                if (_filesToDelete != null && _filesToDelete.Count > 0)
+                {
+                    foreach (var item in _filesToDelete)
+                    {
+                        FileStreamHelper.TryDeleteFile (item);
+                    }
+                    _filesToDelete.Clear ();
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog (ex);
+            }
+        }
+
+        internal DocumentViewModelList GetDocumentViewModelList ()
+        {
+            return _DocumentViewModelList;
+        }
+
+        internal void Reset ()
+        {
+        // The handler is detached from the old list before it is replaced, so the discarded list
+        // cannot keep notifying this control.
+        if (_DocumentViewModelList != null)
+        {
+            _DocumentViewModelList.ListChanged -= blm;
+        }
+            _DocumentViewModelList = new DocumentViewModelList (false);
+            if (_DocumentViewModelList != null)
+            {
+                _DocumentViewModelList.ListChanged += blm;
+            }
+            blq ();
+        }
+        #endregion
+
+        #region Private methods
+
+        /// <summary>
+        /// Several flags may be set at once. Load wins over Save, and Save wins over Download.
+        /// </summary>
+        WorkKind GetWorkKind ()
+        {
+            if (bjk)
+            {
+                return WorkKind.Load;
+            }
+            if (bjl)
+            {
+                return WorkKind.Save;
+            }
+            if (bjm)
+            {
+                return WorkKind.Download;
+            }
+            return WorkKind.None;
+        }
+
+        void StartWork (object arg = null)
+        {
+            try
+            {
+                var beforeStartWorkEventArgs = new BeforeStartWorkEventArgs ();
+                beforeStartWorkEventArgs.WorkKind = GetWorkKind ();
+                // Subscribers may veto the work before any UI state changes. A cancelled start
+                // leaves the cursor, animation and panels untouched.
+                if (bjp != null)
+                {
+                    bjp (this, beforeStartWorkEventArgs);
+                }
+                if (beforeStartWorkEventArgs.Cancel)
+                {
+                    return;
+                }
+                // The wait cursor is set only after the start has not been cancelled.
+                Cursor = Cursors.WaitCursor;
+                // The worker is created once and reused. Handlers are removed before they are
+                // added again, so repeated starts never attach them twice. Removing a handler that
+                // is not attached has no effect.
+                if (bjj == null)
+                {
+                    bjj = new BackgroundWorker ();
+                    bjj.WorkerSupportsCancellation = false;
+                    bjj.WorkerReportsProgress = true;
+                }
+                else
+                {
+                    bjj.DoWork -= blj;
+                    bjj.RunWorkerCompleted -= bll;
+                    bjj.ProgressChanged -= blk;
+                }
+                bjj.DoWork += blj;
+                bjj.RunWorkerCompleted += bll;
+                bjj.ProgressChanged += blk;
+                bkd.EnableWaitAnim = true;
+                epnlDetails.Enabled = false;
+                // The progress bar is shown only when a load, save or download flag is set.
+                if (bjl || bjm || bjk)
+                {
+                    // Value is cleared first so that it stays within range while Maximum is reset.
+                    // The bar then runs as a marquee because the total amount of work is not
+                    // known.
+                    ble.Value = 0;
+                    ble.Maximum = 0;
+                    ble.Maximum = 100;
+                    ble.ProgressType = eProgressItemType.Marquee;
+                    ble.Visible = true;
+                }
+                // List change notifications and binding are suspended before the worker starts.
+                // This stops the bound list from reacting to changes made while the background
+                // work runs.
+                _DocumentViewModelList.RaiseListChangedEvents = false;
+                bsDocumentList.SuspendBinding ();
+                // If the worker is already running, RunWorkerAsync throws. The catch below then
+                // shows the error, with the cursor, animation and disabled panel already set.
+                bjj.RunWorkerAsync (arg);
+            }
+            catch (Exception ex)
+            {
+                ElnoRa.MessageBox.Show (ex);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+using NormeLin;
+using IConverter = ZalneBex.IConverter;
+
+namespace ElnoRa.Data
+{
+    /// <summary>
+    /// Handler used to ask for a new range.
+    /// </summary>
+    public delegate void GetNewRangeEventHandler(object sender, GetNewRangeEvent e);
+    
+    
+}

@@ -1,0 +1,14 @@
+using System;
+
+
+namespace ElnoRa.Data
+{
+    public class MessageBox
+    {
+        public static System.Windows.Forms.DialogResult Show(Exception ex)
+        {
+            // The qualified name avoids calling this same method recursively.
+            return Controls.MessageBox.Show(ex);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ElnoRa.Data
+{
+    /// <summary>
+    /// None keeps the original order of the list values.
+    /// </summary>
+    public enum SortListValues { None, Value, Text }
+}

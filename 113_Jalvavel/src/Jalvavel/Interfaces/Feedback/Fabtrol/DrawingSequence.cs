@@ -1,0 +1,21 @@
+using ValvoNia.Base.Attributes;
+using System;
+
+namespace Jalvavel.Interfaces.Feedback.Fabtrol
+{
+    /// <summary>
+    /// The TradKeyWord attributes carry the display keyword for each value.
+    /// </summary>
+    [Serializable]
+    public enum DrawingSequence
+    {
+        [TradKeyWord("Non")]
+        No,
+
+        [TradKeyWord("Description")]
+        Description,
+
+        [TradKeyWord("Nom")]
+        Name,
+    }
+}

@@ -1,0 +1,43 @@
+using NormeLin.Plm.Cam3D;
+using NormeLin.Plm.NestBar;
+using Jalvavel.Processes.Base.Link;
+
+namespace Jalvavel.Interfaces.Plm.Telsazo.Export
+{
+	[ValvoNia.Base.Attributes.LinkObjectInfo(23)]
+	public partial class Export : IProjectExport
+	{
+		#region Export methods
+
+		/// <summary>
+		/// Per-bar export state: the bar row, its handling values and the generated file path.
+		/// </summary>
+		private sealed class gh
+		{
+			public NestBar_Row barRow;
+			public string fncFilePath;
+			public int hanTot;
+			public int hanCnw;
+			public int hanMod;
+			public double hanLen;
+			public string hanCst;
+			public Export.ge dys;
+
+			internal void dyt()
+			{
+				// The machine file path is only set by this call, from the bar row and the four
+				// han values and cost code, so assign those before calling it.
+				fncFilePath = dys.dyo.dym.dvo(barRow, dys.dyo.exportFolderPath, dys.dyo.exportName, dys.dyo.rensaren, dys.sawingMacro, hanTot, hanCnw, hanMod, hanLen, hanCst);
+			}
+		}
+
+		private sealed partial class gi
+		{
+			public Cam3DPartRowManager partRow;
+			public string fncFilePath;
+			public Export.gd dyu;
+		}
+
+		#endregion Export methods
+	}
+}

@@ -1,0 +1,283 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Cad;
+using ValvoNia.Cad.Cam;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using ValvoNia.Hmi;
+using ValvoNia.UI.Cad;
+using Jalvavel.Interfaces.Plm.Zalmeto.Export;
+using Jalvavel.Processes.Api.Model.Link;
+using Jalvavel.Processes.Base.Link;
+using NormeLin;
+using NormeLin.Base.Enums;
+using System.Windows.Forms;
+using ValvoNia.Services.Cad3D;
+
+namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
+{
+    public partial class Export : Jalvavel.Processes.Base.Link.IProjectExport
+    {
+        /// <summary>
+        /// Logs diagnostics only when drj, drl and dse are set and both lists are non-empty;
+        /// otherwise it returns without touching dru.
+        /// </summary>
+        private void dfPrintDictionnaryParts()
+        {
+            Log.WriteLog(LogEventType.Display, "dfPrintDictionnaryParts", "", "");
+            if (drj != null)
+            {
+                if (drl != null)
+                {
+                    if (drl.Count > 0)
+                    {
+                        if (dse != null)
+                        {
+                            if (dse.Count > 0)
+                            {
+                                // Faces listed in dse that are already in dru are reassigned to
+                                // VerticalStiffener, overwriting their earlier role; ids absent
+                                // from dru are not added.
+                                foreach (var faceId in dse)
+                                {
+                                    if (dru.ContainsKey(faceId))
+                                    {
+                                        Log.WriteLog(LogEventType.Display, "Find Missed Face Stiffener", "", faceId.ToString());
+                                        dru[faceId] = PartFunctionType.VerticalStiffener;
+                                    }
+                                }
+                                // The spacing dictionary is keyed by X position, so the log prints
+                                // the positions in ascending order, each with the number of faces
+                                // found there.
+                                SortedDictionary<double, List<int>> dic = this.dfGetSpacingFaceXDictionarynary(dse);
+                                if (dic != null)
+                                {
+                                    if (dic.Count > 0)
+                                    {
+                                        foreach (var d in dic.Keys)
+                                        {
+                                            Log.WriteLog(LogEventType.Display, "FacesX", "", d.ToString() + "\t" + dic[d].Count.ToString());
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Collects every face whose role flags are a subset of v: (role | v) == v holds only when
+        /// the role adds no bit outside v, so a face tagged with an extra role is left out. Returns
+        /// null when dru is null and an empty list when no face matches.
+        /// </summary>
+        private List<int> dfGetFaceDictionnaryParts(PartFunctionType v)
+        {
+            if (dru != null)
+            {
+                List<int> res = new List<int>();
+                foreach (var faceId in dru.Keys)
+                {
+                    // With v = BackWeb, a face tagged BackWeb matches, and so does a face whose
+                    // role is zero, because zero OR v is v.
+                    if ((dru[faceId] | v) == v)
+                    {
+                        res.Add(faceId);
+                    }
+                }
+                return res;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Writes the part header only when drj, drk, drz and dry are set, the first assembly
+        /// exists, and its first drawing, project and main part are found together with the
+        /// matching assembly-drawing link; if any is missing, no header line is written.
+        /// </summary>
+        private void dfGenerateHeader()
+        {
+            if (drj != null)
+            {
+                if (drk != null)
+                {
+                    if (drz != null)
+                    {
+                        if (dry != null)
+                        {
+                            ValvoNia.Cad.Cam3D.ProjectStructure.Assembly assy = drj.ProjectStructure.Assemblies.GetFirst();
+                            if (assy != null)
+                            {
+                                // Indexing [0] requires the assembly to have at least one drawing.
+                                ValvoNia.Cad.Cam3D.ProjectStructure.Drawing drwg = assy.GetDrawings()[0];
+                                ValvoNia.Cad.Cam3D.ProjectStructure.Project projet = assy.GetProject();
+                                ValvoNia.Cad.Cam3D.ProjectStructure.Part part = assy.GetMainPart();
+
+                                if (assy != null)
+                                {
+                                    if (drwg != null)
+                                    {
+                                        if (projet != null)
+                                        {
+                                            if (part != null)
+                                            {
+                                                ValvoNia.Cad.Cam3D.ProjectStructure.AssemblyDrawing assyDrwgOwner = null;
+                                                // The quantity comes from the assembly-drawing link
+                                                // whose DrawingId matches the first drawing, not
+                                                // from the drawing itself.
+                                                foreach (ValvoNia.Cad.Cam3D.ProjectStructure.AssemblyDrawing assyDrwg in assy.Drawings)
+                                                {
+                                                    if (assyDrwg.DrawingId == drwg.Id)
+                                                    {
+                                                        assyDrwgOwner = assyDrwg;
+                                                        break;
+                                                    }
+                                                }
+
+                                                if (assyDrwgOwner != null)
+                                                {
+                                                    // Length and width are the X and Y of the extent drz
+                                                    // - dry, rounded to four decimals; an extent of
+                                                    // (12000.5, 450) gives length 12000.5000 and width
+                                                    // 450.0000.
+                                                    double length = ValvoNia.Base.Tools.Math.Round(((devDept.Geometry.Point2D)(drz - dry)).X, 4, false);
+                                                    double width = ValvoNia.Base.Tools.Math.Round(((devDept.Geometry.Point2D)(drz - dry)).Y, 4, false);
+
+                                                    _ = length;
+
+                                                    // Project, drawing and structure names and
+                                                    // descriptions are trimmed and upper-cased; the part
+                                                    // name and description are trimmed but keep their
+                                                    // case.
+                                                    drk.WriteHead("PROJET", projet.Name.Trim().ToUpper());
+                                                    drk.WriteHead("DESC_PROJET", projet.Description.Trim().ToUpper());
+
+                                                    drk.WriteHead("PLAN", drwg.Name.Trim().ToUpper());
+                                                    drk.WriteHead("DESC_PLAN", drwg.Description.Trim().ToUpper());
+
+                                                    drk.WriteHead("STRUCTURE", assy.Name.Trim().ToUpper() + ".ncf");
+                                                    drk.WriteHead("DESC_STRUCTURE", assy.Description.Trim().ToUpper());
+
+                                                    drk.WriteHead("QUANTITE", assyDrwgOwner.Quantity.ToString());
+
+                                                    drk.WriteHead("NOM_COURT", part.Name.Trim().ToString() + ".ncf");
+
+                                                    drk.WriteHead("DESC_PIECE", part.Description.Trim().ToString());
+
+                                                    drk.WriteHead("LONGUEUR", string.Format("{0:0.0000}", length));
+
+                                                    // The CAD reference is the prefix followed by length
+                                                    // "X" width, each with four decimals, for example a
+                                                    // prefix then 12000.5000X450.0000.
+                                                    drk.WriteHead("CAD_PROJET", drg.Prefix.Trim().ToUpper() + string.Format("{0:0.0000}", length).ToUpper() + "X" + string.Format("{0:0.0000}", width).ToUpper());
+
+                                                    drk.WriteHead("CATEGORIE", ((ValvoNia.Base.Enums.Profile_Category)ValvoNia.Base.Enums.Profile_Category.GIRDER).ToString());
+
+                                                    // QUANTITE is written a second time with the same
+                                                    // value as above.
+                                                    drk.WriteHead("QUANTITE", assyDrwgOwner.Quantity.ToString());
+
+                                                    // A material id of -1 or below means no material,
+                                                    // and an empty name is written instead of looking
+                                                    // one up; the treatment below follows the same rule.
+                                                    if (part.MaterialId <= -1)
+                                                    {
+                                                        drk.WriteHead("NOM_MATIERE", string.Empty);
+                                                    }
+                                                    else
+                                                    {
+                                                        drk.WriteHead("NOM_MATIERE", part.GetMaterial().Name.Trim().ToString());
+
+                                                    }
+                                                    string trt = part.TreatmentId <= -1 ? string.Empty : part.GetTreatment().Name.Trim().ToString();
+                                                    drk.WriteHead("NOM_TRAITEMENT", trt);
+                                                }
+                                            }
+                                        }
+                                    }
+
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds the girder cross-section from the faces grouped by role and hands it to the shape
+        /// with the origin at the lower left; it needs the same objects as the header and does
+        /// nothing if any is missing.
+        /// </summary>
+        private void dfGenerateShapesData()
+        {
+            if (drj != null)
+            {
+                if (drk != null)
+                {
+                    if (drz != null)
+                    {
+                        if (dry != null)
+                        {
+                            ValvoNia.Cad.Cam3D.ProjectStructure.Assembly assy = drj.ProjectStructure.Assemblies.GetFirst();
+                            if (assy != null)
+                            {
+                                double length = ValvoNia.Base.Tools.Math.Round(((devDept.Geometry.Point2D)(drz - dry)).X, 4, false);
+                                double width = ValvoNia.Base.Tools.Math.Round(((devDept.Geometry.Point2D)(drz - dry)).Y, 4, false);
+
+                                // Each size is the profile size of the faces with that role,
+                                // rounded to four decimals; w and x are the back and front web
+                                // sizes.
+                                double w = ValvoNia.Base.Tools.Math.Round(dfGetProfileSize(dfGetFaceDictionnaryParts(PartFunctionType.BackWeb)), 4, false);
+                                double x = ValvoNia.Base.Tools.Math.Round(dfGetProfileSize(dfGetFaceDictionnaryParts(PartFunctionType.FrontWeb)), 4, false);
+                                double t1 = ValvoNia.Base.Tools.Math.Round(dfGetProfileSize(dfGetFaceDictionnaryParts(PartFunctionType.TopFlange)), 4, false);
+                                double t2 = ValvoNia.Base.Tools.Math.Round(dfGetProfileSize(dfGetFaceDictionnaryParts(PartFunctionType.BottomFlange)), 4, false);
+
+                                double y1 = 0.0d;
+                                double y2 = 0.0d;
+                                double y3 = 0.0d;
+                                // Only the third value of each call is passed on: y3 from the top
+                                // flange, z3 from the bottom flange. x1 to x3 from the front web
+                                // are read but never passed to the shape.
+                                this.dfGetProfileData(dfGetFaceDictionnaryParts(PartFunctionType.TopFlange), out y1, out y2, out y3);
+                                double z1 = 0.0d;
+                                double z2 = 0.0d;
+                                double z3 = 0.0d;
+                                this.dfGetProfileData(dfGetFaceDictionnaryParts(PartFunctionType.BottomFlange), out z1, out z2, out z3);
+                                double x1 = 0.0d;
+                                double x2 = 0.0d;
+                                double x3 = 0.0d;
+                                this.dfGetProfileData(dfGetFaceDictionnaryParts(PartFunctionType.FrontWeb), out x1, out x2, out x3);
+
+                                // The web size is the larger of the front and back web sizes, so a
+                                // missing web on one side does not shrink the section; the same
+                                // value is passed again further down the argument list, and
+                                // assy.Unit gives the unit of all the values.
+                                drk.Shape.Affecte(ValvoNia.Cad.Cam.Origine.Origine_Gauche_Basse, Profile_Category.GIRDER,
+                                                            width,
+                                                            ValvoNia.Base.Tools.Math.Round(z3, 4, false), ValvoNia.Base.Tools.Math.Round(z3, 4, false),
+                                                            System.Math.Max(x, w), t1,
+                                                            0.0d, 0.0d,
+                                                            ValvoNia.Base.Tools.Math.Round(y3, 4, false), ValvoNia.Base.Tools.Math.Round(y3, 4, false),
+                                                            0.0d,
+                                                            t2,
+                                                            0.0d, 0.0d, 0.0d,
+                                                            0.0d, 0.0d, 0.0d,
+                                                            0.0d, 0.0d, 0.0d,
+                                                            length,
+                                                            0d,
+                                                            System.Math.Max(x, w),
+                                                            0.0d, assy.Unit);
+                            }
+                        }
+                    }
+
+                }
+            }
+        }
+    }
+}

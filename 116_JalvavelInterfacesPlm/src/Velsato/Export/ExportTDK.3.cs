@@ -1,0 +1,616 @@
+using System;
+using System.Diagnostics;
+
+using ValvoNia;
+using ValvoNia.Base;
+using ValvoNia.Cad;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.Toolings;
+using ValvoNia.Services.Cad;
+using Jalvavel.Interfaces.Plm.Zalmeto.Export;
+using Jalvavel.Processes.Plm;
+
+using devDept.Eyeshot;
+using devDept.Geometry;
+using devDept.Serialization;
+
+using DevComponents.DotNetBar;
+
+namespace Jalvavel.Interfaces.Plm.Velsato.Export
+{
+    internal partial class ExportTDK
+    {
+        #region Private Methods
+
+        /// <summary>
+        /// Writes one saw step for the tooling in Vab: an approach X and Y, then the header, angle,
+        /// reference, feed-move and step-end lines of the dialect selected by bgi.Format. Dialects
+        /// with no branch here get no lines from that block.
+        /// </summary>
+        private void Affranch2(int N1, JalnoRa Vab)
+        // ----------------------Velsato D.K.-TD.K.80.table d'usinage et de découpe des cornières, profilés, tubes----------------------
+        {
+            double X = 0;
+            double Y = 0;
+            double TH = 0;
+            double YS = 0;
+            double YY;
+            int TDK;
+            PartBreak Br = (PartBreak)Vab.Tooling;
+            double THFW = bgi.StpTDK.Rot == Plm.Velsato.Export.RotTdk.Rotate90 ? Br.FlangeAngle : Br.WebAngle;
+
+            bik++;
+
+            YY = bje ? bhg : bhh;
+            // TH is the angle on the saw circle whose vertical offset from the saw centre equals
+            // SawCenterY - YY. Acos returns NaN once that offset is larger than the saw radius, so
+            // YY must stay within one radius of SawCenterY.
+            TH = System.Math.Acos((bgi.SawCenterY - YY) / (bgi.SawDiameter * 0.5));
+            // Blade contact X = centre X minus radius * sin(TH). Example: radius 500 and TH = 0.6
+            // rad gives an offset of about 282.3.
+            X = bgi.SawCenterX - (bgi.SawDiameter * 0.5) * System.Math.Sin(TH);
+
+            // Dividing the other section dimension by |cos(angle)| turns it into its length along
+            // a mitred cut. Example: 100 at 60° becomes 200. At 90° the cosine is near zero and YS
+            // grows without bound.
+            YS = (bje ? bhh : bhg) / (System.Math.Abs(System.Math.Cos(THFW * System.Math.PI / 180)));
+            // TH is reused here with a different meaning. It is now the Asin angle of SawCenterY
+            // over the radius, and it is NaN when SawCenterY exceeds the radius.
+            TH = System.Math.Asin(bgi.SawCenterY / (bgi.SawDiameter * 0.5));
+            Y = YS + bgi.SawCenterX - (bgi.SawDiameter * 0.5) * System.Math.Cos(TH);
+            // test profil coté aflangé
+            if (Vab.Affranch == true)
+            {
+                // The track tool defaults to big[1]. A Part-type break swaps it for big[13].
+                string dTools = big[1];
+
+                if (Br.Type == PartBreakType.Part)
+                    dTools = big[13];
+
+                switch (bgi.Format)
+                {
+                    case Formats.F0_TDK:
+                        // F0, F2, F3, F4 and F5 pass -THFW with the tool line, while F1 passes
+                        // THFW unnegated.
+                        AddF("'Tools/99Track/20mm/" + dTools + "'", -THFW);
+                        AddF("Index=0Ref#Index=0TXA=0TXE=0cnc_run_end");
+                        break;
+                    case Formats.F1_TDK:
+                        AddFRaw("");
+                        AddFRaw("*Tools/99Track/20mm*" + dTools, THFW);
+                        break;
+                    case Formats.F2_TDK:
+                        AddF("'Package/Tools/99Track/20mm/" + dTools + "'", -THFW);
+                        break;
+                    case Formats.F3_TDK:
+                        AddF("INCLUDE F_" + dTools + "')", -THFW);
+                        AddF(" ");
+                        AddF(" ");
+                        break;
+                    case Formats.F4_TDK:
+                        AddF("@'Tools/99Track/25mm/" + dTools + "'", -THFW);
+                        AddF(" ");
+                        // The %01 step number is offset 7 from bih. The same offset is used in the
+                        // non-Affranch branch, so the two must stay equal.
+                        AddF("%01{0:D4}", bih + 7);
+                        // The L sign is '-' for any positive angle. Here zero takes '+', while the
+                        // non-Affranch branch uses >= and writes '-' for zero.
+                        AddF("Y99A{0:F3}L{1}", -THFW, THFW > 0 ? "-" : "+");
+                        AddF("L{0:F3}", bhg);
+                        AddF("Z300");
+                        AddF(" ");
+                        AddF("S{0}M3)", bgi.SawSpeed);
+                        AddF("Y99M7)");
+                        break;
+                    case Formats.F5_BDL:
+                        AddF("G991 (INCLUDE 'Tools\\99Track\\50mm\\" + dTools + "')", -THFW);
+                        break;
+                    default:
+                        break;
+                }
+            }
+            // traitement profil hors extrémité de l'aflangé
+            else
+            {
+                // X positioning is written only in the non-Affranch branch, before the tool line.
+                PositionX(Vab.X);
+                switch (bgi.Format)
+                {
+                    case Formats.F0_TDK:
+                        AddF("'Tools/99Track/20mm/" + big[2] + "'", -THFW);
+                        AddF("Index=0Ref#Index=0TXA=0TXE=0cnc_run_end");
+                        break;
+                    case Formats.F1_TDK:
+                        AddFRaw("*Tools/99Track/20mm*" + big[2] + "')", THFW);
+                        AddF("_M4={0:F3}", bhr);
+                        break;
+                    case Formats.F2_TDK:
+                        AddF("'Tools/99Track/20mm/" + big[2] + "'", -THFW);
+                        break;
+                    case Formats.F3_TDK:
+                        // bil is cleared after the first saw step, so the positioning preamble
+                        // comes out only once until bil is set again.
+                        if (bil)
+                        {
+                            AddF(" ;Saw Positioning");
+                        }
+
+                        bil = false;
+
+                        AddF("INCLUDE F_" + big[2] + "')", -THFW);
+                        break;
+                    case Formats.F4_TDK:
+                        if (bil)
+                        {
+                            AddF("Z290");
+                            AddF("L-0:001");
+                            AddF("L0.001");
+                        }
+
+                        bil = false;
+                        AddF("@'Tools/99Track/25mm/" + big[2] + "')", -THFW);
+                        AddF(" ");
+                        AddF("%01{0:D4}", bih + 7);
+                        AddF("Y99A{0:F3}L{1}", -THFW, THFW >= 0 ? "-" : "+");
+                        AddF("L{0:F3}", bhg);
+                        AddF("Z300");
+                        AddF(" ");
+                        AddF("S{0}M3)", bgi.SawSpeed);
+                        AddF("Y99M7)");
+                        break;
+                    case Formats.F5_BDL:
+                        AddF(" M991 (PLATINE {0:F3})", -THFW * bgi.SawCoefficient);
+                        break;
+                    case Formats.F6_PCD:
+                        AddF(" M991 (PLATINE {0:F3})", -THFW);
+                        AddF("G17");
+                        AddF("G991 (INCLUDE 'Tools\\99Track\\50mm\\" + big[2] + "')", -THFW);
+                        break;
+                }
+            }
+
+            // bhq keeps the remaining length past the saw. A negative result falls back to the
+            // full stock length.
+            bhq = Vab.X - bgi.Saw;
+            bhs = THFW;
+
+            if (bhq < 0)
+            {
+                bhq = bgi.StpTDK.Length;
+            }
+
+            if (bgi.Format == Formats.F0_TDK)
+            {
+                AddF("%02{0:D4}.;nn", bik);
+            }
+
+            if (bgi.Format == Formats.F2_TDK)
+            {
+                AddF("; Saw Positioning");
+                AddF("; Saw Process");
+                // The AutoSet line counts how many lines this step adds for F2. It starts at 6
+                // base lines, adds 2 when there is an angle, and then adds 2, or 3 with an angle,
+                // for Affranch. A non-Affranch step adds 1, plus 1 when bjl is set. Any change to
+                // the F2 lines below must keep this count in step.
+                TDK = 6;
+
+                if (THFW != 0)
+                {
+                    TDK = TDK + 2;
+                }
+
+                if (Vab.Affranch == true)
+                {
+                    TDK = TDK + 2;
+
+                    if (THFW != 0)
+                    {
+                        TDK = TDK + 1;
+                    }
+                }
+                else
+                {
+                    TDK = TDK + 1;
+
+                    if (bjl)
+                    {
+                        TDK = TDK + 1;
+                    }
+                }
+
+                AddF("AutoSet End0=0 ; {0}", bih + TDK);
+            }
+
+            // An angle offset is written only for a non-zero angle. The matching reset to 0.000
+            // further down uses the same test, so the two always come in pairs.
+            if (THFW != 0)
+            {
+                if (bgi.Format == Formats.F0_TDK)
+                {
+                    AddF("; Saw Process");
+                    // The angle is scaled by SawCoefficient for F0, F2, F3 and F5 here, but F6
+                    // earlier writes the raw angle.
+                    AddF("M476=M457+M477*{0}", -THFW * bgi.SawCoefficient);
+                }
+
+                if (bgi.Format == Formats.F2_TDK)
+                {
+                    AddF("Mov.XYR {0}, M476=M457+M477*{1}", bgi.SawSpeed, -THFW * bgi.SawCoefficient);
+                }
+
+                if (bgi.Format == Formats.F3_TDK)
+                {
+                    AddF("LD=B-10-{0:F3}", -THFW * bgi.SawCoefficient);
+                }
+
+                if (bgi.Format == Formats.F5_BDL)
+                {
+                    AddF(" M991 (PLATINE {0:F3})", -THFW * bgi.SawCoefficient);
+                }
+            }
+
+            if (Vab.Affranch == true)
+            {
+                if (bgi.Format == Formats.F0_TDK || bgi.Format == Formats.F2_TDK)
+                {
+                    AddF("Ref#{0}", big[3]);
+                }
+
+                if (bgi.Format == Formats.F3_TDK)
+                {
+                    AddF("INCLUDE F_{0}.IMP", big[3]);
+                    AddF(" ;Cutting Order");
+                    AddF(" ");
+                    AddF("INCLUDE F_Cutting_Without_Y.IMP");
+                }
+
+                if (bgi.Format == Formats.F5_BDL)
+                {
+                    AddF(" M992 (ZERO CARACTERS)");
+                }
+            }
+            else
+            {
+                if (bgi.Format == Formats.F3_TDK)
+                {
+                    AddF("JUMPLBL1 IX=Ref");
+                }
+
+                if (bgi.Format == Formats.F5_BDL)
+                {
+                    AddF("G17");
+                }
+            }
+
+            if (bgi.Format == Formats.F0_TDK)
+            {
+                AddF("LBL 5");
+                AddF("SD0=^005");
+                // These are three feed positions: X shifted by SawFeed1, then by SawFeed2, then Y
+                // shifted by SawFeed3.
+                AddF("!%050SD11={0}", X + bgi.SawFeed1);
+                AddF("LBL -50");
+                AddF("!%050SD11={0}", X + bgi.SawFeed2);
+                AddF("LBL -51");
+                AddF("!%050SD11={0}", Y + bgi.SawFeed3);
+                AddF("SD0=^005");
+                AddF("SD0=^005!%050M457=M817M456=M816");
+                AddF("INCLUDE F_Cutting_Without_Y.IMP");
+            }
+
+            if (bgi.Format == Formats.F2_TDK)
+            {
+                AddF("LBL 5");
+                AddF("!Spindle.start.positioning, Check, X0_000, Y{0}, W45", X + bgi.SawFeed1);
+                AddF("!Spindle.start.positioning, Check, X{0}, W-135", X + bgi.SawFeed2);
+                AddF("!Spindle.start.positioning, Check, Y{0}, W-135", Y + bgi.SawFeed3);
+                AddF("AngXYW 135");
+                AddF("M30(1)");
+            }
+
+            if (bgi.Format == Formats.F3_TDK)
+            {
+                AddF("_WD = {0,0:00}", bgi.R99);
+                AddF("_WB = {0,0:00}", X + bgi.SawFeed1);
+                AddF("_WJ = {0,0:00}", X + bgi.SawFeed2);
+
+                // For 'I' and 'U' profiles _WJ is written a second time with Y + SawFeed3, which
+                // replaces the X-based value just above. _WH also takes Y - SawFeed2 instead of Y
+                // + SawFeed3.
+                if (bhp == 'I' || bhp == 'U')
+                {
+                    AddF("_WH = {0,0:00}", Y - bgi.SawFeed2);
+                    AddF("_WJ = {0,0:00}", Y + bgi.SawFeed3);
+                }
+                else
+                {
+                    AddF("_WH = {0,0:00}", Y + bgi.SawFeed3);
+                }
+
+                AddF("G97 INCLUDE F_SCIE~1.IMP");
+                AddF("G23 INCLUDE F_Positioning_Saw_2Sens.IMP");
+                AddF("M11");
+            }
+
+            if (Vab.Affranch == true)
+            {
+                if (THFW != 0)
+                {
+                    if (bgi.Format == Formats.F0_TDK || bgi.Format == Formats.F2_TDK)
+                    {
+                        AddF("Ref#{0}", big[4]);
+                    }
+
+                    if (bgi.Format == Formats.F3_TDK)
+                    {
+                        AddF("INCLUDE F_{0}.IMP", big[4]);
+                        AddF(" ;Cutting Order");
+                        AddF(" ");
+                    }
+
+                    if (bgi.Format == Formats.F5_BDL)
+                    {
+                        AddF(" M992 (MILLING PLATINE {0})", big[4]);
+                    }
+                }
+            }
+            else
+            {
+                // && binds tighter than ||, so this reads as (F0 and bjl) or F2. F2 writes the
+                // reference whether bjl is set or not.
+                if (bgi.Format == Formats.F0_TDK && bjl || bgi.Format == Formats.F2_TDK)
+                {
+                    AddF("Ref#{0}", big[5]);
+                }
+
+                if (bgi.Format == Formats.F3_TDK)
+                {
+                    AddF("INCLUDE F_{0}.IMP", big[5]);
+                    AddF(" ;Cutting Order");
+                    AddF(" ");
+                }
+
+                if (bgi.Format == Formats.F4_TDK)
+                {
+                    AddF("@'Tools/99Track/25mm/{0}'", big[5]);
+                    AddF(" ;Cutting Order");
+                    AddF("@'Jalvavel/J29_PL1/CUT_ORDER'");
+                }
+
+                if (bgi.Format == Formats.F5_BDL)
+                {
+                    if (bjl)
+                    {
+                        AddF(" M992 (MILLING PLATINE {0})", big[5]);
+                    }
+                }
+            }
+
+            // This resets the angle offset to zero after the cut, so the next step does not
+            // inherit the mitre.
+            if (THFW != 0)
+            {
+                if (bgi.Format == Formats.F0_TDK)
+                {
+                    AddF("; Saw Process");
+                    AddF("M476 = M457 + M477 * 0.000");
+                }
+
+                if (bgi.Format == Formats.F3_TDK)
+                {
+                    AddF("LD = 0.000");
+                }
+
+                if (bgi.Format == Formats.F5_BDL)
+                {
+                    AddF(" M992 (L LAME 0.000)");
+                }
+            }
+
+            if (bgi.Format == Formats.F0_TDK)
+            {
+                // The step-end marker depends on Affranch: %03 for Affranch steps and %01 for the
+                // rest.
+                if (Vab.Affranch == true)
+                {
+                    AddF("%03{0:D4}null;  Step end", bik);
+                }
+                else
+                {
+                    AddF("%01{0:D4}null;  Step end", bik);
+                }
+            }
+
+            if (bgi.Format == Formats.F2_TDK)
+            {
+                AddF("!Spindle.start.positioning, Check, X0_000, Y{0}", bgi.SawSpeed);
+                AddF("nn{0}.; Process Finish", bid);
+            }
+        }
+
+        /// <summary>
+        /// Writes the zero-point sensing settings for the sensing mode in bgi.StpTDK.Sens. In that
+        /// mode WZ covers both W and Z. Only F0, F2 and F3 produce output here.
+        /// </summary>
+        private void CompleteStep()
+        {
+            double PosW;
+            double PosZ;
+
+            if (bgi.Format == Formats.F0_TDK)
+            {
+                switch (bgi.StpTDK.Sens)
+                {
+                    case Sensing.WZ:
+                        AddF(" M300 (MODE WZ)");
+                        // The zero point is moved by half the difference between bhh and bhf.
+                        // Example: 300 and 280 shift it by 10.
+                        AddF(" M412 (W O = {0:F3})", bgi.ZeroPoint2.W + ((bhh - bhf) / 2));
+                        AddF("_WK = {0,0:00}", bhh / 4);
+                        AddF(" M415 (Z O = {0:F3})", bgi.ZeroPoint2.Z + ((bhh - bhf) / 2));
+                        AddF("_WJ = {0,0:00}", bhh / 4);
+                        break;
+                    case Sensing.W:
+                        AddF(" M300 (MODE W)");
+                        AddF(" M412 (W O = {0:F3})", bgi.ZeroPoint2.W + ((bhh - bhf) / 2));
+                        AddF("_WK = {0,0:00}", bhh / 4);
+                        break;
+                    case Sensing.Z:
+                        AddF(" M300 (MODE Z)");
+                        AddF(" M415 (Z O = {0:F3})", bgi.ZeroPoint2.Z + ((bhh - bhf) / 2));
+                        AddF("_WJ = {0,0:00}", bhh / 4);
+                        break;
+                    default:
+                        break;
+                }
+            }
+
+            if (bgi.Format == Formats.F2_TDK)
+            {
+                if (bgi.StpTDK.Sens == Sensing.WZ || bgi.StpTDK.Sens == Sensing.W)
+                {
+                    PosW = bgi.ZeroPoint2.W;
+
+                    // Only 'I' profiles get the half-difference shift. From a bhh of 300 upward
+                    // they also pull back another 50.
+                    if (bhp == 'I')
+                    {
+                        PosW += (bhh - bhf) / 2;
+
+                        if (bhh >= 300)
+                        {
+                            PosW -= 50;
+                        }
+                    }
+
+                    // ZeroPoint is written 40 below PosW, and ZeroLine is PosW scaled by 100. The
+                    // ZeroPoint line is written again after the mode check, so both writes must
+                    // stay the same.
+                    AddF("@Slp.ZeroPoint.X={0}", PosW - 40);
+                    AddF("@Slp.ZeroLine.X={0}", PosW * 100);
+                    AddF("; Distance of ZeroPoint from ZeroLine");
+                    AddF("!ProgrammMode, Check");
+                    AddF("; ZeroPoint W");
+                    AddF("@Slp.ZeroPoint.X={0}", PosW - 40);
+                }
+
+                if (bgi.StpTDK.Sens == Sensing.WZ || bgi.StpTDK.Sens == Sensing.Z)
+                {
+                    PosZ = bgi.ZeroPoint2.Z;
+
+                    if (bhp == 'I')
+                    {
+                        PosZ += (bhh - bhf) / 2;
+
+                        if (bhh >= 300)
+                        {
+                            PosZ -= 50;
+                        }
+                    }
+
+                    AddF("@Slp.ZeroPoint.Y={0}", PosZ - 40);
+                    // Unlike the W ZeroLine, the Z ZeroLine is written with a leading minus sign.
+                    AddF("@Slp.ZeroLine.Y1=-{0}", PosZ * 100);
+                    AddF("; Distance of ZeroPoint from ZeroLine");
+                    AddF("!ProgrammMode, Check");
+                    AddF("; ZeroPoint Z");
+                    AddF("@Slp.ZeroPoint.Y={0}", PosZ - 40);
+                }
+            }
+
+            if (bgi.Format == Formats.F3_TDK)
+            {
+                if (bgi.StpTDK.Sens == Sensing.WZ || bgi.StpTDK.Sens == Sensing.W)
+                {
+                    // For F3 the W and Z blocks differ only in the PETITE and GROSSE selector. In
+                    // WZ mode both blocks are written one after the other.
+                    AddF("_WB = {0,0:00}", bhh / 2);
+                    AddF("_WH=^PETITE");
+                    AddF("ZERO_Y");
+                    AddF(";End WZ");
+                }
+
+                if (bgi.StpTDK.Sens == Sensing.WZ || bgi.StpTDK.Sens == Sensing.Z)
+                {
+                    AddF("_WB = {0,0:00}", bhh / 2);
+                    AddF("_WH=^GROSSE");
+                    AddF("ZERO_Y");
+                    AddF(";End WZ");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the clamp swing move for mode a. Mode 2 also rotates by 90. Mode 1 and any other
+        /// value write nothing.
+        /// </summary>
+        private void procSwingRotation(int a)
+        // Rotation de pivotement de la cisaille
+        {
+            double Y;
+            double TH;
+
+            switch (a)
+            {
+                case 1:
+                    break;
+                case 3:
+                    // The Y target is bhg minus (bhe + bhj + 28). Example: bhg 400, bhe 50 and bhj
+                    // 30 give 292. Mode 2 instead moves to the sum plus 20.
+                    TH = bhe + bhj + 28;
+                    TH = (bhg - TH);
+                    AddF("G1Y{0}", TH);
+
+                    // N100 is used only for F6 when bii is set, and N30 in every other case. The
+                    // M91x line below also picks 912 under the same condition.
+                    if (bii == false || bgi.Format != Formats.F6_PCD)
+                    {
+                        AddF("N30");
+                    }
+                    else
+                    {
+                        AddF("N100");
+                    }
+
+                    if (bgi.Format == Formats.F5_BDL || bgi.Format == Formats.F6_PCD)
+                    {
+                        AddF("M993 (NOT CENTRED MODE)");
+                    }
+
+                    AddF("M91{0} (RUN PLATINE PL)", bii && bgi.Format == Formats.F6_PCD ? 2 : 1);
+
+                    // After the platine run, Y returns to bhi at the fixed feed.
+                    AddF("G01 Y{0} ^F20000", bhi);
+                    AddF("G04U0.1");
+                    break;
+                case 2:
+                    Y = bhe + bhj + 20;
+                    AddF("G1Y{0}", Y);
+
+                    if (bii == false || bgi.Format != Formats.F6_PCD)
+                    {
+                        AddF("N30");
+                    }
+                    else
+                    {
+                        AddF("N100");
+                    }
+
+                    if (bgi.Format == Formats.F5_BDL || bgi.Format == Formats.F6_PCD)
+                    {
+                        AddF("M993 (NOT CENTRED MODE)");
+                    }
+
+                    AddF("M91{0} (RUN PLATINE PL)", bii && bgi.Format == Formats.F6_PCD ? 2 : 1);
+
+                    AddF("G01 Y{0} ^F20000", bhi);
+                    AddF("M991 (ROT 90)");
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        #endregion Private Methods
+    }
+}

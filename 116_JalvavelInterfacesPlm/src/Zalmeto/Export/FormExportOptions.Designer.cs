@@ -1,0 +1,3 @@
+namespace Jalvavel.Interfaces.Plm.Zalmeto.Export
+{
+}

@@ -1,0 +1,45 @@
+using FluentValidation;
+using MediatR;
+using Microsoft.Extensions.DependencyInjection;
+using GarteVia.Core;
+using GarteVia.Core.Behaviors;
+using GarteVia.Core.SqlData.Behaviors;
+using GarteVia.Core.SqlData.Dto;
+using Jalvavel.Stock.HttpServices;
+using System.Linq;
+using System.Reflection;
+
+namespace Jalvavel.Stock.Application;
+
+public static class DependencyInjection
+{
+
+    public static void AddApplicationServices(this IServiceCollection services, IBackend backend)
+    {
+        services.AddAutoMapper(Assembly.GetExecutingAssembly());
+        services.AddValidatorsFromAssembly(Assembly.GetExecutingAssembly());
+        services.AddMediatR(config =>
+        {
+            config.RegisterServicesFromAssembly(Assembly.GetExecutingAssembly());
+            // Behaviors wrap handlers in the order they are registered, so validation runs outside
+            // any transaction.
+            config.AddOpenBehavior(typeof(ValidationBehavior<,>));
+            if (backend.Args.UseDatabase)
+            {
+                // Transactions are only added when a database is used.
+                config.AddOpenBehavior(typeof(TransactionBehavior<,>));
+            }
+        });
+        var interfaceType = typeof(ISaveIdData);
+        // Every concrete ISaveIdData type in the AssemblyRef assembly gets a scoped
+        // ISaveIdDtoValidator<T> that resolves to SaveIdDtoValidator<T>.
+        var validatorTypes = typeof(AssemblyRef).Assembly.GetTypes()
+            .Where(t => !t.IsAbstract && !t.IsInterface && interfaceType.IsAssignableFrom(t));
+        foreach (var validatorType in validatorTypes.ToList())
+        {
+            var genericType = typeof(ISaveIdDtoValidator<>).MakeGenericType(validatorType);
+            var concreteType = typeof(SaveIdDtoValidator<>).MakeGenericType(validatorType);
+            services.AddScoped(genericType, concreteType);
+        }
+    }
+}

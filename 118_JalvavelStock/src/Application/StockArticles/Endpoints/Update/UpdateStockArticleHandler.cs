@@ -1,0 +1,26 @@
+using AutoMapper;
+using Jalvavel.Stock.HttpServices.StockArticles.Dto;
+using Microsoft.Extensions.Logging;
+using static Jalvavel.Stock.Services.DataBase.StockArticles.StockArticleLink;
+using Jalvavel.Stock.Services.DataBase.StockArticles;
+using GarteVia.Core.Messaging;
+using GarteVia.Core.SqlData.Endpoints.UpdateById;
+using GarteVia.Core.SqlData.Dto;
+using Jalvavel.Stock.HttpServices.StockArticles.Endpoints.Update;
+
+namespace Jalvavel.Stock.Application.StockArticles.Endpoints.Update;
+/// <summary>
+/// Handles the update command by mapping through IMapper and writing via IDbStockArticleService, so
+/// the mapper profile must cover these DTO types.
+/// </summary>
+public class UpdateStockArticleHandler(
+    ILogger<UpdateStockArticleHandler> logger,
+    IMapper mapper,
+    IDbStockArticleService dbService) :
+    IdUpdateCommandHandler<
+        UpdateStockArticleCommandDto,
+        StockArticleDto,
+        IDbStockArticleService,
+        DataStockArticleDto>(logger, mapper, dbService)
+{
+}

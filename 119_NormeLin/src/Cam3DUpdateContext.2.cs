@@ -1,0 +1,216 @@
+namespace NormeLin
+{
+    /// <summary>
+    /// Type de mise à jour Cam3D
+    /// </summary>
+    public enum Cam3DUpdateMode
+    {
+        /// <summary>
+        /// Lecture seule
+        /// </summary>
+        ReadOnly,
+        /// <summary>
+        /// Manuelle
+        /// </summary>
+        Manual,
+        /// <summary>
+        /// Rafraichissement 3D
+        /// </summary>
+        Refresh3D
+    };
+    /// <summary>
+    /// Source des données à charger
+    /// </summary>
+    public enum Cam3DUpdateDataSource
+    {
+        /// <summary>
+        /// A partir de la base de donnée
+        /// </summary>
+        GetDataFromDatabase,
+        /// <summary>
+        /// A partir de la collection de tables
+        /// </summary>
+        GetDataFromTables
+    };
+
+    /// <summary>
+    /// Source des données à charger
+    /// </summary>
+    public enum Cam3DUpdateToolingsSource
+    {
+        /// <summary>
+        /// Indéfini
+        /// </summary>
+        Undefined,
+        /// <summary>
+        /// A partir de la base de donnée
+        /// </summary>
+        GetToolingsFromDatabase,
+        /// <summary>
+        /// A partir du cam3d
+        /// </summary>
+        GetToolingsFromCAM
+    }
+
+    /// <summary>
+    /// Source écrasant le mode de mise à jour Cam3d des items de la pièce
+    /// Valable uniquement avec la configuration 1 (Cam3DUpdatePartDependenciesMode)
+    /// </summary>
+    public enum Cam3DUpdateContextSource
+    {
+        /// <summary>
+        /// Profil parametres de production
+        /// </summary>
+        Profile,
+        /// <summary>
+        /// Matière
+        /// </summary>
+        Material,
+        /// <summary>
+        /// Traitement
+        /// </summary>
+        Treatment,
+        /// <summary>
+        /// Peinture
+        /// </summary>
+        Painting,
+        /// <summary>
+        /// Structure d'un projet
+        /// </summary>
+        ProjectStructure,
+        /// <summary>
+        /// Element d'un projet
+        /// </summary>
+        ProjectItem,
+        /// <summary>
+        /// projet
+        /// </summary>
+        Part,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartHole,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartHoleOptions,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartBreak,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartContour,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartMarking,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartScribing,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartLeadcut,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartMacro,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartChamfer,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartMilling,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartFold,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartDeformation,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartDeformationItem,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartGraphics,
+        /// <summary>
+        /// projet
+        /// </summary>
+        PartPbGeometry,
+        /// <summary>
+        /// Nesting
+        /// </summary>
+        Nesting,
+        /// <summary>
+        /// nestbar
+        /// </summary>
+        Nestbar,
+        /// <summary>
+        /// neststk
+        /// </summary>
+        Neststk,
+        /// <summary>
+        /// nestdet
+        /// </summary>
+        Nestdet,
+        /// <summary>
+        /// NestItem
+        /// </summary>
+        NestItem,
+        /// <summary>
+        /// AssemblyItem
+        /// </summary>
+        AssemblyItem,
+        /// <summary>
+        /// AssemblyWeld
+        /// </summary>
+        AssemblyWeld,
+        /// <summary>
+        /// Toutes les piéces du projet
+        /// </summary>
+        PartItems,
+        /// <summary>
+        /// Toutes les piéces du projet
+        /// </summary>
+        FirstPartItems,
+        /// <summary>
+        /// PartToolpath
+        /// </summary>
+        PartToolpath,
+        /// <summary>
+        /// PartDraft
+        /// </summary>
+        PartDraft,
+
+        /// <summary>
+        /// Toutes les piéces du projet
+        /// </summary>
+        MainParts,
+
+        /// <summary>
+        /// PartFeedbacks
+        /// </summary>
+        PartFeedbacks,
+        /// <summary>
+        /// FoldingParameters
+        /// </summary>
+        FoldingParameters,
+        /// <summary>
+        /// PartTooling
+        /// </summary>
+        PartTooling,
+        /// <summary>
+        /// MaterialType
+        /// </summary>
+        MaterialType,
+    };
+}

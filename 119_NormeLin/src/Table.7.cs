@@ -1,0 +1,355 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Linq.Expressions;
+using ValvoNia.Base.Collections;
+using ValvoNia.Base.Conversions;
+using ValvoNia.Base.Data;
+using ValvoNia.Base.Tools;
+using ValvoNia.Base.Tools.Comparers;
+using ValvoNia.Cad.Comparer;
+using ValvoNia.Single;
+using ValvoNia.Single.Comparers;
+using NormeLin.MetaData;
+using NormeLin.Utility;
+using Jalvavel.Logic.Objects;
+using Jalvavel.Objects;
+using Jalvavel.Objects.Class;
+using NormeLin.Languages;
+using Jalvavel.Processes;
+
+namespace NormeLin
+{
+    public partial class Table<T> : SortableBindingList<T>, IMetaDataTable, SOLVEVAN_Table, GridTable where T : Row
+    {
+        #region Method
+
+        public T GetPrevious()
+        {
+            T row = default(T);
+
+            // Moves the cursor back one step; at the first row it stays put and returns null.
+            if (lb > 0)
+            {
+                lb--;
+                row = Items[lb];
+            }
+            return row;
+        }
+        public T GetLast()
+        {
+            T row = default(T);
+
+            if (Items.Count > 0)
+            {
+                // The cursor is set to the last row so later navigation continues from there.
+                lb = Items.Count - 1;
+                row = Items[lb];
+            }
+            return row;
+        }
+        public override void ApplySort(ListSortDescriptionCollection sorts)
+        {
+            // A multi-column sort clears the single-property sort and refilters only when the sort
+            // collection changes.
+            le = null;
+            if (lf != sorts)
+            {
+                lf = sorts;
+                DoFilterAndSort();
+            }
+        }
+        public override void RemoveFilter()
+        {
+            lh = null;
+            DoFilterAndSort();
+        }
+
+        /// <summary>
+        /// Test si une colonne d'une ligne à été modifiée
+        /// </summary>
+        /// <param name="row">Ligne à tester</param>
+        /// <param name="columnName">Colonne à tester</param>
+        /// <returns>Resultat </returns>
+        public bool IsFieldUpdate(DataRow row, string columnName)
+        {
+            object valueOriginal;
+            object valueCurrent;
+
+            // Only Modified rows keep an Original version to compare against; added, deleted and
+            // unchanged rows report false.
+            if (row.RowState != DataRowState.Modified)
+                return false;
+
+            valueCurrent = GetColumnValue(row, columnName, DataRowVersion.Current);
+            valueOriginal = GetColumnValue(row, columnName, DataRowVersion.Original);
+
+            // Reference equality catches the same boxed instance or two nulls; equal values in
+            // different boxes fall through to the checks below.
+            if (valueCurrent == valueOriginal)
+                return false;
+            // A null or DBNull original value paired with a different current value always counts
+            // as changed.
+            if (!CompareFunctions.NullOrDbNull(valueOriginal))
+            {
+                // Byte arrays are compared content by content, because Equals on arrays only
+                // compares references.
+                if (GetTable().Columns[columnName].DataType == typeof(Byte[]))
+                    return CompareFunctions.NullOrDbNull(valueCurrent) || !CompareFunctions.CompareByte((byte[])valueCurrent, (byte[])valueOriginal); //Comparaison de tableau
+                else
+                    return !valueOriginal.Equals(valueCurrent);
+            }
+            else
+                return true;
+        }
+        public virtual void IntegrityCheck(TableListByConnection bradavan)
+        {
+        }
+        protected override int FindCore(PropertyDescriptor property, object key)
+        {
+            for (int i = 0; i < Count; i++)
+            {
+
+                // The display name is trimmed and used as the column key, so display names must
+                // match column names apart from surrounding spaces.
+                if (object.Equals(((Row)this[i])[property.DisplayName.Trim()], key))
+                    return i;
+            }
+            return -1;
+        }
+        protected virtual Row CreerRowTable(DataRow row)
+        {
+            SP_DataRow spRow;
+
+            // T must have a constructor taking a DataRow, or CreateInstance throws.
+            Row clsRow = (Row)Activator.CreateInstance(typeof(T), row);
+            clsRow.RowInternalState = DataRowState.Unchanged;
+
+            spRow = row as SP_DataRow;
+            // Linking back lets the data row find its wrapping row object.
+            if (spRow != null) spRow.Row = clsRow;
+
+            // An index of -1 appends the row to the end.
+            return CreerRowTable(clsRow, -1);
+        }
+        protected Row CreerRowTable(Row row, int index)
+        {
+
+            // Column changes on the row are forwarded to this table's listeners.
+            row.DataColumnChange += OnRowDataColumnChanged;
+            row.Table = this;
+
+            // Out-of-range indexes append instead of throwing; for example, index 10 in a 3-row
+            // list adds the row at position 3.
+            if (index < 0 || index >= this.Count)
+                Add((T)(object)row);
+            else
+                Insert(index, (T)(object)row);
+
+            OnRowAdded((T)(object)row);
+            return row;
+        }
+        protected virtual void OnPendingChangesChanged()
+        {
+            if (md != null)
+                md(this, new EventArgs());
+        }
+        protected virtual void GoFactorySave()
+        {
+        }
+        protected virtual void OnAfterCancel()
+        {
+            if (ma != null)
+                ma(this, new EventArgs());
+        }
+        protected virtual void OnBeforeCancel()
+        {
+            if (mb != null)
+                mb(this, new EventArgs());
+        }
+        protected virtual void OnRowAdded(T Row)
+        {
+            if (lx != null)
+                lx(this, new RowAddedEventArgs(Row));
+        }
+        protected virtual void OnBeforeSave()
+        {
+            if (ly != null)
+                ly(this, new EventArgs());
+        }
+        protected virtual void OnAfterSave()
+        {
+            if (lz != null)
+                lz(this, new EventArgs());
+        }
+        protected virtual void OnFilteringStateChanged()
+        {
+            if (mc != null)
+                mc(this, new EventArgs());
+        }
+        protected virtual void OnRowDataColumnChanged(object sender, DataColumnChangeEventArgs e)
+        {
+            if (lu != null)
+                lu(sender, new DataColumnChangeEventArgs(e.Row, e.Column, e.ProposedValue));
+        }
+        protected virtual void OnDataRowChange(DataRow RowChanged, DataRowAction Action)
+        {
+            if (lv != null)
+                lv(this, new DataRowChangeEventArgs(RowChanged, Action));
+        }
+        protected override void OnListChanged(ListChangedEventArgs e)
+        {
+            // Only ItemAdded, ItemDeleted and ItemChanged can mark pending changes; an ItemChanged
+            // naming a property that is not a column of the underlying table is ignored here,
+            // though it is still forwarded to base listeners below.
+            if ((e.ListChangedType == ListChangedType.ItemAdded || e.ListChangedType == ListChangedType.ItemDeleted || e.ListChangedType == ListChangedType.ItemChanged) && !(GetTable() != null && e.PropertyDescriptor != null && e.ListChangedType == ListChangedType.ItemChanged && !GetTable().Columns.Contains(e.PropertyDescriptor.Name)))
+            {
+                #region
+
+                T row = null;
+
+                switch (e.ListChangedType)
+                {
+                    case ListChangedType.ItemAdded:
+                        row = this[e.NewIndex];
+
+                        break;
+                    case ListChangedType.ItemChanged:
+                        break;
+                    case ListChangedType.ItemDeleted:
+                        row = RemovedItem;
+                        break;
+                }
+                // An ItemChanged event leaves row null, so any qualifying change marks the list
+                // dirty without per-row checks.
+                if (row == null)
+                    PendingChanges = true;
+
+                // Added or deleted rows mark pending changes unless the row is mid-update, and a
+                // change to a late-loading property never counts as a user edit.
+                if (row != null && !row.RowUpdating
+                    && !(e.ListChangedType == ListChangedType.ItemChanged && e.PropertyDescriptor != null
+                    && row.IsLateLoadingProperty(e.PropertyDescriptor.Name)))
+                    PendingChanges = true;
+
+                #endregion
+            }
+
+            // Deletion listeners get a null row with Delete; the removed row itself is only
+            // reachable through RemovedItem.
+            if (e.ListChangedType == ListChangedType.ItemDeleted)
+            {
+                OnDataRowChange(null, DataRowAction.Delete);
+            }
+            base.OnListChanged(e);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            T row = Items[index];
+            List<Row> AdditionalRows = null;
+
+            // A cancelled deletion returns before the base removal, so the row stays in the list
+            // and no ItemDeleted event is raised.
+            if (!NotifyBeforeDeleteRow(row, out AdditionalRows))
+            {
+                return;
+            }
+            base.RemoveItem(index);
+            if (AdditionalRows != null && AdditionalRows.Count > 0)
+            {
+                try
+                {
+                    // The flag stays set while cascaded rows are removed so their delete events
+                    // can tell they were triggered by another deletion; finally clears it even if
+                    // a removal throws.
+                    me = true;
+                    foreach (Row rowDelete in AdditionalRows)
+                        Remove((T)rowDelete);
+                }
+                finally
+                {
+                    me = false;
+                }
+            }
+        }
+
+        private bool NotifyBeforeDeleteRow(T Row, out List<Row> AdditionalRows)
+        {
+            // The flag is handed to listeners, letting them skip adding further related rows
+            // during a cascade.
+            SPDeleteRowEventArgs args = new SPDeleteRowEventArgs(Row, me);
+            NotifyBeforeDeleteRow(args);
+            AdditionalRows = args.AdditionalRows;
+
+            if (!args.Cancel)
+            {
+                // The row is marked deleted and its metadata released only once no listener has
+                // vetoed.
+                Row.bDelete();
+                if (Row != null)
+                    ((IMetaDataRow)Row).DisposeMetaData();
+                return true;
+            }
+
+            return false;
+        }
+        protected override void ApplySortCore(PropertyDescriptor property, ListSortDirection direction)
+        {
+            string Sort = "";
+            // A single-property sort replaces any multi-column sort.
+            lf = null;
+
+            Sort = mw(property, direction);
+
+            le = property;
+            // The direction and sort text are stored only after DoFilterAndSort has run.
+            DoFilterAndSort();
+            lg = direction;
+            li = Sort;
+        }
+        protected override void RemoveSortCore()
+        {
+            li = null;
+            DoFilterAndSort();
+        }
+        protected virtual void SetDescription()
+        {
+        }
+
+        protected void SetHistoColumn(params string[] bradavanColumn)
+        {
+            this.bradavanHistoColumns = new List<string>();
+            this.bradavanHistoColumns.AddRange(bradavanColumn);
+        }
+        protected void CreateColumn(params string[] BradavanColumn)
+        {
+            this.bradavanColumn = new List<string>();
+            string[] array = BradavanColumn;
+            for (int index = 0; index < array.Length; ++index)
+            {
+                string lpsz = array[index];
+                this.bradavanColumn.Add(lpsz);
+            }
+        }
+        protected void CreateKey(params string[] BradavanKey)
+        {
+            bradavanKey = new List<string>();
+            string[] lParams = BradavanKey;
+            for (int i = 0; i < lParams.Length; ++i)
+            {
+                string lpsz = lParams[i];
+                bradavanKey.Add(lpsz);
+            }
+        }
+        protected void CreateKey()
+        {
+            this.bradavanKey = new List<string>();
+            // With no explicit columns, the key is only the id column.
+            this.bradavanKey.Add(ChampId);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,27 @@
+using System.ComponentModel.DataAnnotations;
+using NormeLin.Lib.BuildInfo;
+using NormeLin.Lib.Enums;
+
+namespace NormeLin.Treatments;
+
+/// <summary>
+/// Property shared by all Treatment models.
+/// </summary>
+public class Treatment : ITreatmentShared
+{
+    public string Name { get; set; } = string.Empty;
+
+    public string Description { get; set; } = string.Empty;
+
+    /// <summary>
+    /// New treatments default to company scope unless set otherwise.
+    /// </summary>
+    public TreatmentScope Scope { get; set; } = TreatmentScope.Company;
+
+    /// <summary>
+    /// Both tooling fields start at their enum's default member.
+    /// </summary>
+    public ToolingPartType ToolingPartType { get; set; } = default;
+
+    public ToolingStatus ToolingStatus { get; set; } = default;
+}

@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+using static Jalvavel.Forms.FormResources;
+namespace Jalvavel.Forms
+{
+    public partial class FormCustomerFTP : FormBase
+    {
+        /// <summary>
+        /// Docks the file-transfer control to fill the whole window.
+        /// </summary>
+        public FormCustomerFTP()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using Jalvavel.Analysis.Application;
+
+namespace GarteVia.Analysis.API
+{
+    public class Program
+    {
+    }
+}

@@ -1,0 +1,87 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace Jalvavel.Fnc.BarBlock
+{
+    /// <summary>
+    /// Null (-1) stands for no carriage and is distinct from VerticalPincher (0).
+    /// </summary>
+    public enum CarriageType
+    {
+        Null = -1,
+        VerticalPincher = 0,
+        HorizontalPincher = 1,
+        LengthGauge = 2,
+        Bundle = 3,
+        Pusher = 4,
+        PusherBundle = 5,
+        PlateHolder = 6,
+    }
+
+    /// <summary>
+    /// Value 4 is not defined.
+    /// </summary>
+    public enum CritepValue
+    {
+        CompromiseOrAuto = 0,
+        Quality = 1,
+        Speed = 2,
+        ManualSelection = 3,
+        ConsumableSelection = 5,
+    }
+
+    public enum ProcessType
+    {
+        Shear = 0,
+        Saw = 1,
+        Oxycutting = 2,
+        Plasma = 3,
+        ShearForPlate = 4,
+        OxycuttingPlasma = 5,
+    }
+
+    public enum PlatTypeValue
+    {
+        StandardConsumables = 0,
+        BevelConsumables = 1,
+    }
+
+    /// <summary>
+    /// Value 1 is skipped, so Oxycutting (2) and Plasma (3) share their numbers with ProcessType.
+    /// </summary>
+    public enum SepProcessType
+    {
+        CuttingUnitSelection = 0,
+        Oxycutting = 2,
+        Plasma = 3,
+    }
+
+    public enum UpositionType
+    {
+        Null = -1,
+        WebOnRollsPlane = 0,
+        FlangeOnRollsPlane = 1,
+    }
+
+    public enum TecMode
+    {
+        Null = -1,
+        PincherScrap = 0, //(SCARTO A PINZA)
+        LeadingEdgeScrap = 1, //(SCARTO CON ANTICIPO)
+    }
+
+    public enum R90Type
+    {
+        Disable = 0, // (DISABILITATA)
+        Enable = 1, // (ABILITATA)
+        EnableForSawWithTooling = 2, // (ABILITATA PER SEGA CON CARROPONTE)
+    }
+
+    public interface IBarEntityBlock
+    {
+        /// <summary>
+        /// Appends the block's text to the builder instead of returning a string.
+        /// </summary>
+        void Write(System.Text.StringBuilder sb);
+    }
+}

@@ -1,0 +1,143 @@
+namespace Jalvavel.Fnc
+{
+    public enum CamConvertPartPropertyName
+    {
+        /// <summary>
+        /// These members take implicit values from 0 upward, so reordering them changes their
+        /// numbers.
+        /// </summary>
+        Contract,
+        Drawing,
+        Mark,
+        Pos,
+    }
+
+    [System.Flags]
+    public enum ConvertFncBlocks
+    {
+        /// <summary>
+        /// All is 2559 = 1023 - 512 + 2048. It covers every flag except Scribing (512) and Outline
+        /// (1024). Adding a flag does not add it to All.
+        /// </summary>
+        All = 2559,
+        Head = 1,
+        LeadCut = 2,
+        Macro = 4,
+        Notch = 8,
+        Milling = 16,
+        SpMacro = 32,
+        MacroFold = 64,
+        Hole = 128,
+        Mark = 256,
+        Scribing = 512,
+        Outline = 1024,
+        Handling = 2048,
+    }
+
+    public enum FncEntitee
+    {
+        /// <summary>
+        /// The values are powers of two, but the enum is not marked Flags.
+        /// </summary>
+        FNC_UNKNOW = 0,
+        FNC_MAT = 1,
+        FNC_PRF = 2,
+        FNC_PCS = 4,
+        FNC_BAR = 8,
+    }
+
+    [System.Flags]
+    public enum FncFace
+    {
+        /// <summary>
+        /// Faces combine as bits; Unknow (0) means no face is set.
+        /// </summary>
+        Unknow = 0,
+        DA = 1,
+        DB = 2,
+        DC = 4,
+        DD = 8,
+    }
+
+    public enum FncMacroType
+    {
+        Cope,
+        Notch,
+        Mill,
+        SpMacro,
+        Fold,
+    }
+
+    public enum MacroParamName
+    {
+        /// <summary>
+        /// The values are implicit, so ALFA is 20 and BETA is 21.
+        /// </summary>
+        A,
+        B,
+        C,
+        D,
+        E,
+        F,
+        G,
+        H,
+        I,
+        J,
+        K,
+        L,
+        M,
+        N,
+        O,
+        P,
+        Q,
+        R,
+        S,
+        T,
+        ALFA,
+        BETA,
+    }
+
+    public enum FncMark
+    {
+        Null = -1,
+        Standard = 0,
+        Drawer = 1,
+        Milling = 2,
+        Plasma = 3,
+        Scribing = 4,
+        Inkjet = 5,
+        InkjetBarCode = 6,
+        Pneumatic = 7,
+        PneumaticBarCode = 8,
+        Laser = 9,
+    }
+
+    public enum FncTube
+    {
+        Undefined = 0,
+        Delete = 1,
+        Skipped = 2,
+        DrillTrough = 3,
+    }
+
+    public enum FncUnit
+    {
+        Millimeter = 0,
+        Inch = 1,
+        InchFraction = 2,
+    }
+
+    public enum RensarenStep
+    {
+        A,
+        B,
+        C,
+        D,
+        E,
+        F,
+        G,
+        H,
+        I,
+        J,
+    }
+}

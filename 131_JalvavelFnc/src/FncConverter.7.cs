@@ -1,0 +1,6 @@
+namespace Jalvavel.Fnc
+{
+    public static partial class FncConverter
+    {
+    }
+}

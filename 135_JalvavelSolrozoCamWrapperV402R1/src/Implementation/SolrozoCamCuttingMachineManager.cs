@@ -1,0 +1,44 @@
+using Jalvavel.SolrozoCam.Wrapper.Interface;
+using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
+using Jalvavel.SolrozoCam.Wrapper.V402.R1.ImplementationSolrozoCam;
+
+namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
+{
+    public class SolrozoCamCuttingMachineManager : SolrozoCamBaseCuttingMachineManager
+    {
+        private const string CutMachineTypeKey = "_CUT_MACHINE_TYPE";
+        private const string CutMachineToolClassKey = "_CUT_MACHINE_TOOLCLASS";
+
+        /// <summary>
+        ///     Clé de la valeur à renvoyer lors d'une recherche des classes d'outillages associées aux machines "SolrozoCamBaseCuttingMachine"
+        /// </summary>
+        public override string ToolClassKey => "";
+
+        /// <summary>
+        ///     Clé de la Classe entity de la machine cutter "SolrozoCamBaseCuttingMachine"
+        /// </summary>
+        public override string EntityTypeKey => "";
+
+        public SolrozoCamCuttingMachineManager() : base()
+        {
+
+        }
+
+        public SolrozoCamCuttingMachineManager(ISolrozoCamContext solrozoCamContext) : base(solrozoCamContext)
+        {
+
+        }
+
+
+        /// <summary>
+        /// Overrides the base version, which always returns null, so this manager serves 2D
+        /// machines only.
+        /// </summary>
+        public override ICutMachine GetCutMachine(long machineId)
+        {
+            // Without a context there is nothing to look the machine up in, so null is returned
+            // instead of wrapping a lookup.
+            return SolrozoCamContext != null ? new CutMachine(MachineManager.GetCutMachine(SolrozoCamHelper.ToContext(this.SolrozoCamContext.Context), machineId)) : null;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using ValvoNia.Base.Attributes;
+
+namespace NormeLin.Base.Feedback.Feedback_Type
+{
+   /// <summary>
+   /// Stages are spaced by 1000, so their order follows their numeric values.
+   /// </summary>
+   public enum Feedback_Type_Ord
+    {
+             Envoye = 1,
+             Usinage = 1000,
+             Assemblage = 2000,
+             Soudure = 3000,
+             Traitement = 4000,
+             Expedition = 5000
+    }
+}

@@ -1,0 +1,39 @@
+namespace NormeLin.Base.Filter
+{
+    /// <summary>
+    /// Values 5 and 6 are not used; NULL, at -1, means no filter type.
+    /// </summary>
+    public enum FilterDataType
+    {
+        NULL = -1,
+        Mef = 0,
+        Project = 1,
+        Phase = 2,
+        Job = 3,
+        Drawing = 4,
+        GrpFab = 7,
+        Profile = 8,
+        Workstation = 9,
+        Material = 10,
+        Period = 11,
+        Carriage = 12,
+        Shipment = 13,
+        Assembly = 14,
+        Part = 15,
+        Contract = 16,
+        Treatment = 17,
+        Painting = 18,
+        Employee = 19,
+        Customer = 20,
+        FeedbackProject = 21,
+        FeedbackPart = 22,
+        FeedbackProfile = 23,
+        DrawingStatus = 24,
+        Transmittal = 25,
+        Package = 26,
+        StockOrder = 27,
+        Supplier = 28,
+        StockPurchaseRequest = 29, 
+        ProcessingMonitorMan = 30
+    }
+}

@@ -1,0 +1,12 @@
+using ValvoNia.Base.Enums;
+
+namespace NormeLin.Base.Nesting
+{
+    /// <summary>
+    /// Exposes the type of nesting that produced the result.
+    /// </summary>
+    public interface INestingResult
+    {
+        NestingType NestingType { get; }
+    }
+}

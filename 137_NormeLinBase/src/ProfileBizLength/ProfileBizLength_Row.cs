@@ -1,0 +1,155 @@
+using System;
+using System.Data;
+using ValvoNia.Base.Extensions;
+namespace NormeLin.Base.ProfileBizLength
+{
+    /// <summary>
+    /// Typed access to the columns of a stock-length row. Each pair of bounds, such as H1 and H2,
+    /// holds a lower limit that is included and an upper limit that is excluded, with an upper
+    /// limit of 0 meaning no limit; the matching code reads them this way after ZeroSiNull.
+    /// </summary>
+    public class ProfileBizLength_Row : Row
+    {
+        public Object PBL
+        {
+            get { return this["PBL"]; }
+            set { this["PBL"] = value; }
+        }
+        public Object PBL_PRF_CAT
+        {
+            get { return this["PBL_PRF_CAT"]; }
+            set { this["PBL_PRF_CAT"] = value; }
+        }
+        /// <summary>
+        /// A comma-separated list of name prefixes; when empty, the row applies to every profile in
+        /// its category.
+        /// </summary>
+        public Object PBL_PRF_PRE
+        {
+            get { return this["PBL_PRF_PRE"]; }
+            set { this["PBL_PRF_PRE"] = value; }
+        }
+        public Object PBL_PRF_H1
+        {
+            get { return this["PBL_PRF_H1"]; }
+            set { this["PBL_PRF_H1"] = value; }
+        }
+        public Object PBL_PRF_H2
+        {
+            get { return this["PBL_PRF_H2"]; }
+            set { this["PBL_PRF_H2"] = value; }
+        }
+        public Object PBL_PRF_B1
+        {
+            get { return this["PBL_PRF_B1"]; }
+            set { this["PBL_PRF_B1"] = value; }
+        }
+        public Object PBL_PRF_B2
+        {
+            get { return this["PBL_PRF_B2"]; }
+            set { this["PBL_PRF_B2"] = value; }
+        }
+        public Object PBL_PRF_A1
+        {
+            get { return this["PBL_PRF_A1"]; }
+            set { this["PBL_PRF_A1"] = value; }
+        }
+        public Object PBL_PRF_A2
+        {
+            get { return this["PBL_PRF_A2"]; }
+            set { this["PBL_PRF_A2"] = value; }
+        }
+        public Object PBL_PRF_E1
+        {
+            get { return this["PBL_PRF_E1"]; }
+            set { this["PBL_PRF_E1"] = value; }
+        }
+        public Object PBL_PRF_E2
+        {
+            get { return this["PBL_PRF_E2"]; }
+            set { this["PBL_PRF_E2"] = value; }
+        }
+        public Object PBL_LEN
+        {
+            get { return this["PBL_LEN"]; }
+            set { this["PBL_LEN"] = value; }
+        }
+        public Object PBL_BCK
+        {
+            get { return this["PBL_BCK"]; }
+            set { this["PBL_BCK"] = value; }
+        }
+        public Object PBL_HP
+        {
+            get { return this["PBL_HP"]; }
+            set { this["PBL_HP"] = value; }
+        }
+        public Object PBL_RMT
+        {
+            get { return this["PBL_RMT"]; }
+            set { this["PBL_RMT"] = value; }
+        }
+        public Object PBL_RFX
+        {
+            get { return this["PBL_RFX"]; }
+            set { this["PBL_RFX"] = value; }
+        }
+        public Object PBL_R4
+        {
+            get { return this["PBL_R4"]; }
+            set { this["PBL_R4"] = value; }
+        }
+        public Object PBL_RTW
+        {
+            get { return this["PBL_RTW"]; }
+            set { this["PBL_RTW"] = value; }
+        }
+        public Object PBL_R1X
+        {
+            get { return this["PBL_R1X"]; }
+            set { this["PBL_R1X"] = value; }
+        }
+        public Object PBL_WGT
+        {
+            get { return this["PBL_WGT"]; }
+            set { this["PBL_WGT"] = value; }
+        }
+        public Object PBL_SIPRE
+        {
+            get { return this["PBL_SIPRE"]; }
+            set { this["PBL_SIPRE"] = value; }
+        }
+        public Object PBL_SIB
+        {
+            get { return this["PBL_SIB"]; }
+            set { this["PBL_SIB"] = value; }
+        }
+        public Object PBL_SIL
+        {
+            get { return this["PBL_SIL"]; }
+            set { this["PBL_SIL"] = value; }
+        }
+        public Object PBL_SIH
+        {
+            get { return this["PBL_SIH"]; }
+            set { this["PBL_SIH"] = value; }
+        }
+        /// <summary>
+        /// The key column, and also the table's id column.
+        /// </summary>
+        public Object MED_ID
+        {
+            get { return this["MED_ID"]; }
+            set { this["MED_ID"] = value; }
+        }
+        public ProfileBizLength_Row(DataRow dtRow) : base(dtRow)
+        {
+        }
+        public ProfileBizLength_Row(DataTable dt) : base(dt)
+        {
+        }
+        public override void SetDefaultValue()
+        {
+        }
+    }
+}

@@ -1,0 +1,122 @@
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.BaseData;
+using System.Data;
+
+namespace NormeLin.Base.Treatment
+{
+    /// <summary>
+    /// Fournit l'accès à une ligne donnée (soumis à un filtre optionnel)
+    /// </summary>
+    public class Treatment_Row : Row, SOLVEVAN_Cam3DItem
+    {
+        /// <summary>
+        /// php_col TRT_ID type=bigint pk=1 ai=1 
+        /// </summary>
+        public object TRT_ID
+        {
+            get
+            {
+                return this[Treatment_Table.sColIdName];
+            }
+        }
+
+        /// <summary>
+        /// php_col TRT_NOM type=nvarchar 
+        /// </summary>
+        /// <remarks>Not null</remarks>
+        public object TRT_NOM
+        {
+            get
+            {
+                return this[Treatment_Table.sColNomName];
+            }
+            set
+            {
+                this[Treatment_Table.sColNomName] = value;
+            }
+        }
+
+        /// <summary>
+        /// php_col TRT_DES type=nvarchar 
+        /// </summary>
+        /// <remarks>Null</remarks>
+        public object TRT_DES
+        {
+            get
+            {
+                return this[Treatment_Table.sColDesName];
+            }
+            set
+            {
+                this[Treatment_Table.sColDesName] = value;
+            }
+        }
+
+        /// <summary>
+        /// php_col TRT_SCOPE type=nvarchar 
+        /// </summary>
+        /// <remarks>Not null</remarks>
+        public object TRT_SCOPE
+        {
+            get
+            {
+                return this[Treatment_Table.sColScopeName];
+            }
+            set
+            {
+                this[Treatment_Table.sColScopeName] = value;
+            }
+        }
+
+        /// <summary>
+        /// php_col TRT_USI type=nvarchar 
+        /// </summary>
+        /// <remarks>Null</remarks>
+        public object TRT_USI
+        {
+            get
+            {
+                return this[Treatment_Table.TRT_USI];
+            }
+            set
+            {
+                this[Treatment_Table.TRT_USI] = value;
+            }
+        }
+
+        /// <summary>
+        /// php_col TRT_TYP type=int 
+        /// </summary>
+        /// <remarks>Not null</remarks>
+        public object TRT_TYP
+        {
+            get
+            {
+                return this[Treatment_Table.TRT_TYP];
+            }
+            set
+            {
+                this[Treatment_Table.TRT_TYP] = value;
+            }
+        }
+
+        public Treatment_Row(DataRow dtRow) : base(dtRow) { }
+
+        public Treatment_Row(DataTable dt) : base(dt) { }
+
+        /// <summary>
+        /// Initialise la ligne avec les valeurs par defaut
+        /// </summary>
+        public override void SetDefaultValue()
+        {
+            TRT_SCOPE = "project";
+            TRT_TYP = "";
+            TRT_USI = "";
+        }
+
+        public ICam3DItem ToCam3D(params object[] args)
+        {
+            return new ValvoNia.Cad.Cam3D.BaseData.Treatment() { Name = this.TRT_NOM.ToString(), Description = this.TRT_DES.ToString() };
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using static ElnoRa.Data.Alridex.DrillingEditor.DrillingEditor;
+using static WinForms.Controls.MagicItemTable.CMagicTable;
+
+namespace ElnoRa.Data.Alridex.DrillingEditor
+{
+    /// <summary>
+    /// The event args types are reached through the static imports of DrillingEditor and
+    /// CMagicTable.
+    /// </summary>
+    public delegate void SourceDrillingEventHandler(object sender, SourceDrillingEventArgs e);
+
+    public delegate void UnitEventHandler(object sender, UnitEventArgs e);
+
+    public delegate void UnitCellEventHandler(object sender, UnitCellEventArgs e);
+}

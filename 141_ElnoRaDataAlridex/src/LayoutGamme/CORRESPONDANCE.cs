@@ -1,0 +1,78 @@
+using DevComponents.DotNetBar.Controls;
+using DevComponents.DotNetBar.Schedule;
+using ElnoRa.Document;
+using NormeLin.Plm;
+using Jalvavel.Forms.Base;
+using Jalvavel.Processes.Plm;
+using Jalvavel.Processes.Plm.LayoutGame;
+using System.Data.OleDb;
+using System.Windows.Forms;
+
+namespace ElnoRa.Data.Alridex.LayoutGamme
+{
+    public delegate void ConnectionAddedEventHandler(object sender, ConnectionAddedEventArgs e);
+
+    public delegate void ConnectionAddingEventHandler(object sender, ConnectionAddingEventArgs e);
+
+    public delegate void ConnectionDoubleClicEventHandler(object sender, ConnectionEventArgs e);
+
+    public delegate void ConnectionRemovedEventHandler(object sender, ConnectionRemovedEventArgs e);
+
+    public delegate void ConnectorClickEventHandler(object sender, ConnectorEventArgs e);
+
+    /// <summary>
+    /// Values start at 1, so 0 matches no connector side.
+    /// </summary>
+    public enum ConnectorType
+    {
+        Up = 1,
+        Down,
+        Right,
+        Left,
+        Center,
+    }
+
+    public delegate void DragDropToolingEventHandler(object sender, DragDropToolingEventArgs e);
+
+    public delegate void GripResizingChangedEventHandler(object sender, GripResizingChangedEventArgs e);
+
+    /// <summary>
+    /// Implementers recompute their position on the grid when this is called.
+    /// </summary>
+    public interface IGridItem
+    {
+        void UpdateGridLocation();
+    }
+
+    public delegate void ProductionToolingRemovedEventHandler(object sender, ProductionToolingRemovedEventArgs e);
+
+    /// <summary>
+    /// Null (0) means no resize is in progress and is the default value.
+    /// </summary>
+    public enum ResizeAction
+    {
+        Null = 0,
+        HResize,
+        VResize,
+        HVResize,
+    }
+
+    public delegate void ResizingChangingEventHandler(object sender, ResizingChangingEventArgs e);
+    /// <summary>
+    /// Values are explicit, so reordering the members keeps them stable.
+    /// </summary>
+    public enum WorkflowMode
+    {
+        Setting = 0,
+        Production = 1
+    }
+
+    public delegate void WorkstationCancelEventHandler(object sender, WorkstationCancelEventArgs e);
+
+    /// <summary>
+    /// The args type is spelled WorsktationEventArgs and must match that declaration.
+    /// </summary>
+    public delegate void WorkstationEventHandler(object sender, WorsktationEventArgs e);
+
+    public delegate void WorkstationViewRowEventHandler(object sender, WorkstationViewRowEventArgs e);
+}

@@ -1,0 +1,350 @@
+#region
+
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
+using ElnoRa.Data.Alridex.Production;
+using ElnoRa.ZoneControl;
+using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using ValvoNia.UI;
+using NormeLin.Plm;
+using NormeLin.Plm.WorkstationView;
+
+#endregion
+
+namespace ElnoRa.Data.Alridex.LayoutGamme
+{
+    public partial class Workstation : PictureBox, IGridItem
+    {
+        private void OnWorstationDoubleClick(object sender, EventArgs e)
+        {
+            OnWorstationDoubleClick();
+        }
+
+        private void OnOpenLayout(object sender, EventArgs e)
+        {
+            OnOpenLayout();
+        }
+
+        private void OnEditWorkstationTimes(object sender, EventArgs e)
+        {
+            OnEditWorkstationTimes();
+        }
+
+        private void OnBookmark(object sender, EventArgs e)
+        {
+            OnBookmark();
+        }
+
+        private void OnWsRefresh(object sender, EventArgs e)
+        {
+            OnWsRefresh();
+        }
+
+        private bool CanEditWorkstationTime()
+        {
+            return !(bql.WorkstationType.Type == WorkstationType.WsType.Lane
+                     || bql.WorkstationType.Type == WorkstationType.WsType.Node
+                     || bql.WorkstationType.Type == WorkstationType.WsType.Tools
+                     || bql.WorkstationType.Type == WorkstationType.WsType.Facility
+                     || bql.WorkstationType.Type == WorkstationType.WsType.Part);
+        }
+
+        private void OnToolingCollectionChanged(object sender, ListChangedEventArgs e)
+        {
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Mirrors the workstation's tooling links into the item list bpw so both keep the same
+        /// order; an index in the event always refers to the same position in both.
+        /// </summary>
+        private void OnWorkStationToolingCollectionChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.ItemAdded)
+            {
+                bpw.Add(new ToolingItem(bql.WorkstationViewRow.ToolingLinkCollection[e.NewIndex].ToolingRow));
+            }
+            else if (e.ListChangedType == ListChangedType.ItemDeleted)
+            {
+                // On deletion the link is already gone from the data, so only the mirror list can
+                // be read at NewIndex.
+                bpw.Remove(bpw[e.NewIndex]);
+            }
+            else if (e.ListChangedType == ListChangedType.ItemMoved)
+            {
+                // A move is applied as remove then insert, rebuilding the item from the link now
+                // at NewIndex instead of reusing the old one.
+                bpw.Remove(bpw[e.OldIndex]);
+                bpw.Insert(e.NewIndex, new ToolingItem(bql.WorkstationViewRow.ToolingLinkCollection[e.NewIndex].ToolingRow));
+            }
+            else if (e.ListChangedType == ListChangedType.ItemChanged)
+            {
+                if (e.PropertyDescriptor != null)
+                {
+                    // Only the group-fabrication flag is handled here; other property changes
+                    // leave the checkbox as it is.
+                    if (e.PropertyDescriptor.Name == TOL_GrpFabEnabled)
+                    {
+                        ZoneControl.CheckBoxZone checkBoxTmp;
+                        checkBoxTmp = (CheckBoxZone)bsd[e.NewIndex];
+                        // The checkbox is shown only while the flag holds a value, so a flag set
+                        // back to null hides it.
+                        checkBoxTmp.Visible = GetCheckBoxVisibility(WorkstationViewRow.ToolingLinkCollection[e.NewIndex]);
+                        if (checkBoxTmp.Visible)
+                        {
+                            // The flag is stored as a value whose trimmed text is "1" when
+                            // checked; any other text leaves it unchecked.
+                            checkBoxTmp.CheckedValue = WorkstationViewRow.ToolingLinkCollection[e.NewIndex].GrpFabEnabled.ToString().Trim() == "1";
+                        }
+                    }
+                }
+            }
+        }
+
+        private void OnWorkstationItemPropertyChanged(object s, PropertyChangedEventArgs e)
+        {
+            // A tile that is not on a layout has no handle to marshal to, so the change is
+            // dropped.
+            if (this.Parent == null)
+                return;
+            MultiThreading.InvokeMethod(this, new MethodInvoker(delegate
+            {
+                if (e.PropertyName == WorkstationViewRow.CPB_Code)
+                {
+                }
+            }));
+        }
+
+        private void OnSizePositionChanged(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Left)
+                return;
+            System.Drawing.Point point = new System.Drawing.Point(e.X, e.Y);
+            // The title band opens the workstation, except over any of the four connection
+            // anchors, which keep the click for linking.
+            if (!bqj.Contains(point) || bpz.AnchorZone.Contains(e.Location) || bqa.AnchorZone.Contains(e.Location)
+                || bqc.AnchorZone.Contains(e.Location) || bqb.AnchorZone.Contains(e.Location))
+                return;
+
+            OnWorstationDoubleClick();
+        }
+
+        /// <summary>
+        /// Keeps one delete button in bsc and one checkbox in bsd per tooling link, at the same
+        /// index as the link, so a click can find its row by index.
+        /// </summary>
+        private void OnWorkStationToolingCheckBoxChanged(object sender, ListChangedEventArgs e)
+        {
+            ButtonZone newButtonZone = null;
+            CheckBoxZone newCheckBox = null;
+
+            if (e.ListChangedType == ListChangedType.ItemAdded)
+            {
+                newButtonZone = new ButtonZone(brx);
+
+                var toolingItemIcon = newButtonZone;
+                toolingItemIcon.Icon = bsr.DeleteTooling;
+                toolingItemIcon.IconOver = bsr.DeleteTooling_Over;
+                toolingItemIcon.Clic += OnIconToolingClick;
+                toolingItemIcon.Visible = GetToolingIconVisibility(bql.WorkstationViewRow.ToolingLinkCollection[e.NewIndex]);
+                bsc.Insert(e.NewIndex, toolingItemIcon);
+                brx.ZoneControleCollection.Add(toolingItemIcon);
+
+
+                newCheckBox = new CheckBoxZone(brx);
+
+
+                // Starts checked; when the flag has a value, the data change handler later sets
+                // the real state.
+                newCheckBox.CheckedValue = true;
+                newCheckBox.Visible = GetCheckBoxVisibility(bql.WorkstationViewRow.ToolingLinkCollection[e.NewIndex]);
+                newCheckBox.Enabled = GetCheckBoxEnability();
+                newCheckBox.CheckedChanged += OnCheckBoxTimeGrpFabChanged;
+                bsd.Insert(e.NewIndex, newCheckBox);
+                brx.ZoneControleCollection.Add(newCheckBox);
+                // Each added or removed row changes the tile height, so the anchors and size are
+                // recomputed.
+                SetPictureBoxLocation();
+            }
+            else if (e.ListChangedType == ListChangedType.ItemDeleted)
+            {
+                // The zones are looked up by the event index before either list is changed, so
+                // both lookups refer to the same row.
+                newButtonZone = (ButtonZone)bsc[e.NewIndex];
+
+                brx.ZoneControleCollection.Remove(newButtonZone);
+
+
+                CheckBoxZone cbTrs;
+                cbTrs = (CheckBoxZone)bsd[e.NewIndex];
+
+
+                bsc.Remove(newButtonZone);
+
+                // Handlers are detached before Dispose so a disposed zone cannot raise into this
+                // tile.
+                newButtonZone.Clic -= OnIconToolingClick;
+
+                newButtonZone.Dispose();
+
+
+                cbTrs.CheckedChanged -= OnCheckBoxTimeGrpFabChanged;
+                bsd.Remove(cbTrs);
+
+                brx.ZoneControleCollection.Remove(cbTrs);
+                cbTrs.Dispose();
+                SetPictureBoxLocation();
+            }
+            else if (e.ListChangedType == ListChangedType.ItemChanged)
+            {
+                Refresh();
+            }
+        }
+
+        private bool GetToolingIconVisibility(ToolingLink toolingLinkRow)
+        {
+            Layout layout = Parent as Layout;
+            if (layout != null && !bsg)
+            {
+                // In Read mode every delete button is shown; otherwise only links with displayed
+                // info get one.
+                if (layout.Mode == WorkflowMode.Read)
+                    return true;
+                return toolingLinkRow.DisplayedInfo != null;
+            }
+            return false;
+        }
+
+        private bool GetCheckBoxVisibility(ToolingLink toolingLinkRow)
+        {
+            return !toolingLinkRow.GrpFabEnabled.IsNullOrDbNull() && !bsg;
+        }
+
+        private bool GetCheckBoxEnability()
+        {
+            Layout layout = Parent as Layout;
+            if (layout != null && !bsg && layout.Mode == WorkflowMode.Setting)
+                return true;
+            return false;
+        }
+
+        private void OnIconExpandClick(object sender, EventArgs e)
+        {
+            Expand = !Expand;
+        }
+
+        private void OnIconToolingClick(object sender, EventArgs e)
+        {
+            if (!bpr)
+                return;
+            int index;
+            Layout layout = Parent as Layout;
+            if (layout == null)
+                return;
+            index = this.bsc.IndexOf(sender as ButtonZone);
+            if (index < 0)
+                return;
+            // In Read mode the tooling is removed from the row directly; in other modes the
+            // removal is passed to the production handler with the tooling id.
+            if (layout.Mode == WorkflowMode.Read)
+            {
+                this.WorkstationViewRow.RemoveTooling(bpw[index].DataRow);
+                this.Refresh();
+                return;
+            }
+
+            OnProductionToolingRemoved(this, Convert.ToInt32(this.bpw[index].DataRow.TOL_ID));
+        }
+
+        private void OnCheckBoxTimeGrpFabChanged(object sender, EventArgs e)
+        {
+            int index;
+
+            CheckBoxZone cbTrs = sender as CheckBoxZone;
+            if (cbTrs == null)
+                return;
+
+            Layout layout;
+            layout = Parent as Layout;
+            if (layout == null)
+                return;
+            index = bsd.IndexOf(cbTrs);
+            if (index < 0)
+                return;
+            // The flag is written back only in Read mode; clicks in other modes change the box but
+            // not the data.
+            if (layout.Mode != WorkflowMode.Read)
+                return;
+            // A link whose flag is null never gets a value from the checkbox, matching the rule
+            // that hides its box.
+            if (!bql.WorkstationViewRow.ToolingLinkCollection[index].GrpFabEnabled.IsNullOrDbNull())
+            {
+                if (cbTrs.CheckedValue)
+                {
+                    bql.WorkstationViewRow.ToolingLinkCollection[index].GrpFabEnabled = TOL_GrpFabEnabled_True;
+                }
+                else
+                {
+                    bql.WorkstationViewRow.ToolingLinkCollection[index].GrpFabEnabled = TOL_GrpFabEnabled_False;
+                }
+            }
+        }
+
+        private void SetPictureBoxLocation()
+        {
+            float middle;
+            float textMiddle;
+            float height;
+
+
+            // Height is the header plus title band, plus one row of bpp per tooling when expanded;
+            // e.g. 20 + 30 + 3 * 15 = 95.
+            height = bpo + bpn;
+            if (bqf)
+                height += bpw.Count * bpp;
+            bqe = height;
+
+            SuspendLayout();
+            // Rounds up so a fractional height never clips the last row.
+            Size = Size.Ceiling(new SizeF(bpl, height));
+
+            // Inset by one pixel on each side so the border stays inside the client area.
+            bqi = new RectangleF(ClientRectangle.Location.X + 1, ClientRectangle.Location.Y + 1, ClientRectangle.Size.Width - 2, ClientRectangle.Size.Height - 2);
+
+            bqj = new RectangleF(bqi.X, bqi.Y, bqi.Width, bpn);
+            bqk = new RectangleF(bqi.X, bqi.Y + bpn, bqi.Width, bpo - 1);
+
+            brh = bpk.GetX(6f) * bqn;
+            bri = new SizeF(bpk.GetX(16f) * bqn, bpk.GetY(16f) * bqn);
+
+            middle = (ClientRectangle.X + ClientRectangle.Width) / 2f;
+            textMiddle = (bqj.Y + bqj.Height) / 2f;
+
+            // Left and right anchors sit centred on the title band; top and bottom anchors sit
+            // centred across the width.
+            bqc.AnchorZone = new RectangleF(ClientRectangle.X, textMiddle - bpq / 2f, bpq, bpq);
+
+            bqb.AnchorZone = new RectangleF(ClientRectangle.X + ClientSize.Width - bpq - 1f, textMiddle - bpq / 2f, bpq, bpq);
+
+            bpz.AnchorZone = new RectangleF(middle - bpq / 2f, ClientRectangle.Y, bpq, bpq);
+            bqa.AnchorZone = new RectangleF(middle - bpq / 2f, ClientRectangle.Y + ClientSize.Height - bpq - 1f, bpq, bpq);
+
+            ResumeLayout();
+
+            Layout layout;
+
+            layout = Parent as Layout;
+            // While the layout is scaling, the repaint is left to it so every tile is not redrawn
+            // on its own.
+            if (layout != null && !layout.ScaleAction)
+            {
+                Refresh();
+                layout.Refresh();
+            }
+        }
+    }
+}

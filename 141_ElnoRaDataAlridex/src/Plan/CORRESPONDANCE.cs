@@ -1,0 +1,52 @@
+using System.Windows.Forms;
+using NormeLin.Plm;
+using NormeLin;
+using static NormeLin.Plm.Plm_Table;
+using DlhSoft.Windows.Controls;
+using DlhSoft.ProjectData;
+using DlhSoft.Windows.Data;
+using static ElnoRa.Data.Alridex.Plan.Plan;
+using ElnoRa.Document;
+
+namespace ElnoRa.Data.Alridex.Plan
+{
+    /// <summary>
+    /// Null (-1) means no view is selected. The scales go from Day (0) to Year (3).
+    /// </summary>
+    public enum CalendarView
+    {
+        Null = -1,
+        Day = 0,
+        Week = 1,
+        Month = 2,
+        Year = 3,
+
+    }
+
+    /// <summary>
+    /// Selects whether a lag is read as a time span or as a percentage.
+    /// </summary>
+    public enum LagMode
+    {
+        TimeSpanValue = 0,
+        PercentValue,
+    }
+
+    public delegate void TimeLinePageChangingEventHandler(object sender, TimeLinePageChangingEventArgs e);
+
+    public delegate void TaskEventHandler(object sender, TaskEventArgs e);
+
+    /// <summary>
+    /// Undef (0) is the default for an unset resource.
+    /// </summary>
+    public enum ResourceTypeEx
+    {
+        Undef = 0,
+        Site = 1,
+        Department = 2,
+        Workstation = 3,
+        Vehicle = 4,
+    }
+
+    public delegate void NetworkDiagramItemEventHandler(object sender, NetworkDiagramItemEventArgs e);
+}

@@ -1,0 +1,374 @@
+#region
+
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ServiceModel;
+using DevComponents.DotNetBar;
+using DevComponents.Editors.DateTimeAdv;
+using ElnoRa.Data;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Single;
+using Jalvavel.Forms;
+using Jalvavel.Processes.Api.Model.Interfaces;
+using Jalvavel.Processes.Base.BackendApi;
+using Jalvavel.Processes.Base.BackendService;
+using Jalvavel.Processes.Base.BackendService.Callers;
+using TeldaRia;
+using TeldaRia.mDNS;
+using TeldaRia.ServiceParams;
+
+#endregion
+
+namespace Jalvavel.Forms.Data
+{
+    public sealed partial class FormServicesManager : FormStandardManager<FormServices>
+    {
+        void LoadServiceConfiguration(EndpointAddress address)
+        {
+            // The tabs are reset to the empty state first, so if the channel or GetConfiguration
+            // throws, no configuration tab from the previously selected service stays on screen.
+            SelectContractTab();
+
+            try
+            {
+                // A channel is created afresh on each load, and qt and qs are replaced together so
+                // that ShowParameters and ReadParameters work on the configuration of the service
+                // just chosen.
+                qt = Clients.ConfigurationClient.CreateChannel(address);
+                qs = qt.GetConfiguration();
+                // The shared fields (database, licence server, recurrence) are shown before the
+                // switch, because every parameter type fills them; the switch only adds the
+                // contract-specific tab.
+                ShowParameters();
+
+                // A parameter type that matches no case leaves the screen on the empty tab chosen
+                // at the start.
+                switch (qs)
+                {
+                    case BackgroundTasksServiceParams _:
+                        SelectContractTab(ServiceContractType.Backend);
+                        ShowBackendParameters();
+                        break;
+                    case Refresh3DServiceParams _:
+                        SelectContractTab(ServiceContractType.Refresh3D);
+                        ui();
+                        break;
+                    case FeedbackServiceParams _:
+                        SelectContractTab(ServiceContractType.Feedback);
+                        uk();
+                        break;
+                    case MaintenancePlanServiceParams _:
+                        SelectContractTab(ServiceContractType.MaintenancePlan);
+                        ShowMaintenancePlanParameters();
+                        break;
+                    case InterfaceServiceParams _:
+                        SelectContractTab(ServiceContractType.Interface);
+                        tz();
+                        break;
+                    case CncServiceParams _:
+                        SelectContractTab(ServiceContractType.Cnc);
+                        ug();
+                        break;
+                }
+            }
+            catch (Exception exception)
+            {
+                // Any failure, whether connecting, reading or showing the parameters, is reported
+                // to the user and not rethrown, so the form stays usable.
+                MessageBox.Show(exception);
+            }
+        }
+
+        /// <summary>
+        /// Fills the new-configuration tab from a discovered service. Non-backend services are
+        /// queried through the diagnostic API, backend services through ServiceCaller; both
+        /// branches fill the same fields.
+        /// </summary>
+        void LoadServiceParameters(MDNSService service)
+        {
+            if (service.IsBackendService == false)
+            {
+                var diagnosticCaller = new BackendApiCallerDiagnostic(null, ContributorRole.Backend);
+                diagnosticCaller.SetServer(service.HostName);
+                // The port is applied only when it parses as an integer; otherwise the caller
+                // keeps its default port.
+                var port = service.Port.ToInt32Nullable();
+                if (port != null)
+                {
+                    diagnosticCaller.SetPort(port.Value);
+                }
+
+                var localParams = diagnosticCaller.GetLocalParams();
+
+                // When no parameters come back, the database and credential fields keep their
+                // current values, but the tab is still switched to the new-configuration layout.
+                if (localParams != null)
+                {
+                    Form.dbccNew.InitialValues(localParams.SqlDatabase ?? "", localParams.SqlServerName ?? "");
+                    Form.sptbNewDbUser.Text = localParams.SqlUser ?? "";
+                    Form.sptbNewDbPassword.Text = localParams.SqlPassword ?? "";
+                    // A blank licence server falls back to the fixed "srv002" entry, so the list
+                    // is never empty.
+                    if (!string.IsNullOrWhiteSpace(localParams.LicenceServer))
+                    {
+                        te(new List<string>() { localParams.LicenceServer });
+                    }
+                    else
+                    {
+                        te(new List<string>() { "srv002" });
+                    }
+                }
+
+                SelectContractTab(ServiceContractType.BackendService, service.ServiceName);
+            }
+            else
+            {
+                var serviceCaller = new ServiceCaller(BackendServiceContext.ServiceContext);
+                serviceCaller.SetServer(service.HostName);
+                // The first element of the tuple is ignored here; only the parameters are used.
+                var (nothing, localParams) = serviceCaller.GetParameters();
+
+                if (localParams != null)
+                {
+                    Form.dbccNew.InitialValues(localParams.SqlDatabase ?? "", localParams.SqlServerName ?? "");
+                    Form.sptbNewDbUser.Text = localParams.SqlUser ?? "";
+                    Form.sptbNewDbPassword.Text = localParams.SqlPassword ?? "";
+                    if (!string.IsNullOrWhiteSpace(localParams.LicenceServer))
+                    {
+                        te(new List<string>() { localParams.LicenceServer });
+                    }
+                    else
+                    {
+                        te(new List<string>() { "srv002" });
+                    }
+                }
+
+                SelectContractTab(ServiceContractType.BackendService, service.ServiceName);
+            }
+        }
+
+        /// <summary>
+        /// With no arguments, this shows the empty configuration tab. name is only read for
+        /// BackendService, where it decides whether the "use this backend" button is shown.
+        /// </summary>
+        void SelectContractTab(ServiceContractType contractType = ServiceContractType.Unknown, string name = null)
+        {
+            switch (contractType)
+            {
+                case ServiceContractType.Refresh3D:
+                    ResetTabs();
+                    Form.tsConfigService.SelectedTab = Form.tiEmpty;
+                    Form.tsBG.SelectedTab = Form.tiRefresh3DBG;
+                    break;
+                case ServiceContractType.Feedback:
+                    ResetTabs();
+                    Form.tsConfigService.SelectedTab = Form.tiFeedbackContract; 
+                    break;
+                case ServiceContractType.MaintenancePlan:
+                    ResetTabs();
+                    Form.tsConfigService.SelectedTab = Form.tiConfigMaintenancePlan;
+                    break;
+                case ServiceContractType.Interface:
+                    ResetTabs();
+                    Form.tsConfigService.SelectedTab = Form.tiConfigInterfaceService;
+                    break;
+                case ServiceContractType.Cnc:
+                    ResetTabs();
+                    Form.tsConfigService.SelectedTab = Form.tiConfigCncServiceContract;
+                    // The same tab item is assigned to both strips here, unlike the Refresh3D
+                    // case, which uses a separate background tab.
+                    Form.tsBG.SelectedTab = Form.tiConfigCncServiceContract;
+                    break;
+                case ServiceContractType.BackendService:
+                    // The "use this backend" button is hidden only for a service named exactly
+                    // "GarteViaService". The comparison is ordinal and case-sensitive.
+                    ResetTabs(true, name != "GarteViaService");
+                    break;
+                default:
+                    ResetTabs();
+                    Form.tsConfigService.SelectedTab = Form.tiEmpty; 
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Every path ends on the diagnostics tab. newConfiguration swaps which of the new-config
+        /// and config tabs is visible; canUseBackend only matters in the new-config layout.
+        /// </summary>
+        void ResetTabs(bool newConfiguration = false, bool canUseBackend = true)
+        {
+            Form.tsBG.SelectedTab = Form.tiEmptyBG;
+            if (newConfiguration)
+            {
+                Form.btnUseThisBE.Visible = canUseBackend;
+                Form.tiNewConfig.Visible = true;
+                Form.tiNewConfig.Enabled = true;
+                Form.tiConfig.Visible = false;
+                Form.tiDiag.Visible = true;
+                Form.tiDiag.Enabled = true;
+            }
+            else
+            {
+                Form.tiNewConfig.Visible = false;
+                Form.tiNewConfig.Enabled = false;
+                Form.tiConfig.Visible = true;
+                Form.tiDiag.Visible = true;
+                Form.tiDiag.Enabled = true;
+            }
+            Form.stcServiceDetails.SelectedTab = Form.tiDiag;
+        }
+
+        void ShowParameters()
+        {
+            // Layout is suspended during the bulk update and resumed in finally, so an exception
+            // from qs or qt cannot leave the panel suspended.
+            Form.stcpConfig.SuspendLayout();
+            try
+            {
+                Form.dbChooserControl.InitialValues(qs.DbName, qs.DbServer);
+
+                List<string> hosts = new List<string>();
+                // The service's own key server comes first, with "srv002" added as a fallback
+                // unless it is already there. A null ProtectionKeyServer is still added to the
+                // list.
+                hosts.Add(qs.ProtectionKeyServer);
+                if (!hosts.Contains("srv002"))
+                { hosts.Add("srv002"); }
+                if (qt.NeedProtection)
+                {
+                    Form.pnlLicenceServer.Visible = true;
+                    sl(hosts);
+                }
+                else
+                {
+                    Form.pnlLicenceServer.Visible = false;
+                }
+                if (qt.CanUseRecurrence)
+                {
+                    // If RecurrenceType has a value outside the three cases, all three check boxes
+                    // keep their previous state.
+                    Form.iiRecIntv.Value = qs.RecurrenceInterval;
+                    switch (qs.RecurrenceType)
+                    {
+                        case RecurrenceType.Disable:
+                            Form.chbRecurrenceTypeMinutes.Checked = false;
+                            Form.chbRecurrenceTypeDisable.Checked = true;
+                            Form.chbRecurrenceTypeWeeks.Checked = false;
+                            break;
+                        case RecurrenceType.InMinutes:
+                            Form.chbRecurrenceTypeMinutes.Checked = true;
+                            Form.chbRecurrenceTypeDisable.Checked = false;
+                            Form.chbRecurrenceTypeWeeks.Checked = false;
+                            break;
+                        case RecurrenceType.InWeeks:
+                            Form.chbRecurrenceTypeMinutes.Checked = false;
+                            Form.chbRecurrenceTypeWeeks.Checked = true;
+                            Form.chbRecurrenceTypeDisable.Checked = false;
+                            break;
+                    }
+
+                    Form.chbMonday.Checked = qs.WeekRecurrenceDescription.Monday;
+                    Form.chbTuesday.Checked = qs.WeekRecurrenceDescription.Tuesday;
+                    Form.chbWednesday.Checked = qs.WeekRecurrenceDescription.Wednesday;
+                    Form.chbThursday.Checked = qs.WeekRecurrenceDescription.Thursday;
+                    Form.chbFriday.Checked = qs.WeekRecurrenceDescription.Friday;
+                    Form.chbSaturday.Checked = qs.WeekRecurrenceDescription.Saturday;
+                    Form.chbSunday.Checked = qs.WeekRecurrenceDescription.Sunday;
+                    // Only the hour and minute carry meaning; the date part is a placeholder. Hour
+                    // must be 0–23 and Minute 0–59, or the DateTime constructor throws and the
+                    // error is shown by the caller.
+                    Form.dtiWeekRecurrenceHour.Value = new DateTime(1, 1, 1, qs.WeekRecurrenceDescription.Hour, qs.WeekRecurrenceDescription.Minute, 0);
+
+                    Form.pnlRecurrence.Visible = true;
+                }
+                else
+                {
+                    Form.pnlRecurrence.Visible = false;
+                }
+
+                // Sending is disabled right after loading, so the values are not sent back until
+                // the user changes something.
+                Form.btnSendParams.Enabled = false;
+            }
+            finally
+            {
+                Form.stcpConfig.ResumeLayout();
+            }
+        }
+
+        /// <summary>
+        /// Copies the form back into qs, overwriting every shared field. The stored credentials
+        /// come from the root parameters and not from the form, and each is encrypted in place
+        /// through the ref argument before being stored.
+        /// </summary>
+        void ReadParameters()
+        {
+            qs.DbServer = Form.dbChooserControl.ServerName;
+            qs.DbName = Form.dbChooserControl.DatabaseName;
+            string value = ValvoNia.Base.Variables.RootParameters.UserName;
+            ValvoNia.Single.Tools.Encrypt(ValvoNia.Single.InputKind.Normal, ref value);
+            qs.UserName = value;
+            value = ValvoNia.Base.Variables.RootParameters.UserPassword;
+            // The password uses a different InputKind from the user name; changing either kind
+            // changes the stored value.
+            ValvoNia.Single.Tools.Encrypt(ValvoNia.Single.InputKind.AdminName, ref value);
+            qs.PassWord = value;
+            qs.ProtectionKeyServer = Form.cbProtKeySrv.Text;
+            qs.RecurrenceInterval = Form.iiRecIntv.Value;
+            // Minutes take priority over weeks if both are checked. If neither is checked, the
+            // recurrence is disabled, whatever the Disable box shows.
+            if (Form.chbRecurrenceTypeMinutes.Checked)
+            {
+                qs.RecurrenceType = RecurrenceType.InMinutes;
+            }
+            else if (Form.chbRecurrenceTypeWeeks.Checked)
+            {
+                qs.RecurrenceType = RecurrenceType.InWeeks;
+            }
+            else
+            {
+                qs.RecurrenceType = RecurrenceType.Disable;
+            }
+            qs.WeekRecurrenceDescription.Monday = Form.chbMonday.Checked;
+            qs.WeekRecurrenceDescription.Tuesday = Form.chbTuesday.Checked;
+            qs.WeekRecurrenceDescription.Wednesday = Form.chbWednesday.Checked;
+            qs.WeekRecurrenceDescription.Thursday = Form.chbThursday.Checked;
+            qs.WeekRecurrenceDescription.Friday = Form.chbFriday.Checked;
+            qs.WeekRecurrenceDescription.Saturday = Form.chbSaturday.Checked;
+            qs.WeekRecurrenceDescription.Sunday = Form.chbSunday.Checked;
+            // Only the time of day is kept from the picker; its date is dropped. For example,
+            // 14:30 is stored as Hour 14, Minute 30.
+            qs.WeekRecurrenceDescription.Hour = Form.dtiWeekRecurrenceHour.Value.Hour;
+            qs.WeekRecurrenceDescription.Minute = Form.dtiWeekRecurrenceHour.Value.Minute;
+        }
+
+        void ShowBackendParameters()
+        {
+            SelectContractTab(ServiceContractType.Backend);
+        }
+        
+        void ShowMaintenancePlanParameters()
+        {
+            // The backup fields are filled only for maintenance-plan parameters; for any other
+            // type, the tab is selected with whatever the fields already hold.
+            if (qs is MaintenancePlanServiceParams mMaintenancePlanServiceParams)
+            {
+                Form.iiMaxBackupDays.Value = mMaintenancePlanServiceParams.BackupHistoryDay;
+                Form.ptbBackupPath.Text = mMaintenancePlanServiceParams.BackupPath;
+            }
+            SelectContractTab(ServiceContractType.MaintenancePlan);
+        }
+
+        void ReadMaintenancePlanParameters()
+        {
+            // This is a no-op unless qs is maintenance-plan parameters, so it is safe to call for
+            // any loaded service.
+            if (qs is MaintenancePlanServiceParams mMaintenancePlanServiceParams)
+            {
+                mMaintenancePlanServiceParams.BackupHistoryDay = Form.iiMaxBackupDays.Value;
+                mMaintenancePlanServiceParams.BackupPath = Form.ptbBackupPath.Text;
+            }
+        }
+    }
+}

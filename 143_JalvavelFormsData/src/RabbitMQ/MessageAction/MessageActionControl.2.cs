@@ -1,0 +1,419 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.UI;
+using NormeLin.Base.Messagerie;
+using Jalvavel.RabbitMQ.Helper;
+namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
+{
+	public partial class MessageActionControl : SpUserControl
+	{
+		private string currentEmployeeName = string.Empty;
+
+		private int currentEmployeeId = -1;
+
+		private DateTime lastStamp = DateTime.MinValue;
+
+		private MessageActionControl.CurrentUserItem CurrentUser
+		{
+			get
+			{
+				if (this.awp == null)
+				{
+					this.awp = this.azp();
+				}
+				return this.awp;
+			}
+		}
+
+		public bool BrokerUnreachable
+		{
+			get
+			{
+				return this.axp;
+			}
+			private set
+			{
+				this.axp = value;
+			}
+		}
+
+		public string ErrorMessage
+		{
+			get
+			{
+				return this.axo;
+			}
+			private set
+			{
+				this.axo = value;
+			}
+		}
+
+		public MessageTypeEx SelectedGroupType
+		{
+			get
+			{
+				BaseItem baseItem = this.awu;
+				MessageTypeEx groupType;
+				if (baseItem == null)
+				{
+					groupType = MessageTypeEx.None;
+				}
+				else
+				{
+					groupType = baseItem.ItemType;
+				}
+				return groupType;
+			}
+		}
+
+		public int SelectedWsId
+		{
+			get
+			{
+				int wsId;
+				if (this.awu != null && this.awu.ItemType == MessageTypeEx.Workstation)
+				{
+					wsId = this.awu.PlmId;
+				}
+				else
+				{
+					wsId = -1;
+				}
+				return wsId;
+			}
+		}
+
+		public string Message
+		{
+			get
+			{
+				return this.axx.Message;
+			}
+			internal set
+			{
+				this.axx.Message = value;
+			}
+		}
+
+		public MessageActionControl()
+		{
+			this.azr();
+			this.awz = -1;
+			this.axc = -1;
+			this.axe = -1;
+			this.axa = null;
+			this.AttachEvents();
+			this.aye();
+			this.sbpiDepartement.Visible = false;
+			this.sbpiSite.Visible = false;
+			this.awl = new MultiThreading(this);
+		}
+
+		/// <summary>
+		/// The message type filter is cleared before disposal when the table holds rows.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			this.ayd();
+			NormeLin.Base.Messagerie.MessageType_Table messageTypes = this.awy;
+			int hasMessageTypes;
+			if (messageTypes != null)
+			{
+				hasMessageTypes = ((messageTypes.Count > 0) ? 1 : 0);
+			}
+			else
+			{
+				hasMessageTypes = 0;
+			}
+			if (hasMessageTypes != 0)
+			{
+				this.awy.Filter = string.Empty;
+			}
+			if (disposing && this.axq != null)
+			{
+				this.axq.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
+		/// Validates in order (message type, recipient, text); only the first missing input is
+		/// reported through ErrorMessage and the error provider, and false is returned without
+		/// publishing.
+		/// </summary>
+		public bool PostMessage(bool keepHistory)
+		{
+			// Started without awaiting, so the validation and publish below run on the calling
+			// thread regardless of what that task does.
+			Task.Run(new Func<Task>(this.azs));
+			this.ErrorMessage = string.Empty;
+			this.errorProviderForm.ClearError();
+			bool result = false;
+			MessageType_Row messageType_Row = this.SelectedMessageType;
+			List<string> routeKeys = this.azj(this.awu);
+			bool noMessageType;
+			if (messageType_Row != null)
+			{
+				noMessageType = false;
+			}
+			else
+			{
+				noMessageType = true;
+			}
+			if (noMessageType)
+			{
+				this.ErrorMessage = Traduction.TradWord("Veuillez sélectionner un type de message");
+				this.errorProviderForm.SetError(this.dgvTypes, this.ErrorMessage);
+			}
+			else
+			{
+				bool noRouteKeys;
+				if (routeKeys != null)
+				{
+					noRouteKeys = false;
+				}
+				else
+				{
+					noRouteKeys = true;
+				}
+				// A null list and an empty list are both treated as no recipient selected.
+				if (noRouteKeys || routeKeys.Count == 0)
+				{
+					this.ErrorMessage = Traduction.TradWord("Veuillez sélectionner le destinataire du message");
+					this.errorProviderForm.SetError(this.sbItemDrag, this.ErrorMessage);
+				}
+				else
+				{
+					bool flag = string.IsNullOrEmpty(this.Message);
+					if (flag)
+					{
+						this.ErrorMessage = Traduction.TradWord("Veuillez entrer votre message");
+						this.errorProviderForm.SetError(this.axx.txEditor, this.ErrorMessage);
+					}
+					else
+					{
+						int id = this.azo(this.awu);
+						string route = this.azl(id);
+						// The history is restarted when keepHistory is false or nothing is held
+						// yet; otherwise the new message is appended and the whole list is sent.
+						if (!keepHistory || this.aww == null)
+						{
+							this.aww = new List<MessageContent>();
+						}
+						MessageContent messageContent = new MessageContent
+						{
+							Message = this.Message
+						};
+						DateTime now = DateTime.Now;
+						// Only the short time is kept, so messages on different days share the
+						// same stamp format.
+						messageContent.Stamp = now.ToShortTimeString();
+						messageContent.IssuerId = this.CurrentUser.Id;
+						messageContent.Issuer = this.CurrentUser.Name;
+						messageContent.IssuerType = this.CurrentUser.Type;
+						// The message is added to the history before publishing, so a failed
+						// publish still leaves it in the list.
+						this.aww.Add(messageContent);
+						BaseItem baseItem = this.awu;
+						int currentConversationId;
+						if (baseItem != null)
+						{
+							// With no recipient item the conversation id falls back to -1.
+							currentConversationId = baseItem.ConversationId;
+						}
+						else
+						{
+							currentConversationId = -1;
+						}
+						int conversationId = currentConversationId;
+						// Row values missing or not convertible default to 0, except the duration,
+						// which defaults to 5.
+						result = MessageHelper.PublishMessage(routeKeys, conversationId, messageType_Row.MTP_NAM.ToStringValue(null), 
+							this.aww, 
+							(MessagePriority)messageType_Row.MTP_PRI.ToInt32(0), 
+							(ValvoNia.Base.Enums.MessageType)messageType_Row.MTP_TYP.ToInt32(0), 
+							(MessageColor)messageType_Row.MTP_COL.ToInt32(0), messageType_Row.MTP_DUR.ToInt32(5), route, 
+							messageType_Row.MTP_ID.ToInt32(0), id, null);
+						// A false result is taken as an unreachable broker; BrokerUnreachable is
+						// set here and never reset by this class.
+						if (!result)
+						{
+							this.ErrorMessage = Traduction.TradWord("Le serveur de message est injoignable");
+							this.BrokerUnreachable = true;
+						}
+						else
+						{
+							// The editor is cleared only after a successful publish, so the
+							// operator can retry with the same text.
+							this.axx.SetExchanges(this.CurrentUser, this.azg(conversationId, messageContent));
+							this.axx.Message = string.Empty;
+						}
+					}
+				}
+			}
+			return result;
+		}
+
+		public void InitMessageActionControlValues(int mtpId, int mgpPid, int conversationID, string message, string routeReply, List<MessageContent> messageContents)
+		{
+			// The caller's list is held directly, so later sends with keepHistory append to it.
+			this.aww = messageContents;
+			this.SelectMessageTypeRow(mtpId);
+			this.awz = mgpPid;
+			this.axa = routeReply;
+			bool hasRouteReply = !string.IsNullOrEmpty(routeReply);
+			if (hasRouteReply)
+			{
+				// The reply route fills the group type and item name through the out fields;
+				// without one they are reset to None and null.
+				this.azn(routeReply, out this.axg, out this.axh);
+			}
+			else
+			{
+				this.axg = MessageTypeEx.None;
+				this.axh = null;
+			}
+			this.Message = string.Empty;
+			bool noMessage = string.IsNullOrEmpty(message);
+			if (!noMessage)
+			{
+				// An incoming message shrinks the panel to 12 percent of the reference height,
+				// leaving more room for the history; with none it takes 20 percent. A 500 pixel
+				// height gives 60 or 100.
+				this.axu.Height = (int)Math.Round(this.axr.Height * 0.12, 0).ToInt32(80);
+			}
+			else
+			{
+				this.axu.Height = (int)Math.Round(this.axr.Height * 0.2, 0).ToInt32(80);
+			}
+			this.azh(conversationID);
+			this.axx.SetExchanges(this.CurrentUser, messageContents);
+			this.axx.Focus();
+		}
+
+		public void InitStandardMessageActionControlValues(int mtpId, int mgpPid, string message, MessageTypeEx groupItemType, string itemName)
+		{
+			this.azh(-1);
+			this.SelectMessageTypeRow(mtpId);
+			this.awz = mgpPid;
+			this.axg = groupItemType;
+			this.axh = itemName;
+			this.Message = message;
+			this.axu.Height = (int)Math.Round(this.axr.Height * 0.2, 0).ToInt32(80);
+			this.axx.Focus();
+		}
+
+		/// <summary>
+		/// Shares the history list with the source control rather than copying it, so both see
+		/// later additions.
+		/// </summary>
+		internal void DisplayFromCopy(MessageActionControl msgAction)
+		{
+			this.Message = msgAction.Message;
+			this.EnableTouchMode = msgAction.EnableTouchMode;
+			this.axg = msgAction.SelectedGroupType;
+			BaseItem baseItem = msgAction.awu;
+			string text;
+			if (baseItem == null)
+			{
+				text = null;
+			}
+			else
+			{
+				text = baseItem.Text;
+			}
+			this.axh = text;
+			this.aww = msgAction.aww;
+			this.axx.SetExchanges(this.CurrentUser, this.aww);
+			this.axx.Focus();
+		}
+
+		private void SelectMessageTypeRow(int mtpId)
+		{
+			// -1 means no type to select; the current selection is left as it is.
+			bool hasMtpId = mtpId != -1;
+			if (hasMtpId)
+			{
+				foreach (DataGridViewRow dataGridViewRow in this.dgvTypes.Rows)
+				{
+					// Assumes every row is bound to a MessageType_Row; any other bound item throws
+					// here.
+					bool otherType = (dataGridViewRow.DataBoundItem as MessageType_Row).MTP_ID.ToInt32(-1) != mtpId;
+					if (otherType)
+					{
+						continue;
+					}
+					dataGridViewRow.Selected = true;
+					// Setting the current cell as well moves the grid's focus row, not only its
+					// highlight.
+					this.dgvTypes.CurrentCell = this.dgvTypes.Rows[dataGridViewRow.Index].Cells[0];
+					break;
+				}
+			}
+		}
+
+		public void SetLogin(string plmUserName, string plmPassWord, int employeeId, string employeeName)
+		{
+			this.awn = plmUserName;
+			this.currentEmployeeName = employeeName;
+			this.currentEmployeeId = employeeId;
+			this.awo = plmPassWord;
+		}
+
+		public void ClearValues()
+		{
+			this.awz = -1;
+			this.axa = null;
+			this.axc = -1;
+			this.axe = -1;
+			this.awu = null;
+			this.ayj();
+			this.awt = null;
+			this.awx = null;
+			this.awy = null;
+			this.axb = null;
+			this.axd = null;
+			this.axf = null;
+		}
+
+		internal void RefreshPanels()
+		{
+			this.ayp();
+		}
+
+		public void SetCurrentEndpoint(MessageTypeEx endpointType, int endpointPlmId, string endpointName)
+		{
+			// Replaces the identity used as issuer on sent messages; CurrentUser builds one lazily
+			// only while none is set.
+			this.awp = new MessageActionControl.CurrentUserItem
+			{
+				Id = endpointPlmId,
+				Name = endpointName,
+				Type = endpointType
+			};
+		}
+
+		public void TradHeaders()
+		{
+			this.axi.ToolTipText = Traduction.TradWord("Photo");
+			this.axj.HeaderText = Traduction.TradWord("Description");
+		}
+
+		private void AttachEvents()
+		{
+			this.bsMessageGroup.DataSourceChanged += new EventHandler(this.ayi);
+			this.bsWorkstations.DataSourceChanged += new EventHandler(this.ayf);
+			this.bsEmployees.DataSourceChanged += new EventHandler(this.ayg);
+			this.bsUsers.DataSourceChanged += new EventHandler(this.ayh);
+			this.dgvTypes.SelectionChanged += new ElnoRa.DataGridViewSelectionChangedEventHandler(this.azd);
+			this.axx.QueryMessageSendEvent += new EventHandler(this.azq);
+			this.axx.txEditor.MessageChanged += new EventHandler(this.azi);
+		}
+	}
+}

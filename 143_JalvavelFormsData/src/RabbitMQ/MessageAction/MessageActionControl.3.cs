@@ -1,0 +1,344 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.DirectoryServices.AccountManagement;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using ElnoRa;
+using ValvoNia.Base.Enums;
+using NormeLin.Base.Users;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Extensions;
+using ElnoRa.Data.RabbitMQ;
+using ElnoRa.Data.RabbitMQ.EventArgs;
+using ElnoRa.EventArgs;
+using ValvoNia.UI;
+using NormeLin;
+using NormeLin.Base.Messagerie;
+using NormeLin.Base.Store;
+using NormeLin.Ext.EventArgs;
+using NormeLin.Ext.Filters;
+using NormeLin.Ext.Models;
+using NormeLin.Ext.Row;
+using NormeLin.Users;
+using Jalvavel.Forms.Data.Executables;
+using Jalvavel.Forms.Data.Link.Exceptions;
+using Jalvavel.Forms.Data.Main.Users;
+using Jalvavel.RabbitMQ.Commands;
+
+namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction;
+
+public partial class MessageActionControl : SpUserControl {
+  /// <summary>
+  /// Detaches every handler attached to the binding sources, the type grid and the editor; each
+  /// must match the handler it was subscribed with.
+  /// </summary>
+  private void UnregisterEvents()
+  {
+    bsMessageGroup.DataSourceChanged -= bsMessageGroup_DataSourceChanged;
+    bsWorkstations.DataSourceChanged -= bsWorkstations_DataSourceChanged;
+    dgvTypes.SelectionChanged -= dgvTypes_SelectionChanged;
+    bsEmployees.DataSourceChanged -= bsEmployees_DataSourceChanged;
+    bsUsers.DataSourceChanged -= bsUsers_DataSourceChanged;
+    axx.QueryMessageSendEvent -= txMessage_QueryMessageSendEvent;
+    axx.txEditor.MessageChanged -= txEditor_MessageChanged;
+  }
+
+  private void InitializeColumns()
+  {
+    axi = SP_DataGridViewColumn.AddImageColumn(global::ck.bhx(54028), (SP_ImageColumnType)29, true);
+    axi.Frozen = true;
+    axi.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+    dgvTypes.Columns.Add((DataGridViewColumn)axi);
+    axj = SP_DataGridViewColumn.AddTextBoxColumn(global::ck.bhx(54020), global::ck.bhx(54044));
+    axj.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+    dgvTypes.Columns.Add(axj);
+    TradHeaders();
+  }
+
+  /// <summary>
+  /// The three DataSourceChanged handlers below load only when their panel is expanded. The
+  /// progress indicator is stopped on both the success path and the error path, so it never stays
+  /// running after a failure.
+  /// </summary>
+  private async void bsWorkstations_DataSourceChanged(object sender, EventArgs e)
+  {
+    awl.StartProgress();
+    try
+    {
+      if (((BaseItem)sbpiWorkstation).Expanded)
+        await LoadWorkstationsAsync();
+      awl.StopProgress();
+    }
+    catch (Exception ex)
+    {
+      ErrorForm.ShowError((Exception)null, (string)null, ex, false, (bool?)null, (bool?)null, (IWin32Window)this);
+      awl.StopProgress();
+    }
+  }
+
+  private async void bsEmployees_DataSourceChanged(object sender, EventArgs e)
+  {
+    awl.StartProgress();
+    try
+    {
+      if (((BaseItem)sbpiEmploye).Expanded)
+        await LoadEmployeesAsync();
+      awl.StopProgress();
+    }
+    catch (Exception ex)
+    {
+      ErrorForm.ShowError((Exception)null, (string)null, ex, false, (bool?)null, (bool?)null, (IWin32Window)this);
+      awl.StopProgress();
+    }
+  }
+
+  private async void bsUsers_DataSourceChanged(object sender, EventArgs e)
+  {
+    awl.StartProgress();
+    try
+    {
+      if (((BaseItem)sbpiUser).Expanded)
+        await LoadUsersAsync();
+      awl.StopProgress();
+    }
+    catch (Exception ex)
+    {
+      ErrorForm.ShowError((Exception)null, (string)null, ex, false, (bool?)null, (bool?)null, (IWin32Window)this);
+      awl.StopProgress();
+    }
+  }
+
+  /// <summary>
+  /// Reloads only the side list that matches the selected recipient type. A collapsed list is
+  /// expanded instead, and its load is left to the expansion. Any other type clears every list.
+  /// </summary>
+  private async void bsMessageGroup_DataSourceChanged(object sender, EventArgs e)
+  {
+    if (dgvTypes.SelectedRows.Count <= 0)
+      return;
+    awl.StartProgress();
+    try
+    {
+      // The selected row's ID value picks the list; with no selected row the handler returns
+      // before showing progress.
+      switch (((BaseRow)dgvTypes.SelectedRows[0].DataBoundItem)["ID"].ToString())
+      {
+        case "users":
+          if (((BaseItem)sbpiUser).Expanded)
+            await LoadUsersAsync();
+          else
+            ((BaseItem)sbpiUser).Expand();
+          break;
+        case "employees":
+          if (((BaseItem)sbpiEmploye).Expanded)
+            await LoadEmployeesAsync();
+          else
+            ((BaseItem)sbpiEmploye).Expand();
+          break;
+        case "workstations":
+          if (((BaseItem)sbpiWorkstation).Expanded)
+            await LoadWorkstationsAsync();
+          else
+            ((BaseItem)sbpiWorkstation).Expand();
+          break;
+        default:
+          ClearAllItems();
+          break;
+      }
+      awl.StopProgress();
+    }
+    catch (Exception ex)
+    {
+      ErrorForm.ShowError((Exception)null, (string)null, ex, false, (bool?)null, (bool?)null, (IWin32Window)this);
+      awl.StopProgress();
+    }
+  }
+
+  private void ClearAllItems()
+  {
+    ClearWorkstations();
+    ClearEmployees();
+    ClearUsers();
+    ClearMessageGroups();
+  }
+
+  private void ClearWorkstations()
+  {
+    ((CollectionBase)((BaseItem)sbpiWorkstation).SubItems).Clear();
+    ((BaseItem)sbpiWorkstation).Refresh();
+  }
+
+  private void ClearEmployees()
+  {
+    // awu is the current selection; it is reset only when it belongs to the list being cleared.
+    if ((object)awu is EmployeeItem)
+      awu = null;
+    // Click handlers are detached recursively before Clear so that removed items keep no reference
+    // to this control.
+    foreach (BaseItem subItem in ((BaseItem)sbpiEmploye).SubItems)
+      UnregisterItemClick(subItem);
+    ((CollectionBase)((BaseItem)sbpiEmploye).SubItems).Clear();
+    ((BaseItem)sbpiEmploye).Refresh();
+  }
+
+  private void ClearUsers()
+  {
+    if ((object)awu is UserItem)
+      awu = null;
+    foreach (BaseItem subItem in ((BaseItem)sbpiUser).SubItems)
+      UnregisterItemClick(subItem);
+    ((CollectionBase)((BaseItem)sbpiUser).SubItems).Clear();
+    ((BaseItem)sbpiUser).Refresh();
+  }
+
+  private void ClearMessageGroups()
+  {
+    if ((object)awu is MessageGroupItem)
+      awu = null;
+    foreach (BaseItem subItem in ((BaseItem)axz).SubItems)
+      UnregisterItemClick(subItem);
+    ((CollectionBase)((BaseItem)axz).SubItems).Clear();
+    ((BaseItem)axz).Refresh();
+  }
+
+  private void UnregisterItemClick(BaseItem item)
+  {
+    ((BaseItem)item).Click -= mgrItem_Click;
+    foreach (BaseItem subItem in ((BaseItem)item).SubItems)
+      UnregisterItemClick(subItem);
+  }
+
+  private void ExpandAll()
+  {
+    // Expansion touches controls, so it runs through awl.InvokeMethod and stays on the UI thread.
+    this.awl.InvokeMethod((MethodInvoker)delegate
+    {
+      sbpiUser.Expand();
+      sbpiEmploye.Expand();
+      sbpiWorkstation.Expand();
+    });
+  }
+
+  private async Task LoadWorkstationsAsync()
+  {
+    // The directory query runs once and is cached in AdsQueryGroups; later calls only rebuild the
+    // items from the cache.
+    if (AdsQueryGroups is null)
+    {
+      await Task.Delay(300);
+      AdsQueryGroups = await Task.Run(async () =>
+      {
+        // Connections are refreshed with true here but without arguments for employees.
+        LdapModelHelper.RefreshConnections(true);
+
+        List<ComputerPrincipal> val = (await LdapModelHelper.AllComputersAsync()).ToList();
+        return val.Select((arg) => AdsHelper.ComputerPrincipalToBaseRow(arg)).ToList();
+      });
+    }
+
+    if (AdsQueryGroups is null || AdsQueryGroups.Count <= 0)
+        return;
+
+    // Workstations that already have a type-2 endpoint are left out of the list. Ids that cannot
+    // be converted become -1 on both sides, so a row without an Id is dropped when some endpoint
+    // also fails to convert.
+    HashSet<int> hashSet = MessageEndpoints.Where((arg) => arg.MEP_TYPE == 2).Select((arg) => ObjectExtensions.ToInt32(arg.MEP_PLM_ID, -1)).ToHashSet();
+    
+    List<BaseRow> where1 = ((IEnumerable<BaseRow>)AdsQueryGroups).Where((arg) => !hashSet.Contains(ObjectExtensions.ToInt32(arg["Id"], -1))).ToList();
+    
+    // Sub-items must be added on the UI thread, so the loop is marshalled through awl.
+    this.awl.InvokeMethod((MethodInvoker)delegate
+    {
+      foreach (BaseRow where2 in where1)
+      {
+        WorkstationItem workstationItem = new WorkstationItem();
+        ((ExplorerBarItem)workstationItem).ItemData = (BaseRow)where2;
+        ((BaseItem)sbpiWorkstation).SubItems.Add((BaseItem)workstationItem);
+        ((BaseItem)sbpiWorkstation).Expand();
+      }
+    });
+  }
+
+  private int GetMessageGroupConversationId(NormeLin.Base.Messagerie.MessageGroup_Row row)
+  {
+    return GetConversationId(MessageTypeEx.MessageGroup, ObjectExtensions.ToInt32((object)row.MGP_ID, -1));
+  }
+
+  private async Task LoadEmployeesAsync()
+  {
+    // Cached like the workstation query. Excluded account names and accounts matched by bhp
+    // against ContainerUsers are removed before conversion to rows.
+    if (AdsQueryEmployees is null)
+      AdsQueryEmployees = (await Task.Run(async () =>
+      {
+        LdapModelHelper.RefreshConnections();
+
+        List<UserPrincipal> val = (await LdapModelHelper.AllUsersAsync()).ToList();
+        val.RemoveAll((arg) => ((ConcurrentHelper<string>)LdapModelHelper.UsersLdapToExclude).Contains(arg.SamAccountName));
+
+        val = val.Where((arg) => !AdsListHelper.bhp(arg, TradSettingsHelper.ContainerUsers)).ToList();
+
+        return val.Select((arg) => AdsHelper.UsersPrincipalToBaseRow(arg)).ToList();
+      }));
+
+    if (AdsQueryEmployees is null || AdsQueryEmployees.Count <= 0)
+        return;
+
+    List<BaseRow> where1 = AdsQueryEmployees;
+
+    this.awl.InvokeMethod((MethodInvoker)delegate
+    {
+      foreach (BaseRow where2 in where1)
+      {
+        EmployeeItem employeeItem = new EmployeeItem();
+        ((ExplorerBarItem)employeeItem).ItemData = (BaseRow)where2;
+        ((BaseItem)sbpiEmploye).SubItems.Add((BaseItem)employeeItem);
+      }
+      ((BindingSource)bsEmployees).DataSource = AdsQueryEmployees;
+    });
+  }
+
+  private int GetUserConversationId(Users_Row row)
+  {
+    return GetConversationId(MessageTypeEx.User, ObjectExtensions.ToInt32((object)row.USR_ID, -1));
+  }
+
+  /// <summary>
+  /// Returns the conversation id between the current endpoint (bms) and the given recipient, or -1
+  /// when either endpoint or the conversation cannot be found. When the recipient resolves to the
+  /// current endpoint itself, a user or employee gets its self-conversation, while a message group
+  /// gets -1.
+  /// </summary>
+  private int GetConversationId(MessageTypeEx type, int id)
+  {
+    int plmId = GetEndpointId((int)bms.Type, bms.Id);
+    if (plmId == -1)
+      return -1;
+    int num = GetEndpointId((int)type, id);
+    // num equal to plmId means the recipient is this endpoint; only that case, and a missing
+    // recipient endpoint, skip the two-endpoint lookup below.
+    if (num == -1 || num == plmId)
+    {
+      if (num != -1 && type != MessageTypeEx.MessageGroup)
+      {
+        NormeLin.Base.Messagerie.MessageConversationEndpoint_Table ht = MessageConversationEndpoint_Factory.GetFromSelfEndPointId(plmId);
+        return ht == null ? -1 : ObjectExtensions.ToInt32((object)ht.FirstOrDefault()?.MCN_ID, -1);
+      }
+      return -1;
+    }
+    // The last argument tells the factory whether the second endpoint is a message group.
+    NormeLin.Base.Messagerie.MessageConversationEndpoint_Table source = MessageConversationEndpoint_Factory.GetFromEndPointsId(plmId, num, type == MessageTypeEx.MessageGroup);
+    return source == null ? -1 : ObjectExtensions.ToInt32((object)source.FirstOrDefault()?.MCN_ID, -1);
+  }
+
+  private int GetEndpointId(int endPointType, int endPointPlmId)
+  {
+    // MessageEndpoints may be null; the null-conditional chain then yields -1. With duplicate
+    // endpoint rows for the same type and id, the first match wins.
+    NormeLin.Base.Messagerie.MessageEndpoint_Row val = MessageEndpoints?.Where((arg) => arg.MEP_TYPE == endPointType && ObjectExtensions.ToInt32((object)arg.MEP_PLM_ID, -1) == endPointPlmId).FirstOrDefault();
+    return ObjectExtensions.ToInt32((object)val?.MEP_ID, -1);
+  }
+}

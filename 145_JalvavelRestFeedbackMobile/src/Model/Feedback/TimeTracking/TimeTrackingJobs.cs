@@ -1,0 +1,18 @@
+using Jalvavel.Processes.Plm.Api.Model;
+using Jalvavel.Processes.Plm.Services;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking {
+	/// <summary>
+	/// RunningJobs is not initialized, so it is null unless a caller or the deserializer sets it;
+	/// CanStartTracking defaults to false.
+	/// </summary>
+	[DataContract(Namespace = nameof(FeedbackMobile))]
+	public class TimeTrackingJobs {
+		[DataMember]
+		public List<TimeTrackingRunningJob> RunningJobs { get; set; }
+		[DataMember]
+		public bool CanStartTracking { get; set; }
+	}
+}

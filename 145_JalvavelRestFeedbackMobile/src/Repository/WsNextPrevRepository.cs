@@ -1,0 +1,6 @@
+using NormeLin;
+using NormeLin.Base;
+
+namespace Jalvavel.Rest.FeedbackMobile.Repository
+{
+}

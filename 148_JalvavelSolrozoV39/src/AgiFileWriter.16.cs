@@ -1,0 +1,8 @@
+using Jalvavel.Solrozo.Base.Applications;
+
+namespace Jalvavel.Solrozo.V39
+{
+    internal partial class AgiFileWriter : AgiApplication
+    {
+    }
+}

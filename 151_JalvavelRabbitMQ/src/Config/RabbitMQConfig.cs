@@ -1,0 +1,49 @@
+using NormeLin.Attribute;
+
+
+namespace Jalvavel.RabbitMQ.Config
+{
+    /// <summary>
+    /// Category of a command message. The explicit numbers travel in messages and must stay
+    /// unchanged.
+    /// </summary>
+    public enum MessageCommandCategory
+    {
+        Workstation=0,
+        Result=1,
+        /// <summary>
+        /// 回馈
+        /// </summary>
+        Feedback=2,
+        /// <summary>
+        /// 服务端配置
+        /// </summary>
+        ServiceConfig=3,
+        /// <summary>
+        /// 服务端结果讯息
+        /// </summary>
+        ServiceResult=4,
+        /// <summary>
+        /// 服务端请求
+        /// </summary>
+        ServiceRequest = 5,
+        /// <summary>
+        /// 服务端回应结果
+        /// </summary>
+        ServiceResponse = 6
+    }
+    /// <summary>
+    /// Kind of client that sent or receives a message. The explicit numbers must stay stable.
+    /// </summary>
+    public enum MessageCustomerCategory {
+        User=0,
+        Workstation=1,
+        Employee=2,
+        /// <summary>
+        /// 行动终端机
+        /// </summary>
+        WAMobile =3
+    }
+    
+
+}

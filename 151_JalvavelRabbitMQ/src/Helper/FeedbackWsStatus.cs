@@ -1,0 +1,53 @@
+using NormeLin.Base;
+using ValvoNia.Helper;
+using NormeLin.Attribute;
+using static System.Net.Mime.MediaTypeNames;
+
+namespace Jalvavel.RabbitMQ.Helper
+{
+    /// <summary>
+    /// States a workstation reports in feedback. The members have no explicit values, so inserting
+    /// one shifts every later number.
+    /// </summary>
+    public enum FeedbackWsStatus
+    {
+        Stopped,
+        Initial,
+        LogQueryMonitoring,
+        LogMonitoring,
+        IdleNoReply
+    }
+       
+        /// <summary>
+        /// Values are explicit because they travel in messages. Keep existing numbers stable when
+        /// adding commands.
+        /// </summary>
+        public enum MessageCommand { 
+        /// <summary>
+        /// 未知
+        /// </summary>
+        Unknow=0,
+        CommandTest=1,
+        /// <summary>
+        /// 下载文件列表
+        /// </summary>
+        CommandGetFiles=2,
+        /// <summary>
+        /// 下载文件夹列表
+        /// </summary>
+        CommandGetDirectory=3,
+        /// <summary>
+        /// 设置文件数据
+        /// </summary>
+        CommandSetPPCParam=4,
+        CommandGetCamBar=5,
+        ProcessCamBar = 6,
+            ProcessTransmission=7,
+            ReturnTransmission = 8,
+              CommandPing= 9,
+              /// <summary>
+              /// Has no explicit value, so it becomes 10, one past CommandPing.
+              /// </summary>
+              CommandProcessHandlingZone
+    }
+}

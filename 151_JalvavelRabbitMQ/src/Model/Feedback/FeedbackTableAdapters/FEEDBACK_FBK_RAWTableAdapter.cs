@@ -1,0 +1,4 @@
+namespace Jalvavel.RabbitMQ.Model.Feedback.FeedbackTableAdapters {
+    public partial class FEEDBACK_FBK_RAWTableAdapter : global::System.ComponentModel.Component {
+    }
+}

@@ -1,0 +1,16 @@
+using ValvoNia.Base;
+
+namespace Jalvavel.RabbitMQ.Model
+{
+
+    /// <summary>
+    /// Outcome reported for a command. Unknow is 0, so a default value reads as unknown.
+    /// </summary>
+    public enum MessageCommandStatus
+    {
+        Unknow=0,
+        Ok=1,
+        Error=2,
+        Busy=3
+    }
+}

@@ -1,0 +1,363 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using Jalvavel.AzClient.Client;
+using ZalneBex.Base;
+using ZalneBex.Enums.LinkWebData;
+using ZalneBex.Stock;
+using ZalneBex.Enums.Stock;
+
+
+namespace Jalvavel.Processes.Base.BackendApi
+{
+    /// <summary>
+    /// Every call checks LogIn first and creates and disposes its own HttpClient, so no client
+    /// instance outlives a single request.
+    /// </summary>
+    internal class BackendApiCallerStockMgr : BackendApiCaller
+    {
+        #region Certificate
+
+        /// <summary>
+        /// Returns null when LogIn fails. Exceptions from the service call are not caught here and
+        /// reach the caller.
+        /// </summary>
+        public ZalneBex.Stock.ICertificateDto SaveCertificate(ZalneBex.Stock.CertificateDto certificateDto, byte[] transactionToken = null)
+        {
+            ZalneBex.Stock.ICertificateDto result = null;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    // The transaction token is sent as a Base64 string. A null token is passed on
+                    // as null rather than as an empty string.
+                    result = new TrackingApiClient(httpClient).SaveCertificate(transactionToken == null ? null : Convert.ToBase64String(transactionToken), certificateDto);
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Returns false only when LogIn fails. True means the delete call returned without
+        /// throwing, and a thrown exception still reaches the caller.
+        /// </summary>
+        public bool DeleteCertificate(int certificateId)
+        {
+            bool result = false;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    new TrackingApiClient(httpClient).DeleteCertificate(certificateId);
+                    result = true;
+                }
+            }
+
+            return result;
+        }
+
+
+        /// <summary>
+        /// An id of -1 is the default for every filter. The expand mode defaults to the enum's zero
+        /// value. Returns null when LogIn fails.
+        /// </summary>
+        public List<ICertificateDto> GetCertificatesList(int cpyId = -1, int ordId = -1, int supId = -1, int staId = -1, int trkId = -1, CertificateExpandMode certificateExpandMode = new CertificateExpandMode())
+        {
+            List<ICertificateDto> result = null;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    // The finally block does not catch anything, so an exception from
+                    // GetCertificates still propagates and no list is returned in that case.
+                    try
+                    {
+                        result = new TrackingApiClient(httpClient).GetCertificates(cpyId, ordId, supId, null, trkId, staId, certificateExpandMode).ToList();
+                    }
+                    finally
+                    {
+                        // On the normal path ToList has already produced a list, so this
+                        // assignment leaves the result unchanged.
+                        result ??= [];
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Returns null when LogIn fails and an empty or filled list otherwise. Service exceptions
+        /// propagate as in GetCertificatesList.
+        /// </summary>
+        public List<IOrderDto> GetOrdersForCertificate(int cpyId = -1, bool onlyMissingCertificate = false)
+        {
+            List<IOrderDto> result = null;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    try
+                    {
+                        result = new TrackingApiClient(httpClient).GetOrdersForCertificate(cpyId, onlyMissingCertificate).ToList();
+                    }
+                    finally
+                    {
+                        result ??= [];
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        #endregion
+
+
+
+        #region LinkWebData
+
+        /// <summary>
+        /// Delete LinkWebData
+        /// </summary>
+        public int DeleteWebData(int Id)
+        {
+            // Zero is returned both when LogIn fails and when the service call throws, so a caller
+            // cannot tell these cases apart from a zero result.
+            int result = 0;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    // Every exception is swallowed here, and the method falls back to returning
+                    // the initial zero.
+                    try
+                    {
+                        result = new Jalvavel.AzClient.Client.LinkWebApiApiClient(httpClient).DeleteWebData(Id);
+                    }
+                    catch {
+                        return result;
+                    }
+
+                }
+            }
+
+            return result;
+        }
+        
+        /// <summary>
+        /// Save LinkWebData
+        /// </summary>
+        /// <returns>if result > 0, it's ok</returns>
+        public int SaveWebData(LinkWebDataDto dataDto)
+        {
+            // -1 marks failure. It is returned when LogIn fails or the save throws, so callers
+            // test for a result greater than 0.
+            int result = -1;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    try
+                    {
+                        result = new Jalvavel.AzClient.Client.LinkWebApiApiClient(httpClient).SaveWebData(dataDto);
+                    }
+                    catch
+                    {
+                        return result;
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The action and flux filters default to their enum zero values. A null text filter is
+        /// passed through unchanged. Returns null when LogIn fails.
+        /// </summary>
+        public List<ILinkWebDataDto> GetWebDataList(DateTime startDate, DateTime endDate, LinkWDataAction linkWDataAction = new LinkWDataAction(), LinkWDataFluxShow linkWDataFluxShow = new LinkWDataFluxShow(), string? inTextFilter = null)
+        {
+            List<ILinkWebDataDto> result = null;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    // Exceptions still propagate through this finally, and an empty list only
+                    // replaces a null result.
+                    try
+                    {
+                        result = new Jalvavel.AzClient.Client.LinkWebApiApiClient(httpClient).GetWebDataList(startDate, endDate, linkWDataAction, linkWDataFluxShow, inTextFilter).ToList();
+                    }
+                    finally
+                    {
+                        result ??= new List<ILinkWebDataDto>();
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        #endregion
+
+        #region PriceEnquiry
+
+        /// <summary>
+        /// Ids default to -1. Each filter and expand mode defaults to its enum zero value.
+        /// </summary>
+        public List<IPriceEnquiryDto> GetPriceEnquiries(
+            int companyId = -1,
+            int contractId = -1,
+            int projectId = -1,
+            PriceEnquiryStatusFilter priceEnquiryStatusFilter = new PriceEnquiryStatusFilter(),
+            PriceEnquiryProductionChangeFilter priceEnquiryProductionChangeFilter = new PriceEnquiryProductionChangeFilter(),
+            PriceEnquiryExpandMode priceEnquiryExpandMode = new PriceEnquiryExpandMode(),
+            PriceEnquiryDetailExpandMode priceEnquiryDetailExpandMode = new PriceEnquiryDetailExpandMode(),
+            PriceResponseExpandMode priceResponseExpandMode = new PriceResponseExpandMode()
+        )
+        {
+            return Get(httpClient =>
+            {
+                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+
+                // The client takes projectId before contractId, which differs from the order of
+                // this method's own parameters.
+                return priceEnquiryApiClient.GetPriceEnquiries(companyId, projectId, contractId, null,
+                    priceEnquiryStatusFilter, priceEnquiryProductionChangeFilter, priceEnquiryExpandMode, priceEnquiryDetailExpandMode, priceResponseExpandMode).ToList();
+            });
+        }
+        public List<IPriceEnquiryDto> SavePriceEnquiriesWithSuppliers(List<IPriceEnquirySaveDto> priceEnquiries, bool saveSuppliers = false)
+        {
+            return Get(httpClient =>
+            {
+                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+
+                return priceEnquiryApiClient.SavepriceEnquiries(priceEnquiries, saveSuppliers).ToList();
+            });
+        }
+        public int DeletePriceEnquiryByIds(HashSet<int> penIds)
+        {
+            return Get(httpClient =>
+            {
+                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+
+                return priceEnquiryApiClient.DeletepriceEnquiryByIds(penIds);
+            });
+        }
+        public List<IPriceEnquiryDto> GetPriceEnquiryByIds(HashSet<int> penIds, PriceEnquiryExpandMode priceEnquiryExpandMode, PriceEnquiryDetailExpandMode priceEnquiryDetailExpandMode, PriceResponseExpandMode priceResponseExpandMode)
+        {
+            return Get(httpClient =>
+            {
+                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+
+                return priceEnquiryApiClient.GetPriceEnquiryByIds(penIds, priceEnquiryExpandMode, priceEnquiryDetailExpandMode, priceResponseExpandMode).ToList();
+            });
+
+        }
+        public IPriceEnquiryDto GetPriceEnquiryByNumber(int cpyId, string number, PriceEnquiryExpandMode priceEnquiryExpandMode, PriceEnquiryDetailExpandMode priceEnquiryDetailExpandMode, PriceResponseExpandMode priceResponseExpandMode)
+        {
+            return Get(httpClient =>
+            {
+                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+
+                return priceEnquiryApiClient.GetPriceEnquiryByNumber(cpyId, number, priceEnquiryExpandMode, priceEnquiryDetailExpandMode, priceResponseExpandMode);
+            });
+        }
+
+        #endregion
+
+        #region  PriceEnquiryDetail
+
+        /// <summary>
+        /// The deleteNotInList flag and the set of enquiry ids to empty are forwarded to the
+        /// service unchanged.
+        /// </summary>
+        public List<IPriceEnquiryDetailDto> SavePriceEnquiryDetails(List<IPriceEnquiryDetailSaveDto> details, bool deleteNotInList, HashSet<int> priceEnquiryToEmptyIdList)
+        {
+            return Get(httpClient =>
+            {
+                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+
+                return priceEnquiryApiClient.SavePriceEnquiryDetails(details, deleteNotInList, priceEnquiryToEmptyIdList).ToList();
+            });
+        }
+        public IImportPriceEnquiryDetailsResponse ImportPriceEnquiryDetailsFromPurchaseRequestDetails(int priceEnquiryId, int? employeeId, HashSet<int> purchaseRequestDetailIds)
+        {
+            return Get(httpClient =>
+            {
+                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+
+                return priceEnquiryApiClient.ImportPriceEnquiryDetailsFromPurchaseRequestDetails(priceEnquiryId, employeeId, purchaseRequestDetailIds);
+            });
+        }
+
+        #endregion
+
+        #region Utils
+
+        /// <summary>
+        /// Returns null when LogIn fails or the service gives no file response. The returned stream
+        /// becomes the caller's to read and dispose.
+        /// </summary>
+        public Stream? ExportPriceEnquiryFile(int priceEnquiryId, int languageNumber)
+        {
+            Stream? result = null;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient())
+                {
+                    PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+                    FileResponse? fileResponse = priceEnquiryApiClient.ExportPriceEnquiryData(priceEnquiryId, languageNumber);
+                    // The stream is taken out before the HttpClient is disposed at the end of the
+                    // using block.
+                    result = fileResponse == null ? null : fileResponse.Stream;
+                }
+            }
+
+            return result;
+        }
+        #endregion
+
+        #region Status
+
+        public List<IPriceEnquiryDto> UpdatePriceEnquiryStatus(HashSet<int> priceEnquiryIds, PriceEnquiryStatusValue priceEnquiryStatus)
+        {
+            return Get(httpClient =>
+            {
+                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+
+                return priceEnquiryApiClient.UpdatePriceEnquiryStatus(priceEnquiryIds, priceEnquiryStatus).ToList();
+            });
+        }
+
+        #endregion
+
+        #region Duplcated
+
+        /// <summary>
+        /// The new number and the supplier id set are forwarded unchanged to the duplicate call.
+        /// </summary>
+        public IPriceEnquiryDto DuplicatePriceEnquiry(int id, string newNumber, HashSet<int> supplierIds)
+        {
+            return Get(httpClient =>
+            {
+                PriceEnquiryApiClient priceEnquiryApiClient = new(httpClient);
+
+                return priceEnquiryApiClient.DuplicatePriceEnquiry(id, newNumber, supplierIds);
+            });
+        }
+
+        #endregion
+    }
+}

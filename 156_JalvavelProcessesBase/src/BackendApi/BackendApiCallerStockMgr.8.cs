@@ -1,0 +1,221 @@
+using Microsoft.SqlServer.Server;
+using Newtonsoft.Json;
+using ZalneBex.Acq;
+using ZalneBex.Chr.User;
+using ZalneBex.Dlv;
+using ZalneBex.Enums;
+using ZalneBex.Enums.Acq;
+using ZalneBex.Enums.Dlv;
+using ZalneBex.Enums.Stock;
+using ZalneBex.Proc.Ao.FabProcess;
+using ZalneBex.Prt.Assem;
+using ZalneBex.Prt.Items;
+using ZalneBex.Prt.Projects;
+using ZalneBex.Prt.Su;
+using ZalneBex.Prt.Types;
+using ZalneBex.Slg.Journal.JeCompta.Box;
+using ZalneBex.Stock;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using Jalvavel.Fichier.Image;
+using ZalneBex.Chr.ChdSalary;
+using ZalneBex.Chr.Holiday;
+using ZalneBex.Chr.User.Sector;
+using ZalneBex.Chr.User.UserSetting;
+using ZalneBex.Prt.Items.VirtualPicking;
+using ZalneBex.Stock.Complies;
+using ZalneBex.Stock.IScan;
+using ZalneBex.Stock.LocationType.LocationTypeOccu;
+using ZalneBex.Stock.Serials;
+
+namespace Jalvavel.Processes.Base.BackendApi
+{
+    internal partial class BackendApiCallerStockMgr : BackendApiCaller
+    {
+        // PriceEnquiry API
+
+        public List<IPriceEnquiryDto> GetPriceEnquiries(int companyId, int contractId, int projectId, PriceEnquiryStatusFilter priceEnquiryStatusFilter, PriceEnquiryProductionChangeFilter priceEnquiryProductionChangeFilter, PriceEnquiryExpandMode priceEnquiryExpandMode, PriceEnquiryDetailExpandMode priceEnquiryDetailExpandMode, PriceResponseExpandMode priceResponseExpandMode)
+        {
+            try
+            {
+                if (LogIn())
+                {
+                    using (HttpClient httpClient = GetHttpClient(null, 120))
+                    {
+                        PriceEnquiryApiClient priceEnquiryApiClient = new PriceEnquiryApiClient(httpClient);
+
+                        var datas = priceEnquiryApiClient.GetPriceEnquiries(
+                            companyId,
+                            contractId,
+                            projectId,
+                            priceEnquiryStatusFilter,
+                            priceEnquiryProductionChangeFilter,
+                            priceEnquiryExpandMode,
+                            priceEnquiryDetailExpandMode,
+                            priceResponseExpandMode);
+
+                        return datas?.ToList();
+                    }
+                }
+                return null;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        public List<IPriceEnquiryDto> SavePriceEnquiriesWithSuppliers(List<IPriceEnquirySaveDto> priceEnquiries, bool saveSuppliers)
+        {
+            try
+            {
+                if (LogIn())
+                {
+                    using (HttpClient httpClient = GetHttpClient(null, 120))
+                    {
+                        PriceEnquiryApiClient priceEnquiryApiClient = new PriceEnquiryApiClient(httpClient);
+
+                        var senddatas = priceEnquiries?.Select(pen => pen as PriceEnquirySaveDto).ToList();
+                        var datas = priceEnquiryApiClient.SavePriceEnquiriesWithSuppliers(saveSuppliers, senddatas);
+                        return datas?.ToList();
+                    }
+                }
+                return null;
+            }
+            catch (ApiException ex)
+            {
+                throw ex;
+            }
+        }
+
+        public int DeletePriceEnquiriesAndDetalsByIds(HashSet<int> penIds)
+        {
+            try
+            {
+                if (LogIn())
+                {
+                    using (HttpClient httpClient = GetHttpClient(null, 120))
+                    {
+                        PriceEnquiryApiClient priceEnquiryApiClient = new PriceEnquiryApiClient(httpClient);
+                        var datas = priceEnquiryApiClient.DeletePriceEnquiryByIds(penIds);
+                        return datas;
+                    }
+                }
+                return 0;
+            }
+            catch
+            {
+                return 0;
+            }
+        }
+
+        public List<IPriceEnquiryDto> GetPriceEnquiryByIds(PriceEnquiryExpandMode priceEnquiryExpandMode, PriceEnquiryDetailExpandMode priceEnquiryDetailExpandMode, PriceResponseExpandMode priceResponseExpandMode, HashSet<int> penIds)
+        {
+            try
+            {
+                if (LogIn())
+                {
+                    using (HttpClient httpClient = GetHttpClient(null, 120))
+                    {
+                        PriceEnquiryApiClient priceEnquiryApiClient = new PriceEnquiryApiClient(httpClient);
+
+                        var datas = priceEnquiryApiClient.GetPriceEnquiryByIds(
+                            priceEnquiryExpandMode,
+                            priceEnquiryDetailExpandMode,
+                            priceResponseExpandMode,
+                            penIds
+                            );
+                        return datas?.ToList();
+                    }
+                }
+                return null;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        public PriceEnquiryDto GetPriceEnquiryByNumber(int cpyId, string number, PriceEnquiryExpandMode priceEnquiryExpandMode, PriceEnquiryDetailExpandMode priceEnquiryDetailExpandMode, PriceResponseExpandMode priceResponseExpandMode)
+        {
+            try
+            {
+                if (LogIn())
+                {
+                    using (HttpClient httpClient = GetHttpClient(null, 120))
+                    {
+                        PriceEnquiryApiClient priceEnquiryApiClient = new PriceEnquiryApiClient(httpClient);
+
+                        var datas = priceEnquiryApiClient.GetPriceEnquiryByNumber(cpyId, number,
+                            priceEnquiryExpandMode,
+                            priceEnquiryDetailExpandMode,
+                            priceResponseExpandMode
+                            );
+                        return datas;
+                    }
+                }
+                return null;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        public List<IPriceEnquiryDetailDto> SavePriceEnquiryDetails(List<IPriceEnquiryDetailSaveDto> details, bool deleteNotInList, HashSet<int> priceEnquiryToEmptyIdList)
+        {
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient(null, 120))
+                {
+                    PriceEnquiryApiClient priceEnquiryApiClient = new PriceEnquiryApiClient(httpClient);
+                    var senddatas = details?.Select(pend => pend as PriceEnquiryDetailSaveDto);
+                    var datas = priceEnquiryApiClient.SavePriceEnquiryDetails(deleteNotInList, priceEnquiryToEmptyIdList, senddatas);
+
+                    return datas.ToList<IPriceEnquiryDetailDto>();
+                }
+            }
+
+            return null;
+        }
+
+        public bool DeletePurchaseRequestByIds(HashSet<int> purchaseRequestIds)
+        {
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient(null, 120))
+                {
+                    PurchaseRequestApiClient purchaseRequestApiClient = new PurchaseRequestApiClient(httpClient);
+
+                    purchaseRequestApiClient.DeletePurchaseRequestByIds(purchaseRequestIds);
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        public async Task<List<IStockMovementDto>> SaveStockOutputAsync(StockMovementDto stockOutput)
+        {
+            List<IStockMovementDto> result = null;
+
+            if (LogIn())
+            {
+                using (HttpClient httpClient = GetHttpClient(null, 120))
+                {
+                    StockMovementApiClient stockMovementApiClient = new StockMovementApiClient(httpClient);
+
+                    await stockMovementApiClient.SaveStockOutputAsync(stockOutput);
+                }
+            }
+
+            return result;
+        }
+    }
+}

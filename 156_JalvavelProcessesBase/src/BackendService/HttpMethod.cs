@@ -1,0 +1,13 @@
+namespace Jalvavel.Processes.Base.BackendService;
+
+/// <summary>
+/// HTTP verbs available to backend service requests.
+/// </summary>
+public enum HttpMethod
+{
+    Get,
+    Post,
+    Put,
+    Delete,
+    Patch
+}

@@ -1,0 +1,12 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Jalvavel.Authentication.HttpServices
+{
+    /// <summary>
+    /// Ensure assembly testing
+    /// </summary>
+    [ExcludeFromCodeCoverage]
+    public class AssemblyRef
+    {
+    }
+}

@@ -1,0 +1,42 @@
+using NormeLin.HttpServices.Companies.Dto;
+using NormeLin.HttpServices.Companies.Endpoints.GetAll;
+using GarteVia.Core.Messaging;
+using GarteVia.Core.Models;
+using GarteVia.Core.SqlData.Dto;
+using GarteVia.Core.SqlData.Queries.GetItems;
+using GarteVia.Core.Extensions.Data;
+using NormeLin.HttpServices.Companies.Endpoints.GetAllDescriptionData;
+using ObvaTec.Enums;
+using GarteVia.Core.Context;
+using GarteVia.Core.Services.Http;
+
+namespace NormeLin.HttpServices.Companies;
+
+public class CompanyHttpService : DataHttpService, ICompanyHttpService
+{
+    public CompanyHttpService(IHttpService httpService, IUserContext userContext) : base(
+      httpService,
+      userContext)
+    {
+    }
+
+    public async Task<Result<IReadOnlyDictionary<int, CompanyDto>>> GetAllAsync(
+      GetAllCompanyQueryDto query,
+      CancellationToken cancellationToken)
+    {
+      // Uses the GetAll method type; the query object is sent as the request payload.
+      Result<ItemsResponseDto<CompanyDto>> result = await this.CallEndpoint<GetAllCompanyQueryDto, ItemsResponseDto<CompanyDto>>(HttpMethodType.GetAll, ef.bck(9938), query, cancellationToken);
+      // Throws on duplicate company ids. If Items is null the mapped value is null rather than an
+      // empty dictionary.
+      return result.ToResult((Func <ItemsResponseDto<CompanyDto>, IReadOnlyDictionary<int, CompanyDto>>)(x => x.Items?.ToDictionary(y => y.Id, y => y)));
+    }
+
+    public virtual async Task<Result<DescriptionDataResponseDto<CompanyDescriptionDataDto>>> GetDescriptionDataAsync(
+      IEnumerable<int> ids,
+      CancellationToken cancellationToken)
+    {
+      GetAllDescriptionDataQueryDto query = new GetAllDescriptionDataQueryDto(ids);
+      // A null id set is sent as an empty array, so the endpoint always receives a collection.
+      return await this.CallEndpoint<IEnumerable<int>, DescriptionDataResponseDto<CompanyDescriptionDataDto>>(HttpMethodType.GetAll, ef.bck(9944), ids ?? Array.Empty<int>(), cancellationToken);
+    }
+}

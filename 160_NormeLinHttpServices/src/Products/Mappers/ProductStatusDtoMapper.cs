@@ -1,0 +1,11 @@
+namespace NormeLin.HttpServices.Products.Mappers;
+
+using GarteVia.Core.SqlData.Maps;
+using NormeLin.HttpServices.Products.Dto;
+using NormeLin.Lib.Enums;
+
+/// <summary>
+/// Maps the public ProductStatusDto onto the stored ProductStatus enum.
+/// </summary>
+public class ProductStatusDtoMapper : DefaultEnumMapper<ProductStatusDto, ProductStatus> {
+}

@@ -1,0 +1,22 @@
+using System.ComponentModel;
+
+namespace NormeLin.HttpServices.Treatments.Dto;
+
+/// <summary>
+/// Flags enum; values combine with bitwise OR.
+/// </summary>
+[Flags]
+public enum TreatmentExpandLinksDto
+{
+    [Description("No expand.")]
+    None = 0,
+
+    [Description("Expand TreatmentToolings.")]
+    TreatmentToolings = 1 << 0, // 1
+
+    /// <summary>
+    /// All is the literal 3, not an OR of the named flags.
+    /// </summary>
+    [Description("Expand All")]
+    All = 3,
+}

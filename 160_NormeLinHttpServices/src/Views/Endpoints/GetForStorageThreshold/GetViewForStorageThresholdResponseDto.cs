@@ -1,0 +1,11 @@
+namespace NormeLin.HttpServices.Views.Endpoints.GetForStorageThreshold;
+
+using Backend.Core.SqlData.Dto;
+using System.Collections.Generic;
+
+/// <summary>
+/// As a struct, a default instance holds a null dictionary rather than an empty one.
+/// </summary>
+public readonly record struct GetViewForStorageThresholdResponseDto(
+  IReadOnlyDictionary<int, AdditionalPropertiesDto<GetViewForStorageThresholdValueDto>> StorageThresholds
+);

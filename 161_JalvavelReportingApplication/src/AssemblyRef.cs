@@ -1,0 +1,3 @@
+namespace Jalvavel.Reporting.Application;public class AssemblyRef
+{
+}

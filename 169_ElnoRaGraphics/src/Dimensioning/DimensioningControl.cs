@@ -1,0 +1,25 @@
+using ValvoNia.Cad.Entities.Graphics;
+using ValvoNia.Cad.Exceptions.Graphics;
+using ValvoNia.Cad.Graphics;
+using ElnoRa.Graphics.Preview;
+
+namespace ElnoRa.Graphics.Dimensioning
+{
+    /// <summary>
+    /// Control options
+    /// </summary>
+    public sealed class DimensioningControl : PreviewControl
+    {
+        #region 1. CONSTRUCTOR
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public DimensioningControl()
+        {
+            //INITIALIZE TYPE
+            this.type = ControlType.Dimensioning;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,358 @@
+using ElnoRa.Graphics.Drafter.DrafterInput;
+using ElnoRa.Graphics.Engines;
+using ElnoRa.Graphics.Tools;
+using Jalvavel.Fnc.Cad.Wall;
+using Jalvavel.Fnc.Cad.Wall.Pointer;
+using Jalvavel.Fnc.Drawings.Drafter1.Entites;
+using devDept.Eyeshot;
+using devDept.Eyeshot.Entities;
+using devDept.Geometry;
+using devDept.Graphics;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace ElnoRa.Graphics.Viewports
+{
+    public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport, IGraphicEyeshotModeler, IGraphicDimensioning, IGraphicAnalysis, IGraphicSelector, IGraphicDraft, IGraphicConverter, IGraphicComputer
+    {
+        #region Events
+        /// <summary>
+        /// Event occured when a context menu button is clicked.
+        /// </summary>
+        public event ViewportContextMenuButtonEventHandler ContextMenuButtonClic
+        {
+            add { ary += value; }
+            remove { ary -= value; }
+        }
+
+        /// <summary>
+        /// Event occured when context menu is opened.
+        /// </summary>
+        public event System.EventHandler ContextMenuOpen
+        {
+            add { arz += value; }
+            remove { arz -= value; }
+        }
+
+        /// <summary>
+        /// Event occured when selection by box is cancelled. (Escape for example)
+        /// </summary>
+        public event EventHandler SelectionByBoxCancelled
+        {
+            add { asa += value; }
+            remove { asa -= value; }
+        }
+        #endregion
+
+        public virtual bool ActivateDraft
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Enable Draft Mode 
+        /// </summary>
+        /// <param name="draftMode"></param>
+        void IGraphicDraft.EnableDraft(DraftMode draftMode)
+        {
+            if (this.ActivateDraft)
+            {
+                asb = null;
+                aql.Clear();
+
+                this.ActivateSnapPointsFree = false;
+
+                // Rotate and Copy keep the aqj collection, so a rotate or copy can run on what it
+                // already holds.
+                if (DraftMode.Rotate != draftMode && DraftMode.Copy != draftMode)
+                {
+                    aqj.Clear();
+                }
+
+                // Resets the action mode before the input is loaded and the other modes are
+                // cancelled; the new mode sets its own action mode at the end.
+                this.ActionMode = DefaultActionMode;
+
+                // Mode input loading.
+                this.aqn.LoadInput(draftMode);
+
+
+                if (DimensioningActivated && this.dimensioningAction != DimensioningAction.None)
+                {
+                    ((IGraphicDimensioning)this).DimensioningAction = DimensioningAction.None;
+                }
+
+                if (this.selectionByBoxEnabled)
+                {
+                    this.selectionByBoxEnabled = false;
+                    this.ActionMode = this.DefaultActionMode;
+                    this.asa?.Invoke(this, new EventArgs());
+                }
+
+                // The cancel event reports the old mode, so it must be raised before aqk is
+                // overwritten. Switching from NONE raises nothing.
+                if (this.aqk != DraftMode.NONE)
+                {
+                    this.asd?.Invoke(this, new DraftModeCancelledEventArgs(this.aqk));
+                }
+
+                this.aqk = draftMode;
+
+                if (draftMode != DraftMode.NONE)
+                {
+                    // The eraser works through box selection and gets no preview curve, so asb
+                    // stays null.
+                    if (draftMode == DraftMode.Eraser)
+                    {
+                        selectionByBoxEnabled = true;
+                        ActionMode = actionType.SelectVisibleByBox;
+                    }
+                    else
+                    {
+                        ActionMode = actionType.Selecting;
+
+                        if (draftMode == DraftMode.Line)
+                        {
+                            // Only Line mode turns free snapping back on; every other mode keeps
+                            // it off.
+                            this.ActivateSnapPointsFree = true;
+                        }
+
+                        asb = new CompositeCurve();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns the live list, not a copy, so a caller's changes reach the drafting state. Gives
+        /// null whenever ActivateDraft is false.
+        /// </summary>
+        BindingList<Point3D> IGraphicDraft.GetPointList()
+        {
+            if (this.ActivateDraft)
+            {
+                return aql;
+            }
+            return null;
+        }
+
+        #region Draft CompositeCurve Methods
+
+        private bool RecalculateCompositeCurveClose()
+        {
+            this.asb = GetCompositeCurveClose();
+
+            // An open polyline returns false even when asb has been rebuilt.
+            return this.asb != null && this.asb.IsClosed;
+        }
+
+        private void CompositeCurveSelecting()
+        {
+            // The preview is the committed polyline plus a rubber-band segment from the last
+            // picked point to the snapped mouse location.
+            if (this.aql.Count >= 1)
+            {
+                UpdateCompositeCurve(asb);
+                UpdateCompositeCurve(new Line(this.aql.Last(), this.assistedMouseLocation));
+            }
+        }
+
+        /// <summary>
+        /// Builds one line per pair of neighbouring points, so n points give n - 1 segments. Fewer
+        /// than two points give null, not an empty curve.
+        /// </summary>
+        private CompositeCurve GetCompositeCurveClose()
+        {
+            int indice = 1;
+
+            Line ln;
+
+            CompositeCurve compositeCurve = null;
+
+            if (this.aql.Count > 1)
+            {
+                compositeCurve = new CompositeCurve();
+
+                for (; indice < aql.Count; indice++)
+                {
+                    ln = new Line(this.aql[indice - 1], this.aql[indice]);
+
+                    compositeCurve.CurveList.Add(ln);
+                }
+            }
+            return compositeCurve;
+        }
+        #endregion
+
+        #region Draft Circle
+        private bool RecalculateCircleClose()
+        {
+            this.asb = GetCircleCloseCompositeCurve();
+
+            return this.asb != null && this.asb.IsClosed
+                && ((aql.Count > 1) ^ (aql.Count > 0 && this.aqn != null && this.aqn.CircleRadiusValue > 0));
+        }
+
+        /// <summary>
+        /// The center is the first picked point, or the mouse before any pick. A typed radius above
+        /// zero wins over the distance to the second point or the mouse.
+        /// </summary>
+        private Circle GetCircle()
+        {
+            Point3D center = this.assistedMouseLocation.Clone() as Point3D;
+
+            if (aql.Count > 0)
+            {
+                center = this.aql[0].Clone() as Point3D;
+            }
+
+            Point3D pt1 = null;
+
+            if (aql.Count > 1)
+            {
+                pt1 = this.aql[1].Clone() as Point3D;
+            }
+            else if (aql.Count == 1)
+            {
+                pt1 = this.assistedMouseLocation.Clone() as Point3D;
+            }
+
+            double circleRadius = 0;
+
+            if (this.aqn != null && this.aqn.CircleRadiusValue > 0)
+            {
+                circleRadius = this.aqn.CircleRadiusValue;
+            }
+            else
+            {
+                if (pt1 != null)
+                {
+                    circleRadius = Point3D.Distance(center, pt1);
+                }
+            }
+
+            // A zero radius gives no circle. This covers the mouse still on the center and no
+            // radius entered.
+            if (center != null && circleRadius > 0)
+            {
+                return new Circle(this.draftingPlane, center, circleRadius);
+            }
+
+            return null;
+        }
+
+        private void CircleSelecting()
+        {
+            Circle ln = this.GetCircle();
+
+            if (ln != null)
+            {
+                UpdateCompositeCurve(ln);
+            }
+        }
+
+        private CompositeCurve GetCircleCloseCompositeCurve()
+        {
+            CompositeCurve cp = null;
+            Circle circle = GetCircle();
+
+            if (circle != null)
+            {
+                cp = new CompositeCurve();
+                cp.CurveList.Add(circle);
+            }
+            return cp;
+        }
+        #endregion
+
+        #region Draft CompositeCurvePoint
+        private bool RecalculateCompositeCurvePointClose()
+        {
+            this.asb = GetCompositeCurvePointClose();
+
+            // Needs three committed points; a circle that only passes through the mouse position
+            // is not accepted.
+            return this.asb != null && this.asb.IsClosed && this.aql.Count > 2;
+        }
+
+        private Circle GetCircleThreePoint()
+        {
+            Point3D center = this.assistedMouseLocation.Clone() as Point3D;
+
+            if (aql.Count > 0)
+            {
+                center = this.aql[0].Clone() as Point3D;
+            }
+
+            Point3D pt1 = null;
+
+            if (aql.Count > 1)
+            {
+                pt1 = this.aql[1].Clone() as Point3D;
+            }
+            else if (aql.Count == 1)
+            {
+                pt1 = this.assistedMouseLocation.Clone() as Point3D;
+            }
+
+            Point3D pt2 = null;
+            if (aql.Count > 2)
+            {
+                pt2 = this.aql[2].Clone() as Point3D;
+            }
+            else if (aql.Count == 2)
+            {
+                pt2 = this.assistedMouseLocation.Clone() as Point3D;
+            }
+
+            // Coincident points within 0.0001 are rejected before the three-point constructor is
+            // called. Only the center-pt1 and pt1-pt2 pairs are checked.
+            if (center != null && pt1 != null && pt2 != null && Point3D.Distance(center, pt1) > 0.0001 && Point3D.Distance(pt1, pt2) > 0.0001)
+            {
+                Circle circle = new Circle(center, pt1, pt2);
+
+                return circle;
+            }
+
+            return null;
+        }
+
+        private void CircleThreePointSelecting()
+        {
+            Circle circle = this.GetCircleThreePoint();
+
+            if (circle != null)
+            {
+                UpdateCompositeCurve(circle);
+            }
+
+            // With one point picked no circle exists yet, so a guide line to the mouse is the
+            // whole preview.
+            if (aql.Count == 1)
+            {
+                UpdateCompositeCurve(new Line(aql[0], assistedMouseLocation));
+            }
+        }
+
+        private CompositeCurve GetCompositeCurvePointClose()
+        {
+            CompositeCurve cp = null;
+            Circle circle = GetCircleThreePoint();
+
+            if (circle != null)
+            {
+                cp = new CompositeCurve();
+                cp.CurveList.Add(circle);
+            }
+            return cp;
+        }
+        #endregion
+    }
+}

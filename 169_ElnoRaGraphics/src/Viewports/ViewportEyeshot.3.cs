@@ -1,0 +1,107 @@
+using ElnoRa.Graphics.Drafter.DrafterInput;
+using ElnoRa.Graphics.Supervisor;
+using ValvoNia.Cad.Graphics;
+using devDept.Geometry;
+using devDept.Eyeshot;
+using devDept.Eyeshot.Entities;
+using devDept.Eyeshot.Headless;
+using devDept.Eyeshot.Translators;
+
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using ElnoRa.Graphics.Tools;
+using Jalvavel.Graphics;
+
+namespace ElnoRa.Graphics.Viewports
+{
+    /// <summary>
+    /// Abstract class containing shared methods and fields among all Graphic Viewports.  - Fonction Viewport Eyeshot
+    /// </summary>
+
+    public abstract partial class ViewportEyeshot : Engines.EyeshotEngine, IGraphicViewport
+    {
+        protected Plane draftingPlane = Plane.XY;
+        private bool initPending = true;
+        private bool refreshPending = true;
+
+#region IGraphicEvents
+        /// <summary>
+        /// Each public event forwards its subscribers to a private handler field, so adding and
+        /// removing go straight to that field.
+        /// </summary>
+        public event ViewportMouseEventHandler ViewportMouseClick
+        {
+            add { ara += value; }
+            remove { ara -= value; }
+        }
+        public event ViewportMouseEventHandler ViewportMouseDoubleClick
+        {
+            add { arb += value; }
+            remove { arb -= value; }
+        }
+        public event ViewportKeyEventHandler ViewportKeyDown
+        {
+            add { arc += value; }
+            remove { arc -= value; }
+        }
+        public event ViewportKeyEventHandler ViewportKeyUp
+        {
+            add { ard += value; }
+            remove { ard -= value; }
+        }
+        public event ViewportKeyPressEventHandler ViewportKeyPress
+        {
+            add { are += value; }
+            remove { are -= value; }
+        }
+#endregion
+#region Constructors
+#region GraphicViewportEyeshot
+        public ViewportEyeshot(GraphicManager manager, string name = "")
+        {
+            this.manager = manager;
+            // Init Eyeshot environment
+            this.type = ViewportType.Unknown;
+            this.dataType = DataType.Unknown;
+            this.displayType = DisplayType.DisplayAll;
+            this.engineType = EngineType.EyeshotUltimate;
+            // The action mode is set from DefaultActionMode here so that each derived viewport
+            // starts in its own default mode.
+            base.ActionMode = this.DefaultActionMode;
+
+            //Récupère la conf du layoutType dans conf puis le donne à chaque viewport
+            this.layoutType = manager.Options.ViewportOptions.OptionsEyeshot.LayoutType;
+            this.name = name;
+            this.isActivated = false;
+            createWorkUnit = true;
+            this.modelUnits = linearUnitsType.Unitless;
+            // The context menu is created before the drafting lists and before the input manager
+            // is added.
+            CreateContextMenu();
+            this.aqj = new BindingEntityList();
+            this.aqk = DraftMode.None;
+            this.aql = new BindingList<Point3D>();
+            this.aqm = new List<Tuple<dv, Entity>>();
+            // This array always holds exactly two points.
+            this.aqp = new Point3D[2];
+            if (ActivateDraft)
+            {
+
+                // The input manager gets the same point list and entity list created above, so
+                // points and shapes it adds are the ones this viewport holds; these must be built
+                // before this call.
+                this.aqn = new Drafter.DrafterInput.DrafterInputManager(this.aql, this.aqj, Core.Base.Param.Unite);
+                // The input manager is added to this viewport's child controls, so it is laid out
+                // and receives input as part of the viewport; it only exists when ActivateDraft is
+                // true, so aqn stays null otherwise.
+                Controls.Add(this.aqn);   // Ajout du DrafterInputManager dans le viewport
+            }
+        }
+
+#endregion
+#endregion
+    }
+}

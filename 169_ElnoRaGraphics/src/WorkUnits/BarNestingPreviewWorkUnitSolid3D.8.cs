@@ -1,0 +1,399 @@
+using devDept.Eyeshot.Entities;
+using devDept.Eyeshot.Control;
+using Jalvavel.Graphics.Control;
+using ValvoNia.Cad.Control;
+using ValvoNia.Cad.Geometry;
+using ElnoRa.Graphics.BarNesting;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Jalvavel.Graphics.Nesting;
+using Jalvavel.Graphics;
+using ValvoNia.Cad.Graphics;
+using ValvoNia.Cad.Geometry.Array;
+using Jalvavel.Graphics.GraphicsData;
+using Jalvavel.Graphics.Metadata;
+using Jalvavel.Graphics.Solids;
+using ValvoNia.Base;
+
+namespace ElnoRa.Graphics.WorkUnits
+{
+    public partial class BarNestingPreviewWorkUnitSolid3D : PreviewWorkUnit3D
+    {
+        #region Private Methode
+
+        private void CutVirtualItem(int barIndex, int groupIndex, int itemIndex)
+        {
+            Solid remainingSolid = default;
+
+            #region Solution
+
+            #region Source
+
+            // Negative indexes mean no selection, and the method returns without touching any
+            // collection.
+            if (barIndex > -1)
+            {
+                if (groupIndex > -1 && itemIndex > -1)
+                {
+                    NestingItemData item = null;
+
+                    if (abc != null && abc.Count > 0)
+                    {
+                        if (abc.ContainsKey(barIndex))
+                        {
+                            if (abc[barIndex].ContainsKey(groupIndex))
+                            {
+                                // The count check keeps itemIndex inside the list. An index equal
+                                // to Count leaves item null and the method does nothing.
+                                if (abc[barIndex][groupIndex] != null && abc[barIndex][groupIndex].Count > 0 && abc[barIndex][groupIndex].Count > itemIndex)
+                                {
+                                    item = abc[barIndex][groupIndex][itemIndex];
+                                }
+                            }
+                        }
+                    }
+
+                    if (item != null)
+                    {
+                        // Only virtual items are subtracted from the bar. Real parts are placed by
+                        // AddNestingItemSolids instead.
+                        if (item.IsVirtual)
+                        {
+                            Int32 subbarId = item.SubbarId;
+                            if (subbarId > -1)
+                            {
+                                if (abo.ContainsKey(subbarId))
+                                {
+                                    if (abo[subbarId] != null)
+                                    {
+                                        for (Int32 Index = 0; Index < abo[subbarId].Count; Index++)
+                                        {
+                                            // Each virtual solid is cloned so the subtraction
+                                            // never alters the stored solid, and the same sub-bar
+                                            // can be applied to other bars.
+                                            Solid virtualSolid = (Solid)abo[subbarId][Index].Clone();
+
+                                            // Cancelling returns at once and leaves abl[barIndex]
+                                            // partly cut, with some cut-offs already added to abm.
+                                            if (IsCanceled()) { return; }
+
+                                            if (abl[barIndex] != null)
+                                            {
+                                                for (Int32 Index1 = 0; Index1 < abl[barIndex].Count; Index1++)
+                                                {
+                                                    // A null or empty result clears the bar slot below,
+                                                    // so later virtual solids skip nothing but subtract
+                                                    // from null.
+                                                    Solid[] pieces = EyeshotHelper.GetSolidsByRemove(abl[barIndex][Index1], virtualSolid, false);
+                                                    if (pieces != null)
+                                                    {
+                                                        if (pieces.Length > 0)
+                                                        {
+                                                            Solid cutSolid = null;
+                                                            // Reset for every bar solid so a piece from the
+                                                            // previous solid is never written back here. When
+                                                            // the subtraction yields three or more pieces,
+                                                            // neither branch assigns anything and the slot ends
+                                                            // up null.
+                                                            remainingSolid = null;
+
+                                                            if (pieces.Length == 1)
+                                                            {
+                                                                pieces[0].ColorMethod = devDept.Eyeshot.Entities.colorMethodType.byEntity;
+                                                                // With a single piece, the side is decided by
+                                                                // comparing its left edge with the virtual solid's
+                                                                // left edge. A piece starting further left lies
+                                                                // before the virtual piece and is kept as a cut-off.
+                                                                // Otherwise it is the remainder left on the bar.
+                                                                // Both values are rounded to 6 decimals so float
+                                                                // noise counts as equal: 10.0000001 and 10.0 compare
+                                                                // as equal, so the piece is treated as remainder.
+                                                                if (Math.Round(pieces[0].BoxMin.X, 6) < Math.Round(virtualSolid.BoxMin.X, 6))
+                                                                {
+                                                                    cutSolid = pieces[0];
+                                                                }
+                                                                else
+                                                                {
+                                                                    remainingSolid = pieces[0];
+                                                                }
+                                                            }
+                                                            else
+                                                            {
+                                                                if (pieces.Length == 2)
+                                                                {
+                                                                    pieces[0].ColorMethod = devDept.Eyeshot.Entities.colorMethodType.byEntity;
+                                                                    pieces[1].ColorMethod = devDept.Eyeshot.Entities.colorMethodType.byEntity;
+
+                                                                    // With two pieces, the one with the smaller rounded
+                                                                    // left edge becomes the cut-off for abm and the
+                                                                    // other stays on the bar. Equal edges send pieces[1]
+                                                                    // to abm.
+                                                                    if (Math.Round(pieces[0].BoxMin.X, 6) < Math.Round(pieces[1].BoxMin.X, 6))
+                                                                    {
+                                                                        cutSolid = pieces[0];
+                                                                        remainingSolid = pieces[1];
+                                                                    }
+                                                                    else
+                                                                    {
+                                                                        remainingSolid = pieces[0];
+                                                                        cutSolid = pieces[1];
+                                                                    }
+                                                                }
+                                                            }
+
+                                                            if (cutSolid != null)
+                                                            {
+                                                                abm.Add(cutSolid);
+                                                            }
+
+                                                            // The bar slot is overwritten in place. The next
+                                                            // virtual solid of the same sub-bar therefore cuts
+                                                            // the already trimmed remainder, so the order of
+                                                            // abo[subbarId] decides which pieces become
+                                                            // cut-offs.
+                                                            abl[barIndex][Index1] = remainingSolid;
+                                                        }
+                                                        else { abl[barIndex][Index1] = null; }
+                                                    }
+                                                    else { abl[barIndex][Index1] = null; }
+                                                }
+                                            }
+
+                                            if (IsCanceled()) { return; }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            #endregion Source
+
+            #endregion Solution
+        }
+
+        private void AddNestingItemSolids(int barIndex, int groupIndex, int itemIndex)
+        {
+            #region Solution
+
+            #region Source
+
+            if (barIndex > -1)
+            {
+                if (groupIndex > -1 && itemIndex > -1)
+                {
+                    NestingItemData item = null;
+
+                    if (abc != null && abc.Count > 0)
+                    {
+                        if (abc.ContainsKey(barIndex))
+                        {
+                            if (abc[barIndex].ContainsKey(groupIndex))
+                            {
+                                if (abc[barIndex][groupIndex] != null && abc[barIndex][groupIndex].Count > 0 && abc[barIndex][groupIndex].Count > itemIndex)
+                                {
+                                    item = abc[barIndex][groupIndex][itemIndex];
+                                }
+                            }
+                        }
+                    }
+
+                    if (item != null)
+                    {
+                        Int32 partId = item.PartId;
+                        if (partId > -1)
+                        {
+                            if (abr.ContainsKey(partId))
+                            {
+                                if (abr[partId] != null)
+                                {
+                                    Matrix itemMatrix = item.NestingItemMatrix;
+
+                                    // The new key is the current number of entries, so keys run 0,
+                                    // 1, 2 in the order items are added. The same key is used for
+                                    // aca, acb and abz so the three stay aligned per placed item.
+                                    Int32 itemKey = aca.Keys.Count;
+
+                                    // The entry is created before any solid is added. If the part
+                                    // has no solids or cancelling happens, an empty or partial
+                                    // list stays under this key.
+                                    if (!aca.ContainsKey(itemKey)) { aca.Add(itemKey, new List<Solid>()); }
+                                    if (!acb.ContainsKey(itemKey)) { acb.Add(itemKey, itemMatrix); }
+                                    if (!abz.ContainsKey(itemKey)) { abz.Add(itemKey, new Tuple<int, int, int, int>(barIndex, groupIndex, itemIndex, partId)); }
+
+                                    for (Int32 Index = 0; Index < abr[partId].Count; Index++)
+                                    {
+                                        // The clone keeps the shared part solid untouched when it
+                                        // is moved. Colour method and colour are then copied
+                                        // explicitly from the source.
+                                        Solid partSolid = (Solid)abr[partId][Index].Clone();
+
+                                        partSolid.ColorMethod = abr[partId][Index].ColorMethod;
+                                        partSolid.Color = abr[partId][Index].Color;
+
+                                        if (itemMatrix != null)
+                                        {
+                                            // The item matrix moves the part copy to its place on
+                                            // the bar. Without a matrix the copy stays at the
+                                            // part's own origin.
+                                            partSolid.TransformBy(new devDept.Geometry.Transformation(itemMatrix.ToArray()));
+                                        }
+
+                                        if (IsCanceled()) { return; }
+
+                                        GraphicsMetadata itemMetadata = new GraphicsMetadata();
+
+                                        // Existing metadata on the clone is kept, and the nesting
+                                        // keys are merged into it.
+                                        if (partSolid.EntityData == null)
+                                        {
+                                            partSolid.EntityData = new GraphicsMetadata();
+                                        }
+
+                                        itemMetadata.Add(EyeshotExtension.KEY_NESTING_POSITION, item.Position);
+                                        // ItemOrder is stored minus one, so the first item, order
+                                        // 1, gets index 0.
+                                        itemMetadata.Add(EyeshotExtension.KEY_NESTING_ITEM_INDEX, item.ItemOrder - 1);
+                                        itemMetadata.Add(EyeshotExtension.KEY_NESTING_BAR_INDEX, barIndex);
+                                        itemMetadata.Add(EyeshotExtension.KEY_NESTING_ITEM_ID, partId);
+
+                                        (partSolid.EntityData as GraphicsMetadata).Add(itemMetadata, false);
+
+                                        aca[itemKey].Add(partSolid);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+            #endregion Source
+
+            #endregion Solution
+        }
+
+        private void LoadPartEntities(int partId)
+        {
+            #region Solution
+
+            #region Source
+
+            if (partId > -1)
+            {
+                if (abr.ContainsKey(partId))
+                {
+                    if (abr[partId] != null)
+                    {
+                        if (aav != null)
+                        {
+                            if (aav.ContainsKey(partId))
+                            {
+                                SolidCollectionData solidCollection = aav[partId];
+
+                                if (solidCollection != null)
+                                {
+                                    if (solidCollection.Solids != null)
+                                    {
+                                        // An empty solid collection returns before the progress
+                                        // text is set, so no progress step is shown.
+                                        if (solidCollection.Solids.Count <= 0) { return; }
+
+                                        SetProgressBarText(Traduction.TradWord(""));
+
+                                        if (RefreshProgressBar())
+                                        {
+                                            if (abs == null)
+                                            {
+                                                abs = new Dictionary<int, List<Entity>>();
+                                            }
+
+                                            // Entities are built once per part and cached in abs.
+                                            // A later call for the same part reuses the list even
+                                            // if an earlier run was cancelled part way.
+                                            if (!abs.ContainsKey(partId))
+                                            {
+                                                abs.Add(partId, new List<Entity>());
+
+                                                foreach (SolidData solidData in solidCollection.Solids)
+                                                {
+                                                    if (solidData.Solid != null)
+                                                    {
+                                                        if (solidData.ElementData != null)
+                                                        {
+                                                            PrimitiveSolid primitiveSolid = solidData.Solid;
+
+                                                            // Only planar solids are turned into entities. Other
+                                                            // primitive solids are skipped but still advance the
+                                                            // progress bar.
+                                                            if (primitiveSolid is PlanarSolid)
+                                                            {
+                                                                List<Entity> entities = primitiveSolid.GetEntities3D(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.Tolerance, null);
+
+                                                                if (entities != null && entities.Count > 0)
+                                                                {
+                                                                    foreach (Entity entity in entities)
+                                                                    {
+                                                                        abs[partId].Add(entity);
+
+                                                                        // An empty element colour keeps the entity's own
+                                                                        // colour and colour method.
+                                                                        if (solidData.ElementData.Color != System.Drawing.Color.Empty)
+                                                                        {
+                                                                            entity.ColorMethod = colorMethodType.byLayer;
+                                                                            entity.Color = solidData.ElementData.Color;
+
+                                                                            if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
+                                                                            {
+                                                                                // Alpha 127 of 255 draws the part at about half
+                                                                                // opacity.
+                                                                                entity.Color = System.Drawing.Color.FromArgb(127, entity.Color);
+                                                                            }
+                                                                        }
+
+                                                                        if (solidData.ElementData.IsVirtual)
+                                                                        {
+                                                                            // The dashed style is applied only when the line
+                                                                            // type is registered on the viewport. LightGray then
+                                                                            // replaces the colour set above, including its
+                                                                            // transparency.
+                                                                            if (viewport.LineTypes.Contains("nest_virtual_item"))
+                                                                            {
+                                                                                entity.LineTypeMethod = colorMethodType.byLayer;
+                                                                                entity.LineTypeName = "nest_virtual_item";
+                                                                                entity.Color = System.Drawing.Color.LightGray;
+                                                                            }
+                                                                        }
+
+                                                                        if (IsCanceled()) { return; }
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+
+                                                    // One progress step per solid entry, whether or not
+                                                    // it produced entities. A false return stops loading
+                                                    // and leaves the cached list partial.
+                                                    if (UpdateProgressBar() == false) { return; }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+            #endregion Source
+
+            #endregion Solution
+        }
+
+        #endregion Private Methode
+    }
+}

@@ -1,0 +1,6 @@
+namespace Jalvavel.Process.Services
+{
+    public class AssemblyRef
+    {
+    }
+}

@@ -1,0 +1,70 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.AutoMark {
+    /// <summary>
+    /// The number drawn in each face diagram is not the enum value; Null is 0 and the faces follow
+    /// from 1 in declaration order. Null has an empty TradKeyWord label.
+    /// </summary>
+    public enum Face {
+
+        /// <summary>
+        /// Null droite
+        ///   .............             ^Ysp
+        ///   .           .             ^
+        ///   .           .             |
+        ///   .    7      .  Bcad       |
+        ///   .           .         Axe 1-------->Xsp 
+        ///   .............            
+        /// </summary>
+        [TradKeyWord("")]
+        Null,
+
+        /// <summary>
+        /// Ame 1 droite
+        ///   .............             ^Ysp
+        ///   .           .             ^
+        ///   .           .             |
+        ///   .    0      .  Bcad       |
+        ///   .           .         Axe 1-------->Xsp 
+        ///   .............            
+        /// </summary>
+        [TradKeyWord("Ame")]
+        Web,
+
+        /// <summary>
+        /// Aile superieur droite
+        ///   .............             ^Ysp
+        ///   .           .             ^
+        ///   .           .             |
+        ///   .    1      .  Bcad       |
+        ///   .           .         Axe 1-------->Xsp 
+        ///   .............  
+        /// </summary>
+        [TradKeyWord("Aile superieure")]
+        TopFlange,
+
+        /// <summary>
+        /// Aile inferieur droite
+        ///   .............             ^Ysp
+        ///   .           .             ^
+        ///   .           .             |
+        ///   .    6      .  Bcad       |
+        ///   .           .         Axe 1-------->Xsp 
+        ///   .............  
+        /// </summary>
+        [TradKeyWord("Aile inferieure")]
+        BottomFlange,
+
+        /// <summary>
+        /// Ame 2 droite
+        ///   .............             ^Ysp
+        ///   .           .             ^
+        ///   .           .             |
+        ///   .    8      .  Bcad       |
+        ///   .           .         Axe 1-------->Xsp 
+        ///   .............  
+        /// </summary>
+        [TradKeyWord("Ame arriere")]
+        BackWeb
+    }
+}

@@ -1,0 +1,6 @@
+namespace ValvoNia.Cad.Autocad
+{
+    public static partial class DxfConverter
+    {
+    }
+}

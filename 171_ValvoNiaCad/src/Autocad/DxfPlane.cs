@@ -1,0 +1,31 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.Autocad {
+
+    /// <summary>
+    /// Undefined is 0. Auto and Ignore are not faces but choices on how a plane is assigned.
+    /// </summary>
+    public enum DxfPlane {
+
+        [TradKeyWord("Indefini")]
+        Undefined,
+
+        [TradKeyWord("Ame")]
+        FrontWeb,
+
+        [TradKeyWord("Aile Superieure")]
+        TopFlange,
+
+        [TradKeyWord("Aile Inferieure")]
+        BottomFlange,
+
+        [TradKeyWord("Ame Arriere")]
+        BackWeb,
+
+        [TradKeyWord("Automatique")]
+        Auto,
+
+        [TradKeyWord("Ignore")]
+        Ignore,
+    }
+}

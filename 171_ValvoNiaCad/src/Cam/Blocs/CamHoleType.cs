@@ -1,0 +1,68 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.Cam.Blocs {
+
+    /// <summary>
+    /// Doit etre en corrélation directe avec Jalvavel.CAD.Base.Enums.EHoleType
+    /// </summary>
+    public enum CamHoleType {
+        /// <summary>
+        /// Values are fixed explicitly and must stay aligned with the named hole type enum. NULL is
+        /// -1, P_NORMAL is 0, the types run from 0 to 16, and P_SPECIAL is 99. Never renumber a
+        /// member, since the two enums correspond by value. TradKeyWord holds each type's label.
+        /// </summary>
+        NULL = -1,
+        [TradKeyWord("NORMAL")]
+        P_NORMAL = 0,
+        [TradKeyWord("PERCAGE")]
+        P_PERCAGE = 1,
+
+        [TradKeyWord("POINCONNAGE")]
+        P_POINCON = 2,
+
+        [TradKeyWord("RECTANGLE")]
+        P_RECT = 3,
+
+        [TradKeyWord("OBLONG")]
+        P_OBLONG = 4,
+
+        [TradKeyWord("TRAPEZE")]
+        P_TRAPEZE = 5,
+
+        [TradKeyWord("BANANE_R")]
+        P_BANANE_R = 6,
+
+        [TradKeyWord("BANANE_O")]
+        P_BANANE_O = 7,
+
+        [TradKeyWord("FILETAGE")]
+        P_FILETAGE = 8,
+
+        [TradKeyWord("EVASEMENT")]
+        P_EVASE = 9,
+
+        [TradKeyWord("MORTAISE")]
+        P_MORTAISE = 10,
+
+        [TradKeyWord("FRAISAGE")]
+        P_FRAISAGE = 11,
+
+        [TradKeyWord("EBAVURAGE")]
+        P_EBAVURE = 12,
+
+        [TradKeyWord("POINTAGE")]
+        P_POINTAGE = 13,
+
+        [TradKeyWord("NOTCH")]
+        P_NOTCH = 14,
+
+        [TradKeyWord("TRIANGLE")]
+        P_TRIANGLE = 15,
+
+        [TradKeyWord("LAMAGE")]
+        P_LAMAGE = 16,
+
+        [TradKeyWord("SPECIAL")]
+        P_SPECIAL = 99,
+    }
+}

@@ -1,0 +1,18 @@
+namespace ValvoNia.Cad.Cam.Blocs {
+    /// <summary>
+    /// Null is -1, so an unset value is Undefined = 0.
+    /// </summary>
+    public enum HoleProcess {
+        Null = -1,
+
+        Undefined,
+
+        Milling,
+
+        Notch,
+
+        EdgeDrill,
+
+        Cutting,
+    }
+}

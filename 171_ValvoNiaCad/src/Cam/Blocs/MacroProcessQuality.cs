@@ -1,0 +1,12 @@
+namespace ValvoNia.Cad.Cam.Blocs {
+
+    /// <summary>
+    /// Default is 0.
+    /// </summary>
+    public enum MacroProcessQuality {
+
+        Default,
+
+        HD,
+    }
+}

@@ -1,0 +1,15 @@
+namespace ValvoNia.Cad.Cam.Blocs {
+    /// <summary>
+    /// Linéaire avec Jalvavel.CAD.Cam.Blocs.PathProbe
+    /// </summary>
+    public enum PercageRef {
+
+        /// <summary>
+        /// Values are fixed explicitly and must not change: Null 32, Haut 72, Milieu 77, Bas 66.
+        /// </summary>
+        Null = 32,
+        Haut = 72,
+        Milieu = 77,
+        Bas = 66
+    }
+}

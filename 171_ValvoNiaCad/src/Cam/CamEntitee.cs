@@ -1,0 +1,16 @@
+namespace ValvoNia.Cad.Cam {
+    /// <summary>
+    /// Values are set explicitly. CAM_PLATE is 0x30, which equals CAM_REVISION | CAM_STOCK, so
+    /// these values cannot be combined as bit flags.
+    /// </summary>
+    public enum CamEntitee {
+        CAM_UNKNOW = 0x00,
+        CAM_PIECE = 0x01,
+        CAM_BOLT = 0x02,
+        CAM_BAR = 4,
+        CAM_JOB = 8,
+        CAM_REVISION = 0x10,
+        CAM_STOCK = 0x20,
+        CAM_PLATE = 0x30,
+    }
+}

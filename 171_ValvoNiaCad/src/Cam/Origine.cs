@@ -1,0 +1,18 @@
+namespace ValvoNia.Cad.Cam {
+    /// <summary>
+    /// Org_n equals n, and CadReference uses 99 to stay clear of that numbered range.
+    /// </summary>
+    public enum Origine {
+        NULL = 0,
+        Org_1 = 1,
+        Org_2 = 2,
+        Org_3 = 3,
+        Org_4 = 4,
+        Org_5 = 5,
+        Org_6 = 6,
+        Org_7 = 7,
+        Org_8 = 8,
+        Org_9 = 9,
+        CadReference = 99
+    }
+}

@@ -1,0 +1,158 @@
+namespace ValvoNia.Cad.Cam3D
+{
+    using ValvoNia.Base.Attributes;
+
+    /// <summary>
+    /// Kind of CAM3D item. The values are explicit, so members can be reordered without changing
+    /// stored numbers. Unknown = 0 is the default for an unset field.
+    /// </summary>
+    public enum Cam3DItemType
+    {
+        /// <summary>
+        /// Unknown CAM3D item
+        /// </summary>
+        Unknown = 0,
+        /// <summary>
+        /// Part CAM3D item
+        /// </summary>
+        Part = 1,
+        /// <summary>
+        /// Assembly 3D item
+        /// </summary>
+        Assembly = 2,
+        /// <summary>
+        /// Nesting 3D item
+        /// </summary>
+        NestBar = 3,
+        /// <summary>
+        /// Optimized bar to be CNC machined
+        /// </summary>
+        OptimizeCutting = 4,
+        /// <summary>
+        /// Optimized Nest
+        /// </summary>
+        Neststk = 5,
+        /// <summary>
+        /// optimized Det
+        /// </summary>
+        Nestdet = 6,
+        /// <summary>
+        /// Nesting remain CAM3D item
+        /// </summary>
+        NestingRemain = 7,
+        /// <summary>
+        /// Project CAM3D item
+        /// </summary>
+        Project = 8,
+        /// <summary>
+        /// Drawing CAM3D item
+        /// </summary>
+        Drawing = 9,
+        /// <summary>
+        /// Bench CAM3D item
+        /// </summary>
+        Bench = 10,        
+    }
+
+    /// <summary>
+    /// CAM file data export type
+    /// </summary>
+    public enum Cam3DType
+    {
+        /// <summary>
+        /// Unknown type of CAM3D file
+        /// </summary>
+        Unknown = 0,
+        /// <summary>
+        /// Profile file
+        /// </summary>
+        Profile,
+        /// <summary>
+        /// Macro file
+        /// </summary>
+        Macro,
+        /// <summary>
+        /// Part data for Part creation or update
+        /// </summary>
+        Part = 3,
+        /// <summary>
+        /// ASsembly data for Assembly creation or update
+        /// </summary>
+        Assembly,
+        /// <summary>
+        /// Datas for Cutting Nesting creation or update
+        /// </summary>
+        CuttingNesting = 6,
+        /// <summary>
+        /// Tekla full data export
+        /// </summary>
+        TeklaModelExport = 7,
+        /// <summary>
+        /// Tekla minimal data export
+        /// </summary>
+        TeklaBaseDataExport = 8,
+        /// <summary>
+        /// Data for creation or update of 4D Tekla model
+        /// </summary>
+        Tekla4DExport = 9,
+        /// <summary>
+        /// Datas for Nesting Stock creation or update
+        /// </summary>
+        NestingStock = 10,
+        /// <summary>
+        /// Datas for Nesting Part creation or update
+        /// </summary>
+        NestingPart = 11,
+        /// <summary>
+        /// IFC export as XML
+        /// </summary>
+        IfcModelExport = 12,
+        /// <summary>
+        /// create file from import data
+        /// </summary>
+        Import = 13,
+        /// <summary>
+        /// Data for creation or update of several parts at the same time
+        /// </summary>
+        MultiParts = 14,
+        /// <summary>
+        /// create file from step data
+        /// </summary>
+        StepImport = 15,
+        /// <summary>
+        /// Data for nesing remain creation
+        /// </summary>
+        NestingRemain = 16,
+        /// <summary>
+        /// create file from PNI data
+        /// </summary>
+        PNIImport = 17,
+        /// <summary>
+        /// Data for project
+        /// </summary>
+        Project = 18,
+        /// <summary>
+        /// Data for Drawing
+        /// </summary>
+        Drawing = 19,
+        /// <summary>
+        /// Datas creation of several parts extracted from a bench file
+        /// </summary>
+        BenchParts = 20
+    }
+
+    /// <summary>
+    /// Severity of a check result, with implicit values None = 0, Warning = 1, Error = 2. Code that
+    /// compares severities by number relies on this ascending order.
+    /// </summary>
+    public enum CheckingErrorType
+    {
+        /// <summary>
+        /// Zero value, so an unset severity reads as no problem.
+        /// </summary>
+        None,
+        Warning,
+        Error,
+    }
+
+}

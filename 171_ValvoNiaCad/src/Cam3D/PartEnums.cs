@@ -1,0 +1,356 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.Cam3D
+{
+    /// <summary>
+    /// Side of a part a break is applied on. Unknown = 0 is the default.
+    /// </summary>
+    public enum PartBreakSide
+    {
+        Unknown = 0,
+        Front = 1,
+        Back = 2,
+    }
+
+    /// <summary>
+    /// Where a break applies. Both = 3 is its own value, not Web | Flange combined as flags, even
+    /// though 1 | 2 also equals 3.
+    /// </summary>
+    public enum PartBreakType
+    {
+        Unknown = 0,
+        Web = 1,
+        Flange = 2,
+        Both = 3,
+    }
+
+    /// <summary>
+    /// Chamfer side, with None = 0 as the default.
+    /// </summary>
+    public enum PartChamferSide
+    {
+        [TradKeyWordAttribute("Aucun")]
+        None = 0,
+        [TradKeyWordAttribute("Haut")]
+        Top = 1,
+        [TradKeyWordAttribute("Bas")]
+        Bottom = 2,
+    }
+
+    /// <summary>
+    /// Part chamfer shape. The members 1 to 9 have the same names in the same order as
+    /// ChamferModificationType, which uses implicit values. Members 0 to 9 of the two enums have
+    /// equal numbers, but ChamferModificationType adds Suppression = 10, which has no match here.
+    /// </summary>
+    public enum PartChamferType
+    {
+        [TradKeyWordAttribute("Aucun")]
+        Unknown = 0,
+        [TradKeyWordAttribute("V")]
+        V = 1,
+        [TradKeyWordAttribute("Y")]
+        Y = 2,
+        [TradKeyWordAttribute("X")]
+        X = 3,
+        [TradKeyWordAttribute("K")]
+        K = 4,
+        [TradKeyWordAttribute("Jprep")]
+        JPrep = 5,
+        [TradKeyWordAttribute("BevelPrep")]
+        BevelPrep = 6,
+        [TradKeyWordAttribute("YPrep")]
+        YJPrep = 7,
+        [TradKeyWordAttribute("KR")]
+        KR = 8,
+        /// <summary>
+        /// Display keyword "VariableBevel" differs from the "Variable" used by
+        /// ChamferModificationType.
+        /// </summary>
+        [TradKeyWordAttribute("VariableBevel")]
+        Variable = 9,
+    }
+
+    /// <summary>
+    /// Contour cutting process. Undefined = 0 is the default.
+    /// </summary>
+    public enum PartContourProcess
+    {
+        Undefined = 0,
+        Oxycutting = 1,
+        Plasma = 2,
+        PlasmaHD = 3,
+        Milling = 4,
+        Notch = 5,
+        Shear = 6,
+    }
+
+    /// <summary>
+    /// Contour kind. Outline = 0 is the default, so an unset field reads as an outer contour.
+    /// </summary>
+    public enum PartContourType
+    {
+        Outline = 0,
+        Inline = 1,
+    }
+
+    /// <summary>
+    /// Coping selection. All = 0 is the default, so an unset field selects every kind.
+    /// </summary>
+    public enum PartCopingType
+    {
+        All = 0,
+        OldCoping = 1,
+        Macro = 2,
+        Notch = 3,
+        Leadcut = 4,
+        Milling = 5,
+    }
+
+    /// <summary>
+    /// Node kind in a deformation. Unknown = 0 is the default.
+    /// </summary>
+    public enum PartDeformationNodeType
+    {
+        Unknown = 0,
+        StartExtrusion = 1,
+        EndExtrusion = 2,
+        FoldingNode = 3,
+    }
+
+    /// <summary>
+    /// Deformation state with only two values. GraphicsItemDeformationState adds Both for display
+    /// purposes.
+    /// </summary>
+    public enum PartDeformationState
+    {
+        Undeformed = 0,
+        Deformed = 1,
+    }
+
+    /// <summary>
+    /// Detailed error kinds. The display keyword gives the message shown for each kind.
+    /// </summary>
+    public enum PartDetailedErrorType
+    {
+        [TradKeyWordAttribute("ERREUR INCONNUE")]
+        Unknown = 0,
+        /// <summary>
+        /// System uses the same keyword as Unknown, so the two display identically.
+        /// </summary>
+        [TradKeyWordAttribute("ERREUR INCONNUE")]
+        System = 1,
+        [TradKeyWordAttribute("ERREUR LECTURE XML")]
+        DataSource = 2,
+        [TradKeyWordAttribute("ERREUR MODELISATION 3D")]
+        Modeling = 3,
+        [TradKeyWordAttribute("GEOMETRIE INVALIDE")]
+        InvalidGeometry = 4,
+        [TradKeyWordAttribute("PLAN PIECE INVALIDE")]
+        InvalidPlane = 5,
+        [TradKeyWordAttribute("USINAGE PROFONDEUR NULLE")]
+        NullDepth = 6,
+        [TradKeyWordAttribute("MARQUAGE TEXTE VIDE")]
+        EmptyText = 7,
+        [TradKeyWordAttribute("PERCAGE DIAMETRE NUL")]
+        NullDiameter = 8,
+        [TradKeyWordAttribute("USINAGE EN DEHORS DU CONTOUR")]
+        OutOfContour = 9,
+        [TradKeyWordAttribute("USINAGE SITUE SUR UN AUTRE")]
+        InsideToolingContour = 10,
+        [TradKeyWordAttribute("USINAGE NON AUTORISE")]
+        NotAllowed = 11,
+        [TradKeyWordAttribute("USINAGE EN BORDURE DU CONTOUR")]
+        OnContourEdge = 12,
+        [TradKeyWordAttribute("USINAGE TROP PRES DU BORD")]
+        TooCloseFromEdge = 13,
+        [TradKeyWordAttribute("USINAGE INTERSECTION AVEC UN AUTRE")]
+        ToolingIntersection = 14,
+        [TradKeyWordAttribute("ERREUR CONTROLE MINOSSE")]
+        Minosse = 15,
+        [TradKeyWordAttribute("USINAGE LARGEUR NULLE")]
+        NullOffset = 16,
+        [TradKeyWordAttribute("ERREUR CONTROLE JARRET")]
+        HaunchError = 17,
+        [TradKeyWordAttribute("MACROS INCOMPATIBLES")]
+        IncompatibleMacro = 18,
+        [TradKeyWordAttribute("MACROS EN DOUBLON")]
+        DuplicateMacro = 19,
+        /// <summary>
+        /// The keyword is null, so no fixed text is attached to Message.
+        /// </summary>
+        [TradKeyWordAttribute(null)]
+        Message = 20,
+        [TradKeyWordAttribute("ERREUR DE PARAMETRES")]
+        SawingMacroParameter = 21,
+    }
+
+    /// <summary>
+    /// Origin of a part error. Unknown = 0 is the default.
+    /// </summary>
+    public enum PartErrorSourceType
+    {
+        Unknown = 0,
+        Tooling = 1,
+        Geometry = 2,
+        Modeling = 3,
+    }
+
+    /// <summary>
+    /// Part error category, with explicit values from 0 to 22.
+    /// </summary>
+    public enum PartErrorType
+    {
+        UnknownError = 0,
+        PartError = 1,
+        ContourError = 2,
+        HoleError = 3,
+        ScribingError = 4,
+        MarkingError = 5,
+        MacroError = 6,
+        MillingError = 7,
+        NotchError = 8,
+        MillingMacroError = 9,
+        SawingMacroError = 10,
+        UnknownProfileError = 11,
+        PartDimensionError = 12,
+        PartMaterialError = 13,
+        PartDeformationError = 14,
+        PartGeometryError = 15,
+        BooleanPart = 16,
+        PolyBeam = 17,
+        PartTypeError = 18,
+        Wraping = 19,
+        Cambering = 20,
+        Shortening = 21,
+        Folding = 22,
+    }
+
+    /// <summary>
+    /// Fold shape. Unknown = 0 is the default.
+    /// </summary>
+    public enum PartFoldType
+    {
+        Unknown = 0,
+        Straight = 1,
+        Rounded = 2,
+        Angled = 3,
+    }
+
+    /// <summary>
+    /// Hole outline shape, with explicit values. Unknown = 0 is the default.
+    /// </summary>
+    public enum PartHoleGeometry
+    {
+        Unknown = 0,
+        Rectangle = 1,
+        Circle = 2,
+        Slotted = 3,
+        Trapezoid = 4,
+        RectangularBanana = 5,
+        SlottedBanana = 6,
+        Mortise = 7,
+        Point = 8,
+        Cone = 9,
+        Spring = 10,
+        Triangle = 11,
+    }
+
+    /// <summary>
+    /// Full = 0 is the default for an unset selection status.
+    /// </summary>
+    public enum PartHoleMatrixSelectionStatus
+    {
+        Full = 0,
+        Partial = 1,
+    }
+
+    /// <summary>
+    /// Hole matrix layout. Unknown = 0 is the default.
+    /// </summary>
+    public enum PartHoleMatrixType
+    {
+        Unknown = 0,
+        Rectangle = 1,
+        Circle = 2,
+    }
+
+    /// <summary>
+    /// Absolute = 0 is the default for an unset mode.
+    /// </summary>
+    public enum PartHoleMode
+    {
+        Absolute = 0,
+        Relative = 1,
+    }
+
+    /// <summary>
+    /// Front = 0 is the default; there is no unknown member.
+    /// </summary>
+    public enum PartHoleOptionSide
+    {
+        Front = 0,
+        Back = 1,
+    }
+
+    /// <summary>
+    /// Extra operation on a hole. Unknown = 0 is the default.
+    /// </summary>
+    public enum PartHoleOptionType
+    {
+        Unknown = 0,
+        Tapping = 1,
+        Countersink = 2,
+        Counterbore = 3,
+        Deburring = 4,
+    }
+
+    /// <summary>
+    /// Hole process. Special = 99 sits apart from the sequence 0 to 7, which leaves room for
+    /// further processes below it.
+    /// </summary>
+    public enum PartHoleProcess
+    {
+        Undefined = 0,
+        Pointing = 1,
+        Drilling = 2,
+        Punching = 3,
+        Milling = 4,
+        Notch = 5,
+        Cutting = 6,
+        EndDrilling = 7,
+        Special = 99,
+    }
+
+    /// <summary>
+    /// Normal = 0 is the default quality.
+    /// </summary>
+    public enum PartHoleQuality
+    {
+        Normal = 0,
+        HighDefinition = 1,
+    }
+
+    /// <summary>
+    /// Hole reference level. Undefined = 0 is the default.
+    /// </summary>
+    public enum PartHoleReference
+    {
+        Undefined = 0,
+        Top = 1,
+        Middle = 2,
+        Bottom = 3,
+    }
+
+    /// <summary>
+    /// Origin of a hole. Undefined = 0 is the default.
+    /// </summary>
+    public enum PartHoleType
+    {
+        Undefined = 0,
+        Manual = 1,
+        Macro = 2,
+        ScribingToPointing = 3,
+        Probing = 4,
+        LeadIn = 5,
+    }
+}

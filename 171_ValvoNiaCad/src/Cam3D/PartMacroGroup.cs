@@ -1,0 +1,14 @@
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Macro group number from 1 to 4; 0 means no group.
+	/// </summary>
+	public enum PartMacroGroup
+	{
+		Undefined = 0,
+		Group1 = 1,
+		Group2 = 2,
+		Group3 = 3,
+		Group4 = 4
+	}
+}

@@ -1,0 +1,24 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Macro process; 0 is Unknown, and the HD variants sit apart from their base processes as 3
+	/// and 4.
+	/// </summary>
+	public enum PartMacroProcess
+	{
+		[TradKeyWord("Indefini")]
+		Unknown = 0,
+		[TradKeyWord("Oxycoupage")]
+		Oxycutting = 1,
+		[TradKeyWord("Plasma")]
+		Plasma = 2,
+		[TradKeyWord("Oxycoupage HD")]
+		OxycuttingHD = 3,
+		[TradKeyWord("Plasma HD")]
+		PlasmaHD = 4,
+		[TradKeyWord("Fraisage")]
+		Milling = 5
+	}
+}

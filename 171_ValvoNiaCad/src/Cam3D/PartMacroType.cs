@@ -1,0 +1,15 @@
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Macro kind; stored values must stay fixed, so new kinds go at the end, like OldCoping.
+	/// </summary>
+	public enum PartMacroType
+	{
+		Coping = 0,
+		Notch = 1,
+		Milling = 2,
+		Jalvavel = 3,
+		Fold = 4,
+		OldCoping = 5,
+	}
+}

@@ -1,0 +1,23 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Marking process; Normal shows as "Disque" in the UI, and LeadCut marks by lead cut.
+	/// </summary>
+	public enum PartMarkingProcess
+	{
+		[TradKeyWord("Indefini")]
+		Undefined = 0,
+		[TradKeyWord("Disque")]
+		Normal = 1,
+		[TradKeyWord("Scribing")]
+		Scribing = 2,
+		[TradKeyWord("Leadcut")]
+		LeadCut = 3,
+		[TradKeyWord("Jet d'encre")]
+		Inkjet = 4,
+		[TradKeyWord("Micropercussion")]
+		DotMarking = 5,
+	}
+}

@@ -1,0 +1,30 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Part face a tooling lies on. The TradKeyWord text is the French display label. The internal
+	/// flange faces come last, as 7 and 8.
+	/// </summary>
+	public enum PartPlane
+	{
+		[TradKeyWord("INCONNU")]
+		Unknown = 0,
+		[TradKeyWord("AME")]
+		FrontWeb = 1,
+		[TradKeyWord("AME ARRIERE")]
+		BackWeb = 2,
+		[TradKeyWord("AILE SUPERIEURE")]
+		TopFlange = 3,
+		[TradKeyWord("AILE INFERIEURE")]
+		BottomFlange = 4,
+		[TradKeyWord("FRONT")]
+		FrontSection = 5,
+		[TradKeyWord("ARRIERE")]
+		BackSection = 6,
+		[TradKeyWord("AILE SUPERIEURE INTERNE")]
+		InternalTopFlange = 7,
+		[TradKeyWord("AILE INFERIEURE INTERNE")]
+		InternalBottomFlange = 8,
+	}
+}

@@ -1,0 +1,12 @@
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Scribing quality; Default is 0, so an unset value takes the default quality.
+	/// </summary>
+	public enum PartScribingProcessQuality
+	{
+		Default = 0,
+		Low = 1,
+		High = 2,
+	}
+}

@@ -1,0 +1,13 @@
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Height reference for a scribing line; 0 means undefined.
+	/// </summary>
+	public enum PartScribingReference
+	{
+		Undefined = 0,
+		Top = 1,
+		Middle = 2,
+		Bottom = 3
+	}
+}

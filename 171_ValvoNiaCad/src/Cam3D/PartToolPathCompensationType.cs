@@ -1,0 +1,12 @@
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Side to which a tool path is offset; None means no offset.
+	/// </summary>
+	public enum PartToolPathCompensationType
+	{
+		None = 0,
+		Left = 1,
+		Right = 2,
+	}
+}

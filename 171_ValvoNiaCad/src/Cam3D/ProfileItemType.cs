@@ -1,0 +1,33 @@
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Represents a profile item type.
+	/// </summary>
+	public enum ProfileItemType
+	{
+		/// <summary>
+		/// <para>
+		/// Unknown type: this item can be a part, a stock or a bar.
+		/// </para>
+		/// </summary>
+		Unknown = 0,
+		/// <summary>
+		/// <para>
+		/// Part type: this item is a part profile item.
+		/// </para>
+		/// </summary>
+		Part = 1,
+		/// <summary>
+		/// <para>
+		/// Stock type: this item is a stock profile item.
+		/// </para>
+		/// </summary>
+		Stock = 2,
+		/// <summary>
+		/// <para>
+		/// Bar type: this item is a bar profile item.
+		/// </para>
+		/// </summary>
+		Bar = 3
+	}
+}

@@ -1,0 +1,27 @@
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Represents a profile type.
+	/// </summary>
+	public enum ProfileType
+	{ 
+		/// <summary>
+		/// <para>
+		/// Unknown type.
+		/// </para>
+		/// </summary>
+		Unknown = 0,
+		/// <summary>
+		/// <para>
+		/// Beam type.
+		/// </para>
+		/// </summary>
+		Beam = 1,
+		/// <summary>
+		/// <para>
+		/// Plate type.
+		/// </para>
+		/// </summary>
+		Plate = 2,
+	}
+}

@@ -1,0 +1,17 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// How much of a scribing line is drawn: none, part or all.
+	/// </summary>
+	public enum ScribingLineState
+	{
+		[TradKeyWord("Aucun")]
+		None = 0,
+		[TradKeyWord("Partiel")]
+		Partial = 1,
+		[TradKeyWord("Complete")]
+		Full = 2
+	}
+}

@@ -1,0 +1,37 @@
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Subtypes grouped by section letter; C3 and C4 come after Z3, so values do not follow letter
+	/// order.
+	/// </summary>
+	public enum SectionSubType
+	{
+		Unknown = 0,
+		Default = 1,
+		I1 = 2,
+		I2 = 3,
+		I3 = 4,
+		U1 = 5,
+		U2 = 6,
+		U3 = 7,
+		L1 = 8,
+		L2 = 9,
+		T1 = 10,
+		T2 = 11,
+		C1 = 12,
+		C2 = 13,
+		Z1 = 14,
+		Z2 = 15,
+		Z3 = 16,
+		C3 = 17,
+		C4 = 18,
+		E1 = 19,
+		E2 = 20,
+		E3 = 21,
+		Plate1 = 22,
+		Plate2 = 23,
+		Unknown1 = 24,
+		Unknown2 = 25
+	}
+
+}

@@ -1,0 +1,120 @@
+using System;
+
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Represents a section type.
+	/// </summary>
+	[Serializable]
+	public enum SectionType
+	{
+		/// <summary>
+		/// <para>
+		/// Unknown type.
+		/// </para>
+		/// </summary>
+		Unknown = 0,
+		/// <summary>
+		/// <para>
+		/// Plate type.
+		/// </para>
+		/// </summary>
+		Plate = 1,
+		/// <summary>
+		/// <para>
+		/// I type.
+		/// </para>
+		/// </summary>
+		I = 2,
+		/// <summary>
+		/// <para>
+		/// U type.
+		/// </para>
+		/// </summary>
+		U = 3,
+		/// <summary>
+		/// <para>
+		/// L type.
+		/// </para>
+		/// </summary>
+		L = 4,
+		/// <summary>
+		/// <para>
+		/// M type.
+		/// </para>
+		/// </summary>
+		M = 5,
+		/// <summary>
+		/// <para>
+		/// RU type.
+		/// </para>
+		/// </summary>
+		RU = 6,
+		/// <summary>
+		/// <para>
+		/// RO type.
+		/// </para>
+		/// </summary>
+		RO = 7,
+		/// <summary>
+		/// <para>
+		/// B type.
+		/// </para>
+		/// </summary>
+		B = 8,
+		/// <summary>
+		/// <para>
+		/// T type.
+		/// </para>
+		/// </summary>
+		T = 9,
+		/// <summary>
+		/// <para>
+		/// C AlphaSection compatible type.
+		/// </para>
+		/// </summary>
+		C = 10,
+		/// <summary>
+		/// <para>
+		/// W type.
+		/// </para>
+		/// </summary>
+		W = 11,
+		/// <summary>
+		/// <para>
+		/// BF type.
+		/// </para>
+		/// </summary>
+		BF = 12,
+		/// <summary>
+		/// <para>
+		/// Z AlphaSection compatible type.
+		/// </para>
+		/// </summary>
+		Z = 13,
+		/// <summary>
+		/// <para>
+		/// E AlphaSection compatible type.
+		/// </para>
+		/// </summary>
+		E = 14,
+		/// <summary>
+		/// <para>
+		/// FB type.
+		/// </para>
+		/// </summary>
+		FB = 15,
+		/// <summary>
+		/// <para>
+		/// HB type.
+		/// </para>
+		/// </summary>
+		HB = 16,
+		/// <summary>
+		/// <para>
+		/// Custom type.
+		/// </para>
+		/// </summary>
+		Custom = 17
+	}
+}

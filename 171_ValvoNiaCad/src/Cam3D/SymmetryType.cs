@@ -1,0 +1,16 @@
+using System;
+
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Mirror axes; SymmetryXY is 3, the bitwise OR of X (1) and Y (2).
+	/// </summary>
+	[Serializable]
+	public enum SymmetryType
+	{
+		None = 0,
+		SymmetryX = 1,
+		SymmetryY = 2,
+		SymmetryXY = 3,
+	}
+}

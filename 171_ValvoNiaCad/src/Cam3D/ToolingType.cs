@@ -1,0 +1,113 @@
+namespace ValvoNia.Cad.Cam3D
+{
+	/// <summary>
+	/// Tooling category. The stored values must stay fixed, so new kinds are added at the end, as
+	/// Draft, Cambering and Shortening were. Macro is documented as coping. Unmapped is kept
+	/// separate from Unknown. The last three kinds are added during detailing on site.
+	/// </summary>
+	public enum ToolingType
+	{
+		/// <summary>
+		/// <para>
+		/// Any type of tooling not listed below
+		/// </para>
+		/// </summary>
+		Unknown = 0,
+		/// <summary>
+		/// <para>
+		/// Break type tooling
+		/// </para>
+		/// </summary>
+		Break = 1,
+		/// <summary>
+		/// <para>
+		/// Hole type tooling
+		/// </para>
+		/// </summary>
+		Hole = 2,
+		/// <summary>
+		/// <para>
+		/// Marking type tooling
+		/// </para>
+		/// </summary>
+		Marking = 3,
+		/// <summary>
+		/// <para>
+		/// Scribing type tooling
+		/// </para>
+		/// </summary>
+		Scribing = 4,
+		/// <summary>
+		/// <para>
+		/// Coping type tooling
+		/// </para>
+		/// </summary>
+		Macro = 5,
+		/// <summary>
+		/// <para>
+		/// Lead cut type tooling
+		/// </para>
+		/// </summary>
+		Leadcut = 6,
+		/// <summary>
+		/// <para>
+		/// Chamfer type tooling
+		/// </para>
+		/// </summary>
+		Chamfer = 7,
+		/// <summary>
+		/// <para>
+		/// Fold type tooling
+		/// </para>
+		/// </summary>
+		Fold = 8,
+		/// <summary>
+		/// <para>
+		/// Contour type tooling
+		/// </para>
+		/// </summary>
+		Contour = 9,
+		/// <summary>
+		/// <para>
+		/// Milling type tooling
+		/// </para>
+		/// </summary>
+		Milling = 10,
+		/// <summary>
+		/// <para>
+		/// Welding type tooling
+		/// </para>
+		/// </summary>
+		Weld = 11,
+		/// <summary>
+		/// <para>
+		/// Unmapped tooling
+		/// </para>
+		/// </summary>
+		Unmapped = 12,
+		/// <summary>
+		/// <para>
+		/// ToolPath tooling
+		/// </para>
+		/// </summary>
+		ToolPath = 13,
+		/// <summary>
+		/// <para>
+		/// Draft tooling added to a part during detailing on site
+		/// </para>
+		/// </summary>
+		Draft = 14,
+		/// <summary>
+		/// <para>
+		/// Cambering tooling added to a part during detailing on site
+		/// </para>
+		/// </summary>
+		Cambering = 15,
+		/// <summary>
+		/// <para>
+		/// Shortening tooling added to a part during detailing on site
+		/// </para>
+		/// </summary>
+		Shortening = 16
+	}
+}

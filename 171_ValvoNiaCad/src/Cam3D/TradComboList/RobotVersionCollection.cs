@@ -1,0 +1,41 @@
+using devDept.Eyeshot;
+using ValvoNia.Base;
+using ValvoNia.Base.Interactive;
+using ValvoNia.Base.Param;
+using ValvoNia.Cad.ComponentLibrary;
+using ValvoNia.Cad.Robot;
+using ValvoNia.Language;
+using ValvoNia.Windows.Forms;
+using ValvoNia.Windows.Forms.Controls;
+using ValvoNia.Windows.Forms.Dialogs;
+using ValvoNia.Windows.Forms.Layouts.MitemMTable;
+using ValvoNia.Windows.Forms.Models;
+using System;
+using System.Drawing.Drawing2D;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace ValvoNia.Cad.Cam3D.TradComboList
+{
+    public class RobotVersionCollection : TradComboList<RobotVersionItem>
+    {
+        /// <summary>
+        /// Builds one entry per value of the robot Version enum, in the order Enum.GetValues
+        /// returns them, which is ascending by underlying value. Each entry's value is the enum
+        /// cast to int and its text is the translated enum keyword.
+        /// </summary>
+        public static RobotVersionCollection GetAll()
+        {
+            RobotVersionItem robotVersionItem = default(RobotVersionItem);
+            RobotVersionCollection robotVersionCollection = new RobotVersionCollection();
+            
+            foreach (ValvoNia.Cad.Robot.Version rob in Enum.GetValues(typeof(ValvoNia.Cad.Robot.Version)))
+            {
+                robotVersionItem = robotVersionCollection.AddNewItem((int)rob, Traduction.GetTradEnumKeyWord(typeof(ValvoNia.Cad.Robot.Version), rob));
+                // Keeps the typed enum on the item so callers need not cast the int value back.
+                robotVersionItem.Version = rob;
+            }
+            return robotVersionCollection;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace ValvoNia.Cad.Dstv
+{
+    /// <summary>
+    /// Face letters; UNKNOW is a space.
+    /// </summary>
+    public enum DstvNiv
+    {
+        UNKNOW = ' ',
+        TOP_FLANGE = 'o',
+        WEB = 'v',
+        BOTTOM_FLANGE = 'u',
+        BACK_WEB = 'h'
+    };
+}

@@ -1,0 +1,14 @@
+namespace ValvoNia.Cad.Dstv
+{
+    /// <summary>
+    /// Reference letters; PREVIOUS is a space, and UNKNOW is '0'.
+    /// </summary>
+    public enum DstvRef
+    {
+        UNKNOW = '0',
+        TOP_EDGE = 'o',
+        PREVIOUS = ' ',
+        AXIS = 's',
+        BOTTOM_EDGE = 'u'
+    }
+}

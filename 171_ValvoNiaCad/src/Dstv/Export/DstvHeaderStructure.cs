@@ -1,0 +1,41 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.Dstv.Export
+{
+	/// <summary>
+	/// <para>Serializable enum for dstv header fields.</para>
+	/// </summary>
+	public enum DstvHeaderStructure
+	{
+		/// <summary>
+		/// <para>Display entity if exists.</para>
+		/// </summary>
+		[TradKeyWord("Aucun")]
+		None = 0,
+		/// <summary>
+		/// <para>Display entity if exists.</para>
+		/// </summary>
+		[TradKeyWord("Contrat")]
+		Contract = 1,
+		/// <summary>
+		/// <para>Display entity if exists.</para>
+		/// </summary>
+		[TradKeyWord("Affaire")]
+		Project = 2,
+		/// <summary>
+		/// <para>Display entity if exist.</para>
+		/// </summary>
+		[TradKeyWord("Plan")]
+		Drawing = 3,
+		/// <summary>
+		/// <para>Display entity if exist.</para>
+		/// </summary>
+		[TradKeyWord("Assemblage")]
+		Assembly = 4,
+		/// <summary>
+		/// <para>Display entity if exist.</para>
+		/// </summary>
+		[TradKeyWord("Piece")]
+		Part = 5
+	}
+}

@@ -1,0 +1,538 @@
+using System;
+using ValvoNia.Cad.Elrarel.Import;
+using ValvoNia.Cad.Elrarel.Export;
+using ValvoNia.Cad.Geometry.Geometry2D;
+using ValvoNia.Cad.Geometry.Geometry3D;
+using ValvoNia.Cad.Cam3D;
+using System.Windows.Forms;
+using ValvoNia.Cad.Cam3D.Machinings;
+using ValvoNia.Cad.Cam3D.Toolings;
+using ValvoNia.Base.Physical.Units;
+using ValvoNia.Cad.Profile;
+using ValvoNia.Cad.Geometry.Geometry2D.Spatial;
+using ValvoNia.Cad.Cam3D.CNC;
+using System.IO;
+using ValvoNia.Cad.Miscellaneous;
+using ValvoNia.Base.Physical;
+
+namespace ValvoNia.Cad.Elrarel.Sections
+{
+    /// <summary>
+    /// Cette classe représente le REC du Poinçon et Perceuse qui font corresspondre le trou en mode background
+    /// Dans des profiles qui est cherché à partir du ficher APROFIL09 pour l'exéctuer par la suite en Background
+    /// Il y a plusieur types de trou techniques
+    /// Le corps de ce REC contient les informations techniques qui permettent d'executer le trou C'est informations à la base est le REC projections
+    /// </summary>
+    public class ElrarelHole
+    {
+        #region Fields
+
+        private int fni;
+        private double fnj;
+        private double fnk;
+        private double fnl;
+        private double fnm;
+        private string fnn;
+        private string fno;
+        private Point3D fnq;
+        private Point3D fnr;
+        private PartHole fns;
+        private PartMarking fnt;
+        #endregion
+
+
+        #region Constructor
+        /// <summary>
+        /// Constructeur par défaut
+        /// </summary>
+        public ElrarelHole()
+        {
+
+            fni = 0;
+            fnn = null;
+            fnq = new Point3D();
+            fnr = new Point3D();
+            fnj = 0;
+            fnk = 0;
+            fnl = 0;
+            fnm = 0;
+        }
+
+        /// <summary>
+        /// Constructeur des attributs par défaut plus les valeurs spécifiées comme paramètres.
+        /// </summary>
+
+        /// <param name="holeCam3D"></param>
+        /// <param name="markingCam3D"></param>
+        /// <param name="face"></param>
+        /// <param name="diametre"></param>
+        /// <param name="typeOfWork"></param>
+        /// <param name="centre1"></param>
+        /// <param name="centre2"></param>
+        public ElrarelHole(PartHole holeCam3D, PartMarking markingCam3D, int face, double diametre, string typeOfWork, Point3D centre1, Point3D centre2, double oblHeight, double oblLength, double oblAngle) : this()
+        {
+            fni = face;
+            fnj = diametre;
+            fnn = typeOfWork;
+            fnq = centre1;
+            fnr = centre2;
+            fns = holeCam3D;
+            fnt = markingCam3D;
+            fnl = oblHeight;
+            fnk = oblLength;
+            fnm = oblAngle;
+        }
+
+        #endregion
+
+        #region Properties
+        /// <summary>
+        /// Obtient des valeurs de trous techniques PartHole en mode Background
+        /// </summary>
+        public PartHole HoleCam3D
+        {
+            get { return fns; }
+        }
+
+        /// <summary>
+        /// Obtient des valeurs de marquages techniques PartMarking en mode Background
+        /// </summary>
+        public PartMarking MarkingCam3D
+        {
+            get { return fnt; }
+        }
+        /// <summary>
+        /// Obtient ou définit la face de l'avant-projet Aprom@v
+        /// </summary>
+        public int Face
+        {
+            get { return fni; }
+            set { fni = value; }
+        }
+        /// <summary>
+        /// Obtient ou définit le diamètre du trou pour l'avant-projet Aprom@v
+        /// </summary>
+        public double Diameter
+        {
+            get { return fnj; }
+            set { fnj = value; }
+        }
+        /// <summary>
+        /// Obtient ou définit la type du travaille du trou pour l'avant-projet Aprom@v
+        /// PER : Perçage
+        /// POI : Pointage
+        /// </summary>
+        public string TypeOfWork
+        {
+            get { return fnn; }
+            set { fnn = value; }
+        }
+        /// <summary>
+        /// Obtient ou définit la description du slot (longueur;hauteur;angle) pour l'avant-projet Aprom@v
+        /// </summary>
+        public string SlotTypeOfWork
+        {
+            get { return fno; }
+            set { fno = value; }
+        }
+        /// <summary>
+        /// Obtient ou définit la position du premier point du trou pour l'avant-projet Aprom@v
+        /// </summary>
+        public Point3D Centre1
+        {
+            get { return fnq; }
+            set { fnq = value; }
+        }
+        /// <summary>
+        /// Obtient ou définit la position du deuxiéme point du trou pour l'avant-projet Aprom@v
+        /// </summary>
+        public Point3D Centre2
+        {
+            get { return fnr; }
+            set { fnr = value; }
+        }
+        /// <summary>
+        /// Obtient ou définit la longueure pour l'avant-projet Aprom@v
+        /// </summary>
+        public double OblLength
+        {
+            get { return fnk; }
+            set { fnk = value; }
+        }
+        /// <summary>
+        /// Obtient ou définit la hauteure pour l'avant-projet Aprom@v
+        /// </summary>
+        public double OblHeight
+        {
+            get { return fnl; }
+            set { fnl = value; }
+        }
+
+        /// <summary>
+        /// Obtient ou définit l'angle du trou pour l'avant-projet Aprom@v
+        /// </summary>
+        public double OblAngle
+        {
+            get { return fnm; }
+            set { fnm = value; }
+        }
+        #endregion
+
+        #region Methods Private
+        /// <summary>
+        /// Obtient la ligne décrivant le trou au Format de L'avant-projet Aprom@v
+        /// </summary>
+        string fnp = string.Empty;
+
+        #endregion
+
+        #region Methods Public
+        /// <summary>
+        /// Obtient la ligne décrivant les trous au Format de L'avant-projet Aprom@v
+        /// </summary>
+        /// <param name="tooling">L'object Trou</param>
+        /// <param name="options">Les options d'exportation ElrarelExportOptions</param>
+        public void SetElrarelHoles(PartTooling tooling, ElrarelExportOptions options)
+        {
+            if (tooling != null)
+            {
+                #region Part Hole
+                if (tooling is PartHole)
+                {
+                    PartHole hole = (PartHole)tooling;
+                    PartPlane plane;
+                    Path3D pathContour3D;
+                    Path2D pathContour2D;
+                    Point2D centreD;
+
+                    plane = hole.GetPlaneAfterAllTransformations();
+                    // The plane is read before the transformations are applied to the hole; keep
+                    // this order if the face must reflect the final position.
+                    hole.UpdateWithAllTransformations();
+                    fni = (int)(ElrarelConverter.GetElrarelFace(plane));
+                    fnj = hole.Diameter;
+                    pathContour3D = hole.GetContour(true);
+                    pathContour2D = hole.GetGeometryPlane2D(true, false, pathContour3D);
+                    // The circular hole is written from its left edge, half a diameter left of the
+                    // middle. Example: middle X 100 with diameter 22 is written at X 89.
+                    centreD = new Point2D(pathContour2D.MidPoint.X - hole.Diameter / 2, pathContour2D.MidPoint.Y);
+
+                    #region Trou Ovale
+                    if (hole.Geometry == PartHoleGeometry.Slotted)
+                    {
+                        #region Slot
+                        if (options.Slots.SlotType == SlotExportType.Slot)
+                        {
+                            ///Fente
+                            double Xc, Yc;
+                            // A slot is written from its first end: the middle moved back by half
+                            // the length along the angle. Length 40 at 0 degrees and middle X 100
+                            // gives X 80.
+                            Xc = (double)(pathContour2D.MidPoint.X - hole.Length / 2 * Math.Cos(hole.Angle * Math.PI / 180));
+                            Yc = (double)(pathContour2D.MidPoint.Y - hole.Length / 2 * Math.Sin(hole.Angle * Math.PI / 180));
+                            fnq.X = Xc;
+                            fnq.Y = Yc;
+
+                            if (hole.Angle == 0)
+                            {
+                                fnk = hole.Length;
+                                fnm = hole.Angle;
+                                fnl = 0;
+                            }
+                            else
+                            {
+                                fnk = hole.Length;
+                                // Non-zero angles are written in the opposite rotation, so 30
+                                // degrees becomes 330.
+                                fnm = Math.Abs(360 - hole.Angle);
+                                fnl = 0;
+                            }
+                            //sp5.0 pour le format Aprom@v le typeOfWork des slots n'existent pas
+                            fno = string.Format("{0};{1};{2}", fnk, fnl, fnm);
+                        }
+                        else if (options.Slots.SlotType == SlotExportType.Chamber)
+                        {
+                            ///Chambre
+                            fnq.X = pathContour2D.MidPoint.X;
+                            // Chamber mode writes one drilling at the slot middle with the hole
+                            // diameter, leaving the elongation out.
+                            fnq.Y = pathContour2D.MidPoint.Y;
+                            fnn = "PER";
+
+                        }
+                        else if (options.Slots.SlotType == SlotExportType.Extremities)
+                        {
+                            ///Extrimités
+                            double offsetX, offsetY, slotDistance;
+                            offsetX = hole.Length / 2 * Math.Cos(hole.Angle * Math.PI / 180);
+                            offsetY = hole.Length / 2 * Math.Sin(hole.Angle * Math.PI / 180);
+                            fnq.X = pathContour2D.MidPoint.X - offsetX;
+                            fnq.Y = pathContour2D.MidPoint.Y - offsetY;
+                            // The second end hole is added only when the end-to-end distance
+                            // exceeds the diameter plus the slot distance option, or when that
+                            // distance is negative. An unparsable distance, or ends too close,
+                            // leave one hole at the first end and no work type.
+                            if (double.TryParse(options.Slots.SlotDistance, out slotDistance)
+                                && (Math.Sqrt(Math.Pow(offsetX * 2, 2) + Math.Pow(offsetY * 2, 2)) > fnj + slotDistance || slotDistance < 0))
+                            {
+                                fnr.X = pathContour2D.MidPoint.X + offsetX;
+                                fnr.Y = pathContour2D.MidPoint.Y + offsetY;
+                                fnn = "PER";
+
+                            }
+                        }
+                        #endregion
+                    }
+                    #endregion
+                    #region Trou Circulaire
+                    else
+                    {
+                        fnq.X = centreD.X;
+                        fnq.Y = centreD.Y;
+                        if (hole.Process == PartHoleProcess.Drilling
+                            || hole.Process == PartHoleProcess.Punching
+                            || hole.Process == PartHoleProcess.Pointing)
+                        {
+                            fnn = "PER";
+                        }
+
+                        // Order matters: a pointing starts as PER and becomes POI only at zero
+                        // diameter; the options below override both, and tapping wins over
+                        // countersinking when both are present.
+                        if (hole.Process == PartHoleProcess.Pointing && fnj == 0)
+                        {
+                            fnn = "POI";
+                        }
+                        if (hole.Process == PartHoleProcess.Notch)
+                        {
+                            fnn = "FLE";
+                        }
+
+                        #region Options
+                        if (hole.Options != null)
+                        {
+                            foreach (PartHoleOption itemOption in hole.Options)
+                            {
+                                if (itemOption.Type == PartHoleOptionType.Countersink || itemOption.Type == PartHoleOptionType.Counterbore)
+                                {
+                                    fnn = "FRA";
+                                }
+                                if (itemOption.Type == PartHoleOptionType.Tapping)
+                                {
+                                    fnn = "TAR";
+                                }
+                            }
+                        }
+                        #endregion
+                    }
+                    #endregion
+
+                }
+
+                #endregion
+                #region Part Marquage  
+                if (tooling is PartMarking)
+                {
+                    PartMarking holeMarking = (PartMarking)tooling;
+                    PartPlane plane = holeMarking.GetPlaneAfterAllTransformations();
+                    holeMarking.UpdateWithAllTransformations();
+                    fni = (int)(ElrarelConverter.GetElrarelFace(plane));
+                    fnq.X = holeMarking.Point.X;
+                    // Markings are written with Y measured from the other side of the profile
+                    // height. Height 200 and point Y 50 give 150.
+                    fnq.Y = tooling.Part.GetProfile().GetHeight() - holeMarking.Point.Y;
+                    // A marking needs a small diameter in the file, so 1 is written.
+                    fnj = 1;
+                    fnn = "MAR";
+                    //sp5.0 besoin d'un mini diamatre pour créer le point
+                }
+                #endregion
+
+            }
+        }
+        /// <summary>
+        /// Ecrit les attributs de la course dans l'export.
+        /// </summary>
+        /// <param name="writer">Le TextWriter qui represente le fichier d'exportation.</param>
+        public void WriteTo(StreamWriter writer)
+        {
+            try
+            {
+
+
+                // A slot string takes priority over two centres; two lines are written only when
+                // the second centre differs from the default point.
+                if (SlotTypeOfWork != null)
+                {
+                    // Coordinates are written as absolute values, so sign is lost on export.
+                    fnp += string.Format(Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X) , System.Math.Abs(Centre1.Y) , Diameter, SlotTypeOfWork);
+                }
+                else
+                {
+                    // The second centre is compared with a default point, so an end hole exactly
+                    // at the origin would be taken as absent.
+                    if (Centre2 != new Point3D())
+                    {
+                        fnp += string.Format(Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X), System.Math.Abs(Centre1.Y), Diameter, TypeOfWork);
+                        fnp += string.Format(Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre2.X), System.Math.Abs(Centre2.Y), Diameter, TypeOfWork);
+
+                        
+                    }
+                    else
+                    {
+                        fnp += string.Format(Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X), System.Math.Abs(Centre1.Y), Diameter, TypeOfWork);
+                    }
+                
+                 
+                
+                }
+                // The line buffer is an instance field that only grows, so calling WriteTo twice
+                // on one instance writes the first lines again.
+                writer.Write(fnp);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.ToString());
+                // The error is printed and rethrown, so the caller still sees the failure.
+                throw;
+            }
+        }
+        /// <summary>
+        /// Lit les attributs de la course à partir d'import.
+        /// </summary>
+        /// <param name="buffer">Le TextReader qui représente le fichier d'importation.</param>
+        public void ReadFrom(String buffer, ElrarelImportOptions option)
+        {
+            // Both outputs are recreated on every read, so an instance can be reused for each
+            // line.
+            fns = new PartHole();
+            fnt = new PartMarking();
+
+            // Fields are read by position: face, X, Y, diameter, work code, then for SLT slot
+            // fields at 5 to 7. Parsing uses the current culture, so the decimal separator must
+            // not be a comma or the split breaks the numbers.
+            String[] parameters = buffer.Split(',');
+
+            fni = int.Parse(parameters[0]);
+            double positionX = double.Parse(parameters[1]);
+            double positionY = double.Parse(parameters[2]);
+            fnj = double.Parse(parameters[3]);
+            fnn = parameters[4];
+
+            fns.RefPoints.Reference = PartHoleReference.Middle;
+            fns.Origin = ToolingOrigin.Imported;
+            fns.Diameter = fnj;
+            fns.Plane = ElrarelConverter.GetPartPlane((ElrarelFaces)fni);
+
+            //Perçage
+            if (fnn == "PER" && fns.Diameter >= 5)
+            {
+
+                fns.Geometry = PartHoleGeometry.Circle;
+                fns.Process = option.Punching ? PartHoleProcess.Punching : PartHoleProcess.Drilling;
+                if (fns.Plane == PartPlane.TopFlange || fns.Plane == PartPlane.BottomFlange)
+                    fns.RefPoints = new PartHoleRefPoints(fns, fns.Plane, fns.RefPoints.Reference, new Point3D(positionX, 0, -positionY), 0);
+                else
+                    fns.RefPoints = new PartHoleRefPoints(fns, fns.Plane, fns.RefPoints.Reference, new Point3D(positionX, -positionY, 0), 0);
+            }
+            //Pointage
+            if (fnn == "POI" || (fns.Diameter < 5 && fnn != "MAR"))
+            {
+
+                if (!option.Pointing)
+                {
+                    fns.Process = PartHoleProcess.Pointing;
+                    fnn = "POI";
+                    if (fns.Plane == PartPlane.TopFlange || fns.Plane == PartPlane.BottomFlange)
+                        fns.RefPoints = new PartHoleRefPoints(fns, fns.Plane, fns.RefPoints.Reference, new Point3D(positionX, 0, -positionY), 0);
+                    else
+                        fns.RefPoints = new PartHoleRefPoints(fns, fns.Plane, fns.RefPoints.Reference, new Point3D(positionX, -positionY, 0), 0);
+                }
+                else
+                    fns = new PartHole();
+
+            }
+            //Cuverture des ame
+            if (fnn == "FLE")
+                fns.Process = PartHoleProcess.Notch;
+
+            //Marquage
+            if (fnn == "MAR")
+            {
+                // A marking line yields an empty hole, so callers get either the hole or the
+                // marking filled, not both. The Marking option drops markings the same way the
+                // Pointing option drops pointings.
+                fns = new PartHole();
+                if (!option.Marking)
+                {
+                    fnt.Point.X = positionX;
+                    fnt.Point.Y = positionY;
+                    fnt.Plane = ElrarelConverter.GetPartPlane((ElrarelFaces)fni);
+                }
+            }
+
+            //Tapper
+            if (fnn == "TAR")
+            {
+                PartHoleOption tapping = new PartHoleOption();
+                tapping.Type = PartHoleOptionType.Tapping;
+                fns.Options.Add(tapping);
+            }
+            //Slots
+            if (fnn == "SLT")
+            {
+                fns.Geometry = PartHoleGeometry.Slotted;
+
+                //SP8.0 Port hole slot
+                if (double.Parse(parameters[5]) < 0.0001)
+                {
+                    fns.Length = double.Parse(parameters[6]);
+                    // The file angle is turned by 90 degrees here, so an angle of 0 in the file
+                    // gives a slot angle of 90.
+                    fns.Angle = 90 + double.Parse(parameters[7]);
+                    if (fns.Plane == PartPlane.FrontWeb)
+                    {
+                        // The file position is a slot end; moving by half the length along the
+                        // angle gives the middle point that the Middle reference expects. Example:
+                        // length 20 at angle 90 moves Y by 10 and X by about 0.
+                        positionX = positionX + (fns.Length / 2 * Math.Cos(fns.Angle * Math.PI / 180));
+                        positionY = positionY - (fns.Length / 2 * Math.Sin(fns.Angle * Math.PI / 180));
+                    }
+                    else
+                    {
+                        positionX = positionX - (fns.Length / 2 * Math.Cos(fns.Angle * Math.PI / 180));
+                        positionY = positionY - (fns.Length / 2 * Math.Sin(fns.Angle * Math.PI / 180));
+                    }
+                }
+                else
+                {
+                    fns.Length = double.Parse(parameters[5]);
+                    // Two angle conventions: 180 minus the file angle on the front web, 360 minus
+                    // it on other faces. Note the front web branch then moves along the raw file
+                    // angle, not the converted one.
+                    fns.Angle = 180 - double.Parse(parameters[7]);
+                    if (fns.Plane != PartPlane.FrontWeb)
+                    {
+                        fns.Angle = 360 - double.Parse(parameters[7]);
+                        positionX = positionX + (fns.Length / 2 * Math.Cos(fns.Angle * Math.PI / 180));
+                        positionY = positionY - (fns.Length / 2 * Math.Sin(fns.Angle * Math.PI / 180));
+                    }
+                    else
+                    {
+                        positionX = positionX + (fns.Length / 2 * Math.Cos(double.Parse(parameters[7]) * Math.PI / 180));
+                        positionY = positionY - (fns.Length / 2 * Math.Sin(double.Parse(parameters[7]) * Math.PI / 180));
+                    }
+                }
+
+                // Flanges place the file Y on the Z axis, webs on the Y axis; both negate it
+                // because the file measures Y in the opposite direction.
+                if (fns.Plane == PartPlane.TopFlange || fns.Plane == PartPlane.BottomFlange)
+                    fns.RefPoints = new PartHoleRefPoints(fns, fns.Plane, fns.RefPoints.Reference, new Point3D(positionX, 0, -positionY), 0);
+                else
+                    fns.RefPoints = new PartHoleRefPoints(fns, fns.Plane, fns.RefPoints.Reference, new Point3D(positionX, -positionY, 0), 0);
+
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,24 @@
+using ValvoNia.Cad.Geometry.Geometry3D;
+using ValvoNia.Cad.Data;
+using System.Drawing;
+using ValvoNia.Single;
+using ValvoNia.Base.Constant;
+using devDept.Eyeshot.Entities;
+
+namespace ValvoNia.Cad.Graphics.Entities
+{
+	/// <summary>
+	/// This exposes the Eyeshot Brep entity behind a graphic object; the setter lets a caller
+	/// replace it.
+	/// </summary>
+	public interface IBRepEntity 
+	{
+		#region Members
+		Brep Entity
+		{
+			get;
+			set;
+		}
+		#endregion
+	}
+}

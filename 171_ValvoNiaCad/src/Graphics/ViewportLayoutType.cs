@@ -1,0 +1,159 @@
+using ValvoNia.Base.Attributes;
+using System;
+
+namespace ValvoNia.Cad.Graphics
+{
+	/// <summary>
+	/// This is a flags enum. All is the bitwise OR of 2D and 3D, and Unknown is 0, meaning no bits
+	/// set; check membership with HasFlag or a mask.
+	/// </summary>
+	[Flags]
+	public enum DisplayType : int
+	{
+		[TradKeyWord("2D")]
+		Display2D = 1,
+    [TradKeyWord("3D")]
+    Display3D = 2,
+    [TradKeyWord("Tous")]
+    All = Display2D | Display3D,
+    [TradKeyWord("Inconnu")]
+    Unknown = 0
+  }
+
+	public enum EntityType : int
+	{
+		Unknown = 0,
+
+		ProfileExtrusion = 1,
+		ProfileSection = 2,
+		DefaultContourPlate = 3,
+		PartSolid = 4,
+		PartContourTooling = 5,
+		PartMacroTooling = 6,
+		PartCutTooling = 7,
+		PartHoleTooling = 8,
+		PartLeadcutTooling = 9,
+		PartMarkingTooling = 10,
+		PartMillingTooling = 11,
+		PartScribingTooling = 12,
+		PartFoldTooling = 13,
+		PartChamferTooling = 14
+	}
+
+  public enum GraphicStyle : int
+  {
+    [TradKeyWord("Defaut")]
+    Default = 0,
+
+    [TradKeyWord("Classique")]
+    Classic = 1,
+
+    [TradKeyWord("DotNetBarStyle")]
+    DotNetBarStyle = 2,
+
+    [TradKeyWord("CAD")]
+    CadStyle = 3
+  }
+
+	public enum ModellingType : int
+	{
+		Unknown = 0,
+
+		Solid = 1,
+		Mesh = 2,
+		Brep = 3,
+		Curves = 4,
+		Region = 5,
+		Surface = 6
+	}
+
+  /// <summary>
+  /// Custom is 0, so an unset level means custom, and the named levels rise with their value.
+  /// </summary>
+  public enum PrecisionLevel : int
+  {
+    Custom = 0,
+    VeryLow = 1,
+    Low = 2,
+    Medium = 3,
+    High = 4,
+    VeryHigh = 5
+  }
+
+  public enum ProjectionType : int
+  {
+    [TradKeyWord("Orthogonale")]
+    Orthographic = 0,
+
+    [TradKeyWord("Perspective")]
+    Perspective = 1,
+  }
+
+  public enum RenderingMode : int
+  {
+    [TradKeyWord("Fil de fer")]
+    Wireframe = 0,
+
+    [TradKeyWord("Ombre")]
+    Shaded = 1,
+
+    [TradKeyWord("Rendu")]
+    Rendered = 2,
+
+    [TradKeyWord("Lignes cachees")]
+    HiddenLines = 3
+  }
+
+  public enum SolidsMode : int
+  {
+    [TradKeyWord("Rapide")]
+    Fast = 0,
+
+    [TradKeyWord("Personnalise")]
+    Custom = 1,
+
+    [TradKeyWord("Reel")]
+    Real = 2
+  }
+
+  public enum ViewportLayoutType : int
+	{
+    [TradKeyWord("Defaut")]
+    Default = 0,
+    [TradKeyWord("Un seul")]
+    Single = 1,
+    [TradKeyWord("2H")]
+    TwoHorizontal = 2,
+    [TradKeyWord("2V")]
+    TwoVertical = 3,
+    [TradKeyWord("3H")]
+    ThreeHorizontal = 4,
+    [TradKeyWord("3V")]
+    ThreeVertical = 5,
+    [TradKeyWord("4")]
+    Four = 6
+  }
+
+  /// <summary>
+  /// The leading underscore is there because a C# identifier cannot begin with a digit.
+  /// </summary>
+  public enum ViewType : int
+  {
+    [TradKeyWord("Defaut")]
+    Default = 0,
+    [TradKeyWord("3D")]
+    _3D = 1,
+    [TradKeyWord("Dessus")]
+    Top = 2,
+    [TradKeyWord("Dessous")]
+    Bottom = 3,
+    [TradKeyWord("Gauche")]
+    Left = 4,
+    [TradKeyWord("Droite")]
+    Right = 5,
+    [TradKeyWord("Devant")]
+    Front = 6,
+    [TradKeyWord("Derriere")]
+    Rear = 7
+  }
+}

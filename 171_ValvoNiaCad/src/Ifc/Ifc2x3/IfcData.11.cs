@@ -1,0 +1,360 @@
+using devDept.CadFilesNet;
+using devDept.Graphics;
+using devDept.Geometry;
+using devDept.Eyeshot;
+using Xbim.Ifc2x3;
+using Xbim.Ifc2x3.UtilityResource;
+using Xbim.IO;
+using Xbim.Ifc2x3.Kernel;
+using Xbim.Ifc2x3.ProductExtension;
+
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Xbim.Ifc2x3.ActorResource;
+using Xbim.Ifc2x3.CostResource;
+using Xbim.Ifc2x3.GeometricConstraintResource;
+using Xbim.Ifc2x3.GeometricModelResource;
+using Xbim.Ifc2x3.GeometryResource;
+using Xbim.Ifc2x3.MaterialResource;
+using Xbim.Ifc2x3.MeasureResource;
+using Xbim.Ifc2x3.PropertyResource;
+using Xbim.Ifc2x3.ProductExtension;
+using Xbim.Ifc2x3.ProfileResource;
+using Xbim.Ifc2x3.QuantityResource;
+using Xbim.Ifc2x3.TopologyResource;
+using Xbim.Ifc2x3.UtilityResource;
+using Xbim.XbimExtensions.SelectTypes;
+
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ValvoNia.Cad.Ifc.Ifc2x3
+{
+    partial class IfcData : ValvoNia.Cad.Ifc.IfcData
+    {
+        /// <summary>
+        /// Resolves the model's length unit and accumulates its scale into aom. The result is
+        /// cached in aoj, so aom is only multiplied on the first call that reaches a metre unit;
+        /// later calls return the cached unit without touching aom again.
+        /// </summary>
+        private IfcSIUnit GetLengthUnit(IfcUnit unit = null)
+        {
+            //If LengthUnit is already processed, return it
+            if (aoj != null)
+                return aoj;
+
+            //If I didn't pass anything trying from dictionary
+            if (unit == null && aoi != null && aoi.ContainsKey(IfcUnitEnum.LENGTHUNIT))
+                unit = aoi[IfcUnitEnum.LENGTHUNIT];
+
+            if (unit != null)
+            {
+                //With is simple, the lenght is already in SI
+                if (unit is IfcSIUnit)
+                {
+                    IfcSIUnit siUnit = (IfcSIUnit)unit;
+                    // Only a metre length unit is accepted. Any other SI unit falls through and
+                    // the method returns null, leaving aoj unset and aom unchanged.
+                    if(siUnit.Name == IfcSIUnitName.METRE && ((IfcNamedUnit)siUnit).UnitType == IfcUnitEnum.LENGTHUNIT)
+                    {
+                        aoj = siUnit;
+                        // The SI prefix is applied first, then the fixed factor of 1000. For a
+                        // MILLIMETRE unit aom gains 1e-3 * 1000 = 1, and for plain METRE it gains
+                        // 1 * 1000 = 1000.
+                        this.aom *= GetPreMultiplier(siUnit);
+                        this.aom *= 1000;
+                        return aoj;
+                    }
+                }
+                else if (unit is IfcConversionBasedUnit)
+                {
+                    IfcConversionBasedUnit conversionUnit = (IfcConversionBasedUnit)unit;
+
+                    // A conversion-based unit is followed only when its name, factor, value
+                    // component and unit component are all present. If any one is missing, null is
+                    // returned and the factor is not applied.
+                    if (!String.IsNullOrEmpty(conversionUnit.Name) && ((IfcNamedUnit)conversionUnit).UnitType == IfcUnitEnum.LENGTHUNIT)
+                    {
+                        if (conversionUnit.ConversionFactor != null)
+                        {
+                            if (conversionUnit.ConversionFactor.ValueComponent != null)
+                            {
+                                if (conversionUnit.ConversionFactor.UnitComponent != null)
+                                {
+                                    // aok ends up false only when the unit name contains "inch" or
+                                    // "Inch". Other spellings, such as "INCH", leave it true.
+                                    aok = true;
+                                    if (conversionUnit.Name.ToString().Contains("inch") || conversionUnit.Name.ToString().Contains("Inch"))
+                                        aok = false;
+                                    // The conversion value is multiplied into aom before recursing
+                                    // into the base unit, so nested conversions multiply together.
+                                    // For example, a value of 0.0254 over a METRE base gives
+                                    // 0.0254 * 1 * 1000 = 25.4.
+                                    this.aom *= Convert.ToDouble((conversionUnit.ConversionFactor.ValueComponent as ExpressType).Value);
+                                    // The recursion ends only when it reaches a metre SI unit,
+                                    // which sets aoj, or a unit that cannot be used, which gives
+                                    // null. If the chain ends in null, the factors already
+                                    // multiplied into aom stay there.
+                                    return this.GetLengthUnit(conversionUnit.ConversionFactor.UnitComponent as IfcUnit);
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+        /// <summary>
+        /// Returns the decimal scale of the prefix for a metre length unit. It gives 1 for no
+        /// prefix, for any unit that is not a metre length unit, and for a prefix value outside the
+        /// listed cases.
+        /// </summary>
+        private double GetPreMultiplier(IfcSIUnit ifcUnit)
+        {
+            if(ifcUnit.Name == IfcSIUnitName.METRE && ((IfcNamedUnit)ifcUnit).UnitType == IfcUnitEnum.LENGTHUNIT)
+            {
+                if (ifcUnit.Prefix != null)
+                {
+                    switch (ifcUnit.Prefix.Value)
+                    {
+                        case IfcSIPrefix.ATTO:
+                            return 1e-18;
+                        case IfcSIPrefix.FEMTO:
+                            return 1e-15;
+                        case IfcSIPrefix.PICO:
+                            return 1e-12;
+                        case IfcSIPrefix.NANO:
+                            return 1e-9;
+                        case IfcSIPrefix.MICRO:
+                            return 1e-6;
+                        case IfcSIPrefix.MILLI:
+                            return 1e-3;
+                        case IfcSIPrefix.CENTI:
+                            return 1e-2;
+                        case IfcSIPrefix.DECI:
+                            return 1e-1;
+                        case IfcSIPrefix.DECA:
+                            return 10;
+                        case IfcSIPrefix.HECTO:
+                            return 1e2;
+                        case IfcSIPrefix.KILO:
+                            return 1e3;
+                        case IfcSIPrefix.MEGA:
+                            return 1e6;
+                        case IfcSIPrefix.GIGA:
+                            return 1e9;
+                        case IfcSIPrefix.TERA:
+                            return 1e12;
+                        case IfcSIPrefix.PETA:
+                            return 1e15;
+                        case IfcSIPrefix.EXA:
+                            return 1e18;
+                    }
+                }
+                else
+                    return 1;
+            }
+            return 1;
+        }
+        /// <summary>
+        /// Works the same way as GetLengthUnit for plane angles. The result is cached in aol, and
+        /// conversion factors are multiplied into aon, but no fixed extra factor is applied once
+        /// the radian is reached.
+        /// </summary>
+        private IfcSIUnit GetAngleUnit(IfcUnit unit = null)
+        {
+            if (aol != null)
+                return aol;
+
+            if (unit == null && aoi != null && aoi.ContainsKey(IfcUnitEnum.PLANEANGLEUNIT))
+                unit = aoi[IfcUnitEnum.PLANEANGLEUNIT];
+
+            if (unit != null)
+            {
+                if (unit is IfcSIUnit)
+                {
+                    IfcSIUnit siUnit = (IfcSIUnit)unit;
+                    // Only a radian plane-angle unit ends the search. A degree unit must therefore
+                    // arrive as a conversion-based unit whose chain ends in radians.
+                    if (siUnit.Name == IfcSIUnitName.RADIAN && ((IfcNamedUnit)siUnit).UnitType == IfcUnitEnum.PLANEANGLEUNIT)
+                    {
+                        aol = siUnit;
+                        return aol;
+                    }
+                }
+                else if (unit is IfcConversionBasedUnit)
+                {
+                    IfcConversionBasedUnit conversionUnit = (IfcConversionBasedUnit)unit;
+
+                    if (!String.IsNullOrEmpty(conversionUnit.Name) && ((IfcNamedUnit)conversionUnit).UnitType == IfcUnitEnum.PLANEANGLEUNIT)
+                    {
+                        if (conversionUnit.ConversionFactor != null)
+                        {
+                            if (conversionUnit.ConversionFactor.ValueComponent != null)
+                            {
+                                if (conversionUnit.ConversionFactor.UnitComponent != null)
+                                {
+                                    // The conversion value is multiplied into aon before
+                                    // recursing, so the product of every factor in the chain ends
+                                    // up in aon.
+                                    aon *= Convert.ToDouble((conversionUnit.ConversionFactor.ValueComponent as ExpressType).Value);
+                                    return this.GetAngleUnit(conversionUnit.ConversionFactor.UnitComponent as IfcUnit);
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+        /// <summary>
+        /// Links each element in aoz to one assembly and records the pair in apu. Nothing happens
+        /// unless aoz, apa and apt are all non-empty.
+        /// </summary>
+        private void FindMainFinal()
+        {
+            if (aoz.Count > 0)
+            {
+                if (apa.Count > 0 && apt.Count > 0)
+                {
+                    foreach (IfcElement element in aoz.Values)
+                    {
+                        try
+                        {
+                            bool found = false;
+                            // Reading aot with the indexer throws KeyNotFoundException when the
+                            // GUID is missing. The catch below turns that into a log entry for
+                            // this element rather than stopping the loop.
+                            if (aot[element.GlobalId])
+                            {
+                                if (apt.ContainsKey(element.GlobalId))
+                                {
+                                    if ((apt[element.GlobalId].Count > 0))
+                                    {
+                                        // Candidate assemblies are tried in list order, and the
+                                        // first one that matches the chosen option wins.
+                                        foreach (IfcGloballyUniqueId buildingGuid in apt[element.GlobalId])
+                                        {
+                                            if (!found)
+                                            {
+                                                // A candidate whose flag in aot is false is skipped.
+                                                // A GUID missing from aot throws and is logged.
+                                                if (aot[buildingGuid])
+                                                {
+                                                    switch (Options.MainPart)
+                                                    {
+                                                        case MainPartOption.ByType:
+                                                            if (apb.ContainsKey(buildingGuid))
+                                                            {
+                                                                // An element already present in apu is never linked
+                                                                // twice, because Dictionary.Add would throw on a
+                                                                // duplicate key.
+                                                                if (apu.ContainsKey(element.GlobalId))
+                                                                    break;
+                                                                apu.Add(element.GlobalId, buildingGuid);
+                                                                found = true;
+                                                                break;
+                                                            }
+                                                            break;
+                                                        case MainPartOption.ByName:
+                                                            if (apb.ContainsKey(buildingGuid))
+                                                            {
+                                                                if (String.IsNullOrEmpty(Options.MainPartName))
+                                                                    break;
+                                                                if (String.IsNullOrEmpty(apb[buildingGuid].Name))
+                                                                    break;
+                                                                // The name comparison ignores case by lowering both
+                                                                // sides.
+                                                                if (apb[buildingGuid].Name.ToString().ToLower() != Options.MainPartName.ToLower())
+                                                                    break;
+                                                                if (apu.ContainsKey(element.GlobalId))
+                                                                    break;
+                                                                apu.Add(element.GlobalId, buildingGuid);
+                                                                found = true;
+                                                                break;
+                                                            }
+                                                            break;
+                                                        case MainPartOption.ByProperty:
+                                                            if (apb.ContainsKey(buildingGuid))
+                                                            {
+                                                                if (String.IsNullOrEmpty(Options.MainPartPropertyName))
+                                                                    break;
+                                                                var propValue = GetPropertySingleValue(apb[buildingGuid], Options.MainPartPropertyName, options.MainPartPropertySet);
+                                                                if (propValue == null)
+                                                                    break;
+                                                                // The property value counts only if its text equals
+                                                                // "true" in any letter case. The first check is
+                                                                // already covered by the second.
+                                                                if (propValue.ToString() != "true" && propValue.ToString().ToLower() != "true")
+                                                                {
+                                                                    break;
+                                                                }
+                                                                if (apu.ContainsKey(element.GlobalId))
+                                                                    break;
+                                                                apu.Add(element.GlobalId, buildingGuid);
+                                                                found = true;
+                                                                break;
+                                                            }
+                                                            break;
+                                                        case MainPartOption.ByAssemblyName:
+                                                            if (apb.ContainsKey(buildingGuid))
+                                                            {
+                                                                if (!String.IsNullOrEmpty(apb[buildingGuid].Name) && !String.IsNullOrEmpty(element.Name))
+                                                                {
+                                                                    // Names are compared by their first space-separated
+                                                                    // word, ignoring case. For example, "B12 Beam"
+                                                                    // matches "b12 Plate".
+                                                                    var nameSplitted = apb[buildingGuid].Name.ToString().Split(' ');
+                                                                    var elemntSplitted = element.Name.ToString().Split(' ');
+                                                                    if (nameSplitted.Length > 0 && elemntSplitted.Length > 0)
+                                                                    {
+                                                                        if (nameSplitted[0].ToLower() == elemntSplitted[0].ToLower())
+                                                                        {
+                                                                            if (!apu.ContainsKey(element.GlobalId))
+                                                                            {
+                                                                                apu.Add(element.GlobalId, buildingGuid);
+                                                                                found = true;
+
+                                                                            }
+                                                                        }
+                                                                    }
+                                                                }
+                                                            }
+                                                            break;
+                                                    }
+                                                }
+                                            }
+                                            if (found)
+                                                break;
+                                        }
+                                        // If no candidate matches, an element with exactly one
+                                        // assembly is still linked to it. Otherwise the element is
+                                        // written to the log as assigned to multiple assemblies,
+                                        // even when it has no match among several.
+                                        if (!found)
+                                        {
+                                            List<IfcGloballyUniqueId> buildings = apt[element.GlobalId];
+                                            if (buildings != null && buildings.Count == 1)
+                                                apu.Add(element.GlobalId, apt[element.GlobalId][0]);
+                                            else
+                                                log += String.Format("The Building Element {0} is assigned to multiple Assemblies{1}", element.GlobalId, Environment.NewLine);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            // A failure is logged with the element's GlobalId and the exception
+                            // type and message, and processing continues with the next element.
+                            log += String.Format("The Building Element {0} could not be processed{1}", element.GlobalId, Environment.NewLine);
+                            log += String.Format("{0}: {1}{2}", ex.GetType(), ex.Message, Environment.NewLine);
+                        }
+                    }
+                }
+            }
+        }
+    }
+
+}

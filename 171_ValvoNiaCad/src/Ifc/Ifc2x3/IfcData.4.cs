@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+
+using Xbim.Ifc2x3.GeometricConstraintResource;
+using Xbim.Ifc2x3.Kernel;
+using Xbim.Ifc2x3.ProductExtension;
+using Xbim.Ifc2x3.UtilityResource;
+
+namespace ValvoNia.Cad.Ifc.Ifc2x3 {
+    internal partial class IfcData : ValvoNia.Cad.Ifc.IfcData {
+        /// <summary>
+        /// Recursively walks IfcRelAggregates from the given object (the project when null) and
+        /// records each site, building, storey and space it reaches; failures are appended to log
+        /// instead of thrown.
+        /// </summary>
+        private void CollectDecomposition(IfcObject parent = null)
+        {
+            if (model.IfcProject == null)
+                return;
+
+            try
+            {
+                if (parent == null)
+                    parent = model.IfcProject;
+
+                if (parent.IsDecomposedBy == null)
+                    return;
+
+                foreach (IfcRelDecomposes relation in parent.IsDecomposedBy)
+                {
+                    // Any decomposition that is not an IfcRelAggregates throws here and is caught
+                    // by the outer handler, which stops the rest of this parent's relations.
+                    IfcRelAggregates aggregates = (IfcRelAggregates)relation;
+                    if (aggregates.RelatingObject == null)
+                        continue;
+                    // Skips relations whose relating object is not this parent, so each child is
+                    // recorded under the parent it is aggregated into.
+                    if (aggregates.RelatingObject.GlobalId != parent.GlobalId)
+                        continue;
+                    if (aggregates.RelatedObjects == null || aggregates.RelatedObjects.Count <= 0)
+                        continue;
+
+                    foreach (IfcObjectDefinition definition in aggregates.RelatedObjects)
+                    {
+                        IfcObject child = (IfcObject)definition;
+                        IfcGloballyUniqueId childId = child.GlobalId;
+
+                        // Exact type comparison, so an instance of a subclass of these types
+                        // matches none of the branches.
+                        if (child.GetType() == typeof(IfcSite))
+                        {
+                            // The first parent seen for a GlobalId wins; later relations naming
+                            // the same child never overwrite it.
+                            if (!apn.ContainsKey(childId))
+                                apn.Add(childId, parent.GlobalId);
+                            if (!aov.ContainsKey(childId))
+                                aov.Add(childId, (IfcSite)child);
+                            if (!aou.ContainsKey(childId))
+                                aou.Add(childId, child);
+                        }
+                        else if (child.GetType() == typeof(IfcBuilding))
+                        {
+                            if (!apo.ContainsKey(childId))
+                                apo.Add(childId, parent.GlobalId);
+                            if (!aow.ContainsKey(childId))
+                                aow.Add(childId, (IfcBuilding)child);
+                            if (!aou.ContainsKey(childId))
+                                aou.Add(childId, child);
+                        }
+                        else if (child.GetType() == typeof(IfcBuildingStorey))
+                        {
+                            if (!app.ContainsKey(childId))
+                                app.Add(childId, parent.GlobalId);
+                            if (!aox.ContainsKey(childId))
+                                aox.Add(childId, (IfcBuildingStorey)child);
+                            if (!aou.ContainsKey(childId))
+                                aou.Add(childId, child);
+                        }
+                        else if (child.GetType() == typeof(IfcSpace))
+                        {
+                            if (!apq.ContainsKey(childId))
+                                apq.Add(childId, parent.GlobalId);
+                            if (!aoy.ContainsKey(childId))
+                                aoy.Add(childId, (IfcSpace)child);
+                            if (!aou.ContainsKey(childId))
+                                aou.Add(childId, child);
+                        }
+
+                        // Only children placed in aou by one of the four exact-type branches above
+                        // get properties, placements and recursion; any other type ends the walk
+                        // on that branch.
+                        if (!aou.ContainsKey(childId))
+                            continue;
+
+                        // Failures are isolated per child, so a bad property set does not stop
+                        // placement indexing or recursion for that child.
+                        try
+                        {
+                            if (child.IsDefinedByProperties != null)
+                                ara(child);
+                        }
+                        catch (Exception ex)
+                        {
+                            log = log + jm.fwd(34575) + childId.ToString() + jm.fwd(34623) + Environment.NewLine;
+                            log = log + ex.GetType() + jm.fwd(34435) + ex.Message + Environment.NewLine;
+                        }
+
+                        try
+                        {
+                            IfcProduct product = child as IfcProduct;
+                            if (product != null && product.ObjectPlacement != null && product.ObjectPlacement is IfcLocalPlacement)
+                            {
+                                if (!apc.ContainsKey(product.GlobalId))
+                                    apc.Add(product.GlobalId, (IfcLocalPlacement)product.ObjectPlacement);
+
+                                // Several products may share one placement entity, so each label
+                                // maps to a list of GlobalIds without duplicates.
+                                int label = product.ObjectPlacement.EntityLabel;
+                                if (!apd.ContainsKey(label))
+                                    apd.Add(label, new List<IfcGloballyUniqueId>());
+                                if (!apd[label].Contains(product.GlobalId))
+                                    apd[label].Add(product.GlobalId);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            log = log + jm.fwd(34575) + childId.ToString() + jm.fwd(34474) + Environment.NewLine;
+                            log = log + ex.GetType() + jm.fwd(34435) + ex.Message + Environment.NewLine;
+                        }
+
+                        CollectDecomposition(child);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                log = log + jm.fwd(34575) + parent.GlobalId.ToString() + jm.fwd(34338) + Environment.NewLine;
+                log = log + ex.GetType() + jm.fwd(34435) + ex.Message + Environment.NewLine;
+            }
+        }
+    }
+}

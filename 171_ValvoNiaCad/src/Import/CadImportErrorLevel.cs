@@ -1,0 +1,11 @@
+namespace ValvoNia.Cad.Import
+{
+    /// <summary>
+    /// Warning is 0 and is the default level.
+    /// </summary>
+    public enum CadImportErrorLevel
+    {
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,15 @@
+namespace Jalvavel.Graphics
+{
+    /// <summary>
+    /// Unknown (0) is kept separate from None (1), so an unset value is not the same as an explicit
+    /// choice of no precision.
+    /// </summary>
+    public enum PrecisionType
+    {
+        Unknown = 0,
+        None = 1,
+        Low = 2,
+        Medium = 3,
+        High = 4
+    }
+}

@@ -1,0 +1,41 @@
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Geometry.Geometry2D;
+using ValvoNia.Cad.Macro.MacroManager.MacroRegions;
+using System;
+
+namespace ValvoNia.Cad.Macro.MacroManager
+{
+  [MacroModeler (RobotName = "G1F08B")]
+  internal sealed class G1F08B : MacroManagerBase
+  {
+    /// <summary>
+    /// Метод, добавляющий необходимые вырезы в полку и стенку h-профиля (2D-модель).
+    /// </summary>
+    protected override void Draw2D()
+    {
+      MacroRegion bf = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft);
+      MacroRegion w = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft, bf);
+
+      var p1 = new Point2D(A + Height * Math.Tan(ALFA * Math.PI / 180), BottomFlangeWidth);
+      var p2 = new Point2D(0, 0);
+      var p3 = new Point2D(0d, BottomFlangeWidth);
+
+      var p4 = new Point2D(C + Height * Math.Tan(ALFA * Math.PI / 180), 0);
+      // This is the same outline as G1F08A, except that B moves the middle vertex below the centre
+      // line.
+      var p5 = new Point2D(Height * Math.Tan(ALFA * Math.PI / 180), BottomFlangeWidth / 2 - B);
+
+      // The drawing starts from another corner, but it still closes the same five-vertex loop.
+      bf.DrawLine(p2, p4);
+      bf.DrawLine(p4, p5);
+      bf.DrawLine(p5, p1);
+      bf.DrawLine(p1, p3);
+      bf.DrawLine(p3, p2);
+
+      w.DrawLine(0, 0, -p5.X, Height);
+
+      regions.Add(bf);
+      regions.Add(w);
+    }
+  }
+}

@@ -1,0 +1,71 @@
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Geometry.Geometry2D;
+using ValvoNia.Cad.Geometry.Geometry2D.PointTopology1DGeometry;
+using ValvoNia.Cad.Geometry.Geometry2D.PointTopology2DGeometry;
+using System;
+
+namespace ValvoNia.Cad.Macro.MacroManager
+{
+	[MacroModeler(
+		RobotName = "G1F49A"
+	)]
+	sealed class G1F49A : MacroManagerBase
+	{
+		protected override void Draw2D()
+		{
+			MacroRegion mr = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft, BottomFlangeWidth);
+			Point2D A1, A2, A3, A4, A5, A6, A10, A11, A12, A13, A14;
+			double dTanAlfa, b, a;
+
+			// a is the bevel angle from the rise A over the run B; B must be non-zero.
+			a = Math.Atan(A / B);
+			// b is always 0 here, so A2 lies on the top edge.
+			b = 0;
+			A1 = new Point2D(0, Height);
+			A2 = new Point2D(A, Height - b);
+			A3 = new Point2D(0, Height - B);
+			A4 = new Point2D(C, Height - B - C * Math.Tan(a));
+			A5 = new Point2D(A4.X + D, A4.Y + D / Math.Tan(a));
+			A6 = new Point2D(A5.X + E, A5.Y - E * Math.Tan(a));
+
+			// Length along the slope from A10 to A11 so that the line from A11 reaches A12 on the
+			// lower slope.
+			dTanAlfa = (A6.Y * Math.Tan(a) + G - H * Math.Tan(a) * Math.Tan(a)) / (Math.Cos(a) + Math.Sin(a) * Math.Tan(a));
+			A10 = new Point2D(A6.X + F * Math.Sin(a), A6.Y + F * Math.Cos(a));
+			A11 = new Point2D(A10.X + dTanAlfa * Math.Cos(a), A10.Y - dTanAlfa * Math.Sin(a));
+
+			A12 = new Point2D(C + D + E + G, H * Math.Tan(a));
+			A13 = new Point2D(C + D + E + G + H, 0);
+			A14 = new Point2D(0, 0);
+
+			// Both fillets use the same R; when R is non-zero the sharp points A10 and A11 are
+			// replaced by arcs joined by their tangent points.
+			Arc2D arcA = MacroRegion.GetArcFromLines(A11, A10, A6, R);
+			Arc2D arcB = MacroRegion.GetArcFromLines(A12, A11, A10, R);
+
+			mr.DrawLine(A1, A2);
+			mr.DrawLine(A2, A3);
+			mr.DrawLine(A3, A4);
+			mr.DrawLine(A4, A5);
+			mr.DrawLine(A5, A6);
+			if (R != 0)
+			{
+				mr.DrawLine(A6, arcA.EndPoint);
+				mr.DrawArc(arcA.StartPoint, arcA.EndPoint, arcA.Radius);
+				mr.DrawLine(arcA.StartPoint, arcB.EndPoint);
+				mr.DrawArc(arcB.StartPoint, arcB.EndPoint, arcB.Radius);
+				mr.DrawLine(arcB.StartPoint, A12);
+			}
+			else
+			{
+				mr.DrawLine(A6, A10);
+				mr.DrawLine(A10, A11);
+				mr.DrawLine(A11, A12);
+			}
+			mr.DrawLine(A12, A13);
+			mr.DrawLine(A13, A14);
+			mr.DrawLine(A14, A1);
+			regions.Add(mr);
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.Robot {
+    /// <summary>
+    /// The two pre-hole variants extend Straight and Arc. LeadOutType has no such variants.
+    /// </summary>
+    public enum LeadInType {
+        [TradKeyWord("Point")]
+        Point,
+        /// <summary>
+        /// The keyword has a trailing underscore, which keeps it distinct from other "Droit"
+        /// keywords. It is shared with LeadOutType.Straight.
+        /// </summary>
+        [TradKeyWord("Droit_")]
+        Straight,
+        [TradKeyWord("Arc")]
+        Arc,
+        [TradKeyWord("Droite avec pre trou")]
+        StraightWithPreHole,
+        [TradKeyWord("Arc avec pre trou")]
+        ArcWithPreHole
+    }
+}

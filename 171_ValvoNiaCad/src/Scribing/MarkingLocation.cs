@@ -1,0 +1,17 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.Scribing
+{
+    /// <summary>
+    /// Values run from 0 to 2 and decrease in how much secondary parts are favoured.
+    /// </summary>
+    public enum MarkingLocation
+    {
+        [TradKeyWord("Priorite Pieces Secondaires")]
+        PriorityOnSecondaries,
+        [TradKeyWord("Priorite Piece Maitre")]
+        PriorityOnMainPart,
+        [TradKeyWord("Piece Maitre Seulement")]
+        MainPartOnly
+    }
+}

@@ -1,0 +1,17 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.Scribing
+{
+    /// <summary>
+    /// Automatic is 0. The other two set an explicit count of sides.
+    /// </summary>
+    public enum MarkingSide
+    {
+        [TradKeyWord("Automatique")]
+        Automatic,
+        [TradKeyWord("Deux cotes")]
+        TwoEdges,
+        [TradKeyWord("Quatre cotes")]
+        FourEdges
+    }
+}

@@ -1,0 +1,17 @@
+using ValvoNia.Base.Attributes;
+
+namespace ValvoNia.Cad.Scribing
+{
+    /// <summary>
+    /// Default is 0. The other two members move web marks onto a flange.
+    /// </summary>
+    public enum WebPartLocation
+    {
+        [TradKeyWord("Defaut")]
+        Default,
+        [TradKeyWord("Aile superieure")]
+        TransferOnTopFlange,
+        [TradKeyWord("Aile inferieure")]
+        TransferOnBottomFlange
+    }
+}

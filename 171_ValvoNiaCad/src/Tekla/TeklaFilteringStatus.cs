@@ -1,0 +1,15 @@
+namespace ValvoNia.Cad.Tekla
+{
+    /// <summary>
+    /// Success is 2, not 0. Test for the Success member itself rather than for a zero value.
+    /// </summary>
+    public enum TeklaFilteringStatus
+    {
+        Unknown,
+        PhaseNotFound,
+        Success,
+        FilteringError,
+        FilteringCancelled,
+        InvalidModel
+    }
+}

@@ -1,0 +1,16 @@
+namespace ValvoNia.Cad.Tekla
+{
+    /// <summary>
+    /// Success is 3 here, not 2 as in TeklaFilteringStatus. Do not cast between these two enums.
+    /// </summary>
+    public enum TeklaSelectionStatus
+    {
+        Unknown,
+        PhaseNotFound,
+        NoComponentFound,
+        Success,
+        SelectionError,
+        SelectionCancelled,
+        InvalidModel
+    }
+}

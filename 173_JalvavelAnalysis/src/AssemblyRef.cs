@@ -1,0 +1,2 @@
+namespace Jalvavel.Analysis;
+public class AssemblyRef;

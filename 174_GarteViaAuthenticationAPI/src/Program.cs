@@ -1,0 +1,7 @@
+namespace GarteVia.Authentication.API;
+/// <summary>
+/// Program type holds no members or entry-point code.
+/// </summary>
+public class Program
+{
+}

@@ -1,0 +1,12 @@
+namespace Jalvavel.Logic.Objects.Analysis;
+
+/// <summary>
+/// Alarm and message counts for one workstation over one analysis period.
+/// </summary>
+public interface IFeedbackCslAlarmAndMessageSummary : ILogicObject
+{
+    int WorkstationId { get; set; }
+    IAnalysisPeriod AnalysisPeriod { get; set; }
+    int MessageCount { get; set; }
+    int AlarmCount { get; set; }
+}

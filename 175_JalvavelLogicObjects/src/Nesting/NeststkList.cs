@@ -1,0 +1,16 @@
+using ValvoNia.Base;
+using System.Collections.Generic;
+
+namespace Jalvavel.Logic.Objects.Nesting
+{
+    /// <summary>
+    /// Typed list of stock records exposed through INeststkList.
+    /// </summary>
+    public class NeststkList : List<Neststk>, INeststkList
+    {
+        public NeststkList()
+            : base()
+        {
+        }
+    }
+}

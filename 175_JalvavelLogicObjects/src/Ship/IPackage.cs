@@ -1,0 +1,39 @@
+using System;
+using ValvoNia.Base.Enums;
+
+namespace Jalvavel.Logic.Objects.Ship
+{
+    /// <summary>
+    /// A package of products to ship; it always belongs to a project since ProjectId is not
+    /// nullable.
+    /// </summary>
+    public interface IPackage: ILogicObject
+    {
+        int Id { get; set; }
+
+        /// <summary>
+        /// Packages are identified by a number rather than a name.
+        /// </summary>
+        string Number { get; set; }
+
+        DateTime? DepartureForecastDate { get; set; }
+
+        DateTime? PreparationDate { get; set; }
+
+        /// <summary>
+        /// Values values are Open (1) and Closed (2), Ready for delivery (3) and Delivered (4)
+        /// </summary>
+        PackageStatus Status { get; set; }
+
+        /// <summary>
+        /// Nullable: a package may not be tied to one drawing.
+        /// </summary>
+        int? DrawingId { get; set; }
+
+        string DrawingName { get; set; }
+
+        int ProjectId { get; set; }
+
+        string ProjectName { get; set; }
+    }
+}

@@ -1,0 +1,47 @@
+using ZalneBex.Enums.Feedback;
+
+namespace Jalvavel.Logic.Objects.Stock
+{
+    /// <summary>
+    /// AutoStockOutputResult interface
+    /// </summary>
+    public interface IAutoStockOutputResult : ILogicObject
+    {
+        /// <summary>
+        /// Gets or sets identifier workshop display process key
+        /// </summary>
+        int FfcId { get; set; }
+
+        /// <summary>
+        /// Gets or sets Bar identifier
+        /// </summary>
+        int BarId { get; set; }
+
+        /// <summary>
+        /// Gets or sets barstock status
+        /// </summary>
+        FeedbackBarStockStatus Status { get; set; }
+    }
+
+    /// <summary>
+    /// IAutoStockOutputResult interface implementation
+    /// </summary>
+    public class AutoStockOutputResult : IAutoStockOutputResult
+    {
+        /// <summary>
+        /// Implements IAutoStockOutputResult; key of the workshop display process the bar was
+        /// output for.
+        /// </summary>
+        public int FfcId { get; set; }
+
+        /// <summary>
+        /// Implements IAutoStockOutputResult; key of the bar.
+        /// </summary>
+        public int BarId { get; set; }
+
+        /// <summary>
+        /// Implements IAutoStockOutputResult; bar stock status reported for this output.
+        /// </summary>
+        public FeedbackBarStockStatus Status { get; set; }
+    }
+}

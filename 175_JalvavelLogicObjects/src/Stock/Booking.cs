@@ -1,0 +1,352 @@
+using ValvoNia.Base.Enums;
+using Jalvavel.Logic.Objects.Base;
+using Jalvavel.Logic.Objects.Nesting;
+using Jalvavel.Logic.Objects.ProjectManager;
+using ZalneBex.Enums.Stock;
+using System;
+
+namespace Jalvavel.Logic.Objects.Stock
+{
+    /// <summary>
+    /// Base type for Booking
+    /// </summary>
+    public interface IBooking : IStockInfoBase, ILogicObjectInsert
+    {
+        /// <summary>
+        /// Gets or sets company key.
+        /// </summary>
+        int CompanyId { get; set; }
+
+        /// <summary>
+        /// Gets or sets project key
+        /// </summary>
+        int? ProjectId { get; set; }
+
+        /// <summary>
+        /// Gets or sets project
+        /// </summary>
+        IProject Project { get; set; }
+
+        /// <summary>
+        /// Gets or sets contract key
+        /// </summary>
+        int? ContractId { get; set; }
+
+        /// <summary>
+        /// Gets or sets contract.
+        /// </summary>
+        IContract Contract { get; set; }
+
+        /// <summary>
+        /// Gets or sets length
+        /// </summary>
+        double Length { get; set; }
+
+        /// <summary>
+        /// Gets or sets width
+        /// </summary>
+        double Width { get; set; }
+
+        /// <summary>
+        /// Gets or sets PlateOffcut key.
+        /// </summary>
+        int? PlateOffcutId { get; set; }
+
+        /// <summary>
+        /// ProgramName value coming from carhamonic
+        /// </summary>
+        string PlateOffcutName { get; set; }
+
+        /// <summary>
+        /// Gets or sets quantity
+        /// </summary>
+        double Quantity { get; set; }
+
+        /// <summary>
+        /// Location where are parts
+        /// </summary>
+        ILocation Location { get; set; }
+
+        /// <summary>
+        /// Gets or sets tracking.
+        /// </summary>
+        ITracking Tracking { get; set; }
+
+        /// <summary>
+        /// Gets or sets nesting key.
+        /// </summary>
+        int? NestingId { get; set; }
+
+        /// <summary>
+        /// Gets or sets nesting number.
+        /// </summary>
+        int? NestingNumber { get; set; }
+
+        /// <summary>
+        /// Gets or sets workpartition file name.
+        /// </summary>
+        string FabJobName { get; set; }
+
+        /// <summary>
+        /// Gets or sets PlateOffcut.
+        /// </summary>
+        IPlateOffcut PlateOffcut { get; set; }
+
+        /// <summary>
+        /// Gets or sets Stock key.
+        /// </summary>
+        int StockArticleId { get; set; }
+
+        /// <summary>
+        /// Gets or sets Stock.
+        /// </summary>
+        StockArticle StockArticle { get; set; }
+
+        /// <summary>
+        /// Gets or sets WipBooking Date time.
+        /// </summary>
+        DateTime BookingDateTime { get; set; }
+
+
+        /// <summary>
+        /// Gets or sets SparkBooking status.
+        /// </summary>
+        BookingStatus Status { get; set; }
+
+        /// <summary>
+        /// Gets or sets description of booking.
+        /// </summary>
+        string Description { get; set; }
+
+        /// <summary>
+        /// booking nesting information
+        /// </summary>
+        IBookingNestingInfo BookingNestingInfo { get; set; }
+
+        /// <summary>
+        /// Booking originated from
+        /// </summary>
+        BookingOrigins Origin { get; set; }
+
+        /// <summary>
+        /// FabJob status
+        /// </summary>
+        MefStatusFilter FabJobStatus { get; set; }
+        /// <summary>
+        /// Tracking Identifier
+        /// </summary>
+        int? TrackingId { get; set; }
+        /// <summary>
+        /// Stock Quantity of this booking when manually created
+        /// </summary>
+        double? OptionOriginalQuantity { get; set; }
+        /// <summary>
+        /// Gets or sets Comment1.
+        /// Used in booking creation
+        /// </summary>
+        string Comment1 { get; set; }
+
+        /// <summary>
+        /// Gets or sets Comment2.
+        /// Used in booking creation
+        /// </summary>
+        string Comment2 { get; set; }
+
+        /// <summary>
+        /// Gets or sets Comment3.
+        /// Used in booking creation
+        /// </summary>
+        string Comment3 { get; set; }
+    }
+
+
+    /// <summary>
+    /// Stock booking that reserves a quantity of a stock article for a project, contract or
+    /// nesting; it is cloned with MemberwiseClone, so all references are shared with the source.
+    /// </summary>
+    [System.Diagnostics.DebuggerDisplay("Id={this.Id}, CompanyId={this.CompanyId}, ContractId={this.ContractId}, ProjectId={this.ProjectId}, NestingId={this.NestingId}, Quantity={this.Quantity}, StockArticleId={this.StockArticleId}, Length={this.Length}, Width={this.Width}, TrackingId={this.Tracking?.Id}, TrackingNumber={this.Tracking?.Number}")]
+    public class Booking : LogicObjectInsert, IBooking, ICloneable
+    {
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public int CompanyId { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public int? ProjectId { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public IProject Project { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public int? ContractId { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public IContract Contract { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public double Length { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public double Width { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public int? PlateOffcutId { get; set; }
+        /// <summary>
+        /// Implements IBooking; program name of the plate offcut, set from the nesting source.
+        /// </summary>
+        public string PlateOffcutName { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public double Quantity { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public ILocation Location { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public ITracking Tracking { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public int? NestingId { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public int? NestingNumber { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public string FabJobName { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public IPlateOffcut PlateOffcut { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public int StockArticleId { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public StockArticle StockArticle { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public DateTime BookingDateTime { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public BookingStatus Status { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public string Description { get; set; }
+
+        /// <summary>
+        /// implements IStockInfoBase
+        /// </summary>
+        IStockArticle IStockInfoBase.StockArticle
+        {
+            // Returns the concrete StockArticle, which may be null.
+            get { return StockArticle; }
+            // Only a concrete StockArticle can be stored through the interface, since the class
+            // property has the concrete type.
+            set
+            {
+                // A null value is not a StockArticle, so setting null through IStockInfoBase
+                // throws rather than clearing the article; set the class property directly to
+                // clear it.
+                if (value is StockArticle)
+                {
+                    // The cast is safe here because of the type check above.
+                    StockArticle = (StockArticle)value;
+                    return;
+                }
+                // Any other IStockArticle implementation is rejected with
+                // ArgumentOutOfRangeException.
+                throw new ArgumentOutOfRangeException("value(StockArticle)");
+            }
+        }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public IBookingNestingInfo BookingNestingInfo { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public BookingOrigins Origin { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public MefStatusFilter FabJobStatus { get; set; } 
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public int? TrackingId { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public double? OptionOriginalQuantity { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public string Comment1 { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public string Comment2 { get; set; }
+
+        /// <summary>
+        /// implements IBooking
+        /// </summary>
+        public string Comment3 { get; set; }
+
+        /// <summary>
+        /// Clone with MemberwiseClone
+        /// </summary>
+        public object Clone()
+        {
+            // Shallow copy: Project, Contract, Location, Tracking, PlateOffcut, StockArticle and
+            // BookingNestingInfo are shared with the source, so editing them through the clone
+            // also changes the original; only value fields such as Quantity, Length and Status are
+            // independent.
+            return (IBooking)MemberwiseClone();
+        }
+    }
+}

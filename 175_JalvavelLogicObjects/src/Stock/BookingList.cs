@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Jalvavel.Logic.Objects.Stock
+{
+  /// <summary>
+  /// A plain list with no key, so duplicate bookings are allowed here.
+  /// </summary>
+  public class BookingList : List<Booking>, IBookingList
+  {
+  }
+}

@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+
+namespace Jalvavel.Logic.Objects.Stock
+{
+    /// <summary>
+    /// ClearOrderDetailResult interface
+    /// </summary>
+    public interface IClearOrderDetailResult
+    {
+        /// <summary>
+        /// Gets or sets OrderCleared
+        /// </summary>
+        bool OrderCleared { get; set; }
+        /// <summary>
+        /// Gets or sets OrderDetailsCleared
+        /// </summary>
+        List<int> OrderDetailsCleared { get; set; }
+    }
+
+    /// <summary>
+    /// Result of clearing an order; OrderDetailsCleared is not created here, so it stays null until
+    /// the producer sets it.
+    /// </summary>
+    public class ClearOrderDetailResult : IClearOrderDetailResult
+    {
+        /// <summary>
+        /// implements IClearOrderDetailResult
+        /// </summary>
+        public bool OrderCleared { get; set; }
+        /// <summary>
+        /// implements IClearOrderDetailResult
+        /// </summary>
+        public List<int> OrderDetailsCleared { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+using Jalvavel.Solrozo.Base.Applications;
+
+namespace Jalvavel.Solrozo.V38 {
+	partial class AgiPlateExporter : AgiApplication {
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace ValvoNia.UI.Cad
+{
+    [Flags]
+    public enum ModellerType
+    {
+        Unknown = 0,
+        /// <summary>
+        /// All is the OR of exactly the members named here; any flag not named is not part of All.
+        /// </summary>
+        All = Default | Cad | Cam | Cam3DWith2DGeometries | Cam3DWithProfileItemExtruded,
+
+        Default = 1 << 0,
+        Cam = 1 << 1,
+        Cam3DWith2DGeometries = 1 << 2,
+        Cam3DWithProfileItemExtruded = 1 << 3,
+        Cam3DWithContoursExtruded = 1 << 4,
+        Cad = 1 << 5,
+    }
+}

@@ -1,0 +1,26 @@
+using ValvoNia.UI.Mes.WorkUnits;
+using ValvoNia.UI.Mes.Viewports;
+using ValvoNia.UI.Mes.Actions;
+using devDept.Graphics;
+using devDept.Eyeshot;
+using ValvoNia.UI.Mes.Entities.Items;
+using ValvoNia.UI.Mes.Entities;
+using ValvoNia.UI.Cad.Viewports.Eyeshot;
+
+namespace ValvoNia.UI.Cad.WorkUnits
+{
+    /// <summary>
+    /// Graphic work unit whose viewport is an Eyeshot-backed ViewportEyeshot, passed straight to
+    /// the GraphicWorkUnit base.
+    /// </summary>
+    public class BraneZoUnit : GraphicWorkUnit
+    {
+        public BraneZoUnit(ViewportEyeshot viewport) : base(viewport)
+        {
+
+            // Set after the base constructor runs, so any processName assigned there is
+            // overwritten.
+            this.processName = "BraneZoUnit";
+        }
+    }
+}

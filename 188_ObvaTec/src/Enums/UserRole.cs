@@ -1,0 +1,19 @@
+namespace ObvaTec.Enums;
+
+/// <summary>
+/// Represents the role granted to a user.
+/// </summary>
+public enum UserRole
+{
+    /// <summary>
+    /// Default is zero and is the role of a user with no explicit grant.
+    /// </summary>
+    Default,
+    User,
+    SpUser,
+    SpDeveloper,
+    Administrator,
+    Dashboard,
+    Service,
+    Scalar
+}

@@ -1,0 +1,15 @@
+namespace Jalvavel.Pni
+{
+	public static class Constants
+	{
+		/// <summary>
+		/// Name given to a drawing when none is supplied.
+		/// </summary>
+		public const string DefaultDrawingName = "01";
+
+		/// <summary>
+		/// Includes the leading dot, so it can be compared directly with Path.GetExtension.
+		/// </summary>
+		public const string PniFileExtension = ".pni";
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace Jalvavel.Pni
+{
+    /// <summary>
+    /// Undefined is 0, the default for an unset field.
+    /// </summary>
+    [Serializable]
+    public enum HoleProcess
+    {
+        Undefined,
+        Pointing,
+        Drilling,
+        Punching,
+        Milling,
+        Notch,
+        Cutting
+    }
+}

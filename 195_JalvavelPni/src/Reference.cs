@@ -1,0 +1,17 @@
+using System;
+
+namespace Jalvavel.Pni
+{
+    /// <summary>
+    /// Unknown is 0, the default for an unset field.
+    /// </summary>
+    [Serializable]
+    public enum Reference
+    {
+        Unknown,
+        TopEdge,
+        Previous,
+        Axis,
+        BottomEdge
+    }
+}

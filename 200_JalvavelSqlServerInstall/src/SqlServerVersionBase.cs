@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+using System.Text;
+using System.Windows.Forms;
+
+using Jalvavel.SqlServerInstall.SqlServerVersionItem;
+
+namespace Jalvavel.SqlServerInstall
+{
+    /// <summary>
+    /// Each concrete edition is registered here as an options item; an edition class without a
+    /// matching attribute is not listed.
+    /// </summary>
+    [OptionsItem(typeof(SqlServer2000))]
+    [OptionsItem(typeof(SqlServer2005))]
+    [OptionsItem(typeof(SqlServer2008))]
+    [OptionsItem(typeof(SqlServer2008R2))]
+    [OptionsItem(typeof(SqlServer2012))]
+    [OptionsItem(typeof(SqlServer2014))]
+    [OptionsItem(typeof(SqlServer2016))]
+    [OptionsItem(typeof(SqlServer2017))]
+    [OptionsItem(typeof(SqlServer2019))]
+    [OptionsItem(typeof(SqlServer2022))]
+    public abstract class SqlServerVersionBase : IOptionsItem<SqlServerVersion>, ICloneable
+    {
+        public override string ToString()
+        {
+            return this.Name;
+        }
+
+        /// <summary>
+        /// Returns a fresh instance of the edition whose Version equals this one, or null when no
+        /// value from GetAllValues matches.
+        /// </summary>
+        public virtual object Clone()
+        {
+            SqlServerVersion[] versions = SqlServerVersionHelper.GetAllValues();
+            for (int i = 0; i < versions.Length; i++)
+            {
+                if (versions[i] == this.Version)
+                    return ItemFactory.CreateVersion(versions[i]);
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Options lists see the enum value, while the instance's other members describe the
+        /// edition.
+        /// </summary>
+        SqlServerVersion IOptionsItem<SqlServerVersion>.Value => this.Version;
+
+        public abstract string DirectoryName { get; }
+        public abstract string Name { get; }
+        public abstract string ConfigFileSectionName { get; }
+        public abstract string DefaultInstanceName { get; }
+
+        public abstract bool ManagementStudioIncluded { get; }
+
+        public SqlServerVersion Version { get; }
+
+        public SqlServerVersionBase(SqlServerVersion version)
+        {
+            this.Version = version;
+        }
+
+        /// <summary>
+        /// Returns the architectures this edition can be installed for on the given OS; an empty
+        /// list means the OS is not supported.
+        /// </summary>
+        public abstract List<OSVersionInfo.SoftwareArchitecture> CheckOSVersion(OSVersionInfo.OSVersion version);
+
+        public abstract List<SqlServerPrerequisite> GetPrerequisites();
+
+        /// <summary>
+        /// Passes only on a workstation product type; any server product type fails with a message
+        /// that the machine cannot be a domain controller.
+        /// </summary>
+        public static SqlServerPrerequisite GetMachineDomainControllerPrequisit()
+        {
+            return new SqlServerPrerequisite(Resources.Strings.DomainController, delegate ()
+            {
+                OSVersionInfo.OSVersion v = OSVersionInfo.GetOSVersion();
+                FormPrerequisites.ItemValue[] result;
+
+                if (v.ProductType == OSVersionInfo.OSProductType.Workstation)
+                    result = new FormPrerequisites.ItemValue[] { new FormPrerequisites.ItemValue(true) };
+                else
+                    result = new FormPrerequisites.ItemValue[] { new FormPrerequisites.ItemValue(false, Resources.Strings.ThisMachineCanNotBeDomainController) };
+
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// When servicePack is given, the success text also shows the installed service pack
+        /// number, for example "Installed (SP1)". The required number itself is not compared, only
+        /// shown in the prerequisite name.
+        /// </summary>
+        public static SqlServerPrerequisite GetFrameworkVersionPrequisit(FrameworkVersion version, int? servicePack)
+        {
+            string name = FormPrerequisites.GetString(version, servicePack);
+            CheckFrameworkVersionMethod method = delegate ()
+            {
+                FormPrerequisites.ItemValue[] result;
+
+                if (FrameworkVersionHelper.IsIstalled(version))
+                {
+                    // Only whether a service pack was asked for matters here; num is the installed
+                    // one.
+                    bool b = servicePack != null;
+                    int num = FrameworkVersionHelper.GetSevicePack(version);
+                    result = new FormPrerequisites.ItemValue[] { new FormPrerequisites.ItemValue(true, string.Concat(Resources.Strings.Installed, ((b) ? " (" + Resources.Strings.SP + num + ")" : ""))) };
+                }
+                else
+                {
+                    result = new FormPrerequisites.ItemValue[] { new FormPrerequisites.ItemValue(false, Resources.Strings.NotInstalled) };
+                }
+
+                return result;
+            };
+            return new SqlServerPrerequisite(name, method);
+        }
+
+        public static SqlServerPrerequisite GetPowershell2Prequisit()
+        {
+            CheckFrameworkVersionMethod method = delegate ()
+            {
+                OSVersionInfo.OSVersion ver = OSVersionInfo.GetOSVersion();
+                FormPrerequisites.ItemValue[] result;
+
+                // Passes on anything older than Windows 8 or on 64-bit systems; 32-bit Windows 8
+                // and later fail.
+                if (ver.Name < OSVersionInfo.WindowsName.Windows8 || ver.Architecture == OSVersionInfo.SoftwareArchitecture.X64)
+                    result = new FormPrerequisites.ItemValue[] { new FormPrerequisites.ItemValue(true) };
+                else
+                    result = new FormPrerequisites.ItemValue[] { new FormPrerequisites.ItemValue(false, Resources.Strings.X86IsNotSupported) };
+
+                return result;
+            };
+
+            return new SqlServerPrerequisite("Windows PowerShell 2.0", method);
+        }
+
+        public abstract bool CheckSetupFileVersion(Version version);
+    }
+}
