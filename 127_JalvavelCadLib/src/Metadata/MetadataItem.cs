@@ -19,6 +19,10 @@ namespace Jalvavel.Cad.Lib.Metadata
             Value = value;
         }
 
+        public MetadataItem(MetadataItem item) : this(item.Key, item.Value)
+        {
+        }
+
         public override bool Equals(object other)
         {
             if (other is null || !(other is MetadataItem))
