@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Sp.GardaVan;
 using System.Text;
 
 namespace Jalvavel.GardaVan
@@ -17,6 +18,11 @@ namespace Jalvavel.GardaVan
 
         [DllImport("user32.dll")]
         private static extern bool AppendMenu(IntPtr hMenu, uint uFlags, uint uIDNewItem, string lpNewItem);
+
+        public GardaVan_UI()
+        {
+            InitializeComponent();
+        }
 
         const uint MF_SEPARATOR = 0x00000800;
         const uint MF_STRING = 0x00000000;
@@ -105,6 +111,15 @@ namespace Jalvavel.GardaVan
         {
             // Both buttons are disabled here; TesseraErrataShowMainForm enables them again.
             button5.Enabled = button4.Enabled = false;
+        }
+
+        void ShowMainForm()
+        {
+            // Brings the window back from the tray.
+            Show();
+            ShowInTaskbar = true;
+            WindowState = FormWindowState.Normal;
+            Activate();
         }
 
         void TesseraErrataShowMainForm()

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Sp.GardaVan;
 using System.Data.SqlClient;
 using System.Resources;
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
+using Sp.GardaVan;
 
 namespace Jalvavel.GardaVan
 {

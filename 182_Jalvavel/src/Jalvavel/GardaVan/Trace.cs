@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
+using Sp.GardaVan;
 using System.Runtime.InteropServices;
 
 namespace Jalvavel.GardaVan
@@ -94,6 +96,27 @@ namespace Jalvavel.GardaVan
             // starting states match.
             tracedata = !tracedata;
             load_dataGridView();
+        }
+
+        private void load_dataGridView()
+        {
+            try
+            {
+                // mode off lists the traces of this profile, mode on those of every profile;
+                // tracedata keeps only the active ones (ACTIF<=1), as Manuel does.
+                string sql = "SELECT a.BARCODE AS TRACEFILE, b.ARP6 AS CATPROFIL FROM PLG_CONN2 AS a JOIN PLG_CONNOP2 AS b ON a.CODECONN=b.CODECONN WHERE 1=1";
+                if (!mode) sql += " AND b.ARP6=@PRF";
+                if (tracedata) sql += " AND a.ACTIF<=1";
+                SqlDataAdapter da = new SqlDataAdapter(sql, ConnectionPlm);
+                da.SelectCommand.Parameters.AddWithValue("@PRF", dorrevik_prf ?? string.Empty);
+                DataTable dt = new DataTable();
+                da.Fill(dt);
+                dataGridView1.DataSource = dt;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Messages.MsgTitre, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private IContainer components;

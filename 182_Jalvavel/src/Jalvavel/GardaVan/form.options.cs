@@ -2,7 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Data.SqlClient;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 
 using FirebirdSql.Data.FirebirdClient;
@@ -209,6 +211,98 @@ namespace Jalvavel.GardaVan
                 MessageBox.Show(ex.Message);
             }
 		}
+
+        // Mostra i valori salvati
+        private void Options_Load(object sender, EventArgs e)
+        {
+            // Reads back the keys that Save writes; a missing key leaves its field empty.
+            this.eTitle.Text = ReadProfile(PROF.SKEY.SETUP, PROF.SVAL.SETUP.MET);
+            this.eServer.Text = ReadProfile(PROF.SKEY.SETUP, PROF.SVAL.CONNECTION.SVR);
+            this.ePassword.Text = ReadProfile(PROF.SKEY.SETUP, PROF.SVAL.CONNECTION.PWD);
+            // The driver list is a drop-down list, so the saved database is added before it can
+            // be selected.
+            string driver = ReadProfile(PROF.SKEY.SETUP, PROF.SVAL.CONNECTION.DRV);
+            if (driver != "")
+            {
+                this.eDriver.Items.Add(driver);
+                this.eDriver.SelectedItem = driver;
+            }
+            this.eDataMail.Text = ReadProfile(PROF.SKEY.SETUP, PROF.SVAL.SETUP.MAIL);
+            this.cbAddGardaVan.Checked = ReadProfile(PROF.SKEY.SETUP, "AddGardaVan") == "1";
+            this.eCaption.Text = ReadProfile(PROF.SKEY.GFILE, "Caption");
+            this.cbOption.Checked = ReadProfile(PROF.SKEY.GFILE, "Option") == "1";
+            this.ePath.Text = ReadProfile(PROF.SKEY.GFILE, PROF.SVAL.GFILE.PTH);
+            this.eDatabase.Text = ReadProfile(PROF.SKEY.GFILE, PROF.SVAL.GFILE.DTA);
+            int lng;
+            if (int.TryParse(ReadProfile(PROF.SKEY.GFILE, PROF.SVAL.SETUP.LNG), out lng) && lng < this.eTypCon.Items.Count)
+                this.eTypCon.SelectedIndex = lng;
+        }
+
+        private static string ReadProfile(string section, string key)
+        {
+            StringBuilder value = new StringBuilder(255);
+            Setup.GetPrivateProfileString(section, key, string.Empty, value, 255, Setup.IniFile);
+            return value.ToString();
+        }
+
+        // SQL Server login made of the values typed in the page.
+        private static string SqlConnectionString(string user, string server, string password, string database)
+        {
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
+            builder.DataSource = server;
+            builder.InitialCatalog = database;
+            builder.UserID = user;
+            builder.Password = password;
+            return builder.ConnectionString;
+        }
+
+        // Elenco dei database del server
+        private void DBEnumSQL(ComboBox combo, string user, string server, string password)
+        {
+            // Fills the list with the server's databases; the selected one stays selected when the
+            // server still has it.
+            object selected = combo.SelectedItem;
+            try
+            {
+                using (SqlConnection con = new SqlConnection(SqlConnectionString(user, server, password, "master")))
+                {
+                    con.Open();
+                    SqlCommand command = new SqlCommand("SELECT name FROM sys.databases ORDER BY name", con);
+                    using (SqlDataReader reader = command.ExecuteReader())
+                    {
+                        combo.Items.Clear();
+                        while (reader.Read())
+                            combo.Items.Add(reader.GetString(0));
+                    }
+                }
+                if (selected != null && combo.Items.Contains(selected))
+                    combo.SelectedItem = selected;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, MSG.CAP_RCONN, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        // Verifica della connessione
+        private int MessageStateError(string user, string server, string password, string database, string caption)
+        {
+            // 1 when the database opens with the values typed in the page; otherwise the error is
+            // shown under the caption and -1 is returned.
+            try
+            {
+                using (SqlConnection con = new SqlConnection(SqlConnectionString(user, server, password, database)))
+                {
+                    con.Open();
+                }
+                return 1;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return -1;
+            }
+        }
 
         private void Options_FormClosing(object sender, FormClosingEventArgs e)
         {

@@ -48,6 +48,15 @@ namespace Sp.GardaVan {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to About GardaVan....
+        /// </summary>
+        internal static string AboutData {
+            get {
+                return ResourceManager.GetString("AboutData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to CRT NUMBER.
         /// </summary>
         internal static string CRT_NUMBER {
@@ -99,6 +108,33 @@ namespace Sp.GardaVan {
         internal static string MsgCancel {
             get {
                 return ResourceManager.GetString("MsgCancel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  - .
+        /// </summary>
+        internal static string MsgShortcut1 {
+            get {
+                return ResourceManager.GetString("MsgShortcut1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to GardaVan.
+        /// </summary>
+        internal static string MsgTitre {
+            get {
+                return ResourceManager.GetString("MsgTitre", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SELECT DISTINCT b.ARP6 AS CODE_AFFAIRE FROM PLG_CONN2 AS a JOIN PLG_CONNOP2 AS b ON a.CODECONN=b.CODECONN WHERE b.ARP6 LIKE @AffaireReference + '%' AND a.ACTIF&lt;=1.
+        /// </summary>
+        internal static string qryProfil {
+            get {
+                return ResourceManager.GetString("qryProfil", resourceCulture);
             }
         }
         
