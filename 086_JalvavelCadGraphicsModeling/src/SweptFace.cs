@@ -45,7 +45,7 @@ namespace Jalvavel.Cad.Graphics.Modeling
 			this.face = face;
 			this.rail = rail;
 			if (plane != null) this.plane = plane;
-			if (this.rail.IsPlanar(ref p, 1e-06))
+			if (this.rail.IsPlanar(out p, 1e-06))
 				if (p != null) this.plane = p;
 		}
 		/// <summary>

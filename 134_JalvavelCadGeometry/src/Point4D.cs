@@ -168,7 +168,7 @@ public class Point4D : Point3D, ICloneable, IEquatable<Point4D> {
     /// <param name="plane">The reference <see cref="Surfaces.PlanarSurface">PlanarSurface</see> to be projected.</param>
     /// <param name="precision">Tolerance for the plane's normal test.</param>
     /// <returns>A projected <see cref="Point4D">Point4D</see> instance.</returns>
-    public override Point4D ProjectTo(PlanarSurface plane, double precision = 1e-06) {
+    public override Point3D ProjectTo(PlanarSurface plane, double precision = 1e-06) {
         if (plane is null)
             throw new ArgumentNullException(nameof(plane));
         

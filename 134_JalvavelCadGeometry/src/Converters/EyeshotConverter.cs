@@ -247,7 +247,7 @@ namespace Jalvavel.Cad.Geometry.Converters
             // Clockwise/CounterClockWise choice depends on that normal's direction.
             var orientedClockWise = eyegeo.Utility.IsOrientedClockwise(arc.PointAt(0), arc.PointAt(0.5), arc.PointAt(1), arc.Plane.AxisZ);
 
-            var cadArc = new Jalvavel.Cad.Geometry.Curves.Arc(plane, center, startpoint, endpoint, orientedClockWise ? CurveOrientationType.Clockwise : CurveOrientationType.CounterClockWise);
+            var cadArc = new Jalvavel.Cad.Geometry.Curves.Arc(plane, center, startpoint, endpoint, orientedClockWise ? CurveOrientationType.Clockwise : CurveOrientationType.Trigonometric);
 
             if (!cadArc.IsValid)
                 throw new InvalidCurveException("Error al convertir un arco, el mismo no es válido");
@@ -312,7 +312,7 @@ namespace Jalvavel.Cad.Geometry.Converters
             var center = ellipticalArc.Center.ToEyeshotPoint3D();
             var startpoint = ellipticalArc.StartPoint.ToEyeshotPoint3D();
             var endpoint = ellipticalArc.EndPoint.ToEyeshotPoint3D();
-            var oriendtedClockWise = ellipticalArc.Orientation == CurveOrientationType.CounterClockWise;
+            var oriendtedClockWise = ellipticalArc.Orientation == CurveOrientationType.Trigonometric;
 
             var eyeshotArc = new eye.EllipticalArc(plane, center, ellipticalArc.RadiusX, ellipticalArc.RadiusY, startpoint, endpoint, oriendtedClockWise);
 
@@ -333,7 +333,7 @@ namespace Jalvavel.Cad.Geometry.Converters
             var orientedClockWise = eyegeo.Utility.IsOrientedClockwise(ellipticalArc.PointAt(0), ellipticalArc.PointAt(0.5), ellipticalArc.PointAt(1), ellipticalArc.Plane.AxisZ);
 
             var cadEllipticalArc = new Jalvavel.Cad.Geometry.Curves.EllipticalArc(plane, startpoint, endpoint, ellipticalArc.RadiusX, ellipticalArc.RadiusY,
-                orientedClockWise ? CurveOrientationType.Clockwise : CurveOrientationType.CounterClockWise);
+                orientedClockWise ? CurveOrientationType.Clockwise : CurveOrientationType.Trigonometric);
 
             if (!cadEllipticalArc.IsValid)
                 throw new InvalidCurveException("Error al convertir un elipse, el mismo no es válido");

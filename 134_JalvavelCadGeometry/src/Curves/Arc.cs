@@ -58,7 +58,7 @@ namespace Jalvavel.Cad.Geometry.Curves
 		{
 			get
 			{
-				if (_orientation == CurveOrientationType.Forward)
+				if (_orientation == CurveOrientationType.Trigonometric)
 				{
 					return new AngleInterval(StartAngleInRadian, EndAngleInRadian);
 				}
@@ -136,10 +136,10 @@ namespace Jalvavel.Cad.Geometry.Curves
 			_end = (Point3D)end.Clone();
 			// Forward is assumed first; if mid is not on the forward arc from start to end, the
 			// arc must run the other way round the circle.
-			_orientation = CurveOrientationType.Forward;
+			_orientation = CurveOrientationType.Trigonometric;
 			if (mid.IsOn(this, 1e-06) == false)
 			{
-				_orientation = CurveOrientationType.Reversed;
+				_orientation = CurveOrientationType.Clockwise;
 			}
 		}
 		/// <summary>
@@ -429,7 +429,7 @@ namespace Jalvavel.Cad.Geometry.Curves
 			// For Reversed the angle runs down from T1, so t = 0 still lands on the start point;
 			// e.g. Domain [0, pi/2] with t = 0.5 gives pi/4 in both directions.
 			double angle = Domain.T0 + t * Domain.Length;
-			if (_orientation == CurveOrientationType.Reversed)
+			if (_orientation == CurveOrientationType.Clockwise)
 			{
 				angle = Domain.T1 - t * Domain.Length;
 			}
@@ -537,13 +537,13 @@ namespace Jalvavel.Cad.Geometry.Curves
 			{
 				throw new InvalidCurveException();
 			}
-			if (_orientation == CurveOrientationType.Forward)
+			if (_orientation == CurveOrientationType.Trigonometric)
 			{
-				_orientation = CurveOrientationType.Reversed;
+				_orientation = CurveOrientationType.Clockwise;
 			}
 			else
 			{
-				_orientation = CurveOrientationType.Forward;
+				_orientation = CurveOrientationType.Trigonometric;
 			}
 		}
 

@@ -813,7 +813,7 @@ public partial class Circle : IUntrimmedCurve, ICurve, ICloneable, IOrientedCurv
         PlanarSurface s = new PlanarSurface(p, v);
 
         // The tangent's sign comes from the helper's line direction, not from t or Orientation.
-        if (SurfaceHelper.Intersection(Plane, s, out Line l, 1e-06) == Lib.Enums.Geometry.PlaneIntersectionType.Line)
+        if (SurfaceHelper.Intersection(Plane, s, out Line l, 1e-06) == Lib.Enums.Geometry.PlaneIntersectionType.UniqueLine)
         {
             if (l is not null)
             {
@@ -941,9 +941,9 @@ public partial class Circle : IUntrimmedCurve, ICurve, ICloneable, IOrientedCurv
         }
 
         // Any value other than CCW, including an unset default, becomes CCW.
-        _orientation = _orientation == CurveOrientationType.CCW
-            ? CurveOrientationType.CW
-            : CurveOrientationType.CCW;
+        _orientation = _orientation == CurveOrientationType.Trigonometric
+            ? CurveOrientationType.Clockwise
+            : CurveOrientationType.Trigonometric;
     } 
     #endregion
 

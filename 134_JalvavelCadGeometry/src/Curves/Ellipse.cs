@@ -300,7 +300,7 @@ public partial class Ellipse : IUntrimmedCurve, ICurve, ICloneable, IOrientedCur
 	{
 		get
 		{
-			return Jalvavel.Cad.Lib.Enums.Geometry.CurveType.Ellipse3D;
+			return Jalvavel.Cad.Lib.Enums.Geometry.CurveType.Ellipsis;
 		}
 	}
 
@@ -837,13 +837,13 @@ public partial class Ellipse : IUntrimmedCurve, ICurve, ICloneable, IOrientedCur
 		}
 		// Any value other than ClockWise becomes ClockWise, so an unset orientation flips to
 		// ClockWise on the first call.
-		if (_orientation == CurveOrientationType.ClockWise)
+		if (_orientation == CurveOrientationType.Clockwise)
 		{
-			_orientation = CurveOrientationType.CounterClockWise;
+			_orientation = CurveOrientationType.Trigonometric;
 		}
 		else
 		{
-			_orientation = CurveOrientationType.ClockWise;
+			_orientation = CurveOrientationType.Clockwise;
 		}
 	}
 

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using devDept.Eyeshot.Entities;
-using devDept.Geometry;
 using Jalvavel.Cad.Geometry.Analytics;
 using Jalvavel.Cad.Geometry.Array;
 using Jalvavel.Cad.Geometry.Exceptions;
@@ -81,7 +79,7 @@ namespace Jalvavel.Cad.Geometry.Curves
                 // When the orientation is not CounterClockwise, the interval is built from end to
                 // start. Any orientation other than CounterClockwise is therefore handled as
                 // clockwise, here and in PointAt.
-                if (orientation == CurveOrientationType.CounterClockwise)
+                if (orientation == CurveOrientationType.Trigonometric)
                     return new AngleInterval(StartAngleInRadian, EndAngleInRadian);
                 return new AngleInterval(EndAngleInRadian, StartAngleInRadian);
             }
@@ -120,7 +118,7 @@ namespace Jalvavel.Cad.Geometry.Curves
         /// (Counter)Clockwise is right turning/CW, others all left turning/CCW.
         /// <seealso cref="Jalvavel.Cad.Lib.Enums.Geometry.CurveOrientationType"/> 
         /// </param>
-        public EllipticalArc(PlanarSurface arcPlane, Point3D start, Point3D end, double radiusX, double radiusY, CurveOrientationType orientation = CurveOrientationType.CounterClockwise) : this()
+        public EllipticalArc(PlanarSurface arcPlane, Point3D start, Point3D end, double radiusX, double radiusY, CurveOrientationType orientation = CurveOrientationType.Trigonometric) : this()
         {
             // The plane and both points are cloned so that later changes by the caller do not move
             // this arc. Moving Center through the property changes only the cloned plane.
@@ -250,7 +248,7 @@ namespace Jalvavel.Cad.Geometry.Curves
         /// </summary>
         public CurveType CurveType
         {
-            get { return CurveType.EllipticArc; }
+            get { return CurveType.EllipticalArc; }
         }
 
         /// <summary>
@@ -592,7 +590,7 @@ namespace Jalvavel.Cad.Geometry.Curves
             double startAngle = StartAngleInRadian;
             double endAngle = EndAngleInRadian;
             double arcAngle;
-            if (orientation == CurveOrientationType.CounterClockwise)
+            if (orientation == CurveOrientationType.Trigonometric)
             {
                 //Wenn der Anfang < Ende ist, war alles in Ordnung, sonst umdrehen, weil wir in diesem Fall in Wirklichkeit das "andere"
                 //Stück Kreis benutzen wollen
@@ -789,8 +787,8 @@ namespace Jalvavel.Cad.Geometry.Curves
                 throw new InvalidCurveException();
             // Any value other than CounterClockwise becomes CounterClockwise, so this toggle is
             // exact only between the two named values.
-            if (orientation == CurveOrientationType.CounterClockwise)orientation = CurveOrientationType.Clockwise;
-            else orientation = CurveOrientationType.CounterClockwise;
+            if (orientation == CurveOrientationType.Trigonometric)orientation = CurveOrientationType.Clockwise;
+            else orientation = CurveOrientationType.Trigonometric;
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Jalvavel.Cad.Geometry.Surfaces;
 using Jalvavel.Cad.Geometry.Transformations;
 using Jalvavel.Cad.Lib.Enums.Geometry;
-using Jalvavel.Cad.Lib.Mathematics;
 using Jalvavel.Cad.Lib.Metadata;
 
 namespace Jalvavel.Cad.Geometry.Curves

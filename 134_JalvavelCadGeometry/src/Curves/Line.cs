@@ -3,11 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using Jalvavel.Cad.Geometry.Exceptions;
 using Jalvavel.Cad.Geometry.Surfaces;
 using Jalvavel.Cad.Geometry.Transformations;
-using Jalvavel.Cad.Lib.Attributes;
 using Jalvavel.Cad.Lib.Metadata;
-using Jalvavel.Cad.Lib.Stores.Roles;
-using Jalvavel.Cad.Lib.Types;
-using Jalvavel.Cad.Lib.Unit;
 
 namespace Jalvavel.Cad.Geometry.Curves;
 

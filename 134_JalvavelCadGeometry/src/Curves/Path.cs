@@ -4,7 +4,6 @@ using Jalvavel.Cad.Geometry.Surfaces;
 using Jalvavel.Cad.Geometry.Transformations;
 using Jalvavel.Cad.Lib.Enums.Geometry;
 using Jalvavel.Cad.Lib.Metadata;
-using Jalvavel.Cad.Lib.Traits;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -1239,7 +1238,7 @@ public partial class Path : IUntrimmedCurve, ICurve, ICloneable, ITrimmedCurve<P
                             if (!alreadyUnpolygonized[q1] && angles[k2] > Math.PI * 0.6 + 0.01 && angles[k2] < Math.PI - 0.01)
                             {
                                 Point3D intersection = null;
-                                if (CurveHelper.Intersection(rays[q1], rays[k2], out intersection, precision) == LineIntersectionType.Line)
+                                if (CurveHelper.Intersection(rays[q1], rays[k2], out intersection, precision) == LineIntersectionType.UniquePoint)
                                 {
                                     if (intersection != null)
                                     {
@@ -1294,7 +1293,7 @@ public partial class Path : IUntrimmedCurve, ICurve, ICloneable, ITrimmedCurve<P
                                 && angles[k_1] < Math.PI - precision)
                             {
                                 Point3D intersection = null;
-                                if (CurveHelper.Intersection(rays[k_2], rays[k_1], out intersection, precision) == LineIntersectionType.Line)
+                                if (CurveHelper.Intersection(rays[k_2], rays[k_1], out intersection, precision) == LineIntersectionType.UniquePoint)
                                 {
                                     allConnected = true;
                                 }
@@ -1304,7 +1303,7 @@ public partial class Path : IUntrimmedCurve, ICurve, ICloneable, ITrimmedCurve<P
                             {
                                 allConnected = false;
                                 Point3D unpolygonizedPoint;
-                                if (CurveHelper.Intersection(rays[k_2], rays[k_1], out unpolygonizedPoint, precision) == LineIntersectionType.Line
+                                if (CurveHelper.Intersection(rays[k_2], rays[k_1], out unpolygonizedPoint, precision) == LineIntersectionType.UniquePoint
                                     && unpolygonizedPoint != null)
                                 {
                                     if (segments.Count == 0)
@@ -1419,7 +1418,7 @@ public partial class Path : IUntrimmedCurve, ICurve, ICloneable, ITrimmedCurve<P
                                             e = new Arc(plane, mid,
                                                 arcStart,
                                                 arcEnd,
-                                                CurveOrientationType.Counterclockwise);
+                                                CurveOrientationType.Trigonometric);
                                         }
                                         var domain = e.Domain;
                                         bool makeIt = true;

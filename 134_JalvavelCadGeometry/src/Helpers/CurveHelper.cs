@@ -1,19 +1,16 @@
 using Jalvavel.Cad.Geometry.Analytics;
 using Jalvavel.Cad.Geometry.Curves;
 using Jalvavel.Cad.Geometry.Exceptions;
-using Jalvavel.Cad.Geometry.RBush;
 using Jalvavel.Cad.Geometry.Surfaces;
 using Jalvavel.Cad.Geometry.Transformations;
 using Jalvavel.Cad.Lib.Enums.Geometry;
 using Jalvavel.Cad.Lib.Helpers;
-using Jalvavel.Cad.Lib.Struct;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows;
 using System.Xml.Linq;
-using TTLib;
 
 namespace Jalvavel.Cad.Geometry.Helpers
 {
@@ -54,7 +51,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
             if (l1.Equals(l2, precision))
             {
                 //Çizgiler aynı.
-                return LineIntersectionType.COINCIDENT;
+                return LineIntersectionType.Coincide;
             }
 
             #endregion KONTROL
@@ -74,12 +71,12 @@ namespace Jalvavel.Cad.Geometry.Helpers
                 if (Vector3D.AreColinear(v12, v11, precision))
                 {
                     //Çizgiler aynı doğru üzerinde.
-                    return LineIntersectionType.COINCIDENT;
+                    return LineIntersectionType.Coincide;
                 }
                 else
                 {
                     //Çizgiler paralel ama çakışmıyor.
-                    return LineIntersectionType.INSIDE;
+                    return LineIntersectionType.Parallel;
                 }
             }
 
@@ -100,7 +97,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
             // the colinearity test.
             if (System.Math.Abs(denom) < precision)
             {
-                return LineIntersectionType.INSIDE;
+                return LineIntersectionType.Parallel;
             }
 
             // mu1 and mu2 are the parameters of the closest points on l1 and l2, counted along
@@ -115,10 +112,10 @@ namespace Jalvavel.Cad.Geometry.Helpers
             if (pa.Equals(pb, precision))
             {
                 p = pa;
-                return LineIntersectionType.INTERSECTION;
+                return LineIntersectionType.UniquePoint;
             }
 
-            return LineIntersectionType.NONE;
+            return LineIntersectionType.Disjoint;
         }
 
         public static SegmentIntersectionType Intersection(Segment s1, Segment s2, out Point3D? p, double precision = 10E-7)
@@ -146,7 +143,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
                 (s1.StartPoint.Equals(s2.EndPoint, precision) &&
                 s1.EndPoint.Equals(s2.StartPoint, precision)))
             {
-                return SegmentIntersectionType.COINCIDENT;
+                return SegmentIntersectionType.Coincide;
             }
 
             // A shared endpoint is returned directly, without solving the carrier lines. A clone
@@ -154,22 +151,22 @@ namespace Jalvavel.Cad.Geometry.Helpers
             if (s1.StartPoint.Equals(s2.StartPoint, precision))
             {
                 p = (Point3D)s1.StartPoint.Clone();
-                return SegmentIntersectionType.INTERSECTION;
+                return SegmentIntersectionType.UniquePoint;
             }
             if (s1.EndPoint.Equals(s2.EndPoint, precision))
             {
                 p = (Point3D)s1.EndPoint.Clone();
-                return SegmentIntersectionType.INTERSECTION;
+                return SegmentIntersectionType.UniquePoint;
             }
             if (s1.StartPoint.Equals(s2.EndPoint, precision))
             {
                 p = (Point3D)s1.StartPoint.Clone();
-                return SegmentIntersectionType.INTERSECTION;
+                return SegmentIntersectionType.UniquePoint;
             }
             if (s1.EndPoint.Equals(s2.StartPoint, precision))
             {
                 p = (Point3D)s1.EndPoint.Clone();
-                return SegmentIntersectionType.INTERSECTION;
+                return SegmentIntersectionType.UniquePoint;
             }
 
             #endregion KONTROL
@@ -177,7 +174,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
             // The carrier lines are intersected first. The point found is then kept only if it
             // lies within both segments.
             LineIntersectionType result = Intersection(s1.BasisCurve, s2.BasisCurve, out p, precision);
-            if (result == LineIntersectionType.INTERSECTION && p != null)
+            if (result == LineIntersectionType.UniquePoint && p != null)
             {
                 Vector3D v1;
                 Vector3D v2;
@@ -191,7 +188,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
                 if (v1.Length > s1.Length || v2.Length > s1.Length)
                 {
                     p = null;
-                    return SegmentIntersectionType.NONE;
+                    return SegmentIntersectionType.Disjoint;
                 }
 
                 v1 = new Vector3D(s2.StartPoint, p);
@@ -200,7 +197,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
                 if (v1.Length > s2.Length || v2.Length > s2.Length)
                 {
                     p = null;
-                    return SegmentIntersectionType.NONE;
+                    return SegmentIntersectionType.Disjoint;
                 }
             }
 
@@ -208,20 +205,20 @@ namespace Jalvavel.Cad.Geometry.Helpers
             // segment extents.
             switch (result)
             {
-                case LineIntersectionType.NONE:
-                    return SegmentIntersectionType.NONE;
+                case LineIntersectionType.Disjoint:
+                    return SegmentIntersectionType.Disjoint;
 
-                case LineIntersectionType.INSIDE:
-                    return SegmentIntersectionType.INSIDE;
+                case LineIntersectionType.Parallel:
+                    return SegmentIntersectionType.Parallel;
 
-                case LineIntersectionType.COINCIDENT:
-                    return SegmentIntersectionType.COINCIDENT;
+                case LineIntersectionType.Coincide:
+                    return SegmentIntersectionType.Coincide;
 
-                case LineIntersectionType.INTERSECTION:
-                    return SegmentIntersectionType.INTERSECTION;
+                case LineIntersectionType.UniquePoint:
+                    return SegmentIntersectionType.UniquePoint;
 
                 default:
-                    return SegmentIntersectionType.NONE;
+                    return SegmentIntersectionType.Disjoint;
             }
         }
 
@@ -255,12 +252,12 @@ namespace Jalvavel.Cad.Geometry.Helpers
                         Vector3D v0 = new Vector3D(c1.Center, c2.Center);
                         v0.Normalize();
                         p1 = c1.Center + v0 * c1.Radius;
-                        return CircleIntersectionType.ONE;
+                        return CircleIntersectionType.UniquePoint;
                     }
                     else if (c1.Center.DistanceTo(c2.Center) - (c1.Radius + c2.Radius) > precision)
                     {
                         //Birbirinden uzak
-                        return CircleIntersectionType.NONE;
+                        return CircleIntersectionType.Disjoint;
                     }
                     else
                     {
@@ -306,18 +303,18 @@ namespace Jalvavel.Cad.Geometry.Helpers
                                 p1.TransformBy(t3.Rotation);
                                 p2.TransformBy(t3.Rotation);
 
-                                return CircleIntersectionType.TWO;
+                                return CircleIntersectionType.TwoPoints;
                             }
                             else if (delta == 0)
                             {
                                 y_ = -b_ / (2 * a_);
                                 p1 = new Point3D(x3_, y_, 0);
                                 p1.TransformBy(t3.Rotation);
-                                return CircleIntersectionType.ONE;
+                                return CircleIntersectionType.UniquePoint;
                             }
                             else
                             {
-                                return CircleIntersectionType.NONE;
+                                return CircleIntersectionType.Disjoint;
                             }
                         }
 
@@ -340,18 +337,18 @@ namespace Jalvavel.Cad.Geometry.Helpers
                             p2 = new Point3D(x2_, x_ - (x2_ * ((c1Center.X - c2Center.X) / (c1Center.Y - c2Center.Y))), 0);
                             p1.TransformBy(t3.Rotation);
                             p2.TransformBy(t3.Rotation);
-                            return CircleIntersectionType.TWO;
+                            return CircleIntersectionType.TwoPoints;
                         }
                         else if (delta == 0)
                         {
                             x3_ = -b_ / (2 * a_);
                             p1 = new Point3D(x3_, x_ - (x3_ * ((c1Center.X - c2Center.X) / (c1Center.Y - c2Center.Y))), 0);
                             p1.TransformBy(t3.Rotation);
-                            return CircleIntersectionType.ONE;
+                            return CircleIntersectionType.UniquePoint;
                         }
                         else
                         {
-                            return CircleIntersectionType.NONE;
+                            return CircleIntersectionType.Disjoint;
                         }
                     }
                 }
@@ -361,15 +358,15 @@ namespace Jalvavel.Cad.Geometry.Helpers
                     // with no common point.
                     if (c1 == c2)
                     {
-                        return CircleIntersectionType.COINCIDENT;
+                        return CircleIntersectionType.Equals;
                     }
                     else
                     {
-                        return CircleIntersectionType.NONE;
+                        return CircleIntersectionType.Disjoint;
                     }
                 }
             }
-            else return CircleIntersectionType.NOT_COPLANAR;
+            else return CircleIntersectionType.NotOnSamePlane;
         }
 
         public static CircleLineIntersectionType Intersection(Circle c, Line l, out Point3D? p1, out Point3D? p2, double precision = 10E-7)
@@ -422,7 +419,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
                         p2 = new Point3D(x2_, y2_, 0);
                         p1.TransformBy(t3);
                         p2.TransformBy(t3);
-                        return CircleLineIntersectionType.INTERSECTION;
+                        return CircleLineIntersectionType.TwoPoints;
                     }
                     else
                     {
@@ -435,10 +432,10 @@ namespace Jalvavel.Cad.Geometry.Helpers
                             double x1_ = cCenter.X.Round(precision);
                             p1 = new Point3D(x1_, y1_, 0);
                             p1.TransformBy(t3);
-                            return CircleLineIntersectionType.TANGENT;
+                            return CircleLineIntersectionType.UniquePoint;
                         }
                         else
-                            return CircleLineIntersectionType.NONE;
+                            return CircleLineIntersectionType.Disjoint;
                     }
                 }
                 else if (Vector3D.AreColinear(tempLine.Direction, Vector3D.AxisY))
@@ -453,7 +450,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
                         p2 = new Point3D(x1_, y2_, 0);
                         p1.TransformBy(t3);
                         p2.TransformBy(t3);
-                        return CircleLineIntersectionType.INTERSECTION;
+                        return CircleLineIntersectionType.TwoPoints;
                     }
                     else
                     {
@@ -463,10 +460,10 @@ namespace Jalvavel.Cad.Geometry.Helpers
                             double y1_ = cCenter.Y.Round(precision);
                             p1 = new Point3D(x1_, y1_, 0);
                             p1.TransformBy(t3);
-                            return CircleLineIntersectionType.TANGENT;
+                            return CircleLineIntersectionType.UniquePoint;
                         }
                         else
-                            return CircleLineIntersectionType.NONE;
+                            return CircleLineIntersectionType.Disjoint;
                     }
                 }
                 else
@@ -496,7 +493,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
                         p2 = new Point3D(x2_, y2_, 0);
                         p1.TransformBy(t3);
                         p2.TransformBy(t3);
-                        return CircleLineIntersectionType.INTERSECTION;
+                        return CircleLineIntersectionType.TwoPoints;
                     }
                     else if (delta == 0)
                     {
@@ -504,15 +501,15 @@ namespace Jalvavel.Cad.Geometry.Helpers
                         double y1_ = (-lineEquation.A / lineEquation.B) * x1_ + -lineEquation.C / lineEquation.B;
                         p1 = new Point3D(x1_, y1_, 0);
                         p1.TransformBy(t3);
-                        return CircleLineIntersectionType.TANGENT;
+                        return CircleLineIntersectionType.UniquePoint;
                     }
                     else
                     {
-                        return CircleLineIntersectionType.NONE;
+                        return CircleLineIntersectionType.Disjoint;
                     }
                 }
             }
-            return CircleLineIntersectionType.NOT_COPLANAR;
+            return CircleLineIntersectionType.NotOnSamePlane;
         }
 
         /// <summary>
@@ -584,15 +581,15 @@ namespace Jalvavel.Cad.Geometry.Helpers
             // A positive signed area means counter-clockwise and a negative one means clockwise.
             if (total >= precision)
             {
-                return CurveOrientationType.CCW;
+                return CurveOrientationType.Trigonometric;
             }
             else if (total < -precision)
             {
-                return CurveOrientationType.CW;
+                return CurveOrientationType.Clockwise;
             }
             else if (System.Math.Abs(total) < precision)
             {
-                return CurveOrientationType.CCW;
+                return CurveOrientationType.Trigonometric;
             }
             else
             {

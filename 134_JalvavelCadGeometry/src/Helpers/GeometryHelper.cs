@@ -11,7 +11,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
     /// Static helpers that validate their inputs and throw before any arithmetic, so callers get an
     /// exception rather than NaN.
     /// </summary>
-    internal static class GeometryHelper
+    internal static partial class GeometryHelper
     {
         internal static double Distance(Point3D p0, Segment segment)
         {

@@ -95,9 +95,9 @@ namespace Jalvavel.Cad.Geometry.Helpers
 
                 // Here D is compared with its sign, unlike AreCoincident.
                 if (Math.Abs(p2.Equation.D - p1.Equation.D * lambda) < precision)
-                    return PlaneIntersectionType.COINCIDE;
+                    return PlaneIntersectionType.Coincide;
                 else
-                    return PlaneIntersectionType.PARALLEL;
+                    return PlaneIntersectionType.Disjoint;
             }
             else
             {
@@ -114,7 +114,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
                 }
 
                 // INTERSECT is returned even when l is null because no case below matched.
-                return PlaneIntersectionType.INTERSECT;
+                return PlaneIntersectionType.UniqueLine;
             }
         }
 

@@ -83,7 +83,7 @@ namespace Jalvavel.Cad.Geometry.Surfaces
 
         public override SurfaceType SurfaceType
         {
-            get { return SurfaceType.CONICAL; }
+            get { return SurfaceType.Conical; }
         }
         public override bool IsValid
         {

@@ -125,7 +125,7 @@ namespace Jalvavel.Cad.Geometry.Surfaces
         }
         public virtual SurfaceType SurfaceType
         {
-            get { return SurfaceType.CYLINDRICAL; }
+            get { return SurfaceType.Cylindrical; }
         }
         public virtual bool IsValid
         {

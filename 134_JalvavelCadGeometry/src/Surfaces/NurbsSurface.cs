@@ -143,7 +143,7 @@ namespace Jalvavel.Cad.Geometry.Surfaces
         }
         public Jalvavel.Cad.Lib.Enums.Geometry.SurfaceType SurfaceType
         {
-            get { return Lib.Enums.Geometry.SurfaceType.NURBS; }
+            get { return Lib.Enums.Geometry.SurfaceType.Nurbs; }
         }
         public bool IsValid
         {

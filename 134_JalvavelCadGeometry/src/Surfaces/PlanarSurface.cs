@@ -142,9 +142,9 @@ public class PlanarSurface
 
         // The helper plane is parallel to XY, or the result is unknown, so ZX supplies the
         // in-plane line instead.
-        if (res == PlaneIntersectionType.Parallel || res == PlaneIntersectionType.Unknow)
+        if (res == PlaneIntersectionType.Disjoint || res == PlaneIntersectionType.Coincide)
         {
-            if (SurfaceHelper.Intersection(surf, PlanarSurface.ZX, out line, 1e-06) == PlaneIntersectionType.Secant)
+            if (SurfaceHelper.Intersection(surf, PlanarSurface.ZX, out line, 1e-06) == PlaneIntersectionType.UniqueLine)
             {
                 if (line is not null)
                 {
@@ -152,7 +152,7 @@ public class PlanarSurface
                 }
             }
         }
-        else if (res == PlaneIntersectionType.Secant)
+        else if (res == PlaneIntersectionType.UniqueLine)
         {
             if (line is not null)
             {
@@ -174,7 +174,7 @@ public class PlanarSurface
 
         // This runs while cs is still the default XY frame from this(), not the requested origin
         // and normal, so the ZX intersection does not depend on axisZ.
-        if (SurfaceHelper.Intersection(PlanarSurface.ZX, this, out Line? line, 1e-06) == PlaneIntersectionType.Secant)
+        if (SurfaceHelper.Intersection(PlanarSurface.ZX, this, out Line? line, 1e-06) == PlaneIntersectionType.UniqueLine)
         {
             if (line is not null)
             {
@@ -214,18 +214,18 @@ public class PlanarSurface
         // Intersects the default XY frame from this(), not the plane given by a, b, c.
         switch (SurfaceHelper.Intersection(this, PlanarSurface.XY, out Line? line, 1e-06))
         {
-            case PlaneIntersectionType.Secant:
+            case PlaneIntersectionType.UniqueLine:
                 if (line is not null)
                 {
                     Origin = line.Point;
                     axisX = line.Direction;
                 }
                 break;
-            case PlaneIntersectionType.Parallel:
+            case PlaneIntersectionType.Disjoint:
                 // Point where the plane meets the Z axis; divides by c.
                 Origin = new(0, 0, -1 * d / c);
                 break;
-            case PlaneIntersectionType.Unknow:
+            case PlaneIntersectionType.Coincide:
                 Origin = new();
                 break;
             default:
@@ -354,7 +354,7 @@ public class PlanarSurface
 
     public SurfaceType SurfaceType
     {
-        get { return SurfaceType.Plane; }
+        get { return SurfaceType.Planar; }
     }
     public bool IsValid
     {

@@ -1,12 +1,8 @@
 using Jalvavel.Cad.Geometry.Curves;
-using Jalvavel.Cad.Geometry.Extensions;
-using Jalvavel.Cad.Geometry.Math3D;
 using Jalvavel.Cad.Geometry.Transformations;
 using Jalvavel.Cad.Lib;
 using Jalvavel.Cad.Lib.Enums.Geometry;
-using Jalvavel.Cad.Lib.Enums.Primitives;
 using Jalvavel.Cad.Lib.Metadata;
-using Jalvavel.Cad.Lib.Primitives;
 using System;
 using System.Drawing;
 

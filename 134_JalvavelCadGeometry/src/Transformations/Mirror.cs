@@ -7,7 +7,7 @@ namespace Jalvavel.Cad.Geometry.Transformations;
 /// Only the upper-left 3×3 block is copied, and the rest keeps the base default. Any translation
 /// part of the source matrix is dropped.
 /// </summary>
-public class Mirror : Transformation, ICloneable,IEquatable<Mirror>
+public partial class Mirror : Transformation, ICloneable,IEquatable<Mirror>
 {
     public Matrix MirrorMatrix
     {

@@ -1,7 +1,7 @@
 using Jalvavel.Cad.Geometry.Array;
 namespace Jalvavel.Cad.Geometry.Transformations
 {
-    public class Transformation : ICloneable, IEquatable<Transformation>
+    public partial class Transformation : ICloneable, IEquatable<Transformation>
     {
         /// <summary>
         /// Expected to be 4x4; the row and column offsets used by the part accessors assume it.
