@@ -1,5 +1,8 @@
 using DevComponents.DotNetBar;
+using Jalvavel.SqlServerInstall.SqlServerConfigFile;
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
@@ -10,6 +13,75 @@ namespace Jalvavel.SqlServerInstall;
 /// </summary>
 internal static class Program
 {
+    /// <summary>
+    /// Installs a sql server: checks the machine and its system, chooses the newest version that
+    /// fits it, checks that version's prerequisites, writes the configuration file, then gets the
+    /// installation bits and runs their setup with it. A failing step ends in the error handler.
+    /// </summary>
+    [STAThread]
+    private static void Main()
+    {
+        AppDomain.CurrentDomain.UnhandledException += UnhandledExceptionOccurred;
+
+        // Machine and OS check.
+        if (MachineInfo.MachineInfo.GetMachineIsDomainController())
+        {
+            throw new NotSupportedException(Resources.Strings.ThisMachineCanNotBeDomainController);
+        }
+        OSVersionInfo.OSVersion os = OSVersionInfo.OSVersionInfo.GetOSVersion();
+
+        // Version choice: the newest version that can be installed on this system.
+        SqlServerVersionBase version = null;
+        foreach (SqlServerVersion value in SqlServerVersionHelper.GetAllValues())
+        {
+            SqlServerVersionBase item = ItemFactory.CreateVersion(value);
+            if (item.CheckOSVersion(os).Count > 0)
+            {
+                version = item;
+            }
+        }
+        if (version == null)
+        {
+            throw new NotSupportedException("No SQL Server version can be installed on " + os + ".");
+        }
+
+        // Prerequisites.
+        foreach (SqlServerPrerequisite prerequisite in version.GetPrerequisites())
+        {
+            foreach (FormPrerequisites.ItemValue value in prerequisite.Check().Items)
+            {
+                if (!value.Ok)
+                {
+                    throw new NotSupportedException(prerequisite.Label + ": " + value.Text);
+                }
+            }
+        }
+
+        // Configuration file.
+        string configFileName = Path.Combine(Path.GetTempPath(), "ConfigurationFile.ini");
+        ConfigFile configFile = new ConfigFile("[" + version.ConfigFileSectionName + "]");
+        version.AddingFileKeys(configFile);
+        configFile.Save(configFileName);
+
+        // Install: the version's bits, then their setup with the configuration file.
+        string workingDirectory = Path.Combine(Path.GetTempPath(), "SqlServerInstall");
+        new SqlServerDownloader(version, workingDirectory).Donwload(DownloadSourceType.Http);
+        string setupFileName = Path.Combine(workingDirectory, version.DirectoryName, "setup.exe");
+        FileVersionInfo setupVersion = FileVersionInfo.GetVersionInfo(setupFileName);
+        if (!version.CheckSetupFileVersion(new Version(setupVersion.FileMajorPart, setupVersion.FileMinorPart, setupVersion.FileBuildPart, setupVersion.FilePrivatePart)))
+        {
+            throw new InvalidDataException(setupFileName + " is not the setup of " + version.Name + ".");
+        }
+        using (Process setup = Process.Start(setupFileName, "/ConfigurationFile=\"" + configFileName + "\""))
+        {
+            setup.WaitForExit();
+            if (setup.ExitCode != 0)
+            {
+                throw new InvalidOperationException(version.Name + " setup ended with exit code " + setup.ExitCode + ".");
+            }
+        }
+    }
+
     /// <summary>
     /// Handles unhanled exception at the application level.
     /// </summary>

@@ -94,7 +94,7 @@ public partial class SqlServerDownloader
                 using (file)
                 {
                     // A percentage of -1 reports the unpacking step without a percentage.
-                    OnProgressChanged(-1, Resources.SqlServerDownloaderMessage);
+                    OnProgressChanged(-1, Resources.Strings.SqlServerDownloaderMessage);
                     foreach (ZipEntry entry in file)
                     {
                         // Every entry is checked before any is extracted, so an archive with a

@@ -4,6 +4,7 @@ using System.Management;
 using System.Text;
 using System.Windows.Forms;
 
+using Jalvavel.SqlServerInstall.Controllers;
 using Jalvavel.SqlServerInstall.SqlServerVersionItem;
 
 namespace Jalvavel.SqlServerInstall
@@ -12,10 +13,6 @@ namespace Jalvavel.SqlServerInstall
     /// Each concrete edition is registered here as an options item; an edition class without a
     /// matching attribute is not listed.
     /// </summary>
-    [OptionsItem(typeof(SqlServer2000))]
-    [OptionsItem(typeof(SqlServer2005))]
-    [OptionsItem(typeof(SqlServer2008))]
-    [OptionsItem(typeof(SqlServer2008R2))]
     [OptionsItem(typeof(SqlServer2012))]
     [OptionsItem(typeof(SqlServer2014))]
     [OptionsItem(typeof(SqlServer2016))]
@@ -81,7 +78,7 @@ namespace Jalvavel.SqlServerInstall
         {
             return new SqlServerPrerequisite(Resources.Strings.DomainController, delegate ()
             {
-                OSVersionInfo.OSVersion v = OSVersionInfo.GetOSVersion();
+                OSVersionInfo.OSVersion v = OSVersionInfo.OSVersionInfo.GetOSVersion();
                 FormPrerequisites.ItemValue[] result;
 
                 if (v.ProductType == OSVersionInfo.OSProductType.Workstation)
@@ -98,10 +95,10 @@ namespace Jalvavel.SqlServerInstall
         /// number, for example "Installed (SP1)". The required number itself is not compared, only
         /// shown in the prerequisite name.
         /// </summary>
-        public static SqlServerPrerequisite GetFrameworkVersionPrequisit(FrameworkVersion version, int? servicePack)
+        public static SqlServerPrerequisite GetFrameworkVersionPrequisit(FrameworkVersion version, int? servicePack = null)
         {
             string name = FormPrerequisites.GetString(version, servicePack);
-            CheckFrameworkVersionMethod method = delegate ()
+            PrerequisitChecking method = delegate ()
             {
                 FormPrerequisites.ItemValue[] result;
 
@@ -125,9 +122,9 @@ namespace Jalvavel.SqlServerInstall
 
         public static SqlServerPrerequisite GetPowershell2Prequisit()
         {
-            CheckFrameworkVersionMethod method = delegate ()
+            PrerequisitChecking method = delegate ()
             {
-                OSVersionInfo.OSVersion ver = OSVersionInfo.GetOSVersion();
+                OSVersionInfo.OSVersion ver = OSVersionInfo.OSVersionInfo.GetOSVersion();
                 FormPrerequisites.ItemValue[] result;
 
                 // Passes on anything older than Windows 8 or on 64-bit systems; 32-bit Windows 8
@@ -144,5 +141,19 @@ namespace Jalvavel.SqlServerInstall
         }
 
         public abstract bool CheckSetupFileVersion(Version version);
+
+        /// <summary>
+        /// Adds the keys that the configuration file of every version holds: the install action
+        /// and the instance, which is the version's default instance when no name is given.
+        /// </summary>
+        public virtual void AddingFileKeys(SqlServerConfigFile.ConfigFile configFile, string instanceName = null)
+        {
+            if (string.IsNullOrEmpty(instanceName))
+                instanceName = this.DefaultInstanceName;
+
+            configFile.AddStringKey("ACTION", "Install");
+            configFile.AddStringKey("INSTANCENAME", instanceName);
+            configFile.AddStringKey("INSTANCEID", instanceName);
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace Jalvavel.RabbitMQInstall.AccessDatabaseEngineVersion
         {
             // The one setup entry carries version 14.0.6119. CheckSetupFileVersion matches only
             // its major and minor parts, so any 14.0 build passes.
-            this.SetupList.Add(new SetupFileInfos(Properties.Resources.accesdatabaseengine2010_SP2_FileName, Properties.Resources.accesdatabaseengine2010_SP2_Argument, Properties.Resources.accesdatabaseengine2010_SP2_DisplayName, string.Empty, new System.Version(14, 0, 6119)));
+            this.SetupList.Add(new SetupFileInfos(Properties.Resources.accesdatabaseengine2010_SP2_FileName, Properties.Resources.accesdatabaseengine2010_SP2_DisplayName, Properties.Resources.accesdatabaseengine2010_SP2_Argument, string.Empty, new System.Version(14, 0, 6119)));
         }
 
 

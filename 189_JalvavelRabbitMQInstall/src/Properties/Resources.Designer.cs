@@ -66,5 +66,104 @@ namespace Jalvavel.RabbitMQInstall.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Access Database Engine 2010 SP2.
+        /// </summary>
+        internal static string AccessDatabaseEngine2010_SP2 {
+            get {
+                return ResourceManager.GetString("AccessDatabaseEngine2010_SP2", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à AccessDatabaseEngine_X64.exe.
+        /// </summary>
+        internal static string accesdatabaseengine2010_SP2_FileName {
+            get {
+                return ResourceManager.GetString("accesdatabaseengine2010_SP2_FileName", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à /quiet.
+        /// </summary>
+        internal static string accesdatabaseengine2010_SP2_Argument {
+            get {
+                return ResourceManager.GetString("accesdatabaseengine2010_SP2_Argument", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à Access Database Engine 2010 SP2.
+        /// </summary>
+        internal static string accesdatabaseengine2010_SP2_DisplayName {
+            get {
+                return ResourceManager.GetString("accesdatabaseengine2010_SP2_DisplayName", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à SETUP_DISPLAY_NAME.
+        /// </summary>
+        internal static string EnvironmentVariablesComponentName {
+            get {
+                return ResourceManager.GetString("EnvironmentVariablesComponentName", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à http://www.files.example/RabbitMQInstall/.
+        /// </summary>
+        internal static string HTTP {
+            get {
+                return ResourceManager.GetString("HTTP", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à ftp://ftppub.files.example/Pub/RabbitMQInstall/.
+        /// </summary>
+        internal static string FTP {
+            get {
+                return ResourceManager.GetString("FTP", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à {0}SteelTransactionSnapIn{1}.zip.
+        /// </summary>
+        internal static string SelbeRelDownloadLink {
+            get {
+                return ResourceManager.GetString("SelbeRelDownloadLink", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à SteelTransactionSnapIn.
+        /// </summary>
+        internal static string SteelTransactionSnapInFileNamePrefix {
+            get {
+                return ResourceManager.GetString("SteelTransactionSnapInFileNamePrefix", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à _x64.
+        /// </summary>
+        internal static string SteelTransactionSnapInX64 {
+            get {
+                return ResourceManager.GetString("SteelTransactionSnapInX64", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Recherche une chaîne localisée semblable à .zip.
+        /// </summary>
+        internal static string ZipFileNameSuffix {
+            get {
+                return ResourceManager.GetString("ZipFileNameSuffix", resourceCulture);
+            }
+        }
     }
 }

@@ -156,7 +156,7 @@ namespace Jalvavel.RabbitMQInstall.RabbitMQServerVersion
             string resourceUrl
                 = source switch
                     {
-                        DownloadSourceType.FtpPassive => @"ftp://ftppub.files.example/Pub/RabbitMQInstall/",
+                        DownloadSourceType.Ftp => @"ftp://ftppub.files.example/Pub/RabbitMQInstall/",
                         DownloadSourceType.Http => @"http://www.files.example/RabbitMQInstall/",
 
                         _ => throw new InvalidOperationException(),

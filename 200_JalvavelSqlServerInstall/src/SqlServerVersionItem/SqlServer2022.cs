@@ -21,6 +21,20 @@ namespace Jalvavel.SqlServerInstall.SqlServerVersionItem
 		{
 		}
         
+        /// <summary>
+        /// 64-bit only; supported on Windows 10 and Server 10.
+        /// </summary>
+        public override List<OSVersionInfo.SoftwareArchitecture> CheckOSVersion(OSVersionInfo.OSVersion version)
+        {
+            List<OSVersionInfo.SoftwareArchitecture> architectures = new List<OSVersionInfo.SoftwareArchitecture>();
+
+            if ((version.Name == OSVersionInfo.WindowsName.Windows10 || version.Name == OSVersionInfo.WindowsName.WindowsServer10) &&
+                version.Architecture == OSVersionInfo.SoftwareArchitecture.X64)
+                architectures.Add(OSVersionInfo.SoftwareArchitecture.X64);
+
+            return architectures;
+        }
+
         public override List<SqlServerPrerequisite> GetPrerequisites()
 		{
 			var result=new List<SqlServerPrerequisite>();
@@ -51,7 +65,7 @@ namespace Jalvavel.SqlServerInstall.SqlServerVersionItem
 			base.AddingFileKeys(configFile,instanceName);
 			
 			// FEATURES is written unquoted, giving FEATURES=SQLENGINE.
-			configFile.AddStringKey("FEATURES", "SQLENGINE", true);
+			configFile.AddStringKey("FEATURES", "SQLENGINE", false);
 			configFile.AddBoolKey("BROWSERSVCSTARTUPTYPE", false);
 		}
 	}
