@@ -32,6 +32,21 @@ namespace GarteVia.Core
             return typeToConvert.IsInterface == false && typeToConvert.IsAssignableTo(typeof(IBackendBase));
         }
 
+        /// <summary>
+        ///     A backend holds its host and services, so it is never built back from JSON.
+        /// </summary>
+        public override IBackendBase Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
+        {
+            throw new NotSupportedException($"{typeToConvert.Name} cannot be read from JSON.");
+        }
+
+        /// <summary>
+        ///     Writes only the members of <see cref="IBackendBase" />, not the host and services the backend holds.
+        /// </summary>
+        public override void Write(Utf8JsonWriter writer, IBackendBase value, JsonSerializerOptions options)
+        {
+            JsonSerializer.Serialize(writer, value, typeof(IBackendBase), options);
+        }
         #endregion
     }
 }

@@ -278,6 +278,15 @@ namespace GarteVia.Core
         }
 
         /// <summary>
+        ///     Returns the short-format version string: "v", the major number and, when there is one, the minor number.
+        /// </summary>
+        /// <returns>For example, <c>v3.1</c> or <c>v2</c></returns>
+        public string AsShortString()
+        {
+            return Minor.HasValue ? $"v{Major}.{Minor}" : $"v{Major}";
+        }
+
+        /// <summary>
         ///     Returns the long-format version string, including <see cref="Description" /> and <see cref="IsDeprecated" />.
         /// </summary>
         /// <returns>For example, <c>v3.1</c>, <c>v3.1 - release</c>, or <c>v2.0 - Depracted</c></returns>

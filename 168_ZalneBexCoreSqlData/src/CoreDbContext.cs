@@ -105,7 +105,7 @@ namespace ZalneBex.Core.SqlData
                             // the generic Converter.EnumConverter over it at run time, since the
                             // type is only known through reflection.
                             var converter = (Microsoft.EntityFrameworkCore.Storage.ValueConversion.ValueConverter)typeof(Converter)
-                                .GetMethod(nameof(Converter.EnumConverter))
+                                .GetMethod(nameof(Converter.CreateEnumToTinyIntConverter))
                                 .MakeGenericMethod(property.PropertyType)
                                 .Invoke(null, null);
                             modelBuilder

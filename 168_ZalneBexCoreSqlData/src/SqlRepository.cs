@@ -504,14 +504,13 @@ public abstract partial class SqlRepository<TEntity> : ISqlRepository<TEntity>
         if(ids != null)
         {
             // A single id is bound as a scalar parameter. Several ids are bound as one
-            // table-valued parameter whose name is built from @p0 and the table name, and the
-            // query text must use that same name.
+            // table-valued parameter @p0, read through its ID column.
             if(ids.Count() == 1)
             {
                 queryif = @$"select {fields} from {tableName} where {columnName} = @p0";
             } else
             {
-                queryif = $"select {fields}  FROM {tableName}  WHERE {columnName} IN (SELECT item FROM @p0{tableName}Ids)";
+                queryif = $"select {fields}  FROM {tableName}  WHERE {columnName} IN (SELECT {TableVariables.Description.TabGenericIntIdx.Fields.Id} FROM @p0)";
             }
         } else
         {

@@ -32,4 +32,13 @@ public class SqlUnitOfWork : IUnitOfWork
     
     public Task<int> SaveChangesAsync(CancellationToken cancellationToken = default)
         => _dbContext.SaveChangesAsync(cancellationToken);
+
+    /// <summary>
+    /// A repository of the entity type on this unit's context.
+    /// </summary>
+    public IRepository<TEntity> Repository<TEntity>() where TEntity : class, IEntity
+        => new ContextRepository<TEntity>(_dbContext);
+
+    private sealed class ContextRepository<TEntity>(IDbContext dbContext) : SqlRepository<TEntity>(dbContext)
+        where TEntity : class, IEntity;
 }

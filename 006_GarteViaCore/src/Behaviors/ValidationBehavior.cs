@@ -1,6 +1,5 @@
 using FluentValidation;
 using MediatR;
-using GarteVia.Core.Errors;
 using GarteVia.Core.Messaging;
 using ObvaTec.Errors;
 using System.Runtime.CompilerServices;

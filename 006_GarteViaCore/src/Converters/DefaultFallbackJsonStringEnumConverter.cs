@@ -63,7 +63,7 @@ internal sealed class EnumConverterDecorator<T> : JsonConverter<T> where T : str
         }
         catch (JsonException)
         {
-            throw;
+            return _parent.GetDefaultValue<T>();
         }
     }
 

@@ -117,6 +117,30 @@ public class WorkUnitSignalRNotification : IWorkUnitNotification
         await _workUnitsHub.Clients.All
             .NotifyWorkUnitState(guid, "fail");
     }
+    /// <summary>
+    /// WorkUnit canceled: sent like the other states, as "cancel".
+    /// </summary>
+    public async Task NotifyWorkUnitCanceledAsync(Guid guid)
+    {
+        await _workUnitHub.Clients.Group(guid.ToString())
+            .NotifyWorkUnitCanceled();
+
+        await _workUnitHub.Clients.Group(guid.ToString())
+            .NotifyWorkUnitState("cancel");
+
+        await _workUnitsHub.Clients.All
+            .NotifyWorkUnitCanceled(guid);
+
+        await _workUnitsHub.Clients.All
+            .NotifyWorkUnitState(guid, "cancel");
+    }
+
+    Task IWorkUnitNotification.ReportProgress(Guid guid, int value, string? message) => NotifyWorkUnitProgressChangedAsync(guid, value, message ?? string.Empty);
+    Task IWorkUnitNotification.SetWaiting(Guid guid) => NotifyWorkUnitWaitingAsync(guid);
+    Task IWorkUnitNotification.SetPending(Guid guid) => NotifyWorkUnitPendingAsync(guid);
+    Task IWorkUnitNotification.SetCompleted(Guid guid) => NotifyWorkUnitCompletedAsync(guid);
+    Task IWorkUnitNotification.SetFailed(Guid guid, IWorkUnitResult result) => NotifyWorkUnitFailedAsync(guid, result);
+    Task IWorkUnitNotification.SetCanceled(Guid guid) => NotifyWorkUnitCanceledAsync(guid);
     #endregion
 
     #region 非公開メンバ

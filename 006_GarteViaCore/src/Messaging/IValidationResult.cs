@@ -17,5 +17,5 @@ public interface IValidationResult
     /// <summary>
     /// Returns an error representing a failed validation due to one or more errors.
     /// </summary>
-    public static Error ValidationError() => new(ServiceErrors.Validation, "Validation error");
+    public static Error ValidationError() => new(ServiceErrors.ValidationError, "Validation error");
 }

@@ -15,9 +15,9 @@ public class Result
     /// </summary>
     protected internal Result(bool isSuccess, bool isNotFound, Error error)
     {
-        if (isSuccess && !error.IsCode(Lib.Enums.ServiceErrors.None))
+        if (isSuccess && !error.IsCode(ObvaTec.Enums.ServiceErrors.NoError))
             throw new InvalidOperationException();
-        if (!isSuccess && error.IsCode(Lib.Enums.ServiceErrors.None))
+        if (!isSuccess && error.IsCode(ObvaTec.Enums.ServiceErrors.NoError))
             throw new InvalidOperationException();
 
         IsSuccess = isSuccess;

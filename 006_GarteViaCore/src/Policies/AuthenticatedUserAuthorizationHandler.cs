@@ -13,5 +13,19 @@ namespace GarteVia.Core.Policies
         {
             _logger = logger;
         }
+
+        protected override Task HandleRequirementAsync(AuthorizationHandlerContext context, AuthenticatedUserRequirement requirement)
+        {
+            _logger.LogTrace($"Вошла инициация права {UserPolicies.AuthenticatedUser.Name}.");
+
+            if (context.User.Identity is null || !context.User.Identity.IsAuthenticated)
+            {
+                context.Fail(new AuthorizationFailureReason(this, $"Пользователю отказано в работе права {UserPolicies.AuthenticatedUser.Name}."));
+                return Task.CompletedTask;
+            }
+
+            context.Succeed(requirement);
+            return Task.CompletedTask;
+        }
     }
 }

@@ -13,5 +13,19 @@ namespace GarteVia.Core.Policies
         {
             _logger = logger;
         }
+
+        protected override Task HandleRequirementAsync(AuthorizationHandlerContext context, UserRequirement requirement)
+        {
+            _logger.LogTrace($"Вошла инициация права {UserPolicies.User.Name}.");
+
+            if (context.User.Identity is null || !context.User.Identity.IsAuthenticated)
+            {
+                context.Fail(new AuthorizationFailureReason(this, $"Пользователю отказано в работе права {UserPolicies.User.Name}."));
+                return Task.CompletedTask;
+            }
+
+            context.Succeed(requirement);
+            return Task.CompletedTask;
+        }
     }
 }

@@ -92,16 +92,16 @@ public class AuthenticatedUser : User, ICloneable
     public bool IsAdministrator => this.Roles.Contains(UserRole.Administrator);
 
     /// <summary>
-    /// Gets a value indicating whether this user has the <see cref="UserRole.BackendServiceUser"/> role.
+    /// Gets a value indicating whether this user has the <see cref="UserRole.Service"/> role.
     /// </summary>
-    /// <value><c>true</c> if the <see cref="Roles"/> list contains <see cref="UserRole.BackendServiceUser"/>; otherwise, <c>false</c>.</value>
-    public bool IsBackendServiceUser => this.Roles.Contains(UserRole.BackendServiceUser);
+    /// <value><c>true</c> if the <see cref="Roles"/> list contains <see cref="UserRole.Service"/>; otherwise, <c>false</c>.</value>
+    public bool IsBackendServiceUser => this.Roles.Contains(UserRole.Service);
 
     /// <summary>
-    /// Gets a value indicating whether this user has the <see cref="UserRole.BackendScalarUser"/> role.
+    /// Gets a value indicating whether this user has the <see cref="UserRole.Scalar"/> role.
     /// </summary>
-    /// <value><c>true</c> if the <see cref="Roles"/> list contains <see cref="UserRole.BackendScalarUser"/>; otherwise, <c>false</c>.</value>
-    public bool IsBackendScalarUser => this.Roles.Contains(UserRole.BackendScalarUser);
+    /// <value><c>true</c> if the <see cref="Roles"/> list contains <see cref="UserRole.Scalar"/>; otherwise, <c>false</c>.</value>
+    public bool IsBackendScalarUser => this.Roles.Contains(UserRole.Scalar);
 
     /// <summary>
     /// Gets a value indicating whether this user has the <see cref="UserRole.SpUser"/> role.

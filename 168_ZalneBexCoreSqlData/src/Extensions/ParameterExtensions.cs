@@ -155,4 +155,24 @@ public static class ParameterExtensions
             Value = value
         };
     }
+
+    /// <summary>
+    /// Each table and column pair becomes one row of a TAB_NAME_AND_COL_ID table.
+    /// </summary>
+    public static DbParameter GetDbParameter(this IEnumerable<ZalneBex.Core.TableVariables.TableAndColumn> values, string parameterName)
+    {
+        if (values is null)
+        {
+            throw new ArgumentNullException(nameof(values));
+        }
+
+        var table = TabNameAndColId.GetDataTable();
+
+        foreach (var value in values)
+        {
+            table.Rows.Add(value.TableName, value.ColumnName);
+        }
+
+        return TableVariablesHelper.GetParameter(table, parameterName);
+    }
 }

@@ -21,4 +21,27 @@ public static class StringExtensions
             ? trueValue
             : falseValue;
     }
+
+    /// <summary>
+    /// Parses the member name into the enum type T; an unknown name throws ArgumentException.
+    /// </summary>
+    public static T AsEnum<T>(this string value) where T : Enum
+    {
+        return (T)Enum.Parse(typeof(T), value);
+    }
+
+    /// <summary>
+    /// Parses the member name into the enum type T, or returns defaultValue when it is no member.
+    /// </summary>
+    public static T AsEnum<T>(this string value, T defaultValue) where T : Enum
+    {
+        try
+        {
+            return (T)Enum.Parse(typeof(T), value);
+        }
+        catch (Exception)
+        {
+            return defaultValue;
+        }
+    }
 }

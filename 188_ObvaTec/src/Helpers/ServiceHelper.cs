@@ -37,7 +37,7 @@ public static class ServiceHelper
             Arguments = $"create \"{EscapeArgument(serviceName)}\" binpath=\"{EscapeArgument($"{path} {string.Join(" ", args)}")}\" start=auto displayname=\"{EscapeArgument(serviceDescription)}\"" + (string.IsNullOrEmpty(account) ? string.Empty : " " + account)
         };
 
-        using var process = Process.Start(processInfo);
+        using var process = System.Diagnostics.Process.Start(processInfo);
 
         if (process == null)
         {
@@ -66,7 +66,7 @@ public static class ServiceHelper
                 Arguments = $"description \"{EscapeArgument(serviceName)}\" \"{EscapeArgument(serviceDescription)}\""
             };
 
-            using var descProcess = Process.Start(descProcessInfo);
+            using var descProcess = System.Diagnostics.Process.Start(descProcessInfo);
 
             if (descProcess == null)
             {
@@ -84,7 +84,7 @@ public static class ServiceHelper
 
     public static void UninstallService(string serviceName)
     {
-        using var processInfo = Process.Start(new ProcessStartInfo
+        using var processInfo = System.Diagnostics.Process.Start(new ProcessStartInfo
         {
             UseShellExecute = true,
             CreateNoWindow = true,

@@ -44,7 +44,7 @@ public class ApplicationLicense
     /// <summary>
     /// The identifying license on the license server.
     /// </summary>
-    public LicenseInfo? LicenseInfo { get; init; }
+    public LicenseInfo? LicenseInfo { get; private set; }
 
     /// <summary>
     /// With CustomId set to 7, Id is 7 whatever Value holds; lookups by id and the 0 to 100 range

@@ -1,5 +1,4 @@
 using ObvaTec.Enums;
-using ObvaTec.SpApplication;
 
 namespace ObvaTec.Licensing;
 

@@ -36,6 +36,10 @@ public class ProgressStatus
 		}
 	}
 
+	public ProgressStatus(int percent) : this(percent, string.Empty)
+	{
+	}
+
 	public ProgressStatus(int percent, string status)
 	{
 		// Percent must lie in 0..100 inclusive, so 0 and 100 are accepted and 101 or -1 throw;

@@ -27,6 +27,20 @@ public class WorkUnitBuilder<TWorkUnit> : BaseWorkUnitBuilder where TWorkUnit : 
 		_workUnitAttribute = WorkUnitInfoAttribute.GetFromWorkUnit<TWorkUnit>();
 	}
 
+	/// <summary>
+	/// Creates the work unit from the builder's scope and runs it with the arguments.
+	/// </summary>
+	public override async Task<IWorkUnitResult> Run(ProgressReporter progressReporter, CancellationToken cancellationToken)
+	{
+		if (Info is null)
+		{
+			throw new InvalidOperationException($"'{nameof(Run)}' was called before '{nameof(Init)}'.");
+		}
+
+		var workUnit = ActivatorUtilities.CreateInstance<TWorkUnit>(Info.Scope.ServiceProvider);
+		return await workUnit.Run( progressReporter, cancellationToken);
+	}
+
 	protected override WorkUnitInfo GetInfo(IServiceScope scope, Guid owner, IWorkUnitPersistence persistenceManager = null, bool progression = false, bool notification = false, bool supportProgression = false, bool supportCancellation = false, bool useTransaction = false)
 	{
 		// Identical to the argument-taking builder apart from Args, so changes to GetInfo there

@@ -50,6 +50,20 @@ public class WorkUnitBuilder<TWorkUnit, TArgs> : BaseWorkUnitBuilder where TWork
 		Args = val;
 	}
 
+	/// <summary>
+	/// Creates the work unit from the builder's scope and runs it with the arguments.
+	/// </summary>
+	public override async Task<IWorkUnitResult> Run(ProgressReporter progressReporter, CancellationToken cancellationToken)
+	{
+		if (Info is null)
+		{
+			throw new InvalidOperationException($"'{nameof(Run)}' was called before '{nameof(Init)}'.");
+		}
+
+		var workUnit = ActivatorUtilities.CreateInstance<TWorkUnit>(Info.Scope.ServiceProvider);
+		return await workUnit.Run(Args, progressReporter, cancellationToken);
+	}
+
 	protected override WorkUnitInfo GetInfo(IServiceScope scope, Guid owner, IWorkUnitPersistence persistenceManager = null, bool progression = false, bool notification = false, bool supportProgression = false, bool supportCancellation = false, bool useTransaction = false)
 	{
 		// Type GUID and label always come from the attribute, never from the caller, so one job

@@ -108,6 +108,21 @@ public class WorkUnitInfoAttribute : Attribute
 	}
 
 	/// <summary>
+	/// Declares a work unit type: its type GUID (as text) and label, then the option defaults in the
+	/// order of the properties above.
+	/// </summary>
+	public WorkUnitInfoAttribute(string typeGuid, string label, bool defaultPersistence, bool defaultNotification, bool supportProgression, bool supportCancellation, bool useTransaction)
+	{
+		TypeGuid = Guid.Parse(typeGuid);
+		Label = label;
+		DefaultPersistence = defaultPersistence;
+		DefaultNotification = defaultNotification;
+		SupportProgression = supportProgression;
+		SupportCancellation = supportCancellation;
+		UseTransaction = useTransaction;
+	}
+
+	/// <summary>
 	/// Looks only at TWorkUnit itself, because the attribute is declared with Inherited = false.
 	/// </summary>
 	public static WorkUnitInfoAttribute GetFromWorkUnit<TWorkUnit>() where TWorkUnit : IBaseWorkUnit

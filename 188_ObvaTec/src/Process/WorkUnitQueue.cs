@@ -1,7 +1,6 @@
 using System.Collections.Concurrent;
 using Microsoft.Extensions.DependencyInjection;
 using ObvaTec.Enums;
-using ObvaTec.Exceptions;
 
 namespace ObvaTec.Process;
 
@@ -535,6 +534,8 @@ public sealed partial class WorkUnitQueue : IWorkUnitQueue
             }
         }
     }
+
+    public Task<IReadOnlyList<WorkUnitInfo>> GetAll(Guid? owner = null, Guid? typeGuid = null, bool onlyActive = true) => GetWorkUnitsInfoAsync(typeGuid, onlyActive, owner);
 
     public async Task<IReadOnlyList<WorkUnitInfo>> GetWorkUnitsInfoAsync(
         Guid? typeGuid,

@@ -20,14 +20,14 @@ public class WorkUnitResult : IWorkUnitResult
     public virtual string GetJsonResult() => throw new InvalidOperationException("Результат не установлен");
     public virtual object GetResult() => throw new InvalidOperationException("Результат не установлен");
 
-    public static async Task<IWorkUnitResult> FromResultAsync<T0>(T0 result) => await Task.FromResult(new WorkUnitResult<T0>(result, WorkUnitResultType.Succeeded));
+    public static async Task<IWorkUnitResult> FromResultAsync<T0>(T0 result) => await Task.FromResult(new WorkUnitResult<T0>(result, WorkUnitResultType.Completed));
     public static async Task<IWorkUnitResult> FromCanceledAsync() => await Task.FromResult(new WorkUnitResult(WorkUnitResultType.Canceled));
     /// <summary>
     /// A failed result built here always carries a non-null Error as its value.
     /// </summary>
     public static async Task<IWorkUnitResult> FromErrorAsync(Error error)
     {
-        ArgumentNullException.ThrowIfNull(error);
+        if (error is null) throw new ArgumentNullException(nameof(error));
         return await Task.FromResult(new WorkUnitResult<Error>(error, WorkUnitResultType.Failed));
     }
     /// <summary>

@@ -42,7 +42,7 @@ public static class AuthorizationBuilderExtensions
         // those values would keep their defaults. The settings are read once here, so the Company
         // and Department passed to the requirements below stay fixed until restart and ignore
         // later reloads.
-        builder.Configuration.GetSection(spUsersSettings.SectionKey).Bind(spUsersSettings, options => options.BindNonPublicProperties = true);
+        builder.Configuration.GetSection(SpUsersSettings.Section).Bind(spUsersSettings, options => options.BindNonPublicProperties = true);
 
         // The standard authorization schemes for cookies and JWT bearer tokens,
         // providing the non-role-based policies for them, and the named policies

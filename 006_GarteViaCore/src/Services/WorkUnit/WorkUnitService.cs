@@ -97,7 +97,7 @@ public class WorkUnitService : BackgroundService
 					taskQueue.ReportProgress(task.task, status.Percent, status.Status);
 					lastStatusMessage = status.Status;
 				}
-			});
+			}, logger);
 
 
 		await RunWorkUnit(task, progressReporter);
