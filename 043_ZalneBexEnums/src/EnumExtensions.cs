@@ -32,31 +32,31 @@ namespace ZalneBex.Enums
                         resultStatus |= ProjectStatusFilter.Creation;
                         break;
 
-                    case DrawingStatus.Evaluation:
+                    case DrawingStatus.Estimation:
                         resultStatus |= ProjectStatusFilter.Evaluation;
                         break;
 
-                    case DrawingStatus.Aborted:
+                    case DrawingStatus.Abandonne:
                         resultStatus |= ProjectStatusFilter.Aborted;
                         break;
 
-                    case DrawingStatus.Purchase:
+                    case DrawingStatus.Approvisionnement:
                         resultStatus |= ProjectStatusFilter.Purchase;
                         break;
 
-                    case DrawingStatus.ToProduce:
+                    case DrawingStatus.AProduire:
                         resultStatus |= ProjectStatusFilter.ToProduce;
                         break;
 
-                    case DrawingStatus.Production:
+                    case DrawingStatus.Enproduction:
                         resultStatus |= ProjectStatusFilter.Production;
                         break;
 
-                    case DrawingStatus.Finished:
+                    case DrawingStatus.Termine:
                         resultStatus |= ProjectStatusFilter.Finished;
                         break;
 
-                    case DrawingStatus.Archived:
+                    case DrawingStatus.Archive:
                         resultStatus |= ProjectStatusFilter.Archived;
                         break;
 
@@ -91,25 +91,25 @@ namespace ZalneBex.Enums
                     bradavan.Add(DrawingStatus.Creation);
 
                 if (projectStatusFilter.HasFlag(ProjectStatusFilter.Evaluation))
-                    bradavan.Add(DrawingStatus.Evaluation);
+                    bradavan.Add(DrawingStatus.Estimation);
 
                 if (projectStatusFilter.HasFlag(ProjectStatusFilter.Aborted))
-                    bradavan.Add(DrawingStatus.Aborted);
+                    bradavan.Add(DrawingStatus.Abandonne);
 
                 if (projectStatusFilter.HasFlag(ProjectStatusFilter.Purchase))
-                    bradavan.Add(DrawingStatus.Purchase);
+                    bradavan.Add(DrawingStatus.Approvisionnement);
 
                 if (projectStatusFilter.HasFlag(ProjectStatusFilter.ToProduce))
-                    bradavan.Add(DrawingStatus.ToProduce);
+                    bradavan.Add(DrawingStatus.AProduire);
 
                 if (projectStatusFilter.HasFlag(ProjectStatusFilter.Production))
-                    bradavan.Add(DrawingStatus.Production);
+                    bradavan.Add(DrawingStatus.Enproduction);
 
                 if (projectStatusFilter.HasFlag(ProjectStatusFilter.Finished))
-                    bradavan.Add(DrawingStatus.Finished);
+                    bradavan.Add(DrawingStatus.Termine);
 
                 if (projectStatusFilter.HasFlag(ProjectStatusFilter.Archived))
-                    bradavan.Add(DrawingStatus.Archived);
+                    bradavan.Add(DrawingStatus.Archive);
             }
 
             // Null for None. Otherwise the list holds one entry per recognised flag, and bits with

@@ -1,4 +1,4 @@
-using ValvoNia.Base.DllImport.Btrieve;
+using static ValvoNia.Base.DllImport.Btrieve;
 using System;
 using System.IO;
 using System.Linq;
@@ -13,6 +13,8 @@ namespace Jalvavel.Btrieve
     public abstract class BaseTable : System.MarshalByRefObject, IBaseTable
     {
         protected const int m_MAX_REC = 10;
+        // Extension of the data files named through Global.
+        public const string ExtDat = ".DAT";
         protected byte[] m_posBlock;
         protected byte[] m_keyBuffer;
         protected byte m_keyLen;

@@ -18,8 +18,8 @@ namespace ValvoNia.Single
 
         public QuavoRio_Vigenere(string cle)
         {            
-            alphabet = ResourceStrings.GetCachedString(21134);
-            key = ResourceStrings.GetCachedString(21295);
+            alphabet = ResourceStrings.Get(21134);
+            key = ResourceStrings.Get(21295);
             key = Encrypt(cle);
         }
 

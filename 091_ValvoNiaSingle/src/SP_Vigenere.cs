@@ -16,7 +16,7 @@ namespace ValvoNia.Single
         {
             if (string.IsNullOrEmpty(cle)) cle = _DefaultKey;;
             string TmpKey = cle.PadRight(30, '\0');
-            _Cle = ResourceStrings.GetCachedString(20534);
+            _Cle = ResourceStrings.Get(20534);
             _Cle = Encrypt(TmpKey);
         }
 

@@ -1846,7 +1846,7 @@ namespace ValvoNia.Base
             /// <summary>
             /// From here, several company settings carry ParamTag.None instead of Winsteel.
             /// </summary>
-            private ProdPriorityMode jt = ProdPriorityMode.Undefined;
+            private ProdPriorityMode jt = default;
 
             [Attributes.ParamInit("PROD_PRIORITY_MODE", Enums.ParamScope.Company, Enums.ParamTag.None, null)] 
             public ProdPriorityMode ProdPriorityMode
@@ -1889,7 +1889,7 @@ namespace ValvoNia.Base
             }
             #endregion
             #region PackageComponentsView
-            private PackageComponentsView jv = PackageComponentsView.UniqueList;
+            private PackageComponentsView jv = default;
 
             [Attributes.ParamInit("PKG_COMPONENTS_VIEW", Enums.ParamScope.Company, Enums.ParamTag.None, null)]
             public PackageComponentsView PackageComponentsView
@@ -1899,7 +1899,7 @@ namespace ValvoNia.Base
             }
             #endregion
             #region PackageAutoNumMode
-            private PackageAutoNumMode jw = PackageAutoNumMode.None;
+            private PackageAutoNumMode jw = default;
 
             [Attributes.ParamInit("PKG_AUTO_NUM_MODE", Enums.ParamScope.Company, Enums.ParamTag.None, null)] 
             public PackageAutoNumMode PackageAutoNumMode
@@ -2198,7 +2198,7 @@ namespace ValvoNia.Base
             /// <summary>
             /// Starts Drawing, while the attribute default is null.
             /// </summary>
-            private GuidType ld = GuidType.Drawing;
+            private GuidType ld = default;
 
             [Attributes.ParamInit("GUID_TYPE", Enums.ParamScope.Company, Enums.ParamTag.Winsteel, null)] 
             public GuidType GuidType
@@ -2928,7 +2928,7 @@ namespace ValvoNia.Base
             /// <summary>
             /// Starts Default, while the attribute default is null.
             /// </summary>
-            private MefCheckingMode mt = MefCheckingMode.Default;
+            private MefCheckingMode mt = default;
 
             [Attributes.ParamInit("MEF_CHECKING_TYPE", Enums.ParamScope.Company, Enums.ParamTag.Winsteel, null)] 
             public MefCheckingMode MefCheckingMode

@@ -180,7 +180,7 @@ namespace ValvoNia.Base
                 }
             }
 
-            if ((targets & LogTarget.EventViewer) > 0)
+            if ((targets & LogTarget.EventLog) > 0)
             {
                 var qInstallationContext = new InstallationContext();
 

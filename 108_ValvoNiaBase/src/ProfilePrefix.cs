@@ -33,9 +33,9 @@ namespace ValvoNia.Base
             if (string.IsNullOrEmpty(prefix))
                 throw new ArgumentNullException("Prefix is null");
 
-            // Only Imperial and Metric are accepted; Unite.Null or any other value throws, so
+            // Only Imperial and Metrique are accepted; Unite.Null or any other value throws, so
             // every constructed instance carries a real unit system.
-            if (unit == Unite.Imperial || unit == Unite.Metric)
+            if (unit == Unite.Imperial || unit == Unite.Metrique)
             {
                 this.prefix = prefix;
                 this.unit = unit;

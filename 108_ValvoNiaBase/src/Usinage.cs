@@ -1,4 +1,3 @@
-using Jalvavel.Tools;
 
 namespace ValvoNia.Base
 {

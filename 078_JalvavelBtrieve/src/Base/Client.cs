@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace Jalvavel.Btrieve.Base
 {
-    public class Client : Jalvavel.Btrieve.Base.BaseTable
+    public class Client : Jalvavel.Btrieve.BaseTable
     {
         Type type;
         public Rec.rec_client m_Enregistrement;

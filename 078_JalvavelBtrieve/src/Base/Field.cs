@@ -10,6 +10,9 @@ namespace Jalvavel.Btrieve.Base
     /// </summary>
     public class Field : BaseTable
     {
+        // Dictionary file of the Btrieve database (FIELD.DDF), opened under an optional prefix.
+        protected string m_FilePrefix = string.Empty;
+        const string _FileName = "FIELD.DDF";
         Type typeOFrec_Field;
         public rec_Field m_Enregistrement;
         public Field()

@@ -10,6 +10,9 @@ namespace Jalvavel.Btrieve.Base
     /// </summary>
     public class File : BaseTable
     {
+        // Dictionary file of the Btrieve database (FILE.DDF), opened under an optional prefix.
+        protected string m_FilePrefix = string.Empty;
+        const string _FileName = "FILE.DDF";
         Type typeOFrec_File;
         public rec_File m_Enregistrement;
         public File()

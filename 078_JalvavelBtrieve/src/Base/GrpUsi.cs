@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-using Jalvavel.BtrieveAccess;
 using Jalvavel.Btrieve.Base.Cle;
 
 namespace Jalvavel.Btrieve.Base

@@ -10,6 +10,9 @@ namespace Jalvavel.Btrieve.Base
     /// </summary>
     public class Index : BaseTable
     {
+        // Dictionary file of the Btrieve database (INDEX.DDF), opened under an optional prefix.
+        protected string m_FilePrefix = string.Empty;
+        const string _FileName = "INDEX.DDF";
         Type typeOFrec_Index;
         public rec_Index m_Enregistrement;
         public Index()

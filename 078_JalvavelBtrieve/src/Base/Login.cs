@@ -1,5 +1,4 @@
 using System;
-using Btrv;
 using System.Runtime.InteropServices;
 using Jalvavel.Btrieve.Base.Rec;
 using Jalvavel.Btrieve.Base.Cle;
@@ -7,8 +6,8 @@ using Jalvavel.Btrieve.Base.Cle;
 namespace Jalvavel.Btrieve.Base
 {
     /// <summary>
-    /// Wraps login.mde: one record per user and application, holding a 32-character user, a
-    /// 60-character password and a 16-character application name.
+    /// Wraps login.mde: one record per user and application, holding a 21-byte user, a
+    /// 21-byte password and a 16-byte application name.
     /// </summary>
     public class Login
         : BaseTable
@@ -53,10 +52,10 @@ namespace Jalvavel.Btrieve.Base
             IntPtr oPtr;
 
             oPtr = Marshal.OffsetOf(types, "pwd");
-            returnValue.pwd = ReadToString(oPtr.ToInt32(), 60);
+            returnValue.pwd = ReadToString(oPtr.ToInt32(), 21);
 
             oPtr = Marshal.OffsetOf(types, "user");
-            returnValue.user = ReadToString(oPtr.ToInt32(), 32);
+            returnValue.user = ReadToString(oPtr.ToInt32(), 21);
 
             oPtr = Marshal.OffsetOf(types, "soft");
             returnValue.soft = ReadToString(oPtr.ToInt32(), 16);
@@ -75,10 +74,10 @@ namespace Jalvavel.Btrieve.Base
 
 
             oPtr = Marshal.OffsetOf(types, "user");
-            WriteFromString(structure.user, oPtr.ToInt32(), 32);
+            WriteFromString(structure.user, oPtr.ToInt32(), 21);
 
             oPtr = Marshal.OffsetOf(types, "pwd");
-            WriteFromString(structure.pwd, oPtr.ToInt32(), 60);
+            WriteFromString(structure.pwd, oPtr.ToInt32(), 21);
 
             oPtr = Marshal.OffsetOf(types, "soft");
             WriteFromString(structure.soft, oPtr.ToInt32(), 16);

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Jalvavel.Btrieve.Base.Rec;
 using Jalvavel.Btrieve.Base.Cle;
-using d = ValvoNia.Base.d;
 
 namespace Jalvavel.Btrieve.Base
 {

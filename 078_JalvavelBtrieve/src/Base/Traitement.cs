@@ -85,8 +85,7 @@ namespace Jalvavel.Btrieve.Base
 		}
 		
 		/// <summary>
-		/// Writes the record into the base buffer by field offset. nom is not written here, so that
-		/// region keeps whatever bytes the buffer already holds.
+		/// Writes the record into the base buffer by field offset.
 		/// </summary>
 		private void StructureToBuffer(Rec.rec_traitemt _record)
 		{
@@ -109,9 +108,9 @@ namespace Jalvavel.Btrieve.Base
 			ptr = System.Runtime.InteropServices.Marshal.OffsetOf(blockType, "prx");
 			WriteFromDouble(prx,ptr.ToInt32());
 
-			string filler1 = _record.filler;
-			ptr = System.Runtime.InteropServices.Marshal.OffsetOf(blockType, "filler");
-			WriteFromString(filler1,ptr.ToInt32(), 35);
+			string nom = _record.nom;
+			ptr = System.Runtime.InteropServices.Marshal.OffsetOf(blockType, "nom");
+			WriteFromString(nom,ptr.ToInt32(), 32);
 
 			string des = _record.des;
 			ptr = System.Runtime.InteropServices.Marshal.OffsetOf(blockType, "des");

@@ -1,5 +1,4 @@
 using System;
-using Btrv;
 using System.Runtime.InteropServices;
 using Jalvavel.Btrieve.Base.Rec;
 using Jalvavel.Btrieve.Base.Cle;

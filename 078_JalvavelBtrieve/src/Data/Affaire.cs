@@ -1,7 +1,6 @@
 using System;
 using Jalvavel.Btrieve.Data.Cle;
 using System.Runtime.InteropServices;
-using Jalvavel.Btrieve.Interface;
 
 namespace Jalvavel.Btrieve.Data 
 {

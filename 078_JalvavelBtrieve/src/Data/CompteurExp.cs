@@ -5,7 +5,6 @@ using Jalvavel.Btrieve.Data;
 using Jalvavel.Btrieve.Data.Rec;
 using Jalvavel.Btrieve.Data.Cle;
 
-using Jalvavel.Table;
 
 namespace Jalvavel.Btrieve.Data
 {

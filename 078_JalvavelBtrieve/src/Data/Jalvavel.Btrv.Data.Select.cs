@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace Jalvavel.Btrieve.Data
 {
-    public class Select : Jalvavel.Btrieve.Data.BaseTable
+    public class Select : Jalvavel.Btrieve.BaseTable
     {
         /// <summary>
         /// Holds the rec_select type once, so every offset lookup in the read and write methods

@@ -113,17 +113,17 @@ namespace Jalvavel.Btrieve.Data
             WriteFromDouble(objenregistrement.ech, (ptr = Marshal.OffsetOf(typ, "ech")).ToInt32());
             WriteFromInt(objenregistrement.seq_rp, (ptr = Marshal.OffsetOf(typ, "seq_rp")).ToInt32());
 
-            WriteFromString(objenregistrement.fic, (ptr = Marshal.OffsetOf(typ, "fic")).ToInt32(), 32);
-            WriteFromString(objenregistrement.fmt, (ptr = Marshal.OffsetOf(typ, "fmt")).ToInt32(), 32);
+            WriteFromString(objenregistrement.fic, (ptr = Marshal.OffsetOf(typ, "fic")).ToInt32(), 12);
+            WriteFromString(objenregistrement.fmt, (ptr = Marshal.OffsetOf(typ, "fmt")).ToInt32(), 12);
             WriteFromByte(objenregistrement.con, (ptr = Marshal.OffsetOf(typ, "con")).ToInt32());
             WriteFromByte(objenregistrement.tol, (ptr = Marshal.OffsetOf(typ, "tol")).ToInt32());
             WriteFromString(objenregistrement.pre, (ptr = Marshal.OffsetOf(typ, "pre")).ToInt32(), 16);
-            WriteFromString(objenregistrement.trtb, (ptr = Marshal.OffsetOf(typ, "trtb")).ToInt32(), 32);
-            WriteFromString(objenregistrement.fam, (ptr = Marshal.OffsetOf(typ, "fam")).ToInt32(), 32);
+            WriteFromString(objenregistrement.trtb, (ptr = Marshal.OffsetOf(typ, "trtb")).ToInt32(), 28);
+            WriteFromString(objenregistrement.fam, (ptr = Marshal.OffsetOf(typ, "fam")).ToInt32(), 16);
             WriteFromString(objenregistrement.cla, (ptr = Marshal.OffsetOf(typ, "cla")).ToInt32(), 16);
             WriteFromInt(objenregistrement.seq_rs, (ptr = Marshal.OffsetOf(typ, "seq_rs")).ToInt32());
             WriteFromString(objenregistrement.typ, (ptr = Marshal.OffsetOf(typ, "typ")).ToInt32(), 16);
-            WriteFromString(objenregistrement.trt, (ptr = Marshal.OffsetOf(typ, "trt")).ToInt32(), 16);
+            WriteFromString(objenregistrement.trt, (ptr = Marshal.OffsetOf(typ, "trt")).ToInt32(), 32);
             WriteFromString(objenregistrement.mat, (ptr = Marshal.OffsetOf(typ, "mat")).ToInt32(), 32);
         }
 

@@ -77,9 +77,7 @@ namespace Jalvavel.Btrieve.Data
             Enreg.dat = ReadToInt((int)Ptr);
             Ptr = Marshal.OffsetOf(cp, "tim");
             Enreg.tim = ReadToInt((int)Ptr);
-            // The offset is looked up under the layout name "ref", but the value goes into com.
-            // Renaming either side alone breaks the mapping.
-            Ptr = Marshal.OffsetOf(cp, "ref");
+            Ptr = Marshal.OffsetOf(cp, "com");
             // The identifier fields are fixed width, 16 bytes each, in the file. The width here
             // must match the declared size in rec_point.
             Enreg.com = ReadToString((int)Ptr, 16);
@@ -305,8 +303,7 @@ namespace Jalvavel.Btrieve.Data
             WriteFromInt(dtemp, (int)Ptr);
             Ptr = Marshal.OffsetOf(cp, "tim");
             WriteFromInt(Enreg.tim, (int)Ptr);
-            // Same as in the read: the layout name "ref" carries the value of com.
-            Ptr = Marshal.OffsetOf(cp, "ref");
+            Ptr = Marshal.OffsetOf(cp, "com");
             // Written with a fixed width of 16. How a longer or shorter value is cut or padded
             // depends on WriteFromString.
             WriteFromString(Enreg.com, (int)Ptr, 16);
@@ -540,8 +537,7 @@ namespace Jalvavel.Btrieve.Data
                 return false;
         }
         /// <summary>
-        /// Search on key 1, made of the four 16-byte identifiers. As in the read, the value of com
-        /// goes to the position named "ref".
+        /// Search on key 1, made of the four 16-byte identifiers.
         /// </summary>
         public bool FindRec(cle_point_1 structure)
         {
@@ -551,7 +547,7 @@ namespace Jalvavel.Btrieve.Data
             tab = new byte[Marshal.SizeOf (T)];
             // How a null or over-long identifier is placed in the key depends on AddToTabByte.
             // Unfilled key bytes stay zero.
-            IntPtr Ptr = Marshal.OffsetOf(T, "ref");           AddToTabByte (ref tab , (string)structure.com  ,(int)Ptr) ;
+            IntPtr Ptr = Marshal.OffsetOf(T, "com");           AddToTabByte (ref tab , (string)structure.com  ,(int)Ptr) ;
             Ptr = Marshal.OffsetOf(T, "dwg");           AddToTabByte(ref tab, (string)structure.dwg, (int)Ptr);
             Ptr = Marshal.OffsetOf(T, "ass");           AddToTabByte(ref tab, (string)structure.ass, (int)Ptr);
             Ptr = Marshal.OffsetOf(T, "pce");           AddToTabByte(ref tab, (string)structure.pce, (int)Ptr);

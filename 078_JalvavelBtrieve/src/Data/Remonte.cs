@@ -3,7 +3,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Jalvavel.Btrieve.Data.Cle;
-using ValvoNia.Base.DllImport.Btrieve;
+using static ValvoNia.Base.DllImport.Btrieve;
 
 namespace Jalvavel.Btrieve.Data
 {
@@ -54,7 +54,7 @@ namespace Jalvavel.Btrieve.Data
         /// Builds a record from the raw buffer filled by the last successful find or move. Each
         /// field is read at the offset Marshal reports for it in rec_remonte. The string lengths
         /// given here must equal the sizes declared on those struct fields, or a read spills into
-        /// the next field. For example, fo takes 16 bytes and filler takes 99.
+        /// the next field. For example, fo takes 16 bytes and filler takes 91.
         /// </summary>
         private rec_remonte ConvertToRedt()
         {
@@ -77,7 +77,7 @@ namespace Jalvavel.Btrieve.Data
             rec_remonte.type_g = ReadToInt(rec.ToInt32());
 
             rec = Marshal.OffsetOf(RecordType, "filler");
-            rec_remonte.filler = ReadToString(rec.ToInt32(), 99);
+            rec_remonte.filler = ReadToString(rec.ToInt32(), 91);
 
             rec = Marshal.OffsetOf(RecordType, "pun");
             rec_remonte.pun = ReadToInt(rec.ToInt32());
@@ -469,7 +469,7 @@ namespace Jalvavel.Btrieve.Data
             rec = Marshal.OffsetOf(RecordType, "filler");
             // filler is written back like any other field, so bytes read from the file with the
             // record are preserved on update.
-            WriteFromString(recRemonte.filler, rec.ToInt32(), 99);
+            WriteFromString(recRemonte.filler, rec.ToInt32(), 91);
         }
 
         /// <summary>

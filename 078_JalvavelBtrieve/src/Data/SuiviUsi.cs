@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 namespace Jalvavel.Btrieve.Data
 {
-	public class SuiviUsi : Jalvavel.Btrieve.Data.BaseTable
+	public class SuiviUsi : Jalvavel.Btrieve.BaseTable
 	{
 		private Type m_EnregistrementType;
 
@@ -55,7 +55,7 @@ namespace Jalvavel.Btrieve.Data
 
 		/// <summary>
 		/// Copies the current record buffer into a fresh rec_suiviusi. Every offset comes from
-		/// Marshal.OffsetOf on the rc_suiviusi_* field names, so renaming a field in rec_suiviusi
+		/// Marshal.OffsetOf on the field names, so renaming a field in rec_suiviusi
 		/// breaks this lookup at run time, not at compile time.
 		/// </summary>
 		private Jalvavel.Btrieve.Data.Rec.rec_suiviusi fDonneesEnregistrement()
@@ -65,37 +65,37 @@ namespace Jalvavel.Btrieve.Data
 
 			// The string lengths passed here (64 for the filler, 16 for the text fields) must
 			// match the sizes declared in rec_suiviusi, or reads spill into the next field.
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_filler");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "filler");
 			rec.filler = ReadToString((int)Offset, 64);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_qrs");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "qrs");
 			rec.qrs = ReadToInt((int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_com");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "com");
 			rec.com = ReadToString((int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_qusi");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "qusi");
 			rec.qusi = ReadToDouble((int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_dat");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "dat");
 			rec.dat = ReadToInt((int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_mef");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "mef");
 			rec.mef = ReadToString((int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_job");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "job");
 			rec.job = ReadToString((int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_ass");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "ass");
 			rec.ass = ReadToString((int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_fas");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "fas");
 			rec.fas = ReadToString((int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_tim");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "tim");
 			rec.tim = ReadToInt((int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_qty");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "qty");
 			rec.qty = ReadToInt((int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_pce");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "pce");
 			rec.pce = ReadToString((int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_usi");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "usi");
 			rec.usi = ReadToString((int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_qrp");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "qrp");
 			rec.qrp = ReadToInt((int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_dwg");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "dwg");
 			rec.dwg = ReadToString((int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_typ");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "typ");
 			rec.typ = ReadToInt((int)Offset);
 			return rec;
 		}
@@ -113,37 +113,37 @@ namespace Jalvavel.Btrieve.Data
 		private void fDonneesEnregistrement(Jalvavel.Btrieve.Data.Rec.rec_suiviusi rec)
 		{
 			IntPtr Offset;
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_mef");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "mef");
 			WriteFromString(rec.mef, (int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_pce");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "pce");
 			WriteFromString(rec.pce, (int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_qty");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "qty");
 			WriteFromInt(rec.qty, (int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_usi");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "usi");
 			WriteFromString(rec.usi, (int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_qrp");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "qrp");
 			WriteFromInt(rec.qrp, (int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_com");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "com");
 			WriteFromString(rec.com, (int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_fas");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "fas");
 			WriteFromString(rec.fas, (int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_tim");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "tim");
 			WriteFromInt(rec.tim, (int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_dwg");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "dwg");
 			WriteFromString(rec.dwg, (int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_typ");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "typ");
 			WriteFromInt(rec.typ, (int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_qusi");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "qusi");
 			WriteFromDouble(rec.qusi, (int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_job");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "job");
 			WriteFromString(rec.job, (int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_dat");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "dat");
 			WriteFromInt(rec.dat, (int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_qrs");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "qrs");
 			WriteFromInt(rec.qrs, (int)Offset);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_ass");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "ass");
 			WriteFromString(rec.ass, (int)Offset, 16);
-			Offset = Marshal.OffsetOf(m_EnregistrementType, "rc_suiviusi_filler");
+			Offset = Marshal.OffsetOf(m_EnregistrementType, "filler");
 			// The filler is written as well, so whatever the caller left in rec.filler is stored
 			// with the record.
 			WriteFromString(rec.filler, (int)Offset, 64);
@@ -171,23 +171,23 @@ namespace Jalvavel.Btrieve.Data
 			// as zero bytes.
 			Cle = new byte[Marshal.SizeOf(m_CleType)];
 
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_ass");
+			Offset = Marshal.OffsetOf(m_CleType, "ass");
 			AddToTabByte(ref Cle, structure.ass, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_com");
+			Offset = Marshal.OffsetOf(m_CleType, "com");
 			AddToTabByte(ref Cle, structure.com, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_dwg");
+			Offset = Marshal.OffsetOf(m_CleType, "dwg");
 			AddToTabByte(ref Cle, structure.dwg, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_fas");
+			Offset = Marshal.OffsetOf(m_CleType, "fas");
 			AddToTabByte(ref Cle, structure.fas, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_job");
+			Offset = Marshal.OffsetOf(m_CleType, "job");
 			AddToTabByte(ref Cle, structure.job, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_mef");
+			Offset = Marshal.OffsetOf(m_CleType, "mef");
 			AddToTabByte(ref Cle, structure.mef, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_pce");
+			Offset = Marshal.OffsetOf(m_CleType, "pce");
 			AddToTabByte(ref Cle, structure.pce, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_typ");
+			Offset = Marshal.OffsetOf(m_CleType, "typ");
 			AddToTabByte(ref Cle, structure.typ, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_usi");
+			Offset = Marshal.OffsetOf(m_CleType, "usi");
 			AddToTabByte(ref Cle, structure.usi, (int)Offset);
 
 			// m_Enregistrement is refreshed only on success. When no record matches, it keeps its
@@ -219,23 +219,23 @@ namespace Jalvavel.Btrieve.Data
 
 			Cle = new byte[Marshal.SizeOf(m_CleType)];
 
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_com");
+			Offset = Marshal.OffsetOf(m_CleType, "com");
 			AddToTabByte(ref Cle, structure.com, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_usi");
+			Offset = Marshal.OffsetOf(m_CleType, "usi");
 			AddToTabByte(ref Cle, structure.usi, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_typ");
+			Offset = Marshal.OffsetOf(m_CleType, "typ");
 			AddToTabByte(ref Cle, structure.typ, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_ass");
+			Offset = Marshal.OffsetOf(m_CleType, "ass");
 			AddToTabByte(ref Cle, structure.ass, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_job");
+			Offset = Marshal.OffsetOf(m_CleType, "job");
 			AddToTabByte(ref Cle, structure.job, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_mef");
+			Offset = Marshal.OffsetOf(m_CleType, "mef");
 			AddToTabByte(ref Cle, structure.mef, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_dwg");
+			Offset = Marshal.OffsetOf(m_CleType, "dwg");
 			AddToTabByte(ref Cle, structure.dwg, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_pce");
+			Offset = Marshal.OffsetOf(m_CleType, "pce");
 			AddToTabByte(ref Cle, structure.pce, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_fas");
+			Offset = Marshal.OffsetOf(m_CleType, "fas");
 			AddToTabByte(ref Cle, structure.fas, (int)Offset);
 
 			if (FindRec(Cle))
@@ -264,23 +264,23 @@ namespace Jalvavel.Btrieve.Data
 
 			Cle = new byte[Marshal.SizeOf(m_CleType)];
 
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_typ");
+			Offset = Marshal.OffsetOf(m_CleType, "typ");
 			AddToTabByte(ref Cle, structure.typ, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_usi");
+			Offset = Marshal.OffsetOf(m_CleType, "usi");
 			AddToTabByte(ref Cle, structure.usi, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_job");
+			Offset = Marshal.OffsetOf(m_CleType, "job");
 			AddToTabByte(ref Cle, structure.job, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_ass");
+			Offset = Marshal.OffsetOf(m_CleType, "ass");
 			AddToTabByte(ref Cle, structure.ass, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_fas");
+			Offset = Marshal.OffsetOf(m_CleType, "fas");
 			AddToTabByte(ref Cle, structure.fas, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_com");
+			Offset = Marshal.OffsetOf(m_CleType, "com");
 			AddToTabByte(ref Cle, structure.com, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_mef");
+			Offset = Marshal.OffsetOf(m_CleType, "mef");
 			AddToTabByte(ref Cle, structure.mef, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_dwg");
+			Offset = Marshal.OffsetOf(m_CleType, "dwg");
 			AddToTabByte(ref Cle, structure.dwg, (int)Offset);
-			Offset = Marshal.OffsetOf(m_CleType, "cle_suiviusi_pce");
+			Offset = Marshal.OffsetOf(m_CleType, "pce");
 			AddToTabByte(ref Cle, structure.pce, (int)Offset);
 
 			if (FindRec(Cle))

@@ -422,7 +422,7 @@ namespace ValvoNia.Base.Configuration
                 if (!_configFile.HasFile)
                 {
                     // Check framework for older version of the user configuration file:
-                    string dirUserConfig = Directory.GetParent(Path.GetDirectoryName(_configFile.FilePath)).ToString();
+                    string dirUserConfig = System.IO.Directory.GetParent(Path.GetDirectoryName(_configFile.FilePath)).ToString();
 
                     if (!new DirectoryInfo(dirUserConfig).Exists)
                     {
@@ -448,7 +448,7 @@ namespace ValvoNia.Base.Configuration
 
                         if (connectionFolderConversionFound.HasValue)
                         {
-                            string currentAppDirParent = Directory.GetParent(Path.GetDirectoryName(_configFile.FilePath.Replace(connectionFolderConversionFound.Value.Key, connectionFolderConversionFound.Value.Value))).ToString();
+                            string currentAppDirParent = System.IO.Directory.GetParent(Path.GetDirectoryName(_configFile.FilePath.Replace(connectionFolderConversionFound.Value.Key, connectionFolderConversionFound.Value.Value))).ToString();
 
                             if (new DirectoryInfo(currentAppDirParent).Exists)
                             {
@@ -456,7 +456,7 @@ namespace ValvoNia.Base.Configuration
                                 {
                                     // Migration!
                                     // Move the old version of the user configuration folder to where the framework now expects it.
-                                    Directory.Move(currentAppDirParent, dirUserConfig);
+                                    System.IO.Directory.Move(currentAppDirParent, dirUserConfig);
                                 }
                                 catch (Exception ex)
                                 {

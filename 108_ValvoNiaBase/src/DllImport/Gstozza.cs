@@ -3,9 +3,7 @@ using System.Collections.Generic;
 
 using System.Runtime.InteropServices;
 
-using ValvoNia.Base.Remoting.Service;
 using ValvoNia.Base.Remoting;
-using ValvoNia.Base.Handler.Repository;
 
 namespace ValvoNia.Base.DllImport
 {

@@ -1,5 +1,5 @@
 using System;
-using ValvoNia.Base.DllImport.CncDll;
+using static ValvoNia.Base.DllImport.CncDll;
 using ValvoNia.Base.Remoting.Interfaces;
 using ValvoNia.Base.Tools;
 

@@ -1,5 +1,5 @@
 using System;
-using ValvoNia.Base.DllImport.DynamicSecure;
+using static ValvoNia.Base.DllImport.DynamicSecure;
 using ValvoNia.Base.Remoting.Interfaces;
 using ValvoNia.Base.Tools;
 

@@ -1,5 +1,5 @@
 using System;
-using ValvoNia.Base.DllImport.ImportExportDll;
+using static ValvoNia.Base.DllImport.ImportExportDll;
 using ValvoNia.Base.Remoting.Interfaces;
 using System.Runtime.ExceptionServices;
 

@@ -1,5 +1,5 @@
 using System;
-using ValvoNia.Base.DllImport.VFiche;
+using static ValvoNia.Base.DllImport.VFiche;
 using ValvoNia.Base.Controls;
 
 namespace ValvoNia.Base.DynamicDll

@@ -266,7 +266,9 @@ namespace ValvoNia.Base.Enums
         Unicode = 0,
 
         UTF8 = 1,
-        UTF8NoBom = 2
+        UTF8NoBom = 2,
+
+        ASCII = 3
     }
 
     /// <summary>

@@ -11,10 +11,10 @@ namespace ValvoNia.Base.Extensions
 			switch (value)
 			{
 				case UOM.mm:
-				case UOM.kg:
+				case UOM.MM:
 					return Unite.Metrique;
-				case UOM.inches:
-				case UOM.lb:
+				case UOM.@in:
+				case UOM.IN:
 					return Unite.Imperial;
 				default:
 					// Any other unit follows the application's global setting in Param.Unite, so
@@ -32,10 +32,10 @@ namespace ValvoNia.Base.Extensions
 			switch (value)
 			{
 				case UOM.mm:
-				case UOM.kg:
+				case UOM.MM:
 					return false;
-				case UOM.inches:
-				case UOM.lb:
+				case UOM.@in:
+				case UOM.IN:
 					return true;
 				// Every other unit counts as metric, so IsMetric always equals the negation of
 				// IsInches.
@@ -53,10 +53,10 @@ namespace ValvoNia.Base.Extensions
 			switch (value)
 			{
 				case UOM.mm:
-				case UOM.kg:
+				case UOM.MM:
 					return true;
-				case UOM.inches:
-				case UOM.lb:
+				case UOM.@in:
+				case UOM.IN:
 					return false;
 				default:
 					return true;
@@ -73,10 +73,10 @@ namespace ValvoNia.Base.Extensions
 			switch (value)
 			{
 				case UOM.mm:
-				case UOM.kg:
+				case UOM.MM:
 					return Unite.Metrique;
-				case UOM.inches:
-				case UOM.lb:
+				case UOM.@in:
+				case UOM.IN:
 					return Unite.Imperial;
 				// Unlike ToUnit, other units always give Metrique rather than following the global
 				// setting.

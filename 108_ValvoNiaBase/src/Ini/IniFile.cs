@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Single.Misc;
 using BLinq = System.Linq.Enumerable;
 
 namespace ValvoNia.Base.Ini

@@ -4,10 +4,8 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 
-namespace Jalvavel
+namespace ValvoNia
 {
-    namespace Core
-    {
         namespace Base
         {
             /// <summary>
@@ -231,5 +229,4 @@ namespace Jalvavel
                 #endregion
             }
         }
-    }
 }

@@ -1,7 +1,7 @@
-using ValvoNia.Base.DllImport.Dessin;
-using ValvoNia.Base.DllImport.Gstozza;
-using ValvoNia.Base.DllImport.VGraphic;
-using ValvoNia.Base.DllImport.VMacro;
+using static ValvoNia.Base.DllImport.Dessin;
+using static ValvoNia.Base.DllImport.Gstozza;
+using static ValvoNia.Base.DllImport.VGraphic;
+using static ValvoNia.Base.DllImport.VMacro;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -69,7 +69,7 @@ namespace ValvoNia.Base.Remoting
                 RemotingConfiguration.RegisterWellKnownServiceType(item.ObjectType, item.Name, WellKnownObjectMode.Singleton);
             }
 
-            if (!Debugger.IsAttached)
+            if (!System.Diagnostics.Debugger.IsAttached)
             {
                 timer = new Timer(30000);
                 timer.Elapsed += onTimer;
@@ -100,7 +100,7 @@ namespace ValvoNia.Base.Remoting
 
         private void heartBit(object sender, HeartBeatEventArgs e)
         {
-            if (!Debugger.IsAttached)
+            if (!System.Diagnostics.Debugger.IsAttached)
             {
                 timer.Stop();
                 timer.Start();

@@ -38,7 +38,7 @@ namespace ValvoNia.Base.Tools
 			return true;
 		}
 		[DebuggerStepThrough]
-		public static bool NullOrDbNull(object obj)
+		public static bool NullOrDbNull(this object obj)
 		{
 			if (obj == null || obj == DBNull.Value)
 			{
@@ -75,7 +75,7 @@ namespace ValvoNia.Base.Tools
 		{
 			// The bound is strict, so a difference exactly equal to precision is unequal, and
 			// precision 0 never matches.
-			return (Math.Abs(val1 - val2) < precision);
+			return (System.Math.Abs(val1 - val2) < precision);
 		}
 		public static bool CompareListInt(List<int> bradavan1, List<int> bradavan2)
 		{

@@ -47,7 +47,7 @@ namespace ValvoNia.Base.Tools
             string read = reader.ReadElementContentAsString();
             try{
 	            var bytes = Convert.FromBase64String(read);
-	            string psw = Encoding.Unicode.GetString(bytes);
+	            string psw = System.Text.Encoding.Unicode.GetString(bytes);
 	            if (psw.StartsWith(PasswordInternal))
 	            {
 		            this.psw = psw.Substring(PasswordInternal.Length);
@@ -65,7 +65,7 @@ namespace ValvoNia.Base.Tools
 
         public void WriteXml(XmlWriter writer)
         {
-            string base64 = Convert.ToBase64String(Encoding.Unicode.GetBytes(PasswordInternal + psw));
+            string base64 = Convert.ToBase64String(System.Text.Encoding.Unicode.GetBytes(PasswordInternal + psw));
             writer.WriteString(base64);
         }
     }

@@ -1,7 +1,6 @@
 using System;
 
 using ValvoNia.Base.Remoting;
-using ValvoNia.Base.Service;
 
 namespace ValvoNia.Base.Tools
 {

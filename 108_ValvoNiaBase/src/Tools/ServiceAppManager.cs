@@ -36,7 +36,7 @@ namespace ValvoNia.Base.Tools
                     string exeDirectory = null;
                     if (!string.IsNullOrWhiteSpace(Variables.ExecutableFolder))
                     {
-                        var di = Directory.GetParent(Variables.ExecutableFolder);
+                        var di = System.IO.Directory.GetParent(Variables.ExecutableFolder);
                         if (di != null)
                         {
                             exeDirectory = di.FullName;

@@ -1,4 +1,3 @@
-using ValvoNia.Base.Tools.InternalCodeGeneration;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -21,7 +20,7 @@ namespace ValvoNia.Base.Tools
         /// <param name="value">chaine de caractère source</param>
         /// <param name="index">index de début</param>
         /// <param name="length">nb de caractère</param>
-        public static string SP_Substring(string value, int index, int length)
+        public static string SP_Substring(this string value, int index, int length)
         {
             if (value == null) return string.Empty;
 
@@ -40,7 +39,7 @@ namespace ValvoNia.Base.Tools
         /// <param name="value"></param>
         /// <param name="index"></param>
         /// <returns>Retourne les caractères de value se trouvant à droite de index</returns>
-        public static string SP_Substring(string value, int index)
+        public static string SP_Substring(this string value, int index)
         {
             if (value == null) return string.Empty;
 
@@ -255,7 +254,7 @@ namespace ValvoNia.Base.Tools
         /// <param name="value"></param>
         /// <remarks>Permet d'éviter la Référence d'objet non définie sur une instance d'objet</remarks>
         /// <returns></returns>
-        public static string ToTrimmedString(object value)
+        public static string ToTrimmedString(this object value)
         {
             if (value == null) return string.Empty;
             return Convert.ToString(value).Trim();
@@ -429,13 +428,13 @@ namespace ValvoNia.Base.Tools
             var sb = new StringBuilder();
             // This Encoding is ignored when writing to a StringBuilder, which always receives
             // UTF-16 text.
-            var settings = new XmlWriterSettings() { Indent = true, Encoding = Encoding.Unicode };
+            var settings = new XmlWriterSettings() { Indent = true, Encoding = System.Text.Encoding.Unicode };
 
             using (XmlWriter writer = XmlWriter.Create(sb, settings))
             {
                 // The input is encoded as UTF-16 bytes so that the loader reads back the same
                 // text.
-                using (MemoryStream ms = new MemoryStream(Encoding.Unicode.GetBytes(xml)))
+                using (MemoryStream ms = new MemoryStream(System.Text.Encoding.Unicode.GetBytes(xml)))
                 {
                     ms.Flush();
                     ms.Position = 0;

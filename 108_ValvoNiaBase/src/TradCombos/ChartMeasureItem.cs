@@ -1,7 +1,7 @@
 namespace ValvoNia.Base.TradCombos
 {
 
-    public class ChartMeasureItem : Base.TradCombos.TradComboListItem
+    public class ChartMeasureItem : Base.TradComboListItem
     {
 
         /// <summary>

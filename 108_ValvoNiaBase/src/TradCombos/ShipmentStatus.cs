@@ -47,32 +47,32 @@ namespace ValvoNia.Base.TradCombos
 		/// Offers only the statuses reachable from the package's current state; each later state
 		/// drops the earlier choices. Any other status yields an empty list.
 		/// </summary>
-		public static ShipmentStatusCollection GetForShipment(PackageStatus status)
+		public static ShipmentStatusCollection GetForShipment(Enums.PackageStatus status)
 		{
 			ShipmentStatusCollection all = new ShipmentStatusCollection();
 
 			switch (status)
 			{
-				case PackageStatus.Pending:
+				case Enums.PackageStatus.Pending:
 					all.AddNewItem(0, cd.caa(31779));
 					all.AddNewItem(256, cd.caa(31758));
 					all.AddNewItem(1, cd.caa(31796));
 					break;
 
-				case PackageStatus.Prepared:
+				case Enums.PackageStatus.Prepared:
 					all.AddNewItem(256, cd.caa(31758));
 					all.AddNewItem(1, cd.caa(31796));
 					break;
 
-				case PackageStatus.Checked:
+				case Enums.PackageStatus.Checked:
 					all.AddNewItem(1, cd.caa(31796));
 					break;
 
-				case PackageStatus.Sent:
+				case Enums.PackageStatus.Sent:
 					all.AddNewItem(2, cd.caa(31751));
 					break;
 
-				case PackageStatus.Delivered:
+				case Enums.PackageStatus.Delivered:
 					all.AddNewItem(4, cd.caa(31775));
 					break;
 			}

@@ -1,9 +1,7 @@
-using NormeLin;
 
 namespace Jalvavel.Btrieve.Data.Rec
 {
 using System.Runtime.InteropServices;
-using NormeLin;
 
     /// <summary>
     /// Pack = 1 keeps the layout at 16*3 + 8 + 32 + 4*4 + 36 = 140 bytes with no padding, so any

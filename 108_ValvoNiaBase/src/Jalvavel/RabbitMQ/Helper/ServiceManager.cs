@@ -310,7 +310,7 @@ namespace Jalvavel.RabbitMQ.Helper
                             // FileInfo turns the path into an absolute one, and forward slashes
                             // become backslashes. dir is set only when that folder exists.
                             results = new FileInfo(results).FullName.Replace(@"/", @"\");
-                            if (Directory.Exists(results))
+                            if (System.IO.Directory.Exists(results))
                                 dir = results;
                         }
                         catch (Exception)

@@ -1,0 +1,11 @@
+namespace ValvoNia.Base.Collections
+{
+    /// <summary>
+    /// Whether an expandable row shows its child rows.
+    /// </summary>
+    public enum expandableState
+    {
+        Collapsed,
+        Expanded
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace ValvoNia.Base
+{
+    /// <summary>
+    /// One function (screen or command) that a user has rights on, as CurrentUser keeps them: its
+    /// name, the type that implements it, the company it applies to and its parameters.
+    /// </summary>
+    [Serializable]
+    public class Function
+    {
+        public string Name { get; set; }
+
+        public Type TypeFunction { get; set; }
+
+        public int iCompanyId { get; set; }
+
+        /// <summary>
+        /// The parameters the function is opened with; null when it takes none.
+        /// </summary>
+        public object[] Parameter { get; set; }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using ValvoNia.Base.Enums;
+
+namespace ValvoNia.Base
+{
+    /// <summary>
+    /// A length with its unit, the counterpart of Weight for UOM.
+    /// </summary>
+    [DebuggerDisplay("{this.Value} {this.UOM}")]
+    [Serializable]
+    public class Measurement
+    {
+        private bool serializeUOM = true;
+
+        private UOM unit;
+
+        private double value;
+
+        [XmlIgnore]
+        public bool SerializeUOM
+        {
+            get => serializeUOM;
+            set => serializeUOM = value;
+        }
+
+        [XmlAttribute("UOM")]
+        public UOM UOM
+        {
+            get => unit;
+            set => unit = value;
+        }
+
+        [XmlText]
+        public double Value
+        {
+            get => value;
+            set => this.value = value;
+        }
+
+        public Measurement()
+            : this(UOM.mm, 0.0)
+        {
+        }
+
+        public Measurement(UOM unit, double value, bool serializeUOM = true)
+        {
+            this.serializeUOM = serializeUOM;
+            this.unit = unit;
+            this.value = value;
+        }
+
+        public Measurement(Measurement other)
+            : this(other.unit, other.value, other.serializeUOM)
+        {
+        }
+
+        public bool ShouldSerializeUOM()
+        {
+            return serializeUOM;
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace ValvoNia.Base.Remoting
+{
+    public delegate void DynamicDllEventHandler<T>(object sender, DynamicDllEventArgs<T> e);
+}

@@ -1,0 +1,4 @@
+namespace ValvoNia.Base.Remoting
+{
+    public delegate void OnDicoTradSetEventHandler(object sender, DicoTradSetEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ValvoNia.Base.Remoting
+{
+    public delegate void OnLogSessionSettedEventHandler(object sender, LogSessionSettedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace ValvoNia.Base.Remoting
+{
+    public delegate void VisibleEventHandler(object sender, VisibleEventArgs e);
+}

@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace ValvoNia.Base.Tools
+{
+    /// <summary>
+    /// The Win32 calls the tools make (kernel32, user32, shell32). Off Windows they throw
+    /// DllNotFoundException or EntryPointNotFoundException, which the callers' own error paths
+    /// meet.
+    /// </summary>
+    public static class WinApi
+    {
+        [Flags]
+        public enum DesiredAccess : uint
+        {
+            GenericRead = 0x80000000,
+            GenericWrite = 0x40000000
+        }
+
+        public enum StdHandle
+        {
+            Input = -10,
+            Output = -11,
+            Error = -12
+        }
+
+        public enum ShowWindowCommands
+        {
+            Hide = 0,
+            Show = 5,
+            Maximize = 3
+        }
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
+        public static extern bool SetDllDirectory(string lpPathName);
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
+        public static extern uint GetDllDirectory(uint nBufferLength, StringBuilder lpBuffer);
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
+        public static extern IntPtr LoadLibrary(string lpFileName);
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern IntPtr GetProcAddress(IntPtr hModule, string procName);
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        public static extern bool FreeLibrary(int hModule);
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        public static extern bool AttachConsole(int dwProcessId);
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        public static extern bool AllocConsole();
+
+        [DllImport("kernel32.dll")]
+        public static extern IntPtr GetConsoleWindow();
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        public static extern bool SetStdHandle(StdHandle nStdHandle, IntPtr hHandle);
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
+        public static extern IntPtr CreateFile(string lpFileName, DesiredAccess dwDesiredAccess, FileShare dwShareMode,
+            uint lpSecurityAttributes, FileMode dwCreationDisposition, FileAttributes dwFlagsAndAttributes, uint hTemplateFile);
+
+        [DllImport("user32.dll")]
+        public static extern bool ShowWindow(IntPtr hWnd, ShowWindowCommands nCmdShow);
+
+        [DllImport("user32.dll")]
+        public static extern bool SetForegroundWindow(IntPtr hWnd);
+
+        [DllImport("shell32.dll", SetLastError = true)]
+        private static extern IntPtr CommandLineToArgvW([MarshalAs(UnmanagedType.LPWStr)] string lpCmdLine, out int pNumArgs);
+
+        [DllImport("kernel32.dll")]
+        private static extern IntPtr LocalFree(IntPtr hMem);
+
+        /// <summary>
+        /// Splits a command line into its arguments as Windows does (CommandLineToArgvW).
+        /// </summary>
+        public static string[] CommandLineToArgs(string commandLine)
+        {
+            IntPtr argv = CommandLineToArgvW(commandLine, out int argc);
+            if (argv == IntPtr.Zero)
+            {
+                throw new System.ComponentModel.Win32Exception();
+            }
+            try
+            {
+                var args = new string[argc];
+                for (int i = 0; i < args.Length; i++)
+                {
+                    args[i] = Marshal.PtrToStringUni(Marshal.ReadIntPtr(argv, i * IntPtr.Size));
+                }
+                return args;
+            }
+            finally
+            {
+                LocalFree(argv);
+            }
+        }
+    }
+}

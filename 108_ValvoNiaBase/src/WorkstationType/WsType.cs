@@ -1,0 +1,26 @@
+namespace ValvoNia.Base.WorkstationType
+{
+    /// <summary>
+    /// The workstation kinds; each value is the Index of its WorkstationType item (see WorkstationTypeCollection.GetAll).
+    /// </summary>
+    public enum WsType
+    {
+        Stock = -1,
+        Manual = 0,
+        Plate = 1,
+        Shearing = 2,
+        Saw = 3,
+        Drilling = 4,
+        RobotCoping = 5,
+        Notch = 6,
+        Shotblasting = 7,
+        RobotWelding = 8,
+        EndPoint = 9,
+        Convoying = 10,
+        RobotPlateNesting = 11,
+        PaintBooth = 12,
+        EndWorkstation = 99,
+        Site = 1000,
+        Department = 2000
+    }
+}

@@ -1,0 +1,4 @@
+namespace ValvoNia.Base.Xls
+{
+    public delegate void XlsCellValueChangingEventHandler(object sender, XlsCellValueChangingEventArgs e);
+}

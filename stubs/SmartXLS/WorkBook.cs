@@ -1,0 +1,501 @@
+// Stand-in for SmartXLS.WorkBook (SmartXLS is not served by any registry). It holds the cells in
+// memory, reads and writes CSV, and reads the values, formulas and defined names of .xlsx files.
+// It does not calculate formulas (recalc keeps the last values) and cannot read or write the
+// binary .xls format: those calls throw NotSupportedException.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using System.Xml.Linq;
+
+namespace SmartXLS
+{
+    public class WorkBook : IDisposable
+    {
+        public const int TypeEmpty = 0;
+        public const int TypeNumber = 1;
+        public const int TypeText = 2;
+        public const int TypeLogical = 4;
+        public const int TypeError = 5;
+
+        private sealed class CellData
+        {
+            public int Type;
+            public string Text;
+            public double Number;
+            public string Formula;
+        }
+
+        private sealed class SheetData
+        {
+            public string Name;
+            public readonly Dictionary<long, CellData> Cells = new Dictionary<long, CellData>();
+        }
+
+        private readonly List<SheetData> sheets = new List<SheetData>();
+        private readonly List<KeyValuePair<string, string>> definedNames = new List<KeyValuePair<string, string>>();
+
+        public WorkBook()
+        {
+            sheets.Add(new SheetData { Name = "Sheet1" });
+        }
+
+        /// <summary>Index of the sheet that the calls without a sheet argument work on.</summary>
+        public int Sheet { get; set; }
+
+        public bool AutoCalc { get; set; } = true;
+
+        /// <summary>Separator of the CSV calls; 0 until set.</summary>
+        public char CSVSeparator { get; set; }
+
+        public int NumSheets => sheets.Count;
+
+        public int LastRow => CurrentCells.Count == 0 ? 0 : CurrentCells.Keys.Max(k => (int)(k >> 20));
+
+        public int LastCol => CurrentCells.Count == 0 ? 0 : CurrentCells.Keys.Max(k => (int)(k & 0xFFFFF));
+
+        public int DefinedNameCount => definedNames.Count;
+
+        private Dictionary<long, CellData> CurrentCells => sheets[Sheet].Cells;
+
+        private static long Key(int row, int col) => ((long)row << 20) | (uint)col;
+
+        private CellData Get(int sheet, int row, int col)
+        {
+            sheets[sheet].Cells.TryGetValue(Key(row, col), out CellData cell);
+            return cell;
+        }
+
+        private CellData GetOrAdd(int sheet, int row, int col)
+        {
+            while (sheets.Count <= sheet)
+            {
+                sheets.Add(new SheetData { Name = "Sheet" + (sheets.Count + 1) });
+            }
+            var cells = sheets[sheet].Cells;
+            if (!cells.TryGetValue(Key(row, col), out CellData cell))
+            {
+                cell = new CellData();
+                cells.Add(Key(row, col), cell);
+            }
+            return cell;
+        }
+
+        public string getSheetName(int sheet) => sheets[sheet].Name;
+
+        public int getType(int row, int col) => getType(Sheet, row, col);
+
+        /// <summary>A cell that holds a formula gives the negative of its value type.</summary>
+        public int getType(int sheet, int row, int col)
+        {
+            var cell = Get(sheet, row, col);
+            if (cell == null)
+            {
+                return TypeEmpty;
+            }
+            return cell.Formula != null ? -cell.Type : cell.Type;
+        }
+
+        public string getText(int row, int col) => getText(Sheet, row, col);
+
+        public string getText(int sheet, int row, int col)
+        {
+            var cell = Get(sheet, row, col);
+            if (cell == null)
+            {
+                return string.Empty;
+            }
+            return cell.Type == TypeNumber ? cell.Number.ToString(CultureInfo.CurrentCulture) : cell.Text ?? string.Empty;
+        }
+
+        public string getText(string rangeName)
+        {
+            var r = Resolve(rangeName);
+            return getText(r.Sheet, r.Row1, r.Col1);
+        }
+
+        public double getNumber(int row, int col) => getNumber(Sheet, row, col);
+
+        /// <summary>Text that does not read as a number throws FormatException.</summary>
+        public double getNumber(int sheet, int row, int col)
+        {
+            var cell = Get(sheet, row, col);
+            if (cell == null)
+            {
+                return 0;
+            }
+            if (cell.Type == TypeNumber || cell.Type == TypeLogical)
+            {
+                return cell.Number;
+            }
+            return double.Parse(cell.Text, NumberStyles.Any, CultureInfo.CurrentCulture);
+        }
+
+        public double getNumber(string rangeName)
+        {
+            var r = Resolve(rangeName);
+            return getNumber(r.Sheet, r.Row1, r.Col1);
+        }
+
+        public string getFormula(int sheet, int row, int col) => Get(sheet, row, col)?.Formula ?? string.Empty;
+
+        public string getFormula(string rangeName)
+        {
+            var r = Resolve(rangeName);
+            return getFormula(r.Sheet, r.Row1, r.Col1);
+        }
+
+        public void setText(int row, int col, string text) => setText(Sheet, row, col, text);
+
+        /// <summary>A null or empty text empties the cell.</summary>
+        public void setText(int sheet, int row, int col, string text)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                if (sheet < sheets.Count)
+                {
+                    sheets[sheet].Cells.Remove(Key(row, col));
+                }
+                return;
+            }
+            var cell = GetOrAdd(sheet, row, col);
+            cell.Type = TypeText;
+            cell.Text = text;
+            cell.Formula = null;
+        }
+
+        public void setText(string rangeName, string text)
+        {
+            var r = Resolve(rangeName);
+            setText(r.Sheet, r.Row1, r.Col1, text);
+        }
+
+        public void setNumber(int row, int col, double number) => setNumber(Sheet, row, col, number);
+
+        public void setNumber(int sheet, int row, int col, double number)
+        {
+            var cell = GetOrAdd(sheet, row, col);
+            cell.Type = TypeNumber;
+            cell.Number = number;
+            cell.Text = null;
+            cell.Formula = null;
+        }
+
+        public void setNumber(string rangeName, double number)
+        {
+            var r = Resolve(rangeName);
+            setNumber(r.Sheet, r.Row1, r.Col1, number);
+        }
+
+        /// <summary>The formula is kept as written; the stand-in does not calculate it.</summary>
+        public void setFormula(int sheet, int row, int col, string formula)
+        {
+            var cell = GetOrAdd(sheet, row, col);
+            if (cell.Type == TypeEmpty)
+            {
+                cell.Type = TypeText;
+            }
+            cell.Formula = formula;
+        }
+
+        /// <summary>The stand-in has no calculation engine: cells keep their last values.</summary>
+        public void recalc()
+        {
+        }
+
+        public RangeStyle getRangeStyle(int row1, int col1, int row2, int col2) => new RangeStyle();
+
+        /// <summary>The default column width, in 1/256 of a character.</summary>
+        public int getColWidth(int col) => 8 * 256;
+
+        /// <summary>Name of the defined name at a 1-based index.</summary>
+        public string getDefinedName(int index) => definedNames[index - 1].Key;
+
+        /// <summary>The reference that a defined name stands for, such as Sheet1!$A$1.</summary>
+        public string getDefinedName(string name)
+        {
+            foreach (var pair in definedNames)
+            {
+                if (string.Equals(pair.Key, name, StringComparison.OrdinalIgnoreCase))
+                {
+                    return pair.Value;
+                }
+            }
+            throw new ArgumentException("Unknown defined name: " + name);
+        }
+
+        /// <summary>Reads a reference such as Sheet1!$A$1:$B$2 (or A1 on the current sheet).</summary>
+        public RangeRef getFormulaRange(string formula)
+        {
+            string text = formula.TrimStart('=').Replace("$", string.Empty);
+            int sheet = Sheet;
+            int bang = text.LastIndexOf('!');
+            if (bang >= 0)
+            {
+                string name = text.Substring(0, bang).Trim('\'');
+                sheet = sheets.FindIndex(s => string.Equals(s.Name, name, StringComparison.OrdinalIgnoreCase));
+                if (sheet < 0)
+                {
+                    throw new ArgumentException("Unknown sheet: " + name);
+                }
+                text = text.Substring(bang + 1);
+            }
+            string[] parts = text.Split(':');
+            ParseCell(parts[0], out int row1, out int col1);
+            int row2 = row1, col2 = col1;
+            if (parts.Length > 1)
+            {
+                ParseCell(parts[1], out row2, out col2);
+            }
+            return new RangeRef(sheet, row1, col1, row2, col2);
+        }
+
+        private RangeRef Resolve(string rangeName)
+        {
+            foreach (var pair in definedNames)
+            {
+                if (string.Equals(pair.Key, rangeName, StringComparison.OrdinalIgnoreCase))
+                {
+                    return getFormulaRange(pair.Value);
+                }
+            }
+            return getFormulaRange(rangeName);
+        }
+
+        /// <summary>Turns "B3" into row 2, column 1 (zero-based).</summary>
+        private static void ParseCell(string reference, out int row, out int col)
+        {
+            int i = 0;
+            col = 0;
+            while (i < reference.Length && char.IsLetter(reference[i]))
+            {
+                col = col * 26 + (char.ToUpperInvariant(reference[i]) - 'A' + 1);
+                i++;
+            }
+            if (i == 0 || i == reference.Length)
+            {
+                throw new ArgumentException("Not a cell reference: " + reference);
+            }
+            row = int.Parse(reference.Substring(i), CultureInfo.InvariantCulture) - 1;
+            col -= 1;
+        }
+
+        private void Clear()
+        {
+            sheets.Clear();
+            definedNames.Clear();
+            Sheet = 0;
+        }
+
+        public void read(string fileName)
+        {
+            using (var stream = File.OpenRead(fileName))
+            {
+                read(stream);
+            }
+        }
+
+        /// <summary>Reads an .xlsx package; the binary .xls format is not supported by the stand-in.</summary>
+        public void read(Stream stream)
+        {
+            int b1 = stream.ReadByte();
+            int b2 = stream.ReadByte();
+            stream.Seek(-2, SeekOrigin.Current);
+            if (b1 != 'P' || b2 != 'K')
+            {
+                throw new NotSupportedException("The SmartXLS stand-in cannot read binary .xls workbooks.");
+            }
+            readXLSX(stream);
+        }
+
+        public void readXLSX(string fileName)
+        {
+            using (var stream = File.OpenRead(fileName))
+            {
+                readXLSX(stream);
+            }
+        }
+
+        public void readXLSX(Stream stream)
+        {
+            XNamespace main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
+            XNamespace rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            XNamespace pkg = "http://schemas.openxmlformats.org/package/2006/relationships";
+            using (var zip = new ZipArchive(stream, ZipArchiveMode.Read, true))
+            {
+                XDocument Load(string path)
+                {
+                    var entry = zip.GetEntry(path);
+                    if (entry == null)
+                    {
+                        return null;
+                    }
+                    using (var s = entry.Open())
+                    {
+                        return XDocument.Load(s);
+                    }
+                }
+
+                var workbook = Load("xl/workbook.xml") ?? throw new InvalidDataException("No workbook in the package.");
+                var rels = Load("xl/_rels/workbook.xml.rels");
+                var shared = Load("xl/sharedStrings.xml");
+                var strings = shared == null
+                    ? new List<string>()
+                    : shared.Root.Elements(main + "si").Select(si => string.Concat(si.Descendants(main + "t").Select(t => t.Value))).ToList();
+
+                Clear();
+                foreach (var sheetElement in workbook.Root.Element(main + "sheets").Elements(main + "sheet"))
+                {
+                    var sheet = new SheetData { Name = (string)sheetElement.Attribute("name") };
+                    sheets.Add(sheet);
+                    string id = (string)sheetElement.Attribute(rel + "id");
+                    string target = rels?.Root.Elements(pkg + "Relationship").FirstOrDefault(r => (string)r.Attribute("Id") == id)?.Attribute("Target")?.Value;
+                    if (target == null)
+                    {
+                        continue;
+                    }
+                    var doc = Load(target.StartsWith("/") ? target.TrimStart('/') : "xl/" + target);
+                    if (doc == null)
+                    {
+                        continue;
+                    }
+                    foreach (var c in doc.Descendants(main + "c"))
+                    {
+                        ParseCell((string)c.Attribute("r"), out int row, out int col);
+                        string t = (string)c.Attribute("t");
+                        string v = (string)c.Element(main + "v");
+                        string f = (string)c.Element(main + "f");
+                        var cell = new CellData { Formula = f };
+                        switch (t)
+                        {
+                            case "s":
+                                cell.Type = TypeText;
+                                cell.Text = strings[int.Parse(v, CultureInfo.InvariantCulture)];
+                                break;
+                            case "inlineStr":
+                                cell.Type = TypeText;
+                                cell.Text = string.Concat(c.Descendants(main + "t").Select(x => x.Value));
+                                break;
+                            case "str":
+                                cell.Type = TypeText;
+                                cell.Text = v;
+                                break;
+                            case "b":
+                                cell.Type = TypeLogical;
+                                cell.Number = v == "1" ? 1 : 0;
+                                break;
+                            case "e":
+                                cell.Type = TypeError;
+                                cell.Text = v;
+                                break;
+                            default:
+                                if (v == null)
+                                {
+                                    continue;
+                                }
+                                cell.Type = TypeNumber;
+                                cell.Number = double.Parse(v, CultureInfo.InvariantCulture);
+                                break;
+                        }
+                        sheet.Cells[Key(row, col)] = cell;
+                    }
+                }
+                var names = workbook.Root.Element(main + "definedNames");
+                if (names != null)
+                {
+                    foreach (var name in names.Elements(main + "definedName"))
+                    {
+                        definedNames.Add(new KeyValuePair<string, string>((string)name.Attribute("name"), name.Value));
+                    }
+                }
+                if (sheets.Count == 0)
+                {
+                    sheets.Add(new SheetData { Name = "Sheet1" });
+                }
+            }
+        }
+
+        /// <summary>Reads a CSV file into the first sheet, with CSVSeparator (a comma while it is 0).</summary>
+        public void readCSV(string fileName)
+        {
+            Clear();
+            var sheet = new SheetData { Name = Path.GetFileNameWithoutExtension(fileName) };
+            sheets.Add(sheet);
+            char separator = CSVSeparator != 0 ? CSVSeparator : ',';
+            string[] lines = File.ReadAllLines(fileName, Encoding.Default);
+            for (int row = 0; row < lines.Length; row++)
+            {
+                string[] values = lines[row].Split(separator);
+                for (int col = 0; col < values.Length; col++)
+                {
+                    string value = values[col];
+                    if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
+                    {
+                        value = value.Substring(1, value.Length - 2).Replace("\"\"", "\"");
+                    }
+                    if (value.Length == 0)
+                    {
+                        continue;
+                    }
+                    var cell = new CellData();
+                    if (double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out double number))
+                    {
+                        cell.Type = TypeNumber;
+                        cell.Number = number;
+                    }
+                    else
+                    {
+                        cell.Type = TypeText;
+                        cell.Text = value;
+                    }
+                    sheet.Cells[Key(row, col)] = cell;
+                }
+            }
+        }
+
+        public void writeCSV(string fileName, char separator, bool unicode, bool quoteAll)
+        {
+            using (var stream = File.Create(fileName))
+            {
+                writeCSV(stream, separator, unicode, quoteAll);
+            }
+        }
+
+        /// <summary>Writes the current sheet, one line a row; unicode writes UTF-16, else the system code page.</summary>
+        public void writeCSV(Stream stream, char separator, bool unicode, bool quoteAll)
+        {
+            var writer = new StreamWriter(stream, unicode ? Encoding.Unicode : Encoding.Default);
+            if (CurrentCells.Count > 0)
+            {
+                for (int row = 0; row <= LastRow; row++)
+                {
+                    var values = new List<string>();
+                    for (int col = 0; col <= LastCol; col++)
+                    {
+                        string text = getText(Sheet, row, col);
+                        if (quoteAll || text.IndexOf(separator) >= 0 || text.IndexOf('"') >= 0)
+                        {
+                            text = "\"" + text.Replace("\"", "\"\"") + "\"";
+                        }
+                        values.Add(text);
+                    }
+                    writer.WriteLine(string.Join(separator.ToString(), values));
+                }
+            }
+            writer.Flush();
+        }
+
+        /// <summary>The stand-in cannot write the binary .xls format.</summary>
+        public void write(Stream stream)
+        {
+            throw new NotSupportedException("The SmartXLS stand-in cannot write .xls workbooks.");
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
