@@ -265,3 +265,47 @@ namespace CadGeometryTests
         }
     }
 }
+
+namespace CadGeometryTests
+{
+    public class SplineTests
+    {
+        /// <summary>
+        /// The rational quadratic quarter circle of radius 1 from (1, 0) to (0, 1): the middle
+        /// control point (1, 1) weighs cos 45°.
+        /// </summary>
+        private static Spline QuarterCircle()
+        {
+            var points = new List<Point4D>
+            {
+                new Point4D(1, 0, 0, 1),
+                new Point4D(1, 1, 0, Math.Sqrt(2) / 2),
+                new Point4D(0, 1, 0, 1),
+            };
+            return new Spline(2, points, new List<double> { 0, 0, 0, 1, 1, 1 });
+        }
+
+        [Fact]
+        public void QuarterCircleSpline_HasLengthHalfPi_AndPointAtIsTakenAlongTheLength()
+        {
+            var spline = QuarterCircle();
+
+            Assert.Equal(Math.PI / 2, spline.Length, 6);
+
+            // A third of the length is 30° round the circle; the knot parameter 1/3 would not be.
+            Point3D p = spline.PointAt(1.0 / 3.0);
+            Assert.Equal(Math.Cos(Math.PI / 6), p.X, 6);
+            Assert.Equal(0.5, p.Y, 6);
+            Assert.Equal(0.0, p.Z, 6);
+        }
+
+        [Fact]
+        public void QuarterCircleSpline_BoundingBox_IsTheUnitSquareCorner()
+        {
+            BoundingBox box = QuarterCircle().BoundingBox;
+
+            Assert.Equal(new Point3D(0, 0, 0), box.Min);
+            Assert.Equal(new Point3D(1, 1, 0), box.Max);
+        }
+    }
+}

@@ -312,7 +312,7 @@ namespace Jalvavel.Cad.Geometry.Converters
             var center = ellipticalArc.Center.ToEyeshotPoint3D();
             var startpoint = ellipticalArc.StartPoint.ToEyeshotPoint3D();
             var endpoint = ellipticalArc.EndPoint.ToEyeshotPoint3D();
-            var oriendtedClockWise = ellipticalArc.Orientation == CurveOrientationType.Trigonometric;
+            var oriendtedClockWise = ellipticalArc.Orientation == CurveOrientationType.Clockwise;
 
             var eyeshotArc = new eye.EllipticalArc(plane, center, ellipticalArc.RadiusX, ellipticalArc.RadiusY, startpoint, endpoint, oriendtedClockWise);
 
@@ -371,7 +371,7 @@ namespace Jalvavel.Cad.Geometry.Converters
             // Degree, control points and knots are carried over as is. The order of points and
             // knots is kept through Select and ToList.
             var controlPoints = curve.ControlPoints.Select(p => p.ToCadPoint4D());
-            var cadSpline = new Jalvavel.Cad.Geometry.Curves.Spline(curve.Degree, controlPoints.ToList(), knots: curve.KnotVector.ToList());
+            var cadSpline = new Jalvavel.Cad.Geometry.Curves.Spline(curve.Degree, controlPoints.ToList(), knotVectors: curve.KnotVector.ToList());
 
             switch (curve.EntityData)
             {
@@ -436,11 +436,11 @@ namespace Jalvavel.Cad.Geometry.Converters
 
         public static Geometry.Curves.Path ToCadPath(this eye.LinearPath linearPath)
         {
-            // The vertices are passed with useNeighbors set and redondeo 1e-6, unchanged from the
+            // The vertices are passed with closePath set and a closing precision of 1e-6, unchanged from the
             // Eyeshot entity.
             var path = new Geometry.Curves.Path(
                 linearPath.Vertices.Select(p => p.ToCadPoint3D()).ToList(),
-                useNeighbors: true, redondeo: 1e-6);
+                closePath: true, closingPrecision: 1e-6);
 
             if (!path.IsValid)
                 throw new InvalidCurveException("Error al convertir un círculo, el mismo no es válido");
@@ -475,7 +475,7 @@ namespace Jalvavel.Cad.Geometry.Converters
                     return (curve as Geometry.Curves.Circle).ToEyeshotCircle();
                 case CurveType.Arc:
                     return (curve as Geometry.Curves.Arc).ToEyeshotArc();
-                case CurveType.Ellipse:
+                case CurveType.Ellipsis:
                     return (curve as Geometry.Curves.Ellipse).ToEyeshotEllipse();
                 case CurveType.EllipticalArc:
                     return (curve as Geometry.Curves.EllipticalArc).ToEyeshotEllipticalArc();
@@ -494,7 +494,7 @@ namespace Jalvavel.Cad.Geometry.Converters
             {
                 case eye.Line line:
                     var metadata = line.EntityData as Metadata.Metadata;
-                    if (metadata is not null && metadata.ContainsKey("Tipo"))
+                    if (metadata is not null && metadata.AsDictionary.ContainsKey("Tipo"))
                     {
                         // An Eyeshot Line can stand for both CAD lines and CAD segments. The
                         // "Tipo" entry in the metadata decides which one is rebuilt. Only a value
@@ -900,7 +900,7 @@ namespace Jalvavel.Cad.Geometry.Converters
             var plane = surf.Plane.ToCadPlanarSurface();
             // The generatrix goes through ToCadITrimmedCurve, so an unbounded curve type fails
             // before validation.
-            var cadSurf = new Jalvavel.Cad.Geometry.Surfaces.RevolvedSurface(surf.Generatrix.ToCadITrimmedCurve(), surf:plane);
+            var cadSurf = new Jalvavel.Cad.Geometry.Surfaces.RevolvedSurface(surf.Generatrix.ToCadITrimmedCurve(), plane: plane);
 
             if (!cadSurf.IsValid)
                 throw new InvalidSurfaceException("Error al convertir una superficie, la misma no es válida");

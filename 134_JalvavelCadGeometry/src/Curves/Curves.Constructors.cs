@@ -74,4 +74,16 @@ namespace Jalvavel.Cad.Geometry.Curves
             orientation = CurveOrientationType.Trigonometric;
         }
     }
+
+    public partial class Spline
+    {
+        /// <summary>
+        /// An empty control point list, no knots and degree 0, so the spline is not valid until they
+        /// are set.
+        /// </summary>
+        public Spline()
+        {
+            _ctrlPoints = new List<Point4D>();
+        }
+    }
 }

@@ -508,4 +508,103 @@ namespace Jalvavel.Cad.Geometry.Curves
                 EndPoint = (Point3D)StartPoint.Clone();
         }
     }
+
+    public partial class Spline
+    {
+        /// <summary>
+        /// Chords through points evenly spaced in the knot parameter; the count doubles until every
+        /// chord stays within chordalError of the curve at its middle (at most 1024 chords).
+        /// </summary>
+        public List<ITrimmedCurve> AsSegments(double chordalError, double precision = 1e-06)
+        {
+            if (chordalError < 0)
+                throw new ArgumentOutOfRangeException(nameof(chordalError));
+            if (!IsValid)
+                throw new InvalidCurveException();
+
+            var eyeshot = Converters.EyeshotConverter.ToEyeshotCurve(this);
+            double low = _knotVectors[_degree], high = _knotVectors[_ctrlPoints.Count];
+            Func<double, Point3D> pointAt = s => Converters.EyeshotConverter.ToCadPoint3D(eyeshot.PointAt(low + (high - low) * s));
+
+            int n = Math.Max(1, _ctrlPoints.Count - 1);
+            while (n < 1024)
+            {
+                bool within = true;
+                for (int i = 0; i < n && within; i++)
+                {
+                    Point3D a = pointAt((double)i / n), b = pointAt((double)(i + 1) / n);
+                    Point3D middle = pointAt((i + 0.5) / n);
+                    within = a.Equals(b, precision)
+                        ? middle.DistanceTo(a) <= chordalError
+                        : middle.DistanceTo(new Segment(a, b)) <= chordalError;
+                }
+                if (within)
+                    break;
+                n *= 2;
+            }
+            return ChordalSplit.Chords(pointAt, n);
+        }
+
+        /// <summary>
+        /// A NURBS lies in the plane of its control points: the plane through the first three that
+        /// are not on one line. A spline whose control points are all on one line gets the plane of
+        /// the segment from its first to its last control point, as a segment does.
+        /// </summary>
+        public bool IsPlanar(out PlanarSurface? plane, double precision = 1e-06)
+        {
+            if (!IsValid)
+                throw new InvalidCurveException();
+
+            plane = null;
+            Point3D p0 = _ctrlPoints[0];
+            Point3D p1 = _ctrlPoints.FirstOrDefault(p => !p.Equals(p0, precision));
+            if (p1 == null)
+                return false;
+            Point3D p2 = _ctrlPoints.FirstOrDefault(p =>
+                !Vector3D.AreColinear(new Vector3D(p0, p1), new Vector3D(p0, p), precision));
+            if (p2 == null)
+            {
+                plane = new PlanarSurface(new Segment(p0, _ctrlPoints.Last()));
+                return true;
+            }
+
+            var candidate = new PlanarSurface(p0, p1, p2);
+            if (_ctrlPoints.Any(p => p.DistanceTo(candidate) > precision))
+                return false;
+            plane = candidate;
+            return true;
+        }
+
+        /// <summary>
+        /// Projects every control point onto the plane, keeping its weight; a parallel projection
+        /// of a NURBS is the NURBS of the projected control points.
+        /// </summary>
+        public void ProjectTo(PlanarSurface plane, double precision = 1e-06)
+        {
+            if (plane == null)
+                throw new ArgumentNullException(nameof(plane));
+            if (!IsValid)
+                throw new InvalidCurveException();
+
+            foreach (Point4D ctrlPoint in _ctrlPoints)
+            {
+                Point3D projected = ctrlPoint.ProjectTo(plane, precision);
+                ctrlPoint.X = projected.X;
+                ctrlPoint.Y = projected.Y;
+                ctrlPoint.Z = projected.Z;
+            }
+        }
+
+        /// <summary>
+        /// Moves every control point; the weights and knots stay.
+        /// </summary>
+        public void TransformBy(Transformation transformation)
+        {
+            if (!IsValid)
+                throw new InvalidCurveException();
+
+            foreach (Point4D ctrlPoint in _ctrlPoints)
+                ctrlPoint.TransformBy(transformation);
+        }
+    }
 }

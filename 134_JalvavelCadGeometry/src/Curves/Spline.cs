@@ -9,7 +9,6 @@ using Jalvavel.Cad.Geometry.Surfaces;
 using Jalvavel.Cad.Geometry.Transformations;
 using Jalvavel.Cad.Lib.Enums.Geometry;
 using Jalvavel.Cad.Lib.Metadata;
-using devDept.Eyeshot.Entities;
 
 namespace Jalvavel.Cad.Geometry.Curves
 {
@@ -176,7 +175,7 @@ namespace Jalvavel.Cad.Geometry.Curves
             return true;
         }
 
-        public CurveType CurveType => CurveType.NurbsCurve;
+        public CurveType CurveType => CurveType.Spline;
 
         /// <summary>
         /// A curve counts as valid once it has a positive degree and non-empty control point and

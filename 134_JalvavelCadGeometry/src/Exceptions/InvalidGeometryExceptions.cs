@@ -16,3 +16,17 @@ public class InvalidSurfaceException(string message) : SurfaceException(message)
 {
     public InvalidSurfaceException() : this(null) { }
 }
+
+/// <summary>
+/// Raised when a converted curve is not a trimmed (bounded) curve where one is needed.
+/// </summary>
+public class InvalidITrimmedCurveException(string message) : CurveException(message)
+{
+}
+
+/// <summary>
+/// Raised when a geometry cannot be converted to or from Eyeshot.
+/// </summary>
+public class InvalidEyeshotConversionException(string message) : ConversionException(message)
+{
+}

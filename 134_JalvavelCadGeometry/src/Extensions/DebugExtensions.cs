@@ -1,5 +1,8 @@
 using System.Diagnostics;
-using devDept.Eyeshot.Entities;
+using System.IO;
+using System.Threading;
+using ICurve = devDept.Eyeshot.Entities.ICurve;
+using Path = Jalvavel.Cad.Geometry.Curves.Path;
 using devDept.Geometry;
 using Jalvavel.Cad.Geometry.Converters;
 using Jalvavel.Cad.Geometry.Curves;

@@ -1,0 +1,16 @@
+// Stand-in for the devDept Eyeshot library (an internal type of the library, named as its pieces in 001_Graphics and 124_devDept call it).
+internal class MessageException : System.Exception
+{
+    public MessageException(string message, object[] args)
+        : base(args == null || args.Length == 0 ? message : string.Format(message, args))
+    {
+    }
+
+    public MessageException(ErrorCode errorCode, string message)
+        : base(message)
+    {
+        ErrorCode = errorCode;
+    }
+
+    public ErrorCode ErrorCode { get; }
+}

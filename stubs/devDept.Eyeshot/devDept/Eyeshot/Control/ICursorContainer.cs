@@ -1,0 +1,7 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Control), which no registry serves.
+namespace devDept.Eyeshot.Control
+{
+    public interface ICursorContainer
+    {
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Entities), which no registry serves.
+using devDept.Geometry;
+
+namespace devDept.Eyeshot.Entities
+{
+    /// <summary>A circular arc; its parameter is the angle from the plane's X axis.</summary>
+    public class Arc : Circle
+    {
+        public Arc(Plane plane, Point3D center, double radius, Point3D start, Point3D end, bool clockwise)
+            : base(plane, center, radius, start, end, clockwise)
+        {
+        }
+    }
+}

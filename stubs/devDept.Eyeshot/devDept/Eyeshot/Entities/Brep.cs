@@ -1,0 +1,20 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Entities), which no registry serves.
+namespace devDept.Eyeshot.Entities
+{
+    /// <summary>A boundary-represented solid. Only the selection clearing that the workspace calls is held.</summary>
+    public class Brep : Entity
+    {
+        /// <summary>Edge selection belongs to the viewer: nothing is selected in the stand-in.</summary>
+        public void ClearEdgesSelection(selectionStatusType status)
+        {
+        }
+
+        public void ClearVerticesSelection(selectionStatusType status)
+        {
+        }
+
+        public override void Regen(double chordalErr)
+        {
+        }
+    }
+}

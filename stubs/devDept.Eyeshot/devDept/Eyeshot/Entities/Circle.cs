@@ -1,0 +1,22 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Entities), which no registry serves.
+using System;
+using devDept.Geometry;
+
+namespace devDept.Eyeshot.Entities
+{
+    /// <summary>A full circle; its parameter is the angle from the plane's X axis, from 0 to 2 pi.</summary>
+    public class Circle : ConicCurve
+    {
+        public Circle(Plane plane, Point3D center, double radius)
+            : base(plane, center, radius, radius, 0.0, 2.0 * Math.PI)
+        {
+        }
+
+        internal Circle(Plane plane, Point3D center, double radius, Point3D start, Point3D end, bool clockwise)
+            : base(plane, center, radius, radius, start, end, clockwise)
+        {
+        }
+
+        public double Radius => radiusX;
+    }
+}

@@ -1,0 +1,86 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Entities), which no registry serves.
+using System;
+using devDept.Geometry;
+
+namespace devDept.Eyeshot.Entities
+{
+    /// <summary>
+    /// Shared maths of the stand-in's circles, arcs, ellipses and elliptical arcs: the point at parameter t is
+    /// Center + RadiusX cos t AxisX + RadiusY sin t AxisY of the curve's plane, whose origin is the center.
+    /// </summary>
+    public abstract class ConicCurve : Entity, ICurve, IParametricCurve
+    {
+        internal double domainLow;
+
+        internal double domainHigh;
+
+        internal double radiusX;
+
+        internal double radiusY;
+
+        internal ConicCurve(Plane plane, Point3D center, double radiusX, double radiusY, double low, double high)
+        {
+            Plane = new Plane(center, plane.AxisX, plane.AxisY);
+            this.radiusX = radiusX;
+            this.radiusY = radiusY;
+            domainLow = low;
+            domainHigh = high;
+        }
+
+        /// <summary>
+        /// An arc from start to end about the center, turning counter-clockwise about the plane's normal, or
+        /// clockwise when asked (the plane is then turned over).
+        /// </summary>
+        internal ConicCurve(Plane plane, Point3D center, double radiusX, double radiusY, Point3D start, Point3D end, bool clockwise)
+            : this(plane, center, radiusX, radiusY, 0.0, 0.0)
+        {
+            if (clockwise)
+                Plane.Flip();
+            domainLow = CurveMath.ConicAngle(Plane, start, radiusX, radiusY);
+            domainHigh = CurveMath.ConicAngle(Plane, end, radiusX, radiusY);
+            while (domainHigh <= domainLow)
+                domainHigh += 2.0 * Math.PI;
+        }
+
+        public Plane Plane { get; private set; }
+
+        public Point3D Center => new Point3D(Plane.Origin.X, Plane.Origin.Y, Plane.Origin.Z);
+
+        double IParametricCurve.DomainLow => domainLow;
+
+        double IParametricCurve.DomainHigh => domainHigh;
+
+        public Point3D StartPoint => PointAt(domainLow);
+
+        public Point3D EndPoint => PointAt(domainHigh);
+
+        private Vector3D A => CurveMath.Scale(Plane.AxisX, radiusX);
+
+        private Vector3D B => CurveMath.Scale(Plane.AxisY, radiusY);
+
+        public Point3D PointAt(double t)
+        {
+            return CurveMath.Conic(Plane.Origin, A, B, t);
+        }
+
+        Vector3D IParametricCurve.DerivativeAt(double t)
+        {
+            return CurveMath.ConicDerivative(A, B, t);
+        }
+
+        public virtual double Length()
+        {
+            if (radiusX == radiusY)
+                return radiusX * (domainHigh - domainLow);
+            return CurveMath.Length(this, domainLow, domainHigh, 64);
+        }
+
+        public override void Regen(double chordalErr)
+        {
+            Point3D min, max;
+            CurveMath.ConicBox(Plane.Origin, A, B, domainLow, domainHigh, out min, out max);
+            BoxMin = min;
+            BoxMax = max;
+        }
+    }
+}

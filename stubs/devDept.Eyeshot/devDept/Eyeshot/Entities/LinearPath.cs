@@ -1,0 +1,67 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Entities), which no registry serves.
+using System.Collections.Generic;
+using System.Linq;
+using devDept.Geometry;
+
+namespace devDept.Eyeshot.Entities
+{
+    /// <summary>A polyline through its vertices; parameter i is vertex i, and i + f lies at f along edge i.</summary>
+    public class LinearPath : Entity, ICurve, IParametricCurve
+    {
+        public LinearPath(IList<Point3D> vertices)
+        {
+            Vertices = vertices.ToArray();
+        }
+
+        public Point3D[] Vertices { get; set; }
+
+        public Point3D StartPoint => Vertices[0];
+
+        public Point3D EndPoint => Vertices[Vertices.Length - 1];
+
+        double IParametricCurve.DomainLow => 0.0;
+
+        double IParametricCurve.DomainHigh => Vertices.Length - 1;
+
+        public double Length()
+        {
+            double length = 0.0;
+            for (int i = 1; i < Vertices.Length; i++)
+                length += Vertices[i - 1].DistanceTo(Vertices[i]);
+            return length;
+        }
+
+        private int EdgeAt(double t)
+        {
+            int i = (int)System.Math.Floor(t);
+            return System.Math.Max(0, System.Math.Min(Vertices.Length - 2, i));
+        }
+
+        public Point3D PointAt(double t)
+        {
+            if (Vertices.Length == 1)
+                return Vertices[0];
+            int i = EdgeAt(t);
+            double f = t - i;
+            Point3D a = Vertices[i], b = Vertices[i + 1];
+            return new Point3D(a.X + (b.X - a.X) * f, a.Y + (b.Y - a.Y) * f, a.Z + (b.Z - a.Z) * f);
+        }
+
+        Vector3D IParametricCurve.DerivativeAt(double t)
+        {
+            if (Vertices.Length == 1)
+                return new Vector3D(0, 0, 0);
+            int i = EdgeAt(t);
+            Point3D a = Vertices[i], b = Vertices[i + 1];
+            return new Vector3D(b.X - a.X, b.Y - a.Y, b.Z - a.Z);
+        }
+
+        public override void Regen(double chordalErr)
+        {
+            Point3D min, max;
+            CurveMath.Box(Vertices, out min, out max);
+            BoxMin = min;
+            BoxMax = max;
+        }
+    }
+}

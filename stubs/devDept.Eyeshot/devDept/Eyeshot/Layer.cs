@@ -1,0 +1,18 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot), which no registry serves.
+namespace devDept.Eyeshot
+{
+    /// <summary>A layer of the drawing.</summary>
+    public class Layer
+    {
+        internal bool isDirtyForFlattenTree;
+
+        public Layer(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; set; }
+
+        public bool Visible { get; set; } = true;
+    }
+}

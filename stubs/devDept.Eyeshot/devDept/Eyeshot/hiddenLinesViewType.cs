@@ -1,0 +1,9 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot), which no registry serves.
+namespace devDept.Eyeshot
+{
+    public enum hiddenLinesViewType
+    {
+        PreviewNoHiddenLinesToBestPaperSize,
+        PreviewNoHiddenLinesToDefaultPaperSize,
+    }
+}

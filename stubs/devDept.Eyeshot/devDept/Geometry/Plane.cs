@@ -1,0 +1,63 @@
+// Stand-in for the devDept Eyeshot library (devDept.Geometry), which no registry serves.
+namespace devDept.Geometry
+{
+    /// <summary>
+    /// A plane with its own frame. The axes are made orthonormal: AxisZ = AxisX x AxisY, and AxisY is rebuilt as
+    /// AxisZ x AxisX, so a Y axis that is not square to X only chooses the side of the plane.
+    /// </summary>
+    public class Plane
+    {
+        public Plane(Point3D origin, Vector3D axisX, Vector3D axisY)
+        {
+            Origin = new Point3D(origin.X, origin.Y, origin.Z);
+            var x = new Vector3D(axisX.X, axisX.Y, axisX.Z);
+            x.Normalize();
+            var z = Vector3D.Cross(x, axisY);
+            z.Normalize();
+            var y = Vector3D.Cross(z, x);
+            AxisX = x;
+            AxisY = y;
+            AxisZ = z;
+        }
+
+        public Point3D Origin { get; set; }
+
+        public Vector3D AxisX { get; private set; }
+
+        public Vector3D AxisY { get; private set; }
+
+        public Vector3D AxisZ { get; private set; }
+
+        /// <summary>Turns the plane over: AxisY and AxisZ change sign, AxisX stays.</summary>
+        internal void Flip()
+        {
+            AxisY = new Vector3D(-AxisY.X, -AxisY.Y, -AxisY.Z);
+            AxisZ = new Vector3D(-AxisZ.X, -AxisZ.Y, -AxisZ.Z);
+        }
+
+        /// <summary>The point at the plane coordinates (u, v).</summary>
+        internal Point3D PointAt(double u, double v)
+        {
+            return new Point3D(
+                Origin.X + u * AxisX.X + v * AxisY.X,
+                Origin.Y + u * AxisX.Y + v * AxisY.Y,
+                Origin.Z + u * AxisX.Z + v * AxisY.Z);
+        }
+
+        /// <summary>The plane coordinates (u, v) of a point's projection on the plane.</summary>
+        internal void Project(Point3D point, out double u, out double v)
+        {
+            var d = new Vector3D(point.X - Origin.X, point.Y - Origin.Y, point.Z - Origin.Z);
+            u = Vector3D.Dot(d, AxisX);
+            v = Vector3D.Dot(d, AxisY);
+        }
+
+        internal Plane Copy()
+        {
+            var copy = new Plane(Origin, AxisX, AxisY);
+            copy.AxisZ = new Vector3D(AxisZ.X, AxisZ.Y, AxisZ.Z);
+            copy.AxisY = Vector3D.Cross(copy.AxisZ, copy.AxisX);
+            return copy;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the devDept Eyeshot library (devDept.Geometry), which no registry serves.
+namespace devDept.Geometry
+{
+    public enum linearUnitsType
+    {
+        Unitless,
+        Millimeters,
+        Centimeters,
+        Meters,
+        Kilometers,
+        Inches,
+        Feet,
+        Yards,
+        Miles,
+    }
+}
