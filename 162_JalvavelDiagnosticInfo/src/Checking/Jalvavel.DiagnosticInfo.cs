@@ -10,12 +10,10 @@ using System.Security.Principal;
 using System.Text;
 using Microsoft.Win32;
 using ValvoNia.Base;
-using ValvoNia.UI;
-using VelviLor;
 using Jalvavel.DiagnosticInfo.Properties;
 using System.Windows.Forms;
-using ValvoNia.Cad;
 using System.Threading;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.DiagnosticInfo.Checking
 {
@@ -106,8 +104,8 @@ namespace Jalvavel.DiagnosticInfo.Checking
             {
                 try
                 {
-                    if (Core.Base.Variables.RootParameters.Crypted)
-                        Core.Base.Variables.RootParameters.NewDecrypt();
+                    if (ValvoNia.Base.Variables.RootParameters.Crypted)
+                        ValvoNia.Base.Variables.RootParameters.NewDecrypt();
                 }
                 catch (Exception ex)
                 {
@@ -120,8 +118,8 @@ namespace Jalvavel.DiagnosticInfo.Checking
                     // Rethrowing with "throw ex" resets the stack trace to this line.
                     throw ex;
                 }
-                dbUserName = Core.Base.Variables.RootParameters.UserName;
-                dbPassword = Core.Base.Variables.RootParameters.UserPassword;
+                dbUserName = ValvoNia.Base.Variables.RootParameters.UserName;
+                dbPassword = ValvoNia.Base.Variables.RootParameters.UserPassword;
             }
             Tuple<string, string> info = GetInfoDataBase();
             if (info.Item1 != null)
@@ -249,8 +247,8 @@ namespace Jalvavel.DiagnosticInfo.Checking
         /// </summary>
         public CheckingItem(string itemName, Action checkingAction, Action fixingAction = null)
         {
-            if (string.IsNullOrWhiteSpace(itemName)) throw new ArgumentNullException(ValvoNia.Properties.Resources.CheckingRuleConstructorNameProblem);
-            if (checkingAction == null) throw new ArgumentNullException(ValvoNia.Properties.Resources.CheckingRuleConstructorFunctionProblem);
+            if (string.IsNullOrWhiteSpace(itemName)) throw new ArgumentNullException(Resources.CheckingRuleConstructorNameProblem);
+            if (checkingAction == null) throw new ArgumentNullException(Resources.CheckingRuleConstructorFunctionProblem);
             this.itemName = itemName;
             this.checkingAction = checkingAction;
             this.fixingAction = fixingAction;
@@ -294,7 +292,7 @@ namespace Jalvavel.DiagnosticInfo.Checking
 
     public sealed class DatabaseCollationChecking : CategoryCheckingBase
     {
-        public override string CategoryName { get { return Core.Properties.Resources.DatabaseCollationCheckingName; } }
+        public override string CategoryName { get { return Resources.DatabaseCollationCheckingName; } }
         public DatabaseCollationChecking() : base()
         {
             var checkIfServerAndDatabaseIsCaseSensitive = Resources.CheckIfServerAndDatabaseIsCaseSensitive;
@@ -322,7 +320,7 @@ namespace Jalvavel.DiagnosticInfo.Checking
         {
             get
             {
-                return Core.Properties.Resources.FolderCheckingName;
+                return Resources.FolderCheckingName;
             }
         }
         public FolderChecking()

@@ -14,6 +14,10 @@ namespace Jalvavel.DiagnosticInfo.Checking
 
         private const string DATAKEY = "PermissionCheck";
 
+        // The keys named in the items' titles, below HKLM or HKCU.
+        private const string RDBASE = @"Software\Cydarel";
+        private const string RDBASEPLATTFORM = @"Software\Wow6432Node\Cydarel";
+
         public RegistryKeyChecking()
         {
             this.AddCheckingItem(new CheckingItem("HKLM/Software/Cydarel (Lese)", () =>

@@ -1,0 +1,10 @@
+// Stand-in for DevComponents.DotNetBar.Controls.ListViewEx of the DevComponents DotNetBar control
+// library (not served by any registry): the plain Windows Forms list view.
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar.Controls
+{
+    public class ListViewEx : ListView
+    {
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the Windows firewall COM type library (Interop.NetFwTypeLib), which no registry serves.
+// It holds only the types the project calls; the firewall objects themselves come from COM on Windows.
+
+namespace NetFwTypeLib
+{
+    public interface INetFwOpenPorts
+    {
+        void Add(INetFwOpenPort port);
+        void Remove(int portNumber, NET_FW_IP_PROTOCOL_ ipProtocol);
+        INetFwOpenPort Item(int portNumber, NET_FW_IP_PROTOCOL_ ipProtocol);
+    }
+}
