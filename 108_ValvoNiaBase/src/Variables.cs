@@ -51,7 +51,16 @@ namespace ValvoNia.Base
 
         public static bool IsModeDebug { get; set; }
 
+        public static bool IsModeDebugTech { get; set; }
+
         public static string PackageName { get; set; }
+
+        /// <summary>
+        /// Licence key servers the feedback and background-task services start with; blank means the local licence server.
+        /// </summary>
+        public static string LocalFeedbackServerKey { get; set; } = string.Empty;
+
+        public static string BackgroundTasksServerKey { get; set; } = string.Empty;
 
         /// <summary>
         /// The program's name: the entry assembly's file name unless set.

@@ -16,7 +16,7 @@ namespace TeldaRia
     [DataContract]
     public class BaseServiceParams
     {
-        private RecurrenceType recurrenceType = Service.RecurrenceType.Minutes;
+        private RecurrenceType recurrenceType = RecurrenceType.Minutes;
         private int recurrenceInterval = 5;
         private string protectionKeyServer = "ca-w-sys3";
         private string dbServer = "ca-w-sys3.si.taldario.com.au";
@@ -168,13 +168,13 @@ namespace TeldaRia
         /// </summary>
         public virtual void Log()
         {
-            ValvoNia.Base.Log.WriteLog(LogEventType.Information, String.Format("{0}", GetType().Name), String.Empty, String.Empty);
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, String.Format("{0}", GetType().Name), String.Empty, String.Empty);
             {
-                ValvoNia.Base.Log.WriteLog(LogEventType.Information, String.Format("recurrenceType {0}", recurrenceType), String.Empty, String.Empty);
+                ValvoNia.Base.Log.WriteLog(LogEventType.Info, String.Format("recurrenceType {0}", recurrenceType), String.Empty, String.Empty);
 
             }
             {
-                ValvoNia.Base.Log.WriteLog(LogEventType.Information, String.Format("recurrenceInterval {0}", recurrenceInterval), String.Empty, String.Empty);
+                ValvoNia.Base.Log.WriteLog(LogEventType.Info, String.Format("recurrenceInterval {0}", recurrenceInterval), String.Empty, String.Empty);
 
             }
             if (recurrenceType == RecurrenceType.Weeks)
@@ -182,15 +182,15 @@ namespace TeldaRia
                 weekRecurrenceDescription.Log();
             }
             {
-                ValvoNia.Base.Log.WriteLog(LogEventType.Information, String.Format("protectionKeyServer {0}", protectionKeyServer), String.Empty, String.Empty);
+                ValvoNia.Base.Log.WriteLog(LogEventType.Info, String.Format("protectionKeyServer {0}", protectionKeyServer), String.Empty, String.Empty);
 
             }
             {
-                ValvoNia.Base.Log.WriteLog(LogEventType.Information, String.Format("dbName {0}", dbName), String.Empty, String.Empty);
+                ValvoNia.Base.Log.WriteLog(LogEventType.Info, String.Format("dbName {0}", dbName), String.Empty, String.Empty);
 
             }
             {
-                ValvoNia.Base.Log.WriteLog(LogEventType.Information, String.Format("dbServer {0}", dbServer), String.Empty, String.Empty);
+                ValvoNia.Base.Log.WriteLog(LogEventType.Info, String.Format("dbServer {0}", dbServer), String.Empty, String.Empty);
 
             }
         }

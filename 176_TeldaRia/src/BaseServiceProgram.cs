@@ -81,7 +81,7 @@ namespace TeldaRia
                 // Tracing to the console is on unless a subclass turns ConsoleTraceEnabled off,
                 // and a /DEBUG switch turns it back on either way.
                 Variables.LogArgs = this.ConsoleTraceEnabled() || DebugEnabled(args);
-                Log.StartSession(LogTarget.Conlole);
+                Log.StartSession(LogTarget.Console);
 
                 if (Variables.RootParameters.Tech)
                 {
@@ -434,7 +434,7 @@ namespace TeldaRia
                 // ignored. A value that fails to parse leaves the result null.
                 if (key.ToUpperInvariant().StartsWith("/IP="))
                 {
-                    IPAddress.TryParse(key.Substring(5).Trim(), out res);
+                    IPAddress.TryParse(key.Substring(4).Trim(), out res);
                     break;
                 }
 
@@ -464,7 +464,7 @@ namespace TeldaRia
                 {
                     // A failed parse sets the port to 0 rather than keeping the 8001 default,
                     // because TryParse always writes its out argument.
-                    int.TryParse(ps.Substring(7).Trim(), out portNumber);
+                    int.TryParse(ps.Substring(6).Trim(), out portNumber);
                     break;
                 }
 

@@ -1,12 +1,10 @@
 using ValvoNia.Base.Enums;
-using TeldaRia.ServiceContracts.ServiceConstants;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceProcess;
 using System.Text;
 using System.IO;
-using ValvoNia.Base.String;
 using System.ServiceModel.Dispatcher;
 using System.ServiceModel.Description;
 using System.ServiceModel.Channels;
@@ -60,7 +58,7 @@ namespace TeldaRia
             StringBuilder xErrorMessage = new StringBuilder();
 
             // Report the problem
-            string appName = Core.Base.Variables.AppName;
+            string appName = ValvoNia.Base.Variables.AppName;
             AppDomain appDomain = sender as AppDomain;
             if (appDomain != null)
             {
@@ -91,7 +89,7 @@ namespace TeldaRia
             #region Log
             try
             {
-                Core.Base.Log.WriteLog(LogEventType.Error, xErrorMessage.ToString(), appName, "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Error, xErrorMessage.ToString(), appName, "");
 
                 // Thrown on purpose so the catch block always runs and the report always reaches
                 // the file, even when logging succeeded.
@@ -103,7 +101,7 @@ namespace TeldaRia
                 try
                 {
                     xErrorMessage.AppendLine(Text.CurrentDomainUnhandledException_CannotBeLoggedTheExceptionWasA0 + exc.GetType().ToString());
-                    Core.Base.Log.WriteLog(LogEventType.Error, Text.CurrentDomainUnhandledException_CannotBeLoggedTheExceptionWasA0 + exc.GetType().ToString(), appName, "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Error, Text.CurrentDomainUnhandledException_CannotBeLoggedTheExceptionWasA0 + exc.GetType().ToString(), appName, "");
                 }
                 catch { } // suppress -- worst case we get a TWS with no more information
                 xErrorMessage.AppendLine(Text.CurrentDomainUnhandledException_ProductionDumpFile);

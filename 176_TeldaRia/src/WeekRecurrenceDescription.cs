@@ -1,13 +1,9 @@
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using System.ServiceModel;
-using Jalvavel.Processes.ProcessDescriptors;
-using Jalvavel.Processes.ProcessDescriptorBuilders;
 using System.Text;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using Jalvavel.Processes.Base.Objectives;
-using Jalvavel.Processes.Base.Processes;
 namespace TeldaRia
 {
 	/// <summary>
@@ -109,15 +105,15 @@ namespace TeldaRia
 		/// </summary>
 		public virtual void Log()
 		{
-			ValvoNia.Base.Log.WriteLog(LogEventType.Information, string.Format("Hour:{0}", this.Hour), "", "");
-			ValvoNia.Base.Log.WriteLog(LogEventType.Information, string.Format("Minute:{0}", this.Minute), "", "");
-			ValvoNia.Base.Log.WriteLog(LogEventType.Information, string.Format("Monday:{0}", this.Monday), "", "");
-			ValvoNia.Base.Log.WriteLog(LogEventType.Information, string.Format("Tuesday:{0}", this.Tuesday), "", "");
-			ValvoNia.Base.Log.WriteLog(LogEventType.Information, string.Format("Wednesday:{0}", this.Wednesday), "", "");
-			ValvoNia.Base.Log.WriteLog(LogEventType.Information, string.Format("Thursday:{0}", this.Thursday), "", "");
-			ValvoNia.Base.Log.WriteLog(LogEventType.Information, string.Format("Friday:{0}", this.Friday), "", "");
-			ValvoNia.Base.Log.WriteLog(LogEventType.Information, string.Format("Saturday:{0}", this.Saturday), "", "");
-			ValvoNia.Base.Log.WriteLog(LogEventType.Information, string.Format("Sunday:{0}", this.Sunday), "", "");
+			ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Hour:{0}", this.Hour), "", "");
+			ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Minute:{0}", this.Minute), "", "");
+			ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Monday:{0}", this.Monday), "", "");
+			ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Tuesday:{0}", this.Tuesday), "", "");
+			ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Wednesday:{0}", this.Wednesday), "", "");
+			ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Thursday:{0}", this.Thursday), "", "");
+			ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Friday:{0}", this.Friday), "", "");
+			ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Saturday:{0}", this.Saturday), "", "");
+			ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Sunday:{0}", this.Sunday), "", "");
 		}
 
 		/// <summary>

@@ -1,4 +1,3 @@
-using TeldaRia.ServiceContracts.Identifications;
 using System.ComponentModel;
 using System.ServiceModel;
 

@@ -1,5 +1,3 @@
-using TeldaRia.ServiceContracts.Identifications;
-using SP.Web.Svc.Data.Integration.ValvoNia.Single;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.ServiceModel;

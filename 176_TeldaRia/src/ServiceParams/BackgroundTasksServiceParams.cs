@@ -13,7 +13,7 @@ namespace TeldaRia.ServiceParams
         public BackgroundTasksServiceParams()
         {
             this.RecurrenceInterval = 5; //5 seconds
-            this.ProtectionKeyServer = Core.Base.Variables.BackgroundTasksServerKey;
+            this.ProtectionKeyServer = ValvoNia.Base.Variables.BackgroundTasksServerKey;
         }
     }
 }

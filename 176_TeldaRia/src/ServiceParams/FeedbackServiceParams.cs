@@ -18,7 +18,7 @@ namespace TeldaRia.ServiceParams
         public FeedbackServiceParams()
         {
             this.RecurrenceInterval = 5; //5 seconds
-            this.ProtectionKeyServer = Core.Base.Variables.LocalFeedbackServerKey;
+            this.ProtectionKeyServer = ValvoNia.Base.Variables.LocalFeedbackServerKey;
         }
 
         #endregion
@@ -74,16 +74,16 @@ namespace TeldaRia.ServiceParams
         {
             base.Log();
 
-            Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Detail, string.Format("Use Quarantine = {0}", this.UseQuarantine), "", "");
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Trace, string.Format("Use Quarantine = {0}", this.UseQuarantine), "", "");
             if (this.ProxyUser != null)
             {
-                Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Detail, string.Format("Proxy User = {0}", this.ProxyUser), "", "");
+                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Trace, string.Format("Proxy User = {0}", this.ProxyUser), "", "");
                 // Only the password length is logged, as asterisks, so the secret never reaches
                 // the log; a null password prints a placeholder.
-                if (this.proxyPassword != null) Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Detail, string.Format("Proxy Password = {0}", new string('*', this.proxyPassword.Length)), "", "");
-                else Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Detail, string.Format("Proxy Password = {0}", "?..?"), "", "");
+                if (this.proxyPassword != null) ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Trace, string.Format("Proxy Password = {0}", new string('*', this.proxyPassword.Length)), "", "");
+                else ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Trace, string.Format("Proxy Password = {0}", "?..?"), "", "");
             }
-            else Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Detail, string.Format("Proxy User = {0}", "?..?"), "", "");
+            else ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Trace, string.Format("Proxy User = {0}", "?..?"), "", "");
         }
 
         #endregion

@@ -64,7 +64,7 @@ namespace TeldaRia.ServiceParams
         public override void Log()
         {
             base.Log();
-            ValvoNia.Base.Log.WriteLog(LogEventType.Information,
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info,
                 string.Format("\t\tNetwork Id: {0}", bidon), "", "");
             return;
         }

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Interfaces;
 using TeldaRia.ServiceContracts;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
@@ -97,15 +96,15 @@ namespace TeldaRia.ServiceParams
         public override void Log()
         {
             base.Log();
-            Core.Base.Log.WriteLog(LogEventType.Info, $"WsType : {WsType}");
-            Core.Base.Log.WriteLog(LogEventType.Info, $"NumDB : {NumDB}");
-            Core.Base.Log.WriteLog(LogEventType.Info, $"Log Level : {LogLevel}");
-            Core.Base.Log.WriteLog(LogEventType.Info, $"Chemin CNCComponent : {CncFolder}");
-            Core.Base.Log.WriteLog(LogEventType.Info, $"Impression etiquette : {PrintTag}");
-            Core.Base.Log.WriteLog(LogEventType.Info, $"WsId : {WsId}");
-            Core.Base.Log.WriteLog(LogEventType.Info, $"Ip du serveur base de données : {IpAddress}");
-            Core.Base.Log.WriteLog(LogEventType.Info, $"RabbitMqServeur : {RabbitMQServer}");
-            Core.Base.Log.WriteLog(LogEventType.Info, $"EmpId : {EmpId}");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, $"WsType : {WsType}");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, $"NumDB : {NumDB}");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, $"Log Level : {LogLevel}");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, $"Chemin CNCComponent : {CncFolder}");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, $"Impression etiquette : {PrintTag}");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, $"WsId : {WsId}");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, $"Ip du serveur base de données : {IpAddress}");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, $"RabbitMqServeur : {RabbitMQServer}");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, $"EmpId : {EmpId}");
 
         }
 

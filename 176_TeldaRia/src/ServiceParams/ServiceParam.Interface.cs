@@ -69,8 +69,8 @@ namespace TeldaRia.ServiceParams
             base.Log();
             // Each list is written as comma-separated ids; an empty list gives an empty value
             // after the label.
-            Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Info, $"Register links {string.Join(",", SendToProductionIds)}");
-            Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Info, $"Used links for to production IA {string.Join(",", LinkIds)}");
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, $"Register links {string.Join(",", SendToProductionIds)}");
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, $"Used links for to production IA {string.Join(",", LinkIds)}");
         }
     }
 

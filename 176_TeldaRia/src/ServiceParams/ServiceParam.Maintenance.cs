@@ -46,9 +46,9 @@ namespace TeldaRia.ServiceParams
         public override void Log()
         {
             base.Log();
-            Core.Base.Log.WriteLog(LogEventType.Info, $"Chemin où sera bacul de la base de données : {BackupPath}");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, $"Chemin où sera bacul de la base de données : {BackupPath}");
             // The log text states that 0 means deleting all backups.
-            Core.Base.Log.WriteLog(LogEventType.Info, $"Historiques backup des bases de données (0 tout supprimer) : {BackupHistoryDay}");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, $"Historiques backup des bases de données (0 tout supprimer) : {BackupHistoryDay}");
         }
 
         public override void Set(object newPrmO)
