@@ -10,7 +10,7 @@ public class DataCompanyParameters : ApplicationParameters<int>
     /// and duplicates collapse; an empty string yields an empty set. Example: "1,x,1" gives the set
     /// {1} if 1 is defined.
     /// </summary>
-    public ApplicationParameterDefinition<HashSet<StartTestMessage>, string> StartTest => Get("StartTest", i =>
+    public ApplicationParameterDefinition<HashSet<StartTestMessage>, string> StartTest => Get("StartTest", (string i) =>
         i.Split(',', StringSplitOptions.RemoveEmptyEntries)
             .Select(v => (int.TryParse(v, out var vi)) ? (StartTestMessage)vi : (StartTestMessage?)null)
             .Where(v => v.HasValue && Enum.IsDefined(typeof(StartTestMessage), v.Value))

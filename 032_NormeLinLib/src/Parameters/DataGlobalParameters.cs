@@ -13,14 +13,13 @@ public class DataGlobalParameters : ApplicationParameters
     /// </summary>
     public ApplicationParameterDefinition<SurfaceManagementType, int> SurfaceManagement => Get(nameof(SurfaceManagement), (int c) => (SurfaceManagementType)c);
     /// <summary>
-    /// Only SI and USC are accepted; any other stored value throws when converted. The message
-    /// names SurfaceManagement although this is the Unit parameter.
+    /// Only Metric and Imperial are accepted; any other stored value throws when converted.
     /// </summary>
     public ApplicationParameterDefinition<UnitSystem, int> Unit => Get(nameof(Unit), (int c) => c switch
     {
-        (int)UnitSystem.SI => UnitSystem.SI,
-        (int)UnitSystem.USC => UnitSystem.USC,
-         _ => throw new InvalidOperationException($"Invalid system in Global parameter SurfaceManagement : {c}")
+        (int)UnitSystem.Metric => UnitSystem.Metric,
+        (int)UnitSystem.Imperial => UnitSystem.Imperial,
+         _ => throw new InvalidOperationException($"Invalid system in Global parameter Unit : {c}")
     });
     public ApplicationParameterDefinition<bool> DefaultUnit => Get<bool>(nameof(DefaultUnit));
     /// <summary>
@@ -30,7 +29,7 @@ public class DataGlobalParameters : ApplicationParameters
     public ApplicationParameterDefinition<ImperialRoundingMode, int> ImperialRounding => Get(nameof(ImperialRounding), (int c) => c switch
     {
         (int)ImperialRoundingMode.None => ImperialRoundingMode.None,
-        (int)ImperialRoundingMode.Inch1 => ImperialRoundingMode.Inch1,
+        (int)ImperialRoundingMode.Inch8 => ImperialRoundingMode.Inch8,
         (int)ImperialRoundingMode.Inch16 => ImperialRoundingMode.Inch16,
         (int)ImperialRoundingMode.Inch32 => ImperialRoundingMode.Inch32,
         (int)ImperialRoundingMode.Inch64 => ImperialRoundingMode.Inch64,
@@ -49,12 +48,12 @@ public class DataGlobalParameters : ApplicationParameters
     public ApplicationParameterDefinition<bool> PaintingStrict => Get<bool>(nameof(PaintingStrict));
     public ApplicationParameterDefinition<bool> ProductStrict => Get<bool>(nameof(ProductStrict));
     /// <summary>
-    /// Same SI/USC validation as Unit; keep both in step if UnitSystem gains members.
+    /// Same Metric/Imperial validation as Unit; keep both in step if UnitSystem gains members.
     /// </summary>
     public ApplicationParameterDefinition<UnitSystem, int> DefaultStockUnitSystem => Get(nameof(DefaultStockUnitSystem), (int c) => c switch
     {
-        (int)UnitSystem.SI => UnitSystem.SI,
-        (int)UnitSystem.USC => UnitSystem.USC,
+        (int)UnitSystem.Metric => UnitSystem.Metric,
+        (int)UnitSystem.Imperial => UnitSystem.Imperial,
         _ => throw new InvalidOperationException($"Invalid system in Global parameter DefaultStockUnitSystem : {c}")
     });
     

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using ObvaTec.Extensions.StringExtensions;
 using ZalneBex.Core.SqlData.Extensions;
 using ZalneBex.Default.SqlData.Configuration.MapProfiles;
 

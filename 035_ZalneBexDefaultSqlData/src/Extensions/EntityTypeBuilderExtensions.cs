@@ -1,7 +1,6 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using ObvaTec.Extensions.StringExtensions;
 using ZalneBex.Core;
 using ZalneBex.Default.Notifications;
 

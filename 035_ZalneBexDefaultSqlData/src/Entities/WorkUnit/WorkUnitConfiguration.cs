@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 using ZalneBex.Default.Entities.WorkUnit;
-using ZalneBex.Default.SqlData.Entities.ModuleActivationConfiguration;
 
 namespace ZalneBex.Default.SqlData.Entities.WorkUnit;
 

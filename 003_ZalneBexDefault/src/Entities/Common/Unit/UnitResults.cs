@@ -1,11 +1,8 @@
 using ZalneBex.Default.Entities.Common.Product;
 using ZalneBex.Default.Entities.Common.Unit;
 using ZalneBex.Default.Entities.Common.User;
-using ZalneBex.Default.Entities.Cost.CostArticle;
-using ZalneBex.Default.Entities.Stock.QuantDetail;
 using ZalneBex.Default.Entities.Stock.StockArticle;
 using ZalneBex.Default.Enums;
-using ZalneBex.Default.Results;
 
 namespace ZalneBex.Default.Entities.Common.Unit;
 

@@ -1,6 +1,5 @@
 using System.Diagnostics;
 
-using ObvaTec.Entity.Interface;
 using ZalneBex.Default.Entities.Common.User;
 using ZalneBex.Default.Enums;
 using ZalneBex.Default.Notifications;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using ObvaTec.Entity.Interface;
 using ZalneBex.Default.Entities.Common.User;
 using ZalneBex.Default.Entities.Stock.StockArticle;
 using ZalneBex.Default.Notifications;

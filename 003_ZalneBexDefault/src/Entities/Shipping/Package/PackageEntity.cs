@@ -1,6 +1,6 @@
 using ZalneBex.Core;
 using ZalneBex.Default.Entities.Common.User;
-using ZalneBex.Default.Entities.Projects.Project;
+using ZalneBex.Default.Entities.ProjectManager.Project;
 using ZalneBex.Default.Entities.Shipping.Shipment;
 using ZalneBex.Default.Enums;
 using ZalneBex.Default.Notifications;

@@ -1,5 +1,4 @@
 using ObvaTec;
-using ZalneBex.Common;
 using ZalneBex.Default.Entities.Common.Address;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.Address

@@ -22,25 +22,24 @@ public class AddressRepository : SqlRepository<AddressEntity>, IAddressRepositor
     }
 
     /// <summary>
-    /// Hides the base Get so a single id goes through the predicate overload, filtering on Id.
+    /// A single id goes through the predicate overload, filtering on Id.
     /// </summary>
-    public new async Task<AddressEntity> Get(int id, bool tracked = true, CancellationToken cancellationToken = default)
+    public async Task<AddressEntity> GetById(int id, CancellationToken cancellationToken, bool tracked)
     {
         var item = await Get(tracked, it => it.Id == id, null, cancellationToken);
         return item;
     }
 
     /// <summary>
-    /// Hides the base Get; the result holds only ids that exist, so it can be shorter than the
-    /// input.
+    /// The result holds only ids that exist, so it can be shorter than the input.
     /// </summary>
-    public new async Task<IReadOnlyList<AddressEntity>> Get(IEnumerable<int> ids, bool tracked = true, CancellationToken cancellationToken = default)
+    public async Task<IReadOnlyList<AddressEntity>> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken, bool tracked)
     {
         var list = await GetByIds(ids, tracked).ToListAsync(cancellationToken);
         return list;
     }
 
-    public async Task<IReadOnlyList<AddressEntity>> Find(IEnumerable<int> ids, bool tracked = true, CancellationToken cancellationToken = default)
+    public async Task<IReadOnlyList<AddressEntity>> GetBySupplierIds(IEnumerable<int> ids, CancellationToken cancellationToken, bool tracked)
     {
         var sql = "";
         var parameters = new List<DbParameter>();

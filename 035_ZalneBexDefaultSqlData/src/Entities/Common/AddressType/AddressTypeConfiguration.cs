@@ -1,4 +1,3 @@
-using Lib.Core;
 using Microsoft.EntityFrameworkCore;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.Entities.Common.AddressType;

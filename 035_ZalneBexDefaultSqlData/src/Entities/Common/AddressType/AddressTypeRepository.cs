@@ -10,14 +10,14 @@ namespace ZalneBex.Default.SqlData.Entities.Common.AddressType;
 /// </summary>
 public class AddressTypeRepository(IDbContext db) : SqlRepository<AddressTypeEntity>(db), IAddressTypeRepository
 {
-	public async Task<AddressTypeEntity?> GetById(int id, bool tracked, CancellationToken cancellationToken)
+	public async Task<AddressTypeEntity?> GetById(int id, CancellationToken cancellationToken, bool tracked)
 	{
 		var result = await Get(tracked, x => x.Id == id, cancellationToken: cancellationToken);
 
 		return result;
 	}
 
-	public async Task<IReadOnlyList<AddressTypeEntity>> GetByIds(IEnumerable<int> ids, bool tracked, CancellationToken cancellationToken)
+	public async Task<IReadOnlyList<AddressTypeEntity>> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken, bool tracked)
 	{
 		var result = await GetByIds(ids, tracked).ToListAsync(cancellationToken);
 

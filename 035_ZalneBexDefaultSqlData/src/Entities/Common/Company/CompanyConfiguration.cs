@@ -1,7 +1,5 @@
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using ZalneBex.Default.Entities.Common.Company;
-using ZalneBex.Default.Entities.Common.Department;
-using ZalneBex.Default.Entities.Common.Permission;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.Company;
 

@@ -1,4 +1,3 @@
-using ZalneBex.Core.Entity;
 using ZalneBex.Default.Entities.Common.Contact;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.Contact;

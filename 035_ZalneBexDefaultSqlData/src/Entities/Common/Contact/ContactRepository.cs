@@ -14,13 +14,13 @@ namespace ZalneBex.Default.SqlData.Entities.Common.Contact;
 
 public class ContactRepository(IDbContext db) : SqlRepository<ContactEntity>(db), IContactRepository
 {
-    public async Task<ContactEntity?> GetByIdAsync(int id, bool tracked, CancellationToken cancellationToken)
+    public async Task<ContactEntity?> GetById(int id, CancellationToken cancellationToken, bool tracked)
         => await Get(tracked, x => x.Id == id, null, cancellationToken);
 
-    public async Task<IReadOnlyList<ContactEntity>> GetByIdsAsync(IEnumerable<int> ids, bool tracked, CancellationToken cancellationToken)
+    public async Task<IReadOnlyList<ContactEntity>> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken, bool tracked)
         => await GetByIds(ids, tracked).ToListAsync(cancellationToken);
 
-    public async Task<IReadOnlyList<ContactEntity>> GetByContactTypeAsync(ContactTypeEntity contactType, IEnumerable<int> ids, bool tracked, CancellationToken cancellationToken)
+    public async Task<IReadOnlyList<ContactEntity>> GetByContactTypeIds(IEnumerable<int> ids, ContactTypeEntity contactType, CancellationToken cancellationToken, bool tracked)
     {
         // Only the three stock groups are accepted; any other value throws here, before SQL is
         // built or run.

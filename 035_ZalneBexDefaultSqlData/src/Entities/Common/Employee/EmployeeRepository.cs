@@ -14,13 +14,13 @@ public class EmployeeRepository : SqlRepository<EmployeeEntity>, IEmployeeReposi
     /// Looks up by primary key; the false flag and null argument pass through to the base Get
     /// unchanged.
     /// </summary>
-    public async Task<EmployeeEntity> Get(int id, CancellationToken cancellationToken = default)
+    public async Task<EmployeeEntity> GetById(int id, CancellationToken cancellationToken = default)
     => await Get(false, x => x.Id == id, null, cancellationToken);
 
     /// <summary>
     /// Matches RegistrationNumber exactly as passed; a null number is handed on as is.
     /// </summary>
-    public async Task<EmployeeEntity> Get(string number, CancellationToken cancellationToken = default)
+    public async Task<EmployeeEntity> GetByNumber(string number, CancellationToken cancellationToken = default)
     => await Get(false, x => x.RegistrationNumber == number, null, cancellationToken);
 
     /// <summary>

@@ -25,15 +25,15 @@ namespace ZalneBex.Default.SqlData.Entities.Common.Enum
         /// Returns a list rather than a single entity; an unknown id yields an empty list, not
         /// null.
         /// </summary>
-        public async Task<IReadOnlyList<EnumEntity>> GetItemAsync(int id)
+        public async Task<IReadOnlyList<EnumEntity>> GetById(int id, CancellationToken cancellationToken)
         {
-            var data = await this.GetAll(false, x => x.Id == id);
+            var data = await this.GetAll(false, x => x.Id == id, cancellationToken: cancellationToken);
             return data;
         }
 
-        public async Task<IReadOnlyList<EnumEntity>> GetByIdsAsync(IEnumerable<int> ids, CancellationToken cancellationToken)
+        public async Task<IReadOnlyList<EnumEntity>> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken)
         {
-            // Passing false matches GetItemAsync; the list is materialised here so the
+            // Passing false matches GetById; the list is materialised here so the
             // cancellation token applies.
             var data = await this.GetByKeyFieldIds<int>(ids, false, x => x.Id).ToListAsync(cancellationToken);
             return data;

@@ -18,18 +18,18 @@ public class MaterialRepository(IDbContext db) : SqlRepository<MaterialEntity>(d
 {
     #region Get
 
-    public async Task<MaterialEntity> GetById(int id, bool tracked, CancellationToken cancellationToken)
+    public async Task<MaterialEntity> GetById(int id, CancellationToken cancellationToken, bool tracked)
     {
         return await Get(tracked, x => x.Id == id, cancellationToken: cancellationToken);
     }
 
-    public async Task<IReadOnlyList<MaterialEntity>> GetByIds(IEnumerable<int> ids, bool tracked)
+    public async Task<IReadOnlyList<MaterialEntity>> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken, bool tracked)
     {
         // The query is run straight away into a list, so the caller gets a finished result.
-        return await GetByIds("<unreadable>", "<unreadable>", ids, tracked).ToListAsync();
+        return await GetByIds(ids, tracked).ToListAsync(cancellationToken);
     }
 
-    public async Task<IReadOnlyList<MaterialResults.ForStockArticle>> Get(StockArticleFilter? filters, CancellationToken cancellationToken)
+    public async Task<IReadOnlyList<MaterialResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters, CancellationToken cancellationToken)
     {
 
         // DISTINCT returns each material once, even when it is held in several stock rows of the
@@ -48,11 +48,11 @@ public class MaterialRepository(IDbContext db) : SqlRepository<MaterialEntity>(d
         // clause, every stocked material is listed.
         if (!string.IsNullOrEmpty(whereClause)) query += string.Concat(" WHERE ", whereClause);
 
-        return (await GetQueryResult<MaterialResults.ForStockArticle>(query, parameters, cancellationToken, m =>
+        return (await ExecuteMappingAsynch<MaterialResults.ForStockArticle>(query, parameters, m =>
         {
             m.Map(x => x.StockArticleId).To("Id");
             m.Map(x => x.MaterialName).To("Name");
-        })).AsReadOnly();
+        }, cancellationToken)).AsReadOnly();
     }
 
     #endregion

@@ -8,6 +8,6 @@ namespace ZalneBex.Default.SqlData.Entities.Common.MaterialCode;
 /// Adds no overrides, so MaterialCodeEntity keeps whatever mapping the base EntityTypeConfiguration
 /// applies.
 /// </summary>
-internal class MaterialCodeConfiguration : EntityTypeConfiguration<MaterialCodeEntity>
+internal partial class MaterialCodeConfiguration : EntityTypeConfiguration<MaterialCodeEntity>
 {
 }

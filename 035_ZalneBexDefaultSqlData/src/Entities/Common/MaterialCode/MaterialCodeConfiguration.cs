@@ -5,7 +5,7 @@ using ZalneBex.Default.SqlData.Entities.Common;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.MaterialCode;
 
-internal class MaterialCodeConfiguration : EntityTypeConfiguration<MaterialCodeEntity>
+internal partial class MaterialCodeConfiguration : EntityTypeConfiguration<MaterialCodeEntity>
 {
     /// <summary>
     /// This constructor adds no settings of its own to the material code mapping.

@@ -25,7 +25,7 @@ public class MaterialCodeTypRepository
     /// Filters on MaterialCodId and returns an empty list when no link has that material code. No
     /// tracking, sort or extra argument is passed.
     /// </summary>
-    public async Task<IReadOnlyList<MaterialCodeTypEntity>> ListByMaterialCode(
+    public async Task<IReadOnlyList<MaterialCodeTypEntity>> GetByMaterialCode(
         int id,
         CancellationToken cancellationToken = default
     ) => await this.GetAll(
@@ -36,9 +36,9 @@ public class MaterialCodeTypRepository
         cancellationToken);
 
     /// <summary>
-    /// Same as ListByMaterialCode, but the filter is on MaterialTypeId instead.
+    /// Same as GetByMaterialCode, but the filter is on MaterialTypeId instead.
     /// </summary>
-    public async Task<IReadOnlyList<MaterialCodeTypEntity>> ListByMaterialCodeType(
+    public async Task<IReadOnlyList<MaterialCodeTypEntity>> GetByMaterialType(
         int id,
         CancellationToken cancellationToken = default
     ) => await this.GetAll(

@@ -12,12 +12,12 @@ public class MaterialTypeRepository : SqlRepository<MaterialTypeEntity>, IMateri
     /// Null when no material type has this number; tracked and the token are passed to the base Get
     /// unchanged.
     /// </summary>
-    public async Task<MaterialTypeEntity?> GetByIdAsync(int id, bool tracked, CancellationToken cancellationToken = default)
+    public async Task<MaterialTypeEntity?> GetById(int id, CancellationToken cancellationToken = default, bool tracked = false)
         => await Get(tracked, x => x.Id == id, cancellationToken: cancellationToken);
 
     /// <summary>
     /// The query runs once, when ToListAsync executes it, so callers get a materialized list.
     /// </summary>
-    public async Task<IReadOnlyList<MaterialTypeEntity>> GetByIdsAsync(IEnumerable<int> ids, bool tracked)
-        => await GetByIds(ids, tracked).ToListAsync();
+    public async Task<IReadOnlyList<MaterialTypeEntity>> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken, bool tracked)
+        => await GetByIds(ids, tracked).ToListAsync(cancellationToken);
 }

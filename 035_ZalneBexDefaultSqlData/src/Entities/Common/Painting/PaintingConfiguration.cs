@@ -1,5 +1,4 @@
 using ZalneBex.Default.Entities.Common.Painting;
-using ZalneBex.Default.SqlData.Entities.ProjectManager.TimeBooking;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.Painting;
 

@@ -3,21 +3,20 @@ using ZalneBex.Default.Entities.Common.Painting;
 using ZalneBex.Core.Mapper;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.Entities.Stock.StockArticle;
-using ZalneBex.Default.Entities.Stock.Storage;
+using ZalneBex.Default.Entities.Common.Storage;
 using ZalneBex.Default.SqlData.Entities.Stock.StockArticle;
-using ZalneBex.Default.SqlData.Entities.Stock.Storage;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.Painting;
 
 internal class PaintingRepository(IDbContext db) : SqlRepository<PaintingEntity>(db), IPaintingRepository
 {
 
-    public async Task<PaintingEntity?> GetById(int id, bool tracked, CancellationToken cancellationToken)
+    public async Task<PaintingEntity?> GetById(int id, CancellationToken cancellationToken, bool tracked)
     {
         return await Get(tracked: tracked, c => c.Id == id, cancellationToken: cancellationToken);
     }
 
-    public async Task<IReadOnlyList<PaintingResults.ForStockArticle>> ForStockArticle(StockArticleFilter? filters, CancellationToken cancellationToken)
+    public async Task<IReadOnlyList<PaintingResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters, CancellationToken cancellationToken)
     {
         // Table and column names come from nameof, so the SQL assumes each table and column is
         // named exactly like its entity class and property; renaming one breaks the query at run
@@ -46,19 +45,18 @@ internal class PaintingRepository(IDbContext db) : SqlRepository<PaintingEntity>
         if (!string.IsNullOrEmpty(whereClause))
             sqlCommand = $"{sqlCommand}\r\nWHERE {whereClause}";
 
-        return (await GetQueryResult(
-            sql: sqlCommand,
-            parameters: paramList,
-            cancellationToken: cancellationToken,
-            configureMapper: static m =>
+        return (await ExecuteMappingAsynch<PaintingResults.ForStockArticle>(
+            sqlCommand,
+            paramList,
+            static m =>
             {
                 // Column aliases in the SELECT must match these mapped names.
                 m.Map(entity => entity.StockArticleId).To(nameof(PaintingResults.ForStockArticle.StockArticleId));
                 m.Map(entity => entity.PaintingName).To(nameof(PaintingResults.ForStockArticle.PaintingName));
-            })).AsReadOnly();
+            }, cancellationToken)).AsReadOnly();
     }
 
-    public async Task<IReadOnlyList<PaintingEntity>> GetByIds(IEnumerable<int> ids, bool tracked, CancellationToken cancellationToken)
+    public async Task<IReadOnlyList<PaintingEntity>> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken, bool tracked)
     {
         return await GetByIds(ids, tracked).ToListAsync(cancellationToken);
     }

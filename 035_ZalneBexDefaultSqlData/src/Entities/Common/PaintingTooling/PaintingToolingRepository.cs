@@ -19,11 +19,11 @@ public class PaintingToolingRepository : SqlRepository<PaintingToolingEntity>, I
     /// Overrides the base lookup so the query built by the base overload is materialized into a
     /// list before returning, rather than left deferred.
     /// </summary>
-    public override async Task<IReadOnlyList<PaintingToolingEntity>> GetByKeyFieldIds<T0>(
+    public async Task<IReadOnlyList<PaintingToolingEntity>> GetByIds<T0>(
         IEnumerable<int> ids,
-        bool tracked,
         Expression<Func<PaintingToolingEntity, T0>> keyFieldSelector,
-        CancellationToken cancellationToken)
+        CancellationToken cancellationToken,
+        bool tracked)
     {
         // The query runs once here; cancellation is passed only to the list materialization.
         return await GetByKeyFieldIds(ids, tracked, keyFieldSelector).ToListAsync(cancellationToken);

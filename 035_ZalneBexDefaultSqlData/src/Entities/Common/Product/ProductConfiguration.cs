@@ -26,11 +26,11 @@ sealed internal class ProductConfiguration : EntityTypeConfiguration<ProductEnti
         builder.Property(e => e.Specification3).HasColumnName("SPECIFICATION_3").HasMaxLength(8);
         builder.Property(e => e.Specification4).HasColumnName("SPECIFICATION_4").HasMaxLength(8);
         builder.Property(e => e.Specification5).HasColumnName("SPECIFICATION_5").HasMaxLength(8);
-        // Kilogram is both the sentinel and the database default. When the value is Kilogram, EF
-        // omits the column on insert and the database fills in Kilogram. If you change one of the
+        // Unknown ('K') is both the sentinel and the database default. When the value is Unknown, EF
+        // omits the column on insert and the database fills in Unknown. If you change one of the
         // two, change the other as well.
         builder.Property(e => e.UnitCategory).HasColumnName("UNIT_CATEGORY")
-            .HasSentinel(UnitCategoryEntity.Kilogram).HasDefaultValue(UnitCategoryEntity.Kilogram)
+            .HasSentinel(UnitCategoryEntity.Unknown).HasDefaultValue(UnitCategoryEntity.Unknown)
             .SetEnumAsCharConverter().IsRequired();
         builder.Property(e => e.UnitId).HasColumnName("UNIT_ID");
         // The default is the enum's zero value. EF skips sending that value, so the database

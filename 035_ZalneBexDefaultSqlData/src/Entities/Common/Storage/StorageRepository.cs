@@ -2,7 +2,6 @@ using Microsoft.EntityFrameworkCore;
 using ZalneBex.Core.Mapper;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Core.SqlData.Extensions;
-using ZalneBex.Core.Traditional;
 using ZalneBex.Default.Entities.Common.Storage;
 using ZalneBex.Default.Entities.Stock.StorageThreshold;
 using ZalneBex.Default.SqlData.Entities.Stock.StorageThreshold;
@@ -17,18 +16,18 @@ internal class StorageRepository(IDbContext db) : SqlRepository<StorageEntity>(d
     /// <summary>
     /// The tracked flag is passed through to the base query together with a match on Id.
     /// </summary>
-    public async Task<StorageEntity> Get(int id, bool tracked, CancellationToken cancellationToken)
+    public async Task<StorageEntity> GetById(int id, CancellationToken cancellationToken, bool tracked)
         => await Get(tracked, entity => entity.Id == id, cancellationToken: cancellationToken);
 
     /// <summary>
     /// Loads every storage whose identifier is in ids; the list is materialised before returning,
     /// so the query runs here.
     /// </summary>
-    public async Task<IReadOnlyList<StorageEntity>> Get(IEnumerable<int> ids, bool tracked,
-        CancellationToken cancellationToken)
+    public async Task<IReadOnlyList<StorageEntity>> GetByIds(IEnumerable<int> ids,
+        CancellationToken cancellationToken, bool tracked)
         => await GetByIds(ids, tracked).ToListAsync(cancellationToken);
 
-    public async Task<IReadOnlyList<StorageResults.ForStorageThreshold>> GetForThreshold(
+    public async Task<IReadOnlyList<StorageResults.ForStorageThreshold>> GetForStorageThreshold(
         StorageThresholdFilter? filters, CancellationToken cancellationToken = default)
     {
         var query = """
@@ -49,12 +48,12 @@ internal class StorageRepository(IDbContext db) : SqlRepository<StorageEntity>(d
         if (!string.IsNullOrEmpty(queryFilters))
             query = $"{query} {queryFilters}";
 
-        return (await GetQueryResult<StorageResults.ForStorageThreshold>(query, parameters, cancellationToken,
+        return (await ExecuteMappingAsynch<StorageResults.ForStorageThreshold>(query, parameters,
             m =>
             {
                 // Both columns are mapped as optional result fields.
                 m.Map(item => item.StorageThresholdId).To(StorageResults.ForStorageThreshold.Optional.StorageThresholdId);
                 m.Map(item => item.StorageName).To(StorageResults.ForStorageThreshold.Optional.StorageName);
-            })).AsReadOnly();
+            }, cancellationToken)).AsReadOnly();
     }
 }

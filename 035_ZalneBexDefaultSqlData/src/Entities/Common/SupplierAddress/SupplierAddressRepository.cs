@@ -18,11 +18,11 @@ public class SupplierAddressRepository : SqlRepository<SupplierAddressEntity>, I
     /// Selects addresses by the key field picked by keyFieldSelector, not necessarily the primary
     /// key. With tracked false the context does not keep the loaded rows.
     /// </summary>
-    public async Task<IReadOnlyList<SupplierAddressEntity>> GetByKeyFieldIdsAsync<T>(
+    public async Task<IReadOnlyList<SupplierAddressEntity>> GetByIds<T>(
         IEnumerable<int> ids,
-        bool tracked,
         Expression<Func<SupplierAddressEntity, T>> keyFieldSelector,
-        CancellationToken cancellationToken) =>
+        CancellationToken cancellationToken,
+        bool tracked) =>
         await GetByKeyFieldIds(ids, tracked, keyFieldSelector).ToListAsync(cancellationToken);
 
     #endregion

@@ -20,11 +20,11 @@ public class SupplierCompanyRepository : SqlRepository<SupplierCompanyEntity>, I
     /// the database call. Pass tracked true only when the returned companies will be changed and
     /// saved.
     /// </summary>
-    public async Task<IReadOnlyList<SupplierCompanyEntity>> GetByKeyFieldIdsAsync<T>(
+    public async Task<IReadOnlyList<SupplierCompanyEntity>> GetByIds<T>(
         IEnumerable<int> ids,
-        bool tracked,
         Expression<Func<SupplierCompanyEntity, T>> keyFieldSelector,
-        CancellationToken cancellationToken) =>
+        CancellationToken cancellationToken,
+        bool tracked) =>
         await GetByKeyFieldIds(ids, tracked, keyFieldSelector).ToListAsync(cancellationToken);
 
     #endregion

@@ -18,11 +18,11 @@ public class SupplierToolingRepository : SqlRepository<SupplierToolingEntity>, I
     /// Loads rows whose key field, chosen by keyFieldSelector, matches one of ids. With tracked
     /// false the results are not change-tracked, so edits to them are not saved.
     /// </summary>
-    public async Task<IReadOnlyList<SupplierToolingEntity>> GetByKeyFieldIdsAsync<T>(
+    public async Task<IReadOnlyList<SupplierToolingEntity>> GetByIds<T>(
         IEnumerable<int> ids,
-        bool tracked,
         Expression<Func<SupplierToolingEntity, T>> keyFieldSelector,
-        CancellationToken cancellationToken) =>
+        CancellationToken cancellationToken,
+        bool tracked) =>
         await GetByKeyFieldIds(ids, tracked, keyFieldSelector).ToListAsync(cancellationToken);
 
     #endregion

@@ -8,18 +8,17 @@ public class ToolingRepository(IDbContext db)
 	: SqlRepository<ToolingEntity>(db), IToolingRepository
 {
 	/// <summary>
-	/// The new modifier hides the base Get, so calls through a SqlRepository reference still reach
-	/// the base method, not this wrapper.
+	/// Looks the tooling up by its id.
 	/// </summary>
-	public new async Task<ToolingEntity?> Get(int id, bool tracked,
-		CancellationToken cancellationToken = default) =>
+	public async Task<ToolingEntity?> GetById(int id,
+		CancellationToken cancellationToken = default, bool tracked = false) =>
 		await base.Get(tracked, e => e.Id == id, cancellationToken: cancellationToken);
 	/// <summary>
 	/// The list is materialised before returning, so the query runs here and callers never
 	/// enumerate it twice; untracked by default.
 	/// </summary>
-	public new async Task<IReadOnlyList<ToolingEntity>> GetByIds(
-		IEnumerable<int> ids, bool tracked = false,
-		CancellationToken cancellationToken = default) =>
+	public async Task<IReadOnlyList<ToolingEntity>> GetByIds(
+		IEnumerable<int> ids,
+		CancellationToken cancellationToken = default, bool tracked = false) =>
 		await base.GetByIds(ids, tracked).ToListAsync(cancellationToken);
 }

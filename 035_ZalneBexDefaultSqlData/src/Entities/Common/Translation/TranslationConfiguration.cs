@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using ZalneBex.Default.Entities.Common.Translation;
-using ZalneBex.Default.SqlData.Versioning;
 using ZalneBex.Core.SqlData;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.Translation

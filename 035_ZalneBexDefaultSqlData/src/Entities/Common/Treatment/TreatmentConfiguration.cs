@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using ZalneBex.Core;
 using ZalneBex.Default.Entities.Common.Treatment;
-using ZalneBex.Default.Entities.Labour.LabourTreatment;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.Treatment;
 

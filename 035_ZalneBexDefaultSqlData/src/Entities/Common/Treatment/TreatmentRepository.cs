@@ -9,17 +9,17 @@ namespace ZalneBex.Default.SqlData.Entities.Common.Treatment
     internal class TreatmentRepository(IDbContext db) : SqlRepository<TreatmentEntity>(db), ITreatmentRepository
     {
 
-        public async Task<TreatmentEntity?> Get(int id, bool tracked = false, CancellationToken cancellationToken = default)
+        public async Task<TreatmentEntity?> GetById(int id, CancellationToken cancellationToken = default, bool tracked = false)
         {
             return await Get(tracked, i => i.Id == id, cancellationToken: cancellationToken);
         }
 
-        public async Task<IReadOnlyList<TreatmentEntity>> GetAll(IEnumerable<int> ids, bool tracked = false, CancellationToken cancellationToken = default)
+        public async Task<IReadOnlyList<TreatmentEntity>> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken = default, bool tracked = false)
         {
-            return await GetByIds(ids, tracked: tracked).ToListAsync(cancellationToken);
+            return await GetByIds(ids, tracked).ToListAsync(cancellationToken);
         }
 
-        public async Task<IReadOnlyList<TreatmentResults.ForStockArticle>> GetForStockArticles(StockArticleFilter? filters = default, CancellationToken cancellationToken = default)
+        public async Task<IReadOnlyList<TreatmentResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = default, CancellationToken cancellationToken = default)
         {
             // DISTINCT collapses duplicate article-treatment pairs that arise when several
             // references or treatment links lead to the same name.
@@ -41,15 +41,15 @@ namespace ZalneBex.Default.SqlData.Entities.Common.Treatment
 
             // The filter helper may add nothing, so a bare WHERE is never appended.
             if (!string.IsNullOrEmpty(whereClause))
-                query += Environment.NewLine + whereClause;
+                query += Environment.NewLine + "WHERE " + whereClause;
 
 
             // Mapped column names must match the SELECT aliases exactly.
-            return (await GetQueryResult(query, parameters, cancellationToken, m =>
+            return (await ExecuteMappingAsynch<TreatmentResults.ForStockArticle>(query, parameters, m =>
             {
                 m.Map(e => e.StockArticleId).To("StockArticleId");
                 m.Map(e => e.TreatmentName).To("TreatmentName");
-            }))
+            }, cancellationToken))
                 .AsReadOnly();
         }
     }

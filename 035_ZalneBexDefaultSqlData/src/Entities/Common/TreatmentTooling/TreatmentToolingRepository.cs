@@ -27,6 +27,6 @@ public class TreatmentToolingRepository : SqlRepository<TreatmentToolingEntity>,
         /// <param name="ids">TreatmentTooling system ids</param>
         /// <param name="tracked">return tracked entities</param>
         /// <param name="cancellationToken">cancellation</param>
-        public async Task<IReadOnlyList<TreatmentToolingEntity>> Get<T>(IEnumerable<int> ids, bool tracked, Expression<Func<TreatmentToolingEntity, T>> keyFieldSelector,   CancellationToken cancellationToken)
+        public async Task<IReadOnlyList<TreatmentToolingEntity>> GetByIds<T>(IEnumerable<int> ids, Expression<Func<TreatmentToolingEntity, T>> keyFieldSelector, CancellationToken cancellationToken, bool tracked)
             => await GetByKeyFieldIds(ids, tracked, keyFieldSelector).ToListAsync(cancellationToken);
 }

@@ -21,7 +21,7 @@ public class UserRepository : SqlRepository<UserEntity>, IUserRepository
   public Task<IReadOnlyList<UserEntity>> GetAll(CancellationToken cancellationToken = default)
   => GetAll(false, null, o => o.OrderBy(a => a.Id), null, cancellationToken);
 
-  public Task<UserEntity?> Get(int id, bool tracked, CancellationToken cancellationToken = default)
+  public Task<UserEntity?> GetById(int id, CancellationToken cancellationToken, bool tracked)
   => Get(tracked, o => o.Id == id, null, cancellationToken);
 
   /// <summary>
@@ -29,7 +29,7 @@ public class UserRepository : SqlRepository<UserEntity>, IUserRepository
   /// matching hash. The caller must pass the already-hashed value, since it is compared for
   /// equality with the stored Password.
   /// </summary>
-  public Task<bool> UserLoginExists(string login, string hash, CancellationToken cancellationToken = default)
+  public Task<bool> CheckPassword(string login, string hash, CancellationToken cancellationToken = default)
   => Any(o => o.Login == login && o.Ad == null && o.Password == hash, cancellationToken);
 
   public async Task<UserEntity?> GetByLogin(string login, CancellationToken cancellationToken = default)
@@ -39,7 +39,7 @@ public class UserRepository : SqlRepository<UserEntity>, IUserRepository
   /// <summary>
   /// Duplicate ids are passed through as given to GetByIds.
   /// </summary>
-  public async Task<IReadOnlyList<UserEntity>?> ByIds(IEnumerable<int> ids, bool tracked, CancellationToken cancellationToken = default)
+  public async Task<IReadOnlyList<UserEntity>?> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken, bool tracked)
   => await GetByIds(ids, tracked).ToListAsync(cancellationToken);
 
 }

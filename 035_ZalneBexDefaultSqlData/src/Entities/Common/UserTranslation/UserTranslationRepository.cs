@@ -7,7 +7,7 @@ namespace ZalneBex.Default.SqlData.Entities.Common.UserTranslation;
 
 public class UserTranslationRepository(IDbContext db) : SqlRepository<UserTranslationEntity>(db), IUserTranslationRepository
 {
-     public async Task<IReadOnlyList<UserTranslationEntity>> GetAllForLanguage(Language language, bool tracked = false, CancellationToken cancellationToken = default)
+     public async Task<IReadOnlyList<UserTranslationEntity>> GetByLanguage(Language language, bool tracked = false, CancellationToken cancellationToken = default)
      {
           // Both sides are cast to int so the comparison translates to SQL against the converted
           // column. Untracked by default, so returned entities are not saved unless tracked is

@@ -2,8 +2,6 @@
 using Microsoft.EntityFrameworkCore;
 using ZalneBex.Default.Entities.ProjectManager.Drawing;
 using ZalneBex.Default.Entities.Production.Fabjob;
-using ZalneBex.Default.SqlData.EntityTypeConfiguration;
-using ZalneBex.Default.SqlData.EntityTypeConfiguration.AzureBlobStorage;
 
 namespace ZalneBex.Default.SqlData.Entities.Production.Fabjob
 {

@@ -1,10 +1,7 @@
 #nullable disable
 using Microsoft.EntityFrameworkCore;
-using ZalneBex.Default.Entities.Figures.Cutter;
 using ZalneBex.Default.Entities.ProjectManager.Drawing;
 using ZalneBex.Default.Entities.ProjectManager.Project;
-using ZalneBex.Default.SqlData.EntityTypeConfiguration;
-using ZalneBex.Default.SqlData.EntityTypeConfiguration.AzureBlobStorage;
 
 namespace ZalneBex.Default.SqlData.Entities.ProjectManager.Drawing
 {

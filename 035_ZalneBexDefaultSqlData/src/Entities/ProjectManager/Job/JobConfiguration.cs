@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using ZalneBex.Default.Entities.ProjectManager.Job;
-using ZalneBex.Default.SqlData.Configurations;
 
 namespace  ZalneBex.Default.SqlData.Entities.ProjectManager.Job
 {

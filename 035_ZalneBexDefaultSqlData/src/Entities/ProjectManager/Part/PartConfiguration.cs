@@ -2,18 +2,14 @@ using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using ZalneBex.Default.Entities.Common.MaterialCode;
 using ZalneBex.Default.Entities.Common.Supplier;
 using ZalneBex.Default.Entities.Production.Fabjob;
-using ZalneBex.Default.Entities.Production.SpRoute;
 using ZalneBex.Default.Entities.ProjectManager.Job;
 using ZalneBex.Default.Entities.ProjectManager.Part;
 using ZalneBex.Default.Entities.ProjectManager.Phase;
 using ZalneBex.Default.Entities.Stock.StorageThreshold;
-using ZalneBex.Default.SqlData.Configurations;
 using ZalneBex.Default.SqlData.Entities.Common.MaterialCode;
 using ZalneBex.Default.SqlData.Entities.Common.Supplier;
 using ZalneBex.Default.SqlData.Entities.Production.Fabjob;
-using ZalneBex.Default.SqlData.Entities.Production.SpRoute;
 using ZalneBex.Default.SqlData.Entities.ProjectManager.Job;
-using ZalneBex.Default.SqlData.Entities.ProjectManager.Phase;
 using ZalneBex.Default.SqlData.Entities.Stock.StorageThreshold;
 using System.Linq.Expressions;
 

@@ -1,4 +1,5 @@
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.Entities.Shipping.Carriage;
@@ -13,7 +14,8 @@ sealed class CarriageConfiguration : EntityTypeConfiguration<CarriageEntity>
     /// <summary>
     /// The table name is passed as a delegate, so the base class applies it.
     /// </summary>
-    public CarriageConfiguration() : base(t => t.ToTable("Carriages"))
+    protected override void OnConfigure(EntityTypeBuilder<CarriageEntity> builder)
     {
+        builder.ToTable("Carriages");
     }
 }

@@ -20,12 +20,12 @@ namespace ZalneBex.Default.SqlData.Entities.Shipping.Vehicle
             return GetAll(false, null, x => x.OrderBy(o => o.Id), null, cancellationToken);
         }
 
-        public async Task<IReadOnlyList<VehicleEntity>> GetByIds(IEnumerable<int> ids, bool tracked, CancellationToken cancellationToken = default)
+        public async Task<IReadOnlyList<VehicleEntity>> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken = default, bool tracked = false)
         {
-            return await GetByIds("", "", ids, tracked).ToListAsync();
+            return await GetByIds(ids, tracked).ToListAsync(cancellationToken);
         }
 
-        public async Task<VehicleEntity> Get(int id, bool tracked, CancellationToken cancellationToken = default)
+        public async Task<VehicleEntity> GetById(int id, CancellationToken cancellationToken = default, bool tracked = false)
         {
             // Filters on the vehicle's own Id and passes the caller's tracked value through
             // unchanged.
@@ -36,7 +36,7 @@ namespace ZalneBex.Default.SqlData.Entities.Shipping.Vehicle
         /// The id here is a company id, not a vehicle id. No ordering is passed, so row order is
         /// left to the database.
         /// </summary>
-        public async Task<IReadOnlyList<VehicleEntity>> GetAll(int id, CancellationToken cancellationToken = default)
+        public async Task<IReadOnlyList<VehicleEntity>> GetByCompany(int id, CancellationToken cancellationToken = default)
         {
             return await GetAll(false, x => x.CompanyId == id, null, null, cancellationToken);
         }

@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.Entities.Stock.Order;
-using View = ZalneBex.Default.Entities.Stock.Order.ViewOrderEntity;
 
 namespace ZalneBex.Default.SqlData.Entities.Stock.Order;
 /// <summary>

@@ -1,0 +1,10 @@
+using ZalneBex.Core;
+
+namespace ZalneBex.Default.Entities.Common.GroupForUser;
+
+/// <summary>
+/// Written here: no part held this entity. It carries the members its callers use.
+/// </summary>
+public sealed class GroupForUserEntity : BaseEntity
+{
+}

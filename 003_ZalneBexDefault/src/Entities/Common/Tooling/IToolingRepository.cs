@@ -1,0 +1,10 @@
+using ZalneBex.Core;
+
+namespace ZalneBex.Default.Entities.Common.Tooling;
+
+/// <summary>
+/// Written here: no part held it. Looked up by id like the other catalogue repositories.
+/// </summary>
+public interface IToolingRepository : IIdRepository<ToolingEntity>
+{
+}

@@ -1,0 +1,13 @@
+using ZalneBex.Core;
+
+namespace ZalneBex.Default.Entities.Common.User;
+
+/// <summary>
+/// Written here: no part held this entity. It carries the members its callers use.
+/// </summary>
+public sealed class UserEntity : BaseIdEntity
+{
+    public string Login { get; set; } = string.Empty;
+    public string? Ad { get; set; }
+    public string Password { get; set; } = string.Empty;
+}
