@@ -30,18 +30,18 @@ namespace Jalvavel.ActionScript
             StringBuilder sb = new StringBuilder();
             // Lines are joined with line breaks so each source element stays a separate SQL line.
             this.sourceCode.ForEach((l) => sb.AppendLine(l));
-            this.cmd = Data.ConnexionManager.Default.GetCommand(sb.ToString());
+            this.cmd = NormeLin.ConnexionManager.Default.GetCommand(sb.ToString());
             // Parameters are added only when named in autoParams; the SQL must then refer to
             // @cpyid or @cpynam.
             if (this.autoParams.Any())
             {
                 if (this.autoParams.Contains(nameof(AutoParam.CpyId)))
                 {
-                    Data.ConnexionManager.Default.AddParameter(this.cmd, "@cpyid", System.Data.DbType.Int32, Core.Base.CurrentCompany.ID);
+                    NormeLin.ConnexionManager.Default.AddParameter(this.cmd, "@cpyid", System.Data.DbType.Int32, ValvoNia.Base.CurrentCompany.ID);
                 }
                 if (this.autoParams.Contains(nameof(AutoParam.CpyNam)))
                 {
-                    Data.ConnexionManager.Default.AddParameter(this.cmd, "@cpynam", System.Data.DbType.String, Core.Base.CurrentCompany.Name);
+                    NormeLin.ConnexionManager.Default.AddParameter(this.cmd, "@cpynam", System.Data.DbType.String, ValvoNia.Base.CurrentCompany.Name);
                 }
             }
             try

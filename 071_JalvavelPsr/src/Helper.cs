@@ -111,17 +111,14 @@ namespace Jalvavel.Psr
 
             // Seconds
             group = matches.Groups["Seconds"];
-            // Parsed with the current culture; the regex only captures the whole-seconds digits,
-            // so SecondFraction is never included here.
-            if (group.Success) secondsValue = double.Parse(group.Value);
+            if (group.Success) secondsValue = double.Parse(group.Value + (matches.Groups["SecondFraction"].Success ? "." + matches.Groups["SecondFraction"].Value : ""), System.Globalization.CultureInfo.InvariantCulture);
 
             // Whole seconds and the remaining fraction
             int seconds = (int)secondsValue;
-            // Always 0 because only whole seconds are parsed, so milliseconds end up 0.
             secondsValue = secondsValue - seconds;
 
             //Structure 
-            time = new TimeSpan(((years * 365) + (months * 30) + days), hours, minutes, seconds, (int)(secondsValue * 1000));
+            time = new TimeSpan(((years * 365) + (months * 30) + days), hours, minutes, seconds, (int)Math.Round(secondsValue * 1000));
 
             // Input is negative, time must negative
             if (isNegative == true) time = time.Negate();

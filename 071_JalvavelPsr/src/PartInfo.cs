@@ -159,7 +159,7 @@ namespace Jalvavel.Psr
         /// </summary>
         public override string ToString()
         {
-            return Core.Base.Tools.StringFunctions.GetPartDisplayName(Project, Drawing, Assembly, Part);
+            return ValvoNia.Base.Tools.StringFunctions.GetPartDisplayName(Project, Drawing, Assembly, Part);
         }
         #endregion Public Overrides
 

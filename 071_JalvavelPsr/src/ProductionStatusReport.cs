@@ -110,7 +110,7 @@ namespace Jalvavel.Psr
         /// </summary>
         public ProductionStatusReport()
         {
-            var entryAssembly = Core.Base.Variables.GetEntryAssembly();
+            var entryAssembly = ValvoNia.Base.Variables.GetEntryAssembly();
 
             Timestamp = DateTime.Now;
             // ToString(2) keeps only major and minor, so the field never carries build or revision

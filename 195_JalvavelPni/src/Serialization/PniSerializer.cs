@@ -417,7 +417,7 @@ namespace Jalvavel.Pni.Serialization
         /// <returns>PNI item</returns>
         /// <exception cref="ArgumentNullException"></exception>
         /// <exception cref="PniSerializerException"></exception>
-        public static ProductionNestingIntegration Open(string path, out bool isValid)
+        public static ProductionNestingIntegration Open(string path, ref bool isValid)
         {
             if (string.IsNullOrWhiteSpace(path))
             {
