@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using DevComponents.WinForms;
 using ValvoNia.Base;
 
 namespace ValvoNia.UI

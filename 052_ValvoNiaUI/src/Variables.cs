@@ -9,7 +9,6 @@ using Office2007ColorTable = DevComponents.DotNetBar.Rendering.Office2007ColorTa
 using ValvoNia.UI.Properties;
 using ValvoNia.Base;
 using DevComponents.DotNetBar.Metro.ColorTables;
-using DevComponents.DotNetBar.Metro;
 using ValvoNia.Base.Constants;
 
 namespace ValvoNia.UI
@@ -399,7 +398,7 @@ namespace ValvoNia.UI
         {
             // This builds a separate table for the current SoftStyle. It is not the cached table
             // returned by ColorTable, so changes to it do not reach the renderer.
-            return new Office2007ColorTable((Enums.ColorSchemePlm)SoftStyle);
+            return new Office2007ColorTable((eOffice2007ColorScheme)SoftStyle);
         }
 
 

@@ -1,0 +1,58 @@
+// Stand-in for DevComponents.DotNetBar.ElementStyle of the DevComponents DotNetBar control library
+// (not served by any registry): the colours, borders, padding and font that grids and trees paint
+// an element with.
+using System.Drawing;
+
+namespace DevComponents.DotNetBar
+{
+    public class ElementStyle
+    {
+        public string Name { get; set; } = "";
+
+        public string Class { get; set; } = "";
+
+        public string Description { get; set; } = "";
+
+        public eCornerType CornerType { get; set; } = eCornerType.Inherit;
+
+        public int CornerDiameter { get; set; }
+
+        public Color TextColor { get; set; } = Color.Empty;
+
+        public Font Font { get; set; }
+
+        public eStyleTextAlignment TextAlignment { get; set; } = eStyleTextAlignment.Near;
+
+        public Color BackColor { get; set; } = Color.Empty;
+
+        public Color BackColor2 { get; set; } = Color.Empty;
+
+        public int BackColorGradientAngle { get; set; }
+
+        public Color BorderColor { get; set; } = Color.Empty;
+
+        public eStyleBorderType BorderTop { get; set; }
+
+        public eStyleBorderType BorderBottom { get; set; }
+
+        public eStyleBorderType BorderLeft { get; set; }
+
+        public eStyleBorderType BorderRight { get; set; }
+
+        public int BorderTopWidth { get; set; }
+
+        public int BorderBottomWidth { get; set; }
+
+        public int BorderLeftWidth { get; set; }
+
+        public int BorderRightWidth { get; set; }
+
+        public int PaddingTop { get; set; }
+
+        public int PaddingBottom { get; set; }
+
+        public int PaddingLeft { get; set; }
+
+        public int PaddingRight { get; set; }
+    }
+}

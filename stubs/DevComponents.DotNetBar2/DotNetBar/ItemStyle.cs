@@ -1,0 +1,25 @@
+// Stand-in for DevComponents.DotNetBar.ItemStyle of the DevComponents DotNetBar control library
+// (not served by any registry): the background, border and text style of a panel.
+using System.Drawing;
+
+namespace DevComponents.DotNetBar
+{
+    public class ItemStyle
+    {
+        public StringAlignment Alignment { get; set; } = StringAlignment.Near;
+
+        public ColorEx BackColor1 { get; } = new ColorEx();
+
+        public ColorEx BackColor2 { get; } = new ColorEx();
+
+        public ColorEx ForeColor { get; } = new ColorEx();
+
+        public ColorEx BorderColor { get; } = new ColorEx();
+
+        public eBorderType Border { get; set; } = eBorderType.None;
+
+        public eBorderSide BorderSide { get; set; } = eBorderSide.All;
+
+        public int GradientAngle { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for DevComponents.DotNetBar.eBorderType of the DevComponents DotNetBar control library
+// (not served by any registry).
+namespace DevComponents.DotNetBar
+{
+    public enum eBorderType
+    {
+        None,
+        SingleLine
+    }
+}

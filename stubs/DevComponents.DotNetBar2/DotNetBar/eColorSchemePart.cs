@@ -1,0 +1,11 @@
+// Stand-in for DevComponents.DotNetBar.eColorSchemePart of the DevComponents DotNetBar control library
+// (not served by any registry): the part of the colour scheme a colour is taken from.
+namespace DevComponents.DotNetBar
+{
+    public enum eColorSchemePart
+    {
+        None,
+        PanelBorder,
+        PanelText
+    }
+}

@@ -1,0 +1,31 @@
+// Stand-in for DevComponents.Editors.ComboItem of the DevComponents DotNetBar control library (not
+// served by any registry): an entry of a ComboBoxEx, with its own font style and text colour.
+using System.Drawing;
+
+namespace DevComponents.Editors
+{
+    public class ComboItem
+    {
+        public ComboItem()
+        {
+        }
+
+        public ComboItem(string text)
+        {
+            Text = text;
+        }
+
+        public string Text { get; set; } = "";
+
+        public object Tag { get; set; }
+
+        public FontStyle FontStyle { get; set; } = FontStyle.Regular;
+
+        public Color ForeColor { get; set; } = Color.Empty;
+
+        public override string ToString()
+        {
+            return Text;
+        }
+    }
+}
