@@ -32,8 +32,8 @@ internal interface IEnforcementHelper {
 	/// Empty name and version strings are the defaults. When includeLicencesInfo is false, the
 	/// licence details are left out.
 	/// </summary>
-	List<FeatureInfo> GetFeatureFullDetails(string featureName="", string featureVersion="", bool includeLicencesInfo=false);
-	List<FeatureInfo> GetFeatureFullDetails(IEnumerable<Feature> features, bool includeLicencesInfo=false);
+	List<VelviLor.Enforcers.Model.FeatureInfo> GetFeatureFullDetails(string featureName="", string featureVersion="", bool includeLicencesInfo=false);
+	List<VelviLor.Enforcers.Model.FeatureInfo> GetFeatureFullDetails(IEnumerable<Feature> features, bool includeLicencesInfo=false);
 	TechnicalLicensingInfo GetTechnicalInfo();
 	/// <summary>
 	/// The callback, if given, is called once for each licence code processed, with its status and

@@ -2,11 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
-using sntl_license_cs_wrapper;
 using ValvoNia.Base;
-using VelviLor.EMS53;
-using VelviLor.EMS53.Activation;
-using Jalvavel.Utility.Loggers;
 
 namespace VelviLor
 {

@@ -14,5 +14,9 @@ public enum LicenseStatus {
 	Trial,
 	NotInEMS,
 	Revoked,
-	InUse
+	InUse,
+	Online,
+	Valid,
+	Cancelled,
+	Void
 }

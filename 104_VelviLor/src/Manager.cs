@@ -1,4 +1,5 @@
 using System;
+using Core = ValvoNia;
 using System.Collections.Generic;
 using System.Linq;
 

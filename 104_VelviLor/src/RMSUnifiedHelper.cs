@@ -1,4 +1,5 @@
 using ValvoNia.Base;
+using Enums = ValvoNia.Base.Enums;
 using SentinelRMSCore;
 using SentinelRMSCore.Interface;
 using SentinelRMSCore.RMSException;

@@ -1,4 +1,3 @@
-using SentinelLicensing;
 
 namespace VelviLor{
 

@@ -1,7 +1,6 @@
 using System.Diagnostics;
     
 using ValvoNia.Base;
-using VelviLor.RMS.Outputs;
 
 
 namespace VelviLor

@@ -6,7 +6,7 @@ using System.Security.Cryptography;
 using System.Text;
 
 using ValvoNia.Base;
-using ValvoNia.Base.DllImport.DynamicSecure;
+using static ValvoNia.Base.DllImport.DynamicSecure;
 
 namespace VelviLor.ITF
 {

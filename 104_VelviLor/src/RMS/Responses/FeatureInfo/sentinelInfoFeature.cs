@@ -1019,7 +1019,7 @@ namespace VelviLor.RMS.Responses.FeatureInfo
                 return this.Feature.Unlimited;
             }
         }
-        private System.Collections.Generic.List<VelviLor.RMS.Responses.LicenseInfo.sentinelInfoFeature> licenceInfoList;
+        private System.Collections.Generic.List<VelviLor.RMS.Responses.LicenseInfo.sentinelInfoFeature> licenceInfoList = new System.Collections.Generic.List<VelviLor.RMS.Responses.LicenseInfo.sentinelInfoFeature>();
         public System.Collections.Generic.List<VelviLor.RMS.Responses.LicenseInfo.sentinelInfoFeature> LicenceInfoList
         {
             get

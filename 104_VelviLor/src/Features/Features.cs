@@ -1,0 +1,79 @@
+// ValvoNia.Base.Features is named by many parts and held by none; written here with the features and
+// look-ups that VelviLor and its assistant use. It belongs with ValvoNia.Base (108). The commit holds no
+// feature catalogue, so each feature's ID is its own name and no category is given.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ValvoNia.Base
+{
+    public static class Features
+    {
+        /// <summary>No licence is needed; also what a look-up of an unknown ID gives.</summary>
+        public static readonly Feature NoFeature = new Feature("NoFeature", "NoFeature", "");
+        public static readonly Feature HackedFeature = new Feature("HackedFeature", "HackedFeature", "");
+
+        public static readonly Feature Context = new Feature("Context", "Context", "");
+        public static readonly Feature ProjectManager = new Feature("ProjectManager", "ProjectManager", "");
+        public static readonly Feature ProductionScheduling = new Feature("ProductionScheduling", "ProductionScheduling", "");
+        public static readonly Feature ProductionViewer = new Feature("ProductionViewer", "ProductionViewer", "");
+        public static readonly Feature PartManager = new Feature("PartManager", "PartManager", "");
+        public static readonly Feature CADViewer = new Feature("CADViewer", "CADViewer", "");
+        public static readonly Feature WorkshopDisplay = new Feature("WorkshopDisplay", "WorkshopDisplay", "");
+        public static readonly Feature ProductionFeedback = new Feature("ProductionFeedback", "ProductionFeedback", "");
+        public static readonly Feature ProductionWaCnc = new Feature("ProductionWaCnc", "ProductionWaCnc", "");
+        public static readonly Feature ShippingManagement = new Feature("ShippingManagement", "ShippingManagement", "");
+        public static readonly Feature SuppliesManagement = new Feature("SuppliesManagement", "SuppliesManagement", "");
+        public static readonly Feature SectionNesting = new Feature("SectionNesting", "SectionNesting", "");
+        public static readonly Feature ManualSectionNesting = new Feature("ManualSectionNesting", "ManualSectionNesting", "");
+        public static readonly Feature SectionNestingLight = new Feature("SectionNestingLight", "SectionNestingLight", "");
+        public static readonly Feature PlateNesting = new Feature("PlateNesting", "PlateNesting", "");
+        /// <summary>Valid when any nesting feature is.</summary>
+        public static readonly Feature AnyNesting = new Feature("AnyNesting", "AnyNesting", "");
+        /// <summary>Valid when any section nesting feature is.</summary>
+        public static readonly Feature AllSectionNesting = new Feature("AllSectionNesting", "AllSectionNesting", "");
+
+        /// <summary>Every licensable feature (NoFeature and HackedFeature are not).</summary>
+        public static readonly IReadOnlyList<Feature> AllFeatures = new List<Feature>
+        {
+            Context, ProjectManager, ProductionScheduling, ProductionViewer, PartManager, CADViewer, WorkshopDisplay,
+            ProductionFeedback, ProductionWaCnc, ShippingManagement, SuppliesManagement,
+            SectionNesting, ManualSectionNesting, SectionNestingLight, PlateNesting, AnyNesting, AllSectionNesting
+        };
+
+        /// <summary>The feature whose ID is id (trimmed), or NoFeature.</summary>
+        public static Feature GetFeatureFromID(string id)
+        {
+            if (string.IsNullOrWhiteSpace(id)) return NoFeature;
+            string key = id.Trim();
+            return AllFeatures.FirstOrDefault(f => f.ID == key) ?? NoFeature;
+        }
+
+        /// <summary>The features of the Act cut licences; the catalogue holds none, so NoFeature.</summary>
+        public static Feature GetActCutFeatureFromID(string id)
+        {
+            return NoFeature;
+        }
+
+        /// <summary>The features of the Solrozo CAM licences; the catalogue holds none, so NoFeature.</summary>
+        public static Feature GetSolrozoCamFeatureFromID(string id)
+        {
+            return NoFeature;
+        }
+
+        public static string GetNameFromID(string id)
+        {
+            return GetFeatureFromID(id).Name;
+        }
+
+        public static string GetCategoryDescription(string category)
+        {
+            return category ?? string.Empty;
+        }
+
+        public static string GetCategoryDescription(Feature feature)
+        {
+            return GetCategoryDescription(feature?.Category);
+        }
+    }
+}
