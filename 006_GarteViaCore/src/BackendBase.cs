@@ -16,7 +16,6 @@ using NLog;
 using Microsoft.AspNetCore.Hosting;
 using GarteVia.Core.Hubs;
 using Microsoft.Extensions.Hosting;
-using GarteVia.Core.Middlewares;
 using System.Linq;
 using System.Runtime.InteropServices;
 using GarteVia.Core.Settings;
@@ -70,7 +69,7 @@ namespace GarteVia.Core
 		public virtual string Name => this.GetType().Namespace?.Replace(ApiRoutes.Root + ".", string.Empty) ?? this.GetType().Name;
 		public virtual string ShortName => this.Name.Split('.', StringSplitOptions.TrimEntries).Last();
 		public virtual string Description => this.description ?? this.Name;
-		public virtual BackendApplication BackendType => BackendApplication.None;
+		public virtual BackendApplication BackendType => BackendApplication.Unknown;
 		public virtual string RootUrl => this.rootUrl ?? string.Empty;
 		public ushort PortNumber => this.args.PortNumber ?? (ushort)7000;
 		/// <summary>
@@ -253,7 +252,7 @@ namespace GarteVia.Core
 
 					// Status and start time are set after the browser is launched, and the start
 					// time is in UTC.
-					this.status = BackendStatus.Started;
+					this.status = BackendStatus.Running;
 					this.startTime = DateTime.UtcNow;
 
 					// Notifications are fire-and-forget, so a client send failure does not block
@@ -401,9 +400,9 @@ namespace GarteVia.Core
 					}
 
 					// An entry is registered only if its section key parses as a
-					// BackendApplication other than None, its protocol is http or https, and its
+					// BackendApplication other than Unknown, its protocol is http or https, and its
 					// port is positive. Anything else is silently skipped.
-					if(!String.IsNullOrEmpty(backendSettings.Name) && Enum.TryParse<BackendApplication>(backendSettings.Name, out var backendType) && backendType != BackendApplication.None && !String.IsNullOrEmpty(backendSettings.Protocol))
+					if(!String.IsNullOrEmpty(backendSettings.Name) && Enum.TryParse<BackendApplication>(backendSettings.Name, out var backendType) && backendType != BackendApplication.Unknown && !String.IsNullOrEmpty(backendSettings.Protocol))
 					{
 						if(backendSettings.Protocol.Equals(Protocols.Http, StringComparison.OrdinalIgnoreCase) || backendSettings.Protocol.Equals(Protocols.Https, StringComparison.OrdinalIgnoreCase))
 						{

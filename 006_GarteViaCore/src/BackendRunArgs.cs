@@ -349,6 +349,45 @@ namespace GarteVia.Core
             UserName = (string) other.UserName.Clone();
             UserPassword = (string) other.UserPassword.Clone();
         }
+
+        /// <summary>
+        /// Reads the switches that <see cref="ToCommandLineArgs"/> writes, so that a line it wrote
+        /// gives back the same settings. Each flag is set by its presence; --useDb turns the database
+        /// off. Unknown arguments are kept in CommandLineArguments only.
+        /// </summary>
+        public BackendRunArgs(string[] args) : this()
+        {
+            CommandLineArguments = args ?? [];
+            BindOnlyLocalhost = false;
+
+            foreach (var arg in CommandLineArguments)
+            {
+                if (string.IsNullOrEmpty(arg)) continue;
+
+                var split = arg.IndexOf('=');
+                var key = split < 0 ? arg : arg.Substring(0, split);
+                var value = split < 0 ? string.Empty : arg.Substring(split + 1);
+
+                switch (key)
+                {
+                    case "--scalar": UseScalar = true; break;
+                    case "--identify": UseSpIdentification = true; break;
+                    case "--openApiExamples": AddOpenApiExamples = true; break;
+                    case "--launch": LaunchBrowser = true; break;
+                    case "--trace": Trace = true; break;
+                    case "--verbose": VerboseLogs = true; break;
+                    case "--debug": Debug = true; break;
+                    case "--asWindowsService": AsWindowsService = true; break;
+                    case "--bindLocal": BindOnlyLocalhost = true; break;
+                    case "--isGateway": IsGateway = true; break;
+                    case "--useDb": UseDatabase = false; break;
+                    case "--name": ApplicationName = value; break;
+                    case "--protocol": Protocol = value.ToLower(); break;
+                    case "--desc": Description = value.Trim('\''); break;
+                    case "--urlroot": RootUrl = value; break;
+                }
+            }
+        }
         #endregion
 
 

@@ -14,7 +14,7 @@ namespace GarteViaCoreTests
     public class BackendRulesTests
     {
         [Fact]
-        public void RunArgs_EmitFlagsThenSwitches_AndACopyEmitsTheSame()
+        public void RunArgs_EmitFlagsThenSwitches_AndACopyOrTheParsedLineEmitsTheSame()
         {
             var args = new BackendRunArgs { ApplicationName = "Stock", UseScalar = true, Description = "stock service" };
 
@@ -22,6 +22,7 @@ namespace GarteViaCoreTests
 
             Assert.Equal(new[] { "--scalar", "--bindLocal", "--name=Stock", "--protocol=HTTP", "--desc='stock service'" }, line);
             Assert.Equal(line, new BackendRunArgs(args).ToCommandLineArgs());
+            Assert.Equal(line, new BackendRunArgs(line).ToCommandLineArgs());
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System.Security.Claims;
 using Microsoft.AspNetCore.Http;
 using GarteVia.Core.Authentication;
-using ObvaTec.Dto;
 using ObvaTec.Enums;
 
 namespace GarteVia.Core.Context;

@@ -18,7 +18,7 @@ using System.Threading.Tasks;
 
 namespace GarteVia.Core.Endpoints;
 
-public abstract class EndpointBase : IEndpoint
+public abstract partial class EndpointBase : IEndpoint
 {
     public enum EndpointErrors
     {
@@ -184,7 +184,7 @@ public abstract class EndpointBase : IEndpoint
             errors: new Error[] { InvalidHandler() }
         ));
     }
-    private async Task<BadRequest<ProblemDetails>> InvalidResult(Error emptyError)
+    protected async Task<BadRequest<ProblemDetails>> ReturnsEmptyResponse(Error emptyError)
     {
         logger.LogTrace("==InvalidResult1==");
         return TypedResults.BadRequest(this.Error(
@@ -194,7 +194,7 @@ public abstract class EndpointBase : IEndpoint
         ));
     }
 
-    private async Task<BadRequest<ProblemDetails>> InvalidResult(Result result)
+    protected async Task<BadRequest<ProblemDetails>> ReturnsFailure(Result result)
     {
         // Only failed results can be turned into a 400 response, so passing a successful one
         // throws.
@@ -229,7 +229,7 @@ public abstract class EndpointBase : IEndpoint
     /// <summary>
     /// The reply has no "errors" array, so that key is null.
     /// </summary>
-    private async Task<NotFound<ProblemDetails>> NotFoundResult(Result result)
+    protected async Task<NotFound<ProblemDetails>> ReturnsNotFound(Result result)
     {
         logger.LogTrace("==NotFoundResult==");
         return TypedResults.NotFound(this.Error(

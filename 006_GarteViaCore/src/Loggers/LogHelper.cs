@@ -5,7 +5,7 @@ using NLog.Targets.Wrappers;
 
 namespace GarteVia.Core.Loggers;
 
-internal class LogHelper {
+internal partial class LogHelper {
     
 
 }

@@ -26,7 +26,7 @@ public static class LoggingManager
         {
             Layout = "(${logger}) [${threadname}||${threadid}] [${level}] | ${message} ${exception:format=Message}",
             AutoFlush = true,
-            StdErr = true,
+            ErrorStream = true,
         };
 
         // NLog applies the first matching highlighting rule, so the level rules take precedence

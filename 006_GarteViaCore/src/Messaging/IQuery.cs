@@ -5,6 +5,6 @@ namespace GarteVia.Core.Messaging;
 /// <summary>
 /// A MediatR request whose answer is a Result of the response type.
 /// </summary>
-public interface IQuery<TResponse> : IRequest<Result<TResponse>>
+public interface IQuery<TResponse> : IRequest<Result<TResponse>>, IQueryRequest
 {
 }

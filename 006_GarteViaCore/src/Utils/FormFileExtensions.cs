@@ -16,20 +16,19 @@ namespace GarteVia.Core.Utils
             // A null file fails at once rather than yielding an empty cache entry.
             if (file is null) throw new ArgumentNullException(nameof(file));
 
-            // Metadata is read before copying, so Length is the size reported by the form, not the
-            // number of bytes copied.
+            // Length is the size reported by the form, not the number of bytes copied.
+            // The whole upload is buffered in memory, so memory use grows with file size and the
+            // bytes outlive the request.
+            using var ms = new MemoryStream();
+            await file.CopyToAsync(ms, cancellationToken);
+
             var cached = new CachedUploadedFile
             {
                 FileName = file.FileName,
                 ContentType = file.ContentType,
                 Length = file.Length,
+                Content = ms.ToArray(),
             };
-
-            // The whole upload is buffered in memory, so memory use grows with file size and the
-            // bytes outlive the request.
-            using var ms = new MemoryStream();
-            await file.CopyToAsync(ms, cancellationToken);
-            cached.Content = ms.ToArray();
 
             return cached;
         }

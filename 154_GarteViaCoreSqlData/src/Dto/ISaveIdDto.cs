@@ -8,10 +8,10 @@ namespace GarteVia.Core.SqlData.Dto;
 /// </summary>
 public interface ISaveIdDto<T> where T : ISaveIdData, new()
 {
-    SaveIdActionDto Action { get; set; }
+    SaveIdActionDto Action { get; init; }
 
-    int? Id { get; set; }
-    T Data { get; set; }
+    int? Id { get; init; }
+    T Data { get; init; }
 }
 
 /// <summary>

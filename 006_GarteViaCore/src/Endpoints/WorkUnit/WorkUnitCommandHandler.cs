@@ -82,6 +82,6 @@ public abstract class WorkUnitCommandHandler<TWorkUnitCommandDto, TDbService>(
         _logger.LogInformation("Created work unit with guid {guid}", workUnitInfo.Guid);
 
         // The error slot is always null here, since a freshly queued unit has no outcome yet.
-        return await Task.FromResult(Result.Create(new WorkUnitIdentityDto(workUnitInfo.Guid, workUnitInfo.TypeGuid, workUnitInfo.Progression, workUnitInfo.Notification, null, workUnitInfo.SupportCancellation, workUnitInfo.Label)));
+        return await Task.FromResult(Result.Create(new WorkUnitIdentityDto(workUnitInfo.Guid, workUnitInfo.TypeGuid, workUnitInfo.Progression, workUnitInfo.Notification, null, workUnitInfo.SupportCancellation, workUnitInfo.Label, null)));
     }
 }

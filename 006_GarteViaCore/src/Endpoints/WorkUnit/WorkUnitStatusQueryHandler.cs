@@ -3,10 +3,8 @@ namespace GarteVia.Core.Endpoints.WorkUnit;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using Dto.WorkUnit;
-using Identity;
 using Messaging;
 using Microsoft.Extensions.Logging;
-using Model;
 using ObvaTec.Enums;
 using ObvaTec.Errors;
 using ObvaTec.Process;
@@ -20,7 +18,7 @@ using System.Threading.Tasks;
 public abstract class
     WorkUnitStatusQueryHandler<TWorkUnitStatusQueryDto> :
     GarteVia.Core.Messaging.IQueryHandler<TWorkUnitStatusQueryDto, WorkUnitStatusResult<WorkUnitStatusDto>>
-    where TWorkUnitStatusQueryDto : BaseWorkUnitStatusQueryDto, GarteVia.Core.Messaging.IWorkUnitStatusQuery
+    where TWorkUnitStatusQueryDto : BaseWorkUnitStatusQueryDto, IWorkUnitStatusQuery
 {
     private readonly Microsoft.Extensions.Logging.ILogger<WorkUnitStatusQueryHandler<TWorkUnitStatusQueryDto>> _logger;
     private readonly AutoMapper.IMapper _mapper;
@@ -42,7 +40,7 @@ public abstract class
                           ?? throw new System.ArgumentNullException(nameof(taskQueue));
     }
 
-    public async Task<GarteVia.Core.Messaging.Result<WorkUnitStatusResult<WorkUnitStatusDto>>> HandleAsync(
+    public async Task<GarteVia.Core.Messaging.Result<WorkUnitStatusResult<WorkUnitStatusDto>>> Handle(
     TWorkUnitStatusQueryDto query, CancellationToken cancellationToken)
     {
         if (cancellationToken.IsCancellationRequested)
@@ -86,7 +84,7 @@ public abstract class
                 logs = this._mapper.Map<IReadOnlyList<WorkUnitLogEntryDto>>(wuState.Logs);
             }
 
-            return await Task.FromResult(GarteVia.Core.Messaging.Result.Success(
+            return await Task.FromResult(GarteVia.Core.Messaging.Result.Success<WorkUnitStatusResult<WorkUnitStatusDto>>(
                                              WorkUnitStatusResult.FromValue(
                                                  new WorkUnitStatusDto(query.Guid,
                                                      this._mapper.Map<WorkUnitStatusValueDto>(wuState.Status),

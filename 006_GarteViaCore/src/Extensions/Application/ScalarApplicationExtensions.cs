@@ -7,7 +7,7 @@ namespace GarteVia.Core.Extensions.Application;
 public static class ScalarApplicationExtensions {
 	public static WebApplication MapScalar(this WebApplication app) {
 		var log = LogManager.GetCurrentClassLogger();
-		$"Starting scalar documentation on `{@"/scalar/v1"}`...\nLocalhost: `http://localhost{app.Configuration[@"ASPNETCORE_URLS"]}/scalar/v1`".LogTrace();
+		log.Trace($"Starting scalar documentation on `{@"/scalar/v1"}`...\nLocalhost: `http://localhost{app.Configuration[@"ASPNETCORE_URLS"]}/scalar/v1`");
 		app.MapScalarApiReference(@"/scalar/v1", options => {
 			var backend = app.Services.GetServices<IBackend>().ToList().Find(b => b.Args.IsGateway);
 			options

@@ -16,7 +16,7 @@ namespace GarteVia.Core.Extensions.Builder
 			builder.Services.AddApiVersioning(options =>
 			{
 				// The default version uses only the major and minor numbers of DefaultVersion.
-				options.DefaultApiVersion = new ApiVersion(defaultVersion.Majour, defaultVersion.Minor);
+				options.DefaultApiVersion = new ApiVersion(defaultVersion.Major, defaultVersion.Minor);
 				// Requests without a version are routed to the default rather than rejected, so
 				// adding a new default changes what unversioned callers get.
 				options.AssumeDefaultVersionWhenUnspecified = true;

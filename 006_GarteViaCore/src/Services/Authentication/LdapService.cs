@@ -152,9 +152,9 @@ public class LdapService : ILdapService
 			// property always returns Success, with false meaning not configured, and never a
 			// failure.
 			if (_ldapSettings.Server is null
-				|| string.IsNullOrEmpty(Single.Helpers.CipherHelper.DecryptString(
-					Single.Constants.BackendUserKeys.BackendSpDomainNameEncrypted,
-					Convert.ToBase64String(Single.Constants.Keys.EncryptedBackendCredentialsKey64))))
+				|| string.IsNullOrEmpty(Jalvavel.Single.Helpers.CipherHelper.DecryptString(
+					Jalvavel.Single.Constants.BackendUserKeys.BackendSpDomainNameEncrypted,
+					Convert.ToBase64String(Jalvavel.Single.Constants.Keys.EncryptedBackendCredentialsKey64))))
 			{
 				_logger.LogWarning("LDAP service is not configured. Server URL or SP Domain missing.");
 				return Task.FromResult(Result.Success<bool>(false));
@@ -170,7 +170,7 @@ public class LdapService : ILdapService
 	/// <param name="userName">The username to query.</param>
 	/// <param name="cancellationToken">The cancellation token.</param>
 	/// <returns>An <see cref="Result{T}"/> for <see cref="LdapDetails"/>.</returns>
-	public async Task<Messaging.Result<LdapDetails>> TryGetLdapInformationForUserAsync(string userName, CancellationToken cancellationToken)
+	public async Task<Messaging.Result<LdapDetails>> GetLdapDetailsFromSpNetwork(string userName, CancellationToken cancellationToken = default)
 	{
 		try
 		{
@@ -360,7 +360,7 @@ public class LdapService : ILdapService
 	/// </summary>
 	/// <param name="cancellationToken">The cancellation token.</param>
 	/// <returns>An <see cref="Result{T}"/> for <see cref="bool"/>.</returns>
-	public async Task<Messaging.Result<bool>> IsDomainAllowedAsync(CancellationToken cancellationToken)
+	public async Task<Messaging.Result<bool>> IsCurrentUserInSpDomain(CancellationToken cancellationToken = default)
 	{
 		try
 		{
@@ -376,9 +376,9 @@ public class LdapService : ILdapService
 			// caller's request.
 			var domainName = Environment.UserDomainName;
 
-			var configuredDomain = Single.Helpers.CipherHelper.DecryptString(
-				Single.Constants.BackendUserKeys.BackendSpDomainNameEncrypted,
-				Convert.ToBase64String(Single.Constants.Keys.EncryptedBackendCredentialsKey64));
+			var configuredDomain = Jalvavel.Single.Helpers.CipherHelper.DecryptString(
+				Jalvavel.Single.Constants.BackendUserKeys.BackendSpDomainNameEncrypted,
+				Convert.ToBase64String(Jalvavel.Single.Constants.Keys.EncryptedBackendCredentialsKey64));
 			if (string.IsNullOrEmpty(configuredDomain))
 			{
 				_logger.LogWarning("Backend has not been configured with an LDAP domain.");

@@ -8,11 +8,11 @@ namespace GarteVia.Core.Services.Http
     /// </summary>
     public record HttpRequestDto(
         HttpMethodType Method = HttpMethodType.Get,
-        BackendApplication Application = BackendApplication.GumApi,
+        BackendApplication Application = BackendApplication.Unknown,
         string Url = "",
         ContentType ContentType = ContentType.Json,
         object? Content = null,
-        AuthenticationType AuthenticationType = AuthenticationType.Gum,
+        AuthenticationType AuthenticationType = AuthenticationType.None,
         string Token = null,
         Dictionary<string, string> Headers = null
     );

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 
 namespace GarteVia.Core.SqlData.Dto.Validation;
 
-public record RulesDto([property: Description(nameof(PropertyRules)), Required]
+public record RulesDto([property: Description(nameof(RulesDto.PropertyRules)), Required]
   List<PropertyRulesDto> PropertyRules)
 {
   /// <summary>

@@ -68,5 +68,5 @@ public abstract class AddItemsEndpoint<TAddItemsCommandDto, TDataDto, TResponseD
 
     public sealed override string OperationId => "Add_Items";
 
-    public sealed override HttpMethodType Method => HttpMethodType.POST;
+    public sealed override HttpMethodType Method => HttpMethodType.Post;
 }

@@ -13,5 +13,5 @@ public interface
     IRequest<Result<ItemsResponseDto<TResponseDto>>> where TResponseDto : class
     where TDataDto : class, new()
 {
-    IEnumerable<TDataDto> List { get; set; }
+    IEnumerable<TDataDto> List { get; init; }
 }

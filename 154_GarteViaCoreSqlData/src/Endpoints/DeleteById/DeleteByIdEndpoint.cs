@@ -64,7 +64,7 @@ public abstract class DeleteByIdEndpoint<TIdDeleteCommandDto>(
 		"Delete by Id";
 
 	public sealed override HttpMethodType Method =>
-		HttpMethodType.DELETE;
+		HttpMethodType.Delete;
 	
 	public sealed override string Route =>
 		"{id:int}";

@@ -11,6 +11,6 @@ namespace GarteVia.Core.SqlData.Endpoints.DeleteById
         IIdDeleteCommand :  ICommand<DeleteResponseDto>,
         IRequest<Result<DeleteResponseDto>>
     {
-        int Id { get; set; }
+        int Id { get; init; }
     }
 }

@@ -11,6 +11,6 @@ namespace GarteVia.Core.SqlData.Endpoints.GetItemById
         IRequest<Result<TResponseDto>>
         where TResponseDto : class
     {
-        int Id { get; set; }
+        int Id { get; init; }
     }
 }

@@ -10,7 +10,7 @@ namespace GarteVia.Core.SqlData.Endpoints.GetItemsByIds;
 /// <summary>
 /// Base for queries that take their ID list from the request body.
 /// </summary>
-public abstract record BaseGetByIdsQueryDto<TResponseDto>(IEnumerable<int> Ids) : IGetItemsByIdsQuery<TResponseDto>
+public abstract record BaseGetByIdsQueryDto<TResponseDto>(IEnumerable<int> Ids) : IGetItemsByIdsQuery<TResponseDto> where TResponseDto : class
 {
     /// <summary>
     /// Parameterless form used for binding; it starts with a single ID of 0 rather than an empty

@@ -35,9 +35,10 @@ public class TemplateService : ITemplateService
     /// </summary>
     public TResponseDto GetTemplate<T, TResponseDto>() where T : new() where TResponseDto : TemplateResponseDto<T>, new()
     {
-        var response = new TResponseDto();
-
-        response.ValidationRules = validationExportService.GetRules<T>();
+        var response = new TResponseDto
+        {
+            ValidationRules = validationExportService.GetRules<T>()
+        };
         return response;
     }
 }

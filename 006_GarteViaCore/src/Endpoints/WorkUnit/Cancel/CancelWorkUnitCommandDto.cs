@@ -5,10 +5,8 @@ using Microsoft.Extensions.Logging;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using AutoMapper;
-using GarteVia.Core.Ioc;
 using GarteVia.Core.Messaging;
 using Microsoft.AspNetCore.Mvc;
-using GarteVia.Core.Attributes.OpenApi;
 using GarteVia.Core.Dto.WorkUnit;
 
 namespace GarteVia.Core.Endpoints.WorkUnit.Cancel;

@@ -38,10 +38,10 @@ namespace GarteVia.Core.Endpoints.WorkUnit.Cancel
 				// The KeyNotFoundException catch sits before the general one, so unknown ids map
 				// to NotFound rather than a cancellation error.
 				var result = _taskQueue.Cancel(query.Guid);
-				// Parent is always null here; only the job's own fields are copied back.
+				// The hub URL is always null here; only the job's own fields are copied back.
 				return await Task.FromResult(Result.Success(new WorkUnitIdentityDto(result.Guid, result.TypeGuid, result.Progression,
-																					result.Notification, parent: null,
-																					result.SupportCancellation, result.Label)));
+																					result.Notification, null,
+																					result.SupportCancellation, result.Label, null)));
 			}
 			catch (KeyNotFoundException)
 			{

@@ -44,7 +44,8 @@ public abstract class RunWorkUnitCommandHandler : ICommandHandler<RunWorkUnitCom
                 workUnit.Notification,
                 default,
                 workUnit.SupportCancellation,
-                workUnit.Label
+                workUnit.Label,
+                null
             )));
         }
         catch (KeyNotFoundException)

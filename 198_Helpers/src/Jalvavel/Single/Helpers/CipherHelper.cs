@@ -25,4 +25,20 @@ public class CipherHelper
 
         return Convert.ToBase64String(encryptedBytes);
     }
+
+    /// <summary>
+    /// Reverses EncryptString: cipherText is the base64 text it gave, password the same base64 key.
+    /// </summary>
+    public static string DecryptString(string cipherText, string password)
+    {
+        var encryptedBytes = Convert.FromBase64String(cipherText);
+        var keyBytes = Convert.FromBase64String(password);
+
+        var cipher = new AeadAes256Gcm();
+
+        // The nonce stands at the start of the data, where EncryptString put it
+        var dataBytes = cipher.DecryptString(encryptedBytes, keyBytes, null, true, null, null, null);
+
+        return Encoding.UTF8.GetString(dataBytes);
+    }
 }

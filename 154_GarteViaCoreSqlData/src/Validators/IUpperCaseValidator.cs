@@ -1,0 +1,8 @@
+namespace GarteVia.Core.SqlData.Validators;
+
+/// <summary>
+/// Marks the validator of upper-case texts.
+/// </summary>
+public interface IUpperCaseValidator
+{
+}

@@ -1,0 +1,9 @@
+namespace Jalvavel.Single.Constants;
+
+/// <summary>
+/// Encrypted values of the backend's users. They came blank, as the keys did.
+/// </summary>
+public static class BackendUserKeys
+{
+    public static string BackendSpDomainNameEncrypted => string.Empty;
+}

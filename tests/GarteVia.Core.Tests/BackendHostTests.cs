@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using GarteVia.Core;
+using GarteVia.Core.Extensions.Application;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Hosting.Server;
+using Microsoft.AspNetCore.Hosting.Server.Features;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Xunit;
+
+namespace GarteViaCoreTests
+{
+    public class BackendHostTests
+    {
+        private sealed class HostedBackend : BackendBase
+        {
+            public HostedBackend()
+            {
+                Versions = new List<BackendVersion> { new(1) { IsDefault = true } };
+            }
+        }
+
+        [Fact]
+        public async Task BackendApiHost_ServesTheBackendAndItsHealthChecks()
+        {
+            var builder = WebApplication.CreateBuilder();
+            builder.Logging.ClearProviders();
+            builder.WebHost.UseUrls("http://127.0.0.1:0");
+            var backend = new HostedBackend();
+
+            builder.Host.UseBackendApiHost(new BackendRunArgs(new[] { "--name=Hosted", "--bindLocal" }));
+            builder.Services.AddBackendApiServices(builder.Host.GetHostType());
+            builder.Host.AddBackend(builder, backend);
+
+            await using var app = builder.Build();
+            app.AddEndpoints(backend);
+            await app.StartAsync();
+            var address = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>()!.Addresses.GetEnumerator();
+            address.MoveNext();
+
+            using var client = new HttpClient { BaseAddress = new Uri(address.Current) };
+            var health = await client.GetAsync("/healthz");
+            var body = await health.Content.ReadAsStringAsync();
+            await app.StopAsync();
+
+            Assert.Equal(HttpStatusCode.OK, health.StatusCode);
+            Assert.Contains("Healthy", body);
+            Assert.Same(backend, app.Services.GetRequiredService<IBackend>());
+            Assert.Equal("Hosted", app.Services.GetRequiredService<BackendRunArgs>().ApplicationName);
+            Assert.True(app.Services.GetRequiredService<BackendRunArgs>().BindOnlyLocalhost);
+        }
+    }
+}
