@@ -7,7 +7,7 @@ using System;
 using System.IO;
 using System.ServiceModel;
 using System.Threading;
-using static ValvoNia.Base.Enums;
+using ValvoNia.Base.Enums;
 
 namespace Jalvavel.MaintenancePlan
 {
@@ -63,7 +63,7 @@ namespace Jalvavel.MaintenancePlan
         public override ServiceIdentity GetIdentity()
         {
             ServiceIdentity ret = base.GetIdentity();
-            ret.ServiceContract = ServiceContractType.PlmMaintenancePlanService;
+            ret.ServiceContract = ServiceContractType.MaintenancePlanContract;
             Log.WriteLog(LogEventType.Debug, ret.ToString());
             return ret;
         }
@@ -175,9 +175,9 @@ namespace Jalvavel.MaintenancePlan
                         Log.WriteLog(LogEventType.SpSystem, ResourceLoader.Lookup(39777));
                     else
                         Log.WriteLog(LogEventType.SpSystem, ResourceLoader.Lookup(39860));
-                    // Begin means a run was started in the background, not that it finished; the
+                    // InProgress means a run was started in the background, not that it finished; the
                     // result of the plan itself is never reported here.
-                    return PerformApplicationLevelMaintenancePlanStatus.Begin;
+                    return PerformApplicationLevelMaintenancePlanStatus.InProgress;
                 }
                 if (mode)
                     Log.WriteLog(LogEventType.SpSystem, ResourceLoader.Lookup(39872));

@@ -87,7 +87,7 @@ namespace Jalvavel.Feedback
         {
             var identity = base.GetIdentity();
 
-            identity.ServiceContract = ServiceContractType.One;
+            identity.ServiceContract = ServiceContractType.FeedbackContract;
             Log.WriteLog(LogEventType.Trace, identity.ToString());
 
             return identity;
