@@ -1,7 +1,3 @@
-using ValvoNia.Cad.Geometry.Geometry3D.Interfaces;
-using ValvoNia.Cad.Geometry.Surfaces.LinearSurfaces;
-using Jalvavel.Math;
-using SpLibs.Geometry.Geometry3D;
 using System;
 using System.Xml.Serialization;
 
@@ -204,9 +200,9 @@ namespace ValvoNia.Cad
                         s.ObjectData = curve.ObjectData;
 
                         if (s.ObjectData != null)
-                            s.ObjectData = s.ObjectData.ToString() + Macro.MacroManager.G1F174B.fwd(5764) + Macro.MacroManager.G1F174B.fwd(5763);
+                            s.ObjectData = s.ObjectData.ToString() + jm.fwd(5764) + jm.fwd(5763);
                         else
-                            s.ObjectData = Macro.MacroManager.G1F174B.fwd(5764) + Macro.MacroManager.G1F174B.fwd(5763);
+                            s.ObjectData = jm.fwd(5764) + jm.fwd(5763);
 
                         start_ang += ang;
                         newSubPath.Curves.Add(s);

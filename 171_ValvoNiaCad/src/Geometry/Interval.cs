@@ -56,7 +56,7 @@ namespace ValvoNia.Cad.Geometry
         /// </summary>
         public bool Includes(double t, bool isOpenedInterval)
         {
-            return Includes(t, isOpenedInterval ? IntervalInclusivOption.Opened : IntervalInclusivOption.StartClosedEndClosed);
+            return Includes(t, isOpenedInterval ? IntervalInclusivOption.Opened : IntervalInclusivOption.Closed);
         }
         /// <summary>
         /// The tests assume t0 &lt;= t1; for a decreasing interval no option matches any value.
@@ -71,7 +71,7 @@ namespace ValvoNia.Cad.Geometry
                     return (t >= t0 && t < t1);
                 case IntervalInclusivOption.StartOpenedEndClosed:
                     return (t > t0 && t <= t1);
-                case IntervalInclusivOption.StartClosedEndClosed:
+                case IntervalInclusivOption.Closed:
                     return (t >= t0 && t <= t1);
                 default:
                     throw new ArgumentOutOfRangeException(jm.fwd(10853));

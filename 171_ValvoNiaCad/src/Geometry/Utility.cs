@@ -207,5 +207,15 @@ namespace ValvoNia.Cad.Geometry
             }
             return precision;
         }
+
+        /// <summary>
+        /// The whole numbers from start to end, both included (none when end is below start).
+        /// Written for Path3D's neighbour tests, which walk the curves from index a + 1 to index b.
+        /// </summary>
+        public static IEnumerable<int> range(int start, int end)
+        {
+            for (int i = start; i <= end; i++)
+                yield return i;
+        }
     }
 }

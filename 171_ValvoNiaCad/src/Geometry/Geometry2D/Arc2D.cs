@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.EyeShot;
 
 using System.Xml;
 using System.Xml.Serialization;
@@ -9,12 +8,7 @@ using L2Drawing = devDept.Eyeshot.Entities;
 using L3Geometry = devDept.Geometry;
 using System.Drawing;
 using ValvoNia.Cad.Geometry.Array;
-using ValvoNia.Cad.Geometry.Transformation;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Database;
-using ValvoNia.Cad.Geometry.Intersection.Point;
-using ValvoNia.Cad.Geometry.Intersection.Line;
-using ValvoNia.Cad.Geometry.Intersection.Circle;
 
 namespace ValvoNia.Cad.Geometry.Geometry2D
 {

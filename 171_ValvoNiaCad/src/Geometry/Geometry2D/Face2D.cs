@@ -1,5 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Cad.Geometry.Geometry3DNonBrep;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

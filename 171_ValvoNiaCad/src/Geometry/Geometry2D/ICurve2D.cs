@@ -84,7 +84,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 		/// </summary>
 		Path3D ToPath3D(double z);
 
-		ICurve3D ToCurve3D(double z);
+		ICurve3D ToCurve3D(double z = 0);
 
 		ICurve3D ToCurve3D(double z, PlanarSurface plane3D);
 

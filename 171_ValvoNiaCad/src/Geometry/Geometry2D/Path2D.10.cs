@@ -1,11 +1,3 @@
-using ValvoNia.Cad.Geometry.Curve.Arc;
-using ValvoNia.Cad.Geometry.Curve.Fitting;
-using ValvoNia.Cad.Geometry.Curve.Line;
-using ValvoNia.Cad.Geometry.Surface;
-using ValvoNia.Cad.Geometry.Surface.Polygon;
-using ValvoNia.Intersection;
-using ValvoNia.Math.Intervals;
-using ValvoNia.Maths;
 using System;
 using System.Collections.Generic;
 namespace ValvoNia.Cad.Geometry.Geometry2D

@@ -6,9 +6,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
     using System.Collections.Generic;
     using System.Linq;
 
-    [Serializable]
-    [XmlRoot("Path2D")]
-    public class Path2D : Path<ICurve2D>, ICurve2D, ICloneable
+    public partial class Path2D : Path<ICurve2D>, ICurve2D, ICloneable
     {
 
         /// <summary>
@@ -937,22 +935,22 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 
                                             // When neither end piece is longer than precision,
                                             // only the chord between the two cut points is kept.
-                                            Segment2D cutSegment = new Segment2D(listOfpoint[0], listOfpoint[1]);
-                                            cutSegment.ObjectData = segment.ObjectData;
+                                            Segment2D overlapSegment = new Segment2D(listOfpoint[0], listOfpoint[1]);
+                                            overlapSegment.ObjectData = segment.ObjectData;
 
 
-                                            if (Vector2D.AreCoincident(new Vector2D(segment), new Vector2D(cutSegment), 0.0001))
+                                            if (Vector2D.AreCoincident(new Vector2D(segment), new Vector2D(overlapSegment), 0.0001))
                                             {
-                                                crossedArcList.Add(cutSegment);
+                                                crossedArcList.Add(overlapSegment);
                                             }
                                             else
                                             {
-                                                if (Vector2D.AreOpposite(cutSegment.Direction, segment.Direction))
+                                                if (Vector2D.AreOpposite(overlapSegment.Direction, segment.Direction))
                                                 {
-                                                    cutSegment.Reverse();
+                                                    overlapSegment.Reverse();
                                                 }
 
-                                                crossedArcList.Add(cutSegment);
+                                                crossedArcList.Add(overlapSegment);
                                             }
                                         }
                                     }

@@ -42,7 +42,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                         // Once the backward walk has started, the forward search is skipped for
                         // good, so a chain is grown in one direction per pass.
                         if (!sortedBackward)
-                            insertIsOk = GetNextCurveIndex(endCurveIndex, currentCurveIndex, out nextCurveIndex, out orientationIsChanged, precision);
+                            insertIsOk = FindNextCurve(endCurveIndex, currentCurveIndex, out nextCurveIndex, out orientationIsChanged, precision);
                         else
                             insertIsOk = false;
                         if (insertIsOk)
@@ -72,7 +72,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                                 }
                                 currentCurveIndex = nextCurveIndex;
                                 nextCurveIndex = -1;
-                                insertIsOk = GetNextCurveIndex(endCurveIndex, currentCurveIndex, out nextCurveIndex, out orientationIsChanged, precision);
+                                insertIsOk = FindNextCurve(endCurveIndex, currentCurveIndex, out nextCurveIndex, out orientationIsChanged, precision);
                                 if (!insertIsOk)
                                 {
                                     // Non-short-circuit AND: ContainArcsOnly is always evaluated.
@@ -97,7 +97,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                             // or continues once it has begun.
                             if (sortedCurves.Count == 1 | sortedBackward)
                             {
-                                prevInsertIsOk = GetPrevCurveIndex(endCurveIndex, currentCurveIndex, out prevCurveIndex, out orientationIsChanged, precision);
+                                prevInsertIsOk = FindPreviousCurve(endCurveIndex, currentCurveIndex, out prevCurveIndex, out orientationIsChanged, precision);
                                 if (!prevInsertIsOk)
                                     return false;
                                 sortedBackward = true;
@@ -116,7 +116,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                                     }
                                     currentCurveIndex = prevCurveIndex;
                                     prevCurveIndex = -1;
-                                    prevInsertIsOk = GetPrevCurveIndex(endCurveIndex, currentCurveIndex, out prevCurveIndex, out orientationIsChanged, precision);
+                                    prevInsertIsOk = FindPreviousCurve(endCurveIndex, currentCurveIndex, out prevCurveIndex, out orientationIsChanged, precision);
                                     if (!prevInsertIsOk)
                                         return false;
                                 }

@@ -1,5 +1,4 @@
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Enum;
 using System;
 using System.Collections.Generic;
 using System.Linq;

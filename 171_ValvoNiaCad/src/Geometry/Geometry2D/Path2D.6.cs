@@ -5,60 +5,8 @@ using ValvoNia.Cad.Geometry;
 
 namespace ValvoNia.Cad.Geometry.Geometry2D
 {
-    [Serializable]
-    [XmlRoot("Path2D")]
-    public class Path2D : Path<ICurve2D>, ICurve2D, ICloneable
+    public partial class Path2D : Path<ICurve2D>, ICurve2D, ICloneable
     {
-        /// <summary>
-        /// Throws on an empty path, since there is no first curve.
-        /// </summary>
-        public Point2D StartPoint
-        {
-            get { return curves[0].StartPoint; }
-        }
-
-        /// <summary>
-        /// End point
-        /// </summary>
-        public Point2D EndPoint
-        {
-            // Throws on an empty path as well.
-            get { return curves[curves.Count - 1].EndPoint; }
-        }
-
-        /// <summary>
-        /// Path2D length
-        /// </summary>
-        public double Length
-        {
-            get
-            {
-                // Sum of the member curve lengths; an empty path gives 0.
-                double L = 0;
-                for (int i = 0; i < curves.Count; i++)
-                {
-                    ICurve2D c = curves[i];
-                    L += c.Length;
-                }
-                return L;
-            }
-        }
-
-        public CurveType CurveType
-        {
-            get { return CurveType.Path2D; }
-        }
-
-        private object objectData = null;
-        public object ObjectData
-        {
-            get { return objectData; }
-            set
-            {
-                objectData = value;
-            }
-        }
-
         /// <summary>
         /// Reverses the curve order when the current winding differs from the requested one (trigo
         /// true means anticlockwise), then sorts and re-chains the curves.

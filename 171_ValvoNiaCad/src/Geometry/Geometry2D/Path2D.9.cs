@@ -69,7 +69,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
             if (curve is Path2D)
             {
                 List<Path2D> o;
-                if (Path2D.Intersection(this, (Path2D)curve, false, out o, precision) == PathIntersectionType.Coincidence)
+                if (Path2D.Intersection(this, (Path2D)curve, false, out o, precision) == PathIntersectionType.Coincide)
                 {
                     return true;
                 }

@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Math;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,7 +8,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 {
     [Serializable]
     [XmlRoot("Path2D")]
-    public class Path2D : Path<ICurve2D>, ICurve2D, ICloneable
+    public partial class Path2D : Path<ICurve2D>, ICurve2D, ICloneable
     {
         # region IProperty
 

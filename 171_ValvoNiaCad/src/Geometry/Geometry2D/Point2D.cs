@@ -669,7 +669,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         /// </summary>
         /// <param name="z">Coordonnée z</param>
         /// <returns></returns>
-        public Point3D ToPoint3D(double z)
+        public Point3D ToPoint3D(double z = 0)
         {
             return new Point3D(x, y, z);
         }

@@ -1,6 +1,5 @@
 #region using
 using System.Collections.Generic;
-using ValvoNia.Cad.Geometry.Geometry2D.Calculation;
 #endregion
 
 namespace ValvoNia.Cad.Geometry.Geometry2D

@@ -118,8 +118,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
         {
             if (this.Min != null && this.Max != null && this.Min != this.Max)
             {
-                Vector3D vector3D = Vector3D.Null;
-                Vector3D vector3D2 = Vector3D.Null;
+                Vector3D vector3D = null;
+                Vector3D vector3D2 = null;
 
                 vector3D = new Vector3D(this.Max - this.Min);
                 vector3D2 = Vector3D.AxisZ;

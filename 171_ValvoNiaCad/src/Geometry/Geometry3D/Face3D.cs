@@ -44,7 +44,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                     this.normal = surface.Normal;
                     // The normal is rounded so that nearly axis-aligned normals compare cleanly in
                     // later plane tests.
-                    normal.Round();
+                    normal.Round(6);
                 }
             }
         }
@@ -124,7 +124,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             if (this.outline != null && this.outline.IsPlanar(out surface))
             {
                 this.normal = surface.Normal;
-                this.normal.Round();
+                this.normal.Round(6);
             }
         }
 

@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Conversions.V2.Eyeshot;
 using System;
 using System.Collections.Generic;
 using System.Xml.Schema;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using System.Xml.Serialization;
-using ValvoNia.Cad.Geometry.Geometry3D.Vector;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Annotation;
 
 namespace ValvoNia.Cad.Geometry.Geometry3D
 {
@@ -474,7 +472,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             // A clone is polygonized so that the plane test sees straight pieces only, and the
             // caller's path stays unchanged.
             Path3D path = (Path3D)Clone();
-            path.Polygonize();
+            path.Polygonize(Base.Param.UnpolygonizeArcChordal);
             if (path.IsPlanar(out var plane))
             {
 
@@ -507,7 +505,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             // passed to the 2D test whole.
             if (path.ContainArcs()==true && path.IsCircle(1e-06) != true)
             {
-                path.Polygonize();
+                path.Polygonize(Base.Param.UnpolygonizeArcChordal);
             }
             if (path.IsInPlane(plane))
             {

@@ -1,4 +1,3 @@
-using ValvoNia.Single.Meth;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Geometry.Imaginary;
 using ValvoNia.Single;
 using System;
 using System.Collections.Generic;

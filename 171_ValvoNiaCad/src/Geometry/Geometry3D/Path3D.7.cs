@@ -1,8 +1,4 @@
-using ValvoNia.Cad.Execution;
-using ValvoNia.Cad.Geometry.Macro;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Space;
-using ValvoNia.Cad.Tolerance;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

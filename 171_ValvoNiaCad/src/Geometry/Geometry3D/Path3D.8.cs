@@ -1,7 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Base.Serialization;
-using ValvoNia.Geometry.Geometry3DExtensionMethods;
-using ValvoNia.NumberExtensionMethods;
 using System;
 using System.Collections.Generic;
 using System.IO;

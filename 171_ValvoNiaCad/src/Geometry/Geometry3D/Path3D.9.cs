@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.Transformation;
 
 namespace ValvoNia.Cad.Geometry.Geometry3D
 {

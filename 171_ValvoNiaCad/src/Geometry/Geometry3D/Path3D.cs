@@ -1,5 +1,4 @@
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.NonGeometry.PostProcessing;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -345,7 +345,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                 var curve = Graphics.EyeshotHelper.ToCurve(this);
                 // calcola il parametro corrispondente a t utilizzando il metodo GetParamFromLength()
                 double paramT = -1;
-                curve.GetParamFromLength(curve.Length() * t, out paramT);
+                curve.GetParamFromLength(curve.Length() * t, ref paramT);
 
                 // Ottieni il punto corrispondente al parametro t
                 return Graphics.EyeshotHelper.FromPoint3D(curve.PointAt(paramT));
@@ -366,7 +366,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 				var curve = Graphics.EyeshotHelper.ToCurve(this);
 				// calcola il parametro corrispondente a t utilizzando il metodo GetParamFromLength()
 				double paramT = -1;
-				curve.GetParamFromLength(curve.Length() * t, out paramT);
+				curve.GetParamFromLength(curve.Length() * t, ref paramT);
 
 				// Ottieni la tangente corrispondente al parametro t
 				return Graphics.EyeshotHelper.FromVector3D(curve.TangentAt(paramT));
@@ -384,7 +384,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 		{
 			return null;
 		}
-		public ValvoNia.Cad.Geometry.Geometry2D.ICurve2D? ToCurve2D(ValvoNia.Cad.Geometry.PlanarSurface plane3D, bool fixOrientation = true)
+		public ValvoNia.Cad.Geometry.Geometry2D.ICurve2D? ToCurve2D(ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface plane3D, bool fixOrientation = true)
 		{
 			return null;
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Geometry.Geometry3D.Surface3D.Generic;
 
 namespace ValvoNia.Cad.Geometry.Geometry3D
 {

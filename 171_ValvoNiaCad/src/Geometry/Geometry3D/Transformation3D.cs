@@ -155,16 +155,16 @@ namespace ValvoNia.Cad.Geometry.Geometry3D {
           if (axis == Vector3D.AxisX) {
             // The entries are rounded to six places before Acos so that drift just past ±1 does
             // not give NaN, and the sine entry's sign gives the direction of the turn.
-            ret = Tools.Math.Round(matrix[1, 1], 6, false);
-            sin = Tools.Math.Round(matrix[2, 1], 6, false);
+            ret = Base.Tools.Math.Round(matrix[1, 1], 6, false);
+            sin = Base.Tools.Math.Round(matrix[2, 1], 6, false);
           }
           if (axis == Vector3D.AxisY) {
-            ret = Tools.Math.Round(matrix[2, 2], 6, false);
-            sin = Tools.Math.Round(matrix[0, 2], 6, false);
+            ret = Base.Tools.Math.Round(matrix[2, 2], 6, false);
+            sin = Base.Tools.Math.Round(matrix[0, 2], 6, false);
           }
           if (axis == Vector3D.AxisZ) {
-            ret = Tools.Math.Round(matrix[0, 0], 6, false);
-            sin = Tools.Math.Round(matrix[1, 0], 6, false);
+            ret = Base.Tools.Math.Round(matrix[0, 0], 6, false);
+            sin = Base.Tools.Math.Round(matrix[1, 0], 6, false);
           }
           if (sin != 0.0)
             return Utility.Sign(Math.Acos(ret), sin);

@@ -1,6 +1,5 @@
 using System;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using SX.Polygon;
 using ValvoNia.Cad.Geometry.Geometry2D;
 
 namespace ValvoNia.Cad.Geometry.Model

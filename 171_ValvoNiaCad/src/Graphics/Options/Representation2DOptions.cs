@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using Jalvavel.Application.Serialize;
-using Jalvavel.Base.Interfaces;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Base.Enums;
 using System;

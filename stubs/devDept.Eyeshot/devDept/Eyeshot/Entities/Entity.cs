@@ -19,6 +19,12 @@ namespace devDept.Eyeshot.Entities
 
         public Point3D BoxMax { get; protected set; }
 
+        /// <summary>The extent of the bounding box along each axis; null until Regen has filled the box.</summary>
+        public Vector3D BoxSize
+        {
+            get { return BoxMin == null || BoxMax == null ? null : new Vector3D(BoxMax.X - BoxMin.X, BoxMax.Y - BoxMin.Y, BoxMax.Z - BoxMin.Z); }
+        }
+
         /// <summary>Rebuilds the entity's data (the bounding box) within the given chordal tolerance.</summary>
         public abstract void Regen(double chordalErr);
 

@@ -1,4 +1,3 @@
-using Jalvavel.Cad;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Jalvavel;

@@ -1,4 +1,3 @@
-using Jalvavel.Cad;
 using System.Xml.Serialization;
 using Jalvavel;
 using ValvoNia;

@@ -22,7 +22,7 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(RepresentationItem))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(FacetedBrep))]
 
-    public abstract class IfcCad3D : Core.Cad.Geometry.Modeling.Cad.Ifc.IfcCad3D, ICloneable
+    public abstract class IfcCad3D : ValvoNia.Cad.Geometry.Modeling.Cad.Ifc.IfcCad3D, ICloneable
     {
         #region Specific Constructors...
 

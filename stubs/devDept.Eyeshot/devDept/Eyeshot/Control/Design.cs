@@ -1,0 +1,8 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Control), which no registry serves.
+namespace devDept.Eyeshot.Control
+{
+    /// <summary>The design workspace control.</summary>
+    public class Design : Workspace
+    {
+    }
+}
