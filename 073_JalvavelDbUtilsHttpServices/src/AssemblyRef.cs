@@ -11,7 +11,6 @@ using Microsoft.AspNetCore.Routing;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 
-using Jalvavel.DbUtils.SqlData;
 
 namespace Jalvavel.DbUtils.HttpServices;
 

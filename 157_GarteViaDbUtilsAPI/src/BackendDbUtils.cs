@@ -10,7 +10,7 @@ namespace GarteVia.DbUtils.API;
 /// Backend for the database-utility application; it offers exactly one API version, which is also
 /// the default.
 /// </summary>
-public class BackendDbUtils : SqlBackendBase
+public partial class BackendDbUtils : SqlBackendBase
 {
 
     public override BackendApplication BackendType => BackendApplication.DbUtils;

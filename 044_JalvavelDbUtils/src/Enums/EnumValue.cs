@@ -8,4 +8,12 @@ public class EnumValue
     public string Key { get; private set; }
     public string Value { get; private set; }
     public int Order { get; private set; }
+
+    // Written for the build: the constructor its callers use, which no part held.
+    public EnumValue(string key, string value, int order)
+    {
+        Key = key;
+        Value = value;
+        Order = order;
+    }
 } 

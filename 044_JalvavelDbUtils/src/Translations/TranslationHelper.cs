@@ -25,7 +25,7 @@ namespace Jalvavel.DbUtils.Translations
                 case Language.Greek: return new LanguageCode("el");
 
                 // Zelfde code, met de bijkomende subcode '-EU'
-                case Language.EnglishEU: return new LanguageCode("en", "EU");
+                case Language.EnglishEU: return new LanguageCode("en", "eu");
 
                 // Umbraco codes
                 case Language.Italian: return new LanguageCode("it");
@@ -36,7 +36,7 @@ namespace Jalvavel.DbUtils.Translations
 
                 // Omwille van niet geclariceerde standaard en gebruikers in andere talen zal ik hier een subcode
                 // mee meegeven zoals voor de EU codes hierboven.
-                case Language.MexicoEU: return new LanguageCode("es", "MX");
+                case Language.MexicoEU: return new LanguageCode("es", "mx");
 
                 // Undefined still yields an object whose code is "n/a".
                 case Language.Undefined: return new LanguageCode("n/a");

@@ -33,5 +33,7 @@ public class WorkUnitResult : IWorkUnitResult
     /// <summary>
     /// Failed without an Error: HaveResult is false and reading the result throws.
     /// </summary>
+    public static Task<IWorkUnitResult> Completed() => Task.FromResult<IWorkUnitResult>(new WorkUnitResult(WorkUnitResultType.Completed));
+    public static Task<IWorkUnitResult> Failed(Error error) => FromErrorAsync(error);
     public static async Task<IWorkUnitResult> FromFailedAsync() => await Task.FromResult(new WorkUnitResult(WorkUnitResultType.Failed));
 }

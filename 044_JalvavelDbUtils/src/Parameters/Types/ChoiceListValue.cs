@@ -29,4 +29,17 @@ public class ChoiceListValue
     public object DataBaseValue { get; private set; }
 
     #endregion
+
+    #region Public Constructors
+
+    // Written for the build: the constructor its callers use, which no part held.
+    public ChoiceListValue(int key, string value, int order, object dataBaseValue)
+    {
+        Key = key;
+        Value = value;
+        Order = order;
+        DataBaseValue = dataBaseValue;
+    }
+
+    #endregion
 }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using GarteVia.Core.SqlData.Read;
 using Jalvavel.DbUtils.HttpServices.Parameters.Dto.Reading;
 using Jalvavel.DbUtils.HttpServices.Parameters.Dto.Options;
 using GarteVia.Core;

@@ -1,5 +1,4 @@
 using AutoMapper;
-using GarteVia.Core.Mapping;
 using Jalvavel.DbUtils.HttpServices.Parameters.Dto.Options;
 using Jalvavel.DbUtils.HttpServices.Parameters.Dto.Reading;
 using Jalvavel.DbUtils.Parameters.Types;

@@ -1,7 +1,6 @@
 using System.Dynamic;
 using AutoMapper;
 using Jalvavel.DbUtils.HttpServices.Parameters.Dto.Reading;
-using CoreLib.Enums;
 using Jalvavel.DbUtils.Parameters.Reading;
 using Jalvavel.DbUtils.Parameters.Reading.Types;
 

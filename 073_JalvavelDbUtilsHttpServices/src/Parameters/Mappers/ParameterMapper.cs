@@ -10,12 +10,13 @@ public class ParameterMapper : Profile
         // Type and Options go through the mapper from the context, so their own profiles apply and
         // derived option classes resolve to their specific DTOs.
         this.CreateMap<DbUtils.Parameters.IParameter, ParameterDto>()
-            .ConvertUsing((src, v, context) => new ParameterDto
-            {
-                Name = src.Name,
-                Type = context.Mapper.Map<ParameterTypeDto>(src.Type),
-                Value = src.Value,
-                Options = context.Mapper.Map<ParameterOptionsDto>(src.Options),
-            });
+            .ConvertUsing((src, v, context) => new ParameterDto(
+                context.Mapper.Map<ParameterTypeDto>(src.Type),
+                src.Description,
+                src.Enabled,
+                src.GetValue(),
+                src.GetParentEnableValue(),
+                context.Mapper.Map<ParameterOptionsDto>(src.GetOptions()),
+                src.SubParameters.ToDictionary(p => p.Name, p => context.Mapper.Map<ParameterDto>(p))));
     }
 }

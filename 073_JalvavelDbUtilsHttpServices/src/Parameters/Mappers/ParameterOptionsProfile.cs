@@ -10,16 +10,14 @@ public class ParameterOptionsProfile : Profile
 {
     public ParameterOptionsProfile()
     {
-        // AvailableValues is ignored by the member mapping and filled only in AfterMap, so the
-        // ordered list is not overwritten.
-        this.CreateMap<ChoiceListParameterOptions, ChoiceListParameterOptionsDto>()
-            .ForMember(dest => dest.AvailableValues, opt => opt.Ignore())
-            .AfterMap((src, dest, context) =>
-            {
-                // Values are sorted by their Order before mapping, so clients receive the choice
-                // list in display order, not source order.
-                dest.AvailableValues = src.AvailableValues.OrderBy(v => v.Order).Select(v => context.Mapper.Map<ChoiceListValueDto>(v)).ToList();
-            });
+        // The choice-list options map stands once, in ChoiceListParameterOptionsMapper. The other options kinds map
+        // member by member (the double type by name).
+        this.CreateMap<IntParameterOptions, IntParameterOptionsDto>();
+        this.CreateMap<DoubleParameterOptions, DoubleParameterOptionsDto>();
+        this.CreateMap<TextParameterOptions, TextParameterOptionsDto>();
+        this.CreateMap<PasswordParameterOptions, PasswordParameterOptionsDto>();
+        this.CreateMap<FileParameterOptions, FileParameterOptionsDto>();
+        this.CreateMap<FolderParameterOptions, FolderParameterOptionsDto>();
         // Each concrete options class is dispatched to its own DTO map; an options kind not listed
         // maps to null rather than throwing.
         this.CreateMap<IParameterOptions, ParameterOptionsDto>()

@@ -23,13 +23,16 @@ public class ParameterTypeMapper : Profile
     {
         return type switch
         {
-            DbUtils.Parameters.ParameterType.Integer => ParameterTypeDto.Integer,
+            DbUtils.Parameters.ParameterType.Bool => ParameterTypeDto.Bool,
+            DbUtils.Parameters.ParameterType.Int => ParameterTypeDto.Int,
             DbUtils.Parameters.ParameterType.Double => ParameterTypeDto.Double,
-            DbUtils.Parameters.ParameterType.String => ParameterTypeDto.String,
-            DbUtils.Parameters.ParameterType.FilePath => ParameterTypeDto.FilePath,
-            DbUtils.Parameters.ParameterType.FolderPath => ParameterTypeDto.FolderPath,
+            DbUtils.Parameters.ParameterType.Text => ParameterTypeDto.Text,
+            DbUtils.Parameters.ParameterType.File => ParameterTypeDto.File,
+            DbUtils.Parameters.ParameterType.Folder => ParameterTypeDto.Folder,
             DbUtils.Parameters.ParameterType.ChoiceList => ParameterTypeDto.ChoiceList,
             DbUtils.Parameters.ParameterType.Password => ParameterTypeDto.Password,
+            DbUtils.Parameters.ParameterType.Xml => ParameterTypeDto.Xml,
+            DbUtils.Parameters.ParameterType.DateTime => ParameterTypeDto.DateTime,
             _ => throw new NotImplementedException($"Conversion vers ParameterTypeDto non implémentée pour le type '{type}'.")
         };
     }
@@ -42,13 +45,16 @@ public class ParameterTypeMapper : Profile
     {
         return type switch
         {
-            ParameterTypeDto.Integer => DbUtils.Parameters.ParameterType.Integer,
+            ParameterTypeDto.Bool => DbUtils.Parameters.ParameterType.Bool,
+            ParameterTypeDto.Int => DbUtils.Parameters.ParameterType.Int,
             ParameterTypeDto.Double => DbUtils.Parameters.ParameterType.Double,
-            ParameterTypeDto.String => DbUtils.Parameters.ParameterType.String,
-            ParameterTypeDto.FilePath => DbUtils.Parameters.ParameterType.FilePath,
-            ParameterTypeDto.FolderPath => DbUtils.Parameters.ParameterType.FolderPath,
+            ParameterTypeDto.Text => DbUtils.Parameters.ParameterType.Text,
+            ParameterTypeDto.File => DbUtils.Parameters.ParameterType.File,
+            ParameterTypeDto.Folder => DbUtils.Parameters.ParameterType.Folder,
             ParameterTypeDto.ChoiceList => DbUtils.Parameters.ParameterType.ChoiceList,
             ParameterTypeDto.Password => DbUtils.Parameters.ParameterType.Password,
+            ParameterTypeDto.Xml => DbUtils.Parameters.ParameterType.Xml,
+            ParameterTypeDto.DateTime => DbUtils.Parameters.ParameterType.DateTime,
             _ => throw new NotImplementedException($"Conversion depuis ParameterTypeDto non implémentée pour le type '{type}'.")
         };
     }

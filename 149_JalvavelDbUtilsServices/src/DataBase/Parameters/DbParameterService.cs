@@ -58,8 +58,8 @@ public partial class DbParameterService : IDbParameterService
     }
 
     public async Task<Result<ParameterCollection>> GetAll(
-      int? companyId,
       bool globalParameters,
+      int? companyId,
       CancellationToken cancellationToken)
     {
       Task<IReadOnlyList<ParameterEntity>> task;
@@ -250,7 +250,7 @@ public partial class DbParameterService : IDbParameterService
       // name field; MultipleChoice is excluded here so it reaches its own case in the type switch
       // below. The order of these branches matters: an enum-backed item wins over DoubleValueType
       // and NameField.
-      if ((item.EnumId.HasValue || !string.IsNullOrEmpty(item.TableQuery) && string.IsNullOrEmpty(item.NameField)) && item.Type != ParameterType.MultipleChoice)
+      if ((item.EnumId.HasValue || !string.IsNullOrEmpty(item.TableQuery) && string.IsNullOrEmpty(item.NameField)) && item.Type != MultipleChoiceType)
       {
         ChoiceListValueCollection values = null;
         if (item.EnumId.HasValue)
@@ -287,7 +287,7 @@ public partial class DbParameterService : IDbParameterService
           result = choiceListParameter;
         }
       }
-      else if (item.DoubleValueType.HasValue && item.DoubleValueType.Value != ModelParameterDoubleType.None)
+      else if (item.DoubleValueType.HasValue && item.DoubleValueType.Value != ModelParameterDoubleType.Other)
       {
         ParameterDoubleType doubleType = ToDoubleType(item.DoubleValueType.Value);
         DoubleParameter doubleParameter = new DoubleParameter(item.Name, translate(item.Description ?? string.Empty), enabled, item.Comment ?? string.Empty, enableValue);
@@ -322,7 +322,7 @@ public partial class DbParameterService : IDbParameterService
       {
         switch (item.Type)
         {
-          case ParameterType.Bool:
+          case ParameterType.Boolean:
           {
             BoolParameter boolParameter = new BoolParameter(item.Name, translate(item.Description ?? string.Empty), enabled, item.Comment ?? string.Empty, enableValue);
             // Only exactly 1 counts as true; any other number, such as 2, reads as false.
@@ -330,7 +330,7 @@ public partial class DbParameterService : IDbParameterService
             result = boolParameter;
             break;
           }
-          case ParameterType.Int:
+          case ParameterType.Integer:
           {
             IntParameter intParameter = new IntParameter(item.Name, translate(item.Description ?? string.Empty), enabled, item.Comment ?? string.Empty, enableValue);
             intParameter.Value = item.NumericValue.HasValue ? (int) item.NumericValue.Value : 0;
@@ -347,7 +347,7 @@ public partial class DbParameterService : IDbParameterService
             doubleParameter.Value = item.NumericValue ?? 0d;
             doubleParameter.Options.MinimumValue = 0d;
             doubleParameter.Options.MaximumValue = item.Name == "ParametrePourcentage" ? 100d : (double?) null;
-            doubleParameter.Options.DoubleType = ParameterDoubleType.None;
+            doubleParameter.Options.DoubleType = ParameterDoubleType.Other;
             result = doubleParameter;
             break;
           }
@@ -379,7 +379,7 @@ public partial class DbParameterService : IDbParameterService
             result = textParameter;
             break;
           }
-          case ParameterType.MultiLineText:
+          case ParameterType.CommentText:
           {
             TextParameter textParameter = new TextParameter(item.Name, translate(item.Description ?? string.Empty), enabled, item.Comment ?? string.Empty, enableValue);
             textParameter.Value = item.TextValue ?? string.Empty;
@@ -396,14 +396,14 @@ public partial class DbParameterService : IDbParameterService
             result = passwordParameter;
             break;
           }
-          case ParameterType.Date:
+          case ParameterType.DateTime:
           {
             DateTimeParameter dateTimeParameter = new DateTimeParameter(item.Name, translate(item.Description ?? string.Empty), enabled, item.Comment ?? string.Empty, enableValue);
             dateTimeParameter.Value = item.DateValue;
             result = dateTimeParameter;
             break;
           }
-          case ParameterType.MultipleChoice:
+          case MultipleChoiceType:
           {
             ChoiceListValueCollection values = null;
             bool needTranslation = keys != null;

@@ -43,7 +43,7 @@ public class DbTranslationService : IDbTranslationService
 	/// <summary>
 	/// Builds the front-end key to text map for one language, preferring user text over stock text.
 	/// </summary>
-	public async Task<Result<TranslationKeyValue>> GetTranslations(Language language, bool userTranslation, CancellationToken cancellationToken)
+	public async Task<Result<TranslationKeyValue>> GetAllByLanguage(Language language, bool userTranslation, CancellationToken cancellationToken)
 	{
 		IReadOnlyList<TranslationEntity>? translationEntities = await this.tradRepository.GetByLanguage(language, true, false, cancellationToken);
 		if (translationEntities?.Count > 0)
@@ -92,7 +92,7 @@ public class DbTranslationService : IDbTranslationService
 		return await Task.FromResult(Result.NotFound<TranslationKeyValue>(TranslationNotFound()));
 	}
 
-	public async Task<Result<Dictionary<string, ComposedFEKey>>> GetFrontEndKeyConverter(CancellationToken cancellationToken)
+	public async Task<Result<Dictionary<string, ComposedFEKey>>> GetKeyConverter(CancellationToken cancellationToken)
 	{
 		IReadOnlyList<(string key, string feKey)> keys = await this.tradRepository.GetKeyConverter(cancellationToken);
 		// Stored keys are trimmed at the end only; two keys that differ just by trailing spaces
@@ -100,12 +100,19 @@ public class DbTranslationService : IDbTranslationService
 		return keys.ToDictionary(t => t.key.TrimEnd(), t => ComposedFEKey.Parse(t.feKey));
 	}
 
-	public async Task<IWorkUnitBuilder> GetImportKeysWorkUnitBuilder(CachedUploadedFile file)
+	public async Task<IWorkUnitBuilder> GetImportKeysWorkUnit(CachedUploadedFile file, CancellationToken cancellationToken = default)
 	{
 		await Task.CompletedTask;
 		// The uploaded file is wrapped as a one-item collection; nothing runs here, the builder
 		// only prepares the import job.
 		return new WorkUnitBuilder<ImportKeysWorkUnit, ImportKeysWorkUnitArgs>(new ImportKeysWorkUnitArgs([file]));
+	}
+
+	public async Task<IWorkUnitBuilder> GetImportKeysWorkUnit(IReadOnlyList<CachedUploadedFile> files, CancellationToken cancellationToken = default)
+	{
+		await Task.CompletedTask;
+		// Written for the build (the interface names this overload): the uploaded files go to the import job together.
+		return new WorkUnitBuilder<ImportKeysWorkUnit, ImportKeysWorkUnitArgs>(new ImportKeysWorkUnitArgs(files));
 	}
 
 

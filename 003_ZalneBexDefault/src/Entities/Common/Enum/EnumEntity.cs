@@ -7,4 +7,6 @@ namespace ZalneBex.Default.Entities.Common.Enum;
 /// </summary>
 public sealed class EnumEntity : BaseIdEntity
 {
+    public string Value { get; set; }
+    public string Text { get; set; }
 }

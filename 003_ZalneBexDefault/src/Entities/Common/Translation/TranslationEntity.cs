@@ -1,4 +1,5 @@
 using ZalneBex.Core;
+using ZalneBex.Default.Enums;
 
 namespace ZalneBex.Default.Entities.Common.Translation;
 
@@ -7,4 +8,10 @@ namespace ZalneBex.Default.Entities.Common.Translation;
 /// </summary>
 public sealed class TranslationEntity : BaseEntity
 {
+    public Language Language { get; set; }
+    public string Key { get; set; }
+    public string Message { get; set; }
+    public bool IsTrad { get; set; }
+    public string FrontEndKey { get; set; }
+    public bool UsedForMobile { get; set; }
 }

@@ -9,4 +9,6 @@ namespace ZalneBex.Default.Entities.Common.UserTranslation;
 public sealed class UserTranslationEntity : BaseEntity
 {
     public Language Language { get; set; }
+    public string Key { get; set; }
+    public string Message { get; set; }
 }

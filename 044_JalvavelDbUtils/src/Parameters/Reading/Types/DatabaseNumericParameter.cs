@@ -7,7 +7,7 @@ public class DatabaseNumericParameter : DatabaseParameter<double>, IDatabaseNume
 {
     public override DataBaseParameterType Type
     {
-        get { return DataBaseParameterType.Date; }
+        get { return DataBaseParameterType.Numeric; }
     }
 
     public DatabaseNumericParameter(double value) : base(value)

@@ -4,10 +4,7 @@ using System.ComponentModel;
 
 using Microsoft.AspNetCore.Mvc;
 
-using GarteVia.Core.Endpoint;
-using GarteVia.Core.HttpServices.Swagger;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Parameters.Extensions;
 using Jalvavel.DbUtils.HttpServices.Parameters.Dto;
 
 /// <summary>

@@ -37,7 +37,7 @@ public class GetAllParametersEndpoint : EndpointBase
         // flag.
         if (result is null)
         {
-            return await ReturnsEmptyResponse(Lib.Errors.Error.InvalidResponse());
+            return await ReturnsEmptyResponse(ObvaTec.Errors.Error.InvalidResponse());
         }
 
         if (result.IsFailure)

@@ -30,7 +30,7 @@ public class GetAllParametersHandler : IQueryHandler<GetAllParametersQueryDto, P
         this.dbParameterService = dbService ?? throw new ArgumentNullException(nameof(dbService));
     }
 
-    public async Task<Result<ParameterCollectionDto>> HandleAsync(
+    public async Task<Result<ParameterCollectionDto>> Handle(
         GetAllParametersQueryDto query,
         CancellationToken cancellationToken = default)
     {

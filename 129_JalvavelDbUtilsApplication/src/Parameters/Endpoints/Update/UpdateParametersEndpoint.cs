@@ -44,7 +44,7 @@ public class UpdateParametersEndpoint: EndpointBase
             // A null reply from the pipeline is answered as a bad request carrying an
             // invalid-response error rather than an empty 200.
             if (apiResult == null)
-                return await ReturnsEmptyResponse<BadRequest<ProblemDetails>>(Error.InvalidResponse());
+                return await ReturnsEmptyResponse(Error.InvalidResponse());
 
             if (apiResult.IsFailure)
                 return await ReturnsFailure(apiResult);

@@ -32,7 +32,7 @@ public class GetAllTranslationsByLanguageEndpoint(
     /// </summary>
     public sealed override Delegate Handler => new Func<ISender, CancellationToken,
             GetAllTranslationsByLanguageQueryDto, Task<Results<Ok<TranslationsDto>, BadRequest<ProblemDetails>>>>
-        (async (sender, cancellationToken, query) =>
+        (async (ISender sender, CancellationToken cancellationToken, [AsParameters] GetAllTranslationsByLanguageQueryDto query) =>
         {
             // A null reply from the handler is reported as an invalid response, separately from a
             // failed result.

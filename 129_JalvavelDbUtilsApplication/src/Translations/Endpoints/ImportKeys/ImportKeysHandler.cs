@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Endpoints.WorkUnit;
 using GarteVia.Core.Extensions.Application;
+using GarteVia.Core.Utils;
 using Jalvavel.DbUtils.Services.DataBase.Tanslations;
 using ObvaTec.Process;
 
@@ -23,7 +24,7 @@ public class ImportKeysHandler : WorkUnitCommandHandler<ImportKeysCommandDto, ID
     /// Builds the work unit that imports the keys; cancellation stops the caching and the build but
     /// not an import already queued.
     /// </summary>
-    protected override async Task<IWorkUnitBuilder> BuildWorkUnit(IDbTranslationService dbService,
+    protected override async Task<IWorkUnitBuilder> GetWorkUnitBuilder(IDbTranslationService dbService,
         ImportKeysCommandDto query, CancellationToken cancellationToken)
     {
         // Files are cached before the work unit is built so the queued import reads the cached

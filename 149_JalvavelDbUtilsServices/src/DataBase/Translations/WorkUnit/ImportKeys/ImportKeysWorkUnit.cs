@@ -73,12 +73,12 @@ namespace Jalvavel.DbUtils.Services.DataBase.Translations.WorkUnit.ImportKeys
             IUnitOfWork unitOfWork,
             ITranslationRepository translationRepository)
         {
-            ThrowIf.ArgNull(unitOfWork, nameof(unitOfWork));
-            ThrowIf.ArgNull(translationRepository, nameof(translationRepository));
+            ArgumentNullException.ThrowIfNull(unitOfWork, nameof(unitOfWork));
+            ArgumentNullException.ThrowIfNull(translationRepository, nameof(translationRepository));
             bl = unitOfWork;
             bm = translationRepository;
         }
-        protected override async Task<IWorkUnitResult> OnExecute(
+        protected override async Task<IWorkUnitResult> OnRun(
             ImportKeysWorkUnitArgs args,
             ProgressReporter progressReporter,
             CancellationToken cancellationToken)
@@ -138,7 +138,7 @@ namespace Jalvavel.DbUtils.Services.DataBase.Translations.WorkUnit.ImportKeys
             {
                 try
                 {
-                    var translationKeyFileContent = await translationKeysFile.ReadAsText(cancellationToken: cancellationToken);
+                    var translationKeyFileContent = await translationKeysFile.ReadAsStringAsync(cancellationToken: cancellationToken);
                     translationKeys = TranslationKeysFile.Read(translationKeyFileContent);
                 }
                 catch (Exception ex)
@@ -155,7 +155,7 @@ namespace Jalvavel.DbUtils.Services.DataBase.Translations.WorkUnit.ImportKeys
             {
                 try
                 {
-                    var translationKeyFileContent = await file.ReadAsText(cancellationToken: cancellationToken);
+                    var translationKeyFileContent = await file.ReadAsStringAsync(cancellationToken: cancellationToken);
                     var languageFile = TranslationLanguageFile.Parse(translationKeyFileContent);
                     translationLanguages.Add(language, languageFile);
                 }

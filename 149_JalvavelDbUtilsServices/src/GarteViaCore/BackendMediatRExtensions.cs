@@ -1,0 +1,23 @@
+using MediatR;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace GarteVia.Core;
+
+// Written for the build: no part held this extension, which belongs to GarteVia.Core (006); it stands here until 006 holds it.
+/// <summary>
+/// Registers a library's MediatR handlers on the backend's services.
+/// </summary>
+public static class BackendMediatRExtensions
+{
+    /// <summary>
+    /// Adds MediatR with the library's configuration to the backend's builder; the builder must exist (the backend is
+    /// registering its services).
+    /// </summary>
+    public static void AddMediatRHandler(this IBackend backend, Action<MediatRServiceConfiguration> configuration)
+    {
+        ArgumentNullException.ThrowIfNull(backend);
+        var services = backend.Builder?.Services
+                       ?? throw new InvalidOperationException("The backend has no builder yet: register its services while it runs.");
+        services.AddMediatR(configuration);
+    }
+}
