@@ -2406,6 +2406,31 @@ namespace ValvoNia.Base
             set { _BackendServiceFolder = value; }
         }
 
+        /// <summary>
+        /// The service name of the back end (TeldaRia's GarteViaService), installed from
+        /// BackendServiceFolder when set.
+        /// </summary>
+        public static string BackEndServiceName
+        {
+            get { return "GarteVia.Service"; }
+        }
+
+        /// <summary>
+        /// The service name of the FTP back end (ValvoNia.Ftp.Backend).
+        /// </summary>
+        public static string FtpServiceName
+        {
+            get { return "ValvoNia.Ftp.Backend"; }
+        }
+
+        /// <summary>
+        /// The Windows service control tool.
+        /// </summary>
+        public static string SCExePath
+        {
+            get { return System.IO.Path.Combine(Environment.SystemDirectory, "sc.exe"); }
+        }
+
         public static bool ShipementDrawingInfo
         {
             get { return _ShipementDrawingInfo; }

@@ -14,7 +14,7 @@ namespace ValvoNia.Base
 	/// <summary>
 	/// Classe statique permettant de gérer la traduction des chaines de caractères
 	/// </summary>
-	public static class Traduction
+	public static partial class Traduction
 	{
 		#region Membres privés
 		/// <summary>

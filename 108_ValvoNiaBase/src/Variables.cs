@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Caching;
 using ValvoNia.Base.Enums;
 
 namespace ValvoNia.Base
@@ -20,6 +21,10 @@ namespace ValvoNia.Base
 
         private const string CompanyFolderName = "PriroBex";
 
+        public const string slash = "/";
+
+        public const string backslash = "\\";
+
         private static string appName;
 
         /// <summary>
@@ -33,7 +38,35 @@ namespace ValvoNia.Base
         /// </summary>
         public static Dictionary<string, string> DicoTrad { get; set; }
 
-        public static Langue Langue { get; set; }
+        private static Langue langue;
+
+        /// <summary>
+        /// Raised when Langue takes another value.
+        /// </summary>
+        public static event EventHandler LangueChanged;
+
+        /// <summary>
+        /// The translations of the table columns, keyed by upper-cased "TABLE.COLUMN"; null until
+        /// loaded.
+        /// </summary>
+        public static Dictionary<string, List<string>> DicoTblCol { get; set; }
+
+        /// <summary>
+        /// The per-company tables, as the database lists them (filled only where there is more
+        /// than one company).
+        /// </summary>
+        public static List<string> BradavanTblCpy { get; } = new List<string>();
+
+        public static Langue Langue
+        {
+            get => langue;
+            set
+            {
+                if (langue == value) return;
+                langue = value;
+                LangueChanged?.Invoke(null, EventArgs.Empty);
+            }
+        }
 
         /// <summary>
         /// The culture of the current language.
@@ -49,9 +82,175 @@ namespace ValvoNia.Base
 
         public static string LogFilePath { get; private set; }
 
-        public static bool IsModeDebug { get; set; }
+        private static bool isModeDebug;
 
-        public static bool IsModeDebugTech { get; set; }
+        private static bool isModeDebugTech;
+
+        /// <summary>
+        /// Raised when IsModeDebug or IsModeDebugTech takes another value.
+        /// </summary>
+        public static event EventHandler ModeDebugChanged;
+
+        public static bool IsModeDebug
+        {
+            get => isModeDebug;
+            set
+            {
+                if (isModeDebug == value) return;
+                isModeDebug = value;
+                ModeDebugChanged?.Invoke(null, EventArgs.Empty);
+            }
+        }
+
+        public static bool IsModeDebugTech
+        {
+            get => isModeDebugTech;
+            set
+            {
+                if (isModeDebugTech == value) return;
+                isModeDebugTech = value;
+                ModeDebugChanged?.Invoke(null, EventArgs.Empty);
+            }
+        }
+
+        public static DebugLevel DebugLevel { get; set; }
+
+        public static ExecutionMode ExecutionMode { get; set; }
+
+        private static RootParameters rootParameters;
+
+        /// <summary>
+        /// The connection settings (RootParameters.Read), read on first use and kept until
+        /// ClearRootParameters.
+        /// </summary>
+        public static RootParameters RootParameters => rootParameters ?? (rootParameters = RootParameters.Read());
+
+        /// <summary>
+        /// Forgets the settings read, so that the next use reads them again.
+        /// </summary>
+        public static void ClearRootParameters()
+        {
+            rootParameters = null;
+        }
+
+        /// <summary>
+        /// The name of the running module (the licence module it takes).
+        /// </summary>
+        public static string ModuleName { get; set; }
+
+        /// <summary>
+        /// The module name shown to the user.
+        /// </summary>
+        public static string DisplayModuleName { get; set; }
+
+        /// <summary>
+        /// The version of the installed package (PackageVersion.GetVersion).
+        /// </summary>
+        public static Version VersionApplication { get; set; }
+
+        public static bool IsBeta { get; set; }
+
+        public static int BetaVersion { get; set; }
+
+        public static string PublicPackageVersionName { get; set; }
+
+        /// <summary>
+        /// The arguments the program was started with, upper-cased.
+        /// </summary>
+        public static List<string> MainArgs { get; set; }
+
+        /// <summary>
+        /// The licence key server the program uses.
+        /// </summary>
+        public static string ServerKey { get; set; }
+
+        /// <summary>
+        /// The customer name and serial number of the licence in use.
+        /// </summary>
+        public static string ProtectUserName { get; set; }
+
+        public static string ProtectSerialNumber { get; set; }
+
+        /// <summary>
+        /// True when the licence in use is the fixed support one.
+        /// </summary>
+        public static bool ProtectUserNameIsSelbeRel()
+        {
+            return ValvoNia.Single.Tools.IsUserSelbeRel(ProtectUserName);
+        }
+
+        /// <summary>
+        /// The name of the database connected to.
+        /// </summary>
+        public static string DatabaseName { get; set; }
+
+        /// <summary>
+        /// The version of the database (the base version parameter).
+        /// </summary>
+        public static int DbVersionBase { get; set; }
+
+        /// <summary>
+        /// The version of the SQL server, as the connection gives it ("14.00.1000").
+        /// </summary>
+        public static string SQLVersion { get; set; }
+
+        /// <summary>
+        /// Set when the connection in use is a local (Firebird) one.
+        /// </summary>
+        public static bool IsLocalCn { get; set; }
+
+        public static int TimeSelectDB { get; set; }
+
+        /// <summary>
+        /// What a program without a database (a viewer, a plug-in) turns off.
+        /// </summary>
+        public static bool IsConnectedToDatabase { get; set; } = true;
+
+        public static bool HasSupportFile { get; set; } = true;
+
+        public static bool SearchForLocalFiles { get; set; }
+
+        public static bool WriteCustomerSnitch { get; set; } = true;
+
+        public static bool AutoRestartWin32Process { get; set; } = true;
+
+        public static bool IsMessagerieEnabled { get; set; }
+
+        public static bool CanEditFeedbackLastId { get; set; }
+
+        /// <summary>
+        /// The management address of the message queue bindings last asked for.
+        /// </summary>
+        public static string MessagerieBindingListURL { get; set; }
+
+        /// <summary>
+        /// The root name of the message queue configuration of the program.
+        /// </summary>
+        public static string RabbitMQRootConfigName { get; set; }
+
+        /// <summary>
+        /// The name of the screen in front.
+        /// </summary>
+        public static string sNameFormActive { get; set; }
+
+        /// <summary>
+        /// The machine ini files of the workstation being exported, handed to the macro tools.
+        /// </summary>
+        public static string RobotIniFileBuffer { get; set; }
+
+        public static string StozzaIniFileBuffer { get; set; }
+
+        public static string MillIniFileBuffer { get; set; }
+
+        /// <summary>
+        /// The tokens of the back-end logins, kept for the process.
+        /// </summary>
+        public static ObjectCache BackendCache { get; } = MemoryCache.Default;
+
+        /// <summary>
+        /// The folder of temporary files.
+        /// </summary>
+        public static string TempDirectory => Path.GetTempPath();
 
         public static string PackageName { get; set; }
 
@@ -77,7 +276,33 @@ namespace ValvoNia.Base
         /// </summary>
         public static Assembly GetEntryAssembly()
         {
-            return Assembly.GetEntryAssembly() ?? typeof(Variables).Assembly;
+            return entryAssembly ?? Assembly.GetEntryAssembly() ?? typeof(Variables).Assembly;
+        }
+
+        private static Assembly entryAssembly;
+
+        /// <summary>
+        /// Names the program's assembly where the process was started by another (a process domain).
+        /// </summary>
+        public static void SetEntryAssembly(Assembly assembly)
+        {
+            entryAssembly = assembly;
+        }
+
+        /// <summary>
+        /// The program's file.
+        /// </summary>
+        public static string ExecutingPath => GetEntryAssembly().Location;
+
+        public static string ApplicationPath => ExecutableFolder;
+
+        /// <summary>
+        /// True on Windows Vista (NT 6.0).
+        /// </summary>
+        public static bool IsWindowsVista()
+        {
+            OperatingSystem os = Environment.OSVersion;
+            return os.Platform == PlatformID.Win32NT && os.Version.Major == 6 && os.Version.Minor == 0;
         }
 
         public static string ExecutableFolder => Path.GetDirectoryName(GetEntryAssembly().Location);

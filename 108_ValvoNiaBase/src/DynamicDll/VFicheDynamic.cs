@@ -20,7 +20,7 @@ namespace ValvoNia.Base.DynamicDll
         /// All three entry points are bound once here, so a missing export fails at construction
         /// rather than at first call.
         /// </summary>
-        private VFicheDynamic(IInvoker invoker) : base(VFiche.FileName, false)
+        private VFicheDynamic(IInvoker invoker) : base(ValvoNia.Base.DllImport.VFiche.FileName, false)
         {
             this.invoker = invoker;
             export = Dll.GetDelegateForFunction<Export>("Export");

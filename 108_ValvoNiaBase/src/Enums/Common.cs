@@ -278,7 +278,10 @@ namespace ValvoNia.Base.Enums
     {
         Unknown = 0,
         Application = 1,
-        Service = 2
+        Service = 2,
+        Process = 3,
+        Interface = 4,
+        Programmation = 5
     }
 
     /// <summary>

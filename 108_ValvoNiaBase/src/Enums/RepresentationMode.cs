@@ -1,11 +1,13 @@
 namespace ValvoNia.Base.Enums
 {
     /// <summary>
-    /// Value 1 is skipped, so American is 2. A stored 1 matches no member.
+    /// How the views of a part are laid out; Adaptive (the viewports' default) takes the value
+    /// between the two conventions.
     /// </summary>
     public enum RepresentationMode
     {
         European = 0,
+        Adaptive = 1,
         American = 2
     }
 }

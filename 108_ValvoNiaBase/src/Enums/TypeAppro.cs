@@ -7,6 +7,11 @@ namespace ValvoNia.Base.Enums
     {
         BizLength = 0,
         Increment = 1,
-        DefaultValue = 2
+        DefaultValue = 2,
+        // The names the supply-type list (TypeApproCollection) gives the same values; the list
+        // position is stored as the value.
+        Pull = 0,
+        PushProduction = 1,
+        PushLogisinic = 2
     }
 }

@@ -10,5 +10,7 @@ namespace ValvoNia.Base.Enums
     {
         Tractor = 1,
         Trailer = 2,
+        Manutention = 4,
+        Monorail = 8,
     }
 }

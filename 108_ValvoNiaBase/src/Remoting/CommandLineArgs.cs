@@ -98,9 +98,7 @@ namespace ValvoNia.Base.Remoting
 			else if (ContextMode == Win32ApplicationContextMode.ServiceWithComOLE) 
 				_debug = ServiceComModeArg;
 
-			// Guid is formatted straight after the prefix with no "=", while Read takes the Guid
-			// from the text after "=".
-			return string.Format("{0}{1} {2}", GuidPrefixArg, Guid, _debug);
+			return string.Format("{0}={1} {2}", GuidPrefixArg, Guid, _debug);
 		}
 
 		#endregion

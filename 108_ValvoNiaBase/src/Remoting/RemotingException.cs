@@ -7,5 +7,13 @@ namespace ValvoNia.Base.Remoting
         public RemotingException()
         {
         }
+
+        public RemotingException(string message) : base(message)
+        {
+        }
+
+        public RemotingException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
     }
 }

@@ -20,6 +20,7 @@ namespace ValvoNia.Base.Remoting
         public static ValvoNia.Base.DllImport.Dessin.IRemote Dessin => (ValvoNia.Base.DllImport.Dessin.IRemote)client[nameof(Dessin)];
         public static ValvoNia.Base.DllImport.Gstozza.IRemote Gstozza => (ValvoNia.Base.DllImport.Gstozza.IRemote)client[nameof(Gstozza)];
         public static ValvoNia.Base.DllImport.VMacro.IRemote VMacro => (ValvoNia.Base.DllImport.VMacro.IRemote)client[nameof(VMacro)];
+        public static ValvoNia.Base.DllImport.ExpTelsazo.IRemote ExpTelsazo => (ValvoNia.Base.DllImport.ExpTelsazo.IRemote)client[nameof(ExpTelsazo)];
         public static IRemotingControl RemotingControl => client.Control;
 
         internal static object GetByName(string name)
@@ -76,6 +77,7 @@ namespace ValvoNia.Base.Remoting
             descriptionList.Add(new RemotingDescription(nameof(Dessin), typeof(ValvoNia.Base.DllImport.Dessin.IRemote), typeof(ValvoNia.Base.DllImport.Dessin.Remote)));
             descriptionList.Add(new RemotingDescription(nameof(Gstozza), typeof(ValvoNia.Base.DllImport.Gstozza.IRemote), typeof(ValvoNia.Base.DllImport.Gstozza.Remote)));
             descriptionList.Add(new RemotingDescription(nameof(VMacro), typeof(ValvoNia.Base.DllImport.VMacro.IRemote), typeof(ValvoNia.Base.DllImport.VMacro.Remote)));
+            descriptionList.Add(new RemotingDescription(nameof(ExpTelsazo), typeof(ValvoNia.Base.DllImport.ExpTelsazo.IRemote), typeof(ValvoNia.Base.DllImport.ExpTelsazo.Remote)));
             onAddingRemotingDescription(new RemotingDescriptionEventArgs(descriptionList));
             return descriptionList;
         }

@@ -23,7 +23,7 @@ namespace ValvoNia.Base.TradCombos
 			{
 				new StockType
 				{
-					Index = (int)ValvoNia.Base.Enums.StockType.StockChuteOption,
+					Index = (int)ValvoNia.Base.Enums.StockType.Chute_Option,
 					Text = Traduction.ForStockTypeCollection_ChuteOption,
 					Priority = 3,
 					Icon16x16 = StockTypeImage.Stock8StockNotManage16x16,
@@ -44,7 +44,7 @@ namespace ValvoNia.Base.TradCombos
 		{
 			collection.Add(new StockType
 			{
-				Index = (int)ValvoNia.Base.Enums.StockType.StockPasGere,
+				Index = (int)ValvoNia.Base.Enums.StockType.Stock_Non_Gere,
 				Text = Traduction.ForStockTypeCollection_NotManagedInStock,
 				Priority = 3,
 				Icon16x16 = StockTypeImage.Stock8StockNotManage16x16,
@@ -62,7 +62,7 @@ namespace ValvoNia.Base.TradCombos
 		{
 			collection.Add(new StockType
 			{
-				Index = (int)ValvoNia.Base.Enums.StockType.StockApproNonManage,
+				Index = (int)ValvoNia.Base.Enums.StockType.Approvisionnement_Non_Gere,
 				Text = Traduction.ForStockTypeCollection_NotManagedInStockSupplier,
 				Priority = 3,
 				Icon16x16 = StockTypeImage.Stock13ApprovisionnementNonGere16x16,
@@ -80,7 +80,7 @@ namespace ValvoNia.Base.TradCombos
 		{
 			collection.Add(new StockType
 			{
-				Index = (int)ValvoNia.Base.Enums.StockType.StockChuteOption,
+				Index = (int)ValvoNia.Base.Enums.StockType.Chute_Option,
 				Text = Traduction.ForStockTypeCollection_ChuteOption,
 				Priority = 3,
 				Icon16x16 = StockTypeImage.Stock8StockNotManage16x16,
@@ -102,7 +102,7 @@ namespace ValvoNia.Base.TradCombos
 			{
 				new StockType
 				{
-					Index = (int)ValvoNia.Base.Enums.StockType.StockApprovisionnement,
+					Index = (int)ValvoNia.Base.Enums.StockType.Approvisionnement,
 					Text = Traduction.ForStockTypeCollection_Supply,
 					Priority = 3,
 					Icon16x16 = StockTypeImage.Stock0Approvisionnement16x16,
@@ -131,7 +131,7 @@ namespace ValvoNia.Base.TradCombos
 			
 			collection.Add(new StockType
 			{
-				Index = (int)ValvoNia.Base.Enums.StockType.StockApprovisionnement,
+				Index = (int)ValvoNia.Base.Enums.StockType.Approvisionnement,
 				Text = Traduction.ForStockTypeCollection_Supply,
 				Priority = 3,
 				Icon16x16 = StockTypeImage.Stock0Approvisionnement16x16,
@@ -143,7 +143,7 @@ namespace ValvoNia.Base.TradCombos
 
 			collection.Add(new StockType
 			{
-				Index = (int)ValvoNia.Base.Enums.StockType.StockCommande,
+				Index = (int)ValvoNia.Base.Enums.StockType.Commande,
 				Text = Traduction.ForStockTypeCollection_Ordered,
 				Priority = 2,
 				Icon16x16 = StockTypeImage.Stock1Commande16x16,
@@ -154,7 +154,7 @@ namespace ValvoNia.Base.TradCombos
 			});
 			collection.Add(new StockType
 			{
-				Index = (int)ValvoNia.Base.Enums.StockType.StockOuvrageLie,
+				Index = (int)ValvoNia.Base.Enums.StockType.Stock,
 				Text = Traduction.ForStockTypeCollection_SupplyToolingLinked,
 				Priority = 2,
 				Icon16x16 = StockTypeImage.Stock2Stock16x16,
@@ -165,7 +165,7 @@ namespace ValvoNia.Base.TradCombos
 			});
 			collection.Add(new StockType
 			{
-				Index = (int)ValvoNia.Base.Enums.StockType.StockChute,
+				Index = (int)ValvoNia.Base.Enums.StockType.Chute_stock,
 				Text = Traduction.ForStockTypeCollection_Scrap,
 				Priority = 2,
 				Icon16x16 = StockTypeImage.Stock3StockChute16x16,
@@ -177,7 +177,7 @@ namespace ValvoNia.Base.TradCombos
 
 			collection.Add(new StockType
 			{
-				Index = (int)ValvoNia.Base.Enums.StockType.StockCommandeAffaire,
+				Index = (int)ValvoNia.Base.Enums.StockType.Commande_affaire,
 				Text = Traduction.ForStockTypeCollection_OrderPiece,
 				Priority = 1,
 				Icon16x16 = StockTypeImage.Stock4CommandeAffaire16x16,
@@ -189,7 +189,7 @@ namespace ValvoNia.Base.TradCombos
 
 			collection.Add(new StockType
 			{
-				Index = (int)ValvoNia.Base.Enums.StockType.StockAffaire,
+				Index = (int)ValvoNia.Base.Enums.StockType.Stock_reserve_affaire,
 				Text = Traduction.ForStockTypeCollection_StockPiece,
 				Priority = 1,
 				Icon16x16 = StockTypeImage.Stock5StockAffaire16x16,
@@ -202,7 +202,7 @@ namespace ValvoNia.Base.TradCombos
 
 			collection.Add(new StockType
 			{
-				Index = (int)ValvoNia.Base.Enums.StockType.StockChuteAffaire,
+				Index = (int)ValvoNia.Base.Enums.StockType.Stock_chute_affaire,
 				Text = Traduction.ForStockTypeCollection_ScrapPiece,
 				Priority = 1,
 				Icon16x16 = StockTypeImage.Stock6StockChuteAffaire16x16,
@@ -218,7 +218,7 @@ namespace ValvoNia.Base.TradCombos
 				collection.Add(
 					new StockType
 					{
-						Index = (int)ValvoNia.Base.Enums.StockType.StockCommandeAffaireDrawingReservation,
+						Index = (int)ValvoNia.Base.Enums.StockType.Commande_Plan,
 						Text = Traduction.ForStockTypeCollection_OrderPieceDrawingReservation,
 						Priority = 1,
 						Icon16x16 = StockTypeImage.Stock4CommandeAffaire16x16,
@@ -230,7 +230,7 @@ namespace ValvoNia.Base.TradCombos
 				collection.Add(
 					new StockType
 					{
-						Index = (int)ValvoNia.Base.Enums.StockType.StockAffaireDrawingReservation,
+						Index = (int)ValvoNia.Base.Enums.StockType.Stock_reserve_Plan,
 						Text = Traduction.ForStockTypeCollection_StockPieceDrawingReservation,
 						Priority = 1,
 						Icon16x16 = StockTypeImage.Stock5StockAffaire16x16,
@@ -242,7 +242,7 @@ namespace ValvoNia.Base.TradCombos
 				collection.Add(
 					new StockType
 					{
-						Index = (int)ValvoNia.Base.Enums.StockType.StockChuteAffaireDrawingReservation,
+						Index = (int)ValvoNia.Base.Enums.StockType.Stock_chute_plan,
 						Text = Traduction.ForStockTypeCollection_ScrapPieceDrawingReservation,
 						Priority = 1,
 						Icon16x16 = StockTypeImage.Stock6StockChuteAffaire16x16,
@@ -265,7 +265,7 @@ namespace ValvoNia.Base.TradCombos
 
 			collection.Add(new StockType
 			{
-				Index = (int)ValvoNia.Base.Enums.StockType.StockSortieMach,
+				Index = (int)ValvoNia.Base.Enums.StockType.Stock_Sortie_Mise_en_barre,
 				Text = Traduction.ForStockTypeCollection_StockWorkstationExit,
 				Priority = -1,
 				Icon16x16 = StockTypeImage.Stock7SortieMeb16x16,
@@ -791,9 +791,9 @@ namespace ValvoNia.Base.TradCombos
 		{
 			SvcStartModeCollection lSvcStartModeCollection = new SvcStartModeCollection();
 
-			lSvcStartModeCollection.AddNewItem((int)Jalvavel.Arch.Server.Svc.ServiceStartMode.Auto, Traduction.ForServiceCollection_ServiceStartMode_Automatic);
-			lSvcStartModeCollection.AddNewItem((int)Jalvavel.Arch.Server.Svc.ServiceStartMode.Manual, Traduction.ForServiceCollection_ServiceStartMode_Manual);
-			lSvcStartModeCollection.AddNewItem((int)Jalvavel.Arch.Server.Svc.ServiceStartMode.Disabled, Traduction.ForServiceCollection_ServiceStartMode_Disable);
+			lSvcStartModeCollection.AddNewItem((int)System.ServiceProcess.ServiceStartMode.Automatic, Traduction.ForServiceCollection_ServiceStartMode_Automatic);
+			lSvcStartModeCollection.AddNewItem((int)System.ServiceProcess.ServiceStartMode.Manual, Traduction.ForServiceCollection_ServiceStartMode_Manual);
+			lSvcStartModeCollection.AddNewItem((int)System.ServiceProcess.ServiceStartMode.Disabled, Traduction.ForServiceCollection_ServiceStartMode_Disable);
 
 			return lSvcStartModeCollection;
 		}

@@ -1,4 +1,5 @@
-using Jalvavel.Arch;
+using SharpSevenZip;
+using SharpSevenZip.EventArguments;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,15 +15,15 @@ namespace ValvoNia.Base.Tools.SevenZip
 
         public event EventHandler<EventArgs> CompressionFinished;
 
-        private SevenZipCompressor Compressor;
+        private SharpSevenZipCompressor Compressor;
 
         private Dictionary<string, string> files = new Dictionary<string, string>();
 
         public SevenZipWrapper()
         {
-            SevenZipBase.SetLibraryPath(Path.Combine(Variables.ExecutableFolder, @"7zxa.dll"));
+            SharpSevenZipBase.SetLibraryPath(Path.Combine(Variables.ExecutableFolder, @"7zxa.dll"));
 
-            Compressor = new SevenZipCompressor
+            Compressor = new SharpSevenZipCompressor
             {
                 CompressionMethod = CompressionMethod.Lzma2,
                 CompressionLevel = CompressionLevel.Normal,
