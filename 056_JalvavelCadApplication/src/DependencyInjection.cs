@@ -33,8 +33,8 @@ public static class DependencyInjection
             }
          );
 
-      // Endpoints are created per scope, so each request gets its own instance.
-      EndpointBase.RegisterEndpoints(typeof(DependencyInjection).Assembly, services, Activation.Scoped);
+      // Endpoints are registered as IEndpoint services, from which the application maps them.
+      services.AddEndpoints(typeof(DependencyInjection).Assembly);
 
       return services;
    }

@@ -7,6 +7,16 @@ namespace Jalvavel.Cad.Cam3D;
 [JsonConverter(typeof(Cam3DItemJsonConverter<Cam3D>))]
 public class Cam3D : Cam3DItem
 {
+    /// <summary>
+    /// A model holding empty base data, project structure and profile items.
+    /// </summary>
+    public Cam3D()
+    {
+        Add(new BaseData.BaseData());
+        Add(new ProjectStructure.ProjectStructure());
+        Add(new ProfileItems.ProfileItems());
+    }
+
     public Version Version => new(2, 0);
     /// <summary>
     /// Evaluated on every read, so two reads give different times.

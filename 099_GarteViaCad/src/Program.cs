@@ -13,6 +13,6 @@ public class Program
         BackendRunArgs brArgs = new(args);
         var app = new BackendCad(brArgs);
         // The backend runs from here; Main only constructs it.
-        app.Start();
+        app.Run();
     }
 }

@@ -65,6 +65,14 @@ public partial class Address : Cam3DItem, ICloneable
   public Address() : this(string.Empty) { }
 
   /// <summary>
+  /// Initializes a new instance of the <see cref="Address"/> class with the given label.
+  /// </summary>
+  public Address(string label)
+  {
+    Label = label;
+  }
+
+  /// <summary>
   /// Copies the text fields only; Id and any links from the base item are not carried into the
   /// copy.
   /// </summary>

@@ -1,4 +1,3 @@
-using Jalvavel.Cad.Cam3D.ExtensionsHelpers;
 
 namespace Jalvavel.Cad.Cam3D.BaseData;
 

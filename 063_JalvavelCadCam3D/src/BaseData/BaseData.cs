@@ -1,4 +1,3 @@
-using Jalvavel.Cad.Cam3D.ExtensionsHelpers;
 using System.Diagnostics;
 using System.Text.Json.Serialization;
 
@@ -13,6 +12,21 @@ namespace Jalvavel.Cad.Cam3D.BaseData;
 [JsonConverter(typeof(Cam3DItemJsonConverter<BaseData>))]
 public class BaseData : Cam3DItem
 {
+  /// <summary>
+  /// Base data holding empty materials, material types, treatments, paintings, profiles,
+  /// addresses and customers.
+  /// </summary>
+  public BaseData()
+  {
+    Add(new Materials());
+    Add(new MaterialTypes());
+    Add(new Treatments());
+    Add(new Paintings());
+    Add(new Profiles());
+    Add(new Addresses());
+    Add(new Customers());
+  }
+
   public Materials Materials
   {
     // Each collection is the first child of its type; First throws if that child is missing, so

@@ -41,6 +41,14 @@ public partial class Customer : Cam3DItem, ICloneable
   public Customer() : this(string.Empty) { }
 
   /// <summary>
+  /// Initializes a new instance of the <see cref="Customer"/> class with the given name.
+  /// </summary>
+  public Customer(string name)
+  {
+    Name = name;
+  }
+
+  /// <summary>
   /// Copies Name and Description only; AddressId is not carried over, so the clone has no address
   /// link.
   /// </summary>

@@ -69,6 +69,15 @@ public partial class Material : Cam3DItem, ICloneable
   public Material() : this(string.Empty, 7.85) { }
 
   /// <summary>
+  /// Initializes a new instance of the <see cref="Material"/> class with the given name and density.
+  /// </summary>
+  public Material(string name, double density)
+  {
+    Name = name;
+    Density = density;
+  }
+
+  /// <summary>
   /// MaterialTypeId is not copied, so the clone has no material type link.
   /// </summary>
   public object Clone()

@@ -1,6 +1,5 @@
 using Jalvavel.Cad.Cam3D.BaseData;
 using Jalvavel.Cad.Cam3D.ProjectStructure;
-using Jalvavel.Cad.Mathematics;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

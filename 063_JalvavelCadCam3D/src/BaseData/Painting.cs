@@ -32,6 +32,15 @@ namespace Jalvavel.Cad.Cam3D.BaseData
         }
 
         /// <summary>
+        /// Instantiates a new Painting with the given name and thickness.
+        /// </summary>
+        public Painting(string name, double thickness)
+        {
+            this.Name = name;
+            this.Thickness = thickness;
+        }
+
+        /// <summary>
         /// Clone this object.
         /// </summary>
         /// <returns>The cloned object.</returns>

@@ -20,8 +20,8 @@ namespace Jalvavel.Cad.Cam3D.BaseData
         #region Proprietà
 
         /// <summary>
-        /// Keys are looked up upper-cased by TryGetDim, so entries stored in lower case are never
-        /// found.
+        /// Keys are looked up upper-cased by TryGetDim; the dictionary ignores case, so a key
+        /// stored as "Height" is found as "HEIGHT".
         /// </summary>
         protected Dictionary<string, double> dimensions;
 
@@ -50,6 +50,25 @@ namespace Jalvavel.Cad.Cam3D.BaseData
         /// </summary>
         public Profile() : this(string.Empty)
         {
+        }
+
+        /// <summary>
+        /// Instantiates a new Profile with the given name and no dimensions.
+        /// </summary>
+        public Profile(string name)
+        {
+            this.Name = name;
+            this.dimensions = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// Copies name, description, unit and dimensions of the given Profile.
+        /// </summary>
+        public Profile(Profile clone) : this(clone.Name)
+        {
+            this.Description = clone.Description;
+            this.Unit = clone.Unit;
+            this.dimensions = new Dictionary<string, double>(clone.dimensions, StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>

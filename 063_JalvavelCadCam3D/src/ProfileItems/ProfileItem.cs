@@ -40,6 +40,16 @@ namespace Jalvavel.Cad.Cam3D.ProfileItems
     public ProfileItem() : this(null, 0, null) { }
 
     /// <summary>
+    /// Initializes a new instance of the <see cref="ProfileItem"/> class for a profile, a length and an optional width.
+    /// </summary>
+    public ProfileItem(int? profileId, double length, double? width = null)
+    {
+      ProfileId = profileId;
+      Length = length;
+      Width = width;
+    }
+
+    /// <summary>
     /// Initializes a new instance of the <see cref="ProfileItem"/> class.
     /// </summary>
     /// <param name="clone">The <see cref="ProfileItem"/> clone.</param>

@@ -31,4 +31,12 @@ public sealed partial class Assemblies : Cam3DItem<Assembly>
         else
             return null;
     }
+
+    /// <summary>
+    /// Gets the assembly of the given project with the given name, ignoring case.
+    /// </summary>
+    public Assembly? GetByName(int projectId, string assemblyName)
+    {
+        return this.FirstOrDefault(m => m.GetProject()?.Id == projectId && m.Name?.ToUpper() == assemblyName?.ToUpper());
+    }
 }

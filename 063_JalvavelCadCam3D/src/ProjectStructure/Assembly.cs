@@ -26,10 +26,19 @@ public sealed partial class Assembly : Cam3DItem, ICloneable
     }
 
     /// <summary>
+    /// A new assembly with the given name and no assembly items.
+    /// </summary>
+    public Assembly(string name)
+    {
+        Name = name;
+        Add(new AssemblyItems());
+    }
+
+    /// <summary>
     /// Only Name and Description are copied; ids, main part, treatment, painting and items are left
     /// unset on the copy.
     /// </summary>
-    public Assembly(Assembly clone)
+    public Assembly(Assembly clone) : this(clone.Name!)
     {
         Name = clone.Name;
         Description = clone.Description;
@@ -199,5 +208,19 @@ public sealed partial class Assembly : Cam3DItem, ICloneable
         if (paintings is null)
             paintings = new List<Painting>();
         return paintings;
+    }
+
+    /// <summary>
+    /// The part items placed in this assembly; empty when the assembly belongs to no Cam3D.
+    /// </summary>
+    public List<PartItem> PartItems =>
+        Cam3D?.ProjectStructure.Parts.GetPartItems().Where(pi => pi.AssemblyId == Id).ToList() ?? [];
+
+    /// <summary>
+    /// Returns how many times the drawing with the given id is placed in this assembly.
+    /// </summary>
+    public int GetDrawingQuantity(int drawingId)
+    {
+        return AssemblyItems.Where(ai => ai.DrawingId == drawingId).Sum(ai => ai.Quantity);
     }
 }

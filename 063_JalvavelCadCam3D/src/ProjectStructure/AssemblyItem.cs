@@ -31,6 +31,25 @@ public partial class AssemblyItem : Cam3DItem, ICloneable
     {
     }
 
+    /// <summary>
+    /// A reference to the given drawing placing the given number of assemblies.
+    /// </summary>
+    public AssemblyItem(int drawingId, int quantity)
+    {
+        DrawingId = drawingId;
+        Quantity = quantity;
+    }
+
+    /// <summary>
+    /// Copies drawing, placement, guids and quantity of the given reference.
+    /// </summary>
+    public AssemblyItem(AssemblyItem clone) : this(clone.DrawingId, clone.Quantity)
+    {
+        Matrix = clone.Matrix;
+        InternalGuid = clone.InternalGuid;
+        ExternalGuid = clone.ExternalGuid;
+    }
+
     public object Clone()
     {
         return new AssemblyItem(this);

@@ -78,7 +78,7 @@ public class AssemblyItems : Cam3DItem<AssemblyItem>
     /// <exception cref="Cam3DException">Cam3D or <see cref="Part"/> is <see langword="null"/></exception>
     public void ExplodeByPartItem()
     {
-        if ((Cam3D == null) || (Parts == null))
+        if ((Cam3D == null) || (Cam3D.ProjectStructure.Parts == null))
         {
             throw new Cam3DException("Cam3D or part is null");
         }

@@ -32,6 +32,25 @@ namespace Jalvavel.Cad.Cam3D.ProjectStructure
         {
         }
 
+        /// <summary>
+        /// A drawing with the given name, drawn once.
+        /// </summary>
+        public Drawing(string name)
+        {
+            this.Name = name;
+            this.Quantity = 1;
+        }
+
+        /// <summary>
+        /// Copies name, description, project and quantity of the given drawing.
+        /// </summary>
+        public Drawing(Drawing clone) : this(clone.Name)
+        {
+            this.Description = clone.Description;
+            this.ProjectId = clone.ProjectId;
+            this.Quantity = clone.Quantity;
+        }
+
         public object Clone()
         {
             return new Drawing(this);

@@ -62,4 +62,12 @@ public partial class Drawings : Cam3DItem<Drawing>
         // unique.
         return GetByName(project.Id, drawingName);
     }
+
+    /// <summary>
+    /// Gets the drawing of the given project with the given name, ignoring case.
+    /// </summary>
+    public Drawing? GetByName(int projectId, string drawingName)
+    {
+        return this.FirstOrDefault(m => m.ProjectId == projectId && m.Name.ToUpper() == drawingName?.ToUpper());
+    }
 }

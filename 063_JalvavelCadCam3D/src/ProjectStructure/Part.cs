@@ -20,7 +20,7 @@ namespace Jalvavel.Cad.Cam3D.ProjectStructure
         /// <value>
         /// The unit.
         /// </value>
-        public Data.Lib.Enums.UnitSystem Unit { get; set; }
+        public NormeLin.Lib.Enums.UnitSystem Unit { get; set; }
 
         /// <summary>
         /// Gets or sets the name of the <see cref="Part"/>.
@@ -148,6 +148,33 @@ namespace Jalvavel.Cad.Cam3D.ProjectStructure
         public Part()
             : this(string.Empty)
         {
+        }
+
+        /// <summary>
+        /// A new part with the given name and no part items.
+        /// </summary>
+        public Part(string name)
+        {
+            Name = name;
+            Add(new PartItems());
+        }
+
+        /// <summary>
+        /// Copies the descriptive values and the references to material, treatment, painting and
+        /// profile item; the part items are not copied.
+        /// </summary>
+        public Part(Part clone) : this(clone.Name)
+        {
+            Unit = clone.Unit;
+            Description = clone.Description;
+            Comment1 = clone.Comment1;
+            Comment2 = clone.Comment2;
+            Comment3 = clone.Comment3;
+            Comment4 = clone.Comment4;
+            MaterialId = clone.MaterialId;
+            TreatmentId = clone.TreatmentId;
+            PaintingId = clone.PaintingId;
+            ProfileItemId = clone.ProfileItemId;
         }
 
         #endregion Constructors

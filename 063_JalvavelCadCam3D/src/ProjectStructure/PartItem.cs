@@ -62,6 +62,27 @@ public partial class PartItem : Cam3DItem, ICloneable
 
     }
 
+    /// <summary>
+    /// Konstruktor für eine Baugruppe, einen Eintrag in der Baugruppe und eine Anzahl<br/>
+    /// </summary>
+    public PartItem(int assemblyId, int assemblyItemId, int quantity)
+    {
+        AssemblyId = assemblyId;
+        AssemblyItemId = assemblyItemId;
+        Quantity = quantity;
+    }
+
+    /// <summary>
+    /// Kopierkonstruktor<br/>
+    /// </summary>
+    public PartItem(PartItem clone) : this(clone.AssemblyId, clone.AssemblyItemId, clone.Quantity)
+    {
+        AssemblyPositionKey = clone.AssemblyPositionKey;
+        Matrix = clone.Matrix;
+        InternalGuid = clone.InternalGuid;
+        ExternalGuid = clone.ExternalGuid;
+    }
+
 
     #endregion
 

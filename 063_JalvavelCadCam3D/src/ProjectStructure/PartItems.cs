@@ -81,13 +81,13 @@ namespace Jalvavel.Cad.Cam3D.ProjectStructure
                 String.Format("Export only supporting ASSEMBLIES with QUANTITY = 1! I have deteceted in: {0}", ass.Name).DebugPrint();
 
                 // Placement data is not overridden here, and the quantity is taken from the
-                // assembly item, defaulting to 1 when it is unset.
+                // assembly item.
                 return ass.PartItems.Select(a => new PartItem(a)
                 {
                     Id = 0,
                     AssemblyId = ass.Id,
                     AssemblyItemId = assItem.Id,
-                    Quantity = assItem.Quantity ?? 1
+                    Quantity = assItem.Quantity
                 }).ToArray();
             }
         }
@@ -122,6 +122,38 @@ namespace Jalvavel.Cad.Cam3D.ProjectStructure
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Collapses the items of one assembly that share the same placement into one item whose
+        /// quantity is their sum; the matrix is kept, the assembly item and the guids only when
+        /// the group has a single member.
+        /// </summary>
+        public void GroupByAssemblyIdKeepMatrix()
+        {
+            // Matrices are compared within their own precision, so the groups are gathered by hand.
+            var groups = new List<List<PartItem>>();
+            foreach (var item in this.Items)
+            {
+                var group = groups.FirstOrDefault(g => g[0].AssemblyId == item.AssemblyId
+                    && (g[0].Matrix is null ? item.Matrix is null : g[0].Matrix!.Equals(item.Matrix!)));
+                if (group is null)
+                    groups.Add(new List<PartItem> { item });
+                else
+                    group.Add(item);
+            }
+
+            var groupedItems = groups.Select(g => new PartItem(g[0])
+            {
+                AssemblyItemId = g.Count <= 1 ? g[0].AssemblyItemId : -1,
+                AssemblyPositionKey = g.Count <= 1 ? g[0].AssemblyPositionKey : null,
+                InternalGuid = g.Count <= 1 ? g[0].InternalGuid : null,
+                ExternalGuid = g.Count <= 1 ? g[0].ExternalGuid : null,
+                Quantity = g.Sum(x => x.Quantity)
+            }).ToList();
+
+            this.Clear();
+            this.AddRange(groupedItems);
         }
 
         #endregion Methods

@@ -56,6 +56,19 @@ public sealed partial class Project : Cam3DItem, ICloneable
 
     }
 
+    public Project(string name)
+    {
+        Name = name;
+    }
+
+    public Project(Project clone) : this(clone.Name!)
+    {
+        Description = clone.Description;
+        ContractId = clone.ContractId;
+        CustomerId = clone.CustomerId;
+        AddressId = clone.AddressId;
+    }
+
 
     #endregion Constructors
 

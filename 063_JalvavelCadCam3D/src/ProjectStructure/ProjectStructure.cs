@@ -40,5 +40,19 @@ public partial class ProjectStructure : Cam3DItem
     /// </summary>
     public ProjectStructure() : this(-1) { }
 
+    /// <summary>
+    /// A project structure with the given id holding empty contracts, projects, drawings,
+    /// assemblies and parts.
+    /// </summary>
+    public ProjectStructure(int id)
+    {
+        Id = id;
+        Add(new Contracts());
+        Add(new Projects());
+        Add(new Drawings());
+        Add(new Assemblies());
+        Add(new Parts());
+    }
+
     #endregion
 }

@@ -18,11 +18,16 @@ public class BackendCad : BackendBase
                 IsDefault = true
             }
         };
-
-        // Registers the module in the process-wide API so its functions are served; running this
-        // constructor twice would add the module again.
-        SING.Api.Modules.Add<ModuleCad>();
     }
 
-    public override Lib.Enums.BackendApplication BackendType => Lib.Enums.BackendApplication.Cad;
+    /// <summary>
+    /// Registers the CAD module with the backend's services so its functions are served.
+    /// </summary>
+    protected override void RegisterServices()
+    {
+        base.RegisterServices();
+        ModuleCad.Add(builder.Services);
+    }
+
+    public override ObvaTec.Enums.BackendApplication BackendType => ObvaTec.Enums.BackendApplication.Cad;
 }

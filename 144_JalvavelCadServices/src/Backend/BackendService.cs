@@ -37,7 +37,7 @@ public class BackendService : IBackendService
     }
 
     /// <inheritdoc />
-    public async Task<Result> InitializeBackendAsync(CancellationToken cancellationToken = default)
+    public async Task<Result> Initialize(CancellationToken cancellationToken = default)
     {
         _logger.LogTrace("Initializing backend...");
 
@@ -78,13 +78,13 @@ public class BackendService : IBackendService
                 _logger.LogDebug("Authenticating " + _backend.Args.UserName + " against Cad2D");
                 // Marks the request before waiting so the overall state reflects an authentication
                 // in progress.
-                _backend.AuthenticationStatus = AuthenticationStatus.Requested;
+                _backend.AuthenticationStatus = AuthenticationStatus.Authenticating;
 
                 // Busy-waits with Task.Yield until the Cad2D reference reports a token or leaves
-                // the Requested state; nothing here bounds the wait, so only cancellation or a
+                // the Authenticating state; nothing here bounds the wait, so only cancellation or a
                 // status change by another party ends it.
                 while (string.IsNullOrEmpty(cad2DBackend.JwtToken) &&
-                       cad2DBackend.AuthenticationStatus == AuthenticationStatus.Requested)
+                       cad2DBackend.AuthenticationStatus == AuthenticationStatus.Authenticating)
                 {
                     await Task.Yield();
 
@@ -95,9 +95,9 @@ public class BackendService : IBackendService
                     }
                 }
 
-                // A non-empty token with a status other than Succeeded still falls through to
-                // anonymous use; only Succeeded copies the token.
-                if (cad2DBackend.AuthenticationStatus == AuthenticationStatus.Succeeded)
+                // A non-empty token with a status other than Authenticated still falls through to
+                // anonymous use; only Authenticated copies the token.
+                if (cad2DBackend.AuthenticationStatus == AuthenticationStatus.Authenticated)
                 {
                     _logger.LogTrace("Authenticated with JwtToken (redacted)");
                     _backend.AuthenticationStatus = cad2DBackend.AuthenticationStatus;
@@ -109,7 +109,7 @@ public class BackendService : IBackendService
                 else
                 {
                     _logger.LogWarning("Could not authenticate. Setting current anonymous.");
-                    _backend.AuthenticationStatus = AuthenticationStatus.Unauthenticated;
+                    _backend.AuthenticationStatus = AuthenticationStatus.Failed;
                 }
             }
 

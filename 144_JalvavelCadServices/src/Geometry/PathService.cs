@@ -15,7 +15,7 @@ public class PathService : IPathService
          throw new ArgumentNullException(nameof(logger));
    }
 
-   public async Task<Result<Jalvavel.Cad.Geometry.Curves.Path>> Polygonize(
+   public async Task<Result<Jalvavel.Cad.Geometry.Curves.Path>> PolygonizePath(
       Jalvavel.Cad.Geometry.Curves.Path path,
       double chordalError,
       double precision,

@@ -21,7 +21,7 @@ public class TransformationService(ILogger<TransformationService> logger) : ITra
     private readonly ILogger<TransformationService> _logger = logger ?? throw new ArgumentNullException(nameof(logger));
 
     /// <inheritdoc/>
-    public async Task<Result<Point3D>> TransformAsync(Point3D point, Matrix matrix, CancellationToken cancellationToken = default)
+    public async Task<Result<Point3D>> TransformPoint3D(Point3D point, Matrix matrix, CancellationToken cancellationToken = default)
     {
         this._logger.LogTrace(@"Method called with the parameters:");
         this._logger.LogTrace($"point: {point}");

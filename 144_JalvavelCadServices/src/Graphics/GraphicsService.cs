@@ -1,6 +1,6 @@
 using System.Collections.Concurrent;
 using System.Diagnostics.CodeAnalysis;
-using DevDept.Eyeshot.Control;
+using devDept.Eyeshot.Control;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
 using ObvaTec.Errors;
@@ -98,7 +98,7 @@ public partial class GraphicsService : IGraphicsService
       if (isAlive.IsFailure)
       {
          // A failure from IsAlive is passed through unchanged.
-         return isAlive.Error!;
+         return Result.Failure<string>(isAlive.Error!);
       }
 
       string result = string.Empty;

@@ -48,5 +48,15 @@ public class MatrixDtoJsonConverter : JsonConverter<MatrixDto>
 
     public override void Write(Utf8JsonWriter writer, MatrixDto matrixDto, JsonSerializerOptions options)
     {
+        // Written as Read expects it: an array of rows, each an array of numbers.
+        writer.WriteStartArray();
+        for (int row = 0; row < matrixDto.Values.GetLength(0); row++)
+        {
+            writer.WriteStartArray();
+            for (int col = 0; col < matrixDto.Values.GetLength(1); col++)
+                writer.WriteNumberValue(matrixDto.Values[row, col]);
+            writer.WriteEndArray();
+        }
+        writer.WriteEndArray();
     }
 }

@@ -64,7 +64,7 @@ public partial class PathDtoJsonConverter : JsonConverter<PathDto>
                     if (seg != null) items.Add(seg);
                     break;
 
-                case "Ellipse":
+                case "Ellipsis":
                     var ell = JsonSerializer.Deserialize<EllipseDto>(element.GetRawText(), options);
                     if (ell != null) items.Add(ell);
                     break;

@@ -77,7 +77,7 @@ namespace Jalvavel.Cad.HttpServices.Geometry.Dto  {
 
     [ PathDtoJsonConverter ]
     public record PathDto ( List<ICurveDto> Curves ) {
-        public PathDto () : this ( new () ) { }
+        public PathDto () : this ( new List<ICurveDto> () ) { }
         public List<ICurveDto> Curves { get; set; } = Curves;
     }
 }

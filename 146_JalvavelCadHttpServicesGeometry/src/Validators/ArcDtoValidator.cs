@@ -34,10 +34,10 @@ public class ArcDtoValidator : AbstractValidator<ArcDto>
             .WithMessage("The end point of the arc can't be null.")
             .SetValidator(point3DDtoValidator);
 
-        // Only Undefined and Clockwise pass this check; any other enum value, including an
+        // Only Trigonometric and Clockwise pass this check; any other enum value, including an
         // out-of-range cast integer, gets the unknown-type message.
         RuleFor(x => x.Orientation)
-            .Must(orientation => orientation is CurveOrientationTypeDto.Undefined or CurveOrientationTypeDto.Clockwise)
+            .Must(orientation => orientation is CurveOrientationTypeDto.Trigonometric or CurveOrientationTypeDto.Clockwise)
             .WithMessage("Unknown curve orientation type.");
     }
 }

@@ -56,13 +56,13 @@ public class EllipticalArcDtoValidator : AbstractValidator<EllipticalArcDto>
           return true;
         }
 
-        if(orientation == CurveOrientationTypeDto.Clockwise || orientation == CurveOrientationTypeDto.CounterClockwise)
+        if(orientation == CurveOrientationTypeDto.Clockwise || orientation == CurveOrientationTypeDto.Trigonometric)
         {
           return true;
         }
 
         return false;
       })
-      .WithMessage($"{nameof(EllipticalArcDto.Orientation)} must either be {nameof(CurveOrientationTypeDto.Clockwise)} or {nameof(CurveOrientationTypeDto.CounterClockwise)}");
+      .WithMessage($"{nameof(EllipticalArcDto.Orientation)} must either be {nameof(CurveOrientationTypeDto.Clockwise)} or {nameof(CurveOrientationTypeDto.Trigonometric)}");
   }
 }

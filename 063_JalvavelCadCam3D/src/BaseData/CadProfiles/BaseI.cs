@@ -1,11 +1,7 @@
-using Jalvavel.Cad.Cam3D.BaseData.Converters;
 using Jalvavel.Cad.Cam3D.Exceptions;
-using Jalvavel.Cad.Cam3D.HelperClass.GeometryHelpers;
 using Jalvavel.Cad.Geometry.Curves;
 using Jalvavel.Cad.Lib.Helpers;
 using NormeLin.Lib.Enums;
-using NormeLin.V44.Serialization.Attributes;
-using NormeLin.V44.Serialization.Converters;
 using System.Text.Json.Serialization;
 using System.Xml.Serialization;
 
@@ -22,7 +18,7 @@ public partial class BaseI : Profile
     /// Gets the category.
     /// </summary>
     /// <value>The category.</value>
-    public override ProfileCategory? Category => ProfileCategory.IProfile;
+    public override ProfileCategory? Category => ProfileCategory.IBeam;
 
     /// <summary>
     /// Gets or sets the height.

@@ -15,7 +15,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         /// Properties read 0 for a missing dimension, while the Get* methods return null, so
         /// callers can tell "unset" from "zero".
         /// </summary>
-        public override ProfileCategory? Category => ProfileCategory.BaseT;
+        public override ProfileCategory? Category => ProfileCategory.TBeam;
 
         public double Height
         {

@@ -7,7 +7,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
     [JsonConverter(typeof(Cam3DItemJsonConverter<BaseTube>))]
     public partial class BaseTube : Profile
     {
-        public override ProfileCategory? Category => ProfileCategory.BaseTube;
+        public override ProfileCategory? Category => ProfileCategory.RectangularTube;
 
         public double Height
         {

@@ -1,4 +1,3 @@
-using Jalvavel.Cad.Cam3D.BaseData.CadProfiles.Converters;
 using Jalvavel.Cad.Geometry.Curves;
 using System.Text.Json.Serialization;
 using NormeLin.Lib.Enums;
@@ -12,7 +11,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
     public sealed class Custom : UnknowElement
     {
         // Read-only properties
-        public override ProfileCategory? Category => ProfileCategory.All;
+        public override ProfileCategory? Category => ProfileCategory.CustomProfile;
 
         //Properties
         public List<Path> Contours { get; set; } = null!;

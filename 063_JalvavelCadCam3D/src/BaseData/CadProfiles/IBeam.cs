@@ -16,7 +16,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles;
 [JsonConverter(typeof(Cam3DItemJsonConverter<IBeam>))]
 public sealed class IBeam : BaseI
 {
-    public override ProfileCategory? Category => ProfileCategory.BEAM;
+    public override ProfileCategory? Category => ProfileCategory.IBeam;
 
     public double WebRadius
     {
@@ -76,9 +76,9 @@ public sealed class IBeam : BaseI
         itcs.Add(new Segment(0, -yd + fs, -zd, 0, -yd + fs, -ws - wr));
         // Each fillet is a quarter arc centred one radius away from both the web face and the
         // flange face it joins.
-        itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -yd + fs + wr, -ws - wr), new Point3D(0, -yd + fs, -ws - wr), new Point3D(0, -yd + fs + wr, -ws), CurveOrientationType.COUNTERCLOCKWISE));
+        itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -yd + fs + wr, -ws - wr), new Point3D(0, -yd + fs, -ws - wr), new Point3D(0, -yd + fs + wr, -ws), CurveOrientationType.Trigonometric));
         itcs.Add(new Segment(0, -yd + fs + wr, -ws, 0, yd - fs - wr, -ws));
-        itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, yd - fs - wr, -ws - wr), new Point3D(0, yd - fs - wr, -ws), new Point3D(0, yd - fs, -ws - wr), CurveOrientationType.COUNTERCLOCKWISE));
+        itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, yd - fs - wr, -ws - wr), new Point3D(0, yd - fs - wr, -ws), new Point3D(0, yd - fs, -ws - wr), CurveOrientationType.Trigonometric));
 
         // Top flange
         itcs.Add(new Segment(0, yd - fs, -ws - wr, 0, yd - fs, -zd));
@@ -86,9 +86,9 @@ public sealed class IBeam : BaseI
         itcs.Add(new Segment(0, yd, -zd, 0, yd, zd));
         itcs.Add(new Segment(0, yd, zd, 0, yd - fs, zd));
         itcs.Add(new Segment(0, yd - fs, zd, 0, yd - fs, ws + wr));
-        itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, yd - fs - wr, ws + wr), new Point3D(0, yd - fs, ws + wr), new Point3D(0, yd - fs - wr, ws), CurveOrientationType.COUNTERCLOCKWISE));
+        itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, yd - fs - wr, ws + wr), new Point3D(0, yd - fs, ws + wr), new Point3D(0, yd - fs - wr, ws), CurveOrientationType.Trigonometric));
         itcs.Add(new Segment(0, yd - fs - wr, ws, 0, -yd + fs + wr, ws));
-        itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -yd + fs + wr, ws + wr), new Point3D(0, -yd + fs + wr, ws), new Point3D(0, -yd + fs, ws + wr), CurveOrientationType.COUNTERCLOCKWISE));
+        itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -yd + fs + wr, ws + wr), new Point3D(0, -yd + fs + wr, ws), new Point3D(0, -yd + fs, ws + wr), CurveOrientationType.Trigonometric));
         itcs.Add(new Segment(0, -yd + fs, ws + wr, 0, -yd + fs, zd));
         itcs.Add(new Segment(0, -yd + fs, zd, 0, -yd, zd));
         itcs.Add(new Segment(0, -yd, zd, 0, -yd, -zd));

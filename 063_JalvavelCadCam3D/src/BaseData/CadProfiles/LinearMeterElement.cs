@@ -10,7 +10,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles;
 [JsonConverter(typeof(Cam3DItemJsonConverter<LinearMeterElement>))]
 public sealed class LinearMeterElement : UnknowElement
 {
-    public override ProfileCategory? Category => ProfileCategory.SYSTEM_LINEAR;
+    public override ProfileCategory? Category => ProfileCategory.LinearMeterElement;
 
     public LinearMeterElement() : this(string.Empty)
     { }

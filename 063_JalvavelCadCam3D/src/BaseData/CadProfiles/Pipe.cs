@@ -12,7 +12,7 @@ public sealed class Pipe : BaseTube
      * I - t
      * I - THICKNESS1
      */
-    public override ProfileCategory? Category => ProfileCategory.TUBE;
+    public override ProfileCategory? Category => ProfileCategory.Pipe;
 
     /// <summary>
     /// A round section is as high and as wide as its diameter.

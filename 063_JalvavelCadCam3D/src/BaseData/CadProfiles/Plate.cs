@@ -15,7 +15,7 @@ public class Plate : Profile
      * H - H
      * P - Thickness
      */
-    public override ProfileCategory? Category => ProfileCategory.PLATE;
+    public override ProfileCategory? Category => ProfileCategory.Plate;
 
     public double Thickness
     {

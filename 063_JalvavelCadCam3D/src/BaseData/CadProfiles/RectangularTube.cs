@@ -21,7 +21,7 @@ public sealed class RectangularTube : BaseTube
      * P - t
      * P - r
      */
-    public override ProfileCategory? Category => ProfileCategory.RECTANGULAR_TUBE;
+    public override ProfileCategory? Category => ProfileCategory.RectangularTube;
 
     public double Radius
     {
@@ -83,13 +83,13 @@ public sealed class RectangularTube : BaseTube
         Path p1 = new Path(new List<ITrimmedCurve>
         {
             new Segment(0, -yd + el, -zd, 0, yd - el, -zd),
-            new Arc(PlanarSurface.ZY, new Point3D(0, yd - el, -zd + el), new Point3D(0, yd - el, -zd), new Point3D(0, yd, -zd + el), CurveOrientationType.CLOCKWISE),
+            new Arc(PlanarSurface.ZY, new Point3D(0, yd - el, -zd + el), new Point3D(0, yd - el, -zd), new Point3D(0, yd, -zd + el), CurveOrientationType.Clockwise),
             new Segment(0, yd, -zd + el, 0, yd, zd - el),
-            new Arc(PlanarSurface.ZY, new Point3D(0, yd - el, zd - el), new Point3D(0, yd, zd - el), new Point3D(0, yd - el, zd), CurveOrientationType.CLOCKWISE),
+            new Arc(PlanarSurface.ZY, new Point3D(0, yd - el, zd - el), new Point3D(0, yd, zd - el), new Point3D(0, yd - el, zd), CurveOrientationType.Clockwise),
             new Segment(0, yd - el, zd, 0, -yd + el, zd),
-            new Arc(PlanarSurface.ZY, new Point3D(0, -yd + el, zd - el), new Point3D(0, -yd + el, zd), new Point3D(0, -yd, zd - el), CurveOrientationType.CLOCKWISE),
+            new Arc(PlanarSurface.ZY, new Point3D(0, -yd + el, zd - el), new Point3D(0, -yd + el, zd), new Point3D(0, -yd, zd - el), CurveOrientationType.Clockwise),
             new Segment(0, -yd, zd - el, 0, -yd, -zd + el),
-            new Arc(PlanarSurface.ZY, new Point3D(0, -yd + el, -zd + el), new Point3D(0, -yd, -zd + el), new Point3D(0, -yd + el, -zd), CurveOrientationType.CLOCKWISE)
+            new Arc(PlanarSurface.ZY, new Point3D(0, -yd + el, -zd + el), new Point3D(0, -yd, -zd + el), new Point3D(0, -yd + el, -zd), CurveOrientationType.Clockwise)
         });
         // Removes zero-length pieces that appear when the radius equals half a side.
         p1.RemoveNullElements(precision);
@@ -101,24 +101,24 @@ public sealed class RectangularTube : BaseTube
         if (el > ts)
         {
             itcs.Add(new Segment(0, -yd + el, -zd + ts, 0, yd - el, -zd + ts));
-            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, yd - el, -zd + el), new Point3D(0, yd - el, -zd + ts), new Point3D(0, yd - ts, -zd + el), CurveOrientationType.CLOCKWISE));
+            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, yd - el, -zd + el), new Point3D(0, yd - el, -zd + ts), new Point3D(0, yd - ts, -zd + el), CurveOrientationType.Clockwise));
             itcs.Add(new Segment(0, yd - ts, -zd + el, 0, yd - ts, zd - el));
-            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, yd - el, zd - el), new Point3D(0, yd - ts, zd - el), new Point3D(0, yd - el, zd - ts), CurveOrientationType.CLOCKWISE));
+            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, yd - el, zd - el), new Point3D(0, yd - ts, zd - el), new Point3D(0, yd - el, zd - ts), CurveOrientationType.Clockwise));
             itcs.Add(new Segment(0, yd - el, zd - ts, 0, -yd + el, zd - ts));
-            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -yd + el, zd - el), new Point3D(0, -yd + el, zd - ts), new Point3D(0, -yd + ts, zd - el), CurveOrientationType.CLOCKWISE));
+            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -yd + el, zd - el), new Point3D(0, -yd + el, zd - ts), new Point3D(0, -yd + ts, zd - el), CurveOrientationType.Clockwise));
             itcs.Add(new Segment(0, -yd + ts, zd - el, 0, -yd + ts, -zd + el));
-            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -yd + el, -zd + el), new Point3D(0, -yd + ts, -zd + el), new Point3D(0, -yd + el, -zd + ts), CurveOrientationType.CLOCKWISE));
+            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -yd + el, -zd + el), new Point3D(0, -yd + ts, -zd + el), new Point3D(0, -yd + el, -zd + ts), CurveOrientationType.Clockwise));
         }
         else
         {
             itcs.Add(new Segment(0, -yd + ts + el, -zd + ts, 0, yd - ts - el, -zd + ts));
-            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, yd - ts - el, -zd + ts + el), new Point3D(0, yd - ts - el, -zd + ts), new Point3D(0, yd - ts, -zd + el + ts), CurveOrientationType.CLOCKWISE));
+            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, yd - ts - el, -zd + ts + el), new Point3D(0, yd - ts - el, -zd + ts), new Point3D(0, yd - ts, -zd + el + ts), CurveOrientationType.Clockwise));
             itcs.Add(new Segment(0, yd - ts, -zd + el + ts, 0, yd - ts, zd - el - ts));
-            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, yd - el - ts, zd - el - ts), new Point3D(0, yd - ts, zd - el - ts), new Point3D(0, yd - el - ts, zd - ts), CurveOrientationType.CLOCKWISE));
+            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, yd - el - ts, zd - el - ts), new Point3D(0, yd - ts, zd - el - ts), new Point3D(0, yd - el - ts, zd - ts), CurveOrientationType.Clockwise));
             itcs.Add(new Segment(0, yd - el - ts, zd - ts, 0, -yd + el + ts, zd - ts));
-            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -yd + ts + el, zd - el - ts), new Point3D(0, -yd + ts + el, zd - ts), new Point3D(0, -yd + ts, zd - el - ts), CurveOrientationType.CLOCKWISE));
+            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -yd + ts + el, zd - el - ts), new Point3D(0, -yd + ts + el, zd - ts), new Point3D(0, -yd + ts, zd - el - ts), CurveOrientationType.Clockwise));
             itcs.Add(new Segment(0, -yd + ts, zd - el - ts, 0, -yd + ts, -zd + ts + el));
-            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -yd + el + ts, -zd + el + ts), new Point3D(0, -yd + ts, -zd + el + ts), new Point3D(0, -yd + el + ts, -zd + ts), CurveOrientationType.CLOCKWISE));
+            itcs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -yd + el + ts, -zd + el + ts), new Point3D(0, -yd + ts, -zd + el + ts), new Point3D(0, -yd + el + ts, -zd + ts), CurveOrientationType.Clockwise));
         }
 
         Path p2 = new Path(itcs);

@@ -1,6 +1,4 @@
-using Jalvavel.Cad.Cam3D.BaseData.SupportClasses;
 using Jalvavel.Cad.Cam3D.Exceptions;
-using Jalvavel.Cad.Cam3D.Models;
 using Jalvavel.Cad.Lib.Helpers;
 using Jalvavel.Cad.Lib.Enums.Geometry;
 using Jalvavel.Cad.Geometry;
@@ -30,7 +28,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
             // whatever its dimensions are.
             get
             {
-                return ProfileCategory.StandardT;
+                return ProfileCategory.StandardTBeam;
             }
         }
         /// <summary>
@@ -155,6 +153,13 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         /// Initializes a new instance of the <see cref="StandardTBeam"/> class with default values.
         /// </summary>
         public StandardTBeam() : this(string.Empty)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="StandardTBeam"/> class with the given name.
+        /// </summary>
+        public StandardTBeam(string name) : base(name)
         {
         }
 
@@ -334,17 +339,17 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
             // and up the left side, and closes along the top edge. The order must stay continuous,
             // because each arc starts at the previous curve's end point.
             curves.Add(new Segment(0, h, b, 0, h - st + aW, b));
-            curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - st + aW, b - ir), new Point3D(curves.Last().EndPoint), new Point3D(0, h - st - aW * iw, b - aW * irad), CurveOrientationType.CounterClockwise));
+            curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - st + aW, b - ir), new Point3D(curves.Last().EndPoint), new Point3D(0, h - st - aW * iw, b - aW * irad), CurveOrientationType.Trigonometric));
             curves.Add(new Segment(0, h - st - aW * iw, b - aW * irad, 0, h - ts + be * iw, (tw + be * irad)));
             curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - ts - be, tw + r), new Point3D(curves.Last().EndPoint), new Point3D(0, h - ts - be, tw), CurveOrientationType.Clockwise));
             curves.Add(new Segment(0, h - ts - be, tw, 0, -h + ats * irt, wt + ats * a1));
-            curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + tr, wt - ats), new Point3D(curves.Last().EndPoint), new Point3D(0, -h, wt - ats), CurveOrientationType.CounterClockwise));
+            curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + tr, wt - ats), new Point3D(curves.Last().EndPoint), new Point3D(0, -h, wt - ats), CurveOrientationType.Trigonometric));
             curves.Add(new Segment(0, -h, wt - ats, 0, -h, -wt + ats));
-            curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + tr, -wt + ats), new Point3D(curves.Last().EndPoint), new Point3D(0, -h + ats * irt, -wt - ats * a1), CurveOrientationType.CounterClockwise));
+            curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, -h + tr, -wt + ats), new Point3D(curves.Last().EndPoint), new Point3D(0, -h + ats * irt, -wt - ats * a1), CurveOrientationType.Trigonometric));
             curves.Add(new Segment(0, -h + ats * irt, -wt - ats * a1, 0, h - ts - be, -tw));
             curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - ts - be, -tw - r), new Point3D(curves.Last().EndPoint), new Point3D(0, h - ts + be * iw, -tw - be * irad), CurveOrientationType.Clockwise));
             curves.Add(new Segment(0, h - ts + be * iw, -tw - be * irad, 0, h - st - aW * iw, -b + aW * irad));
-            curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - st + aW, -b + ir), new Point3D(curves.Last().EndPoint), new Point3D(0, h - st + aW, -b), CurveOrientationType.CounterClockwise));
+            curves.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - st + aW, -b + ir), new Point3D(curves.Last().EndPoint), new Point3D(0, h - st + aW, -b), CurveOrientationType.Trigonometric));
             curves.Add(new Segment(0, h - st + aW, -b, 0, h, -b));
             curves.Add(new Segment(0, h, -b, 0, h, b));
             // Zero radii turn some arcs and segments into zero-length elements. RemoveNullElements

@@ -1,8 +1,5 @@
-using Jalvavel.Cad.Cam3D.BaseData.SupportClasses;
 using Jalvavel.Cad.Cam3D.Exceptions;
-using Jalvavel.Cad.Cam3D.Models;
 using Jalvavel.Cad.Lib.Helpers;
-using Jalvavel.Cad.Lib.IO;
 using Jalvavel.Cad.Geometry;
 using Jalvavel.Cad.Geometry.Curves;
 using NormeLin.Lib.Enums;

@@ -15,11 +15,11 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         /// </summary>
         public override ProfileCategory? Category
         {
-            // This type reports the same MonoTrack category as UnknowElement, so the category
+            // This type reports the same UnitaryElement category as UnknowElement, so the category
             // alone cannot tell the two apart.
             get
             {
-                return ProfileCategory.MonoTrack; 
+                return ProfileCategory.UnitaryElement; 
             }
         }
 

@@ -15,10 +15,10 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         /// </summary>
         public override ProfileCategory? Category
         {
-            // MonoTrack is also reported by UnitaryElement, which derives from this type.
+            // UnitaryElement is also reported by UnitaryElement, which derives from this type.
             get
             {
-                return ProfileCategory.MonoTrack;
+                return ProfileCategory.UnitaryElement;
             }
         }
 

@@ -1,5 +1,3 @@
-using Jalvavel.Cad.Cam3D.BaseData.SupportClasses;
-using Jalvavel.Cad.Cam3D.Models;
 using Jalvavel.Cad.Lib.Helpers;
 using Jalvavel.Cad.Geometry;
 using Jalvavel.Cad.Geometry.Curves;
@@ -230,6 +228,13 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         /// Initializes a new instance of the <see cref="WeldedIBeam"/> class with default values.
         /// </summary>
         public WeldedIBeam() : this(string.Empty)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="WeldedIBeam"/> class with the given name.
+        /// </summary>
+        public WeldedIBeam(string name) : base(name)
         {
         }
 

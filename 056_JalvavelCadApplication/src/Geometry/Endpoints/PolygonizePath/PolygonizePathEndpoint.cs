@@ -11,7 +11,6 @@ using GarteVia.Core.Messaging;
 using Jalvavel.Cad.HttpServices.Geometry.Endpoints.PolygonizePath;
 using ObvaTec.Enums;
 using ObvaTec.Errors;
-using GarteVia.Core.Validations;
 
 namespace Jalvavel.Cad.Application.Geometry.Endpoints.PolygonizePath;
 

@@ -9,7 +9,6 @@ using GarteVia.Core.Endpoints;
 using GarteVia.Core.Messaging;
 using Jalvavel.Cad.HttpServices.Graphics.Endpoints.GetGraphicsApiDetails;
 using ObvaTec.Errors;
-using HttpMethod = GarteVia.Core.Endpoints.HttpMethod;
 
 namespace Jalvavel.Cad.Application.Graphics.Endpoints.GetGraphicsApiDetails;
 

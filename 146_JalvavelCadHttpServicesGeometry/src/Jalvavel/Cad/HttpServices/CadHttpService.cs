@@ -1,6 +1,5 @@
 using GarteVia.Core.Context;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Serialization.Json;
 using GarteVia.Core.Services;
 using GarteVia.Core.Services.Http;
 using ObvaTec.Enums;

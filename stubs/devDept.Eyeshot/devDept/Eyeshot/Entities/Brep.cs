@@ -16,5 +16,30 @@ namespace devDept.Eyeshot.Entities
         public override void Regen(double chordalErr)
         {
         }
+
+        /// <summary>A corner of the brep.</summary>
+        public class Vertex
+        {
+        }
+
+        /// <summary>A curve bounded by two vertices.</summary>
+        public class Edge
+        {
+        }
+
+        /// <summary>An edge as a loop runs along it.</summary>
+        public class OrientedEdge
+        {
+        }
+
+        /// <summary>A closed chain of oriented edges bounding a face.</summary>
+        public class Loop
+        {
+        }
+
+        /// <summary>A bounded piece of surface.</summary>
+        public class Face
+        {
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System.Text;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Serialization.Json;
 
 namespace Jalvavel.Cad.HttpServices.Graphics.Endpoints.GetGraphicsApiDetails
 {

@@ -1,4 +1,3 @@
-using GarteVia.Core.Serialization.Json;
 using System.ComponentModel;
 
 namespace Jalvavel.Cad.HttpServices.Graphics.Endpoints.GetGraphicsApiDetails
