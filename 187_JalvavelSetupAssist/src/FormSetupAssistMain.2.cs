@@ -4,8 +4,8 @@ namespace Jalvavel.Setup.Assist
     {
         private void ValidateBeforeClose(System.ComponentModel.CancelEventArgs e)
         {
-            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Infomation, @"SetupWizard_WizardPageChanging [BEGIN]", @"VIBWizardPage.WizardPageChanging");
-            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Infomation, string.Format(@"SelectedServerName={0};SelectedDBName={1};UserName={2};Password={3}", dbChooser.ServerName.Trim(), dbChooser.DatabaseName.Trim(), @"********", @"********"), @"VIBWizardPage.WizardPageChanging");
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, @"SetupWizard_WizardPageChanging [BEGIN]", @"VIBWizardPage.WizardPageChanging");
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, string.Format(@"SelectedServerName={0};SelectedDBName={1};UserName={2};Password={3}", dbChooser.ServerName.Trim(), dbChooser.DatabaseName.Trim(), @"********", @"********"), @"VIBWizardPage.WizardPageChanging");
             // TestConnection's code decides the branch: 0 saves the settings, and -2, -3 and -4
             // each show their own message. Any other value, -1 included, shows the generic
             // message.
@@ -13,7 +13,7 @@ namespace Jalvavel.Setup.Assist
             switch (action)
             {
                 case 0:
-                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Infomation, @"Begin save DBInformation", @"VIBWizardPage.WizardPageChanging");
+                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, @"Begin save DBInformation", @"VIBWizardPage.WizardPageChanging");
                     serverName = dbChooser.ServerName.Trim();
                     databaseName = dbChooser.DatabaseName.Trim();
                     // The archive flag follows whether the chosen server is a local database.
@@ -80,7 +80,7 @@ namespace Jalvavel.Setup.Assist
                     System.Data.DataTable spvServer = ValvoNia.UI.DBChooserControl.GetServerList(serverName);
                     if (spvServer != null && spvServer.Rows.Count > 0)
                     {
-                        ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Infomation, string.Format(@"Create certificate with server {0}", serverName), @"VIBWizardPage.ConfirmServerCertificate");
+                        ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, string.Format(@"Create certificate with server {0}", serverName), @"VIBWizardPage.ConfirmServerCertificate");
                         // Installation goes ahead only when the first row's DataRootPath, trimmed
                         // and lower-cased, equals c:\programdata; any other path only shows a
                         // message and creates nothing.
@@ -146,7 +146,7 @@ namespace Jalvavel.Setup.Assist
 
         private void HandleBeforePageChange(object sender, DevComponents.DotNetBar.WizardCancelPageChangeEventArgs e)
         {
-            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Infomation, @"WizardPageDBSetting_Display [BEGIN]", @"WizardPageDBSetting_Display");
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, @"WizardPageDBSetting_Display [BEGIN]", @"WizardPageDBSetting_Display");
 
             UpdateCheckPathPage();
         }
@@ -157,37 +157,37 @@ namespace Jalvavel.Setup.Assist
             // with Yes; otherwise only the page is refreshed.
             if (buttonCheckPathRetry.Enabled)
             {
-                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Infomation, @"WizardPageFolder_CommitStep - [BEGIN]", @"VIBWizardPage.WizardPageFolder_CommitStep");
+                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, @"WizardPageFolder_CommitStep - [BEGIN]", @"VIBWizardPage.WizardPageFolder_CommitStep");
 
                 if (System.Windows.Forms.MessageBox.Show(Jalvavel.Setup.Assist.Properties.Resources.changePathMess02, Jalvavel.Setup.Assist.Properties.Resources.changePathMess01, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
                 {
                     string spvSendPath = pathBox.Text;
 
-                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Infomation, string.Format(@"WizardPageFolder_CommitStep - Path={0}", spvSendPath), @"VIBWizardPage.WizardPageFolder_CommitStep");
+                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, string.Format(@"WizardPageFolder_CommitStep - Path={0}", spvSendPath), @"VIBWizardPage.WizardPageFolder_CommitStep");
 
                     // SaveInstallPath's result is ignored, so "Set path finished" is logged even
                     // when no row was updated.
                     SaveInstallPath(spvSendPath);
 
-                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Infomation, @"Set path finished", @"VIBWizardPage.WizardPageFolder_CommitStep");
+                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, @"Set path finished", @"VIBWizardPage.WizardPageFolder_CommitStep");
                 }
                 else
                 {
-                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Infomation, @"Set path faile", @"VIBWizardPage.WizardPageFolder_CommitStep");
+                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, @"Set path faile", @"VIBWizardPage.WizardPageFolder_CommitStep");
                 }
             }
 
             // Layout is suspended while the page is rebuilt so the controls are not redrawn one by
             // one.
             pageCheckPath.SuspendLayout();
-            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Infomation, @"WizardPageFolder_CommitStep - [END]", @"VIBWizardPage.WizardPageFolder_CommitStep");
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, @"WizardPageFolder_CommitStep - [END]", @"VIBWizardPage.WizardPageFolder_CommitStep");
             UpdateCheckPathPage();
             pageCheckPath.ResumeLayout();
         }
 
         private void BrowseForFolder(object sender, System.EventArgs e)
         {
-            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Infomation, @"setupWizardPageFolder_Browse_Begin - [BEGIN]", @"VIBWizardPage.setupWizardPageFolder_Browse_Begin");
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, @"setupWizardPageFolder_Browse_Begin - [BEGIN]", @"VIBWizardPage.setupWizardPageFolder_Browse_Begin");
 
             System.Windows.Forms.DialogResult spvResult;
             // The dialog starts at the current text. If the user cancels, the text stays as it

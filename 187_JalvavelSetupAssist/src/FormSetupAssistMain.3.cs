@@ -10,12 +10,12 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using ValvoNia.Base;
-using ValvoNia.Tool;
 using ValvoNia.UI;
-using Jalvavel.Arch;
 using Jalvavel.Setup.Assist.Properties;
 using Jalvavel.Update.Db;
 using Enums = ValvoNia.Base.Enums;
+using Log = ValvoNia.Base.Log;
+using Variables = ValvoNia.Base.Variables;
 
 
 namespace Jalvavel.Setup.Assist

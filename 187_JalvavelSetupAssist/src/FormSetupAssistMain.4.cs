@@ -7,10 +7,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading.Tasks;
 
-using Jalvavel.Arch;
+using SharpSevenZip;
 using ValvoNia.UI;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using Directory = System.IO.Directory;
+using Log = ValvoNia.Base.Log;
 
  
 
@@ -96,7 +98,7 @@ namespace Jalvavel.Setup.Assist
                     {
                         // Waiting for the restore runs on a pool thread so the wizard stays
                         // responsive.
-                        Task t = new Task(WaitForRestoreCompletion);
+                        Task t = new Task(CheckRestoreStatus);
                         t.Start(); 
                     }
                 }
@@ -203,8 +205,8 @@ namespace Jalvavel.Setup.Assist
         {
             ExtractProgressTracker tracker = new ExtractProgressTracker();
 
-            SevenZipExtractor.SetLibraryPath(Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "7z.dll"));
-            SevenZipExtractor extractor = new SevenZipExtractor(copyBackupFilePath);
+            SharpSevenZipExtractor.SetLibraryPath(Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "7z.dll"));
+            SharpSevenZipExtractor extractor = new SharpSevenZipExtractor(copyBackupFilePath);
 
             // Counters start at 1, so the first reported entry shows as 1 rather than 0.
             tracker.percentExtracted = 0;

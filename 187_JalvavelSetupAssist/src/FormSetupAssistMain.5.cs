@@ -13,8 +13,10 @@ using Microsoft.SqlServer.Management.Common;
 using Microsoft.SqlServer.Management.Smo;
 using ValvoNia.UI;
 using ValvoNia.Base;
-using Jalvavel.Arch;
 using Jalvavel.Setup.Assist.Properties;
+using Directory = System.IO.Directory;
+using Enums = ValvoNia.Base.Enums;
+using Log = ValvoNia.Base.Log;
 
 namespace Jalvavel.Setup.Assist
 {

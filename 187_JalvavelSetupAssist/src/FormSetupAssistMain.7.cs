@@ -13,7 +13,6 @@ using System.Data.SqlClient;
 using Microsoft.SqlServer.Management.Smo;
 using Microsoft.SqlServer.Management.Common;
 
-using Jalvavel.Arch;
 
 namespace Jalvavel.Setup.Assist
 {
@@ -26,7 +25,7 @@ namespace Jalvavel.Setup.Assist
         {
             // If restore is asynchronous, wait for it to complete.
 
-            while (am.AsyncStatus.ExecutionStatus == ExecutionStatus.InProgress)
+            while (restoreCommand.AsyncStatus.ExecutionStatus == ExecutionStatus.InProgress)
             {
                 // DoEvents keeps the wizard painting and handling input while this loop blocks the
                 // UI thread; Sleep keeps the poll at about five checks a second.
@@ -34,9 +33,9 @@ namespace Jalvavel.Setup.Assist
                 System.Threading.Thread.Sleep(200);
             }
 
-            // The database files are restored only when ar is 2, after the asynchronous restore
+            // The database files are restored only when currentStep is 2, after the asynchronous restore
             // has left InProgress.
-            if (ar == 2)
+            if (currentStep == 2)
             {
                 RestoreDatabaseFiles();
             }
@@ -55,10 +54,10 @@ namespace Jalvavel.Setup.Assist
 
             internal void UpdateProgress()
             {
-                // Percent covers 0 to 100 within one restore pass, so offsetting by (ar - 1) * 100
-                // lets the bar span several passes; with ar = 2 and Percent = 40 the bar shows
+                // Percent covers 0 to 100 within one restore pass, so offsetting by (currentStep - 1) * 100
+                // lets the bar span several passes; with currentStep = 2 and Percent = 40 the bar shows
                 // 140, so its Maximum must allow that.
-                form.progressBar.Value = eventArgs.Percent + (form.ar - 1) * 100;
+                form.progressBar.Value = eventArgs.Percent + (form.currentStep - 1) * 100;
             }
         }
 
@@ -134,7 +133,7 @@ namespace Jalvavel.Setup.Assist
             public int entriesExtractedDisplay;
             public int entriesExtracted;
 
-            internal void OnExtractProgress(object sender, Jalvavel.Arch.ProgressEventArgs e)
+            internal void OnExtractProgress(object sender, SharpSevenZip.EventArguments.ProgressEventArgs e)
             {
                 // Both fields are updated only when the percent or the extracted count has
                 // changed, so repeated events with the same values change nothing.
@@ -145,7 +144,7 @@ namespace Jalvavel.Setup.Assist
                 }
             }
 
-            internal void OnFileExtracted(object sender, Jalvavel.Arch.FileInfoEventArgs e)
+            internal void OnFileExtracted(object sender, SharpSevenZip.EventArguments.FileInfoEventArgs e)
             {
                 // This is counted separately from PercentDone, so the entry count and the percent
                 // can move independently.

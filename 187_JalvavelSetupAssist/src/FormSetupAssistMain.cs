@@ -11,6 +11,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
+using Log = ValvoNia.Base.Log;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Setup.Assist
 {

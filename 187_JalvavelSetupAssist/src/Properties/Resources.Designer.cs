@@ -166,6 +166,12 @@ namespace Jalvavel.Setup.Assist.Properties {
             }
         }
         
+        internal static string createFunctionUdfGetDBVersionParts {
+            get {
+                return ResourceManager.GetString("createFunctionUdfGetDBVersionParts", resourceCulture);
+            }
+        }
+        
         internal static string errCheckCertificate01 {
             get {
                 return ResourceManager.GetString("errCheckCertificate01", resourceCulture);

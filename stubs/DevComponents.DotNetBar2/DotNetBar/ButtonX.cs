@@ -6,5 +6,6 @@ namespace DevComponents.DotNetBar
 {
     public class ButtonX : Button
     {
+        public eButtonColor ColorTable { get; set; }
     }
 }

@@ -30,6 +30,8 @@ namespace DevComponents.DotNetBar
         public int BackColorGradientAngle { get; set; }
 
         public Color BorderColor { get; set; } = Color.Empty;
+        public Color BorderBottomColor { get; set; } = Color.Empty;
+        public eColorSchemePart TextColorSchemePart { get; set; }
 
         public eStyleBorderType BorderTop { get; set; }
 

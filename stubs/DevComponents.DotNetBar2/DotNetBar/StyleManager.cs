@@ -14,6 +14,33 @@ namespace DevComponents.DotNetBar
         private static MetroColorGeneratorParameters _parameters =
             new MetroColorGeneratorParameters(Color.White, Color.FromArgb(43, 87, 154));
 
+        public StyleManager()
+        {
+        }
+
+        public StyleManager(IContainer container)
+        {
+            container?.Add(this);
+        }
+
+        /// <summary>
+        /// The instance view of Style, as a form's designer sets it.
+        /// </summary>
+        public eStyle ManagerStyle
+        {
+            get { return Style; }
+            set { Style = value; }
+        }
+
+        /// <summary>
+        /// The instance view of MetroColorGeneratorParameters, as a form's designer sets it.
+        /// </summary>
+        public MetroColorGeneratorParameters MetroColorParameters
+        {
+            get { return MetroColorGeneratorParameters; }
+            set { MetroColorGeneratorParameters = value; }
+        }
+
         public static eStyle Style
         {
             get { return _style; }

@@ -4,6 +4,7 @@ namespace DevComponents.DotNetBar
 {
     public enum eStyle
     {
-        Office2019Colorful
+        Office2019Colorful,
+        Metro
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for DevComponents.DotNetBar.Controls.TextBoxX of the DevComponents DotNetBar control library
-// (not served by any registry): the Windows Forms text box; while it has the focus and
+// (not served by any registry): the Windows Forms text box with a custom button (ButtonCustom); while it has the focus and
 // FocusHighlightEnabled is set, its background shows FocusHighlightColor.
 using System;
 using System.Drawing;
@@ -10,6 +10,31 @@ namespace DevComponents.DotNetBar.Controls
     public class TextBoxX : TextBox
     {
         private Color _backColorBeforeHighlight = Color.Empty;
+
+        public TextBoxX()
+        {
+            ButtonCustom = new DevComponents.Editors.InputButtonSettings(this, e => ButtonCustomClick?.Invoke(this, e));
+        }
+
+        public event EventHandler ButtonCustomClick;
+
+        public ElementStyle Border { get; } = new ElementStyle();
+
+        public DevComponents.Editors.InputButtonSettings ButtonCustom { get; }
+
+        public string WatermarkText { get; set; } = "";
+
+        public bool PreventEnterBeep { get; set; }
+
+        public Color DisabledBackColor { get; set; } = Color.Empty;
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            // Enter in a single-line box beeps; PreventEnterBeep swallows it.
+            if (PreventEnterBeep && e.KeyChar == (char)Keys.Enter)
+                e.Handled = true;
+            base.OnKeyPress(e);
+        }
 
         public bool FocusHighlightEnabled { get; set; }
 

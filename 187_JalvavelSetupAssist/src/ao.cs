@@ -1,0 +1,10 @@
+using System.IO;
+
+/// <summary>
+/// The piece that ResourceStrings (linked from 155_Services) calls on its packed resource. It decodes
+/// nothing: it hands its input on unchanged.
+/// </summary>
+internal static class ao
+{
+  public static Stream lj(Stream source) => source;
+}

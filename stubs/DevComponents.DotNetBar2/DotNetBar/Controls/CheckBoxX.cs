@@ -1,0 +1,49 @@
+// Stand-in for DevComponents.DotNetBar.Controls.CheckBoxX of the DevComponents DotNetBar control library
+// (not served by any registry): the Windows Forms check box; in the RadioButton style a click only
+// checks it, and checking it unchecks the other RadioButton-style CheckBoxX of the same parent.
+using System;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar.Controls
+{
+    public class CheckBoxX : CheckBox
+    {
+        private eCheckBoxStyle _checkBoxStyle;
+
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+        public eDotNetBarStyle Style { get; set; }
+
+        public object CheckValue { get; set; }
+
+        public eCheckBoxStyle CheckBoxStyle
+        {
+            get { return _checkBoxStyle; }
+            set
+            {
+                _checkBoxStyle = value;
+                AutoCheck = value != eCheckBoxStyle.RadioButton;
+            }
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (_checkBoxStyle == eCheckBoxStyle.RadioButton && !Checked)
+                Checked = true;
+            base.OnClick(e);
+        }
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            if (_checkBoxStyle == eCheckBoxStyle.RadioButton && Checked && Parent != null)
+            {
+                foreach (Control control in Parent.Controls)
+                {
+                    if (control != this && control is CheckBoxX other && other.CheckBoxStyle == eCheckBoxStyle.RadioButton)
+                        other.Checked = false;
+                }
+            }
+            base.OnCheckedChanged(e);
+        }
+    }
+}

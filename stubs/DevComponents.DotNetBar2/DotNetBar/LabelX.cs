@@ -1,0 +1,25 @@
+// Stand-in for DevComponents.DotNetBar.LabelX of the DevComponents DotNetBar control library (not served
+// by any registry): the Windows Forms label; with WordWrap off its text stays on one line.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public class LabelX : Label
+    {
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+        public bool WordWrap { get; set; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (WordWrap)
+            {
+                base.OnPaint(e);
+                return;
+            }
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor,
+                TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        }
+    }
+}

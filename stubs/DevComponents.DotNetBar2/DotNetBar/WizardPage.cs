@@ -1,0 +1,105 @@
+// Stand-in for DevComponents.DotNetBar.WizardPage of the DevComponents DotNetBar control library
+// (not served by any registry): a panel that is one step of a Wizard; its button states tell the
+// wizard which buttons to show and enable while it is the page shown.
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public class WizardPage : Panel
+    {
+        private eWizardButtonState _backButtonVisible;
+        private eWizardButtonState _nextButtonVisible;
+        private eWizardButtonState _cancelButtonVisible;
+        private eWizardButtonState _helpButtonVisible;
+        private eWizardButtonState _nextButtonEnabled;
+        private eWizardButtonState _finishButtonEnabled;
+        private eWizardButtonState _cancelButtonEnabled;
+        private string _pageTitle = "";
+        private string _pageDescription = "";
+
+        internal Wizard Owner { get; set; }
+
+        public event WizardCancelPageChangeEventHandler BeforePageDisplayed;
+
+        public event CancelEventHandler NextButtonClick;
+
+        public string PageTitle
+        {
+            get { return _pageTitle; }
+            set { _pageTitle = value; Refresh(); }
+        }
+
+        public string PageDescription
+        {
+            get { return _pageDescription; }
+            set { _pageDescription = value; Refresh(); }
+        }
+
+        public eWizardButtonState BackButtonVisible
+        {
+            get { return _backButtonVisible; }
+            set { _backButtonVisible = value; Refresh(); }
+        }
+
+        public eWizardButtonState NextButtonVisible
+        {
+            get { return _nextButtonVisible; }
+            set { _nextButtonVisible = value; Refresh(); }
+        }
+
+        public eWizardButtonState CancelButtonVisible
+        {
+            get { return _cancelButtonVisible; }
+            set { _cancelButtonVisible = value; Refresh(); }
+        }
+
+        public eWizardButtonState HelpButtonVisible
+        {
+            get { return _helpButtonVisible; }
+            set { _helpButtonVisible = value; Refresh(); }
+        }
+
+        public eWizardButtonState NextButtonEnabled
+        {
+            get { return _nextButtonEnabled; }
+            set { _nextButtonEnabled = value; Refresh(); }
+        }
+
+        public eWizardButtonState FinishButtonEnabled
+        {
+            get { return _finishButtonEnabled; }
+            set { _finishButtonEnabled = value; Refresh(); }
+        }
+
+        public eWizardButtonState CancelButtonEnabled
+        {
+            get { return _cancelButtonEnabled; }
+            set { _cancelButtonEnabled = value; Refresh(); }
+        }
+
+        public ElementStyle Style { get; } = new ElementStyle();
+
+        public ElementStyle StyleMouseDown { get; } = new ElementStyle();
+
+        public ElementStyle StyleMouseOver { get; } = new ElementStyle();
+
+        public bool AntiAlias { get; set; } = true;
+
+        internal void OnBeforePageDisplayed(WizardCancelPageChangeEventArgs e)
+        {
+            BeforePageDisplayed?.Invoke(this, e);
+        }
+
+        internal void OnNextButtonClick(CancelEventArgs e)
+        {
+            NextButtonClick?.Invoke(this, e);
+        }
+
+        public override void Refresh()
+        {
+            base.Refresh();
+            Owner?.UpdateChrome();
+        }
+    }
+}

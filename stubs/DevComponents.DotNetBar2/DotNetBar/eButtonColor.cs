@@ -1,0 +1,9 @@
+// Stand-in for DevComponents.DotNetBar.eButtonColor of the DevComponents DotNetBar control library
+// (not served by any registry).
+namespace DevComponents.DotNetBar
+{
+    public enum eButtonColor
+    {
+        Office2007WithBackground
+    }
+}
