@@ -80,6 +80,15 @@ namespace GarteVia.Core
 			return true;
 		}
 
+		/// <summary>
+		/// Puts the backend on a builder that the program made itself (AddBackend), so that the
+		/// backend's Builder is known without Run; a builder the backend already has stays.
+		/// </summary>
+		internal void UseBuilder(WebApplicationBuilder builder)
+		{
+			this.builder ??= builder;
+		}
+
 		public Task<bool> SetDatabaseServerConfiguration(DatabaseServerConfiguration configuration) =>
 			this.ConfigureDatabaseSettings(configuration);
 

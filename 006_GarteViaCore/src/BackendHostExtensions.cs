@@ -1,4 +1,5 @@
 using GarteVia.Core.Authentication;
+using GarteVia.Core.Context;
 using GarteVia.Core.Endpoints;
 using GarteVia.Core.Extensions.Builder;
 using GarteVia.Core.Policies;
@@ -47,6 +48,9 @@ public static class BackendHostExtensions
 	{
 		services.AddHttpContextAccessor();
 		services.AddMemoryCache();
+		services.AddScoped<IDatabaseContext, DatabaseContext>();
+		services.AddScoped<IUserContext, UserContext>();
+		services.AddScoped<IDbUserContext, DbUserContext>();
 		services.AddSingleton<IAuthorizationHandler, AuthenticatedUserAuthorizationHandler>();
 		services.AddSingleton<IAuthorizationHandler, UserAuthorizationHandler>();
 		services.AddSingleton<IAuthorizationHandler, SpUserAuthorizationHandler>();
@@ -83,6 +87,8 @@ public static class BackendHostExtensions
 	{
 		ArgumentNullException.ThrowIfNull(builder);
 		ArgumentNullException.ThrowIfNull(backend);
+
+		(backend as BackendBase)?.UseBuilder(builder);
 
 		builder.Services.AddSingleton(backend);
 		builder.Services.AddSingleton<IBackendBase>(backend);

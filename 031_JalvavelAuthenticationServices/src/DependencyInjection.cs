@@ -1,11 +1,12 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using NLog;
+using Jalvavel.Authentication.Services.Backend;
 using Jalvavel.Authentication.Services.RestApi;
 using Jalvavel.Authentication.Services.SqlData;
 using GarteVia.Core.RestApi.Client;
+using GarteVia.Core.Services.Backend;
 using ZalneBex.Core.SqlData;
-using ZalneBex.Default.AutoMapper;
 
 namespace Jalvavel.Authentication.Services
 {
@@ -48,6 +49,9 @@ namespace Jalvavel.Authentication.Services
             // REST API Services
             services.AddScoped<IApiAuthenticationDataService, ApiAuthenticationDataService>();
             services.AddScoped<IApiAuthorizationDataService, ApiAuthorizationDataService>();
+
+            // Backend service (sign-in at startup)
+            services.AddScoped<IBackendService, BackendService>();
         }
     }
 }

@@ -3,12 +3,9 @@ using FluentValidation;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
-using Jalvavel.Authentication.HttpServices.Organization;
 using GarteVia.Core;
 using GarteVia.Core.Behaviors;
-using GarteVia.Core.Models;
 using GarteVia.Core.SqlData.Behaviors;
-using ObvaTec.Models;
 
 namespace Jalvavel.Authentication.Application;
 

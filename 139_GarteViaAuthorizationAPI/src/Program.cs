@@ -11,8 +11,6 @@ using Microsoft.Extensions.Hosting;
 using NLog;
 using Jalvavel.Authorization.Application;
 using GarteVia.Core;
-using GarteVia.Core.Http;
-using GarteVia.Core.Security;
 using ObvaTec.Enums;
 
 #endregion
@@ -49,7 +47,7 @@ public partial class Program
             builder.Services.AddControllers();
             builder.Services.AddBackendApiServices(builder.Host.GetHostType());
 
-            builder.Services.RegisterAuthorization();
+            builder.Services.AddApplicationServices();
 
 
             AddHttpsService();
@@ -79,16 +77,16 @@ public partial class Program
             });
 #pragma warning restore ASP0014
 
-            await app.Services.UseBackendServices(BackendType.Authorization, useCache: false);
+            await app.Services.UseBackendServices(BackendApplication.Authorization, useCache: false);
 
             // Start the app
             if (builder.Environment.IsProduction())
             {
-                await app.StartPelsaViaProgramAsync(BackendType.Authorization);
+                await app.StartPelsaViaProgramAsync(BackendApplication.Authorization);
             }
             else
             {
-                await app.StartPelsaViaProgramAsync(BackendType.Authorization);
+                await app.StartPelsaViaProgramAsync(BackendApplication.Authorization);
             }
         }
         catch (Exception ex)

@@ -23,7 +23,7 @@ namespace Jalvavel.Authentication.HttpServices
         {
             // The token is read from the user context on every call, so each request carries the
             // current caller's bearer token and always targets the authentication API as JSON.
-            var request = new HttpRequestDto(httpMethodType, BackendApplication.AuthenticationApi, url, ContentType.Json, query, AuthenticationType.BearerToken, _userContext.Token);
+            var request = new HttpRequestDto(httpMethodType, BackendApplication.Authentication, url, ContentType.Json, query, AuthenticationType.Bearer, _userContext.Token);
 
             var response = await _httpService.SendAsync<TQuery, TResult>(request, cancellationToken);
             if (response is null)

@@ -3,13 +3,9 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using NLog;
-using Jalvavel.Authentication.Application.License;
 using GarteVia.Core;
 using GarteVia.Core.SqlData;
-using GarteVia.Core.Validation;
 using ObvaTec.Enums;
-using ObvaTec.Explorer;
-using ObvaTec.Json;
 using System.Collections.Generic;
 
 namespace GarteVia.Authentication.API

@@ -68,7 +68,7 @@ public class LoginService : ILoginService
     /// the name in the user context. A user with no stored token still counts as a successful
     /// logout.
     /// </summary>
-    public async Task<Result> Logout(string userName, CancellationToken cancellationToken)
+    public async Task<Result> Revoke(string userName, CancellationToken cancellationToken)
     {
         _logger.LogTrace("Enter LoginService.Logout: {userName}", userName);
 
@@ -557,7 +557,7 @@ public class LoginService : ILoginService
     /// identify the user, and the cached session must belong to that user. The stored refresh token
     /// must match exactly, and only then are new tokens issued.
     /// </summary>
-    async Task<Result<AuthenticatedUser>> ILoginService.Login(string accessToken, string refreshToken, CancellationToken cancellationToken, string sessionId)
+    async Task<Result<AuthenticatedUser>> ILoginService.Refresh(string accessToken, string refreshToken, CancellationToken cancellationToken)
     {
         _logger.LogTrace("Enter LoginService. Login accesstoken");
 

@@ -30,7 +30,7 @@ public class BackendService : IBackendService
         this.backendHub = backendHub ?? throw new ArgumentNullException(nameof(backendHub));
     }
 
-    public async Task<Result> InitializeAsync(CancellationToken cancellationToken)
+    public async Task<Result> Initialize(CancellationToken cancellationToken)
     {
         logger.LogTrace("");
 
@@ -50,7 +50,7 @@ public class BackendService : IBackendService
             && !string.IsNullOrEmpty(backend.Args.ApiKey))
         {
             logger.LogDebug("Authenticate '" + backend.Args.UserName + "'");
-            backend.AuthenticationStatus = AuthenticationStatus.IsAuthenticating;
+            backend.AuthenticationStatus = AuthenticationStatus.Authenticating;
             // ILoginService is resolved from a scope of its own, and that scope is disposed when
             // this method returns.
             using var serviceScope = serviceScopeFactory.CreateScope();
@@ -62,7 +62,7 @@ public class BackendService : IBackendService
             if(loginResult.IsFailure)
             {
                 logger.LogWarning("Login Failure (KeyCloak): " + loginResult.Error);
-                backend.AuthenticationStatus = AuthenticationStatus.Failure;
+                backend.AuthenticationStatus = AuthenticationStatus.Failed;
             }
             else if (loginResult.Value is not null)
             {
@@ -70,7 +70,7 @@ public class BackendService : IBackendService
                 // The token is stored before the status changes and before the broadcast, so
                 // clients told of the update can read it.
                 backend.JwtToken = loginResult.Value.AccessToken;
-                backend.AuthenticationStatus = AuthenticationStatus.IsAuthenticated;
+                backend.AuthenticationStatus = AuthenticationStatus.Authenticated;
                 await backendHub.Clients.All.NotifyBackendTokenUpdated(backend, cancellationToken);
             }
         }

@@ -51,7 +51,7 @@ public partial class BackendUserService : IBackendUserService
     /// <returns>
     ///  A task object representing the asynchronous operation. The task result contains the <see cref="User" /> authenticated.
     /// </returns>
-    public async Task<Result<AuthenticatedUser?>> AuthenticateApiKeyAsync(AuthenticatedUser? user)
+    public async Task<Result<AuthenticatedUser?>> Login(AuthenticatedUser? user, CancellationToken cancellationToken = default)
     {
         _logger.LogTrace("AuthenticateApiKeyAsync for {user}", user.Name);
 
@@ -263,7 +263,7 @@ public partial class BackendUserService : IBackendUserService
     /// <returns>
     ///  A task object representing the asynchronous operation. the task result contains the authenticated user <see cref="AuthenticatedUser" /> when the password is updated.
     /// </returns>
-    public async Task<Result<AuthenticatedUser?>> SetPasswordAsync(string? userName, string? oldPassword,
+    public async Task<Result<AuthenticatedUser?>> UpdatePassword(string? userName, string? oldPassword,
         string? newPassword,
         CancellationToken cancellationToken)
     {

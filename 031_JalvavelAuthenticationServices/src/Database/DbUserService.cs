@@ -55,7 +55,7 @@ public class DbUserService : IDbUserService {
     /// </summary>
     /// <param name="user">User whose refresh token is cleared (Name is used as login)</param>
     /// <returns>Result containing the user or NotFound</returns>
-    public async Task<Result<AuthenticatedUser>> ClearRefreshTokenAsync(AuthenticatedUser user, CancellationToken cancellationToken = default) {
+    public async Task<Result<AuthenticatedUser>> DeleteRefreshToken(AuthenticatedUser user, CancellationToken cancellationToken = default) {
       logger.LogTrace("DbUserService.AuthenticateUserAsync {Login}", user.Name);
         // Resolve by login to get the database user
         var dbUser = await userRepository.GetByLogin(user.Name, cancellationToken);
@@ -78,7 +78,7 @@ public class DbUserService : IDbUserService {
     /// Looks up a user in SP_User by login (live, no cache).
     /// Returns the database user entity on success.
     /// </summary>
-    public async Task<Result<UserEntity>> GetUserByNameAsync(string userName, CancellationToken cancellationToken = default) {
+    public async Task<Result<UserEntity>> GetUser(string userName, CancellationToken cancellationToken = default) {
 
       logger.LogTrace("DbUserService.GetUserByNameAsync {userName}", userName);
       var dbUser = await userRepository.GetByLogin(userName, cancellationToken);
@@ -96,7 +96,7 @@ public class DbUserService : IDbUserService {
     /// </summary>
     /// <param name="user">User with credentials (Name and Password)</param>
     /// <returns>Result containing the authenticated user or NotFound / failure</returns>
-    public async Task<Result<AuthenticatedUser>> AuthenticateUserAsync(AuthenticatedUser user, CancellationToken cancellationToken = default) {
+    public async Task<Result<AuthenticatedUser>> Login(AuthenticatedUser user, CancellationToken cancellationToken = default) {
       logger.LogTrace("DbUserService.AuthenticateUserAsync {Login}", user.Name);
         // First: resolve by login (no password) to get the database user
         var dbUser = await userRepository.GetByLogin(user.Name, cancellationToken);
@@ -139,7 +139,7 @@ public class DbUserService : IDbUserService {
     /// <summary>
     /// Stores the user's refresh token in SP_User, and its expiry time when requested.
     /// </summary>
-    public async Task<Result<AuthenticatedUser>> UpdateRefreshTokenAsync(AuthenticatedUser user, bool updateExpiryTime, CancellationToken cancellationToken = default) {
+    public async Task<Result<AuthenticatedUser>> UpdateRefreshToken(AuthenticatedUser user, bool updateExpiryTime = false, CancellationToken cancellationToken = default) {
       logger.LogTrace("DbUserService.UpdateRefreshTokenAsync {Login}", user.Name);
         // Resolve by login to get the database user
         var dbUser = await userRepository.GetByLogin(user.Name, cancellationToken);

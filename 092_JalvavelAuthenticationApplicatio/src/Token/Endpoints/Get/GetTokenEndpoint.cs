@@ -9,7 +9,7 @@ using GarteVia.Core.Endpoints;
 using GarteVia.Core.Messaging;
 using ObvaTec.Enums;
 using ObvaTec.Errors;
-using ILogger = Microsoft.Extensions.Logging.ILogger;
+using Microsoft.Extensions.Logging;
 
 namespace Jalvavel.Authentication.Application.Token.Endpoints.Get;
 

@@ -1,7 +1,6 @@
 using Microsoft.OpenApi.Models;
 using Jalvavel.Authentication.HttpServices.Token.Endpoints.Get;
 using GarteVia.Core.Endpoints;
-using ObvaTec.Attributes.Http;
 
 namespace Jalvavel.Authentication.Application.Token.Endpoints.Get;
 

@@ -7,7 +7,6 @@ using GarteVia.Core.Endpoints;
 using GarteVia.Core.SqlData.Dto;
 using Microsoft.AspNetCore.Mvc;
 using Jalvavel.Authentication.HttpServices.Token.Endpoints.Logout;
-using GarteVia.Core.Errors;
 using ObvaTec.Errors;
 
 namespace Jalvavel.Authentication.Application.Token.Endpoints.Logout;

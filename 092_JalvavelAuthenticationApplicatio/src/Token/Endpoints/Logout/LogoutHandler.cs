@@ -1,7 +1,6 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Context;
-using GarteVia.Core.Errors;
 using GarteVia.Core.Messaging;
 using Jalvavel.Authentication.HttpServices.Token.Endpoints.Logout;
 using Jalvavel.Authentication.Services.Authentication;
