@@ -147,7 +147,7 @@ namespace VelviLor
                 Core.Base.Variables.ServerKey = (spenv ?? "");
 
                 //si ProtectManager.sp en local, on force la valeur a local
-                if (EnforcementHelper.GetEnforcementType() == LicensingEnforcementType.Local)
+                if (EnforcementHelper.GetEnforcementType() == VelviLor.Enforcers.EnforcementType.LDK)
                 {
                     string value = Core.Base.Configuration.SpConfiguration.GetAttribute(Core.Base.SP_CFG_BASE.SOFTWARE_CONFIGURATION, Core.Base.Variables.ServerKey, true).ToString().Trim();
                     Core.Base.Variables.ServerKey = Core.Base.Configuration.SpConfiguration.GetAttribute(Core.Base.SP_CFG_BASE.SOFTWARE_CONFIG_SERVER_KEY, value, true).ToString().Trim();
@@ -196,7 +196,7 @@ namespace VelviLor
                     default: message = "Unexpected Internal Error !"; break;
                 }
 
-                Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.ErrorMessage, message, Core.Base.Log.LOG_LEVELS.NONE, "");
+                Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.ErrorMessage, message, "", "");
                 throw new System.Exception(message);
             }
 
@@ -204,7 +204,7 @@ namespace VelviLor
             {
                 string strMessage = "Your license has expired or is not valid, please contact your partner or Seltetor Support.";
 
-                Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.ErrorMessage, strMessage, Core.Base.Log.LOG_LEVELS.NONE, "");
+                Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.ErrorMessage, strMessage, "", "");
 
                 throw new System.Exception(strMessage);
             }
@@ -219,9 +219,9 @@ namespace VelviLor
                     if (Core.Base.Variables.MainArgs == null || Core.Base.Variables.MainArgs.IndexOf("/pp.flags") == -1)
                     {
                         if (Core.Base.Variables.RootParameters.Tech)
-                            Core.Base.Variables.DebugLevel = Core.Base.Enums.DebugLevel.Advanced;
+                            Core.Base.Variables.DebugLevel = Core.Base.Enums.DebugLevel.DebugTech;
                         else
-                            Core.Base.Variables.DebugLevel = Core.Base.Enums.DebugLevel.Normal;
+                            Core.Base.Variables.DebugLevel = Core.Base.Enums.DebugLevel.Debug;
                     }
                     else
                         Core.Base.Variables.DebugLevel = Core.Base.Enums.DebugLevel.None;
@@ -274,13 +274,13 @@ namespace VelviLor
             else
             {
                 string strMessage = "Module Name is unknown ! please check Close this software and contact your Seltetor Support for more information.";
-                Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.ErrorMessage, strMessage, Core.Base.Log.LOG_LEVELS.NONE, "");
+                Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.ErrorMessage, strMessage, "", "");
 
                 throw new System.Exception(strMessage);
             }
 
             featureInfoList.HaveOneModuleActif();         
-            Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Message, "Protection initialized ", Core.Base.Log.LOG_LEVELS.NONE, featureInfoList.ToString());
+            Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Message, "Protection initialized ", "", featureInfoList.ToString());
             Initialized = true;
 
             return;
@@ -582,7 +582,7 @@ namespace VelviLor
 
 
 
-                    if (Core.Base.Variables.SelectLicense > 0 && hasAccessToRms)
+                    if (Core.Base.Variables.RootParameters.SelectLicense > 0 && hasAccessToRms)
 
                     {
 
@@ -672,7 +672,7 @@ namespace VelviLor
 
 
 
-                        var args = new LicenseServerNotFoundEventArgs(server_list, restrictToRMS, (hasAccessToRms ? Core.Base.Variables.SelectLicense : 0), failureReason);
+                        var args = new LicenseServerNotFoundEventArgs(server_list, restrictToRMS, (hasAccessToRms ? Core.Base.Variables.RootParameters.SelectLicense : 0), failureReason);
 
                         OnKeyServerNotFound(args);
 

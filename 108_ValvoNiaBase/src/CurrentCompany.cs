@@ -138,8 +138,8 @@ namespace ValvoNia.Base
             // This is recomputed from the ID on every read, so it follows any later change to ID.
             get
             {
-                // Multi is true only while the ID equals Constants.IdMultiSociete.
-                return idCompany == Constants.IdMultiSociete;
+                // Multi is true only while the ID equals Configuration.Constants.IdMultiSociete.
+                return idCompany == Configuration.Constants.IdMultiSociete;
             }
         }
 

@@ -16,6 +16,17 @@ namespace ValvoNia.Base
     /// </summary>
     public static class Param
     {
+        // The setup assistant's database texts. The commit does not hold them: the names of the
+        // settings table, its columns and the key of the required-version file are chosen here.
+        /// <summary>The key in front of the version in the program's RequiredDBVersion.config.</summary>
+        public const string RequiredDBVersion = "RequiredDBVersion=";
+        /// <summary>Sets the database version kept in the settings table (parameter @version).</summary>
+        public const string CommandChangeVersionDB = "update Local_SDS2.tblSettings set DBVersion = @version";
+        /// <summary>Records a workstation's unique computer id and address (parameters @ucid, @endpoint).</summary>
+        public const string CommandSetUCId = "if exists (select 1 from Local_SDS2.tblComputers where UCId = @ucid) update Local_SDS2.tblComputers set Endpoint = @endpoint where UCId = @ucid else insert into Local_SDS2.tblComputers (UCId, Endpoint) values (@ucid, @endpoint)";
+        /// <summary>The prefix of the table, named after the database, that the setup scripts create.</summary>
+        public const string SpIdentityPrefix = "SpIdentity_";
+
 	    public static int MefProdTmp
 	    {
 		    get { return _MefProdTmp; }

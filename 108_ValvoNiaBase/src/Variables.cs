@@ -323,6 +323,11 @@ namespace ValvoNia.Base
         public static string LocalIniFile => Path.Combine(ExecutableFolder, AppName + ".ini");
 
         /// <summary>
+        /// The help file beside the program, that HelpFileManager opens (its name is chosen here).
+        /// </summary>
+        public static string HelpFilePath => Path.Combine(ExecutableFolder, AppName + ".chm");
+
+        /// <summary>
         /// The ini file in the base folder (set with Param.sBaseFolder).
         /// </summary>
         public static string BaseIniFile { get; set; }

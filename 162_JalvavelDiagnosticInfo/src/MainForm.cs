@@ -1,7 +1,6 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Metro;
 using ValvoNia.Base;
-using ValvoNia.Base.Log;
 using ValvoNia.Base.Support;
 using Jalvavel.DiagnosticInfo.Checking;
 using Jalvavel.DiagnosticInfo.Tools;
@@ -166,6 +165,24 @@ namespace Jalvavel.DiagnosticInfo
                 MessageBox.Show("Une erreur est survenue lors du chargement des informations sur l'environnement." + Environment.NewLine + Environment.NewLine +
                     "Type d'erreur : " + ex.GetType().ToString() + "." + Environment.NewLine + ex.Message + Environment.NewLine + Environment.NewLine +
                     "Pile des erreurs : " + ex.StackTrace, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Adds to each computer the network and start-up values: its IP addresses, and the time
+        /// since the system last started under lastStartKey. The experience level has no source
+        /// on the machine side here: its key is left to what WMI gave.
+        /// </summary>
+        static void addNetworkProperties(string experienceLevelKey, string lastStartKey, Dictionary<string, Dictionary<string, string>> infoEnvironnement)
+        {
+            var addresses = System.Net.Dns.GetHostAddresses(System.Net.Dns.GetHostName())
+                .Where(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                .Select(a => a.ToString());
+            TimeSpan sinceStart = TimeSpan.FromMilliseconds((uint)Environment.TickCount);
+            foreach (var computer in infoEnvironnement.Values)
+            {
+                computer[EnvironnementTXTKeys.IP_ADRESSE] = string.Join(Environment.NewLine, addresses);
+                computer[lastStartKey] = string.Format("{0} j {1:hh\\:mm\\:ss}", sinceStart.Days, sinceStart);
             }
         }
 
@@ -543,7 +560,7 @@ namespace Jalvavel.DiagnosticInfo
             info.Add("Dossier RMS", new Dictionary<string, ListViewLine>());
             try
             {
-                if (!Directory.Exists(pathBaseFolder))
+                if (!System.IO.Directory.Exists(pathBaseFolder))
                 {
                     lastA2 = info.Last();
                     lastA2.Value.Add("Dossier :", new ListViewLine("Dossier introuvable : " + pathBaseFolder, Color.Red, ""));

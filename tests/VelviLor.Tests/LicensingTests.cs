@@ -82,6 +82,16 @@ namespace VelviLorTests
             Assert.Equal(SentinelRMSRlf.Constants.Constants.VLS_RLF_INTERNAL_ERROR, ex.getErrorCode());
         }
 
+        [Fact]
+        public void WithoutTheRmsLibrary_LicensingCannotStart_SoNoFeatureIsGranted()
+        {
+            // What the diagnostic program's licence check runs: the manager cannot even pick its
+            // enforcer, and the failure reaches the caller.
+            var ex = Assert.Throws<TypeInitializationException>(() => Manager.InitLicensing(RMSUnifiedHelper.LocalLS));
+            Assert.IsType<DllNotFoundException>(ex.InnerException);
+            Assert.Throws<TypeInitializationException>(() => Manager.HaveAutorisation(ValvoNia.Base.Features.Context));
+        }
+
         private sealed class FakeEnforcer : IEnforcementHelper
         {
             private readonly bool loginAnswer;
@@ -104,7 +114,7 @@ namespace VelviLorTests
             public bool ValidateLicenseActivationString(string candidateString) => throw new NotSupportedException();
             public List<VelviLor.Enforcers.Model.FeatureInfo> GetFeatureFullDetails(string featureName = "", string featureVersion = "", bool includeLicencesInfo = false) => throw new NotSupportedException();
             public List<VelviLor.Enforcers.Model.FeatureInfo> GetFeatureFullDetails(IEnumerable<Feature> features, bool includeLicencesInfo = false) => throw new NotSupportedException();
-            public VelviLor.TechnicalLicensingInfo GetTechnicalInfo() => throw new NotSupportedException();
+            public VelviLor.Enforcers.Model.TechnicalLicensingInfo GetTechnicalInfo() => throw new NotSupportedException();
             public bool InstallLincenses(string activationCode, Action<LicenceUpdateStatus, string, string> oneLicenseCodeProcessed = null) => throw new NotSupportedException();
             public string RemoveLicence(string licenseHash) => throw new NotSupportedException();
             public string RemoveLicence(VelviLor.Enforcers.Model.LicenseInfo licenseInfo) => throw new NotSupportedException();

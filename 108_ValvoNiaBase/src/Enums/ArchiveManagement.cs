@@ -7,6 +7,9 @@ namespace ValvoNia.Base.Enums
     {
         NotAvailable = -1,
         Available = 0,
-        Enabled = 1
+        Enabled = 1,
+        // The names the setup assistant uses for archiving switched on (kept plain or encrypted).
+        PlainCollect = Enabled,
+        EncryCollect = Enabled
     }
 }

@@ -1078,7 +1078,16 @@ namespace ValvoNia.Base.Enums
         Info = 4,
         Trace = 5,
         Warning = 6,
-        Success = 7
+        Success = 7,
+        // The names the callers use for the same levels.
+        Information = Info,
+        Message = Info,
+        ErrorMessage = Error,
+        Sender = Info,
+        ActionUser = Info,
+        Verbose = Trace,
+        Enter = Trace,
+        Exception = Error
     }
 
     /// <summary>

@@ -78,7 +78,7 @@ namespace ValvoNia.Base.Exceptions
 		/// All other constructors chain to this one. A null title or detail is allowed and handled
 		/// by the property getters.
 		/// </summary>
-		public BaseException(string messageTitle, string message, string messageDetail, ExceptionType type)
+		public BaseException(string messageTitle, string message, string messageDetail, ExceptionType type = ExceptionType.Error)
 			: base(message)
 		{
 			this.messageTitle = messageTitle;

@@ -7,6 +7,9 @@ namespace ValvoNia.Base.Tools
     /// </summary>
     public static class Math
     {
+        /// <summary>The precision 1e-6 for Round(value, precision).</summary>
+        public const double Eps6 = 0.000001;
+
         #region PGCD
         
         /// <summary>

@@ -316,6 +316,12 @@ namespace Jalvavel.DiagnosticInfo.Checking
 
     public sealed class FolderChecking : CategoryCheckingBase
     {
+        /// <summary>
+        /// Names of the base folder and base version parameters, read through GetPathParam (the
+        /// names the Jalvavel forms read them by).
+        /// </summary>
+        internal const string BasePath = "BaseFolder";
+        internal const string BaseVersion = "BASE_VERSION";
         public override string CategoryName
         {
             get

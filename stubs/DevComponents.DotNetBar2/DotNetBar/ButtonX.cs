@@ -7,5 +7,7 @@ namespace DevComponents.DotNetBar
     public class ButtonX : Button
     {
         public eButtonColor ColorTable { get; set; }
+
+        public eDotNetBarStyle Style { get; set; }
     }
 }

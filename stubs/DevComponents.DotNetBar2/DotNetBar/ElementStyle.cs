@@ -33,6 +33,14 @@ namespace DevComponents.DotNetBar
         public Color BorderBottomColor { get; set; } = Color.Empty;
         public eColorSchemePart TextColorSchemePart { get; set; }
 
+        public eColorSchemePart BackColorSchemePart { get; set; }
+
+        public eColorSchemePart BackColor2SchemePart { get; set; }
+
+        public eColorSchemePart BorderColorSchemePart { get; set; }
+
+        public eStyleTextAlignment TextLineAlignment { get; set; } = eStyleTextAlignment.Near;
+
         public eStyleBorderType BorderTop { get; set; }
 
         public eStyleBorderType BorderBottom { get; set; }

@@ -11,6 +11,11 @@ namespace DevComponents.DotNetBar
 
         public bool WordWrap { get; set; }
 
+        /// <summary>
+        /// The horizontal alignment of the one-line text.
+        /// </summary>
+        public StringAlignment TextAlignment { get; set; } = StringAlignment.Near;
+
         protected override void OnPaint(PaintEventArgs e)
         {
             if (WordWrap)
@@ -19,7 +24,8 @@ namespace DevComponents.DotNetBar
                 return;
             }
             TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor,
-                TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis
+                | (TextAlignment == StringAlignment.Center ? TextFormatFlags.HorizontalCenter : TextAlignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left));
         }
     }
 }

@@ -4,6 +4,7 @@ namespace DevComponents.DotNetBar
 {
     public enum eButtonColor
     {
-        Office2007WithBackground
+        Office2007WithBackground,
+        OrangeWithBackground
     }
 }

@@ -5,6 +5,8 @@ namespace DevComponents.DotNetBar
     public enum eColorSchemePart
     {
         None,
+        PanelBackground,
+        PanelBackground2,
         PanelBorder,
         PanelText
     }

@@ -5,6 +5,7 @@ namespace DevComponents.DotNetBar
     public enum eCornerType
     {
         Inherit,
-        Square
+        Square,
+        Rounded
     }
 }

@@ -6,5 +6,8 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class ListViewEx : ListView
     {
+        public DevComponents.DotNetBar.ElementStyle Border { get; } = new DevComponents.DotNetBar.ElementStyle();
+
+        public System.Drawing.Color DisabledBackColor { get; set; } = System.Drawing.Color.Empty;
     }
 }

@@ -8,6 +8,11 @@ namespace Jalvavel.Update.Db
 {
     public class SpVersion : IComparable
     {
+        /// <summary>
+        /// The name of the version column (after the table prefix) in the settings table; chosen here.
+        /// </summary>
+        internal const string fldVersion = "Version";
+
         private int major = -1;
         private int minor = -1;
         private int build = -1;

@@ -1,8 +1,8 @@
-namespace ValvoNia.Base
+namespace ValvoNia.Base.Configuration
 {
     /// <summary>
     /// Fixed values the library uses. The two file names are chosen here: the commit does not
-    /// hold their original values.
+    /// hold their original values. (ValvoNia.Base.Constants is the namespace of the style colours.)
     /// </summary>
     public static class Constants
     {

@@ -1,0 +1,34 @@
+// Stand-in for DevComponents.DotNetBar.SubItemsCollection of the DevComponents DotNetBar control
+// library (not served by any registry): the items a container holds, in order; it tells its owner
+// when items come in.
+using System;
+using System.Collections.ObjectModel;
+
+namespace DevComponents.DotNetBar
+{
+    public class SubItemsCollection : Collection<BaseItem>
+    {
+        private readonly Action<BaseItem> _added;
+
+        public SubItemsCollection()
+        {
+        }
+
+        public SubItemsCollection(Action<BaseItem> added)
+        {
+            _added = added;
+        }
+
+        public void AddRange(BaseItem[] items)
+        {
+            foreach (BaseItem item in items)
+                Add(item);
+        }
+
+        protected override void InsertItem(int index, BaseItem item)
+        {
+            base.InsertItem(index, item);
+            _added?.Invoke(item);
+        }
+    }
+}
