@@ -33,6 +33,17 @@ namespace ValvoNia.UI
         /// </summary>
         static string _serviceName = @"SQLBrowser";
 
+        // The setup tables of the chosen database and the prefix of their columns. The commit does
+        // not hold them: the names are chosen here (the schema is the one the setup scripts use).
+        public const string PrefixObjTBL = "DB";
+        public const string TBLsettings = "Local_SDS2.tblSettings";
+        public const string TBLusers = "Local_SDS2.tblUsers";
+
+        // The schema column of the database names and the names skipped, as DBChooserControlEx reads them.
+        const string LA = "database_name";
+        const string Windows = "master,model,msdb,tempdb";
+        const string SYSTEM = "ReportServer";
+
         /// <summary>
         /// Internal job definition
         /// </summary>
@@ -934,7 +945,7 @@ namespace ValvoNia.UI
                     InitialCatalog = dbName ?? ""
                 };
 
-                var connex = new Microsoft.SqlServer.Management.Common.ServerConnection(new SqlConnection(connectionString.ConnectionString));
+                var connex = new Microsoft.SqlServer.Management.Common.ServerConnection(new Microsoft.Data.SqlClient.SqlConnection(connectionString.ConnectionString));
 
                 var svr = new Server(connex);
 

@@ -301,12 +301,12 @@ namespace ValvoNia.UI
 
                         // The service is switched to automatic start only when it is not already
                         // automatic, and Alter() writes that change back.
-                        if (_service.StartMode == ServiceStartMode.Auto)
+                        if (_service.StartMode == Microsoft.SqlServer.Management.Smo.Wmi.ServiceStartMode.Auto)
                             Log.WriteLog(eventType: LogEventType.Information, text: Properties.Resources.TEXT_SqlInstanceAlreadyExists, callingClass: "Datenbankauswahl");
                         else
                         {
                             Log.WriteLog(eventType: LogEventType.Information, text: Properties.Resources.TEXT_StartAndPrepareSQLServer, callingClass: "Datenbankauswahl");
-                            _service.StartMode = ServiceStartMode.Auto;
+                            _service.StartMode = Microsoft.SqlServer.Management.Smo.Wmi.ServiceStartMode.Auto;
                             _service.Alter();
                         }
                         if (_service.ServiceState != ServiceState.Running)
@@ -850,7 +850,7 @@ namespace ValvoNia.UI
                     Password = _passWord ?? string.Empty,
                     InitialCatalog = dbName ?? string.Empty
                 };
-                var _versionCheck = new Microsoft.SqlServer.Management.Smo.Server(new ServerConnection(new SqlConnection(_builder.ConnectionString)));
+                var _versionCheck = new Microsoft.SqlServer.Management.Smo.Server(new ServerConnection(new Microsoft.Data.SqlClient.SqlConnection(_builder.ConnectionString)));
                 var _version = _versionCheck.Information.Version;
                 // Same rule as for discovered servers: major version above 10 is required.
                 if (_version.Major > 10)

@@ -11,15 +11,15 @@ namespace ValvoNia.UI {
                 var cmbItem = new ComboBoxItem();
                 // A single None entry yields the untagged "no filter" item; None mixed with other
                 // statuses is skipped from the text but kept in the tag.
-                if (statusList.Length == 1 && statusList[0] == DrawingStatus.None) {
-                    cmbItem.Text = Traduction.TradWord(Traduction.GetTradEnumKeyWord(DrawingStatus.None));
+                if (statusList.Length == 1 && statusList[0] == DrawingStatus.Null) {
+                    cmbItem.Text = Base.Traduction.TradWord(Base.Traduction.GetTradEnumKeyWord(DrawingStatus.Null));
                     cmbItem.Tag = null;
                 } else {
                     string text = null;
                     for (var i = 0; i < statusList.Length; i++) {
                         var status = statusList[i];
                         switch (status) {
-                            case DrawingStatus.None:
+                            case DrawingStatus.Null:
                                 break;
                             default:
                                 // The separator goes only between translated names, so a list of
@@ -27,7 +27,7 @@ namespace ValvoNia.UI {
                                 if (text != null) {
                                     text += Tags.SpaceOpar;
                                 }
-                                text += Traduction.TradWord(Traduction.GetTradEnumKeyWord(status));
+                                text += Base.Traduction.TradWord(Base.Traduction.GetTradEnumKeyWord(status));
                                 break;
                         }
                     }

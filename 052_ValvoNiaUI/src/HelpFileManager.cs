@@ -28,22 +28,22 @@ namespace ValvoNia.UI {
         }
 
         public void OpenHelpFile() {
-            if (File.Exists(Variables.HelpFilePath)) {
+            if (File.Exists(Base.Variables.HelpFilePath)) {
                 if (HasHelpId) {
-                    Help.ShowHelp(parentControl, Variables.HelpFilePath, HelpNavigator.TopicId, HelpId.ToString());
+                    Help.ShowHelp(parentControl, Base.Variables.HelpFilePath, HelpNavigator.TopicId, HelpId.ToString());
                 } else {
-                    Help.ShowHelp(parentControl, Variables.HelpFilePath);
+                    Help.ShowHelp(parentControl, Base.Variables.HelpFilePath);
                 }
             } else {
                 if (HasHelpId) {
                     // In technical debug mode a missing file with a topic reports the id and
                     // control; otherwise only the path is reported.
-                    if (Variables.IsModeDebugTech) {
-                        throw new HelpFileNotFoundException(string.Format(@"Help file not found : {0} // ID : {1} // ControlName : {2}", Variables.HelpFilePath, HelpId, parentControl.ToString()));
+                    if (Base.Variables.IsModeDebugTech) {
+                        throw new HelpFileNotFoundException(string.Format(@"Help file not found : {0} // ID : {1} // ControlName : {2}", Base.Variables.HelpFilePath, HelpId, parentControl.ToString()));
                     }
                 }
                 // Every missing file ends in this exception; there is no silent path.
-                throw new HelpFileNotFoundException(Variables.HelpFilePath);
+                throw new HelpFileNotFoundException(Base.Variables.HelpFilePath);
             }
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -9,6 +10,19 @@ namespace ValvoNia.UI
     /// </summary>
     public static class Log
     {
+        /// <summary>
+        /// Writes to the application log (ValvoNia.Base.Log), under the names the controls of this part use.
+        /// </summary>
+        public static void WriteLog(LogEventType eventType = LogEventType.None, string text = "", string callingClass = "", string value = "")
+        {
+            Base.Log.WriteLog(eventType, text, callingClass, value);
+        }
+
+        public static void WriteLog(Exception ex, string message = "", string moduleName = "", bool compact = false)
+        {
+            Base.Log.WriteLog(ex, message, moduleName, compact);
+        }
+
         /// <summary>
         /// Добавить в лог, что кнопка была нажата.
         /// </summary>

@@ -74,7 +74,9 @@ namespace Jalvavel.Setup.Assist
                 if (dbVersion != assemblyVersion && dbVersion.Major == assemblyVersion.Major && dbVersion.Minor == assemblyVersion.Minor &&
                     dbVersion.Build < assemblyVersion.Build)
                 {
-                    new SqlCommand(string.Format(Param.CommandChangeVersionDB, assemblyVersion.ToString()), cn).ExecuteNonQuery();
+                    var command = new SqlCommand(Param.CommandChangeVersionDB, cn);
+                    command.Parameters.AddWithValue("@version", assemblyVersion.ToString());
+                    command.ExecuteNonQuery();
                 }
 
                 cn.Close();
@@ -107,7 +109,10 @@ namespace Jalvavel.Setup.Assist
                     if (int.TryParse(strEnvironmentID, out IntEnvironmentID))
                     { 
                         string endpointRegist = GetLocalIpAddress();
-                        new SqlCommand(string.Format(Param.CommandSetUCId, IntEnvironmentID, endpointRegist), cn).ExecuteNonQuery();
+                        var command = new SqlCommand(Param.CommandSetUCId, cn);
+                        command.Parameters.AddWithValue("@ucid", IntEnvironmentID);
+                        command.Parameters.AddWithValue("@endpoint", endpointRegist);
+                        command.ExecuteNonQuery();
                     }
                 }
                 cn.Close();

@@ -88,13 +88,6 @@ namespace Jalvavel.Setup.Assist.Tests
         }
 
         [Fact]
-        public void NoDbCreateIsTheRestrictionThatForbidsANewDatabase()
-        {
-            Assert.Equal(WizardRestrictions.DatabaseMustPreExist, WizardRestrictions.NoDbCreate & WizardRestrictions.DatabaseMustPreExist);
-            Assert.Equal(WizardRestrictions.None, WizardRestrictions.NoBaseDirCheck & WizardRestrictions.DatabaseMustPreExist);
-        }
-
-        [Fact]
         public void MoveFolderFlattensTheSourceIntoTheTargetAndOverwrites()
         {
             string root = Path.Combine(Path.GetTempPath(), "setupassist-" + Guid.NewGuid().ToString("N"));

@@ -46,12 +46,12 @@ namespace ValvoNia.Base.Tests
         public void A_corrupt_file_is_replaced_by_defaults()
         {
             LocalSettingsHelper.Initialize(folder);
-            File.WriteAllText(Path.Combine(folder, Variables.AppName + Constants.LocalSettingsFilename), "<LocalSettings><GlobalOptions>");
+            File.WriteAllText(Path.Combine(folder, Variables.AppName + Configuration.Constants.LocalSettingsFilename), "<LocalSettings><GlobalOptions>");
 
             LocalSettingsHelper.LoadFile();
 
             Assert.Equal(0, Variables.LocalSettings.GlobalOptions.MaxLogFileSize);
-            Assert.Contains("<GlobalOptions", File.ReadAllText(Path.Combine(folder, Variables.AppName + Constants.LocalSettingsFilename)));
+            Assert.Contains("<GlobalOptions", File.ReadAllText(Path.Combine(folder, Variables.AppName + Configuration.Constants.LocalSettingsFilename)));
         }
     }
 }
