@@ -17,16 +17,16 @@ public class StockHttpService
     }
 
     /// <summary>
-    /// Sends the call to the main REST service with the current user's bearer token.
+    /// Sends the call to the stock back end with the current user's bearer token.
     /// </summary>
-    public async Task<Result<T1>> SendAsync<T0, T1>(HttpMethodType httpMethodType, string url, T0 query,
+    public async Task<Result<T1>> CallEndpoint<T0, T1>(HttpMethodType httpMethodType, string url, T0 query,
         CancellationToken cancellationToken)
     {
         var request = new HttpRequestDto(
             httpMethodType,
-            BackendApplication.SpRestService,
+            BackendApplication.Stock,
             url,
-            ContentType.ApplicationJson,
+            ContentType.Json,
             query,
             AuthenticationType.Bearer,
             _userContext.Token,

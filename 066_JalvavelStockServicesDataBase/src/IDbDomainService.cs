@@ -1,9 +1,7 @@
 using Microsoft.EntityFrameworkCore;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Services.Database;
-using GarteVia.Core.SqlData.Services.Entity;
 using ZalneBex.Core;
-using Jalvavel.Stock.Services.Messaging;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;

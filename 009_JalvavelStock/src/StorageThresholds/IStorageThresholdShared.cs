@@ -7,20 +7,20 @@ namespace Jalvavel.Stock.StorageThresholds
     {
         #region Properties
 
-        int? StorageId { get; set; }
+        int? StorageId { get; init; }
 
-        int? LocationId { get; set; }
+        int? LocationId { get; init; }
 
-        double Length { get; set; }
+        double Length { get; init; }
 
-        double Width { get; set; }
+        double Width { get; init; }
 
         /// <summary>
         /// A null Minimum or Maximum leaves that bound unset.
         /// </summary>
-        double? Minimum { get; set; }
+        double? Minimum { get; init; }
 
-        double? Maximum { get; set; }
+        double? Maximum { get; init; }
 
         #endregion Properties
     }

@@ -1,9 +1,7 @@
 using GarteVia.Core.Context;
-using GarteVia.Core.Enums;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.Services.Http;
 using GarteVia.Core.SqlData.Dto;
-using GarteVia.Core.SqlData.Endpoints.GetAll;
 using GarteVia.Core.SqlData.Endpoints.GetTemplate;
 using ObvaTec.Enums;
 using Jalvavel.Stock.HttpServices.StorageThresholds.Dto;

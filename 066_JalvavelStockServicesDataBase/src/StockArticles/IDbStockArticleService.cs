@@ -12,7 +12,7 @@ using Jalvavel.Stock.StockArticles;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using static Jalvavel.Stock.StockArticles.StockArticleLink;
+using static Jalvavel.Stock.Services.DataBase.StockArticles.StockArticleLink;
 
 namespace Jalvavel.Stock.Services.DataBase.StockArticles;
 

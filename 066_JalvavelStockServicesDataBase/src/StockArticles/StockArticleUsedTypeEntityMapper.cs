@@ -2,7 +2,7 @@ using Jalvavel.Stock.Lib.Enums;
 
 namespace Jalvavel.Stock.Services.DataBase.StockArticles;
 
-using Model.Default.Enums;
+using ZalneBex.Default.Enums;
 
 /// <summary>
 /// Converts usage types between the stored entity form and the model enum in both directions.

@@ -24,13 +24,13 @@ public abstract class GetAllItemsQueryHandler<TGetAllItemsQueryDto, TResponseDto
         : base(logger, mapper, dbService)
     { }
 
-    protected override async Task<Result<ItemsResponseDto<TResponseDto>>> Handle(
+    protected override async Task<Result<ItemsResponseDto<TResponseDto>>> GetResult(
         TGetAllItemsQueryDto query,
         CancellationToken cancellationToken)
     {
         // A failure from the service is passed on with its original error; nothing is mapped in
         // that case.
-        var result = await DbService.GetAllAsync(cancellationToken);
+        var result = await DbService.GetAll(cancellationToken);
 
         if (result.IsFailure)
             return Result.Failure<ItemsResponseDto<TResponseDto>>(result.Error);

@@ -25,11 +25,11 @@ public abstract class GetItemByIdQueryHandler<TGetByIdQueryDto, TResponseDto, TD
     /// <summary>
     /// Success maps the single entity; failure, such as an unknown id, keeps the service's error.
     /// </summary>
-    protected override async Task<Result<TResponseDto>> Handle(
+    protected override async Task<Result<TResponseDto>> GetResult(
         TGetByIdQueryDto query,
         CancellationToken cancellationToken)
     {
-        var result = await DbService.GetByIdAsync(query.Id, cancellationToken);
+        var result = await DbService.GetById(query.Id, cancellationToken);
 
         return result.IsSuccess ? Result.Success(Mapper.Map<TResponseDto>(result.Value)) : Result.Failure<TResponseDto>(result.Error);
     }

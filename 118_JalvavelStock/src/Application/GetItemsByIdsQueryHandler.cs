@@ -28,11 +28,11 @@ public abstract class GetItemsByIdsQueryHandler<TGetItemsByIdsQueryDto, TRespons
     /// Reads the items whose ids the query carries; how missing or duplicate ids are treated is up
     /// to the service.
     /// </summary>
-    protected override async Task<Result<ItemsResponseDto<TResponseDto>>> Handle(
+    protected override async Task<Result<ItemsResponseDto<TResponseDto>>> GetResult(
         TGetItemsByIdsQueryDto query,
         CancellationToken cancellationToken)
     {
-        var result = await DbService.GetByIdsAsync(query.Ids, cancellationToken);
+        var result = await DbService.GetByIds(query.Ids, cancellationToken);
 
         if (result.IsFailure)
             return Result.Failure<ItemsResponseDto<TResponseDto>>(result.Error);

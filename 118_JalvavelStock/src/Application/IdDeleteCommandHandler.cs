@@ -15,10 +15,10 @@ namespace Jalvavel.Stock.Application;
 public abstract class IdDeleteCommandHandler<TCommandDto, TDbService, TDomainLink>(
     ILogger<IdDeleteCommandHandler<TCommandDto, TDbService, TDomainLink>> logger,
     IMapper mapper, 
-    TDbService dbService) : BaseDbDomainCommandHandler<TCommandDto, DeleteResponseDto, TDbService>(logger, mapper, dbService, DomainAction.Delete)
+    TDbService dbService) : BaseDbDomainCommandHandler<TCommandDto, DeleteResponseDto, TDbService>(logger, mapper, dbService, "Delete command dto")
     where TCommandDto : BaseIdDeleteCommandDto where TDbService : IDbIdDomainService<TDomainLink> where TDomainLink : class, IDomainLink
 {
-    public override async Task<Result<DeleteResponseDto>> Handle(TCommandDto command, CancellationToken cancellationToken)
+    protected override async Task<Result<DeleteResponseDto>> ExecuteCommand(TCommandDto command, CancellationToken cancellationToken)
     {
         // The single id is wrapped in a one-element collection so both handlers use the same
         // DeleteByIds call.

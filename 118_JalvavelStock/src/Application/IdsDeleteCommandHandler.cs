@@ -14,10 +14,10 @@ namespace Jalvavel.Stock.Application;
 public abstract class IdsDeleteCommandHandler<TCommandDto, TDbService, TDomainLink>(
     ILogger<IdsDeleteCommandHandler<TCommandDto, TDbService, TDomainLink>> logger,
     IMapper mapper, 
-    TDbService dbService) : BaseDbDomainCommandHandler<TCommandDto, DeleteResponseDto, TDbService>(logger, mapper, dbService, DomainAction.Delete)
+    TDbService dbService) : BaseDbDomainCommandHandler<TCommandDto, DeleteResponseDto, TDbService>(logger, mapper, dbService, "Delete command dto")
     where TCommandDto : BaseIdsDeleteCommandDto where TDbService : IDbIdDomainService<TDomainLink> where TDomainLink : class, IDomainLink
 {
-    public override async Task<Result<DeleteResponseDto>> Handle(TCommandDto command, CancellationToken cancellationToken)
+    protected override async Task<Result<DeleteResponseDto>> ExecuteCommand(TCommandDto command, CancellationToken cancellationToken)
     {
         // The ids go to DeleteByIds as given, so duplicates or an empty list are handled by the
         // database service.

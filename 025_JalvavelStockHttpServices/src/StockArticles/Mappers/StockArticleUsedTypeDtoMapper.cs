@@ -1,4 +1,3 @@
-using GarteVia.Core.Mapping;
 using Jalvavel.Stock.HttpServices.StockArticles.Dto;
 using Jalvavel.Stock.Lib.Enums;
 

@@ -36,9 +36,9 @@ public class BackendService : IBackendService
     }
 
     /// <inheritdoc />
-    public async Task<Result> StartBackend(CancellationToken cancellationToken)
+    public async Task<Result> Initialize(CancellationToken cancellationToken)
     {
-        logger.LogTrace($"Enter Method '{nameof(StartBackend)}'");
+        logger.LogTrace($"Enter Method '{nameof(Initialize)}'");
 
         if (cancellationToken.IsCancellationRequested) {
             logger.LogWarning("cancellation requested");
@@ -51,22 +51,22 @@ public class BackendService : IBackendService
         if (!backend.Builder.Environment.IsDevelopment()) return Result.Success();
         
         // autentication will be processed only if a valid backend was found
-        var partnerbackend = backend.References.Where(b=>b.BackendType == BackendApplication.Server).FirstOrDefault();
+        var partnerbackend = backend.References.Where(b=>b.BackendType == BackendApplication.Service).FirstOrDefault();
         // Without a Server reference or with AuthenticateAtStartup off, the status is left
         // untouched and the call still reports success.
         if (partnerbackend is not null && backend.Args.AuthenticateAtStartup) {
             
             // check if we can use a ApiKey
             if (!string.IsNullOrEmpty(backend.Args.ApiKey)) {
-                logger.LogDebug($"StartBackend authentication for user {backend.Args.UserName} started");
+                logger.LogDebug($"Initialize authentication for user {backend.Args.UserName} started");
                 // Marks this backend as waiting so its status is not left at a prior value while
                 // the partner authenticates.
-                backend.AuthenticationStatus = AuthenticationStatus.AuthenticationRequired;
+                backend.AuthenticationStatus = AuthenticationStatus.Authenticating;
 
                 // Busy-waits until the partner has a token or leaves AuthenticationRequired;
                 // Task.Yield only gives up the thread, so this spins without delay and ends only
                 // by the partner's state change or cancellation.
-                while (string.IsNullOrEmpty(partnerbackend.JwtToken) && partnerbackend.AuthenticationStatus == AuthenticationStatus.AuthenticationRequired) {
+                while (string.IsNullOrEmpty(partnerbackend.JwtToken) && partnerbackend.AuthenticationStatus == AuthenticationStatus.Authenticating) {
                     await Task.Yield();
                     if (cancellationToken.IsCancellationRequested) {
                         logger.LogWarning("cancellation requested");
@@ -88,7 +88,7 @@ public class BackendService : IBackendService
                     await backendNotifcationHub.Clients.All.NotifyBackendTokenUpdated(backend, cancellationToken);
                 } else {
                     logger.LogWarning("BackendService authentication failed!");
-                    backend.AuthenticationStatus = AuthenticationStatus.Failure;
+                    backend.AuthenticationStatus = AuthenticationStatus.Failed;
                 }
             }
 

@@ -6,7 +6,6 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using NLog;
 using GarteVia.Core;
-using GarteVia.Core.SqlData.Migrations;
 using ObvaTec;
 using ZalneBex.Core;
 using ZalneBex.Core.SqlData;

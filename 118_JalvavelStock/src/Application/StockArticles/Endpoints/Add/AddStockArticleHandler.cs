@@ -1,12 +1,8 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core;
-using GarteVia.Core.Helper;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData;
-using GarteVia.Core.SqlData.Exceptions;
-using GarteVia.Core.SqlData.Handlers;
-using GarteVia.Core.SqlData.Handlers.Add;
 using Jalvavel.Stock.HttpServices.StockArticles.Dto;
 using Jalvavel.Stock.HttpServices.StockArticles.Endpoints.Add;
 using Jalvavel.Stock.Services;
@@ -21,11 +17,11 @@ public class AddStockArticleHandler(
 ) : AddCommandHandler<AddStockArticleCommandDto, StockArticleDto, IDbStockArticleService, DataStockArticleDto>(logger,
     mapper, dbService)
 {
-    protected override async Task<Result<StockArticleDto>> HandleRequest(
+    protected override async Task<Result<StockArticleDto>> ExecuteCommand(
         AddStockArticleCommandDto command,
         CancellationToken cancellationToken)
     {
-        var articleLinksResult = await dbService.GetAllStockArticleDataAsync(cancellationToken);
-        return Result<StockArticleDto>.Failure(articleLinksResult.Messages);
+        var articleLinksResult = await DbService.AddWithRules([Mapper.Map<StockArticleLink>(command.Data)], command.CompanyId, cancellationToken);
+        return articleLinksResult.ToResultFirst(Mapper.Map<StockArticleDto>);
     }
 }

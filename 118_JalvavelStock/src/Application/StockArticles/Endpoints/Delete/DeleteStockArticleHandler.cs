@@ -1,6 +1,5 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
-using GarteVia.Core.SqlData.Handlers.IdDelete;
 using Jalvavel.Stock.HttpServices.StockArticles.Endpoints.Delete;
 using Jalvavel.Stock.Services.DataBase.StockArticles;
 

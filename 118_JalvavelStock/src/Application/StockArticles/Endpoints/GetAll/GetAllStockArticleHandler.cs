@@ -2,8 +2,6 @@ using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Dto;
-using GarteVia.Core.SqlData.Handlers;
-using GarteVia.Core.SqlData.Handlers.GetAll;
 using Jalvavel.Stock.HttpServices.StockArticles.Dto;
 using Jalvavel.Stock.HttpServices.StockArticles.Endpoints.GetAll;
 using Jalvavel.Stock.Services.DataBase.StockArticles;
@@ -21,11 +19,12 @@ public class GetAllStockArticleHandler(
     StockArticleLink
 >(logger, mapper, dbService)
 {
-    protected override async Task<Result<ItemsResponseDto<StockArticleDto>>> HandleRequest(
+    protected override async Task<Result<ItemsResponseDto<StockArticleDto>>> GetResult(
         GetAllStockArticleQueryDto query,
         CancellationToken cancellationToken)
     {
-        var articleLinksResult = await dbService.GetAllStockArticleDataAsync(cancellationToken);
-        return Result<ItemsResponseDto<StockArticleDto>>.Failure(articleLinksResult.Messages);
+        var articleLinksResult = await DbService.GetAll(query.ProfileId, query.MaterialId, query.TreatmentId, query.PaintingId, query.ProductId, query.PartId, query.CompanyId,
+            Mapper.Map<StockArticleLink.ExpandLinks?>(query.ExpandLinks), Mapper.Map<StockArticleLink.AdditionalProperties?>(query.AdditionalProperties), cancellationToken);
+        return articleLinksResult.ToItemsResponseDto(Mapper.Map<StockArticleDto>);
     }
 }

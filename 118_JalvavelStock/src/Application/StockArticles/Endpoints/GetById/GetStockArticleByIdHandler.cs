@@ -5,7 +5,6 @@ using AutoMapper;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Endpoints.GetItemById;
 
-using GarteVia.Core.Attributes;
 
 using Jalvavel.Stock.HttpServices.StockArticles.Endpoints.GetById;
 using Jalvavel.Stock.HttpServices.StockArticles.Dto;

@@ -2,7 +2,6 @@ using Microsoft.Extensions.Logging;
 
 using AutoMapper;
 
-using GarteVia.Core.Attributes;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.Extensions.Data;
 
@@ -41,7 +40,7 @@ public class GetStockArticleIsUsedHandler :
         );
     }
 
-    public override async Task<Result<GetStockArticleIsUsedResponseDto>> Handle(
+    protected override async Task<Result<GetStockArticleIsUsedResponseDto>> GetResult(
         GetStockArticleIsUsedQueryDto query,
         CancellationToken cancellationToken
     )

@@ -23,4 +23,14 @@ public class UpdateStockArticleHandler(
         IDbStockArticleService,
         DataStockArticleDto>(logger, mapper, dbService)
 {
+    /// <summary>
+    /// The id comes from the route; the article data and its thresholds from the body.
+    /// </summary>
+    protected override async Task<Result<StockArticleDto>> ExecuteCommand(UpdateStockArticleCommandDto command, CancellationToken cancellationToken)
+    {
+        var stockArticleLink = Mapper.Map<StockArticleLink>(command.Data);
+        stockArticleLink.Id = command.Id;
+        var articleLinksResult = await DbService.UpdateWithRules([stockArticleLink], command.CompanyId, command.SkipUpdateStockArticles, cancellationToken);
+        return articleLinksResult.ToResultFirst(Mapper.Map<StockArticleDto>);
+    }
 }

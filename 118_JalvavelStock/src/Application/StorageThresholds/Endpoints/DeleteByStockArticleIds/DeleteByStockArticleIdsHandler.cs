@@ -16,6 +16,6 @@ namespace Jalvavel.Stock.Application.StorageThresholds.Endpoints.DeleteByStockAr
 /// </summary>
 public class DeleteByStockArticleIdsHandler(ILogger<DeleteByStockArticleIdsHandler> logger, IMapper mapper, IDbStorageThresholdService dbService) : BaseDbDomainCommandHandler<DeleteByStockArticleIdsQueryDto, DeleteResponseDto, IDbStorageThresholdService>(logger, mapper, dbService, "deleted")
 {
-  public override async Task<Result<DeleteResponseDto>> Handle(DeleteByStockArticleIdsQueryDto command, CancellationToken cancellationToken) =>
+  protected override async Task<Result<DeleteResponseDto>> ExecuteCommand(DeleteByStockArticleIdsQueryDto command, CancellationToken cancellationToken) =>
     (await DbService.DeleteByStockArticleIds(command.StockArticleIds, command.CompanyId, cancellationToken)).ToResult(nbDeleted => new DeleteResponseDto(nbDeleted));
 }

@@ -16,6 +16,7 @@ public class GetAllStorageThresholdHandler(
     ILogger<GetAllStorageThresholdHandler> logger,
     IMapper mapper,
     IDbStorageThresholdService dbService) :
-    GetItemsQueryHandler<GetAllStorageThresholdQueryDto,
+    GetAllItemsQueryHandler<GetAllStorageThresholdQueryDto,
         StorageThresholdDto,
-        IDbStorageThresholdService>(logger, mapper, dbService);
+        IDbStorageThresholdService,
+        Jalvavel.Stock.StorageThresholds.StorageThresholdLink>(logger, mapper, dbService);

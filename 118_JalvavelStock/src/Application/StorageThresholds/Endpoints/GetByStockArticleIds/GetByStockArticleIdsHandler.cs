@@ -19,7 +19,7 @@ public partial class GetByStockArticleIdsHandler(
     /// Both the article id set and the company id go to the database service; the service's result
     /// is mapped to the response DTO only through ToResult, so a failure passes through unmapped.
     /// </summary>
-    public override sealed async Task<Result<GetByStockArticleIdsResponseDto>> Handle(GetByStockArticleIdsQueryDto query,
+    protected override sealed async Task<Result<GetByStockArticleIdsResponseDto>> GetResult(GetByStockArticleIdsQueryDto query,
         CancellationToken cancellationToken)
         => (await DbService.GetByStockArticleIds(
                 stockArticleIds: query.StockArticleIds,
