@@ -1,7 +1,6 @@
 using NLog;
 using GarteVia.Core;
 using GarteVia.Core.SqlData;
-using NormeLin.Application.Data;
 using ObvaTec;
 
 namespace GarteVia.Data.API;
@@ -27,5 +26,5 @@ public class BackendData : SqlBackendBase
 	/// <summary>
 	/// Identifies this backend to the shared base as the data backend type.
 	/// </summary>
-	public override Enums.BackendApplication BackendType => Enums.BackendApplication.Data;
+	public override ObvaTec.Enums.BackendApplication BackendType => ObvaTec.Enums.BackendApplication.Data;
 }

@@ -26,7 +26,15 @@ namespace GarteVia.Gateway
             base.LoadSettings();
             if (builder == null) { throw new InvalidOperationException(nameof(builder)); }
 
-            builder.Configuration.AddJsonFile("appSettings.json", optional: false, reloadOnChange: true);
+            builder.Configuration.AddJsonFile("appsettings.json", optional: false, reloadOnChange: true);
+        }
+
+        protected override void RegisterServices()
+        {
+            base.RegisterServices();
+
+            // The routes and clusters that MapReverseProxy serves come from the ReverseProxy section.
+            builder.Services.AddReverseProxy().LoadFromConfig(builder.Configuration.GetSection("ReverseProxy"));
         }
 
         protected override void AddMiddlewares()

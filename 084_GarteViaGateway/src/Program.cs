@@ -15,21 +15,13 @@ namespace GarteVia.Gateway
 
         public static void Main(string[] args)
         {
-            BackendApplication? backendType = BackendMap.GetByDirectoryLocation();
-            BackendRunArgs backendRunArgs = new()
-            {
-                BackendAppType = backendType,
-                Args = args,
-                ServiceRunTypes = [ServiceRunType.Backend, ServiceRunType.BackendHosted],
-            };
-            var serviceRegister = new Gateway(backendRunArgs) as IBackendService;
+            BackendRunArgs backendRunArgs = new(args);
+            var serviceRegister = new Gateway(backendRunArgs) as IBackend;
 
             if (serviceRegister == null) { throw new InvalidOperationException(nameof(serviceRegister) + " is null."); }
 
-            serviceRegister.LoadSettings();
-            serviceRegister.LoadRequirements();
-            serviceRegister.Register();
-            serviceRegister.Run();
+            // Run loads the settings, registers the services and middlewares, and runs the host.
+            serviceRegister.Run().GetAwaiter().GetResult();
         }
     }
 }

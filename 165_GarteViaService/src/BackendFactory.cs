@@ -124,7 +124,7 @@ public class BackendFactory
 				BackendApplication.Gateway => new GarteVia.Gateway.Gateway(backendArgs),
 				BackendApplication.Authentication => new BackendAuthentication(backendArgs),
 				BackendApplication.Authorization => new BackendAuthorization(backendArgs),
-				BackendApplication.MainBackend => null,
+				BackendApplication.Service => null,
 				BackendApplication.Stock => new BackendStock(backendArgs),
 				BackendApplication.Reporting => new BackendReporting(backendArgs),
 				BackendApplication.Analysis => new BackendAnalysis(backendArgs),

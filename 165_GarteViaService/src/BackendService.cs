@@ -36,7 +36,7 @@ public class BackendService : SqlBackendBase
 	/// <summary>
 	/// 🏷️ Gets the backend application type.
 	/// </summary>
-	public override BackendApplication BackendType => BackendApplication.MainBackend;
+	public override BackendApplication BackendType => BackendApplication.Service;
 
 
 	/// <summary>
@@ -70,7 +70,7 @@ public class BackendService : SqlBackendBase
 					// The name must parse to a BackendApplication other than None; every other
 					// entry is only logged and skipped.
 					if (item is not null && !string.IsNullOrEmpty(item.Name) && Enum.TryParse(item.Name, out BackendApplication application) &&
-						application != BackendApplication.None)
+						application != BackendApplication.Unknown)
 					{
 						// A second setting with the same name is ignored, so the first entry wins.
 						if (!backendCache.ContainsKey(item.Name))
@@ -108,7 +108,7 @@ public class BackendService : SqlBackendBase
 								BackendApplication.Gateway =>  new GarteVia.Gateway.Gateway(backendArgs),
 								BackendApplication.Authentication =>  new BackendAuthentication(backendArgs),
 								BackendApplication.Authorization =>  new BackendAuthorization(backendArgs),
-								BackendApplication.MainBackend =>  null,
+								BackendApplication.Service =>  null,
 								BackendApplication.Stock =>  new BackendStock(backendArgs),
 								BackendApplication.Reporting =>  new BackendReporting(backendArgs),
 								BackendApplication.Analysis =>  new BackendAnalysis(backendArgs),

@@ -49,12 +49,12 @@ namespace GarteVia.Service
         /// <summary>
         /// Each call rebuilds the filtered list from a fresh copy.
         /// </summary>
-        public static List<IBackendBase> ManagedBackends => BaseBackends.Where(b => b.BackendType != Lib.Enums.BackendApplication.Gateway).ToList();
+        public static List<IBackendBase> ManagedBackends => BaseBackends.Where(b => b.BackendType != BackendApplication.Gateway).ToList();
         /// <summary>
         /// If more than one backend has the Gateway type, the first one in reference order is
         /// returned.
         /// </summary>
-        public static IBackendBase? Gateway => BaseBackends.Where(b => b.BackendType == Lib.Enums.BackendApplication.Gateway).FirstOrDefault();
+        public static IBackendBase? Gateway => BaseBackends.Where(b => b.BackendType == BackendApplication.Gateway).FirstOrDefault();
         public static IBackendBase? Service => _service;
         #endregion
 

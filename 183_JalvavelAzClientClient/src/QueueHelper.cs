@@ -1,13 +1,12 @@
 using Microsoft.Azure.Storage;
 using Microsoft.Azure.Storage.Queue;
 using Newtonsoft.Json;
-using PelneRen.Client.Serialization;
 using System;
 using System.Collections.Generic;
 
 namespace Jalvavel.AzClient.Client
 {
-	public class QueueHelper
+	public partial class QueueHelper
 	{
 		private readonly string defaultQueueStorageConnectionString = "DefaultEndpointsProtocol=https;AccountName=YOUR_STORAGE_ACCOUNT_NAME;AccountKey=YOUR_STORAGE_ACCOUNT_KEY;EndpointSuffix=core.windows.net";
 		private string queueStorageConnectionString;

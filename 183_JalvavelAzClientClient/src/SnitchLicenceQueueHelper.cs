@@ -3,7 +3,6 @@ using Microsoft.Azure.Storage.Queue;
 using Newtonsoft.Json;
 using Jalvavel.Az.Model;
 using PelneRen.Client;
-using PelneRen.Client.Serialization;
 using System;
 
 namespace Jalvavel.AzClient.Client

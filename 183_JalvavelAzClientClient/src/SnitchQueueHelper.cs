@@ -38,7 +38,7 @@ namespace Jalvavel.AzClient.Client
 		/// <returns>EXECUTE_HIST object</returns>
 		public static EXECUTE_HIST SendExecuteHistory(TENANT tenantCluster, CloudConnectionVariant cloudCnx = CloudConnectionVariant.Dev)
 		{
-			CreateQueueHelper(cloudCnx);
+			CreateQueueHelper(cloudCnx, executeHistoryQueueName);
 			queueHelper.SendObject(tenantCluster, cloudCnx);
 
 			// Returns the EXECUTE_HIST held on the tenant passed in, not a value read back from

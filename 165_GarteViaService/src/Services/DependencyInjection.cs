@@ -37,7 +37,7 @@ using System.Reflection;
 
 namespace GarteVia.Service.Services
 {
-    public static class DependencyInjection
+    public static partial class DependencyInjection
     {
         /// <summary>
         /// Adds services to the dependency injection.

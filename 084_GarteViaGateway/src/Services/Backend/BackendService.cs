@@ -19,7 +19,7 @@ public class BackendService(ILogger<BackendService> logger, IBackend backend, IS
     private readonly IServiceScopeFactory _serviceScopeFactory = serviceScopeFactory ?? throw new ArgumentNullException(nameof(serviceScopeFactory));
     private readonly IHubContext<BackendNotificationHub, IBackendNotificationClient> _backendHub = backendHub ?? throw new ArgumentNullException(nameof(backendHub));
     
-    public async Task<Result> RegisterAsync(CancellationToken cancellationToken = default) 
+    public async Task<Result> Initialize(CancellationToken cancellationToken = default) 
     {
         _logger.LogTrace("BackendService.RegisterAsync called.");
 
@@ -37,11 +37,11 @@ public class BackendService(ILogger<BackendService> logger, IBackend backend, IS
             if (localhost is not null && _backend.Args.AuthenticateAtStartup && !string.IsNullOrEmpty(_backend.Args.ApiKey))
             {
                 _logger.LogDebug("BackendService.RegisterAsync request attestation for " + _backend.Args.UserName + ".");
-                _backend.AuthenticationStatus = AuthenticationStatus.AttestationRequested;
+                _backend.AuthenticationStatus = AuthenticationStatus.Authenticating;
 
                 // Spins until the gateway reference holds a token or its status leaves
                 // AttestationRequested; the loop only ends on one of those or on cancellation.
-                while (string.IsNullOrEmpty(localhost.JwtToken) && localhost.AuthenticationStatus is AuthenticationStatus.AttestationRequested)
+                while (string.IsNullOrEmpty(localhost.JwtToken) && localhost.AuthenticationStatus is AuthenticationStatus.Authenticating)
                 {
                     // Yielding lets other work, such as whatever updates the reference, run
                     // between checks; this loop has no delay between them.
@@ -67,7 +67,7 @@ public class BackendService(ILogger<BackendService> logger, IBackend backend, IS
                 else
                 {
                     _logger.LogWarning("BackendService.RegisterAsync failed.");
-                    _backend.AuthenticationStatus = AuthenticationStatus.AuthorizationFailed;
+                    _backend.AuthenticationStatus = AuthenticationStatus.Failed;
                 }
             }
         }

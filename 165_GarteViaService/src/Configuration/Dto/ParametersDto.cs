@@ -9,6 +9,15 @@ namespace GarteVia.Service.Configuration.Dto;
 public sealed record ParametersDto(string DatabaseServer, string DatabaseName, string DatabaseUser,
     string DatabasePassword, string LicenseServer)
 {
+    /// <summary>
+    /// The configuration keys under which the parameters are kept (UpdateParameters writes them).
+    /// </summary>
+    public const string DatabaseServerConstName = "Parameters:Database:Server";
+    public const string DatabaseNameConstName = "Parameters:Database:Name";
+    public const string DatabaseUserConstName = "Parameters:Database:User";
+    public const string DatabasePasswordConstName = "Parameters:Database:Password";
+    public const string LicenseServerConstName = "Parameters:License:Server";
+
     [Description("Database Server")] public string DatabaseServer { get; set; } = DatabaseServer;
 
     [Description("Database Name")] public string DatabaseName { get; set; } = DatabaseName;

@@ -35,7 +35,7 @@ public class BackendApplicationService : IBackendApplicationService
     }
 
 
-    public async Task<Result<bool>> LaunchAsync(
+    public async Task<Result<bool>> StartBackendApplication(
         BackendApplication application,
         CancellationToken cancellationToken
     )
@@ -65,22 +65,21 @@ public class BackendApplicationService : IBackendApplicationService
 
             // Any status other than Offline, not only Online, blocks a launch; only a fully
             // stopped module is ever replaced.
-            if (backendTmp.Status != BackendStatus.Offline)
+            if (backendTmp.Status != BackendStatus.Stopped)
             {
                 _logger.LogWarning($"Application: {application} is already running.");
                 return Result.Failure<bool>(AlreadyRunning(application));
             }
 
-            if (backendTmp.Status == BackendStatus.Offline)
+            if (backendTmp.Status == BackendStatus.Stopped)
             {
                 _logger.LogInformation($"Starting application: {application}...");
 
                 // A new instance is built rather than restarting the stopped one, and the old
                 // reference is dropped only after creation succeeds, so a failed build leaves the
                 // list untouched.
-                var backendResult = await _backendFactory.CreateApplication(
-                    application,
-                    cancellationToken
+                var backendResult = await _backendFactory.StartBackendFromApplication(
+                    application
                 );
                 if (backendResult.IsFailure)
                 {
@@ -145,7 +144,7 @@ public class BackendApplicationService : IBackendApplicationService
         }
     }
 
-    public async Task<Result<bool>> ShutdownAsync(
+    public async Task<Result<bool>> StopBackendApplication(
         BackendApplication application,
         CancellationToken cancellationToken
     )
@@ -170,7 +169,7 @@ public class BackendApplicationService : IBackendApplicationService
 
             // Only Online modules can be stopped; Offline or any intermediate status yields
             // NotRunning.
-            if (backendTmp.Status != BackendStatus.Online)
+            if (backendTmp.Status != BackendStatus.Running)
             {
                 _logger.LogWarning($"Application: {application} is not running.");
                 return Result.Failure<bool>(NotRunning(application));

@@ -43,7 +43,7 @@ public class BackendService : IBackendService  {
         _backendHub = backendHub;
     }
 
-    public async Task<Result> EnsureBackendTokens(CancellationToken cancellationToken)
+    public async Task<Result> Initialize(CancellationToken cancellationToken)
     {
         _logger.LogTrace("Ensuring Backend Tokens");
         // A token already cancelled yields a cancelled task, not a Result.
@@ -55,20 +55,20 @@ public class BackendService : IBackendService  {
         // In development no token is awaited and the call succeeds at once.
         if (!_backend.Builder.Environment.IsDevelopment()) {
             var handlerToBackendAdapter = _backend.References
-                .Where(b => b.BackendType == ObvaTec.Enums.BackendApplication.Core_Authentication)
+                .Where(b => b.BackendType == ObvaTec.Enums.BackendApplication.Authentication)
                 .FirstOrDefault();
             if (handlerToBackendAdapter != null) {
                 // Both a startup flag and a non-empty API key are needed; otherwise the status
                 // stays unchanged and Success is returned.
                 if (_backend.Args.AuthenticateAtStartup && !string.IsNullOrEmpty(_backend.Args.ApiKey)) {
                     _logger.LogDebug("Adding API-Key for User " + _backend.Args.UserName);
-                    _backend.AuthenticationStatus = ObvaTec.Enums.AuthenticationStatus.InProgress;
+                    _backend.AuthenticationStatus = ObvaTec.Enums.AuthenticationStatus.Authenticating;
 
                     // Spins until the adapter has a token or leaves InProgress; a token arriving
                     // first ends the wait even while the status is still InProgress. Task.Yield
                     // gives other work a turn between checks, and nothing here times out, so only
                     // the adapter or cancellation ends the wait.
-                    while (string.IsNullOrEmpty(handlerToBackendAdapter.JwtToken) && handlerToBackendAdapter.AuthenticationStatus == ObvaTec.Enums.AuthenticationStatus.InProgress) {
+                    while (string.IsNullOrEmpty(handlerToBackendAdapter.JwtToken) && handlerToBackendAdapter.AuthenticationStatus == ObvaTec.Enums.AuthenticationStatus.Authenticating) {
                         await Task.Yield();
 
                         if (cancellationToken.IsCancellationRequested) { 
@@ -79,9 +79,9 @@ public class BackendService : IBackendService  {
 
                     // Status is tested rather than the token, so a token that arrived while the
                     // status was not Done still falls through to Failed and is never adopted.
-                    if (handlerToBackendAdapter.AuthenticationStatus == ObvaTec.Enums.AuthenticationStatus.Done) { 
+                    if (handlerToBackendAdapter.AuthenticationStatus == ObvaTec.Enums.AuthenticationStatus.Authenticated) { 
                             _logger.LogTrace("JWT-Token received");
-                            _backend.AuthenticationStatus = ObvaTec.Enums.AuthenticationStatus.Done;
+                            _backend.AuthenticationStatus = ObvaTec.Enums.AuthenticationStatus.Authenticated;
                             _backend.JwtToken = handlerToBackendAdapter.JwtToken;
                             // Clients are told only after the token and status are stored, so a
                             // handler reading _backend on notification sees the new values.

@@ -27,7 +27,7 @@ public class StopApplicationActionEndpoint : EndpointBase
         await sender.Send(query, cancellationToken)
             is { } answer
             ? answer.IsFailure ? await ReturnsFailure(answer) : TypedResults.Ok(answer.Value)
-            : await ReturnsEmptyResponse(Lib.Errors.Error.InvalidResponse());
+            : await ReturnsEmptyResponse(ObvaTec.Errors.Error.InvalidResponse());
 
     /// <summary>
     /// Name differs from the class name; keep it stable for callers.

@@ -7,11 +7,11 @@ public class StopApplicationActionValidator : AbstractValidator<StopApplicationA
 {
     public StopApplicationActionValidator()
     {
-        // IsInEnum rejects numbers cast to BackendApplication that match no member, and None is
+        // IsInEnum rejects numbers cast to BackendApplication that match no member, and Unknown is
         // refused separately because it is a defined member.
         RuleFor(query => query.Application)
             .NotNull()
             .IsInEnum()
-            .NotEqual(BackendApplication.None).WithMessage("Backend application to stop is required");
+            .NotEqual(BackendApplication.Unknown).WithMessage("Backend application to stop is required");
     }
 }

@@ -48,6 +48,6 @@ public class UpdateParametersEndpoint : EndpointBase
    public override string Name => """config.updateparameters""" ;
    public override string Description => """Update the node's parameters also as ip address used to connect to the main producer of the data""" ;
    public override string GroupName => """Configuration""";
-   public override HttpMethodType Method => HttpMethodType.POST;
+   public override HttpMethodType Method => HttpMethodType.Post;
    public override bool IsServiceAllowed => true;
 }
