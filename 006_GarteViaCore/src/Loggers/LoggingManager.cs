@@ -212,4 +212,14 @@ public static class LoggingManager
         );
         LogHelper.LogEnvironment(logger);
     }
+
+    /// <summary>
+    /// Closes the session that StartLoggingSession opened: writes its end and flushes the targets.
+    /// </summary>
+    public static void EndLoggingSession(NLog.Logger logger, LoggingOptions? options = null)
+    {
+        options ??= new LoggingOptions();
+        logger.Info("Stopping Backgroundjob '" + options.ApplicationName + "'");
+        NLog.LogManager.Flush();
+    }
 }
