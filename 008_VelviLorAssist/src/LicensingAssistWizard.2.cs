@@ -16,10 +16,7 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.AdvTree;
-using VelviLor.Utility;
 
-using VelviLor.Controls;
-using VelviLor.Utility.Base;
 using VelviLor.Enforcers;
 
 namespace VelviLor.Assist
@@ -30,19 +27,19 @@ namespace VelviLor.Assist
 
         #region [--- Code ---]
         /// <summary>
-        /// Both controls are hidden and cz is given cy's position and width at three times its
+        /// Both controls are hidden and activationErrorLabel is given invalidLicenseStringLabel's position and width at three times its
         /// height, so either one takes the same place when shown.
         /// </summary>
         private void UpdateOfflineCode(bool refresh = false)
         {
-            this.cy.Visible = false;
-            this.cz.Visible = false;
-            this.cz.Top = this.cy.Top;
-            this.cz.Width = this.cy.Width;
-            this.cz.Height = this.cy.Height * 3;
+            this.invalidLicenseStringLabel.Visible = false;
+            this.activationErrorLabel.Visible = false;
+            this.activationErrorLabel.Top = this.invalidLicenseStringLabel.Top;
+            this.activationErrorLabel.Width = this.invalidLicenseStringLabel.Width;
+            this.activationErrorLabel.Height = this.invalidLicenseStringLabel.Height * 3;
             if (refresh)
             {
-                ck.Refresh();
+                emsPage.Refresh();
             }
         }
         private void SelectLicenseText()
@@ -60,7 +57,7 @@ namespace VelviLor.Assist
         }
         private void startPage_Commit(object sender, CancelEventArgs e)
         {            
-            WizardEnhancements.GotoPage(bp, cc, e);
+            WizardEnhancements.GotoPage(wizard, startPage, e);
         }
         private void getClaimables_Retrieve(object sender, CancelEventArgs e)
         {
@@ -71,31 +68,31 @@ namespace VelviLor.Assist
             {
                 // An ID that is not a valid Guid throws here and lands in the catch, which shows
                 // the general error and keeps the user on the page.
-                this.bo.EID = new Guid(tbEID.Text);
+                this.context.EID = new Guid(tbEID.Text);
 
-                this.bo.RetrieveEntitlementsDetailsForEID();
+                this.context.RetrieveEntitlementsDetailsForEID();
 
                 // A null result and an empty list show different messages, so both are checked
                 // before the first entry is read.
-                if (this.bo.EntitlementsDetails == null)
+                if (this.context.EntitlementsDetails == null)
                 {
                     SelectEID();
-                    this.cs.Visible = true;
+                    this.labelX6.Visible = true;
                     Cursor = Cursors.Arrow;
                     e.Cancel = true;
                     return;
                 }
 
-                if (this.bo.EntitlementsDetails.Count <= 0)
+                if (this.context.EntitlementsDetails.Count <= 0)
                 {
                     SelectEID();
-                    this.cr.Visible = true;
+                    this.labelX5.Visible = true;
                     Cursor = Cursors.Arrow;
                     e.Cancel = true;
                     return;
                 }
 
-                ProductInEntt4View p = this.bo.EntitlementsDetails.FirstOrDefault();
+                ProductInEntt4View p = this.context.EntitlementsDetails.FirstOrDefault();
                 // A missing or non-IsLDK first entry uses the flat grid; only an IsLDK first entry
                 // uses the category grid, and that one entry decides for the whole list.
                 if (p?.IsLDK != true)
@@ -110,31 +107,31 @@ namespace VelviLor.Assist
                 // The jump to the results page happens only when ActivateByLicenseFile returns
                 // true; otherwise the normal page order is kept.
                 if (ActivateByLicenseFile(e))
-                    WizardEnhancements.GotoPage(bp, ct, e);
+                    WizardEnhancements.GotoPage(wizard, wizardPage1, e);
             }
             catch (Exception)
             {
                 SelectEID();
                 Cursor = Cursors.Arrow;
                 e.Cancel = true;
-                this.cq.Visible = true;
+                this.labelX4.Visible = true;
             }
         }
 
         /// <summary>
-        /// cs and cr are moved to cq's position so whichever message is shown sits in the same
+        /// labelX6 and labelX5 are moved to labelX4's position so whichever message is shown sits in the same
         /// place; all three are hidden first.
         /// </summary>
         private void UpdateUserInterface(bool refresh = false)
         {
-            this.cq.Visible = false;
-            this.cs.Visible = false;
-            this.cs.Top = this.cq.Top;
-            this.cr.Visible = false;
-            this.cr.Top = this.cq.Top;
+            this.labelX4.Visible = false;
+            this.labelX6.Visible = false;
+            this.labelX6.Top = this.labelX4.Top;
+            this.labelX5.Visible = false;
+            this.labelX5.Top = this.labelX4.Top;
             if (refresh)
             {
-                ck.Refresh();
+                emsPage.Refresh();
             }
         }
 
@@ -149,17 +146,17 @@ namespace VelviLor.Assist
             int index = 0;
             // The tree is rebuilt from scratch each time the page is entered, so going back and
             // forth never duplicates rows.
-            di.Nodes.Clear();
+            advTree1.Nodes.Clear();
             // a time limited licence shows the expiry date instead of the balance
-            if (this.bo.EnforcementHelper.GetEnforcementType() == EnforcementType.TimeLimited)
+            if (this.context.EnforcementHelper.GetEnforcementType() == EnforcementType.TimeLimited)
             {
                 // The caption is only renamed when the grid has exactly four columns.
-                if (di.Columns.Count == 4)
+                if (advTree1.Columns.Count == 4)
                 {
-                    di.Columns[3].Text = Language.get_lz(EID.fnc_5);
+                    advTree1.Columns[3].Text = Language.get_lz(EID.fnc_5);
                 }
             }
-            foreach (ProductInEntt4View s in this.bo.EntitlementsDetails)
+            foreach (ProductInEntt4View s in this.context.EntitlementsDetails)
             {
                 Node node = new Node(s.ProductName);
                 // in this Ldk panel we always deactivate if there's no qty; we don't offer the choices at all.
@@ -170,12 +167,12 @@ namespace VelviLor.Assist
                 }
                 node.DragDropEnabled = false;
                 node.DataKey = s;
-                node.Cells.Add(new Cell(s.TotalQty) { Enabled = node.Enabled, StyleNormal = ez });
-                node.Cells.Add(new Cell(s.RemainingQty) { Enabled = node.Enabled, StyleNormal = ez });
+                node.Cells.Add(new Cell(s.TotalQty) { Enabled = node.Enabled, StyleNormal = elementStyle9 });
+                node.Cells.Add(new Cell(s.RemainingQty) { Enabled = node.Enabled, StyleNormal = elementStyle9 });
 
-                if (this.bo.EnforcementHelper.GetEnforcementType() == EnforcementType.TimeLimited)
+                if (this.context.EnforcementHelper.GetEnforcementType() == EnforcementType.TimeLimited)
                 {
-                    node.Cells.Add(new Cell(s.ExpiryDate?.ToShortDateString()) { Enabled = node.Enabled, StyleNormal = ez });
+                    node.Cells.Add(new Cell(s.ExpiryDate?.ToShortDateString()) { Enabled = node.Enabled, StyleNormal = elementStyle9 });
                 }
                 else
                 {
@@ -197,7 +194,7 @@ namespace VelviLor.Assist
                         // written back into the same object that the claim later reads.
                         integerInputN.DataBindings.Add(new Binding("Text", s, "Qty"));
 
-                        if (this.bo.TelsazoFeatures.Contains(s.FeatureID) || this.bo.TtsFeatures.Contains(s.FeatureID))
+                        if (this.context.TelsazoFeatures.Contains(s.FeatureID) || this.context.TtsFeatures.Contains(s.FeatureID))
                         {
                             // For these features the step equals the whole remaining balance, so
                             // the spinner only moves between 0 and everything left.
@@ -209,7 +206,7 @@ namespace VelviLor.Assist
                         {
                             Enabled = node.Enabled,
                             HostedControl = integerInputN,
-                            StyleNormal = ez
+                            StyleNormal = elementStyle9
                         };                        
                         
                         node.Cells.Add(allowanceCell);
@@ -231,13 +228,13 @@ namespace VelviLor.Assist
                 // add the feature to the tree control, inside its category;
                 // the context feature stays outside of any category
                 if (s.FeatureID == Features.Context.ID)
-                    di.Nodes.Add(node);                    
+                    advTree1.Nodes.Add(node);                    
                 else
                 {
                     // Categories are found by node Name, which is set to the raw ProductCategory,
                     // and only among top-level nodes, so features with the same category share one
                     // row.
-                    Node[] catNodes = di.Nodes.Find(s.ProductCategory, false);
+                    Node[] catNodes = advTree1.Nodes.Find(s.ProductCategory, false);
                     if (catNodes.Length > 0)
                     {
                         catNodes[0].Nodes.Add(node);
@@ -250,7 +247,7 @@ namespace VelviLor.Assist
                         // with Tag 3 and a caption formatted with 3.
                         catNodes[0].Cells[1].Tag = index = index + 1;
                         catNodes[0].Cells[1].Text = String.Format(Language.get_lz(EID.nlc_1), index);
-                        catNodes[0].Cells[1].StyleNormal = ez;
+                        catNodes[0].Cells[1].StyleNormal = elementStyle9;
 
                         // The feature has joined an existing category, so creating a new category
                         // row below is skipped.
@@ -260,16 +257,16 @@ namespace VelviLor.Assist
                     Node newCatNode = new Node();
                     newCatNode.Name = s.ProductCategory;
                     newCatNode.Text = Language.get_lz(EID.fnc_1) + Features.GetCategoryDescription(s.ProductCategory) + Language.get_lz(EID.fnc_2);
-                    newCatNode.Cells.Add(new DevComponents.AdvTree.Cell() { Tag = 1, Text = String.Format(Language.get_lz(EID.nlc_1), 1), StyleNormal = ez });
-                    newCatNode.Cells[1].StyleNormal = ez;
-                    di.Nodes.Add(newCatNode);
+                    newCatNode.Cells.Add(new DevComponents.AdvTree.Cell() { Tag = 1, Text = String.Format(Language.get_lz(EID.nlc_1), 1), StyleNormal = elementStyle9 });
+                    newCatNode.Cells[1].StyleNormal = elementStyle9;
+                    advTree1.Nodes.Add(newCatNode);
                     newCatNode.Selectable = false;
                     newCatNode.Nodes.Add(node);
                 }                    
             }
 
-            di.Columns[0].AutoSize();
-            di.ExpandAll();
+            advTree1.Columns[0].AutoSize();
+            advTree1.ExpandAll();
         }
 
         
@@ -278,12 +275,12 @@ namespace VelviLor.Assist
             #region PageCommit
             Cursor = Cursors.WaitCursor;
 
-            if (this.bo.UserCanClaim())
+            if (this.context.UserCanClaim())
             {
 
                 // A user who may claim but whose claim is not allowed right now is stopped here
                 // and stays on the page.
-                if (!this.bo.IsClaimAllowed())
+                if (!this.context.IsClaimAllowed())
                 {
                     MessageBox.Show(Language.get_lz(EID.se004d6242b9ee4514b77754cf31cc951), Language.get_lz(EID.sae1611384d03415c89b1d50368a06d17), MessageBoxButtons.OK);
                     e.Cancel = true;
@@ -291,19 +288,19 @@ namespace VelviLor.Assist
                 }
                 else
                 {
-                    if (this.bo.UserActuallyClaimsSomething())
+                    if (this.context.UserActuallyClaimsSomething())
                     {
                         try
                         {
                             // A false result from Claim is turned into an exception so it gets the
                             // same message and cancel handling as a thrown failure.
-                            if (this.bo.Claim())
+                            if (this.context.Claim())
                             {
                                 try
                                 {
                                     // If activation fails after a successful claim, the page is
                                     // cancelled but the cursor is not reset on that path.
-                                    this.bo.ActivateLicense(bq);
+                                    this.context.ActivateLicense(activationStatusHandler);
                                 }
                                 catch (Exception exActivate)
                                 {
@@ -311,7 +308,7 @@ namespace VelviLor.Assist
                                     e.Cancel = true;
                                     return;
                                 }
-                                WizardEnhancements.GotoPage(bp, da, e);
+                                WizardEnhancements.GotoPage(wizard, licensesPage, e);
 
                             }
                             else
@@ -339,7 +336,7 @@ namespace VelviLor.Assist
                         }
                         else
                         {
-                            WizardEnhancements.GotoPage(bp, da, e);
+                            WizardEnhancements.GotoPage(wizard, licensesPage, e);
                         }
                     }
                 }
@@ -347,14 +344,14 @@ namespace VelviLor.Assist
             else
             {
                 // Users who cannot claim skip straight to the final page without any claim.
-                WizardEnhancements.GotoPage(bp, da, e);
+                WizardEnhancements.GotoPage(wizard, licensesPage, e);
             }
             #endregion //PageCommit
         }
 
         private void priorResultsPage_BackButtonClick(object sender, CancelEventArgs e)
         {
-            WizardEnhancements.GotoPage(bp, ck, e);
+            WizardEnhancements.GotoPage(wizard, emsPage, e);
         }
 
 
@@ -362,17 +359,17 @@ namespace VelviLor.Assist
 
         private void enforcementPage_PageChange(object sender, WizardCancelPageChangeEventArgs e)
         {
-            fn.Visible = false;
+            labelX19.Visible = false;
 
             // The warning is shown whenever the claim is not allowed.
-            fv.Visible = !this.bo.IsClaimAllowed();
+            labelX21.Visible = !this.context.IsClaimAllowed();
         }
 
         private void enforcementPage_PageCommit(object sender, CancelEventArgs e)
         {
             // The offline file flow only works with an LDKHelper; with any other helper the page
             // simply stays put.
-            LDKHelper helper = this.bo.EnforcementHelper as LDKHelper;
+            LDKHelper helper = this.context.EnforcementHelper as LDKHelper;
             if (helper != null)
             {
 
@@ -388,9 +385,9 @@ namespace VelviLor.Assist
                         {
                             // Only a true result moves on to the final page; the read contents are
                             // passed as a single-item list.
-                            if (helper.InstallLicenses(new List<string>() { v2cFile}, this.bq, true))
+                            if (helper.InstallLicenses(new List<string>() { v2cFile}, this.activationStatusHandler, true))
                             {
-                                WizardEnhancements.GotoPage(bp, da, e);
+                                WizardEnhancements.GotoPage(wizard, licensesPage, e);
                             }
                         }
                     }
@@ -405,17 +402,17 @@ namespace VelviLor.Assist
             // This runs on every path, including after GotoPage, so the page change relies on
             // GotoPage rather than on this flag.
             e.Cancel = true;
-            fn.Visible = true;
+            labelX19.Visible = true;
         }
 
         private void uploadV2CPage_PageFinish(object sender, CancelEventArgs e)
         {
-            WizardEnhancements.GotoPage(bp, cc, e);
+            WizardEnhancements.GotoPage(wizard, startPage, e);
         }
 
         private void buttonExportC2VFile_Click(object sender, EventArgs e)
         {
-            LDKHelper helper = this.bo.EnforcementHelper as LDKHelper;
+            LDKHelper helper = this.context.EnforcementHelper as LDKHelper;
             if (helper != null)
             {                
                 try
@@ -425,10 +422,10 @@ namespace VelviLor.Assist
                     string origin = helper.GetLocalServerName();
                     // The suggested file name begins with the local server name so exported files
                     // can be told apart.
-                    fm.FileName = origin + Language.get_lz(EID.sc918cd3df9604c15abdc5ffb534fbfff);
-                    if (fm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    saveFileDialog2.FileName = origin + Language.get_lz(EID.sc918cd3df9604c15abdc5ffb534fbfff);
+                    if (saveFileDialog2.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        File.WriteAllText(fm.FileName, content);
+                        File.WriteAllText(saveFileDialog2.FileName, content);
                     }
                 }
                 catch (Exception exSave)
@@ -440,15 +437,15 @@ namespace VelviLor.Assist
 
         private void buttonBrowseForV2C_Click(object sender, EventArgs e)
         {
-            LDKHelper helper = this.bo.EnforcementHelper as LDKHelper;
+            LDKHelper helper = this.context.EnforcementHelper as LDKHelper;
             if (helper != null)
             {
 
                 try
                 {
-                    if (fi.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        tbxSelectedV2C.Text = fi.FileName; //set the filename to the dialog
+                        tbxSelectedV2C.Text = openFileDialog1.FileName; //set the filename to the dialog
                     }
                 }
                 catch (Exception exBrowse)
@@ -461,25 +458,25 @@ namespace VelviLor.Assist
 
         private void enforcementPage_BackButtonClick(object sender, CancelEventArgs e)
         {
-            WizardEnhancements.GotoPage(bp, cc, e);
+            WizardEnhancements.GotoPage(wizard, startPage, e);
 
         }
 
         private void revocationPage_PageChange(object sender, WizardCancelPageChangeEventArgs e)
         {
-            PrepareRevocationRequest();
+            PopulateLicenseRevocationTree();
 
             // The save control is only shown when there is a request to save.
-            eo.Visible = !this.bo.RevocationRequestFileEmpty;
-            ee.NextButtonEnabled = eWizardButtonState.True;
+            labelX13.Visible = !this.context.RevocationRequestFileEmpty;
+            revokePage.NextButtonEnabled = eWizardButtonState.True;
         }
 
         private void buttonSaveRevocationRequest_Click(object sender, EventArgs e)
         {
-            SaveRevocationRequest();
+            RevokeLicenses();
             // Next stays enabled when the request is empty; otherwise it goes back to Auto after
             // saving.
-            ee.NextButtonEnabled = this.bo.RevocationRequestFileEmpty ? eWizardButtonState.True : eWizardButtonState.Auto;
+            revokePage.NextButtonEnabled = this.context.RevocationRequestFileEmpty ? eWizardButtonState.True : eWizardButtonState.Auto;
         }
     }
 }

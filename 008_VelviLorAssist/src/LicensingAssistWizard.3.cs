@@ -20,39 +20,39 @@ namespace VelviLor.Assist
         /// </summary>
         void PopulateLicenseRevocationTree()
         {
-            eh.Nodes.Clear();
+            advTree3.Nodes.Clear();
 
-            bo.ResetRevocableLicenses();
+            context.ResetRevocableLicenses();
 
             // A null list and an empty list get different placeholder rows; either way the tree
-            // and eg stay disabled so nothing can be ticked.
-            if (bo.RevocableLicenses == null)
+            // and buttonX3 stay disabled so nothing can be ticked.
+            if (context.RevocableLicenses == null)
             {
-                eh.Nodes.Add(new Node(s.lz(8761)) { Style = eu, DragDropEnabled = false });
-                eh.Nodes.Add(new Node(s.lz(8723)) { Style = eu, DragDropEnabled = false });
-                eh.Enabled = false;
-                eg.Enabled = false;
+                advTree3.Nodes.Add(new Node(s.lz(8761)) { Style = elementStyle4, DragDropEnabled = false });
+                advTree3.Nodes.Add(new Node(s.lz(8723)) { Style = elementStyle4, DragDropEnabled = false });
+                advTree3.Enabled = false;
+                buttonX3.Enabled = false;
                 return;
             }
-            else if (bo.RevocableLicenses.Count <= 0)
+            else if (context.RevocableLicenses.Count <= 0)
             {
-                eh.Nodes.Add(new Node(s.lz(8701)) { Style = eu, DragDropEnabled = false });
-                eh.Enabled = false;
-                eg.Enabled = false;
+                advTree3.Nodes.Add(new Node(s.lz(8701)) { Style = elementStyle4, DragDropEnabled = false });
+                advTree3.Enabled = false;
+                buttonX3.Enabled = false;
                 return;
             }
 
-            foreach (var l in bo.RevocableLicenses)
+            foreach (var l in context.RevocableLicenses)
             {
                 var n = new Node(l.FeatureDesc);
                 n.Enabled = l.Status == LicenseStatus.Valid;
-                // Void licenses keep the default style; other non-valid ones get the bu style so
+                // Void licenses keep the default style; other non-valid ones get the italicStrikeoutStyle style so
                 // they stand out while staying unselectable.
                 if (!n.Enabled && l.Status != LicenseStatus.Void)
-                    n.Style = bu;
+                    n.Style = italicStrikeoutStyle;
                 n.DataKey = l;
                 n.DragDropEnabled = false;
-                n.Cells.Add(new Cell(l.NumSeats.ToString()) { Enabled = n.Enabled, StyleNormal = fa, StyleDisabled = fb });
+                n.Cells.Add(new Cell(l.NumSeats.ToString()) { Enabled = n.Enabled, StyleNormal = elementStyle10, StyleDisabled = elementStyle11 });
 
                 if (n.Enabled)
                 {
@@ -62,28 +62,28 @@ namespace VelviLor.Assist
                     // Only valid licenses get a bound checkbox, so ticking it writes straight into
                     // the license object.
                     cb.DataBindings.Add(new Binding(s.lz(8665), l, s.lz(8660)));
-                    var cl = new Cell() { Enabled = n.Enabled, HostedControl = cb, StyleNormal = fc };
+                    var cl = new Cell() { Enabled = n.Enabled, HostedControl = cb, StyleNormal = elementStyle5 };
                     n.Cells.Add(cl);
                 }
                 else
                 {
                     // A hidden disabled checkbox keeps the column layout the same as on selectable
                     // rows.
-                    var c = new Cell() { Enabled = false, StyleNormal = fc, HostedControl = new CheckBoxX() { Visible = false, Enabled = false } };
+                    var c = new Cell() { Enabled = false, StyleNormal = elementStyle5, HostedControl = new CheckBoxX() { Visible = false, Enabled = false } };
                     n.Cells.Add(c);
                 }
 
                 if (l.DeathDate.HasValue)
-                    n.Cells.Add(new Cell(l.DeathDate.Value.ToString()) { Enabled = n.Enabled, StyleNormal = fa });
+                    n.Cells.Add(new Cell(l.DeathDate.Value.ToString()) { Enabled = n.Enabled, StyleNormal = elementStyle10 });
 
                 Feature f = Features.GetFeatureFromID(l.FeatureName);
                 // The Context feature is always placed first, at the top level, outside any
                 // category group.
                 if (f == Features.Context)
-                    eh.Nodes.Insert(0, n);
+                    advTree3.Nodes.Insert(0, n);
                 else
                 {
-                    var groups = eh.Nodes.Find(f.Category, false);
+                    var groups = advTree3.Nodes.Find(f.Category, false);
                     if (groups.Length > 0)
                     {
                         groups[0].Nodes.Add(n);
@@ -93,7 +93,7 @@ namespace VelviLor.Assist
                         int tmp = (int)groups[0].Cells[1].Tag;
                         groups[0].Cells[1].Tag = ++tmp;
                         groups[0].Cells[1].Text = string.Format(s.lz(8644), tmp);
-                        groups[0].Cells[1].StyleNormal = fa;
+                        groups[0].Cells[1].StyleNormal = elementStyle10;
                     }
                     else
                     {
@@ -102,48 +102,48 @@ namespace VelviLor.Assist
                         node.Name = f.Category;
                         // A new group starts at 1 because it is created for the license being
                         // added right now.
-                        node.Cells.Add(new Cell() { Tag = 1, Text = string.Format(s.lz(8644), 1), StyleNormal = fa });
-                        eh.Nodes.Add(node);
+                        node.Cells.Add(new Cell() { Tag = 1, Text = string.Format(s.lz(8644), 1), StyleNormal = elementStyle10 });
+                        advTree3.Nodes.Add(node);
                         node.Nodes.Add(n);
 
                         node.Selectable = false;
-                        node.Cells[1].StyleNormal = fa;
+                        node.Cells[1].StyleNormal = elementStyle10;
                     }
                 }
             }
 
-            eh.Columns[0].AutoSize();
-            eh.ExpandAll();
-            eg.Enabled = true;
+            advTree3.Columns[0].AutoSize();
+            advTree3.ExpandAll();
+            buttonX3.Enabled = true;
         }
 
         private void RevokeLicenses()
         {
             // Keeps only entries that already have a proof or are already revoked, then appends
             // freshly selected licenses, so re-saving never duplicates pending requests.
-            var tmp = bo.RevocationRequestFile.Entries.Where(cl =>
+            var tmp = context.RevocationRequestFile.Entries.Where(cl =>
             !string.IsNullOrWhiteSpace(cl.Proof) ||
             cl.Status == LicenseStatus.Revoked).ToList();
 
-            bo.RevocationRequestFile.Entries.Clear();
+            context.RevocationRequestFile.Entries.Clear();
 
-            bo.RevocationRequestFile.Entries.AddRange(tmp);
+            context.RevocationRequestFile.Entries.AddRange(tmp);
 
-            bo.AlterRevocableLicenses();
+            context.AlterRevocableLicenses();
 
-            foreach (var rl in bo.RevocableLicenses)
+            foreach (var rl in context.RevocableLicenses)
                 if (rl.NumSeats2Revoke > 0)
-                    bo.RevocationRequestFile.Entries.Add(new CommonLicense(rl));
+                    context.RevocationRequestFile.Entries.Add(new CommonLicense(rl));
 
-            bo.RevocationRequestFile.Save();
+            context.RevocationRequestFile.Save();
         }
 
         private void wizard1_CancelButtonClick(object sender, WizardCancelPageChangeEventArgs e)
         {
-            // With no request saved, cancelling jumps to page cc; otherwise it only clears the
+            // With no request saved, cancelling jumps to page startPage; otherwise it only clears the
             // log.
-            if (bo.RevocationRequestFileEmpty)
-                WizardEnhancements.GotoPage(bp, cc, new CancelEventArgs(e.Cancel));
+            if (context.RevocationRequestFileEmpty)
+                WizardEnhancements.GotoPage(wizard, startPage, new CancelEventArgs(e.Cancel));
             else
                 tbLog.Clear();
         }

@@ -37,9 +37,9 @@ namespace VelviLor.Assist
         {
             // The licence menu opens only in fixed enforcement and only on a node that carries a
             // licence. On a context feature, it also needs more than one licence to be present.
-            if (bo.EnforcementHelper.GetEnforcementType() == EnforcementType.Fixed)
+            if (context.EnforcementHelper.GetEnforcementType() == EnforcementType.RMS)
             {
-                var licence = dq.SelectedNode.DataKey as VelviLor.Enforcers.Model.LicenseInfo;
+                var licence = advTree2.SelectedNode.DataKey as VelviLor.Enforcers.Model.LicenseInfo;
                 if (licence != null)
                 {
                     if (licence.FeatureInfo.featureName != Features.Context.ID)
@@ -71,7 +71,7 @@ namespace VelviLor.Assist
 
         private void OnRemoveLicenceClick(object sender, EventArgs e)
         {
-            var licence = dq.SelectedNode.DataKey as VelviLor.Enforcers.Model.LicenseInfo;
+            var licence = advTree2.SelectedNode.DataKey as VelviLor.Enforcers.Model.LicenseInfo;
             if (licence == null)
             {
                 return;
@@ -88,7 +88,7 @@ namespace VelviLor.Assist
             {
                 // The licence is removed first. Its returned activation string is what gets backed
                 // up, so if removal throws, nothing is written.
-                string activation = bo.EnforcementHelper.RemoveLicence(licence);
+                string activation = context.EnforcementHelper.RemoveLicence(licence);
                 string seats;
                 string details;
                 if (!licence.FeatureInfo.Feature.Unlimited)
@@ -161,7 +161,7 @@ namespace VelviLor.Assist
             list.atvLicReEnable.Columns.Add(seatsColumn);
             list.atvLicReEnable.Columns.Add(expiryColumn);
 
-            foreach (ActivationBackupFileEntry entry in bo.ActivationBackupFile.Entries)
+            foreach (ActivationBackupFileEntry entry in context.ActivationBackupFile.Entries)
             {
                 var featureNode = new Node(entry.FeatureDesc);
                 foreach (ActivationInstance activation in entry.Activations)
@@ -189,7 +189,7 @@ namespace VelviLor.Assist
 
             try
             {
-                bo.ReEnableLicenseFromBackup(bq);
+                context.ReEnableLicenseFromBackup(activationStatusHandler);
                 RefreshLicences();
             }
             catch (Exception ex)
@@ -200,10 +200,10 @@ namespace VelviLor.Assist
 
         private void OnFetchUpdatesClick(object sender, EventArgs e)
         {
-            var licenseEnforcer = bo.EnforcementHelper as LDKHelper;
+            var licenseEnforcer = context.EnforcementHelper as LDKHelper;
             // The list is rebuilt only when PerformFetchUpdates returns false, and only for an
             // LDKHelper enforcer.
-            if (licenseEnforcer != null && !licenseEnforcer.PerformFetchUpdates(br))
+            if (licenseEnforcer != null && !licenseEnforcer.PerformFetchUpdates(revokeStatusHandler))
             {
                 RefreshLicences();
             }
@@ -219,11 +219,11 @@ namespace VelviLor.Assist
             Cursor = Cursors.WaitCursor;
             // The tree is cleared and repainted before the clean runs. Any failure from
             // CleanExpired is discarded, and the list is rebuilt either way.
-            dq.ClearAndDisposeAllNodes();
-            dq.Refresh();
+            advTree2.ClearAndDisposeAllNodes();
+            advTree2.Refresh();
             try
             {
-                bo.EnforcementHelper.CleanExpired();
+                context.EnforcementHelper.CleanExpired();
             }
             catch
             {
@@ -236,14 +236,14 @@ namespace VelviLor.Assist
         {
             Cursor = Cursors.WaitCursor;
             // The local RMS is set as the server before the feature details are read.
-            bo.EnforcementHelper.SetContactServer(bo.LocalRMS, -1);
-            var features = bo.EnforcementHelper.GetFeatureFullDetails("", "", true);
+            context.EnforcementHelper.SetContactServer(context.LocalRMS, -1);
+            var features = context.EnforcementHelper.GetFeatureFullDetails("", "", true);
             // This takes the first non-blank customer name across all licences, or null when none
             // has one.
-            bo.CustomerName = features.SelectMany((VelviLor.Enforcers.Model.FeatureInfo f) => { return f.LicenseInfoList; })
+            context.CustomerName = features.SelectMany((VelviLor.Enforcers.Model.FeatureInfo f) => { return f.LicenseInfoList; })
                 .Select((VelviLor.Enforcers.Model.LicenseInfo l) => { return l.CustomerName; })
                 .Where((string n) => { return !string.IsNullOrWhiteSpace(n); }).FirstOrDefault();
-            dq.ClearAndDisposeAllNodes();
+            advTree2.ClearAndDisposeAllNodes();
             foreach (VelviLor.Enforcers.Model.FeatureInfo feature in features)
             {
                 var featureNode = new Node();
@@ -256,8 +256,8 @@ namespace VelviLor.Assist
                     {
                         foreach (VelviLor.Enforcers.Model.LicenseInfo licence in feature.LicenseInfoList)
                         {
-                            var licenceNode = new Node() { DragDropEnabled = false, Text = licence.LicenseHash, Style = licence.IsActive ? bs : bu };
-                            licenceNode.Cells.Add(new Cell(licence.IsDebug ? "Trial" : "Purchased") { StyleNormal = licence.IsActive ? bv : bx });
+                            var licenceNode = new Node() { DragDropEnabled = false, Text = licence.LicenseHash, Style = licence.IsActive ? italicStyle : italicStrikeoutStyle };
+                            licenceNode.Cells.Add(new Cell(licence.IsDebug ? "Trial" : "Purchased") { StyleNormal = licence.IsActive ? rightItalicStyle : rightItalicStrikeoutStyle });
                             // This placeholder keeps the customer name in the same column as on
                             // other rows.
                             licenceNode.Cells.Add(new Cell(""));
@@ -267,9 +267,9 @@ namespace VelviLor.Assist
                                 customerName = "";
                             }
 
-                            licenceNode.Cells.Add(new Cell(customerName) { StyleNormal = licence.IsActive ? bv : bx });
+                            licenceNode.Cells.Add(new Cell(customerName) { StyleNormal = licence.IsActive ? rightItalicStyle : rightItalicStrikeoutStyle });
                             licenceNode.DataKey = licence;
-                            licenceNode.ContextMenu = dx;
+                            licenceNode.ContextMenu = treeContextMenu;
                             featureNode.Nodes.Add(licenceNode);
                         }
                     }
@@ -282,13 +282,13 @@ namespace VelviLor.Assist
                 {
                     var inactive = !feature.Feature.Active;
                     featureNode.Text = feature.Feature.Name;
-                    featureNode.Style = inactive ? bt : featureNode.Style;
+                    featureNode.Style = inactive ? strikeoutStyle : featureNode.Style;
 
                     var seatsCell = new Cell(feature.Feature.Unlimited ? "Unlimited" : feature.SeatCount.ToString());
-                    seatsCell.StyleNormal = inactive ? bw : ey;
+                    seatsCell.StyleNormal = inactive ? rightStrikeoutStyle : elementStyle8;
                     featureNode.Cells.Add(seatsCell);
                     var inUseCell = new Cell(feature.Feature.Unlimited ? "N/A" : feature.SeatsInUse.ToString());
-                    inUseCell.StyleNormal = inactive ? bw : ey;
+                    inUseCell.StyleNormal = inactive ? rightStrikeoutStyle : elementStyle8;
                     featureNode.Cells.Add(inUseCell);
                     // A single licence is shown on the feature row itself, and that row carries
                     // the licence and its context menu.
@@ -299,11 +299,11 @@ namespace VelviLor.Assist
                             featureNode.Cells.Add(new Cell(feature.LicenseInfoList[0].Expiry.Value.ToShortDateString()));
                             // Index 3 is the expiry column: cell 0 holds the node text, 1 the
                             // seats and 2 the seats in use.
-                            featureNode.Cells[3].StyleNormal = ey;
+                            featureNode.Cells[3].StyleNormal = elementStyle8;
                         }
 
                         featureNode.DataKey = feature.LicenseInfoList[0];
-                        featureNode.ContextMenu = dx;
+                        featureNode.ContextMenu = treeContextMenu;
                     }
                     else
                     {
@@ -313,10 +313,10 @@ namespace VelviLor.Assist
                             // A licence counts as enabled only when both the licence and its
                             // feature are active.
                             bool enabled = licence.IsActive && !inactive;
-                            licenceNode.Style = enabled ? bs : bu;
+                            licenceNode.Style = enabled ? italicStyle : italicStrikeoutStyle;
 
                             var licenceSeatsCell = new Cell(feature.Feature.Unlimited ? "Unlimited" : string.Format("Seats {0}", licence.SeatCount));
-                            licenceSeatsCell.StyleNormal = enabled ? bv : bx;
+                            licenceSeatsCell.StyleNormal = enabled ? rightItalicStyle : rightItalicStrikeoutStyle;
                             licenceNode.Cells.Add(licenceSeatsCell);
                             // This empty cell fills the in-use column so that the expiry lands in
                             // column 3, as it does on feature rows.
@@ -324,12 +324,12 @@ namespace VelviLor.Assist
                             if (licence.Expiry.HasValue)
                             {
                                 var expiryCell = new Cell(licence.Expiry.Value.ToShortDateString());
-                                expiryCell.StyleNormal = enabled ? bv : bx;
+                                expiryCell.StyleNormal = enabled ? rightItalicStyle : rightItalicStrikeoutStyle;
                                 licenceNode.Cells.Add(expiryCell);
                             }
 
                             licenceNode.DataKey = licence;
-                            licenceNode.ContextMenu = dx;
+                            licenceNode.ContextMenu = treeContextMenu;
                             featureNode.Nodes.Add(licenceNode);
                         }
                     }
@@ -340,13 +340,13 @@ namespace VelviLor.Assist
                     featureNode.Selectable = false;
                     // Features in the context category go to the top of the tree and are not
                     // grouped.
-                    dq.Nodes.Insert(0, featureNode);
+                    advTree2.Nodes.Insert(0, featureNode);
                 }
                 else
                 {
                     // Category nodes are looked up by Name, which is set to the category string on
                     // creation. This puts every feature of a category under one group node.
-                    var categoryNodes = dq.Nodes.Find(feature.Feature.Category, false);
+                    var categoryNodes = advTree2.Nodes.Find(feature.Feature.Category, false);
                     if (categoryNodes.Length != 0)
                     {
                         categoryNodes[0].Nodes.Add(featureNode);
@@ -355,7 +355,7 @@ namespace VelviLor.Assist
                         int featureCount = (int)categoryNodes[0].Cells[1].Tag;
                         categoryNodes[0].Cells[1].Tag = featureCount = featureCount + 1;
                         categoryNodes[0].Cells[1].Text = string.Format("{0} Features", featureCount);
-                        categoryNodes[0].Cells[1].StyleNormal = ey;
+                        categoryNodes[0].Cells[1].StyleNormal = elementStyle8;
                     }
                     else
                     {
@@ -363,36 +363,36 @@ namespace VelviLor.Assist
                         categoryNode.Name = feature.Feature.Category;
                         categoryNode.Selectable = false;
                         categoryNode.Text = "Group: " + Features.GetCategoryDescription(feature.Feature) + " Features";
-                        categoryNode.Cells.Add(new Cell() { Tag = 1, Text = string.Format("{0} Features", 1), StyleNormal = ey });
-                        dq.Nodes.Add(categoryNode);
+                        categoryNode.Cells.Add(new Cell() { Tag = 1, Text = string.Format("{0} Features", 1), StyleNormal = elementStyle8 });
+                        advTree2.Nodes.Add(categoryNode);
                         categoryNode.Nodes.Add(featureNode);
                     }
                 }
             }
 
-            dq.ExpandAll();
+            advTree2.ExpandAll();
             // Re-enable is offered only in fixed enforcement and only when the backup has entries.
-            // In floating mode, button ff takes the place of fe.
-            if (bo.EnforcementHelper.GetEnforcementType() == EnforcementType.Fixed)
+            // In floating mode, button buttonX5 takes the place of buttonX4.
+            if (context.EnforcementHelper.GetEnforcementType() == EnforcementType.RMS)
             {
-                if (bo.ActivationBackupFile.Entries.Count > 0)
+                if (context.ActivationBackupFile.Entries.Count > 0)
                 {
-                    eb.Visible = true;
+                    buttonX2.Visible = true;
                 }
                 else
                 {
-                    eb.Visible = false;
+                    buttonX2.Visible = false;
                 }
 
-                fe.Visible = true;
-                ff.Visible = false;
+                buttonX4.Visible = true;
+                buttonX5.Visible = false;
             }
-            else if (bo.EnforcementHelper.GetEnforcementType() == EnforcementType.Floating)
+            else if (context.EnforcementHelper.GetEnforcementType() == EnforcementType.LDK)
             {
-                eb.Visible = false;
-                fe.Visible = false;
-                ff.Visible = true;
-                ff.Location = fe.Location;
+                buttonX2.Visible = false;
+                buttonX4.Visible = false;
+                buttonX5.Visible = true;
+                buttonX5.Location = buttonX4.Location;
             }
 
             Cursor = Cursors.Arrow;
@@ -408,7 +408,7 @@ namespace VelviLor.Assist
 
             // The backup keeps at most one entry per feature ID, and later removals are merged
             // into that entry.
-            ActivationBackupFileEntry entry = bo.ActivationBackupFile.Entries.Where(b => b.FeatureID == featureName).FirstOrDefault();
+            ActivationBackupFileEntry entry = context.ActivationBackupFile.Entries.Where(b => b.FeatureID == featureName).FirstOrDefault();
             if (entry == null)
             {
                 entry = new ActivationBackupFileEntry();
@@ -421,7 +421,7 @@ namespace VelviLor.Assist
                 // A newly backed-up entry is not marked for re-enabling; that flag is left for the
                 // re-enable path to set.
                 entry.ShouldReEnable = false;
-                bo.ActivationBackupFile.Entries.Add(entry);
+                context.ActivationBackupFile.Entries.Add(entry);
             }
             else
             {
@@ -449,7 +449,7 @@ namespace VelviLor.Assist
 
             // The file is saved whenever at least one activation was passed in, even if every one
             // was already present.
-            bo.ActivationBackupFile.Save();
+            context.ActivationBackupFile.Save();
         }
     }
 }

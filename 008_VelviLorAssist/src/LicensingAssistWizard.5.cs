@@ -1,7 +1,6 @@
 using DevComponents.DotNetBar; 
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Metro;
-using DevComponents.DotNetBar.Validator;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -112,12 +111,12 @@ namespace VelviLor.Assist
         private void LicensingAssisWizardClosing(object sender, FormClosingEventArgs e)
         {
             // Without a context there is nothing to save on closing.
-            if (_Context !=null)
+            if (context !=null)
             {
-               var res = _Context.CreateEnvironmentVariable();
+               var res = context.CreateEnvironmentVariable();
                if( !res)
                {
-                    var enf = _Context.EnforcementHelper;
+                    var enf = context.EnforcementHelper;
                     // A failure to save the backup variable is reported only when the enforcement
                     // type is not Desktop; with no enforcement helper nothing is shown.
                     if (enf != null && enf.GetEnforcementType() != EnforcementType.Desktop)
@@ -130,10 +129,10 @@ namespace VelviLor.Assist
         {
             // The customer name is shown only on the two licence-removal pages and hidden on every
             // other page.
-            if (e.NewPage == RemoveLicencesPage || e.NewPage == RemoveLicencesCompletedPage)
+            if (e.NewPage == revokePage || e.NewPage == wizardPage2)
             {
                 lblMessage.Visible = true;
-                lblMessage.Text = _Context.CustomerName;
+                lblMessage.Text = context.CustomerName;
             }
             else
             {

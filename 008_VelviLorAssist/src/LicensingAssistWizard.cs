@@ -324,20 +324,20 @@ namespace VelviLor.Assist
             this.wizard = this.wizardControl;
             // Both delegates are created once here and kept, so every activation and revoke call
             // passes the same handler instance.
-            this.activationStatusHandler = new Action<LicenceUpdateStatus, string, string>(this.hz);
-            this.revokeStatusHandler = new Action<LicenceUpdateStatus, string, string>(this.ia);
+            this.activationStatusHandler = new Action<LicenceUpdateStatus, string, string>(this.ShowUpdateDialog);
+            this.revokeStatusHandler = new Action<LicenceUpdateStatus, string, string>(this.ShowDeactivateError);
         }
 
         private void UpdateTitle()
         {
             // The null-conditional yields null when no helper is set, and null never equals either
             // enforcement type.
-            if (this.context.EnforcementHelper?.GetEnforcementType() == EnforcementType.RestrictingOnline)
+            if (this.context.EnforcementHelper?.GetEnforcementType() == EnforcementType.LDK)
             {
                 this.Text = base.TitleText + Strings.bin;
                 return;
             }
-            if (this.context.EnforcementHelper?.GetEnforcementType() == EnforcementType.Local)
+            if (this.context.EnforcementHelper?.GetEnforcementType() == EnforcementType.RMS)
             {
                 this.Text = base.TitleText + Strings.bio;
             }
@@ -368,7 +368,7 @@ namespace VelviLor.Assist
                     }
                     // Revoking continues only under Local enforcement. Any other type shows a
                     // message and closes the form.
-                    if (this.context.EnforcementHelper?.GetEnforcementType() == EnforcementType.Local)
+                    if (this.context.EnforcementHelper?.GetEnforcementType() == EnforcementType.RMS)
                     {
                         if (!this.EnsureLicenseServerAvailable(c))
                         {
@@ -483,12 +483,12 @@ namespace VelviLor.Assist
                 }
                 // Local enforcement takes a pasted activation string. RestrictingOnline takes a
                 // file on the v2c page. Any other type leaves the page unchanged.
-                if (this.context.EnforcementHelper.GetEnforcementType() == EnforcementType.Local)
+                if (this.context.EnforcementHelper.GetEnforcementType() == EnforcementType.RMS)
                 {
                     WizardEnhancements.GotoPage(this.wizard, this.licenseStringPage, a);
                     return;
                 }
-                if (this.context.EnforcementHelper.GetEnforcementType() == EnforcementType.RestrictingOnline)
+                if (this.context.EnforcementHelper.GetEnforcementType() == EnforcementType.LDK)
                 {
                     WizardEnhancements.GotoPage(this.wizard, this.v2cPage, a);
                 }
@@ -551,12 +551,12 @@ namespace VelviLor.Assist
                 return;
             }
             // The helper was assigned just above, so it is not null here.
-            if (this.context.EnforcementHelper.GetEnforcementType() == EnforcementType.Local)
+            if (this.context.EnforcementHelper.GetEnforcementType() == EnforcementType.RMS)
             {
                 WizardEnhancements.GotoPage(this.wizard, this.licenseStringPage, c);
                 return;
             }
-            if (this.context.EnforcementHelper.GetEnforcementType() == EnforcementType.RestrictingOnline)
+            if (this.context.EnforcementHelper.GetEnforcementType() == EnforcementType.LDK)
             {
                 WizardEnhancements.GotoPage(this.wizard, this.v2cPage, c);
             }
@@ -593,12 +593,12 @@ namespace VelviLor.Assist
             // context.LockMask before the fingerprint is read on the next line.
             this.lockMaskComboBox.SelectedIndex = 0;
             this.fingerprintTextBox.Text = this.context.FingerPrint;
-            this.go(false);
+            this.UpdateOfflineCode(false);
         }
 
         private void OnPageChanged(object a, WizardPageChangeEventArgs c)
         {
-            this.gp();
+            this.SelectLicenseText();
         }
 
         private void OnLockMaskChanged(object a, EventArgs c)
@@ -614,7 +614,7 @@ namespace VelviLor.Assist
             // before FingerPrint is read again.
             this.context.LockMask = (LockMask)selectedComboItem.Value;
             this.fingerprintTextBox.Text = this.context.FingerPrint;
-            this.go(false);
+            this.UpdateOfflineCode(false);
         }
 
         private void OnRestartWizard(object a, CancelEventArgs c)
@@ -629,14 +629,14 @@ namespace VelviLor.Assist
         private void OnActivateLicenseString(object a, CancelEventArgs c)
         {
             base.Cursor = Cursors.WaitCursor;
-            this.go(true);
+            this.UpdateOfflineCode(true);
             // The text is stored before the validity check because IsLicenseActivationStringValid
             // reads it from the context.
             this.context.LicenseActivationString = this.tbOfflineLicString.Text;
             if (!this.context.IsLicenseActivationStringValid)
             {
                 this.invalidLicenseStringLabel.Visible = true;
-                this.gp();
+                this.SelectLicenseText();
                 c.Cancel = true;
                 base.Cursor = Cursors.Arrow;
                 return;

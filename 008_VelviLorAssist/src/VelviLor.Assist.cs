@@ -18,10 +18,10 @@ namespace VelviLor.Assist
         /// </summary>
         private void hk(object a, DevComponents.DotNetBar.WizardPageChangeEventArgs c)
         {
-            this.bp.Cursor = Cursors.WaitCursor;
+            this.wizard.Cursor = Cursors.WaitCursor;
             // One tick per cancelled entry plus three fixed steps (start, cache, completion). With
             // 4 cancelled entries the maximum is 7.
-            this.pbarPrepare.Maximum = this.bo.RevocationRequestFile.Entries.Where(cl => cl.Status == LicenseStatus.Cancelled).Count() + 3;
+            this.pbarPrepare.Maximum = this.context.RevocationRequestFile.Entries.Where(cl => cl.Status == LicenseStatus.Cancelled).Count() + 3;
             this.pbarPrepare.Minimum = 0;
             this.tbLog.AppendText("Preparing revocation...");
             this.lblPrepPbarText.Text = "Preparing revocation...";
@@ -29,7 +29,7 @@ namespace VelviLor.Assist
 
             VelviLor.EMS5.EMS5Helper Li = null;
             VelviLor.EMS53.EMS53Helper Ls = null;
-            if (!this.bo.IsUsingEMS53)
+            if (!this.context.IsUsingEMS53)
                 Li = new VelviLor.EMS5.EMS5Helper(null, null, null, null, Constants.Key, null);
             else
                 Ls = new VelviLor.EMS53.EMS53Helper(null, null, null, null, Constants.Key, null);
@@ -38,15 +38,15 @@ namespace VelviLor.Assist
 
             var sw = new Stopwatch();
             this.tbLog.AppendText("Building Revocation Cache...");
-            this.hl(this.lblPrepPbarText, "Building Revocation Cache...");
+            this.SetStatusText(this.lblPrepPbarText, "Building Revocation Cache...");
             this.pbarPrepare.Increment(1);
 
             sw.Start();
             RevocationCache rc = null;
-            if (this.bo.IsUsingEMS53)
-                rc = Ls.BuildRevocationCache(this.bo.RevocationRequestFile.Customer, this.bo.RevocationRequestFile.LockCodeList());
+            if (this.context.IsUsingEMS53)
+                rc = Ls.BuildRevocationCache(this.context.RevocationRequestFile.Customer, this.context.RevocationRequestFile.LockCodeList());
             else
-                rc = Li.BuildRevocationCache(this.bo.RevocationRequestFile.Customer, this.bo.RevocationRequestFile.LockCodeList());
+                rc = Li.BuildRevocationCache(this.context.RevocationRequestFile.Customer, this.context.RevocationRequestFile.LockCodeList());
             sw.Stop();
 
             if (rc != null)
@@ -54,9 +54,9 @@ namespace VelviLor.Assist
                 this.tbLog.AppendText(String.Format(Environment.NewLine + "Revocation Cache created in {0}.\r\n", sw.Elapsed) + Environment.NewLine);
 
                 this.tbLog.AppendText("Identifying cancelled licenses to revoke." + Environment.NewLine);
-                foreach (var cl in this.bo.RevocationRequestFile.Entries.Where(cl => cl.Status == LicenseStatus.Cancelled))
+                foreach (var cl in this.context.RevocationRequestFile.Entries.Where(cl => cl.Status == LicenseStatus.Cancelled))
                 {
-                    this.hl(this.lblPrepPbarText, String.Format("Locating activation info for [{0}]...", cl.FeatureDesc));
+                    this.SetStatusText(this.lblPrepPbarText, String.Format("Locating activation info for [{0}]...", cl.FeatureDesc));
                     this.pbarPrepare.Increment(1);
 
                     // The lookup key is the activation string up to the first '#'. For "ABC#123"
@@ -80,11 +80,11 @@ namespace VelviLor.Assist
                 // Only cancelled entries with a non-blank product key go on to revocation. This is
                 // a deferred query, so each Count() and the foreach evaluate it again over the
                 // current entries.
-                var ns = this.bo.RevocationRequestFile.Entries.Where(cl => cl.Status == LicenseStatus.Cancelled && !String.IsNullOrWhiteSpace(cl.PKey));
+                var ns = this.context.RevocationRequestFile.Entries.Where(cl => cl.Status == LicenseStatus.Cancelled && !String.IsNullOrWhiteSpace(cl.PKey));
                 if (ns.Count() > 0)
                 {
                     this.tbLog.AppendText(Constants.Separator + Environment.NewLine);
-                    this.hl(this.lblPrepPbarText, "Completed.");
+                    this.SetStatusText(this.lblPrepPbarText, "Completed.");
                     this.pbarPrepare.Increment(1);
 
                     this.pbarRevoke.Minimum = 0;
@@ -95,12 +95,12 @@ namespace VelviLor.Assist
                     this.pbarRevoke.Step = 0;
                     foreach (var cl in ns)
                     {
-                        this.hl(this.lblPbarRevoke, String.Format("Processing [{0}]...", cl.FeatureDesc));
+                        this.SetStatusText(this.lblPbarRevoke, String.Format("Processing [{0}]...", cl.FeatureDesc));
                         this.pbarRevoke.Increment(1);
                         try
                         {
                             byte[] EMS_Response;
-                            if (this.bo.IsUsingEMS53)
+                            if (this.context.IsUsingEMS53)
                             {
                                 // A new helper is built with this entry's product key, so the
                                 // ticket request and the later upload use that key.
@@ -120,14 +120,14 @@ namespace VelviLor.Assist
                             // The server response is passed to the enforcement helper, which
                             // returns the proof bytes and a proof name. Upload and the Revoked
                             // status follow only when this returns true.
-                            if (this.bo.EnforcementHelper.PerformRevoke(EMS_Response, out error, out proof, out proofName))
+                            if (this.context.EnforcementHelper.PerformRevoke(EMS_Response, out error, out proof, out proofName))
                             {
-                                this.hl(this.lblPbarRevoke, String.Format("Processing [{0}] completed.", cl.FeatureDesc));
+                                this.SetStatusText(this.lblPbarRevoke, String.Format("Processing [{0}] completed.", cl.FeatureDesc));
                                 this.pbarRevoke.Increment(1);
                                 cl.Proof = proofName;
                                 this.tbLog.AppendText(String.Format("Revocation proof for [{0}] generated.", cl.FeatureDesc) + Environment.NewLine);
                                 this.tbLog.AppendText("Uploading revocation proof...");
-                                if (this.bo.IsUsingEMS53)
+                                if (this.context.IsUsingEMS53)
                                     Ls.UploadRevocationProof(cl.AID, proof);
                                 else
                                     Li.UploadRevocationProof(cl.AID, proof);
@@ -141,7 +141,7 @@ namespace VelviLor.Assist
                             {
                                 var errMsg = String.Format("[{0}] has failed: {1}", cl.FeatureDesc, error);
                                 this.tbLog.AppendText(errMsg + Environment.NewLine);
-                                this.hl(this.lblPbarRevoke, errMsg);
+                                this.SetStatusText(this.lblPbarRevoke, errMsg);
                                 this.pbarRevoke.ColorTable = DevComponents.DotNetBar.eProgressBarItemColor.Paused;
                                 this.pbarRevoke.Increment(1);
                             }
@@ -189,17 +189,17 @@ namespace VelviLor.Assist
                         }
                     }
 
-                    this.hl(this.lblPbarRevoke, "Completed.");
+                    this.SetStatusText(this.lblPbarRevoke, "Completed.");
                     this.pbarRevoke.Increment(1);
 
                     // The file is saved after the loop, so entries that failed are written back
                     // still marked Cancelled.
-                    this.bo.RevocationRequestFile.Save();
+                    this.context.RevocationRequestFile.Save();
                 }
                 else
                 {
                     this.tbLog.AppendText("No cancelled licenses to revoke.");
-                    this.hl(this.lblPrepPbarText, "No cancelled licenses to revoke.");
+                    this.SetStatusText(this.lblPrepPbarText, "No cancelled licenses to revoke.");
                     this.pbarPrepare.ColorTable = DevComponents.DotNetBar.eProgressBarItemColor.Error;
                     this.pbarPrepare.Increment(1);
                 }
@@ -207,16 +207,16 @@ namespace VelviLor.Assist
             else
             {
                 // A null cache is taken to mean the customer value did not match.
-                this.tbLog.AppendText(String.Format("Product code [{0}] probably wrong, aborted.", this.bo.RevocationRequestFile.Customer));
-                this.hl(this.lblPrepPbarText, String.Format("Product code [{0}] probably wrong, aborted.", this.bo.RevocationRequestFile.Customer));
+                this.tbLog.AppendText(String.Format("Product code [{0}] probably wrong, aborted.", this.context.RevocationRequestFile.Customer));
+                this.SetStatusText(this.lblPrepPbarText, String.Format("Product code [{0}] probably wrong, aborted.", this.context.RevocationRequestFile.Customer));
                 this.pbarPrepare.ColorTable = DevComponents.DotNetBar.eProgressBarItemColor.Error;
                 this.pbarPrepare.Increment(1);
             }
-            this.bp.Cursor = Cursors.Arrow;
+            this.wizard.Cursor = Cursors.Arrow;
             // The wizard buttons are turned back on whatever the outcome, so the user can go on
             // even after errors.
-            this.ep.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.Default;
-            this.ep.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.Default;
+            this.wizardPage2.BackButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.Default;
+            this.wizardPage2.NextButtonEnabled = DevComponents.DotNetBar.eWizardButtonState.Default;
         }
     }
 }

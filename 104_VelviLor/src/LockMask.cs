@@ -15,5 +15,13 @@ public enum LockMask {
 	CuslteredVM=3,
 	Legacy=4,
 	LDK=5,
-	Unkown=6
+	Unkown=6,
+	/// <summary>
+	/// The masks that the licensing assistant (008) offers; this version has no lock selector for
+	/// them, so a lock code asked for with one of them fails.
+	/// </summary>
+	Full=7,
+	MutableType=8,
+	ServerName=9,
+	IpAddress=10
 }

@@ -3,8 +3,6 @@ using System.Collections;
 using System.ComponentModel.Design;
 
 using ValvoNia.Base;
-using ValvoNia.Base.NotifyProperty;
-using ValvoNia.Base.Trees;
 
 namespace ValvoNia.Cad
 {

@@ -2,6 +2,8 @@ using System;
 using Jalvavel.DiagnosticInfo.Checking;
 using Xunit;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace DiagnosticInfoTests
 {
     public class CheckingTests

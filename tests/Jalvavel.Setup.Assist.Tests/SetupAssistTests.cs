@@ -8,6 +8,8 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Xunit;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Jalvavel.Setup.Assist.Tests
 {
     public class SetupAssistTests

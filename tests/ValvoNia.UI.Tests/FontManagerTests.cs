@@ -4,6 +4,8 @@ using ValvoNia.Base;
 using ValvoNia.UI;
 using Xunit;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ValvoNia.UI.Tests
 {
     // FontManager.GlobalHeight is static: the tests that change it do not run side by side.

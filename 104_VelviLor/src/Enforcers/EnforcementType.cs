@@ -10,5 +10,10 @@ namespace VelviLor.Enforcers
         /// </summary>
         RMS = 0,
         LDK = 1,
+        /// <summary>
+        /// Types that the licensing assistant (008) tells apart; no helper in this version reports them.
+        /// </summary>
+        TimeLimited = 2,
+        Desktop = 3,
     }
 }

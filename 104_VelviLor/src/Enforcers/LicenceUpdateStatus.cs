@@ -21,6 +21,11 @@ namespace VelviLor.Enforcers
         /// An enum constant representing the update failed option.EMS:
         /// Indicates have some exception during the update process.
         /// </summary>
-        UpdateFailed
+        UpdateFailed,
+        /// <summary>
+        /// The licence server could not be reached; the licensing assistant (008) shows its activation
+        /// error dialog for it.
+        /// </summary>
+        Error_CantConnectToServer
     }
 }

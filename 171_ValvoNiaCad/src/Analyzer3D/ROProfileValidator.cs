@@ -6,7 +6,6 @@ using devDept.Eyeshot.Entities;
 using System;
 using System.Linq;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Macro.Recording;
 
 namespace ValvoNia.Cad.Analyzer3D
 {

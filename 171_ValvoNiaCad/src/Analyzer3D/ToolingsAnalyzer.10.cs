@@ -7,12 +7,9 @@ using System.Text;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Macro2D;
-using ValvoNia.Cad.Cam3D.NestProject;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Single.MVVM.Commands;
 
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Macro;

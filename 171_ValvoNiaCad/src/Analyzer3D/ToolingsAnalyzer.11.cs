@@ -13,7 +13,7 @@ namespace ValvoNia.Cad.Analyzer3D
 {
     public partial class ToolingsAnalyzer : IDisposable
     {
-        private partial class ProcessedFaceInfo
+        partial class Pair
         {
             /// <summary>
             /// Remove Cotnour
@@ -22,7 +22,7 @@ namespace ValvoNia.Cad.Analyzer3D
             {
                 // Each index from 0 up to the loop count at entry is passed to RemoveContour in
                 // ascending order.
-                for (int i = 0; i < fuq.Loops.Length; i++)
+                for (int i = 0; i < face.Loops.Length; i++)
                 {
                     RemoveContour(i);
                 }
@@ -35,12 +35,12 @@ namespace ValvoNia.Cad.Analyzer3D
             {
                 // Only indexes past the end are rejected here; the result lists the curve index of
                 // every segment of that loop, in segment order.
-                if (contourIndex >= this.fuq.Loops.Length)
+                if (contourIndex >= this.face.Loops.Length)
                 {
                     // The message text is kept exactly as it stands.
                     throw new ArgumentException("bate-papo");
                 }
-                return (from c in this.fuq.Loops[contourIndex].Segments
+                return (from c in this.face.Loops[contourIndex].Segments
                         select c.CurveIndex).ToList();
             }
 
@@ -48,7 +48,7 @@ namespace ValvoNia.Cad.Analyzer3D
             /// Merge
             /// </summary>
             /// <param name="otherFace"></param>
-            public void Merge(ProcessedFaceInfo otherFace)
+            public void Merge(Pair otherFace)
             {
                 // Only the outer loops (index 0) of both faces are compared. Both faces must have
                 // at least one loop, or GetCurveIndexList throws.
@@ -176,7 +176,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                                     // with its own Sense and a cloned chamfer at the
                                                     // same position.
                                                     Brep.OrientedEdge boe = new Brep.OrientedEdge(currentIndexes[ci],
-                                                        fuq.Loops[0].Segments[ci].Sense);
+                                                        face.Loops[0].Segments[ci].Sense);
                                                     PartChamfer newChamfer = this.Chamfers[0][ci].Clone() as PartChamfer;
 
                                                     newChamfers.Add(newChamfer);
@@ -253,8 +253,8 @@ namespace ValvoNia.Cad.Analyzer3D
                                         {
                                             //find main loop
 
-                                            var brepFace = new Brep.Face(fuq.Surface,
-                                                    newLoopsToAdd.Select(l => l.Item1).ToArray(), true).GetOrientedTrimLoops(fup.Edges);
+                                            var brepFace = new Brep.Face(face.Surface,
+                                                    newLoopsToAdd.Select(l => l.Item1).ToArray(), true).GetOrientedTrimLoops(brep.Edges);
 
                                             //search for the contour with maximum boundingbox diagonal
                                             int maxContourIndex = 0;
@@ -306,9 +306,9 @@ namespace ValvoNia.Cad.Analyzer3D
 
                 // The inner loops of the other face (index 1 and up) are always appended with
                 // their chamfer lists, whether or not the outer loops were merged.
-                for (int currentLoopIndex = 1; currentLoopIndex < otherFace.fuq.Loops.Length; currentLoopIndex++)
+                for (int currentLoopIndex = 1; currentLoopIndex < otherFace.face.Loops.Length; currentLoopIndex++)
                 {
-                    AddInternalContour(otherFace.fuq.Loops[currentLoopIndex], otherFace.fur[currentLoopIndex]);
+                    AddInternalContour(otherFace.face.Loops[currentLoopIndex], otherFace.chamfers[currentLoopIndex]);
                 }
             }
         }

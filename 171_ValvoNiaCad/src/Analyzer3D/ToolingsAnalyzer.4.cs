@@ -30,7 +30,7 @@ namespace ValvoNia.Cad.Analyzer3D
 			// analysed here; every other profile returns null at once.
 			if ((profile.Type == SectionType.M && profile.GetWebRadius() > 0.0) || profile.SubType == SectionSubType.U3 || profile.SubType == SectionSubType.L2)
 			{
-				global::System.Collections.Generic.Dictionary<global::ValvoNia.Cad.Cam3D.PartPlane, global::System.Collections.Generic.List<global::ValvoNia.Cad.Analyzer3D.ToolingsAnalyzer.jg>> dictionary2 = fuc(brep, partProfileItem, ftp.Precision);
+				global::System.Collections.Generic.Dictionary<global::ValvoNia.Cad.Cam3D.PartPlane, global::System.Collections.Generic.List<Pair>> dictionary2 = fuc(brep, partProfileItem, ftp.Precision);
 				if (dictionary2 != null)
 				{
 					// A BackWeb side is kept only for M sections; for any other type it is dropped
@@ -44,13 +44,13 @@ namespace ValvoNia.Cad.Analyzer3D
 				{
 					// Runs before any chamfers are added, so it sees only the side faces found by
 					// fuc.
-					Dictionary<ValvoNia.Cad.Cam3D.PartPlane, List<ToolingsAnalyzer.jg>> dictionary3 = FindAdjacentCylindricalFaces(brep, profile.Type, dictionary2);
+					Dictionary<ValvoNia.Cad.Cam3D.PartPlane, List<Pair>> dictionary3 = FindAdjacentCylindricalFaces(brep, profile.Type, dictionary2);
 					foreach (global::ValvoNia.Cad.Cam3D.PartPlane item in dictionary2.Keys)
 					{
 						// One thickness per side, taken at the origin point, is used for every
 						// face on that side, cylindrical faces included.
 						double thickness = profile.GetThickness(new global::ValvoNia.Cad.Geometry.Geometry3D.Point3D(), item, false);
-						foreach (global::ValvoNia.Cad.Analyzer3D.ToolingsAnalyzer.jg item2 in dictionary2[item])
+						foreach (Pair item2 in dictionary2[item])
 						{
 							global::devDept.Eyeshot.Entities.ICurve[] orientedTrimLoops = item2.Face.GetOrientedTrimLoops(brep.Edges);
 							// A face without trim loops adds nothing; otherwise each loop adds
@@ -74,7 +74,7 @@ namespace ValvoNia.Cad.Analyzer3D
 						}
 						if (dictionary3 != null && dictionary3.ContainsKey(item))
 						{
-							foreach (global::ValvoNia.Cad.Analyzer3D.ToolingsAnalyzer.jg item3 in dictionary3[item])
+							foreach (Pair item3 in dictionary3[item])
 							{
 								global::devDept.Eyeshot.Entities.ICurve[] orientedTrimLoops = item3.Face.GetOrientedTrimLoops(brep.Edges);
 								for (int j = 0; orientedTrimLoops != null && j < orientedTrimLoops.Length; j++)
@@ -109,9 +109,9 @@ namespace ValvoNia.Cad.Analyzer3D
 		/// least one edge curve with a side face. A face may be added under several sides, but at
 		/// most once per side. Every side of planeFaces gets an entry, which can stay empty.
 		/// </summary>
-		private global::System.Collections.Generic.Dictionary<global::ValvoNia.Cad.Cam3D.PartPlane, global::System.Collections.Generic.List<global::ValvoNia.Cad.Analyzer3D.ToolingsAnalyzer.jg>> FindAdjacentCylindricalFaces(global::devDept.Eyeshot.Entities.Brep brep, global::ValvoNia.Cad.Cam3D.SectionType sectionType, global::System.Collections.Generic.Dictionary<global::ValvoNia.Cad.Cam3D.PartPlane, global::System.Collections.Generic.List<global::ValvoNia.Cad.Analyzer3D.ToolingsAnalyzer.jg>> planeFaces)
+		private global::System.Collections.Generic.Dictionary<global::ValvoNia.Cad.Cam3D.PartPlane, global::System.Collections.Generic.List<Pair>> FindAdjacentCylindricalFaces(global::devDept.Eyeshot.Entities.Brep brep, global::ValvoNia.Cad.Cam3D.SectionType sectionType, global::System.Collections.Generic.Dictionary<global::ValvoNia.Cad.Cam3D.PartPlane, global::System.Collections.Generic.List<Pair>> planeFaces)
 		{
-			global::System.Collections.Generic.Dictionary<global::ValvoNia.Cad.Cam3D.PartPlane, global::System.Collections.Generic.List<global::ValvoNia.Cad.Analyzer3D.ToolingsAnalyzer.jg>> dictionary = new global::System.Collections.Generic.Dictionary<global::ValvoNia.Cad.Cam3D.PartPlane, global::System.Collections.Generic.List<global::ValvoNia.Cad.Analyzer3D.ToolingsAnalyzer.jg>>();
+			global::System.Collections.Generic.Dictionary<global::ValvoNia.Cad.Cam3D.PartPlane, global::System.Collections.Generic.List<Pair>> dictionary = new global::System.Collections.Generic.Dictionary<global::ValvoNia.Cad.Cam3D.PartPlane, global::System.Collections.Generic.List<Pair>>();
 			for (int i = 0; i < brep.Faces.Length; i++)
 			{
 				global::devDept.Eyeshot.Entities.Surface surface = brep.Faces[i].ConvertToSurface(null).First<global::devDept.Eyeshot.Entities.Surface>();
@@ -145,10 +145,10 @@ namespace ValvoNia.Cad.Analyzer3D
 							{
 								if (!dictionary.ContainsKey(item))
 								{
-									dictionary.Add(item, new global::System.Collections.Generic.List<global::ValvoNia.Cad.Analyzer3D.ToolingsAnalyzer.jg>());
+									dictionary.Add(item, new global::System.Collections.Generic.List<Pair>());
 								}
 
-								IEnumerator<global::ValvoNia.Cad.Analyzer3D.ToolingsAnalyzer.jg> enumerator2 = planeFaces[item].GetEnumerator();
+								IEnumerator<Pair> enumerator2 = planeFaces[item].GetEnumerator();
 								try
 								{
 									while (enumerator2.MoveNext())
@@ -157,7 +157,7 @@ namespace ValvoNia.Cad.Analyzer3D
 										List<int> list = global::System.Linq.Enumerable.Intersect<int>(faceCurveIndexList, curveIndexList).ToList<int>();
 										if (list != null && list.Count > 0)
 										{
-											dictionary[item].Add(new global::ValvoNia.Cad.Analyzer3D.ToolingsAnalyzer.jg(brep, brep.Faces[i]));
+											dictionary[item].Add(new Pair(brep, brep.Faces[i]));
 											// One shared edge with any face of this side is
 											// enough; the remaining faces of the side are not
 											// checked.

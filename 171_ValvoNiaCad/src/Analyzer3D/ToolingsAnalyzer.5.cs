@@ -15,7 +15,7 @@ public partial class ToolingsAnalyzer : IDisposable
     /// This function clears the toolings in the planes and findds the relevant profile in 3d and maps the profiles from the 2d planes to the 3d plane
     /// It accumulates the toolings identified over the angled faces, merges toolings that share edges and projects their contours and chamfers onto the plane.
     /// </summary>
-    private Dictionary<PartPlane, List<Tuple<List<CompositeCurve>, List<List<PartChamfer>>>>> ClearOutToolingsAndFindRelevant3dProfile(Brep brep, Dictionary<PartPlane, List<ToolingWrapper>> angledTopPlane, Dictionary<PartPlane, List<ToolingWrapper>> angledRightPlane)
+    private Dictionary<PartPlane, List<Tuple<List<CompositeCurve>, List<List<PartChamfer>>>>> ClearOutToolingsAndFindRelevant3dProfile(Brep brep, Dictionary<PartPlane, List<Pair>> angledTopPlane, Dictionary<PartPlane, List<Pair>> angledRightPlane)
     {
         var result = new Dictionary<PartPlane, List<Tuple<List<CompositeCurve>, List<List<PartChamfer>>>>>();
         foreach (var angledToolings in angledTopPlane.Keys)
@@ -30,14 +30,14 @@ public partial class ToolingsAnalyzer : IDisposable
                 if (!result.ContainsKey(angledToolings))
                     result.Add(angledToolings, new List<Tuple<List<CompositeCurve>, List<List<PartChamfer>>>>());
 
-                var angledOp = new List<ToolingWrapper>();
+                var angledOp = new List<Pair>();
                 angledOp.AddRange(angledTopPlane[angledToolings]);
                 angledOp.AddRange(angledRightPlane[angledToolings]);
                 List<Point3D> allPoints = new List<Point3D>();
                 int i = 0;
-                ToolingWrapper angledTooling = null;
+                Pair angledTooling = null;
                 List<Point3D> nearestCurveStartEndPoints = null;
-                List<Tuple<List<Point3D>, ToolingWrapper>> tpointsToolingLists = new List<Tuple<List<Point3D>, ToolingWrapper>>();
+                List<Tuple<List<Point3D>, Pair>> tpointsToolingLists = new List<Tuple<List<Point3D>, Pair>>();
                 while (i < angledOp.Count)
                 {
                     if (angledTooling == null)
@@ -63,7 +63,7 @@ public partial class ToolingsAnalyzer : IDisposable
                     // gathered points. The next pass then starts a new group from index 0.
                     if (i == angledOp.Count - 1)
                     {
-                        tpointsToolingLists.Add(new Tuple<List<Point3D>, ToolingWrapper>(allPoints, angledTooling));
+                        tpointsToolingLists.Add(new Tuple<List<Point3D>, Pair>(allPoints, angledTooling));
                         allPoints = new List<Point3D>();
                         angledTooling = null;
                         i = -1;
@@ -74,7 +74,7 @@ public partial class ToolingsAnalyzer : IDisposable
                 // Handles the case where the loop ends because entries ran out before the closing
                 // branch above ran. The group still open is kept.
                 if (angledTooling != null)
-                    tpointsToolingLists.Add(new Tuple<List<Point3D>, ToolingWrapper>(allPoints, angledTooling));
+                    tpointsToolingLists.Add(new Tuple<List<Point3D>, Pair>(allPoints, angledTooling));
 
                 for (int t = 0; t < tpointsToolingLists.Count; t++)
                 {
@@ -120,7 +120,7 @@ public partial class ToolingsAnalyzer : IDisposable
         return result;
     }
 
-    private bool FindTangencyForEachToolingPart(Brep brep, ToolingWrapper toolingA, ToolingWrapper toolingB, out List<Point3D> nearestCurveStartEndPoints)
+    private bool FindTangencyForEachToolingPart(Brep brep, Pair toolingA, Pair toolingB, out List<Point3D> nearestCurveStartEndPoints)
     {
         nearestCurveStartEndPoints = null;
         List<int> edgeIndexA = null;

@@ -23,7 +23,7 @@ namespace ValvoNia.Cad.Analyzer3D
         /// with the curve list, then orients the result for the given plane. Works on a clone, so
         /// the caller's curve and chamfer list are left as they are.
         /// </summary>
-        private Tuple<CompositeCurve, List<PartChamfer>> GetAlignedCurve(PartPlane plane, ICurve curve, Point3D[] pcs, List<PartChamfer> fct = null)
+        private Tuple<CompositeCurve, List<PartChamfer>> GetAlignedCurve(PartPlane plane, ICurve curve, devDept.Geometry.Point3D[] pcs, List<PartChamfer> fct = null)
         {
             CompositeCurve cc = ((ICloneable)curve).Clone() as CompositeCurve;
             List<PartChamfer> localFCT = new List<PartChamfer>();
@@ -308,9 +308,9 @@ namespace ValvoNia.Cad.Analyzer3D
         /// plane has the side's orientation and passes within tol of the midpoint of that side's
         /// outline. Faces that match no side are left out.
         /// </summary>
-        private Dictionary<PartPlane, List<TempBrepSupporter>> GetPlanesByFace(Brep b, PartProfileItem p, double tol = 1e-06)
+        private Dictionary<PartPlane, List<Pair>> GetPlanesByFace(Brep b, PartProfileItem p, double tol = 1e-06)
         {
-            Dictionary<PartPlane, List<TempBrepSupporter>> res = new Dictionary<PartPlane, List<TempBrepSupporter>>();
+            Dictionary<PartPlane, List<Pair>> res = new Dictionary<PartPlane, List<Pair>>();
             for (int i = 0; i < b.Faces.Length; i++)
             {
                 Brep.Face f = b.Faces[i];
@@ -348,8 +348,8 @@ namespace ValvoNia.Cad.Analyzer3D
                     else if (prof.HasFace(PartPlane.BackWeb) && bw != null && ps.IsXY() && bw.Outline.MidPoint.DistanceTo(ps) < tol) pp = PartPlane.BackWeb;
                     if (pp != PartPlane.Unknown)
                     {
-                        if (!res.ContainsKey(pp)) res.Add(pp, new List<TempBrepSupporter>());
-                        res[pp].Add(new TempBrepSupporter(b, f));
+                        if (!res.ContainsKey(pp)) res.Add(pp, new List<Pair>());
+                        res[pp].Add(new Pair(b, f));
                     }
                 }
             }

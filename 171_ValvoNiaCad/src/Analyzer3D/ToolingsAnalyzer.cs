@@ -2,11 +2,9 @@ using devDept.Eyeshot.Entities;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.GeometryData;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Single.Cuttings;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Extensions;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using System;

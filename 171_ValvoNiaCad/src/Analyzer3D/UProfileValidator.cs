@@ -4,7 +4,6 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.BaseData.Restrictions;
 using ValvoNia.Cad.Graphics;
 using Geometry3D = ValvoNia.Cad.Geometry.Geometry3D;
 using Plane = devDept.Geometry.Plane;

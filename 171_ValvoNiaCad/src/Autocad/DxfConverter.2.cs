@@ -7,13 +7,10 @@ using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.File;
-using ValvoNia.Cad.Cam3D.MachiningItems;
-using ValvoNia.Cad.Cam3D.MarkingItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Import;
-using ValvoNia.Json;
 
 namespace ValvoNia.Cad.Autocad
 {

@@ -4,18 +4,13 @@ using System.Drawing;
 using System.Linq;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using SearchAThing;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
-using ValvoNia.Base.Geometry.Geometry2D;
 using ValvoNia.Cad.Autocad.Export;
-using ValvoNia.Cad.Autocad.Export.Optimization;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Intersector;
-using ValvoNia.Cad.Macro.Enums;
 using ValvoNia.Cad.Tapping;
 
 namespace ValvoNia.Cad.Autocad

@@ -1,7 +1,6 @@
-using ValvoNia.Base.Interfaces;
+using Xbim.IO;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.ToolingValue;
-using ValvoNia.Cad.Model;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
@@ -15,13 +14,8 @@ using System.Drawing;
 using System.Linq;
 using System.Security.Policy;
 using ValvoNia.Base.Collections;
-using ValvoNia.Cad.Manufacturing;
-using ValvoNia.Cad.Memento.Models;
-using Group = System.Collections.Generic.List<System.Tuple<devDept.Eyeshot.Entities.Entity, ValvoNia.Cad.Cam.DxfToolingType>>;
 using Plane = ValvoNia.Cad.Cam.DxfPlane;
-using ValvoNia.Base.Services;
 using ValvoNia.Base;
-using Xbim.IO;
 
 // ReSharper disable PossibleInvalidOperationException
 

@@ -1,11 +1,8 @@
-using devDept.Eyeshot.Entities;
 using devDept.Serialization;
-using ValvoNia.Cad.Extension;
+using devDept.Eyeshot.Entities;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Logger;
-using ValvoNia.Cad.Serialization;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using devDept.Eyeshot.Translators;
-using ValvoNia.Cad.Common.Utils;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
 using System;

@@ -1,10 +1,10 @@
+using Xbim.Ifc2x3.Kernel;
 using System;
 using System.Xml.Serialization;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Base.Extensions;
-using Xbim.Ifc2x3.Kernel;
 
 namespace ValvoNia.Cad.Cam
 {

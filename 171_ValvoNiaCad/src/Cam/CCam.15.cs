@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using ValvoNia.Cad.Base;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Visuals.EyeShot.Export;
 
 namespace ValvoNia.Cad.Cam
 {

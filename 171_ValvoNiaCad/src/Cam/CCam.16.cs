@@ -4,7 +4,6 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Helpers;
 using ValvoNia.Cad.Cam3D;
 
 namespace ValvoNia.Cad.Cam;

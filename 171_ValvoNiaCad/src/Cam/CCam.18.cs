@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Settings;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam.VMacroC;
 using ValvoNia.Cad.Geometry.Geometry2D;

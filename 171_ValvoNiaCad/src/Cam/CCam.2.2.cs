@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Cad.Cam.Blocs;
 using System.Diagnostics.CodeAnalysis;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Macro.Iso;
 
 namespace ValvoNia.Cad.Cam
 {

@@ -1,18 +1,10 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Face;
-using ValvoNia.Cad.Cam.FaceAPercer;
-using ValvoNia.Cad.Cam.Macro.Ini;
-using ValvoNia.Cad.Cam.OpsUsiCut;
-using ValvoNia.Cad.Cam.OpsUsiRectDrillHelper;
-using ValvoNia.Cad.Cam.VCC;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam6D.Geometry6D;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.SectionAPostionerSurChantier.ModelData.Creators;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -346,7 +338,7 @@ namespace ValvoNia.Cad.Cam
                                     Line2D line4 = line3.GetLine2D();                           // ON CASTE EN 2D POUR L'ENSERTION
 
                                     Point2D place = null;
-                                    LineIntersectionType intersect2 = Core.Cad.Geometry.Geometry2D.Line2D.Intersection(line2, line4, out place); // ON RECUPERE LE POINT DINSERTION
+                                    LineIntersectionType intersect2 = ValvoNia.Cad.Geometry.Geometry2D.Line2D.Intersection(line2, line4, out place); // ON RECUPERE LE POINT DINSERTION
 
                                     // If the neighbouring segment runs the same way as the shifted
                                     // line, there is no corner to trim against. The start then
@@ -417,7 +409,7 @@ namespace ValvoNia.Cad.Cam
                                     Line2D line4 = line3.GetLine2D();
 
                                     Point2D place = null;
-                                    LineIntersectionType intersect2 = Core.Cad.Geometry.Geometry2D.Line2D.Intersection(line2, line4, out place);
+                                    LineIntersectionType intersect2 = ValvoNia.Cad.Geometry.Geometry2D.Line2D.Intersection(line2, line4, out place);
 
                                     if (firstSegment && intersect2 == LineIntersectionType.Parallel &&
                                         Vector2D.AreCoincident(line2.Direction, line4.Direction, 0.0001)) break;
@@ -565,7 +557,7 @@ namespace ValvoNia.Cad.Cam
                             // the shifted points.
                             if (isPolygonised)
                             {
-                                new Core.Cad.Cam.VMacroC.CAnalyse().De_Polygonisation(part, 6, false, Shape.Category, 3);
+                                new ValvoNia.Cad.Cam.VMacroC.CAnalyse().De_Polygonisation(part, 6, false, Shape.Category, 3);
                             }
                         }
 
@@ -831,7 +823,7 @@ namespace ValvoNia.Cad.Cam
                                             Line2D line4 = line3.GetLine2D();
 
                                             Point2D place = null;
-                                            LineIntersectionType intersect2 = Core.Cad.Geometry.Geometry2D.Line2D.Intersection(line2, line4, out place);
+                                            LineIntersectionType intersect2 = ValvoNia.Cad.Geometry.Geometry2D.Line2D.Intersection(line2, line4, out place);
 
                                             if (intersect2 == LineIntersectionType.UniquePoint && place != null && arc == null)
                                             {
@@ -870,7 +862,7 @@ namespace ValvoNia.Cad.Cam
                                             Line2D line4 = line3.GetLine2D();
 
                                             Point2D place = null;
-                                            LineIntersectionType intersect2 = Core.Cad.Geometry.Geometry2D.Line2D.Intersection(line2, line4, out place);
+                                            LineIntersectionType intersect2 = ValvoNia.Cad.Geometry.Geometry2D.Line2D.Intersection(line2, line4, out place);
 
                                             if (intersect2 == LineIntersectionType.UniquePoint && place != null && arc2 == null)
                                             {
@@ -938,7 +930,7 @@ namespace ValvoNia.Cad.Cam
                                 part[part.Count - 1].End = true;
                                 if (isPolygonised)
                                 {
-                                    new Core.Cad.Cam.VMacroC.CAnalyse().De_Polygonisation(part, 6, false, Shape.Category, 3);
+                                    new ValvoNia.Cad.Cam.VMacroC.CAnalyse().De_Polygonisation(part, 6, false, Shape.Category, 3);
                                 }
                             }
                             dLines.AddRange(part);

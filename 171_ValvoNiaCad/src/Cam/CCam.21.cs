@@ -3,17 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Symbole;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam.Blocs.Welding;
 using devDept.Graphics;
 using ValvoNia.Base;
 using static ValvoNia.Cad.Cam.Blocs.CamFold;
-using ValvoNia.Cad.Cam.Blocs.DST;
 using static ValvoNia.Cad.Cam.Blocs.DST.CamDSTAlias;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
-using SpCtrl.List_Tools.List_Cam_Tools.Ctrl;
 
 namespace ValvoNia.Cad.Cam{
 	public partial class CCam : ICamFile {

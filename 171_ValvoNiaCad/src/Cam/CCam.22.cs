@@ -1,13 +1,9 @@
 using Newtonsoft.Json;
 using ValvoNia.Base;
-using ValvoNia.Base.Json;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Counters;
-using ValvoNia.Cad.Cam.Filters;
 using ValvoNia.Cad.Cam.VMacroC;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Extension;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Base.Files;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro;

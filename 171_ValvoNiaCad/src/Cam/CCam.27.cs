@@ -2,8 +2,6 @@ using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Single;
-using ValvoNia.Single.Application;
-using ValvoNia.Single.Concretes;
 using System;
 using System.Collections.Generic;
 using System.IO;

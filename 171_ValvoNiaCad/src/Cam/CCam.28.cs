@@ -1,10 +1,8 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
-using ValvoNia.Base.Containers;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cat;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,6 @@
 using Newtonsoft.Json;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Logic;
-using ValvoNia.Base.Model;
-using ValvoNia.Base.Struc;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Alesage;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;

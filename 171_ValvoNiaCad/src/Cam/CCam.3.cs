@@ -7,7 +7,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam.Blocs.Welding;
-using ValvoNia.Cad.Shared;
 
 namespace ValvoNia.Cad.Cam
 {

@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Ini;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Defaults;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Single;

@@ -6,14 +6,10 @@ using ValvoNia.Base;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
 using System.Xml.Linq;
-using ValvoNia.Cad.DataBase.Com;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.DataBase.Bloc;
 using System.Linq.Expressions;
-using Jalvavel.Cad.Com.Cam;
 using static devDept.Graphics.MeshPolylineQuality;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.DataBase.Com.Manager.Cam;
 using Newtonsoft.Json;
 
 namespace ValvoNia.Cad.Cam

@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
-using ValvoNia.Base.SpObj;
-using ValvoNia.Base.Drawing;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam.Blocs.Welding;
-using ValvoNia.Cad.Particules;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Cam.Blocs.Deputy;
 
 namespace ValvoNia.Cad.Cam  
 {

@@ -2,10 +2,8 @@ namespace ValvoNia.Cad.Cam;
 
 using System;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Files;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Geometry.Wpf3D.Core;
 
 public partial class CCam : ICamFile, ICadFile, ICadObject, ICloneable
 {

@@ -4,14 +4,11 @@ using System.Xml.Serialization;
 
 using Newtonsoft.Json.Linq;
 
-using ValvoNia.Base.Interfaces;
-using ValvoNia.Base.Surface;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Enums;
 
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cad.Cam.Ini;
 using ValvoNia.Cad.Cam.Blocs;
 
 namespace ValvoNia.Cad.Cam

@@ -5,7 +5,6 @@ using ValvoNia.Cad.Cam.Blocs;
 using System.IO;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Cam3D.handler;
 using ValvoNia.Cad.Cam3D;
 
 namespace ValvoNia.Cad.Cam

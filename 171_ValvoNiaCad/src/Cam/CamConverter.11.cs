@@ -1,21 +1,12 @@
 using System;
 using System.Collections.Generic;
-using ValvoNia.Base.Mathematic;
-using ValvoNia.Base.Mathematic.Vector;
-using ValvoNia.Base.Memory;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProfileItems;
-using ValvoNia.Cad.Cam3D.ProfileItems.BFM;
-using ValvoNia.Cad.Cam3D.ProfileItems.Cre;
-using ValvoNia.Cad.Cam3D.ProfileItems.GreenField.GreenFieldProfileItem;
-using ValvoNia.Cad.Cam3D.ProfileItems.SB;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.GeometryUtil;
-using ValvoNia.Cad.IO.Xbim;
 using ValvoNia.Base.Enums;
 
 namespace ValvoNia.Cad.Cam

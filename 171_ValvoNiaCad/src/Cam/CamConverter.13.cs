@@ -14,7 +14,6 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
-using ValvoNia.Cad.Base.Shapes;
 
 using ValvoNia.Cad.Cam3D.BaseData;
 

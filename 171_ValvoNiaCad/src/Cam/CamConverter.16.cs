@@ -15,7 +15,7 @@ namespace ValvoNia.Cad.Cam
     /// Builds part toolings from CAM data: drill or mill points and cut contours are grouped into
     /// curves on the part's profile, then added to the part.
     /// </summary>
-    public static class CamConverter
+    public static partial class CamConverter
     {
         /// <summary>
         /// Conversion des perçages

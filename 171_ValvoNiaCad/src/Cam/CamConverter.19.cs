@@ -9,7 +9,7 @@ using Math = ValvoNia.Base.Tools.Math;
 
 namespace ValvoNia.Cad.Cam
 {
-    public static class CamConverter
+    public static partial class CamConverter
     {
         #region BLOC
 

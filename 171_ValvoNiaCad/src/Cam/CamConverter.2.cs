@@ -1,14 +1,11 @@
 using devDept.Geometry;
 using Newtonsoft.Json.Linq;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Cam.BTL;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.PartCut;
 using ValvoNia.Cad.Cam3D.PartData;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam3D.SubPart;
 using System;
 using System.Linq;
 

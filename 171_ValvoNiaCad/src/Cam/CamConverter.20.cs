@@ -7,7 +7,6 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using SPCommon;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,33 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ValvoNia.Cad.Cam.BaseData;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Shapes;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Dao;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.ObjetCAD;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Cam3D.Configs;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam.Blocs.MacroElement.ProcedureCall;
-using ValvoNia.Cad.ComponentObjects;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
-using ValvoNia.Cad.Cam3D.LibraryData;
-using ValvoNia.Cad.Cam3D.Macros;
 using System.Xml.Linq;
-using ValvoNia.Base.Xml;
 using System.Drawing;
-using ValvoNia.Cad.Geometry.Geometry3D.GeometryObjectBase;
 using Newtonsoft.Json;
-using ValvoNia.Cad.Cam.Postes;
-using ValvoNia.Cad.Cam3D.ToolingLibrary;
-using ValvoNia.Cad.Cam3D.Toolings.ToolingFamily;
 
 namespace ValvoNia.Cad.Cam
 {

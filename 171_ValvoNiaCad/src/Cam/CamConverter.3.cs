@@ -6,18 +6,7 @@ using ValvoNia.Cad.Cam3D.PartData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Toolings.Configs;
-using ValvoNia.Cad.Cam3D.Toolings.OperationReference.Contours;
-using ValvoNia.Cad.Cam3D.Toolings.OperationReference.Holes;
-using ValvoNia.Cad.Cam3D.Toolings.OperationReference.Marks;
-using ValvoNia.Cad.Cam3D.Toolings.OperationReference.Milling;
-using ValvoNia.Cad.Cam3D.Toolings.OperationReference.Scribings;
-using ValvoNia.Cad.Cam3D.Toolings.OperationReference.Sealants;
-using ValvoNia.Cad.Cam3D.Toolings.OperationReference.Structural;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Math;
-using ValvoNia.Cad.Geometry.WireframeProfile2.Paths;
-using ValvoNia.Cad.Geometry.WireframeProfile2.Shapes;
 
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -28,14 +17,9 @@ using System.Windows;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Intent;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Macro.Ini.Ule;
 using Path = ValvoNia.Cad.Cam3D.Toolings.Path;
-using ValvoNia.Cad.Cam3D.Toolings.OperationReference;
-using ValvoNia.Cad.Cam3D.Toolings.OperationReference.Finishes;
-using ValvoNia.Cad.Cam3D.Toolings.OperationReference.Texts;
 
 // ReSharper disable PossibleNullReferenceException
 namespace ValvoNia.Cad.Cam

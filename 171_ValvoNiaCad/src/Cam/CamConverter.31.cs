@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Assembly;
 using ValvoNia.Cad.Cam;
 using System;
 
@@ -9,10 +8,8 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling;
-using ValvoNia.Cad.Geometry.Support;
 using ValvoNia.Cad.Robot;
 
-using ValvoNia.Cad.Steel;
 using System.Collections.Generic;
 using Niveau = ValvoNia.Cad.Cam.Cam.Niveau;
 

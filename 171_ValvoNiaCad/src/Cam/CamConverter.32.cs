@@ -1,6 +1,5 @@
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Process;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;

@@ -6,8 +6,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.ProfileItems;
-using ValvoNia.Cad.Manufacturing;
-using ValvoNia.Files;
 
 namespace ValvoNia.Cad.Cam
 {

@@ -7,9 +7,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Geometry.Geometry;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Units;
 using ValvoNia.Cad.Cam3D.Toolings;
 using System;
 

@@ -12,7 +12,6 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cad.Cam.Profil;
 using ValvoNia.Cad.Macro;
 
 namespace ValvoNia.Cad.Cam

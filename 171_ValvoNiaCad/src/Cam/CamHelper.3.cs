@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Exceptions;
-using ValvoNia.Cad.Extension;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Extension;
 
 namespace ValvoNia.Cad.Cam
 {

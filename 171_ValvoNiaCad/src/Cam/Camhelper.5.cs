@@ -5,7 +5,6 @@ using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Geometry2D;
 using Polygon = ValvoNia.Cad.Geometry.Polygon;
 
 

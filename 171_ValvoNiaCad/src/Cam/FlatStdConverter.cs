@@ -6,7 +6,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.Analysis;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Cam;

@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Cam
     /// <summary>
     /// Converts steel profile data into the records used for machining.
     /// </summary>
-    public static class CamConverter
+    public static partial class CamConverter
     {
         #region Profile
 

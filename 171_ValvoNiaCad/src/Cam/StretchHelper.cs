@@ -1,16 +1,8 @@
 using ValvoNia.Base.Enums;
-using ValvoNia.Cad.Block;
-using ValvoNia.Cad.Block.Profile;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Collection.Block;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.ThreeDims;
-using ValvoNia.Cad.Helper;
-using ValvoNia.Cad.Resources.Serialization;
-using ValvoNia.Numeric.Helper;
-using ValvoNia.Single.LengthCut;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Cube;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Cam;

@@ -10,7 +10,7 @@ namespace ValvoNia.Cad.Cam3D
     /// <summary>
     /// Помощник, оказывающий помощь в обработке контуров станка
     /// </summary>
-    public static class Cam3DHelper
+    public static partial class Cam3DHelper
     {
         /// <summary>
         /// Получает копию составного пути, где несколько подряд расположенных арок с одинаковыми центрами и радиусами соединяются в одну арку

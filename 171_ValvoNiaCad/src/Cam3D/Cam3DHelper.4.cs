@@ -7,14 +7,14 @@ namespace ValvoNia.Cad.Cam3D
     /// section's centre axes are used: Z for web sides and Y for flange sides. Any face that
     /// matches no rule gives PartPlane.Unknown rather than an exception.
     /// </summary>
-    public static class Cam3DHelper
+    public static partial class Cam3DHelper
     {
         /// <summary>
         /// The face normal must be parallel to the matching axis, within 0.001. The first outline
         /// point must also lie within 0.01 of the expected offset. For example, a plate with A = 10
         /// gives FrontWeb when the point is at Z = 5 and BackWeb when it is at Z = -5.
         /// </summary>
-        public static PartPlane GetPlane(ValvoNia.Cad.Geometry.Geometry3D.Face3D face, Cam3D.BaseData.Profile profile, bool isDeformed = false, PartData.PartDeformation def = null)
+        public static PartPlane GetPlane(ValvoNia.Cad.Geometry.Geometry3D.Face3D face, ValvoNia.Cad.Cam3D.BaseData.Profile profile, bool isDeformed = false, PartData.PartDeformation def = null)
         {
             if (face == null) { throw new ArgumentNullException(nameof(face)); }
             if (profile == null) { throw new ArgumentNullException(nameof(profile)); }
@@ -22,7 +22,7 @@ namespace ValvoNia.Cad.Cam3D
             if (isDeformed && def == null) { throw new ArgumentNullException(nameof(def)); }
 
             // A profile of type None, or a face with no normal, gives Unknown.
-            if (profile.Type != ValvoNia.Cad.Steel.Connections.BaseData.SectionType.None)
+            if (profile.Type != ValvoNia.Cad.Cam3D.SectionType.None)
             {
                 if (face.Normal != null)
                 {
@@ -36,7 +36,7 @@ namespace ValvoNia.Cad.Cam3D
 
                     switch (o)
                     {
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.Plate:
+                        case ValvoNia.Cad.Cam3D.SectionType.Plate:
                             {
                                 // Each case casts profile to the class that matches Type. A
                                 // profile whose Type disagrees with its class will throw
@@ -93,13 +93,13 @@ namespace ValvoNia.Cad.Cam3D
 
                                 break;
                             }
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.I:
+                        case ValvoNia.Cad.Cam3D.SectionType.I:
                             {
                                 ValvoNia.Cad.Cam3D.BaseData.I_Profile i = (ValvoNia.Cad.Cam3D.BaseData.I_Profile)profile;
 
                                 double t = 0;
 
-                                if (i.SubType == ValvoNia.Cad.Steel.Connections.BaseData.SectionSubType.I3) { t = ((ValvoNia.Cad.Cam3D.BaseData.I3_Profile)profile).E1; } else { t = i.E; }
+                                if (i.SubType == ValvoNia.Cad.Cam3D.SectionSubType.I3) { t = ((ValvoNia.Cad.Cam3D.BaseData.I3_Profile)profile).E1; } else { t = i.E; }
 
                                 // The web faces are tested before the flange faces. A face whose
                                 // normal is parallel to Z can only match the Z rules.
@@ -124,7 +124,7 @@ namespace ValvoNia.Cad.Cam3D
 
                                 break;
                             }
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.U:
+                        case ValvoNia.Cad.Cam3D.SectionType.U:
                             {
                                 ValvoNia.Cad.Cam3D.BaseData.U_Profile u = (ValvoNia.Cad.Cam3D.BaseData.U_Profile)profile;
 
@@ -147,7 +147,7 @@ namespace ValvoNia.Cad.Cam3D
 
                                 break;
                             }
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.L:
+                        case ValvoNia.Cad.Cam3D.SectionType.L:
                             {
                                 ValvoNia.Cad.Cam3D.BaseData.L_Profile l = (ValvoNia.Cad.Cam3D.BaseData.L_Profile)profile;
 
@@ -167,7 +167,7 @@ namespace ValvoNia.Cad.Cam3D
 
                                 break;
                             }
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.M:
+                        case ValvoNia.Cad.Cam3D.SectionType.M:
                             {
                                 ValvoNia.Cad.Cam3D.BaseData.M_Profile m = (ValvoNia.Cad.Cam3D.BaseData.M_Profile)profile;
 
@@ -185,7 +185,7 @@ namespace ValvoNia.Cad.Cam3D
 
                                 break;
                             }
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.B:
+                        case ValvoNia.Cad.Cam3D.SectionType.B:
                             {
                                 ValvoNia.Cad.Cam3D.BaseData.B_Profile b = (ValvoNia.Cad.Cam3D.BaseData.B_Profile)profile;
 
@@ -197,12 +197,12 @@ namespace ValvoNia.Cad.Cam3D
                                 break;
                             }
                         // RU and RO sections have no face rules here, so they always give Unknown.
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.RU:
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.RO:
+                        case ValvoNia.Cad.Cam3D.SectionType.RU:
+                        case ValvoNia.Cad.Cam3D.SectionType.RO:
                             {
                                 break;
                             }
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.FB:
+                        case ValvoNia.Cad.Cam3D.SectionType.FB:
                             {
                                 ValvoNia.Cad.Cam3D.BaseData.FB_Profile fb = (ValvoNia.Cad.Cam3D.BaseData.FB_Profile)profile;
 
@@ -213,7 +213,7 @@ namespace ValvoNia.Cad.Cam3D
 
                                 break;
                             }
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.HB:
+                        case ValvoNia.Cad.Cam3D.SectionType.HB:
                             {
                                 ValvoNia.Cad.Cam3D.BaseData.HB_Profile hb = (ValvoNia.Cad.Cam3D.BaseData.HB_Profile)profile;
 
@@ -225,7 +225,7 @@ namespace ValvoNia.Cad.Cam3D
 
                                 break;
                             }
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.T:
+                        case ValvoNia.Cad.Cam3D.SectionType.T:
                             {
                                 ValvoNia.Cad.Cam3D.BaseData.T_Profile t = (ValvoNia.Cad.Cam3D.BaseData.T_Profile)profile;
 
@@ -244,7 +244,7 @@ namespace ValvoNia.Cad.Cam3D
 
                                     break;
                             }
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.C:
+                        case ValvoNia.Cad.Cam3D.SectionType.C:
                             {
                                 ValvoNia.Cad.Cam3D.BaseData.C_Profile c = (ValvoNia.Cad.Cam3D.BaseData.C_Profile)profile;
 
@@ -262,7 +262,7 @@ namespace ValvoNia.Cad.Cam3D
 
                                 break;
                             }
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.Custom:
+                        case ValvoNia.Cad.Cam3D.SectionType.Custom:
                             {
                                 // Custom sections are cast but have no rules, so they always give
                                 // Unknown. The cast still throws if the profile object is not a
@@ -272,13 +272,13 @@ namespace ValvoNia.Cad.Cam3D
                                 break;
                             }
                         // W, Z and E sections always give Unknown.
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.W:
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.Z:
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.E:
+                        case ValvoNia.Cad.Cam3D.SectionType.W:
+                        case ValvoNia.Cad.Cam3D.SectionType.Z:
+                        case ValvoNia.Cad.Cam3D.SectionType.E:
                             {
                                 break;
                             }
-                        case ValvoNia.Cad.Steel.Connections.BaseData.SectionType.BF:
+                        case ValvoNia.Cad.Cam3D.SectionType.BF:
                             {
                                 ValvoNia.Cad.Cam3D.BaseData.BF_Profile bf = (ValvoNia.Cad.Cam3D.BaseData.BF_Profile)profile;
 

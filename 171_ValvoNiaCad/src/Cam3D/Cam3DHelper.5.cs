@@ -1,16 +1,14 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Utility;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam3D.ProjectStructure.Profil.Sections;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Resources;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Math = System.Math;
 
 namespace ValvoNia.Cad.Cam3D
 {
@@ -22,7 +20,7 @@ namespace ValvoNia.Cad.Cam3D
 		/// rectangle must have its overall length below cuttingMinLength.
 		/// </summary>
 		public static bool ConvertInlineToDrilling(
-			 Cam3D.ProjectStructure.Part part
+			 ValvoNia.Cad.Cam3D.ProjectStructure.Part part
 			, double cuttingMinDiameter
 			, double cuttingMinLength
 			, double precision = 0.000001

@@ -1,4 +1,3 @@
-using ValvoNia.Base.IO;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
 using ValvoNia.Cad.Cam3D.ProfileItems;
@@ -6,8 +5,8 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Element;
 using ValvoNia.Base.Tools;
+using ValvoNia.Cad.Extensions;
 
 namespace ValvoNia.Cad.Cam3D
 {

@@ -1,30 +1,15 @@
+using SX.WinForms.MBox;
+using Xbim.Ifc2x3.ProductExtension;
+using Xbim.IO;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.TransientActions;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.Creators;
-using ValvoNia.Cad.Geometry.Geometry3D.Extensions;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Graphics.DisplayableItems;
-using ValvoNia.Cad.Graphics.DisplayableItems.ChamferGraphics;
-using ValvoNia.Cad.Graphics.DisplayableItems.HolesGraphics;
-using ValvoNia.Cad.Graphics.DisplayableItems.MarkingGraphics;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Macro.Dstv;
-using ValvoNia.Cad.Macro.Dstv.Code;
-using ValvoNia.Cad.Macro.Dstv.Code.Container;
-using ValvoNia.Cad.Macro.Dstv.Code.GroupContainer;
-using ValvoNia.Cad.Transaction;
-using ValvoNia.Extensions;
-using ValvoNia.Linalg;
-using ValvoNia.Structure;
 
-using SX.WinForms.MBox;
 
 using System;
 
-using Xbim.Ifc2x3.ProductExtension;
-using Xbim.IO;
 
 namespace ValvoNia.Cad.Cam3D
 {

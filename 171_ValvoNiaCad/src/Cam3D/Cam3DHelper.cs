@@ -4,6 +4,7 @@ using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Base.Tools;
+using ValvoNia.Cad.Extensions;
 
 namespace ValvoNia.Cad.Cam3D
 {

@@ -1,10 +1,6 @@
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Macro.Dstv;
-using ValvoNia.Cad.Transaction;
-using ValvoNia.Interfaces;
-using ValvoNia.Structure;
 
 using System;
 using System.ComponentModel;

@@ -1,7 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Stubs;
-using ValvoNia.Base.Types;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Macro;
 using System;

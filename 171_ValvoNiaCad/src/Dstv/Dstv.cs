@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using ValvoNia.Cad.Dstv.Entity;
-using ValvoNia.Cad.DwgToDxf;
 using ValvoNia.Cad.Geometry;
 
 namespace ValvoNia.Cad.Dstv {

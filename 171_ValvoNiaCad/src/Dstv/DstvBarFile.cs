@@ -9,8 +9,6 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Dstv.Export;
-using ValvoNia.Cad.Drawings;
-using ValvoNia.Cad.Structures.Beams;
 using devDept.Geometry;
 
 namespace ValvoNia.Cad.Dstv

@@ -7,7 +7,6 @@ using GeK = ValvoNia.Cad.Geometry;
 using GeH = ValvoNia.Cad.Geometry.Geometry3D.Path3D;
 using F2 = ValvoNia.Cad.Geometry.Geometry2D;
 using F3 = ValvoNia.Cad.Geometry.Geometry3D;
-using DorreVik = ValvoNia.Cad.ProjectStructure;
 using Cam = ValvoNia.Cad.Cam3D;
 using Too = ValvoNia.Cad.Cam3D.Toolings;
 using BaD = ValvoNia.Cad.Cam3D.BaseData;

@@ -3,10 +3,8 @@
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Core;
 using ValvoNia.Cad.Dstv.Entity;
 using ValvoNia.Cad.Dstv.Export;
-using ValvoNia.Cad.Dstv.Geometry;
 using ValvoNia.Cad.Tapping;
 using System;
 

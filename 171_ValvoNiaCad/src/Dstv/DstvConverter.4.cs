@@ -11,7 +11,7 @@ namespace ValvoNia.Cad.Dstv
     /// <summary>
     /// Static class used to convert project data instructions to DSTV format (NC1) instruction stream.
     /// </summary>
-    public static class DstvConverter
+    public static partial class DstvConverter
     {
         #region DSTV (NC1 files) : Part Structure
 

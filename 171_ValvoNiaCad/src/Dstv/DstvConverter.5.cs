@@ -1,13 +1,9 @@
-using ValvoNia.Base.Geometry;
 using ValvoNia.Base.Tools;
-using ValvoNia.Single.Drawing;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Assemblies;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam3D.Strands;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Dstv.Entity;
 using ValvoNia.Cad.Dstv.Export;

@@ -11,7 +11,7 @@ namespace ValvoNia.Cad.Dstv
     /// <summary>
     /// Provides methods to support the conversion from and to other file formats and types of other Jalvavel.Cad.DstvLibrary namespaces.
     /// </summary>
-    public static class DstvConverter
+    public static partial class DstvConverter
     {
         #region Internal-Scribings-Methods
 

@@ -4,7 +4,6 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 
-using Jalvavel.SX.Core;
 
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam;
@@ -21,7 +20,7 @@ namespace ValvoNia.Cad.Dstv
     /// DstvFile or as a Dstv model. Each part gets its material, project, profile item and
     /// quantity.
     /// </summary>
-    public static class DstvConverter
+    public static partial class DstvConverter
     {
         public static List<Cam3D.Cam3D> ToCam3D(string cNCData, DstvOptions options)
         {

@@ -413,9 +413,9 @@ namespace ValvoNia.Cad.Dstv
 
         #region Source
 
-        private Core.Cad.Cam.ToolingValue.DrillingValue source;
+        private ValvoNia.Cad.Cam.ToolingValue.DrillingValue source;
 
-        public Core.Cad.Cam.ToolingValue.DrillingValue Source
+        public ValvoNia.Cad.Cam.ToolingValue.DrillingValue Source
         {
             get { return source; }
             set
@@ -432,8 +432,8 @@ namespace ValvoNia.Cad.Dstv
 
         #region Target
 
-        private Core.Cad.Cam.ToolingValue.DrillingValue target;
-        public Core.Cad.Cam.ToolingValue.DrillingValue Target
+        private ValvoNia.Cad.Cam.ToolingValue.DrillingValue target;
+        public ValvoNia.Cad.Cam.ToolingValue.DrillingValue Target
         {
             get { return target; }
             set
@@ -457,7 +457,7 @@ namespace ValvoNia.Cad.Dstv
             // Both ends start with type NULL and zero sizes, so a new rule reads as incomplete in
             // Error until both drillings are set. Source and target get separate instances, so
             // editing one does not change the other.
-            source = new Core.Cad.Cam.ToolingValue.DrillingValue(
+            source = new ValvoNia.Cad.Cam.ToolingValue.DrillingValue(
                 true,
                 Base.Param.Unite,
                 Cam.Blocs.CamHoleType.NULL,
@@ -468,7 +468,7 @@ namespace ValvoNia.Cad.Dstv
                 opDiameter: 0,
                 opDeep: 0);
 
-            target = new Core.Cad.Cam.ToolingValue.DrillingValue(
+            target = new ValvoNia.Cad.Cam.ToolingValue.DrillingValue(
                 true,
                 Base.Param.Unite,
                 Cam.Blocs.CamHoleType.NULL,
@@ -493,7 +493,7 @@ namespace ValvoNia.Cad.Dstv
         /// Unlike the parameterless constructor, this keeps whatever is passed, null included. A
         /// null source or target makes Error report the rule as invalid.
         /// </summary>
-        public DrillingMappingRule(Core.Cad.Cam.ToolingValue.DrillingValue source, Core.Cad.Cam.ToolingValue.DrillingValue target)
+        public DrillingMappingRule(ValvoNia.Cad.Cam.ToolingValue.DrillingValue source, ValvoNia.Cad.Cam.ToolingValue.DrillingValue target)
         {
             this.source = source;
             this.target = target;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ValvoNia.Cad.Cad3D;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.ManufacturingProcesses;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;

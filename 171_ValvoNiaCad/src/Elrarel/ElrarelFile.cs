@@ -1,3 +1,4 @@
+using SX;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -5,7 +6,6 @@ using System.Linq;
 using ValvoNia.Cad.Elrarel.Export;
 using ValvoNia.Cad.Elrarel.Import;
 using ValvoNia.Cad.Elrarel.Sections;
-using ValvoNia.Cad.Elrarel.Writer;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
@@ -20,7 +20,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Enums;
 using Newtonsoft.Json.Linq;
-using SX;
 
 namespace ValvoNia.Cad.Elrarel
 {

@@ -3,11 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;
-using ValvoNia.Base.Data.Array;
-using ValvoNia.Base.Data.Exceptions;
-using ValvoNia.Base.Data.Export;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Converters;
 using ValvoNia.Cad.Cam3D;
 
 namespace ValvoNia.Cad.Export

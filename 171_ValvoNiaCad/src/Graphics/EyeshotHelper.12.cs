@@ -1,11 +1,8 @@
-using DevDept.Eyeshot.Entities;
-using DevDept.Geometry;
+using devDept.Eyeshot.Entities;
+using devDept.Geometry;
 using ValvoNia.Base;
-using ValvoNia.Cad.Geometry.Conversion;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Common.Analysis;
-using ValvoNia.Common.Analysis.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -26,7 +23,7 @@ namespace ValvoNia.Cad.Graphics
         /// and not flat, otherwise the opposite sign is used. If every offset fails, curves becomes
         /// null.
         /// </summary>
-        public static void ApplyOffsetAmount(ref CompositeCurve curves, Vector3D normal, double amount, bool checkIncreased = true, double tolerance = 0.5)
+        public static void ApplyOffsetAmount(ref CompositeCurve curves, devDept.Geometry.Vector3D normal, double amount, bool checkIncreased = true, double tolerance = 0.5)
         {
 
             CompositeCurve composite = null;
@@ -113,7 +110,7 @@ namespace ValvoNia.Cad.Graphics
         /// <summary>
         /// Works on a composite copy of the path. An exception is logged and leaves path unchanged.
         /// </summary>
-        public static void ApplyOffsetAmount(ref Path3D path, Vector3D normal, double amount, bool checkIncreased = true, double tolerance = 0.5)
+        public static void ApplyOffsetAmount(ref Path3D path, ValvoNia.Cad.Geometry.Geometry3D.Vector3D normal, double amount, bool checkIncreased = true, double tolerance = 0.5)
         {
             try
             {
@@ -132,7 +129,7 @@ namespace ValvoNia.Cad.Graphics
         /// offsets by 1, 1 and then 0.5, and a step below minOffset is skipped. When amount divides
         /// evenly, for example 3 / 1, the final pass computes 0 and is skipped.
         /// </summary>
-        public static List<Path3D> GetOffsetsByStep(Path3D path, Vector3D normal, double amount, double step, double tolerance = 0.5, double minOffset = 0.5)
+        public static List<Path3D> GetOffsetsByStep(Path3D path, ValvoNia.Cad.Geometry.Geometry3D.Vector3D normal, double amount, double step, double tolerance = 0.5, double minOffset = 0.5)
         {
             Path3D target = null;
             double subStep = default;
@@ -184,7 +181,7 @@ namespace ValvoNia.Cad.Graphics
         /// outlines and amount &lt;= 0 leave the face geometry as it is, although the outline and
         /// holes are still rewritten when they convert.
         /// </summary>
-        public static void ApplyOffsetAmount(ref Face3D face, Vector3D normal, double amount, double tolerance = 0.5)
+        public static void ApplyOffsetAmount(ref Face3D face, ValvoNia.Cad.Geometry.Geometry3D.Vector3D normal, double amount, double tolerance = 0.5)
         {
             if (face == null || face.Outline?.Curves?.Count == 0) { throw new ArgumentNullException("face.Outline.Curves"); }
             if (normal == null || normal.Length == 0) { throw new ArgumentNullException("normals"); }
@@ -269,7 +266,7 @@ namespace ValvoNia.Cad.Graphics
             }
 
         }
-        public static void ApplyOffsetRatio(ref CompositeCurve curves, Vector3D normal, double ratio, double tolerance = 0.5)
+        public static void ApplyOffsetRatio(ref CompositeCurve curves, devDept.Geometry.Vector3D normal, double ratio, double tolerance = 0.5)
         {
             try
             {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Eyeshot = devDept.Geometry;
 
 using ValvoNia.Base;
-using ValvoNia.Macro;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 

@@ -4,7 +4,6 @@ using devDept.Eyeshot.Entities;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Drawing;
 using System.Threading.Tasks;
 using System;
 using System.Collections.Generic;

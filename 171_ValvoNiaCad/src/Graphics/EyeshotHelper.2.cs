@@ -1,9 +1,9 @@
+using devDept.Serialization;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using devDept.Graphics;
-using devDept.Serialization;
 using Newtonsoft.Json;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System;
@@ -51,7 +51,7 @@ namespace ValvoNia.Cad.Graphics
 
         #region PlanarSurface
 
-        public static PlanarSurf ToPlanarSurf(PlanarSurface planarSurface)
+        public static PlanarSurf ToPlanarSurf(ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface planarSurface)
         {
             if (planarSurface == null) throw new ArgumentNullException(nameof(planarSurface));
             // The Eyeshot frame must have nonzero X and Z axes that are not parallel within 0.0001
@@ -73,7 +73,7 @@ namespace ValvoNia.Cad.Graphics
         /// Builds an Eyeshot plane from origin, AxisX and AxisY, so AxisZ is only validated here
         /// and not passed on.
         /// </summary>
-        public static PlanarSurface FromPlanarSurface(PlanarSurf planarSurf)
+        public static ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface FromPlanarSurface(PlanarSurf planarSurf)
         {
             if (planarSurf == null) throw new ArgumentNullException(nameof(planarSurf));
             if (planarSurf.Plane == null) throw new ArgumentException(nameof(planarSurf));
@@ -99,7 +99,7 @@ namespace ValvoNia.Cad.Graphics
         /// The cylinder axis is read from Normal while the reference direction comes from the plane
         /// frame; both must describe the same frame for the round trip to keep the seam position.
         /// </summary>
-        public static CylindricalSurf ToCylindricalSurf(CylindricalSurface cylindricalSurface)
+        public static CylindricalSurf ToCylindricalSurf(ValvoNia.Cad.Geometry.Geometry3D.CylindricalSurface cylindricalSurface)
         {
             if (cylindricalSurface == null) throw new ArgumentNullException(nameof(cylindricalSurface));
             // Same axis rules as ToPlanarSurf: nonzero X and Z, not parallel within 0.0001.
@@ -119,7 +119,7 @@ namespace ValvoNia.Cad.Graphics
         /// The plane's AxisZ becomes the cylinder axis and AxisX the seam direction; the radius is
         /// passed through unchanged.
         /// </summary>
-        public static CylindricalSurface FromCylindricalSurf(CylindricalSurf cylindricalSurf)
+        public static ValvoNia.Cad.Geometry.Geometry3D.CylindricalSurface FromCylindricalSurf(CylindricalSurf cylindricalSurf)
         {
             if (cylindricalSurf == null) throw new ArgumentNullException(nameof(cylindricalSurf));
             if (cylindricalSurf.Plane == null) throw new ArgumentException(nameof(cylindricalSurf));
@@ -376,7 +376,7 @@ namespace ValvoNia.Cad.Graphics
         /// The generatrix is not null-checked before ToICurve, so a missing one surfaces as
         /// ArgumentNullException from ToICurve rather than ArgumentException.
         /// </summary>
-        public static RevolvedSurf ToRevolvedSurf(RevolvedSurface revolvedSurface)
+        public static RevolvedSurf ToRevolvedSurf(ValvoNia.Cad.Geometry.Geometry3D.RevolvedSurface revolvedSurface)
         {
             if (revolvedSurface == null) throw new ArgumentNullException(nameof(revolvedSurface));
             if (revolvedSurface.Plane == null) throw new ArgumentException(nameof(revolvedSurface));
@@ -399,7 +399,7 @@ namespace ValvoNia.Cad.Graphics
         /// Eyeshot takes the generatrix before the plane, which is the reverse of how the values
         /// are read here.
         /// </summary>
-        public static RevolvedSurface FromRevolvedSurf(RevolvedSurf revolvedSurf)
+        public static ValvoNia.Cad.Geometry.Geometry3D.RevolvedSurface FromRevolvedSurf(RevolvedSurf revolvedSurf)
         {
             if (revolvedSurf == null) throw new ArgumentNullException(nameof(revolvedSurf));
             if (revolvedSurf.Plane == null) throw new ArgumentException(nameof(revolvedSurf));

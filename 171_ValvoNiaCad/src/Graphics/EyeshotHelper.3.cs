@@ -2,7 +2,6 @@ using System;
 using devDept.Eyeshot;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.Surface3D;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Base;
 
@@ -17,7 +16,7 @@ namespace ValvoNia.Cad.Graphics
         /// </summary>
         /// <param name="iCurve">devDept.Eyeshot.Entities.ICurve</param>
         /// <returns>A ValvoNia.Cad.Geometry.Geometry3d.ICurve3D object</returns>
-        public static ICurve3D FromICurve(Entities.ICurve iCurve)
+        public static ICurve3D FromICurve(devDept.Eyeshot.Entities.ICurve iCurve)
         {
             // Order matters: arcs are tested before circles and elliptical arcs before ellipses,
             // so a more specific entity type is matched first. An unhandled curve type returns
@@ -26,38 +25,38 @@ namespace ValvoNia.Cad.Graphics
             {
                 throw new ArgumentNullException("Impossible to transform a  null ICurve");
             }
-            if (iCurve is Entities.Line)
+            if (iCurve is devDept.Eyeshot.Entities.Line)
             {
-                return FromLine((Entities.Line)iCurve);
+                return FromLine((devDept.Eyeshot.Entities.Line)iCurve);
             }
-            else if (iCurve is Entities.Arc)
+            else if (iCurve is devDept.Eyeshot.Entities.Arc)
             {
-                return FromArc((Entities.Arc)iCurve);
+                return FromArc((devDept.Eyeshot.Entities.Arc)iCurve);
             }
-            else if (iCurve is Entities.Circle)
+            else if (iCurve is devDept.Eyeshot.Entities.Circle)
             {
-                return FromCircle((Entities.Circle)iCurve);
+                return FromCircle((devDept.Eyeshot.Entities.Circle)iCurve);
             }
-            else if (iCurve is Entities.EllipticalArc)
+            else if (iCurve is devDept.Eyeshot.Entities.EllipticalArc)
             {
-                return FromEllipticalArc((Entities.EllipticalArc)iCurve);
+                return FromEllipticalArc((devDept.Eyeshot.Entities.EllipticalArc)iCurve);
             }
-            else if (iCurve is Entities.Ellipse)
+            else if (iCurve is devDept.Eyeshot.Entities.Ellipse)
             {
-                return FromEllipse((Entities.Ellipse)iCurve);
+                return FromEllipse((devDept.Eyeshot.Entities.Ellipse)iCurve);
             }
-            else if (iCurve is Entities.Curve)
+            else if (iCurve is devDept.Eyeshot.Entities.Curve)
             {
-                return FromCurve((Entities.Curve)iCurve);
+                return FromCurve((devDept.Eyeshot.Entities.Curve)iCurve);
             }
-            else if (iCurve is Entities.CompositeCurve)
+            else if (iCurve is devDept.Eyeshot.Entities.CompositeCurve)
             {
                 // A composite curve is converted with no extra context argument.
-                return FromCompositeCurve((Entities.CompositeCurve)iCurve, null);
+                return FromCompositeCurve((devDept.Eyeshot.Entities.CompositeCurve)iCurve, null);
             }
-            else if (iCurve is Entities.LinearPath)
+            else if (iCurve is devDept.Eyeshot.Entities.LinearPath)
             {
-                return FromLinearPath((Entities.LinearPath)iCurve);
+                return FromLinearPath((devDept.Eyeshot.Entities.LinearPath)iCurve);
             }
 
             return null;
@@ -71,7 +70,7 @@ namespace ValvoNia.Cad.Graphics
         /// </summary>
         /// <param name="segment3D">Segment3D</param>
         /// <returns>A devDept.Eyeshot.Entities.Line object</returns>
-        public static Entities.Line ToLine(Segment3D segment3D)
+        public static devDept.Eyeshot.Entities.Line ToLine(Segment3D segment3D)
         {
             if (segment3D == null)
             {
@@ -83,11 +82,11 @@ namespace ValvoNia.Cad.Graphics
                 throw new ArgumentException("Impossible to transform a  null line");
             }
 
-            Entities.Line line = null;
+            devDept.Eyeshot.Entities.Line line = null;
             // Any conversion failure is logged and a null line is returned instead of throwing.
             try
             {
-                line = new Entities.Line(ToSegment3D(segment3D));
+                line = new devDept.Eyeshot.Entities.Line(ToSegment3D(segment3D));
             }
             catch (Exception ex)
             {
@@ -108,7 +107,7 @@ namespace ValvoNia.Cad.Graphics
         /// </summary>
         /// <param name="line">devDept.Eyeshot.Entities.Line</param>
         /// <returns>A ValvoNia.Cad.Geometry.Geometry3d.Segment3D object</returns>
-        public static Segment3D FromLine(Entities.Line line)
+        public static Segment3D FromLine(devDept.Eyeshot.Entities.Line line)
         {
             if (line == null)
             {
@@ -129,7 +128,7 @@ namespace ValvoNia.Cad.Graphics
         /// </summary>
         /// <param name="path3D">Path3D</param>
         /// <returns>A devDept.Eyeshot.Entities.LinearPath object</returns>
-        public static Entities.LinearPath ToLinearPath(Path3D path3D)
+        public static devDept.Eyeshot.Entities.LinearPath ToLinearPath(Path3D path3D)
         {
             if (path3D == null)
             {
@@ -146,13 +145,13 @@ namespace ValvoNia.Cad.Graphics
             {
                 return null;
             }
-            Entities.LinearPath linearPath = null;
+            devDept.Eyeshot.Entities.LinearPath linearPath = null;
             try
             {
                 // N segments need N + 1 vertices: the first segment gives the start, every segment
                 // gives its end, e.g. 3 segments fill 4 vertices. Each segment's start is assumed
                 // to match the previous end.
-                linearPath = new Entities.LinearPath(path3D.Curves.Count + 1);
+                linearPath = new devDept.Eyeshot.Entities.LinearPath(path3D.Curves.Count + 1);
                 for (int i = 0; i < path3D.Curves.Count; i++)
                 {
                     if (i == 0)
@@ -179,7 +178,7 @@ namespace ValvoNia.Cad.Graphics
         /// </summary>
         /// <param name="linearPath">devDept.Eyeshot.Entities.LinearPath</param>
         /// <returns>A ValvoNia.Cad.Geometry.Geometry3d.Path3D object</returns>
-        public static Path3D FromLinearPath(Entities.LinearPath linearPath)
+        public static Path3D FromLinearPath(devDept.Eyeshot.Entities.LinearPath linearPath)
         {
             if (linearPath == null)
             {
@@ -222,7 +221,7 @@ namespace ValvoNia.Cad.Graphics
         /// </summary>
         /// <param name="circle3D">Circle3D</param>
         /// <returns>A devDept.Eyeshot.Entities.Circle object</returns>
-        public static Entities.Circle ToCircle(Circle3D circle3D)
+        public static devDept.Eyeshot.Entities.Circle ToCircle(Circle3D circle3D)
         {
             if (circle3D == null)
             {
@@ -233,12 +232,12 @@ namespace ValvoNia.Cad.Graphics
                 throw new ArgumentException("Impossible to transform a null Circle3D to a null Circle");
             }
 
-            Entities.Circle circle = null;
+            devDept.Eyeshot.Entities.Circle circle = null;
             try
             {
                 // A failure here is logged and null returned; ObjectData is attached only on
                 // success.
-                circle = new Entities.Circle(ToPlane(circle3D.Plane), ToPoint3D(circle3D.Center), circle3D.Radius);
+                circle = new devDept.Eyeshot.Entities.Circle(ToPlane(circle3D.Plane), ToPoint3D(circle3D.Center), circle3D.Radius);
             }
             catch (Exception ex)
             {
@@ -254,7 +253,7 @@ namespace ValvoNia.Cad.Graphics
         /// </summary>
         /// <param name="circle">devDept.Eyeshot.Entities.Circle</param>
         /// <returns>A ValvoNia.Cad.Geometry.Geometry3d.Circle3D object</returns>
-        public static Circle3D FromCircle(Entities.Circle circle)
+        public static Circle3D FromCircle(devDept.Eyeshot.Entities.Circle circle)
         {
             if (circle == null)
             {
@@ -289,7 +288,7 @@ namespace ValvoNia.Cad.Graphics
         /// </summary>
         /// <param name="arc3D">Arc3D</param>
         /// <returns>A devDept.Eyeshot.Entities.Arc object</returns>
-        public static Entities.Arc ToArc(Arc3D arc3D)
+        public static devDept.Eyeshot.Entities.Arc ToArc(Arc3D arc3D)
         {
             if (arc3D == null)
             {
@@ -396,17 +395,17 @@ namespace ValvoNia.Cad.Graphics
             }
 
 
-            Entities.Arc arc = null;
+            devDept.Eyeshot.Entities.Arc arc = null;
             try
             {
-                arc = new Entities.Arc(ToPlane(arc3D.Plane), ToPoint3D(arc3D.Center), arc3D.Radius, t0, t1);
+                arc = new devDept.Eyeshot.Entities.Arc(ToPlane(arc3D.Plane), ToPoint3D(arc3D.Center), arc3D.Radius, t0, t1);
                 // If the built arc and the source arc together make about a full turn while their
                 // sweeps differ, the constructor took the complementary arc; it is rebuilt through
                 // its own start and end points with the final false flag.
                 if (Math.Abs((arc.AngleInRadians + arc3D.AngleInRadians) - 2 * Math.PI) < 0.01)
                 {
                     if (Math.Abs(arc.AngleInRadians - arc3D.AngleInRadians) > 0.01)
-                        arc = new Entities.Arc(ToPlane(arc3D.Plane), ToPoint3D(arc3D.Center), arc3D.Radius, arc.StartPoint, arc.EndPoint, false);
+                        arc = new devDept.Eyeshot.Entities.Arc(ToPlane(arc3D.Plane), ToPoint3D(arc3D.Center), arc3D.Radius, arc.StartPoint, arc.EndPoint, false);
                 }
 
             }
@@ -425,7 +424,7 @@ namespace ValvoNia.Cad.Graphics
         /// </summary>
         /// <param name="arc">Arc</param>
         /// <returns>A ValvoNia.Cad.Geometry.Geometry3d.Arc3D object</returns>
-        public static Arc3D FromArc(Entities.Arc arc)
+        public static Arc3D FromArc(devDept.Eyeshot.Entities.Arc arc)
         {
             if (arc == null)
             {
@@ -461,7 +460,7 @@ namespace ValvoNia.Cad.Graphics
         /// </summary>
         /// <param name="ellipse3D">Ellipse3D</param>
         /// <returns>A devDept.Eyeshot.Entities.Ellipse object</returns>
-        public static Entities.Ellipse ToEllipse(Ellipse3D ellipse3D)
+        public static devDept.Eyeshot.Entities.Ellipse ToEllipse(Ellipse3D ellipse3D)
         {
             if (ellipse3D == null)
             {
@@ -472,11 +471,11 @@ namespace ValvoNia.Cad.Graphics
                 throw new ArgumentException("Impossible to transform a null Ellipse3D to a null Ellipse");
             }
 
-            Entities.Ellipse ellipse = null;
+            devDept.Eyeshot.Entities.Ellipse ellipse = null;
             try
             {
                 // The ellipse is built without its domain, so only the full ellipse is produced.
-                ellipse = new Entities.Ellipse(ToPlane(ellipse3D.Plane), ToPoint3D(ellipse3D.Center), ellipse3D.RadiusX, ellipse3D.RadiusY);
+                ellipse = new devDept.Eyeshot.Entities.Ellipse(ToPlane(ellipse3D.Plane), ToPoint3D(ellipse3D.Center), ellipse3D.RadiusX, ellipse3D.RadiusY);
             }
             catch (Exception ex)
             {
@@ -493,7 +492,7 @@ namespace ValvoNia.Cad.Graphics
         /// </summary>
         /// <param name="ellipse">Ellipse</param>
         /// <returns>A ValvoNia.Cad.Geometry.Geometry3d.Ellipse3D object</returns>
-        public static Ellipse3D FromEllipse(Entities.Ellipse ellipse)
+        public static Ellipse3D FromEllipse(devDept.Eyeshot.Entities.Ellipse ellipse)
         {
             if (ellipse == null)
             {

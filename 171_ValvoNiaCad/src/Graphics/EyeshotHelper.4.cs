@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Base;
-using ValvoNia.Cad.Base;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;

@@ -1,3 +1,4 @@
+using devDept.Eyeshot.Labels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +10,6 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using System.Drawing;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Graphics.Entities;
-using devDept.Eyeshot.Labels;
 using devDept.Graphics;
 using Point3D = devDept.Geometry.Point3D;
 using Vector3D = devDept.Geometry.Vector3D;

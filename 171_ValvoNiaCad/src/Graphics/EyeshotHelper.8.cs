@@ -15,23 +15,23 @@ namespace ValvoNia.Cad.Graphics
         /// linear paths are split into their segments, anything else is returned as a
         /// single-element array.
         /// </summary>
-        public static Eyeshot.Entities.ICurve[] GetCurveArray(Eyeshot.Entities.ICurve iCurve, List<PartChamfer> chamfers = null)
+        public static devDept.Eyeshot.Entities.ICurve[] GetCurveArray(devDept.Eyeshot.Entities.ICurve iCurve, List<PartChamfer> chamfers = null)
         {
             if (iCurve == null)
             {
                 throw new ArgumentNullException(nameof(iCurve));
             }
 
-            Eyeshot.Entities.ICurve[] curves;
+            devDept.Eyeshot.Entities.ICurve[] curves;
 
             try
             {
-                if (iCurve is Eyeshot.Entities.Curve)
+                if (iCurve is devDept.Eyeshot.Entities.Curve)
                 {
                     // Tolerances of 0.0001 keep the arc-and-line approximation close to the source
                     // curve.
-                    var convert = ((Eyeshot.Entities.Curve)iCurve).ConvertToArcsAndLines(0.0001, 0.0001, 0.0001);
-                    List<Eyeshot.Entities.ICurve> curveList = convert.ToList();
+                    var convert = ((devDept.Eyeshot.Entities.Curve)iCurve).ConvertToArcsAndLines(0.0001, 0.0001, 0.0001);
+                    List<devDept.Eyeshot.Entities.ICurve> curveList = convert.ToList();
                     // Chamfer data is expanded only when exactly one chamfer describes the curve;
                     // each produced arc or line gets its own clone so the list stays
                     // index-parallel with the returned curves.
@@ -51,9 +51,9 @@ namespace ValvoNia.Cad.Graphics
 
                     curves = curveList.ToArray();
                 }
-                else if (iCurve is Eyeshot.Entities.CompositeCurve || iCurve is Eyeshot.Entities.LinearPath)
+                else if (iCurve is devDept.Eyeshot.Entities.CompositeCurve || iCurve is devDept.Eyeshot.Entities.LinearPath)
                 {
-                    var curveList = new List<Eyeshot.Entities.ICurve>();
+                    var curveList = new List<devDept.Eyeshot.Entities.ICurve>();
                     var curveArray = iCurve.GetIndividualCurves();
                     for (int i = 0; i < curveArray.Length; i++)
                     {
@@ -67,7 +67,7 @@ namespace ValvoNia.Cad.Graphics
                 }
                 else
                 {
-                    curves = new Eyeshot.Entities.ICurve[] { iCurve };
+                    curves = new devDept.Eyeshot.Entities.ICurve[] { iCurve };
                 }
             }
             catch(Exception ex)
@@ -81,7 +81,7 @@ namespace ValvoNia.Cad.Graphics
             return curves;
         }
 
-        public static void ProjectContour(Eyeshot.Entities.CompositeCurve cc, devDept.Geometry.Plane plane, double nurbsLength, List<PartChamfer> chamfers = null)
+        public static void ProjectContour(devDept.Eyeshot.Entities.CompositeCurve cc, devDept.Geometry.Plane plane, double nurbsLength, List<PartChamfer> chamfers = null)
         {
             var curveList = cc.CurveList.ToList();
 
@@ -97,9 +97,9 @@ namespace ValvoNia.Cad.Graphics
                         nurbs2 = nurbs;
                     }
 
-                    Eyeshot.Entities.ICurve[] curvProj = null;
+                    devDept.Eyeshot.Entities.ICurve[] curvProj = null;
 
-                    if (curve is Eyeshot.Entities.Curve && nurbsLength > 0)
+                    if (curve is devDept.Eyeshot.Entities.Curve && nurbsLength > 0)
                     {
                         // Curves go through the overload taking nurbsLength only when the original
                         // segment is a Curve and the length is positive; other segments use the
@@ -148,7 +148,7 @@ namespace ValvoNia.Cad.Graphics
             }
         }
 
-        public static void ProjectContours(List<Eyeshot.Entities.CompositeCurve> curves, devDept.Geometry.Plane plane, double nurbsLength, List<List<PartChamfer>> chamfers = null)
+        public static void ProjectContours(List<devDept.Eyeshot.Entities.CompositeCurve> curves, devDept.Geometry.Plane plane, double nurbsLength, List<List<PartChamfer>> chamfers = null)
         {
             if(curves != null && curves.Count > 0)
             {
@@ -161,26 +161,26 @@ namespace ValvoNia.Cad.Graphics
             }
         }
 
-        public static void CloseCompositeCurve(Eyeshot.Entities.CompositeCurve compositeCurve)
+        public static void CloseCompositeCurve(devDept.Eyeshot.Entities.CompositeCurve compositeCurve)
         {
             if (compositeCurve != null && !compositeCurve.IsClosed && compositeCurve.CurveList.Count() > 1)
             {
                 for (int i = 0; i < compositeCurve.CurveList.Count; i++)
                 {
-                    Eyeshot.Entities.ICurve curr = compositeCurve.CurveList[i];
+                    devDept.Eyeshot.Entities.ICurve curr = compositeCurve.CurveList[i];
                     // The modulo wraps the last segment back to the first, so the closing gap is
                     // bridged as well.
-                    Eyeshot.Entities.ICurve next = compositeCurve.CurveList[(i + 1) % compositeCurve.CurveList.Count];
+                    devDept.Eyeshot.Entities.ICurve next = compositeCurve.CurveList[(i + 1) % compositeCurve.CurveList.Count];
 
                     // Gaps up to 1e-08 count as connected and are left alone.
                     if (curr.EndPoint.DistanceTo(next.StartPoint) > 1e-08)
                     {
-                        if (curr is Eyeshot.Entities.Arc)
+                        if (curr is devDept.Eyeshot.Entities.Arc)
                         {
-                            Eyeshot.Entities.Arc curvArc = (Eyeshot.Entities.Arc)curr;
+                            devDept.Eyeshot.Entities.Arc curvArc = (devDept.Eyeshot.Entities.Arc)curr;
                             // Arcs are rebuilt from center, start and the next start point, since
                             // their end cannot be moved by editing a coordinate.
-                            compositeCurve.CurveList[i] = new Eyeshot.Entities.Arc(curvArc.Center, curvArc.StartPoint, next.StartPoint.Clone() as devDept.Geometry.Point3D);
+                            compositeCurve.CurveList[i] = new devDept.Eyeshot.Entities.Arc(curvArc.Center, curvArc.StartPoint, next.StartPoint.Clone() as devDept.Geometry.Point3D);
                         }
                         else
                         {
@@ -196,7 +196,7 @@ namespace ValvoNia.Cad.Graphics
             }
         }
 
-        public static devDept.Eyeshot.Entities.Mesh ToMesh(Eyeshot.Entities.Solid solid, bool optimize = true)
+        public static devDept.Eyeshot.Entities.Mesh ToMesh(devDept.Eyeshot.Entities.Solid solid, bool optimize = true)
         {
             if (solid == null)
             {
@@ -206,18 +206,18 @@ namespace ValvoNia.Cad.Graphics
             devDept.Eyeshot.Entities.Mesh mesh = null;
             try
             {
-                mesh = (solid).ConvertToMesh(0.0, 0.0, Eyeshot.Entities.Mesh.natureType.RichSmooth, optimize);
+                mesh = (solid).ConvertToMesh(0.0, 0.0, devDept.Eyeshot.Entities.Mesh.natureType.RichSmooth, optimize);
             }
             catch
             {
                 // A failed conversion is retried once with optimization on; an exception from this
                 // retry reaches the caller.
-                mesh = (solid).ConvertToMesh(0.0, 0.0, Eyeshot.Entities.Mesh.natureType.RichSmooth, true);
+                mesh = (solid).ConvertToMesh(0.0, 0.0, devDept.Eyeshot.Entities.Mesh.natureType.RichSmooth, true);
             }
             return mesh;
         }
 
-        public static devDept.Eyeshot.Entities.Mesh ToMesh(Eyeshot.Entities.Brep brep, bool optimize = true)
+        public static devDept.Eyeshot.Entities.Mesh ToMesh(devDept.Eyeshot.Entities.Brep brep, bool optimize = true)
         {
             if(brep == null)
             {
@@ -229,7 +229,7 @@ namespace ValvoNia.Cad.Graphics
                 // Invalid boundary representations produce null instead of a mesh.
                 if (brep.IsValid())
                 {
-                    return (brep).ConvertToMesh(0.0, 0.0, Eyeshot.Entities.Mesh.natureType.RichSmooth, optimize);
+                    return (brep).ConvertToMesh(0.0, 0.0, devDept.Eyeshot.Entities.Mesh.natureType.RichSmooth, optimize);
                 }
             }
             catch(Exception ex)
@@ -240,7 +240,7 @@ namespace ValvoNia.Cad.Graphics
             return null;
         }
 
-        public static Eyeshot.Entities.Brep ToBrep(ExtrudedFace extrudedFace)
+        public static devDept.Eyeshot.Entities.Brep ToBrep(ExtrudedFace extrudedFace)
         {
             if(extrudedFace == null)
             {
@@ -255,11 +255,11 @@ namespace ValvoNia.Cad.Graphics
                 throw new ArgumentException(nameof(extrudedFace));
             }
 
-            Eyeshot.Entities.Brep brep = null;
+            devDept.Eyeshot.Entities.Brep brep = null;
             
             try
             {
-                Eyeshot.Entities.Region region = extrudedFace.Face.ToRegion();
+                devDept.Eyeshot.Entities.Region region = extrudedFace.Face.ToRegion();
                 devDept.Geometry.Vector3D extrusion = extrudedFace.Extrusion.ToVector3D();
                 if(region != null && extrusion != null)
                 {

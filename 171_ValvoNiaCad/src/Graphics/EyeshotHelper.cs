@@ -313,77 +313,77 @@ namespace ValvoNia.Cad.Graphics
         /// The conversion helpers below copy coordinates component by component into a new object,
         /// and throw ArgumentNullException on a null argument.
         /// </summary>
-        public static Point2D ToPoint2D(Geometry.Geometry2D.Point2D point2D)
+        public static Point2D ToPoint2D(this Geometry.Geometry2D.Point2D point2D)
         {
             if (point2D == null)
                 throw new ArgumentNullException("point2D");
             return new Point2D(point2D.X, point2D.Y);
         }
 
-        public static Geometry.Geometry2D.Point2D FromPoint2D(Point2D point2D)
+        public static Geometry.Geometry2D.Point2D FromPoint2D(this Point2D point2D)
         {
             if (point2D == null)
                 throw new ArgumentNullException("point2D");
             return new Geometry.Geometry2D.Point2D(point2D.X, point2D.Y);
         }
 
-        public static Point3D ToPoint3D(Geometry.Geometry3D.Point3D point3D)
+        public static Point3D ToPoint3D(this Geometry.Geometry3D.Point3D point3D)
         {
             if (point3D == null)
                 throw new ArgumentNullException("point3D");
             return new Point3D(point3D.X, point3D.Y, point3D.Z);
         }
 
-        public static Geometry.Geometry3D.Point3D FromPoint3D(Point3D point3D)
+        public static Geometry.Geometry3D.Point3D FromPoint3D(this Point3D point3D)
         {
             if (point3D == null)
                 throw new ArgumentNullException("point3D");
             return new Geometry.Geometry3D.Point3D(point3D.X, point3D.Y, point3D.Z);
         }
 
-        public static Point4D ToPoint4D(Geometry.Geometry3D.Point4D point4D)
+        public static Point4D ToPoint4D(this Geometry.Geometry3D.Point4D point4D)
         {
             if (point4D == null)
                 throw new ArgumentNullException("point4D");
             return new Point4D(point4D.X, point4D.Y, point4D.Z, point4D.W);
         }
 
-        public static Geometry.Geometry3D.Point4D FromPoint4D(Point4D point4D)
+        public static Geometry.Geometry3D.Point4D FromPoint4D(this Point4D point4D)
         {
             if (point4D == null)
                 throw new ArgumentNullException("point4D");
             return new Geometry.Geometry3D.Point4D(point4D.X, point4D.Y, point4D.Z, point4D.W);
         }
 
-        public static Vector2D ToVector2D(Geometry.Geometry2D.Vector2D vector2D)
+        public static Vector2D ToVector2D(this Geometry.Geometry2D.Vector2D vector2D)
         {
             if (vector2D == null)
                 throw new ArgumentNullException("vector2D");
             return new Vector2D(vector2D.X, vector2D.Y);
         }
 
-        public static Geometry.Geometry2D.Vector2D FromVector2D(Vector2D vector2D)
+        public static Geometry.Geometry2D.Vector2D FromVector2D(this Vector2D vector2D)
         {
             if (vector2D == null)
                 throw new ArgumentNullException("vector2D");
             return new Geometry.Geometry2D.Vector2D(vector2D.X, vector2D.Y);
         }
 
-        public static Vector3D ToVector3D(Geometry.Geometry3D.Vector3D vector3D)
+        public static Vector3D ToVector3D(this Geometry.Geometry3D.Vector3D vector3D)
         {
             if (vector3D == null)
                 throw new ArgumentNullException("vector3D");
             return new Vector3D(vector3D.X, vector3D.Y, vector3D.Z);
         }
 
-        public static Geometry.Geometry3D.Vector3D FromVector3D(Vector3D vector3D)
+        public static Geometry.Geometry3D.Vector3D FromVector3D(this Vector3D vector3D)
         {
             if (vector3D == null)
                 throw new ArgumentNullException("vector3D");
             return new Geometry.Geometry3D.Vector3D(vector3D.X, vector3D.Y, vector3D.Z);
         }
 
-        public static Segment2D ToSegment2D(Geometry.Geometry2D.Segment2D segment2D)
+        public static Segment2D ToSegment2D(this Geometry.Geometry2D.Segment2D segment2D)
         {
             if (segment2D == null)
                 throw new ArgumentNullException("segment2D");
@@ -392,7 +392,7 @@ namespace ValvoNia.Cad.Graphics
             return new Segment2D(EyeshotHelper.ToPoint2D(segment2D.StartPoint), EyeshotHelper.ToPoint2D(segment2D.EndPoint));
         }
 
-        public static Geometry.Geometry2D.Segment2D FromSegment2D(Segment2D segment2D)
+        public static Geometry.Geometry2D.Segment2D FromSegment2D(this Segment2D segment2D)
         {
             // The cast to object makes the null check a reference comparison, so no == operator
             // defined on the segment type is called.
@@ -401,14 +401,14 @@ namespace ValvoNia.Cad.Graphics
             return new Geometry.Geometry2D.Segment2D(EyeshotHelper.FromPoint2D(segment2D.P0), EyeshotHelper.FromPoint2D(segment2D.P1));
         }
 
-        public static Segment3D ToSegment3D(Geometry.Geometry3D.Segment3D segment3D)
+        public static Segment3D ToSegment3D(this Geometry.Geometry3D.Segment3D segment3D)
         {
             if (segment3D == null)
                 throw new ArgumentNullException("segment3D");
             return new Segment3D(EyeshotHelper.ToPoint3D(segment3D.StartPoint), EyeshotHelper.ToPoint3D(segment3D.EndPoint));
         }
 
-        public static Geometry.Geometry3D.Segment3D FromSegment3D(Segment3D segment3D)
+        public static Geometry.Geometry3D.Segment3D FromSegment3D(this Segment3D segment3D)
         {
             // Same reference-only null check as in FromSegment2D.
             if ((object)segment3D == null)
@@ -416,7 +416,7 @@ namespace ValvoNia.Cad.Graphics
             return new Geometry.Geometry3D.Segment3D(EyeshotHelper.FromPoint3D(segment3D.P0), EyeshotHelper.FromPoint3D(segment3D.P1));
         }
 
-        public static Plane ToPlane(Geometry.Geometry3D.PlanarSurface planarSurface)
+        public static Plane ToPlane(this Geometry.Geometry3D.PlanarSurface planarSurface)
         {
             if (planarSurface == null)
                 throw new ArgumentNullException("planarSurface");
@@ -433,7 +433,7 @@ namespace ValvoNia.Cad.Graphics
                 : new Plane(EyeshotHelper.ToPoint3D(planarSurface.Point), EyeshotHelper.ToVector3D(planarSurface.CS.AxisX), EyeshotHelper.ToVector3D(planarSurface.CS.AxisY));
         }
 
-        public static Geometry.Geometry3D.PlanarSurface FromPlane(Plane plane)
+        public static Geometry.Geometry3D.PlanarSurface FromPlane(this Plane plane)
         {
             if (plane == null)
                 throw new ArgumentNullException("plane");

@@ -1,12 +1,9 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cad.Cam.Profile;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.File;
 using ValvoNia.Cad.Dstv;
-using ValvoNia.Cad.Graphics.Buffer;
-using ValvoNia.Cad.Graphics.Form;
 using ValvoNia.Cad.Ifc;
 using ValvoNia.Cad.Step;
 using System;

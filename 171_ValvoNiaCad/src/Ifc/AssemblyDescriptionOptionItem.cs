@@ -1,7 +1,6 @@
 #region Usings
 
 using ValvoNia.Base;
-using ValvoNia.Single.Data;
 
 
 #endregion

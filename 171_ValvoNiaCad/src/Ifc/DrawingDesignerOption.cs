@@ -2,7 +2,6 @@
 
 using System;
 using ValvoNia.Base;
-using ValvoNia.Single.Data;
 
 
 #endregion

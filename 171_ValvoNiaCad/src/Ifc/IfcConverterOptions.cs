@@ -6,7 +6,6 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 
 using ValvoNia.Cad.Dstv;
-using ValvoNia.Cad.Dstv.Enums;
 
 namespace ValvoNia.Cad.Ifc {
     using System;

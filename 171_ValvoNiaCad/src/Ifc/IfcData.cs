@@ -1,9 +1,8 @@
-using ValvoNia.Cad.Helper;
-using ValvoNia.Cad.Macro.Ini;
-using System;
 using Xbim.Common;
 using Xbim.Ifc2x3.ProfilePropertyResource;
 using Xbim.IO;
+using ValvoNia.Cad.Macro.Ini;
+using System;
 
 namespace ValvoNia.Cad.Ifc
 {

@@ -1,3 +1,5 @@
+using Xbim.Ifc2x3;
+using Xbim.IO;
 namespace ValvoNia.Cad.Ifc
 {
     using System;
@@ -7,8 +9,6 @@ namespace ValvoNia.Cad.Ifc
     using ValvoNia.Cad.Ifc.Ifc2x3;
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
-    using Xbim.Ifc2x3;
-    using Xbim.IO;
 
     /// <summary>
     /// Archivo de formato IFC.

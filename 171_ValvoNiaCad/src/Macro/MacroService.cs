@@ -6,14 +6,10 @@ using System.Reflection;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.CamTools;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Geometry.Modeling;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Geometry.Geometry2D.Base;
 using ValvoNia.Cad.Macro.MacroManager;
-using ValvoNia.Cad.Macro.ToolingMacroPackage;
-using ValvoNia.Cad.Macro.ToolingMacroPackage.ArchiveStructure;
 using ValvoNia.Cad.Macro.Ini;
 using Jalvavel.Graphics.Metadata;
 

@@ -3,8 +3,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.Curves3D;
-using ValvoNia.Cad.Geometry.Geometry3D.Surfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;

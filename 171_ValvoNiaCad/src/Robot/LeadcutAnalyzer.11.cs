@@ -7,11 +7,8 @@ using ValvoNia.Cad;
 using ValvoNia.Cad.Geometry;
 using Geo = ValvoNia.Cad.Geometry.Geometry3D;
 using Geo2 = ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Cam3D.ParametricProfiles.ParametricProfileItemSections;
-using ValvoNia.Cad.Cam3D.ParametricProfiles.ParametricProfileItemSections.PrimitiveSections;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Tools;
 
 namespace ValvoNia.Cad.Robot
 {
@@ -45,7 +42,7 @@ namespace ValvoNia.Cad.Robot
             {
                 foreach (var l in bradavan)
                 {
-                    Technology tool = asj.PostProcessor.Technology;
+                    Technology tool = this.options.PostProcessor.Technology;
                     // A technology not listed here leaves the leadcut's current process untouched.
                     switch (tool)
                     {
@@ -79,11 +76,11 @@ namespace ValvoNia.Cad.Robot
         /// </summary>
         private void UpdateLeadIn(PartLeadcut leadcut, Cam3D.ProjectStructure.Part part)
         {
-            if(asj.AutomaticLeadIn && leadcut.IsInner && leadcut.Path != null && leadcut.Path.Curves?.Count > 0 && !leadcut.Path.IsOpened &&
-               this.asg.GetProfile() != null && !leadcut.AutomaticLeadIn)
+            if(this.options.AutomaticLeadIn && leadcut.IsInner && leadcut.Path != null && leadcut.Path.Curves?.Count > 0 && !leadcut.Path.IsOpened &&
+               this.part.GetProfile() != null && !leadcut.AutomaticLeadIn)
             {
                 leadcut.AutomaticLeadIn = true;
-                if (leadcut.Origin == Cam3D.ToolingOrigin.Imported && asj.LeadIns?.LeadIns?.Count > 0)
+                if (leadcut.Origin == Cam3D.ToolingOrigin.Imported && this.options.LeadIns?.LeadIns?.Count > 0)
                 {
                     // Planes other than web and flanges keep the MinValue seed and fail the
                     // thickness check below, so they get no lead-in settings.
@@ -92,13 +89,13 @@ namespace ValvoNia.Cad.Robot
                     {
                         case Cam3D.PartPlane.FrontWeb:
                         case Cam3D.PartPlane.BackWeb:
-                            thickness = this.asg.GetProfile().GetWebThickness();
+                            thickness = this.part.GetProfile().GetWebThickness();
                             break;
                         case Cam3D.PartPlane.TopFlange:
-                            thickness = this.asg.GetProfile().GetTopFlangeThickness();
+                            thickness = this.part.GetProfile().GetTopFlangeThickness();
                             break;
                         case Cam3D.PartPlane.BottomFlange:
-                            thickness = this.asg.GetProfile().GetBottomFlangeThickness();
+                            thickness = this.part.GetProfile().GetBottomFlangeThickness();
                             break;
                     }
                     if (thickness > 0d)
@@ -108,14 +105,14 @@ namespace ValvoNia.Cad.Robot
                         // Differences are compared at two decimals with <=, so on a tie the later
                         // entry wins. Example: entries for 8 and 12 with a plate of 10 both differ
                         // by 2, and the 12 entry is chosen.
-                        double d = Math.Abs(this.asj.LeadIns.LeadIns[0].Thickness - thickness);
-                        for (int i = 0; i < this.asj.LeadIns.LeadIns.Count; i++)
+                        double d = Math.Abs(this.options.LeadIns.LeadIns[0].Thickness - thickness);
+                        for (int i = 0; i < this.options.LeadIns.LeadIns.Count; i++)
                         {
-                            double dd = Math.Abs(this.asj.LeadIns.LeadIns[i].Thickness - thickness);
+                            double dd = Math.Abs(this.options.LeadIns.LeadIns[i].Thickness - thickness);
                             if (Math.Round(dd, 2) <= Math.Round(d, 2))
                             {
                                 d = dd;
-                                options = this.asj.LeadIns.LeadIns[i];
+                                options = this.options.LeadIns.LeadIns[i];
                             }
                         }
 
@@ -124,7 +121,7 @@ namespace ValvoNia.Cad.Robot
                             // The lead-in start is repositioned on the path before the settings
                             // are applied, so the lead-in geometry built below starts from the new
                             // origin.
-                            leadcut.Path.UpdateOrigin(null, 0.0001, this.asj.LeadinLocationMode == LeadinLocationMode.LowestLength, this.asj.LeadinLocationMode == LeadinLocationMode.Default ? this.asj.LeadinPositionMinimumLength : 0d);
+                            leadcut.Path.UpdateOrigin(null, 0.0001, this.options.LeadinLocationMode == LeadinLocationMode.LowestLength, this.options.LeadinLocationMode == LeadinLocationMode.Default ? this.options.LeadinPositionMinimumLength : 0d);
 
                             leadcut.LeadInType = options.LeadInType;
                             leadcut.LeadInDimension = options.LeadInDimension;
@@ -209,7 +206,7 @@ namespace ValvoNia.Cad.Robot
             double length = default(double);
             Cam3D.PartLeadcutPosition position = default(Cam3D.PartLeadcutPosition);
             double val = default(double);
-            if (asj.GroupLeadcuts)
+            if (this.options.GroupLeadcuts)
             {
                 int sequence = 0;
                 group = 0;
@@ -238,7 +235,7 @@ namespace ValvoNia.Cad.Robot
                     else if (leadcut.Position == Cam3D.PartLeadcutPosition.Right)
                         val = ValvoNia.Base.Tools.Math.Round(lengthItem, 0.0001, false);
 
-                    if (this.ask.Configuration != default(LeadcutConfiguration))
+                    if (this.oPtions.Configuration != default(LeadcutConfiguration))
                     {
                         // A new group starts when the cut lies more than 0.0001 past the previous
                         // one and has a different position, or when it is intermediate. Every
@@ -253,7 +250,7 @@ namespace ValvoNia.Cad.Robot
 
                     // With the default configuration every cut stays in group 0 and only its
                     // sequence increases.
-                    if (this.ask.Configuration != default(LeadcutConfiguration))
+                    if (this.oPtions.Configuration != default(LeadcutConfiguration))
                         leadcut.Group = group;
                     else
                         leadcut.Group = 0;

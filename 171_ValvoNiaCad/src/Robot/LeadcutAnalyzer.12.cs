@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Extensions;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Extensions;
 using ValvoNia.Cad.Geometry;
@@ -27,11 +26,11 @@ namespace ValvoNia.Cad.Robot
         {
             // An empty list is rejected with the same exception as a null one.
             if(leadcuts == null || leadcuts.Count == 0) throw new ArgumentNullException("leadcuts");
-            if(asf != null)
+            if(this.cam != null)
             {
-                // ash is rebuilt on each call, so points from an earlier call do not remain. When
-                // asf is null, ash is left untouched.
-                ash = new List<List<TorchPoint>>();
+                // this.torches is rebuilt on each call, so points from an earlier call do not remain. When
+                // this.cam is null, this.torches is left untouched.
+                this.torches = new List<List<TorchPoint>>();
                 foreach(PartLeadcut leadcut in leadcuts)
                 {
                     Path3D originalPath = null;
@@ -307,7 +306,7 @@ namespace ValvoNia.Cad.Robot
                                                     {
                                                         if(curve1.StartAngle > 0 && curve2.StartAngle > 0)
                                                         {
-                                                            switch (asj.PostProcessor.Version)
+                                                            switch (this.options.PostProcessor.Version)
                                                             {
                                                                 case Version.RAZ:
                                                                     break;
@@ -359,9 +358,9 @@ namespace ValvoNia.Cad.Robot
                                                     var torchPointEnd = atu(curves[curves.Count - 1], PartLeadcutType, true);
                                                     curvesT.Add(torchPointEnd);
                                                     // Every non-empty curve list becomes its own torch
-                                                    // point list in ash, in the order the lists appear
+                                                    // point list in this.torches, in the order the lists appear
                                                     // after splitting.
-                                                    ash.Add(curvesT);
+                                                    this.torches.Add(curvesT);
                                                 }
                                             }
                                         }
@@ -417,7 +416,7 @@ namespace ValvoNia.Cad.Robot
         private void TrimPathBySection(PartLeadcut leadcut)
         {
             if(leadcut == null) throw new ArgumentNullException(nameof(leadcut));
-            var prof = this.asg.GetProfile();
+            var prof = this.part.GetProfile();
             // A missing or None profile is an error. Other section types that have no case below
             // are left untrimmed.
             if(prof == null || prof.Type == SectionType.None)

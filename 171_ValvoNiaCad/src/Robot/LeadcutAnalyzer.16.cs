@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace ValvoNia.Cad.Robot
 {
-    public class LeadcutAnalyzer
+    public partial class LeadcutAnalyzer
     {
         public void Analyze(List<PartLeadcut> cuts)
         {

@@ -20,44 +20,44 @@ namespace ValvoNia.Cad.Robot
             #region Requires
             // The part must be set before running. Note that a successful run replaces it with the
             // cloned part.
-            if (asg == null) throw new ArgumentNullException("Part");
+            if (this.part == null) throw new ArgumentNullException("Part");
             #endregion
 
-            Cam3D.Toolings.PartToolings toolings = asg.GetToolings();
+            Cam3D.Toolings.PartToolings toolings = this.part.GetToolings();
 
             // A null Leadcuts collection counts as empty. Having no leadcuts is a silent no-op,
             // not an error.
             if (toolings == null || (toolings.Leadcuts?.Count() ?? 0) == 0) return;
 
-            // Options are loaded only once per instance. If deserialization returns null, both asj
-            // and ask stay null and a later call tries again.
-            if (asj == null)
+            // Options are loaded only once per instance. If deserialization returns null, both this.options
+            // and this.oPtions stay null and a later call tries again.
+            if (this.options == null)
             {
-                asj = LeadcutOptions.Deserialize(CurrentCompany.LeadcutOptions);
-                if (asj != null)
+                this.options = LeadcutOptions.Deserialize(CurrentCompany.LeadcutOptions);
+                if (this.options != null)
                 {
-                    ask = asj.GetOptimizationConfiguration();
-                    // An empty optimization configuration falls back to default options, so ask is
-                    // never null once asj is set.
-                    if (ask == null) ask = new LeadcutOptimizationOptions();
+                    this.oPtions = this.options.GetOptimizationConfiguration();
+                    // An empty optimization configuration falls back to default options, so this.oPtions is
+                    // never null once this.options is set.
+                    if (this.oPtions == null) this.oPtions = new LeadcutOptimizationOptions();
                 }
             }
 
-            // Clone the whole Cam3D and re-point asg at the clone's first part, so the path
-            // computation never alters the caller's part. From here on, asg on this instance
+            // Clone the whole Cam3D and re-point this.part at the clone's first part, so the path
+            // computation never alters the caller's part. From here on, this.part on this instance
             // refers to the copy, not to the part it was set to.
-            Cam3D.Cam3D p3d = (Cam3D.Cam3D)asg.ItemCam3D.Clone();
+            Cam3D.Cam3D p3d = (Cam3D.Cam3D)this.part.ItemCam3D.Clone();
             // GetFirst is taken as the part to process. The requirement check below covers the
             // case where the clone has no part.
-            asg = p3d.ProjectStructure.Parts.GetFirst();
+            this.part = p3d.ProjectStructure.Parts.GetFirst();
 
             #region Requires
             // Checked again on the clone, because the copy could hold no part.
-            if (asg == null || asg.GetToolings()?.Leadcuts?.Count() == 0) throw new ArgumentNullException("Leadcuts");
+            if (this.part == null || this.part.GetToolings()?.Leadcuts?.Count() == 0) throw new ArgumentNullException("Leadcuts");
             #endregion
 
             //------------------------------------------------------------------------------------------------------------------------------------------------------------
-            PartToolings tooling3D = asg.GetToolings();
+            PartToolings tooling3D = this.part.GetToolings();
             List<PartLeadcut> leadcuts = tooling3D?.Leadcuts;
             if (leadcuts != null)
             {
@@ -116,7 +116,7 @@ namespace ValvoNia.Cad.Robot
                 // Front heel profiles count only as straight-line polylines. The back profiles
                 // added below are any heel contour, with no type filter, and they are merged into
                 // the same list.
-                List<PartTooling> heelChamfersFront = asg.GetToolings().Where(x => x is PartContour
+                List<PartTooling> heelChamfersFront = this.part.GetToolings().Where(x => x is PartContour
                     && (((PartContour)x).Type == PartContourType.Polyline && ((PartContour)x).GetCurveType() == ComponentPart.PartCurveType.Line)
                     && ((PartContour)x).Plane == PartPlane.Heel && ((PartContour)x).Geometry == ToolingGeometry.FrontProfile).ToList();
 
@@ -124,7 +124,7 @@ namespace ValvoNia.Cad.Robot
                 // even by the angle shortcut.
                 if (heelChamfersFront != null && heelChamfersFront.Count > 0)
                 {
-                    List<PartTooling> heelChamfersBack = asg.GetToolings().Where(x => x is PartContour && ((PartContour)x).Plane == PartPlane.Heel && ((PartContour)x).Geometry == ToolingGeometry.BackProfile).ToList();
+                    List<PartTooling> heelChamfersBack = this.part.GetToolings().Where(x => x is PartContour && ((PartContour)x).Plane == PartPlane.Heel && ((PartContour)x).Geometry == ToolingGeometry.BackProfile).ToList();
                     if (heelChamfersBack != null && heelChamfersBack.Count > 0)
                     {
                         foreach (PartTooling c in heelChamfersBack)

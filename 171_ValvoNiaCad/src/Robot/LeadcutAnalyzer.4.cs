@@ -29,7 +29,7 @@ namespace ValvoNia.Cad.Robot
             {
                 throw new ArgumentException("Cut ou cam3D ou Part null");
             }
-            if (leadcut.Plane == PartPlane.None || leadcut.Plane == PartPlane.FrontSection
+            if (leadcut.Plane == PartPlane.Unknown || leadcut.Plane == PartPlane.FrontSection
                 || leadcut.Plane == PartPlane.BackSection)
             {
                 throw new ArgumentException("Cut ou cam3D ou Part null");

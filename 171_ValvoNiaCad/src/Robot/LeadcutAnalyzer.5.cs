@@ -1,10 +1,8 @@
 using ValvoNia.Base;
-using ValvoNia.Base.Logging;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Utility;
 using Jalvavel.Graphics;
 using System;
 using System.Collections.Generic;
@@ -191,7 +189,7 @@ namespace ValvoNia.Cad.Robot
                                                             type == PathIntersectionType.PartiallyInside)
                                                         {
                                                             bool HasmacroGroup = false;
-                                                            PartToolings toolings = asg.GetToolings();
+                                                            PartToolings toolings = this.part.GetToolings();
                                                             HasmacroGroup = toolings != null
                                                                 ? toolings.Macros?.Where(m => m.GetGroup() == PartMacroGroup.Group4)?.Count() > 0
                                                                 : false;
@@ -201,7 +199,7 @@ namespace ValvoNia.Cad.Robot
                                                                 // on a copy, so every refinement created after this
                                                                 // point starts as DoNotMachine. The exception
                                                                 // applies only to a FrontWeb leadcut when the
-                                                                // toolings of asg hold a Group4 macro.
+                                                                // toolings of this.part hold a Group4 macro.
                                                                 leadcut.Status = ToolingStatus.DoNotMachine;
                                                             }
                                                         }

@@ -3,9 +3,7 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.ToolPaths;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Resource;
 using ValvoNia.Single;
 using System;
 using System.Collections.Generic;
@@ -41,17 +39,17 @@ namespace ValvoNia.Cad.Robot
 
             // With the default configuration no ordering is done and the input list is returned as
             // it stands, with no Position values assigned.
-            if (this.ask.Configuration != default(Optimization))
+            if (this.oPtions.Configuration != default(Optimization))
             {
-                Priority priority = this.ask.Priority;
+                Priority priority = this.oPtions.Priority;
 
                 // The returned profile is discarded here; only the part profile length read next
                 // is used.
-                this.asg.GetProfile();
+                this.part.GetProfile();
 
                 // Length is the X value that marks the right end of the part; a cut touching X =
                 // length is classed Right.
-                length = this.asg.GetPartProfileItem().Length;
+                length = this.part.GetPartProfileItem().Length;
 
                 groups = new SortedDictionary<PartLeadcutPosition, SortedDictionary<double, Dictionary<PartPlane, SortedDictionary<double, List<PartLeadcut>>>>>();
 
@@ -327,7 +325,7 @@ namespace ValvoNia.Cad.Robot
 
             // Section faces and undefined faces are rejected; only web and flange faces have
             // cutting options.
-            if (leadcut.Plane == PartPlane.Undefined || leadcut.Plane == PartPlane.FrontSection || leadcut.Plane == PartPlane.BackSection)
+            if (leadcut.Plane == PartPlane.Unknown || leadcut.Plane == PartPlane.FrontSection || leadcut.Plane == PartPlane.BackSection)
                 throw new ArgumentException("leadcut");
 
             // A path with no curves has no direction or compensation to set.
@@ -335,7 +333,7 @@ namespace ValvoNia.Cad.Robot
                 throw new ArgumentException("leadcut");
 
             // With the default configuration the cut keeps its current options.
-            if (this.ask.Configuration != default(Optimization))
+            if (this.oPtions.Configuration != default(Optimization))
             {
                 PartPlane plane = leadcut.Plane;
 
@@ -346,18 +344,18 @@ namespace ValvoNia.Cad.Robot
                         // Inner cuts always use the inline compensation, whatever orientation mode
                         // is chosen for the face.
                         if (leadcut.IsInner)
-                            this.atf(leadcut, this.ask.FlangeInlineCompensation);
+                            this.atf(leadcut, this.oPtions.FlangeInlineCompensation);
                         else
                         {
                             // Outer cuts set either compensation or direction, depending on the
                             // face orientation mode. Any other mode leaves the cut unchanged.
-                            switch (this.ask.FlangeOrientation)
+                            switch (this.oPtions.FlangeOrientation)
                             {
                                 case PathOrientation.ByCompensation:
-                                    this.atf(leadcut, this.ask.FlangeCompensation);
+                                    this.atf(leadcut, this.oPtions.FlangeCompensation);
                                     break;
                                 case PathOrientation.ByPath:
-                                    this.atg(leadcut, this.ask.FlangeDirection);
+                                    this.atg(leadcut, this.oPtions.FlangeDirection);
                                     break;
                             }
                         }
@@ -365,16 +363,16 @@ namespace ValvoNia.Cad.Robot
                     case PartPlane.BackWeb:
                     case PartPlane.FrontWeb:
                         if (leadcut.IsInner)
-                            this.atf(leadcut, this.ask.WebInlineCompensation);
+                            this.atf(leadcut, this.oPtions.WebInlineCompensation);
                         else
                         {
-                            switch (this.ask.WebOrientation)
+                            switch (this.oPtions.WebOrientation)
                             {
                                 case PathOrientation.ByCompensation:
-                                    this.atf(leadcut, this.ask.WebCompensation);
+                                    this.atf(leadcut, this.oPtions.WebCompensation);
                                     break;
                                 case PathOrientation.ByPath:
-                                    this.atg(leadcut, this.ask.WebDirection);
+                                    this.atg(leadcut, this.oPtions.WebDirection);
                                     break;
                             }
                         }
@@ -383,7 +381,7 @@ namespace ValvoNia.Cad.Robot
 
                 // Only the Automatic configuration goes on to profile-specific handling, and it
                 // runs after the compensation or direction has been set.
-                if (this.ask.Configuration == Optimization.Automatic)
+                if (this.oPtions.Configuration == Optimization.Automatic)
                     this.atb(leadcut);
             }
         }
@@ -399,7 +397,7 @@ namespace ValvoNia.Cad.Robot
             if (leadcut == null)
                 throw new ArgumentNullException("leadcut");
 
-            Profile profile = this.asg.GetProfile();
+            Profile profile = this.part.GetProfile();
 
             // A missing profile or a profile with no section type cannot be handled by section
             // type.

@@ -15,7 +15,7 @@ namespace ValvoNia.Cad.Robot
 			{
 				throw new ArgumentNullException("leadcut");
 			}
-			Profile profile = asg.GetProfile();
+			Profile profile = this.part.GetProfile();
 			if (profile == null || profile.Type != SectionType.L)
 			{
 				throw new InvalidOperationException("Incorrect profile type: expected L");
@@ -116,7 +116,7 @@ namespace ValvoNia.Cad.Robot
 			{
 				throw new ArgumentNullException("leadcut");
 			}
-			Profile profile = asg.GetProfile();
+			Profile profile = this.part.GetProfile();
 			if (profile == null || (profile.Type != SectionType.U && profile.Type != SectionType.C))
 			{
 				throw new InvalidOperationException("Incorrect profile type: expected U or C");
@@ -200,7 +200,7 @@ namespace ValvoNia.Cad.Robot
 			{
 				throw new ArgumentNullException("leadcut");
 			}
-			Profile profile = asg.GetProfile();
+			Profile profile = this.part.GetProfile();
 			if (profile == null || profile.Type != SectionType.M)
 			{
 				throw new InvalidOperationException("Incorrect profile type: expected M");
@@ -290,7 +290,7 @@ namespace ValvoNia.Cad.Robot
 				throw new ArgumentException("Invalid leadcut: missing part");
 			}
 			// Section planes, and paths with no plane, have no web or flange position to test.
-			if (leadcut.Plane == PartPlane.None || leadcut.Plane == PartPlane.FrontSection || leadcut.Plane == PartPlane.BackSection)
+			if (leadcut.Plane == PartPlane.Unknown || leadcut.Plane == PartPlane.FrontSection || leadcut.Plane == PartPlane.BackSection)
 			{
 				throw new ArgumentException("Leadcut in section plane cannot be analyzed");
 			}

@@ -29,7 +29,7 @@ namespace ValvoNia.Cad.Robot
          }
          // Section faces, and a face that is not set, have no handling below, so they are refused
          // here instead of silently failing the direction check.
-         if (leadcut.Plane == PartPlane.Undefined || leadcut.Plane == PartPlane.FrontSection || leadcut.Plane == PartPlane.BackSection)
+         if (leadcut.Plane == PartPlane.Unknown || leadcut.Plane == PartPlane.FrontSection || leadcut.Plane == PartPlane.BackSection)
          {
             throw new ArgumentException();
          }
@@ -63,7 +63,7 @@ namespace ValvoNia.Cad.Robot
          {
             throw new ArgumentException();
          }
-         if (leadcut.Plane == PartPlane.Undefined || leadcut.Plane == PartPlane.FrontSection || leadcut.Plane == PartPlane.BackSection)
+         if (leadcut.Plane == PartPlane.Unknown || leadcut.Plane == PartPlane.FrontSection || leadcut.Plane == PartPlane.BackSection)
          {
             throw new ArgumentException();
          }

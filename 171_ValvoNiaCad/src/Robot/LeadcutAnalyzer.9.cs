@@ -1,4 +1,3 @@
-using ValvoNia.Auxiliary.ProcessHelper;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
@@ -24,7 +23,7 @@ namespace ValvoNia.Cad.Robot
 			{
 				throw new ArgumentException("The leadcut input must be attached to a part to be valid.");
 			}
-			if (leadcut.Plane == PartPlane.Undefined || leadcut.Plane == PartPlane.FrontSection || leadcut.Plane == PartPlane.BackSection)
+			if (leadcut.Plane == PartPlane.Unknown || leadcut.Plane == PartPlane.FrontSection || leadcut.Plane == PartPlane.BackSection)
 			{
 				throw new ArgumentException("The leadcut cannot be located in the section front or back.");
 			}
@@ -66,14 +65,14 @@ namespace ValvoNia.Cad.Robot
 			{
 				throw new ArgumentNullException("The argument asHoles must me defined.");
 			}
-			Profile profile = asg.GetProfile();
+			Profile profile = this.part.GetProfile();
 			if (profile == null)
 			{
 				throw new InvalidOperationException("The part must have its profile set.");
 			}
 			// Regrouping only applies to M sections with grouping enabled. Otherwise the cuts stay
 			// untouched.
-			if (!asj.GroupLeadcuts || profile.Type != SectionType.M)
+			if (!this.options.GroupLeadcuts || profile.Type != SectionType.M)
 			{
 				return;
 			}
@@ -175,7 +174,7 @@ namespace ValvoNia.Cad.Robot
 			{
 				throw new ArgumentException("The leadcut input must be attached to a part to be valid.");
 			}
-			if (leadcut.Plane == PartPlane.Undefined || leadcut.Plane == PartPlane.FrontSection || leadcut.Plane == PartPlane.BackSection)
+			if (leadcut.Plane == PartPlane.Unknown || leadcut.Plane == PartPlane.FrontSection || leadcut.Plane == PartPlane.BackSection)
 			{
 				throw new ArgumentException("The leadcut cannot be located in the section front or back.");
 			}

@@ -1,15 +1,7 @@
 using Newtonsoft.Json;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Boq;
-using ValvoNia.Cad.Boq.Parts;
-using ValvoNia.Cad.Cam.Leadcut;
-using ValvoNia.Cad.Cam3D.Curves;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Commands;
-using ValvoNia.Cad.Json;
-using ValvoNia.Math;
-using ValvoNia.Math.Decimal;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;

@@ -6,27 +6,16 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Analyzer3D;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Collection;
-using ValvoNia.Cad.Cam3D.Component;
 using ValvoNia.Cad.Cam3D.PartData;
-using ValvoNia.Cad.Cam3D.ProceduralComponent.Plates;
-using ValvoNia.Cad.Cam3D.ProceduralComponent.Stiffners;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Array;
-using ValvoNia.Cad.Geometry.Circle;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Import;
-using ValvoNia.Cad.Import.Plate;
-using ValvoNia.Cad.Import.Profile;
-using ValvoNia.Cad.IO;
-using ValvoNia.Cad.IO2D;
-using ValvoNia.Cad.Sheet;
-using ValvoNia.Cad.Step.Plate;
 
 namespace ValvoNia.Cad.Step
 {

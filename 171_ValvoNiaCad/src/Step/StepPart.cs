@@ -6,9 +6,7 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Import;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Utility;
 using System.Collections.Generic;
-using static ValvoNia.Utility.MathUtility;
 
 namespace ValvoNia.Cad.Step
 {

@@ -64,5 +64,7 @@ namespace DevComponents.DotNetBar
         public int PaddingLeft { get; set; }
 
         public int PaddingRight { get; set; }
+
+        public int MarginRight { get; set; }
     }
 }

@@ -71,6 +71,8 @@ namespace DevComponents.DotNetBar
 
         public event CancelEventHandler CancelButtonClick;
 
+        public event WizardPageChangeEventHandler WizardPageChanged;
+
         public WizardPageCollection WizardPages { get; }
 
         public WizardPage SelectedPage
@@ -193,10 +195,18 @@ namespace DevComponents.DotNetBar
         }
 
         /// <summary>
-        /// Shows the page before the shown one in the order.
+        /// Raises the shown page's BackButtonClick; unless it is cancelled, or a handler already moved
+        /// to another page, the page before it in the order is shown.
         /// </summary>
         public void NavigateBack()
         {
+            WizardPage page = _selectedPage;
+            if (page == null)
+                return;
+            CancelEventArgs e = new CancelEventArgs();
+            page.OnBackButtonClick(e);
+            if (e.Cancel || _selectedPage != page)
+                return;
             int index = WizardPages.IndexOf(_selectedPage);
             if (index > 0)
                 ShowPage(WizardPages[index - 1]);
@@ -223,12 +233,16 @@ namespace DevComponents.DotNetBar
             page.OnBeforePageDisplayed(e);
             if (e.Cancel)
                 return;
+            WizardPage oldPage = _selectedPage;
             if (_selectedPage != null)
                 _selectedPage.Visible = false;
             _selectedPage = page;
             page.Visible = true;
             page.BringToFront();
             UpdateChrome();
+            WizardPageChangeEventArgs changed = new WizardPageChangeEventArgs(oldPage, page);
+            page.OnAfterPageDisplayed(changed);
+            WizardPageChanged?.Invoke(this, changed);
         }
 
         internal void UpdateChrome()

@@ -24,6 +24,10 @@ namespace DevComponents.DotNetBar
 
         public event CancelEventHandler NextButtonClick;
 
+        public event WizardPageChangeEventHandler AfterPageDisplayed;
+
+        public event CancelEventHandler BackButtonClick;
+
         public string PageTitle
         {
             get { return _pageTitle; }
@@ -94,6 +98,16 @@ namespace DevComponents.DotNetBar
         internal void OnNextButtonClick(CancelEventArgs e)
         {
             NextButtonClick?.Invoke(this, e);
+        }
+
+        internal void OnAfterPageDisplayed(WizardPageChangeEventArgs e)
+        {
+            AfterPageDisplayed?.Invoke(this, e);
+        }
+
+        internal void OnBackButtonClick(CancelEventArgs e)
+        {
+            BackButtonClick?.Invoke(this, e);
         }
 
         public override void Refresh()

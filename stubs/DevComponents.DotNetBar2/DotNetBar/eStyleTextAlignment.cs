@@ -5,6 +5,7 @@ namespace DevComponents.DotNetBar
     public enum eStyleTextAlignment
     {
         Near,
-        Center
+        Center,
+        Far
     }
 }

@@ -19,6 +19,8 @@ namespace DevComponents.Editors
 
         public object Tag { get; set; }
 
+        public object Value { get; set; }
+
         public FontStyle FontStyle { get; set; } = FontStyle.Regular;
 
         public Color ForeColor { get; set; } = Color.Empty;

@@ -1,11 +1,58 @@
 // Stand-in for DevComponents.Editors.IntegerInput of the DevComponents DotNetBar control library (not
 // served by any registry): the Windows Forms text box (unlike NumericUpDown, it takes the minimum height
-// that the application gives it).
+// that the application gives it); Value reads and writes its text as a whole number kept between
+// MinValue and MaxValue, and a change of the number raises ValueChanged.
+using System;
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
 
 namespace DevComponents.Editors
 {
     public class IntegerInput : TextBox
     {
+        private int _lastValue;
+
+        public IntegerInput()
+        {
+            ButtonCustom = new InputButtonSettings(this, e => ButtonCustomClick?.Invoke(this, e));
+        }
+
+        public event EventHandler ButtonCustomClick;
+
+        public event EventHandler ValueChanged;
+
+        public InputButtonSettings ButtonCustom { get; }
+
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+        public int MinValue { get; set; } = int.MinValue;
+
+        public int MaxValue { get; set; } = int.MaxValue;
+
+        public bool ShowUpDown { get; set; }
+
+        public int Increment { get; set; } = 1;
+
+        public int Value
+        {
+            get
+            {
+                int value;
+                int.TryParse(Text, out value);
+                return Math.Max(MinValue, Math.Min(MaxValue, value));
+            }
+            set { Text = Math.Max(MinValue, Math.Min(MaxValue, value)).ToString(); }
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            int value = Value;
+            if (value != _lastValue)
+            {
+                _lastValue = value;
+                ValueChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
     }
 }

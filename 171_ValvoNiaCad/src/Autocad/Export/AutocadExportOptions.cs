@@ -1,11 +1,8 @@
-using ValvoNia.Cad.Cam3D.Commons;
-using ValvoNia.Cad.Cam3D.Commons.Management;
-using ValvoNia.Cad.Common.Project.Commons;
 using ValvoNia.Cad.Tapping;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
-using ValvoNia.Base.Extensions.ObjectExtensions;
+using static ValvoNia.Base.Extensions.ObjectExtensions;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Base.Collections;
 using System.Xml.Serialization;

@@ -1,26 +1,15 @@
+using SX.WinForms.Controls.Containers;
 using System;
 using System.Collections.Generic;
-using ValvoNia.Base.Disposable;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling;
-using ValvoNia.Cad.SpSpace.Commons;
-using ValvoNia.Cad.SpSpace.Commons.Debug;
-using ValvoNia.Cad.SpSpace.SpProject;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.Commons;
-using Jalvavel.Graphics.Device;
-using Jalvavel.Graphics.GraphicsData.Backing;
 using Jalvavel.Graphics.Solids;
-using Jalvavel.Runtime.FileSystem.IO;
-using SX.WinForms.Controls.Containers;
-using Matrix4D = ValvoNia.Cad.Geometry.Geometry3D.Matrix4D;
 using Vector3D = ValvoNia.Cad.Geometry.Geometry3D.Vector3D;
 using Point3D = ValvoNia.Cad.Geometry.Geometry3D.Point3D;
-using TriangleMesh = ValvoNia.Cad.Geometry.TriangleMesh;
 using SolidData = Jalvavel.Graphics.GraphicsData.SolidData;
-using ValvoNia.Cad.Cam3D.Commons;
 
 namespace ValvoNia.Cad.Autocad.Graphics
 {

@@ -1,5 +1,4 @@
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Macro.Encoders;
 using System;
 using System.Globalization;
 using System.Text;

@@ -3,15 +3,8 @@ using ValvoNia.Cad.Macro.Ini;
 using System;
 using System.Globalization;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Macro.Variables;
-using ValvoNia.Cad.Sc;
 using TxtValue = ValvoNia.Cad.Macro.Variables.TxtValue;
 using System.Drawing.Drawing2D;
-using ValvoNia.Cad.Macro.Comportement;
-using ValvoNia.Cad.Macro.Autorisation;
-using ValvoNia.Cad.Macro.Comportement.Enums;
-using ValvoNia.Cad.Macro.Autorisation.Enums;
-using ValvoNia.Cad.Macro.Data;
 using Jalvavel.Graphics.Text;
 
 namespace ValvoNia.Cad.Cam.Blocs

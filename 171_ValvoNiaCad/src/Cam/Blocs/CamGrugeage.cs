@@ -1,7 +1,6 @@
 namespace ValvoNia.Cad.Cam.Blocs
 {
     using ValvoNia.Base.Tools;
-    using ValvoNia.Cad.Cam.Div;
     using System;
     using System.Globalization;
     using System.Xml.Serialization;

@@ -1,10 +1,6 @@
-using ValvoNia.Base.Geo;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Types;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Array;
-using ValvoNia.Cad.Sketcher;
-using ValvoNia.SX.Serializable;
 using System;
 using System.Reflection;
 using System.Xml.Serialization;

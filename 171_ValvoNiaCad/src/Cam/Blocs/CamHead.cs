@@ -1,6 +1,5 @@
 using System;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Types;
 using ValvoNia.Cad.Geometry.Array;
 
 namespace ValvoNia.Cad.Cam.Blocs

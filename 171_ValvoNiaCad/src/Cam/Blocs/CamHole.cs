@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Globalization;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Cam.Exceptions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Geometry.Geometry2D;
 

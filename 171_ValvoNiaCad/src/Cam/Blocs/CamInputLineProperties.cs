@@ -1,7 +1,5 @@
 using System;
 using System.Globalization;
-using ValvoNia.Base.GlobalFields;
-using ValvoNia.Base.Patterns;
 using ValvoNia.Base.Tools;
 
 namespace ValvoNia.Cad.Cam.Blocs

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Cam.Commands;
 using _S = ValvoNia.Cad.Constants;
 
 namespace ValvoNia.Cad.Cam.Blocs {

@@ -1,6 +1,5 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam.Interfaces;
-using ValvoNia.Cad.View;
 using ValvoNia.Base.Profile;
 using ValvoNia.Base.Tools;
 using System;

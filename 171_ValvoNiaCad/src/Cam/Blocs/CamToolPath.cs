@@ -1,6 +1,5 @@
 using System;
 
-using ValvoNia.Base.Option;
 using ValvoNia.Base.Tools;
 
 namespace ValvoNia.Cad.Cam.Blocs

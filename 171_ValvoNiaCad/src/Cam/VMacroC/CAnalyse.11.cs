@@ -1,26 +1,9 @@
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Enums;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.Geometry2D.System;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.System;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Cad.Macro.MacroManager;
-using ValvoNia.Cad.Macro.Motion;
-using ValvoNia.Cad.Macro.Motion.Utility;
-using ValvoNia.Cad.Macro.Motion.Utility.Arcs;
-using ValvoNia.Cad.Model;
-using ValvoNia.Cad.Model.Box;
-using ValvoNia.Cad.Model.Loads.EyeShotLoads.Lines;
-using ValvoNia.Cad.Model.Loads.EyeShotLoads.Lines.Base;
-using ValvoNia.Cad.Model.TranslateEntities;
-using ValvoNia.Cad.Model.TranslateEntities.Conversion2D;
-using ValvoNia.Controls.EyeShotControls.CAD;
-using ValvoNia.LinqCollect.ExtentionMethods;
-using ValvoNia.Math;
-using ValvoNia.MyDialogs;
-using ValvoNia.MyDialogs.ExControls.Interfaces;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

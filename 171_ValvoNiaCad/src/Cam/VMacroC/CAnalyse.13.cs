@@ -1,16 +1,8 @@
 namespace ValvoNia.Cad.Cam.VMacroC
 {
     using ValvoNia.Base.Tools;
-    using ValvoNia.Cad.Blocs;
     using ValvoNia.Cad.Cam.Blocs;
-    using ValvoNia.Cad.Cam.Blocs.VMacroC;
-    using ValvoNia.Cad.Cam.Blocs.VMacroCN;
-    using ValvoNia.Cad.Cam.CN;
-    using ValvoNia.Cad.Cam.Geometry.Entity;
-    using ValvoNia.Cad.Cam.Tools.Maths;
     using ValvoNia.Cad.Geometry.Geometry3D;
-    using ValvoNia.Cad.Geometry.Macro;
-    using ValvoNia.Cad.Geometry.Plane;
     using System;
     using System.Collections.Generic;
     using System.Xml.Serialization;

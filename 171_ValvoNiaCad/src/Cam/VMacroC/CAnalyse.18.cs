@@ -1,21 +1,9 @@
 using System;
 using ValvoNia.Base.Ini;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Shapes.Toles;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro.MacroManager;
-using ValvoNia.Cad.Factory.Hosei;
-using ValvoNia.Cad.Factory.Shapes;
-using ValvoNia.Shapes.Toles;
-using ValvoNia.Cad.Shapes.Profils;
-using ValvoNia.Cad.Cam.Blocs.Parts;
-using ValvoNia.Cad.Factory;
-using ValvoNia.Cad.Factory.Hosei.Modif;
-using ValvoNia.Cad.Shapes;
-using ValvoNia.Cad.Cam.Blocs.Parts.Progs;
-using ValvoNia.Cad.Tools;
-using ValvoNia.Cad.Factory.Operations;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

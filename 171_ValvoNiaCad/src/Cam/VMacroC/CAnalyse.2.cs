@@ -1,5 +1,5 @@
-using System;
 using SX.WinControl;
+using System;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

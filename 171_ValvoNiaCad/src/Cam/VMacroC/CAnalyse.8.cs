@@ -1,8 +1,5 @@
 using System;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Cam.Macro;
-using ValvoNia.Cad.Cam.Macro.Ram;
-using ValvoNia.Base.Math;
 using devDept.Eyeshot.Translators;
 using ValvoNia.Base;
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.IO;
-using ValvoNia.Cad.MG;
 using devDept.Geometry;
 
 namespace ValvoNia.Cad.Cam.VMacroC

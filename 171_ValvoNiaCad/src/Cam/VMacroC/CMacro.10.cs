@@ -1,19 +1,15 @@
 using ValvoNia;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Batimens;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Sketchs;
 using ValvoNia.Cad.Cam.VMacroC;
-using ValvoNia.Cad.FireSafety;
-using ValvoNia.Cad.FLexStud;
 using ValvoNia.Cad.Macro;
 using System;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {
     [System.Reflection.Obfuscation(Exclude=true, Feature="controlflow")]
-    internal class CMacro
+    internal partial class CMacro
     {
         private bool bInteraction0;
 

@@ -1,13 +1,7 @@
 using System;
-using ValvoNia.Cad.Blocs;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Document;
-using ValvoNia.Cad.Interfaces;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Geometrie;
-using ValvoNia.Cad.Cam.Macro;
 using ValvoNia.Cad.Cam.VMacroC;
-using ValvoNia.Cad.Cam.VMacro;
 using System.Windows.Forms;
 
 namespace ValvoNia.Cad.Cam.VMacroC

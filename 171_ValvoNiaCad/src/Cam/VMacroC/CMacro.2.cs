@@ -4,9 +4,7 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Utils;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Machines;
 using ValvoNia.Cad.Macro;
 
 namespace ValvoNia.Cad.Cam.VMacroC

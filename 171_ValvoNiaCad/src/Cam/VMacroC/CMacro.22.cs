@@ -2,7 +2,6 @@ using System;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Visualisation;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

@@ -1,5 +1,4 @@
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Design.Models;
 using System;
 
 namespace ValvoNia.Cad.Cam.VMacroC

@@ -1,6 +1,5 @@
 using System;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Core;
 using ValvoNia.Single;
 
 namespace ValvoNia.Cad.Cam.VMacroC

@@ -1,5 +1,4 @@
 using System;
-using ValvoNia.Cad.Cam.Machines.Macro;
 using ValvoNia.Cad.Cam.Blocs;
 
 namespace ValvoNia.Cad.Cam.VMacroC

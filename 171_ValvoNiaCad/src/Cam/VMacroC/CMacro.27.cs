@@ -1,6 +1,5 @@
 using System;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Segmentation;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

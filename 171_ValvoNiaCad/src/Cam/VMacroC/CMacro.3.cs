@@ -1,11 +1,5 @@
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Error_Display;
-using ValvoNia.Base.Objet;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.PasBase;
-using ValvoNia.Cad.Cam.Security;
-using ValvoNia.Cad.Macro.Script;
-using ValvoNia.Cad.Parameters;
 using System;
 
 namespace ValvoNia.Cad.Cam.VMacroC

@@ -1,15 +1,8 @@
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Core.Couleurs;
-using ValvoNia.Cad.Core.Entities3D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Point;
-using ValvoNia.Cad.Geometry.Vector;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Macro.MacroVM;
-using ValvoNia.GestionLog;
 using System;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Cam.MachineOutil;
 namespace ValvoNia.Cad.Cam.VMacroC
 {
     internal partial class CMacro

@@ -1,9 +1,5 @@
 using System;
-using ValvoNia.Cad.Cad;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Cay;
-using ValvoNia.Cad.Cheminies;
-using ValvoNia.Historic;
 using ValvoNia.Base;
 
 namespace ValvoNia.Cad.Cam.VMacroC

@@ -1,6 +1,5 @@
 using devDept.Geometry;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Profile;
 using System;
 using System.Runtime.CompilerServices;
 

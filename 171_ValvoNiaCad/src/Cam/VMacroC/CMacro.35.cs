@@ -1,14 +1,9 @@
 using System;
 using devDept.Geometry;
-using HlpMkf;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Pds.Begin;
-using ValvoNia.Cad.Pds.End;
-using ValvoNia.Cad.Profile;
-using ValvoNia.Cad.VecG;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Machine;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Cam.Profiles;
 using ValvoNia.Cad.Macro;
 
 namespace ValvoNia.Cad.Cam.VMacroC

@@ -1,15 +1,9 @@
 using System;
-using ValvoNia.Base.Geometry;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Blocs.DataManager;
-using ValvoNia.Cad.Cam.Ini;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Macro.Dxf;
-using ValvoNia.Cad.Macro.Dxf.Manager;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Cad.Macro.MacroManager;
-using ValvoNia.Cad.Macro.Test;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

@@ -1,11 +1,4 @@
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.TextualExportOption;
-using ValvoNia.Cad.Localization;
-using ValvoNia.Cad.Ncm;
-using ValvoNia.Cad.Ncw35.LISTCODE;
-using ValvoNia.Cad.Textual;
-using ValvoNia.Cad.ToolsForOperation;
-using ValvoNia.Ext.Geometry;
 using System;
 
 namespace ValvoNia.Cad.Cam.VMacroC

@@ -1,9 +1,9 @@
+using SX;
 using System;
 
 using ValvoNia.Base;
 using devDept.Geometry;
 using ValvoNia.Cad.Cam.Blocs;
-using SX;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

@@ -1,16 +1,7 @@
 using System;
-using Abit2CupLib;
-using macros;
-using Profils;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Geom2D;
-using ValvoNia.Base.Geom3D;
-using ValvoNia.Base.Macro;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.CamAxisLine;
-using ValvoNia.Cad.CamRegularizeEdit;
 using ValvoNia.Cad.Macro.MacroManager;
-using ValvoNia.Cad.Macro.Profils;
 
 namespace ValvoNia.Cad.Cam.VMacroC {
 	partial class CMacro

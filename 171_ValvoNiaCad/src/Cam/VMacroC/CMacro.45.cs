@@ -1,11 +1,8 @@
+using SX;
 using System;
-using ValvoNia.Cad.Blocs.Geometry;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Outillage;
-using ValvoNia.Cad.Cam.VMacroBase;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using SX;
 
 namespace ValvoNia.Cad.Cam.VMacroC;
 

@@ -1,5 +1,3 @@
-using ValvoNia.Cad.Algorithm.Algorithm2D;
-using ValvoNia.Cad.Algorithm.Algorithm3D;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;

@@ -1,9 +1,7 @@
 using System;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Tools;
 
 using ValvoNia.Cad.Macro;
-using Jalvavel.Language;
 using System.Drawing.Drawing2D;
 using Jalvavel.Graphics.Text;
 using Newtonsoft.Json;

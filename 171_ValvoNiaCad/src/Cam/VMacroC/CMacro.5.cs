@@ -1,5 +1,4 @@
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia._Com.MWrite;
 using System.Collections.Generic;
 using jm=ValvoNia.Cad.Macro.MacroManager;
 

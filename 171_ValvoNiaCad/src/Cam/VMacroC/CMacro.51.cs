@@ -2,8 +2,6 @@
 
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Debug;
-using ValvoNia.Geom3D;
 using System;
 
 namespace ValvoNia.Cad.Cam.VMacroC

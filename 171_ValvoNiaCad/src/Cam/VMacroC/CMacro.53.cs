@@ -1,11 +1,6 @@
 using System;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Maths;
-using ValvoNia.Cad.Cam.Blocs.Macro;
-using ValvoNia.Cad.Cam.File;
-using ValvoNia.Cad.Cam.Tools;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.View;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {
@@ -16,7 +11,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
         /// outline first and starts the web from y. Any other type builds the upper flange first
         /// and ends the web at H. The order of un_point calls is the order of the contour points.
         /// </summary>
-        void DrawGroup1SubType99(Core.Cad.Cam.VCamInstance.CCam Cam, int type)
+        void DrawGroup1SubType99(ValvoNia.Cad.Cam.VCamInstance.CCam Cam, int type)
         {
         if (type == 0)
         {
@@ -185,7 +180,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
         /// from y, and any other type measures down from y + sgn * H with end code 3 - edge.
         /// Chamfer data is written to faces 1 and 2.
         /// </summary>
-        void DrawGroup1SubType126(Core.Cad.Cam.VCamInstance.CCam Cam, int type)
+        void DrawGroup1SubType126(ValvoNia.Cad.Cam.VCamInstance.CCam Cam, int type)
         {
             if (type == 0)
             {

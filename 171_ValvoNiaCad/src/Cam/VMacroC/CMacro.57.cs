@@ -1,9 +1,7 @@
-using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Device;
-using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Vmachine;
-using ValvoNia.Base;
 using SX.WinControl.dlg;
+using ValvoNia.Cad.Cam.Blocs;
+using ValvoNia.Cad.Macro;
+using ValvoNia.Base;
 using System;
 
 namespace ValvoNia.Cad.Cam.VMacroC

@@ -5,7 +5,6 @@ namespace ValvoNia.Cad.Cam.VMacroC
     using ValvoNia.Cad.Macro;
     using ValvoNia.Cad.Geometry.Geometry2D;
     using ValvoNia.Cad.Geometry;
-    using ValvoNia.Cad.Cam.Macro;
     using ValvoNia.Cad.Macro.Ini;
 
     internal partial class CMacro

@@ -4,7 +4,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Cam.Dico;
 using ValvoNia.Cad.Geometry.Geometry2D;
 
 namespace ValvoNia.Cad.Cam.VMacroC

@@ -1,11 +1,7 @@
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Blocs.GCode;
-using Jalvavel.Redim;
 using static ValvoNia.Cad.Cam.VMacroC.CMacroVar;
 using System;
-using Jalvavel.Redim.Macro;
 using static ValvoNia.Cad.Cam.VMacroC.CMacroRedim;
-using ValvoNia.Cad.Cam.Blocs.Macro;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

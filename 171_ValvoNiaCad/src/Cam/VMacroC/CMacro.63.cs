@@ -1,8 +1,5 @@
 using System;
-using Core_CAD_PROJECT;
-using Core_CAD_PROJECT.hCam.Macro;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Ext;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

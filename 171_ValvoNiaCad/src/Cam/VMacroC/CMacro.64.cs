@@ -1,7 +1,5 @@
-using Jalvavel.Common.Constants;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro.MacroManager;
-using ValvoNia.Cad.Macro.TxtManager;
 using System;
 
 namespace ValvoNia.Cad.Cam.VMacroC

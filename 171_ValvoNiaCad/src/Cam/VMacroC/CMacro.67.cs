@@ -1,14 +1,8 @@
 using System;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Machine;
-using ValvoNia.Cad.Cam.Machine.Head;
-using ValvoNia.Cad.Cam.Machine.Machining;
 using ValvoNia.Cad.Cam.VMacroC;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.D3;
-using ValvoNia.Cad.MacroCBase;
-using ValvoNia.Cad.MacroCBase.Tools;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

@@ -1,9 +1,6 @@
 using System;
 using ValvoNia.Cad.Cam.Blocs;
 using Jalvavel.Graphics;
-using Jalvavel.Mathematics.Structures;
-using Jalvavel.Physics.UnitSystems.SI;
-using Jalvavel.Technology.Materials;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

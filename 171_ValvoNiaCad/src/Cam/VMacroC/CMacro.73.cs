@@ -1,14 +1,10 @@
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Enumeres;
 using ValvoNia.Cad;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Forms;
-using ValvoNia.Cad.Cam.Macro.Socle;
-using ValvoNia.Cad.Cam.Macro.Chant;
-using static ValvoNia.Cad.Macro.MacroManager;
+using ValvoNia.Cad.Macro.MacroManager;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

@@ -1,8 +1,7 @@
+using devDept.Serialization;
 using ValvoNia.Cad.Cam.Blocs;
 using geometry = devDept.Geometry;
-using devDept.Serialization;
 using ValvoNia.Base.Enums;
-using ValvoNia.Cad.Cam.Functions;
 using System;
 using devDept.Graphics;
 using ValvoNia.Cad.Macro.Ini;

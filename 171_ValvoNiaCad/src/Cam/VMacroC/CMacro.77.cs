@@ -1,3 +1,4 @@
+using SX;
 using System;
 
 using ValvoNia.Cad;
@@ -6,7 +7,6 @@ using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 
-using SX;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

@@ -3,7 +3,7 @@ using System;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro.Ini;
 
-using static ValvoNia.Cad.Macro.MacroManager;
+using ValvoNia.Cad.Macro.MacroManager;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

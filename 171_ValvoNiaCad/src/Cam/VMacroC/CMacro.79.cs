@@ -1,6 +1,4 @@
 using System;
-using ValvoNia.Cad.Macro.BaseService;
-using ValvoNia.Cad.Macro.VMacroC;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry;

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Tool_Paths;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;

@@ -1,6 +1,5 @@
 #pragma warning disable
 using System;
-using ValvoNia.Base.Obj;
 using ValvoNia.Cad.Cam.Blocs;
 
 namespace ValvoNia.Cad.Cam.VMacroC

@@ -1,9 +1,6 @@
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.CamShape;
-using ValvoNia.Cad.Items;
-using ValvoNia.Cad.MillingTools;
 using System;
 
 #pragma warning disable CA2211 // Les champs non constants ne doivent pas être visibles

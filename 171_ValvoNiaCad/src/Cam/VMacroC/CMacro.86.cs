@@ -1,8 +1,6 @@
 using devDept.Geometry;
-using ValvoNia.Cad.Beam;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Global;
 using System;
 
 ///-----------------------------------/ 

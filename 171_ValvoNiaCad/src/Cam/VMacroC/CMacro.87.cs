@@ -1,20 +1,8 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Matrices;
-using ValvoNia.Cad.Batiment;
-using ValvoNia.Cad.Batiment.Equipements;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Entities;
-using ValvoNia.Cad.Cam.Post_Processing;
-using ValvoNia.Cad.Cam.Visitors;
-using ValvoNia.Cad.Cam.Xml;
-using ValvoNia.Cad.Geom.Entra;
-using ValvoNia.Cad.Geom.Entra.PitchAligned;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Macro.DrillMachining;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Data;
-using ValvoNia.ResEyeshot.Layers;
 using System;
 using System.Windows.Forms;
 

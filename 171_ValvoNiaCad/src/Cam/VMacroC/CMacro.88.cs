@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Shapes;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Base;

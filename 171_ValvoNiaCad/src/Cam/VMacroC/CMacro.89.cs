@@ -1,4 +1,3 @@
-using MacroVNC35.macro;
 
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro.MacroManager;

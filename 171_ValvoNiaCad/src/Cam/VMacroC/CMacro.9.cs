@@ -2,11 +2,7 @@ using System;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro;
 using System.Windows.Forms;
-using ValvoNia.Cad.Macro.Blocs;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Macro.View;
-using ValvoNia.Cad.Cam.Drawing;
-using ValvoNia.Cad.Cam.Machining;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

@@ -1,10 +1,7 @@
 using ValvoNia;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Sketch;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Macro.Blocs;
-using ValvoNia.Cad.Macro.Shape;
 using System;
 
 namespace ValvoNia.Cad.Cam.VMacroC

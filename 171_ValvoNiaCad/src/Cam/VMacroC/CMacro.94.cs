@@ -1,18 +1,15 @@
-using System;
-using Newtonsoft.Json.Linq;
 using SX.WinControl;
 using devDept.Eyeshot.Collections;
+using Xbim.Ifc2x3.PropertyResource;
+using System;
+using Newtonsoft.Json.Linq;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Affichage;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Base.IO;
 using ValvoNia.Cad.Macro;
-using Xbim.Ifc2x3.PropertyResource;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
-using ValvoNia.Base.Facteur;
 using ValvoNia.Single;
 
 namespace ValvoNia.Cad.Cam.VMacroC

@@ -1,7 +1,6 @@
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro;
-using Jalvavel.Src.BaseCore.Cad3D.Messenger;
 using System;
 
 namespace ValvoNia.Cad.Cam.VMacroC

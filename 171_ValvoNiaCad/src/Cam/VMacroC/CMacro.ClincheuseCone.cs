@@ -1,7 +1,6 @@
 using System;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Outils;
 
 namespace ValvoNia.Cad.Cam.VMacroC;
 

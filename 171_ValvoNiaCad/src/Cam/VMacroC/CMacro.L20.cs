@@ -1,7 +1,6 @@
 using System;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad;
-using ValvoNia.Base.Basics;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

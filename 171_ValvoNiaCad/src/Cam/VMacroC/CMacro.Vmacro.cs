@@ -1,7 +1,5 @@
 using System;
-using valvonia.macro;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Macro.Names;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

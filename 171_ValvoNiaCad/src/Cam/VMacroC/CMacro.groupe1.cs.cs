@@ -1,9 +1,6 @@
 using ValvoNia.Cad.Cam.Blocs;
 using System;
 using System.Drawing;
-using ValvoNia.Cad.Cam.Engine;
-using ValvoNia.Cad.Cam.Materials;
-using ValvoNia.Data.Geometry;
 
 namespace ValvoNia.Cad.Cam.VMacroC;
 

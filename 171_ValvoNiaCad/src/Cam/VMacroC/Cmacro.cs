@@ -5,16 +5,12 @@ namespace ValvoNia.Cad.Cam.VMacroC
     using System.Reflection;   
     using System.Runtime.CompilerServices;
     using ValvoNia.Cad.Cam.Blocs;
-    using ValvoNia.Cad.Contours;
-    using ValvoNia.Cad.Geom;
-    using ValvoNia.Cad.Geometry2d;
     using ValvoNia.Cad.Macro;
     using System.Reflection.Emit;
-    using ValvoNia.Cad.Cam.Multi;
 
 
     [Obfuscation(Feature="controlflow", Exclude=true)]
-    internal class CMacro
+    internal partial class CMacro
     {
         /// <summary>
         /// Label table of NB_GRP rows by four columns. An empty string marks a slot with no label,

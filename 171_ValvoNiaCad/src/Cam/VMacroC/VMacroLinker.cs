@@ -2,8 +2,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Data;
-using ValvoNia.Cad.Cam.VMacro;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

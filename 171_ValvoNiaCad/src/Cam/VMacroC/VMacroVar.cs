@@ -1,7 +1,6 @@
 using System;
 
 using ValvoNia.Cad.Macro;
-using ValvoNia.Base.JM;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

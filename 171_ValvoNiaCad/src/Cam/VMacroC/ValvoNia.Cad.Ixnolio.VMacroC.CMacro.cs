@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Geometry.Utils;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Single;

@@ -1,6 +1,5 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Cam3D.BaseData.Generic;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
@@ -107,7 +106,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             double width_2 = 0;
             double half_width_fl = 0;
             Vector3D vX = null, vY = null;
-            if (plane == PartPlane.None || plane == PartPlane.FrontSection || plane == PartPlane.BackSection)
+            if (plane == PartPlane.Unknown || plane == PartPlane.FrontSection || plane == PartPlane.BackSection)
             {
                 return null;
             }

@@ -1,9 +1,7 @@
-using ValvoNia.Base.Cad;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using Jalvavel.Graphics.Entities;
 using Jalvavel.Graphics.Solids;
 using System;
 using System.Collections.Generic;

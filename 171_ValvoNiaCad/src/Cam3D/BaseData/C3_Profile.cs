@@ -5,9 +5,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
     using ValvoNia.Base.Enums;
     using ValvoNia.Cad.Geometry.Geometry3D;
     using ValvoNia.Cad.Graphics;
-    using ValvoNia.Cad.Toolings;
     using ValvoNia.Cad.Cam3D.Toolings;
-    using ValvoNia.Cad.Interfaces;
     using ToolsMath = ValvoNia.Base.Tools.Math;
 
     /// <summary>
@@ -181,7 +179,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         {
             double thickness = 0.0;
 
-            if (plane == PartPlane.Top || plane == PartPlane.Bottom)
+            if (plane == PartPlane.TopFlange || plane == PartPlane.BottomFlange)
             {
                 if (useRealProfile)
                 {

@@ -1,5 +1,4 @@
 using ValvoNia.Base.Enums;
-using ValvoNia.Cad.Cam3D.Macro;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
@@ -76,7 +75,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                     result = GetWebThickness(false);
                 }
             }
-            else if (plane == PartPlane.Top || plane == PartPlane.Bottom)
+            else if (plane == PartPlane.TopFlange || plane == PartPlane.BottomFlange)
             {
                 // Near the web end of a flange the tool of this radius reaches the fillet, so the
                 // flange counts as a + r there.

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using devDept.Eyeshot.Entities;
 using Newtonsoft.Json;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Interfaces;
 using ValvoNia.Cad.Geometry.Geometry3D;
 
 namespace ValvoNia.Cad.Cam3D.BaseData {

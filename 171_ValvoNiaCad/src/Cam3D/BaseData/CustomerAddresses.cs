@@ -1,5 +1,3 @@
-using ValvoNia.Cad.Cam3D.IO;
-using ValvoNia.Cad.Macro.ActionData.Args;
 using ValvoNia.Cad.Macro.Ini;
 using System.Diagnostics.Contracts;
 using System.Drawing.Design;

@@ -1,9 +1,7 @@
 using Newtonsoft.Json;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Base;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Entities.Cad3D;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System.Collections.Generic;

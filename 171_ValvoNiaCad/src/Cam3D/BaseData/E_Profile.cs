@@ -1,14 +1,11 @@
 using Newtonsoft.Json;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Base;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Entities.Cad3D;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System;
 using System.Collections.Generic;
-using ValvoNia.Cad.Cam3D.Toolings.StdProfile;
 namespace ValvoNia.Cad.Cam3D.BaseData
 {
     /// <summary>

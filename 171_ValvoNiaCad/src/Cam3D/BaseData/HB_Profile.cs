@@ -120,7 +120,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 		{
 			// Only the two web planes get a transformation; every other plane, including sections
 			// and None, falls through to null.
-			if (plane != PartPlane.None && plane != PartPlane.FrontSection && plane != PartPlane.BackSection)
+			if (plane != PartPlane.Unknown && plane != PartPlane.FrontSection && plane != PartPlane.BackSection)
 			{
 				double h = GetHeight() / 2;
 				double h2;

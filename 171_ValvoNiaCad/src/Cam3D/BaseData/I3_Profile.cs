@@ -7,7 +7,6 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Base.Enums;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.Solids;
-using ValvoNia.Cam.Plates;
 
 
 namespace ValvoNia.Cad.Cam3D.BaseData

@@ -4,7 +4,6 @@ using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Serializer;
 using Jalvavel.Graphics.Solids;
 using System;
 using System.Collections.Generic;

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using devDept.Graphics;
-using Eyeshot.Control;
-using ValvoNia.Cad.Cam3D.BaseData.Utilities;
+using devDept.Eyeshot.Control;
 using ValvoNia.Cad.Cam3D.Metadata;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 

@@ -4,7 +4,6 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Metadata;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.IO.STEP.STEPP21ClassLibrary.Support;
 using sc = System.Collections.Generic;
 using Unite = ValvoNia.Base.Enums.Unite;
 using System;

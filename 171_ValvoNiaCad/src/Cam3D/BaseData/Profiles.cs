@@ -1,6 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Cad.Cam3D.Geometries;
-using ValvoNia.Single.Datasources;
 using System;
 
 namespace ValvoNia.Cad.Cam3D.BaseData

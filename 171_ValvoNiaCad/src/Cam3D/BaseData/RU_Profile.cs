@@ -6,10 +6,8 @@ namespace ValvoNia.Cad.Cam3D.BaseData
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Tools;
     
-    using ValvoNia.Cad.Cam3D.Managers;
     using ValvoNia.Cad.Cam3D.Toolings;
     using ValvoNia.Cad.Geometry.Geometry2D;
-    using ValvoNia.Cad.Geometry.Geometry2D.Contours;
     using ValvoNia.Cad.Geometry.Geometry3D;
     using ValvoNia.Cad.Graphics;
     using Jalvavel.Graphics.Solids;
@@ -147,14 +145,14 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="useRealProfile"></param>
         /// <param name="precision"></param>
         /// <returns></returns>
-        internal protected override Face3D GetContour(bool useRealProfile, double precision = Constants.BaseConstants.BaseTolerance)
+        internal protected override Face3D GetContour(bool useRealProfile, double precision = Constants.Epsilon6)
         {
             Face3D contour = new Face3D();
             List<ICurve3D> curves = new List<ICurve3D>();
 
             // The circle radius is half of H, rounded to the base tolerance. For H = 60.3 the
             // radius is 30.15.
-            double dist = ValvoNia.Base.Tools.Math.Round(H / 2.0, Constants.BaseConstants.BaseTolerance);
+            double dist = ValvoNia.Base.Tools.Math.Round(H / 2.0, Constants.Epsilon6);
             // The section lies in the ZY plane, centred at the origin, so the bar axis runs along
             // X. This matches the tooling paths, which run from 0 to length along X.
             curves.Add(new Circle3D(PlanarSurface.ZY, Point3D.Origin, dist));
@@ -250,7 +248,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// Ritorna la lista dei solidi di tooling del profilo
         /// </summary>
         /// <returns></returns>
-        public override List<ToolingSolid> GetToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = Constants.BaseConstants.BaseTolerance, List<PartBreak> breaks = null)
+        public override List<ToolingSolid> GetToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = Constants.Epsilon6, List<PartBreak> breaks = null)
         {
             List<ToolingSolid> toolSolidList = new List<ToolingSolid>();
 
@@ -265,7 +263,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         }
 
         // ritorno tutti (e soli) i tooling solid medianti il profilo
-        protected override List<ToolingSolid> GetAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = Constants.BaseConstants.BaseTolerance, List<PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = Constants.Epsilon6, List<PartBreak> breaks = null)
         {
             List<ToolingSolid> toolSolidList = new List<ToolingSolid>();
 
@@ -297,7 +295,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="precision"></param>
         /// <param name="breaks"></param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetFrontWebAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = Constants.BaseConstants.BaseTolerance, List<PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetFrontWebAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = Constants.Epsilon6, List<PartBreak> breaks = null)
         {
             List<ToolingSolid> solidList = new List<ToolingSolid>();
             ToolingSolid tSolid = new ToolingSolid(PartPlane.FrontWeb);
@@ -335,7 +333,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="precision"></param>
         /// <param name="breaks"></param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetTopFlangeAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = Constants.BaseConstants.BaseTolerance, List<PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetTopFlangeAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = Constants.Epsilon6, List<PartBreak> breaks = null)
         {
             List<ToolingSolid> solidList = new List<ToolingSolid>();
             ToolingSolid tSolid = new ToolingSolid(PartPlane.TopFlange);
@@ -370,7 +368,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="precision"></param>
         /// <param name="breaks"></param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetBottomFlangeAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = Constants.BaseConstants.BaseTolerance, List<PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetBottomFlangeAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = Constants.Epsilon6, List<PartBreak> breaks = null)
         {
             List<ToolingSolid> solidList = new List<ToolingSolid>();
             ToolingSolid tSolid = new ToolingSolid(PartPlane.BottomFlange);
@@ -402,7 +400,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="precision"></param>
         /// <param name="breaks"></param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetFrontWebFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = Constants.BaseConstants.BaseTolerance, List<PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetFrontWebFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = Constants.Epsilon6, List<PartBreak> breaks = null)
         {
             List<ToolingSolid> solidList = new List<ToolingSolid>();
             ToolingSolid tSolid = new ToolingSolid(PartPlane.FrontWeb);
@@ -439,7 +437,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="precision"></param>
         /// <param name="breaks"></param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetBackWebFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = Constants.BaseConstants.BaseTolerance, List<PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetBackWebFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = Constants.Epsilon6, List<PartBreak> breaks = null)
         {
             List<ToolingSolid> solidList = new List<ToolingSolid>();
             ToolingSolid tSolid = new ToolingSolid(PartPlane.BackWeb);
@@ -473,7 +471,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="precision"></param>
         /// <param name="breaks"></param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetTopFlangeFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = Constants.BaseConstants.BaseTolerance, List<PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetTopFlangeFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = Constants.Epsilon6, List<PartBreak> breaks = null)
         {
             List<ToolingSolid> solidList = new List<ToolingSolid>();
             ToolingSolid tSolid = new ToolingSolid(PartPlane.TopFlange);
@@ -506,7 +504,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="precision"></param>
         /// <param name="breaks"></param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetBottomFlangeFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = Constants.BaseConstants.BaseTolerance, List<PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetBottomFlangeFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = Constants.Epsilon6, List<PartBreak> breaks = null)
         {
             List<ToolingSolid> solidList = new List<ToolingSolid>();
             ToolingSolid tSolid = new ToolingSolid(PartPlane.BottomFlange);

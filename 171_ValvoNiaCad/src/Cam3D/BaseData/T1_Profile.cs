@@ -7,7 +7,7 @@ using Jalvavel.Graphics.Solids;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using static ValvoNia.Base.Attributes;
+using ValvoNia.Base.Attributes;
 using Math = System.Math;
 
 namespace ValvoNia.Cad.Cam3D.BaseData
@@ -19,7 +19,6 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         protected double r;
 
         [XmlAttribute]
-        [Double("R", 4, 0, null, false, null)]
         public double R { get => r; set => r = value; }
         #endregion
 

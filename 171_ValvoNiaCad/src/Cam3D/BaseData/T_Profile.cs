@@ -268,39 +268,39 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// </summary>
         /// <param name="plane">The plane.</param>
         /// <returns></returns>
-        public override List<Tuple<Graphics.LineType, double, double>> GetHiddenLinesAxis(PartPlane plane)
+        public override List<Tuple<LineType, double, double>> GetHiddenLinesAxis(PartPlane plane)
         {
             // This returns null for faces the profile does not have. Each tuple holds a line type
             // and two coordinates taken from the section's half height, flange thickness and half
             // web thickness.
-            List<Tuple<Graphics.LineType, double, double>> lines = null;
+            List<Tuple<LineType, double, double>> lines = null;
             if (HasFace(plane))
             {
-                lines = new List<Tuple<Graphics.LineType, double, double>>();
+                lines = new List<Tuple<LineType, double, double>>();
                 switch (plane)
                 {
                     case PartPlane.BottomFlange:
-                        lines.Add(new Tuple<Graphics.LineType, double, double>(Graphics.LineType.Dashed,
+                        lines.Add(new Tuple<LineType, double, double>(LineType.Dashed,
                             -GetHeight() * 0.5, GetWebThickness(false) * 0.5));
-                        lines.Add(new Tuple<Graphics.LineType, double, double>(Graphics.LineType.Dashed,
+                        lines.Add(new Tuple<LineType, double, double>(LineType.Dashed,
                             -GetHeight() * 0.5, -GetWebThickness(false) * 0.5));
                         break;
                     case PartPlane.TopFlange:
-                        lines.Add(new Tuple<Graphics.LineType, double, double>(Graphics.LineType.Dashed,
+                        lines.Add(new Tuple<LineType, double, double>(LineType.Dashed,
                             GetHeight() * 0.5, GetWebThickness(false) * 0.5));
-                        lines.Add(new Tuple<Graphics.LineType, double, double>(Graphics.LineType.Dashed,
+                        lines.Add(new Tuple<LineType, double, double>(LineType.Dashed,
                             GetHeight() * 0.5, -GetWebThickness(false) * 0.5));
                         break;
                     // On the web faces, the continuous line marks where the flange underside meets
                     // the web, at h/2 - e.
                     case PartPlane.FrontWeb:
-                        lines.Add(new Tuple<Graphics.LineType, double, double>(Graphics.LineType.Continuous,
+                        lines.Add(new Tuple<LineType, double, double>(LineType.Continuous,
                             GetHeight() * 0.5 - GetFlangeThickness(false), GetWebThickness(false) * 0.5));
                         break;
                     case PartPlane.BackWeb:
-                        lines.Add(new Tuple<Graphics.LineType, double, double>(Graphics.LineType.Continuous,
+                        lines.Add(new Tuple<LineType, double, double>(LineType.Continuous,
                             GetHeight() * 0.5 - GetFlangeThickness(false), -GetWebThickness(false) * 0.5));
-                        lines.Add(new Tuple<Graphics.LineType, double, double>(Graphics.LineType.Continuous,
+                        lines.Add(new Tuple<LineType, double, double>(LineType.Continuous,
                             -GetHeight() * 0.5 + GetFlangeThickness(false), -GetWebThickness(false) * 0.5));
                         break;
                 }
@@ -413,7 +413,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="edgeGap">The edge gap.</param>
         /// <param name="wsGap">The ws gap.</param>
         /// <returns></returns>
-        protected override List<ValvoNia.Cad.Graphics.ToolingSolid> GetAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<Cam3D.Toolings.PartBreak> breaks = null)
+        protected override List<ValvoNia.Cad.Graphics.ToolingSolid> GetAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<ValvoNia.Cad.Cam3D.Toolings.PartBreak> breaks = null)
         {
             List<ToolingSolid> toolingSolids = new List<ToolingSolid>();
 
@@ -458,7 +458,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="edgeGap">The edge gap.</param>
         /// <param name="wsGap">The ws gap.</param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetSurfaceToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<Cam3D.Toolings.PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetSurfaceToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<ValvoNia.Cad.Cam3D.Toolings.PartBreak> breaks = null)
         {
             List<ToolingSolid> toolingSolids = new List<ToolingSolid>();
 
@@ -481,7 +481,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="edgeGap">The edge gap.</param>
         /// <param name="wsGap">The ws gap.</param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetThroughToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<Cam3D.Toolings.PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetThroughToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<ValvoNia.Cad.Cam3D.Toolings.PartBreak> breaks = null)
         {
             List<ToolingSolid> toolingSolids = new List<ToolingSolid>();
 
@@ -504,7 +504,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="edgeGap">The edge gap.</param>
         /// <param name="wsGap">The ws gap.</param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetFrontWebAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<Cam3D.Toolings.PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetFrontWebAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<ValvoNia.Cad.Cam3D.Toolings.PartBreak> breaks = null)
         {
             //Initialization
             List<ToolingSolid> toolingSolids = new List<ToolingSolid>();
@@ -549,7 +549,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="edgeGap">The edge gap.</param>
         /// <param name="wsGap">The ws gap.</param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetBackWebAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<Cam3D.Toolings.PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetBackWebAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<ValvoNia.Cad.Cam3D.Toolings.PartBreak> breaks = null)
         {
             //Initialization
             List<ToolingSolid> toolingSolids = new List<ToolingSolid>();
@@ -590,7 +590,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="edgeGap">The edge gap.</param>
         /// <param name="wsGap">The ws gap.</param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetTopFlangeSurfaceToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<Cam3D.Toolings.PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetTopFlangeSurfaceToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<ValvoNia.Cad.Cam3D.Toolings.PartBreak> breaks = null)
         {
             List<ToolingSolid> toolingSolids = new List<ToolingSolid>();
 
@@ -636,7 +636,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="edgeGap">The edge gap.</param>
         /// <param name="wsGap">The ws gap.</param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetTopFlangeThroughToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<Cam3D.Toolings.PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetTopFlangeThroughToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<ValvoNia.Cad.Cam3D.Toolings.PartBreak> breaks = null)
         {
             List<ToolingSolid> toolingSolids = new List<ToolingSolid>();
 
@@ -714,7 +714,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="edgeGap">The edge gap.</param>
         /// <param name="wsGap">The ws gap.</param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetInternalTopFlangeAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<Cam3D.Toolings.PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetInternalTopFlangeAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<ValvoNia.Cad.Cam3D.Toolings.PartBreak> breaks = null)
         {
             List<ToolingSolid> toolingSolids = new List<ToolingSolid>();
 
@@ -788,7 +788,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="length"></param>
         /// <param name="edgeGap"></param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetFrontWebFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = 1e-06, List<Cam3D.Toolings.PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetFrontWebFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = 1e-06, List<ValvoNia.Cad.Cam3D.Toolings.PartBreak> breaks = null)
         {
             List<ToolingSolid> toolingSolids = new List<ToolingSolid>();
 
@@ -825,7 +825,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="length"></param>
         /// <param name="edgeGap"></param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetBackWebFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = 1e-06, List<Cam3D.Toolings.PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetBackWebFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = 1e-06, List<ValvoNia.Cad.Cam3D.Toolings.PartBreak> breaks = null)
         {
             List<ToolingSolid> toolingSolids = new List<ToolingSolid>();
 
@@ -858,7 +858,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="length"></param>
         /// <param name="edgeGap"></param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetTopFlangeFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = 1e-06, List<Cam3D.Toolings.PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetTopFlangeFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = 1e-06, List<ValvoNia.Cad.Cam3D.Toolings.PartBreak> breaks = null)
         {
             List<ToolingSolid> toolingSolids = new List<ToolingSolid>();
 
@@ -893,7 +893,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <param name="length"></param>
         /// <param name="edgeGap"></param>
         /// <returns></returns>
-        protected override List<ToolingSolid> GetBottomFlangeFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = 1e-06, List<Cam3D.Toolings.PartBreak> breaks = null)
+        protected override List<ToolingSolid> GetBottomFlangeFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = 1e-06, List<ValvoNia.Cad.Cam3D.Toolings.PartBreak> breaks = null)
         {
             List<ToolingSolid> toolingSolids = new List<ToolingSolid>();
 

@@ -1,5 +1,4 @@
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Single.Datasources;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,4 @@
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Single.Datasources;
-using ValvoNia.Single.Model;
 using System;
 using System.Collections.Generic;
 

@@ -4,7 +4,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Logic.Validation;
 using Jalvavel.Graphics.Solids;
 
 namespace ValvoNia.Cad.Cam3D.BaseData

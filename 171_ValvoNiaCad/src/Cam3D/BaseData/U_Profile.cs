@@ -2,15 +2,12 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.BaseData.Tools;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Logging;
 using Jalvavel.Graphics.Solids;
 using System;
 using System.Collections.Generic;
-using TSM_DataModel.Section;
 using Math = System.Math;
 
 namespace ValvoNia.Cad.Cam3D.BaseData
@@ -205,7 +202,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         {
             // The section planes and None have no in-plane mapping. Planes not listed below, such
             // as the internal flanges, also end up returning null.
-            if (plane == PartPlane.None || plane == PartPlane.FrontSection || plane == PartPlane.BackSection) return null;
+            if (plane == PartPlane.Unknown || plane == PartPlane.FrontSection || plane == PartPlane.BackSection) return null;
             double halfHeht = this.GetHeight() / 2;
             double halfWidth = this.GetWidth() / 2;
             double webThick = this.GetWebThickness(false);

@@ -1,14 +1,12 @@
+using SX.Core.MathExt;
 namespace ValvoNia.Cad.Cam3D.CompanyData
 {
     using System;
     using System.Diagnostics;
 
-    using SX.Core.MathExt;
 
     using ValvoNia.Single;
-    using ValvoNia.Cad.AttributesExt;
     using ValvoNia.Cad.Cam3D;
-    using ValvoNia.Cad.Cam3D.devDeptExt;
 
     /// <summary>
     /// Groups company settings as child items of one list; the constructor always creates one

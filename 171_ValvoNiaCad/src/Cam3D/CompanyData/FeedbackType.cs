@@ -3,9 +3,7 @@ namespace ValvoNia.Cad.Cam3D.CompanyData
     using System;
     using System.Diagnostics;
     using ValvoNia.Single;
-    using ValvoNia.Cad.AttributesExt;
     using ValvoNia.Cad.Cam3D;
-    using ValvoNia.Cad.Cam3D.devDeptExt;
 
     /// <summary>
     /// A named feedback type; Name also drives the key used for lookup by the base list.

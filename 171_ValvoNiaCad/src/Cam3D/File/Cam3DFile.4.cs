@@ -1,6 +1,3 @@
-using ValvoNia.Cad.Cam3D.Base.Enum;
-using ValvoNia.Cad.Cam3D.Base.Interface;
-using ValvoNia.Cad.File;
 using System;
 
 namespace ValvoNia.Cad.Cam3D.File

@@ -1,4 +1,3 @@
-using ValvoNia.Base.File.OpenSave;
 using System;
 #if DEVDEPT
 using devDept.Eyeshot;

@@ -65,38 +65,38 @@ namespace ValvoNia.Cad.Cam3D.File
                         // been set. For these types only profiles, material types, materials,
                         // treatments, paintings, countries, addresses and customers are written.
                         // Product, ProductFamily and ProfileGroup flags are ignored here.
-                        this.buffer.BaseData = new _BaseData();
+                        this.Cam3DBuffer.BaseData = new _BaseData();
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Profile) == Cam3DFileBaseDataEntity.Profile)
                         {
-                            Default.BaseData.DomainWriter.WriteProfiles(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteProfiles(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.MaterialType) == Cam3DFileBaseDataEntity.MaterialType)
                         {
-                            Default.BaseData.DomainWriter.WriteMaterialTypes(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteMaterialTypes(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Material) == Cam3DFileBaseDataEntity.Material)
                         {
-                            Default.BaseData.DomainWriter.WriteMaterials(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteMaterials(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Treatment) == Cam3DFileBaseDataEntity.Treatment)
                         {
-                            Default.BaseData.DomainWriter.WriteTreatments(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteTreatments(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Painting) == Cam3DFileBaseDataEntity.Painting)
                         {
-                            Default.BaseData.DomainWriter.WritePaintings(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WritePaintings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Country) == Cam3DFileBaseDataEntity.Country)
                         {
-                            Default.BaseData.DomainWriter.WriteCountries(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteCountries(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Address) == Cam3DFileBaseDataEntity.Address)
                         {
-                            Default.BaseData.DomainWriter.WriteAddresses(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteAddresses(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Customer) == Cam3DFileBaseDataEntity.Customer)
                         {
-                            Default.BaseData.DomainWriter.WriteCustomers(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteCustomers(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     // The profile-items container is created whenever the ProfileItems domain is
@@ -105,10 +105,10 @@ namespace ValvoNia.Cad.Cam3D.File
                     {
                         // Only part profile items are written for these types. Stock and cutting
                         // profile items are written only for TeklaModelExport.
-                        this.buffer.ProfileItems = new _ProfileItems();
+                        this.Cam3DBuffer.ProfileItems = new _ProfileItems();
                         if ((options.ProfileItemsEntities & Cam3DFileProfileItemsEntity.PartProfileItem) == Cam3DFileProfileItemsEntity.PartProfileItem)
                         {
-                            Default.ProfileItems.DomainWriter.WritePartProfileItems(this.cam3D, this.buffer);
+                            Default.ProfileItems.DomainWriter.WritePartProfileItems(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.ProjectStructure) == Cam3DFileDomain.ProjectStructure)
@@ -116,62 +116,62 @@ namespace ValvoNia.Cad.Cam3D.File
                         // Contracts, projects, drawings, assemblies and parts are written as
                         // separate entities. Each one is governed by its own flag in
                         // ProjectEntities, so any combination may be left out.
-                        this.buffer.ProjectStructure = new _ProjectStructure();
+                        this.Cam3DBuffer.ProjectStructure = new _ProjectStructure();
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Contract) == Cam3DFileProjectStructureEntity.Contract)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteContracts(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteContracts(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Project) == Cam3DFileProjectStructureEntity.Project)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteProjects(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteProjects(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Drawing) == Cam3DFileProjectStructureEntity.Drawing)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteDrawings(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteDrawings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Assembly) == Cam3DFileProjectStructureEntity.Assembly)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteAssemblies(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteAssemblies(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Part) == Cam3DFileProjectStructureEntity.Part)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteParts(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteParts(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     // Part data for these types covers CAD files, deformations, geometries and
                     // errors. Each is written only when its own flag is set in PartDataEntities.
                     if ((options.Domains & Cam3DFileDomain.PartData) == Cam3DFileDomain.PartData)
                     {
-                        this.buffer.PartData = new _PartData();
+                        this.Cam3DBuffer.PartData = new _PartData();
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.CadFile) == Cam3DFilePartDataEntity.CadFile)
                         {
-                            Default.PartData.DomainWriter.WriteCadFiles(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteCadFiles(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.Deformation) == Cam3DFilePartDataEntity.Deformation)
                         {
-                            Default.PartData.DomainWriter.WriteDeformations(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteDeformations(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.Geometry) == Cam3DFilePartDataEntity.Geometry)
                         {
-                            Default.PartData.DomainWriter.WriteGeometries(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteGeometries(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.Error) == Cam3DFilePartDataEntity.Error)
                         {
-                            Default.PartData.DomainWriter.WriteErrors(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteErrors(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.Toolings) == Cam3DFileDomain.Toolings)
                     {
                         // Part and assembly toolings are controlled separately, so one can be
                         // written without the other.
-                        this.buffer.Toolings = new _Toolings();
+                        this.Cam3DBuffer.Toolings = new _Toolings();
                         if ((options.ToolingsEntities & Cam3DFileToolingsEntity.PartTooling) == Cam3DFileToolingsEntity.PartTooling)
                         {
-                            Default.Toolings.DomainWriter.WritePartToolings(this.cam3D, this.buffer);
+                            Default.Toolings.DomainWriter.WritePartToolings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ToolingsEntities & Cam3DFileToolingsEntity.AssemblyTooling) == Cam3DFileToolingsEntity.AssemblyTooling)
                         {
-                            Default.Toolings.DomainWriter.WriteAssemblyToolings(this.cam3D, this.buffer);
+                            Default.Toolings.DomainWriter.WriteAssemblyToolings(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.Lotting) == Cam3DFileDomain.Lotting)
@@ -179,24 +179,24 @@ namespace ValvoNia.Cad.Cam3D.File
                         // Lotting jobs are chosen through LottingEntities.Job. Fabrication jobs
                         // below use FabricationEntities.Job, which is a separate flag on a
                         // separate mask, so selecting one does not select the other.
-                        this.buffer.Lotting = new _Lotting();
+                        this.Cam3DBuffer.Lotting = new _Lotting();
                         if ((options.LottingEntities & Cam3DFileLottingEntity.Phase) == Cam3DFileLottingEntity.Phase)
                         {
-                            Default.Lotting.DomainWriter.WritePhases(this.cam3D, this.buffer);
+                            Default.Lotting.DomainWriter.WritePhases(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.LottingEntities & Cam3DFileLottingEntity.Job) == Cam3DFileLottingEntity.Job)
                         {
-                            Default.Lotting.DomainWriter.WriteJobs(this.cam3D, this.buffer);
+                            Default.Lotting.DomainWriter.WriteJobs(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.Fabrication) == Cam3DFileDomain.Fabrication)
                     {
                         // Fabrication holds only jobs. Setting the Fabrication domain with the Job
                         // flag clear leaves an empty fabrication container.
-                        this.buffer.Fabrication = new _Fabrication();
+                        this.Cam3DBuffer.Fabrication = new _Fabrication();
                         if ((options.FabricationEntities & Cam3DFileFabricationEntity.Job) == Cam3DFileFabricationEntity.Job)
                         {
-                            Default.Fabrication.DomainWriter.WriteFabricationJobs(this.cam3D, this.buffer);
+                            Default.Fabrication.DomainWriter.WriteFabricationJobs(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     break;
@@ -209,104 +209,104 @@ namespace ValvoNia.Cad.Cam3D.File
                         // The base-data entity list here matches the part types. Product,
                         // ProductFamily and ProfileGroup flags have no effect for cutting
                         // nestings.
-                        this.buffer.BaseData = new _BaseData();
+                        this.Cam3DBuffer.BaseData = new _BaseData();
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Profile) == Cam3DFileBaseDataEntity.Profile)
                         {
-                            Default.BaseData.DomainWriter.WriteProfiles(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteProfiles(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.MaterialType) == Cam3DFileBaseDataEntity.MaterialType)
                         {
-                            Default.BaseData.DomainWriter.WriteMaterialTypes(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteMaterialTypes(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Material) == Cam3DFileBaseDataEntity.Material)
                         {
-                            Default.BaseData.DomainWriter.WriteMaterials(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteMaterials(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Treatment) == Cam3DFileBaseDataEntity.Treatment)
                         {
-                            Default.BaseData.DomainWriter.WriteTreatments(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteTreatments(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Painting) == Cam3DFileBaseDataEntity.Painting)
                         {
-                            Default.BaseData.DomainWriter.WritePaintings(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WritePaintings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Country) == Cam3DFileBaseDataEntity.Country)
                         {
-                            Default.BaseData.DomainWriter.WriteCountries(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteCountries(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Address) == Cam3DFileBaseDataEntity.Address)
                         {
-                            Default.BaseData.DomainWriter.WriteAddresses(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteAddresses(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Customer) == Cam3DFileBaseDataEntity.Customer)
                         {
-                            Default.BaseData.DomainWriter.WriteCustomers(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteCustomers(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.ProfileItems) == Cam3DFileDomain.ProfileItems)
                     {
-                        this.buffer.ProfileItems = new _ProfileItems();
+                        this.Cam3DBuffer.ProfileItems = new _ProfileItems();
                         if ((options.ProfileItemsEntities & Cam3DFileProfileItemsEntity.PartProfileItem) == Cam3DFileProfileItemsEntity.PartProfileItem)
                         {
-                            Default.ProfileItems.DomainWriter.WritePartProfileItems(this.cam3D, this.buffer);
+                            Default.ProfileItems.DomainWriter.WritePartProfileItems(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.ProjectStructure) == Cam3DFileDomain.ProjectStructure)
                     {
-                        this.buffer.ProjectStructure = new _ProjectStructure();
+                        this.Cam3DBuffer.ProjectStructure = new _ProjectStructure();
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Contract) == Cam3DFileProjectStructureEntity.Contract)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteContracts(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteContracts(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Project) == Cam3DFileProjectStructureEntity.Project)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteProjects(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteProjects(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Drawing) == Cam3DFileProjectStructureEntity.Drawing)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteDrawings(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteDrawings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Assembly) == Cam3DFileProjectStructureEntity.Assembly)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteAssemblies(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteAssemblies(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Part) == Cam3DFileProjectStructureEntity.Part)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteParts(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteParts(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.Toolings) == Cam3DFileDomain.Toolings)
                     {
                         // Toolings for cutting nestings come right after project structure,
                         // because this type writes no part data.
-                        this.buffer.Toolings = new _Toolings();
+                        this.Cam3DBuffer.Toolings = new _Toolings();
                         if ((options.ToolingsEntities & Cam3DFileToolingsEntity.PartTooling) == Cam3DFileToolingsEntity.PartTooling)
                         {
-                            Default.Toolings.DomainWriter.WritePartToolings(this.cam3D, this.buffer);
+                            Default.Toolings.DomainWriter.WritePartToolings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ToolingsEntities & Cam3DFileToolingsEntity.AssemblyTooling) == Cam3DFileToolingsEntity.AssemblyTooling)
                         {
-                            Default.Toolings.DomainWriter.WriteAssemblyToolings(this.cam3D, this.buffer);
+                            Default.Toolings.DomainWriter.WriteAssemblyToolings(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.Lotting) == Cam3DFileDomain.Lotting)
                     {
-                        this.buffer.Lotting = new _Lotting();
+                        this.Cam3DBuffer.Lotting = new _Lotting();
                         if ((options.LottingEntities & Cam3DFileLottingEntity.Phase) == Cam3DFileLottingEntity.Phase)
                         {
-                            Default.Lotting.DomainWriter.WritePhases(this.cam3D, this.buffer);
+                            Default.Lotting.DomainWriter.WritePhases(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.LottingEntities & Cam3DFileLottingEntity.Job) == Cam3DFileLottingEntity.Job)
                         {
-                            Default.Lotting.DomainWriter.WriteJobs(this.cam3D, this.buffer);
+                            Default.Lotting.DomainWriter.WriteJobs(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.Fabrication) == Cam3DFileDomain.Fabrication)
                     {
-                        this.buffer.Fabrication = new _Fabrication();
+                        this.Cam3DBuffer.Fabrication = new _Fabrication();
                         if ((options.FabricationEntities & Cam3DFileFabricationEntity.Job) == Cam3DFileFabricationEntity.Job)
                         {
-                            Default.Fabrication.DomainWriter.WriteFabricationJobs(this.cam3D, this.buffer);
+                            Default.Fabrication.DomainWriter.WriteFabricationJobs(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.Optimizing) == Cam3DFileDomain.Optimizing)
@@ -314,29 +314,29 @@ namespace ValvoNia.Cad.Cam3D.File
                         // The optimisation domain exists only for this type. Nestings, stocks,
                         // parts, remains and cuttings each have their own flag in
                         // OptimizingEntities.
-                        this.buffer.Optimizing = new _Optimizing();
+                        this.Cam3DBuffer.Optimizing = new _Optimizing();
                         if ((options.OptimizingEntities & Cam3DFileOptimizingEntity.Nesting) == Cam3DFileOptimizingEntity.Nesting)
                         {
-                            Default.Optimizing.DomainWriter.WriteNestings(this.cam3D, this.buffer);
+                            Default.Optimizing.DomainWriter.WriteNestings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.OptimizingEntities & Cam3DFileOptimizingEntity.Stock) == Cam3DFileOptimizingEntity.Stock)
                         {
-                            Default.Optimizing.DomainWriter.WriteStocks(this.cam3D, this.buffer);
+                            Default.Optimizing.DomainWriter.WriteStocks(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.OptimizingEntities & Cam3DFileOptimizingEntity.Part) == Cam3DFileOptimizingEntity.Part)
                         {
                             // This writes optimisation parts through the Optimizing writer. It is
                             // driven by OptimizingEntities.Part, not by the project-structure Part
                             // flag, so the two kinds of part are selected independently.
-                            Default.Optimizing.DomainWriter.WriteParts(this.cam3D, this.buffer);
+                            Default.Optimizing.DomainWriter.WriteParts(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.OptimizingEntities & Cam3DFileOptimizingEntity.Remain) == Cam3DFileOptimizingEntity.Remain)
                         {
-                            Default.Optimizing.DomainWriter.WriteRemains(this.cam3D, this.buffer);
+                            Default.Optimizing.DomainWriter.WriteRemains(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.OptimizingEntities & Cam3DFileOptimizingEntity.Cutting) == Cam3DFileOptimizingEntity.Cutting)
                         {
-                            Default.Optimizing.DomainWriter.WriteCuttings(this.cam3D, this.buffer);
+                            Default.Optimizing.DomainWriter.WriteCuttings(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     break;
@@ -345,100 +345,100 @@ namespace ValvoNia.Cad.Cam3D.File
                 case Cam3DType.TeklaModelExport:
                     if ((options.Domains & Cam3DFileDomain.BaseData) == Cam3DFileDomain.BaseData)
                     {
-                        this.buffer.BaseData = new _BaseData();
+                        this.Cam3DBuffer.BaseData = new _BaseData();
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Profile) == Cam3DFileBaseDataEntity.Profile)
                         {
-                            Default.BaseData.DomainWriter.WriteProfiles(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteProfiles(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.MaterialType) == Cam3DFileBaseDataEntity.MaterialType)
                         {
-                            Default.BaseData.DomainWriter.WriteMaterialTypes(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteMaterialTypes(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Material) == Cam3DFileBaseDataEntity.Material)
                         {
-                            Default.BaseData.DomainWriter.WriteMaterials(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteMaterials(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Treatment) == Cam3DFileBaseDataEntity.Treatment)
                         {
-                            Default.BaseData.DomainWriter.WriteTreatments(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteTreatments(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Painting) == Cam3DFileBaseDataEntity.Painting)
                         {
-                            Default.BaseData.DomainWriter.WritePaintings(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WritePaintings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Country) == Cam3DFileBaseDataEntity.Country)
                         {
-                            Default.BaseData.DomainWriter.WriteCountries(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteCountries(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Address) == Cam3DFileBaseDataEntity.Address)
                         {
-                            Default.BaseData.DomainWriter.WriteAddresses(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteAddresses(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Customer) == Cam3DFileBaseDataEntity.Customer)
                         {
-                            Default.BaseData.DomainWriter.WriteCustomers(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteCustomers(this.cam3D, this.Cam3DBuffer);
                         }
                         // Products and product families are written only for TeklaModelExport. For
                         // every other type these two flags are ignored.
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Product) == Cam3DFileBaseDataEntity.Product)
                         {
-                            Default.BaseData.DomainWriter.WriteProducts(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteProducts(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.ProductFamily) == Cam3DFileBaseDataEntity.ProductFamily)
                         {
-                            Default.BaseData.DomainWriter.WriteProductFamilies(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteProductFamilies(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.CompanyData) == Cam3DFileDomain.CompanyData)
                     {
                         // Company data for the model export holds only folding parameters. A
                         // FeedbackType flag is ignored for this type.
-                        this.buffer.CompanyData = new _CompanyData();
+                        this.Cam3DBuffer.CompanyData = new _CompanyData();
                         if ((options.CompanyDataEntities & Cam3DFileCompanyDataEntity.FoldingParameter) == Cam3DFileCompanyDataEntity.FoldingParameter)
                         {
-                            Default.CompanyData.DomainWriter.WriteFoldingParameters(this.cam3D, this.buffer);
+                            Default.CompanyData.DomainWriter.WriteFoldingParameters(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.ProfileItems) == Cam3DFileDomain.ProfileItems)
                     {
-                        this.buffer.ProfileItems = new _ProfileItems();
+                        this.Cam3DBuffer.ProfileItems = new _ProfileItems();
                         if ((options.ProfileItemsEntities & Cam3DFileProfileItemsEntity.PartProfileItem) == Cam3DFileProfileItemsEntity.PartProfileItem)
                         {
-                            Default.ProfileItems.DomainWriter.WritePartProfileItems(this.cam3D, this.buffer);
+                            Default.ProfileItems.DomainWriter.WritePartProfileItems(this.cam3D, this.Cam3DBuffer);
                         }
                         // Stock and cutting profile items are written only in this case. For every
                         // other type only part profile items are considered.
                         if ((options.ProfileItemsEntities & Cam3DFileProfileItemsEntity.StockProfileItem) == Cam3DFileProfileItemsEntity.StockProfileItem)
                         {
-                            Default.ProfileItems.DomainWriter.WriteStockProfileItems(this.cam3D, this.buffer);
+                            Default.ProfileItems.DomainWriter.WriteStockProfileItems(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProfileItemsEntities & Cam3DFileProfileItemsEntity.CuttingProfileItem) == Cam3DFileProfileItemsEntity.CuttingProfileItem)
                         {
-                            Default.ProfileItems.DomainWriter.WriteCuttingProfileItems(this.cam3D, this.buffer);
+                            Default.ProfileItems.DomainWriter.WriteCuttingProfileItems(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.ProjectStructure) == Cam3DFileDomain.ProjectStructure)
                     {
-                        this.buffer.ProjectStructure = new _ProjectStructure();
+                        this.Cam3DBuffer.ProjectStructure = new _ProjectStructure();
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Contract) == Cam3DFileProjectStructureEntity.Contract)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteContracts(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteContracts(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Project) == Cam3DFileProjectStructureEntity.Project)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteProjects(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteProjects(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Drawing) == Cam3DFileProjectStructureEntity.Drawing)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteDrawings(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteDrawings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Assembly) == Cam3DFileProjectStructureEntity.Assembly)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteAssemblies(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteAssemblies(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Part) == Cam3DFileProjectStructureEntity.Part)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteParts(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteParts(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.Lotting) == Cam3DFileDomain.Lotting)
@@ -446,48 +446,48 @@ namespace ValvoNia.Cad.Cam3D.File
                         // Lotting here covers phases and jobs. This case has no fabrication
                         // domain, so a Fabrication flag in options has no effect for
                         // TeklaModelExport.
-                        this.buffer.Lotting = new _Lotting();
+                        this.Cam3DBuffer.Lotting = new _Lotting();
                         if ((options.LottingEntities & Cam3DFileLottingEntity.Phase) == Cam3DFileLottingEntity.Phase)
                         {
-                            Default.Lotting.DomainWriter.WritePhases(this.cam3D, this.buffer);
+                            Default.Lotting.DomainWriter.WritePhases(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.LottingEntities & Cam3DFileLottingEntity.Job) == Cam3DFileLottingEntity.Job)
                         {
-                            Default.Lotting.DomainWriter.WriteJobs(this.cam3D, this.buffer);
+                            Default.Lotting.DomainWriter.WriteJobs(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.PartData) == Cam3DFileDomain.PartData)
                     {
                         // In this case part data follows lotting. In the part and import cases it
                         // follows project structure instead.
-                        this.buffer.PartData = new _PartData();
+                        this.Cam3DBuffer.PartData = new _PartData();
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.CadFile) == Cam3DFilePartDataEntity.CadFile)
                         {
-                            Default.PartData.DomainWriter.WriteCadFiles(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteCadFiles(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.Deformation) == Cam3DFilePartDataEntity.Deformation)
                         {
-                            Default.PartData.DomainWriter.WriteDeformations(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteDeformations(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.Geometry) == Cam3DFilePartDataEntity.Geometry)
                         {
-                            Default.PartData.DomainWriter.WriteGeometries(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteGeometries(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.Error) == Cam3DFilePartDataEntity.Error)
                         {
-                            Default.PartData.DomainWriter.WriteErrors(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteErrors(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.Toolings) == Cam3DFileDomain.Toolings)
                     {
-                        this.buffer.Toolings = new _Toolings();
+                        this.Cam3DBuffer.Toolings = new _Toolings();
                         if ((options.ToolingsEntities & Cam3DFileToolingsEntity.PartTooling) == Cam3DFileToolingsEntity.PartTooling)
                         {
-                            Default.Toolings.DomainWriter.WritePartToolings(this.cam3D, this.buffer);
+                            Default.Toolings.DomainWriter.WritePartToolings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ToolingsEntities & Cam3DFileToolingsEntity.AssemblyTooling) == Cam3DFileToolingsEntity.AssemblyTooling)
                         {
-                            Default.Toolings.DomainWriter.WriteAssemblyToolings(this.cam3D, this.buffer);
+                            Default.Toolings.DomainWriter.WriteAssemblyToolings(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     break;
@@ -499,28 +499,28 @@ namespace ValvoNia.Cad.Cam3D.File
                     {
                         // The base-data container is created even when none of the three entity
                         // flags handled here is set.
-                        this.buffer.BaseData = new _BaseData();
+                        this.Cam3DBuffer.BaseData = new _BaseData();
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Profile) == Cam3DFileBaseDataEntity.Profile)
                         {
-                            Default.BaseData.DomainWriter.WriteProfiles(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteProfiles(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.MaterialType) == Cam3DFileBaseDataEntity.MaterialType)
                         {
-                            Default.BaseData.DomainWriter.WriteMaterialTypes(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteMaterialTypes(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Material) == Cam3DFileBaseDataEntity.Material)
                         {
-                            Default.BaseData.DomainWriter.WriteMaterials(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteMaterials(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.CompanyData) == Cam3DFileDomain.CompanyData)
                     {
                         // Folding parameters are the only company data written for base-data
                         // exports.
-                        this.buffer.CompanyData = new _CompanyData();
+                        this.Cam3DBuffer.CompanyData = new _CompanyData();
                         if ((options.CompanyDataEntities & Cam3DFileCompanyDataEntity.FoldingParameter) == Cam3DFileCompanyDataEntity.FoldingParameter)
                         {
-                            Default.CompanyData.DomainWriter.WriteFoldingParameters(this.cam3D, this.buffer);
+                            Default.CompanyData.DomainWriter.WriteFoldingParameters(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     break;
@@ -532,10 +532,10 @@ namespace ValvoNia.Cad.Cam3D.File
                     {
                         // Only feedback types are written from company data for this type. Folding
                         // parameters are not written here even when their flag is set.
-                        this.buffer.CompanyData = new _CompanyData();
+                        this.Cam3DBuffer.CompanyData = new _CompanyData();
                         if ((options.CompanyDataEntities & Cam3DFileCompanyDataEntity.FeedbackType) == Cam3DFileCompanyDataEntity.FeedbackType)
                         {
-                            Default.CompanyData.DomainWriter.WriteFeedbackTypes(this.cam3D, this.buffer);
+                            Default.CompanyData.DomainWriter.WriteFeedbackTypes(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.ProjectStructure) == Cam3DFileDomain.ProjectStructure)
@@ -543,29 +543,29 @@ namespace ValvoNia.Cad.Cam3D.File
                         // Contracts are not written for this type. A Contract flag in
                         // ProjectEntities is ignored, while projects, drawings, assemblies and
                         // parts follow their flags as usual.
-                        this.buffer.ProjectStructure = new _ProjectStructure();
+                        this.Cam3DBuffer.ProjectStructure = new _ProjectStructure();
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Project) == Cam3DFileProjectStructureEntity.Project)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteProjects(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteProjects(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Drawing) == Cam3DFileProjectStructureEntity.Drawing)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteDrawings(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteDrawings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Assembly) == Cam3DFileProjectStructureEntity.Assembly)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteAssemblies(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteAssemblies(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Part) == Cam3DFileProjectStructureEntity.Part)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteParts(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteParts(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.Production) == Cam3DFileDomain.Production)
                     {
                         // The production container is created whenever the Production domain is
                         // selected, even when the entity test below fails.
-                        this.buffer.Production = new _Production();
+                        this.Cam3DBuffer.Production = new _Production();
                         // The test compares against the whole All value. Every bit in All must be
                         // set in ProductionEntities, so a mask holding only some of those bits
                         // writes no production feedback. Because the Production container is
@@ -573,7 +573,7 @@ namespace ValvoNia.Cad.Cam3D.File
                         // behaves like the single-flag tests elsewhere.
                         if ((options.ProductionEntities & Cam3DFileProductionEntity.All) == Cam3DFileProductionEntity.All)
                         {
-                            Default.Production.DomainWriter.WriteProductionFeedbacks(this.cam3D, this.buffer);
+                            Default.Production.DomainWriter.WriteProductionFeedbacks(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     break;
@@ -585,70 +585,70 @@ namespace ValvoNia.Cad.Cam3D.File
                     {
                         // The base-data entities match the part types: profiles through customers,
                         // with no products, product families or profile groups.
-                        this.buffer.BaseData = new _BaseData();
+                        this.Cam3DBuffer.BaseData = new _BaseData();
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Profile) == Cam3DFileBaseDataEntity.Profile)
                         {
-                            Default.BaseData.DomainWriter.WriteProfiles(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteProfiles(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.MaterialType) == Cam3DFileBaseDataEntity.MaterialType)
                         {
-                            Default.BaseData.DomainWriter.WriteMaterialTypes(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteMaterialTypes(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Material) == Cam3DFileBaseDataEntity.Material)
                         {
-                            Default.BaseData.DomainWriter.WriteMaterials(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteMaterials(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Treatment) == Cam3DFileBaseDataEntity.Treatment)
                         {
-                            Default.BaseData.DomainWriter.WriteTreatments(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteTreatments(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Painting) == Cam3DFileBaseDataEntity.Painting)
                         {
-                            Default.BaseData.DomainWriter.WritePaintings(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WritePaintings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Country) == Cam3DFileBaseDataEntity.Country)
                         {
-                            Default.BaseData.DomainWriter.WriteCountries(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteCountries(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Address) == Cam3DFileBaseDataEntity.Address)
                         {
-                            Default.BaseData.DomainWriter.WriteAddresses(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteAddresses(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Customer) == Cam3DFileBaseDataEntity.Customer)
                         {
-                            Default.BaseData.DomainWriter.WriteCustomers(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteCustomers(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.ProfileItems) == Cam3DFileDomain.ProfileItems)
                     {
-                        this.buffer.ProfileItems = new _ProfileItems();
+                        this.Cam3DBuffer.ProfileItems = new _ProfileItems();
                         if ((options.ProfileItemsEntities & Cam3DFileProfileItemsEntity.PartProfileItem) == Cam3DFileProfileItemsEntity.PartProfileItem)
                         {
-                            Default.ProfileItems.DomainWriter.WritePartProfileItems(this.cam3D, this.buffer);
+                            Default.ProfileItems.DomainWriter.WritePartProfileItems(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.ProjectStructure) == Cam3DFileDomain.ProjectStructure)
                     {
-                        this.buffer.ProjectStructure = new _ProjectStructure();
+                        this.Cam3DBuffer.ProjectStructure = new _ProjectStructure();
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Contract) == Cam3DFileProjectStructureEntity.Contract)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteContracts(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteContracts(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Project) == Cam3DFileProjectStructureEntity.Project)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteProjects(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteProjects(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Drawing) == Cam3DFileProjectStructureEntity.Drawing)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteDrawings(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteDrawings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Assembly) == Cam3DFileProjectStructureEntity.Assembly)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteAssemblies(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteAssemblies(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Part) == Cam3DFileProjectStructureEntity.Part)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteParts(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteParts(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.PartData) == Cam3DFileDomain.PartData)
@@ -656,22 +656,22 @@ namespace ValvoNia.Cad.Cam3D.File
                         // Part data is the last domain written for IFC exports, so the writers
                         // above have all run on the same buffer before the part-data writers are
                         // called.
-                        this.buffer.PartData = new _PartData();
+                        this.Cam3DBuffer.PartData = new _PartData();
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.CadFile) == Cam3DFilePartDataEntity.CadFile)
                         {
-                            Default.PartData.DomainWriter.WriteCadFiles(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteCadFiles(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.Deformation) == Cam3DFilePartDataEntity.Deformation)
                         {
-                            Default.PartData.DomainWriter.WriteDeformations(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteDeformations(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.Geometry) == Cam3DFilePartDataEntity.Geometry)
                         {
-                            Default.PartData.DomainWriter.WriteGeometries(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteGeometries(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.Error) == Cam3DFilePartDataEntity.Error)
                         {
-                            Default.PartData.DomainWriter.WriteErrors(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteErrors(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     break;
@@ -684,88 +684,88 @@ namespace ValvoNia.Cad.Cam3D.File
                     {
                         // Countries, addresses and customers are not written for imports. Those
                         // flags are ignored here, unlike in the part and IFC cases.
-                        this.buffer.BaseData = new _BaseData();
+                        this.Cam3DBuffer.BaseData = new _BaseData();
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Profile) == Cam3DFileBaseDataEntity.Profile)
                         {
-                            Default.BaseData.DomainWriter.WriteProfiles(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteProfiles(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.MaterialType) == Cam3DFileBaseDataEntity.MaterialType)
                         {
-                            Default.BaseData.DomainWriter.WriteMaterialTypes(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteMaterialTypes(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Material) == Cam3DFileBaseDataEntity.Material)
                         {
-                            Default.BaseData.DomainWriter.WriteMaterials(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteMaterials(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Treatment) == Cam3DFileBaseDataEntity.Treatment)
                         {
-                            Default.BaseData.DomainWriter.WriteTreatments(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteTreatments(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.BaseDataEntities & Cam3DFileBaseDataEntity.Painting) == Cam3DFileBaseDataEntity.Painting)
                         {
-                            Default.BaseData.DomainWriter.WritePaintings(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WritePaintings(this.cam3D, this.Cam3DBuffer);
                         }
                         // This branch is shared by Import and PNIImport, so the type is tested
                         // again here. Profile groups are written only for PNIImport, even when the
                         // ProfileGroup flag is set. Plain Import ignores that flag.
                         if (this.cam3D.Type == Cam3DType.PNIImport && (options.BaseDataEntities & Cam3DFileBaseDataEntity.ProfileGroup) == Cam3DFileBaseDataEntity.ProfileGroup)
                         {
-                            Default.BaseData.DomainWriter.WriteProfileGroups(this.cam3D, this.buffer);
+                            Default.BaseData.DomainWriter.WriteProfileGroups(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.ProfileItems) == Cam3DFileDomain.ProfileItems)
                     {
                         // As for most types, only part profile items are considered for imports.
-                        this.buffer.ProfileItems = new _ProfileItems();
+                        this.Cam3DBuffer.ProfileItems = new _ProfileItems();
                         if ((options.ProfileItemsEntities & Cam3DFileProfileItemsEntity.PartProfileItem) == Cam3DFileProfileItemsEntity.PartProfileItem)
                         {
-                            Default.ProfileItems.DomainWriter.WritePartProfileItems(this.cam3D, this.buffer);
+                            Default.ProfileItems.DomainWriter.WritePartProfileItems(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     if ((options.Domains & Cam3DFileDomain.ProjectStructure) == Cam3DFileDomain.ProjectStructure)
                     {
-                        this.buffer.ProjectStructure = new _ProjectStructure();
+                        this.Cam3DBuffer.ProjectStructure = new _ProjectStructure();
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Contract) == Cam3DFileProjectStructureEntity.Contract)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteContracts(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteContracts(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Project) == Cam3DFileProjectStructureEntity.Project)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteProjects(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteProjects(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Drawing) == Cam3DFileProjectStructureEntity.Drawing)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteDrawings(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteDrawings(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Assembly) == Cam3DFileProjectStructureEntity.Assembly)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteAssemblies(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteAssemblies(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.ProjectEntities & Cam3DFileProjectStructureEntity.Part) == Cam3DFileProjectStructureEntity.Part)
                         {
-                            Default.ProjectStructure.DomainWriter.WriteParts(this.cam3D, this.buffer);
+                            Default.ProjectStructure.DomainWriter.WriteParts(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     // Part data for imports covers CAD files, deformations, geometries and errors,
                     // each chosen by its own flag in PartDataEntities.
                     if ((options.Domains & Cam3DFileDomain.PartData) == Cam3DFileDomain.PartData)
                     {
-                        this.buffer.PartData = new _PartData();
+                        this.Cam3DBuffer.PartData = new _PartData();
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.CadFile) == Cam3DFilePartDataEntity.CadFile)
                         {
-                            Default.PartData.DomainWriter.WriteCadFiles(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteCadFiles(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.Deformation) == Cam3DFilePartDataEntity.Deformation)
                         {
-                            Default.PartData.DomainWriter.WriteDeformations(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteDeformations(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.Geometry) == Cam3DFilePartDataEntity.Geometry)
                         {
-                            Default.PartData.DomainWriter.WriteGeometries(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteGeometries(this.cam3D, this.Cam3DBuffer);
                         }
                         if ((options.PartDataEntities & Cam3DFilePartDataEntity.Error) == Cam3DFilePartDataEntity.Error)
                         {
-                            Default.PartData.DomainWriter.WriteErrors(this.cam3D, this.buffer);
+                            Default.PartData.DomainWriter.WriteErrors(this.cam3D, this.Cam3DBuffer);
                         }
                     }
                     break;

@@ -1,5 +1,4 @@
 using ValvoNia.Base.Extensions;
-using ValvoNia.Cad.Cam3D.Enum;
 using ValvoNia.Cad.Cam3D.File.CncPart;
 using ValvoNia.Cad.Cam3D.File.Default;
 using ValvoNia.Cad.Cam3D.Xml;

@@ -6,7 +6,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics {
 		private Jalvavel.Graphics.NestingStockObject _nestingStockObject;
 		private Jalvavel.Graphics.StockProfileItemGraphics _stockProfileItemGraphics;
 
-		internal NestingStockGraphicsManager( Cam3D.Optimizing.NestingStock stock ) {
+		internal NestingStockGraphicsManager( ValvoNia.Cad.Cam3D.Optimizing.NestingStock stock ) {
 			_nestingStock = stock;
 		}
 

@@ -15,10 +15,10 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         {
             // Returns null when the guards fail, but returns an empty list when scribings exist
             // and none yield solids. The collection wrapper treats both cases the same.
-            if (egv != null && egy != null  && egy.Scribings != null && egy.Scribings.Count > 0 )
+            if (this.part != null && this.partToolings != null  && this.partToolings.Scribings != null && this.partToolings.Scribings.Count > 0 )
             {
                 List<GraphicsItem> items = new List<GraphicsItem>();
-                foreach (PartScribing partScribing in egy.Scribings)
+                foreach (PartScribing partScribing in this.partToolings.Scribings)
                 {
                     // A null dictionary means every scribing is included. A non-null one, even an
                     // empty one, keeps only scribings whose Id is a key, so an empty dictionary
@@ -43,7 +43,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                             solidData.ItemData.Precision = PrecisionType.Low;
                             // Every solid gets the same Id, so solids from different scribings
                             // cannot be told apart by Id.
-                            solidData.ItemData.Id = egv.Id;
+                            solidData.ItemData.Id = this.part.Id;
                             // This check is always true here, because unlisted ids were skipped
                             // above. So with a filter, every solid returned is marked Added, and
                             // with no filter none is.
@@ -93,10 +93,10 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
         private List<GraphicsItem> getRealHoleSolidItem(bool deformed = false, Dictionary<int, GraphicsItemOperation> dOperations = null)
         {
-            if (egv != null && egy != null && egy.Holes != null && egy.Holes.Count > 0 )
+            if (this.part != null && this.partToolings != null && this.partToolings.Holes != null && this.partToolings.Holes.Count > 0 )
             {
                 List<GraphicsItem> items = new List<GraphicsItem>();
-                foreach(PartHole partHole in egy.Holes)
+                foreach(PartHole partHole in this.partToolings.Holes)
                 {
                     // Same filter rule as for scribings: null includes all holes, and a non-null
                     // dictionary keeps only the listed Ids.
@@ -115,18 +115,18 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                             gi.GraphicsData = solidData;
                             solidData.ItemData.EntityType = EntityType.Part;
                             solidData.Solid.Metadata = partHole.Cam3DMetadata;
-                            solidData.ItemData.Id = egv.Id;
+                            solidData.ItemData.Id = this.part.Id;
                             solidData.ItemData.Precision = PrecisionType.High;
-                            // Colouring is skipped entirely when egz is null.
-                            if (egz != null)
+                            // Colouring is skipped entirely when this.partHolePropertiesList is null.
+                            if (this.partHolePropertiesList != null)
                             {
                                 PartHoleProperties partHoleProperties = partHole.GetProperties();
                                 // The loop has no break, so when several entries match, the colour
                                 // for the highest matching index wins. If none match, the solid
                                 // keeps the colour it came with.
-                                for (int i = 0; i < egz.Count; i++)
+                                for (int i = 0; i < this.partHolePropertiesList.Count; i++)
                                 {
-                                    if (egz[i] == partHoleProperties)
+                                    if (this.partHolePropertiesList[i] == partHoleProperties)
                                         solidData.ElementData.Color = partHoleProperties.GetHoleColor(i);
                                 }
                             }
@@ -174,10 +174,10 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
         private List<GraphicsItem> getFastHoleSolidItem(bool deformed = false, Dictionary<int, GraphicsItemOperation> dOperations = null)
         {
-            if (egv != null && egy != null && egy.Holes != null && egy.Holes.Count > 0)
+            if (this.part != null && this.partToolings != null && this.partToolings.Holes != null && this.partToolings.Holes.Count > 0)
             {
                 List<GraphicsItem> items = new List<GraphicsItem>();
-                foreach (PartHole partHole in egy.Holes)
+                foreach (PartHole partHole in this.partToolings.Holes)
                 {
                     if (dOperations != null)
                         if (!dOperations.ContainsKey(partHole.Id))
@@ -193,15 +193,15 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                             gi.GraphicsData = solidData;
                             solidData.ItemData.EntityType = EntityType.Part;
                             solidData.Solid.Metadata = partHole.Cam3DMetadata;
-                            solidData.ItemData.Id = egv.Id;
-                            if (egz != null)
+                            solidData.ItemData.Id = this.part.Id;
+                            if (this.partHolePropertiesList != null)
                             {
                                 // Each hole's colour depends on the index of its properties within
-                                // egz. Reordering egz changes the colours.
+                                // this.partHolePropertiesList. Reordering this.partHolePropertiesList changes the colours.
                                 PartHoleProperties partHoleProperties = partHole.GetProperties();
-                                for (int i = 0; i < egz.Count; i++)
+                                for (int i = 0; i < this.partHolePropertiesList.Count; i++)
                                 {
-                                    if (egz[i] == partHoleProperties)
+                                    if (this.partHolePropertiesList[i] == partHoleProperties)
                                         solidData.ElementData.Color = partHoleProperties.GetHoleColor(i);
                                 }
                             }

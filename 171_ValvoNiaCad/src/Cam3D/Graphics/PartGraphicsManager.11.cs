@@ -22,16 +22,16 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// <returns>List of graphics items.</returns>
         private List<GraphicsItem> GetMillingsToolingSolids(bool deformed = false, Dictionary<int, GraphicsItemOperation> dif = null)
         {
-            if (egv != null)
+            if (this.part != null)
             {
-                if (egy != null)
+                if (this.partToolings != null)
                 {
-                    if (egy.Millings != null)
+                    if (this.partToolings.Millings != null)
                     {
-                        if (egy.Millings.Count > 0)
+                        if (this.partToolings.Millings.Count > 0)
                         {
                             List<GraphicsItem> els = new List<GraphicsItem>();
-                            foreach (PartMilling ms in egy.Millings)
+                            foreach (PartMilling ms in this.partToolings.Millings)
                             {
                                 if (dif != null)
                                 {
@@ -58,7 +58,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                             // Every solid gets the same Id, whatever milling it
                                             // came from; the milling itself is told apart only by
                                             // the metadata set on the next line.
-                                            sd.ItemData.Id = egv.Id;
+                                            sd.ItemData.Id = this.part.Id;
                                             sd.Solid.Metadata = ms.Cam3DMetadata;
                                             ge.GraphicsData = sd;
                                             if (dif != null)
@@ -146,16 +146,16 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// <returns>List of graphics items.</returns>
         private List<GraphicsItem> GetFastMillingsToolingSolids(bool deformed = false, Dictionary<int, GraphicsItemOperation> dif = null)
         {
-            if (egv != null)
+            if (this.part != null)
             {
-                if (egy != null)
+                if (this.partToolings != null)
                 {
-                    if (egy.Millings != null)
+                    if (this.partToolings.Millings != null)
                     {
-                        if (egy.Millings.Count > 0)
+                        if (this.partToolings.Millings.Count > 0)
                         {
                             List<GraphicsItem> els = new List<GraphicsItem>();
-                            foreach (PartMilling ms in egy.Millings)
+                            foreach (PartMilling ms in this.partToolings.Millings)
                             {
                                 if (dif != null)
                                 {
@@ -178,7 +178,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                             sd.ItemData.EntityType = EntityType.Part;
                                             sd.ItemData.ObjectType = ObjectType.Part;
                                             sd.ItemData.Precision = PrecisionType.Low;
-                                            sd.ItemData.Id = egv.Id;
+                                            sd.ItemData.Id = this.part.Id;
                                             sd.Solid.Metadata = ms.Cam3DMetadata;
                                             ge.GraphicsData = sd;
                                             if (dif != null)
@@ -261,16 +261,16 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// <returns>List of graphics items.</returns>
         private List<GraphicsItem> GetMarkingsToolingSolids(bool deformed = false, Dictionary<int, GraphicsItemOperation> dif = null)
         {
-            if (egv != null)
+            if (this.part != null)
             {
-                if (egy != null)
+                if (this.partToolings != null)
                 {
-                    if (egy.Markings != null)
+                    if (this.partToolings.Markings != null)
                     {
-                        if (egy.Markings.Count > 0)
+                        if (this.partToolings.Markings.Count > 0)
                         {
                             List<GraphicsItem> els = new List<GraphicsItem>();
-                            foreach (PartMarking ms in egy.Markings)
+                            foreach (PartMarking ms in this.partToolings.Markings)
                             {
                                 if (dif != null)
                                 {
@@ -295,7 +295,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                             sd.ItemData.Precision = PrecisionType.High;
                                             // All marking solids share this one Id. Each marking
                                             // is told apart only by its metadata.
-                                            sd.ItemData.Id = egv.Id;
+                                            sd.ItemData.Id = this.part.Id;
                                             sd.Solid.Metadata = ms.Cam3DMetadata;
                                             ge.GraphicsData = sd;
                                             if (dif != null)

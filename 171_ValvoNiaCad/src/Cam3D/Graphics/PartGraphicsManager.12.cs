@@ -18,14 +18,14 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private List<GraphicsItem>? DoCreateMarkingSolidItems(bool differential = false, Dictionary<int, GraphicsItemOperation>? ids = null)
         {
-            if (this.egv is not null &&
-                this.egy is not null &&
-                this.egy.Markings is not null &&
-                this.egy.Markings.Count > 0)
+            if (this.part is not null &&
+                this.partToolings is not null &&
+                this.partToolings.Markings is not null &&
+                this.partToolings.Markings.Count > 0)
             {
                 List<GraphicsItem> result = new List<GraphicsItem>();
 
-                foreach (PartMarking marking in this.egy.Markings)
+                foreach (PartMarking marking in this.partToolings.Markings)
                 {
                     if (ids is not null)
                     {
@@ -54,7 +54,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                                 // The solid takes the owning part's Id rather than the marking Id;
                                 // the marking itself stays identified through Cam3DMetadata.
-                                solid.ItemData.Id = this.egv.Id;
+                                solid.ItemData.Id = this.part.Id;
                                 solid.ItemData.ObjectType = ObjectType.Part;
                                 solid.ItemData.EntityType = EntityType.Part;
                                 solid.ItemData.Precision = PrecisionType.Low;
@@ -132,14 +132,14 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
         private List<GraphicsItem>? DoCreateDraftSolidItems(Dictionary<int, GraphicsItemOperation>? ids = null)
         {
-            if (this.egv is not null &&
-                this.egy is not null &&
-                this.egy.Drafts is not null &&
-                this.egy.Drafts.Count > 0)
+            if (this.part is not null &&
+                this.partToolings is not null &&
+                this.partToolings.Drafts is not null &&
+                this.partToolings.Drafts.Count > 0)
             {
                 List<GraphicsItem> result = new List<GraphicsItem>();
 
-                foreach (PartDraft draft in this.egy.Drafts)
+                foreach (PartDraft draft in this.partToolings.Drafts)
                 {
                     if (ids is not null)
                     {
@@ -164,7 +164,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                 solid.Solid.Metadata = draft.Cam3DMetadata;
                                 item.GraphicsData = solid;
 
-                                solid.ItemData.Id = this.egv.Id;
+                                solid.ItemData.Id = this.part.Id;
                                 solid.ItemData.ObjectType = ObjectType.Part;
                                 solid.ItemData.EntityType = EntityType.Part;
                                 solid.ItemData.Precision = PrecisionType.None;
@@ -234,10 +234,10 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private List<GraphicsItem>? DoCreateHoleLegendItems()
         {
-            if (this.egv is not null &&
-                this.egy is not null &&
-                this.egy.Holes is not null &&
-                this.egy.Holes.Count > 0)
+            if (this.part is not null &&
+                this.partToolings is not null &&
+                this.partToolings.Holes is not null &&
+                this.partToolings.Holes.Count > 0)
             {
                 List<GraphicsItem> result = new List<GraphicsItem>();
 
@@ -245,7 +245,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                     List<PartHoleProperties> properties = new List<PartHoleProperties>();
 
                     {
-                        foreach (PartHole hole in this.egy.Holes)
+                        foreach (PartHole hole in this.partToolings.Holes)
                         {
                             PartHoleProperties? property = hole.GetProperties();
 
@@ -340,8 +340,8 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                     if (collection is not null && collection.Count > 0)
                     {
                         // The sorted legend list is kept on the manager, so whatever later reads
-                        // egz sees the same order and the same indexes as the colours picked here.
-                        this.egz = collection;
+                        // this.partHolePropertiesList sees the same order and the same indexes as the colours picked here.
+                        this.partHolePropertiesList = collection;
 
                         {
                             // process is the position in the sorted list and seeds the hole

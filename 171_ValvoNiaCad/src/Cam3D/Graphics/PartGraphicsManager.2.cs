@@ -4,7 +4,6 @@ using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling;
-using ValvoNia.Cad.Validation;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
@@ -14,7 +13,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
     /// <summary>
     /// Manages graphics items (meshes, solids ...) related to parts
     /// </summary>
-    internal sealed class PartGraphicsManager : GraphicsManager
+    internal sealed partial class PartGraphicsManager : GraphicsManager
     {
         private Part mPart;
         private ProfileItem mProfileItem;

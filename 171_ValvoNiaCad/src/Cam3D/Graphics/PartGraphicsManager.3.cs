@@ -9,20 +9,20 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private Jalvavel.Graphics.GraphicsItem ehj()
         {
-            if ((egv != null && egw != null) && eha != null)
+            if ((this.part != null && this.profileItem != null) && this.profileItemGraphics != null)
             {
-                if (eha.ProfileItem.GetItem(Jalvavel.Graphics.GraphicsType.FastProfileItemSolid) != null)
+                if (this.profileItemGraphics.ProfileItem.GetItem(Jalvavel.Graphics.GraphicsType.FastProfileItemSolid) != null)
                 {
                     // The profile item's solid is cloned so that replacing its Solid and item data
                     // below leaves the shared profile graphic unchanged.
-                    var data = (Jalvavel.Graphics.GraphicsItem)eha.ProfileItem.GetItem(Jalvavel.Graphics.GraphicsType.FastProfileItemSolid).Clone();
+                    var data = (Jalvavel.Graphics.GraphicsItem)this.profileItemGraphics.ProfileItem.GetItem(Jalvavel.Graphics.GraphicsType.FastProfileItemSolid).Clone();
                     if (data != null)
                     {
                         // Both checks are needed: a part can be bent while its bend data is
                         // invalid. Such a part gets no bent solid here.
-                        if (egv.IsDeformed() && egv.HasValidDeformation())
+                        if (this.part.IsDeformed() && this.part.HasValidDeformation())
                         {
-                            var deformation = egv.GetDeformedState();
+                            var deformation = this.part.GetDeformedState();
                             if (deformation != null)
                             {
                                 var solid_3d = deformation.GetExtrusionGeometry(false);
@@ -45,7 +45,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                                     // The section taken from the bent state comes first.
                                                     // The unbent profile face is copied only when the
                                                     // bent state has no section of its own.
-                                                    section = egv.GetDeformedState().GetProfileItemSection();
+                                                    section = this.part.GetDeformedState().GetProfileItemSection();
                                                     if (section == null)
                                                     {
                                                         section = (ValvoNia.Cad.Geometry.Geometry3D.Face3D)solid.Face.Clone();
@@ -63,7 +63,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                                 graphic_data.Solid = extruded_solid;
                                                 graphic_data.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
                                                 graphic_data.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
-                                                graphic_data.ItemData.Id = egv.Id;
+                                                graphic_data.ItemData.Id = this.part.Id;
                                                 graphic_data.ItemData.Deformation = Jalvavel.Graphics.DeformationState.Deformed;
                                                 graphic_data.ElementData.Color = System.Drawing.Color.Gray;
                                                 if (graphic_data != null)
@@ -90,11 +90,11 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private Jalvavel.Graphics.GraphicsItem ehk()
         {
-            if ((egv != null && egw != null) && egy != null)
+            if ((this.part != null && this.profileItem != null) && this.partToolings != null)
             {
-                if (egv.IsDeformed() && egv.HasValidDeformation())
+                if (this.part.IsDeformed() && this.part.HasValidDeformation())
                 {
-                    var deformation = egv.GetDeformedState();
+                    var deformation = this.part.GetDeformedState();
                     if (deformation != null)
                     {
                         var graphic = new Jalvavel.Graphics.GraphicsItem(Jalvavel.Graphics.GraphicsType.PartDeformedExtrusion);
@@ -109,7 +109,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                     extrusion.ItemData = new Jalvavel.Graphics.Metadata.ItemData(Jalvavel.Graphics.ObjectType.Part, Jalvavel.Graphics.EntityType.Part);
                                     extrusion.ItemData.Precision = Jalvavel.Graphics.PrecisionType.None;
                                     extrusion.ItemData.Deformation = Jalvavel.Graphics.DeformationState.Deformed;
-                                    extrusion.ItemData.Id = egv.Id;
+                                    extrusion.ItemData.Id = this.part.Id;
                                     if (graphic.SetGraphicsData(extrusion))
                                     {
                                         return graphic;
@@ -124,9 +124,9 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                 }
                 // The error is set only when no other error is already recorded, so an earlier
                 // error type is never overwritten.
-                if (((egv.IsDeformed() == true && egv.HasValidDeformation() == false) && ehc.ErrorType == Jalvavel.Graphics.EntityErrorType.None))
+                if (((this.part.IsDeformed() == true && this.part.HasValidDeformation() == false) && this.partGraphicsEntity.ErrorType == Jalvavel.Graphics.EntityErrorType.None))
                 {
-                    ehc.ErrorType = Jalvavel.Graphics.EntityErrorType.DeformationError;
+                    this.partGraphicsEntity.ErrorType = Jalvavel.Graphics.EntityErrorType.DeformationError;
                 }
             }
             return null;
@@ -137,22 +137,22 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private Jalvavel.Graphics.GraphicsItem ehl()
         {
-            if ((egv != null && egw != null) && ehc != null)
+            if ((this.part != null && this.profileItem != null) && this.partGraphicsEntity != null)
             {
                 var graphic = new Jalvavel.Graphics.GraphicsItem(Jalvavel.Graphics.GraphicsType.PartMesh);
 
-                var solid = ehc.FastPartProfileSolid;
+                var solid = this.partGraphicsEntity.FastPartProfileSolid;
                 if (solid != null)
                 {
                     Jalvavel.Graphics.GraphicsData.MeshData data;
-                    // Without egy, no cuts are gathered and the plain profile solid is meshed.
-                    if (egy != null)
+                    // Without this.partToolings, no cuts are gathered and the plain profile solid is meshed.
+                    if (this.partToolings != null)
                     {
                         var solids = new System.Collections.Generic.List<Jalvavel.Graphics.GraphicsData.SolidData>();
-                        var profile_type = egw.ProfileType;
+                        var profile_type = this.profileItem.ProfileType;
                         if (profile_type == ValvoNia.Cad.Cam3D.ProfileType.Beam)
                         {
-                            var breaks = ehc.BreakSolids;
+                            var breaks = this.partGraphicsEntity.BreakSolids;
                             if (breaks != null && (breaks.Solids != null && breaks.Solids.Count > 0))
                             {
                                 foreach (var s in breaks.Solids)
@@ -163,7 +163,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                             // For beams, macro cuts and inline cuts are alternatives. Inline
                             // solids are used only when there are no macro solids, while break
                             // solids are always included.
-                            var macro = ehc.MacroSolids;
+                            var macro = this.partGraphicsEntity.MacroSolids;
                             if (macro != null && (macro.Solids != null && macro.Solids.Count > 0))
                             {
                                 foreach (var s in macro.Solids)
@@ -174,7 +174,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                             else
                             {
                                 // Reached only when the macro set is null or empty.
-                                var inline = ehc.InlineSolids;
+                                var inline = this.partGraphicsEntity.InlineSolids;
                                 if (inline != null && (inline.Solids != null && inline.Solids.Count > 0))
                                 {
                                     foreach (var s in inline.Solids)
@@ -186,7 +186,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         }
                         else if (profile_type == ValvoNia.Cad.Cam3D.ProfileType.Plate)
                         {
-                            var outline = ehc.OutlineSolids;
+                            var outline = this.partGraphicsEntity.OutlineSolids;
                             if (outline != null && (outline.Solids != null && outline.Solids.Count > 0))
                             {
                                 foreach (var s in outline.Solids)
@@ -194,7 +194,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                     solids.Add(s);
                                 }
                             }
-                            var inline = ehc.InlineSolids;
+                            var inline = this.partGraphicsEntity.InlineSolids;
                             if (inline != null && (inline.Solids != null && inline.Solids.Count > 0))
                             {
                                 foreach (var s in inline.Solids)
@@ -202,7 +202,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                     solids.Add(s);                                   
                                 }
                             }
-                            var chamfer = ehc.ChamferSolids;
+                            var chamfer = this.partGraphicsEntity.ChamferSolids;
                             if (chamfer != null && (chamfer.Solids != null && chamfer.Solids.Count > 0))
                             {
                                 foreach (var s in chamfer.Solids)
@@ -234,14 +234,14 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                     {
                         data.ElementData.Type = Jalvavel.Graphics.ElementType.Part;
                         data.ElementData.Subtype = Jalvavel.Graphics.ElementSubtype.PartWithToolings;
-                        data.ElementData.Id = egv.Id;
+                        data.ElementData.Id = this.part.Id;
                         data.ElementData.Color = System.Drawing.Color.Gray;
                         data.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
 
                         data.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
-                        // Low precision is set only when egx has a real profile. Otherwise
+                        // Low precision is set only when this.profile has a real profile. Otherwise
                         // precision is None, which matches the bent extrusion path.
-                        if ((egx != null && egx.HasRealProfile() == true))
+                        if ((this.profile != null && this.profile.HasRealProfile() == true))
                         {
                             data.ItemData.Precision = Jalvavel.Graphics.PrecisionType.Low;
                         }
@@ -249,7 +249,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         {
                             data.ItemData.Precision = Jalvavel.Graphics.PrecisionType.None;
                         }
-                        data.ItemData.Id = egv.Id;
+                        data.ItemData.Id = this.part.Id;
                         // SetGraphicsData may reject the data, in which case the method returns
                         // null instead of an empty graphic.
                         if (graphic.SetGraphicsData(data))

@@ -8,43 +8,43 @@ namespace ValvoNia.Cad.Cam3D.Graphics
     {
         /// <summary>
         /// Builds a PartMeshes collection with one gray mesh per profile solid, with toolings
-        /// subtracted when tooling data is present. Returns null if egv, egw or ehc is missing or
+        /// subtracted when tooling data is present. Returns null if this.part, this.profileItem or this.partGraphicsEntity is missing or
         /// no mesh could be built.
         /// </summary>
         private Jalvavel.Graphics.GraphicsItem GetWithToolings()
         {
-            if (egv == null)
+            if (this.part == null)
                 return null;
             
-            if (egw == null)
+            if (this.profileItem == null)
                 return null;
 
-            if (ehc == null)
+            if (this.partGraphicsEntity == null)
                 return null;
 
             // Nothing is built unless at least one profile solid exists; an empty or missing set
             // returns null instead of an empty collection.
-            if (ehc.FastPartProfileSolids != null && ehc.FastPartProfileSolids.Solids != null && ehc.FastPartProfileSolids.Solids.Count > 0)
+            if (this.partGraphicsEntity.FastPartProfileSolids != null && this.partGraphicsEntity.FastPartProfileSolids.Solids != null && this.partGraphicsEntity.FastPartProfileSolids.Solids.Count > 0)
             {
                 List<Jalvavel.Graphics.GraphicsItem> meshItems = new List<Jalvavel.Graphics.GraphicsItem>();
 
-                // profileType stays Unknown when egy is null or empty; the Unknown value then
+                // profileType stays Unknown when this.partToolings is null or empty; the Unknown value then
                 // matches neither branch, so no tooling solids are collected.
                 MacroData.ProfileType profileType = MacroData.ProfileType.Unknown;
 
-                foreach (var solid in ehc.FastPartProfileSolids.Solids)
+                foreach (var solid in this.partGraphicsEntity.FastPartProfileSolids.Solids)
                 {
                     Jalvavel.Graphics.GraphicsItem item = new Jalvavel.Graphics.GraphicsItem(Jalvavel.Graphics.GraphicsType.PartMesh);
 
                     Jalvavel.Graphics.GraphicsData.MeshData mesh = null;
 
-                    // Toolings are subtracted only when egy holds at least one entry; otherwise
+                    // Toolings are subtracted only when this.partToolings holds at least one entry; otherwise
                     // every profile solid is meshed as is.
-                    if (egy != null && egy.Count > 0)
+                    if (this.partToolings != null && this.partToolings.Count > 0)
                     {
                         List<Jalvavel.Graphics.GraphicsData.SolidData> additonalSolids = new List<Jalvavel.Graphics.GraphicsData.SolidData>();
 
-                        profileType = egw.ProfileType;
+                        profileType = this.profileItem.ProfileType;
 
                         // The loop runs at most once and exists only so that "break" can leave the
                         // beam branch early; when there are no inline solids, the break and macro
@@ -56,7 +56,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                             // nothing.
                             if (profileType == MacroData.ProfileType.Beam)
                             {
-                                var breaks = ehc.BreakSolids;
+                                var breaks = this.partGraphicsEntity.BreakSolids;
 
                                 if (breaks != null && breaks.Solids != null && breaks.Solids.Count > 0)
                                 {
@@ -66,7 +66,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                     }
                                 }
 
-                                var macros = ehc.MacroSolids;
+                                var macros = this.partGraphicsEntity.MacroSolids;
 
                                 if (macros != null && macros.Solids != null && macros.Solids.Count > 0)
                                 {
@@ -76,7 +76,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                     }
                                 }
 
-                                var inlines = ehc.InlineSolids;
+                                var inlines = this.partGraphicsEntity.InlineSolids;
 
                                 if (inlines == null)
                                     break;
@@ -94,7 +94,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                             }
                             else if(profileType == MacroData.ProfileType.Plate)
                             {
-                                var outlines = ehc.OutlineSolids;
+                                var outlines = this.partGraphicsEntity.OutlineSolids;
 
                                 if (outlines != null && outlines.Solids != null && outlines.Solids.Count > 0)
                                 {
@@ -104,7 +104,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                     }
                                 }
 
-                                var inlines = ehc.InlineSolids;
+                                var inlines = this.partGraphicsEntity.InlineSolids;
 
                                 if (inlines != null && inlines.Solids != null && inlines.Solids.Count > 0)
                                 {
@@ -114,7 +114,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                     }
                                 }
 
-                                var chamfers = ehc.ChamferSolids;
+                                var chamfers = this.partGraphicsEntity.ChamferSolids;
 
                                 if (chamfers != null && chamfers.Solids != null && chamfers.Solids.Count > 0)
                                 {
@@ -145,9 +145,9 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                         mesh.ElementData.Subtype = Jalvavel.Graphics.ElementSubtype.PartWithToolings;
 
-                        // ElementData.Id and ItemData.Id both carry egv.Id, cast to ulong, so
+                        // ElementData.Id and ItemData.Id both carry this.part.Id, cast to ulong, so
                         // every mesh of the part shares one id.
-                        mesh.ElementData.Id = (ulong)egv.Id;
+                        mesh.ElementData.Id = (ulong)this.part.Id;
 
                         mesh.ElementData.Color = System.Drawing.Color.Gray;
 
@@ -155,15 +155,15 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                         mesh.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
 
-                        // Precision is Low only when egx exists and reports a real profile; in
+                        // Precision is Low only when this.profile exists and reports a real profile; in
                         // every other case it is None. The same rule is applied to every item this
                         // class builds.
-                        if (egx != null && egx.HasRealProfile())
+                        if (this.profile != null && this.profile.HasRealProfile())
                             mesh.ItemData.Precision = Jalvavel.Graphics.PrecisionType.Low;
                         else
                             mesh.ItemData.Precision = Jalvavel.Graphics.PrecisionType.None;
 
-                        mesh.ItemData.Id = (ulong)egv.Id;
+                        mesh.ItemData.Id = (ulong)this.part.Id;
 
                         // An item whose data is rejected by SetGraphicsData is left out of
                         // meshItems, so the collection may hold fewer meshes than there are
@@ -181,7 +181,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                     meshesData.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
 
-                    if(egx != null && egx.HasRealProfile())
+                    if(this.profile != null && this.profile.HasRealProfile())
                         meshesData.ItemData.Precision = Jalvavel.Graphics.PrecisionType.Low;
                     else
                         meshesData.ItemData.Precision = Jalvavel.Graphics.PrecisionType.None;
@@ -209,36 +209,36 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// <summary>
         /// Builds a single deformed mesh for the part. Toolings are subtracted only for a deformed
         /// plate that has a valid deformation; every other case is meshed without cuts. Returns
-        /// null when egy is null.
+        /// null when this.partToolings is null.
         /// </summary>
         private Jalvavel.Graphics.GraphicsItem GetDeformedWithToolings()
         {
-            if (egv == null)
+            if (this.part == null)
                 return null;
 
-            if (egw == null)
+            if (this.profileItem == null)
                 return null;
 
-            if (ehc == null)
+            if (this.partGraphicsEntity == null)
                 return null;
 
             Jalvavel.Graphics.GraphicsData.MeshData meshDeformed = null;
 
-            if (ehc.FastDeformedPartProfileSolid != null)
+            if (this.partGraphicsEntity.FastDeformedPartProfileSolid != null)
             {
-                // Unlike GetWithToolings, an empty egy still produces a mesh here; only a null egy
+                // Unlike GetWithToolings, an empty this.partToolings still produces a mesh here; only a null this.partToolings
                 // skips it.
-                if (egy != null)
+                if (this.partToolings != null)
                 {
-                    if (egv.IsDeformed() && egv.HasValidDeformation())
+                    if (this.part.IsDeformed() && this.part.HasValidDeformation())
                     {
                         List<Jalvavel.Graphics.GraphicsData.SolidData> additonalSolids = new List<Jalvavel.Graphics.GraphicsData.SolidData>();
 
                         // Only plates have deformed tooling solids; a deformed beam is meshed
                         // whole.
-                        if (egw.ProfileType == MacroData.ProfileType.Plate)
+                        if (this.profileItem.ProfileType == MacroData.ProfileType.Plate)
                         {
-                            var outlines = ehc.DeformedOutlineSolids;
+                            var outlines = this.partGraphicsEntity.DeformedOutlineSolids;
 
                             if (outlines != null && outlines.Solids != null && outlines.Solids.Count > 0)
                             {
@@ -248,7 +248,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                 }
                             }
 
-                            var inlines = ehc.DeformedInlineSolids;
+                            var inlines = this.partGraphicsEntity.DeformedInlineSolids;
 
                             if (inlines != null && inlines.Solids != null && inlines.Solids.Count > 0)
                             {
@@ -258,7 +258,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                 }
                             }
 
-                            var chamfers = ehc.DeformedChamferSolids;
+                            var chamfers = this.partGraphicsEntity.DeformedChamferSolids;
 
                             if (chamfers != null && chamfers.Solids != null && chamfers.Solids.Count > 0)
                             {
@@ -270,29 +270,29 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         }
 
                         if (additonalSolids.Count > 0)
-                            meshDeformed = Jalvavel.Graphics.EyeshotHelper.Remove(ehc.FastDeformedPartProfileSolid, additonalSolids, true);
+                            meshDeformed = Jalvavel.Graphics.EyeshotHelper.Remove(this.partGraphicsEntity.FastDeformedPartProfileSolid, additonalSolids, true);
                         else
-                            meshDeformed = ehc.FastDeformedPartProfileSolid.Solid.ConvertToMesh(0.5);
+                            meshDeformed = this.partGraphicsEntity.FastDeformedPartProfileSolid.Solid.ConvertToMesh(0.5);
                     }
                     else
-                        meshDeformed = ehc.FastDeformedPartProfileSolid.Solid.ConvertToMesh(0.5);
+                        meshDeformed = this.partGraphicsEntity.FastDeformedPartProfileSolid.Solid.ConvertToMesh(0.5);
 
                     if (meshDeformed != null)
                     {
                         meshDeformed.ElementData.Type = Jalvavel.Graphics.ElementType.Part;
                         meshDeformed.ItemData.Deformation = Jalvavel.Graphics.DeformationState.Deformed;
-                        meshDeformed.ElementData.Id = (ulong)egv.Id;
+                        meshDeformed.ElementData.Id = (ulong)this.part.Id;
                         meshDeformed.ElementData.Subtype = Jalvavel.Graphics.ElementSubtype.PartWithToolings;
                         meshDeformed.ElementData.Color = System.Drawing.Color.Gray;
                         meshDeformed.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
                         meshDeformed.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
 
-                        if (egx != null && egx.HasRealProfile())
+                        if (this.profile != null && this.profile.HasRealProfile())
                             meshDeformed.ItemData.Precision = Jalvavel.Graphics.PrecisionType.Low;
                         else
                             meshDeformed.ItemData.Precision = Jalvavel.Graphics.PrecisionType.None;
 
-                        meshDeformed.ItemData.Id = (ulong)egv.Id;
+                        meshDeformed.ItemData.Id = (ulong)this.part.Id;
 
                         Jalvavel.Graphics.GraphicsItem meshDeformedItem = new Jalvavel.Graphics.GraphicsItem(Jalvavel.Graphics.GraphicsType.PartDeformedMesh);
 
@@ -306,25 +306,25 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         }
 
         /// <summary>
-        /// Wraps the prepared ehc.DeformedMesh in a PartDeformedMeshes collection without copying
+        /// Wraps the prepared this.partGraphicsEntity.DeformedMesh in a PartDeformedMeshes collection without copying
         /// or re-tessellating it; returns null when no deformed mesh exists.
         /// </summary>
         private Jalvavel.Graphics.GraphicsItem GetDeformedWithToolingsCollection()
         {
-            if (egv == null)
+            if (this.part == null)
                 return null;
 
-            if (egw == null)
+            if (this.profileItem == null)
                 return null;
 
-            if (ehc == null)
+            if (this.partGraphicsEntity == null)
                 return null;
 
-            if (ehc.DeformedMesh != null)
+            if (this.partGraphicsEntity.DeformedMesh != null)
             {
                 Jalvavel.Graphics.GraphicsData.MeshData meshDeformed = null;
 
-                meshDeformed = ehc.DeformedMesh;
+                meshDeformed = this.partGraphicsEntity.DeformedMesh;
 
                 if (meshDeformed != null)
                 {
@@ -337,14 +337,14 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                     meshesData.Meshes.Add(meshDeformed);
 
-                    if (egx != null && egx.HasRealProfile())
+                    if (this.profile != null && this.profile.HasRealProfile())
                         meshesData.ItemData.Precision = Jalvavel.Graphics.PrecisionType.Low;
                     else
                         meshesData.ItemData.Precision = Jalvavel.Graphics.PrecisionType.None;
 
                     meshesData.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
                     meshesData.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
-                    meshesData.ItemData.Id = (ulong)egv.Id;
+                    meshesData.ItemData.Id = (ulong)this.part.Id;
 
                     if (meshesItem.SetGraphicsData(meshesData))
                         return meshesItem;
@@ -360,23 +360,23 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private Jalvavel.Graphics.GraphicsItem GetCam()
         {
-            if (egv == null)
+            if (this.part == null)
                 return null;
 
-            if (egw == null)
+            if (this.profileItem == null)
                 return null;
 
-            if (ehc == null)
+            if (this.partGraphicsEntity == null)
                 return null;
 
-            ValvoNia.Cad.Cam3D.PartData.PartCam partCam = egv.GetCam();
+            ValvoNia.Cad.Cam3D.PartData.PartCam partCam = this.part.GetCam();
 
             if (partCam == null)
                 return null;
 
             Jalvavel.Graphics.GraphicsItem camItem = new Jalvavel.Graphics.GraphicsItem(Jalvavel.Graphics.GraphicsType.PartCam);
 
-            ValvoNia.Cad.Cam3D.BaseData.Profile profile = egv.GetProfile();
+            ValvoNia.Cad.Cam3D.BaseData.Profile profile = this.part.GetProfile();
 
             // The profile category defaults to Unknown when the part has no profile, so the CAM
             // data is still built.
@@ -389,7 +389,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
             camData.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
             camData.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
             camData.ItemData.Precision = Jalvavel.Graphics.PrecisionType.None;
-            camData.ItemData.Id = (ulong)egv.Id;
+            camData.ItemData.Id = (ulong)this.part.Id;
 
             if (camItem.SetGraphicsData(camData))
                 return camItem;

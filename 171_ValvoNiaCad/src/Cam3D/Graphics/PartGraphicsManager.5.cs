@@ -7,14 +7,14 @@ namespace ValvoNia.Cad.Cam3D.Graphics
     internal sealed partial class PartGraphicsManager : GraphicsManager
     {
         /// <summary>
-        /// Builds the Cam3D item for the part. Unlike the other builders, this one requires egv and
-        /// ehc but does not check egw. It returns null when ItemCam3D is absent.
+        /// Builds the Cam3D item for the part. Unlike the other builders, this one requires this.part and
+        /// this.partGraphicsEntity but does not check this.profileItem. It returns null when ItemCam3D is absent.
         /// </summary>
         private GraphicsItem GetCam3DGraphics()
         {
-            if (this.egv != null)
+            if (this.part != null)
             {
-                if (this.ehc != null)
+                if (this.partGraphicsEntity != null)
                 {
                     // The item is created before the source data is checked. When the data is
                     // missing it is simply dropped and null is returned.
@@ -22,16 +22,16 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                     Jalvavel.Graphics.GraphicsData.Cam3DData lData = null;
 
-                    if (this.egv.ItemCam3D != null)
+                    if (this.part.ItemCam3D != null)
                     {
-                        lData = new Jalvavel.Graphics.GraphicsData.Cam3DData(this.egv.ItemCam3D);
+                        lData = new Jalvavel.Graphics.GraphicsData.Cam3DData(this.part.ItemCam3D);
 
                         // Every part item carries the same identity: entity and object type Part,
                         // the part's Id, and no precision. Selection and lookup rely on these
                         // values matching across all the part's items.
                         lData.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
 
-                        lData.ItemData.Id = this.egv.Id;
+                        lData.ItemData.Id = this.part.Id;
 
                         lData.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
 
@@ -59,15 +59,15 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private GraphicsItem GetOriginGraphics()
         {
-            if (this.egv != null)
+            if (this.part != null)
             {
-                if (this.egw != null)
+                if (this.profileItem != null)
                 {
-                    if (this.ehc != null)
+                    if (this.partGraphicsEntity != null)
                     {
                         Jalvavel.Graphics.GraphicsItem lGraphicsItem = new Jalvavel.Graphics.GraphicsItem(GraphicsType.PartOrigin);
 
-                        ValvoNia.Cad.Cam3D.Cam3DItemData.Cam3DItemOffset lOffset = this.egv.GetOffset();
+                        ValvoNia.Cad.Cam3D.Cam3DItemData.Cam3DItemOffset lOffset = this.part.GetOffset();
 
                         if (lOffset != null)
                         {
@@ -77,7 +77,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                                 lData.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
 
-                                lData.ItemData.Id = this.egv.Id;
+                                lData.ItemData.Id = this.part.Id;
 
                                 lData.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
 
@@ -104,15 +104,15 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private GraphicsItem GetCadFileGraphics()
         {
-            if (this.egv != null)
+            if (this.part != null)
             {
-                if (this.egw != null)
+                if (this.profileItem != null)
                 {
-                    if (this.ehc != null)
+                    if (this.partGraphicsEntity != null)
                     {
                         Jalvavel.Graphics.GraphicsItem lGraphicsItem = new Jalvavel.Graphics.GraphicsItem(GraphicsType.PartCadFile);
 
-                        ValvoNia.Cad.Cam3D.PartData.PartCadFile lCadFile = this.egv.GetCadFile();
+                        ValvoNia.Cad.Cam3D.PartData.PartCadFile lCadFile = this.part.GetCadFile();
 
                         if (lCadFile != null)
                         {
@@ -128,7 +128,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                                     lData.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
 
-                                    lData.ItemData.Id = this.egv.Id;
+                                    lData.ItemData.Id = this.part.Id;
 
                                     lData.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
 
@@ -155,15 +155,15 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private GraphicsItem GetImageEMFGraphics()
         {
-            if (this.egv != null)
+            if (this.part != null)
             {
-                if (this.egw != null)
+                if (this.profileItem != null)
                 {
-                    if (this.ehc != null)
+                    if (this.partGraphicsEntity != null)
                     {
                         Jalvavel.Graphics.GraphicsItem lGraphicsItem = new Jalvavel.Graphics.GraphicsItem(GraphicsType.PartImageEMF);
 
-                        ValvoNia.Cad.Cam3D.PartData.PartCadFile lCadFile = this.egv.GetCadFile();
+                        ValvoNia.Cad.Cam3D.PartData.PartCadFile lCadFile = this.part.GetCadFile();
 
                         if (lCadFile != null)
                         {
@@ -179,7 +179,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                                     lData.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
 
-                                    lData.ItemData.Id = this.egv.Id;
+                                    lData.ItemData.Id = this.part.Id;
 
                                     lData.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
 
@@ -206,15 +206,15 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private GraphicsItem GetGeometriesGraphics()
         {
-            if (this.egv != null)
+            if (this.part != null)
             {
-                if (this.egw != null)
+                if (this.profileItem != null)
                 {
-                    if (this.ehc != null)
+                    if (this.partGraphicsEntity != null)
                     {
                         Jalvavel.Graphics.GraphicsItem lGraphicsItem = new Jalvavel.Graphics.GraphicsItem(GraphicsType.PartBrep);
 
-                        ValvoNia.Cad.Cam3D.PartData.PartGeometries lGeometries = this.egv.GetGeometries();
+                        ValvoNia.Cad.Cam3D.PartData.PartGeometries lGeometries = this.part.GetGeometries();
 
                         // Only a part with exactly one geometry gets a solid item. With zero or
                         // several geometries no item is produced, even if the first one is a BRep.
@@ -234,7 +234,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                                     lData.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
 
-                                    lData.ItemData.Id = this.egv.Id;
+                                    lData.ItemData.Id = this.part.Id;
 
                                     lData.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
 

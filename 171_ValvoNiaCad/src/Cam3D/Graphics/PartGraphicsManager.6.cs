@@ -23,20 +23,20 @@ namespace ValvoNia.Cad.Cam3D.Graphics
             // The list is returned even when a guard below fails, so callers always receive a list
             // here, possibly empty, and never null.
             List<Jalvavel.Graphics.GraphicsItem> items = new List<Jalvavel.Graphics.GraphicsItem>();
-            if (this.egv != null)
+            if (this.part != null)
             {
-                if (egv.ItemCam3D != null)
+                if (this.part.ItemCam3D != null)
                 {
-                    // Caches the part found by id in egy as a side effect; CollectDeformedItems
-                    // reads egy and returns null until this method has found a part.
-                    this.egy = egv.ItemCam3D.Toolings.Parts.FindByPartId(egv.Id);
-                    if (this.egy != null)
+                    // Caches the part found by id in this.partToolings as a side effect; CollectDeformedItems
+                    // reads this.partToolings and returns null until this method has found a part.
+                    this.partToolings = this.part.ItemCam3D.Toolings.Parts.FindByPartId(this.part.Id);
+                    if (this.partToolings != null)
                     {
-                        if (this.egw != null)
+                        if (this.profileItem != null)
                         {
                             // Break and macro items are built only for beam profiles; every other
                             // kind below is built for any profile type.
-                            if (this.egw.ProfileType == ProfileType.Beam)
+                            if (this.profileItem.ProfileType == ProfileType.Beam)
                             {
                                 // The same condition shape repeats for each kind: build when
                                 // everything is wanted, or when the caller named this kind.
@@ -348,22 +348,22 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private List<Jalvavel.Graphics.GraphicsItem> CollectDeformedItems()
         {
-            if (this.egv != null)
+            if (this.part != null)
             {
-                // egy is set only by CollectToolingItems, so this method yields null until that
+                // this.partToolings is set only by CollectToolingItems, so this method yields null until that
                 // method has found the part.
-                if (this.egy != null)
+                if (this.partToolings != null)
                 {
-                    if (this.egw != null)
+                    if (this.profileItem != null)
                     {
-                        if (this.egv.IsDeformed())
+                        if (this.part.IsDeformed())
                         {
-                            if (this.egv.HasValidDeformation())
+                            if (this.part.HasValidDeformation())
                             {
                                 // No operation filter exists here: every builder gets true for the
                                 // deformed build and null for operations.
                                 List<Jalvavel.Graphics.GraphicsItem> items = new List<Jalvavel.Graphics.GraphicsItem>();
-                                ProfileType profileType = this.egw.ProfileType;
+                                ProfileType profileType = this.profileItem.ProfileType;
                                 // Contour and chamfer items are added only for plate profiles;
                                 // leadcut, hole, scribing, marking and milling are added for every
                                 // profile type.
@@ -450,11 +450,11 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private Jalvavel.Graphics.GraphicsItem CreatePartErrorItem()
         {
-            if (ehb != null)
+            if (this.partGraphics != null)
             {
-                if (ehb.Part != null)
+                if (this.partGraphics.Part != null)
                 {
-                    if (ehb.Part.ErrorType != Jalvavel.Graphics.EntityErrorType.NoError)
+                    if (this.partGraphics.Part.ErrorType != Jalvavel.Graphics.EntityErrorType.NoError)
                     {
                         GraphicsItem item = new GraphicsItem(GraphicsType.PartError);
                         ErrorData errorData = null;
@@ -463,11 +463,11 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         // For a CAM conversion error the message is the list of blocks in error,
                         // each followed by a newline. For example, blocks A and B give "A" +
                         // newline + "B" + newline, and an empty list gives an empty message.
-                        if (ehb.Part.ErrorType == Jalvavel.Graphics.EntityErrorType.CamConversionError)
+                        if (this.partGraphics.Part.ErrorType == Jalvavel.Graphics.EntityErrorType.CamConversionError)
                         {
-                            if (this.egv != null)
+                            if (this.part != null)
                             {
-                                cam = this.egv.GetCam();
+                                cam = this.part.GetCam();
                             }
                             // With no CAM data errorData stays null and no marker is produced,
                             // even though the part reports an error.
@@ -479,14 +479,14 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                     // grows with the square of the block count.
                                     blocks = blocks + block + Environment.NewLine;
                                 }
-                                errorData = new ErrorData(ehb.Part.ErrorType, blocks);
+                                errorData = new ErrorData(this.partGraphics.Part.ErrorType, blocks);
                             }
                         }
                         else
                         {
                             // Every other error type carries the part's own ErrorDetails
                             // unchanged.
-                            errorData = new ErrorData(ehb.Part.ErrorType, ehb.Part.ErrorDetails);
+                            errorData = new ErrorData(this.partGraphics.Part.ErrorType, this.partGraphics.Part.ErrorDetails);
                         }
                         if (errorData != null)
                         {

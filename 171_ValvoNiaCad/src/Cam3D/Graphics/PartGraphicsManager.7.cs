@@ -11,27 +11,27 @@ namespace ValvoNia.Cad.Cam3D.Graphics
     {
         /// <summary>
         /// Collects one OutlineToolingSolid item per outline contour solid whose subtype is contour
-        /// or corner tooling. Returns null when egv, egy or the contour list is missing or empty,
+        /// or corner tooling. Returns null when this.part, this.partToolings or the contour list is missing or empty,
         /// but an empty list when contours exist and none yield a matching solid, so callers must
         /// check both.
         /// </summary>
         private List<GraphicsItem> CreateOutlineToolingSolids(bool deformed = false, Dictionary<int, GraphicsItemOperation> modifiedMap = null)
         {
             GraphicsItem graphicsItem2 = null;
-            bool flag = egv != null;
+            bool flag = this.part != null;
             if (flag)
             {
-                bool flag2 = egy != null;
+                bool flag2 = this.partToolings != null;
                 if (flag2)
                 {
-                    bool flag3 = egy.Contours != null;
+                    bool flag3 = this.partToolings.Contours != null;
                     if (flag3)
                     {
-                        bool flag4 = egy.Contours.Count > 0;
+                        bool flag4 = this.partToolings.Contours.Count > 0;
                         if (flag4)
                         {
                             List<GraphicsItem> list1 = new List<GraphicsItem>();
-                            foreach (PartContour partContour in egy.Contours)
+                            foreach (PartContour partContour in this.partToolings.Contours)
                             {
                                 // Only outline contours pass; inline and any other contour types
                                 // are skipped here and handled by CreateInlineToolingSolids where
@@ -78,12 +78,12 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                             bool flag11 = graphicsItem2 != null;
                                             if (flag11)
                                             {
-                                                // Tags the solid with the owning part (egv.Id)
+                                                // Tags the solid with the owning part (this.part.Id)
                                                 // rather than the contour, so a selection in the
                                                 // view resolves to the part.
                                                 solidData.ItemData.ObjectType = ObjectType.Part;
                                                 solidData.ItemData.EntityType = EntityType.Part;
-                                                solidData.ItemData.Id = egv.Id;
+                                                solidData.ItemData.Id = this.part.Id;
                                                 solidData.ItemData.Precision = PrecisionType.None;
                                                 // Deformation is only set when deformed is true;
                                                 // otherwise the value the solid already carries is
@@ -152,7 +152,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                 }
 
                 // The collection carries part, entity type and precision but no Id, unlike the
-                // single solids, which each hold egv.Id.
+                // single solids, which each hold this.part.Id.
                 SolidCollectionData solidCollectionData = new SolidCollectionData();
                 solidCollectionData.ItemData.ObjectType = ObjectType.Part;
                 solidCollectionData.ItemData.EntityType = EntityType.Part;
@@ -179,26 +179,26 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
         /// <summary>
         /// Same flow as the outline variant for contours of type Inline, keeping only
-        /// InlineContourTooling solids. Returns null when egv, egy or the contours are missing or
+        /// InlineContourTooling solids. Returns null when this.part, this.partToolings or the contours are missing or
         /// empty, and an empty list when nothing matches.
         /// </summary>
         private List<GraphicsItem> CreateInlineToolingSolids(bool deformed = false, Dictionary<int, GraphicsItemOperation> modifiedMap = null)
         {
             GraphicsItem graphicsItem2 = null;
-            bool flag = egv != null;
+            bool flag = this.part != null;
             if (flag)
             {
-                bool flag2 = egy != null;
+                bool flag2 = this.partToolings != null;
                 if (flag2)
                 {
-                    bool flag3 = egy.Contours != null;
+                    bool flag3 = this.partToolings.Contours != null;
                     if (flag3)
                     {
-                        bool flag4 = egy.Contours.Count > 0;
+                        bool flag4 = this.partToolings.Contours.Count > 0;
                         if (flag4)
                         {
                             List<GraphicsItem> list1 = new List<GraphicsItem>();
-                            foreach (PartContour partContour in egy.Contours)
+                            foreach (PartContour partContour in this.partToolings.Contours)
                             {
                                 bool flag5 = partContour.Type == PartContourType.Inline;
                                 if (flag5)
@@ -241,7 +241,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                                     // chosen by the caller.
                                                     solidData.ItemData.ObjectType = ObjectType.Part;
                                                     solidData.ItemData.EntityType = EntityType.Part;
-                                                    solidData.ItemData.Id = egv.Id;
+                                                    solidData.ItemData.Id = this.part.Id;
                                                     solidData.ItemData.Precision = PrecisionType.None;
                                                     solidData.Solid.Metadata = partContour.Cam3DMetadata;
                                                     graphicsItem2.GraphicsData = solidData;
@@ -321,27 +321,27 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         }
 
         /// <summary>
-        /// Builds chamfer tooling items from egy.Chamfers. Unlike the contour variants, there is no
+        /// Builds chamfer tooling items from this.partToolings.Chamfers. Unlike the contour variants, there is no
         /// type or subtype filter: every solid a chamfer returns is shown. Null when the chamfer
         /// list is missing or empty, an empty list when no chamfer yields solids.
         /// </summary>
         private List<GraphicsItem> CreateChamferToolingSolids(bool deformed = false, Dictionary<int, GraphicsItemOperation> modifiedMap = null)
         {
             GraphicsItem graphicsItem2 = null;
-            bool flag = egv != null;
+            bool flag = this.part != null;
             if (flag)
             {
-                bool flag2 = egy != null;
+                bool flag2 = this.partToolings != null;
                 if (flag2)
                 {
-                    bool flag3 = egy.Chamfers != null;
+                    bool flag3 = this.partToolings.Chamfers != null;
                     if (flag3)
                     {
-                        bool flag4 = egy.Chamfers.Count > 0;
+                        bool flag4 = this.partToolings.Chamfers.Count > 0;
                         if (flag4)
                         {
                             List<GraphicsItem> list1 = new List<GraphicsItem>();
-                            foreach (PartChamfer partChamfer in egy.Chamfers)
+                            foreach (PartChamfer partChamfer in this.partToolings.Chamfers)
                             {
                                 // With a modified map, only chamfers whose Id is a key are
                                 // rebuilt; chamfer and contour Ids are checked against the same
@@ -367,7 +367,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         solidData.ItemData.EntityType = EntityType.Part;
                                         // Tagged with the part Id like the contour solids;
                                         // Deformation is never set here.
-                                        solidData.ItemData.Id = egv.Id;
+                                        solidData.ItemData.Id = this.part.Id;
                                         solidData.ItemData.Precision = PrecisionType.None;
                                         solidData.Solid.Metadata = partChamfer.Cam3DMetadata;
                                         graphicsItem2.GraphicsData = solidData;

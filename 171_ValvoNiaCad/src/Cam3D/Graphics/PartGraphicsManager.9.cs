@@ -9,16 +9,16 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
         /// <summary>
         /// Builds one display item per solid of each lead-cut on the part. Returns null when the
-        /// manager has no egv or egy, or when there are no lead-cuts; returns an empty list when
+        /// manager has no this.part or this.partToolings, or when there are no lead-cuts; returns an empty list when
         /// lead-cuts exist but none pass the filter or yield solids. When operations is given, only
         /// lead-cuts whose Id is a key in it are included.
         /// </summary>
         private List<Jalvavel.Graphics.GraphicsItem> GetLeadcutSolidItems(bool deformed = false, Dictionary<int, GraphicsItemOperation> operations = null)
         {
-            if (this.egv != null && this.egy != null && this.egy.Leadcuts != null && this.egy.Leadcuts.Count > 0)
+            if (this.part != null && this.partToolings != null && this.partToolings.Leadcuts != null && this.partToolings.Leadcuts.Count > 0)
             {
                 List<Jalvavel.Graphics.GraphicsItem> items = new List<Jalvavel.Graphics.GraphicsItem>();
-                foreach (Toolings.PartLeadcut leadcut in this.egy.Leadcuts)
+                foreach (Toolings.PartLeadcut leadcut in this.partToolings.Leadcuts)
                 {
                     if (operations != null)
                     {
@@ -41,10 +41,10 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                             solid.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
                             solid.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
                             solid.Solid.Metadata = leadcut.Cam3DMetadata;
-                            // Every solid carries egv's Id, not the lead-cut's own Id, so all
+                            // Every solid carries this.part's Id, not the lead-cut's own Id, so all
                             // tooling solids map back to the same owning item; the lead-cut is
                             // identified only through the Cam3DMetadata set just above.
-                            solid.ItemData.Id = this.egv.Id;
+                            solid.ItemData.Id = this.part.Id;
                             item = new Jalvavel.Graphics.GraphicsItem(Jalvavel.Graphics.GraphicsType.LeadcutToolingSolid);
                             item.GraphicsData = solid;
                             solid.ItemData.Precision = Jalvavel.Graphics.PrecisionType.None;
@@ -106,15 +106,15 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
         /// <summary>
         /// Same pattern as the lead-cut builder, but tool paths take no deformed flag and always
-        /// request undeformed solids. Returns null when egv, egy or the tool path list is missing
+        /// request undeformed solids. Returns null when this.part, this.partToolings or the tool path list is missing
         /// or empty, and an empty list when nothing passes the operations filter.
         /// </summary>
         private List<Jalvavel.Graphics.GraphicsItem> GetToolPathSolidItems(Dictionary<int, GraphicsItemOperation> operations = null)
         {
-            if (this.egv != null && this.egy != null && this.egy.ToolPaths != null && this.egy.ToolPaths.Count > 0)
+            if (this.part != null && this.partToolings != null && this.partToolings.ToolPaths != null && this.partToolings.ToolPaths.Count > 0)
             {
                 List<Jalvavel.Graphics.GraphicsItem> items = new List<Jalvavel.Graphics.GraphicsItem>();
-                foreach (Toolings.PartToolPath toolPath in this.egy.ToolPaths)
+                foreach (Toolings.PartToolPath toolPath in this.partToolings.ToolPaths)
                 {
                     if (operations != null)
                     {
@@ -134,9 +134,9 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                             solid.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
                             solid.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
                             item = new Jalvavel.Graphics.GraphicsItem(Jalvavel.Graphics.GraphicsType.ToolpathToolingSolid);
-                            // The owning egv Id is used for every solid, so tool paths are told
+                            // The owning this.part Id is used for every solid, so tool paths are told
                             // apart only by their metadata.
-                            solid.ItemData.Id = this.egv.Id;
+                            solid.ItemData.Id = this.part.Id;
                             item.GraphicsData = solid;
                             if (operations != null)
                             {
@@ -190,10 +190,10 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         private List<Jalvavel.Graphics.GraphicsItem> GetScribingSolidItems(bool deformed = false, Dictionary<int, GraphicsItemOperation> operations = null)
         {
-            if (this.egv != null && this.egy != null && this.egy.Scribings != null && this.egy.Scribings.Count > 0)
+            if (this.part != null && this.partToolings != null && this.partToolings.Scribings != null && this.partToolings.Scribings.Count > 0)
             {
                 List<Jalvavel.Graphics.GraphicsItem> items = new List<Jalvavel.Graphics.GraphicsItem>();
-                foreach (Toolings.PartScribing scribing in this.egy.Scribings)
+                foreach (Toolings.PartScribing scribing in this.partToolings.Scribings)
                 {
                     if (operations != null)
                     {
@@ -211,7 +211,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                             solid.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
                             solid.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
                             solid.Solid.Metadata = scribing.Cam3DMetadata;
-                            solid.ItemData.Id = this.egv.Id;
+                            solid.ItemData.Id = this.part.Id;
                             item = new Jalvavel.Graphics.GraphicsItem(Jalvavel.Graphics.GraphicsType.RealScribingToolingSolid);
                             item.GraphicsData = solid;
                             // Precision is stamped after the item is created; it matches the High

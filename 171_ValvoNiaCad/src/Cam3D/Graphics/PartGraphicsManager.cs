@@ -17,15 +17,15 @@ namespace ValvoNia.Cad.Cam3D.Graphics
     {
         #region Fields
 
-        private Cam3D.ProjectStructure.Part part = null;
+        private ValvoNia.Cad.Cam3D.ProjectStructure.Part part = null;
 
-        private Cam3D.ProfileItems.ProfileItem profileItem = null;
+        private ValvoNia.Cad.Cam3D.ProfileItems.ProfileItem profileItem = null;
 
-        private Cam3D.BaseData.Profile profile = null;
+        private ValvoNia.Cad.Cam3D.BaseData.Profile profile = null;
 
-        private Cam3D.Toolings.PartToolings partToolings = null;
+        private ValvoNia.Cad.Cam3D.Toolings.PartToolings partToolings = null;
 
-        private List<Cam3D.Toolings.PartHoleProperties> partHolePropertiesList = null;
+        private List<ValvoNia.Cad.Cam3D.Toolings.PartHoleProperties> partHolePropertiesList = null;
 
         private ProfileItemObject profileItemGraphics = null;
 
@@ -41,7 +41,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// Initializes a new instance of the <see cref="PartGraphicsManager" /> class.
         /// </summary>
         /// <param name="part">The part.</param>
-        internal PartGraphicsManager(Cam3D.ProjectStructure.Part part)
+        internal PartGraphicsManager(ValvoNia.Cad.Cam3D.ProjectStructure.Part part)
         {
             this.part = part;
         }

@@ -2,7 +2,6 @@ using Jalvavel.Graphics;
 using Jalvavel.Graphics.Metadata;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
-using ValvoNia.Cad.Cam3D.Commodities;
 using ValvoNia.Cad.Cam3D.Graphics;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Geometry.Geometry3D;

@@ -4,7 +4,6 @@ using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.VectorMath;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Graphics;
 

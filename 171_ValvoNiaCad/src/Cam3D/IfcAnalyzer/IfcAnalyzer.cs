@@ -1,26 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ValvoNia.Macro.Mld;
-using ValvoNia.Macro.Mld.Correction;
-using ValvoNia.Macro.Mld.Interface;
-using ValvoNia.Macro.Mld.Operation;
-using ValvoNia.Math.N3D.Array;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.PartData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Analyzer3D;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Array;
-using ValvoNia.Cad.Geometry.Markers;
 using ValvoNia.Cad.Geometry.Modeling;
 using ValvoNia.Cad.Geometry.Modeling.Cad;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc;
 using ValvoNia.Cad.Ifc;
-using ValvoNia.Ifc.IfcinX;
 using Jalvavel.Graphics.Cad.Ifc;
-using ValvoNia.Graphics;
-using ValvoNia.Tool.Work;
 using Solid = devDept.Eyeshot.Entities.Solid;
 using Tr = ValvoNia.Cad.Macro.MacroManager;
 

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using ValvoNia.Base;
-using ValvoNia.Base.Types;
 
 namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
 {
     using ProfileItems;
     using Geometry.Geometry3D;
-    using Crep;
     using ProjectStructure;
     using BaseData;
     using Toolings;

@@ -11,20 +11,9 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.ProjectStructure.PartAnalyzer.Convertors;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Cam3D.ProjectStructure.PartAnalyzer;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base;
-using ValvoNia.Cad.Base.Plane.Line.LineTools;
-using ValvoNia.Cad.Base.Plane.Line;
-using ValvoNia.Cad.Base.Plane;
-using ValvoNia.Cad.Geometry.Entities;
-using ValvoNia.Cad.Util;
-using ValvoNia.Cad.Util.Nurbs;
-using ValvoNia.Cad.Base.Util;
-using ValvoNia.Base.Utilities;
-using ValvoNia.Cad.Cam3D.Toolings.ContourConvertor;
 
 namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
 {

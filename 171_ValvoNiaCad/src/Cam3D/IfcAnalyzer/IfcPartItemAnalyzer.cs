@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Cam3D.Item3D.Import.Ifc;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry3D;

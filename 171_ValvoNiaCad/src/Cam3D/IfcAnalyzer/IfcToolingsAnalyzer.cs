@@ -204,7 +204,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
         /// <summary>
         /// Converte o posiziona correttamente eventuali tooling convertibile in un'altra forma o posizione
         /// </summary>
-        private static void PartToConvertedOpenHoles(Core.Cad.Cam3D.ProjectStructure.Part part)
+        private static void PartToConvertedOpenHoles(ValvoNia.Cad.Cam3D.ProjectStructure.Part part)
         {
             if (part.GetToolings().Contours != null)
             {
@@ -363,7 +363,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
         /// <summary>
         /// Converte i fori in contorni (punzonati / tagliati) nel part
         /// </summary>
-        private static void PartToConvertedPunchCuts(Core.Cad.Cam3D.ProjectStructure.Part part)
+        private static void PartToConvertedPunchCuts(ValvoNia.Cad.Cam3D.ProjectStructure.Part part)
         {
             if (part.GetToolings().Holes != null)
             {
@@ -418,7 +418,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
         /// <summary>
         /// Restituisce il part
         /// </summary>
-        protected Core.Cad.Cam3D.ProjectStructure.Part GetPart()
+        protected ValvoNia.Cad.Cam3D.ProjectStructure.Part GetPart()
         {
             return ifcAnalyzer?.GetPart();
         }

@@ -1,12 +1,10 @@
 using System;
 using ValvoNia.Base;
-using ValvoNia.Base.Types;
 
 namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
 {
     using ProfileItems;
     using ProjectStructure;
-    using Crep;
     using BaseData;
     using Toolings;
 

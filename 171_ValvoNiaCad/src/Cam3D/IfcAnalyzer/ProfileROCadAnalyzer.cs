@@ -88,7 +88,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
         /// Returns the outward normal of each face, scaled by Param.FaceAnalysis. It has the same
         /// length as the inward probe offset used in Analyze.
         /// </summary>
-        protected override Vector3D GetAdjustingVector(PartPlane partPlane)
+        protected override devDept.Geometry.Vector3D GetAdjustingVector(PartPlane partPlane)
         {
             switch (partPlane)
             {

@@ -78,7 +78,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
         /// <summary>
         /// Returns the outward normal of each probed face, scaled by Param.FaceAnalysis.
         /// </summary>
-        protected override Vector3D GetAdjustingVector(PartPlane partPlane)
+        protected override devDept.Geometry.Vector3D GetAdjustingVector(PartPlane partPlane)
         {
             switch (partPlane)
             {

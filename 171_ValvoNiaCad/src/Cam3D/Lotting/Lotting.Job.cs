@@ -14,7 +14,6 @@ namespace ValvoNia.Cad.Cam3D.Lotting
 
     using ValvoNia.Base;
     using ValvoNia.Cad.Macro;
-    using ValvoNia.Cad.Cam3D.Serialization;
 
     #endregion
 

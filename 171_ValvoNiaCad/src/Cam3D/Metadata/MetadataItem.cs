@@ -13,7 +13,6 @@ using Newtonsoft.Json;
 
 using ValvoNia.Base;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Cam3D.Serialization;
 
 #endregion
 

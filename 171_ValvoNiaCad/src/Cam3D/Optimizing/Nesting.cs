@@ -4,15 +4,12 @@ using System.Diagnostics;
 using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Enums.Grid;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
 using ValvoNia.Cad.Cam3D.Fabrication;
 using ValvoNia.Cad.Cam3D.NestingData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.Abstract;
-using ValvoNia.Cad.Geometry.Profiles;
 
 namespace ValvoNia.Cad.Cam3D.Optimizing
 {

@@ -1,10 +1,8 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Investigator;
 using ValvoNia.Cad.Cam3D.Graphics;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Geometry.Array;
-using ValvoNia.Resources;
 using Jalvavel.Graphics;
 using System;
 using System.Collections.Generic;

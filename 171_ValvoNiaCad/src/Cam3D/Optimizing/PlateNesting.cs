@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using ValvoNia.Cad.Cam3D.Graphics;
-using ValvoNia.Cad.Cam3D.Managers;
-using ValvoNia.ItemLists;
 using Jalvavel.Graphics;
 using System;
 using System.Collections.Generic;

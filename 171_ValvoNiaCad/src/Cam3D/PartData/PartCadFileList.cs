@@ -1,13 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics;
-using ValvoNia.Cad.DevDept;
-using ValvoNia.Cad.Cam3D.Database;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Converter;
-using ValvoNia.Utility;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam3D.Serialization.Converters;
-using ValvoNia.Cad.Cam3D.Serialization;
 
 namespace ValvoNia.Cad.Cam3D.PartData
 {

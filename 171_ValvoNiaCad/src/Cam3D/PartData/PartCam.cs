@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using ValvoNia.Cad.Cam3D.Serialization.Converters;
-using ValvoNia.Cad.Cam3D.Serialization;
 using System.Diagnostics;
 
 namespace ValvoNia.Cad.Cam3D.PartData
@@ -275,7 +273,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
     /// <para>Gets the corresponding part.</para>
     /// </summary>
     /// <returns>The corresponding part; null if not found.</returns>
-    public Cam3D.ProjectStructure.Part GetPart()
+    public ValvoNia.Cad.Cam3D.ProjectStructure.Part GetPart()
     {
       // Returns null both for an unset part id and for a PartCam that is not yet attached to an
       // ItemCam3D.

@@ -1,11 +1,3 @@
-using ValvoNia.Base.Classes;
-using ValvoNia.Base.Math;
-using ValvoNia.Cad.Base.Classes;
-using ValvoNia.Cad.Cam3D.Data;
-using ValvoNia.Cad.Cam3D.Data.CamDataOperations;
-using ValvoNia.Cad.Cam3D.General;
-using ValvoNia.Cad.Data.Machining;
-using ValvoNia.Cad.Machining.Operations;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -58,7 +50,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
         /// Initializes a new instance of the PartCamList class.
         /// </summary>
         public PartCamList()
-            : base(Cam3D.Cam3D.ItemType.PartCamList)
+            : base(ItemType.PartCamList)
         {
         }
 

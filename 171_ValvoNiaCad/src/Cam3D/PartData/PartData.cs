@@ -1,5 +1,3 @@
-using ValvoNia.Cad.Cam3D.General;
-using ValvoNia.Cad.Data.Machining;
 using System;
 using System.Diagnostics;
 
@@ -23,7 +21,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             {
                 // The getter returns null when no PartCamList child exists, for example after it
                 // was removed, so callers must check for null.
-                var partCamsItem = this.GetItemByType(Cam3D.Cam3D.ItemType.PartCamList);
+                var partCamsItem = this.GetItemByType(ItemType.PartCamList);
 
                 if (partCamsItem != null)
                     return ((PartCamList)partCamsItem);
@@ -34,7 +32,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             {
                 // The child is replaced in place at its existing index so the position of the
                 // other children stays the same; without one, it is appended.
-                int index = this.GetItemIndexByType(Cam3D.Cam3D.ItemType.PartCamList);
+                int index = this.GetItemIndexByType(ItemType.PartCamList);
 
                 if (index >= 0)
                     this.SetItem(index, value);
@@ -51,7 +49,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             get
             {
                 // Returns null when no PartErrorList child is present.
-                var partErrorsItem = this.GetItemByType(Cam3D.Cam3D.ItemType.PartErrorList);
+                var partErrorsItem = this.GetItemByType(ItemType.PartErrorList);
 
 
                 if (partErrorsItem != null)
@@ -63,7 +61,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             {
                 // The existing child is replaced at its index; otherwise the value is appended as
                 // a new child.
-                int index = this.GetItemIndexByType(Cam3D.Cam3D.ItemType.PartErrorList);
+                int index = this.GetItemIndexByType(ItemType.PartErrorList);
 
                 if (index >= 0)
                     this.SetItem(index, value);
@@ -80,7 +78,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             get
             {
                 // Returns null when no PartDeformationList child is present.
-                var partMachiningDefsItem = this.GetItemByType(Cam3D.Cam3D.ItemType.PartDeformationList);
+                var partMachiningDefsItem = this.GetItemByType(ItemType.PartDeformationList);
 
                 if (partMachiningDefsItem != null)
                     return ((PartDeformationList)partMachiningDefsItem);
@@ -90,7 +88,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             set
             {
                 // The existing child is replaced at its index; otherwise the value is appended.
-                int index = this.GetItemIndexByType(Cam3D.Cam3D.ItemType.PartDeformationList);
+                int index = this.GetItemIndexByType(ItemType.PartDeformationList);
 
                 if (index >= 0)
                     this.SetItem(index, value);
@@ -107,7 +105,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             get
             {
                 // Returns null when no PartCadFileList child is present.
-                var partCadFilesItem = this.GetItemByType(Cam3D.Cam3D.ItemType.PartCadFileList);
+                var partCadFilesItem = this.GetItemByType(ItemType.PartCadFileList);
 
                 if (partCadFilesItem != null)
                     return ((PartCadFileList)partCadFilesItem);
@@ -117,7 +115,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             set
             {
                 // The existing child is replaced at its index; otherwise the value is appended.
-                int index = this.GetItemIndexByType(Cam3D.Cam3D.ItemType.PartCadFileList);
+                int index = this.GetItemIndexByType(ItemType.PartCadFileList);
 
                 if (index >= 0)
                     this.SetItem(index, value);
@@ -134,7 +132,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             get
             {
                 // Returns null when no PartGeometryList child is present.
-                var partMachiningAddonsItem = this.GetItemByType(Cam3D.Cam3D.ItemType.PartGeometryList);
+                var partMachiningAddonsItem = this.GetItemByType(ItemType.PartGeometryList);
 
                 if (partMachiningAddonsItem != null)
                     return ((PartGeometryList)partMachiningAddonsItem);
@@ -144,7 +142,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             set
             {
                 // The existing child is replaced at its index; otherwise the value is appended.
-                int index = this.GetItemIndexByType(Cam3D.Cam3D.ItemType.PartGeometryList);
+                int index = this.GetItemIndexByType(ItemType.PartGeometryList);
 
                 if (index >= 0)
                     this.SetItem(index, value);
@@ -161,7 +159,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             get
             {
                 // Returns null when no PartTransformationList child is present.
-                var partTransformationsItem = this.GetItemByType(Cam3D.Cam3D.ItemType.PartTransformationList);
+                var partTransformationsItem = this.GetItemByType(ItemType.PartTransformationList);
                 if (partTransformationsItem != null)
                     return ((PartTransformationList)partTransformationsItem);
 
@@ -170,7 +168,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             set
             {
                 // The existing child is replaced at its index; otherwise the value is appended.
-                int index = this.GetItemIndexByType(Cam3D.Cam3D.ItemType.PartTransformationList);
+                int index = this.GetItemIndexByType(ItemType.PartTransformationList);
                 if (index >= 0)
                     this.SetItem(index, value);
                 else
@@ -186,7 +184,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
         /// Initializes a new instance of the PartData class.
         /// </summary>
         public PartData()
-            : base(Cam3D.Cam3D.ItemType.PartData)
+            : base(ItemType.PartData)
         {
             // A new PartData always starts with all six child lists, so the property getters find
             // them without any further setup.

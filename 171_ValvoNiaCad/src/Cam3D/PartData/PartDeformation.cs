@@ -1,8 +1,6 @@
 namespace ValvoNia.Cad.Cam3D.PartData
 {
-    using Base.PathData;
     using BaseData;
-    using Geometry.Curves;
     using Geometry.Geometry2D;
     using Geometry.Geometry3D;
     using Geometry.Modeling;
@@ -10,8 +8,6 @@ namespace ValvoNia.Cad.Cam3D.PartData
     using ProjectStructure;
     using ValvoNia.Cad.Geometry;
     using ValvoNia.Cad.Geometry.Array;
-    using ValvoNia.Cad.Geometry.Faces;
-    using ValvoNia.Cad.Geometry.Surfaces;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;

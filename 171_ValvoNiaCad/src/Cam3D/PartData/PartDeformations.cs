@@ -1,9 +1,3 @@
-using ValvoNia.Base.Classes;
-using ValvoNia.Base.Math;
-using ValvoNia.Cad.Cam3D.Data;
-using ValvoNia.Cad.Cam3D.Data.CamDataOperations;
-using ValvoNia.Cad.Data.Machining;
-using ValvoNia.Cad.Machining.Operations;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -63,7 +57,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
         /// Initializes a new instance of the PartDeformations class.
         /// </summary>
         public PartDeformations()
-            : base(Cam3D.Cam3D.ItemType.PartDeformation)
+            : base(ItemType.PartDeformation)
         {
             // Kept at -1 so the partId constructor can chain to this one and then override the
             // value.

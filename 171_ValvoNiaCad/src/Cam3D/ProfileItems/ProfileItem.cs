@@ -1,5 +1,5 @@
-using devDept.Graphics;
 using devDept.Serialization;
+using devDept.Graphics;
 using Newtonsoft.Json.Linq;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Graphics;
@@ -420,7 +420,7 @@ namespace ValvoNia.Cad.Cam3D.ProfileItems
         /// Returns null for profile types other than Plate and Beam. The caller disposes the
         /// returned manager.
         /// </summary>
-        internal GraphicsManager GetGraphicsManager()
+        internal ValvoNia.Cad.Graphics.Managers.GraphicsManager GetGraphicsManager()
         {
             ValvoNia.Cad.Graphics.Managers.ProfileItemGraphicsManager graphicsManager;
 

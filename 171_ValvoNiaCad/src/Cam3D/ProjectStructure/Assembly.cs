@@ -487,7 +487,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
 
         #endregion
 
-        public GraphicsManager GetGraphicsManager()
+        public ValvoNia.Cad.Graphics.Managers.GraphicsManager GetGraphicsManager()
         {
             // Called for its side effect before the manager is built; its result is discarded.
             this.GetParts();

@@ -1,7 +1,6 @@
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D.Index;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Model;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -369,7 +368,7 @@ public sealed class Drawing : Cam3DList<ICam3DItem>,
     }
     #endregion
     #region GetContract()
-    public Model.Contract GetContract() {
+    public Contract GetContract() {
         if (ItemCam3D != null) {
             Project project = GetProject();
             if (project != null) {

@@ -1,4 +1,3 @@
-using ValvoNia.Base.NotifyProperty;
 using System.ComponentModel;
 
 namespace ValvoNia.Cad.Cam3D.ProjectStructure

@@ -1,5 +1,4 @@
 using ValvoNia.Cad.Cam3D.Index;
-using ValvoNia.Cad.Model;
 using System;
 using System.ComponentModel;
 

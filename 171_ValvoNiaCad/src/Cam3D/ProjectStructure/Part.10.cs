@@ -7,18 +7,15 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
     using Cad.Geometry.Geometry3D;
     using Base.Enums;
     using Base.Extensions;
-    using Base.Interfaces;
-    using BimScript;
     using Macro;
-    using View3D.Viewing;
     using ProfileItems;
     using Toolings;
     using Cam;
     using System.Linq;
-    using static Cad.Macro.MacroManager;
+    using Cad.Macro.MacroManager;
 
     public sealed partial class Part : Cam3DList<ICam3DItem>, IEquatable<Part>, ICam3DItemView<PartView>,
-        ICam3DListView<PartStructuresView, PartStructureView>, ICam3DListView<Toolings.PartToolingsView, Toolings.PartToolingView>
+        ICam3DListView<PartStructuresView, PartStructureView>, ICam3DListView<ValvoNia.Cad.Cam3D.Toolings.PartToolingsView, ValvoNia.Cad.Cam3D.Toolings.PartToolingView>
     {
         public Cam3D AnalyzeContours()
         {

@@ -4,11 +4,8 @@ using System.Xml.Serialization;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using ValvoNia.Base.Graphics;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
-using ValvoNia.Cad.Cam3D.Menus;
 using ValvoNia.Cad.Cam3D.PartData;
-using ValvoNia.Cad.Cam3D.PartDataConnector;
 using ValvoNia.Cad.Cam3D.Toolings;
 
 namespace ValvoNia.Cad.Cam3D.ProjectStructure

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
-using static ValvoNia.Cad.Cam3D.Cam3DItemData.Cam3DItemTransformationFactory;
 using static ValvoNia.Cad.Cam3D.ProjectStructure.PartStructureView;
 
 namespace ValvoNia.Cad.Cam3D.ProjectStructure

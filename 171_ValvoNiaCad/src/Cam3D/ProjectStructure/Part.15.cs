@@ -1,12 +1,7 @@
-using ValvoNia.Cad.Cam3D.HistoryUndoRedo;
 using ValvoNia.Cad.Cam3D.Index;
-using ValvoNia.Cad.Cam3D.PathAdv;
-using ValvoNia.Cad.Cam3D.PreparationPlan;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.System.Linq;
-using ValvoNia.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -147,10 +142,6 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         #endregion
 
         #region Cam3D Methods
-        public override object Clone()
-        {
-            return new Part(this);
-        }
         #endregion
     }
 }

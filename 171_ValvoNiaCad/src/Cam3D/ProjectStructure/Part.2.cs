@@ -2,24 +2,14 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.DXF;
 using ValvoNia.Cad.Cam3D.ProfileItems;
-using ValvoNia.Cad.Cam3D.ProjectionItems;
-using ValvoNia.Cad.Cam3D.ProjectStructure.Data;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.TechnologyTables;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.ConvexHull;
-using ValvoNia.Cad.Geometry.EarClipping;
-using ValvoNia.Cad.Geometry.Errors;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.PlanarMapping;
-using ValvoNia.Cad.Geometry.Geometry3D.Vertex;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using ValvoNia.Cad.Cam3D.ModelData.ModelRules;
 #endregion
 
 namespace ValvoNia.Cad.Cam3D.ProjectStructure

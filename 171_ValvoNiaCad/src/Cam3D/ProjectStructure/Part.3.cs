@@ -3,17 +3,11 @@ using devDept.Eyeshot.Entities;
 using Newtonsoft.Json;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
-using ValvoNia.Cad.Cam3D.Cam3DManager;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.Array.Nurbs;
-using ValvoNia.Cad.Geometry.Curve;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Macro.Enums;
-using ValvoNia.Cad.Macro.Variables;
-using ValvoNia.Param;
 
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
     using ValvoNia.Cad.Graphics;
     using ValvoNia.Cad.Graphics.Managers;
     using ValvoNia.Cad.Graphics.Model;
-    using ValvoNia.Cad.Graphics.ToolingsGraphics;
     using ValvoNia.Cad.Geometry;
     using ValvoNia.Cad.Geometry.Geometry3D;
     using Jalvavel.Graphics;
@@ -74,7 +73,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                             // negated, so a positive offset moves both kinds the same way relative
                             // to the material. For example, an offset of 2 passes 2 for a hole and
                             // -2 for the outline.
-                            EyeshotHelper.ApplyOffsetAmount(ref tmp, normal, pc.Type == PartPlaneContourType.Inner ? offset : -1d * offset, true, 0.5);
+                            ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref tmp, normal, pc.Type == PartPlaneContourType.Inner ? offset : -1d * offset, true, 0.5);
                             // An offset that collapses the path, such as shrinking a small hole
                             // past zero, leaves no curves; the original path is then kept.
                             if (tmp.Curves?.Count > 0)
@@ -235,7 +234,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         /// Gets the graphics manager.
         /// </summary>
         /// <returns>GraphicsManager.</returns>
-        public GraphicsManager GetGraphicsManager()
+        public ValvoNia.Cad.Graphics.Managers.GraphicsManager GetGraphicsManager()
         {
             // Profile types other than beam and plate have no graphics manager, so this returns
             // null for them and for parts without a profile item.

@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using ValvoNia.Cad.Cam3D.Assemblies;
-using ValvoNia.Cad.Cam3D.Geometries;
-using ValvoNia.Cad.Cam3D.ProjectStructure.Profiles;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Extensions;
-using ValvoNia.Geometry.Geometry3D;
 using Jalvavel.Graphics.Text;
 
 namespace ValvoNia.Cad.Cam3D.ProjectStructure;

@@ -10,19 +10,10 @@ using Newtonsoft.Json;
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Interfaces;
-using ValvoNia.Cad.Cam3D.Misc.Math;
-using ValvoNia.Cad.Cam3D.Misc.Validation;
-using ValvoNia.Cad.Cam3D.Base;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.PartData;
-using ValvoNia.Cad.Math;
-using ValvoNia.Validation;
-using ValvoNia.ErrorLog;
 
-using ValvoNia.Cad.Cam3D.Machining;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Views;
 
 
 namespace ValvoNia.Cad.Cam3D.ProjectStructure{

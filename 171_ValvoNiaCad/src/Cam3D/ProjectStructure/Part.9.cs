@@ -108,7 +108,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
 			{
 				foreach (Toolings.PartContour contour in contours)
 				{
-					if (contour.Plane == PartPlane.NONE) { continue; }
+					if (contour.Plane == PartPlane.Unknown) { continue; }
 					Path3D path = contour.Contour;
 					if (path == null || path.Curves == null || path.Curves.Count <= 0) { continue; }
 					if (!outlines.ContainsKey(contour.Plane))
@@ -124,7 +124,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
 			{
 				foreach (Toolings.PartContour contour in contours)
 				{
-					if (contour.Plane == PartPlane.NONE) { continue; }
+					if (contour.Plane == PartPlane.Unknown) { continue; }
 					Path3D path = contour.Contour;
 					if (path == null || path.Curves == null || path.Curves.Count <= 0) { continue; }
 					if (!inline.ContainsKey(contour.Plane))
@@ -142,7 +142,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
 			{
 				foreach (Toolings.PartLeadcut laedcut in laedcuts)
 				{
-					if (laedcut.Plane == PartPlane.NONE) { continue; }
+					if (laedcut.Plane == PartPlane.Unknown) { continue; }
 					Path3D path = laedcut.Path;
 					if (path == null || path.Curves == null || path.Curves.Count <= 0) { continue; }
 					if (!leadCuts.ContainsKey(laedcut.Plane))
@@ -160,7 +160,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
 			{
 				foreach (Toolings.PartScribing cut in cuts)
 				{
-					if (cut.Plane == PartPlane.NONE) { continue; }
+					if (cut.Plane == PartPlane.Unknown) { continue; }
 					Path3D path = cut.Path;
 					if (path == null || path.Curves == null || path.Curves.Count <= 0) { continue; }
 					if (!leadCuts.ContainsKey(cut.Plane))

@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Cam3D.HistoryUndoRedo;
 using ValvoNia.Cad.Cam3D.Index;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Cam3D.HistoryUndoRedo;
 using System.Collections.Generic;
 
 namespace ValvoNia.Cad.Cam3D.ProjectStructure

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using ValvoNia.Single.Settings.BaseSettings;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,12 +1,5 @@
-using ValvoNia.Cad.Cam3D.Assemblies;
-using ValvoNia.Cad.Cam3D.Drawings;
-using ValvoNia.Projects;
 using System.ComponentModel;
-using ValvoNia.Symbology;
-using ValvoNia.Cad.Cam3D.Symbology;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Documents;
-using ValvoNia.Cad.Cam3D.Polyserver;
 
 namespace ValvoNia.Cad.Cam3D.ProjectStructure
 {

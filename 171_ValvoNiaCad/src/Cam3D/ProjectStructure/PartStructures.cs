@@ -1,5 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Single.Base;
 using System.Collections;
 using System.Collections.Generic;
 

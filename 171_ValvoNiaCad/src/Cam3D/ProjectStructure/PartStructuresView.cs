@@ -1,5 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Single.Base;
 
 namespace ValvoNia.Cad.Cam3D.ProjectStructure
 {

@@ -88,7 +88,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         BaseData.TreatmentView treatment;
         BaseData.PaintingView painting;
         ProfileItems.PartProfileItemView profileItem;
-        ProjectStructure.ProjectView project;
+        ValvoNia.Cad.Cam3D.ProjectStructure.ProjectView project;
         PartStructuresView structures;
         Toolings.PartToolingsView toolings;
         #endregion variables

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia;
-using ValvoNia.Utility;
 
 namespace ValvoNia.Cad.Cam3D.ProjectStructure
 {

@@ -6,8 +6,6 @@ using ValvoNia;
 using ValvoNia.Cad.Cam3D;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
-using ValvoNia.Cad.Cam3D.Collections;
-using ValvoNia.Collections;
 
 namespace ValvoNia.Cad.Cam3D.ProjectStructure
 {

@@ -1,4 +1,3 @@
-using ValvoNia.Base.Commons;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
@@ -9,7 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
-using static ValvoNia.Base.Enums;
+using ValvoNia.Base.Enums;
 
 namespace ValvoNia.Cad.Cam3D.Toolings
 {

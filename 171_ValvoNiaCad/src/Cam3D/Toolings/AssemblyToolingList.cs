@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ValvoNia.Base.Commons;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using Newtonsoft.Json;
 using System.Diagnostics;

@@ -7,7 +7,6 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 	using ValvoNia.Cad.Geometry;
 	using ValvoNia.Cad.Geometry.Geometry3D;
 	using ValvoNia.Cad.Geometry.Modeling;
-	using ValvoNia.Cad.Visualization;
 	using ValvoNia.Cad.Cam3D.ProjectStructure;
 
 	using ValvoNia.Base.Enums;

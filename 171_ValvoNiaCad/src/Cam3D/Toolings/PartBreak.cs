@@ -9,21 +9,12 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Geometry.Modeling;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Imaging;
-using ValvoNia.Cad.Macro.MacroElements;
-using ValvoNia.Cad.Manufacturing;
-using ValvoNia.Cad.Operation;
-using ValvoNia.Cad.Rapid;
-using ValvoNia.Cad.ReflectionData;
 using Jalvavel.Graphics.Solids;
 using Jalvavel.Graphics;
-using Tables = ValvoNia.Cad.Manufacturing.ISO_10303_21.Tables;
 using System.ComponentModel;
 using Jalvavel.Graphics.GraphicsData;
 using System.Diagnostics;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Geometry.Modeling.Manufacturing;
-using ValvoNia.Cad.Geometry.Modeling.Part;
 
 namespace ValvoNia.Cad.Cam3D.Toolings
 {
@@ -244,7 +235,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         /// section. The result is empty for Sigma and Plate profiles, for an Unknown type or side,
         /// or when both angles are zero. Without a profile item the part's own item is used.
         /// </summary>
-        protected override List<PartSolid3D> Get3DGeometries(double precision = Geometry.Utility.Precision, ProfileItem profileItem = null)
+        protected override List<PartSolid3D> Get3DGeometries(double precision = 1e-06, ProfileItem profileItem = null)
         {
             List<PartSolid3D> solids = new List<PartSolid3D>();
 
@@ -567,7 +558,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         }
 
         // Model 3D
-        public override List<Model3D> GetGeometryModels(double precision = Geometry.Utility.Precision, bool useTransformations = true,
+        public override List<Model3D> GetGeometryModels(double precision = 1e-06, bool useTransformations = true,
             bool get2DGeometries = false, bool reverseNegativeView = false)
         {
             List<Model3D> model3DList = new List<Model3D>();
@@ -585,7 +576,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         /// cut position and rotated by the two angles. The conditions for an empty result are the
         /// same as in Get3DGeometries.
         /// </summary>
-        internal List<PlanarCurve> GetGeometries3D(double precision = Geometry.Utility.Precision, ProfileItem profileItem = null)
+        internal List<PlanarCurve> GetGeometries3D(double precision = 1e-06, ProfileItem profileItem = null)
         {
             double middleWidth;
             double horizontalOffset;

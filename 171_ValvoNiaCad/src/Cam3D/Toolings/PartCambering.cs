@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Windows.Forms.Controls.BusinessShow;
-using ValvoNia.Windows.Forms.Dialogs;
 
 namespace ValvoNia.Cad.Cam3D.Toolings
 {

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 
 using ValvoNia.Base;
-using ValvoNia.Cad.BaseData;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
 using ValvoNia.Cad.Cam3D.ProfileItems;
@@ -15,11 +14,9 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Geometry.Modeling;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Model;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
-using Jalvavel.Graphics.Utility;
 
 using Point = System.Drawing.Point;
 
@@ -2190,7 +2187,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                                 // The offset goes inward for both outlines and
                                                                 // inlines, through the sign of beamCoeff. With a top
                                                                 // of 0, no line is produced.
-                                                                EyeshotHelper.ApplyOffsetAmount(ref pathTop, Vector3D.AxisZ, beamCoeff * top, false, 0.5);
+                                                                ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref pathTop, Vector3D.AxisZ, beamCoeff * top, false, 0.5);
 
                                                                 if (pathTop != null)
                                                                 {
@@ -2231,7 +2228,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                             {
                                                                 // Bottom
                                                                 Path3D pathBottom = (Path3D)outline.Clone();
-                                                                EyeshotHelper.ApplyOffsetAmount(ref pathBottom, beamCoeff * Vector3D.AxisZ, bottom, false, 0.5);
+                                                                ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref pathBottom, beamCoeff * Vector3D.AxisZ, bottom, false, 0.5);
 
                                                                 if (pathBottom is object)
                                                                 {

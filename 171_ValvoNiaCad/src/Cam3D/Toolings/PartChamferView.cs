@@ -4,8 +4,6 @@ using devDept.Geometry;
 using devDept.Eyeshot.Translators;
 
 using ValvoNia.Base;
-using ValvoNia.Cad.Cam3D.Processings;
-using ValvoNia.Cad.Cam3D.Visuals;
 using ValvoNia.Cad.Macro;
 
 using System;

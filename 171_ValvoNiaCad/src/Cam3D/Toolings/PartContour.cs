@@ -3,7 +3,6 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Graphics;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Expert;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
@@ -520,7 +519,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 														{
 															Path3D path3D = path2Ds[0].ToPath3D(z);
 
-															EyeshotHelper.ApplyOffsetAmount(ref path3D, Vector3D.AxisZ, 0.2, true, 0.5);
+															ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref path3D, Vector3D.AxisZ, 0.2, true, 0.5);
 
 															Transformation3D transformation = part.GetDeformedState().GetTransformation(i);
 															if (transformation != null)
@@ -568,7 +567,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 			// The contour must belong to a part, lie on a web or flange plane (not a section or
 			// None) and have curves. Otherwise an ArgumentException is thrown.
 			if (this.ItemCam3D == null || this.GetPart() == null) throw new ArgumentException(MacroManager.NLI09.bcm(60995));
-			if (this.Plane == PartPlane.None || this.Plane == PartPlane.FrontSection || this.Plane == PartPlane.BackSection) throw new ArgumentException(MacroManager.NLI09.bcm(60995));
+			if (this.Plane == PartPlane.Unknown || this.Plane == PartPlane.FrontSection || this.Plane == PartPlane.BackSection) throw new ArgumentException(MacroManager.NLI09.bcm(60995));
 			if (this.Contour == null || this.Contour.Curves == null || this.Contour.Curves.Count == 0) throw new ArgumentException(MacroManager.NLI09.bcm(60995));
 			#endregion
 
@@ -1450,7 +1449,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 																						{
 																							Path3D path3D = path2Ds[0].ToPath3D(z);
 
-																							EyeshotHelper.ApplyOffsetAmount(ref path3D, Vector3D.AxisZ, 0.2, true, 0.5);
+																							ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref path3D, Vector3D.AxisZ, 0.2, true, 0.5);
 
 																							Transformation3D transformation = part.GetDeformedState().GetTransformation(i);
 																							if (transformation != null)
@@ -1544,7 +1543,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 		public static List<PartContour> MergeWithCuts(PartPlane plane, List<Path3D> outers, List<Path3D> inners = null, List<Path3D> cuts = null)
 		{
 			//* Checks
-			if (plane == PartPlane.None || plane == PartPlane.FrontSection || plane == PartPlane.BackSection) throw new ArgumentException(MacroManager.NLI09.bcm(61000));
+			if (plane == PartPlane.Unknown || plane == PartPlane.FrontSection || plane == PartPlane.BackSection) throw new ArgumentException(MacroManager.NLI09.bcm(61000));
 			if (outers == null || outers.Count == 0 || outers[0].Curves == null || outers[0].Curves.Count == 0) throw new ArgumentException(MacroManager.NLI09.bcm(61001));
 			if (inners != null && inners.Count > 0 && (inners[0].Curves == null || inners[0].Curves.Count == 0)) throw new ArgumentException(MacroManager.NLI09.bcm(60998));
 			if (cuts != null && cuts.Count > 0 && (cuts[0].Curves == null || cuts[0].Curves.Count == 0)) throw new ArgumentException(MacroManager.NLI09.bcm(60999));

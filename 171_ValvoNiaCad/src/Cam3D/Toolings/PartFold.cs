@@ -6,12 +6,11 @@ namespace ValvoNia.Cad.Cam3D.Toolings
     using System.Diagnostics;
     using System.Linq;
     using Jalvavel.Graphics.GraphicsData;
-    using Solids;
+    using Jalvavel.Graphics.Solids;
     using ValvoNia.Cad.Cam3D.ProjectStructure;
     using Geometry;
     using ValvoNia.Base;
-    using Graphics.Solids;
-    using Cam3D.CompanyData;
+    using ValvoNia.Cad.Cam3D.CompanyData;
     using System.Drawing;
     using Geometry2D = ValvoNia.Cad.Geometry.Geometry2D;
     using Geometry3D = ValvoNia.Cad.Geometry.Geometry3D;

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using ValvoNia.Cad.Cam3D.Toolings.JsonConverters;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;

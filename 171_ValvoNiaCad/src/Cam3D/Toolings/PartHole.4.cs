@@ -11,7 +11,6 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling;
-using ValvoNia.Cad.Geometry.Curves;
 using ValvoNia.Cad.Geometry;
 using Jalvavel.Graphics;
 

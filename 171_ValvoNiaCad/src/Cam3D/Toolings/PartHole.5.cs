@@ -2,13 +2,10 @@
   using System.Collections.Generic;
   using System.Drawing;
   using System.Xml.Serialization;
-  using ValvoNia.ComponentModel;
   using ValvoNia.Cad.Geometry;
   using ValvoNia.Cad.Geometry.Geometry3D;
   using ValvoNia.Cad.Geometry.Model;
   using ValvoNia.Cad.Geometry.Modeling;
-  using ValvoNia.Cad.Geometry.Operations;
-  using ValvoNia.Cad.Geometry.Topologies;
   using Jalvavel.Graphics;
   using Jalvavel.Graphics.Solids;
   using Jalvavel.Graphics.GraphicsData;

@@ -6,7 +6,6 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
-    using ValvoNia.Base.Utilities;
     using ValvoNia.Cad.Cam3D.BaseData;
     using ValvoNia.Cad.Cam3D.ProfileItems;
     using ValvoNia.Cad.Cam3D.ProjectStructure;
@@ -15,7 +14,6 @@ namespace ValvoNia.Cad.Cam3D.Toolings
     using ValvoNia.Cad.Geometry.Geometry2D;
     using ValvoNia.Cad.Geometry.Geometry3D;
     using ValvoNia.Cad.Geometry.Model;
-    using ValvoNia.Cad.Geometry.Topology;
 
     public sealed partial class PartHole : PartTooling, IEquatable<PartHole>
     {

@@ -268,7 +268,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 			{
 				if (this.status == PartToolingStatus.Enabled)
 				{
-					if (this.RefPoints.Plane == PartPlane.undefined || this.RefPoints.Plane == PartPlane.FrontSection || this.RefPoints.Plane == PartPlane.BackSection)
+					if (this.RefPoints.Plane == PartPlane.Unknown || this.RefPoints.Plane == PartPlane.FrontSection || this.RefPoints.Plane == PartPlane.BackSection)
 					{
 						// Foro in piano sezione
 						partError = new PartError(PartErrorSourceType.Tooling, PartErrorType.HoleError);

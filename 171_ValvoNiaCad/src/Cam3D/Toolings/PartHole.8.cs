@@ -232,8 +232,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                     pt2 = new Point3D(pt1.X, pt1.Y - length / 2.0, pt1.Z);
                                     break;
                                 }
-                            case PartPlane.Bottom:
-                            case PartPlane.Top:
+                            case PartPlane.BottomFlange:
+                            case PartPlane.TopFlange:
                                 {
                                     pt3 = new Point3D(pt1.X, pt1.Y, pt1.Z + length / 2.0);
                                     pt2 = new Point3D(pt1.X, pt1.Y, pt1.Z - length / 2.0);
@@ -254,8 +254,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                     pt3 = new Point3D(pt1.X, pt1.Y - length / 2.0, pt1.Z);
                                     break;
                                 }
-                            case PartPlane.Bottom:
-                            case PartPlane.Top:
+                            case PartPlane.BottomFlange:
+                            case PartPlane.TopFlange:
                                 {
                                     pt3 = new Point3D(pt1.X, pt1.Y, pt1.Z - length / 2.0);
                                     break;
@@ -272,8 +272,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                     pt2 = new Point3D(pt1.X, pt1.Y + length / 2.0, pt1.Z);
                                     break;
                                 }
-                            case PartPlane.Bottom:
-                            case PartPlane.Top:
+                            case PartPlane.BottomFlange:
+                            case PartPlane.TopFlange:
                                 {
                                     pt2 = new Point3D(pt1.X, pt1.Y, pt1.Z + length / 2.0);
                                     break;
@@ -303,7 +303,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                         reference = PartHoleReference.Top;
                         break;
                     }
-                case PartPlane.Bottom:
+                case PartPlane.BottomFlange:
                     {
                         reference = PartHoleReference.Middle;
                         break;
@@ -316,7 +316,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     {
                         break;
                     }
-                case PartPlane.Top:
+                case PartPlane.TopFlange:
                     {
                         reference = PartHoleReference.Middle;
                         break;

@@ -3,7 +3,6 @@ namespace ValvoNia.Cad.Cam3D.Toolings
   using ValvoNia.Cad;
   using ValvoNia.Cad.Cam3D;
   using ValvoNia.Cad.Cam3D.BaseData;
-  using ValvoNia.Cad.Cam3D.Profiles;
   using ValvoNia.Cad.Cam3D.ProfileItems;
   using ValvoNia.Cad.Cam3D.ProjectStructure;
   using ValvoNia.Cad.Geometry;

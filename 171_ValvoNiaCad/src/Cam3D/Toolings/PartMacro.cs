@@ -10,20 +10,16 @@ using devDept.Eyeshot.Entities;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Library;
 using ValvoNia.Cad.Cam3D.PartData;
-using ValvoNia.Cad.Cam3D.Processors;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Xml;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Generator;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Geometry.Modeling;
-using ValvoNia.Cad.Geometry.String;
-using ValvoNia.Cad.Geometry.Transformation;
+using static ValvoNia.Cad.Geometry.Transformation;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Macro;
 using Jalvavel.Graphics;
@@ -1628,7 +1624,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
                         if (eyeshotSolid != null)
                         {
-                            var brep = EyeshotHelper.ToBrep(eyeshotSolid);
+                            var brep = ValvoNia.Cad.Graphics.EyeshotHelper.ToBrep(eyeshotSolid);
                             breps.Add(brep);
                         }
                         else
@@ -1661,7 +1657,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                     if (!result.ContainsKey(plane))
                                         result.Add(plane, new List<Path3D>());
 
-                                    Path3D path = EyeshotHelper.FromCompositeCurve(eyeshotCurve, null);
+                                    Path3D path = ValvoNia.Cad.Graphics.EyeshotHelper.FromCompositeCurve(eyeshotCurve, null);
 
                                     result[plane].Add(path);
                                 }
@@ -1684,7 +1680,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                         foreach (var item in profileItemFaces.Keys)
                         {
                             var cutBrep = brep.Clone() as Brep;
-                            var cutPlane = EyeshotHelper.ToPlane(profileItemFaces[item].GetPlane(true));
+                            var cutPlane = ValvoNia.Cad.Graphics.EyeshotHelper.ToPlane(profileItemFaces[item].GetPlane(true));
 
                             cutBrep.CutBy(cutPlane, false, null);
 
@@ -1710,7 +1706,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
                                     if (loopCurve != null)
                                     {
-                                        var path = EyeshotHelper.FromCompositeCurve(loopCurve, null);
+                                        var path = ValvoNia.Cad.Graphics.EyeshotHelper.FromCompositeCurve(loopCurve, null);
 
                                         if (!result.ContainsKey(item))
                                             result.Add(item, new List<Path3D>());

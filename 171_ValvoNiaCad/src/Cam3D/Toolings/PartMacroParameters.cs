@@ -1,14 +1,12 @@
 using Newtonsoft.Json;
 using ValvoNia.Cad.Cam3D.Xml;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Nuclex.Parameters;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using ValvoNia.Cad.Cam3D.EndFormat;
 
 namespace ValvoNia.Cad.Cam3D.Toolings
 {

@@ -15,14 +15,12 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
-using ValvoNia.Cad.Cam3D.Cam3DResources;
 using GeometryModel = ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Cam3D.PartData;
 using ValvoNia.Cad.Geometry.Modeling;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
 using Jalvavel.Graphics;
-using R = ValvoNia.Cad.Cam3D.Cam3DResources.Properties.Resources;
 
 namespace ValvoNia.Cad.Cam3D.Toolings
 {
@@ -272,8 +270,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         {
             base.UpdateMetadata();
 
-            this.cam3DMetadata.Add(R.Text, this.Text);
-            this.cam3DMetadata.Add(R.MarkingType, this.Type.ToString());
+            this.cam3DMetadata.Add("Text", this.Text);
+            this.cam3DMetadata.Add("MarkingType", this.Type.ToString());
         }
 
         /// <summary>

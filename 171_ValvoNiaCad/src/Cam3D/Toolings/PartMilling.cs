@@ -1,4 +1,4 @@
-using ValvoNia.Cad.Cam3D.MetaData;
+using ValvoNia.Cad.Cam3D.Metadata;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;

@@ -5,25 +5,19 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.MeshModel;
 using ValvoNia.Cad.Geometry.Modeling;
-using ValvoNia.Cad.Serializer;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
-using CuttingTableManager;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
-using Jalvavel.Graphics.Serializer;
 using Jalvavel.Graphics.Solids;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Hole3D;
-using ValvoNia.Geometry;
 using Path = ValvoNia.Cad.Geometry.Geometry3D.Path3D;
 
 #endregion

@@ -1,7 +1,5 @@
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Params;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Geometry.Curves;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

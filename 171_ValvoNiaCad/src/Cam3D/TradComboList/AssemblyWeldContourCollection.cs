@@ -10,7 +10,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
         /// Value is the enum's integer and the text its translation key; no icon and no last
         /// argument are given.
         /// </summary>
-        protected AssemblyWeldContour AddNewItem(Cam3D.AssemblyWeldContour value)
+        protected AssemblyWeldContour AddNewItem(ValvoNia.Cad.Cam3D.AssemblyWeldContour value)
         {
             return base.AddNewItem((int)value,
                 Traduction.GetTradEnumKeyWord(typeof(Cam3D.AssemblyWeldContour), value), null, null);

@@ -9,7 +9,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
         /// <summary>
         /// Stores the enum's integer as Value and its translation key as text, with no icon.
         /// </summary>
-        protected AssemblyWeldFinish AddNewItem(Cam3D.AssemblyWeldFinish value)
+        protected AssemblyWeldFinish AddNewItem(ValvoNia.Cad.Cam3D.AssemblyWeldFinish value)
         {
             return base.AddNewItem((int)value,
                 Traduction.GetTradEnumKeyWord(typeof(Cam3D.AssemblyWeldFinish), value), null, null);

@@ -27,7 +27,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
 
     public class AssemblyWeldNdtInspectionCollection : TradComboList<AssemblyWeldNdtInspection>
     {
-        protected AssemblyWeldNdtInspection AddNewItem(Cam3D.AssemblyWeldNdtInspection value)
+        protected AssemblyWeldNdtInspection AddNewItem(ValvoNia.Cad.Cam3D.AssemblyWeldNdtInspection value)
         {
             AssemblyWeldNdtInspection item = base.AddNewItem((int)value, 
                 Traduction.GetTradEnumKeyWord(typeof(Cam3D.AssemblyWeldNdtInspection), value), 

@@ -28,7 +28,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
 
     public class AssemblyWeldProcessCollection : TradComboList<AssemblyWeldProcess>
     {
-        protected AssemblyWeldProcess AddNewItem(Cam3D.AssemblyWeldProcess value)
+        protected AssemblyWeldProcess AddNewItem(ValvoNia.Cad.Cam3D.AssemblyWeldProcess value)
         {
             AssemblyWeldProcess item = base.AddNewItem((int)value, 
                 Traduction.GetTradEnumKeyWord(typeof(Cam3D.AssemblyWeldProcess), value), 

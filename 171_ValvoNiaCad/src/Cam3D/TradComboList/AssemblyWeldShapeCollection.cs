@@ -11,7 +11,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
         /// <summary>
         /// The icon is passed to the base item so the option can be drawn with its shape picture.
         /// </summary>
-        protected AssemblyWeldShape AddNewItem(Cam3D.AssemblyWeldShape value, Icon icon)
+        protected AssemblyWeldShape AddNewItem(ValvoNia.Cad.Cam3D.AssemblyWeldShape value, Icon icon)
         {
             return base.AddNewItem((int)value,
                 Traduction.GetTradEnumKeyWord(typeof(Cam3D.AssemblyWeldShape), value), icon, null);

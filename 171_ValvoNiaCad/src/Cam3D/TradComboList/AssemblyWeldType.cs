@@ -1,5 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Cad.Cam3D.Properties;
 using devDept.Eyeshot.Entities;
 using System.Drawing;
 

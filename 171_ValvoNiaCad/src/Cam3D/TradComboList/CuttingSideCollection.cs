@@ -1,5 +1,4 @@
 using System;
-using ValvoNia.Cad.Cam3D.Properties;
 using ValvoNia.Base;
 
 namespace ValvoNia.Cad.Cam3D.TradComboList

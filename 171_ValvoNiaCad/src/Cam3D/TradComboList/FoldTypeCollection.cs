@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Cam3D.Properties;
 using ValvoNia.Base;
 
 namespace ValvoNia.Cad.Cam3D.TradComboList

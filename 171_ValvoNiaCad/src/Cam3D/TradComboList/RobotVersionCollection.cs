@@ -1,15 +1,7 @@
 using devDept.Eyeshot;
 using ValvoNia.Base;
-using ValvoNia.Base.Interactive;
-using ValvoNia.Base.Param;
-using ValvoNia.Cad.ComponentLibrary;
+using static ValvoNia.Base.Param;
 using ValvoNia.Cad.Robot;
-using ValvoNia.Language;
-using ValvoNia.Windows.Forms;
-using ValvoNia.Windows.Forms.Controls;
-using ValvoNia.Windows.Forms.Dialogs;
-using ValvoNia.Windows.Forms.Layouts.MitemMTable;
-using ValvoNia.Windows.Forms.Models;
 using System;
 using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;

@@ -3,18 +3,9 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using ValvoNia.Base;
-using ValvoNia.Base.Interactive;
-using ValvoNia.Base.Param;
+using static ValvoNia.Base.Param;
 using ValvoNia.Cad.Cam3D.WeldingSymbol;
-using ValvoNia.Cad.ComponentLibrary;
 using ValvoNia.Cad.Robot;
-using ValvoNia.Language;
-using ValvoNia.Windows.Forms;
-using ValvoNia.Cad.Robot.Graphics;
-using ValvoNia.Windows.Forms.Controls;
-using ValvoNia.Windows.Forms.Dialogs;
-using ValvoNia.Windows.Forms.Layouts.MitemMTable;
-using ValvoNia.Windows.Forms.Models;
 
 using devDept.Eyeshot;
 

@@ -1,4 +1,3 @@
-using Jalvavel.Base;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using System.Collections.Generic;
 

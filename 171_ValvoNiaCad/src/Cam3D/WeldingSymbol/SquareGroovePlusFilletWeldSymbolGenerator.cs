@@ -1,7 +1,7 @@
+using SX.OCCT.StoneX.Bim;
 using System;
 using System.Collections.Generic;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using SX.OCCT.StoneX.Bim;
 
 namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 {

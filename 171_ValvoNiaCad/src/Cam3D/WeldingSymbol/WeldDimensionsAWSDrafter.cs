@@ -5,7 +5,6 @@ using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using static ValvoNia.Base.Param;
-using ValvoNia.Base.Serialize;
 
 using ValvoNia.Cad.Macro.Ini;
 using jm = ValvoNia.Cad.Macro.MacroManager.NLI09;

@@ -1,4 +1,3 @@
-using ValvoNia.Base.Serialize;
 
 using System.Collections.Generic;
 

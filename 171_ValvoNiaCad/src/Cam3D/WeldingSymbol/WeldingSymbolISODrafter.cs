@@ -1,7 +1,6 @@
 using ValvoNia.Cad.Cam3D.Toolings;
 
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Serialize;
 
 using System;
 

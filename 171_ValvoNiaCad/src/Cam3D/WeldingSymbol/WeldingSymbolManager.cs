@@ -110,7 +110,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
         /// <param name="partUnit">Part unit of measure (default is Unite.Millimeters)</param>
         /// <param name="precision">Computation accuracy (default is WeldingSymbolPrecisionLevel.Default)</param>
         /// <param name="location">Arrow location (default is ArrowLocation.Left)</param>
-        public void Compute(Size fontSize, WeldingSymbolRepresentationMode mode = WeldingSymbolRepresentationMode.AWS24, Unite partUnit = Unite.Millimeters, WeldingSymbolPrecisionLevel precision = WeldingSymbolPrecisionLevel.Default, ArrowLocation location = ArrowLocation.Left)
+        public void Compute(Size fontSize, WeldingSymbolRepresentationMode mode = WeldingSymbolRepresentationMode.AWS24, Unite partUnit = Unite.Metrique, WeldingSymbolPrecisionLevel precision = WeldingSymbolPrecisionLevel.Default, ArrowLocation location = ArrowLocation.Left)
         {
             // CHECK NEEDING TO COMPUTE
             if (m_Symbol == null || m_Precision != precision || m_Mode != mode || m_PartUnit != partUnit || m_FontSize != fontSize || m_Location != location)

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D.File.CncPart;
-using ValvoNia.Cad.Cam3D.Parameters;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

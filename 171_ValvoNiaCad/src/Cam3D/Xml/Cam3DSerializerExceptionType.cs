@@ -1,4 +1,3 @@
-using ValvoNia.Data;
 
 namespace ValvoNia.Cad.Cam3D.Xml
 {

@@ -1,8 +1,4 @@
 using Newtonsoft.Json;
-using ValvoNia.Base.JsonTransformation.Newtonsoft.Json.Converters;
-using ValvoNia.Cad.Dstv.Api;
-using ValvoNia.Single.NomenclatureCoding.Xtent;
-using ValvoNia.Single.Xtent;
 using System;
 using System.Collections.Generic;
 using System.IO;

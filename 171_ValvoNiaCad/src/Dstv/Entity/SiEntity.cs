@@ -1,11 +1,7 @@
 using Newtonsoft.Json;
-using ValvoNia.Base.JsonTransformation.Newtonsoft.Json.Converters;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Dstv;
-using ValvoNia.Cad.Dstv.Api;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Part;
-using ValvoNia.Single.Xtent;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

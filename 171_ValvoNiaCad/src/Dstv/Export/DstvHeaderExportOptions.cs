@@ -1,4 +1,3 @@
-using ValvoNia.LTransactions;
 using System;
 using System.Xml.Serialization;
 

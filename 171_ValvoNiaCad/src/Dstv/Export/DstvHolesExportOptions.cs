@@ -1,4 +1,3 @@
-using ValvoNia.LTransactions;
 using System.Xml.Serialization;
 
 namespace ValvoNia.Cad.Dstv.Export

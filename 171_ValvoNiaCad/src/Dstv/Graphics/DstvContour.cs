@@ -6,15 +6,9 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling;
-using ValvoNia.Cad.Plan;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
-using ValvoNia.Cad.Structures;
-using ValvoNia.Cad.Structures.Export;
-using ValvoNia.Cad.Structures.Products;
-using Jalvavel.Graphics.Drawables;
-using ValvoNia.Cad.Settings;
 
 
 namespace ValvoNia.Cad.Dstv.Graphics

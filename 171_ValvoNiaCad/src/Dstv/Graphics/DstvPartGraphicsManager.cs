@@ -5,7 +5,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Dstv.Entity;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.GeometryException;
 using ValvoNia.Cad.Geometry.Modeling;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;

@@ -1,12 +1,11 @@
-using ValvoNia.Base;
-using ValvoNia.Base.Enums;
-using ValvoNia.Base.Paths;
 using SX.WinControls;
-using System;
-using System.Xml.Serialization;
 using SX.Extensions;
 using SX.Resources.Keys;
 using SX.WinControls.Classes;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using System;
+using System.Xml.Serialization;
 
 namespace ValvoNia.Cad.Elrarel.Export
 {

@@ -1,6 +1,5 @@
-using ValvoNia.Base;
-using ValvoNia.Base.Paths;
 using SX.WinControls.Classes;
+using ValvoNia.Base;
 using System.Xml.Serialization;
 
 namespace ValvoNia.Cad.Elrarel.Export

@@ -1,10 +1,10 @@
-using ValvoNia.Base;
 using SX.Resources.Keys;
+using SX.WinControls.Classes;
+using ValvoNia.Base;
 using System.ComponentModel;
 using System.Runtime.InteropServices.ComTypes;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
-using SX.WinControls.Classes;
 using ValvoNia.Base.Enums;
 
 namespace ValvoNia.Cad.Elrarel.Import

@@ -1,6 +1,5 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.MachineTools;
 using System.Linq;
 using System.IO;
 using ValvoNia.Cad.Geometry.Geometry3D;

@@ -6,7 +6,6 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using Point3D = ValvoNia.Cad.Geometry.Geometry3D.Point3D;
-using static ValvoNia.Cad.Cam3D.Toolings.PartLabel;
 
 namespace ValvoNia.Cad.Elrarel.Sections
 {

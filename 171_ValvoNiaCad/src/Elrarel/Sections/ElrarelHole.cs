@@ -5,15 +5,8 @@ using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Cam3D;
 using System.Windows.Forms;
-using ValvoNia.Cad.Cam3D.Machinings;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Base.Physical.Units;
-using ValvoNia.Cad.Profile;
-using ValvoNia.Cad.Geometry.Geometry2D.Spatial;
-using ValvoNia.Cad.Cam3D.CNC;
 using System.IO;
-using ValvoNia.Cad.Miscellaneous;
-using ValvoNia.Base.Physical;
 
 namespace ValvoNia.Cad.Elrarel.Sections
 {

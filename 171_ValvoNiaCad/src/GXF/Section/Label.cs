@@ -5,7 +5,6 @@ using Newtonsoft.Json.Linq;
 using devDept.Eyeshot.Entities;
 
 using ValvoNia.Cad.GXF.Section.Data;
-using ValvoNia.Cad.GXF.Section.Data.GXF.DXF;
 
 namespace ValvoNia.Cad.GXF.Section
 {

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ValvoNia.Cad.GXF.Section.Data.GXF.DXF;
 using ValvoNia.Base;
 
 namespace ValvoNia.Cad.GXF.Section

@@ -1,8 +1,6 @@
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Data;
 using System.Drawing;
 using ValvoNia.Single;
-using ValvoNia.Base.Constant;
 using devDept.Eyeshot.Entities;
 
 namespace ValvoNia.Cad.Graphics.Entities

@@ -2,7 +2,6 @@ using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Geometry.Model;
 using System;
 using System.ComponentModel;
 namespace ValvoNia.Cad.Graphics.Entities

@@ -1,7 +1,6 @@
 using devDept.Eyeshot.Entities;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Geometry.Model;
 using System;
 using System.ComponentModel;
 namespace ValvoNia.Cad.Graphics.Entities

@@ -1,5 +1,5 @@
-using System;
 using devDept.Serialization;
+using System;
 
 namespace ValvoNia.Cad.Graphics.IO
 {

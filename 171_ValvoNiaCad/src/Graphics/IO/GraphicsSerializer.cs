@@ -1,11 +1,11 @@
+using devDept.Serialization;
+using ProtoBuf.Meta;
 using System;
 using System.Drawing;
 using System.Reflection;
 using devDept.Geometry;
-using devDept.Serialization;
 using System.Runtime.Serialization;
 using System.CodeDom.Compiler;
-using ProtoBuf.Meta;
 using ValvoNia.Base;
 
 

@@ -1,3 +1,4 @@
+using devDept.Serialization;
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -10,7 +11,6 @@ using ValvoNia.Cad.Graphics.Model;
 
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using devDept.Serialization;
 using devDept.Eyeshot.Translators;
 
 namespace ValvoNia.Cad.Graphics.IO

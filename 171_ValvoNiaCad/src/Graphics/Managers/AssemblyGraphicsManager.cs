@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using ValvoNia.Cad.Cam3D.Managers;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam3D.Structure;
 using ValvoNia.Cad.Graphics.Model;
 using ValvoNia.Cad.Graphics.Options;
 
-using ValvoNia.Cad.Math;
 
 namespace ValvoNia.Cad.Graphics.Managers
 {

@@ -1,14 +1,8 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProfileItems;
-using ValvoNia.Cad.Enums;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Graphics.Trace;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Models.CAD;
-using ValvoNia.Cad.Sec;
-using ValvoNia.Cad.Trace;
-using ValvoNia.Geometry.Cad3D;
 using System;
 using System.Linq;
 

@@ -1,52 +1,15 @@
-using ValvoNia.Architecture;
-using ValvoNia.Cad.Cam3D.Algorithms;
-using ValvoNia.Cad.Cam3D.Manufacturing;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Commands.Create;
-using ValvoNia.Cad.Commands.Manipulate.Trim;
-using ValvoNia.Cad.Commands.Manipulate.Trim.Algorithms.Layer;
-using ValvoNia.Cad.Compute;
-using ValvoNia.Cad.Constants;
-using ValvoNia.Cad.Documents;
+using static ValvoNia.Cad.Constants;
 using ValvoNia.Cad.Extensions;
-using ValvoNia.Cad.Geometry.Enums;
 using ValvoNia.Cad.Geometry.Model;
-using ValvoNia.Cad.Geometry.Planning;
-using ValvoNia.Cad.Geometry.Profiles.Base;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Model.Ifc.Converters;
-using ValvoNia.Cad.Model.Ifc.Cost;
-using ValvoNia.Cad.Model.Ifc.Items;
-using ValvoNia.Cad.Model.Ifc.Model;
-using ValvoNia.Cad.Model.Ifc.PropertySet;
-using ValvoNia.Cad.Model.Source;
-using ValvoNia.Cad.Requests;
-using ValvoNia.Cad.UI.Widgets.GraphicsControls;
-using ValvoNia.Cad.Views.Enums;
-using ValvoNia.References;
 using System;
 using System.Collections.Generic;
-using ValvoNia.Constants;
-using ValvoNia.Cad.Extensions.Ifc;
-using ValvoNia.Cad.Geometry.Planning.Advanced;
-using ValvoNia.Cad.Model.Ifc;
-using ValvoNia.Cad.Model.Impromptu.Toolings;
-using ValvoNia.Cad.Commands.ModelStructure;
-using ValvoNia.Cad.Model.Source.Pricing;
-using ValvoNia.Cad.Documents.Enums;
-using ValvoNia.Preferences;
-using ValvoNia.Cad.Commands.Create.Align;
 using devDept.Eyeshot;
-using ValvoNia.Cad.Submodules.Impromptu;
-using ValvoNia.Cad.Geometry.Transformation.Editors;
 using Newtonsoft.Json;
-using ValvoNia.Cad.Commands.ModelStructure.PartLayout.BeamLayout;
-using Cartesian = ValvoNia.Cad.Geometry.Scalars.CAD2D.Cartesian2;
-using ValvoNia.Drawings2D;
 namespace ValvoNia.Cad.Graphics.Managers {  
-	public sealed class PartBeamGraphicsManager : PartGraphicsManager {
-		public override ObjectType ObjectType { get { return ObjectType.Beam; } }
+	public sealed partial class PartBeamGraphicsManager : PartGraphicsManager {
 		public List<PlanarTextEntity> PartMarkingsGeometryCurves {
 			get {
 				if (partObject != null) {

@@ -1,16 +1,10 @@
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Graphics.Entities.Base;
 using ValvoNia.Cad.Graphics.Model;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
-using ValvoNia.Cad.Entities;
 using ValvoNia.Cad.Graphics.Entities;
-using ValvoNia.Cad.Interfaces;
-using ValvoNia.Cad.Managers;
-using ValvoNia.Cad.Misc;
-using ValvoNia.Cad.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -25,10 +19,8 @@ namespace ValvoNia.Cad.Graphics.Managers
     /// realizzare <see cref="GraphicsEntity"/> dai due tipi di contenitori che appartengono
     /// al <see cref="System.DevDept.Graphics.Model.Item"/>: <b>Blocks</b> ed <b>Entities</b>
     /// </remarks>
-    public sealed class PartBeamGraphicsManager : PartGraphicsManager
+    public sealed partial class PartBeamGraphicsManager : PartGraphicsManager
     {
-        /// <inheritdoc/>
-        public override ObjectType ObjectType => ObjectType.Beam;
 
 
         /// <summary>

@@ -1,29 +1,11 @@
 using System;
 using System.Collections.Generic;
 using ValvoNia.Base;
-using ValvoNia.Base.Base;
-using ValvoNia.Cad.Base;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Geometry.Mappings;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
 using ValvoNia.Cad.Macro.MacroManager;
-using ValvoNia.Cad.Tooling.Base;
-using ValvoNia.Cad.Tooling.Core;
-using ValvoNia.Cad.Tooling.Geometry.MassProperties;
-using ValvoNia.Cad.Tooling.Graphics;
-using ValvoNia.Cad.Tooling.Graphics.Markers.Manager;
-using ValvoNia.Cad.Tooling.Graphics.Markers.Model;
-using ValvoNia.Cad.Tooling.Graphics.Model;
-using ValvoNia.Cad.Tooling.Graphics.Partitioning.CompositePartitioning;
-using ValvoNia.Cad.Tooling.Model.Base;
-using ValvoNia.Cad.Tooling.Model.Geometry;
-using ValvoNia.Cad.Tooling.Model.Global;
-using ValvoNia.Cad.Tooling.Model.Graphics;
-using ValvoNia.Cad.Tooling.Model.Graphics.Arrow;
-using ValvoNia.Cad.Tooling.Model.Graphics.Markers;
-using Vector3D = ValvoNia.Base.Vector3D;
 
 namespace ValvoNia.Cad.Graphics.Managers
 {

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Utils;
 using ValvoNia.Cad.Geometry.Model;
 using System;
 using System.Collections.Generic;

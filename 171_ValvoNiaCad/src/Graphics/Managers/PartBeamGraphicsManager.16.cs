@@ -1,13 +1,10 @@
+using SX;
 using System.Linq;
 using ValvoNia.Base;
-using ValvoNia.Cad.Base;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Metadata.Cam3D;
-using ValvoNia.Cad.Metadata.Cam3D.Cmmc;
-using SX;
 
 namespace ValvoNia.Cad.Graphics.Managers
 {

@@ -3,39 +3,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rapid.Base.Interfaces.Client;
-using Rapid.Base.ViewComp.Commands3D_Client;
-using Rapid.Cad.Client.Glb;
-using ValvoNia.Base.Model;
-using ValvoNia.Base.Model.Geometry3D;
-using ValvoNia.Cad.Cam3D.Posting;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Geometry.Base;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Intersection;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Plm.Cam3D.Mold2013.Macros.BuildUp;
-using ValvoNia.Cad.Tooling;
-using ValvoNia.Cad.Tooling.Macro;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using devDept.Graphics;
-using Rapid.Plm.Cam3D.Cad.Macro.BuildUp;
-using Rapid.Plm.Cad.Prism.Cam3D.Toolings;
-using Rapid.Plm.Macro.BuildUp;
 using ICurve3D = ValvoNia.Cad.Geometry.Geometry3D.ICurve3D;
-using Plane3D = ValvoNia.Cad.Geometry.Geometry3D.Plane3D;
 using Point3D = ValvoNia.Cad.Geometry.Geometry3D.Point3D;
-using ValvoNia.Cad.Tooling.Prototype;
-using ValvoNia.Cad.Tooling.Prototype.Profiles;
-using ValvoNia.Cad.Macro.BuildUp;
-using ValvoNia.Cad.Cam3D.Mold.CoatingGun;
-using ValvoNia.Cad.Cam3D.GraphicsImp;
 
 #endregion
 

@@ -1,14 +1,11 @@
 using ValvoNia.Cad.Cam.Toolings;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Data;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Graphics.Entities;
-using ValvoNia.Cad.Graphics.GraphicsEntities;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Tasks;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Completions;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;

@@ -1,7 +1,6 @@
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Part.Beam;
 using System;
 using System.Collections.Generic;
 
@@ -11,15 +10,8 @@ namespace ValvoNia.Cad.Graphics.Managers
     /// Builds beam cut display entities from the tooling breaks and stores them in partObject, one
     /// data key per representation: curves (Low), half planes (Medium), regions (High).
     /// </summary>
-    public sealed class PartBeamGraphicsManager : PartGraphicsManager
+    public sealed partial class PartBeamGraphicsManager : PartGraphicsManager
     {
-        public override ObjectType ObjectType
-        {
-            get
-            {
-                return ObjectType.PartBeam;
-            }
-        }
 
         /// <summary>
         /// Get the part geometric curves

@@ -4,22 +4,16 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Helper;
-using ValvoNia.Model.Base;
 
 namespace ValvoNia.Cad.Graphics.Managers
 {
     /// <summary>
     ///     Handling the graphics instances for beam parts
     /// </summary>
-    public sealed class PartBeamGraphicsManager : PartGraphicsManager
+    public sealed partial class PartBeamGraphicsManager : PartGraphicsManager
     {
         #region Properties
 
-        /// <summary>
-        ///     Getting the object type
-        /// </summary>
-        public override ObjectType ObjectType => ObjectType.PartBeam;
 
         #endregion
 

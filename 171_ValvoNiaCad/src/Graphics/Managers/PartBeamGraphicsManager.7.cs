@@ -4,13 +4,12 @@ namespace ValvoNia.Cad.Graphics.Managers
     using System.Collections.Generic;
 
     using ValvoNia.Cad.Cam3D.Toolings;
-    using ValvoNia.Cad.Geometry.Enums;
     using ValvoNia.Cad.Geometry.Geometry3D;
     using ValvoNia.Cad.Geometry.Model;
     using ValvoNia.Cad.Graphics.Entities;
     using ValvoNia.Cad.Graphics.Model;
 
-    using EntityType = ValvoNia.Cad.Graphics.Model.EntityType;
+    using EntityType = ValvoNia.Cad.Graphics.EntityType;
 
     public sealed partial class PartBeamGraphicsManager : PartGraphicsManager
     {

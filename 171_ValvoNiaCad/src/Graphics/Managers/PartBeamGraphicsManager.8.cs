@@ -2,15 +2,7 @@
 
 using devDept.Geometry;
 
-using ValvoNia.Base.Logging;
-using ValvoNia.Cad.Cam2D.Cuts;
-using ValvoNia.Cad.Cam2D.Processing;
-using ValvoNia.Cad.Cam2D.Profiles;
-using ValvoNia.Cad.Cam2D.Toolings;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Cuts;
-using ValvoNia.Cad.Cam3D.Processing;
-using ValvoNia.Cad.Cam3D.Profiles;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
@@ -18,7 +10,6 @@ using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Macro.Tasker;
 
 using System;
 using System.Collections.Generic;

@@ -8,13 +8,10 @@ using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Geometry.Model;
 using System.Windows.Forms;
 using ValvoNia.Base;
-using ValvoNia.Cad.Space;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics.Managers;
-using ValvoNia.Cad.Hardware;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.FramePartialMachining;
 
 namespace ValvoNia.Cad.Graphics.Managers
 {

@@ -1,10 +1,7 @@
-using ValvoNia.Cad.Geometry.Exchange.Export;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Products;
-using ValvoNia.Cad.Products.Utility.Serialization;
 using System;
 using System.Collections.Generic;
 using System.Linq;

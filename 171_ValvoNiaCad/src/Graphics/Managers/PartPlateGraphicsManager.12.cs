@@ -1,15 +1,8 @@
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cam3D.Constructions;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Geometry.Algorithms;
-using ValvoNia.Cad.Geometry.Entities;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
-using ValvoNia.Cad.Geometry.Part.Plate;
-using ValvoNia.Cad.Geometry.Types;
-using ValvoNia.DebugApp;
-using SolidBrep;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,9 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Data;
-using ValvoNia.Data.Items;
-using ValvoNia.Data.Items.Parts;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,26 +13,10 @@ namespace ValvoNia.Cad.Graphics.Managers
     /// Medium has holes cut, Low has chamfers cut, and RawLow is the display mesh. Every getter
     /// returns null when partObject is null.
     /// </summary>
-    public sealed class PartPlateGraphicsManager : PartGraphicsManager
+    public sealed partial class PartPlateGraphicsManager : PartGraphicsManager
     {
         #region Public
 
-        public override ObjectType ObjectType => part.ObjectType;
-
-        public ExtrudedEntity ProfileSectionSolidExtruded
-        {
-            get => profileItem.Extruded;
-        }
-
-        public List<BRepEntity> PartHolesWithOptionsSolidBrep
-        {
-            get => partItem.HolesWithOptionsSolidBrep;
-        }
-
-        public List<BRepEntity> PartChamfersSolidBrep
-        {
-            get => partItem.ChamfersSolidBrep;
-        }
 
         /// <summary>
         /// IBRepEntity => [Mesh]

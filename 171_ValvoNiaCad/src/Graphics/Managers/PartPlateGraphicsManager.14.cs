@@ -1,19 +1,9 @@
 #region Using Directives
 
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam3D.ProjectStructure.Interfaces;
-using ValvoNia.Cad.Cam3D.ProjectStructure.Profiles;
-using ValvoNia.Cad.Cam3D.TopologyDatabase.Maps;
-using ValvoNia.Cad.Cam3D.TopologyDatabase.Structures;
-using ValvoNia.Cad.Graphics.Elements;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
 using ValvoNia.Base;
-using ValvoNia.Base.Good;
-using ValvoNia.Base.Topology;
-using ValvoNia.Base.Utility;
-using ValvoNia.Collections;
-using ValvoNia.Math.Geometry.Topology;
 using System;
 using System.Linq;
 

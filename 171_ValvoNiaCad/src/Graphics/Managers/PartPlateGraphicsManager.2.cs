@@ -6,9 +6,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
 using ValvoNia.Cad.Geometry.Model;
-using ValvoNia.Cad.Utility;
-using ValvoNia.Cad.IO.Xbim;
-using ValvoNia.Cad.Graphics.Model.Errors;
 
 namespace ValvoNia.Cad.Graphics.Managers {
 	public sealed partial class PartPlateGraphicsManager : PartGraphicsManager {

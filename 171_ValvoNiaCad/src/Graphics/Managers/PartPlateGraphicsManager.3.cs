@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
-using ValvoNia.Cad.Base.Manager;
 
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
-using ValvoNia.Cad.Core.Management;
-using ValvoNia.Cad.Geometry.Operations;
-using ValvoNia.Cad.Monitors.Tooling;
 
 namespace ValvoNia.Cad.Graphics.Managers
 {

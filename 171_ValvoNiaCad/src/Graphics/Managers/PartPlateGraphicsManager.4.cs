@@ -1,19 +1,7 @@
-using ValvoNia.Cad.Cam3D.Machines;
-using ValvoNia.Cad.Cam3D.Maps.Process;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
-using ValvoNia.Cad.Global;
 using ValvoNia.Cad.Graphics.Entities;
-using ValvoNia.Cad.Graphics.Helpers;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Model.Configuration;
-using ValvoNia.Cad.Model.Data;
-using ValvoNia.Cad.Model.Entities;
-using ValvoNia.Cad.Processing.Model;
-using ValvoNia.Cad.Processing.Saws;
-using ValvoNia.Cad.Settings;
-using ValvoNia.Model.Data;
-using ValvoNia.Settings;
 using System;
 using System.Collections.Generic;
 

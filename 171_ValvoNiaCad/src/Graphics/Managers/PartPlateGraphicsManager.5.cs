@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Files;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Graphics.Tools;
-using ValvoNia.Cad.Tools;
 
 namespace ValvoNia.Cad.Graphics.Managers
 {

@@ -1,10 +1,9 @@
-using Eyeshot;
+using devDept.Eyeshot;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Graphics.Presentation.Drawing;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 using System;

@@ -1,12 +1,8 @@
 using devDept.Eyeshot.Translators;
-using ValvoNia.Cad.Cam3D.Part;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Graphics.Entities;
-using ValvoNia.Cad.Graphics.ExportContext;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Graphics.Viewport;
 using ValvoNia.Cad.Geometry.Model;
-using ValvoNia.Collisions;
 using System;
 using System.Collections.Generic;
 using Text=ValvoNia.Cad.Geometry.Model.Text;

@@ -1,21 +1,9 @@
 using devDept.Eyeshot.Control;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Toolings.Enums;
-using ValvoNia.Cad.Cam3D.Toolings.Helpers;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Model;
-using ValvoNia.Cad.Graphics.Behaviors;
 using ValvoNia.Cad.Graphics.Entities;
-using ValvoNia.Cad.Graphics.Extensions;
-using ValvoNia.Cad.Graphics.Helpers;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Graphics.Styling;
-using ValvoNia.Cad.Other;
-using ValvoNia.Cad.Other.AutoCAD;
-using ValvoNia.Geometry.Geometries;
-using ValvoNia.Geometry.Geometries.Interfaces;
-using ValvoNia.Geometry.Geometry3D;
-using ValvoNia.Other;
 using System;
 using System.Collections.Generic;
 

@@ -9,14 +9,9 @@ using devDept.Graphics;
 
 using ValvoNia.Cad;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.Curve;
 using ValvoNia.Cad.Geometry.Model;
-using ValvoNia.Cad.Math;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Graphics.Entities;
-using ValvoNia.Cad.Graphics.Other;
-using ValvoNia.Cad.Graphics.Guid;
-using ValvoNia.Cad.Graphics.Meta;
 using ValvoNia.Cad.Graphics.Model;
 using ValvoNia.Cad.Cam3D.Toolings;
 using System.Timers;

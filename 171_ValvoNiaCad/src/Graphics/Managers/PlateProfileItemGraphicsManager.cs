@@ -4,7 +4,6 @@ using System.Linq;
 
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.Curve;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Model;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Diagnostics;
 using devDept.Eyeshot.Entities;
 using ValvoNia.Cad.Geometry.Model;
-using ValvoNia.Cad.Description;
 using System.Drawing;
 
 namespace ValvoNia.Cad.Graphics.Model

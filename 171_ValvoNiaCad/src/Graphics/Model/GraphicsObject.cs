@@ -4,7 +4,6 @@ using System.Linq;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Extension;
 
 namespace ValvoNia.Cad.Graphics.Model
 {

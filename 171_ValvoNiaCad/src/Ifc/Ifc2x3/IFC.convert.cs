@@ -1,13 +1,4 @@
-using System.IO;
 using Xbim.IO;
-using ValvoNia.Base;
-using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Modeling;
-using ValvoNia.Cad.Geometry.Array;
 using Xbim.Common.Step21;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.Interfaces;
@@ -20,13 +11,22 @@ using Xbim.Ifc2x3.RepresentationResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.TopologyResource;
 using Xbim.Ifc2x3.UtilityResource;
+using Xbim.Common.Geometry;
+using System.IO;
+using ValvoNia.Base;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using ValvoNia.Cad.Geometry;
+using ValvoNia.Cad.Geometry.Geometry2D;
+using ValvoNia.Cad.Geometry.Geometry3D;
+using ValvoNia.Cad.Geometry.Modeling;
+using ValvoNia.Cad.Geometry.Array;
 
 using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using Xbim.Common.Geometry;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

@@ -1,3 +1,11 @@
+using Xbim.IO;
+using Xbim.Ifc2x3.Kernel;
+using Xbim.Ifc2x3.PropertyResource;
+using Xbim.Ifc2x3.QuantityResource;
+using Xbim.Ifc2x3.RepresentationResource;
+using Xbim.Ifc2x3.SharedBldgElements;
+using Xbim.Ifc2x3.UtilityResource;
+using Xbim.Ifc2x3.BuildingControlsDomain;
 #region references
 
 using ValvoNia.Base.TradCombos;
@@ -8,22 +16,11 @@ using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Modeling;
 using ValvoNia.Cad.Geometry.Modeling.Cad;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
-using ValvoNia.Cad.Object3D;
-using ValvoNia.Cad.Window;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Xbim.IO;
-using Xbim.Ifc2x3.Kernel;
-using Xbim.Ifc2x3.PropertyResource;
-using Xbim.Ifc2x3.QuantityResource;
-using Xbim.Ifc2x3.RepresentationResource;
-using Xbim.Ifc2x3.SharedBldgElements;
-using Xbim.Ifc2x3.UtilityResource;
-using Xbim.Ifc2x3.BuildingControlsDomain;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Base.Objects3D;
 
 #endregion
 

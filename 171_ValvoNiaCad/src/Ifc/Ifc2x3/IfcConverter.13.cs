@@ -1,19 +1,3 @@
-using System;
-using ValvoNia.Base;
-using ValvoNia.Base.Enums;
-using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.CNC.Tools;
-using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.Array;
-using ValvoNia.Cad.Geometry.Modeling;
-using ValvoNia.Cad.Geometry.Modeling.Cad;
-using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
-using ValvoNia.Cad.ProjectDriverB;
-using ValvoNia.Cad.ProjectDriverB.FilterItem;
-using ValvoNia.Cad.ProjectDriverB.FilterItem.XmlImport;
-using ValvoNia.Cad.ProjectDriverB.Process.XmlImport;
 using Xbim.Ifc2x3.DateTimeResource;
 using Xbim.Ifc2x3.ExternalReferenceResource;
 using Xbim.Ifc2x3.Interfaces;
@@ -29,6 +13,17 @@ using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.Ifc2x3.SharedComponentElements;
 using Xbim.Ifc2x3.StructuralElementsDomain;
 using Xbim.Ifc2x3.UtilityResource;
+using System;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using ValvoNia.Cad.Cam3D.Toolings;
+using ValvoNia.Cad.Geometry;
+using ValvoNia.Cad.Geometry.Array;
+using ValvoNia.Cad.Geometry.Modeling;
+using ValvoNia.Cad.Geometry.Modeling.Cad;
+using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using Encoding = ValvoNia.Base.Tools.Encoding;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3

@@ -1,16 +1,15 @@
-using System;
 using Xbim.IO;
-using System.Resources;
 using Xbim.Common;
-using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Ifc.Ifc2x3;
-using ValvoNia.Cad.Cam3D.Trading;
 using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.ActorResource;
 using Xbim.Ifc2x3.UtilityResource;
 using Xbim.XbimExtensions.SelectTypes;
+using System;
+using System.Resources;
+using ValvoNia.Base.Tools;
+using ValvoNia.Cad.Cam3D.BaseData;
+using ValvoNia.Cad.Ifc.Ifc2x3;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

@@ -1,14 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-
-using ValvoNia.Base;
-using ValvoNia.Base.Enums;
-using ValvoNia.Base.Tools;
-using ValvoNia.Cad;
-using Core = ValvoNia.Base;
-using Cam = ValvoNia.Cad.Cam3D;
-
 using Xbim.Common.Geometry;
 using Xbim.Ifc2x3.DateTimeResource;
 using Xbim.Ifc2x3.ExternalReferenceResource;
@@ -33,6 +22,17 @@ using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.Ifc2x3.UtilityResource;
 using Xbim.Ifc2x3.XbimExtensions;
 using Xbim.IO;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Tools;
+using ValvoNia.Cad;
+using Core = ValvoNia.Base;
+using Cam = ValvoNia.Cad.Cam3D;
+
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

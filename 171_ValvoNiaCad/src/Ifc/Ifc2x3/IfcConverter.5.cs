@@ -1,10 +1,3 @@
-using System;
-
-using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Geo.CircularArc;
-using ValvoNia.Cad.Geo.Nurbs;
-using ValvoNia.Cad.Macro.Ini;
-
 using Xbim.Ifc2x3.ActorResource;
 using Xbim.Ifc2x3.DateTimeResource;
 using Xbim.Ifc2x3.EconomicalImpactResource;
@@ -25,6 +18,11 @@ using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.Ifc2x3.TopologyResource;
 using Xbim.Ifc2x3.UtilityResource;
 using Xbim.IO;
+using System;
+
+using ValvoNia.Cad.Cam3D.BaseData;
+using ValvoNia.Cad.Macro.Ini;
+
 
 using Math = ValvoNia.Base.Tools.Math;
 

@@ -1,15 +1,3 @@
-using System;
-using ValvoNia.Base;
-using ValvoNia.Base.Enums;
-using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.ProfileItems;
-using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Ifc.Converters;
-using ValvoNia.Cad.Ifc.General;
-using ValvoNia.Cad.Ifc.Ifc2x3.Geometries;
-using ValvoNia.Cad.Ifc.Ifc2x3.Utils;
 using Xbim.Ifc2x3.ActorResource;
 using Xbim.Ifc2x3.BuildingControlsDomain;
 using Xbim.Ifc2x3.ExternalReferenceResource;
@@ -29,6 +17,14 @@ using Xbim.Ifc2x3.StructuralAnalysisDomain;
 using Xbim.Ifc2x3.UtilityResource;
 using Xbim.XbimExtensions;
 using Xbim.XbimExtensions.SelectTypes;
+using System;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Tools;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.BaseData;
+using ValvoNia.Cad.Cam3D.ProfileItems;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

@@ -1,14 +1,14 @@
-using System;
-using System.Linq;
-using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Base.Tools;
 using Xbim.Ifc2x3.Interfaces;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.MeasureResource;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.UtilityResource;
+using System;
+using System.Linq;
+using ValvoNia.Cad.Cam3D.BaseData;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using ValvoNia.Base.Tools;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

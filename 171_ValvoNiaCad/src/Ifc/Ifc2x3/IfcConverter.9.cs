@@ -1,13 +1,3 @@
-using Newtonsoft.Json.Linq;
-using ValvoNia.Base;
-using ValvoNia.Base.Enums;
-using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.ProfileItems;
-using ValvoNia.Cad.Cam3D.ProjectStructure;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using Xbim.Ifc2x3.ActorResource;
 using Xbim.Ifc2x3.ExternalReferenceResource;
 using Xbim.Ifc2x3.GeometricConstraintResource;
@@ -25,6 +15,16 @@ using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.TopologyResource;
 using Xbim.Ifc2x3.UtilityResource;
 using Xbim.IO;
+using Newtonsoft.Json.Linq;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.BaseData;
+using ValvoNia.Cad.Cam3D.ProfileItems;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

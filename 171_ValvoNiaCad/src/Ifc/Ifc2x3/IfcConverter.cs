@@ -1,17 +1,3 @@
-using Newtonsoft.Json;
-using ValvoNia.Base;
-using ValvoNia.Base.Enums;
-using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.File;
-using ValvoNia.Cad.Cam3D.ProjectData;
-using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam3D.StaticData;
-using ValvoNia.Cad.Ifc.Ifc2x3;
-using ValvoNia.Cad.Macro.MacroManager;
-using System;
-using System.ComponentModel;
-using System.IO;
 using Xbim.Ifc2x3.ActorResource;
 using Xbim.Ifc2x3.Extensions;
 using Xbim.Ifc2x3.Kernel;
@@ -20,6 +6,18 @@ using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.ProfileResource;
 using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.QuantityResource;
+using Newtonsoft.Json;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.BaseData;
+using ValvoNia.Cad.Cam3D.File;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using ValvoNia.Cad.Ifc.Ifc2x3;
+using ValvoNia.Cad.Macro.MacroManager;
+using System;
+using System.ComponentModel;
+using System.IO;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

@@ -1,8 +1,8 @@
-using System;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.RepresentationResource;
 using Xbim.Ifc2x3.SharedComponentElements;
 using Xbim.XbimExtensions;
+using System;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3 {
     internal partial class IfcData : ValvoNia.Cad.Ifc.IfcData {

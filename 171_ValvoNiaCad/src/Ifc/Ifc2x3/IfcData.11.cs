@@ -1,15 +1,9 @@
 using devDept.CadFilesNet;
-using devDept.Graphics;
-using devDept.Geometry;
-using devDept.Eyeshot;
 using Xbim.Ifc2x3;
 using Xbim.Ifc2x3.UtilityResource;
 using Xbim.IO;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.ProductExtension;
-
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using Xbim.Ifc2x3.ActorResource;
 using Xbim.Ifc2x3.CostResource;
 using Xbim.Ifc2x3.GeometricConstraintResource;
@@ -18,12 +12,16 @@ using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.MeasureResource;
 using Xbim.Ifc2x3.PropertyResource;
-using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.ProfileResource;
 using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.TopologyResource;
-using Xbim.Ifc2x3.UtilityResource;
 using Xbim.XbimExtensions.SelectTypes;
+using devDept.Graphics;
+using devDept.Geometry;
+using devDept.Eyeshot;
+
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 using System;
 using System.Collections.Generic;

@@ -1,11 +1,11 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using Xbim.IO;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.Ifc2x3.GeometryResource;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 
 using ifc = Xbim.Ifc2x3;
 using System.IO;

@@ -1,21 +1,3 @@
-using ValvoNia.Base;
-using ValvoNia.Base.Convert;
-using ValvoNia.Base.Extensions;
-using ValvoNia.Base.ExtensionsLib;
-using ValvoNia.Base.Json;
-using ValvoNia.Base.Logging;
-using ValvoNia.Base.ObjectModel;
-using ValvoNia.Base.TradCombos;
-using ValvoNia.Base.Translation;
-using ValvoNia.Base.Utils;
-using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Machine;
-using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Dstv;
-using ValvoNia.Cad.Macro;
-using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
 using Xbim.Common;
 using Xbim.Common.Metadata;
 using Xbim.Common.Step21;
@@ -37,6 +19,16 @@ using Xbim.Ifc2x3.StructuralElementsDomain;
 using Xbim.Ifc2x3.UtilityResource;
 using Xbim.IO;
 using Xbim.XbimExtensions.SelectTypes;
+using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.TradCombos;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using ValvoNia.Cad.Dstv;
+using ValvoNia.Cad.Macro;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

@@ -1,20 +1,20 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
 using Xbim.Ifc2x3.ActorResource;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.PresentationOrganizationResource;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.RepresentationResource;
 using Xbim.Ifc2x3.UtilityResource;
-using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Geometry.Geometry3D;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MeasureResource;
 using Xbim.Ifc2x3.ProfileResource;
 using Xbim.Ifc2x3.SharedComponentElements;
 using Xbim.XbimExtensions.SelectTypes;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using ValvoNia.Cad.Geometry.Geometry3D;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using ValvoNia.Cad.Geometry.Geometry3D;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.ActorResource;
 using Xbim.IO;
@@ -14,6 +11,9 @@ using Xbim.Ifc2x3.RepresentationResource;
 using Xbim.XbimExtensions.SelectTypes;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.UtilityResource;
+using System;
+using System.Collections.Generic;
+using ValvoNia.Cad.Geometry.Geometry3D;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

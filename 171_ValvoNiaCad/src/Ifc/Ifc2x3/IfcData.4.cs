@@ -1,10 +1,10 @@
-using System;
-using System.Collections.Generic;
-
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.UtilityResource;
+using System;
+using System.Collections.Generic;
+
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3 {
     internal partial class IfcData : ValvoNia.Cad.Ifc.IfcData {

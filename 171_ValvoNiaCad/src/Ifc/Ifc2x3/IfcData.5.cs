@@ -7,7 +7,6 @@ using Newtonsoft.Json.Linq;
 
 using ValvoNia.Base;
 using ValvoNia.Cad.Ifc;
-using ValvoNia.Cad.Ifc.Data;
 using ValvoNia.Cad.Ifc.Ifc2x3;
 
 using ValvoNia.Cad;

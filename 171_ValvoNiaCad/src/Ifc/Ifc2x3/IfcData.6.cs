@@ -1,10 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Windows.Forms;
-using devDept.Eyeshot.Entities;
-using ValvoNia.Cad.Entities;
-using ValvoNia.Tools;
 using Xbim.Ifc2x3.BuildingControlsDomain;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MaterialResource;
@@ -30,6 +23,11 @@ using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.Ifc2x3.SharedFacilitiesElements;
 using Xbim.Ifc2x3.UtilityResource;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using devDept.Eyeshot.Entities;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

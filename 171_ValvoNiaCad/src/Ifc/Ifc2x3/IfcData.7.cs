@@ -1,8 +1,3 @@
-using ValvoNia.Cad.Ifc;
-using Newtonsoft.Json.Linq;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MeasureResource;
@@ -15,6 +10,11 @@ using Xbim.Ifc2x3.UtilityResource;
 using Xbim.IO;
 using Xbim.XbimExtensions;
 using Xbim.XbimExtensions.SelectTypes;
+using ValvoNia.Cad.Ifc;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using static ValvoNia.Cad.Macro.MacroManager;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3

@@ -1,12 +1,3 @@
-using System;
-using System.Collections.Generic;
-using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Translate;
-using ValvoNia.Cad.Tools;
-using ValvoNia.Cad.Translate;
-using ValvoNia.Cad.XmlProject;
 using Xbim.IO;
 using Xbim.IO.Parser;
 using Xbim.Ifc2x3.Kernel;
@@ -24,11 +15,13 @@ using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.UtilityResource;
-using ValvoNia.Cad.Dstv;
-using ValvoNia.Basic;
 using Xbim.Ifc2x3.PropertyResource;
-using ValvoNia.Cad.Cam3D.Settings;
-using ValvoNia.Cad.SteelStructure;
+using System;
+using System.Collections.Generic;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using ValvoNia.Cad.Geometry;
+using ValvoNia.Cad.Geometry.Geometry3D;
+using ValvoNia.Cad.Dstv;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

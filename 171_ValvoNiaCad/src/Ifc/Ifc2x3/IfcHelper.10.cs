@@ -1,6 +1,6 @@
+using Xbim.Ifc2x3.ProfileResource;
 using System;
 using ValvoNia.Base.Tools;
-using Xbim.Ifc2x3.ProfileResource;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using Math = ValvoNia.Base.Tools.Math;
 

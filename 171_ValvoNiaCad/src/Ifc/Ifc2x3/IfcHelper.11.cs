@@ -1,7 +1,7 @@
+using Xbim.Ifc2x3.GeometricModelResource;
 using ValvoNia.Base;
 using System;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;    
-using Xbim.Ifc2x3.GeometricModelResource;
 using Math = ValvoNia.Base.Tools.Math;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3

@@ -1,3 +1,5 @@
+using Xbim.Ifc2x3.GeometryResource;
+using Xbim.Ifc2x3.MeasureResource;
 #region NameSpaces
 
 using System;
@@ -5,8 +7,6 @@ using System;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 
-using Xbim.Ifc2x3.GeometryResource;
-using Xbim.Ifc2x3.MeasureResource;
 
 using Math = ValvoNia.Base.Tools.Math;
 

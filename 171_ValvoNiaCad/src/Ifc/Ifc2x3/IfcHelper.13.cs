@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using Xbim.Ifc2x3;
 using Xbim.Ifc2x3.ActorResource;
 using Xbim.Ifc2x3.ExternalReferenceResource;
@@ -12,10 +10,11 @@ using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.ProcessExtension;
 using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.Kernel;
+using System;
+using System.Collections.Generic;
 
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
-using ValvoNia.Cad.Materials;
 using Math = ValvoNia.Base.Tools.Math;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3

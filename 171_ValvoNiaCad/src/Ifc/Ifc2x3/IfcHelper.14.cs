@@ -1,16 +1,13 @@
-using System;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.Kernel;
+using Xbim.Ifc2x3.ProfileResource;
+using Xbim.Ifc2x3.GeometricConstraintResource;
+using System;
 using ValvoNia.Base.Data;
-using ValvoNia.Base.Data.Exceptions;
-using ValvoNia.Base.Data.Array;
-using ValvoNia.Base.Collection;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Geometry.Modeling;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
-using Xbim.Ifc2x3.ProfileResource;
-using Xbim.Ifc2x3.GeometricConstraintResource;
 using Math = ValvoNia.Base.Tools.Math;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3

@@ -1,12 +1,11 @@
+using Xbim.Common.Geometry;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using ValvoNia.Base.Tools.Extension;
 using ValvoNia.Base.Tools;
 
-using Xbim.Common.Geometry;
 
 using Math = ValvoNia.Base.Tools.Math;
 

@@ -1,11 +1,11 @@
-using System;
-using System.Collections.Generic;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.SharedComponentElements;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.RepresentationResource;
+using System;
+using System.Collections.Generic;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using ValvoNia.Cad.Geometry.Array;

@@ -1,12 +1,10 @@
+using Xbim.Ifc2x3.GeometryResource;
+using Xbim.Ifc2x3.RepresentationResource;
 using ValvoNia.Cad.Geometry.Modeling;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using ValvoNia.Cad.Ifc.Ifc2x3;
 using System;
-using ValvoNia.Base.Structures;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Geometry.Nodes;
-using Xbim.Ifc2x3.GeometryResource;
-using Xbim.Ifc2x3.RepresentationResource;
 using Math = ValvoNia.Base.Tools.Math;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3

@@ -1,10 +1,9 @@
-using ValvoNia.Cad.Geometry.Modeling.Cad;
-using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
-using ValvoNia.Cad.Ifc.Ifc2x3.Geometry;
-using System;
-using System.Linq;
 using Xbim.Common.Geometry;
 using Xbim.Ifc2x3.GeometricModelResource;
+using ValvoNia.Cad.Geometry.Modeling.Cad;
+using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
+using System;
+using System.Linq;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {

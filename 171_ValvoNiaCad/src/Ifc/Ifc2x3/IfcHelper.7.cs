@@ -1,12 +1,12 @@
-using System;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.TopologyResource;
 using Xbim.Ifc2x3.GeometryResource;
-using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.PresentationAppearanceResource;
 using Xbim.Ifc2x3.PresentationDefinitionResource;
 using Xbim.Ifc2x3.RepresentationResource;
+using System;
+using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using ValvoNia.Base.Tools;
 using Math = ValvoNia.Base.Tools.Math;
 

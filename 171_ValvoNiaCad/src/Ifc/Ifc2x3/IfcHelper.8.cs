@@ -1,6 +1,6 @@
+using Xbim.Ifc2x3.PresentationAppearanceResource;
 using System;
 
-using Xbim.Ifc2x3.PresentationAppearanceResource;
 
 using Math = ValvoNia.Base.Tools.Math;
 

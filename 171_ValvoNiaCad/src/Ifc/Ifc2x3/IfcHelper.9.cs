@@ -1,10 +1,10 @@
-using System;
-using System.Collections.Generic;
 using Xbim.Common;
 using Xbim.IO;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.MeasureResource;
 using Xbim.Ifc2x3.ProfileResource;
+using System;
+using System.Collections.Generic;
 using Math = ValvoNia.Base.Tools.Math;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3

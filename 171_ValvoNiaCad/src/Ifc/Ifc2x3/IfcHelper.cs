@@ -1,9 +1,3 @@
-using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Modeling.Cad;
-using System;
-using System.Collections.Generic;
-using ValvoNia.Cad.Ifc;
 using Xbim.Common;
 using Xbim.Ifc;
 using Xbim.Ifc2x3.GeometricConstraintResource;
@@ -13,6 +7,12 @@ using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.RepresentationResource;
 using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.Ifc2x3.SharedComponentElements;
+using ValvoNia.Base.Tools;
+using ValvoNia.Cad.Geometry.Geometry3D;
+using ValvoNia.Cad.Geometry.Modeling.Cad;
+using System;
+using System.Collections.Generic;
+using ValvoNia.Cad.Ifc;
 using Math = ValvoNia.Base.Tools.Math;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3

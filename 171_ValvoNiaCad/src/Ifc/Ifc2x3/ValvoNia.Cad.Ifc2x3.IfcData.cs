@@ -1,10 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Collections.Concurrent;
-using System.Linq;
-
-
-
 using Xbim.IO;
 using Xbim.Common;
 using Xbim.Ifc2x3;
@@ -21,6 +14,13 @@ using Xbim.XbimExtensions;
 using Xbim.Ifc2x3.PresentationAppearanceResource;
 using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.FacilitiesMgmtDomain;
+using System;
+using System.Collections.Generic;
+using System.Collections.Concurrent;
+using System.Linq;
+
+
+
 using IfcGloballyUniqueId = Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId;
 
 using Newtonsoft.Json;

@@ -1,7 +1,7 @@
+using Xbim.IO;
 using ValvoNia.Cad.Cam3D;
 using System;
 using System.IO;
-using Xbim.IO;
 
 
 namespace ValvoNia.Cad.Ifc.Ifc4

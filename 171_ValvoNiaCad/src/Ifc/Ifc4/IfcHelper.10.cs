@@ -1,7 +1,7 @@
-using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.TopologyResource;
+using ValvoNia.Base.Tools;
+using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 
 namespace ValvoNia.Cad.Ifc.Ifc4
 {

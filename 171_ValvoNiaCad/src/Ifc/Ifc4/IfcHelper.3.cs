@@ -1,11 +1,11 @@
-using System;
-using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using Xbim.Common.Geometry;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.MeasureResource;
 using Xbim.Ifc2x3.ProductExtension;
+using System;
+using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using lib = ValvoNia.Cad.Geometry.Modeling.Cad;
 
 namespace ValvoNia.Cad.Ifc.Ifc4

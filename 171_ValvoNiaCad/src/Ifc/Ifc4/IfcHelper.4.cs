@@ -1,10 +1,10 @@
+using Xbim.Ifc2x3.GeometryResource;
+using Xbim.Ifc2x3.TopologyResource;
+using Xbim.Ifc2x3.GeometricModelResource;
 using ValvoNia.Cad.Geometry.Modeling.Cad;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using generics = ValvoNia.Base.Tools.Math;
 
-using Xbim.Ifc2x3.GeometryResource;
-using Xbim.Ifc2x3.TopologyResource;
-using Xbim.Ifc2x3.GeometricModelResource;
 using static ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3.OrientedEdge;
 using System;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;

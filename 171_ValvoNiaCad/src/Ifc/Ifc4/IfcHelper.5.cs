@@ -1,8 +1,3 @@
-using ValvoNia.Base;
-using System;
-using System.Collections.Generic;
-using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
-
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.GeometryResource;
@@ -14,6 +9,11 @@ using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.IO;
+using ValvoNia.Base;
+using System;
+using System.Collections.Generic;
+using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
+
 
 namespace ValvoNia.Cad.Ifc.Ifc4
 {

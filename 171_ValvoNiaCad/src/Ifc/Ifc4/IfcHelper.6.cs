@@ -1,8 +1,7 @@
+using Xbim.Ifc2x3.ProfileResource;
 using System;
-using ValvoNia.Base.Logger;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
-using Xbim.Ifc2x3.ProfileResource;
 using Math = ValvoNia.Base.Tools.Math;
 
 namespace ValvoNia.Cad.Ifc.Ifc4

@@ -1,10 +1,10 @@
+using Xbim.Ifc2x3.Extensions;
+using Xbim.Ifc2x3.GeometryResource;
 using System;
 
 using ValvoNia.Base;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 
-using Xbim.Ifc2x3.Extensions;
-using Xbim.Ifc2x3.GeometryResource;
 using ValvoNia.Cad.Geometry.Modeling.Cad;
 
 using Math = ValvoNia.Base.Tools.Math;

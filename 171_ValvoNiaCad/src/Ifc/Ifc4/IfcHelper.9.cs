@@ -1,8 +1,8 @@
+using Xbim.Ifc2x3.GeometryResource;
+using Xbim.Ifc2x3.MeasureResource;
 using System;
 using System.Collections.Generic;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
-using Xbim.Ifc2x3.GeometryResource;
-using Xbim.Ifc2x3.MeasureResource;
 using Math = ValvoNia.Base.Tools.Math;
 namespace ValvoNia.Cad.Ifc.Ifc4
 {

@@ -1,8 +1,3 @@
-using System;
-using System.Collections.Generic;
-using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.Kernel;
@@ -10,6 +5,11 @@ using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.RepresentationResource;
 using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.Ifc2x3.SharedComponentElements;
+using System;
+using System.Collections.Generic;
+using ValvoNia.Base.Tools;
+using ValvoNia.Cad.Geometry.Geometry3D;
+using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using Math = ValvoNia.Base.Tools.Math;
 
 namespace ValvoNia.Cad.Ifc.Ifc4 {

@@ -1,4 +1,3 @@
-using System;
 using Xbim.Ifc2x3;
 using Xbim.Ifc2x3.ConstructionMgmtDomain;
 using Xbim.Ifc2x3.ExternalReferenceResource;
@@ -9,6 +8,7 @@ using Xbim.Ifc2x3.MeasureResource;
 using Xbim.Ifc2x3.ProfileResource;
 using Xbim.Ifc2x3.RepresentationResource;
 using Xbim.Ifc2x3.TopologyResource;
+using System;
 
 namespace ValvoNia.Cad.Ifc.Ifc4
 {

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Jalvavel.Graphics.GraphicsData;
-using Jalvavel.Support.ApiModels.DummyMark;
 using System;
 using System.Linq;
 

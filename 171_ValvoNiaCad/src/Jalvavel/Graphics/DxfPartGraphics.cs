@@ -1,12 +1,8 @@
 using System;
-using ValvoNia.Part;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using ValvoNia.Cad.GXF;
-using ValvoNia.Cad.Part;
-using ValvoNia.Cad.GXF.HeaderSection;
 using ValvoNia.Cad.Macro;
-using Singularity;
 using ValvoNia.Cad.Macro.Ini;
 using Jalvavel.Graphics.Metadata;
 

@@ -3,7 +3,6 @@ using devDept.Geometry;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
-using Jalvavel.Graphics.GraphicsTools;
 using Jalvavel.Graphics.Metadata;
 using System;
 using System.Collections.Generic;

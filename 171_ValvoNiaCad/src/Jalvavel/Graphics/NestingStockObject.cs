@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ValvoNia.Cad.Geometry.Array;
 using System.Drawing;
-using ValvoNia.Cad.DataType;
 
 namespace Jalvavel.Graphics
 {

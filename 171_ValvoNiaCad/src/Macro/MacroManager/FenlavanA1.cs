@@ -2,7 +2,6 @@ using System;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Geometry.Geometry2D.Base;
 using ValvoNia.Cad.Geometry.Model;
 using ValvoNia.Cad.Geometry.Modeling;
 using ValvoNia.Cad.Macro.MacroManager;

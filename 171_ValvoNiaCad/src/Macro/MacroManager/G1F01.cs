@@ -4,8 +4,6 @@ namespace ValvoNia.Cad.Macro.MacroManager
     using Cad.Geometry.Geometry2D;
     using Cad.Cam3D;
     using Cad.GXF.Section;
-    using drawing.BaseClasses;
-    using drawing.TwoD;
     using Ini;
     /// <summary>
     /// Draws one end-cut macro for I, angle (L) and channel (U) profiles. Each branch builds its

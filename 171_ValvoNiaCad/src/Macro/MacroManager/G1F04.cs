@@ -1,9 +1,6 @@
 using System;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Model2D;
-using ValvoNia.Base.Extensions.Double;
-using ValvoNia.Cad.ExtensionMethods;
 using ValvoNia.Cad.Geometry.Geometry2D;
 
 namespace ValvoNia.Cad.Macro.MacroManager

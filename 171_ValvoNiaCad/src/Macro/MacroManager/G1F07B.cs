@@ -1,5 +1,4 @@
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Macro.MacroManager.MacroRegions;
 using ValvoNia.Cad.Cam3D;
 using System;
 

@@ -1,6 +1,4 @@
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Geometry.Common;
-using ValvoNiaBase.Common.Log;
 using ValvoNia.Cad.Geometry.Geometry2D;
 
 namespace ValvoNia.Cad.Macro.MacroManager

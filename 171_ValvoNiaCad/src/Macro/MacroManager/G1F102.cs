@@ -1,7 +1,5 @@
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Geometry.Common;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNiaBase.Common.Log;
 using System;
 
 namespace ValvoNia.Cad.Macro.MacroManager

@@ -1,7 +1,5 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Geometry3D;
-using ValvoNia.Utilities;
 using System;
 
 namespace ValvoNia.Cad.Macro.MacroManager

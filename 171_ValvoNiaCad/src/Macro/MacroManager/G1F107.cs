@@ -1,7 +1,6 @@
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Report;
 using ValvoNia.Cad.Geometry.Geometry2D;
 
 namespace  ValvoNia.Cad.Macro.MacroManager

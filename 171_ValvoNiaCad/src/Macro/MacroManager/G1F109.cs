@@ -2,7 +2,6 @@ using System;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Report;
 using ValvoNia.Cad.Geometry.Geometry2D;
 
 namespace  ValvoNia.Cad.Macro.MacroManager

@@ -1,7 +1,6 @@
 using System;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.MacroModel;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

@@ -1,5 +1,4 @@
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Component.CamPart;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using System;
 

@@ -1,5 +1,4 @@
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Macro.Interface;
 using System;
 
 namespace ValvoNia.Cad.Macro.MacroManager

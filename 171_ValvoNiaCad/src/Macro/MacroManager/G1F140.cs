@@ -2,7 +2,6 @@ using System;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Macro.Model;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

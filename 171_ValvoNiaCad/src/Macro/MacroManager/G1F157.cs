@@ -1,4 +1,3 @@
-using ValvoNia.Base.Trace.Provider;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;

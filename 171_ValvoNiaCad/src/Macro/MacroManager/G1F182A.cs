@@ -1,6 +1,5 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Macro.MacroManager.UtilMacro;
 using System;
 
 namespace ValvoNia.Cad.Macro.MacroManager

@@ -1,18 +1,7 @@
-using ValvoNia.Graphics.Shape;
-using ValvoNia.Cad.Macro.Layer;
 using ValvoNia.Cad.Macro.Ini;
 using Jalvavel.Graphics.Text;
-using ValvoNia.Cad.Macro.Mark;
-using ValvoNia.Cad.Macro.Widelki1;
-using ValvoNia.Graphics.Complex;
-using ValvoNia.Cad.Macro.Ini.RegionIni;
-using ValvoNia.Cad.Cam.Path;
-using ValvoNia.Graphics.Object;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam.Milling;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Cam.Cnc;
-using ValvoNia.Cad.Macro.Widelki3;
 using ValvoNia.Cad.Geometry.Geometry2D;
 
 namespace ValvoNia.Cad.Macro.MacroManager

@@ -1,8 +1,6 @@
 using System;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Geometry.Geometry2D.PointTopology1DGeometry;
-using ValvoNia.Cad.Geometry.Geometry2D.PointTopology2DGeometry;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

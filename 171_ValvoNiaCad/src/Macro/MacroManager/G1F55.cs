@@ -7,8 +7,6 @@ using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Cad.Macro.MacroManager;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Geometry.Geometry1D;
-using ValvoNia.Cad.Components;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

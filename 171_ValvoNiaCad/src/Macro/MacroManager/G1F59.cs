@@ -1,7 +1,6 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Part.LevierBeam;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

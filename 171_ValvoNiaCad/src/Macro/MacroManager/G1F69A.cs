@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Enumerator;
 using ValvoNia.Cad.Geometry.Geometry2D;
 
 namespace ValvoNia.Cad.Macro.MacroManager

@@ -1,4 +1,3 @@
-using MacroModeler.Parameters;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Cam3D;
 

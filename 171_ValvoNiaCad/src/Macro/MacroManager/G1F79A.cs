@@ -1,10 +1,7 @@
 using System;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Productos.Parts;
-using ValvoNia.Cad.Root.Data;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Cam3D.Tool;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

@@ -3,7 +3,6 @@ using System;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Utils;
 using ValvoNia.Cad.Cam3D;
 
 namespace ValvoNia.Cad.Macro.MacroManager

@@ -3,9 +3,6 @@ using System.Linq;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Model;
-using ValvoNia.Cad.XmlData;
-using ValvoNia.Cad.Connection;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

@@ -3,7 +3,6 @@ namespace ValvoNia.Cad.Macro.MacroManager;
 using System;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Macro.Prn.WinPrn;
 
 /// <summary>
 /// Draws a rectangular slot of length A + R and width C on the top flange, with both far corners

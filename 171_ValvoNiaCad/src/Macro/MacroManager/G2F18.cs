@@ -3,7 +3,6 @@ namespace ValvoNia.Cad.Macro.MacroManager;
 using System;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Macro.Prn.WinPrn;
 
 [MacroManager.MacroModeler(RobotName = "G2F18")]
 internal sealed class G2F18 : MacroManagerBase

@@ -1,13 +1,7 @@
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Common.Base.Extensions;
-using ValvoNia.Cad.Common.Engine;
-using ValvoNia.Cad.Config.Machine;
-using ValvoNia.Cad.Facade.Macro;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Profile;
-using ValvoNia.Cad.RobotLibrary.Base.Prospect.Work.Profile;
 using System;
 
 namespace ValvoNia.Cad.Macro.MacroManager

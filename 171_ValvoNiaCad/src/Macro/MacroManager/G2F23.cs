@@ -1,7 +1,6 @@
 using System;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Profiles;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

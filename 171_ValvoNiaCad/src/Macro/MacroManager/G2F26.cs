@@ -1,9 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Geometry.Base;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Macro.MacroXmlBase;
-using ValvoNia.Cad.Macro.Parameters;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

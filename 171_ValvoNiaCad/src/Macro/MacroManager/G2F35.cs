@@ -1,26 +1,16 @@
+using Xbim.Common.Geometry;
 using System.Security.Permissions;
 using System.Windows.Forms;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Cad.Application.Helpers;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Extensions;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.HPAttributes;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Macro.MillDb;
-using ValvoNia.Cad.Sx.Sw.Extensions;
-using ValvoNia.Cad.Sx.Sw.Macro;
-using ValvoNia.Cad.Sx.Sw.Profile;
-using ValvoNia.Cad.Utils;
-using ValvoNia.Cnc;
-using ValvoNia.Cnc.Profile;
-using ValvoNia.Single.Cad.Sx.Sw.Macro.MacroManager;
 
-using Xbim.Common.Geometry;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

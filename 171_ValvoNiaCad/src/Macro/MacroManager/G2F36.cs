@@ -1,3 +1,4 @@
+using Xbim.Common.Geometry;
 using System.Reflection.Emit;
 using System.Security.Permissions;
 using System.Windows.Forms;
@@ -8,16 +9,7 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Extensions;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Macro.MillDb;
-using ValvoNia.Cad.Sx.Sw.Extensions;
-using ValvoNia.Cad.Sx.Sw.Macro;
-using ValvoNia.Cad.Sx.Sw.Profile;
-using ValvoNia.Cad.Utils;
-using ValvoNia.Cnc;
-using ValvoNia.Cnc.Profile;
-using ValvoNia.Single.Cad.Sx.Sw.Macro.MacroManager;
 
-using Xbim.Common.Geometry;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

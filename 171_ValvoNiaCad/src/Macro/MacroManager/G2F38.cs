@@ -1,24 +1,15 @@
+using Xbim.Common.Geometry;
 using System;
 using System.Security.Permissions;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Cad.Application.Helpers;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Extensions;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.HPAttributes;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Macro.MillDb;
-using ValvoNia.Cad.Sx.Sw.Extensions;
-using ValvoNia.Cad.Sx.Sw.Macro;
-using ValvoNia.Cad.Sx.Sw.Profile;
-using ValvoNia.Cad.Utils;
-using ValvoNia.Cnc;
-using ValvoNia.Single.Cad.Sx.Sw.Macro.MacroManager;
 
-using Xbim.Common.Geometry;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

@@ -1,6 +1,5 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.Interface;
 using System;
 
 namespace ValvoNia.Cad.Macro.MacroManager

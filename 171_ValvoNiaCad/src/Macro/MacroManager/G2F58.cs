@@ -1,22 +1,13 @@
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Entities;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Macro.EventArgument;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Macro.MacroTable;
-using ValvoNia.Cad.Macro.Section;
-using ValvoNia.Cad.Macro.Section.EndRotate;
-using ValvoNia.Ini;
-using ValvoNia.Toolkit;
-using ValvoNia.Toolkit.Log.Message;
 using devDept.Graphics;
 using Eyeshot = devDept.Eyeshot.Entities;
 using devDept.Eyeshot;
 using Line = devDept.Eyeshot.Entities.Line;
-using ValvoNia.Cad.Macro.Section.EndRotate.EndRotate2D.G2F;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

@@ -3,8 +3,6 @@ using System;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Macro.Macros;
-using ValvoNia.Cad.MathUtility;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

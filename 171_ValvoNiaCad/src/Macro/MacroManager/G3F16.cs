@@ -1,8 +1,6 @@
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Macro.Macros;
-using ValvoNia.Cad.MathUtility;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

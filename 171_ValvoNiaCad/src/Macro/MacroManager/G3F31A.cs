@@ -1,4 +1,3 @@
-using ValvoNia.Profiler.Uls;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

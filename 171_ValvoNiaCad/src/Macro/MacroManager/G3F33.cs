@@ -1,5 +1,4 @@
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Profiler.Uls;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

@@ -1,4 +1,3 @@
-using ValvoNia.Profiler.Uls;
 using System;
 
 namespace ValvoNia.Cad.Macro.MacroManager

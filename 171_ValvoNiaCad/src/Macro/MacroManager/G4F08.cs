@@ -2,7 +2,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Steel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

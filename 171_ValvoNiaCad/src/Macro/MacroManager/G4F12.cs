@@ -1,8 +1,6 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Macro.MacroProfiles;
-using ValvoNia.Single.Constants;
 using System;
 
 namespace ValvoNia.Cad.Macro.MacroManager

@@ -1,10 +1,7 @@
 using System;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Common.Part;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Macro.Models;
-using ValvoNia.Cad.Macro.Test;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

@@ -1,11 +1,7 @@
-using ValvoNia.Base.DBEnums;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.Rectangles;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Process;
-using ValvoNia.Single.Cad.Cam3D.Output.Machining.Planar;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

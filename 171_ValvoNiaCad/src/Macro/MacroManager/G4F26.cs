@@ -1,5 +1,4 @@
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.CoordinateSystem2D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Macro.Ini;

@@ -1,7 +1,6 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Robot;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

@@ -3,8 +3,6 @@ using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Macro.MacroManager;
-using ValvoNia.Cad.Runtime;
-using ValvoNia.String;
 using System.Collections.Generic;
 using System.Linq;
 

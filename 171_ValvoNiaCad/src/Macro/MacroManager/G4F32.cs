@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Entities;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System;

@@ -1,10 +1,6 @@
 using System;
 
-using ValvoNia.Base.Interface.DAL.Profile;
-using ValvoNia.Cad.ENG.Business.Profile;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Searching;
-using ValvoNia.Cad.Geometry.Enum;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Extensions;
 

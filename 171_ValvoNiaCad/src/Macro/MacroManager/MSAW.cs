@@ -1,8 +1,6 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Cad.ToolPath;
-using ValvoNia.Math;
 using System;
 
 namespace ValvoNia.Cad.Macro.MacroManager

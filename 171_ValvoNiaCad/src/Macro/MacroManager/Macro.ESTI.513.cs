@@ -2,8 +2,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Extensions;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Extensions;
-using ValvoNia.Models;
 using System;
 
 namespace ValvoNia.Cad.Macro.MacroManager

@@ -1,8 +1,6 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Macro.From;
-using ValvoNia.Cad.Macro.Modelers;
 using System;
 using System.Collections.Concurrent;
 using Jalvavel.Graphics.Text;

@@ -1,7 +1,6 @@
 using System;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Structures;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

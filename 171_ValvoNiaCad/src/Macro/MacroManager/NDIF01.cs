@@ -2,8 +2,6 @@ using System;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Structures;
-using ValvoNia.Cad.Structures.Profile;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

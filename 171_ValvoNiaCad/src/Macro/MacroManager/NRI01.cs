@@ -1,7 +1,6 @@
 namespace ValvoNia.Cad.Macro.MacroManager
 {
     using ValvoNia.Cad.Cam3D;
-    using ValvoNia.Ini;
 
     /// <summary>
     /// Flange cut-out offset by TopFlangeThickness + WebRadius: a rectangle C wide by D deep at the

@@ -1,6 +1,5 @@
 using System;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Ini;
 
 namespace ValvoNia.Cad.Macro.MacroManager
 {

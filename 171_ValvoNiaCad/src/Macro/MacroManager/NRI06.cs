@@ -3,7 +3,6 @@ namespace ValvoNia.Cad.Macro.MacroManager
     using System;
 
     using ValvoNia.Cad.Cam3D;
-    using ValvoNia.Ini;
 
     /// <summary>
     /// Same as NRI05 but at 60°: run tan(60°)·A, so A = 10 gives about 17.32.

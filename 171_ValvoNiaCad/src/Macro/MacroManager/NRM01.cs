@@ -1,7 +1,6 @@
 namespace ValvoNia.Cad.Macro.MacroManager
 {
     using ValvoNia.Cad.Cam3D;
-    using ValvoNia.Ini;
 
     /// <summary>
     /// Trapezoid notch on the far flange edge, centred at A: bottom width B, depth C, side runs D

@@ -2,8 +2,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Macro.Ini;
-using ValvoNia.Cad.Modelers.Attribute;
-using ValvoNia.Cad.Modelers.Properties.Base;
 using System;
 
 namespace ValvoNia.Cad.Macro.MacroManager

@@ -16,6 +16,10 @@ namespace DevComponents.DotNetBar.Controls
 
         public object CheckValue { get; set; }
 
+        public object CheckValueChecked { get; set; }
+
+        public object CheckValueUnchecked { get; set; }
+
         public eCheckBoxStyle CheckBoxStyle
         {
             get { return _checkBoxStyle; }

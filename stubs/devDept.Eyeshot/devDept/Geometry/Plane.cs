@@ -5,8 +5,11 @@ namespace devDept.Geometry
     /// A plane with its own frame. The axes are made orthonormal: AxisZ = AxisX x AxisY, and AxisY is rebuilt as
     /// AxisZ x AxisX, so a Y axis that is not square to X only chooses the side of the plane.
     /// </summary>
-    public class Plane
+    public class Plane : System.ICloneable
     {
+        /// <summary>The world XY plane.</summary>
+        public static Plane XY => new Plane(new Point3D(0, 0, 0), new Vector3D(1, 0, 0), new Vector3D(0, 1, 0));
+
         public Plane(Point3D origin, Vector3D axisX, Vector3D axisY)
         {
             Origin = new Point3D(origin.X, origin.Y, origin.Z);
@@ -50,6 +53,44 @@ namespace devDept.Geometry
             var d = new Vector3D(point.X - Origin.X, point.Y - Origin.Y, point.Z - Origin.Z);
             u = Vector3D.Dot(d, AxisX);
             v = Vector3D.Dot(d, AxisY);
+        }
+
+        /// <summary>The plane equation a x + b y + c z + d = 0 (the normal and the signed offset), as UpdateEquation last set it.</summary>
+        public double[] Equation { get; private set; }
+
+        /// <summary>Recomputes Equation from the origin and the normal.</summary>
+        public void UpdateEquation()
+        {
+            Equation = new[] { AxisZ.X, AxisZ.Y, AxisZ.Z, -(AxisZ.X * Origin.X + AxisZ.Y * Origin.Y + AxisZ.Z * Origin.Z) };
+        }
+
+        /// <summary>The plane coordinates of a point's projection on the plane.</summary>
+        public Point2D Project(Point3D point)
+        {
+            Project(point, out double u, out double v);
+            return new Point2D(u, v);
+        }
+
+        public void Translate(Vector3D delta)
+        {
+            Origin = new Point3D(Origin.X + delta.X, Origin.Y + delta.Y, Origin.Z + delta.Z);
+            UpdateEquation();
+        }
+
+        public void TransformBy(Transformation transformation)
+        {
+            Point3D origin = transformation.TransformPoint(Origin);
+            var plane = new Plane(origin, transformation.TransformVector(AxisX), transformation.TransformVector(AxisY));
+            Origin = plane.Origin;
+            AxisX = plane.AxisX;
+            AxisY = plane.AxisY;
+            AxisZ = plane.AxisZ;
+            UpdateEquation();
+        }
+
+        public object Clone()
+        {
+            return Copy();
         }
 
         internal Plane Copy()

@@ -1,8 +1,10 @@
 // Stand-in for the devDept Eyeshot library (devDept.Geometry), which no registry serves.
+using System;
+
 namespace devDept.Geometry
 {
     /// <summary>A point in space.</summary>
-    public class Point3D
+    public class Point3D : ICloneable
     {
         public Point3D()
         {
@@ -26,11 +28,51 @@ namespace devDept.Geometry
 
         public double Z { get; set; }
 
-        internal double DistanceTo(Point3D other)
+        public static Point3D Origin => new Point3D(0, 0, 0);
+
+        /// <summary>The vector from the origin to this point.</summary>
+        public Vector3D AsVector => new Vector3D(X, Y, Z);
+
+        public double DistanceTo(Point3D other)
         {
-            double dx = other.X - X, dy = other.Y - Y, dz = other.Z - Z;
-            return System.Math.Sqrt(dx * dx + dy * dy + dz * dz);
+            return Distance(this, other);
         }
+
+        public static double Distance(Point3D a, Point3D b)
+        {
+            double dx = b.X - a.X, dy = b.Y - a.Y, dz = b.Z - a.Z;
+            return Math.Sqrt(dx * dx + dy * dy + dz * dz);
+        }
+
+        public void TransformBy(Transformation transformation)
+        {
+            Point3D p = transformation.TransformPoint(this);
+            X = p.X;
+            Y = p.Y;
+            Z = p.Z;
+        }
+
+        public double[] ToArray()
+        {
+            return new[] { X, Y, Z };
+        }
+
+        public virtual object Clone()
+        {
+            return new Point3D(X, Y, Z);
+        }
+
+        public static Point3D operator +(Point3D p, Vector3D v) => new Point3D(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
+
+        public static Point3D operator -(Point3D p, Vector3D v) => new Point3D(p.X - v.X, p.Y - v.Y, p.Z - v.Z);
+
+        public static Vector3D operator -(Point3D a, Point3D b) => new Vector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+
+        public static Point3D operator +(Point3D a, Point3D b) => new Point3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
+
+        public static Point3D operator *(Point3D p, double s) => new Point3D(p.X * s, p.Y * s, p.Z * s);
+
+        public static Point3D operator /(Point3D p, double s) => new Point3D(p.X / s, p.Y / s, p.Z / s);
 
         public override string ToString()
         {

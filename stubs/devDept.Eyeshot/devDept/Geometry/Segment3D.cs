@@ -13,5 +13,9 @@ namespace devDept.Geometry
         public Point3D P0 { get; set; }
 
         public Point3D P1 { get; set; }
+
+        public double Length => Point3D.Distance(P0, P1);
+
+        public Point3D MidPoint => new Point3D((P0.X + P1.X) / 2.0, (P0.Y + P1.Y) / 2.0, (P0.Z + P1.Z) / 2.0);
     }
 }

@@ -1,8 +1,34 @@
 // Stand-in for the devDept Eyeshot library (devDept.Geometry), which no registry serves.
+using System;
+
 namespace devDept.Geometry
 {
     /// <summary>The extent of a box along X, Y and Z.</summary>
     public class Size3D
     {
+        public Size3D()
+        {
+        }
+
+        public Size3D(double x, double y, double z)
+        {
+            X = x;
+            Y = y;
+            Z = z;
+        }
+
+        public double X { get; set; }
+
+        public double Y { get; set; }
+
+        public double Z { get; set; }
+
+        public Vector3D AsVector => new Vector3D(X, Y, Z);
+
+        /// <summary>The largest of the three extents.</summary>
+        public double Max => Math.Max(X, Math.Max(Y, Z));
+
+        /// <summary>The length of the box diagonal.</summary>
+        public double Diagonal => Math.Sqrt(X * X + Y * Y + Z * Z);
     }
 }

@@ -4,5 +4,20 @@ namespace devDept.Geometry
     /// <summary>A vector in the plane.</summary>
     public class Vector2D : Point2D
     {
+        public Vector2D()
+        {
+        }
+
+        public Vector2D(double x, double y)
+            : base(x, y)
+        {
+        }
+
+        public double Length => System.Math.Sqrt(X * X + Y * Y);
+
+        public override object Clone()
+        {
+            return new Vector2D(X, Y);
+        }
     }
 }

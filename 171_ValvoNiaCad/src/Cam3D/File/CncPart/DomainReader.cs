@@ -4,7 +4,6 @@ using System.Linq;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Extensions;
 using ValvoNia.Cad.Cam3D.File.CncPart.Geometry;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
@@ -762,7 +761,7 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
                 foreach (var cncContour in buffer.Contours)
                 {
                     var cont = new PartContour();
-                    if (cncContour.Plane != PartPlane.Undefined)
+                    if (cncContour.Plane != PartPlane.Unknown)
                     {
                         cont.Plane = cncContour.Plane;
                     }

@@ -2,19 +2,15 @@
 
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Interfaces;
-using ValvoNia.Base.Systems;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.File.CncPart.Geometry;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.FileFormat.Xbim3Ds;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System;
 using System.IO;
 using System.Linq;
-using static ValvoNia.Cad.Cam3D.File.CncPartFile;
 
 #endregion
 

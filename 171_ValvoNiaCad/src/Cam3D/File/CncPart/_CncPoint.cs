@@ -75,8 +75,8 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
                     this.Y = 0;
                     break;
 
-                case PartPlane.Top:
-                case PartPlane.Bottom:
+                case PartPlane.TopFlange:
+                case PartPlane.BottomFlange:
                     this.Z = 0;
                     break;
             }

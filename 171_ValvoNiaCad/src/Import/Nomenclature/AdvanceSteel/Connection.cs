@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Import.Nomenclature.Theme;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 

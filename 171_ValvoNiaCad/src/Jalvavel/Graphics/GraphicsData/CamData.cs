@@ -1,6 +1,6 @@
+using SX.Base.Enums;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using SX.Base.Enums;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -78,7 +78,7 @@ namespace Jalvavel.Graphics.GraphicsData
         /// </summary>
         /// <param name="camString">The Cam string.</param>
         /// <param name="profile">The profile.</param>
-        public CamData(string camString, Profile_Category profile = Profile_Category.Undefined)
+        public CamData(string camString, Profile_Category profile = Profile_Category.Null)
             : this()
         {
             this.camString = camString;

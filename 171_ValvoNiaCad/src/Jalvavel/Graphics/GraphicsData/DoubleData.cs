@@ -1,6 +1,6 @@
+using SX.Base.Enums;
 using ValvoNia.Base.Tools;
 using Jalvavel.Graphics.Metadata;
-using SX.Base.Enums;
 using System;
 using System.Diagnostics;
 using System.IO;

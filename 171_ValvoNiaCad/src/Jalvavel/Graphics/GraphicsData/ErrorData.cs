@@ -1,5 +1,5 @@
-using ValvoNia.Base.Tools;
 using SX.Base.Enums;
+using ValvoNia.Base.Tools;
 using System;
 using System.Diagnostics;
 using System.IO;

@@ -1,7 +1,7 @@
+using SX.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling;
-using SX.Base.Enums;
 using System;
 using System.Diagnostics;
 using System.IO;

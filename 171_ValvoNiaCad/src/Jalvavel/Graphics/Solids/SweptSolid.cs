@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Vector2D = devDept.Geometry.Vector2D;
 using Vector3D = devDept.Geometry.Vector3D;
+using PlanarSurface = ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface;
 
 namespace Jalvavel.Graphics.Solids
 {

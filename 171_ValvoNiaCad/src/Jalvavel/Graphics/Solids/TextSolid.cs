@@ -5,7 +5,6 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Macro.Xml;
 using Point2D = devDept.Geometry.Point2D;
 using Point3D = ValvoNia.Cad.Geometry.Geometry3D.Point3D;
 using Utility = devDept.Geometry.Utility;

@@ -9,8 +9,6 @@ namespace Jalvavel.Graphics.Step
     using Jalvavel.Graphics.GraphicsData;
     using Jalvavel.Graphics.Metadata;
     using Jalvavel.Graphics.Solids;
-    using Jalvavel.Graphics.CuttingData;
-    using Jalvavel.Graphics.Entities.Design;
     using ValvoNia.Cad.Graphics;
 
     using devDept.Eyeshot.Control;

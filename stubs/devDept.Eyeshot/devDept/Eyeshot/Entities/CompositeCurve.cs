@@ -8,6 +8,19 @@ namespace devDept.Eyeshot.Entities
     /// <summary>Curves joined end to end; parameter i + f lies at fraction f of the domain of curve i.</summary>
     public class CompositeCurve : Entity, ICurve
     {
+        public override void TransformBy(Transformation transformation)
+        {
+            foreach (ICurve curve in CurveList)
+                (curve as Entity)?.TransformBy(transformation);
+        }
+
+        public override object Clone()
+        {
+            var copy = (CompositeCurve)base.Clone();
+            copy.CurveList = CurveList.ConvertAll(c => (c as Entity)?.Clone() as ICurve ?? c);
+            return copy;
+        }
+
         public CompositeCurve(List<ICurve> curves)
         {
             CurveList = curves;

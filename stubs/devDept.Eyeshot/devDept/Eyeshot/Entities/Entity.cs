@@ -4,7 +4,7 @@ using devDept.Geometry;
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>Base of every drawable object. The bounding box is filled by Regen.</summary>
-    public abstract class Entity : IEntityInternal
+    public abstract class Entity : IEntityInternal, System.ICloneable
     {
         internal double screenSize;
 
@@ -23,6 +23,55 @@ namespace devDept.Eyeshot.Entities
         public Vector3D BoxSize
         {
             get { return BoxMin == null || BoxMax == null ? null : new Vector3D(BoxMax.X - BoxMin.X, BoxMax.Y - BoxMin.Y, BoxMax.Z - BoxMin.Z); }
+        }
+
+        public System.Drawing.Color Color { get; set; } = System.Drawing.Color.Black;
+
+        public colorMethodType ColorMethod { get; set; } = colorMethodType.byLayer;
+
+        public string LayerName { get; set; } = "Default";
+
+        public string LineTypeName { get; set; }
+
+        /// <summary>Moves the entity's geometry. An entity whose stand-in holds no geometry has nothing to move.</summary>
+        public virtual void TransformBy(Transformation transformation)
+        {
+        }
+
+        public void Translate(double dx, double dy, double dz)
+        {
+            TransformBy(new Translation(dx, dy, dz));
+        }
+
+        public void Translate(Vector3D delta)
+        {
+            TransformBy(new Translation(delta));
+        }
+
+        public void Rotate(double angleInRadians, Vector3D axis)
+        {
+            TransformBy(new Rotation(angleInRadians, axis));
+        }
+
+        public void Rotate(double angleInRadians, Vector3D axis, Point3D center)
+        {
+            TransformBy(new Rotation(angleInRadians, axis, center));
+        }
+
+        public void Scale(double factor)
+        {
+            TransformBy(new Scaling(factor));
+        }
+
+        public void Scale(Point3D center, double factor)
+        {
+            TransformBy(new Scaling(center, factor, factor, factor));
+        }
+
+        /// <summary>A copy of the entity; types holding geometry copy it so the copy moves on its own.</summary>
+        public virtual object Clone()
+        {
+            return MemberwiseClone();
         }
 
         /// <summary>Rebuilds the entity's data (the bounding box) within the given chordal tolerance.</summary>

@@ -6,6 +6,31 @@ namespace devDept.Eyeshot.Entities
     /// <summary>A straight segment; its parameter runs from 0 at the start to the length at the end.</summary>
     public class Line : Entity, ICurve, IParametricCurve
     {
+        /// <summary>The unit vector from the start point to the end point.</summary>
+        public Vector3D Direction
+        {
+            get
+            {
+                var direction = new Vector3D(StartPoint, EndPoint);
+                direction.Normalize();
+                return direction;
+            }
+        }
+
+        public override void TransformBy(Transformation transformation)
+        {
+            StartPoint = transformation.TransformPoint(StartPoint);
+            EndPoint = transformation.TransformPoint(EndPoint);
+        }
+
+        public override object Clone()
+        {
+            var copy = (Line)base.Clone();
+            copy.StartPoint = (Point3D)StartPoint.Clone();
+            copy.EndPoint = (Point3D)EndPoint.Clone();
+            return copy;
+        }
+
         public Line(Point3D start, Point3D end)
         {
             StartPoint = start;

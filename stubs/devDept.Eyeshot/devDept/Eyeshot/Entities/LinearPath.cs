@@ -8,6 +8,19 @@ namespace devDept.Eyeshot.Entities
     /// <summary>A polyline through its vertices; parameter i is vertex i, and i + f lies at f along edge i.</summary>
     public class LinearPath : Entity, ICurve, IParametricCurve
     {
+        public override void TransformBy(Transformation transformation)
+        {
+            for (int i = 0; i < Vertices.Length; i++)
+                Vertices[i] = transformation.TransformPoint(Vertices[i]);
+        }
+
+        public override object Clone()
+        {
+            var copy = (LinearPath)base.Clone();
+            copy.Vertices = System.Array.ConvertAll(Vertices, v => (Point3D)v.Clone());
+            return copy;
+        }
+
         public LinearPath(IList<Point3D> vertices)
         {
             Vertices = vertices.ToArray();

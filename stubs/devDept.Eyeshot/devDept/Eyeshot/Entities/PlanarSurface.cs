@@ -13,6 +13,9 @@ namespace devDept.Eyeshot.Entities
             this.region = region;
         }
 
+        /// <summary>The plane the surface lies on.</summary>
+        public devDept.Geometry.Plane Plane => region.Plane;
+
         public override Region ConvertToRegion()
         {
             return new Region(region.ContourList.ToArray(), region.Plane);

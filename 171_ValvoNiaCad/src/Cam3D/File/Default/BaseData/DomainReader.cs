@@ -1,8 +1,7 @@
+using SX.WinForms.Diagnostics;
 using JetBrains.Annotations;
 using ValvoNia.Cad.Cam3D.BaseData;
 using System;
-using ValvoNia.Cad.Cam3D.Constants;
-using SX.WinForms.Diagnostics;
 
 namespace ValvoNia.Cad.Cam3D.File.Default.BaseData
 {

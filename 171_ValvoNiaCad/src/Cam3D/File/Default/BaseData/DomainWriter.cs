@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.File.BaseData;
 
 namespace ValvoNia.Cad.Cam3D.File.Default.BaseData
 {

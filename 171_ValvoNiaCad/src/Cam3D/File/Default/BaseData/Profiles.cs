@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.IO;
 using System.Windows.Forms;
-using ValvoNia.FileFormat;
 
 namespace ValvoNia.Cad.Cam3D.File.Default.BaseData
 {

@@ -3,8 +3,6 @@ namespace ValvoNia.Cad.Cam3D.File.Default.PartData
     using System;
     using System.Collections.Generic;
     using System.Xml.Serialization;
-    using IO;
-    using Jalvavel.Base;
 
     /// <summary>
     /// XML form of one CAD file attached to a part. Id and partId are written as attributes, and

@@ -2,8 +2,6 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 
-using ValvoNia.Cad.Cam3D.File.Default.Schema;
-using ValvoNia.Cad.Exceptions;
 
 namespace ValvoNia.Cad.Cam3D.File.Default.PartData
 {

@@ -1,7 +1,5 @@
 using System.Xml;
 using System.Xml.Serialization;
-using ValvoNia.Cad.Cam3D.File.Default.Schema;
-using ValvoNia.Cad.Exceptions;
 using ValvoNia.Cad.Geometry;
 
 namespace ValvoNia.Cad.Cam3D.File.Default.PartData

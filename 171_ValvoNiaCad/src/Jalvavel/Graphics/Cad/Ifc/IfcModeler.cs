@@ -1,3 +1,4 @@
+using Xbim.IO;
 using System;
 using System.Collections.Generic;
 
@@ -8,7 +9,6 @@ using ValvoNia.Cad.Geometry.Modeling.Cad;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc;
 using ValvoNia.Cad.Geometry.Array;
 
-using Xbim.IO;
 namespace Jalvavel.Graphics.Cad.Ifc
 {
     /// <summary>

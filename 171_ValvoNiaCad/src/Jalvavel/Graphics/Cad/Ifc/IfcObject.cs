@@ -1,8 +1,6 @@
 using devDept.Eyeshot.Entities;
-using ValvoNia.Base.Logger;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.IfcAnalyzer;
-using ValvoNia.Cad.Enums;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Modeling;
 using ValvoNia.Cad.Geometry.Modeling.Cad;

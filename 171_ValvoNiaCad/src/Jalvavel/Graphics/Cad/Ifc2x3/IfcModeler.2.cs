@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ValvoNia.Abstractions.Cad;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
@@ -8,7 +7,6 @@ using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Cad.Macro.MacroManager;
-using ValvoNia.Reflection;
 
 namespace Jalvavel.Graphics.Cad.Ifc2x3
 {

@@ -1,10 +1,9 @@
+using devDept.Eyeshot.Rendering;
 using System;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
-using devDept.Eyeshot.Rendering;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.ExtensionMethods;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using ValvoNia.Cad.Geometry.Geometry3D;

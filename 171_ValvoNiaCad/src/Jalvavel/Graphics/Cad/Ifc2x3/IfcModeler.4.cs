@@ -4,19 +4,13 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
 {
     using global::ValvoNia.Base;
     using global::ValvoNia.Cad;
-    using global::ValvoNia.Cad.Diagnostics.Math;
-    using global::ValvoNia.Cad.Exceptions;
     using global::ValvoNia.Cad.Geometry;
     using global::ValvoNia.Cad.Geometry.Array;
-    using global::ValvoNia.Cad.Geometry.Element;
     using global::ValvoNia.Cad.Geometry.Geometry2D;
     using global::ValvoNia.Cad.Geometry.Geometry3D;
-    using global::ValvoNia.Cad.Geometry.Geometry3D.Mesh;
-    using global::ValvoNia.Cad.Geometry.Graphics.Entities;
     using global::ValvoNia.Cad.Geometry.Modeling;
     using global::ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
     using global::ValvoNia.Cad.Macro;
-    using global::ValvoNia.Cad.Math;
 
     public partial class IfcModeler : global::Jalvavel.Graphics.Cad.Ifc.IfcModeler, ICloneable
     {

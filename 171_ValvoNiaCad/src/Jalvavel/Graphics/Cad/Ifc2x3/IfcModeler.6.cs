@@ -1,10 +1,6 @@
-using System;
-using System.Collections.Generic;
-
 using Xbim.Common;
 using Xbim.IO;
 using Xbim.IO.Memory;
-
 using Xbim.Ifc2x3.ExternalReferenceResource;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometricModelResource;
@@ -25,11 +21,14 @@ using Xbim.Ifc2x3.UtilityResource;
 using Xbim.Ifc2x3.SharedFacilitiesElements;
 using Xbim.Ifc2x3.SharedBldgServiceElements;
 using Xbim.Ifc2x3.Interfaces;
+using System;
+using System.Collections.Generic;
+
+
 
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling.Cad;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
-using ValvoNia.Cad.Geometry.Transforms;
 
 
 

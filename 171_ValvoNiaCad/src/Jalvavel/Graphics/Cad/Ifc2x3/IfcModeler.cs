@@ -14,14 +14,14 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
     /// <summary>
     /// Defines a model.
     /// </summary>
-    public class IfcModeler : Ifc.IfcModeler, ICloneable
+    public partial class IfcModeler : Ifc.IfcModeler, ICloneable
     {
 #region Private Fields
 
 		/// <summary>
 		/// The part instance
 		/// </summary>
-		protected Element part;
+		protected ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3.Element part;
 
 		/// <summary>
 		/// The Shape Geometry
@@ -34,7 +34,7 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
 		/// <summary>
 		/// Part property
 		/// </summary>
-		public Element Part
+		public ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3.Element Part
 		{
 			get
 			{

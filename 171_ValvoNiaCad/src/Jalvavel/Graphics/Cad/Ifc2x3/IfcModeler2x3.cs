@@ -2,7 +2,6 @@ using devDept.Eyeshot.Entities;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Modeling.Facets;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using Jalvavel.Graphics.Cad.Ifc;
@@ -16,7 +15,6 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
     {
         #region Protected Fields
 
-        protected Element part;
 
         #endregion Protected Fields
 
@@ -251,7 +249,7 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
         /// <summary>
         /// Create solid.
         /// </summary>
-        protected Entity CreateSolid(Core.Cad.Geometry.Modeling.Cad.Ifc2x3.GeometricRepresentationItem geometry)
+        protected Entity CreateSolid(ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3.GeometricRepresentationItem geometry)
         {
             // Dispatches to the typed builder for the item's runtime type. Each later check runs
             // only while entity is still null, so the first builder that returns a solid wins. A

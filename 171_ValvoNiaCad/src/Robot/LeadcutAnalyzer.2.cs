@@ -5,8 +5,6 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Simulation;
-using ValvoNia.Sq.Dto;
 using System;
 using System.Collections;
 using System.Collections.Generic;

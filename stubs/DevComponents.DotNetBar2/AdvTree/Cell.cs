@@ -1,0 +1,32 @@
+// Stand-in for DevComponents.AdvTree.Cell of the DevComponents DotNetBar control library (not served by
+// any registry): one column of a row, with its text, styles and an optional hosted control.
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+
+namespace DevComponents.AdvTree
+{
+    public class Cell
+    {
+        public Cell()
+            : this("")
+        {
+        }
+
+        public Cell(string text)
+        {
+            Text = text;
+        }
+
+        public string Text { get; set; }
+
+        public object Tag { get; set; }
+
+        public bool Enabled { get; set; } = true;
+
+        public ElementStyle StyleNormal { get; set; }
+
+        public ElementStyle StyleDisabled { get; set; }
+
+        public Control HostedControl { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for DevComponents.AdvTree.CellCollection of the DevComponents DotNetBar control library (not
+// served by any registry): the cells of a row in column order.
+using System.Collections.ObjectModel;
+
+namespace DevComponents.AdvTree
+{
+    public class CellCollection : Collection<Cell>
+    {
+    }
+}

@@ -1,0 +1,32 @@
+// Stand-in for DevComponents.AdvTree.ColumnHeader of the DevComponents DotNetBar control library (not
+// served by any registry): a column of a tree with its caption and width.
+namespace DevComponents.AdvTree
+{
+    public class ColumnHeader
+    {
+        public ColumnHeader()
+            : this("")
+        {
+        }
+
+        public ColumnHeader(string text)
+        {
+            Text = text;
+        }
+
+        public string Text { get; set; }
+
+        public string Name { get; set; } = "";
+
+        public bool Editable { get; set; } = true;
+
+        public ColumnWidth Width { get; } = new ColumnWidth();
+
+        /// <summary>
+        /// Sizes the column to its content; the stand-in's rows are laid out by the TreeView.
+        /// </summary>
+        public void AutoSize()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for DevComponents.AdvTree.ColumnHeaderCollection of the DevComponents DotNetBar control library
+// (not served by any registry): the columns of a tree in their order.
+using System.Collections.ObjectModel;
+
+namespace DevComponents.AdvTree
+{
+    public class ColumnHeaderCollection : Collection<ColumnHeader>
+    {
+    }
+}

@@ -1,0 +1,39 @@
+// Stand-in for DevComponents.AdvTree.NodeCollection of the DevComponents DotNetBar control library (not
+// served by any registry): the child rows of a tree or of a row; Find looks them up by Name.
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace DevComponents.AdvTree
+{
+    public class NodeCollection : Collection<Node>
+    {
+        private readonly Node _owner;
+
+        internal NodeCollection(Node owner)
+        {
+            _owner = owner;
+        }
+
+        protected override void InsertItem(int index, Node item)
+        {
+            item.Parent = _owner;
+            base.InsertItem(index, item);
+        }
+
+        /// <summary>
+        /// The rows named key, searched among these rows and, with includeSubNodes, their children.
+        /// </summary>
+        public Node[] Find(string key, bool includeSubNodes)
+        {
+            List<Node> found = new List<Node>();
+            foreach (Node node in this)
+            {
+                if (node.Name == key)
+                    found.Add(node);
+                if (includeSubNodes)
+                    found.AddRange(node.Nodes.Find(key, true));
+            }
+            return found.ToArray();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Entities), which no registry serves.
+using devDept.Geometry;
+
+namespace devDept.Eyeshot.Entities
+{
+    /// <summary>A cylinder: its axis is the normal of Plane, through Center.</summary>
+    public class CylindricalSurface : RevolvedSurface
+    {
+        public Plane Plane { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Entities), which no registry serves.
+namespace devDept.Eyeshot.Entities
+{
+    /// <summary>A text of several lines.</summary>
+    public class MultilineText : Text
+    {
+    }
+}
