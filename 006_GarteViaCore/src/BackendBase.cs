@@ -67,7 +67,7 @@ namespace GarteVia.Core
 		/// when there is no namespace.
 		/// </summary>
 		public virtual string Name => this.GetType().Namespace?.Replace(ApiRoutes.Root + ".", string.Empty) ?? this.GetType().Name;
-		public virtual string ShortName => this.Name.Split('.', StringSplitOptions.TrimEntries).Last();
+		public virtual string ShortName => this.Name.Split('.', StringSplitOptions.TrimEntries).First();
 		public virtual string Description => this.description ?? this.Name;
 		public virtual BackendApplication BackendType => BackendApplication.Unknown;
 		public virtual string RootUrl => this.rootUrl ?? string.Empty;
@@ -427,8 +427,8 @@ namespace GarteVia.Core
 			this.logger.Trace(ApplicationConstants.BackendSettingsPopulationComplete);
 
 			// The description, root URL, protocol and port are all looked up by ShortName, the
-			// last dot-separated part of Name, so a section key must match that name, ignoring
-			// case.
+			// first dot-separated part of Name (Cad of Cad.API), so a section key must match that
+			// name, ignoring case.
 			this.description = beSettings.Backends
 				.Where(b => b.Key.Equals(this.ShortName, StringComparison.OrdinalIgnoreCase))
 				.Select(b => b.Value.Description)

@@ -5,6 +5,7 @@ using GarteVia.Core.Extensions.Builder;
 using GarteVia.Core.Policies;
 using GarteVia.Core.Settings;
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.Extensions.DependencyInjection.Extensions;
 
 namespace GarteVia.Core;
 
@@ -79,6 +80,33 @@ public static class BackendHostExtensions
 	}
 
 	/// <summary>
+	/// Adds the settings that the authentication services take, bound from their sections: the
+	/// token's issuer, audience and secret, the applications with their API keys, the LDAP server
+	/// and the cache; and the parameters (the dashboard's users) where LoadSettings has not added
+	/// them.
+	/// </summary>
+	private static void AddAuthenticationSettings(this WebApplicationBuilder builder)
+	{
+		var authenticationSettings = new AuthenticationSettings();
+		builder.Configuration.GetSection(AuthenticationSettings.Section).Bind(authenticationSettings, options => options.BindNonPublicProperties = true);
+		var applicationsSettings = new ApplicationsSettings();
+		builder.Configuration.GetSection(ApplicationsSettings.Section).Bind(applicationsSettings, options => options.BindNonPublicProperties = true);
+		var ldapSettings = new SpLdapSettings();
+		builder.Configuration.GetSection(SpLdapSettings.Section).Bind(ldapSettings, options => options.BindNonPublicProperties = true);
+		var cacheSettings = new CacheSettings();
+		builder.Configuration.GetSection(CacheSettings.Section).Bind(cacheSettings, options => options.BindNonPublicProperties = true);
+
+		builder.Services.AddSingleton(authenticationSettings);
+		builder.Services.AddSingleton(applicationsSettings);
+		builder.Services.AddSingleton(ldapSettings);
+		builder.Services.AddSingleton(cacheSettings);
+
+		var parametersSettings = new ParametersSettings();
+		builder.Configuration.Bind(parametersSettings, options => options.BindNonPublicProperties = true);
+		builder.Services.TryAddSingleton(parametersSettings);
+	}
+
+	/// <summary>
 	/// Registers the backend and the services that it is served with (errors, CORS, policies and
 	/// authentication, health checks, SignalR, API versions) and the endpoints of the backend's
 	/// assembly.
@@ -97,6 +125,7 @@ public static class BackendHostExtensions
 		builder.AddCorsServices();
 		builder.AddAuthorizationServices();
 		builder.AddAuthenticationSchemes();
+		builder.AddAuthenticationSettings();
 		builder.AddHealthChecksServices();
 		builder.AddSignalRServices();
 		builder.AddApiVersioningServices(backend);

@@ -1,12 +1,18 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using NLog;
+using Jalvavel.Authentication.Services.Authentication;
 using Jalvavel.Authentication.Services.Backend;
+using Jalvavel.Authentication.Services.Database;
 using Jalvavel.Authentication.Services.RestApi;
 using Jalvavel.Authentication.Services.SqlData;
 using GarteVia.Core.RestApi.Client;
+using GarteVia.Core.Services.Authentication;
 using GarteVia.Core.Services.Backend;
+using ZalneBex.Core;
 using ZalneBex.Core.SqlData;
+using ZalneBex.Default.Entities.Common.User;
+using ZalneBex.Default.SqlData.Entities.Common.User;
 
 namespace Jalvavel.Authentication.Services
 {
@@ -52,6 +58,20 @@ namespace Jalvavel.Authentication.Services
 
             // Backend service (sign-in at startup)
             services.AddScoped<IBackendService, BackendService>();
+
+            // Users in the database (SP_User), through the context above
+            services.AddScoped<IDbContext>(serviceProvider => serviceProvider.GetRequiredService<AuthenticationDbContext>());
+            services.AddScoped<IUnitOfWork, SqlUnitOfWork>();
+            services.AddScoped<IUserRepository, UserRepository>();
+            services.AddScoped<IDbUserService, DbUserService>();
+
+            // Sign-in: the application's API key, the users, the tokens and the login that joins them
+            services.AddScoped<ITokenService, TokenService>();
+            services.AddScoped<IUserService, UserService>();
+            services.AddScoped<ILdapService, LdapService>();
+            services.AddScoped<IApplicationService, ApplicationService>();
+            services.AddScoped<IBackendUserService, BackendUserService>();
+            services.AddScoped<ILoginService, LoginService>();
         }
     }
 }

@@ -1,9 +1,4 @@
 using ValvoNia;
-using Jalvavel.EquipmentCommunicationBase;
-using Jalvavel.Logic;
-using ZalneBex;
-using Jalvavel.ProcessBase;
-using Jalvavel.Utility;
 
 namespace Jalvavel.Processes
 {

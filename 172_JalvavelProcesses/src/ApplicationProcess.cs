@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Threading;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
+using Enums = ValvoNia.Base.Enums;
+using Math = System.Math;
 namespace Jalvavel.Processes
 {
     /// <summary>
@@ -77,7 +79,7 @@ namespace Jalvavel.Processes
 
                 if (Variables.ExecutionMode == Enums.ExecutionMode.Programmation)
                 {
-                    Variables.Langue = Enums.Langue.Francais;
+                    Variables.Langue = Enums.Langue.FRANCAIS;
                 }
 
                 Application.CurrentCulture = Variables.Culture;

@@ -2,7 +2,6 @@ namespace Jalvavel.Processes
 {
 	using System;
 	
-	using Base;	
 	
 	/// <summary>
     /// Liste de processus applicatif.

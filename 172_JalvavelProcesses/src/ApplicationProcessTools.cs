@@ -1,7 +1,6 @@
 namespace Jalvavel.Processes
 {
 	using System;
-	using Base;
 	
 	/// <summary>
     /// Application process static methods.

@@ -1,6 +1,6 @@
 namespace Jalvavel.Processes
 {
-	using Core.Base.Enums;
+	using ValvoNia.Base.Enums;
 	
 	/// <summary>
 	/// Represents a checker process.

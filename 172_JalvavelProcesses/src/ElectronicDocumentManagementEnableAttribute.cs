@@ -1,6 +1,6 @@
 namespace Jalvavel.Processes
 {
-	using Core.Base;
+	using ValvoNia.Base;
 	
 	/// <summary>
 	/// Represents the EDM enable attribut.

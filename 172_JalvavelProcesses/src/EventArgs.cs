@@ -2,8 +2,8 @@ namespace Jalvavel.Processes
 {
     using System;
 
-    using Core.Base;
-    using Core.Base.Enums;
+    using ValvoNia.Base;
+    using ValvoNia.Base.Enums;
 
     #region Understaning event
 

@@ -5,7 +5,7 @@ using System.Linq.Expressions;
 
 namespace Jalvavel.Logic.Objects
 {
-    public abstract class KeyList<KeyType, ItemType> : KeyedCollection<KeyType, ItemType>, ValvoNia.Base.IKeyList<KeyType, ItemType>
+    public abstract class KeyList<KeyType, ItemType> : KeyedCollection<KeyType, ItemType>, IKeyList<KeyType, ItemType>
         where KeyType : notnull
     { 
         public HashSet<KeyType> GetKeys()
@@ -24,7 +24,7 @@ namespace Jalvavel.Logic.Objects
             return Dictionary.ContainsKey(key);
         }
 
-        ItemType ValvoNia.Base.IKeyList<KeyType, ItemType>.this[KeyType key] => base[key];
+        ItemType IKeyList<KeyType, ItemType>.this[KeyType key] => base[key];
     }
 
 }

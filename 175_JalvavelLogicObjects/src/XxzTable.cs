@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using Task = System.Threading.Tasks.Task;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Logic.Objects
 {

@@ -6,6 +6,7 @@ public class CustomClaims
     public static string Application => "Application";
     public static string AccessTokenExpiration => "AccessTokenExpiration";
     public static string SessionId => "SessionId";
+    public static string UserName => "user_name";
     public static string Login => "Login";
     public static string Identifier => "Identifier";
     public static string Roles => "Roles";

@@ -8,7 +8,7 @@ public class User : ICloneable
     internal const string DefaultUserName = "default";
 
     public Guid Guid { get; set; }
-    public string Name { get; set; } = string.Empty;
+    public string Name { get; set; } = DefaultUserName;
     public string Password { get; set; } = string.Empty;
     public string AuthenticationKey { get; set; } = string.Empty;
     public ApplicationSettings? Application { get; set; } 

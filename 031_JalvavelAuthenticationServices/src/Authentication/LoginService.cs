@@ -739,6 +739,9 @@ public class LoginService : ILoginService
                                     _logger.LogError("Refresh token has expired");
                                     return Result.Failure<AuthenticatedUser>(TokenService.ExpiredRefreshToken());
                                 }
+
+                                // The refresh token keeps the expiry it was given at login.
+                                user.RefreshTokenExpiryTime = userEntity.RefreshTokenExpiry ?? user.RefreshTokenExpiryTime;
                             }
                         }
                         else

@@ -1087,7 +1087,11 @@ namespace ValvoNia.Base.Enums
         ActionUser = Info,
         Verbose = Trace,
         Enter = Trace,
-        Exception = Error
+        Exception = Error,
+        DebugInformation = Debug,
+        Client = Info,
+        // A progress report carried by MessageEventArgs.Percent, not a log level: WriteLog skips it.
+        Percent = 8
     }
 
     /// <summary>
@@ -1642,7 +1646,11 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// Paramètre lié au compte de la société
         /// </summary>
-        Company
+        Company,
+        /// <summary>
+        /// Paramètre local au poste (the default of ParamInitializerAttribute)
+        /// </summary>
+        Local
     }
 
     /// <summary>

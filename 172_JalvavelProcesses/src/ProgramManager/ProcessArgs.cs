@@ -1,5 +1,4 @@
 using System;
-using Jalvavel.Logic;
 using VelviLor;
 using Jalvavel.Processes.ProgramManager.Params;
 using Jalvavel.Processes;

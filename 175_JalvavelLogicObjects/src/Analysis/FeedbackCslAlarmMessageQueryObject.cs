@@ -75,7 +75,7 @@ namespace Jalvavel.Logic.Objects.Analysis
         private bool NeedToGetDataFormAllWorkstation()
         {
             // In case of workstation mode (user only want 2 workstation to be compared)
-            if(feedbackAnalysisQueryMode == FeedbackAnalysisQueryMode.Workstation)
+            if(feedbackAnalysisQueryMode == FeedbackAnalysisQueryMode.ByWorkstation)
             {
                 // if one workstation is off of the need to get data from all workstation
                 return workstationIds.Count != 2;

@@ -1,4 +1,3 @@
-using Jalvavel.Logic.Objects.Interfaces;
 using ZalneBex.Enums.Analysis;
 using System.Collections.Generic;
 using System.Data;
@@ -64,7 +63,7 @@ namespace Jalvavel.Logic.Objects.Analysis
         /// Names the tuple's second item Table, which the field leaves unnamed; the element layout
         /// is the same either way.
         /// </summary>
-        public IEnumerable<(IAnalysisPeriod AnalysisPeriod, DataTable Table)> RawResults => rawResults;
+        public IEnumerable<(IAnalysisPeriod analysisPeriod, DataTable data)> RawResults => rawResults;
 
         public Dictionary<IAnalysisPeriod, List<object>> Results => results;
     }

@@ -1,4 +1,3 @@
-using Jalvavel.Logic.Objects.Interfaces;
 using ZalneBex.Enums.Analysis;
 using System;
 using System.Collections;
@@ -112,7 +111,7 @@ namespace Jalvavel.Logic.Objects.Analysis
         /// Yields in the dictionary's order, so callers should not rely on the order in which ids
         /// were added.
         /// </summary>
-        public IEnumerator<(int Id, string Name, FeedbackAnalysisQueryResultStatus)> GetEnumerator()
+        public IEnumerator<(int workstationId, string workstationName, FeedbackAnalysisQueryResultStatus resultStatus)> GetEnumerator()
         {
             foreach (var (id, name) in dict.Keys)
             {

@@ -1,7 +1,5 @@
 using System.Diagnostics;
 using ZalneBex.Enums;
-using ZalneBex.Base;
-using Jalvavel.Logic.Model;
 using Jalvavel.Logic.Objects.Base;
 using ZalneBex.Enums.Base;
 

@@ -1,8 +1,6 @@
 using System.Diagnostics;
 using ZalneBex.Enums;
-using ZalneBex.Base;
 using ZalneBex.Enums.Stock;
-using Jalvavel.Logic.Model;
 
 namespace Jalvavel.Logic.Objects.Base
 {

@@ -1,7 +1,13 @@
-using Jalvavel.Logic.Model;
 
 namespace Jalvavel.Logic.Objects.Base
 {
+    /// <summary>
+    /// AddressSaveKeyList interface.
+    /// </summary>
+    public interface IAddressSaveKeyList : IKeyList<int, IAddressSave>
+    {
+    }
+
     /// <summary>
     /// Keyed collection of saved addresses, indexed by Id.
     /// </summary>

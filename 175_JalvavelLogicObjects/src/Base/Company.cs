@@ -1,9 +1,8 @@
 #region Usings
 
 using System.Diagnostics;
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Enums;
-using Jalvavel.Logic.Model;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using System;
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Enums;
-using Jalvavel.Logic.Model;
 using ValvoNia.Base;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Stock;

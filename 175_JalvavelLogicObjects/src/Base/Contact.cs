@@ -2,7 +2,6 @@
 
 using System.Diagnostics;
 using ValvoNia.Base.Enums;
-using Jalvavel.Logic.Model;
 
 #endregion
 

@@ -1,7 +1,6 @@
 #region Usings
 
 using System.Diagnostics;
-using Jalvavel.Logic.Model;
 
 #endregion
 

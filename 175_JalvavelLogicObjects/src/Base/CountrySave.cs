@@ -1,4 +1,3 @@
-using ZalneBex.Base;
 using System.Diagnostics;
 
 namespace Jalvavel.Logic.Objects.Base

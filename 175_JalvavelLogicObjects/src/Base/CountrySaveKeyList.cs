@@ -1,7 +1,13 @@
-using ZalneBex.Base;
 
 namespace Jalvavel.Logic.Objects.Base
 {
+    /// <summary>
+    /// CountrySaveKeyList interface.
+    /// </summary>
+    public interface ICountrySaveKeyList : IKeyList<int, ICountrySave>
+    {
+    }
+
     /// <summary>
     /// Key list exclusively made for <c>ICountrySaveKeyList</c>.
     /// </summary>

@@ -1,7 +1,6 @@
 using System.Diagnostics;
 
 using ZalneBex.Enums.Documents;
-using Jalvavel.Logic.Model;
 
 namespace Jalvavel.Logic.Objects.Base
 {

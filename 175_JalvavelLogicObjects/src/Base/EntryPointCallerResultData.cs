@@ -255,10 +255,10 @@ namespace Jalvavel.Logic.Objects.Base
            PcName = h.buk(14845);
            PcPort = 8001;
            UrlName = "";
-           AuthMethod = AuthMethod.NONE;
+           AuthMethod = AuthMethod.None;
            UserName = null;
            Pwd = null;
-           CallType = CallType.READ;
+           CallType = CallType.Get;
            AdditionalParameter = null;
            FromBodyParameter = new EntryPointCDataObj();
            Response = new EntryPointCDataObj();

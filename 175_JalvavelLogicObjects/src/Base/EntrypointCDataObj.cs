@@ -1,5 +1,4 @@
 using System.Text;
-using Jalvavel.Logic.Model;
 using ZalneBex.Enums;
 
 namespace Jalvavel.Logic.Objects.Base
@@ -21,7 +20,7 @@ namespace Jalvavel.Logic.Objects.Base
         {
             this.RawData = null;
             // A new object holds no data and is tagged AsciiText until SetCData is called.
-            this.MediaType = ZalneBex.Enums.EntryPointCaller.MediaType.AsciiText;
+            this.MediaType = ZalneBex.Enums.EntryPointCaller.MediaType.ApplicationText;
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using ZalneBex.Base;
 using ZalneBex.Enums.Base;
 using Jalvavel.Logic.Objects.Stock;
 

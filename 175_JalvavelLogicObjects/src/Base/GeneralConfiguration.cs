@@ -1,6 +1,5 @@
 using ValvoNia.Base.Enums;
 using System.Diagnostics;
-using ZalneBex.Base;
 
 namespace Jalvavel.Logic.Objects.Base
 {
@@ -22,7 +21,7 @@ namespace Jalvavel.Logic.Objects.Base
         [ParamInitializer("CONTRACT")]
         public bool ContractsEnabled
         {
-            get { return GetParamValue<bool>(Constants.CONTRACTS); }
+            get { return GetParamValue<bool>(); }
             // The empty private setters discard any value; they only exist so the property has a
             // setter, and the value always comes from GetParamValue.
             private set { }
@@ -31,49 +30,49 @@ namespace Jalvavel.Logic.Objects.Base
         [ParamInitializer("UNITE")]
         public Unite Unit
         {
-            get { return GetParamValue<Unite>(Constants.UNIT); }
+            get { return GetParamValue<Unite>(); }
             private set { }
         }
 
         [ParamInitializer("UNITE_DEFAUT")]
         public bool UseDefaultUnit
         {
-            get { return GetParamValue<bool>(Constants.USE_DEFAULT_UNIT); }
+            get { return GetParamValue<bool>(); }
             private set { }
         }
 
         [ParamInitializer("SURFACE")]
         public bool Surface
         {
-            get { return GetParamValue<bool>(Constants.SURFACE); }
+            get { return GetParamValue<bool>(); }
             private set { }
         }
 
         [ParamInitializer("EDM_ACT")]
         public bool EdmEnabled
         {
-            get { return GetParamValue<bool>(Constants.EDM); }
+            get { return GetParamValue<bool>(); }
             private set { }
         }
 
         [ParamInitializer("EDM_FOLDER")]
         public string EdmFolderPath
         {
-            get { return GetParamValue<string>(Constants.EDM_FOLDER_PATH); }
+            get { return GetParamValue<string>(); }
             private set { }
         }
 
         [ParamInitializer("SUBCONTRACTING")]
         public bool SubcontractingEnabled
         {
-            get { return GetParamValue<bool>(Constants.SUBCONTRACTING); }
+            get { return GetParamValue<bool>(); }
             private set { }
         }
 
         [ParamInitializer("SUB_FOLDER")]
         public string SubcontractingFolderPath
         {
-            get { return GetParamValue<string>(Constants.SUBCONTRACTING_FOLDER_PATH); }
+            get { return GetParamValue<string>(); }
             private set { }
         }
 
@@ -87,14 +86,14 @@ namespace Jalvavel.Logic.Objects.Base
         [ParamInitializer("QRCODE_MGT")]
         public bool QRCodeEnabled
         {
-            get { return GetParamValue<bool>(Constants.QR_Code); }
+            get { return GetParamValue<bool>(); }
             private set { }
         }
 
         [ParamInitializer("SUPERVISOR_AUTOREFRESH")]
         public bool SupervisorAutoRefreshEnabled
         {
-            get { return GetParamValue<bool>(Constants.SupervisorAutoRefresh); }
+            get { return GetParamValue<bool>(); }
             private set { }
         }
 
@@ -104,21 +103,21 @@ namespace Jalvavel.Logic.Objects.Base
         [ParamInitializer("SUPERVISOR_AUTOREFRESH_DELAY")]
         public int SupervisorAutoRefreshDelay
         {
-            get { return GetParamValue<int>(Constants.SupervisorAutoRefreshDelay); }
+            get { return GetParamValue<int>(); }
             private set { }
         }
 
         [ParamInitializer("DEFAULT_STOCK_UNIT")]
         public Unite DefaultStockUnit
         {
-            get { return GetParamValue<Unite>(Constants.DEFAULT_STOCK_UNIT); }
+            get { return GetParamValue<Unite>(); }
             private set { }
         }
 
 		[ParamInitializer("DEFAULT_VALUATION_PROFILE_UNIT")]
 		public int DefaultValuationProfileUnit
 		{
-			get { return GetParamValue<int>(Constants.DEFAULT_VALUATION_PROFILE_UNIT); }
+			get { return GetParamValue<int>(); }
 			private set { }
 		}
 

@@ -1,4 +1,4 @@
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 
 namespace Jalvavel.Logic.Objects.Base;
 

@@ -1,5 +1,12 @@
 namespace Jalvavel.Logic.Objects.Base
 {
+    /// <summary>
+    /// LocationKeyList interface.
+    /// </summary>
+    public interface ILocationKeyList : IKeyList<int, ILocation>
+    {
+    }
+
     public class LocationKeyList : KeyList<int, ILocation>, ILocationKeyList
     {
         #region Methods

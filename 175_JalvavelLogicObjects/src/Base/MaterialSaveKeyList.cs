@@ -1,5 +1,12 @@
 namespace Jalvavel.Logic.Objects.Base
 {
+    /// <summary>
+    /// MaterialSaveKeyList interface.
+    /// </summary>
+    public interface IMaterialSaveKeyList : IKeyList<int, IMaterialSave>
+    {
+    }
+
     public class MaterialSaveKeyList : KeyList<int, IMaterialSave>, IMaterialSaveKeyList
     {
         #region Methods

@@ -1,4 +1,3 @@
-using ZalneBex.Base;
 using System.Collections.Generic;
 
 namespace Jalvavel.Logic.Objects.Base

@@ -1,5 +1,4 @@
 using ValvoNia.Base.Enums;
-using ZalneBex.Base;
 using System.Diagnostics;
 
 namespace Jalvavel.Logic.Objects.Base

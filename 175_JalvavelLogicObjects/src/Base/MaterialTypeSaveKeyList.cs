@@ -1,7 +1,13 @@
-using ZalneBex.Base;
 
 namespace Jalvavel.Logic.Objects.Base
 {
+    /// <summary>
+    /// MaterialTypeSaveKeyList interface.
+    /// </summary>
+    public interface IMaterialTypeSaveKeyList : IKeyList<int, IMaterialTypeSave>
+    {
+    }
+
     /// <summary>
     /// Key list exclusively made for <c>IMaterialTypeSaveKeyList</c>.
     /// </summary>

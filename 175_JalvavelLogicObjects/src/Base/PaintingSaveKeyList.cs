@@ -1,5 +1,12 @@
 namespace Jalvavel.Logic.Objects.Base
 {
+    /// <summary>
+    /// PaintingSaveKeyList interface.
+    /// </summary>
+    public interface IPaintingSaveKeyList : IKeyList<int, IPaintingSave>
+    {
+    }
+
     public class PaintingSaveKeyList : KeyList<int, IPaintingSave>, IPaintingSaveKeyList
     {
         #region Methods

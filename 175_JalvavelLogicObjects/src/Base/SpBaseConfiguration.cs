@@ -78,7 +78,7 @@ namespace Jalvavel.Logic.Objects.Base
                                     // A non-blank value in this branch gets AddSlashToDirectory
                                     // and returns at once; blank values fall through to plain
                                     // trimming.
-                                    returnValue = (T)Convert.ChangeType(srcValue.ToString().AddSlashToDirectory(), typeof(T));
+                                    returnValue = (T)Convert.ChangeType(StringFunctions.AddSlashToDirectory(srcValue.ToString()), typeof(T));
                                     return returnValue;
                                 }
                             }

@@ -1,5 +1,12 @@
 namespace Jalvavel.Logic.Objects.Base
 {
+    /// <summary>
+    /// StorageKeyList interface.
+    /// </summary>
+    public interface IStorageKeyList : IKeyList<int, IStorage>
+    {
+    }
+
     public class StorageKeyList : KeyList<int, IStorage>, IStorageKeyList
     {
         #region Methods

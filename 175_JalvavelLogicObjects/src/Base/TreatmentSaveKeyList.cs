@@ -2,6 +2,13 @@ using Jalvavel.Logic.Objects.Base;
 
 namespace Jalvavel.Logic.Objects.Base
 {
+    /// <summary>
+    /// TreatmentSaveKeyList interface.
+    /// </summary>
+    public interface ITreatmentSaveKeyList : IKeyList<int, ITreatmentSave>
+    {
+    }
+
     public class TreatmentSaveKeyList : KeyList<int, ITreatmentSave>, ITreatmentSaveKeyList
     {
         #region Methods

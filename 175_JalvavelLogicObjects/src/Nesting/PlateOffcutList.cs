@@ -3,6 +3,13 @@ using System.Collections.Generic;
 
 namespace Jalvavel.Logic.Objects.Nesting
 {
+    /// <summary>
+    /// PlateOffcutList interface.
+    /// </summary>
+    public interface IPlateOffcutList : IList<PlateOffcut>
+    {
+    }
+
     public class PlateOffcutList : List<PlateOffcut>, IPlateOffcutList
     {
         public PlateOffcutList()

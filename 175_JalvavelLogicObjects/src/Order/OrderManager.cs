@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using Jalvavel.Logic.Objects.Base;
-using ZalneBex;
+using Jalvavel.Logic.Objects.Stock;
 using ZalneBex.Enums;
 using System.Collections.Generic;
 

@@ -2,26 +2,6 @@ using ZalneBex.Enums.Feedback;
 
 namespace Jalvavel.Logic.Objects.Stock
 {
-    /// <summary>
-    /// AutoStockOutputResult interface
-    /// </summary>
-    public interface IAutoStockOutputResult : ILogicObject
-    {
-        /// <summary>
-        /// Gets or sets identifier workshop display process key
-        /// </summary>
-        int FfcId { get; set; }
-
-        /// <summary>
-        /// Gets or sets Bar identifier
-        /// </summary>
-        int BarId { get; set; }
-
-        /// <summary>
-        /// Gets or sets barstock status
-        /// </summary>
-        FeedbackBarStockStatus Status { get; set; }
-    }
 
     /// <summary>
     /// IAutoStockOutputResult interface implementation

@@ -1,5 +1,12 @@
 namespace Jalvavel.Logic.Objects.Stock
 {
+  /// <summary>
+  /// BookingSaveKeyList interface.
+  /// </summary>
+  public interface IBookingSaveKeyList : IKeyList<int, IBookingSave>
+  {
+  }
+
   public class BookingSaveKeyList : KeyList<int, IBookingSave>, IBookingSaveKeyList
   {
     protected override int GetKeyForItem(IBookingSave bookingSave)

@@ -6,61 +6,6 @@ using System.Collections.Generic;
 
 namespace Jalvavel.Logic.Objects.Stock
 {
-    /// <summary>
-    /// Base Type for Certificate
-    /// </summary>
-    public interface ICertificate : ILogicObject
-    {
-        /// <summary>
-        /// Gets or sets company key
-        /// </summary>
-        int CompanyId { get; set; }
-
-        /// <summary>
-        /// Gets or sets DocumentFlag value
-        /// </summary>
-        int DocumentFlag { get; set; }
-
-        /// <summary>
-        /// Gets or sets Number
-        /// </summary>
-        string Number { get; set; }
-
-        /// <summary>
-        /// Gets or sets shipping Date of certificate
-        /// </summary>
-        DateTime? ShippingDateTime { get; set; }
-
-        /// <summary>
-        /// Gets or sets control Date of certificate
-        /// </summary>
-        DateTime? ControlDateTime { get; set; }
-
-        /// <summary>
-        /// Gets or sets Supplier
-        /// </summary>
-        ISupplier Supplier { get; set; }
-
-        /// <summary>
-        /// Gets or sets Trackings
-        /// </summary>
-        List<ITracking> Trackings { get; set; }
-
-        /// <summary>
-        /// Gets or sets NbTracking
-        /// </summary>
-        int NbTracking { get; set; }
-
-        /// <summary>
-        /// Gets or sets Certificate type value
-        /// </summary>
-        IEnumValue CertificateType { get; set; }
-
-        /// <summary>
-        /// Gets or sets Country Id
-        /// </summary>
-        int? CountryId { get; set; }
-    }
 
     /// <summary>
     /// Certificate data object, and a document origin of type STOCK_CERT keyed only by Id, so
@@ -127,7 +72,7 @@ namespace Jalvavel.Logic.Objects.Stock
         /// <summary>
         /// implements IDocumentOrigin
         /// </summary>
-        public DocumentOrigins Origin => DocumentOrigins.STOCK_CERT;
+        public DocumentOrigins Origin => DocumentOrigins.Certificate;
 
         /// <summary>
         /// implements IDocumentOrigin

@@ -2,20 +2,6 @@ using System.Collections.Generic;
 
 namespace Jalvavel.Logic.Objects.Stock
 {
-    /// <summary>
-    /// ClearOrderDetailResult interface
-    /// </summary>
-    public interface IClearOrderDetailResult
-    {
-        /// <summary>
-        /// Gets or sets OrderCleared
-        /// </summary>
-        bool OrderCleared { get; set; }
-        /// <summary>
-        /// Gets or sets OrderDetailsCleared
-        /// </summary>
-        List<int> OrderDetailsCleared { get; set; }
-    }
 
     /// <summary>
     /// Result of clearing an order; OrderDetailsCleared is not created here, so it stays null until

@@ -1,21 +1,9 @@
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.Objects.Common;
 using Jalvavel.Logic.Objects.Nesting;
 using System.Collections.Generic;
 
 namespace Jalvavel.Logic.Objects.Stock
 {
-    /// <summary>
-    /// Manager holding heats to create, update and delete, plus nesting stock records to update
-    /// alongside them.
-    /// </summary>
-    public interface IHeatManager : IManager<int, IHeat, IHeatKeyList>
-    {
-        /// <summary>
-        /// Gets or sets Neststk update list
-        /// </summary>
-        List<INeststk> NeststkToUpdateList { get; set; }
-    }
 
 
     /// <summary>

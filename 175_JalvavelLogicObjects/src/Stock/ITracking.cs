@@ -2,7 +2,6 @@ using Jalvavel.Logic.Objects.Base;
 using ZalneBex.Enums.Stock;
 using System.Collections.Generic;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Objects;
 
 namespace Jalvavel.Logic.Objects.Stock;
 

@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.Objects.Helpers;
-using ZalneBex;
 using ZalneBex.Enums;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Jalvavel.Logic.Objects.Base;
-using ZalneBex;
 using ZalneBex.Enums;
 using System.Collections.Generic;
 using System.Diagnostics;

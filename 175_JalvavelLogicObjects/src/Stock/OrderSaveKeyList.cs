@@ -1,6 +1,13 @@
 namespace Jalvavel.Logic.Objects.Stock
 {
 	/// <summary>
+	/// OrderSaveKeyList interface.
+	/// </summary>
+	public interface IOrderSaveKeyList : IKeyList<int, IOrderSave>
+	{
+	}
+
+	/// <summary>
 	/// Orders keyed by their Id. The key is read from the item, so an Id changed after adding is
 	/// not reflected in the key, and two orders with the same Id collide as duplicate keys.
 	/// </summary>

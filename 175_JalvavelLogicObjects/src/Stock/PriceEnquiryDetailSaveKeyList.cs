@@ -1,6 +1,13 @@
 using System;
 namespace Jalvavel.Logic.Objects.Stock
 {
+    /// <summary>
+    /// PriceEnquiryDetailSaveKeyList interface.
+    /// </summary>
+    public interface IPriceEnquiryDetailSaveKeyList : IKeyList<int, IPriceEnquiryDetailSave>
+    {
+    }
+
     public class PriceEnquiryDetailSaveKeyList : KeyList<int, IPriceEnquiryDetailSave>, IPriceEnquiryDetailSaveKeyList
     {
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Jalvavel.Logic.Objects.Base;
-using ZalneBex.Database;
 namespace Jalvavel.Logic.Objects.Stock
 {
     /// <summary>
@@ -23,7 +22,7 @@ namespace Jalvavel.Logic.Objects.Stock
         /// Keyed by enquiry id. Each value pairs suppliers to create with supplier ids to delete
         /// for that enquiry.
         /// </summary>
-        public Dictionary<int, (List<IPriceEnquirySupplier> SuppliersToCreateList, HashSet<Int32> SuppliersToDeleteIdList)> PriceEnquirySuppliers { get; set; }
+        public Dictionary<int, (List<IPriceEnquirySupplier> PriceEnquirySuppliers, HashSet<Int32> PriceEnquirySuppliersIdToDelete)> PriceEnquirySuppliers { get; set; }
 
 
         public IStockArticleKeyList StockArticleToCreateKeyList { get; set; }

@@ -1,6 +1,13 @@
 using System;
 namespace Jalvavel.Logic.Objects.Stock
 {
+    /// <summary>
+    /// PriceEnquirySaveKeyList interface.
+    /// </summary>
+    public interface IPriceEnquirySaveKeyList : IKeyList<int, IPriceEnquirySave>
+    {
+    }
+
     public class PriceEnquirySaveKeyList : KeyList<int, IPriceEnquirySave>, IPriceEnquirySaveKeyList
     {
         /// <summary>

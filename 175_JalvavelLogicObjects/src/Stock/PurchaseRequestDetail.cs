@@ -40,6 +40,13 @@ namespace Jalvavel.Logic.Objects.Stock
     }
 
     /// <summary>
+    /// PurchaseRequestDetailList interface.
+    /// </summary>
+    public interface IPurchaseRequestDetailList : IList<PurchaseRequestDetail>
+    {
+    }
+
+    /// <summary>
     /// Named list type so the line collection can be handed out through its interface.
     /// </summary>
     public class PurchaseRequestDetailList : System.Collections.Generic.List<PurchaseRequestDetail>, IPurchaseRequestDetailList

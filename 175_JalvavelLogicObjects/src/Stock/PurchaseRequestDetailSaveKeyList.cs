@@ -1,5 +1,12 @@
 namespace Jalvavel.Logic.Objects.Stock
 {
+  /// <summary>
+  /// PurchaseRequestDetailSaveKeyList interface.
+  /// </summary>
+  public interface IPurchaseRequestDetailSaveKeyList : IKeyList<int, IPurchaseRequestDetailSave>
+  {
+  }
+
   public class PurchaseRequestDetailSaveKeyList : KeyList<int, IPurchaseRequestDetailSave>, IPurchaseRequestDetailSaveKeyList
   {
     protected override int GetKeyForItem(IPurchaseRequestDetailSave purchaseRequestDetailSave)

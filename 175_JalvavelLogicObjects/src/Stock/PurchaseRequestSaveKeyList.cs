@@ -1,6 +1,13 @@
 namespace Jalvavel.Logic.Objects.Stock
 {
     /// <summary>
+    /// PurchaseRequestSaveKeyList interface.
+    /// </summary>
+    public interface IPurchaseRequestSaveKeyList : IKeyList<int, IPurchaseRequestSave>
+    {
+    }
+
+    /// <summary>
     /// Save records keyed by request id, so two records with the same id cannot both be held.
     /// </summary>
     public class PurchaseRequestSaveKeyList : KeyList<int, IPurchaseRequestSave>, IPurchaseRequestSaveKeyList

@@ -26,6 +26,13 @@ namespace Jalvavel.Logic.Objects.Stock
     }
     
     /// <summary>
+    /// PurchaseRequestStatusList interface.
+    /// </summary>
+    public interface IPurchaseRequestStatusList : IList<IPurchaseRequestStatus>
+    {
+    }
+
+    /// <summary>
     /// Entries are kept in insertion order; nothing here sorts them by StatusDateTime or removes
     /// duplicates.
     /// </summary>

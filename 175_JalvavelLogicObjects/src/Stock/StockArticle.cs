@@ -56,7 +56,7 @@ namespace Jalvavel.Logic.Objects.Stock
         /// </summary>
         public StockArticleType GetStockArticleType()
         {
-            StockArticleType retVal = StockArticleType.Undefined;
+            StockArticleType retVal = StockArticleType.Unknown;
             // A null id compares false against zero, so missing and non-positive ids both fail the
             // test; both ids must be positive.
             if (ProfileId > 0 && MaterialId > 0)
@@ -69,9 +69,9 @@ namespace Jalvavel.Logic.Objects.Stock
             }
             else if (PceId > 0)
             {
-                retVal = StockArticleType.PCE;
+                retVal = StockArticleType.CatalogPart;
             }
-            // Undefined when none of the ids is positive.
+            // Unknown when none of the ids is positive.
             return retVal;
         }
     }

@@ -1,5 +1,12 @@
 namespace Jalvavel.Logic.Objects.Stock
 {
+    /// <summary>
+    /// StockArticleKeyList interface.
+    /// </summary>
+    public interface IStockArticleKeyList : IKeyList<int, IStockArticle>
+    {
+    }
+
     public class StockArticleKeyList : KeyList<int, IStockArticle>, IStockArticleKeyList
     {
         /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using Jalvavel.Logic.Objects.Base;
-using ZalneBex.Database;
 namespace Jalvavel.Logic.Objects.Stock
 {
     /// <summary>

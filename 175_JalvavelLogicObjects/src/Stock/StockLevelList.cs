@@ -3,6 +3,13 @@ using System.Collections.Generic;
 namespace Jalvavel.Logic.Objects.Stock
 {
     /// <summary>
+    /// StockLevelList interface.
+    /// </summary>
+    public interface IStockLevelList : IList<StockLevel>
+    {
+    }
+
+    /// <summary>
     /// Adds no members to List&lt;StockLevel&gt;. The extra constructor copies the given sequence
     /// into the new list.
     /// </summary>

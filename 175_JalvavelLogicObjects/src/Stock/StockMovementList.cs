@@ -3,6 +3,13 @@ using System.Collections.Generic;
 namespace Jalvavel.Logic.Objects.Stock
 {
     /// <summary>
+    /// StockMovementList interface.
+    /// </summary>
+    public interface IStockMovementList : IList<StockMovement>
+    {
+    }
+
+    /// <summary>
     /// Adds no members to List&lt;StockMovement&gt;. The extra constructor copies the given
     /// sequence into the new list.
     /// </summary>

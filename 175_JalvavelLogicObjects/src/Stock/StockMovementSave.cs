@@ -1,7 +1,6 @@
 #region Using
 
 using ZalneBex.Enums.Stock;
-using ValvoNia.Base.AttributesExt;
 using System;
 using System.Diagnostics;
 using Jalvavel.Logic.Objects.Base;

@@ -5,6 +5,13 @@
 namespace Jalvavel.Logic.Objects.Stock
 {
     /// <summary>
+    /// StockMovementSaveKeyList interface.
+    /// </summary>
+    public interface IStockMovementSaveKeyList : IKeyList<int, IStockMovementSave>
+    {
+    }
+
+    /// <summary>
     /// Stock movements to save, keyed by their Id.
     /// </summary>
     public class StockMovementSaveKeyList : KeyList<int, IStockMovementSave>, IStockMovementSaveKeyList

@@ -1,5 +1,12 @@
 namespace Jalvavel.Logic.Objects.Stock
 {
+  /// <summary>
+  /// StorageThresholdSaveKeyList interface.
+  /// </summary>
+  public interface IStorageThresholdSaveKeyList : IKeyList<int, IStorageThresholdSave>
+  {
+  }
+
   public class StorageThresholdSaveKeyList : KeyList<int, IStorageThresholdSave>, IStorageThresholdSaveKeyList
   {
     protected override int GetKeyForItem(IStorageThresholdSave storageThreshold)

@@ -2,7 +2,6 @@
 
 using System.Diagnostics;
 using Jalvavel.Logic.Objects.Base;
-using ValvoNia.Base.AttributesExt;
 
 #endregion Using
 

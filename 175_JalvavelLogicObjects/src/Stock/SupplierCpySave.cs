@@ -1,7 +1,6 @@
 #region Using
 
 using System.Diagnostics;
-using ValvoNia.Base.AttributesExt;
 
 #endregion Using
 

@@ -2,7 +2,6 @@
 
 using System;
 using System.Diagnostics;
-using ValvoNia.Base.AttributesExt;
 using ZalneBex.Enums.Stock;
 using ValvoNia.Base.Enums;
 

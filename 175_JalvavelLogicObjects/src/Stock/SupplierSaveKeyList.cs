@@ -5,6 +5,13 @@
 namespace Jalvavel.Logic.Objects.Stock
 {
     /// <summary>
+    /// SupplierSaveKeyList interface.
+    /// </summary>
+    public interface ISupplierSaveKeyList : IKeyList<int, ISupplierSave>
+    {
+    }
+
+    /// <summary>
     /// Suppliers to save, keyed by their Id.
     /// </summary>
     public class SupplierSaveKeyList : KeyList<int, ISupplierSave>, ISupplierSaveKeyList

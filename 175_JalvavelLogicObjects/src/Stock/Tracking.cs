@@ -1,6 +1,5 @@
 #region Using
 
-using ValvoNia.Base.AttributesExt;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Jalvavel.Logic.Objects.Base;
@@ -52,7 +51,7 @@ namespace Jalvavel.Logic.Objects.Stock
 
         public double? Weight { get; set; }
 
-        public Model.Enums.Stock.TrackingStatus Status { get; set; }
+        public ZalneBex.Enums.Stock.TrackingStatus Status { get; set; }
 
         public ITrackingOriginList TrackingOrigins { get; set; }
 

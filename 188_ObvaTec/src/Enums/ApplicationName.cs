@@ -16,5 +16,11 @@ public enum ApplicationName
     ScalarUI,
     Plm,
     SpFrontEnd,
-    CadViewer
+    CadViewer,
+    SpDeployment,
+    SP_API,
+    ApiKey,
+    Central,
+    Service,
+    Manager
 }

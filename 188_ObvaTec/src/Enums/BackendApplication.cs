@@ -40,4 +40,6 @@ public enum BackendApplication
     Analysis,         // Re-analysis (mass calculation) and similar things.
 
     Shipping,         // Manage shipping units.
+
+    Center,           // The central backend that runs the others.
 }

@@ -14,5 +14,6 @@ public enum BackendStatus
     Starting,
     Running,
     Stopping,
-    Stopped
+    Stopped,
+    Operative
 }

@@ -15,5 +15,14 @@ public enum UserRole
     Administrator,
     Dashboard,
     Service,
-    Scalar
+    Scalar,
+    Identified,
+    Authenticated,
+    LocalAdmin,
+    CoreUser,
+    IntrapersonsUser,
+    ProjectsUser,
+    PanellingUser,
+    Manager,
+    Unknown
 }

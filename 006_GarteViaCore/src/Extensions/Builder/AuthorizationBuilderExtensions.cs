@@ -52,12 +52,12 @@ public static class AuthorizationBuilderExtensions
             .AddAuthorization(
                 options =>
                 {
-                    // Authenticates only through the JWT bearer scheme, so a caller with just a
-                    // cookie fails this policy even when signed in.
+                    // Authenticates through the JWT bearer scheme or the API key, so a caller with
+                    // just a cookie fails this policy even when signed in.
                     options.AddPolicy(UserPolicies.AuthenticatedUser.Name,
                         policy => policy
                             .RequireAuthenticatedUser()
-                            .AddAuthenticationSchemes(JwtBearerDefaults.AuthenticationScheme));
+                            .AddAuthenticationSchemes(JwtBearerDefaults.AuthenticationScheme, "ApiKey"));
 
                     // The cookie-based user policies rely on custom requirements instead of roles;
                     // they only take effect if a matching authorization handler is registered.

@@ -68,7 +68,7 @@ public class ApplicationService : IApplicationService
     /// <returns>A task that represents the asynchronous operation. The task result contains a <see cref="Result{T}"/> object
     /// with the authenticated user details if successful, or a failure result with an error message if authentication
     /// fails.</returns>
-    public async Task<Result<AuthenticatedUser>> AuthenticateApplicationAsync(string userName, string? password, CancellationToken cancellationToken)
+    public async Task<Result<AuthenticatedUser>> AuthenticateApiKey(string userName, string? password, CancellationToken cancellationToken)
     {
         _logger.LogDebug(ObvaTec.Const.LogMessage.EntryMethod);
 

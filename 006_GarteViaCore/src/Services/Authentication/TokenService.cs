@@ -94,7 +94,7 @@ public class TokenService : ITokenService
         }
     }
 
-    public async Task<Result<string>> CreateTokenAsync(AuthenticatedUser user, CancellationToken cancellationToken = default)
+    public async Task<Result<string>> GenerateAccessToken(AuthenticatedUser user, CancellationToken cancellationToken = default)
     {
         try
         {
@@ -165,7 +165,7 @@ public class TokenService : ITokenService
                 details = localUser.LdapDetails;                
             }
 
-            // The key is the UTF-8 bytes of Secret. DecodeJwtAsync derives its validation key the
+            // The key is the UTF-8 bytes of Secret. GetClaimsPrincipalFromAccessToken derives its validation key the
             // same way, and a token only validates if both derivations stay identical.
             SigningCredentials creds = new SigningCredentials(new SymmetricSecurityKey(System.Text.Encoding.UTF8.GetBytes(secret)), "HS512");
 
@@ -267,7 +267,7 @@ public class TokenService : ITokenService
         }
     }
 
-    public async Task<Result<string>> CreateRefreshTokenAsync(AuthenticatedUser user, CancellationToken cancellationToken = default)
+    public async Task<Result<string>> GenerateRefreshToken(AuthenticatedUser user, CancellationToken cancellationToken = default)
     {
         try
         {
@@ -296,7 +296,7 @@ public class TokenService : ITokenService
         }
     }
 
-    public async Task<Result<ClaimsPrincipal>> DecodeJwtAsync(string accessToken, CancellationToken cancellationToken = default)
+    public async Task<Result<ClaimsPrincipal>> GetClaimsPrincipalFromAccessToken(string accessToken, CancellationToken cancellationToken = default)
     {
         try
         {

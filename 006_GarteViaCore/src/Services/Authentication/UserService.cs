@@ -54,13 +54,13 @@ public class UserService : IUserService
         _applicationsSettings = applicationsSettings ?? throw new ArgumentNullException(nameof(applicationsSettings));
     }
 
-    public Task<Result<AuthenticatedUser>> GetAuthenticatedUserFromClaimsAsync(ClaimsPrincipal claimsPrincipal)
+    public Task<Result<AuthenticatedUser>> GetAuthenticatedUserFromClaimsPrincipal(ClaimsPrincipal? claimsPrincipal, CancellationToken cancellationToken = default)
     {
-        _logger.LogTrace(nameof(GetAuthenticatedUserFromClaimsAsync));
+        _logger.LogTrace(nameof(GetAuthenticatedUserFromClaimsPrincipal));
 
         AuthenticatedUser user = new();
 
-        string userGuid = claimsPrincipal.Claims.FirstOrDefault(c => c.Type == nameof(AuthenticatedUser.Guid))?.Value ?? string.Empty;
+        string userGuid = claimsPrincipal.Claims.FirstOrDefault(c => c.Type == "user_guid")?.Value ?? string.Empty;
         // Guid.Parse throws FormatException on a non-empty value that is not a GUID, so a
         // malformed Guid claim escapes as an exception rather than a failure result.
         user.Guid = ! string.IsNullOrEmpty(userGuid) ? Guid.Parse(userGuid) : Guid.Empty;
@@ -142,9 +142,9 @@ public class UserService : IUserService
     /// Unlike the claims-based variant, this requires NameIdentifier, Name, Application, a
     /// configured application and its ApiKey, but accepts an empty role list.
     /// </summary>
-    public Task<Result<AuthenticatedUser>> GetAuthenticatedUserAsync(CancellationToken cancellationToken)
+    public Task<Result<AuthenticatedUser>> GetUserFromHttpIdentity(CancellationToken cancellationToken)
     {
-        _logger.LogTrace(nameof(GetAuthenticatedUserAsync));
+        _logger.LogTrace(nameof(GetUserFromHttpIdentity));
 
         ClaimsPrincipal? claimsPrincipal = _httpContextAccessor.HttpContext?.User;
         // No HttpContext happens outside a request, for example in console mode.
@@ -251,9 +251,9 @@ public class UserService : IUserService
     /// Fills LocalAccount and Domain on the caller's LocalUser in place; the result only reports
     /// whether both ended up non-empty.
     /// </summary>
-    public Task<Result> GetLocalUserAsync(LocalUser user)
+    public Task<Result> UpdateUserFromWindowsSession(LocalUser user, CancellationToken cancellationToken = default)
     {
-        _logger.LogTrace(nameof(GetLocalUserAsync));
+        _logger.LogTrace(nameof(UpdateUserFromWindowsSession));
 
         // WindowsIdentity is Windows-only and throws PlatformNotSupportedException on other
         // platforms.

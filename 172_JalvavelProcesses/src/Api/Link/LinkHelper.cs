@@ -1,7 +1,5 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ZalneBex;
-using ZalneBex.Base;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Api.Model.ViewModels;
 

@@ -20,7 +20,7 @@ namespace Jalvavel.Processes.Api.Link
         {
             get { return this.linkType; }
         }
-        private LinkType linkType = LinkType.Ihm;
+        private LinkType linkType;
         private Type typeObject;
 
         public LinkTypeObject(LinkType type, Type typeObject)
@@ -39,7 +39,7 @@ namespace Jalvavel.Processes.Api.Link
             }
             catch (System.Reflection.TargetInvocationException e)
             {
-                Core.Base.Log.WriteLog(e, "", "", false);
+                ValvoNia.Base.Log.WriteLog(e, "", "", false);
                 // Only a constructor that throws lands here; the search then picks the first
                 // loaded assembly holding a type with the same full name, ignoring case, so a copy
                 // loaded from another assembly can be built instead.

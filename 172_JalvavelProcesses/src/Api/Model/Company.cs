@@ -1,4 +1,4 @@
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Enums;
 using Jalvavel.Processes.Api.Model.Interfaces;
 using System;

@@ -5,8 +5,6 @@ using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ZalneBex;
-using Jalvavel.Processes.BLL.LogicObjects.Tcms;
 
 namespace Jalvavel.Processes.Api.Model
 {
@@ -16,8 +14,8 @@ namespace Jalvavel.Processes.Api.Model
     /// name under the FeedbackMobile namespace. Renaming the class does not change the wire
     /// contract; renaming the attribute values does.
     /// </summary>
-    [DataContract(Namespace = "FeedbackMobile", Name = nameof(MonitoringWorkstation))]
-    [Description(nameof(MonitoringWorkstation))]
+    [DataContract(Namespace = "FeedbackMobile", Name = "MonitoringWorkstation")]
+    [Description("MonitoringWorkstation")]
     [DebuggerDisplay("WsId={" + nameof(WsId) + "}, Name={" + nameof(Name) + "}, Status={" + nameof(Status) + "}")]
     public class MonitoringWorkstationItem
     {

@@ -43,7 +43,7 @@ namespace Jalvavel.Processes.Api.Model
 		/// remnant length and rib max length stay null until set, so readers must handle null for
 		/// those three.
 		/// </summary>
-		private Measurement _width = new Measurement(Core.Base.Enums.UOM.MM, 0, true);
+		private Measurement _width = new Measurement(ValvoNia.Base.Enums.UOM.MM, 0, true);
 		private string _heatNumber;
 		private string _certificate;
 		private string _job;

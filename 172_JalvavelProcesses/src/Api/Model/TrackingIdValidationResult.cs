@@ -1,4 +1,3 @@
-using ValvoNia.Base.Database.Model;
 using ZalneBex.Enums.Stock;
 
 namespace Jalvavel.Processes.Api.Model

@@ -197,7 +197,7 @@ namespace Jalvavel.Processes.Api.Model
 
         [DataMember]
         [Description("Type of the machine")]
-        public WorkstationType.WsType WsType { get; set; }
+        public ValvoNia.Base.WorkstationType.WsType WsType { get; set; }
 
         [DataMember]
         [Description("Type of the CN")]

@@ -44,7 +44,7 @@ namespace Jalvavel.Processes.ProgramManager.Params
             // The host list starts empty rather than null, so callers can add to it straight away.
             AppVHosts = new List<string>();
             // ProcessType tags the entry with the reset kind for the runner.
-            ProcessType = RunProgramProcess.ResetRabbitMQServiceService;
+            ProcessType = RunProgramProcess.RabbitMQServiceResetProcess;
         }
     }
 

@@ -1,6 +1,5 @@
 using System;
 using Newtonsoft.Json;
-using ZalneBex.Enums.Constants;
 
 namespace Jalvavel.Logic.Objects.Objects.LicensePlates
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Jalvavel.Logic.Objects.Objects.Fines;
-using ZalneBex.Enums.Constants;
 
 namespace Jalvavel.Logic.Objects.Objects.Tablet
 {

@@ -1,6 +1,4 @@
 using System;
-using Jalvavel.Logic.Objects.Objects.ForeignEntities.OtherDatabaseNorderel;
-using ZalneBex.Enums.Constants;
 
 namespace Jalvavel.Logic.Objects.Objects.Tablet
 {

@@ -54,6 +54,6 @@ namespace Jalvavel.Logic.Objects.Providers.Stock
 
         Dictionary<int, Profile_Category> GetProfileInfosByStockArticles(HashSet<int> stockArticleIds);
 
-        IEnumerable<IActivityStreamItem> GetActivityStream(int cpyId, Model.Enums.Stock.ActivityStreamType activityStreamType);
+        IEnumerable<IActivityStreamItem> GetActivityStream(int cpyId, ZalneBex.Enums.Stock.ActivityStreamType activityStreamType);
     }
 }

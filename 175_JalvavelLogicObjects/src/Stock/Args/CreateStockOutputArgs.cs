@@ -17,7 +17,7 @@ namespace Jalvavel.Logic.Objects.Stock.Args
 
         public bool IsValuationEnabled { get; set; }
 
-        public Model.Enums.Stock.StockValuationType ValuationType { get; set; }
+        public ZalneBex.Enums.Stock.StockValuationType ValuationType { get; set; }
 
         public IEnumerable<IBooking> BookingsToUpdate { get; set; }
 

@@ -15,7 +15,7 @@ public interface ICreateStockOutputArgs
     /// <summary>
     /// Valuation method, used with IsValuationEnabled.
     /// </summary>
-    Model.Enums.Stock.StockValuationType ValuationType { get; set; }
+    ZalneBex.Enums.Stock.StockValuationType ValuationType { get; set; }
     IEnumerable<IBooking> BookingsToUpdate { get; set; }
     /// <summary>
     /// Ids of bookings to remove; a HashSet, so each id is held only once.

@@ -1,5 +1,4 @@
 using System;
-using Jalvavel.Logic.Objects.CommercialData.SAP;
 using Newtonsoft.Json;
 
 namespace Jalvavel.Logic.Objects.Stock.ExportDataPNI

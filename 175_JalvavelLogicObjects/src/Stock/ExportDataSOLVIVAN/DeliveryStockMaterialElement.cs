@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System;
+using Jalvavel.Logic.Objects.Stock.ExportDataPNI;
 
 namespace Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN
 {

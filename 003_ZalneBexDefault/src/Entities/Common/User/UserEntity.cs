@@ -10,4 +10,7 @@ public sealed class UserEntity : BaseIdEntity
     public string Login { get; set; } = string.Empty;
     public string? Ad { get; set; }
     public string Password { get; set; } = string.Empty;
+    public string? UserRefreshToken { get; set; }
+    public DateTime? RefreshTokenExpiry { get; set; }
+    public Guid? UserGuid { get; set; }
 }

@@ -6,7 +6,7 @@ namespace Jalvavel.Processes.Api.Model.Enums
     /// The members carry explicit values, so renumbering or reordering them changes what an
     /// existing stored or transmitted number means.
     /// </summary>
-    public enum WorkstationBrand
+    public enum BrandWorkstation
     {
         Telsazo = 0,
         ThermalCutting = 1,

@@ -1,5 +1,4 @@
 using System;
-using ValvoNia.Base.Observable;
 using System.Xml.Serialization;
 
 namespace Jalvavel.Processes.Api.Model.Link

@@ -6,4 +6,8 @@ namespace Jalvavel.Single.Constants;
 public static class BackendUserKeys
 {
     public static string BackendSpDomainNameEncrypted => string.Empty;
+    public static string DefaultBackendSpAdminPasswordHashEncrypted => string.Empty;
+    public static string RecoveryBackendSpAdminPasswordHashEncrypted => string.Empty;
+    public static string BackendSpDomainUserPasswordHashEncrypted => string.Empty;
+    public static string DefaultBackendTeldaRiaPasswordHashEncrypted => string.Empty;
 }

@@ -30,6 +30,17 @@ public static class PasswordHasher
 	}
 
 	/// <summary>
+	/// Hashes a password the unsalted way of the older user table (SP_User), so that the result can be
+	/// compared with the stored value as it is: the same password always gives the same text.
+	/// </summary>
+	/// <param name="password">Password to hash.</param>
+	/// <returns>HEX ENCODED HASHED PASSWORD</returns>
+	public static string LegacyHash(string password)
+	{
+		return Convert.ToHexString(SHA512.HashData(System.Text.Encoding.UTF8.GetBytes(password)));
+	}
+
+	/// <summary>
 	/// Verifies a password against a hash.
 	/// </summary>
 	/// <param name="password">Password to check.</param>

@@ -1,0 +1,9 @@
+namespace Jalvavel.Logic.Objects.Base
+{
+    /// <summary>
+    /// Pending creates, updates and deletes of storages, by int key.
+    /// </summary>
+    public interface IStorageManager : IManager<int, IStorage, IStorageKeyList>
+    {
+    }
+}
