@@ -24,7 +24,7 @@ public class ReportingHttpService
             url,
             ContentType.Json,
             query,
-            AuthenticationType.BearerToken,
+            AuthenticationType.Bearer,
             _userContext.Token);
     
 

@@ -5,7 +5,7 @@ namespace GarteVia.Analysis.API
 {
     public class BackendAnalysis : SqlBackendBase
     {
-        public override Lib.Enums.BackendApplication BackendType => Lib.Enums.BackendApplication.Analysis;
+        public override ObvaTec.Enums.BackendApplication BackendType => ObvaTec.Enums.BackendApplication.Analysis;
 
         public BackendAnalysis(BackendRunArgs? args = null) : base(args)
         {

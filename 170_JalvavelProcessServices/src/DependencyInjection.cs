@@ -12,7 +12,6 @@ using GarteVia.Core.SqlData;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.SqlData;
 using Jalvavel.Process.Services.SqlData;
-using Jalvavel.Process.Services.Backend; 
 using GarteVia.Core.Hubs;
 
 namespace Jalvavel.Process.Services

@@ -7,7 +7,6 @@ using Microsoft.Extensions.Logging;
 using Jalvavel.Analysis.HttpServices.Dashboards.Dto;
 using Jalvavel.Analysis.HttpServices.Dashboards.Endpoints.GetAll;
 using GarteVia.Core;
-using GarteVia.Core.All.AppInit;
 using GarteVia.Core.Endpoints;
 
 namespace Jalvavel.Analysis.Application.Dashboards.Endpoints.GetAll;
@@ -31,7 +30,7 @@ public class GetAllDashboardsEndpoint(
 			// empty success.
 			if (result is null)
 			{
-				return await ReturnsEmptyResponse(Lib.Errors.Error.InvalidResponse());
+				return await ReturnsEmptyResponse(ObvaTec.Errors.Error.InvalidResponse());
 			}
 
 			// Only non-failed results return 200 with the value; failures go through the shared

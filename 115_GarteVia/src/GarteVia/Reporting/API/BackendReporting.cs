@@ -10,16 +10,13 @@ using NLog.Targets;
 using NLog.Web;
 using RabbitMQ.Client.Events;
 using GarteVia.Core;
-using GarteVia.Core.Enums;
 using GarteVia.Core.Exceptions;
 using GarteVia.Core.SqlData;
 using ObvaTec.Extensions;
-using ObvaTec.Service;
 using StackExchange.Redis;
 using Swashbuckle.AspNetCore.SwaggerGen;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Hosting;
-using Jalvavel.Reporting.Application.Report.ReportTypeCrud;
 using ObvaTec.Enums;
 
 namespace GarteVia.Reporting.API

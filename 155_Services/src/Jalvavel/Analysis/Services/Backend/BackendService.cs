@@ -36,7 +36,7 @@ public class BackendService : IBackendService
     /// Outside development, or with no analysis backend, auto sign-in off or an empty API key, this
     /// returns Success and leaves status and token unchanged.
     /// </summary>
-    public async Task<Result> AuthenticateAsync(CancellationToken cancellationToken)
+    public async Task<Result> Initialize(CancellationToken cancellationToken)
     {
         _logger.LogTrace(ResourceStrings.GetString(22106));
         if (cancellationToken.IsCancellationRequested)
@@ -75,7 +75,7 @@ public class BackendService : IBackendService
                 }
 
                 // The status decides the outcome: a token without Authenticated status still leads
-                // to Unauthenticated.
+                // to Failed.
                 if (((IBackendBase)analysisBackend).AuthenticationStatus == AuthenticationStatus.Authenticated)
                 {
                     // The token value is masked in the log.
@@ -89,7 +89,7 @@ public class BackendService : IBackendService
                 else
                 {
                     _logger.LogWarning(ResourceStrings.GetString(22238));
-                    ((IBackendBase)_backend).AuthenticationStatus = AuthenticationStatus.Unauthenticated;
+                    ((IBackendBase)_backend).AuthenticationStatus = AuthenticationStatus.Failed;
                 }
             }
         }

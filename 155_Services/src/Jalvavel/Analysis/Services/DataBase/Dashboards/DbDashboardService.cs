@@ -42,7 +42,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
             _mapper = mapper ?? throw new ArgumentNullException(nameof(mapper));
         }
 
-        public async Task<Result<List<DashboardCard>>> Get(int companyId,
+        public async Task<Result<List<DashboardCard>>> GetAll(int companyId,
                                                            DateTime? startDate,
                                                            DateTime? endDate,
                                                            CancellationToken cancellationToken)
