@@ -83,6 +83,16 @@ namespace Jalvavel.Analysis.Application.Tests
         }
 
         [Fact]
+        public async Task GetAll_RefusesACompanyIdOfZeroBeforeTheDatabase()
+        {
+            var service = new CardsService(Result.Success(new List<DashboardCard>()));
+            var result = await Sender(service).Send(new GetAllDashboardsQueryDto(0, null, null));
+
+            Assert.True(result.IsFailure);
+            Assert.Equal(default, service.Asked);
+        }
+
+        [Fact]
         public async Task Api_MapsTheDashboardsEndpointBehindSignIn()
         {
             await using var factory = new WebApplicationFactory<GarteVia.Analysis.API.Program>().WithWebHostBuilder(b => b
