@@ -104,7 +104,7 @@ public class TokenJobTests
                 new Claim(CustomClaims.Application, Application),
             ], AuthenticationConstants.ApiKeyScheme)),
         };
-        context.Request.Headers["X-FORWARDED-FOR"] = "10.0.0.1";
+        context.Request.Headers["X-FORWARDED-FOR"] = "127.0.0.1";
         return Send(context);
     }
 
@@ -135,7 +135,7 @@ public class TokenJobTests
         await app.StartAsync();
         var client = app.GetTestClient();
         client.DefaultRequestHeaders.Add("X-API-KEY", ApplicationKey);
-        client.DefaultRequestHeaders.Add("X-FORWARDED-FOR", "10.0.0.1");
+        client.DefaultRequestHeaders.Add("X-FORWARDED-FOR", "127.0.0.1");
 
         var response = await client.GetAsync("/api/Auth/[Get] Token?UserName=anna&UserPassword=wrong");
 
