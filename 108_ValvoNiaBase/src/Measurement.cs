@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Xml.Serialization;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 
 namespace ValvoNia.Base
 {
@@ -54,6 +55,14 @@ namespace ValvoNia.Base
         public Measurement(Measurement other)
             : this(other.unit, other.value, other.serializeUOM)
         {
+        }
+
+        /// <summary>
+        /// The value converted to mm from the given unit.
+        /// </summary>
+        public double ToMetric(UOM sourceUnit)
+        {
+            return value.ToMetric(sourceUnit);
         }
 
         public bool ShouldSerializeUOM()

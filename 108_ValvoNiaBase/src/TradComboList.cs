@@ -51,7 +51,7 @@ namespace ValvoNia.Base
 		/// <summary>
 		/// interne à l'objet
 		/// </summary>
-		internal TradComboList()
+		protected internal TradComboList()
 		{
 		}
 

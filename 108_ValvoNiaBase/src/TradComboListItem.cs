@@ -84,12 +84,12 @@ namespace ValvoNia.Base
     /// <summary>
     /// Valeur associée
     /// </summary>
-    public int Value { get => value; internal set => this.value = value; }
+    public int Value { get => value; protected internal set => this.value = value; }
 
     /// <summary>
     /// The text
     /// </summary>
-    public string Text { get => text; internal set => text = value; }
+    public string Text { get => text; protected internal set => text = value; }
 
     /// <summary>
     /// Gets the trad text

@@ -253,7 +253,7 @@ namespace ValvoNia.Base.Collections
         }
 
 
-        public IEnumerator GetEnumerator()
+        public new IEnumerator<T> GetEnumerator()
         {
             return new SortableBindingListEnumerator<T>(this);
         }

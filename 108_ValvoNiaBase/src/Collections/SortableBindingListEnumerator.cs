@@ -8,7 +8,7 @@ namespace ValvoNia.Base.Collections
 	/// <summary>
 	/// Enumerates the items of a SortableBindingList<T>.
 	/// </summary>
-	public class SortableBindingListEnumerator<T> : IEnumerator
+	public class SortableBindingListEnumerator<T> : IEnumerator<T>
 	{
 
 		#region Fields (3) 
@@ -51,6 +51,11 @@ namespace ValvoNia.Base.Collections
 			get { return currentItem; }
 		}
 
+		T IEnumerator<T>.Current
+		{
+			get { return currentItem; }
+		}
+
 		#endregion Properties 
 
 		#region Methods (2) 
@@ -80,6 +85,10 @@ namespace ValvoNia.Base.Collections
             // Minus one means before the first item, so the next MoveNext reads index zero.
             position = -1;
             currentItem = default(T);
+		}
+
+		public void Dispose()
+		{
 		}
 
 		#endregion Methods 

@@ -381,7 +381,7 @@ namespace ValvoNia.Cad.Analyzer3D
                         // centred while web and flange swap sides.
                         rotation3d = new Transformation3D(new Rotation3D(CADVector3D.AxisZ, System.Math.PI, center).Matrix);
                         tempBrep.TransformBy(new Transformation(rotation3d.Matrix.ToArray()));
-                        ((Entity)tempBrep).Regen(ValvoNia.Cad.Graphics.LocalSettings.GraphicOptions.Tolerance);
+                        ((Entity)tempBrep).Regen(ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
                     }
                 }
             }

@@ -15,6 +15,7 @@ using Plane = devDept.Geometry.Plane;
 using Point3D = devDept.Geometry.Point3D;
 using Segment3D = devDept.Geometry.Segment3D;
 using Vector3D = devDept.Geometry.Vector3D;
+using PlanarSurface = devDept.Eyeshot.Entities.PlanarSurface;
 
 namespace ValvoNia.Cad.Analyzer3D
 {

@@ -6,6 +6,7 @@ namespace ValvoNia.Cad.Analyzer3D
     using ValvoNia.Cad.Cam3D.BaseData;
     using ValvoNia.Cad.Graphics;
     using ValvoNia.Cad.Geometry.Geometry3D;
+    using PlanarSurface = devDept.Eyeshot.Entities.PlanarSurface;
     using System;
 
     internal class PlateProfileValidator : ProfileValidator

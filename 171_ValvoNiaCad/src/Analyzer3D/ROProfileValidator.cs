@@ -3,6 +3,7 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
+using CylindricalSurface = devDept.Eyeshot.Entities.CylindricalSurface;
 using System;
 using System.Linq;
 using ValvoNia.Cad.Macro;

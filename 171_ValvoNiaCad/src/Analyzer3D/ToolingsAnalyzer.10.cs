@@ -109,7 +109,7 @@ namespace ValvoNia.Cad.Analyzer3D
         {
             MacroCopingType copingType;
 
-            if (this._part.GetToolings()?.Macros?.Count > 0)
+            if (this.currentPart.GetToolings()?.Macros?.Count > 0)
             {
                 // A negative radius disables coping entirely, while zero is still accepted here;
                 // UpdateMacroName requires a radius above zero, so the Inside variant does nothing
@@ -118,7 +118,7 @@ namespace ValvoNia.Cad.Analyzer3D
                     return;
 
                 bool updated = false;
-                foreach (PartMacro macro in this._part.GetToolings().Macros)
+                foreach (PartMacro macro in this.currentPart.GetToolings().Macros)
                 {
                     #region Coping
 
@@ -147,7 +147,7 @@ namespace ValvoNia.Cad.Analyzer3D
                 // one was changed, because renamed macros and added holes alter the part outline.
                 if (updated)
                 {
-                    this._part.CreateContours();
+                    this.currentPart.CreateContours();
                 }
             }
         }
@@ -388,13 +388,13 @@ namespace ValvoNia.Cad.Analyzer3D
             if (!Param.SetProbingDrill)
                 return;
 
-            PartProfileItem ppi = this._part.GetPartProfileItem();
+            PartProfileItem ppi = this.currentPart.GetPartProfileItem();
             if (ppi == null ||
                 ppi.ProfileType != ProfileType.Beam)
                 return;
 
-            if (this.analyzerReference != null)
-                this.analyzerReference.UpdatePart();
+            if (this.referenceUpdater != null)
+                this.referenceUpdater.UpdatePart();
         }
 
         /// <summary>
@@ -403,28 +403,28 @@ namespace ValvoNia.Cad.Analyzer3D
         /// </summary>
         private void UpdateChevrons()
         {
-            if (this._part.GetToolings().Markings != null &&
-                this._part.GetToolings().Markings.Count > 0)
+            if (this.currentPart.GetToolings().Markings != null &&
+                this.currentPart.GetToolings().Markings.Count > 0)
             {
-                foreach (var marking in this._part.GetToolings().Markings)
+                foreach (var marking in this.currentPart.GetToolings().Markings)
                 {
                     if (marking.Process == PartMarkingProcess.Undefined)
                         marking.Process = (PartMarkingProcess)Param.MarkingTechnology;
                 }
             }
 
-            if (this._part.GetToolings().Scribings != null &&
-                this._part.GetToolings().Scribings.Count > 0)
+            if (this.currentPart.GetToolings().Scribings != null &&
+                this.currentPart.GetToolings().Scribings.Count > 0)
             {
-                foreach (var scribing in this._part.GetToolings().Scribings)
+                foreach (var scribing in this.currentPart.GetToolings().Scribings)
                 {
                     if (scribing.Process == PartScribingProcess.Undefined)
                         scribing.Process = (PartScribingProcess)Param.ScribingTechnology;
                 }
             }
 
-            if (this.updaterCopingMacro != null)
-                this.updaterCopingMacro.UpdatePart();
+            if (this.copingMacroUpdater != null)
+                this.copingMacroUpdater.UpdatePart();
         }
     }
 }

@@ -21,7 +21,7 @@ namespace ValvoNia.Cad.Analyzer3D
         /// <summary>
         /// تعیین می کند کدام وجوه دارای تجهیزات هستند و جنسنس و ضخامت 
         /// </summary>
-        private Dictionary<PartPlane, List<Tuple<List<CompositeCurve>, List<List<PartChamfer>>>>> ftv(PartProfileItem pp, Brep br)
+        private Dictionary<PartPlane, List<Tuple<List<CompositeCurve>, List<List<PartChamfer>>>>> FindChamfers(PartProfileItem pp, Brep br)
         {
             // Builds, for each face of the profile that exists, one entry per face found on the
             // trimmed solid; each entry pairs the closed outlines with the chamfer list of each
@@ -84,10 +84,10 @@ namespace ValvoNia.Cad.Analyzer3D
                                     // The offset is a tenth of the precision, pointing inward for
                                     // the front web and outward for the back web. For example, a
                                     // precision of 0.1 moves the plane by 0.01 per step.
-                                    var v3d = f3d.Normal * -(ftp.Precision * .1);
+                                    var v3d = f3d.Normal * -(analyzerOptions.Precision * .1);
                                     if (pln == PartPlane.BackWeb)
                                     {
-                                        v3d = f3d.Normal * (ftp.Precision * .1);
+                                        v3d = f3d.Normal * (analyzerOptions.Precision * .1);
                                     }
                                     pls.Translate(v3d.X, v3d.Y, v3d.Z);
                                     try
@@ -112,15 +112,15 @@ namespace ValvoNia.Cad.Analyzer3D
                                     {
                                     }
                                 }
-                                // Rebuild after cutting so the faces and edges read by fuc match
+                                // Rebuild after cutting so the faces and edges read by GetPlanesByFace match
                                 // the trimmed solid.
                                 brp.Rebuild(0, false);
                             }
                         }
                         // Faces are found again on every pass because brp may have been cut for
-                        // this plane. If fuc returns null or lacks this plane, the plane gets no
+                        // this plane. If GetPlanesByFace returns null or lacks this plane, the plane gets no
                         // entry at all.
-                        var redi = fuc(brp, pp, Options.Precision);
+                        var redi = GetPlanesByFace(brp, pp, Options.Precision);
                         if (redi is not null)
                         {
                             if (redi.ContainsKey(pln))
@@ -156,7 +156,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                             }
                                         }
                                         //پخ های این وجه
-                                        var lcham = fud(brp, pp, fce, cvt, th, ftp.Precision);
+                                        var lcham = fud(brp, pp, fce, cvt, th, analyzerOptions.Precision);
                                         // By default the outline is the trim loop's own curve
                                         // list. Only plates rebuild it from the chamfer curves.
                                         var lcu = new List<ICurve>(cvt.CurveList);
@@ -169,7 +169,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                                 // A chamfer curve that starts within precision of
                                                 // the previous end is appended as is.
                                                 if (k == 0 || crk.StartPoint.DistanceTo(lcu.Last().EndPoint) <
-                                                    ftp.Precision)
+                                                    analyzerOptions.Precision)
                                                 {
                                                     lcu.Add(crk);
                                                 }
@@ -211,7 +211,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                                 // precision. The gap is closed by a line with a
                                                 // blank chamfer, or by trimming both ends at their
                                                 // crossing.
-                                                if (k == lcham.Count - 1 && crk.EndPoint.DistanceTo(lcu.First().StartPoint) > ftp.Precision && lcu.Count > 1)
+                                                if (k == lcham.Count - 1 && crk.EndPoint.DistanceTo(lcu.First().StartPoint) > analyzerOptions.Precision && lcu.Count > 1)
                                                 {
                                                     var p3d = Utility.Intersection2D(crk, lcu.First(), Plane.XY);
                                                     if (p3d.Length == 0)
@@ -247,7 +247,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                         // The outline is projected onto the nominal plane of the
                                         // profile face, not onto the face of the cut solid. The
                                         // chamfer list is passed along with it.
-                                        EyeshotHelper.ProjectContour(retc, xpl, ftp.NurbsLength, lcxh);
+                                        EyeshotHelper.ProjectContour(retc, xpl, analyzerOptions.NurbsLength, lcxh);
                                         ret[pln][i].Item1.Add(retc);
                                         ret[pln][i].Item2.Add(lcxh);
                                     }

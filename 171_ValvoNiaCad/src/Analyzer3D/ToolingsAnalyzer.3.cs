@@ -22,7 +22,7 @@ namespace ValvoNia.Cad.Analyzer3D
         /// keeps the two lists aligned, so any reordering must touch both. A null aShapes does
         /// nothing.
         /// </summary>
-        private void ftw(Part aProject, Dictionary<PartPlane, List<Tuple<List<CompositeCurve>, List<List<PartChamfer>>>>> aShapes = null, List<Entity> aProfiles = null)
+        private void AddChamfers(Part aProject, Dictionary<PartPlane, List<Tuple<List<CompositeCurve>, List<List<PartChamfer>>>>> aShapes = null, List<Entity> aProfiles = null)
         {
             if (aShapes != null)
             {
@@ -146,7 +146,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                 // reaches the full face thickness. Only inner contours cut
                                 // shallower than the thickness (a shorter heel height) end up
                                 // false and become pocket millings.
-                                bool lSmallToThick = lContourType == PartContourType.Outline || lNormalLength < nor.Length || Math.Abs(lNormalLength - nor.Length) < ftp.Precision;
+                                bool lSmallToThick = lContourType == PartContourType.Outline || lNormalLength < nor.Length || Math.Abs(lNormalLength - nor.Length) < analyzerOptions.Precision;
 
                                 // A shallow inner contour is always processed. A full-depth
                                 // contour is skipped on the back web unless the section is M, and
@@ -156,7 +156,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                    (lPlane != PartPlane.BottomFlange || lProfile.Type != SectionType.L)))
                                 {
                                     List<int> lChamferRemoveIndexes = new List<int>();
-                                    Path3D lPath3D = lFinalCompositeCurve.GetPath3D(ftp.NurbsLength, lChamferRemoveIndexes, ftp.Precision, Cam3DHelper.GetNormal(lPlane));
+                                    Path3D lPath3D = lFinalCompositeCurve.GetPath3D(analyzerOptions.NurbsLength, lChamferRemoveIndexes, analyzerOptions.Precision, Cam3DHelper.GetNormal(lPlane));
                                     List<PartChamfer> lFinalChamfers = new List<PartChamfer>();
 
                                     if (lChamfers != null && lChamfers.Count > 0)
@@ -339,7 +339,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                                 // Multi-arc segments are simplified here, and the
                                                 // merged chamfers are passed along so their curve
                                                 // indexes stay valid.
-                                                lPath3D = Cam3DHelper.GetWithoutMultiArcs(lPath3D, Cam3DHelper.GetPlane(lPlane), lMergeChamfers, ftp.Precision);
+                                                lPath3D = Cam3DHelper.GetWithoutMultiArcs(lPath3D, Cam3DHelper.GetPlane(lPlane), lMergeChamfers, analyzerOptions.Precision);
 
                                                 // Tooling : Contour
                                                 PartContour lPartContour = new PartContour(lContourType, lPlane, lPath3D);

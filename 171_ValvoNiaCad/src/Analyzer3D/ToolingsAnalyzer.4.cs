@@ -30,7 +30,7 @@ namespace ValvoNia.Cad.Analyzer3D
 			// analysed here; every other profile returns null at once.
 			if ((profile.Type == SectionType.M && profile.GetWebRadius() > 0.0) || profile.SubType == SectionSubType.U3 || profile.SubType == SectionSubType.L2)
 			{
-				global::System.Collections.Generic.Dictionary<global::ValvoNia.Cad.Cam3D.PartPlane, global::System.Collections.Generic.List<Pair>> dictionary2 = fuc(brep, partProfileItem, ftp.Precision);
+				global::System.Collections.Generic.Dictionary<global::ValvoNia.Cad.Cam3D.PartPlane, global::System.Collections.Generic.List<Pair>> dictionary2 = GetPlanesByFace(brep, partProfileItem, analyzerOptions.Precision);
 				if (dictionary2 != null)
 				{
 					// A BackWeb side is kept only for M sections; for any other type it is dropped
@@ -43,7 +43,7 @@ namespace ValvoNia.Cad.Analyzer3D
 				if (dictionary2 != null && dictionary2.Count > 0)
 				{
 					// Runs before any chamfers are added, so it sees only the side faces found by
-					// fuc.
+					// GetPlanesByFace.
 					Dictionary<ValvoNia.Cad.Cam3D.PartPlane, List<Pair>> dictionary3 = FindAdjacentCylindricalFaces(brep, profile.Type, dictionary2);
 					foreach (global::ValvoNia.Cad.Cam3D.PartPlane item in dictionary2.Keys)
 					{
@@ -97,7 +97,7 @@ namespace ValvoNia.Cad.Analyzer3D
 					}
 					if (dictionary3 != null && dictionary3.Count > 0)
 					{
-						return ftz(brep, dictionary2, dictionary3);
+						return ClearOutToolingsAndFindRelevant3dProfile(brep, dictionary2, dictionary3);
 					}
 				}
 			}

@@ -104,12 +104,12 @@ public partial class ToolingsAnalyzer : IDisposable
                             projectedChamfers[chamferCount].Add(clone);
                         }
                     }
-                    EyeshotHelper.ProjectContours(pcontour, plane, ftp.NurbsLength, projectedChamfers);
+                    EyeshotHelper.ProjectContours(pcontour, plane, analyzerOptions.NurbsLength, projectedChamfers);
 
                     // Only the first contour and the first chamfer list are reworked with the
                     // plane and the meeting points. The other contours and chamfer lists are
                     // stored as they were after projection.
-                    var pair = ProcessPlaneCurveWithChamferDirections(angledToolings, pcontour[0], tpointsToolingLists[t].Item1.ToArray(), projectedChamfers != null && projectedChamfers.Count > 0 ? projectedChamfers[0] : null);
+                    var pair = GetAlignedCurve(angledToolings, pcontour[0], tpointsToolingLists[t].Item1.ToArray(), projectedChamfers != null && projectedChamfers.Count > 0 ? projectedChamfers[0] : null);
                     if (projectedChamfers.Count > 0)
                         projectedChamfers[0] = pair.Item2;
                     pcontour[0] = pair.Item1;

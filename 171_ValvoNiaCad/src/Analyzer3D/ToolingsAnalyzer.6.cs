@@ -3,6 +3,9 @@ namespace ValvoNia.Cad.Analyzer3D
     using global::devDept.Eyeshot.Entities;
     using global::devDept.Geometry;
     using EyeshotLine = global::devDept.Eyeshot.Entities.Line;
+    using Point3D = global::devDept.Geometry.Point3D;
+    using Vector3D = global::devDept.Geometry.Vector3D;
+    using PlanarSurface = global::ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface;
     using global::ValvoNia.Cad.Cam3D;
     using global::ValvoNia.Cad.Cam3D.BaseData;
     using global::ValvoNia.Cad.Cam3D.ProfileItems;

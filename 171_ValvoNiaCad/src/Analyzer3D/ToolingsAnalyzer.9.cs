@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
+using PlanarSurface = devDept.Eyeshot.Entities.PlanarSurface;
 
 namespace ValvoNia.Cad.Analyzer3D
 {
@@ -95,7 +96,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                                 // comparison with null is false, so a missing piece
                                                 // is skipped like one no longer than Precision.
                                                 double? endLength = newFrontWebEndCC?.Length();
-                                                if (endLength > tempAnalyzerOption.Precision)
+                                                if (endLength > analyzerOptions.Precision)
                                                 {
                                                     item.Item1[k].CurveList.Insert(l, newFrontWebEndCC);
                                                     // The leftover pieces get a fresh PartChamfer, not
@@ -103,13 +104,13 @@ namespace ValvoNia.Cad.Analyzer3D
                                                     item.Item2[k].Insert(l, new PartChamfer());
                                                 }
                                                 double? cLn = newCC?.Length();
-                                                if (cLn > tempAnalyzerOption.Precision)
+                                                if (cLn > analyzerOptions.Precision)
                                                 {
                                                     item.Item1[k].CurveList.Insert(l, newCC);
                                                     item.Item2[k].Insert(l, newChamfer);
                                                 }
                                                 double? startLength = newFrontWebStartCC?.Length();
-                                                if (startLength > tempAnalyzerOption.Precision)
+                                                if (startLength > analyzerOptions.Precision)
                                                 {
                                                     item.Item1[k].CurveList.Insert(l, newFrontWebStartCC);
                                                     item.Item2[k].Insert(l, new PartChamfer());
@@ -213,8 +214,8 @@ namespace ValvoNia.Cad.Analyzer3D
                             curve = curves[0];
                         if (curve == null) continue;
 
-                        var path3D = EyeshotHelper.GetPath3D(curve, tempAnalyzerOption.NurbsLength,
-                                                             new List<int>(), tempAnalyzerOption.Precision,
+                        var path3D = EyeshotHelper.GetPath3D(curve, analyzerOptions.NurbsLength,
+                                                             new List<int>(), analyzerOptions.Precision,
                                                              plane.GetNormal());
                         if (path3D == null) continue;
                         var scribing = new PartScribing(plane, path3D)
@@ -260,7 +261,7 @@ namespace ValvoNia.Cad.Analyzer3D
         /// </summary>
         private void analyzeContours()
         {
-            var toolings = tempPart.GetToolings();
+            var toolings = currentPart.GetToolings();
             if (toolings.Contours != null && toolings.Contours.Count > 0)
                 Part.AnalyzeContours();
         }
@@ -271,7 +272,7 @@ namespace ValvoNia.Cad.Analyzer3D
         /// </summary>
         private void tryConvertPlate()
         {
-            var partProfileItem = tempPart.GetPartProfileItem();
+            var partProfileItem = currentPart.GetPartProfileItem();
             if (partProfileItem == null) return;
 
             //Only a Plate can be converted to a FlatStd.
@@ -280,8 +281,8 @@ namespace ValvoNia.Cad.Analyzer3D
             {
                 // Conversion also needs the FlatStd parameter to be on and a converter to be set.
                 if (!Param.FlatStdAnalysis) return;
-                if (tempFlatStdConverter != null)
-                    tempFlatStdConverter.TryConvertToFlatStd(tempPart);
+                if (flatStdConverter != null)
+                    flatStdConverter.TryConvertToFlatStd(currentPart);
             }
         }
 
@@ -290,16 +291,16 @@ namespace ValvoNia.Cad.Analyzer3D
         /// </summary>
         private void tryCheckEndRotationFromSLIT(bool canRotAngle = true)
         {
-            var profile = tempPart.GetProfile();
+            var profile = currentPart.GetProfile();
 
-            // GetProfile is called on tempPart before its null check here.
-            if (tempPart == null || profile == null) return;
+            // GetProfile is called on currentPart before its null check here.
+            if (currentPart == null || profile == null) return;
 
             // When a rotation checker is set, it alone decides, and the angle rules below are
             // skipped.
-            if (tempRotationChecker != null)
+            if (rotationChecker != null)
             {
-                tempRotationChecker.CheckPart(tempPart);
+                rotationChecker.CheckPart(currentPart);
                 return;
             }
 
@@ -309,15 +310,15 @@ namespace ValvoNia.Cad.Analyzer3D
                 // The angle is turned when its height is less than its width by more than 0.01;
                 // for example 50 x 60 turns, and 60 x 59.995 does not.
                 if (profile.GetHeight() < profile.GetWidth() - 0.01)
-                    tempPart.RotateAngle();
+                    currentPart.RotateAngle();
 
                 // The toolings are read again after a possible rotation.
-                var toolings = tempPart.GetToolings();
+                var toolings = currentPart.GetToolings();
                 
                 if (toolings != null &&  toolings.Macros != null && toolings.Macros.Count > 0)
                 {
                     var macroNotchExist = false;
-                    var toolingsTempt = tempPart.GetToolings();
+                    var toolingsTempt = currentPart.GetToolings();
                     if (toolingsTempt != null)
                     {
                         foreach (var macro in toolingsTempt.Macros)
@@ -340,7 +341,7 @@ namespace ValvoNia.Cad.Analyzer3D
                     // A notch macro of one of these kinds turns the angle once more, so an L
                     // section can be turned twice in one call.
                     if (macroNotchExist)
-                        tempPart.RotateAngle();
+                        currentPart.RotateAngle();
                 }
             }
         }

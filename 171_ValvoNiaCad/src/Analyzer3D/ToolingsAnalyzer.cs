@@ -80,7 +80,7 @@ namespace ValvoNia.Cad.Analyzer3D
                 || section.SubType == SectionSubType.U3
                 || section.SubType == SectionSubType.L2)
             {
-                chamfers = this.FindCurvedChamfers(profileItem, brep);
+                chamfers = this.AnalyzeRadiusFaceChamfers(profileItem, brep);
                 if (chamfers == null)
                     chamfers = this.FindChamfers(profileItem, brep);
             }
@@ -93,7 +93,7 @@ namespace ValvoNia.Cad.Analyzer3D
                 // Additional entities are attached only when chamfers were found; with a null
                 // chamfer result they are ignored.
                 if (additionalEntities != null)
-                    this.AddAdditionalEntities(brep, part, additionalEntities);
+                    this.addEntityAsDataToPart(brep, part, additionalEntities);
             }
         }
 

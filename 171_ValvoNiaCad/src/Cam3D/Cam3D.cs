@@ -803,7 +803,7 @@ namespace ValvoNia.Cad.Cam3D {
                         foreach (var drawingSource in drawings) {
                             // Drawings are looked up by name alone; a newly added drawing is moved
                             // under this model's project.
-                            target = ProjectStructure.Drawings.FindByName(drawingSource.Name, null);
+                            target = ProjectStructure.Drawings.FindByName(drawingSource.Name);
                             if (target == null) {
                                 target = (ValvoNia.Cad.Cam3D.ProjectStructure.Drawing)drawingSource.Clone();
                                 ProjectStructure.Drawings.Add(target);

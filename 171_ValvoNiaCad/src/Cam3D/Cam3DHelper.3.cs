@@ -113,7 +113,7 @@ namespace ValvoNia.Cad.Cam3D
                                         }
 
                                         double angle = 0;
-                                        if (a.Orientation == ArcOrientation.CCW)
+                                        if (a.Orientation == ArcOrientation.Trigo)
                                         {
                                             if (end < start)
                                             {

@@ -22,7 +22,7 @@ namespace ValvoNia.Cad.Cam3D
             if (isDeformed && def == null) { throw new ArgumentNullException(nameof(def)); }
 
             // A profile of type None, or a face with no normal, gives Unknown.
-            if (profile.Type != ValvoNia.Cad.Cam3D.SectionType.None)
+            if (profile.Type != ValvoNia.Cad.Cam3D.SectionType.Unknown)
             {
                 if (face.Normal != null)
                 {

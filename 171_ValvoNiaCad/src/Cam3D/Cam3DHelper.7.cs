@@ -25,7 +25,7 @@ namespace ValvoNia.Cad.Cam3D
             {
                 Profile profile = profileItem.GetProfile();
 
-                if (profile != null && profile.Type != SectionType.None)
+                if (profile != null && profile.Type != SectionType.Unknown)
                 {
                     if (profile.Type == SectionType.Plate)
                     {
@@ -63,7 +63,7 @@ namespace ValvoNia.Cad.Cam3D
                         profile = ppi.GetProfile();
                         if (d > 0)
                         {
-                            if (profile != null && profile.Type != SectionType.None)
+                            if (profile != null && profile.Type != SectionType.Unknown)
                             {
                                 // Non-plate sections go straight to the table with the caller's
                                 // current origin.
@@ -102,7 +102,7 @@ namespace ValvoNia.Cad.Cam3D
             // no-op.
             if (last != origin)
             {
-                if (profile != null && profile.Type != SectionType.None)
+                if (profile != null && profile.Type != SectionType.Unknown)
                 {
 
                     // Plates pass without the height and width check because their size is taken

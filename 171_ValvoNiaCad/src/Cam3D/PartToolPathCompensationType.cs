@@ -5,6 +5,7 @@ namespace ValvoNia.Cad.Cam3D
 	/// </summary>
 	public enum PartToolPathCompensationType
 	{
+		Unknown = -1,
 		None = 0,
 		Left = 1,
 		Right = 2,

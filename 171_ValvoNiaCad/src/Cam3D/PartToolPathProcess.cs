@@ -1,10 +1,11 @@
 namespace ValvoNia.Cad.Cam3D
 {
 	/// <summary>
-	/// Only milling is defined for tool paths, and it is the zero value.
+	/// Milling is the zero value; Unknown marks a tool path whose process is not set.
 	/// </summary>
 	public enum PartToolPathProcess
 	{
+		Unknown = -1,
 		Milling = 0,
 	}
 }

@@ -295,7 +295,7 @@ namespace ValvoNia.Cad.Graphics
         /// Assigns the same metadata object to the Brep and to every one of its faces, so picking
         /// either the whole solid or a single face yields the metadata.
         /// </summary>
-        public static void UpdateMetadata(Eyeshot_Entities.Brep brep, object metadata)
+        public static void UpdateMetadata(this Eyeshot_Entities.Brep brep, object metadata)
         {
             if (brep == null)
             {

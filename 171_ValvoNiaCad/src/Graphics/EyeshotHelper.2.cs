@@ -422,7 +422,7 @@ namespace ValvoNia.Cad.Graphics
         /// Returns null for any curve type not listed, instead of throwing; callers such as
         /// ToTabulatedSurf pass that null on.
         /// </summary>
-        public static ICurve ToICurve(ICurve3D iCurve3D)
+        public static ICurve ToICurve(this ICurve3D iCurve3D)
         {
             if (iCurve3D == null) throw new ArgumentNullException(nameof(iCurve3D));
             ICurve curve = null;

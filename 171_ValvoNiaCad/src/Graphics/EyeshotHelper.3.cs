@@ -16,7 +16,7 @@ namespace ValvoNia.Cad.Graphics
         /// </summary>
         /// <param name="iCurve">devDept.Eyeshot.Entities.ICurve</param>
         /// <returns>A ValvoNia.Cad.Geometry.Geometry3d.ICurve3D object</returns>
-        public static ICurve3D FromICurve(devDept.Eyeshot.Entities.ICurve iCurve)
+        public static ICurve3D FromICurve(this devDept.Eyeshot.Entities.ICurve iCurve)
         {
             // Order matters: arcs are tested before circles and elliptical arcs before ellipses,
             // so a more specific entity type is matched first. An unhandled curve type returns

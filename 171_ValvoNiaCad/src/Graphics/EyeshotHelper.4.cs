@@ -77,7 +77,7 @@ namespace ValvoNia.Cad.Graphics
         /// one starts near the previous end. Conversion errors are logged and null is returned.
         /// Argument errors throw before any conversion.
         /// </summary>
-        public static CompositeCurve ToCompositeCurve(Path3D path3D)
+        public static CompositeCurve ToCompositeCurve(this Path3D path3D)
         {
             if (path3D == null) throw new ArgumentNullException($"{nameof(path3D)} is null !");
             if (path3D.Curves == null || path3D.Curves.Count == 0) throw new ArgumentException($"{nameof(path3D)} is invalid !");
@@ -135,7 +135,7 @@ namespace ValvoNia.Cad.Graphics
         /// <summary>
         /// Converts only the first path of a planar curve; the plane is checked but not used.
         /// </summary>
-        public static CompositeCurve ToCompositeCurve(PlanarCurve planar)
+        public static CompositeCurve ToCompositeCurve(this PlanarCurve planar)
         {
             if (planar == null) throw new ArgumentNullException($"{nameof(planar)} is null !");
             if (planar == null || planar.Curves?.Count == 0 || planar.Plane == null) throw new ArgumentException($"{nameof(planar)} is invalid !");

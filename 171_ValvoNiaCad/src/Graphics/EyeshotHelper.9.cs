@@ -17,7 +17,7 @@ namespace ValvoNia.Cad.Graphics
 {
     public static partial class EyeshotHelper
     {
-        public static Brep ToBrep(Solid solid)
+        public static Brep ToBrep(this Solid solid)
         {
             if (solid == null) throw new ArgumentNullException(nameof(solid));
 
@@ -421,7 +421,7 @@ namespace ValvoNia.Cad.Graphics
         /// Dispatches on the runtime type. Types other than the three handled here yield null
         /// without any logging.
         /// </summary>
-        public static Brep ToBrep(BaseSolid solid)
+        public static Brep ToBrep(this BaseSolid solid)
         {
             if (solid == null)
             {
@@ -447,7 +447,7 @@ namespace ValvoNia.Cad.Graphics
             return null;
         }
 
-        public static Brep ToBrep(PrimitiveSolid primitiveSolid)
+        public static Brep ToBrep(this PrimitiveSolid primitiveSolid)
         {
             if (primitiveSolid == null)
             {

@@ -74,7 +74,21 @@ namespace ValvoNia.Cad.Graphics
     /// timeout stored as an integer reads back as a modelling error.
     /// </summary>
     [TradKeyWord("Expiration temps modelisation 3D")]
-    ModellingTimeout = 1
+    ModellingTimeout = 1,
+
+    Unknown = 5,
+    Error = 6,
+    Exception = 7,
+    Geometry = 8,
+    GraphicsProcess = 9,
+    InternalError = 10,
+    NotHandled = 11,
+    SoftwareErrorGeneral = 12,
+    EntityCreationFailed = 13,
+    ComputingError = 14,
+    Libraries = 15,
+    NotComputable = 16,
+    ThreadingToBrepException = 17
   }
 
   public enum ObjectType : int
@@ -115,6 +129,9 @@ namespace ValvoNia.Cad.Graphics
 		Default = 0,
 		Preview3D = 1,
 		ByLevel = 2,
-		Full = 3
+		Full = 3,
+		None = 4,
+		NoUpdate = None,
+		PropertyOnly = 5
 	}
 }

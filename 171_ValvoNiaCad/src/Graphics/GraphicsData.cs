@@ -270,7 +270,7 @@ namespace ValvoNia.Cad.Graphics
                     }
                 }
                 
-                return Profile_Category.NONE;
+                return Profile_Category.Null;
             }
         }
 

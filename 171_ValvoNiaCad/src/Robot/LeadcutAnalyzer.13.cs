@@ -17,7 +17,7 @@ public partial class LeadcutAnalyzer
     private void PrepareLeadHalfHWeb(PartLeadcut leadCut)
     {
         if (leadCut == null) { throw new ArgumentNullException(jm.fwd(15125)); }
-        Profile profile = _part.GetProfile();
+        Profile profile = part.GetProfile();
         if (profile == null || profile.Type != SectionType.L) { throw new InvalidOperationException(jm.fwd(15149)); }
         // On the front web, left and right are swapped for this section; TrueForm has no side and
         // is left as is.
@@ -28,7 +28,7 @@ public partial class LeadcutAnalyzer
         }
         double webRadius = profile.GetWebRadius();
         double height = 0;
-        double length = _part.GetPartProfileItem().Length;
+        double length = part.GetPartProfileItem().Length;
         double level = 0;
         if (webRadius > 0 && profile.SubType == SectionSubType.L2)
         {
@@ -108,11 +108,11 @@ public partial class LeadcutAnalyzer
     private void PrepareLeadHalfCWeb(PartLeadcut leadCut)
     {
         if (leadCut == null) { throw new ArgumentNullException(jm.fwd(15169)); }
-        Profile profile = _part.GetProfile();
+        Profile profile = part.GetProfile();
         if (profile == null || profile.Type != SectionType.U) { throw new InvalidOperationException(jm.fwd(15193)); }
         double webRadius = profile.GetWebRadius();
         double height = 0;
-        double length = _part.GetPartProfileItem().Length;
+        double length = part.GetPartProfileItem().Length;
         double level = 0;
         if (webRadius > 0 && profile.SubType == SectionSubType.U3)
         {
@@ -183,11 +183,11 @@ public partial class LeadcutAnalyzer
     private void PrepareLeadHalfMWeb(PartLeadcut leadCut)
     {
         if (leadCut == null) { throw new ArgumentNullException(jm.fwd(14871)); }
-        Profile profile = _part.GetProfile();
+        Profile profile = part.GetProfile();
         if (profile == null || profile.Type != SectionType.M) { throw new InvalidOperationException(jm.fwd(14909)); }
         double webRadius = profile.GetWebRadius();
         double height = 0;
-        double length = _part.GetPartProfileItem().Length;
+        double length = part.GetPartProfileItem().Length;
         double level = 0;
         if (webRadius > 0)
         {
@@ -257,12 +257,12 @@ public partial class LeadcutAnalyzer
     private List<List<TorchCurve>> ConvertLeadcutAndSplit(PartLeadcut startLeadcut, PartLeadcut endLeadcut, PartLeadcutType leadCutType)
     {
         if (startLeadcut == null) { throw new ArgumentNullException(jm.fwd(14974)); }
-        Profile profile = _part.GetProfile();
+        Profile profile = part.GetProfile();
         // A section type is required even though the geometry here is taken from the CAM paths.
         if (profile == null || profile.Type == SectionType.None) { throw new InvalidOperationException(jm.fwd(14962)); }
-        if (_camFile != null)
+        if (cam != null)
         {
-            var camPaths = _camFile.ConvertLeadcut(startLeadcut, endLeadcut, leadCutType);
+            var camPaths = cam.ConvertLeadcut(startLeadcut, endLeadcut, leadCutType);
             if (camPaths != null && camPaths.Count > 0)
             {
                 List<List<TorchCurve>> splittedCurves = new List<List<TorchCurve>>();

@@ -203,7 +203,7 @@ public partial class LeadcutAnalyzer
 
         // A small margin is added so that points lying exactly at the tolerance distance still
         // count as on the segment despite rounding.
-        double tolerance = asn + 0.0001;
+        double tolerance = kerf + 0.0001;
         foreach (int key in leadcutGroups.Keys)
         {
             System.Collections.Generic.List<ValvoNia.Cad.Cam3D.Toolings.PartLeadcut> group = leadcutGroups[key];

@@ -63,33 +63,33 @@ namespace ValvoNia.Cad.Robot
                                                                         {
                                                                             if (Vector3D.AreColinear(l1.Direction, l2.Direction, 0.001))
                                                                             {
-                                                                                // Both ends of l2 must lie within asn (plus 0.0001)
+                                                                                // Both ends of l2 must lie within kerf (plus 0.0001)
                                                                                 // of l1, so l2 runs along l1 rather than merely
                                                                                 // being parallel to it.
-                                                                                if ( l2.P0.DistanceTo(l1) <= asn + 0.0001 && l2.P1.DistanceTo(l1) <= asn + 0.0001)
+                                                                                if ( l2.P0.DistanceTo(l1) <= kerf + 0.0001 && l2.P1.DistanceTo(l1) <= kerf + 0.0001)
                                                                                 {
                                                                                     // At least one endpoint has to coincide within the
                                                                                     // same tolerance. Overlaps that touch neither end of
                                                                                     // l1 are left alone.
-                                                                                    if (l2.P0.Equals(l1.P0, asn + 0.0001) || l2.P1.Equals(l1.P0, asn + 0.0001) ||
-                                                                                       l2.P0.Equals(l1.P1, asn + 0.0001) || l2.P1.Equals(l1.P1, asn + 0.0001))
+                                                                                    if (l2.P0.Equals(l1.P0, kerf + 0.0001) || l2.P1.Equals(l1.P0, kerf + 0.0001) ||
+                                                                                       l2.P0.Equals(l1.P1, kerf + 0.0001) || l2.P1.Equals(l1.P1, kerf + 0.0001))
                                                                                     {
                                                                                         // The first matching endpoint pair wins. The
                                                                                         // overlapping stretch is removed from l1, and the
                                                                                         // part's curve is replaced by what is left of it.
-                                                                                        if (l2.P0.Equals(l1.P0, asn + 0.0001))
+                                                                                        if (l2.P0.Equals(l1.P0, kerf + 0.0001))
                                                                                         {
                                                                                             part.Path.Curves[i] = new Segment3D(l2.P1, l1.P1);
                                                                                         }
-                                                                                        else if (l2.P1.Equals(l1.P0, asn + 0.0001))
+                                                                                        else if (l2.P1.Equals(l1.P0, kerf + 0.0001))
                                                                                         {
                                                                                             part.Path.Curves[i] = new Segment3D(l2.P0, l1.P1);
                                                                                         }
-                                                                                        else if (l2.P0.Equals(l1.P1, asn + 0.0001))
+                                                                                        else if (l2.P0.Equals(l1.P1, kerf + 0.0001))
                                                                                         {
                                                                                             part.Path.Curves[i] = new Segment3D(l1.P0, l2.P1);
                                                                                         }
-                                                                                        else if (l2.P1.Equals(l1.P1, asn + 0.0001))
+                                                                                        else if (l2.P1.Equals(l1.P1, kerf + 0.0001))
                                                                                         {
                                                                                             part.Path.Curves[i] = new Segment3D(l1.P0, l2.P0);
                                                                                         }
@@ -164,7 +164,7 @@ namespace ValvoNia.Cad.Robot
         /// <summary>
         /// Splits long straight cuts into lamellas separated by uncut bridges, then regroups
         /// connected curves into separate clones with Id -1. Web faces are always processed;
-        /// flanges only when ast is set. Other planes return an empty list from the path-bearing
+        /// flanges only when addStitchesOnFlanges is set. Other planes return an empty list from the path-bearing
         /// branch.
         /// </summary>
         private List<PartLeadcut> GetHoleContour(PartLeadcut leadcut)
@@ -183,16 +183,16 @@ namespace ValvoNia.Cad.Robot
                     List<ICurve3D> curves = new List<ICurve3D> { };
                     int index = default;
                     if (leadcut.Plane == PartPlane.FrontWeb || leadcut.Plane == PartPlane.BackWeb ||
-                        ((leadcut.Plane == PartPlane.TopFlange || leadcut.Plane == PartPlane.BottomFlange) && ast))
+                        ((leadcut.Plane == PartPlane.TopFlange || leadcut.Plane == PartPlane.BottomFlange) && addStitchesOnFlanges))
                     {
                         while (index < leadcut.Path.Curves.Count)
                         {
                             temp = leadcut.Path.Curves[index];
                             if (temp is Segment3D)
                             {
-                                // Only segments longer than 3 * aso + asq + asr are split. Shorter
+                                // Only segments longer than 3 * lung20_B + lung20_D + lung20_E are split. Shorter
                                 // segments and non-segment curves are copied through unchanged.
-                                if (temp.Length > (3 * aso + asq + asr))
+                                if (temp.Length > (3 * lung20_B + lung20_D + lung20_E))
                                 {
                                     seg = (Segment3D)temp;
                                     baseDirection = seg.Direction;
@@ -205,63 +205,63 @@ namespace ValvoNia.Cad.Robot
                                         seg.Reverse();
                                         baseDirection = seg.Direction;
                                     }
-                                    // The offset starts at asq from the segment start. A lamella
-                                    // is normally asp long, followed by a gap of aso.
-                                    double i = asq;
+                                    // The offset starts at lung20_D from the segment start. A lamella
+                                    // is normally lung20_C long, followed by a gap of lung20_B.
+                                    double i = lung20_D;
                                     double LamellaLength = 0;
                                     bool pointCreated = false;
                                     while (i < (temp.Length))
                                     {
-                                        // Near the end, when less than aso + asp remains, the last
-                                        // lamella is shortened so that a gap of asr is left at the
-                                        // segment end. A remainder no longer than asr yields no
+                                        // Near the end, when less than lung20_B + lung20_C remains, the last
+                                        // lamella is shortened so that a gap of lung20_E is left at the
+                                        // segment end. A remainder no longer than lung20_E yields no
                                         // lamella.
-                                        if (temp.Length - i < aso + asp + (0.0001))
+                                        if (temp.Length - i < lung20_B + lung20_C + (0.0001))
                                         {
                                             // This applies only when the first lamella already
-                                            // falls in the tail, which cannot happen when asq is
+                                            // falls in the tail, which cannot happen when lung20_D is
                                             // positive. In that case the piece becomes half the
-                                            // length minus half of aso.
+                                            // length minus half of lung20_B.
                                             if (i < (0.0001))
                                             {
-                                                LamellaLength = temp.Length / 2 - aso / 2;
+                                                LamellaLength = temp.Length / 2 - lung20_B / 2;
                                             }
                                             else
                                             {
                                                 LamellaLength = temp.Length - i;
-                                                if (LamellaLength <= asr + (0.0001))
+                                                if (LamellaLength <= lung20_E + (0.0001))
                                                 {
                                                     LamellaLength = 0;
                                                 }
-                                                if ((LamellaLength > asr + (0.0001)))
+                                                if ((LamellaLength > lung20_E + (0.0001)))
                                                 {
-                                                    LamellaLength -= asr;
+                                                    LamellaLength -= lung20_E;
                                                 }
-                                                // After the tail lamella the step uses asr, which
+                                                // After the tail lamella the step uses lung20_E, which
                                                 // moves i past the segment length and ends the loop.
                                                 pointCreated = true;
                                             }
                                         }
                                         else
                                         {
-                                            LamellaLength = asp;
+                                            LamellaLength = lung20_C;
                                         }
                                         // Zero-length lamellas are not emitted, but i still
                                         // advances by the gap.
                                         if (LamellaLength > (0.0001))
                                         {
-                                            // Lamella example: asq=10, asp=100, aso=20, asr=5,
+                                            // Lamella example: lung20_D=10, lung20_C=100, lung20_B=20, lung20_E=5,
                                             // length 300. This gives pieces at 10-110 and 130-230,
                                             // then a tail from 250 of length 50-5, ending at 295.
                                             curves.Add(new Segment3D(seg.StartPoint + (Point3D)(baseDirection * i), seg.StartPoint + (Point3D)(baseDirection * i) + (Point3D)(baseDirection * LamellaLength)));
                                             }
                                         if ((pointCreated))
                                         {
-                                            i += LamellaLength + asr;
+                                            i += LamellaLength + lung20_E;
                                         }
                                         else
                                         {
-                                            i += LamellaLength + aso;
+                                            i += LamellaLength + lung20_B;
                                         }
                                     };
                                 }

@@ -30,13 +30,13 @@ namespace ValvoNia.Cad.Robot
                 return;
 
             //Context de la macro
-            this.Options = LeadcutOptions.Deserialize(CurrentCompany.LeadcutOptions);
-            if (this.Options == null)
+            this.options = LeadcutOptions.Deserialize(CurrentCompany.LeadcutOptions);
+            if (this.options == null)
                 return;
 
-            this.LeadcutOptimizationOptions = this.Options.GetOptimizationConfiguration();
-            if (LeadcutOptimizationOptions == null)
-                LeadcutOptimizationOptions = new LeadcutOptimizationOptions();
+            this.oPtions = this.options.GetOptimizationConfiguration();
+            if (this.oPtions == null)
+                this.oPtions = new LeadcutOptimizationOptions();
 
             var currentLeadcuts = this.Part.GetToolings() != null ? this.Part.GetToolings().Leadcuts : null;
 
@@ -49,9 +49,9 @@ namespace ValvoNia.Cad.Robot
             Part part = cam3DClone.ProjectStructure.Parts.GetFirst();
 
             //Clear les leadcuts
-            this.Part.GetToolings().ClearToolings(ToolingType.Leadcut);
+            this.Part.GetToolings().ClearToolings(Cam3D.ToolingType.Leadcut);
 
-            this.removedChamfers = new List<PartChamfer>();
+            this.chamfers = new List<PartChamfer>();
 
             if (undefinedCut == Leadcut.None && !refineOnly)
                 return;
@@ -72,7 +72,7 @@ namespace ValvoNia.Cad.Robot
                                 par[index] = ch.Id;
                             }
                             this.Part.RemoveTooling(ch);
-                            this.removedChamfers.Add(ch);
+                            this.chamfers.Add(ch);
                         }
                     }
                     leadcut.Path.ObjectData = par;
@@ -294,7 +294,7 @@ namespace ValvoNia.Cad.Robot
 
                                     //-------
                                     //ID -1
-                                    this.Part.GetToolings().ClearToolings(ToolingType.Leadcut);
+                                    this.Part.GetToolings().ClearToolings(Cam3D.ToolingType.Leadcut);
 
                                     foreach (var ldt in arrangedCuts)
                                     {
@@ -419,7 +419,7 @@ namespace ValvoNia.Cad.Robot
                             if (chamferId > -1)
                             {
 
-                                var sample = this.removedChamfers.Where(l => l.Id == chamferId).FirstOrDefault();
+                                var sample = this.chamfers.Where(l => l.Id == chamferId).FirstOrDefault();
                                 if (sample != null)
                                 {
                                     if (lastIndex > 0 && lastIndex == chamferId)

@@ -154,14 +154,14 @@ namespace ValvoNia.Cad.Robot
                     // X and Y are rounded to 0.0001 before use as keys, so values differing only
                     // by rounding noise share one group, for example 12.34561 and 12.34559 both
                     // map to 12.3456.
-                    double posAxisX = Tools.Math.Round(leadcutGeometry.BoundingBox.Xmin, 0.0001, false);
-                    double posAxisY = Tools.Math.Round(leadcutGeometry.BoundingBox.Ymin, 0.0001, false);
+                    double posAxisX = ValvoNia.Base.Tools.Math.Round(leadcutGeometry.BoundingBox.Xmin, 0.0001, false);
+                    double posAxisY = ValvoNia.Base.Tools.Math.Round(leadcutGeometry.BoundingBox.Ymin, 0.0001, false);
                     // All Left cuts share the key X = 0 and all Right cuts share the rounded
                     // length, so every end group sorts by face and Y only.
                     if (item2.Position == PartLeadcutPosition.Left)
                         posAxisX = 0;
                     else if (item2.Position == PartLeadcutPosition.Right)
-                        posAxisX = Tools.Math.Round(length, 0.0001, false);
+                        posAxisX = ValvoNia.Base.Tools.Math.Round(length, 0.0001, false);
 
                     // Missing levels are created on demand; a cut is added to exactly one list, at
                     // its position, X, face and Y.
@@ -189,7 +189,7 @@ namespace ValvoNia.Cad.Robot
                         // Webs before flanges: front web, back web, bottom flange, then top
                         // flange, each by ascending Y and then in input order. Faces outside these
                         // four never reach the output.
-                        if (priority == Priority.WebsBeforeFlanges)
+                        if (priority == Priority.WebBeforeFlanges)
                         {
                             if (groups[position][posX].ContainsKey(PartPlane.FrontWeb))
                             {

@@ -77,7 +77,7 @@ namespace ValvoNia.Cad.Robot
         }
 
         /// <summary>
-        /// Returns the stored options for NoRationalization and RationalizationByLength. Automatic
+        /// Returns the stored options for None and Manual. Automatic
         /// gets a new default object, so later edits to it do not reach this instance. Any other
         /// value, or no options at all, gives null.
         /// </summary>
@@ -89,8 +89,8 @@ namespace ValvoNia.Cad.Robot
 
                 switch (optimization)
                 {
-                    case ValvoNia.Cad.Robot.Optimization.NoRationalization:
-                    case ValvoNia.Cad.Robot.Optimization.RationalizationByLength:
+                    case ValvoNia.Cad.Robot.Optimization.None:
+                    case ValvoNia.Cad.Robot.Optimization.Manual:
 
                         return this.optimization;
 

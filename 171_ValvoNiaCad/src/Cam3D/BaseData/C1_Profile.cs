@@ -214,7 +214,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
     #endregion Protected Methods
 
     public override Profile_Category GetProfileCategory() {
-      return Profile_Category.CSection;
+      return Profile_Category.C;
     }
 
     /// <summary>

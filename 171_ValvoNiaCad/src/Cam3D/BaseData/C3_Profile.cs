@@ -195,7 +195,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                 else
                     thickness = GetFlangeThickness(false);
             }
-            else if (plane == PartPlane.Front || plane == PartPlane.Back)
+            else if (plane == PartPlane.FrontWeb || plane == PartPlane.BackWeb)
             {
                 if (useRealProfile)
                 {
@@ -340,7 +340,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.Steel_C3;
+            return Profile_Category.C;
         }
         #endregion
 

@@ -57,7 +57,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
             // On front and back planes the Y coordinate decides whether the point sits near a
             // flange, on the flat joint band, or on the plain web.
-            if (plane == PartPlane.Front || plane == PartPlane.Back)
+            if (plane == PartPlane.FrontWeb || plane == PartPlane.BackWeb)
             {
                 // Near the flanges the tool of this radius would touch the fillet, so the thicker
                 // web-plus-radius value is used first; this test takes priority over the joint
@@ -249,7 +249,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         }
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.SingleC4;
+            return Profile_Category.C;
         }
 
         public override object Clone()

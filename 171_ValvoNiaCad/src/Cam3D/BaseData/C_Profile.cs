@@ -191,7 +191,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override DstvProgarlaVel GetDstvProgarlaVel()
         {
-            return DstvProgarlaVel.PROFILE_C;
+            return DstvProgarlaVel.C;
         }
 
         /// <summary>

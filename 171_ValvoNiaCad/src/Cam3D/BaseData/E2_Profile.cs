@@ -180,7 +180,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 		
 		public override Profile_Category GetProfileCategory()
 		{
-			return Profile_Category.E2;
+			return Profile_Category.E;
 		}
 		
 		public override object Clone()

@@ -259,7 +259,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <returns></returns>
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.e3型材;
+            return Profile_Category.E;
         }
         public override object Clone()
         {

@@ -115,8 +115,8 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 			Double thickness = 0;
 			switch (plane)
 			{
-				case PartPlane.FrontFlange:
-				case PartPlane.BackFlange:
+				case PartPlane.TopFlange:
+				case PartPlane.BottomFlange:
 					if (useRealProfile)
 					{
 						// A tool whose edge (|Z| minus its radius) stays outside A/2 + r never

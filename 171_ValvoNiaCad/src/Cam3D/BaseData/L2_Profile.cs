@@ -280,7 +280,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.L2;
+            return Profile_Category.L;
         }
 
         /// <summary>

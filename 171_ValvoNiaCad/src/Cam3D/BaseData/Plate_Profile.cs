@@ -134,15 +134,15 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         }
         public override DstvProgarlaVel GetDstvProgarlaVel()
         {
-            return DstvProgarlaVel.A;
+            return DstvProgarlaVel.B;
         }
 
         public override bool HasFace(PartPlane face)
         {
             switch (face)
             {
-                case PartPlane.FrontFlange:
-                case PartPlane.BackFlange:
+                case PartPlane.FrontWeb:
+                case PartPlane.BackWeb:
                     return true;
             }
 

@@ -862,21 +862,21 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             return GetWidth();
         }
 
-        public virtual double GetWebThickness(bool includeRadius)
+        public virtual double GetWebThickness(bool includeRadius = false)
         {
             return 0;
         }
 
-        public virtual double GetFlangeThickness(bool removeRadius)
+        public virtual double GetFlangeThickness(bool removeRadius = false)
         {
             return 0;
         }
 
-        public virtual double GetTopFlangeThickness(bool removeRadius) {
+        public virtual double GetTopFlangeThickness(bool removeRadius = false) {
             return GetFlangeThickness(removeRadius);
         }
 
-        public virtual double GetBottomFlangeThickness(bool removeRadius) {
+        public virtual double GetBottomFlangeThickness(bool removeRadius = false) {
             return GetFlangeThickness(removeRadius);
         }
 
@@ -904,7 +904,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             return 0;
         }
 
-        public virtual double GetThickness(Point3D point, PartPlane plane, bool useRealProfile)
+        public virtual double GetThickness(Point3D point, PartPlane plane, bool useRealProfile = false)
         {
             return GetThickness(point, 0, plane, useRealProfile);
         }
@@ -913,7 +913,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// The point, the radius and useRealProfile are not used here, so the base thickness is
         /// constant per face type. Section planes and Unknown give 0.
         /// </summary>
-        public virtual double GetThickness(Point3D point, double radius, PartPlane plane, bool useRealProfile)
+        public virtual double GetThickness(Point3D point, double radius, PartPlane plane, bool useRealProfile = false)
         {
             var thk = 0.0;
 

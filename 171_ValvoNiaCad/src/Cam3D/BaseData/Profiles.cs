@@ -1,5 +1,6 @@
 using ValvoNia.Base;
 using System;
+using Enums = ValvoNia.Base.Enums;
 
 namespace ValvoNia.Cad.Cam3D.BaseData
 {

@@ -26,7 +26,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// </summary>
         public RU_Profile()
         {
-            this.type = ValvoNia.Base.Enums.SectionType.RU;
+            this.type = Cad.Cam3D.SectionType.RU;
             this.subType = SectionSubType.Default;
             this.h = 0;
         }
@@ -241,7 +241,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         public override DstvProgarlaVel GetDstvProgarlaVel()
         {
             // This is the DSTV code for a round bar.
-            return DstvProgarlaVel.DSTV_RU;
+            return DstvProgarlaVel.RU;
         }
 
         /// <summary>

@@ -205,7 +205,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.Category3;
+            return Profile_Category.T;
         }
 
         protected override List<ToolingSolid> GetFrontWebAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1E-06, List<PartBreak> breaks = null)

@@ -303,7 +303,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.IProfile;
+            return Profile_Category.T;
         }
 
         protected override List<ToolingSolid> GetFrontWebAllToolingSolids(double length, double edgeGap = 0, double wsGap = 0, double precision = 1e-06, List<PartBreak> breaks = null)

@@ -273,7 +273,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.U3;
+            return Profile_Category.U;
         }
 
         #region Toolings

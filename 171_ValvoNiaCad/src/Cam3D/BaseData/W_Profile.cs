@@ -235,7 +235,7 @@ public class W_Profile : Profile
 			list.Add(new Segment3D(0.0, num - num3, num2 - num3, 0.0, num - num3, 0.0 - num2 + num3));
 			list.Add(new Segment3D(0.0, num - num3, 0.0 - num2 + num3, 0.0, 0.0 - num, 0.0 - num2 + num3));
 			list.Add(new Segment3D(0.0, 0.0 - num, 0.0 - num2 + num3, 0.0, 0.0 - num, 0.0 - num2 - num5 + num3));
-			face3D.Outline = new Path3D(list, closed: false);
+			face3D.Outline = new Path3D(list, isOpened: true);
 			face3D.Outline.Round(precision);
 			return face3D;
 		}
@@ -297,7 +297,7 @@ public class W_Profile : Profile
 		}
 		list2.Add(new Segment3D(0.0, 0.0 - value, 0.0 - value2 + value3 - value4, 0.0, 0.0 - value, 0.0 - value2 - value5 + value3));
 		// Unlike the simplified branch, this outline is not rounded to the precision argument.
-		face3D2.Outline = new Path3D(list2, closed: false);
+		face3D2.Outline = new Path3D(list2, isOpened: true);
 		return face3D2;
 	}
 

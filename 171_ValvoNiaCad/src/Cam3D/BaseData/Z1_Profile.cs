@@ -537,7 +537,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.Z1;
+            return Profile_Category.Z;
         }
         #endregion
 

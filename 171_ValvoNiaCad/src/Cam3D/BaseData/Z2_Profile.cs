@@ -293,7 +293,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                 // Each arc is added between the two segments whose endpoints it joins, so the
                 // curves form a continuous loop in order. When r = 0 the arcs are skipped and the
                 // neighbouring segment endpoints coincide directly.
-                pointsContour.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, h - e - r, -d - r), r, 0, (Angle.DEG90Rad)));
+                pointsContour.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, h - e - r, -d - r), r, 0, (System.Math.PI / 2)));
             }
             // The top flange underside at Y = h - e, running outward in negative Z to the flange
             // tip at -c.
@@ -304,14 +304,14 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             // Bottom Radius
             if (r > 0)
             {
-                pointsContour.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, h - r, d - r), r, 0, (Angle.DEG90Rad)));
+                pointsContour.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, h - r, d - r), r, 0, (System.Math.PI / 2)));
             }
             // The opposite web face at Z = +d, running down to just above the bottom flange.
             pointsContour.Add(new Segment3D(0, h - r, d, 0, -h + e + r, d));
             // Top Radius
             if (r > 0)
             {
-                pointsContour.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, -h + e + r, d + r), r, (Angle.DEG180Rad), (Angle.DEG270Rad)));
+                pointsContour.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, -h + e + r, d + r), r, (System.Math.PI), (3 * System.Math.PI / 2)));
             }
             // The bottom flange mirrors the top one but extends in positive Z to b, ending back at
             // the starting corner near Z = -d.
@@ -321,7 +321,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             // Bottom Radius
             if (r > 0)
             {
-                pointsContour.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, -h + r, -d + r), r, (Angle.DEG180Rad), (Angle.DEG270Rad)));
+                pointsContour.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, -h + r, -d + r), r, (System.Math.PI), (3 * System.Math.PI / 2)));
             }
             // The path is built from the curve list in the order added. Changing the insertion
             // order breaks the contour continuity.
@@ -337,7 +337,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <returns>The profile category.</returns>
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.Zed;
+            return Profile_Category.Z;
         }
 
         /// <summary>

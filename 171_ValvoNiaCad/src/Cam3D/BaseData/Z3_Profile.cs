@@ -246,7 +246,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
     //-------------------------------------------------------------------------
     public override Profile_Category GetProfileCategory()
     {
-      return Profile_Category.Z_Profile;
+      return Profile_Category.Z;
     }
 
     //-------------------------------------------------------------------------

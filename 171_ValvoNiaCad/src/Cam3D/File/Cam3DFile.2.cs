@@ -11,12 +11,12 @@ using static ValvoNia.Cad.Cam3D.File.Cam3DFileLoadEventArgs;
 namespace ValvoNia.Cad.Cam3D.File {
     public sealed partial class Cam3DFile : ICam3DFile {
         private void InitSaveTo(string path) {
-            OnStatus(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingStarted));
+            OnCAM3DFileSave(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingStarted));
             if (string.IsNullOrEmpty(path))
                 throw new ArgumentNullException("path");
             timestamp = DateTime.Now;
             debug = false;
-            PrepareBuffers();
+            WriteBuffer();
             if (CncPartBuffer != null) {
                 var serializer = new Cam3DSerializer<Cam3DFile>();
 
@@ -33,7 +33,7 @@ namespace ValvoNia.Cad.Cam3D.File {
                 GC.Collect();
                 GC.Collect();
             }
-            OnStatus(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingCompleted));
+            OnCAM3DFileSave(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingCompleted));
         }
         public string SaveTo(Cam3DObjectType objectType = Cam3DObjectType.Default, bool header = true) {
             // The check reduces to objectType != CncPart. Every type except CncPart, Default
@@ -59,7 +59,7 @@ namespace ValvoNia.Cad.Cam3D.File {
         }
         private string SaveDebugTo(Cam3DFileOptions options, bool header = true, bool debugOnly = false, bool debuggerOptions = false) {
             Cam3DSerializer<Cam3DFile> serializer = null;
-            OnStatus(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingStarted));
+            OnCAM3DFileSave(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingStarted));
             // Debug output needs technical debug mode; otherwise the request quietly falls back to
             // a normal save instead of failing.
             if ((debugOnly == true) && (Variables.IsModeDebugTech == false))
@@ -68,7 +68,7 @@ namespace ValvoNia.Cad.Cam3D.File {
             this.debug = false;
             this.header = header;
             if (options == null) options = new Cam3DFileOptions();
-            OnSaveOptions(options);
+            OnSerialize(options);
             // With no Cam3DBuffer, only SavingStarted is raised and the result is null.
             if (this.Cam3DBuffer != null) {
                 // The hash is stamped onto the buffer before each pass. If it comes back empty,
@@ -101,20 +101,20 @@ namespace ValvoNia.Cad.Cam3D.File {
                     this.header = true;
                     GC.Collect();
                     GC.Collect();
-                    OnStatus(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingCompleted));
+                    OnCAM3DFileSave(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingCompleted));
                     if (code != null)
                         return code.ToString();
                 }
-                OnStatus(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingCompleted));
+                OnCAM3DFileSave(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingCompleted));
             }
             return null;
         }
         private string InitDebugSaveTo() {
-            OnStatus(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingStarted));
+            OnCAM3DFileSave(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingStarted));
             System.Text.StringBuilder code = null;
             timestamp = DateTime.Now;
             this.debug = false;
-            PrepareBuffers();
+            WriteBuffer();
             if (CncPartBuffer != null) {
                 var serializer = new Cam3DSerializer<Cam3DFile>();
                 GC.Collect();
@@ -124,11 +124,11 @@ namespace ValvoNia.Cad.Cam3D.File {
                 this.debug = false;
                 GC.Collect();
                 GC.Collect();
-                OnStatus(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingCompleted));
+                OnCAM3DFileSave(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingCompleted));
                 if (code != null)
                     return code.ToString();
             }
-            OnStatus(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingCompleted));
+            OnCAM3DFileSave(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingCompleted));
             return null;
         }
         public override string ToString() {
@@ -157,7 +157,7 @@ namespace ValvoNia.Cad.Cam3D.File {
             if ((debuggerOptions == true) && (Variables.IsModeDebugTech == false))
                 debuggerOptions = false;
             if (options == null) options = new Cam3DFileOptions();
-            OnSaveOptions(options);
+            OnSerialize(options);
             Cam3DSerializer<_Cam3D> serializer;
             if (Cam3DBuffer != null) {
                 System.Text.StringBuilder code = null;
@@ -184,7 +184,7 @@ namespace ValvoNia.Cad.Cam3D.File {
         /// when PrepareBuffers leaves no CncPart buffer.
         /// </summary>
         private string ToDebugString() {
-            PrepareBuffers();
+            WriteBuffer();
             if (CncPartBuffer != null) {
                 var serializer = new Cam3DSerializer<_CncPart>();
                 System.Text.StringBuilder code = null;

@@ -82,12 +82,12 @@ public sealed partial class Cam3DFile : ICam3DFile
     #region events
     private void OnCAM3DFileSave(Cam3DFileSaveEventArgs a)
     {
-        this.eqb?.Invoke(this, a);
+        this.SaveProgress?.Invoke(this, a);
     }
 
     private void OnCAM3DFileLoad(Cam3DFileLoadEventArgs a)
     {
-        this.eqc?.Invoke(this, a);
+        this.LoadProgress?.Invoke(this, a);
     }
 
     #endregion

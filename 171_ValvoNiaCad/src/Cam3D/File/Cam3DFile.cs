@@ -482,7 +482,7 @@ namespace ValvoNia.Cad.Cam3D.File
 		{
 			if (objectType == Cam3DObjectType.CncPart)
 			{
-				SaveCncPartTo(path);
+				InitSaveTo(path);
 			}
 			else
 			{
@@ -509,7 +509,7 @@ namespace ValvoNia.Cad.Cam3D.File
 		{
 			// SavingStarted is raised before the path check, so an empty path raises SavingStarted
 			// and then throws without SavingCompleted.
-			OnSaveProgress(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingStarted));
+			OnCAM3DFileSave(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingStarted));
 
 			if (string.IsNullOrEmpty(path))
 			{
@@ -538,7 +538,7 @@ namespace ValvoNia.Cad.Cam3D.File
 				fileOption = new Cam3DFileOptions();
 			}
 
-			this.SetProgramData(fileOption);
+			this.OnSerialize(fileOption);
 
 
 			// Nothing is written unless Buffer holds a _Cam3D and its hash is non-empty.
@@ -576,7 +576,7 @@ namespace ValvoNia.Cad.Cam3D.File
 					}
 				}
 			}
-			OnSaveProgress(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingCompleted));
+			OnCAM3DFileSave(new Cam3DFileSaveEventArgs(Cam3DFileSaveEventStatus.SavingCompleted));
 		}
 
 	}

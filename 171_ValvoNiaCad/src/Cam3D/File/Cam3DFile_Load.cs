@@ -20,7 +20,7 @@ namespace ValvoNia.Cad.Cam3D.File
         {
             // LoadingStarted is raised before the argument checks, so an invalid path throws after
             // listeners have seen a start with no matching LoadingCompleted.
-            OnCam3DFileLoadEventStatus(new Cam3DFileLoadEventArgs(Cam3DFileLoadEventStatus.LoadingStarted));
+            OnCAM3DFileLoad(new Cam3DFileLoadEventArgs(Cam3DFileLoadEventStatus.LoadingStarted));
 
             if (string.IsNullOrEmpty(path))
             {
@@ -189,7 +189,7 @@ namespace ValvoNia.Cad.Cam3D.File
                     }
                     // The machining model is rebuilt from the buffer; a null result from the
                     // rebuild is the only signal of failure.
-                    ReactivateCam3D(options);
+                    ReadBuffer(options);
                     if (cam3D == null)
                     {
                         result = false;
@@ -197,7 +197,7 @@ namespace ValvoNia.Cad.Cam3D.File
                 }
             }
 
-            OnCam3DFileLoadEventStatus(new Cam3DFileLoadEventArgs(Cam3DFileLoadEventStatus.LoadingCompleted));
+            OnCAM3DFileLoad(new Cam3DFileLoadEventArgs(Cam3DFileLoadEventStatus.LoadingCompleted));
             return result;
         }
 
@@ -265,7 +265,7 @@ namespace ValvoNia.Cad.Cam3D.File
         /// </summary>
         private void LoadFromDefault(string path, Cam3DFileOptions options, bool isDebug = false)
         {
-            OnCam3DFileLoadEventStatus(new Cam3DFileLoadEventArgs(Cam3DFileLoadEventStatus.LoadingStarted));
+            OnCAM3DFileLoad(new Cam3DFileLoadEventArgs(Cam3DFileLoadEventStatus.LoadingStarted));
 
             if (string.IsNullOrEmpty(path))
             {
@@ -402,7 +402,7 @@ namespace ValvoNia.Cad.Cam3D.File
                     {
                         options = new Cam3DFileOptions();
                     }
-                    ReactivateCam3D(options);
+                    ReadBuffer(options);
                     if (cam3D == null)
                     {
                         result = false;
@@ -410,7 +410,7 @@ namespace ValvoNia.Cad.Cam3D.File
                 }
             }
 
-            OnCam3DFileLoadEventStatus(new Cam3DFileLoadEventArgs(Cam3DFileLoadEventStatus.LoadingCompleted));
+            OnCAM3DFileLoad(new Cam3DFileLoadEventArgs(Cam3DFileLoadEventStatus.LoadingCompleted));
         }
 
         /// <summary>
@@ -421,7 +421,7 @@ namespace ValvoNia.Cad.Cam3D.File
         {
             AggregateException aggregateException = null;
 
-            OnCam3DFileLoadEventStatus(new Cam3DFileLoadEventArgs(Cam3DFileLoadEventStatus.LoadingStarted));
+            OnCAM3DFileLoad(new Cam3DFileLoadEventArgs(Cam3DFileLoadEventStatus.LoadingStarted));
 
             if (string.IsNullOrEmpty(path))
             {
@@ -522,7 +522,7 @@ namespace ValvoNia.Cad.Cam3D.File
                 if (result)
                 {
                     // Parts are rebuilt through their own path, which takes no options.
-                    ReactivateCncPart();
+                    BufferToObject();
                     if (cam3D == null)
                     {
                         result = false;
@@ -530,7 +530,7 @@ namespace ValvoNia.Cad.Cam3D.File
                 }
             }
 
-            OnCam3DFileLoadEventStatus(new Cam3DFileLoadEventArgs(Cam3DFileLoadEventStatus.LoadingCompleted));
+            OnCAM3DFileLoad(new Cam3DFileLoadEventArgs(Cam3DFileLoadEventStatus.LoadingCompleted));
 
             return aggregateException;
         }

@@ -9,6 +9,7 @@ using Matrix = ValvoNia.Cad.Geometry.Array.Matrix;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     internal sealed class AssemblyGraphicsManager : GraphicsManager
     {
         private Assembly assembly;

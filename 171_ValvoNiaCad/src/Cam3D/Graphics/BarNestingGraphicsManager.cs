@@ -13,6 +13,7 @@ using System.Drawing;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     /// <summary>
     /// Builds one BarNestingObject for a bar nesting: the stock bar, the root bar with its
     /// sub-bars, the nested parts, the cutting and nesting item data, and an error marker. Each

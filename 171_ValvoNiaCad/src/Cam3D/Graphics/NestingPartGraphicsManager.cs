@@ -7,6 +7,7 @@ using ValvoNia.Cad.Cam3D.Optimizing;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     internal abstract class GraphicsManager : IDisposable
     {
         internal abstract GraphicsObject GetGraphicsObject();
@@ -52,7 +53,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         {
                             // Only a part with no error yet is checked for empty graphics, so an
                             // error already copied from the source part is kept.
-                            if (this._nestingPartObject.Part.ErrorType == EntityErrorType.NoError)
+                            if (this._nestingPartObject.Part.ErrorType == EntityErrorType.None)
                             {
                                 // Drawable means either both the fast profile solid and the mesh
                                 // are present, or a profile brep is present. A solid without a
@@ -125,7 +126,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                             }
 
                             //To allow faster fast check at nest area
-                            if (this._partObject.Part.ErrorType != EntityErrorType.NoError)
+                            if (this._partObject.Part.ErrorType != EntityErrorType.None)
                             {
                                 this._nestingPartGraphics.ErrorType = this._partObject.Part.ErrorType;
                                 this._nestingPartGraphics.ErrorDetails = this._partObject.Part.ErrorDetails;
@@ -192,7 +193,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
             {
                 if (this._nestingPartObject.Part != null)
                 {
-                    if (this._nestingPartObject.Part.ErrorType != EntityErrorType.NoError)
+                    if (this._nestingPartObject.Part.ErrorType != EntityErrorType.None)
                     {
                         GraphicsItem errorItem = new GraphicsItem(GraphicsType.ProfileItemError);
                         ErrorData errorData = new ErrorData(this._nestingPartObject.Part.ErrorType, this._nestingPartObject.Part.ErrorDetails);

@@ -19,7 +19,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics {
 						// first; calling it directly before GetGraphicsObject returns null.
 						_nestingStockObject = new Jalvavel.Graphics.NestingStockObject( GetGraphicsEntity() as Jalvavel.Graphics.StockProfileItemGraphics );
 						if ( _nestingStockObject.StockProfileItem != null ) {
-							if ( _nestingStockObject.StockProfileItem.ErrorType == Jalvavel.Graphics.EntityErrorType.NoError ) {
+							if ( _nestingStockObject.StockProfileItem.ErrorType == Jalvavel.Graphics.EntityErrorType.None ) {
 								// A stock item that reported no error but lacks either the fast
 								// solid or the mesh is downgraded to EmptyGraphics, so the error
 								// marker below is still drawn.
@@ -46,7 +46,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics {
 					_graphicsObject = _stockProfileItem.GetGraphics( false );
 					if ( _graphicsObject != null ) {
 						if ( _graphicsObject.ProfileItem != null ) {
-							if ( _graphicsObject.ProfileItem.ErrorType == Jalvavel.Graphics.EntityErrorType.NoError ) {
+							if ( _graphicsObject.ProfileItem.ErrorType == Jalvavel.Graphics.EntityErrorType.None ) {
 								foreach ( Jalvavel.Graphics.GraphicsType graphicsType in _graphicsObject.ProfileItem.GraphicsItems.Keys ) {
 									// Each item is cloned before its ItemData is retagged, so the
 									// stock profile's own graphics keep their original ids and
@@ -87,7 +87,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics {
 
 			if ( _nestingStockObject != null ) {
 				if ( _nestingStockObject.StockProfileItem != null ) {
-					if ( _nestingStockObject.StockProfileItem.ErrorType != Jalvavel.Graphics.EntityErrorType.NoError ) {
+					if ( _nestingStockObject.StockProfileItem.ErrorType != Jalvavel.Graphics.EntityErrorType.None ) {
 						errorGraphicsItem = new Jalvavel.Graphics.GraphicsItem( Jalvavel.Graphics.GraphicsType.ProfileItemError );
 						graphicsData = new Jalvavel.Graphics.GraphicsData.ErrorData( _nestingStockObject.StockProfileItem.ErrorType, _nestingStockObject.StockProfileItem.ErrorDetails );
 						if ( graphicsData != null ) {

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     internal sealed partial class PartGraphicsManager : GraphicsManager
     {
         #region Private Methods

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     /// <summary>
     /// Manage the different part graphic objects.
     /// </summary>

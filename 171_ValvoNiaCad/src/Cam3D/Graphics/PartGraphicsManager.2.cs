@@ -10,6 +10,7 @@ using Jalvavel.Graphics.Solids;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     /// <summary>
     /// Manages graphics items (meshes, solids ...) related to parts
     /// </summary>

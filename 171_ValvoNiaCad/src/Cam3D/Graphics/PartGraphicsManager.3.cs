@@ -217,7 +217,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         {
                             // Every gathered cut solid is removed from the profile solid in a
                             // single call.
-                            data = Jalvavel.Graphics.EyeshotHelper.Remove(solid, solids, true);
+                            data = ValvoNia.Cad.Graphics.EyeshotHelper.Remove(solid, solids, true);
                         }
                         else
                         {

@@ -132,7 +132,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         // instead of calling Remove, so a part with tooling data but no tool
                         // solids still yields a mesh.
                         if (additonalSolids.Count > 0)
-                            mesh = Jalvavel.Graphics.EyeshotHelper.Remove(solid, additonalSolids, true);
+                            mesh = ValvoNia.Cad.Graphics.EyeshotHelper.Remove(solid, additonalSolids, true);
                         else
                             mesh = solid.Solid.ConvertToMesh(0.5);
                     }
@@ -270,7 +270,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         }
 
                         if (additonalSolids.Count > 0)
-                            meshDeformed = Jalvavel.Graphics.EyeshotHelper.Remove(this.partGraphicsEntity.FastDeformedPartProfileSolid, additonalSolids, true);
+                            meshDeformed = ValvoNia.Cad.Graphics.EyeshotHelper.Remove(this.partGraphicsEntity.FastDeformedPartProfileSolid, additonalSolids, true);
                         else
                             meshDeformed = this.partGraphicsEntity.FastDeformedPartProfileSolid.Solid.ConvertToMesh(0.5);
                     }

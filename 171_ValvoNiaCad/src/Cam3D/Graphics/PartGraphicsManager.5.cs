@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     internal sealed partial class PartGraphicsManager : GraphicsManager
     {
         /// <summary>

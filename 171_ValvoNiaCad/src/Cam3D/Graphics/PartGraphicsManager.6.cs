@@ -9,6 +9,7 @@ using System.Collections.Generic;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     internal sealed partial class PartGraphicsManager : GraphicsManager
     {
         /// <summary>
@@ -91,7 +92,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                 }
                                 // The false argument marks the normal, non-deformed build;
                                 // CollectDeformedItems passes true to the same builders.
-                                Jalvavel.Graphics.GraphicsItem contourItem = ehz(false, contourOperations);
+                                Jalvavel.Graphics.GraphicsItem contourItem = CreateOutlineToolingSolidGraphicsItem(false, contourOperations);
                                 if (contourItem != null)
                                 {
                                     items.Add(contourItem);
@@ -109,7 +110,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         secondContourOperations = operations[ToolingType.Contour];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem secondContourItem = eib(false, secondContourOperations);
+                                Jalvavel.Graphics.GraphicsItem secondContourItem = CreateInlineToolingSolidGraphicsItem(false, secondContourOperations);
                                 if (secondContourItem != null)
                                 {
                                     items.Add(secondContourItem);
@@ -125,7 +126,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         chamferOperations = operations[ToolingType.Chamfer];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem chamferItem = eid(false, chamferOperations);
+                                Jalvavel.Graphics.GraphicsItem chamferItem = CreateChamferToolingSolidGraphicsItem(false, chamferOperations);
                                 if (chamferItem != null)
                                 {
                                     items.Add(chamferItem);
@@ -157,7 +158,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         leadcutOperations = operations[ToolingType.Leadcut];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem leadcutItem = eil(false, leadcutOperations);
+                                Jalvavel.Graphics.GraphicsItem leadcutItem = GetLeadcutSolidsItem(false, leadcutOperations);
                                 if (leadcutItem != null)
                                 {
                                     items.Add(leadcutItem);
@@ -191,7 +192,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         holeOperations = operations[ToolingType.Hole];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem holeItem = eit(false, holeOperations);
+                                Jalvavel.Graphics.GraphicsItem holeItem = getRealHoleSolidCollectionItem(false, holeOperations);
                                 if (holeItem != null)
                                 {
                                     items.Add(holeItem);
@@ -208,7 +209,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         secondHoleOperations = operations[ToolingType.Hole];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem secondHoleItem = eiv(false, secondHoleOperations);
+                                Jalvavel.Graphics.GraphicsItem secondHoleItem = getFastHoleSolidCollectionItem(false, secondHoleOperations);
                                 if (secondHoleItem != null)
                                 {
                                     items.Add(secondHoleItem);
@@ -224,7 +225,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         scribingOperations = operations[ToolingType.Scribing];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem scribingItem = eip(false, scribingOperations);
+                                Jalvavel.Graphics.GraphicsItem scribingItem = GetScribingSolidsItem(false, scribingOperations);
                                 if (scribingItem != null)
                                 {
                                     items.Add(scribingItem);
@@ -242,7 +243,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         secondScribingOperations = operations[ToolingType.Scribing];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem secondScribingItem = eir(false, secondScribingOperations);
+                                Jalvavel.Graphics.GraphicsItem secondScribingItem = getFastScribingSolidCollectionItem(false, secondScribingOperations);
                                 if (secondScribingItem != null)
                                 {
                                     items.Add(secondScribingItem);
@@ -258,7 +259,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         markingOperations = operations[ToolingType.Marking];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem markingItem = ejb(false, markingOperations);
+                                Jalvavel.Graphics.GraphicsItem markingItem = GetMarkingsToolingSolidsData(false, markingOperations);
                                 if (markingItem != null)
                                 {
                                     items.Add(markingItem);
@@ -276,7 +277,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         secondMarkingOperations = operations[ToolingType.Marking];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem secondMarkingItem = ejd(false, secondMarkingOperations);
+                                Jalvavel.Graphics.GraphicsItem secondMarkingItem = DoCreateMarkingSolidsItem(false, secondMarkingOperations);
                                 if (secondMarkingItem != null)
                                 {
                                     items.Add(secondMarkingItem);
@@ -292,7 +293,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         millingOperations = operations[ToolingType.Milling];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem millingItem = eix(false, millingOperations);
+                                Jalvavel.Graphics.GraphicsItem millingItem = GetMillingsToolingSolidsData(false, millingOperations);
                                 if (millingItem != null)
                                 {
                                     items.Add(millingItem);
@@ -310,7 +311,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         secondMillingOperations = operations[ToolingType.Milling];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem secondMillingItem = eiz(false, secondMillingOperations);
+                                Jalvavel.Graphics.GraphicsItem secondMillingItem = GetFastMillingsToolingSolidsData(false, secondMillingOperations);
                                 if (secondMillingItem != null)
                                 {
                                     items.Add(secondMillingItem);
@@ -369,17 +370,17 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                 // profile type.
                                 if (profileType == ProfileType.Plate)
                                 {
-                                    Jalvavel.Graphics.GraphicsItem contourItem = ehz(true, null);
+                                    Jalvavel.Graphics.GraphicsItem contourItem = CreateOutlineToolingSolidGraphicsItem(true, null);
                                     if (contourItem != null)
                                     {
                                         items.Add(contourItem);
                                     }
-                                    Jalvavel.Graphics.GraphicsItem secondContourItem = eib(true, null);
+                                    Jalvavel.Graphics.GraphicsItem secondContourItem = CreateInlineToolingSolidGraphicsItem(true, null);
                                     if (secondContourItem != null)
                                     {
                                         items.Add(secondContourItem);
                                     }
-                                    Jalvavel.Graphics.GraphicsItem chamferItem = eid(true, null);
+                                    Jalvavel.Graphics.GraphicsItem chamferItem = CreateChamferToolingSolidGraphicsItem(true, null);
                                     if (chamferItem != null)
                                     {
                                         items.Add(chamferItem);
@@ -387,47 +388,47 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                 }
                                 // Break, macro, fold, tool path and draft are never built for a
                                 // deformed part, and their builders do not appear in this method.
-                                Jalvavel.Graphics.GraphicsItem leadcutItem = eil(true, null);
+                                Jalvavel.Graphics.GraphicsItem leadcutItem = GetLeadcutSolidsItem(true, null);
                                 if (leadcutItem != null)
                                 {
                                     items.Add(leadcutItem);
                                 }
-                                Jalvavel.Graphics.GraphicsItem holeItem = eit(true, null);
+                                Jalvavel.Graphics.GraphicsItem holeItem = getRealHoleSolidCollectionItem(true, null);
                                 if (holeItem != null)
                                 {
                                     items.Add(holeItem);
                                 }
-                                Jalvavel.Graphics.GraphicsItem secondHoleItem = eiv(true, null);
+                                Jalvavel.Graphics.GraphicsItem secondHoleItem = getFastHoleSolidCollectionItem(true, null);
                                 if (secondHoleItem != null)
                                 {
                                     items.Add(secondHoleItem);
                                 }
-                                Jalvavel.Graphics.GraphicsItem scribingItem = eip(true, null);
+                                Jalvavel.Graphics.GraphicsItem scribingItem = GetScribingSolidsItem(true, null);
                                 if (scribingItem != null)
                                 {
                                     items.Add(scribingItem);
                                 }
-                                Jalvavel.Graphics.GraphicsItem secondScribingItem = eir(true, null);
+                                Jalvavel.Graphics.GraphicsItem secondScribingItem = getFastScribingSolidCollectionItem(true, null);
                                 if (secondScribingItem != null)
                                 {
                                     items.Add(secondScribingItem);
                                 }
-                                Jalvavel.Graphics.GraphicsItem markingItem = ejb(true, null);
+                                Jalvavel.Graphics.GraphicsItem markingItem = GetMarkingsToolingSolidsData(true, null);
                                 if (markingItem != null)
                                 {
                                     items.Add(markingItem);
                                 }
-                                Jalvavel.Graphics.GraphicsItem secondMarkingItem = ejd(true, null);
+                                Jalvavel.Graphics.GraphicsItem secondMarkingItem = DoCreateMarkingSolidsItem(true, null);
                                 if (secondMarkingItem != null)
                                 {
                                     items.Add(secondMarkingItem);
                                 }
-                                Jalvavel.Graphics.GraphicsItem millingItem = eix(true, null);
+                                Jalvavel.Graphics.GraphicsItem millingItem = GetMillingsToolingSolidsData(true, null);
                                 if (millingItem != null)
                                 {
                                     items.Add(millingItem);
                                 }
-                                Jalvavel.Graphics.GraphicsItem secondMillingItem = eiz(true, null);
+                                Jalvavel.Graphics.GraphicsItem secondMillingItem = GetFastMillingsToolingSolidsData(true, null);
                                 if (secondMillingItem != null)
                                 {
                                     items.Add(secondMillingItem);
@@ -454,7 +455,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
             {
                 if (this.partGraphics.Part != null)
                 {
-                    if (this.partGraphics.Part.ErrorType != Jalvavel.Graphics.EntityErrorType.NoError)
+                    if (this.partGraphics.Part.ErrorType != Jalvavel.Graphics.EntityErrorType.None)
                     {
                         GraphicsItem item = new GraphicsItem(GraphicsType.PartError);
                         ErrorData errorData = null;

@@ -7,6 +7,7 @@ using Jalvavel.Graphics.GraphicsData;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     internal sealed partial class PartGraphicsManager : GraphicsManager
     {
         /// <summary>
@@ -36,7 +37,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                 // Only outline contours pass; inline and any other contour types
                                 // are skipped here and handled by CreateInlineToolingSolids where
                                 // applicable.
-                                bool flag5 = partContour.Type != PartContourType.OutLine;
+                                bool flag5 = partContour.Type != PartContourType.Outline;
                                 if (!flag5)
                                 {
                                     // With a modified map, only contours whose Id is a key are

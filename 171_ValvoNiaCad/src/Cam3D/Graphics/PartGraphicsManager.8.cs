@@ -7,6 +7,7 @@ using System.Collections.Generic;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     /// <summary>
     /// A GraphicsManger class represent a manager of GraphicsItems for corresponding shape
     /// </summary>

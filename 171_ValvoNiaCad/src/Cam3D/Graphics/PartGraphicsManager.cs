@@ -8,6 +8,7 @@ using Jalvavel.Graphics.Metadata;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     /// <summary>
     /// Class PartGraphicsManager. This class cannot be inherited.
     /// Implements the <see cref="ValvoNia.Cad.Cam3D.Graphics.GraphicsManager" />
@@ -156,7 +157,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                     // message. It is not rethrown.
                     try
                     {
-                        Cam3D.PartData.PartCam camData = part.GetCam();
+                        Cad.Cam3D.PartData.PartCam camData = part.GetCam();
 
                         if (camData != null)
                         {

@@ -10,6 +10,7 @@ using System.Drawing;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     /// <summary>
     /// Builds the display object for a plate-cutting layout from its saved EMF image, adding an
     /// error marker when the image is absent or the layout already carries an error.

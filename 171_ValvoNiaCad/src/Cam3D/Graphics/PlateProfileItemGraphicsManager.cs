@@ -11,6 +11,7 @@ using System.Collections.Generic;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     internal sealed class PlateProfileItemGraphicsManager : ProfileItemGraphicsManager
     {
         #region Constructors

@@ -9,6 +9,7 @@ using ValvoNia.Cad.Graphics;
 
 namespace ValvoNia.Cad.Cam3D.Graphics
 {
+    using GraphicsType = Jalvavel.Graphics.GraphicsType;
     /// <summary>
     /// Base for managers that build display data and tool shapes for a cut profile part, resolving
     /// its Profile by ProfileId each time it is asked.

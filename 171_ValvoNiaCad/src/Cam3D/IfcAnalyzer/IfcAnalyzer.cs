@@ -628,7 +628,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                     {
                         if (profileAnalyzer.SectionType != SectionType.Undefined)
                         {
-                            if (profileAnalyzer.SectionSubtype != SectionSubType.Undefined)
+                            if (profileAnalyzer.SectionSubtype != SectionSubType.Unknown)
                             {
                                 if (profileAnalyzer.Profile != null)
                                 {

@@ -177,7 +177,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                 List<BoundingBox3D> outlineBoundingBox3Ds = new List<BoundingBox3D>();
 
                 // section por plano de corte.
-                List<List<devDept.Eyeshot.Entities.ICurve>> output = Jalvavel.Graphics.EyeshotHelper.GetSection(partSolid, plane, 0.5);
+                List<List<devDept.Eyeshot.Entities.ICurve>> output = ValvoNia.Cad.Graphics.EyeshotHelper.GetSection(partSolid, plane, 0.5);
 
                 // si hay resultados
                 if (output != null && output.Count > 0)

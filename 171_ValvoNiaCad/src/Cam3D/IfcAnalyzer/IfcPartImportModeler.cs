@@ -55,7 +55,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                     {
                         // Boolean removals run before the plane cuts, so the plane cuts see the
                         // solid with its cut volumes already subtracted.
-                        entity = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(entity, entitiesToRemove, false);
+                        entity = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(entity, entitiesToRemove, false);
                     }
 
                     List<Jalvavel.Graphics.Cad.CadSolid> cripedCads = _ifcObject.GetCutPlanes(Jalvavel.Graphics.CadSolidPosition.Cam3DPosition);
@@ -67,7 +67,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                         {
                             devDept.Eyeshot.Entities.PlanarSurface singlePlane = cripedCad.GetEntityPlane();
                             // Cortar sólido
-                            entity = Jalvavel.Graphics.EyeshotHelper.CutSolidByPlane(entity, singlePlane, false, 0.5);
+                            entity = ValvoNia.Cad.Graphics.EyeshotHelper.CutSolidByPlane(entity, singlePlane, false, 0.5);
                         }
                     }
 

@@ -79,7 +79,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                     this.offset = new Translation3D(new Vector3D(-1 * this.reference.BoxMin.X, -1 * this.reference.BoxMin.Y, -1 * this.reference.BoxMin.Z));
                     this.reference.TransformBy(ValvoNia.Cad.Graphics.EyeshotHelper.ToTransformation(this.offset.Matrix));
                 }
-                this.refFaces = Jalvavel.Graphics.EyeshotHelper.GetFaces(this.reference);
+                this.refFaces = ValvoNia.Cad.Graphics.EyeshotHelper.GetFaces(this.reference);
             }
         }
 
@@ -139,7 +139,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                 if (this.refFaces.Count > 0 && item != null)
                 {
                     // 1. Get item data
-                    IEnumerable<Face3D> faces = Jalvavel.Graphics.EyeshotHelper.GetFaces(item);
+                    IEnumerable<Face3D> faces = ValvoNia.Cad.Graphics.EyeshotHelper.GetFaces(item);
                     if (this.refFaces != null && this.refFaces.Count > 0)
                     {
                         // An item with no faces is accepted as matching.

@@ -9,6 +9,7 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry.Geometry3D;
 
 using Point3D = ValvoNia.Cad.Geometry.Geometry3D.Point3D;
+using Vector3D = devDept.Geometry.Vector3D;
 
 namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
 {

@@ -189,7 +189,7 @@ public class MetadataItem : Cam3DList<ICam3DItem>, ICloneable, IEquatable<Metada
 
         if (isKeyDefined == false &&
             linkedEntityType != ValvoNia.Cad.Cam3D.ItemType.Empty &&
-            valueType != MetadataValueType.Null &&
+            valueType != MetadataValueType.Undefined &&
             linkedEntityId != null &&
             !string.IsNullOrWhiteSpace(metaCodeName))
         {

@@ -106,7 +106,7 @@ namespace ValvoNia.Cad.Cam3D.ProfileItems
         /// The typed properties look them up by item type, so the order only matters to code that
         /// indexes the list directly.
         /// </summary>
-        public ProfileItems() : base(Cam3D.ItemType.ProfileItems)
+        public ProfileItems() : base(Cad.Cam3D.ItemType.ProfileItems)
         {
             this.Add((ICam3DItem)new PartProfileItems());
             this.Add((ICam3DItem)new StockProfileItems());

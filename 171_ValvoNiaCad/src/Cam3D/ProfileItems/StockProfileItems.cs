@@ -36,7 +36,7 @@ namespace ValvoNia.Cad.Cam3D.ProfileItems
         // To Use MVVM needs List not Collection
         public override List<StockProfileItem> Items { get => new List<StockProfileItem>(this); }
 
-        public StockProfileItems() : base(Cam3D.ItemType.StockProfileItem) { }
+        public StockProfileItems() : base(Cad.Cam3D.ItemType.StockProfileItem) { }
 
         // Copy Constructor.
         public StockProfileItems(StockProfileItems clone) : base(clone)
@@ -62,7 +62,7 @@ namespace ValvoNia.Cad.Cam3D.ProfileItems
         {
             // The item type and profile category are set here because the base constructor sets
             // neither to the stock values.
-            itemType = Cam3D.ItemType.StockProfileItem;
+            itemType = Cad.Cam3D.ItemType.StockProfileItem;
             type = ProfileItemType.Stock;
         }
 

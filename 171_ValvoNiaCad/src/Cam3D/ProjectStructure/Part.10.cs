@@ -13,6 +13,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
     using Cam;
     using System.Linq;
     using Cad.Macro.MacroManager;
+    using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 
     public sealed partial class Part : Cam3DList<ICam3DItem>, IEquatable<Part>, ICam3DItemView<PartView>,
         ICam3DListView<PartStructuresView, PartStructureView>, ICam3DListView<ValvoNia.Cad.Cam3D.Toolings.PartToolingsView, ValvoNia.Cad.Cam3D.Toolings.PartToolingView>
@@ -125,7 +126,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
 
                                             hs = new T1_Profile()
                                             {
-                                                Name = cCam.ReadHead(ValvoNia.Cad.Macro.jm.fwd(51480)).ToString(),
+                                                Name = cCam.ReadHead(jm.fwd(51480)).ToString(),
                                                 H = cCam.Shape.H,
                                                 B = cCam.Shape.B,
                                                 A = cCam.Shape.A,

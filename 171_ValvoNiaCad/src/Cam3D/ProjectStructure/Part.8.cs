@@ -1,4 +1,5 @@
 using System;
+using Enums = ValvoNia.Base.Enums;
 using System.Collections.Generic;
 using System.Xml.Linq;
 

@@ -20,7 +20,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
 			if (id <= -1) { return; }
 			if (cadFile == null) { return; }
 
-			if (cadFile.FileType == CadFileType.NONE) { return; }
+			if (cadFile.FileType == CadFileType.Unknown) { return; }
 
 			PartCadFile oldCadFile = GetCadFile();
 			if (oldCadFile != null)
@@ -39,7 +39,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
 			if (ItemCam3D == null) { return; }
 			if (id <= -1) { return; }
 
-			if (fileType == CadFileType.NONE) { return; }
+			if (fileType == CadFileType.Unknown) { return; }
 
 			PartCadFile cadFile = GetCadFile();
 			if (cadFile != null)

@@ -196,7 +196,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 		/// An id of -1 means "not set". The other methods test for it with "&gt; -1" or "== -1". A
 		/// new weld has an above line and a tail but no below line.
 		/// </summary>
-		public AssemblyWeld() : base(ToolingType.Weld)
+		public AssemblyWeld() : base(Cad.Cam3D.ToolingType.Weld)
 		{
 			this.numbers = new List<string>();
 			this.guids = new List<string>();
@@ -825,7 +825,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 		#region Unit, Object getter
 		/// <summary>
 		/// The unit comes from the main part. Without a project item or a main part, the result is
-		/// Unite.None.
+		/// Unite.Null.
 		/// </summary>
 		public Unite GetUnit()
 		{
@@ -834,7 +834,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 				return this.GetMainPart().Unit;
 			}
 
-			return Unite.None;
+			return Unite.Null;
 		}
 
 		public Part GetMainPart()

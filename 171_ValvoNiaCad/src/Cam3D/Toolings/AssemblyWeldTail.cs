@@ -124,7 +124,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 				Dictionary<AssemblyWeldProcess, Tuple<string, string>> dict = GetProcessCodeDict();
 				if (dict != null && dict.Count > 0) {
 					if (dict.ContainsKey(process)) {
-						if (mode == WeldingSymbolRepresentationMode.ASME)
+						if (mode == WeldingSymbolRepresentationMode.AWS24)
 							return dict[process].Item1;
 						if (mode == WeldingSymbolRepresentationMode.ISO2553)
 							return dict[process].Item2;

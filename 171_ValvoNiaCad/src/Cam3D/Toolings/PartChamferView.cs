@@ -284,7 +284,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             //
             if (Type == PartChamferType.V || Type == PartChamferType.Y)
             {
-                if (Side == PartChamferSide.Unknown)
+                if (Side == PartChamferSide.None)
                 {
                     OnErrorDetected(JContext.GetDef(44712), Traduction.TradWord(JContext.GetDef(44717)) + JContext.GetDef(44735) + Side.ToString() + Environment.NewLine + Traduction.TradWord(JContext.GetDef(44723)), CheckingErrorType.Warning, Side);
                     return false;
@@ -292,7 +292,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             }
             else
             {
-                if (Side != PartChamferSide.Unknown)
+                if (Side != PartChamferSide.None)
                 {
                     OnErrorDetected(JContext.GetDef(44712), Traduction.TradWord(JContext.GetDef(44717)) + JContext.GetDef(44735) + Side.ToString() + Environment.NewLine + Traduction.TradWord(JContext.GetDef(44723)), CheckingErrorType.Warning, Side);
                     return false;

@@ -361,7 +361,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 			// throws.
 			Profile profile = profileItem.GetProfile();
 
-			if (profile != null && profile.Type != SectionType.Null)
+			if (profile != null && profile.Type != SectionType.Unknown)
 			{
 				if (this.Contour != null && this.Contour.Curves != null && this.Contour.Curves.Count > 0)
 				{
@@ -671,7 +671,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 							{
 								// None, BevelPrep and JPrep never change the shape. Among the
 								// others, only V, Y, X and K set an offset below.
-								if (chamfer.Type != PartChamferType.None && chamfer.Type != PartChamferType.BevelPrep && chamfer.Type != PartChamferType.JPrep)
+								if (chamfer.Type != PartChamferType.Unknown && chamfer.Type != PartChamferType.BevelPrep && chamfer.Type != PartChamferType.JPrep)
 								{
 									Double profileThickness = 0.0;
 									switch (this.plane)
@@ -1236,7 +1236,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
 						if (profile != null && profile.Type == SectionType.Plate)
 						{
-							if (profile != null && profile.Type != SectionType.Null)
+							if (profile != null && profile.Type != SectionType.Unknown)
 							{
 								using (PlateProfileItemGraphicsManager profileItemGraphicsManager = new PlateProfileItemGraphicsManager(profileItem))
 								{
@@ -1278,7 +1278,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 						{
 							Profile profile = profileItem.GetProfile();
 
-							if (profile != null && profile.Type != SectionType.Null)
+							if (profile != null && profile.Type != SectionType.Unknown)
 							{
 								if (profile.Type == SectionType.Plate)
 								{
@@ -1384,7 +1384,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
 								if (profile != null && profile.Type == SectionType.Plate)
 								{
-									if (profile != null && profile.Type != SectionType.Null)
+									if (profile != null && profile.Type != SectionType.Unknown)
 									{
 										List<Face2D> deformedFaces = part.GetDeformedState().GetFaces();
 

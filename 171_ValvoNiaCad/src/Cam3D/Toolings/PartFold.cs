@@ -91,9 +91,9 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         #region Constructors
 
         public PartFold()
-            : base(Cam3D.ToolingType.Fold)
+            : base(Cad.Cam3D.ToolingType.Fold)
         {
-            this.itemType = Cam3D.ItemType.PartFold;
+            this.itemType = Cad.Cam3D.ItemType.PartFold;
             this.type = PartFoldType.Unknown;
             this.radius = 0;
             this.angle = 0;
@@ -206,7 +206,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     // translation is undone on the result further down.
                     if (orientation < 0)
                     {
-                        Cam3D.ProjectStructure.Part part = this.GetPart();
+                        Cad.Cam3D.ProjectStructure.Part part = this.GetPart();
 
                         if (part != null)
                         {
@@ -492,7 +492,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             var geometriesModels = new List<Geometry.Model.Model3D>();
 
             // Retrieve profile to display
-            Cam3D.ProjectStructure.Part part = null;
+            Cad.Cam3D.ProjectStructure.Part part = null;
             if (profileItem == null)
             {
                 part = this.GetPart();
@@ -747,7 +747,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                         FoldingParameters parameters = this.ItemCam3D.CompanyData.FoldingParameters;
                         if (parameters != null && parameters.Count > 0)
                         {
-                            Cam3D.ProjectStructure.Part partMaterial = this.GetPart();
+                            Cad.Cam3D.ProjectStructure.Part partMaterial = this.GetPart();
                             string partMaterialName = null;
                             if (partMaterial != null)
                             {
@@ -763,7 +763,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                             // part profile. It is 0 when there is no profile.
                             var ecartProfil = this.GetPart().GetProfile() != null ? this.GetPart().GetProfile().GetWebThickness() : 0;
 
-                            Cam3D.ProjectStructure.Part part = this.GetPart();
+                            Cad.Cam3D.ProjectStructure.Part part = this.GetPart();
                             var partProfile = part != null ? part.GetProfile() : null;
 
                             // Find the match foldingParameter with most attribute in common with the current tooling

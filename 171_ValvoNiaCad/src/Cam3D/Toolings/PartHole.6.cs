@@ -49,7 +49,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             if ( //
             profile != null
                 && profile.Type != default(UnitType)
-                && this.geometry != PartHoleGeometry.None
+                && this.geometry != PartHoleGeometry.Unknown
                 && this.refPoints != null
                 && this.refPoints.NbPoints > 0
                 && this.refPoints.Plane != default(PartPlane)
@@ -304,7 +304,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 if ( //
                 profile != null
                     && profile.Type != default(UnitType)
-                    && this.geometry != PartHoleGeometry.None
+                    && this.geometry != PartHoleGeometry.Unknown
                     && this.refPoints != null
                     && this.refPoints.NbPoints > 0
                 )
@@ -365,7 +365,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     // face.
                     if (profile.SubType == SectionSubType.I1
                         && this.RefPoints.Plane == PartPlane.FrontWeb
-                        && profile.Unit == Unite.Inch
+                        && profile.Unit == Unite.Imperial
                         && this.geometry != PartHoleGeometry.Point)
                     {
                         extrusion.Z += 2 * precision;

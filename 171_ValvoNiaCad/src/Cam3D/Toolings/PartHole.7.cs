@@ -276,7 +276,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 						partError.DetailedError = PartDetailedErrorType.InvalidPlane;
 						partErrors.Add(partError);
 					}
-					if (this.Geometry == PartHoleGeometry.Mortise || this.Geometry == PartHoleGeometry.RectangularBanana || this.Geometry == PartHoleGeometry.SlottedBanana || this.Geometry == PartHoleGeometry.Triangle || this.Geometry == PartHoleGeometry.undefined)
+					if (this.Geometry == PartHoleGeometry.Mortise || this.Geometry == PartHoleGeometry.RectangularBanana || this.Geometry == PartHoleGeometry.SlottedBanana || this.Geometry == PartHoleGeometry.Triangle || this.Geometry == PartHoleGeometry.Unknown)
 					{
 						// Geometria del foro "non gestita" --> V.4 erroreGeometria 
 						partError = new PartError(PartErrorSourceType.Tooling, PartErrorType.HoleError);

@@ -42,7 +42,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
     /// Defaults describe an unset option: Unknown type, zero sizes, Front side and Normal status.
     /// With these, no geometry is produced until a type and a positive diameter are set.
     /// </summary>
-    public PartHoleOption() : base(ItemType.PartHoleOption)
+    public PartHoleOption() : base(Cad.Cam3D.ItemType.PartHoleOption)
     {
       this.type = PartHoleOptionType.Unknown;
       this.depth = 0.0;

@@ -54,7 +54,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
     public PartHoleProperties()
     {
-      unit = Unite.Millimeter;
+      unit = Unite.Metrique;
       diameter = 0;
       length = 0;
       width = 0;
@@ -203,9 +203,9 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 			string label = string.Empty;
 
 			cv.SP_Type = MeasurementType.Length;
-			// With Unite.None the length converter keeps its own default unit, while the angle
+			// With Unite.Null the length converter keeps its own default unit, while the angle
 			// converter below always receives this.unit.
-			if(this.unit != Unite.None){
+			if(this.unit != Unite.Null){
 				cv.SP_Unite = this.unit;
 			}
 
@@ -386,9 +386,9 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 			// Diameters match when equal in millimetres, or, for inch parts, when their
 			// SetPiedPouce values are equal; any other unit must match exactly. Only the left
 			// operand's unit is checked.
-			if (left.Unit != Unite.Millimeter || left.Diameter != right.Diameter)
+			if (left.Unit != Unite.Metrique || left.Diameter != right.Diameter)
 			{
-				if (left.Unit != Unite.Inch || ConversionFunctions.SetPiedPouce(left.Diameter) != ConversionFunctions.SetPiedPouce(right.Diameter))
+				if (left.Unit != Unite.Imperial || ConversionFunctions.SetPiedPouce(left.Diameter) != ConversionFunctions.SetPiedPouce(right.Diameter))
 				{
 					return false;
 				}
@@ -433,13 +433,13 @@ namespace ValvoNia.Cad.Cam3D.Toolings
     {
 				switch (left.Unit)
 				{
-					case Unite.Millimeter:
+					case Unite.Metrique:
 						if (left.Diameter != right.Diameter)
 						{
 							return (left.Diameter < right.Diameter);
 						}
 						break;
-					case Unite.Inch:
+					case Unite.Imperial:
 						if (ConversionFunctions.SetPiedPouce(left.Diameter) != ConversionFunctions.SetPiedPouce(right.Diameter))
 						{
 							return (left.Diameter < right.Diameter);

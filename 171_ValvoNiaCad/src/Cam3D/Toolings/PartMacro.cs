@@ -1612,7 +1612,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             Dictionary<PartPlane, Face3D> profileItemFaces = this.Part.GetProfileItem().GetFaces();
             List<Brep> breps = new List<Brep>();
 
-            foreach (var solid in this.GetSolids())
+            foreach (var solid in this.GetSolids(false))
             {
                 var entities = solid.Solid.GetEntities3D(0.500);
 
@@ -1894,7 +1894,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 Profile profile = part.GetProfile();
                 if (profile != null)
                 {
-                    if (profile.Type != SectionType.None && profile.Type != SectionType.Plate)
+                    if (profile.Type != SectionType.Unknown && profile.Type != SectionType.Plate)
                     {
                         if (profile.Type == SectionType.I ||
                             profile.Type == SectionType.B ||
@@ -1954,7 +1954,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 Profile profile = part.GetProfile();
                 if (profile != null)
                 {
-                    if (profile.Type != SectionType.None && profile.Type != SectionType.Plate)
+                    if (profile.Type != SectionType.Unknown && profile.Type != SectionType.Plate)
                     {
                         if (profile.Type == SectionType.I ||
                             profile.Type == SectionType.B ||

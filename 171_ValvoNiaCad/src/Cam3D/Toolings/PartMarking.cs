@@ -721,7 +721,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         /// </summary>
         public override void UpdateTransformation(RotationType rotation)
         {
-            if (rotation != RotationType.NoRotation)
+            if (rotation != RotationType.None)
             {
                 switch (rotation)
                 {
@@ -976,7 +976,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         /// </summary>
         public override void UpdateTransformation(SymmetryType symmetry)
         {
-            if (symmetry != SymmetryType.NoSymmetry)
+            if (symmetry != SymmetryType.None)
             {
                 switch (symmetry)
                 {
@@ -1112,7 +1112,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         /// </summary>
         public override void ApplyTransformation(SymmetryType symmetry)
         {
-            if (symmetry != SymmetryType.NoSymmetry)
+            if (symmetry != SymmetryType.None)
             {
                 this.point.TransformBy(Cam3DHelper.GetPartSymmetryTransformation(this, symmetry).Matrix);
 
@@ -1145,7 +1145,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         /// </summary>
         public override void ApplyTransformation(RotationType rotation)
         {
-            if (rotation != RotationType.NoRotation)
+            if (rotation != RotationType.None)
             {
                 this.point.TransformBy(Cam3DHelper.GetPartRotationTransformation(rotation).Matrix);
 

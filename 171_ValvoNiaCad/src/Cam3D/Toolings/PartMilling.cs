@@ -192,7 +192,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 }
             }
             Profile profile = profileItem != null ? profileItem.GetProfile() : null;
-            if (profile != null && profile.Type != ProfileType.Unknown)
+            if (profile != null && profile.Type != SectionType.Unknown)
             {
                 double actualDepth = this.depth;
                 // A zero depth is replaced by 1 for building the solid, so an unset depth still
@@ -617,7 +617,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 }
             }
             Profile profile = profileItem != null ? profileItem.GetProfile() : null;
-            if (profile != null && profile.Type != ProfileType.Unknown)
+            if (profile != null && profile.Type != SectionType.Unknown)
             {
                 // Unlike Get3DGeometries, this writes the default of 1 back into the depth field.
                 // Once display models have been built, Check no longer reports NullDepth for this
@@ -684,7 +684,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     }
                 }
                 Profile profile = profileItem != null ? profileItem.GetProfile() : null;
-                if (profile != null && profile.Type != ProfileType.Unknown)
+                if (profile != null && profile.Type != SectionType.Unknown)
                 {
                     if (this.path != null && this.path.Curves != null && this.path.Curves.Count > 0)
 
@@ -725,7 +725,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             // non-OK toolings always report no errors.
             if (GetPart() != null)
             {
-                if (this.status == ToolingStatus.OK)
+                if (this.status == ToolingStatus.Normal)
                 {
                     // Section planes are rejected together with Unknown, so milling is accepted
                     // only on the other part planes.

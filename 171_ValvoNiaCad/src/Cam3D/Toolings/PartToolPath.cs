@@ -349,7 +349,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             // least one curve and the plane is known. Otherwise an empty list comes back, never
             // null.
             if (profile != null &&
-                profile.Type != default(ProfileType) &&
+                profile.Type != default(SectionType) &&
                 path != null &&
                 path.Curves != null &&
                 path.Curves.Count > 0 &&

@@ -1119,11 +1119,11 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             // the view each time.
             if (this.view == null)
             {
-                view = new Toolings.PartToolingsView(this, "");
+                view = new PartToolingsView(this, "");
             }
             else if (this.view.IsFiltered)
             {
-                view = new Toolings.PartToolingsView(this, "");
+                view = new PartToolingsView(this, "");
             }
             return view;
         }
@@ -1134,7 +1134,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             // filtered view is kept only when its filter equals the requested one.
             if (this.view == null)
             {
-                view = new Toolings.PartToolingsView(this, filter);
+                view = new PartToolingsView(this, filter);
             }
             else if (this.view.IsFiltered)
             {
@@ -1143,12 +1143,12 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 // new view.
                 if (!this.view.IsFiltered || this.view.Filter != filter)
                 {
-                    view = new Toolings.PartToolingsView(this, filter);
+                    view = new PartToolingsView(this, filter);
                 }
             }
             else
             {
-                view = new Toolings.PartToolingsView(this, filter);
+                view = new PartToolingsView(this, filter);
             }
             return view;
         }

@@ -13,7 +13,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
         protected AssemblyWeldContour AddNewItem(ValvoNia.Cad.Cam3D.AssemblyWeldContour value)
         {
             return base.AddNewItem((int)value,
-                Traduction.GetTradEnumKeyWord(typeof(Cam3D.AssemblyWeldContour), value), null, null);
+                Traduction.GetTradEnumKeyWord(typeof(Cad.Cam3D.AssemblyWeldContour), value), null, null);
         }
 
         public static AssemblyWeldContourCollection GetAll()
@@ -21,10 +21,10 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
             AssemblyWeldContourCollection collection = new AssemblyWeldContourCollection();
             // Members are listed explicitly, so the order shown is this order and a new
             // AssemblyWeldContour member is left out until added here.
-            collection.AddNewItem(Cam3D.AssemblyWeldContour.None);
-            collection.AddNewItem(Cam3D.AssemblyWeldContour.Flush);
-            collection.AddNewItem(Cam3D.AssemblyWeldContour.Convex);
-            collection.AddNewItem(Cam3D.AssemblyWeldContour.Concave);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldContour.None);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldContour.Flush);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldContour.Convex);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldContour.Concave);
             return collection;
         }
     }

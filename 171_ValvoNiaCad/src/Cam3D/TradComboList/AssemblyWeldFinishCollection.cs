@@ -12,7 +12,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
         protected AssemblyWeldFinish AddNewItem(ValvoNia.Cad.Cam3D.AssemblyWeldFinish value)
         {
             return base.AddNewItem((int)value,
-                Traduction.GetTradEnumKeyWord(typeof(Cam3D.AssemblyWeldFinish), value), null, null);
+                Traduction.GetTradEnumKeyWord(typeof(Cad.Cam3D.AssemblyWeldFinish), value), null, null);
         }
 
         public static AssemblyWeldFinishCollection GetAll()
@@ -20,12 +20,12 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
             AssemblyWeldFinishCollection collection = new AssemblyWeldFinishCollection();
             // Explicit list: option order is this order, and a new AssemblyWeldFinish member does
             // not appear unless added here.
-            collection.AddNewItem(Cam3D.AssemblyWeldFinish.None);
-            collection.AddNewItem(Cam3D.AssemblyWeldFinish.Grind);
-            collection.AddNewItem(Cam3D.AssemblyWeldFinish.Machine);
-            collection.AddNewItem(Cam3D.AssemblyWeldFinish.Chip);
-            collection.AddNewItem(Cam3D.AssemblyWeldFinish.Finished_Weld);
-            collection.AddNewItem(Cam3D.AssemblyWeldFinish.Smooth_Transition);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldFinish.None);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldFinish.Grind);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldFinish.Machine);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldFinish.Chip);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldFinish.Finished_Weld);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldFinish.Smooth_Transition);
             return collection;
         }
     }

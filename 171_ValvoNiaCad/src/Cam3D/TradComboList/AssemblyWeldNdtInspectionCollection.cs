@@ -12,11 +12,11 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
             {
                 // Value is mapped back to the enum; an integer with no matching member still
                 // converts and reaches the code lookup.
-                Cam3D.AssemblyWeldNdtInspection inspection = (Cam3D.AssemblyWeldNdtInspection) Enum.ToObject(
-                    typeof(Cam3D.AssemblyWeldNdtInspection), Value);
+                Cad.Cam3D.AssemblyWeldNdtInspection inspection = (Cad.Cam3D.AssemblyWeldNdtInspection) Enum.ToObject(
+                    typeof(Cad.Cam3D.AssemblyWeldNdtInspection), Value);
                 // None shows only its translated text; every other value is prefixed with its
                 // inspection code and " - ".
-                if (inspection != Cam3D.AssemblyWeldNdtInspection.None)
+                if (inspection != Cad.Cam3D.AssemblyWeldNdtInspection.None)
                 {
                     return String.Format("{0} - {1}", AssemblyWeldTail.GetNDTInspectectionCode(inspection), base.TradText);
                 }
@@ -30,7 +30,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
         protected AssemblyWeldNdtInspection AddNewItem(ValvoNia.Cad.Cam3D.AssemblyWeldNdtInspection value)
         {
             AssemblyWeldNdtInspection item = base.AddNewItem((int)value, 
-                Traduction.GetTradEnumKeyWord(typeof(Cam3D.AssemblyWeldNdtInspection), value), 
+                Traduction.GetTradEnumKeyWord(typeof(Cad.Cam3D.AssemblyWeldNdtInspection), value), 
                 null, null);
             return item;
         }
@@ -39,7 +39,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
         {
             AssemblyWeldNdtInspectionCollection collection = new AssemblyWeldNdtInspectionCollection();
             // All members, None included, in ascending value order.
-            foreach (Cam3D.AssemblyWeldNdtInspection value in Enum.GetValues(typeof(Cam3D.AssemblyWeldNdtInspection)))
+            foreach (Cad.Cam3D.AssemblyWeldNdtInspection value in Enum.GetValues(typeof(Cad.Cam3D.AssemblyWeldNdtInspection)))
             {
                 collection.AddNewItem(value);
             }

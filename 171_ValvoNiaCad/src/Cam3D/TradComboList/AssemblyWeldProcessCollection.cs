@@ -12,8 +12,8 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
             get
             {
                 // Value is turned back into the enum so both standard codes can be looked up.
-                Cam3D.AssemblyWeldProcess process = (Cam3D.AssemblyWeldProcess) Enum.ToObject(typeof(Cam3D.AssemblyWeldProcess), Value);
-                if (process != Cam3D.AssemblyWeldProcess.None)
+                Cad.Cam3D.AssemblyWeldProcess process = (Cad.Cam3D.AssemblyWeldProcess) Enum.ToObject(typeof(Cad.Cam3D.AssemblyWeldProcess), Value);
+                if (process != Cad.Cam3D.AssemblyWeldProcess.None)
                 {
                     // Shows the ISO 2553 code, then the AWS code, then the text, as "(iso) (aws)
                     // text"; None skips both codes.
@@ -31,7 +31,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
         protected AssemblyWeldProcess AddNewItem(ValvoNia.Cad.Cam3D.AssemblyWeldProcess value)
         {
             AssemblyWeldProcess item = base.AddNewItem((int)value, 
-                Traduction.GetTradEnumKeyWord(typeof(Cam3D.AssemblyWeldProcess), value), 
+                Traduction.GetTradEnumKeyWord(typeof(Cad.Cam3D.AssemblyWeldProcess), value), 
                 null, null);
             return item;
         }
@@ -40,7 +40,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
         {
             AssemblyWeldProcessCollection collection = new AssemblyWeldProcessCollection();
             // Every AssemblyWeldProcess member becomes an option, in ascending value order.
-            foreach (Cam3D.AssemblyWeldProcess value in Enum.GetValues(typeof(Cam3D.AssemblyWeldProcess)))
+            foreach (Cad.Cam3D.AssemblyWeldProcess value in Enum.GetValues(typeof(Cad.Cam3D.AssemblyWeldProcess)))
             {
                 collection.AddNewItem(value);
             }

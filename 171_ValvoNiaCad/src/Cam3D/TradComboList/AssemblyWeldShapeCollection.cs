@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
         protected AssemblyWeldShape AddNewItem(ValvoNia.Cad.Cam3D.AssemblyWeldShape value, Icon icon)
         {
             return base.AddNewItem((int)value,
-                Traduction.GetTradEnumKeyWord(typeof(Cam3D.AssemblyWeldShape), value), icon, null);
+                Traduction.GetTradEnumKeyWord(typeof(Cad.Cam3D.AssemblyWeldShape), value), icon, null);
         }
 
         public static AssemblyWeldShapeCollection GetAll()
@@ -22,9 +22,9 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
             AssemblyWeldShapeCollection collection = new AssemblyWeldShapeCollection();
             // Each shape is paired by hand with its icon resource; the resource number and the
             // enum member must stay matched, and a missing resource would give a null icon.
-            collection.AddNewItem(Cam3D.AssemblyWeldShape.Continuous, AssemblyWeldShapeImage.AssemblyWeldShape_0);
-            collection.AddNewItem(Cam3D.AssemblyWeldShape.Chain, AssemblyWeldShapeImage.AssemblyWeldShape_1);
-            collection.AddNewItem(Cam3D.AssemblyWeldShape.Staggered, AssemblyWeldShapeImage.AssemblyWeldShape_2);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldShape.Continuous, AssemblyWeldShapeImage.AssemblyWeldShape_0);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldShape.Chain, AssemblyWeldShapeImage.AssemblyWeldShape_1);
+            collection.AddNewItem(Cad.Cam3D.AssemblyWeldShape.Staggered, AssemblyWeldShapeImage.AssemblyWeldShape_2);
             return collection;
         }
     }

@@ -11,7 +11,7 @@ namespace ValvoNia.Cad.Cam3D.TradComboList
         public Icon Icon16x16
         {
             // Indexes icons by the small size; nothing shown adds an icon to an AssemblyWeldType.
-            get { return icons[IconSize.Small16x16]; }
+            get { return icons[IconSize.Size_16x16]; }
         }
 
         #endregion

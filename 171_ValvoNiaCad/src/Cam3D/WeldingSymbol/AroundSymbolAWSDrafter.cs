@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
         internal AroundSymbolAWSDrafter(WeldingSymbolManager manager) : base(manager)
         {
             // A manager in any other mode is rejected, so this drafter never draws ISO symbols.
-            if (this.Mode is not WeldingSymbolRepresentationMode.AWS)
+            if (this.Mode is not WeldingSymbolRepresentationMode.AWS24)
             {
                 throw new ArgumentException(jm.fwd(51035));
             }

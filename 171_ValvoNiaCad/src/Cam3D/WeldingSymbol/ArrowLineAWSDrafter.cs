@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
         internal ArrowLineAWSDrafter(WeldingSymbolManager manager) : base(manager)
         {
             // A manager in any other mode is rejected at construction.
-            if (this.Mode != WeldingSymbolRepresentationMode.AWS)
+            if (this.Mode != WeldingSymbolRepresentationMode.AWS24)
             {
                 throw new ArgumentException(jm.fwd(51042));
             }

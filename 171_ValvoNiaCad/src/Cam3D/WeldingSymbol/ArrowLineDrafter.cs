@@ -88,7 +88,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                     */
                     if (this.point.X < 0)
                     {
-                        bbox.TransformBy(new Translation2D(new(-this.width, 0)));
+                        bbox.TransformBy(new Translation2D(new Vector2D(-this.width, 0)));
                     }
 
                     /*
@@ -98,7 +98,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                     */
                     if (this.point.Y < 0)
                     {
-                        bbox.TransformBy(new Translation2D(new(0, -this.height)));
+                        bbox.TransformBy(new Translation2D(new Vector2D(0, -this.height)));
                     }
                 }
                 else if (loc is ArrowLocation.Right)
@@ -107,7 +107,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                     {
                         // The box starts at the top-right corner of the whole symbol box, and the
                         // sign checks below then flip it toward the point.
-                        bbox.TransformBy(new Translation2D(new(Manager.Symbol.Bbox.Xmax, Manager.Symbol.Bbox.Ymax)));
+                        bbox.TransformBy(new Translation2D(new Vector2D(Manager.Symbol.Bbox.Xmax, Manager.Symbol.Bbox.Ymax)));
 
                         /*
                         If the arrow is on the right, OX shall be:
@@ -117,7 +117,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                         */
                         if (this.point.X < Manager.Symbol.Bbox.Max.X)
                         {
-                            bbox.TransformBy(new Translation2D(new(-this.width, 0)));
+                            bbox.TransformBy(new Translation2D(new Vector2D(-this.width, 0)));
                         }
 
                         /*
@@ -128,7 +128,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                         */
                         if (this.point.Y < Manager.Symbol.Bbox.Max.Y)
                         {
-                            bbox.TransformBy(new Translation2D(new(0, -this.height)));
+                            bbox.TransformBy(new Translation2D(new Vector2D(0, -this.height)));
                         }
                     }
                 }

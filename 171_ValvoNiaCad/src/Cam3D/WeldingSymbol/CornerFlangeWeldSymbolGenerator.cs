@@ -19,7 +19,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
         protected internal override List<Path2D> Generate(Double a, Double b)
         {
             // Straight vertical flange edge at x 40, running from y 100 down to y 0.
-            Path2D line1 = new Path2D(HasDirection: true);
+            Path2D line1 = new Path2D(isOpened: true);
             line1.Curves.Add(new Segment2D(
                         new Point2D(40, 100),
                         new Point2D(40, 0)));
@@ -27,7 +27,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
             // A vertical line from y 100 down to y 40 that then turns along an arc of radius 40
             // centred at (100, 40), ending at (100, 0).
-            Path2D line2 = new Path2D(HasDirection: true);
+            Path2D line2 = new Path2D(isOpened: true);
             line2.Curves.Add(new Segment2D(
                         new Point2D(60, 100),
                         new Point2D(60, 40)));

@@ -18,7 +18,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
         protected internal override List<Path2D> Generate(Double a, Double b)
         {
-            Path2D line1 = new Path2D(HasDirection: true);
+            Path2D line1 = new Path2D(isOpened: true);
             line1.Curves.Add(new Segment2D(
                         new Point2D(40, 100),
                         new Point2D(40, 0)));
@@ -26,14 +26,14 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
             // Built with a collection initializer; this adds the segment just as Curves.Add does
             // for the other lines.
-            Path2D line3 = new Path2D(HasDirection: true){
+            Path2D line3 = new Path2D(isOpened: true){
                 Curves = { new Segment2D(
                         new Point2D(60, 100),
                         new Point2D(60, 0))}
             };
             line3.UpdateCurves(true);
 
-            Path2D line2 = new Path2D(HasDirection: true);
+            Path2D line2 = new Path2D(isOpened: true);
             line2.Curves.Add(new Segment2D(
                         new Point2D(50, 100),
                         new Point2D(50, 0)));

@@ -17,7 +17,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
         protected internal override List<Path2D> Generate(Double a, Double b)
         {
-            Path2D vl = new Path2D(HasDirection: true);
+            Path2D vl = new Path2D(isOpened: true);
             vl.Curves.Add(new Segment2D(
                         new Point2D(40, 100),
                         new Point2D(40, 5)));
@@ -25,13 +25,13 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
             // The base starts at the foot of the vertical flank at (40, 5) and runs 20 units past
             // the slanted flank's foot at x 60.
-            Path2D nl = new Path2D(HasDirection: true);
+            Path2D nl = new Path2D(isOpened: true);
             nl.Curves.Add(new Segment2D(
                         new Point2D(40, 5),
                         new Point2D(80, 5)));
             nl.UpdateCurves(true);
 
-            Path2D vlh = new Path2D(HasDirection: true);
+            Path2D vlh = new Path2D(isOpened: true);
             vlh.Curves.Add(new Segment2D(
                         new Point2D(100, 100),
                         new Point2D(60, 5)));

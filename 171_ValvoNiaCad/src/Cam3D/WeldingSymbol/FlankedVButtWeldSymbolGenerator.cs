@@ -18,7 +18,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
         protected internal override List<Path2D> Generate(Double a, Double b)
         {
-            Path2D line1 = new Path2D(HasDirection: true);
+            Path2D line1 = new Path2D(isOpened: true);
             line1.Curves.Add(new Segment2D(
                         new Point2D(0, 100),
                         new Point2D(40, 5)));
@@ -26,13 +26,13 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
             // The base runs from x 20 to x 80, past the flank feet at x 40 and x 60, so it sticks
             // out 20 units on each side.
-            Path2D line3 = new Path2D(HasDirection: true);
+            Path2D line3 = new Path2D(isOpened: true);
             line3.Curves.Add(new Segment2D(
                         new Point2D(20, 5),
                         new Point2D(80, 5)));
             line3.UpdateCurves(true);
 
-            Path2D line2 = new Path2D(HasDirection: true);
+            Path2D line2 = new Path2D(isOpened: true);
             line2.Curves.Add(new Segment2D(
                         new Point2D(100, 100),
                         new Point2D(60, 5)));

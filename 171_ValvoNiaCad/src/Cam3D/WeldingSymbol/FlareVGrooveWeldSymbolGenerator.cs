@@ -22,7 +22,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
         /// </summary>
         protected internal override List<Path2D> Generate(Double a, Double b)
         {
-            Path2D arc1 = new Path2D(HasDirection: true);
+            Path2D arc1 = new Path2D(isOpened: true);
             arc1.Curves.Add(new Arc2D(
                         new Point2D(0, 0),
                         new Point2D(40, 0),
@@ -30,7 +30,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                         0.01));
             arc1.UpdateCurves(true);
 
-            Path2D arc2 = new Path2D(HasDirection: true);
+            Path2D arc2 = new Path2D(isOpened: true);
             arc2.Curves.Add(new Arc2D(
                         new Point2D(100, 0),
                         new Point2D(100, 40),

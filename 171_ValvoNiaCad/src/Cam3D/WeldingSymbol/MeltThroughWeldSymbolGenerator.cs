@@ -19,7 +19,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
         protected internal override List<Path2D> Generate(Double a, Double b)
         {
-            Path2D arc1 = new Path2D(HasDirection: true);
+            Path2D arc1 = new Path2D(isOpened: true);
             arc1.Curves.Add(new Arc2D(
                         new Point2D(50, 0),
                         new Point2D(0, 0),

@@ -17,7 +17,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
         internal ReferenceLineAWSDrafter(WeldingSymbolManager manager) : base(manager)
         {
             // Only AWS A2.4 mode is accepted; any other mode throws when constructed.
-            if (Mode != WeldingSymbolRepresentationMode.AWSA24)
+            if (Mode != WeldingSymbolRepresentationMode.AWS24)
             {
                 throw new ArgumentException(jm.fwd(50836));
             }
@@ -49,7 +49,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 // Min to Max of the box is used as the line ends, so the box is expected to have
                 // no height.
                 Segment2D segment = new Segment2D(Bbox.Min, Bbox.Max);
-                list.Add(new Path2D(segment, isClosed: false));
+                list.Add(new Path2D(segment, isOpened: true));
                 return list;
             }
             return null;

@@ -75,14 +75,14 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                         // The solid line runs along the top edge of the box and the dashed line
                         // along the bottom edge, which is why GetHeight reserves vertical space.
                         Segment2D segment2D = new Segment2D(new Point2D(Bbox.Min.X, Bbox.Max.Y), new Point2D(Bbox.Max.X, Bbox.Max.Y));
-                        list.Add(new Path2D(segment2D, isClosed: false));
+                        list.Add(new Path2D(segment2D, isOpened: true));
                         double num = 0.0;
                         // Dashes are 4 long with a 2 gap, stepping by 6; e.g. a width of 15 gives
                         // dashes 0-4, 6-10 and 12-15, the last clipped to the box width.
                         while (num < Bbox.Width)
                         {
                             Segment2D dashSegment = new Segment2D(new Point2D(num + Bbox.Min.X, Bbox.Min.Y), new Point2D((num + 4.0 <= Bbox.Width) ? (num + 4.0 + Bbox.Min.X) : (Bbox.Width + Bbox.Min.X), Bbox.Min.Y));
-                            list.Add(new Path2D(dashSegment, isClosed: false));
+                            list.Add(new Path2D(dashSegment, isOpened: true));
                             num += 6.0;
                         }
                     }
@@ -91,7 +91,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                         // Here the box is expected to be flat, so Min to Max gives a single solid
                         // line.
                         Segment2D segment2D2 = new Segment2D(Bbox.Min, Bbox.Max);
-                        list.Add(new Path2D(segment2D2, isClosed: false));
+                        list.Add(new Path2D(segment2D2, isOpened: true));
                     }
                 }
                 // With no above side the list is returned empty rather than null, so callers must

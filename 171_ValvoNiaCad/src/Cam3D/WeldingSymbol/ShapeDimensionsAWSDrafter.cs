@@ -99,7 +99,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 string strValue;
                 // Inch parts show the value as feet and inches, rounded by the global unit
                 // rounding; other units use the fixed number format.
-                if (Manager.PartUnit == Unite.Pouce)
+                if (Manager.PartUnit == Unite.Imperial)
                     strValue = ConversionFunctions.SetPiedPouce(ShapeLine.Length, 2, g.Param.UnitRnd);
                 else
                     strValue = ShapeLine.Length.ToString(jm.fwd(50914));
@@ -117,7 +117,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                     str += jm.fwd(50943);
 
                 string strValue;
-                if (Manager.PartUnit == Unite.Pouce)
+                if (Manager.PartUnit == Unite.Imperial)
                     strValue = ConversionFunctions.SetPiedPouce(ShapeLine.Pitch, 2, g.Param.UnitRnd);
                 else
                     strValue = ShapeLine.Pitch.ToString(jm.fwd(50914));

@@ -34,7 +34,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
                 // In feet-and-inches mode the metric string is replaced by the converted text,
                 // rounded with Param.UnitRnd.
-                if (this.Manager.PartUnit == Enums.Unite.Pied_Pouce) str = ConversionFunctions.SetPiedPouce(this.ShapeLine.Pitch, 2, Param.UnitRnd);
+                if (this.Manager.PartUnit == Enums.Unite.Imperial) str = ConversionFunctions.SetPiedPouce(this.ShapeLine.Pitch, 2, Param.UnitRnd);
                 str = (string.IsNullOrEmpty(str)) ? string.Empty : str;
                 // Reserves room for the pitch text plus four characters at the font width, so the
                 // result shrinks as the pitch string grows; e.g. pitch 150 gives "150", so
@@ -92,7 +92,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 double length = this.ShapeLine.Length;
                 string str = length.ToString("###.#");
 
-                if (this.Manager.PartUnit == Enums.Unite.Pied_Pouce) str = ConversionFunctions.SetPiedPouce(this.ShapeLine.Length, 2, Param.UnitRnd);
+                if (this.Manager.PartUnit == Enums.Unite.Imperial) str = ConversionFunctions.SetPiedPouce(this.ShapeLine.Length, 2, Param.UnitRnd);
                 str = (string.IsNullOrEmpty(str)) ? string.Empty : str;
                 text += str;
             }
@@ -109,7 +109,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 double length = this.ShapeLine.Pitch;
                 string str = length.ToString("###.#");
 
-                if (this.Manager.PartUnit == Enums.Unite.Pied_Pouce) str = ConversionFunctions.SetPiedPouce(this.ShapeLine.Pitch, 2, Param.UnitRnd);
+                if (this.Manager.PartUnit == Enums.Unite.Imperial) str = ConversionFunctions.SetPiedPouce(this.ShapeLine.Pitch, 2, Param.UnitRnd);
                 str = (string.IsNullOrEmpty(str)) ? string.Empty : str;
                 text = text + str + " weld";
             }

@@ -19,7 +19,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
         {
             // The second segment starts where the first ends, at (0, 100), so the path stays
             // continuous.
-            Path2D line1 = new Path2D(HasDirection: true);
+            Path2D line1 = new Path2D(isOpened: true);
             line1.Curves.Add(new Segment2D(
                         new Point2D(0, 0),
                         new Point2D(0, 100)));

@@ -19,7 +19,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
         protected internal override List<Path2D> Generate(Double a, Double b)
         {
             // Vertical edge up to (0, 100), then a diagonal down to (100, 0), joined end to start.
-            Path2D line1 = new Path2D(HasDirection: true);
+            Path2D line1 = new Path2D(isOpened: true);
             line1.Curves.Add(new Segment2D(
                         new Point2D(0, 0),
                         new Point2D(0, 100)));

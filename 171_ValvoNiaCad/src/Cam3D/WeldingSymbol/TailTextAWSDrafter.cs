@@ -9,7 +9,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
     {
 		internal TailTextAWSDrafter(WeldingSymbolManager manager) : base(manager)
 		{
-			if (base.Mode != WeldingSymbolRepresentationMode.AWS)
+			if (base.Mode != WeldingSymbolRepresentationMode.AWS24)
 			{
 				throw new ArgumentException();
 			}

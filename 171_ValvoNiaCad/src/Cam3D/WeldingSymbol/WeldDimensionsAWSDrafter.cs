@@ -7,7 +7,6 @@ using ValvoNia.Base.Tools;
 using static ValvoNia.Base.Param;
 
 using ValvoNia.Cad.Macro.Ini;
-using jm = ValvoNia.Cad.Macro.MacroManager.NLI09;
 
 using System;
 using System.Drawing;
@@ -53,7 +52,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 		{
 			// Only AWS mode is accepted; building this drafter for another mode throws instead of
 			// drawing wrong dimensions.
-			if (this.Mode != WeldingSymbolRepresentationMode.AWS)
+			if (this.Mode != WeldingSymbolRepresentationMode.AWS24)
 			{
 				throw new ArgumentException("The specified representation mode is not AWS");
 			}
@@ -71,7 +70,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 				s = this.WeldLine.Size.ToString(jm.fwd(50655));
 				// In inches the formatted number is replaced by a feet-inch text rounded with
 				// UnitRnd; an empty result falls back to "-".
-				if (this.Manager.PartUnit == Unite.Inch)
+				if (this.Manager.PartUnit == Unite.Imperial)
 					s = ConversionFunctions.SetPiedPouce(this.WeldLine.Size, 2, UnitRnd);
 				if (string.IsNullOrEmpty(s))
 					s = "-";
@@ -91,7 +90,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 				string key = "(";
 				double num = (double)this.WeldLine.EffectiveThroat;
 				s = key + num.ToString(jm.fwd(50655)) + jm.fwd(50665);
-				if (this.Manager.PartUnit == Unite.Inch)
+				if (this.Manager.PartUnit == Unite.Imperial)
 				{
 					s = "(" + ConversionFunctions.SetPiedPouce(this.WeldLine.EffectiveThroat, 2, UnitRnd) + jm.fwd(50665);
 				}

@@ -28,7 +28,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
             if (WeldLine.Size > 0.0)
             {
                 string text2 = WeldLine.Size.ToString(MeasurementResource.SymbolWelding_LenghValue);
-                if (base.Manager.PartUnit == Unite.ImperialUnits)
+                if (base.Manager.PartUnit == Unite.Imperial)
                 {
                     // Imperial parts replace the metric string with a feet-inch form at 2
                     // decimals.
@@ -48,7 +48,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                     text += "/";
                 }
                 string text3 = "(" + WeldLine.EffectiveThroat.ToString(MeasurementResource.SymbolWelding_LenghValue) + ")";
-                if (base.Manager.PartUnit == Unite.ImperialUnits)
+                if (base.Manager.PartUnit == Unite.Imperial)
                 {
                     text3 = "(" + ConversionFunctions.SetPiedPouce(WeldLine.EffectiveThroat, 2, Param.UnitRnd) + ")";
                 }

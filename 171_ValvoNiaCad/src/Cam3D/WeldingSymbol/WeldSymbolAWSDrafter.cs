@@ -22,7 +22,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 // BelowLine and the below side from AboveLine.
                 switch (this.Position)
                 {
-                    case ElementPosition.AbovealSide:
+                    case ElementPosition.AboveSide:
                         return this.Manager.Weld.BelowLine;
 
                     case ElementPosition.BelowSide:
@@ -73,7 +73,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 {
                     switch (this.Position)
                     {
-                        case ElementPosition.AbovealSide:
+                        case ElementPosition.AboveSide:
                             if (this.Manager.Symbol.BelowLine.WeldLineSymbol.Bbox != null &&
                                 this.Manager.Symbol.AboveLine.WeldLineDimensions.Bbox.Width != this.Manager.Symbol.BelowLine.WeldLineDimensions.Bbox.Width)
                             {
@@ -101,7 +101,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
                 switch (Position)
                 {
-                    case ElementPosition.AbovealSide:
+                    case ElementPosition.AboveSide:
                         bbox.TransformBy(new Translation2D(new Vector2D(0, 0)));
                         break;
 
@@ -122,7 +122,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
         {
             if (this.Enabled && (this.Bbox != null))
             {
-                List<Path2D> curves = this.dxu();
+                List<Path2D> curves = this.GeneratePaths();
 
                 if (curves != null)
                 {

@@ -166,7 +166,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                         case WeldingSymbolRepresentationMode.ISO2553:
                             this.generator = new EdgeFlangeISOWeldSymbolGenerator();
                             break;
-                        case WeldingSymbolRepresentationMode.AWS:
+                        case WeldingSymbolRepresentationMode.AWS24:
                             this.generator = new EdgeFlangeAWSWeldSymbolGenerator();
                             break;
                     }
@@ -283,7 +283,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                         case WeldingSymbolRepresentationMode.ISO2553:
                             this.generator = new EdgeISOWeldSymbolGenerator();
                             break;
-                        case WeldingSymbolRepresentationMode.AWS:
+                        case WeldingSymbolRepresentationMode.AWS24:
                             this.generator = new EdgeAWSWeldSymbolGenerator();
                             break;
                     }

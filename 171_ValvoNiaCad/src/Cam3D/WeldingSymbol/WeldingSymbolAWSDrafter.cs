@@ -20,7 +20,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 			: base(manager)
 		{
 			// Only AWS mode is accepted; any other mode throws before any element is added.
-			if(this.Mode != WeldingSymbolRepresentationMode.AWS)
+			if(this.Mode != WeldingSymbolRepresentationMode.AWS24)
 			{
 				throw new ArgumentException("The specified representation mode is not AWS");
 			}

@@ -217,7 +217,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 {
                     switch (this.Position)
                     {
-                        case ElementPosition.TopSide:
+                        case ElementPosition.AboveSide:
                             {
                                 return this.Manager.Weld.AboveLine;
                             }
@@ -357,7 +357,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 {
                     switch (this.Position)
                     {
-                        case ElementPosition.TopSide:
+                        case ElementPosition.AboveSide:
                             {
                                 // In the AWS layout the top drafter line reads the weld's below
                                 // line and the bottom drafter line reads the above line, the
@@ -419,7 +419,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 {
                     switch (this.Position)
                     {
-                        case ElementPosition.TopSide:
+                        case ElementPosition.AboveSide:
                             {
                                 return this.Manager.Weld.AboveLine;
                             }
@@ -441,7 +441,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 {
                     switch (this.m_Position)
                     {
-                        case ElementPosition.TopSide:
+                        case ElementPosition.AboveSide:
                             {
                                 // Resolves the sibling line drafter of the same position through
                                 // the manager's drafter, so it is null until the manager has
@@ -552,7 +552,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 {
                     switch (this.Position)
                     {
-                        case ElementPosition.TopSide:
+                        case ElementPosition.AboveSide:
                             {
                                 return this.Manager.Weld.AboveLine;
                             }

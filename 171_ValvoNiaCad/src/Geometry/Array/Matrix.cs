@@ -181,6 +181,14 @@ namespace ValvoNia.Cad.Geometry.Array
         }
 
         /// <summary>
+        /// This matrix times b.
+        /// </summary>
+        public Matrix Multiply(Matrix b)
+        {
+            return Multiply(this, b);
+        }
+
+        /// <summary>
         /// Matrix times column vector.
         /// </summary>
         public static Vector operator *(Matrix m, Vector v)

@@ -105,7 +105,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         }
 
         #region Convert to Path3D
-        public Path3D ToPath3D(double z)
+        public Path3D ToPath3D(double z = 0)
         {
             Path3D toret = new Path3D(this.isOpened);
             if (this.curves != null)

@@ -198,7 +198,7 @@ namespace ValvoNia.Cad.Graphics.Managers
                             }
                             catch(Exception ex)
                             {
-                                entity.Error = new GraphicsError(ObjectErrorType.ThreadingToBrepException, text: ex.GetType() + " concerning BREP conversion:" + ex.Message);
+                                entity.Error = new GraphicsError(ObjectErrorType.ThreadingToBrepException, ex.GetType() + " concerning BREP conversion:" + ex.Message);
                             }
                             // Failed entities are still updated and stored, so they can be found
                             // later by their Error.
@@ -284,7 +284,7 @@ namespace ValvoNia.Cad.Graphics.Managers
                             }
                             catch (Exception ex)
                             {
-                                entity.Error = new GraphicsError(ObjectErrorType.ThreadingToBrepException, text: ex.GetType() + " concerning MESH conversion:" + ex.Message);
+                                entity.Error = new GraphicsError(ObjectErrorType.ThreadingToBrepException, ex.GetType() + " concerning MESH conversion:" + ex.Message);
                             }
                             // Failed mesh entities are stored too, so callers must check Error
                             // rather than rely on the list holding only valid meshes.

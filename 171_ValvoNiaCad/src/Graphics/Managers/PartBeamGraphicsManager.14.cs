@@ -170,7 +170,7 @@ public sealed partial class PartBeamGraphicsManager : PartGraphicsManager
                                 // Conversion only runs on a valid source. A source that already
                                 // carries an error gets an invalid-graphics error instead of being
                                 // converted.
-                                GraphicsHelper.EyeshotHelper.ToBrep(item, entity);
+                                EyeshotHelper.ToBrep(item, entity);
                             }
                             else
                             {
@@ -256,7 +256,7 @@ public sealed partial class PartBeamGraphicsManager : PartGraphicsManager
                             {
                                 entity.CopyFrom(item);
 
-                                GraphicsHelper.EyeshotHelper.ToMesh(item, entity);
+                                EyeshotHelper.ToMesh(item, entity);
                             }
                             else
                             {

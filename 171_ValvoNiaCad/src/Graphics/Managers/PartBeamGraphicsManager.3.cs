@@ -162,12 +162,12 @@ namespace ValvoNia.Cad.Graphics.Managers
                                                 {
                                                     // The entity is still stored and returned with this
                                                     // error, so callers must check Error.
-                                                    geomEnt.Error = new Model.GraphicsError(Model.ObjectErrorType.InvalidGeometry);
+                                                    geomEnt.Error = new Model.GraphicsError(ObjectErrorType.InvalidGeometry);
                                                 }
                                             }
                                             catch (Exception exc)
                                             {
-                                                geomEnt.Error = new Model.GraphicsError(Model.ObjectErrorType.Error, exc.GetType() + " - " + exc.Message);
+                                                geomEnt.Error = new Model.GraphicsError(ObjectErrorType.Error, exc.GetType() + " - " + exc.Message);
                                             }
 
                                             // Entities that carry an error are also updated,
@@ -309,14 +309,14 @@ namespace ValvoNia.Cad.Graphics.Managers
                                                 }
                                                 else
                                                 {
-                                                    geomEnt.Error = new Model.GraphicsError(Model.ObjectErrorType.InvalidGeometry);
+                                                    geomEnt.Error = new Model.GraphicsError(ObjectErrorType.InvalidGeometry);
                                                 }
                                             }
                                             catch (Exception exc)
                                             {
                                                 // The exception type and message are stored on the
                                                 // entity, which is still stored and returned.
-                                                geomEnt.Error = new Model.GraphicsError(Model.ObjectErrorType.Error, exc.GetType() + " - " + exc.Message);
+                                                geomEnt.Error = new Model.GraphicsError(ObjectErrorType.Error, exc.GetType() + " - " + exc.Message);
                                             }
 
                                             geomEnt.Update(entityUpdateMode);

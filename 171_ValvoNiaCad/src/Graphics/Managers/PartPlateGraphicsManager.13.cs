@@ -53,7 +53,7 @@ namespace ValvoNia.Cad.Graphics.Managers
                             {
                                 model.CopyFrom(PartSolidPlateBrep);
 
-                                EyeshotHelper.ToMesh(entity1: PartSolidPlateBrep, entity2: model);
+                                EyeshotHelper.ToMesh(PartSolidPlateBrep, model);
                             }
                             else
                             {
@@ -117,7 +117,7 @@ namespace ValvoNia.Cad.Graphics.Managers
 
                                 // Geometry is converted into the entity that already holds the
                                 // data copied on the line above.
-                                EyeshotHelper.ToBrep(entity1: ProfileSectionSolidExtruded, entity2: model); //3. Convert ExtrudedEntity ==> BRepEntity                       
+                                EyeshotHelper.ToBrep(ProfileSectionSolidExtruded, model); //3. Convert ExtrudedEntity ==> BRepEntity                       
                             }
                             else
                             {

@@ -70,12 +70,12 @@ namespace ValvoNia.Cad.Graphics.Model
             internal set {
                 data = value;
                 if (data != null) {
-                    Add(typeof(EntityType).Name, Enum.GetName(typeof(Cad.Description.EntityType), data.Type));
-                    Add(typeof(ObjectType).Name, Enum.GetName(typeof(Cad.Description.ObjectType), data.ObjectType));
-                    Add(typeof(ModellingType).Name, Enum.GetName(typeof(Cad.Description.ModellingType), data.Modelling));
-                    Add(typeof(RepresentationLevel).Name, Enum.GetName(typeof(Cad.Description.RepresentationLevel), data.Level));
-                    Add(typeof(DeformationState).Name, Enum.GetName(typeof(Cad.Description.DeformationState), data.Deformation));
-                    Add(typeof(EntityDisplayType).Name, Enum.GetName(typeof(Cad.Description.EntityDisplayType), data.DisplayType));
+                    Add(typeof(EntityType).Name, Enum.GetName(typeof(EntityType), data.Type));
+                    Add(typeof(ObjectType).Name, Enum.GetName(typeof(ObjectType), data.ObjectType));
+                    Add(typeof(ModellingType).Name, Enum.GetName(typeof(ModellingType), data.Modelling));
+                    Add(typeof(RepresentationLevel).Name, Enum.GetName(typeof(RepresentationLevel), data.Level));
+                    Add(typeof(DeformationState).Name, Enum.GetName(typeof(DeformationState), data.Deformation));
+                    Add(typeof(EntityDisplayType).Name, Enum.GetName(typeof(EntityDisplayType), data.DisplayType));
                 }
             }
         }

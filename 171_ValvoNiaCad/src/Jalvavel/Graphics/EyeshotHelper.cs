@@ -1,3 +1,4 @@
+using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using ValvoNia.Cad.Graphics;
@@ -11,12 +12,12 @@ using System.Threading.Tasks;
 using Color = System.Drawing.Color;
 using SGC = ValvoNia.Cad.Geometry.Geometry3D;
 
-namespace Jalvavel.Graphics
+namespace ValvoNia.Cad.Graphics
 {
     /// <summary>
     /// Classe di supporto per <seealso cref="devDept.Eyeshot"/>
     /// </summary>
-    public static class EyeshotHelper
+    public static partial class EyeshotHelper
     {
         /// <summary>
         /// Restituisce un nuovo solido rimuovendo i solidi inseriti con <b>removeSolidDataList</b> sulla base del solido inserito con <b>baseSolidData</b>
@@ -42,7 +43,7 @@ namespace Jalvavel.Graphics
                 // A base whose ItemData is Deformed changes how cut-outs are handled: each cut-out
                 // is removed as a difference against the matching milling intersection instead of
                 // directly.
-                bool allContoursAreDeformed = baseSolidData.ItemData == null ? false : baseSolidData.ItemData.Deformation == DeformationState.Deformed;//1.INT
+                bool allContoursAreDeformed = baseSolidData.ItemData == null ? false : baseSolidData.ItemData.Deformation == Jalvavel.Graphics.DeformationState.Deformed;//1.INT
 
                 //eseguo tutte le sottrazioni    
                 List<Solid> DEFContours = new List<Solid>();
@@ -147,7 +148,7 @@ namespace Jalvavel.Graphics
         /// <param name="keepColors">Mantenere i colori originali (true) o mantenere il colore del solido base (false)</param>
         /// <exception cref="ArgumentNullException"></exception>
         /// <returns></returns>
-        public static Solid GetSolidByRemove(Solid baseSolid, List<Solid> removeSolidList, bool keepColors = false)
+        public static Solid GetSolidByRemove(this Solid baseSolid, List<Solid> removeSolidList, bool keepColors = false)
         {
             if (baseSolid == null) { throw new ArgumentNullException(nameof(baseSolid)); }
             if (removeSolidList == null) { throw new ArgumentNullException(nameof(removeSolidList)); }
@@ -172,7 +173,7 @@ namespace Jalvavel.Graphics
         /// <param name="keepColors">Mantenere i colori originali (true) o mantenere il colore del solido base (false)</param>
         /// <exception cref="ArgumentNullException"></exception>
         /// <returns></returns>
-        public static Solid GetSolidByRemove(Solid baseSolid, Solid removeSolid, bool keepColors = false)
+        public static Solid GetSolidByRemove(this Solid baseSolid, Solid removeSolid, bool keepColors = false)
         {
             if (baseSolid == null) { throw new ArgumentNullException(nameof(baseSolid)); }
             if (removeSolid == null) { throw new ArgumentNullException(nameof(removeSolid)); }

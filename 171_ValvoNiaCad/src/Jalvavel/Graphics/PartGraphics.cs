@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using Jalvavel.Graphics.GraphicsData;
+using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
 
 namespace Jalvavel.Graphics {
     public class PartGraphics : EntityGraphics {

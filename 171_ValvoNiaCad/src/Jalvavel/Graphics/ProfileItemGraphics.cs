@@ -1,4 +1,5 @@
 using Jalvavel.Graphics.GraphicsData;
+using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
 
 namespace Jalvavel.Graphics
 {

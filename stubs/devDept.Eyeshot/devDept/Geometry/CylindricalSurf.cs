@@ -11,6 +11,9 @@ namespace devDept.Geometry
 
         public double Radius { get; set; }
 
+        /// <summary>The placement frame: its Z axis is the cylinder axis.</summary>
+        public Plane Plane => Frame;
+
         /// <summary>The placement frame of the surface as a planar surface.</summary>
         public static explicit operator PlanarSurf(CylindricalSurf surf)
         {

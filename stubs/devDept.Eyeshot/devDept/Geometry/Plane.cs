@@ -23,7 +23,28 @@ namespace devDept.Geometry
             AxisZ = z;
         }
 
+        /// <summary>A plane through origin square to normal; AxisX is taken square to the normal, from the world axis least aligned with it.</summary>
+        public Plane(Point3D origin, Vector3D normal)
+        {
+            Origin = new Point3D(origin.X, origin.Y, origin.Z);
+            var z = new Vector3D(normal.X, normal.Y, normal.Z);
+            z.Normalize();
+            var w = System.Math.Abs(z.X) < 0.9 ? Vector3D.AxisX : Vector3D.AxisY;
+            var y = Vector3D.Cross(z, w);
+            y.Normalize();
+            var x = Vector3D.Cross(y, z);
+            AxisX = x;
+            AxisY = y;
+            AxisZ = z;
+        }
+
         public Point3D Origin { get; set; }
+
+        /// <summary>The signed distance of a point from the plane, positive on the AxisZ side.</summary>
+        public double DistanceTo(Point3D point)
+        {
+            return (point.X - Origin.X) * AxisZ.X + (point.Y - Origin.Y) * AxisZ.Y + (point.Z - Origin.Z) * AxisZ.Z;
+        }
 
         public Vector3D AxisX { get; private set; }
 
@@ -32,7 +53,7 @@ namespace devDept.Geometry
         public Vector3D AxisZ { get; private set; }
 
         /// <summary>Turns the plane over: AxisY and AxisZ change sign, AxisX stays.</summary>
-        internal void Flip()
+        public void Flip()
         {
             AxisY = new Vector3D(-AxisY.X, -AxisY.Y, -AxisY.Z);
             AxisZ = new Vector3D(-AxisZ.X, -AxisZ.Y, -AxisZ.Z);
@@ -75,6 +96,11 @@ namespace devDept.Geometry
         {
             Origin = new Point3D(Origin.X + delta.X, Origin.Y + delta.Y, Origin.Z + delta.Z);
             UpdateEquation();
+        }
+
+        public void Translate(double dx, double dy, double dz)
+        {
+            Translate(new Vector3D(dx, dy, dz));
         }
 
         public void TransformBy(Transformation transformation)

@@ -33,6 +33,16 @@ namespace devDept.Geometry
         /// <summary>The vector from the origin to this point.</summary>
         public Vector3D AsVector => new Vector3D(X, Y, Z);
 
+        /// <summary>The distance to the nearest point of the segment.</summary>
+        public double DistanceTo(Segment3D segment)
+        {
+            double dx = segment.P1.X - segment.P0.X, dy = segment.P1.Y - segment.P0.Y, dz = segment.P1.Z - segment.P0.Z;
+            double len2 = dx * dx + dy * dy + dz * dz;
+            double t = len2 == 0 ? 0 : ((X - segment.P0.X) * dx + (Y - segment.P0.Y) * dy + (Z - segment.P0.Z) * dz) / len2;
+            t = System.Math.Max(0, System.Math.Min(1, t));
+            return DistanceTo(new Point3D(segment.P0.X + t * dx, segment.P0.Y + t * dy, segment.P0.Z + t * dz));
+        }
+
         public double DistanceTo(Point3D other)
         {
             return Distance(this, other);

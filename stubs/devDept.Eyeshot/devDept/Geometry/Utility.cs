@@ -4,6 +4,27 @@ namespace devDept.Geometry
     public static class Utility
     {
         /// <summary>
+        /// Joins the curves, in the order given, into chains where each curve starts within tolerance of the
+        /// previous one's end; a chain of one curve stays as it is, a longer one becomes a composite curve.
+        /// </summary>
+        public static devDept.Eyeshot.Entities.ICurve[] GetConnectedCurves(System.Collections.Generic.IList<devDept.Eyeshot.Entities.ICurve> curves, double tolerance = 1e-6)
+        {
+            var chains = new System.Collections.Generic.List<System.Collections.Generic.List<devDept.Eyeshot.Entities.ICurve>>();
+            foreach (var curve in curves)
+            {
+                var last = chains.Count > 0 ? chains[chains.Count - 1] : null;
+                if (last != null && last[last.Count - 1].EndPoint.DistanceTo(curve.StartPoint) <= tolerance)
+                    last.Add(curve);
+                else
+                    chains.Add(new System.Collections.Generic.List<devDept.Eyeshot.Entities.ICurve> { curve });
+            }
+            var result = new devDept.Eyeshot.Entities.ICurve[chains.Count];
+            for (int i = 0; i < chains.Count; i++)
+                result[i] = chains[i].Count == 1 ? chains[i][0] : new devDept.Eyeshot.Entities.CompositeCurve(chains[i]);
+            return result;
+        }
+
+        /// <summary>
         /// The factor that turns a length in the first unit into the second unit (Millimeters to Inches gives
         /// 1 / 25.4). Unitless counts as millimetres.
         /// </summary>

@@ -77,7 +77,7 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
 
                     // Only the plate code gives a plate item. Every other section code, including
                     // unknown, counts as a beam.
-                    if (buffer.Profile.DSTVProgarlaVel == DstvProgarlaVel.Plate)
+                    if (buffer.Profile.DSTVProgarlaVel == DstvProgarlaVel.B)
                     {
                         profileitem.ProfileType = ProfileType.Plate;
                     }
@@ -183,7 +183,7 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
                         profile = RO(buffer);
 
                         break;
-                    case DstvProgarlaVel.Plate:
+                    case DstvProgarlaVel.B:
                         profile = Plate(buffer);
 
                         break;
@@ -194,7 +194,7 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
                     case DstvProgarlaVel.T:
                         profile = T(buffer);
                         break;
-                    case DstvProgarlaVel.UnknownProfile:
+                    case DstvProgarlaVel.SO:
                         profile = Unknown(buffer);
                         break;
                 }

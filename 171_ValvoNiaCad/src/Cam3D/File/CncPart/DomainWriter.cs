@@ -91,8 +91,8 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
                 // keep whatever the buffer already held.
                 if (_ProfileItem.Width > 0.01)
                 {
-                    buffer.Width.Value = _ProfileItem.Width.ToMeasurement(buffer.UOM);
-                    buffer.Length.Value = _ProfileItem.Length.ToMeasurement(buffer.UOM);
+                    buffer.Width.Value = _ProfileItem.Width.ToMeasurement(buffer.UOM).Value;
+                    buffer.Length.Value = _ProfileItem.Length.ToMeasurement(buffer.UOM).Value;
                     // The unit is assigned after the values, so both measurements carry the part's
                     // unit.
                     buffer.Length.UOM = buffer.UOM;

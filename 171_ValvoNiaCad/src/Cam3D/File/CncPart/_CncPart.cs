@@ -174,7 +174,7 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
             Type = Cam3DType.Unknown;
             // Metric is the default, and ShouldSerializeUOM omits the attribute for it, so a file
             // with no UOM attribute reads back as metric.
-            UOM = Base.Enums.UOM.Metric;
+            UOM = Base.Enums.UOM.mm;
             Length = new Base.Measurement();
             Width = new Base.Measurement();
             Profile = new _CncPartProfile();

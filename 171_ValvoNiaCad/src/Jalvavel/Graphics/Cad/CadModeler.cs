@@ -69,7 +69,7 @@ namespace Jalvavel.Graphics.Cad
 					var s = new CadSolid(entity, entityType, entitySubtype);
 					if (geometry != null)
 					{
-						if (geometry.CadType != default(Cad3DType))
+						if (geometry.CadType != default(ValvoNia.Cad.Geometry.CadGeometryType))
 						{
 							s.Geometry = geometry;
 						}

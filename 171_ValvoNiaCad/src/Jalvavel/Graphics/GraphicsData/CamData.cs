@@ -70,7 +70,7 @@ namespace Jalvavel.Graphics.GraphicsData
         {
             this.type = GraphicsDataType.Cam;
             this.camString = string.Empty;
-            this.profile = Profile_Category.Undefined;
+            this.profile = Profile_Category.Null;
         }
 
         /// <summary>

@@ -180,7 +180,7 @@ namespace Jalvavel.Graphics.GraphicsData
 			byte[] leftByte = left.GetBytes();
 			byte[] rightByte = right.GetBytes();
 
-			return Core.Base.Tools.CompareFunctions.CompareByte(leftByte, rightByte);
+			return ValvoNia.Base.Tools.CompareFunctions.CompareByte(leftByte, rightByte);
 		}
 
 		public static bool operator !=(SolidCollectionData left, SolidCollectionData right)

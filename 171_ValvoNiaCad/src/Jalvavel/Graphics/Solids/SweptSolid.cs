@@ -11,6 +11,7 @@ using System.Linq;
 using Vector2D = devDept.Geometry.Vector2D;
 using Vector3D = devDept.Geometry.Vector3D;
 using PlanarSurface = ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface;
+using SweepMethod = ValvoNia.Cad.Geometry.SweepMethod;
 
 namespace Jalvavel.Graphics.Solids
 {

@@ -11,6 +11,8 @@ namespace Jalvavel.Graphics.Step
     using System.Collections.Generic;
     using System.Drawing;
     using Transformation = devDept.Geometry.Transformation;
+    using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
+    using DeformationState = Jalvavel.Graphics.DeformationState;
 
     public class AssemblyStepConverter : StepConverter
     {

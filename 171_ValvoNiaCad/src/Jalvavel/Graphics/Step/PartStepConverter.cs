@@ -13,6 +13,8 @@ namespace Jalvavel.Graphics.Step
 
     using devDept.Eyeshot.Control;
     using devDept.Eyeshot.Entities;
+    using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
+    using DeformationState = Jalvavel.Graphics.DeformationState;
 
 
     /// <summary>
@@ -402,7 +404,7 @@ namespace Jalvavel.Graphics.Step
             {
                 if (this.deformedProfileSolid.Solid != null)
                 {
-                    var solids = this.deformedProfileSolid.Solid.GetSolids3D(this.tolerance);
+                    var solids = this.deformedProfileSolid.Solid.GetSolids3D(tolerance);
 
                     if (solids != null)
                     {
@@ -459,7 +461,7 @@ namespace Jalvavel.Graphics.Step
                                     // skipped.
                                     if (model is ExtrudedSolid)
                                     {
-                                        var outlineSolids = ((ExtrudedSolid)model).GetSolids3D(this.tolerance);
+                                        var outlineSolids = ((ExtrudedSolid)model).GetSolids3D(tolerance);
 
                                         if (outlineSolids != null)
                                         {
@@ -577,7 +579,7 @@ namespace Jalvavel.Graphics.Step
 
                                     if (model is ExtrudedSolid)
                                     {
-                                        var inlineSolids = ((ExtrudedSolid)model).GetSolids3D(this.tolerance);
+                                        var inlineSolids = ((ExtrudedSolid)model).GetSolids3D(tolerance);
 
                                         if (inlineSolids != null)
                                         {
@@ -631,7 +633,7 @@ namespace Jalvavel.Graphics.Step
                                     // extruded.
                                     if (model is SweptSolid)
                                     {
-                                        var chanferSolids = ((SweptSolid)model).GetSolids3D(this.tolerance);
+                                        var chanferSolids = ((SweptSolid)model).GetSolids3D(tolerance);
 
                                         if (chanferSolids != null)
                                         {
@@ -717,7 +719,7 @@ namespace Jalvavel.Graphics.Step
                                             // extrusion direction. For example, with tolerance
                                             // 0.01 and extrusion along +Z, the hole face moves
                                             // 0.01 along -Z.
-                                            translate = new Translation3D(extrusion * this.tolerance);
+                                            translate = new Translation3D(extrusion * tolerance);
 
                                             // This moves the face outline of the ExtrudedSolid
                                             // held by the hole data itself, not of a copy. The
@@ -733,7 +735,7 @@ namespace Jalvavel.Graphics.Step
 
                                         // The solids are built after the adjustment, so the
                                         // shifted and lengthened geometry is what gets cut.
-                                        ahsesSolids = extrudedSolid.GetSolids3D(this.tolerance);
+                                        ahsesSolids = extrudedSolid.GetSolids3D(tolerance);
 
                                         if (ahsesSolids != null)
                                         {
@@ -764,7 +766,7 @@ namespace Jalvavel.Graphics.Step
                                     {
                                         if (model is ConeSolid)
                                         {
-                                            var coneSolids = ((ConeSolid)model).GetSolids3D(this.tolerance);
+                                            var coneSolids = ((ConeSolid)model).GetSolids3D(tolerance);
 
                                             if (coneSolids != null)
                                             {
@@ -792,7 +794,7 @@ namespace Jalvavel.Graphics.Step
                                         {
                                             if (model is SpringSolid)
                                             {
-                                                var springSolids = ((SpringSolid)model).GetSolids3D(this.tolerance);
+                                                var springSolids = ((SpringSolid)model).GetSolids3D(tolerance);
 
                                                 if (springSolids != null)
                                                 {
@@ -848,7 +850,7 @@ namespace Jalvavel.Graphics.Step
 
                                     if (model is ExtrudedSolid)
                                     {
-                                        var millingSolids = ((ExtrudedSolid)model).GetSolids3D(this.tolerance);
+                                        var millingSolids = ((ExtrudedSolid)model).GetSolids3D(tolerance);
 
                                         if (millingSolids != null)
                                         {
@@ -904,7 +906,7 @@ namespace Jalvavel.Graphics.Step
 
                                     if (model is ExtrudedSolid)
                                     {
-                                        var breakSolids = ((ExtrudedSolid)model).GetSolids3D(this.tolerance);
+                                        var breakSolids = ((ExtrudedSolid)model).GetSolids3D(tolerance);
 
                                         if (breakSolids != null)
                                         {
@@ -960,7 +962,7 @@ namespace Jalvavel.Graphics.Step
 
                                     if (model is ExtrudedSolid)
                                     {
-                                        var macroSolids = ((ExtrudedSolid)model).GetSolids3D(this.tolerance);
+                                        var macroSolids = ((ExtrudedSolid)model).GetSolids3D(tolerance);
 
                                         if (macroSolids != null)
                                         {

@@ -10,5 +10,8 @@ namespace devDept.Eyeshot.Entities
             : base(plane, center, radius, start, end, clockwise)
         {
         }
+
+        /// <summary>The point halfway along the arc.</summary>
+        public Point3D MidPoint => PointAt((domainLow + domainHigh) / 2.0);
     }
 }

@@ -1,4 +1,8 @@
 // Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Entities), which no registry serves.
+using System.Collections.Generic;
+using System.Linq;
+using devDept.Geometry;
+
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A boundary-represented solid. Only the selection clearing that the workspace calls is held.</summary>
@@ -17,6 +21,40 @@ namespace devDept.Eyeshot.Entities
         {
         }
 
+        /// <summary>The faces of the solid; the stand-in holds the ones it was given.</summary>
+        public Face[] Faces { get; set; } = new Face[0];
+
+        /// <summary>The edges of the solid; faces refer to them by index.</summary>
+        public Edge[] Edges { get; set; } = new Edge[0];
+
+        /// <summary>The surfaces of all faces, face by face.</summary>
+        public Surface[] ConvertToSurfaces(double tolerance)
+        {
+            return Faces.SelectMany(f => f.Parametric).ToArray();
+        }
+
+        /// <summary>Topology repair belongs to the modelling kernel: the stand-in keeps the topology it holds.</summary>
+        public void FixTopology()
+        {
+        }
+
+        /// <summary>Rebuilding belongs to the modelling kernel: the stand-in keeps the faces and edges it holds.</summary>
+        public void Rebuild(int tolerance, bool checkTopology)
+        {
+        }
+
+        /// <summary>Section curves belong to the modelling kernel: the stand-in finds none.</summary>
+        public ICurve[] Intersection(Surface surface)
+        {
+            return new ICurve[0];
+        }
+
+        /// <summary>Cutting belongs to the modelling kernel: the stand-in leaves the solid whole and says the plane missed it.</summary>
+        public booleanFailureType CutBy(Plane plane)
+        {
+            return booleanFailureType.NoIntersection;
+        }
+
         /// <summary>A corner of the brep.</summary>
         public class Vertex
         {
@@ -25,21 +63,83 @@ namespace devDept.Eyeshot.Entities
         /// <summary>A curve bounded by two vertices.</summary>
         public class Edge
         {
+            /// <summary>The curve the edge runs along.</summary>
+            public ICurve Curve { get; set; }
+
+            /// <summary>Indexes in <see cref="Faces"/> of the faces that share the edge.</summary>
+            public int[] Parents { get; set; } = new int[0];
         }
 
         /// <summary>An edge as a loop runs along it.</summary>
         public class OrientedEdge
         {
+            public OrientedEdge(int curveIndex, bool sense)
+            {
+                CurveIndex = curveIndex;
+                Sense = sense;
+            }
+
+            /// <summary>Index of the edge in <see cref="Edges"/>.</summary>
+            public int CurveIndex { get; }
+
+            /// <summary>True when the loop runs along the edge's own direction.</summary>
+            public bool Sense { get; }
         }
 
         /// <summary>A closed chain of oriented edges bounding a face.</summary>
         public class Loop
         {
+            public Loop(OrientedEdge[] segments)
+            {
+                Segments = segments;
+            }
+
+            public OrientedEdge[] Segments { get; }
         }
 
         /// <summary>A bounded piece of surface.</summary>
         public class Face
         {
+            public Face()
+            {
+            }
+
+            public Face(AnalyticSurf surface, Loop[] loops, bool sense)
+            {
+                Surface = surface;
+                Loops = loops;
+                Sense = sense;
+            }
+
+            /// <summary>The analytic surface the face lies on.</summary>
+            public AnalyticSurf Surface { get; set; }
+
+            /// <summary>True when the face normal runs with the surface normal.</summary>
+            public bool Sense { get; set; } = true;
+
+            /// <summary>The trimming loops, the outer one first.</summary>
+            public Loop[] Loops { get; set; } = new Loop[0];
+
+            /// <summary>The surfaces the face lies on.</summary>
+            public Surface[] Parametric { get; set; } = new Surface[0];
+
+            /// <summary>The plane of the face when its one surface is planar, else null.</summary>
+            public Plane IsPlanar()
+            {
+                return Parametric.Length == 1 ? (Parametric[0] as PlanarSurface)?.Plane : null;
+            }
+
+            /// <summary>The surfaces of the face.</summary>
+            public Surface[] ConvertToSurface(Brep owner = null)
+            {
+                return Parametric.ToArray();
+            }
+
+            /// <summary>Each loop as one curve, built from the curves of the edges it runs along.</summary>
+            public ICurve[] GetOrientedTrimLoops(IList<Edge> edges)
+            {
+                return Loops.Select(l => (ICurve)new CompositeCurve(l.Segments.Select(o => edges[o.CurveIndex].Curve).ToList())).ToArray();
+            }
         }
     }
 }

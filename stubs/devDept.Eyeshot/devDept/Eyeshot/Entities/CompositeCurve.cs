@@ -26,6 +26,10 @@ namespace devDept.Eyeshot.Entities
             CurveList = curves;
         }
 
+        public CompositeCurve(params ICurve[] curves) : this(curves.ToList())
+        {
+        }
+
         public List<ICurve> CurveList { get; set; }
 
         public Point3D StartPoint => CurveList[0].StartPoint;

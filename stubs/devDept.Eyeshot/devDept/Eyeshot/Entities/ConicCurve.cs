@@ -46,6 +46,9 @@ namespace devDept.Eyeshot.Entities
 
         public Point3D Center => new Point3D(Plane.Origin.X, Plane.Origin.Y, Plane.Origin.Z);
 
+        /// <summary>The parameter range (angles) the curve runs over.</summary>
+        public Interval Domain => new Interval(domainLow, domainHigh);
+
         double IParametricCurve.DomainLow => domainLow;
 
         double IParametricCurve.DomainHigh => domainHigh;

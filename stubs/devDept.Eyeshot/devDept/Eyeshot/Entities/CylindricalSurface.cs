@@ -7,5 +7,7 @@ namespace devDept.Eyeshot.Entities
     public class CylindricalSurface : RevolvedSurface
     {
         public Plane Plane { get; set; }
+
+        public double Radius { get; set; }
     }
 }

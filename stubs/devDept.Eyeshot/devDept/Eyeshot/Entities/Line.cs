@@ -41,6 +41,8 @@ namespace devDept.Eyeshot.Entities
 
         public Point3D EndPoint { get; set; }
 
+        public Point3D MidPoint => new Point3D((StartPoint.X + EndPoint.X) / 2.0, (StartPoint.Y + EndPoint.Y) / 2.0, (StartPoint.Z + EndPoint.Z) / 2.0);
+
         double IParametricCurve.DomainLow => 0.0;
 
         double IParametricCurve.DomainHigh => Length();

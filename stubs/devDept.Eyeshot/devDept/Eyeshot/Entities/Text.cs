@@ -4,6 +4,12 @@ namespace devDept.Eyeshot.Entities
     /// <summary>A text placed in space.</summary>
     public class Text : Entity
     {
+        /// <summary>The point the text is placed at.</summary>
+        public devDept.Geometry.Point3D InsertionPoint { get; set; }
+
+        /// <summary>The text shown.</summary>
+        public string TextString { get; set; }
+
         /// <summary>The stand-in keeps no tessellation to rebuild.</summary>
         public override void Regen(double chordalErr)
         {

@@ -21,7 +21,7 @@ namespace ValvoNia.Cad.Cam3D.File.Default.ProjectStructure
         private List<_PartItem> items;
         /// <summary>
         /// Unit in which this part's values are expressed; the constructor defaults it to
-        /// Unite.Mili.
+        /// Unite.Metrique.
         /// </summary>
         private Unite unit;
         private string comment1;
@@ -339,7 +339,7 @@ namespace ValvoNia.Cad.Cam3D.File.Default.ProjectStructure
             name = string.Empty;
             number = string.Empty;
             description = string.Empty;
-            unit = Unite.Mili;
+            unit = Unite.Metrique;
             comment1 = string.Empty;
             comment2 = string.Empty;
             comment3 = string.Empty;

@@ -176,7 +176,7 @@ namespace ValvoNia.Cad.Cam3D.File.Default.ProjectStructure
             this.comment1 = string.Empty;
             this.comment2 = string.Empty;
             this.comment3 = string.Empty;
-            this.origin = ProjectOrigin.Undefined;
+            this.origin = ProjectOrigin.Unknown;
 
             this.addresses = new List<_ProjectAddress>();
         }

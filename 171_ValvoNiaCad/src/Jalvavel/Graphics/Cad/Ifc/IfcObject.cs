@@ -148,10 +148,10 @@ namespace Jalvavel.Graphics.Cad.Ifc
         {
             switch (_version)
             {
-                // UNKNOWN is built with the IFC2X3 modeler as well; any other version leaves
+                // Unknown is built with the IFC2X3 modeler as well; any other version leaves
                 // modeler unset, so Run is skipped.
                 case IfcVersion.IFC2X3:
-                case IfcVersion.UNKNOWN:
+                case IfcVersion.Unknown:
                     {
                         modeler = new Ifc2x3.IfcModeler(this);
                     }

@@ -105,8 +105,8 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
                                 if (item.Item2 != null)
                                 {
                                     this.AddCadSolid(item.Item2, item.Item1,
-                                        ValvoNia.Abstractions.Cad.ElementType.Tooling,
-                                        ValvoNia.Abstractions.Cad.ElementSubtype.CutPlane);
+                                        Jalvavel.Graphics.ElementType.Tooling,
+                                        Jalvavel.Graphics.ElementSubtype.CutPlane);
                                 }
                             }
                         }
@@ -281,8 +281,8 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
                                                                         // or not it was transformed. The geometric item, not
                                                                         // the opening, is passed as its source.
                                                                         this.AddCadSolid(solid, g1,
-                                                                            ValvoNia.Abstractions.Cad.ElementType.Tooling,
-                                                                            ValvoNia.Abstractions.Cad.ElementSubtype
+                                                                            Jalvavel.Graphics.ElementType.Tooling,
+                                                                            Jalvavel.Graphics.ElementSubtype
                                                                                 .BooleanSolidToRemove);
                                                                     }
                                                                 }
@@ -476,9 +476,9 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
                                                                                                             // source each add their own placed copy with the
                                                                                                             // same source item.
                                                                                                             this.AddCadSolid(solid, g1,
-                                                                                                                ValvoNia.Abstractions.Cad
+                                                                                                                Jalvavel.Graphics
                                                                                                                     .ElementType.Tooling,
-                                                                                                                ValvoNia.Abstractions.Cad
+                                                                                                                Jalvavel.Graphics
                                                                                                                     .ElementSubtype
                                                                                                                     .BooleanSolidToRemove);
                                                                                                         }

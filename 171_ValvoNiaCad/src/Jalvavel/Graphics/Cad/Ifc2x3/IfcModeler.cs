@@ -8,6 +8,7 @@ using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using Jalvavel.Graphics.Cad.Ifc;
 using devDept.Eyeshot.Entities;
+using Element = ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3.Element;
 
 namespace Jalvavel.Graphics.Cad.Ifc2x3
 {
