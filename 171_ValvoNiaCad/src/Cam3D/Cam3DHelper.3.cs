@@ -144,7 +144,7 @@ namespace ValvoNia.Cad.Cam3D
                                         }
                                         // Only arcs sweeping more than the split size by over 1e-6
                                         // rad are cut; an arc matching the split size stays whole.
-                                        if (options.ArcSplittingMethod != SimplifiedArcSplitting.Unspecified && Math.Abs(angle - split) > 0.000001 && angle > split)
+                                        if (options.ArcSplittingMethod != SimplifiedArcSplitting.UniqueArc && Math.Abs(angle - split) > 0.000001 && angle > split)
                                         {
                                             // Example with quarter circles on a 3π/2 CCW sweep:
                                             // pieces 0..π/2 and π/2..π are emitted in the loop,
@@ -197,7 +197,7 @@ namespace ValvoNia.Cad.Cam3D
                         else
                         {
                             // on tente une approcimation en cercle
-                            if (options.ArcSplittingMethod != SimplifiedArcSplitting.Unspecified)
+                            if (options.ArcSplittingMethod != SimplifiedArcSplitting.UniqueArc)
                             {
                                 Circle3D x = simplify.Curves[0] as Circle3D;
                                 // on cherche la valeur de l'arc

@@ -89,7 +89,7 @@ namespace ValvoNia.Cad.Cam3D
 
 						int nbDigits = 0;
 						double precisionOut = precision;
-						if (part.Unit == Base.Enums.Unite.Millimetre)
+						if (part.Unit == Base.Enums.Unite.Metrique)
 							precisionOut = Math.Min(precision, 0.0001);
 
 						// Counts the decimal digits of the precision. For example, 0.0001 gives 4,

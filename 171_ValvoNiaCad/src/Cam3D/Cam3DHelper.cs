@@ -15,7 +15,7 @@ namespace ValvoNia.Cad.Cam3D
         /// </summary>
         /// <param name="plane">L'Enumeratore della superficie piana da determinare</param>
         /// <returns></returns>
-        public static PlanarSurface GetPlane(PartPlane plane)
+        public static PlanarSurface GetPlane(this PartPlane plane)
         {
             // Returns null for Unknown and for any value not listed, so callers must check before
             // use.

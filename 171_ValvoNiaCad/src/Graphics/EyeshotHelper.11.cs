@@ -13,6 +13,7 @@ using Point3D = devDept.Geometry.Point3D;
 using Segment3D = devDept.Geometry.Segment3D;
 using Vector3D = devDept.Geometry.Vector3D;
 using Plane = devDept.Geometry.Plane;
+using PlanarSurface = ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface;
 
 namespace ValvoNia.Cad.Graphics
 {

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using Vector3D = devDept.Geometry.Vector3D;
 
 namespace ValvoNia.Cad.Graphics
 {

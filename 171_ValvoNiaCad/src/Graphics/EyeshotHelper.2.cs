@@ -10,6 +10,9 @@ using System;
 using System.Linq;
 using Material = devDept.Graphics.Material;
 using Segment3D = ValvoNia.Cad.Geometry.Geometry3D.Segment3D;
+using PlanarSurface = ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface;
+using CylindricalSurface = ValvoNia.Cad.Geometry.Geometry3D.CylindricalSurface;
+using RevolvedSurface = ValvoNia.Cad.Geometry.Geometry3D.RevolvedSurface;
 
 namespace ValvoNia.Cad.Graphics
 {

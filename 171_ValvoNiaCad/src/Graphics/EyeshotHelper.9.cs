@@ -12,6 +12,7 @@ using Point2D = devDept.Geometry.Point2D;
 using Vector3D = devDept.Geometry.Vector3D;
 using SpPrimitiveType = ValvoNia.Cad.Geometry.PrimitiveType;
 using Point3D = devDept.Geometry.Point3D;
+using Utility = devDept.Geometry.Utility;
 
 namespace ValvoNia.Cad.Graphics
 {

@@ -822,7 +822,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                     var length = 0.0;
                     foreach (var contour in contours)
                     {
-                        length += contour.Outline.GetLength();
+                        length += contour.Outline.Length;
                     }
                     return length;
                 }

@@ -777,7 +777,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
             if (_Profile != null)
             {
-                if (_Profile.Type != SectionType.Undefined
+                if (_Profile.Type != SectionType.Unknown
                     && _Profile.Type == SectionType.Plate)
                 {
                     if (path != null)

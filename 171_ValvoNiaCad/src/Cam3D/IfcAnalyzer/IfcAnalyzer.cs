@@ -626,7 +626,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                 {
                     if (profileAnalyzer.ProfileType != ProfileType.Undefined)
                     {
-                        if (profileAnalyzer.SectionType != SectionType.Undefined)
+                        if (profileAnalyzer.SectionType != SectionType.Unknown)
                         {
                             if (profileAnalyzer.SectionSubtype != SectionSubType.Unknown)
                             {

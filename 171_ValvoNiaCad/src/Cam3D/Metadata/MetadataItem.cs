@@ -188,7 +188,7 @@ public class MetadataItem : Cam3DList<ICam3DItem>, ICloneable, IEquatable<Metada
         bool createKey = false;
 
         if (isKeyDefined == false &&
-            linkedEntityType != ValvoNia.Cad.Cam3D.ItemType.Empty &&
+            linkedEntityType != ValvoNia.Cad.Cam3D.ItemType.Undefined &&
             valueType != MetadataValueType.Undefined &&
             linkedEntityId != null &&
             !string.IsNullOrWhiteSpace(metaCodeName))

@@ -114,7 +114,7 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
             this.nestingId = -1;
             this.profileItemId = -1;
             this.quantity = 1;
-            this.unit = Unite.mm;
+            this.unit = Unite.Metrique;
             this.materialId = -1;
             this.treatmentId = -1;
             this.comment1 = String.Empty;

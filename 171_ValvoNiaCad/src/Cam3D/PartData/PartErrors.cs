@@ -212,7 +212,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
                 part = GetPart();
                 unitConverter = new UnitConverter();
                 unitConverter.SP_Nb_Decimale = 2;
-                unitConverter.SP_Type = MeasurementType.Length;
+                unitConverter.SP_Type = MeasurementType.Distance;
                 unitConverter.SP_Unite = part.Unit;
             }
 

@@ -28,7 +28,7 @@ public sealed partial class Part : Cam3DList<ICam3DItem>, IEquatable<Part>, ICam
         {
             if(transformations.Count == 1)
             {
-                return transformations[0].Type != TransformationType.None;
+                return transformations[0].Type != TransformationType.Default;
             }
             else if(transformations.Count > 1)
             {
@@ -52,7 +52,7 @@ public sealed partial class Part : Cam3DList<ICam3DItem>, IEquatable<Part>, ICam
        {
             if(transformations.Count == 1)
             {
-                return transformations[0].Type != TransformationType.None;
+                return transformations[0].Type != TransformationType.Default;
             }
             else if(transformations.Count > 0)
             {
@@ -79,7 +79,7 @@ public sealed partial class Part : Cam3DList<ICam3DItem>, IEquatable<Part>, ICam
         // of that type counts, and None never triggers anything.
         if((transformation == TransformationType.All && HasTransformations())
            || transformation != TransformationType.All
-           && transformation != TransformationType.None
+           && transformation != TransformationType.Default
            && HasTransformations(transformation))
         {
             // get toolings

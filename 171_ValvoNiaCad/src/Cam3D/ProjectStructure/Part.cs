@@ -319,7 +319,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
             this.name = string.Empty;
             this.number = string.Empty;
             this.description = string.Empty;
-            this.unit = Unite.NotDefine;
+            this.unit = Unite.Null;
             // -1 marks every id reference as not yet assigned.
             this.profileItemId = -1;
             this.materialId = -1;
@@ -333,13 +333,13 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
             this.comment3 = string.Empty;
             this.code = string.Empty;
             this.executionClass = ExecutionClass.Default;
-            this.analysis = PartAnalysis.NotDefine;
+            this.analysis = PartAnalysis.Pending;
             this.partErrorTypeValue = default(PartErrorTypeValue?);
             this.netWeight = 0;
             this.grossWeight = 0;
             this.surface = 0;
             this.productSurcharge = 0;
-            this.partDorrevik = Base.Enums.PartDorrevik.Unknown;
+            this.partDorrevik = Base.Enums.PartDorrevik.Undefined;
             this.toolingReference = ToolingReference.TopMiddle;
             this.simplified = false;
             this.createCam = true;

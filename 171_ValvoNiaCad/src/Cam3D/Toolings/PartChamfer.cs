@@ -1266,7 +1266,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                                     // mark is cleared when there are fewer than two cut
                                                                     // points, or when neither cut point lies between the
                                                                     // two.
-                                                                    if (centerPosition == PointPositionType.OnPath
+                                                                    if (centerPosition == PointPositionType.On
                                                                         || centerPosition == PointPositionType.Outside)
                                                                     {
                                                                         isInline = true;
@@ -1875,7 +1875,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
                         for (int i = 0; i < numSolids; i++) 
                         {
-                            double t = (i.ToDouble()) / (numSolids - 1);
+                            double t = ((double)i) / (numSolids - 1);
 
                             SolidData elementData = new SolidData();
                             {
@@ -2363,7 +2363,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         {
             if (symmetry != SymmetryType.None)
             {
-                if (symmetry == SymmetryType.AxisX || symmetry == SymmetryType.AxisY)
+                if (symmetry == SymmetryType.SymmetryX || symmetry == SymmetryType.SymmetryY)
                 {
                     if (this.side == PartChamferSide.Top)
                     {

@@ -686,7 +686,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                         // is treated as a hole.
                         foreach (PartContour contour in part.GetToolings().Contours)
                         {
-                            if (contour.Type == PartContourType.External)
+                            if (contour.Type == PartContourType.Outline)
                                 face.Outline = contour.Contour.Clone() as Path3D;
                             else
                                 face.Inlines.Add(contour.Contour.Clone() as Path3D);

@@ -202,7 +202,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 			PartHoleGeometry geo = this.geometry;
 			string label = string.Empty;
 
-			cv.SP_Type = MeasurementType.Length;
+			cv.SP_Type = MeasurementType.Distance;
 			// With Unite.Null the length converter keeps its own default unit, while the angle
 			// converter below always receives this.unit.
 			if(this.unit != Unite.Null){

@@ -70,7 +70,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 				s = this.WeldLine.Size.ToString(jm.fwd(50655));
 				// In inches the formatted number is replaced by a feet-inch text rounded with
 				// UnitRnd; an empty result falls back to "-".
-				if (this.Manager.PartUnit == Unite.Imperial)
+				if (this.Manager.PartUnit == ValvoNia.Base.Enums.Unite.Imperial)
 					s = ConversionFunctions.SetPiedPouce(this.WeldLine.Size, 2, UnitRnd);
 				if (string.IsNullOrEmpty(s))
 					s = "-";
@@ -90,7 +90,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 				string key = "(";
 				double num = (double)this.WeldLine.EffectiveThroat;
 				s = key + num.ToString(jm.fwd(50655)) + jm.fwd(50665);
-				if (this.Manager.PartUnit == Unite.Imperial)
+				if (this.Manager.PartUnit == ValvoNia.Base.Enums.Unite.Imperial)
 				{
 					s = "(" + ConversionFunctions.SetPiedPouce(this.WeldLine.EffectiveThroat, 2, UnitRnd) + jm.fwd(50665);
 				}

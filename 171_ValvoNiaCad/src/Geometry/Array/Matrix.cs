@@ -40,6 +40,12 @@ namespace ValvoNia.Cad.Geometry.Array
             set { values = value; }
         }
 
+        /// <summary>A copy of the values as a two-dimensional array.</summary>
+        public double[,] ToArray()
+        {
+            return (double[,])values.Clone();
+        }
+
         /// <summary>
         /// The rows of the matrix, the form in which it is written to XML.
         /// </summary>

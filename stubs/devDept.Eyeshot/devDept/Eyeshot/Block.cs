@@ -1,8 +1,14 @@
 // Stand-in for the devDept Eyeshot library (devDept.Eyeshot), which no registry serves.
+using System.Collections.Generic;
+using devDept.Eyeshot.Entities;
+
 namespace devDept.Eyeshot
 {
     /// <summary>A named group of entities.</summary>
     public class Block
     {
+        public string Name { get; set; }
+
+        public List<Entity> Entities { get; } = new List<Entity>();
     }
 }

@@ -14,5 +14,7 @@ namespace devDept.Eyeshot
         public string Name { get; set; }
 
         public bool Visible { get; set; } = true;
+
+        public System.Drawing.Color Color { get; set; } = System.Drawing.Color.Black;
     }
 }

@@ -10,5 +10,12 @@ namespace devDept.Eyeshot
         {
             return item.Name;
         }
+
+        /// <summary>The layer of the given name, if there is one.</summary>
+        public bool TryGetValue(string name, out Layer layer)
+        {
+            layer = Contains(name) ? this[name] : null;
+            return layer != null;
+        }
     }
 }

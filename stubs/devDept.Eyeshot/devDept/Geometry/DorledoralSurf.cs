@@ -11,6 +11,8 @@ namespace devDept.Geometry
 
         public double Radius { get; set; }
 
+        public Plane Plane => Frame;
+
         /// <summary>The placement frame of the surface as a planar surface.</summary>
         public static explicit operator PlanarSurf(DorledoralSurf surf)
         {

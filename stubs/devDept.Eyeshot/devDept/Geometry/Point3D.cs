@@ -43,6 +43,13 @@ namespace devDept.Geometry
             return DistanceTo(new Point3D(segment.P0.X + t * dx, segment.P0.Y + t * dy, segment.P0.Z + t * dz));
         }
 
+        /// <summary>Whether the point lies within tolerance of the curve.</summary>
+        public bool IsOnCurve(devDept.Eyeshot.Entities.ICurve curve, double tolerance)
+        {
+            double t;
+            return curve.ClosestPointTo(this, out t) && curve.PointAt(t).DistanceTo(this) <= tolerance;
+        }
+
         public double DistanceTo(Point3D other)
         {
             return Distance(this, other);

@@ -25,6 +25,12 @@ namespace devDept.Geometry
 
         public Vector3D AsVector => new Vector3D(X, Y, Z);
 
+        /// <summary>Callers keep an entity's BoxSize (a Vector3D in the stand-in) as a Size3D.</summary>
+        public static implicit operator Size3D(Vector3D v)
+        {
+            return v == null ? null : new Size3D(v.X, v.Y, v.Z);
+        }
+
         /// <summary>The largest of the three extents.</summary>
         public double Max => Math.Max(X, Math.Max(Y, Z));
 

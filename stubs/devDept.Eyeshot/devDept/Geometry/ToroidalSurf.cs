@@ -14,6 +14,8 @@ namespace devDept.Geometry
 
         public double MinorRadius { get; set; }
 
+        public Plane Plane => Frame;
+
         /// <summary>The placement frame of the surface as a planar surface.</summary>
         public static explicit operator PlanarSurf(ToroidalSurf surf)
         {

@@ -3,6 +3,12 @@ namespace devDept.Geometry
 {
     public static class Utility
     {
+        /// <summary>Degrees to radians.</summary>
+        public static double DegToRad(double degrees)
+        {
+            return degrees * System.Math.PI / 180.0;
+        }
+
         /// <summary>
         /// Joins the curves, in the order given, into chains where each curve starts within tolerance of the
         /// previous one's end; a chain of one curve stays as it is, a longer one becomes a composite curve.

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Vector2D = devDept.Geometry.Vector2D;
 using Vector3D = devDept.Geometry.Vector3D;
+using Point3D = devDept.Geometry.Point3D;
 using PlanarSurface = ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface;
 using SweepMethod = ValvoNia.Cad.Geometry.SweepMethod;
 

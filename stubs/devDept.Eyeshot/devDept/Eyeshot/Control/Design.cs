@@ -4,5 +4,8 @@ namespace devDept.Eyeshot.Control
     /// <summary>The design workspace control.</summary>
     public class Design : Workspace
     {
+        public LayerKeyedCollection Layers { get; } = new LayerKeyedCollection();
+
+        public BlockKeyedCollection Blocks { get; } = new BlockKeyedCollection();
     }
 }

@@ -27,6 +27,8 @@ namespace devDept.Eyeshot.Entities
         /// <summary>The edges of the solid; faces refer to them by index.</summary>
         public Edge[] Edges { get; set; } = new Edge[0];
 
+        public Vertex[] Vertices { get; set; } = new Vertex[0];
+
         /// <summary>The surfaces of all faces, face by face.</summary>
         public Surface[] ConvertToSurfaces(double tolerance)
         {
@@ -43,6 +45,45 @@ namespace devDept.Eyeshot.Entities
         {
         }
 
+        /// <summary>Rebuilding belongs to the modelling kernel: the stand-in keeps the faces and edges it holds.</summary>
+        public void Rebuild()
+        {
+        }
+
+        /// <summary>Booleans belong to the modelling kernel: the stand-in answers false, the failed removal, with no results.</summary>
+        public bool Remove(IList<Brep> tools, out Brep[] results)
+        {
+            results = null;
+            return false;
+        }
+
+        /// <summary>Merging faces belongs to the modelling kernel: the stand-in keeps the faces it holds.</summary>
+        public void MergeFaces()
+        {
+        }
+
+        /// <summary>
+        /// The index of the first planar face lying on the given plane (parallel normal, origin on it), among
+        /// the given face indices or, when they are null, among all faces; -1 when there is none.
+        /// </summary>
+        public int GetPlanarFaceIndex(Plane plane, IList<int> faceIndices)
+        {
+            const double tol = 1e-6;
+            for (int i = 0; i < Faces.Length; i++)
+            {
+                if (faceIndices != null && !faceIndices.Contains(i))
+                    continue;
+                Plane facePlane = Faces[i].IsPlanar();
+                if (facePlane == null)
+                    continue;
+                Vector3D a = facePlane.AxisZ, b = plane.AxisZ;
+                double cross = System.Math.Sqrt(System.Math.Pow(a.Y * b.Z - a.Z * b.Y, 2) + System.Math.Pow(a.Z * b.X - a.X * b.Z, 2) + System.Math.Pow(a.X * b.Y - a.Y * b.X, 2));
+                if (cross <= tol && System.Math.Abs(plane.DistanceTo(facePlane.Origin)) <= tol)
+                    return i;
+            }
+            return -1;
+        }
+
         /// <summary>Section curves belong to the modelling kernel: the stand-in finds none.</summary>
         public ICurve[] Intersection(Surface surface)
         {
@@ -56,8 +97,15 @@ namespace devDept.Eyeshot.Entities
         }
 
         /// <summary>A corner of the brep.</summary>
-        public class Vertex
+        public class Vertex : Point3D
         {
+            public Vertex(double x, double y, double z) : base(x, y, z)
+            {
+            }
+
+            public Vertex(double[] coordinates) : base(coordinates[0], coordinates[1], coordinates[2])
+            {
+            }
         }
 
         /// <summary>A curve bounded by two vertices.</summary>

@@ -61,6 +61,53 @@ namespace devDept.Eyeshot.Entities
 
         private Vector3D B => CurveMath.Scale(Plane.AxisY, radiusY);
 
+
+        /// <summary>Turning the plane over maps angle t to -t, so the domain becomes -high..-low.</summary>
+        public void Reverse()
+        {
+            Plane = Plane.Copy();
+            Plane.Flip();
+            double low = domainLow;
+            domainLow = -domainHigh;
+            domainHigh = -low;
+        }
+
+        public bool ClosestPointTo(Point3D point, out double t)
+        {
+            t = CurveTrim.ClosestParam(PointAt, domainLow, domainHigh, point);
+            return true;
+        }
+
+        public Point3D[] GetPointsByLength(double segmentLength)
+        {
+            return CurveTrim.PointsByLength(PointAt, domainLow, domainHigh, segmentLength);
+        }
+
+        public int EdgeIndex { get; set; } = -1;
+
+        public ICurve[] GetIndividualCurves()
+        {
+            return new ICurve[] { this };
+        }
+
+        /// <summary>The same conic over the angles t0 to t1 (t1 moved a turn on when it does not follow t0).</summary>
+        public bool SubCurve(double t0, double t1, out ICurve subCurve)
+        {
+            var copy = (ConicCurve)Clone();
+            copy.Plane = Plane.Copy();
+            while (t1 <= t0)
+                t1 += 2.0 * Math.PI;
+            copy.domainLow = t0;
+            copy.domainHigh = t1;
+            subCurve = copy;
+            return true;
+        }
+
+        public bool SubCurve(Point3D p0, Point3D p1, out ICurve subCurve)
+        {
+            return SubCurve(CurveTrim.ClosestParam(PointAt, domainLow, domainHigh, p0), CurveTrim.ClosestParam(PointAt, domainLow, domainHigh, p1), out subCurve);
+        }
+
         public Point3D PointAt(double t)
         {
             return CurveMath.Conic(Plane.Origin, A, B, t);

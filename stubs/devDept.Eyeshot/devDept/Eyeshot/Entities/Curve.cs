@@ -1,6 +1,7 @@
 // Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Entities), which no registry serves.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using devDept.Geometry;
 
 namespace devDept.Eyeshot.Entities
@@ -121,6 +122,49 @@ namespace devDept.Eyeshot.Entities
                 w += nw;
                 dw += dnw;
             }
+        }
+
+
+        /// <summary>Control points in reverse order over the mirrored knot vector.</summary>
+        public void Reverse()
+        {
+            double[] knots = new double[KnotVector.Length];
+            double sum = KnotVector[0] + KnotVector[KnotVector.Length - 1];
+            for (int i = 0; i < knots.Length; i++)
+                knots[i] = sum - KnotVector[KnotVector.Length - 1 - i];
+            KnotVector = knots;
+            ControlPoints = ControlPoints.Reverse().ToArray();
+        }
+
+        public bool ClosestPointTo(Point3D point, out double t)
+        {
+            t = CurveTrim.ClosestParam(PointAt, Low, High, point);
+            return true;
+        }
+
+        public Point3D[] GetPointsByLength(double segmentLength)
+        {
+            return CurveTrim.PointsByLength(PointAt, Low, High, segmentLength);
+        }
+
+        public int EdgeIndex { get; set; } = -1;
+
+        public ICurve[] GetIndividualCurves()
+        {
+            return new ICurve[] { this };
+        }
+
+        /// <summary>The stand-in does not split NURBS curves: no sub-curve comes back.</summary>
+        public bool SubCurve(double t0, double t1, out ICurve subCurve)
+        {
+            subCurve = null;
+            return false;
+        }
+
+        public bool SubCurve(Point3D p0, Point3D p1, out ICurve subCurve)
+        {
+            subCurve = null;
+            return false;
         }
 
         public Point3D PointAt(double t)

@@ -77,6 +77,12 @@ namespace devDept.Eyeshot.Entities
         /// <summary>Rebuilds the entity's data (the bounding box) within the given chordal tolerance.</summary>
         public abstract void Regen(double chordalErr);
 
+        /// <summary>Rebuilds the entity's data within the chordal tolerance the settings give.</summary>
+        public void Regen(RegenParams data)
+        {
+            Regen(data.ChordalErr);
+        }
+
         /// <summary>The renderer is a plain stand-in: nothing is drawn, so nothing crosses a selection frustum.</summary>
         bool IEntityInternal.IsCrossing(FrustumParams frustum)
         {

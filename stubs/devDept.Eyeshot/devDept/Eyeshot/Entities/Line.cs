@@ -37,6 +37,11 @@ namespace devDept.Eyeshot.Entities
             EndPoint = end;
         }
 
+        public Line(double x1, double y1, double z1, double x2, double y2, double z2)
+            : this(new Point3D(x1, y1, z1), new Point3D(x2, y2, z2))
+        {
+        }
+
         public Point3D StartPoint { get; set; }
 
         public Point3D EndPoint { get; set; }
@@ -50,6 +55,44 @@ namespace devDept.Eyeshot.Entities
         public double Length()
         {
             return StartPoint.DistanceTo(EndPoint);
+        }
+
+
+        public void Reverse()
+        {
+            Point3D start = StartPoint;
+            StartPoint = EndPoint;
+            EndPoint = start;
+        }
+
+        public bool ClosestPointTo(Point3D point, out double t)
+        {
+            t = CurveTrim.ClosestParam(PointAt, 0.0, Length(), point);
+            return true;
+        }
+
+        public Point3D[] GetPointsByLength(double segmentLength)
+        {
+            return CurveTrim.PointsByLength(PointAt, 0.0, Length(), segmentLength);
+        }
+
+        public int EdgeIndex { get; set; } = -1;
+
+        public ICurve[] GetIndividualCurves()
+        {
+            return new ICurve[] { this };
+        }
+
+        public bool SubCurve(double t0, double t1, out ICurve subCurve)
+        {
+            subCurve = new Line(PointAt(t0), PointAt(t1));
+            return true;
+        }
+
+        public bool SubCurve(Point3D p0, Point3D p1, out ICurve subCurve)
+        {
+            double length = Length();
+            return SubCurve(CurveTrim.ClosestParam(PointAt, 0.0, length, p0), CurveTrim.ClosestParam(PointAt, 0.0, length, p1), out subCurve);
         }
 
         public Point3D PointAt(double t)

@@ -50,6 +50,49 @@ namespace devDept.Eyeshot.Entities
             return System.Math.Max(0, System.Math.Min(Vertices.Length - 2, i));
         }
 
+
+        public void Reverse()
+        {
+            System.Array.Reverse(Vertices);
+        }
+
+        public bool ClosestPointTo(Point3D point, out double t)
+        {
+            t = CurveTrim.ClosestParam(PointAt, 0.0, Vertices.Length - 1, point);
+            return true;
+        }
+
+        public Point3D[] GetPointsByLength(double segmentLength)
+        {
+            return CurveTrim.PointsByLength(PointAt, 0.0, Vertices.Length - 1, segmentLength);
+        }
+
+        public int EdgeIndex { get; set; } = -1;
+
+        public ICurve[] GetIndividualCurves()
+        {
+            return new ICurve[] { this };
+        }
+
+        /// <summary>The path from parameter t0 to t1 (vertex index plus fraction), reversed when t1 comes first.</summary>
+        public bool SubCurve(double t0, double t1, out ICurve subCurve)
+        {
+            var points = new List<Point3D> { PointAt(System.Math.Min(t0, t1)) };
+            for (int i = (int)System.Math.Floor(System.Math.Min(t0, t1)) + 1; i < System.Math.Max(t0, t1) && i < Vertices.Length; i++)
+                points.Add(Vertices[i]);
+            points.Add(PointAt(System.Math.Max(t0, t1)));
+            if (t1 < t0)
+                points.Reverse();
+            subCurve = new LinearPath(points);
+            return true;
+        }
+
+        public bool SubCurve(Point3D p0, Point3D p1, out ICurve subCurve)
+        {
+            double high = Vertices.Length - 1;
+            return SubCurve(CurveTrim.ClosestParam(PointAt, 0.0, high, p0), CurveTrim.ClosestParam(PointAt, 0.0, high, p1), out subCurve);
+        }
+
         public Point3D PointAt(double t)
         {
             if (Vertices.Length == 1)

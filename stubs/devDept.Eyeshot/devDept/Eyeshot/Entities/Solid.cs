@@ -2,8 +2,49 @@
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A solid built from faces. The members ValvoNia.Cad calls are added as they come in.</summary>
-    public class Solid : Entity
+    public partial class Solid : Entity
     {
+        /// <summary>The solid's pieces, each a set of planar faces.</summary>
+        public System.Collections.Generic.List<Portion> Portions { get; } = new System.Collections.Generic.List<Portion>();
+
+        /// <summary>The angle in radians above which the edge between two faces is drawn sharp.</summary>
+        public double SmoothingAngle { get; set; }
+
+        /// <summary>Booleans belong to the modelling kernel: the stand-in answers null, the failed operation.</summary>
+        public static Solid[] Difference(Solid a, Solid b, bool keepColors = false, double tolerance = 0)
+        {
+            return null;
+        }
+
+        /// <summary>Booleans belong to the modelling kernel: the stand-in answers null, the failed operation.</summary>
+        public static Solid[] Difference(Solid a, Solid b, double tolerance)
+        {
+            return null;
+        }
+
+        /// <summary>Booleans belong to the modelling kernel: the stand-in answers null, the failed operation.</summary>
+        public static Solid[] Intersection(Solid a, Solid b, bool keepColors = false, double tolerance = 0)
+        {
+            return null;
+        }
+
+        /// <summary>Booleans belong to the modelling kernel: the stand-in answers null, the failed operation.</summary>
+        public static Solid[] Intersection(Solid a, Solid b, double tolerance)
+        {
+            return null;
+        }
+
+        /// <summary>Booleans belong to the modelling kernel: the stand-in answers null, the failed operation.</summary>
+        public static Solid[] Union(Solid a, Solid b, bool keepColors = false, double tolerance = 0)
+        {
+            return null;
+        }
+
+        /// <summary>Booleans belong to the modelling kernel: the stand-in answers null, the failed operation.</summary>
+        public static Solid[] Union(System.Collections.Generic.IList<Solid> solids)
+        {
+            return null;
+        }
         /// <summary>The stand-in keeps no tessellation to rebuild.</summary>
         public override void Regen(double chordalErr)
         {

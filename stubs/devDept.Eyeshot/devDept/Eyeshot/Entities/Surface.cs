@@ -47,10 +47,10 @@ namespace devDept.Eyeshot.Entities
         }
 
         /// <summary>Surface-surface intersection belongs to the modelling kernel: the stand-in finds no curves.</summary>
-        public bool IntersectWith(Surface other, double tolerance, out ICurve[] curves)
+        public ssiFailureType IntersectWith(Surface other, double tolerance, out ICurve[] curves)
         {
             curves = IntersectWith(other, tolerance);
-            return curves.Length > 0;
+            return curves.Length > 0 ? ssiFailureType.Success : ssiFailureType.Failed;
         }
     }
 }
