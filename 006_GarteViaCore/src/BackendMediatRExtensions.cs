@@ -3,7 +3,6 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace GarteVia.Core;
 
-// Written for the build: no part held this extension, which belongs to GarteVia.Core (006); it stands here until 006 holds it.
 /// <summary>
 /// Registers a library's MediatR handlers on the backend's services.
 /// </summary>

@@ -1,6 +1,5 @@
 namespace GarteVia.Core.Logs;
 
-// Written for the build: no part held these log texts, which belong to GarteVia.Core (006); they stand here until 006 holds them.
 /// <summary>
 /// Standard log texts of the backend services.
 /// </summary>
