@@ -31,9 +31,9 @@ public static class DependencyInjection
             }
         });
         var interfaceType = typeof(ISaveIdData);
-        // Every concrete ISaveIdData type in the AssemblyRef assembly gets a scoped
+        // Every concrete ISaveIdData type in the HTTP services assembly (the DTOs) gets a scoped
         // ISaveIdDtoValidator<T> that resolves to SaveIdDtoValidator<T>.
-        var validatorTypes = typeof(AssemblyRef).Assembly.GetTypes()
+        var validatorTypes = typeof(HttpServices.AssemblyRef).Assembly.GetTypes()
             .Where(t => !t.IsAbstract && !t.IsInterface && interfaceType.IsAssignableFrom(t));
         foreach (var validatorType in validatorTypes.ToList())
         {

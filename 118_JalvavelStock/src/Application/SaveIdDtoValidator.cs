@@ -4,7 +4,7 @@ using GarteVia.Core.SqlData.Dto;
 namespace Jalvavel.Stock.Application;
 
 /// <summary>
-/// Checks that Id and Data match the Action: New needs Data and no Id, Edit needs both, Delete
+/// Checks that Id and Data match the Action: Add needs Data and no Id, Update needs both, Keep
 /// needs Id and no Data; any other Action fails.
 /// </summary>
 public class SaveIdDtoValidator<T> : AbstractValidator<ISaveIdDto<T>>, ISaveIdDtoValidator<T> 
@@ -14,9 +14,9 @@ public class SaveIdDtoValidator<T> : AbstractValidator<ISaveIdDto<T>>, ISaveIdDt
 	{
 		RuleFor(saveId => saveId).Custom((saveId, context) =>
 		{
-			if (saveId.Action == SaveIdActionDto.New)
+			if (saveId.Action == SaveIdActionDto.Add)
 			{
-				// An Id on New is refused, so a new record never carries one.
+				// An Id on Add is refused, so a new record never carries one.
 				if (saveId.Id != null || saveId.Data == null)
 				{
 					context.AddFailure("Invalid Data");
@@ -33,7 +33,7 @@ public class SaveIdDtoValidator<T> : AbstractValidator<ISaveIdDto<T>>, ISaveIdDt
 				return;
 			}
 
-			if (saveId.Action == SaveIdActionDto.Edit)
+			if (saveId.Action == SaveIdActionDto.Update)
 			{
 				if (saveId.Id == null || saveId.Data == null)
 				{
@@ -49,9 +49,9 @@ public class SaveIdDtoValidator<T> : AbstractValidator<ISaveIdDto<T>>, ISaveIdDt
 				return;
 			}
 
-			if (saveId.Action == SaveIdActionDto.Delete)
+			if (saveId.Action == SaveIdActionDto.Keep)
 			{
-				// Data on Delete is refused too, despite the message naming only Id.
+				// Data on Keep is refused too, despite the message naming only Id.
 				if (saveId.Id == null || saveId.Data != null)
 					context.AddFailure("Id Must Have Value For Remove");
 
