@@ -26,6 +26,16 @@ namespace ValvoNia.Base
         public const string CommandSetUCId = "if exists (select 1 from Local_SDS2.tblComputers where UCId = @ucid) update Local_SDS2.tblComputers set Endpoint = @endpoint where UCId = @ucid else insert into Local_SDS2.tblComputers (UCId, Endpoint) values (@ucid, @endpoint)";
         /// <summary>The prefix of the table, named after the database, that the setup scripts create.</summary>
         public const string SpIdentityPrefix = "SpIdentity_";
+        // Cam3D object-data prefixes and fold metadata keys. The commit does not hold them either:
+        // the texts are chosen here.
+        /// <summary>The prefix a leadcut puts in front of a curve id that marks an edge curve.</summary>
+        public const string ObjCurIdPrefix = "CUR_";
+        /// <summary>The prefix in front of a chamfer id on a chamfer edge connector.</summary>
+        public const string ObjChaEdgeConnectorPrefix = "CHAEDGE_";
+        /// <summary>The metadata key of a fold's rotation angle.</summary>
+        public const string PartFoldRotationAngle = "RotationAngle";
+        /// <summary>The metadata key of a fold's type.</summary>
+        public const string PartFoldType = "FoldType";
 
 	    public static int MefProdTmp
 	    {

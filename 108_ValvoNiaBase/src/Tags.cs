@@ -7,5 +7,15 @@ namespace ValvoNia.Base
     public static class Tags
     {
         public const string SpaceOpar = " (";
+
+        // Parameter names that the graphics converters (ValvoNia.Cad EyeshotHelper) give to their argument exceptions.
+        public const string N10585 = "region";
+        public const string N10580 = "mesh3D";
+        public const string N10603 = "mesh";
+        public const string N10596 = "face3D";
+        public const string N10619 = "region";
+        public const string N10614 = "planarSurface3d";
+        public const string N14123 = "halfPlane";
+        public const string N14117 = "planarSurface";
     }
 }

@@ -92,6 +92,24 @@ namespace ValvoNia.Base.Enums
         [XmlEnum(Name = "8")]
         _8 = '8',
         [XmlEnum(Name = "9")]
-        _9 = '9'
+        _9 = '9',
+        /// <summary>
+        /// The categories the automatic marking tells apart beyond the one-letter codes: multi-plate
+        /// (MP) and constructed (CONST) I, U, L and T sections, and standard flats.
+        /// </summary>
+        [XmlEnum(Name = "IMP")]
+        IMP,
+        [XmlEnum(Name = "ICONST")]
+        ICONST,
+        [XmlEnum(Name = "UMP")]
+        UMP,
+        [XmlEnum(Name = "UCONST")]
+        UCONST,
+        [XmlEnum(Name = "LCONST")]
+        LCONST,
+        [XmlEnum(Name = "TMP")]
+        TMP,
+        [XmlEnum(Name = "StdFlats")]
+        StdFlats
     }
 }

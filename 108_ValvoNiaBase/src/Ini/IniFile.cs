@@ -230,6 +230,10 @@ namespace ValvoNia.Base.Ini
                                     {
                                         valeur = tableaunomValeur[1].TrimEnd();
                                     }
+                                    else if (trimValeurs == TrimValueStyle.NONE)
+                                    {
+                                        valeur = tableaunomValeur[1];
+                                    }
                                     else
                                     {
                                         throw new InvalidOperationException("Unknown trim style");

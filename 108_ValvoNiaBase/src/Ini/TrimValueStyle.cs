@@ -6,6 +6,7 @@ namespace ValvoNia.Base.Ini
     public enum TrimValueStyle
     {
         Trim,
-        TrimRight
+        TrimRight,
+        NONE
     }
 }

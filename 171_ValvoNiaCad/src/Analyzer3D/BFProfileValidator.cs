@@ -11,6 +11,7 @@ namespace ValvoNia.Cad.Analyzer3D
     using ValvoNia.Cad.Cam3D.BaseData;
     using ValvoNia.Cad.Graphics;
     using ValvoNia.Cad.Macro;
+    using MacroManager = ValvoNia.Cad.Macro.MacroManager;
 
     using CADPlanarSurface = ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface;
     using CADPoint3D = ValvoNia.Cad.Geometry.Geometry3D.Point3D;

@@ -356,7 +356,7 @@ namespace ValvoNia.Cad.Analyzer3D
                 {
                     // Under a scaling transformation the surface is first turned into its generic
                     // form and then transformed; without scaling it is transformed as it is.
-                    if (!this.positionAnalyzer.Transformation.IsScaled)
+                    if (!this.positionAnalyzer.Transformation.IsScaled())
                     {
                         surface.TransformBy(this.positionAnalyzer.Transformation);
                         this.surfaces.Add(surface);

@@ -65,7 +65,7 @@ namespace ValvoNia.Cad.Analyzer3D
         /// </summary>
         public ProfileAnalyzerOptions()
         {
-            unite = Unite.Millimeters;
+            unite = Unite.Metrique;
             // Default tolerance of 0.0001 in the chosen unit.
             precision = 0.0001;
             importPlates = true;

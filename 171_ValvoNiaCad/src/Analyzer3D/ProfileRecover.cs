@@ -565,7 +565,7 @@ namespace ValvoNia.Cad.Analyzer3D
                 }
 
                 // 求出交点
-                Point3D[] points = actualSurface.IntersectWith(middlePlane, Options.Precision);
+                var points = actualSurface.IntersectWith(middlePlane, Options.Precision);
                 // Only faces that actually cross the middle plane through the frame centre
                 // contribute a normal. This separates faces along the full length from faces off
                 // to one side.
@@ -596,7 +596,7 @@ namespace ValvoNia.Cad.Analyzer3D
                 }
 
                 // 求出交点
-                Point3D[] points = actualSurface.IntersectWith(middlePlane, Options.Precision);
+                var points = actualSurface.IntersectWith(middlePlane, Options.Precision);
                 if (points.Length != 0)
                 {
                     // 判断是否已经遍历到了，没有去重的话会出现很多相同法向量

@@ -112,9 +112,9 @@ namespace ValvoNia.Cad.Analyzer3D
             if (this.currentPart.GetToolings()?.Macros?.Count > 0)
             {
                 // A negative radius disables coping entirely, while zero is still accepted here;
-                // UpdateMacroName requires a radius above zero, so the Inside variant does nothing
+                // UpdateMacroName requires a radius above zero, so the Macro variant does nothing
                 // at zero.
-                if (Param.MacroCoping == MacroCopingRadius.None || Param.MacroCopingRadius < 0)
+                if (Param.MacroCoping == MacroCopingRadius.Straight || Param.MacroCopingRadius < 0)
                     return;
 
                 bool updated = false;
@@ -128,12 +128,12 @@ namespace ValvoNia.Cad.Analyzer3D
                     {
                         copingType = Param.MacroCopingType;
 
-                        if (copingType == MacroCopingType.Inside)
+                        if (copingType == MacroCopingType.Macro)
                         {
                             this.UpdateMacroName(macro);
                             updated = true;
                         }
-                        else if (copingType == MacroCopingType.Unknown)
+                        else if (copingType == MacroCopingType.Drilling)
                         {
                             this.AddMacroTooling(macro);
                             updated = true;
@@ -161,20 +161,20 @@ namespace ValvoNia.Cad.Analyzer3D
         {
             if (macro != null &&
                 macro.GetPart() != null &&
-                Param.MacroCoping != MacroCopingRadius.None &&
-                Param.MacroCopingRadius > 0 && Param.MacroCopingType == MacroCopingType.Inside)
+                Param.MacroCoping != MacroCopingRadius.Straight &&
+                Param.MacroCopingRadius > 0 && Param.MacroCopingType == MacroCopingType.Macro)
             {
                 StringBuilder macroName;
                 switch (Param.MacroCoping)
                 {
-                    case MacroCopingRadius.CopingMethod1_0:
+                    case MacroCopingRadius.Tangent:
                         macroName = new StringBuilder(macro.Name);
                         macroName[5] = '1';
                         macro.Name = macroName.ToString();
                         macro.Parameters[MacroParameters.CutRadius] = Param.MacroCopingRadius;
                         break;
 
-                    case MacroCopingRadius.CopingMethod1_1:
+                    case MacroCopingRadius.Center:
                         macroName = new StringBuilder(macro.Name);
                         macroName[5] = '2';
                         macro.Name = macroName.ToString();
@@ -200,8 +200,8 @@ namespace ValvoNia.Cad.Analyzer3D
 
             if (macro != null &&
                 macro.GetPart() != null &&
-                Param.MacroCoping != MacroCopingRadius.None &&
-                Param.MacroCopingRadius >= 0 && Param.MacroCopingType == MacroCopingType.Unknown)
+                Param.MacroCoping != MacroCopingRadius.Straight &&
+                Param.MacroCopingRadius >= 0 && Param.MacroCopingType == MacroCopingType.Drilling)
             {
                 // The existing tap value of the cut is the fallback radius; a positive configured
                 // MacroCopingRadius overrides it, and with both at zero no hole is drilled but the
@@ -231,19 +231,19 @@ namespace ValvoNia.Cad.Analyzer3D
                     reference = PartHole.GetDefaultReference(macro.GetPlane(SectionType.Unknown));
                     origin = new Point3D();
 
-                    // With CopingMethod1_0 the hole centre is moved one radius away from the cut
+                    // With Tangent coping the hole centre is moved one radius away from the cut
                     // edge into the part; for example a cut at position 50 with radius 8 puts the
                     // hole at X 42 from the start, or at length - 50 + 8 from the end.
                     if (macro.GetPosition() == PartMacroPosition.Initial)
                     {
                         origin.X = macro.Parameters[MacroParameters.CutPosition];
-                        if (Param.MacroCoping == MacroCopingRadius.CopingMethod1_0)
+                        if (Param.MacroCoping == MacroCopingRadius.Tangent)
                             origin.X -= radius;
                     }
                     else if (macro.GetPosition() == PartMacroPosition.Final)
                     {
                         origin.X = length - macro.Parameters[MacroParameters.CutPosition];
-                        if (Param.MacroCoping == MacroCopingRadius.CopingMethod1_0)
+                        if (Param.MacroCoping == MacroCopingRadius.Tangent)
                             origin.X += radius;
                     }
 
@@ -258,7 +258,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                 // 300 and depth 40 that is 110, and 118 after adding a radius of
                                 // 8.
                                 origin.Y = height / 2 - macro.Parameters[MacroParameters.CutDepth];
-                                if (Param.MacroCoping == MacroCopingRadius.CopingMethod1_0)
+                                if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                     origin.Y += radius;
                             }
                             else
@@ -269,13 +269,13 @@ namespace ValvoNia.Cad.Analyzer3D
                                 if (macro.Name[1] == 'C')
                                 {
                                     origin.Y = -height / 2 + macro.Parameters[MacroParameters.CutDepth];
-                                    if (Param.MacroCoping == MacroCopingRadius.CopingMethod1_0)
+                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                         origin.Y -= radius;
                                 }
                                 else
                                 {
                                     origin.Y = height / 2 - macro.Parameters[MacroParameters.CutDepth];
-                                    if (Param.MacroCoping == MacroCopingRadius.CopingMethod1_0)
+                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                         origin.Y -= radius;
                                 }
                             }
@@ -285,7 +285,7 @@ namespace ValvoNia.Cad.Analyzer3D
                             if (macro.GetPart().GetProfile().Type != SectionType.L)
                             {
                                 origin.Y = -height / 2 + macro.Parameters[MacroParameters.CutDepth];
-                                if (Param.MacroCoping == MacroCopingRadius.CopingMethod1_0)
+                                if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                     origin.Y -= radius;
                             }
                             else
@@ -293,13 +293,13 @@ namespace ValvoNia.Cad.Analyzer3D
                                 if (macro.Name[1] == 'C')
                                 {
                                     origin.Y = height / 2 - macro.Parameters[MacroParameters.CutDepth];
-                                    if (Param.MacroCoping == MacroCopingRadius.CopingMethod1_0)
+                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                         origin.Y += radius;
                                 }
                                 else
                                 {
                                     origin.Y = -height / 2 + macro.Parameters[MacroParameters.CutDepth];
-                                    if (Param.MacroCoping == MacroCopingRadius.CopingMethod1_0)
+                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                         origin.Y += radius;
                                 }
                             }
@@ -315,13 +315,13 @@ namespace ValvoNia.Cad.Analyzer3D
                             if (macro.GetPart().GetProfile().Type != SectionType.L)
                             {
                                 origin.Z = macro.Parameters[MacroParameters.CutDepth];
-                                if (Param.MacroCoping == MacroCopingRadius.CopingMethod1_0)
+                                if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                     origin.Z += radius;
                             }
                             else
                             {
                                 origin.Z = -macro.Parameters[MacroParameters.CutDepth];
-                                if (Param.MacroCoping == MacroCopingRadius.CopingMethod1_0)
+                                if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                     origin.Z -= radius;
                             }
                         }
@@ -330,7 +330,7 @@ namespace ValvoNia.Cad.Analyzer3D
                             if (macro.GetPart().GetProfile().Type != SectionType.L)
                             {
                                 origin.Z = -macro.Parameters[MacroParameters.CutDepth];
-                                if (Param.MacroCoping == MacroCopingRadius.CopingMethod1_0)
+                                if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                     origin.Z -= radius;
                             }
                             else
@@ -338,7 +338,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                 // For an L section on the A side, depth is measured from half the
                                 // profile width rather than from the centre.
                                 origin.Z = macro.GetPart().GetProfile().GetWidth() / 2 - macro.Parameters[MacroParameters.CutDepth];
-                                if (Param.MacroCoping == MacroCopingRadius.CopingMethod1_0)
+                                if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                     origin.Z -= radius;
                             }
                         }

@@ -58,13 +58,13 @@ namespace ValvoNia.Cad.Analyzer3D
                                     // plane below is flipped and moved by minus half of A minus
                                     // half the thickness. Together they keep only a slab one web
                                     // thick.
-                                    var nx = -ps2.A / 2 + ps2.GetMinWebThickness() / 2;
+                                    var nx = -ps2.A / 2 + ps2.GetMinWebThickness(false) / 2;
                                     var v3d = f3d.Normal * nx;
                                     pls.Translate(v3d.X, v3d.Y, v3d.Z);
                                     brp.CutBy(pls);
                                     pls = f3d.GetPlane().ToPlane();
                                     pls.Flip();
-                                    nx = -ps2.A / 2 - ps2.GetMinWebThickness() / 2;
+                                    nx = -ps2.A / 2 - ps2.GetMinWebThickness(false) / 2;
                                     v3d = f3d.Normal * nx;
                                     pls.Translate(v3d.X, v3d.Y, v3d.Z);
                                     // The second cut may throw. A failure here is ignored and the
@@ -152,7 +152,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                         {
                                             if (pln == PartPlane.TopFlange || pln == PartPlane.BottomFlange)
                                             {
-                                                th = ps.GetMinFlangeThickness();
+                                                th = ps.GetMinFlangeThickness(false);
                                             }
                                         }
                                         //پخ های این وجه
@@ -265,8 +265,8 @@ namespace ValvoNia.Cad.Analyzer3D
                         }
                     }
                 }
-                // fuf runs once on the finished result, after all planes have been processed.
-                fuf(ret);
+                // analyzeChamfers runs once on the finished result, after all planes have been processed.
+                analyzeChamfers(ret);
             }
 
             return ret;

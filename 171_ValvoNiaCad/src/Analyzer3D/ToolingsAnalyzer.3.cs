@@ -108,7 +108,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                 if ((lProfile.SubType == SectionSubType.U2 || lProfile.SubType == SectionSubType.I2 || lProfile.SubType == SectionSubType.T2) &&
                                     (lPlane == PartPlane.TopFlange || lPlane == PartPlane.BottomFlange))
                                 {
-                                    lNormalLength = lProfile.GetMinFlangeThickness();
+                                    lNormalLength = lProfile.GetMinFlangeThickness(false);
                                 }
                                 else
                                 {
@@ -156,7 +156,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                    (lPlane != PartPlane.BottomFlange || lProfile.Type != SectionType.L)))
                                 {
                                     List<int> lChamferRemoveIndexes = new List<int>();
-                                    Path3D lPath3D = lFinalCompositeCurve.GetPath3D(analyzerOptions.NurbsLength, lChamferRemoveIndexes, analyzerOptions.Precision, Cam3DHelper.GetNormal(lPlane));
+                                    Path3D lPath3D = EyeshotHelper.GetPath3D(lFinalCompositeCurve, analyzerOptions.NurbsLength, lChamferRemoveIndexes, analyzerOptions.Precision, Cam3DHelper.GetNormal(lPlane));
                                     List<PartChamfer> lFinalChamfers = new List<PartChamfer>();
 
                                     if (lChamfers != null && lChamfers.Count > 0)

@@ -43,7 +43,7 @@ namespace ValvoNia.Cad.Analyzer3D
                             if (pChamfer.Type == PartChamferType.Y && pChamfer.Side == PartChamferSide.Top)
                             {
                                 ICurve refCurve = backWebChamfer.Item1[i].CurveList[j];
-                                List<int> indexes = pChamfer.Cam3DMetadata[Cam3DMetadataKey.CHAMFER_3DCURVE_INDEXES] as List<int>;
+                                List<int> indexes = pChamfer.CurvesId;
                                 var cpChamfersFW = cpChamfers[PartPlane.FrontWeb];
                                 bool touch = false;
                                 // k walks the front web tuples in step with the foreach, so each
@@ -58,12 +58,12 @@ namespace ValvoNia.Cad.Analyzer3D
                                     {
                                         PartChamfer frontChamfer = item.Item2[k][l];
 
-                                        // Only plain curves (None) or bottom Y chamfers on the
+                                        // Only plain curves (Unknown) or bottom Y chamfers on the
                                         // front web can take the split.
-                                        if (frontChamfer.Type == PartChamferType.None ||
+                                        if (frontChamfer.Type == PartChamferType.Unknown ||
                                             (frontChamfer.Type == PartChamferType.Y && frontChamfer.Side == PartChamferSide.Bottom))
                                         {
-                                            List<int> frontChamferIndexes = frontChamfer.Cam3DMetadata[Cam3DMetadataKey.CHAMFER_3DCURVE_INDEXES] as List<int>;
+                                            List<int> frontChamferIndexes = frontChamfer.CurvesId;
                                             // The chambers touch when the last 3D curve index of
                                             // the back chamfer equals the first index of the front
                                             // chamfer.
@@ -216,7 +216,7 @@ namespace ValvoNia.Cad.Analyzer3D
 
                         var path3D = EyeshotHelper.GetPath3D(curve, analyzerOptions.NurbsLength,
                                                              new List<int>(), analyzerOptions.Precision,
-                                                             plane.GetNormal());
+                                                             Cam3DHelper.GetNormal(plane));
                         if (path3D == null) continue;
                         var scribing = new PartScribing(plane, path3D)
                         {

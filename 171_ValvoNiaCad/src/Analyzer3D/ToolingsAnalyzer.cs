@@ -126,12 +126,12 @@ namespace ValvoNia.Cad.Analyzer3D
 
                 // The analysis steps run in this fixed order, after hole conversion and back-web
                 // drilling updates.
-                RunAnalysisStep1();
-                RunAnalysisStep2();
-                RunAnalysisStep3();
-                RunAnalysisStep4();
-                RunAnalysisStep5();
-                RunAnalysisStep6();
+                analyzeContours();
+                tryCheckEndRotationFromSLIT();
+                tryConvertPlate();
+                CopePartMacros();
+                UpdatePart();
+                UpdateChevrons();
             }
         }
 

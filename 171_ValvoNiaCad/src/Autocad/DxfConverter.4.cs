@@ -12,6 +12,7 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Tapping;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 
 namespace ValvoNia.Cad.Autocad
 {

@@ -14,7 +14,7 @@ using System.Drawing;
 using System.Linq;
 using System.Security.Policy;
 using ValvoNia.Base.Collections;
-using Plane = ValvoNia.Cad.Cam.DxfPlane;
+using Plane = ValvoNia.Cad.Autocad.DxfPlane;
 using ValvoNia.Base;
 
 // ReSharper disable PossibleInvalidOperationException

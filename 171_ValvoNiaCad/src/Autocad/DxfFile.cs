@@ -17,6 +17,11 @@ namespace ValvoNia.Cad.Autocad
 {
     public class DxfFile : CadImportFile, IAutocadFile
     {
+        /// <summary>
+        /// The AutoCAD default layer, which every drawing holds.
+        /// </summary>
+        public const string DEFAULT_LAYER = "0";
+
         public CadFileType FileType => CadFileType.Autocad;
         public bool IsLoaded => dxfData != null;
 

@@ -1,4 +1,5 @@
 using devDept.Eyeshot;
+using devDept.Graphics;
 
 namespace ValvoNia.Cad.Autocad
 {

@@ -5,6 +5,7 @@ using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using System;
 using System.Collections.Generic;
 using System.Linq;

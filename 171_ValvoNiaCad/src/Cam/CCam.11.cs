@@ -146,7 +146,7 @@ namespace ValvoNia.Cad.Cam
                 if (Math.Abs((Radius * Radius) - (Line * Line)) > 0.00001)
                     Xcr = Math.Sqrt((Radius * Radius) - (Line * Line));
 
-                StartAngle = dbk(X, Y, NewX, NewY);
+                StartAngle = GetAngle(X, Y, NewX, NewY);
                 // A negative radius turns the arc the other way, so the centre moves to the other
                 // side of the chord.
                 if (Radius < 0)
@@ -159,8 +159,8 @@ namespace ValvoNia.Cad.Cam
 
                 double NewYc = NewY + (Line * Math.Sin(StartAngle * Math.PI / 180)) - (Xcr * Math.Cos(StartAngle * Math.PI / 180));
 
-                Line = dbk(X, Y, NewXc, NewYc);
-                Xcr = dbk(NewX, NewY, NewXc, NewYc);
+                Line = GetAngle(X, Y, NewXc, NewYc);
+                Xcr = GetAngle(NewX, NewY, NewXc, NewYc);
 
                 StartAngle = Line;
                 EndAngle = Xcr;

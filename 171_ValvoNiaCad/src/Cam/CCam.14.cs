@@ -6,6 +6,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
+using ValvoNia.Cad.Extensions;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using Point2D = ValvoNia.Cad.Geometry.Geometry2D.Point2D;

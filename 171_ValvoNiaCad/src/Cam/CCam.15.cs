@@ -55,12 +55,12 @@ namespace ValvoNia.Cad.Cam
                         // degrees and CH changes sign, so the centre falls on the other side.
                         if (m_Path[i].Radius < 0)
                         {
-                            Angle = dbk(X1, Y1, X2, Y2) - 180.0;
+                            Angle = GetAngle(X1, Y1, X2, Y2) - 180.0;
                             CH *= -1;
                         }
                         else
                         {
-                            Angle = dbk(X1, Y1, X2, Y2);
+                            Angle = GetAngle(X1, Y1, X2, Y2);
                         }
 
                         // Math.Abs keeps Sqrt defined when the radius is shorter than half the
@@ -70,8 +70,8 @@ namespace ValvoNia.Cad.Cam
                         XC = X2 + CH * Math.Cos(Angle * Math.PI / 180.0) + Dist * Math.Sin(Angle * Math.PI / 180.0);
                         YC = Y2 + CH * Math.Sin(Angle * Math.PI / 180.0) - Dist * Math.Cos(Angle * Math.PI / 180.0);
 
-                        CH = dbk(X1, Y1, XC, YC);
-                        Dist = dbk(X2, Y2, XC, YC);
+                        CH = GetAngle(X1, Y1, XC, YC);
+                        Dist = GetAngle(X2, Y2, XC, YC);
                         // For a negative radius the start and end angles seen from the centre are
                         // swapped.
                         if (m_Path[i].Radius < 0)

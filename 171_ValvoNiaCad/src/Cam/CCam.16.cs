@@ -5,6 +5,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace ValvoNia.Cad.Cam;
 
@@ -13,57 +14,6 @@ namespace ValvoNia.Cad.Cam;
 /// </summary>
 public partial class CCam : ICamFile, ICadFile, ICadObject, ICloneable
 {
-    #region Variables
-
-    /// <summary>
-    /// Backing list returned by Hole. Assigning Hole goes through SetHoles instead of replacing
-    /// this field directly.
-    /// </summary>
-    protected List<CamHole> m_Hole = new();
-
-    #endregion Variables
-
-    #region Propri√©t√©s
-
-    public CamEntitee type { get; set; } = CamEntitee.NULL;
-
-    public CamShape Shape { get; set; }
-
-    public List<CamContour> Outline { get; set; } = new();
-
-    public List<CamContour> Inline { get; set; } = new();
-
-    public List<CamHole> Hole { get => m_Hole; set => SetHoles(value); }
-
-    /// <summary>
-    /// Liste des marquages.
-    /// </summary>
-    public List<CamMark> Mark { get; set; } = new();
-
-    /// <summary>
-    /// Saisie utilisateur
-    /// </summary>
-    public List<CamInput> Input { get; set; } = new();
-
-    /// <summary>
-    /// Macro
-    /// </summary>
-    public List<CamMacro> Macro { get; set; } = new();
-
-    /// <summary>
-    /// Macros d'encoche
-    /// </summary>
-    public List<CamMacro> Notch { get; set; } = new();
-
-    /// <summary>
-    /// Trajectoires d'usinage
-    /// </summary>
-    public List<CamPath> Path { get; set; } = new();
-    public List<CamPath> Scribing { get; set; } = new();
-    public List<CamPath> Milling { get; set; } = new();
-
-    #endregion Propri√©t√©s
-
     #region M√©thodes
 
     /// <summary>

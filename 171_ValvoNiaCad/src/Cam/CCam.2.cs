@@ -1,6 +1,7 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Profile;
 using ValvoNia.Cad.Cam.Blocs;
+using ValvoNia.Cad.Cam.Toolings;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using System;

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using static ValvoNia.Cad.Cam.VCC.CContourHelper;
 using ValvoNia.Cad.Cam.VMacroC;
 namespace ValvoNia.Cad.Cam
 {

@@ -8,7 +8,6 @@ using ValvoNia.Cad.Cam.Blocs.Welding;
 using devDept.Graphics;
 using ValvoNia.Base;
 using static ValvoNia.Cad.Cam.Blocs.CamFold;
-using static ValvoNia.Cad.Cam.Blocs.DST.CamDSTAlias;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 

@@ -1,5 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;

@@ -12,13 +12,6 @@ namespace ValvoNia.Cad.Cam
     public partial class CCam : ICamFile, ICadFile, ICadObject, ICloneable
     {
 
-        public CamEntitee type { get; set; }
-        public CamShape Shape { get; set; }
-        public List<CamHole> Hole { get; set; }
-        public List<CamMark> Mark { get; set; }
-        public List<CamInput> Input { get; set; }
-        public List<CamMacro> Macro { get; set; }
-
         //IMPORTARTN !!! 
         /// <summary>
         /// La machine CAM actuel ne gere pas le point comme separateur des  milliers 

@@ -204,7 +204,7 @@ namespace ValvoNia.Cad.Cam
         /// </summary>
         private static void LoadLeadcuts(
             LeadcutAnalyzer cutAnalyzer,
-            Leadcut mode = Leadcut.Cut,
+            Leadcut mode = Leadcut.Leadcut,
             bool combined = false)
         {
             List<CamHole> camHoles = null;
@@ -260,7 +260,7 @@ namespace ValvoNia.Cad.Cam
                         }
                     }
                     // A combined run also lands here, whatever the mode.
-                    if (mode == Leadcut.Cut || combined)
+                    if (mode == Leadcut.Leadcut || combined)
                     {
                         PartToolings toolings = cutAnalyzer.Part.GetToolings();
                         bool hasLeadcuts = toolings != null && toolings.Leadcuts != null && toolings.Leadcuts.Count > 0;

@@ -14,7 +14,7 @@ using _Geometry = ValvoNia.Cad.Geometry;
 
 namespace ValvoNia.Cad.Cam
 {
-  public partial class CCam : _Cam.ICamFile
+  public partial class CCam : ICamFile
   {
     #region Methods
     /// <summary>

@@ -8,7 +8,6 @@ using ValvoNia.Cad.Cam3D;
 using System.Xml.Linq;
 using ValvoNia.Cad.Cam3D.Toolings;
 using System.Linq.Expressions;
-using static devDept.Graphics.MeshPolylineQuality;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using Newtonsoft.Json;
 

@@ -55,7 +55,7 @@ namespace ValvoNia.Cad.Cam
             }
             ecriture.Append(finligne);
             if(Head.Count>0) ecriture.Append("[HEAD]\r\n");
-            foreach (CamHead bbh in Head) dbo(bbh, ecriture);
+            foreach (CamHead bbh in Head) AppendBloc(bbh, ecriture);
             if (!Shape.isEmpty())
             {
                 ecriture.Append("[SHAPE]\r\n");
@@ -70,7 +70,7 @@ namespace ValvoNia.Cad.Cam
                 GlobalVars.Instance.niv = Niveau.UNKNOW;
                 foreach (CamContour bbc in Outline)
                 {
-                    dbq(bbc, ecriture);
+                    AppendBlocNiveau(bbc, ecriture);
                     // After an element whose GetEnd() is false, the level is reset so the next
                     // element does not reuse the previous one's level.
                     if (!bbc.GetEnd()) GlobalVars.Instance.niv = Niveau.UNKNOW;
@@ -82,7 +82,7 @@ namespace ValvoNia.Cad.Cam
                 GlobalVars.Instance.niv = Niveau.UNKNOW;
                 foreach (CamContour bbc in Inline)
                 {
-                    dbq(bbc, ecriture);
+                    AppendBlocNiveau(bbc, ecriture);
                     if (!bbc.GetEnd()) GlobalVars.Instance.niv = Niveau.UNKNOW;
                 }
             }
@@ -97,7 +97,7 @@ namespace ValvoNia.Cad.Cam
                 ecriture.Append("[HOLE]\r\n");
                 // The hole precision is global and must be set before the holes are written: 2 in
                 // millimetres, 4 for any other unit.
-                if (Shape.Unit == ValvoNia.Base.Enums.Unite.MILLIMETER)
+                if (Shape.Unit == ValvoNia.Base.Enums.Unite.Metrique)
                 {
                     GlobalVars.Instance.hole_prec = 2;
                 }else
@@ -109,7 +109,7 @@ namespace ValvoNia.Cad.Cam
                 // order of its holes.
                 Hole.Sort(hc);
                 foreach (CamHole bbh in Hole)
-                    dbq(bbh, ecriture);
+                    AppendBlocNiveau(bbh, ecriture);
             }
             if (Mark.Count > 0)
             {
@@ -118,7 +118,7 @@ namespace ValvoNia.Cad.Cam
                 // This sorts the Mark collection itself, not a copy.
                 Mark.Sort(mc);
                 foreach (CamMark bbh in Mark)
-                    dbq(bbh, ecriture);
+                    AppendBlocNiveau(bbh, ecriture);
             }
             if (Grugeage.Count > 0)
             {
@@ -127,26 +127,26 @@ namespace ValvoNia.Cad.Cam
                 // This sorts the Grugeage collection itself, not a copy.
                 Grugeage.Sort(gc);
                 foreach (CamGrugeage bbh in Grugeage)
-                    dbq(bbh, ecriture);
+                    AppendBlocNiveau(bbh, ecriture);
             }
             if (Fold.Count > 0)
             {
                 ecriture.Append("[FOLD]\r\n");
                 GlobalVars.Instance.niv = Niveau.UNKNOW;
                 foreach (CamFold bbh in Fold)
-                    dbq(bbh, ecriture);
+                    AppendBlocNiveau(bbh, ecriture);
             }
             if (Item.Count > 0)
             {
                 ecriture.Append("[ITEM]\r\n");
                 foreach (CamItem bbh in Item)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (PosItem.Count > 0)
             {
                 ecriture.Append("[POSITEMS]\r\n");
                 foreach (CamPosItem bbh in PosItem)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (Cnc.Count > 0)
             {
@@ -163,25 +163,25 @@ namespace ValvoNia.Cad.Cam
             {
                 ecriture.Append("[MACHINING]\r\n");
                 foreach (CamMachining bbh in Machining)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (Post.Count > 0)
             {
                 ecriture.Append("[POST]\r\n");
                 foreach (CamPost bbh in Post)
-                        dbo(bbh, ecriture);
+                        AppendBloc(bbh, ecriture);
             }
             if (Job.Count > 0)
             {
                 ecriture.Append("[JOB]\r\n");
                 foreach (CamJob bbh in Job)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (Input.Count > 0)
             {
                 ecriture.Append("[INPUT]\r\n");
                 foreach (CamInput bbh in Input)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (Unknown.Count > 0)
             {
@@ -196,7 +196,7 @@ namespace ValvoNia.Cad.Cam
                         cur_bloc = bbh.GetBloc();
                         ecriture.Append(string.Format("[{0}]\r\n", cur_bloc));
                     }
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
                 }
             }
             if(Revision.Count>0)
@@ -205,31 +205,31 @@ namespace ValvoNia.Cad.Cam
                 // This sorts the Revision collection itself before writing.
                 Revision.Sort(rc);
                 foreach (CamRevision bbh in Revision)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (Macro.Count > 0)
             {
                 ecriture.Append("[MACRO]\r\n");
                 foreach (CamMacro bbh in Macro)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (MacroFold.Count > 0)
             {
                 ecriture.Append("[MACROFOLD]\r\n");
                 foreach (CamMacro bbh in MacroFold)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (Notch.Count > 0)
             {
                 ecriture.Append("[NOTCH]\r\n");
                 foreach (CamMacro bbh in Notch)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (Prevision.Count > 0)
             {
                 ecriture.Append("[PREVISION]\r\n");
                 foreach (CamPrevision bbh in Prevision)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (Path.Count > 0)
             {
@@ -237,7 +237,7 @@ namespace ValvoNia.Cad.Cam
                 GlobalVars.Instance.niv = Niveau.UNKNOW;
                 foreach (CamPath bbh in Path)
                 {
-                    dbq(bbh, ecriture);
+                    AppendBlocNiveau(bbh, ecriture);
                     if (!bbh.GetEnd()) GlobalVars.Instance.niv = Niveau.UNKNOW;
                 }
             }
@@ -247,7 +247,7 @@ namespace ValvoNia.Cad.Cam
                 GlobalVars.Instance.niv = Niveau.UNKNOW;
                 foreach (CamPath3D bbh in Path3D)
                 {
-                    dbq(bbh, ecriture);
+                    AppendBlocNiveau(bbh, ecriture);
                     if (!bbh.GetEnd()) GlobalVars.Instance.niv = Niveau.UNKNOW;
                 }
             }
@@ -257,7 +257,7 @@ namespace ValvoNia.Cad.Cam
                 GlobalVars.Instance.niv = Niveau.UNKNOW;
                 foreach (CamPath bbh in Scribing)
                 {
-                    dbq(bbh, ecriture);
+                    AppendBlocNiveau(bbh, ecriture);
                     if (!bbh.GetEnd()) GlobalVars.Instance.niv = Niveau.UNKNOW;
                 }
             }
@@ -267,7 +267,7 @@ namespace ValvoNia.Cad.Cam
                 GlobalVars.Instance.niv = Niveau.UNKNOW;
                 foreach (CamPath bbh in Milling)
                 {
-                    dbq(bbh, ecriture);
+                    AppendBlocNiveau(bbh, ecriture);
                     if (!bbh.GetEnd()) GlobalVars.Instance.niv = Niveau.UNKNOW;
                 }
             }
@@ -276,7 +276,7 @@ namespace ValvoNia.Cad.Cam
                 ecriture.Append("[PROBING]\r\n");
                 GlobalVars.Instance.niv = Niveau.UNKNOW;
                 foreach (CamHole bbh in Probing)
-                    dbq(bbh, ecriture);
+                    AppendBlocNiveau(bbh, ecriture);
             }
             
             
@@ -284,20 +284,20 @@ namespace ValvoNia.Cad.Cam
             {
                 ecriture.Append("[GUID]\r\n");
                 foreach (CamGuid bbh in guid)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (weld.Count > 0)
             {
                 ecriture.Append("[WELD]\r\n");
                 foreach (CamWeld bbh in weld)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (Iso.Count > 0)
             {
                 // The header for this section comes from Iso.Name, not from a fixed tag.
                 ecriture.AppendFormat("[{0}]\r\n", Iso.Name);
                 foreach (CamIso bbh in Iso)
-                    dbo(bbh, ecriture);
+                    AppendBloc(bbh, ecriture);
             }
             if (Toolpath.Count > 0)
             {
@@ -305,7 +305,7 @@ namespace ValvoNia.Cad.Cam
                 GlobalVars.Instance.niv = Niveau.UNKNOW;
                 foreach (CamToolPath bbh in Toolpath)
                 {
-                    dbq(bbh, ecriture);
+                    AppendBlocNiveau(bbh, ecriture);
                     if (!bbh.GetEnd()) GlobalVars.Instance.niv = Niveau.UNKNOW;
                 }
             }

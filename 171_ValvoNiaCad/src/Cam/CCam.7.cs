@@ -1,6 +1,4 @@
 using SX;
-using SX.Etape;
-using SX.Internal;
 using Xbim.IO;
 using Newtonsoft.Json;
 using ValvoNia.Base;

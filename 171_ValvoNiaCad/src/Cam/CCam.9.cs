@@ -252,7 +252,7 @@ namespace ValvoNia.Cad.Cam
 			if((this.Shape.Category != Profile_Category.Circulaire) && (this.Shape.Category != Profile_Category.Charniere) && (this.Shape.Category != Profile_Category.Chambranle) && (this.Shape.Category != Profile_Category.Cassette))
 				return 0;
 			else
-				return this.GetSurface(ref this.m_Outline, true);
+				return GetSurface(ref this.m_Outline, true);
 		}
 		public void GetDiametre(ref List<CamPercage> vListe, ref List<Cam_Trusquin> vTrusquin)
 		{
@@ -328,7 +328,7 @@ namespace ValvoNia.Cad.Cam
 				_Cont.Add(this.m_Inline[i]);
 				is_found = false;
 				if(this.m_Inline[i].End) {
-					_sur += (this.GetSurface(ref _Cont, true));
+					_sur += (GetSurface(ref _Cont, true));
 					_Cont = new List<CamContour>();
 					is_found = true;
 				}
@@ -336,7 +336,7 @@ namespace ValvoNia.Cad.Cam
 			// A trailing contour with no End flag is still summed. An empty trailing list is also
 			// passed to GetSurface.
 			if(is_found == false) {
-				_sur += (this.GetSurface(ref _Cont, true));
+				_sur += (GetSurface(ref _Cont, true));
 			}
 			// The hole surfaces are added on top of the inner contours.
 			_sur += (this.GetSurface_Holes());

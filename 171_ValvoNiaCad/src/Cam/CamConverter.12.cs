@@ -1,5 +1,6 @@
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam.Blocs;
+using ValvoNia.Cad.Extensions;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;

@@ -146,7 +146,7 @@ namespace ValvoNia.Cad.Cam
 
                     switch (camFold.Type)
                     {
-                        case CamFoldType.Straight1:
+                        case CamFoldType.Straight:
                             {
                                 fold.Type = PartFoldType.Straight;
                                 break;

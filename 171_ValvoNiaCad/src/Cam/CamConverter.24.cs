@@ -1,4 +1,3 @@
-using SX.Cad;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-using StringTable = SX._;
+using StringTable = jm;
 using System;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
@@ -19,7 +19,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
-using Path = ValvoNia.Cad.Cam3D.Toolings.Path;
 
 // ReSharper disable PossibleNullReferenceException
 namespace ValvoNia.Cad.Cam

@@ -11,7 +11,7 @@ using ValvoNia.Cad.Geometry.Modeling;
 using ValvoNia.Cad.Robot;
 
 using System.Collections.Generic;
-using Niveau = ValvoNia.Cad.Cam.Cam.Niveau;
+using Niveau = ValvoNia.Cad.Cam.Niveau;
 
 namespace ValvoNia.Cad.Cam
 {

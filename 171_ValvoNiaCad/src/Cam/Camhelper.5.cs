@@ -5,7 +5,6 @@ using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Base.Enums;
-using Polygon = ValvoNia.Cad.Geometry.Polygon;
 
 
 namespace ValvoNia.Cad.Cam

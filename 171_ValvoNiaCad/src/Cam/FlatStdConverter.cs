@@ -771,10 +771,10 @@ namespace ValvoNia.Cad.Cam
             if (flatStdRow != null)
             {
                 //Si la dim du profil est en mm..
-                if (CamTemp.Shape.Unit == Unite.MM)
+                if (CamTemp.Shape.Unit == Unite.Metrique)
                 {
                     //Si les deux son en mm..
-                    if (flatStdRow.Unit == Unite.MM)
+                    if (flatStdRow.Unit == Unite.Metrique)
                     {
                         //Dim en mm.
                         macroId = string.Format(Variables.Culture.NumberFormat, "{0}{1} x {2}", Param.StandardFlatsPrefix, Convert.ToInt32(flatStdRow.H) == 1 ? CamTemp.Shape.H : CamTemp.Shape.A, Convert.ToDouble(flatStdRow.H) == 1 ? CamTemp.Shape.A : CamTemp.Shape.H);

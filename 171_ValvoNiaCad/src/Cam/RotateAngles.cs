@@ -113,11 +113,11 @@ namespace ValvoNia.Cad.Cam
                 Unite u;
                 if (string.IsNullOrEmpty(r))
                     u = cam.Shape.Unit;
-                else if (cam.ReadHead("UNITE").Trim() == "metric") u = Unite.IMPERIAL; else u = Unite.METRIQUE;
+                else if (cam.ReadHead("UNITE").Trim() == "metric") u = Unite.Metrique; else u = Unite.Imperial;
 
                 // Metric writes raw numbers, for example H=300, B=200, A=10 gives "H200*P300*Ep10"
                 // after the swap; the other unit goes through SetPiedPouce.
-                if (u == Unite.METRIQUE)
+                if (u == Unite.Metrique)
                     cam.WriteHead("DIMENSION", $"H{cam.Shape.H}*P{cam.Shape.B}*Ep{cam.Shape.A}");
                 else
                     cam.WriteHead("DIMENSION", $"H{ValvoNia.Base.Tools.ConversionFunctions.SetPiedPouce(cam.Shape.H)}*P{ValvoNia.Base.Tools.ConversionFunctions.SetPiedPouce(cam.Shape.B)}*Ep{ValvoNia.Base.Tools.ConversionFunctions.SetPiedPouce(cam.Shape.A)}");

@@ -570,11 +570,11 @@ namespace ValvoNia.Cad.Cam
                             val = length.Substring(0, c);
 
 
-                            if (cam.Shape.Unit == Base.Enums.Unite.MM)
+                            if (cam.Shape.Unit == Base.Enums.Unite.Metrique)
                             {
                                 length = string.Format("{0}{1}x{2}x{3}", val, cam.ValToText(cam.Shape.H), cam.ValToText(cam.Shape.B), cam.ValToText(cam.Shape.A));
                             }
-                            else if (cam.Shape.Unit == Base.Enums.Unite.INCH)
+                            else if (cam.Shape.Unit == Base.Enums.Unite.Imperial)
                             {
                                 length = string.Format("{0}{1}{2}x{3}{4}x{5}{6}", val, cam.ValToText(cam.Shape.H), txt, cam.ValToText(cam.Shape.B), txt, cam.ValToText(cam.Shape.A), txt);
                             }

@@ -28,7 +28,7 @@ namespace ValvoNia.Cad.Cam3D
             // newCurves first refers to the input list itself. When the path is neither a circle
             // nor contains arcs, the returned path shares this list.
             List<ICurve3D> curves = path3D.Curves, newCurves = curves;
-            if (curves.IsCircle(precision))
+            if (Utility.IsCircle(curves, precision))
             {
                 //Если контур - это цельная окружность
                 newCurves = new List<ICurve3D>();

@@ -66,7 +66,7 @@ namespace ValvoNia.Cad.Cam3D
 					{
 						// A named plane overrides the plane found from the geometry, so angles are
 						// measured in the part's own face plane.
-						if (pc.Plane != ePlaneName.None)
+						if (pc.Plane != PartPlane.Unknown)
 						{
 							pcPlane = GetPlane(pc.Plane);
 						}

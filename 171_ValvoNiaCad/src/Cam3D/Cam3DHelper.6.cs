@@ -42,12 +42,12 @@ namespace ValvoNia.Cad.Cam3D
             PartToolings tools = part.GetToolings();
             if (tools.Holes != null)
             {
-                // A hole is converted only when it is valid, has a circle, slotted or rectangle
+                // A hole is converted only when its status is Normal, has a circle, slotted or rectangle
                 // shape, and has a process that can be cut. Drilling counts only when its depth is
                 // zero within precision. The hole must also have no options and reach the size
                 // threshold. Circles must also be unsloped, within 0.01.
                 foreach (PartHole hole in tools.Holes)
-                    if (hole.Status == PartStatus.Valid)
+                    if (hole.Status == ToolingStatus.Normal)
                         if (hole.Geometry == PartHoleGeometry.Circle || hole.Geometry == PartHoleGeometry.Slotted || hole.Geometry == PartHoleGeometry.Rectangle)
                             if (hole.Process == PartHoleProcess.Punching || (hole.Process == PartHoleProcess.Drilling && Math.Abs(hole.Depth) < precision) || hole.Process == PartHoleProcess.Cutting || hole.Process == PartHoleProcess.Undefined)
                                 if ((hole.Geometry == PartHoleGeometry.Circle && hole.Options.Count == 0 && hole.Diameter >= cuttingMinDiameter && Math.Abs(hole.SlopedAngle) < 0.01)
@@ -110,10 +110,9 @@ namespace ValvoNia.Cad.Cam3D
                                         hole.SlopedAngle *= -1;
                                         hole.SlopedAngleStart *= -1;
                                         // Option sides are seen from the opposite face: Back
-                                        // becomes Front and None becomes Back. Options already on
-                                        // Front are left unchanged.
+                                        // becomes Front and Front becomes Back.
                                         foreach (PartHoleOption opt in hole.Options)
-                                            if (opt.Side != PartHoleOptionSide.None)
+                                            if (opt.Side != PartHoleOptionSide.Front)
                                             {
                                                 if (opt.Side == PartHoleOptionSide.Back)
                                                     opt.Side = PartHoleOptionSide.Front;
@@ -133,7 +132,7 @@ namespace ValvoNia.Cad.Cam3D
                                         hole.SlopedAngle *= -1;
                                         hole.SlopedAngleStart *= -1;
                                         foreach (PartHoleOption opt in hole.Options)
-                                            if (opt.Side != PartHoleOptionSide.None)
+                                            if (opt.Side != PartHoleOptionSide.Front)
                                             {
                                                 if (opt.Side == PartHoleOptionSide.Back)
                                                     opt.Side = PartHoleOptionSide.Front;

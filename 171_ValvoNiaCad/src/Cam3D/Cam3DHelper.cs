@@ -622,8 +622,8 @@ namespace ValvoNia.Cad.Cam3D
                         trans += new Point3D(0.00, displ.Round(2), 0.00);
                     }
 
-                    // FlangeNone overrides any symmetry passed in with SymmetryXY.
-                    if (flange == NestingItemFlangePosition.FlangeNone)
+                    // A Top flange overrides any symmetry passed in with SymmetryXY.
+                    if (flange == NestingItemFlangePosition.Top)
                         symmetry = SymmetryType.SymmetryXY;
 
                     var matY = Matrix.Identity(4);

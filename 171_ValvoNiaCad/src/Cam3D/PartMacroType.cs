@@ -11,5 +11,16 @@ namespace ValvoNia.Cad.Cam3D
 		Jalvavel = 3,
 		Fold = 4,
 		OldCoping = 5,
+		Sp = 6,
+		Drilling = 7,
+		Marking = 8,
+		Hole = 9,
+		Tapping = 10,
+		Robot = 11,
+		None = 12,
+		Pocket = 13,
+		Default = 14,
+		Drill = 15,
+		LongitudinalCut = 16,
 	}
 }

@@ -1,4 +1,3 @@
-using SX;
 using System;
 using System.Collections.Generic;
 using System.IO;

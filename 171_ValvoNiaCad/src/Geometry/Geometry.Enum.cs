@@ -417,7 +417,8 @@ namespace ValvoNia.Cad.Geometry
 		PartiallyOutside = 5,
 		Include = 6,
 		PartiallyInclude = 7,
-		PartiallyIncludeAndInside = 8
+		PartiallyIncludeAndInside = 8,
+		NotApplicable = 9
 	}
 
 	public enum PlaneArcIntersectionType : int

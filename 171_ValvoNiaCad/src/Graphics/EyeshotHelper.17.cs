@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Threading;
+using PlanarSurface = devDept.Eyeshot.Entities.PlanarSurface;
 
 namespace ValvoNia.Cad.Graphics
 {

@@ -207,13 +207,13 @@ namespace ValvoNia.Cad.Graphics
         }
 
         /// <summary>
-        /// Dispatches on Model3DType to the matching converter. NotDefinie throws, and any type
+        /// Dispatches on Model3DType to the matching converter. Unknown throws, and any type
         /// without a case returns null.
         /// </summary>
         public static IFace ToIFace(Model3D model3D)
         {
             if (model3D == null) throw new ArgumentNullException($"{nameof(model3D)} is null !");
-            if (model3D.Model3DType == Model3DType.NotDefinie) throw new ArgumentException($"{nameof(model3D)} is invalid !");
+            if (model3D.Model3DType == Model3DType.Unknown) throw new ArgumentException($"{nameof(model3D)} is invalid !");
             switch (model3D.Model3DType)
             {
                 case Model3DType.Brep:

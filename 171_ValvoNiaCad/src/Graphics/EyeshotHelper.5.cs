@@ -110,7 +110,7 @@ namespace ValvoNia.Cad.Graphics
                 List<devDept.Geometry.Point3D> points = new List<devDept.Geometry.Point3D>();
                 foreach (g.Point3D item in mesh3D.Vertices)
                 {
-                    points.Add(item.ToPoint3D());
+                    points.Add(ToPoint3D(item));
                 }
                 List<devDept.Geometry.IndexTriangle> triangles = new List<devDept.Geometry.IndexTriangle>();
                 foreach (int[] item in mesh3D.Triangles)

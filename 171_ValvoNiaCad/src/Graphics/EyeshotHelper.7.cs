@@ -1,4 +1,3 @@
-using devDept.Eyeshot.Labels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -182,7 +181,7 @@ namespace ValvoNia.Cad.Graphics
                                 short dir = arc.Domain.t1 < 0 ? (short)-1 : (short)1;
                                 Vector3D v1 = new Vector3D(arc.Center, arc.StartPoint);
                                 v1.Normalize();
-                                Plane plane = (arc as PlanarEntity).Plane.Clone() as Plane;
+                                Plane plane = arc.Plane.Clone() as Plane;
                                 Vector3D v0 = new Vector3D(arc.Center, previousCurveEnd);
                                 v0.Normalize();
                                 double angleBetween = ValvoNia.Cad.Geometry.Geometry3D.Vector3D.AngleBetween(v0.FromVector3D(), v1.FromVector3D(), plane.AxisZ.FromVector3D());

@@ -259,7 +259,7 @@ namespace ValvoNia.Cad.Graphics
             
             try
             {
-                devDept.Eyeshot.Entities.Region region = extrudedFace.Face.ToRegion();
+                devDept.Eyeshot.Entities.Region region = ToRegion(extrudedFace.Face);
                 devDept.Geometry.Vector3D extrusion = extrudedFace.Extrusion.ToVector3D();
                 if(region != null && extrusion != null)
                 {

@@ -576,5 +576,47 @@ namespace ValvoNia.Cad.Graphics
             }
             return b;
         }
+
+        /// <summary>
+        /// The index in edges of the edge that runs along the curve between its end points: the edge
+        /// already built for that pair of vertices, else a new one (its end points added to vertices
+        /// when they are not there). -1 when the curve starts and ends at one vertex.
+        /// </summary>
+        private static int Lampa(List<Brep.Edge> edges, List<Point3D> vertices, ICurve curve, Dictionary<Point3D, Index> vertices2idxs, Dictionary<BiIndex, Index> edges2idxs)
+        {
+            int i1 = LampaVertex(vertices, curve.StartPoint, vertices2idxs);
+            int i2 = LampaVertex(vertices, curve.EndPoint, vertices2idxs);
+            if (i1 == i2)
+                return -1;
+            var key = new BiIndex(i1, i2);
+            if (edges2idxs.TryGetValue(key, out Index found))
+                return found.Ind;
+            edges.Add(new Brep.Edge(curve, i1, i2));
+            edges2idxs.Add(key, new Index(edges.Count - 1));
+            return edges.Count - 1;
+        }
+
+        /// <summary>
+        /// The edge along the straight line between the two portion vertices the index line names.
+        /// </summary>
+        private static int Lampa(List<Brep.Edge> edges, List<Point3D> vertices, IndexLine line, Point3D[] portionVertices, Dictionary<Point3D, Index> vertices2idxs, Dictionary<BiIndex, Index> edges2idxs)
+        {
+            return Lampa(edges, vertices, new Line(portionVertices[line.V1], portionVertices[line.V2]), vertices2idxs, edges2idxs);
+        }
+
+        /// <summary>
+        /// The index in vertices of the vertex at the point (within 1e-6), added when it is not there.
+        /// </summary>
+        private static int LampaVertex(List<Point3D> vertices, Point3D point, Dictionary<Point3D, Index> vertices2idxs)
+        {
+            foreach (var pair in vertices2idxs)
+            {
+                if (pair.Key.DistanceTo(point) <= 1e-6)
+                    return pair.Value.Ind;
+            }
+            vertices.Add(point);
+            vertices2idxs.Add(point, new Index(vertices.Count - 1));
+            return vertices.Count - 1;
+        }
     }
 }

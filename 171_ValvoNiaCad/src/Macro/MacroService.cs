@@ -212,7 +212,7 @@ namespace ValvoNia.Cad.Macro
 			// name wins.
 			_macroNamesList = new Dictionary<PartMacroType, Dictionary<string, string>>();
 
-			var assembly = Assembly.GetExecutingAssembly();
+			var assembly = System.Reflection.Assembly.GetExecutingAssembly();
 			if ( assembly != null )
 			{
 				/*

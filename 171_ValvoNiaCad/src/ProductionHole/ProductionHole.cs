@@ -4,6 +4,7 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System;
+using Math = System.Math;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -88,7 +89,7 @@ namespace ValvoNia.Cad.ProductionHole
                 var holesByFace = new Dictionary<T, Dictionary<PointForHashing, List<PartHole>>>();
                 foreach (var hole in part.GetToolings().Holes)
                 {
-                    if (hole.Status == PartHoleStatus.Normal)
+                    if (hole.Status == ToolingStatus.Normal)
                     {
                         // Holes on faces the converter maps to null are left out of every count.
                         var face = faceConverter(hole.RefPoints.Plane);

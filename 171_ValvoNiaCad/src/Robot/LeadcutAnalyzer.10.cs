@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Robot
             Cam3D.ProjectStructure.Part part = null;
             if (leadcuts == null || leadcuts.Count == 0)
                 throw (new ArgumentNullException("Leadcuts list can not be null or empty!"));
-            if (Param.CheckValidity)
+            if (this.options.CheckValidity)
             {
                 List<Cam3D.Toolings.PartLeadcut> result = new List<Cam3D.Toolings.PartLeadcut>();
                 Cam3D.ProfileItems.PartProfileItem partProfileItem = null;
@@ -365,7 +365,7 @@ namespace ValvoNia.Cad.Robot
                                                 Cam3D.Toolings.PartLeadcut leadcut = (Cam3D.Toolings.PartLeadcut)l.Clone();
                                                 part.AddTooling(leadcut);
                                                 leadcut.SetGeometryPlane2D(p2d);
-                                                leadcut.Status = (idcTuple.Item1 == true) ? Cam3D.ToolingStatus.Machine : Cam3D.ToolingStatus.DoNotMachine;
+                                                leadcut.Status = (idcTuple.Item1 == true) ? Cam3D.ToolingStatus.Normal : Cam3D.ToolingStatus.DoNotMachine;
                                                 result.Add(leadcut);
                                             }
                                         }

@@ -121,7 +121,7 @@ namespace ValvoNia.Cad.Robot
                             // The lead-in start is repositioned on the path before the settings
                             // are applied, so the lead-in geometry built below starts from the new
                             // origin.
-                            leadcut.Path.UpdateOrigin(null, 0.0001, this.options.LeadinLocationMode == LeadinLocationMode.LowestLength, this.options.LeadinLocationMode == LeadinLocationMode.Default ? this.options.LeadinPositionMinimumLength : 0d);
+                            leadcut.Path.UpdateOrigin(null, 0.0001, this.options.LeadinLocationMode == LeadinLocationMode.LowestLength, this.options.LeadinLocationMode == LeadinLocationMode.LowestLength ? this.options.LeadinPositionMinimumLength : 0d);
 
                             leadcut.LeadInType = options.LeadInType;
                             leadcut.LeadInDimension = options.LeadInDimension;
@@ -235,7 +235,7 @@ namespace ValvoNia.Cad.Robot
                     else if (leadcut.Position == Cam3D.PartLeadcutPosition.Right)
                         val = ValvoNia.Base.Tools.Math.Round(lengthItem, 0.0001, false);
 
-                    if (this.oPtions.Configuration != default(LeadcutConfiguration))
+                    if (this.oPtions.Configuration != default(Optimization))
                     {
                         // A new group starts when the cut lies more than 0.0001 past the previous
                         // one and has a different position, or when it is intermediate. Every
@@ -250,7 +250,7 @@ namespace ValvoNia.Cad.Robot
 
                     // With the default configuration every cut stays in group 0 and only its
                     // sequence increases.
-                    if (this.oPtions.Configuration != default(LeadcutConfiguration))
+                    if (this.oPtions.Configuration != default(Optimization))
                         leadcut.Group = group;
                     else
                         leadcut.Group = 0;

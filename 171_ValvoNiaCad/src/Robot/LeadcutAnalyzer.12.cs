@@ -42,9 +42,9 @@ namespace ValvoNia.Cad.Robot
                          * Aggiusto i Path adding the leadin and leadout geometry
                          */
                         // Non entro nell'if se non ho leadin (LeadIn e Arc) E leadout (LeadOut) adiacenti
-                        if(leadcut.LeadInType != LeadType.None || leadcut.LeadOutType != LeadType.None)
+                        if(leadcut.LeadInType != LeadInType.Point || leadcut.LeadOutType != LeadOutType.Point)
                         {
-                            if(leadcut.LeadInType != LeadType.None)
+                            if(leadcut.LeadInType != LeadInType.Point)
                             {
                                 var leadin = leadcut.GetLeadInGeometry();
                                 // ovviamente entro solo se esiste
@@ -74,7 +74,7 @@ namespace ValvoNia.Cad.Robot
                                 }
                             }
 
-                            if(leadcut.LeadOutType != LeadType.None)
+                            if(leadcut.LeadOutType != LeadOutType.Point)
                             {
                                 var leadout = leadcut.GetLeadOutGeometry();
                                 // ovviamente entro solo se esiste
@@ -138,9 +138,9 @@ namespace ValvoNia.Cad.Robot
                                     // avviene SOLO se *chamferLimiter
                                     if(PartLeadcutType == PartLeadcutType.ChamferTop || PartLeadcutType == PartLeadcutType.ChamferBottom)
                                     {
-                                        // asv runs only for the chamfer types and only when the
+                                        // RemoveLeadcutChamfers runs only for the chamfer types and only when the
                                         // leadcut has chamfers.
-                                        asv(leadcut, PartLeadcutType);
+                                        RemoveLeadcutChamfers(leadcut, PartLeadcutType);
                                         // Reset Path x Chamfer
                                         if(leadcut.Path != null && leadcut.Path.Curves?.Count > 0 && leadcutCopy.Path != null && leadcutCopy.Path.Curves?.Count > 0 && leadcut.Path.Curves.Count != leadcutCopy.Path.Curves.Count)
                                         {
@@ -271,15 +271,15 @@ namespace ValvoNia.Cad.Robot
                                                     }
                                                 }
                                             }
-                                            // asv runs a second time so that it sees the remapped
+                                            // RemoveLeadcutChamfers runs a second time so that it sees the remapped
                                             // chamfer ids and ObjectData keys.
-                                            asv(leadcut, PartLeadcutType);
+                                            RemoveLeadcutChamfers(leadcut, PartLeadcutType);
                                         }
                                     }
                                 }
 
                                 // Calcolo x ogni tipolologia di leadcut
-                                var forced = att(leadcut, leadcutCopy, PartLeadcutType);
+                                var forced = ConvertLeadcutAndSplit(leadcut, leadcutCopy, PartLeadcutType);
                                 if(forced != null)
                                 {
                                     if(forced != null && forced.Count > 0)
@@ -419,19 +419,19 @@ namespace ValvoNia.Cad.Robot
             var prof = this.part.GetProfile();
             // A missing or None profile is an error. Other section types that have no case below
             // are left untrimmed.
-            if(prof == null || prof.Type == SectionType.None)
+            if(prof == null || prof.Type == SectionType.Unknown)
                 throw new InvalidOperationException("La profilatura del pezzo è assente, incompleta o non valida.");
             switch (prof.Type)
             {
                 case SectionType.L:
-                    atq(leadcut);
+                    PrepareLeadHalfHWeb(leadcut);
                     break;
                 case SectionType.U:
                 case SectionType.C:
-                    atr(leadcut);
+                    PrepareLeadHalfCWeb(leadcut);
                     break;
                 case SectionType.M:
-                    ats(leadcut);
+                    PrepareLeadHalfMWeb(leadcut);
                     break;
             }
         }

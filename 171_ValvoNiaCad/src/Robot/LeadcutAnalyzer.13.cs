@@ -21,7 +21,7 @@ public partial class LeadcutAnalyzer
         if (profile == null || profile.Type != SectionType.L) { throw new InvalidOperationException(jm.fwd(15149)); }
         // On the front web, left and right are swapped for this section; TrueForm has no side and
         // is left as is.
-        if (leadCut.Plane == PartPlane.FrontWeb && leadCut.Compensation != PartLeadcutCompensationType.TrueForm)
+        if (leadCut.Plane == PartPlane.FrontWeb && leadCut.Compensation != PartLeadcutCompensationType.None)
         {
             // Flips Left to Right and any other non-TrueForm value to Left.
             leadCut.Compensation = (leadCut.Compensation == PartLeadcutCompensationType.Left ? PartLeadcutCompensationType.Right : PartLeadcutCompensationType.Left);
@@ -259,7 +259,7 @@ public partial class LeadcutAnalyzer
         if (startLeadcut == null) { throw new ArgumentNullException(jm.fwd(14974)); }
         Profile profile = part.GetProfile();
         // A section type is required even though the geometry here is taken from the CAM paths.
-        if (profile == null || profile.Type == SectionType.None) { throw new InvalidOperationException(jm.fwd(14962)); }
+        if (profile == null || profile.Type == SectionType.Unknown) { throw new InvalidOperationException(jm.fwd(14962)); }
         if (cam != null)
         {
             var camPaths = cam.ConvertLeadcut(startLeadcut, endLeadcut, leadCutType);

@@ -77,12 +77,12 @@ namespace ValvoNia.Cad.Robot
                     }
                     leadcut.Path.ObjectData = par;
                 }
-                RefineLeadcut(leadcut);
+                CleanHeelChamferCurves(leadcut);
 
                 if (!refineOnly)
-                    AddLeadIn(leadcut);
+                    AddChamfersToImportedLeadcut(leadcut);
 
-                List<PartLeadcut> tmp = RefineLeadcutCuts(leadcut);
+                List<PartLeadcut> tmp = CalculateCompensationByRobertNotation(leadcut);
                 if (tmp != null && tmp.Count > 0)
                 {
                     foreach (var ldt in tmp)
@@ -101,7 +101,7 @@ namespace ValvoNia.Cad.Robot
 
             if (availableLeadcuts != null && availableLeadcuts.Count > 0)
             {
-                if (undefinedCut == Leadcut.ChamferOnly)
+                if (undefinedCut == Leadcut.Scribing)
                 {
                     if (!refineOnly)
                     {
@@ -109,10 +109,10 @@ namespace ValvoNia.Cad.Robot
                         {
                             foreach (var ldt in availableLeadcuts[id])
                             {
-                                if (ldt.Status == PartLeadcutStatus.Optional)
+                                if (ldt.Status == ToolingStatus.Normal)
                                 {
                                     ldt.Id = -1;
-                                    ConvertChamferLeadcut(ldt, PartLeadcutType.ChamferTop);
+                                    RemoveLeadcutChamfers(ldt, PartLeadcutType.ChamferTop);
                                     var tmpScribs = ldt.ConvertToScribing();
                                     if (tmpScribs != null && tmpScribs.Count > 0)
                                     {
@@ -129,7 +129,7 @@ namespace ValvoNia.Cad.Robot
 
                 if (!refineOnly)
                 {
-                    if (this.OptimizeCuts)
+                    if (this.IsSubbar)
                     {
                         //Effectue la réorganisation des leadcuts découpés plusieurs fois
                         int count = 0;
@@ -142,7 +142,7 @@ namespace ValvoNia.Cad.Robot
                                 for (int i = availableLeadcuts[key].Count - 1; i >= 0; i--)
                                 {
                                     var ldt = availableLeadcuts[key][i];
-                                    var tmpldtRestores = DivideLeadcutCut(ldt);
+                                    var tmpldtRestores = ContourCheck(ldt);
                                     if (tmpldtRestores != null && tmpldtRestores.Count > 0)
                                     {
                                         availableLeadcuts[key].RemoveAt(i);
@@ -174,7 +174,7 @@ namespace ValvoNia.Cad.Robot
                                 for (int i = availableLeadcuts[key].Count - 1; i >= 0; i--)
                                 {
                                     var ldt = availableLeadcuts[key][i];
-                                    if (MergeLeadcutLeftOver(availableLeadcuts, ldt, key, i))
+                                    if (atv(availableLeadcuts, ldt, key, i))
                                     {
                                         availableLeadcuts[key].RemoveAt(i);
 
@@ -195,7 +195,7 @@ namespace ValvoNia.Cad.Robot
                                 for (int i = availableLeadcuts[key].Count - 1; i >= 0; i--)
                                 {
                                     var ldt = availableLeadcuts[key][i];
-                                    if (MergeLeadcutLeftRight(availableLeadcuts, ldt, key, i))
+                                    if (AlreadyGenerated(availableLeadcuts, ldt, key, i))
                                     {
                                         availableLeadcuts[key].RemoveAt(i);
 
@@ -217,9 +217,9 @@ namespace ValvoNia.Cad.Robot
                                 for (int i = availableLeadcuts[key].Count - 1; i >= 0; i--)
                                 {
                                     var ldt = availableLeadcuts[key][i];
-                                    if (this.HoleDiameter > 0 && this.HoleLength > 0)
+                                    if (this.Kerf > 0 && this.Lung20_C > 0)
                                     {
-                                        var tmpHoles = MakeHoles(ldt);
+                                        var tmpHoles = GetHoleContour(ldt);
                                         if (tmpHoles != null && tmpHoles.Count > 0)
                                         {
                                             availableLeadcuts[key].RemoveAt(i);
@@ -254,26 +254,26 @@ namespace ValvoNia.Cad.Robot
 
 
                     //Merge les ldt du même outil
-                    var ldtLists = MergeLeadcutTools(leadcutList);
+                    var ldtLists = ATL(leadcutList);
                     if (ldtLists != null && ldtLists.Count > 0)
                     {
                         foreach (var ldt in ldtLists)
                         {
-                            RefineMergedLeadcut(ldt);
+                            ata(ldt);
                         }
 
                         //Merge les left/right leadcut qui sont déjà sous forme de left/right
-                        var leftRightCut = MergeExistingLeftRight(ldtLists);
+                        var leftRightCut = asz(ldtLists);
                         if (leftRightCut != null && leftRightCut.Count > 0)
                         {
-                            var arrangedCuts = ArrangeLeadcuts(leftRightCut, true);
+                            var arrangedCuts = UpdateLeadcuts(leftRightCut, true);
                             if (arrangedCuts != null && arrangedCuts.Count > 0)
                             {
                                 //Unmerge
-                                ExpandExistingLeftRight(arrangedCuts);
+                                UpdateLeadcutGroups(arrangedCuts);
 
                                 //Vérifie les hole
-                                RefineHoles(arrangedCuts);
+                                ReorderGroupedLeadcuts(arrangedCuts);
 
                                 //Outil par défault
                                 if (arrangedCuts != null && arrangedCuts.Count > 0)
@@ -316,7 +316,7 @@ namespace ValvoNia.Cad.Robot
                         if (availableLeadcuts[partId] == null || availableLeadcuts[partId].Count == 0)
                             continue;
 
-                        var ldtLists = ArrangeLeadcuts(availableLeadcuts[partId], false);
+                        var ldtLists = UpdateLeadcuts(availableLeadcuts[partId], false);
                         if (ldtLists != null && ldtLists.Count > 0)
                         {
                             foreach (var ldt in ldtLists)
@@ -325,7 +325,7 @@ namespace ValvoNia.Cad.Robot
                                 ldt.Id = -1;
                                 this.Part.AddTooling(ldt);
 
-                                var existingLdt = currentLeadcuts.Where((f) => f.Id == partId && f.Origin == ToolingOrigin.UserEntered).FirstOrDefault();
+                                var existingLdt = currentLeadcuts.Where((f) => f.Id == partId && f.Origin == ToolingOrigin.Drawing).FirstOrDefault();
                                 if (existingLdt != null)
                                 {
                                     //Vérifie les intersections

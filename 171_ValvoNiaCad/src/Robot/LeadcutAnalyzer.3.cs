@@ -113,18 +113,18 @@ namespace ValvoNia.Cad.Robot
 
             if (leadcut.HasChamfers() == true)
             {
-                // Front heel profiles count only as straight-line polylines. The back profiles
-                // added below are any heel contour, with no type filter, and they are merged into
+                // Front section profiles count only as straight-line outlines. The back profiles
+                // added below are any back section contour, with no type filter, and they are merged into
                 // the same list.
                 List<PartTooling> heelChamfersFront = this.part.GetToolings().Where(x => x is PartContour
-                    && (((PartContour)x).Type == PartContourType.Polyline && ((PartContour)x).GetCurveType() == ComponentPart.PartCurveType.Line)
-                    && ((PartContour)x).Plane == PartPlane.Heel && ((PartContour)x).Geometry == ToolingGeometry.FrontProfile).ToList();
+                    && (((PartContour)x).Type == PartContourType.Outline && !((PartContour)x).Contour.ContainArcs())
+                    && ((PartContour)x).Plane == PartPlane.FrontSection).ToList();
 
                 // Without any matching front heel profile, no curve of this leadcut is marked, not
                 // even by the angle shortcut.
                 if (heelChamfersFront != null && heelChamfersFront.Count > 0)
                 {
-                    List<PartTooling> heelChamfersBack = this.part.GetToolings().Where(x => x is PartContour && ((PartContour)x).Plane == PartPlane.Heel && ((PartContour)x).Geometry == ToolingGeometry.BackProfile).ToList();
+                    List<PartTooling> heelChamfersBack = this.part.GetToolings().Where(x => x is PartContour && ((PartContour)x).Plane == PartPlane.BackSection).ToList();
                     if (heelChamfersBack != null && heelChamfersBack.Count > 0)
                     {
                         foreach (PartTooling c in heelChamfersBack)
@@ -168,8 +168,8 @@ namespace ValvoNia.Cad.Robot
                                                         {
                                                             // Inline contours are always checked. Any other
                                                             // contour is checked only if it is a closed
-                                                            // polyline.
-                                                            if ((c.Contour.IsClosed() == false || c.Type != PartContourType.Polyline) && c.Type != PartContourType.Inline)
+                                                            // outline.
+                                                            if ((c.Contour.IsClosed() == false || c.Type != PartContourType.Outline) && c.Type != PartContourType.Inline)
                                                                 continue;
 
                                                             if (c.HasChamfers() == true)

@@ -45,11 +45,9 @@ namespace ValvoNia.Cad.Robot
             PartLeadcut cut = cam3D.ProjectStructure.Parts.GetFirst().GetToolings().GetItemById(leadcut.Id) as PartLeadcut;
             if (cut != null)
             {
-                // Only positive contours, tports and traces on the same plane as the cut count as
-                // the outer profile. Exactly one is required, and anything else ends in an
-                // ArgumentException.
-                var BradavanTolTool = cam3D.ProjectStructure.Parts.GetFirst().GetToolings().Where(x => x.Action == PartAction.Positive
-                    && (x.GetType() == typeof(PartContour) || x.GetType() == typeof(PartTport) || x.GetType() == typeof(PartTrace))
+                // Only outline contours on the same plane as the cut count as the outer profile.
+                // Exactly one is required, and anything else ends in an ArgumentException.
+                var BradavanTolTool = cam3D.ProjectStructure.Parts.GetFirst().GetToolings().Where(x => x is PartContour && ((PartContour)x).Type == PartContourType.Outline
                     && (x.Plane == cut.Plane)).ToList();
 
                 if (BradavanTolTool != null && BradavanTolTool.Count > 0)
@@ -58,22 +56,17 @@ namespace ValvoNia.Cad.Robot
                     {
                         List<PartContour> lstr = null;
                         var lstrrr = cam3D.ProjectStructure.Parts.GetFirst().GetToolings().Where(x =>
-                            x.Action == PartAction.Positive && x.Plane == cut.Plane && x.GetType() == typeof(PartHole))
+                            x is PartContour && ((PartContour)x).Type == PartContourType.Inline && x.Plane == cut.Plane)
                             .ToList();
                         if (lstrrr != null && lstrrr.Count > 0)
                         {
                             lstr = new List<PartContour>();
                             foreach (PartTooling tol in lstrrr)
                             {
-                                // A PartHole that is not a PartContour is added as null, and the
-                                // orientation switch over lstr would then fail on it.
                                 lstr.Add(tol as PartContour);
                             }
                         }
 
-                        // This is a direct cast, so a PartTport or PartTrace in the list gives
-                        // null here and the null check that follows throws a
-                        // NullReferenceException.
                         PartContour first = BradavanTolTool.First() as PartContour;
                         if (first.Contour != null && first.Contour.Curves != null
                             && first.Contour.Curves.Count > 0
@@ -135,7 +128,7 @@ namespace ValvoNia.Cad.Robot
                                 }
 
 
-                                List<PartLeadcut> lstsol = CalculateCompensation(cut, first, lstr);
+                                List<PartLeadcut> lstsol = GenerateLeadcuts(cut, first, lstr);
 
                                 if (lstsol != null && lstsol.Count > 0)
                                 {

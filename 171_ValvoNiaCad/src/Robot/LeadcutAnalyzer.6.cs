@@ -344,7 +344,7 @@ namespace ValvoNia.Cad.Robot
                         // Inner cuts always use the inline compensation, whatever orientation mode
                         // is chosen for the face.
                         if (leadcut.IsInner)
-                            this.atf(leadcut, this.oPtions.FlangeInlineCompensation);
+                            this.CheckLeadcut(leadcut, this.oPtions.FlangeInlineCompensation);
                         else
                         {
                             // Outer cuts set either compensation or direction, depending on the
@@ -352,10 +352,10 @@ namespace ValvoNia.Cad.Robot
                             switch (this.oPtions.FlangeOrientation)
                             {
                                 case PathOrientation.ByCompensation:
-                                    this.atf(leadcut, this.oPtions.FlangeCompensation);
+                                    this.CheckLeadcut(leadcut, this.oPtions.FlangeCompensation);
                                     break;
                                 case PathOrientation.ByPath:
-                                    this.atg(leadcut, this.oPtions.FlangeDirection);
+                                    this.CheckAndThrow(leadcut, this.oPtions.FlangeDirection);
                                     break;
                             }
                         }
@@ -363,16 +363,16 @@ namespace ValvoNia.Cad.Robot
                     case PartPlane.BackWeb:
                     case PartPlane.FrontWeb:
                         if (leadcut.IsInner)
-                            this.atf(leadcut, this.oPtions.WebInlineCompensation);
+                            this.CheckLeadcut(leadcut, this.oPtions.WebInlineCompensation);
                         else
                         {
                             switch (this.oPtions.WebOrientation)
                             {
                                 case PathOrientation.ByCompensation:
-                                    this.atf(leadcut, this.oPtions.WebCompensation);
+                                    this.CheckLeadcut(leadcut, this.oPtions.WebCompensation);
                                     break;
                                 case PathOrientation.ByPath:
-                                    this.atg(leadcut, this.oPtions.WebDirection);
+                                    this.CheckAndThrow(leadcut, this.oPtions.WebDirection);
                                     break;
                             }
                         }
@@ -401,7 +401,7 @@ namespace ValvoNia.Cad.Robot
 
             // A missing profile or a profile with no section type cannot be handled by section
             // type.
-            if (profile == null || profile.Type == SectionType.None)
+            if (profile == null || profile.Type == SectionType.Unknown)
                 throw new InvalidOperationException("Invalid data or parameters.");
 
             SectionType sectionType = profile.Type;
@@ -411,14 +411,14 @@ namespace ValvoNia.Cad.Robot
             switch (sectionType)
             {
                 case SectionType.L:
-                    this.atc(leadcut);
+                    this.AnalyzeLProfileLeadcut(leadcut);
                     break;
                 case SectionType.U:
                 case SectionType.C:
-                    this.atd(leadcut);
+                    this.AnalyzeUOrCProfileLeadcut(leadcut);
                     break;
                 case SectionType.M:
-                    this.ate(leadcut);
+                    this.AnalyzeMProfileLeadcut(leadcut);
                     break;
             }
         }

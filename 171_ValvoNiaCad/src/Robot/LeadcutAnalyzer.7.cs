@@ -299,11 +299,11 @@ namespace ValvoNia.Cad.Robot
 			{
 				throw new ArgumentException("Invalid leadcut: missing path information");
 			}
-			// The work goes on to ati only when the robot compensation differs from the requested
+			// The work goes on to ConvertLeadcut only when the robot compensation differs from the requested
 			// side; Left is the default.
 			if (leadcut.RobotCompensation != p)
 			{
-				ati(leadcut);
+				ConvertLeadcut(leadcut);
 			}
 		}
 	}

@@ -12,8 +12,8 @@ namespace ValvoNia.Cad.Robot
       #region Methods
 
       /// <summary>
-      /// Rejects a lead-in cut whose data is missing or whose face is a section face, then reports
-      /// it through OnInvalidLeadcut when its direction does not match. This method does not throw
+      /// Rejects a lead-in cut whose data is missing or whose face is a section face, then reverses
+      /// it through ConvertLeadcut when its direction does not match. This method does not throw
       /// for a wrong direction.
       /// </summary>
       private void CheckAndThrow(PartLeadcut leadcut, PathDirection orientation = PathDirection.FromBottomToTop)
@@ -42,7 +42,7 @@ namespace ValvoNia.Cad.Robot
 
          if (IsValido(leadcut, orientation) == false)
          {
-            OnInvalidLeadcut(leadcut);
+            ConvertLeadcut(leadcut);
          }
       }
 

@@ -182,7 +182,7 @@ namespace ValvoNia.Cad.Robot
 			{
 				throw new ArgumentException("The leadcut path cannot me null.");
 			}
-			Path2D path2D = leadcut.GetGeometryPlane2D(asEnlarge: false);
+			Path2D path2D = leadcut.GetGeometryPlane2D(false);
 			if (path2D.ContainArcs())
 			{
 				// IsTrigo is evaluated on straight segments, so arcs are flattened first with the

@@ -269,7 +269,7 @@ namespace ValvoNia.Cad.Scribing
                         {
                             currentPath.Curves.Add(pathToOptimize.Curves[i]);
                         }
-                        else if (scribingSegments[i].State == ScribingLineState.Hidden || (scribingSegments[i].State == ScribingLineState.Partial && optimalLength < 0.01))
+                        else if (scribingSegments[i].State == ScribingLineState.None || (scribingSegments[i].State == ScribingLineState.Partial && optimalLength < 0.01))
                         {
                             if (currentPath.Curves.Count > 0)
                             {
@@ -344,7 +344,7 @@ namespace ValvoNia.Cad.Scribing
                                     // edge it is closed by the final flush after the loop.
                                     if (i < pathToOptimize.Curves.Count - 1)
                                     {
-                                        if (scribingSegments[i + 1].State == ScribingLineState.Hidden || (scribingSegments[i + 1].State == ScribingLineState.Partial && !scribingSegments[i + 1].Start))
+                                        if (scribingSegments[i + 1].State == ScribingLineState.None || (scribingSegments[i + 1].State == ScribingLineState.Partial && !scribingSegments[i + 1].Start))
                                         {
                                             resultPaths.Add((Path2D)currentPath.Clone());
                                             currentPath.Curves.Clear();

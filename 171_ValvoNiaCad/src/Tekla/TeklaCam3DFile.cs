@@ -16,6 +16,9 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Tekla.Import;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
+using PartErrorType = ValvoNia.Cad.Cam3D.PartErrorType;
 
 namespace ValvoNia.Cad.Tekla
 {

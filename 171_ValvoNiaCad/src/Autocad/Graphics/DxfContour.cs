@@ -1,4 +1,3 @@
-using SX.WinForms.Controls.Containers;
 using System;
 using System.Collections.Generic;
 using ValvoNia.Cad.Cam3D;

@@ -8,6 +8,7 @@ using ValvoNia.Cad.Geometry.Modeling;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.Solids;
 using Jalvavel.Graphics.GraphicsData;
+using GraphicsType = Jalvavel.Graphics.GraphicsType;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,5 @@
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using System;
 using System.Globalization;
 using System.Text;
@@ -263,7 +264,7 @@ namespace ValvoNia.Cad.Cam.Blocs
             // Only AME and Flange map to a row; any other level throws before the array is read.
             switch (level)
             {
-                case CutLevel.AME:
+                case CutLevel.Web:
                     i = 0;
                     break;
                 case CutLevel.Flange:
@@ -302,7 +303,7 @@ namespace ValvoNia.Cad.Cam.Blocs
             // same cell.
             switch (level)
             {
-                case CutLevel.AME:
+                case CutLevel.Web:
                     i = 0;
                     break;
                 case CutLevel.Flange:

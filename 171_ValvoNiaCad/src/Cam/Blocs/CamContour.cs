@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ValvoNia.Cad.Macro.Ini;
 
 namespace ValvoNia.Cad.Cam.Blocs

@@ -3,23 +3,11 @@ using ValvoNia.Cad.Macro.Ini;
 using System;
 using System.Globalization;
 using ValvoNia.Base.Tools;
-using TxtValue = ValvoNia.Cad.Macro.Variables.TxtValue;
 using System.Drawing.Drawing2D;
 using Jalvavel.Graphics.Text;
 
 namespace ValvoNia.Cad.Cam.Blocs
 {
-    public enum FoldStatus
-    {
-        Reserved = 0, Normal, Advanced
-    }
-
-    public enum CamFoldType
-    {
-        Straight = 0,
-        Rounded,
-    }
-
     public class CamFold : CamBNiv, ICloneable
     {
         private double startX;

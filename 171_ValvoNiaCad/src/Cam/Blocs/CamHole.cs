@@ -3,6 +3,7 @@ using System.Linq;
 using System.Globalization;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ValvoNia.Cad.Geometry.Geometry2D;
 
 namespace ValvoNia.Cad.Cam.Blocs{

@@ -6,22 +6,6 @@ using ValvoNia.Base.Tools;
 namespace ValvoNia.Cad.Cam.Blocs
 {
     /// <summary>
-    /// Les propriétés d'une entrée.
-    /// </summary>
-    public interface ICamInputProperties
-    {
-        /// <summary>
-        /// Rempli l'objet à partir d'une ligne.
-        /// </summary>
-        /// <param name="buffer">La ligne.</param>
-        void Scanf(string buffer);
-        /// <summary>
-        /// Transforme l'objet en une ligne.
-        /// </summary>
-        /// <param name="buffer">La ligne.</param>
-        void Printf(ref string buffer);
-    }
-    /// <summary>
     /// Classe de base pour les propriétés.
     /// </summary>
     public abstract class BaseCamInputProperties : ICamInputProperties

@@ -1,4 +1,3 @@
-#if (CAD)
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
@@ -473,4 +472,3 @@ public class CamMacro : CamBase
 }
 
 
-#endif

@@ -1,9 +1,11 @@
 namespace ValvoNia.Cad.Cam.Blocs {
 
     /// <summary>
-    /// Values are fixed explicitly at 99, 100 and 101.
+    /// Values are fixed explicitly at 99, 100 and 101. TalreRexCad (0, the default) is the code of
+    /// this CAD module, kept by CamRevision when a line gives no code.
     /// </summary>
     public enum RevisionCode {
+        TalreRexCad = 0,
         PriorityUpdate = 99,
         NestingDeletion = 100,
         PartDeletion = 101

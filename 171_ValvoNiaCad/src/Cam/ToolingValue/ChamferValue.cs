@@ -3,6 +3,7 @@ using System.ComponentModel;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ValvoNia.Cad.Cam3D;
 
 namespace ValvoNia.Cad.Cam.ToolingValue
@@ -293,7 +294,7 @@ namespace ValvoNia.Cad.Cam.ToolingValue
 			m_ReducHeight2 = reducHeight2;
 		}
 
-		public ChamferValue() : this(Unite.Millemetre)
+		public ChamferValue() : this(Unite.Metrique)
 		{
 
 		}
@@ -313,7 +314,7 @@ namespace ValvoNia.Cad.Cam.ToolingValue
 			// This is a new local converter set to length. The instance's Unit is not applied to
 			// this text.
 			UnitConverter unitConverter = new UnitConverter();
-			unitConverter.SP_Type = MeasurementType.Length;
+			unitConverter.SP_Type = MeasurementType.Distance;
 			// The type line appears whenever the type is not Unknown. An Unknown type with all
 			// sizes at zero gives an empty string.
 			if (ChamferType != ChamferModificationType.Unknown ||

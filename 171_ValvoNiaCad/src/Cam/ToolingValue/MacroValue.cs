@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Threading;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ValvoNia.Cad.Cam3D;
 
 namespace ValvoNia.Cad.Cam.ToolingValue;
@@ -425,7 +426,7 @@ public class MacroValue : INotifyPropertyChanged, IComparable
     public string GetStringValue(bool trad = false)
     {
         UnitConverter unitConverter = new UnitConverter();
-        unitConverter.SP_Type = MeasurementType.Length;
+        unitConverter.SP_Type = MeasurementType.Distance;
         string str = string.Empty;
 
         void AppendValue(int labelKey, double value)

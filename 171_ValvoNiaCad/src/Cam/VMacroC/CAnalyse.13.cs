@@ -1,6 +1,7 @@
 namespace ValvoNia.Cad.Cam.VMacroC
 {
     using ValvoNia.Base.Tools;
+    using Math = System.Math;
     using ValvoNia.Cad.Cam.Blocs;
     using ValvoNia.Cad.Geometry.Geometry3D;
     using System;
@@ -9,9 +10,6 @@ namespace ValvoNia.Cad.Cam.VMacroC
 
     internal partial class CAnalyse
     {
-        private List<def_anl1> anl;
-        private CCam Cam;
-        private string cat;
 
         /// <summary>
         /// True when p1, p2 and p3 lie on one line within prec, whichever way the second segment

@@ -1,5 +1,6 @@
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System;
@@ -9,8 +10,6 @@ namespace ValvoNia.Cad.Cam.VMacroC
 {
     internal partial class CAnalyse
     {
-        private CCam Cam;
-
         /// <summary>
         /// Returns true only if p1-p2 crosses some contour edge more than 1 unit from both of that
         /// edge's ends.

@@ -5,10 +5,6 @@ namespace ValvoNia.Cad.Cam.VMacroC
 {
 	internal partial class CAnalyse
 	{
-		private CCam Cam;
-
-		private CamMacro macro;
-
 		/// <summary>
 		/// Maps one specific notch or cut code onto a generic macro. The result reuses a macro
 		/// already in Cam.Notch when one with the target name is found, so the fields of that

@@ -1,6 +1,7 @@
 using System;
 using ValvoNia.Base.Ini;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro.MacroManager;
@@ -23,7 +24,6 @@ namespace ValvoNia.Cad.Cam.VMacroC
             t,
             T,
         }
-        CCam Cam;
         /// <summary>
         /// Rounds the four entries of Cam.Break.cut through a string round trip, so each stored
         /// value matches its text form at the chosen precision. cut_round 1, 2 and 3 keep 0, 1 and

@@ -9,18 +9,10 @@ namespace ValvoNia.Cad.Cam.VMacroC
     [Obfuscation(Exclude = true, Feature = "controlflow")]
     partial class CAnalyse
     {
-        List<def_anl1>                anl;
-        List<CamMacro>                  TabMacro;
         /// <summary>
         /// prevMacro starts as an empty instance rather than null.
         /// </summary>
         CamMacro                  prevMacro = new CamMacro();
-        CCam                              Cam;
-        /// <summary>
-        /// cat holds the section category and is compared with "VL" to choose how b is measured.
-        /// </summary>
-        string                            cat, str;
-        List<int>                         ind;
 
              
 

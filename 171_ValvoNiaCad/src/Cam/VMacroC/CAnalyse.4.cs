@@ -5,6 +5,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using System.Linq;
 
 namespace ValvoNia.Cad.Cam.VMacroC

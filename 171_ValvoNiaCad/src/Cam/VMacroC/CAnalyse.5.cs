@@ -20,17 +20,6 @@ namespace ValvoNia.Cad.Cam.VMacroC
 {
     internal partial class CAnalyse
     {
-        List<def_anl1> anl;
-        private bool findOxyPlasmaExt = false;
-        private bool findOxyPlasmaInt = false;
-        private bool findMillingExt = false;
-        private bool findMillingInt = false;
-        private CCam Cam;
-        private string cat;
-        private CamMacro macro;
-        private string str;
-        private List<int> ind;
-        private bool m_bPercage;
 
         /// <summary>
         /// pos is a position in the ind order, not in anl. This order changes after inverse_str.

@@ -102,11 +102,6 @@ namespace ValvoNia.Cad.Cam.VMacroC
             return ret;
         }
 
-        private List<CAnalyse.def_anl1> anl;
-        private CCam Cam;
-        private string cat;
-        private CamMacro macro;
-        private List<int> ind;
 
         /// <summary>
         /// Rajoute la macro à la liste des macros à éxecuter

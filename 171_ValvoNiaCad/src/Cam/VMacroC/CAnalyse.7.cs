@@ -6,11 +6,6 @@ namespace ValvoNia.Cad.Cam.VMacroC
 {
     partial class CAnalyse
     {
-        List<def_anl1> anl = null;
-        CCam Cam = null;
-        string[] str3 = null;
-        List<int>[] ind3 = null;
-        CamMacro macro = null;
 
         /// <summary>
         /// Returns whether the outline figure at level niv is closed at the profile end; bDebut

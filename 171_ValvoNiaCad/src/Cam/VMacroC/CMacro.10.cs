@@ -11,34 +11,6 @@ namespace ValvoNia.Cad.Cam.VMacroC
     [System.Reflection.Obfuscation(Exclude=true, Feature="controlflow")]
     internal partial class CMacro
     {
-        private bool bInteraction0;
-
-        private bool bInteraction1;
-
-        private bool bInteraction2;
-
-        private bool bInteraction3;
-
-        private int niv;
-
-        private int edge;
-
-        private double y;
-
-        private int sgn;
-
-        private double ad;
-
-        private double aa;
-
-        private string categ;
-
-        private ValvoNia.Cad.Cam.Blocs.CamMacro macro;
-
-        private double a;
-
-        private double b;
-
         internal void DrawGroup1SubType3(ValvoNia.Cad.Cam.CCam Cam)
         {
             // A null Cam draws nothing and leaves the interaction flags untouched.

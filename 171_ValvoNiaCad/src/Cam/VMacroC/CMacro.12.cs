@@ -11,7 +11,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
     ///   Dessin groupe 1 : type 23 (chanfrein #)
     ///   On distingue deux cas : l'un dans le sens X l'autre dans le sens Y
     /// </summary>
-    internal void DrawGroup1SubType23(ValvoNia.Cad.Cam.VMacroC.CCam Cam)
+    internal void DrawGroup1SubType23(ValvoNia.Cad.Cam.CCam Cam)
     {
       // A null Cam draws nothing and leaves a1, a2 and the point lists untouched.
       if (Cam == null)
@@ -204,7 +204,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
     /// <summary>
     ///   Dessin groupe 1 : type 24 (triangle rectangle isocele)
     /// </summary>
-    internal void DrawGroup1SubType24(ValvoNia.Cad.Cam.VMacroC.CCam Cam)
+    internal void DrawGroup1SubType24(ValvoNia.Cad.Cam.CCam Cam)
     {
       if (Cam == null)
         return;
@@ -256,7 +256,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
     /// <summary>
     ///   Dessin groupe 1 : type 26 (triangle rectangle isocele)
     /// </summary>
-    internal void DrawGroup1SubType26(ValvoNia.Cad.Cam.VMacroC.CCam Cam)
+    internal void DrawGroup1SubType26(ValvoNia.Cad.Cam.CCam Cam)
     {
       if (Cam == null)
         return;
@@ -295,7 +295,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
     /// <summary>
     ///   Dessin groupe 1 : type 27 : rectangle dans l'une
     /// </summary>
-    internal void DrawGroup1SubType27(ValvoNia.Cad.Cam.VMacroC.CCam Cam)
+    internal void DrawGroup1SubType27(ValvoNia.Cad.Cam.CCam Cam)
     {
       int chanfrein = 0;
 

@@ -4,7 +4,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 {
     partial class CMacro
     {
-        internal void DrawGroup1SubType28(ValvoNia.Cad.Cam.Blocs.Meca.CCam Cam)
+        internal void DrawGroup1SubType28(ValvoNia.Cad.Cam.CCam Cam)
         {
             int RefInterne = 0;
             if (Cam == null)
@@ -174,7 +174,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 face[1].v3Fin = (face[2].v3Fin = macro.c);
             }
         }
-        internal void DrawGroup1SubType31(ValvoNia.Cad.Cam.Blocs.Meca.CCam Cam)
+        internal void DrawGroup1SubType31(ValvoNia.Cad.Cam.CCam Cam)
         {
             if (Cam == null)
             {
@@ -256,7 +256,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             face[2].usiFin = System.Convert.ToInt32(macro.alpha > 0.0);
             face[2].v0Fin = macro.alpha;
         }
-        internal void DrawGroup1SubType32(ValvoNia.Cad.Cam.Blocs.Meca.CCam Cam)
+        internal void DrawGroup1SubType32(ValvoNia.Cad.Cam.CCam Cam)
         {
             if (Cam == null)
             {

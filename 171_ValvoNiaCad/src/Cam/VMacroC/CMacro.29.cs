@@ -9,7 +9,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
         /// web front and back faces, and a matching profile on the bottom flange. A null Cam draws
         /// nothing and leaves the interaction flags untouched.
         /// </summary>
-        internal void DrawGroup1SubType101(global::ValvoNia.Cad.Cam.VMacroC.CCam Cam)
+        internal void DrawGroup1SubType101(global::ValvoNia.Cad.Cam.CCam Cam)
         {
             if (Cam == null)
             {
@@ -187,7 +187,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
         /// Draws an L-shaped corner notch on the web and top flange, with an optional corner radius
         /// r and end cuts bevelled by alpha and beta.
         /// </summary>
-        internal void DrawGroup1SubType102_L(global::ValvoNia.Cad.Cam.VMacroC.CCam Cam)
+        internal void DrawGroup1SubType102_L(global::ValvoNia.Cad.Cam.CCam Cam)
         {
             // Horizontal offset of a bevelled end over the remaining height A - c. For example, A
             // - c = 100 and alpha = 45 gives 100. num4 does the same for beta over A - d.
@@ -259,7 +259,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
         /// Draws a stepped web cut and, when j is set together with k or n, the matching flange
         /// contours. sgn mirrors the y offsets to the side the edge is on.
         /// </summary>
-        internal void DrawGroup1SubType103(global::ValvoNia.Cad.Cam.VMacroC.CCam Cam)
+        internal void DrawGroup1SubType103(global::ValvoNia.Cad.Cam.CCam Cam)
         {
             if (Cam == null)
             {

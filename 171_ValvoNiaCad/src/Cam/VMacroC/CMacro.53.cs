@@ -11,7 +11,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
         /// outline first and starts the web from y. Any other type builds the upper flange first
         /// and ends the web at H. The order of un_point calls is the order of the contour points.
         /// </summary>
-        void DrawGroup1SubType99(ValvoNia.Cad.Cam.VCamInstance.CCam Cam, int type)
+        void DrawGroup1SubType99(ValvoNia.Cad.Cam.CCam Cam, int type)
         {
         if (type == 0)
         {
@@ -180,7 +180,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
         /// from y, and any other type measures down from y + sgn * H with end code 3 - edge.
         /// Chamfer data is written to faces 1 and 2.
         /// </summary>
-        void DrawGroup1SubType126(ValvoNia.Cad.Cam.VCamInstance.CCam Cam, int type)
+        void DrawGroup1SubType126(ValvoNia.Cad.Cam.CCam Cam, int type)
         {
             if (type == 0)
             {

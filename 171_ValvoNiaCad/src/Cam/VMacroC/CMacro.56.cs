@@ -11,7 +11,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 		/// side toward x = 0, any other type builds it from x = 0 toward a + b. Points are appended
 		/// in call order, so reordering un_point calls changes the traced contour.
 		/// </summary>
-		private void DrawGroup1SubType146(ValvoNia.Cad.Cam.Blocs.CCam Cam, int type)
+		private void DrawGroup1SubType146(ValvoNia.Cad.Cam.CCam Cam, int type)
 		{
 			double depth;
 			double angle;
@@ -21,15 +21,15 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			}
 			if (type == 0)
 			{
-				this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + 0.0, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + 0.0, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				// A positive c adds a notch of width c, one web thickness E deep, before the main
 				// cut.
 				if (this.macro.c > 0.0)
 				{
-					this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.c, this.y + 0.0, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-					this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.c, this.y + (double)this.sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.c, this.y + 0.0, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.c, this.y + (double)this.sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				}
-				this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				if (this.macro.r > 0.0)
 				{
 					int num4;
@@ -56,22 +56,22 @@ namespace ValvoNia.Cad.Cam.VMacroC
 						this.ad = 180.0;
 						this.aa = 270.0;
 					}
-					this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * (this.macro.d - this.macro.r), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * (this.macro.d - this.macro.r), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 					// The arc point carries radius r and its centre at (a + b - r, d - r); the
 					// points before and after are its tangent ends.
-					this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.r, this.y + (double)this.sgn * (this.macro.d - this.macro.r), this.macro.r, this.ad, this.aa, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-					this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.r, this.y + (double)this.sgn * this.macro.d, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.r, this.y + (double)this.sgn * (this.macro.d - this.macro.r), this.macro.r, this.ad, this.aa, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.r, this.y + (double)this.sgn * this.macro.d, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				}
 				else
 				{
-					this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * this.macro.d, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * this.macro.d, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				}
-				this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a, this.y + (double)this.sgn * this.macro.d, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-				this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a, this.y + (double)this.sgn * (Cam.Shape.H - Cam.Shape.E), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-				this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, 0.0, this.y + (double)this.sgn * (Cam.Shape.H - Cam.Shape.E), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a, this.y + (double)this.sgn * this.macro.d, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a, this.y + (double)this.sgn * (Cam.Shape.H - Cam.Shape.E), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, 0.0, this.y + (double)this.sgn * (Cam.Shape.H - Cam.Shape.E), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				// The final contour point switches to the opposite edge (3 - edge) at full height
 				// H, carrying the contour across the web.
-				this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, 3 - this.edge, 0.0, this.y + (double)this.sgn * Cam.Shape.H, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, 3 - this.edge, 0.0, this.y + (double)this.sgn * Cam.Shape.H, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				// The arc is only drawn when e >= B / 2; a smaller radius would make the square
 				// root negative and produce NaN.
 				if (this.macro.e >= Cam.Shape.B / 2.0)
@@ -102,9 +102,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
 					// The flange arc is placed at AILE_SUP whatever niv is. It starts at one
 					// flange tip (-B / 2), has its centre at x = -e, y = 0, and ends on the
 					// opposite edge (3 - edge) at +B / 2.
-					this.un_point(ValvoNia.Cad.Cam.Blocs.Cotes.Niveau.AILE_SUP, this.edge, -depth, this.y + (double)this.sgn * (-Cam.Shape.B / 2.0), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-					this.un_point(ValvoNia.Cad.Cam.Blocs.Cotes.Niveau.AILE_SUP, this.edge, -this.macro.e, 0.0, this.macro.e, this.ad, this.aa, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-					this.un_point(ValvoNia.Cad.Cam.Blocs.Cotes.Niveau.AILE_SUP, 3 - this.edge, -depth, this.y + (double)this.sgn * Cam.Shape.B / 2.0, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point(ValvoNia.Cad.Cam.Niveau.AILE_SUP, this.edge, -depth, this.y + (double)this.sgn * (-Cam.Shape.B / 2.0), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point(ValvoNia.Cad.Cam.Niveau.AILE_SUP, this.edge, -this.macro.e, 0.0, this.macro.e, this.ad, this.aa, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point(ValvoNia.Cad.Cam.Niveau.AILE_SUP, 3 - this.edge, -depth, this.y + (double)this.sgn * Cam.Shape.B / 2.0, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 					int num4;
 					if (this.edge != 0)
 					{
@@ -128,10 +128,10 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			}
 			else
 			{
-				this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, 0.0, this.y + 0.0, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-				this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, 0.0, this.y + (double)this.sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-				this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a, this.y + (double)this.sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-				this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a, this.y + (double)this.sgn * (Cam.Shape.H - this.macro.d), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, 0.0, this.y + 0.0, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, 0.0, this.y + (double)this.sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a, this.y + (double)this.sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a, this.y + (double)this.sgn * (Cam.Shape.H - this.macro.d), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				if (this.macro.r > 0.0)
 				{
 					int num4;
@@ -156,21 +156,21 @@ namespace ValvoNia.Cad.Cam.VMacroC
 						this.ad = 90.0;
 						this.aa = 180.0;
 					}
-					this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.r, this.y + (double)this.sgn * (Cam.Shape.H - this.macro.d), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-					this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.r, this.y + (double)this.sgn * (Cam.Shape.H - this.macro.d + this.macro.r), this.macro.r, this.ad, this.aa, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-					this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * (Cam.Shape.H - this.macro.d + this.macro.r), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.r, this.y + (double)this.sgn * (Cam.Shape.H - this.macro.d), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.r, this.y + (double)this.sgn * (Cam.Shape.H - this.macro.d + this.macro.r), this.macro.r, this.ad, this.aa, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * (Cam.Shape.H - this.macro.d + this.macro.r), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				}
 				else
 				{
-					this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * (Cam.Shape.H - this.macro.d), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * (Cam.Shape.H - this.macro.d), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				}
-				this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * (Cam.Shape.H - Cam.Shape.E), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * (Cam.Shape.H - Cam.Shape.E), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				if (this.macro.c > 0.0)
 				{
-					this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.c, this.y + (double)this.sgn * (Cam.Shape.H - Cam.Shape.E), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-					this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.c, this.y + (double)this.sgn * Cam.Shape.H, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.c, this.y + (double)this.sgn * (Cam.Shape.H - Cam.Shape.E), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, this.edge, this.macro.a + this.macro.b - this.macro.c, this.y + (double)this.sgn * Cam.Shape.H, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				}
-				this.un_point((ValvoNia.Cad.Cam.Blocs.Cotes.Niveau)this.niv, 3 - this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * Cam.Shape.H, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				this.un_point((ValvoNia.Cad.Cam.Niveau)this.niv, 3 - this.edge, this.macro.a + this.macro.b, this.y + (double)this.sgn * Cam.Shape.H, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				if (this.macro.e >= Cam.Shape.B / 2.0)
 				{
 					depth = this.macro.e - Math.Sqrt(Math.Pow(this.macro.e, 2.0) - Math.Pow(Cam.Shape.B / 2.0, 2.0));
@@ -190,9 +190,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
 					}
 					// Mirror of the type 0 flange arc, placed at AILE_INF: it starts at +B / 2 and
 					// ends at -B / 2 on edge 3 - edge.
-					this.un_point(ValvoNia.Cad.Cam.Blocs.Cotes.Niveau.AILE_INF, this.edge, -depth, this.y + (double)this.sgn * Cam.Shape.B / 2.0, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-					this.un_point(ValvoNia.Cad.Cam.Blocs.Cotes.Niveau.AILE_INF, this.edge, -this.macro.e, 0.0, this.macro.e, this.ad, this.aa, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-					this.un_point(ValvoNia.Cad.Cam.Blocs.Cotes.Niveau.AILE_INF, 3 - this.edge, -depth, this.y + (double)this.sgn * (-Cam.Shape.B / 2.0), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point(ValvoNia.Cad.Cam.Niveau.AILE_INF, this.edge, -depth, this.y + (double)this.sgn * Cam.Shape.B / 2.0, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point(ValvoNia.Cad.Cam.Niveau.AILE_INF, this.edge, -this.macro.e, 0.0, this.macro.e, this.ad, this.aa, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+					this.un_point(ValvoNia.Cad.Cam.Niveau.AILE_INF, 3 - this.edge, -depth, this.y + (double)this.sgn * (-Cam.Shape.B / 2.0), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 					int num4;
 					if (this.edge != 0)
 					{

@@ -1,4 +1,3 @@
-using SX.WinControl.dlg;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Base;

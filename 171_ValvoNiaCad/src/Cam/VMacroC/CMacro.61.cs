@@ -1,7 +1,6 @@
 using ValvoNia.Cad.Cam.Blocs;
 using static ValvoNia.Cad.Cam.VMacroC.CMacroVar;
 using System;
-using static ValvoNia.Cad.Cam.VMacroC.CMacroRedim;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

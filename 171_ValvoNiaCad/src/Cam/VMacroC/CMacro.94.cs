@@ -1,10 +1,8 @@
-using SX.WinControl;
-using devDept.Eyeshot.Collections;
-using Xbim.Ifc2x3.PropertyResource;
 using System;
 using Newtonsoft.Json.Linq;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Cad.Macro;

@@ -436,12 +436,12 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.Profile_I;
+            return Profile_Category.D;
         }
 
         public override DstvProgarlaVel GetDstvProgarlaVel()
         {
-            return DstvProgarlaVel.BF_Profile;
+            return DstvProgarlaVel.I;
         }
 
         public override bool HasFace(PartPlane face)

@@ -160,11 +160,11 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         }
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.Parallel_Flange;
+            return Profile_Category.B;
         }
         public override DstvProgarlaVel GetDstvProgarlaVel()
         {
-            return DstvProgarlaVel.Beam;
+            return DstvProgarlaVel.B;
         }
         public override bool HasFace(PartPlane face)
         {

@@ -186,7 +186,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.SIMPLE;
+            return Profile_Category.C;
         }
 
         public override DstvProgarlaVel GetDstvProgarlaVel()

@@ -200,7 +200,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
 
 
 		public override Profile_Category GetProfileCategory() {
-			return Profile_Category.Custom;
+			return Profile_Category.Null;
 		}
 		public override object Clone() {
 			return new Custom_Profile(this);

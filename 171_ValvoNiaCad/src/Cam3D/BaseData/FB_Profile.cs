@@ -169,12 +169,12 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.FB;
+            return Profile_Category.F;
         }
 
         public override DstvProgarlaVel GetDstvProgarlaVel()
         {
-            return DstvProgarlaVel.STB;
+            return DstvProgarlaVel.B;
         }
 
         public override bool HasFace(PartPlane face)

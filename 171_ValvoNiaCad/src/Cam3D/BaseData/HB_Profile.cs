@@ -159,12 +159,12 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
 		public override Profile_Category GetProfileCategory()
 		{
-			return Profile_Category.HB;
+			return Profile_Category.H;
 		}
 
 		public override DstvProgarlaVel GetDstvProgarlaVel()
 		{
-            return DstvProgarlaVel.HB;
+            return DstvProgarlaVel.I;
 		}
 
 		/// <summary>

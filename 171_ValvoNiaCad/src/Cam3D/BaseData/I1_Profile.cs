@@ -261,7 +261,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 		//OVERRIDE GET PROFILE CATEGORY
 		public override Profile_Category GetProfileCategory()
 		{
-			return Base.Enums.Profile_Category.I_Profile;
+			return Base.Enums.Profile_Category.P;
 		}
 
 		//WEB

@@ -360,7 +360,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// Returns kind of profile and index
         /// </summary>
         /// <returns></returns>
-        public override Profile_Category GetProfileCategory() => Profile_Category.I2;
+        public override Profile_Category GetProfileCategory() => Profile_Category.P;
         /// <summary>
         /// Returns a collection of 3D-Solid modelling the part axis when the breaks parameter is null or 
         /// the eventual web cuts specified through the breaks parameter.

@@ -356,7 +356,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
     public override Profile_Category GetProfileCategory()
     {
       // I3 profiles report the BI category.
-      return (Profile_Category.BI);
+      return (Profile_Category.P);
     }
 
 

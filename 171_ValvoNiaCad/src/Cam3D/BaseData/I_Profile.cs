@@ -421,8 +421,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 		/// <returns>String value of the profile code.</returns>
 		public override DstvProgarlaVel GetDstvProgarlaVel()
 		{
-			// This section has no DSTV profile code, so NONE is returned.
-			return DstvProgarlaVel.NONE;
+			return DstvProgarlaVel.I;
 		}
 
 		/// <summary>

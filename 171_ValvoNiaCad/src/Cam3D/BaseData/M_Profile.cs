@@ -319,7 +319,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
 		/// Reported as a custom section, with DSTV code M below.
 		/// </summary>
 		public override Profile_Category GetProfileCategory() {
-			return Profile_Category.Custom_Section;
+			return Profile_Category.M;
 		}
 		public override DstvProgarlaVel GetDstvProgarlaVel() {
 			return DstvProgarlaVel.M;

@@ -79,7 +79,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         }
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.Plate1;
+            return Profile_Category.R;
         }
         public override DstvProgarlaVel GetDstvProgarlaVel()
         {

@@ -113,7 +113,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         }
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.Plate2;
+            return Profile_Category.R;
         }
         public override DstvProgarlaVel GetDstvProgarlaVel()
         {

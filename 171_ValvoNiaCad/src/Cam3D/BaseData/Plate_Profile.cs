@@ -130,7 +130,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         }
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.Plate;
+            return Profile_Category.R;
         }
         public override DstvProgarlaVel GetDstvProgarlaVel()
         {

@@ -984,12 +984,12 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public virtual Enums.Profile_Category GetProfileCategory()
         {
-            return Enums.Profile_Category.Other;
+            return Enums.Profile_Category.Null;
         }
 
         public virtual Enums.DstvProgarlaVel GetDstvProgarlaVel()
         {
-            return Enums.DstvProgarlaVel.Unknown;
+            return Enums.DstvProgarlaVel.SO;
         }
 
         #region Utils
@@ -1084,11 +1084,9 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public static Enums.Profile_Category GetProfileCategory(SectionType section, SectionSubType subSection)
         {
-            // A null profile gives Profile_Category.None, which is different from the Other that a
-            // base profile reports.
             var prof = GetNewProfile(section, subSection, new double[] { });
             if (prof != null) return prof.GetProfileCategory();
-            return Enums.Profile_Category.None;
+            return Enums.Profile_Category.Null;
         }
 
         public static Face3D GetSectionGeometry(string type, string subType, params double[] values)

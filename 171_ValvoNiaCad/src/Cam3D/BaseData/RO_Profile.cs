@@ -643,7 +643,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         /// <returns></returns>
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.TSection;
+            return Profile_Category.O;
         }
 
         public override object Clone()

@@ -231,7 +231,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         {
             // Round bars are reported in the Pipe category, so callers that branch on category
             // treat them like pipes.
-            return Profile_Category.Pipe;
+            return Profile_Category.Q;
         }
 
         /// <summary>

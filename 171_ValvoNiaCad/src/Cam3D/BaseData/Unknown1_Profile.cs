@@ -16,7 +16,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
 		public Unknown1_Profile(Unknown1_Profile clone) : base(clone) {
 		}
 		public override Profile_Category GetProfileCategory() {
-			return Profile_Category.Unknown1;
+			return Profile_Category.Null;
 		}
 		public override object Clone() {
 			return new Unknown1_Profile(this);

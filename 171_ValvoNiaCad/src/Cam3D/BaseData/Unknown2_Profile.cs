@@ -16,7 +16,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
 		}
 
 		public override Profile_Category GetProfileCategory() {
-			return Profile_Category.Unknown2;
+			return Profile_Category.Null;
 		}
 		public override object Clone() {
 			return new Unknown2_Profile(this);

@@ -82,7 +82,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         }
         public override Profile_Category GetProfileCategory()
         {
-            return Profile_Category.Undefind;
+            return Profile_Category.Null;
         }
         public override Object Clone()
         {

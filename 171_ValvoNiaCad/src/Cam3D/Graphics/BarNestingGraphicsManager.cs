@@ -136,11 +136,11 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                 _barNestingGraphics.CuttingMatrix[2, 1] = -1;
                             }
 
-                            // The RR case uses cos(PI) = -1 and sin(PI), which is about 1.2e-16
+                            // The FlangeUp case uses cos(PI) = -1 and sin(PI), which is about 1.2e-16
                             // rather than exactly 0. The result is a half turn about the X axis.
                             // When Rotation is also set, this block runs second and overwrites the
                             // quarter turn.
-                            if (_barNesting.UManagement == UManagement.RR)
+                            if (_barNesting.UManagement == UManagement.FlangeUp)
                             {
                                 _barNestingGraphics.CuttingMatrix[0, 0] = 1;
 
@@ -1125,8 +1125,8 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                     Profile profile = _barNesting.GetProfile();
 
-                    // If the bar has no profile, the category defaults to Bar.
-                    Profile_Category profileCategory = Profile_Category.Bar;
+                    // If the bar has no profile, the category defaults to Null.
+                    Profile_Category profileCategory = Profile_Category.Null;
 
                     if (profile != null)
                     {

@@ -66,7 +66,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                     // back from this field.
                     graphicsEntity = new ProfileItemGraphics();
 
-                    if (this.profile.Type != ProfileCadEntityType.Unknown)
+                    if (this.profile.Type != SectionType.Unknown)
                     {
                         if (this.profileItem.Length > 0)
                         {

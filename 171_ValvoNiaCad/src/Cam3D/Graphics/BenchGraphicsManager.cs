@@ -52,9 +52,9 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         // one part.
                         this.benchObject = new BenchObject();
 
-                        // Only the first project with user origin supplies the bench; any further
-                        // user projects are ignored.
-                        this.project = this.cam3D.ProjectStructure.Projects.Where(p => p.Origin == ProjectOrigin.User).FirstOrDefault();
+                        // Only the first project with SelbeRelPLM (in-house) origin supplies the bench; any further
+                        // such projects are ignored.
+                        this.project = this.cam3D.ProjectStructure.Projects.Where(p => p.Origin == ProjectOrigin.SelbeRelPLM).FirstOrDefault();
                         if (this.project != null)
                         {
                             var benchParts = this.project.GetParts();
@@ -127,9 +127,9 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         // dictionaries and may overlap bench and roll IDs.
                         itemID = -1;
 
-                        // All non-user projects contribute placed parts, in project order, with
+                        // All other projects contribute placed parts, in project order, with
                         // one running ID across them.
-                        foreach (var project in this.cam3D.ProjectStructure.Projects.Where(p => p.Origin != ProjectOrigin.User).ToList())
+                        foreach (var project in this.cam3D.ProjectStructure.Projects.Where(p => p.Origin != ProjectOrigin.SelbeRelPLM).ToList())
                         {
                             var partList = project.GetParts();
                             if (partList != null && partList.Count > 0)

@@ -438,7 +438,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                             if (solids.Count > 0)
                             {
-                                var removedMesh = EyeshotHelper.Remove(solidData, solids, true);
+                                var removedMesh = ValvoNia.Cad.Graphics.EyeshotHelper.Remove(solidData, solids, true);
                                 // When the subtraction returns null, mesh stays null and no mesh
                                 // item is added, even though the solid exists. GetGraphicsObject
                                 // then marks the entity as EmptyGraphics.
@@ -561,12 +561,11 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         GraphicsItem? item = null;
                         switch (data.ElementData.Subtype)
                         {
-                            // Only contour and generated contour tooling are kept. The
+                            // Only outline contour tooling is kept. The
                             // DefaultContourTooling solid, the bounding rectangle that
                             // GetPartSolids also builds, is dropped here, so it is never
                             // subtracted from the mesh.
                             case ElementSubtype.OutlineContourTooling:
-                            case ElementSubtype.GeneratedOutlineContourTooling:
                                 {
                                     item = new GraphicsItem(GraphicsType.OutlineToolingSolid);
                                     break;

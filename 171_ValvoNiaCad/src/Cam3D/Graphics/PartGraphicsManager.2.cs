@@ -228,7 +228,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                                 // deformed shape instead of the straight extrusion
                                                 // of the profile item.
                                                 SweptSolid pSweptSolid = new SweptSolid(Face, pSolid3D.Solid.Extrusion);
-                                                pSweptSolid.Method = SweepMethod.ByPath;
+                                                pSweptSolid.Method = ValvoNia.Cad.Geometry.SweepMethod.ByPath;
                                                 pSweptSolid.Plane = pSolid3D.Solid.Plane;
                                                 // Update is turned off after the sweep's method and
                                                 // plane are set.

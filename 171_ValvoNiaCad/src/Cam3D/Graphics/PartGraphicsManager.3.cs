@@ -55,7 +55,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                                 // straight extrusion is replaced by a solid that
                                                 // follows each bend.
                                                 var extruded_solid = new Jalvavel.Graphics.Solids.SweptSolid(section, solid_3d.Solid.Extrusion);                                               
-                                                extruded_solid.Method = Jalvavel.Graphics.SweepMethod.ByPath;
+                                                extruded_solid.Method = ValvoNia.Cad.Geometry.SweepMethod.ByPath;
                                                 extruded_solid.Plane = solid_3d.Solid.Plane;
                                                 // Update stays false here so the sweep is not
                                                 // rebuilt as each property is set.

@@ -30,7 +30,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                 // profileType stays Unknown when this.partToolings is null or empty; the Unknown value then
                 // matches neither branch, so no tooling solids are collected.
-                MacroData.ProfileType profileType = MacroData.ProfileType.Unknown;
+                ProfileType profileType = ProfileType.Unknown;
 
                 foreach (var solid in this.partGraphicsEntity.FastPartProfileSolids.Solids)
                 {
@@ -54,7 +54,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                             // Beams cut away break, macro and inline solids. Plates cut away
                             // outline, inline and chamfer solids. Any other profile type cuts
                             // nothing.
-                            if (profileType == MacroData.ProfileType.Beam)
+                            if (profileType == ProfileType.Beam)
                             {
                                 var breaks = this.partGraphicsEntity.BreakSolids;
 
@@ -92,7 +92,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                     additonalSolids.Add(iSolid);
                                 }
                             }
-                            else if(profileType == MacroData.ProfileType.Plate)
+                            else if(profileType == ProfileType.Plate)
                             {
                                 var outlines = this.partGraphicsEntity.OutlineSolids;
 
@@ -145,9 +145,9 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                         mesh.ElementData.Subtype = Jalvavel.Graphics.ElementSubtype.PartWithToolings;
 
-                        // ElementData.Id and ItemData.Id both carry this.part.Id, cast to ulong, so
+                        // ElementData.Id and ItemData.Id both carry this.part.Id, so
                         // every mesh of the part shares one id.
-                        mesh.ElementData.Id = (ulong)this.part.Id;
+                        mesh.ElementData.Id = this.part.Id;
 
                         mesh.ElementData.Color = System.Drawing.Color.Gray;
 
@@ -163,7 +163,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         else
                             mesh.ItemData.Precision = Jalvavel.Graphics.PrecisionType.None;
 
-                        mesh.ItemData.Id = (ulong)this.part.Id;
+                        mesh.ItemData.Id = this.part.Id;
 
                         // An item whose data is rejected by SetGraphicsData is left out of
                         // meshItems, so the collection may hold fewer meshes than there are
@@ -236,7 +236,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                         // Only plates have deformed tooling solids; a deformed beam is meshed
                         // whole.
-                        if (this.profileItem.ProfileType == MacroData.ProfileType.Plate)
+                        if (this.profileItem.ProfileType == ProfileType.Plate)
                         {
                             var outlines = this.partGraphicsEntity.DeformedOutlineSolids;
 
@@ -281,7 +281,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                     {
                         meshDeformed.ElementData.Type = Jalvavel.Graphics.ElementType.Part;
                         meshDeformed.ItemData.Deformation = Jalvavel.Graphics.DeformationState.Deformed;
-                        meshDeformed.ElementData.Id = (ulong)this.part.Id;
+                        meshDeformed.ElementData.Id = this.part.Id;
                         meshDeformed.ElementData.Subtype = Jalvavel.Graphics.ElementSubtype.PartWithToolings;
                         meshDeformed.ElementData.Color = System.Drawing.Color.Gray;
                         meshDeformed.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
@@ -292,7 +292,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         else
                             meshDeformed.ItemData.Precision = Jalvavel.Graphics.PrecisionType.None;
 
-                        meshDeformed.ItemData.Id = (ulong)this.part.Id;
+                        meshDeformed.ItemData.Id = this.part.Id;
 
                         Jalvavel.Graphics.GraphicsItem meshDeformedItem = new Jalvavel.Graphics.GraphicsItem(Jalvavel.Graphics.GraphicsType.PartDeformedMesh);
 
@@ -344,7 +344,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                     meshesData.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
                     meshesData.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
-                    meshesData.ItemData.Id = (ulong)this.part.Id;
+                    meshesData.ItemData.Id = this.part.Id;
 
                     if (meshesItem.SetGraphicsData(meshesData))
                         return meshesItem;
@@ -378,9 +378,9 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
             ValvoNia.Cad.Cam3D.BaseData.Profile profile = this.part.GetProfile();
 
-            // The profile category defaults to Unknown when the part has no profile, so the CAM
+            // The profile category defaults to Null when the part has no profile, so the CAM
             // data is still built.
-            ValvoNia.Base.Enums.Profile_Category profileCategory = ValvoNia.Base.Enums.Profile_Category.Unknown;
+            ValvoNia.Base.Enums.Profile_Category profileCategory = ValvoNia.Base.Enums.Profile_Category.Null;
 
             if(profile != null)
                 profileCategory = profile.GetProfileCategory();
@@ -389,7 +389,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
             camData.ItemData.EntityType = Jalvavel.Graphics.EntityType.Part;
             camData.ItemData.ObjectType = Jalvavel.Graphics.ObjectType.Part;
             camData.ItemData.Precision = Jalvavel.Graphics.PrecisionType.None;
-            camData.ItemData.Id = (ulong)this.part.Id;
+            camData.ItemData.Id = this.part.Id;
 
             if (camItem.SetGraphicsData(camData))
                 return camItem;

@@ -54,7 +54,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                             breakOperations = operations[ToolingType.Break];
                                         }
                                     }
-                                    Jalvavel.Graphics.GraphicsItem breakItem = eih(breakOperations);
+                                    Jalvavel.Graphics.GraphicsItem breakItem = Part_get_break_tooling_solids_graphics_item(breakOperations);
                                     if (breakItem != null)
                                     {
                                         items.Add(breakItem);
@@ -70,7 +70,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                             macroOperations = operations[ToolingType.Macro];
                                         }
                                     }
-                                    Jalvavel.Graphics.GraphicsItem macroItem = eij(macroOperations);
+                                    Jalvavel.Graphics.GraphicsItem macroItem = Part_get_macro_tooling_solids_graphics_item(macroOperations);
                                     if (macroItem != null)
                                     {
                                         items.Add(macroItem);
@@ -142,7 +142,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         foldOperations = operations[ToolingType.Fold];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem foldItem = eif(foldOperations);
+                                Jalvavel.Graphics.GraphicsItem foldItem = Part_get_fold_tooling_solids_graphics_item(foldOperations);
                                 if (foldItem != null)
                                 {
                                     items.Add(foldItem);
@@ -174,7 +174,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         toolPathOperations = operations[ToolingType.ToolPath];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem toolPathItem = ein(toolPathOperations);
+                                Jalvavel.Graphics.GraphicsItem toolPathItem = GetToolPathSolidsItem(toolPathOperations);
                                 if (toolPathItem != null)
                                 {
                                     items.Add(toolPathItem);
@@ -329,7 +329,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                         draftOperations = operations[ToolingType.Draft];
                                     }
                                 }
-                                Jalvavel.Graphics.GraphicsItem draftItem = ejf(draftOperations);
+                                Jalvavel.Graphics.GraphicsItem draftItem = DoCreateDraftSolidsItem(draftOperations);
                                 if (draftItem != null)
                                 {
                                     items.Add(draftItem);

@@ -70,7 +70,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                             // A contour can return solids of other subtypes; only
                                             // the two outline tooling subtypes are displayed by
                                             // this item.
-                                            bool flag10 = subtype == ElementSubtype.OutlineContourTooling || subtype == ElementSubtype.OutlineContourCornerTooling;
+                                            bool flag10 = subtype == ElementSubtype.OutlineContourTooling;
                                             if (flag10)
                                             {
                                                 graphicsItem2 = new GraphicsItem(GraphicsType.OutlineToolingSolid);

@@ -256,7 +256,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                     {
                         // Only this exception type is absorbed; any other exception leaves the
                         // method.
-                        partGraphics.ErrorType = EntityErrorType.MacroException;
+                        partGraphicsEntity.ErrorType = EntityErrorType.MacroException;
                     }
                     catch (Exception ex)
                     {

@@ -118,7 +118,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                     // The profile item graphics item is attached to the part entity after the
                     // empty check, so it does not change that decision.
-                    var graphicsItem = GetProfileItemGraphicsItem();
+                    var graphicsItem = GetWithToolings();
 
                     if (graphicsItem != null)
                     {
@@ -172,21 +172,21 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                         if (partGraphicsEntity.ErrorType == EntityErrorType.None)
                         {
-                            var positionGraphicsItem = GetPositionGraphicsItem();
+                            var positionGraphicsItem = GetOriginGraphics();
 
                             if (positionGraphicsItem != null)
                             {
                                 partGraphicsEntity.AddItem(positionGraphicsItem);
                             }
 
-                            var slopeGraphicsItem = GetSlopeGraphicsItem();
+                            var slopeGraphicsItem = GetCam3DGraphics();
 
                             if (slopeGraphicsItem != null)
                             {
                                 partGraphicsEntity.AddItem(slopeGraphicsItem);
                             }
 
-                            var highGraphicsItem = GetHighGraphicsItem();
+                            var highGraphicsItem = GetCam();
 
                             if (highGraphicsItem != null)
                             {
@@ -213,27 +213,27 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                 {
                                     try
                                     {
-                                        var profileItemPartGraphicsItem = GetProfileItemPartGraphicsItem();
+                                        var profileItemPartGraphicsItem = GetPartFastProfileItemSolid();
 
                                         if (profileItemPartGraphicsItem != null)
                                         {
                                             partGraphicsEntity.AddItem(profileItemPartGraphicsItem);
                                         }
 
-                                        var profileItemBrepPartGraphicsItem = GetProfileItemBrepPartGraphicsItem();
+                                        var profileItemBrepPartGraphicsItem = GetGeometriesGraphics();
 
                                         if (profileItemBrepPartGraphicsItem != null)
                                         {
                                             partGraphicsEntity.AddItem(profileItemBrepPartGraphicsItem);
                                         }
 
-                                        // The welding, solid, tooling, index and hole items are
+                                        // The remaining profile, tooling, mesh and legend items are
                                         // added only when the part analysis is something other
-                                        // than NoError. With NoError, the part shows only the
+                                        // than Pending. While Pending, the part shows only the
                                         // profile item part and brep items.
-                                        if (part.Analysis != PartAnalysis.NoError)
+                                        if (part.Analysis != PartAnalysis.Pending)
                                         {
-                                            var weldingGraphicsItem = GetWeldingGraphicsItem();
+                                            var weldingGraphicsItem = GetPartRealProfileItemSolids();
 
                                             if (weldingGraphicsItem != null)
                                             {
@@ -247,35 +247,35 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                                 partGraphicsEntity.AddItem(profileItemSolidGraphicsItem);
                                             }
 
-                                            var finishingGraphicsItem = GetFinishingGraphicsItem();
+                                            var finishingGraphicsItem = GetPartFastProfileItemSolids();
 
                                             if (finishingGraphicsItem != null)
                                             {
                                                 partGraphicsEntity.AddItem(finishingGraphicsItem);
                                             }
 
-                                            var markingGraphicsItem = GetMarkingGraphicsItem();
+                                            var markingGraphicsItem = GetPartExtrusion();
 
                                             if (markingGraphicsItem != null)
                                             {
                                                 partGraphicsEntity.AddItem(markingGraphicsItem);
                                             }
 
-                                            var ncConfigurationGraphicsItem = GetNcConfigurationGraphicsItem();
+                                            var ncConfigurationGraphicsItem = GetCadFileGraphics();
 
                                             if (ncConfigurationGraphicsItem != null)
                                             {
                                                 partGraphicsEntity.AddItem(ncConfigurationGraphicsItem);
                                             }
 
-                                            var lineUpGraphicsItem = GetLineUpGraphicsItem();
+                                            var lineUpGraphicsItem = GetImageEMFGraphics();
 
                                             if (lineUpGraphicsItem != null)
                                             {
                                                 partGraphicsEntity.AddItem(lineUpGraphicsItem);
                                             }
 
-                                            var undefinedSolidDataToolingGraphicsItem = GetUndefinedSolidDataGraphicsItem();
+                                            var undefinedSolidDataToolingGraphicsItem = CreatePartErrorItem();
 
                                             if (undefinedSolidDataToolingGraphicsItem != null)
                                             {
@@ -285,7 +285,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                             // Passing true with no modified-toolings map asks for
                                             // the full tooling set. The differential view calls
                                             // this with false and a map instead.
-                                            var toolingGraphicsItems = GetToolingGraphicsItems(true, null);
+                                            var toolingGraphicsItems = CollectToolingItems(true, null);
 
                                             if (toolingGraphicsItems != null)
                                             {
@@ -295,28 +295,28 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                                 }
                                             }
 
-                                            var pointsIndexGraphicsItem = GetPointsIndexGraphicsItem();
+                                            var pointsIndexGraphicsItem = GetPartRealProfileItemSolid();
 
                                             if (pointsIndexGraphicsItem != null)
                                             {
                                                 partGraphicsEntity.AddItem(pointsIndexGraphicsItem);
                                             }
 
-                                            var endingIndexGraphicsItem = GetEndingIndexGraphicsItem();
+                                            var endingIndexGraphicsItem = ehj();
 
                                             if (endingIndexGraphicsItem != null)
                                             {
                                                 partGraphicsEntity.AddItem(endingIndexGraphicsItem);
                                             }
 
-                                            var startingIndexGraphicsItem = GetStartingIndexGraphicsItem();
+                                            var startingIndexGraphicsItem = ehk();
 
                                             if (startingIndexGraphicsItem != null)
                                             {
                                                 partGraphicsEntity.AddItem(startingIndexGraphicsItem);
                                             }
 
-                                            var troughHoleGraphicsItems = GetTroughHoleToolingGraphicsItems();
+                                            var troughHoleGraphicsItems = CollectDeformedItems();
 
                                             if (troughHoleGraphicsItems != null)
                                             {
@@ -326,28 +326,28 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                                 }
                                             }
 
-                                            var counterBoreGraphicsItem = GetCounterBoreGraphicsItem();
+                                            var counterBoreGraphicsItem = ehl();
 
                                             if (counterBoreGraphicsItem != null)
                                             {
                                                 partGraphicsEntity.AddItem(counterBoreGraphicsItem);
                                             }
 
-                                            var knockOutGraphicsItem = GetKnockOutGraphicsItem();
+                                            var knockOutGraphicsItem = GetDeformedWithToolings();
 
                                             if (knockOutGraphicsItem != null)
                                             {
                                                 partGraphicsEntity.AddItem(knockOutGraphicsItem);
                                             }
 
-                                            var partToolingsGraphicsItem = GetPartToolingsGraphicsItem();
+                                            var partToolingsGraphicsItem = GetDeformedWithToolingsCollection();
 
                                             if (partToolingsGraphicsItem != null)
                                             {
                                                 partGraphicsEntity.AddItem(partToolingsGraphicsItem);
                                             }
 
-                                            var partHolePropertiesGraphicsItem = GetPartHolePropertiesGraphicsItem();
+                                            var partHolePropertiesGraphicsItem = DoCreateHoleLegendsItem();
 
                                             if (partHolePropertiesGraphicsItem != null)
                                             {
@@ -366,7 +366,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                     // When the profile item itself has an error, its brep item is
                                     // still shown, and its error type and details are copied onto
                                     // the part entity.
-                                    var profileItemError = GetProfileItemBrepPartGraphicsItem();
+                                    var profileItemError = GetGeometriesGraphics();
 
                                     if (profileItemError != null)
                                     {
@@ -380,7 +380,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
 
                             // This runs whatever the error state, as long as the profile item
                             // graphics and their ProfileItem are present.
-                            var undefinedSolidDataGraphicsItem = GetUndefinedSolidDataGraphicsItem();
+                            var undefinedSolidDataGraphicsItem = CreatePartErrorItem();
 
                             if (undefinedSolidDataGraphicsItem != null)
                             {
@@ -403,7 +403,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// </summary>
         internal GraphicsObject GetDifferentialGraphicsObject(PartObject baseGraphic, Dictionary<ToolingType, Dictionary<int, GraphicsItemOperation>> modifiedToolings)
         {
-            // profileItem is refreshed because GetToolingGraphicsItems and the other helpers read
+            // profileItem is refreshed because CollectToolingItems and the other helpers read
             // it from the field.
             profileItem = part.GetProfileItem();
 
@@ -417,7 +417,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
             differentialGraphicsObject = baseGraphic.Clone() as PartObject;
             differentialGraphicsObject.ContentType = GraphicContentType.Differential;
 
-            differentialToolings = GetToolingGraphicsItems(false, modifiedToolings);
+            differentialToolings = CollectToolingItems(false, modifiedToolings);
 
             // We create a dictionary where the keys are the integer ids, so we can search the model differences directly.
             foreach (var key in modifiedToolings.Keys)

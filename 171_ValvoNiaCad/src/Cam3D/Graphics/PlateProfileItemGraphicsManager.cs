@@ -6,6 +6,8 @@ using ValvoNia.Cad.Cam3D.Graphics;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
+using ObjectType = Jalvavel.Graphics.ObjectType;
+using EntityType = Jalvavel.Graphics.EntityType;
 using System;
 using System.Collections.Generic;
 

@@ -13,7 +13,7 @@ using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc;
 using ValvoNia.Cad.Ifc;
 using Jalvavel.Graphics.Cad.Ifc;
 using Solid = devDept.Eyeshot.Entities.Solid;
-using Tr = ValvoNia.Cad.Macro.MacroManager;
+using Tr = ValvoNia.Cad.Cam3D.IfcAnalyzer.IfcAnalyzerTexts;
 
 namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
 {
@@ -152,7 +152,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
         {
             if (part == null)
             {
-                throw new ArgumentNullException(Variabili.Name);
+                throw new ArgumentNullException(nameof(part));
             }
             if (part.GetProfile() != null)
             {
@@ -426,7 +426,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                                                                                 if (cadObjects[guid].ToolingExceptions.Count > 0)
                                                                                 {
                                                                                     Exception exception = cadObjects[guid].ToolingExceptions[0];
-                                                                                    throw new IfcAnalyzerException(IfcAnalyzerExceptionType.ErrorPartToolings, exception.GetType()?.ToString() + Tr.TXN01 + exception.Message);
+                                                                                    throw new IfcAnalyzerException(IfcAnalyzerExceptionType.ErrorPartToolingModeling, exception.GetType()?.ToString() + Tr.TXN01 + exception.Message);
                                                                                 }
                                                                             }
                                                                             #endregion
@@ -509,9 +509,9 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                     }
                     catch (Exception exception)
                     {
-                        // Any build failure is rewrapped as ErrorPartBuilding, keeping the inner
+                        // Any build failure is rewrapped as ErrorPartModeling, keeping the inner
                         // type name and message.
-                        throw new IfcAnalyzerException(IfcAnalyzerExceptionType.ErrorPartBuilding, exception.GetType()?.ToString() + Tr.TXN01 + exception.Message);
+                        throw new IfcAnalyzerException(IfcAnalyzerExceptionType.ErrorPartModeling, exception.GetType()?.ToString() + Tr.TXN01 + exception.Message);
                     }
                 }
             }
@@ -624,7 +624,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
             {
                 if (profileAnalyzer.UnknownProfile == false)
                 {
-                    if (profileAnalyzer.ProfileType != ProfileType.Undefined)
+                    if (profileAnalyzer.ProfileType != ProfileType.Unknown)
                     {
                         if (profileAnalyzer.SectionType != SectionType.Unknown)
                         {

@@ -147,7 +147,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
             {
                 // A zero radius passes this check, but the circular update below needs a radius
                 // above zero and leaves such macros unchanged.
-                if (Param.MacroCoping != MacroCopingRadius.Disable && Param.MacroCopingRadius >= 0)
+                if (Param.MacroCoping != MacroCopingRadius.Straight && Param.MacroCopingRadius >= 0)
                 {
                     bool change = false;
 
@@ -159,11 +159,11 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                         {
                             switch (Param.MacroCopingType)
                             {
-                                case MacroCopingType.Circular:
+                                case MacroCopingType.Macro:
                                     UpdateParametersMacroBB(macro);
                                     change = true;
                                     break;
-                                case MacroCopingType.Radial:
+                                case MacroCopingType.Drilling:
                                     UpdateParametersMacroAA(macro);
                                     change = true;
                                     break;
@@ -185,19 +185,19 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
             {
                 // The rules are checked again here so this method only acts on its own coping type
                 // with a positive radius.
-                if (Param.MacroCoping != MacroCopingRadius.Disable && Param.MacroCopingRadius > 0 && Param.MacroCopingType==MacroCopingType.Circular)
+                if (Param.MacroCoping != MacroCopingRadius.Straight && Param.MacroCopingRadius > 0 && Param.MacroCopingType==MacroCopingType.Macro)
                 {
                     switch(Param.MacroCoping)
                     {
-                        case MacroCopingRadius.Positive:
+                        case MacroCopingRadius.Tangent:
                             StringBuilder newName = new StringBuilder(partMacro.Name);
-                            // Character 5 of the name holds the coping sign: '1' for Positive and
-                            // '2' for Negative, and RG takes the configured radius.
+                            // Character 5 of the name holds the coping sign: '1' for Tangent and
+                            // '2' for Center, and RG takes the configured radius.
                             newName[5] = '1';
                             partMacro.Name = newName.ToString();
                             partMacro.Parameters[MacroParameter.RG] = Param.MacroCopingRadius;
                             break;
-                        case MacroCopingRadius.Negative:
+                        case MacroCopingRadius.Center:
                             StringBuilder newName1 = new StringBuilder(partMacro.Name);
                             newName1[5] = '2';
                             partMacro.Name = newName1.ToString();
@@ -212,9 +212,9 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
         {
             if (partMacro != null && partMacro.GetPart() != null)
             {
-                if (Param.MacroCoping != MacroCopingRadius.Disable && Param.MacroCopingRadius >= 0)
+                if (Param.MacroCoping != MacroCopingRadius.Straight && Param.MacroCopingRadius >= 0)
                 {
-                    if (Param.MacroCopingType == MacroCopingType.Radial)
+                    if (Param.MacroCopingType == MacroCopingType.Drilling)
                     {
                         // The radius stored in the macro is read before RG is zeroed below; it is
                         // used when the configured coping radius is zero.
@@ -251,20 +251,20 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                                 {
                                     // The final end is measured back from the part length: with
                                     // length 6000, LP 150 and radius 10, X is 5850, or 5860 for
-                                    // Positive coping.
+                                    // Tangent coping.
                                     refPoint.X = partLength - partMacro.Parameters[MacroParameter.LP];
 
-                                    if (Param.MacroCoping == MacroCopingRadius.Positive)
+                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                         refPoint.X += radius;
                                 }
                             }
                             else
                             {
                                 // At the initial end X is LP itself, moved back by the radius for
-                                // Positive coping, e.g. LP 150 and radius 10 give 140.
+                                // Tangent coping, e.g. LP 150 and radius 10 give 140.
                                 refPoint.X = partMacro.Parameters[MacroParameter.LP];
 
-                                if (Param.MacroCoping == MacroCopingRadius.Positive)
+                                if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                     refPoint.X -= radius;
                             }
 
@@ -277,7 +277,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                                     if (GetPart().GetProfile().Type != SectionType.L)
                                     {
                                         refPoint.Y = partHeight / 2 - partMacro.Parameters[MacroParameter.EA];
-                                        if (Param.MacroCoping == MacroCopingRadius.Positive)
+                                        if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                             refPoint.Y += radius;
                                     }
                                     else
@@ -287,13 +287,13 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                                         if (partMacro.Name[1] == 'C')
                                         {
                                             refPoint.Y = -partHeight / 2 + partMacro.Parameters[MacroParameter.EA];
-                                            if (Param.MacroCoping == MacroCopingRadius.Positive)
+                                            if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                                 refPoint.Y -= radius;
                                         }
                                         else
                                         {
                                             refPoint.Y = partHeight / 2 - partMacro.Parameters[MacroParameter.EA];
-                                            if (Param.MacroCoping == MacroCopingRadius.Positive)
+                                            if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                                 refPoint.Y -= radius;
                                         }
                                     }
@@ -303,7 +303,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                                     if (GetPart().GetProfile().Type != SectionType.L)
                                     {
                                         refPoint.Y = -partHeight / 2 + partMacro.Parameters[MacroParameter.EA];
-                                        if (Param.MacroCoping == MacroCopingRadius.Positive)
+                                        if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                             refPoint.Y -= radius;
                                     }
                                     else
@@ -311,13 +311,13 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                                         if (partMacro.Name[1] == 'C')
                                         {
                                             refPoint.Y = partHeight / 2 - partMacro.Parameters[MacroParameter.EA];
-                                            if (Param.MacroCoping == MacroCopingRadius.Positive)
+                                            if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                                 refPoint.Y += radius;
                                         }
                                         else
                                         {
                                             refPoint.Y = -partHeight / 2 + partMacro.Parameters[MacroParameter.EA];
-                                            if (Param.MacroCoping == MacroCopingRadius.Positive)
+                                            if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                                 refPoint.Y += radius;
                                         }
                                     }
@@ -328,13 +328,13 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                                 if (GetPart().GetProfile().Type != SectionType.L)
                                 {
                                     refPoint.Z = partMacro.Parameters[MacroParameter.EA];
-                                    if (Param.MacroCoping == MacroCopingRadius.Positive)
+                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                         refPoint.Z += radius;
                                 }
                                 else
                                 {
                                     refPoint.Z = -partMacro.Parameters[MacroParameter.EA];
-                                    if (Param.MacroCoping == MacroCopingRadius.Positive)
+                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                         refPoint.Z -= radius;
                                 }
                             }
@@ -343,7 +343,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                                 if (GetPart().GetProfile().Type != SectionType.L)
                                 {
                                     refPoint.Z = -partMacro.Parameters[MacroParameter.EA];
-                                    if (Param.MacroCoping == MacroCopingRadius.Positive)
+                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                         refPoint.Z -= radius;
                                 }
                                 else
@@ -351,7 +351,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                                     // For L sections on this side, Z is measured from half the
                                     // profile width instead of from the centre.
                                     refPoint.Z = GetPart().GetProfile().GetWidth() / 2 - partMacro.Parameters[MacroParameter.EA];
-                                    if (Param.MacroCoping == MacroCopingRadius.Positive)
+                                    if (Param.MacroCoping == MacroCopingRadius.Tangent)
                                         refPoint.Z -= radius;
                                 }
                             }

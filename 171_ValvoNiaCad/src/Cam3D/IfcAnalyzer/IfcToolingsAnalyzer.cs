@@ -153,7 +153,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                                     {
                                         if (curve.Entity is devDept.Eyeshot.Entities.CompositeCurve)
                                         {
-                                            Path3D path = (curve.Entity as devDept.Eyeshot.Entities.CompositeCurve).FromCompositeCurve();
+                                            Path3D path = ValvoNia.Cad.Graphics.EyeshotHelper.FromCompositeCurve(curve.Entity as devDept.Eyeshot.Entities.CompositeCurve);
                                             // The first matching curve becomes the weld's above
                                             // path, and any later one becomes the below path. A
                                             // third curve replaces the below path.
@@ -453,13 +453,11 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                 var profileItem = projectPart.GetPartProfileItem();
                 if (profileItem != null)
                 {
-                    // BoxSize is read as a 2D point: X is the part length and Y its width. A
-                    // BoxSize of another type would give null, and reading X from it would then
-                    // throw.
+                    // BoxSize gives the part length as X and its width as Y.
                     if (part.BoxSize != null)
                     {
-                        profileItem.Length = (part.BoxSize as devDept.Geometry.Point2D).X;
-                        profileItem.Width = (part.BoxSize as devDept.Geometry.Point2D).Y;
+                        profileItem.Length = part.BoxSize.X;
+                        profileItem.Width = part.BoxSize.Y;
                     }
                 }
             }

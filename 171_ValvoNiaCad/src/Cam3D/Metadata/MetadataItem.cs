@@ -232,7 +232,6 @@ public class MetadataItem : Cam3DList<ICam3DItem>, ICloneable, IEquatable<Metada
     #region Operator Overrides
     /// <summary>
     /// Equality compares only the linked entity and code name; values and value type are ignored.
-    /// If either side has AddOrMerge set to Null the items are never equal, even to themselves.
     /// </summary>
     public static bool operator == (MetadataItem left, MetadataItem right)
     {
@@ -252,9 +251,6 @@ public class MetadataItem : Cam3DList<ICam3DItem>, ICloneable, IEquatable<Metada
 			return false;
 
 		if (left.metaCodeName != right.metaCodeName)
-			return false;
-
-		if (left.addOrMerge == MetadataHandlingMode.Null || right.addOrMerge == MetadataHandlingMode.Null)
 			return false;
 
 		return true;

@@ -115,7 +115,7 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
         #region Costruttori
         public BarNesting()
         {
-            state = BarState.ToCut;
+            state = BarState.Default;
             rotation = false;
             scrapLength = 0;
             linearPosition = 0; 

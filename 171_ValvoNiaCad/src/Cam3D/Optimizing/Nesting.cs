@@ -67,8 +67,8 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
         {
             fabricationJobId = -1;
             cuttingSheet = 0;
-            type = NestingType.Undefined;
-            status = DrawingStatus.Undefined;
+            type = NestingType.Unknown;
+            status = DrawingStatus.Null;
             reference = string.Empty;
         }
 
@@ -214,9 +214,7 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
             NestingTransformations transformations = null;
             if (ItemCam3D != null)
             {
-                // Only the first list whose id matches is used. MoveNext is called on the
-                // collection inside the foreach, so depending on how that collection enumerates,
-                // this can also skip entries.
+                // Only the first list whose id matches is used.
                 foreach (NestingTransformations transformation in ItemCam3D.NestingData.Transformations)
                 {
                     if (transformation != null)
@@ -227,8 +225,6 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
                                 transformations = transformation;
                             break;
                         }
-                        else if (!ItemCam3D.NestingData.Transformations.MoveNext())
-                            break;
                     }
                 }
                 // No matching list, or a matching list that is empty, causes a new empty list to
@@ -275,8 +271,6 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
                                             transformations.Add(transformation);
                             break;
                         }
-                        else if (!ItemCam3D.NestingData.Transformations.MoveNext())
-                            break;
                     }
                 }
                 return transformations;
@@ -407,8 +401,6 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
                                             offsets.Add(transformation as Cam3DItemOffset);
                             break;
                         }
-                        else if (!ItemCam3D.NestingData.Transformations.MoveNext())
-                            break;
                     }
                 }
                 return offsets;
@@ -502,8 +494,6 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
                                             symmetries.Add(transformation as Cam3DItemSymmetry);
                             break;
                         }
-                        else if (!ItemCam3D.NestingData.Transformations.MoveNext())
-                            break;
                     }
                 }
                 return symmetries;
@@ -597,8 +587,6 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
                                             rotations.Add(transformation as Cam3DItemRotation);
                             break;
                         }
-                        else if (!ItemCam3D.NestingData.Transformations.MoveNext())
-                            break;
                     }
                 }
                 return rotations;
@@ -694,8 +682,6 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
                                             quadrants.Add(transformation as Cam3DItemQuadrant);
                             break;
                         }
-                        else if (!ItemCam3D.NestingData.Transformations.MoveNext())
-                            break;
                     }
                 }
                 return quadrants;
@@ -779,8 +765,6 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
                                             origins.Add(transformation as Cam3DItemOrigin);
                             break;
                         }
-                        else if (!ItemCam3D.NestingData.Transformations.MoveNext())
-                            break;
                     }
                 }
                 return origins;
@@ -864,8 +848,6 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
                                             flips.Add(transformation as Cam3DItemAxisFlip);
                             break;
                         }
-                        else if (!ItemCam3D.NestingData.Transformations.MoveNext())
-                            break;
                     }
                 }
                 return flips;
@@ -958,7 +940,7 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
         /// </summary>
         public Dictionary<ToolingType, List<Tuple<PartTooling, double>>> GetToolings(bool useTransformations = true, List<ToolingType> toolingFilter = null)
         {
-            if (type == NestingType.Bar)
+            if (type == NestingType.Section)
             {
                 // The work runs on a clone of the model, so the breaks added to parts below and
                 // the clearing of part transformations never touch the live model.
@@ -1029,7 +1011,7 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
                                             // mirrored in XY and the offset flips sign, so a 40
                                             // offset becomes -40 and moves the part to the other
                                             // side.
-                                            if (item.Flange != BarDrillAxisFlange.Lower)
+                                            if (item.Flange != NestingItemFlangePosition.Bottom)
                                             {
                                                 part3D.AddSymmetry(SymmetryType.SymmetryXY);
                                                 flangeOffset *= -1;

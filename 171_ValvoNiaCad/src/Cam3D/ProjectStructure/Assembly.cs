@@ -460,7 +460,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         public void UpdateGraphicsModel(UpdateMode updateMode = UpdateMode.Default,
             RepresentationLevel level = RepresentationLevel.Unknown)
         {
-            GraphicsManager manager = null;
+            ValvoNia.Cad.Graphics.Managers.GraphicsManager manager = null;
             try
             {
                 // The model is cleared up front so a failed update leaves null, not a stale model.

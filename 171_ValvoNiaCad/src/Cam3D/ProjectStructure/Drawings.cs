@@ -58,7 +58,7 @@ public class Drawings : Cam3DList<Drawing>, ICam3DListView<DrawingsView, Drawing
             SetNameIndex(indexContext);
         }
         if (nameIndex != null) {
-            return nameIndex.Find(drawingName);
+            return System.Linq.Enumerable.FirstOrDefault(nameIndex.Find(drawingName));
         } else {
             // With no index this is a linear scan that returns the first drawing with an exact,
             // case-sensitive name match.

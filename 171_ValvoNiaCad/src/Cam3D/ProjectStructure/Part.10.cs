@@ -69,7 +69,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
 
                                 // Counted before the mirroring below so that contours copied to
                                 // the front web in this pass do not affect the decision.
-                                var topcontours = cam3DPart.GetToolings().Contours.Where(c => c.Type == PartContourType.Bhx1 && c.Plane == PartPlane.FrontWeb).Count();
+                                var topcontours = cam3DPart.GetToolings().Contours.Where(c => c.Type == PartContourType.Outline && c.Plane == PartPlane.FrontWeb).Count();
 
                                 var topinline = cam3DPart.GetToolings().Contours.Where(c => c.Type == PartContourType.Inline && c.Plane == PartPlane.FrontWeb).Count();
 
@@ -83,7 +83,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                                     {
                                         if (tooling.Plane == PartPlane.BackWeb)
                                         {
-                                            if (((tooling.Type == PartContourType.Bhx1) && (topcontours == 0)) ||
+                                            if (((tooling.Type == PartContourType.Outline) && (topcontours == 0)) ||
                                                 (tooling.Type == PartContourType.Inline && (topinline == 0)))
                                             {
 
@@ -328,14 +328,14 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                     }
                     else if (GetPartProfileItem()?.ProfileType == ProfileType.Plate)
                     {
-                        if (analysis != PartAnalysis.Welding)
+                        if (analysis != PartAnalysis.ComplexPart)
                         {
-                            analysis = PartAnalysis.Neutral;
+                            analysis = PartAnalysis.Plate;
                         }
                     }
-                    else if (analysis != PartAnalysis.Welding)
+                    else if (analysis != PartAnalysis.ComplexPart)
                     {
-                        analysis = PartAnalysis.Help;
+                        analysis = PartAnalysis.UnmanagedProfile;
                     }
                 }
             }

@@ -33,14 +33,14 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
             // contour; otherwise the profile's face is returned.
             if (toolings != null && toolings.Contours != null && toolings.Contours.Count > 0 && realContour)
             {
-                // The FirstFoil contour is the outer boundary; Contour entries become inner loops
+                // The Outline contour is the outer boundary; Inline entries become inner loops
                 // of the face.
                 Path3D contour = null;
-                var firstContur = toolings.Contours.Where(c => c.Type == PartContourType.FirstFoil).FirstOrDefault();
+                var firstContur = toolings.Contours.Where(c => c.Type == PartContourType.Outline).FirstOrDefault();
                 // Clones keep the face from sharing paths with the toolings.
                 if (firstContur != null)
                     contour = (Path3D)firstContur.Contour.Clone();
-                var firstContour = toolings.Contours.Where(c => c.Type == PartContourType.Contour).ToList();
+                var firstContour = toolings.Contours.Where(c => c.Type == PartContourType.Inline).ToList();
                 List<Path3D> path = new List<Path3D>();
                 if (firstContour != null && firstContour.Count > 0)
                 {
@@ -50,7 +50,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                         path.Add(tmpCon);
                     }
                 }
-                // Without a FirstFoil boundary no face is built from the contours, even if inner
+                // Without an Outline boundary no face is built from the contours, even if inner
                 // contours exist.
                 if (contour != null)
                 {
@@ -83,7 +83,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
             // Only the first Contour entry is used, and the method returns after handling it.
             foreach (var c in toolings.Contours)
             {
-                if (c.Type == PartContourType.Contour)
+                if (c.Type == PartContourType.Inline)
                 {
                     // The rotation is applied to a clone first, only to find the rotated bounding
                     // box minimum that the translation then uses.

@@ -73,7 +73,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                             // negated, so a positive offset moves both kinds the same way relative
                             // to the material. For example, an offset of 2 passes 2 for a hole and
                             // -2 for the outline.
-                            ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref tmp, normal, pc.Type == PartPlaneContourType.Inner ? offset : -1d * offset, true, 0.5);
+                            ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref tmp, normal, pc.Type == PartContourType.Inline ? offset : -1d * offset, true, 0.5);
                             // An offset that collapses the path, such as shrinking a small hole
                             // past zero, leaves no curves; the original path is then kept.
                             if (tmp.Curves?.Count > 0)

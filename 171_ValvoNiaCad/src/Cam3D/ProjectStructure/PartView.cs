@@ -59,7 +59,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                     int total = 0;
                     if (structures != null)
                     {
-                        foreach(PartStructureView structure in structures)
+                        foreach(PartStructureView structure in structures.GetViewList() ?? new List<PartStructureView>())
                         {
                             total += structure.PartAssemblyQuantity * structure.AssemblyDrawingQuantity;
                         }

@@ -759,8 +759,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 		{
 			if (this.tail != null)
 			{
-				if (this.tail.NdtInspection != AssemblyWeldTailInspectionType.None ||
-						this.tail.Process != AssemblyWeldTailProcess.None ||
+				if (this.tail.NdtInspection != AssemblyWeldNdtInspection.None ||
+						this.tail.Process != AssemblyWeldProcess.None ||
 						!string.IsNullOrEmpty(this.tail.ReferenceText))
 					return true;
 			}

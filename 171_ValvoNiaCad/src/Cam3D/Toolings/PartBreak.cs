@@ -232,7 +232,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         }
         /// <summary>
         /// Builds the solid removed by the cut. A planar outline on one face is extruded across the
-        /// section. The result is empty for Sigma and Plate profiles, for an Unknown type or side,
+        /// section. The result is empty for Unknown and Plate profiles, for an Unknown type or side,
         /// or when both angles are zero. Without a profile item the part's own item is used.
         /// </summary>
         protected override List<PartSolid3D> Get3DGeometries(double precision = 1e-06, ProfileItem profileItem = null)
@@ -252,8 +252,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
             if (profile != null)
             {
-                // Sigma and plate sections are never cut by a break.
-                if (profile.Type != SectionType.Sigma && profile.Type != SectionType.Plate)
+                // Unknown and plate sections are never cut by a break.
+                if (profile.Type != SectionType.Unknown && profile.Type != SectionType.Plate)
                 {
                     if (this.type != PartBreakType.Unknown)
                     {
@@ -506,7 +506,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                     outLine.Round(precision);
                                     normal.Round(precision, true);
                                     partSolid3D.Solid.Face = new Face3D(outLine);
-                                    partSolid3D.Solid.Extrusion = new Path3D(normal, true);
+                                    partSolid3D.Solid.Extrusion = new Path3D((Segment3D)normal, true);
 
                                     solids.Add(partSolid3D);
                                 }
@@ -606,7 +606,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
             if (profile != null)
             {
-                if (profile.Type != SectionType.Sigma && profile.Type != SectionType.Plate)
+                if (profile.Type != SectionType.Unknown && profile.Type != SectionType.Plate)
                 {
                     if (this.type != PartBreakType.Unknown)
                     {
@@ -778,7 +778,6 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     case RotationType.RotationX90Positive:
                     case RotationType.RotationX90Negative:
                     case RotationType.RotationX180Positive:
-                    case RotationType.RotationX180Negative:
                         {
                             double oldWebValue = this.WebAngle;
                             this.webAngle = -this.flangeAngle;
@@ -968,7 +967,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
             if (profile != null)
             {
-                if (profile.Type != SectionType.Sigma && profile.Type != SectionType.Plate)
+                if (profile.Type != SectionType.Unknown && profile.Type != SectionType.Plate)
                 {
                     if (profile.Type == SectionType.I ||
                         profile.Type == SectionType.B ||

@@ -1110,7 +1110,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         #region Overridden Methods
         /// <summary>
         /// Builds the undeformed removal solids: the chamfer section swept along the chamfered
-        /// curves of a contour. The result is empty unless the item is not a profile section, the
+        /// curves of a contour. The result is empty unless the profile type is known, the
         /// part is known, the chamfer belongs to a contour with curve indices, and the type is
         /// known.
         /// </summary>
@@ -1133,7 +1133,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             Profile profile = profileItem.GetProfile();
             if (profile != null)
             {
-                if (profile.Type != SectionType.Profile)
+                if (profile.Type != SectionType.Unknown)
                 {
                     // part is only set when profileItem was null. A caller that supplies
                     // profileItem therefore always gets an empty list.
@@ -1320,7 +1320,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                                                 out List<Point3D> intersectionPoints);
 
                                                                         if (result == CircleLineIntersectionType.Disjoint
-                                                                            || result == CircleLineIntersectionType.Undefined
+                                                                            || result == CircleLineIntersectionType.NotOnSamePlane
                                                                             || result == CircleLineIntersectionType.UniquePoint)
                                                                         {
                                                                             isInline = false;
@@ -1954,7 +1954,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             Profile profile = profileItem.GetProfile();
             if (profile != null)
             {
-                if (profile.Type != SectionType.Profile)
+                if (profile.Type != SectionType.Unknown)
                 {
                     if (this.type != PartChamferType.Unknown)
                     {

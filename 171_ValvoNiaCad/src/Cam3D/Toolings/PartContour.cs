@@ -1,4 +1,5 @@
 using ValvoNia.Cad.Macro;
+using MacroManager = ValvoNia.Cad.Macro.MacroManager;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Graphics;
 using ValvoNia.Cad.Cam3D.ProfileItems;
@@ -680,8 +681,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 										case PartPlane.BackWeb:
 											profileThickness = profile.GetWebThickness(false);
 											break;
-										case PartPlane.FrontFlange:
-										case PartPlane.BackFlange:
+										case PartPlane.TopFlange:
+										case PartPlane.BottomFlange:
 											profileThickness = profile.GetFlangeThickness(false);
 											break;
 									}

@@ -146,7 +146,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             {
                 // Custom profiles produce no draft geometry, so an empty list is returned for
                 // them.
-                if (profile.Type != ProfileType.CUSTOM)
+                if (profile.Type != SectionType.Custom)
                 {
                     // A draft needs at least one curve and a known plane; otherwise the result is
                     // empty rather than holding a face with no outline.

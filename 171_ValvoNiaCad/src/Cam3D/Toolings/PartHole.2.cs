@@ -206,5 +206,43 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             }
             return result;
         }
+
+        /// <summary>
+        /// An isosceles triangle centred on the hole point: its base is length long along X, at
+        /// -width / 2 across, and its apex sits at +width / 2 across. The face layout and the
+        /// rotation by angle follow GetSlottedPath. A plane outside the four faces gives an empty
+        /// path.
+        /// </summary>
+        private Path3D GetTrianglePath(Point3D p)
+        {
+            var result = new Path3D();
+            double a = length / 2, b = width / 2;
+            Point3D p1, p2, p3;
+            switch (refPoints.Plane)
+            {
+                case PartPlane.FrontWeb:
+                case PartPlane.BackWeb:
+                    p1 = new Point3D(p.X - a, p.Y - b, p.Z); p2 = new Point3D(p.X + a, p.Y - b, p.Z); p3 = new Point3D(p.X, p.Y + b, p.Z);
+                    break;
+                case PartPlane.TopFlange:
+                    p1 = new Point3D(p.X - a, p.Y, p.Z + b); p2 = new Point3D(p.X + a, p.Y, p.Z + b); p3 = new Point3D(p.X, p.Y, p.Z - b);
+                    break;
+                case PartPlane.BottomFlange:
+                    p1 = new Point3D(p.X - a, p.Y, p.Z - b); p2 = new Point3D(p.X + a, p.Y, p.Z - b); p3 = new Point3D(p.X, p.Y, p.Z + b);
+                    break;
+                default:
+                    return result;
+            }
+            result.Curves.Add(new Segment3D(p1, p2));
+            result.Curves.Add(new Segment3D(p2, p3));
+            result.Curves.Add(new Segment3D(p3, p1));
+            if (Math.Abs(angle) > 0)
+            {
+                var normal = Cam3DHelper.GetPlane(Plane).Normal;
+                result.Rotate(new Rotation3D(normal, Utility.DegreesToRadians(angle), new Point3D(p.X, p.Y, p.Z)));
+            }
+            result.UpdateCurves(true);
+            return result;
+        }
     }
 }

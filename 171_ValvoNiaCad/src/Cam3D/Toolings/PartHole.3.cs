@@ -15,7 +15,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         /// diameter. Each side runs from where the previous curve ends, in the same rotational
         /// order for all four planes.
         /// </summary>
-        private Path3D ell(Point3D center)
+        private Path3D GetRectangularPath(Point3D center)
         {
             Path3D path3D = new Path3D();
             // An angle of exactly zero takes the axis-aligned branch below, whose coordinates

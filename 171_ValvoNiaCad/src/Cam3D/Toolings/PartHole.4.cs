@@ -76,10 +76,10 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 if (qPart != null)
                     profileItem = qPart.GetProfileItem();
             }
-            // Only side profiles give an extrusion, so every other profile type returns null.
+            // Only a known profile gives an extrusion; an Unknown profile type returns null.
             var profile = profileItem.GetProfile();
             if (profile != null)
-               if (profile.Type == ProfileType.Side)
+               if (profile.Type != SectionType.Unknown)
 				{
 					var extrusion = Cam3DHelper.GetNormal(this.refPoints.Plane);
 					// The plane normal is flipped so the hole extrudes into the material.
@@ -203,14 +203,59 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 	        return true;
         }
 
+        /// <summary>
+        /// Builds the undeformed hole solids, one per reference point: the hole contour extruded
+        /// along GetExtrusion (Pointing for point holes, BlindHole when a depth is set, else Hole),
+        /// followed by the solids of the hole options built on it.
+        /// </summary>
+        protected override List<PartSolid3D> Get3DGeometries(double precision = 1e-06, ProfileItem profileItem = null)
+        {
+            List<PartSolid3D> solids = new List<PartSolid3D>();
+            if (profileItem == null)
+            {
+                Part part = this.GetPart();
+                if (part != null)
+                    profileItem = part.GetProfileItem();
+            }
+            Profile profile = profileItem?.GetProfile();
+            if (profile != null && this.geometry != PartHoleGeometry.Unknown && this.refPoints != null
+                && this.refPoints.NbPoints > 0 && this.refPoints.Plane != PartPlane.Unknown)
+            {
+                for (int i = 0; i < this.RefPoints.PointList.GetLength(0); i++)
+                {
+                    for (int j = 0; j < this.RefPoints.PointList.GetLength(1); j++)
+                    {
+                        var point = this.RefPoints.PointList[i, j];
+                        var contour = this.GetContour(point, false);
+                        var extrusion = this.GetExtrusion(point, false, profileItem);
+                        if (contour == null || contour.Curves.Count == 0 || extrusion == null)
+                            continue;
+                        contour.Round(precision);
+                        GeometryType type = this.geometry == PartHoleGeometry.Point ? GeometryType.Pointing
+                            : (this.depth >= 0.0001 ? GeometryType.BlindHole : GeometryType.Hole);
+                        PartSolid3D hole = new PartSolid3D(type);
+                        hole.Id = this.id;
+                        hole.Solid.Face = new Face3D(contour);
+                        hole.Solid.Extrusion = new Path3D((Segment3D)extrusion, true);
+                        hole.Solid.Plane = new PlanarSurface(contour.MidPoint, extrusion);
+                        solids.Add(hole);
+                        if (type != GeometryType.Pointing && this.Options != null)
+                            foreach (PartHoleOption option in this.Options)
+                                solids.AddRange(option.GetGeometries(precision, hole));
+                    }
+                }
+            }
+            return solids;
+        }
+
         protected override List<SolidData> GetRealSolids(bool deformed = false)
         {
             var results = new List<SolidData>();
             List<PartSolid3D> solids = null;
             if (deformed)
-                solids = GetSolids(0.01, null, true);
+                solids = Get3DGeometries(0.01, null, true);
             else
-                solids = this.GetSolids(0.01, null, true, true);
+                solids = this.Get3DGeometries(0.01, null, false);
             if (solids != null)
                 if (solids.Count > 0) 
                     foreach (var solid in solids)

@@ -26,8 +26,8 @@
               List<PartSolid3D> partSolids = null;
               // The deformed flag only chooses the source: deformed part solids, or the raw solids
               // without deformation; both use a 0.01 precision.
-              if (deformed) partSolids = this.GetPartSolids(0.01, null, true);
-              else partSolids = this.GetPartRawSolids(0.01, null, true, false);
+              if (deformed) partSolids = this.Get3DGeometries(0.01, null, true);
+              else partSolids = this.Get3DGeometries(0.01, null, false);
               if (partSolids != null && partSolids.Count > 0)
               {
                   foreach (PartSolid3D solid in partSolids)

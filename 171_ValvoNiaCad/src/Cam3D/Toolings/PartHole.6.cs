@@ -48,7 +48,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
             if ( //
             profile != null
-                && profile.Type != default(UnitType)
+                && profile.Type != default(SectionType)
                 && this.geometry != PartHoleGeometry.Unknown
                 && this.refPoints != null
                 && this.refPoints.NbPoints > 0
@@ -303,7 +303,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             {
                 if ( //
                 profile != null
-                    && profile.Type != default(UnitType)
+                    && profile.Type != default(SectionType)
                     && this.geometry != PartHoleGeometry.Unknown
                     && this.refPoints != null
                     && this.refPoints.NbPoints > 0
@@ -352,7 +352,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             }
 
             // The reference line is built even without options, but only for circular holes.
-            if (this.geometry == Toolings.PartHoleGeometry.Circle)
+            if (this.geometry == PartHoleGeometry.Circle)
             {
                 Path3D reference = this.GetReferenceLine()?.ToPath();
 

@@ -266,7 +266,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 			Part part = this.GetPart();
 			if (part != null)
 			{
-				if (this.status == PartToolingStatus.Enabled)
+				if (this.status == ToolingStatus.Normal)
 				{
 					if (this.RefPoints.Plane == PartPlane.Unknown || this.RefPoints.Plane == PartPlane.FrontSection || this.RefPoints.Plane == PartPlane.BackSection)
 					{

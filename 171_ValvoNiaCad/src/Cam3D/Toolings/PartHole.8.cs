@@ -221,12 +221,12 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     {
                         PartScribing pointingBis = new PartScribing();
                         pointingBis.Plane = partHole.Plane;
-                        // On Left and Right faces neither switch case matches, so the second
+                        // On the section ends neither switch case matches, so the second
                         // stroke reuses the earlier points and lies over the first.
                         switch (partHole.Plane)
                         {
-                            case PartPlane.Forward:
-                            case PartPlane.Backward:
+                            case PartPlane.FrontWeb:
+                            case PartPlane.BackWeb:
                                 {
                                     pt3 = new Point3D(pt1.X, pt1.Y + length / 2.0, pt1.Z);
                                     pt2 = new Point3D(pt1.X, pt1.Y - length / 2.0, pt1.Z);
@@ -248,8 +248,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     {
                         switch (partHole.Plane)
                         {
-                            case PartPlane.Forward:
-                            case PartPlane.Backward:
+                            case PartPlane.FrontWeb:
+                            case PartPlane.BackWeb:
                                 {
                                     pt3 = new Point3D(pt1.X, pt1.Y - length / 2.0, pt1.Z);
                                     break;
@@ -266,8 +266,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                         Segment3D seg2 = new Segment3D(pt2, pt3);
                         switch (partHole.Plane)
                         {
-                            case PartPlane.Forward:
-                            case PartPlane.Backward:
+                            case PartPlane.FrontWeb:
+                            case PartPlane.BackWeb:
                                 {
                                     pt2 = new Point3D(pt1.X, pt1.Y + length / 2.0, pt1.Z);
                                     break;
@@ -290,15 +290,15 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         }
         
         /// <summary>
-        /// Left, Right and unknown faces get Undefined.
+        /// Section ends and unknown faces get Undefined.
         /// </summary>
         public static PartHoleReference GetDefaultReference(PartPlane plane)
         {
             PartHoleReference reference = PartHoleReference.Undefined;
             switch (plane)
             {
-                case PartPlane.Forward:
-                case PartPlane.Backward:
+                case PartPlane.FrontWeb:
+                case PartPlane.BackWeb:
                     {
                         reference = PartHoleReference.Top;
                         break;
@@ -308,11 +308,11 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                         reference = PartHoleReference.Middle;
                         break;
                     }
-                case PartPlane.Left:
+                case PartPlane.FrontSection:
                     {
                         break;
                     }
-                case PartPlane.Right:
+                case PartPlane.BackSection:
                     {
                         break;
                     }

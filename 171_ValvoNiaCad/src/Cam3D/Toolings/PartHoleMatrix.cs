@@ -102,7 +102,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     // Text is re-encoded as ASCII, then read back as UTF-8; non-ASCII characters
                     // in the XML do not survive this round trip.
                     MemoryStream ms = new MemoryStream((new ASCIIEncoding()).GetBytes(sel));
-                    using (StreamReader srdr = new StreamReader(ms, Encoding.UTF8))
+                    using (StreamReader srdr = new StreamReader(ms, System.Text.Encoding.UTF8))
                     {
                         this.selection = (Matrix)srzM.Deserialize(srdr);
                     }

@@ -112,7 +112,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         Profile profile = part.GetProfileItem().GetProfile();
         // Nothing is built unless the profile is known, the option type is set and the diameter is
         // positive. In all other cases an empty list is returned, never null.
-        if (profile != null && profile.Type != ProfileType.Unknown && (this.type != PartHoleOptionType.Unknown && this.diameter > 0.0))
+        if (profile != null && profile.Type != SectionType.Unknown && (this.type != PartHoleOptionType.Unknown && this.diameter > 0.0))
         {
           if (holeGeometry == null)
           {
@@ -333,7 +333,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
           profileItem = part.GetProfileItem();
       }
       Profile profile = profileItem?.GetProfile();
-      if (profile != null && profile.Type != ProfileType.Unknown && this.type != PartHoleOptionType.Unknown && this.diameter > 0.0)
+      if (profile != null && profile.Type != SectionType.Unknown && this.type != PartHoleOptionType.Unknown && this.diameter > 0.0)
       {
         PartHole hole = this.GetHole();
         if (hole != null)
@@ -474,7 +474,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         return;
       // This assumes the option has a parent hole. GetHole returning null throws here.
       PartPlane plane = this.GetHole().Plane;
-      PartPlane inPartSymmetry = Cam3DHelper.GetPlaneAfterPartSymmetry(plane, symmetry, (SectionExtra) null);
+      PartPlane inPartSymmetry = Cam3DHelper.GetPlaneAfterPartSymmetry(plane, symmetry, (Profile) null);
       if (plane == inPartSymmetry)
         return;
       // Front and Back are toggled. Applying the same plane-changing symmetry twice restores the

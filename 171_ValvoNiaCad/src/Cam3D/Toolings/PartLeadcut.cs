@@ -752,7 +752,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             {
                 // Flat bars, leadcuts with no curves and leadcuts with an unknown plane give no
                 // solids.
-                if (profile.Type != ProfileType.FlatBar)
+                if (profile.Type != SectionType.FB)
                 {
                     if (path != null)
                     {
@@ -1134,7 +1134,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         /// <returns></returns>
         public Tuple<GeometryType, Path3D> GetLeadInGeometry()
         {
-            if (leadInType != LeadInType.None)
+            if (leadInType != LeadInType.Point)
             {
                 // Leads of 0.01 or less, and open paths, give no lead geometry.
                 if (leadInDimension > 0.01)
@@ -1231,7 +1231,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         /// <returns></returns>
         public Tuple<GeometryType, Path3D> GetLeadOutGeometry()
         {
-            if (leadOutType != LeadOutType.None)
+            if (leadOutType != LeadOutType.Point)
             {
                 if (leadOutDimension > 0.01)
                 {
@@ -1618,15 +1618,15 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                             {
                                                 // Bevel and J preparations and unknown types add no
                                                 // extrusion; for the other types the thickness is
-                                                // the web thickness on Left and Right and the flange
+                                                // the web thickness on the webs and the flange
                                                 // thickness on the flanges, and stays 0 on any other
                                                 // plane, which skips the offset.
                                                 if (chamfer.Type != PartChamferType.Unknown && chamfer.Type != PartChamferType.BevelPrep && chamfer.Type != PartChamferType.JPrep)
                                                 {
                                                      switch (plane)
                                                      {
-                                                         case PartPlane.Left:
-                                                         case PartPlane.Right:
+                                                         case PartPlane.FrontWeb:
+                                                         case PartPlane.BackWeb:
                                                              thicknessEdgeToHandle = profile.GetWebThickness();
                                                              break;
                                                          case PartPlane.TopFlange:
@@ -1881,7 +1881,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             // Step 1 : initializations
             var part = GetPart();
             var profile = part.GetProfile();
-            if (profile == null || profile.Type == ProfileType.FlatBar)
+            if (profile == null || profile.Type == SectionType.FB)
             {
                 throw new InvalidOperationException(
                     "Profile is invalid, which is unexpected since this method is only called to handle leadcuts applied on profiles.");
@@ -2490,7 +2490,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             var profile = profileItem.GetProfile();
             if (profile != null)
             {
-                if (profile.Type != ProfileType.FlatBar)
+                if (profile.Type != SectionType.FB)
                 {
                     if (path != null)
                     {
@@ -2548,7 +2548,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     var profile = profileItem.GetProfile();
                     if (profile != null)
                     {
-                        if (profile.Type != ProfileType.FlatBar)
+                        if (profile.Type != SectionType.FB)
                         {
                             if (path != null)
                             {

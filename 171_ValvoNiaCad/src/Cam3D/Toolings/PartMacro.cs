@@ -726,7 +726,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
             if (newTechnology == PartMacroProcess.Milling)
                 this.type = PartMacroType.Milling;
-            else if (newTechnology == PartMacroProcess.DrS || newTechnology == PartMacroProcess.Plasma)
+            else if (newTechnology == PartMacroProcess.Oxycutting || newTechnology == PartMacroProcess.Plasma)
                 this.type = PartMacroType.Coping;
 
             if (!String.IsNullOrEmpty(MacroService.GetBmpName(this)))
@@ -1324,8 +1324,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         }
 
         /// <summary>
-        /// Mirrored and Rotated180 parts run in the opposite direction, so Initial and Final swap.
-        /// Standard and Inverted keep them as they are.
+        /// Parts mirrored on Y (SymetrieY) or turned 180° (Rotation) run in the opposite direction, so Initial and Final swap.
+        /// Normal parts and parts mirrored on X (SymetrieX) keep them as they are.
         /// </summary>
         public static PartMacroPosition GetMacroPosition(PartMacroPosition macroPosition, PartRetState retState)
         {
@@ -1339,7 +1339,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             {
                 #region Part in standard state
 
-                case PartRetState.Standard:
+                case PartRetState.Normal:
 
                     isDirectionInverted = false;
                     break;
@@ -1348,7 +1348,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
                 #region Part in mirrored state
 
-                case PartRetState.Mirrored:
+                case PartRetState.SymetrieY:
 
                     isDirectionInverted = true;
                     break;
@@ -1357,7 +1357,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
                 #region Part in 180° rotated state
 
-                case PartRetState.Rotated180:
+                case PartRetState.Rotation:
 
                     isDirectionInverted = true;
                     break;
@@ -1366,7 +1366,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
                 #region Part in inverted state
 
-                case PartRetState.Inverted:
+                case PartRetState.SymetrieX:
 
                     isDirectionInverted = false;
                     break;
@@ -1743,7 +1743,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                         var data = new SolidData();
                         data.ElementData.Face = this.Face;
 
-                        PrimitiveSolid solid = null;
+                        Jalvavel.Graphics.Solids.PrimitiveSolid solid = null;
 
                         // Chamfers sweep along a curve, single-segment extrusions are extruded,
                         // and multi-curve extrusions sweep along a path. Anything else becomes a
@@ -2022,7 +2022,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                         var contour = new PartContour(PartContourType.Inline, Plane, path3d);
                         part.AddTooling(contour);
 
-                        Cam3DHelper.ConvertInlineToDrilling(part);
+                        Cam3DHelper.ConvertInlineToDrilling(part, Double.MaxValue, Double.MaxValue);
 
                         result = part.GetToolings()?.Holes?.FirstOrDefault();
 

@@ -105,9 +105,9 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 			}
 		}
 
-		public bool Contains(string parameterName)
+		public bool Contains(string key)
 		{
-			return parameters.ContainsKey(parameterName);
+			return parameters.ContainsKey(key);
 		}
 
 		public string[] GetParameterList()

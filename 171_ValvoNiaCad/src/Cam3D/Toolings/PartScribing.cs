@@ -158,7 +158,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             var profile = profileItem.GetProfile();
             if (profile != null)
             {
-                if (profile.Type != ProfileType.Cut)
+                if (profile.Type != SectionType.Unknown)
                 {
                     // A depth of zero is treated as one unit so that a scribing with no depth set
                     // still yields a visible solid; the field itself is left unchanged here.
@@ -653,7 +653,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             var profile = profileItem.GetProfile();
             if (profile != null)
             {
-                if (profile.Type != ProfileType.Cut)
+                if (profile.Type != SectionType.Unknown)
                 {
                     // This writes depth back to the field, so after this call a depth of zero is
                     // stored as 1 on the tooling.
@@ -733,7 +733,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     var profile = profileItem.GetProfile();
                     if (profile != null)
                     {
-                        if (profile.Type != ProfileType.Cut)
+                        if (profile.Type != SectionType.Unknown)
                         {
                             if (path != null)
                             {

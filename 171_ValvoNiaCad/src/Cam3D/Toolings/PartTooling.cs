@@ -77,7 +77,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             {
                 if (clone[i] is Cam3DItemTransformation)
                 {
-                    Add(clone[i].Clone());
+                    Add((ICam3DItem)clone[i].Clone());
                 }
             }
         }

@@ -687,6 +687,21 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
         #region Update Usinage Status
 
+        /// <summary>
+        /// The machining requests UpdateStatus takes: one bit each, combined with | to pick a subset
+        /// (Hole | Tapping ...). BreakMorePower and HoleMorePower are single values of their own.
+        /// </summary>
+        [Flags]
+        public enum Usinage
+        {
+            Hole = 1 << 0, Break = 1 << 1, MorePower = 1 << 2, BreakMorePower = 1 << 3, HoleMorePower = 1 << 4,
+            Deburring = 1 << 5, Tapping = 1 << 6, Drilling = 1 << 7, Slotted = 1 << 8, Round = 1 << 9,
+            Punching = 1 << 10, Pointing = 1 << 11, Rectangle = 1 << 12, Notch = 1 << 13, Counterbore = 1 << 14,
+            Special = 1 << 15, Haunch = 1 << 16, Coping = 1 << 17, Macro = 1 << 18, LongHole = 1 << 19,
+            Milling = 1 << 20, Sp = 1 << 21, Profile = 1 << 22, Marking = 1 << 23, Chamfer = 1 << 24,
+            Contour = 1 << 25, Outline = 1 << 26, Inline = 1 << 27, Scribing = 1 << 28, Fold = 1 << 29
+        }
+
         public void UpdateStatus(ToolingStatus status, Usinage usi)
         {
             foreach (PartTooling tooling in this)
@@ -962,7 +977,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                     // request.
                                     case Usinage.Sp | Usinage.Macro:
                                         {
-                                            if (elem.Type == PartMacroType.Sp)
+                                            if (elem.Type == PartMacroType.Jalvavel)
                                             {
                                                 if (!elem.IsSawingMacro())
                                                 {

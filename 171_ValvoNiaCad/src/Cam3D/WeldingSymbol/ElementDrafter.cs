@@ -82,6 +82,14 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
         #endregion
 
+        /// <summary>
+        /// Message of the exception a drafter throws when it is built for the other
+        /// representation mode.
+        /// </summary>
+        internal string GetErrorMessage() => Mode == WeldingSymbolRepresentationMode.ISO2553
+            ? "The specified representation mode is not AWS"
+            : "The specified representation mode is not ISO";
+
         #region Constructors
 
         internal ElementDrafter(WeldingSymbolManager manager, ElementType type = ElementType.Unknown)

@@ -61,7 +61,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
         /// <summary>
         /// Text is built only in detailed precision and only when a valid weld, a typed weld line,
-        /// a defined shape and a shape line with positive length and pitch all exist; any failure
+        /// a non-continuous shape and a shape line with positive length and pitch all exist; any failure
         /// gives false.
         /// </summary>
         protected internal override bool Analyze()
@@ -70,9 +70,9 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
             {
                 if (Weld != null && Weld.IsValid())
                 {
-                    if (WeldLine != null && WeldLine.Type != AssemblyWeldLineType.None)
+                    if (WeldLine != null && WeldLine.Type != AssemblyWeldType.None)
                     {
-                        if (Shape != AssemblyWeldShape.Undefined)
+                        if (Shape != AssemblyWeldShape.Continuous)
                         {
                             if (ShapeLine != null && ShapeLine.Length > 0 && ShapeLine.Pitch > 0)
                             {

@@ -53,8 +53,8 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 && this.Weld != null
                 && this.Weld.IsValid()
                 && this.WeldLine != null
-                && this.WeldLine.Type != Cam3D.Toolings.AssemblyWeldLineType.None
-                && this.Shape != Cam3D.Toolings.AssemblyWeldShape.Continuous
+                && this.WeldLine.Type != AssemblyWeldType.None
+                && this.Shape != AssemblyWeldShape.Continuous
                 && this.ShapeLine != null
                 && this.ShapeLine.Length > 0
                 && this.ShapeLine.Pitch > 0)
@@ -128,7 +128,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 BoundingBox2D bbox = new BoundingBox2D(new Point2D(0, 0), new Point2D(this.width, this.height));
                 ElementPosition position = this.Position;
 
-                if (position == ElementPosition.Base)
+                if (position == ElementPosition.AboveSide)
                 {
                     if (this.Manager.Symbol != null && this.Manager.Symbol.AboveLine != null && this.Manager.Symbol.AboveLine.WeldLineSymbol != null && this.Manager.Symbol.AboveLine.WeldLineSymbol.Bbox != null)
                         bbox.TransformBy(new Translation2D(new Vector2D(this.Manager.Symbol.AboveLine.WeldLineSymbol.Bbox.Max.X + 2, 0)));
@@ -142,7 +142,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 // Resetting position has no effect, since Position is read again unchanged.
                 position = this.Position;
 
-                if (position == ElementPosition.Base)
+                if (position == ElementPosition.AboveSide)
                 {
                     bbox.TransformBy(new Translation2D(new Vector2D(0, 1)));
                 }

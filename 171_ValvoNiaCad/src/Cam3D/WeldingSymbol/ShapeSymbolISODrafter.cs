@@ -22,7 +22,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
         }
 
         /// <summary>
-        /// The marker shows only at Detailed precision, for a valid weld whose line is not the tail
+        /// The marker shows only at Detailed precision, for a valid weld whose line has a type
         /// and whose weld shape is Staggered; every other case returns false.
         /// </summary>
         protected internal override bool Analyze()
@@ -31,7 +31,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
             {
                 if (Weld != null && Weld.IsValid() && WeldLine != null)
                 {
-                    if (WeldLine.Type != AssemblyWeldLineType.Tail &&
+                    if (WeldLine.Type != AssemblyWeldType.None &&
                         WeldLine.Weld.Shape == AssemblyWeldShape.Staggered)
                     {
                         return true;

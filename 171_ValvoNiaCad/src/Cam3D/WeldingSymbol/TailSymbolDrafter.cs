@@ -39,7 +39,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
             // carrying a reference text, an inspection or a process.
             if (Precision == WeldingSymbolPrecisionLevel.Detailed && Weld != null && Weld.IsValid() && Tail != null)
             {
-                if (!(!String.IsNullOrEmpty(Tail.ReferenceText) || Tail.NdtInspection != WeldingToolingTypeNonDestructiveInspection.None || Tail.Process != WeldingToolingTypeProcess.Empty))
+                if (!(!String.IsNullOrEmpty(Tail.ReferenceText) || Tail.NdtInspection != AssemblyWeldNdtInspection.None || Tail.Process != AssemblyWeldProcess.None))
                     return false;
                 return true;
             }

@@ -36,7 +36,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
         internal WeldSymbolAWSDrafter(WeldingSymbolManager manager, ElementPosition position) : base(manager, position)
         {
-            if (this.Mode != WeldSymbolMode.AWS)
+            if (this.Mode != WeldingSymbolRepresentationMode.AWS24)
                 throw new ArgumentException("Weld Symbol mode is not AWS.");
         }
 
@@ -65,7 +65,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 // For a fillet with dimensions on both sides, the narrower side is pushed right by
                 // the width difference so both symbols line up at the same x. With widths 12 and
                 // 8, the shorter side moves by 4.
-                if (this.Weld.Shape == AssemblyWeldStandardShape.Fillet &&
+                if (this.WeldLine.Type == AssemblyWeldType.Fillet &&
                     this.Manager.Symbol.AboveLine != null && this.Manager.Symbol.AboveLine.WeldLineSymbol != null &&
                     this.Manager.Symbol.AboveLine.WeldLineDimensions != null && this.Manager.Symbol.AboveLine.WeldLineDimensions.Bbox != null &&
                     this.Manager.Symbol.BelowLine != null && this.Manager.Symbol.BelowLine.WeldLineSymbol != null &&

@@ -29,9 +29,9 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
         {
             weldType = type;
 
-            // The Default type keeps paths null, so Generate returns null and scaling does
+            // The None type keeps paths null, so Generate returns null and scaling does
             // nothing.
-            if (type != AssemblyWeldType.Default)
+            if (type != AssemblyWeldType.None)
                 paths = new List<Path2D>();
         }
 

@@ -118,7 +118,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                         // other side's stored Bbox, so it depends on the below-side drafter having
                         // been laid out before the above side runs. The adjustment only happens
                         // from the above side.
-                        if (this.Weld.Shape == WeldShape.Weld)
+                        if (this.WeldLine.Type == AssemblyWeldType.Fillet)
                         {
                             if (this.Manager.Symbol.AboveLine != null)
                             {

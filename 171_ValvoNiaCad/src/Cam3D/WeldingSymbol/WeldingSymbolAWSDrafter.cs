@@ -25,11 +25,11 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 				throw new ArgumentException("The specified representation mode is not AWS");
 			}
 			// Below-side elements are added before above-side ones, and with the arrow on the
-			// right the tail follows the arrow line directly; a location other than Far or Right
+			// right the tail follows the arrow line directly; a location other than Left or Right
 			// adds no elements at all.
 			switch (this.Manager.Location)
 			{
-				case ArrowLocation.Far:
+				case ArrowLocation.Left:
 					this.Elements.Add(new ArrowLineAWSDrafter(this.Manager));
 					this.Elements.Add(new WeldLineAWSDrafter(this.Manager, ElementPosition.BelowSide));
 					this.Elements.Add(new WeldLineAWSDrafter(this.Manager, ElementPosition.AboveSide));

@@ -26,11 +26,11 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 				throw new ArgumentException("The specified representation mode is not ISO");
 			}
 			// Element order sets drawing order: with the arrow on the right the tail comes right
-			// after the arrow line, otherwise after the reference line. A location other than Far
+			// after the arrow line, otherwise after the reference line. A location other than Left
 			// or Right adds nothing, leaving every lookup null.
 			switch(this.Manager.Location)
 			{
-				case ArrowLocation.Far:
+				case ArrowLocation.Left:
 					this.Elements.Add(new ArrowLineISODrafter(this.Manager));
 					this.Elements.Add(new WeldLineISODrafter(this.Manager, ElementPosition.AboveSide));
 					this.Elements.Add(new WeldLineISODrafter(this.Manager, ElementPosition.BelowSide));

@@ -483,7 +483,7 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
             {
                 // A line of type None never shows options; otherwise at least one of finish,
                 // contour, a positive opening or a positive angle must be set.
-                if (this.WeldLine.Type != WeldLineType.None && (this.WeldLine.Finish != WeldLineFinishType.None || this.WeldLine.Contour != WeldLineContourType.None || this.WeldLine.Opening > 0.0 || this.WeldLine.Angle > 0.0))
+                if (this.WeldLine.Type != AssemblyWeldType.None && (this.WeldLine.Finish != AssemblyWeldFinish.None || this.WeldLine.Contour != AssemblyWeldContour.None || this.WeldLine.Opening > 0.0 || this.WeldLine.Angle > 0.0))
                 {
                     return true;
                 }

@@ -1,4 +1,5 @@
 using System;
+using Math = System.Math;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Base.Enums;

@@ -1,7 +1,3 @@
-using SX.WinControls;
-using SX.Extensions;
-using SX.Resources.Keys;
-using SX.WinControls.Classes;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using System;

@@ -1,4 +1,3 @@
-using SX.WinControls.Classes;
 using ValvoNia.Base;
 using System.Xml.Serialization;
 

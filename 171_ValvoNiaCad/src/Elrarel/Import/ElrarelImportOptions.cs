@@ -1,5 +1,3 @@
-using SX.Resources.Keys;
-using SX.WinControls.Classes;
 using ValvoNia.Base;
 using System.ComponentModel;
 using System.Runtime.InteropServices.ComTypes;

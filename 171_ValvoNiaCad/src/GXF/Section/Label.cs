@@ -61,6 +61,21 @@ namespace ValvoNia.Cad.GXF.Section
 		}
 
 		/// <summary>
+		/// Label from an eyeshot label: its anchor point and its text, copied by value. A null
+		/// input gives a null result.
+		/// </summary>
+		public static Label CreateFromEyeshotLabel(devDept.Eyeshot.Control.Labels.Label label)
+		{
+			if (label == null)
+				return null;
+			Label gxfLabel = new Label();
+			if (label.AnchorPoint != null)
+				gxfLabel.InsertionPoint = new GxfPoint(label.AnchorPoint);
+			gxfLabel.TextString = label.Text ?? string.Empty;
+			return gxfLabel;
+		}
+
+		/// <summary>
 		/// Copies the attribute entries into a new dictionary but shares the point, the attribute
 		/// values and the owning model.
 		/// </summary>

@@ -396,5 +396,13 @@ namespace ValvoNia.Cad.Geometry.Array
         {
             return new Matrix(this);
         }
+
+        /// <summary>Rounds every value in place to the given number of decimals.</summary>
+        public void Round(int decimals)
+        {
+            for (int i = 0; i < Rows; i++)
+                for (int j = 0; j < Cols; j++)
+                    values[i, j] = System.Math.Round(values[i, j], decimals);
+        }
     }
 }

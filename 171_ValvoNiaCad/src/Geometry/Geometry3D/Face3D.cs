@@ -333,6 +333,44 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
         }
 
         /// <summary>
+        /// Area of the face: the area enclosed by the outline less the areas of the inner paths.
+        /// Segments count by their end points; arcs and other curves are sampled.
+        /// </summary>
+        public double GetArea()
+        {
+            double area = GetPathArea(outline);
+            if (inlines != null)
+                foreach (var path in inlines)
+                    area -= GetPathArea(path);
+            return area;
+        }
+
+        private static double GetPathArea(Path3D path)
+        {
+            if (path == null || path.Curves == null || path.Curves.Count == 0) return 0.0;
+            var pts = new List<Point3D>();
+            foreach (ICurve3D curve in path.Curves)
+            {
+                if (curve == null) continue;
+                if (curve.CurveType == CurveType.Segment || curve.CurveType == CurveType.Line)
+                    pts.Add(curve.StartPoint);
+                else
+                    for (int i = 0; i < 64; i++)
+                        pts.Add(curve.PointAt(i / 64.0));
+            }
+            // Vector area of the closed polygon (half the sum of the cross products).
+            double x = 0, y = 0, z = 0;
+            for (int i = 0; i < pts.Count; i++)
+            {
+                Point3D a = pts[i], b = pts[(i + 1) % pts.Count];
+                x += a.Y * b.Z - a.Z * b.Y;
+                y += a.Z * b.X - a.X * b.Z;
+                z += a.X * b.Y - a.Y * b.X;
+            }
+            return 0.5 * Math.Sqrt(x * x + y * y + z * z);
+        }
+
+        /// <summary>
         /// Recursively rounds all 3D points in this face outline and all sub outlines using the given precision.
         /// </summary>
         public void Round(double precision)

@@ -214,7 +214,7 @@ namespace ValvoNia.Cad.Graphics.Entities
                 if (HasEntity)
                 {
                     // create
-                    return receipt.FromMesh();
+                    return EyeshotHelper.FromMesh(receipt);
                 }
             }
             catch (Exception e)

@@ -279,7 +279,7 @@ namespace ValvoNia.Cad.Graphics.Managers
                                     }
                                     else
                                     {
-                                        graphic = EyeshotHelper.RemoveEntities(graphic, tmpRemoveEntitiesBrep, MessageType.MessageEntityUpdateModeDebug);
+                                        graphic = EyeshotHelper.RemoveEntities(graphic, tmpRemoveEntitiesBrep, 30);
                                     }
                                 }
                                 if (tmpCutsHalfPlane != null && tmpCutsHalfPlane.Count > 0)
@@ -290,7 +290,7 @@ namespace ValvoNia.Cad.Graphics.Managers
                                     }
                                     else
                                     {
-                                        graphic = EyeshotHelper.CutBy(graphic, tmpCutsHalfPlane, MessageType.MessageEntityUpdateModeDebug);
+                                        graphic = EyeshotHelper.CutBy(graphic, tmpCutsHalfPlane, 30);
                                     }
                                 }
                             }
@@ -383,7 +383,7 @@ namespace ValvoNia.Cad.Graphics.Managers
                                     }
                                     else
                                     {
-                                        graphic = EyeshotHelper.RemoveEntities(graphic, tmpRemoveEntitiesBrep, MessageType.MessageEntityUpdateModeDebug);
+                                        graphic = EyeshotHelper.RemoveEntities(graphic, tmpRemoveEntitiesBrep, 30);
                                     }
                                 }
                             }

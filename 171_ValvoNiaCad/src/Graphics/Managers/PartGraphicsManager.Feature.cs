@@ -389,14 +389,14 @@ namespace ValvoNia.Cad.Graphics.Managers
         /// </summary>
         protected override void ComputePartToolingsEntities()
         {
-            // These are called in a fixed order, and the block around bue() has no condition. The
+            // These are called in a fixed order, and the block around PartCutsHalfPlaneBuild() has no condition. The
             // order only matters if the called methods depend on each other's results, which they
             // are not shown to do.
-            buc();
+            PartContoursBuild();
             {
-                bue();
+                PartCutsHalfPlaneBuild();
             }
-            bud();
+            PartMacrosBuild();
         }
 
     }

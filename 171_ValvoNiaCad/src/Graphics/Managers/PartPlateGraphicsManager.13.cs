@@ -178,12 +178,12 @@ namespace ValvoNia.Cad.Graphics.Managers
                                 // the copied raw brep, cached under the holes key.
                                 if (PartHolesSolidBrepList != null && PartHolesSolidBrepList.Count > 0)
                                 {
-                                    // Debug-tech mode passes rotation 30 instead of 0; the holes
+                                    // Debug-tech mode passes timeout 30 instead of 0; the holes
                                     // themselves are the same in both branches.
                                     if (Variables.IsModeDebugTech == false)
-                                        model = EyeshotHelper.RemoveEntities(entity1: model, entity2: PartHolesSolidBrepList, rotation: 0); // 1. Boolean Subtracting with holes                                    
+                                        model = EyeshotHelper.RemoveEntities(model, PartHolesSolidBrepList, 0); // 1. Boolean Subtracting with holes                                    
                                     else
-                                        model = EyeshotHelper.RemoveEntities(entity1: model, entity2: PartHolesSolidBrepList, rotation: 30); // 1. Boolean Subtracting with holes                                    
+                                        model = EyeshotHelper.RemoveEntities(model, PartHolesSolidBrepList, 30); // 1. Boolean Subtracting with holes                                    
                                 }
                             }
                             else
@@ -245,9 +245,9 @@ namespace ValvoNia.Cad.Graphics.Managers
                                 if (ChamfersSolidBrepList != null && ChamfersSolidBrepList.Count > 0)
                                 {
                                     if (Variables.IsModeDebugTech == false)
-                                        model = EyeshotHelper.RemoveEntities(entity1: model, entity2: ChamfersSolidBrepList, rotation: 0);
+                                        model = EyeshotHelper.RemoveEntities(model, ChamfersSolidBrepList, 0);
                                     else
-                                        model = EyeshotHelper.RemoveEntities(entity1: model, entity2: ChamfersSolidBrepList, rotation: 30);
+                                        model = EyeshotHelper.RemoveEntities(model, ChamfersSolidBrepList, 30);
                                 }
                             }
                             else

@@ -230,7 +230,7 @@ public sealed partial class PartPlateGraphicsManager : PartGraphicsManager
 
                 switch (level)
                 {
-                    case RepresentationLevel.None:
+                    case RepresentationLevel.Unknown:
                         break;
 
                     case RepresentationLevel.Wire:

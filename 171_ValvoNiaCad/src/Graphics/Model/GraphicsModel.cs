@@ -80,6 +80,11 @@ namespace ValvoNia.Cad.Graphics.Model
         }
 
         /// <summary>
+        /// The name that the root block of a model carries, and no other block.
+        /// </summary>
+        public const string RootBlockName = "Root";
+
+        /// <summary>
         /// Default constructor
         /// </summary>
         public GraphicsModel()

@@ -266,7 +266,7 @@ namespace ValvoNia.Cad.Graphics
                                 }
                             }
                         }
-                        catch (devDept.EyeshotException ex)
+                        catch (devDept.Eyeshot.EyeshotException ex)
                         {
                             throw new GraphicException(EntityErrorType.MeshConversion, ex, string.Empty);
                         }
@@ -332,7 +332,7 @@ namespace ValvoNia.Cad.Graphics
 
             Solid solid = EyeshotHelper.GetSolidByRemove(baseSolidData, removeSolidDataList, keepColors);
             // ToMesh(true) conversion happens only when removal produced a solid.
-            if (solid != null) { return solid.ToMesh(true); }
+            if (solid != null) { return ToMesh(solid, true); }
             return null;
         }
 
@@ -1270,7 +1270,7 @@ namespace ValvoNia.Cad.Graphics
                                             }
 
                                             SGC.Face3D face = new SGC.Face3D();
-                                            face.Outline = outline.FromCompositeCurve(null);
+                                            face.Outline = FromCompositeCurve(outline, null);
                                             face.Normal = plane.AxisZ.FromVector3D();
                                             if (precomputedOutlines != null)
                                             {
@@ -1280,7 +1280,7 @@ namespace ValvoNia.Cad.Graphics
 
                                                     for (int k = 0; k < precomputedOutlines.Length; k++)
                                                     {
-                                                        face.Inlines.Add((new CompositeCurve(precomputedOutlines[k].GetIndividualCurves())).FromCompositeCurve(null));
+                                                        face.Inlines.Add(FromCompositeCurve(new CompositeCurve(precomputedOutlines[k].GetIndividualCurves()), null));
                                                     }
                                                 }
                                             }

@@ -23,7 +23,7 @@ namespace Jalvavel.Graphics
 
                     if (graphicsData != null)
                     {
-                        if (graphicsData.Type == Jalvavel.Graphics.GraphicsData.GraphicsDataType.CadFile)
+                        if (graphicsData.Type == Jalvavel.Graphics.GraphicsDataType.CadFile)
                             return (Jalvavel.Graphics.GraphicsData.CadFileData)item.GetGraphicsData();
 
                         throw new InvalidOperationException("Invalid part graphics data.");

@@ -29,7 +29,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             FrontWeb.DrawLine(0, -TopFlangeThickness - 5, A, -TopFlangeThickness - 5);
             // The semicircle of radius B/2 closes the right end between the lower and upper edges
             // at X=A.
-            FrontWeb.DrawArc(A, -TopFlangeThickness - 5 - B, A, -TopFlangeThickness - 5, B / 2, clockwise: false);
+            FrontWeb.DrawArc(A, -TopFlangeThickness - 5 - B, A, -TopFlangeThickness - 5, B / 2, clockWise: false);
             FrontWeb.DrawLine(A, -TopFlangeThickness - 5 - B, 0, -TopFlangeThickness - 5 - B);
             FrontWeb.DrawLine(0, -TopFlangeThickness - 5 - B, 0, -TopFlangeThickness - 5);
             regions.Add(FrontWeb);

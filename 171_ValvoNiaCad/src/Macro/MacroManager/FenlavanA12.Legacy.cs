@@ -26,7 +26,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             var FrontWeb_TopLeftOrigin = new MacroRegion(PartPlane.FrontWeb, OriginType.TopLeft, TopFlangeWidthMargin);
             // This is the same opening as A11, starting 5 below the top flange underside.
             FrontWeb_TopLeftOrigin.DrawLine(0, -TopFlangeThickness - 5, A, -TopFlangeThickness - 5);
-            FrontWeb_TopLeftOrigin.DrawArc(A, -TopFlangeThickness - 5 - B, A, -TopFlangeThickness - 5, B / 2, clockwise: false);
+            FrontWeb_TopLeftOrigin.DrawArc(A, -TopFlangeThickness - 5 - B, A, -TopFlangeThickness - 5, B / 2, clockWise: false);
             FrontWeb_TopLeftOrigin.DrawLine(A, -TopFlangeThickness - 5 - B, 0, -TopFlangeThickness - 5 - B);
             FrontWeb_TopLeftOrigin.DrawLine(0, -TopFlangeThickness - 5 - B, 0, -TopFlangeThickness - 5);
             regions.Add(FrontWeb_TopLeftOrigin);

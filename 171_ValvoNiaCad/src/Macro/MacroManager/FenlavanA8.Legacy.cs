@@ -35,7 +35,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             FrontWeb_TopLeftOrigin.DrawLine(A, 0, A, -B + R);
             // The arc runs from (A-R,-B) to (A,-B+R), which joins the vertical edge at -B+R to the
             // horizontal edge at -B.
-            FrontWeb_TopLeftOrigin.DrawArc(A - R, -B, A, -B + R, R, clockwise: false);
+            FrontWeb_TopLeftOrigin.DrawArc(A - R, -B, A, -B + R, R, clockWise: false);
             FrontWeb_TopLeftOrigin.DrawLine(A - (R), -B, C, -B);
             // This is a 45-degree edge from (C,-B) down to (0,-B-C), so the notch reaches B+C deep
             // at the left edge.
@@ -47,7 +47,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             FrontWeb_BottomLeftOrigin = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
             FrontWeb_BottomLeftOrigin.DrawLine(0, 0, A, 0);
             FrontWeb_BottomLeftOrigin.DrawLine(A, 0, A, B - R);
-            FrontWeb_BottomLeftOrigin.DrawArc(A, B - R, A - R, B, R, clockwise: false);
+            FrontWeb_BottomLeftOrigin.DrawArc(A, B - R, A - R, B, R, clockWise: false);
             FrontWeb_BottomLeftOrigin.DrawLine(A - R, B, C, B);
             FrontWeb_BottomLeftOrigin.DrawLine(C, B, 0, B + C);
             FrontWeb_BottomLeftOrigin.DrawLine(0, B + C, 0, 0);

@@ -30,7 +30,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             FrontWeb_TopLeftOrigin.DrawLine(A, 0, A, -B + R);
             // The arc is drawn clockwise between the same endpoints as A8, which changes which
             // side of the chord the round bulges.
-            FrontWeb_TopLeftOrigin.DrawArc(A - R, -B, A, -B + R, R, clockwise: true);
+            FrontWeb_TopLeftOrigin.DrawArc(A - R, -B, A, -B + R, R, clockWise: true);
             FrontWeb_TopLeftOrigin.DrawLine(A - R, -B, C, -B);
             // This is a 45-degree edge, so the notch depth at X=0 is B+C.
             FrontWeb_TopLeftOrigin.DrawLine(C, -B, 0, -B - C);
@@ -42,7 +42,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             FrontWeb_BottomLeftOrigin.DrawLine(0, 0, A, 0);
             FrontWeb_BottomLeftOrigin.DrawLine(A, 0, A, B - R);
             // The clockwise arc joins the edge at B-R to the edge at B.
-            FrontWeb_BottomLeftOrigin.DrawArc(A, B - R, A - R, B, R, clockwise: true);
+            FrontWeb_BottomLeftOrigin.DrawArc(A, B - R, A - R, B, R, clockWise: true);
             FrontWeb_BottomLeftOrigin.DrawLine(A - R, B, C, B);
             FrontWeb_BottomLeftOrigin.DrawLine(C, B, 0, B + C);
             FrontWeb_BottomLeftOrigin.DrawLine(0, B + C, 0, 0);

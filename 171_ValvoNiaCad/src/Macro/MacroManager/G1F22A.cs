@@ -8,6 +8,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
     [MacroModeler(RobotName = "G1F22A")]
     sealed class G1F22A : MacroManagerBase
     {
+        /// <summary>
+        /// The hidden-string lookup that other classes reach through this macro. It decodes nothing:
+        /// it hands the id on to this assembly's ResourceStrings runtime, as jm.fwd does.
+        /// </summary>
+        internal static string ban(int id) => ResourceStrings.Get(id);
+
         protected override void Draw2D()
         {
             Point2D p1 = null;

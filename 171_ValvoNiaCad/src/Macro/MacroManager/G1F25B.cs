@@ -1,5 +1,6 @@
 using System;
 using ValvoNia.Cad.Cam3D;
+using Geometry2D = ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 
 namespace ValvoNia.Cad.Macro.MacroManager

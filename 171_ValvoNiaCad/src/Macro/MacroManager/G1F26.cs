@@ -1,4 +1,5 @@
 using ValvoNia.Cad.Cam3D;
+using Geometry2D = ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 
 namespace ValvoNia.Cad.Macro.MacroManager

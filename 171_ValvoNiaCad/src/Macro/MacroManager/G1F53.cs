@@ -186,6 +186,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             }
             // For other sections each flange or web cut is linked to a companion region through
             // the third constructor argument, the same way the I-section regions are linked above.
+            {
             MacroRegion Global = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft);
             MacroRegion FrontWeb = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft, Global);
             MacroRegion FrontWeb_01 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
@@ -285,6 +286,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             regions.Add(FrontWeb_03);
             regions.Add(TopCut_3);
             regions.Add(BackWeb);
+            }
         }
     }
 }

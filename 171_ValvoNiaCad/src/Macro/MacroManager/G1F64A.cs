@@ -181,20 +181,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
             //ridisegniamo la parte sensibile in differenti regioni
 
             region_DX_SIDE_WEB.DrawLine(point_1, //point1
-                point_2, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_2); //point2
 
             // When R is 0, point 3 equals point 2 (both fall back to BottomFlangeThickness) and
             // the arc is skipped. This line is then zero length.
             region_DX_SIDE_WEB.DrawLine(point_2, //point1
-                point_3, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_3); //point2
 
             // The arc is drawn only for a nonzero radius. Without it point 3 and point 4 stay
             // joined only if R is 0, since then they share an x.
@@ -203,33 +195,17 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 region_DX_SIDE_WEB.DrawArc(point_3, //point1
                     point_4, //point2
                     R, //radius
-                    false,
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    false);
             }
 
             region_DX_SIDE_WEB.DrawLine(point_4, //point1
-                point_5, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_5); //point2
 
             region_DX_SIDE_WEB.DrawLine(point_5, //point1
-                point_6, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_6); //point2
 
             region_DX_SIDE_WEB.DrawLine(point_6, //point1
-                point_7, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_7); //point2
 
             // When S is 0, points 7 and 8 coincide with the corner at C, so omitting the arc
             // leaves the contour closed.
@@ -238,118 +214,54 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 region_DX_SIDE_WEB.DrawArc(point_7, //point1
                     point_8, //point2
                     S, //radius
-                    false,
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    false);
             }
 
             region_DX_SIDE_WEB.DrawLine(point_8, //point1
-                point_9, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_9); //point2
 
             region_DX_SIDE_WEB.DrawLine(point_9, //point1
-                point_10, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_10); //point2
 
             // Closing back to point 1 keeps the DX web outline a closed loop.
             region_DX_SIDE_WEB.DrawLine(point_10, //point1
-                point_1, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_1); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_11, //point1
-                point_12, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_12); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_12, //point1
-                point_13, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_13); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_13, //point1
-                point_14, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_14); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_14, //point1
-                point_15, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_15); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_15, //point1
-                point_16, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_16); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_16, //point1
-                point_11, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_11); //point2
 
             region_TOP_FLANGE.DrawLine(point_17, //point1
-                point_18, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_18); //point2
 
             region_TOP_FLANGE.DrawLine(point_18, //point1
-                point_19, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_19); //point2
 
             region_TOP_FLANGE.DrawLine(point_19, //point1
-                point_20, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_20); //point2
 
             region_TOP_FLANGE.DrawLine(point_20, //point1
-                point_21, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_21); //point2
 
             region_TOP_FLANGE.DrawLine(point_21, //point1
-                point_22, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_22); //point2
 
             region_TOP_FLANGE.DrawLine(point_22, //point1
-                point_17, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_17); //point2
 
             // The line follows the bevel direction. For a positive angle it ends at point_12.X;
             // otherwise it starts at -width*tan(angle), which is positive for a negative angle,
@@ -359,22 +271,14 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 region_SX_SIDE_BOTTOM_FLANGE.DrawLine(point_12.X - BottomFlangeWidth * Math.Tan(ALFA_Directed * Math.PI / 180), //point1.X
                     0, //point1.Y
                     point_12.X, //point2.X
-                    BottomFlangeWidth, //point2.Y
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    BottomFlangeWidth); //point2.Y
             }
             else
             {
                 region_SX_SIDE_BOTTOM_FLANGE.DrawLine(-BottomFlangeWidth * Math.Tan(ALFA_Directed * Math.PI / 180), //point1.X
                     0, //point1.Y
                     0, //point2.X
-                    BottomFlangeWidth, //point2.Y
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    BottomFlangeWidth); //point2.Y
             }
 
             // This straight cross cut on the bottom flange sits at point_2.X, in line with the web
@@ -382,11 +286,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             region_DX_SIDE_BOTTOM_FLANGE.DrawLine(point_2.X, //point1.X
                 0, //point1.Y
                 point_2.X, //point2.X
-                BottomFlangeWidth, //point2.Y
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                BottomFlangeWidth); //point2.Y
 
             //si carica le regioni che si sono dichiarate e che sono state utilizzate per successivamente inserirne il contenuto
 

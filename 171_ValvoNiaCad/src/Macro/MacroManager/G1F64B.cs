@@ -152,11 +152,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             //disegno la linea dalla base 1 alla 2
 
             region_DX_SIDE_WEB.DrawLine(point_1, //point1
-                point_2, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_2); //point2
 
             //disegno la crescita spessore flangia dalle base 2,3,4,5
 
@@ -165,188 +161,96 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 // With a radius, the line stops at point 3 and an arc from point 4 to point 3
                 // finishes the corner. The reversed order is kept from the arc's point order.
                 region_DX_SIDE_WEB.DrawLine(point_2, //point1
-                    point_3, //point2
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    point_3); //point2
 
                 region_DX_SIDE_WEB.DrawArc(point_4, //point1
                     point_3, //point2
                     R, //radius
-                    false,
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    false);
             }
             else
             {
                 // With no radius, one straight line goes to point 4. Point 3 would otherwise equal
                 // point 2 offset by nothing, so it is not used.
                 region_DX_SIDE_WEB.DrawLine(point_2, //point1
-                    point_4, //point2
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    point_4); //point2
             }
 
             region_DX_SIDE_WEB.DrawLine(point_4, //point1
-                point_5, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_5); //point2
 
             //disegno la linea dalla base 5 alla 6
 
             region_DX_SIDE_WEB.DrawLine(point_5, //point1
-                point_6, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_6); //point2
 
             // S follows the same pattern: a line and an arc when S is nonzero, and a direct line
             // from point 6 to point 8 when it is zero.
             if (S != 0)
             {
                 region_DX_SIDE_WEB.DrawLine(point_6, //point1
-                    point_7, //point2
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    point_7); //point2
 
                 // The arc runs from point 8 to point 7. Its endpoint order matches the R arc
                 // above.
                 region_DX_SIDE_WEB.DrawArc(point_8, //point1
                     point_7, //point2
                     S, //radius
-                    false,
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    false);
             }
 
             else
             {
                 region_DX_SIDE_WEB.DrawLine(point_6, //point1
-                    point_8, //point2
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    point_8); //point2
             }
 
             region_DX_SIDE_WEB.DrawLine(point_8, //point1
-                point_9, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_9); //point2
 
             region_DX_SIDE_WEB.DrawLine(point_9, //point1
-                point_10, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_10); //point2
 
             // Closing back to point 1 completes the DX web loop.
             region_DX_SIDE_WEB.DrawLine(point_10, //point1
-                point_1, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_1); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_11, //point1
-                point_12, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_12); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_12, //point1
-                point_13, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_13); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_13, //point1
-                point_14, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_14); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_14, //point1
-                point_15, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_15); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_15, //point1
-                point_16, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_16); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_16, //point1
-                point_11, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_11); //point2
 
             // The flange contour starts at the origin and follows the web notch end at point_9.X.
             region_SX_SIDE_BOTTOM_FLANGE.DrawLine(point_17, //point1
-                point_18, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_18); //point2
 
             region_SX_SIDE_BOTTOM_FLANGE.DrawLine(point_18, //point1
-                point_19, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_19); //point2
 
             region_SX_SIDE_BOTTOM_FLANGE.DrawLine(point_19, //point1
-                point_20, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_20); //point2
 
             region_SX_SIDE_BOTTOM_FLANGE.DrawLine(point_20, //point1
-                point_21, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_21); //point2
 
             region_SX_SIDE_BOTTOM_FLANGE.DrawLine(point_21, //point1
-                point_22, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_22); //point2
 
             region_SX_SIDE_BOTTOM_FLANGE.DrawLine(point_22, //point1
-                point_17, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_17); //point2
 
             // Absolute values are used inside tan here, so for a nonpositive angle the start x is
             // zero or negative. G1F64A uses the signed angle instead.
@@ -355,33 +259,21 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 region_TOP_FLANGE.DrawLine(point_12.X - BottomFlangeWidth * Math.Tan(Math.Abs(ALFA_Directed) * Math.PI / 180), //point1.X
                     0, //point1.Y
                     point_12.X, //point2.X
-                    BottomFlangeWidth, //point2.Y
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    BottomFlangeWidth); //point2.Y
             }
             else
             {
                 region_TOP_FLANGE.DrawLine(-BottomFlangeWidth * Math.Tan(Math.Abs(ALFA_Directed) * Math.PI / 180), //point1.X
                     0, //point1.Y
                     0, //point2.X
-                    BottomFlangeWidth,//point2.Y
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    BottomFlangeWidth);//point2.Y
             }
 
             // The cross cut on the bottom flange sits at point_9.X, the end of the lower notch.
             region_DX_SIDE_BOTTOM_FLANGE.DrawLine(point_9.X, //point1.X
                 0, //point1.Y
                 point_9.X, //point2.X
-                BottomFlangeWidth, //point2.Y
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                BottomFlangeWidth); //point2.Y
 
             //si carica le regioni che si sono dichiarate e che sono state utilizzate per successivamente inserirne il contenuto
 

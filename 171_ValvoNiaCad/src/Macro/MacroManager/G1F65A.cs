@@ -124,140 +124,68 @@ namespace ValvoNia.Cad.Macro.MacroManager
              //ridisegniamo la parte sensibile in differenti regioni
 
             region_DX_SIDE_WEB.DrawLine(point_1, //point1
-                point_2, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_2); //point2
 
             region_DX_SIDE_WEB.DrawLine(point_2, //point1
-                point_3, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_3); //point2
 
             if (R != 0)
             {
                 region_DX_SIDE_WEB.DrawArc(point_3, //point1
                     point_4, //point2
                     R, //radius
-                    false,
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    false);
             }
 
             region_DX_SIDE_WEB.DrawLine(point_4, //point1
-                point_5, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_5); //point2
 
             region_DX_SIDE_WEB.DrawLine(point_5, //point1
-                point_6, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_6); //point2
 
             region_DX_SIDE_WEB.DrawLine(point_6, //point1
-                point_7, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_7); //point2
 
             if (S != 0)
             {
                 region_DX_SIDE_WEB.DrawArc(point_7, //point1
                     point_8, //point2
                     S, //radius
-                    false,
-                    x: 0,
-                    z: 0,
-                    sideStepStart: 0,
-                    sideStepEnd: 0);
+                    false);
             }
 
             region_DX_SIDE_WEB.DrawLine(point_8, //point1
-                point_9, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_9); //point2
 
             region_DX_SIDE_WEB.DrawLine(point_9, //point1
-                point_10, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_10); //point2
 
             region_DX_SIDE_WEB.DrawLine(point_10, //point1
-                point_1, //point2
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_1); //point2
 
             region_SX_SIDE_WEB.DrawLine(point_11, //point1,
-                point_12, //point2,
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_12); //point2,
 
             region_SX_SIDE_WEB.DrawLine(point_12, //point1,
-                point_13, //point2,
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_13); //point2,
 
             region_SX_SIDE_WEB.DrawLine(point_13, //point1,
-                point_14, //point2,
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_14); //point2,
 
             region_SX_SIDE_WEB.DrawLine(point_14, //point1,
-                point_11, //point2,
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_11); //point2,
 
             region_TOP_SIDE_WEB.DrawLine(point_15, //point1,
-                point_16, //point2,
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_16); //point2,
 
             region_TOP_SIDE_WEB.DrawLine(point_16, //point1,
-                point_17, //point2,
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_17); //point2,
 
             region_TOP_SIDE_WEB.DrawLine(point_17, //point1,
-                point_18, //point2,
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_18); //point2,
 
             region_TOP_SIDE_WEB.DrawLine(point_18, //point1,
-                point_15, //point2,
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                point_15); //point2,
 
             // The flange cut spans only the web plus its radius on each side, centred on half the
             // width.
@@ -265,11 +193,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 point_2.X, //point1.X
                 BottomFlangeWidth / 2 - WebRadius - WebThickness / 2, //point1.Y
                 point_2.X, //point2.X
-                BottomFlangeWidth / 2 + WebRadius + WebThickness / 2, //point2.Y
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                BottomFlangeWidth / 2 + WebRadius + WebThickness / 2); //point2.Y
 
             // This line runs across the whole flange width, with the offset shrinking by
             // width*tan(ALFA), to give the angled cut.
@@ -277,22 +201,14 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 point_12.X, //point1.X
                 0, //point1.Y
                 point_12.X - BottomFlangeWidth * Math.Tan(ALFA * Math.PI / 180), //point2.X
-                BottomFlangeWidth, //point2.Y
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                BottomFlangeWidth); //point2.Y
 
             // The top-flange line runs from point_17.X at full width back to the origin.
             region_TOP_FLANGE.DrawLine(
                 point_17.X, //point1.X
                 BottomFlangeWidth, //point1.Y
                 0, //point2.X
-                0, //point2.Y
-                x: 0,
-                z: 0,
-                sideStepStart: 0,
-                sideStepEnd: 0);
+                0); //point2.Y
 
             //si carica le regioni che si sono dichiarate e che sono state utilizzate per successivamente inserirne il contenuto
 

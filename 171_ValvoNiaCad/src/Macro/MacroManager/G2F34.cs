@@ -21,7 +21,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
         protected override void Draw2D()
         {
             MacroRegion Web = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
-            MacroRegion All = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, webRegion: Web);
+            MacroRegion All = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, Web);
 
             Point2D StartPt1 = new Point2D(G, Height - BottomFlangeThickness + E);
             // The start point is shifted left along the ALFA bevel by the flange height left above

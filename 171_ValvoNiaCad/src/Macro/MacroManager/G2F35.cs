@@ -20,7 +20,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
         protected override void Draw2D()
         {
             MacroRegion Web = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
-            MacroRegion All = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, webRegion: Web);
+            MacroRegion All = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, Web);
 
             Point2D StartPt = new Point2D(0, Height - C - B);
             Point2D StartPt1 = new Point2D(A, Height - C - B);

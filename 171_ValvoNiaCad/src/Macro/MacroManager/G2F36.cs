@@ -19,7 +19,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
         protected override void Draw2D()
         {
             MacroRegion Web = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
-            MacroRegion TopFlange = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, webRegion: Web);
+            MacroRegion TopFlange = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, Web);
             // This second FrontWeb region is built with an extra offset of WebThickness +
             // WebRadius. Its contour only repeats the begin-cut corner and closes along the C
             // line.

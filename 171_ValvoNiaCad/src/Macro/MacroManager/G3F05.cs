@@ -2,6 +2,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
 {
     using System;
     using ValvoNia.Cad.Cam3D;
+    using ValvoNia.Cad.Geometry.Geometry2D;
 
     [MacroModeler(RobotName = "G3F05", MillName = "INTC02", DDXName = "INTC02")]
     internal sealed class G3F05 : MacroManagerBase

@@ -31,12 +31,12 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                     return PartPlane.FrontWeb;
                 }
                 if(this.macro.GetGroup() == PartMacroGroup.Group2) {
-                    if(this.macro.Name.StartsWith(value: "QQ") || (this.macro.Type == PartMacroType.OldCoping && this.macro.GetPlane(profileType: SectionType.Unknown) == PartPlane.FrontWeb)) {
+                    if(this.macro.Name.StartsWith(value: "QQ") || (this.macro.Type == PartMacroType.OldCoping && this.macro.GetPlane(sectionType: SectionType.Unknown) == PartPlane.FrontWeb)) {
                         return PartPlane.FrontWeb;
                     }
                     return PartPlane.TopFlange;
                 }
-                if(this.macro.Name.StartsWith(value: "QS") || (this.macro.Type == PartMacroType.OldCoping && this.macro.GetPlane(profileType: SectionType.Unknown) == PartPlane.FrontWeb)) {
+                if(this.macro.Name.StartsWith(value: "QS") || (this.macro.Type == PartMacroType.OldCoping && this.macro.GetPlane(sectionType: SectionType.Unknown) == PartPlane.FrontWeb)) {
                     return PartPlane.FrontWeb;
                 }
                 return PartPlane.TopFlange;
@@ -117,13 +117,13 @@ namespace ValvoNia.Cad.Macro.MacroManager {
         internal Boolean NeedPlaneUpdate {
             get {
                 if(this.macro.GetGroup() == PartMacroGroup.Group2) {
-                    if(this.macro.Name.StartsWith(value: "QQ") || (this.macro.Type == PartMacroType.OldCoping && this.macro.GetPlane(profileType: SectionType.Unknown) == PartPlane.FrontWeb)) {
-                        if(this.macro.GetPart().GetProfile().Type == SectionType.M && this.DrawingPlane != this.macro.GetPlane(profileType: SectionType.Unknown)) {
+                    if(this.macro.Name.StartsWith(value: "QQ") || (this.macro.Type == PartMacroType.OldCoping && this.macro.GetPlane(sectionType: SectionType.Unknown) == PartPlane.FrontWeb)) {
+                        if(this.macro.GetPart().GetProfile().Type == SectionType.M && this.DrawingPlane != this.macro.GetPlane(sectionType: SectionType.Unknown)) {
                             return true;
                         }
                     }
                     else {
-                        return !(this.DrawingPlane == this.macro.GetPlane(profileType: SectionType.Unknown));
+                        return !(this.DrawingPlane == this.macro.GetPlane(sectionType: SectionType.Unknown));
                     }
                 }
                 else if(this.macro.GetGroup() == PartMacroGroup.Group3) {
@@ -133,7 +133,7 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                         }
                     }
                     else {
-                        return !(this.DrawingPlane == this.macro.GetPlane(profileType: SectionType.Unknown));
+                        return !(this.DrawingPlane == this.macro.GetPlane(sectionType: SectionType.Unknown));
                     }
                 }
                 return false;
@@ -527,6 +527,20 @@ namespace ValvoNia.Cad.Macro.MacroManager {
             }
         }
 
+        protected Double X {
+            get {
+                if(!(this.macro is null)) {
+                    if(!(this.macro.Parameters is null)) {
+                        if(this.macro.Parameters.Contains(key: "X")) {
+                            return this.macro.Parameters["X"];
+                        }
+                    }
+                }
+
+                return 0;
+            }
+        }
+
         protected Double Z {
             get {
                 if(!(this.macro is null)) {
@@ -539,6 +553,20 @@ namespace ValvoNia.Cad.Macro.MacroManager {
 
                 return 0;
             }
+        }
+
+        // Named parameters of the overlap macros (G4F24, G4F25), read like the letters above.
+        protected Double Stirrup => this.macro?.Parameters?["Stirrup"] ?? 0;
+        protected Double OverlapBeginDistance => this.macro?.Parameters?["OverlapBeginDistance"] ?? 0;
+        protected Double OverLapLength => this.macro?.Parameters?["OverLapLength"] ?? 0;
+        protected Double CornerAValue => this.macro?.Parameters?["CornerAValue"] ?? 0;
+        protected Double CornerADepth => this.macro?.Parameters?["CornerADepth"] ?? 0;
+        protected Double CornerBValue => this.macro?.Parameters?["CornerBValue"] ?? 0;
+        protected Double CornerBDepth => this.macro?.Parameters?["CornerBDepth"] ?? 0;
+        protected Double CornerRadius => this.macro?.Parameters?["CornerRadius"] ?? 0;
+
+        protected static Double DegreesToRadians(Double degrees) {
+            return Utility.DegreesToRadians(degrees);
         }
 
         /// <summary>
@@ -665,14 +693,14 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                         if(!(this.macro.GetPart().GetProfile() is null)) {
                             if(this.macro.GetCornerPosition() == PartMacroCornerPosition.TopLeft || this.macro.GetCornerPosition() == PartMacroCornerPosition.TopRight) {
                                 if(this.macro.GetPart().GetProfile().SubType == SectionSubType.I2) {
-                                    return this.macro.GetPart().GetProfile().GetMaxFlangeThickness();
+                                    return this.macro.GetPart().GetProfile().GetMaxFlangeThickness(false);
                                 }
                                 if(this.macro.GetPart().GetProfile().SubType == SectionSubType.U2) {
-                                    return this.macro.GetPart().GetProfile().GetMaxFlangeThickness();
+                                    return this.macro.GetPart().GetProfile().GetMaxFlangeThickness(false);
                                 }
                                 return this.macro.GetPart().GetProfile().GetTopFlangeThickness();
                             }
-                            return this.macro.GetPart().GetProfile().GetMaxFlangeThickness();
+                            return this.macro.GetPart().GetProfile().GetMaxFlangeThickness(false);
                         }
                     }
                 }
@@ -688,14 +716,14 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                         if(!(this.macro.GetPart().GetProfile() is null)) {
                             if(this.macro.GetCornerPosition() == PartMacroCornerPosition.BottomLeft || this.macro.GetCornerPosition() == PartMacroCornerPosition.BottomRight) {
                                 if(this.macro.GetPart().GetProfile().SubType == SectionSubType.I2) {
-                                    return this.macro.GetPart().GetProfile().GetMaxFlangeThickness();
+                                    return this.macro.GetPart().GetProfile().GetMaxFlangeThickness(false);
                                 }
                                 if(this.macro.GetPart().GetProfile().SubType == SectionSubType.U2) {
-                                    return this.macro.GetPart().GetProfile().GetMaxFlangeThickness();
+                                    return this.macro.GetPart().GetProfile().GetMaxFlangeThickness(false);
                                 }
                                 return this.macro.GetPart().GetProfile().GetBottomFlangeThickness();
                             }
-                            return this.macro.GetPart().GetProfile().GetMaxFlangeThickness();
+                            return this.macro.GetPart().GetProfile().GetMaxFlangeThickness(false);
                         }
                     }
                 }
@@ -838,7 +866,7 @@ namespace ValvoNia.Cad.Macro.MacroManager {
 
                                     backPath3d.ProjectTo(plane: Cam3DHelper.GetPlane(item.Plane));
 
-                                    PartSolid3D solid3d = new PartSolid3D(type: GeometryType.Macro) {
+                                    PartSolid3D solid3d = new PartSolid3D(GeometryType.Macro) {
                                         Solid = { Face = new Face3D(outline: facePath3d), Extrusion = curve.ToPath(), Plane = Cam3DHelper.GetPlane(item.Plane), Color = Color.FromArgb(66, 135, 245).ToArgb() },
                                         Id = this.macro.Id
                                     };
@@ -895,12 +923,12 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                                 Vector3D translation = direction * (thickness + 0.1);
 
                                 path3d = new Path3D();
-                                path3d.Curves.Add(item: new Segment3D(x1: 0, y1: 0, z1: 0, x2: translation.X, y2: translation.Y, z2: translation.Z));
+                                path3d.Curves.Add(item: new Segment3D(0, 0, 0, translation.X, translation.Y, translation.Z));
 
                                 Profile profile = this.macro.GetPart().GetProfile();
 
-                                if(profile.HasFace(profileFace: item.Plane)) {
-                                    PlanarSurface planeBf = profile.GetFace(profileFace: item.Plane, createZones: true, length: Length, width: Length).GetPlane(inverse: true);
+                                if(profile.HasFace(item.Plane)) {
+                                    PlanarSurface planeBf = profile.GetFace(item.Plane, true, Length, Length).GetPlane(true);
 
                                     backPath3d.ProjectTo(plane: planeBf);
                                 }
@@ -908,7 +936,7 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                                 // BF profiles have different web thicknesses on each side, so the
                                 // face is moved back by the difference.
                                 if(profile.Type == SectionType.BF) {
-                                    backPath3d.Translate(direction * -1 * (profile.GetWebThickness(side: true) - profile.GetWebThickness(side: false)));
+                                    backPath3d.Translate(direction * -1 * (profile.GetWebThickness(true) - profile.GetWebThickness(false)));
                                 }
 
                                 backPath3d.Round(0.01);
@@ -917,7 +945,7 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                         }
 
 
-                        PartSolid3D solid3dBf = new PartSolid3D(type: GeometryType.Macro) {
+                        PartSolid3D solid3dBf = new PartSolid3D(GeometryType.Macro) {
                             Solid = { Face = new Face3D(outline: backPath3d), Extrusion = path3d, Plane = Cam3DHelper.GetPlane(item.Plane), Color = Color.FromArgb(66, 135, 245).ToArgb() },
                             Id = this.macro.Id
                         };
@@ -950,8 +978,8 @@ namespace ValvoNia.Cad.Macro.MacroManager {
 
             if(removeCaps == false) {
                 if(this.macro.GetGroup() != PartMacroGroup.Group4) {
-                    if(this.macro.GetPart().GetProfile().HasFace(profileFace: PartPlane.TopFlange)) {
-                        MacroRegion pathTopFlange = new MacroRegion(plane: PartPlane.TopFlange, origin: OriginType.BottomLeft, height: this.Height);
+                    if(this.macro.GetPart().GetProfile().HasFace(PartPlane.TopFlange)) {
+                        MacroRegion pathTopFlange = new MacroRegion(plane: PartPlane.TopFlange, origin: OriginType.BottomLeft, depth: this.Height);
 
                         // Cap rectangle: one unit deep along -X, spanning the full face width,
                         // drawn from the bottom-left origin.
@@ -1056,7 +1084,7 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                 if(this.NeedSymX == true) {
                     if(region.Plane == this.macro.GetPlane()) {
                         Vector2D horizontalMirrorDirection = new Vector2D(x: 1, y: 0);
-                        region.Path.TransformBy(trans: new Mirror2D(line: horizontalMirrorDirection));
+                        region.Path.TransformBy(new Mirror2D(horizontalMirrorDirection));
                     }
                 }
 
@@ -1064,21 +1092,21 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                     if(region.Plane != this.macro.GetPlane()) {
                         if(profile.Type == SectionType.M || region.Plane == PartPlane.FrontWeb) {
                             Vector2D verticalMirrorDirection = new Vector2D(x: 1, y: 0);
-                            region.Path.TransformBy(trans: new Mirror2D(line: verticalMirrorDirection));
+                            region.Path.TransformBy(new Mirror2D(verticalMirrorDirection));
                         }
                     }
                     else {
                         if(!(region.LinkedRegion is null)) {
                             if(region.LinkedRegion.Plane == this.DrawingPlane) {
                                 Vector2D verticalMirrorDirection = new Vector2D(x: 1, y: 0);
-                                region.Path.TransformBy(trans: new Mirror2D(line: verticalMirrorDirection));
+                                region.Path.TransformBy(new Mirror2D(verticalMirrorDirection));
                             }
                         }
                     }
                 }
                 if(this.NeedSymY == true) {
                     Vector2D horizontalMirrorDirection = new Vector2D(x: 0, y: 1);
-                    region.Path.TransformBy(trans: new Mirror2D(line: horizontalMirrorDirection));
+                    region.Path.TransformBy(new Mirror2D(horizontalMirrorDirection));
 
                     // side is also reused below as the sign of the flange Z offset, so a Final
                     // drawing position flips that offset too.
@@ -1142,17 +1170,17 @@ namespace ValvoNia.Cad.Macro.MacroManager {
             // The part origin offset is taken from the transformation's translation column. Web
             // planes use the X and Y components. Flanges use X and Z, with Z sign-adjusted by
             // side.
-            Transformation3D transformation = Cam3DHelper.GetPartOriginTransformation(profile: profile, origin: origin, regionOrigin: region.Origin);
+            Transformation3D transformation = Cam3DHelper.GetPartOriginTransformation(profile: profile, last: region.Origin, origin: origin);
 
             if(region.Plane == PartPlane.FrontWeb || region.Plane == PartPlane.BackWeb) {
                 Double x = transformation.Translation.Matrix[0, 3];
                 Double y = transformation.Translation.Matrix[1, 3];
-                region.Path.TransformBy(trans: new Translation2D(translation: new Vector2D(x: x, y: y)));
+                region.Path.TransformBy(new Translation2D(new Vector2D(x: x, y: y)));
             }
             else {
                 Double x = transformation.Translation.Matrix[0, 3];
                 Double z = transformation.Translation.Matrix[2, 3];
-                region.Path.TransformBy(trans: new Translation2D(translation: new Vector2D(x: x, y: z * side)));
+                region.Path.TransformBy(new Translation2D(new Vector2D(x: x, y: z * side)));
             }
 
             // Marks the region, and its linked region, as already placed in part coordinates.
@@ -1198,7 +1226,7 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                             Path3D path3D = path2d.ToPath3D();
 
                             if(!(transformation is null)) {
-                                path3D.TransformBy(transform: transformation);
+                                path3D.TransformBy(transformation);
                             }
 
                             // Without the z offset, BackWeb paths are turned 180° about X so they
@@ -1394,7 +1422,7 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                     if(!(firstChamferItem.Item2 is null)) {
                         // The usable depth is the plate thickness minus the heel position and
                         // height, clamped at 0 so the shift never reverses.
-                        Double heelLimit = this.macro.Part.GetProfile().GetThickness(point: new Point3D(), plane: region.LinkedRegion.Plane, top: false) - firstChamferItem.Item2.HeelPosition - firstChamferItem.Item2.HeelHeight;
+                        Double heelLimit = this.macro.Part.GetProfile().GetThickness(new Point3D(), region.LinkedRegion.Plane, false) - firstChamferItem.Item2.HeelPosition - firstChamferItem.Item2.HeelHeight;
                         if(heelLimit < 0) {
                             heelLimit = 0;
                         }
@@ -1428,14 +1456,14 @@ namespace ValvoNia.Cad.Macro.MacroManager {
 
             transValue = profile.GetTransformation3D(plane: region.LinkedRegion.Plane, length: profileItem.Length, width: profileItem.Width);
 
-            faceBf.CS.TransformBy(trans: transValue);
+            faceBf.CS.TransformBy(transValue);
 
-            faceBf = new PlanarSurface(center: faceBf.CS.Origin, xAxis: faceBf.CS.AxisX, yAxis: faceBf.CS.AxisY);
+            faceBf = new PlanarSurface(faceBf.CS.Origin, faceBf.CS.AxisX, faceBf.CS.AxisY);
             
             List<Point2D> points = new List<Point2D>();
             
             foreach(ICurve2D curveVector in path.Curves) {
-                Line2D linePath = new Line2D(p1: curveVector.StartPoint, p2: curveVector.EndPoint);
+                Line2D linePath = new Line2D(curveVector.StartPoint, curveVector.EndPoint);
 
                 if(curveVector.CurveType == CurveType.Line) {
 
@@ -1443,11 +1471,11 @@ namespace ValvoNia.Cad.Macro.MacroManager {
 
                     PlaneLineIntersectionType plit;
 
-                    Line3D newLine = new Line3D(p1: linePath.StartPoint.ToPoint3D(), p2: linePath.EndPoint.ToPoint3D());
+                    Line3D newLine = new Line3D(linePath.StartPoint.ToPoint3D(), linePath.EndPoint.ToPoint3D());
                     
-                    plit = PlanarSurface.Intersection(plane: faceBf, line: newLine, intersectionPoint: out newPoint);
+                    plit = PlanarSurface.Intersection(faceBf, newLine, out newPoint);
 
-                    if(plit == PlaneLineIntersectionType.OnLine) {
+                    if(plit == PlaneLineIntersectionType.Coincide) {
                         points.Add(item: linePath.StartPoint.Clone() as Point2D);
                         points.Add(item: linePath.EndPoint.Clone() as Point2D);
                     }
@@ -1500,13 +1528,13 @@ namespace ValvoNia.Cad.Macro.MacroManager {
 
             Path3D contourPath = path.Clone() as Path3D;
 
-            Point3D position = Cam3DHelper.GetCam3DPoint(point: new Point3D(), profile: profileClone, position: false, plane: region.Plane);
+            Point3D position = Cam3DHelper.GetCam3DPoint(new Point3D(), profileClone, false, region.Plane);
 
-            contourPath.ProjectTo(plane: new PlanarSurface(center: position, direction: Cam3DHelper.GetNormal(plane: region.Plane)));
+            contourPath.ProjectTo(plane: new PlanarSurface(position, Cam3DHelper.GetNormal(plane: region.Plane)));
 
-            PartContour contourTop = new PartContour(contourType: PartContourType.Outline, plane: region.Plane, path: contourPath);
+            PartContour contourTop = new PartContour(PartContourType.Outline, region.Plane, contourPath);
 
-            partTop.AddTooling(tool: contourTop, position: -1);
+            partTop.AddTooling(contourTop, -1);
 
             List<PartChamfer> chamfers3d = new List<PartChamfer>();
 
@@ -1518,7 +1546,7 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                 }
                 else {
                     PartChamfer firstChamfer = chamfers3d.Last();
-                    if(firstChamfer.EqualsProperties(chamfer: newPart3dChamfer) == true) {
+                    if(firstChamfer.EqualsProperties(newPart3dChamfer) == true) {
                         // Curve ids wrap modulo the contour size, so a chamfer can join across the
                         // last-to-first curve.
                         if((firstChamfer.CurvesId.Last() + 1) == (newPart3dChamfer.CurvesId.First() % contourPath.Curves.Count)) {
@@ -1537,7 +1565,7 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                 }
             }
 
-            partTop.AddToolings<PartChamfer>(collection: chamfers3d);
+            partTop.AddToolings<PartChamfer>(chamfers3d);
 
             if(partTop.GetToolings()?.Chamfers?.Count > 0) {
                 List<PartSolid3D> solids3d = new List<PartSolid3D>();

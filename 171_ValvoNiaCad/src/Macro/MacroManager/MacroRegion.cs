@@ -87,18 +87,22 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 AddToPath(new Line2D(p1.Clone() as Point2D, p2.Clone() as Point2D), angleTop, angleBot, heelHeight, heelPosition);
             }
         }
-        internal void DrawArc(double x1, double y1, double x2, double y2, double radius, bool complementary, double angleTop = 0, double angleBot = 0, double heelHeight = 0, double heelPosition = 0)
+        internal void DrawArc(double x1, double y1, double x2, double y2, double radius, bool complementary = false, double angleTop = 0, double angleBot = 0, double heelHeight = 0, double heelPosition = 0, bool clockWise = false)
         {
-            DrawArc(new Point2D(x1, y1), new Point2D(x2, y2), radius, complementary, angleTop, angleBot, heelHeight, heelPosition);
+            DrawArc(new Point2D(x1, y1), new Point2D(x2, y2), radius, complementary, angleTop, angleBot, heelHeight, heelPosition, clockWise);
         }
 
         /// <summary>
         /// When complementary, the negated radius picks the centre on the other side of the chord;
         /// that arc is stored as two halves split at its midpoint, both with the same bevel.
+        /// A positive radius puts the centre left of p1-p2 (a counter-clockwise turn); clockWise puts
+        /// it on the right.
         /// </summary>
-        internal void DrawArc(Point2D p1, Point2D p2, double radius, bool complementary, double angleTop = 0, double angleBot = 0, double heelHeight = 0, double heelPosition = 0)
+        internal void DrawArc(Point2D p1, Point2D p2, double radius, bool complementary = false, double angleTop = 0, double angleBot = 0, double heelHeight = 0, double heelPosition = 0, bool clockWise = false)
         {
             Point2D center = null;
+            if (clockWise)
+                radius = -radius;
 
             if (!complementary)
             {

@@ -7,6 +7,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
     [MacroModeler(Name = "NLI09")]
     class NLI09 : MacroManagerBase
     {
+        /// <summary>
+        /// The hidden-string lookup that other classes reach through this macro. It decodes nothing:
+        /// it hands the id on to this assembly's ResourceStrings runtime, as jm.fwd does.
+        /// </summary>
+        internal static string bcm(int id) => ResourceStrings.Get(id);
+
         protected override void Draw2D()
         {
             MacroRegion flangeRegion, sectionRegion;

@@ -7,8 +7,24 @@ namespace devDept.Eyeshot
     /// <summary>A named group of entities.</summary>
     public class Block
     {
+        public Block()
+        {
+        }
+
+        public Block(string name)
+        {
+            Name = name;
+        }
+
         public string Name { get; set; }
 
         public List<Entity> Entities { get; } = new List<Entity>();
+
+        /// <summary>Frees the graphics data of the block's entities.</summary>
+        public void Dispose()
+        {
+            foreach (var entity in Entities)
+                entity?.Dispose();
+        }
     }
 }

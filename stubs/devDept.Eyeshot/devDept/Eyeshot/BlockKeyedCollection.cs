@@ -10,5 +10,13 @@ namespace devDept.Eyeshot
         {
             return item.Name;
         }
+
+        /// <summary>Adds the block, replacing the one of the same name.</summary>
+        public void AddOrReplace(Block item)
+        {
+            if (Contains(item.Name))
+                Remove(item.Name);
+            Add(item);
+        }
     }
 }

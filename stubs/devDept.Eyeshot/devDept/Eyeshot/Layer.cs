@@ -11,10 +11,26 @@ namespace devDept.Eyeshot
             Name = name;
         }
 
+        public Layer(string name, System.Drawing.Color color)
+            : this(name)
+        {
+            Color = color;
+        }
+
         public string Name { get; set; }
 
         public bool Visible { get; set; } = true;
 
         public System.Drawing.Color Color { get; set; } = System.Drawing.Color.Black;
+
+        public bool Locked { get; set; }
+
+        public string MaterialName { get; set; }
+
+        public string LineTypeName { get; set; }
+
+        public float LineWeight { get; set; }
+
+        public bool Exportable { get; set; } = true;
     }
 }

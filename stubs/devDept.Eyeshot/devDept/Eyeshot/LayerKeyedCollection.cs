@@ -11,6 +11,14 @@ namespace devDept.Eyeshot
             return item.Name;
         }
 
+        /// <summary>Adds the layer, replacing the one of the same name.</summary>
+        public void AddOrReplace(Layer item)
+        {
+            if (Contains(item.Name))
+                Remove(item.Name);
+            Add(item);
+        }
+
         /// <summary>The layer of the given name, if there is one.</summary>
         public bool TryGetValue(string name, out Layer layer)
         {

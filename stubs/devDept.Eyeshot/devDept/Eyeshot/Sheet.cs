@@ -9,5 +9,7 @@ namespace devDept.Eyeshot
         public double Height { get; set; }
 
         public devDept.Geometry.linearUnitsType Units { get; set; }
+
+        public EntityList Entities { get; } = new EntityList();
     }
 }

@@ -5,7 +5,7 @@ namespace devDept.Eyeshot
     public abstract class WorkUnit
     {
         /// <summary>Does the job. The stand-in's jobs belong to the renderer and do nothing.</summary>
-        protected internal virtual void DoWork()
+        public virtual void DoWork()
         {
         }
     }

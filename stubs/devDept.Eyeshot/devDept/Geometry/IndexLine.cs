@@ -4,6 +4,10 @@ namespace devDept.Geometry
     /// <summary>A line given by the indices of its two vertices.</summary>
     public class IndexLine
     {
+        public IndexLine()
+        {
+        }
+
         public IndexLine(int v1, int v2)
         {
             V1 = v1;

@@ -4,7 +4,7 @@ using System;
 namespace devDept.Geometry
 {
     /// <summary>A point in space.</summary>
-    public class Point3D : ICloneable
+    public partial class Point3D : Point2D, ICloneable
     {
         public Point3D()
         {
@@ -21,10 +21,6 @@ namespace devDept.Geometry
             Y = y;
             Z = z;
         }
-
-        public double X { get; set; }
-
-        public double Y { get; set; }
 
         public double Z { get; set; }
 
@@ -74,7 +70,7 @@ namespace devDept.Geometry
             return new[] { X, Y, Z };
         }
 
-        public virtual object Clone()
+        public override object Clone()
         {
             return new Point3D(X, Y, Z);
         }

@@ -126,6 +126,15 @@ namespace devDept.Geometry
             Matrix = new Transformation(new Point3D(0, 0, 0), axisX, axisY, axisZ).Matrix;
         }
 
+        /// <summary>Sets the frame change that takes coordinates on the first plane to the same coordinates on the second one.</summary>
+        public void ChangeBasis(Plane from, Plane to)
+        {
+            var toWorld = new Transformation(to.Origin, to.AxisX, to.AxisY, to.AxisZ);
+            var fromWorld = new Transformation(from.Origin, from.AxisX, from.AxisY, from.AxisZ);
+            fromWorld.Invert();
+            Matrix = (toWorld * fromWorld).Matrix;
+        }
+
         public virtual object Clone()
         {
             return new Transformation(Matrix);

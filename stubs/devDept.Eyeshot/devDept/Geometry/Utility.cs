@@ -1,7 +1,7 @@
 // Stand-in for the devDept Eyeshot library (devDept.Geometry), which no registry serves.
 namespace devDept.Geometry
 {
-    public static class Utility
+    public static partial class Utility
     {
         /// <summary>Degrees to radians.</summary>
         public static double DegToRad(double degrees)

@@ -4,7 +4,7 @@ using System;
 namespace devDept.Geometry
 {
     /// <summary>A direction in space.</summary>
-    public class Vector3D : ICloneable
+    public partial class Vector3D : ICloneable
     {
         public Vector3D()
         {
@@ -41,7 +41,27 @@ namespace devDept.Geometry
 
         public static Vector3D AxisMinusZ => new Vector3D(0, 0, -1);
 
-        public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
+        /// <summary>The length; setting it scales the vector to the new length, keeping its direction.</summary>
+        public double Length
+        {
+            get { return Math.Sqrt(X * X + Y * Y + Z * Z); }
+            set
+            {
+                double length = Length;
+                if (length > 0.0)
+                {
+                    X *= value / length;
+                    Y *= value / length;
+                    Z *= value / length;
+                }
+            }
+        }
+
+        /// <summary>Turns the vector round, as Negate.</summary>
+        public void Reverse()
+        {
+            Negate();
+        }
 
         public bool IsZero => X == 0.0 && Y == 0.0 && Z == 0.0;
 
@@ -54,6 +74,12 @@ namespace devDept.Geometry
                 return a < 0.0 ? a + 2.0 * Math.PI : a;
             }
         }
+
+        /// <summary>The angle between the vector and the XY plane, in radians within [-π/2, π/2] (positive above it).</summary>
+        public double AngleFromXY => Math.Atan2(Z, Math.Sqrt(X * X + Y * Y));
+
+        /// <summary>An entity's BoxSize is a Vector3D in the stand-in (a Size3D in the library): the length of the box diagonal.</summary>
+        public double Diagonal => Length;
 
         /// <summary>Scales the vector to unit length; a zero vector stays zero.</summary>
         public void Normalize()

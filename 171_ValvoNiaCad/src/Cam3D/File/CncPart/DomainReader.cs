@@ -521,7 +521,7 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
             {
                 var marking = new PartMarking();
                 // An undefined plane leaves the marking's default plane untouched.
-                if (markingBuffer.Plane != PartMarkingPlane.Undefined)
+                if (markingBuffer.Plane != PartPlane.Unknown)
                 {
                     marking.Plane = markingBuffer.Plane;
                 }
@@ -534,7 +534,7 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
                 // A marking with neither a location nor a plane becomes automatic without a
                 // location. A marking with either one keeps the default type.
                 if (markingBuffer.Location.IsEmpty() &&
-                    markingBuffer.Plane == PartMarkingPlane.Undefined)
+                    markingBuffer.Plane == PartPlane.Unknown)
                 {
                     marking.Type = PartMarkingType.AutomaticWithoutLocation;
                 }

@@ -119,12 +119,12 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
             return (Radius != null && Radius.Value != 0);
         }
         /// <summary>
-        /// Both is treated as the default side and is left out of the file. On load, the enum's
-        /// default value is used, so Both only reads back if it is that value.
+        /// None is the default side and is left out of the file. On load, the enum's
+        /// default value None is used.
         /// </summary>
         public bool ShouldSerializeSide()
         {
-            return (Side != PartChamferSide.Both);
+            return (Side != PartChamferSide.None);
         }
         public bool ShouldSerializeProcess()
         {

@@ -62,16 +62,16 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
             this.Y = Utility.Round(point3D.Y.ToMetricOrImperial(unit));
             this.Z = Utility.Round(point3D.Z.ToMetric(unit));
 
-            // Flattens the point onto the working plane: Right and Left zero Y, Top and Bottom
-            // zero Z, while Front, Rear and Unknown keep all three coordinates.
+            // Flattens the point onto the working plane: the section faces zero Y, Top and Bottom
+            // zero Z, while the web faces and Unknown keep all three coordinates.
             switch (plane)
             {
-                case PartPlane.Front:
-                case PartPlane.Rear:
+                case PartPlane.FrontWeb:
+                case PartPlane.BackWeb:
                     break;
 
-                case PartPlane.Right:
-                case PartPlane.Left:
+                case PartPlane.FrontSection:
+                case PartPlane.BackSection:
                     this.Y = 0;
                     break;
 

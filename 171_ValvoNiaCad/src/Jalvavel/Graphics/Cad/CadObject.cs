@@ -135,7 +135,7 @@ namespace Jalvavel.Graphics.Cad
                 {
                     // Transforms the clone returned by GetSolidsByElementType, so stored solids
                     // stay in their original position.
-                    result.Entity.TransformBy(new Transformation(matrix.ToArray()));
+                    result.Entity.TransformBy(new devDept.Geometry.Transformation(matrix.ToArray()));
                     // Shifts the part along X so its bounding box starts at 0; for example
                     // BoxMin.X 250 moves it by -250.
                     if (result.Entity.BoxMin.X != 0)
@@ -167,7 +167,7 @@ namespace Jalvavel.Graphics.Cad
                         // nonzero.
                         if (solid.Entity != null &&
                             position == CadSolidPosition.Cam3DPosition && matrix != null)
-                                solid.Entity.TransformBy(new Transformation(matrix.ToArray()));
+                                solid.Entity.TransformBy(new devDept.Geometry.Transformation(matrix.ToArray()));
                         solidsToReturn.Add(solid);
                     }
                 }

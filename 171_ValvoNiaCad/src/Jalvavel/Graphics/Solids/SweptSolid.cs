@@ -197,7 +197,7 @@ namespace Jalvavel.Graphics.Solids
             {
                 case SweepMethod.ByCurve:
                     return GetEntities3DByCurve(tolerance, viewport);
-                case SweepMethod.ByPlane:
+                case SweepMethod.ByPath:
                     return GetEntities3DByPlane(tolerance, viewport);
                 default:
                     // Unknown sweep methods produce no entities.

@@ -252,7 +252,7 @@ namespace Jalvavel.Graphics.Solids
                 // Lifts the text half a unit along the plane normal before it is moved to the
                 // position; GetSolids3D moves it back by the same amount before extruding.
                 sample.Translate(normal * 0.5);
-                devDept.Geometry.Point3D position = this.position.ToPoint3D();
+                devDept.Geometry.Point3D position = EyeshotHelper.ToPoint3D(this.position);
                 sample.Translate(position.X, position.Y, position.Z);
             }
             if (sample != null)
@@ -387,7 +387,7 @@ namespace Jalvavel.Graphics.Solids
                     }
                 }
                 // déplacement à l'endroit souhaité
-                devDept.Geometry.Point3D position = this.position.ToPoint3D();
+                devDept.Geometry.Point3D position = EyeshotHelper.ToPoint3D(this.position);
                 curve.Translate(position.X, position.Y, position.Z);
             }
             return curve;

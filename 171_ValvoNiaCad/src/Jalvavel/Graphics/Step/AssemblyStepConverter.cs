@@ -13,6 +13,7 @@ namespace Jalvavel.Graphics.Step
     using Transformation = devDept.Geometry.Transformation;
     using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
     using DeformationState = Jalvavel.Graphics.DeformationState;
+    using ObjectType = Jalvavel.Graphics.ObjectType;
 
     public class AssemblyStepConverter : StepConverter
     {

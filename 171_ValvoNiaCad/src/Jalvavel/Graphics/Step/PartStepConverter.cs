@@ -15,6 +15,7 @@ namespace Jalvavel.Graphics.Step
     using devDept.Eyeshot.Entities;
     using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
     using DeformationState = Jalvavel.Graphics.DeformationState;
+    using ObjectType = Jalvavel.Graphics.ObjectType;
 
 
     /// <summary>
@@ -479,7 +480,7 @@ namespace Jalvavel.Graphics.Step
                                                         // tooling. The result is always added to the list,
                                                         // even when it is null, so list positions match the
                                                         // order of the default contours.
-                                                        solid = this.solid.GetSolidByIntersection(solidItem, false);
+                                                        solid = EyeshotHelper.GetSolidByIntersection(this.solid, solidItem, false);
 
                                                         solids.Add(solid);
                                                     }
@@ -516,7 +517,7 @@ namespace Jalvavel.Graphics.Step
                                                                     // on its own. It is combined with the matching
                                                                     // default contour intersection, and the result
                                                                     // replaces the part solid.
-                                                                    solid = this.solid.GetSolidByRemoveDifference(item2, solidItem, false);
+                                                                    solid = EyeshotHelper.GetSolidByRemoveDifference(this.solid, item2, solidItem, false);
                                                                 }
                                                             }
                                                         }

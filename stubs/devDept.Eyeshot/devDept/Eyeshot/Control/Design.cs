@@ -2,7 +2,7 @@
 namespace devDept.Eyeshot.Control
 {
     /// <summary>The design workspace control.</summary>
-    public class Design : Workspace
+    public partial class Design : Workspace
     {
         public LayerKeyedCollection Layers { get; } = new LayerKeyedCollection();
 

@@ -15,6 +15,23 @@ namespace devDept.Eyeshot.Control
 
         public RotateSettings Rotate { get; } = new RotateSettings();
 
+        public CoordinateSystemIcon CoordinateSystemIcon { get; } = new CoordinateSystemIcon();
+
+        public Grid Grid { get; } = new Grid();
+
+        public OriginSymbol OriginSymbol { get; } = new OriginSymbol();
+
+        public displayType DisplayMode { get; set; }
+
+        /// <summary>The standard view the camera looks from.</summary>
+        public viewType View { get; private set; }
+
+        /// <summary>Sets the standard view; the stand-in has no camera to fit or animate.</summary>
+        public void SetView(viewType view, bool zoomFit, bool animate)
+        {
+            View = view;
+        }
+
         /// <summary>Turns a point in the workspace's coordinates into this viewport's.</summary>
         public Point ScreenToViewport(Point point)
         {

@@ -4,7 +4,7 @@ using devDept.Geometry;
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A circular arc; its parameter is the angle from the plane's X axis.</summary>
-    public class Arc : Circle
+    public partial class Arc : Circle
     {
         public Arc(Plane plane, Point3D center, double radius, Point3D start, Point3D end, bool clockwise)
             : base(plane, center, radius, start, end, clockwise)

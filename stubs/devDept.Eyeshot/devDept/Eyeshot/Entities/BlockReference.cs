@@ -2,7 +2,7 @@
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>An insertion of a block.</summary>
-    public class BlockReference : Entity
+    public partial class BlockReference : Entity
     {
         public override void Regen(double chordalErr)
         {

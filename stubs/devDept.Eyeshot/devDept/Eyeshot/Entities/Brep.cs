@@ -6,7 +6,7 @@ using devDept.Geometry;
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A boundary-represented solid. Only the selection clearing that the workspace calls is held.</summary>
-    public class Brep : Entity
+    public partial class Brep : Entity, IFace
     {
         /// <summary>Edge selection belongs to the viewer: nothing is selected in the stand-in.</summary>
         public void ClearEdgesSelection(selectionStatusType status)
@@ -41,7 +41,7 @@ namespace devDept.Eyeshot.Entities
         }
 
         /// <summary>Rebuilding belongs to the modelling kernel: the stand-in keeps the faces and edges it holds.</summary>
-        public void Rebuild(int tolerance, bool checkTopology)
+        public void Rebuild(double tolerance, bool checkTopology)
         {
         }
 
@@ -109,7 +109,7 @@ namespace devDept.Eyeshot.Entities
         }
 
         /// <summary>A curve bounded by two vertices.</summary>
-        public class Edge
+        public partial class Edge
         {
             /// <summary>The curve the edge runs along.</summary>
             public ICurve Curve { get; set; }
@@ -119,7 +119,7 @@ namespace devDept.Eyeshot.Entities
         }
 
         /// <summary>An edge as a loop runs along it.</summary>
-        public class OrientedEdge
+        public partial class OrientedEdge
         {
             public OrientedEdge(int curveIndex, bool sense)
             {
@@ -128,14 +128,14 @@ namespace devDept.Eyeshot.Entities
             }
 
             /// <summary>Index of the edge in <see cref="Edges"/>.</summary>
-            public int CurveIndex { get; }
+            public int CurveIndex { get; set; }
 
             /// <summary>True when the loop runs along the edge's own direction.</summary>
             public bool Sense { get; }
         }
 
         /// <summary>A closed chain of oriented edges bounding a face.</summary>
-        public class Loop
+        public partial class Loop
         {
             public Loop(OrientedEdge[] segments)
             {
@@ -146,7 +146,7 @@ namespace devDept.Eyeshot.Entities
         }
 
         /// <summary>A bounded piece of surface.</summary>
-        public class Face
+        public partial class Face
         {
             public Face()
             {

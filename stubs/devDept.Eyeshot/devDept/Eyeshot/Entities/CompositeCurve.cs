@@ -6,7 +6,7 @@ using devDept.Geometry;
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>Curves joined end to end; parameter i + f lies at fraction f of the domain of curve i.</summary>
-    public class CompositeCurve : Entity, ICurve
+    public partial class CompositeCurve : Entity, ICurve
     {
         public override void TransformBy(Transformation transformation)
         {

@@ -8,7 +8,7 @@ namespace devDept.Eyeshot.Entities
     /// Shared maths of the stand-in's circles, arcs, ellipses and elliptical arcs: the point at parameter t is
     /// Center + RadiusX cos t AxisX + RadiusY sin t AxisY of the curve's plane, whose origin is the center.
     /// </summary>
-    public abstract class ConicCurve : Entity, ICurve, IParametricCurve
+    public abstract partial class ConicCurve : Entity, ICurve, IParametricCurve
     {
         internal double domainLow;
 
@@ -47,7 +47,11 @@ namespace devDept.Eyeshot.Entities
         public Point3D Center => new Point3D(Plane.Origin.X, Plane.Origin.Y, Plane.Origin.Z);
 
         /// <summary>The parameter range (angles) the curve runs over.</summary>
-        public Interval Domain => new Interval(domainLow, domainHigh);
+        public Interval Domain
+        {
+            get { return new Interval(domainLow, domainHigh); }
+            set { domainLow = value.t0; domainHigh = value.t1; }
+        }
 
         double IParametricCurve.DomainLow => domainLow;
 

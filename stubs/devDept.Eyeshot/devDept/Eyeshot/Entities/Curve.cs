@@ -11,7 +11,7 @@ namespace devDept.Eyeshot.Entities
     /// and W its weight (used when the curve is rational; otherwise every weight is 1). The parameter runs from
     /// knot[degree] to knot[count of control points].
     /// </summary>
-    public class Curve : Entity, ICurve, IParametricCurve
+    public partial class Curve : Entity, ICurve, IParametricCurve
     {
         private readonly bool rational;
 
@@ -133,7 +133,7 @@ namespace devDept.Eyeshot.Entities
             for (int i = 0; i < knots.Length; i++)
                 knots[i] = sum - KnotVector[KnotVector.Length - 1 - i];
             KnotVector = knots;
-            ControlPoints = ControlPoints.Reverse().ToArray();
+            ControlPoints = Enumerable.Reverse(ControlPoints).ToArray();
         }
 
         public bool ClosestPointTo(Point3D point, out double t)

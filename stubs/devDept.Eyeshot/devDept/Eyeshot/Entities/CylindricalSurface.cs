@@ -4,7 +4,7 @@ using devDept.Geometry;
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A cylinder: its axis is the normal of Plane, through Center.</summary>
-    public class CylindricalSurface : RevolvedSurface
+    public partial class CylindricalSurface : RevolvedSurface
     {
         public Plane Plane { get; set; }
 

@@ -12,6 +12,11 @@ namespace devDept.Eyeshot.Entities
         {
         }
 
+        public Ellipse(Point3D center, double radiusX, double radiusY)
+            : this(Plane.XY, center, radiusX, radiusY)
+        {
+        }
+
         public double RadiusX => radiusX;
 
         public double RadiusY => radiusY;

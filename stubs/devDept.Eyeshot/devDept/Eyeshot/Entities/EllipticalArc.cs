@@ -4,7 +4,7 @@ using devDept.Geometry;
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>An arc of an ellipse, from start to end.</summary>
-    public class EllipticalArc : ConicCurve
+    public partial class EllipticalArc : ConicCurve
     {
         public EllipticalArc(Plane plane, Point3D center, double radiusX, double radiusY, Point3D start, Point3D end, bool clockwise)
             : base(plane, center, radiusX, radiusY, start, end, clockwise)
@@ -14,5 +14,7 @@ namespace devDept.Eyeshot.Entities
         public double RadiusX => radiusX;
 
         public double RadiusY => radiusY;
+
+        public double AngleInRadians => domainHigh - domainLow;
     }
 }

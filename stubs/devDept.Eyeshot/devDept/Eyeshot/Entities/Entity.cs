@@ -33,6 +33,14 @@ namespace devDept.Eyeshot.Entities
 
         public string LineTypeName { get; set; }
 
+        public colorMethodType LineTypeMethod { get; set; } = colorMethodType.byLayer;
+
+        public float LineTypeScale { get; set; } = 1.0f;
+
+        public float LineWeight { get; set; }
+
+        public colorMethodType LineWeightMethod { get; set; } = colorMethodType.byLayer;
+
         /// <summary>Moves the entity's geometry. An entity whose stand-in holds no geometry has nothing to move.</summary>
         public virtual void TransformBy(Transformation transformation)
         {
@@ -72,6 +80,11 @@ namespace devDept.Eyeshot.Entities
         public virtual object Clone()
         {
             return MemberwiseClone();
+        }
+
+        /// <summary>Frees the entity's graphics data; the stand-in holds none.</summary>
+        public virtual void Dispose()
+        {
         }
 
         /// <summary>Rebuilds the entity's data (the bounding box) within the given chordal tolerance.</summary>

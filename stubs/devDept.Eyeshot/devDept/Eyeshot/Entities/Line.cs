@@ -4,7 +4,7 @@ using devDept.Geometry;
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A straight segment; its parameter runs from 0 at the start to the length at the end.</summary>
-    public class Line : Entity, ICurve, IParametricCurve
+    public partial class Line : Entity, ICurve, IParametricCurve
     {
         /// <summary>The unit vector from the start point to the end point.</summary>
         public Vector3D Direction

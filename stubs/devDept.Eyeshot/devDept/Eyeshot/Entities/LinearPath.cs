@@ -6,7 +6,7 @@ using devDept.Geometry;
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A polyline through its vertices; parameter i is vertex i, and i + f lies at f along edge i.</summary>
-    public class LinearPath : Entity, ICurve, IParametricCurve
+    public partial class LinearPath : Entity, ICurve, IParametricCurve
     {
         public override void TransformBy(Transformation transformation)
         {

@@ -5,7 +5,7 @@ using devDept.Geometry;
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A triangle mesh: vertices and the triangles that index them.</summary>
-    public class Mesh : Entity, IFace
+    public partial class Mesh : Entity, IFace
     {
         public override void TransformBy(Transformation transformation)
         {

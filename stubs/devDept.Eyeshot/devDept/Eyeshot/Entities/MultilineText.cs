@@ -2,7 +2,7 @@
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A text of several lines.</summary>
-    public class MultilineText : Text
+    public partial class MultilineText : Text
     {
     }
 }

@@ -4,7 +4,7 @@ using System.Linq;
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A flat surface trimmed by the contours of a region.</summary>
-    public class PlanarSurface : Surface
+    public partial class PlanarSurface : Surface
     {
         private readonly Region region;
 

@@ -6,7 +6,7 @@ using devDept.Geometry;
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A planar region: the first contour is the outline and the others are holes.</summary>
-    public class Region : Entity
+    public partial class Region : Entity
     {
         public Region(ICurve[] contours, Plane plane)
         {

@@ -4,7 +4,7 @@ using devDept.Geometry;
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A surface swept by turning a curve about an axis through Center.</summary>
-    public abstract class RevolvedSurface : Surface
+    public abstract partial class RevolvedSurface : Surface
     {
         public Point3D Center { get; set; }
 

@@ -45,9 +45,25 @@ namespace devDept.Eyeshot.Entities
         {
             return null;
         }
-        /// <summary>The stand-in keeps no tessellation to rebuild.</summary>
+        /// <summary>The faces are kept exact: only the bounding box is worked out again.</summary>
         public override void Regen(double chordalErr)
         {
+            var corners = new System.Collections.Generic.List<devDept.Geometry.Point3D>();
+            foreach (Portion portion in Portions)
+            {
+                portion.Regen(chordalErr);
+                if (portion.BoxMin != null)
+                {
+                    corners.Add(portion.BoxMin);
+                    corners.Add(portion.BoxMax);
+                }
+            }
+            if (corners.Count == 0)
+                return;
+            devDept.Geometry.Point3D min, max;
+            CurveMath.Box(corners, out min, out max);
+            BoxMin = min;
+            BoxMax = max;
         }
     }
 }

@@ -2,7 +2,7 @@
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A surface entity.</summary>
-    public abstract class Surface : Entity
+    public abstract partial class Surface : Entity
     {
         /// <summary>The region that bounds the surface.</summary>
         public abstract Region ConvertToRegion();

@@ -38,7 +38,7 @@ namespace ValvoNia.Cad.Cam3D.File.Default.Optimizing
         {
             // Defaults describe a plain bar: no rotation, no scrap or saw allowance, and no angle
             // check, so every length starts at zero.
-            this._State = BarState.Valid;
+            this._State = BarState.Default;
             this._Rotation = false;
             this._ScrapLength = 0;
             this._LinearPosition = 0;

@@ -28,9 +28,9 @@ namespace ValvoNia.Cad.Cam3D.File.Default.Optimizing
             // CuttingSheet starts at 0, not -1, so it is a count or sheet number rather than a
             // link.
             this.cuttingSheet = 0;
-            // New runs are linear, bar-type, nestings and already marked Calculated.
-            this.type = NestingType.Linear;
-            this.status = DrawingStatus.Calculated;
+            // New runs are section (bar) nestings with the Creation status.
+            this.type = NestingType.Section;
+            this.status = DrawingStatus.Creation;
             // Reference starts empty so the element is always written and never read back as null.
             this.reference = string.Empty;
         }

@@ -7,6 +7,7 @@ using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using ValvoNia.Cad.Macro;
 using ValvoNia.Cad.Macro.Ini;
 using ValvoNia.Cad.Macro.MacroManager;
+using PlanarSurface = devDept.Eyeshot.Entities.PlanarSurface;
 
 namespace Jalvavel.Graphics.Cad.Ifc2x3
 {

@@ -85,7 +85,7 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
                                                             {
                                                                 try
                                                                 {
-                                                                    CompositeCurve curve = null;
+                                                                    devDept.Eyeshot.Entities.CompositeCurve curve = null;
                                                                     // Only polylines are converted. Any other geometric
                                                                     // item leaves curve null and is skipped without an
                                                                     // error.

@@ -1,9 +1,15 @@
 // Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Control), which no registry serves.
 namespace devDept.Eyeshot.Control.Labels
 {
-    /// <summary>A text label shown in a viewport.</summary>
+    /// <summary>A text label shown in a viewport, anchored at a point of the scene.</summary>
     public class Label : System.ICloneable
     {
+        /// <summary>The point of the scene the label is attached to.</summary>
+        public devDept.Geometry.Point3D AnchorPoint { get; set; }
+
+        /// <summary>The text the label shows (the stand-in holds it on the base class).</summary>
+        public string Text { get; set; }
+
         public object Clone()
         {
             return MemberwiseClone();

@@ -1,0 +1,7 @@
+namespace ValvoNia.Cad {
+    /// <summary>
+    /// An AutoCAD (DXF/DWG) graphics file.
+    /// </summary>
+    public interface IAutocadFile : ICadGraphicsFile {
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.ActorResource
+{
+    using Xbim.XbimExtensions;
+    using Xbim.XbimExtensions.SelectTypes;
+
+    public class IfcPersonAndOrganization : PersistIfcEntity, IfcActorSelect
+    {
+        public IfcPerson ThePerson { get; set; }
+
+        public IfcOrganization TheOrganization { get; set; }
+
+        public XbimList<IfcActorRole> Roles { get; set; } = new XbimList<IfcActorRole>();
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.GeometryResource
+{
+    using Xbim.XbimExtensions.SelectTypes;
+
+    public class IfcAxis2Placement3D : IfcPlacement, IfcAxis2Placement
+    {
+        public IfcDirection Axis { get; set; }
+
+        public IfcDirection RefDirection { get; set; }
+    }
+}

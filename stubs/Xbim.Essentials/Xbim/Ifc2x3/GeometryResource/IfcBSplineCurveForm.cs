@@ -1,0 +1,14 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.GeometryResource
+{
+    public enum IfcBSplineCurveForm
+    {
+        POLYLINE_FORM,
+        CIRCULAR_ARC,
+        ELLIPTIC_ARC,
+        PARABOLIC_ARC,
+        HYPERBOLIC_ARC,
+        UNSPECIFIED,
+    }
+}

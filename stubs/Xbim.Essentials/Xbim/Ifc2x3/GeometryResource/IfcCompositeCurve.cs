@@ -1,0 +1,14 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.GeometryResource
+{
+    using Xbim.Ifc2x3.MeasureResource;
+    using Xbim.XbimExtensions;
+
+    public class IfcCompositeCurve : IfcBoundedCurve
+    {
+        public XbimList<IfcCompositeCurveSegment> Segments { get; set; } = new XbimList<IfcCompositeCurveSegment>();
+
+        public IfcLogical? SelfIntersect { get; set; }
+    }
+}

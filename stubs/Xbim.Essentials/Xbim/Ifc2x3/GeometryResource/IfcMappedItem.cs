@@ -1,0 +1,11 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.GeometryResource
+{
+    public class IfcMappedItem : IfcRepresentationItem
+    {
+        public IfcRepresentationMap MappingSource { get; set; }
+
+        public IfcCartesianTransformationOperator MappingTarget { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.GeometryResource
+{
+    using Xbim.Ifc2x3.MeasureResource;
+
+    public class IfcOffsetCurve2D : IfcCurve
+    {
+        public IfcCurve BasisCurve { get; set; }
+
+        public IfcLengthMeasure Distance { get; set; }
+
+        public IfcLogical SelfIntersect { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.Kernel
+{
+    using Xbim.Ifc2x3.GeometricConstraintResource;
+    using Xbim.Ifc2x3.RepresentationResource;
+
+    public class IfcProduct : IfcObject
+    {
+        public IfcObjectPlacement ObjectPlacement { get; set; }
+
+        public IfcProductRepresentation Representation { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.Kernel
+{
+    using Xbim.XbimExtensions;
+
+    public class IfcRelAssociates : IfcRoot
+    {
+        public XbimList<IfcRoot> RelatedObjects { get; set; } = new XbimList<IfcRoot>();
+    }
+}

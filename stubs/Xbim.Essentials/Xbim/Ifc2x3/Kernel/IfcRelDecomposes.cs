@@ -1,0 +1,13 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.Kernel
+{
+    using Xbim.XbimExtensions;
+
+    public class IfcRelDecomposes : IfcRoot
+    {
+        public IfcObjectDefinition RelatingObject { get; set; }
+
+        public XbimList<IfcObjectDefinition> RelatedObjects { get; set; } = new XbimList<IfcObjectDefinition>();
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.ProfileResource
+{
+    using Xbim.Ifc2x3.MeasureResource;
+
+    public class IfcAsymmetricIShapeProfileDef : IfcIShapeProfileDef
+    {
+        public IfcPositiveLengthMeasure TopFlangeWidth { get; set; }
+
+        public IfcPositiveLengthMeasure? TopFlangeThickness { get; set; }
+
+        public IfcPositiveLengthMeasure? TopFlangeFilletRadius { get; set; }
+
+        public IfcPositiveLengthMeasure? CentreOfGravityInY { get; set; }
+    }
+}

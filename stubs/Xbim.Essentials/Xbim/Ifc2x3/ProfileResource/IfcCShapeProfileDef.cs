@@ -1,0 +1,21 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.ProfileResource
+{
+    using Xbim.Ifc2x3.MeasureResource;
+
+    public class IfcCShapeProfileDef : IfcParameterizedProfileDef
+    {
+        public IfcPositiveLengthMeasure Depth { get; set; }
+
+        public IfcPositiveLengthMeasure Width { get; set; }
+
+        public IfcPositiveLengthMeasure WallThickness { get; set; }
+
+        public IfcPositiveLengthMeasure Girth { get; set; }
+
+        public IfcPositiveLengthMeasure? InternalFilletRadius { get; set; }
+
+        public IfcPositiveLengthMeasure? CentreOfGravityInX { get; set; }
+    }
+}

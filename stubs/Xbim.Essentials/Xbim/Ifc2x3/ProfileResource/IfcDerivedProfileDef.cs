@@ -1,0 +1,16 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.ProfileResource
+{
+    using Xbim.Ifc2x3.GeometryResource;
+    using Xbim.Ifc2x3.MeasureResource;
+
+    public class IfcDerivedProfileDef : IfcProfileDef
+    {
+        public IfcProfileDef ParentProfile { get; set; }
+
+        public IfcCartesianTransformationOperator2D Operator { get; set; }
+
+        public IfcLabel? Label { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Xbim toolkit (Xbim.Essentials, IFC2x3 schema classes): written from the calls of ValvoNia.Cad, not the real library.
+
+namespace Xbim.Ifc2x3.SharedBldgElements
+{
+    using Xbim.Ifc2x3.ProductExtension;
+
+    public class IfcWindow : IfcBuildingElement
+    {
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot), which no registry serves.
+using System.Collections.ObjectModel;
+
+namespace devDept.Eyeshot
+{
+    /// <summary>The line types, looked up by name.</summary>
+    public class LineTypeKeyedCollection : KeyedCollection<string, LineType>
+    {
+        protected override string GetKeyForItem(LineType item)
+        {
+            return item.Name;
+        }
+
+        /// <summary>Adds the line type, replacing the one of the same name.</summary>
+        public void AddOrReplace(LineType item)
+        {
+            if (Contains(item.Name))
+                Remove(item.Name);
+            Add(item);
+        }
+    }
+}
