@@ -25,6 +25,11 @@ namespace ValvoNia.Base
 
         public delegate void LogWriterHandler(string message, string module, string value);
 
+        /// <summary>
+        /// Module tag of warning entries (WriteLog(ex, message, Log.WARNING)).
+        /// </summary>
+        public const string WARNING = "WARNING";
+
         #endregion
 
         #region Classes

@@ -252,6 +252,12 @@ namespace ValvoNia.Base
         /// </summary>
         public static string TempDirectory => Path.GetTempPath();
 
+        /// <summary>
+        /// The name of the temporary CAM file an import writes in TempDirectory (and the name given
+        /// to the CAM pieces read from an import).
+        /// </summary>
+        public static string TempImportCamFileName => "ImportCam.cam";
+
         public static string PackageName { get; set; }
 
         /// <summary>

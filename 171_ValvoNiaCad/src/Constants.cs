@@ -105,5 +105,27 @@ namespace ValvoNia.Cad {
         /// The square root 3
         /// </summary>
         public const double Sqrt3 = 1.7320508075688772;
+
+        /// <summary>
+        /// Texts of the CAM job line that Blocs/CamItem reads and writes. In the version that piece
+        /// comes from they are hidden strings, and their ids did not come with the commit, so each
+        /// one throws NotSupportedException when read.
+        /// </summary>
+        private static string MissingText(string name)
+        {
+            throw new System.NotSupportedException("Constants." + name + ": its hidden-string id did not come with the commit");
+        }
+
+        public static string get_not_name => MissingText(nameof(get_not_name));
+        public static string get_cst_job => MissingText(nameof(get_cst_job));
+        public static string get_cst_job1 => MissingText(nameof(get_cst_job1));
+        public static string get_cst_job2 => MissingText(nameof(get_cst_job2));
+        public static string get_axe => MissingText(nameof(get_axe));
+        public static string get_axe3 => MissingText(nameof(get_axe3));
+        public static string get_axe5 => MissingText(nameof(get_axe5));
+        public static string get_px => MissingText(nameof(get_px));
+        public static string get_py => MissingText(nameof(get_py));
+        public static string get_pz => MissingText(nameof(get_pz));
+        public static string get_pnf => MissingText(nameof(get_pnf));
     }
 }

@@ -421,11 +421,28 @@ namespace SmartXLS
         /// <summary>Reads a CSV file into the first sheet, with CSVSeparator (a comma while it is 0).</summary>
         public void readCSV(string fileName)
         {
+            readCSV(File.ReadAllLines(fileName, Encoding.Default), Path.GetFileNameWithoutExtension(fileName));
+        }
+
+        /// <summary>Reads CSV text from the stream into the first sheet, as readCSV(fileName) does.</summary>
+        public void readCSV(Stream stream)
+        {
+            var lines = new List<string>();
+            using (var reader = new StreamReader(stream, Encoding.Default))
+            {
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                    lines.Add(line);
+            }
+            readCSV(lines.ToArray(), "Sheet1");
+        }
+
+        private void readCSV(string[] lines, string sheetName)
+        {
             Clear();
-            var sheet = new SheetData { Name = Path.GetFileNameWithoutExtension(fileName) };
+            var sheet = new SheetData { Name = sheetName };
             sheets.Add(sheet);
             char separator = CSVSeparator != 0 ? CSVSeparator : ',';
-            string[] lines = File.ReadAllLines(fileName, Encoding.Default);
             for (int row = 0; row < lines.Length; row++)
             {
                 string[] values = lines[row].Split(separator);

@@ -553,7 +553,10 @@ namespace ValvoNia.Base.Enums
         /// Utilisition du maximum
         /// </summary>
         [TradKeyWord("Maximum")]
-        Maximum = 1
+        Maximum = 1,
+
+        /// <summary>Named only by AngleConverter, a piece of another version; nothing else in this version sets it.</summary>
+        ToMm = 2
     }
 
     /// <summary>
@@ -914,7 +917,18 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Leadcut")]
         Leadcut = 1,                   //  Coupe d'ange ("Leadcut)
         [TradKeyWord("Scribing")]
-        Scribing = 2                   //  Scribing
+        Scribing = 2,                  //  Scribing
+
+        /// <summary>Lead-cut modes named only by Cam pieces of another version (CCam.17/18/19, CamHelper, AngleConverter); nothing in this version sets them outside those pieces.</summary>
+        Robot = 3,
+        With = 4,
+        Dissociated = 5,
+        Purge = 6,
+        Prog = 7,
+        FlangeRightMinus = 8,
+
+        /// <summary>Named only by CMacro.4 (LeadCutTest), a piece of another version; nothing in this version sets it.</summary>
+        FermerPasIncrementNumBloc = 9
     }
 
     /// <summary>
@@ -1697,7 +1711,20 @@ namespace ValvoNia.Base.Enums
         Plate,
         UnmanagedProfile,  //!  Profilé non reconnu 
         ComplexPart, //!  Pièce complexe
-        CustomProfile
+        CustomProfile,
+
+        /// <summary>Named only by CCam.18 (AnalyzeCuts, read from header "o.algo"), a piece of another version; nothing in this version sets them.</summary>
+        Extended,
+        ExtendedNotch,
+
+        /// <summary>Header analysis codes 0 to 6 named only by CamConverter.4 (GetPartAnalysis), a piece of another version; nothing else in this version sets them.</summary>
+        Default,
+        FinalAssembly,
+        StructureAssembly,
+        NestedStraight,
+        SerialNumerotation,
+        SerialNumerotationStraight,
+        IgnoreInModel
     };
 
     /// <summary>
@@ -1953,7 +1980,13 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// Retournement avec rotation complete (180°)
         /// </summary>
-        Rotation = 3
+        Rotation = 3,
+
+        /// <summary>States named only by the CAM job line (Blocs/CamItem), a piece of another version; nothing else in this version sets them.</summary>
+        Number = 4,
+        X = 5,
+        Y = 6,
+        Z = 7
     }
 
     /// <summary>

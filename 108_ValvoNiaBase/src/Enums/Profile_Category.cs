@@ -110,6 +110,502 @@ namespace ValvoNia.Base.Enums
         [XmlEnum(Name = "TMP")]
         TMP,
         [XmlEnum(Name = "StdFlats")]
-        StdFlats
+        StdFlats,
+        /// <summary>
+        /// Names of the DSTV import and the CAM code that no letter is pinned to: each keeps a value of its own,
+        /// above the character codes, so no two members share a value.
+        /// </summary>
+        [XmlEnum(Name = "NON_REQUEST")]
+        NON_REQUEST = 256,
+        [XmlEnum(Name = "PRF_BI")]
+        PRF_BI,
+        [XmlEnum(Name = "PRF_CAISSON")]
+        PRF_CAISSON,
+        [XmlEnum(Name = "PRF_G")]
+        PRF_G,
+        [XmlEnum(Name = "PRF_OMEGA")]
+        PRF_OMEGA,
+        [XmlEnum(Name = "PRF_OUV")]
+        PRF_OUV,
+        [XmlEnum(Name = "PRF_PLAQUE")]
+        PRF_PLAQUE,
+        [XmlEnum(Name = "PRF_PLATELAGE")]
+        PRF_PLATELAGE,
+        [XmlEnum(Name = "PRF_TOLE")]
+        PRF_TOLE,
+        [XmlEnum(Name = "PRF_Z")]
+        PRF_Z,
+        [XmlEnum(Name = "PROFIL_D")]
+        PROFIL_D,
+        [XmlEnum(Name = "PROFIL_RO_50")]
+        PROFIL_RO_50,
+        [XmlEnum(Name = "PROFIL_RU_50")]
+        PROFIL_RU_50,
+        [XmlEnum(Name = "PROF_B")]
+        PROF_B,
+        [XmlEnum(Name = "PROF_C")]
+        PROF_C,
+        [XmlEnum(Name = "PROF_D")]
+        PROF_D,
+        [XmlEnum(Name = "PROF_H")]
+        PROF_H,
+        [XmlEnum(Name = "PROF_I")]
+        PROF_I,
+        [XmlEnum(Name = "PROF_L")]
+        PROF_L,
+        [XmlEnum(Name = "PROF_PLAQUE")]
+        PROF_PLAQUE,
+        [XmlEnum(Name = "PROF_T")]
+        PROF_T,
+        [XmlEnum(Name = "PROF_U")]
+        PROF_U,
+        [XmlEnum(Name = "Plate")]
+        Plate,
+        [XmlEnum(Name = "Unknown")]
+        Unknown,
+        [XmlEnum(Name = "AC")]
+        AC,
+        [XmlEnum(Name = "ANGLE")]
+        ANGLE,
+        [XmlEnum(Name = "AsymmetricI")]
+        AsymmetricI,
+        [XmlEnum(Name = "BF")]
+        BF,
+        [XmlEnum(Name = "BFM")]
+        BFM,
+        [XmlEnum(Name = "BI")]
+        BI,
+        [XmlEnum(Name = "BLOC")]
+        BLOC,
+        [XmlEnum(Name = "BLOCAREAS")]
+        BLOCAREAS,
+        [XmlEnum(Name = "BLOCK5")]
+        BLOCK5,
+        [XmlEnum(Name = "BLOCK6")]
+        BLOCK6,
+        [XmlEnum(Name = "Beams")]
+        Beams,
+        [XmlEnum(Name = "Biais")]
+        Biais,
+        [XmlEnum(Name = "Boite")]
+        Boite,
+        [XmlEnum(Name = "C1")]
+        C1,
+        [XmlEnum(Name = "C2")]
+        C2,
+        [XmlEnum(Name = "C3")]
+        C3,
+        [XmlEnum(Name = "CAD_COLUMN_H")]
+        CAD_COLUMN_H,
+        [XmlEnum(Name = "CAD_COLUMN_I")]
+        CAD_COLUMN_I,
+        [XmlEnum(Name = "CC")]
+        CC,
+        [XmlEnum(Name = "CC_R")]
+        CC_R,
+        [XmlEnum(Name = "CHANEAU")]
+        CHANEAU,
+        [XmlEnum(Name = "CLOSED_JOIST")]
+        CLOSED_JOIST,
+        [XmlEnum(Name = "CNA")]
+        CNA,
+        [XmlEnum(Name = "CNIC")]
+        CNIC,
+        [XmlEnum(Name = "CORNIERC")]
+        CORNIERC,
+        [XmlEnum(Name = "CORNIERE")]
+        CORNIERE,
+        [XmlEnum(Name = "CORNIERE_ANGLE")]
+        CORNIERE_ANGLE,
+        [XmlEnum(Name = "CORNIERE_BREVIAIRE")]
+        CORNIERE_BREVIAIRE,
+        [XmlEnum(Name = "CORNIERE_LAMINEE")]
+        CORNIERE_LAMINEE,
+        [XmlEnum(Name = "CORNIER_INEGAUX")]
+        CORNIER_INEGAUX,
+        [XmlEnum(Name = "CSEC")]
+        CSEC,
+        [XmlEnum(Name = "CTUBE")]
+        CTUBE,
+        [XmlEnum(Name = "CUST")]
+        CUST,
+        [XmlEnum(Name = "C_HALF_SECTION")]
+        C_HALF_SECTION,
+        [XmlEnum(Name = "C_R")]
+        C_R,
+        [XmlEnum(Name = "C_SECTION")]
+        C_SECTION,
+        [XmlEnum(Name = "Cadre")]
+        Cadre,
+        [XmlEnum(Name = "Cassette")]
+        Cassette,
+        [XmlEnum(Name = "Catie")]
+        Catie,
+        [XmlEnum(Name = "Chambranle")]
+        Chambranle,
+        [XmlEnum(Name = "Chanfrein")]
+        Chanfrein,
+        [XmlEnum(Name = "Charniere")]
+        Charniere,
+        [XmlEnum(Name = "Circulaire")]
+        Circulaire,
+        [XmlEnum(Name = "Clei")]
+        Clei,
+        [XmlEnum(Name = "Coffre")]
+        Coffre,
+        [XmlEnum(Name = "Cone")]
+        Cone,
+        [XmlEnum(Name = "Conformateur_3_Cotes_OPF")]
+        Conformateur_3_Cotes_OPF,
+        [XmlEnum(Name = "Conformateur_Opf_C_Inv")]
+        Conformateur_Opf_C_Inv,
+        [XmlEnum(Name = "Cornier_Non_Symetrique")]
+        Cornier_Non_Symetrique,
+        [XmlEnum(Name = "Corrugated")]
+        Corrugated,
+        [XmlEnum(Name = "Curved")]
+        Curved,
+        [XmlEnum(Name = "Custom")]
+        Custom,
+        [XmlEnum(Name = "Cylindre")]
+        Cylindre,
+        [XmlEnum(Name = "D1")]
+        D1,
+        [XmlEnum(Name = "D2")]
+        D2,
+        [XmlEnum(Name = "Dimension")]
+        Dimension,
+        [XmlEnum(Name = "E1")]
+        E1,
+        [XmlEnum(Name = "E2")]
+        E2,
+        [XmlEnum(Name = "E3")]
+        E3,
+        [XmlEnum(Name = "EH")]
+        EH,
+        [XmlEnum(Name = "Essential_Contour")]
+        Essential_Contour,
+        [XmlEnum(Name = "Essential_contour")]
+        Essential_contour,
+        [XmlEnum(Name = "FABRICATED_BEAM")]
+        FABRICATED_BEAM,
+        [XmlEnum(Name = "FB")]
+        FB,
+        [XmlEnum(Name = "FEUILLARD")]
+        FEUILLARD,
+        [XmlEnum(Name = "FLAT")]
+        FLAT,
+        [XmlEnum(Name = "FU02")]
+        FU02,
+        [XmlEnum(Name = "FU02S")]
+        FU02S,
+        [XmlEnum(Name = "Fillet")]
+        Fillet,
+        [XmlEnum(Name = "Flat")]
+        Flat,
+        [XmlEnum(Name = "Flog")]
+        Flog,
+        [XmlEnum(Name = "Fraise1")]
+        Fraise1,
+        [XmlEnum(Name = "Fraise2")]
+        Fraise2,
+        [XmlEnum(Name = "Fraise3")]
+        Fraise3,
+        [XmlEnum(Name = "Fraise4")]
+        Fraise4,
+        [XmlEnum(Name = "Fraise5")]
+        Fraise5,
+        [XmlEnum(Name = "Fraise6")]
+        Fraise6,
+        [XmlEnum(Name = "Fraise7")]
+        Fraise7,
+        [XmlEnum(Name = "Fraise8")]
+        Fraise8,
+        [XmlEnum(Name = "Fraise9")]
+        Fraise9,
+        [XmlEnum(Name = "GUSSET")]
+        GUSSET,
+        [XmlEnum(Name = "HAUNCHED_BEAM")]
+        HAUNCHED_BEAM,
+        [XmlEnum(Name = "HB")]
+        HB,
+        [XmlEnum(Name = "HEA")]
+        HEA,
+        [XmlEnum(Name = "HEB")]
+        HEB,
+        [XmlEnum(Name = "HEM")]
+        HEM,
+        [XmlEnum(Name = "H_DELTABEAM")]
+        H_DELTABEAM,
+        [XmlEnum(Name = "H_INSIDE_DELTABEAM")]
+        H_INSIDE_DELTABEAM,
+        [XmlEnum(Name = "Hexagone")]
+        Hexagone,
+        [XmlEnum(Name = "Hsshss")]
+        Hsshss,
+        [XmlEnum(Name = "I1")]
+        I1,
+        [XmlEnum(Name = "I2")]
+        I2,
+        [XmlEnum(Name = "I3")]
+        I3,
+        [XmlEnum(Name = "II")]
+        II,
+        [XmlEnum(Name = "II_R")]
+        II_R,
+        [XmlEnum(Name = "IPE")]
+        IPE,
+        [XmlEnum(Name = "IPER")]
+        IPER,
+        [XmlEnum(Name = "IPET")]
+        IPET,
+        [XmlEnum(Name = "IPN")]
+        IPN,
+        [XmlEnum(Name = "ISO")]
+        ISO,
+        [XmlEnum(Name = "IShapedAtypicalProfile")]
+        IShapedAtypicalProfile,
+        [XmlEnum(Name = "IShapedProfile")]
+        IShapedProfile,
+        [XmlEnum(Name = "IShapedStiffenerProfile")]
+        IShapedStiffenerProfile,
+        [XmlEnum(Name = "J_PLATE")]
+        J_PLATE,
+        [XmlEnum(Name = "L1")]
+        L1,
+        [XmlEnum(Name = "L135")]
+        L135,
+        [XmlEnum(Name = "L2")]
+        L2,
+        [XmlEnum(Name = "L30")]
+        L30,
+        [XmlEnum(Name = "LL")]
+        LL,
+        [XmlEnum(Name = "LOW_BEAM")]
+        LOW_BEAM,
+        [XmlEnum(Name = "Milled__circular_mold_")]
+        Milled__circular_mold_,
+        [XmlEnum(Name = "NO_PROCESSING")]
+        NO_PROCESSING,
+        [XmlEnum(Name = "NULL")]
+        NULL,
+        [XmlEnum(Name = "OMEGA")]
+        OMEGA,
+        [XmlEnum(Name = "OPENED_JOIST")]
+        OPENED_JOIST,
+        [XmlEnum(Name = "Other")]
+        Other,
+        [XmlEnum(Name = "Oust")]
+        Oust,
+        [XmlEnum(Name = "P2")]
+        P2,
+        [XmlEnum(Name = "P8")]
+        P8,
+        [XmlEnum(Name = "PALPLANCHE")]
+        PALPLANCHE,
+        [XmlEnum(Name = "PALPLANCHE_Z")]
+        PALPLANCHE_Z,
+        [XmlEnum(Name = "PHONIX")]
+        PHONIX,
+        [XmlEnum(Name = "PLAT")]
+        PLAT,
+        [XmlEnum(Name = "PLATE")]
+        PLATE,
+        [XmlEnum(Name = "PLATINE")]
+        PLATINE,
+        [XmlEnum(Name = "PLAT_LAMINE")]
+        PLAT_LAMINE,
+        [XmlEnum(Name = "PLAT_LAMINE_EPAIS")]
+        PLAT_LAMINE_EPAIS,
+        [XmlEnum(Name = "PLAT_LAMINE_EPAIS_ANGLE")]
+        PLAT_LAMINE_EPAIS_ANGLE,
+        [XmlEnum(Name = "PROF_PLAN")]
+        PROF_PLAN,
+        [XmlEnum(Name = "PROF_TOLE_DEVELLOPPE")]
+        PROF_TOLE_DEVELLOPPE,
+        [XmlEnum(Name = "PROF_TOLE_PLAN")]
+        PROF_TOLE_PLAN,
+        [XmlEnum(Name = "P_C")]
+        P_C,
+        [XmlEnum(Name = "P_Omega")]
+        P_Omega,
+        [XmlEnum(Name = "P_SECTION")]
+        P_SECTION,
+        [XmlEnum(Name = "P_U")]
+        P_U,
+        [XmlEnum(Name = "Parcloses")]
+        Parcloses,
+        [XmlEnum(Name = "Pipe")]
+        Pipe,
+        [XmlEnum(Name = "Planche")]
+        Planche,
+        [XmlEnum(Name = "Plat")]
+        Plat,
+        [XmlEnum(Name = "Plat_INF")]
+        Plat_INF,
+        [XmlEnum(Name = "Plate_Part_Assembly")]
+        Plate_Part_Assembly,
+        [XmlEnum(Name = "Plate_Part_Weld")]
+        Plate_Part_Weld,
+        [XmlEnum(Name = "Plate_Weld")]
+        Plate_Weld,
+        [XmlEnum(Name = "Plates")]
+        Plates,
+        [XmlEnum(Name = "Prb_Custom")]
+        Prb_Custom,
+        [XmlEnum(Name = "Prb_Mex")]
+        Prb_Mex,
+        [XmlEnum(Name = "Prb_Sms")]
+        Prb_Sms,
+        [XmlEnum(Name = "Profilé_HP")]
+        Profilé_HP,
+        [XmlEnum(Name = "Prisme")]
+        Prisme,
+        [XmlEnum(Name = "Pyramide")]
+        Pyramide,
+        [XmlEnum(Name = "QSPEC")]
+        QSPEC,
+        [XmlEnum(Name = "RCT")]
+        RCT,
+        [XmlEnum(Name = "RD")]
+        RD,
+        [XmlEnum(Name = "RD_TUBE")]
+        RD_TUBE,
+        [XmlEnum(Name = "RHS")]
+        RHS,
+        [XmlEnum(Name = "RND")]
+        RND,
+        [XmlEnum(Name = "RO")]
+        RO,
+        [XmlEnum(Name = "RU")]
+        RU,
+        [XmlEnum(Name = "RectangleHollow")]
+        RectangleHollow,
+        [XmlEnum(Name = "Rectangular")]
+        Rectangular,
+        [XmlEnum(Name = "Rhsmm")]
+        Rhsmm,
+        [XmlEnum(Name = "Round_Bar")]
+        Round_Bar,
+        [XmlEnum(Name = "S0")]
+        S0,
+        [XmlEnum(Name = "S1")]
+        S1,
+        [XmlEnum(Name = "SB")]
+        SB,
+        [XmlEnum(Name = "SE_LIST")]
+        SE_LIST,
+        [XmlEnum(Name = "SHS")]
+        SHS,
+        [XmlEnum(Name = "SIMPLE_WAIST_BEAM")]
+        SIMPLE_WAIST_BEAM,
+        [XmlEnum(Name = "SOLIN")]
+        SOLIN,
+        [XmlEnum(Name = "Simple_Queue_Hironde")]
+        Simple_Queue_Hironde,
+        [XmlEnum(Name = "Slot")]
+        Slot,
+        [XmlEnum(Name = "SquaredTube")]
+        SquaredTube,
+        [XmlEnum(Name = "Surfacique")]
+        Surfacique,
+        [XmlEnum(Name = "T1")]
+        T1,
+        [XmlEnum(Name = "T2")]
+        T2,
+        [XmlEnum(Name = "T45")]
+        T45,
+        [XmlEnum(Name = "TE")]
+        TE,
+        [XmlEnum(Name = "TOP")]
+        TOP,
+        [XmlEnum(Name = "TPRL")]
+        TPRL,
+        [XmlEnum(Name = "TT")]
+        TT,
+        [XmlEnum(Name = "TU")]
+        TU,
+        [XmlEnum(Name = "TUBE")]
+        TUBE,
+        [XmlEnum(Name = "TUBE_RECTANGULAIRE")]
+        TUBE_RECTANGULAIRE,
+        [XmlEnum(Name = "TUBULAR_PROFILE")]
+        TUBULAR_PROFILE,
+        [XmlEnum(Name = "Tambour")]
+        Tambour,
+        [XmlEnum(Name = "Tetra")]
+        Tetra,
+        [XmlEnum(Name = "Tole")]
+        Tole,
+        [XmlEnum(Name = "Trapezoide")]
+        Trapezoide,
+        [XmlEnum(Name = "TrapezoideH")]
+        TrapezoideH,
+        [XmlEnum(Name = "TrapezoideV")]
+        TrapezoideV,
+        [XmlEnum(Name = "Triangle")]
+        Triangle,
+        [XmlEnum(Name = "Tround")]
+        Tround,
+        [XmlEnum(Name = "Tube")]
+        Tube,
+        [XmlEnum(Name = "Tube1")]
+        Tube1,
+        [XmlEnum(Name = "Tube2")]
+        Tube2,
+        [XmlEnum(Name = "Tube_Carre")]
+        Tube_Carre,
+        [XmlEnum(Name = "Tube_Rectangulaire")]
+        Tube_Rectangulaire,
+        [XmlEnum(Name = "Tube_Rond")]
+        Tube_Rond,
+        [XmlEnum(Name = "Tubulaire_Carre")]
+        Tubulaire_Carre,
+        [XmlEnum(Name = "Tubulaire_Fermee_Carre")]
+        Tubulaire_Fermee_Carre,
+        [XmlEnum(Name = "Tubulaire_Fermee_Rectangulaire")]
+        Tubulaire_Fermee_Rectangulaire,
+        [XmlEnum(Name = "Tubulaire_Rectangulaire")]
+        Tubulaire_Rectangulaire,
+        [XmlEnum(Name = "Tuyau")]
+        Tuyau,
+        [XmlEnum(Name = "U1")]
+        U1,
+        [XmlEnum(Name = "U2")]
+        U2,
+        [XmlEnum(Name = "U3")]
+        U3,
+        [XmlEnum(Name = "UU")]
+        UU,
+        [XmlEnum(Name = "UW")]
+        UW,
+        [XmlEnum(Name = "U_")]
+        U_,
+        [XmlEnum(Name = "U_Non_Symetrique")]
+        U_Non_Symetrique,
+        [XmlEnum(Name = "U_Symetrique")]
+        U_Symetrique,
+        [XmlEnum(Name = "Ufo")]
+        Ufo,
+        [XmlEnum(Name = "Undefined")]
+        Undefined,
+        [XmlEnum(Name = "Unknown1")]
+        Unknown1,
+        [XmlEnum(Name = "Unknown2")]
+        Unknown2,
+        [XmlEnum(Name = "VARIABLE_OPENED_JOIST")]
+        VARIABLE_OPENED_JOIST,
+        [XmlEnum(Name = "Xround")]
+        Xround,
+        [XmlEnum(Name = "Z1")]
+        Z1,
+        [XmlEnum(Name = "Z2")]
+        Z2,
+        [XmlEnum(Name = "Z3")]
+        Z3,
+        [XmlEnum(Name = "Zround")]
+        Zround,
+        [XmlEnum(Name = "boi")]
+        boi
     }
 }

@@ -16,6 +16,7 @@ namespace ValvoNia.Base.Enums
         Ifc,
         Autodesk,
         CustomerInterface,
-        Ncx
+        Ncx,
+        Elrarel
     }
 }

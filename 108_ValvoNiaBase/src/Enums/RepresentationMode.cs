@@ -8,6 +8,10 @@ namespace ValvoNia.Base.Enums
     {
         European = 0,
         Adaptive = 1,
-        American = 2
+        American = 2,
+
+        /// <summary>Named only by CCam.30 (GetRepresentationMode: "A" planar, "P" 3D), a piece of another version; nothing else in this version sets them.</summary>
+        ThreeD = 3,
+        Planar = 4
     }
 }

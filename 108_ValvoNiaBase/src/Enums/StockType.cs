@@ -19,6 +19,13 @@ namespace ValvoNia.Base.Enums
         Commande_Plan = 10,
         Stock_reserve_Plan = 11,
         Stock_chute_plan = 12,
-        Approvisionnement_Non_Gere = 13
+        Approvisionnement_Non_Gere = 13,
+
+        /// <summary>Bar kinds named only by CamBar.BarTyp, a piece of another version; nothing else in this version sets them.</summary>
+        TUBE = 14,
+        PROFILE = 15,
+        ROUND = 16,
+        ROUND_FREE = 17,
+        TUBE_FREE = 18
     }
 }

@@ -95,6 +95,23 @@ namespace ValvoNia.Base.Enums
         Transformation_Percage = Transformation + (2 << 16),//131089
         Transformation_Grugeage = Transformation + (4 << 16),//262161
         Transformation_Pliage = Transformation + (8 << 16),//524305
-        Transformation_Chanfrein = Transformation + (16 << 16)//1048593
+        Transformation_Chanfrein = Transformation + (16 << 16),//1048593
+
+        /// <summary>Status requests named only by CCam.16 (UpdateStatus), a piece of another version; nothing in this version sets them.</summary>
+        PR_MAR00 = 101,
+        PR_MAR10 = 102,
+        P_MACRO = 103,
+        P_SCRIBING = 104,
+        P_NOTCH_MACRO = 105,
+        P_INCOMPLET = 106,
+        P_MILLING_GENERIC = 107,
+        P_CHANFREIN_LAME = 108,
+        P_CHANFREIN_CHIEN = 109,
+        P_CHANFREIN_LAMEESCARRE = 110,
+        P_SCRIBING_GENERIC = 111,
+        P_AUTOMATIQUE = 112,
+
+        /// <summary>Correspondence of an unmapped tooling, named only by CamConverter.27 (PartUnmappedTooling.ToCam), a piece of another version; nothing else in this version sets it.</summary>
+        Indifférent = 113
     }
 }

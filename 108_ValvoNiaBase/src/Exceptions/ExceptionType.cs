@@ -15,5 +15,8 @@ namespace ValvoNia.Base.Exceptions
     {
         Warning = 0,
         Error = 1,
+
+        /// <summary>Named only by ArcException, a piece of another version.</summary>
+        Info = 2,
     }
 }

@@ -11,6 +11,18 @@ namespace ValvoNia.Base.Extensions
 {
     public static class ObjectExtensions
     {
+        /// <summary>
+        /// Plain null tests, so a chain of checks reads as calls on the value.
+        /// </summary>
+        public static bool IsNull(this Object value)
+        {
+            return value == null;
+        }
+
+        public static bool IsNotNull(this Object value)
+        {
+            return value != null;
+        }
 
         public static String ToTrim(this Object value)
         {

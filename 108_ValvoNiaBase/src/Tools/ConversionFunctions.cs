@@ -530,7 +530,7 @@ namespace ValvoNia.Base.Tools
         /// <summary>
         /// The bytes of a text (UTF-8).
         /// </summary>
-        public static byte[] StringToByte(string text)
+        public static byte[] StringToByte(this string text)
         {
             return text == null ? null : System.Text.Encoding.UTF8.GetBytes(text);
         }
@@ -546,7 +546,7 @@ namespace ValvoNia.Base.Tools
         /// <summary>
         /// Compresses bytes (gzip) for storing in the database.
         /// </summary>
-        public static byte[] ByteZip(byte[] bytes)
+        public static byte[] ByteZip(this byte[] bytes)
         {
             if (bytes == null) return null;
             using (MemoryStream output = new MemoryStream())

@@ -171,7 +171,7 @@ namespace ValvoNia.Base.Tools
 
 		/// <param name="value">value to convert in unicode format.</param>
 		/// <returns>the value in unicode format.</returns>
-		public static String ToUnicode(String value, CodePage? codePage = null)
+		public static String ToUnicode(this String value, CodePage? codePage = null)
 		{
 			// On part du principe que le programme n'est pas en unicode.
 			System.Text.Encoding defaultEncoding = System.Text.Encoding.Default;

@@ -224,7 +224,7 @@ namespace ValvoNia.Cad.Autocad
                 // A file is only written in technical debug mode and when the options ask for it.
                 if (Variables.IsModeDebugTech && options.WriteCam3D)
                 {
-                    fileName = Path.ChangeExtension(dxfFile.FileName, Variables.FileExtension);
+                    fileName = Path.ChangeExtension(dxfFile.FileName, CadFile.Extension_SP);
 
                     if (System.IO.Directory.Exists(Variables.TempDirectory))
                     {

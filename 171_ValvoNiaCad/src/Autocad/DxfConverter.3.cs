@@ -88,7 +88,7 @@ namespace ValvoNia.Cad.Autocad
                 return new PartContour()
                 {
                     Origin = ToolingOrigin.Imported,
-                    Type = outline ? PartContourType.Outline : PartContourType.Contour, 
+                    Type = outline ? PartContourType.Outline : PartContourType.Inline, 
                     Plane = DxfHelper.ConvertDxfPlaneToCam3DPlane(tooling.DxfFace.Plane)
                 };
             }
@@ -311,7 +311,7 @@ namespace ValvoNia.Cad.Autocad
                     if (tooling.Path3D.Curves[0] is Geometry.Geometry3D.Ellipse3D)
                     {
                         Geometry.Geometry3D.Ellipse3D ellipse3D = tooling.Path3D.Curves[0] as Geometry.Geometry3D.Ellipse3D;
-                        Graphics.EyeshotHelper.ToEllipse(ellipse3D);
+                        Cad.Graphics.EyeshotHelper.ToEllipse(ellipse3D);
                         CamHole camHole = new CamHole();
                         // The imported options are copied so the edits below don't reach the
                         // DxfTooling. Without options, a default DrillingValue is used.
@@ -369,10 +369,10 @@ namespace ValvoNia.Cad.Autocad
 
         public static DxfFile CreateFile(string fileName, Part cam3DPart, AutocadExportOptions exportOptions)
         {
-            // The file is created under the given name and filled from the part by SaveAs before
+            // The file is created under the given name and filled from the part by ConvertCam3DPartToDxfPart before
             // being returned.
             DxfFile file = new DxfFile(fileName);
-            SaveAs(file, cam3DPart, exportOptions);
+            ConvertCam3DPartToDxfPart(file, cam3DPart, exportOptions);
             return file;
         }
     }

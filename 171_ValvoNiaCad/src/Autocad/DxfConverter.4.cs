@@ -31,7 +31,7 @@ namespace ValvoNia.Cad.Autocad
 
             if (opts.CreateHeader == true)
             {
-                CreatePartHeader(dPart, p, 1);
+                GenerateNomenclature(dPart, p, 1);
             }
 
             // Pre-drill holes are added only when drillings are exported and at least one tapping
@@ -49,7 +49,7 @@ namespace ValvoNia.Cad.Autocad
                         foreach (var hol in holes)
                         {
                             var tap = opts.TappingOptions?.Tools?.Where(
-                                    t => t.Diameter == hol.GetOption(PartHoleOptionType.Tapping).Diameter
+                                    t => t.TappedDiameter == hol.GetOption(PartHoleOptionType.Tapping).Diameter
                                 )
                                 .FirstOrDefault();
 
@@ -79,7 +79,7 @@ namespace ValvoNia.Cad.Autocad
 
             foreach (var pt in p.GetToolings())
             {
-                if (pt.Status != ToolingStatus.Enabled)
+                if (pt.Status != ToolingStatus.Normal)
                     continue;
 
                 var ph = pt as PartHole;
@@ -140,7 +140,7 @@ namespace ValvoNia.Cad.Autocad
             }
             else if (type == ToolingType.Marking)
             {
-                ConvertCam3DMarkingToDxfEntity(face, (PartMarking)pt, opts);
+                GenerateMarking(face, (PartMarking)pt, opts);
             }
             else
             {
@@ -162,13 +162,13 @@ namespace ValvoNia.Cad.Autocad
                 scale *= 1 / 25.4;
             // With the default unit the drawing follows the part's own unit, so only inch parts
             // are divided by 25.4. An explicit imperial choice converts regardless of the part.
-            if (opts.UnitType == DxfExportUnitType.Default && p.Part.Unit == Unite.inch)
+            if (opts.UnitType == DxfExportUnitType.Default && p.Part.Unit == Unite.Imperial)
                 scale *= 1 / 25.4;
 
             // prendo il layer in base al tipo di utensile
             var t = DxfHelper.ConvertCam3DToolingToDxfTooling(p.ToolingType);
 
-            var l = ConvertOrCreateCam3DToolingTypeToDxfLayer(
+            var l = GenerateLayer(
                 f.DxfPart.DxfFile,
                 t,
                 opts
@@ -236,7 +236,7 @@ namespace ValvoNia.Cad.Autocad
             AutocadExportOptions opts
         )
         {
-            var l = ConvertOrCreateCam3DToolingTypeToDxfLayer(
+            var l = GenerateLayer(
                 f.DxfPart.DxfFile,
                 DxfToolingType.Drilling,
                 opts
@@ -252,8 +252,8 @@ namespace ValvoNia.Cad.Autocad
 
             var l2 = new List<DxfEntity>();
 
-            // NoThrough gives a single point. Any other pointing type draws a cross.
-            if (opts.PointingType == PointingTypeEnum.NoThrough)
+            // ByPoint gives a single point. Any other pointing type draws a cross.
+            if (opts.PointingType == DxfExportPointingType.ByPoint)
             {
                 var d = new DxfEntity();
                 // Pointing holes ignore the export scale and unit conversion, so their position

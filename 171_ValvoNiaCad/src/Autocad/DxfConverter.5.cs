@@ -28,7 +28,7 @@ namespace ValvoNia.Cad.Autocad
                 scale *= 1 / 25.4;
             else if (options.UnitType == DxfExportUnitType.Default)
             {
-                if (marking.Part.Unit == Unite.Inch)
+                if (marking.Part.Unit == Unite.Imperial)
                     scale *= 1 / 25.4;
             }
 
@@ -298,13 +298,13 @@ namespace ValvoNia.Cad.Autocad
                         var gap = options.Precision / (part.Nomenclature.Scale > 0 ? part.Nomenclature.Scale : 1);
                         if (calculateByOptions != false)
                         {
-                            DxfConverter.ExplodeProfile(part, options, selectedItems);
+                            DxfConverter.ReadDrilling(part, options, selectedItems);
                         }
                         else
                         {
-                            DxfConverter.ExplodedProfile(part);
+                            DxfConverter.AddSurface(part);
                         }
-                        DxfConverter.Extrude(part, options, gap);
+                        DxfConverter.CreateAutomaticFaces(part, options, gap);
                         double hi = gap;
                         // A sub-unit gap on a scaled drawing is replaced by a wider tolerance for
                         // merging, stepped by scale band. For example, a precision of 0.01 at
@@ -337,10 +337,10 @@ namespace ValvoNia.Cad.Autocad
                         // Vertices are merged before segments, and both must run before face
                         // dimensions and tooling are computed. Those later steps work on the
                         // merged outline.
-                        DxfConverter.MergeVertexes(part, options.ManageOpenedOutlines, hi);
-                        DxfConverter.MergeSegments(part, hi);
-                        DxfConverter.ComputeFaceDimensions(part);
-                        DxfConverter.ComputeFacesTooling(part);
+                        DxfConverter.ConvertMoveExternalOutlines(part, options.ManageOpenedOutlines, hi);
+                        DxfConverter.ConvertMoveLocalOutlines(part, hi);
+                        DxfConverter.PositionFaces(part);
+                        DxfConverter.ToolingOperation(part);
                         if (calculateByOptions != false)
                         {
                             // Faces whose plane ended as Auto, Ignore or Undefined are dropped

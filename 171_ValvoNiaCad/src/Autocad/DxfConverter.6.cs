@@ -172,7 +172,7 @@ namespace ValvoNia.Cad.Autocad
                     if (tooling.ToolingType == DxfToolingType.Ignore)
                         continue;
                     
-                    toSplit.AddRange(SplitListOfItemToTravatureProfile(part, importOptions, tooling.GetEntitiesIndex(), travesType, tooling.ToolingType, face.Plane, tooling.ToolingProperties));
+                    toSplit.AddRange(GroupEntitiesToTooling(part, importOptions, tooling.GetEntitiesIndex(), travesType, tooling.ToolingType, face.Plane, tooling.ToolingProperties));
                 }
                 // Each face's toolings are replaced wholesale by their split profile pieces.
                 // Ignore toolings are not carried over, so they disappear from every face except

@@ -239,7 +239,7 @@ namespace ValvoNia.Cad.Autocad
 			//3D conversion
 			foreach (var t in out_tooling)
 			{
-				ConvertToNurbs(t, importOptions.NurbsLength, importOptions.Precision);
+				BuildToolingPath(t, importOptions.NurbsLength, importOptions.Precision);
 			}
 			return out_tooling;
         }

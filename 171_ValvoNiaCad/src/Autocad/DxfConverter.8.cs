@@ -373,11 +373,11 @@ namespace ValvoNia.Cad.Autocad
 				//Pour gérer le cas où on utilise autre chose que les millimètres.
 				double scale = part.Nomenclature.Scale > 0 ? part.Nomenclature.Scale : 1;
 				double tolerance = options.Precision / scale;
-				faz(part);
-				entitiesId = fbb(part, entitiesId, toolingType);
+				AddSurface(part);
+				entitiesId = ExtractLeadCut(part, entitiesId, toolingType);
 				DeleteEntities(part, entitiesId);
-				fba(part, entitiesId, toolingType, plane, toolingProperties);
-				fat(part, options, tolerance);
+				AddToTooling(part, entitiesId, toolingType, plane, toolingProperties);
+				CreateAutomaticFaces(part, options, tolerance);
 				double pathTolerance = tolerance;
 				// Paths get a coarser tolerance than entity matching when the drawing scale is set
 				// and the tolerance is below 1. The factor grows with the scale. For example, with
@@ -401,9 +401,9 @@ namespace ValvoNia.Cad.Autocad
 						pathTolerance = options.Precision * 1000;
 					}
 				}
-				fav(part, options.ManageOpenedOutlines, pathTolerance);
-				faw(part, pathTolerance);
-				fbc(part);
+				ConvertMoveExternalOutlines(part, options.ManageOpenedOutlines, pathTolerance);
+				ConvertMoveLocalOutlines(part, pathTolerance);
+				ToolingOperation(part);
 				// Faces are aligned last, once every tooling path has been built.
 				PositionFaces(part);
 			}

@@ -116,7 +116,7 @@ namespace ValvoNia.Cad.Autocad
                             {
                                 if (recalculate && opt != null)
                                 {
-                                    DxfTooling newT = CalculateTooling(part, opt, t.GetEntitiesIndex(), opt.Precision, t.ToolingType, f.Plane, t.ToolingProperties).FirstOrDefault();
+                                    DxfTooling newT = GroupEntitiesToTooling(part, opt, t.GetEntitiesIndex(), opt.Precision, t.ToolingType, f.Plane, t.ToolingProperties).FirstOrDefault();
                                     // When recalculation yields nothing, the tooling is dropped
                                     // rather than kept with stale geometry.
                                     if (newT == null)
@@ -232,7 +232,7 @@ namespace ValvoNia.Cad.Autocad
                         // single shape.
                         if (o1.Path3D.ContainArcs())
                         {
-                            o1.Path3D = o1.Path3D.GetWithoutMultiArcs();
+                            o1.Path3D.GetWithoutMultiArcs();
                         }
 
 
@@ -366,7 +366,7 @@ namespace ValvoNia.Cad.Autocad
         /// matching needs both layer and colour and automatic matching needs the layer only;
         /// otherwise only manual matching by colour applies, and automatic mode never matches.
         /// </summary>
-        private static DrillingValue ApplyOption(DxfEntity entity, List<DrillingOptions> opts, List<DxfLayer> layers, bool manual, bool useAcad2LtMode)
+        private static DrillingValue GetDrillingFromOptions(DxfEntity entity, List<DrillingOptions> opts, List<DxfLayer> layers, bool manual, bool useAcad2LtMode)
         { 
             foreach (DrillingOptions opt in opts)
             {

@@ -16,7 +16,7 @@ namespace ValvoNia.Cad.Autocad
         {
             if (dxf != null && dxf.Parts != null)
             {
-                foreach (var part in dxf.Parts)
+                foreach (DxfPart part in dxf.Parts)
                 {
                     // Every part is converted first, so each part's Cam3D is filled before the
                     // parts are merged.
@@ -74,11 +74,11 @@ namespace ValvoNia.Cad.Autocad
                     {
                         if (unpolygonize)
                         {
-                            tool.Path3D.Round();
+                            tool.Path3D.Round(1E-06);
                             tool.Path3D.Unpolygonize(Param.UnpolygonizeArcChordal);
                             // Rounding is repeated only when unpolygonizing produced arcs.
                             if (tool.Path3D.ContainArcs())
-                                tool.Path3D.Round();
+                                tool.Path3D.Round(1E-06);
                         }
 
                         var partToolings = ConvertTooling(tool);
@@ -158,7 +158,7 @@ namespace ValvoNia.Cad.Autocad
 
             // Profile dimensions are updated only after all toolings have been added.
             if (part.Cam3D.ProjectStructure.Parts != null && part.Cam3D.ProjectStructure.Parts.Count > 0) part.Cam3D.ProjectStructure.Parts.GetFirst().UpdatePartProfileDimensions();
-            FinalizeCam3D(part.Cam3D);
+            AddMissingContours(part.Cam3D);
         }
     }
 }

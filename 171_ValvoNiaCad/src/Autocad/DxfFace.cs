@@ -116,7 +116,7 @@ namespace ValvoNia.Cad.Autocad
 
             return null;
         }
-        public DxfTooling GetTooling(DxfToolingType toolingType, DxfToolingProperties toolProperties)
+        public DxfTooling GetTooling(DxfToolingType toolingType, DxfToolingProperties toolProperties = null)
         {
             // Properties are compared with ==, so a match needs that operator to report equality,
             // not only equal field values.

@@ -496,7 +496,7 @@ namespace ValvoNia.Cad.Autocad
                         // Any exception from opening or parsing, including a missing layer match,
                         // ends here. The result stays false unless it was already set from the
                         // reader.
-                        Log.WriteLog(ex, "Core.Cad.Autocad.DxfFile.Read()", base.FileFullPath, false);
+                        Log.WriteLog(ex, "Core.Cad.Autocad.DxfFile.Read()", base.FilePath, false);
                         errors.Add(new CadImportError(CadImportErrorLevel.Error, CadImportErrorMessage.FileRead));
                     }
                 }

@@ -143,7 +143,7 @@ namespace ValvoNia.Cad.Autocad
                         Name = IniMacroFile.MacroLines[47768]
                     };
                     dxfPart.Nomenclature.Profile = new ProfileView(profile_Plate);
-                    DxfConverter.ToolingAnalysis(dxfPart, options, update: true, null);
+                    DxfConverter.ToolingAnalysis(dxfPart, options, true, null);
                     // Only the first face's toolings are collected, so paths on any later face are
                     // ignored.
                     if (dxfPart.Faces != null && dxfPart.Faces.Count > 0 && dxfPart.Faces[0].Toolings != null &&

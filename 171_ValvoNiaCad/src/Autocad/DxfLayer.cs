@@ -37,6 +37,10 @@ namespace ValvoNia.Cad.Autocad
             }
         }
         Layer eyeshotlayer;
+        /// <summary>
+        /// The name of the Eyeshot layer.
+        /// </summary>
+        public string Name => eyeshotlayer?.Name;
         public DxfLayer(DxfFile dxffile, int id, Layer layer)
         {
             DxfFile = dxffile;

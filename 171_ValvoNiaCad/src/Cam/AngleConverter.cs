@@ -723,5 +723,13 @@ namespace ValvoNia.Cad.Cam
             Top = 0,
             Bottom = 1
         }
+        /// <summary>
+        /// Category value written in the header above. The class did not come with the commit; the
+        /// value is chosen.
+        /// </summary>
+        private static class Category
+        {
+            internal const string Flat = "Flat"; // chosen
+        }
     }
 }

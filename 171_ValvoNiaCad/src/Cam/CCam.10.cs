@@ -198,7 +198,7 @@ namespace ValvoNia.Cad.Cam
                                                                                                     // still adds both its end points. SortedList.Add
                                                                                                     // throws on a duplicate X key; the catch below then
                                                                                                     // makes the method return 0.
-                                                                                                    if (intersection == SegmentIntersectionType.None)
+                                                                                                    if (intersection == SegmentIntersectionType.Disjoint)
                                                                                                     {
                                                                                                         // Keys are X, so the points are kept in order along
                                                                                                         // the part length.

@@ -61,7 +61,7 @@ namespace ValvoNia.Cad.Cam
                         if (FP)
                             FirstPoint = Point;
                         // Cas d'un point tournant autour de l'axe X
-                        else if (Point.niv == Niveau.NEZ_DESSUS || Point.niv == Niveau.AME_ARRIERE)
+                        else if (Point.niv == Niveau.AME || Point.niv == Niveau.AME_ARRIERE)
                             Distance += Math.Sqrt(Math.Pow(Point.X - LastPoint.X, 2) + Math.Pow(Point.Y - LastPoint.Y, 2));
                         // Cas d'un point tournant autour de l'axe Y
                         else
@@ -74,7 +74,7 @@ namespace ValvoNia.Cad.Cam
                 }
 
                 // Fermeture du profile, Cas d'un point tournant autour de l'axe X
-                if (LastPoint.niv == Niveau.NEZ_DESSUS || LastPoint.niv == Niveau.AME_ARRIERE)
+                if (LastPoint.niv == Niveau.AME || LastPoint.niv == Niveau.AME_ARRIERE)
                     Distance += Math.Sqrt(Math.Pow(LastPoint.X - FirstPoint.X, 2) + Math.Pow(LastPoint.Y - FirstPoint.Y, 2));
                 // Cas d'un point tournant autour de l'axe Y
                 else
@@ -118,9 +118,9 @@ namespace ValvoNia.Cad.Cam
 
                 X = Point.X;
                 NewX = LastPoint.X;
-                Y = Point.niv == Niveau.NEZ_DESSUS || Point.niv == Niveau.AME_ARRIERE ? Point.Y : Point.Z;
+                Y = Point.niv == Niveau.AME || Point.niv == Niveau.AME_ARRIERE ? Point.Y : Point.Z;
 
-                NewY = LastPoint.niv == Niveau.NEZ_DESSUS || LastPoint.niv == Niveau.AME_ARRIERE ? LastPoint.Y : LastPoint.Z;
+                NewY = LastPoint.niv == Niveau.AME || LastPoint.niv == Niveau.AME_ARRIERE ? LastPoint.Y : LastPoint.Z;
 
                 // The arc radius is carried by the arrival point, not by the starting point.
                 Radius = LastPoint.Radius;
@@ -271,7 +271,7 @@ namespace ValvoNia.Cad.Cam
                     // On Omega, U and C profiles, only lines and arcs on plan 9 are taken as
                     // chamfers. On other profiles, any chamfer value except -1, 8 and 9 is taken
                     // as one.
-                    if (Shape.Category == Core.Base.Enums.Profile_Category.P_Omega || Shape.Category == Core.Base.Enums.Profile_Category.P_U || Shape.Category == Core.Base.Enums.Profile_Category.P_C)
+                    if (Shape.Category == Base.Enums.Profile_Category.P_Omega || Shape.Category == Base.Enums.Profile_Category.P_U || Shape.Category == Base.Enums.Profile_Category.P_C)
                     {
                         if (iLine.Plan.Value == 9)
                         {
@@ -289,7 +289,7 @@ namespace ValvoNia.Cad.Cam
                 {
                     CamInputArcProperties iArc = Input[i].GetProperties<CamInputArcProperties>();
 
-                    if (Shape.Category == Core.Base.Enums.Profile_Category.P_Omega || Shape.Category == Core.Base.Enums.Profile_Category.P_U || Shape.Category == Core.Base.Enums.Profile_Category.P_C)
+                    if (Shape.Category == Base.Enums.Profile_Category.P_Omega || Shape.Category == Base.Enums.Profile_Category.P_U || Shape.Category == Base.Enums.Profile_Category.P_C)
                     {
                         if (iArc.Plan.Value == 9)
                         {
@@ -335,8 +335,8 @@ namespace ValvoNia.Cad.Cam
                                     // && binds tighter than ||. On Omega, U and C profiles, only
                                     // plan 7 is removed. On every other profile, the element is
                                     // removed whatever its plan.
-                                    if ((Shape.Category == Core.Base.Enums.Profile_Category.P_Omega || Shape.Category == Core.Base.Enums.Profile_Category.P_U || Shape.Category == Core.Base.Enums.Profile_Category.P_C)
-                                        && iArc.Plan.Value == 7 || !(Shape.Category == Core.Base.Enums.Profile_Category.P_Omega || Shape.Category == Core.Base.Enums.Profile_Category.P_U || Shape.Category == Core.Base.Enums.Profile_Category.P_C))
+                                    if ((Shape.Category == Base.Enums.Profile_Category.P_Omega || Shape.Category == Base.Enums.Profile_Category.P_U || Shape.Category == Base.Enums.Profile_Category.P_C)
+                                        && iArc.Plan.Value == 7 || !(Shape.Category == Base.Enums.Profile_Category.P_Omega || Shape.Category == Base.Enums.Profile_Category.P_U || Shape.Category == Base.Enums.Profile_Category.P_C))
                                     {
                                         Input.RemoveAt(i);
                                     }
@@ -349,8 +349,8 @@ namespace ValvoNia.Cad.Cam
                                 iLine = Input[i].GetProperties<CamInputLineProperties>();
                                 if (iLine != null && iLine.Chamfer == -1 && ((scribingType == ScribingType.Undefined) || (scribingType != ScribingType.Undefined && iLine.TypeScribing == (int)scribingType)))
                                 {
-                                    if ((Shape.Category == Core.Base.Enums.Profile_Category.P_Omega || Shape.Category == Core.Base.Enums.Profile_Category.P_U || Shape.Category == Core.Base.Enums.Profile_Category.P_C)
-                                        && iLine.Plan.Value == 7 || !(Shape.Category == Core.Base.Enums.Profile_Category.P_Omega || Shape.Category == Core.Base.Enums.Profile_Category.P_U || Shape.Category == Core.Base.Enums.Profile_Category.P_C))
+                                    if ((Shape.Category == Base.Enums.Profile_Category.P_Omega || Shape.Category == Base.Enums.Profile_Category.P_U || Shape.Category == Base.Enums.Profile_Category.P_C)
+                                        && iLine.Plan.Value == 7 || !(Shape.Category == Base.Enums.Profile_Category.P_Omega || Shape.Category == Base.Enums.Profile_Category.P_U || Shape.Category == Base.Enums.Profile_Category.P_C))
                                     {
                                         Input.RemoveAt(i);
                                     }

@@ -48,7 +48,7 @@ namespace ValvoNia.Cad.Cam
 
                 var input = new CamInput(encoder, CamInputType.IN_LINE);
                 var jin = input.GetProperties<CamInputLineProperties>();
-                jin.Typ = 'e';
+                jin.Typ = "e";
                 // Dx1 and NivBas are added to every X so the drawing coordinates land in the
                 // profile frame. The arc center gets the same shift.
                 jin.StartX = previousPointX + Shape.Dx1 + Shape.NivBas;
@@ -87,7 +87,7 @@ namespace ValvoNia.Cad.Cam
                         break;
                 }
 
-                jin.BaseVal = 'p';
+                jin.BaseVal = "p";
                 jin.Chamfer = chamfer;
                 jin.TypeScribing = scribingType;
                 return input;
@@ -103,7 +103,7 @@ namespace ValvoNia.Cad.Cam
 
                 var input = new CamInput(encoder, CamInputType.IN_ARC);
                 var jin = input.GetProperties<CamInputArcProperties>();
-                jin.ArcType = '2';
+                jin.ArcType = "2";
 
                 //Rayon de courbure 
                 jin.Radius = Math.Abs(currentPoint.Radius.Round(6));

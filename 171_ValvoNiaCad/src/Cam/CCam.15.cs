@@ -110,7 +110,7 @@ namespace ValvoNia.Cad.Cam
                             l.StartY = Y;
                             l.EndX = X2 + Shape.Dx1 + Shape.NivBas;
                             l.EndY = Y2;
-                            l.Typ = GetTypScribing();
+                            l.Typ = "e";
                             // The face is chosen from the level of the segment's start point. A
                             // level not listed here leaves Plan at its default.
                             switch (m_Path[i - 1].niv)
@@ -137,7 +137,7 @@ namespace ValvoNia.Cad.Cam
                                     l.Plan = new Layer(ProfileLayer.TopFlange);
                                     break;
                             }
-                            l.BaseVal = GetTypProfile();
+                            l.BaseVal = "p";
                             l.Probe = (int)m_Path[i].Probe;
                             l.TypeScribing = scribingType;
                             l.Chamfer = chamfer;
@@ -219,7 +219,7 @@ namespace ValvoNia.Cad.Cam
                         bradavanGuid_Assembly.Add(camGuid);
                         continue;
                     }
-                    if (bradavanGuid_Assembly.Count(ga => ga.Guid == camGuid.Guid) == 0)
+                    if (bradavanGuid_Assembly.Count(ga => ga.GUIDAssemblage == camGuid.GUIDAssemblage) == 0)
                     {
                         bradavanGuid_Assembly.Add(camGuid);
                     }
@@ -263,7 +263,7 @@ namespace ValvoNia.Cad.Cam
                         bradavanGuid_Part.Add(camGuid);
                         continue;
                     }
-                    if (bradavanGuid_Part.Count(gp => gp.Guid == camGuid.Guid) == 0)
+                    if (bradavanGuid_Part.Count(gp => gp.GUIDPart == camGuid.GUIDPart) == 0)
                     {
                         bradavanGuid_Part.Add(camGuid);
                     }

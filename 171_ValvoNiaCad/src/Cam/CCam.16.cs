@@ -26,35 +26,35 @@ public partial class CCam : ICamFile, ICadFile, ICadObject, ICloneable
         var status = (HoleStatus)intStatus;
         switch (usinage)
         {
-            case Usinage.P_NORMAL:
-            case Usinage.P_EBAVURE:
-            case Usinage.P_EVASE:
-            case Usinage.P_FILETAGE:
-            case Usinage.P_FRAISAGE:
-            case Usinage.P_OBLONG:
-            case Usinage.P_PERCAGE:
-            case Usinage.P_POINCON:
-            case Usinage.P_POINTAGE:
-            case Usinage.P_RECT:
-            case Usinage.P_NOTCH:
-            case Usinage.P_SPECIAL:
-            case Usinage.P_LAMAGE:
+            case Usinage.Percage:
+            case Usinage.Percage_Ebavurage:
+            case Usinage.Percage_Evasement:
+            case Usinage.Percage_Filetage:
+            case Usinage.Percage_Fraisage:
+            case Usinage.Percage_Oblong:
+            case Usinage.Percage_Percage:
+            case Usinage.Percage_Poinconnage:
+            case Usinage.Percage_Pointage:
+            case Usinage.Percage_Rectangle:
+            case Usinage.Percage_Notch:
+            case Usinage.Percage_Special:
+            case Usinage.Percage_Lamage:
                 CamHoleType htype = CamHoleType.NULL;
                 switch (usinage)
                 {
-                    case Usinage.P_NORMAL: htype = CamHoleType.P_NORMAL; break;
-                    case Usinage.P_EBAVURE: htype = CamHoleType.P_EBAVURE; break;
-                    case Usinage.P_EVASE: htype = CamHoleType.P_EVASE; break;
-                    case Usinage.P_FILETAGE: htype = CamHoleType.P_FILETAGE; break;
-                    case Usinage.P_FRAISAGE: htype = CamHoleType.P_FRAISAGE; break;
-                    case Usinage.P_OBLONG: htype = CamHoleType.P_OBLONG; break;
-                    case Usinage.P_PERCAGE: htype = CamHoleType.P_PERCAGE; break;
-                    case Usinage.P_POINCON: htype = CamHoleType.P_POINCON; break;
-                    case Usinage.P_POINTAGE: htype = CamHoleType.P_POINTAGE; break;
-                    case Usinage.P_RECT: htype = CamHoleType.P_RECT; break;
-                    case Usinage.P_NOTCH: htype = CamHoleType.P_NOTCH; break;
-                    case Usinage.P_SPECIAL: htype = CamHoleType.P_SPECIAL; break;
-                    case Usinage.P_LAMAGE: htype = CamHoleType.P_LAMAGE; break;
+                    case Usinage.Percage: htype = CamHoleType.P_NORMAL; break;
+                    case Usinage.Percage_Ebavurage: htype = CamHoleType.P_EBAVURE; break;
+                    case Usinage.Percage_Evasement: htype = CamHoleType.P_EVASE; break;
+                    case Usinage.Percage_Filetage: htype = CamHoleType.P_FILETAGE; break;
+                    case Usinage.Percage_Fraisage: htype = CamHoleType.P_FRAISAGE; break;
+                    case Usinage.Percage_Oblong: htype = CamHoleType.P_OBLONG; break;
+                    case Usinage.Percage_Percage: htype = CamHoleType.P_PERCAGE; break;
+                    case Usinage.Percage_Poinconnage: htype = CamHoleType.P_POINCON; break;
+                    case Usinage.Percage_Pointage: htype = CamHoleType.P_POINTAGE; break;
+                    case Usinage.Percage_Rectangle: htype = CamHoleType.P_RECT; break;
+                    case Usinage.Percage_Notch: htype = CamHoleType.P_NOTCH; break;
+                    case Usinage.Percage_Special: htype = CamHoleType.P_SPECIAL; break;
+                    case Usinage.Percage_Lamage: htype = CamHoleType.P_LAMAGE; break;
                     default: throw new InvalidOperationException();
                 }
                 bool bFound = false;
@@ -82,11 +82,11 @@ public partial class CCam : ICamFile, ICadFile, ICadObject, ICloneable
                 UpdateMarkStatus((MarkStatus)status, MarkProcess.Punching);
                 break;
 
-            case Usinage.PR_MAR03:
+            case Usinage.Marquage_LeadCut:
                 UpdateMarkStatus((MarkStatus)status, MarkProcess.Leadcut);
                 break;
 
-            case Usinage.PR_MAR60:
+            case Usinage.Marquage_Scribing:
                 UpdateMarkStatus((MarkStatus)status, MarkProcess.Scribing);
                 break;
 
@@ -216,13 +216,13 @@ public partial class CCam : ICamFile, ICadFile, ICadObject, ICloneable
             // A hole stays a drilling when any of these holds: its type is not round, rectangular
             // or oblong; a round hole is under CuttingMinDiameter; a rectangle's longer side (max
             // of V0, V1) is under CuttingMinLength; an oblong is under both limits; an oblong or
-            // rectangle has V4 above 0.0001 or a mark process; or a countersink has V0 above
+            // rectangle has V4 above 0.0001 or a process; or a countersink has V0 above
             // 0.0001. Every other hole is cut into contours.
             if (pPercage.Type != CamHoleType.P_NORMAL && pPercage.Type != CamHoleType.P_RECT && pPercage.Type != CamHoleType.P_OBLONG ||
                     Param.CuttingMinDiameter > pPercage.Dia && pPercage.Type != CamHoleType.P_RECT && pPercage.Type != CamHoleType.P_OBLONG ||
                     Param.CuttingMinLength > Math.Max(pPercage.V0, pPercage.V1) && pPercage.Type == CamHoleType.P_RECT ||
                     Param.CuttingMinDiameter > pPercage.Dia && Param.CuttingMinLength > pPercage.V0 && pPercage.Type == CamHoleType.P_OBLONG ||
-                    ((pPercage.Type == CamHoleType.P_OBLONG || pPercage.Type == CamHoleType.P_RECT) && (pPercage.V4 > 0.0001 || pPercage.Process != MarkProcess.Undefined)) ||
+                    ((pPercage.Type == CamHoleType.P_OBLONG || pPercage.Type == CamHoleType.P_RECT) && (pPercage.V4 > 0.0001 || pPercage.Process != HoleProcess.Undefined)) ||
                     pPercage.Type == CamHoleType.P_FRAISAGE && pPercage.V0 > 0.0001
                 )
             {
@@ -230,7 +230,7 @@ public partial class CCam : ICamFile, ICadFile, ICadObject, ICloneable
 
                 if (pPercage.Type == CamHoleType.P_POINTAGE || pPercage.Dia == 0)
                 {
-                    if (pPercage.niv == Niveau.AME_AVANT || pPercage.niv == Niveau.AME_ARRIERE)
+                    if (pPercage.niv == Niveau.AME || pPercage.niv == Niveau.AME_ARRIERE)
                     {
                         switch (Shape.Category)
                         {
@@ -286,18 +286,18 @@ public partial class CCam : ICamFile, ICadFile, ICadObject, ICloneable
                 // When the diameter matches both the width and the length of the shape within 0.1,
                 // the hole spans the whole web end. Its contours then go into Outline instead of
                 // Inline.
-                if ((Shape.Category == Profile_Category.OMEGA || Shape.Category == Profile_Category.L || Shape.Category == Profile_Category.U) && pPercage.niv == Niveau.AME_AVANT &&
+                if ((Shape.Category == Profile_Category.OMEGA || Shape.Category == Profile_Category.L || Shape.Category == Profile_Category.U) && pPercage.niv == Niveau.AME &&
                     Math.Abs(Shape.Width - pPercage.Dia) < 0.1 && Math.Abs(Shape.Length - pPercage.Dia) < 0.1)
                     bLame = true;
 
                 CamContour oContour = new CamContour();
                 List<CamContour> oContourList = null;
                 if (pPercage.Type == CamHoleType.P_NORMAL)
-                    oContourList = GetRoundHoleContours(pPercage);
+                    oContourList = GetChimneyContours(pPercage);
                 else if (pPercage.Type == CamHoleType.P_OBLONG)
-                    oContourList = GetOblongHoleContours(pPercage);
+                    oContourList = GetOblongContours(pPercage);
                 else if (pPercage.Type == CamHoleType.P_RECT)
-                    oContourList = GetRectHoleContours(pPercage);
+                    oContourList = GetLongHoleContour(pPercage);
 
                 if (!bLame && oContourList.Count > 0)
                 {
@@ -334,14 +334,14 @@ public partial class CCam : ICamFile, ICadFile, ICadObject, ICloneable
     {
         if (Param.ConvertHolesCutting)
         {
-            var oCam3D = this.ToCam3D();
+            var oCam3D = CamConverter.ToCam3D(this);
             if (oCam3D != null)
             {
                 var oPart = oCam3D.ProjectStructure.Parts.GetFirst();
                 if (oPart != null)
                 {
-                    bool bConvertInlineToDrilling = oPart.ConvertInlineToDrilling(Param.CuttingMinDiameter, Param.CuttingMinLength, 1e-6);
-                    bool bConvertDrillingToInline = oPart.ConvertDrillingToInline(Param.CuttingMinDiameter, Param.CuttingMinLength, 1e-6);
+                    bool bConvertInlineToDrilling = Cam3DHelper.ConvertInlineToDrilling(oPart, Param.CuttingMinDiameter, Param.CuttingMinLength, 1e-6);
+                    bool bConvertDrillingToInline = Cam3DHelper.ConvertDrillingToInline(oPart, Param.CuttingMinDiameter, Param.CuttingMinLength, 1e-6);
                     if (bConvertInlineToDrilling || bConvertDrillingToInline)
                     {
                         var oCam = oPart.ToCam();

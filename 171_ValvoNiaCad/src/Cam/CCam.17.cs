@@ -188,6 +188,37 @@ namespace ValvoNia.Cad.Cam
         }
 
         /// <summary>
+        /// Thins one contour group in place: a straight point (no radius, no chamfer) between two
+        /// straight points with the same process and status is dropped when the unit directions
+        /// of the segments before and after it differ by less than vectorPrecision, or when it
+        /// repeats the point before it. The first and last points and every arc point stay.
+        /// </summary>
+        private static void DecimateBezier(List<CamContour> group, double vectorPrecision)
+        {
+            for (int i = group.Count - 2; i >= 1; i--)
+            {
+                CamContour p = group[i - 1], c = group[i], n = group[i + 1];
+                if (p.Radius != 0 || c.Radius != 0 || n.Radius != 0 || c.End
+                    || p.Chamfer != ContourChamfer.None || c.Chamfer != ContourChamfer.None || n.Chamfer != ContourChamfer.None
+                    || p.Process != c.Process || c.Process != n.Process || p.Status != c.Status || c.Status != n.Status)
+                    continue;
+                double ax = c.X - p.X, ay = c.Y - p.Y, az = c.Z - p.Z;
+                double bx = n.X - c.X, by = n.Y - c.Y, bz = n.Z - c.Z;
+                double la = Math.Sqrt(ax * ax + ay * ay + az * az), lb = Math.Sqrt(bx * bx + by * by + bz * bz);
+                if (la < vectorPrecision)
+                {
+                    group.RemoveAt(i);
+                    continue;
+                }
+                if (lb < vectorPrecision)
+                    continue;
+                double dx = ax / la - bx / lb, dy = ay / la - by / lb, dz = az / la - bz / lb;
+                if (Math.Sqrt(dx * dx + dy * dy + dz * dz) < vectorPrecision)
+                    group.RemoveAt(i);
+            }
+        }
+
+        /// <summary>
         /// AnalysisStatus is set to 2 after the analyzer runs, to 3 for fabricated beams, opened
         /// joists and low beams, and to 4 for the other excluded categories. A status that is
         /// already 5 or 6 is never overwritten.
@@ -226,20 +257,20 @@ namespace ValvoNia.Cad.Cam
                                 l.Lung20_E = lung20_e;
                                 l.AddStitchesOnFlanges = addStitchesOnFlanges;
                             }
-                            // The second argument to Optimize is the negation of optimize.
+                            // The second argument to RunAnalysis is the negation of optimize.
                             if (optimize)
                             {
-                                l.Optimize(Param.Leadcut, false);
+                                l.RunAnalysis(Param.Leadcut, false);
                             }
                             else
                             {
-                                l.Optimize(Param.Leadcut, true);
+                                l.RunAnalysis(Param.Leadcut, true);
                             }
 
-                            // Path is checked again because Optimize may have emptied it.
+                            // Path is checked again because RunAnalysis may have emptied it.
                             if (Path?.Count > 0 && postProcessor)
                             {
-                                l.PostProcess();
+                                l.RunPostProcessor();
                             }
                             if (this.ReadHead("AnalysisStatus").ToInt32() != 5 && this.ReadHead("AnalysisStatus").ToInt32() != 6)
                                 this.WriteHead("AnalysisStatus", 2.ToString());
@@ -278,7 +309,7 @@ namespace ValvoNia.Cad.Cam
             if (Path?.Count > 0)
             {
                 var l = new LeadcutAnalyzer(this);
-                l.PostProcess();
+                l.RunPostProcessor();
             }
         }
 

@@ -54,7 +54,7 @@ namespace ValvoNia.Cad.Cam
                             nbr++;
 
                         if (opNext.End || i == camClone.Path.Count - 1)
-                            if (opNext.niv == Niveau.AME_AVANT)
+                            if (opNext.niv == Niveau.AME)
                                 frontWebQuantity++;
 
                         if (opNext.End || i == camClone.Path.Count - 1)
@@ -91,7 +91,7 @@ namespace ValvoNia.Cad.Cam
                             pt2 = new Point2D(opNext.X, opNext.Z);
 
                         // Get the distance between current and next entity
-                        if (opNext.niv == Niveau.AME_AVANT || opNext.niv == Niveau.AME_ARRIERE)
+                        if (opNext.niv == Niveau.AME || opNext.niv == Niveau.AME_ARRIERE)
                             webLength += Point2D.Distance(pt1, pt2);
 
                         // Entities with any other level still count toward nbr, but their distance
@@ -235,7 +235,7 @@ namespace ValvoNia.Cad.Cam
                             nbr++;
 
                         if (opNext.End || i == camClone.Path.Count - 1)
-                            if (opNext.niv == Niveau.AME_AVANT)
+                            if (opNext.niv == Niveau.AME)
                                 frontWebQuantity++;
 
                         if (opNext.End || i == camClone.Path.Count - 1)
@@ -267,7 +267,7 @@ namespace ValvoNia.Cad.Cam
                             pt2 = new Point2D(opNext.X, opNext.Z);
 
                         // Get the distance between current and next entity
-                        if (opNext.niv == Niveau.AME_AVANT || opNext.niv == Niveau.AME_ARRIERE)
+                        if (opNext.niv == Niveau.AME || opNext.niv == Niveau.AME_ARRIERE)
                             webLength += Point2D.Distance(pt1, pt2);
 
                         if (opNext.niv == Niveau.AILE_SUP || opNext.niv == Niveau.AILE_INF)
@@ -402,7 +402,7 @@ namespace ValvoNia.Cad.Cam
                             // We pre-compute the analysis with the round
                             EpureContour(true, true, 0.01);
 
-                            AnalyzeNotches(limitNotchForAngle);
+                            AnalyseMacro(limitNotchForAngle);
 
                             // After an extended pass "o.algo" becomes 1 unless it is 5 or 6.
                             if (ReadHead("o.algo").ToInt32(0) != 5 && ReadHead("o.algo").ToInt32(0) != 6)

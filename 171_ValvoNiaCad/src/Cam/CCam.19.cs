@@ -10,6 +10,9 @@ namespace ValvoNia.Cad.Cam
 {
     public partial class CCam : ICamFile, ICadFile, ICadObject, ICloneable
     {
+        // Header key of the program length (chosen: the key CamConverter writes Shape.Length under).
+        private const string F2_LONGUEUR = "CamLength";
+
         #region LEADCUTS
         public void ConvertLeadcutsToMacros()
         {
@@ -254,10 +257,10 @@ namespace ValvoNia.Cad.Cam
             // +12.
             TranslateCamAxisX(-minX);
             UpdateCamContourWithChamfers(true);
-            if (ReadHead(F2_LONGUEUR).ToInt32(0) == 5) return;
+            if (ReadHead("AnalysisStatus").ToInt32(0) == 5) return;
 
 
-            WriteHead(F2_LONGUEUR, 0.ToString());
+            WriteHead("AnalysisStatus", 0.ToString());
         }
         #endregion
     }

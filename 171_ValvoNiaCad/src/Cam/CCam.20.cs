@@ -115,7 +115,7 @@ namespace ValvoNia.Cad.Cam
                         // De_Polygonisation run at the end of this run.
                         isPolygonised = prepare.Count > part.Count;
 
-                        dbl(prepare, 0.0001);
+                        CleanContour(prepare, 0.0001);
 
                         part.Clear();
                         foreach (CamContour sw in prepare)
@@ -551,7 +551,7 @@ namespace ValvoNia.Cad.Cam
                         }
                         if (part.Count > 0)
                         {
-                            dbl(part, 0.0001);
+                            CleanContour(part, 0.0001);
                             // Curves split at the start are rebuilt from the straight pieces with
                             // the shifted points.
                             if (isPolygonised)

@@ -40,7 +40,7 @@ namespace ValvoNia.Cad.Cam
 
                 for (int i = 0; i < Outline.Count; i++)
                 {
-                    if (Outline[i].niv == Niveau.AME_AVANT)
+                    if (Outline[i].niv == Niveau.AME)
                     {
                         // Duplicates by equality are kept out of both the list and the dictionary.
                         if (!bradavanAmeAv.Contains(Outline[i])) bradavanAmeAv.Add(Outline[i]);

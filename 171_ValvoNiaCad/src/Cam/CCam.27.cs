@@ -148,8 +148,8 @@ namespace ValvoNia.Cad.Cam
                     }
 
                     //on calcule les angles de départ et d'arrivée
-                    double angDep = Angle(old.X, old.Y, xD1, yD1);
-                    double angArr = Angle(p.X, p.Y, xD1, yD1);
+                    double angDep = GetAngle(old.X, old.Y, xD1, yD1);
+                    double angArr = GetAngle(p.X, p.Y, xD1, yD1);
 
                     //on supprime le type POLYLINE de l'élément
                     p.Radius = 0;

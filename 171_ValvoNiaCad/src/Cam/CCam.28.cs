@@ -11,6 +11,10 @@ namespace ValvoNia.Cad.Cam
 {
     public partial class CCam : ICamFile, ICadFile, ICadObject, ICloneable
     {
+        // Hole line that CamHole.Printf writes (chosen: the fields space-separated in the order CamHole.Scanf
+        // reads them, reference, padded diameter, X Y Z V0-V3, type, status, probe, then code, V4, process,
+        // hole type, true hole, sloped angles and delta Z; one line per hole, as Ecrire appends it).
+        public const string BUFFER_PERCAGE = "{0} {1} {2:0.####} {3:0.####} {4:0.####} {5:0.####} {6:0.####} {7:0.####} {8:0.####} {9} {10} {11} {12} {13:0.####} {14} {15} {16} {17:0.####} {18:0.####} {19:0.####}\r\n";
 
         //IMPORTARTN !!! 
         /// <summary>

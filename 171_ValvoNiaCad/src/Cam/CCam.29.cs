@@ -50,7 +50,7 @@ namespace ValvoNia.Cad.Cam
                         double y2;
                         // On AME_ARRIERE and AILE_SUP the sine term is subtracted, so the second
                         // face axis runs opposite to AME_AV and AILE_INF.
-                        if (cnt[i].niv == Niveau.AME_AV)
+                        if (cnt[i].niv == Niveau.AME)
                         {
                             y1 = cnt[i].Y + cnt[i].Radius * System.Math.Sin(cnt[i].StartAngle * System.Math.PI / 180.0);
                             y2 = cnt[i].Y + cnt[i].Radius * System.Math.Sin(cnt[i].EndAngle * System.Math.PI / 180.0);
@@ -142,7 +142,7 @@ namespace ValvoNia.Cad.Cam
                                 c = new CamContour();
                                 c.niv = cnt[i].niv;
                                 c.End = false;
-                                if (c.niv == Niveau.AME_AV)
+                                if (c.niv == Niveau.AME)
                                 {
                                     c.X = cnt[i].X + cnt[i].Radius * System.Math.Cos(a2 * System.Math.PI / 180.0);
                                     c.Y = cnt[i].Y + cnt[i].Radius * System.Math.Sin(a2 * System.Math.PI / 180.0);
@@ -186,7 +186,7 @@ namespace ValvoNia.Cad.Cam
                     // The last point is kept in face coordinates, using Y on the web and Z on the
                     // flanges, to match x1/y1 above.
                     lx = cnt[i].X;
-                    if (cnt[i].niv == Niveau.AME_AV || cnt[i].niv == Niveau.AME_ARRIERE)
+                    if (cnt[i].niv == Niveau.AME || cnt[i].niv == Niveau.AME_ARRIERE)
                     {
                         ly = cnt[i].Y;
                     }
@@ -263,7 +263,7 @@ namespace ValvoNia.Cad.Cam
             // The three web origins in each row share one reference, and the three flange origins
             // in each column share one. Unlisted origins on the web keep PercageRef.zero.
             PercageRef res = PercageRef.zero;
-            if (level == Niveau.AME_AV || level == Niveau.AME_ARRIERE)
+            if (level == Niveau.AME || level == Niveau.AME_ARRIERE)
             {
                 switch (origin)
                 {
@@ -424,7 +424,7 @@ namespace ValvoNia.Cad.Cam
             // Side points are offset by Dia/2 at right angles to the slot axis, giving the start
             // of the first straight edge.
             u.X = c.X - dx + c.Dia / 2.0 * System.Math.Sin(reangle);
-            u.Y = (c.niv == Niveau.AME_AV || c.niv == Niveau.AME_ARRIERE) ? c.Y - dy - c.Dia / 2.0 * System.Math.Cos(reangle) : c.Y;
+            u.Y = (c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE) ? c.Y - dy - c.Dia / 2.0 * System.Math.Cos(reangle) : c.Y;
             u.Z = (c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF) ? c.Z - dy - c.Dia / 2.0 * System.Math.Cos(reangle) : c.Z;
             u.niv = c.niv;
             u.Process = c.Process == HoleProcess.Milling ? ContourProcess.Milling : ContourProcess.Normal;
@@ -432,7 +432,7 @@ namespace ValvoNia.Cad.Cam
             CamContour q = new CamContour();
             q.niv = c.niv;
             q.X = c.X - dx;
-            q.Y = (c.niv == Niveau.AME_AV || c.niv == Niveau.AME_ARRIERE) ? c.Y - dy : c.Y;
+            q.Y = (c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE) ? c.Y - dy : c.Y;
             q.Z = (c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF) ? c.Z - dy : c.Z;
             q.Radius = c.Dia / 2.0;
             // The arc angles follow V1, so each end arc turns 180 degrees from one side edge to
@@ -444,21 +444,21 @@ namespace ValvoNia.Cad.Cam
             CamContour v = new CamContour();
             v.niv = c.niv;
             v.X = c.X - dx - c.Dia / 2.0 * System.Math.Sin(reangle);
-            v.Y = (c.niv == Niveau.AME_AV || c.niv == Niveau.AME_ARRIERE) ? c.Y - dy + c.Dia / 2.0 * System.Math.Cos(reangle) : c.Y;
+            v.Y = (c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE) ? c.Y - dy + c.Dia / 2.0 * System.Math.Cos(reangle) : c.Y;
             v.Z = (c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF) ? c.Z - dy + c.Dia / 2.0 * System.Math.Cos(reangle) : c.Z;
             v.Process = c.Process == HoleProcess.Milling ? ContourProcess.Milling : ContourProcess.Normal;
             res.Add(v);
             CamContour w = new CamContour();
             w.niv = c.niv;
             w.X = c.X + dx - c.Dia / 2.0 * System.Math.Sin(reangle);
-            w.Y = (c.niv == Niveau.AME_AV || c.niv == Niveau.AME_ARRIERE) ? c.Y + dy + c.Dia / 2.0 * System.Math.Cos(reangle) : c.Y;
+            w.Y = (c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE) ? c.Y + dy + c.Dia / 2.0 * System.Math.Cos(reangle) : c.Y;
             w.Z = (c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF) ? c.Z + dy + c.Dia / 2.0 * System.Math.Cos(reangle) : c.Z;
             w.Process = c.Process == HoleProcess.Milling ? ContourProcess.Milling : ContourProcess.Normal;
             res.Add(w);
             CamContour camContour = new CamContour();
             camContour.niv = c.niv;
             camContour.X = c.X + dx;
-            camContour.Y = ((c.niv == Niveau.AME_AV || c.niv == Niveau.AME_ARRIERE) ? c.Y + dy : c.Y);
+            camContour.Y = ((c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE) ? c.Y + dy : c.Y);
             camContour.Z = ((c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF) ? (c.Z + dy) : c.Z);
             camContour.Radius = c.Dia / 2.0;
             // The end angle here is smaller than the start angle. Polygonise adds 360 to the
@@ -471,7 +471,7 @@ namespace ValvoNia.Cad.Cam
             CamContour camContour2 = new CamContour();
             camContour2.niv = c.niv;
             camContour2.X = c.X + dx + c.Dia / 2.0 * System.Math.Sin(reangle);
-            camContour2.Y = (c.niv == Niveau.AME_AV || c.niv == Niveau.AME_ARRIERE) ? (c.Y + dy - c.Dia / 2.0 * System.Math.Cos(reangle)) : c.Y;
+            camContour2.Y = (c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE) ? (c.Y + dy - c.Dia / 2.0 * System.Math.Cos(reangle)) : c.Y;
             camContour2.Z = ((c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF) ? (c.Z + dy - c.Dia / 2.0 * System.Math.Cos(reangle)) : c.Z);
             camContour2.Process = ((c.Process == HoleProcess.Milling) ? ContourProcess.Milling : ContourProcess.Normal);
             CamContour item2 = camContour2;

@@ -47,7 +47,7 @@ namespace ValvoNia.Cad.Cam
             // Only web faces (AME_AVANT, AME_ARRIERE) move in Y, and only flange faces (AILE_SUP,
             // AILE_INF) move in Z. The other coordinate keeps the hole's own value. Every point
             // below follows this same rule.
-            lne.Y = c.niv == Niveau.AME_AVANT || c.niv == Niveau.AME_ARRIERE ? c.Y - e - f - c.Dia / 2 * Math.Cos(a) : c.Y;
+            lne.Y = c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE ? c.Y - e - f - c.Dia / 2 * Math.Cos(a) : c.Y;
             lne.Z = c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF ? c.Z - e - f - c.Dia / 2 * Math.Cos(a) : c.Z;
             lne.Process = c.Process == HoleProcess.Milling ? ContourProcess.Milling : ContourProcess.Cut;
             ctr.Add(lne);
@@ -59,7 +59,7 @@ namespace ValvoNia.Cad.Cam
                 CamContour ctz = new CamContour();
                 ctz.niv = c.niv;
                 ctz.X = c.X - b + d;
-                ctz.Y = c.niv == Niveau.AME_AVANT || c.niv == Niveau.AME_ARRIERE ? c.Y - e - f : c.Y;
+                ctz.Y = c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE ? c.Y - e - f : c.Y;
                 ctz.Z = c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF ? c.Z - e - f : c.Z;
                 ctz.Radius = c.Dia / 2;
                 // On AILE_INF the arc quadrants differ from the other faces, and each pair of
@@ -83,7 +83,7 @@ namespace ValvoNia.Cad.Cam
                 CamContour lnz = new CamContour();
                 lnz.niv = c.niv;
                 lnz.X = c.X - b + d - c.Dia / 2 * Math.Cos(a);
-                lnz.Y = c.niv == Niveau.AME_AVANT || c.niv == Niveau.AME_ARRIERE ? c.Y - e - f - c.Dia / 2 * Math.Sin(a) : c.Y;
+                lnz.Y = c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE ? c.Y - e - f - c.Dia / 2 * Math.Sin(a) : c.Y;
                 lnz.Z = c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF ? c.Z - e - f - c.Dia / 2 * Math.Sin(a) : c.Z;
                 lnz.Process = c.Process == HoleProcess.Milling ? ContourProcess.Milling : ContourProcess.Cut;
                 ctr.Add(lnz);
@@ -92,7 +92,7 @@ namespace ValvoNia.Cad.Cam
             CamContour bridador = new CamContour();
             bridador.niv = c.niv;
             bridador.X = c.X - b - d - c.Dia / 2 * Math.Cos(a);
-            bridador.Y = c.niv == Niveau.AME_AVANT || c.niv == Niveau.AME_ARRIERE ? c.Y - e + f - c.Dia / 2 * Math.Sin(a) : c.Y;
+            bridador.Y = c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE ? c.Y - e + f - c.Dia / 2 * Math.Sin(a) : c.Y;
             bridador.Z = c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF ? c.Z - e + f - c.Dia / 2 * Math.Sin(a) : c.Z;
             bridador.Process = c.Process == HoleProcess.Milling ? ContourProcess.Milling : ContourProcess.Cut;
             ctr.Add(bridador);
@@ -102,7 +102,7 @@ namespace ValvoNia.Cad.Cam
                 CamContour cte = new CamContour();
                 cte.niv = c.niv;
                 cte.X = c.X - b - d;
-                cte.Y = c.niv == Niveau.AME_AVANT || c.niv == Niveau.AME_ARRIERE ? c.Y - e + f : c.Y;
+                cte.Y = c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE ? c.Y - e + f : c.Y;
                 cte.Z = c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF ? c.Z - e + f : c.Z;
                 cte.Radius = c.Dia / 2;
                 if (c.niv == Niveau.AILE_INF)
@@ -121,7 +121,7 @@ namespace ValvoNia.Cad.Cam
                 CamContour lnf = new CamContour();
                 lnf.niv = c.niv;
                 lnf.X = c.X - b - d - c.Dia / 2 * Math.Sin(a);
-                lnf.Y = c.niv == Niveau.AME_AVANT || c.niv == Niveau.AME_ARRIERE ? c.Y - e + f + c.Dia / 2 * Math.Cos(a) : c.Y;
+                lnf.Y = c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE ? c.Y - e + f + c.Dia / 2 * Math.Cos(a) : c.Y;
                 lnf.Z = c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF ? c.Z - e + f + c.Dia / 2 * Math.Cos(a) : c.Z;
                 lnf.Process = c.Process == HoleProcess.Milling ? ContourProcess.Milling : ContourProcess.Cut;
                 ctr.Add(lnf);
@@ -130,7 +130,7 @@ namespace ValvoNia.Cad.Cam
             CamContour lg = new CamContour();
             lg.niv = c.niv;
             lg.X = c.X + b - d - c.Dia / 2 * Math.Sin(a);
-            lg.Y = c.niv == Niveau.AME_AVANT || c.niv == Niveau.AME_ARRIERE ? c.Y + e + f + c.Dia / 2 * Math.Cos(a) : c.Y;
+            lg.Y = c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE ? c.Y + e + f + c.Dia / 2 * Math.Cos(a) : c.Y;
             lg.Z = c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF ? c.Z + e + f + c.Dia / 2 * Math.Cos(a) : c.Z;
             lg.Process = c.Process == HoleProcess.Milling ? ContourProcess.Milling : ContourProcess.Cut;
             ctr.Add(lg);
@@ -140,7 +140,7 @@ namespace ValvoNia.Cad.Cam
                 CamContour ctg = new CamContour();
                 ctg.niv = c.niv;
                 ctg.X = c.X + b - d;
-                ctg.Y = c.niv == Niveau.AME_AVANT || c.niv == Niveau.AME_ARRIERE ? c.Y + e + f : c.Y;
+                ctg.Y = c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE ? c.Y + e + f : c.Y;
                 ctg.Z = c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF ? c.Z + e + f : c.Z;
                 ctg.Radius = c.Dia / 2;
                 if (c.niv == Niveau.AILE_INF)
@@ -162,7 +162,7 @@ namespace ValvoNia.Cad.Cam
                 CamContour ltg = new CamContour();
                 ltg.niv = c.niv;
                 ltg.X = c.X + b - d + c.Dia / 2 * Math.Cos(a);
-                ltg.Y = c.niv == Niveau.AME_AVANT || c.niv == Niveau.AME_ARRIERE ? c.Y + e + f + c.Dia / 2 * Math.Sin(a) : c.Y;
+                ltg.Y = c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE ? c.Y + e + f + c.Dia / 2 * Math.Sin(a) : c.Y;
                 ltg.Z = c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF ? c.Z + e + f + c.Dia / 2 * Math.Sin(a) : c.Z;
                 ltg.Process = c.Process == HoleProcess.Milling ? ContourProcess.Milling : ContourProcess.Cut;
                 ctr.Add(ltg);
@@ -171,7 +171,7 @@ namespace ValvoNia.Cad.Cam
             CamContour lh = new CamContour();
             lh.niv = c.niv;
             lh.X = c.X + b + d + c.Dia / 2 * Math.Cos(a);
-            lh.Y = c.niv == Niveau.AME_AVANT || c.niv == Niveau.AME_ARRIERE ? c.Y + e - f + c.Dia / 2 * Math.Sin(a) : c.Y;
+            lh.Y = c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE ? c.Y + e - f + c.Dia / 2 * Math.Sin(a) : c.Y;
             lh.Z = c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF ? c.Z + e - f + c.Dia / 2 * Math.Sin(a) : c.Z;
             lh.Process = c.Process == HoleProcess.Milling ? ContourProcess.Milling : ContourProcess.Cut;
             ctr.Add(lh);
@@ -181,7 +181,7 @@ namespace ValvoNia.Cad.Cam
                 CamContour cth = new CamContour();
                 cth.niv = c.niv;
                 cth.X = c.X + b + d;
-                cth.Y = c.niv == Niveau.AME_AVANT || c.niv == Niveau.AME_ARRIERE ? c.Y + e - f : c.Y;
+                cth.Y = c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE ? c.Y + e - f : c.Y;
                 cth.Z = c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF ? c.Z + e - f : c.Z;
                 cth.Radius = c.Dia / 2;
                 if (c.niv == Niveau.AILE_INF)
@@ -201,7 +201,7 @@ namespace ValvoNia.Cad.Cam
                 CamContour lnh = new CamContour();
                 lnh.niv = c.niv;
                 lnh.X = c.X + b + d + c.Dia / 2 * Math.Sin(a);
-                lnh.Y = c.niv == Niveau.AME_AVANT || c.niv == Niveau.AME_ARRIERE ? c.Y + e - f - c.Dia / 2 * Math.Cos(a) : c.Y;
+                lnh.Y = c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE ? c.Y + e - f - c.Dia / 2 * Math.Cos(a) : c.Y;
                 lnh.Z = c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF ? c.Z + e - f - c.Dia / 2 * Math.Cos(a) : c.Z;
                 lnh.Process = c.Process == HoleProcess.Milling ? ContourProcess.Milling : ContourProcess.Cut;
                 ctr.Add(lnh);
@@ -252,7 +252,7 @@ namespace ValvoNia.Cad.Cam
                         if (curRepresentation == RepresentationMode.ThreeD)
                         {
                             ni[n++] = (int)Niveau.AILE_SUP;
-                            ni[n++] = (int)Niveau.AME_AVANT;
+                            ni[n++] = (int)Niveau.AME;
                             ni[n++] = (int)Niveau.AILE_INF;
                             if (Param.BackWeb)
                                 ni[n++] = (int)Niveau.AME_ARRIERE;
@@ -262,7 +262,7 @@ namespace ValvoNia.Cad.Cam
                             // Planar mode reverses the flange order compared with 3D: AILE_INF
                             // comes first and AILE_SUP third.
                             ni[n++] = (int)Niveau.AILE_INF;
-                            ni[n++] = (int)Niveau.AME_AVANT;
+                            ni[n++] = (int)Niveau.AME;
                             ni[n++] = (int)Niveau.AILE_SUP;
                             if (Param.BackWeb)
                                 ni[n++] = (int)Niveau.AME_ARRIERE;
@@ -277,14 +277,14 @@ namespace ValvoNia.Cad.Cam
                         if (curRepresentation == RepresentationMode.ThreeD)
                         {
                             ni[n++] = (int)Niveau.AILE_SUP;
-                            ni[n++] = (int)Niveau.AME_AVANT;
+                            ni[n++] = (int)Niveau.AME;
                             ni[n++] = (int)Niveau.AILE_INF;
                             ni[n++] = (int)Niveau.AME_ARRIERE;
                         }
                         else
                         {
                             ni[n++] = (int)Niveau.AILE_INF;
-                            ni[n++] = (int)Niveau.AME_AVANT;
+                            ni[n++] = (int)Niveau.AME;
                             ni[n++] = (int)Niveau.AILE_SUP;
                             ni[n++] = (int)Niveau.AME_ARRIERE;
                         }
@@ -298,11 +298,11 @@ namespace ValvoNia.Cad.Cam
                         if (curRepresentation == RepresentationMode.ThreeD)
                         {
                             ni[n++] = (int)Niveau.AILE_SUP;
-                            ni[n++] = (int)Niveau.AME_AVANT;
+                            ni[n++] = (int)Niveau.AME;
                         }
                         else
                         {
-                            ni[n++] = (int)Niveau.AME_AVANT;
+                            ni[n++] = (int)Niveau.AME;
                             ni[n++] = (int)Niveau.AILE_SUP;
                         }
                         break;
@@ -316,7 +316,7 @@ namespace ValvoNia.Cad.Cam
                 case Profile_Category.R:
                 case Profile_Category.Y:
                     {
-                        ni[n++] = (int)Niveau.AME_AVANT;
+                        ni[n++] = (int)Niveau.AME;
                         break;
                     }
             }
@@ -333,7 +333,7 @@ namespace ValvoNia.Cad.Cam
                         break;
                     // Example in planar mode with four faces and niv = AILE_INF: t =
                     // thickness(AME_ARRIERE) + thickness(AILE_SUP) + thickness(AME_AVANT) + 300.
-                    t += GetPartThickness((Niveau)ni[i]) + 100;
+                    t += GetLevelSize((Niveau)ni[i]) + 100;
                 }
             }
 
@@ -343,6 +343,15 @@ namespace ValvoNia.Cad.Cam
             // Posy maps the face's own y and z into a single drawing ordinate before the stack
             // offset is added.
             yout = Posy(y, z, niv) + t;
+        }
+
+        /// <summary>
+        /// Drawing ordinate of a point on its face: web faces (AME, AME_ARRIERE) lie in Y and
+        /// flange faces in Z, as the hole contours move them.
+        /// </summary>
+        private static double Posy(double y, double z, Niveau niv)
+        {
+            return niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF ? z : y;
         }
 
         /// <summary>
@@ -362,7 +371,7 @@ namespace ValvoNia.Cad.Cam
             if (File.Exists(Variables.LocalIniFile))
             {
                 // On ouvre le fichier
-                ini.Open(Variables.LocalIniFile, TrimValueStyle.Both);
+                ini.Open(Variables.LocalIniFile, TrimValueStyle.Trim);
 
                 // Lecture variable
                 result = ini.GetString("3D", "SYMBOLE", string.Empty).Trim();

@@ -33,7 +33,7 @@ namespace ValvoNia.Cad.Cam
       { var _part = _cut.GetPart(); if (_part == null) { throw new ArgumentNullException("Part Argument Null"); }
 
         var _profile = _part.GetProfile();
-        if (_profile == null || _profile.Type == SectionType.None) { throw new ArgumentNullException("Profile Argument Null"); }
+        if (_profile == null || _profile.Type == SectionType.Unknown) { throw new ArgumentNullException("Profile Argument Null"); }
 
         // The segment list produced here drives the loop, so the result always has exactly as many
         // records as this path has segments.
@@ -283,7 +283,7 @@ namespace ValvoNia.Cad.Cam
                       {
                         // The cut's path must be a single line whose start and end agree in X and
                         // Y within 0.0001.
-                        if (_cut.Path?.Curves?.Count == 1 && _cut.Path.Curves[0].CurveType == eCurveType.Line && Math.Abs(_cut.Path.Curves[0].EndPoint.X - _cut.Path.Curves[0].StartPoint.X) < 0.0001 && Math.Abs(_cut.Path.Curves[0].EndPoint.Y - _cut.Path.Curves[0].StartPoint.Y) < 0.0001)
+                        if (_cut.Path?.Curves?.Count == 1 && _cut.Path.Curves[0].CurveType == _Geometry.CurveType.Line && Math.Abs(_cut.Path.Curves[0].EndPoint.X - _cut.Path.Curves[0].StartPoint.X) < 0.0001 && Math.Abs(_cut.Path.Curves[0].EndPoint.Y - _cut.Path.Curves[0].StartPoint.Y) < 0.0001)
                         {
                           if (_part.GetToolings().Leadcuts?.Count > 1)
                           {
@@ -299,7 +299,7 @@ namespace ValvoNia.Cad.Cam
                                   // must match that line's start or end Y, either directly or
                                   // shifted by the flange thickness: up for a top flange, down for
                                   // a bottom flange.
-                                  if (curve.CurveType == eCurveType.Line && Math.Abs(curve.EndPoint.X - curve.StartPoint.X) < 0.0001 && Math.Abs(curve.EndPoint.Z - curve.StartPoint.Z) < 0.0001)
+                                  if (curve.CurveType == _Geometry.CurveType.Line && Math.Abs(curve.EndPoint.X - curve.StartPoint.X) < 0.0001 && Math.Abs(curve.EndPoint.Z - curve.StartPoint.Z) < 0.0001)
                                   {
                                     if (Math.Abs(_cut.Path.Curves[0].EndPoint.X - curve.EndPoint.X) < 0.0001)
                                     {

@@ -464,10 +464,10 @@ namespace ValvoNia.Cad.Cam
                         current = polygon[nPoint];
                     }
                     CamContour previous = polygon[nPoint - 1];
-                    // The plane is chosen from the level of each point. PLAN_SUPERIEUR and
+                    // The plane is chosen from the level of each point. AME and
                     // AME_ARRIERE use X/Y, and every other level uses X/Z. A contour that spans
                     // several levels therefore mixes planes in a single sum.
-                    if (current.niv == Niveau.PLAN_SUPERIEUR || current.niv == Niveau.AME_ARRIERE)
+                    if (current.niv == Niveau.AME || current.niv == Niveau.AME_ARRIERE)
                     {
                         // Each edge adds (x1+x2)*(y1-y2). For the square (0,0),(1,0),(1,1),(0,1),
                         // the edges give 0, -2, 0 and 0, so the total is -2 and the result is

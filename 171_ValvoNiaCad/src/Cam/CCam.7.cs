@@ -218,7 +218,7 @@ namespace ValvoNia.Cad.Cam
                         Outline.Clear();
                         Inline.Clear();
                     }
-                    dar();
+                    GenerateMacro();
                     // Status codes 5 and 6 in header %103 are never overwritten here; every other
                     // outcome writes its own code (2, 3, 4 or 0).
                     switch (this.ReadHead("%103").ToInt32(0))

@@ -128,14 +128,14 @@ public partial class CCam : ICamFile, ICadFile, ICadObject, ICloneable
     /// <returns>le rectangle</returns>
     public BoundingBox2D Rectangle_Exinscrit(bool recalc)
     {
-        // The bounds are reset to zero before dbm runs, so no stale extent from an earlier call is
+        // The bounds are reset to zero before GetBoundingBox runs, so no stale extent from an earlier call is
         // kept while they are recalculated.
         BoundingBox2D bou = default;        
         this.xmin = 0;
         this.xmax = 0;
         this.ymin = 0;
         this.ymax = 0;
-        bou = dbm(this.Outline, recalc, this.alpha, this.calc.X, this.calc.Y);
+        bou = GetBoundingBox(this.Outline, recalc, this.alpha, this.calc.X, this.calc.Y);
         this.xmin = bou.Xmin;
         this.xmax = bou.Xmax;
         // Length and Width are overwritten from the outline bounds, so they follow the current

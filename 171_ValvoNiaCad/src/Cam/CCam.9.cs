@@ -39,9 +39,9 @@ namespace ValvoNia.Cad.Cam
 					this.anl.Capacity = this.nb_anl + 1;
 
 					this.anl[this.nb_anl].x = ValvoNia.Base.Tools.ConversionFunctions.StringToDouble(CamReel(this.Outline[k].X, false, 2));
-					// MONTANT and AME_ARRIERE points use Y as their second coordinate; every other
+					// AME and AME_ARRIERE points use Y as their second coordinate; every other
 					// face uses Z. GetDiametre picks the gauge coordinate the same way.
-					if((this.Outline[k].niv == Niveau.MONTANT) || (this.Outline[k].niv == Niveau.AME_ARRIERE))
+					if((this.Outline[k].niv == Niveau.AME) || (this.Outline[k].niv == Niveau.AME_ARRIERE))
 						this.anl[this.nb_anl].y = ValvoNia.Base.Tools.ConversionFunctions.StringToDouble(CamReel(this.Outline[k].Y, false, 2));
 					else
 						this.anl[this.nb_anl].y = ValvoNia.Base.Tools.ConversionFunctions.StringToDouble(CamReel(this.Outline[k].Z, false, 2));
@@ -79,11 +79,11 @@ namespace ValvoNia.Cad.Cam
 					// At the first and last vertex of a run, the neighbour wraps around to the
 					// other end, so each face is treated as a closed contour.
 					if(k == deb)
-						a[1] = dbi(k, (i - 1)); else
-						a[1] = dbi(k, (k - 1));
+						a[1] = SegmentAngle(k, (i - 1)); else
+						a[1] = SegmentAngle(k, (k - 1));
 					if(k == (i - 1))
-						a[2] = dbi(deb, k); else
-						a[2] = dbi((k + 1), k);
+						a[2] = SegmentAngle(deb, k); else
+						a[2] = SegmentAngle((k + 1), k);
 					// This is the turning angle at vertex k. For example, a[1] = 0 and a[2] = 90
 					// give modulo360(270) = 270, which is letter 'B'. Exact 90, 180, 270 and 360
 					// map to A to D, and the open quadrants map to E to H.
@@ -137,7 +137,7 @@ namespace ValvoNia.Cad.Cam
 							temp = null;
 						if(temp != null) {
 							if(dbg(niv, k, (temp.Length - str.Length))) {
-								dbh(niv, k, (temp.Length - str.Length));
+								ProcessFigure(niv, k, (temp.Length - str.Length));
 								string temp2 = new string(temp);
 								temp2.CopyTo(tab_figure[k].str.Length, temp, 0, ((temp.Length - tab_figure[k].str.Length)) + 1);
 
@@ -219,16 +219,16 @@ namespace ValvoNia.Cad.Cam
 					}
 				}
 			}
-			// A notch cancels the end cut it touches. Row 0 of Break.cut is MONTANT and row 1 is
+			// A notch cancels the end cut it touches. Row 0 of Break.cut is AME and row 1 is
 			// the other faces. Column 0 is the start ('D') and column 1 is the end ('F').
 			for(i = 0; i < this.Grugeage.Count; i ++) {
 				if((Grugeage[i].debfin == 'D')) {
-					if(Grugeage[i].niv == Niveau.MONTANT)
+					if(Grugeage[i].niv == Niveau.AME)
 						this.Break.cut[0, 0] = 0; else
 						this.Break.cut[1, 0] = 0;
 				}
 				if((Grugeage[i].debfin == 'F')) {
-					if(Grugeage[i].niv == Niveau.MONTANT)
+					if(Grugeage[i].niv == Niveau.AME)
 						this.Break.cut[0, 1] = 0; else
 						this.Break.cut[1, 1] = 0;
 				}
@@ -281,9 +281,9 @@ namespace ValvoNia.Cad.Cam
 						vListe.Add(Perc);
 					Cam_Trusquin Tru = new Cam_Trusquin();
 					Tru.niv = this.Hole[i].niv;
-					// The gauge line is the hole's Y on MONTANT and AME_ARRIERE, and its Z on the
+					// The gauge line is the hole's Y on AME and AME_ARRIERE, and its Z on the
 					// other faces.
-					Tru.y = ((this.Hole[i].niv == Niveau.MONTANT) || (this.Hole[i].niv == Niveau.AME_ARRIERE) ? this.Hole[i].Y : this.Hole[i].Z);
+					Tru.y = ((this.Hole[i].niv == Niveau.AME) || (this.Hole[i].niv == Niveau.AME_ARRIERE) ? this.Hole[i].Y : this.Hole[i].Z);
 					Tru.qte = 1;
 					pos = -1;
 					for(int j = 0; j < vTrusquin.Count; j++) {
@@ -311,8 +311,8 @@ namespace ValvoNia.Cad.Cam
 				default: return;
 			}
 			// The outer perimeter comes from m_Outline and the inner perimeter from m_Inline.
-			_ext = this.dbj(ref this.m_Outline);
-			_int = this.dbj(ref this.m_Inline);
+			_ext = this.get_perimeter(ref this.m_Outline);
+			_int = this.get_perimeter(ref this.m_Inline);
 		}
 		public double SurfaceInt()
 		{

@@ -685,7 +685,7 @@ namespace ValvoNia.Cad.Cam
 
 			// An encoder is only created when a code page is known; otherwise it stays null until
 			// a caller sets Encoder.
-			if (Param.CodePage != CodePageManager.CodePage.UNKNOWN)
+			if (Param.CodePage != ValvoNia.Base.Enums.CodePage.Undefined)
 			{
 				encoder = new InternalEncoder();
 			}
@@ -739,7 +739,7 @@ namespace ValvoNia.Cad.Cam
 			coin = new List<CamContour>();
 			anl = new List<def_anl>();
 
-			if (Param.CodePage != CodePageManager.CodePage.UNKNOWN)
+			if (Param.CodePage != ValvoNia.Base.Enums.CodePage.Undefined)
 			{
 				encoder = new InternalEncoder();
 			}

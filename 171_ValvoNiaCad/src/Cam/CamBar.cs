@@ -233,13 +233,13 @@ namespace ValvoNia.Cad.Cam
                 int num = Convert.ToInt32(this.ReadHead("BarTec"));
                 if (num == 1)
                 {
-                    return LinearNestingTec.CHB1;
+                    return LinearNestingTec.LeadingEdgeScrap;
                 }
                 if (num != 0)
                 {
                     throw new InvalidOperationException();
                 }
-                return LinearNestingTec.CHB0;
+                return LinearNestingTec.PincherScrap;
             }
             set
             {

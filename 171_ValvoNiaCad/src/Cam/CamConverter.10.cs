@@ -18,7 +18,7 @@ namespace ValvoNia.Cad.Cam
             if (contours.Count > 0)
             {
                 // The fourth argument is always false here.
-                List<List<Tuple<PartChamfer, Point3D, Point3D>>> list = cya(contours, profile, level, false, flag);
+                List<List<Tuple<PartChamfer, Point3D, Point3D>>> list = GetContourChamfers(contours, profile, level, false, flag);
                 if (list != null && list.Count > 0)
                 {
                     return list;

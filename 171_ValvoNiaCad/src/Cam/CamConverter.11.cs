@@ -40,7 +40,7 @@ namespace ValvoNia.Cad.Cam
                         {
                             // A null or empty result leaves gimized null, and then the method adds
                             // no tooling at all.
-                            List<List<Tuple<PartChamfer, Point3D, Point3D>>> gimAme = Disabled_Contour_Extremity(_contours, profile, _isPole);
+                            List<List<Tuple<PartChamfer, Point3D, Point3D>>> gimAme = GetContourWithChamfer(_contours, profile, _isPole);
 
                             if (gimAme != null && gimAme.Count > 0)
                             {
@@ -83,7 +83,7 @@ namespace ValvoNia.Cad.Cam
                             // The last argument is the opposite of the winding reported for this
                             // level's contour, so a change in how GetTrigo reports orientation
                             // flips the side being processed.
-                            List<List<Tuple<PartChamfer, Point3D, Point3D>>> gimAme = ADD_TOP_Contour_Extremity(AME, profile, Niveau.AME, !CCam.GetTrigo(CamHelper.GetContour(AME, Niveau.AME)));
+                            List<List<Tuple<PartChamfer, Point3D, Point3D>>> gimAme = FindContourChamfers(AME, profile, Niveau.AME, !CCam.GetTrigo(CamHelper.GetContour(AME, Niveau.AME)));
 
                             if (gimAme != null && gimAme.Count > 0)
                             {
@@ -101,7 +101,7 @@ namespace ValvoNia.Cad.Cam
                                 AILE_SUP.Add((CamContour)item.Clone());
                             }
 
-                            List<List<Tuple<PartChamfer, Point3D, Point3D>>> gimAileSup = ADD_TOP_Contour_Extremity(AILE_SUP, profile, Niveau.AILE_SUP, !CCam.GetTrigo(CamHelper.GetContour(AILE_SUP, Niveau.AILE_SUP)));
+                            List<List<Tuple<PartChamfer, Point3D, Point3D>>> gimAileSup = FindContourChamfers(AILE_SUP, profile, Niveau.AILE_SUP, !CCam.GetTrigo(CamHelper.GetContour(AILE_SUP, Niveau.AILE_SUP)));
 
                             if (gimAileSup != null && gimAileSup.Count > 0)
                             {
@@ -120,7 +120,7 @@ namespace ValvoNia.Cad.Cam
                                 AILE_INF.Add((CamContour)item.Clone());
                             }
 
-                            List<List<Tuple<PartChamfer, Point3D, Point3D>>> gimAileInf = ADD_TOP_Contour_Extremity(AILE_INF, profile, Niveau.AILE_INF, !CCam.GetTrigo(CamHelper.GetContour(AILE_INF, Niveau.AILE_INF)));
+                            List<List<Tuple<PartChamfer, Point3D, Point3D>>> gimAileInf = FindContourChamfers(AILE_INF, profile, Niveau.AILE_INF, !CCam.GetTrigo(CamHelper.GetContour(AILE_INF, Niveau.AILE_INF)));
 
                             if (gimAileInf != null && gimAileInf.Count > 0)
                             {
@@ -140,7 +140,7 @@ namespace ValvoNia.Cad.Cam
                                 AME_ARRIERE.Add((CamContour)item.Clone());
                             }
 
-                            List<List<Tuple<PartChamfer, Point3D, Point3D>>> gimAmeArriere = ADD_TOP_Contour_Extremity(AME_ARRIERE, profile, Niveau.AME_ARRIERE, !CCam.GetTrigo(CamHelper.GetContour(AME_ARRIERE, Niveau.AME_ARRIERE)));
+                            List<List<Tuple<PartChamfer, Point3D, Point3D>>> gimAmeArriere = FindContourChamfers(AME_ARRIERE, profile, Niveau.AME_ARRIERE, !CCam.GetTrigo(CamHelper.GetContour(AME_ARRIERE, Niveau.AME_ARRIERE)));
 
                             if (gimAmeArriere != null && gimAmeArriere.Count > 0)
                             {

@@ -118,7 +118,7 @@ namespace ValvoNia.Cad.Cam
 
 						foreach (var radianInterval in radianIntervals)
 						{
-							curve = new Arc3D(CamHelper.GetPlane3D(contour.niv), firstPoint.GetCam3DPoint(profile, false, CamHelper.GetPlane(currentLevel)), contour.Radius.Round(6), radianInterval.T0, radianInterval.T1);
+							curve = new Arc3D(CamHelper.GetPlane3D(contour.niv), Cam3DHelper.GetCam3DPoint(firstPoint, profile, false, CamHelper.GetPlane(currentLevel)), contour.Radius.Round(6), radianInterval.T0, radianInterval.T1);
 
 							// On the back web the arc is mirrored around PI: the interval 0.2 to
 							// 0.5 becomes 2.64 to 2.94 (PI - 0.5 to PI - 0.2). When not reversed
@@ -144,7 +144,7 @@ namespace ValvoNia.Cad.Cam
 									}
 								}
 
-								curve = new Arc3D(CamHelper.GetPlane3D(contour.niv), firstPoint.GetCam3DPoint(profile, false, CamHelper.GetPlane(currentLevel)), contour.Radius.Round(6), startAngle, endAngle);
+								curve = new Arc3D(CamHelper.GetPlane3D(contour.niv), Cam3DHelper.GetCam3DPoint(firstPoint, profile, false, CamHelper.GetPlane(currentLevel)), contour.Radius.Round(6), startAngle, endAngle);
 							}
 
 							// Arcs whose end points coincide to within 1e-6 carry no chamfer.
@@ -179,8 +179,8 @@ namespace ValvoNia.Cad.Cam
 
 						curve = new Segment3D();
 
-						((Segment3D)(curve)).P0 = firstPoint.GetCam3DPoint(profile, false, CamHelper.GetPlane(currentLevel));
-						((Segment3D)(curve)).P1 = secondPoint.GetCam3DPoint(profile, false, CamHelper.GetPlane(currentLevel));
+						((Segment3D)(curve)).P0 = Cam3DHelper.GetCam3DPoint(firstPoint, profile, false, CamHelper.GetPlane(currentLevel));
+						((Segment3D)(curve)).P1 = Cam3DHelper.GetCam3DPoint(secondPoint, profile, false, CamHelper.GetPlane(currentLevel));
 
 						// Zero-length segments, such as a point repeated on the contour, are
 						// skipped.

@@ -340,7 +340,7 @@ namespace ValvoNia.Cad.Cam
                         continue;
                     }
 
-                    PartFold l_oPartNotch = GetFoldFromNotch(part, fold);
+                    PartFold l_oPartNotch = GetPartFold(part, fold);
                     // Only a failed web fold flags the Notch block and stops; failures on other
                     // levels are skipped silently and the loop continues.
                     if (l_oPartNotch != null)

@@ -204,7 +204,7 @@ namespace ValvoNia.Cad.Cam
                 foreach (var camUnknown in list)
                 {
                     // Only CAMBRAGE entries are converted; all other unknown blocks are ignored.
-                    if (camUnknown.GetBloc() == BlocType.CAMBRAGE)
+                    if (camUnknown.GetBloc() == jm.fwd(62739))
                     {
                         PartCambering cambering = GetPartCambering(part, camUnknown);
                         if (cambering != null)
@@ -218,7 +218,7 @@ namespace ValvoNia.Cad.Cam
                             // the part stay on it.
                             var camPart = part.GetCam();
                             if (camPart is null) break;
-                            camPart.Blocks[BlocType.CAMBRAGE] = CamConversionStatus.InError;
+                            camPart.Blocks[jm.fwd(62739)] = CamConversionStatus.InError;
                             return;
                         }
                     }

@@ -93,7 +93,7 @@ namespace ValvoNia.Cad.Cam
                     Path3D vPath = null;
 
                     // Récupération des courbes pour le tooling.
-                    List<List<ICurve3D>> vPartPath = GetPartToolCurves(vCamToolPathToCurve.ToList<ICamContour>(), pProfile, null, true, false);
+                    List<List<ICurve3D>> vPartPath = GetCriInterractionProfile(vCamToolPathToCurve.ToList<ICamContour>(), pProfile, null, true, false);
 
                     if (vPartPath != null && vPartPath.Count > 0)
                     {
@@ -136,7 +136,7 @@ namespace ValvoNia.Cad.Cam
                         t.Code = vTmp.Code;
                         t.Auxiliary = vTmp.Auxiliary;
 
-                        if (vTmp.Process == Blocs.PartToolPathProcess.Undefined)
+                        if (vTmp.Process == ToolPathProcess.Milling)
                             t.Process = Cam3D.PartToolPathProcess.Milling;
 
                         // FrontWeb is the default face; each level check below may override it,

@@ -62,15 +62,16 @@ namespace ValvoNia.Cad.Cam
             char type = 'A';
             switch (macro.typ)
             {
-                case 1: type = 'A'; break;
-                case 2: type = 'B'; break;
-                case 3: type = 'C'; break;
-                case 4: type = 'R'; break;
+                case (char)1: type = 'A'; break;
+                case (char)2: type = 'B'; break;
+                case (char)3: type = 'C'; break;
+                case (char)4: type = 'R'; break;
             }
 
-            // The name is built from type letter, side letter, top/bottom, start/end and subtype,
-            // e.g. type 2 on the top flange gives "BB" followed by those three values.
-            PartMacro pMacro = new PartMacro(string.Format("{0}{1}{2}{3}{4}", type, side, macro.htbas, macro.debfin, macro.sstyp), PartMacroType.OldCoping);
+            // The name is "SPRG" then type letter, side letter, top/bottom, start/end and subtype,
+            // e.g. type 2 on the top flange gives "SPRGBB" followed by those three values. PartMacro
+            // reads the type at index 4 and the side at 5; ConvertPartGrugeage removes "SPRG".
+            PartMacro pMacro = new PartMacro(string.Format("SPRG{0}{1}{2}{3}{4}", type, side, macro.htbas, macro.debfin, macro.sstyp), PartMacroType.OldCoping);
             pMacro.Process = PartMacroProcess.Oxycutting;
             // Only non-zero dimensions are added, so a zero value never appears among the
             // parameters.
@@ -248,7 +249,7 @@ namespace ValvoNia.Cad.Cam
             List<Dictionary<int, PartMilling>> dictonaries = GetPrimaryContourDictionary(contours, rotated);
             if (dictonaries == null || dictonaries.Count <= 0)
                 return;
-            List<List<ICurve3D>> curveslist = ComputePartContourCurve(reccontours, profile, Niveau.AME, true, rotated);
+            List<List<ICurve3D>> curveslist = GetCriInterractionProfile(reccontours, profile, Niveau.AME, true, rotated);
             if (curveslist == null || curveslist.Count <= 0)
                 return;
             List<PartContour> tconts = part.GetToolings().Contours;
@@ -342,7 +343,7 @@ namespace ValvoNia.Cad.Cam
             List<Dictionary<int, PartMilling>> retour = new List<Dictionary<int, PartMilling>>();
             if (contours.Count <= 0)
                 return retour;
-            List<Dictionary<int, PartMilling>> dictionaries = GetContourDictionary(contours, Niveau.AME, rotated);
+            List<Dictionary<int, PartMilling>> dictionaries = Get_Millings_From_BlocCam(contours, Niveau.AME, rotated);
             if (dictionaries != null && dictionaries.Count > 0)
             {
                 foreach (Dictionary<int, PartMilling> dict in dictionaries)

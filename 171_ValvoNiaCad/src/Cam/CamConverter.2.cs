@@ -17,7 +17,7 @@ namespace ValvoNia.Cad.Cam
         /// Builds or extends the first part of the project from the machining description and
         /// returns that part, or null when no part is available.
         /// </summary>
-        static Part cwl(Cam3D.Cam3D cam, CCam ccam)
+        static Part GetElementDependOnProfile(Cam3D.Cam3D cam, CCam ccam)
         {
             Part p = null;
 
@@ -97,7 +97,7 @@ namespace ValvoNia.Cad.Cam
                         {
                             try
                             {
-                                cwn(ref cam, ccam);
+                                ConvertCCam(ref cam, ccam);
                                 partCam.Blocks["HEAD"] = CamConversionStatus.Converted;
                             }
                             catch (Exception ex)
@@ -115,7 +115,7 @@ namespace ValvoNia.Cad.Cam
                                 if (!ccam.Shape.isEmpty())
                                 {
                                     //Profile
-                                    cwr(ref cam, ccam.Shape, profileName);
+                                    CamShape(ref cam, ccam.Shape, profileName);
                                     Profile profile = cam.BaseData.Profiles.GetItemByKey(profileName);
                                     // Without a profile name, the first known profile is used
                                     // instead of a lookup by key.

@@ -39,7 +39,7 @@ namespace ValvoNia.Cad.Cam
 
 			// Each entry holds a chamfer, the segment's two end points, and a radius, where 0
 			// marks a straight segment.
-			Dictionary<int, List<Tuple<PartChamfer, Point3D, Point3D, double>>> chamfers = ChercheRectanglesChanfrein(paths, profile);
+			Dictionary<int, List<Tuple<PartChamfer, Point3D, Point3D, double>>> chamfers = GetChamfers(paths, profile);
 
 			if (chamfers == null)
 			{

@@ -191,7 +191,7 @@ namespace ValvoNia.Cad.Cam
                     {
                         // Rounding to 6 decimals keeps tiny float noise from producing a non-zero
                         // offset and a needless shift of every tooling.
-                        wToOrigin = GetFirstPointOfPath(wContours[0].Contour);
+                        wToOrigin = (Point3D)wContours[0].Contour.StartPoint.Clone();
                         wToOrigin.Round(6);
                     }
                 }

@@ -23,41 +23,41 @@ namespace ValvoNia.Cad.Cam
             switch (section)
             {
                 case ValvoNia.Cad.Cam3D.SectionType.I:
-                    return Profile_Category.Poutrelle;
+                    return Profile_Category.P;
                 case ValvoNia.Cad.Cam3D.SectionType.U:
-                    return Profile_Category.Upn;
+                    return Profile_Category.U;
                 case ValvoNia.Cad.Cam3D.SectionType.L:
-                    return Profile_Category.Corniere;
+                    return Profile_Category.L;
                 case ValvoNia.Cad.Cam3D.SectionType.B:
-                    return Profile_Category.Barre;
+                    return Profile_Category.B;
                 case ValvoNia.Cad.Cam3D.SectionType.FB:
-                    return Profile_Category.PlatBoudin;
+                    return Profile_Category.F;
                 case ValvoNia.Cad.Cam3D.SectionType.HB:
-                    return Profile_Category.Bulbe;
+                    return Profile_Category.H;
                 case ValvoNia.Cad.Cam3D.SectionType.M:
-                    return Profile_Category.TubeRectangulaire;
+                    return Profile_Category.M;
                 case ValvoNia.Cad.Cam3D.SectionType.RO:
-                    return Profile_Category.TubeRond;
+                    return Profile_Category.O;
                 case ValvoNia.Cad.Cam3D.SectionType.RU:
-                    return Profile_Category.Rond;
+                    return Profile_Category.Q;
                 case ValvoNia.Cad.Cam3D.SectionType.Plate:
-                    return Profile_Category.Tole;
+                    return Profile_Category.R;
                 case ValvoNia.Cad.Cam3D.SectionType.T:
-                    return Profile_Category.Te;
+                    return Profile_Category.T;
                 case ValvoNia.Cad.Cam3D.SectionType.C:
-                    return Profile_Category.ProfileC;
+                    return Profile_Category.C;
                 case ValvoNia.Cad.Cam3D.SectionType.W:
-                    return Profile_Category.ProfileW;
+                    return Profile_Category.W;
                 case ValvoNia.Cad.Cam3D.SectionType.BF:
-                    return Profile_Category.ProfileBF;
+                    return Profile_Category.D;
                 case ValvoNia.Cad.Cam3D.SectionType.Z:
-                    return Profile_Category.ProfileZ;
+                    return Profile_Category.Z;
                 case ValvoNia.Cad.Cam3D.SectionType.Unknown:
-                    return Profile_Category.Special;
-                // Section types not listed above map to Aucun. Unknown is separate and maps to
-                // Special.
+                    return Profile_Category.Null;
+                // The letters are the ones the Cam3D profile classes give (GetProfileCategory);
+                // Unknown and the section types not listed above have no letter (Null).
                 default:
-                    return Profile_Category.Aucun;
+                    return Profile_Category.Null;
             }
         }
 
@@ -78,7 +78,7 @@ namespace ValvoNia.Cad.Cam
                     {
                         // Outer segments get no end flag here, so all outer contours of a plate
                         // join one sequence in cam.Outline.
-                        if (contour.Type == PartContourType.Outeline)
+                        if (contour.Type == PartContourType.Outline)
                         {
                             PartContourCamContourConverter converter = new PartContourCamContourConverter(contour);
                             List<CamContour> camContoursInAPart = converter.ToCamContour(true, false);
@@ -149,7 +149,7 @@ namespace ValvoNia.Cad.Cam
         /// </summary>
         private static void ConvertPartContours(this Part part, ref CCam cam)
         {
-            if (cam.Shape.Category == Profile_Category.Tole || cam.Shape.Category == Profile_Category.Plat || cam.Shape.Category == Profile_Category.Parcloses)
+            if (cam.Shape.Category == Profile_Category.R || cam.Shape.Category == Profile_Category.Plat || cam.Shape.Category == Profile_Category.Parcloses)
             {
                 if (cam.Outline.Count == 0)
                 {
@@ -183,7 +183,7 @@ namespace ValvoNia.Cad.Cam
                             {
                                 // Contours whose type is neither Outeline nor Inline are converted
                                 // but never added to the program.
-                                if (contour.Type == PartContourType.Outeline)
+                                if (contour.Type == PartContourType.Outline)
                                 {
                                     cam.Outline.Add(camContour);
                                 }
@@ -254,7 +254,7 @@ namespace ValvoNia.Cad.Cam
             // A break is only converted when its type and side are set and the angles its type
             // uses are non-zero. For Both, a single zero angle rejects the whole break. Null is
             // returned otherwise, including for a null break.
-            if (cut != null && cut.Type != PartBreakType.None && cut.Side != PartBreakSide.None && (cut.Type == PartBreakType.Web && cut.WebAngle != 0 || cut.Type == PartBreakType.Flange && cut.FlangeAngle != 0 || (cut.Type == PartBreakType.Both) && cut.WebAngle != 0 && cut.FlangeAngle != 0) && cut.GetPart().GetProfile() != null)
+            if (cut != null && cut.Type != PartBreakType.Unknown && cut.Side != PartBreakSide.Unknown && (cut.Type == PartBreakType.Web && cut.WebAngle != 0 || cut.Type == PartBreakType.Flange && cut.FlangeAngle != 0 || (cut.Type == PartBreakType.Both) && cut.WebAngle != 0 && cut.FlangeAngle != 0) && cut.GetPart().GetProfile() != null)
             {
                 CamBreak camBreak = new CamBreak();
                 switch (cut.Type)

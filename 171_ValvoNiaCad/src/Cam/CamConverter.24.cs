@@ -77,7 +77,7 @@ namespace ValvoNia.Cad.Cam
                                 camHole.niv = GetPlane(hole.RefPoints.Plane);
                                 // The plane must be set first because it is passed into the point
                                 // conversion and also used to pick the alternate reference.
-                                var point = GetCamFoldPoint(refPoint, profile, true, camHole.niv, position);
+                                var point = ApplyPartProtile(refPoint, profile, true, camHole.niv, position);
 
                                 camHole.X = point.X;
 

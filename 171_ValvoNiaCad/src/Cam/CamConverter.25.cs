@@ -8,6 +8,7 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
+using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 
 namespace ValvoNia.Cad.Cam;
@@ -41,8 +42,8 @@ public static partial class CamConverter
 						
 						var point = segment.StartPoint;
 						var point2 = segment.EndPoint;
-						start = CreateVector(point, profile, true, returnItem.niv, offset);
-						end = CreateVector(point2, profile, true, returnItem.niv, offset);
+						start = ApplyPartProtile(point, profile, true, returnItem.niv, offset);
+						end = ApplyPartProtile(point2, profile, true, returnItem.niv, offset);
 						returnItem.StartX = start.X;
 						returnItem.StartY = start.Y;
 						returnItem.EndX = end.X;
@@ -204,7 +205,7 @@ public static partial class CamConverter
 					returnItem.niv = GetPlane(marking.Plane);
 					// A clone is passed so the marking keeps its own point object, separate from
 					// the mapped one.
-					point = CreateVector((Point3D)marking.Point.Clone(), profile, true, returnItem.niv, offset);
+					point = ApplyPartProtile((Point3D)marking.Point.Clone(), profile, true, returnItem.niv, offset);
 					returnItem.X = point.X;
 					returnItem.Y = point.Y;
 					returnItem.Z = point.Z;

@@ -67,7 +67,7 @@ namespace ValvoNia.Cad.Cam
                         };
                         // Only Milling is mapped here; any other process leaves the block's
                         // Process at its default.
-                        if (toolpath.Process == ToolpathProcess.Milling)
+                        if (toolpath.Process == PartToolPathProcess.Milling)
                         {
                             camToolPath.Process = ToolPathProcess.Milling;
                         }

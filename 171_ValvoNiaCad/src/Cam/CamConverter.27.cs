@@ -90,7 +90,7 @@ namespace ValvoNia.Cad.Cam
                     {
                         // Old-style coping names have "SPRG" removed first; the rest is read by
                         // character position: index 0 gives the position type, index 1 the level,
-                        // index 2 debfin, index 3 htbas, and everything from index 4 on gives
+                        // index 2 htbas, index 3 debfin, and everything from index 4 on gives
                         // sstyp. A remainder shorter than four characters makes Substring throw
                         // and stops the whole conversion.
                         mcr = new CamGrugeage();
@@ -133,7 +133,7 @@ namespace ValvoNia.Cad.Cam
                                 break;
                         }
 
-                        mcr.debfin = Convert.ToChar(name.Substring(2, 1));
+                        mcr.debfin = Convert.ToChar(name.Substring(3, 1));
                         
                         // These reads use the indexer with no ContainsKey check, unlike ToCam, so
                         // every listed ISO key must be present on an old coping. The ISO numbering
@@ -141,7 +141,7 @@ namespace ValvoNia.Cad.Cam
                         mcr.d = item.Parameters["ISO_0"];
                         mcr.r = item.Parameters["ISO_1"];
                         mcr.e = item.Parameters["ISO_2"];
-                        mcr.htbas = Convert.ToChar(name.Substring(3, 1));
+                        mcr.htbas = Convert.ToChar(name.Substring(2, 1));
                         mcr.alpha = item.Parameters["ISO_3"];
                         mcr.beta = item.Parameters["ISO_6"];
                         mcr.a = item.Parameters["ISO_7"];
@@ -340,11 +340,11 @@ namespace ValvoNia.Cad.Cam
 					else
 						cam.dia = 0.0;
 
-					// Only Default and DoNotMachine are mapped. Any other status leaves cam.status
+					// Only Normal and DoNotMachine are mapped. Any other status leaves cam.status
 					// at its default, whereas the contour Status property throws in that case.
 					Cam3D.ToolingStatus talStatus = macro.Status;
 
-					if (talStatus == Cam3D.ToolingStatus.Default)
+					if (talStatus == Cam3D.ToolingStatus.Normal)
 						cam.status = MacroStatus.Normal;
 					else if (talStatus == Cam3D.ToolingStatus.DoNotMachine)
 						cam.status = MacroStatus.DoNotMachine;
@@ -441,7 +441,7 @@ namespace ValvoNia.Cad.Cam
                 get 
                 {
                     var st = this.Item.Status;
-                    if (st == ValvoNia.Cad.Cam3D.ToolingStatus.Default) return ValvoNia.Cad.Cam.Blocs.ContourStatus.Normal;
+                    if (st == ValvoNia.Cad.Cam3D.ToolingStatus.Normal) return ValvoNia.Cad.Cam.Blocs.ContourStatus.Normal;
                     if (st == ValvoNia.Cad.Cam3D.ToolingStatus.DoNotMachine) return ValvoNia.Cad.Cam.Blocs.ContourStatus.DoNotMachine;
                     throw new System.InvalidOperationException();
                 } 
@@ -451,7 +451,7 @@ namespace ValvoNia.Cad.Cam
             /// Passes this converter to the static overload. By default the part origin is used and
             /// half circles are not limited.
             /// </summary>
-            public System.Collections.Generic.List<ValvoNia.Cad.Cam.Blocs.CamContour> ToCamContour(bool usePartOrigin=true, bool limitHalfCircle=false) { return ToCamContour(this, usePartOrigin, limitHalfCircle); }
+            public System.Collections.Generic.List<ValvoNia.Cad.Cam.Blocs.CamContour> ToCamContour(bool usePartOrigin=true, bool limitHalfCircle=false) { return Convert(this, usePartOrigin, limitHalfCircle); }
             
         }
 

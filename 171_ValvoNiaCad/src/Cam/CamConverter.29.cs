@@ -29,12 +29,12 @@ namespace ValvoNia.Cad.Cam
 
             public BaseCamPathConverter(T item)
             {
-                czt = item;
+                t = item;
             }
 
             public Part GetPart()
             {
-                return czt.GetPart();
+                return t.GetPart();
             }
 
             public List<CamPath> ToCamPath()

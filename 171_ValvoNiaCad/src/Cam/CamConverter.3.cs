@@ -32,7 +32,7 @@ namespace ValvoNia.Cad.Cam
         /// ErrorDetails, and the following blocks still run. If the part has no PartCam, nothing is
         /// done.
         /// </summary>
-        static void cwm(Part part, CCam cam)
+        static void ConvertCAMParser(Part part, CCam cam)
         {
             // The trigo flag is read once and passed to every contour conversion, so all of them
             // use the same value.
@@ -73,13 +73,13 @@ namespace ValvoNia.Cad.Cam
                                 while (outlineEnumerator.MoveNext())
                                 {
                                     var contour = outlineEnumerator.Current;
-                                    // Two separate clones are made. The outlines copy goes to cxn
-                                    // now, and the cuttingOutlines copy is kept for the cxt pass
+                                    // Two separate clones are made. The outlines copy goes to AddOutlineToolings
+                                    // now, and the cuttingOutlines copy is kept for the ComputeSupportCuttingCamera pass
                                     // further down. Changes made by one pass therefore never reach
                                     // the other pass or cam.Outline.
                                     cuttingOutlines.Add((CamContour) contour.Clone());
                                     outlines.Add((CamContour) contour.Clone());
-                                    if (contour.Chamfer != CamContour_Chamfer.Non_Chamfrein)
+                                    if (contour.Chamfer != ContourChamfer.None)
                                     {
                                         hasChamfer = true;
                                     }
@@ -88,7 +88,7 @@ namespace ValvoNia.Cad.Cam
                                 // hasChamfer is true as soon as one contour has a chamfer other
                                 // than Non_Chamfrein. For example, with three contours where only
                                 // the second is chamfered, the value passed is true.
-                                cxn(part, outlines, cam.Shape.Category, trigo, hasChamfer);
+                                AddOutlineToolings(part, outlines, cam.Shape.Category, trigo, hasChamfer);
                                 partCam.Blocks[StringTable.fwd(63233)] = CamConversionStatus.Converted;
                             }
                             else
@@ -170,13 +170,13 @@ namespace ValvoNia.Cad.Cam
                                     var contour = outlineEnumerator.Current;
                                     cuttingOutlines.Add((CamContour) contour.Clone());
                                     outlines.Add((CamContour) contour.Clone());
-                                    if (contour.Chamfer != CamContour_Chamfer.Non_Chamfrein)
+                                    if (contour.Chamfer != ContourChamfer.None)
                                     {
                                         hasChamfer = true;
                                     }
                                 }
 
-                                cxn(part, outlines, cam.Shape.Category, trigo, hasChamfer);
+                                AddOutlineToolings(part, outlines, cam.Shape.Category, trigo, hasChamfer);
                                 partCam.Blocks[StringTable.fwd(63233)] = CamConversionStatus.Converted;
                             }
                             else
@@ -236,19 +236,19 @@ namespace ValvoNia.Cad.Cam
                             while (inlineEnumerator.MoveNext())
                             {
                                 var contour = inlineEnumerator.Current;
-                                // Three clones are made per contour: inlines feeds cxq here,
-                                // cuttingInlines feeds cxw later, and millingInlines feeds cyz in
+                                // Three clones are made per contour: inlines feeds AddOutsideContours here,
+                                // cuttingInlines feeds DisabledContourExtremity later, and millingInlines feeds ComputeContours in
                                 // the milling block. Each pass works on its own copy.
                                 cuttingInlines.Add((CamContour) contour.Clone());
                                 millingInlines.Add((CamContour) contour.Clone());
                                 inlines.Add((CamContour) contour.Clone());
-                                if (contour.Chamfer != CamContour_Chamfer.Non_Chamfrein)
+                                if (contour.Chamfer != ContourChamfer.None)
                                 {
                                     hasChamfer = true;
                                 }
                             }
 
-                            cxq(part, inlines, cam.Shape.Category, trigo, hasChamfer);
+                            AddOutsideContours(part, inlines, cam.Shape.Category, trigo, hasChamfer);
                             partCam.Blocks[StringTable.fwd(63297)] = CamConversionStatus.Converted;
                         }
                         else
@@ -265,13 +265,13 @@ namespace ValvoNia.Cad.Cam
                                 cuttingInlines.Add((CamContour) contour.Clone());
                                 millingInlines.Add((CamContour) contour.Clone());
                                 inlines.Add((CamContour) contour.Clone());
-                                if (contour.Chamfer != CamContour_Chamfer.Non_Chamfrein)
+                                if (contour.Chamfer != ContourChamfer.None)
                                 {
                                     hasChamfer = true;
                                 }
                             }
 
-                            cxq(part, inlines, cam.Shape.Category, trigo, hasChamfer);
+                            AddOutsideContours(part, inlines, cam.Shape.Category, trigo, hasChamfer);
                             partCam.Blocks[StringTable.fwd(63297)] = CamConversionStatus.Converted;
                         }
                     }
@@ -290,7 +290,7 @@ namespace ValvoNia.Cad.Cam
                     // // Coupes
                     try
                     {
-                        cyc(part, cam.Break);
+                        ConvertBreak(part, cam.Break);
                         partCam.Blocks[StringTable.fwd(63317)] = CamConversionStatus.Converted;
                     }
                     catch (Exception ex)
@@ -306,7 +306,7 @@ namespace ValvoNia.Cad.Cam
                     // // Perçages
                     try
                     {
-                        cyd(part, cam.Hole);
+                        AddHoles(part, cam.Hole);
                         partCam.Blocks[StringTable.fwd(63339)] = CamConversionStatus.Converted;
                     }
                     catch (Exception ex)
@@ -321,7 +321,7 @@ namespace ValvoNia.Cad.Cam
                 {
                     try
                     {
-                        cye(part, cam.Mark);
+                        CreateFromMark(part, cam.Mark);
                         partCam.Blocks[StringTable.fwd(63328)] = CamConversionStatus.Converted;
                     }
                     catch (Exception ex)
@@ -336,7 +336,7 @@ namespace ValvoNia.Cad.Cam
                 {
                     try
                     {
-                        cyl(part, cam.Scribing);
+                        GetPartToolingFromCamPath(part, cam.Scribing);
                         partCam.Blocks[StringTable.fwd(63333)] = CamConversionStatus.Converted;
                     }
                     catch (Exception ex)
@@ -351,7 +351,7 @@ namespace ValvoNia.Cad.Cam
                 {
                     try
                     {
-                        cyn(part, cam.Toolpath);
+                        CamToolPathToProjectFact(part, cam.Toolpath);
                         partCam.Blocks[StringTable.fwd(63144)] = CamConversionStatus.Converted;
                     }
                     catch (Exception ex)
@@ -362,7 +362,7 @@ namespace ValvoNia.Cad.Cam
                 }
 
                 partCam.Blocks.Add(StringTable.fwd(63137), CamConversionStatus.Empty);
-                // folds holds clones. cyf itself receives cam.Fold directly.
+                // folds holds clones. CreateFromFolds itself receives cam.Fold directly.
                 List<CamFold> folds = null;
                 if (cam.Fold != null && cam.Fold.Count > 0)
                 {
@@ -377,7 +377,7 @@ namespace ValvoNia.Cad.Cam
                             folds.Add((CamFold) fold.Clone());
                         }
 
-                        cyf(part, cam.Fold);
+                        CreateFromFolds(part, cam.Fold);
 
                         // Only an Empty status is promoted to Converted, so any other value
                         // already held by this entry is kept.
@@ -401,7 +401,7 @@ namespace ValvoNia.Cad.Cam
                 {
                     try
                     {
-                        cyh(part, cam.Fold);
+                        CreateFromNotches(part, cam.Fold);
                         // Same rule as the fold block above: a status other than Empty is left as
                         // it is.
                         if (partCam.Blocks[StringTable.fwd(63172)] == CamConversionStatus.Empty)
@@ -428,13 +428,13 @@ namespace ValvoNia.Cad.Cam
                         while (pathEnumerator.MoveNext())
                         {
                             var camPath = pathEnumerator.Current;
-                            // paths feeds cyp in this block, and axisPaths is kept for czd in the
+                            // paths feeds CamPathToProjectFact in this block, and axisPaths is kept for AjoutChanfreins2 in the
                             // later axis block, so each call gets an untouched copy.
                             paths.Add((CamPath) camPath.Clone());
                             axisPaths.Add((CamPath) camPath.Clone());
                         }
 
-                        cyp(part, paths);
+                        CamPathToProjectFact(part, paths);
                         partCam.Blocks[StringTable.fwd(63190)] = CamConversionStatus.Converted;
                     }
                     catch (Exception ex)
@@ -447,9 +447,9 @@ namespace ValvoNia.Cad.Cam
                 partCam.Blocks.Add(StringTable.fwd(63211), CamConversionStatus.Empty);
                 if (cam.Grugeage != null && cam.Grugeage.Count > 0)
                 {
-                    // This call has no try/catch. An exception from cyu leaves the whole method,
+                    // This call has no try/catch. An exception from CreateSPMacrosGrugeage leaves the whole method,
                     // so none of the later blocks are added and the toolings are not sorted.
-                    cyu(part, cam.Grugeage);
+                    CreateSPMacrosGrugeage(part, cam.Grugeage);
                     partCam.Blocks[StringTable.fwd(63211)] = CamConversionStatus.Converted;
                 }
 
@@ -466,7 +466,7 @@ namespace ValvoNia.Cad.Cam
                         {
                             // For the Planche, Catie and Cadre group, macros are skipped, and the
                             // block stays Empty even though macro data exists.
-                            cyr(part, cam.Macro);
+                            CreateSPMacrosAsPartTooling(part, cam.Macro);
                             partCam.Blocks[StringTable.fwd(63204)] = CamConversionStatus.Converted;
                         }
                         else
@@ -488,7 +488,7 @@ namespace ValvoNia.Cad.Cam
                 {
                     try
                     {
-                        cys(part, cam.MacroFold);
+                        CreateSPMacrosBending(part, cam.MacroFold);
                         partCam.Blocks[StringTable.fwd(62995)] = CamConversionStatus.Converted;
                     }
                     catch (Exception ex)
@@ -504,7 +504,7 @@ namespace ValvoNia.Cad.Cam
                 {
                     try
                     {
-                        cyt(part, cam.Notch);
+                        CreateSPMacrosCornerCutting(part, cam.Notch);
                         partCam.Blocks[StringTable.fwd(63041)] = CamConversionStatus.Converted;
                     }
                     catch (Exception ex)
@@ -530,12 +530,12 @@ namespace ValvoNia.Cad.Cam
                                 {
                                     // This uses the list filled in the first outline block. It is
                                     // still null if that block threw before the copies were made.
-                                    cxt(part, cuttingOutlines, cam.Shape.Category, trigo);
+                                    ComputeSupportCuttingCamera(part, cuttingOutlines, cam.Shape.Category, trigo);
                                     partCam.Blocks[StringTable.fwd(63074)] = CamConversionStatus.Converted;
                                 }
                         else
                                 {
-                                    cxt(part, cuttingOutlines, cam.Shape.Category, trigo);
+                                    ComputeSupportCuttingCamera(part, cuttingOutlines, cam.Shape.Category, trigo);
                                     partCam.Blocks[StringTable.fwd(63074)] = CamConversionStatus.Converted;
                                 }
                     }
@@ -560,12 +560,12 @@ namespace ValvoNia.Cad.Cam
                         {
                             // This uses cuttingInlines from the earlier inline block. It is still
                             // null if that block threw before the copies were made.
-                            cxw(part, cuttingInlines, cam.Shape.Category, trigo);
+                            DisabledContourExtremity(part, cuttingInlines, cam.Shape.Category, trigo);
                             partCam.Blocks[StringTable.fwd(62856)] = CamConversionStatus.Converted;
                         }
                         else
                         {
-                            cxw(part, cuttingInlines, cam.Shape.Category, trigo);
+                            DisabledContourExtremity(part, cuttingInlines, cam.Shape.Category, trigo);
                             partCam.Blocks[StringTable.fwd(62856)] = CamConversionStatus.Converted;
                         }
                     }
@@ -583,7 +583,7 @@ namespace ValvoNia.Cad.Cam
                     try
                     {
                         // axisPaths is null here if the earlier path block threw before cloning.
-                        czd(part, axisPaths);
+                        AjoutChanfreins2(part, axisPaths);
                         partCam.Blocks[StringTable.fwd(62886)] = CamConversionStatus.Converted;
                     }
                     catch (Exception ex)
@@ -608,7 +608,7 @@ namespace ValvoNia.Cad.Cam
                     {
                         if (cam.Milling != null && cam.Milling.Count > 0)
                         {
-                            cyx(part, cam.Milling);
+                            ComputePartPath(part, cam.Milling);
                             partCam.Blocks[StringTable.fwd(62912)] = CamConversionStatus.Converted;
                         }
                     }
@@ -618,7 +618,7 @@ namespace ValvoNia.Cad.Cam
                         {
                             // millingInlines is only filled when cam.Inline has entries, which the
                             // check above ensures.
-                            cyz(part, millingInlines, cam.Shape.Category, trigo);
+                            ComputeContours(part, millingInlines, cam.Shape.Category, trigo);
                             partCam.Blocks[StringTable.fwd(62943)] = CamConversionStatus.Converted;
                         }
                     }
@@ -659,7 +659,7 @@ namespace ValvoNia.Cad.Cam
                     {
                         try
                         {
-                            cyj(part, cam.Unknown);
+                            GetPartToolingFromCamUnknown(part, cam.Unknown);
                             partCam.Blocks[StringTable.fwd(62739)] = CamConversionStatus.Converted;
                         }
                         catch (Exception ex)

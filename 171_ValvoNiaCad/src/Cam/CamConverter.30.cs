@@ -90,10 +90,10 @@ namespace ValvoNia.Cad.Cam
                             // circle.
                             var circle = item.Path.Curves[0] as Circle3D;
                             
-                            // Both points go through PrepareCamPoint with the same profile, plane
+                            // Both points go through ApplyPartProtile with the same profile, plane
                             // and offset as the other segments.
-                            Point3D p1 = PrepareCamPoint(circle.StartPoint, profile, true, niv, offset);
-                            Point3D p2 = PrepareCamPoint(circle.MidPoint, profile, true, niv, offset);
+                            Point3D p1 = ApplyPartProtile(circle.StartPoint, profile, true, niv, offset);
+                            Point3D p2 = ApplyPartProtile(circle.MidPoint, profile, true, niv, offset);
                             
                             // re appliquation de l'offset au p2
                             var vector = new Vector3D(p1 - p2);
@@ -104,7 +104,7 @@ namespace ValvoNia.Cad.Cam
 
                             // A circle is a single segment, so the chamfer of index 0 is used for
                             // both of its moves.
-                            var chamfer = chamfers != null ? GetChamfers(chamfers, 0) : null;
+                            var chamfer = chamfers != null ? GetChamferByCurveId(chamfers, 0) : null;
 
                             var cStart = new CamPath()
                             {
@@ -185,10 +185,10 @@ namespace ValvoNia.Cad.Cam
                             if (camPaths.Count > 0)
                             {
                                 // on traite le l'usinage du tool
-                                PrepareCamProcess(camPaths[camPaths.Count - 1], chamfer);
+                                LoadChamfer(camPaths[camPaths.Count - 1], chamfer);
                             }
 
-                            // This is added after PrepareCamProcess, which therefore acts on the
+                            // This is added after LoadChamfer, which therefore acts on the
                             // start point and not on this mid point.
                             camPaths.Add(cMiddle);
 
@@ -234,7 +234,7 @@ namespace ValvoNia.Cad.Cam
                             if (camPaths.Count > 0)
                             {
                                 // on traite le l'usinage du tool
-                                PrepareCamProcess(camPaths[camPaths.Count - 1], chamfer);
+                                LoadChamfer(camPaths[camPaths.Count - 1], chamfer);
                             }
 
                             // The end has the same coordinates as the start, which closes the
@@ -272,14 +272,14 @@ namespace ValvoNia.Cad.Cam
                                 {
                                     var curve = item.Path.Curves[i];
 
-                                    var chamfer = chamfers != null ? GetChamfers(chamfers, i) : null;
+                                    var chamfer = chamfers != null ? GetChamferByCurveId(chamfers, i) : null;
 
                                     p2 = curve.EndPoint;
                                     // Each point is rounded to 6 decimals before it is prepared,
                                     // so the exact X, Y and Z comparison with the last point
                                     // further down is not upset by tiny differences.
                                     p2.Round(6, false);
-                                    p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                    p2 = ApplyPartProtile(p2, profile, true, niv, offset);
 
                                     // The start point is taken only while the list is still empty,
                                     // which means only from the first curve.
@@ -287,7 +287,7 @@ namespace ValvoNia.Cad.Cam
                                     {
                                         p1 = curve.StartPoint;
                                         p1.Round(6, false);
-                                        p1 = PrepareCamPoint(p1, profile, true, niv, offset);
+                                        p1 = ApplyPartProtile(p1, profile, true, niv, offset);
                                     }
 
                                     bool add = false;
@@ -308,20 +308,20 @@ namespace ValvoNia.Cad.Cam
                                                 add = true;
                                                 p2 = curve.StartPoint;
                                                 p2.Round(6, false);
-                                                p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                                p2 = ApplyPartProtile(p2, profile, true, niv, offset);
 
                                                 if (camPaths.Count == 0)
                                                 {
                                                     p1 = curve.EndPoint;
                                                     p1.Round(6, false);
-                                                    p1 = PrepareCamPoint(p1, profile, true, niv, offset);
+                                                    p1 = ApplyPartProtile(p1, profile, true, niv, offset);
                                                 }
                                                 else if (camPaths[camPaths.Count - 1].X == p2.X && camPaths[camPaths.Count - 1].Y == p2.Y && camPaths[camPaths.Count - 1].Z == p2.Z)
                                                 {
                                                     add = false;
                                                     p2 = curve.EndPoint;
                                                     p2.Round(6, false);
-                                                    p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                                    p2 = ApplyPartProtile(p2, profile, true, niv, offset);
                                                 }
                                             }
                                             else if (next.CurveType == CurveType.Arc)
@@ -331,13 +331,13 @@ namespace ValvoNia.Cad.Cam
                                                     add = true;
                                                     p2 = curve.StartPoint;
                                                     p2.Round(6, false);
-                                                    p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                                    p2 = ApplyPartProtile(p2, profile, true, niv, offset);
 
                                                     if (camPaths.Count == 0)
                                                     {
                                                         p1 = curve.EndPoint;
                                                         p1.Round(6, false);
-                                                        p1 = PrepareCamPoint(p1, profile, true, niv, offset);
+                                                        p1 = ApplyPartProtile(p1, profile, true, niv, offset);
                                                     }
                                                 }
                                             }
@@ -351,13 +351,13 @@ namespace ValvoNia.Cad.Cam
                                                 add = true;
                                                 p2 = curve.StartPoint;
                                                 p2.Round(6, false);
-                                                p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                                p2 = ApplyPartProtile(p2, profile, true, niv, offset);
 
                                                 if (camPaths.Count == 0)
                                                 {
                                                     p1 = curve.EndPoint;
                                                     p1.Round(6, false);
-                                                    p1 = PrepareCamPoint(p1, profile, true, niv, offset);
+                                                    p1 = ApplyPartProtile(p1, profile, true, niv, offset);
                                                 }
                                             }
                                             else if (last.CurveType == CurveType.Arc)
@@ -367,13 +367,13 @@ namespace ValvoNia.Cad.Cam
                                                     add = true;
                                                     p2 = curve.StartPoint;
                                                     p2.Round(6, false);
-                                                    p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                                    p2 = ApplyPartProtile(p2, profile, true, niv, offset);
 
                                                     if (camPaths.Count == 0)
                                                     {
                                                         p1 = curve.EndPoint;
                                                         p1.Round(6, false);
-                                                        p1 = PrepareCamPoint(p1, profile, true, niv, offset);
+                                                        p1 = ApplyPartProtile(p1, profile, true, niv, offset);
                                                     }
                                                 }
                                             }
@@ -384,7 +384,7 @@ namespace ValvoNia.Cad.Cam
                                         // and radius cannot tell the large arc from the small one.
                                         if (arc.Domain.Length > Math.PI + 0.1)
                                         {
-                                            p3 = PrepareCamPoint(arc.PointAt(0.5), profile, true, niv, offset);
+                                            p3 = ApplyPartProtile(arc.PointAt(0.5), profile, true, niv, offset);
                                         }
                                     }
 
@@ -466,7 +466,7 @@ namespace ValvoNia.Cad.Cam
                                         if (camPaths.Count > 0)
                                         {
                                             // on traite le l'usinage du tool
-                                            PrepareCamProcess(camPaths[camPaths.Count - 1], chamfer);
+                                            LoadChamfer(camPaths[camPaths.Count - 1], chamfer);
                                         }
 
                                         if (curve.CurveType == CurveType.Arc)
@@ -531,7 +531,7 @@ namespace ValvoNia.Cad.Cam
                                     if (camPaths.Count > 0)
                                     {
                                         // on traite le l'usinage du tool
-                                        PrepareCamProcess(camPaths[camPaths.Count - 1], chamfer);
+                                        LoadChamfer(camPaths[camPaths.Count - 1], chamfer);
                                     }
 
                                     if (curve.CurveType == CurveType.Arc)
@@ -574,17 +574,17 @@ namespace ValvoNia.Cad.Cam
                                 {
                                     var curve = item.Path.Curves[i];
                                     
-                                    var chamfer = chamfers != null ? GetChamfers(chamfers, i) : null;
+                                    var chamfer = chamfers != null ? GetChamferByCurveId(chamfers, i) : null;
 
                                     p2 = curve.EndPoint;
                                     p2.Round(6, false);
-                                    p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                    p2 = ApplyPartProtile(p2, profile, true, niv, offset);
 
                                     if (camPaths.Count == 0)
                                     {
                                         p1 = curve.StartPoint;
                                         p1.Round(6, false);
-                                        p1 = PrepareCamPoint(p1, profile, true, niv, offset);
+                                        p1 = ApplyPartProtile(p1, profile, true, niv, offset);
                                     }
 
                                     bool add = false;
@@ -600,13 +600,13 @@ namespace ValvoNia.Cad.Cam
                                                 add = true;
                                                 p2 = curve.StartPoint;
                                                 p2.Round(6, false);
-                                                p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                                p2 = ApplyPartProtile(p2, profile, true, niv, offset);
 
                                                 if (camPaths.Count == 0)
                                                 {
                                                     p1 = curve.EndPoint;
                                                     p1.Round(6, false);
-                                                    p1 = PrepareCamPoint(p1, profile, true, niv, offset);
+                                                    p1 = ApplyPartProtile(p1, profile, true, niv, offset);
                                                 }
                                             }
                                         }
@@ -619,13 +619,13 @@ namespace ValvoNia.Cad.Cam
                                                 add = true;
                                                 p2 = curve.StartPoint;
                                                 p2.Round(6, false);
-                                                p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                                p2 = ApplyPartProtile(p2, profile, true, niv, offset);
 
                                                 if (camPaths.Count == 0)
                                                 {
                                                     p1 = curve.EndPoint;
                                                     p1.Round(6, false);
-                                                    p1 = PrepareCamPoint(p1, profile, true, niv, offset);
+                                                    p1 = ApplyPartProtile(p1, profile, true, niv, offset);
                                                 }
                                             }
                                         }
@@ -633,7 +633,7 @@ namespace ValvoNia.Cad.Cam
                                         var arc = curve as Arc3D;
                                         if (arc != null && arc.Domain.Length > Math.PI + 0.1)
                                         {
-                                            p3 = PrepareCamPoint(arc.PointAt(0.5), profile, true, niv, offset);
+                                            p3 = ApplyPartProtile(arc.PointAt(0.5), profile, true, niv, offset);
                                         }
                                     }
 
@@ -711,7 +711,7 @@ namespace ValvoNia.Cad.Cam
                                         if (camPaths.Count > 0)
                                         {
                                             // on traite le l'usinage du tool
-                                            PrepareCamProcess(camPaths[camPaths.Count - 1], chamfer);
+                                            LoadChamfer(camPaths[camPaths.Count - 1], chamfer);
                                         }
 
                                         if (curve.CurveType == CurveType.Arc)
@@ -771,7 +771,7 @@ namespace ValvoNia.Cad.Cam
                                     if (camPaths.Count > 0)
                                     {
                                         // on traite le l'usinage du tool
-                                        PrepareCamProcess(camPaths[camPaths.Count - 1], chamfer);
+                                        LoadChamfer(camPaths[camPaths.Count - 1], chamfer);
                                     }
 
                                     if (curve.CurveType == CurveType.Arc)
@@ -806,17 +806,17 @@ namespace ValvoNia.Cad.Cam
                                 {
                                     var curve = item.Path.Curves[i];
 
-                                    var chamfer = chamfers != null ? GetChamfers(chamfers, i) : null;
+                                    var chamfer = chamfers != null ? GetChamferByCurveId(chamfers, i) : null;
                                     
                                     p2 = curve.StartPoint;
                                     p2.Round(6, false);
-                                    p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                    p2 = ApplyPartProtile(p2, profile, true, niv, offset);
 
                                     if (camPaths.Count == 0)
                                     {
                                         p1 = curve.EndPoint;
                                         p1.Round(6, false);
-                                        p1 = PrepareCamPoint(p1, profile, true, niv, offset);
+                                        p1 = ApplyPartProtile(p1, profile, true, niv, offset);
                                     }
 
                                     bool add = false;
@@ -835,20 +835,20 @@ namespace ValvoNia.Cad.Cam
                                                 add = true;
                                                 p2 = curve.EndPoint;
                                                 p2.Round(6, false);
-                                                p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                                p2 = ApplyPartProtile(p2, profile, true, niv, offset);
 
                                                 if (camPaths.Count == 0)
                                                 {
                                                     p1 = curve.StartPoint;
                                                     p1.Round(6, false);
-                                                    p1 = PrepareCamPoint(p1, profile, true, niv, offset);
+                                                    p1 = ApplyPartProtile(p1, profile, true, niv, offset);
                                                 }
                                                 else if (camPaths[camPaths.Count - 1].X == p2.X && camPaths[camPaths.Count - 1].Y == p2.Y && camPaths[camPaths.Count - 1].Z == p2.Z)
                                                 {
                                                     add = false;
                                                     p2 = curve.StartPoint;
                                                     p2.Round(6, false);
-                                                    p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                                    p2 = ApplyPartProtile(p2, profile, true, niv, offset);
                                                 }
                                             }
                                         }
@@ -861,13 +861,13 @@ namespace ValvoNia.Cad.Cam
                                                 add = true;
                                                 p2 = curve.EndPoint;
                                                 p2.Round(6, false);
-                                                p2 = PrepareCamPoint(p2, profile, true, niv, offset);
+                                                p2 = ApplyPartProtile(p2, profile, true, niv, offset);
 
                                                 if (camPaths.Count == 0)
                                                 {
                                                     p1 = curve.StartPoint;
                                                     p1.Round(6, false);
-                                                    p1 = PrepareCamPoint(p1, profile, true, niv, offset);
+                                                    p1 = ApplyPartProtile(p1, profile, true, niv, offset);
                                                 }
                                             }
                                         }
@@ -945,7 +945,7 @@ namespace ValvoNia.Cad.Cam
                                     if (camPaths.Count > 0)
                                     {
                                         // on traite le l'usinage du tool
-                                        PrepareCamProcess(camPaths[camPaths.Count - 1], chamfer);
+                                        LoadChamfer(camPaths[camPaths.Count - 1], chamfer);
                                     }
 
                                     // Only the back web plane rule is applied in this branch.

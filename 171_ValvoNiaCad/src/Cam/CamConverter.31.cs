@@ -508,7 +508,7 @@ namespace ValvoNia.Cad.Cam
 				get
 				{
 					// Only pocketing uses Type9; undefined and all other milling types use Type8.
-					if (Item.Type == PartMillingType.Undefined)
+					if (Item.Type == PartMillingType.Unknown)
 						return ContourChamfer.Type8;
 					else if (Item.Type == PartMillingType.Pocketing)
 						return ContourChamfer.Type9;

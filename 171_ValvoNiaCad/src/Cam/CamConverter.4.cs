@@ -109,7 +109,7 @@ namespace ValvoNia.Cad.Cam
                 // rounded to two decimals, so 120.456 becomes 120.46.
                 if (part.GetProfileItem().ProfileType == Cad.Cam3D.ProfileType.Plate)
                 {
-                    PartProfileItem ppi = part.GetProfileItem();
+                    PartProfileItem ppi = part.GetPartProfileItem();
                     string sWidth = cCam.ReadHead(CCam.iArbitrary3);
                     if (!string.IsNullOrEmpty(sWidth))
                     {
@@ -144,16 +144,16 @@ namespace ValvoNia.Cad.Cam
                 
                 string sMeasuringSystem = cCam.ReadHead(CCam.iMeasuringSystem);
                 // default
-                part.Unit = Unite.Standard;
+                part.Unit = Unite.Metrique;
                 if (!string.IsNullOrEmpty(sMeasuringSystem))
                 {
                     int measureSys = 0;
                     if (int.TryParse(sMeasuringSystem, out measureSys))
                     {
-                        // Only 0 and 1 are recognised. Any other integer leaves the Standard
+                        // Only 0 and 1 are recognised. Any other integer leaves the Metrique
                         // default set above.
                         if (measureSys == 0)
-                            part.Unit = Unite.Standard;
+                            part.Unit = Unite.Metrique;
                         else if (measureSys == 1)
                             part.Unit = Unite.Imperial;
                     }

@@ -1,3 +1,4 @@
+using ValvoNia.Base.Extensions;
 using comm = ValvoNia.Base;
 using Plus = ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam.Blocs;
@@ -182,8 +183,8 @@ namespace ValvoNia.Cad.Cam
             return shape.Unit;
         }
         /// <summary>
-        /// Adds outline contours to partOwner as tooling. Tube categories are routed through cxo
-        /// onto a single plane. All other categories are routed through cxp once per face. If a
+        /// Adds outline contours to partOwner as tooling. Tube categories are routed through ToWebPaths
+        /// onto a single plane. All other categories are routed through ToLevelPaths once per face. If a
         /// required profile item, profile or dimension is missing, nothing is added and no error is
         /// raised.
         /// </summary>
@@ -210,7 +211,7 @@ namespace ValvoNia.Cad.Cam
                     // path below checks only length.
                     if (d1.IsNotNull() && f1.Length > 0 && f1.Width > 0 && f1.Thickness > 0)
                     {
-                        var outl = cxo(outline, d1, trigo, option);
+                        var outl = ToWebPaths(outline, d1, trigo, option);
                         if (outl.IsNotNull())
                         {
                             for (int i = 0; i < outl.Count; i++)
@@ -236,16 +237,11 @@ namespace ValvoNia.Cad.Cam
                                         {
                                             var t = tuple[0] as Tuple<ContourProcess, ContourStatus, string>;
                                             var s = t.Item2;
-                                            // An Undefined status keeps the Normal status set
-                                            // above. Any status other than DoNotMachine also maps
-                                            // to Normal.
-                                            if (s != ContourStatus.Undefined)
-                                            {
-                                                if (s == ContourStatus.DoNotMachine)
-                                                    tol.Status = cam3d.ToolingStatus.DoNotMachine;
-                                                else
-                                                    tol.Status = cam3d.ToolingStatus.Normal;
-                                            }
+                                            // Any status other than DoNotMachine maps to Normal.
+                                            if (s == ContourStatus.DoNotMachine)
+                                                tol.Status = cam3d.ToolingStatus.DoNotMachine;
+                                            else
+                                                tol.Status = cam3d.ToolingStatus.Normal;
                                             tol.Process = ToCam3D(t.Item1);
                                             tol.ToolCode = t.Item3;
                                         }
@@ -257,7 +253,7 @@ namespace ValvoNia.Cad.Cam
                                 if (tol.IsNotNull())
                                     partOwner.AddTooling(tol);
                             }
-                            // Returns only after a non-null cxo result. Nothing follows the
+                            // Returns only after a non-null ToWebPaths result. Nothing follows the
                             // if/else, so a null result simply ends the method with nothing added.
                             return;
                         }
@@ -281,7 +277,7 @@ namespace ValvoNia.Cad.Cam
 
                         // Web pass, added on FrontWeb. The direction flag is the one CCam.GetTrigo
                         // returns for the AME contour.
-                        var Aile_Arriere = cxp(o2, p, Niveau.AME, CCam.GetTrigo(CamHelper.GetContour(o2, Niveau.AME)), option);
+                        var Aile_Arriere = ToLevelPaths(o2, p, Niveau.AME, CCam.GetTrigo(CamHelper.GetContour(o2, Niveau.AME)), option);
                         if (Aile_Arriere.IsNotNull() && Aile_Arriere.Count > 0)
                         {
                             foreach (var s in Aile_Arriere)
@@ -298,8 +294,8 @@ namespace ValvoNia.Cad.Cam
                         foreach (var o1 in outline)
                             o3.Add((CamContour)o1.Clone());
                         // Top flange pass, added on TopFlange. This is the only face whose
-                        // GetTrigo result is negated before it is passed to cxp.
-                        var Aile_Superieur = cxp(o3, p, Niveau.AILE_SUP, !CCam.GetTrigo(CamHelper.GetContour(o3, Niveau.AILE_SUP)), option);
+                        // GetTrigo result is negated before it is passed to ToLevelPaths.
+                        var Aile_Superieur = ToLevelPaths(o3, p, Niveau.AILE_SUP, !CCam.GetTrigo(CamHelper.GetContour(o3, Niveau.AILE_SUP)), option);
                         if (Aile_Superieur.IsNotNull() && Aile_Superieur.Count > 0)
                         {
                             foreach (var s in Aile_Superieur)
@@ -318,7 +314,7 @@ namespace ValvoNia.Cad.Cam
 
                         // Bottom flange pass, added on BottomFlange, using the GetTrigo result
                         // unchanged.
-                        var Aile_inferieur = cxp(o4, p, Niveau.AILE_INF, CCam.GetTrigo(CamHelper.GetContour(o4, Niveau.AILE_INF)), option);
+                        var Aile_inferieur = ToLevelPaths(o4, p, Niveau.AILE_INF, CCam.GetTrigo(CamHelper.GetContour(o4, Niveau.AILE_INF)), option);
                         if (Aile_inferieur.IsNotNull() && Aile_inferieur.Count > 0)
                         {
                             foreach (var s in Aile_inferieur)
@@ -334,7 +330,7 @@ namespace ValvoNia.Cad.Cam
                             o5.Add((CamContour)o1.Clone());
                         // The AME_ARRIERE level is added on the BackWeb plane. Its variable name
                         // does not match that face.
-                        var Aile_Sup = cxp(o5, p, Niveau.AME_ARRIERE, CCam.GetTrigo(CamHelper.GetContour(o5, Niveau.AME_ARRIERE)), option);
+                        var Aile_Sup = ToLevelPaths(o5, p, Niveau.AME_ARRIERE, CCam.GetTrigo(CamHelper.GetContour(o5, Niveau.AME_ARRIERE)), option);
                         if (Aile_Sup.IsNotNull() && Aile_Sup.Count > 0)
                         {
                             foreach (var s in Aile_Sup)

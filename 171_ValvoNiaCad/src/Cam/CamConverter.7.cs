@@ -39,7 +39,7 @@ namespace ValvoNia.Cad.Cam
         {
           // The web level is always Niveau.AME here. The trigo flag is passed on, and the
           // resulting paths are still checked and reoriented below.
-          var pCurveLists = cxz(contour, profile, Niveau.AME, false, trigo);
+          var pCurveLists = GetCriInterractionProfile(contour, profile, Niveau.AME, false, trigo);
     
           if (pCurveLists != null && pCurveLists.Count == 1)
           {
@@ -124,7 +124,7 @@ namespace ValvoNia.Cad.Cam
       List<Path3D> pPathList = new List<Path3D>();
       if (contour.Count > 0)
       {
-        List<List<ICurve3D>> pCurveLists = cxz(contour, profile, niveau, false, trigo);
+        List<List<ICurve3D>> pCurveLists = GetCriInterractionProfile(contour, profile, niveau, false, trigo);
     
         if (pCurveLists != null && pCurveLists.Count > 0)
         {
@@ -191,7 +191,7 @@ namespace ValvoNia.Cad.Cam
           // and raises no error.
           if (pProfile != null && pProfileItem.Length > 0 && pProfileItem.Width > 0 && pProfileItem.Thickness > 0)
           {
-            List<Path3D> pPathList = cxr(outside, pProfile, trigo, keepLines);
+            List<Path3D> pPathList = ToWebPaths(outside, pProfile, trigo, keepLines);
             if (pPathList != null)
             {
               foreach (Path3D pPath in pPathList)
@@ -328,7 +328,7 @@ namespace ValvoNia.Cad.Cam
     
             // The trigo argument is not used for these faces. The direction for each face is the
             // negation of CCam.GetTrigo for that face's contour.
-            List<Path3D> pPathList1 = cxs(pContours, pProfile, Niveau.AME, !CCam.GetTrigo(CamHelper.GetContour(pContours, Niveau.AME)), keepLines);
+            List<Path3D> pPathList1 = ToLevelPaths(pContours, pProfile, Niveau.AME, !CCam.GetTrigo(CamHelper.GetContour(pContours, Niveau.AME)), keepLines);
             if (pPathList1 != null && pPathList1.Count > 0)
             {
               foreach (Path3D pPath1 in pPathList1)
@@ -350,7 +350,7 @@ namespace ValvoNia.Cad.Cam
             }
     
             // Same steps as the web pass, for the top flange.
-            List<Path3D> pPathList2 = cxs(pContours, pProfile, Niveau.AILE_SUP, !CCam.GetTrigo(CamHelper.GetContour(pContours, Niveau.AILE_SUP)), keepLines);
+            List<Path3D> pPathList2 = ToLevelPaths(pContours, pProfile, Niveau.AILE_SUP, !CCam.GetTrigo(CamHelper.GetContour(pContours, Niveau.AILE_SUP)), keepLines);
             if (pPathList2 != null && pPathList2.Count > 0)
             {
               foreach (Path3D pPath2 in pPathList2)
@@ -370,7 +370,7 @@ namespace ValvoNia.Cad.Cam
             }
     
             // Same steps as the web pass, for the bottom flange.
-            List<Path3D> pPathList3 = cxs(pContours, pProfile, Niveau.AILE_INF, !CCam.GetTrigo(CamHelper.GetContour(pContours, Niveau.AILE_INF)), keepLines);
+            List<Path3D> pPathList3 = ToLevelPaths(pContours, pProfile, Niveau.AILE_INF, !CCam.GetTrigo(CamHelper.GetContour(pContours, Niveau.AILE_INF)), keepLines);
             if (pPathList3 != null && pPathList3.Count > 0)
             {
               foreach (Path3D pPath3 in pPathList3)
@@ -390,7 +390,7 @@ namespace ValvoNia.Cad.Cam
             }
     
             // Same steps as the web pass, for the back web.
-            List<Path3D> pPathList4 = cxs(pContours, pProfile, Niveau.AME_ARRIERE, !CCam.GetTrigo(CamHelper.GetContour(pContours, Niveau.AME_ARRIERE)), keepLines);
+            List<Path3D> pPathList4 = ToLevelPaths(pContours, pProfile, Niveau.AME_ARRIERE, !CCam.GetTrigo(CamHelper.GetContour(pContours, Niveau.AME_ARRIERE)), keepLines);
             if (pPathList4 != null && pPathList4.Count > 0)
             {
               foreach (Path3D pPath4 in pPathList4)

@@ -78,7 +78,7 @@ namespace ValvoNia.Cad.Cam
 							bradavanCutContours.Add((CamContour)objContour.Clone());
 
 						//Calcul of all cutting contours (Ame)
-						List<List<Tuple<PartChamfer, Point3D, Point3D>>> objAmeContourWithChamfer = CamConverter.GetContourWithChamfer(bradavanCutContours, objProfile, Niveau.AME, 
+						List<List<Tuple<PartChamfer, Point3D, Point3D>>> objAmeContourWithChamfer = CamConverter.FindContourChamfers(bradavanCutContours, objProfile, Niveau.AME, 
 							CCam.GetTrigo(CamHelper.GetContour(bradavanCutContours, Niveau.AME)));
 						if (objAmeContourWithChamfer != null && objAmeContourWithChamfer.Count > 0)
 						{
@@ -96,7 +96,7 @@ namespace ValvoNia.Cad.Cam
 
 						// The upper flange is the only level that gets the negated winding flag
 						// from GetTrigo.
-						List<List<Tuple<PartChamfer, Point3D, Point3D>>> objAileSupContourWithChamfer = CamConverter.GetContourWithChamfer(bradavanCutContours, 
+						List<List<Tuple<PartChamfer, Point3D, Point3D>>> objAileSupContourWithChamfer = CamConverter.FindContourChamfers(bradavanCutContours, 
 							objProfile, Niveau.AILE_SUP, !(CCam.GetTrigo(CamHelper.GetContour(bradavanCutContours, Niveau.AILE_SUP))));
 						if (objAileSupContourWithChamfer != null && objAileSupContourWithChamfer.Count > 0)
 						{
@@ -112,7 +112,7 @@ namespace ValvoNia.Cad.Cam
 						foreach (CamContour objContour in p_bradavanCutContours)
 							bradavanCutContours.Add((CamContour)objContour.Clone());
 
-						List<List<Tuple<PartChamfer, Point3D, Point3D>>> objAileInfContourWithChamfer = CamConverter.GetContourWithChamfer(bradavanCutContours, 
+						List<List<Tuple<PartChamfer, Point3D, Point3D>>> objAileInfContourWithChamfer = CamConverter.FindContourChamfers(bradavanCutContours, 
 							objProfile, Niveau.AILE_INF, CCam.GetTrigo(CamHelper.GetContour(bradavanCutContours, Niveau.AILE_INF)));
 						if (objAileInfContourWithChamfer != null && objAileInfContourWithChamfer.Count > 0)
 						{
@@ -128,7 +128,7 @@ namespace ValvoNia.Cad.Cam
 						foreach (CamContour objContour in p_bradavanCutContours)
 							bradavanCutContours.Add((CamContour)objContour.Clone());
 
-						List<List<Tuple<PartChamfer, Point3D, Point3D>>> objAmeArriereContourWithChamfer = CamConverter.GetContourWithChamfer(bradavanCutContours, 
+						List<List<Tuple<PartChamfer, Point3D, Point3D>>> objAmeArriereContourWithChamfer = CamConverter.FindContourChamfers(bradavanCutContours, 
 							objProfile, Niveau.AME_ARRIERE, CCam.GetTrigo(CamHelper.GetContour(bradavanCutContours, Niveau.AME_ARRIERE)));
 						if (objAmeArriereContourWithChamfer != null && objAmeArriereContourWithChamfer.Count > 0)
 						{
@@ -154,14 +154,14 @@ namespace ValvoNia.Cad.Cam
 
 						if (objContourPart != null && objContourPart.Count > 0)
 						{
-							// Counts only the opposite-cut contours lying on this level. The nth
+							// Counts only the outline (cut) contours lying on this level. The nth
 							// such contour of the part is paired with the nth list computed for
 							// the level, so both must come in the same order and the list must be
 							// at least as long.
 							int iIndex = -1;
 							foreach (PartContour objPartContour in objContourPart)
 							{
-								if (objPartContour.Type != Enums.Contour_Type.Contour_Coupe_Opposée)
+								if (objPartContour.Type != Cam3D.PartContourType.Outline)
 									continue;
 
 								if (objPartContour.Plane != CamHelper.GetPlane(objPlane))
@@ -422,7 +422,7 @@ namespace ValvoNia.Cad.Cam
 				// Looks at the web level only, with the winding flag off. The result is kept only
 				// when exactly one contour comes back and it holds at least one chamfered edge.
 				// Otherwise null is returned.
-				List<List<Tuple<PartChamfer, Point3D, Point3D>>> objContourCut = CamConverter.GetContourWithChamfer(p_bradavanCuts, p_objProfile, new Niveau?(Niveau.AME), false, p_bIsNotchWelding);
+				List<List<Tuple<PartChamfer, Point3D, Point3D>>> objContourCut = CamConverter.GetContourChamfers(p_bradavanCuts, p_objProfile, new Niveau?(Niveau.AME), false, p_bIsNotchWelding);
 				if (objContourCut != null && objContourCut.Count == 1 && objContourCut[0].Count > 0)
 				{
 					returnValue = new List<List<Tuple<PartChamfer, Point3D, Point3D>>>();

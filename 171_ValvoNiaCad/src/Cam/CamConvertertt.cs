@@ -16,14 +16,14 @@ namespace ValvoNia.Cad.Cam
     public static partial class CamConverter
     {
         /// <summary>
-        /// Returns the first result of cya at the AME level when it is non-empty, otherwise null;
+        /// Returns the first result of GetContourChamfers at the AME level when it is non-empty, otherwise null;
         /// an empty pass or an empty result both give null rather than an empty list.
         /// </summary>
         private static List<List<System.Tuple<PartChamfer, Point3D, Point3D>>> cxx(List<CamContour> pass, Profile profile, bool mirror)
         {
             if (pass.Count > 0)
             {
-                List<List<System.Tuple<PartChamfer, Point3D, Point3D>>> values = cya(pass, profile, Niveau.AME, true, mirror);
+                List<List<System.Tuple<PartChamfer, Point3D, Point3D>>> values = GetContourChamfers(pass, profile, Niveau.AME, true, mirror);
 
                 if (values != null && values.Count > 0)
                 {
@@ -45,7 +45,7 @@ namespace ValvoNia.Cad.Cam
         {
             if (pass.Count > 0)
             {
-                List<List<System.Tuple<PartChamfer, Point3D, Point3D>>> values = cya(pass, profile, niv, true, mirror);
+                List<List<System.Tuple<PartChamfer, Point3D, Point3D>>> values = GetContourChamfers(pass, profile, niv, true, mirror);
 
                 if (values != null && values.Count > 0)
                 {
@@ -62,7 +62,7 @@ namespace ValvoNia.Cad.Cam
         /// <summary>
         /// It is used to prepare cam operations according to niveau
         /// </summary>
-        private static List<List<ICurve3D>> cxz(IEnumerable<ICamContour> pass, Profile profile, Niveau? niv, bool mirror = false, bool clockwise = false)
+        private static List<List<ICurve3D>> GetCriInterractionProfile(IEnumerable<ICamContour> pass, Profile profile, Niveau? niv, bool mirror = false, bool clockwise = false)
         {
             // Builds one curve list per run of contours. A run starts at the first matching
             // contour and ends at the next matching contour flagged End, or at the last contour
@@ -202,7 +202,7 @@ namespace ValvoNia.Cad.Cam
                                     startAngleInDegrees = new AngleInDegreesInterval(Math.Round(contour.StartAngle, 8), Math.Round(contour.EndAngle, 8) + 360);
                                 }
 
-                                AngleInRadiansInterval angleInRadians = startAngleInDegrees.DegreesToRadians();
+                                AngleInRadiansInterval angleInRadians = Utility.DegreesToRadians(startAngleInDegrees);
 
                                 // The interval is split into sub-arcs, and each becomes its own
                                 // Arc3D.

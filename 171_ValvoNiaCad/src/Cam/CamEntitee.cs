@@ -12,5 +12,11 @@ namespace ValvoNia.Cad.Cam {
         CAM_REVISION = 0x10,
         CAM_STOCK = 0x20,
         CAM_PLATE = 0x30,
+
+        /// <summary>Named only by CCam.5 (Ecrire), a piece of another version; nothing in this version sets it.</summary>
+        CAM_POSITION_ITEM = 0x40,
+
+        /// <summary>Named only by CCam.17 (CheckTubes, FixHaunchErrors), a piece of another version; nothing in this version sets it.</summary>
+        Profile = 0x80,
     }
 }

@@ -101,7 +101,7 @@ namespace ValvoNia.Cad.Cam
                     {
                         var toTreat = true;
                         var firstOnly = false;
-                        var f00 = CamHelper.SelectContourFromSegments(segList, cpe, out toTreat, out firstOnly, selectContour);
+                        var f00 = CamHelper.GetContour(segList, cpe, out toTreat, out firstOnly, selectContour);
                         if (f00 != null)
                         {
                             if (firstOnly)
@@ -271,7 +271,7 @@ namespace ValvoNia.Cad.Cam
                         {
                             // A closed path that meets any outline segment is treated as the new
                             // outline instead of an inner contour.
-                            if (CamHelper.SelectSegmentFromPointAndLine(segList, camPath).ToArray().Length > 0)
+                            if (CamHelper.GetContourSegmentIndex(segList, camPath).ToArray().Length > 0)
                             {
                                 intersect = true;
                                 break;
@@ -317,7 +317,7 @@ namespace ValvoNia.Cad.Cam
             {
                 var toTreat = true;
                 var forced = false;
-                var f00 = CamHelper.SelectContourFromSegments(GetContourSegmentList(outline, level), cpe, out toTreat, out forced, selectContour);
+                var f00 = CamHelper.GetContour(GetContourSegmentList(outline, level), cpe, out toTreat, out forced, selectContour);
                 if (f00 != null)
                 {
                     if (forced)

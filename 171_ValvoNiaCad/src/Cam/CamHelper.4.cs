@@ -123,9 +123,9 @@ namespace ValvoNia.Cad.Cam
                     cam.OrientTrigo(true);
 
                 Dictionary<Niveau, IReadOnlyList<CamBNiv>>
-                    dicoRawPath = GetByLevel(cam.Path, web, topFlange, bottomFlange, backWeb),
-                     dicoRawOutline = GetByLevel(cam.Outline, web, topFlange, bottomFlange, backWeb),
-                     dicoRawInline = GetByLevel(cam.Inline, web, topFlange, bottomFlange, backWeb);
+                    dicoRawPath = GetByLevel<CamBNiv>(cam.Path, web, topFlange, bottomFlange, backWeb),
+                     dicoRawOutline = GetByLevel<CamBNiv>(cam.Outline, web, topFlange, bottomFlange, backWeb),
+                     dicoRawInline = GetByLevel<CamBNiv>(cam.Inline, web, topFlange, bottomFlange, backWeb);
 
                 // Argument order fixes the slots read below: 0 is the path, 1 the inline contours,
                 // 2 the outline contours.
@@ -213,9 +213,9 @@ namespace ValvoNia.Cad.Cam
                 throw new ArgumentException("Chaque parametre ne peut pas etre a true en meme temps");
 
             Dictionary<Niveau, IReadOnlyList<CamBNiv>>
-                dicoRawScribing = GetByLevel(cam.Scribing, web, topFlange, bottomFlange, backWeb),
-                dicoRawOutline = GetByLevel(cam.Outline, web, topFlange, bottomFlange, backWeb),
-                dicoRawInline = GetByLevel(cam.Inline, web, topFlange, bottomFlange, backWeb);
+                dicoRawScribing = GetByLevel<CamBNiv>(cam.Scribing, web, topFlange, bottomFlange, backWeb),
+                dicoRawOutline = GetByLevel<CamBNiv>(cam.Outline, web, topFlange, bottomFlange, backWeb),
+                dicoRawInline = GetByLevel<CamBNiv>(cam.Inline, web, topFlange, bottomFlange, backWeb);
 
             Dictionary<Niveau, IReadOnlyList<CamBNiv>[]> dico = GetListByLevel(dicoRawScribing, dicoRawInline, dicoRawOutline);
 

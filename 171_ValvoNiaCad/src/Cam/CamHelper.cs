@@ -244,7 +244,7 @@ namespace ValvoNia.Cad.Cam
                     maxThickness = CamPce.Shape.E;
             }
 
-            if ((CamPce == null) || (CamPce.type == CType.None))
+            if ((CamPce == null) || (CamPce.type == CamEntitee.CAM_UNKNOW))
                 return maxThickness;
 
 
@@ -408,6 +408,37 @@ namespace ValvoNia.Cad.Cam
         public static void RegenereHoleBlocInput(CCam cam)
         {
             cam.RebuildHoleBlocInput();
+        }
+
+        /// <summary>
+        /// CAM text of a stored program: the zipped bytes that CCam.ToByteZip writes, unzipped as
+        /// CCam.FromByteZip reads them.
+        /// </summary>
+        public static string GetCamString(byte[] camBytes)
+        {
+            return ValvoNia.Base.Tools.ConversionFunctions.ByteToString(ValvoNia.Base.Tools.ConversionFunctions.ByteUnzip(camBytes));
+        }
+
+        /// <summary>
+        /// Stored form of a program, as CCam.ToByteZip writes it (null when writing fails).
+        /// </summary>
+        public static byte[] GetCamBytes(CCam cam)
+        {
+            return cam.ToByteZip();
+        }
+
+        /// <summary>
+        /// Profile name of a gusset plate: the gusset prefix of the unit followed by the thickness,
+        /// rounded to 2 decimals in millimetres and in feet-inches otherwise, as IfcConverter names
+        /// plates. The third argument is not read: its role did not come with the commit (the one
+        /// caller passes false).
+        /// </summary>
+        public static string GetGussetProfileName(Unite unit, double thickness, bool option)
+        {
+            ValvoNia.Base.ProfilePrefix prefix = ValvoNia.Base.Param.GetGussetPrefix(unit);
+            if (unit == Unite.Metrique)
+                return string.Concat(prefix, string.Format(ValvoNia.Base.Variables.Culture.NumberFormat, "{0}", ValvoNia.Base.Tools.Math.Round(thickness, 2, false)));
+            return string.Concat(prefix, string.Format(ValvoNia.Base.Variables.Culture.NumberFormat, "{0}", ValvoNia.Base.Tools.ConversionFunctions.SetPiedPouce(thickness, 3)));
         }
 
     }

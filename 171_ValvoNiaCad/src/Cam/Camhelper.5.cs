@@ -66,7 +66,7 @@ namespace ValvoNia.Cad.Cam
                 case ProbingLocation.Top:
                     result = PercageRef.Haut;
                     break;
-                case ProbingLocation.Middle:
+                case ProbingLocation.Center:
                     result = PercageRef.Milieu;
                     break;
                 case ProbingLocation.Bottom:
@@ -95,7 +95,7 @@ namespace ValvoNia.Cad.Cam
                 case ProbingLocation.Top:
                     result = PathProbe.Haut;
                     break;
-                case ProbingLocation.Middle:
+                case ProbingLocation.Center:
                     result = PathProbe.Milieu;
                     break;
                 case ProbingLocation.Bottom:
@@ -124,7 +124,7 @@ namespace ValvoNia.Cad.Cam
             // Milieu is only considered while the result is still Bas, so a Top value already
             // chosen is never overwritten.
             if (result == MacroRef.Bas)
-                if (probingLocation == ProbingLocation.Middle)
+                if (probingLocation == ProbingLocation.Center)
                     result = MacroRef.Milieu;
 
             return result;

@@ -281,17 +281,17 @@ namespace ValvoNia.Cad.Cam
                     if (cam.Outline.Any(outline => outline.Radius != 0 && (Math.Abs(outline.EndAngle) < 0.01 ? 360 : outline.EndAngle) - outline.StartAngle > 90.01))
                     {
                         //Ecrit l'erreur
-                        Log.WriteLog(LogEventType.INFORMATION, cam.ReadHead("MACROID") + SpResources.GetString("GLOBAL_INFORMATION_CIRCLES_RADIUS"), "", "");
+                        Log.WriteLog(LogEventType.Information, cam.ReadHead("MACROID") + SpResources.GetString("GLOBAL_INFORMATION_CIRCLES_RADIUS"), "", "");
 
                         //Retourne en erreur.
                         return false;
                     }
 
                     //Si ya des chanfreins..
-                    if (cam.Outline.Any((outline) => outline.Chamfer != ChamferMethod.NO_CHAMFER))
+                    if (cam.Outline.Any((outline) => outline.Chamfer != ContourChamfer.None))
                     {
                         //Ecrit l'erreur                        
-                        Log.WriteLog(LogEventType.INFORMATION, cam.ReadHead("MACROID") + SpResources.GetString("GLOBAL_INFORMATION_CHAMFER"), "", "");
+                        Log.WriteLog(LogEventType.Information, cam.ReadHead("MACROID") + SpResources.GetString("GLOBAL_INFORMATION_CHAMFER"), "", "");
 
                         //Retourne en erreur.
                         return false;
@@ -650,7 +650,7 @@ namespace ValvoNia.Cad.Cam
             // Pour tous les marks...
             for (i = 0; i < CamTemp.Mark.Count; i++)
             {
-                MarkingPoint marking = CamTemp.Mark[i];
+                CamMark marking = CamTemp.Mark[i];
                 //Recalcul les coordonnées X & Y
                 CamTemp.calcul_coordonnees(marking, true);
 
@@ -849,7 +849,7 @@ namespace ValvoNia.Cad.Cam
             //supprimer les LeadIn /LeadOut qui ont été ajoutés
             //afin d'avoir un fichier propre et correct
 
-            if (Param.Leadcut == Leadcut.NO_LEAD)
+            if (Param.Leadcut == Leadcut.None)
             {
                 // With no lead-in configured, the path built by the forced analysis is removed so
                 // no lead moves remain.
@@ -893,8 +893,8 @@ namespace ValvoNia.Cad.Cam
                 //Sinon on regarde la plus courte
                 else if (table[i].Notch == bestNotch)
                 {
-                    if (converterParams.Width == FlatStdWidthPreference.PREFER_SHORTER_WIDTH && table[i].Larg < bestLarg
-                        || converterParams.Width == FlatStdWidthPreference.PREFER_LARGER_WIDTH   && table[i].Larg > bestLarg)
+                    if (converterParams.Width == FlatStdWidthPreference.Minimum && table[i].Larg < bestLarg
+                        || converterParams.Width == FlatStdWidthPreference.Maximum   && table[i].Larg > bestLarg)
                     {
                         bestBase = i;
                         bestLarg = table[i].Larg;
@@ -905,8 +905,8 @@ namespace ValvoNia.Cad.Cam
                 //Si on a trouver une plus petite largeur sans notch..
                 if (table[i].Notch == 0 && table[i].Notch == bestNotch)
                 {
-                    if ((converterParams.Width == FlatStdWidthPreference.PREFER_SHORTER_WIDTH && table[i].Larg <= bestLarg)
-                        || (converterParams.Width == FlatStdWidthPreference.PREFER_LARGER_WIDTH && table[i].Larg >= bestLarg))
+                    if ((converterParams.Width == FlatStdWidthPreference.Minimum && table[i].Larg <= bestLarg)
+                        || (converterParams.Width == FlatStdWidthPreference.Maximum && table[i].Larg >= bestLarg))
                     {
                         if (Math.Abs(table[i].Angle) < Math.Abs(bestAngle))
                         {

@@ -10,6 +10,14 @@ namespace ValvoNia.Cad.Cam {
         AME_ARRIERE = 3,
         INTERNAL_AILE_SUP = 4,
         INTERNAL_AILE_INF = 5,
-        SECTION = 6
+        SECTION = 6,
+        /// <summary>Named by the CAnalyse.8 pieces of another version (web bottom); nothing in this version sets it.</summary>
+        AME_FOND = 7,
+        /// <summary>Named only by CamConverter.19 (NONE) and Blocs/CamHole (S_RONDEL_ARRIERE, rear washer), pieces of another version; nothing in this version sets them.</summary>
+        NONE = 8,
+        S_RONDEL_ARRIERE = 9,
+        /// <summary>Named only by CMacro.86 (Slider macros: rough and finish levels), a piece of another version; nothing else in this version sets them.</summary>
+        EBAUCHE = 10,
+        FINITION = 11
     }
 }

@@ -35,7 +35,7 @@ namespace ValvoNia.Cad.Cam
 			cam.RebuildHoleBlocInput();
 			cam.RebuildMarkingBlocInput();
 			cam.RebuildLeadcutBlocInput();
-			cam.RebuildScribingBlocInput(scribingType: ScribingType.Undefined, join: true);
+			cam.RebuildScribingBlocInput(scribingType: ScribingType.Undefined, clearOld: true);
 
 			return true;
 		}

@@ -693,7 +693,7 @@ namespace ValvoNia.Cad.Cam
                                     // contours wrap around.
                                     if (Math.Abs(clCurr.X - clNext.X) < 0.0001)
                                     {
-                                        if (clCurr.Chamfer != PathChamfer.None)
+                                        if (clCurr.Chamfer != ContourChamfer.None)
                                         {
                                             // Web faces use the height H, and flanges use the
                                             // width B.

@@ -1,4 +1,3 @@
-using SX.WinForms.MBox;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.IO;
 using ValvoNia.Cad.Cam3D.Toolings;

@@ -91,6 +91,9 @@ namespace ValvoNia.Cad.Cam3D
     {
         Outline = 0,
         Inline = 1,
+
+        /// <summary>Named only by CCam.10, a piece of another version; nothing in this version sets it.</summary>
+        Mark = 2,
     }
 
     /// <summary>
@@ -339,6 +342,9 @@ namespace ValvoNia.Cad.Cam3D
         Top = 1,
         Middle = 2,
         Bottom = 3,
+
+        /// <summary>Named only by CamConverter.24 (reference taken from the plane and shape origin), a piece of another version; nothing in this version sets it.</summary>
+        Alternate = 4,
     }
 
     /// <summary>

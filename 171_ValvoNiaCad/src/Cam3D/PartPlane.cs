@@ -4,7 +4,7 @@ namespace ValvoNia.Cad.Cam3D
 {
 	/// <summary>
 	/// Part face a tooling lies on. The TradKeyWord text is the French display label. The internal
-	/// flange faces come last, as 7 and 8.
+	/// flange faces are 7 and 8.
 	/// </summary>
 	public enum PartPlane
 	{
@@ -26,5 +26,9 @@ namespace ValvoNia.Cad.Cam3D
 		InternalTopFlange = 7,
 		[TradKeyWord("AILE INFERIEURE INTERNE")]
 		InternalBottomFlange = 8,
+
+		/// <summary>Named only by CCam.32 (ConvertLeadcut), a piece of another version; nothing in this version sets them.</summary>
+		Web = 9,
+		BobtailWeb = 10,
 	}
 }

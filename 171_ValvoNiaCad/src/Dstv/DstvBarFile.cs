@@ -85,20 +85,20 @@ namespace ValvoNia.Cad.Dstv
             options = new DstvOptions();
             
             // The unit follows the global parameter when the instance is created; any other value
-            // leaves the unit as None.
+            // leaves the unit as Unitless.
             switch (Param.Unite)
             {
-                case Unite.Mm:
+                case Unite.Metrique:
                     unit = linearUnitsType.Millimeters;                    
                     break;
 
-                case Unite.Inch:
+                case Unite.Imperial:
 
                     unit = linearUnitsType.Inches;
                     break;
 
                 default:
-                    unit = linearUnitsType.None;
+                    unit = linearUnitsType.Unitless;
                     break;
             }
         }
@@ -285,7 +285,7 @@ namespace ValvoNia.Cad.Dstv
                         // Percent of bars processed, counting skipped ones, so the last report is
                         // always 100; e.g. 3 bars report 0, 33, 67, 100. Math.Round uses banker's
                         // rounding, so a value at exactly .5 goes to the even integer.
-                        progress = (int) Math.Round((double) step / barCount * 100);
+                        progress = (int) System.Math.Round((double) step / barCount * 100);
                         
                         CallReportProgress(progress);
                     }

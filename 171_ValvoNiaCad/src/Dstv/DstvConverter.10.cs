@@ -58,7 +58,7 @@ namespace ValvoNia.Cad.Dstv
 						if (profile != null)
 						{
 							// On gùeré le cas des plats dont seul le plan de feuille est détectable mais qu'ils sont en réalité sur l'âme
-							if (pc.Plane == Cam::PartPlane.Sheet && profile.Type == Cam::SectionType.Plate)
+							if (pc.Plane == Cam::PartPlane.Unknown && profile.Type == Cam::SectionType.Plate)
 								pc.Plane = Cam::PartPlane.FrontWeb;
 
 							if (getChamfers)

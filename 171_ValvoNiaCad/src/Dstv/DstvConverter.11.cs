@@ -18,7 +18,7 @@ namespace ValvoNia.Cad.Dstv
 
         /// <summary>
         /// Writes bevel fields onto an exported contour point: W1/W2 carry angles, Y1/Y2 carry
-        /// heights. A null or None chamfer leaves the point unchanged; only null point throws.
+        /// heights. A null or Unknown chamfer leaves the point unchanged; only null point throws.
         /// Thickness matters only for bottom-side V and Y bevels.
         /// </summary>
         internal static void AddChamfer(DstvExportPoint point, PartChamfer chamfer, double thickness = 0d)
@@ -30,7 +30,7 @@ namespace ValvoNia.Cad.Dstv
 
             if (chamfer != null)
             {
-                if (chamfer.Type != PartChamferType.None)
+                if (chamfer.Type != PartChamferType.Unknown)
                 {
                     switch (chamfer.Type)
                     {

@@ -135,37 +135,37 @@ namespace ValvoNia.Cad.Dstv
             switch (dstvCategory)
             {
                 case DstvProfil.PRF_B:
-                    profile_Category = FindCategory(Profile_Category.PROFIL_B,
+                    profile_Category = FindCategory(Profile_Category.B,
                         Profile_Category.PROF_B, Profile_Category.PROF_PLAQUE, Profile_Category.PROFIL_RU_50,
-                        Profile_Category.PROFIL_RO_50, Profile_Category.PROFIL_RO, Profile_Category.PROF_D,
+                        Profile_Category.PROFIL_RO_50, Profile_Category.O, Profile_Category.PROF_D,
                         Profile_Category.PROFIL_D);
                     break;
                 case DstvProfil.PRF_C:
-                    profile_Category = Profile_Category.PROFIL_C;
+                    profile_Category = Profile_Category.C;
                     break;
                 case DstvProfil.PRF_I:
-                    profile_Category = FindCategory(Profile_Category.PROFIL_I,
-                        Profile_Category.PROF_I, Profile_Category.PROFIL_I, Profile_Category.PROF_H);
+                    profile_Category = FindCategory(Profile_Category.I,
+                        Profile_Category.PROF_I, Profile_Category.I, Profile_Category.PROF_H);
                     break;
                 case DstvProfil.PRF_L:
-                    profile_Category = FindCategory(Profile_Category.PROFIL_L, Profile_Category.PROF_L);
+                    profile_Category = FindCategory(Profile_Category.L, Profile_Category.PROF_L);
                     break;
                 case DstvProfil.PRF_M:
-                    profile_Category = Profile_Category.PROFIL_M;
+                    profile_Category = Profile_Category.M;
                     break;
                 case DstvProfil.PRF_RO:
-                    profile_Category = Profile_Category.PROFIL_RO;
+                    profile_Category = Profile_Category.O;
                     break;
                 case DstvProfil.PRF_RU:
-                    profile_Category = Profile_Category.PROFIL_RU;
+                    profile_Category = Profile_Category.R;
                     break;
                 case DstvProfil.PRF_T:
-                    profile_Category = FindCategory(Profile_Category.PROFIL_T,
-                        Profile_Category.PROF_T, Profile_Category.PROFIL_T);
+                    profile_Category = FindCategory(Profile_Category.T,
+                        Profile_Category.PROF_T, Profile_Category.T);
                     break;
                 case DstvProfil.PRF_U:
-                    profile_Category = FindCategory(Profile_Category.PROFIL_U,
-                        Profile_Category.PROFIL_U, Profile_Category.PROF_U, Profile_Category.PROF_C);
+                    profile_Category = FindCategory(Profile_Category.U,
+                        Profile_Category.U, Profile_Category.PROF_U, Profile_Category.PROF_C);
                     break;
                 case DstvProfil.PRF_SO:
                     // A prefix of any category may claim an SO profile. The DSTV code is then
@@ -173,7 +173,7 @@ namespace ValvoNia.Cad.Dstv
                     int soIndex = FindPrefixIndex();
                     if (soIndex < 0)
                     {
-                        profile_Category = Profile_Category.PROFIL_SO;
+                        profile_Category = Profile_Category.S;
                         break;
                     }
 
@@ -183,41 +183,41 @@ namespace ValvoNia.Cad.Dstv
                     switch (profile_Category)
                     {
                         case Profile_Category.PROF_I:
-                        case Profile_Category.PROFIL_I:
+                        case Profile_Category.I:
                         case Profile_Category.PROF_H:
                             item = DstvProfil.PRF_I;
                             break;
-                        case Profile_Category.PROFIL_U:
+                        case Profile_Category.U:
                         case Profile_Category.PROF_U:
                         case Profile_Category.PROF_C:
                             item = DstvProfil.PRF_U;
                             break;
-                        case Profile_Category.PROFIL_L:
+                        case Profile_Category.L:
                         case Profile_Category.PROF_L:
                             item = DstvProfil.PRF_L;
                             break;
-                        case Profile_Category.PROFIL_M:
+                        case Profile_Category.M:
                             item = DstvProfil.PRF_M;
                             break;
-                        case Profile_Category.PROFIL_RO:
-                        case Profile_Category.PROFIL_RU:
+                        case Profile_Category.O:
+                        case Profile_Category.R:
                             item = DstvProfil.PRF_RO;
                             break;
-                        case Profile_Category.PROFIL_B:
+                        case Profile_Category.B:
                         case Profile_Category.PROF_B:
                             item = DstvProfil.PRF_B;
                             break;
-                        case Profile_Category.PROFIL_C:
+                        case Profile_Category.C:
                             item = DstvProfil.PRF_C;
                             break;
                         case Profile_Category.PROF_T:
-                        case Profile_Category.PROFIL_T:
+                        case Profile_Category.T:
                             item = DstvProfil.PRF_T;
                             break;
                     }
                     break;
                 default:
-                    profile_Category = Profile_Category.PROFIL_NULL;
+                    profile_Category = Profile_Category.Null;
                     break;
             }
 

@@ -483,9 +483,9 @@ namespace ValvoNia.Cad.Dstv
                 }
 
                 DstvBarMachineName machineName = options.BarFile.MachineName;
-                // The first test is redundant: any value other than Custom, Standard included,
+                // The first test is redundant: any value other than Custom, ExportName included,
                 // takes the export name; only Custom reads the custom name.
-                if ((machineName == DstvBarMachineName.Standard) || (machineName != DstvBarMachineName.Custom))
+                if ((machineName == DstvBarMachineName.ExportName) || (machineName != DstvBarMachineName.Custom))
                 {
                     dstv.BaEntity.Machine = exportName;
                 }

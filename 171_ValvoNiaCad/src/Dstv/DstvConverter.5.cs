@@ -112,10 +112,10 @@ namespace ValvoNia.Cad.Dstv
 
                         switch (options.BarFile.PathManagement)
                         {
-                            case DstvBarPathManagement.Absolute: pi.Path = exportPath.AddSlashToDirectory(); break;
+                            case DstvBarPathManagement.Absolute: pi.Path = StringFunctions.AddSlashToDirectory(exportPath); break;
                             case DstvBarPathManagement.Relative: pi.Path = "."; break;
                             case DstvBarPathManagement.Empty: pi.Path = String.Empty; break;
-                            default: pi.Path = exportPath.AddSlashToDirectory(); break;
+                            default: pi.Path = StringFunctions.AddSlashToDirectory(exportPath); break;
                         }
 
                         String filePrefix = String.Empty;
@@ -146,7 +146,7 @@ namespace ValvoNia.Cad.Dstv
                         if (String.IsNullOrEmpty(pi.Pce) == false)
                         {
                             pi.FileName = filePrefix + pi.Pce;
-                            pi.FileName = pi.FileName.ReplaceInvalidFileChars("_");
+                            pi.FileName = StringFunctions.ReplaceInvalidFileChars(pi.FileName, "_");
                             // The first Guid is appended to both the file name and the piece name
                             // so that equal piece names still give distinct files. This happens
                             // after invalid characters are replaced, so the Guid text is not
@@ -309,11 +309,11 @@ namespace ValvoNia.Cad.Dstv
                     dstv.BaEntity.Length = profileItem.Length;
 
                     // A rotated bar writes 90; otherwise the default is 270, or 180 for a UPN bar
-                    // when flange-down is chosen. In absolute writing mode, 90 and 270 get a minus
+                    // when flange-down is chosen. In NewChar writing mode, 90 and 270 get a minus
                     // sign.
                     if (bar.Rotation)
                     {
-                        if (options.BarNesting.R90WritingMode == PositionMode.Absolute)
+                        if (options.BarNesting.R90WritingMode == DstvR90WritingMode.NewChar)
                         {
                             dstv.BaEntity.R90 = "-90.0";
                         }
@@ -332,7 +332,7 @@ namespace ValvoNia.Cad.Dstv
                         }
                         else
                         {
-                            if (options.BarNesting.R90WritingMode == PositionMode.Absolute)
+                            if (options.BarNesting.R90WritingMode == DstvR90WritingMode.NewChar)
                             {
                                 dstv.BaEntity.R90 = "-270.0";
                             }
@@ -383,7 +383,7 @@ namespace ValvoNia.Cad.Dstv
 
                         if (valueSet)
                         {
-                            if (options.BarNesting.R90WritingMode == PositionMode.Absolute)
+                            if (options.BarNesting.R90WritingMode == DstvR90WritingMode.NewChar)
                             {
                                 dstv.BaEntity.R90 = "-90.0";
                             }

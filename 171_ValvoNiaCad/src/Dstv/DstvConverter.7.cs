@@ -189,7 +189,7 @@ namespace ValvoNia.Cad.Dstv
                       DstvWriteFaceMode writeFaces1 = options.Toolings.Contours.WriteFaces;
                       // This reduces to AlwaysForAll or AlwaysForAllExceptBackWeb. The back web is
                       // handled separately and only gets a face outline under AlwaysForAll.
-                      if (writeFaces1 != DstvWriteFaceMode.DoNotWrite && (writeFaces1 == DstvWriteFaceMode.AlwaysForAll || writeFaces1 == DstvWriteFaceMode.AlwaysForAllExceptBackWeb))
+                      if (writeFaces1 != DstvWriteFaceMode.Automatic && (writeFaces1 == DstvWriteFaceMode.AlwaysForAll || writeFaces1 == DstvWriteFaceMode.AlwaysForAllExceptBackWeb))
                       {
                         face3D = partProfileItem.GetFace(plane);
                         break;
@@ -204,7 +204,7 @@ namespace ValvoNia.Cad.Dstv
                       break;
                     case PartPlane.TopFlange:
                       DstvWriteFaceMode writeFaces3 = options.Toolings.Contours.WriteFaces;
-                      if (writeFaces3 != DstvWriteFaceMode.DoNotWrite && (writeFaces3 == DstvWriteFaceMode.AlwaysForAll || writeFaces3 == DstvWriteFaceMode.AlwaysForAllExceptBackWeb))
+                      if (writeFaces3 != DstvWriteFaceMode.Automatic && (writeFaces3 == DstvWriteFaceMode.AlwaysForAll || writeFaces3 == DstvWriteFaceMode.AlwaysForAllExceptBackWeb))
                       {
                         face3D = partProfileItem.GetFace(plane);
                         break;
@@ -212,7 +212,7 @@ namespace ValvoNia.Cad.Dstv
                       break;
                     case PartPlane.BottomFlange:
                       DstvWriteFaceMode writeFaces4 = options.Toolings.Contours.WriteFaces;
-                      if (writeFaces4 != DstvWriteFaceMode.DoNotWrite && (writeFaces4 == DstvWriteFaceMode.AlwaysForAll || writeFaces4 == DstvWriteFaceMode.AlwaysForAllExceptBackWeb))
+                      if (writeFaces4 != DstvWriteFaceMode.Automatic && (writeFaces4 == DstvWriteFaceMode.AlwaysForAll || writeFaces4 == DstvWriteFaceMode.AlwaysForAllExceptBackWeb))
                       {
                         face3D = partProfileItem.GetFace(plane);
                         break;
@@ -256,7 +256,7 @@ namespace ValvoNia.Cad.Dstv
                               Y1 = dstvExportPoint.Y1,
                               W2 = dstvExportPoint.W2,
                               Y2 = dstvExportPoint.Y2,
-                              Typ = dstvExportPoint.Type != DstvContourType.UNKNOW ? dstvExportPoint.Type : DstvContourType.PRC,
+                              Typ = dstvExportPoint.Type != DstvContourType.UNKNOW ? dstvExportPoint.Type : DstvContourType.UNKNOW,
                               Ref = DstvConverter.GetContourRefFromOptions(options.Reference, plane),
                               Start = index == 0,
                               Fin = index == pathPoints.Count - 1,
@@ -268,11 +268,11 @@ namespace ValvoNia.Cad.Dstv
                             // chamfer angle is negated, and its Y is measured from the other side
                             // of the material. For example, with a web thickness of 10 and Y1 = 3,
                             // Y1 becomes 7. The top flange also uses the web thickness.
-                            if (options.Toolings.Contours.WriteFaces == DstvWriteFaceMode.DoNotWrite)
+                            if (options.Toolings.Contours.WriteFaces == DstvWriteFaceMode.Automatic)
                             {
                               if (dstv.StEntity.Code_prf == DstvProfil.PRF_L)
                               {
-                                if (partContour.Plane == PartPlane.FrontWeb && options.Toolings.Holes.LWebValue == DstvNivStructure.s)
+                                if (partContour.Plane == PartPlane.FrontWeb && options.Toolings.Holes.LWebValue == DstvNivStructure.v)
                                 {
                                   akEntity.Niv = DstvNiv.WEB;
                                   if (Math.Abs(akEntity.W1) > 0.0)
@@ -301,7 +301,7 @@ namespace ValvoNia.Cad.Dstv
                                   }
                                 }
                               }
-                              else if (dstv.StEntity.Code_prf == DstvProfil.PRF_U && partContour.Plane == PartPlane.FrontWeb && options.Toolings.Holes.UWebValue == DstvNivStructure.s)
+                              else if (dstv.StEntity.Code_prf == DstvProfil.PRF_U && partContour.Plane == PartPlane.FrontWeb && options.Toolings.Holes.UWebValue == DstvNivStructure.v)
                               {
                                 akEntity.Niv = DstvNiv.WEB;
                                 if (Math.Abs(akEntity.W1) > 0.0)
@@ -361,11 +361,11 @@ namespace ValvoNia.Cad.Dstv
                                 Fin = index == pathPoints.Count - 1,
                                 WriteAllColumns = options.Toolings.Chamfers.WriteAllColumns
                               };
-                              if (options.Toolings.Contours.WriteFaces == DstvWriteFaceMode.DoNotWrite)
+                              if (options.Toolings.Contours.WriteFaces == DstvWriteFaceMode.Automatic)
                               {
                                 if (dstv.StEntity.Code_prf == DstvProfil.PRF_L)
                                 {
-                                  if (partContour.Plane == PartPlane.FrontWeb && options.Toolings.Holes.LWebValue == DstvNivStructure.s)
+                                  if (partContour.Plane == PartPlane.FrontWeb && options.Toolings.Holes.LWebValue == DstvNivStructure.v)
                                   {
                                     akEntity.Niv = DstvNiv.WEB;
                                     if (Math.Abs(akEntity.W1) > 0.0)
@@ -394,7 +394,7 @@ namespace ValvoNia.Cad.Dstv
                                     }
                                   }
                                 }
-                                else if (dstv.StEntity.Code_prf == DstvProfil.PRF_U && partContour.Plane == PartPlane.FrontWeb && options.Toolings.Holes.UWebValue == DstvNivStructure.s)
+                                else if (dstv.StEntity.Code_prf == DstvProfil.PRF_U && partContour.Plane == PartPlane.FrontWeb && options.Toolings.Holes.UWebValue == DstvNivStructure.v)
                                 {
                                   akEntity.Niv = DstvNiv.WEB;
                                   if (Math.Abs(akEntity.W1) > 0.0)
@@ -454,11 +454,11 @@ namespace ValvoNia.Cad.Dstv
                                 Fin = index == pathPoints.Count - 1,
                                 WriteAllColumns = options.Toolings.Chamfers.WriteAllColumns
                               };
-                              if (options.Toolings.Contours.WriteFaces == DstvWriteFaceMode.DoNotWrite)
+                              if (options.Toolings.Contours.WriteFaces == DstvWriteFaceMode.Automatic)
                               {
                                 if (dstv.StEntity.Code_prf == DstvProfil.PRF_L)
                                 {
-                                  if (partLeadcut.Plane == PartPlane.FrontWeb && options.Toolings.Holes.LWebValue == DstvNivStructure.s)
+                                  if (partLeadcut.Plane == PartPlane.FrontWeb && options.Toolings.Holes.LWebValue == DstvNivStructure.v)
                                   {
                                     akEntity.Niv = DstvNiv.WEB;
                                     if (Math.Abs(akEntity.W1) > 0.0)
@@ -487,7 +487,7 @@ namespace ValvoNia.Cad.Dstv
                                     }
                                   }
                                 }
-                                else if (dstv.StEntity.Code_prf == DstvProfil.PRF_U && partLeadcut.Plane == PartPlane.FrontWeb && options.Toolings.Holes.UWebValue == DstvNivStructure.s)
+                                else if (dstv.StEntity.Code_prf == DstvProfil.PRF_U && partLeadcut.Plane == PartPlane.FrontWeb && options.Toolings.Holes.UWebValue == DstvNivStructure.v)
                                 {
                                   akEntity.Niv = DstvNiv.WEB;
                                   if (Math.Abs(akEntity.W1) > 0.0)

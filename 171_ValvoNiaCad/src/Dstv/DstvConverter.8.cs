@@ -56,7 +56,7 @@ namespace ValvoNia.Cad.Dstv
                                             double angleRad = marking.Angle * (System.Math.PI / 180);
                                             switch (marking.Plane)
                                             {
-                                                case PartPlane.Top:
+                                                case PartPlane.TopFlange:
                                                     {
                                                         // Only angles whose radian value is exactly 90 or
                                                         // 270 degrees shift Y. For example, height 10, 6
@@ -209,7 +209,7 @@ namespace ValvoNia.Cad.Dstv
                                                         Typ = DstvHoleType.HOLE,
                                                         D = hole.Diameter,
                                                         T = hole.Depth,
-                                                        Slot = (hole.Geometry == PartHoleGeometry.Slotted || hole.Geometry == PartHoleGeometry.Rectangle ? DstvSlotType.ROUND_END_RC : DstvSlotType.UNKNOW),
+                                                        Slot = (hole.Geometry == PartHoleGeometry.Slotted || hole.Geometry == PartHoleGeometry.Rectangle ? DstvSlotType.SLOT : DstvSlotType.UNKNOW),
                                                         B = hole.Length,
                                                         H = hole.Width,
                                                         W = angle,
@@ -222,21 +222,20 @@ namespace ValvoNia.Cad.Dstv
                                                         {
                                                             // Only counterbore, countersink and tapping options
                                                             // give an extra entry, and only when the side is not
-                                                            // TopToBottom. Each one is added before the main
+                                                            // Back. Each one is added before the main
                                                             // hole entry.
                                                             if ((option.Type == PartHoleOptionType.Counterbore || option.Type == PartHoleOptionType.Countersink || option.Type == PartHoleOptionType.Tapping)
-                                                                && (option.Side != PartHoleOptionSide.TopToBottom))
+                                                                && (option.Side != PartHoleOptionSide.Back))
                                                             {
                                                                 // For a tapped hole, the main entry's diameter
                                                                 // becomes the pre-hole diameter of the tapping tool
-                                                                // matching standard, size and thread hand. If no
+                                                                // matching tapped diameter and step. If no
                                                                 // tool matches, or the tool has no positive pre-hole
                                                                 // diameter, the diameter is set to 0.
                                                                 if (option.Type == PartHoleOptionType.Tapping)
                                                                 {
-                                                                    TappingTool tt = options?.Toolings?.TappingOptions?.Tools?.Where(e => e.Standard == option.Norme &&
-                                                                                                                                          e.Size == option.Filetage &&
-                                                                                                                                          e.IsLeftThread == option.Inv).FirstOrDefault();
+                                                                    TappingTool tt = options?.Toolings?.TappingOptions?.Tools?.Where(e => e.TappedDiameter == option.Diameter &&
+                                                                                                                                          e.Step == option.Step).FirstOrDefault();
 
                                                                     if (tt != null && tt?.PreHoleDiameter > 0)
                                                                     {
@@ -257,11 +256,11 @@ namespace ValvoNia.Cad.Dstv
                                                                     X = points[0].X,
                                                                     Y = points[0].Y,
                                                                     Ref = GetHoleRef(hole),
-                                                                    Typ = (option.Type == PartHoleOptionType.Counterbore || option.Type == PartHoleOptionType.Countersink ? DstvHoleType.COUNTERHOLE :
+                                                                    Typ = (option.Type == PartHoleOptionType.Counterbore || option.Type == PartHoleOptionType.Countersink ? DstvHoleType.FLARE :
                                                                                             (option.Type == PartHoleOptionType.Tapping ? DstvHoleType.TAPPING : DstvHoleType.HOLE)),
                                                                     D = option.Diameter,
                                                                     T = option.Depth,
-                                                                    Slot = (hole.Geometry == PartHoleGeometry.Slotted || hole.Geometry == PartHoleGeometry.Rectangle ? DstvSlotType.ROUND_END_RC : DstvSlotType.UNKNOW),
+                                                                    Slot = (hole.Geometry == PartHoleGeometry.Slotted || hole.Geometry == PartHoleGeometry.Rectangle ? DstvSlotType.SLOT : DstvSlotType.UNKNOW),
                                                                     B = hole.Length,
                                                                     H = hole.Width,
                                                                     W = (option.Type == PartHoleOptionType.Countersink ? 90 : 0),
@@ -362,7 +361,7 @@ namespace ValvoNia.Cad.Dstv
                                                                 Ref = GetHoleRef(hole),
                                                                 Start = false,
                                                                 Fin = false,
-                                                                Block = options.Toolings.Holes.PointingScribingUseBlockKO ? DstvKoType.LETTER : DstvKoType.FIGURE, // want to be usable to print something on the beam
+                                                                Block = options.Toolings.Holes.PointingScribingUseBlockKO ? DstvKoType.KO : DstvKoType.PU, // want to be usable to print something on the beam
                                                             };
 
                                                             dstv.KoCollection.Add(ko);

@@ -115,7 +115,7 @@ namespace ValvoNia.Cad.Dstv
                                                     Ref = GetScribingRef(scribing, options.Reference, plane),
                                                     Start = i == 0,
                                                     Fin = i == points.Count - 1,
-                                                    Block = options.Toolings.Scribings.UseBlockKO ? DstvKoType.BLOCK : DstvKoType.NO_BLOCK
+                                                    Block = options.Toolings.Scribings.UseBlockKO ? DstvKoType.KO : DstvKoType.PU
                                                 };
 
                                                 // KO entities are appended in path order, which

@@ -15,6 +15,7 @@ using ValvoNia.Cad.Dstv.Export;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Dstv.Graphics;
+using DstvConstants = ValvoNia.Cad.Dstv.Import.DstvConstant;
 
 namespace ValvoNia.Cad.Dstv
 {
@@ -86,13 +87,13 @@ namespace ValvoNia.Cad.Dstv
 			element = new Dstv();
 
 			dstvCollection = new List<Dstv>();
-			this.units = devDept.Geometry.linearUnitsType.Unspecified;
+			this.units = devDept.Geometry.linearUnitsType.Unitless;
 			options = new DstvOptions();
 
 			switch (Param.Unite)
 			{
-				case Unite.MILLIMETRE: this.units = devDept.Geometry.linearUnitsType.Millimeters; break;
-				case Unite.POUCE: this.units = devDept.Geometry.linearUnitsType.Inches; break;
+				case Unite.Metrique: this.units = devDept.Geometry.linearUnitsType.Millimeters; break;
+				case Unite.Imperial: this.units = devDept.Geometry.linearUnitsType.Inches; break;
 			}
 		}
 
@@ -838,7 +839,7 @@ namespace ValvoNia.Cad.Dstv
 				surface = entityLabel.StEntity.Paint * entityLabel.StEntity.Length / 1000.0;
 				cam.WriteHead(CamConstants.DSTV_PEINTURE, string.Format("{0:F2}", surface));
 
-				if (affPrf == Profile_Category.PRF_RO)
+				if (affPrf == Profile_Category.O)
 				{
 					cam.WriteHead(CamConstants.DSTV_16BIT, 1004.ToString());
 				}
@@ -881,11 +882,11 @@ namespace ValvoNia.Cad.Dstv
 
 			if (Ref == DstvRef.TOP_EDGE)
 			{
-				converted = (profil != DstvProfil.PRF_L ? PercageRef.BordSuperieur : PercageRef.BordInferieur);
+				converted = (profil != DstvProfil.PRF_L ? PercageRef.Haut : PercageRef.Bas);
 			}
 			else if (Ref == DstvRef.BOTTOM_EDGE)
 			{
-				converted = (profil != DstvProfil.PRF_L ? PercageRef.BordInferieur : PercageRef.BordSuperieur);
+				converted = (profil != DstvProfil.PRF_L ? PercageRef.Bas : PercageRef.Haut);
 			}
 			else if (Ref == DstvRef.AXIS)
 			{
@@ -906,11 +907,11 @@ namespace ValvoNia.Cad.Dstv
 
 			if (drRef == DstvRef.TOP_EDGE)
 			{
-				converted = inverted ? PathProbe.Dessous : PathProbe.Dessus;
+				converted = inverted ? PathProbe.Bas : PathProbe.Haut;
 			}
 			else if (drRef == DstvRef.BOTTOM_EDGE)
 			{
-				converted = inverted ? PathProbe.Dessus : PathProbe.Dessous;
+				converted = inverted ? PathProbe.Haut : PathProbe.Bas;
 			}
 			else if (drRef == DstvRef.AXIS)
 			{
@@ -943,7 +944,7 @@ namespace ValvoNia.Cad.Dstv
 					hl.Type = CamHoleType.P_EVASE;
 					hl.Process = HoleProcess.Milling;
 
-					if (Param.CounterboreProcess == CounterboreProcess.Frettage)
+					if (Param.CounterboreProcess == CounterboreProcess.Drilling)
 					{
 						hl.Process = HoleProcess.Undefined;
 					}
@@ -1294,7 +1295,7 @@ namespace ValvoNia.Cad.Dstv
 							}
 						}
 
-						if ((niveau == Niveau.AILE_SUP) && (affPrf == Profile_Category.PRF_U || affPrf == Profile_Category.PRF_I || affPrf == Profile_Category.PRF_L))
+						if ((niveau == Niveau.AILE_SUP) && (affPrf == Profile_Category.U || affPrf == Profile_Category.I || affPrf == Profile_Category.L))
 						{
 							flag1 = flag1 == false;
 						}
@@ -1665,7 +1666,7 @@ namespace ValvoNia.Cad.Dstv
 
 				// L profiles store the leg lengths the other way round in CAM. This mutates the
 				// header and is not undone.
-				if (tupleProfileTypeData.Item1 == Profile_Category.PRF_L)
+				if (tupleProfileTypeData.Item1 == Profile_Category.L)
 				{
 					double getflorge = dstv.StEntity.Profil_height;
 					dstv.StEntity.Profil_height = dstv.StEntity.Flange_width;
@@ -1690,18 +1691,18 @@ namespace ValvoNia.Cad.Dstv
 						shape.C = dstv.StEntity.Flange_width;
 						shape.E1 = dstv.StEntity.Flange_thick;
 					}
-					else if (tupleProfileTypeData.Item1 == Profile_Category.PRF_T)
+					else if (tupleProfileTypeData.Item1 == Profile_Category.T)
 					{
 						shape.C = dstv.StEntity.Flange_thick;
 						shape.E = dstv.StEntity.Web_thick;
 					}
 				}
 
-				camBeam.Shape.Unit = Unite.MILLIMETRE;
+				camBeam.Shape.Unit = Unite.Metrique;
 				camBeam.Shape.Affecte(tupleProfileTypeData.Item3, tupleProfileTypeData.Item1, shape.H, shape.B, shape.C,
 					shape.A, shape.E, shape.R, shape.H1, shape.B1, shape.C1, shape.A1, shape.E1, shape.R1, shape.R2,
 					shape.Ex, shape.Ey, shape.Tr, shape.Tr1, shape.Prc, shape.Prc1, dstv.StEntity.Length, shape.Width,
-					shape.Thickness, shape.Sect, Unite.MILLIMETRE, shape.Geo, shape.Img);
+					shape.Thickness, shape.Sect, Unite.Metrique, shape.Geo, shape.Img);
 
 				Niveau niveau = Niveau.UNKNOW;
 				double radius = 0.0;
@@ -1929,11 +1930,11 @@ namespace ValvoNia.Cad.Dstv
 									flag3 = true;
 
 									CounterboreProcess counterboreProcess = Param.CounterboreProcess;
-									if (counterboreProcess == CounterboreProcess.Fraisage)
+									if (counterboreProcess == CounterboreProcess.Milling)
 									{
 										hl.Process = HoleProcess.Milling;
 									}
-									else if (counterboreProcess == CounterboreProcess.Frettage)
+									else if (counterboreProcess == CounterboreProcess.Drilling)
 									{
 										hl.Process = HoleProcess.Undefined;
 									}
@@ -2012,7 +2013,7 @@ namespace ValvoNia.Cad.Dstv
 								flag3 = true;
 								if ((hl.Type == CamHoleType.P_LAMAGE))
 								{
-									if (Param.CounterboreProcess == CounterboreProcess.Frettage)
+									if (Param.CounterboreProcess == CounterboreProcess.Drilling)
 									{
 										hl.Type = CamHoleType.P_PERCAGE;
 										hl.Process = HoleProcess.Undefined;
@@ -2111,7 +2112,7 @@ namespace ValvoNia.Cad.Dstv
 
 				#endregion
 
-				if ((camBeam.Shape.Category != Profile_Category.PRF_C &&
+				if ((camBeam.Shape.Category != Profile_Category.C &&
 				     camBeam.Shape.Category != Profile_Category.PRF_G))
 				{
 					niveau = Niveau.UNKNOW;
@@ -2120,7 +2121,7 @@ namespace ValvoNia.Cad.Dstv
 					// If a profile has contours on both the web and the back web, isWeb is cleared
 					// and the two are not merged into one face. The same applies to isFlange for
 					// both flanges.
-					if ((camBeam.Shape.Category == Profile_Category.PRF_BI || camBeam.Shape.Category == Profile_Category.PRF_PLATELAGE || camBeam.Shape.Category == Profile_Category.PRF_OUV || camBeam.Shape.Category == Profile_Category.PRF_M || camBeam.Shape.Category == Profile_Category.PRF_Z || camBeam.Shape.Category == Profile_Category.PRF_CAISSON || camBeam.Shape.Category == Profile_Category.PRF_PLAQUE || camBeam.Shape.Category == Profile_Category.PRF_OMEGA || camBeam.Shape.Category == Profile_Category.PRF_L || camBeam.Shape.Category == Profile_Category.PRF_RU || camBeam.Shape.Category == Profile_Category.PRF_I || camBeam.Shape.Category == Profile_Category.PRF_U))
+					if ((camBeam.Shape.Category == Profile_Category.PRF_BI || camBeam.Shape.Category == Profile_Category.PRF_PLATELAGE || camBeam.Shape.Category == Profile_Category.PRF_OUV || camBeam.Shape.Category == Profile_Category.M || camBeam.Shape.Category == Profile_Category.PRF_Z || camBeam.Shape.Category == Profile_Category.PRF_CAISSON || camBeam.Shape.Category == Profile_Category.PRF_PLAQUE || camBeam.Shape.Category == Profile_Category.PRF_OMEGA || camBeam.Shape.Category == Profile_Category.L || camBeam.Shape.Category == Profile_Category.R || camBeam.Shape.Category == Profile_Category.I || camBeam.Shape.Category == Profile_Category.U))
 					{
 						bool orWeb = false;
 						bool orBackWeb = false;
@@ -2141,7 +2142,7 @@ namespace ValvoNia.Cad.Dstv
 							}
 						}
 					}
-					if ((camBeam.Shape.Category == Profile_Category.PRF_I || camBeam.Shape.Category == Profile_Category.PRF_U))
+					if ((camBeam.Shape.Category == Profile_Category.I || camBeam.Shape.Category == Profile_Category.U))
 					{
 						bool sup = false;
 						bool inf = false;
@@ -2266,7 +2267,7 @@ namespace ValvoNia.Cad.Dstv
 					}
 				}
 
-				if ((camBeam.Shape.Category == Profile_Category.PRF_BI || camBeam.Shape.Category == Profile_Category.PRF_PLATELAGE || camBeam.Shape.Category == Profile_Category.PRF_OUV || camBeam.Shape.Category == Profile_Category.PRF_M || camBeam.Shape.Category == Profile_Category.PRF_Z || camBeam.Shape.Category == Profile_Category.PRF_CAISSON || camBeam.Shape.Category == Profile_Category.PRF_PLAQUE || camBeam.Shape.Category == Profile_Category.PRF_OMEGA || camBeam.Shape.Category == Profile_Category.PRF_L || camBeam.Shape.Category == Profile_Category.PRF_RU || camBeam.Shape.Category == Profile_Category.PRF_I || camBeam.Shape.Category == Profile_Category.PRF_U))
+				if ((camBeam.Shape.Category == Profile_Category.PRF_BI || camBeam.Shape.Category == Profile_Category.PRF_PLATELAGE || camBeam.Shape.Category == Profile_Category.PRF_OUV || camBeam.Shape.Category == Profile_Category.M || camBeam.Shape.Category == Profile_Category.PRF_Z || camBeam.Shape.Category == Profile_Category.PRF_CAISSON || camBeam.Shape.Category == Profile_Category.PRF_PLAQUE || camBeam.Shape.Category == Profile_Category.PRF_OMEGA || camBeam.Shape.Category == Profile_Category.L || camBeam.Shape.Category == Profile_Category.R || camBeam.Shape.Category == Profile_Category.I || camBeam.Shape.Category == Profile_Category.U))
 				{
 					// Back-web contours, and bottom-flange contours on L, are dropped here. This
 					// runs backwards so that removal does not skip items.
@@ -2351,7 +2352,7 @@ namespace ValvoNia.Cad.Dstv
 				}
 				
 				bool flag5=false;
-				if ((camBeam.Shape.Category == Profile_Category.PRF_M || camBeam.Shape.Category == Profile_Category.PRF_Z || camBeam.Shape.Category == Profile_Category.PRF_CAISSON))
+				if ((camBeam.Shape.Category == Profile_Category.M || camBeam.Shape.Category == Profile_Category.PRF_Z || camBeam.Shape.Category == Profile_Category.PRF_CAISSON))
 				{
 					// M, Z and box profiles with an end cut of 70 degrees or more do not get
 					// generated empty faces.
@@ -2366,14 +2367,14 @@ namespace ValvoNia.Cad.Dstv
 				}
 				// With an outer contour, the length and width come from the bounding box, and the
 				// end cuts are cleared, since the contour now carries them.
-				if (dstv.AkCollection.Count > 0 && (camBeam.Shape.Category != Profile_Category.PRF_C && camBeam.Shape.Category != Profile_Category.PRF_G))
+				if (dstv.AkCollection.Count > 0 && (camBeam.Shape.Category != Profile_Category.C && camBeam.Shape.Category != Profile_Category.PRF_G))
 				{
 					camBeam.Rectangle_Exinscrit(true);
 					camBeam.WriteHead(CamConstants.DSTV_LONGUEUR, camBeam.Shape.Length.ToString());
 					camBeam.WriteHead(CamConstants.DSTV_LARGEUR, camBeam.Shape.Width.ToString());
 					camBeam.Break.RemoveAll();
 				}
-				if ((camBeam.Shape.Category == Profile_Category.PRF_BI || camBeam.Shape.Category == Profile_Category.PRF_PLATELAGE || camBeam.Shape.Category == Profile_Category.PRF_OUV || camBeam.Shape.Category == Profile_Category.PRF_I || camBeam.Shape.Category == Profile_Category.PRF_U || camBeam.Shape.Category == Profile_Category.PRF_L || camBeam.Shape.Category == Profile_Category.PRF_RU))
+				if ((camBeam.Shape.Category == Profile_Category.PRF_BI || camBeam.Shape.Category == Profile_Category.PRF_PLATELAGE || camBeam.Shape.Category == Profile_Category.PRF_OUV || camBeam.Shape.Category == Profile_Category.I || camBeam.Shape.Category == Profile_Category.U || camBeam.Shape.Category == Profile_Category.L || camBeam.Shape.Category == Profile_Category.R))
 				{
 					var outLine = camBeam.Outline;
 					if ((outLine != null && outLine.Count > 0))
@@ -2444,7 +2445,7 @@ namespace ValvoNia.Cad.Dstv
 
 				this.ConvertEntityToCam(ref camBeam, dstv, shape.Category);
 
-				if ((shape.Category == Profile_Category.PRF_L))
+				if ((shape.Category == Profile_Category.L))
 				{
 					double getflorge = dstv.StEntity.Profil_height;
 					dstv.StEntity.Profil_height = dstv.StEntity.Flange_width;
@@ -2466,7 +2467,7 @@ namespace ValvoNia.Cad.Dstv
 						shape.C = dstv.StEntity.Flange_width;
 						shape.E1 = dstv.StEntity.Flange_thick;
 					}
-					else if ((shape.Category == Profile_Category.PRF_T))
+					else if ((shape.Category == Profile_Category.T))
 					{
 						shape.C = dstv.StEntity.Flange_thick;
 						shape.E = dstv.StEntity.Web_thick;
@@ -2476,11 +2477,11 @@ namespace ValvoNia.Cad.Dstv
 				shape.A = dstv.StEntity.Web_thick;
 				shape.R = dstv.StEntity.Radius;
 
-				camBeam.Shape.Unit = Unite.MILLIMETRE;
+				camBeam.Shape.Unit = Unite.Metrique;
 
 				Origine ori = CCam.GetOriForProfileCat(shape.Category);
 
-				camBeam.Shape.Affecte(ori, shape.Category, shape.H, shape.B, shape.C, shape.A, shape.E, shape.R, shape.H1, shape.B1, shape.C1, shape.A1, shape.E1, shape.R1, shape.R2, shape.Ex, shape.Ey, shape.Tr, shape.Tr1, shape.Prc, shape.Prc1, dstv.StEntity.Length, shape.Width, shape.Thickness, shape.Sect, Unite.MILLIMETRE, shape.Geo, shape.Img);
+				camBeam.Shape.Affecte(ori, shape.Category, shape.H, shape.B, shape.C, shape.A, shape.E, shape.R, shape.H1, shape.B1, shape.C1, shape.A1, shape.E1, shape.R1, shape.R2, shape.Ex, shape.Ey, shape.Tr, shape.Tr1, shape.Prc, shape.Prc1, dstv.StEntity.Length, shape.Width, shape.Thickness, shape.Sect, Unite.Metrique, shape.Geo, shape.Img);
 
 				cCams.Add(camBeam);
 			}
@@ -2544,6 +2545,48 @@ namespace ValvoNia.Cad.Dstv
 			}
 
 			return result;
+		}
+
+		/// <summary>
+		/// Builds the DSTV documents of the parts of a Cam3D (only the part with the given id when
+		/// one is given): the header and profile first, then the toolings. A part whose header or
+		/// profile cannot be written, or whose writing throws, is left out.
+		/// </summary>
+		public void ConvertFromCam3D(Cam3D.Cam3D cam3D, DstvExportOptions options = null, int id = -1)
+		{
+			if (cam3D == null) throw new ArgumentNullException(nameof(cam3D));
+
+			if (options == null)
+				options = new DstvExportOptions();
+
+			dstvCollection = new List<Dstv>();
+
+			foreach (Cam3D.ProjectStructure.Part part in cam3D.ProjectStructure.Parts)
+			{
+				if (id > -1 && part.Id != id)
+					continue;
+
+				try
+				{
+					Dstv dstv = new Dstv();
+
+					if (!DstvConverter.WriteHeader(part, dstv, options) || !DstvConverter.WriteProfile(part, dstv, options))
+						continue;
+
+					DstvConverter.WriteContours(part, dstv, options);
+					DstvConverter.WriteHoles(part, dstv, options);
+					DstvConverter.WriteMarkings(part, dstv, options);
+					DstvConverter.WriteScribings(part, dstv, options);
+					DstvConverter.WriteBreaks(part, dstv, options);
+					DstvConverter.WriteFolds(part, dstv, options);
+
+					dstvCollection.Add(dstv);
+				}
+				catch (Exception ex)
+				{
+					Log.WriteLog(ex, "ValvoNia.Cad.Dstv.DstvFile.ConvertFromCam3D()", part.Name, false);
+				}
+			}
 		}
 
 		public void SetOptions(bool scribing = false, bool scribingKO = false, bool topFlangeClockwiseRadius = false)

@@ -222,7 +222,7 @@ namespace ValvoNia.Cad.Elrarel
                                     if (options.Profile != null && options.Profile.ProfileSymmetriesCollection != null && options.Profile.ProfileSymmetriesCollection.Count > 0)
                                     {
                                         SectionType t = p.Type;
-                                        if (t != SectionType.None && options.Profile.ProfileSymmetriesCollection.ContainsKey(t))
+                                        if (t != SectionType.Unknown && options.Profile.ProfileSymmetriesCollection.ContainsKey(t))
                                         {
                                             SymmetryType symmetry = options.Profile.ProfileSymmetriesCollection[t];
 
@@ -458,9 +458,9 @@ namespace ValvoNia.Cad.Elrarel
                     ppi.ProfileId = profile.Id;
                     ppi.Length = elrarel.Header.Length;
                     ppi.Width = elrarel.Profile.Width;
-                    // Plates map to Plate, any other known section maps to Profile, and None stays
-                    // None.
-                    ppi.ProfileType = profile.Type == SectionType.Plate ? ProfileType.Plate : (profile.Type != SectionType.None ? ProfileType.Profile : ProfileType.None);
+                    // Plates map to Plate, any other known section maps to Beam, and Unknown stays
+                    // Unknown.
+                    ppi.ProfileType = profile.Type == SectionType.Plate ? ProfileType.Plate : (profile.Type != SectionType.Unknown ? ProfileType.Beam : ProfileType.Unknown);
                     cam3D.ProfileItems.PartProfileItems.Add(ppi);
                 }
 

@@ -13,6 +13,7 @@ using Segment3D = ValvoNia.Cad.Geometry.Geometry3D.Segment3D;
 using PlanarSurface = ValvoNia.Cad.Geometry.Geometry3D.PlanarSurface;
 using CylindricalSurface = ValvoNia.Cad.Geometry.Geometry3D.CylindricalSurface;
 using RevolvedSurface = ValvoNia.Cad.Geometry.Geometry3D.RevolvedSurface;
+using TabulatedSurface = ValvoNia.Cad.Geometry.Geometry3D.TabulatedSurface;
 
 namespace ValvoNia.Cad.Graphics
 {

@@ -1,5 +1,3 @@
-using Xbim.Common;
-using Xbim.Ifc2x3.ProfilePropertyResource;
 using Xbim.IO;
 using ValvoNia.Cad.Macro.Ini;
 using System;

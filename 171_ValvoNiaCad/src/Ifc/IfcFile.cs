@@ -273,7 +273,7 @@ namespace ValvoNia.Cad.Ifc
         /// </summary>
         /// <param name="options">Opciones de conversión.</param>
         /// <returns>Cam3D.</returns>
-        public Cam3D.Cam3D ConvertToCam3D(object options = null)
+        public Cam3D ConvertToCam3D(object options = null)
         {
             // Conversion happens only for IFC2X3 files and only when the options are an
             // IfcConverterOptions; any other version, null options or another options type returns
@@ -284,6 +284,44 @@ namespace ValvoNia.Cad.Ifc
                 {
                     return IfcConverter.ToCam3D(this, (IfcConverterOptions)options);
                 }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// IFC files are only read here: no IFC writer exists, so writing is not supported.
+        /// </summary>
+        public void Write()
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// IFC files are only read here: no IFC writer exists, so writing is not supported.
+        /// </summary>
+        public void WriteTo(string fileName)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// There is no conversion from Cam3D to IFC.
+        /// </summary>
+        public ICadFile ConvertCam3D(ICam3DItem cam3D, object options = null)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// An IFC file is read from its path only: empty content gives null, any other content is
+        /// not supported.
+        /// </summary>
+        public ICadFile GetFromString(string content)
+        {
+            if (!string.IsNullOrEmpty(content))
+            {
+                throw new NotSupportedException();
             }
 
             return null;

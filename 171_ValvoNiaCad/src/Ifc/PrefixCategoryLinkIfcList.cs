@@ -16,7 +16,7 @@ namespace ValvoNia.Cad.Ifc
         /// </summary>
      
         public string ProfilePrefix { get => profilePrefix; set => profilePrefix = value; }
-        private Profile_Category profileCategory = Profile_Category.empty;
+        private Profile_Category profileCategory = Profile_Category.Null;
         /// <summary>
         /// z.B. 'd' für Deutschland
         /// </summary>
@@ -40,7 +40,7 @@ namespace ValvoNia.Cad.Ifc
                     // from the first character.
                     if (value == null || value.Length != 1)
                     {
-                        profileCategory = Profile_Category.empty;
+                        profileCategory = Profile_Category.Null;
                         return;
                     }
 
@@ -50,7 +50,7 @@ namespace ValvoNia.Cad.Ifc
                 }
                 catch
                 {
-                    profileCategory = Profile_Category.empty;
+                    profileCategory = Profile_Category.Null;
                 }
 
             }

@@ -38,6 +38,9 @@ namespace ValvoNia.Cad.Import {
                 }
                 return null;
             }
+            set {
+                this.filePath = value;
+            }
         }
 
         public string FileNameWithoutExtension {

@@ -552,9 +552,9 @@ namespace ValvoNia.Cad.Import
                     profileItemDb.ProfileId = profileDb.Id;
                     profileItemDb.Length    = Length;
                     profileItemDb.Width     = Width;
-                    // Plate sections map to Plaque, Unknown sections map to Unknown, and every
-                    // other section type maps to Profile.
-                    profileItemDb.ProfileType = profileDb.Type == SectionType.Plate ? ProfileType.Plaque : (profileDb.Type == SectionType.Unknown ? ProfileType.Unknown : ProfileType.Profile);
+                    // Plate sections map to Plate, Unknown sections map to Unknown, and every
+                    // other section type maps to Beam.
+                    profileItemDb.ProfileType = profileDb.Type == SectionType.Plate ? ProfileType.Plate : (profileDb.Type == SectionType.Unknown ? ProfileType.Unknown : ProfileType.Beam);
                     cam3D.ProfileItems.PartProfileItems.Add(profileItemDb);
                 }
 

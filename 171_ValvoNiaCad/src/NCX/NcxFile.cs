@@ -64,6 +64,14 @@ namespace ValvoNia.Cad.NCX
         #endregion
 
         #region Methods
+        /// <summary>
+        /// Not used: the parts of an NCX file are NcxPart, read by Read.
+        /// </summary>
+        public override CadImportPart GetNewPart()
+        {
+            throw new NotSupportedException();
+        }
+
         public bool OpenFile()
         {
             if (!string.IsNullOrEmpty(fileName))
@@ -125,7 +133,7 @@ namespace ValvoNia.Cad.NCX
                     {
                         project = new Project { Name = "" };
                     }
-                    project.Origin = ProjectOrigin.Import;
+                    project.Origin = ProjectOrigin.Ncx;
                     int projectId = 0;
                     // A project already present is not added again, and projectId stays 0 in that
                     // case; the drawing then also keeps id 0.
@@ -228,7 +236,7 @@ namespace ValvoNia.Cad.NCX
                             basicProfileItem.Length = cut.PartLength;
                             basicProfileItem.ProfileType = profileCam3d.Type == SectionType.Plate
                                 ? ProfileType.Plate
-                                : profileCam3d.Type == SectionType.Unknown ? ProfileType.Unknown : ProfileType.CommonProfile;
+                                : profileCam3d.Type == SectionType.Unknown ? ProfileType.Unknown : ProfileType.Beam;
                             returnCam3D.ProfileItems.PartProfileItems.Add(basicProfileItem);
                         }
                         else
@@ -488,7 +496,7 @@ namespace ValvoNia.Cad.NCX
         {
             try
             {
-                var dxfFiles = Directory.GetFiles(Path.GetDirectoryName(fileName), $"{parent.Bar.ProfileNum}.dxf",
+                var dxfFiles = System.IO.Directory.GetFiles(Path.GetDirectoryName(fileName), $"{parent.Bar.ProfileNum}.dxf",
                     SearchOption.AllDirectories);
                 if (dxfFiles.Length == 0) return null;
                 var dxfFile = new DxfFile(dxfFiles[0]);
@@ -532,7 +540,7 @@ namespace ValvoNia.Cad.NCX
                         // Curves are flattened into line segments with a tolerance of 0.01 before
                         // being moved.
                         path3D.Polygonize(0.01);
-                        path3D.Rotate(new Rotation3D(Vector3D.AxisZ, -Math.PI / 2, p));
+                        path3D.Rotate(new Rotation3D(Vector3D.AxisZ, -System.Math.PI / 2, p));
                         path3D.Translate(new Vector3D(-p.X, -p.Y, 0));
                         path3D.Translate(new Vector3D(-height / 2, width / 2, 0));
                     }

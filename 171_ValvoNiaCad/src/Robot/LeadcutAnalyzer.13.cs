@@ -109,7 +109,7 @@ public partial class LeadcutAnalyzer
     {
         if (leadCut == null) { throw new ArgumentNullException(jm.fwd(15169)); }
         Profile profile = part.GetProfile();
-        if (profile == null || profile.Type != SectionType.U) { throw new InvalidOperationException(jm.fwd(15193)); }
+        if (profile == null || (profile.Type != SectionType.U && profile.Type != SectionType.C)) { throw new InvalidOperationException(jm.fwd(15193)); }
         double webRadius = profile.GetWebRadius();
         double height = 0;
         double length = part.GetPartProfileItem().Length;

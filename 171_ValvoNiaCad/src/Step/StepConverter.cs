@@ -174,7 +174,7 @@ namespace ValvoNia.Cad.Step
                             // from analysis toolings.
                             if (resultItem.IsComplex)
                             {
-                                stepPart.Cam3D.ProjectStructure.Parts[0].Analysis = PartAnalysis.Complex;
+                                stepPart.Cam3D.ProjectStructure.Parts[0].Analysis = PartAnalysis.ComplexPart;
                                 var brep = EyeshotHelper.FromBrep(stepPart.Entity);
                                 if (brep != null)
                                 {
@@ -190,7 +190,7 @@ namespace ValvoNia.Cad.Step
                         // Non-complex parts are brought back into their analysis frame by the
                         // inverse of the part transformation; complex parts keep their CAD
                         // coordinates, so identity is used.
-                        if (stepPart.Cam3D.ProjectStructure.Parts[0].Analysis != PartAnalysis.Complex)
+                        if (stepPart.Cam3D.ProjectStructure.Parts[0].Analysis != PartAnalysis.ComplexPart)
                             partTransformation.Matrix.Inverse(out newOrgTransformation);
                         else
                             newOrgTransformation = Matrix.Identity(4);
@@ -261,7 +261,7 @@ namespace ValvoNia.Cad.Step
             // unit factor.
             scaledBrep.Scale(factor);
 
-            Analyzer3D analyzer = new Analyzer3D(scaledBrep, options, stepPart.AdditionalEntities);
+            Analyzer3D.Analyzer3D analyzer = new Analyzer3D.Analyzer3D(scaledBrep, options, stepPart.AdditionalEntities);
             // Results replace any earlier analysis of this part instead of accumulating.
             analyzer.RunAnalysis(profile);
 

@@ -11,6 +11,7 @@ using devDept.Geometry;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Geometry.Geometry3D;
+using Material = devDept.Graphics.Material;
 
 namespace ValvoNia.Cad.Step
 {
@@ -140,7 +141,7 @@ namespace ValvoNia.Cad.Step
 		/// true if this instance is valid; otherwise, false.
 		/// </value>
 		public bool IsValid
-		  => (IsLoaded) ? result: string.IsNullOrEmpty(bdx) is false && File.Exists(bdx);
+		  => (IsLoaded) ? result: string.IsNullOrEmpty(filePath) is false && File.Exists(filePath);
 
 		#endregion IsValid
 
@@ -316,7 +317,7 @@ namespace ValvoNia.Cad.Step
 		public StepFile()
 		{
 			// All collections are created here so that Read can add to them without null checks.
-			bdx = string.Empty;
+			filePath = string.Empty;
 
 			reader = null;
 
@@ -337,7 +338,7 @@ namespace ValvoNia.Cad.Step
 		/// </summary>
 		/// <param name="fileName">Name of the file.</param>
 		public StepFile(string fileName)
-		  : this() => bdx = fileName;
+		  : this() => filePath = fileName;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="StepFile"/> class.
@@ -349,7 +350,7 @@ namespace ValvoNia.Cad.Step
 			// A clone copies only the path. The loaded reader, entities and parts are not copied,
 			// so the clone must be read again.
 			if (string.IsNullOrEmpty(clone.FilePath) is false)
-			  bdx = (string)clone.FilePath.Clone();
+			  filePath = (string)clone.FilePath.Clone();
 		}
 		#endregion Constructors
 
@@ -384,9 +385,9 @@ namespace ValvoNia.Cad.Step
 				result = false;
 				// A null or empty path, or a missing file, leaves the result false and records no
 				// error.
-				if (string.IsNullOrEmpty(bdx) is false && File.Exists(bdx))
+				if (string.IsNullOrEmpty(filePath) is false && File.Exists(filePath))
 				{
-					string textContent = File.ReadAllText(bdx,
+					string textContent = File.ReadAllText(filePath,
 					  ValvoNia.Base.Tools.Encoding.GetEncoding(Param.CodePage));
 					if (string.IsNullOrEmpty(textContent) is false)
 					{
@@ -397,7 +398,7 @@ namespace ValvoNia.Cad.Step
 						  .Parse(textContent);
 						// The STEP reader is given its own in-memory copy of the bytes, so the
 						// file is not held open during the import.
-						MemoryStream stlStream = new(File.ReadAllBytes(bdx));
+						MemoryStream stlStream = new(File.ReadAllBytes(filePath));
 						try
 						{
 							Design design = ValvoNia.Cad.Graphics.EyeshotHelper
@@ -503,7 +504,7 @@ namespace ValvoNia.Cad.Step
 							}
 							catch (Exception e)
 							{
-								e.WriteLog("CAD",
+								Log.WriteLog(e, "CAD",
 								  "Impossible d'importer le fichier.",
 								  false);
 							}
@@ -598,6 +599,55 @@ namespace ValvoNia.Cad.Step
 
 		#endregion GetCadGraphics
 
+		#region Write
+
+		/// <summary>
+		/// Writes the loaded entities to the file path, as STEP.
+		/// </summary>
+		public void Write()
+		{
+			using (Design design = ValvoNia.Cad.Graphics.EyeshotHelper.Build3DEnvironment())
+			{
+				if (entities is not null)
+				  design.Entities.AddRange(entities);
+				design.DoWork(new WriteSTEP(new WriteParamsWithUnits(design), filePath));
+			}
+		}
+
+		/// <summary>
+		/// Writes the loaded entities to another file, which becomes the file path.
+		/// </summary>
+		public void WriteTo(string fileName)
+		{
+			filePath = fileName;
+			Write();
+		}
+
+		#endregion Write
+
+		#region ConvertCam3D
+
+		/// <summary>
+		/// A STEP file is only read: no Cam3D is converted to it.
+		/// </summary>
+		public ICadFile ConvertCam3D(Cam3D.ICam3DItem cam3D, object? options = null)
+		  => throw new NotImplementedException();
+
+		#endregion ConvertCam3D
+
+		#region GetFromString
+
+		/// <summary>
+		/// Null or empty content returns null; a STEP file is read from its path only.
+		/// </summary>
+		public ICadFile? GetFromString(string content)
+		{
+			if (string.IsNullOrEmpty(content) is false)
+			  throw new NotImplementedException();
+			return null;
+		}
+
+		#endregion GetFromString
 
 		#endregion ICadFile
 

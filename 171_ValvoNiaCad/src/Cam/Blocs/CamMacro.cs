@@ -6,7 +6,7 @@ using ValvoNia.Cad.Macro.Ini;
 
 namespace ValvoNia.Cad.Cam.Blocs;
 
-public class CamMacro : CamBase
+public partial class CamMacro : CamBase
 {
     string m_nom;         // Nature de l'ouvrage
     double m_a;

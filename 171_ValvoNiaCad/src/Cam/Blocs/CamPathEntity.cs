@@ -201,7 +201,7 @@ namespace ValvoNia.Cad.Cam.Blocs
 
                     // On the AME planes the arc lies in X/Y; on other planes it lies in X/Z. The
                     // centre's second coordinate is written back to the matching axis.
-                    if (actual.niv == Niveau.AME_AVANT || actual.niv == Niveau.AME_ARRIERE)
+                    if (actual.niv == Niveau.AME || actual.niv == Niveau.AME_ARRIERE)
                     {
                         yz = actual.Y;
                         yzL = lastPath.Y;
@@ -227,7 +227,7 @@ namespace ValvoNia.Cad.Cam.Blocs
                         out double EAngle);
 
                     cont.X = X;
-                    if (actual.niv == Niveau.AME_AVANT || actual.niv == Niveau.AME_ARRIERE)
+                    if (actual.niv == Niveau.AME || actual.niv == Niveau.AME_ARRIERE)
                     {
                         cont.Y = Y;
                     }

@@ -98,7 +98,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         {
             reference = Origine.NULL; h = 0.0; b = 0.0; c = 0.0; a = 0.0; e = 0.0; r = 0.0; h1 = 0.0; b1 = 0.0; c1 = 0.0; a1 = 0.0; e1 = 0.0; r1 = 0.0; r2 = 0.0; length = 0.0; width = 0.0;
             thickness = 0.0; dx1 = 0.0; dx2 = 0.0; ex = 0.0; ey = 0.0; tr = 0.0; prc = 0.0; prc1 = 0.0; tr1 = 0.0; unit = Unite.Null;sect = 0.0;
-            gat = 0; nivBas = 0; NbFace = 0; category = Profile_Category.NULL;
+            gat = 0; nivBas = 0; NbFace = 0; category = Profile_Category.Null;
         }
         #region Read-Write-Display
 
@@ -231,7 +231,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         public void RemoveAll()
         {
             reference = Origine.NULL; h = 0.0; b = 0.0; c = 0.0; a = 0.0; e = 0.0; r = 0.0; h1 = 0.0; b1 = 0.0; c1 = 0.0; a1 = 0.0; e1 = 0.0; r1 = 0.0; r2 = 0.0; length = 0.0; width = 0.0;
-            thickness = 0.0; dx1 = 0.0; dx2 = 0.0; ex = 0.0; ey = 0.0; tr = 0.0; prc = 0.0; prc1 = 0.0; tr1 = 0.0; unit = Unite.Null; category = Profile_Category.NULL;
+            thickness = 0.0; dx1 = 0.0; dx2 = 0.0; ex = 0.0; ey = 0.0; tr = 0.0; prc = 0.0; prc1 = 0.0; tr1 = 0.0; unit = Unite.Null; category = Profile_Category.Null;
             gat = 0; NbFace = 0; nivBas = 0; sect = 0;
         }
         /// <summary>

@@ -20,6 +20,16 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Type13 = 13,
         Type14 = 14,
         Type15 = 15,
-        Type16 = 16
+        Type16 = 16,
+
+        /// <summary>Named only by CCam.16 (UpdateStatus), a piece of another version; nothing in this version sets it.</summary>
+        Undefined = 17,
+
+        /// <summary>Named only by CMacro.31, .34 and .72 (macro outlines), pieces of another version; nothing else in this version sets them.</summary>
+        Radius = 18,
+        SmoothedDrillPoint = 19,
+        AngleEndMills = 20,
+        Front = 21,
+        Back = 22
     }
 }

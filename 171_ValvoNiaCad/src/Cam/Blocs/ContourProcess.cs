@@ -17,6 +17,10 @@ namespace ValvoNia.Cad.Cam.Blocs {
 
         Notch,
 
-        Shear
+        Shear,
+
+        /// <summary>Named only by CCam pieces of another version (CCam.29, CCam.30: holes turned into contours); no other code of this version sets them.</summary>
+        Normal,
+        Cut
     }
 }

@@ -28,5 +28,29 @@ namespace ValvoNia.Cad.Cam.Blocs {
         CompensationNone = 0x8000,
         CompensationRight = 0x18000,
         CompensationLeft = 0x10000,
+
+        /// <summary>Named only by CCam.32 (ConvertLeadcut), a piece of another version; nothing in this version sets them.</summary>
+        Type1Reversed = 14,
+        Type1Strip = 15,
+        Type1ReversedStrip = 16,
+        Type2Reversed = 17,
+        Type2Strip = 18,
+        Type2ReversedStrip = 19,
+        Type3Reversed = 20,
+        Type3Strip = 21,
+        Type3ReversedStrip = 22,
+        Type4Reversed = 23,
+        Type4Strip = 24,
+        Type4ReversedStrip = 25,
+        Type5Reversed = 26,
+        Type5Strip = 27,
+        Type5ReversedStrip = 28,
+        Type6Reversed = 29,
+        Type6Strip = 30,
+        Type6ReversedStrip = 31,
+
+        /// <summary>Flags named only by CamConverter.21 (combined with Type1 to Type6), a piece of another version; nothing in this version sets them. Bits chosen above the compensation bits.</summary>
+        Min = 0x20000,
+        Max = 0x40000,
     }
 }

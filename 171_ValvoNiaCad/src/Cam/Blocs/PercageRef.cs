@@ -10,6 +10,9 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Null = 32,
         Haut = 72,
         Milieu = 77,
-        Bas = 66
+        Bas = 66,
+
+        /// <summary>Named only by CCam.29 (GetDefaultHoleReference), a piece of another version, as its default; the character '0' in the same code scheme.</summary>
+        zero = 48
     }
 }

@@ -102,7 +102,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                 {
                                     bool bOK = false;
                                     ctr1 = new CamContour(alignes[iStart % alignes.Count]);
-                                    if (ctr1.niv == Niveau.AME_ARRIERE || ctr1.niv == Niveau.AMEN_AVANT)
+                                    if (ctr1.niv == Niveau.AME_ARRIERE || ctr1.niv == Niveau.AME)
                                     {
                                         if (Math.Abs(ctr1.Y - ymin) < 0.01)
                                             bOK = true;
@@ -167,7 +167,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                 // Web levels (AME_ARRIERE, AMEN_AVANT) work in the XY plane and
                                 // the other levels in XZ. From here on the locals x and y hold the
                                 // in-plane centre coordinates.
-                                if (nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT)
+                                if (nv == Niveau.AME_ARRIERE || nv == Niveau.AME)
                                 {
                                     dist1 = Math.Sqrt(Math.Pow(ctr1.X - c0.X, 2) + Math.Pow(ctr1.Y - c0.Y, 2));
                                     dist2 = Math.Sqrt(Math.Pow(c0.X - c1.X, 2) + Math.Pow(c0.Y - c1.Y, 2));
@@ -303,7 +303,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                     }
                                 }
                                 double x, y;
-                                if (nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT)
+                                if (nv == Niveau.AME_ARRIERE || nv == Niveau.AME)
                                     Center3Points(ctr1.X, ctr1.Y, c0.X, c0.Y, c1.X, c1.Y, out x, out y);
                                 else
                                     Center3Points(ctr1.X, ctr1.Z, c0.X, c0.Z, c1.X, c1.Z, out x, out y);
@@ -311,7 +311,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                 c0 = new CamContour(aligr[1]);
                                 CamContour ctr2, ctr3;
                                 double r, r2;
-                                if ((nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT))
+                                if ((nv == Niveau.AME_ARRIERE || nv == Niveau.AME))
                                 {
                                     arc.Radius = Math.Sqrt(Math.Pow(ctr1.X - x, 2) + Math.Pow(ctr1.Y - y, 2));
                                     ctr2 = new CamContour()
@@ -397,7 +397,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                             if (contour3D[contour3D.Count - 2].Radius < 0.01)
                                             {
                                                 c0 = contour3D[contour3D.Count - 1];
-                                                if (nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT)
+                                                if (nv == Niveau.AME_ARRIERE || nv == Niveau.AME)
                                                     bValAngle = Math.Sqrt(Math.Pow(ctr1.X - c0.X, 2) + Math.Pow(ctr1.Y - c0.Y, 2)) > 0.01;
                                                 else
                                                     bValAngle = Math.Sqrt(Math.Pow(ctr1.X - c0.X, 2) + Math.Pow(ctr1.Z - c0.Z, 2)) > 0.01;
@@ -405,7 +405,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                     }
                                     if (bValAngle == false)
                                         break;
-                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT)
+                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AME)
                                     {
                                         ctr2 = new CamContour();
                                         ctr2.X = (ctr1.X + aligr.First<CamContour>().X) / 2;
@@ -454,12 +454,12 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                     ctr1 = new CamContour(aligr[0]);
                                     ctr2 = new CamContour(aligr[aligr.Count / 2]);
                                     ctr3 = new CamContour(aligr[aligr.Count - 1]);
-                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT)
+                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AME)
                                         Center3Points(ctr1.X, ctr1.Y, ctr2.X, ctr2.Y, ctr3.X, ctr3.Y, out x, out y);
                                     else
                                         Center3Points(ctr1.X, ctr1.Z, ctr2.X, ctr2.Z, ctr3.X, ctr3.Z, out x, out y);
 
-                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT)
+                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AME)
                                     {
                                         arc.X = x;
                                         arc.Y = y;
@@ -496,7 +496,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                     if (bValAngle2 == false)
                                         break;
 
-                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT)
+                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AME)
                                     {
                                         ctr2 = new CamContour();
                                         ctr2.X = (ctr1.X + aligr.Last<CamContour>().X) / 2;
@@ -535,11 +535,11 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                     ctr1 = new CamContour(aligr[0]);
                                     ctr2 = new CamContour(aligr[aligr.Count / 2]);
                                     ctr3 = new CamContour(aligr[aligr.Count - 1]);
-                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT)
+                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AME)
                                         Center3Points(ctr1.X, ctr1.Y, ctr2.X, ctr2.Y, ctr3.X, ctr3.Y, out x, out y);
                                     else
                                         Center3Points(ctr1.X, ctr1.Z, ctr2.X, ctr2.Z, ctr3.X, ctr3.Z, out x, out y);
-                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT)
+                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AME)
                                     {
                                         arc.X = x;
                                         arc.Y = y;
@@ -563,7 +563,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                 {
                                     ctr1 = aligr[0].Clone() as CamContour;
                                     ctr2 = aligr[aligr.Count - 1].Clone() as CamContour;
-                                    if (((nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT) && Math.Sqrt(Math.Pow(ctr1.X - ctr2.X, 2) + Math.Pow(ctr1.Y - ctr2.Y, 2)) < 0.01)
+                                    if (((nv == Niveau.AME_ARRIERE || nv == Niveau.AME) && Math.Sqrt(Math.Pow(ctr1.X - ctr2.X, 2) + Math.Pow(ctr1.Y - ctr2.Y, 2)) < 0.01)
                                         || ((nv == Niveau.AILE_SUP || nv == Niveau.AILE_INF) && Math.Sqrt(Math.Pow(ctr1.X - ctr2.X, 2) + Math.Pow(ctr1.Z - ctr2.Z, 2)) < 0.01))
                                     {
                                         b_arc = true;
@@ -575,7 +575,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                     ctr1 = new CamContour(aligr[0]);
                                     ctr2 = new CamContour(aligr[aligr.Count / 2]);
                                     ctr3 = new CamContour(aligr[aligr.Count - 1]);
-                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT)
+                                    if (nv == Niveau.AME_ARRIERE || nv == Niveau.AME)
                                         Center3Points(ctr1.X, ctr1.Y, ctr2.X, ctr2.Y, ctr3.X, ctr3.Y, out x, out y);
                                     else
                                         Center3Points(ctr1.X, ctr1.Z, ctr2.X, ctr2.Z, ctr3.X, ctr3.Z, out x, out y);
@@ -583,7 +583,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                 // generation de l'arc
                                 ctr1 = new CamContour(aligr[0]);
                                 ctr3 = new CamContour(aligr[aligr.Count - 1]);
-                                if (nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT)
+                                if (nv == Niveau.AME_ARRIERE || nv == Niveau.AME)
                                 {
                                     arc.X = x;
                                     arc.Y = y;
@@ -639,7 +639,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                 }
                                 c0 = new CamContour(aligr[aligr.Count / 2]);
                                 double ang = 0;
-                                if (nv == Niveau.AME_ARRIERE || nv == Niveau.AMEN_AVANT)
+                                if (nv == Niveau.AME_ARRIERE || nv == Niveau.AME)
                                     ang = Angle2Point(c0.X, c0.Y, x, y, nv);
                                 else
                                     ang = Angle2Point(c0.X, c0.Z, x, y, nv);

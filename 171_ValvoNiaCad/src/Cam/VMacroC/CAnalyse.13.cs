@@ -42,7 +42,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             double b;
             double h;
             double k;
-            if ((niv != Niveau.AME_HAUT) && (niv != Niveau.AME_ARRIERE))
+            if ((niv != Niveau.AME) && (niv != Niveau.AME_ARRIERE))
             {
                 a = Math.Sqrt(Math.Pow((double) (((double) c.X) - ((double) p0.X)), 2.0) + Math.Pow((double) (((double) c.Z) - ((double) p0.Z)), 2.0));
                 b = Math.Sqrt(Math.Pow((double) (((double) c.X) - ((double) p1.X)), 2.0) + Math.Pow((double) (((double) c.Z) - ((double) p1.Z)), 2.0));
@@ -153,7 +153,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     // edge along that line. If none is found, the run keeps its original order.
                     for (int j = 1; j < inside.Count; j++)
                     {
-                        if (((inside[j].niv == Niveau.AME_HAUT) || (inside[j].niv == Niveau.AME_ARRIERE)) && ((Math.Abs((double) (inside[j].Y - yaile)) <= 0.01) && (Math.Abs((double) (inside[j - 1].Y - yaile)) <= 0.01)) && (inside[j].Radius < 0.01))
+                        if (((inside[j].niv == Niveau.AME) || (inside[j].niv == Niveau.AME_ARRIERE)) && ((Math.Abs((double) (inside[j].Y - yaile)) <= 0.01) && (Math.Abs((double) (inside[j - 1].Y - yaile)) <= 0.01)) && (inside[j].Radius < 0.01))
                         {
                             first = j;
                             break;
@@ -355,7 +355,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 }
                 for (i = 0; i < this.Cam.Outline.Count; i++)
                 {
-                    if (this.Cam.Outline[i].niv == Niveau.AME_HAUT)
+                    if (this.Cam.Outline[i].niv == Niveau.AME)
                     {
                         outEnd.Add(this.Cam.Outline[i]);
                     }
@@ -373,7 +373,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 outEnd.Clear();
                 for (i = 0; i < this.Cam.Outline.Count; i++)
                 {
-                    if (this.Cam.Outline[i].niv == Niveau.AME_HAUT)
+                    if (this.Cam.Outline[i].niv == Niveau.AME)
                     {
                         outEnd.Add(this.Cam.Outline[i]);
                     }

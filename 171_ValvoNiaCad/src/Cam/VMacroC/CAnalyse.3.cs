@@ -27,7 +27,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
         }
         /// <summary>
         /// Converts the points of one recognised notch or end cut into machining data. num is the
-        /// zero-based row in CAnalyseVar.tabGrugeage, and p is the position in ind of the first
+        /// zero-based row in Cam.tab_figure, and p is the position in ind of the first
         /// point of the match. Every branch reads anl[ind[p + i]], so ind must hold at least p + i
         /// + 1 entries for the largest offset the branch uses, up to p + 6. Cam and ind must be set
         /// before the call, because the constructor leaves both null.
@@ -39,7 +39,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
          
 
                 // The cases are numbered from 1 while the table index is zero-based, so case 143
-                // handles tabGrugeage[142]. If you add a case, use the 1-based number.
+                // handles tab_figure[142]. If you add a case, use the 1-based number.
                 switch (num + 1)
                 {
                     case 143:
@@ -48,7 +48,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     case 146:
                         // Column 1 of Cam.Break.cut is used only when debfin is 'F'. Any other
                         // value, including an unset char, writes column 0.
-                        k                               = CAnalyseVar.tabGrugeage[num].debfin == 'F' ? 1 : 0;
+                        k                               = Cam.tab_figure[num].debfin == 'F' ? 1 : 0;
                         // Atan2 takes (dX, dY) here, not (dY, dX), so the angle is measured from
                         // the Y axis toward X. For example, dX = 1 and dY = 1 give 45, and dX = 1
                         // and dY = 0 give 90. The result is in degrees within [-180, 180].
@@ -65,7 +65,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     case 152:
                     case 153:
                     case 154:
-                        k                               = CAnalyseVar.tabGrugeage[num].debfin == 'F' ? 1 : 0;
+                        k                               = Cam.tab_figure[num].debfin == 'F' ? 1 : 0;
                         // This row of cut angles is stored negated, unlike row 0 above. The fold
                         // below is applied after the negation, so the sign flip is kept.
                         Cam.Break.cut[1, k]     = -Math.Atan2(anl[ind[p + 1]].X - anl[ind[p]].X, anl[ind[p + 1]].Y - anl[ind[p]].Y) * 180.0 / Math.PI;
@@ -83,12 +83,12 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                // geometry is read, so every branch starts with the table's
                                // classification.
                                cgru.niv               = niv;
-                            cgru.sstyp      = CAnalyseVar.tabGrugeage[num].sstyp;
+                            cgru.sstyp      = Cam.tab_figure[num].sstyp;
                                // typ is converted with Convert.ToChar. A numeric table value
                                // outside the char range throws here.
-                               cgru.typ               = Convert.ToChar(CAnalyseVar.tabGrugeage[num].typ);
-                               cgru.debfin    = CAnalyseVar.tabGrugeage[num].debfin;
-                               cgru.htbas             = CAnalyseVar.tabGrugeage[num].htbas;
+                               cgru.typ               = Convert.ToChar(Cam.tab_figure[num].typ);
+                               cgru.debfin    = Cam.tab_figure[num].debfin;
+                               cgru.htbas             = Cam.tab_figure[num].htbas;
 
                                 // Table rows that have no case here still produce a CamGrugeage.
                                 // Its geometry fields are left at their initial values, and it is
@@ -168,8 +168,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                         // pattern. For example, if str[2] is the first such
                                         // character, alpha comes from W1 of point p + 2. If no
                                         // character qualifies, alpha keeps its initial value.
-                                        for(k = 0; k < CAnalyseVar.tabGrugeage[num].str.Length; k++)
-                                         if (CAnalyseVar.tabGrugeage[num].str[k] >= 'a') 
+                                        for(k = 0; k < Cam.tab_figure[num].str.Length; k++)
+                                         if (Cam.tab_figure[num].str[k] >= 'a') 
                                          {
                                                   cgru.alpha = anl[ind[p + k]].W1;
                                                   break;
@@ -184,8 +184,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                         cgru.a =  anl[ind[p + 1]].X-anl[ind[p + 2]].X;
                                         cgru.b = Cam.Shape.H - anl[ind[p + 1]].Y;
                                         cgru.r = anl[ind[p + 1]].Radius;
-                                        for (k = 0; k < CAnalyseVar.tabGrugeage[num].str.Length; k++)
-                                        if (CAnalyseVar.tabGrugeage[num].str[k] >= 'a') 
+                                        for (k = 0; k < Cam.tab_figure[num].str.Length; k++)
+                                        if (Cam.tab_figure[num].str[k] >= 'a') 
                                         {
                                                 cgru.alpha = anl[ind[p + k]].W1;
                                                 break;
@@ -200,8 +200,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                         cgru.a = anl[ind[p + 2]].X-anl[ind[p + 1]].X;
                                         cgru.b = anl[ind[p + 1]].Y;
                                         cgru.r = anl[ind[p + 1]].Radius;
-                                        for (k = 0; k < CAnalyseVar.tabGrugeage[num].str.Length; k++)
-                                         if (CAnalyseVar.tabGrugeage[num].str[k] >= 'a') 
+                                        for (k = 0; k < Cam.tab_figure[num].str.Length; k++)
+                                         if (Cam.tab_figure[num].str[k] >= 'a') 
                                          {
                                                   // Groups 27, 28, 35, 36, 74, 78 and their siblings
                                                   // store -W1, while their paired groups store +W1.
@@ -220,8 +220,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                         cgru.a = anl[ind[p + 1]].X-anl[ind[p + 2]].X;
                                         cgru.b = Cam.Shape.H-anl[ind[p + 2]].Y;
                                         cgru.r = anl[ind[p + 2]].Radius;
-                                        for (k = 0; k < CAnalyseVar.tabGrugeage[num].str.Length; k++)
-                                         if (CAnalyseVar.tabGrugeage[num].str[k] >= 'a') 
+                                        for (k = 0; k < Cam.tab_figure[num].str.Length; k++)
+                                         if (Cam.tab_figure[num].str[k] >= 'a') 
                                          {
                                                   cgru.alpha = -anl[ind[p + k]].W1;
                                                   break;
@@ -237,8 +237,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                           cgru.b = anl[ind[p + 3]].Y;
                                           cgru.c = anl[ind[p + 1]].Y-anl[ind[p + 2]].Y;
                                           cgru.r = anl[ind[p + 3]].Radius;
-                                          for (k = 0; k < CAnalyseVar.tabGrugeage[num].str.Length; k++)
-                                         if (CAnalyseVar.tabGrugeage[num].str[k] >= 'a') 
+                                          for (k = 0; k < Cam.tab_figure[num].str.Length; k++)
+                                         if (Cam.tab_figure[num].str[k] >= 'a') 
                                          {
                                                   cgru.alpha = anl[ind[p + k]].W1;
                                                   break;
@@ -254,8 +254,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                           cgru.b = Cam.Shape.H-anl[ind[p + 2]].Y;
                                           cgru.c = anl[ind[p + 2]].Y - anl[ind[p + 3]].Y;
                                           cgru.r = -anl[ind[p + 1]].Radius;
-                                          for (k = 0; k < CAnalyseVar.tabGrugeage[num].str.Length; k++)
-                                         if (CAnalyseVar.tabGrugeage[num].str[k] >= 'a') 
+                                          for (k = 0; k < Cam.tab_figure[num].str.Length; k++)
+                                         if (Cam.tab_figure[num].str[k] >= 'a') 
                                          {
                                                   cgru.alpha = anl[ind[p + k]].W1;
                                                   break;
@@ -271,8 +271,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                           cgru.b = anl[ind[p + 1]].Y;
                                           cgru.c = anl[ind[p + 3]].Y - anl[ind[p + 2]].Y;
                                           cgru.r = anl[ind[p + 1]].Radius;
-                                        for (k = 0; k < CAnalyseVar.tabGrugeage[num].str.Length; k++)
-                                         if (CAnalyseVar.tabGrugeage[num].str[k] >= 'a') 
+                                        for (k = 0; k < Cam.tab_figure[num].str.Length; k++)
+                                         if (Cam.tab_figure[num].str[k] >= 'a') 
                                          {
                                                   cgru.alpha = -anl[ind[p + k]].W1;
                                                   break;
@@ -288,8 +288,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                           cgru.b = Cam.Shape.H-anl[ind[p + 3]].Y;
                                           cgru.c = anl[ind[p + 2]].Y-anl[ind[p + 1]].Y;
                                           cgru.r = anl[ind[p + 3]].Radius;
-                                        for (k = 0; k < CAnalyseVar.tabGrugeage[num].str.Length; k++)
-                                         if (CAnalyseVar.tabGrugeage[num].str[k] >= 'a') 
+                                        for (k = 0; k < Cam.tab_figure[num].str.Length; k++)
+                                         if (Cam.tab_figure[num].str[k] >= 'a') 
                                          {
                                                   cgru.alpha = -anl[ind[p + k]].W1;
                                                   break;
@@ -304,8 +304,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                           cgru.a = anl[ind[p + 1]].X;
                                           cgru.b = anl[ind[p + 4]].Y;
                                           cgru.r = anl[ind[p + 1]].Radius;
-                                        for (k = 0; k < CAnalyseVar.tabGrugeage[num].str.Length; k++)
-                                         if (CAnalyseVar.tabGrugeage[num].str[k] >= 'a') 
+                                        for (k = 0; k < Cam.tab_figure[num].str.Length; k++)
+                                         if (Cam.tab_figure[num].str[k] >= 'a') 
                                          {
                                                   cgru.alpha = anl[ind[p + k]].W1;
                                                   break;
@@ -320,8 +320,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                           cgru.a = anl[ind[p + 2]].X-anl[ind[p + 1]].X;
                                         cgru.b= anl[ind[p + 1]].Y;
                                         cgru.r = anl[ind[p + 1]].Radius;
-                                        for (k = 0; k < CAnalyseVar.tabGrugeage[num].str.Length; k++)
-                                         if (CAnalyseVar.tabGrugeage[num].str[k] >= 'a') 
+                                        for (k = 0; k < Cam.tab_figure[num].str.Length; k++)
+                                         if (Cam.tab_figure[num].str[k] >= 'a') 
                                          {
                                                   cgru.alpha = -anl[ind[p + k]].W1;
                                                   break;
@@ -337,8 +337,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                         cgru.b = anl[ind[p + 6]].Y;
                                         cgru.c = anl[ind[p + 4]].Y - anl[ind[p + 5]].Y;
                                         cgru.r = anl[ind[p + 1]].Radius;
-                                        for (k=0; k<CAnalyseVar.tabGrugeage[num].str.Length;k++)
-                                         if (CAnalyseVar.tabGrugeage[num].str[k] >= 'a') 
+                                        for (k=0; k<Cam.tab_figure[num].str.Length;k++)
+                                         if (Cam.tab_figure[num].str[k] >= 'a') 
                                          {
                                                   cgru.alpha = anl[ind[p + k]].W1;
                                                   break;
@@ -354,8 +354,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                           cgru.b = anl[ind[p + 1]].Y;
                                           cgru.c = anl[ind[p + 3]].Y-anl[ind[p +2]].Y;
                                           cgru.r = anl[ind[p + 1]].Radius;
-                                        for (k = 0; k < CAnalyseVar.tabGrugeage[num].str.Length; k++)
-                                         if (CAnalyseVar.tabGrugeage[num].str[k] >= 'a') 
+                                        for (k = 0; k < Cam.tab_figure[num].str.Length; k++)
+                                         if (Cam.tab_figure[num].str[k] >= 'a') 
                                          {
                                                   cgru.alpha = -anl[ind[p + k]].W1;
                                                   break;
@@ -535,7 +535,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                           // Notches whose debfin is 'F' store beta with the
                                           // opposite sign. The flip happens before the fold at the
                                           // end.
-                                          if (CAnalyseVar.tabGrugeage[num].debfin == 'F')
+                                          if (Cam.tab_figure[num].debfin == 'F')
                                               cgru.beta *= -1.0;
                                         break;
                                     case 159:

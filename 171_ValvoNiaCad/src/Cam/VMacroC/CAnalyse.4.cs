@@ -559,16 +559,16 @@ namespace ValvoNia.Cad.Cam.VMacroC
                         while (str.Length > 0 && longu_str != 0)
                         {
                             int g;
-                            for (g = 0; g < CAnalyseVar.tabGrugeage.Count; g++)
+                            for (g = 0; g < Cam.tab_figure.Length; g++)
                             {
-                                int j = str.IndexOf(CAnalyseVar.tabGrugeage[g].str);
+                                int j = str.IndexOf(Cam.tab_figure[g].str);
                                 if (j != -1)
                                 {
                                     if (verif_figure_grugeage((Niveau)ok, g, j))
                                     {
                                         CoteGrugeage((Niveau)ok, g, j);
-                                        str = str.Remove(j, CAnalyseVar.tabGrugeage[g].str.Length);
-                                        for (int pp = 0; pp < CAnalyseVar.tabGrugeage[g].str.Length; pp++)
+                                        str = str.Remove(j, Cam.tab_figure[g].str.Length);
+                                        for (int pp = 0; pp < Cam.tab_figure[g].str.Length; pp++)
                                             ind.RemoveAt(j);
                                         longu_str = str.Length;
                                         break;
@@ -576,7 +576,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                 }
                             }
 
-                            if (g >= CAnalyseVar.tabGrugeage.Count)
+                            if (g >= Cam.tab_figure.Length)
                             {
                                 str = str.Substring(1) + str[0];
                                 int e = ind[0];
@@ -1395,10 +1395,10 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 {
                     foreach (var mac in cc)
                     {
-                        var det = cd.Where(m => m.c.AlmostEquals(mac.d, VMacro.M_PRECISION)).FirstOrDefault();
+                        var det = cd.Where(m => CompareFunctions.EqualWithPrecision(m.c, mac.d, VMacro.M_PRECISION)).FirstOrDefault();
                         if (det != null)
                         {
-                            var dia = cs.Where(m => m.a.AlmostEquals(det.c, VMacro.M_PRECISION)).FirstOrDefault();
+                            var dia = cs.Where(m => CompareFunctions.EqualWithPrecision(m.a, det.c, VMacro.M_PRECISION)).FirstOrDefault();
                             if (dia != null)
                             {
                                 dia.nom = "T_ASc";

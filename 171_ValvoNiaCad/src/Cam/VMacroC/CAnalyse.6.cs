@@ -34,13 +34,13 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 using (StringReader R = new StringReader(iniFile))
                 {
                     I = new IniFile();
-                    I.Open(R, TrimValueStyle.None);
+                    I.Open(R, TrimValueStyle.NONE);
                 }
             else
                 using (StringReader R = new StringReader(VMacro.stozza_ini))
                 {
                     I = new IniFile();
-                    I.Open(R, TrimValueStyle.None);
+                    I.Open(R, TrimValueStyle.NONE);
                 }
 
             tech = string.Empty;

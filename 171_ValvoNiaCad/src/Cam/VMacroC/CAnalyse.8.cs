@@ -240,7 +240,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     break;
                 case 27:
                     // The contour must start at or left of p + 11 and at or below p + 1.
-                    returnned = (niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_ARRIERE || niv == Niveau.AME_AVANT) && anl[ind[p]].X <= anl[ind[p + 11]].X && anl[ind[p]].Y <= anl[ind[p + 1]].Y;
+                    returnned = (niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_ARRIERE || niv == Niveau.AME) && anl[ind[p]].X <= anl[ind[p + 11]].X && anl[ind[p]].Y <= anl[ind[p + 1]].Y;
                     break;
                 case 47:
                     returnned = (niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_FOND || niv == Niveau.AME_ARRIERE)
@@ -254,13 +254,13 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     // them. For example, with X = 10 and X = 30, p + 2 must be at X = 20 within
                     // M_PRECISION. Cases 28 to 30 share this test. Cases 31 to 33 repeat it with p
                     // + 2 above.
-                    returnned = (niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_ARRIERE || niv == Niveau.AME_AVANT)
+                    returnned = (niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_ARRIERE || niv == Niveau.AME)
                          && Math.Abs(anl[ind[p]].Y - anl[ind[p + 1]].Y) < VMacro.M_PRECISION && anl[ind[p + 2]].Y < anl[ind[p]].Y && Math.Abs(anl[ind[p + 2]].X - ((anl[ind[p]].X + anl[ind[p + 1]].X) / 2)) < VMacro.M_PRECISION;
                     break;
                 case 31:
                 case 32:
                 case 33:
-                    returnned = (niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_ARRIERE || niv == Niveau.AME_AVANT)
+                    returnned = (niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_ARRIERE || niv == Niveau.AME)
                          && Math.Abs(anl[ind[p]].Y - anl[ind[p + 1]].Y) < VMacro.M_PRECISION && anl[ind[p + 2]].Y > anl[ind[p]].Y && Math.Abs(anl[ind[p + 2]].X - ((anl[ind[p]].X + anl[ind[p + 1]].X) / 2)) < VMacro.M_PRECISION;
                     break;
                 case 34:
@@ -310,7 +310,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                         && anl[ind[p + 1]].Radius > VMacro.M_PRECISION && anl[ind[p]].Y >= 0 && anl[ind[p + 1]].Y >= 0;
                     break;
                 case 41:
-                    returnned = (niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_FOND || niv == Niveau.AME_AVANT || niv == Niveau.AME_ARRIERE)
+                    returnned = (niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_FOND || niv == Niveau.AME || niv == Niveau.AME_ARRIERE)
                         && Math.Abs(anl[ind[p + 1]].Radius - anl[ind[p + 4]].Radius) < VMacro.M_PRECISION && Math.Abs(anl[ind[p + 4]].Radius - anl[ind[p + 7]].Radius) < VMacro.M_PRECISION
                         && Math.Abs(anl[ind[p + 7]].Radius - anl[ind[p + 10]].Radius) < VMacro.M_PRECISION && anl[ind[p + 1]].Radius > 0;
                     break;
@@ -323,12 +323,12 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     returnned = cat == Categorie.OxycoupageArrondi && anl[ind[p + 1]].X > anl[ind[p + 4]].X && anl[ind[p + 1]].Radius > 0 && anl[ind[p + 4]].Radius > 0 && anl[ind[p + 1]].Radius > anl[ind[p + 4]].Radius;
                     break;
                 case 44:
-                    returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME_AVANT || niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF
+                    returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME || niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF
                         || niv == Niveau.AME_FOND) && anl[ind[p]].X < anl[ind[p + 1]].X && anl[ind[p]].X < anl[ind[p + 2]].X && anl[ind[p]].X < anl[ind[p + 3]].X && anl[ind[p]].X < anl[ind[p + 4]].X
                         && anl[ind[p]].X < anl[ind[p + 5]].X && Math.Abs(anl[ind[p + 1]].Y - anl[ind[p + 2]].Y) < VMacro.M_PRECISION && Math.Abs(anl[ind[p + 4]].Y - anl[ind[p + 5]].Y) < VMacro.M_PRECISION;
                     break;
                 case 45:
-                    returnned = (niv == Niveau.AILE_INF || niv == Niveau.AILE_SUP || niv == Niveau.AME_AVANT || niv == Niveau.AME_ARRIERE || niv == Niveau.AME_FOND) &&
+                    returnned = (niv == Niveau.AILE_INF || niv == Niveau.AILE_SUP || niv == Niveau.AME || niv == Niveau.AME_ARRIERE || niv == Niveau.AME_FOND) &&
                         cat == Categorie.OxycoupageArrondi && anl[ind[p]].X > anl[ind[p + 13]].X &&
                         Math.Abs(anl[ind[p]].Y - anl[ind[p + 13]].Y) < VMacro.M_PRECISION &&
                          anl[ind[p + 6]].X > anl[ind[p + 7]].X &&
@@ -337,7 +337,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                          Math.Abs(anl[ind[p + 6]].Y - this.Cam.Shape.H) < VMacro.M_PRECISION;
                     break;
                 case 46:
-                    returnned = (niv == Niveau.AILE_INF || niv == Niveau.AILE_SUP || niv == Niveau.AME_AVANT || niv == Niveau.AME_ARRIERE || niv == Niveau.AME_FOND) &&
+                    returnned = (niv == Niveau.AILE_INF || niv == Niveau.AILE_SUP || niv == Niveau.AME || niv == Niveau.AME_ARRIERE || niv == Niveau.AME_FOND) &&
                        cat == Categorie.OxycoupageArrondi && anl[ind[p]].X > anl[ind[p + 13]].X + VMacro.M_PRECISION &&
                        Math.Abs(anl[ind[p]].Y - anl[ind[p + 13]].Y) < VMacro.M_PRECISION &&
                      anl[ind[p + 6]].X > anl[ind[p + 7]].X + VMacro.M_PRECISION &&
@@ -353,16 +353,16 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     // however small, falls into the range branches.
                     var angle = Math.Atan2(anl[ind[p + 2]].X - anl[ind[p + 3]].X, anl[ind[p + 2]].Y - anl[ind[p + 3]].Y) * 180 / Math.PI;
                     if (angle == 0 || angle == 180)
-                        returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME_AVANT || niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_FOND) && Math.Abs(anl[ind[p]].X - anl[ind[p + 1]].X) < VMacro.M_PRECISION && Math.Abs(anl[ind[p + 2]].X - anl[ind[p + 3]].X) < VMacro.M_PRECISION &&
+                        returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME || niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_FOND) && Math.Abs(anl[ind[p]].X - anl[ind[p + 1]].X) < VMacro.M_PRECISION && Math.Abs(anl[ind[p + 2]].X - anl[ind[p + 3]].X) < VMacro.M_PRECISION &&
                                  Math.Abs(anl[ind[p]].Y - anl[ind[p + 14]].Y) < VMacro.M_PRECISION && Math.Abs(anl[ind[p + 8]].Y - anl[ind[p + 9]].Y) < VMacro.M_PRECISION;
                     else if (angle == 90 || angle == 270)
-                        returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME_AVANT || niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_FOND) && Math.Abs(anl[ind[p]].Y - anl[ind[p + 1]].Y) < VMacro.M_PRECISION && Math.Abs(anl[ind[p + 2]].Y - anl[ind[p + 3]].Y) < VMacro.M_PRECISION &&
+                        returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME || niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_FOND) && Math.Abs(anl[ind[p]].Y - anl[ind[p + 1]].Y) < VMacro.M_PRECISION && Math.Abs(anl[ind[p + 2]].Y - anl[ind[p + 3]].Y) < VMacro.M_PRECISION &&
                                 Math.Abs(anl[ind[p]].X - anl[ind[p + 14]].X) < VMacro.M_PRECISION && Math.Abs(anl[ind[p + 8]].X - anl[ind[p + 9]].X) < VMacro.M_PRECISION;
                     else if (angle > 0 && angle < 180)
-                        returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME_AVANT || niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_FOND) && anl[ind[p]].X > anl[ind[p + 1]].X && anl[ind[p + 2]].X > anl[ind[p + 3]].X &&
+                        returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME || niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_FOND) && anl[ind[p]].X > anl[ind[p + 1]].X && anl[ind[p + 2]].X > anl[ind[p + 3]].X &&
                                 anl[ind[p]].Y < anl[ind[p + 14]].Y && anl[ind[p + 8]].Y > anl[ind[p + 9]].Y;
                     else if (angle > 180 && angle < 360)
-                        returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME_AVANT || niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_FOND) && anl[ind[p]].X < anl[ind[p + 1]].X && anl[ind[p + 2]].X < anl[ind[p + 3]].X &&
+                        returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME || niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_FOND) && anl[ind[p]].X < anl[ind[p + 1]].X && anl[ind[p + 2]].X < anl[ind[p + 3]].X &&
                                  anl[ind[p]].Y < anl[ind[p + 14]].Y && anl[ind[p + 8]].Y < anl[ind[p + 9]].Y;
                     break;
                 case 49:
@@ -377,7 +377,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     break;
                 case 50:
                     // This is the twenty-two-entry form of case 46, limited to web faces.
-                    returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME_AVANT || niv == Niveau.AME_FOND) && cat == Categorie.OxycoupageArrondi && anl[ind[p]].X > anl[ind[p + 21]].X + VMacro.M_PRECISION &&
+                    returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME || niv == Niveau.AME_FOND) && cat == Categorie.OxycoupageArrondi && anl[ind[p]].X > anl[ind[p + 21]].X + VMacro.M_PRECISION &&
                         Math.Abs(anl[ind[p]].Y - anl[ind[p + 21]].Y) < VMacro.M_PRECISION &&
                      anl[ind[p]].Y > VMacro.M_PRECISION &&
                      anl[ind[p + 10]].X > anl[ind[p + 11]].X + VMacro.M_PRECISION &&

@@ -291,7 +291,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 				// This is the arc entry. The radius and the lower start and end angles ride on the
 				// centre point, and the plain points before and after it bound the arc.
 				this.un_point((Niveau)this.niv, this.edge, lowerX, this.y + (double)this.sgn * lowerY, this.macro.r, startAngle, endAngle, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-				this.un_point((Niveau)this.niv, this.edge, lowerArcX, this.y + (double)this.sgn * lowerArcY, 0.0, 0.0, 0.0, (this.macro.beta > 0.0), this.macro.beta, 0.0, 0.0, 0.0);
+				this.un_point((Niveau)this.niv, this.edge, lowerArcX, this.y + (double)this.sgn * lowerArcY, 0.0, 0.0, 0.0, (ContourChamfer)Convert.ToInt32(this.macro.beta > 0.0), this.macro.beta, 0.0, 0.0, 0.0);
 				this.un_point((Niveau)this.niv, this.edge, upperArcX, this.y + (double)this.sgn * upperArcY, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				// The upper arc uses the ad and aa values remapped in the switch above.
 				this.un_point((Niveau)this.niv, this.edge, upperX, this.y + (double)this.sgn * upperY, this.macro.r, this.ad, this.aa, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);

@@ -43,7 +43,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 
             // This is the only web point carrying the alpha chamfer. The chamfer is enabled only
             // when alpha is positive.
-            this.un_point(Niveau.AME, this.edge, macro.j, this.y + this.sgn * bottomOffset, 0.0, 0.0, 0.0, macro.alpha > 0.0, macro.alpha, 0.0, 0.0, 0.0);
+            this.un_point(Niveau.AME, this.edge, macro.j, this.y + this.sgn * bottomOffset, 0.0, 0.0, 0.0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0.0), macro.alpha, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AME, this.edge, macro.c, this.y + this.sgn * (Cam.Shape.H - topOffset), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AME, this.edge, macro.a - macro.r + macro.r * Math.Sin(macro.o * 3.141592653589793 / 180.0), this.y + this.sgn * (Cam.Shape.H - (Cam.Shape.E + macro.r * Math.Cos(macro.o * 3.141592653589793 / 180.0))), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             if (macro.r > 0.0)
@@ -131,25 +131,25 @@ namespace ValvoNia.Cad.Cam.VMacroC
             {
                 return;
             }
-            this.un_point(Niveau.AME, this.edge, 0.0, this.y, 0.0, 0.0, 0.0, macro.alpha > 0.0, macro.alpha, 0.0, 0.0, 0.0);
+            this.un_point(Niveau.AME, this.edge, 0.0, this.y, 0.0, 0.0, 0.0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0.0), macro.alpha, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AME, this.edge, 0.0, this.y + this.sgn * (Cam.Shape.H / 2.0 - macro.c - macro.b / 2.0), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AME, this.edge, macro.a, this.y + this.sgn * (Cam.Shape.H / 2.0 - macro.c - macro.b / 2.0), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AME, this.edge, macro.a, this.y + this.sgn * (Cam.Shape.H / 2.0 - macro.c + macro.b / 2.0), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-            this.un_point(Niveau.AME, this.edge, 0.0, this.y + this.sgn * (Cam.Shape.H / 2.0 - macro.c + macro.b / 2.0), 0.0, 0.0, 0.0, macro.alpha > 0.0, macro.alpha, 0.0, 0.0, 0.0);
+            this.un_point(Niveau.AME, this.edge, 0.0, this.y + this.sgn * (Cam.Shape.H / 2.0 - macro.c + macro.b / 2.0), 0.0, 0.0, 0.0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0.0), macro.alpha, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AME, this.edge, 0.0, this.y + this.sgn * Cam.Shape.H, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 
-            this.un_point(Niveau.AILE_SUP, this.edge, 0.0, this.y + this.sgn * -Cam.Shape.B, 0.0, 0.0, 0.0, macro.alpha > 0.0, macro.alpha, 0.0, 0.0, 0.0);
+            this.un_point(Niveau.AILE_SUP, this.edge, 0.0, this.y + this.sgn * -Cam.Shape.B, 0.0, 0.0, 0.0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0.0), macro.alpha, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AILE_SUP, this.edge, 0.0, this.y + this.sgn * (-Cam.Shape.B / 2.0 + macro.f + macro.e / 2.0), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AILE_SUP, this.edge, macro.d, this.y + this.sgn * (-Cam.Shape.B / 2.0 + macro.f + macro.e / 2.0), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AILE_SUP, this.edge, macro.d, this.y + this.sgn * (-Cam.Shape.B / 2.0 + macro.f - macro.e / 2.0), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-            this.un_point(Niveau.AILE_SUP, this.edge, 0.0, this.y + this.sgn * (-Cam.Shape.B / 2.0 + macro.f - macro.e / 2.0), 0.0, 0.0, 0.0, macro.alpha > 0.0, macro.alpha, 0.0, 0.0, 0.0);
+            this.un_point(Niveau.AILE_SUP, this.edge, 0.0, this.y + this.sgn * (-Cam.Shape.B / 2.0 + macro.f - macro.e / 2.0), 0.0, 0.0, 0.0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0.0), macro.alpha, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AILE_SUP, 3 - this.edge, 0.0, this.y, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 
-            this.un_point(Niveau.AILE_INF, this.edge, 0.0, this.y, 0.0, 0.0, 0.0, macro.alpha > 0.0, macro.alpha, 0.0, 0.0, 0.0);
+            this.un_point(Niveau.AILE_INF, this.edge, 0.0, this.y, 0.0, 0.0, 0.0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0.0), macro.alpha, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AILE_INF, this.edge, 0.0, this.y + this.sgn * (-Cam.Shape.B / 2.0 + macro.f + macro.e / 2.0), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AILE_INF, this.edge, macro.d, this.y + this.sgn * (-Cam.Shape.B / 2.0 + macro.f + macro.e / 2.0), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AILE_INF, this.edge, macro.d, this.y + this.sgn * (-Cam.Shape.B / 2.0 + macro.f - macro.e / 2.0), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-            this.un_point(Niveau.AILE_INF, this.edge, 0.0, this.y + this.sgn * (-Cam.Shape.B / 2.0 + macro.f - macro.e / 2.0), 0.0, 0.0, 0.0, macro.alpha > 0.0, macro.alpha, 0.0, 0.0, 0.0);
+            this.un_point(Niveau.AILE_INF, this.edge, 0.0, this.y + this.sgn * (-Cam.Shape.B / 2.0 + macro.f - macro.e / 2.0), 0.0, 0.0, 0.0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0.0), macro.alpha, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AILE_INF, 3 - this.edge, 0.0, this.y + this.sgn * -Cam.Shape.B, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
         }
 

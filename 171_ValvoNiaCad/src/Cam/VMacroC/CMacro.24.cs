@@ -23,14 +23,14 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			// in degrees. For example, A = 10, a = 4 and alpha = 45 give 6 * tan(45°) = 6. With
 			// alpha = 0 it is 0.
 			a1 = (Cam.Shape.A - macro.a) * Math.Tan(Math.Abs(macro.alpha) * Math.PI / 180.0);
-			un_point(Niveau.AME, edge, a1, y + 0, chamfertype: (ContourChamfer)aK, angle: macro.alpha, depth: macro.a);
+			un_point(Niveau.AME, edge, a1, y + 0, usi: (ContourChamfer)aK, v0: macro.alpha, v2: macro.a);
 			// 3 - edge gives the opposite edge index. This assumes edge takes values whose partner
 			// is 3 - edge, such as 0 and 3. The closing point of each level goes on that opposite
 			// edge.
 			un_point(Niveau.AME, 3 - edge, a1, y + sgn * Cam.Shape.H);
-			un_point(Niveau.AILE_SUP, edge, a1, y + sgn * -Cam.Shape.B, chamfertype: (ContourChamfer)aK, angle: macro.alpha, depth: macro.a);
+			un_point(Niveau.AILE_SUP, edge, a1, y + sgn * -Cam.Shape.B, usi: (ContourChamfer)aK, v0: macro.alpha, v2: macro.a);
 			un_point(Niveau.AILE_SUP, 3 - edge, a1, y + 0);
-			un_point(Niveau.AILE_INF, edge, a1, y + 0, chamfertype: (ContourChamfer)aK, angle: macro.alpha, depth: macro.a);
+			un_point(Niveau.AILE_INF, edge, a1, y + 0, usi: (ContourChamfer)aK, v0: macro.alpha, v2: macro.a);
 			un_point(Niveau.AILE_INF, 3 - edge, a1, y + sgn * -Cam.Shape.B);
 			// When edge is 0, interactions 0 and 3 are set. For any other edge, 1 and 2 are set.
 			// Flags are only ever set here, never cleared.

@@ -60,7 +60,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     }
                     else
                     {
-                        CadMirrorArc(arc2D, yAxisIsCenter: false, Cam.Shape.B, arc2D, swapArcDirection: true);
+                        CadMirrorArc(arc2D, TMirror: false, Cam.Shape.B, arc2D, OnlyMirrorAngle: true);
                         un_point(Niveau.AILE_SUP, edge, arc2D.StartPoint.X, arc2D.StartPoint.Y, 0, 0, 0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         if (edge == 0 || edge == 3)
                         {
@@ -152,7 +152,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     }
                     else
                     {
-                        CadMirrorArc(arc2D2, yAxisIsCenter: false, Cam.Shape.B, arc2D2, swapArcDirection: true);
+                        CadMirrorArc(arc2D2, TMirror: false, Cam.Shape.B, arc2D2, OnlyMirrorAngle: true);
                         un_point(Niveau.AILE_INF, edge, arc2D2.EndPoint.X, arc2D2.EndPoint.Y, 0, 0, 0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         if (edge == 0 || edge == 3)
                         {

@@ -267,17 +267,17 @@ namespace ValvoNia.Cad.Cam.VMacroC
             un_point(Niveau.AILE_SUP, edge, macro.a, y + (double)sgn * (0 - Cam.Shape.B), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             // The points at x = d carry a chamfer flag and angle only when alpha is positive; the
             // two slanted points next to them are left plain.
-            un_point(Niveau.AILE_SUP, edge, num, y + (double)sgn * (0 - macro.b - macro.e / 2 - Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, macro.alpha > 0, macro.alpha, 0, 0, 0);
-            un_point(Niveau.AILE_SUP, edge, macro.d, y + (double)sgn * (0 - macro.b - macro.e / 2 - Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, macro.alpha > 0, macro.alpha, 0, 0, 0);
-            un_point(Niveau.AILE_SUP, edge, macro.d, y + (double)sgn * (0 - macro.b + macro.e / 2 + Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, macro.alpha > 0, macro.alpha, 0, 0, 0);
+            un_point(Niveau.AILE_SUP, edge, num, y + (double)sgn * (0 - macro.b - macro.e / 2 - Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0), macro.alpha, 0, 0, 0);
+            un_point(Niveau.AILE_SUP, edge, macro.d, y + (double)sgn * (0 - macro.b - macro.e / 2 - Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0), macro.alpha, 0, 0, 0);
+            un_point(Niveau.AILE_SUP, edge, macro.d, y + (double)sgn * (0 - macro.b + macro.e / 2 + Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0), macro.alpha, 0, 0, 0);
             un_point(Niveau.AILE_SUP, edge, num2, y + (double)sgn * (0 - macro.b + macro.e / 2 + Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             // The upper flange ends on the opposite edge at y, and the lower flange starts again
             // at y on this edge, so both flanges are walked in one pass.
             un_point(Niveau.AILE_SUP, 3 - edge, macro.c, y, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             un_point(Niveau.AILE_INF, edge, macro.a, y, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
-            un_point(Niveau.AILE_INF, edge, num2, y + (double)sgn * (0 - macro.b + macro.e / 2 + Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, macro.alpha > 0, macro.alpha, 0, 0, 0);
-            un_point(Niveau.AILE_INF, edge, macro.d, y + (double)sgn * (0 - macro.b + macro.e / 2 + Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, macro.alpha > 0, macro.alpha, 0, 0, 0);
-            un_point(Niveau.AILE_INF, edge, macro.d, y + (double)sgn * (0 - macro.b - macro.e / 2 - Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, macro.alpha > 0, macro.alpha, 0, 0, 0);
+            un_point(Niveau.AILE_INF, edge, num2, y + (double)sgn * (0 - macro.b + macro.e / 2 + Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0), macro.alpha, 0, 0, 0);
+            un_point(Niveau.AILE_INF, edge, macro.d, y + (double)sgn * (0 - macro.b + macro.e / 2 + Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0), macro.alpha, 0, 0, 0);
+            un_point(Niveau.AILE_INF, edge, macro.d, y + (double)sgn * (0 - macro.b - macro.e / 2 - Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, (ContourChamfer)Convert.ToInt32(macro.alpha > 0), macro.alpha, 0, 0, 0);
             un_point(Niveau.AILE_INF, edge, num, y + (double)sgn * (0 - macro.b - macro.e / 2 - Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180)), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             un_point(Niveau.AILE_INF, 3 - edge, macro.c, y + (double)sgn * (0 - Cam.Shape.B), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
 

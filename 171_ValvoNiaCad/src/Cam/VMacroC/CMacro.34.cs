@@ -68,7 +68,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 this.un_point((Niveau)this.niv, this.edge, this.macro.a, this.y + (double)this.sgn * (Cam.Shape.E + this.macro.r), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 // The chamfer kind comes from beta, alpha, m and n together with shape A. It is
                 // attached only to the point just before the second rounded corner.
-                ContourChamfer contourChamfer = this.GetStandardChamferUsiFromValue(this.macro.beta, this.macro.alpha, this.macro.m, this.macro.n, Cam.Shape.A);
+                ContourChamfer contourChamfer = (ContourChamfer)this.GetStandardChamferUsiFromValue(this.macro.beta, this.macro.alpha, this.macro.m, this.macro.n, Cam.Shape.A);
                 this.un_point((Niveau)this.niv, this.edge, this.macro.a, this.y + (double)this.sgn * (Cam.Shape.H - Cam.Shape.E - this.macro.r), 0.0, 0.0, 0.0, contourChamfer, this.macro.beta, this.macro.alpha, this.macro.n, this.macro.m);
                 this.un_point((Niveau)this.niv, this.edge, this.macro.a, this.y + (double)this.sgn * (Cam.Shape.H - Cam.Shape.E), this.macro.r, startAngle2, endAngle2, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 this.un_point((Niveau)this.niv, this.edge, this.macro.a + this.macro.r, this.y + (double)this.sgn * (Cam.Shape.H - Cam.Shape.E), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);

@@ -1,6 +1,5 @@
 using ValvoNia.Cad.Cam.Blocs;
 using System.Collections.Generic;
-using jm=ValvoNia.Cad.Macro.MacroManager;
 
 namespace ValvoNia.Cad.Cam.VMacroC
 {

@@ -24,7 +24,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 {
                     // The first and last points of each contour carry the alpha flag and angle, so
                     // a bevel applies only at the open ends of the cut.
-                    this.un_entraxe(Niveau.AME, this.num_entr, this.macro.e - this.macro.a / 2, 0, 0, 0, 0, this.macro.alpha != 0, this.macro.alpha);
+                    this.un_entraxe(Niveau.AME, this.num_entr, this.macro.e - this.macro.a / 2, 0, 0, 0, 0, (ContourChamfer)Convert.ToInt32(this.macro.alpha != 0), this.macro.alpha);
                     this.un_entraxe(Niveau.AME, this.num_entr, this.macro.e - this.macro.a / 2, this.macro.c - this.macro.r);
 
                     if (this.macro.r > 0)
@@ -34,14 +34,14 @@ namespace ValvoNia.Cad.Cam.VMacroC
                         this.un_entraxe(Niveau.AME, this.num_entr, this.macro.e + this.macro.a / 2 - this.macro.r, this.macro.c);
                         this.un_entraxe(Niveau.AME, this.num_entr, this.macro.e + this.macro.a / 2 - this.macro.r, this.macro.c - this.macro.r, this.macro.r, 270, 0);
                     }
-                    this.un_entraxe(Niveau.AME, this.num_entr, this.macro.e + this.macro.a / 2, this.macro.c - this.macro.r, 0, 0, 0, this.macro.alpha != 0, this.macro.alpha);
+                    this.un_entraxe(Niveau.AME, this.num_entr, this.macro.e + this.macro.a / 2, this.macro.c - this.macro.r, 0, 0, 0, (ContourChamfer)Convert.ToInt32(this.macro.alpha != 0), this.macro.alpha);
                     this.un_entraxe(Niveau.AME, this.num_entr, this.macro.e + this.macro.a / 2, 0);
                     // num_entr is advanced after each contour so the flange contour gets its own
                     // index.
                     this.num_entr++;
 
                     // aile sup
-                    this.un_entraxe(Niveau.AILE_SUP, this.num_entr, this.macro.e - this.macro.a / 2, 0, 0, 0, 0, this.macro.alpha != 0, this.macro.alpha);
+                    this.un_entraxe(Niveau.AILE_SUP, this.num_entr, this.macro.e - this.macro.a / 2, 0, 0, 0, 0, (ContourChamfer)Convert.ToInt32(this.macro.alpha != 0), this.macro.alpha);
                     this.un_entraxe(Niveau.AILE_SUP, this.num_entr, this.macro.e - this.macro.a / 2, -this.macro.b + this.macro.r);
 
                     if (this.macro.r > 0)
@@ -52,7 +52,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                         this.un_entraxe(Niveau.AILE_SUP, this.num_entr, this.macro.e + this.macro.a / 2 - this.macro.r, -this.macro.b + this.macro.r, this.macro.r, 0, 90);
                     }
 
-                    this.un_entraxe(Niveau.AILE_SUP, this.num_entr, this.macro.e + this.macro.a / 2, -this.macro.b + this.macro.r, 0, 0, 0, this.macro.alpha != 0, this.macro.alpha);
+                    this.un_entraxe(Niveau.AILE_SUP, this.num_entr, this.macro.e + this.macro.a / 2, -this.macro.b + this.macro.r, 0, 0, 0, (ContourChamfer)Convert.ToInt32(this.macro.alpha != 0), this.macro.alpha);
                     this.un_entraxe(Niveau.AILE_SUP, this.num_entr, this.macro.e + this.macro.a / 2, 0);
                     this.num_entr++;
                     // Returning here keeps this branch from also running the edge 0 block below.
@@ -64,7 +64,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             if (edge == 0 && niv == 2)
             {
                 // Here the contour index is edge, which is 0 in this branch, rather than num_entr.
-                this.un_entraxe(Niveau.AME, edge, this.macro.e - this.macro.a / 2, Cam.Shape.H, 0, 0, 0, this.macro.alpha != 0, this.macro.alpha);
+                this.un_entraxe(Niveau.AME, edge, this.macro.e - this.macro.a / 2, Cam.Shape.H, 0, 0, 0, (ContourChamfer)Convert.ToInt32(this.macro.alpha != 0), this.macro.alpha);
                 this.un_entraxe(Niveau.AME, edge, this.macro.e - this.macro.a / 2, Cam.Shape.H - (this.macro.c - this.macro.r));
 
                 if (this.macro.r > 0)
@@ -75,12 +75,12 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     this.un_entraxe(Niveau.AME, edge, this.macro.e + this.macro.a / 2 - this.macro.r, Cam.Shape.H - (this.macro.c - this.macro.r), this.macro.r, 0, 90);
                 }
 
-                this.un_entraxe(Niveau.AME, edge, this.macro.e + this.macro.a / 2, Cam.Shape.H - (this.macro.c - this.macro.r), 0, 0, 0, this.macro.alpha != 0, this.macro.alpha);
+                this.un_entraxe(Niveau.AME, edge, this.macro.e + this.macro.a / 2, Cam.Shape.H - (this.macro.c - this.macro.r), 0, 0, 0, (ContourChamfer)Convert.ToInt32(this.macro.alpha != 0), this.macro.alpha);
                 this.un_entraxe(Niveau.AME, edge, this.macro.e + this.macro.a / 2, Cam.Shape.H);
                 this.num_entr++;
 
                 // aile inf
-                this.un_entraxe(Niveau.AILE_INF, Convert.ToInt32(edge < 2), this.macro.e - this.macro.a / 2, 0, 0, 0, 0, this.macro.alpha != 0, this.macro.alpha);
+                this.un_entraxe(Niveau.AILE_INF, Convert.ToInt32(edge < 2), this.macro.e - this.macro.a / 2, 0, 0, 0, 0, (ContourChamfer)Convert.ToInt32(this.macro.alpha != 0), this.macro.alpha);
                 this.un_entraxe(Niveau.AILE_INF, Convert.ToInt32(edge < 2), this.macro.e - this.macro.a / 2, -this.macro.b + this.macro.r);
 
                 if (this.macro.r > 0)
@@ -93,7 +93,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     this.un_entraxe(Niveau.AILE_INF, Convert.ToInt32(edge < 2), this.macro.e + this.macro.a / 2 - this.macro.r, -this.macro.b + this.macro.r, this.macro.r, 270, 0);
                 }
 
-                this.un_entraxe(Niveau.AILE_INF, Convert.ToInt32(edge < 2), this.macro.e + this.macro.a / 2, -this.macro.b + this.macro.r, 0, 0, 0, this.macro.alpha != 0, this.macro.alpha);
+                this.un_entraxe(Niveau.AILE_INF, Convert.ToInt32(edge < 2), this.macro.e + this.macro.a / 2, -this.macro.b + this.macro.r, 0, 0, 0, (ContourChamfer)Convert.ToInt32(this.macro.alpha != 0), this.macro.alpha);
                 this.un_entraxe(Niveau.AILE_INF, Convert.ToInt32(edge < 2), this.macro.e + this.macro.a / 2, 0);
 
                 this.num_entr++;

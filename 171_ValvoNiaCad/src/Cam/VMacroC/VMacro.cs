@@ -320,9 +320,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
 
             milling = Convert.ToInt32(num == 0 && Param.MacroMilling);
             cut_round = Convert.ToInt32(Param.CutRound);
-            // With contour analysis off, leadcut is forced to Leadcut.Off whatever the stored
+            // With contour analysis off, leadcut is forced to Leadcut.None whatever the stored
             // setting is.
-            leadcut = Param.ContourAnalysis ? Convert.ToInt32(Param.Leadcut) : Convert.ToInt32(Leadcut.Off);
+            leadcut = Param.ContourAnalysis ? Convert.ToInt32(Param.Leadcut) : Convert.ToInt32(Leadcut.None);
             BackWeb = Convert.ToInt32(Param.BackWeb);
             leadcut_pre = Param.LeadcutPrecision;
             // Without the local ini file, haunchMode and longueur keep whatever they held before.

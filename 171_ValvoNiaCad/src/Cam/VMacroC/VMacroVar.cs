@@ -18,7 +18,21 @@ namespace ValvoNia.Cad.Cam.VMacroC
             OXYCOUPAGE = 1,     // Technologie d'oxycoupage
             PLASMA = 2,         // Technologie de plasma
             FRAISAGE = 3,       // Technologie de fraisage
-            ALL = 4
+            ALL = 4,
+            FICTIF = 9,         // Aucune technologie de coupe: le code 9 de VMacro.Oxycoupage
+            // Named by the CAnalyse.6 piece of another version; VMacro.Oxycoupage and GetTechnology never give them here (PERFORATION is set only for the stozza ini).
+            LASER = 10,
+            AUTRE = 11,
+            PERFORATION = 12
+        }
+
+        /// <summary>
+        /// Modes of VMacro.oxy and VMacro.plasma: VMacro sets each to 1 when the robot analyser cuts
+        /// with that process.
+        /// </summary>
+        public static class modeAnalyse
+        {
+            public const int ANALYSEUR = 1;
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using SX.Core.MathExt;
 namespace ValvoNia.Cad.Cam3D.CompanyData
 {
     using System;

@@ -190,6 +190,14 @@ public sealed class Project : Cam3DList<ICam3DItem>,
         }
         return null;
     }
+    public List<Assembly> GetAssemblies(string drawingName) {
+        Drawing drawing = GetDrawing(drawingName);
+        return drawing != null ? drawing.GetAssemblies() : null;
+    }
+    public List<Part> GetParts(string drawingName, string assemblyName) {
+        Drawing drawing = GetDrawing(drawingName);
+        return drawing != null ? drawing.GetParts(assemblyName) : null;
+    }
     public List<Assembly> GetAssemblies() {
         List<Drawing> drawings = GetDrawings();
         if (drawings == null) {

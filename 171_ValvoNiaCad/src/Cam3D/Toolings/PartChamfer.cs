@@ -57,6 +57,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         public double HeelHeight { get => this.heelHeight; set => this.heelHeight = value; }
         public double HeelWidth { get => this.heelWidth; set => this.heelWidth = value; }
         public double HeelPosition { get => this.heelPosition; set => this.heelPosition = value; }
+        public PartChamferHeelSide HeelSide { get; set; }
         public double Radius { get => this.radius; set => this.radius = value; }
         public int ContourId { get => this.contourId; set => this.contourId = value; }
         public int LeadcutId { get => this.leadcutId; set => this.leadcutId = value; }
@@ -139,6 +140,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             this.heelHeight = clone.HeelHeight;
             this.heelWidth = clone.HeelWidth;
             this.heelPosition = clone.heelPosition;
+            this.HeelSide = clone.HeelSide;
             this.radius = clone.Radius;
 
             this.reducAngle1 = clone.ReducAngle1;

@@ -99,6 +99,18 @@ namespace ValvoNia.Cad.Cam3D.Toolings
       }
     }
 
+    /// <summary>
+    /// The first option of the given type, or null when the hole has none.
+    /// </summary>
+    public PartHoleOption GetOption(PartHoleOptionType type) {
+      if (Options == null)
+        return null;
+      foreach (PartHoleOption option in Options)
+        if (option.Type == type)
+          return option;
+      return null;
+    }
+
     int toolNumber;
     public int ToolNumber {
       get { return toolNumber; }

@@ -1,4 +1,3 @@
-using SX.OCCT.StoneX.Bim;
 using System;
 using System.Collections.Generic;
 using ValvoNia.Cad.Geometry.Geometry2D;

@@ -62,7 +62,7 @@ namespace ValvoNia.Cad.DDX.Entity
         }
 
 
-        public void LoadFromPath(PlanarSurface ps, Path3D path, bool reverse)
+        public void LoadFromPath(PlanarSurface ps, Path3D path, bool reverse = false)
         {
             EwxLine line;
 

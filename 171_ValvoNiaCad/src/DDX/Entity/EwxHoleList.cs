@@ -145,7 +145,7 @@ namespace ValvoNia.Cad.DDX.Entity
             }
             else
             {
-                this.Notes.Add("ECS_REFERENCE", (int)partHoles[0].RefPoints.Reference.ToEwxReference());
+                this.Notes.Add("ECS_REFERENCE", (int)EwxHelper.ToEwxReference(partHoles[0].RefPoints.Reference));
             }
 
             // Keep circular holes on the same plane

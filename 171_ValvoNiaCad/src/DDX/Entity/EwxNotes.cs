@@ -3,6 +3,7 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Macro;
+using ValvoNia.Cad.Extensions;
 
 namespace ValvoNia.Cad.DDX.Entity
 {

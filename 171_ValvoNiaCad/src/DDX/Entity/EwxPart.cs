@@ -299,7 +299,7 @@ namespace ValvoNia.Cad.DDX.Entity
                 {
                     pathes = new List<Path3D>();
 
-                    pathes.Add(profile.GetContour().Outline);
+                    pathes.Add(profile.GetContour(false).Outline);
 
                     // The local frame has its Z along negative Z and its X along X. The reference
                     // axes below are taken from this frame.
@@ -310,9 +310,9 @@ namespace ValvoNia.Cad.DDX.Entity
                     // Custom sections add every contour outline, and M sections add the inner
                     // loops. Other types export only the outer outline.
                     if (profile.Type == SectionType.Custom)
-                        pathes.AddRange(profile.GetContours().Select(c => c.Outline));
+                        pathes.AddRange(profile.GetContours(false).Select(c => c.Outline));
                     else if (profile.Type == SectionType.M)
-                        pathes.AddRange(profile.GetContour().Inlines);
+                        pathes.AddRange(profile.GetContour(false).Inlines);
                 }
 
                 var width = profile.GetWidth();

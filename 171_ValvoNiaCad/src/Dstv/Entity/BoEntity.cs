@@ -248,15 +248,15 @@ namespace ValvoNia.Cad.Dstv.Entity
                 // to DigitNumber places before FloatFormat is applied.
                 List<Tuple<string, object>> items = new List<Tuple<string, object>>
                 {
-                    new Tuple<string, object>("{:00}", new string(' ', 2)),
-                    new Tuple<string, object>("{:00}", (char)this.niv),
-                    new Tuple<string, object>("{:00}", new string(' ', 1)),
+                    new Tuple<string, object>("{0}", new string(' ', 2)),
+                    new Tuple<string, object>("{0}", (char)this.niv),
+                    new Tuple<string, object>("{0}", new string(' ', 1)),
                     new Tuple<string, object>(this.dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(x, this.dstv.DigitNumber)),
-                    new Tuple<string, object>("{:00}", (char)this._ref),
+                    new Tuple<string, object>("{0}", (char)this._ref),
                     new Tuple<string, object>(this.dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(y, this.dstv.DigitNumber)),
-                    new Tuple<string, object>("{:00}", (char)this.typ),
+                    new Tuple<string, object>("{0}", (char)this.typ),
                     new Tuple<string, object>(this.dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(d, this.dstv.DigitNumber)),
-                    new Tuple<string, object>("{:00}", new string(' ', 1)),
+                    new Tuple<string, object>("{0}", new string(' ', 1)),
                     new Tuple<string, object>(this.dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(t, this.dstv.DigitNumber))
                 };
                 // The slot columns are only appended for slots, for flares with a width, or when
@@ -266,11 +266,11 @@ namespace ValvoNia.Cad.Dstv.Entity
                 {
                     items.AddRange(new List<Tuple<string, object>>
                     {
-                        new Tuple<string, object>("{:00}", (char)this.slot),
+                        new Tuple<string, object>("{0}", (char)this.slot),
                         new Tuple<string, object>(this.dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(b, this.dstv.DigitNumber)),
-                        new Tuple<string, object>("{:00}", new string(' ', 1)),
+                        new Tuple<string, object>("{0}", new string(' ', 1)),
                         new Tuple<string, object>(this.dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(h, this.dstv.DigitNumber)),
-                        new Tuple<string, object>("{:00}", new string(' ', 1)),
+                        new Tuple<string, object>("{0}", new string(' ', 1)),
                         new Tuple<string, object>(this.dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(w, this.dstv.DigitNumber))
                     });
                 }

@@ -108,17 +108,17 @@ namespace ValvoNia.Cad.Dstv.Entity
         {
             List<Tuple<string, object>> items = new List<Tuple<string, object>>();
 
-            items.Add(new Tuple<string, object>("{:00}", new string(' ', 2)));
+            items.Add(new Tuple<string, object>("{0}", new string(' ', 2)));
             items.Add(new Tuple<string, object>(dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(x1, dstv.DigitNumber)));
-            items.Add(new Tuple<string, object>("{:00}", new string(' ', 1)));
+            items.Add(new Tuple<string, object>("{0}", new string(' ', 1)));
             items.Add(new Tuple<string, object>(dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(y1, dstv.DigitNumber)));
-            items.Add(new Tuple<string, object>("{:00}", new string(' ', 1)));
+            items.Add(new Tuple<string, object>("{0}", new string(' ', 1)));
             items.Add(new Tuple<string, object>(dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(x2, dstv.DigitNumber)));
-            items.Add(new Tuple<string, object>("{:00}", new string(' ', 1)));
+            items.Add(new Tuple<string, object>("{0}", new string(' ', 1)));
             items.Add(new Tuple<string, object>(dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(y2, dstv.DigitNumber)));
-            items.Add(new Tuple<string, object>("{:00}", new string(' ', 1)));
+            items.Add(new Tuple<string, object>("{0}", new string(' ', 1)));
             items.Add(new Tuple<string, object>(dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(ang, dstv.DigitNumber)));
-            items.Add(new Tuple<string, object>("{:00}", new string(' ', 1)));
+            items.Add(new Tuple<string, object>("{0}", new string(' ', 1)));
             items.Add(new Tuple<string, object>(dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(r, dstv.DigitNumber)));
 
             StringBuilder valueString = new StringBuilder();

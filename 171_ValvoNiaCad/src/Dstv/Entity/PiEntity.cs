@@ -161,7 +161,7 @@ namespace ValvoNia.Cad.Dstv.Entity
 
             StringBuilder sb = new StringBuilder();
             foreach (var item in ll)
-                sb.AppendFormat(item.Item1, item.Item2);
+                sb.Append(item.Item2);
 
             writer.WriteLine(sb.ToString());
         }

@@ -9,6 +9,8 @@ using ValvoNia.Cad.Geometry.Modeling;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
+using Vector3D = ValvoNia.Cad.Geometry.Geometry3D.Vector3D;
+using Segment3D = ValvoNia.Cad.Geometry.Geometry3D.Segment3D;
 
 
 namespace ValvoNia.Cad.Dstv.Graphics

@@ -105,9 +105,9 @@ namespace ValvoNia.Cad.Dstv.Graphics
                 // height 200 at 45 degrees gives 200, and at 30 degrees about 115.5. The sign is
                 // dropped here; which way the wedge leans is decided by the angle's sign in the
                 // branches below.
-                double num1 = Math.Abs(this.profileHeight * Math.Tan(this.webAngle.DegreesToRadians()));
+                double num1 = Math.Abs(this.profileHeight * Math.Tan(Utility.DegreesToRadians(this.webAngle)));
                 // Same offset for the flange cut across the profile width, also unsigned.
-                double num2 = Math.Abs(this.profileWidth * Math.Tan(this.flangeAngle.DegreesToRadians()));
+                double num2 = Math.Abs(this.profileWidth * Math.Tan(Utility.DegreesToRadians(this.flangeAngle)));
                 double length1 = this.profileWidth;
                 double length2 = this.profileHeight;
                 double length3 = this.partLength;
@@ -271,12 +271,12 @@ namespace ValvoNia.Cad.Dstv.Graphics
                             // 30 degrees gives about 230.9. The direction is tilted along X by the
                             // sine of the web angle, toward the part interior at each end. The
                             // tilt is applied before scaling so the length set here is final.
-                            num3 = length2 / Math.Cos(this.webAngle.DegreesToRadians());
+                            num3 = length2 / Math.Cos(Utility.DegreesToRadians(this.webAngle));
                             if (this.side == PartBreakSide.Front)
-                                extrusion.X -= Math.Sin(Math.Abs(this.webAngle).DegreesToRadians());
+                                extrusion.X -= Math.Sin(Utility.DegreesToRadians(Math.Abs(this.webAngle)));
                             else
-                                extrusion.X += Math.Sin(Math.Abs(this.webAngle).DegreesToRadians());
-                            extrusion.Y *= Math.Cos(Math.Abs(this.webAngle).DegreesToRadians());
+                                extrusion.X += Math.Sin(Utility.DegreesToRadians(Math.Abs(this.webAngle)));
+                            extrusion.Y *= Math.Cos(Utility.DegreesToRadians(Math.Abs(this.webAngle)));
                             extrusion.Length *= num3;
                             break;
                     }

@@ -9,6 +9,7 @@ using ValvoNia.Cad.Geometry.Modeling;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
+using GraphicsType = Jalvavel.Graphics.GraphicsType;
 
 namespace ValvoNia.Cad.Dstv.Graphics
 {

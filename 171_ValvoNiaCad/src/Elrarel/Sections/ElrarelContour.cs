@@ -45,7 +45,7 @@ namespace ValvoNia.Cad.Elrarel.Sections
                     if (part.GetToolings().Contours != null && part.GetToolings().Contours.Count > 0)
                         foreach (var ctr in part.GetToolings().Contours)
                         {
-                            if (ctr.Type == ContourType.Outline)
+                            if (ctr.Type == PartContourType.Outline)
                             {
                                 _face = ElrarelConverter.GetElrarelFace(ctr.Plane);
                                 var contour = ctr.Path3D;

@@ -1,17 +1,13 @@
 using Xbim.IO;
-using Xbim.Common.Step21;
 using Xbim.Ifc2x3.ProductExtension;
-using Xbim.Ifc2x3.Interfaces;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometricConstraintResource;
-using Xbim.Ifc2x3.Extensions;
 using Xbim.Ifc2x3.RepresentationResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.TopologyResource;
 using Xbim.Ifc2x3.UtilityResource;
-using Xbim.Common.Geometry;
 using System.IO;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
@@ -252,7 +248,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                         // The geometry is read per project part, not per element,
                                         // so the first element with a given name loads it for all
                                         // elements that share that name.
-                                        var dic = GetGeometry(part, file, data, opts);
+                                        var dic = GetPartsGeometries(part, file, data, opts);
                                         if (dic != null && dic.Count > 0)
                                         {
                                             foreach (string key in dic.Keys)

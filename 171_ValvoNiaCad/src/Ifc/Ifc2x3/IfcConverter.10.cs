@@ -1,18 +1,14 @@
-using Xbim.Ifc2x3.HvacDomain;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.TopologyResource;
 using Xbim.Ifc2x3.ProfileResource;
 using Xbim.Ifc2x3.GeometryResource;
-using Xbim.Ifc2x3.Extensions;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.SharedBldgElements;
-using Xbim.Ifc2x3.StructuralElementsDomain;
 using Xbim.Ifc2x3.ActorResource;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.UtilityResource;
-using Xbim.Ifc2x3.BuildingControlsDomain;
 using Xbim.Ifc2x3.PresentationOrganizationResource;
 using Xbim.Ifc2x3.RepresentationResource;
 using System;
@@ -20,7 +16,6 @@ using System.Diagnostics;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Base.Tools;
-using static ValvoNia.Cad.Cam3D.ProjectStructure.CoordinateSystemStatelessManager;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Base;
 
@@ -96,7 +91,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 	                                            // A null result means no placement could be
 	                                            // resolved. Identity is used instead, so such an
 	                                            // item keeps its default placement.
-	                                            Matrix parentFullTransformationMatrix = GetParentFullTransformationMatrix(guid, Ifc, ifcData, Options);
+	                                            Matrix parentFullTransformationMatrix = GetTotalTransform(guid, Ifc, ifcData, Options);
 	                                            if (parentFullTransformationMatrix == null)
 	                                            {
 	                                                parentFullTransformationMatrix = Matrix.Identity(4);
@@ -209,7 +204,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                             {
                                                 // The part transformation comes from its own lookup,
                                                 // not from the assembly parent chain.
-                                                Matrix parentFullTransformationMatrix = GetPartFullTransformationMatrix(guid, Ifc, ifcData, Options);
+                                                Matrix parentFullTransformationMatrix = GetPlacementAssemblyRecursive(guid, Ifc, ifcData, Options);
                                                 if (parentFullTransformationMatrix == null)
                                                 {
                                                     parentFullTransformationMatrix = Matrix.Identity(4);

@@ -1,4 +1,3 @@
-using Xbim.Common;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.Kernel;
@@ -19,7 +18,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Entity = devDept.Eyeshot.Entities.Entity;
 using IfcMaterial = Xbim.Ifc2x3.MaterialResource.IfcMaterial;
-using Quaternion = ValvoNia.Cad.Geometry.Geometry3D.Quaternion;
 using Vector3D = ValvoNia.Cad.Geometry.Geometry3D.Vector3D;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
@@ -661,7 +659,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                         // This extra assembly transform is applied after the
                                         // assembly's own placement, so it acts in the assembly's
                                         // local axes.
-                                        var extraMatrix = GetAssemblyAdditionalMatrix(globalId, file, data, options);
+                                        var extraMatrix = GetPlacementAssembly(globalId, file, data, options);
 
                                         if (extraMatrix != null)
                                         {

@@ -5,7 +5,6 @@ using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.RepresentationResource;
 using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.Ifc2x3.UtilityResource;
-using Xbim.Ifc2x3.BuildingControlsDomain;
 #region references
 
 using ValvoNia.Base.TradCombos;

@@ -1,17 +1,11 @@
-using Xbim.Ifc2x3.DateTimeResource;
-using Xbim.Ifc2x3.ExternalReferenceResource;
-using Xbim.Ifc2x3.Interfaces;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.MeasureResource;
-using Xbim.Ifc2x3.PresentationAppearanceResource;
-using Xbim.Ifc2x3.PresentationDefinitionResource;
 using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.RepresentationResource;
 using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.Ifc2x3.SharedComponentElements;
-using Xbim.Ifc2x3.StructuralElementsDomain;
 using Xbim.Ifc2x3.UtilityResource;
 using System;
 using ValvoNia.Base;
@@ -356,7 +350,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 											// null.
 											var fuid = data.AssemblyWelds[iter];
 											if ( fuid != ( string )null )
-												ocs = GetOCS( fuid, file, data, options );
+												ocs = GetTotalTransform( fuid, file, data, options );
 										}
 
 										var mesh = IfcHelper.GetWeldShapeGeometry( data.Welds[iter], data, ocs, options.Precision );

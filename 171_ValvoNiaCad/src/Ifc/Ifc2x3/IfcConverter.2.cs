@@ -1,5 +1,4 @@
 using Xbim.IO;
-using Xbim.Common;
 using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.ActorResource;

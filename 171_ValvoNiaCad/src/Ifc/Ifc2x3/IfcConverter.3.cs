@@ -1,26 +1,17 @@
-using Xbim.Common.Geometry;
-using Xbim.Ifc2x3.DateTimeResource;
-using Xbim.Ifc2x3.ExternalReferenceResource;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MeasureResource;
-using Xbim.Ifc2x3.Interfaces;
-using Xbim.Ifc2x3.MaterialPropertyResource;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.QuantityResource;
-using Xbim.Ifc2x3.RelationshipResource;
 using Xbim.Ifc2x3.TopologyResource;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometricConstraintResource;
-using Xbim.Ifc2x3.ProcessExtension;
 using Xbim.Ifc2x3.ProfileResource;
 using Xbim.Ifc2x3.RepresentationResource;
-using Xbim.Ifc2x3.ProductAllocationResource;
 using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.Ifc2x3.UtilityResource;
-using Xbim.Ifc2x3.XbimExtensions;
 using Xbim.IO;
 using System;
 using System.Collections.Generic;
@@ -123,7 +114,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                                     try
                                     {
-                                        profileItem = GetProfileItem(part, cadFile, ifcData, options);
+                                        profileItem = GetPartProfileItem(part, cadFile, ifcData, options);
                                         if (profileItem != null)
                                         {
                                             // If the profile step failed, profile is null here and
@@ -161,7 +152,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                                     try
                                     {
-                                        material = GetMaterial(part, cadFile, ifcData, options);
+                                        material = Material(part, cadFile, ifcData, options);
                                         if (material != null)
                                         {
                                             // The type must be resolved before this line, so the
@@ -189,7 +180,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     {
                                         try
                                         {
-                                            treatment = GetTreatment(part, cadFile, ifcData, options);
+                                            treatment = Treatment(part, cadFile, ifcData, options);
                                             if (treatment != null)
                                             {
                                                 if (cam.BaseData.Treatments.FindByName(treatment.Name) == null) cam.BaseData.Treatments.Add(treatment);
@@ -208,7 +199,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     {
                                         try
                                         {
-                                            painting = GetPainting(part, cadFile, ifcData, options);
+                                            painting = Painting(part, cadFile, ifcData, options);
                                             if (painting != null)
                                             {
                                                 if (cam.BaseData.Paintings.FindByName(painting.Name) == null) cam.BaseData.Paintings.Add(painting);
@@ -291,7 +282,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 if (ifcData.Profiles[globalId] != null)
                                 {
                                     IfcProfileDef profile = ifcData.Profiles[globalId];
-                                    Cam::BaseData.Profile camProfile = CreateProfile(profile, ifcData, options);
+                                    Cam::BaseData.Profile camProfile = Profile(profile, ifcData, options);
                                     if (camProfile != null)
                                     {
                                         // The profile's own name is preferred. A derived profile
@@ -303,7 +294,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                         camProfile.Description = Encoding.ToUnicode(ifcData.ApplicationName, null).Trim();
                                         // The unit follows the model's length unit; non-metric
                                         // models are marked as inches.
-                                        camProfile.Unit = ifcData.IsLengthUnitMetric ? Unite.MILLIMETRE : Unite.INCH;
+                                        camProfile.Unit = ifcData.IsLengthUnitMetric ? Unite.Metrique : Unite.Imperial;
 
                                         // A plate's thickness comes from the extrusion depth, not
                                         // from the 2D profile. It is stored in A, converted to the
@@ -365,7 +356,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     if (profile != null)
                                     {
                                         profile.Description = Encoding.ToUnicode(ifcData.ApplicationName, null).Trim();
-                                        profile.Unit = ifcData.IsLengthUnitMetric ? Unite.MILLIMETRE : Unite.INCH;
+                                        profile.Unit = ifcData.IsLengthUnitMetric ? Unite.Metrique : Unite.Imperial;
                                         return profile;
                                     }
                                 }

@@ -8,10 +8,6 @@ using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MeasureResource;
 using Xbim.Ifc2x3.PropertyResource;
-using Xbim.Ifc2x3.FacilitiesMgmtDomain;
-using Xbim.Ifc2x3.SIUnitResource;
-using Xbim.Ifc2x3.SharedBldgServiceElements;
-using Xbim.Ifc2x3.StructuralElementsDomain;
 using Xbim.Ifc2x3.MaterialResource;
 using System;
 using ValvoNia.Base.Collections;
@@ -39,7 +35,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 				{
 					#region - AsymmetricIShape-
 					case IfcAsymmetricIShapeProfileDef l_1:
-						return AsymmetricIShape(l_1, p1, p2);
+						return ConvertAsymmetricIShapeProfile(l_1, p1, p2);
 					#endregion - end AsymmetricIShape
 
 					#region - IShape -
@@ -59,32 +55,32 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
 					#region - TShape-
 					case IfcTShapeProfileDef l_1:
-						return TShape(l_1, p1, p2);
+						return ConvertTShapeProfile(l_1, p1, p2);
 					#endregion - end TShape
 
 					#region - ZShape-
 					case IfcZShapeProfileDef l_1:
-						return ZShape(l_1, p1, p2);
+						return ConvertZShapeProfile(l_1, p1, p2);
 					#endregion - end ZShape
 
 					#region - CShape-
 					case IfcCShapeProfileDef l_1:
-						return CShape(l_1, p1, p2);
+						return ConvertCShapeProfile(l_1, p1, p2);
 					#endregion - end CShape
 
 					#region - CircleHollow-
 					case IfcCircleHollowProfileDef l_1:
-						return CircleHollow(l_1, p1, p2);
+						return ConvertCircleHollowProfile(l_1, p1, p2);
 					#endregion - end CircleHollow
 
 					#region - Circle-
 					case IfcCircleProfileDef l_1:
-						return Circle(l_1, p1, p2);
+						return ConvertCircleProfile(l_1, p1, p2);
 					#endregion - end Circle
 
 					#region - RectangleHollow-
 					case IfcRectangleHollowProfileDef l_1:
-						return RectangleHollow(l_1, p1, p2);
+						return ConvertRectangleHollowProfile(l_1, p1, p2);
 					#endregion - end RectangleHollow
 
 					#region - RoundedRectangle-
@@ -99,7 +95,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 					// ArbitraryProfileWithVoids before ArbitraryClosedProfile. Moving a base case
 					// up would route the subtypes to the wrong converter.
 					case IfcRectangleProfileDef l_1:
-						return Rectangle(l_1, p1, p2);
+						return ConvertRectangleProfile(l_1, p1, p2);
 					#endregion - end Rectangle
 
 					#region - Ellipse-
@@ -113,17 +109,17 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
 					#region - ArbitraryProfileWithVoids-
 					case IfcArbitraryProfileDefWithVoids l_1:
-						return ArbitraryProfileWithVoids(l_1, p1, p2);
+						return ConvertArbitraryProfileWithVoids(l_1, p1, p2);
 					#endregion - end ArbitraryProfileWithVoids
 
 					#region - ArbitraryClosedProfile -
 					case IfcArbitraryClosedProfileDef l_1:
-						return ArbitraryClosedProfile(l_1, p1, p2);
+						return ConvertArbitraryClosedProfile(l_1, p1, p2);
 					#endregion  - end ArbitraryClosedProfile
 
 					#region - Derived -
 					case IfcDerivedProfileDef l_1:
-						return Derived(l_1, p1, p2);
+						return ConvertDerivedProfile(l_1, p1, p2);
 					#endregion - end Derived
 
 					#region - CenterLineProfileDef-

@@ -1,8 +1,4 @@
 using Xbim.Ifc2x3.ActorResource;
-using Xbim.Ifc2x3.DateTimeResource;
-using Xbim.Ifc2x3.EconomicalImpactResource;
-using Xbim.Ifc2x3.ExternalReferenceResource;
-using Xbim.Ifc2x3.FacilitiesMgmtDomain;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometryResource;
@@ -258,13 +254,13 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                     {
 						if(data.Operator.Scale == 1)
 						{
-							return ConvertProfile(data.ParentProfile, iData, options);
+							return Profile(data.ParentProfile, iData, options);
 						}
 						else
 							return null;
 					}                    
 					else
-						return ConvertProfile(data.ParentProfile, iData, options);
+						return Profile(data.ParentProfile, iData, options);
 				}
 			}
 

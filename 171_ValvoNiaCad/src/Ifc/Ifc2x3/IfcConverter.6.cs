@@ -1,7 +1,4 @@
 using Xbim.Ifc2x3.ActorResource;
-using Xbim.Ifc2x3.BuildingControlsDomain;
-using Xbim.Ifc2x3.ExternalReferenceResource;
-using Xbim.Ifc2x3.Extensions;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometryResource;
@@ -12,8 +9,6 @@ using Xbim.Ifc2x3.ProfileResource;
 using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.RepresentationResource;
-using Xbim.Ifc2x3.ServiceLifeDomain;
-using Xbim.Ifc2x3.StructuralAnalysisDomain;
 using Xbim.Ifc2x3.UtilityResource;
 using Xbim.XbimExtensions;
 using Xbim.XbimExtensions.SelectTypes;
@@ -132,7 +127,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                                     if (lengthValue != null)
                                     {
-                                        partProfileItem.Length = (ifcData.ConvertLengthMeasure(Convert.ToDouble(lengthValue.Value)).Round(ifcConverterOptions.Precision, false));
+                                        partProfileItem.Length = (ValvoNia.Base.Tools.Math.Round(ifcData.ConvertLengthMeasure(Convert.ToDouble(lengthValue.Value)), ifcConverterOptions.Precision, false));
                                     }
                                     else
                                     {
@@ -149,7 +144,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                         // a beam any width value is ignored.
                                         if (widthValue != null)
                                         {
-                                            partProfileItem.Width = ifcData.ConvertLengthMeasure(Convert.ToDouble(widthValue.Value)).Round(ifcConverterOptions.Precision, false);
+                                            partProfileItem.Width = ValvoNia.Base.Tools.Math.Round(ifcData.ConvertLengthMeasure(Convert.ToDouble(widthValue.Value)), ifcConverterOptions.Precision, false);
                                         }
                                         else
                                         {

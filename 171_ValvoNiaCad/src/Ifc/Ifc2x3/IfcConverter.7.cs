@@ -1,4 +1,3 @@
-using Xbim.Ifc2x3.Interfaces;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.MeasureResource;
@@ -44,7 +43,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                             // With ByMaterial only the assigned IFC material is read; there is no
                             // fallback to a property.
-                            if (material == MaterialOption.ByMaterial)
+                            if (material == MaterialOption.ByIfcEntity)
                             {
                                 //Versuche, das im IFC-File befindliche Material auszulesen
                                 if (IfcData.Materials.ContainsKey(iD_Material) && IfcData.Materials[iD_Material] != null)
@@ -247,7 +246,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                             // ByFinish uses the covering's name unchanged apart from trimming; no
                             // separator or prefix handling applies to treatments.
-                            if (finish == FinishOption.ByFinish)
+                            if (finish == FinishOption.ByIfcEntity)
                             {
                                 if (IfcData.Coverings.ContainsKey(iD_Finish) && IfcData.Coverings[iD_Finish] != null)
                                 {
@@ -331,7 +330,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                             //Finishoption
                             FinishOption finish = IfcConverterOptions.Finish;
 
-                            if (finish == FinishOption.ByFinish)
+                            if (finish == FinishOption.ByIfcEntity)
                             {
                                 if (IfcData.Coverings.ContainsKey(iD_Finish) && IfcData.Coverings[iD_Finish] != null)
                                 {

@@ -5,24 +5,16 @@ using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.Ifc2x3.SharedComponentElements;
 using Xbim.Ifc2x3.ActorResource;
 using Xbim.Ifc2x3.TopologyResource;
-using Xbim.Ifc;
-using Xbim.Ifc2x3.HVACDomain;
-using Xbim.Ifc2x3.PlumbingFireProtectionDomain;
-using Xbim.Common.Geometry;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.RepresentationResource;
-using Xbim.Ifc2x3.ExternalReferenceResource;
-using Xbim.Common;
 using Xbim.Ifc2x3.UtilityResource;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.XbimExtensions.SelectTypes;
 using Xbim.IO;
-using Xbim.Ifc2x3.ConstructionMgmtDomain;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.MeasureResource;
 using Xbim.Ifc2x3.QuantityResource;
-using Xbim.Ifc2x3.StructuralAnalysisDomain;
 using System;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Base.Tools;
@@ -251,7 +243,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                         // separator.
                                         switch (converterOptions.Material)
                                         {
-                                            case MaterialOption.ByMaterial:
+                                            case MaterialOption.ByIfcEntity:
 
                                                 if (ifcData.Materials.ContainsKey(ifcGloballyUniqueId))
                                                 {
@@ -427,7 +419,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                                 switch (materialOption)
                                 {
-                                    case MaterialOption.ByMaterial:
+                                    case MaterialOption.ByIfcEntity:
 
                                         if (ifcData.Materials.ContainsKey(ifcGloballyUniqueId))
                                         {

@@ -1,13 +1,10 @@
 using Xbim.Ifc2x3.ActorResource;
-using Xbim.Ifc2x3.ExternalReferenceResource;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.MeasureResource;
-using Xbim.Ifc2x3.PresentationAppearanceResource;
-using Xbim.Ifc2x3.PresentationDefinitionResource;
 using Xbim.Ifc2x3.PresentationOrganizationResource;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.ProfileResource;
@@ -89,7 +86,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                         // exists, the existing instance replaces the new one, so
                                         // its Id is the one that gets linked and no duplicate is
                                         // added.
-                                        productFamily = ConvertIfcObjectTypeObjectToProductFamily(beam, file, data, args);
+                                        productFamily = AddProductFamily(beam, file, data, args);
                                         if (productFamily != null)
                                         {
                                             if (cAM.BaseData.ProductFamilies.FindByName(productFamily.Name) == null)
@@ -109,7 +106,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     }
                                     try
                                     {
-                                        product = ConvertIfcObjectTypeObjectToProduct(beam, file, data, args);
+                                        product = AddProduct(beam, file, data, args);
                                         if (product != null)
                                         {
                                             // The family step runs first so its Id is ready here.
@@ -146,7 +143,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     {
                                         // The material type is resolved before the material
                                         // because the material takes its MaterialTypeId from it.
-                                        materialType = ConvertIfcObjectTypeObjectToMaterialType(beam, file, data, args);
+                                        materialType = AddMaterialType(beam, file, data, args);
                                         if (materialType != null)
                                         {
                                             if (cAM.BaseData.MaterialTypes.FindByName(materialType.Name) == null)
@@ -166,7 +163,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     }
                                     try
                                     {
-                                        material = ConvertIfcObjectTypeObjectToMaterial(beam, file, data, args);
+                                        material = AddMaterial(beam, file, data, args);
                                         if (material != null)
                                         {
                                             if (materialType != null)
@@ -244,7 +241,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                 ProfilePrefix platePrefix = Param.GetGussetPrefix(args.Unit);
                 if (platePrefix == null)
                 {
-                    platePrefix = ProfilePrefix.GetFromString("PL", Unite.mm);
+                    platePrefix = ProfilePrefix.GetFromString("PL", Unite.Metrique);
                 }
                 List<int> alreadyUsed = new List<int>();
                 if (cAM.ProfileItems.PartProfileItems != null && cAM.ProfileItems.PartProfileItems.Count > 0)
@@ -277,7 +274,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 if (!alreadyUsed.Contains(profile2.Id))
                                 {
                                     string profileName = string.Empty;
-                                    if (args.Unit == Unite.mm)
+                                    if (args.Unit == Unite.Metrique)
                                     {
                                         // In millimetres the name is the prefix followed by the
                                         // thickness rounded to 2 decimals, for example a prefix of
@@ -286,7 +283,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                         // decimal separator follows that culture.
                                         profileName = string.Concat(platePrefix, string.Format(Variables.Culture.NumberFormat, "{0}", ValvoNia.Base.Tools.Math.Round(profile2.GetThickness(), 2, false)));
                                     }
-                                    else if (args.Unit == Unite.inch)
+                                    else if (args.Unit == Unite.Imperial)
                                     {
                                         // In inches the thickness goes through SetPiedPouce with 3
                                         // as its second argument, and the result is appended to

@@ -1,5 +1,4 @@
 using Xbim.Ifc2x3.ActorResource;
-using Xbim.Ifc2x3.Extensions;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.ProductExtension;
@@ -154,7 +153,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                         path = (string)ifc.FileName.Clone();
                         path = Path.ChangeExtension(path, "cam");
 
-                        if (Directory.Exists(Variables.TempDirectory))
+                        if (System.IO.Directory.Exists(Variables.TempDirectory))
                         {
                             // Only the file name of the source path is kept, so the copy always
                             // lands in the temp directory under the IFC file's base name with the
@@ -262,13 +261,13 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
         {
             ToCam3DBaseData(ref cam3D, ifcFile, ifcData, options);
 
-            anx(ref cam3D, ifcFile, ifcData, options);
-            ams(ref cam3D, ifcFile, ifcData, options);
-            anv(ref cam3D, ifcFile, ifcData, options);
-            anw(ref cam3D, ifcFile, ifcData, options);
-            aob(ref cam3D, ifcFile, ifcData, options);
-            aod(ref cam3D, ifcFile, ifcData, options);
-            amr(ref cam3D, ifcFile, ifcData, options);
+            ToCam3DProjectStructure(ref cam3D, ifcFile, ifcData, options);
+            ConvertElements(ref cam3D, ifcFile, ifcData, options);
+            ConvertIfcBeams(ref cam3D, ifcFile, ifcData, options);
+            ConvertIfcBeamsProfiles(ref cam3D, ifcFile, ifcData, options);
+            SetupAssemblyAttributes(ref cam3D, ifcFile, ifcData, options);
+            WriteParts(ref cam3D, ifcFile, ifcData, options);
+            AddWeld(ref cam3D, ifcFile, ifcData, options);
         }
         /// <summary>
         /// Customer and address are handled in separate try blocks, so a failure in one still lets
@@ -280,7 +279,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             if (ifcData == null) throw new ArgumentNullException(nameof(ifcData));
             try
             {
-                var customer = amp(ifcData, options);
+                var customer = Customer(ifcData, options);
                 if (customer != null)
                     cam3D.BaseData.Customers.Add(customer);
             }
@@ -293,7 +292,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             try
             {
                 Country country = null;
-                var address = amq(ifcData, options, out country);
+                var address = Address(ifcData, options, out country);
                 // The country is added even when no address is returned.
                 if (country != null) cam3D.BaseData.Countries.Add(country);
                 if (address != null)

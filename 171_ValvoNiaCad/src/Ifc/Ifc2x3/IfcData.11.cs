@@ -1,11 +1,9 @@
-using devDept.CadFilesNet;
 using Xbim.Ifc2x3;
 using Xbim.Ifc2x3.UtilityResource;
 using Xbim.IO;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.ActorResource;
-using Xbim.Ifc2x3.CostResource;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometryResource;
@@ -32,19 +30,19 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
     partial class IfcData : ValvoNia.Cad.Ifc.IfcData
     {
         /// <summary>
-        /// Resolves the model's length unit and accumulates its scale into aom. The result is
-        /// cached in aoj, so aom is only multiplied on the first call that reaches a metre unit;
-        /// later calls return the cached unit without touching aom again.
+        /// Resolves the model's length unit and accumulates its scale into lengthFactor. The result is
+        /// cached in lengthUnit, so lengthFactor is only multiplied on the first call that reaches a metre unit;
+        /// later calls return the cached unit without touching lengthFactor again.
         /// </summary>
         private IfcSIUnit GetLengthUnit(IfcUnit unit = null)
         {
             //If LengthUnit is already processed, return it
-            if (aoj != null)
-                return aoj;
+            if (lengthUnit != null)
+                return lengthUnit;
 
             //If I didn't pass anything trying from dictionary
-            if (unit == null && aoi != null && aoi.ContainsKey(IfcUnitEnum.LENGTHUNIT))
-                unit = aoi[IfcUnitEnum.LENGTHUNIT];
+            if (unit == null && units != null && units.ContainsKey(IfcUnitEnum.LENGTHUNIT))
+                unit = units[IfcUnitEnum.LENGTHUNIT];
 
             if (unit != null)
             {
@@ -53,16 +51,16 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                 {
                     IfcSIUnit siUnit = (IfcSIUnit)unit;
                     // Only a metre length unit is accepted. Any other SI unit falls through and
-                    // the method returns null, leaving aoj unset and aom unchanged.
+                    // the method returns null, leaving lengthUnit unset and lengthFactor unchanged.
                     if(siUnit.Name == IfcSIUnitName.METRE && ((IfcNamedUnit)siUnit).UnitType == IfcUnitEnum.LENGTHUNIT)
                     {
-                        aoj = siUnit;
+                        lengthUnit = siUnit;
                         // The SI prefix is applied first, then the fixed factor of 1000. For a
-                        // MILLIMETRE unit aom gains 1e-3 * 1000 = 1, and for plain METRE it gains
+                        // MILLIMETRE unit lengthFactor gains 1e-3 * 1000 = 1, and for plain METRE it gains
                         // 1 * 1000 = 1000.
-                        this.aom *= GetPreMultiplier(siUnit);
-                        this.aom *= 1000;
-                        return aoj;
+                        this.lengthFactor *= GetPreMultiplier(siUnit);
+                        this.lengthFactor *= 1000;
+                        return lengthUnit;
                     }
                 }
                 else if (unit is IfcConversionBasedUnit)
@@ -80,20 +78,20 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                             {
                                 if (conversionUnit.ConversionFactor.UnitComponent != null)
                                 {
-                                    // aok ends up false only when the unit name contains "inch" or
+                                    // isLengthUnitMetric ends up false only when the unit name contains "inch" or
                                     // "Inch". Other spellings, such as "INCH", leave it true.
-                                    aok = true;
+                                    isLengthUnitMetric = true;
                                     if (conversionUnit.Name.ToString().Contains("inch") || conversionUnit.Name.ToString().Contains("Inch"))
-                                        aok = false;
-                                    // The conversion value is multiplied into aom before recursing
+                                        isLengthUnitMetric = false;
+                                    // The conversion value is multiplied into lengthFactor before recursing
                                     // into the base unit, so nested conversions multiply together.
                                     // For example, a value of 0.0254 over a METRE base gives
                                     // 0.0254 * 1 * 1000 = 25.4.
-                                    this.aom *= Convert.ToDouble((conversionUnit.ConversionFactor.ValueComponent as ExpressType).Value);
+                                    this.lengthFactor *= Convert.ToDouble((conversionUnit.ConversionFactor.ValueComponent as ExpressType).Value);
                                     // The recursion ends only when it reaches a metre SI unit,
-                                    // which sets aoj, or a unit that cannot be used, which gives
+                                    // which sets lengthUnit, or a unit that cannot be used, which gives
                                     // null. If the chain ends in null, the factors already
-                                    // multiplied into aom stay there.
+                                    // multiplied into lengthFactor stay there.
                                     return this.GetLengthUnit(conversionUnit.ConversionFactor.UnitComponent as IfcUnit);
                                 }
                             }
@@ -156,17 +154,17 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             return 1;
         }
         /// <summary>
-        /// Works the same way as GetLengthUnit for plane angles. The result is cached in aol, and
-        /// conversion factors are multiplied into aon, but no fixed extra factor is applied once
+        /// Works the same way as GetLengthUnit for plane angles. The result is cached in angleUnit, and
+        /// conversion factors are multiplied into angleFactor, but no fixed extra factor is applied once
         /// the radian is reached.
         /// </summary>
         private IfcSIUnit GetAngleUnit(IfcUnit unit = null)
         {
-            if (aol != null)
-                return aol;
+            if (angleUnit != null)
+                return angleUnit;
 
-            if (unit == null && aoi != null && aoi.ContainsKey(IfcUnitEnum.PLANEANGLEUNIT))
-                unit = aoi[IfcUnitEnum.PLANEANGLEUNIT];
+            if (unit == null && units != null && units.ContainsKey(IfcUnitEnum.PLANEANGLEUNIT))
+                unit = units[IfcUnitEnum.PLANEANGLEUNIT];
 
             if (unit != null)
             {
@@ -177,8 +175,8 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                     // arrive as a conversion-based unit whose chain ends in radians.
                     if (siUnit.Name == IfcSIUnitName.RADIAN && ((IfcNamedUnit)siUnit).UnitType == IfcUnitEnum.PLANEANGLEUNIT)
                     {
-                        aol = siUnit;
-                        return aol;
+                        angleUnit = siUnit;
+                        return angleUnit;
                     }
                 }
                 else if (unit is IfcConversionBasedUnit)
@@ -193,10 +191,10 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                             {
                                 if (conversionUnit.ConversionFactor.UnitComponent != null)
                                 {
-                                    // The conversion value is multiplied into aon before
+                                    // The conversion value is multiplied into angleFactor before
                                     // recursing, so the product of every factor in the chain ends
-                                    // up in aon.
-                                    aon *= Convert.ToDouble((conversionUnit.ConversionFactor.ValueComponent as ExpressType).Value);
+                                    // up in angleFactor.
+                                    angleFactor *= Convert.ToDouble((conversionUnit.ConversionFactor.ValueComponent as ExpressType).Value);
                                     return this.GetAngleUnit(conversionUnit.ConversionFactor.UnitComponent as IfcUnit);
                                 }
                             }
@@ -207,78 +205,78 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             return null;
         }
         /// <summary>
-        /// Links each element in aoz to one assembly and records the pair in apu. Nothing happens
-        /// unless aoz, apa and apt are all non-empty.
+        /// Links each element in assemblies to one assembly and records the pair in assemblyMainParts. Nothing happens
+        /// unless assemblies, parts and assemblyParts are all non-empty.
         /// </summary>
         private void FindMainFinal()
         {
-            if (aoz.Count > 0)
+            if (assemblies.Count > 0)
             {
-                if (apa.Count > 0 && apt.Count > 0)
+                if (parts.Count > 0 && assemblyParts.Count > 0)
                 {
-                    foreach (IfcElement element in aoz.Values)
+                    foreach (IfcElement element in assemblies.Values)
                     {
                         try
                         {
                             bool found = false;
-                            // Reading aot with the indexer throws KeyNotFoundException when the
+                            // Reading errors with the indexer throws KeyNotFoundException when the
                             // GUID is missing. The catch below turns that into a log entry for
                             // this element rather than stopping the loop.
-                            if (aot[element.GlobalId])
+                            if (errors[element.GlobalId])
                             {
-                                if (apt.ContainsKey(element.GlobalId))
+                                if (assemblyParts.ContainsKey(element.GlobalId))
                                 {
-                                    if ((apt[element.GlobalId].Count > 0))
+                                    if ((assemblyParts[element.GlobalId].Count > 0))
                                     {
                                         // Candidate assemblies are tried in list order, and the
                                         // first one that matches the chosen option wins.
-                                        foreach (IfcGloballyUniqueId buildingGuid in apt[element.GlobalId])
+                                        foreach (IfcGloballyUniqueId buildingGuid in assemblyParts[element.GlobalId])
                                         {
                                             if (!found)
                                             {
-                                                // A candidate whose flag in aot is false is skipped.
-                                                // A GUID missing from aot throws and is logged.
-                                                if (aot[buildingGuid])
+                                                // A candidate whose flag in errors is false is skipped.
+                                                // A GUID missing from errors throws and is logged.
+                                                if (errors[buildingGuid])
                                                 {
                                                     switch (Options.MainPart)
                                                     {
                                                         case MainPartOption.ByType:
-                                                            if (apb.ContainsKey(buildingGuid))
+                                                            if (buildingParts.ContainsKey(buildingGuid))
                                                             {
-                                                                // An element already present in apu is never linked
+                                                                // An element already present in assemblyMainParts is never linked
                                                                 // twice, because Dictionary.Add would throw on a
                                                                 // duplicate key.
-                                                                if (apu.ContainsKey(element.GlobalId))
+                                                                if (assemblyMainParts.ContainsKey(element.GlobalId))
                                                                     break;
-                                                                apu.Add(element.GlobalId, buildingGuid);
+                                                                assemblyMainParts.Add(element.GlobalId, buildingGuid);
                                                                 found = true;
                                                                 break;
                                                             }
                                                             break;
                                                         case MainPartOption.ByName:
-                                                            if (apb.ContainsKey(buildingGuid))
+                                                            if (buildingParts.ContainsKey(buildingGuid))
                                                             {
                                                                 if (String.IsNullOrEmpty(Options.MainPartName))
                                                                     break;
-                                                                if (String.IsNullOrEmpty(apb[buildingGuid].Name))
+                                                                if (String.IsNullOrEmpty(buildingParts[buildingGuid].Name))
                                                                     break;
                                                                 // The name comparison ignores case by lowering both
                                                                 // sides.
-                                                                if (apb[buildingGuid].Name.ToString().ToLower() != Options.MainPartName.ToLower())
+                                                                if (buildingParts[buildingGuid].Name.ToString().ToLower() != Options.MainPartName.ToLower())
                                                                     break;
-                                                                if (apu.ContainsKey(element.GlobalId))
+                                                                if (assemblyMainParts.ContainsKey(element.GlobalId))
                                                                     break;
-                                                                apu.Add(element.GlobalId, buildingGuid);
+                                                                assemblyMainParts.Add(element.GlobalId, buildingGuid);
                                                                 found = true;
                                                                 break;
                                                             }
                                                             break;
                                                         case MainPartOption.ByProperty:
-                                                            if (apb.ContainsKey(buildingGuid))
+                                                            if (buildingParts.ContainsKey(buildingGuid))
                                                             {
                                                                 if (String.IsNullOrEmpty(Options.MainPartPropertyName))
                                                                     break;
-                                                                var propValue = GetPropertySingleValue(apb[buildingGuid], Options.MainPartPropertyName, options.MainPartPropertySet);
+                                                                var propValue = GetPropertySingleValue(buildingParts[buildingGuid], Options.MainPartPropertyName, options.MainPartPropertySet);
                                                                 if (propValue == null)
                                                                     break;
                                                                 // The property value counts only if its text equals
@@ -288,30 +286,30 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                                 {
                                                                     break;
                                                                 }
-                                                                if (apu.ContainsKey(element.GlobalId))
+                                                                if (assemblyMainParts.ContainsKey(element.GlobalId))
                                                                     break;
-                                                                apu.Add(element.GlobalId, buildingGuid);
+                                                                assemblyMainParts.Add(element.GlobalId, buildingGuid);
                                                                 found = true;
                                                                 break;
                                                             }
                                                             break;
                                                         case MainPartOption.ByAssemblyName:
-                                                            if (apb.ContainsKey(buildingGuid))
+                                                            if (buildingParts.ContainsKey(buildingGuid))
                                                             {
-                                                                if (!String.IsNullOrEmpty(apb[buildingGuid].Name) && !String.IsNullOrEmpty(element.Name))
+                                                                if (!String.IsNullOrEmpty(buildingParts[buildingGuid].Name) && !String.IsNullOrEmpty(element.Name))
                                                                 {
                                                                     // Names are compared by their first space-separated
                                                                     // word, ignoring case. For example, "B12 Beam"
                                                                     // matches "b12 Plate".
-                                                                    var nameSplitted = apb[buildingGuid].Name.ToString().Split(' ');
+                                                                    var nameSplitted = buildingParts[buildingGuid].Name.ToString().Split(' ');
                                                                     var elemntSplitted = element.Name.ToString().Split(' ');
                                                                     if (nameSplitted.Length > 0 && elemntSplitted.Length > 0)
                                                                     {
                                                                         if (nameSplitted[0].ToLower() == elemntSplitted[0].ToLower())
                                                                         {
-                                                                            if (!apu.ContainsKey(element.GlobalId))
+                                                                            if (!assemblyMainParts.ContainsKey(element.GlobalId))
                                                                             {
-                                                                                apu.Add(element.GlobalId, buildingGuid);
+                                                                                assemblyMainParts.Add(element.GlobalId, buildingGuid);
                                                                                 found = true;
 
                                                                             }
@@ -332,9 +330,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                         // even when it has no match among several.
                                         if (!found)
                                         {
-                                            List<IfcGloballyUniqueId> buildings = apt[element.GlobalId];
+                                            List<IfcGloballyUniqueId> buildings = assemblyParts[element.GlobalId];
                                             if (buildings != null && buildings.Count == 1)
-                                                apu.Add(element.GlobalId, apt[element.GlobalId][0]);
+                                                assemblyMainParts.Add(element.GlobalId, assemblyParts[element.GlobalId][0]);
                                             else
                                                 log += String.Format("The Building Element {0} is assigned to multiple Assemblies{1}", element.GlobalId, Environment.NewLine);
                                         }

@@ -16,9 +16,14 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
     internal partial class IfcData : ValvoNia.Cad.Ifc.IfcData
     {
         /// <summary>
+        /// Between a lot name and the occurrence number when ExplodeQuantities is on ("B1_0").
+        /// </summary>
+        private const string InfoQuantityExplodeNameSeparator = "_";
+
+        /// <summary>
         /// Groups assembly, part and product elements under names, then assigns drawing names and
-        /// links parts and products to their assemblies. Runs only when both assemblyElements and
-        /// partElements are non-empty; otherwise nothing is filled and nothing is logged. Every
+        /// links parts and products to their assemblies. Runs only when both assemblies and
+        /// parts are non-empty; otherwise nothing is filled and nothing is logged. Every
         /// per-element failure is appended to log and the loop moves on, so one bad element never
         /// stops the rest.
         /// </summary>
@@ -34,11 +39,11 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             bool is_assign_false;
             Xbim.Ifc2x3.ProductExtension.IfcElement productIfcElementlot;
 
-            if (assemblyElements.Count > 0)
+            if (assemblies.Count > 0)
             {
-                if (partElements.Count > 0)
+                if (parts.Count > 0)
                 {
-                    foreach (Xbim.Ifc2x3.ProductExtension.IfcElement productIfcElement in assemblyElements.Values)
+                    foreach (Xbim.Ifc2x3.ProductExtension.IfcElement productIfcElement in assemblies.Values)
                     {
                         try
                         {
@@ -131,17 +136,17 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                             if (!string.IsNullOrEmpty(part_id))
                             {
-                                // assemblyIdGroups collects every element per id, including
+                                // assemblyByNumbers collects every element per id, including
                                 // skipped ones, so the explode index counts skipped elements too
                                 // and their numbers are not reused.
-                                if (!assemblyIdGroups.ContainsKey(part_id))
+                                if (!assemblyByNumbers.ContainsKey(part_id))
                                 {
-                                    assemblyIdGroups.Add(part_id, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
+                                    assemblyByNumbers.Add(part_id, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
                                 }
 
-                                if (!assemblyIdGroups[part_id].Contains(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
+                                if (!assemblyByNumbers[part_id].Contains(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
                                 {
-                                    assemblyIdGroups[part_id].Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId);
+                                    assemblyByNumbers[part_id].Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId);
                                 }
 
                                 productIfcElementlot = (Xbim.Ifc2x3.ProductExtension.IfcElement)productIfcElement;
@@ -153,27 +158,27 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     // from its position in the id group. Three elements named "B1"
                                     // become "B1" + separator + 0, 1 and 2. Without it all three
                                     // share the lot "B1".
-                                    model_lot_name = $"{model_lot_name}{InfoQuantityExplodeNameSeparator}{assemblyIdGroups[part_id].Count - 1}";
+                                    model_lot_name = $"{model_lot_name}{InfoQuantityExplodeNameSeparator}{assemblyByNumbers[part_id].Count - 1}";
                                 }
 
                                 // A name first seen is registered as not skipped. Once any element
                                 // with this lot name is skipped, the name is marked true below and
                                 // every later element with the same name is also refused.
-                                if (!nameSkipped.ContainsKey(model_lot_name)) { nameSkipped.Add(model_lot_name, false); }
+                                if (!errorNames.ContainsKey(model_lot_name)) { errorNames.Add(model_lot_name, false); }
 
-                                // elementSkipped is read with the indexer, so every assembly
+                                // errors is read with the indexer, so every assembly
                                 // element must already have an entry; a missing key throws
                                 // KeyNotFoundException, which the catch below logs as "catch" for
                                 // this element only.
-                                if (elementSkipped[((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId] == false)
+                                if (errors[((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId] == false)
                                 {
 
-                                    if (nameSkipped[model_lot_name] == false)
+                                    if (errorNames[model_lot_name] == false)
                                     {
                                         // In technical debug mode a non-empty AssemblyNameFilter
                                         // keeps only assemblies whose id matches it, ignoring case
                                         // and surrounding spaces. The rest are dropped after being
-                                        // counted in assemblyIdGroups, so the surviving explode
+                                        // counted in assemblyByNumbers, so the surviving explode
                                         // numbers keep their original positions.
                                         if (ValvoNia.Base.Variables.IsModeDebugTech == true &&
                                             !string.IsNullOrEmpty(Options.AssemblyNameFilter))
@@ -187,24 +192,24 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                                         // An element already holding a lot name is not re-added;
                                         // it is logged as "assigned" instead.
-                                        if (!assemblyLotNameByElement.ContainsKey(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId))
+                                        if (!assemblyNames.ContainsKey(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId))
                                         {
-                                            assemblyLotNameByElement.Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId, model_lot_name);
+                                            assemblyNames.Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId, model_lot_name);
 
-                                            if (!assemblyLotGroups.ContainsKey(model_lot_name))
+                                            if (!assemblyByNames.ContainsKey(model_lot_name))
                                             {
-                                                assemblyLotGroups.Add(model_lot_name, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
+                                                assemblyByNames.Add(model_lot_name, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
                                             }
 
-                                            if (!assemblyLotGroups[model_lot_name].Contains(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId))
+                                            if (!assemblyByNames[model_lot_name].Contains(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId))
                                             {
-                                                assemblyLotGroups[model_lot_name].Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId);
+                                                assemblyByNames[model_lot_name].Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId);
                                             }
 
-                                            // assemblyIdByElement may already hold this GUID even
+                                            // assemblyNumbers may already hold this GUID even
                                             // though the lot name was new; the earlier id is kept.
-                                            if (assemblyIdByElement.ContainsKey(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId)) { continue; }
-                                            assemblyIdByElement.Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId, part_id);
+                                            if (assemblyNumbers.ContainsKey(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId)) { continue; }
+                                            assemblyNumbers.Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot).GlobalId, part_id);
                                             continue;
                                         }
 
@@ -217,14 +222,14 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 // name true makes later elements sharing it fall through here as
                                 // well, so a single skipped element excludes the whole name group
                                 // from this point on. Elements grouped under the name before the
-                                // skip stay in assemblyLotGroups.
-                                if (nameSkipped.ContainsKey(model_lot_name))
+                                // skip stay in assemblyByNames.
+                                if (errorNames.ContainsKey(model_lot_name))
                                 {
-                                    nameSkipped[model_lot_name] = true;
+                                    errorNames[model_lot_name] = true;
                                 }
                                 else
                                 {
-                                    nameSkipped.Add(model_lot_name, true);
+                                    errorNames.Add(model_lot_name, true);
                                 }
 
                                 continue;
@@ -246,9 +251,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                     // Parts follow the same scheme as assemblies, but names keep their case and
                     // spacing, fallbacks log no marker, and no debug filter applies. They share
-                    // nameSkipped with assemblies, so an assembly and a part with the same lot
+                    // errorNames with assemblies, so an assembly and a part with the same lot
                     // name skip each other.
-                    foreach (Xbim.Ifc2x3.ProductExtension.IfcElement productIfcElement in partElements.Values)
+                    foreach (Xbim.Ifc2x3.ProductExtension.IfcElement productIfcElement in parts.Values)
                     {
                         try
                         {
@@ -331,50 +336,50 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                             if (!string.IsNullOrEmpty(part_id))
                             {
-                                if (!partIdGroups.ContainsKey(part_id))
+                                if (!partByNumbers.ContainsKey(part_id))
                                 {
-                                    partIdGroups.Add(part_id, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
+                                    partByNumbers.Add(part_id, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
                                 }
 
-                                if (!partIdGroups[part_id].Contains(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
+                                if (!partByNumbers[part_id].Contains(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
                                 {
-                                    partIdGroups[part_id].Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId);
+                                    partByNumbers[part_id].Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId);
                                 }
 
                                 model_lot_name = (string)part_id.Clone();
                                 if (options.ExplodeQuantities)
                                 {
                                     // Same explode numbering as for assemblies, counted within
-                                    // partIdGroups.
-                                    model_lot_name = $"{model_lot_name}{InfoQuantityExplodeNameSeparator}{partIdGroups[part_id].Count - 1}";
+                                    // partByNumbers.
+                                    model_lot_name = $"{model_lot_name}{InfoQuantityExplodeNameSeparator}{partByNumbers[part_id].Count - 1}";
                                 }
 
-                                if (!nameSkipped.ContainsKey(model_lot_name)) { nameSkipped.Add(model_lot_name, false); }
+                                if (!errorNames.ContainsKey(model_lot_name)) { errorNames.Add(model_lot_name, false); }
 
-                                // Every part GUID needs an entry in elementSkipped; a missing one
+                                // Every part GUID needs an entry in errors; a missing one
                                 // throws and is logged as "catch".
-                                if (!elementSkipped[((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId])
+                                if (!errors[((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId])
                                 {
 
-                                    if (!nameSkipped[model_lot_name])
+                                    if (!errorNames[model_lot_name])
                                     {
-                                        if (!partLotNameByElement.ContainsKey(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
+                                        if (!partNames.ContainsKey(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
                                         {
-                                            partLotNameByElement.Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId, model_lot_name);
+                                            partNames.Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId, model_lot_name);
 
-                                            if (!partLotGroups.ContainsKey(model_lot_name))
+                                            if (!partByNames.ContainsKey(model_lot_name))
                                             {
-                                                partLotGroups.Add(model_lot_name, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
+                                                partByNames.Add(model_lot_name, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
                                             }
 
-                                            if (!partLotGroups[model_lot_name].Contains(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
+                                            if (!partByNames[model_lot_name].Contains(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
                                             {
-                                                partLotGroups[model_lot_name].Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId);
+                                                partByNames[model_lot_name].Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId);
                                             }
 
-                                            if (!partIdByElement.ContainsKey(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
+                                            if (!partNumbers.ContainsKey(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
                                             {
-                                                partIdByElement.Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId, part_id);
+                                                partNumbers.Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId, part_id);
                                             }
                                             continue;
                                         }
@@ -388,13 +393,13 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                                 // A skipped part marks its lot name so all later parts, assemblies
                                 // or products using it are refused too.
-                                if (nameSkipped.ContainsKey(model_lot_name))
+                                if (errorNames.ContainsKey(model_lot_name))
                                 {
-                                    nameSkipped[model_lot_name] = true;
+                                    errorNames[model_lot_name] = true;
                                 }
                                 else
                                 {
-                                    nameSkipped.Add(model_lot_name, true);
+                                    errorNames.Add(model_lot_name, true);
                                 }
 
                                 continue;
@@ -413,16 +418,16 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                     }
 
                     // Products are optional; the null check lets this pass run only when
-                    // productElements exists and has entries.
-                    if (productElements?.Count > 0)
+                    // products exists and has entries.
+                    if (products?.Count > 0)
                     {
-                        foreach (Xbim.Ifc2x3.ProductExtension.IfcElement productIfcElement in productElements.Values)
+                        foreach (Xbim.Ifc2x3.ProductExtension.IfcElement productIfcElement in products.Values)
                         {
                             try
                             {
 
                                 // Products are named without explosion numbering, so every product
-                                // with the same name shares one group in productNameGroups.
+                                // with the same name shares one group in productsByNames.
                                 string part_name = string.Empty;
                                 switch (Options.ProductName)
                                 {
@@ -502,33 +507,33 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                                 if (!string.IsNullOrEmpty(part_name))
                                 {
-                                    // Products share nameSkipped with assemblies and parts, so a
+                                    // Products share errorNames with assemblies and parts, so a
                                     // product named like a skipped lot is refused, and vice versa.
-                                    if (!nameSkipped.ContainsKey(part_name))
+                                    if (!errorNames.ContainsKey(part_name))
                                     {
-                                        nameSkipped.Add(part_name, false);
+                                        errorNames.Add(part_name, false);
                                     }
 
 
-                                    if (!elementSkipped[((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId])
+                                    if (!errors[((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId])
                                     {
 
-                                        if (!nameSkipped[part_name])
+                                        if (!errorNames[part_name])
                                         {
 
 
-                                            if (!productNameByElement.ContainsKey(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
+                                            if (!productNames.ContainsKey(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
                                             {
-                                                productNameByElement.Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId, part_name);
+                                                productNames.Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId, part_name);
 
-                                                if (!productNameGroups.ContainsKey(part_name))
+                                                if (!productsByNames.ContainsKey(part_name))
                                                 {
-                                                    productNameGroups.Add(part_name, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
+                                                    productsByNames.Add(part_name, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
                                                 }
 
-                                                if (!productNameGroups[part_name].Contains(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
+                                                if (!productsByNames[part_name].Contains(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId))
                                                 {
-                                                    productNameGroups[part_name].Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId);
+                                                    productsByNames[part_name].Add(((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElement).GlobalId);
                                                 }
 
                                                 continue;
@@ -544,13 +549,13 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                                     // Skipping marks the product name for every later element that
                                     // uses it.
-                                    if (nameSkipped.ContainsKey(part_name))
+                                    if (errorNames.ContainsKey(part_name))
                                     {
-                                        nameSkipped[part_name] = true;
+                                        errorNames[part_name] = true;
                                     }
                                     else
                                     {
-                                        nameSkipped.Add(part_name, true);
+                                        errorNames.Add(part_name, true);
                                     }
 
 
@@ -570,17 +575,17 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                         }
                     }
 
-                    // Only one drawing naming mode runs. Each fills drawingNameByElement,
-                    // drawingGroups and drawingDescriptions, keeping the first value written for a
+                    // Only one drawing naming mode runs. Each fills assemblyDrawingNames,
+                    // assemblyByDrawingNames and drawingDescriptions, keeping the first value written for a
                     // key.
                     if (Options.DrawingName == DrawingNameOption.BySpatialStructure)
                     {
-                        if (spatialContainerByElement.Count > 0)
+                        if (assembliesRelContainedInSpatialStructure.Count > 0)
                         {
                             // Walks up from the element's spatial container to the project and
                             // collects names on each level. A chain that does not reach the
                             // project logs a failure, and no drawing name is set for that element.
-                            foreach (Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId model_name in spatialContainerByElement.Keys)
+                            foreach (Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId model_name in assembliesRelContainedInSpatialStructure.Keys)
                             {
                                 try
                                 {
@@ -591,7 +596,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     nomenclatureCodePartSpatialStructureSpace = new List<string>();
                                     nomenclatureCodePartSpatialStructureElement = new List<string>();
 
-                                    ifc_spatial_structure_head = spatialContainerByElement[model_name];
+                                    ifc_spatial_structure_head = assembliesRelContainedInSpatialStructure[model_name];
                                     is_part_assign_ok = false;
                                     is_assign_false = false;
 
@@ -602,7 +607,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     // keep this loop running without end.
                                     while (!is_part_assign_ok)
                                     {
-                                        if (spaceParents.Count > 0 && spaceParents.ContainsKey(ifc_spatial_structure_head) && spaces.ContainsKey(ifc_spatial_structure_head))
+                                        if (spacesRelAggregates.Count > 0 && spacesRelAggregates.ContainsKey(ifc_spatial_structure_head) && spaces.ContainsKey(ifc_spatial_structure_head))
                                         {
                                             // The list names do not match their levels: space
                                             // names go into the Element list, storey names into
@@ -612,50 +617,50 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                             nomenclatureCodePartSpatialStructureElement.Add(
                                                 ((Xbim.Ifc2x3.Kernel.IfcRoot)spaces[ifc_spatial_structure_head]).Name);
 
-                                            ifc_spatial_structure_head = spaceParents[ifc_spatial_structure_head];
+                                            ifc_spatial_structure_head = spacesRelAggregates[ifc_spatial_structure_head];
                                             continue;
                                         }
 
-                                        if (storeyParents.Count > 0)
+                                        if (buildingStoreysRelAggregates.Count > 0)
                                         {
-                                            if (storeyParents.ContainsKey(ifc_spatial_structure_head))
+                                            if (buildingStoreysRelAggregates.ContainsKey(ifc_spatial_structure_head))
                                             {
-                                                if (storeys.ContainsKey(ifc_spatial_structure_head))
+                                                if (buildingStoreys.ContainsKey(ifc_spatial_structure_head))
                                                 {
                                                     nomenclatureCodePartSpatialStructureSpace.Add(
-                                                        ((Xbim.Ifc2x3.Kernel.IfcRoot)storeys[ifc_spatial_structure_head]).Name);
+                                                        ((Xbim.Ifc2x3.Kernel.IfcRoot)buildingStoreys[ifc_spatial_structure_head]).Name);
 
-                                                    ifc_spatial_structure_head = storeyParents[ifc_spatial_structure_head];
+                                                    ifc_spatial_structure_head = buildingStoreysRelAggregates[ifc_spatial_structure_head];
                                                     continue;
                                                 }
                                             }
                                         }
 
-                                        if (buildingParents.Count > 0)
+                                        if (buildingsRelAggregates.Count > 0)
                                         {
-                                            if (buildingParents.ContainsKey(ifc_spatial_structure_head))
+                                            if (buildingsRelAggregates.ContainsKey(ifc_spatial_structure_head))
                                             {
                                                 if (buildings.ContainsKey(ifc_spatial_structure_head))
                                                 {
                                                     nomenclatureCodePartSpatialStructureBuildingStorey.Add(
                                                         ((Xbim.Ifc2x3.Kernel.IfcRoot)buildings[ifc_spatial_structure_head]).Name);
 
-                                                    ifc_spatial_structure_head = buildingParents[ifc_spatial_structure_head];
+                                                    ifc_spatial_structure_head = buildingsRelAggregates[ifc_spatial_structure_head];
                                                     continue;
                                                 }
                                             }
                                         }
 
-                                        if (siteParents.Count > 0)
+                                        if (sitesRelAggregates.Count > 0)
                                         {
-                                            if (siteParents.ContainsKey(ifc_spatial_structure_head))
+                                            if (sitesRelAggregates.ContainsKey(ifc_spatial_structure_head))
                                             {
                                                 if (sites.ContainsKey(ifc_spatial_structure_head))
                                                 {
                                                     nomenclatureCodePartSpatialStructureBuilding.Add(
                                                         ((Xbim.Ifc2x3.Kernel.IfcRoot)sites[ifc_spatial_structure_head]).Name);
 
-                                                    ifc_spatial_structure_head = siteParents[ifc_spatial_structure_head];
+                                                    ifc_spatial_structure_head = sitesRelAggregates[ifc_spatial_structure_head];
                                                     continue;
                                                 }
                                             }
@@ -808,11 +813,11 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                         // assemblies; other containers keep an empty description.
                                         if (Options.DrawingDescription == DrawingDescriptionOption.ByProperty)
                                         {
-                                            if (assemblyElements.Count > 0)
+                                            if (assemblies.Count > 0)
                                             {
-                                                if (assemblyElements.ContainsKey(model_name))
+                                                if (assemblies.ContainsKey(model_name))
                                                 {
-                                                    productIfcElementlot = assemblyElements[model_name];
+                                                    productIfcElementlot = assemblies[model_name];
 
                                                     if (!string.IsNullOrEmpty(Options.DrawingDescriptionPropertyName))
                                                     {
@@ -833,20 +838,20 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     if (string.IsNullOrEmpty(drawing_name) == false)
                                     {
 
-                                        if (!drawingNameByElement.ContainsKey(model_name))
+                                        if (!assemblyDrawingNames.ContainsKey(model_name))
                                         {
-                                            drawingNameByElement.Add(model_name, drawing_name);
+                                            assemblyDrawingNames.Add(model_name, drawing_name);
                                         }
 
-                                        if (!drawingGroups.ContainsKey(drawing_name))
+                                        if (!assemblyByDrawingNames.ContainsKey(drawing_name))
                                         {
-                                            drawingGroups.Add(drawing_name,
+                                            assemblyByDrawingNames.Add(drawing_name,
                                                 new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
                                         }
 
-                                        if (!drawingGroups[drawing_name].Contains(model_name))
+                                        if (!assemblyByDrawingNames[drawing_name].Contains(model_name))
                                         {
-                                            drawingGroups[drawing_name].Add(model_name);
+                                            assemblyByDrawingNames[drawing_name].Add(model_name);
 
                                         }
 
@@ -875,12 +880,12 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                         }
                     }
 
-                    else if (Options.DrawingName == DrawingNameOption.ByZone)
+                    else if (Options.DrawingName == DrawingNameOption.ByLayer)
                     {
 
 
                         // ByZone takes the drawing name from presentation layers on the assembly's
-                        // parts. If assemblyLayerPart names a part, only that part's layer is
+                        // parts. If assemblyMainParts names a part, only that part's layer is
                         // read; otherwise parts are tried in order until one yields a name.
                         if (assemblyParts.Count > 0)
                         {
@@ -899,13 +904,13 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                                     Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId assigned_pg = (Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId)(string)null;
 
-                                    if (assemblyLayerPart != null)
+                                    if (assemblyMainParts != null)
                                     {
-                                        if (assemblyLayerPart.Count > 0)
+                                        if (assemblyMainParts.Count > 0)
                                         {
-                                            if (assemblyLayerPart.ContainsKey(model_name))
+                                            if (assemblyMainParts.ContainsKey(model_name))
                                             {
-                                                assigned_pg = assemblyLayerPart[model_name];
+                                                assigned_pg = assemblyMainParts[model_name];
                                             }
                                         }
                                     }
@@ -920,18 +925,18 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                             }
                                         }
 
-                                        if (presentationLayers.ContainsKey(i) == false)
+                                        if (layers.ContainsKey(i) == false)
                                         {
                                             continue;
                                         }
-                                        if (presentationLayers[i] == null)
+                                        if (layers[i] == null)
                                         {
                                             continue;
                                         }
 
-                                        if (string.IsNullOrEmpty((string)(presentationLayers[i].Name)) == false)
+                                        if (string.IsNullOrEmpty((string)(layers[i].Name)) == false)
                                         {
-                                            string printer_id_temp = (string)presentationLayers[i].Name.ToString().Clone();
+                                            string printer_id_temp = (string)layers[i].Name.ToString().Clone();
 
                                             if (!string.IsNullOrEmpty(Options.DrawingNamePrefix))
                                             {
@@ -997,7 +1002,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                                             if (Options.DrawingDescription == DrawingDescriptionOption.ByDescription)
                                             {
-                                                print_description = (string)presentationLayers[i].Description.ToString().Clone();
+                                                print_description = (string)layers[i].Description.ToString().Clone();
                                             }
 
                                             // An empty name, for example from a layer starting
@@ -1013,20 +1018,20 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     if (string.IsNullOrEmpty(printer_id) == false)
                                     {
 
-                                        if (!drawingNameByElement.ContainsKey(model_name))
+                                        if (!assemblyDrawingNames.ContainsKey(model_name))
                                         {
-                                            drawingNameByElement.Add(model_name, printer_id);
+                                            assemblyDrawingNames.Add(model_name, printer_id);
                                         }
 
-                                        if (!drawingGroups.ContainsKey(printer_id))
+                                        if (!assemblyByDrawingNames.ContainsKey(printer_id))
                                         {
-                                            drawingGroups.Add(printer_id, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
+                                            assemblyByDrawingNames.Add(printer_id, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
                                         }
 
 
-                                        if (!drawingGroups[printer_id].Contains(model_name))
+                                        if (!assemblyByDrawingNames[printer_id].Contains(model_name))
                                         {
-                                            drawingGroups[printer_id].Add(model_name);
+                                            assemblyByDrawingNames[printer_id].Add(model_name);
                                         }
 
                                         if (!drawingDescriptions.ContainsKey(printer_id))
@@ -1059,16 +1064,16 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                         // element. A missing name property falls back to the element Name; with no
                         // property name configured nothing is set and the element is logged as not
                         // assigned.
-                        if (assemblyElements.Count > 0)
+                        if (assemblies.Count > 0)
                         {
-                            foreach (Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId model_name in assemblyElements.Keys)
+                            foreach (Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId model_name in assemblies.Keys)
                             {
                                 try
                                 {
                                     string printer_id = string.Empty;
                                     string print_description = string.Empty;
 
-                                    productIfcElementlot = assemblyElements[model_name];
+                                    productIfcElementlot = assemblies[model_name];
 
                                     if (((Xbim.Ifc2x3.Kernel.IfcRoot)productIfcElementlot) != null)
                                     {
@@ -1106,20 +1111,20 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     if (string.IsNullOrEmpty(printer_id) == false)
                                     {
 
-                                        if (!drawingNameByElement.ContainsKey(model_name))
+                                        if (!assemblyDrawingNames.ContainsKey(model_name))
                                         {
-                                            drawingNameByElement.Add(model_name, printer_id);
+                                            assemblyDrawingNames.Add(model_name, printer_id);
                                         }
 
-                                        if (!drawingGroups.ContainsKey(printer_id))
+                                        if (!assemblyByDrawingNames.ContainsKey(printer_id))
                                         {
-                                            drawingGroups.Add(printer_id, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
+                                            assemblyByDrawingNames.Add(printer_id, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
                                         }
 
 
-                                        if (!drawingGroups[printer_id].Contains(model_name))
+                                        if (!assemblyByDrawingNames[printer_id].Contains(model_name))
                                         {
-                                            drawingGroups[printer_id].Add(model_name);
+                                            assemblyByDrawingNames[printer_id].Add(model_name);
                                         }
 
                                         if (!drawingDescriptions.ContainsKey(printer_id))
@@ -1146,11 +1151,11 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
 
                     // Linking runs after all three naming passes because it reads
-                    // assemblyLotNameByElement, partLotNameByElement and productNameByElement.
+                    // assemblyNames, partNames and productNames.
                     // Moving it earlier would find those maps empty or partly filled.
                     if (assemblyParts.Count > 0 
-                        && partElements.Count > 0
-                        && assemblyLotNameByElement.Count > 0
+                        && parts.Count > 0
+                        && assemblyNames.Count > 0
                         )
                     {
 
@@ -1160,50 +1165,50 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                         foreach (Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId model_name in assemblyParts.Keys)
                         {
 
-                            if (assemblyLotNameByElement.ContainsKey(model_name) == false) { continue; }
+                            if (assemblyNames.ContainsKey(model_name) == false) { continue; }
 
-                            // elementSkipped is indexed directly, so every assembly GUID in
+                            // errors is indexed directly, so every assembly GUID in
                             // assemblyParts must have an entry there or this throws outside any
                             // try.
-                            if (!elementSkipped[model_name])
+                            if (!errors[model_name])
                             {
 
-                                if (!nameSkipped[assemblyLotNameByElement[model_name]])
+                                if (!errorNames[assemblyNames[model_name]])
                                 {
-                                    string part_id_1 = assemblyLotNameByElement[model_name];
+                                    string part_id_1 = assemblyNames[model_name];
                                     List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>
                                         model_product_group = assemblyParts[model_name];
                                     if (model_product_group != null && model_product_group.Count > 0)
                                     {
                                         foreach (Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId model_product_name in model_product_group)
                                         {
-                                            if (partElements.ContainsKey(model_product_name) == false) { continue; }
+                                            if (parts.ContainsKey(model_product_name) == false) { continue; }
 
-                                            if (!elementSkipped[model_product_name])
+                                            if (!errors[model_product_name])
                                             {
 
                                                 // This indexer throws KeyNotFoundException when a
-                                                // part passed partElements but got no lot name (for
+                                                // part passed parts but got no lot name (for
                                                 // example when its name came out empty). There is no
                                                 // try here, so the exception leaves the method and
                                                 // stops linking for every later assembly.
-                                                if (!nameSkipped[partLotNameByElement[model_product_name]])
+                                                if (!errorNames[partNames[model_product_name]])
                                                 {
 
                                                     // Parts are listed under the assembly lot name,
                                                     // which includes the explode index when that option
                                                     // is on, so each exploded copy holds its own parts.
                                                     // A part keeps only the first lot that claims it.
-                                                    if (!assemblyLotParts.ContainsKey(part_id_1))
+                                                    if (!partByAssemblyNames.ContainsKey(part_id_1))
                                                     {
-                                                        assemblyLotParts.Add(part_id_1, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
+                                                        partByAssemblyNames.Add(part_id_1, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
                                                     }
 
-                                                    if (!assemblyLotParts[part_id_1].Contains(model_product_name))
-                                                        assemblyLotParts[part_id_1].Add(model_product_name);
+                                                    if (!partByAssemblyNames[part_id_1].Contains(model_product_name))
+                                                        partByAssemblyNames[part_id_1].Add(model_product_name);
 
-                                                    if (!partAssemblyLotByElement.ContainsKey(model_product_name))
-                                                        partAssemblyLotByElement.Add(model_product_name, part_id_1);
+                                                    if (!partAssemblyNames.ContainsKey(model_product_name))
+                                                        partAssemblyNames.Add(model_product_name, part_id_1);
                                                 }
                                             }
                                         }
@@ -1214,7 +1219,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     }
 
                                     if (assemblyProducts.Count > 0
-                                        && productElements.Count > 0
+                                        && products.Count > 0
                                         )
                                     {
                                         if (assemblyProducts.ContainsKey(model_name))
@@ -1226,27 +1231,27 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                 foreach (Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId
                                                     model_product_name in model_product_group_products)
                                                 {
-                                                    if (productElements.ContainsKey(model_product_name) == false) { continue; }
+                                                    if (products.ContainsKey(model_product_name) == false) { continue; }
 
-                                                    if (!elementSkipped[model_product_name])
+                                                    if (!errors[model_product_name])
                                                     {
 
                                                         // Same lookup pattern as for parts: a product
-                                                        // without an entry in productNameByElement throws
+                                                        // without an entry in productNames throws
                                                         // and ends the method, since this loop has no catch.
-                                                        if (!nameSkipped[productNameByElement[model_product_name]])
+                                                        if (!errorNames[productNames[model_product_name]])
                                                         {
 
-                                                            if (!assemblyLotProducts.ContainsKey(part_id_1))
+                                                            if (!productByAssemblyNames.ContainsKey(part_id_1))
                                                             {
-                                                                assemblyLotProducts.Add(part_id_1, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
+                                                                productByAssemblyNames.Add(part_id_1, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
                                                             }
 
-                                                            if (!assemblyLotProducts[part_id_1].Contains(model_product_name))
-                                                                assemblyLotProducts[part_id_1].Add(model_product_name);
+                                                            if (!productByAssemblyNames[part_id_1].Contains(model_product_name))
+                                                                productByAssemblyNames[part_id_1].Add(model_product_name);
 
-                                                            if (!productAssemblyLotByElement.ContainsKey(model_product_name))
-                                                                productAssemblyLotByElement.Add(model_product_name, part_id_1);
+                                                            if (!productAssemblyNames.ContainsKey(model_product_name))
+                                                                productAssemblyNames.Add(model_product_name, part_id_1);
                                                         }
                                                     }
                                                 }

@@ -1,21 +1,12 @@
-using Xbim.Common;
-using Xbim.Common.Metadata;
-using Xbim.Common.Step21;
-using Xbim.Ifc;
 using Xbim.Ifc2x3;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometryResource;
-using Xbim.Ifc2x3.Interfaces;
-using Xbim.Ifc2x3.IO;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.PropertyResource;
-using Xbim.Ifc2x3.PropertyResource.Parameterized;
-using Xbim.Ifc2x3.Quantityx3;
 using Xbim.Ifc2x3.RepresentationResource;
-using Xbim.Ifc2x3.StructuralElementsDomain;
 using Xbim.Ifc2x3.UtilityResource;
 using Xbim.IO;
 using Xbim.XbimExtensions.SelectTypes;
@@ -37,76 +28,37 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
     /// </summary>
     internal partial class IfcData : Ifc.IfcData
     {
-        #region Private Fields
-
-        /// <summary>
-        /// The Parts
-        /// </summary>
-        Dictionary<IfcGloballyUniqueId, Xbim.Ifc2x3.ProductExtension.IfcElement> apa;
-
-        /// <summary>
-        /// Replacement parts built from NC data, keyed by element id; an id is only ever added
-        /// once, so the first part built for an element wins.
-        /// </summary>
-        Dictionary<IfcGloballyUniqueId, Part> apj;
-
-        /// <summary>
-        /// Profile per element; a present key with a null value means the element has no
-        /// cross-section profile and is replaced from NC data.
-        /// </summary>
-        Dictionary<IfcGloballyUniqueId, Xbim.Ifc2x3.ProfileResource.IfcProfileDef> apk;
-
-        /// <summary>
-        /// NC data keyed by the string stored in aqb for each element.
-        /// </summary>
-        Dictionary<string, ValvoNia.Cad.Dstv.Dstv> apm;
-
-        /// <summary>
-        /// Element id to the NC data key; elements with no entry or an empty key are never
-        /// replaced.
-        /// </summary>
-        Dictionary<IfcGloballyUniqueId, string> aqb;
-        #endregion Private Fields
-
-        #region Internal Properties
-
-        /// <summary>
-        /// Gets the Parts
-        /// </summary>
-        internal Dictionary<IfcGloballyUniqueId, Xbim.Ifc2x3.ProductExtension.IfcElement> Parts => apa;
-
-        #endregion Internal Properties
 
         #region Private Methods
 
         /// <summary>
         /// Builds replacement parts from NC data for elements with no profile or flagged complex,
-        /// cambered or bent; does nothing when apa is null or empty.
+        /// cambered or bent; does nothing when parts is null or empty.
         /// </summary>
         void arq()
         {
-            if (apa?.Count > 0)
+            if (parts?.Count > 0)
             {
-                foreach (var ifcElement in apa.Values)
+                foreach (var ifcElement in parts.Values)
                 {
-                    if (!aqb.ContainsKey(ifcElement.GlobalId))
+                    if (!partNames.ContainsKey(ifcElement.GlobalId))
                         continue;
 
-                    if (string.IsNullOrEmpty(aqb[ifcElement.GlobalId]))
+                    if (string.IsNullOrEmpty(partNames[ifcElement.GlobalId]))
                         continue;
 
-                    if (!apk.ContainsKey(ifcElement.GlobalId))
+                    if (!profiles.ContainsKey(ifcElement.GlobalId))
                         continue;
 
-                    // Checked per element, so with UseDstv off every element is skipped and apj
+                    // Checked per element, so with UseDstv off every element is skipped and otherGeometries
                     // stays unchanged.
                     if (!options.UseDstv)
                         continue;
 
-                    if (!apm.ContainsKey(aqb[ifcElement.GlobalId]))
+                    if (!dstvs.ContainsKey(partNames[ifcElement.GlobalId]))
                         continue;
 
-                    var ifcProfileDef = apk[ifcElement.GlobalId];
+                    var ifcProfileDef = profiles[ifcElement.GlobalId];
                     // Only logged here; a null profile still leads to replacement below and also
                     // skips all three property checks.
                     if (ifcProfileDef == null)
@@ -121,7 +73,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                     if (!string.IsNullOrEmpty(Options.PartComplexPropertyName) && ifcProfileDef != null)
                     {
                         var propertySingleValue =
-                            base.GetPropertySingleValue(ifcElement,
+                            this.GetPropertySingleValue(ifcElement,
                             Options.PartComplexPropertyName,
                             options.PartComplexPropertySet);
 
@@ -142,7 +94,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                     if (!string.IsNullOrEmpty(Options.PartCamberedPropertyName) && ifcProfileDef != null && !camberedInt)
                     {
                         var propertySingleValue =
-                            base.GetPropertySingleValue(ifcElement,
+                            this.GetPropertySingleValue(ifcElement,
                             Options.PartCamberedPropertyName,
                             options.PartCamberedPropertySet);
 
@@ -163,7 +115,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                     if (!string.IsNullOrEmpty(Options.PartBendedPropertyName) && ifcProfileDef != null && !camberedInt)
                     {
                         var propertySingleValue =
-                            base.GetPropertySingleValue(ifcElement,
+                            this.GetPropertySingleValue(ifcElement,
                             Options.PartBendedPropertyName,
                             options.PartBendedPropertySet);
 
@@ -181,7 +133,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                     // missing.
                     if (ifcProfileDef == null || camberedInt || camberedExt || bendedInt)
                     {
-                        var dstv = apm[aqb[ifcElement.GlobalId]];
+                        var dstv = dstvs[partNames[ifcElement.GlobalId]];
                         if (dstv != null)
                         {
                             if (dstv.StEntity != null)
@@ -199,8 +151,8 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     // the whole assembly as substituted, not only this part.
                                     part.GetAssembly(dstv.StEntity.Assemblage).IsValid = false;
 
-                                    if (!apj.ContainsKey(ifcElement.GlobalId))
-                                        apj.Add(ifcElement.GlobalId, part);
+                                    if (!otherGeometries.ContainsKey(ifcElement.GlobalId))
+                                        otherGeometries.Add(ifcElement.GlobalId, part);
                                 }
                             }
                         }

@@ -26,108 +26,112 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 		/// </summary>
 		protected override void Initialize()
 		{
-			owningPerson = null;
-			owningOrganization = null;
-			owningApplication = null;
-			ownerHistory = null;
+			person = null;
+			organization = null;
+			application = null;
+			project = null;
 			lengthUnit = null;
+			angleUnit = null;
 			units = new Dictionary<IfcUnitEnum, IfcNamedUnit>();
-			unitAssignment = null;
-			// Scale factors start at 1 and defaultUnits at true; they hold whenever the model
-			// assigns no units.
-			defaultUnits = true;
+			// Scale factors start at 1 and the length unit counts as metric; they hold whenever
+			// the model assigns no units.
+			isLengthUnitMetric = true;
 			lengthFactor = 1d;
 			angleFactor = 1d;
-			worldCoordinateSystem = new CoordinateSystem3D();
+			context = null;
+			projectCS = new CoordinateSystem3D();
 			actors = new Dictionary<IfcGloballyUniqueId, IfcActor>();
-			actorRoles = new Dictionary<IfcGloballyUniqueId, List<IfcRole>>();
-			readObjects = new Dictionary<IfcGloballyUniqueId, bool>();
-			readNames = new Dictionary<string, bool>();
+			roles = new Dictionary<IfcGloballyUniqueId, List<IfcRole>>();
+			errors = new Dictionary<IfcGloballyUniqueId, bool>();
+			errorNames = new Dictionary<string, bool>();
 			objects = new Dictionary<IfcGloballyUniqueId, IfcObject>();
 			sites = new Dictionary<IfcGloballyUniqueId, IfcSite>();
 			buildings = new Dictionary<IfcGloballyUniqueId, IfcBuilding>();
-			storeys = new Dictionary<IfcGloballyUniqueId, IfcBuildingStorey>();
-			rooms = new Dictionary<IfcGloballyUniqueId, IfcSpace>();
-			elements = new Dictionary<IfcGloballyUniqueId, IfcElement>();
-			containedElements = new Dictionary<IfcGloballyUniqueId, IfcElement>();
-			buildingElements = new Dictionary<IfcGloballyUniqueId, IfcBuildingElement>();
+			buildingStoreys = new Dictionary<IfcGloballyUniqueId, IfcBuildingStorey>();
+			spaces = new Dictionary<IfcGloballyUniqueId, IfcSpace>();
+			assemblies = new Dictionary<IfcGloballyUniqueId, IfcElement>();
+			parts = new Dictionary<IfcGloballyUniqueId, IfcElement>();
+			buildingParts = new Dictionary<IfcGloballyUniqueId, IfcBuildingElement>();
 			placements = new Dictionary<IfcGloballyUniqueId, IfcLocalPlacement>();
-			elementsByKind = new Dictionary<int, List<IfcGloballyUniqueId>>();
-			propertySets = new Dictionary<IfcGloballyUniqueId, Dictionary<string, Dictionary<string, IfcValue>>>();
+			placesObjects = new Dictionary<int, List<IfcGloballyUniqueId>>();
+			properties = new Dictionary<IfcGloballyUniqueId, Dictionary<string, Dictionary<string, IfcValue>>>();
 			materials = new Dictionary<IfcGloballyUniqueId, IfcMaterial>();
 			elementTypes = new Dictionary<IfcGloballyUniqueId, IfcElementType>();
-			layerAssignments = new Dictionary<IfcGloballyUniqueId, IfcPresentationLayerAssignment>();
-			shapeRepresentations = new Dictionary<IfcGloballyUniqueId, IfcShapeRepresentation>();
-			parts = new Dictionary<IfcGloballyUniqueId, Part>();
+			layers = new Dictionary<IfcGloballyUniqueId, IfcPresentationLayerAssignment>();
+			geometries = new Dictionary<IfcGloballyUniqueId, IfcShapeRepresentation>();
+			otherGeometries = new Dictionary<IfcGloballyUniqueId, Part>();
 			profiles = new Dictionary<IfcGloballyUniqueId, IfcProfileDef>();
 			coverings = new Dictionary<IfcGloballyUniqueId, IfcCovering>();
-			dstvByPiece = new Dictionary<string, Dstv.Dstv>();
-			storeyOfElement = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
-			buildingOfStorey = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
-			siteOfBuilding = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
-			typeOfElement = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
-			materialOfElement = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
-			layerOfElement = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
-			childrenOfAggregate = new Dictionary<IfcGloballyUniqueId, List<IfcGloballyUniqueId>>();
-			parentOfElement = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
-			elementsByTag = new Dictionary<string, List<IfcGloballyUniqueId>>();
-			elementsByName = new Dictionary<string, List<IfcGloballyUniqueId>>();
-			elementsByObjectType = new Dictionary<string, List<IfcGloballyUniqueId>>();
-			elementsByDescription = new Dictionary<string, List<IfcGloballyUniqueId>>();
-			elementNames = new Dictionary<IfcGloballyUniqueId, string>();
-			elementTags = new Dictionary<IfcGloballyUniqueId, string>();
-			elementObjectTypes = new Dictionary<IfcGloballyUniqueId, string>();
-			elementDescriptions = new Dictionary<IfcGloballyUniqueId, string>();
-			elementsByMark = new Dictionary<string, List<IfcGloballyUniqueId>>();
-			elementMarks = new Dictionary<IfcGloballyUniqueId, string>();
-			elementsByProfile = new Dictionary<string, List<IfcGloballyUniqueId>>();
-			elementProfiles = new Dictionary<IfcGloballyUniqueId, string>();
-			profileNames = new Dictionary<string, string>();
-			fasteners = new Dictionary<IfcGloballyUniqueId, IfcFastener>();
-			fastenersOfElement = new Dictionary<IfcGloballyUniqueId, List<IfcGloballyUniqueId>>();
-			elementOfFastener = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
-			firstConnectedElement = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
-			secondConnectedElement = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
-			connectionElements = new Dictionary<IfcGloballyUniqueId, IfcElement>();
+			dstvs = new Dictionary<string, Dstv.Dstv>();
+			sitesRelAggregates = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
+			buildingsRelAggregates = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
+			buildingStoreysRelAggregates = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
+			spacesRelAggregates = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
+			assembliesRelContainedInSpatialStructure = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
+			partsRelAggregates = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
+			assemblyParts = new Dictionary<IfcGloballyUniqueId, List<IfcGloballyUniqueId>>();
+			assemblyMainParts = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
+			assemblyByNames = new Dictionary<string, List<IfcGloballyUniqueId>>();
+			assemblyByNumbers = new Dictionary<string, List<IfcGloballyUniqueId>>();
 			assemblyNames = new Dictionary<IfcGloballyUniqueId, string>();
-			assembliesByName = new Dictionary<string, List<IfcGloballyUniqueId>>();
-			assemblyMarks = new Dictionary<IfcGloballyUniqueId, string>();
-			assembliesByMark = new Dictionary<string, List<IfcGloballyUniqueId>>();
-			assemblyOfElement = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
-			elementsOfAssembly = new Dictionary<IfcGloballyUniqueId, List<IfcGloballyUniqueId>>();
+			assemblyNumbers = new Dictionary<IfcGloballyUniqueId, string>();
+			partByNames = new Dictionary<string, List<IfcGloballyUniqueId>>();
+			partByNumbers = new Dictionary<string, List<IfcGloballyUniqueId>>();
+			partNames = new Dictionary<IfcGloballyUniqueId, string>();
+			partNumbers = new Dictionary<IfcGloballyUniqueId, string>();
+			assemblyByDrawingNames = new Dictionary<string, List<IfcGloballyUniqueId>>();
+			assemblyDrawingNames = new Dictionary<IfcGloballyUniqueId, string>();
+			partByAssemblyNames = new Dictionary<string, List<IfcGloballyUniqueId>>();
+			partAssemblyNames = new Dictionary<IfcGloballyUniqueId, string>();
+			drawingDescriptions = new Dictionary<string, string>();
+			welds = new Dictionary<IfcGloballyUniqueId, IfcFastener>();
+			weldsByAssembly = new Dictionary<IfcGloballyUniqueId, List<IfcGloballyUniqueId>>();
+			assemblyWelds = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
+			weldMainPart = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
+			weldSecondaryPart = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
+			products = new Dictionary<IfcGloballyUniqueId, IfcElement>();
+			productsByNames = new Dictionary<string, List<IfcGloballyUniqueId>>();
+			productNames = new Dictionary<IfcGloballyUniqueId, string>();
+			productByAssemblyNames = new Dictionary<string, List<IfcGloballyUniqueId>>();
+			productAssemblyNames = new Dictionary<IfcGloballyUniqueId, string>();
+			productsRelAggregates = new Dictionary<IfcGloballyUniqueId, IfcGloballyUniqueId>();
+			assemblyProducts = new Dictionary<IfcGloballyUniqueId, List<IfcGloballyUniqueId>>();
 		}
 
 		protected override void ReadData()
 		{
-			// Machine files are read first so dstvByPiece is filled before products are linked to
-			// pieces later.
+			// Machine files are read first so dstvs is filled before parts are linked to them
+			// later.
 			ReadDstvFiles();
 			ReadAttributes();
-			// Units come before structure, properties and products so lengthFactor and angleFactor
-			// are set before any measure is scaled.
-			ReadUnits();
-			ReadActors(null);
-			ReadStructure(null);
-			ReadPropertySets(null);
+			// The project, its units, context and actors come before structure, properties and
+			// products so lengthFactor and angleFactor are set before any measure is scaled.
+			aqw();
+			// Sites, buildings, storeys and spaces, then the assemblies contained in them (with
+			// their property sets).
+			CollectDecomposition(null);
+			cad_data(null);
 			// Products and welds are optional; when skipped, their lookup tables stay empty and
 			// the analysis steps see no entries for them.
 			if (options.ImportProducts)
 			{
-				ReadProducts(null);
+				ark(null);
 			}
 			if (options.ImportWelds)
 			{
-				ReadWelds(null);
+				ReadWelds();
 			}
 		}
 
 		protected override void AnalyzeData()
 		{
-			// Relations are analysed first because element and assembly analysis read the parent,
-			// storey and assembly links it builds.
-			AnalyzeRelations();
-			AnalyzeElements();
-			AnalyzeAssemblies();
+			// Relations are analysed first because element and assembly analysis read the parts
+			// and assembly links it builds.
+			GetIfcPropertyRelationships(null);
+			FindMainFinal();
+			AssignGroupNames();
+			// Parts are replaced from NC data last, once their names and profiles are known.
+			arq();
 		}
 
 		private void ReadDstvFiles()
@@ -148,9 +152,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 						// The first machine file found for a piece mark wins; later duplicates and
 						// entries with no piece are dropped, so the result depends on the order
 						// Directory.GetFiles returns files.
-						if (!string.IsNullOrEmpty(piece) && !dstvByPiece.ContainsKey(piece))
+						if (!string.IsNullOrEmpty(piece) && !dstvs.ContainsKey(piece))
 						{
-							dstvByPiece.Add(piece, dstv);
+							dstvs.Add(piece, dstv);
 						}
 					}
 				}
@@ -166,10 +170,10 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 			// others are still read.
 			try
 			{
-				// Leaves owningPerson null when the model has no default owning user or person.
+				// Leaves person null when the model has no default owning user or person.
 				if (model.DefaultOwningUser != null && model.DefaultOwningUser.ThePerson != null)
 				{
-					owningPerson = model.DefaultOwningUser.ThePerson;
+					person = model.DefaultOwningUser.ThePerson;
 				}
 			}
 			catch (Exception ex)
@@ -183,7 +187,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 			{
 				if (model.DefaultOwningUser != null && model.DefaultOwningUser.TheOrganization != null)
 				{
-					owningOrganization = model.DefaultOwningUser.TheOrganization;
+					organization = model.DefaultOwningUser.TheOrganization;
 				}
 			}
 			catch (Exception ex)
@@ -195,7 +199,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 			{
 				if (model.DefaultOwningApplication != null)
 				{
-					owningApplication = model.DefaultOwningApplication;
+					application = model.DefaultOwningApplication;
 				}
 			}
 			catch (Exception ex)

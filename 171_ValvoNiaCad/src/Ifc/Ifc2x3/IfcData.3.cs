@@ -32,21 +32,21 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             {
                 try
                 {
-                    this.aoh = model.IfcProject;
+                    this.project = model.IfcProject;
 
                     // Only a defined GlobalId is used as the key here; the undefined case is
                     // handled by the label key below, so a project is stored under exactly one of
                     // the two.
-                    if (!aou.ContainsKey(model.IfcProject.GlobalId))
+                    if (!objects.ContainsKey(model.IfcProject.GlobalId))
                         if (!model.IfcProject.GlobalId.IsUndefined)
-                            aou.Add(model.IfcProject.GlobalId, model.IfcProject);
+                            objects.Add(model.IfcProject.GlobalId, model.IfcProject);
 
                     // A project with no GlobalId is keyed by its entity label turned into an id
                     // instead, so it can still be looked up; the ContainsKey checks let a second
                     // call run without Add throwing on a duplicate key.
-                    if (!aou.ContainsKey((IfcGloballyUniqueId)model.IfcProject.EntityLabel.ToString()))
+                    if (!objects.ContainsKey((IfcGloballyUniqueId)model.IfcProject.EntityLabel.ToString()))
                         if (model.IfcProject.GlobalId.IsUndefined)
-                            aou.Add((IfcGloballyUniqueId)model.IfcProject.EntityLabel.ToString(), model.IfcProject);
+                            objects.Add((IfcGloballyUniqueId)model.IfcProject.EntityLabel.ToString(), model.IfcProject);
                 }
                 catch(Exception ex)
                 {
@@ -76,8 +76,8 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                         // project lists two length units, the later one is
                                         // ignored. Derived units and monetary units are skipped
                                         // because they are not named units.
-                                        if (!aoi.ContainsKey(((IfcNamedUnit) unit).UnitType))
-                                            aoi.Add(((IfcNamedUnit) unit).UnitType, (IfcNamedUnit) unit);
+                                        if (!units.ContainsKey(((IfcNamedUnit) unit).UnitType))
+                                            units.Add(((IfcNamedUnit) unit).UnitType, (IfcNamedUnit) unit);
                                     }
                                 }
                             }
@@ -111,7 +111,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                    && (context.ContextType.ToString() == "Model") 
                                    && (context is IfcGeometricRepresentationContext))
                                 {
-                                    aoo = (IfcGeometricRepresentationContext) context;
+                                    this.context = (IfcGeometricRepresentationContext) context;
                                     // Stopping at the first match keeps later "Model" contexts
                                     // from replacing it.
                                     break;
@@ -134,9 +134,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                 {
                     if (model.IfcProject.IsDefinedByProperties != null)
                     {
-                        // Property sets attached to the project are read by ara; an exception
+                        // Property sets attached to the project are read by ReadProperties; an exception
                         // thrown from it is logged under this step.
-                        ara(model.IfcProject);
+                        ReadProperties(model.IfcProject);
                     }
                 }
                 catch (Exception ex)
@@ -153,17 +153,17 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                 // nothing is logged.
                 try
                 {
-                    if (aoo != null)
+                    if (context != null)
                     {
-                        if (aoo.WorldCoordinateSystem != null)
+                        if (context.WorldCoordinateSystem != null)
                         {
                             // Only a 3D placement is converted; a 2D world placement leaves the
                             // coordinate system unset.
-                            if (aoo.WorldCoordinateSystem is IfcAxis2Placement3D)
+                            if (context.WorldCoordinateSystem is IfcAxis2Placement3D)
                             {
                                 // The conversion uses the precision from the options, so changing
                                 // that setting changes the values read here.
-                                aop = IfcHelper.GetCoordinateSystem3D((IfcAxis2Placement3D)aoo.WorldCoordinateSystem, this, options.Precision);
+                                projectCS = IfcHelper.GetCoordinateSystem3D((IfcAxis2Placement3D)context.WorldCoordinateSystem, this, options.Precision);
                             }
                         }
                     }
@@ -196,14 +196,14 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     // GlobalId. An actor assigned more than once keeps its first
                                     // stored instance and gathers the roles of every assignment in
                                     // one list.
-                                    if (!aoq.ContainsKey(assignsToActor.RelatingActor.GlobalId))
-                                        aoq.Add(assignsToActor.RelatingActor.GlobalId, assignsToActor.RelatingActor);
+                                    if (!actors.ContainsKey(assignsToActor.RelatingActor.GlobalId))
+                                        actors.Add(assignsToActor.RelatingActor.GlobalId, assignsToActor.RelatingActor);
 
                                     // The list is created before any role is added, so the lookups
                                     // below always find a key, even when the actor ends up with no
                                     // roles.
-                                    if (!aor.ContainsKey(assignsToActor.RelatingActor.GlobalId))
-                                        aor.Add(assignsToActor.RelatingActor.GlobalId, new List<IfcRole>());
+                                    if (!roles.ContainsKey(assignsToActor.RelatingActor.GlobalId))
+                                        roles.Add(assignsToActor.RelatingActor.GlobalId, new List<IfcRole>());
 
                                     IfcRole rol;
 
@@ -214,8 +214,8 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     {
                                         // Contains keeps each role once per actor, so reading the
                                         // same actor through several assignments adds no repeats.
-                                        if (!aor[assignsToActor.RelatingActor.GlobalId].Contains(assignsToActor.ActingRole.Role))
-                                            aor[assignsToActor.RelatingActor.GlobalId].Add(assignsToActor.ActingRole.Role);
+                                        if (!roles[assignsToActor.RelatingActor.GlobalId].Contains(assignsToActor.ActingRole.Role))
+                                            roles[assignsToActor.RelatingActor.GlobalId].Add(assignsToActor.ActingRole.Role);
                                     }
                                     else
                                     {
@@ -233,8 +233,8 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                         {
                                                             rol = actorRole.Role;
 
-                                                            if (!aor[assignsToActor.RelatingActor.GlobalId].Contains(rol))
-                                                                aor[assignsToActor.RelatingActor.GlobalId].Add(rol);
+                                                            if (!roles[assignsToActor.RelatingActor.GlobalId].Contains(rol))
+                                                                roles[assignsToActor.RelatingActor.GlobalId].Add(rol);
 
                                                         }
                                                     }
@@ -253,8 +253,8 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                         {
                                                             rol = actorRole.Role;
 
-                                                            if (!aor[assignsToActor.RelatingActor.GlobalId].Contains(rol))
-                                                                aor[assignsToActor.RelatingActor.GlobalId].Add(rol);
+                                                            if (!roles[assignsToActor.RelatingActor.GlobalId].Contains(rol))
+                                                                roles[assignsToActor.RelatingActor.GlobalId].Add(rol);
 
                                                         }
                                                     }
@@ -273,8 +273,8 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                         {
                                                             rol = actorRole.Role;
 
-                                                            if (!aor[assignsToActor.RelatingActor.GlobalId].Contains(rol))
-                                                                aor[assignsToActor.RelatingActor.GlobalId].Add(rol);
+                                                            if (!roles[assignsToActor.RelatingActor.GlobalId].Contains(rol))
+                                                                roles[assignsToActor.RelatingActor.GlobalId].Add(rol);
                                                         }
                                                     }
                                                 }

@@ -51,45 +51,45 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                         {
                             // The first parent seen for a GlobalId wins; later relations naming
                             // the same child never overwrite it.
-                            if (!apn.ContainsKey(childId))
-                                apn.Add(childId, parent.GlobalId);
-                            if (!aov.ContainsKey(childId))
-                                aov.Add(childId, (IfcSite)child);
-                            if (!aou.ContainsKey(childId))
-                                aou.Add(childId, child);
+                            if (!sitesRelAggregates.ContainsKey(childId))
+                                sitesRelAggregates.Add(childId, parent.GlobalId);
+                            if (!sites.ContainsKey(childId))
+                                sites.Add(childId, (IfcSite)child);
+                            if (!objects.ContainsKey(childId))
+                                objects.Add(childId, child);
                         }
                         else if (child.GetType() == typeof(IfcBuilding))
                         {
-                            if (!apo.ContainsKey(childId))
-                                apo.Add(childId, parent.GlobalId);
-                            if (!aow.ContainsKey(childId))
-                                aow.Add(childId, (IfcBuilding)child);
-                            if (!aou.ContainsKey(childId))
-                                aou.Add(childId, child);
+                            if (!buildingsRelAggregates.ContainsKey(childId))
+                                buildingsRelAggregates.Add(childId, parent.GlobalId);
+                            if (!buildings.ContainsKey(childId))
+                                buildings.Add(childId, (IfcBuilding)child);
+                            if (!objects.ContainsKey(childId))
+                                objects.Add(childId, child);
                         }
                         else if (child.GetType() == typeof(IfcBuildingStorey))
                         {
-                            if (!app.ContainsKey(childId))
-                                app.Add(childId, parent.GlobalId);
-                            if (!aox.ContainsKey(childId))
-                                aox.Add(childId, (IfcBuildingStorey)child);
-                            if (!aou.ContainsKey(childId))
-                                aou.Add(childId, child);
+                            if (!buildingStoreysRelAggregates.ContainsKey(childId))
+                                buildingStoreysRelAggregates.Add(childId, parent.GlobalId);
+                            if (!buildingStoreys.ContainsKey(childId))
+                                buildingStoreys.Add(childId, (IfcBuildingStorey)child);
+                            if (!objects.ContainsKey(childId))
+                                objects.Add(childId, child);
                         }
                         else if (child.GetType() == typeof(IfcSpace))
                         {
-                            if (!apq.ContainsKey(childId))
-                                apq.Add(childId, parent.GlobalId);
-                            if (!aoy.ContainsKey(childId))
-                                aoy.Add(childId, (IfcSpace)child);
-                            if (!aou.ContainsKey(childId))
-                                aou.Add(childId, child);
+                            if (!spacesRelAggregates.ContainsKey(childId))
+                                spacesRelAggregates.Add(childId, parent.GlobalId);
+                            if (!spaces.ContainsKey(childId))
+                                spaces.Add(childId, (IfcSpace)child);
+                            if (!objects.ContainsKey(childId))
+                                objects.Add(childId, child);
                         }
 
-                        // Only children placed in aou by one of the four exact-type branches above
+                        // Only children placed in objects by one of the four exact-type branches above
                         // get properties, placements and recursion; any other type ends the walk
                         // on that branch.
-                        if (!aou.ContainsKey(childId))
+                        if (!objects.ContainsKey(childId))
                             continue;
 
                         // Failures are isolated per child, so a bad property set does not stop
@@ -97,7 +97,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                         try
                         {
                             if (child.IsDefinedByProperties != null)
-                                ara(child);
+                                ReadProperties(child);
                         }
                         catch (Exception ex)
                         {
@@ -110,16 +110,16 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                             IfcProduct product = child as IfcProduct;
                             if (product != null && product.ObjectPlacement != null && product.ObjectPlacement is IfcLocalPlacement)
                             {
-                                if (!apc.ContainsKey(product.GlobalId))
-                                    apc.Add(product.GlobalId, (IfcLocalPlacement)product.ObjectPlacement);
+                                if (!placements.ContainsKey(product.GlobalId))
+                                    placements.Add(product.GlobalId, (IfcLocalPlacement)product.ObjectPlacement);
 
                                 // Several products may share one placement entity, so each label
                                 // maps to a list of GlobalIds without duplicates.
                                 int label = product.ObjectPlacement.EntityLabel;
-                                if (!apd.ContainsKey(label))
-                                    apd.Add(label, new List<IfcGloballyUniqueId>());
-                                if (!apd[label].Contains(product.GlobalId))
-                                    apd[label].Add(product.GlobalId);
+                                if (!placesObjects.ContainsKey(label))
+                                    placesObjects.Add(label, new List<IfcGloballyUniqueId>());
+                                if (!placesObjects[label].Contains(product.GlobalId))
+                                    placesObjects[label].Add(product.GlobalId);
                             }
                         }
                         catch (Exception ex)

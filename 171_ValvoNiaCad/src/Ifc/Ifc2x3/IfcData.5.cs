@@ -30,19 +30,19 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 					// walked in that order, and each one is passed back into this method.
 					if (null == a)
 					{
-						foreach (Xbim.Ifc2x3.ProductExtension.IfcSite site in aov.Values)
+						foreach (Xbim.Ifc2x3.ProductExtension.IfcSite site in sites.Values)
 						{
 							cad_data(site);
 						}
-						foreach (Xbim.Ifc2x3.ProductExtension.IfcBuilding building in aow.Values)
+						foreach (Xbim.Ifc2x3.ProductExtension.IfcBuilding building in buildings.Values)
 						{
 							cad_data(building);
 						}
-						foreach (Xbim.Ifc2x3.ProductExtension.IfcBuildingStorey storey in aox.Values)
+						foreach (Xbim.Ifc2x3.ProductExtension.IfcBuildingStorey storey in buildingStoreys.Values)
 						{
 							cad_data(storey);
 						}
-						foreach (Xbim.Ifc2x3.ProductExtension.IfcSpace space in aoy.Values)
+						foreach (Xbim.Ifc2x3.ProductExtension.IfcSpace space in spaces.Values)
 						{
 							cad_data(space);
 						}
@@ -81,28 +81,28 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 														// empty filter keeps every assembly.
 														if (!Variables.IsModeDebugTech || (string.IsNullOrEmpty(Options.AssemblyNameFilter) || ( Options.AssemblyNameFilter.Trim().ToLower() == item.Name.ToString().Trim().ToLower())))
 														{
-															if (!aoz.ContainsKey(item.GlobalId)) 
+															if (!assemblies.ContainsKey(item.GlobalId)) 
 															{
 																// Each lookup is guarded separately, so an id
 																// already present in any one of them is left
 																// unchanged.
-																if (!apr.ContainsKey(item.GlobalId))
-																	apr.Add(item.GlobalId, a.GlobalId);
-																if (!aoz.ContainsKey(item.GlobalId))
-																	aoz.Add(item.GlobalId, (Xbim.Ifc2x3.ProductExtension.IfcElement)item);
-																if (!aou.ContainsKey(item.GlobalId))
-																	aou.Add(item.GlobalId, item);
-																if (!aot.ContainsKey(item.GlobalId))
-																	aot.Add(item.GlobalId, false);
+																if (!assembliesRelContainedInSpatialStructure.ContainsKey(item.GlobalId))
+																	assembliesRelContainedInSpatialStructure.Add(item.GlobalId, a.GlobalId);
+																if (!assemblies.ContainsKey(item.GlobalId))
+																	assemblies.Add(item.GlobalId, (Xbim.Ifc2x3.ProductExtension.IfcElement)item);
+																if (!objects.ContainsKey(item.GlobalId))
+																	objects.Add(item.GlobalId, item);
+																if (!errors.ContainsKey(item.GlobalId))
+																	errors.Add(item.GlobalId, false);
 															}
 															else
 															{
 																log += "Element " + item.GlobalId.ToString() + " is written as subpart of another" + System.Environment.NewLine;
 
-																if (!aot.ContainsKey(item.GlobalId))
-																	aot.Add(item.GlobalId, true);
+																if (!errors.ContainsKey(item.GlobalId))
+																	errors.Add(item.GlobalId, true);
 																else
-																	aot[item.GlobalId] = true;
+																	errors[item.GlobalId] = true;
 															}
 
 														}
@@ -112,41 +112,41 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 														// Other elements are recorded only when this check
 														// returns true. The name filter is then applied to
 														// them as well.
-														if (ifc_data((Xbim.Ifc2x3.ProductExtension.IfcElement)(item)))
+														if (IfcValidElement((Xbim.Ifc2x3.ProductExtension.IfcElement)(item)))
 														{
 															if (!Variables.IsModeDebugTech || (string.IsNullOrEmpty(Options.AssemblyNameFilter) || (Options.AssemblyNameFilter.Trim().ToLower() == item.Name.ToString().Trim().ToLower())))
 															{
-																if (!aoz.ContainsKey(item.GlobalId))
+																if (!assemblies.ContainsKey(item.GlobalId))
 																{
-																	if (!apr.ContainsKey(item.GlobalId))
-																		apr.Add(item.GlobalId, a.GlobalId);
-																	if (!aoz.ContainsKey(item.GlobalId))
-																		aoz.Add(item.GlobalId, (Xbim.Ifc2x3.ProductExtension.IfcElement)item);
-																	if (!aou.ContainsKey(item.GlobalId))
-																		aou.Add(item.GlobalId, item);
-																	if (!aot.ContainsKey(item.GlobalId))
-																		aot.Add(item.GlobalId, false);
+																	if (!assembliesRelContainedInSpatialStructure.ContainsKey(item.GlobalId))
+																		assembliesRelContainedInSpatialStructure.Add(item.GlobalId, a.GlobalId);
+																	if (!assemblies.ContainsKey(item.GlobalId))
+																		assemblies.Add(item.GlobalId, (Xbim.Ifc2x3.ProductExtension.IfcElement)item);
+																	if (!objects.ContainsKey(item.GlobalId))
+																		objects.Add(item.GlobalId, item);
+																	if (!errors.ContainsKey(item.GlobalId))
+																		errors.Add(item.GlobalId, false);
 																}
 																else
 																{
 																	log += "Element " + item.GlobalId.ToString() + " is a subpart of onther element" + System.Environment.NewLine;
-																	if (!aot.ContainsKey(item.GlobalId))
-																		aot.Add(item.GlobalId, true);
+																	if (!errors.ContainsKey(item.GlobalId))
+																		errors.Add(item.GlobalId, true);
 																	else
-																		aot[item.GlobalId] = true;
+																		errors[item.GlobalId] = true;
 																}
 															}
 														}
 													}
 												}
 
-												if (aoz.ContainsKey(item.GlobalId))
+												if (assemblies.ContainsKey(item.GlobalId))
 												{
 													// An element that is already recorded under one
 													// structure and met again under another has this
 													// flag set to true, so its properties and placement
 													// are read only while the flag is still false.
-													if (!aot[item.GlobalId])
+													if (!errors[item.GlobalId])
 													{
 														Xbim.Ifc2x3.ProductExtension.IfcElement entity = (Xbim.Ifc2x3.ProductExtension.IfcElement)item;
 														// A failure while reading properties is logged and
@@ -156,7 +156,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 														{
 															if (entity.IsDefinedByProperties != null)
 															{
-																cad_data(entity);
+																ReadProperties(entity);
 															}
 														}
 														catch (System.Exception ex)
@@ -168,30 +168,30 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 														{
 															if (entity.ObjectPlacement != null && entity.ObjectPlacement is Xbim.Ifc2x3.GeometricConstraintResource.IfcLocalPlacement)
 															{
-																if(!apc.ContainsKey(entity.GlobalId))
-																	apc.Add(entity.GlobalId, (Xbim.Ifc2x3.GeometricConstraintResource.IfcLocalPlacement)entity.ObjectPlacement);
+																if(!placements.ContainsKey(entity.GlobalId))
+																	placements.Add(entity.GlobalId, (Xbim.Ifc2x3.GeometricConstraintResource.IfcLocalPlacement)entity.ObjectPlacement);
 
 																// Elements that share one local placement are
 																// grouped under that placement's entity label. The
 																// list is checked before each add, so repeated
 																// visits never add the same id twice.
-																if(!apd.ContainsKey(entity.ObjectPlacement.EntityLabel))
-																	apd.Add(entity.ObjectPlacement.EntityLabel, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
-																if (!apd[entity.ObjectPlacement.EntityLabel].Contains(entity.GlobalId))
+																if(!placesObjects.ContainsKey(entity.ObjectPlacement.EntityLabel))
+																	placesObjects.Add(entity.ObjectPlacement.EntityLabel, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
+																if (!placesObjects[entity.ObjectPlacement.EntityLabel].Contains(entity.GlobalId))
 																{
-																	apd[entity.ObjectPlacement.EntityLabel].Add(entity.GlobalId);
+																	placesObjects[entity.ObjectPlacement.EntityLabel].Add(entity.GlobalId);
 																}
 															}
 															else
 															{
-																if (!apc.ContainsKey(entity.GlobalId))
-																	apc.Add(entity.GlobalId, null);
+																if (!placements.ContainsKey(entity.GlobalId))
+																	placements.Add(entity.GlobalId, null);
 
-																if (!apd.ContainsKey(entity.EntityLabel))
-																	apd.Add(entity.EntityLabel, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
-																if (!apd[entity.EntityLabel].Contains(entity.GlobalId))
+																if (!placesObjects.ContainsKey(entity.EntityLabel))
+																	placesObjects.Add(entity.EntityLabel, new List<Xbim.Ifc2x3.UtilityResource.IfcGloballyUniqueId>());
+																if (!placesObjects[entity.EntityLabel].Contains(entity.GlobalId))
 																{
-																	apd[entity.EntityLabel].Add(entity.GlobalId);
+																	placesObjects[entity.EntityLabel].Add(entity.GlobalId);
 																}
 															}
 														}

@@ -1,27 +1,18 @@
-using Xbim.Ifc2x3.BuildingControlsDomain;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.ProfileResource;
 using Xbim.Ifc2x3.SharedComponentElements;
-using Xbim.Ifc2x3.ConstraintExtension;
-using Xbim.Ifc2x3.Extensions;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.RepresentationResource;
 using Xbim.Ifc2x3.TopologyResource;
 using Xbim.IO;
-using Xbim.Common;
-using Xbim.Common.Geometry;
 using Xbim.Ifc2x3.ActorResource;
-using Xbim.Ifc2x3.ExternalReferenceResource;
-using Xbim.Ifc2x3.PresentationResource;
-using Xbim.Ifc2x3.DateTimeResource;
 using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.SharedBldgElements;
-using Xbim.Ifc2x3.SharedFacilitiesElements;
 using Xbim.Ifc2x3.UtilityResource;
 using System;
 using System.Collections.Generic;
@@ -36,7 +27,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
         /// <summary>
         /// Gathers properties, placement, type data, shapes and coverings for one element and the
         /// valid parts it aggregates, and records the parent–child links in the shared
-        /// dictionaries. Passing null runs the method once for every entry in nElements. Nothing
+        /// dictionaries. Passing null runs the method once for every entry in assemblies. Nothing
         /// happens unless the model has a project. Errors go to log, not to the caller, so one bad
         /// element never stops the import.
         /// </summary>
@@ -52,7 +43,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                         // Each top-level element is processed on its own. The shared dictionaries
                         // gather the results across calls, so the duplicate checks also work
                         // across elements.
-                        foreach (IfcElement nelement in nElements.Values)
+                        foreach (IfcElement nelement in assemblies.Values)
                         {
                             GetIfcPropertyRelationships(nelement);
                         }
@@ -94,49 +85,49 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                     if (IfcValidElement((IfcElement)oo))
                                                     {
 
-                                                        // nPairElements acts as the claim registry. A part
+                                                        // parts acts as the claim registry. A part
                                                         // is linked to only the first container that reaches
-                                                        // it, so the order of nElements decides which parent
+                                                        // it, so the order of assemblies decides which parent
                                                         // wins when a part sits in two aggregations.
-                                                        if (!nPairElements.ContainsKey(oo.GlobalId))
+                                                        if (!parts.ContainsKey(oo.GlobalId))
                                                         {
 
-                                                            if (!nPairContainers.ContainsKey(oo.GlobalId))
+                                                            if (!partsRelAggregates.ContainsKey(oo.GlobalId))
                                                             {
                                                                 // Maps each part to its parent GlobalId. This is the
-                                                                // reverse of nContainerContents, which lists the
+                                                                // reverse of assemblyParts, which lists the
                                                                 // parts under each parent.
-                                                                nPairContainers.Add(oo.GlobalId, element.GlobalId);
+                                                                partsRelAggregates.Add(oo.GlobalId, element.GlobalId);
                                                             }
-                                                            if (!nContainerContents.ContainsKey(element.GlobalId))
+                                                            if (!assemblyParts.ContainsKey(element.GlobalId))
                                                             {
-                                                                nContainerContents.Add(element.GlobalId, new List<IfcGloballyUniqueId>());
+                                                                assemblyParts.Add(element.GlobalId, new List<IfcGloballyUniqueId>());
                                                             }
                                                             // The list check stops the same part from being
                                                             // added twice when it shows up in more than one
                                                             // aggregation of the same parent.
-                                                            if (!nContainerContents[element.GlobalId].Contains(oo.GlobalId))
+                                                            if (!assemblyParts[element.GlobalId].Contains(oo.GlobalId))
                                                             {
-                                                                nContainerContents[element.GlobalId].Add(oo.GlobalId);
+                                                                assemblyParts[element.GlobalId].Add(oo.GlobalId);
                                                             }
 
 
-                                                            if (!nPairElements.ContainsKey(oo.GlobalId))
+                                                            if (!parts.ContainsKey(oo.GlobalId))
                                                             {
-                                                                nPairElements.Add(oo.GlobalId, (IfcElement)oo);
+                                                                parts.Add(oo.GlobalId, (IfcElement)oo);
                                                             }
 
-                                                            if (!nParsedElements.ContainsKey(oo.GlobalId))
+                                                            if (!objects.ContainsKey(oo.GlobalId))
                                                             {
-                                                                nParsedElements.Add(oo.GlobalId, oo);
+                                                                objects.Add(oo.GlobalId, oo);
                                                             }
 
-                                                            if (!nPairBool.ContainsKey(oo.GlobalId))
+                                                            if (!errors.ContainsKey(oo.GlobalId))
                                                             {
                                                                 // A false flag marks the part as cleanly owned,
                                                                 // which allows its data to be collected further
                                                                 // down. A true flag blocks that collection.
-                                                                nPairBool.Add(oo.GlobalId, false);
+                                                                errors.Add(oo.GlobalId, false);
                                                             }
 
                                                             // Building elements are also kept in a separate map,
@@ -144,9 +135,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                             // not have to filter by type.
                                                             if (oo is IfcBuildingElement)
                                                             {
-                                                                if (!nPairBuildingElements.ContainsKey(oo.GlobalId))
+                                                                if (!buildingParts.ContainsKey(oo.GlobalId))
                                                                 {
-                                                                    nPairBuildingElements.Add(oo.GlobalId, (IfcBuildingElement)oo);
+                                                                    buildingParts.Add(oo.GlobalId, (IfcBuildingElement)oo);
                                                                 }
                                                             }
                                                         }
@@ -158,13 +149,13 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                             // is skipped as ambiguous.
                                                             log += "'" + oo.GlobalId.ToString() + " *****Something is wrong, object is part of two aggregations'" + Environment.NewLine;
 
-                                                            if (!nPairBool.ContainsKey(oo.GlobalId))
+                                                            if (!errors.ContainsKey(oo.GlobalId))
                                                             {
-                                                                nPairBool.Add(oo.GlobalId, true);
+                                                                errors.Add(oo.GlobalId, true);
                                                             }
                                                             else
                                                             {
-                                                                nPairBool[oo.GlobalId] = true;
+                                                                errors[oo.GlobalId] = true;
                                                             }
                                                         }
                                                     }
@@ -174,16 +165,16 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                 // IfcValidElement. Those parts have no flag unless
                                                 // an earlier pass set one, so they are silently
                                                 // ignored here.
-                                                if (nPairBool.ContainsKey(oo.GlobalId))
+                                                if (errors.ContainsKey(oo.GlobalId))
                                                 {
                                                     // Only a part with a false flag reaches the
                                                     // collectors. A part already flagged true by an
                                                     // earlier container is skipped, even when it comes
                                                     // up again under a new parent.
-                                                    if (nPairBool[oo.GlobalId] == false)
+                                                    if (errors[oo.GlobalId] == false)
                                                     {
 
-                                                        if (nPairElements.ContainsKey(oo.GlobalId))
+                                                        if (parts.ContainsKey(oo.GlobalId))
                                                         {
                                                             // found is set only when at least one part actually
                                                             // had data collected. Parts that are only skipped or
@@ -202,13 +193,13 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                                 // collection is left to the collector.
                                                                 if (((IfcObject)elementPart).IsDefinedByProperties != null)
                                                                 {
-                                                                    GetIfcPropertys(elementPart);
+                                                                    ReadProperties(elementPart);
                                                                 }
                                                             }
                                                             catch (Exception ex)
                                                             {
 
-                                                                log += "'" + elementPart.GlobalId.ToString() + " ERROR GetIfcPropertys: '" + Environment.NewLine;
+                                                                log += "'" + elementPart.GlobalId.ToString() + " ERROR ReadProperties: '" + Environment.NewLine;
                                                                 log += ex.GetType().ToString() + Environment.NewLine + ex.Message + Environment.NewLine;
                                                             }
 
@@ -222,62 +213,62 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                                     // an element that is present.
                                                                     if (((IfcProduct)elementPart).ObjectPlacement is IfcLocalPlacement)
                                                                     {
-                                                                        if (!nPlacementWithProjectElements.ContainsKey(elementPart.GlobalId))
+                                                                        if (!placements.ContainsKey(elementPart.GlobalId))
                                                                         {
-                                                                            nPlacementWithProjectElements.Add(elementPart.GlobalId, (IfcLocalPlacement)((IfcProduct)elementPart).ObjectPlacement);
+                                                                            placements.Add(elementPart.GlobalId, (IfcLocalPlacement)((IfcProduct)elementPart).ObjectPlacement);
                                                                         }
 
-                                                                        // nPlacementGuids groups elements by the entity
+                                                                        // placesObjects groups elements by the entity
                                                                         // label of the placement they share. Two parts that
                                                                         // reference the same placement object end up in one
                                                                         // list.
-                                                                        if (!nPlacementGuids.ContainsKey(((IfcProduct)elementPart).ObjectPlacement.EntityLabel))
+                                                                        if (!placesObjects.ContainsKey(((IfcProduct)elementPart).ObjectPlacement.EntityLabel))
                                                                         {
-                                                                            nPlacementGuids.Add(((IfcProduct)elementPart).ObjectPlacement.EntityLabel, new List<IfcGloballyUniqueId>());
+                                                                            placesObjects.Add(((IfcProduct)elementPart).ObjectPlacement.EntityLabel, new List<IfcGloballyUniqueId>());
                                                                         }
 
-                                                                        if (!nPlacementGuids[((IfcProduct)elementPart).ObjectPlacement.EntityLabel].Contains(elementPart.GlobalId))
+                                                                        if (!placesObjects[((IfcProduct)elementPart).ObjectPlacement.EntityLabel].Contains(elementPart.GlobalId))
                                                                         {
-                                                                            nPlacementGuids[((IfcProduct)elementPart).ObjectPlacement.EntityLabel].Add(elementPart.GlobalId);
+                                                                            placesObjects[((IfcProduct)elementPart).ObjectPlacement.EntityLabel].Add(elementPart.GlobalId);
                                                                         }
                                                                     }
                                                                     else
                                                                     {
-                                                                        if (!nPlacementWithProjectElements.ContainsKey(elementPart.GlobalId))
+                                                                        if (!placements.ContainsKey(elementPart.GlobalId))
                                                                         {
-                                                                            nPlacementWithProjectElements.Add(elementPart.GlobalId, null);
+                                                                            placements.Add(elementPart.GlobalId, null);
                                                                         }
 
                                                                         // Without a local placement the element's own entity
                                                                         // label is used as the key. Entity labels of
                                                                         // placements and of elements are separate model
                                                                         // entities, so they do not collide within one model.
-                                                                        if (!nPlacementGuids.ContainsKey(elementPart.EntityLabel))
+                                                                        if (!placesObjects.ContainsKey(elementPart.EntityLabel))
                                                                         {
-                                                                            nPlacementGuids.Add(elementPart.EntityLabel, new List<IfcGloballyUniqueId>());
+                                                                            placesObjects.Add(elementPart.EntityLabel, new List<IfcGloballyUniqueId>());
                                                                         }
 
-                                                                        if (!nPlacementGuids[elementPart.EntityLabel].Contains(elementPart.GlobalId))
+                                                                        if (!placesObjects[elementPart.EntityLabel].Contains(elementPart.GlobalId))
                                                                         {
-                                                                            nPlacementGuids[elementPart.EntityLabel].Add(elementPart.GlobalId);
+                                                                            placesObjects[elementPart.EntityLabel].Add(elementPart.GlobalId);
                                                                         }
                                                                     }
                                                                 }
                                                                 else
                                                                 {
-                                                                    if (!nPlacementWithProjectElements.ContainsKey(elementPart.GlobalId))
+                                                                    if (!placements.ContainsKey(elementPart.GlobalId))
                                                                     {
-                                                                        nPlacementWithProjectElements.Add(elementPart.GlobalId, null);
+                                                                        placements.Add(elementPart.GlobalId, null);
                                                                     }
 
-                                                                    if (!nPlacementGuids.ContainsKey(elementPart.EntityLabel))
+                                                                    if (!placesObjects.ContainsKey(elementPart.EntityLabel))
                                                                     {
-                                                                        nPlacementGuids.Add(elementPart.EntityLabel, new List<IfcGloballyUniqueId>());
+                                                                        placesObjects.Add(elementPart.EntityLabel, new List<IfcGloballyUniqueId>());
                                                                     }
 
-                                                                    if (!nPlacementGuids[elementPart.EntityLabel].Contains(elementPart.GlobalId))
+                                                                    if (!placesObjects[elementPart.EntityLabel].Contains(elementPart.GlobalId))
                                                                     {
-                                                                        nPlacementGuids[elementPart.EntityLabel].Add(elementPart.GlobalId);
+                                                                        placesObjects[elementPart.EntityLabel].Add(elementPart.GlobalId);
                                                                     }
                                                                 }
                                                             }
@@ -298,7 +289,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                                 // present.
                                                                 if (((IfcObjectDefinition)elementPart).HasAssociations != null)
                                                                 {
-                                                                    GetPsetCustomBuiltInStringPropertys(elementPart);
+                                                                    Setmat(elementPart);
                                                                 }
                                                             }
                                                             catch (Exception ex)
@@ -312,12 +303,12 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                             {
                                                                 if (((IfcObject)elementPart).IsDefinedBy != null)
                                                                 {
-                                                                    GetIfcTypePropertyDefinition(elementPart);
+                                                                    Settype(elementPart);
                                                                 }
                                                             }
                                                             catch (Exception ex)
                                                             {
-                                                                log += "'" + elementPart.GlobalId.ToString() + " ERROR GetIfcTypePropertyDefinition: " + Environment.NewLine;
+                                                                log += "'" + elementPart.GlobalId.ToString() + " ERROR Settype: " + Environment.NewLine;
                                                                 log += ex.GetType().ToString() + Environment.NewLine + ex.Message + Environment.NewLine;
                                                             }
 
@@ -325,11 +316,11 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                             {
                                                                 if (((IfcProduct)elementPart).Representation != null)
                                                                 {
-                                                                    // GetIfcShape and GetIfcShapeCS are both called for
+                                                                    // CollectElementProfile and Setlayer are both called for
                                                                     // the same representation. Each is guarded on its
                                                                     // own, so one shape path failing does not stop the
                                                                     // other. Both log under the same label.
-                                                                    GetIfcShape(elementPart);
+                                                                    CollectElementProfile(elementPart);
                                                                 }
                                                             }
                                                             catch (Exception ex)
@@ -343,7 +334,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                             {
                                                                 if (((IfcProduct)elementPart).Representation != null)
                                                                 {
-                                                                    GetIfcShapeCS(elementPart);
+                                                                    Setlayer(elementPart);
                                                                 }
                                                             }
                                                             catch (Exception ex)
@@ -360,7 +351,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                                 // relation, separate from its shape.
                                                                 if (elementPart.HasCoverings != null)
                                                                 {
-                                                                    GetIfcCoverings(elementPart);
+                                                                    CollectElementCovering(elementPart);
                                                                 }
                                                             }
                                                             catch (Exception ex)
@@ -410,7 +401,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                     // Fasteners are left out of this step.
                                                     if (!(oo is IfcFastener))
                                                     {
-                                                        nPairBool.Add(oo.GlobalId, true);
+                                                        errors.Add(oo.GlobalId, true);
                                                     }
                                                 }
 
@@ -433,48 +424,48 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                         if (IfcValidElement(element))
                         {
 
-                            if (!nPairElements.ContainsKey(element.GlobalId))
+                            if (!parts.ContainsKey(element.GlobalId))
                             {
 
-                                if (!nPairContainers.ContainsKey(element.GlobalId))
+                                if (!partsRelAggregates.ContainsKey(element.GlobalId))
                                 {
                                     // The parent of a standalone element is set to its own
-                                    // GlobalId. Code reading nPairContainers cannot tell a
+                                    // GlobalId. Code reading partsRelAggregates cannot tell a
                                     // standalone element from a part just by seeing a missing
                                     // entry.
-                                    nPairContainers.Add(element.GlobalId, element.GlobalId);
+                                    partsRelAggregates.Add(element.GlobalId, element.GlobalId);
                                 }
 
-                                if (!nContainerContents.ContainsKey(element.GlobalId))
+                                if (!assemblyParts.ContainsKey(element.GlobalId))
                                 {
-                                    nContainerContents.Add(element.GlobalId, new List<IfcGloballyUniqueId>());
+                                    assemblyParts.Add(element.GlobalId, new List<IfcGloballyUniqueId>());
                                 }
 
-                                if (!nContainerContents[element.GlobalId].Contains(element.GlobalId))
+                                if (!assemblyParts[element.GlobalId].Contains(element.GlobalId))
                                 {
-                                    nContainerContents[element.GlobalId].Add(element.GlobalId);
+                                    assemblyParts[element.GlobalId].Add(element.GlobalId);
                                 }
 
-                                if (!nPairElements.ContainsKey(element.GlobalId))
+                                if (!parts.ContainsKey(element.GlobalId))
                                 {
-                                    nPairElements.Add(element.GlobalId, element);
+                                    parts.Add(element.GlobalId, element);
                                 }
 
-                                if (!nParsedElements.ContainsKey(element.GlobalId))
+                                if (!objects.ContainsKey(element.GlobalId))
                                 {
-                                    nParsedElements.Add(element.GlobalId, element);
+                                    objects.Add(element.GlobalId, element);
                                 }
 
-                                if (!nPairBool.ContainsKey(element.GlobalId))
+                                if (!errors.ContainsKey(element.GlobalId))
                                 {
-                                    nPairBool.Add(element.GlobalId, false);
+                                    errors.Add(element.GlobalId, false);
                                 }
 
                                 if (element is IfcBuildingElement)
                                 {
-                                    if (!nPairBuildingElements.ContainsKey(element.GlobalId))
+                                    if (!buildingParts.ContainsKey(element.GlobalId))
                                     {
-                                        nPairBuildingElements.Add(element.GlobalId, (IfcBuildingElement)element);
+                                        buildingParts.Add(element.GlobalId, (IfcBuildingElement)element);
                                     }
                                 }
 
@@ -486,13 +477,13 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 // is flagged, and its data is not collected a second time.
                                 log += "'" + element.GlobalId.ToString() + " *****Something is wrong, object is part of two aggregations'" + Environment.NewLine;
 
-                                if (!nPairBool.ContainsKey(element.GlobalId))
+                                if (!errors.ContainsKey(element.GlobalId))
                                 {
-                                    nPairBool.Add(element.GlobalId, true);
+                                    errors.Add(element.GlobalId, true);
                                 }
                                 else
                                 {
-                                    nPairBool[element.GlobalId] = true;
+                                    errors[element.GlobalId] = true;
                                 }
                             }
                         }
@@ -500,9 +491,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                         // The flag is read directly here. For an element that failed
                         // IfcValidElement, this lookup depends on some earlier pass having added a
                         // flag for it.
-                        if (nPairBool[element.GlobalId] == false)
+                        if (errors[element.GlobalId] == false)
                         {
-                            if (nPairElements.ContainsKey(element.GlobalId))
+                            if (parts.ContainsKey(element.GlobalId))
                             {
                                 // From this point the standalone element goes through the same
                                 // collectors as an aggregated part, with the same error handling
@@ -512,13 +503,13 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 {
                                     if (((IfcObject)elementPart).IsDefinedByProperties != null)
                                     {
-                                        GetIfcPropertys(elementPart);
+                                        ReadProperties(elementPart);
                                     }
                                 }
                                 catch (Exception ex)
                                 {
 
-                                    log += "'" + elementPart.GlobalId.ToString() + " ERROR GetIfcPropertys: '" + Environment.NewLine;
+                                    log += "'" + elementPart.GlobalId.ToString() + " ERROR ReadProperties: '" + Environment.NewLine;
                                     log += ex.GetType().ToString() + Environment.NewLine + ex.Message + Environment.NewLine;
                                 }
 
@@ -528,54 +519,54 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                     {
                                         if (((IfcProduct)elementPart).ObjectPlacement is IfcLocalPlacement)
                                         {
-                                            if (!nPlacementWithProjectElements.ContainsKey(elementPart.GlobalId))
+                                            if (!placements.ContainsKey(elementPart.GlobalId))
                                             {
-                                                nPlacementWithProjectElements.Add(elementPart.GlobalId, (IfcLocalPlacement)((IfcProduct)elementPart).ObjectPlacement);
+                                                placements.Add(elementPart.GlobalId, (IfcLocalPlacement)((IfcProduct)elementPart).ObjectPlacement);
                                             }
 
-                                            if (!nPlacementGuids.ContainsKey(((IfcProduct)elementPart).ObjectPlacement.EntityLabel))
+                                            if (!placesObjects.ContainsKey(((IfcProduct)elementPart).ObjectPlacement.EntityLabel))
                                             {
-                                                nPlacementGuids.Add(((IfcProduct)elementPart).ObjectPlacement.EntityLabel, new List<IfcGloballyUniqueId>());
+                                                placesObjects.Add(((IfcProduct)elementPart).ObjectPlacement.EntityLabel, new List<IfcGloballyUniqueId>());
                                             }
 
-                                            if (!nPlacementGuids[((IfcProduct)elementPart).ObjectPlacement.EntityLabel].Contains(elementPart.GlobalId))
+                                            if (!placesObjects[((IfcProduct)elementPart).ObjectPlacement.EntityLabel].Contains(elementPart.GlobalId))
                                             {
-                                                nPlacementGuids[((IfcProduct)elementPart).ObjectPlacement.EntityLabel].Add(elementPart.GlobalId);
+                                                placesObjects[((IfcProduct)elementPart).ObjectPlacement.EntityLabel].Add(elementPart.GlobalId);
                                             }
                                         }
                                         else
                                         {
-                                            if (!nPlacementWithProjectElements.ContainsKey(elementPart.GlobalId))
+                                            if (!placements.ContainsKey(elementPart.GlobalId))
                                             {
-                                                nPlacementWithProjectElements.Add(elementPart.GlobalId, null);
+                                                placements.Add(elementPart.GlobalId, null);
                                             }
 
-                                            if (!nPlacementGuids.ContainsKey(elementPart.EntityLabel))
+                                            if (!placesObjects.ContainsKey(elementPart.EntityLabel))
                                             {
-                                                nPlacementGuids.Add(elementPart.EntityLabel, new List<IfcGloballyUniqueId>());
+                                                placesObjects.Add(elementPart.EntityLabel, new List<IfcGloballyUniqueId>());
                                             }
 
-                                            if (!nPlacementGuids[elementPart.EntityLabel].Contains(elementPart.GlobalId))
+                                            if (!placesObjects[elementPart.EntityLabel].Contains(elementPart.GlobalId))
                                             {
-                                                nPlacementGuids[elementPart.EntityLabel].Add(elementPart.GlobalId);
+                                                placesObjects[elementPart.EntityLabel].Add(elementPart.GlobalId);
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        if (!nPlacementWithProjectElements.ContainsKey(elementPart.GlobalId))
+                                        if (!placements.ContainsKey(elementPart.GlobalId))
                                         {
-                                            nPlacementWithProjectElements.Add(elementPart.GlobalId, null);
+                                            placements.Add(elementPart.GlobalId, null);
                                         }
 
-                                        if (!nPlacementGuids.ContainsKey(elementPart.EntityLabel))
+                                        if (!placesObjects.ContainsKey(elementPart.EntityLabel))
                                         {
-                                            nPlacementGuids.Add(elementPart.EntityLabel, new List<IfcGloballyUniqueId>());
+                                            placesObjects.Add(elementPart.EntityLabel, new List<IfcGloballyUniqueId>());
                                         }
 
-                                        if (!nPlacementGuids[elementPart.EntityLabel].Contains(elementPart.GlobalId))
+                                        if (!placesObjects[elementPart.EntityLabel].Contains(elementPart.GlobalId))
                                         {
-                                            nPlacementGuids[elementPart.EntityLabel].Add(elementPart.GlobalId);
+                                            placesObjects[elementPart.EntityLabel].Add(elementPart.GlobalId);
                                         }
                                     }
                                 }
@@ -594,7 +585,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 {
                                     if (((IfcObjectDefinition)elementPart).HasAssociations != null)
                                     {
-                                        GetPsetCustomBuiltInStringPropertys(elementPart);
+                                        Setmat(elementPart);
                                     }
                                 }
                                 catch (Exception ex)
@@ -608,12 +599,12 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 {
                                     if (((IfcObject)elementPart).IsDefinedBy != null)
                                     {
-                                        GetIfcTypePropertyDefinition(elementPart);
+                                        Settype(elementPart);
                                     }
                                 }
                                 catch (Exception ex)
                                 {
-                                    log += "'" + elementPart.GlobalId.ToString() + " ERROR GetIfcTypePropertyDefinition: " + Environment.NewLine;
+                                    log += "'" + elementPart.GlobalId.ToString() + " ERROR Settype: " + Environment.NewLine;
                                     log += ex.GetType().ToString() + Environment.NewLine + ex.Message + Environment.NewLine;
                                 }
 
@@ -621,7 +612,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 {
                                     if (((IfcProduct)elementPart).Representation != null)
                                     {
-                                        GetIfcShape(elementPart);
+                                        CollectElementProfile(elementPart);
                                     }
                                 }
                                 catch (Exception ex)
@@ -635,7 +626,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 {
                                     if (((IfcProduct)elementPart).Representation != null)
                                     {
-                                        GetIfcShapeCS(elementPart);
+                                        Setlayer(elementPart);
                                     }
                                 }
                                 catch (Exception ex)
@@ -649,7 +640,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 {
                                     if (elementPart.HasCoverings != null)
                                     {
-                                        GetIfcCoverings(elementPart);
+                                        CollectElementCovering(elementPart);
                                     }
                                 }
                                 catch (Exception ex)
@@ -691,6 +682,17 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                 }
             }
 
+        }
+
+        /// <summary>
+        /// The elements parsed as parts: element components (fasteners, accessories) and openings
+        /// carry no part of their own and are not parsed.
+        /// </summary>
+        private bool IfcValidElement(IfcElement element)
+        {
+            return element != null
+                && !(element is Xbim.Ifc2x3.SharedComponentElements.IfcElementComponent)
+                && !(element is IfcFeatureElementSubtraction);
         }
     }
 }

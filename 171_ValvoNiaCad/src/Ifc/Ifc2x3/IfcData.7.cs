@@ -5,7 +5,6 @@ using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.SharedBldgElements;
-using Xbim.Ifc2x3.SharedBldgServiceElements;
 using Xbim.Ifc2x3.UtilityResource;
 using Xbim.IO;
 using Xbim.XbimExtensions;
@@ -15,7 +14,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static ValvoNia.Cad.Macro.MacroManager;
+using ValvoNia.Cad.Macro.MacroManager;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {
@@ -44,9 +43,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             // The per-element entry is created even when no relation matches, so afterwards the
             // GlobalId is always present for a non-null element with a property relation
             // collection.
-            if (!ape.ContainsKey(globalId))
+            if (!properties.ContainsKey(globalId))
             {
-                ape.Add(globalId, new Dictionary<string, Dictionary<string, IfcValue>>());
+                properties.Add(globalId, new Dictionary<string, Dictionary<string, IfcValue>>());
             }
 
             foreach (IfcRelDefinesByProperties relation in ifcObject.IsDefinedByProperties)
@@ -89,9 +88,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                     // below can assume the key exists whenever setName is non-empty.
                     if (!string.IsNullOrEmpty(setName))
                     {
-                        if (!ape[globalId].ContainsKey(setName))
+                        if (!properties[globalId].ContainsKey(setName))
                         {
-                            ape[globalId].Add(setName, new Dictionary<string, IfcValue>());
+                            properties[globalId].Add(setName, new Dictionary<string, IfcValue>());
                         }
                     }
 
@@ -99,9 +98,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                     // whatever its set name. The first set read wins when two sets share a
                     // property name: a later duplicate is dropped because of the ContainsKey
                     // checks, not overwritten.
-                    if (!ape[globalId].ContainsKey(string.Empty))
+                    if (!properties[globalId].ContainsKey(string.Empty))
                     {
-                        ape[globalId].Add(string.Empty, new Dictionary<string, IfcValue>());
+                        properties[globalId].Add(string.Empty, new Dictionary<string, IfcValue>());
                     }
 
                     if (definition is IfcPropertySet)
@@ -119,15 +118,15 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                                 if (!string.IsNullOrEmpty(setName))
                                 {
-                                    if (!ape[globalId][setName].ContainsKey(singleValue.Name))
+                                    if (!properties[globalId][setName].ContainsKey(singleValue.Name))
                                     {
-                                        ape[globalId][setName].Add(singleValue.Name, singleValue.NominalValue);
+                                        properties[globalId][setName].Add(singleValue.Name, singleValue.NominalValue);
                                     }
                                 }
 
-                                if (!ape[globalId][string.Empty].ContainsKey(singleValue.Name))
+                                if (!properties[globalId][string.Empty].ContainsKey(singleValue.Name))
                                 {
-                                    ape[globalId][string.Empty].Add(singleValue.Name, singleValue.NominalValue);
+                                    properties[globalId][string.Empty].Add(singleValue.Name, singleValue.NominalValue);
                                 }
                             }
                             else if (simpleProperty is IfcPropertyListValue)
@@ -147,15 +146,15 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 {
                                     if (!string.IsNullOrEmpty(setName))
                                     {
-                                        if (!ape[globalId][setName].ContainsKey(listValue.Name))
+                                        if (!properties[globalId][setName].ContainsKey(listValue.Name))
                                         {
-                                            ape[globalId][setName].Add(listValue.Name, listValue.ListValues[0]);
+                                            properties[globalId][setName].Add(listValue.Name, listValue.ListValues[0]);
                                         }
                                     }
 
-                                    if (!ape[globalId][string.Empty].ContainsKey(listValue.Name))
+                                    if (!properties[globalId][string.Empty].ContainsKey(listValue.Name))
                                     {
-                                        ape[globalId][string.Empty].Add(listValue.Name, listValue.ListValues[0]);
+                                        properties[globalId][string.Empty].Add(listValue.Name, listValue.ListValues[0]);
                                     }
                                 }
                                 else
@@ -169,15 +168,15 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                             // list "Finish" becomes three keys ending in 0, 1 and
                                             // 2. A one-value list uses the bare name, so callers
                                             // should look up both forms.
-                                            if (!ape[globalId][setName].ContainsKey($"{listValue.Name}{jm.fwd(37474)}{index}"))
+                                            if (!properties[globalId][setName].ContainsKey($"{listValue.Name}{jm.fwd(37474)}{index}"))
                                             {
-                                                ape[globalId][setName].Add($"{listValue.Name}{jm.fwd(37474)}{index}", listValue.ListValues[index]);
+                                                properties[globalId][setName].Add($"{listValue.Name}{jm.fwd(37474)}{index}", listValue.ListValues[index]);
                                             }
                                         }
 
-                                        if (!ape[globalId][string.Empty].ContainsKey($"{listValue.Name}{jm.fwd(37474)}{index}"))
+                                        if (!properties[globalId][string.Empty].ContainsKey($"{listValue.Name}{jm.fwd(37474)}{index}"))
                                         {
-                                            ape[globalId][string.Empty].Add($"{listValue.Name}{jm.fwd(37474)}{index}", listValue.ListValues[index]);
+                                            properties[globalId][string.Empty].Add($"{listValue.Name}{jm.fwd(37474)}{index}", listValue.ListValues[index]);
                                         }
                                     }
                                 }
@@ -196,15 +195,15 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 {
                                     if (!string.IsNullOrEmpty(setName))
                                     {
-                                        if (!ape[globalId][setName].ContainsKey(enumeratedValue.Name))
+                                        if (!properties[globalId][setName].ContainsKey(enumeratedValue.Name))
                                         {
-                                            ape[globalId][setName].Add(enumeratedValue.Name, enumeratedValue.EnumerationValues[0]);
+                                            properties[globalId][setName].Add(enumeratedValue.Name, enumeratedValue.EnumerationValues[0]);
                                         }
                                     }
 
-                                    if (!ape[globalId][string.Empty].ContainsKey(enumeratedValue.Name))
+                                    if (!properties[globalId][string.Empty].ContainsKey(enumeratedValue.Name))
                                     {
-                                        ape[globalId][string.Empty].Add(enumeratedValue.Name, enumeratedValue.EnumerationValues[0]);
+                                        properties[globalId][string.Empty].Add(enumeratedValue.Name, enumeratedValue.EnumerationValues[0]);
                                     }
                                 }
                                 else
@@ -216,15 +215,15 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                             // Enumerated values with several entries use the same
                                             // name-separator-index keys as list values, so both
                                             // kinds of property are read back the same way.
-                                            if (!ape[globalId][setName].ContainsKey($"{enumeratedValue.Name}{jm.fwd(37474)}{index}"))
+                                            if (!properties[globalId][setName].ContainsKey($"{enumeratedValue.Name}{jm.fwd(37474)}{index}"))
                                             {
-                                                ape[globalId][setName].Add($"{enumeratedValue.Name}{jm.fwd(37474)}{index}", enumeratedValue.EnumerationValues[index]);
+                                                properties[globalId][setName].Add($"{enumeratedValue.Name}{jm.fwd(37474)}{index}", enumeratedValue.EnumerationValues[index]);
                                             }
                                         }
 
-                                        if (!ape[globalId][string.Empty].ContainsKey($"{enumeratedValue.Name}{jm.fwd(37474)}{index}"))
+                                        if (!properties[globalId][string.Empty].ContainsKey($"{enumeratedValue.Name}{jm.fwd(37474)}{index}"))
                                         {
-                                            ape[globalId][string.Empty].Add($"{enumeratedValue.Name}{jm.fwd(37474)}{index}", enumeratedValue.EnumerationValues[index]);
+                                            properties[globalId][string.Empty].Add($"{enumeratedValue.Name}{jm.fwd(37474)}{index}", enumeratedValue.EnumerationValues[index]);
                                         }
                                     }
                                 }
@@ -242,60 +241,60 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                             {
                                 if (!string.IsNullOrEmpty(setName))
                                 {
-                                    if (!ape[globalId][setName].ContainsKey(quantity.Name))
+                                    if (!properties[globalId][setName].ContainsKey(quantity.Name))
                                     {
-                                        ape[globalId][setName].Add(quantity.Name, ((IfcQuantityLength)quantity).LengthValue);
+                                        properties[globalId][setName].Add(quantity.Name, ((IfcQuantityLength)quantity).LengthValue);
                                     }
                                 }
 
-                                if (!ape[globalId][string.Empty].ContainsKey(quantity.Name))
+                                if (!properties[globalId][string.Empty].ContainsKey(quantity.Name))
                                 {
-                                    ape[globalId][string.Empty].Add(quantity.Name, ((IfcQuantityLength)quantity).LengthValue);
+                                    properties[globalId][string.Empty].Add(quantity.Name, ((IfcQuantityLength)quantity).LengthValue);
                                 }
                             }
                             else if (quantity is IfcQuantityArea)
                             {
                                 if (!string.IsNullOrEmpty(setName))
                                 {
-                                    if (!ape[globalId][setName].ContainsKey(quantity.Name))
+                                    if (!properties[globalId][setName].ContainsKey(quantity.Name))
                                     {
-                                        ape[globalId][setName].Add(quantity.Name, ((IfcQuantityArea)quantity).AreaValue);
+                                        properties[globalId][setName].Add(quantity.Name, ((IfcQuantityArea)quantity).AreaValue);
                                     }
                                 }
 
-                                if (!ape[globalId][string.Empty].ContainsKey(quantity.Name))
+                                if (!properties[globalId][string.Empty].ContainsKey(quantity.Name))
                                 {
-                                    ape[globalId][string.Empty].Add(quantity.Name, ((IfcQuantityArea)quantity).AreaValue);
+                                    properties[globalId][string.Empty].Add(quantity.Name, ((IfcQuantityArea)quantity).AreaValue);
                                 }
                             }
                             else if (quantity is IfcQuantityVolume)
                             {
                                 if (!string.IsNullOrEmpty(setName))
                                 {
-                                    if (!ape[globalId][setName].ContainsKey(quantity.Name))
+                                    if (!properties[globalId][setName].ContainsKey(quantity.Name))
                                     {
-                                        ape[globalId][setName].Add(quantity.Name, ((IfcQuantityVolume)quantity).VolumeValue);
+                                        properties[globalId][setName].Add(quantity.Name, ((IfcQuantityVolume)quantity).VolumeValue);
                                     }
                                 }
 
-                                if (!ape[globalId][string.Empty].ContainsKey(quantity.Name))
+                                if (!properties[globalId][string.Empty].ContainsKey(quantity.Name))
                                 {
-                                    ape[globalId][string.Empty].Add(quantity.Name, ((IfcQuantityVolume)quantity).VolumeValue);
+                                    properties[globalId][string.Empty].Add(quantity.Name, ((IfcQuantityVolume)quantity).VolumeValue);
                                 }
                             }
                             else if (quantity is IfcQuantityWeight)
                             {
                                 if (!string.IsNullOrEmpty(setName))
                                 {
-                                    if (!ape[globalId][setName].ContainsKey(quantity.Name))
+                                    if (!properties[globalId][setName].ContainsKey(quantity.Name))
                                     {
-                                        ape[globalId][setName].Add(quantity.Name, ((IfcQuantityWeight)quantity).WeightValue);
+                                        properties[globalId][setName].Add(quantity.Name, ((IfcQuantityWeight)quantity).WeightValue);
                                     }
                                 }
 
-                                if (!ape[globalId][string.Empty].ContainsKey(quantity.Name))
+                                if (!properties[globalId][string.Empty].ContainsKey(quantity.Name))
                                 {
-                                    ape[globalId][string.Empty].Add(quantity.Name, ((IfcQuantityWeight)quantity).WeightValue);
+                                    properties[globalId][string.Empty].Add(quantity.Name, ((IfcQuantityWeight)quantity).WeightValue);
                                 }
                             }
                         }
@@ -371,15 +370,15 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 // rule.
                                 if (!string.IsNullOrEmpty(typeSetName))
                                 {
-                                    if (!ape[globalId].ContainsKey(typeSetName))
+                                    if (!properties[globalId].ContainsKey(typeSetName))
                                     {
-                                        ape[globalId].Add(typeSetName, new Dictionary<string, IfcValue>());
+                                        properties[globalId].Add(typeSetName, new Dictionary<string, IfcValue>());
                                     }
                                 }
 
-                                if (!ape[globalId].ContainsKey(string.Empty))
+                                if (!properties[globalId].ContainsKey(string.Empty))
                                 {
-                                    ape[globalId].Add(string.Empty, new Dictionary<string, IfcValue>());
+                                    properties[globalId].Add(string.Empty, new Dictionary<string, IfcValue>());
                                 }
 
                                 if (typeSet is IfcPropertySet)
@@ -399,15 +398,15 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                                         if (!string.IsNullOrEmpty(typeSetName))
                                         {
-                                            if (!ape[globalId][typeSetName].ContainsKey(typeSingleValue.Name))
+                                            if (!properties[globalId][typeSetName].ContainsKey(typeSingleValue.Name))
                                             {
-                                                ape[globalId][typeSetName].Add(typeSingleValue.Name, typeSingleValue.NominalValue);
+                                                properties[globalId][typeSetName].Add(typeSingleValue.Name, typeSingleValue.NominalValue);
                                             }
                                         }
 
-                                        if (!ape[globalId][string.Empty].ContainsKey(typeSingleValue.Name))
+                                        if (!properties[globalId][string.Empty].ContainsKey(typeSingleValue.Name))
                                         {
-                                            ape[globalId][string.Empty].Add(typeSingleValue.Name, typeSingleValue.NominalValue);
+                                            properties[globalId][string.Empty].Add(typeSingleValue.Name, typeSingleValue.NominalValue);
                                         }
                                     }
                                 }

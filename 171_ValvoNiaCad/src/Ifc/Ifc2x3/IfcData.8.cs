@@ -1,4 +1,3 @@
-using Xbim.Ifc2x3.ExternalReferenceResource;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.PresentationOrganizationResource;
@@ -16,7 +15,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
     internal partial class IfcData : Cad.Ifc.IfcData
     {
         /// <summary>
-        /// Caches the material of e in apf, keyed by GlobalId. Only a relation whose
+        /// Caches the material of e in materials, keyed by GlobalId. Only a relation whose
         /// RelatingMaterial is a single IfcMaterial is stored; layer sets and lists leave e without
         /// an entry, so a later call scans its associations again.
         /// </summary>
@@ -26,9 +25,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             {
                 if (e.HasAssociations != null)
                 {
-                    // An element already in apf is skipped, so only the first material found for
+                    // An element already in materials is skipped, so only the first material found for
                     // it ever counts.
-                    if (!apf.ContainsKey(e.GlobalId))
+                    if (!materials.ContainsKey(e.GlobalId))
                     {
                         foreach (var ass in e.HasAssociations)
                         {
@@ -53,9 +52,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                         // The key may have been added by an earlier
                                                         // association during this same loop, and Add would
                                                         // throw on a duplicate key.
-                                                        if (!apf.ContainsKey(e.GlobalId))
+                                                        if (!materials.ContainsKey(e.GlobalId))
                                                         {
-                                                            apf.Add(e.GlobalId, m);
+                                                            materials.Add(e.GlobalId, m);
                                                         }
                                                     }
                                                     break;
@@ -71,7 +70,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             }
         }
         /// <summary>
-        /// Caches the element type of e in apg from its first IfcRelDefinesByType relation that
+        /// Caches the element type of e in elementTypes from its first IfcRelDefinesByType relation that
         /// lists e.
         /// </summary>
         private void Settype(ifc.ProductExtension.IfcElement e)
@@ -80,7 +79,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             {
                 if (e.IsDefinedBy != null)
                 {
-                    if (!apg.ContainsKey(e.GlobalId))
+                    if (!elementTypes.ContainsKey(e.GlobalId))
                     {
                         foreach (var ass in e.IsDefinedBy)
                         {
@@ -96,12 +95,12 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                             {
                                                 if (o.GlobalId == e.GlobalId)
                                                 {
-                                                    if (!apg.ContainsKey(e.GlobalId))
+                                                    if (!elementTypes.ContainsKey(e.GlobalId))
                                                     {
                                                         // The cast throws if RelatingType is an
                                                         // IfcTypeObject that is not an IfcElementType, which
                                                         // stops the caching for e.
-                                                        apg.Add(e.GlobalId, (ifc.ProductExtension.IfcElementType)ref2.RelatingType);
+                                                        elementTypes.Add(e.GlobalId, (ifc.ProductExtension.IfcElementType)ref2.RelatingType);
                                                     }
                                                     break;
                                                 }
@@ -117,7 +116,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
         }
 
         /// <summary>
-        /// Caches in aph the presentation layer that holds the first shape representation of e.
+        /// Caches in layers the presentation layer that holds the first shape representation of e.
         /// </summary>
         private void Setlayer(ifc.ProductExtension.IfcElement e)
         {
@@ -125,7 +124,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             {
                 if (e.Representation != null)
                 {
-                    if (!aph.ContainsKey(e.GlobalId))
+                    if (!layers.ContainsKey(e.GlobalId))
                     {
                         if (e.Representation is IfcProductDefinitionShape pd)
                         {
@@ -154,9 +153,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                     {
                                                         if (ii.EntityLabel == r.EntityLabel)
                                                         {
-                                                            if (!aph.ContainsKey(e.GlobalId))
+                                                            if (!layers.ContainsKey(e.GlobalId))
                                                             {
-                                                                aph.Add(e.GlobalId, l);
+                                                                layers.Add(e.GlobalId, l);
                                                             }
                                                             // This break leaves only the item loop, so further
                                                             // layers are scanned; the ContainsKey check above

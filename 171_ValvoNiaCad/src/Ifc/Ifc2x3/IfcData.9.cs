@@ -2,8 +2,8 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
   internal partial class IfcData : ValvoNia.Cad.Ifc.IfcData {
 
     /// <summary>
-    /// Records the cross-section profile of an element's extruded geometry in apk and its shape
-    /// representation in api, both keyed by GlobalId. A key in apk marks the element as finished,
+    /// Records the cross-section profile of an element's extruded geometry in profiles and its shape
+    /// representation in geometries, both keyed by GlobalId. A key in profiles marks the element as finished,
     /// and its value may be null when only a faceted BREP was found.
     /// </summary>
     private void CollectElementProfile(Xbim.Ifc2x3.ProductExtension.IfcElement element) {
@@ -11,10 +11,10 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
       else {
         if (element.Representation == null) { }
         else {
-          // Repeated calls for the same element return at once because apk already holds its
-          // GlobalId. An element whose first pass stored nothing in apk is scanned again on a
+          // Repeated calls for the same element return at once because profiles already holds its
+          // GlobalId. An element whose first pass stored nothing in profiles is scanned again on a
           // later call.
-          if (apk.ContainsKey(element.GlobalId)) { }
+          if (profiles.ContainsKey(element.GlobalId)) { }
           else {
             if (element.Representation is Xbim.Ifc2x3.RepresentationResource.IfcProductDefinitionShape) {
               Xbim.Ifc2x3.RepresentationResource.IfcProductDefinitionShape productShape = (Xbim.Ifc2x3.RepresentationResource.IfcProductDefinitionShape)element.Representation;
@@ -31,20 +31,20 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                         if (item is Xbim.Ifc2x3.GeometricModelResource.IfcExtrudedAreaSolid) {
                           Xbim.Ifc2x3.GeometricModelResource.IfcExtrudedAreaSolid extrudedSolid = (Xbim.Ifc2x3.GeometricModelResource.IfcExtrudedAreaSolid)item;
                           if (extrudedSolid.SweptArea != null) {
-                            if (api.ContainsKey(element.GlobalId)) { }
+                            if (geometries.ContainsKey(element.GlobalId)) { }
                             else {
                               // The cast cannot fail, because the representation was checked to be
                               // an IfcShapeRepresentation above. The first representation that
-                              // reaches any branch is the one kept in api.
-                              api.Add(element.GlobalId, (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)representation);
+                              // reaches any branch is the one kept in geometries.
+                              geometries.Add(element.GlobalId, (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)representation);
                             }
-                            if (apk.ContainsKey(element.GlobalId)) {
+                            if (profiles.ContainsKey(element.GlobalId)) {
                               break;
                             }
                             else {
                               // The first extruded solid with a profile wins. Later items in this
                               // representation are skipped by the break.
-                              apk.Add(element.GlobalId, extrudedSolid.SweptArea);
+                              profiles.Add(element.GlobalId, extrudedSolid.SweptArea);
                               break;
                             }
                           }
@@ -57,18 +57,18 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                         else {
                           if (item is Xbim.Ifc2x3.GeometricModelResource.IfcFacetedBrep) {
                             log += "Unable to parse IFC Representation for  GlobalId = " + element.GlobalId.ToString() + "!IFc Faceted BREP not handled. Unable to extrude to handle finding element faces." + System.Environment.NewLine;
-                            if (api.ContainsKey(element.GlobalId)) { }
+                            if (geometries.ContainsKey(element.GlobalId)) { }
                             else {
-                              api.Add(element.GlobalId, (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)representation);
+                              geometries.Add(element.GlobalId, (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)representation);
                             }
-                            if (apk.ContainsKey(element.GlobalId)) {
+                            if (profiles.ContainsKey(element.GlobalId)) {
                               break;
                             }
                             else {
                               // A null profile is stored on purpose, so the element counts as
-                              // handled and is not rescanned. Consumers of apk must expect null
+                              // handled and is not rescanned. Consumers of profiles must expect null
                               // values.
-                              apk.Add(element.GlobalId, null);
+                              profiles.Add(element.GlobalId, null);
                               break;
                             }
                           }
@@ -93,16 +93,16 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                   }
                                   // A solid found with a null profile still ends the search. The
                                   // break below then fires without a log entry, and nothing is
-                                  // stored in apk, so the element stays open for a later call.
+                                  // stored in profiles, so the element stays open for a later call.
                                   if (operandSolid != null) {
                                     if (operandSolid.SweptArea != null) {
-                                      if (api.ContainsKey(element.GlobalId)) { }
+                                      if (geometries.ContainsKey(element.GlobalId)) { }
                                       else {
-                                        api.Add(element.GlobalId, (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)representation);
+                                        geometries.Add(element.GlobalId, (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)representation);
                                       }
-                                      if (apk.ContainsKey(element.GlobalId)) { }
+                                      if (profiles.ContainsKey(element.GlobalId)) { }
                                       else {
-                                        apk.Add(element.GlobalId, operandSolid.SweptArea);
+                                        profiles.Add(element.GlobalId, operandSolid.SweptArea);
                                       }
                                     }
                                     searching = false;
@@ -116,9 +116,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                         booleanResult = (Xbim.Ifc2x3.GeometricModelResource.IfcBooleanResult)booleanResult.SecondOperand;
                                       }
                                       else {
-                                        if (api.ContainsKey(element.GlobalId)) { }
+                                        if (geometries.ContainsKey(element.GlobalId)) { }
                                         else {
-                                          api.Add(element.GlobalId, (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)representation);
+                                          geometries.Add(element.GlobalId, (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)representation);
                                         }
                                         searching = false;
                                         log += "Unable to parse IFC Representation for  GlobalId = " + element.GlobalId.ToString() + "!IFc Boolean Result Not Constructed correctly. Unable to extrude to handle finding element faces." + System.Environment.NewLine;
@@ -136,10 +136,10 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                 break;
                               }
                               // Reached when no extruded solid was found in the boolean tree. The
-                              // representation is still kept in api, but apk gets no entry.
-                              if (api.ContainsKey(element.GlobalId)) { }
+                              // representation is still kept in geometries, but profiles gets no entry.
+                              if (geometries.ContainsKey(element.GlobalId)) { }
                               else {
-                                api.Add(element.GlobalId, (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)representation);
+                                geometries.Add(element.GlobalId, (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)representation);
                               }
                               log += "Unable to parse IFC Representation for  GlobalId = " + element.GlobalId.ToString() + "!Boolean Swept Profile is Null to handle finding element faces." + System.Environment.NewLine;
                               break;
@@ -153,17 +153,17 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                     // mapping sources fall through to the log entry below and the
                                     // loop goes on to the next item.
                                     if (mappedItem.MappingSource.MappedRepresentation is Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation) {
-                                      if (api.ContainsKey(element.GlobalId)) { }
+                                      if (geometries.ContainsKey(element.GlobalId)) { }
                                       else {
-                                        api.Add(element.GlobalId, (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)representation);
+                                        geometries.Add(element.GlobalId, (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)representation);
                                       }
-                                      if (api.ContainsKey(element.GlobalId)) {
-                                        // The mapped representation replaces whatever api held for
+                                      if (geometries.ContainsKey(element.GlobalId)) {
+                                        // The mapped representation replaces whatever geometries held for
                                         // this element, including an entry stored from an earlier
                                         // representation. The stored value therefore points to the
                                         // shared mapped geometry rather than the element's own
                                         // representation.
-                                        api[element.GlobalId] = (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)mappedItem.MappingSource.MappedRepresentation;
+                                        geometries[element.GlobalId] = (Xbim.Ifc2x3.RepresentationResource.IfcShapeRepresentation)mappedItem.MappingSource.MappedRepresentation;
                                       }
                                       // With no mapped items, the break below is still taken, and
                                       // nothing is logged for the empty mapping.
@@ -175,11 +175,11 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                               // These breaks leave only the loop over mapped
                                               // items. The break after that loop then ends the
                                               // scan of this representation's items.
-                                              if (apk.ContainsKey(element.GlobalId)) {
+                                              if (profiles.ContainsKey(element.GlobalId)) {
                                                 break;
                                               }
                                               else {
-                                                apk.Add(element.GlobalId, mappedSolid.SweptArea);
+                                                profiles.Add(element.GlobalId, mappedSolid.SweptArea);
                                                 break;
                                               }
                                             }
@@ -190,14 +190,14 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                           else {
                                             if (mappedPart is Xbim.Ifc2x3.GeometricModelResource.IfcFacetedBrep) {
                                               log += "Unable to parse IFC Representation for  GlobalId = " + element.GlobalId.ToString() + "!IFc Faceted BREP not handled. Unable to extrude to handle finding element faces." + System.Environment.NewLine;
-                                              if (apk.ContainsKey(element.GlobalId)) {
+                                              if (profiles.ContainsKey(element.GlobalId)) {
                                                 break;
                                               }
                                               else {
                                                 // The null profile marks the element as handled,
                                                 // matching the faceted BREP case outside the
                                                 // mapping.
-                                                apk.Add(element.GlobalId, null);
+                                                profiles.Add(element.GlobalId, null);
                                                 break;
                                               }
                                             }
@@ -207,7 +207,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                                 Xbim.Ifc2x3.GeometricModelResource.IfcExtrudedAreaSolid mappedOperandSolid = null;
                                                 bool mappedSearching = true;
                                                 // Same descent as for an unmapped boolean result,
-                                                // but api is not touched here because the mapped
+                                                // but geometries is not touched here because the mapped
                                                 // representation was already stored above.
                                                 while (mappedSearching) {
                                                   if (mappedBoolean.FirstOperand != null && mappedBoolean.SecondOperand != null) {
@@ -221,9 +221,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                                     }
                                                     if (mappedOperandSolid != null) {
                                                       if (mappedOperandSolid.SweptArea != null) {
-                                                        if (apk.ContainsKey(element.GlobalId)) { }
+                                                        if (profiles.ContainsKey(element.GlobalId)) { }
                                                         else {
-                                                          apk.Add(element.GlobalId, mappedOperandSolid.SweptArea);
+                                                          profiles.Add(element.GlobalId, mappedOperandSolid.SweptArea);
                                                         }
                                                       }
                                                       mappedSearching = false;
@@ -281,7 +281,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                 // representations, another one may still supply the profile, so
                                 // the item is passed over silently.
                                 bool singleRepresentation = representations != null && representations.Count == 1;
-                                if (!(singleRepresentation) || apk.ContainsKey(element.GlobalId)) {
+                                if (!(singleRepresentation) || profiles.ContainsKey(element.GlobalId)) {
                                   break;
                                 }
                                 log += "Unable to parse IFC Representation for  GlobalId = " + element.GlobalId.ToString() + "!Representation is unknown geometric type to handle finding element faces." + System.Environment.NewLine;
@@ -302,7 +302,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
     }
 
     /// <summary>
-    /// Records in apl the first covering related to the element. Only relations whose relating
+    /// Records in coverings the first covering related to the element. Only relations whose relating
     /// element has this element's GlobalId are used.
     /// </summary>
     private void CollectElementCovering(Xbim.Ifc2x3.ProductExtension.IfcElement element) {
@@ -312,7 +312,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
         else {
           // An element that already has a covering is skipped, so the first covering found is
           // never replaced.
-          if (apl.ContainsKey(element.GlobalId)) { }
+          if (coverings.ContainsKey(element.GlobalId)) { }
           else {
             foreach (Xbim.Ifc2x3.ProductExtension.IfcRelCoversBldgElements coversRelation in element.HasCoverings) {
               if (coversRelation.RelatingBuildingElement == null) { }
@@ -322,14 +322,14 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                   // names a different building element adds nothing.
                   if (coversRelation.RelatingBuildingElement.GlobalId == element.GlobalId) {
                     // Only the first covering of a relation is taken. The loop breaks on its first
-                    // pass either way. Once apl holds the element, later relations reach this
+                    // pass either way. Once coverings holds the element, later relations reach this
                     // check and add nothing more.
                     foreach (Xbim.Ifc2x3.ProductExtension.IfcCovering covering in coversRelation.RelatedCoverings) {
-                      if (apl.ContainsKey(element.GlobalId)) {
+                      if (coverings.ContainsKey(element.GlobalId)) {
                         break;
                       }
                       else {
-                        apl.Add(element.GlobalId, covering);
+                        coverings.Add(element.GlobalId, covering);
                         break;
                       }
                     }

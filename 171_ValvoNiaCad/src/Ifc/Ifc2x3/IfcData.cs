@@ -1,5 +1,4 @@
 using Xbim.IO;
-using Xbim.IO.Parser;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.ActorResource;
 using Xbim.Ifc2x3.MeasureResource;
@@ -612,7 +611,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
         /// </summary>
         internal double ConvertPlaneAngleMeasure(double value)
         {
-            if (this.GetPlaneAngleUnit(null) != null)
+            if (this.GetAngleUnit(null) != null)
             {
                 // A zero angle factor is treated as unset, so the value is left as it is rather
                 // than turned into zero.

@@ -16,7 +16,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
         {
             // A null profile is rejected up front with a localized message, so callers never get a
             // half-filled profile back.
-            if (ifcProfile == null) { throw new ArgumentNullException(StringResources.Get(14194)); }
+            if (ifcProfile == null) { throw new ArgumentNullException(ResourceStrings.Get(14194)); }
             var profile = new ArbitraryClosedProfileDef();
             // An absent outer curve is not an error. The result then keeps whatever OuterCurve the
             // new profile starts with.
@@ -27,7 +27,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
         internal static AsymmetricIShapeProfileDef GetAsymmetricIShapeProfileDef(IfcAsymmetricIShapeProfileDef ifcProfile, IfcData ifc, double precision = 1e-06)
         {
-            if (ifcProfile == null) { throw new ArgumentNullException(StringResources.Get(14011)); }
+            if (ifcProfile == null) { throw new ArgumentNullException(ResourceStrings.Get(14011)); }
             var profile = new AsymmetricIShapeProfileDef();
             // Each value is converted to the model's length unit before it is rounded. The
             // rounding therefore acts on model units, not on the file's units: a 300 mm width in a
@@ -50,7 +50,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
         internal static IShapeProfileDef GetIShapeProfileDef(IfcIShapeProfileDef ifcProfile, IfcData ifc, double precision = 1e-06)
         {
-            if (ifcProfile == null) { throw new ArgumentNullException(StringResources.Get(14056)); }
+            if (ifcProfile == null) { throw new ArgumentNullException(ResourceStrings.Get(14056)); }
             var profile = new IShapeProfileDef();
             profile.OverallWidth = Math.Round(ifc.ConvertLengthMeasure(ifcProfile.OverallWidth), precision);
             profile.WebThickness = Math.Round(ifc.ConvertLengthMeasure(ifcProfile.WebThickness), precision);
@@ -66,7 +66,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
         /// </summary>
         internal static LShapeProfileDef GetLShapeProfileDef(IfcLShapeProfileDef ifcProfile, IfcData ifc, double precision = 1e-06)
         {
-            if (ifcProfile == null) { throw new ArgumentNullException(StringResources.Get(14051)); }
+            if (ifcProfile == null) { throw new ArgumentNullException(ResourceStrings.Get(14051)); }
             var profile = new LShapeProfileDef();
             profile.Depth = Math.Round(ifc.ConvertLengthMeasure(ifcProfile.Depth), precision);
             profile.Thickness = Math.Round(ifc.ConvertLengthMeasure(ifcProfile.Thickness), precision);
@@ -86,7 +86,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
         /// </summary>
         internal static UShapeProfileDef GetUShapeProfileDef(IfcUShapeProfileDef ifcProfile, IfcData ifc, double precision = 1e-06)
         {
-            if (ifcProfile == null) { throw new ArgumentNullException(StringResources.Get(13839)); }
+            if (ifcProfile == null) { throw new ArgumentNullException(ResourceStrings.Get(13839)); }
             var profile = new UShapeProfileDef();
             profile.FlangeWidth = Math.Round(ifc.ConvertLengthMeasure( ifcProfile.FlangeWidth), precision);
             profile.WebThickness = Math.Round(ifc.ConvertLengthMeasure(ifcProfile.WebThickness), precision);
@@ -105,7 +105,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
         /// </summary>
         internal static CShapeProfileDef GetCShapeProfileDef(IfcCShapeProfileDef ifcProfile, IfcData ifc, double precision = 1e-06)
         {
-            if (ifcProfile == null) { throw new ArgumentNullException(StringResources.Get(13850)); }
+            if (ifcProfile == null) { throw new ArgumentNullException(ResourceStrings.Get(13850)); }
             var profile = new CShapeProfileDef();
             profile.WallThickness = Math.Round(ifc.ConvertLengthMeasure(ifcProfile.WallThickness), precision);
             profile.Depth= Math.Round(ifc.ConvertLengthMeasure(ifcProfile.Depth), precision);

@@ -1,13 +1,11 @@
 using Xbim.Ifc2x3;
 using Xbim.Ifc2x3.ActorResource;
-using Xbim.Ifc2x3.ExternalReferenceResource;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.MeasureResource;
 using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.ProductExtension;
-using Xbim.Ifc2x3.ProcessExtension;
 using Xbim.Ifc2x3.QuantityResource;
 using Xbim.Ifc2x3.Kernel;
 using System;

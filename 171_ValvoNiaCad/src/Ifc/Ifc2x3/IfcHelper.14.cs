@@ -12,7 +12,7 @@ using Math = ValvoNia.Base.Tools.Math;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {
-    class IfcHelper
+    partial class IfcHelper
     {
         #region Methods
 

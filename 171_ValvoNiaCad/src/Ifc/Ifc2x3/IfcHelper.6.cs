@@ -1,4 +1,3 @@
-using Xbim.Common.Geometry;
 using Xbim.Ifc2x3.GeometricModelResource;
 using ValvoNia.Cad.Geometry.Modeling.Cad;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;

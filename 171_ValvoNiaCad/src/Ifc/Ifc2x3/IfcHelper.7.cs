@@ -2,8 +2,6 @@ using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.TopologyResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.ProductExtension;
-using Xbim.Ifc2x3.PresentationAppearanceResource;
-using Xbim.Ifc2x3.PresentationDefinitionResource;
 using Xbim.Ifc2x3.RepresentationResource;
 using System;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
@@ -12,7 +10,7 @@ using Math = ValvoNia.Base.Tools.Math;
 
 namespace ValvoNia.Cad.Ifc.Ifc2x3
 {
-  internal class IfcHelper
+  internal partial class IfcHelper
   {
     /// <summary>
     /// Only IfcFacetedBrep input produces a result; any other IfcManifoldSolidBrep subtype falls

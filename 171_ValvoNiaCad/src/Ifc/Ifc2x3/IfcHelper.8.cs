@@ -1,4 +1,3 @@
-using Xbim.Ifc2x3.PresentationAppearanceResource;
 using System;
 
 

@@ -1,4 +1,3 @@
-using Xbim.Common;
 using Xbim.IO;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.MeasureResource;

@@ -1,5 +1,3 @@
-using Xbim.Common;
-using Xbim.Ifc;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometryResource;

@@ -1,19 +1,13 @@
 using Xbim.IO;
-using Xbim.Common;
 using Xbim.Ifc2x3;
 using Xbim.Ifc2x3.SharedComponentElements;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.UtilityResource;
-using Xbim.Ifc2x3.DateTimeResource;
-using Xbim.Ifc2x3.ExternalReferenceResource;
 using Xbim.Ifc2x3.ProductExtension;
-using Xbim.Ifc2x3.ProjectOrderResource;
 using Xbim.Ifc2x3.MeasureResource;
 using Xbim.XbimExtensions;
-using Xbim.Ifc2x3.PresentationAppearanceResource;
 using Xbim.Ifc2x3.QuantityResource;
-using Xbim.Ifc2x3.FacilitiesMgmtDomain;
 using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
@@ -34,7 +28,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
 
 
         /// <summary>
-        /// With no element, this runs once for every element in aoz. Otherwise it reads only that
+        /// With no element, this runs once for every element in assemblies. Otherwise it reads only that
         /// element's own aggregation relations and does not descend into the children it finds.
         /// Nothing runs unless the model has a project.
         /// </summary>
@@ -51,7 +45,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                 // element.
                 try {
                     if (element == null) {
-                        foreach (IfcElement collEle in aoz.Values) {
+                        foreach (IfcElement collEle in assemblies.Values) {
                             ark(collEle);
                         }
                     } else if (element != null) {
@@ -66,7 +60,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                             if (ifcRelDecomposes.RelatedObjects.Count > 0) {
                                                 foreach (IfcObject decomposes in ifcRelDecomposes.RelatedObjects) {
                                                     // Only mechanical fasteners are considered. Any
-                                                    // other related object is ignored and gets no aot
+                                                    // other related object is ignored and gets no errors
                                                     // entry.
                                                     if (decomposes is IfcMechanicalFastener) {
                                                         // A match on either ObjectType or Name is enough.
@@ -92,71 +86,71 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                                             || labelStartsWith(decomposes.Name, "DOL")
                                                             || labelStartsWith(decomposes.ObjectType, "PANEL")
                                                             || labelStartsWith(decomposes.Name, "PANEL")) {
-                                                            // aqn holds the fasteners already taken. A fastener
+                                                            // products holds the fasteners already taken. A fastener
                                                             // met a second time, through another parent or
                                                             // another relation, is not indexed again. Instead it
-                                                            // is logged and flagged true in aot, so its details
+                                                            // is logged and flagged true in errors, so its details
                                                             // are not read twice.
-                                                            if (!(aqn.ContainsKey(decomposes.GlobalId))) {
-                                                                if (!(aqs.ContainsKey(decomposes.GlobalId))) {
+                                                            if (!(products.ContainsKey(decomposes.GlobalId))) {
+                                                                if (!(productsRelAggregates.ContainsKey(decomposes.GlobalId))) {
                                                                     // When a fastener sits under several parents, the
                                                                     // first parent reached is kept here. The
-                                                                    // parent-to-children lists in aqt still gain it only
+                                                                    // parent-to-children lists in assemblyProducts still gain it only
                                                                     // under that first parent, because later encounters
                                                                     // take the else branch.
-                                                                    aqs.Add(decomposes.GlobalId, element.GlobalId);
+                                                                    productsRelAggregates.Add(decomposes.GlobalId, element.GlobalId);
                                                                 }
-                                                                if (!(aqt.ContainsKey(element.GlobalId))) {
-                                                                    aqt.Add(element.GlobalId, new List<IfcGloballyUniqueId>());
+                                                                if (!(assemblyProducts.ContainsKey(element.GlobalId))) {
+                                                                    assemblyProducts.Add(element.GlobalId, new List<IfcGloballyUniqueId>());
                                                                 }
                                                                 // The Contains check keeps each child at most once
                                                                 // in its parent's list, even when the same relation
                                                                 // is listed twice.
-                                                                if (!(aqt[element.GlobalId].Contains(decomposes.GlobalId))) {
-                                                                    aqt[element.GlobalId].Add(decomposes.GlobalId);
+                                                                if (!(assemblyProducts[element.GlobalId].Contains(decomposes.GlobalId))) {
+                                                                    assemblyProducts[element.GlobalId].Add(decomposes.GlobalId);
                                                                 }
-                                                                if (!(aqn.ContainsKey(decomposes.GlobalId))) {
-                                                                    aqn.Add(decomposes.GlobalId, (IfcElement)decomposes);
+                                                                if (!(products.ContainsKey(decomposes.GlobalId))) {
+                                                                    products.Add(decomposes.GlobalId, (IfcElement)decomposes);
                                                                 }
-                                                                if (!(aou.ContainsKey(decomposes.GlobalId))) {
-                                                                    aou.Add(decomposes.GlobalId, decomposes);
+                                                                if (!(objects.ContainsKey(decomposes.GlobalId))) {
+                                                                    objects.Add(decomposes.GlobalId, decomposes);
                                                                 }
-                                                                if (!(aot.ContainsKey(decomposes.GlobalId))) {
-                                                                    // In aot, false means the fastener was just added
+                                                                if (!(errors.ContainsKey(decomposes.GlobalId))) {
+                                                                    // In errors, false means the fastener was just added
                                                                     // and its details still need reading. True means
                                                                     // reading is skipped.
-                                                                    aot.Add(decomposes.GlobalId, false);
+                                                                    errors.Add(decomposes.GlobalId, false);
                                                                 }
                                                             } else {
                                                                 log = log + Environment.NewLine + "ark() !ele.ContainsKey guid: " + decomposes.GlobalId.ToString() + " exists" + Environment.NewLine;
-                                                                if (!(aot.ContainsKey(decomposes.GlobalId))) {
-                                                                    aot.Add(decomposes.GlobalId, true);
+                                                                if (!(errors.ContainsKey(decomposes.GlobalId))) {
+                                                                    errors.Add(decomposes.GlobalId, true);
                                                                 } else {
-                                                                    aot[decomposes.GlobalId] = true;
+                                                                    errors[decomposes.GlobalId] = true;
                                                                 }
                                                             }
                                                         }
                                                         // This block runs for every fastener, matching or
                                                         // not. A fastener that failed the prefix test has no
-                                                        // aot entry yet and is flagged true below, so it is
+                                                        // errors entry yet and is flagged true below, so it is
                                                         // settled on first sight.
-                                                        if (aot.ContainsKey(decomposes.GlobalId)) {
+                                                        if (errors.ContainsKey(decomposes.GlobalId)) {
                                                             // Details are read only while the flag is false. A
                                                             // fastener flagged true by a repeat encounter
                                                             // earlier in the walk is skipped even on its first
                                                             // indexed visit.
-                                                            if (!aot[decomposes.GlobalId]) {
-                                                                // The aqn check comes before the cast and the
+                                                            if (!errors[decomposes.GlobalId]) {
+                                                                // The products check comes before the cast and the
                                                                 // readers, so details are read only for fasteners
                                                                 // indexed here.
-                                                                if (aqn.ContainsKey(decomposes.GlobalId)) {
+                                                                if (products.ContainsKey(decomposes.GlobalId)) {
                                                                     var moreEle = (IfcElement)decomposes;
                                                                     // Each reader below has its own try block, so one
                                                                     // failure is logged and the other readers still run
                                                                     // for the same fastener.
                                                                     try {
                                                                         if (moreEle.IsDefinedByProperties != null) {
-                                                                            ara(moreEle);
+                                                                            ReadProperties(moreEle);
                                                                         }
                                                                     } catch (Exception ex) {
                                                                         log = log + Environment.NewLine + "BIV guid: " + ((IfcElement)moreEle).GlobalId + Environment.NewLine;
@@ -164,49 +158,49 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                                                     }
                                                                     try {
                                                                         if (moreEle.ObjectPlacement != null) {
-                                                                            // For a local placement, apd is keyed by the
+                                                                            // For a local placement, placesObjects is keyed by the
                                                                             // placement's entity label, so fasteners sharing one
                                                                             // placement end up in the same list. For any other
                                                                             // placement, or none, the key is the fastener's own
-                                                                            // entity label and apc records null. Both kinds of
+                                                                            // entity label and placements records null. Both kinds of
                                                                             // key share one dictionary.
                                                                             if (moreEle.ObjectPlacement is IfcLocalPlacement) {
-                                                                                if (!(apc.ContainsKey(moreEle.GlobalId))) {
-                                                                                    apc.Add(moreEle.GlobalId, (IfcLocalPlacement)moreEle.ObjectPlacement);
+                                                                                if (!(placements.ContainsKey(moreEle.GlobalId))) {
+                                                                                    placements.Add(moreEle.GlobalId, (IfcLocalPlacement)moreEle.ObjectPlacement);
                                                                                 }
                                                                                 // Several fasteners can point at one placement
                                                                                 // instance. Their ids are collected under that
                                                                                 // placement's label rather than overwriting each
                                                                                 // other.
-                                                                                if (!(apd.ContainsKey(moreEle.ObjectPlacement.EntityLabel))) {
-                                                                                    apd.Add(moreEle.ObjectPlacement.EntityLabel, new List<IfcGloballyUniqueId>());
+                                                                                if (!(placesObjects.ContainsKey(moreEle.ObjectPlacement.EntityLabel))) {
+                                                                                    placesObjects.Add(moreEle.ObjectPlacement.EntityLabel, new List<IfcGloballyUniqueId>());
                                                                                 }
-                                                                                if (!(apd[moreEle.ObjectPlacement.EntityLabel].Contains(moreEle.GlobalId))) {
-                                                                                    apd[moreEle.ObjectPlacement.EntityLabel].Add(moreEle.GlobalId);
+                                                                                if (!(placesObjects[moreEle.ObjectPlacement.EntityLabel].Contains(moreEle.GlobalId))) {
+                                                                                    placesObjects[moreEle.ObjectPlacement.EntityLabel].Add(moreEle.GlobalId);
                                                                                 }
                                                                             } else {
-                                                                                if (!(apc.ContainsKey(moreEle.GlobalId))) {
+                                                                                if (!(placements.ContainsKey(moreEle.GlobalId))) {
                                                                                     // A null entry still marks the fastener as visited,
                                                                                     // so lookups by id find a key even when there is no
                                                                                     // local placement.
-                                                                                    apc.Add(moreEle.GlobalId, null);
+                                                                                    placements.Add(moreEle.GlobalId, null);
                                                                                 }
-                                                                                if (!(apd.ContainsKey(moreEle.EntityLabel))) {
-                                                                                    apd.Add(moreEle.EntityLabel, new List<IfcGloballyUniqueId>());
+                                                                                if (!(placesObjects.ContainsKey(moreEle.EntityLabel))) {
+                                                                                    placesObjects.Add(moreEle.EntityLabel, new List<IfcGloballyUniqueId>());
                                                                                 }
-                                                                                if (!(apd[moreEle.EntityLabel].Contains(moreEle.GlobalId))) {
-                                                                                    apd[moreEle.EntityLabel].Add(moreEle.GlobalId);
+                                                                                if (!(placesObjects[moreEle.EntityLabel].Contains(moreEle.GlobalId))) {
+                                                                                    placesObjects[moreEle.EntityLabel].Add(moreEle.GlobalId);
                                                                                 }
                                                                             }
                                                                         } else {
-                                                                            if (!(apc.ContainsKey(moreEle.GlobalId))) {
-                                                                                apc.Add(moreEle.GlobalId, null);
+                                                                            if (!(placements.ContainsKey(moreEle.GlobalId))) {
+                                                                                placements.Add(moreEle.GlobalId, null);
                                                                             }
-                                                                            if (!(apd.ContainsKey(moreEle.EntityLabel))) {
-                                                                                apd.Add(moreEle.EntityLabel, new List<IfcGloballyUniqueId>());
+                                                                            if (!(placesObjects.ContainsKey(moreEle.EntityLabel))) {
+                                                                                placesObjects.Add(moreEle.EntityLabel, new List<IfcGloballyUniqueId>());
                                                                             }
-                                                                            if (!(apd[moreEle.EntityLabel].Contains(moreEle.GlobalId))) {
-                                                                                apd[moreEle.EntityLabel].Add(moreEle.GlobalId);
+                                                                            if (!(placesObjects[moreEle.EntityLabel].Contains(moreEle.GlobalId))) {
+                                                                                placesObjects[moreEle.EntityLabel].Add(moreEle.GlobalId);
                                                                             }
                                                                         }
                                                                     } catch (Exception ex) {
@@ -215,7 +209,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                                                     }
                                                                     try {
                                                                         if (moreEle.HasAssociations != null) {
-                                                                            arb(moreEle);
+                                                                            Setmat(moreEle);
                                                                         }
                                                                     } catch (Exception ex) {
                                                                         log = log + Environment.NewLine + "BIV guid: " + ((IfcElement)moreEle).GlobalId + Environment.NewLine;
@@ -223,7 +217,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                                                     }
                                                                     try {
                                                                         if (moreEle.IsDefinedBy != null) {
-                                                                            ard(moreEle);
+                                                                            Settype(moreEle);
                                                                         }
                                                                     } catch (Exception ex) {
                                                                         log = log + Environment.NewLine + "BIV guid: " + ((IfcElement)moreEle).GlobalId + Environment.NewLine;
@@ -231,7 +225,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                                                     }
                                                                     try {
                                                                         if (moreEle.HasCoverings != null) {
-                                                                            arg(moreEle);
+                                                                            CollectElementCovering(moreEle);
                                                                         }
                                                                     } catch (Exception ex) {
                                                                         log = log + Environment.NewLine + "BIV1 guid: " + ((IfcElement)moreEle).GlobalId + Environment.NewLine;
@@ -246,7 +240,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                                             // found to be absent. It marks a non-matching
                                                             // fastener so it is skipped whenever it is met
                                                             // again.
-                                                            aot.Add(decomposes.GlobalId, true);
+                                                            errors.Add(decomposes.GlobalId, true);
                                                         }
                                                     }
                                                 }

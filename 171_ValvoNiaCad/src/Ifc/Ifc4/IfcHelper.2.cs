@@ -1,6 +1,5 @@
 using g = ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
 using ifc = Xbim.Ifc2x3;
-using jm = ValvoNia.Base.Tools.Compress;
 namespace ValvoNia.Cad.Ifc.Ifc4 {
   internal partial class IfcHelper {
 

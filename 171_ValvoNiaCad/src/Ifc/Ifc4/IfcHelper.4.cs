@@ -8,7 +8,6 @@ using generics = ValvoNia.Base.Tools.Math;
 using static ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3.OrientedEdge;
 using System;
 using ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3;
-using ValvoNia.Base.Log;
 
 namespace ValvoNia.Cad.Ifc.Ifc4
 {

@@ -1,10 +1,8 @@
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.PropertyResource;
 using Xbim.Ifc2x3.GeometryResource;
-using Xbim.Ifc2x3.StructuralElementsDomain;
 using Xbim.Ifc2x3.ProfileResource;
 using Xbim.Ifc2x3.RepresentationResource;
-using Xbim.Common;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.SharedBldgElements;

@@ -9,7 +9,7 @@ namespace ValvoNia.Cad.Ifc.Ifc4
     /// <summary>
     /// Class with static methods for helping to convert IFC objects to GEOS objects
     /// </summary>
-    internal class IfcHelper
+    internal partial class IfcHelper
     {
         /// <summary>
         /// Method that converts IfcAsymmetricIShapeProfileDef to GEOS AsymmetricIShapeProfileDef

@@ -1,4 +1,3 @@
-using Xbim.Ifc2x3.Extensions;
 using Xbim.Ifc2x3.GeometryResource;
 using System;
 

@@ -17,6 +17,17 @@ namespace ValvoNia.Cad.Macro.Ini
     /// </summary>
     public class IniMacroFile
     {
+        /// <summary>
+        /// The hidden texts read by id (IniMacroFile.MacroLines[id]). It decodes nothing: it hands
+        /// the id on to the ResourceStrings runtime linked into this project, as jm.fwd does.
+        /// </summary>
+        internal static readonly HiddenLines MacroLines = new HiddenLines();
+
+        internal sealed class HiddenLines
+        {
+            public string this[int id] => ResourceStrings.Get(id);
+        }
+
         private Dictionary<String, List<MacroIniLine>> macros = new Dictionary<String, List<MacroIniLine>>();
         private Dictionary<String, String> header = new Dictionary<String, String>();
         private List<Tuple<String, MacroIniLine>> lines = new List<Tuple<String, MacroIniLine>>();

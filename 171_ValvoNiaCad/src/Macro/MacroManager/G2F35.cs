@@ -1,4 +1,3 @@
-using Xbim.Common.Geometry;
 using System.Security.Permissions;
 using System.Windows.Forms;
 

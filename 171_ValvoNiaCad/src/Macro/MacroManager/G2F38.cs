@@ -1,4 +1,3 @@
-using Xbim.Common.Geometry;
 using System;
 using System.Security.Permissions;
 

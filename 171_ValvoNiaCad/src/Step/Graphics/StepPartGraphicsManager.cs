@@ -217,8 +217,8 @@ public class StepPartGraphicsManager
             GraphicsData.ErrorData graphicsData = null;
 
 
-            // No error item is made when the part reports NoError.
-            if (partGraphicsObject != null && partGraphicsObject.Part != null && partGraphicsObject.Part.ErrorType != EntityErrorType.NoError)
+            // No error item is made when the part reports None.
+            if (partGraphicsObject != null && partGraphicsObject.Part != null && partGraphicsObject.Part.ErrorType != EntityErrorType.None)
             {
                 //
                 // Create the vector graphics data.

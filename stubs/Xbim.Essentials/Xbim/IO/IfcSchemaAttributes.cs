@@ -121,7 +121,7 @@ namespace Xbim.IO
             { "IfcRepresentation", new[] { "ContextOfItems", "RepresentationIdentifier", "RepresentationType", "Items" } },
             { "IfcProductRepresentation", new[] { "-", "-", "Representations" } },
             { "IfcRepresentationContext", new[] { "ContextIdentifier", "ContextType" } },
-            { "IfcGeometricRepresentationContext", new[] { "-", "-", "-", "-" } },
+            { "IfcGeometricRepresentationContext", new[] { "-", "-", "WorldCoordinateSystem", "-" } },
             { "IfcNamedUnit", new[] { "-", "UnitType" } },
             { "IfcSIUnit", new[] { "Prefix", "Name" } },
             { "IfcConversionBasedUnit", new[] { "Name", "ConversionFactor" } },
@@ -145,7 +145,7 @@ namespace Xbim.IO
             { "IfcQuantityArea", new[] { "-", "AreaValue" } },
             { "IfcQuantityVolume", new[] { "-", "VolumeValue" } },
             { "IfcQuantityWeight", new[] { "-", "WeightValue" } },
-            { "IfcPresentationLayerAssignment", new[] { "-", "-", "AssignedItems", "-" } },
+            { "IfcPresentationLayerAssignment", new[] { "Name", "Description", "AssignedItems", "-" } },
         };
     }
 }

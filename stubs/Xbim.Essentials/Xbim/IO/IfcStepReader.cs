@@ -271,12 +271,19 @@ namespace Xbim.IO
             List<object> list = value as List<object>;
             if (list != null)
             {
-                if (!target.IsGenericType || target.GetGenericTypeDefinition() != typeof(XbimList<>))
+                // A named list type (CartesianPointList) derives from XbimList<T>: its T is taken from that base.
+                Type listType = target;
+                while (listType != null && !(listType.IsGenericType && listType.GetGenericTypeDefinition() == typeof(XbimList<>)))
+                {
+                    listType = listType.BaseType;
+                }
+
+                if (listType == null)
                 {
                     return null;
                 }
 
-                Type element = target.GetGenericArguments()[0];
+                Type element = listType.GetGenericArguments()[0];
                 IList result = (IList)Activator.CreateInstance(target);
                 foreach (object item in list)
                 {

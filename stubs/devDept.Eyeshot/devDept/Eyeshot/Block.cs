@@ -20,6 +20,9 @@ namespace devDept.Eyeshot
 
         public List<Entity> Entities { get; } = new List<Entity>();
 
+        /// <summary>The units the block's entities are drawn in.</summary>
+        public devDept.Geometry.linearUnitsType Units { get; set; }
+
         /// <summary>Frees the graphics data of the block's entities.</summary>
         public void Dispose()
         {

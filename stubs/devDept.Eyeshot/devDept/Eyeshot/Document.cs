@@ -9,6 +9,9 @@ namespace devDept.Eyeshot
     {
         internal readonly List<Entity> entities = new List<Entity>();
 
+        /// <summary>The workspace whose content this is, once asked for through Workspace.Document.</summary>
+        internal Control.Workspace workspace;
+
         /// <summary>Removes what nothing uses. The stand-in holds no blocks, layers or materials to remove.</summary>
         public void Purge()
         {

@@ -36,7 +36,7 @@ namespace ValvoNia.Cad.Import.Nomenclature.AdvanceSteel
                 cam3D.BaseData.Customers.Add(customer);
             }
 
-            Project project = new Project()
+            Cam3D.ProjectStructure.Project project = new Cam3D.ProjectStructure.Project()
             {
                 Name = advanceSteelFile.Header.Project.Number ?? "NoName",
                 Description = advanceSteelFile.Header.Project.Name,
@@ -193,7 +193,7 @@ namespace ValvoNia.Cad.Import.Nomenclature.AdvanceSteel
             var part = asm.ItemCam3D.ProjectStructure.Parts.FindByName(singlePart.Num);
             if (part == null)
             {
-                Material material = null;
+                Cam3D.BaseData.Material material = null;
                 if (singlePart.Part.Material != null)
                 {
                     string materialName = null;
@@ -215,7 +215,7 @@ namespace ValvoNia.Cad.Import.Nomenclature.AdvanceSteel
                         {
                             // Density is divided by 1000, so 7850 becomes 7.85. A material found
                             // by name keeps the density it was first created with.
-                            material = new Material(materialName) { Density = singlePart.Part.Density / 1000 };
+                            material = new Cam3D.BaseData.Material(materialName) { Density = singlePart.Part.Density / 1000 };
                             asm.ItemCam3D.BaseData.Materials.Add(material);
                         }
                     }
@@ -380,7 +380,7 @@ namespace ValvoNia.Cad.Import.Nomenclature.AdvanceSteel
             // the project. Both are created once and then reused across calls.
             if (mainPart == null)
             {
-                Project project = cam3D.ProjectStructure.Projects[0];
+                Cam3D.ProjectStructure.Project project = cam3D.ProjectStructure.Projects[0];
                 drawing = cam3D.ProjectStructure.Drawings.FindByName(Cam3D.Cam3D.defaultNomDrawing + project.Name);
                 if (drawing == null)
                 {

@@ -57,7 +57,7 @@ public class BomProperty : INotifyPropertyChanged
     /// Never serialized; derived from Field on each read.
     /// </summary>
     [XmlIgnore]
-    public string Label => field.GetTrad();
+    public string Label => this.field.GetTrad();
 
     /// <summary>
     /// Fields tagged with a BomFieldParent attribute return that parent; untagged fields return

@@ -906,7 +906,7 @@ namespace ValvoNia.Cad.Import.Nomenclature.Excel
 
                         // Lengths are stored in millimetres. Inch input is converted, and values
                         // of zero or less become 0.
-                        if (this.unit == Unite.index_Millimeter)
+                        if (this.unit == Unite.Metrique)
                         {
                             ppI.Length = fLongueur > 0 ? fLongueur : 0;
                             ppI.Width = fLargeur > 0 ? fLargeur : 0;

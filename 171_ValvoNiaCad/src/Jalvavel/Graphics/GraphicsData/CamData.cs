@@ -1,4 +1,3 @@
-using SX.Base.Enums;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using System;

@@ -1,4 +1,3 @@
-using SX.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling;

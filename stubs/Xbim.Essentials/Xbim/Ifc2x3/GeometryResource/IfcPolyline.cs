@@ -6,6 +6,6 @@ namespace Xbim.Ifc2x3.GeometryResource
 
     public class IfcPolyline : IfcBoundedCurve
     {
-        public XbimList<IfcCartesianPoint> Points { get; set; } = new XbimList<IfcCartesianPoint>();
+        public CartesianPointList Points { get; set; } = new CartesianPointList();
     }
 }

@@ -2,11 +2,16 @@
 
 namespace Xbim.Ifc2x3.PresentationOrganizationResource
 {
+    using Xbim.Ifc2x3.MeasureResource;
     using Xbim.XbimExtensions;
     using Xbim.XbimExtensions.SelectTypes;
 
     public class IfcPresentationLayerAssignment : PersistIfcEntity
     {
+        public IfcLabel Name { get; set; }
+
+        public IfcText? Description { get; set; }
+
         public XbimList<IfcLayeredItem> AssignedItems { get; set; } = new XbimList<IfcLayeredItem>();
     }
 }

@@ -2,7 +2,10 @@
 
 namespace Xbim.Ifc2x3.RepresentationResource
 {
+    using Xbim.XbimExtensions.SelectTypes;
+
     public class IfcGeometricRepresentationContext : IfcRepresentationContext
     {
+        public IfcAxis2Placement WorldCoordinateSystem { get; set; }
     }
 }

@@ -18,6 +18,14 @@ namespace devDept.Eyeshot.Control
             workUnit.DoWork();
         }
 
+        /// <summary>
+        /// Moves the scene near the origin so the renderer draws it without float jitter. The stand-in
+        /// renders nothing, so there is no jitter to remove and the scene stays where it is.
+        /// </summary>
+        public void RemoveJittering(BlockReference blockReference)
+        {
+        }
+
         /// <summary>Removes the blocks, layers and line types that no entity uses (the layer "0" stays).</summary>
         public void Purge()
         {

@@ -49,7 +49,14 @@ namespace devDept.Eyeshot.Control
 
         internal readonly ToolStripMenuItem LockHorizonMenuItem = new ToolStripMenuItem();
 
-        public Document Document => ownedDocument;
+        public Document Document
+        {
+            get
+            {
+                ownedDocument.workspace = this;
+                return ownedDocument;
+            }
+        }
 
         /// <summary>The side of the square picked around the cursor, in pixels.</summary>
         public int PickBoxSize { get; set; } = 5;

@@ -1,4 +1,3 @@
-using devDept.Eyeshot.Rendering;
 using System;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;

@@ -1,15 +1,10 @@
-using Xbim.Common;
 using Xbim.IO;
-using Xbim.IO.Memory;
-using Xbim.Ifc2x3.ExternalReferenceResource;
 using Xbim.Ifc2x3.GeometricConstraintResource;
 using Xbim.Ifc2x3.GeometricModelResource;
 using Xbim.Ifc2x3.GeometryResource;
 using Xbim.Ifc2x3.Kernel;
 using Xbim.Ifc2x3.MaterialResource;
 using Xbim.Ifc2x3.MeasureResource;
-using Xbim.Ifc2x3.PresentationAppearanceResource;
-using Xbim.Ifc2x3.PresentationDefinitionResource;
 using Xbim.Ifc2x3.PresentationOrganizationResource;
 using Xbim.Ifc2x3.ProductExtension;
 using Xbim.Ifc2x3.ProfileResource;
@@ -18,9 +13,6 @@ using Xbim.Ifc2x3.RepresentationResource;
 using Xbim.Ifc2x3.SharedBldgElements;
 using Xbim.Ifc2x3.TopologyResource;
 using Xbim.Ifc2x3.UtilityResource;
-using Xbim.Ifc2x3.SharedFacilitiesElements;
-using Xbim.Ifc2x3.SharedBldgServiceElements;
-using Xbim.Ifc2x3.Interfaces;
 using System;
 using System.Collections.Generic;
 

@@ -1,0 +1,35 @@
+using System;
+
+namespace ValvoNia.Cad.Cam
+{
+    /// <summary>
+    /// Header keys that CamConverter.4 (ConvertCCam) reads. In the version that piece comes from
+    /// they are hidden strings, and their ids did not come with the commit, so each key throws
+    /// NotSupportedException when read (ConvertCCam's caller records it as the HEAD block in error).
+    /// </summary>
+    public partial class CCam
+    {
+        private static string MissingHeadKey(string name)
+        {
+            throw new NotSupportedException("CCam." + name + ": its hidden-string id did not come with the commit");
+        }
+
+        public static string iCustomer => MissingHeadKey(nameof(iCustomer));
+        public static string iAssembly => MissingHeadKey(nameof(iAssembly));
+        public static string iDrawGroup => MissingHeadKey(nameof(iDrawGroup));
+        public static string iQteOfProject => MissingHeadKey(nameof(iQteOfProject));
+        public static string iQteOfDraw => MissingHeadKey(nameof(iQteOfDraw));
+        public static string iExeClass => MissingHeadKey(nameof(iExeClass));
+        public static string iDrawExeClass => MissingHeadKey(nameof(iDrawExeClass));
+        public static string iAssExeClass => MissingHeadKey(nameof(iAssExeClass));
+        public static string iPart => MissingHeadKey(nameof(iPart));
+        public static string iLength => MissingHeadKey(nameof(iLength));
+        public static string iArbitrary3 => MissingHeadKey(nameof(iArbitrary3));
+        public static string iMaterialName => MissingHeadKey(nameof(iMaterialName));
+        public static string iTreatmentName => MissingHeadKey(nameof(iTreatmentName));
+        public static string iMeasuringSystem => MissingHeadKey(nameof(iMeasuringSystem));
+        public static string iExecutionClass => MissingHeadKey(nameof(iExecutionClass));
+        public static string iToolingReference => MissingHeadKey(nameof(iToolingReference));
+        public static string iAnalysis => MissingHeadKey(nameof(iAnalysis));
+    }
+}

@@ -1,0 +1,7 @@
+namespace ValvoNia.Cad {
+    /// <summary>
+    /// A STEP graphics file.
+    /// </summary>
+    public interface IStepFile : ICadGraphicsFile {
+    }
+}
