@@ -1,7 +1,6 @@
 using Jalvavel.Solrozo.Base.Ini;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Settings;
 using ValvoNia.Base;
 
 namespace Jalvavel.Solrozo.Base.Applications

@@ -16,7 +16,7 @@ namespace Jalvavel.Solrozo.Base.Applications
 {
     abstract class ActcutBaseApplication : MarshalByRefObject, IActcutBaseApplication
     {
-        protected Core.Base.Tools.Encoder encoder;
+        protected ValvoNia.Base.Tools.Encoder encoder;
 
         /// <summary>
         /// Stays -1 until a launch succeeds; Close checks it against zero and Kill passes it to
@@ -38,7 +38,7 @@ namespace Jalvavel.Solrozo.Base.Applications
             // An encoder is only created when a code page is configured; otherwise it stays null
             // and derived classes must allow for that.
             if (Param.CodePage != -1)
-                encoder = new Core.Base.Tools.ExportEncoder();
+                encoder = new ValvoNia.Base.Tools.ExportEncoder();
         }
 
         #region Public

@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
-using Jalvavel.Solrozo.Base.Annotations;
 using Jalvavel.Solrozo.Base.Ini;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.UI.Colors;
-using DrawOnPlate = Jalvavel.Solrozo.Base.Ini.DrawOnPlate;
 
 namespace Jalvavel.Solrozo.Base.Applications
 {

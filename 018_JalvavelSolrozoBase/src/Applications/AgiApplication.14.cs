@@ -1,6 +1,5 @@
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Base.Models;
 using ValvoNia.Base;
 
 namespace Jalvavel.Solrozo.Base.Applications

@@ -1,9 +1,7 @@
 using System.IO;
 using System.Windows.Forms;
 using System;
-using Jalvavel.Solrozo.Base.Entities;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Base.Utilities;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 

@@ -5,7 +5,6 @@ using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using System.Windows.Forms;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Single.Extensions;
 
 namespace Jalvavel.Solrozo.Base.Applications
 {

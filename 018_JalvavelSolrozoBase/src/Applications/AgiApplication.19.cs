@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Sp.Agi;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Topologies;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Single;
 using ValvoNia.UI;

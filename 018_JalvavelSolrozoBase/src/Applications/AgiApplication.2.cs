@@ -3,25 +3,8 @@ using System.Runtime.CompilerServices;
 using Jalvavel.Solrozo.Base.Ini;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.UserControls;
 using ValvoNia.Base;
-using ValvoNia.ExtendCreator;
 using ValvoNia.Single;
-using ValvoNia.UI.MaterialColorSchemes;
-using ValvoNia.UI.TabControl;
-using NormeLinTemplate;
-using Jalvavel.Drawing;
-using Jalvavel.Extend;
-using Jalvavel.Mark;
-using Jalvavel.Pattern;
-using Jalvavel.Rectangle;
-using Jalvavel.scq.AGI;
-using Jalvavel.Security;
-using Constants = NormeLinTemplate.Constants;
-using BlockReference = Jalvavel.scq.AGI.BlockReference;
-using Curve = Jalvavel.Curve.Curve;
-using Line = Jalvavel.Curve.Line;
-using Point = Jalvavel.Point.Point;
 
 namespace Jalvavel.Solrozo.Base.Applications
 {

@@ -1,18 +1,12 @@
-using Jalvavel.Solrozo.Base.Extensions;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.TradCombos;
-using ValvoNia.UI.Viewer.Drawers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ValvoNia.UI.Viewer.Singles;
 using ValvoNia;
 using System.Windows.Forms;
-using Jalvavel.Solrozo.Base.MainViewModues.ModeluLayout;
-using Jalvavel.Solrozo.Base.ViewModels;
-using ValvoNia.Cad.SpView.Views;
 
 namespace Jalvavel.Solrozo.Base.Applications
 {

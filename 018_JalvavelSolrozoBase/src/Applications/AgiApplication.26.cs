@@ -1,14 +1,9 @@
-using Jalvavel.Solrozo.Base.HelperClasses;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Base.Note;
-using Jalvavel.Solrozo.Base.Part;
-using ValvoNia.Core3D;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Lifetime;
-using Jalvavel.Solrozo.Base.Form;
 
 
 namespace Jalvavel.Solrozo.Base.Applications

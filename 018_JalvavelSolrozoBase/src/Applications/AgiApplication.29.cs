@@ -1,22 +1,15 @@
 using Microsoft.CSharp.RuntimeBinder;
-using Jalvavel.Solrozo.Base.Assemblies;
-using Jalvavel.Solrozo.Base.Features;
 using Jalvavel.Solrozo.Base.Interfaces;
 using ValvoNia.Base;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Base;
-using ValvoNia.Entities;
 using ValvoNia.Single;
 using System.Collections.Generic;
 using ValvoNia.Base.Constants;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Interfaces;
-using ValvoNia.Base.Logging;
-using ValvoNia.Single.Interfaces;
 
 namespace Jalvavel.Solrozo.Base.Applications
 {
-    internal abstract class AgiApplication : ActcutBaseApplication, IAgiApplication
+    internal abstract partial class AgiApplication : ActcutBaseApplication, IAgiApplication
     {
         /// <summary>
         /// Members are bound at runtime, so a nesting or part lacking Children, Clamp, Attributes

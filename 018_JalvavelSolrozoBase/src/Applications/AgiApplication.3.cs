@@ -3,7 +3,6 @@ using Jalvavel.Solrozo.Base.Model;
 using ValvoNia;
 using ValvoNia.Cad;
 using static Jalvavel.Solrozo.Base.Applications.ActcutBaseApplication;
-using Jalvavel.Solrozo.Base.Persistence;
 
 namespace Jalvavel.Solrozo.Base.Applications {
 internal abstract partial class AgiApplication : ActcutBaseApplication, IAgiApplication {private PnPosition CreatePnPosition(dynamic agiPosition, string partSetKey, string partKey, int qty) {

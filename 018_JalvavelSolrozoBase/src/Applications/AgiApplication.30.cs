@@ -168,20 +168,10 @@ namespace Jalvavel.Solrozo.Base.Applications
             }
         }
 
-        /// <param name="nesBon">bon de fabrication à rechercher</param>
-        public abstract PartsUsedInAgi GetPartsUsedInAgi(int nesBon, string agiOutputPath, string agiFileName = null);
-
         public virtual PartsGuidUsedInAgi GetPartsUsedInAgi(int nesBon, string agiFileName)
         {
             return null;
         }
-
-        /// <summary>
-        /// Merge dst with src
-        /// </summary>
-        /// <param name="materialData">datas from which get info</param>
-        /// <param name="agiAppSrc">on which origin agi the info come from</param>
-        public abstract void MergeFromAgi(MaterialData materialData, IAgiApplication agiAppSrc, int dprGenerationMethod, string userName, bool forceExplode = false);
 
         public virtual void MergeFromAgi(MaterialData materialDataSrc, MaterialData materialDataDst, string userName, Color color, bool forceExplode = false)
         {

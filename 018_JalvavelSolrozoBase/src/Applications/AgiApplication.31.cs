@@ -1,5 +1,4 @@
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Base.Utils;
 
 namespace Jalvavel.Solrozo.Base.Applications
 {

@@ -2,15 +2,10 @@ using System.IO;
 using System.Collections.Generic;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Proxies;
-using Jalvavel.Solrozo.Base.Warehouse;
 using ValvoNia.Single;
 using ValvoNia.UI;
 using ValvoNia.Base;
 
-using Jalvavel.Solrozo.Base.Reflected;
-using ValvoNia.Base.Part;
-using ValvoNia.Base.Admin;
 
 namespace Jalvavel.Solrozo.Base.Applications
 {

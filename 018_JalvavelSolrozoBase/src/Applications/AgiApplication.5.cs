@@ -1,15 +1,11 @@
-using Jalvavel.Solrozo.Base.Const;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Helpers;
-using Jalvavel.Solrozo.Base.Helpers.AgilAvailableBob;
 using Jalvavel.Solrozo.Base.Ini;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Model.Joints;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,10 +29,10 @@ namespace Jalvavel.Solrozo.Base.Applications
                 //Order The Stock plates
                 foreach (var plates in stockPlateGroups)
                 {
-                    orderedStockPlates.AddRange(FilterBy([.. plates], dorrevikPlt => dorrevikPlt.StockType == Core.Base.Enums.StockType.RivetProfil));
-                    orderedStockPlates.AddRange(FilterBy([.. plates], dorrevikPlt => dorrevikPlt.StockType == Core.Base.Enums.StockType.MainMaterial));
-                    orderedStockPlates.AddRange(FilterBy([.. plates], dorrevikPlt => dorrevikPlt.StockType == Core.Base.Enums.StockType.CottrellMaterial));
-                    orderedStockPlates.AddRange(FilterBy([.. plates], dorrevikPlt => dorrevikPlt.StockType == Core.Base.Enums.StockType.WallMaterial));
+                    orderedStockPlates.AddRange(FilterBy([.. plates], dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.RivetProfil));
+                    orderedStockPlates.AddRange(FilterBy([.. plates], dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.MainMaterial));
+                    orderedStockPlates.AddRange(FilterBy([.. plates], dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.CottrellMaterial));
+                    orderedStockPlates.AddRange(FilterBy([.. plates], dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.WallMaterial));
                     // This picks up any other stock kind. Contains also sees plates from earlier
                     // groups, but each plate appears in only one group, so only this group's
                     // already-placed plates are excluded.

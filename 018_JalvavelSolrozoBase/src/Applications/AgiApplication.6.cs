@@ -1,6 +1,4 @@
 using Microsoft.CSharp.RuntimeBinder;
-using Jalvavel.Solrozo.Base.Extensions.Vng01;
-using Jalvavel.Solrozo.Base.Functions;
 using Jalvavel.Solrozo.Base.Interfaces;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;

@@ -5,9 +5,6 @@ using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Cad.Enums;
-using ValvoNia.Cad.Interfaces;
-using ValvoNia.Single.Log;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

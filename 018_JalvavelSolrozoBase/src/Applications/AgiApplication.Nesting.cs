@@ -1,5 +1,4 @@
 using Jalvavel.Solrozo.Base.Model;
-using Sp.Shared;
 using System;
 using System.Collections.Generic;
 

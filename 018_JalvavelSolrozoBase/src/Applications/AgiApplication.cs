@@ -36,7 +36,7 @@ namespace Jalvavel.Solrozo.Base.Applications
 					// The collection is built and translated only on first access and then cached;
 					// a getter that finds it null reloads it, so a failing GetAll or DoTrad is
 					// retried on the next read.
-					m_stockTypeCollection = Core.Base.TradCombos.StockTypeCollection.GetAll();
+					m_stockTypeCollection = ValvoNia.Base.TradCombos.StockTypeCollection.GetAll();
 					// Translation runs once, before the collection is cached, so every later
 					// caller sees the translated names.
 					m_stockTypeCollection.DoTrad();

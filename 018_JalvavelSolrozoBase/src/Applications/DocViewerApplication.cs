@@ -1,6 +1,5 @@
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Settings;
 
 namespace Jalvavel.Solrozo.Base.Applications
 {

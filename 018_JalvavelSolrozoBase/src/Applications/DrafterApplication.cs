@@ -3,9 +3,7 @@ using System.Collections.Generic;
 
 using Jalvavel.Solrozo.Base.Ini;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Base.Messages.File;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Settings;
 
 namespace Jalvavel.Solrozo.Base.Applications
 {
@@ -97,6 +95,42 @@ namespace Jalvavel.Solrozo.Base.Applications
             return true;
         } 
         #endregion SetCurrentMachine
+
+        #region SolrozoCam parts and offcuts
+        // Only a drafter that works with SolrozoCam overrides these; the others hold no SolrozoCam
+        // parts or offcuts, so the base exports and deletes nothing and finds nothing.
+        public virtual void ExportPartToSolrozoCam(string partGuid, string partCam3DBuffer, bool force, SolrozoCamDrafterToolingGrants toolingGrants, string materialCodeName, List<ValvoNia.Base.StartingPoint> bradavanStartingPoints)
+        {
+        }
+
+        public virtual void Export3DFileToSolrozoCam(string partGuid, string filePath, string materialCodeName, double partThickness)
+        {
+        }
+
+        public virtual bool PartExists(string partGuid)
+        {
+            return false;
+        }
+
+        public virtual bool OffcutExists(string offcutGuid)
+        {
+            return false;
+        }
+
+        public virtual void ExportOffcutToSolrozoCam(string offcutGuid, string plateContour, string materialCodeName, double thickness)
+        {
+        }
+
+        public virtual void DeletePart(string partGuid)
+        {
+        }
+
+        public virtual void DeleteOffcuts(List<string> deletedOffcuts)
+        {
+        }
+        #endregion SolrozoCam parts and offcuts
+
+        public abstract void RotatePart(string path, string partGuid, double angle);
 
         #endregion IDrafterApplication
 

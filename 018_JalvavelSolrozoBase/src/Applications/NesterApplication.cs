@@ -1,9 +1,7 @@
 using System;
 
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Base.Utils;
 
-using ValvoNia.Utils;
 using Jalvavel.Solrozo.Base.Ini;
 using Jalvavel.Solrozo.Base.Model;
 

@@ -1,4 +1,3 @@
-using Jalvavel.Solrozo.Base.Builder;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;

@@ -1,7 +1,6 @@
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using ValvoNia.Base;
-using ValvoNia.Base.Comm;
 using ValvoNia.Base.Tools;
 using System;
 using System.Collections.Generic;

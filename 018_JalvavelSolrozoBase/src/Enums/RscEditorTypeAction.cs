@@ -2,6 +2,8 @@ namespace Jalvavel.Solrozo.Base.Enums
 {
     public enum RscEditorTypeAction
     {
+        None = -1,
+
         ShowResources = 0,
 
         ShowCutMachine = 1,

@@ -1,6 +1,4 @@
 using System.Xml.Serialization;
-using ValvoNia.Base.Helpers;
-using ValvoNia.Base.Constants.GlobalConstantsNS;
 using ValvoNia.Base.Enums;
 
 namespace Jalvavel.Solrozo.Base.Enums

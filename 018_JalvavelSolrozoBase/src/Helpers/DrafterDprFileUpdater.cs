@@ -139,11 +139,11 @@ namespace Jalvavel.Solrozo.Base.Helpers
         }
 
         /// <summary>
-        /// A script and comment update is always treated as a Decoupe machining.
+        /// A script and comment update is always treated as a Coupe machining.
         /// </summary>
         public DrafterDprFileUpdater(string runSpBasic, string comment)
         {
-            Usinage = Usinage.Decoupe;
+            Usinage = Usinage.Coupe;
             RunSpBasic = runSpBasic;
             PartComment = comment;
         }
@@ -154,7 +154,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
         public DrafterDprFileUpdater(string material)
         {
             PartMaterial = material;
-            Usinage = Usinage.None;
+            Usinage = Usinage.Aucun;
         }
     }
 }

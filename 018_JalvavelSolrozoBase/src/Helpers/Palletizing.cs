@@ -7,7 +7,7 @@ using System.Xml;
 using System.Xml.Linq;
 using Microsoft.Win32;
 using Jalvavel.Solrozo.Base.Enums;
-using Jalvavel.Solrozo.Base.Enums.Palettising;
+using static Jalvavel.Solrozo.Base.Enums.Palettising;
 using Jalvavel.Solrozo.Base.Ini;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
@@ -18,9 +18,9 @@ namespace Jalvavel.Solrozo.Base.Helpers
     public static class Palletizing
     {
         #region Methode
-        public static Core.Base.Enums.SortwareVersion? GetLatestVersion()
+        public static ValvoNia.Base.Enums.SortwareVersion? GetLatestVersion()
         {
-            Core.Base.Enums.SortwareVersion? version = null;
+            ValvoNia.Base.Enums.SortwareVersion? version = null;
             var path = GetBinFullPath();
             // Without a registered binary that exists on disk there is no version, and the method
             // returns null.
@@ -32,7 +32,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
                 // The enum member name is "v" plus the major, minor and build parts with no
                 // separator, so file version 2.1.3 looks for "v213"; if no member has that name
                 // the result stays null.
-                if (Enum.TryParse($"v{Convert.ToString(info.FileMajorPart)}{Convert.ToString(info.FileMinorPart)}{Convert.ToString(info.FileBuildPart)}", out Core.Base.Enums.SortwareVersion verVal))
+                if (Enum.TryParse($"v{Convert.ToString(info.FileMajorPart)}{Convert.ToString(info.FileMinorPart)}{Convert.ToString(info.FileBuildPart)}", out ValvoNia.Base.Enums.SortwareVersion verVal))
                 {
                     version = verVal;
                 }
@@ -193,27 +193,27 @@ namespace Jalvavel.Solrozo.Base.Helpers
         /// </summary>
         internal static Langue ConvertPalettisingLanguage()
         {
-            Core.Base.Enums.Langue appLanguage = default;
+            ValvoNia.Base.Enums.Langue appLanguage = default;
             Langue palletLanguage = Langue.ANGLAIS;
-            appLanguage = Core.Base.Variables.Langue;
+            appLanguage = ValvoNia.Base.Variables.Langue;
 
-            if (appLanguage == Core.Base.Enums.Langue.Francais)
+            if (appLanguage == ValvoNia.Base.Enums.Langue.Francais)
             {
                 palletLanguage = Langue.FRANCAIS;
             }
-            else if (appLanguage == Core.Base.Enums.Langue.Anglais)
+            else if (appLanguage == ValvoNia.Base.Enums.Langue.Anglais)
             {
                 palletLanguage = Langue.ANGLAIS;
             }
-            else if (appLanguage == Core.Base.Enums.Langue.Espagnol)
+            else if (appLanguage == ValvoNia.Base.Enums.Langue.Espagnol)
             {
                 palletLanguage = Langue.ESPAGNOL;
             }
-            else if (appLanguage == Core.Base.Enums.Langue.Italien)
+            else if (appLanguage == ValvoNia.Base.Enums.Langue.Italien)
             {
                 palletLanguage = Langue.ITALIEN;
             }
-            else if (appLanguage.AreIn(Core.Base.Enums.Langue.Chinois, Core.Base.Enums.Langue.Japonais))
+            else if (appLanguage.AreIn(ValvoNia.Base.Enums.Langue.Chinois, ValvoNia.Base.Enums.Langue.Japonais))
             {
                 palletLanguage = Langue.CHINOIS;
             }

@@ -49,7 +49,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
 			IPalletizingApplication pl = GetPalletizingApplicationInstance();
 			if (pl != null)
 			{
-                Core.Base.Log.WriteLog(LogEventType.Information, EncodedStrings.Get(29000) + $@"{pl.GetFullPath()}" + (arguments == null ? "" : EncodedStrings.Get(29346) + arguments), "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Information, EncodedStrings.Get(29000) + $@"{pl.GetFullPath()}" + (arguments == null ? "" : EncodedStrings.Get(29346) + arguments), "", "");
 				pl.Run(arguments, waitForExitMs, visible, true);
 			}
 			return pl;
@@ -75,7 +75,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
 			if (verToTry != null)
 			{
 				version = verToTry;
-                Core.Base.Log.WriteLog(LogEventType.Warning, EncodedStrings.Get(29344) + DetectedVersion.ToString(), "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Warning, EncodedStrings.Get(29344) + DetectedVersion.ToString(), "", "");
 				return;
 			}
             throw new PalletizingNotFoundException(EncodedStrings.Get(29687));
@@ -105,7 +105,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
 				}
 				else
 				{
-                    Core.Base.Log.WriteLog(LogEventType.Error, EncodedStrings.Get(29554) + assemblyFile, "", "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Error, EncodedStrings.Get(29554) + assemblyFile, "", "");
 					throw new Exception(EncodedStrings.Get(29554) + assemblyFile);
 				}
 			}

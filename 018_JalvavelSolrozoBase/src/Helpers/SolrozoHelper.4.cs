@@ -1,6 +1,5 @@
 using ValvoNia.Base.Enums;
 using Jalvavel.Solrozo.Base.Model;
-using ValvoNia.Single.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using Microsoft.Win32;
-using Jalvavel.Solrozo.Base.Core;
 using Jalvavel.Solrozo.Base.Ini;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Modeleur;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Single;

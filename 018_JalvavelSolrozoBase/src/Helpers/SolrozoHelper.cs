@@ -2,11 +2,9 @@ using Microsoft.Win32;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Ini;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Values;
 using Jalvavel.Solrozo.Base.Interfaces;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Environments;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using System.Xml.Schema;
@@ -17,12 +15,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Forms;
-using ValvoNia.Base.Native;
-using ValvoNia.Base.Helpers;
 
 namespace Jalvavel.Solrozo.Base.Helpers
 {
-    public static class SolrozoHelper
+    public static partial class SolrozoHelper
     {
         #region Subs technology registry key names
 

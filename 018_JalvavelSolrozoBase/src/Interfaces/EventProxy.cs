@@ -23,7 +23,7 @@ namespace Jalvavel.Solrozo.Base.Interfaces
             {
                 this.obj.Exited += OnExited;
                 this.obj.Started += OnProcessStarted;
-                this.obj.Error += OnProcessError;
+                this.obj.ProcessError += OnProcessError;
                 this.obj.SolrozoMessage += OnSolrozoMessage;
             }
         }
@@ -91,7 +91,7 @@ namespace Jalvavel.Solrozo.Base.Interfaces
             {
                 this.obj.Exited -= OnExited;
                 this.obj.Started -= OnProcessStarted;
-                this.obj.Error -= OnProcessError;
+                this.obj.ProcessError -= OnProcessError;
                 this.obj.SolrozoMessage -= OnSolrozoMessage;
                 this.obj.Dispose();
             }

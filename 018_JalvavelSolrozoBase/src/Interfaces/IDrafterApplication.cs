@@ -26,7 +26,7 @@ namespace Jalvavel.Solrozo.Base.Interfaces
         /// <param name="dprOutputPath">Chemin de sortie des fichiers *.dpr.<para>Si null, créer le fichier *.dpr à côté du fichier *.ini</para></param>
         /// <param name="dprFileUpdater">dictionnaire iniFilePath, List des actions qui vont jouer sur ce processus de creation de fichier (pont bracket, etc)</param>
         void ConvertIniToDpr(string[] iniFilePaths, string dprOutputPath, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater = null, GenericToolList toolList = null);
-        void ExportPartToSolrozoCam(string partGuid, string partCam3DBuffer, bool force, SolrozoCamDrafterToolingGrants toolingGrants, string materialCodeName, List<Core.Base.StartingPoint> bradavanStartingPoints);
+        void ExportPartToSolrozoCam(string partGuid, string partCam3DBuffer, bool force, SolrozoCamDrafterToolingGrants toolingGrants, string materialCodeName, List<ValvoNia.Base.StartingPoint> bradavanStartingPoints);
         void Export3DFileToSolrozoCam(string partGuid, string filePath, string materialCodeName, double partThickness);
         bool PartExists(string partGuid);
         bool OffcutExists(string offcutGuid);

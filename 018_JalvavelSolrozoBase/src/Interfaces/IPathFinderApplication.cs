@@ -1,6 +1,6 @@
 namespace Jalvavel.Solrozo.Base.Interfaces
 {
-    public interface IPathFinderApplication : IActcutBaseApplication
+    public interface IPathFinderApplication : IActcutBaseApplication, System.IDisposable
     {
 
     }

@@ -1,5 +1,3 @@
-using ValvoNia.Base.Interfaces.Protections;
-using ValvoNia.Base.Protections;
 using System;
 using Jalvavel.Solrozo.Base.Model;
 

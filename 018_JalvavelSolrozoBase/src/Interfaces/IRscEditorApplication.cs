@@ -1,6 +1,5 @@
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Interfaces;
 using System;
 using System.Collections.Generic;
 

@@ -2,7 +2,7 @@ using Jalvavel.Solrozo.Base.Model;
 
 namespace Jalvavel.Solrozo.Base.Interfaces
 {
-    public interface IRunBasicApplication : IActcutBaseApplication
+    public interface IRunBasicApplication : IActcutBaseApplication, System.IDisposable
     {
 
     }

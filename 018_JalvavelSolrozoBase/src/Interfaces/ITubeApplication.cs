@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.Solrozo.Base.Model;
-using ValvoNia.Base.Helpers;
 
 namespace Jalvavel.Solrozo.Base.Interfaces
 {

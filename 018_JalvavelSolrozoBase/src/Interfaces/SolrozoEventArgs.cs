@@ -1,6 +1,4 @@
 using Jalvavel.Solrozo.Base.Model;
-using ValvoNia.Base.Interfaces;
-using ValvoNia.Base.Interfaces.BSTP;
 using ValvoNia.Base.Enums;
 using System.Collections.Generic;
 

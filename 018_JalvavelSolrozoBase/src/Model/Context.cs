@@ -95,7 +95,7 @@ namespace Jalvavel.Solrozo.Base.Model {
                             // from the model, so disk and model can drift apart.
                             Directory.Delete(curDir.TargetPath, true);
                         } catch (Exception ex) {
-                            Core.Base.Log.WriteLog(ex);
+                            ValvoNia.Base.Log.WriteLog(ex);
                         }
                         cd = curDir;
                         break;
@@ -116,7 +116,7 @@ namespace Jalvavel.Solrozo.Base.Model {
                             curDir.Name = newTechnologyName;
                             curDir.Move();
                         } catch (Exception ex) {
-                            Core.Base.Log.WriteLog(ex);
+                            ValvoNia.Base.Log.WriteLog(ex);
                         }
                         break;
                     }
@@ -211,7 +211,7 @@ namespace Jalvavel.Solrozo.Base.Model {
                 // under the old location until the next deploy.
                 this.TargetPath = newTargetPath;
             } catch (Exception ex) {
-                Core.Base.Log.WriteLog(ex);
+                ValvoNia.Base.Log.WriteLog(ex);
             }
         }
     }

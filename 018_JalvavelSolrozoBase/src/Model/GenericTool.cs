@@ -86,9 +86,9 @@ namespace Jalvavel.Solrozo.Base.Model
         }
         public bool IsHMilling()
         {
-            // Both MainCode 10151 and the Forece flag are required.
+            // Both MainCode 10151 and the Helical flag are required.
             return MainCode == 10151 
-                &&  Properties.HasFlag(ToolProperty.Forece);
+                &&  Properties.HasFlag(ToolProperty.Helical);
         }
         /// <summary>
         /// An enabled tool must start with "vM"; a disabled one only needs "M". A null Name always

@@ -163,7 +163,7 @@ namespace Jalvavel.Solrozo.Base.Model
                 // here.
                 this.converter.SP_Unite = Param.Unite;
                 this.converter.SP_Nb_Decimale = 2;
-                this.converter.SP_Type = MeasurementType.Real;
+                this.converter.SP_Type = MeasurementType.Distance;
             }
         }
 

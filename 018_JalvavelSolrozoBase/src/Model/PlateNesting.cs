@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Jalvavel.Solrozo.Base.Ini;
-using Jalvavel.Solrozo.Base.ModelLogic.Turret;
 
 namespace Jalvavel.Solrozo.Base.Model
 {

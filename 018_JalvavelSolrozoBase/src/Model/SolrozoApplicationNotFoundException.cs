@@ -53,6 +53,11 @@ namespace Jalvavel.Solrozo.Base.Model
         {
         }
 
+        protected SolrozoApplicationNotFoundException(ActcutVersion? actcutVersion, string applicationName)
+            : base(null, applicationName, applicationName + (actcutVersion == null ? "" : " " + actcutVersion) + " was not found...", ExceptionType.Unexpected)
+        {
+        }
+
 
         #endregion CONSTRUCTORS
 

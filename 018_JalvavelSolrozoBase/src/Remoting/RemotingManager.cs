@@ -8,7 +8,7 @@ namespace Jalvavel.Solrozo.Base.Remoting
             {
                 // Cast fails with InvalidCastException if the registered object isn't
                 // ISolrozoControl.
-                return (ISolrozoControl)ValvoNia.Base.Remoting.RemotingManager.GetByName("Solrozo.Base");
+                return (ISolrozoControl)ValvoNia.Base.Remoting.RemotingManager.GetByName(SolrozoControl.Name);
             }
         }
     }

@@ -81,7 +81,9 @@ namespace ValvoNia.Base.Enums
         /// </summary>
         None = 0,
         Debug,
-        DebugTech
+        DebugTech,
+        // The level NormeLin's database traces (119) are written at.
+        IO
     };
     /// <summary>
     /// Separateur utilisé pour les nombres decimaux
@@ -1105,7 +1107,16 @@ namespace ValvoNia.Base.Enums
         DebugInformation = Debug,
         Client = Info,
         // A progress report carried by MessageEventArgs.Percent, not a log level: WriteLog skips it.
-        Percent = 8
+        Percent = 8,
+        // The names NormeLin (119) uses for the same levels.
+        Ordre_Sql = Trace,
+        DbCommand = Trace,
+        Traces_Serveur = Trace,
+        TRACE = Trace,
+        Ne_Pas_Afficher = Debug,
+        DebugLog = Debug,
+        InformationLog = Info,
+        WarningLog = Warning
     }
 
     /// <summary>

@@ -26,6 +26,9 @@ namespace ValvoNia.Base.Enums
         PROFILE = 15,
         ROUND = 16,
         ROUND_FREE = 17,
-        TUBE_FREE = 18
+        TUBE_FREE = 18,
+
+        /// <summary>Named by Jalvavel.Solrozo.Base: the type a new nesting sheet (StockPlate) starts with.</summary>
+        IntermediateRectangular = 19
     }
 }

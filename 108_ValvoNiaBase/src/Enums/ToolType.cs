@@ -28,5 +28,8 @@ namespace ValvoNia.Base.Enums
         Scribing = 7,
         [Attributes.TradKeyWord("Coupe")]
         Cutting = 8,
+        /// <summary>Named by the marking tool codes of Jalvavel.Solrozo.Base (SolrozoConstants) and the parts that read them.</summary>
+        [Attributes.TradKeyWord("Marquage")]
+        Marking = 9,
     }
 }

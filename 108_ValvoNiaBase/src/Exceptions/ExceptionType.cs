@@ -18,5 +18,17 @@ namespace ValvoNia.Base.Exceptions
 
         /// <summary>Named only by ArcException, a piece of another version.</summary>
         Info = 2,
+
+        /// <summary>Named by the Jalvavel.Solrozo.Base exceptions (a CAM application, folder, file or stock that is not there).</summary>
+        Unexpected = 3,
+
+        /// <summary>Named by NormeLin's (119) SQL exceptions: an operation the server stopped (timeout, lost connection, missing column or database).</summary>
+        Aborted = 4,
+
+        /// <summary>Named by NormeLin's (119) SQL exceptions for an error with no special handling.</summary>
+        Normal = 5,
+
+        /// <summary>Named by NormeLin's (119) metadata manager for an operation a locked row does not allow.</summary>
+        IllegalOperation = 6,
     }
 }

@@ -18,7 +18,7 @@ namespace ValvoNia.Cad.Cam3D.File
             {
                 cam3D = null;
 
-                switch(CncPartBuffer.Type)
+                switch(type)
                 {
                     case Cam3DType.Part:
                         cam3D = new Cam3D();

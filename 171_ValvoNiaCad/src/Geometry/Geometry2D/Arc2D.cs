@@ -108,10 +108,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 		[XmlIgnore]
 		public double Length
 		{
-			// This is the angle in radians divided by 2π, times the radius. It is not angle times
-			// radius, so a full circle of radius 1 gives 1, not 2π. LengthSquared repeats the same
-			// formula squared.
-			get { return domain.Length / (2 * Math.PI) * radius; }
+			get { return domain.Length * radius; }
 		}
 
 		[XmlIgnore]
@@ -119,7 +116,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 		{
 			get
 			{
-				double temp = domain.Length / (2 * Math.PI);
+				double temp = domain.Length;
 				return temp * temp * radius * radius;
 			}
 		}

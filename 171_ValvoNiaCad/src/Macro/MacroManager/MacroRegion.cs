@@ -96,7 +96,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
         /// When complementary, the negated radius picks the centre on the other side of the chord;
         /// that arc is stored as two halves split at its midpoint, both with the same bevel.
         /// A positive radius puts the centre left of p1-p2 (a counter-clockwise turn); clockWise puts
-        /// it on the right.
+        /// it on the right and gives the clockwise turn from p1 to p2.
         /// </summary>
         internal void DrawArc(Point2D p1, Point2D p2, double radius, bool complementary = false, double angleTop = 0, double angleBot = 0, double heelHeight = 0, double heelPosition = 0, bool clockWise = false)
         {
@@ -111,7 +111,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 // nothing is added.
                 if (center != null)
                 {
-                    Arc2D arc = new Arc2D(center, p1, p2, 0.01);
+                    // Arc2D runs counter-clockwise, so a clockwise arc from p1 to p2 is built from p2 to p1.
+                    Arc2D arc = clockWise ? new Arc2D(center, p2, p1, 0.01) : new Arc2D(center, p1, p2, 0.01);
                     AddToPath(arc, angleTop, angleBot, heelHeight, heelPosition);
                 }
             }

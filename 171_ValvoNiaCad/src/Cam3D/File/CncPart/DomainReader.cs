@@ -93,6 +93,7 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
                     // The length is converted with its own unit and rounded to two decimals. For
                     // example, 1234.5678 becomes 1234.57.
                     profileitem.Length = ValvoNia.Base.Tools.Math.Round(buffer.Length.ToMetric(buffer.Length.UOM), 2, false);
+                    profileitem.Width = ValvoNia.Base.Tools.Math.Round(buffer.Width.ToMetric(buffer.Width.UOM), 2, false);
                 }
 
               

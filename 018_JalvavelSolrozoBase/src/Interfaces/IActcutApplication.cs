@@ -1,0 +1,7 @@
+namespace Jalvavel.Solrozo.Base.Interfaces
+{
+    public interface IActcutApplication : IActcutBaseApplication
+    {
+
+    }
+}

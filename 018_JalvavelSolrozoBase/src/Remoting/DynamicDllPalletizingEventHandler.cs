@@ -1,0 +1,4 @@
+namespace Jalvavel.Solrozo.Base.Remoting
+{
+    public delegate void DynamicDllPalletizingEventHandler(object sender, DynamicDllPalletizingEventArgs e);
+}
