@@ -71,33 +71,33 @@ namespace ValvoNia.Cad.Dstv {
 			get {
 				if( digitNumber == 0 ) {
 					if( nordaVanFormating == true ) {
-						return "0";
+						return "{0:0}";
 					}
 					else {
-						return "0.##";
+						return "{0:0.##}";
 					}
 				}
 				else if( digitNumber == 1 ) {
 					if( nordaVanFormating == true ) {
-						return "0.#";
+						return "{0:0.#}";
 					}
 					else {
-						return "0.#";
+						return "{0:0.#}";
 					}
 				}
 				else {
 					if( nordaVanFormating == true ) {
-						return "0.0#";
+						return "{0:0.0#}";
 					}
 					else {
-						return "0.0##";
+						return "{0:0.0##}";
 					}
 				}
 			}
 		}
 
 		public string IntFormat {
-			get { return "0"; }
+			get { return "{0:0}"; }
 		}
 
 		/// <summary>
@@ -108,26 +108,26 @@ namespace ValvoNia.Cad.Dstv {
 			get {
 				if( AkDigitNumber == 0 ) {
 					if( nordaVanFormating == true ) {
-						return "0";
+						return "{0:0}";
 					}
 					else {
-						return "0.00";
+						return "{0:0.00}";
 					}
 				}
 				else if( AkDigitNumber == 1 ) {
 					if( nordaVanFormating == true ) {
-						return "0.0";
+						return "{0:0.0}";
 					}
 					else {
-						return "0.0";
+						return "{0:0.0}";
 					}
 				}
 				else {
 					if( nordaVanFormating == true ) {
-						return "0.0#";
+						return "{0:0.0#}";
 					}
 					else {
-						return "0.0#";
+						return "{0:0.0#}";
 					}
 				}
 			}
@@ -140,13 +140,13 @@ namespace ValvoNia.Cad.Dstv {
 		public string StFloatFormat {
 			get {
 				if( AkDigitNumber == 0 ) {
-					return "0.00";
+					return "{0:0.00}";
 				}
 				else if( AkDigitNumber == 1 ) {
-					return "0.0#";
+					return "{0:0.0#}";
 				}
 				else {
-					return "0.0#";
+					return "{0:0.0#}";
 				}
 			}
 		}

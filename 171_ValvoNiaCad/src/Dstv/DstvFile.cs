@@ -192,7 +192,7 @@ namespace ValvoNia.Cad.Dstv
 		/// <inheritdoc />
 		public bool Read()
 		{
-			if (OpenFile())
+			if (OpenFile() || ficDstv != null)
 			{
 				ConvertDstvToCommon();
 

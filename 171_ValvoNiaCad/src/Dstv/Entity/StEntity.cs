@@ -274,7 +274,7 @@ namespace ValvoNia.Cad.Dstv.Entity
         }
 
         /// <summary>
-        /// Writes the "ST" marker and then one "**"-prefixed line per field. The loop index selects
+        /// Writes the "ST" marker and then one line, indented by two blanks, per field. The loop index selects
         /// the output order, which differs from the read order in Read: there, indices 2, 3 and 5
         /// carry fields, while here they write nothing. Changing either numbering shifts every
         /// later field.
@@ -286,18 +286,18 @@ namespace ValvoNia.Cad.Dstv.Entity
             // This extra empty line pushes every following field down by one line.
             if (dstv.NordaVanFormating)
             {
-                writer.WriteLine("**");
+                writer.WriteLine("  ");
             }
 
             // Affaire is written before the loop because case 0 is not handled inside it.
-            writer.WriteLine("**" + Convert.ToString(this.affaire).Trim());
+            writer.WriteLine("  " + Convert.ToString(this.affaire).Trim());
 
             for (int i = 0; i < 24; i++)
             {
                 switch (i)
                 {
                     case 1:
-                        writer.WriteLine("**" + Convert.ToString(this.plan).Trim());
+                        writer.WriteLine("  " + Convert.ToString(this.plan).Trim());
                         break;
 
                     case 2:
@@ -313,7 +313,7 @@ namespace ValvoNia.Cad.Dstv.Entity
                         break;
 
                     case 4:
-                        writer.WriteLine("**" + Convert.ToString(this.assemblage).Trim());
+                        writer.WriteLine("  " + Convert.ToString(this.assemblage).Trim());
                         break;
 
                     case 5:
@@ -323,19 +323,19 @@ namespace ValvoNia.Cad.Dstv.Entity
                         break;
 
                     case 6:
-                        writer.WriteLine("**" + Convert.ToString(this.piece).Trim());
+                        writer.WriteLine("  " + Convert.ToString(this.piece).Trim());
                         break;
 
                     case 7:
-                        writer.WriteLine("**" + Convert.ToString(this.nuance).Trim());
+                        writer.WriteLine("  " + Convert.ToString(this.nuance).Trim());
                         break;
 
                     case 8:
-                        writer.WriteLine("**" + Convert.ToString(this.qty).Trim());
+                        writer.WriteLine("  " + Convert.ToString(this.qty).Trim());
                         break;
 
                     case 9:
-                        writer.WriteLine("**" + Convert.ToString(this.prf).Trim());
+                        writer.WriteLine("  " + Convert.ToString(this.prf).Trim());
                         break;
 
                     case 10:
@@ -343,22 +343,22 @@ namespace ValvoNia.Cad.Dstv.Entity
                         {
                             // The output is "R" followed by the PRF_RO character, which restores
                             // the two-character form that Read collapses.
-                            writer.WriteLine("**R" + Convert.ToString((char)(int)this.code_prf).Trim());
+                            writer.WriteLine("  R" + Convert.ToString((char)(int)this.code_prf).Trim());
                         }
                         else
                         {
                             if (this.code_prf == DstvProfil.PRF_RU)
                             {
-                                writer.WriteLine("**REU1");
+                                writer.WriteLine("  REU1");
                             }
                             else if (this.code_prf == DstvProfil.PRF_SO)
                             {
                                 // The "O" suffix is appended after the PRF_SO character.
-                                writer.WriteLine("**" + Convert.ToString((char)(int)this.code_prf).Trim() + "O");
+                                writer.WriteLine("  " + Convert.ToString((char)(int)this.code_prf).Trim() + "O");
                             }
                             else
                             {
-                                writer.WriteLine("**" + Convert.ToString((char)(int)this.code_prf).Trim());
+                                writer.WriteLine("  " + Convert.ToString((char)(int)this.code_prf).Trim());
                             }
                         }
                         break;
@@ -367,7 +367,7 @@ namespace ValvoNia.Cad.Dstv.Entity
                         // Rounding uses AkDigitNumber decimals, and the result is formatted with
                         // StFloatFormat. The saw length is appended as ",S<value>" only when it is
                         // non-zero, so a zero saw length never appears.
-                        writer.Write("**" + dstv.StFloatFormat, Math.Round(this.length, dstv.AkDigitNumber, false));
+                        writer.Write("  " + dstv.StFloatFormat, Math.Round(this.length, dstv.AkDigitNumber, false));
                         if (this.length_saw != 0)
                             writer.Write(",S" + Math.Round(this.length_saw, dstv.AkDigitNumber, false).ToString());
                         writer.WriteLine("");
@@ -375,47 +375,47 @@ namespace ValvoNia.Cad.Dstv.Entity
                         break;
 
                     case 12:
-                        writer.WriteLine("**" + dstv.StFloatFormat, Math.Round(this.profil_height, dstv.AkDigitNumber, false));
+                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.profil_height, dstv.AkDigitNumber, false));
                         break;
 
                     case 13:
-                        writer.WriteLine("**" + dstv.StFloatFormat, Math.Round(this.flange_width, dstv.AkDigitNumber, false));
+                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.flange_width, dstv.AkDigitNumber, false));
                         break;
 
                     case 14:
-                        writer.WriteLine("**" + dstv.StFloatFormat, Math.Round(this.flange_thick, dstv.AkDigitNumber, false));
+                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.flange_thick, dstv.AkDigitNumber, false));
                         break;
 
                     case 15:
-                        writer.WriteLine("**" + dstv.StFloatFormat, Math.Round(this.web_thick, dstv.AkDigitNumber, false));
+                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.web_thick, dstv.AkDigitNumber, false));
                         break;
 
                     case 16:
-                        writer.WriteLine("**" + dstv.StFloatFormat, Math.Round(this.radius, dstv.AkDigitNumber, false));
+                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.radius, dstv.AkDigitNumber, false));
                         break;
 
                     case 17:
-                        writer.WriteLine("**" + dstv.StFloatFormat, Math.Round(this.weight, dstv.AkDigitNumber, false));
+                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.weight, dstv.AkDigitNumber, false));
                         break;
 
                     case 18:
-                        writer.WriteLine("**" + dstv.StFloatFormat, Math.Round(this.paint, dstv.AkDigitNumber, false));
+                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.paint, dstv.AkDigitNumber, false));
                         break;
 
                     case 19:
-                        writer.WriteLine("**" + dstv.StFloatFormat, Math.Round(this.web_startcut, dstv.AkDigitNumber, false));
+                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.web_startcut, dstv.AkDigitNumber, false));
                         break;
 
                     case 20:
-                        writer.WriteLine("**" + dstv.StFloatFormat, Math.Round(this.web_endcut, dstv.AkDigitNumber, false));
+                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.web_endcut, dstv.AkDigitNumber, false));
                         break;
 
                     case 21:
-                        writer.WriteLine("**" + dstv.StFloatFormat, Math.Round(this.flange_startcut, dstv.AkDigitNumber, false));
+                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.flange_startcut, dstv.AkDigitNumber, false));
                         break;
 
                     case 22:
-                        writer.WriteLine("**" + dstv.StFloatFormat, Math.Round(this.flange_endcut, dstv.AkDigitNumber, false));
+                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.flange_endcut, dstv.AkDigitNumber, false));
                         break;
 
                     case 23:
@@ -429,57 +429,57 @@ namespace ValvoNia.Cad.Dstv.Entity
                             // check on the raw length still holds.
                             if (cmt1.Length > 80)
                             {
-                                writer.WriteLine("**" + Convert.ToString(this.cmt1).Replace("'", "\"").Substring(0, 80));
+                                writer.WriteLine("  " + Convert.ToString(this.cmt1).Replace("'", "\"").Substring(0, 80));
                             }
                             else
                             {
-                                writer.WriteLine("**" + Convert.ToString(this.cmt1).Replace("'", "\""));
+                                writer.WriteLine("  " + Convert.ToString(this.cmt1).Replace("'", "\""));
                             }
                         }
                         else
-                            writer.WriteLine("**");
+                            writer.WriteLine("  ");
 
                         if (!string.IsNullOrEmpty(this.cmt2))
                         {
                             if (cmt2.Length > 80)
                             {
-                                writer.WriteLine("**" + Convert.ToString(this.cmt2).Replace("'", "\"").Substring(0, 80));
+                                writer.WriteLine("  " + Convert.ToString(this.cmt2).Replace("'", "\"").Substring(0, 80));
                             }
                             else
                             {
-                                writer.WriteLine("**" + Convert.ToString(this.cmt2).Replace("'", "\""));
+                                writer.WriteLine("  " + Convert.ToString(this.cmt2).Replace("'", "\""));
                             }
                         }
                         else
-                            writer.WriteLine("**");
+                            writer.WriteLine("  ");
 
                         if (!string.IsNullOrEmpty(this.cmt3))
                         {
                             if (cmt3.Length > 80)
                             {
-                                writer.WriteLine("**" + Convert.ToString(this.cmt3).Replace("'", "\"").Substring(0, 80));
+                                writer.WriteLine("  " + Convert.ToString(this.cmt3).Replace("'", "\"").Substring(0, 80));
                             }
                             else
                             {
-                                writer.WriteLine("**" + Convert.ToString(this.cmt3).Replace("'", "\""));
+                                writer.WriteLine("  " + Convert.ToString(this.cmt3).Replace("'", "\""));
                             }
                         }
                         else
-                            writer.WriteLine("**");
+                            writer.WriteLine("  ");
 
                         if (!string.IsNullOrEmpty(this.cmt4))
                         {
                             if (cmt4.Length > 80)
                             {
-                                writer.WriteLine("**" + Convert.ToString(this.cmt4).Replace("'", "\"").Substring(0, 80));
+                                writer.WriteLine("  " + Convert.ToString(this.cmt4).Replace("'", "\"").Substring(0, 80));
                             }
                             else
                             {
-                                writer.WriteLine("**" + Convert.ToString(this.cmt4).Replace("'", "\""));
+                                writer.WriteLine("  " + Convert.ToString(this.cmt4).Replace("'", "\""));
                             }
                         }
                         else
-                            writer.WriteLine("**");
+                            writer.WriteLine("  ");
 
                         break;
                 }
