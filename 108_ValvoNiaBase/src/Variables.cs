@@ -14,6 +14,10 @@ namespace ValvoNia.Base
     /// </summary>
     public static class Variables
     {
+        // The name of the first column of the table-valued parameter that NormeLin's (119) TableAndColumnCollection
+        // passes (its table name; SQL Server matches such columns by position).
+        public static string ComPropItemValTable = "TableName";
+
         /// <summary>
         /// Capacity of the buffers handed to native calls that write text back.
         /// </summary>

@@ -109,12 +109,12 @@ namespace NormeLin
             _internalException = null;
             if (_FileBakName == string.Empty)
             {
-                _FileBakName = Core.Base.Param.BackupFolder + @"\STEELSoft_Copy.BAK";
+                _FileBakName = ValvoNia.Base.Param.BackupFolder + @"\STEELSoft_Copy.BAK";
             }
 
             if (string.IsNullOrEmpty(_DatabaseName))
             {
-                _DatabaseName = Core.Base.Variables.RootParameters.DatabaseName;
+                _DatabaseName = ValvoNia.Base.Variables.RootParameters.DatabaseName;
             }
 
             if (_FileBakName != string.Empty && _DatabaseName != string.Empty)
@@ -231,7 +231,7 @@ namespace NormeLin
                             {
                                 if ((ConnexionManager.PlmMain.ExecDbCommandScalar(backupCmd).ToTrimmedString()).ToUpperInvariant() == "FULL")
                                 {
-                                    Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.InformationLog, "backup log");
+                                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.InformationLog, "backup log");
                                     DbCommand backupCmdLog = ConnexionManager.PlmMain.GetCommand(
                                         string.Format(@"BACKUP LOG [{0}] TO DISK = N'{1}' WITH NOFORMAT, NOINIT, NAME = N'SMC_LOG Transaction Log Backup', SKIP, REWIND, NOUNLOAD",
                                         _DatabaseName.Replace("]", "]]"),
@@ -249,7 +249,7 @@ namespace NormeLin
                                 }
                                 else
                                 {
-                                    Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.WarningLog, "Database is not in full recovery mode, skip de backup log command");
+                                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.WarningLog, "Database is not in full recovery mode, skip de backup log command");
                                 }
                             }
                             finally
@@ -294,7 +294,7 @@ namespace NormeLin
         {
             if (e.Message != null)
             {
-                ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.DebugLog, e.Message);
+                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.DebugLog, e.Message);
             }
 
 

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using NormeLin.Lib;
 using NormeLin.Lib.Enums;
-using NormeLin.Lib.BuildInfo;
-using NormeLin.Lib.Helpers;
-using NormeLin.Lib.TypeInheritance;
 
 namespace NormeLin
 {
@@ -92,6 +89,18 @@ namespace NormeLin
         public TData Data { get; set; }
 
         #endregion
+
+        public bool CheckAction(bool isAddAllowed = false, bool isUpdateAllowed = false, bool isKeepAllowed = false, bool isNoneAllowed = false)
+        {
+            switch (Action)
+            {
+                case DomainAction.Add: return isAddAllowed;
+                case DomainAction.Update: return isUpdateAllowed;
+                case DomainAction.Keep: return isKeepAllowed;
+                case DomainAction.None: return isNoneAllowed;
+                default: return false;
+            }
+        }
     }
 #pragma warning restore
 }

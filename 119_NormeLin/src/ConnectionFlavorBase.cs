@@ -1,3 +1,4 @@
+using Debugger = System.Diagnostics.Debugger;
 using FirebirdSql.Data.FirebirdClient;
 using Microsoft.SqlServer.Server;
 using MySql.Data.MySqlClient;
@@ -23,6 +24,11 @@ namespace NormeLin
 	[DebuggerDisplay("{this.DebuggerDisplay}")]
 	public abstract class ConnectionFlavorBase : IConnection
 	{
+		/// <summary>
+		/// The kind of database this connection speaks to, from its flavour class.
+		/// </summary>
+		public FlavorType FlavorMode => this is MySQL.ConnectionMySQL ? FlavorType.MySQL : this is ConnectionFirebird ? FlavorType.FireBird : FlavorType.MsSQLServer;
+
 		protected DbConnection connexion;
 
 		protected DbConnection connexion_for_saving;

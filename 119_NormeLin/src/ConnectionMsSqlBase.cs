@@ -466,9 +466,9 @@ namespace NormeLin
             //[Variants.DeleteByIds]
             using ( var dc = GetDeleteByIdsCommand( sNomTable: sNomTable, sChampId: sChampId, iIds: iIds ) )
             {
-                // Logging is switched off for this execution. The result is the number of rows the
-                // DELETE removed, which is zero when no id matched.
-                return ExecDbCommandNonQuery( dc: dc, blnWriteLog: false );
+                // The result is the number of rows the DELETE removed, which is zero when no id
+                // matched.
+                return ExecDbCommandNonQuery( dc );
             }
         }
         /// <summary>
@@ -589,7 +589,7 @@ namespace NormeLin
             catch ( DbException ex )
             {
                 //[Variants.DbException]
-                throw new SP_SQLDatabaseException( ex: ex );
+                throw new SP_SQLDatabaseException( ex );
             }
         }
 

@@ -22,7 +22,7 @@ namespace NormeLin
         {
             get
             {
-                if (Core.Base.Variables.PackageName != "MelvadorPlmPackage")
+                if (ValvoNia.Base.Variables.PackageName != "MelvadorPlmPackage")
                     return PlmMain;
                 else
                     return CnMain;

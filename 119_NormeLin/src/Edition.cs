@@ -1,4 +1,3 @@
-using Jalvavel.Base;
 using ValvoNia.Base.Enums;
 using System;
 using System.Data;

@@ -159,11 +159,11 @@ public class FireBirdDbConnection
                 // Encrypts in place. After Serialize returns, this instance holds the encrypted
                 // user name and password, not the plain ones.
                 string tempo = this.UserName;
-                Tools.Encrypt(InputKind.UserName, ref tempo);
+                Tools.Encrypt(InputKind.Username, ref tempo);
                 this.UserName = tempo;
 
                 tempo = this.PassWord;
-                Tools.Encrypt(InputKind.PassWord, ref tempo);
+                Tools.Encrypt(InputKind.Password, ref tempo);
                 this.PassWord = tempo;
 
                 // Only UserName and PassWord are encrypted. ServerName and DataBase are written as
@@ -201,11 +201,11 @@ public class FireBirdDbConnection
             // Decrypt is the inverse of the Encrypt used in Serialize and must use the same
             // InputKind for each field.
             tempo = tmp.UserName;
-            Tools.Decrypt(InputKind.UserName, ref tempo);
+            Tools.Decrypt(InputKind.Username, ref tempo);
             this.UserName = tempo;
 
             tempo = tmp.PassWord;
-            Tools.Decrypt(InputKind.PassWord, ref tempo);
+            Tools.Decrypt(InputKind.Password, ref tempo);
             this.PassWord = tempo;
             stream.Close();
         }

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Globalization;
 using System.Collections.Generic;
 using ValvoNia.Base.Data;
-using NormeLin.D_Tools;
 using Jalvavel.Logic.Objects;
 using NormeLin.MetaData;
 using System.Linq;

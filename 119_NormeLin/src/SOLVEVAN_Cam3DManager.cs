@@ -1,11 +1,8 @@
 using System;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
-using Jalvavel.Resources;
 using Jalvavel.Graphics;
-using ValvoNia.Cad.Model;
 using ValvoNia.Base;
-using ValvoNia.Cad.Parameters;
 namespace NormeLin
 {
     /// <summary>

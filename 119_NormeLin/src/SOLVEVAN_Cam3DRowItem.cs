@@ -1,9 +1,6 @@
 using ValvoNia.Base.Collections;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
-using Jalvavel.Resources;
-using ValvoNia.Cad.Parameters;
-using ValvoNia.Cad.Model;
 using Jalvavel.Graphics;
 
 namespace NormeLin

@@ -1,7 +1,6 @@
 using System;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
-using Jalvavel.Resources;
 using Jalvavel.Graphics;
 
 namespace NormeLin

@@ -1,10 +1,7 @@
 using ValvoNia.Base.Collections;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
-using Jalvavel.Resources;
 using System.Collections.Generic;
-using ValvoNia.Cad.Model;
-using ValvoNia.Cad.Parameters;
 
 namespace NormeLin
 {

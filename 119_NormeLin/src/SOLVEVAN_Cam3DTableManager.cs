@@ -1,11 +1,8 @@
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Model;
-using Jalvavel.Resources;
 using Jalvavel.Graphics;
 using System;
 using ValvoNia.Base.Collections;
-using ValvoNia.Cad.Parameters;
 
 namespace NormeLin
 {

@@ -10,6 +10,6 @@ namespace NormeLin
 		/// Retourne le ISortableBindingList associé
 		/// </summary>
 		/// <returns></returns>
-		Core.Base.Collections.ISortableBindingList GetBindingList();
+		ValvoNia.Base.Collections.ISortableBindingList GetBindingList();
 	}
 }

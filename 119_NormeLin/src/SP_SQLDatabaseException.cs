@@ -318,7 +318,7 @@ namespace NormeLin
             this.messageTitle = "FIREBIRD_DATABASE_ERROR";
             this.message = e.Message;
             this.messageDetail = null;
-            this.exceptionType = Core.Base.Exceptions.ExceptionType.Aborted;
+            this.exceptionType = ValvoNia.Base.Exceptions.ExceptionType.Aborted;
         }
     }
 }

@@ -3,9 +3,7 @@ using MySql.Data.MySqlClient;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Data;
-using ValvoNia.Base.Enum;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Log;
 using NormeLin.MetaData;
 using Jalvavel.Logic.Objects;
 using System;
@@ -234,15 +232,15 @@ namespace NormeLin
         /// </summary>
         void doNotRecalculateHierachicalCacheAnymore()
         {
-            if (la != null)
+            if (viewDataRelationWithController != null)
             {
-                if (kz != null)
+                if (_viewDataTable != null)
                 {
-                    this.deleteHierarchicalRelationAndTables(kz, la);
+                    this.deleteHierarchicalRelationAndTables(_viewDataTable, viewDataRelationWithController);
                 }
             }
-            kz = null;
-            la = null;
+            _viewDataTable = null;
+            viewDataRelationWithController = null;
         }
         #endregion
 
@@ -260,7 +258,7 @@ namespace NormeLin
                     base.RemoveItem(index);
                 // Hidden rows are moved to a separate list, taking them out of binding without
                 // deleting them.
-                ll.Add(rows[i]);
+                _hiddenItems.Add(rows[i]);
                 rows[i].IsHiddenRow = true;
             }
         }
@@ -268,9 +266,9 @@ namespace NormeLin
         #region methode helper metadata table
         public void ClearMetaData()
         {
-            kx.ClearMetaData();
+            _MetaDataTableManager.ClearMetaData();
         }
-        public MetaDataTableManager MetaDataManager { get { return kx; } }
+        public MetaDataTableManager MetaDataManager { get { return _MetaDataTableManager; } }
         #endregion
 
         /// <summary>

@@ -11,13 +11,11 @@ using Jalvavel.Logic.Objects;
 using NormeLin.SelectMonitor;
 using ValvoNia.Base.Enums;
 using NormeLin.MetaData;
-using NormeLin.NonPersitentData;
 using ValvoNia.Base.Controls;
 
 using FirebirdSql.Data.FirebirdClient;
 using MySql.Data.MySqlClient;
 
-using ValvoNia.Base.Infrastructure;
 using ValvoNia.Base.Collections;
 using Jalvavel.Processes;
 using System.Collections.Concurrent;
@@ -28,6 +26,9 @@ namespace NormeLin
     //-----------------------------------------------------------------------------
     public partial class Table <T> : ValvoNia.Base.Collections.SortableBindingList<T>, NormeLin.MetaData.IMetaDataTable, SOLVEVAN_Table, ValvoNia.Base.Data.GridTable where T : Row
 	{
+        private EventHandler filteringStateChanged;
+        private EventHandler pendingChangesChanged;
+
         //-----------------------------------------------------------------------------
         public event EventHandler FilteringStateChanged
         {
@@ -36,24 +37,24 @@ namespace NormeLin
                 // Lock-free add: retry the compare-exchange until no other thread replaced the
                 // handler list between the read and the swap, so concurrent subscribers are never
                 // lost.
-                EventHandler current = mc;
+                EventHandler current = filteringStateChanged;
                 EventHandler previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange( ref mc, (EventHandler)Delegate.Combine( previous, value ), previous );
+                    current = Interlocked.CompareExchange( ref filteringStateChanged, (EventHandler)Delegate.Combine( previous, value ), previous );
                 } while( current != previous );
             }
             remove
             {
                 // Same retry loop as add; Delegate.Remove returns the list unchanged when the
                 // handler was never subscribed.
-                EventHandler current = mc;
+                EventHandler current = filteringStateChanged;
                 EventHandler previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange( ref mc, (EventHandler)Delegate.Remove( previous, value ), previous );
+                    current = Interlocked.CompareExchange( ref filteringStateChanged, (EventHandler)Delegate.Remove( previous, value ), previous );
                 } while( current != previous );
             }
         }
@@ -64,22 +65,22 @@ namespace NormeLin
             {
                 // Lock-free subscription for PendingChangesChanged, using the same
                 // compare-exchange retry as FilteringStateChanged.
-                EventHandler current = md;
+                EventHandler current = pendingChangesChanged;
                 EventHandler previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange( ref md, (EventHandler)Delegate.Combine( previous, value ), previous );
+                    current = Interlocked.CompareExchange( ref pendingChangesChanged, (EventHandler)Delegate.Combine( previous, value ), previous );
                 } while( current != previous );
             }
             remove
             {
-                EventHandler current = md;
+                EventHandler current = pendingChangesChanged;
                 EventHandler previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange( ref md, (EventHandler)Delegate.Remove( previous, value ), previous );
+                    current = Interlocked.CompareExchange( ref pendingChangesChanged, (EventHandler)Delegate.Remove( previous, value ), previous );
                 } while( current != previous );
             }
         }
@@ -88,25 +89,25 @@ namespace NormeLin
         {
             // The parameterless constructor has already created the monitor, metadata manager and
             // command collections before the data table is attached.
-            SetDataTable( dTable );
+            FillFromDataTable( dTable );
             // This replaces the metadata manager the chained constructor created, so the metadata
             // of the table just set starts fresh.
-            kx = new MetaDataTableManager();
+            _MetaDataTableManager = new MetaDataTableManager();
         }
         //-----------------------------------------------------------------------------
         public Table() : base( new ValvoNia.Base.Collections.SortableBindingList<T>() )
         {
-            lr = new SelectMonitorManager( this );            
-            kx = new MetaDataTableManager();
-            lo = new List<SP_Database>();
+            _selectMonitorManager = new SelectMonitorManager( this );            
+            _MetaDataTableManager = new MetaDataTableManager();
+            _Databases = new List<SP_Database>();
 
             // Both command collections are subscribed to at construction, so changes made to them
             // before any other setup are still observed.
             dbRowCommandExecAfterCollection = new SortableBindingList<NormeLin.DbRowCommand>();
-            dbRowCommandExecAfterCollection.ListChanged += DbRowCommandExecAfterCollection_ListChanged;
+            dbRowCommandExecAfterCollection.ListChanged += onBindingListeChanged;
 
             dbRowCommandExecBeforeCollection = new SortableBindingList<NormeLin.DbRowCommand>();
-            dbRowCommandExecBeforeCollection.ListChanged += DbRowCommandExecBeforeCollection_ListChanged;
+            dbRowCommandExecBeforeCollection.ListChanged += onBindingListeBeforeChanged;
 
             SetDescription();
         }
@@ -143,7 +144,7 @@ namespace NormeLin
         {
             // Dropping the reference is all that clears it; anything rebuilt later starts from
             // null.
-            kt = null;
+            _HistoDataTable = null;
         }
         //-----------------------------------------------------------------------------
         public View<T> GetView( string rowFilter = null, PropertyDescriptor sortFilterPropertyDescriptor = null, ListSortDirection sortFilterDirection = ListSortDirection.Ascending )
@@ -242,19 +243,19 @@ namespace NormeLin
         //-----------------------------------------------------------------------------
         public bool GetRaisePropertyChanged()
         {
-            return lc;
+            return _bRaisePropertyChanged;
         }
         //-----------------------------------------------------------------------------
         public bool GetRaiseDataColumnChanged()
         {
-            return ld;
+            return _bRaiseDataColumnChanged;
         }
         public void DeleteSave( ConnectionFlavorBase cnxObject = null )
         {
             // The delete set is kept in a field, so the save that follows works on what GetDelete
             // returned.
-            kz = GetDelete();
-            if( kz != null )
+            _viewDataTable = GetDelete();
+            if( _viewDataTable != null )
             {
                 if( cnxObject == null )
                     GoFactorySave();
@@ -277,8 +278,8 @@ namespace NormeLin
         {
             // The self relation is passed on to GetDelete, unlike the overload without it; the
             // rest follows that overload.
-            kz = GetDelete( selfRelation );
-            if( kz != null )
+            _viewDataTable = GetDelete( selfRelation );
+            if( _viewDataTable != null )
             {
                 if( cnxObject == null )
                     GoFactorySave();

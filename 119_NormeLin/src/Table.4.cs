@@ -30,7 +30,7 @@ namespace NormeLin
                 // The invoker is kept only for the duration of the save so that the row-updated
                 // handlers can use it; the finally block always clears it, even when the save
                 // throws.
-                kv = invoker;
+                _DataBase = invoker;
 
                 
                 // Before-commands run after BeginSave and before the changes are collected and
@@ -45,11 +45,11 @@ namespace NormeLin
 
 
                 //Si saveId : on envoit null
-                kz = GetChanges(ln ? Database?.DataSetMode == true : false); // Get les changements
+                _viewDataTable = GetChanges(_IgnoreDeleteRows ? Database?.DataSetMode == true : false); // Get les changements
 
                 // When there are no changes the before and after commands still run, and EndSave
                 // still clears PendingChanges.
-                if (kz != null)
+                if (_viewDataTable != null)
                 {
                     // Without a connection object the default save path is used; with one the
                     // changes go through that connection's adapter.
@@ -59,7 +59,7 @@ namespace NormeLin
                     }
                     else
                     {
-                        mf(cnxObject);
+                        checkIfCnxObjectNeedChange(cnxObject);
 
                         cnxObject.SaveTable(DbDataAdapter, this);
 
@@ -78,7 +78,7 @@ namespace NormeLin
             }
             finally
             {
-                kv = null;
+                _DataBase = null;
             }
         }
 
@@ -92,18 +92,18 @@ namespace NormeLin
         {
             try
             {
-                kv = invoker;
+                _DataBase = invoker;
 
                 // comme ça sauve en cascade
 
                 // Premier
                 BeginSave();
 
-                kz = GetChanges(selfRelation, ln ? Database?.DataSetMode == true : false);
+                _viewDataTable = GetChanges(selfRelation, _IgnoreDeleteRows ? Database?.DataSetMode == true : false);
                 // The relation is stored before the save so that the save path can use it to write
                 // parent and child rows in order.
-                la = selfRelation;
-                if (kz != null)
+                viewDataRelationWithController = selfRelation;
+                if (_viewDataTable != null)
                 {
                     if (cnxObject == null)
                     {
@@ -111,7 +111,7 @@ namespace NormeLin
                     }
                     else
                     {
-                        mf(cnxObject);
+                        checkIfCnxObjectNeedChange(cnxObject);
 
                         cnxObject.SaveTable(DbDataAdapter, this);
                     }
@@ -123,14 +123,14 @@ namespace NormeLin
 
                 // Unlike the overload without a relation, this one calls nd after saving and runs
                 // no before or after commands.
-                nd();
+                ResetPendingChanges();
                 
                 EndSave();
                 
             }
             finally
             {
-                kv = null;
+                _DataBase = null;
             }
 
 
@@ -196,12 +196,12 @@ namespace NormeLin
                         d.Row.DataRow.Table.Columns[sChampId].ReadOnly = false;
 
                         // useful for remote database for example : there are so tasks that sets Id to blank value
-                        if (kv != null)
+                        if (_DataBase != null)
                         {
                             // When an invoker was passed to FactorySave, the write goes through it
                             // so that it runs where the invoker decides rather than on the
                             // adapter's calling thread.
-                            kv.Invok(() => d.Row.DataRow[sChampId] = iChampId);
+                            _DataBase.Invok(() => d.Row.DataRow[sChampId] = iChampId);
                         }
                         else
                         {
@@ -252,9 +252,9 @@ namespace NormeLin
 					    spRow.Row.DataRow.Table.Columns[parameter.SourceColumn].ReadOnly = false;
 
 					    // useful for remote database for example : there are so tasks that sets Id to blank value
-					    if (kv != null)
+					    if (_DataBase != null)
 					    {
-						    kv.Invok(() => spRow.Row.DataRow[parameter.SourceColumn] = value);
+						    _DataBase.Invok(() => spRow.Row.DataRow[parameter.SourceColumn] = value);
 					    }
 					    else
 					    {
@@ -264,9 +264,9 @@ namespace NormeLin
 					    spRow.Row.DataRow.Table.Columns[parameter.SourceColumn].ReadOnly = bReadOnly;
 
 					    // useful for remote database for example : there are so tasks that sets Id to blank value
-					    if (kv != null)
+					    if (_DataBase != null)
 					    {
-						    kv.Invok(() => spRow.Row.NotifyDataColumnChanged(parameter.SourceColumn, value));
+						    _DataBase.Invok(() => spRow.Row.NotifyDataColumnChanged(parameter.SourceColumn, value));
 					    }
 					    else
 					    {
@@ -318,7 +318,7 @@ namespace NormeLin
 						case StatementType.Insert:
 							if (adapter.InsertCommand == null)
 							e.Command = BuildInsertCommand(e.Row as SP_DataRow);
-							else nb(e.Row as SP_DataRow, adapter.InsertCommand);
+							else FillCommandParameters(e.Row as SP_DataRow, adapter.InsertCommand);
 							break;
 						case StatementType.Update:
 							if (adapter.UpdateCommand == null)
@@ -329,7 +329,7 @@ namespace NormeLin
 								if (e.Command == null)
 								e.Status = System.Data.UpdateStatus.SkipCurrentRow;
 							}
-							else nb(e.Row as SP_DataRow, adapter.UpdateCommand);
+							else FillCommandParameters(e.Row as SP_DataRow, adapter.UpdateCommand);
 							break;
 						case StatementType.Delete:
 							if (adapter.DeleteCommand == null)
@@ -376,19 +376,19 @@ namespace NormeLin
         /// <returns></returns>
         public DataTable GetDataTable()
         {
-            return ky;
+            return _DataTableForFilterColumn;
         }
 
         public SP_DataTable GetTable()
         {
-            return ky;
+            return _DataTableForFilterColumn;
         }
 
         public DataTable GetTableChanges()
         {
             // Falls back to the full table when no change set has been taken yet or the last save
             // found none.
-            return kz ?? ky;
+            return _viewDataTable ?? _DataTableForFilterColumn;
         }
 
         #endregion
@@ -403,7 +403,7 @@ namespace NormeLin
         /// <param name="dt"></param>
         public void SetTable(SP_DataTable dt)
         {
-           mp(dt);
+           FillFromDataTable(dt);
         }
 
 
@@ -412,7 +412,7 @@ namespace NormeLin
         /// </summary>
         public void SynchronizeWithInnerTable()
         {
-            mq();
+            FillFromList();
         }
 
 
@@ -425,11 +425,11 @@ namespace NormeLin
         /// </summary>
         public virtual void AcceptChanges()
         {
-            if (ky != null)
+            if (_DataTableForFilterColumn != null)
             {
-                ky.AcceptChanges();
+                _DataTableForFilterColumn.AcceptChanges();
 
-                nd();
+                ResetPendingChanges();
             }
 
             // Accepting also drops queued before and after commands, so they never run again in a
@@ -448,22 +448,22 @@ namespace NormeLin
         {
             // The flag is set for the whole cancel and the finally block always resets it, even on
             // failure.
-            lq = true;
+            _isRejectChanges = true;
             try
             {
                 OnBeforeCancel();
 
                 bool bEC = false;
-                if (ky.DataSet != null)
+                if (_DataTableForFilterColumn.DataSet != null)
                 {
-                    bEC = ky.DataSet.EnforceConstraints;
+                    bEC = _DataTableForFilterColumn.DataSet.EnforceConstraints;
                     // Constraints are suspended while rows are rolled back, because undoing rows
                     // one at a time can leave the data briefly inconsistent.
-                    ky.DataSet.EnforceConstraints = false;
+                    _DataTableForFilterColumn.DataSet.EnforceConstraints = false;
                 }
 
                 // this fix delete the temporary new entity if automatic Id is 0 
-                DataRow[] rows = ky.Select(string.Empty, string.Empty, DataViewRowState.Added);
+                DataRow[] rows = _DataTableForFilterColumn.Select(string.Empty, string.Empty, DataViewRowState.Added);
                 // Added rows are rejected from last to first before the table-wide reject, so each
                 // one leaves the table with a rollback of its own.
                 for (int i = (rows.Length - 1); i >= 0; i--)
@@ -471,11 +471,11 @@ namespace NormeLin
                     rows[i].RejectChanges();
                 }
 
-                ky.RejectChanges();
+                _DataTableForFilterColumn.RejectChanges();
 
-                if (ky.DataSet != null)
+                if (_DataTableForFilterColumn.DataSet != null)
                 {
-                    ky.DataSet.EnforceConstraints = bEC;
+                    _DataTableForFilterColumn.DataSet.EnforceConstraints = bEC;
                 }
 
 
@@ -496,7 +496,7 @@ namespace NormeLin
             }
             finally
             {
-                lq = false;
+                _isRejectChanges = false;
             }
 
         }
@@ -505,7 +505,7 @@ namespace NormeLin
 
         public virtual void CancelDataTableChanges()
         {
-            nd();
+            ResetPendingChanges();
         }
         #endregion
 
@@ -514,13 +514,13 @@ namespace NormeLin
 		public void InitSkipSaving()
         {
 
-			if (ky != null)
+			if (_DataTableForFilterColumn != null)
 			{
 				int indexRow = 0;
 				SP_DataRow spRow = null; 
-				while (indexRow < ky.Rows.Count)
+				while (indexRow < _DataTableForFilterColumn.Rows.Count)
 				{
-					spRow = ky.Rows[indexRow] as SP_DataRow;
+					spRow = _DataTableForFilterColumn.Rows[indexRow] as SP_DataRow;
 					if (spRow != null)
 					{
 						if (spRow.Row != null)
@@ -536,7 +536,7 @@ namespace NormeLin
 
         #endregion
 
-        #region Changement de la ligne courante
+        #region Changement de viewDataRelationWithController ligne courante
 
         /// <summary>
         /// indique si la table est vide (pas un seul enregistrement)
@@ -552,7 +552,7 @@ namespace NormeLin
         /// </summary>
         public void DeleteRowCourant()
         {
-            RemoveItem(lb);
+            RemoveItem(_originalCount);
             OnDataRowChange(null, DataRowAction.Delete);
         }
 
@@ -592,7 +592,7 @@ namespace NormeLin
             // bCreationRow is true only while the default values are set.
             row.bCreationRow = false;
 
-            mo(row.DataRow, index);
+            AddRowAt(row.DataRow, index);
 
             // ajout de l'indication de persistance
             SP_DataRow normeLinRow = row.DataRow as SP_DataRow;
@@ -627,7 +627,7 @@ namespace NormeLin
             {
                 // on va tester si la ligne à deja un contenu et si c'est le cas
                 // il faudra appeler OnDataRowChange(row.DataRow, DataRowAction.Add); pour signaordlers ecran qui referencent la ligne;
-                mo(row.DataRow, -1);
+                AddRowAt(row.DataRow, -1);
 
                 // ajout de l'indication de persistance
                 SP_DataRow normeLinRow = row.DataRow as SP_DataRow;

@@ -18,12 +18,12 @@ namespace NormeLin
 
 
             // An added row means unsaved edits at once, without checking columns.
-            var rows = this.ky.Select(string.Empty, string.Empty, DataViewRowState.Added);
+            var rows = this._DataTableForFilterColumn.Select(string.Empty, string.Empty, DataViewRowState.Added);
             if (rows != null && rows.Length > 0) return true;
 
  
 
-            rows = this.ky.Select(string.Empty, string.Empty, DataViewRowState.ModifiedOriginal);
+            rows = this._DataTableForFilterColumn.Select(string.Empty, string.Empty, DataViewRowState.ModifiedOriginal);
             if (rows != null && rows.Length > 0)
             {
                 // Without onlycolumnTable any edited row counts; with it, only a changed value in
@@ -48,7 +48,7 @@ namespace NormeLin
                 }
             }
 
-            rows = this.ky.Select(string.Empty, string.Empty, DataViewRowState.Deleted);
+            rows = this._DataTableForFilterColumn.Select(string.Empty, string.Empty, DataViewRowState.Deleted);
             if (rows != null && rows.Length > 0) return true;
 
             return false;
@@ -61,7 +61,7 @@ namespace NormeLin
         {
             var iNb = 0;
             // Deleted rows count as well, since only Unchanged is excluded.
-            foreach (DataRow row in this.ky.Rows)
+            foreach (DataRow row in this._DataTableForFilterColumn.Rows)
             {
                 if (row.RowState != DataRowState.Unchanged)
                 {
@@ -86,9 +86,9 @@ namespace NormeLin
             // With skipFilter, rows in the underlying table that are not yet deleted are also
             // passed to mk, reaching rows not shown as items.
             if (skipFilter)
-                for (var i = this.ky.Rows.Count - 1; i >= 0; i--)
+                for (var i = this._DataTableForFilterColumn.Rows.Count - 1; i >= 0; i--)
                 {
-                    var r = this.ky.Rows[i] as SP_DataRow;
+                    var r = this._DataTableForFilterColumn.Rows[i] as SP_DataRow;
 
                     // A row that is not SP_DataRow is not skipped here; r is then null and r.Row
                     // is dereferenced.
@@ -96,7 +96,7 @@ namespace NormeLin
                         if (r.RowState == DataRowState.Deleted) continue;
 
                     List<Row> dummy;
-                    mk((T) r.Row, out dummy);
+                    NotifyBeforeDeleteRow((T) r.Row, out dummy);
                 }
         }
 

@@ -10,10 +10,7 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad;
-using NormeLin.Binding.ManagerBinding;
-using NormeLin.Events;
 using NormeLin.MetaData;
-using NormeLin.Revision;
 using NormeLin.SelectMonitor;
 
 namespace NormeLin
@@ -48,13 +45,13 @@ namespace NormeLin
         {
             // Clearing IsHiddenRow before Add gives the row back its visible state as it returns
             // to the list; ll is emptied only after every row has been added back.
-            for (int i = 0; i < ll.Count; i++)
+            for (int i = 0; i < _hiddenItems.Count; i++)
             {
-                T row = ll[i];
+                T row = _hiddenItems[i];
                 row.IsHiddenRow = false;
                 this.Add(row);
             }
-            ll.Clear();          
+            _hiddenItems.Clear();          
         }
 
         /// <summary>
@@ -93,7 +90,7 @@ namespace NormeLin
 		{
             // ml runs on the filter before it reaches SelectDataRows, which calls ml again on the
             // same string.
-            ml(filterExpression);
+            CheckFilterExpression(filterExpression);
 
             return this.SelectDataRows(filterExpression).ToSpRow<T>();
 		}
@@ -105,7 +102,7 @@ namespace NormeLin
         /// <returns>Ligne qui répondent au critère demandé</returns>
         public T SelectFirst(String filterExpression)
         {
-            ml(filterExpression);
+            CheckFilterExpression(filterExpression);
             var returnedRow = this.SelectDataRows(filterExpression);
             // Only the first row matching the filter is converted, in the order returned by
             // DataTable.Select, since no sort is given.
@@ -121,7 +118,7 @@ namespace NormeLin
         /// <returns>Ligne qui répondent au critère demandé</returns>
         public T[] Select(String filterExpression, String sort)
         {
-            ml(filterExpression);
+            CheckFilterExpression(filterExpression);
             return this.SelectDataRows(filterExpression, sort).ToSpRow<T>();
         }
 
@@ -134,7 +131,7 @@ namespace NormeLin
         /// <returns>Ligne qui répondent au critère demandé</returns>
         public T[] Select(String filterExpression, String sort, DataViewRowState recordStates)
         {
-            ml(filterExpression);
+            CheckFilterExpression(filterExpression);
             return this.SelectDataRows(filterExpression, sort, recordStates).ToSpRow<T>();
         }
 
@@ -151,14 +148,14 @@ namespace NormeLin
 
         public DataRow[] SelectDataRows(string filterExpression)
         {
-            ml(filterExpression);
+            CheckFilterExpression(filterExpression);
             SelectMonitor.SelectMonitor monitor=null;
             DataRow[] row = null;
             // The select is timed between Start and Stop on lr; if Select throws, Stop is never
             // called for this monitor.
-            monitor = this.lr.Start(filterExpression);
+            monitor = this._selectMonitorManager.Start(filterExpression);
             row = this.GetTable().Select(filterExpression);
-            this.lr.Stop(monitor);
+            this._selectMonitorManager.Stop(monitor);
             // DataTable.Select is normalised to an empty array so callers can read Length without
             // a null check.
             if (row == null)
@@ -170,12 +167,12 @@ namespace NormeLin
 
         public DataRow[] SelectDataRows(string filterExpression, string sort)
         {
-            ml(filterExpression);
+            CheckFilterExpression(filterExpression);
             NormeLin.SelectMonitor.SelectMonitor monitor = null;
             DataRow[] row = null;
-            monitor = this.lr.Start(filterExpression);
+            monitor = this._selectMonitorManager.Start(filterExpression);
             row = this.GetTable().Select(filterExpression, sort);
-            this.lr.Stop(monitor);
+            this._selectMonitorManager.Stop(monitor);
             if (row == null)
             {
                 row = new DataRow[0];
@@ -185,12 +182,12 @@ namespace NormeLin
 
         public DataRow[] SelectDataRows(string filterExpression, string sort, DataViewRowState recordStates)
         {
-            ml(filterExpression);
+            CheckFilterExpression(filterExpression);
             NormeLin.SelectMonitor.SelectMonitor monitor = null;
             DataRow[] row = null;
-            monitor = this.lr.Start(filterExpression);
+            monitor = this._selectMonitorManager.Start(filterExpression);
             row = this.GetTable().Select(filterExpression, sort, recordStates);
-            this.lr.Stop(monitor);
+            this._selectMonitorManager.Stop(monitor);
             if (row == null)
             {
                 row = new DataRow[0];
@@ -221,8 +218,8 @@ namespace NormeLin
         {
             // 128 is returned only when ky is null; otherwise the column must exist in ky, and its
             // own MaxLength is returned.
-            if (ky != null)
-                return ky.Columns[columnName].MaxLength;
+            if (_DataTableForFilterColumn != null)
+                return _DataTableForFilterColumn.Columns[columnName].MaxLength;
             return 128;
         }
 
@@ -236,10 +233,10 @@ namespace NormeLin
             //Cratation d'un nouvelle index
             IndexTable iNew = new IndexTable(this, fields);
             //On vérifie que l'index n'existe pas déja
-            if (!kw.Contains(iNew.Key))
+            if (!_DataTables.Contains(iNew.Key))
             {
                 //On ajout l'index
-                kw.Add(iNew);
+                _DataTables.Add(iNew);
                 //On construit l'index
                 iNew.Build();
                 return iNew;
@@ -264,7 +261,7 @@ namespace NormeLin
             }
             // A false return from kw.Remove means the index was not in kw, so it throws instead of
             // disposing the index.
-            if (!kw.Remove(index))
+            if (!_DataTables.Remove(index))
             {
                 throw new InvalidOperationException("Remove echec");
             }
@@ -274,11 +271,11 @@ namespace NormeLin
         {
             // Each index is disposed before kw is emptied, so no disposed index remains reachable
             // through GetIndex.
-            foreach (IndexTable table in kw)
+            foreach (IndexTable table in _DataTables)
             { 
                 table.Dispose();
             }
-            kw.Clear();
+            _DataTables.Clear();
         }
 
 		/// <summary>
@@ -297,7 +294,7 @@ namespace NormeLin
 		/// <param name="fields">le nom des champ servant à creer l'index</param>
         public IndexTable GetIndex(params String[] fields)
         {
-            return kw.GetIndex(fields);
+            return _DataTables.GetIndex(fields);
         }
 
         /// <summary>
@@ -345,27 +342,27 @@ namespace NormeLin
             DataColumn[] dcFields = new DataColumn[sBradavanNomChamp.Length];
             for (int i = 0; i < sBradavanNomChamp.Length; i++)
             {
-                dcFields[i] = ky.Columns[sBradavanNomChamp[i]];
+                dcFields[i] = _DataTableForFilterColumn.Columns[sBradavanNomChamp[i]];
             }
             //On test si la clef primaire existe clés
-            if (ky.PrimaryKey.Length == dcFields.Length)
+            if (_DataTableForFilterColumn.PrimaryKey.Length == dcFields.Length)
             {
                 //On test sur le nom des champs clés
                 for (int i = 0; i < dcFields.Length; i++)
                 {
                     //si nom différents, on doit recalculer la clé primaire
-                    if (!ReferenceEquals(dcFields[i], ky.PrimaryKey[i]))
+                    if (!ReferenceEquals(dcFields[i], _DataTableForFilterColumn.PrimaryKey[i]))
                     {
                         // When the requested columns differ from the current key, the key is
                         // cleared before the new one is assigned.
-                        ky.PrimaryKey = null;
+                        _DataTableForFilterColumn.PrimaryKey = null;
                         break;
                     }
                 }
             }
             // Assigning the primary key makes the DataTable check the chosen columns for
             // uniqueness, so duplicate values in them make this assignment throw.
-            ky.PrimaryKey = dcFields;
+            _DataTableForFilterColumn.PrimaryKey = dcFields;
         }
         /// <summary>
         /// Renvoi un élément trouvé par rapport à sa clef primaire passé en entrée (param).
@@ -377,7 +374,7 @@ namespace NormeLin
             // Puisqu'il n'y a qu'un seul résultat
             // on renvoi directement le DataRow demandé
             // utilisation de Find a la place de Select
-            SP_DataRow row = (SP_DataRow)this.ky.Rows.Find(Val);
+            SP_DataRow row = (SP_DataRow)this._DataTableForFilterColumn.Rows.Find(Val);
 
             if (row != null)
                 return (T)row.Row;
@@ -471,8 +468,8 @@ namespace NormeLin
             {
                 // GetFirst resets the shared cursor lb to 0, so any walk already in progress on
                 // this table restarts.
-                lb = 0;
-                row = Items[lb];
+                _originalCount = 0;
+                row = Items[_originalCount];
             }
             return row;
         }
@@ -488,10 +485,10 @@ namespace NormeLin
             T row = null;
             // At the end of the list GetNext returns null and leaves lb unchanged; rows added
             // later are reached on the next call.
-            if ((lb + 1) < Items.Count)
+            if ((_originalCount + 1) < Items.Count)
             {
-                lb++;
-                row = Items[lb];
+                _originalCount++;
+                row = Items[_originalCount];
             }
             return row;
         }

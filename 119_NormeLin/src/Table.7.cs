@@ -5,19 +5,11 @@ using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Conversions;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Tools.Comparers;
-using ValvoNia.Cad.Comparer;
 using ValvoNia.Single;
-using ValvoNia.Single.Comparers;
 using NormeLin.MetaData;
-using NormeLin.Utility;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Objects;
-using Jalvavel.Objects.Class;
-using NormeLin.Languages;
 using Jalvavel.Processes;
 
 namespace NormeLin
@@ -31,10 +23,10 @@ namespace NormeLin
             T row = default(T);
 
             // Moves the cursor back one step; at the first row it stays put and returns null.
-            if (lb > 0)
+            if (_originalCount > 0)
             {
-                lb--;
-                row = Items[lb];
+                _originalCount--;
+                row = Items[_originalCount];
             }
             return row;
         }
@@ -45,8 +37,8 @@ namespace NormeLin
             if (Items.Count > 0)
             {
                 // The cursor is set to the last row so later navigation continues from there.
-                lb = Items.Count - 1;
-                row = Items[lb];
+                _originalCount = Items.Count - 1;
+                row = Items[_originalCount];
             }
             return row;
         }
@@ -54,16 +46,16 @@ namespace NormeLin
         {
             // A multi-column sort clears the single-property sort and refilters only when the sort
             // collection changes.
-            le = null;
-            if (lf != sorts)
+            _sortProperty = null;
+            if (_sortDescriptions != sorts)
             {
-                lf = sorts;
+                _sortDescriptions = sorts;
                 DoFilterAndSort();
             }
         }
         public override void RemoveFilter()
         {
-            lh = null;
+            _filter = null;
             DoFilterAndSort();
         }
 
@@ -153,51 +145,51 @@ namespace NormeLin
         }
         protected virtual void OnPendingChangesChanged()
         {
-            if (md != null)
-                md(this, new EventArgs());
+            if (pendingChangesChanged != null)
+                pendingChangesChanged(this, new EventArgs());
         }
         protected virtual void GoFactorySave()
         {
         }
         protected virtual void OnAfterCancel()
         {
-            if (ma != null)
-                ma(this, new EventArgs());
+            if (AfterCancel != null)
+                AfterCancel(this, new EventArgs());
         }
         protected virtual void OnBeforeCancel()
         {
-            if (mb != null)
-                mb(this, new EventArgs());
+            if (BeforeCancel != null)
+                BeforeCancel(this, new EventArgs());
         }
         protected virtual void OnRowAdded(T Row)
         {
-            if (lx != null)
-                lx(this, new RowAddedEventArgs(Row));
+            if (RowAdded != null)
+                RowAdded(this, new RowAddedEventArgs(Row));
         }
         protected virtual void OnBeforeSave()
         {
-            if (ly != null)
-                ly(this, new EventArgs());
+            if (BeforeSave != null)
+                BeforeSave(this, new EventArgs());
         }
         protected virtual void OnAfterSave()
         {
-            if (lz != null)
-                lz(this, new EventArgs());
+            if (AfterSave != null)
+                AfterSave(this, new EventArgs());
         }
         protected virtual void OnFilteringStateChanged()
         {
-            if (mc != null)
-                mc(this, new EventArgs());
+            if (filteringStateChanged != null)
+                filteringStateChanged(this, new EventArgs());
         }
         protected virtual void OnRowDataColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
-            if (lu != null)
-                lu(sender, new DataColumnChangeEventArgs(e.Row, e.Column, e.ProposedValue));
+            if (RowDataColumnChange != null)
+                RowDataColumnChange(sender, new DataColumnChangeEventArgs(e.Row, e.Column, e.ProposedValue));
         }
         protected virtual void OnDataRowChange(DataRow RowChanged, DataRowAction Action)
         {
-            if (lv != null)
-                lv(this, new DataRowChangeEventArgs(RowChanged, Action));
+            if (DataRowChange != null)
+                DataRowChange(this, new DataRowChangeEventArgs(RowChanged, Action));
         }
         protected override void OnListChanged(ListChangedEventArgs e)
         {
@@ -265,13 +257,13 @@ namespace NormeLin
                     // The flag stays set while cascaded rows are removed so their delete events
                     // can tell they were triggered by another deletion; finally clears it even if
                     // a removal throws.
-                    me = true;
+                    _bState = true;
                     foreach (Row rowDelete in AdditionalRows)
                         Remove((T)rowDelete);
                 }
                 finally
                 {
-                    me = false;
+                    _bState = false;
                 }
             }
         }
@@ -280,7 +272,7 @@ namespace NormeLin
         {
             // The flag is handed to listeners, letting them skip adding further related rows
             // during a cascade.
-            SPDeleteRowEventArgs args = new SPDeleteRowEventArgs(Row, me);
+            SPDeleteRowEventArgs args = new SPDeleteRowEventArgs(Row, _bState);
             NotifyBeforeDeleteRow(args);
             AdditionalRows = args.AdditionalRows;
 
@@ -300,19 +292,19 @@ namespace NormeLin
         {
             string Sort = "";
             // A single-property sort replaces any multi-column sort.
-            lf = null;
+            _sortDescriptions = null;
 
-            Sort = mw(property, direction);
+            Sort = BuildSort(property, direction);
 
-            le = property;
+            _sortProperty = property;
             // The direction and sort text are stored only after DoFilterAndSort has run.
             DoFilterAndSort();
-            lg = direction;
-            li = Sort;
+            _sortDirection = direction;
+            _sort = Sort;
         }
         protected override void RemoveSortCore()
         {
-            li = null;
+            _sort = null;
             DoFilterAndSort();
         }
         protected virtual void SetDescription()

@@ -5,12 +5,9 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
 using System.Reflection;
-using ValvoNia.Base.ClassExtensions;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Connectors;
 using ValvoNia.Base.Data;
 using NormeLin.MetaData;
-using Jalvavel.Processes.Extensions;
 
 namespace NormeLin
 {
@@ -121,11 +118,11 @@ namespace NormeLin
         {
             if (pos >= 0)
             {
-                ky.Rows.InsertAt(row, pos);
+                _DataTableForFilterColumn.Rows.InsertAt(row, pos);
             }
             else
             {
-                ky.Rows.Add(row);
+                _DataTableForFilterColumn.Rows.Add(row);
             }
         }
 
@@ -135,7 +132,7 @@ namespace NormeLin
             // default typed row.
             T row = default(T);
             SP_DataRow dataRow;
-            if (ls != null)
+            if (OnAfterInsertRowInDatabase != null)
             {
                 row = default(T);
                 dataRow = e.Row as SP_DataRow;
@@ -144,40 +141,40 @@ namespace NormeLin
                     row = (T)dataRow.Row;
                 }
 
-                ls(this, new SPRowInsertInDatabaseEventArgs(row, e.Row));
+                OnAfterInsertRowInDatabase(this, new SPRowInsertInDatabaseEventArgs(row, e.Row));
             }
         }
 
         protected virtual void NotifyBeforeDeleteRow(SPDeleteRowEventArgs e)
         {
-            if (lw != null)
+            if (OnBeforeDeleteRow != null)
             {
-                lw(this, e);
+                OnBeforeDeleteRow(this, e);
             }
         }
 
         protected void OnRowUpdated()
         {
-            if (lt != null)
+            if (RowUpdated != null)
             {
-                lt.Invoke(this, new EventArgs());
+                RowUpdated.Invoke(this, new EventArgs());
             }
         }
         private void FillFromDataTable(SP_DataTable dataTable)
         {
             // A second fill clears the previous typed rows before the new table replaces the old
             // one.
-            if (ky != null)
+            if (_DataTableForFilterColumn != null)
             {
                 Clear();
             }
-            ky = dataTable;
+            _DataTableForFilterColumn = dataTable;
             connectionObject = dataTable.ConnectionObject;
             if (sChampId != string.Empty)
             {
-                if (ky.Columns.Contains(sChampId) == true)
+                if (_DataTableForFilterColumn.Columns.Contains(sChampId) == true)
                 {
-                    if (ky.Columns[sChampId].AutoIncrement == false)
+                    if (_DataTableForFilterColumn.Columns[sChampId].AutoIncrement == false)
                     {
                         // When only the schema is loaded, the id column is left as the provider
                         // defined it.
@@ -186,39 +183,39 @@ namespace NormeLin
                             // The id column becomes unique and auto-incrementing on the client,
                             // with seed or step set to 1 depending on the database flavour. New
                             // rows then get distinct temporary ids.
-                            ky.Columns[sChampId].Unique = true;
+                            _DataTableForFilterColumn.Columns[sChampId].Unique = true;
                             switch (this.connectionObject.FlavorMode)
                             {
                                 case FlavorType.MsSQLServer:
-                                    ky.Columns[sChampId].AutoIncrementSeed = 1;
+                                    _DataTableForFilterColumn.Columns[sChampId].AutoIncrementSeed = 1;
                                     break;
                                 case FlavorType.MySQL:
                                     break;
                                 case FlavorType.FireBird:
-                                    ky.Columns[sChampId].AutoIncrementStep = 1;
+                                    _DataTableForFilterColumn.Columns[sChampId].AutoIncrementStep = 1;
                                     break;
                                 default:
                                     break;
                             }
-                            ky.Columns[sChampId].AutoIncrement = true;
+                            _DataTableForFilterColumn.Columns[sChampId].AutoIncrement = true;
                         }
                     }
                 }
             }
             // Handlers are attached after the rows are created and before AcceptChanges.
-            ky.ColumnChanged += onTableBaseColumnChanged;
-            ky.RowDeleted += OnTableBaseRowDeleted;
-            ky.RowChanged += onTableBaseRowChanged;
+            _DataTableForFilterColumn.ColumnChanged += onTableBaseColumnChanged;
+            _DataTableForFilterColumn.RowDeleted += OnTableBaseRowDeleted;
+            _DataTableForFilterColumn.RowChanged += onTableBaseRowChanged;
             try
             {
                 //les colonnes sql server attendent des valeurs et pas de null comme l'option dw studio en utilisation ODBC (Microsoft SQL Server Driver Version 03.86.3684)
-                if (ky.Columns.Contains("s_UserCreat"))
+                if (_DataTableForFilterColumn.Columns.Contains("s_UserCreat"))
                 {
-                    ky.Columns["s_UserCreat"].AllowDBNull = true;
+                    _DataTableForFilterColumn.Columns["s_UserCreat"].AllowDBNull = true;
                 }
-                if (ky.Columns.Contains("s_DateCreatTable"))
+                if (_DataTableForFilterColumn.Columns.Contains("s_DateCreatTable"))
                 {
-                    ky.Columns["s_DateCreatTable"].AllowDBNull = true;
+                    _DataTableForFilterColumn.Columns["s_DateCreatTable"].AllowDBNull = true;
                 }
             }
             catch
@@ -227,7 +224,7 @@ namespace NormeLin
             // Typed rows are built with notifications off. PendingChanges is then cleared and a
             // single Reset is raised.
             RaiseListChangedEvents = false;
-            foreach (DataRow row in ky.Rows)
+            foreach (DataRow row in _DataTableForFilterColumn.Rows)
             {
                 CreerRowTable(row);
             }
@@ -236,7 +233,7 @@ namespace NormeLin
             OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
             // AcceptChanges runs after the rows exist, so the Commit action reaches each typed row
             // and sets it to Unchanged.
-            ky.AcceptChanges();
+            _DataTableForFilterColumn.AcceptChanges();
 
             DoFilterAndSort();
         }
@@ -244,19 +241,19 @@ namespace NormeLin
         {
             get
             {
-                if (ky == null)
+                if (_DataTableForFilterColumn == null)
                 {
                     return string.Empty;
                 }
-                return ky.DebugQuery;
+                return _DataTableForFilterColumn.DebugQuery;
             }
             set
             {
                 if (value != null)
                 {
-                    if (ky != null)
+                    if (_DataTableForFilterColumn != null)
                     {
-                        ky.DebugQuery = value;
+                        _DataTableForFilterColumn.DebugQuery = value;
                     }
                 }
             }
@@ -266,7 +263,7 @@ namespace NormeLin
             RaiseListChangedEvents = false;
             // Only table rows without a typed Row get one, so rows that already have one are never
             // wrapped twice.
-            foreach (SP_DataRow row in ky.Rows)
+            foreach (SP_DataRow row in _DataTableForFilterColumn.Rows)
             {
                 if (row.Row == null)
                 {
@@ -319,9 +316,9 @@ namespace NormeLin
                         // to the typed row, so its fields match the restored values.
                         if (row.RowInternalState != DataRowState.Deleted)
                         {
-                            for (int i = 0; i < ky.Columns.Count; i++)
+                            for (int i = 0; i < _DataTableForFilterColumn.Columns.Count; i++)
                             {
-                                row.NotifyDataColumnChanged(ky.Columns[i].ColumnName, e.Row[ky.Columns[i]]);
+                                row.NotifyDataColumnChanged(_DataTableForFilterColumn.Columns[i].ColumnName, e.Row[_DataTableForFilterColumn.Columns[i]]);
                             }
                         }
                         row.RowInternalState = DataRowState.Unchanged;
@@ -336,19 +333,19 @@ namespace NormeLin
 
         public void DoFilterAndSort()
         {
-            if (ky != null)
+            if (_DataTableForFilterColumn != null)
             {
-                using (var dataview = new DataView(ky))
+                using (var dataview = new DataView(_DataTableForFilterColumn))
                 {
                     // An invalid filter expression throws here. The filter is then dropped for
                     // good, and every row is shown rather than failing the refresh.
                     try
                     {
-                        dataview.RowFilter = lh;
+                        dataview.RowFilter = _filter;
                     }
                     catch
                     {
-                        lh = null;
+                        _filter = null;
                         dataview.RowFilter = null;
                     }
 
@@ -370,9 +367,9 @@ namespace NormeLin
                                 base.InsertItem(Count, row);
                                 if (typeof(ValvoNia.Base.Collections.ISortGroup).IsAssignableFrom(typeof(T)))
                                 {
-                                    if (le != null)
+                                    if (_sortProperty != null)
                                     {
-                                        object currentGroup = le.GetValue(row);
+                                        object currentGroup = _sortProperty.GetValue(row);
                                         if (currentGroup != null)
                                         {
                                             // Numbering of equal sort values: with sort values A,
@@ -387,7 +384,7 @@ namespace NormeLin
                                                     // is fetched by reflection, so values of any
                                                     // comparable property type can be tested for
                                                     // equality without knowing the type at compile time.
-                                                    var comparer = typeof(Comparer<>).MakeGenericType(le.PropertyType).InvokeMember("Default", BindingFlags.Static | BindingFlags.Public | BindingFlags.GetProperty, null, null, null) as IComparer;
+                                                    var comparer = typeof(Comparer<>).MakeGenericType(_sortProperty.PropertyType).InvokeMember("Default", BindingFlags.Static | BindingFlags.Public | BindingFlags.GetProperty, null, null, null) as IComparer;
                                                     if (comparer.Compare(currentGroup, group) == 0)
                                                     {
                                                         (row as ValvoNia.Base.Collections.ISortGroup).SortGroup = nGroup;
@@ -411,22 +408,22 @@ namespace NormeLin
                 }
             }
             // A sort is recorded only when li is set.
-            isSorted = (li != null);
+            isSorted = (_sort != null);
 
-            ApplySortOrFilter();
+            BuildFilter();
             // The sort by the group property is applied after the numbering loop. The rows must
             // therefore already arrive in that order, or equal values are not adjacent and groups
             // split.
-            if (le != null)
+            if (_sortProperty != null)
             {
-                base.ApplySortCore(le, lg);
-                sortType = 1;
+                base.ApplySortCore(_sortProperty, _sortDirection);
+                sortType = SortType.Single;
             }
-            else if (lf != null && lf.Count > 0)
+            else if (_sortDescriptions != null && _sortDescriptions.Count > 0)
             {
                 // Apply sort from property descriptors.
-                base.ApplySort(lf);
-                sortType = 2;
+                base.ApplySort(_sortDescriptions);
+                sortType = SortType.Multi;
             }
             else
             {
@@ -450,12 +447,12 @@ namespace NormeLin
         }
         public void SetFilteredPropertyList(params string[] filteredProperty)
         {
-            lm = filteredProperty;
+            _columnListNotToSpoolKey = filteredProperty;
         }
 
         public void SetIgnoreDelete(bool value)
         {
-            ln = value;
+            _IgnoreDeleteRows = value;
         }
 
         #endregion

@@ -26,15 +26,15 @@ namespace NormeLin
             if (propertyName == null)
                 throw new ArgumentNullException();
 
-            if (lm == null)
+            if (_columnListNotToSpoolKey == null)
                 return false;
 
             // Both the requested name and each stored name are trimmed before the comparison.
             propertyName = propertyName.Trim();
 
-            for (int i = 0; i < lm.Length; i++)
+            for (int i = 0; i < _columnListNotToSpoolKey.Length; i++)
             {
-                if (lm[i].Trim() == propertyName)
+                if (_columnListNotToSpoolKey[i].Trim() == propertyName)
                     return true;
             }
             return false;
@@ -46,11 +46,11 @@ namespace NormeLin
 		/// </summary>
 		private void BuildFilter()
 		{
-			bool isFiltered = lh != null;
+			bool isFiltered = _filter != null;
 
-			if (isFiltered != lj)
+			if (isFiltered != _isFiltered)
 			{
-				lj = isFiltered;
+				_isFiltered = isFiltered;
 				OnFilteringStateChanged();
 			}
 		}
@@ -370,7 +370,7 @@ namespace NormeLin
                 // HistoData is used when neither exists, so state and message are always bound.
                 if (bradavanModifiedColumnsWithoutHisto_.Count > 0)
                 {
-                    HistoData histo = DataRowExtensions.ToSpRow(row).HistoData != null ? DataRowExtensions.ToSpRow(row).HistoData : ku;
+                    HistoData histo = DataRowExtensions.ToSpRow(row).HistoData != null ? DataRowExtensions.ToSpRow(row).HistoData : _HistoData;
                     if (histo == null)
                         histo = new HistoData();
 

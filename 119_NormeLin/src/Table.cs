@@ -1,15 +1,9 @@
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Data;
-using ValvoNia.Cad.Interfaces;
-using ValvoNia.Collections;
 using NormeLin.BackupLight;
-using NormeLin.Dao;
-using NormeLin.Interfaces;
 using NormeLin.MetaData;
 using NormeLin.SelectMonitor;
 using NormeLin.Tbl_Histo_Rev;
-using NormeLin.Tools;
-using NormeLin.Tools.Exceptions;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Processes;
 using System;

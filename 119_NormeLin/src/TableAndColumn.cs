@@ -29,7 +29,7 @@ namespace NormeLin
             // table type.
             SqlDataRecord record = new SqlDataRecord(
                    new SqlMetaData(
-                    Core.Base.Variables.ComPropItemValTable,
+                    ValvoNia.Base.Variables.ComPropItemValTable,
                     SqlDbType.VarChar,
                     20
                     ),

@@ -68,7 +68,7 @@ namespace NormeLin.MetaData
                 if (_rows_status.ContainsKey(row))
                 {
                     if (_rows_status[row] ==
-                             MetaDataRowStatus.NonLocked &&
+                             MetaDataRowStatus.Unlocked &&
               status == MetaDataRowStatus.Locked)
                     {
                         SetMetaDataRowStatus_With_Disposal_Since_Reach_Limit(row);
@@ -104,7 +104,7 @@ namespace NormeLin.MetaData
                 {
                     MetaDataRowStatus status = _rows_status[row];
                     _rows_status.Remove(row);
-                    if (status == MetaDataRowStatus.NonLocked)
+                    if (status == MetaDataRowStatus.Unlocked)
                     {
                         _rows.Remove(row);
                     }
@@ -115,7 +115,7 @@ namespace NormeLin.MetaData
                         }
                         else
                         {
-                            // Only Locked and NonLocked are tracked; any other status is rejected
+                            // Only Locked and Unlocked are tracked; any other status is rejected
                             // after the row has already been removed from _rows_status.
                             throw new System.InvalidOperationException();
                         }
@@ -163,7 +163,7 @@ namespace NormeLin.MetaData
                         _locked_rows.Add(row);
                         break;
 
-                    case MetaDataRowStatus.NonLocked:
+                    case MetaDataRowStatus.Unlocked:
                         _rows.Remove(row);
                         _rows.Add(row);
                         break;
@@ -196,7 +196,7 @@ namespace NormeLin.MetaData
                 _rows_status[row] = status;
                 switch (status)
                 {
-                    case MetaDataRowStatus.NonLocked:
+                    case MetaDataRowStatus.Unlocked:
                         _locked_rows.Remove(row);
                         _rows.Add(row);
                         break;
@@ -215,7 +215,7 @@ namespace NormeLin.MetaData
         private void SetMetaDataRowStatus_To_Locked(IMetaDataRow row)
         {
             if (_rows_status.ContainsKey(row) &&  _rows_status[row] !=
-              MetaDataRowStatus.NonLocked)
+              MetaDataRowStatus.Unlocked)
             {
                 _rows_status[row] = MetaDataRowStatus.Locked;
                 _rows.Remove(row);

@@ -9,7 +9,7 @@ namespace NormeLin.MySQL
     /// MySQL flavor of the connection base: supplies the connection string and MySql.Data command,
     /// builder, connection and adapter types.
     /// </summary>
-    public class ConnectionMySQL : ConnectionFlavorBase
+    public partial class ConnectionMySQL : ConnectionFlavorBase
     {
         #region Members
         //----------------------------------------------------------

@@ -1,4 +1,3 @@
-using ValvoNia.Print;
 
 namespace NormeLin.MySQL
 {

@@ -5,7 +5,6 @@ using System.Linq;
 
 using NormeLin.Lib;
 using NormeLin.Lib.Enums;
-using NormeLin.Lib.Reflection;
 using System.Collections.ObjectModel;
 
 namespace NormeLin.Profiles

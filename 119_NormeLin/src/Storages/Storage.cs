@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using NormeLin.Lib.BuildInfo;
 
 namespace NormeLin.Storages;
 

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using NormeLin.Lib.BuildInfo;
 using NormeLin.Lib.Enums;
 
 namespace NormeLin.Suppliers;

@@ -95,7 +95,7 @@ namespace NormeLin.Tbl_Histo_Det
 		/// <returns>Table TBL_HISTORISATION</returns>
 		public static Tbl_Histo_Det_Table GetAll()
 		{
-			return new Tbl_Histo_Det_Table(ConnexionManager.PlmMain.GetSPAll("SP_TBL_HISTO_DET_SELECTALL", out daTableTHR));
+			return new Tbl_Histo_Det_Table(ConnexionManager.PlmMain.GetSPAll("SP_TBL_HISTO_DET_SELECTALL", ref daTableTHR));
 		}
 
 		/// <summary>
@@ -105,7 +105,7 @@ namespace NormeLin.Tbl_Histo_Det
 		public static Tbl_Histo_Det_Table GetByTbhId(int tbhId)
 		{
 			// The @TBH_ID parameter name must match the stored procedure's parameter.
-			return new Tbl_Histo_Det_Table(ConnexionManager.PlmMain.GetSPById("SP_TBL_HISTO_DET_SELECTBYTBH_ID", "@TBH_ID", tbhId, out daTableTHR));
+			return new Tbl_Histo_Det_Table(ConnexionManager.PlmMain.GetSPById("SP_TBL_HISTO_DET_SELECTBYTBH_ID", "@TBH_ID", tbhId, ref daTableTHR));
 		}
 		#endregion
         

@@ -113,7 +113,7 @@ namespace NormeLin.Tbl_Histo_Rev
 		/// <returns>Table TBL_HISTORISATION</returns>
 		public static Tbl_Histo_Rev_Table GetAll()
 		{
-			return new Tbl_Histo_Rev_Table(ConnexionManager.PlmMain.GetSPAll("SP_TBL_HISTO_REV_SELECTALL", out daTableTHR));
+			return new Tbl_Histo_Rev_Table(ConnexionManager.PlmMain.GetSPAll("SP_TBL_HISTO_REV_SELECTALL", ref daTableTHR));
 		}
 
 		/// <summary>
@@ -122,7 +122,7 @@ namespace NormeLin.Tbl_Histo_Rev
 		/// <param name="tbhId">Valeur de l'ID servant au filtre</param>
 		public static Tbl_Histo_Rev_Table GetByTbhId(int tbhId)
 		{
-			return new Tbl_Histo_Rev_Table(ConnexionManager.PlmMain.GetSPById("SP_TBL_HISTO_REV_SELECTBYTBH_ID", "@TBH_ID", tbhId, out daTableTHR));
+			return new Tbl_Histo_Rev_Table(ConnexionManager.PlmMain.GetSPById("SP_TBL_HISTO_REV_SELECTBYTBH_ID", "@TBH_ID", tbhId, ref daTableTHR));
 		}
 
         /// <summary>
@@ -186,7 +186,7 @@ create table #tmpHisto(
             // identifiers. Each is typed by its TBL_HISTO_DET counterpart.
             foreach (var colName in bradavanHistoColumns)
             {
-                cmdText += $"\t\t,{colName} {Core.UtilData.DataColumnExtensions.GetSQLDataType("TBL_HISTO_DET.", $"{Tbl_Histo_Det.Tbl_Histo_Det_Row.GetPropertyNameForColumn(table.Columns[colName])}", table.Columns[colName], false)}";
+                cmdText += $"\t\t,{colName} {DataColumnExtensions.GetSQLDataType("TBL_HISTO_DET.", $"{Tbl_Histo_Det.Tbl_Histo_Det_Row.GetPropertyNameForColumn(table.Columns[colName])}", table.Columns[colName], false)}";
                 cmdText += Environment.NewLine;
             }
             cmdText += ")";
@@ -232,7 +232,7 @@ return{1}
             // Empty tbhIds give an empty IN list, and how that is handled depends on
             // AddIntListParameter.
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "{0}", tbhIds);
-            daTableTHR = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out result);
+            daTableTHR = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref result);
 
             return result;
         }

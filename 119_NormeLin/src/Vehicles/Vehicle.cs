@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using NormeLin.Lib.BuildInfo;
 using NormeLin.Lib.Enums;
 
 namespace NormeLin.Vehicles;
