@@ -11,13 +11,14 @@ using System.Xml.Serialization;
 
 using Base;
 
-using Core.Base;
-using Core.Base.Enums;
-using Core.Base.Extensions;
-using Core.Cad;
-using Core.Cad.Cam3D;
-using Core.Cad.Cam3D.File;
-using Core.Cad.Cam3D.ProjectStructure;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Cad;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.File;
+using CncPart = ValvoNia.Cad.Cam3D.File.CncPart;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
 
 using Serialization;
 
@@ -97,7 +98,7 @@ public class CNCPart : IEquatable<CNCPart>, IXmlSerializable
 
 	public CNCPart()
 	{
-		// Millimetres is the default. ShouldSerializeUOM leaves mm and M2 out, so they are the
+		// Millimetres is the default. ShouldSerializeUOM leaves mm and MM out, so they are the
 		// values assumed when the attribute is missing.
 		this.UOM = UOM.mm;
 		this.Weight = new Weight();
@@ -106,7 +107,7 @@ public class CNCPart : IEquatable<CNCPart>, IXmlSerializable
 	/// <summary>
 	/// The unit comes from the first part's unit. With no parts, the default millimetres stays.
 	/// </summary>
-	internal CNCPart(Core.Cad.Cam3D.Cam3D? cam3D)
+	internal CNCPart(ValvoNia.Cad.Cam3D.Cam3D? cam3D)
 		: this()
 	{
 		if (cam3D != null)
@@ -284,8 +285,8 @@ public class CNCPart : IEquatable<CNCPart>, IXmlSerializable
 
 	public bool ShouldSerializeUOM()
 	{
-		// The unit attribute is written only for units other than mm and M2.
-		return this.UOM != UOM.mm && this.UOM != UOM.M2;
+		// The unit attribute is written only for units other than mm and MM.
+		return this.UOM != UOM.mm && this.UOM != UOM.MM;
 	}
 
 	public bool ShouldSerializeWeight()
@@ -719,9 +720,9 @@ public class CNCPart : IEquatable<CNCPart>, IXmlSerializable
 					data = data.Replace(@"</" + elementName + @">", @"</" + elementName + @">" + surfaceData);
 				}
 
-				writer.WriteChars(Environment.NewLine.ToCharArray(), 0, 2);
+				writer.WriteChars(Environment.NewLine.ToCharArray(), 0, Environment.NewLine.Length);
 				writer.WriteRaw(data);
-				writer.WriteChars(Environment.NewLine.ToCharArray(), 0, 2);
+				writer.WriteChars(Environment.NewLine.ToCharArray(), 0, Environment.NewLine.Length);
 
 				return;
 			}

@@ -6,7 +6,7 @@ using ValvoNia.Cad.Cam3D.File.CncPart;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 
-using ValvoNia.Cad.Extension;
+using ValvoNia.Cad.Extensions;
 
 using Jalvavel.Pni.Base;
 
@@ -25,9 +25,9 @@ namespace Jalvavel.Pni
 	{
 		public CNCPartDstv()
 		{
-			// Metric is the default, and ShouldSerializeUOM omits both Metric and English, so a
+			// mm is the default, and ShouldSerializeUOM omits both mm and in, so a
 			// reader cannot tell the two apart from the XML.
-			this.UOM = UOM.Metric;
+			this.UOM = UOM.mm;
 		}
 
 		[System.Xml.Serialization.XmlAttribute("UOM")]
@@ -59,11 +59,11 @@ namespace Jalvavel.Pni
 
 
 		/// <summary>
-		/// XmlSerializer writes the UOM attribute only when it is neither Metric nor English.
+		/// XmlSerializer writes the UOM attribute only when it is neither mm nor in.
 		/// </summary>
 		public bool ShouldSerializeUOM()
 		{
-			return (this.UOM != UOM.Metric && this.UOM != UOM.English);
+			return (this.UOM != UOM.mm && this.UOM != UOM.@in);
 		}
 	}
 }

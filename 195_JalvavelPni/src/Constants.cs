@@ -11,5 +11,13 @@ namespace Jalvavel.Pni
 		/// Includes the leading dot, so it can be compared directly with Path.GetExtension.
 		/// </summary>
 		public const string PniFileExtension = ".pni";
+
+		public static class Pni
+		{
+			/// <summary>
+			/// Name of the program written to a PNI file's Program element.
+			/// </summary>
+			public const string Program = "Jalvavel";
+		}
 	}
 }

@@ -10,12 +10,12 @@ namespace Jalvavel.Pni
 	public class EdgeGaps 
 	{
 		/// <summary>
-		/// Metric is the default, and like CNCPartDstv the UOM attribute is left out for Metric and
-		/// English.
+		/// mm is the default, and like CNCPartDstv the UOM attribute is left out for mm and
+		/// in.
 		/// </summary>
 		public EdgeGaps()
 		{
-			this.UOM = UOM.Metric;
+			this.UOM = UOM.mm;
 		}
 
 		public EdgeGaps(double left, double right, double top, double bottom) : this()
@@ -55,7 +55,7 @@ namespace Jalvavel.Pni
 
 		public bool ShouldSerializeUOM()
 		{
-			return (this.UOM != UOM.Metric && this.UOM != UOM.English);
+			return (this.UOM != UOM.mm && this.UOM != UOM.@in);
 		}
 
 		/// <summary>

@@ -37,6 +37,9 @@ namespace Jalvavel.Pni
         [XmlElement("PhaseName")]
         public String PhaseName { get; set; }
 
+        // ValvoNia.Base's Flange holds no Undefined member; -1 stands for "not set".
+        private const Flange FlangeUndefined = (Flange)(-1);
+
         [XmlAttribute("Flange")]
         public Flange Flange { get; set; }
 
@@ -48,8 +51,8 @@ namespace Jalvavel.Pni
             // Starts with an empty list, not null, so placements can be added at once; an empty
             // list is still left out of the XML.
             Positions = new List<NestedPosition>();
-            // Undefined is the "not set" value that ShouldSerializeFlange drops from the XML.
-            this.Flange = Flange.Undefined;
+            // FlangeUndefined is the "not set" value that ShouldSerializeFlange drops from the XML.
+            this.Flange = FlangeUndefined;
             this.Assembly = null;
             this.Drawing = null;
         }
@@ -98,7 +101,7 @@ namespace Jalvavel.Pni
 
         public Boolean ShouldSerializeFlange()
         {
-            return this.Flange != Flange.Undefined;
+            return this.Flange != FlangeUndefined;
         }
 
         public Boolean ShouldSerializeSubAssemblyPartId()

@@ -220,9 +220,9 @@ namespace Jalvavel.Pni
 
         public bool IsPlate()
         {
-            // Counts as a plate only when the stock's profile code is Plate and no saw or scrap
+            // Counts as a plate only when the stock's profile code is B (plate) and no saw or scrap
             // setting is present; a plate stock with SawThickness set is treated as bar-like here.
-            return InventoryUsed.DSTVProgarlaVel == DstvProgarlaVel.Plate && !HasCutParameter();
+            return InventoryUsed.DSTVProgarlaVel == DstvProgarlaVel.B && !HasCutParameter();
         }
 
         public bool IsI()
@@ -268,7 +268,7 @@ namespace Jalvavel.Pni
         /// </summary>
         public NestingCutLine()
         {
-            Type = CutLineType.Line;
+            Type = CutLineType.CutLine;
             Points = new List<CutLinePoint>();
         }
     }
@@ -301,20 +301,20 @@ namespace Jalvavel.Pni
         public double PartGap { get; set; }
 
         /// <summary>
-        /// Millimeters is the default unit, which matches the value assumed when the UOM attribute
+        /// mm is the default unit, which matches the value assumed when the UOM attribute
         /// is left out.
         /// </summary>
         public NestingsGap()
         {
-            UOM = UOM.Millimeters;
+            UOM = UOM.mm;
         }
 
         public bool ShouldSerializeUOM()
         {
-            // Millimeters and Inches are both left out of the output, so a reader sees no UOM
-            // attribute for either and will get the default of Millimeters; only other units are
+            // mm and in are both left out of the output, so a reader sees no UOM
+            // attribute for either and will get the default of mm; only other units are
             // written.
-            return UOM != UOM.Millimeters && UOM != UOM.Inches;
+            return UOM != UOM.mm && UOM != UOM.@in;
         }
 
         public bool ShouldSerializeCommonCutGap()

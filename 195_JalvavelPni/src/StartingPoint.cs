@@ -66,9 +66,8 @@ namespace Jalvavel.Pni
         /// </summary>
         public StartingPointInfo()
         {
-            // Lead-in and lead-out default to the previous end point when no type is read from
-            // XML.
-            this.Type = StartingPointType.PreviousEndPoint;
+            // Lead-in and lead-out default to Point when no type is read from XML.
+            this.Type = StartingPointType.Point;
         }
 
         #endregion
@@ -127,7 +126,7 @@ namespace Jalvavel.Pni
         /// </summary>
         public Tool()
         {
-            this.Type = ToolType.None;
+            this.Type = ToolType.Unknow;
         }
 
         #endregion
@@ -175,7 +174,7 @@ namespace Jalvavel.Pni
         {
             // The UOM attribute is written only when it is neither millimetre nor inch, so those
             // two units never appear in the output.
-            return this.UOM != UOM.Millimeter && this.UOM != UOM.Inch;
+            return this.UOM != UOM.mm && this.UOM != UOM.@in;
         }
 
         /// <summary>
@@ -184,9 +183,9 @@ namespace Jalvavel.Pni
         /// <returns><c>true</c> if [should serialize type]; otherwise, <c>false</c>.</returns>
         public bool ShouldSerializeType()
         {
-            // A tool type of None is not written, and reading a file without a Type element leaves
-            // it at None.
-            return this.Type != ToolType.None;
+            // A tool type of Unknow is not written, and reading a file without a Type element leaves
+            // it at Unknow.
+            return this.Type != ToolType.Unknow;
         }
 
         /// <summary>
