@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using NLog;
 using GarteVia.Core;
 using GarteVia.Core.SqlData;
-using ObvaTec.Helper;
 
 namespace GarteVia.Stock.API;
 
@@ -16,5 +15,5 @@ public class BackendStock : SqlBackendBase
         Versions = new List<BackendVersion> { new(1) { IsDefault = true }, };
     }
 
-    public override Lib.Enums.BackendApplication BackendType => Lib.Enums.BackendApplication.Stock;
+    public override ObvaTec.Enums.BackendApplication BackendType => ObvaTec.Enums.BackendApplication.Stock;
 }

@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using NLog;
 using GarteVia.Core;
-using ObvaTec.Helper;
+using GarteVia.Core.Extensions.Application;
 using Jalvavel.Stock.Application;
 using Jalvavel.Stock.Services;
 
@@ -15,7 +15,7 @@ public class Program
         BackendRunArgs backendArgs;
         try
         {
-            backendArgs = BackendRunArgs.Parse(args);
+            backendArgs = new BackendRunArgs(args);
         }
         catch (Exception e)
         {
@@ -27,17 +27,26 @@ public class Program
             throw;
         }
 
-        var backend = new BackendStock(backendArgs);
         try
         {
-            await backend.Run(args,
-                onStart: (bjaBuilder, _) =>
-                {
-                    // Registers the in-memory SQL mocking before the application layer, so the
-                    // layer's services resolve against the mock.
-                    bjaBuilder.Servicecollection.AddStockSqlInMemoryMocking()
-                        .AddStockApplicationLayer();
-                });
+            var builder = WebApplication.CreateBuilder(args);
+            builder.Host.UseBackendApiHost(backendArgs);
+            builder.Services.AddBackendApiServices(builder.Host.GetHostType());
+
+            var backend = new BackendStock(builder.Host.GetHostType());
+            // Registers the in-memory SQL mocking before the application layer, so the
+            // layer's services resolve against the mock.
+            builder.Services.AddStockSqlInMemoryMocking()
+                .AddStockApplicationLayer(backend);
+            builder.Host.AddBackend(builder, backend);
+
+            var app = builder.Build();
+            app.UseExceptionHandler();
+            app.UseCors();
+            app.UseAuthentication();
+            app.UseAuthorization();
+            app.AddEndpoints(backend);
+            await app.RunAsync();
         }
         catch (Exception e)
         {

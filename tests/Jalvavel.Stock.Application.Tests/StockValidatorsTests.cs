@@ -4,6 +4,7 @@ using FluentValidation;
 using GarteVia.Core;
 using GarteVia.Core.SqlData;
 using GarteVia.Core.SqlData.Dto;
+using Jalvavel.Stock.Services;
 using Jalvavel.Stock.HttpServices.StockArticles.Dto;
 using Jalvavel.Stock.HttpServices.StockArticles.Endpoints.Delete;
 using Jalvavel.Stock.HttpServices.StockArticles.Endpoints.GetAll;
@@ -16,9 +17,9 @@ using Xunit;
 namespace Jalvavel.Stock.Application.Tests
 {
     /// <summary>
-    /// The request validators of the stock jobs, resolved from the application layer's registration
-    /// (Jalvavel.Stock.Application.DependencyInjection) with the shared article and threshold rules of
-    /// Jalvavel.Stock.Services.DataBase. The handlers wait for the NormeLin services, so the jobs stop here.
+    /// The request validators of the stock jobs, resolved from the registration GarteVia.Stock.API's Main
+    /// makes (AddStockSqlInMemoryMocking with the shared article and threshold rules, AddStockApplicationLayer).
+    /// The handlers wait for the database services of Jalvavel.Stock.Services.DataBase, so the jobs stop here.
     /// </summary>
     public class StockValidatorsTests
     {
@@ -33,8 +34,7 @@ namespace Jalvavel.Stock.Application.Tests
         {
             var services = new ServiceCollection();
             services.AddLogging();
-            services.AddApplicationServices(new StockBackend());
-            services.AddValidatorsFromAssembly(typeof(Jalvavel.Stock.Services.DataBase.StockArticles.StockArticleSharedValidator).Assembly);
+            services.AddStockSqlInMemoryMocking().AddStockApplicationLayer(new StockBackend());
             return services.BuildServiceProvider().CreateScope().ServiceProvider.GetRequiredService<IValidator<T>>();
         }
 

@@ -3,6 +3,7 @@ using MediatR;
 using Microsoft.Extensions.DependencyInjection;
 using GarteVia.Core;
 using GarteVia.Core.Behaviors;
+using GarteVia.Core.Endpoints;
 using GarteVia.Core.SqlData.Behaviors;
 using GarteVia.Core.SqlData.Dto;
 using Jalvavel.Stock.HttpServices;
@@ -13,6 +14,17 @@ namespace Jalvavel.Stock.Application;
 
 public static class DependencyInjection
 {
+    /// <summary>
+    /// The stock application layer as the API program joins it: handlers, behaviors and validators of this
+    /// assembly, the DTO mappers of the HTTP services and this assembly's endpoints.
+    /// </summary>
+    public static IServiceCollection AddStockApplicationLayer(this IServiceCollection services, IBackend backend)
+    {
+        services.AddApplicationServices(backend);
+        services.AddAutoMapper(typeof(HttpServices.AssemblyRef).Assembly);
+        services.AddEndpoints(Assembly.GetExecutingAssembly());
+        return services;
+    }
 
     public static void AddApplicationServices(this IServiceCollection services, IBackend backend)
     {

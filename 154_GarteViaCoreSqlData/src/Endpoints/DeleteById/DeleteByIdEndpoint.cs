@@ -29,7 +29,7 @@ public abstract class DeleteByIdEndpoint<TIdDeleteCommandDto>(
 	
 	public sealed override Delegate Handler =>
 		async Task<Results<Ok<DeleteResponseDto>, NotFound<ProblemDetails>, BadRequest<ProblemDetails>>>
-			(ISender sender, CancellationToken cancellationToken, TIdDeleteCommandDto command) =>
+			(ISender sender, CancellationToken cancellationToken, [AsParameters] TIdDeleteCommandDto command) =>
 	{
 		var result =
 			await sender.Send(command, cancellationToken);

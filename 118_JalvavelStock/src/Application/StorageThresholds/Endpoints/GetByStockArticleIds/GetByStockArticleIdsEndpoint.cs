@@ -41,7 +41,7 @@ public class GetByStockArticleIdsEndpoint(IBackend backend,
     public override sealed HttpMethodType Method => HttpMethodType.Get;
     /// <summary>
     /// Appends a fixed segment to the base route, so this endpoint sits under the same group path
-    /// as the other threshold endpoints.
+    /// as the other threshold endpoints; the query's company id is bound from the route.
     /// </summary>
-    public override string Route => base.Route + "/by-stock-article-ids";
+    public override string Route => base.Route + "/by-stock-article-ids/{companyId?}";
 }
