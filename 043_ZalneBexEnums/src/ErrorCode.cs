@@ -15,6 +15,42 @@ namespace ZalneBex.Enums
 		CannotClearOrder = 7,
 		MandatoryPropertyMissing = 8,
 		BusinessError = 9,
-		TechnicalError = 10
+		TechnicalError = 10,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		ERROR_CODE_STOCK = 11,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		RowNotFound = 12,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		DatabaseUpdateRow = 13,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		ExceptionDuplicate = 14,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		UNIQUE_KEY_CONFLICT = 15,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		DUPLICATE_KEY = 16,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		DbCommand = 17,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		DbItemNotFound = 18,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		Duplicate = 19,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		GenericExceptionHasOccured = 20,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		ImpossibleToCreateStockOutput = 21,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		InvalidData = 22,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		OBJECT_NOT_FOUND = 23,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		ObjectAlreadyExists = 24,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		PriceResponseAlreadyExist = 25,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		SP_DUPLICATE_ENTRIES = 26,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		SQLUniqueConstraintException = 27,
+		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
+		Stock_SerialAlreadyExist = 28
 	}
 }

@@ -19,5 +19,28 @@ namespace ValvoNia.Base
         /// The parameters the function is opened with; null when it takes none.
         /// </summary>
         public object[] Parameter { get; set; }
+
+        /// <summary>
+        /// The user may create records through the function.
+        /// </summary>
+        public bool bCreation { get; set; }
+
+        /// <summary>
+        /// The user may delete records through the function.
+        /// </summary>
+        public bool bDelete { get; set; }
+
+        /// <summary>
+        /// The user may modify records through the function.
+        /// </summary>
+        public bool bModification { get; set; }
+
+        /// <summary>
+        /// A function the user may only read: no creation, deletion or modification right.
+        /// </summary>
+        public static Function ReadOnlyFunction()
+        {
+            return new Function { bCreation = false, bDelete = false, bModification = false };
+        }
     }
 }

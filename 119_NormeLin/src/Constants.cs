@@ -10,6 +10,10 @@ namespace NormeLin
         public const int DbVersion = 74;
         public const int DbBrancheClient = 1;
         /// <summary>
+        /// Number of languages a translation is kept in, one per member of Langue.
+        /// </summary>
+        public static readonly int NbLangue = System.Enum.GetValues(typeof(ValvoNia.Base.Enums.Langue)).Length;
+        /// <summary>
         /// Versions listed here need a translation update during upgrade.
         /// </summary>
         public static readonly List<int> TradUpdateNecessary = new List<int>

@@ -17,6 +17,12 @@ namespace NormeLin
         /// Un champ obligatoire n'a pas été renseigné
         /// </summary>
         [Description("Champ obligatoire non renseigne")]
-        Mandatory
+        Mandatory,
+        /// <summary>Message named by NormeLin.Base (another version); no part gives its text.</summary>
+        NoProblème,
+        /// <summary>Message named by NormeLin.Base (another version); no part gives its text.</summary>
+        objet_est_valide,
+        /// <summary>Message named by NormeLin.Base (another version); no part gives its text.</summary>
+        LongueurPositive
     }
 }

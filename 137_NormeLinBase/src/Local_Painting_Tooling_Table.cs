@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using ValvoNia.Base;
-using Jalvavel.Logic.Vba;
 
 namespace NormeLin.Base.
 
@@ -29,7 +28,7 @@ Painting_Tooling
         public static Painting_Tooling_Table GetAll()
         {
             // Attention pas de filtre sur l'ide de la company car cette table est en communaut.
-            return new Painting_Tooling_Table(ConnexionManager.PlmMain.GetSPAll("spGetAllPAINTING_TOOLING", out m_DbDataAdapter));
+            return new Painting_Tooling_Table(ConnexionManager.PlmMain.GetSPAll("spGetAllPAINTING_TOOLING", ref m_DbDataAdapter));
         }
 
         public static Painting_Tooling_Table GetByPntId(int iIdPainting)
@@ -38,7 +37,7 @@ Painting_Tooling
             // query inline and pass the company id as well.
             if (!CurrentCompany.Multi)
             {
-                return new Painting_Tooling_Table(ConnexionManager.PlmMain.GetSPById("spGetPAINTING_TOOLINGByPNTId", "@PNT_ID", iIdPainting, out m_DbDataAdapter));
+                return new Painting_Tooling_Table(ConnexionManager.PlmMain.GetSPById("spGetPAINTING_TOOLINGByPNTId", "@PNT_ID", iIdPainting, ref m_DbDataAdapter));
             }
             else
             {
@@ -57,7 +56,7 @@ Painting_Tooling
                     ConnexionManager.PlmMain.AddIntParameter(command, "@COM_ID", CurrentCompany.ID);
 
                     // Keeps this adapter for a later Save of the returned table.
-                    m_DbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+                    m_DbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 
                     return new Painting_Tooling_Table(dataTable);
 
@@ -107,7 +106,7 @@ Painting_Tooling
                     }
                         
 
-                    m_DbDataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out dataTable);
+                    m_DbDataAdapter = cnxObject.GetSPTableEtDataAdapter(command, ref dataTable);
 
                     return new Painting_Tooling_Table(dataTable);
                 }

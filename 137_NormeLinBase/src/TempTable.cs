@@ -1,8 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.PLM;
-using NormeLin.Base.Data_Version;
-using Jalvavel.Logic.Objects.Common.Export;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;

@@ -121,7 +121,7 @@ namespace NormeLin.Base
             ValvoNia.Base.Param.MainLanguage = Param.Param_Factory.ValeurParam("InstanceLanguage", 0).ToEnumType<Langue>();
             TranslationsFile tradFile = new TranslationsFile();
             // Without a Resources folder nothing is loaded and the method returns silently.
-            if (Directory.Exists(Path.Combine(new string[] { Path.Combine(Variables.ExecutableFolder, "Resources"), })))
+            if (System.IO.Directory.Exists(Path.Combine(new string[] { Path.Combine(Variables.ExecutableFolder, "Resources"), })))
             {
                 tradFile.Open(Path.Combine(Path.Combine(Variables.ExecutableFolder, "Resources"), "Translations.spfe"));
                 LanguageCollection languages = LanguageCollection.GetAll();

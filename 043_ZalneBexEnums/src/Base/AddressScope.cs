@@ -21,6 +21,8 @@ namespace ZalneBex.Enums.Base
 		/// <summary>
 		/// All is 15, the union of the four scopes. A new scope must also be added here.
 		/// </summary>
-		All = 15
+		All = 15,
+		/// <summary>No scope: the empty set of flags, which NormeLin.Base Address_Factory reads as no filter.</summary>
+		None = Undefined
 	}
 }

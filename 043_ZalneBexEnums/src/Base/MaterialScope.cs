@@ -6,6 +6,10 @@ namespace ZalneBex.Enums.Base
 	public enum MaterialScope
 	{
 		NotUsableInProduction,
-		UsableInProduction
+		UsableInProduction,
+		/// <summary>Scope given to a material whose scope cannot be read (NormeLin.Base MaterialMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+		Common = 2,
+		/// <summary>Scope of the materials that BaseInfosProvider.GetMaterials lists, named by NormeLin.Base (another version); no part gives its value.</summary>
+		MeMaterial = 3
 	}
 }

@@ -6,6 +6,14 @@ namespace ZalneBex.Enums.Base
 	public enum RightsExpandMode
 	{
 		Default,
-		Minimal
+		Minimal,
+		/// <summary>Expansion named by NormeLin.Base (another version); no part gives its value.</summary>
+		Rights = 2,
+		/// <summary>Named by NormeLin.Base (another version); no part gives its value.</summary>
+		Employees = 4,
+		/// <summary>Named by NormeLin.Base (another version); no part gives its value.</summary>
+		Groups = 8,
+		/// <summary>Named by NormeLin.Base (another version); no part gives its value.</summary>
+		Modules = 16
 	}
 }

@@ -9,6 +9,8 @@ namespace ZalneBex.Enums.Base
 	{
 		AllowMachining,
 		DisableMachining,
-		Subcontracting
+		Subcontracting,
+		/// <summary>Tooling status read from a row that holds none (NormeLin.Base PaintingMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+		Production = 3
 	}
 }

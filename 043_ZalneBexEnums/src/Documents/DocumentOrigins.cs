@@ -10,6 +10,10 @@ namespace ZalneBex.Enums.Documents
 		[Description("DELIVERY")]
 		Delivery,
 		[Description("CERTIFICATE")]
-		Certificate
+		Certificate,
+		/// <summary>Documents of a result, named by NormeLin.Base (another version); no part gives its value.</summary>
+		RESULT = 2,
+		/// <summary>Documents of an inventory, named by NormeLin.Base (another version); no part gives its value.</summary>
+		INVENTOR = 3
 	}
 }

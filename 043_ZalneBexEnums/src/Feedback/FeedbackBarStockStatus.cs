@@ -16,6 +16,10 @@ namespace ZalneBex.Enums.Feedback
 		[TradKeyWordAttribute("Supprime")]
 		Deleted,
 		[TradKeyWordAttribute("A valider")]
-		ToBeChecked = 99
+		ToBeChecked = 99,
+		/// <summary>Default of a new row when stock feedback runs automatically (NormeLin.Base FeedbackBarStock_Factory).</summary>
+		None = 100,
+		/// <summary>Default of a new row when stock feedback waits to be processed (NormeLin.Base FeedbackBarStock_Factory).</summary>
+		ToBeProcessed = 101
 	}
 }

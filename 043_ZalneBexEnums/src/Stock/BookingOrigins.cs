@@ -12,6 +12,8 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("RECEPTION")]
 		Delivery,
 		[TradKeyWordAttribute("NESTING")]
-		Nesting
+		Nesting,
+		/// <summary>Origin read from a row that holds no known origin (NormeLin.Base BookingMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+		Undefined = 3
 	}
 }

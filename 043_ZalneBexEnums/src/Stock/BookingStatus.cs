@@ -12,6 +12,10 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("Reservation")]
 		Booking,
 		[TradKeyWordAttribute("Option")]
-		Option
+		Option,
+		/// <summary>Every status: the no-filter value -1 that NormeLin.Base Booking_Factory reads.</summary>
+		All = None,
+		/// <summary>State read from a row that holds no known status (NormeLin.Base BookingMapper).</summary>
+		Undefined = 2
 	}
 }

@@ -14,6 +14,8 @@ namespace ZalneBex.Enums.Stock
 		Details = 4,
 		Documents = 0x10,
 		All = 0x1F,
-		AllExceptDocuments = 7
+		AllExceptDocuments = 7,
+		/// <summary>Expands the trackings of the delivery lines (NormeLin.Base DeliveryProvider).</summary>
+		Tracking = 0x20
 	}
 }

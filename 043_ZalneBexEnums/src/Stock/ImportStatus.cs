@@ -7,6 +7,8 @@ namespace ZalneBex.Enums.Stock
 	{
 		NotImported,
 		Imported,
-		All = -1
+		All = -1,
+		/// <summary>Import state named by NormeLin.Base (another version); no part gives its value.</summary>
+		Unknown = 2
 	}
 }

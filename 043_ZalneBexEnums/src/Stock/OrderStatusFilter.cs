@@ -14,6 +14,8 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("Valide_")]
 		Validated = 2,
 		[TradKeyWordAttribute("Solde_")]
-		Cleared = 4
+		Cleared = 4,
+		/// <summary>Order filter named by NormeLin.Base (another version); no part gives its value.</summary>
+		ALL_ORD = 8
 	}
 }

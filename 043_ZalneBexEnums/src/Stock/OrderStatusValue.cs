@@ -12,6 +12,8 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("Valide_")]
 		Validated,
 		[TradKeyWordAttribute("Solde_")]
-		Cleared
+		Cleared,
+		/// <summary>Cancelled order, named by NormeLin.Base (another version); no part gives its value.</summary>
+		ORD_CANCELED = 3
 	}
 }

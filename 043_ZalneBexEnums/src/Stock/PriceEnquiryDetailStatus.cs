@@ -10,6 +10,8 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("En cours")]
 		InProgress,
 		[TradKeyWordAttribute("Solde_")]
-		Cleared
+		Cleared,
+		/// <summary>Value read from a row that holds none (NormeLin.Base PriceEnquiryMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+		NotSet = 2
 	}
 }

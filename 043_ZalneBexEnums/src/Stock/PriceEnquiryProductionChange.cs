@@ -6,6 +6,8 @@ namespace ZalneBex.Enums.Stock
 	public enum PriceEnquiryProductionChange
 	{
 		NoChanges,
-		Changed
+		Changed,
+		/// <summary>Value read from a row that holds none (NormeLin.Base PriceEnquiryMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+		NotSet = 2
 	}
 }

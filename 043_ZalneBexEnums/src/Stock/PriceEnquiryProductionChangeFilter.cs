@@ -7,6 +7,8 @@ namespace ZalneBex.Enums.Stock
 	{
 		None,
 		OnlyNoChanges,
-		OnlyChanged
+		OnlyChanged,
+		/// <summary>No filter, as None.</summary>
+		NoFilter = None
 	}
 }

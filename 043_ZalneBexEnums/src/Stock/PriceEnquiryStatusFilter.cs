@@ -16,6 +16,8 @@ namespace ZalneBex.Enums.Stock
 		[Description("Valide_")]
 		Validated = 2,
 		[Description("Termine")]
-		Finished = 4
+		Finished = 4,
+		/// <summary>Leaves archived enquiries out (IPriceEnquiryProvider.GetPriceEnquiries' default).</summary>
+		NotArchivedOnly = 8
 	}
 }

@@ -12,6 +12,8 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("Valide_")]
 		Validated,
 		[TradKeyWordAttribute("Termine")]
-		Finished
+		Finished,
+		/// <summary>Value read from a row that holds none (NormeLin.Base PriceEnquiryMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+		NotSet = 3
 	}
 }

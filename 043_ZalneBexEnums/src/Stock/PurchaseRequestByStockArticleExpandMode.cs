@@ -10,6 +10,10 @@ namespace ZalneBex.Enums.Stock
 	{
 		None = 0,
 		Details = 1,
-		EqualityProfile = 2
+		EqualityProfile = 2,
+		/// <summary>Expansion named by NormeLin.Base (another version); no part gives its value.</summary>
+		Regroup = 4,
+		/// <summary>Named by NormeLin.Base (another version); no part gives its value.</summary>
+		CUF = 8
 	}
 }

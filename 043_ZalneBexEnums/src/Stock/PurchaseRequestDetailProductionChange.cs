@@ -7,6 +7,8 @@ namespace ZalneBex.Enums.Stock
 	{
 		NoChanges,
 		Changed,
-		Deleted
+		Deleted,
+		/// <summary>Value read from a row that holds none (NormeLin.Base PurchaseRequestMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+		None = 3
 	}
 }

@@ -18,6 +18,16 @@ namespace ZalneBex.Enums.Stock
 		HasImportedDetails = 0x20,
 		FabJob = 0x40,
 		All = 0x7F,
-		AllExceptDetails = 0x4F
+		AllExceptDetails = 0x4F,
+		/// <summary>Same as Company.</summary>
+		ExpandCompany = Company,
+		/// <summary>Same as ProjectManager.</summary>
+		ExpandProjectAndContract = ProjectManager,
+		/// <summary>Same as Nesting.</summary>
+		ExpandNesting = Nesting,
+		/// <summary>Same as Statuses.</summary>
+		ExpandStatuses = Statuses,
+		/// <summary>Same as Details.</summary>
+		ExpandDetail = Details
 	}
 }

@@ -6,6 +6,8 @@ namespace ZalneBex.Enums.Stock
 	public enum PurchaseRequestProductionChange
 	{
 		NoChanges,
-		Changed
+		Changed,
+		/// <summary>Value read from a row that holds none (NormeLin.Base PurchaseRequestMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+		None = 2
 	}
 }

@@ -12,6 +12,8 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("Valide_")]
 		Validated,
 		[TradKeyWordAttribute("Solde_")]
-		Cleared
+		Cleared,
+		/// <summary>Request status named by NormeLin.Base (another version); no part gives its value.</summary>
+		Created = 3
 	}
 }

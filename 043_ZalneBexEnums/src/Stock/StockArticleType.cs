@@ -10,6 +10,8 @@ namespace ZalneBex.Enums.Stock
 		Unknown,
 		Profile,
 		Product,
-		CatalogPart
+		CatalogPart,
+		/// <summary>Type read from a row that holds none (NormeLin.Base StockArticleMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+		Undefined = 4
 	}
 }

@@ -8,6 +8,10 @@ namespace ZalneBex.Enums.Stock
 		Unknown,
 		NotUsed,
 		HasMovementWithPrice,
-		Used
+		Used,
+		/// <summary>Code 1 of prc_STA_IsUsedByStockArticleId, named by NormeLin.Base StockArticle_Factory (another version); no part gives its value.</summary>
+		Full = 4,
+		/// <summary>Codes 2 and 3 of prc_STA_IsUsedByStockArticleId, combined with Full as a flag by NormeLin.Base StockArticle_Factory (another version); no part gives its value.</summary>
+		DocumentItem = 8
 	}
 }

@@ -46,5 +46,13 @@ namespace ZalneBex.Enums.Stock
 
         [Description("Seuils")]
         StockArticlesBelowThreshold = 12,
+        /// <summary>Same as PurchaseRequests.</summary>
+        PurchaseRequest = PurchaseRequests,
+        /// <summary>Same as Orders.</summary>
+        ORDERS = Orders,
+        /// <summary>Same as OrdersChangedByProduction.</summary>
+        ORDERS_CHANGED_BY_PROD = OrdersChangedByProduction,
+        /// <summary>Same as PriceEnquiriesChangedByProduction.</summary>
+        PriceEnquiryChangedByProduction = PriceEnquiriesChangedByProduction
     }
 }

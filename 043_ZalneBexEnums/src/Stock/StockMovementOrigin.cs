@@ -28,5 +28,17 @@ namespace ZalneBex.Enums.Stock
 
         [Description("PKG")]
         Package,
+        /// <summary>Same as Shipment.</summary>
+        Shipping = Shipment,
+        /// <summary>Movement origin named by NormeLin.Base (another version); no part gives its value.</summary>
+        Order = 7,
+        /// <summary>Movement origin named by NormeLin.Base (another version); no part gives its value.</summary>
+        Stock = 8,
+        /// <summary>Movement origin named by NormeLin.Base (another version); no part gives its value.</summary>
+        Transshipment = 9,
+        /// <summary>Named by NormeLin.Base (another version); no part gives its value.</summary>
+        OriginalInventory = 10,
+        /// <summary>Named by NormeLin.Base (another version); no part gives its value.</summary>
+        ExternalDocument = 11
     }
 }

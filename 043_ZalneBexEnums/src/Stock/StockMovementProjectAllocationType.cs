@@ -14,5 +14,7 @@ namespace ZalneBex.Enums.Stock
         /// Sortie de mise au rebut
         /// </summary>
         Scrap,
+        /// <summary>Value read from a row that holds none (NormeLin.Base StockMovementProjectMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+        None = 2
     }
 }

@@ -8,5 +8,7 @@ namespace ZalneBex.Enums.Stock
         Supplier,
 
         Subcontractor,
+        /// <summary>Supplier type read from a row that holds none (NormeLin.Base SupplierMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+        Component = 2
     }
 }

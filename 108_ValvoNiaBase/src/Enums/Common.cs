@@ -200,7 +200,11 @@ namespace ValvoNia.Base.Enums
         /// </summary>
         [TradKeyWord("Archive")]
         [Description("Archive")]
-        Archive = 70
+        Archive = 70,
+        /// <summary>Drawing status read from a row that holds none (NormeLin.Base ProjectMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+        Unknown = 80,
+        /// <summary>The status a new project's drawings take when drawing statuses are not managed (NormeLin.Base Project_Row); named by NormeLin.Base (another version); no part gives its value.</summary>
+        ToBeAccepted = 90
     }
 
     /// <summary>
@@ -1069,7 +1073,14 @@ namespace ValvoNia.Base.Enums
         LockSuppression = 2,
         LockTableGlobal = 3,
         AlreadyLocked = 4,
-        LockVisualisation = 5
+        LockVisualisation = 5,
+        // The names NormeLin.Base's LockFonction gives the same states.
+        NoLock = Unlock,
+        Allowed = LockStandard,
+        VerrouInterdit = LockSuppression,
+        Locked = LockTableGlobal,
+        LockedOnPrgFromWorkingSession = AlreadyLocked,
+        Visualization = LockVisualisation
     }
 
     /// <summary>
@@ -1079,7 +1090,21 @@ namespace ValvoNia.Base.Enums
     {
         Standard = 0,
         Suppression = 1,
-        Visualisation = 2
+        Visualisation = 2,
+        // The names NormeLin.Base's lock code uses for the same stored types (LCK_TYP 0 allows, 1 forbids, 2 visualization).
+        Modification = Standard,
+        Block = Suppression,
+        Visualization = Visualisation,
+        /// <summary>A lock on one object, taken by LockManager.Add(key, out state).</summary>
+        Object = 3,
+        /// <summary>The type LockRequete.Add takes by default.</summary>
+        None = 4,
+        /// <summary>Releases a query lock; LockRequete.Add refuses it.</summary>
+        Unlock = 5,
+        /// <summary>A lock taken while a record is being created (Lock_Factory LCK_TYPE_CREATE).</summary>
+        Create = 6,
+        /// <summary>Software lock (NormeLin.Base LockProvider); named by NormeLin.Base (another version); no part gives its value.</summary>
+        Logiciel = 7
     }
 
     /// <summary>
@@ -1116,7 +1141,17 @@ namespace ValvoNia.Base.Enums
         Ne_Pas_Afficher = Debug,
         DebugLog = Debug,
         InformationLog = Info,
-        WarningLog = Warning
+        WarningLog = Warning,
+        /// <summary>Same as Trace.</summary>
+        LOG_TRACE = Trace,
+        /// <summary>Connection parameters log entry (NormeLin.Base ConnectionProvider); named by NormeLin.Base (another version); no part gives its value.</summary>
+        Parameters = 9,
+        // The names NormeLin.Base's UpdateDatabase uses for the same levels.
+        ValvoNia_DLL_Trace_Debug = Debug,
+        ValvoNia_DLL_Trace_Info = Info,
+        ValvoNia_Error = Error,
+        // The name NormeLin.Base's View_StockLevel_Factory uses for the trace at the start of a query, as Enter.
+        Start = Trace
     }
 
     /// <summary>
@@ -1221,6 +1256,8 @@ namespace ValvoNia.Base.Enums
         Aluminium = 2, // Aluminum code (without bolts)
         [TradKeyWord("Aucun")]
         Nothing = 3, // No code
+        /// <summary>Every material code type (NormeLin.Base MaterialMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+        All = 4
     }
 
     /// <summary>
@@ -1354,6 +1391,8 @@ namespace ValvoNia.Base.Enums
         /// keeps its meaning for those values only.
         /// </summary>
         FeedbackNotPLM = 100,          // Mef avec feedback sans infos en Plm
+        /// <summary>Fab job status read from a row that holds none (NormeLin.Base BookingMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+        All = 110
 
     }
 
@@ -1783,7 +1822,12 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// doublon controlé et garde (ko)
         /// </summary>
-        ErrorImportError = 6
+        ErrorImportError = 6,
+
+        /// <summary>
+        /// The check has not been run; stored as DBNull (NormeLin.Base Project_Row). Named by NormeLin.Base (another version); no part gives its value.
+        /// </summary>
+        NotRunned = 7
     };
 
 
@@ -2076,7 +2120,11 @@ namespace ValvoNia.Base.Enums
         /// Lancement
         /// </summary>
         [TradKeyWord("Lancement")]
-        Job
+        Job,
+        /// <summary>
+        /// Planning managed by job or by project (NormeLin.Base Operation_Row checks it).
+        /// </summary>
+        ForJobOrProject
     }
     /// <summary>
     /// Valeur du type de format de la date du temps passé sur la colonne TpsPassé pour les plans

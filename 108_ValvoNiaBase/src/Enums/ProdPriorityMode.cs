@@ -7,6 +7,8 @@ namespace ValvoNia.Base.Enums
     {
         None = 0,
         Project = 1,
-        Drawing = 2
+        Drawing = 2,
+        /// <summary>Another version's member that Project_Base_Row names; it takes its own value.</summary>
+        Mef_Order = 3
     }
 }

@@ -606,6 +606,25 @@ namespace ValvoNia.Base.Enums
         [XmlEnum(Name = "Zround")]
         Zround,
         [XmlEnum(Name = "boi")]
-        boi
+        boi,
+        /// <summary>Category read from a row that holds none (NormeLin.Base ProfileMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+        Unknow,
+        /// <summary>No category (NormeLin.Base StorageThresholdMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+        None,
+        /// <summary>Categories that part checking skips (UBOLT to FLANGE) and that lock a project (SUPPORTSTRUCTURE, SITE, DETAIL), in NormeLin.Base Project_Row; named by NormeLin.Base (another version); no part gives their values.</summary>
+        [XmlEnum(Name = "UBOLT")]
+        UBOLT,
+        [XmlEnum(Name = "SLEEVE")]
+        SLEEVE,
+        [XmlEnum(Name = "SPOTFACING")]
+        SPOTFACING,
+        [XmlEnum(Name = "FLANGE")]
+        FLANGE,
+        [XmlEnum(Name = "SUPPORTSTRUCTURE")]
+        SUPPORTSTRUCTURE,
+        [XmlEnum(Name = "SITE")]
+        SITE,
+        [XmlEnum(Name = "DETAIL")]
+        DETAIL
     }
 }

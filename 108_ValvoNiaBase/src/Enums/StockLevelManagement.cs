@@ -7,6 +7,8 @@ namespace ValvoNia.Base.Enums
     {
         Contract = 0,
         Project = 1,
-        Drawing = 2
+        Drawing = 2,
+        /// <summary>Booking level of a stock article (NormeLin.Base Booking_Factory joins by it).</summary>
+        BookingArticle = 3
     }
 }

@@ -7,6 +7,15 @@ namespace ValvoNia.Base.Enums
     {
         Null =-1,
         Metrique = 0,
-        Imperial = 1
+        Imperial = 1,
+        /// <summary>Unit read from a row that holds none (NormeLin.Base ProfileMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+        Unknow = 2,
+        /// <summary>Same as Unknow (NormeLin.Base StockArticleMapper spells it so).</summary>
+        Unkown = Unknow,
+        // The names NormeLin.Base's profile code gives the same units (millimetre, SI and metric; inch).
+        Mm = Metrique,
+        SI = Metrique,
+        Unite_METRIQUE = Metrique,
+        Unite_POUCE = Imperial
     }
 }

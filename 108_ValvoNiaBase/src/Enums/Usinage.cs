@@ -112,6 +112,8 @@ namespace ValvoNia.Base.Enums
         P_AUTOMATIQUE = 112,
 
         /// <summary>Correspondence of an unmapped tooling, named only by CamConverter.27 (PartUnmappedTooling.ToCam), a piece of another version; nothing else in this version sets it.</summary>
-        Indifférent = 113
+        Indifférent = 113,
+        /// <summary>Machining read from a row that holds none (NormeLin.Base ToolingMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
+        Rough
     }
 }

@@ -8,6 +8,12 @@ namespace ValvoNia.Base.Enums
         Add = 0,
         ReadOnly = 1,
         Abort = 2,
-        AddWithoutDelete = 3
+        AddWithoutDelete = 3,
+        /// <summary>The lock was refused (lock table unreadable, or the user cancelled or aborted).</summary>
+        ErrorLocked = 4,
+        /// <summary>The lock was placed (or retyped for the user's own session).</summary>
+        LockOk = 5,
+        /// <summary>Another user holds the record; a read-only visualization lock was placed instead.</summary>
+        LockVisualisationOk = 6
     }
 }

@@ -1,6 +1,5 @@
 using NormeLin;
 using System.Diagnostics.Contracts;
-using Sp.Base;
 
 namespace NormeLin.Base.Address
 {

@@ -1,7 +1,6 @@
 using NormeLin;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Sp.Base;
 
 namespace NormeLin.Base.Address
 {

@@ -1,5 +1,4 @@
 using System.Data;
-using ValvoNia.Base.DataTableHelper;
 namespace NormeLin.Base.Assembly_Master
 {
     /// <summary>

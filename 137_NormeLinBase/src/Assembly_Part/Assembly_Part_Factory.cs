@@ -38,7 +38,7 @@ namespace NormeLin.Base.Assembly_Part
         public static Assembly_Part_Table GetById(Int32 id)
         {
             // Uses the same procedure as GetAll, with the id passed as its parameter.
-            return new Assembly_Part_Table(ConnexionManager.PlmMain.GetSPById("GET_ASS_PCE", id, ref daAssembly_Part));
+            return new Assembly_Part_Table(ConnexionManager.PlmMain.GetSPById("GET_ASS_PCE", Assembly_Part_Table.Description.Fields.ASS_PCE_ID, id, ref daAssembly_Part));
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace NormeLin.Base.Assembly_Part
         public static Assembly_Part_Table GetByCategory(Int32 id)
         {
             // Here the id is a category id, so the result can hold several parts.
-            return new Assembly_Part_Table(ConnexionManager.PlmMain.GetSPById("GET_ASS_PCE_FOR_CAT", id, ref daAssembly_Part));
+            return new Assembly_Part_Table(ConnexionManager.PlmMain.GetSPById("GET_ASS_PCE_FOR_CAT", Assembly_Part_Table.Description.Fields.ASS_CAT_ID, id, ref daAssembly_Part));
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Data;
-using ValvoNia.Base.DataTableHelper;
 
 namespace NormeLin.Base.BackupToSteel
 {

@@ -703,8 +703,7 @@ namespace NormeLin.Base.Booking
 
 
 
-                // The reader path is turned off for this load, unlike the other loaders.
-                dataAdapter = cnxObject.GetSPTableEtDataAdapter( m_cmd, ref tblBooking, pExcuteReaderAllowed: false );
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter( m_cmd, ref tblBooking );
 
                 return new Booking_Table( tblBooking );
             }

@@ -1,5 +1,3 @@
-using NormeLin.Base.DtoTable;
-using Jalvavel.Processes.Transaction;
 
 namespace NormeLin.Base.Booking;
 

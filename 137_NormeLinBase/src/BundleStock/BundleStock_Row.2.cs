@@ -6,10 +6,9 @@ namespace NormeLin.Base.BundleStock
     /// Typed row over the BundleStock columns; each property reads and writes the underlying row
     /// field by column name, so names must match the loaded table exactly.
     /// </summary>
-    public class BundleStock_Row : Row
+    public partial class BundleStock_Row : Row
     {
         public object BDS_ID { get => this["BDS_ID"]; set => this["BDS_ID"] = value; }
-        public object CPY_ID { get => this["CPY_ID"]; set => this["CPY_ID"] = value; }
         public object PRF_ID { get => this["PRF_ID"]; set => this["PRF_ID"] = value; }
         public object STR_ID { get => this["STR_ID"]; set => this["STR_ID"] = value; }
         public object BDS_LEN { get => this["BDS_LEN"]; set => this["BDS_LEN"] = value; }
@@ -22,24 +21,5 @@ namespace NormeLin.Base.BundleStock
         public object PRF_NAM { get => this["PRF_NAM"]; protected set => this["PRF_NAM"] = value; }
         public object STR_NAM { get => this["STR_NAM"]; protected set => this["STR_NAM"] = value; }
 
-        
-        public BundleStock_Row(DataRow dtRow) 
-            : base(dtRow)
-        { }
-        
-        public BundleStock_Row(DataTable dt) 
-            : base(dt)
-        {}
-
-        public override void SetDefaultValue()
-        {
-            // A new row starts with PRF_ID = -1 and zero quantity, increment and length, so
-            // numeric columns are never empty before saving.
-            PRF_ID = -1;
-
-            BDS_QTY = 0;
-            BDS_INC = 0;
-            BDS_LEN = 0;
-        }
     }
 }

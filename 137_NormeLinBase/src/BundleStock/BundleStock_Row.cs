@@ -5,7 +5,7 @@ namespace NormeLin.Base.BundleStock
     /// <summary>
     /// Typed view over one bundle stock row; properties are untyped, so callers must handle DBNull.
     /// </summary>
-    public class BundleStock_Row : Row
+    public partial class BundleStock_Row : Row
     {
         #region Propriétés rapides
 

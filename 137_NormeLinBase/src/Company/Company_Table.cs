@@ -1,5 +1,3 @@
-using NormeLin.Base.Parametrage;
-using Jalvavel.Fnc;
 
 namespace NormeLin.Base.Company
 {

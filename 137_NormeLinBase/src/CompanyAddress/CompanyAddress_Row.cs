@@ -25,7 +25,7 @@ namespace NormeLin.Base.CompanyAddress
         /// Null and DBNull are stored as an empty string, so the column never holds DBNull after a
         /// write through this property.
         /// </summary>
-        public object CPA_NAM { get { return this["CPA_NAM"]; } set { if (Tools.CompareFunctions.NullOrDbNull(value)) { this["CPA_NAM"] = string.Empty; } else { this["CPA_NAM"] = value; } } }
+        public object CPA_NAM { get { return this["CPA_NAM"]; } set { if (ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(value)) { this["CPA_NAM"] = string.Empty; } else { this["CPA_NAM"] = value; } } }
         public object CPA_DES { get { return this["CPA_DES"]; } set { this["CPA_DES"] = value; } }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace NormeLin.Base.CompanyAddress
         /// </summary>
         public Address.IAddressRow GetAddressRow()
         {
-            if (!Tools.CompareFunctions.NullOrDbNull(ADR_ID))
+            if (!ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(ADR_ID))
             {
                 var dt = this.Table as CompanyAddress_Table;
                 if (dt != null)
@@ -181,7 +181,7 @@ namespace NormeLin.Base.CompanyAddress
                 {
                     // The setter turns null into an empty string, so the empty-string check is
                     // what catches a missing name.
-                    if (Tools.CompareFunctions.NullOrDbNull(this.CPA_NAM) || string.IsNullOrEmpty(this.CPA_NAM.ToString()))
+                    if (ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(this.CPA_NAM) || string.IsNullOrEmpty(this.CPA_NAM.ToString()))
                     {
                         return Traduction.TradWord("Le nom est obligatoire.");
                     }
@@ -194,7 +194,7 @@ namespace NormeLin.Base.CompanyAddress
                         for (int i = 0; i < dt.Count; i++)
                         {
                             if (dt[i] == this) { continue; }
-                            if (!Tools.CompareFunctions.NullOrDbNull(dt[i].CPA_NAM) && !string.IsNullOrEmpty(dt[i].CPA_NAM.ToString()))
+                            if (!ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(dt[i].CPA_NAM) && !string.IsNullOrEmpty(dt[i].CPA_NAM.ToString()))
                             {
                                 if (dt[i].CPA_NAM.ToString().Trim() == CPA_NAM.ToString().Trim())
                                 {

@@ -1,4 +1,3 @@
-using NormeLin.Base.Parametrage;
 
 namespace NormeLin.Base.Component
 {

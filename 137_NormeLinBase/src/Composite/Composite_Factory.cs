@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Filter;
-using NormeLin.Base.Logique;
 using NormeLin.Base.Messagerie;
 using NormeLin.Base.Properties;
 using System;

@@ -3,7 +3,6 @@ using System.Data;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.User;
 
 namespace NormeLin.Base.Composite
 {

@@ -1,17 +1,8 @@
 using System.ComponentModel;
 using ValvoNia.Base;
 using ValvoNia.Base.TradCombos;
-using NormeLin.Base.COMPANYBUSINESSPARTNERTYPE;
-using NormeLin.Base.CompanyType;
-using NormeLin.Base.Communication;
-using NormeLin.Base.ComActivity;
-using NormeLin.Base.Sector;
 using NormeLin.Base.Contact;
-using NormeLin.Base.Opportunity;
-using NormeLin.Base.SALESPERSON;
-using ValvoNia.Base.Network;
 using NormeLin.Base.Company;
-using NormeLin.Base.Session;
 
 namespace NormeLin.Base.Contact
 {

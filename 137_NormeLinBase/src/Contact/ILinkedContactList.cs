@@ -1,6 +1,5 @@
 using NormeLin;
 using System.ComponentModel;
-using Sp.Base;
 
 namespace NormeLin.Base.Contact
 {

@@ -1,5 +1,4 @@
 using NormeLin;
-using Sp.Base;
 
 namespace NormeLin.Base.Contact
 {

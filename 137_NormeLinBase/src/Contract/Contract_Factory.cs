@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Base.Contract
 {
@@ -170,7 +171,7 @@ public static class Contract_Factory
         CMD += "    LEFT JOIN COMPANY CPY_CNT ON CPY_CNT.CPY_ID=CONTRACT.CPY_ID" + Environment.NewLine;
         CMD = CMD + "WHERE" + Environment.NewLine;
         CMD = CMD + "CNT_TYP <> 1" + Environment.NewLine;
-        if (Param.DrawingStatus)
+        if (ValvoNia.Base.Param.DrawingStatus)
         {
             CMD = CMD + "    AND CNT_ID NOT IN (" + Environment.NewLine;
             CMD = CMD + "        SELECT FASE.CNT_ID FROM FASE WITH (NOLOCK) WHERE FASE.FAS_STA >= " + 20 + " AND FASE.FAS_STA < " + 60 + ")" + Environment.NewLine;
@@ -240,7 +241,7 @@ public static class Contract_Factory
         sRequete += "ORDER BY CNT_NAM";
         // *** création de la commande SQL ***
         myCommand = ConnexionManager.PlmMain.GetCommand(sRequete);
-        myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@CNT_NAM", DbType.String, cntName);
+        ConnexionManager.PlmMain.AddParameter(myCommand, "@CNT_NAM", DbType.String, cntName);
 
         dataContract = new SP_DataTable();
 
@@ -257,7 +258,7 @@ public static class Contract_Factory
         SP_DataTable data = null;
 
         myCommand = ConnexionManager.PlmMain.GetCommand(sRequeteGetByCntId(CNT_ID));
-        myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@CNT_ID", DbType.Int32, CNT_ID);
+        ConnexionManager.PlmMain.AddParameter(myCommand, "@CNT_ID", DbType.Int32, CNT_ID);
         data = new SP_DataTable();
         adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref data);
 
@@ -599,9 +600,9 @@ public static class Contract_Factory
         {
             sRequete += "AND PCE_ID = @PCE_ID" + Environment.NewLine;
             myCommand = ConnexionManager.PlmMain.GetCommand(sRequete);
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_ID", DbType.Int32, COM_ID);
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@PCE_ID", DbType.Int32, PCE_ID);
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CPY_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_ID", DbType.Int32, COM_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@PCE_ID", DbType.Int32, PCE_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CPY_ID);
         }
         else
         {
@@ -609,10 +610,10 @@ public static class Contract_Factory
             {
                 sRequete += "AND DWG_ID = @DWG_ID" + Environment.NewLine;
                 myCommand = ConnexionManager.PlmMain.GetCommand(sRequete);
-                myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@PCE_ID", DbType.Int32, PCE_ID);
-                myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CPY_ID);
-                myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_ID", DbType.Int32, COM_ID);
-                myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@DWG_ID", DbType.Int32, DWG_ID);
+                ConnexionManager.PlmMain.AddParameter(myCommand, "@PCE_ID", DbType.Int32, PCE_ID);
+                ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CPY_ID);
+                ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_ID", DbType.Int32, COM_ID);
+                ConnexionManager.PlmMain.AddParameter(myCommand, "@DWG_ID", DbType.Int32, DWG_ID);
             }
             else
             {
@@ -621,10 +622,10 @@ public static class Contract_Factory
                     sRequete += "AND ASSM.ASS_ID = @ASS_ID" + Environment.NewLine;
                     sRequete += "AND PART_ASSEMBLY.ASS_ID = @ASS_ID" + Environment.NewLine;
                     myCommand = ConnexionManager.PlmMain.GetCommand(sRequete);
-                    myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_ID", DbType.Int32, COM_ID);
-                    myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@ASS_ID", DbType.Int32, ASS_ID);
-                    myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@PCE_ID", DbType.Int32, PCE_ID);
-                    myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CPY_ID);
+                    ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_ID", DbType.Int32, COM_ID);
+                    ConnexionManager.PlmMain.AddParameter(myCommand, "@ASS_ID", DbType.Int32, ASS_ID);
+                    ConnexionManager.PlmMain.AddParameter(myCommand, "@PCE_ID", DbType.Int32, PCE_ID);
+                    ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CPY_ID);
                 }
                 else
                 {
@@ -633,18 +634,18 @@ public static class Contract_Factory
                         sRequete += "AND DWG_ID = @DWG_ID" + Environment.NewLine;
                         sRequete += "AND PART_ASSEMBLY.ASS_ID = @ASS_ID" + Environment.NewLine;
                         myCommand = ConnexionManager.PlmMain.GetCommand(sRequete);
-                        myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_ID", DbType.Int32, COM_ID);
-                        myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@DWG_ID", DbType.Int32, DWG_ID);
-                        myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@ASS_ID", DbType.Int32, ASS_ID);
-                        myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@PCE_ID", DbType.Int32, PCE_ID);
-                        myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CPY_ID);
+                        ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_ID", DbType.Int32, COM_ID);
+                        ConnexionManager.PlmMain.AddParameter(myCommand, "@DWG_ID", DbType.Int32, DWG_ID);
+                        ConnexionManager.PlmMain.AddParameter(myCommand, "@ASS_ID", DbType.Int32, ASS_ID);
+                        ConnexionManager.PlmMain.AddParameter(myCommand, "@PCE_ID", DbType.Int32, PCE_ID);
+                        ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CPY_ID);
                     }
                 }
             }
         }
         if ((AfficheContract) && (CNT_ID != -1))
         {
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@CNT_ID", DbType.Int32, CNT_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@CNT_ID", DbType.Int32, CNT_ID);
         }
         try
         {
@@ -695,7 +696,7 @@ public static class Contract_Factory
         catch (Exception ex)
         {
             ValvoNia.Base.Log.WriteLog(ex, "PAR_PARTS.GetLevelMax() -> ");
-            return ValvoNia.Base.Enums.Level.NULL;
+            return ValvoNia.Base.Enums.Level.Null;
         }
     }
     #endregion	
@@ -720,26 +721,26 @@ public static class Contract_Factory
         {
             sRequete += "AND FAS_ID = @FAS_ID" + Environment.NewLine;
             myCommand = ConnexionManager.PlmMain.GetCommand(sRequete);
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@LAN_ID", DbType.Int32, LAN_ID);
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_ID", DbType.Int32, COM_ID);
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@JOB_ID", DbType.Int32, JOB_ID);
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@FAS_ID", DbType.Int32, FAS_ID);
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CPY_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@LAN_ID", DbType.Int32, LAN_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_ID", DbType.Int32, COM_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@JOB_ID", DbType.Int32, JOB_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@FAS_ID", DbType.Int32, FAS_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CPY_ID);
         }
         else
         {
 
             sRequete += "AND REC_ID = @CPY_ID" + Environment.NewLine;
             myCommand = ConnexionManager.PlmMain.GetCommand(sRequete);
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@LAN_ID", DbType.Int32, LAN_ID);
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_ID", DbType.Int32, COM_ID);
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@JOB_ID", DbType.Int32, JOB_ID);
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CPY_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@LAN_ID", DbType.Int32, LAN_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_ID", DbType.Int32, COM_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@JOB_ID", DbType.Int32, JOB_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CPY_ID);
 
         }
         if (AfficheContract)
         {
-            myCommand = ConnexionManager.PlmMain.AddParameter(myCommand, "@CNT_ID", DbType.Int32, CNT_ID);
+            ConnexionManager.PlmMain.AddParameter(myCommand, "@CNT_ID", DbType.Int32, CNT_ID);
         }
         try
         {
@@ -800,7 +801,7 @@ public static class Contract_Factory
         catch (Exception ex)
         {
             ValvoNia.Base.Log.WriteLog(ex, "Arbre.GetAffectationLevelMax() -> ");
-            return ValvoNia.Base.Enums.Level.NULL;
+            return ValvoNia.Base.Enums.Level.Null;
         }
     }
     #endregion
@@ -818,7 +819,7 @@ public static class Contract_Factory
         cmd = @"SELECT * FROM CONTRACT";
         cmd += " WHERE CNT_NAM=@CNT_NAM AND CNT_REV=0";
         selectCommand = ConnexionManager.PlmMain.GetCommand(cmd);
-        selectCommand = ConnexionManager.PlmMain.AddParameter(selectCommand, "@CNT_NAM", DbType.String, sCntNam);
+        ConnexionManager.PlmMain.AddParameter(selectCommand, "@CNT_NAM", DbType.String, sCntNam);
         System.Data.Common.DbDataReader myReader = ConnexionManager.PlmMain.GetReader(selectCommand);
         retour = myReader.Read();
         myReader.Close();
@@ -842,7 +843,7 @@ public static class Contract_Factory
         cnxObject.AddParameter(myCommand, "@USR_ID", DbType.Int32, CurrentUser.ID);
         cnxObject.AddParameter(myCommand, "@COM_LEV", DbType.Int32, ElementDest.Level);
         cnxObject.AddParameter(myCommand, "@PCE_ID_ORI", DbType.Int32, ElementSource.ID);
-        if (Param.GestionRevision)
+        if (ValvoNia.Base.Param.GestionRevision)
         {
             cnxObject.AddParameter(myCommand, "@KEEP_REV", DbType.Int32, 1);
         }
@@ -858,8 +859,8 @@ public static class Contract_Factory
         cnxObject.AddParameter(myCommand, "@COM_LEV_ORI", DbType.Int32, ElementSource.Level);
         cnxObject.AddParameter(myCommand, "@DES_ID", DbType.Int32, -1);
         cnxObject.AddParameter(myCommand, "@CPY_NAM", DbType.String, Env.MachineID);
-        cnxObject.AddBooleanParameter(myCommand, "@GESTION_GUID", Param.GestionGuid);
-        cnxObject.AddBooleanParameter(myCommand, "@GESTION_CONTRACT", Param.Contract);
+        cnxObject.AddBooleanParameter(myCommand, "@GESTION_GUID", ValvoNia.Base.Param.GestionGuid);
+        cnxObject.AddBooleanParameter(myCommand, "@GESTION_CONTRACT", ValvoNia.Base.Param.Contract);
 
         myCommand.CommandTimeout = 300;
         cnxObject.ExecDbCommandNonQuery(myCommand, true);
@@ -875,7 +876,7 @@ public static class Contract_Factory
         ConnexionManager.PlmMain.AddParameter(myCommand, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
         ConnexionManager.PlmMain.AddParameter(myCommand, "@USR_ID", DbType.Int32, CurrentUser.ID);
         ConnexionManager.PlmMain.AddParameter(myCommand, "@COM_LEV", DbType.Int32, Level.Assembly);
-        if (Param.GestionRevision)
+        if (ValvoNia.Base.Param.GestionRevision)
         {
             ConnexionManager.PlmMain.AddParameter(myCommand, "@KEEP_REV", DbType.Int32, 1);
             ConnexionManager.PlmMain.AddParameter(myCommand, "@VER_NUM", DbType.Int32, revNumber);
@@ -885,8 +886,8 @@ public static class Contract_Factory
             ConnexionManager.PlmMain.AddParameter(myCommand, "@KEEP_REV", DbType.Int32, 0);
             ConnexionManager.PlmMain.AddParameter(myCommand, "@VER_NUM", DbType.Int32, -1);
         }
-        ConnexionManager.PlmMain.AddBooleanParameter(myCommand, "@GESTION_GUID", Param.GestionGuid);
-        ConnexionManager.PlmMain.AddBooleanParameter(myCommand, "@GESTION_CONTRACT", Param.Contract);
+        ConnexionManager.PlmMain.AddBooleanParameter(myCommand, "@GESTION_GUID", ValvoNia.Base.Param.GestionGuid);
+        ConnexionManager.PlmMain.AddBooleanParameter(myCommand, "@GESTION_CONTRACT", ValvoNia.Base.Param.Contract);
         ConnexionManager.PlmMain.AddParameter(myCommand, "@PCE_ID_ORI", DbType.Int32, pceId);
         ConnexionManager.PlmMain.AddParameter(myCommand, "@DWG_NUM", DbType.Int32, false);
         ConnexionManager.PlmMain.AddParameter(myCommand, "@PCE_ID_DES", DbType.Int32, "PCE_ID", DataRowVersion.Current);
@@ -912,7 +913,7 @@ public static class Contract_Factory
         cmdText += "FROM #NCR#" + Environment.NewLine;
         cmdText += "WHERE CNT_ID = @CNT_ID" + Environment.NewLine;
         cmd = ConnexionManager.PlmMain.GetCommand(cmdText);
-        cmd = ConnexionManager.PlmMain.AddParameter(cmd, "@CNT_ID", DbType.Int32, cntId);
+        ConnexionManager.PlmMain.AddParameter(cmd, "@CNT_ID", DbType.Int32, cntId);
         return cmd.ExecuteScalar().ToInt32(0) > 0;
     }
     #endregion HasFeedback
@@ -1042,7 +1043,7 @@ public static class Contract_Factory
 
             cmd = connection.GetCommand(cmdText);
             connection.AddIntListParameter(cmd, "CNT_IDS", idList);
-            cmd = connection.AddParameter(cmd, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
+            connection.AddParameter(cmd, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
             adapter = connection.GetSPTableEtDataAdapter(cmd, ref data, false);
         }
 
@@ -1068,7 +1069,7 @@ public static class Contract_Factory
         cmdText += "WHERE" + Environment.NewLine;
         cmdText += "    NAME=@NAME" + Environment.NewLine;
         cmd = ConnexionManager.PlmMain.GetCommand(cmdText);
-        cmd = ConnexionManager.PlmMain.AddStringParameter(cmd, "@NAME", name);
+        ConnexionManager.PlmMain.AddStringParameter(cmd, "@NAME", name);
         DbDataReader dr = null;
         try
         {

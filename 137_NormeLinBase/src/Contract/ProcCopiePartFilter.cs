@@ -2,13 +2,8 @@ using System;
 using System.Linq.Expressions;
 using ValvoNia.Base;
 using System.Diagnostics;
-using NormeLin.Base.Configuration;
-using NormeLin.Base.Process;
-using NormeLin.Base.Assembly;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Formatting;
 using NormeLin.Base;
-using ValvoNia.Base.Logging;
 using NormeLin.Base.Project;
 
 namespace NormeLin.Base.Contract

@@ -124,7 +124,7 @@ namespace NormeLin.Base.Customer
 			text = text + "FROM [V_CLIENT_TRANSPORTEUR_V3] CLI" + Environment.NewLine;
 			// The MEF join exists only when pre-assembly is enabled, but later clauses still refer
 			// to MEF, so the query depends on this branch.
-			if (Param.bPreAssemblage)
+			if (ValvoNia.Base.Param.bPreAssemblage)
 			{
 				text = text + "LEFT OUTER JOIN" + Environment.NewLine;
 				text = text + "(" + Environment.NewLine;

@@ -22,7 +22,7 @@ namespace NormeLin.Base.Customer_Address
 
         public static Customer_Address_Table GetAll()
         {
-            return new Customer_Address_Table(ConnexionManager.PlmMain.GetSPAll(global::ed.azm(239733), out vv));
+            return new Customer_Address_Table(ConnexionManager.PlmMain.GetSPAll(global::ed.azm(239733), ref vv));
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace NormeLin.Base.Customer_Address
             // The customer id goes in as an Int32 parameter, never spliced into the query text.
             cmd = cnxObject.GetCommand(sSql);
             cnxObject.AddParameter(cmd, global::ed.azm(245315), DbType.Int32, cliId);
-            vv = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+            vv = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
             return new Customer_Address_Table(dt);
         }

@@ -6,7 +6,6 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.Address;
-using NormeLin.Base.Model;
 using ZalneBex.Enums;
 
 namespace NormeLin.Base.Customer_Address

@@ -28,7 +28,7 @@ namespace NormeLin.Base.Delivery
 		/// </summary>
 		public static Delivery_Table GetAll(ConnectionFlavorBase cnxObject = null)
 		{
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
             return new Delivery_Table(cnxObject.GetSPAll("Delivery_SP_GET_ALL", ref dtaCharge));
 		}
 
@@ -38,7 +38,7 @@ namespace NormeLin.Base.Delivery
 		/// <param name="idDelivery"></param>
 		public static Delivery_Table GetById(int idDelivery, ConnectionFlavorBase cnxObject = null)
 		{
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
             return new Delivery_Table(cnxObject.GetSPById("Delivery_SP_GET_BY_ID", "idDelivery", idDelivery, ref dtaCharge, ""));
 		}
 
@@ -48,7 +48,7 @@ namespace NormeLin.Base.Delivery
 		/// <param name="deliveryIds"></param>
 		public static Delivery_Table GetByIds(HashSet<int> deliveryIds, ConnectionFlavorBase cnxObject = null)
         {
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
             ConnectionMsSqlBase conn = cnxObject as ConnectionMsSqlBase;
             if(conn != null)
             {
@@ -64,7 +64,7 @@ namespace NormeLin.Base.Delivery
 		/// </summary>
 		public static Delivery_Table GetEmptyTable(ConnectionFlavorBase cnxObject = null)
 		{
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
             return new Delivery_Table(cnxObject.GetEmptyDataTable("Delivery_SP_GET_EMPTY", ref dtaCharge));
 		}
 
@@ -74,7 +74,7 @@ namespace NormeLin.Base.Delivery
         /// <param name="orderIds"></param>
         public static Delivery_Table GetByOrderIds(HashSet<int> orderIds, ConnectionFlavorBase cnxObject = null)
         {
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
 
             SP_DataTable Dt = null;
             try
@@ -132,7 +132,7 @@ namespace NormeLin.Base.Delivery
         /// <param name="dldIds"></param>
         public static Delivery_Table GetByDeliveryDetailIds(HashSet<int> dldIds, ConnectionFlavorBase cnxObject = null)
         {
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
 
             SP_DataTable Dt = null;
             try
@@ -187,7 +187,7 @@ namespace NormeLin.Base.Delivery
         /// </summary>
         public static void DeleteAll(ConnectionFlavorBase cnxObject = null)
 		{
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
             cnxObject.DeleteAll("Delivery_SP_DEL_ALL");
 		}
 
@@ -196,7 +196,7 @@ namespace NormeLin.Base.Delivery
 		/// </summary>
 		public static int NbEnregistrements(ConnectionFlavorBase cnxObject = null)
 		{
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
 			return cnxObject.GetRowCount("SELECT COUNT(*) FROM DELIVERY");
 		}
 
@@ -205,7 +205,7 @@ namespace NormeLin.Base.Delivery
 		/// </summary>
 		public static void Save(Delivery_Table tblDelivery, ConnectionFlavorBase cnxObject = null)
 		{
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
             // Saves through the adapter of the most recent load, so the table must come from the
             // last query run by this factory.
             cnxObject.SaveTable(dtaCharge, tblDelivery);
@@ -213,7 +213,7 @@ namespace NormeLin.Base.Delivery
 
         public static Delivery_Row GetByNumber(int ordId, string deliveryNumber, ConnectionFlavorBase cnxObject = null)
         {
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
             try
             {
                 SP_DataTable dt = null;
@@ -221,7 +221,7 @@ namespace NormeLin.Base.Delivery
                 var cmd = cnxObject.GetCommand(sqlQuery);
                 cnxObject.AddIntParameter(cmd, "ordId", ordId);
                 // The number passes through StringToRowFilter before it is bound as a parameter.
-                cnxObject.AddStringParameter(cmd, "number", deliveryNumber.StringToRowFilter());
+                cnxObject.AddStringParameter(cmd, "number", StringFunctions.StringToRowFilter(deliveryNumber));
                 dtaCharge = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
                 // Returns the first matching row, or null after logging if the query fails.
                 return new Delivery_Table(dt).GetFirst();
@@ -234,7 +234,7 @@ namespace NormeLin.Base.Delivery
 
         public static int GetNextDeliveryNumber(int cpyId, int year, ConnectionFlavorBase cnxObject = null)
         {
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
 
             // cpyId and year are ints formatted into the SQL text, so only digits reach the query.
             string activeCpyIdWhereClause = string.Format("CPY_ID = {0}", cpyId);
@@ -277,7 +277,7 @@ namespace NormeLin.Base.Delivery
 
         public static string GetDeliveryAutoNumber(int cpyId, DateTime deliveryDate, ConnectionFlavorBase cnxObject = null)
         {
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
             
             string nextDlvNumber = string.Empty;
             try
@@ -325,7 +325,7 @@ namespace NormeLin.Base.Delivery
 
         public static int DeleteByIds(HashSet<int> deliveryIds, ConnectionFlavorBase cnxObject = null)
         {
-            if (cnxObject == null) cnxObject = NormeLin.Base.ConnexionManager.Default;
+            if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
 
             // Only the SQL Server connection supports deleting by an id list; other types throw.
             ConnectionMsSqlBase conn = cnxObject as ConnectionMsSqlBase;

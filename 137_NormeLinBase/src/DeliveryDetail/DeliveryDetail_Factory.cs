@@ -2,7 +2,6 @@ using System;
 using System.Data.Common;
 
 using ValvoNia.Base;
-using ValvoNia.Base.ExtensionMethods;
 
 using System.Collections.Generic;
 using System.Linq;
@@ -38,7 +37,7 @@ namespace NormeLin.Base.DeliveryDetail
             }
             // Each load replaces the shared static adapter. Save later uses whichever adapter was
             // set last, so the table passed to Save should come from the most recent load.
-            return new DeliveryDetail_Table(cnxObject.GetSPAll("PTE_DELIVERY_DETAIL", out adapter));
+            return new DeliveryDetail_Table(cnxObject.GetSPAll("PTE_DELIVERY_DETAIL", ref adapter));
         }
 
         /// <summary> 
@@ -76,7 +75,7 @@ namespace NormeLin.Base.DeliveryDetail
                 }
                 // The adapter is replaced only when the query succeeds, so a failed call keeps the
                 // previous adapter for Save.
-                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tblDlv);
+                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tblDlv);
                 return new DeliveryDetail_Table(tblDlv);
             }
             catch (Exception exc)
@@ -102,7 +101,7 @@ namespace NormeLin.Base.DeliveryDetail
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new DeliveryDetail_Table(cnxObject.GetEmptyDataTable("PTE_DELIVERY_DETAIL", out adapter));
+            return new DeliveryDetail_Table(cnxObject.GetEmptyDataTable("PTE_DELIVERY_DETAIL", ref adapter));
         }
 
         /// <summary>
@@ -110,12 +109,12 @@ namespace NormeLin.Base.DeliveryDetail
         /// </summary>
         /// <param name="dlvIds">Les id de la livraison concernée</param>
         /// <param name="cnxObject">Objet de connexion à la base de donnée</param>
-        public static DeliveryDetail_Table GetByDlvIds(HashSet<int> dlvIds, ValvoNia.Base.ConnectionFlavorBase cnxObject = null)
+        public static DeliveryDetail_Table GetByDlvIds(HashSet<int> dlvIds, ConnectionFlavorBase cnxObject = null)
         {
             // On vérifie que la connexion n'est pas null
             if (cnxObject == null)
             {
-                cnxObject = ValvoNia.Base.ConnexionManager.Default;
+                cnxObject = NormeLin.ConnexionManager.Default;
             }
             SP_DataTable tblDlv = null;
 
@@ -155,7 +154,7 @@ namespace NormeLin.Base.DeliveryDetail
                     {
                         // The list parameter is only available on the SQL Server connection. Other
                         // connections throw, and the exception is caught and logged below.
-                        ValvoNia.Base.ConnectionMsSqlBase cnxMS = cnxObject as ValvoNia.Base.ConnectionMsSqlBase;
+                        NormeLin.ConnectionMsSqlBase cnxMS = cnxObject as NormeLin.ConnectionMsSqlBase;
                         if (cnxMS != null)
                         {
                             cnxMS.AddIdListParameter(cmd, dlvIds, "@dlvIds");
@@ -166,7 +165,7 @@ namespace NormeLin.Base.DeliveryDetail
                         }
                     }
                     // Replaces the shared adapter, so a later Save applies to this result.
-                    adapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tblDlv);
+                    adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tblDlv);
                     return new DeliveryDetail_Table(tblDlv);
                 }
                 return null;
@@ -197,7 +196,7 @@ namespace NormeLin.Base.DeliveryDetail
                 System.Data.Common.DbCommand cmd = cnxObject.GetCommand(sCmd);
                 cnxObject.AddIntParameter(cmd, "@orderId", orderId);
                 // Replaces the shared adapter, so a later Save applies to this result.
-                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tblDlv);
+                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tblDlv);
                 return new DeliveryDetail_Table(tblDlv);
             }
             catch (Exception exc)
@@ -283,7 +282,7 @@ namespace NormeLin.Base.DeliveryDetail
             {
                 // A null id set throws on ToArray. The returned count is the number of rows
                 // deleted.
-                return cnxMS.DeleteByIds(DeliveryDetail_Table.TABLE_NAME, DeliveryDetail_Table.TABLE_ID, deliveryDetailIds.ToArray());
+                return cnxMS.DeleteByIds(DeliveryDetail_Table.Description.Name, DeliveryDetail_Table.Description.Fields.DLD_ID, deliveryDetailIds.ToArray());
             }
             else
             {

@@ -1,7 +1,6 @@
 #region Imports nécessaires.
 using System;
 using NormeLin;
-using NormeLin.Schema;
 #endregion
 
 namespace NormeLin.Base.DeliveryDetail

@@ -1,4 +1,3 @@
-using Jalvavel.Logic.Interface;
 using Jalvavel.Logic.Objects.Stock;
 using System.Diagnostics;
 

@@ -2,8 +2,6 @@
 using System;
 using System.Data;
 using NormeLin;
-using NormeLin.Schema;
-using Jalvavel.Logic.Interface;
 using System.Diagnostics;
 #endregion
 

@@ -5,7 +5,7 @@ namespace NormeLin.Base.DeliveryDetailProject {
     /// Delivery quantity per project row; the constants give the table and column names for
     /// callers.
     /// </summary>
-    public class DeliveryDetailProject_Table : Table<DeliveryDetailProject_Row> {
+    public partial class DeliveryDetailProject_Table : Table<DeliveryDetailProject_Row> {
         /// <summary>
         /// Gets the name of the table.
         /// </summary>

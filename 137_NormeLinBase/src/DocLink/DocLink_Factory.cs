@@ -35,7 +35,7 @@ namespace NormeLin.Base.DocLink
         /// <returns></returns>
         public static DocLink_Table GetAll()
         {
-            return new DocLink_Table(ConnexionManager.PlmMain.GetSPAll(Resources.FRece, out up));
+            return new DocLink_Table(ConnexionManager.PlmMain.GetSPAll(Resources.FRece, ref up));
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace NormeLin.Base.DocLink
         {
             cnxObject ??= ConnexionManager.PlmMain;
 
-            return new DocLink_Table(cnxObject.GetSPById(Resources.FRecf,  Resources.Id_tAB_ID, iIdDocLink, out up));
+            return new DocLink_Table(cnxObject.GetSPById(Resources.FRecf,  Resources.Id_tAB_ID, iIdDocLink, ref up));
         }
 
         /// <summary>
@@ -70,8 +70,8 @@ namespace NormeLin.Base.DocLink
 
                 ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(pCmd, "@DlkDocNum", docIds);
                 
-                SP_DataTable resultTable;
-                up = ((ConnectionFlavorBase)NormeLin.Base.ConnexionManager.PlmMain).GetSPTableEtDataAdapter(pCmd, out resultTable);
+                SP_DataTable resultTable = null;
+                up = ((ConnectionFlavorBase)NormeLin.ConnexionManager.PlmMain).GetSPTableEtDataAdapter(pCmd, ref resultTable);
                 
                 return new DocLink_Table(resultTable);
             }
@@ -125,7 +125,7 @@ namespace NormeLin.Base.DocLink
              
                 #region Envoi la commande et ajoute les lignes à la table renvoyée
                 SP_DataTable resultTable = null;
-                up = cnxObject.GetSPTableEtDataAdapter(pCmd, out resultTable);
+                up = cnxObject.GetSPTableEtDataAdapter(pCmd, ref resultTable);
                 return new DocLink_Table(resultTable);
 				#endregion
             }
@@ -162,8 +162,8 @@ namespace NormeLin.Base.DocLink
 
 				((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(pCmd, "@DOC_NUM", docIds);
                 
-                SP_DataTable resultTable;
-                up = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(pCmd, out resultTable);
+                SP_DataTable resultTable = null;
+                up = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(pCmd, ref resultTable);
                 
                 return new DocLink_Table(resultTable);
             }
@@ -206,8 +206,8 @@ namespace NormeLin.Base.DocLink
                     ConnexionManager.PlmMain.AddParameter(pCmd, string.Format(Resources.CMDGXch, i + 1), DbType.String, keys[i].ToTrim());
                 }
 
-                SP_DataTable resultTable;
-                up = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(pCmd, out resultTable);
+                SP_DataTable resultTable = null;
+                up = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(pCmd, ref resultTable);
                 
                 // Keys missing from the call are stored as -1, and keys that do not convert become
                 // 0. Example: keys ("12", "x") give ColKey1 = 12, ColKey2 = 0, and ColKey3 to
@@ -271,8 +271,8 @@ namespace NormeLin.Base.DocLink
                 
 
                 #region Envoi la commande et ajoute les lignes à la table renvoyee
-                SP_DataTable resultTable;
-                up = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(pCmd, out resultTable);
+                SP_DataTable resultTable = null;
+                up = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(pCmd, ref resultTable);
                 return new DocLink_Table(resultTable);
                 #endregion
 
@@ -309,8 +309,8 @@ namespace NormeLin.Base.DocLink
                 
 
                 #region Envoi la commande et ajoute les lignes à la table renvoyee
-                SP_DataTable resultTable;
-                up = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(pCmd, out resultTable);
+                SP_DataTable resultTable = null;
+                up = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(pCmd, ref resultTable);
                 return new DocLink_Table(resultTable);
                 #endregion
 
@@ -339,7 +339,7 @@ namespace NormeLin.Base.DocLink
             // has no catch. The table type name must match the one sent in DeleteByDocInfos.
             cnxObject.AddTableParameter(pCmd, "@DlkKeys", keys.Select(key => key.ToSqlDataRecord()), "tpDLKKeys");
 
-            up = cnxObject.GetSPTableEtDataAdapter(pCmd, out resultTable);
+            up = cnxObject.GetSPTableEtDataAdapter(pCmd, ref resultTable);
             
 			return new DocLink_Table(resultTable);
 		}
@@ -354,7 +354,7 @@ namespace NormeLin.Base.DocLink
 		/// <param name="tbl">La table à mettre à jour</param>
 		public static void SetAll(SOLVEVAN_Table tbl)
         {
-            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(Resources.FRed, out up));
+            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(Resources.FRed, ref up));
         }
 
         #endregion
@@ -438,10 +438,10 @@ namespace NormeLin.Base.DocLink
                 sCmd += Resources.CMDGXcb + Environment.NewLine;
                 var pCmd = ConnexionManager.PlmMain.GetCommand(sCmd);
                 ConnexionManager.PlmMain.AddTabNameAndColIdListParameter(pCmd, "@TabNameAndColId", elements);
-                SP_DataTable tab;
+                SP_DataTable tab = null;
                 // This local adapter hides the static field, so GetByElements never changes what
                 // Save will use.
-                DbDataAdapter up = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(pCmd, out tab);
+                DbDataAdapter up = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(pCmd, ref tab);
                 return tab;
             }
 
@@ -487,7 +487,7 @@ namespace NormeLin.Base.DocLink
             
             // This uses the Default connection, not PlmMain like the other methods, and it also
             // replaces the shared adapter.
-            return new DocLink_Table(cnxObject.GetEmptyDataTable(Resources.SPNull, out up));
+            return new DocLink_Table(cnxObject.GetEmptyDataTable(Resources.SPNull, ref up));
         }
 
         /// <summary>
@@ -607,11 +607,11 @@ namespace NormeLin.Base.DocLink
                     throw new ArgumentOutOfRangeException(@"Other database are not supported");
                 }
                
-                SP_DataTable resultTable;
+                SP_DataTable resultTable = null;
                 // Both false flags are passed explicitly; every other query here uses the default
                 // overload. The result's first column is read as the deleted document numbers, so
                 // the script must end with a select of those numbers.
-                up = cnxObject.GetSPTableEtDataAdapter(pCmd, out resultTable, false, false);
+                up = cnxObject.GetSPTableEtDataAdapter(pCmd, ref resultTable, false, false);
 
                 // A null table or zero rows leaves deletedDocNums null rather than an empty array,
                 // so callers must null-check it even when the return value is 0.

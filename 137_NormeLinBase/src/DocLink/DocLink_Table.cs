@@ -5,7 +5,6 @@ using ValvoNia.Base.Extensions;
 using System.ComponentModel;
 using System.Reflection;
 using System.Data;
-using Jalvavel.Fnc;
 
 namespace NormeLin.Base.DocLink
 {

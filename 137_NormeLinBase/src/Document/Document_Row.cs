@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using ValvoNia.Base;
-using ed = NormeLin.Base.Localized.Localized_0;
 using System.IO;
 using System.Security.Cryptography;
 using ValvoNia.Base.Extensions;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base;
-using ed = NormeLin.Base.Localized.Localized_0;
 
 namespace NormeLin.Base.Document
 {
@@ -20,9 +19,9 @@ namespace NormeLin.Base.Document
 		{
 			get
 			{
-				if ((string.IsNullOrWhiteSpace(Param.ElectronicDocumentManagementFolder) == false)) {
-					if ((DirectoryExists(Param.ElectronicDocumentManagementFolder))) {
-						return Param.ElectronicDocumentManagementFolder;
+				if ((string.IsNullOrWhiteSpace(ValvoNia.Base.Param.ElectronicDocumentManagementFolder) == false)) {
+					if ((DirectoryExists(ValvoNia.Base.Param.ElectronicDocumentManagementFolder))) {
+						return ValvoNia.Base.Param.ElectronicDocumentManagementFolder;
 					}
 				}
 				return null;
@@ -49,7 +48,7 @@ namespace NormeLin.Base.Document
 
 		public static bool DirectoryExists(string path)
 		{
-			return Directory.Exists(path);
+			return System.IO.Directory.Exists(path);
 		}
 
 		public static bool FileExists(Guid guid)

@@ -62,7 +62,7 @@ namespace NormeLin.Base.EmpCpy
             this.nomTable = ed.azm(175354);
 
             {
-                bool hasColumns = this.CreateColumn();
+                this.CreateColumn();
 
             }
             // Two-part key. Its first identifier is also passed to CreateColumn in Employee_Table.

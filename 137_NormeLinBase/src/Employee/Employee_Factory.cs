@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Single;
-using Jalvavel.Logic.Objects.Employee;
 using ZalneBex.Enums;
 using ZalneBex.Enums.ProjectManager;
 using System;
@@ -57,7 +56,7 @@ namespace NormeLin.Base.Employee
                 strSql += Employee_SQL.Where + Employee_SQL.ByBadgeNum + Environment.NewLine;
                 cmd = cnxObject.GetCommand(strSql);
                 cnxObject.AddStringParameter(cmd, Employee.EMP_BADGENUM, empBadgeNum);
-                da = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl);
+                da = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 result = new Employee_Table(tbl);
             }
             catch { result = null; }
@@ -84,7 +83,7 @@ namespace NormeLin.Base.Employee
                 cnxObject.AddStringParameter(cmd, Employee.EMP_BADGENUM, empBadgeNum);
                 // Restricts mood rows to the current day.
                 cnxObject.AddDateTimeParameter(cmd, CommonConst.Col_Date, DateTime.Today);
-                da = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl);
+                da = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 result = new Employee_Table(tbl);
             }
             catch { result = null; }
@@ -107,7 +106,7 @@ namespace NormeLin.Base.Employee
                 strSql += Employee_SQL.Where + Employee_SQL.ByCpyId + Environment.NewLine;
                 cmd = cnxObject.GetCommand(strSql);
                 cnxObject.AddParameter(cmd, Employee_SQL.PAR_CPY_ID, DbType.Int32, cpyId);
-                da = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl);
+                da = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 result = new Employee_Table(tbl);
             }
             catch { result = null; }
@@ -176,7 +175,7 @@ namespace NormeLin.Base.Employee
                 if (empFilter.HasFlag(EmployeeFilter.CurrentDate))
                     cnxObject.AddDateTimeParameter(cmd, Employee_SQL.PAR_TODAY, DateTime.Now);
 
-                da = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl);
+                da = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 return new Employee_Table(tbl);
             }
             catch { return null; }
@@ -196,7 +195,7 @@ namespace NormeLin.Base.Employee
                 strSql += Employee_SQL.InnerJoinUser + Environment.NewLine;
                 strSql += Employee_SQL.WhereWApp;
                 cmd = ConnexionManager.PlmMain.GetCommand(strSql);
-                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 // The Unlock column is made editable only if the query returned one.
                 AddUnlockColumn(tbl);
                 result = new Employee_Table(tbl);
@@ -230,7 +229,7 @@ namespace NormeLin.Base.Employee
 
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             SP_DataTable tbl = null;
-            da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+            da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
             // These columns come back read-only from the adapter and must be made writable before
             // SetNamListForIdList writes to them.
             tbl.Columns[Employee.EMP_COMPANY].ReadOnly = false;
@@ -385,7 +384,7 @@ namespace NormeLin.Base.Employee
                 var strSql = GetQueryByWsId(wsId);
                 cmd = ConnexionManager.PlmMain.GetCommand(strSql);
                 ConnexionManager.PlmMain.GetCommandToSQLString(cmd);
-                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 result = new Employee_Table(tbl);
             }
             catch { result = null; }
@@ -408,7 +407,7 @@ namespace NormeLin.Base.Employee
                 ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIdListParameter(cmd, wsIds, Employee_SQL.P_WSS_ID);
                 // The two false arguments are the same htmlIgnore and linkIgnore options that are
                 // passed by name elsewhere in this class.
-                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl, false, false);
+                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl, false, false);
 
                 if (tbl != null && tbl.Rows.Count > 0)
                 {
@@ -436,7 +435,7 @@ namespace NormeLin.Base.Employee
             {
                 string dateFilter = $"{Environment.NewLine}{where}{Environment.NewLine}{Environment.NewLine}";
 
-                if (Param.MoodStatus != MoodStatus.None)
+                if (ValvoNia.Base.Param.MoodStatus != MoodStatus.None)
                 {
                     var query = new StringBuilder();
                     query.AppendLine(", EmpMood_Item.Mn_Status as Status");
@@ -461,7 +460,7 @@ namespace NormeLin.Base.Employee
                 strSql += $"{Employee_SQL.InnerJoinUserUserjob}{Environment.NewLine}";
                 strSql += $"{Employee_SQL.InnerJoinUserjob}{Environment.NewLine}";
 
-                if (Param.MoodStatus != MoodStatus.None)
+                if (ValvoNia.Base.Param.MoodStatus != MoodStatus.None)
                 {
                     strSql += $"{Employee_SQL.InnerJoinEmpEmpMood}{Environment.NewLine}";
                     strSql += $"{Employee_SQL.InnerJoinEmpMoodEmpMoodItem}{Environment.NewLine}";
@@ -475,7 +474,7 @@ namespace NormeLin.Base.Employee
                 ConnexionManager.PlmMain.AddIntParameter(cmd, "CpyId", cpyId);
                 ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "StartDate", startDate);
                 ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "EndDate", endDate);
-                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl, false, false);
+                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl, false, false);
                 result = new Employee_Table(tbl);
             }
             catch { result = null; }
@@ -497,7 +496,7 @@ namespace NormeLin.Base.Employee
                 ConnexionManager.PlmMain.AddIntParameter(cmd, CommonConst.PAR_EMPID, empId);
                 ConnexionManager.PlmMain.AddDateTimeParameter(cmd, CommonConst.PAR_STARTDATE, startDate);
                 ConnexionManager.PlmMain.AddDateTimeParameter(cmd, CommonConst.PAR_ENDDATE, endDate);
-                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl, false, false);
+                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl, false, false);
                 result = new Employee_Table(tbl);
             }
             catch { result = null; }
@@ -574,7 +573,8 @@ namespace NormeLin.Base.Employee
                     {
                         throw new ArgumentOutOfRangeException("Le type de connection est invalide. Actuellement les serveurs Msql sont supportés.");
                     }
-                    da = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable tbl);
+                    SP_DataTable tbl = null;
+                    da = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                     return new Employee_Table(tbl);
                 }
             }

@@ -1,6 +1,5 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.DataBase;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -215,7 +214,7 @@ namespace NormeLin.Base.Employee
         {
             get
             {
-                return EMP_FUNC.ToEnumType<EmployeeFunction>(EmployeeFunction.None);
+                return EMP_FUNC.ToEnumType<EmployeeFunction>(EmployeeFunction.Undefined);
             }
             set
             {

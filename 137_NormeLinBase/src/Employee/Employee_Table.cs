@@ -10,7 +10,7 @@ namespace NormeLin.Base.Employee
     /// <summary>
     /// Data representation for a Table
     /// </summary>
-    public class Employee_Table : Table<Employee_Row>
+    public partial class Employee_Table : Table<Employee_Row>
     {
         /// <summary>
         /// Constructor for the Employee_Table class

@@ -57,7 +57,7 @@ namespace NormeLin.Base.EmployeeMood
             ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "@ENDDATE", endDate);
             ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "@STARTDATE", startDate);
 
-            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
             return new EmployeeMood_Table(dt);
         }
@@ -111,7 +111,7 @@ namespace NormeLin.Base.EmployeeMood
                 cmd = cnxObject.GetCommand(Prm);
                 cnxObject.AddDateTimeParameter(cmd, "DAT", System.DateTime.Today);
                 cnxObject.AddIntParameter(cmd, "EmpId", empId);
-                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dt, false, false);
+                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
             }
             catch (Exception ex)
             {

@@ -9,11 +9,8 @@ using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Data;
-using ValvoNia.Data.Resources;
 using NormeLin.Base.Properties;
 using Jalvavel.Logic.Objects;
-using ZalneBex.Enums.WeldingEnums;
 
 namespace NormeLin.Base.EnumTable
 {

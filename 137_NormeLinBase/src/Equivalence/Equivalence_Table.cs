@@ -56,7 +56,7 @@ namespace NormeLin.Base.Equivalence
 
             // Profile equivalences are only looked up when the EquivProfile setting is on.
             // Otherwise the filter falls back to prfId alone.
-            if (Param.EquivProfile == true)
+            if (ValvoNia.Base.Param.EquivProfile == true)
             {
                 // A null table is treated as "no equivalences", not as an error.
                 if (equivalenceProfileTable != null)
@@ -90,7 +90,7 @@ namespace NormeLin.Base.Equivalence
             // matId sits in the source set.
             if (distinctMaterial == true)
             {
-                if (Param.EquivNuance == true)
+                if (ValvoNia.Base.Param.EquivNuance == true)
                 {
                     if (equivalenceMaterialTable != null)
                     {
@@ -220,7 +220,7 @@ namespace NormeLin.Base.Equivalence
         {
             // Equivalence expansion runs when either setting applies. Otherwise the method falls
             // through to the plain profile/material filter at the end.
-            if ((distinctMaterial == true && Param.EquivNuance == true) || Param.EquivProfile == true)
+            if ((distinctMaterial == true && ValvoNia.Base.Param.EquivNuance == true) || ValvoNia.Base.Param.EquivProfile == true)
             {
                 // Needs at least one table. With both null, the plain fallback filter is returned.
                 if (equivalenceProfileTable != null || equivalenceMaterialTable != null)

@@ -156,7 +156,7 @@ namespace NormeLin.Base.ExecutionClass
 				ConnexionManager.PlmMain.AddParameter(cmd, "@DWG_ID", DbType.Int32, dwgId);
 				// ExecuteScalar reads only the first column of the first row. When there is no row
 				// it yields null, which ToInt32 turns into the default class id.
-				ExecutionClassId = cmd.ExecuteScalar().ToInt32(Param.DefaultExecutionClassId);
+				ExecutionClassId = cmd.ExecuteScalar().ToInt32(ValvoNia.Base.Param.DefaultExecutionClassId);
 
 				return ExecutionClassId;
 
@@ -165,7 +165,7 @@ namespace NormeLin.Base.ExecutionClass
 			{
 				// Any database error falls back to the default class id, so callers cannot tell a
 				// real class from a failed lookup.
-				return Param.DefaultExecutionClassId;
+				return ValvoNia.Base.Param.DefaultExecutionClassId;
 			}
 		}
 
@@ -306,13 +306,13 @@ namespace NormeLin.Base.ExecutionClass
 				ConnexionManager.PlmMain.AddParameter(cmd, "@ASS_ID", DbType.Int32, assId);
 				// With no ORDER BY, which branch's id comes first is up to the database whenever
 				// the UNION returns more than one distinct id.
-				ExecutionClassId = cmd.ExecuteScalar().ToInt32(Param.DefaultExecutionClassId);
+				ExecutionClassId = cmd.ExecuteScalar().ToInt32(ValvoNia.Base.Param.DefaultExecutionClassId);
 
 				return ExecutionClassId;
 			}
 			catch
 			{
-				return Param.DefaultExecutionClassId;
+				return ValvoNia.Base.Param.DefaultExecutionClassId;
 			}
 		}
 
@@ -352,14 +352,14 @@ namespace NormeLin.Base.ExecutionClass
 				// The second branch only matches when the item refers to an existing drawing row.
 				// The first branch matches any item with a definition, so a row is normally
 				// returned whenever the item exists.
-				ExecutionClassId = cmd.ExecuteScalar().ToInt32(Param.DefaultExecutionClassId);
+				ExecutionClassId = cmd.ExecuteScalar().ToInt32(ValvoNia.Base.Param.DefaultExecutionClassId);
 
 				return ExecutionClassId;
 			}
 			catch
 			{
 				// Every failure returns the default id, the same as an empty result.
-				return Param.DefaultExecutionClassId;;
+				return ValvoNia.Base.Param.DefaultExecutionClassId;;
 			}	
 		}
 

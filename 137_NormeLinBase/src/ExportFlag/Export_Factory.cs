@@ -88,10 +88,10 @@ namespace NormeLin.Base.ExportFlag
             if (ex != null)
             {
                 comment = ex.Message;
-                if (ex is Core.Base.Exceptions.BaseException)
+                if (ex is ValvoNia.Base.Exceptions.BaseException)
                 {
-                    if (!string.IsNullOrWhiteSpace(((Core.Base.Exceptions.BaseException)ex).MessageDetail))
-                        comment += "\r\n" + ((Core.Base.Exceptions.BaseException)ex).MessageDetail + "\r\n\r\n";
+                    if (!string.IsNullOrWhiteSpace(((ValvoNia.Base.Exceptions.BaseException)ex).MessageDetail))
+                        comment += "\r\n" + ((ValvoNia.Base.Exceptions.BaseException)ex).MessageDetail + "\r\n\r\n";
                 }
             }
             return SetExportFlag(exportId, tableName, rowId, Convert.ToInt32(status), comment);

@@ -10,35 +10,35 @@ namespace NormeLin.Base.Extensions
     public static class MacroTechnologiesExtensions
     {
         /// <summary>
-        /// Maps the default MacroType onto the Cam3D process. Surfacing becomes Engraving, and the
-        /// -1 result or any other value becomes Undefined.
+        /// Maps the default MacroType onto the Cam3D process of the same name, and the
+        /// -1 result or any other value becomes Unknown.
         /// </summary>
-        public static Core.Cad.Cam3D.PartMacroProcess GetDefaultCam3DMacroType(this IMacroTechnologies macro)
+        public static ValvoNia.Cad.Cam3D.PartMacroProcess GetDefaultCam3DMacroType(this IMacroTechnologies macro)
         {
             switch (macro.GetDefaultMacroType())
             {
-                case MacroType.Cut:
-                    return Core.Cad.Cam3D.PartMacroProcess.Cut;
-                case MacroType.Drill:
-                    return Core.Cad.Cam3D.PartMacroProcess.Drill;
-                case MacroType.Surfacing:
-                    return Core.Cad.Cam3D.PartMacroProcess.Engraving;
+                case MacroType.Oxycutting:
+                    return ValvoNia.Cad.Cam3D.PartMacroProcess.Oxycutting;
+                case MacroType.Plasma:
+                    return ValvoNia.Cad.Cam3D.PartMacroProcess.Plasma;
+                case MacroType.Milling:
+                    return ValvoNia.Cad.Cam3D.PartMacroProcess.Milling;
                 default:
-                    return Core.Cad.Cam3D.PartMacroProcess.Undefined;
+                    return ValvoNia.Cad.Cam3D.PartMacroProcess.Unknown;
             }
         }
 
         /// <summary>
-        /// Reports whether the macro allows the given process: Surfacing depends on milling, Cut on
-        /// oxycutting, Drill on plasma. Any other value throws.
+        /// Reports whether the macro allows the given process: Milling depends on milling, Oxycutting on
+        /// oxycutting, Plasma on plasma. Any other value throws.
         /// </summary>
         public static bool CheckMacroType(this IMacroTechnologies macro, MacroType process)
         {
             switch (process)
             {
-                case MacroType.Surfacing: return macro.MillingEnabled;
-                case MacroType.Cut: return macro.OxycuttingEnabled;
-                case MacroType.Drill: return macro.PlasmaEnabled;
+                case MacroType.Milling: return macro.MillingEnabled;
+                case MacroType.Oxycutting: return macro.OxycuttingEnabled;
+                case MacroType.Plasma: return macro.PlasmaEnabled;
                 default:
                     throw new System.ArgumentOutOfRangeException("process");
             }
@@ -54,20 +54,20 @@ namespace NormeLin.Base.Extensions
             var macroDefault = macro.Default;
 
             // A null default fails all three checks and ends in -1.
-            if (macro.MillingEnabled && macroDefault.HasValue && macroDefault == Core.Cad.Cam3D.PartMacroInfoProcess.Milling)
+            if (macro.MillingEnabled && macroDefault.HasValue && macroDefault == ValvoNia.Cad.Cam3D.PartMacroInfoProcess.Milling)
             {
-                if (Param.MacroMilling)
-                    return MacroType.Surfacing;
+                if (ValvoNia.Base.Param.MacroMilling)
+                    return MacroType.Milling;
             }
-            if (macro.OxycuttingEnabled && macroDefault.HasValue && macroDefault == Core.Cad.Cam3D.PartMacroInfoProcess.Oxycutting)
+            if (macro.OxycuttingEnabled && macroDefault.HasValue && macroDefault == ValvoNia.Cad.Cam3D.PartMacroInfoProcess.Oxycutting)
             {
-                if (Param.MacroOxy)
-                    return MacroType.Cut;
+                if (ValvoNia.Base.Param.MacroOxy)
+                    return MacroType.Oxycutting;
             }
-            if (macro.PlasmaEnabled && macroDefault.HasValue && macroDefault == Core.Cad.Cam3D.PartMacroInfoProcess.Plasma)
+            if (macro.PlasmaEnabled && macroDefault.HasValue && macroDefault == ValvoNia.Cad.Cam3D.PartMacroInfoProcess.Plasma)
             {
-                if (Param.MacroPlasma)
-                    return MacroType.Drill;
+                if (ValvoNia.Base.Param.MacroPlasma)
+                    return MacroType.Plasma;
             }
             return (MacroType)(-1);               
         }

@@ -55,7 +55,7 @@ namespace NormeLin.Base.Extensions
                         if (macro != null)
                         {
                             var process = macro.GetDefaultCam3DMacroType();
-                            if (process == Core.Cad.Cam3D.PartMacroProcess.Undefined)
+                            if (process == ValvoNia.Cad.Cam3D.PartMacroProcess.Undefined)
                             {
                                 if (!macroUndefined.Contains(macroCam3d.Name))
                                     macroUndefined.Add(macroCam3d.Name);
@@ -99,7 +99,7 @@ namespace NormeLin.Base.Extensions
 
             foreach (var macroCam in cam.Macro)
             {
-                if (!Core.Cad.Cam3D.Toolings.PartMacro.IsSpMacro(macroCam.nom))
+                if (!ValvoNia.Cad.Cam3D.Toolings.PartMacro.IsSpMacro(macroCam.nom))
                 {
 
                     var macro = macroList.Find(macroCam.nom, cam.Shape.Category);
@@ -149,7 +149,7 @@ namespace NormeLin.Base.Extensions
 
             foreach (var macroCam in cam.Macro)
             {
-                if (!Core.Cad.Cam3D.Toolings.PartMacro.IsSpMacro(macroCam.nom))
+                if (!ValvoNia.Cad.Cam3D.Toolings.PartMacro.IsSpMacro(macroCam.nom))
                 {
 
                     // None clears the process without a list lookup, so no name is reported for

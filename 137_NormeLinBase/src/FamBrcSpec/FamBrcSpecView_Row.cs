@@ -186,6 +186,10 @@ namespace NormeLin.Base.FamBrcSpec
             get { return _SubParam; }
         }
         /// <summary>
+        /// A family branch specification carries no table request; its values come from Tbl.
+        /// </summary>
+        public string TableRequest => null;
+        /// <summary>
         /// Information
         /// </summary>
         public string ValidationRequest

@@ -1,4 +1,3 @@
-using ValvoNia.Base.Cad;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Properties;
 using System;
@@ -121,7 +120,7 @@ namespace NormeLin.Base.Filter
                     }
                     catch (Exception err)
                     {
-                        Core.Base.Log.WriteLog(err, string.Concat(Resources.ExceptionErrorInTables, item));
+                        ValvoNia.Base.Log.WriteLog(err, string.Concat(Resources.ExceptionErrorInTables, item));
                     }
                 }
                 // Only entries that parsed successfully end up here, so the array can be shorter

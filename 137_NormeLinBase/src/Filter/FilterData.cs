@@ -1,15 +1,12 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using NormeLin.Base.Application;
 using NormeLin.Base.Messagerie;
 using NormeLin.Base.Properties;
-using NormeLin.Base.Security;
 using System;
 using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
-using ValvoNia.Base.Values;
 using NormeLin.Base.Link;
 using NormeLin.Base.Project;
 

@@ -22,7 +22,7 @@ namespace NormeLin.Base.Finish
 		public static Finish_Table GetAll()
 		{
 			return new Finish_Table(
-				ConnexionManager.PlmMain.GetSPAll("SP_F__FINISH_GET_ALL", out qb));
+				ConnexionManager.PlmMain.GetSPAll("SP_F__FINISH_GET_ALL", ref qb));
 		}
 
 		///<summary>
@@ -30,7 +30,7 @@ namespace NormeLin.Base.Finish
 		///</summary>
 		public static Finish_Table GetById(int iIdFinish)
 		{
-			return new Finish_Table(ConnexionManager.PlmMain.GetSPById("SP_D__FINISH_GET_BY_ID", "IdFinish", iIdFinish, out qb, ""));
+			return new Finish_Table(ConnexionManager.PlmMain.GetSPById("SP_D__FINISH_GET_BY_ID", "IdFinish", iIdFinish, ref qb, ""));
 		}
 
 		///<summary>
@@ -52,7 +52,7 @@ namespace NormeLin.Base.Finish
 				ConnexionManager.PlmMain.AddParameter(cmd, "FIN_NAMParam", DbType.String, FIN_NAM);
 
 				// execution de la requete
-				qb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+				qb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
 				// Construction du resultat
 				tbFinish = new Finish_Table(tbl);

@@ -477,9 +477,9 @@ namespace NormeLin.Base.Holidays
 			{
 				return true;
 			}
-			// When HLD_NAT equals the Relatif value, only the name and the offset are mandatory,
+			// When HLD_NAT equals the EasterRelativeRecurring value, only the name and the offset are mandatory,
 			// whatever the type.
-			if (this["HLD_NAT"].ToInt32() == (int)BankHolidayType.Relatif)
+			if (this["HLD_NAT"].ToInt32() == (int)BankHolidayType.EasterRelativeRecurring)
 			{
 				if (columnName == "HLD_OFS" || columnName == "HLD_OFFSET")
 				{
@@ -489,21 +489,21 @@ namespace NormeLin.Base.Holidays
 			}
 			switch ((BankHolidayType)this["HLD_TYP"].ToInt32())
 			{
-				case BankHolidayType.Fixed:
+				case BankHolidayType.CalendarRecurring:
 					if (columnName == "HLD_MON" || columnName == "HLD_DAY")
 					{
 						return true;
 					}
 					return false;
 
-				case BankHolidayType.Dynamic:
+				case BankHolidayType.CalendarUnique:
 					if (columnName == "HLD_YEAR")
 					{
 						return true;
 					}
 					return false;
 
-				case BankHolidayType.Relatif:
+				case BankHolidayType.EasterRelativeRecurring:
 					if (columnName == "HLD_MON" || columnName == "HLD_DAY" || columnName == "HLD_OFS")
 					{
 						return true;

@@ -41,7 +41,7 @@ namespace NormeLin.Base.Inventory
             {
                 cnxObject = ConnexionManager.Default;
             }
-			return new Inventory_Table(cnxObject.GetSPById("INVENTORY_GetById", "@INV_ID", idInventory, out da));
+			return new Inventory_Table(cnxObject.GetSPById("INVENTORY_GetById", "@INV_ID", idInventory, ref da));
 		}
 
 		/// <summary>
@@ -57,7 +57,7 @@ namespace NormeLin.Base.Inventory
 			ConnectionMsSqlBase cnxMssql = cnxObject as ConnectionMsSqlBase;
 			if (cnxMssql != null)
             {
-				return new Inventory_Table(cnxMssql.GetSPByIds("INVENTORY_GetByIds", "@INVENTORY_IDS", inventoryIds, out da));
+				return new Inventory_Table(cnxMssql.GetSPByIds("INVENTORY_GetByIds", "@INVENTORY_IDS", inventoryIds, ref da));
 			}
 			throw new ArgumentOutOfRangeException("connexion type");
 		}
@@ -68,7 +68,7 @@ namespace NormeLin.Base.Inventory
             {
                 cnxObject = ConnexionManager.Default;
             }
-			return new Inventory_Table(cnxObject.GetEmptyDataTable("INVENTORY", out da));
+			return new Inventory_Table(cnxObject.GetEmptyDataTable("INVENTORY", ref da));
 		}
 
         /// <summary>
@@ -142,9 +142,9 @@ LEFT OUTER JOIN USERS
                         throw new ArgumentOutOfRangeException("connexion type");
                     }
                 }
-                SP_DataTable dt;
+                SP_DataTable dt = null;
                 // The adapter built for this joined query replaces da, so a later Save uses it.
-                da = cnxObject.GetSPTableEtDataAdapter(sqlCmd, out dt);
+                da = cnxObject.GetSPTableEtDataAdapter(sqlCmd, ref dt);
                 // These columns are relaxed to accept nulls on the loaded DataTable, so nulls in
                 // them raise no constraint error there.
                 dt.Columns["INV_ID"].AllowDBNull = true;

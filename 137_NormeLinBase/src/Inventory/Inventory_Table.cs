@@ -1,4 +1,3 @@
-using Sql.Objects;
 using NormeLin;
 using ValvoNia.Base;
 using System.Data.Common;

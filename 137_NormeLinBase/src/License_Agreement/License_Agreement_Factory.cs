@@ -3,10 +3,7 @@ using System.Data;
 using System.Data.Common;
 
 using ValvoNia.Base;
-using ValvoNia.Base.Cad;
-using ValvoNia.Parameter;
 using ZalneBex.Enums;
-using Jalvavel.Fnc;
 namespace NormeLin.Base.License_Agreement
 {
     /// <summary>

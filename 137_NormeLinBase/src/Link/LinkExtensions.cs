@@ -1,4 +1,3 @@
-using NormeLin.Base.Link.Info;
 using VelviLor;
 using System;
 

@@ -11,7 +11,7 @@ using Jalvavel.Processes.Api.Link;
 
 namespace NormeLin.Base.Link
 {
-    public static class Link_Factory
+    public static partial class Link_Factory
     {
         internal const string ExpTelsazoDllName = "ExpTelsazo_SQL.dll";
 
@@ -33,7 +33,7 @@ namespace NormeLin.Base.Link
         /// <param name="cpyId">company Id</param>
         /// <param name="lnkListException">list of link ids added to the filter</param>
         /// <param name="exludeProjectManager">restricts the request when type is project export</param>
-        public static string RequestLinkForCompany(int cpyId, Core.Base.Enums.LinkType type, string lnkListException = null,
+        public static string RequestLinkForCompany(int cpyId, ValvoNia.Base.Enums.LinkType type, string lnkListException = null,
             bool exludeProjectManager = false)
         {
             var plop = "";
@@ -46,7 +46,7 @@ namespace NormeLin.Base.Link
             plop += "AND s.[ECC_cpy_ID] = " + cpyId + "\r\n";
             plop += "AND\r\n";
             plop += "s.[ECC_stp_Type] = " + (int)type + "\r\n";
-            if (type == Core.Base.Enums.LinkType.ExportProject && exludeProjectManager)
+            if (type == ValvoNia.Base.Enums.LinkType.ExportProject && exludeProjectManager)
             {
                 plop += "AND\r\n";
                 plop += "s.[ECC_stp_Type] <> 14\r\n";
@@ -89,7 +89,7 @@ namespace NormeLin.Base.Link
         /// The types array must hold at least one entry, since types[0] is read unchecked; { 2, 5 }
         /// gives the list "2,5".
         /// </summary>
-        public static string RequestLinkForCompany(int cpyId, Core.Base.Enums.LinkType[] types)
+        public static string RequestLinkForCompany(int cpyId, ValvoNia.Base.Enums.LinkType[] types)
         {
             var list = ((int)types[0]).ToString();
             for (var t = 1; t < types.Length; t++)
@@ -119,7 +119,7 @@ namespace NormeLin.Base.Link
             plop += "SELECT l.* FROM [ECC_lnk] AS l INNER JOIN [ECC_stp] AS s ON l.[ECC_lnk_ID] = s.[ECC_stp_ID_Link]" + Environment.NewLine;
             plop += "WHERE s.[ECC_cpy_ID] = " + CurrentCompany.ID + Environment.NewLine;
             plop += "AND" + Environment.NewLine;
-            plop += "s.[ECC_stp_Type] = " + (int)Core.Base.Enums.LinkType.ImportProcesses;
+            plop += "s.[ECC_stp_Type] = " + (int)ValvoNia.Base.Enums.LinkType.ImportProcesses;
             return plop;
         }
 
@@ -128,7 +128,7 @@ namespace NormeLin.Base.Link
         /// </summary>
         /// <param name="itfName">Fabjob name of dll launch, sample : ImportControlLibs</param>
         /// <param name="lnkType"></param>
-        public static string QueryForSpecificImport(string itfName, Core.Base.Enums.LinkType lnkType)
+        public static string QueryForSpecificImport(string itfName, ValvoNia.Base.Enums.LinkType lnkType)
         {
             var query = "SELECT l.* FROM [ECC_lnk] AS l INNER JOIN [ECC_stp] AS s ON l.[ECC_lnk_ID] = s.[ECC_stp_ID_Link]" + "\r\n";
             query += "WHERE s.[ECC_cpy_ID] = " + CurrentCompany.ID + "\r\n";
@@ -154,7 +154,7 @@ namespace NormeLin.Base.Link
         /// with no company condition, so they are returned for every company. UNION also drops rows
         /// that both halves return.
         /// </summary>
-        public static Link_Table GetLinkByTypForCompany(int cpyId, Core.Base.Enums.LinkType type,
+        public static Link_Table GetLinkByTypForCompany(int cpyId, ValvoNia.Base.Enums.LinkType type,
             ConnectionFlavorBase cnxObject = null)
         {
             cnxObject ??= ConnexionManager.Default;
@@ -188,7 +188,7 @@ namespace NormeLin.Base.Link
         /// qualifies by belonging to the company or by the executable and file-type filter, and
         /// then must have one of the given types. An empty types array throws at types[0].
         /// </summary>
-        public static Link_Table GetLinkByTypForCompany(int cpyId, Core.Base.Enums.LinkType[] types,
+        public static Link_Table GetLinkByTypForCompany(int cpyId, ValvoNia.Base.Enums.LinkType[] types,
             bool onlyProjectExportSpec = false, ConnectionFlavorBase cnxObject = null)
         {
             cnxObject ??= ConnexionManager.Default;
@@ -236,7 +236,7 @@ namespace NormeLin.Base.Link
         /// <summary>
         /// Always runs on ConnexionManager.PlmMain, whatever the default connection is.
         /// </summary>
-        public static Link_Table GetLinkByTypAnyCompany(Core.Base.Enums.LinkType type)
+        public static Link_Table GetLinkByTypAnyCompany(ValvoNia.Base.Enums.LinkType type)
         {
             SP_DataTable tbl = null;
             var query = "";
@@ -264,7 +264,7 @@ namespace NormeLin.Base.Link
         /// <summary>
         /// With no types, the IN list is empty and the SQL text is not valid.
         /// </summary>
-        public static Link_Table GetLinkByTypAnyCompany(params Core.Base.Enums.LinkType[] types)
+        public static Link_Table GetLinkByTypAnyCompany(params ValvoNia.Base.Enums.LinkType[] types)
         {
             SP_DataTable tbl = null;
             var query = "";
@@ -349,7 +349,7 @@ namespace NormeLin.Base.Link
         /// Any failure returns null rather than an empty table, so callers must tell "error" (null)
         /// from "no match" (Count 0).
         /// </summary>
-        public static Link_Table GetByAssembly(int cpyId, string assembly, Core.Base.Enums.LinkType? linkType = null)
+        public static Link_Table GetByAssembly(int cpyId, string assembly, ValvoNia.Base.Enums.LinkType? linkType = null)
         {
             try
             {
@@ -386,7 +386,7 @@ namespace NormeLin.Base.Link
         /// The caller owns the returned reader and must close it. optionsSearch.Item1 is the column
         /// to search and Item2 the text; the text is bound as a parameter.
         /// </summary>
-        public static DbDataReader drLinkForCompany(int cpyId, Core.Base.Enums.LinkType type,
+        public static DbDataReader drLinkForCompany(int cpyId, ValvoNia.Base.Enums.LinkType type,
             ConnectionFlavorBase cnxObject = null, Tuple<string, string> optionsSearch = null)
         {
             cnxObject ??= ConnexionManager.Default;
@@ -489,7 +489,7 @@ namespace NormeLin.Base.Link
             try
             {
                 var query = @"select ECC_lnk_ID from ECC_lnk as l INNER JOIN ECC_stp as s ON l.ECC_lnk_ID = s.ECC_stp_ID_Link where ECC_lnk_file_Assembler = 12" + Environment.NewLine;
-                query += @" AND ECC_stp_Type = " + (int)Core.Base.Enums.LinkType.ExportSpecification + Environment.NewLine;
+                query += @" AND ECC_stp_Type = " + (int)ValvoNia.Base.Enums.LinkType.ExportSpecification + Environment.NewLine;
                 query += @" AND ECC_cpy_ID = " + CurrentCompany.ID;
                 haveTelsazo = ConnexionManager.PlmMain.GetCommand(query).ExecuteScalar() != null;
             }
@@ -519,7 +519,7 @@ namespace NormeLin.Base.Link
         /// Counts links whose DLL entries match any of the feature's DLL descriptions. A feature
         /// without DLLs counts 0 without querying.
         /// </summary>
-        public static int GetNbInterfaceImportExport(Core.Base.Feature fabExpFeature, int lnkIdFilter, int lnkTypeFilter)
+        public static int GetNbInterfaceImportExport(ValvoNia.Base.Feature fabExpFeature, int lnkIdFilter, int lnkTypeFilter)
         {
             if (fabExpFeature.Dll == null || fabExpFeature.Dll.Count <= 0)
                 return 0;
@@ -550,7 +550,7 @@ namespace NormeLin.Base.Link
         /// Throws ImportExportLicenceException when the seat count goes over the licence, checked
         /// before a link is created or saved.
         /// </summary>
-        public static void CheckInterfaceImportExport(Core.Base.Feature itfFeature, bool creation, int currentLnkId, int currentLnkTyp)
+        public static void CheckInterfaceImportExport(ValvoNia.Base.Feature itfFeature, bool creation, int currentLnkId, int currentLnkTyp)
         {
             int maxSeatAllowed = Licensing.Manager.GetMaxSeat(itfFeature);
             int nbSeatUsed = GetNbInterfaceImportExport(itfFeature, currentLnkId, currentLnkTyp);
@@ -561,7 +561,7 @@ namespace NormeLin.Base.Link
                 nbSeatUsed += 1;
             // With the PartManager module, the count is capped at 3 as well, whatever the licence
             // allows.
-            if ((nbSeatUsed <= maxSeatAllowed) && (!Core.Base.Module.ModuleManager.Manager.HaveModule(Core.Base.Features.PartManager) || nbSeatUsed <= 3))
+            if ((nbSeatUsed <= maxSeatAllowed) && (!ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.PartManager) || nbSeatUsed <= 3))
                 return;
             // The two translated parts are joined with "&!&" as a separator for the message
             // display.
@@ -575,7 +575,7 @@ namespace NormeLin.Base.Link
             int nbIe = 0;
             var sb = new StringBuilder();
             // Only features with at least one export DLL are checked.
-            foreach (Core.Base.Feature fie in Core.Base.Features.AllFeatures.Where(f => f.Dll?.Count > 0 && f.Dll.Any(d => d.ImpExpType == Core.Base.Feature.ImpExpType.Export)).ToList())
+            foreach (ValvoNia.Base.Feature fie in ValvoNia.Base.Features.AllFeatures.Where(f => f.Dll?.Count > 0 && f.Dll.Any(d => d.ImpExpType == ValvoNia.Base.Feature.ImpExpType.Export)).ToList())
             {
                 int maxSeatAllowed;
                 int nbSeatUsed;
@@ -591,7 +591,7 @@ namespace NormeLin.Base.Link
                 nbIe += nbSeatUsed;
             }
 
-            if (Core.Base.Module.ModuleManager.Manager.HaveModule(Core.Base.Features.PartManager) && nbIe > 3)
+            if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.PartManager) && nbIe > 3)
                 sb.AppendLine(@"Maximum_Import_Export_Number_Exceded&!&" + Traduction.TradWord("Export") + "&!&( Max 3 ) ");
             // Throwing here leaves exportCountChecked false.
             if (sb.Length > 0)
@@ -603,7 +603,7 @@ namespace NormeLin.Base.Link
         /// Returns (id, trimmed name) pairs for the company's links of this type, an empty array
         /// when none match.
         /// </summary>
-        public static Tuple<int, string>[] GetLinkForType(int cpyId, Core.Base.Enums.LinkType type)
+        public static Tuple<int, string>[] GetLinkForType(int cpyId, ValvoNia.Base.Enums.LinkType type)
         {
             var list = new List<Tuple<int, string>>();
             using (var dr = drLinkForCompany(cpyId, type))
@@ -630,25 +630,12 @@ namespace NormeLin.Base.Link
         }
 
         /// <summary>
-        /// Link manager for current company stock
-        /// Manager that will be use to do interface for stock
-        /// </summary>
-        public static LinkImportManager GetStockLinkManager(int cpyId, ConnectionFlavorBase cnxObject = null)
-        {
-            // Only the first link of the type is used, even when the company has several.
-            var tblLnk = GetLinkByTypForCompany(cpyId, Core.Base.Enums.LinkType.InterfaceStock, cnxObject);
-            if (tblLnk != null && tblLnk.Count > 0)
-                return new LinkImportManager(tblLnk.GetFirst());
-            return null;
-        }
-
-        /// <summary>
         /// Cloud export link of the company
         /// </summary>
         public static Link_Row GetStockCloudExport(int cpyId, ConnectionFlavorBase cnxObject = null)
         {
             // First matching row, or null when the company has no link of this type.
-            var tblLnk = GetLinkByTypForCompany(cpyId, Core.Base.Enums.LinkType.ExportCloud, cnxObject);
+            var tblLnk = GetLinkByTypForCompany(cpyId, ValvoNia.Base.Enums.LinkType.ExportCloud, cnxObject);
             if (tblLnk != null && tblLnk.Count > 0)
                 return tblLnk.GetFirst();
             return null;

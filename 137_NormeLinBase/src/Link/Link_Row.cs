@@ -4,7 +4,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Ini;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad;
-using NormeLin.Base.Link.Info;
 using NormeLin.Base.Properties;
 using VelviLor;
 using Jalvavel.Processes.Api.Model.Link;

@@ -1,5 +1,4 @@
 using System;
-using NormeLin.Base.Core;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
 using ZalneBex.Enums.LinkWebData;

@@ -1,4 +1,3 @@
-using ValvoNia.Base.Tables;
 
 namespace NormeLin.Base.Link_Web_Data
 {

@@ -16,7 +16,7 @@ namespace NormeLin.Base.Lock
     public static class LockFonction
     {
         #region members
-        private static Core.Base.Enums.LockState _lockState;
+        private static ValvoNia.Base.Enums.LockState _lockState;
         private static LockActionAskingEventHandler _actionAsk;
         #endregion
 
@@ -61,7 +61,7 @@ namespace NormeLin.Base.Lock
         /// <summary>
         /// Reflects only the most recent AddVerrou call, from any caller.
         /// </summary>
-        public static Core.Base.Enums.LockState State { get { return _lockState; } }
+        public static ValvoNia.Base.Enums.LockState State { get { return _lockState; } }
         #endregion
 
         #region AddVerrou
@@ -78,7 +78,7 @@ namespace NormeLin.Base.Lock
         /// <param name="cnxObject">Connexion PLM par défaut.</param>
         /// <param name="machineId">Id machine hôte.</param>
         /// <returns></returns>
-        public static Core.Base.Enums.Verrou AddVerrou(LockType type, string programName, string tableName, LockKey key, bool ignore, out Lock lockSet, LockActionAskingEventHandler actionAsking = null
+        public static ValvoNia.Base.Enums.Verrou AddVerrou(LockType type, string programName, string tableName, LockKey key, bool ignore, out Lock lockSet, LockActionAskingEventHandler actionAsking = null
             , ConnectionFlavorBase cnxObject = null, string machineId = null)
         {
             // The key is cloned because, for the contract tables below, key is replaced by a
@@ -227,7 +227,7 @@ namespace NormeLin.Base.Lock
         /// <summary>
         /// Uses ignore = true and the default connection and machine.
         /// </summary>
-        public static Core.Base.Enums.Verrou AddVerrou(LockType type, string programName, string tableName, LockKey key, out Lock lockSet)
+        public static ValvoNia.Base.Enums.Verrou AddVerrou(LockType type, string programName, string tableName, LockKey key, out Lock lockSet)
         {
             return AddVerrou(type, programName, tableName, key, true, out lockSet, null, null, null);
         }
@@ -236,14 +236,14 @@ namespace NormeLin.Base.Lock
         /// <summary>
         /// Places a Modification lock.
         /// </summary>
-        public static Core.Base.Enums.Verrou AddVerrou(string programName, string tableName, LockKey key, out Lock lockSet)
+        public static ValvoNia.Base.Enums.Verrou AddVerrou(string programName, string tableName, LockKey key, out Lock lockSet)
         {
             // enregistrement d'un verrou bloquant
             return AddVerrou(LockType.Modification, programName, tableName, key, out lockSet);
         }
         #endregion
         #region with same signature but different optional parameter order
-        public static Core.Base.Enums.Verrou AddVerrou(string programName, string tableName, string key1)
+        public static ValvoNia.Base.Enums.Verrou AddVerrou(string programName, string tableName, string key1)
         {
             Lock myLock = null;
             // enregistrement d'un verrou bloquant
@@ -251,14 +251,14 @@ namespace NormeLin.Base.Lock
         }
         #endregion
         #region with same signature but different optional parameter order
-        public static Core.Base.Enums.Verrou AddVerrou(string programName, string tableName, LockKey key)
+        public static ValvoNia.Base.Enums.Verrou AddVerrou(string programName, string tableName, LockKey key)
         {
             Lock myLock = null;
             return AddVerrou(LockType.Modification, programName, tableName, key, out myLock);
         }
         #endregion
         #region with same signature but different optional parameter order
-        public static Core.Base.Enums.Verrou AddVerrou(string programName, string tableName, out Lock lockSet)
+        public static ValvoNia.Base.Enums.Verrou AddVerrou(string programName, string tableName, out Lock lockSet)
         {
             // An empty LockKey locks the whole table. AddLockAllowed treats a row whose five key
             // parts are all blank as table-wide.
@@ -266,20 +266,20 @@ namespace NormeLin.Base.Lock
         }
         #endregion
         #region with same signature but different optional parameter order
-        public static Core.Base.Enums.Verrou AddVerrou(string programName, string tableName)
+        public static ValvoNia.Base.Enums.Verrou AddVerrou(string programName, string tableName)
         {
             return AddVerrou(LockType.Modification, programName, tableName);
         }
         #endregion
         #region with same signature but different optional parameter order
-        public static Core.Base.Enums.Verrou AddVerrou(LockType type, string programName, string tableName)
+        public static ValvoNia.Base.Enums.Verrou AddVerrou(LockType type, string programName, string tableName)
         {
             Lock myLock = null;
             return AddVerrou(type, programName, tableName, LockKey.Key(), out myLock);
         }
         #endregion
         #region with same signature but different optional parameter order
-        public static Core.Base.Enums.Verrou AddVerrou(string programName, string tableName, string key1, LockActionAskingEventHandler actionAsking = null)
+        public static ValvoNia.Base.Enums.Verrou AddVerrou(string programName, string tableName, string key1, LockActionAskingEventHandler actionAsking = null)
         {
             Lock myLock = null;
             return AddVerrou(LockType.Modification, programName, tableName, LockKey.Key(key1), true, out myLock, actionAsking);
@@ -392,17 +392,17 @@ namespace NormeLin.Base.Lock
         /// </summary>
         /// <param name="message">Code du message.</param>
         /// <returns>Libellé traduit du message.</returns>
-        public static string GetLockTradText(Messagerie.LockMessageBoxText message)
+        public static string GetLockTradText(LockMessageBoxText message)
         {
             // Unknown codes return null.
             switch (message)
             {
-                case Messagerie.LockMessageBoxText.EnregistrementVerrouille:
+                case LockMessageBoxText.EnregistrementVerrouille:
                     return TradWord("Cet enregistrement est utilisé par un autre utilisateur." +
                                 "\n Les données ne seront pas sauvegardées.");
-                case Messagerie.LockMessageBoxText.EnregistrementEnSuppression:
+                case LockMessageBoxText.EnregistrementEnSuppression:
                     return TradWord("Cet enregistrement est utilisé pour une suppression.\nLa suppression n'aura pas lieu.");
-                case Messagerie.LockMessageBoxText.PasDeSuppressionPossible:
+                case LockMessageBoxText.PasDeSuppressionPossible:
                     return TradWord("Des utilisateurs travaillent sur un ou plusieurs éléments situé(s) dans l'arborescence concernée par cette suppression.");
                 default:
                     return null;
@@ -547,7 +547,7 @@ namespace NormeLin.Base.Lock
                     if (enableMessageRetry)
                     {
                         var arg = new LockActionAskingEventArgs(LockMessageType.Warning, LockMessageAction.RetryCancel,
-                            GetLockTradText(Messagerie.LockMessageBoxText.EnregistrementEnSuppression));
+                            GetLockTradText(LockMessageBoxText.EnregistrementEnSuppression));
                         OnActionAsking(arg);
                         retry = arg.Result == LockMessageResult.Retry;
                         continue;
@@ -589,20 +589,20 @@ namespace NormeLin.Base.Lock
         /// Locked. A row with the exact key for this user and machine is the current session.
         /// Otherwise the first other user's exact-key row decides through its type.
         /// </summary>
-        private static Core.Base.Enums.LockState AddLockAllowed(Lock_Table table, string tableName, LockKey key, out Lock_Row rowLock)
+        private static ValvoNia.Base.Enums.LockState AddLockAllowed(Lock_Table table, string tableName, LockKey key, out Lock_Row rowLock)
         {
             bool parentFound = false;
             Lock_Row parentRow = null;
             rowLock = null;
 
-            if (table == null) return Core.Base.Enums.LockState.NoLock;
+            if (table == null) return ValvoNia.Base.Enums.LockState.NoLock;
 
             rowLock = table.GetFirst();
             while (rowLock != null)
             {
                 if ((tableName != rowLock.LCK_TBL.ToString().Trim())
                     && ((Convert.ToInt32(rowLock.LCK_TYP) == (int)LockType.Block)))
-                    return Core.Base.Enums.LockState.VerrouInterdit;
+                    return ValvoNia.Base.Enums.LockState.VerrouInterdit;
 
                 if ((rowLock.LCK_KEY_1.ToString().Trim() == "") && (rowLock.LCK_KEY_2.ToString().Trim() == "")
                      && (rowLock.LCK_KEY_3.ToString().Trim() == "") && (rowLock.LCK_KEY_4.ToString().Trim() == "")
@@ -613,10 +613,10 @@ namespace NormeLin.Base.Lock
                     // caller's own session.
                     if ((rowLock.USR_LOG.ToTrim().ToLower() != "admin") && (rowLock.USR_LOG.ToString() == CurrentUser.Login)
                         && (rowLock.LCK_COMPUTER.ToString() == Env.MachineID))
-                        return Core.Base.Enums.LockState.LockedOnPrgFromWorkingSession;
+                        return ValvoNia.Base.Enums.LockState.LockedOnPrgFromWorkingSession;
                     if (Convert.ToInt32(rowLock.LCK_TYP) == 2)
-                        return Core.Base.Enums.LockState.Visualization;
-                    return Core.Base.Enums.LockState.Locked;
+                        return ValvoNia.Base.Enums.LockState.Visualization;
+                    return ValvoNia.Base.Enums.LockState.Locked;
                 }
 
                 if ((rowLock.LCK_KEY_1.ToString().Trim() == key.Key1)
@@ -627,7 +627,7 @@ namespace NormeLin.Base.Lock
                 {
                     if ((rowLock.USR_LOG.ToString() == CurrentUser.Login)
                         && (rowLock.LCK_COMPUTER.ToString() == Env.MachineID))
-                        return Core.Base.Enums.LockState.LockedOnPrgFromWorkingSession;
+                        return ValvoNia.Base.Enums.LockState.LockedOnPrgFromWorkingSession;
                     // Only the first matching row from another session is kept. Later matches can
                     // still turn the result into the current session.
                     if (!parentFound)
@@ -642,16 +642,16 @@ namespace NormeLin.Base.Lock
                 // Type 1 forbids, type 2 gives visualization. Type 0 and any other value allow the
                 // lock.
                 if (Convert.ToInt32(rowLock.LCK_TYP) == 1)
-                    return Core.Base.Enums.LockState.VerrouInterdit;
+                    return ValvoNia.Base.Enums.LockState.VerrouInterdit;
                 if (Convert.ToInt32(rowLock.LCK_TYP) == 0)
-                    return Core.Base.Enums.LockState.Allowed;
+                    return ValvoNia.Base.Enums.LockState.Allowed;
                 if (Convert.ToInt32(rowLock.LCK_TYP) == 2)
-                    return Core.Base.Enums.LockState.Visualization;
-                return Core.Base.Enums.LockState.Allowed;
+                    return ValvoNia.Base.Enums.LockState.Visualization;
+                return ValvoNia.Base.Enums.LockState.Allowed;
             }
             // Cleared so callers never see the last scanned row when no lock applies.
             rowLock = null;
-            return Core.Base.Enums.LockState.NoLock;
+            return ValvoNia.Base.Enums.LockState.NoLock;
         }
         #endregion
 
@@ -824,7 +824,7 @@ namespace NormeLin.Base.Lock
 
             while (retry)
             {
-                Core.Base.Enums.Verrou eRetVerrou = Core.Base.Enums.Verrou.LockOk;
+                ValvoNia.Base.Enums.Verrou eRetVerrou = ValvoNia.Base.Enums.Verrou.LockOk;
                 if (isCreation)
                     eRetVerrou = AddVerrou(LockType.Block, programName, condkey, key, out lockSet);
                 else if (!lockSet.SetTypeLock(LockType.Block))
@@ -838,7 +838,7 @@ namespace NormeLin.Base.Lock
                     continue;
                 }
 
-                if (eRetVerrou != Core.Base.Enums.Verrou.LockOk)
+                if (eRetVerrou != ValvoNia.Base.Enums.Verrou.LockOk)
                 {
                     if (isCreation)
                         LockId = -1;
@@ -927,7 +927,7 @@ namespace NormeLin.Base.Lock
                 // The key is rebuilt from id on each pass. For example, id 42 gives Key1 "42" and
                 // the other parts empty.
                 LockKey key = LockKey.Key(id.ToString());
-                Core.Base.Enums.Verrou eRetVerrou = Core.Base.Enums.Verrou.LockOk;
+                ValvoNia.Base.Enums.Verrou eRetVerrou = ValvoNia.Base.Enums.Verrou.LockOk;
                 if (isCreation)
                     eRetVerrou = AddVerrou(LockType.Block, programName, condkey, key, out lockSet);
                 else if (!lockSet.SetTypeLock(LockType.Block))
@@ -940,7 +940,7 @@ namespace NormeLin.Base.Lock
                     continue;
                 }
 
-                if (eRetVerrou != Core.Base.Enums.Verrou.LockOk)
+                if (eRetVerrou != ValvoNia.Base.Enums.Verrou.LockOk)
                 {
                     if (isCreation)
                         LockId = -1;

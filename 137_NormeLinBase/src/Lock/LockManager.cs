@@ -75,7 +75,7 @@ namespace NormeLin.Base.Lock
         /// </summary>
         public bool Add(LockKey key, LockType type)
         {
-            if (LockFonction.AddVerrou(type, m_ProgramName, m_TableName, key, m_CanIgnore, out m_CurrentLock) == Verrou.OK)
+            if (LockFonction.AddVerrou(type, m_ProgramName, m_TableName, key, m_CanIgnore, out m_CurrentLock) == Verrou.LockOk)
             {
                 this.m_Locks.Add(m_CurrentLock);
                 return true;
@@ -98,7 +98,7 @@ namespace NormeLin.Base.Lock
 
             state = LockFonction.State;
 
-            if (verrou == Verrou.OK)
+            if (verrou == Verrou.LockOk)
             {
                 this.m_Locks.Add(m_CurrentLock);
                 return true;

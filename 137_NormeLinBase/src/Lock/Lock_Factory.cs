@@ -22,7 +22,7 @@ namespace NormeLin.Base.Lock
 
         public static Lock_Table GetAll()
         {
-            return new Lock_Table(ConnexionManager.PlmMain.GetSPAll("P_LOCK_ALL", out adapter));
+            return new Lock_Table(ConnexionManager.PlmMain.GetSPAll("P_LOCK_ALL", ref adapter));
         }
 
         public static Lock_Table GetById(int LCK_ID, ConnectionFlavorBase cnxObject = null)
@@ -32,7 +32,7 @@ namespace NormeLin.Base.Lock
                 cnxObject = ConnexionManager.PlmMain;
             }
 
-            return new Lock_Table(cnxObject.GetSPById("P_LOCK_SELECT", "LCK_ID", LCK_ID, out adapter));
+            return new Lock_Table(cnxObject.GetSPById("P_LOCK_SELECT", "LCK_ID", LCK_ID, ref adapter));
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace NormeLin.Base.Lock
             System.Data.Common.DbCommand cmd = cnxObject.GetCommand(sSQL);
 
             cnxObject.AddParameter(cmd, "LCK_TBL", DbType.String, sNomTable);
-            adapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl);
+            adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
 
             return new Lock_Table(tbl);
         }
@@ -135,7 +135,7 @@ namespace NormeLin.Base.Lock
                 cnxObject.AddParameter(cmd, "LCK_CNT_ID", DbType.String, sCNT_ID);
             }
 
-            adapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl);
+            adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
 
             return new Lock_Table(tbl);
         }
@@ -181,7 +181,7 @@ namespace NormeLin.Base.Lock
             ConnexionManager.PlmMain.AddParameter(cmd, "LCK_PRG", DbType.String, sPrg);
             ConnexionManager.PlmMain.AddParameter(cmd, "LCK_TBL", DbType.String, sTbl);
             ConnexionManager.PlmMain.AddParameter(cmd, "LCK_ADDUSER", DbType.String, sUser);
-            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
             return new Lock_Table(tbl);
         }
@@ -221,7 +221,7 @@ namespace NormeLin.Base.Lock
 
                 cmd = ConnexionManager.PlmMain.GetCommand(q);
 
-                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 locks = new Lock_Table(tbl);
             }
             catch
@@ -285,7 +285,7 @@ namespace NormeLin.Base.Lock
             }
 
             var tblVis = new SP_DataTable();
-            cnxObject.GetSPTableEtDataAdapter(sSQLvis, out tblVis, false);
+            cnxObject.GetSPTableEtDataAdapter(sSQLvis, ref tblVis, false);
             // Returns the single aggregate row, or null if none comes back.
             if (tblVis.Rows.Count > 0)
             {
@@ -584,7 +584,7 @@ namespace NormeLin.Base.Lock
                 {
                     System.Data.Common.DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sSQL);
                     ConnexionManager.PlmMain.AddParameter(cmd, "ID", DbType.Int32, ID);
-                    ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl, false);
+                    ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl, false);
                     if (tbl.Rows.Count != 0)
                     {
                         string[,] data = new string[tbl.Rows.Count, 2];
@@ -1117,7 +1117,7 @@ namespace NormeLin.Base.Lock
                 ConnexionManager.PlmMain.AddParameter(cmd, "LCK_PRG", DbType.String, LCK_PRG);
                 ConnexionManager.PlmMain.AddParameter(cmd, "LCK_ADDUSER", DbType.String, ValvoNia.Base.CurrentUser.Login);
                 ConnexionManager.PlmMain.AddParameter(cmd, "LCK_MCNAME", DbType.String, Env.MachineID);
-                ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl, false);
+                ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl, false);
                 // Returns false unless the procedure gives back a row in which all eight lock ids
                 // are non-null. Ids that do not apply still need a value; the callers pass -1 for
                 // them.
@@ -1408,7 +1408,7 @@ namespace NormeLin.Base.Lock
             SP_DataTable tbl = null;
             System.Data.Common.DbCommand cmd;
             cmd = ConnexionManager.PlmMain.GetCommand(sSQL);
-            ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl, false);
+            ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl, false);
             // Returns null when nothing is locked. Otherwise each row holds the external code and
             // the program name, trimmed.
             if (tbl.Rows.Count != 0)

@@ -2,7 +2,7 @@ using NormeLin.Base;
 using System;
 using System.Data.SqlClient;
 using System.Windows;
-using static NormeLin.Base.ConnexionManager;
+using static NormeLin.ConnexionManager;
 using System.Data.Common;
 using ValvoNia.Base.Tools;
 

@@ -4,8 +4,6 @@ using System.Data;
 using ValvoNia.Base;
 using ValvoNia.Single;
 using Jalvavel.Logic.Objects;
-using ValvoNia.Single.Interfaces;
-using ValvoNia.Single.Table;
 
 namespace NormeLin.Base.Lock_Licence
 {
@@ -46,7 +44,7 @@ namespace NormeLin.Base.Lock_Licence
 		static System.Data.Common.DbDataAdapter pp;
 		public static Lock_Licence_Table GetAll()
 		{
-			return new Lock_Licence_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(125093), out pp));
+			return new Lock_Licence_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(125093), ref pp));
 		}
 
 		public static Lock_Licence_Table GetLockForModule(int modId, ConnectionFlavorBase cnxObject = null)
@@ -57,7 +55,7 @@ namespace NormeLin.Base.Lock_Licence
 				cnxObject = ConnexionManager.PlmMain;
 			}
 
-			return new Lock_Licence_Table(cnxObject.GetSPById(ed.azm(125069), ed.azm(125086), modId, out pp, ""));
+			return new Lock_Licence_Table(cnxObject.GetSPById(ed.azm(125069), ed.azm(125086), modId, ref pp, ""));
 		}
 
 		/// <summary>
@@ -73,7 +71,7 @@ namespace NormeLin.Base.Lock_Licence
 				sReq += ed.azm(124960) + Environment.NewLine;
 				var cmd = ConnexionManager.PlmMain.GetCommand(sReq);
 				SP_DataTable ptb = null;
-				pp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out ptb);
+				pp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref ptb);
 				return new Lock_Licence_Table(ptb);
 			}
 			catch
@@ -97,7 +95,7 @@ namespace NormeLin.Base.Lock_Licence
 				ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(124958), System.Data.DbType.String, ValvoNia.Base.Env.MachineID);
 				ConnexionManager.PlmMain.AddIntParameter(cmd, ed.azm(125292), modId);
 				SP_DataTable ptb = null;
-				pp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out ptb);
+				pp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref ptb);
 				return new Lock_Licence_Table(ptb);
 			}
 			catch
@@ -156,7 +154,7 @@ namespace NormeLin.Base.Lock_Licence
 			return r;
 		}
 
-		public static ValvoNia.Single.Table.SP_DataTable GetLockLicenceForModule(Feature modId, Feature modIdLight)
+		public static SP_DataTable GetLockLicenceForModule(Feature modId, Feature modIdLight)
 		{
 			try
 			{
@@ -181,7 +179,7 @@ namespace NormeLin.Base.Lock_Licence
 				// The current language is passed as an integer.
 				ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(128159), System.Data.DbType.Int32, (int)Variables.Langue);
 				SP_DataTable ptb = null;
-				pp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out ptb);
+				pp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref ptb);
 
 				return ptb;
 			}

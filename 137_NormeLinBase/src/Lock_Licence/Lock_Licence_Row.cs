@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Single;
-using ValvoNia.Single.Bases;
 
 namespace NormeLin.Base.Lock_Licence
 {

@@ -1,4 +1,3 @@
-using Sp.Base;
 using System;
 using ValvoNia.Cad.Cam3D;
 

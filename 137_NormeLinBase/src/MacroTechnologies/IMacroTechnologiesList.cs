@@ -1,4 +1,3 @@
-using Sp.Base;
 using System;
 
 namespace NormeLin.Base.MacroTechnologies

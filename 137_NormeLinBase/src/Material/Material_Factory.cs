@@ -1,7 +1,6 @@
 using Microsoft.SqlServer.Server;
 using NormeLin.Base.Equivalence;
 using NormeLin.Base.MaterialEquality;
-using Jalvavel.Fnc.Types;
 using System.Data.Common;
 using System.Linq;
 using ValvoNia.Base;

@@ -4,13 +4,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Single;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Attachment.Documents;
-using Jalvavel.Logic.Objects.Config;
-using Jalvavel.Logic.Objects.Cost;
-using Jalvavel.Logic.Objects.Equipment;
-using Jalvavel.Logic.Objects.Process;
-using Jalvavel.Logic.Objects.References;
-using Jalvavel.Logic.Objects.References.Prod;
 using System;
 using System.Data;
 

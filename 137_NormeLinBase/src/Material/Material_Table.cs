@@ -14,7 +14,7 @@ using ValvoNia.Cad.Cam3D;
 
 namespace NormeLin.Base.Material
 {
-    public class Material_Table : ValvoNia.Base.Collections.Table<NormeLin.Base.Material.Material_Row>
+    public class Material_Table : NormeLin.Table<NormeLin.Base.Material.Material_Row>
     {
         private NormeLin.Base.Matprofupd.Matprofupd_Table pm;
         private NormeLin.Base.Company.Company_Table pn;
@@ -168,7 +168,7 @@ namespace NormeLin.Base.Material
             int progress=0;
             int i = 0;
 
-            foreach (Core.Cad.Cam3D.BaseData.Material material3D in cam3D.BaseData.Materials)
+            foreach (ValvoNia.Cad.Cam3D.BaseData.Material material3D in cam3D.BaseData.Materials)
             {
                 // The lookup uses the name cut to MAT_NAM_LENGTH and trimmed, so two 3D names that
                 // match after cutting update the same row.

@@ -184,7 +184,7 @@ namespace NormeLin.Base.MaterialEquality
                 {
                     return null;
                 }
-                return Traduction.TradWord(RowErrorMsg.MandatoryField.GetDescription());
+                return Traduction.TradWord(RowErrorMsg.Mandatory.GetDescription());
             }
         }
 
@@ -208,7 +208,7 @@ namespace NormeLin.Base.MaterialEquality
 
                 if (res)
                 {
-                    return Traduction.TradWord(RowErrorMsg.MandatoryField.GetDescription());
+                    return Traduction.TradWord(RowErrorMsg.Mandatory.GetDescription());
                 }
                 return null;
             }

@@ -27,7 +27,7 @@ namespace NormeLin.Base.Material_Cod
         public static Material_Cod_Table GetAll()
         {
             // Replaces the shared adapter, so Save afterwards writes through this read's adapter.
-            return new Material_Cod_Table(ConnexionManager.PlmMain.GetSPAll("sp_Material_Cod_wGetAll", out wa));
+            return new Material_Cod_Table(ConnexionManager.PlmMain.GetSPAll("sp_Material_Cod_wGetAll", ref wa));
 
         }
 
@@ -38,7 +38,7 @@ namespace NormeLin.Base.Material_Cod
         /// <returns>Material_Cod_Table.</returns>
         public static Material_Cod_Table GetById(int iIdMaterial_Cod)
         {
-            return new Material_Cod_Table(ConnexionManager.PlmMain.GetSPById("sp_Material_Cod_wGetById", "@MAT_COD_ID", iIdMaterial_Cod, out wa));
+            return new Material_Cod_Table(ConnexionManager.PlmMain.GetSPById("sp_Material_Cod_wGetById", "@MAT_COD_ID", iIdMaterial_Cod, ref wa));
         }
         
         /// <summary>
@@ -53,7 +53,7 @@ namespace NormeLin.Base.Material_Cod
             // The id list goes in as a list parameter, which only the MS SQL connection offers;
             // any other connection flavor throws.
             if(cnxObject is ConnectionMsSqlBase mssqlConnector)
-                return new Material_Cod_Table(mssqlConnector.GetSPByIds("sp_Material_Cod_wGetByIds", "@IdList", materialCodeIds, out wa));
+                return new Material_Cod_Table(mssqlConnector.GetSPByIds("sp_Material_Cod_wGetByIds", "@IdList", materialCodeIds, ref wa));
             else
                 throw new ArgumentOutOfRangeException();
         }
@@ -82,7 +82,7 @@ namespace NormeLin.Base.Material_Cod
                 if (cpyId > 0) cnxObject.AddIntParameter(command, "@cpyId", cpyId);
                 
                 // Retrieve Material codes
-                wa = cnxObject.GetSPTableEtDataAdapter(command, out normeLin);
+                wa = cnxObject.GetSPTableEtDataAdapter(command, ref normeLin);
                 return new Material_Cod_Table(normeLin);
             }
             catch
@@ -142,7 +142,7 @@ namespace NormeLin.Base.Material_Cod
 
                 // Each material joined to a code gives its own row, so a code used by several
                 // materials appears once per material, with MAT_ID telling them apart.
-                wa = cnxObject.GetSPTableEtDataAdapter(command, out normeLin);
+                wa = cnxObject.GetSPTableEtDataAdapter(command, ref normeLin);
                 return new Material_Cod_Table(normeLin);
             }
             catch (Exception ex)
@@ -199,7 +199,7 @@ namespace NormeLin.Base.Material_Cod
 
                 // One row per material of a matching type, so the same code can repeat, with
                 // MAT_TYP_ID telling them apart.
-                wa = cnxObject.GetSPTableEtDataAdapter(command, out normeLin);
+                wa = cnxObject.GetSPTableEtDataAdapter(command, ref normeLin);
                 return new Material_Cod_Table(normeLin);
             }
             catch (Exception ex)
@@ -277,7 +277,7 @@ LEFT JOIN VI_MATERIAL_CODE_ITEM_ALL MAT_COD ON MAT_COD.MAT_COD_ID = NED.MAT_COD_
 LEFT JOIN TAS ON TAS.TAS_ID = NED.TAS_ID
 LEFT JOIN FAC ON FAC.FAC_ID = NED.FAC_ID
 LEFT JOIN NED_NST ON NED_NST.NED_ID = NED.NED_ID
-LEFT JOIN MAT ON MAT.MAT_COD_ID = MAT_COD.MAT_COD_ID AND MAT_COD.CPY_ID = MAT.CPY_ID ", Param.ProfileThicknessTolerance);
+LEFT JOIN MAT ON MAT.MAT_COD_ID = MAT_COD.MAT_COD_ID AND MAT_COD.CPY_ID = MAT.CPY_ID ", ValvoNia.Base.Param.ProfileThicknessTolerance);
 
             return s;
         }

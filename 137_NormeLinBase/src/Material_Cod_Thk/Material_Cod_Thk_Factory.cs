@@ -1,4 +1,3 @@
-using NormeLin.Base.Standards;
 using System.Data;
 using System;
 using System.Data.Common;

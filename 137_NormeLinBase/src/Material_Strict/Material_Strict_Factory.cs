@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Family;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -1,7 +1,6 @@
 using System.Data;
 using NormeLin;
 using NormeLin.Base.Contact;
-using ZalneBex.Base;
 
 namespace NormeLin.Base.Material_StrictView
 {

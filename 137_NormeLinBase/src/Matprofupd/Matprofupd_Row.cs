@@ -1,5 +1,4 @@
 using System.Data;
-using NormeLin.Base.Parameter;
 
 namespace NormeLin.Base.Matprofupd
 {

@@ -16,6 +16,13 @@ namespace NormeLin.Base.Messagerie
                 public const string MEP_ID = "MEP_ID";
                 public const string MGP_ID = "MGP_ID";
             }
+
+            /// <summary>Suffixes that tell apart the producer and consumer MEP_ID parameters of one query.</summary>
+            public static class IdEndpointSuffixe
+            {
+                public const string Producer = "Producer";
+                public const string Consumer = "Consumer";
+            }
         }
 
         public MessageConversationEndpoint_Table(SP_DataTable dt) : base(dt) { }

@@ -28,7 +28,7 @@ namespace NormeLin.Base.Messagerie
 		{
 			DbCommand cmd;
 			MessageEndpoint_Table tblMessageEndpoint;
-			SP_DataTable dt;
+			SP_DataTable dt = null;
 
 			// Any failure while building or filling the table ends in a null return, so callers
 			// must test for null rather than catch.
@@ -39,7 +39,7 @@ namespace NormeLin.Base.Messagerie
 				cmd = ConnexionManager.PlmMain.GetCommand(sql);
 				// Replaces the adapter used by Save, so a table loaded earlier saves through the
 				// newer query's adapter.
-				ada = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+				ada = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 				dt.TableName = "MessageEndpoint" ;
 				tblMessageEndpoint = new MessageEndpoint_Table(dt);
 
@@ -57,7 +57,7 @@ namespace NormeLin.Base.Messagerie
 		{
 			DbCommand cmd;
 			MessageEndpoint_Table tblMessageEndpoint;
-			SP_DataTable dt;
+			SP_DataTable dt = null;
 
 			try
 			{
@@ -69,7 +69,7 @@ namespace NormeLin.Base.Messagerie
 				// The enum is written as its integer value, matching how MEP_TYPE is compared.
 				sql.AppendFormat("{0}.{1}={2} " , "MessageEndpoStar" , "MEP_TYPE" , (int)endPointType).AppendLine();
 				cmd = ConnexionManager.PlmMain.GetCommand(sql.ToString());
-				ada = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+				ada = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 				dt.TableName = "MessageEndpoint" ;
 				tblMessageEndpoint = new MessageEndpoint_Table(dt);
 

@@ -1,5 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Base.AdlbFolder.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.WorkstationType;
 using System;

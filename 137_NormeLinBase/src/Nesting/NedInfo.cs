@@ -13,7 +13,7 @@ namespace NormeLin.Base.Nesting {
 		public static string GetJoinFabdetNestdet(bool withLanId = true) {
 			string sJoinPart = "on (nestdet.fabid = fabdet.fabid and nestdet.pceid = fabdet.pceid and nestdet.nbrsym = fabdet.nflay) ";
 			// When Param.bPhase is true, only the three id columns are matched.
-			if ( ! Core.Base.Param.bPhase) {
+			if ( ! ValvoNia.Base.Param.bPhase) {
 				if (withLanId) {
 					// When withLanId is false, rows in every language match, still restricted to
 					// native rows.

@@ -20,14 +20,14 @@ namespace NormeLin.Base.News
 		
 		public static News_Table GetAll(ConnectionMsSql cnxObject = null) {
 			if(cnxObject == null) cnxObject = ConnexionManager.PlmMain;
-			SP_DataTable dt = ((ConnectionFlavorBase)cnxObject).GetSPAll("News_GetAll", out adapter);
+			SP_DataTable dt = ((ConnectionFlavorBase)cnxObject).GetSPAll("News_GetAll", ref adapter);
 			News_Table result = new News_Table(dt);
 			return result;
 		}
 
 
         public static News_Table GetByGuid(System.Guid guid) {
-				SP_DataTable result = ConnexionManager.PlmMain.GetSPByGuid("News_GetByGuid", "@NEW_GUID", guid, out adapter);
+				SP_DataTable result = ConnexionManager.PlmMain.GetSPByGuid("News_GetByGuid", "@NEW_GUID", guid, ref adapter);
 				return new News_Table(result);
 		}
 

@@ -25,14 +25,14 @@ namespace NormeLin.Base.News_Read
 		/// </summary>
 		public static News_Read_Table GetAll(ConnectionMsSql cnxObject = null) {
 			if(cnxObject == null) cnxObject = ConnexionManager.PlmMain;
-			SP_DataTable dt = ((ConnectionFlavorBase)cnxObject).GetSPAll("News_Read_GetAll", out adapter);
+			SP_DataTable dt = ((ConnectionFlavorBase)cnxObject).GetSPAll("News_Read_GetAll", ref adapter);
 			News_Read_Table result = new News_Read_Table(dt);
 			return result;
 		}
 
 
         public static News_Read_Table GetByGuid(System.Guid guid) {
-				SP_DataTable result = ConnexionManager.PlmMain.GetSPByGuid("News_Read_GetByGuid", "@NEW_GUID", guid, out adapter);
+				SP_DataTable result = ConnexionManager.PlmMain.GetSPByGuid("News_Read_GetByGuid", "@NEW_GUID", guid, ref adapter);
 				return new News_Read_Table(result);
 		}
 
@@ -76,12 +76,12 @@ namespace NormeLin.Base.News_Read
 			HashSet<Guid> ret = new HashSet<Guid>();
 			string sql = "News_Read_SelectByComputer";
 			DbCommand cmd;
-			SP_DataTable dt;
+			SP_DataTable dt = null;
 			{
 				cmd  = ConnexionManager.PlmMain.GetCommand(sql);
 				ConnexionManager.PlmMain.AddStringParameter(cmd, "@NWR_COMPUTER", Env.MachineID);
 				ConnexionManager.PlmMain.AddIntParameter(cmd,"@USR_ID",CurrentUser.ID);
-				ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+				ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 				// Each row must carry a non-null NEW_GUID; the cast fails otherwise. Duplicate ids
 				// collapse in the set.
 				foreach(System.Data.DataRow row in dt.Rows) 

@@ -2,9 +2,6 @@ using System.Data;
 using NormeLin;
 using NormeLin.Base;
 using ValvoNia;
-using Jalvavel.Generic;
-using ValvoNia.Models;
-using NormeLin.Base.SharedFolder;
 using static NormeLin.Base.Properties.Resources;
 
 namespace NormeLin.Base.News_Read  		

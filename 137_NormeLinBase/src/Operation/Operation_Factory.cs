@@ -1,9 +1,6 @@
 using static ed;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Helpers;
 using NormeLin.Base;
-using NormeLin.Base.Helpers;
-using NormeLin.Base.Parameters;
 using Jalvavel.Logic.Objects.Exceptions;
 using System;
 using System.Collections.Generic;

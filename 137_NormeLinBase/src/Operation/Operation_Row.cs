@@ -6,10 +6,10 @@ namespace NormeLin.Base.Operation
   using System.Data;
   using System.Diagnostics;
   using System.Collections.Generic;
-  using Core.Base;
-  using Core.Base.Enums;
-  using Core.Base.Data;
-  using Core.Base.Extensions;
+  using ValvoNia.Base;
+  using ValvoNia.Base.Enums;
+  using ValvoNia.Base.Data;
+  using ValvoNia.Base.Extensions;
   using Tbl_Histo_Rev;
   using System.Linq;
 

@@ -1,4 +1,3 @@
-using Jalvavel.Fnc;
 using System.Data.Common;
 
 namespace NormeLin.Base.OperationType

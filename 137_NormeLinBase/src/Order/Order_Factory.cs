@@ -1129,7 +1129,7 @@ namespace NormeLin.Base.Order
 
         private static string GetOrdersQuery(OrderStatusFilter ordStatusFilter, OrderProductionChangeFilter orderProductionChangeFilter, OrderExpandMode expandMode, string colsToTake = null, string condition = null, string parameters = null)
         {
-            bool odt = expandMode.HasFlag(OrderExpandMode.OrderDetail);
+            bool odt = expandMode.HasFlag(OrderExpandMode.Details);
             bool sta = expandMode.HasFlag(OrderExpandMode.Stock);
             bool spe = expandMode.HasFlag(OrderExpandMode.Specification);
             bool pjt = expandMode.HasFlag(OrderExpandMode.Project);

@@ -2,14 +2,13 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using ValvoNia.Base;
-using Jalvavel.Logic.Objects.ModelOperation;
 using ZalneBex.Enums;
 
 namespace NormeLin.Base.Order
 {
 	/// <summary>
 	/// Typed row for orders. Plain fields come from Order_Table.Description.Fields, and the
-	/// ORD_PROP_ properties come from EnhancedFields.
+	/// ORD_PROP_ properties come from Description.Fields.
 	/// </summary>
 	[DebuggerDisplay("ORD_ID={this.ORD_ID}, " +
 					"CPY_ID={this.CPY_ID}, SUP_ID={this.SUP_ID}, SUP_NAM={this.SUP_NAM}, " +
@@ -274,18 +273,18 @@ namespace NormeLin.Base.Order
 		}
 
 		/// <summary>
-		/// The ORD_PROP_ accessors use EnhancedFields, so the row's table must contain those
+		/// The ORD_PROP_ accessors use these Fields too, so the row's table must contain those
 		/// columns or the indexer cannot find them.
 		/// </summary>
 		public object ORD_PROP_TYPE
 		{
 			get
 			{
-				return this[Order_Table.Description.EnhancedFields.ORD_PROP_TYPE];
+				return this[Order_Table.Description.Fields.ORD_PROP_TYPE];
 			}
 			set
 			{
-				this[Order_Table.Description.EnhancedFields.ORD_PROP_TYPE] = value;
+				this[Order_Table.Description.Fields.ORD_PROP_TYPE] = value;
 			}
 		}
 
@@ -293,22 +292,22 @@ namespace NormeLin.Base.Order
 		{
 			get
 			{
-				return this[Order_Table.Description.EnhancedFields.ORD_PROP_THK_TOLERANCE];
+				return this[Order_Table.Description.Fields.ORD_PROP_THK_TOLERANCE];
 			}
 			set
 			{
-				this[Order_Table.Description.EnhancedFields.ORD_PROP_THK_TOLERANCE] = value;
+				this[Order_Table.Description.Fields.ORD_PROP_THK_TOLERANCE] = value;
 			}
 		}
 		public object ORD_PROP_SURFACE_STATE
 		{
 			get
 			{
-				return this[Order_Table.Description.EnhancedFields.ORD_PROP_SURFACE_STATE];
+				return this[Order_Table.Description.Fields.ORD_PROP_SURFACE_STATE];
 			}
 			set
 			{
-				this[Order_Table.Description.EnhancedFields.ORD_PROP_SURFACE_STATE] = value;
+				this[Order_Table.Description.Fields.ORD_PROP_SURFACE_STATE] = value;
 			}
 		}
 
@@ -316,22 +315,22 @@ namespace NormeLin.Base.Order
 		{
 			get
 			{
-				return this[Order_Table.Description.EnhancedFields.ORD_PROP_SUPPLY_STATUS];
+				return this[Order_Table.Description.Fields.ORD_PROP_SUPPLY_STATUS];
 			}
 			set
 			{
-				this[Order_Table.Description.EnhancedFields.ORD_PROP_SUPPLY_STATUS] = value;
+				this[Order_Table.Description.Fields.ORD_PROP_SUPPLY_STATUS] = value;
 			}
 		}
 		public object ORD_PROP_MATERIAL_QUALITY
 		{
 			get
 			{
-				return this[Order_Table.Description.EnhancedFields.ORD_PROP_MATERIAL_QUALITY];
+				return this[Order_Table.Description.Fields.ORD_PROP_MATERIAL_QUALITY];
 			}
 			set
 			{
-				this[Order_Table.Description.EnhancedFields.ORD_PROP_MATERIAL_QUALITY] = value;
+				this[Order_Table.Description.Fields.ORD_PROP_MATERIAL_QUALITY] = value;
 			}
 		}
 
@@ -339,55 +338,55 @@ namespace NormeLin.Base.Order
         {
 			get
 			{
-				return this[Order_Table.Description.EnhancedFields.ORD_PROP_EXE_CLASS];
+				return this[Order_Table.Description.Fields.ORD_PROP_EXE_CLASS];
 			}
 			set
 			{
-				this[Order_Table.Description.EnhancedFields.ORD_PROP_EXE_CLASS] = value;
+				this[Order_Table.Description.Fields.ORD_PROP_EXE_CLASS] = value;
 			}
 		}
 		public object ORD_PROP_PLANARITY_TOLERANCE
 		{
 			get
 			{
-				return this[Order_Table.Description.EnhancedFields.ORD_PROP_PLANARITY_TOLERANCE];
+				return this[Order_Table.Description.Fields.ORD_PROP_PLANARITY_TOLERANCE];
 			}
 			set
 			{
-				this[Order_Table.Description.EnhancedFields.ORD_PROP_PLANARITY_TOLERANCE] = value;
+				this[Order_Table.Description.Fields.ORD_PROP_PLANARITY_TOLERANCE] = value;
 			}
 		}
 		public object ORD_PROP_TEST_CERTIFICATE
 		{
 			get
 			{
-				return this[Order_Table.Description.EnhancedFields.ORD_PROP_TEST_CERTIFICATE];
+				return this[Order_Table.Description.Fields.ORD_PROP_TEST_CERTIFICATE];
 			}
 			set
 			{
-				this[Order_Table.Description.EnhancedFields.ORD_PROP_TEST_CERTIFICATE] = value;
+				this[Order_Table.Description.Fields.ORD_PROP_TEST_CERTIFICATE] = value;
 			}
 		}
 		public object ORD_PROP_MATERIAL_IDENTIFICATION
 		{
 			get
 			{
-				return this[Order_Table.Description.EnhancedFields.ORD_PROP_MATERIAL_IDENTIFICATION];
+				return this[Order_Table.Description.Fields.ORD_PROP_MATERIAL_IDENTIFICATION];
 			}
 			set
 			{
-				this[Order_Table.Description.EnhancedFields.ORD_PROP_MATERIAL_IDENTIFICATION] = value;
+				this[Order_Table.Description.Fields.ORD_PROP_MATERIAL_IDENTIFICATION] = value;
 			}
 		}
 		public object ORD_PROP_OTHER
 		{
 			get
 			{
-				return this[Order_Table.Description.EnhancedFields.ORD_PROP_OTHER];
+				return this[Order_Table.Description.Fields.ORD_PROP_OTHER];
 			}
 			set
 			{
-				this[Order_Table.Description.EnhancedFields.ORD_PROP_OTHER] = value;
+				this[Order_Table.Description.Fields.ORD_PROP_OTHER] = value;
 			}
 		}
 
@@ -538,9 +537,9 @@ namespace NormeLin.Base.Order
 		/// </summary>
 		public override void SetDefaultValue()
 		{
-			this[Order_Table.Description.EnhancedFields.ORD_PROP_EXE_CLASS] = 0;
-			this[Order_Table.Description.EnhancedFields.ORD_PROP_MATERIAL_QUALITY] = 0;
-			this[Order_Table.Description.EnhancedFields.ORD_PROP_TYPE] = 0;
+			this[Order_Table.Description.Fields.ORD_PROP_EXE_CLASS] = 0;
+			this[Order_Table.Description.Fields.ORD_PROP_MATERIAL_QUALITY] = 0;
+			this[Order_Table.Description.Fields.ORD_PROP_TYPE] = 0;
 		}
 	}
 }

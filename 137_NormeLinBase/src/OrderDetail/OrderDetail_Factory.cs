@@ -93,7 +93,8 @@ namespace NormeLin.Base.OrderDetail
             connexionMsSql.AddIdListParameter(cmd, new HashSet<int>(orderIds), "OrderIds");
 
             OrderDetail_Table orderDetailTbl;
-            adapter = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable table);
+            SP_DataTable table = null;
+            adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
             orderDetailTbl = new OrderDetail_Table(table);
             if (withDeliveredQty)
                 orderDetailTbl.TableDt.Columns["STA_PRICE_UNIT"].AllowDBNull = true;
@@ -136,7 +137,8 @@ namespace NormeLin.Base.OrderDetail
                 if(width.HasValue && width > 0)
                     cnxObject.AddDoubleParameter(cmd, "@W", width);
 
-                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable table);
+                SP_DataTable table = null;
+                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
                 return new OrderDetail_Table(table);
             }
             catch (Exception ex)
@@ -164,7 +166,8 @@ namespace NormeLin.Base.OrderDetail
                     throw new ArgumentOutOfRangeException("La procédure d'ajout de liste n'est disponible que si l'instance courante est de type MsSql, Sql CE, Oracle ou MySql.");
                 connexionMsSql.AddIdListParameter(cmd, orderDetIdList, "OrderDetIds");
 
-                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable table);
+                SP_DataTable table = null;
+                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
 
                 return new OrderDetail_Table(table);
             }
@@ -194,7 +197,8 @@ namespace NormeLin.Base.OrderDetail
                     throw new ArgumentOutOfRangeException("La procédure d'ajout de liste n'est disponible que si l'instance courante est de type MsSql, Sql CE, Oracle ou MySql.");
                 connexionMsSql.AddIdListParameter(cmd, nestingIdList, "NstIds");
 
-                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable table);
+                SP_DataTable table = null;
+                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
 
                 return new OrderDetail_Table(table);
             }
@@ -222,7 +226,8 @@ namespace NormeLin.Base.OrderDetail
                 var cmd = cnxObject.GetCommand(requete);
                 cnxObject.AddIntParameter(cmd, "@CompId", supplierId);
                 cnxObject.AddIntParameter(cmd, "@StaId", stockArticleId);
-                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable table);
+                SP_DataTable table = null;
+                adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
 
                 OrderDetail_Table valueToReturn = new OrderDetail_Table(table);
                 return valueToReturn;

@@ -6,8 +6,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base.Properties;
-using NormeLin.DataTreeObjects;
-using NormeLin.Interfaces;
 using ZalneBex.Enums;
 
 namespace NormeLin.Base.OrderDetailProject
@@ -76,7 +74,7 @@ namespace NormeLin.Base.OrderDetailProject
 				command += "WHERE [OrderDetailProject].[ODT_ID]=@orderDetailId";
 				System.Data.Common.DbCommand cmd = cnxObject.GetCommand(command);
 				cnxObject.AddIntParameter(cmd, "orderDetailId", orderDetailId);
-				_da = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+				_da = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 				return new OrderDetailProject_Table(dt);
 			}
 			catch (Exception ex)
@@ -119,7 +117,7 @@ namespace NormeLin.Base.OrderDetailProject
 					throw new ArgumentOutOfRangeException("No parameter for list in this connexion type");
 				}
 
-				_da = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+				_da = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
 				return new OrderDetailProject_Table(dt);
 			}
@@ -157,7 +155,7 @@ namespace NormeLin.Base.OrderDetailProject
 					throw new ArgumentOutOfRangeException("No parameter for list in this connexion type");
 				}
 
-				_da = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+				_da = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
 				return new OrderDetailProject_Table(dt);
 			}
@@ -197,7 +195,7 @@ namespace NormeLin.Base.OrderDetailProject
 					throw new ArgumentOutOfRangeException("No parameter for list in this connexion type");
 				}
 
-				_da = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+				_da = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
 				return new OrderDetailProject_Table(dt);
 			}
@@ -235,7 +233,7 @@ namespace NormeLin.Base.OrderDetailProject
 					throw new ArgumentOutOfRangeException("No parameter for list in this connexion type");
 				}
 
-				_da = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+				_da = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
 				return new OrderDetailProject_Table(dt);
 			}
@@ -272,7 +270,7 @@ namespace NormeLin.Base.OrderDetailProject
 					throw new ArgumentOutOfRangeException("No parameter for list in this connexion type");
 				}
 
-				_da = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+				_da = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
 				return new OrderDetailProject_Table(dt);
 			}
@@ -321,7 +319,7 @@ namespace NormeLin.Base.OrderDetailProject
 					{
 						throw new ArgumentOutOfRangeException("No parameter for list in this connexion type");
 					}
-					_da = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+					_da = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
 					return new OrderDetailProject_Table(dt);
 				}

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using NormeLin.Exceptions;
 using Jalvavel.Logic.Objects.Stock;
 using static NormeLin.Base.OrderStatus.OrderStatus_Table;
 
@@ -34,7 +33,7 @@ namespace NormeLin.Base.OrderStatus
 
          // Keeps the adapter in a static field that Save later uses, so the last table loaded by
          // any method decides how Save writes.
-         var tbl = new OrderStatus_Table(cnxObject.GetSPAll(TABLE_NAME, out adapterAddressInfo));
+         var tbl = new OrderStatus_Table(cnxObject.GetSPAll(TABLE_NAME, ref adapterAddressInfo));
          return tbl;
       }
 
@@ -45,7 +44,7 @@ namespace NormeLin.Base.OrderStatus
             cnxObject = ConnexionManager.Default;
 
          // An empty table also replaces the shared adapter, so rows added to it can be saved.
-         var tbl = new OrderStatus_Table(cnxObject.GetEmptyDataTable(TABLE_NAME, out adapterAddressInfo));
+         var tbl = new OrderStatus_Table(cnxObject.GetEmptyDataTable(TABLE_NAME, ref adapterAddressInfo));
          return tbl;
       }
 
@@ -81,8 +80,9 @@ namespace NormeLin.Base.OrderStatus
                conMs.AddIdListParameter(myCommand, new HashSet<int>(orderIds), "@Ids");
 
                // The adapter from this filtered query replaces the shared one used by Save.
+               SP_DataTable tblOrderStatus = null;
                adapterAddressInfo = cnxObject.GetSPTableEtDataAdapter(myCommand,
-                  out SP_DataTable tblOrderStatus);
+                  ref tblOrderStatus);
 
                return new OrderStatus_Table(tblOrderStatus);
             }

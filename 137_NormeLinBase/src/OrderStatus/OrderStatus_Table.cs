@@ -1,4 +1,3 @@
-using NormeLin.Exceptions;
 
 namespace NormeLin.Base.OrderStatus
 {

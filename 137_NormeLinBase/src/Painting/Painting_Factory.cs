@@ -23,14 +23,14 @@ namespace NormeLin.Base.Painting
         public static Painting_Table GetEmptyTable(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return new Painting_Table(cnxObject.GetEmptyDataTable(_Param.Table_Painting, out _adapter));
+            return new Painting_Table(cnxObject.GetEmptyDataTable(_Param.Table_Painting, ref _adapter));
         }
         /// <summary>
         /// Retourne les données filtrées sur la colonne PNT_TYP
         /// </summary>
         public static Painting_Table GetAll()
         {
-                return new Painting_Table(ConnexionManager.PlmMain.GetSPAll(_Param.SPPainting_AllbyTyp, out _adapter));
+                return new Painting_Table(ConnexionManager.PlmMain.GetSPAll(_Param.SPPainting_AllbyTyp, ref _adapter));
         }
         /// <summary>
         /// Retourne toutes les données de la table
@@ -38,7 +38,7 @@ namespace NormeLin.Base.Painting
         public static Painting_Table GetAll(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return new Painting_Table(cnxObject.GetSPAll(_Param.SPPainting_All, out _adapter));
+            return new Painting_Table(cnxObject.GetSPAll(_Param.SPPainting_All, ref _adapter));
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace NormeLin.Base.Painting
         public static Painting_Table GetById(int iIdPainting, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return new Painting_Table(cnxObject.GetSPById(_Param.SPPainting_ById, _Param.colPNT_ID, iIdPainting, out _adapter));
+            return new Painting_Table(cnxObject.GetSPById(_Param.SPPainting_ById, _Param.colPNT_ID, iIdPainting, ref _adapter));
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace NormeLin.Base.Painting
                     mySQLRequest += $"exec PaintingSelectOnBuilding {Environment.NewLine}";
                     myCommand = ConnexionManager.PlmMain.GetCommand(mySQLRequest);
                     // Creation du data adapter
-                    _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, out mySPPainting);
+                    _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref mySPPainting);
                     // Ajout Parametres avec les valeurs specifiees
                     ConnexionManager.PlmMain.AddParameter(myCommand, _Param.Param_PNT_NAM, DbType.String, PNT_NAM);
                     // Remplir le dataSet 
@@ -108,7 +108,7 @@ namespace NormeLin.Base.Painting
                     #region code
 
                     myCommand = ConnexionManager.PlmMain.GetCommand(mySQLRequest);
-                    _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, out mySPPainting);
+                    _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref mySPPainting);
 
                     myTable = new Painting_Table(mySPPainting);
                     #endregion
@@ -138,7 +138,7 @@ namespace NormeLin.Base.Painting
                     mySQLRequest = $"SpPainting_FromPartList {Environment.NewLine}";
                     #region code
                     myCommand = ConnexionManager.PlmMain.GetCommand(mySQLRequest);
-                    _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, out mySPPainting);
+                    _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref mySPPainting);
                     // The table-valued parameter takes the SqlDataRecord rows as they are, with
                     // "PartsList" as the table type name the procedure expects.
                     ConnexionManager.PlmMain.AddTableParameter(myCommand, "@SpPainting_PartList", partList, "PartsList");
@@ -168,7 +168,7 @@ namespace NormeLin.Base.Painting
             {
                 // The scope enum is passed as its integer value to the procedure filtered on the
                 // PNT_TYP column.
-                return new Painting_Table(cnxObject.GetSPById(_Param.SPPainting_ByScope, _Param.colPNT_TYP, (int)paintingScope, out _adapter));
+                return new Painting_Table(cnxObject.GetSPById(_Param.SPPainting_ByScope, _Param.colPNT_TYP, (int)paintingScope, ref _adapter));
             }
             catch (Exception ex)
             {
@@ -190,7 +190,7 @@ namespace NormeLin.Base.Painting
                     // Only the MS SQL connection provides GetSPByIds; any other connection type
                     // throws, and the catch turns that into a logged null.
                     case ConnectionMsSqlBase cnx:
-                        return new Painting_Table(cnx.GetSPByIds(_Param.SPPainting_ById, _Param.colPNT_ID, pntIds, out _adapter));
+                        return new Painting_Table(cnx.GetSPByIds(_Param.SPPainting_ById, _Param.colPNT_ID, pntIds, ref _adapter));
 
                     default:
                         throw new ArgumentOutOfRangeException(nameof(cnxObject));

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using Jalvavel.Logic.Vba;
 
 namespace NormeLin.Base.Painting
 {
@@ -48,7 +47,7 @@ namespace NormeLin.Base.Painting
         {
             // The name is escaped for a row filter and matched case-sensitively, so "Red" and
             // "red" are different paints.
-            var rows = SelectDataRows("PNT_NOM = " + name.StringToRowFilter() + " COLLATE Latin1_general_CS_AS");
+            var rows = SelectDataRows("PNT_NOM = " + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(name) + " COLLATE Latin1_general_CS_AS");
 
             // Only the first match is returned; null when nothing matches.
             return rows.Length > 0 ? rows[0].ToSpRow() as Painting_Row : null;

@@ -24,13 +24,13 @@ namespace NormeLin.Base.Pallet
             try
             {
                 // A null connection falls back to the default connection.
-                if (cnxObject == null) { cnxObject = NormeLin.Base.ConnexionManager.Default; }
+                if (cnxObject == null) { cnxObject = NormeLin.ConnexionManager.Default; }
 
                 StringBuilder sb = new StringBuilder();
                 sb.Append(PalDenominationRequest());
                 command = cnxObject.GetCommand(sb.ToString());
                 // The command is built on cnxObject but executed through PlmMain.
-                daPallet = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dt);
+                daPallet = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt);
                 // Renames the loaded table to PALLET_ACT before wrapping it.
                 dt.TableName = "PALLET_ACT";
                 tblPallet = new Pallet_Table(dt);
@@ -45,9 +45,9 @@ namespace NormeLin.Base.Pallet
 
         public static Pallet_Table GetById(int idPallet, ConnectionFlavorBase cnxObject = null)
         {
-            if (cnxObject == null) { cnxObject = NormeLin.Base.ConnexionManager.Default; }
+            if (cnxObject == null) { cnxObject = NormeLin.ConnexionManager.Default; }
             // Replaces the shared adapter, so a later Save writes through this single-row query.
-            return new Pallet_Table(cnxObject.GetSPById("GET_PALLET_BY_ID", "@PAL_ID", idPallet, out daPallet));
+            return new Pallet_Table(cnxObject.GetSPById("GET_PALLET_BY_ID", "@PAL_ID", idPallet, ref daPallet));
         }
 
         /// <summary>

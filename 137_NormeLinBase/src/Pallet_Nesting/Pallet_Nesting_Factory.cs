@@ -20,7 +20,7 @@ namespace NormeLin.Base.Pallet_Nesting
 
         public static Pallet_Nesting_Table GetAll()
         {
-            return new Pallet_Nesting_Table(ConnexionManager.PlmMain.GetSPAll("GET_PALLETNESTING_BY_ALL", out daPalNesting));
+            return new Pallet_Nesting_Table(ConnexionManager.PlmMain.GetSPAll("GET_PALLETNESTING_BY_ALL", ref daPalNesting));
         }
 
         public static Pallet_Nesting_Table GetByNesId(int nesId)
@@ -36,7 +36,7 @@ namespace NormeLin.Base.Pallet_Nesting
                 commandText += "INSERT INTO @BUFFER_PARAM (vString) SELECT 'GET_PALLET_NESTING_BY_NES_OR_MEF'" + System.Environment.NewLine;
                 command = ConnexionManager.PlmMain.GetCommand(commandText);
                 ConnexionManager.PlmMain.AddParameter(command, "@NES_ID", System.Data.DbType.Int32, nesId);
-                daPalNesting = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dt);
+                daPalNesting = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt);
                 return new Pallet_Nesting_Table(dt);
             }
             catch
@@ -58,7 +58,7 @@ namespace NormeLin.Base.Pallet_Nesting
                 commandText += "INSERT INTO @BUFFER_PARAM (vString) SELECT 'GET_PALLET_NESTING_BY_NES_OR_MEF'" + System.Environment.NewLine;
                 command = ConnexionManager.PlmMain.GetCommand(commandText);
                 ConnexionManager.PlmMain.AddParameter(command, "@MEF_ID", System.Data.DbType.Int32, mefId);
-                daPalNesting = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dt);
+                daPalNesting = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt);
                 return new Pallet_Nesting_Table(dt);
             }
             catch

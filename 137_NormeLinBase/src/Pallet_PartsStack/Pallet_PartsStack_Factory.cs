@@ -21,7 +21,7 @@ namespace NormeLin.Base.Pallet_PartsStack
 
         public static Pallet_PartsStack_Table GetAll(ConnectionFlavorBase cnxObject = null)
         {
-            return new Pallet_PartsStack_Table(ConnexionManager.PlmMain.GetSPAll("GET_PALSTACK_BY_ALL", out daPal_PartsStack));
+            return new Pallet_PartsStack_Table(ConnexionManager.PlmMain.GetSPAll("GET_PALSTACK_BY_ALL", ref daPal_PartsStack));
         }
 
         public static Pallet_PartsStack_Table GetByNesId(int nesId, ConnectionFlavorBase cnxObject = null)
@@ -38,7 +38,7 @@ namespace NormeLin.Base.Pallet_PartsStack
                 commandText += "INSERT INTO @BUFFER_PARAM (vString) SELECT 'GET_PALSTACK_BY_NES_OR_MEF'" + System.Environment.NewLine;
                 command = ConnexionManager.PlmMain.GetCommand(commandText);
                 ConnexionManager.PlmMain.AddParameter(command, "@NES_ID", System.Data.DbType.Int32, nesId);
-                daPal_PartsStack = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dt);
+                daPal_PartsStack = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt);
                 return new Pallet_PartsStack_Table(dt);
             }
             catch
@@ -62,7 +62,7 @@ namespace NormeLin.Base.Pallet_PartsStack
                 commandText += "INSERT INTO @BUFFER_PARAM (vString) SELECT 'GET_PALSTACK_BY_NES_OR_MEF'" + System.Environment.NewLine;
                 command = ConnexionManager.PlmMain.GetCommand(commandText);
                 ConnexionManager.PlmMain.AddParameter(command, "@MEF_ID", System.Data.DbType.Int32, mefId);
-                daPal_PartsStack = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dt);
+                daPal_PartsStack = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt);
                 return new Pallet_PartsStack_Table(dt);
             }
             catch

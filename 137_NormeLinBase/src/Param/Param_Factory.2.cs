@@ -30,7 +30,7 @@ namespace NormeLin.Base.Param
                 // simply does not use it.
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "@MODULE_ID", DbType.Int32, moduleId);
             }
-            oi = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out sp_dataTable);
+            _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref sp_dataTable);
             return new Param_Table(sp_dataTable);
         }
 
@@ -48,7 +48,7 @@ namespace NormeLin.Base.Param
                 t_cmd += "and RESSOURCE_LCID = " + ConnexionManager.LCID_global;
                 dbCommand = ConnexionManager.PlmMain.GetCommand(t_cmd);
             }
-            oi = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out sp_dataTable);
+            _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref sp_dataTable);
             return new Param_Table(sp_dataTable);
         }
 
@@ -72,7 +72,7 @@ namespace NormeLin.Base.Param
 
         public static ValvoNia.Base.Collections.DrawingStatusCollection GetDrawingStatusCollection()
         {
-            Core.Base.Collections.DrawingStatusCollection result = new Core.Base.Collections.DrawingStatusCollection();
+            ValvoNia.Base.Collections.DrawingStatusCollection result = new ValvoNia.Base.Collections.DrawingStatusCollection();
             using (DbDataReader Rdr = GetReaderEnumForParam("DRAWING_STATUS"))
             {
                 while (Rdr.Read())
@@ -81,7 +81,7 @@ namespace NormeLin.Base.Param
                     // trimmed, unlike in GetEnumForParam.
                     if (System.Convert.ToInt32(Rdr["WEBENUM_VALUE"]) != 70)
                     {
-                        result.Add(new Core.Base.Collections.DrawingStatusType(System.Convert.ToInt32(Rdr["WEBENUM_VALUE"]), Rdr["RESSOURCE_VALUE"].ToString().Trim()));
+                        result.Add(new ValvoNia.Base.Collections.DrawingStatusType(System.Convert.ToInt32(Rdr["WEBENUM_VALUE"]), Rdr["RESSOURCE_VALUE"].ToString().Trim()));
                     }
                 }
             }

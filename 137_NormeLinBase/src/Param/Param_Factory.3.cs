@@ -1,5 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Base.Class;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using System;
@@ -128,7 +127,7 @@ namespace NormeLin.Base.Param
             Param.Contract = Convert.ToInt32(ValeurParam("CONTRAT", 0)) == 1;
             Param.Surface = Convert.ToInt32(ValeurParam("SURFACE", 1)) == 1;
 
-            Param.Unite = (Enums.Unite)Convert.ToInt32(ValeurParam("UNITE", 1));
+            Param.Unite = (ValvoNia.Base.Enums.Unite)Convert.ToInt32(ValeurParam("UNITE", 1));
 
             // The remoting manager is only loaded in a 64-bit process, and only when the caller
             // asks for it; Param.Unite must already be read because it is pushed to the remote
@@ -150,7 +149,7 @@ namespace NormeLin.Base.Param
             Param.TreatmentStrict = Convert.ToInt32(ValeurParam("RIGUEUR_TRAITEMENT", 0)) == 1;
             Param.ProductStrict = Convert.ToInt32(ValeurParam("RIGUEUR_PRODUIT", 0)) == 1;
             Param.MaterialStrict = Convert.ToInt32(ValeurParam("RIGUEUR_MATERIAUX", 0)) == 1;
-            Param.MainLanguage = ValeurParam("LANGUE", 0).ToEnumType<Enums.Langue>();
+            Param.MainLanguage = ValeurParam("LANGUE", 0).ToEnumType<ValvoNia.Base.Enums.Langue>();
             Param.BackendServiceFolder = ValeurParam("BACKEND_SERVICE_FOLDER", string.Empty).ToString().Trim().AddSlashToDirectory();
             Param.ImportRecalc3D = Convert.ToInt32(ValeurParam("RECALC_3D", 0)) == 1;
             Param.UnitRnd = Convert.ToInt32(ValeurParam("UNITE_ARRONDI", 0));
@@ -189,7 +188,7 @@ namespace NormeLin.Base.Param
                 object oValue = ValeurParam(0, "NOMAPPLI_DEBIT", null, null, null);
                 string sValue = oValue?.ToStringValue(null) ?? string.Empty;
                 if (string.IsNullOrWhiteSpace(sValue))
-                    Param.PlateNestingAppName = string.Format("ActcutCore.{0}", Enums.ActcutVersion.V10000);
+                    Param.PlateNestingAppName = string.Format("ActcutCore.{0}", ValvoNia.Base.Enums.ActcutVersion.V10000);
             }
             Param.IgnoreConsolid = Convert.ToInt32(ValeurParam("PARAM_IGNORECONSOLID", 0)) == 1;
 
@@ -197,7 +196,7 @@ namespace NormeLin.Base.Param
 
             // The default of -1 lets an unset archive folder setting be told apart from an
             // explicit 0.
-            Param.ArcManagement = (Enums.ArchiveManagement)Convert.ToInt32(ValeurParam("DOSSIER_ARCHIVE", -1));
+            Param.ArcManagement = (ValvoNia.Base.Enums.ArchiveManagement)Convert.ToInt32(ValeurParam("DOSSIER_ARCHIVE", -1));
 
             Param.SupervisorAutoRefresh = Convert.ToInt32(ValeurParam("REFRESH_STATUS", 0)) == 1;
 
@@ -226,7 +225,7 @@ namespace NormeLin.Base.Param
 
             Param.SubContractingFolderExport = ValeurParam("SUB_CONTRACTING_FOLDER_EXPORT", string.Empty).ToString().Trim().AddSlashToDirectory();
 
-            Param.MoodStatus = (Enums.MoodStatus)Convert.ToInt32(ValeurParam("BHV_STATUT", 0));
+            Param.MoodStatus = (ValvoNia.Base.Enums.MoodStatus)Convert.ToInt32(ValeurParam("BHV_STATUT", 0));
 
             Param.FeedbackMaxBloc = Convert.ToInt32(ValeurParam("FEEDBACK_MAX_BLOC", 100));
 
@@ -235,9 +234,9 @@ namespace NormeLin.Base.Param
             Param.TestEnv = Convert.ToInt32(ValeurParam("TEST_ENV", 0)) == 1;
 
             Param.DefaultValuationProfileUnit = Convert.ToInt32(ValeurParam("DEFAULT_PROFILE_VALUATION", 0));
-            Param.DefaultStockUnit = (Enums.Unite)Convert.ToInt32(ValeurParam("DEFAULT_STOCK_UNIT", 0));
+            Param.DefaultStockUnit = (ValvoNia.Base.Enums.Unite)Convert.ToInt32(ValeurParam("DEFAULT_STOCK_UNIT", 0));
 
-            Param.FeedbackBarWeight = (Enums.BarWeight)Convert.ToInt32(ValeurParam("FEEDBACK_BAR_WEIGHT", 0));
+            Param.FeedbackBarWeight = (ValvoNia.Base.Enums.BarWeight)Convert.ToInt32(ValeurParam("FEEDBACK_BAR_WEIGHT", 0));
         }
     }
 }

@@ -27,103 +27,103 @@ public static partial class Param_Factory
 			bool allSectionNesting = VelviLor.Manager.HaveAutorisation(Features.AllSectionNesting);
 
 			iniFile.SetString(ed.azm(193808), ed.azm(196233), language.ToString());
-			iniFile.SetString(ed.azm(193808), ed.azm(193201), Core.Base.Param.sBaseFolder);
+			iniFile.SetString(ed.azm(193808), ed.azm(193201), ValvoNia.Base.Param.sBaseFolder);
 			iniFile.SetString(ed.azm(193808), ed.azm(196317), ValeurParam(ed.azm(196261), 0).ToString().Trim());
-			iniFile.SetString(ed.azm(193808), ed.azm(193270), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.Unite)));
-			iniFile.SetString(ed.azm(193808), ed.azm(196290), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.UniteDefaut)));
-			iniFile.SetString(ed.azm(193276), ed.azm(196302), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.BackWeb)));
-			iniFile.SetString(ed.azm(193276), ed.azm(196310), string.Format(ed.azm(193272), Core.Base.Param.GaugeLine));
-			iniFile.SetString(ed.azm(193276), ed.azm(193217), string.Format(ed.azm(193272), Core.Base.Param.DefaultMarkingHeight));
-			iniFile.SetString(ed.azm(193276), ed.azm(193441), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.PreviewEyeshot2D)));
-			iniFile.SetString(ed.azm(193276), ed.azm(196269), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.MacroTelsazo)));
+			iniFile.SetString(ed.azm(193808), ed.azm(193270), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.Unite)));
+			iniFile.SetString(ed.azm(193808), ed.azm(196290), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.UniteDefaut)));
+			iniFile.SetString(ed.azm(193276), ed.azm(196302), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.BackWeb)));
+			iniFile.SetString(ed.azm(193276), ed.azm(196310), string.Format(ed.azm(193272), ValvoNia.Base.Param.GaugeLine));
+			iniFile.SetString(ed.azm(193276), ed.azm(193217), string.Format(ed.azm(193272), ValvoNia.Base.Param.DefaultMarkingHeight));
+			iniFile.SetString(ed.azm(193276), ed.azm(193441), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.PreviewEyeshot2D)));
+			iniFile.SetString(ed.azm(193276), ed.azm(196269), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.MacroTelsazo)));
 
 			// Each sub-option is stored as enabled only when its parent options are enabled too,
 			// so a file never records a child flag as 1 under a parent flag of 0.
-			iniFile.SetString(ed.azm(193276), ed.azm(196073), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.MacroTelsazo && Core.Base.Param.MacroFenlavan)));
-			iniFile.SetString(ed.azm(193276), ed.azm(195971), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.MacroTelsazo && Core.Base.Param.MacroRobot)));
+			iniFile.SetString(ed.azm(193276), ed.azm(196073), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.MacroTelsazo && ValvoNia.Base.Param.MacroFenlavan)));
+			iniFile.SetString(ed.azm(193276), ed.azm(195971), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.MacroTelsazo && ValvoNia.Base.Param.MacroRobot)));
 			// The oxy and plasma flags also require the Fenlavan option to be off, so with Fenlavan
 			// on, both are written as 0.
-			iniFile.SetString(ed.azm(193276), ed.azm(195917), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.MacroTelsazo && Core.Base.Param.MacroRobot && !Core.Base.Param.MacroFenlavan && Core.Base.Param.MacroOxy)));
-			iniFile.SetString(ed.azm(193276), ed.azm(195931), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.MacroTelsazo && Core.Base.Param.MacroRobot && !Core.Base.Param.MacroFenlavan && Core.Base.Param.MacroPlasma)));
-			iniFile.SetString(ed.azm(193276), ed.azm(195847), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.MacroTelsazo && Core.Base.Param.MacroMilling)));
-			iniFile.SetString(ed.azm(193276), ed.azm(195319), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.MacroTelsazo && Core.Base.Param.MacroNotch && Core.Base.Param.NotchAngle)));
-			iniFile.SetString(ed.azm(193276), ed.azm(195233), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.MacroTelsazo && Core.Base.Param.MacroNotch && Core.Base.Param.NotchFlat)));
-			iniFile.SetString(ed.azm(193276), ed.azm(195228), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.ContourAnalysis)));
-			iniFile.SetString(ed.azm(193276), ed.azm(195193), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.ContourAnalysis && Core.Base.Param.MacroAnalysis)));
+			iniFile.SetString(ed.azm(193276), ed.azm(195917), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.MacroTelsazo && ValvoNia.Base.Param.MacroRobot && !ValvoNia.Base.Param.MacroFenlavan && ValvoNia.Base.Param.MacroOxy)));
+			iniFile.SetString(ed.azm(193276), ed.azm(195931), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.MacroTelsazo && ValvoNia.Base.Param.MacroRobot && !ValvoNia.Base.Param.MacroFenlavan && ValvoNia.Base.Param.MacroPlasma)));
+			iniFile.SetString(ed.azm(193276), ed.azm(195847), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.MacroTelsazo && ValvoNia.Base.Param.MacroMilling)));
+			iniFile.SetString(ed.azm(193276), ed.azm(195319), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.MacroTelsazo && ValvoNia.Base.Param.MacroNotch && ValvoNia.Base.Param.NotchAngle)));
+			iniFile.SetString(ed.azm(193276), ed.azm(195233), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.MacroTelsazo && ValvoNia.Base.Param.MacroNotch && ValvoNia.Base.Param.NotchFlat)));
+			iniFile.SetString(ed.azm(193276), ed.azm(195228), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.ContourAnalysis)));
+			iniFile.SetString(ed.azm(193276), ed.azm(195193), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.ContourAnalysis && ValvoNia.Base.Param.MacroAnalysis)));
 
-			iniFile.SetString(ed.azm(193276), ed.azm(195148), string.Format(ed.azm(193272), Core.Base.Param.MacroPrecision));
-			iniFile.SetString(ed.azm(193276), ed.azm(194793), string.Format(ed.azm(193272), Core.Base.Param.MacroAngle));
-			iniFile.SetString(ed.azm(193276), ed.azm(195432), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.MacroCoping)));
-			iniFile.SetString(ed.azm(193276), ed.azm(194777), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.MacroCopingType)));
-			iniFile.SetString(ed.azm(193276), ed.azm(194805), string.Format(ed.azm(193272), Core.Base.Param.MacroCopingRadius));
-			iniFile.SetString(ed.azm(193276), ed.azm(195344), string.Format(ed.azm(193272), Core.Base.Param.MacroMillingMaxLength));
-			iniFile.SetString(ed.azm(193276), ed.azm(195461), string.Format(ed.azm(193272), Core.Base.Param.MacroNotchAngleMax));
+			iniFile.SetString(ed.azm(193276), ed.azm(195148), string.Format(ed.azm(193272), ValvoNia.Base.Param.MacroPrecision));
+			iniFile.SetString(ed.azm(193276), ed.azm(194793), string.Format(ed.azm(193272), ValvoNia.Base.Param.MacroAngle));
+			iniFile.SetString(ed.azm(193276), ed.azm(195432), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.MacroCoping)));
+			iniFile.SetString(ed.azm(193276), ed.azm(194777), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.MacroCopingType)));
+			iniFile.SetString(ed.azm(193276), ed.azm(194805), string.Format(ed.azm(193272), ValvoNia.Base.Param.MacroCopingRadius));
+			iniFile.SetString(ed.azm(193276), ed.azm(195344), string.Format(ed.azm(193272), ValvoNia.Base.Param.MacroMillingMaxLength));
+			iniFile.SetString(ed.azm(193276), ed.azm(195461), string.Format(ed.azm(193272), ValvoNia.Base.Param.MacroNotchAngleMax));
 
-			iniFile.SetString(ed.azm(193276), ed.azm(194693), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.ContourAnalysis && Core.Base.Param.MacroAnalysis && Core.Base.Param.MacroSawMachine)));
-			iniFile.SetString(ed.azm(193276), ed.azm(194715), string.Format(ed.azm(193272), Core.Base.Param.MacroSawAngleMax));
-			iniFile.SetString(ed.azm(193276), ed.azm(194628), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.MacroSawOneCut)));
-			iniFile.SetString(ed.azm(193276), ed.azm(194564), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.ContourAnalysis && Core.Base.Param.MacroAnalysis && Core.Base.Param.MacroHaunch)));
-			iniFile.SetString(ed.azm(193276), ed.azm(195048), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.ContourAnalysis && Core.Base.Param.MacroAnalysis && Core.Base.Param.MacroMCut)));
-			iniFile.SetString(ed.azm(193276), ed.azm(195016), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.ContourAnalysis && Core.Base.Param.CutAnalysis)));
-			iniFile.SetString(ed.azm(193276), ed.azm(194823), string.Format(ed.azm(193272), Core.Base.Param.CutAngleMin));
-			iniFile.SetString(ed.azm(193276), ed.azm(132852), string.Format(ed.azm(193272), Core.Base.Param.CutAngleMax));
-			iniFile.SetString(ed.azm(193276), ed.azm(132769), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.ContourAnalysis && Core.Base.Param.CutAnalysis && Core.Base.Param.CutSubstitution)));
-			iniFile.SetString(ed.azm(193276), ed.azm(132743), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.CutPriority)));
-			iniFile.SetString(ed.azm(193276), ed.azm(132690), string.Format(ed.azm(193272), Core.Base.Param.CutPriorityRatio));
-			iniFile.SetString(ed.azm(193276), ed.azm(132641), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.CutRound)));
+			iniFile.SetString(ed.azm(193276), ed.azm(194693), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.ContourAnalysis && ValvoNia.Base.Param.MacroAnalysis && ValvoNia.Base.Param.MacroSawMachine)));
+			iniFile.SetString(ed.azm(193276), ed.azm(194715), string.Format(ed.azm(193272), ValvoNia.Base.Param.MacroSawAngleMax));
+			iniFile.SetString(ed.azm(193276), ed.azm(194628), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.MacroSawOneCut)));
+			iniFile.SetString(ed.azm(193276), ed.azm(194564), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.ContourAnalysis && ValvoNia.Base.Param.MacroAnalysis && ValvoNia.Base.Param.MacroHaunch)));
+			iniFile.SetString(ed.azm(193276), ed.azm(195048), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.ContourAnalysis && ValvoNia.Base.Param.MacroAnalysis && ValvoNia.Base.Param.MacroMCut)));
+			iniFile.SetString(ed.azm(193276), ed.azm(195016), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.ContourAnalysis && ValvoNia.Base.Param.CutAnalysis)));
+			iniFile.SetString(ed.azm(193276), ed.azm(194823), string.Format(ed.azm(193272), ValvoNia.Base.Param.CutAngleMin));
+			iniFile.SetString(ed.azm(193276), ed.azm(132852), string.Format(ed.azm(193272), ValvoNia.Base.Param.CutAngleMax));
+			iniFile.SetString(ed.azm(193276), ed.azm(132769), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.ContourAnalysis && ValvoNia.Base.Param.CutAnalysis && ValvoNia.Base.Param.CutSubstitution)));
+			iniFile.SetString(ed.azm(193276), ed.azm(132743), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.CutPriority)));
+			iniFile.SetString(ed.azm(193276), ed.azm(132690), string.Format(ed.azm(193272), ValvoNia.Base.Param.CutPriorityRatio));
+			iniFile.SetString(ed.azm(193276), ed.azm(132641), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.CutRound)));
 			// When contour analysis is off, the stored value is always HighestLength, whatever
 			// Leadcut currently holds.
-			iniFile.SetString(ed.azm(193276), ed.azm(132630), string.Format(ed.azm(193272), Core.Base.Param.ContourAnalysis ? Convert.ToInt32(Core.Base.Param.Leadcut) : Convert.ToInt32((Core.Base.Enums.Leadcut)Enum.ToObject(typeof(Core.Base.Enums.Leadcut), Core.Base.Enums.Leadcut.HighestLength))));
+			iniFile.SetString(ed.azm(193276), ed.azm(132630), string.Format(ed.azm(193272), ValvoNia.Base.Param.ContourAnalysis ? Convert.ToInt32(ValvoNia.Base.Param.Leadcut) : Convert.ToInt32((ValvoNia.Base.Enums.Leadcut)Enum.ToObject(typeof(ValvoNia.Base.Enums.Leadcut), ValvoNia.Base.Enums.Leadcut.HighestLength))));
 
-			iniFile.SetString(ed.azm(193276), ed.azm(134031), string.Format(ed.azm(193272), Core.Base.Param.LeadcutPrecision));
-			iniFile.SetString(ed.azm(193276), ed.azm(134093), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.ConvertHolesCutting)));
-			iniFile.SetString(ed.azm(193276), ed.azm(133942), string.Format(ed.azm(193272), Core.Base.Param.CuttingMinDiameter));
-			iniFile.SetString(ed.azm(193276), ed.azm(133923), string.Format(ed.azm(193272), Core.Base.Param.CuttingMinLength));
-			iniFile.SetString(ed.azm(193276), ed.azm(134045), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.Unpolygonize)));
-			iniFile.SetString(ed.azm(193276), ed.azm(133899), string.Format(ed.azm(193272), Core.Base.Param.UnpolygonizeArcChordal));
-			iniFile.SetString(ed.azm(193276), ed.azm(133998), string.Format(ed.azm(193272), Core.Base.Param.UnpolygonizeCurvePrecision));
+			iniFile.SetString(ed.azm(193276), ed.azm(134031), string.Format(ed.azm(193272), ValvoNia.Base.Param.LeadcutPrecision));
+			iniFile.SetString(ed.azm(193276), ed.azm(134093), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.ConvertHolesCutting)));
+			iniFile.SetString(ed.azm(193276), ed.azm(133942), string.Format(ed.azm(193272), ValvoNia.Base.Param.CuttingMinDiameter));
+			iniFile.SetString(ed.azm(193276), ed.azm(133923), string.Format(ed.azm(193272), ValvoNia.Base.Param.CuttingMinLength));
+			iniFile.SetString(ed.azm(193276), ed.azm(134045), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.Unpolygonize)));
+			iniFile.SetString(ed.azm(193276), ed.azm(133899), string.Format(ed.azm(193272), ValvoNia.Base.Param.UnpolygonizeArcChordal));
+			iniFile.SetString(ed.azm(193276), ed.azm(133998), string.Format(ed.azm(193272), ValvoNia.Base.Param.UnpolygonizeCurvePrecision));
 			iniFile.SetString(ed.azm(193276), ed.azm(133056), ValeurParam(ed.azm(133084), 45).ToString().Trim());
 			iniFile.SetString(ed.azm(193276), ed.azm(133963), string.Format(ed.azm(193272), Convert.ToInt32(allSectionNesting)));
 
 			// Each prefix is written only when set; a null prefix leaves the value already in the
 			// file untouched instead of clearing it.
-			if (Core.Base.Param.GussetPrefixMetric != null)
+			if (ValvoNia.Base.Param.GussetPrefixMetric != null)
 			{
-				iniFile.SetString(ed.azm(193276), ed.azm(133361), Core.Base.Param.GussetPrefixMetric.ToString());
+				iniFile.SetString(ed.azm(193276), ed.azm(133361), ValvoNia.Base.Param.GussetPrefixMetric.ToString());
 			}
-			if (Core.Base.Param.GussetPrefixImperial != null)
+			if (ValvoNia.Base.Param.GussetPrefixImperial != null)
 			{
-				iniFile.SetString(ed.azm(193276), ed.azm(133291), Core.Base.Param.GussetPrefixImperial.ToString());
+				iniFile.SetString(ed.azm(193276), ed.azm(133291), ValvoNia.Base.Param.GussetPrefixImperial.ToString());
 			}
-			if (Core.Base.Param.RectangularTubesPrefix != null)
+			if (ValvoNia.Base.Param.RectangularTubesPrefix != null)
 			{
-				iniFile.SetString(ed.azm(193276), ed.azm(136755), Core.Base.Param.RectangularTubesPrefix.ToString());
+				iniFile.SetString(ed.azm(193276), ed.azm(136755), ValvoNia.Base.Param.RectangularTubesPrefix.ToString());
 			}
-			if (Core.Base.Param.SquareTubesPrefix != null)
+			if (ValvoNia.Base.Param.SquareTubesPrefix != null)
 			{
-				iniFile.SetString(ed.azm(193276), ed.azm(136712), Core.Base.Param.SquareTubesPrefix.ToString());
+				iniFile.SetString(ed.azm(193276), ed.azm(136712), ValvoNia.Base.Param.SquareTubesPrefix.ToString());
 			}
-			if (Core.Base.Param.RoundTubesPrefix != null)
+			if (ValvoNia.Base.Param.RoundTubesPrefix != null)
 			{
-				iniFile.SetString(ed.azm(193276), ed.azm(136732), Core.Base.Param.RoundTubesPrefix.ToString());
+				iniFile.SetString(ed.azm(193276), ed.azm(136732), ValvoNia.Base.Param.RoundTubesPrefix.ToString());
 			}
-			if (Core.Base.Param.CheckerPlatePrefixMetric != null)
+			if (ValvoNia.Base.Param.CheckerPlatePrefixMetric != null)
 			{
-				iniFile.SetString(ed.azm(193276), ed.azm(136013), Core.Base.Param.CheckerPlatePrefixMetric.ToString());
+				iniFile.SetString(ed.azm(193276), ed.azm(136013), ValvoNia.Base.Param.CheckerPlatePrefixMetric.ToString());
 			}
-			if (Core.Base.Param.CheckerPlatePrefixImperial != null)
+			if (ValvoNia.Base.Param.CheckerPlatePrefixImperial != null)
 			{
-				iniFile.SetString(ed.azm(193276), ed.azm(135993), Core.Base.Param.CheckerPlatePrefixImperial.ToString());
+				iniFile.SetString(ed.azm(193276), ed.azm(135993), ValvoNia.Base.Param.CheckerPlatePrefixImperial.ToString());
 			}
-			if (Core.Base.Param.GratingPrefixMetric != null)
+			if (ValvoNia.Base.Param.GratingPrefixMetric != null)
 			{
-				iniFile.SetString(ed.azm(193276), ed.azm(135965), Core.Base.Param.GratingPrefixMetric.ToString());
+				iniFile.SetString(ed.azm(193276), ed.azm(135965), ValvoNia.Base.Param.GratingPrefixMetric.ToString());
 			}
-			if (Core.Base.Param.GratingPrefixImperial != null)
+			if (ValvoNia.Base.Param.GratingPrefixImperial != null)
 			{
-				iniFile.SetString(ed.azm(193276), ed.azm(135412), Core.Base.Param.GratingPrefixImperial.ToString());
+				iniFile.SetString(ed.azm(193276), ed.azm(135412), ValvoNia.Base.Param.GratingPrefixImperial.ToString());
 			}
-			iniFile.SetString(ed.azm(193276), ed.azm(135381), string.Format(ed.azm(193272), Convert.ToInt32(Core.Base.Param.CounterboreProcess)));
+			iniFile.SetString(ed.azm(193276), ed.azm(135381), string.Format(ed.azm(193272), Convert.ToInt32(ValvoNia.Base.Param.CounterboreProcess)));
 
 			// The defaults below are written only when a section is absent or one of its values
 			// equals a fixed marker; otherwise any values already in the file are kept.
@@ -132,8 +132,8 @@ public static partial class Param_Factory
 				iniFile.SetString(ed.azm(137743), ed.azm(141143), ed.azm(141089));
 				// These paths are built from the base folder, so they follow the folder saved
 				// earlier in this method.
-				iniFile.SetString(ed.azm(137743), ed.azm(141110), Path.Combine(Core.Base.Param.sBaseFolder, ed.azm(141057)));
-				iniFile.SetString(ed.azm(137743), ed.azm(140534), Path.Combine(Core.Base.Param.sBaseFolder, ed.azm(140483)));
+				iniFile.SetString(ed.azm(137743), ed.azm(141110), Path.Combine(ValvoNia.Base.Param.sBaseFolder, ed.azm(141057)));
+				iniFile.SetString(ed.azm(137743), ed.azm(140534), Path.Combine(ValvoNia.Base.Param.sBaseFolder, ed.azm(140483)));
 				iniFile.SetString(ed.azm(137743), ed.azm(140418), ed.azm(140421));
 			}
 			// Nothing reaches the disk until this call, so an exception in any step above discards
@@ -151,20 +151,20 @@ public static partial class Param_Factory
 			string databaseName = Variables.RootParameters.DatabaseName;
 			// When the shared base folder does not exist, nothing is written to the shared file
 			// and the call returns silently.
-			if (!Directory.Exists(Core.Base.Param.sBaseFolder))
+			if (!System.IO.Directory.Exists(ValvoNia.Base.Param.sBaseFolder))
 				return;
 			// Each call writes its key to the file on its own, so a failure partway through leaves
 			// the earlier keys already saved.
 			ValvoNia.Base.Ini.IniHelper.WritePrivateProfileString(ed.azm(144744), ed.azm(144714), Variables.ServerKey, Variables.BaseIniFile);
 			ValvoNia.Base.Ini.IniHelper.WritePrivateProfileString(ed.azm(144744), ed.azm(143908), ValeurParam(ed.azm(143916), 0).ToString().Trim(), Variables.BaseIniFile);
-			ValvoNia.Base.Ini.IniHelper.WritePrivateProfileString(ed.azm(144744), ed.azm(143993), string.Format(ed.azm(143989), Convert.ToInt32(Core.Base.Param.Unite)), Variables.BaseIniFile);
-			ValvoNia.Base.Ini.IniHelper.WritePrivateProfileString(ed.azm(144744), ed.azm(143977), string.Format(ed.azm(143989), Convert.ToInt32(Core.Base.Param.UniteDefaut)), Variables.BaseIniFile);
+			ValvoNia.Base.Ini.IniHelper.WritePrivateProfileString(ed.azm(144744), ed.azm(143993), string.Format(ed.azm(143989), Convert.ToInt32(ValvoNia.Base.Param.Unite)), Variables.BaseIniFile);
+			ValvoNia.Base.Ini.IniHelper.WritePrivateProfileString(ed.azm(144744), ed.azm(143977), string.Format(ed.azm(143989), Convert.ToInt32(ValvoNia.Base.Param.UniteDefaut)), Variables.BaseIniFile);
 			ValvoNia.Base.Ini.IniHelper.WritePrivateProfileString(ed.azm(144026), ed.azm(143965), serverName, Variables.BaseIniFile);
 			ValvoNia.Base.Ini.IniHelper.WritePrivateProfileString(ed.azm(144026), ed.azm(143924), databaseName, Variables.BaseIniFile);
 			ValvoNia.Base.Ini.IniHelper.WritePrivateProfileString(ed.azm(144026), ed.azm(144030), Variables.RootParameters.UserName, Variables.BaseIniFile);
 			// The password is written to the file exactly as it is held in memory.
 			ValvoNia.Base.Ini.IniHelper.WritePrivateProfileString(ed.azm(144026), ed.azm(143968), Variables.RootParameters.UserPassword, Variables.BaseIniFile);
-			ValvoNia.Base.Ini.IniHelper.WritePrivateProfileString(ed.azm(144026), ed.azm(143929), Core.Base.CurrentCompany.ID.ToString().Trim(), Variables.BaseIniFile);
+			ValvoNia.Base.Ini.IniHelper.WritePrivateProfileString(ed.azm(144026), ed.azm(143929), ValvoNia.Base.CurrentCompany.ID.ToString().Trim(), Variables.BaseIniFile);
 		}
 
 		/// <summary>
@@ -182,7 +182,7 @@ public static partial class Param_Factory
 		/// </summary>
 		public static void Save(Param_Table tblParam)
 		{
-			ConnexionManager.PlmMain.SaveTable(Param.Param_Factory.oi, tblParam);
+			ConnexionManager.PlmMain.SaveTable(Param.Param_Factory._adapter, tblParam);
 		}
 
 		/// <summary>

@@ -4,14 +4,13 @@ namespace NormeLin.Base.Param {
 	using System.Data;
 	using System.Data.Common;
 	using System.Linq;
-	using NormeLin.Model;
 	using NormeLin.Base;
 
 	/// <summary>
 	/// Static query helpers over the parameter views; every call overwrites the shared _adapter, so
 	/// it holds only the adapter of the last query.
 	/// </summary>
-	public static class Param_Factory {
+	public static partial class Param_Factory {
 		static DbDataAdapter _adapter = null;
 
 		#region 1. New lib

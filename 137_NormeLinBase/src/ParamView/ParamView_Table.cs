@@ -6,7 +6,7 @@ using System.Data;
 
 namespace NormeLin.Base.ParamView;
 
-public class ParamView_Table : Core.Base.Collections.SortableBindingList<ParamView_Row>
+public class ParamView_Table : ValvoNia.Base.Collections.SortableBindingList<ParamView_Row>
 {
     #region Field
 

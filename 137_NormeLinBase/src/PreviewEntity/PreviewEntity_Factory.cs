@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using NormeLin.Base.Edition;
 using NormeLin.Base.Messagerie;
 
 namespace NormeLin.Base.PreviewEntity;

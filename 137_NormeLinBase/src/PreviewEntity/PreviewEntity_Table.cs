@@ -1,4 +1,3 @@
-using NormeLin.Base.Model;
 using ZalneBex.Enums;
 using NormeLin.Base.Filter;
 

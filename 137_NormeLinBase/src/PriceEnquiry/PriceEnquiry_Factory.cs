@@ -1,6 +1,4 @@
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Sgbd.Enum;
-using ValvoNia.Base.Sgbd.Filter;
 using ValvoNia.Cad;
 using ValvoNia.Single;
 using NormeLin.Base.Filter;
@@ -35,7 +33,7 @@ namespace NormeLin.Base.PriceEnquiry
         public static PriceEnquiry_Table GetAll(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return new PriceEnquiry_Table(cnxObject.GetSPAll("PriceEnquiry_GetAll", out _da));
+            return new PriceEnquiry_Table(cnxObject.GetSPAll("PriceEnquiry_GetAll", ref _da));
         }
         #endregion
 
@@ -43,7 +41,7 @@ namespace NormeLin.Base.PriceEnquiry
         public static PriceEnquiry_Table GetById(int idPriceEnquiry, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return new PriceEnquiry_Table(cnxObject.GetSPById("PriceEnquiry_GetById", FilterPriceEnquiry.idPriceEnquiry, idPriceEnquiry, out _da));
+            return new PriceEnquiry_Table(cnxObject.GetSPById("PriceEnquiry_GetById", FilterPriceEnquiry.idPriceEnquiry, idPriceEnquiry, ref _da));
         }
         #endregion
 
@@ -51,7 +49,7 @@ namespace NormeLin.Base.PriceEnquiry
         public static PriceEnquiry_Table GetEmptyTable(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return new PriceEnquiry_Table(cnxObject.GetEmptyDataTable("PriceEnquiry_GetEmptyTable", out _da));
+            return new PriceEnquiry_Table(cnxObject.GetEmptyDataTable("PriceEnquiry_GetEmptyTable", ref _da));
         }
         #endregion
 
@@ -64,8 +62,8 @@ namespace NormeLin.Base.PriceEnquiry
         /// <param name="projectId">Filtre des demandes de prix par identifiant du projet</param>
         /// <returns>Table des demandes de prix</returns>
         public static PriceEnquiry_Table GetPriceEnquiries(
-            int companyId = -1, int contractId = -1, int projectId = -1, PriceEnquiryStatusFilter priceEnquiryStatusFilter = PriceEnquiryStatusFilter.NoStatusSelect,
-            PriceEnquiryProductionChangeFilter priceEnquiryProductionChangeFilter = PriceEnquiryProductionChangeFilter.NoProductionChangeSelect, PriceEnquiryExpandMode priceEnquiryExpandMode = PriceEnquiryExpandMode.None, ConnectionFlavorBase cnxObject = null)
+            int companyId = -1, int contractId = -1, int projectId = -1, PriceEnquiryStatusFilter priceEnquiryStatusFilter = PriceEnquiryStatusFilter.None,
+            PriceEnquiryProductionChangeFilter priceEnquiryProductionChangeFilter = PriceEnquiryProductionChangeFilter.None, PriceEnquiryExpandMode priceEnquiryExpandMode = PriceEnquiryExpandMode.None, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
             SP_DataTable table = null;
@@ -81,7 +79,7 @@ namespace NormeLin.Base.PriceEnquiry
                 cnxObject.AddIntParameter(cmd, FilterPriceEnquiry.IdCompany, companyId);
                 cnxObject.AddIntParameter(cmd, FilterPriceEnquiry.IdContract, contractId);
                 cnxObject.AddIntParameter(cmd, FilterProject.idProject, projectId);
-                _da = cnxObject.GetSPTableEtDataAdapter(cmd, out table);
+                _da = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
                 return new PriceEnquiry_Table(table);
             }
             catch
@@ -121,7 +119,7 @@ namespace NormeLin.Base.PriceEnquiry
                     additionalSqlJoinFragment += "JOIN @IdTab IdTab ON IdTab.ID = dbo.PriceEnquiry.PenId";
                 }
                 string cmdText = SqlQueryExpand(
-                    PriceEnquiryStatusFilter.NoStatusSelect, PriceEnquiryProductionChangeFilter.NoProductionChangeSelect, priceEnquiryExpandMode, null, additionalSqlJoinFragment, additionalSqlWhereCondition);
+                    PriceEnquiryStatusFilter.None, PriceEnquiryProductionChangeFilter.None, priceEnquiryExpandMode, null, additionalSqlJoinFragment, additionalSqlWhereCondition);
                 DbCommand cmd = cnxObject.GetCommand(cmdText);
                 if (oneIdValue != null)
                     cnxObject.AddIntParameter(cmd, FilterPriceEnquiry.idPriceEnquiry, oneIdValue.Value);
@@ -130,7 +128,7 @@ namespace NormeLin.Base.PriceEnquiry
                 else
                     throw new ArgumentOutOfRangeException("Expects a connexion with type SQL-Server");
 
-                _da = cnxObject.GetSPTableEtDataAdapter(sqlCmdExec: cmd, table: out table);
+                _da = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
                 return new PriceEnquiry_Table(table);
             }
             catch
@@ -173,8 +171,8 @@ namespace NormeLin.Base.PriceEnquiry
                     additionalSqlJoinFragment += "JOIN @IdTab IdTab ON IdTab.ID = dbo.PriceEnquiryDetail.PendId";
                 }
 
-                cmdText += SqlQueryExpand(PriceEnquiryStatusFilter.NoStatusSelect,
-                                          PriceEnquiryProductionChangeFilter.NoProductionChangeSelect,
+                cmdText += SqlQueryExpand(PriceEnquiryStatusFilter.None,
+                                          PriceEnquiryProductionChangeFilter.None,
                                           priceEnquiryExpandMode,
                                           additionalSqlJoinFragment: additionalSqlJoinFragment,
                                           additionalSqlWhereCondition: additionalSqlWhereCondition);
@@ -186,7 +184,7 @@ namespace NormeLin.Base.PriceEnquiry
                 else
                     throw new ArgumentOutOfRangeException("Expects a connexion with type SQL-Server");
 
-                _da = cnxObject.GetSPTableEtDataAdapter(sqlCmdExec: cmd, table: out table);
+                _da = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
                 return new PriceEnquiry_Table(table);
             }
             catch
@@ -229,7 +227,7 @@ namespace NormeLin.Base.PriceEnquiry
                     additionalSqlJoinFragment += "JOIN @IdTab IdTab ON IdTab.ID = dbo.PriceEnquiryDetail.PurchaseRequestDetailId";
                 }
 
-                cmdText += SqlQueryExpand(PriceEnquiryStatusFilter.NoStatusSelect, PriceEnquiryProductionChangeFilter.NoProductionChangeSelect,
+                cmdText += SqlQueryExpand(PriceEnquiryStatusFilter.None, PriceEnquiryProductionChangeFilter.None,
                                           priceEnquiryExpandMode,
                                           additionalSqlJoinFragment: additionalSqlJoinFragment,
                                           additionalSqlWhereCondition: additionalSqlWhereCondition);
@@ -241,7 +239,7 @@ namespace NormeLin.Base.PriceEnquiry
                 else
                     throw new ArgumentOutOfRangeException("Expects a connexion with type SQL-Server");
 
-                _da = cnxObject.GetSPTableEtDataAdapter(sqlCmdExec: cmd, table: out table);
+                _da = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
                 return new PriceEnquiry_Table(table);
             }
             catch
@@ -261,13 +259,13 @@ namespace NormeLin.Base.PriceEnquiry
                 // A null or empty number returns null without querying.
                 if (string.IsNullOrEmpty(number)) return null;
                 string additionalSqlWhereCondition = "AND (dbo.PriceEnquiry.PenNumber = @PriceEnquiryNumber)";
-                string cmdText = SqlQueryExpand(PriceEnquiryStatusFilter.NoStatusSelect, PriceEnquiryProductionChangeFilter.NoProductionChangeSelect, priceEnquiryExpandMode, null, null, additionalSqlWhereCondition);
+                string cmdText = SqlQueryExpand(PriceEnquiryStatusFilter.None, PriceEnquiryProductionChangeFilter.None, priceEnquiryExpandMode, null, null, additionalSqlWhereCondition);
                 DbCommand cmd = cnxObject.GetCommand(cmdText);
                 cnxObject.AddStringParameter(cmd, FilterPriceEnquiry.priceEnquiryNumber, number);
                 // The company parameter is added, but the condition built here filters on the
                 // number only.
                 cnxObject.AddIntParameter(cmd, FilterPriceEnquiry.IdCompany, cpyId);
-                _da = cnxObject.GetSPTableEtDataAdapter(cmd, out table);
+                _da = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
                 return new PriceEnquiry_Table(table);
             }
             catch (Exception ex)
@@ -316,7 +314,7 @@ WHERE   PRN.PeId IN (SELECT * FROM @IdTab)
                     // The set is passed to the table parameter as given. No empty-set check is
                     // made here, unlike in GetByIds.
                     connexionMsSql.AddIdListParameter(cmd, penIds, "@IdTab");
-                    _da = cnxObject.GetSPTableEtDataAdapter(cmd, out table);
+                    _da = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
                 }
                 else throw new ArgumentOutOfRangeException("Expects a connexion with type SQL-Server");
                 return new PriceEnquiry_Table(table);
@@ -369,7 +367,7 @@ WHERE   PRN.PeId IN (SELECT * FROM @IdTab)
                 cnxObject.AddIntParameter(cmd, "PriceEnquiryAutoNumber.CpyId", cpyId);
                 // This is a stored procedure call. The two false arguments are passed the same way
                 // in GetPriceEnquiriesChangedByProductionIndicator.
-                _da = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl, false, false);
+                _da = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl, false, false);
                 if (tbl != null && tbl.Rows.Count > 0)
                 {
                     string numSchema = tbl.Rows[0]["PeaNum"].ToStringValue();
@@ -500,7 +498,7 @@ WHERE   PePe.PeId IN (SELECT * FROM @IdTab)
                 DbCommand cmd = cnxObject.GetCommand(cmdText);
                 cnxObject.AddIntParameter(cmd, "IsPriceCallTrue", 1);
                 if (companyId > 0) cnxObject.AddIntParameter(cmd, "CpyId", companyId);
-                _da = cnxObject.GetSPTableEtDataAdapter(cmd, out table, false, false);
+                _da = cnxObject.GetSPTableEtDataAdapter(cmd, ref table, false, false);
                 // The column alias chosen above is reused here to read the count back.
                 if (table != null && table.Rows.Count > 0) result = table.Rows[0][countColumnName].ToInt32();
             }
@@ -585,17 +583,17 @@ WHERE   PePe.PeId IN (SELECT * FROM @IdTab)
 
             // Status values come from the enum, not from user input, so they are inlined as
             // integers.
-            if (priceEnquiryStatusFilter != PriceEnquiryStatusFilter.NoStatusSelect)
+            if (priceEnquiryStatusFilter != PriceEnquiryStatusFilter.None)
             {
-                List<PriceEnquiryStatusValue> priceEnquiryStatusValues = EnumExtensions.ToPriceEnquiryStatusList(priceEnquiryStatusFilter);
+                List<PriceEnquiryStatusValue> priceEnquiryStatusValues = ZalneBex.Enums.EnumExtensions.ToPriceEnquiryStatusList(priceEnquiryStatusFilter);
                 sqlCmdText += " AND (dbo.PriceEnquiry.PenStatus IN ("
                     + string.Join(", ", priceEnquiryStatusValues.Select(sta => (int)sta))
                     + "))" + Environment.NewLine;
             }
-            if (productionIndicatorFilter != PriceEnquiryProductionChangeFilter.NoProductionChangeSelect)
+            if (productionIndicatorFilter != PriceEnquiryProductionChangeFilter.None)
             {
                 List<PriceEnquiryProductionChange> filterProductionChanges =
-                    EnumExtensions.ToPriceEnquiryProductionChangeList(productionIndicatorFilter);
+                    ZalneBex.Enums.EnumExtensions.ToPriceEnquiryProductionChangeList(productionIndicatorFilter);
                 sqlCmdText += " AND (dbo.PriceEnquiry.PenProductionPriceChange IN ("
                     + string.Join(", ", filterProductionChanges.Select(prd => (int)prd))
                     + "))" + Environment.NewLine;

@@ -9,18 +9,18 @@ namespace NormeLin.Base.PriceEnquiry
    /// </summary>
    public class PriceEnquiry_Row : Row
    {
-      public object PEN_ID { get { return this[PriceEnquiry_Table.Description.PEN_ID]; } set { this[PriceEnquiry_Table.Description.PEN_ID] = value; } }
-      public object CPY_ID { get { return this[PriceEnquiry_Table.Description.CPY_ID]; } set { this[PriceEnquiry_Table.Description.CPY_ID] = value; } }
-      public object COM_ID { get { return this[PriceEnquiry_Table.Description.COM_ID]; } set { this[PriceEnquiry_Table.Description.COM_ID] = value; } }
-      public object CNT_ID { get { return this[PriceEnquiry_Table.Description.CNT_ID]; } set { this[PriceEnquiry_Table.Description.CNT_ID] = value; } }
-      public object PEN_NUMBER { get { return this[PriceEnquiry_Table.Description.PEN_NUMBER]; } set { this[PriceEnquiry_Table.Description.PEN_NUMBER] = value; } }
-      public object PEN_RESPONSE { get { return this[PriceEnquiry_Table.Description.PEN_RESPONSE]; } set { this[PriceEnquiry_Table.Description.PEN_RESPONSE] = value; } }
-      public object PEN_DELIVERY_DATE { get { return this[PriceEnquiry_Table.Description.PEN_DELIVERY_DATE]; } set { this[PriceEnquiry_Table.Description.PEN_DELIVERY_DATE] = value; } }
-      public object PEN_CMT1 { get { return this[PriceEnquiry_Table.Description.PEN_CMT1]; } set { this[PriceEnquiry_Table.Description.PEN_CMT1] = value; } }
-      public object PEN_CMT2 { get { return this[PriceEnquiry_Table.Description.PEN_CMT2]; } set { this[PriceEnquiry_Table.Description.PEN_CMT2] = value; } }
-      public object PEN_CMT3 { get { return this[PriceEnquiry_Table.Description.PEN_CMT3]; } set { this[PriceEnquiry_Table.Description.PEN_CMT3] = value; } }
-      public object PEN_STATUS { get { return this[PriceEnquiry_Table.Description.PEN_STATUS]; } set { this[PriceEnquiry_Table.Description.PEN_STATUS] = value; } }
-      public object PEN_PRD { get { return this[PriceEnquiry_Table.Description.PEN_PRD]; } set { this[PriceEnquiry_Table.Description.PEN_PRD] = value; } }
+      public object PEN_ID { get { return this[PriceEnquiry_Table.Description.Fields.PEN_ID]; } set { this[PriceEnquiry_Table.Description.Fields.PEN_ID] = value; } }
+      public object CPY_ID { get { return this[PriceEnquiry_Table.Description.Fields.CPY_ID]; } set { this[PriceEnquiry_Table.Description.Fields.CPY_ID] = value; } }
+      public object COM_ID { get { return this[PriceEnquiry_Table.Description.Fields.COM_ID]; } set { this[PriceEnquiry_Table.Description.Fields.COM_ID] = value; } }
+      public object CNT_ID { get { return this[PriceEnquiry_Table.Description.Fields.CNT_ID]; } set { this[PriceEnquiry_Table.Description.Fields.CNT_ID] = value; } }
+      public object PEN_NUMBER { get { return this[PriceEnquiry_Table.Description.Fields.PEN_NUMBER]; } set { this[PriceEnquiry_Table.Description.Fields.PEN_NUMBER] = value; } }
+      public object PEN_RESPONSE { get { return this[PriceEnquiry_Table.Description.Fields.PEN_RESPONSE]; } set { this[PriceEnquiry_Table.Description.Fields.PEN_RESPONSE] = value; } }
+      public object PEN_DELIVERY_DATE { get { return this[PriceEnquiry_Table.Description.Fields.PEN_DELIVERY_DATE]; } set { this[PriceEnquiry_Table.Description.Fields.PEN_DELIVERY_DATE] = value; } }
+      public object PEN_CMT1 { get { return this[PriceEnquiry_Table.Description.Fields.PEN_CMT1]; } set { this[PriceEnquiry_Table.Description.Fields.PEN_CMT1] = value; } }
+      public object PEN_CMT2 { get { return this[PriceEnquiry_Table.Description.Fields.PEN_CMT2]; } set { this[PriceEnquiry_Table.Description.Fields.PEN_CMT2] = value; } }
+      public object PEN_CMT3 { get { return this[PriceEnquiry_Table.Description.Fields.PEN_CMT3]; } set { this[PriceEnquiry_Table.Description.Fields.PEN_CMT3] = value; } }
+      public object PEN_STATUS { get { return this[PriceEnquiry_Table.Description.Fields.PEN_STATUS]; } set { this[PriceEnquiry_Table.Description.Fields.PEN_STATUS] = value; } }
+      public object PEN_PRD { get { return this[PriceEnquiry_Table.Description.Fields.PEN_PRD]; } set { this[PriceEnquiry_Table.Description.Fields.PEN_PRD] = value; } }
       
       /// <summary>
       /// Joined columns are only present when the load query brought them in, so each getter tests

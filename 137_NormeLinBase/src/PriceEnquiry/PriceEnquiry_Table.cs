@@ -52,6 +52,8 @@ namespace NormeLin.Base.PriceEnquiry
             #region Membres de Description
 
             public const String Name = "PRICE_ENQUIRY";
+            /// <summary>Flag column telling whether the enquiry has detail lines.</summary>
+            public const String HasDetails = "HasDetails";
             #endregion
             #region Fields
 

@@ -1,6 +1,5 @@
 using System.Data;
 using ValvoNia.Base;
-using Jalvavel.Logic.Objects.PriceEnquiryDetail;
 using ZalneBex.Enums;
 
 namespace NormeLin.Base.PriceEnquiryDetail

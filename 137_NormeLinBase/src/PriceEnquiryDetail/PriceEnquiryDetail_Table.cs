@@ -1,13 +1,10 @@
-using Jalvavel.Fnc;
 using NormeLin.Base.Messagerie;
 using ValvoNia.Base;
-using NormeLin.Base.Services;
 using System.Data;
 using NormeLin.Base.PriceResponse;
 
 namespace NormeLin.Base.PriceEnquiryDetail
 {
-    using NormeLin.Base.Common.Price;
 
     #region V2020-01-24 StPriceRequestResponseV2
 
@@ -45,25 +42,25 @@ namespace NormeLin.Base.PriceEnquiryDetail
 
             base.nomTable = Description.Name;
 
-            base.CreateColumn(PriceEnquiryDetail_Item.PEND_ID.NameSql,
-                                PriceEnquiryDetail_Item.PEND_IDT.NameSql,
-                                PriceEnquiryDetail_Item.PEN_ID.NameSql,
-                                PriceEnquiryDetail_Item.STA_ID.NameSql,
-                                PriceEnquiryDetail_Item.PUD_ID.NameSql,
-                                PriceEnquiryDetail_Item.PEND_QTY.NameSql,
-                                PriceEnquiryDetail_Item.PEND_LENGTH.NameSql,
-                                PriceEnquiryDetail_Item.PEND_WIDTH.NameSql,
-                                PriceEnquiryDetail_Item.PEND_WEIGHT.NameSql,
-                                PriceEnquiryDetail_Item.PEND_CMT.NameSql,
-                                PriceEnquiryDetail_Item.PEND_STATUS.NameSql,
-                                PriceEnquiryDetail_Item.PEND_PRD.NameSql);
+            base.CreateColumn(Description.Fields.PEND_ID,
+                                Description.Fields.PEND_IDT,
+                                Description.Fields.PEN_ID,
+                                Description.Fields.STA_ID,
+                                Description.Fields.PUD_ID,
+                                Description.Fields.PEND_QTY,
+                                Description.Fields.PEND_LENGTH,
+                                Description.Fields.PEND_WIDTH,
+                                Description.Fields.PEND_WEIGHT,
+                                Description.Fields.PEND_CMT,
+                                Description.Fields.PEND_STATUS,
+                                Description.Fields.PEND_PRD);
 
             // Adds the columns shared by every table on top of the specific ones above.
             base.CreateAllStandardColumn();
 
             // PEND_ID is the key used to find and update rows; it must stay among the created
             // columns.
-            sChampId = PriceEnquiryDetail_Item.PEND_ID.NameSql;
+            sChampId = Description.Fields.PEND_ID;
             base.CreateKey(sChampId);
 
         }

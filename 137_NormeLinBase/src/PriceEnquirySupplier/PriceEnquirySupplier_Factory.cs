@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections.Generic;
-using NormeLin.Base.Systeme;
 using System.Linq;
 using System.Data.Common;
 using ValvoNia.Base.Extensions;
@@ -32,7 +31,7 @@ namespace NormeLin.Base.PriceEnquirySupplier
                 cnxObject = ConnexionManager.Default;
 
             // The adapter produced by this load becomes the one that a later Save uses.
-            return new PriceEnquirySupplier_Table(cnxObject.GetSPAll("usp_PriceEnquirySupplier_GetAll", out dbDataAdapterUsed));
+            return new PriceEnquirySupplier_Table(cnxObject.GetSPAll("usp_PriceEnquirySupplier_GetAll", ref dbDataAdapterUsed));
         }
 
         /// <summary>Liste une table vide</summary>
@@ -41,7 +40,7 @@ namespace NormeLin.Base.PriceEnquirySupplier
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
 
-            return new PriceEnquirySupplier_Table(cnxObject.GetEmptyDataTable("usp_PriceEnquirySupplier_GetEmptyTable", out dbDataAdapterUsed));
+            return new PriceEnquirySupplier_Table(cnxObject.GetEmptyDataTable("usp_PriceEnquirySupplier_GetEmptyTable", ref dbDataAdapterUsed));
         }
 
 
@@ -90,7 +89,7 @@ namespace NormeLin.Base.PriceEnquirySupplier
                 cnxObject.AddIntParameter(dbCmd, "@penId", penId);
 
                 // The adapter kept from this query is the one a later Save uses.
-                dbDataAdapterUsed = cnxObject.GetSPTableEtDataAdapter(dbCmd, out dt);
+                dbDataAdapterUsed = cnxObject.GetSPTableEtDataAdapter(dbCmd, ref dt);
 
                 PriceEnquirySupplier_Table = new PriceEnquirySupplier_Table(dt);
             }
@@ -152,7 +151,7 @@ namespace NormeLin.Base.PriceEnquirySupplier
                     }
                     else { throw new ArgumentOutOfRangeException("cnxObject"); }
 
-                    dbDataAdapterUsed = cnxObject.GetSPTableEtDataAdapter(dbCmd, out dt);
+                    dbDataAdapterUsed = cnxObject.GetSPTableEtDataAdapter(dbCmd, ref dt);
 
                     return new PriceEnquirySupplier_Table(dt);
                 }

@@ -69,6 +69,8 @@ namespace NormeLin.Base.PriceEnquirySupplier
                 public const string SUP_ID = "SUP_ID";
                 /// <summary>Référence du fournisseur</summary>
                 public const string PES_REF_SUPPLIER = "PES_REF_SUPPLIER";
+                /// <summary>Nom du fournisseur (present only when the supplier name is loaded)</summary>
+                public const string SUP_NAM = "SUP_NAM";
             }
         }
 

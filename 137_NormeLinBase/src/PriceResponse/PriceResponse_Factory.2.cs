@@ -1,4 +1,3 @@
-using NormeLin.Base.Common.Proces;
 using Jalvavel.Processes;
 using System;
 using System.Collections.Generic;

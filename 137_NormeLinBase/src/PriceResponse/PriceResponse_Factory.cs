@@ -2,9 +2,7 @@
 
 using System;
 using System.Collections.Generic;
-using NormeLin.Base.Systeme;
 using System.Linq;
-using NormeLin.Base.Utils.SettingsUser;
 using System.Data.Common;
 
 #endregion == NameSpaces ==
@@ -16,7 +14,7 @@ namespace NormeLin.Base.PriceResponse
     #region PriceResponse_Factory
 
     /// <summary>Factory des réponses de prix des fournisseurs.</summary>
-    public static class PriceResponse_Factory
+    public static partial class PriceResponse_Factory
     {
         /// <summary>
         /// Shared across all callers, and overwritten by each load. Save writes through the most
@@ -31,7 +29,7 @@ namespace NormeLin.Base.PriceResponse
                 cnxObject = ConnexionManager.Default;
 
             // Replaces the adapter that Save will use next.
-            return new PriceResponse_Table(cnxObject.GetSPAll("usp_PriceResponse_GetAll", out dbDataAdapterUsed));
+            return new PriceResponse_Table(cnxObject.GetSPAll("usp_PriceResponse_GetAll", ref dbDataAdapterUsed));
         }
 
         /// <summary>Liste une table vide</summary>
@@ -40,7 +38,7 @@ namespace NormeLin.Base.PriceResponse
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
 
-            return new PriceResponse_Table(cnxObject.GetEmptyDataTable("usp_PriceResponse_GetEmptyTable", out dbDataAdapterUsed));
+            return new PriceResponse_Table(cnxObject.GetEmptyDataTable("usp_PriceResponse_GetEmptyTable", ref dbDataAdapterUsed));
         }
 
         /// <summary>Liste les PriceResponses par Id</summary>
@@ -72,7 +70,7 @@ namespace NormeLin.Base.PriceResponse
                     else { throw new ArgumentOutOfRangeException("cnxObject"); }
 
                     // The adapter kept from this query is the one a later Save uses.
-                    dbDataAdapterUsed = cnxObject.GetSPTableEtDataAdapter(dbCmd, out dt);
+                    dbDataAdapterUsed = cnxObject.GetSPTableEtDataAdapter(dbCmd, ref dt);
 
                     return new PriceResponse_Table(dt);
                 }
@@ -103,8 +101,7 @@ namespace NormeLin.Base.PriceResponse
         {
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
-            // This counts PRICE_ENQUIRY_DETAILS, not PRICE_RESPONSE.
-            return cnxObject.GetRowCount("SELECT COUNT(*) FROM PRICE_ENQUIRY_DETAILS");
+            return cnxObject.GetRowCount("SELECT COUNT(*) FROM PRICE_RESPONSE");
         }
 
         /// <summary>Sauvegarde les données</summary>

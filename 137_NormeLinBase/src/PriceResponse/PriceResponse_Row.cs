@@ -1,7 +1,5 @@
 #region NameSpaces
 
-using NormeLin.Base.PurchaseOrder;
-using NormeLin.Base.QuarryEquipment;
 using System.Data;
 
 #endregion == NameSpaces ==

@@ -37,12 +37,12 @@ namespace NormeLin.Base.Product
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
 
-            return new Product_Table(cnxObject.GetSPAll("p_PRODUCT_SelectAll", out dataAdapter));
+            return new Product_Table(cnxObject.GetSPAll("p_PRODUCT_SelectAll", ref dataAdapter));
         }
 
         public static Product_Table GetAllWithAdditionalFields()
         {
-            return new Product_Table(ConnexionManager.PlmMain.GetSP(out dataAdapter, SD.AdditionalInformation(ConnexionManager.PlmMain) + " ORDER BY PRD_ID"));
+            return new Product_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, SD.AdditionalInformation(ConnexionManager.PlmMain) + " ORDER BY PRD_ID"));
         }
 
         public static Product_Table GetById(int iIdProduct, ConnectionFlavorBase cnxObject = null)
@@ -50,7 +50,7 @@ namespace NormeLin.Base.Product
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
 
-            return new Product_Table(cnxObject.GetSPById("p_PRODUCT_SelectById", "@p_PRD_ID", iIdProduct, out dataAdapter));
+            return new Product_Table(cnxObject.GetSPById("p_PRODUCT_SelectById", "@p_PRD_ID", iIdProduct, ref dataAdapter));
         }
 
         public static Product_Table GetByIds(HashSet<int> productIds, ConnectionFlavorBase cnxObject = null)
@@ -63,12 +63,12 @@ namespace NormeLin.Base.Product
             if (!(cnxObject is ConnectionMsSqlBase connection))
                 throw new ArgumentOutOfRangeException();
 
-            return new Product_Table(connection.GetSPByIds("p_PRODUCT_SelectByIds", "@p_IdList", productIds, out dataAdapter));
+            return new Product_Table(connection.GetSPByIds("p_PRODUCT_SelectByIds", "@p_IdList", productIds, ref dataAdapter));
         }
 
         public static Product_Table GetByIdFunctFam(int idFunctFam)
         {
-            return new Product_Table(ConnexionManager.PlmMain.GetSP(out dataAdapter, "p_PRODUCT_SelectByFuctFam", new object[]
+            return new Product_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, "p_PRODUCT_SelectByFuctFam", new object[]
             {
                 "@idFamFunct",
                 idFunctFam
@@ -98,11 +98,11 @@ namespace NormeLin.Base.Product
             if(idLocation is object)
             {
                 query += " AND LOCATION.LOC_ID = @idLocation";
-                return new Product_Table(ConnexionManager.PlmMain.GetSP(out dataAdapter, query, new object[] { "@idStorage", idStorage, "@idLocation", idLocation.Value }));
+                return new Product_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, query, new object[] { "@idStorage", idStorage, "@idLocation", idLocation.Value }));
             }
             else
 			{
-                return new Product_Table(ConnexionManager.PlmMain.GetSP(out dataAdapter, query, new object[] { "@idStorage", idStorage }));
+                return new Product_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, query, new object[] { "@idStorage", idStorage }));
 			}
         }
 
@@ -115,7 +115,7 @@ namespace NormeLin.Base.Product
             // supplied differs: @idBook_Prj here, @idBook_Cont in GetByContractBooking.
             string query = $"{Product_SD.Query_ByProjectAndContractBooking()}";
 
-            return new Product_Table(ConnexionManager.PlmMain.GetSP(out dataAdapter, query, new object[] { "@idBook_Prj", idProject }));
+            return new Product_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, query, new object[] { "@idBook_Prj", idProject }));
         }
 
         /// <summary>Obtien le produit en fonction du contract spécifié
@@ -125,7 +125,7 @@ namespace NormeLin.Base.Product
         {
             string query = $"{Product_SD.Query_ByProjectAndContractBooking()}";
 
-            return new Product_Table(ConnexionManager.PlmMain.GetSP(out dataAdapter, query, new object[] { "@idBook_Cont", idContract }));
+            return new Product_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, query, new object[] { "@idBook_Cont", idContract }));
         }
 
         public static Product_Table GetByPRD_NAME(string PRD_NAME)
@@ -141,9 +141,9 @@ namespace NormeLin.Base.Product
 
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "@p_PRD_NAME", DbType.String, PRD_NAME);
 
-                SP_DataTable roleTable;
+                SP_DataTable roleTable = null;
 
-                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out roleTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref roleTable);
 
                 return new Product_Table(roleTable);
             }
@@ -170,9 +170,9 @@ namespace NormeLin.Base.Product
                 sqlQuery += $"{SD.QuerryStockProducts_Having()}{Environment.NewLine}";
 
                 DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(sqlQuery);
-                SP_DataTable roleTable;
+                SP_DataTable roleTable = null;
 
-                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out roleTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref roleTable);
 
                 return new Product_Table(roleTable);
             }
@@ -184,7 +184,7 @@ namespace NormeLin.Base.Product
 
         public static Product_Table GetNameAndIdForAll()
         {
-            return new Product_Table(ConnexionManager.PlmMain.GetSP(out dataAdapter, GetRequestNameAndId()));
+            return new Product_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, GetRequestNameAndId()));
         }
 
         public static Product_Table GetByPceIdList(IEnumerable<int> pceIds, ConnectionMsSql connection = null)
@@ -200,7 +200,7 @@ namespace NormeLin.Base.Product
             // gives a query that matches no parts.
             connection.AddIntListParameter(command, "@pceId", pceIds);
             
-            dataAdapter = connection.GetSPTableEtDataAdapter(command, out table);
+            dataAdapter = connection.GetSPTableEtDataAdapter(command, ref table);
 
             return new Product_Table(table);
         }
@@ -219,7 +219,7 @@ namespace NormeLin.Base.Product
 
             connection.AddIntParameter(command, "@prd_Id", prdId);
 
-            dataAdapter = connection.GetSPTableEtDataAdapter(command, out table);
+            dataAdapter = connection.GetSPTableEtDataAdapter(command, ref table);
 
             return new Product_Table(table);
         }
@@ -260,7 +260,7 @@ namespace NormeLin.Base.Product
                 cnxObject = ConnexionManager.PlmMain;
 
             return new Product_Table(cnxObject.GetSP(
-                out dataAdapter,
+                ref dataAdapter,
                 $"{SD.AdditionalInformation(cnxObject)} " +
                 $"WHERE PRODUCT.PRD_ID = @prdId",
                 new object[]{"@prdId", idProduct}));
@@ -282,7 +282,7 @@ namespace NormeLin.Base.Product
             else
                 throw new ArgumentOutOfRangeException();
 
-            dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out table);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, ref table);
 
             return new Product_Table(table);
         }
@@ -453,7 +453,7 @@ namespace NormeLin.Base.Product
                 // The script returns no result set of its own, so reading row 0 for the names and
                 // ids below depends on the command producing one. Any failure here, including an
                 // empty result, leaves success false. The rows already inserted stay in place.
-                ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out reader,false,false);
+                ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref reader,false,false);
 
                 // The three elements are updated in this order, so if a later read fails, the
                 // earlier elements have already been changed in memory even though the method
@@ -543,7 +543,7 @@ namespace NormeLin.Base.Product
             else if (dwgId > 0)
                 connectionFlavorBase.AddIntParameter(cmd, "@dwg_id", dwgId);
 
-            connectionFlavorBase.GetSPTableEtDataAdapter(cmd, out table, false);
+            connectionFlavorBase.GetSPTableEtDataAdapter(cmd, ref table, false);
             // CisCode becomes the primary key, so the query must return that column and values in
             // it must not repeat, or this assignment throws.
             table.PrimaryKey=new[] { table.Columns["CisCode"] };

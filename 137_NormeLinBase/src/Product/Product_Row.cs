@@ -4,7 +4,6 @@ using System.Diagnostics;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.Discipline;
 using Jalvavel.Logic.Objects;
 using ZalneBex.Enums;
 
@@ -163,7 +162,7 @@ namespace NormeLin.Base.Product
             set
             {
                 int UnitId = 0;
-                if (!Factory.Product.Product_Factory.UnitCompatWCat(value.ToString(), UNI_ID.ToInt32(0), ref UnitId))
+                if (!Product_Factory.UnitCompatWCat(value.ToString(), UNI_ID.ToInt32(0), ref UnitId))
                     this["UNI_ID"] = UnitId;
                 this["UNI_CAT"] = value;
             }
@@ -181,7 +180,7 @@ namespace NormeLin.Base.Product
             // trimmed before comparison, because stored category values may carry padding.
             set
             {
-                string sCategory = Factory.Product.Product_Factory.CatOfUnit(value.ToInt32(0));
+                string sCategory = Product_Factory.CatOfUnit(value.ToInt32(0));
                 if (UNI_CAT.ToString().Trim() != sCategory.Trim())
                     this["UNI_CAT"] = sCategory.Trim();
                 this["UNI_ID"] = value;
@@ -427,9 +426,9 @@ namespace NormeLin.Base.Product
             // Kind is always Catalog in this class, so only ProductCatalogCodeFormat is reached
             // here.
             if (Kind == ProductKind.Profile)
-                return SuggestedCodeTypeString(Param.ProductProgarlaVelFormat, out length);
+                return SuggestedCodeTypeString(ValvoNia.Base.Param.ProductProgarlaVelFormat, out length);
             else
-                return SuggestedCodeTypeString(Param.ProductCatalogCodeFormat, out length);
+                return SuggestedCodeTypeString(ValvoNia.Base.Param.ProductCatalogCodeFormat, out length);
         }
 
         /// <summary>

@@ -241,7 +241,7 @@ namespace NormeLin.Base.Product
                 // A missing TRT_ID must be matched with IS NULL, because "= null" matches no row
                 // in a DataTable filter. String values go through StringToRowFilter so they are
                 // quoted for the filter.
-                string csFilter = "PRD_NAME =" + PRD_NAME.StringToRowFilter() + " AND PRD_CODE =" + PRD_CODE.StringToRowFilter() + " AND PRD_CLA =" + PRD_CLA.StringToRowFilter() + " AND " + (!TRT_ID.HasValue ? "TRT_ID IS NULL" : "TRT_ID = " + TRT_ID) + " AND PRD_NRM = " + PRD_NRM.StringToRowFilter() + " AND " + FFAM_ID + " = " + FAM_ID;
+                string csFilter = "PRD_NAME =" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PRD_NAME) + " AND PRD_CODE =" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PRD_CODE) + " AND PRD_CLA =" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PRD_CLA) + " AND " + (!TRT_ID.HasValue ? "TRT_ID IS NULL" : "TRT_ID = " + TRT_ID) + " AND PRD_NRM = " + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PRD_NRM) + " AND " + FFAM_ID + " = " + FAM_ID;
             DataRow[] rows = SelectDataRows(csFilter);
             if (rows.Length > 0)
             {

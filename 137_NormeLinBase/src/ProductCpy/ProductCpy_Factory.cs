@@ -18,7 +18,7 @@ namespace NormeLin.Base.ProductCpy
         // retourne tous les enregistrements
         public static ProductCpy_Table GetAll()
         {
-            return new ProductCpy_Table(ConnexionManager.PlmMain.GetSPAll("V_PRODUCTCOMPANY", out adapter));
+            return new ProductCpy_Table(ConnexionManager.PlmMain.GetSPAll("V_PRODUCTCOMPANY", ref adapter));
         }
 
         // retourne la requete sql pour obtenir les product de toutes les companies associé a l'id de cpy
@@ -44,14 +44,14 @@ namespace NormeLin.Base.ProductCpy
         public static ProductCpy_Table GetById(int iIdProductCpy)
         {
             // Reads through the stored procedure, with the id bound to its IDPROD parameter.
-            return new ProductCpy_Table(ConnexionManager.PlmMain.GetSPById("SP_V_PRODUCTCPYGETBYID", "IDPROD", iIdProductCpy, out adapter));            
+            return new ProductCpy_Table(ConnexionManager.PlmMain.GetSPById("SP_V_PRODUCTCPYGETBYID", "IDPROD", iIdProductCpy, ref adapter));            
         }
 
         // retourne un enregistrement par son Id
         public static ProductCpy_Table GetForCompany(int iIdCompany)
         {
             // Same procedure pattern, filtered on the company id through IDCPY.
-            return new ProductCpy_Table(ConnexionManager.PlmMain.GetSPById("SP_V_PRODUCTCPYGETBYIDCPY", "IDCPY", iIdCompany, out adapter));
+            return new ProductCpy_Table(ConnexionManager.PlmMain.GetSPById("SP_V_PRODUCTCPYGETBYIDCPY", "IDCPY", iIdCompany, ref adapter));
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace NormeLin.Base.ProductCpy
 
             cmd = ConnexionManager.PlmMain.GetCommand(requete);
             ConnexionManager.PlmMain.AddParameter(cmd, "@IDCPY", DbType.Int32, idCompany);
-            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
             return new ProductCpy_Table(dt);
         }
@@ -92,7 +92,7 @@ namespace NormeLin.Base.ProductCpy
 
             cmd = ConnexionManager.PlmMain.GetCommand(requete);
             ConnexionManager.PlmMain.AddParameter(cmd, "@IDPROD", DbType.Int32, idProdCpy);
-            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
             return new ProductCpy_Table(dt);
         }

@@ -6,7 +6,6 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using VelviLor;
 using ZalneBex.Enums;
-using Jalvavel.Processes.Data;
 using ValvoNia.Base.Controls;
 using NormeLin.Base.ProductDimensionStock;
 using NormeLin.Base.Properties;

@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using System.Data.Common;
 using NormeLin.Base.Properties;
-using NormeLin.Base.WSMessagerie;
 
 namespace NormeLin.Base.ProductDimension
 {

@@ -3,7 +3,6 @@ using System;
 using System.Data.Common;
 using System.ComponentModel;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.WSMessagerie;
 using NormeLin.Base.Properties;
 using NormeLin.Base.Link;
 

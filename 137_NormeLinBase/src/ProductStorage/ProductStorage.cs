@@ -9,7 +9,6 @@ using NormeLin.Base.Filter;
 using NormeLin.Base.Properties;
 using System.Data;
 using NormeLin.Base.Link;
-using NormeLin.Base.WSMessagerie;
 using NormeLin.Base.Inventory;
 using NormeLin.Base.Messagerie;
 

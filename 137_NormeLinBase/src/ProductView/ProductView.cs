@@ -82,7 +82,7 @@ namespace NormeLin.Base.ProductView
 
                 cmd = ConnexionManager.PlmMain.GetCommand(sSql);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@ID", DbType.Int32, (int)iIdProductView);
-                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
                 productCpy_Table = new ProductView_Table(dt);
             }
             catch { productCpy_Table = null; }
@@ -104,7 +104,7 @@ namespace NormeLin.Base.ProductView
                 string sSql = getgSelection(isPlmStock);
 
                 cmd = ConnexionManager.PlmMain.GetCommand(sSql);
-                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
                 productView_Table = new ProductView_Table(dt);
             }
             catch { productView_Table = null; }
@@ -126,7 +126,7 @@ namespace NormeLin.Base.ProductView
                 string sSql = getgSelection(isPlmStock);
 
                 cmd = ConnexionManager.PlmMain.GetCommand(sSql);
-                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
                 productView_Table = new ProductView_Table(dt);
             }
             catch { productView_Table = null; }

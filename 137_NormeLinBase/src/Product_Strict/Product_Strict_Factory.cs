@@ -1,4 +1,3 @@
-using NormeLin.Databases;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -6,15 +6,10 @@ using System.Data.SqlClient;
 using Microsoft.SqlServer.Server;
 using System.Linq;
 using ValvoNia.Base;
-using ValvoNia.Base.BaseClasses;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Single;
-using NormeLin.Base.COR_TREE;
 using NormeLin.Base.Enums;
-using NormeLin.Base.Extension;
-using NormeLin.Base.ProcessProvider;
-using NormeLin.Base.Profile.Extension;
 
 namespace NormeLin.Base.Profile
 {
@@ -58,7 +53,7 @@ namespace NormeLin.Base.Profile
                 sql += "LEFT JOIN PRF_ETP prfEtp ON  prfEtp.PRF_ETP_ID = tab.PRF_ETP_ID" + Environment.NewLine;
                 cmd = cnxObject.GetCommand(sql);
                 cnxObject.AddIntListParameter(cmd, "@ids", prfIds);
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, out Dt);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref Dt);
                 retour = new Profile_Table(Dt);
             }
             catch (Exception ex)
@@ -93,7 +88,7 @@ namespace NormeLin.Base.Profile
                 sql += "LEFT JOIN PRF_MOLD Mold ON tab.PRF_MOLD_ID = Mold.PRF_MOLD_ID" + Environment.NewLine;
                 cmd = cnxObject.GetCommand(sql);
                 cnxObject.AddParameter(cmd, "@PRF_NAM", DbType.String, sPRF_NAM);
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, out Dt);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref Dt);
                 retour = new Profile_Table(Dt);
             }
             catch (Exception ex)
@@ -128,7 +123,7 @@ namespace NormeLin.Base.Profile
                 cnxObject.AddParameter(cmd, "@PRF_NAM_1", DbType.String, sPrefix + "_%");
                 cnxObject.AddParameter(cmd, "@PRF_NAM_2", DbType.String, sPrefix + "(%");
                 cnxObject.AddParameter(cmd, "@PRF_NAM_3", DbType.String, sPrefix);
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, out Dt);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref Dt);
                 retour = new Profile_Table(Dt);
             }
             catch (Exception ex)
@@ -217,7 +212,8 @@ DISTINCT PRF.PRF_ID AS PRF_ID
             // This method always uses the default connection and has no try/catch, so SQL errors
             // reach the caller instead of becoming null.
             DbCommand cmd = ConnexionManager.Default.GetCommand(sql);
-            Profile_Factory.mj = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out var dt);
+            SP_DataTable dt = null;
+            Profile_Factory.mDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Profile_Table(dt);
         }
 
@@ -240,7 +236,7 @@ DISTINCT PRF.PRF_ID AS PRF_ID
                 DbCommand cmd = null;
                 string sql = RequestGetByCategories(categories, true);
                 cmd = cnxObject.GetCommand(sql);
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, out Dt);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref Dt);
                 retour = new Profile_Table(Dt);
             }
             catch (Exception ex)
@@ -310,7 +306,7 @@ DISTINCT PRF.PRF_ID AS PRF_ID
                 cnxObject.AddParameter(cmd, "@prfIdT", DbType.Int32, prfIdT);
                 cnxObject.AddParameter(cmd, "@floatingPointErrorCorrectionBoundary", DbType.Double, boundaryCorrectionForFloatingPointArithmeticErrorsAndRoundingErrors);
 
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, out Dt);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref Dt);
                 retour = new Profile_Table(Dt);
             }
             catch (Exception ex)
@@ -336,7 +332,7 @@ DISTINCT PRF.PRF_ID AS PRF_ID
                 DbCommand cmd = null;
                 string sql = sRequeteProfilNotAuto();
                 cmd = cnxObject.GetCommand(sql);
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, out Dt);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref Dt);
                 retour = new Profile_Table(Dt);
             }
             catch (Exception ex)
@@ -371,7 +367,7 @@ DISTINCT PRF.PRF_ID AS PRF_ID
                 cmd = ConnexionManager.PlmMain.GetCommand(sql);
                 // The records must match the server table type int_table_type.
                 ConnexionManager.PlmMain.AddTableParameter(cmd, "@ids", partList, "int_table_type");
-                mj = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out Dt);
+                mDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref Dt);
                 retour = new Profile_Table(Dt);
             }
             catch (Exception ex)

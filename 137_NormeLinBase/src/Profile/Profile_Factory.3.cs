@@ -35,7 +35,7 @@ namespace NormeLin.Base.Profile
 
                 // The adapter fills dr through the ref argument; Profile_Table is built from that
                 // table, not from the return value.
-                mj = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dr);
+                mDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dr);
 
                 oTable = new Profile_Table(dr);
                 #endregion init
@@ -59,7 +59,7 @@ namespace NormeLin.Base.Profile
                 var sql = GetQueryForAngleProfiles();
 
                 cmd = ConnexionManager.PlmMain.GetCommand(sql);
-                mj = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dr);
+                mDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dr);
 
                 oTable = new Profile_Table(dr);
             }
@@ -83,7 +83,7 @@ namespace NormeLin.Base.Profile
                 string sql = "SELECT * FROM PROFILE WHERE PROFILE.TEX_VIS = 1";
 
                 cmd = cnxObject.GetCommand(sql);
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, ref dr);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dr);
 
                 oTable = new Profile_Table(dr);
             }
@@ -124,7 +124,7 @@ namespace NormeLin.Base.Profile
                 cnxObject.AddParameter(cmd, "@CATEGORIE", DbType.String, categoryName);
                 cnxObject.AddIntParameter(cmd, "@TEX_VIS", visibility);
 
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, ref dr);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dr);
 
                 oTable = new Profile_Table(dr);
             }
@@ -154,7 +154,7 @@ namespace NormeLin.Base.Profile
                 sql += "WHERE PROFILE_UNIT.FK_PRF_ID=PROFILE.ID AND UNIT.ID=FK_UNT_ID AND UNIT.DEFAULT_VALUE=1;";
 
                 cmd = cnxObject.GetCommand(sql);
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, ref dr);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dr);
 
                 oTable = new Profile_Table(dr);
             }
@@ -202,7 +202,7 @@ namespace NormeLin.Base.Profile
 
                 cnxObject.AddIntParameter(cmd, "@ID_APPLICATION", unitId);
 
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, ref dr);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dr);
 
                 oTable = new Profile_Table(dr);
             }
@@ -235,7 +235,7 @@ namespace NormeLin.Base.Profile
 
                 cmd = cnxObject.GetCommand(sql);
                 cnxObject.AddIntParameter(cmd, "@ID", profileId);
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, ref dr);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dr);
 
                 oTable = new Profile_Table(dr);
             }

@@ -12,7 +12,7 @@ namespace NormeLin.Base.Profile
     /// Static builders for queries on the steel section catalogue. Each method returns a reader or
     /// a command; for commands, the caller runs them and disposes of them.
     /// </summary>
-    public static class Profile_Factory
+    public static partial class Profile_Factory
     {
         /// <summary> for rocker </summary>
         public static DbDataReader drProfileTForI(int prfI, ConnectionFlavorBase cnxObject = null)

@@ -7,10 +7,10 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam;
-using NormeLin.Base.Msi;
 
 namespace NormeLin.Base.Profile
 {
+    using Param = ValvoNia.Base.Param;
     public static partial class Profile_Factory
     {
         public static DbCommand GetCommandForPceIdList(HashSet<int> idList)
@@ -98,7 +98,7 @@ namespace NormeLin.Base.Profile
                 if (cpyId > 0)
                     cnxObject.AddParameter(cmd, "@COM_ID", DbType.Int32, cpyId);
 
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 // The same PRF_ID can occur under several COM_ID values, so the key uses both
                 // columns.
                 tbl.PrimaryKey = new DataColumn[2] { tbl.Columns["PRF_ID"], tbl.Columns["COM_ID"] };
@@ -133,7 +133,7 @@ namespace NormeLin.Base.Profile
 
                 var cmd = cnxObject.GetCommand(sql + sub);
                 cnxObject.AddParameter(cmd, "@COM_ID", DbType.Int32, comId);
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 // The same PRF_ID can occur under several COM_ID values, so the key uses both
                 // columns.
                 tbl.PrimaryKey = new DataColumn[2] { tbl.Columns["PRF_ID"], tbl.Columns["COM_ID"] };
@@ -158,7 +158,7 @@ namespace NormeLin.Base.Profile
                 sql += " FROM QPRF_UIT";
                 sql += " INNER JOIN PRF_PROFIL ON PRF_PROFIL.PRF_ID = QPRF_UIT.PRF_ID ";
                 DbCommand cmd = cnxObject.GetCommand(sql);
-                mj = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
             }
             catch
             {
@@ -178,7 +178,7 @@ namespace NormeLin.Base.Profile
                 // No profile has PRF_ID -1, so the query returns just the schema, which gives an
                 // empty table with the expected columns.
                 var loSql = "SELECT DISTINCT PRF_ID,0 AS nb  FROM PRF_PROFIL WHERE PRF_ID = -1";
-                mj = cnxObject.GetSPTableEtDataAdapter(loSql, out tbl);
+                mDataAdapter = cnxObject.GetSPTableEtDataAdapter(loSql, ref tbl);
                 // The constant column comes back read-only, so it is made writable to let callers
                 // store counts in it.
                 tbl.Columns["nb"].ReadOnly = false;
@@ -312,7 +312,7 @@ namespace NormeLin.Base.Profile
         {
             if (tblProfile.ConnectionObject != null)
             {
-                tblProfile.ConnectionObject.SaveTable(mj, tblProfile);
+                tblProfile.ConnectionObject.SaveTable(mDataAdapter, tblProfile);
                 return;
             }
             // Saving requires the table to carry its own connection. A table without one throws.

@@ -4,14 +4,13 @@ using System.Linq;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using NormeLin.Base.Classes;
 using NormeLin;
 using ValvoNia.Base;
 using Jalvavel.Logic.Objects;
-using ValvoNia.Base.Procs;
 
 namespace NormeLin.Base.Profile
 {
+    using Param = ValvoNia.Base.Param;
     /// <summary>
     /// Processses appliqués sur les profilés
     /// </summary>

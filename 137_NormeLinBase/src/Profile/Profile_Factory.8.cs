@@ -8,19 +8,16 @@ using ValvoNia.Base;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Enums;
 using VelviLor;
-using VelviLor.ControlCode;
 using Jalvavel.Logic.Objects;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Asm;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cad.Cam.Asm;
 using ValvoNia.Single;
 using Jalvavel.Processes;
 using ZalneBex.Enums;
-using NormeLin.Base.ChantierDB_Plm;
 
 namespace NormeLin.Base.Profile
 {
+    using Param = ValvoNia.Base.Param;
 	public static partial class Profile_Factory
 	{
 		#region Méthodes "publiques"

@@ -5,22 +5,11 @@ using System.Linq;
 using System.Data;
 using System.Data.Common;
 using ValvoNia.Base;
-using NormeLin.Base.Queries;
-using ValvoNia.Single.Objects;
-using Jalvavel.Processes.Java;
-using Jalvavel.Logic.Objects.Processes;
 using ValvoNia.Single;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Fnc;
 using ValvoNia.Base.Exceptions;
-using NormeLin.Base.Purchases.Stocks;
-using ValvoNia.Single.Objects.CAD.Nester;
-using ValvoNia.Base.Extensions.DataTable;
 using ValvoNia.Cad;
-using ValvoNia.Base.Converter;
 using ValvoNia.Base.Collections;
-using Jalvavel.Logic.Authorization;
-using ValvoNia.Single.Manager;
 using ValvoNia.Base.Enums;
 
 

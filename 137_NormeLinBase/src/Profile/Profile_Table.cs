@@ -17,6 +17,7 @@ using NormeLin.Base.Scrap;
 
 namespace NormeLin.Base.Profile
 {
+    using Param = ValvoNia.Base.Param;
     public class Profile_Table : Table<Profile_Row>
     {
         #region Properties

@@ -5,10 +5,8 @@ using NormeLin;
 using ValvoNia.Base;
 using ZalneBex.Enums;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Clients;
 using NormeLin.Base.Properties;
 using NormeLin.Base.Messagerie;
-using NormeLin.Base.Nom;
 
 namespace NormeLin.Base.ProfileBizLength
 {

@@ -41,7 +41,7 @@ namespace NormeLin.Base.ProfileEquality
             DbCommand cmd = null;
             strQuery = "SELECT TOP (0) * FROM ProfilesEquality" + Environment.NewLine;
             cmd = cnxObject.GetCommand(strQuery);
-            cmdProfileEqualityAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+            cmdProfileEqualityAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
             // The three key columns are made writable so new rows can be filled in before saving.
             dt.Columns["PRF_ID1"].ReadOnly = false;
             dt.Columns["PRF_ID2"].ReadOnly = false;
@@ -125,7 +125,7 @@ namespace NormeLin.Base.ProfileEquality
                 strQuery += "		ON PrfEq.PRF_ID2 = PRF2.PRF_ID" + Environment.NewLine;
 
                 cmd = cnxObject.GetCommand(strQuery);
-                cmdProfileEqualityAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dtSP);
+                cmdProfileEqualityAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dtSP);
 
                 dtRslt = dtSP;
             }

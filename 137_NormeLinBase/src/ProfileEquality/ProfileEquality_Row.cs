@@ -53,7 +53,7 @@ namespace NormeLin.Base.ProfileEquality
             get
             {
                 if (!this.PRF_ID1.IsNullOrDbNull() && !this.PRF_ID2.IsNullOrDbNull()) return null;
-                else return RowErrorMsg.objet_est_valide.GetDescription().TradWord();
+                else return ValvoNia.Base.Traduction.TradWord(RowErrorMsg.objet_est_valide.GetDescription());
             }
 
         }
@@ -70,7 +70,7 @@ namespace NormeLin.Base.ProfileEquality
                 else if (columnName == "PRF_ID2")
                     IsNull = this.PRF_ID2.IsNullOrDbNull();
 
-                if (IsNull) return RowErrorMsg.objet_est_valide.GetDescription().TradWord();
+                if (IsNull) return ValvoNia.Base.Traduction.TradWord(RowErrorMsg.objet_est_valide.GetDescription());
                 else return null;
             }
         }

@@ -11,7 +11,6 @@ using NormeLin.Base;
 using NormeLin.Base.MaterialEquality;
 using NormeLin.Base.Profile;
 using NormeLin.Base.Properties;
-using Jalvavel.Logic.Objects.Cutting;
 
 namespace NormeLin.Base.ProfileEquality
 {
@@ -119,9 +118,9 @@ namespace NormeLin.Base.ProfileEquality
                             // A pair is kept only when the first code is a millimetre profile and
                             // the second is an inch profile. Any other pair is skipped without
                             // logging.
-                            if ((profile1 = profileTable.FindPrimaryKey(progarlaVel1)) != null && profile1.PRF_UNI.ToEnumType<Unite>() == Unite.mm)
+                            if ((profile1 = profileTable.FindPrimaryKey(progarlaVel1)) != null && profile1.PRF_UNI.ToEnumType<Unite>() == Unite.Metrique)
                             {
-                                if ((profile2 = profileTable.FindPrimaryKey(progarlaVel2)) != null && profile2.PRF_UNI.ToEnumType<Unite>() == Unite.inch)
+                                if ((profile2 = profileTable.FindPrimaryKey(progarlaVel2)) != null && profile2.PRF_UNI.ToEnumType<Unite>() == Unite.Imperial)
                                 {
                                     // Existing equalities are deleted only once the first valid
                                     // pair is found. If no line matches a visible profile, the

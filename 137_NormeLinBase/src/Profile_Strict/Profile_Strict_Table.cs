@@ -40,7 +40,7 @@ namespace NormeLin.Base.Profile_Strict
         /// </summary>
         public Profile_Strict_Row FindPrfName(string name)
         {
-            DataRow[] selectingRows = base.SelectDataRows("PRS_NAM = '"+ name.StringToRowFilter() + "'");
+            DataRow[] selectingRows = base.SelectDataRows("PRS_NAM = '"+ ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(name) + "'");
             if (selectingRows.Length == 0)
                 return null;
             return selectingRows[0].ToSpRow() as Profile_Strict_Row;

@@ -1,14 +1,12 @@
 namespace NormeLin.Base.Project
 {
-    using Core.Base;
-    using Core.Base.Enums;
-    using Core.Base.Extensions;
-    using Core.Base.Tools;
-    using Core.Cad;
-    using Core.Cad.Cam3D;
-    using Execution.ExecutionClass;
+    using ValvoNia.Base;
+    using ValvoNia.Base.Enums;
+    using ValvoNia.Base.Extensions;
+    using ValvoNia.Base.Tools;
+    using ValvoNia.Cad;
+    using ValvoNia.Cad.Cam3D;
     using Material;
-    using MapAgentInfo;
     using Painting;
     using System;
     using System.Data;
@@ -616,7 +614,7 @@ namespace NormeLin.Base.Project
                 }
                 else
                 {
-                    return Math.Round(COM_PDS.ToDouble(), 2, MidpointRounding.AwayFromZero);
+                    return System.Math.Round(COM_PDS.ToDouble(), 2, MidpointRounding.AwayFromZero);
                 }
 
             }
@@ -640,7 +638,7 @@ namespace NormeLin.Base.Project
                 }
                 else
                 {
-                    return Math.Round(100 * PART_PDS / COM_PDS.ToDouble(), 2, MidpointRounding.AwayFromZero).ToString() + " %";
+                    return System.Math.Round(100 * PART_PDS / COM_PDS.ToDouble(), 2, MidpointRounding.AwayFromZero).ToString() + " %";
                 }
 
             }

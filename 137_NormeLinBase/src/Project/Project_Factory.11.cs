@@ -1,4 +1,5 @@
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using NormeLin.Base.Enums;
 using NormeLin.Base.Tools;
 using System;
@@ -181,7 +182,7 @@ namespace NormeLin.Base.Project
                 // Timeout in seconds; 200 allows long drawing searches before ADO.NET aborts.
                 cmd.CommandTimeout = 200;
 
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dtbl, false);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtbl, false);
                 return dtbl;
             }
             return null;
@@ -226,7 +227,7 @@ namespace NormeLin.Base.Project
                 // The id set is bound as @comIdIn rather than concatenated into the text.
                 ConnexionManager.PlmMain.AddIntListParameter(cmd, "@comIdIn", bradavanComId);
 
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dtbl, false, false);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtbl, false, false);
                 return dtbl;
             }
             catch (System.Exception ex)
@@ -343,7 +344,7 @@ namespace NormeLin.Base.Project
                 // Read at call time, so the result follows whichever company is current then.
                 ConnexionManager.Default.AddIntParameter(cmd, "@comIdcompany", CurrentCompany.ID);
 
-                ih = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dtbl, false, false);
+                _dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dtbl, false, false);
 
                 return dtbl;
             }

@@ -12,6 +12,7 @@ using Jalvavel.Logic.Objects;
 
 namespace NormeLin.Base.Project
 {
+    using Param = ValvoNia.Base.Param;
     /// <summary>
     /// Project_Factory class.
     /// </summary>
@@ -68,7 +69,7 @@ namespace NormeLin.Base.Project
                 DbCommand oCommand = ConnexionManager.PlmMain.GetCommand(oComReq.ToString());
                 (ConnexionManager.PlmMain as ConnectionMsSqlBase).AddStringListParameter(oCommand, "@NameList", bradavanComNam);
                 ConnexionManager.PlmMain.AddIntParameter(oCommand, "@CompanyId", iIdCompany);
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oCommand, ref oDataReader, false, false);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oCommand, ref oDataReader, false, false);
                 oDataTable = oDataReader;
             }
             catch (Exception a_oEx)
@@ -124,7 +125,7 @@ namespace NormeLin.Base.Project
 
                 (ConnexionManager.PlmMain as ConnectionMsSqlBase).AddIntListParameter(oCommand, "@Id_List", bradavanComId);
                 ConnexionManager.PlmMain.AddIntParameter(oCommand, "@CompanyId", iIdCompany);
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oCommand, ref oDataReader, false, false);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oCommand, ref oDataReader, false, false);
                 oDataTable = oDataReader;
             }
             catch (Exception a_oEx)
@@ -170,7 +171,7 @@ namespace NormeLin.Base.Project
                 // Allows 300 seconds instead of the provider default, because the resource query
                 // may scan every structure of the company.
                 oCommand.CommandTimeout = 300;
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oCommand, ref oDataReader);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oCommand, ref oDataReader);
                 oDataTable = oDataReader;
             }
             catch
@@ -282,20 +283,20 @@ namespace NormeLin.Base.Project
             // Each level code is passed as a parameter in the same order as the joins, CPY at
             // level 1 through COMP at level 11. Changing the order here without changing the joins
             // would match the wrong levels.
-            ConnexionManager.PlmMain.AddVarCharParameter(oCommand, "@CSTCodeL01Value", "CPY");
-            ConnexionManager.PlmMain.AddVarCharParameter(oCommand, "@CSTCodeL02Value", "DPT");
-            ConnexionManager.PlmMain.AddVarCharParameter(oCommand, "@CSTCodeL03Value", "SYS");
-            ConnexionManager.PlmMain.AddVarCharParameter(oCommand, "@CSTCodeL04Value", "STP");
-            ConnexionManager.PlmMain.AddVarCharParameter(oCommand, "@CSTCodeL05Value", "SST");
-            ConnexionManager.PlmMain.AddVarCharParameter(oCommand, "@CSTCodeL06Value", "PSU");
-            ConnexionManager.PlmMain.AddVarCharParameter(oCommand, "@CSTCodeL07Value", "UF");
-            ConnexionManager.PlmMain.AddVarCharParameter(oCommand, "@CSTCodeL08Value", "EQU");
-            ConnexionManager.PlmMain.AddVarCharParameter(oCommand, "@CSTCodeL09Value", "COMPART");
-            ConnexionManager.PlmMain.AddVarCharParameter(oCommand, "@CSTCodeL10Value", "SUBCOMPART");
-            ConnexionManager.PlmMain.AddVarCharParameter(oCommand, "@CSTCodeL11Value", "COMP");
+            ConnexionManager.PlmMain.AddStringParameter(oCommand, "@CSTCodeL01Value", "CPY");
+            ConnexionManager.PlmMain.AddStringParameter(oCommand, "@CSTCodeL02Value", "DPT");
+            ConnexionManager.PlmMain.AddStringParameter(oCommand, "@CSTCodeL03Value", "SYS");
+            ConnexionManager.PlmMain.AddStringParameter(oCommand, "@CSTCodeL04Value", "STP");
+            ConnexionManager.PlmMain.AddStringParameter(oCommand, "@CSTCodeL05Value", "SST");
+            ConnexionManager.PlmMain.AddStringParameter(oCommand, "@CSTCodeL06Value", "PSU");
+            ConnexionManager.PlmMain.AddStringParameter(oCommand, "@CSTCodeL07Value", "UF");
+            ConnexionManager.PlmMain.AddStringParameter(oCommand, "@CSTCodeL08Value", "EQU");
+            ConnexionManager.PlmMain.AddStringParameter(oCommand, "@CSTCodeL09Value", "COMPART");
+            ConnexionManager.PlmMain.AddStringParameter(oCommand, "@CSTCodeL10Value", "SUBCOMPART");
+            ConnexionManager.PlmMain.AddStringParameter(oCommand, "@CSTCodeL11Value", "COMP");
             ConnexionManager.PlmMain.AddIntParameter(oCommand, "@ComId", COM_ID);
 
-            ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oCommand, ref oDataReader, false);
+            _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oCommand, ref oDataReader, false);
 
             return oDataReader;
         }

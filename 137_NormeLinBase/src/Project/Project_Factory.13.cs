@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Text;
-using ValvoNia.V1.ConnectionManager;
 using NormeLin.Base.Filter;
 using NormeLin.Base.Properties;
 using ZalneBex.Enums;
@@ -51,7 +50,7 @@ namespace NormeLin.Base.Project
             sqlQuery += "           AND PER_COEF=0)>0) AND cp.COM_PR_CLEANING=1);                               " + Environment.NewLine;
 
             cmd = ConnexionManager.Default.GetCommand(sqlQuery);
-            ih = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dt);
+            _dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
 
             return dt;
         }
@@ -70,7 +69,7 @@ namespace NormeLin.Base.Project
             command = ConnexionManager.PlmMain.GetCommand(sqlQuery);
             ConnexionManager.PlmMain.AddIntParameter(command, "COM_ID", comId);
 
-            ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+            _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 
             return dataTable;
         }
@@ -173,7 +172,7 @@ namespace NormeLin.Base.Project
                 ConnexionManager.PlmMain.AddIntListParameter(command, "INT_LIST_CNT_ID", cntIds);
             }
 
-            ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+            _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 
             return dataTable;
         }
@@ -236,7 +235,7 @@ namespace NormeLin.Base.Project
 
             ConnexionManager.PlmMain.AddIntListParameter(command, "INT_LIST_COM_ID", bradavanComIds);
 
-            ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+            _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 
             // The key is PRT_ID alone, but rows are grouped per project too. If the same part
             // appears under two projects, setting the key raises a constraint error, so the ids
@@ -255,7 +254,7 @@ namespace NormeLin.Base.Project
         {
             string sqlQuery = string.Empty;
             DbCommand command;
-            SP_DataTable dataTable;
+            SP_DataTable dataTable = null;
 
             sqlQuery += "   SELECT                                                                     " + Environment.NewLine;
             sqlQuery += "       ARTICLE.GRP_ID                                                         " + Environment.NewLine;
@@ -336,7 +335,7 @@ namespace NormeLin.Base.Project
                 // configuration filters.
                 ConnexionManager.PlmMain.AddParameter(command, "COM_ID", DbType.Int32, comId);
 
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
                 return dataTable;
             }
             catch
@@ -356,7 +355,7 @@ namespace NormeLin.Base.Project
         {
             string sqlQuery = string.Empty;
             DbCommand command;
-            SP_DataTable dataTable;
+            SP_DataTable dataTable = null;
 
             sqlQuery += "   SELECT                                                                     " + Environment.NewLine;
             sqlQuery += "       ASSEMBL.GRP_ID                                                         " + Environment.NewLine;
@@ -388,7 +387,7 @@ namespace NormeLin.Base.Project
                 command = ConnexionManager.PlmMain.GetCommand(sqlQuery);
                 ConnexionManager.PlmMain.AddParameter(command, "COM_ID", DbType.Int32, comId);
 
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 
                 return dataTable;
             }
@@ -408,7 +407,7 @@ namespace NormeLin.Base.Project
         public static DataTable GetByPartId(Guid partGuid)
         {
             DbCommand command;
-            SP_DataTable dataTable;
+            SP_DataTable dataTable = null;
             StringBuilder sbQuery = new StringBuilder();
 
             sbQuery.AppendLine("SELECT ");
@@ -431,7 +430,7 @@ namespace NormeLin.Base.Project
             {
                 command = ConnexionManager.PlmMain.GetCommand(sbQuery.ToString());
 
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 
                 return dataTable;
             }
@@ -486,7 +485,7 @@ namespace NormeLin.Base.Project
             command = ConnexionManager.PlmMain.GetCommand(sbQuery.ToString());
             ConnexionManager.PlmMain.AddIntParameter(command, "COM_ID", comId);
             ConnexionManager.PlmMain.AddIntParameter(command, "CPY_ID", cpyId);
-            ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+            _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 
             return dataTable;
         }

@@ -2,8 +2,6 @@ using ValvoNia.Base;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Resource;
-using Jalvavel.Fnc;
-using Jalvavel.Logic.Objects.DocManagement.Impression;
 using ZalneBex.Enums;
 using System;
 using System.Collections.Generic;
@@ -11,11 +9,11 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.Text;
-using static NormeLin.Base.ConnexionFlavor;
 
 namespace NormeLin.Base.Project
 {
-    public static class Project_Factory
+    using Param = ValvoNia.Base.Param;
+    public static partial class Project_Factory
     {
         private static DbDataAdapter _myDataAdapter;
 

@@ -8,15 +8,14 @@ using ValvoNia.Base.Extensions;
 
 using ValvoNia.Base;
 using NormeLin;
-using NormeLin.Base.Menu;
 
 using System.Xml.Schema;
 
-using NormeLin.Base.Item.Enums;
 using System.Linq;
 
 namespace NormeLin.Base.Project
 {
+    using Param = ValvoNia.Base.Param;
     public static partial class Project_Factory
     {
         /// <summary>
@@ -142,7 +141,7 @@ WHERE CNT_SHA_ID_STATUS  = @pm_2
 AND COM_CHB_ID_LaunchingPhase = @pm_3
                 ";
 
-            Project_Table hlpTbl = new Project_Table(ConnexionManager.PlmMain.GetSP(ref ih, SQL, "@pm_2", CurrentCompany.ID));
+            Project_Table hlpTbl = new Project_Table(ConnexionManager.PlmMain.GetSP(ref _dataAdapter, SQL, "@pm_2", CurrentCompany.ID));
 
 
             if (hlpTbl.Count > 0)
@@ -191,9 +190,9 @@ AND COM_CHB_ID_LaunchingPhase = @pm_3
         {
             // The shared delete command is reassigned before each save so deleted rows in the
             // table go through it.
-            ih.DeleteCommand = DelCmd();
+            _dataAdapter.DeleteCommand = DelCmd();
 
-            ConnexionManager.PlmMain.SaveTable(ih, tblProject);
+            ConnexionManager.PlmMain.SaveTable(_dataAdapter, tblProject);
         }
 
 
@@ -210,7 +209,7 @@ AND COM_CHB_ID_LaunchingPhase = @pm_3
                 cnxObject = ConnexionManager.Default;
             }
 
-            cnxObject.SaveTable(ih, tblProject);
+            cnxObject.SaveTable(_dataAdapter, tblProject);
         }
 
         #endregion

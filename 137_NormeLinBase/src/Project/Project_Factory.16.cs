@@ -4,11 +4,10 @@ using System.Data.Common;
 using System.Text;
 using ValvoNia.Base;
 using NormeLin.Base.Messagerie;
-using NormeLin.Base.Standard;
-using NormeLin.Class.project;
 
 namespace NormeLin.Base.Project
 {
+    using Param = ValvoNia.Base.Param;
     public static partial class Project_Factory
     {
         /// <summary>

@@ -9,6 +9,7 @@ using ValvoNia.Base.Enums;
 
 namespace NormeLin.Base.Project
 {
+    using Param = ValvoNia.Base.Param;
     public static partial class Project_Factory
     {
         /// <summary>

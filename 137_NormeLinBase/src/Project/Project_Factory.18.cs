@@ -4,26 +4,16 @@ using System.Linq;
 using System.Security.Cryptography;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base;
-using ValvoNia.Base.Classes;
-using ValvoNia.Base.SqlClient.SqlCommandEncryp;
-using ValvoNia.Base.SqlClient;
-using ValvoNia.Base.SqlClient.Table;
-using ValvoNia.Base.SqlClient.View;
-using ValvoNia.Base.SqlClient.StoredProcedure;
 using System.Data.SqlClient;
 using ValvoNia.Base.Tools;
-using Jalvavel.Logger;
 using ZalneBex.Enums;
-using NormeLin.Base.Security;
 using NormeLin.Base.Messagerie;
 using NormeLin.Base.Tools;
-using NormeLin.Base.Pdm.Logis;
-using NormeLin.Base.Carpentry;
-using NormeLin.Base.Pdm.Link;
 
 
 namespace NormeLin.Base.Project
 {
+    using Param = ValvoNia.Base.Param;
     public static partial class Project_Factory
     {
         /// <summary>

@@ -11,7 +11,7 @@ using Jalvavel.Processes.Base.Project.Sql;
 
 namespace NormeLin.Base.Project
 {
-    public static class Project_Factory
+    public static partial class Project_Factory
     {
         /// <summary>
         /// Returns the production identifiers the database query yields for the given contracts, in

@@ -1,19 +1,18 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Consts;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Nesting;
-using NormeLin.Base.Tubes;
 using System;
 
 namespace NormeLin.Base.Project
 {
+    using Param = ValvoNia.Base.Param;
     /// <summary>
     /// Builds raw SQL text for listing a company's projects. Every value is concatenated into the
     /// text, not passed as a parameter, so callers must supply only ints or filter text they
     /// control.
     /// </summary>
-    public static class Project_Factory
+    public static partial class Project_Factory
     {
 
         /// <summary>

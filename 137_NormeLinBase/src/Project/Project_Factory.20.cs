@@ -3,21 +3,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using ValvoNia.Single.Data;
-using ValvoNia.Single.Tools;
-using ValvoNia.Single.Data.ParamObject;
 using ValvoNia.Base.Tools;
 using ZalneBex.Enums;
-using ListRepository = ValvoNia.Base.Data.ListRepository;
-using DataAccess = ValvoNia.Single.Data.DataAccess;
-using SqlWork = ValvoNia.Single.Data.SqlWork;
-using QueryObject = ValvoNia.Single.Data.QueryObject;
-using ParamObject = ValvoNia.Single.Data.ParamObject;
-using SqlAdminWork = ValvoNia.Single.Data.SqlAdminWork;
 using Param = ValvoNia.Base.Param;
 using StringFunctions = ValvoNia.Base.Tools.StringFunctions;
 
 namespace NormeLin.Base.Project {
+    using Param = ValvoNia.Base.Param;
     public static partial class Project_Factory {
 
         #region SQL Adapted to ViewsInitial with and outer join

@@ -8,6 +8,7 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 
 namespace NormeLin.Base.Project;
+using Param = ValvoNia.Base.Param;
 
     public static partial class Project_Factory
     {

@@ -7,7 +7,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Enums;
 using NormeLin.Base.Tooling;
-using NormeLin.Base.Workflow;
+using Core = ValvoNia;
 
 namespace NormeLin.Base.Project
 {
@@ -716,7 +716,7 @@ WHERE prd_prefix = " + _itm;
         /// Builds the progress update command and runs it at once; the number of affected rows is
         /// discarded.
         /// </summary>
-        public static void CalcProdProgressBar(List<int> bradavanId, ProgressBarLevel level, bool updateCalcProd = true,
+        public static void CalcProdProgressBar(List<int> bradavanId, NormeLin.Base.Enums.ProgressBarLevel level, bool updateCalcProd = true,
             ConnectionMsSql connection = null)
         {
             DbCommandUpdateProdProgress(bradavanId, level, updateCalcProd, connection).ExecuteNonQuery();

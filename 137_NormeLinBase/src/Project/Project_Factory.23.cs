@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
-using SP.KernelCore;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Enums;

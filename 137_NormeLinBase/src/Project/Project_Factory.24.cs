@@ -6,7 +6,7 @@ using System.Data;
 
 namespace NormeLin.Base.Project
 {
-    public static class Project_Factory
+    public static partial class Project_Factory
     {
         #region SHIPMENT
         /// <summary>

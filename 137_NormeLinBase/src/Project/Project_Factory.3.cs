@@ -2,7 +2,7 @@ using System;
 
 namespace NormeLin.Base.Project
 {
-    public static class Project_Factory
+    public static partial class Project_Factory
     {
         /// <summary>
         /// Requete SQL pour recuperer les informations du projet grace a son identifiant

@@ -2,14 +2,12 @@ using System;
 using System.Linq;
 using System.Data.Common;
 using NormeLin.Base.Filter;
-using NormeLin.Irm;
 using System.Data;
-using Jalvavel.Fnc;
-using Jalvavel.Security.Filters;
 using ValvoNia.Base;
 
 namespace NormeLin.Base.Project
 {
+    using Param = ValvoNia.Base.Param;
     public static partial class Project_Factory
     {
         public static string RequestGetAllProjectStdItemsForTreeView(int comId, int comRev = -1)
@@ -262,9 +260,9 @@ namespace NormeLin.Base.Project
             DbCommand cmd;
             SP_DataTable table = null;
 
-            requete = sRequeteGetByCpyIdCntIdComId(-1, -1, COM_ID, OnlyProjectWithPhase, false, WithCliNam);
+            requete = sRequeteGetByCpyIdCntIdComId(-1, -1, COM_ID, OnlyProjectWithPhase, false, WithCliNam, null);
             cmd = ConnexionManager.PlmMain.GetCommand(requete);
-            ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref table);
+            _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref table);
             // This returns null when no row or more than one row matches, so the caller never gets
             // an ambiguous row.
             if (table.Rows.Count != 1)
@@ -287,7 +285,7 @@ namespace NormeLin.Base.Project
                 string requ = Resources.STD_PROP_REQU
                                 + Resources.STD_NEEDCALCPROD_REQU;
 
-                return new Project_Table(ConnexionManager.Default.GetSPById(requ, Project_Strings_Tag.CPYID, 0, ref ih, ""));
+                return new Project_Table(ConnexionManager.Default.GetSPById(requ, Project_Strings_Tag.CPYID, 0, ref _dataAdapter, ""));
             }
             else
                 return GetNeedCalcProd(cpyId, null);
@@ -301,7 +299,7 @@ namespace NormeLin.Base.Project
             if (cnxObject == null)
                 cnxObject = ConnexionManager.PlmMain;
 
-            return new Project_Table(cnxObject.GetSPAll(Resources.STD_PROP_REQU, ref ih));
+            return new Project_Table(cnxObject.GetSPAll(Resources.STD_PROP_REQU, ref _dataAdapter));
         }
 
         /// <summary>
@@ -326,7 +324,7 @@ namespace NormeLin.Base.Project
 
             ConnexionManager.PlmMain.AddParameter(cmd, Project_Strings_Tag.CPYID, DbType.Int32, cpyId);
 
-            ih = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
+            _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
 
             return new Project_Table(table);
         }

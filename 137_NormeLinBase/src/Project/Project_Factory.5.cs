@@ -11,6 +11,7 @@ using NormeLin.Base.Properties;
 
 namespace NormeLin.Base.Project
 {
+    using Param = ValvoNia.Base.Param;
     public static partial class Project_Factory
     {
         /// <summary>
@@ -26,7 +27,7 @@ namespace NormeLin.Base.Project
             // This is the common case. The stored procedure already returns the standard column
             // set, so no SQL text is built.
             if (!contract && !addComSrcIds)
-                return new Project_Table(cnxObject.GetSPById(Param.ProjectDataBase, Param.SpProjectGetById, COM_ID, ref ih));
+                return new Project_Table(cnxObject.GetSPById(Param.ProjectDataBase, Param.SpProjectGetById, COM_ID, ref _dataAdapter));
 
             SP_DataTable dt = null;
             var sRequeteGetById =
@@ -82,7 +83,7 @@ TUB_TYPE_DERO ,TUB_URL_DGN1 ,TUB_URL_DGN2 ,TUB_URL_DGN3,TUB_ZONE_CHGT_MULTIPLE" 
                 // another connection. The command itself still comes from cnxObject.
                 ConnexionManager.PlmMain.AddParameter(cmd, "COM_ID", DbType.Int32, COM_ID);
 
-                ih = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 // SRCS_COM_ID is selected only when addComSrcIds is true, so it must not be
                 // touched otherwise. It is made writable so callers can edit the loaded value in
@@ -160,7 +161,7 @@ TUB_TYPE_DERO ,TUB_URL_DGN1 ,TUB_URL_DGN2 ,TUB_URL_DGN3,TUB_ZONE_CHGT_MULTIPLE" 
                 else
                     throw new ArgumentOutOfRangeException("Wrong connection flavor / can only be ConnectMSSQL");
 
-                ih = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 return new Project_Table(dt);
             }
@@ -179,14 +180,14 @@ TUB_TYPE_DERO ,TUB_URL_DGN1 ,TUB_URL_DGN2 ,TUB_URL_DGN3,TUB_ZONE_CHGT_MULTIPLE" 
             if (cnxObject == null)
                 cnxObject = ConnexionManager.PlmMain;
 
-            return new Project_Table(cnxObject.GetSPById(Param.ProjectDataBase, Param.SpProjectGetAllFieldsByCpyId, cpyId, ref ih));
+            return new Project_Table(cnxObject.GetSPById(Param.ProjectDataBase, Param.SpProjectGetAllFieldsByCpyId, cpyId, ref _dataAdapter));
         }
 
         /// <summary>
         /// This always runs on PlmMain. There is no connection override.
         /// </summary>
         public static Project_Table GetByCntId(int CNT_ID)
-            => new Project_Table(ConnexionManager.PlmMain.GetSPById(Param.ProjectDataBase, Param.SpProjectGetByCntId, CNT_ID, ref ih));
+            => new Project_Table(ConnexionManager.PlmMain.GetSPById(Param.ProjectDataBase, Param.SpProjectGetByCntId, CNT_ID, ref _dataAdapter));
 
         /// <summary>
         /// The inline query is built for the given company and contract. -1 is passed in the
@@ -205,7 +206,7 @@ TUB_TYPE_DERO ,TUB_URL_DGN1 ,TUB_URL_DGN2 ,TUB_URL_DGN3,TUB_ZONE_CHGT_MULTIPLE" 
                     sRequeteGetByCpyIdCntIdComId(CPY_ID, CNT_ID, -1, OnlyProjectWithPhase, IncludeArchived, true, VirtualFilter, withPceChk, loadDrawingPriority, loadItemQuantity);
                 cmd = ConnexionManager.PlmMain.GetCommand(sSqlGetByCpyIDCntID);
 
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 // The SRCS_COM_ID column is made writable so callers can edit the loaded value.
                 dt.Columns[SqlTables.Project.SRCS_COM_ID].ReadOnly = false;
@@ -272,7 +273,7 @@ WHERE ";
                     cnxObject.AddIntParameter(cmd, "pid", companyId);
                 }
 
-                ih = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 return new Project_Table(dt);
             }
@@ -416,7 +417,7 @@ SELECT Distinct PROJET.COM_ID, COM_NAM, COM_REF, CNT_REF, PROJET.CNT_ID, CONTRAC
                 sSqlGetByCpyID += "order by COM_REF, COM_NUM_ORIGINE" + Environment.NewLine;
 
                 cmd = ConnexionManager.PlmMain.GetCommand(sSqlGetByCpyID);
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 return new Project_Table(dt);
             }
@@ -437,7 +438,7 @@ SELECT Distinct PROJET.COM_ID, COM_NAM, COM_REF, CNT_REF, PROJET.CNT_ID, CONTRAC
                 var sSqlGetByCpyID = RequeteIdNamProjectWithoutStdProject(cpyId: cpyId);
 
                 cmd = ConnexionManager.PlmMain.GetCommand(sSqlGetByCpyID);
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 return new Project_Table(dt);
             }
@@ -458,7 +459,7 @@ SELECT Distinct PROJET.COM_ID, COM_NAM, COM_REF, CNT_REF, PROJET.CNT_ID, CONTRAC
             {
                 var sSqlGetByCpyID = RequeteIdNamProjectWithoutStdProjectAndStatusEnProduction(cpyId: cpyId);
                 cmd = ConnexionManager.PlmMain.GetCommand(sSqlGetByCpyID);
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 return new Project_Table(dt);
             }

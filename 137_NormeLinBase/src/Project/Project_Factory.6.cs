@@ -26,7 +26,7 @@ namespace NormeLin.Base.Project
                 SP_DataTable sp_pjData = null;
 
                 DbCommand projectCmd1 = GetCommandForOperation(empId, cpyId, true, true, cnxObject);
-                ih = cnxObject.GetSPTableEtDataAdapter(projectCmd1, ref sp_pjData);
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(projectCmd1, ref sp_pjData);
 
                 // Return project
                 return new Project_Table(sp_pjData);
@@ -115,7 +115,7 @@ namespace NormeLin.Base.Project
 
 
                 var projectCmd1 = cnxObject.GetCommand(sqlCmd);
-                ih = cnxObject.GetSPTableEtDataAdapter(projectCmd1, ref sp_pjData);
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(projectCmd1, ref sp_pjData);
                 // Setting Prj_Id as the primary key lets callers look rows up with Rows.Find; this
                 // needs the query to return each Prj_Id at most once.
                 sp_pjData.PrimaryKey = new System.Data.DataColumn[] { sp_pjData.Columns["Prj_Id"] };
@@ -206,7 +206,7 @@ namespace NormeLin.Base.Project
                 
 
                 var projectCmd1 = cnxObject.GetCommand(sqlCmd);
-                ih = cnxObject.GetSPTableEtDataAdapter(projectCmd1, ref sp_pjData);
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(projectCmd1, ref sp_pjData);
                 // Prj_Id is the primary key here, so the DISTINCT and UNION in the query must keep
                 // each project to one row, or setting the key will throw.
                 sp_pjData.PrimaryKey = new System.Data.DataColumn[] { sp_pjData.Columns["Prj_Id"] };
@@ -295,7 +295,7 @@ namespace NormeLin.Base.Project
 
 
                 var projectCmd1 = cnxObject.GetCommand(sqlCmd);
-                ih = cnxObject.GetSPTableEtDataAdapter(projectCmd1, ref sp_pjData);
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(projectCmd1, ref sp_pjData);
                 // Prj_Id is made the key so callers can use Rows.Find; any exception here,
                 // including from the query, is caught below and turns into a null result.
                 sp_pjData.PrimaryKey = new System.Data.DataColumn[] { sp_pjData.Columns["Prj_Id"] };
@@ -330,7 +330,7 @@ namespace NormeLin.Base.Project
 
             object[] prms = new object[] {"@cpyId", CurrentCompany.ID};
 
-            return new Project_Table(ConnexionManager.PlmMain.GetSP(ref ih, sql, prms));
+            return new Project_Table(ConnexionManager.PlmMain.GetSP(ref _dataAdapter, sql, prms));
         }
 
 
@@ -372,11 +372,11 @@ namespace NormeLin.Base.Project
             if (string.IsNullOrEmpty(cntId))
             {
                
-                return new Project_Table(ConnexionManager.PlmMain.GetSP(ref ih, sql, new object[] { "@cpyId", CurrentCompany.ID  }));
+                return new Project_Table(ConnexionManager.PlmMain.GetSP(ref _dataAdapter, sql, new object[] { "@cpyId", CurrentCompany.ID  }));
             }
             else
             {
-                return new Project_Table(ConnexionManager.PlmMain.GetSP(ref ih, sql, new object[] { "@cpyId", CurrentCompany.ID, "@Cntid", cntId }));
+                return new Project_Table(ConnexionManager.PlmMain.GetSP(ref _dataAdapter, sql, new object[] { "@cpyId", CurrentCompany.ID, "@Cntid", cntId }));
             }
         }
 
@@ -415,11 +415,11 @@ namespace NormeLin.Base.Project
             if (string.IsNullOrEmpty(cntId))
             {
 
-                return new Project_Table(ConnexionManager.PlmMain.GetSP(ref ih, sql, new object[] { "@cpyId", CurrentCompany.ID }));
+                return new Project_Table(ConnexionManager.PlmMain.GetSP(ref _dataAdapter, sql, new object[] { "@cpyId", CurrentCompany.ID }));
             }
             else
             {
-                return new Project_Table(ConnexionManager.PlmMain.GetSP(ref ih, sql, new object[] { "@cpyId", CurrentCompany.ID, "@Cntid", cntId }));
+                return new Project_Table(ConnexionManager.PlmMain.GetSP(ref _dataAdapter, sql, new object[] { "@cpyId", CurrentCompany.ID, "@Cntid", cntId }));
             }
         }
 
@@ -442,7 +442,7 @@ namespace NormeLin.Base.Project
             ";
             #endregion
 
-            return new Project_Table(ConnexionManager.PlmMain.GetSP(ref ih, sql, new object[] { "@cpyId", CurrentCompany.ID, "@Cntid", cntId }));
+            return new Project_Table(ConnexionManager.PlmMain.GetSP(ref _dataAdapter, sql, new object[] { "@cpyId", CurrentCompany.ID, "@Cntid", cntId }));
         }
 
         /// <summary>
@@ -461,7 +461,7 @@ namespace NormeLin.Base.Project
             ";
             #endregion
 
-            return new Project_Table(ConnexionManager.PlmMain.GetSP(ref ih, sql, new object[] { "@cpyId", CurrentCompany.ID }));
+            return new Project_Table(ConnexionManager.PlmMain.GetSP(ref _dataAdapter, sql, new object[] { "@cpyId", CurrentCompany.ID }));
         }
 
         /// <summary>
@@ -496,7 +496,7 @@ namespace NormeLin.Base.Project
                 SP_DataTable sp_pjData = null;
                 // The two false arguments change how GetSPTableEtDataAdapter fills the table; no
                 // primary key is set here, so Rows.Find cannot be used on this result.
-                ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(projectCmd1, ref sp_pjData, false, false);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(projectCmd1, ref sp_pjData, false, false);
 
 
                 // Return project

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using Jalvavel.Fnc;
 using ZalneBex.Enums;
 namespace NormeLin.Base.Project
 {
@@ -29,7 +28,7 @@ namespace NormeLin.Base.Project
                 requestString = requestString + "FROM projet" + Environment.NewLine;
                 requestString = requestString + "ORDER BY pro_nom" + Environment.NewLine;
                 dbCommand = ConnexionManager.PlmMain.GetCommand(requestString);
-                dbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
+                dbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
                 project_Table = new Project_Table(dataTable);
             }
             catch 
@@ -78,7 +77,7 @@ namespace NormeLin.Base.Project
             {
                 string requestString = RequestGetByCpyId(cpyId, withStdProject);
                 dbCommand = cnxObject.GetCommand(requestString);
-                dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCommand, out dataTable);
+                dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
                 project_Table = new Project_Table(dataTable);
             }
             catch 
@@ -91,7 +90,7 @@ namespace NormeLin.Base.Project
         /// Only the filter and the connection have defaults. Any exception is logged, and then null
         /// is returned.
         /// </summary>
-        public static Project_Table GetByCompanyId(int cpyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter projectStatusFilter = ZalneBex.Enums.ProjectManager.ProjectStatusFilter.none, ConnectionFlavorBase cnxObject = null)
+        public static Project_Table GetByCompanyId(int cpyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter projectStatusFilter = ZalneBex.Enums.ProjectManager.ProjectStatusFilter.None, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
@@ -104,7 +103,7 @@ namespace NormeLin.Base.Project
             try
             {
                 string whereClause = null;
-                if (projectStatusFilter != ZalneBex.Enums.ProjectManager.ProjectStatusFilter.none)
+                if (projectStatusFilter != ZalneBex.Enums.ProjectManager.ProjectStatusFilter.None)
                 {
                     List<DrawingStatus> listDs = projectStatusFilter.ToDrawingStatusList();
                     if (listDs != null && listDs.Count > 0)
@@ -122,7 +121,7 @@ namespace NormeLin.Base.Project
                 string requestString = "SELECT pro_id, pro_nom, pro_type, pro_cpy_id, pro_pro_id FROM projet WHERE pro_type NOT IN (" + string.Join(",", new int[] { 0, 3 }) + ")" + whereClause + " ORDER BY UPPER(pro_nom)";
                 dbCommand = cnxObject.GetCommand(requestString);
                 cnxObject.AddIntParameter(dbCommand, "@pCpyId", cpyId);
-                dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCommand, out dataTable);
+                dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
                 project_Table = new Project_Table(dataTable);
             }
             catch (Exception exc)
@@ -188,7 +187,7 @@ namespace NormeLin.Base.Project
                 // The single @cpyId parameter is used several times in the text, and all of those
                 // uses must take the same value.
                 ConnexionManager.PlmMain.AddIntParameter(dbCommand, "@cpyId", cpyId);
-                dbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
+                dbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
                 project_Table = new Project_Table(dataTable);
             }
             catch 
@@ -217,7 +216,7 @@ namespace NormeLin.Base.Project
                 requestString = requestString + "   ORDER BY UPPER(pro_nom) ";
                 dbCommand = ConnexionManager.PlmMain.GetCommand(requestString);
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "@cliId", DbType.Int32, cliId);
-                dbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
+                dbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
                 project_Table = new Project_Table(dataTable);
             }
             catch 
@@ -246,7 +245,7 @@ namespace NormeLin.Base.Project
                 requestString = requestString + "    order by pro_type, LOWER(pro_nom)";
                 dbCommand = ConnexionManager.PlmMain.GetCommand(requestString);
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "@mefId", DbType.Int32, mefId);
-                dbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
+                dbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
                 project_Table = new Project_Table(dataTable);
             }
             catch 
@@ -274,7 +273,7 @@ namespace NormeLin.Base.Project
                 requestString = requestString + "    and pro_cpy_id = @cpyId";
                 dbCommand = ConnexionManager.PlmMain.GetCommand(requestString);
                 ConnexionManager.PlmMain.AddIntParameter(dbCommand, "@cpyId", CurrentCompany.ID);
-                dbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
+                dbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
                 project_Table = new Project_Table(dataTable);
             }
             catch 
@@ -336,7 +335,7 @@ namespace NormeLin.Base.Project
 
 			DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(requestString);
 			SP_DataTable myDataTable = null;
-			ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out myDataTable);
+			ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref myDataTable);
 			return new Project_Table(myDataTable);
 		}
 	}

@@ -3,7 +3,6 @@ namespace NormeLin.Base.Project;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Model.Project;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -23,7 +22,7 @@ public static partial class Project_Factory
 		ConnexionManager.PlmMain.AddIntParameter(command, "@CPY_ID", cpyId);
 		ConnexionManager.PlmMain.AddIntParameter(command, "@CODE_CLIENT", 60);
 		((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddTableParameter(command, "@tableArgument", bradavanProjectNames.ToSqlDataRecordList("str_1"), "MyTableStrProject");
-		ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out sP_DataTable);
+		_dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref sP_DataTable);
 		return new Project_Table(sP_DataTable);
 	}
 
@@ -37,7 +36,7 @@ public static partial class Project_Factory
 		command = ConnexionManager.PlmMain.GetCommand(sqlString);
 		ConnexionManager.PlmMain.AddIntParameter(command, "@CPY_ID", cpyId);
 		ConnexionManager.PlmMain.AddIntParameter(command, "@CODE_CLIENT", 60);
-		ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out sP_DataTable);
+		_dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref sP_DataTable);
 		return new Project_Table(sP_DataTable);
 	}
 
@@ -49,7 +48,7 @@ public static partial class Project_Factory
 		command = ConnexionManager.PlmMain.GetCommand(sqlString);
 		ConnexionManager.PlmMain.AddIntParameter(command, "@CPY_ID", cpyId);
 		ConnexionManager.PlmMain.AddParameter(command, "@PROJ_NAME", prjName);
-		ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out sP_DataTable);
+		_dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref sP_DataTable);
 		return new Project_Table(sP_DataTable);
 	}
 
@@ -63,7 +62,7 @@ public static partial class Project_Factory
 		// The status is sent as the enum's integer value, so the DRAWING.STATUS comparison depends
 		// on that numeric form.
 		ConnexionManager.PlmMain.AddIntParameter(command, "@DWG_STATUS", (int)dStat);
-		ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out sP_DataTable);
+		_dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref sP_DataTable);
 		return new Project_Table(sP_DataTable);
 	}
 
@@ -78,7 +77,7 @@ public static partial class Project_Factory
 		command = ConnexionManager.PlmMain.GetCommand(sqlString);
 		ConnexionManager.PlmMain.AddIntParameter(command, "@CPY_ID", cpyId);
 		((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddTableParameter(command, "@tableArgument", projectNameList.ToSqlDataRecordList("str_1"), "MyTableStrProject");
-		ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out sP_DataTable);
+		_dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref sP_DataTable);
 		return new Project_Table(sP_DataTable);
 	}
 
@@ -92,7 +91,7 @@ public static partial class Project_Factory
 		command = ConnexionManager.PlmMain.GetCommand(sqlString);
 		ConnexionManager.PlmMain.AddIntParameter(command, "@CPY_ID", cpyId);
 		ConnexionManager.PlmMain.AddIntParameter(command, "@CODE_CLIENT", 60);
-		ih = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out sP_DataTable);
+		_dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref sP_DataTable);
 		return new Project_Table(sP_DataTable);
 	}
 
@@ -123,7 +122,7 @@ public static partial class Project_Factory
 			{
 				cnxObject.AddIntParameter(command, "@cpyId", companyId);
 			}
-			ih = cnxObject.GetSPTableEtDataAdapter(command, out sP_DataTable);
+			_dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, ref sP_DataTable);
 			return new Project_Table(sP_DataTable);
 		}
 		catch (Exception ex)

@@ -4,11 +4,11 @@ using System.Data;
 using System.Data.Common;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Events;
 using NormeLin.Base.Shared;
 using static ed;
 
 namespace NormeLin.Base.Project;
+using Param = ValvoNia.Base.Param;
 
 public static partial class Project_Factory
 {
@@ -80,7 +80,7 @@ public static partial class Project_Factory
         ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, azm(60827), DbType.DateTime, DateTime.Now);
         ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, azm(60857), DbType.Boolean, true);
         ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, azm(60849), DbType.Int32, (int)PhasesProjet.Vide);
-        ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, azm(60834), DbType.Int32, ValvoNia.Base.Variables.Utilisateur.USI_ID);
+        ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, azm(60834), DbType.Int32, CurrentUser.ID);
         ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, azm(60838), DbType.String, cmt);
         ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, azm(60862), DbType.Int32, tag);
         ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, azm(60852), DbType.Int32, proAssId);
@@ -431,7 +431,7 @@ public static partial class Project_Factory
             azm(57501) +
             azm(57482) +
             azm(57214) +
-            azm(58329), false);
+            azm(58329));
 
         //Tableau des datas
         TableauIndexSmart data = new TableauIndexSmart();

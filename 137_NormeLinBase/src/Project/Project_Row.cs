@@ -3,7 +3,6 @@ namespace NormeLin.Base.Project
 
     #region Usings
     using ValvoNia.Base;
-    using ValvoNia.Base.Contracts;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
     using ValvoNia.Base.ProgressMonitor;
@@ -14,6 +13,7 @@ namespace NormeLin.Base.Project
     using System.Data;
     using System.Diagnostics;
     using System.Linq;
+    using Core = ValvoNia;
     #endregion
 
     [DebuggerDisplay("COM_ID={this.COM_ID}, COM_NAM={this.COM_NAM}")]
@@ -654,7 +654,7 @@ namespace NormeLin.Base.Project
             }
         }
 
-        public void SetWeightAndSum(Dictionary<int, Processes.Project2_UpdateProject.Actors.ProjectInfos> dicProjectInfos)
+        public void SetWeightAndSum(Dictionary<int, ProjectInfos> dicProjectInfos)
         {
             // Throws KeyNotFoundException when the dictionary has no entry for this COM_ID, so
             // callers must supply an entry for every project row they update.

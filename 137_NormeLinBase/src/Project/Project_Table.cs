@@ -13,6 +13,7 @@ using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Base.Project
 {
+    using Param = ValvoNia.Base.Param;
     public class Project_Table : Table<Project_Row>
     {
         public event NeedSelectionUpdateHandler NeedUpdateSelection;

@@ -3,9 +3,7 @@ using System.Data;
 using System.Diagnostics;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.Address.Dto.Components;
 using NormeLin.Base.Address;
-using NormeLin.Base.Client;
 using NormeLin.Base.Company;
 using NormeLin.Base.Enums;
 

@@ -80,13 +80,13 @@ namespace NormeLin.Base.Project_Contact
 		public static Project_Contact_Table GetAll(ConnectionFlavorBase cnxObject = null)
 		{
 			if (cnxObject == null) cnxObject = ConnexionManager.Default;
-			return new Project_Contact_Table(cnxObject.GetSPAll(ed.azm(97697), out dadUpdate));
+			return new Project_Contact_Table(cnxObject.GetSPAll(ed.azm(97697), ref dadUpdate));
 		}
 
 		public static Project_Contact_Table GetById(int idProject_Contact, ConnectionFlavorBase cnxObject = null)
 		{
 			if (cnxObject == null) cnxObject = ConnexionManager.Default;
-			return new Project_Contact_Table(cnxObject.GetSPById(ed.azm(97673), ed.azm(97693), idProject_Contact, out dadUpdate));
+			return new Project_Contact_Table(cnxObject.GetSPById(ed.azm(97673), ed.azm(97693), idProject_Contact, ref dadUpdate));
 		}
 
 		/// <summary>
@@ -122,7 +122,8 @@ namespace NormeLin.Base.Project_Contact
 				ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(165675), DbType.Int32, comId);
 
 				// Replaces the shared adapter, so a later Save uses this command's adapter.
-				dadUpdate = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out SP_DataTable tbl);
+				SP_DataTable tbl = null;
+				dadUpdate = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
 				return new Project_Contact_Table(tbl);
 			}

@@ -1,4 +1,3 @@
-using Sp.Base;
 using System;
 using ValvoNia.Base.Data;
 

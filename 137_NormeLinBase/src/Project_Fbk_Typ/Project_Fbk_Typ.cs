@@ -121,7 +121,7 @@ namespace NormeLin.Base.Project_Fbk_Typ
 
         /// <summary>
         /// Loads feedback types with their status deadline for one status id, filtered by the
-        /// exclude-day window and the drawing level chosen by Param.DrawingStatus.
+        /// exclude-day window and the drawing level chosen by ValvoNia.Base.Param.DrawingStatus.
         /// </summary>
         public static Project_Fbk_Typ_Table GetByCpyIdWithStat(int cpyId, ConnectionFlavorBase cnxObject = null)
         {
@@ -154,7 +154,7 @@ and PFB_SHOW_MAND=1
 and PFB_IF_EVENT is null", 1, 2);
             // The same level filter must be appended to both halves of the union; if only one half
             // changes, the two halves select from different levels.
-            if (Param.DrawingStatus)
+            if (ValvoNia.Base.Param.DrawingStatus)
             {
                 // With drawing status on, levels 40 and 50 are kept; otherwise only level 60.
                 query += string.Format(@" and (PST_LEVEL ={0} or PST_LEVEL={1})", 40, 50);
@@ -171,7 +171,7 @@ join project.PST_typ
 on pfb_typ.pst_id = pst_typ.pst_id ";
             query += string.Format(@"Where PFB_TYP.PST_ID = @PST_ID
 and (PST_EXCLUDE_LEFT_DAY < {0} and PST_EXCLUDE_RIGHT_DAY > {1} or (PST_EXCLUDE_LEFT_DAY >=1 and PST_EXCLUDE_RIGHT_DAY <=7))", 1, 2);
-            if (Param.DrawingStatus)
+            if (ValvoNia.Base.Param.DrawingStatus)
             {
                 query += string.Format(@" and (PST_LEVEL ={0} or PST_LEVEL={1})", 40, 50);
             }

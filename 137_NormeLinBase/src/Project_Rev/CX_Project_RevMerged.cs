@@ -75,13 +75,13 @@ namespace NormeLin.Base.Project_Rev
 		{
 			// Loads with id -1 to get only the table schema as an empty revision set, and also
 			// fills the shared adapter that Save reuses.
-			return new Project_Rev_Table(NormeLin.Base.ConnexionManager.PlmMain.GetSPById("PRC_GET_PROJET_REV", "COM_PROJET_REV_ID", -1, ref dataAdapter, ""));
+			return new Project_Rev_Table(NormeLin.ConnexionManager.PlmMain.GetSPById("PRC_GET_PROJET_REV", "COM_PROJET_REV_ID", -1, ref dataAdapter, ""));
 		}
 		public static void Save(Project_Rev_Table tblProjectRev)
 		{
 			// Writes the table through the adapter captured at load time, so the update commands
 			// match the PRC_GET_PROJET_REV schema.
-			NormeLin.Base.ConnexionManager.PlmMain.SaveTable(dataAdapter, tblProjectRev);
+			NormeLin.ConnexionManager.PlmMain.SaveTable(dataAdapter, tblProjectRev);
 		}
 	}
 

@@ -55,12 +55,12 @@ namespace NormeLin.Base.Project_Type
         #region Méthodes portées
         public static Project_Type_Table GetAll()
         {
-            return new Project_Type_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(97450), out dadUpdate));
+            return new Project_Type_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(97450), ref dadUpdate));
         }
 
         public static Project_Type_Table GetById(int iIdProjectType)
         {
-            return new Project_Type_Table(ConnexionManager.PlmMain.GetSPById(ed.azm(96447), ed.azm(96406), iIdProjectType, out dadUpdate));
+            return new Project_Type_Table(ConnexionManager.PlmMain.GetSPById(ed.azm(96447), ed.azm(96406), iIdProjectType, ref dadUpdate));
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace NormeLin.Base.Project_Type
                     ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(165578), DbType.Int32, CPY_ID);
                 }
 
-                dadUpdate = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+                dadUpdate = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
                 return new Project_Type_Table(tbl);
             }

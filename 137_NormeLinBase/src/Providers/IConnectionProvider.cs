@@ -1,5 +1,4 @@
 using System;
-using Sp.Base;
 using ValvoNia.Base.Enums;
 
 namespace NormeLin.Base.Providers

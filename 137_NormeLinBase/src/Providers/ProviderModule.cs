@@ -2,8 +2,6 @@ using System;
 using ValvoNia.Base.Module;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Providers;
-using Jalvavel.Logic.Objects.SP_File;
-using Jalvavel.Logic.Single;
 
 namespace NormeLin.Base.Providers
 {

@@ -27,11 +27,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// </summary>
         /// <returns>The data.</returns>
         /// <param name="cnxObject">Cnx object.</param>
-        public static PurchaseRequest_Table GetAll(NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static PurchaseRequest_Table GetAll(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             return new PurchaseRequest_Table(cnxObject.GetSPAll(ZalneBex.Enums.SP_PurchaseRequest_GetAll.Value, out _dataAdapter));
         }
@@ -42,11 +42,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// <returns>The data.</returns>
         /// <param name="purchaseRequestId">The purchase request identifier.</param>
         /// <param name="cnxObject">Cnx object.</param>
-        public static PurchaseRequest_Table GetById(int purchaseRequestId, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static PurchaseRequest_Table GetById(int purchaseRequestId, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             return new PurchaseRequest_Table(cnxObject.GetSPById(ZalneBex.Enums.SP_PurchaseRequest_GetById.Value, ValvoNia.Base.CSharpExtensions.IdParam, purchaseRequestId, out _dataAdapter));
         }
@@ -57,11 +57,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// <returns>The by identifiers.</returns>
         /// <param name="purIds">Pur identifiers.</param>
         /// <param name="cnxObject">Cnx object.</param>
-        public static PurchaseRequest_Table GetByIds(System.Collections.Generic.HashSet<int> purIds, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static PurchaseRequest_Table GetByIds(System.Collections.Generic.HashSet<int> purIds, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             // Only SQL Server connections can send an id list. Any other connection type throws,
             // and this method does not catch the exception.
@@ -80,11 +80,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// </summary>
         /// <returns>The empty data table.</returns>
         /// <param name="cnxObject">Cnx object.</param>
-        public static PurchaseRequest_Table GetEmptyTable(NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static PurchaseRequest_Table GetEmptyTable(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             return new PurchaseRequest_Table(cnxObject.GetEmptyDataTable(ZalneBex.Enums.SP_PurchaseRequest_Empty.Value, out _dataAdapter));
         }
@@ -95,11 +95,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// <returns>The list.</returns>
         /// <param name="status">The status.</param>
         /// <param name="cnxObject">Cnx object.</param>
-        public static PurchaseRequest_Table GetByStatus(ZalneBex.Enums.Stock.PurchaseRequestStatusValue status, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static PurchaseRequest_Table GetByStatus(ZalneBex.Enums.Stock.PurchaseRequestStatusValue status, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             // Errors are logged and this method returns null rather than throwing, so callers must
             // handle a null result.
@@ -110,7 +110,7 @@ namespace NormeLin.Base.PurchaseRequest
                 System.Data.Common.DbCommand cmd = cnxObject.GetCommand(spCommandName);
                 cnxObject.AddIntParameter(cmd, ZalneBex.Enums.SP_PurchaseRequest_GetByStatus.Variable_status, (int)status);
                 SP_DataTable dbTable = null;
-                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dbTable);
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbTable);
                 PurchaseRequest_Table toReturn = new PurchaseRequest_Table(dbTable);
                 return toReturn;
             }
@@ -127,11 +127,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// <returns>The data.</returns>
         /// <param name="cpyId">Cpy identifier.</param>
         /// <param name="cnxObject">Cnx object.</param>
-        public static PurchaseRequest_Table GetByCpyId(int cpyId, ZalneBex.Enums.Stock.PurchaseRequestStatusFilter purStatusFilter = ZalneBex.Enums.Stock.PurchaseRequestStatusFilter.None, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static PurchaseRequest_Table GetByCpyId(int cpyId, ZalneBex.Enums.Stock.PurchaseRequestStatusFilter purStatusFilter = ZalneBex.Enums.Stock.PurchaseRequestStatusFilter.None, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             try
             {
@@ -150,7 +150,8 @@ namespace NormeLin.Base.PurchaseRequest
                 System.Data.Common.DbCommand cmd = cnxObject.GetCommand(spCommandName);
                 // Set Parameters
                 cnxObject.AddIntParameter(cmd, ZalneBex.Enums.SP_PurchaseRequest_GetByCpyId.Variable_cpyId, cpyId);
-                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable dbPurchaseRequestTable);
+                SP_DataTable dbPurchaseRequestTable = null;
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbPurchaseRequestTable);
                 return new PurchaseRequest_Table(dbPurchaseRequestTable);
             }
             catch (Exception exc)
@@ -167,11 +168,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// <param name="cpyId">Cpy identifier.</param>
         /// <param name="cntId">Cnt identifier.</param>
         /// <param name="cnxObject">Cnx object.</param>
-        public static PurchaseRequest_Table GetByCntId(int cpyId, int cntId, ZalneBex.Enums.Stock.PurchaseRequestStatusFilter purStatusFilter = ZalneBex.Enums.Stock.PurchaseRequestStatusFilter.None, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static PurchaseRequest_Table GetByCntId(int cpyId, int cntId, ZalneBex.Enums.Stock.PurchaseRequestStatusFilter purStatusFilter = ZalneBex.Enums.Stock.PurchaseRequestStatusFilter.None, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             try
             {
@@ -200,7 +201,8 @@ namespace NormeLin.Base.PurchaseRequest
                 {
                     cnxObject.AddIntParameter(cmd, ZalneBex.Enums.SP_PurchaseRequest_GetByCntId.Variable_cpyId, cpyId);
                 }
-                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable dbPurchaseRequestTable);
+                SP_DataTable dbPurchaseRequestTable = null;
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbPurchaseRequestTable);
                 return new PurchaseRequest_Table(dbPurchaseRequestTable);
             }
             catch (Exception exc)
@@ -216,11 +218,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// <returns>The data.</returns>
         /// <param name="comId">Com identifier.</param>
         /// <param name="cnxObject">Cnx object.</param>
-        public static PurchaseRequest_Table GetByComId(int comId, ZalneBex.Enums.Stock.PurchaseRequestStatusFilter purStatusFilter = ZalneBex.Enums.Stock.PurchaseRequestStatusFilter.None, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static PurchaseRequest_Table GetByComId(int comId, ZalneBex.Enums.Stock.PurchaseRequestStatusFilter purStatusFilter = ZalneBex.Enums.Stock.PurchaseRequestStatusFilter.None, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             try
             {
@@ -237,7 +239,8 @@ namespace NormeLin.Base.PurchaseRequest
                 System.Data.Common.DbCommand cmd = cnxObject.GetCommand(spCommandName);
                 // Set Parameters
                 cnxObject.AddIntParameter(cmd, ZalneBex.Enums.SP_PurchaseRequest_GetByComId.Variable_comId, comId);
-                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable dbPurchaseRequestTable);
+                SP_DataTable dbPurchaseRequestTable = null;
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbPurchaseRequestTable);
                 return new PurchaseRequest_Table(dbPurchaseRequestTable);
             }
             catch (Exception exc)
@@ -251,11 +254,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// All four id parameters are always bound, including zero, so the query text decides how a
         /// zero id is treated.
         /// </summary>
-        internal static PurchaseRequest_Table GetPurchaseRequests(int cpyId, int cntId, int comId, int nesId, ZalneBex.Enums.Stock.PurchaseRequestStatusFilter purStatusFilter, ZalneBex.Enums.Stock.PurchaseRequestProductionChangeFilter purProductionChangeFilter, ZalneBex.Enums.Stock.PurchaseRequestExpandMode expandMode, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        internal static PurchaseRequest_Table GetPurchaseRequests(int cpyId, int cntId, int comId, int nesId, ZalneBex.Enums.Stock.PurchaseRequestStatusFilter purStatusFilter, ZalneBex.Enums.Stock.PurchaseRequestProductionChangeFilter purProductionChangeFilter, ZalneBex.Enums.Stock.PurchaseRequestExpandMode expandMode, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             try
             {
@@ -270,7 +273,8 @@ namespace NormeLin.Base.PurchaseRequest
                 cnxObject.AddIntParameter(cmd, ZalneBex.Enums.SP_Purchase.Variable_cntId, cntId);
                 cnxObject.AddIntParameter(cmd, ZalneBex.Enums.SP_Purchase.Variable_comId, comId);
                 cnxObject.AddIntParameter(cmd, ZalneBex.Enums.SP_Purchase.Variable_nesId, nesId);
-                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable dbPurchaseRequestTable);
+                SP_DataTable dbPurchaseRequestTable = null;
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbPurchaseRequestTable);
 
                 var purchaseRequestTable = new PurchaseRequest_Table(dbPurchaseRequestTable);
                 return purchaseRequestTable;
@@ -282,11 +286,11 @@ namespace NormeLin.Base.PurchaseRequest
             }
         }
 
-        internal static PurchaseRequest_Table GetByPurchaseRequestId(int purId, ZalneBex.Enums.Stock.PurchaseRequestExpandMode expandMode, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        internal static PurchaseRequest_Table GetByPurchaseRequestId(int purId, ZalneBex.Enums.Stock.PurchaseRequestExpandMode expandMode, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             try
             {
@@ -298,7 +302,8 @@ namespace NormeLin.Base.PurchaseRequest
                 var cmd = cnxObject.GetCommand(sqlCmdText);
                 // Set Parameters  
                 cnxObject.AddIntParameter(cmd, ZalneBex.Enums.SP_Purchase.Variable_purId, purId);
-                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable dbPurchaseRequestTable);
+                SP_DataTable dbPurchaseRequestTable = null;
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbPurchaseRequestTable);
 
                 var purchaseRequestTable = new PurchaseRequest_Table(dbPurchaseRequestTable);
 
@@ -312,11 +317,11 @@ namespace NormeLin.Base.PurchaseRequest
 
         }
 
-        internal static PurchaseRequest_Table GetPurchaseRequestsByDetailIds(System.Collections.Generic.HashSet<int> pudIds, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        internal static PurchaseRequest_Table GetPurchaseRequestsByDetailIds(System.Collections.Generic.HashSet<int> pudIds, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             try
             {
@@ -332,10 +337,11 @@ namespace NormeLin.Base.PurchaseRequest
                 }
                 else
                 {
-                    throw new ArgumentOutOfRangeException($"{nameof(NormeLin.Base.ConnectionFlavorBase)} is not supported expected {nameof(NormeLin.Base.ConnectionMsSqlBase)} was {cnxObject?.GetType()}");
+                    throw new ArgumentOutOfRangeException($"{nameof(ConnectionFlavorBase)} is not supported expected {nameof(ConnectionMsSqlBase)} was {cnxObject?.GetType()}");
                 }
 
-                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable dbPurchaseRequestTable);
+                SP_DataTable dbPurchaseRequestTable = null;
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbPurchaseRequestTable);
                 return new PurchaseRequest_Table(dbPurchaseRequestTable);
             }
             catch (Exception exc)
@@ -345,11 +351,11 @@ namespace NormeLin.Base.PurchaseRequest
             }
         }
 
-        public static PurchaseRequest_Table GetHasImportedDetailsByIds(System.Collections.Generic.HashSet<int> purIds, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static PurchaseRequest_Table GetHasImportedDetailsByIds(System.Collections.Generic.HashSet<int> purIds, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             try
             {
@@ -374,10 +380,11 @@ namespace NormeLin.Base.PurchaseRequest
                         }
                         else
                         {
-                            throw new ArgumentOutOfRangeException($"{nameof(NormeLin.Base.ConnectionFlavorBase)} is not supported expected {nameof(NormeLin.Base.ConnectionMsSqlBase)} was {cnxObject?.GetType()}");
+                            throw new ArgumentOutOfRangeException($"{nameof(ConnectionFlavorBase)} is not supported expected {nameof(ConnectionMsSqlBase)} was {cnxObject?.GetType()}");
                         }
                     }
-                    _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable dbPurchaseRequestTable);
+                    SP_DataTable dbPurchaseRequestTable = null;
+                    _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbPurchaseRequestTable);
                     return new PurchaseRequest_Table(dbPurchaseRequestTable);
                 }
                 return null;
@@ -396,11 +403,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// Deletes the PurchaseRequest_Table table completely.
         /// </summary>
         /// <param name="cnxObject">Cnx object.</param>
-        public static void DeleteAll(NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static void DeleteAll(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             cnxObject.DeleteAll(ZalneBex.Enums.SP_PurchaseRequest_DeleteAll.Value);
         }
@@ -413,11 +420,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// </summary>
         /// <returns>The records.</returns>
         /// <param name="cnxObject">Cnx object.</param>
-        public static int NbEnregistrements(NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static int NbEnregistrements(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             return cnxObject.GetRowCount(ZalneBex.Enums.SP_PurchaseRequest_Count.Value);
         }
@@ -430,11 +437,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// </summary>
         /// <param name="tblPurchaseRequest">Tbl PurchaseRequest.</param>
         /// <param name="cnxObject">Cnx object.</param>
-        public static void Save(PurchaseRequest_Table tblPurchaseRequest, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static void Save(PurchaseRequest_Table tblPurchaseRequest, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             // The table is written through the adapter kept from the last read by any method of
             // this class, not through one tied to tblPurchaseRequest. Calling Save before any read
@@ -447,11 +454,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// </summary>
         /// <param name="purId">The purId.</param>
         /// <param name="cnxObject">Cnx object.</param>
-        public static int DeleteById(int purId, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static int DeleteById(int purId, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             return cnxObject.DeleteById(ZalneBex.Enums.SP_PurchaseRequest_DeleteById.Value, ZalneBex.Enums.SP_PurchaseRequest.Pur_Id, purId);
         }
@@ -464,11 +471,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// <returns>The data.</returns>
         /// <param name="purchaseRequestNumbers">Request numbers by supplier.</param>
         /// <param name="cnxObject">Cnx object.</param>
-        public static PurchaseRequest_Table GetByNumbers(System.Collections.Generic.Dictionary<int, System.Collections.Generic.HashSet<string>> purchaseRequestNumbers, ZalneBex.Enums.Stock.PurchaseRequestExpandMode expandMode, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static PurchaseRequest_Table GetByNumbers(System.Collections.Generic.Dictionary<int, System.Collections.Generic.HashSet<string>> purchaseRequestNumbers, ZalneBex.Enums.Stock.PurchaseRequestExpandMode expandMode, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             try
             {
@@ -524,9 +531,9 @@ namespace NormeLin.Base.PurchaseRequest
                 }
                 else
                 {
-                    throw new ArgumentOutOfRangeException($"{nameof(NormeLin.Base.ConnectionFlavorBase)} is not supported expected {nameof(NormeLin.Base.ConnectionMsSqlBase)} was {cnxObject?.GetType()}");
+                    throw new ArgumentOutOfRangeException($"{nameof(ConnectionFlavorBase)} is not supported expected {nameof(ConnectionMsSqlBase)} was {cnxObject?.GetType()}");
                 }
-                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dataTable);
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dataTable);
                 return new PurchaseRequest_Table(dataTable);
             }
             catch (Exception exc)
@@ -543,11 +550,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// <param name="cpyId">Cpy identifier.</param>        
         /// <param name="year">Year.</param>  
         /// <param name="cnxObject">Cnx object.</param>
-        public static int GetNextPurchaseRequestNumber(int cpyId, int year, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static int GetNextPurchaseRequestNumber(int cpyId, int year, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             string toReplace = string.Format(ZalneBex.Enums.arhSP_PurchaseRequest.GetNextPurchaseRequestNumber1, cpyId);
             if (year > 2000)
@@ -562,11 +569,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// <summary>
         /// Calculate and get the appropriate purchase request code.
         /// </summary>
-        public static string GetPurchaseAutoNumber(int cpyId, DateTime purchaseRequestDate, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static string GetPurchaseAutoNumber(int cpyId, DateTime purchaseRequestDate, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             string purchaseCode = string.Empty;
             try
@@ -575,7 +582,7 @@ namespace NormeLin.Base.PurchaseRequest
                 string spCommand = $"{ZalneBex.Enums.arhSP_PurchaseRequest.GetPurchaseAutoNumber1}";
                 System.Data.Common.DbCommand cmd = cnxObject.GetCommand(spCommand);
                 cnxObject.AddIntParameter(cmd, ZalneBex.Enums.arhSP_PurchaseRequest.GetPurchaseAutoNumber2, cpyId);
-                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dbTable, false, false);
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbTable, false, false);
 
                 if (dbTable != null && dbTable.Rows.Count > 0)
                 {
@@ -609,16 +616,17 @@ namespace NormeLin.Base.PurchaseRequest
         /// <summary>
         /// Closes the purchase requests of the specified details.
         /// </summary>
-        public static int[] ClosePurchaseRequests(System.Collections.Generic.HashSet<int> pudIds, int? empId, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static int[] ClosePurchaseRequests(System.Collections.Generic.HashSet<int> pudIds, int? empId, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             try
             {
                 System.Data.Common.DbCommand cnxCommand = GetClosePurchaseRequestsCommand(pudIds, empId, cnxObject);
-                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cnxCommand, out SP_DataTable resultTable);
+                SP_DataTable resultTable = null;
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cnxCommand, ref resultTable);
                 if (resultTable != null && resultTable.Rows.Count > 0)
                 {
                     return resultTable.AsEnumerable().Select(dr => dr[0].ToInt32(0)).ToArray();
@@ -636,11 +644,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// or transaction. Only SQL Server connections are accepted, because the detail ids are
         /// sent as an id list parameter.
         /// </summary>
-        public static System.Data.Common.DbCommand GetClosePurchaseRequestsCommand(System.Collections.Generic.HashSet<int> pudIds, int? empId, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static System.Data.Common.DbCommand GetClosePurchaseRequestsCommand(System.Collections.Generic.HashSet<int> pudIds, int? empId, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             string sqlCommand = $"{ZalneBex.Enums.SP_Purchase.PurchaseRequest_Close}";
             System.Data.Common.DbCommand cmd = cnxObject.GetCommand(sqlCommand);
@@ -650,7 +658,7 @@ namespace NormeLin.Base.PurchaseRequest
             }
             else
             {
-                throw new ArgumentOutOfRangeException($"{nameof(NormeLin.Base.ConnectionFlavorBase)} is not supported expected {nameof(NormeLin.Base.ConnectionMsSqlBase)} was {cnxObject?.GetType()}");
+                throw new ArgumentOutOfRangeException($"{nameof(ConnectionFlavorBase)} is not supported expected {nameof(ConnectionMsSqlBase)} was {cnxObject?.GetType()}");
             }
 
             cnxObject.AddIntParameter(cmd, ZalneBex.Enums.SP_PurchaseRequest.Emp_Id, empId);
@@ -686,11 +694,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// </summary>
         /// <param name="purIds">Purchase request identifiers.</param>
         /// <param name="cnxObject">Cnx object.</param>
-        public static void DeleteEmptyPurchaseRequests(System.Collections.Generic.HashSet<int> purIds = null, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static void DeleteEmptyPurchaseRequests(System.Collections.Generic.HashSet<int> purIds = null, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             try
             {
@@ -716,7 +724,7 @@ namespace NormeLin.Base.PurchaseRequest
                     }
                     else
                     {
-                        throw new ArgumentOutOfRangeException($"{nameof(NormeLin.Base.ConnectionFlavorBase)} is not supported expected {nameof(NormeLin.Base.ConnectionMsSqlBase)} was {cnxObject?.GetType()}");
+                        throw new ArgumentOutOfRangeException($"{nameof(ConnectionFlavorBase)} is not supported expected {nameof(ConnectionMsSqlBase)} was {cnxObject?.GetType()}");
                     }
                 }
 
@@ -745,7 +753,7 @@ namespace NormeLin.Base.PurchaseRequest
                     }
                     else
                     {
-                        throw new ArgumentOutOfRangeException($"{nameof(NormeLin.Base.ConnectionFlavorBase)} is not supported expected {nameof(NormeLin.Base.ConnectionMsSqlBase)} was {cnxObject?.GetType()}");
+                        throw new ArgumentOutOfRangeException($"{nameof(ConnectionFlavorBase)} is not supported expected {nameof(ConnectionMsSqlBase)} was {cnxObject?.GetType()}");
                     }
                 }
 
@@ -760,11 +768,11 @@ namespace NormeLin.Base.PurchaseRequest
         /// <summary>
         /// Releases the purchase requests for the specified identifier.
         /// </summary>
-        public static void ReleasePurchaseRequests(int nesId, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static void ReleasePurchaseRequests(int nesId, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             try
             {
@@ -779,11 +787,11 @@ namespace NormeLin.Base.PurchaseRequest
             }
         }
 
-        public static (double purToMake, double purSendingArrived) GetIndicator(int companyId = -1, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static (double purToMake, double purSendingArrived) GetIndicator(int companyId = -1, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             double purToMake = 0;
             double purSendingArrived = 0;
@@ -798,7 +806,7 @@ namespace NormeLin.Base.PurchaseRequest
                 // GetPurchaseRequestsChangedByProductionIndicator.
                 cnxObject.AddIntParameter(cmd, ZalneBex.Enums.arhSP_PurchaseRequest.GetIndicatorCom_Id, companyId);
                 cnxObject.AddIntParameter(cmd, ZalneBex.Enums.arhSP_PurchaseRequest.GetIndicatorIsPurToMake, 0);
-                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dbTable, false, false);
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbTable, false, false);
 
                 // With no rows, or when an error is logged, both indicators stay 0.
                 if (dbTable != null && dbTable.Rows.Count > 0)
@@ -814,11 +822,11 @@ namespace NormeLin.Base.PurchaseRequest
             return (purToMake, purSendingArrived);
         }
 
-        public static int GetPurchaseRequestsChangedByProductionIndicator(int companyId = -1, NormeLin.Base.ConnectionFlavorBase cnxObject = null)
+        public static int GetPurchaseRequestsChangedByProductionIndicator(int companyId = -1, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {
-                cnxObject = NormeLin.Base.ConnexionManager.Default;
+                cnxObject = ConnexionManager.Default;
             }
             int purchaseRequestsChangedByProduction = 0;
 
@@ -836,7 +844,7 @@ namespace NormeLin.Base.PurchaseRequest
                 {
                     cnxObject.AddIntParameter(cmd, ZalneBex.Enums.arhSP_PurchaseRequest.GetIndicatorCom_Id, companyId);
                 }
-                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dbTable, false, false);
+                _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbTable, false, false);
 
                 if (dbTable != null && dbTable.Rows.Count > 0)
                 {

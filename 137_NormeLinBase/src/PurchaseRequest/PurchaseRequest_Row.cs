@@ -1,7 +1,6 @@
 #region NameSpaces
 
 
-using NormeLin.Base.QuarryEquipment;
 using System.Data;
 
 

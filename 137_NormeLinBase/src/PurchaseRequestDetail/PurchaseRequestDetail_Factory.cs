@@ -20,13 +20,13 @@ namespace NormeLin.Base.PurchaseRequestDetail
         public static PurchaseRequestDetail_Table GetAll(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return new PurchaseRequestDetail_Table(cnxObject.GetSPAll("SP_Stock_PurchaseRequestDetail_GetAll", out da));
+            return new PurchaseRequestDetail_Table(cnxObject.GetSPAll("SP_Stock_PurchaseRequestDetail_GetAll", ref da));
         }
 
         public static PurchaseRequestDetail_Table GetEmptyTable(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return new PurchaseRequestDetail_Table(cnxObject.GetEmptyDataTable("SP_Stock_PurchaseRequestDetail_GetEmpty", out da));
+            return new PurchaseRequestDetail_Table(cnxObject.GetEmptyDataTable("SP_Stock_PurchaseRequestDetail_GetEmpty", ref da));
         }
         public static PurchaseRequestDetail_Table GetByPurchaseRequestIds(HashSet<int> purIds,ImportStatus detailImportStatus, ConnectionFlavorBase cnxObject = null)
         {
@@ -63,7 +63,8 @@ namespace NormeLin.Base.PurchaseRequestDetail
                         if (connectionMsSql != null) connectionMsSql.AddIdListParameter(dbCommand, purIds, "@purIds");
                         else throw new ArgumentOutOfRangeException("This method is only available for Mssql");
                     }
-                    var dst = cnxObject.GetSPTableEtDataAdapter(dbCommand, out da);
+                    SP_DataTable dst = null;
+                    da = cnxObject.GetSPTableEtDataAdapter(dbCommand, ref dst);
 
                     // The columns are relaxed after the table is filled, so rows added later may
                     // leave them null when saved.
@@ -107,7 +108,8 @@ namespace NormeLin.Base.PurchaseRequestDetail
                 cnxObject.AddDoubleParameter(dbCommand, Properties.Resources.PUD_LENGTH, Length);
                 if(Width != null && Width.Value > 0)
                     cnxObject.AddDoubleParameter(dbCommand, Properties.Resources.PUD_WIDTH, Width);
-                var dst = cnxObject.GetSPTableEtDataAdapter(dbCommand, out da);
+                SP_DataTable dst = null;
+                da = cnxObject.GetSPTableEtDataAdapter(dbCommand, ref dst);
                 PurchaseRequestDetail_Table purTbl = new PurchaseRequestDetail_Table(dst);
                 // Any failure is logged and returns null, so callers cannot tell an error from a
                 // missing table.
@@ -157,7 +159,8 @@ namespace NormeLin.Base.PurchaseRequestDetail
                         else throw new ArgumentOutOfRangeException("This method is only available for Mssql");
                     }
 
-                    var dst = cnxObject.GetSPTableEtDataAdapter(dbCommand, out da);
+                    SP_DataTable dst = null;
+                    da = cnxObject.GetSPTableEtDataAdapter(dbCommand, ref dst);
                     PurchaseRequestDetail_Table purTbl = new PurchaseRequestDetail_Table(dst);
 
                     return purTbl;
@@ -247,7 +250,8 @@ namespace NormeLin.Base.PurchaseRequestDetail
                 if (functionalFamilyId > 0) cnxObject.AddIntParameter(dbCommand, "functionalFamilyId", functionalFamilyId);
                 cnxObject.AddIntParameter(dbCommand, "companyId", companyId);
 
-                    var dst = cnxObject.GetSPTableEtDataAdapter(dbCommand, out da);
+                    SP_DataTable dst = null;
+                    da = cnxObject.GetSPTableEtDataAdapter(dbCommand, ref dst);
                 PurchaseRequestDetail_Table purTbl = new PurchaseRequestDetail_Table(dst);
 
                 return purTbl;

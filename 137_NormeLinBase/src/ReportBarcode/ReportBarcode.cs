@@ -45,8 +45,8 @@ namespace NormeLin.Base.ReportBarcode
 
         public void NewRow(string guid, string type, int id, int? id2, string barCodeText = null, string barCodePrefix = null, int qty = 1)
         {
-            // QR generation follows the Param.QRCodeManagement setting rather than the caller.
-            NewReportBarcodeRow(guid, type, id, id2, barCodeText, barCodePrefix, qty, Param.QRCodeManagement);
+            // QR generation follows the ValvoNia.Base.Param.QRCodeManagement setting rather than the caller.
+            NewReportBarcodeRow(guid, type, id, id2, barCodeText, barCodePrefix, qty, ValvoNia.Base.Param.QRCodeManagement);
         }
 
         public ReportBarcode_Row NewReportBarcodeRow(string guid, string type, int id, int? id2, string barCodeText = null, string barCodePrefix = null, int qty = 1, bool qrCodeManagement = false)
@@ -66,7 +66,7 @@ namespace NormeLin.Base.ReportBarcode
             dmr.RBC_TXT = string.Format("{0}{1}{2}", '*', barCodePrefix, barCodeText);
             // The Code 128 form is built from the full stored text, star included, so both columns
             // always describe the same value.
-            dmr.RBC_COD = dmr.RBC_TXT.ToString().ToCode128();
+            dmr.RBC_COD = ValvoNia.Base.Tools.StringFunctions.ToCode128(dmr.RBC_TXT.ToString());
             dmr.RBC_QTY = qty;
             if (qrCodeManagement)
             {
@@ -175,7 +175,7 @@ namespace NormeLin.Base.ReportBarcode
 
                 cmd = ConnexionManager.PlmMain.GetCommand(RequestStr);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@RBC_KEY", DbType.Int32, nesId);
-                daDAPA = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out spt);
+                daDAPA = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spt);
                 dt_result = spt;
             }
             catch

@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using NormeLin.Base.Edition;
 using System;
 
 namespace NormeLin.Base.ReportStockLabel
@@ -33,7 +32,7 @@ namespace NormeLin.Base.ReportStockLabel
             // The leading '*' is part of the stored text, so the Code 128 value and QR code both
             // encode it.
             row.RSL_TXT = $"{'*'}{barCodePrefix}{barCodeText}";
-            row.RSL_COD = row.RSL_TXT.ToString().ToCode128();
+            row.RSL_COD = ValvoNia.Base.Tools.StringFunctions.ToCode128(row.RSL_TXT.ToString());
             row.GUID = guid;
             row.RSL_WEIGHT = weight;
             // QR failures are only logged; the row is still added, with RSL_QRC left unset.

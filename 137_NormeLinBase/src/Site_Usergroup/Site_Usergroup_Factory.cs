@@ -19,7 +19,7 @@ namespace NormeLin.Base.Site_Usergroup
 		/// <returns></returns>
 		public static Site_Usergroup_Table GetAll()
 		{
-			Site_Usergroup_Table Site_Usergroup_Tables = new Site_Usergroup_Table(ConnexionManager.PlmMain.GetSPAll(SP_GET_SITE_USERGROUP_ALL, out da));
+			Site_Usergroup_Table Site_Usergroup_Tables = new Site_Usergroup_Table(ConnexionManager.PlmMain.GetSPAll(SP_GET_SITE_USERGROUP_ALL, ref da));
 
 			return Site_Usergroup_Tables;
 		}
@@ -31,7 +31,7 @@ namespace NormeLin.Base.Site_Usergroup
 		/// <returns></returns>
 		public static Site_Usergroup_Table GetByUgrId(int ugrId)
 		{
-			Site_Usergroup_Table Site_Usergroup_Tables = new Site_Usergroup_Table(ConnexionManager.PlmMain.GetSPById(SP_GET_SITE_USERGROUP_BY_ID, SP_GET_SITE_USERGROUP_ID, ugrId, out da));
+			Site_Usergroup_Table Site_Usergroup_Tables = new Site_Usergroup_Table(ConnexionManager.PlmMain.GetSPById(SP_GET_SITE_USERGROUP_BY_ID, SP_GET_SITE_USERGROUP_ID, ugrId, ref da));
 			// After a load by usergroup, only WS_ID is the key, since UGR_ID is the same on every
 			// row of the result.
 			Site_Usergroup_Tables.SetPrimaryKey(new string[]{WS_ID});
@@ -43,10 +43,10 @@ namespace NormeLin.Base.Site_Usergroup
 		/// <summary>
 		/// renseigne une classe  avec toute la table de la base de donnée(déconseillé mais plus rapide)
 		/// </summary>
-		public static void SetAll(Filter.SOLVEVAN_Table tbl)
+		public static void SetAll(SOLVEVAN_Table tbl)
 		{
 			// Fills the caller's table in place and also replaces the shared adapter.
-			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(SP_GET_SITE_USERGROUP_ALL, out da));
+			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(SP_GET_SITE_USERGROUP_ALL, ref da));
 		}
 
 		public static void DeleteAll()
@@ -79,7 +79,7 @@ namespace NormeLin.Base.Site_Usergroup
         /// </summary>
         public static DataTable GetAllSiteForList(int cpyId)
         {
-            SP_DataTable SqlData;
+            SP_DataTable SqlData = null;
             string SqlRequest = "";
             try
             {
@@ -105,7 +105,7 @@ namespace NormeLin.Base.Site_Usergroup
 				// brace in the text would break string.Format.
 				SqlRequest += " WHERE  USERGROUP_COMPANY.CPY_ID = " + cpyId + System.Environment.NewLine;
 
-                ConnexionManager.PlmMain.GetSPTableEtDataAdapter(string.Format(SqlRequest, 1000, cpyId), out SqlData);
+                ConnexionManager.PlmMain.GetSPTableEtDataAdapter(string.Format(SqlRequest, 1000, cpyId), ref SqlData);
                 return SqlData;
             }
             catch (Exception ex)

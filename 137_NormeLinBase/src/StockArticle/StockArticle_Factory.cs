@@ -4,7 +4,6 @@ namespace NormeLin.Base.StockArticle
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Base.GlobalVariables;
     using NormeLin.Base.Material;
     using NormeLin.Base.Painting;
     using NormeLin.Base.Product;
@@ -17,7 +16,6 @@ namespace NormeLin.Base.StockArticle
     using System.Data;
     using System.Data.Common;
     using System.Linq;
-    using static NormeLin.Base.StockArticle.StockArticle_Struct;
 
     public static class StockArticle_Factory
     {
@@ -39,7 +37,7 @@ namespace NormeLin.Base.StockArticle
                 cnxObject = ConnexionManager.Default;
             }
 
-            return new StockArticle_Table(cnxObject.GetSPAll("prc_STA_GetAll;1", out ze));
+            return new StockArticle_Table(cnxObject.GetSPAll("prc_STA_GetAll;1", ref ze));
         }
 
         public static StockArticle_Table GetById(int idStockArticle, ConnectionFlavorBase cnxObject = null)
@@ -49,7 +47,7 @@ namespace NormeLin.Base.StockArticle
                 cnxObject = ConnexionManager.Default;
             }
 
-            return new StockArticle_Table(cnxObject.GetSPById("prc_STA_GetById;1", "@STA_ID", idStockArticle, out ze));
+            return new StockArticle_Table(cnxObject.GetSPById("prc_STA_GetById;1", "@STA_ID", idStockArticle, ref ze));
         }
 
         public static StockArticle_Table GetByIds(HashSet<int> staIds, ConnectionFlavorBase cnxObject = null)
@@ -88,7 +86,7 @@ namespace NormeLin.Base.StockArticle
                     throw new ArgumentOutOfRangeException("StockArticle_Factory.GetByIds : to complete (connectionFlavor)");
                 }
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 if ((dt != null) && dt.Rows.Count > 0)
                 {
@@ -166,7 +164,7 @@ namespace NormeLin.Base.StockArticle
                     cnxObject.AddIntParameter(cmd, "@FunctionalFamilyId", functionalFamilyId);
                 }
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 return new StockArticle_Table(dt);
 
@@ -282,7 +280,7 @@ namespace NormeLin.Base.StockArticle
                 if (idTreatment > 0) cnxObject.AddIntParameter(cmd, "@TreatmentId", idTreatment);
                 if (idPainting > 0) cnxObject.AddIntParameter(cmd, "@PaintingId", idPainting);
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 var result = new StockArticle_Table(dt);
 
@@ -349,7 +347,7 @@ namespace NormeLin.Base.StockArticle
 
                 cnxObject.AddIntParameter(cmd, "@ProductId", idProduct);
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 var result = new StockArticle_Table(dt);
 
@@ -384,7 +382,7 @@ namespace NormeLin.Base.StockArticle
             cnxObject.AddIntParameter(cmd, "@MaterialId", idMaterial);
 
             // No try/catch here, unlike most readers, so database errors reach the caller.
-            ze = cnxObject.GetSPTableEtDataAdapter(cmd, out dt, false, false);
+            ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
 
             var result = new StockArticle_Table(dt);
 
@@ -430,7 +428,7 @@ namespace NormeLin.Base.StockArticle
 
                 cnxObject.AddIntParameter(cmd, "@PartId", idPart);
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 var result = new StockArticle_Table(dt);
 
@@ -454,7 +452,7 @@ namespace NormeLin.Base.StockArticle
                 cnxObject = ConnexionManager.Default;
             }
 
-            return new StockArticle_Table(cnxObject.GetEmptyDataTable("prc_STA_GetEmptyTable;1", out ze));
+            return new StockArticle_Table(cnxObject.GetEmptyDataTable("prc_STA_GetEmptyTable;1", ref ze));
         }
 
         public static StockArticle_Table GetProfileMaterialCombinationsForStock(ConnectionFlavorBase cnxObject = null)
@@ -469,7 +467,7 @@ namespace NormeLin.Base.StockArticle
 
             DbCommand cmd = cnxObject.GetCommand(executeQuery);
 
-            ze = cnxObject.GetSPTableEtDataAdapter(cmd, out dt, false);
+            ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt, false);
             return new StockArticle_Table(dt);
         }
 
@@ -1037,7 +1035,8 @@ namespace NormeLin.Base.StockArticle
                 cnxObject.AddIntParameter(cmd, "@ProductId", productId);
                 cnxObject.AddIntParameter(cmd, "@PartId", catalogPartId);
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable dt);
+                SP_DataTable dt = null;
+                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 int? unitId = null;
                 Unit_Row unit = null;
@@ -1081,7 +1080,7 @@ namespace NormeLin.Base.StockArticle
 
                 cnxObject.AddIntParameter(cmd, "@STA_ID", stockArticleId);
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 if (dt != null)
                 {
@@ -1143,7 +1142,7 @@ namespace NormeLin.Base.StockArticle
                     throw new ArgumentOutOfRangeException("StockArticle_Factory.Save : to complete (connectionFlavor)");
                 }
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 if (dt != null && dt.Rows?.Count > 0)
                 {
@@ -1194,7 +1193,7 @@ namespace NormeLin.Base.StockArticle
                 throw new ArgumentOutOfRangeException("StockArticle_Factory.GetProfileCategoriesByStockArticles : to complete (connectionFlavor)");
             }
 
-            ze = cnxObject.GetSPTableEtDataAdapter(cmd, out dt, false, false);
+            ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
 
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -1251,7 +1250,7 @@ namespace NormeLin.Base.StockArticle
             cnxObject.AddIntParameter(cmd, "@STA_ID", stockArticleId);
             cnxObject.AddIntParameter(cmd, "@CPY_ID", companyId);
 
-            ze = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+            ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
             if (dt != null)
             {

@@ -346,7 +346,7 @@ namespace NormeLin.Base.StockArticle
             // Vérifie si l'article est de type consommable en fonction de l'identifiant de consommable
             else if (!PCE_ID.IsNullOrDbNull())
             {
-                return StockArticleType.Consumable;
+                return StockArticleType.CatalogPart;
             }
 
             // Sinon, l'article est inconnu
@@ -388,7 +388,7 @@ namespace NormeLin.Base.StockArticle
                     return quantity * product.CalculPoidsProduct(length, width);
 
                 // Si l'article est de type consommable
-                case StockArticleType.Consumable:
+                case StockArticleType.CatalogPart:
                     // Calcule le poids en fonction de la quantité et du poids de l'article consommable
                     return quantity * PCE_PDS.ToDouble();
 

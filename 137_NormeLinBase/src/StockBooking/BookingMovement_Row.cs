@@ -47,7 +47,7 @@ public class BookingMovement_Row : Row
     /// </summary>
     public override void SetDefaultValue()
     {
-        this["BOM_TYP"] = StockMovementType.StockEntry.GetDescription();
+        this["BOM_TYP"] = StockMovementType.Input.GetDescription();
         this["BOM_ORI"] = StockMovementOrigin.Manual.GetDescription();
         this["BOM_QTY"] = 0;
     }

@@ -1,6 +1,4 @@
-using NormeLin.Base.DtoTable;
 using ZalneBex.Enums.Stock;
-using Jalvavel.Processes.Transaction;
 
 namespace NormeLin.Base.StockBooking;
 

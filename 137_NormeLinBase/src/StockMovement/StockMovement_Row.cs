@@ -6,12 +6,6 @@ using ZalneBex.Enums;
 using Jalvavel.Logic.Objects.Stock;
 using NormeLin.Base.StockArticle;
 using Jalvavel.Logic.Objects;
-using NormeLin.Base.Stock_Store;
-using NormeLin.Base.StockLocation;
-using NormeLin.Base.Stock_Emplacement;
-using NormeLin.Base.StockPlot;
-using NormeLin.Base.StockStatus;
-using NormeLin.Base.StockDelivery;
 
 namespace NormeLin.Base.StockMovement
 {

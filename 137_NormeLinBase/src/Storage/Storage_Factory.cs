@@ -39,7 +39,7 @@ namespace NormeLin.Base.Storage
 			try
 			{
 				string sql = "[SP_GET_DEPOT_ALL]";
-				result = new Storage_Table(ConnexionManager.PlmMain.GetSPAll(sql, out da));
+				result = new Storage_Table(ConnexionManager.PlmMain.GetSPAll(sql, ref da));
 			}
 			catch
 			{
@@ -53,7 +53,7 @@ namespace NormeLin.Base.Storage
 		/// </summary>
 		public static Storage_Table GetById(int idStorage)
 		{
-			return new Storage_Table(ConnexionManager.PlmMain.GetSPById("[SP_GET_DEPOT_BY_ID]", "@STR_ID", idStorage, out da));
+			return new Storage_Table(ConnexionManager.PlmMain.GetSPById("[SP_GET_DEPOT_BY_ID]", "@STR_ID", idStorage, ref da));
 		}
 
 		/// <summary>
@@ -74,7 +74,7 @@ namespace NormeLin.Base.Storage
 					}
 					string spName = "[SP_GET_DEPOT_BY_ID]";
 					string outputParam = "@STR_ID";
-					return new Storage_Table(connectionMsSqlBase.GetSPByIds(spName, outputParam, strIds, out da, ""));
+					return new Storage_Table(connectionMsSqlBase.GetSPByIds(spName, outputParam, strIds, ref da, ""));
 				}
 			}
 			return null;
@@ -87,12 +87,12 @@ namespace NormeLin.Base.Storage
 		public static Storage_Table GetEmptyTable(ConnectionFlavorBase cnxObject = null)
 		{
 			ConnectionFlavorBase connectionFlavorBase = (cnxObject == null) ? ConnexionManager.Default : cnxObject;
-			return new Storage_Table(connectionFlavorBase.GetEmptyDataTable("[SP_GET_DEPOT_BY_ID]", out da));
+			return new Storage_Table(connectionFlavorBase.GetEmptyDataTable("[SP_GET_DEPOT_BY_ID]", ref da));
 		}
 
 		public static Storage_Table GetForCompany(int idCompany)
 		{
-			return new Storage_Table(ConnexionManager.PlmMain.GetSPById("[SP_STR_GET_BY_CPYID]", "@CPY_ID", idCompany, out da));
+			return new Storage_Table(ConnexionManager.PlmMain.GetSPById("[SP_STR_GET_BY_CPYID]", "@CPY_ID", idCompany, ref da));
 		}
 
 		/// <summary>
@@ -106,8 +106,8 @@ namespace NormeLin.Base.Storage
 			{
 				string sql = "[SP_GET_DEPOT_ALL]";
 				DbCommand command = ConnexionManager.PlmMain.GetCommand(sql);
-				SP_DataTable table;
-				da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out table);
+				SP_DataTable table = null;
+				da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
 				result = new Storage_Table(table);
 			}
 			catch
@@ -132,7 +132,7 @@ namespace NormeLin.Base.Storage
 				string spName = "[SP_STR_GET_BY_CPYID]";
 				DbCommand command = cnxObject.GetCommand(spName);
 				cnxObject.AddIntParameter(command, "@CPY_ID", cpyId);
-				da = cnxObject.GetSPTableEtDataAdapter(command, out table);
+				da = cnxObject.GetSPTableEtDataAdapter(command, ref table);
 			}
 			catch
 			{

@@ -73,7 +73,7 @@ ON STORAGE_THRESHOLD.LOC_ID = STORAGE_LOCATION.LOC_ID
 				throw new ArgumentOutOfRangeException("Methode non codee pour MySQL");
 			}
 			// Keeps this adapter for a later Save.
-			dad = cnxObject.GetSPTableEtDataAdapter(dbCommand, out dt, false, false);
+			dad = cnxObject.GetSPTableEtDataAdapter(dbCommand, ref dt, false, false);
 			return new Storage_Threshold_Table(dt);
 		}
 
@@ -140,7 +140,7 @@ ON STORAGE_THRESHOLD.LOC_ID = STORAGE_LOCATION.LOC_ID
 			if (cms != null)
 			{
 				string additionnalWhereClause = "";
-				return new Storage_Threshold_Table(cms.GetSPByIds("STORAGE_THRESHOLD", "STT_ID", storageThresholdIds, out dad, additionnalWhereClause));
+				return new Storage_Threshold_Table(cms.GetSPByIds("STORAGE_THRESHOLD", "STT_ID", storageThresholdIds, ref dad, additionnalWhereClause));
 			}
 			throw new ArgumentOutOfRangeException("Méthode non codée pour MySQL");
 		}
@@ -155,7 +155,7 @@ ON STORAGE_THRESHOLD.LOC_ID = STORAGE_LOCATION.LOC_ID
 			{
 				cnxObject = ConnexionManager.Default;
 			}
-			return new Storage_Threshold_Table(cnxObject.GetEmptyDataTable("STORAGE_THRESHOLD", out dad));
+			return new Storage_Threshold_Table(cnxObject.GetEmptyDataTable("STORAGE_THRESHOLD", ref dad));
 		}
 
 		/// <summary>

@@ -1,5 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Base.API;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Properties;
 using NormeLin;

@@ -4,7 +4,6 @@ namespace NormeLin.Base.Supplier
     using System.Collections.Generic;
     using System.Data;
     using ValvoNia.Base;
-    using ValvoNia.Base.CustomTask;
     using ValvoNia.Base.ProgressMonitor;
     using ValvoNia.Base.Extensions;
 

@@ -7,7 +7,6 @@ using NormeLin.Base.Address;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Data;
 using System.ComponentModel;
-using ValvoNia.Base.Reflection;
 using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Base.Supplier_Address
@@ -28,14 +27,14 @@ namespace NormeLin.Base.Supplier_Address
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
             return new Supplier_Address_Table(
-                cnxObject.GetEmptyDataTable(Supplier_Address_Table.SUPPLIER_ADDRESSMATTECHAL_NAME, out dapSupplier_Address));
+                cnxObject.GetEmptyDataTable(Supplier_Address_Table.TABLE_NAME, ref dapSupplier_Address));
         }
 
         public static Supplier_Address_Table GetAll(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
             return new Supplier_Address_Table(
-                cnxObject.GetSPAll(Supplier_Address_Table.SUPPLIER_ADDRESSMATTECHAL_NAME, out dapSupplier_Address));
+                cnxObject.GetSPAll(Supplier_Address_Table.TABLE_NAME, ref dapSupplier_Address));
         }
         /// <summary>
         /// Unlike the other methods, this one always reads from the PlmMain connection and takes no
@@ -45,7 +44,7 @@ namespace NormeLin.Base.Supplier_Address
         {
             string requete = NormeLin.Base.Properties.Resources.Supplier_Address_Factory_GetByIdSupplier;
             return new Supplier_Address_Table(
-                ConnexionManager.PlmMain.GetSP(out dapSupplier_Address, requete, "SUP_ID", idSupplier));
+                ConnexionManager.PlmMain.GetSP(ref dapSupplier_Address, requete, "SUP_ID", idSupplier));
         }
 
 
@@ -90,7 +89,7 @@ namespace NormeLin.Base.Supplier_Address
                         else throw new ArgumentOutOfRangeException("Le paramètre 'cnxObject' n'est pas dans le bon format");
                     }
                     // Replaces the shared adapter, so a later Save is bound to this query's table.
-                    dapSupplier_Address = cnxObject.GetSPTableEtDataAdapter(cmdSelect, out dtresult);
+                    dapSupplier_Address = cnxObject.GetSPTableEtDataAdapter(cmdSelect, ref dtresult);
 
                     return new Supplier_Address_Table(dtresult);
                 }
@@ -98,7 +97,7 @@ namespace NormeLin.Base.Supplier_Address
                 return null;
             }
             catch (Exception ex)
-            { Core.Base.Log.WriteLog(ex); }
+            { ValvoNia.Base.Log.WriteLog(ex); }
             return null;
         }
 
@@ -106,7 +105,7 @@ namespace NormeLin.Base.Supplier_Address
         public static void DeleteAll(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            cnxObject.DeleteAll(Supplier_Address_Table.SUPPLIER_ADDRESSMATTECHAL_NAME);
+            cnxObject.DeleteAll(Supplier_Address_Table.TABLE_NAME);
         }
 
         public static int NbEnregistrement(ConnectionFlavorBase cnxObject = null)
@@ -428,7 +427,7 @@ namespace NormeLin.Base.Supplier_Address
                 {
                     // An empty or missing name is reported before the uniqueness check runs.
                     if (CompareFunctions.NullOrDbNull(SUAD_NAM) || string.IsNullOrEmpty(SUAD_NAM.ToString()))
-                        return Core.Base.Traduction.TradWord("Mandatory field");
+                        return ValvoNia.Base.Traduction.TradWord("Mandatory field");
 
 
                     Supplier_Address_Table tbl = Table as Supplier_Address_Table;
@@ -446,7 +445,7 @@ namespace NormeLin.Base.Supplier_Address
                         {
                             if ((object)tbl[i] == (object)this) continue;
 
-                            return Core.Base.Traduction.TradWord("Existing field");
+                            return ValvoNia.Base.Traduction.TradWord("Existing field");
                         }
                     }
                     return null;

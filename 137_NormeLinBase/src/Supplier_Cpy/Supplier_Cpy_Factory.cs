@@ -22,7 +22,7 @@ namespace NormeLin.Base.Supplier_Cpy
 			}
 			// Reads the view's schema with no rows and keeps its adapter, so new rows can be
 			// saved.
-			return new Supplier_Cpy_Table(cnxObject.GetEmptyDataTable("VSP_SUPPLIER_CPY", out _DataAdapter));
+			return new Supplier_Cpy_Table(cnxObject.GetEmptyDataTable("VSP_SUPPLIER_CPY", ref _DataAdapter));
 		}
 
 		public static Supplier_Cpy_Table GetBySupId(int SUP_ID)
@@ -54,7 +54,7 @@ namespace NormeLin.Base.Supplier_Cpy
 
 		public static Supplier_Cpy_Table GetAll()
 		{
-			return new Supplier_Cpy_Table(ConnexionManager.PlmMain.GetSPAll("SUPPLIER_CPY", out _DataAdapter));
+			return new Supplier_Cpy_Table(ConnexionManager.PlmMain.GetSPAll("SUPPLIER_CPY", ref _DataAdapter));
 		}
 
 		/// <summary>
@@ -79,7 +79,7 @@ namespace NormeLin.Base.Supplier_Cpy
 				DbCommand command = cnxObject.GetCommand(text);
 				cnxObject.AddIntParameter(command, "pSUP_ID", SUP_ID);
 				cnxObject.AddIntParameter(command, "pCPY_ID", CPY_ID);
-				_DataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out dataTable);
+				_DataAdapter = cnxObject.GetSPTableEtDataAdapter(command, ref dataTable);
 				return new Supplier_Cpy_Table(dataTable);
 			}
 			catch

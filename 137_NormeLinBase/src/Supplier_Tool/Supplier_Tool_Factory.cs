@@ -63,7 +63,7 @@ namespace NormeLin.Base.Supplier_Tool
 			command = ConnexionManager.PlmMain.GetCommand(text);
 			// Bound under the name used in the subquery's WHERE clause.
 			ConnexionManager.PlmMain.AddParameter(command, "pCPYLNK_COMPANYID", DbType.Int32, cpyId);
-			_DataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+			_DataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 			return new Supplier_Tool_Table(dataTable);
 		}
 
@@ -86,7 +86,7 @@ namespace NormeLin.Base.Supplier_Tool
 			command = ConnexionManager.PlmMain.GetCommand(text);
 			ConnexionManager.PlmMain.AddParameter(command, "pSup_ID", DbType.Int32, supId);
 			ConnexionManager.PlmMain.AddParameter(command, "ptTOL_ID", DbType.Int32, tolId);
-			_DataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+			_DataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 			return new Supplier_Tool_Table(dataTable);
 		}
 
@@ -110,13 +110,13 @@ namespace NormeLin.Base.Supplier_Tool
 			command = ConnexionManager.PlmMain.GetCommand(text);
 			ConnexionManager.PlmMain.AddParameter(command, "pSup_ID", DbType.Int32, supId);
 			ConnexionManager.PlmMain.AddParameter(command, "pCPY_ID", DbType.Int32, cpyId);
-			_DataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+			_DataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 			return new Supplier_Tool_Table(dataTable);
 		}
 
 		public static Supplier_Tool_Table GetAll()
 		{
-			return new Supplier_Tool_Table(ConnexionManager.PlmMain.GetSPAll("SUPPLIER_TOOL", out _DataAdapter));
+			return new Supplier_Tool_Table(ConnexionManager.PlmMain.GetSPAll("SUPPLIER_TOOL", ref _DataAdapter));
 		}
 
 		/// <summary>

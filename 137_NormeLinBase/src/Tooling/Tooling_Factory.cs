@@ -135,7 +135,7 @@ namespace NormeLin.Base.Tooling
                     sSelectCommandText += "AND TOL_COR IN (SELECT TOC_TCR_ID FROM TOOLING_COMPANY WHERE TOC_CPY_ID = " + CurrentCompany.ID.ToString() + ")";
                 }
                 DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sSelectCommandText);
-                odaTooling = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out sptTooling);
+                odaTooling = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sptTooling);
 
                 tblTooling = new Tooling_Table(sptTooling);
             }
@@ -156,7 +156,7 @@ namespace NormeLin.Base.Tooling
 
             SP_DataTable sptTooling = null; 
 
-            odaTooling = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out sptTooling);
+            odaTooling = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sptTooling);
 
             return new Tooling_Table(sptTooling);
         }
@@ -167,7 +167,7 @@ namespace NormeLin.Base.Tooling
         /// </summary>
         public static Tooling_Table GetToolingWithCodAndUncorrelated()
         {
-            SP_DataTable sptTooling;
+            SP_DataTable sptTooling = null;
             string sSelectCommandText = string.Empty;
 
             sSelectCommandText += "SELECT TOOLING.*" + Environment.NewLine;
@@ -184,7 +184,7 @@ namespace NormeLin.Base.Tooling
 
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sSelectCommandText);
 
-            odaTooling = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out sptTooling);
+            odaTooling = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sptTooling);
 
             return new Tooling_Table(sptTooling);
         }
@@ -215,7 +215,7 @@ ORDER BY TOL_NAM";
                 if (companyId > 0)
                     cnxObject.AddIntParameter(cmd, "cpyid", companyId);
                 cnxObject.AddIntParameter(cmd, "tolmac", (int)machining);
-                odaTooling = cnxObject.GetSPTableEtDataAdapter(cmd, out sptTooling);
+                odaTooling = cnxObject.GetSPTableEtDataAdapter(cmd, ref sptTooling);
 
 
                 return new Tooling_Table(sptTooling);
@@ -286,7 +286,7 @@ INNER JOIN Tooling T ON TM.TTM_TOL = T.TOL_ID
                     else
                         (cnxObject as ConnectionMsSqlBase).AddIdListParameter(cmd, treatmentIds, "paintIds");
 
-                    odaTooling = cnxObject.GetSPTableEtDataAdapter(cmd, out sptTooling);
+                    odaTooling = cnxObject.GetSPTableEtDataAdapter(cmd, ref sptTooling);
 
                     return new Tooling_Table(sptTooling);
                 }
@@ -345,7 +345,7 @@ AND T.TOL_MAC = {(int)Usinage.PEINTURE}";
                     else
                         (cnxObject as ConnectionMsSqlBase).AddIdListParameter(cmd, paintingIds, "paintIds");
 
-                    odaTooling = cnxObject.GetSPTableEtDataAdapter(cmd, out sptTooling);
+                    odaTooling = cnxObject.GetSPTableEtDataAdapter(cmd, ref sptTooling);
 
                     return new Tooling_Table(sptTooling);
                 }
@@ -574,11 +574,11 @@ AND T.TOL_MAC = {(int)Usinage.PEINTURE}";
 
                 // When the main language is the current language, the name comes from the loaded
                 // dictionary, falling back to the raw label. Otherwise the translation is fetched.
-                if (Param.MainLanguage == Variables.Langue)
+                if (ValvoNia.Base.Param.MainLanguage == Variables.Langue)
                     rowTooling.TOL_NAM = Variables.DicoTrad.TryGetValue(ValvoNia.Base.Traduction.ToUpperForTrad(sousUsinage.Libelle).Trim(), out sV1) ?
                         Traduction.ToUpperForTrad(sV1) : Traduction.ToUpperForTrad(sousUsinage.Libelle);
                 else
-                    rowTooling.TOL_NAM = Traduction.ToUpperForTrad(Trad_Factory.GetTrad(ValvoNia.Base.Traduction.ToUpperForTrad(sousUsinage.Libelle).Trim(), Param.MainLanguage));
+                    rowTooling.TOL_NAM = Traduction.ToUpperForTrad(Trad_Factory.GetTrad(ValvoNia.Base.Traduction.ToUpperForTrad(sousUsinage.Libelle).Trim(), ValvoNia.Base.Param.MainLanguage));
 
                 rowTooling.TOL_COR = sousUsinage.Correspondance;
 

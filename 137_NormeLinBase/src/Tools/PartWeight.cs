@@ -45,7 +45,7 @@ namespace NormeLin.Base.Tools
         public static string DbField(string tableName = "PART", bool useShpWeightType = false)
         {
             if (string.IsNullOrEmpty(tableName)) throw new ArgumentException("tableName must have a value");
-            WeightType weightType = useShpWeightType ? Param.ShpWeightType : Param.CpyWeightType;
+            WeightType weightType = useShpWeightType ? ValvoNia.Base.Param.ShpWeightType : ValvoNia.Base.Param.CpyWeightType;
 
             // Bar weight can be missing on a part, so the expression falls back to the kilogram
             // field in that case.
@@ -66,10 +66,10 @@ namespace NormeLin.Base.Tools
             var tableName = DB.TABLE_PART;
             List<string> fData = new List<string>();
 
-            fData.Add(PartWeight.GetFieldName(Param.CpyWeightType));
+            fData.Add(PartWeight.GetFieldName(ValvoNia.Base.Param.CpyWeightType));
             // Must list the same columns DbField puts in its COALESCE, or a grouped query would
             // select a field missing from its group by.
-            if (Param.CpyWeightType == WeightType.BarWeight)
+            if (ValvoNia.Base.Param.CpyWeightType == WeightType.BarWeight)
                 fData.Add(PartWeight.GetFieldName(WeightType.kg));
 
             return string.Join(" , ", fData.Select(f => $"{tableName}.{f}"));

@@ -19,7 +19,7 @@ namespace NormeLin.Base.Tracking
         public static Tracking_Table GetAll(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return new Tracking_Table(cnxObject.GetSPAll("sp_Tracking_All", out dta));
+            return new Tracking_Table(cnxObject.GetSPAll("sp_Tracking_All", ref dta));
         }
 
         /// <summary>
@@ -28,13 +28,13 @@ namespace NormeLin.Base.Tracking
         public static Tracking_Table GetById(Int32 idTracking, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return new Tracking_Table(cnxObject.GetSPById("sp_Tracking_GetById", TRK_.TRK_ID, idTracking, out dta));
+            return new Tracking_Table(cnxObject.GetSPById("sp_Tracking_GetById", Tracking_Table.Description.Fields.TRK_ID, idTracking, ref dta));
         }
 
         public static Tracking_Table GetEmptyTable(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return new Tracking_Table(cnxObject.GetEmptyDataTable(Tracking_Table.NomTable, out dta));
+            return new Tracking_Table(cnxObject.GetEmptyDataTable(Tracking_Table.Description.Name, ref dta));
         }
 
         public static Tracking_Table GetByIds(HashSet<int> trkIds, ConnectionFlavorBase cnxObject = null)
@@ -52,7 +52,7 @@ namespace NormeLin.Base.Tracking
                     ((ConnectionMsSqlBase)cnxObject).AddIdListParameter(cmd, trkIds, "@TrackingIds");
                 }
                 else throw new ArgumentOutOfRangeException("Seul SqlClient est géré pour la liste de trk ids");
-                dta = cnxObject.GetSPTableEtDataAdapter(cmd, out tb);
+                dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb);
                 return new Tracking_Table(tb);
             }
             catch (Exception ex)
@@ -79,7 +79,7 @@ namespace NormeLin.Base.Tracking
 
                 }
                 else throw new ArgumentOutOfRangeException("Seul SqlClient est géré pour la liste de trk numbers");
-                dta = cnxObject.GetSPTableEtDataAdapter(cmd, out tb);
+                dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb);
                 return new Tracking_Table(tb);
             }
             catch (Exception ex)
@@ -101,7 +101,7 @@ namespace NormeLin.Base.Tracking
 
             cmd = cnxObject.GetCommand(cmdText);
             cnxObject.AddIntParameter(cmd, "@DlvId", dlvId);
-            dta = cnxObject.GetSPTableEtDataAdapter(cmd, out tb);
+            dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb);
             return new Tracking_Table(tb);
         }
 
@@ -116,7 +116,7 @@ namespace NormeLin.Base.Tracking
 
             cmd = cnxObject.GetCommand(strCmd);
             cnxObject.AddIntParameter(cmd, "@CpyId", cpyId);
-            dta = cnxObject.GetSPTableEtDataAdapter(cmd, out tb);
+            dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb);
             return new Tracking_Table(tb);
         }
 
@@ -155,7 +155,7 @@ namespace NormeLin.Base.Tracking
                         else throw new ArgumentOutOfRangeException("Seul SqlClient est géré pour la liste de crt ids");
                     }
 
-                    dta = cnxObject.GetSPTableEtDataAdapter(cmd, out tb);
+                    dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb);
                     return new Tracking_Table(tb);
                 }
                 else
@@ -199,7 +199,7 @@ namespace NormeLin.Base.Tracking
             cnxObject.AddDoubleParameter(cmd, "@Length", length);
             cnxObject.AddDoubleParameter(cmd, "@Width", width);
 
-            dta = cnxObject.GetSPTableEtDataAdapter(cmd, out tb);
+            dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb);
             return new Tracking_Table(tb);
         }
 
@@ -213,7 +213,7 @@ namespace NormeLin.Base.Tracking
 
             // Exact matches the width exactly; any other comparison accepts wider pieces. Length
             // is always a minimum.
-            if (trackingListFilter.DimensionComparison == Model.Enums.Stock.DimensionComparison.Exact)
+            if (trackingListFilter.DimensionComparison == ZalneBex.Enums.Stock.DimensionComparison.StrictlyEqual)
                 strDimensionCond = "TRK_WIDTH = @Width AND" + Environment.NewLine;
             else strDimensionCond = "TRK_WIDTH >= @Width AND" + Environment.NewLine;
 
@@ -246,7 +246,8 @@ namespace NormeLin.Base.Tracking
             cnxObject.AddDoubleParameter(cmd, "@Width", trackingListFilter.Width);
 
             cnxObject.AddIntParameter(cmd, "@PlateOffcutId", trackingListFilter.PlateOffcutId ?? 0);
-            dta = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable tb, false, false);
+            SP_DataTable tb = null;
+            dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb, false, false);
 
             return new Tracking_Table(tb);
         }
@@ -259,7 +260,7 @@ namespace NormeLin.Base.Tracking
 
             string strDimensionCond = "";
 
-            if (trackingListFilter.DimensionComparison == Model.Enums.Stock.DimensionComparison.Exact)
+            if (trackingListFilter.DimensionComparison == ZalneBex.Enums.Stock.DimensionComparison.StrictlyEqual)
                 strDimensionCond = "TRK_WIDTH = @Width AND" + Environment.NewLine;
             else strDimensionCond = "TRK_WIDTH >= @Width AND" + Environment.NewLine;
 
@@ -287,7 +288,8 @@ namespace NormeLin.Base.Tracking
 
             cnxObject.AddDoubleParameter(cmd, "@Length", trackingListFilter.Length);
             cnxObject.AddDoubleParameter(cmd, "@Width", trackingListFilter.Width);
-            dta = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable tb, false, false);
+            SP_DataTable tb = null;
+            dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb, false, false);
 
             return new Tracking_Table(tb);
         }
@@ -310,7 +312,8 @@ namespace NormeLin.Base.Tracking
             else
                 throw new ArgumentOutOfRangeException("Seul SqlClient est géré pour la liste de dld ids");
 
-            dta = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable tb);
+            SP_DataTable tb = null;
+            dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb);
             return new Tracking_Table(tb);
         }
 
@@ -334,7 +337,8 @@ namespace NormeLin.Base.Tracking
                 else
                     throw new ArgumentOutOfRangeException("Seul SqlClient est géré pour la liste de trk ids");
 
-                dta = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable tb);
+                SP_DataTable tb = null;
+                dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb);
                 return new Tracking_Table(tb);
             }
             catch (Exception ex)
@@ -382,7 +386,7 @@ namespace NormeLin.Base.Tracking
                         throw new ArgumentOutOfRangeException("Seul SqlClient est géré pour la liste de crt ids");
                 }
 
-                dta = cnxObject.GetSPTableEtDataAdapter(cmd, out tb);
+                dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb);
                 return new Tracking_Table(tb);
             }
             return null;
@@ -427,7 +431,7 @@ namespace NormeLin.Base.Tracking
                 }
 
 
-                dta = cnxObject.GetSPTableEtDataAdapter(cmd, out tb, false);
+                dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb, false);
                 return new Tracking_Table(tb);
             }
             return null;
@@ -444,7 +448,7 @@ namespace NormeLin.Base.Tracking
             cmd = cnxObject.GetCommand(cmdText);
             cnxObject.AddIntParameter(cmd, "@CpyId", cpyId);
             cnxObject.AddStringParameter(cmd, "@TrkNumber", name);
-            dta = cnxObject.GetSPTableEtDataAdapter(cmd, out tb);
+            dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb);
             return new Tracking_Table(tb).GetFirst();
         }
 
@@ -478,7 +482,7 @@ namespace NormeLin.Base.Tracking
             if (sqlCnx != null)
             {
                 // trkIds must not be null, because ToArray is called on it directly.
-                return sqlCnx.DeleteByIds(Tracking_Table.NomTable, TRK_.TRK_ID, trkIds.ToArray());
+                return sqlCnx.DeleteByIds(Tracking_Table.Description.Name, Tracking_Table.Description.Fields.TRK_ID, trkIds.ToArray());
             }
 
             throw new ArgumentOutOfRangeException("Seul SqlClient est géré pour la suppression par liste de trk ids");
@@ -525,7 +529,7 @@ namespace NormeLin.Base.Tracking
 
             cmd = cnxObject.GetCommand(cmdText);
             cnxObject.AddIntParameter(cmd, "@OrdId", ordId);
-            dta = cnxObject.GetSPTableEtDataAdapter(cmd, out tb);
+            dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb);
             return new Tracking_Table(tb);
         }
 
@@ -547,7 +551,8 @@ namespace NormeLin.Base.Tracking
                 }
             }
 
-            dta = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable tb, false, false);
+            SP_DataTable tb = null;
+            dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb, false, false);
             return new Tracking_Table(tb);
         }
 
@@ -569,7 +574,8 @@ namespace NormeLin.Base.Tracking
                 }
             }
 
-            dta = cnxObject.GetSPTableEtDataAdapter(cmd, out SP_DataTable tb, false, false);
+            SP_DataTable tb = null;
+            dta = cnxObject.GetSPTableEtDataAdapter(cmd, ref tb, false, false);
             return new Tracking_Table(tb);
         }
 

@@ -1,7 +1,4 @@
 using System.Data.Common;
-using NormeLin.Base.STOCK;
-using NormeLin.Base.Famille;
-using NormeLin.Base.SubFamille;
 
 namespace NormeLin.Base.Tracking
 {

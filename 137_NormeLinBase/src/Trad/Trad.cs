@@ -41,7 +41,7 @@ namespace NormeLin.Base.Trad
             ConnexionManager.PlmMain.AddParameter(command, "pTRAD_LANG", DbType.Int32, iLangue);
             ConnexionManager.PlmMain.AddParameter(command, "pTRAD_CLE", DbType.String, sCle);
 
-            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out table);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
             return new Trad_Table(table);
         }
         /// <summary>
@@ -54,7 +54,7 @@ namespace NormeLin.Base.Trad
 
             ConnexionManager.PlmMain.AddParameter(command, "pTRAD_LANG", DbType.Int32, iLangue);
 
-            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out table);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
             return new Trad_Table(table);
         }
         /// <summary>
@@ -70,7 +70,7 @@ namespace NormeLin.Base.Trad
             s += "FROM SP_TRAD AS t " + Environment.NewLine;
             s += " ORDER By TRAD_CLE_FE , TRAD_CLE " + Environment.NewLine;
             command = cnxObject.GetCommand(s);
-            dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out table);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, ref table);
             return new Trad_Table(table);
         }
         /// <summary>

@@ -236,98 +236,98 @@ public class TradView_Row : IReadOnlyPropertyObject, INotifyPropertyChanged, IDi
 
     public object ALLEMAND
     {
-        get => this[Langue.Allemand];
-        set => this[Langue.Allemand] = value;
+        get => this[Langue.ALLEMAND];
+        set => this[Langue.ALLEMAND] = value;
     }
 
     public object ANGLAIS
     {
-        get => this[Langue.Anglais];
-        set => this[Langue.Anglais] = value;
+        get => this[Langue.ANGLAIS];
+        set => this[Langue.ANGLAIS] = value;
     }
 
     public object ANGLAIS_US
     {
-        get => this[Langue.AnglaisUs];
-        set => this[Langue.AnglaisUs] = value;
+        get => this[Langue.ANGLAIS_US];
+        set => this[Langue.ANGLAIS_US] = value;
     }
 
     public object ESPAGNOL
     {
-        get => this[Langue.Espagnol];
-        set => this[Langue.Espagnol] = value;
+        get => this[Langue.ESPAGNOL];
+        set => this[Langue.ESPAGNOL] = value;
     }
 
     public object FRANCAIS
     {
-        get => this[Langue.Francais];
-        set => this[Langue.Francais] = value;
+        get => this[Langue.FRANCAIS];
+        set => this[Langue.FRANCAIS] = value;
     }
 
     public object HOLLANDAIS
     {
-        get => this[Langue.Hollandais];
-        set => this[Langue.Hollandais] = value;
+        get => this[Langue.HOLLANDAIS];
+        set => this[Langue.HOLLANDAIS] = value;
     }
 
     public object ITALIEN
     {
-        get => this[Langue.Italien];
-        set => this[Langue.Italien] = value;
+        get => this[Langue.ITALIEN];
+        set => this[Langue.ITALIEN] = value;
     }
 
     public object PORTUGAIS
     {
-        get => this[Langue.Portugais];
-        set => this[Langue.Portugais] = value;
+        get => this[Langue.PORTUGAIS];
+        set => this[Langue.PORTUGAIS] = value;
     }
 
     public object RUSSE
     {
-        get => this[Langue.Russe];
-        set => this[Langue.Russe] = value;
+        get => this[Langue.RUSSE];
+        set => this[Langue.RUSSE] = value;
     }
 
     public object CHINOIS
     {
-        get => this[Langue.Chinois];
-        set => this[Langue.Chinois] = value;
+        get => this[Langue.CHINOIS];
+        set => this[Langue.CHINOIS] = value;
     }
 
     public object POLONAIS
     {
-        get => this[Langue.Polonais];
-        set => this[Langue.Polonais] = value;
+        get => this[Langue.POLONAIS];
+        set => this[Langue.POLONAIS] = value;
     }
 
     public object COREEN
     {
-        get => this[Langue.Coreen];
-        set => this[Langue.Coreen] = value;
+        get => this[Langue.COREEN];
+        set => this[Langue.COREEN] = value;
     }
 
     public object TURQUE
     {
-        get => this[Langue.Turque];
-        set => this[Langue.Turque] = value;
+        get => this[Langue.TURQUE];
+        set => this[Langue.TURQUE] = value;
     }
 
     public object JAPONAIS
     {
-        get => this[Langue.Japonais];
-        set => this[Langue.Japonais] = value;
+        get => this[Langue.JAPONAIS];
+        set => this[Langue.JAPONAIS] = value;
     }
 
     public object CHINOIS_TRADITION
     {
-        get => this[Langue.Chinois_Tradition];
-        set => this[Langue.Chinois_Tradition] = value;
+        get => this[Langue.CHINOIS_TRADITION];
+        set => this[Langue.CHINOIS_TRADITION] = value;
     }
 
     public object SLOVAQUE
     {
-        get => this[Langue.Slovaque];
-        set => this[Langue.Slovaque] = value;
+        get => this[Langue.SLOVAQUE];
+        set => this[Langue.SLOVAQUE] = value;
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using Microsoft.SqlServer.Server;
 using ValvoNia.Base;
-using ValvoNia.Model.Cad;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -90,7 +89,7 @@ namespace NormeLin.Base.Treatment
             query += "  TRT_NOM," + Environment.NewLine;
             query += "  TRT_DES" + Environment.NewLine;
             query += "from " + Environment.NewLine;
-            query += $"  {Treatment_Table.DefaultTableName}" + Environment.NewLine;
+            query += $"  {Treatment_Table.Description.Name}" + Environment.NewLine;
 
             if (excludeTrtId > 0)
             {
@@ -110,7 +109,7 @@ namespace NormeLin.Base.Treatment
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new Treatment_Table(cnxObject.GetSPAll(Treatment_Table.DefaultTableName, ref Treatment_Factory.adptr));
+            return new Treatment_Table(cnxObject.GetSPAll(Treatment_Table.Description.Name, ref Treatment_Factory.adptr));
         }
 
         /// <summary>
@@ -122,7 +121,7 @@ namespace NormeLin.Base.Treatment
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new Treatment_Table(cnxObject.GetSPById(Treatment_Table.DefaultTableName, Treatment_Table.sColIdName, iIdTreatment, ref Treatment_Factory.adptr));
+            return new Treatment_Table(cnxObject.GetSPById(Treatment_Table.Description.Name, Treatment_Table.Description.Fields.TRT_ID, iIdTreatment, ref Treatment_Factory.adptr));
         }
 
         /// <summary>
@@ -168,7 +167,7 @@ namespace NormeLin.Base.Treatment
             var anyCnx = cnxObject as ConnectionMsSqlBase;
             if (anyCnx != null)
             {
-                return new Treatment_Table(anyCnx.GetSPByIds(Treatment_Table.DefaultTableName, Treatment_Table.sColIdName, treatmentIds, ref Treatment_Factory.adptr));
+                return new Treatment_Table(anyCnx.GetSPByIds(Treatment_Table.Description.Name, Treatment_Table.Description.Fields.TRT_ID, treatmentIds, ref Treatment_Factory.adptr));
             }
             else
             {
@@ -251,7 +250,7 @@ namespace NormeLin.Base.Treatment
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new Treatment_Table(cnxObject.GetEmptyDataTable(Treatment_Table.DefaultTableName, ref Treatment_Factory.adptr));
+            return new Treatment_Table(cnxObject.GetEmptyDataTable(Treatment_Table.Description.Name, ref Treatment_Factory.adptr));
         }
 
         /// <summary>
@@ -290,8 +289,8 @@ namespace NormeLin.Base.Treatment
             var anyCnx = cnxObject as ConnectionMsSqlBase;
             if (anyCnx != null)
             {
-                return anyCnx.GetDeleteByIdsCommand(Treatment_Table.DefaultTableName
-                    , Treatment_Table.sColIdName
+                return anyCnx.GetDeleteByIdsCommand(Treatment_Table.Description.Name
+                    , Treatment_Table.Description.Fields.TRT_ID
                     , treatmentIds.ToArray());
             }
             else
@@ -309,7 +308,7 @@ namespace NormeLin.Base.Treatment
             {
                 cnxObject = ConnexionManager.Default;
             }
-            cnxObject.DeleteAll(Treatment_Table.DefaultTableName);
+            cnxObject.DeleteAll(Treatment_Table.Description.Name);
         }
 
         /// <summary>
@@ -323,7 +322,7 @@ namespace NormeLin.Base.Treatment
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return cnxObject.GetRowCount(Treatment_Table.DefaultTableName);
+            return cnxObject.GetRowCount(Treatment_Table.Description.Name);
         }
 
         #region Save

@@ -16,7 +16,7 @@ namespace NormeLin.Base.Treatment
         {
             get
             {
-                return this[Treatment_Table.sColIdName];
+                return this[Treatment_Table.Description.Fields.TRT_ID];
             }
         }
 
@@ -28,11 +28,11 @@ namespace NormeLin.Base.Treatment
         {
             get
             {
-                return this[Treatment_Table.sColNomName];
+                return this[Treatment_Table.Description.Fields.TRT_NOM];
             }
             set
             {
-                this[Treatment_Table.sColNomName] = value;
+                this[Treatment_Table.Description.Fields.TRT_NOM] = value;
             }
         }
 
@@ -44,11 +44,11 @@ namespace NormeLin.Base.Treatment
         {
             get
             {
-                return this[Treatment_Table.sColDesName];
+                return this[Treatment_Table.Description.Fields.TRT_DES];
             }
             set
             {
-                this[Treatment_Table.sColDesName] = value;
+                this[Treatment_Table.Description.Fields.TRT_DES] = value;
             }
         }
 
@@ -60,11 +60,11 @@ namespace NormeLin.Base.Treatment
         {
             get
             {
-                return this[Treatment_Table.sColScopeName];
+                return this[Treatment_Table.Description.Fields.TRT_SCOPE];
             }
             set
             {
-                this[Treatment_Table.sColScopeName] = value;
+                this[Treatment_Table.Description.Fields.TRT_SCOPE] = value;
             }
         }
 
@@ -76,11 +76,11 @@ namespace NormeLin.Base.Treatment
         {
             get
             {
-                return this[Treatment_Table.TRT_USI];
+                return this[Treatment_Table.Description.Fields.TRT_USI];
             }
             set
             {
-                this[Treatment_Table.TRT_USI] = value;
+                this[Treatment_Table.Description.Fields.TRT_USI] = value;
             }
         }
 
@@ -92,11 +92,11 @@ namespace NormeLin.Base.Treatment
         {
             get
             {
-                return this[Treatment_Table.TRT_TYP];
+                return this[Treatment_Table.Description.Fields.TRT_TYP];
             }
             set
             {
-                this[Treatment_Table.TRT_TYP] = value;
+                this[Treatment_Table.Description.Fields.TRT_TYP] = value;
             }
         }
 

@@ -54,7 +54,7 @@ namespace NormeLin.Base.Treatment_Tooling
                 Sql += "AND Tra.CPYT_CPY_ID = " + CurrentCompany.ID;
                 command = ConnexionManager.PlmMain.GetCommand(Sql);
                 ConnexionManager.PlmMain.AddParameter(command, "@TRT_ID", DbType.Int32, iIdTreatment);
-                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dtTb);
+                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dtTb);
                 tblTrtTooling = new Treatment_Tooling_Table(dtTb);
             }
             catch { tblTrtTooling = null; }
@@ -101,7 +101,7 @@ namespace NormeLin.Base.Treatment_Tooling
                         }
                         else { throw new ArgumentOutOfRangeException(string.Format("{0}: impossible d'implementer la methode GetByTrtIds pour ce type de connexion.", MethodBase.GetCurrentMethod().Name)); }
                     }
-                    adapter = cnxObject.GetSPTableEtDataAdapter(cmd, out table);
+                    adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
                     return new Treatment_Tooling_Table(table);
                 }
             }
@@ -272,7 +272,7 @@ namespace NormeLin.Base.Treatment_Tooling
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("JOIN ASSEMBLYPART with(nolock) ON ASSEMBLYPART.ASP_ID = ra.RAT_ASP_ID");
             sb.AppendLine("JOIN STANDARDPART MEF with(nolock) ON MEF.PAR_ID = ASSEMBLYPART.ASP_PAR_ID_COMPONENT");
-            if (Param.GestionGuid)
+            if (ValvoNia.Base.Param.GestionGuid)
             {
                 sb.AppendLine("--Gestion des Guid");
                 // With GUID handling on, this picks the highest other part id that shares the
@@ -311,7 +311,7 @@ namespace NormeLin.Base.Treatment_Tooling
             // The rats are limited to the given Mef only with pre-assembly on, a Mef list given
             // and the PARTPARAMETERS table. In every other case tempRATcheckedPartres stays null
             // and no res join is added.
-            if (Param.bPreAssemblage)
+            if (ValvoNia.Base.Param.bPreAssemblage)
             {
                 if (mefIdList != null)
                 {
@@ -376,7 +376,7 @@ namespace NormeLin.Base.Treatment_Tooling
         {
             string tempMefPartChargingInputFormatListName = null, tempRATcheckedPartres = null;
             string sql = null;
-            if (Param.bPreAssemblage)
+            if (ValvoNia.Base.Param.bPreAssemblage)
             {
                 if (mefIdList != null)
                 {

@@ -89,7 +89,7 @@ namespace NormeLin.Base.Ugr_Function
       // non-empty.
       if (moduleFunctionIds != null && moduleFunctionIds.Count > 0)
         mSqLcnx.AddIdListParameter(command, moduleFunctionIds, "fmfIds");
-      Ugr_Function_Factory.gg = cnxObject.GetSPTableEtDataAdapter(command, out dt);
+      Ugr_Function_Factory.gg = cnxObject.GetSPTableEtDataAdapter(command, ref dt);
       return new Ugr_Function_Table(dt);
     }
 
@@ -146,7 +146,7 @@ namespace NormeLin.Base.Ugr_Function
         throw new ArgumentOutOfRangeException("SqlCnx expected");
       if (moduleFunctionIds != null && moduleFunctionIds.Count > 0)
         mSqLcnx.AddIdListParameter(command, moduleFunctionIds, "fmfIds");
-      Ugr_Function_Factory.gg = cnxObject.GetSPTableEtDataAdapter(command, out dt);
+      Ugr_Function_Factory.gg = cnxObject.GetSPTableEtDataAdapter(command, ref dt);
       return new Ugr_Function_Table(dt);
     }
   }

@@ -89,7 +89,7 @@ namespace NormeLin.Base.Unit
         Sql = Sql + "WHERE UNI_SYS = 0" + Environment.NewLine;
         Sql += "ORDER BY UNI_CODE" + Environment.NewLine;
         System.Data.Common.DbCommand command = cnxObject.GetCommand(Sql);
-        gf = cnxObject.GetSPTableEtDataAdapter(command, out dt);
+        gf = cnxObject.GetSPTableEtDataAdapter(command, ref dt);
         return new Unit_Table(dt);
       }
       catch

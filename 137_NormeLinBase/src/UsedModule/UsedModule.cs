@@ -4,8 +4,6 @@ using System.Data.Common;
 using System.Diagnostics;
 
 using ValvoNia.Base;
-using ValvoNia.Data;
-using ValvoNia.Data.Resources;
 
 namespace NormeLin.Base.UsedModule
 {

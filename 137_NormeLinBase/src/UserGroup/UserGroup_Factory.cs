@@ -70,7 +70,7 @@ namespace NormeLin.Base.UserGroup
 
             // For this user the result is also limited to the group of the current process
             // environment. Everyone else gets every group linked to the company.
-            if (Tools.IsUserSelbeRel(CurrentUser.Login))
+            if (ValvoNia.Single.Tools.IsUserSelbeRel(CurrentUser.Login))
                 req =
                 "select distinct USERGROUP.UGR_ID,USERGROUP.CPY_ID,USERGROUP.UGR_NAM," +
                 "USERGROUP.UGR_ADM,USERGROUP.MFC_ID,USERGROUP.UGR_MAX_AMOUNT from USERS " +

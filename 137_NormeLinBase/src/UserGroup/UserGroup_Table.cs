@@ -1,6 +1,5 @@
 using System.Data.Common;
 using ValvoNia.Single;
-using Jalvavel.Processes.BudgetValidation.Proxy;
 using ValvoNia.Base;
 
 namespace NormeLin.Base.UserGroup

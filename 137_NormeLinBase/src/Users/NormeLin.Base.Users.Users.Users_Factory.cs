@@ -4,9 +4,6 @@ using System.Data.Common;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Single;
-using NormeLin.Base.Security.Domain;
-using NormeLin.Base.Security.Helper;
-using NormeLin.Base.Security.Spi;
 using NormeLin.Base.Users.Credential;
 using NormeLin.Base.Users.Credential.Base;
 
@@ -25,7 +22,7 @@ namespace NormeLin.Base.Users
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new Users_Table( cnxObject.GetSPById( "TBSTBUser", "usr_id", usrId, out fp, "" ) );
+            return new Users_Table( cnxObject.GetSPById( "TBSTBUser", "usr_id", usrId, ref fp, "" ) );
         }
 
         public static Users_Table GetAll( ConnectionFlavorBase cnxObject = null )
@@ -34,7 +31,7 @@ namespace NormeLin.Base.Users
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new Users_Table( cnxObject.GetSPAll( "TBSTBUser", out fp ) );
+            return new Users_Table( cnxObject.GetSPAll( "TBSTBUser", ref fp ) );
 
         }
 
@@ -51,7 +48,7 @@ namespace NormeLin.Base.Users
                                                 + " where usr_nam=@usrNAM" );
 
             cnxObject.AddParameter( cmdSelectById, "@usrNAM", DbType.String, usrNam );
-            fp = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, out tblUsers );
+            fp = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, ref tblUsers );
             return new Users_Table( tblUsers );
         }
 
@@ -67,7 +64,7 @@ namespace NormeLin.Base.Users
             cmdSelectById = cnxObject.GetCommand("select * from" + " TBSTBUser" + " where usr_login=@login" 
                                                   );
             cnxObject.AddParameter( cmdSelectById, "@login", DbType.String, loginName );
-            fp = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, out tblUsers );
+            fp = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, ref tblUsers );
             return new Users_Table( tblUsers );
         }
 
@@ -105,7 +102,7 @@ namespace NormeLin.Base.Users
             cmdText += " FROM TBSTBUSER";
 
             cmdselect = cnxObject.GetCommand( cmdText );
-            fp = cnxObject.GetSPTableEtDataAdapter( cmdselect, out tblUsers );
+            fp = cnxObject.GetSPTableEtDataAdapter( cmdselect, ref tblUsers );
             return new Users_Table( tblUsers );
 
 
@@ -136,7 +133,7 @@ namespace NormeLin.Base.Users
             cnxObject.AddIntParameter( cmdSelectById, "@companyId", companyId );
             cnxObject.AddIntParameter( cmdSelectById, "@userId", userId );
 
-            fp = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, out tblUsers, false );
+            fp = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, ref tblUsers, false );
 
             return new Users_Table( tblUsers );
 
@@ -167,7 +164,7 @@ namespace NormeLin.Base.Users
             cnxObject.AddIntParameter( cmdSelectById, "@companyId", companyId );
             cnxObject.AddIntParameter( cmdSelectById, "@employeeId", employeeId );
 
-            fp = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, out tblEmployee, false );
+            fp = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, ref tblEmployee, false );
 
             return new Users_Table( tblEmployee );
         }
@@ -198,7 +195,7 @@ namespace NormeLin.Base.Users
             cmdText += " FROM TBSUDOMAIN                " + Environment.NewLine;
 
             cmdselect = cnxObject.GetCommand( cmdText );
-            fp = cnxObject.GetSPTableEtDataAdapter( cmdselect, out tblUserDomain );
+            fp = cnxObject.GetSPTableEtDataAdapter( cmdselect, ref tblUserDomain );
             return tblUserDomain;
 
         }
@@ -257,13 +254,13 @@ namespace NormeLin.Base.Users
             try
             {
                 DbCommand cmdSelectById = null;
-                if (credentialInfo.CredentialType == CredentialType.SpUser) {
+                if (credentialInfo.CredentialType == CredentialType.SelbeRel) {
                     var spUserCredentialInfo = (SpUserCredentialInfo)credentialInfo;
-                    if ( Tools.IsUserSelbeRel( spUserCredentialInfo.Login ) && !Tools.IsPasswordSelbeRel( spUserCredentialInfo.Password ) )
+                    if ( ValvoNia.Single.Tools.IsUserSelbeRel( spUserCredentialInfo.Login ) && !Tools.IsPasswordSelbeRel( spUserCredentialInfo.Password ) )
                     {
                         return false;
                     }
-                    if ( !Tools.IsUserSelbeRel( spUserCredentialInfo.Login ) )
+                    if ( !ValvoNia.Single.Tools.IsUserSelbeRel( spUserCredentialInfo.Login ) )
                     {
                         cmdSelectById = cnxObject.GetCommand( selectBase + " Left join TBUUWEB on TBUUWEB.UWB_USR_ID=TBSTBUSER.usr_id "
                                                                + "where usr_login = @userLogin" );

@@ -4,7 +4,6 @@ using System.Linq;
 using ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.Dossier;
 using System.DirectoryServices.ActiveDirectory;
 using System.DirectoryServices;
 

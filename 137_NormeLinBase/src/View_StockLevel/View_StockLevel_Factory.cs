@@ -1051,7 +1051,7 @@ namespace NormeLin.Base.View_StockLevel
             string rqSta = ed.azm(358077);
             string fieldWocomma = ed.azm(357971);
             // With the default stock level management setting, a different company column is used.
-            if (Param.StockLevel == default(StockLevelManagement))
+            if (ValvoNia.Base.Param.StockLevel == default(StockLevelManagement))
             {
                 fieldWocomma = ed.azm(357939);
             }

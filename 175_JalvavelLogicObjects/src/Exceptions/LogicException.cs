@@ -17,5 +17,32 @@ namespace Jalvavel.Logic.Objects.Exceptions
 		/// Get the error code of the exception.
 		/// </summary>
 		public ErrorCode ErrorCode { get; private set; }
+
+		/// <summary>
+		/// Builds the exception from its error code and its message, with no detailed message.
+		/// </summary>
+		public LogicException(ErrorCode errorCode, string message)
+			: this(errorCode, message, null, null)
+		{
+		}
+
+		/// <summary>
+		/// Builds the exception from its error code, its message and its detailed message.
+		/// </summary>
+		public LogicException(ErrorCode errorCode, string message, string detailedMessage)
+			: this(errorCode, message, detailedMessage, null)
+		{
+		}
+
+		/// <summary>
+		/// Builds the exception from its error code, its message, its detailed message and the
+		/// exception that caused it.
+		/// </summary>
+		public LogicException(ErrorCode errorCode, string message, string detailedMessage, Exception innerException)
+			: base(message, innerException)
+		{
+			ErrorCode = errorCode;
+			DetailedMessage = detailedMessage;
+		}
     }
 }

@@ -90,7 +90,7 @@ namespace NormeLin.Base.Feedback.FeedbackBarStock
             var flg = "";
             if (feedbackBarStockStatusFilter != FeedbackBarStockStatusFilter.None)
             {
-                var bradavanFlg = EnumExtensions.ToFeedbackBarStockStatusList(feedbackBarStockStatusFilter);
+                var bradavanFlg = ZalneBex.Enums.EnumExtensions.ToFeedbackBarStockStatusList(feedbackBarStockStatusFilter);
                 // The statuses are joined as their integer values into the SQL text, not passed as
                 // parameters; they come from the enum only, so no user text reaches the query.
                 flg = flg + azm(574914) + string.Join(azm(574865), bradavanFlg.Select(sta => (int)sta)) + azm(574868) +
@@ -180,8 +180,8 @@ namespace NormeLin.Base.Feedback.FeedbackBarStock
             }
             catch (Exception ex)
             {
-                // The error is logged with a message box allowed and then rethrown unchanged.
-                Log.WriteLog(ex, azm(583838), commentForTheUser: "", doNotShowAnyMsgBox: false);
+                // The error is logged and then rethrown unchanged.
+                Log.WriteLog(ex, azm(583838));
                 throw;
             }
         }
@@ -266,7 +266,7 @@ namespace NormeLin.Base.Feedback.FeedbackBarStock
         /// </summary>
         public static FeedbackBarStockStatus GetFbsFlagDefaultValue()
         {
-            return Param.StockFeedbackAuto ? FeedbackBarStockStatus.None : FeedbackBarStockStatus.ToBeProcessed;
+            return ValvoNia.Base.Param.StockFeedbackAuto ? FeedbackBarStockStatus.None : FeedbackBarStockStatus.ToBeProcessed;
         }
     }
 }

@@ -6,6 +6,7 @@ using Jalvavel.Logic.Objects.Providers.Base;
 using ZalneBex.Enums.Base;
 using System.Collections.Generic;
 using System.Linq;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Base
 {

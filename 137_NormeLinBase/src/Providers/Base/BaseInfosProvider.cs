@@ -1,5 +1,4 @@
 using NormeLin.Base.Providers.Mappers.Base;
-using NormeLin.Base.Providers.Mappers.Public;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Providers.Base;
@@ -8,6 +7,10 @@ using Jalvavel.Logic.Objects.Stock;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Logic = Jalvavel.Logic;
+using ValvoNia.Base.Extensions;
+using Model = ZalneBex;
+using Data = NormeLin;
 
 namespace NormeLin.Base.Providers.Base
 {
@@ -200,7 +203,7 @@ namespace NormeLin.Base.Providers.Base
                     // same save.
                     if (hasMaterialToCreate || hasMaterialToUpdate)
                     {
-                        db.AddDependency(t_materialCodeMaterial, new[] { Material_Cod_Mat.Material_Cod_Mat_Table.ColumnName.MAT_ID }, t_material, new[] { Material_Cod_Mat.Material_Cod_Mat_Table.ColumnName.MAT_ID });
+                        db.AddDependency(t_materialCodeMaterial, new[] { Material_Cod_Mat.Material_Cod_Mat_Table.Description.Fields.MAT_ID }, t_material, new[] { Material_Cod_Mat.Material_Cod_Mat_Table.Description.Fields.MAT_ID });
                     }
                 }
 
@@ -375,7 +378,7 @@ namespace NormeLin.Base.Providers.Base
 
                     if (hasMaterialTypeToCreate || hasMaterialTypeToUpdate)
                     {
-                        db.AddDependency(t_materialCodeMaterialType, new[] { Material_Cod_Typ.Material_Cod_Typ_Table.ColumnName.MAT_TYP_ID }, t_materialType, new[] { Material_Cod_Typ.Material_Cod_Typ_Table.ColumnName.MAT_TYP_ID });
+                        db.AddDependency(t_materialCodeMaterialType, new[] { Material_Cod_Typ.Material_Cod_Typ_Table.Description.Fields.MAT_TYP_ID }, t_materialType, new[] { Material_Cod_Typ.Material_Cod_Typ_Table.Description.Fields.MAT_TYP_ID });
                     }
                 }
 
@@ -573,7 +576,7 @@ namespace NormeLin.Base.Providers.Base
                     {
                         // Treatment_Tooling is saved after Treatment so that links to treatments
                         // created in this call can resolve TRT_ID.
-                        db.AddDependency(t_treatmentTooling, new[] { Treatment_Tooling.Treatment_Tooling_Table.ColumnName.TRT_ID }, t_treatment, new[] { Treatment_Tooling.Treatment_Tooling_Table.ColumnName.TRT_ID });
+                        db.AddDependency(t_treatmentTooling, new[] { Treatment_Tooling.Treatment_Tooling_Table.Description.Fields.TRT_ID }, t_treatment, new[] { Treatment_Tooling.Treatment_Tooling_Table.Description.Fields.TRT_ID });
                     }
                 }
 
@@ -593,7 +596,7 @@ namespace NormeLin.Base.Providers.Base
                         }
                         else
                         {
-                            throw new Logic.Objects.Exceptions.LogicException(Model.Enums.ErrorCode.ERROR_CODE_STOCK, Data.Base.Properties.Resources.RowNotFoundTreatment, string.Format(Data.Base.Properties.Resources.RowNotFoundForLogicObject, Treatment_Tooling.Treatment_Tooling_Table.ColumnName.TRT_ID, item.Id));
+                            throw new Logic.Objects.Exceptions.LogicException(Model.Enums.ErrorCode.ERROR_CODE_STOCK, Data.Base.Properties.Resources.RowNotFoundTreatment, string.Format(Data.Base.Properties.Resources.RowNotFoundForLogicObject, Treatment_Tooling.Treatment_Tooling_Table.Description.Fields.TRT_ID, item.Id));
                         }
                     }
                 }

@@ -1,9 +1,14 @@
 using NormeLin.Base.Providers.Mappers.Base;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Base;
+using Jalvavel.Logic.Objects.Providers.Base;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Logic = Jalvavel.Logic;
+using ValvoNia.Base.Extensions;
+using Model = ZalneBex;
+using Data = NormeLin;
 
 namespace NormeLin.Base.Providers.Base
 {
@@ -81,7 +86,7 @@ namespace NormeLin.Base.Providers.Base
                     {
                         // Painting_Tooling is saved after Painting so that links to paintings
                         // created in this call can resolve PNT_ID.
-                        db.AddDependency(t_paintingTooling, new[] { Painting_Tooling.Painting_Tooling_Table.ColumnName.PNT_ID }, t_painting, new[] { Painting_Tooling.Painting_Tooling_Table.ColumnName.PNT_ID });
+                        db.AddDependency(t_paintingTooling, new[] { Painting_Tooling.Painting_Tooling_Table.Description.Fields.PNT_ID }, t_painting, new[] { Painting_Tooling.Painting_Tooling_Table.Description.Fields.PNT_ID });
                     }
                 }
 
@@ -103,7 +108,7 @@ namespace NormeLin.Base.Providers.Base
                         }
                         else
                         {
-                            throw new Logic.Objects.Exceptions.LogicException(Model.Enums.ErrorCode.ERROR_CODE_STOCK, Data.Base.Properties.Resources.PntRowNotFound, string.Format(Data.Base.Properties.Resources.RowNotFoundForLogicObject, Painting_Tooling.Painting_Tooling_Table.ColumnName.PNT_ID, item.Id));
+                            throw new Logic.Objects.Exceptions.LogicException(Model.Enums.ErrorCode.ERROR_CODE_STOCK, Data.Base.Properties.Resources.PntRowNotFound, string.Format(Data.Base.Properties.Resources.RowNotFoundForLogicObject, Painting_Tooling.Painting_Tooling_Table.Description.Fields.PNT_ID, item.Id));
                         }
                     }
                 }
@@ -131,7 +136,7 @@ namespace NormeLin.Base.Providers.Base
                         }
                         else
                         {
-                            throw new Logic.Objects.Exceptions.LogicException(Model.Enums.ErrorCode.ERROR_CODE_STOCK, Data.Base.Properties.Resources.PntRowNotFound, string.Format("{0} : {1} -> {2} : {3}", nameof(paintingToolingToDelete.ToolingId), paintingToolingToDelete.ToolingId, Painting_Tooling.Painting_Tooling_Table.ColumnName.PNT_ID, paintingToolingToDelete.PaintingId));
+                            throw new Logic.Objects.Exceptions.LogicException(Model.Enums.ErrorCode.ERROR_CODE_STOCK, Data.Base.Properties.Resources.PntRowNotFound, string.Format("{0} : {1} -> {2} : {3}", nameof(paintingToolingToDelete.ToolingId), paintingToolingToDelete.ToolingId, Painting_Tooling.Painting_Tooling_Table.Description.Fields.PNT_ID, paintingToolingToDelete.PaintingId));
                         }
                     }
                 }

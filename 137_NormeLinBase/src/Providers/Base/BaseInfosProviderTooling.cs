@@ -1,7 +1,7 @@
 using NormeLin.Base.Providers.Mappers.Base;
-using NormeLin.Base.Providers.Mappers.Public;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Base;
+using Jalvavel.Logic.Objects.Providers.Base;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Data = NormeLin;
 
 namespace NormeLin.Base.Providers.Base
 {
-    using Core.Base.Extensions;
+    using ValvoNia.Base.Extensions;
     using Jalvavel.Logic.Objects;
     using Jalvavel.Logic.Objects.Base;
     using Jalvavel.Logic.Objects.Providers.Base;

@@ -3,7 +3,6 @@ using System.Linq;
 using NormeLin.Base.Employee;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.Objects.Enumeration.Project;
 using Jalvavel.Logic.Objects.Providers.ProjectManager;
 using ZalneBex.Enums.ProjectManager;
 using IEmployee = Jalvavel.Logic.Objects.Base.IEmployee;

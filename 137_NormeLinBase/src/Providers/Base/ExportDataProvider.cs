@@ -8,29 +8,16 @@ using NormeLin.Base.Lock;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Exceptions;
-using Jalvavel.Logic.Objects.Identity;
 using Jalvavel.Logic.Objects.Providers.Base;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Base;
-using ZalneBex.Enums.Filter;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Objects.Stock.ExportDataPNI;
 using NormeLin.Base.Link;
 
-using ValvoNia.Base.Errors;
-using ValvoNia.Base.Serialization.NewtonsoftJson;
-using ValvoNia.Base.Tools.Reflexion;
 using NormeLin.Base.Messagerie;
 using NormeLin.Base.Project;
-using NormeLin.Base.Report;
-using NormeLin.Base.ReportLink;
-using NormeLin.Base.ServiceReport;
 using NormeLin.Base.Stock;
-using NormeLin.Stock.Base.Location.Location;
-using NormeLinTranslation.Base.Stock.Article;
-using NormeLinTranslation.Base.Stock.Stock;
-using Jalvavel.Logic.Objects.Exceptions.Base;
-using Jalvavel.Logic.Objects.Project;
 
 namespace NormeLin.Base.Providers.Base
 {
@@ -38,7 +25,7 @@ namespace NormeLin.Base.Providers.Base
     /// Provider that resolves display names for the records linked to a stock export item, using
     /// one batched query built from a text template.
     /// </summary>
-    public class ExportDataProvider : ProviderBase, IExportDataProvider
+    public partial class ExportDataProvider : ProviderBase, IExportDataProvider
     {
         /// <summary>
         /// Static, so the adapter from the latest call is shared by every instance and thread and

@@ -5,6 +5,7 @@ using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Providers.Base;
 using ZalneBex.Enums.LinkWebData;
 using NormeLin.Base.Providers.Mappers.Base;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Base
 {

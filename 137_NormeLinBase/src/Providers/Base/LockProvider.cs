@@ -20,7 +20,7 @@ namespace NormeLin.Base.Providers.Base
         /// same key shape. The returned id stays -1 when no lock row came back, and that id is the
         /// one DeleteLock expects.
         /// </summary>
-        public (Verrou verrou, int lockTechId) AddLock(string programName, string tableName, string key1, string machineId = null)
+        public (Verrou, int) AddLock(string programName, string tableName, string key1, string machineId = null)
         {
             Lock.Lock lockTech = null;
             int verrouId = -1;

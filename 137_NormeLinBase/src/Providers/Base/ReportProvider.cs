@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Linq;
 
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.Labeling.StockLabel;
 using NormeLin.Base.Providers.Mappers.Base;
 using NormeLin.Base.ReportStockLabel;
 using NormeLin.Base.Stock;

@@ -4,7 +4,6 @@ using Jalvavel.Logic.Objects.Providers.Base;
 using NormeLin.Base.Trad;
 using System;
 using System.Collections.Generic;
-using Jalvavel.Logic.Objects.Providers.Segors.Trad;
 using Jalvavel.Logic.Objects.Base;
 
 namespace NormeLin.Base.Providers.Base

@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Base
 {
@@ -37,7 +38,7 @@ namespace NormeLin.Base.Providers.Base
         /// Reports an unreachable server separately from a wrong password so callers can tell a
         /// connection failure from a rejected login.
         /// </summary>
-        public (bool UserExist, bool UnreachableServer) ValidateCredentials(string login, string password)
+        public (bool, bool) ValidateCredentials(string login, string password)
         {
             try
             {
@@ -63,7 +64,7 @@ namespace NormeLin.Base.Providers.Base
         /// Domain variant: the first value is true only when the domain credential is accepted by
         /// the backend check.
         /// </summary>
-        public (bool SpeUserCredentialValidated, bool UnreachableServer) ValidateCredentials(string login, string password, string domain)
+        public (bool, bool) ValidateCredentials(string login, string password, string domain)
         {
             try
             {
@@ -84,7 +85,7 @@ namespace NormeLin.Base.Providers.Base
         /// Both names stay empty unless exactly one user matches the login; no match or several
         /// matches give ("", "").
         /// </summary>
-        public (string USR_NAM, string USR_FNM) GetUserDetails(string login)
+        public (string, string) GetUserDetails(string login)
         {
             string name = string.Empty;
             string firstname = string.Empty;
@@ -150,7 +151,7 @@ namespace NormeLin.Base.Providers.Base
             bool foundConrtributorInfo = false;
             // Contributors for whom Tools.IsUserSelbeRel is true get full rights without a
             // database lookup.
-            if (Tools.IsUserSelbeRel(contributor))
+            if (ValvoNia.Single.Tools.IsUserSelbeRel(contributor))
             {
                 foundConrtributorInfo = true;
                 retFunctionCurrentVersion = new Function

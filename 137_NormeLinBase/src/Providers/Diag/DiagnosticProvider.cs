@@ -6,6 +6,7 @@ using Jalvavel.Logic.Objects.Diag;
 using Jalvavel.Logic.Objects.Providers.Diag;
 using System;
 using System.Collections.Generic;
+using Model = ZalneBex;
 
 namespace NormeLin.Base.Providers.Diag
 {

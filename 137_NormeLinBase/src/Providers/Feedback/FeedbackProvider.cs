@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using Model = ZalneBex;
 
 namespace NormeLin.Base.Providers.Feedback
 {

@@ -8,7 +8,7 @@ namespace NormeLin.Base.Providers.Mappers
         /// Reuses the logic object already attached to the row when it is a T, so repeated mapping
         /// updates one instance; otherwise builds a fresh one.
         /// </summary>
-        public static T GetLogicObjectReference<T>(Row row) where T : ILogicObject, new()
+        public static T GetLogicObjectReference<T>(this Row row) where T : ILogicObject, new()
         {
             T destination = default;
 

@@ -77,7 +77,7 @@ namespace NormeLin.Base.Providers.Stock
             {
                 return null;
             }
-            return bookings.ToList();
+            return bookings.ToList<IBooking>();
         }
 
         public List<IBooking> GetByStockArticleId(int stockArticleId)
@@ -87,7 +87,7 @@ namespace NormeLin.Base.Providers.Stock
             {
                 return null;
             }
-            return bookings.ToList();
+            return bookings.ToList<IBooking>();
         }
 
         public bool BeginCreateBookings()
@@ -142,7 +142,7 @@ namespace NormeLin.Base.Providers.Stock
             {
                 return null;
             }
-            return GetBook.ToList();
+            return GetBook.ToList<IBooking>();
         }
 
         public int DeleteBookings(int[] booIds)
@@ -192,7 +192,7 @@ namespace NormeLin.Base.Providers.Stock
                     if (bookingFromDB.PendingChanges)
                     {
                         Booking_Factory.Save(bookingFromDB, Connection);
-                        bookingList = BookingMapper.BookingTableToBookingsList(bookingFromDB, expandMode: BookingExpandMode.None).ToList();
+                        bookingList = BookingMapper.BookingTableToBookingsList(bookingFromDB, expandMode: BookingExpandMode.None).ToList<IBooking>();
                     }
                 }
             }
@@ -279,7 +279,7 @@ namespace NormeLin.Base.Providers.Stock
             {
                 return null;
             }
-            return res.ToList();
+            return res.ToList<IBooking>();
         }
 
         
@@ -291,7 +291,7 @@ namespace NormeLin.Base.Providers.Stock
 
         public List<IBooking> GetBookingsByTrackingIds(HashSet<int> trkIds, BookingExpandMode expandMode = BookingExpandMode.None)
         {
-            return BookingMapper.BookingTableToBookingsList(Booking_Factory.GetByTrackingIds(trkIds, expandMode, Connection), expandMode: expandMode).ToList();
+            return BookingMapper.BookingTableToBookingsList(Booking_Factory.GetByTrackingIds(trkIds, expandMode, Connection), expandMode: expandMode).ToList<IBooking>();
         }
 
         /// <summary>

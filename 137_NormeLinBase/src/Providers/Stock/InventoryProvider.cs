@@ -13,6 +13,7 @@ using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Exceptions;
 using Jalvavel.Logic.Objects.Providers.Stock;
 using Jalvavel.Logic.Objects.Stock;
+using Model = ZalneBex;
 
 #endregion
 

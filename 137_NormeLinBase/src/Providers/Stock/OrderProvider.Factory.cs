@@ -18,7 +18,6 @@ using Jalvavel.Logic.Objects.Exceptions;
 using ZalneBex.Enums;
 using NormeLin.Base.OrderStatus;
 using ValvoNia.Base.Exceptions;
-using Jalvavel.DB;
 using ValvoNia.Base;
 
 namespace NormeLin.Base.Providers.Stock
@@ -1052,7 +1051,7 @@ namespace NormeLin.Base.Providers.Stock
             return Order_Factory.GetCompanyId(ordId, this.Connection);
         }
 
-        public (double? unitPrice, int? unitId) GetPriceUnitFromLastDetail(int supplierId, int stockArticleId)
+        public (double? price, int? puId) GetPriceUnitFromLastDetail(int supplierId, int stockArticleId)
         {
             // Get Dernier prix connu
             var odtTable = OrderDetail_Factory.GetPriceUnitFromLastDetail(supplierId, stockArticleId, this.Connection);
@@ -1245,7 +1244,7 @@ namespace NormeLin.Base.Providers.Stock
                     sP_Database.Add(orderStatusTable);
                     // Statuses and approvals depend on the order table through ORD_ID, so
                     // SP_Database saves them in order after it.
-                    sP_Database.AddDependency(orderStatusTable, new[] { Order.Order_Row.COL_ORD_ID }, orderTable, new[] { Order.Order_Row.COL_ORD_ID });
+                    sP_Database.AddDependency(orderStatusTable, new[] { Order.Order_Table.Description.Fields.ORD_ID }, orderTable, new[] { Order.Order_Table.Description.Fields.ORD_ID });
                 }
 
                 OrderApproval_Table orderApprovalTable = null;
@@ -1253,7 +1252,7 @@ namespace NormeLin.Base.Providers.Stock
                 {
                     orderApprovalTable = OrderApproval_Factory.GetEmptyTable(this.Connection);
                     sP_Database.Add(orderApprovalTable);
-                    sP_Database.AddDependency(orderApprovalTable, new[] { Order.Order_Row.COL_ORD_ID }, orderTable, new[] { Order.Order_Row.COL_ORD_ID });
+                    sP_Database.AddDependency(orderApprovalTable, new[] { Order.Order_Table.Description.Fields.ORD_ID }, orderTable, new[] { Order.Order_Table.Description.Fields.ORD_ID });
                 }
 
                 if (isCreate == true)

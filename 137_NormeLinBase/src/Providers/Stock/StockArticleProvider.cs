@@ -1,10 +1,7 @@
 using NormeLin.Base.Material;
-using NormeLin.Base.Mesh;
 using NormeLin.Base.Painting;
 using NormeLin.Base.Providers.Mappers.Base;
-using NormeLin.Base.Providers.Mappers.Catalog;
 using NormeLin.Base.Providers.Mappers.Stock;
-using NormeLin.Base.Providers.Objects.Stock;
 using NormeLin.Base.Stock;
 using NormeLin.Base.StockArticle;
 using NormeLin.Base.Treatment;
@@ -40,7 +37,7 @@ namespace NormeLin.Base.Providers.Stock
         /// Saves articles and, optionally, their storage thresholds. The thresholds result is null
         /// when no thresholds manager is given.
         /// </summary>
-        public (IManagerResult StockArticleManagerResult, IManagerResult StorageThresholdManagerResult) ManageStockArticles(
+        public (IManagerResult, IManagerResult) ManageStockArticles(
             IStockArticleManager stockArticleManager,
             IStorageThresholdManager storageThresholdManager = null)
         {
@@ -328,7 +325,7 @@ namespace NormeLin.Base.Providers.Stock
 
         public StockArticleUsedTypes GetStockArticleIsUsed(int stockArticleId)
         {
-            return StockArticle_Factory.GetStockArticleIsUsed(stockArticleId: stockArticleId, connection: Connection);
+            return StockArticle_Factory.GetStockArticleIsUsed(stockArticleId: stockArticleId, cnxObject: Connection);
         }
 
         #endregion
@@ -339,7 +336,7 @@ namespace NormeLin.Base.Providers.Stock
         {
             return StockArticleMapper
                 .StockArticleTableToStockArticleList(
-                    StockArticle_Factory.GetProfileMaterialCombinationsForStock(connection: Connection));
+                    StockArticle_Factory.GetProfileMaterialCombinationsForStock(cnxObject: Connection));
         }
 
         #endregion

@@ -6,8 +6,6 @@ using NormeLin.Base.Storage_Threshold;
 using NormeLin.Base.Tracking;
 using NormeLin.Base.View_StockLevel;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.BackOffice;
-using Jalvavel.Logic.Objects.Logics;
 using Jalvavel.Logic.Objects.Providers.Stock;
 using Jalvavel.Logic.Objects.Stock;
 using System;
@@ -222,7 +220,7 @@ namespace NormeLin.Base.Providers.Stock
             return crudManager.Save();
         }
 
-        public Dictionary<int, Core.Base.Enums.Profile_Category> GetProfileInfosByStockArticles(HashSet<int> stockArticleIds)
+        public Dictionary<int, ValvoNia.Base.Enums.Profile_Category> GetProfileInfosByStockArticles(HashSet<int> stockArticleIds)
         {
             return StockArticle_Factory.GetProfileCategoriesByStockArticles(stockArticleIds, Connection);
         }

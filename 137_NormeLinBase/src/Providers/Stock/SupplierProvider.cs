@@ -3,7 +3,6 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base.Address;
 using NormeLin.Base.Providers.Mappers.Base;
 using NormeLin.Base.Providers.Mappers.Stock;
-using NormeLin.Base.Sales.Linked_Document;
 using NormeLin.Base.Supplier;
 using NormeLin.Base.Supplier_Address;
 using NormeLin.Base.Supplier_Cpy;

@@ -6,6 +6,7 @@ using NormeLin.Base.Heat;
 using NormeLin.Base.Providers.Mappers.Stock;
 using NormeLin.Base.Tracking;
 using NormeLin.Base.TrackingOrigin;
+using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Exceptions;
 using Jalvavel.Logic.Objects.Providers.Stock;
 using Jalvavel.Logic.Objects.Stock;

@@ -1,4 +1,3 @@
-using Sp.Base;
 
 namespace NormeLin.Base.Users.Credential
 {

@@ -103,8 +103,8 @@ namespace NormeLin.Base.Users.Credential
                 // When a specific domain controller is configured, it goes into the LDAP path and
                 // the bind is pinned to that server. Otherwise the default server for the domain
                 // is used.
-                if (!string.IsNullOrWhiteSpace(Param.UseSpecificDC))
-                    ldapPath = $@"LDAP://{Param.UseSpecificDC}/<SID={sid.Value}>";
+                if (!string.IsNullOrWhiteSpace(ValvoNia.Base.Param.UseSpecificDC))
+                    ldapPath = $@"LDAP://{ValvoNia.Base.Param.UseSpecificDC}/<SID={sid.Value}>";
                 else
                     ldapPath = $@"LDAP://<SID={sid.Value}>";
 

@@ -105,7 +105,7 @@ namespace NormeLin.Base.Users.Credential
         /// <returns>Indicates if the credential is valid against current user DC</returns>
         public override bool ValidateUserDomain()
         {
-            return ValidateUserDomain(Param.UseSpecificDC);
+            return ValidateUserDomain(ValvoNia.Base.Param.UseSpecificDC);
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace NormeLin.Base.Users.Credential
                 if (ValidateUserDomain(null))
                 {
                     Log.WriteLog(LogEventType.Information, $"[{Login}] Request Login [{Login}] Domain [{UserDomain.Name}] ", "ValidateCredentials");
-                    string l_DomainController = Param.UseSpecificDC;
+                    string l_DomainController = ValvoNia.Base.Param.UseSpecificDC;
                     if (string.IsNullOrWhiteSpace(l_DomainController))
                     {
                         l_DomainController = UserDomain.Name;

@@ -14,7 +14,7 @@ namespace NormeLin.Base.Providers.Mappers.Base
 	/// </summary>
 	internal static class CompanyMapper
 	{
-		internal static Company CompanyRowToCompany(Company_Row companyRow)
+		internal static Company CompanyRowToCompany(this Company_Row companyRow)
 		{
 			Company value = null;
 			if (companyRow != null)
@@ -28,7 +28,7 @@ namespace NormeLin.Base.Providers.Mappers.Base
 			return value;
 		}
 
-		internal static List<Company> CompanyTableToCompaniesList(Company_Table companyTable)
+		internal static List<Company> CompanyTableToCompaniesList(this Company_Table companyTable)
 		{
 			List<Company> list = new List<Company>();
 			if (companyTable != null && companyTable.Count > 0)
@@ -64,7 +64,7 @@ namespace NormeLin.Base.Providers.Mappers.Base
 			}
 			return value;
 		}
-		internal static List<Parameter> ParameterTableToParametersList(Param_Table parameterTable)
+		internal static List<Parameter> ParameterTableToParametersList(this Param_Table parameterTable)
 		{
 			List<Parameter> list = new List<Parameter>();
 			// A null or empty table gives an empty list, never null.

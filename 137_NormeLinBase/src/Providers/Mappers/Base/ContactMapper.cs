@@ -12,7 +12,7 @@ namespace NormeLin.Base.Providers.Mappers.Base
 	/// </summary>
 	internal static class ContactMapper
 	{
-		internal static Contact ContactRowToContact(Contact_Row contactRow)
+		internal static Contact ContactRowToContact(this Contact_Row contactRow)
 		{
 			Contact value = null;
 			if (contactRow != null)
@@ -36,7 +36,7 @@ namespace NormeLin.Base.Providers.Mappers.Base
 			}
 			return value;
 		}
-		internal static List<Contact> ContactTableToContactsList(Contact_Table contactTable)
+		internal static List<Contact> ContactTableToContactsList(this Contact_Table contactTable)
 		{
 			List<Contact> list = new List<Contact>();
 			// A null or empty table gives an empty list, never null.

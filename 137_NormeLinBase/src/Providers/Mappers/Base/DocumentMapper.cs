@@ -2,6 +2,9 @@ using NormeLin.Base.DocLink;
 using Jalvavel.Logic.Objects.Documents;
 using System.Collections.Generic;
 using System.Linq;
+using Logic = Jalvavel.Logic;
+using ValvoNia.Base.Extensions;
+using Model = ZalneBex;
 
 namespace NormeLin.Base.Providers.Mappers.Base
 {
@@ -21,7 +24,7 @@ namespace NormeLin.Base.Providers.Mappers.Base
             IDocument document = null;
             if (documentRow != null)
             {
-                document = Base.MapperHelper.GetLogicObjectReference<Logic.Objects.Documents.Document>(documentRow);
+                document = MapperHelper.GetLogicObjectReference<Logic.Objects.Documents.Document>(documentRow);
                 document.Revision = documentRow.DOC_REV.ToInt32();
                 document.Hash = documentRow.DOC_SHA as byte[];
                 document.FileName = documentRow.DOC_NAM_ORIG.ToString();

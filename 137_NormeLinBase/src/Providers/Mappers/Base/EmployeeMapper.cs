@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Employee;
 using Jalvavel.Logic.Objects.Base;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Mappers.Base
 {

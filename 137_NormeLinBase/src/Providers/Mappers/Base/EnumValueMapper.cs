@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using NormeLin.Base.EnumTable;
 using Jalvavel.Logic.Objects.Base;
+using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Base.Providers.Mappers.Base
 {
@@ -14,7 +15,7 @@ namespace NormeLin.Base.Providers.Mappers.Base
             EnumValue enumValue = null;
             if (enumRow != null)
             {
-                enumValue = Base.MapperHelper.GetLogicObjectReference<EnumValue>(enumRow);
+                enumValue = MapperHelper.GetLogicObjectReference<EnumValue>(enumRow);
                 enumValue.Id = enumRow.ENUM_ID.ToInt32();
                 enumValue.Text = enumRow.ENUM_TXT.ToTrim();
                 enumValue.Index = enumRow.ENUM_VAL.ToInt32();

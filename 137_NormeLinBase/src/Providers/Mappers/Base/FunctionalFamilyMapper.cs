@@ -1,6 +1,8 @@
 using Jalvavel.Logic.Objects.Base;
 using System.Collections.Generic;
 using NormeLin.Base.Funct_Fam;
+using ValvoNia.Base.Extensions;
+using Model = ZalneBex;
 
 namespace NormeLin.Base.Providers.Mappers.Base
 {
@@ -15,7 +17,7 @@ namespace NormeLin.Base.Providers.Mappers.Base
             IFunctionalFamily functionalFamily = null;
             if (functFamRow != null)
             {
-                functionalFamily = Base.MapperHelper.GetLogicObjectReference<FunctionalFamily>(functFamRow);
+                functionalFamily = MapperHelper.GetLogicObjectReference<FunctionalFamily>(functFamRow);
                 functionalFamily.Id = functFamRow.FAM_ID.ToInt32();
                 functionalFamily.Specification5 = functFamRow.FAM_PRD_HINT_SPEC5.ToTrimNullable();
                 functionalFamily.Specification1 = functFamRow.FAM_PRD_HINT_SPEC1.ToTrimNullable();

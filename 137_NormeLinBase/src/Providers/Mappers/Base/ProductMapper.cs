@@ -4,6 +4,7 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base.Product;
 using Jalvavel.Logic.Objects.Base;
 using ZalneBex.Enums.ProjectManager;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Mappers.Base
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Core = ValvoNia;
 
 namespace NormeLin.Base.Providers.Mappers.Base
 {

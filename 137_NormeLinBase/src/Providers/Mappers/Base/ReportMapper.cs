@@ -4,6 +4,7 @@ using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Base;
 using System.Collections.Generic;
 using System.Linq;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Mappers.Base
 {

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace NormeLin.Base.Providers.Mappers.Base
 {
+    using Storage = Jalvavel.Logic.Objects.Base.Storage;
+
     internal static class StorageMapper
     {
         internal static Storage StorageRowToStorage(Storage_Row storageRow)

@@ -2,6 +2,7 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base.Tooling;
 using Jalvavel.Logic.Objects.Base;
 using System.Collections.Generic;
+using Core = ValvoNia;
 
 namespace NormeLin.Base.Providers.Mappers.Base
 {

@@ -5,6 +5,7 @@ using NormeLin.Base.Treatment_Tooling;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Base;
 using ZalneBex.Enums.Base;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Mappers.Base
 {

@@ -3,6 +3,8 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base.Feedback.FeedbackBarStock;
 using Jalvavel.Logic.Objects.Feedback;
 using System.Collections.Generic;
+using Logic = Jalvavel.Logic;
+using Core = ValvoNia;
 
 namespace NormeLin.Base.Providers.Mappers.Feedback
 {

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 namespace NormeLin.Base.Providers.Mappers.ProjectManager
 {
+    using Contract = Jalvavel.Logic.Objects.ProjectManager.Contract;
+
     internal static class ContractMapper
     {
         #region mapper

@@ -2,9 +2,12 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base.Project;
 using Jalvavel.Logic.Objects.ProjectManager;
 using System.Collections.Generic;
+using Core = ValvoNia;
 
 namespace NormeLin.Base.Providers.Mappers.ProjectManager
 {
+    using Project = Jalvavel.Logic.Objects.ProjectManager.Project;
+
     internal static class ProjectMapper
     {
         #region mapper

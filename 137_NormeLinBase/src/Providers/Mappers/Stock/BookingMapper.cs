@@ -15,10 +15,15 @@ using System.Linq;
 namespace NormeLin.Base.Providers.Mappers.Stock
 {
     using Booking = Jalvavel.Logic.Objects.Stock.Booking;
+    using Contract = Jalvavel.Logic.Objects.ProjectManager.Contract;
+    using Location = Jalvavel.Logic.Objects.Base.Location;
+    using Project = Jalvavel.Logic.Objects.ProjectManager.Project;
+    using Storage = Jalvavel.Logic.Objects.Base.Storage;
+    using Tracking = Jalvavel.Logic.Objects.Stock.Tracking;
 
     public static class BookingMapper
     {
-        internal static Booking BookingRowToBooking(Booking_Row bookingRow, StockArticle_Table stockArticleTable, BookingExpandMode expandMode = BookingExpandMode.Full)
+        internal static Booking BookingRowToBooking(Booking_Row bookingRow, StockArticle_Table stockArticleTable = null, BookingExpandMode expandMode = BookingExpandMode.Full)
         {
             Booking booking = null;
             if (bookingRow != null)
@@ -137,7 +142,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         /// <summary>
         /// Always returns a list, never null. A null or empty table gives an empty list.
         /// </summary>
-        internal static BookingList BookingTableToBookingsList(Booking_Table bookingTable, StockArticle_Table stockArticleTable, BookingExpandMode expandMode = BookingExpandMode.Full)
+        internal static BookingList BookingTableToBookingsList(Booking_Table bookingTable, StockArticle_Table stockArticleTable = null, BookingExpandMode expandMode = BookingExpandMode.Full)
         {
             var bookings = new BookingList();
             if (bookingTable != null)
@@ -162,7 +167,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         /// set. When they are absent, the row keeps its earlier values. PLO_ID, by contrast, is
         /// always written and becomes null when PlateOffcut is null.
         /// </summary>
-        internal static void BookingToBookingRow(IBooking booking, Booking_Row bookingRow)
+        internal static void BookingToBookingRow(this IBooking booking, Booking_Row bookingRow)
         {
             bookingRow.LogicObject = booking;
 

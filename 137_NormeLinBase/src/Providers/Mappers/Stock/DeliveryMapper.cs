@@ -9,9 +9,15 @@ using Jalvavel.Logic.Objects.Stock;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Mappers.Stock
 {
+    using Contract = Jalvavel.Logic.Objects.ProjectManager.Contract;
+    using OrderDetail = Jalvavel.Logic.Objects.Stock.OrderDetail;
+    using Project = Jalvavel.Logic.Objects.ProjectManager.Project;
+    using StockArticle = Jalvavel.Logic.Objects.Stock.StockArticle;
+
     internal static class DeliveryMapper
     {
         #region --------------- Delivery
@@ -263,7 +269,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
 
         #region Métodos de conversión LogicObject -> DataRow (logicObjectRow)
 
-        internal static void DeliveryDetailToDeliveryDetailRow(Logic.Objects.Stock.DeliveryDetail deliveryDetail, DeliveryDetail_Row deliveryDetailRow)
+        internal static void DeliveryDetailToDeliveryDetailRow(IDeliveryDetail deliveryDetail, DeliveryDetail_Row deliveryDetailRow)
         {
             deliveryDetailRow.LogicObject = deliveryDetail;
 
@@ -341,7 +347,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
             return deliveryDetailProjectRow;
         }
 
-        internal static void DeliveryDetailProjectToDeliveryDetailProjectRow(Logic.Objects.Stock.DeliveryDetailProject deliveryDetailProject, DeliveryDetailProject_Row deliveryDetailProjectRow)
+        internal static void DeliveryDetailProjectToDeliveryDetailProjectRow(IDeliveryDetailProject deliveryDetailProject, DeliveryDetailProject_Row deliveryDetailProjectRow)
         {
             deliveryDetailProjectRow.LogicObject = deliveryDetailProject;
 

@@ -3,10 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.Providers.Helpers;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Stock;
 using ZalneBex.Enums.Stock;
+using Logic = Jalvavel.Logic;
+using Core = ValvoNia;
 
 namespace NormeLin.Base.Providers.Mappers.Stock
 {

@@ -11,7 +11,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock {
          /// optional ids, names and dates to null, and the two enums to NotSet, so a row with empty
          /// columns still yields an object instead of throwing.
          /// </summary>
-         internal static Jalvavel.Logic.Objects.Stock.IPriceEnquiry PriceEnquiryRowToPriceEnquiry( NormeLin.Base.PriceEnquiry.PriceEnquiry_Row priceEnquiryRow) {
+         internal static Jalvavel.Logic.Objects.Stock.IPriceEnquiry PriceEnquiryRowToPriceEnquiry( this NormeLin.Base.PriceEnquiry.PriceEnquiry_Row priceEnquiryRow) {
             Jalvavel.Logic.Objects.Stock.PriceEnquiry priceEnquiry;
             priceEnquiry = null;
             if (priceEnquiryRow != null)
@@ -57,7 +57,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock {
         /// Turns every row of the table into a price enquiry, keeping table order. A table with
         /// zero rows gives null.
         /// </summary>
-        internal static System.Collections.Generic.List<Jalvavel.Logic.Objects.Stock.IPriceEnquiry> PriceEnquiryTableToPriceEnquiryList( NormeLin.Base.PriceEnquiry.PriceEnquiry_Table priceEnquiryTable) {
+        internal static System.Collections.Generic.List<Jalvavel.Logic.Objects.Stock.IPriceEnquiry> PriceEnquiryTableToPriceEnquiryList( this NormeLin.Base.PriceEnquiry.PriceEnquiry_Table priceEnquiryTable) {
             NormeLin.Base.PriceEnquiry.PriceEnquiry_Row priceEnquiryRow;
             System.Collections.Generic.List<Jalvavel.Logic.Objects.Stock.IPriceEnquiry> priceEnquiryList;
             priceEnquiryList = null;
@@ -303,7 +303,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock {
         /// <summary>
         /// Converts every supplier row in table order; null for a null or empty table.
         /// </summary>
-        internal static System.Collections.Generic.List<Jalvavel.Logic.Objects.Stock.IPriceEnquirySupplier> PriceEnquirySupplierTableToPriceEnquirySupplierList( NormeLin.Base.PriceEnquirySupplier.PriceEnquirySupplier_Table priceEnquirySupplierTable) {
+        internal static System.Collections.Generic.List<Jalvavel.Logic.Objects.Stock.IPriceEnquirySupplier> PriceEnquirySupplierTableToPriceEnquirySupplierList( this NormeLin.Base.PriceEnquirySupplier.PriceEnquirySupplier_Table priceEnquirySupplierTable) {
             NormeLin.Base.PriceEnquirySupplier.PriceEnquirySupplier_Row priceEnquirySupplierRow;
             System.Collections.Generic.List<Jalvavel.Logic.Objects.Stock.IPriceEnquirySupplier> priceEnquirySupplierList;
             priceEnquirySupplierList = null;
@@ -390,7 +390,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock {
         /// <summary>
         /// Converts every response row in table order; null for a null or empty table.
         /// </summary>
-        internal static System.Collections.Generic.List<Jalvavel.Logic.Objects.Stock.IPriceResponse> PriceResponseTableToPriceResponseList( NormeLin.Base.PriceResponse.PriceResponse_Table priceResponseTable) {
+        internal static System.Collections.Generic.List<Jalvavel.Logic.Objects.Stock.IPriceResponse> PriceResponseTableToPriceResponseList( this NormeLin.Base.PriceResponse.PriceResponse_Table priceResponseTable) {
             NormeLin.Base.PriceResponse.PriceResponse_Row priceResponseRow;
             System.Collections.Generic.List<Jalvavel.Logic.Objects.Stock.IPriceResponse> priceResponseList;
             priceResponseList = null;
@@ -425,7 +425,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock {
         /// Creates a response row on the table's schema and fills it; the caller adds it to the
         /// table.
         /// </summary>
-        internal static NormeLin.Base.PriceResponse.PriceResponse_Row PriceResponseToNewPriceResponseRow( Jalvavel.Logic.Objects.Stock.IPriceResponse priceResponse,  NormeLin.Base.PriceResponse.PriceResponse_Table priceResponseTable) {
+        internal static NormeLin.Base.PriceResponse.PriceResponse_Row PriceResponseToNewPriceResponseRow( this Jalvavel.Logic.Objects.Stock.IPriceResponse priceResponse,  NormeLin.Base.PriceResponse.PriceResponse_Table priceResponseTable) {
             NormeLin.Base.PriceResponse.PriceResponse_Row priceResponseRow = new NormeLin.Base.PriceResponse.PriceResponse_Row(priceResponseTable.GetTable());
             NormeLin.Base.Providers.Mappers.Stock.PriceEnquiryMapper.PriceResponseToPriceResponseRow(priceResponse, priceResponseRow);
             return priceResponseRow;
@@ -435,7 +435,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock {
         /// Writes every response field except the response id, which stays as the row already holds
         /// it.
         /// </summary>
-        internal static void PriceResponseToPriceResponseRow( Jalvavel.Logic.Objects.Stock.IPriceResponse priceResponse,  NormeLin.Base.PriceResponse.PriceResponse_Row priceResponseRow)
+        internal static void PriceResponseToPriceResponseRow( this Jalvavel.Logic.Objects.Stock.IPriceResponse priceResponse,  NormeLin.Base.PriceResponse.PriceResponse_Row priceResponseRow)
         {
             priceResponseRow.LogicObject = priceResponse;
             priceResponseRow.SUP_ID = priceResponse.SupplierId;

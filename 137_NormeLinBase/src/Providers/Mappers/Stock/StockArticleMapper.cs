@@ -14,6 +14,13 @@ using System.Collections.Generic;
 
 namespace NormeLin.Base.Providers.Mappers.Stock
 {
+    using StockArticle = Jalvavel.Logic.Objects.Stock.StockArticle;
+    using Material = Jalvavel.Logic.Objects.Base.Material;
+    using Product = Jalvavel.Logic.Objects.Base.Product;
+    using Profile = Jalvavel.Logic.Objects.Base.Profile;
+    using Treatment = Jalvavel.Logic.Objects.Base.Treatment;
+    using Unit = Jalvavel.Logic.Objects.Base.Unit;
+
     /// <summary>
     /// Maps between StockArticle_Row database rows and stock article business objects. Reading
     /// fills the nested profile, equivalent profile, material, treatment, product and valuation
@@ -23,7 +30,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
     {
         #region Methods
 
-        internal static StockArticle StockArticleRowToStockArticle(StockArticle_Row stockArticleRow)
+        internal static StockArticle StockArticleRowToStockArticle(this StockArticle_Row stockArticleRow)
         {
             // A null row maps to null. Callers building lists will then receive null entries.
             if (stockArticleRow is null)

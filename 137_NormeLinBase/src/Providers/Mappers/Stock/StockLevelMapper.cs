@@ -9,6 +9,8 @@ using System.Linq;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Stock;
+using Logic = Jalvavel.Logic;
+using Model = ZalneBex;
 
 namespace NormeLin.Base.Providers.Mappers.Stock
 {
@@ -135,7 +137,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         /// Returns null only for a null table; an empty table gives an empty list. Certificates and
         /// heats are read only when tracking data is present.
         /// </summary>
-        internal static StockLevelList ViewStockLevelTableToStockLevelsList(View_StockLevel_Table stockLevelsTable, StockArticle_Table stockArticlesTable, Tracking_Table trackingsTable, Certificate_Table certificatesTable = null, Heat_Table heatsTable = null)
+        internal static StockLevelList ViewStockLevelTableToStockLevelsList(View_StockLevel_Table stockLevelsTable, StockArticle_Table stockArticlesTable = null, Tracking_Table trackingsTable = null, Certificate_Table certificatesTable = null, Heat_Table heatsTable = null)
         {
             if (stockLevelsTable == null)
                 return null;

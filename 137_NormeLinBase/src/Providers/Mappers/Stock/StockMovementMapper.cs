@@ -7,17 +7,13 @@ using NormeLin.Base.StockArticle;
 using NormeLin.Base.Location;
 using NormeLin.Base.Tracking;
 using NormeLin.Base.Storage;
-using NormeLin.Base.Plate;
-using NormeLin.Base.PlateOffcut;
 using Jalvavel.Logic.Objects.Nesting;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Base;
 using System.Linq.Expressions;
-using ZalneBex.Enums.Orders;
-using ZalneBex.Enums.Nestings;
 using NormeLin.Base.Stock;
-using NormeLin.Base.Bom;
 using ValvoNia.Base.Extensions;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Mappers.Stock
 {
@@ -40,7 +36,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         /// Returns null for a null row. The logic object comes from the row's reference, so
         /// repeated loads of one row reuse the same instance where MapperHelper provides one.
         /// </summary>
-        internal static StockMovement StockMovementRowToStockMovement(StockMovement_Row stockMovementRow, StockArticle_Table stockArticleTable = null)
+        internal static StockMovement StockMovementRowToStockMovement(this StockMovement_Row stockMovementRow, StockArticle_Table stockArticleTable = null)
         {
             StockMovement stockMovement = null;
             if (stockMovementRow != null)
@@ -152,7 +148,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         /// Returns null, not an empty list, when the table is null or has no rows; callers must
         /// check for null.
         /// </summary>
-        public static StockMovementList StockMovementTableToStockMovementsList(StockMovement_Table stockMovementTable, StockArticle_Table stockArticlesTable, Tracking_Table trackingsTable)
+        public static StockMovementList StockMovementTableToStockMovementsList(this StockMovement_Table stockMovementTable, StockArticle_Table stockArticlesTable, Tracking_Table trackingsTable)
         {
             StockMovementList stockMovementsList = null;
 
@@ -195,7 +191,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         /// Builds a detached row for the table and links it back to the business object. A null
         /// Weight is stored as 0, so reading it back gives 0 rather than null.
         /// </summary>
-        internal static StockMovement_Row StockMovementToNewStockMovementRow(IStockMovement stockMovement, StockMovement_Table stockMovementTable)
+        internal static StockMovement_Row StockMovementToNewStockMovementRow(this IStockMovement stockMovement, StockMovement_Table stockMovementTable)
         {
             return new StockMovement_Row(stockMovementTable.GetTable())
             {
@@ -228,7 +224,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         /// OriginData are load-only and are never written back. IsFixedPrice is set only by
         /// StockMovementToNewStockMovementRow, not here.
         /// </summary>
-        public static void StockMovementToStockMovementRow(IStockMovement stockMovement, StockMovement_Row stockMovementRow)
+        public static void StockMovementToStockMovementRow(this IStockMovement stockMovement, StockMovement_Row stockMovementRow)
         {
             stockMovementRow.LogicObject = stockMovement;
 

@@ -4,6 +4,8 @@ using Jalvavel.Logic.Objects.ProjectManager;
 using Jalvavel.Logic.Objects.Stock;
 using System.Collections.Generic;
 using System.Linq;
+using Logic = Jalvavel.Logic;
+using Model = ZalneBex;
 
 namespace NormeLin.Base.Providers.Mappers.Stock
 {
@@ -13,7 +15,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
     public static class StockMovementProjectMapper
     {
 
-        internal static Logic.Objects.Stock.StockMovementProject StockMovementProjectRowToStockMovementProject(StockMovementProject_Row stockMovementProjectRow)
+        internal static Logic.Objects.Stock.StockMovementProject StockMovementProjectRowToStockMovementProject(this StockMovementProject_Row stockMovementProjectRow)
         {
             if (stockMovementProjectRow == null)
                 return null;
@@ -48,7 +50,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
             return stockMovementProject;
         }
 
-        internal static List< IStockMovementProject> StockMovementProjectTableToStockMovementProjectsList(StockMovementProject_Table stockMovementProjectTable)
+        internal static List< IStockMovementProject> StockMovementProjectTableToStockMovementProjectsList(this StockMovementProject_Table stockMovementProjectTable)
         {
             // A null table gives null, not an empty list.
             return stockMovementProjectTable == null
@@ -62,7 +64,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         /// The row is built against the given table but not added to it; the caller must add it.
         /// Project, Id and ScrapWeight are not written back.
         /// </summary>
-        public static StockMovementProject_Row StockMovementProjectToNewStockMovementProjectRow(IStockMovementProject stockMovementProject, StockMovementProject_Table stockMovementProjectTable)
+        public static StockMovementProject_Row StockMovementProjectToNewStockMovementProjectRow(this IStockMovementProject stockMovementProject, StockMovementProject_Table stockMovementProjectTable)
         {
             return new StockMovementProject_Row(stockMovementProjectTable.GetTable())
             {

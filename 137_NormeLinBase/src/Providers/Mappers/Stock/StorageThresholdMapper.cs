@@ -2,6 +2,7 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base.Storage_Threshold;
 using Jalvavel.Logic.Objects.Stock;
 using System.Collections.Generic;
+using Core = ValvoNia;
 
 namespace NormeLin.Base.Providers.Mappers.Stock
 {

@@ -6,10 +6,13 @@ using NormeLin.Base.Supplier_Address;
 using NormeLin.Base.Supplier_Cpy;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Stock;
+using Model = ZalneBex;
 
 
 namespace NormeLin.Base.Providers.Mappers.Stock
 {
+	using Address = Jalvavel.Logic.Objects.Base.Address;
+
 	/// <summary>
 	/// Maps supplier, supplier address, supplier-company link rows to logic objects and back; text
 	/// is trimmed on both directions.

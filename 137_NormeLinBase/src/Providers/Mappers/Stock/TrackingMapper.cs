@@ -18,6 +18,11 @@ using Jalvavel.Logic.Objects.Base;
 
 namespace NormeLin.Base.Providers.Mappers.Stock
 {
+    using Delivery = Jalvavel.Logic.Objects.Stock.Delivery;
+    using Location = Jalvavel.Logic.Objects.Base.Location;
+    using Storage = Jalvavel.Logic.Objects.Base.Storage;
+    using Supplier = Jalvavel.Logic.Objects.Stock.Supplier;
+
     public static class TrackingMapper
     {
         internal static ICertificate CertificateRowToCertificate(Certificate_Row certificateRow, Tracking_Table trackingTable = null, Heat_Table heatTable = null, StockArticle_Table stockArticleTable = null)
@@ -293,7 +298,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
             return trackings;
         }
 
-        internal static Tracking_Row TrackingToNewTrackingRow(ITracking tracking, Tracking_Table trackingTable)
+        internal static Tracking_Row TrackingToNewTrackingRow(this ITracking tracking, Tracking_Table trackingTable)
         {
             Tracking_Row trackingRow = new Tracking_Row(trackingTable.GetTable());
 
@@ -341,7 +346,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         /// The origin tracking object is resolved only when a tracking table is given and holds a
         /// row whose TRK_ID equals TRK_ID_ORIGIN. Otherwise only the two ids are set.
         /// </summary>
-        internal static Jalvavel.Logic.Objects.Stock.TrackingOrigin TrackingOriginRowToTrackingOrigin(TrackingOrigin_Row trackingOriginRow, Tracking_Table trackingTable)
+        internal static Jalvavel.Logic.Objects.Stock.TrackingOrigin TrackingOriginRowToTrackingOrigin(TrackingOrigin_Row trackingOriginRow, Tracking_Table trackingTable = null)
         {
             Jalvavel.Logic.Objects.Stock.TrackingOrigin trackingOrigin = null;
 
@@ -399,7 +404,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         /// <summary>
         /// Both ids default to 0 when unset.
         /// </summary>
-        internal static TrackingOrigin_Row TrackingOriginToNewTrackingOriginRow(ITrackingOrigin trackingOrigin, TrackingOrigin_Table trackingOriginTable)
+        internal static TrackingOrigin_Row TrackingOriginToNewTrackingOriginRow(this ITrackingOrigin trackingOrigin, TrackingOrigin_Table trackingOriginTable)
         {
             return new TrackingOrigin_Row(trackingOriginTable.GetTable())
             {

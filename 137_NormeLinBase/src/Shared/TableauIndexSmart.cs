@@ -1,0 +1,11 @@
+using System.Data;
+
+namespace NormeLin.Base.Shared
+{
+    /// <summary>
+    /// The rows a project look-up returns (see ConnectionFlavorBaseExtensions.ExecuteDataTable).
+    /// </summary>
+    public class TableauIndexSmart : DataTable
+    {
+    }
+}
