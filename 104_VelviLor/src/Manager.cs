@@ -6,17 +6,17 @@ using System.Linq;
 namespace VelviLor
 {
 
-    static class Manager
+    public static class Manager
     {
         internal static string LicenseServer { get; private set; }
-        internal static Version Version { get; private set; }
-        internal static string SerialNumber { get; private set; }
-        internal static string CustomerName { get; private set; }
-        internal static bool HasDebugMode { get; private set; }
-        internal static bool Initialized { get; private set; }
-        internal static FeatureInfoList CompleteFeatureInfoList { get; private set; }
-        internal static HashSet<Core.Base.Feature> ActiveModuleList { get; private set; }
-        internal static bool KeyUnplugged { get; private set; }
+        public static Version Version { get; private set; }
+        public static string SerialNumber { get; private set; }
+        public static string CustomerName { get; private set; }
+        public static bool HasDebugMode { get; private set; }
+        public static bool Initialized { get; private set; }
+        public static FeatureInfoList CompleteFeatureInfoList { get; private set; }
+        public static HashSet<Core.Base.Feature> ActiveModuleList { get; private set; }
+        public static bool KeyUnplugged { get; private set; }
 
         static IEnforcementHelper m_EnforcementHelper;
         static List<LicenseLease> m_Leases;
@@ -32,7 +32,7 @@ namespace VelviLor
         internal static IEnforcementHelper EnforcementHelper { get { return m_EnforcementHelper; } }
 
         #region events
-        internal static event UnableToRenewLockedLicenseEventHandler ProtectKeyunplugged
+        public static event UnableToRenewLockedLicenseEventHandler ProtectKeyunplugged
         {
             add
             {
@@ -62,7 +62,7 @@ namespace VelviLor
             }
         }
 
-        internal static event LicenseServerNotFoundEventHandler ProtectKeyNotFound
+        public static event LicenseServerNotFoundEventHandler ProtectKeyNotFound
         {
             add
             {
@@ -168,7 +168,7 @@ namespace VelviLor
         #endregion
 
         #region Manager For SPWA
-        internal static void InitLicensing(string keyServer)
+        public static void InitLicensing(string keyServer)
         {
             Core.Base.Variables.ServerKey = keyServer;
             InitLicensingInternal(true);
@@ -289,7 +289,7 @@ namespace VelviLor
 
         #region LicenseManager
 
-        internal static bool GetLicense(Core.Base.Feature feature)
+        public static bool GetLicense(Core.Base.Feature feature)
         {
             bool result;
 
@@ -395,7 +395,7 @@ namespace VelviLor
         /// <param name="feature">the Module/product hold by the lease</param>
         /// <param name="useRefCount">determines if lease in global manager list Memory is removed</param>
         /// <returns></returns>
-        internal static bool ReleaseLicense(Core.Base.Feature feature, bool useRefCount = true)
+        public static bool ReleaseLicense(Core.Base.Feature feature, bool useRefCount = true)
         {
             if (KeyUnplugged)
             {
@@ -447,7 +447,7 @@ namespace VelviLor
         /// </summary>
         /// <param name="feature"></param>
         /// <returns></returns>
-        internal static int NbRemainingRef(Core.Base.Feature feature)
+        public static int NbRemainingRef(Core.Base.Feature feature)
         {
             lock (m_LocalLock)
             {
@@ -475,12 +475,12 @@ namespace VelviLor
         #endregion
 
         #region Within feature info list
-        internal static bool HaveAutorisation(Core.Base.Feature feature)
+        public static bool HaveAutorisation(Core.Base.Feature feature)
         {
             return CompleteFeatureInfoList?[feature]?.IsValid ?? false;
         }
 
-        internal static int GetMaxSeat(Core.Base.Feature feature)
+        public static int GetMaxSeat(Core.Base.Feature feature)
         {
             int seatCount = CompleteFeatureInfoList[feature]?.IsValid ?? false ? CompleteFeatureInfoList[feature].SeatCount : 0;
 
@@ -494,7 +494,7 @@ namespace VelviLor
         #endregion
         
         #region Summary methods
-        internal static VelviLor.Enforcers.Model.TechnicalLicensingInfo GetTechnicalInfo()
+        public static VelviLor.Enforcers.Model.TechnicalLicensingInfo GetTechnicalInfo()
         {
             return EnforcementHelper?.GetTechnicalInfo();
         }
@@ -1002,7 +1002,7 @@ namespace VelviLor
 
         #region LicenseHelper interface methods
 
-        internal static bool IsKeyServerReachable()
+        public static bool IsKeyServerReachable()
         {
             return EnforcementHelper.IsKeyServerReachable();
         }
@@ -1012,7 +1012,7 @@ namespace VelviLor
             return EnforcementHelper.GetSessionInfo(handle);
         }
 
-        internal static string LocalLS
+        public static string LocalLS
         {
             get
             {
@@ -1020,7 +1020,7 @@ namespace VelviLor
             }
         }
 
-        internal static List<string> GetLicenseServerList()
+        public static List<string> GetLicenseServerList()
         {
             return EnforcementHelper.GetLicenseServerList();
         }

@@ -29,6 +29,11 @@ namespace NormeLin
 		/// </summary>
 		public FlavorType FlavorMode => this is MySQL.ConnectionMySQL ? FlavorType.MySQL : this is ConnectionFirebird ? FlavorType.FireBird : FlavorType.MsSQLServer;
 
+		/// <summary>
+		/// Schema of the project's own objects (API_* procedures, TableType_* types): dbo.
+		/// </summary>
+		public string SchemaName => "dbo";
+
 		protected DbConnection connexion;
 
 		protected DbConnection connexion_for_saving;

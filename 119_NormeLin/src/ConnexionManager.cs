@@ -14,6 +14,12 @@ namespace NormeLin
     {
         public const int DefaultCommandTimeout = 300;
 
+        /// <summary>Marker put before a parameter name in SQL text: every connection here names its parameters "@name".</summary>
+        public static string Prefix => "@";
+
+        /// <summary>Put before an object name in SQL text: the connections here name objects without a schema.</summary>
+        public static string Schema => "";
+
         /// <summary>
         /// Any package other than "MelvadorPlmPackage" gets the SQL Server main connection; that
         /// package gets the Firebird one.

@@ -326,6 +326,16 @@ namespace NormeLin
                 this.bradavanColumn.Add(lpsz);
             }
         }
+        /// <summary>
+        /// Adds one column to the column list, one call per column. The caption, type code, null
+        /// permission, visibility and length describe the column for screens; the list keeps the name.
+        /// </summary>
+        protected void CreateColumn(string name, string caption, int typeCode, bool allowNull, bool visible, int length = 0)
+        {
+            if (this.bradavanColumn == null)
+                this.bradavanColumn = new List<string>();
+            this.bradavanColumn.Add(name);
+        }
         protected void CreateKey(params string[] BradavanKey)
         {
             bradavanKey = new List<string>();

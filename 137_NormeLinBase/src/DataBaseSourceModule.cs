@@ -11,6 +11,7 @@ using ValvoNia.Base.Module;
 using NormeLin.Base.Filter;
 using NormeLin.Base.Link;
 using NormeLin.Base.Param;
+using NormeLin.Base.Properties;
 using NormeLin.Base.UsedModule;
 using VelviLor;
 
@@ -132,7 +133,7 @@ namespace NormeLin.Base
 
                 if (ourFeature != Features.NoFeature && ourFeature != Features.HackedFeature)
                 {
-                    returnValue.Add(new Module(ourFeature, row.SPM_SEATS_NUM.ToInt32(0), row.SPM_EXPIRY_DATE.ToDateTimeNullable()));
+                    returnValue.Add(new ValvoNia.Base.Module.Module(ourFeature, row.SPM_SEATS_NUM.ToInt32(0), row.SPM_EXPIRY_DATE.ToDateTimeNullable()));
                 }
             }
             return returnValue;
@@ -202,7 +203,7 @@ namespace NormeLin.Base
 
             foreach (var item in modulesToAddOrUpdate)
             {
-                Module newModule = moduleList[item];
+                ValvoNia.Base.Module.Module newModule = moduleList[item];
                 UsedModule_Row moduleRow = new UsedModule_Row(fk.GetTable());
                 moduleRow.SPM_VALUE = item.OldID;
                 moduleRow.SPM_SEATS_NUM = newModule.SeatNum;
@@ -290,7 +291,7 @@ namespace NormeLin.Base
                     expiryDate = null;
                 }
 
-                Module myModule = new Module(feature, seatCount, expiryDate);
+                ValvoNia.Base.Module.Module myModule = new ValvoNia.Base.Module.Module(feature, seatCount, expiryDate);
 
                 newModuleList.Add(myModule);
             }

@@ -36,7 +36,7 @@ namespace NormeLin.Base
 				// Unknown and tampered modules are dropped silently rather than raising an error,
 				// so an empty table or all-bad rows give an empty list.
 				if (ft != Features.NoFeature && ft != Features.HackedFeature)
-					m.Add(new Module(ft, row.SPM_SEATS_NUM.ToInt32(0), row.SPM_EXPIRY_DATE.ToDateTimeNullable()));
+					m.Add(new ValvoNia.Base.Module.Module(ft, row.SPM_SEATS_NUM.ToInt32(0), row.SPM_EXPIRY_DATE.ToDateTimeNullable()));
 			}
 			return m;
 		}

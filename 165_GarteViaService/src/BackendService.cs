@@ -209,7 +209,7 @@ public class BackendService : SqlBackendBase
 									execAppList[application] = true;
 									
 									// Only started backends are added to this host's references.
-									this.references.Add(currentBackend);
+									this.References.Add(currentBackend);
 								}
 								catch (Exception e)
 								{

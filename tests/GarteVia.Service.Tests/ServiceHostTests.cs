@@ -12,6 +12,7 @@ using GarteVia.Service.Actions.Endpoints.StartApplication;
 using GarteVia.Service.Configuration.Dto;
 using GarteVia.Service.Configuration.Endpoints.UpdateParameters;
 using GarteVia.Service.Services.Backend;
+using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.SignalR;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
@@ -30,6 +31,42 @@ namespace GarteVia.Service.Tests
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
+        }
+
+        private sealed class ServiceHost(BackendRunArgs args) : BackendService(args)
+        {
+            public void StartListedApplications(BackendsSettings settings)
+            {
+                builder = WebApplication.CreateBuilder();
+                RunChildrenBackends(settings);
+            }
+        }
+
+        [Fact]
+        public async Task The_host_run_as_a_service_starts_the_applications_its_settings_list_and_holds_them()
+        {
+            var port = FreePort();
+            var host = new ServiceHost(new BackendRunArgs(new[] { $"--Kestrel:Endpoints:Http:Url=http://127.0.0.1:{port}", "--useDb" })
+            {
+                ContentRootPath = AppContext.BaseDirectory,
+                AsWindowsService = true,
+            });
+            var settings = new BackendsSettings();
+            settings.Backends.Add("Gateway", new BackendSettings { Name = "Gateway", Protocol = "http", PortNumber = port });
+
+            host.StartListedApplications(settings);
+
+            var started = Assert.Single(host.References);
+            try
+            {
+                for (var i = 0; i < 100 && started.Status != BackendStatus.Running; i++) await Task.Delay(100);
+                Assert.Equal(BackendStatus.Running, started.Status);
+                Assert.True(started.Args.IsGateway);
+            }
+            finally
+            {
+                await started.Stop();
+            }
         }
 
         [Fact]

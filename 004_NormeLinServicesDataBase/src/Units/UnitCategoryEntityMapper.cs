@@ -1,7 +1,6 @@
 using NormeLin.Lib.Enums;
 using NormeLin.Units;
 using ZalneBex.Core;
-using ZalneBex.Defaul;
 using ZalneBex.Default.Entities.Common.Unit;
 using ZalneBex.Default.Enums;
 

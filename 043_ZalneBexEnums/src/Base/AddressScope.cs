@@ -23,6 +23,8 @@ namespace ZalneBex.Enums.Base
 		/// </summary>
 		All = 15,
 		/// <summary>No scope: the empty set of flags, which NormeLin.Base Address_Factory reads as no filter.</summary>
-		None = Undefined
+		None = Undefined,
+		/// <summary>Addresses excluded from search (ADR_EXCLUDE_FROM_SEARCH = 1); named by NormeLin.Base Address_Factory (another version), a flag of its own outside All.</summary>
+		Exclude = 16
 	}
 }

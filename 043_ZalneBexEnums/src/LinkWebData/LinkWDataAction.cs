@@ -33,6 +33,8 @@ namespace ZalneBex.Enums.LinkWebData
 		[TradKeyWordAttribute("API 2.0")]
 		Api20,
 		[TradKeyWordAttribute("Stock internal movement")]
-		InternalMov
+		InternalMov,
+		/// <summary>Default action of a new NormeLin.Base Link_Web_Data_Row (another version); no part gives its value.</summary>
+		Get = 13
 	}
 }

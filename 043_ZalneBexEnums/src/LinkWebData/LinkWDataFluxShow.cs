@@ -14,6 +14,12 @@ namespace ZalneBex.Enums.LinkWebData
 		[TradKeyWordAttribute("Les flux en erreur")]
 		Error,
 		[TradKeyWordAttribute("Les flux en erreur géré manuellement")]
-		ManualError
+		ManualError,
+		/// <summary>Outgoing flows (sent content starting LINK_01_OUT); named by NormeLin.Base Link_Web_Data_Factory (another version).</summary>
+		Out = 4,
+		/// <summary>Incoming flows (sent content starting LINK_01_IN); named by NormeLin.Base Link_Web_Data_Factory (another version).</summary>
+		In = 5,
+		/// <summary>Other flows (sent content not starting LINK_01_); named by NormeLin.Base Link_Web_Data_Factory (another version).</summary>
+		Autre = 6
 	}
 }

@@ -13,6 +13,10 @@ namespace ZalneBex.Enums.ProjectManager
 		[Description("Présent")]
 		Present,
 		[Description("Superviseur")]
-		Supervisor
+		Supervisor,
+		/// <summary>Employees employed on the current date; named by NormeLin.Base Employee_Factory (another version), tested with HasFlag, so a bit of its own.</summary>
+		CurrentDate = 4,
+		/// <summary>Head chefs included; named by NormeLin.Base Employee_Factory (another version), tested with HasFlag, so a bit of its own.</summary>
+		IncludeHeadChef = 8
 	}
 }

@@ -14,6 +14,8 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("Solde_")]
 		Cleared,
 		/// <summary>Cancelled order, named by NormeLin.Base (another version); no part gives its value.</summary>
-		ORD_CANCELED = 3
+		ORD_CANCELED = 3,
+		/// <summary>Closed order, named by NormeLin.Base Order_Factory (another version); no part gives its value.</summary>
+		Closed = 4
 	}
 }

@@ -28,6 +28,14 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>Same as Statuses.</summary>
 		ExpandStatuses = Statuses,
 		/// <summary>Same as Details.</summary>
-		ExpandDetail = Details
+		ExpandDetail = Details,
+		/// <summary>Same as Details.</summary>
+		ExpandDetails = Details,
+		/// <summary>Same as HasImportedDetails.</summary>
+		ExpandImportedDetails = HasImportedDetails,
+		/// <summary>Adds the request numbers (NormeLin.Base, another version); no part gives its value.</summary>
+		ExpandRequestNumbers = 0x80,
+		/// <summary>Keeps only requests with imported details (NormeLin.Base, another version); no part gives its value.</summary>
+		FilterWithImportedDetails = 0x100
 	}
 }

@@ -14,6 +14,8 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("Solde_")]
 		Cleared,
 		/// <summary>Request status named by NormeLin.Base (another version); no part gives its value.</summary>
-		Created = 3
+		Created = 3,
+		/// <summary>Invalid request status named by NormeLin.Base (another version); no part gives its value.</summary>
+		NonValide = 4
 	}
 }

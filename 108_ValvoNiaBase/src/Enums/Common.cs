@@ -956,7 +956,57 @@ namespace ValvoNia.Base.Enums
         Phase = 6,
         Job = 7,
         JobDet = 8,
-        PhaseEx = 61
+        PhaseEx = 61,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): no level given (an existing lock supplies its own); no part gives its value.</summary>
+        Unknown = 100,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): a task; no part gives its value.</summary>
+        Task = 101,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): a contract of the structure tree; no part gives its value.</summary>
+        ContractStructure = 102,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): a component of the structure tree; no part gives its value.</summary>
+        ComponentStructure = 103,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): a design (drawing) of the structure tree; no part gives its value.</summary>
+        DesignStructure = 104,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): an assembly of the structure tree; no part gives its value.</summary>
+        AssemblyStructure = 105,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): a part of the structure tree; no part gives its value.</summary>
+        PartStructure = 106,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): a phase of the structure tree; no part gives its value.</summary>
+        PhaseStructure = 107,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): a piece of the structure tree; no part gives its value.</summary>
+        PieceStructure = 108,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): contract (table Contract); no part gives its value.</summary>
+        CNT = 109,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): commitment (table Committal); no part gives its value.</summary>
+        COM = 110,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): document (table Document); no part gives its value.</summary>
+        DWG = 111,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): assembly (table Assembly); no part gives its value.</summary>
+        ASS = 112,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): piece (table Piece); no part gives its value.</summary>
+        PCE = 113,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): ENT level; no part gives its value.</summary>
+        ENT = 114,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): NET level; no part gives its value.</summary>
+        NET = 115,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): LAN phase-type level; no part gives its value.</summary>
+        LAN = 116,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): JOB phase-type level; no part gives its value.</summary>
+        JOB = 117,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): FAS phase-type level; no part gives its value.</summary>
+        FAS = 118,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): ACP phase-type level; no part gives its value.</summary>
+        ACP = 119,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): ALD phase-type level; no part gives its value.</summary>
+        ALD = 120,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): ALJ phase-type level; no part gives its value.</summary>
+        ALJ = 121,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): AVI phase-type level; no part gives its value.</summary>
+        AVI = 122,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): OST level; no part gives its value.</summary>
+        OST = 123,
+        /// <summary>Lock level of another version (NormeLin.Base Lock): LOT level; no part gives its value.</summary>
+        LOT = 124
     };
 
     /// <summary>
@@ -1040,6 +1090,17 @@ namespace ValvoNia.Base.Enums
         Transmission = 18,
         [LinkTypeKind(LinkTypeKind.Export)]
         StockDataExport = 19,
+        /// <summary>No link type (a new link row, or no type filter); named by NormeLin.Base Link_Row and 172/116 (another version); no part gives its value.</summary>
+        None = 20,
+        /// <summary>Process import links; named by NormeLin.Base Link_Factory (another version); no part gives its value.</summary>
+        [LinkTypeKind(LinkTypeKind.Import)]
+        ImportProcesses = 21,
+        /// <summary>Specification export links; named by NormeLin.Base Link_Factory (another version); no part gives its value.</summary>
+        [LinkTypeKind(LinkTypeKind.Export)]
+        ExportSpecification = 22,
+        /// <summary>Cloud export links; named by NormeLin.Base Link_Factory (another version); no part gives its value.</summary>
+        [LinkTypeKind(LinkTypeKind.Export)]
+        ExportCloud = 23,
     };
 
     /// <summary>
@@ -1151,7 +1212,11 @@ namespace ValvoNia.Base.Enums
         ValvoNia_DLL_Trace_Info = Info,
         ValvoNia_Error = Error,
         // The name NormeLin.Base's View_StockLevel_Factory uses for the trace at the start of a query, as Enter.
-        Start = Trace
+        Start = Trace,
+        /// <summary>An application event (NormeLin.Base DataBaseSourceModule); named by NormeLin.Base (another version); no part gives its value.</summary>
+        ApplicationEvent = 10,
+        /// <summary>An error reported as a warning (NormeLin.Base DataBaseSourceModule); named by NormeLin.Base (another version); no part gives its value.</summary>
+        ErrorWarning = 11
     }
 
     /// <summary>
@@ -1517,7 +1582,9 @@ namespace ValvoNia.Base.Enums
     {
         Disable = 0,
         Enable = 1,  // Activé
-        Mandatory = 2// Obligatoire en feedback
+        Mandatory = 2,// Obligatoire en feedback
+        /// <summary>No mood state; named by NormeLin.Base Employee_Factory (another version); no part gives its value.</summary>
+        None = 3
     }
 
     /// <summary>
@@ -1572,7 +1639,11 @@ namespace ValvoNia.Base.Enums
         /// </summary>
         Provisoire = 0,
         Barre = 1,
-        Tole = 2
+        Tole = 2,
+        /// <summary>No nesting type (NormeLin.Base Profile_Factory, another version); no part gives its value.</summary>
+        None = 3,
+        /// <summary>Nesting of exploded sides (NormeLin.Base Profile_Factory, another version); no part gives its value.</summary>
+        EclateCote = 4
     }
 
     /// <summary>

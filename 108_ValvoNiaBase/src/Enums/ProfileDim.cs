@@ -50,5 +50,36 @@ namespace ValvoNia.Base.Enums
         GEO = 19,
         [TradKeyWord("IMG")]
         IMG = 20,
+        /// <summary>Dimensions of another version's profile-auto columns (NormeLin.Base Profile_Factory.GetFieldNameForDim: PRF_D, PRF_H2..H6, PRF_W1..W9); no part gives their values.</summary>
+        [TradKeyWord("D")]
+        D = 21,
+        [TradKeyWord("H2")]
+        H2 = 22,
+        [TradKeyWord("H3")]
+        H3 = 23,
+        [TradKeyWord("H4")]
+        H4 = 24,
+        [TradKeyWord("H5")]
+        H5 = 25,
+        [TradKeyWord("H6")]
+        H6 = 26,
+        [TradKeyWord("W1")]
+        W1 = 27,
+        [TradKeyWord("W2")]
+        W2 = 28,
+        [TradKeyWord("W3")]
+        W3 = 29,
+        [TradKeyWord("W4")]
+        W4 = 30,
+        [TradKeyWord("W5")]
+        W5 = 31,
+        [TradKeyWord("W6")]
+        W6 = 32,
+        [TradKeyWord("W7")]
+        W7 = 33,
+        [TradKeyWord("W8")]
+        W8 = 34,
+        [TradKeyWord("W9")]
+        W9 = 35,
     }
 }

@@ -625,6 +625,21 @@ namespace ValvoNia.Base.Enums
         [XmlEnum(Name = "SITE")]
         SITE,
         [XmlEnum(Name = "DETAIL")]
-        DETAIL
+        DETAIL,
+        /// <summary>Invalid category (NormeLin.Base Profile_Factory, another version); no part gives its value.</summary>
+        [XmlEnum(Name = "Profile_Category_INVALIDE")]
+        Profile_Category_INVALIDE,
+        /// <summary>Metric and inch profile types (NormeLin.Base Profile_Factory, another version); no part gives their values.</summary>
+        [XmlEnum(Name = "Milimetrique")]
+        Milimetrique,
+        [XmlEnum(Name = "Pouce")]
+        Pouce,
+        /// <summary>Square, rectangle and plate sections (NormeLin.Base Profile_Table, another version); no part gives their values.</summary>
+        [XmlEnum(Name = "square")]
+        square,
+        [XmlEnum(Name = "rectangle")]
+        rectangle,
+        [XmlEnum(Name = "plaque")]
+        plaque
     }
 }

@@ -7,6 +7,8 @@ namespace ValvoNia.Base.Enums
     {
         Contract = 0,
         Phase = 1,
-        Mef = 2
+        Mef = 2,
+        /// <summary>Project budget and resources top level (NormeLin.Base LockManager, another version); no part gives its value.</summary>
+        ProjectBudgetRessource = 3
     }
 }

@@ -114,6 +114,18 @@ namespace ValvoNia.Base.Enums
         /// <summary>Correspondence of an unmapped tooling, named only by CamConverter.27 (PartUnmappedTooling.ToCam), a piece of another version; nothing else in this version sets it.</summary>
         Indifférent = 113,
         /// <summary>Machining read from a row that holds none (NormeLin.Base ToolingMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
-        Rough
+        Rough,
+        /// <summary>Gear and turning machining families summed by NormeLin.Base Contract_Factory (another version); no part gives their values.</summary>
+        Turn = 115,
+        Mill = 116,
+        DeepHole = 117,
+        Other = 118,
+        Hob = 119,
+        Shaping = 120,
+        Serration = 121,
+        Broaching = 122,
+        GearHob = 123,
+        GearShaping = 124,
+        Generation = 125
     }
 }

@@ -111,7 +111,7 @@ namespace ValvoNia.Base.Module
         /// Replaces the source and reloads the module list in one step; the list is read once here
         /// and not refreshed afterwards.
         /// </summary>
-        internal void SetSourceModule(ISourceModule source)
+        public void SetSourceModule(ISourceModule source)
         {
             if (source == null) throw new ArgumentNullException("source");
             sourceModule = source;

@@ -96,7 +96,7 @@ namespace ValvoNia.Base.Tools
         /// </summary>
         /// <param name="sChaine"></param>
         /// <returns></returns>
-        public static string AddSlashToDirectory(string sChaine)
+        public static string AddSlashToDirectory(this string sChaine)
         {
             // A null argument throws. An empty string is returned as is, with no separator added.
             if (sChaine.Length > 0)

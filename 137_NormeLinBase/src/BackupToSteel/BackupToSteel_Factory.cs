@@ -15,7 +15,7 @@ namespace NormeLin.Base.BackupToSteel
         {
             // The format argument has no placeholder in the query, so the nesting type does not
             // filter these results.
-            string sQuery = string.Format(@"select NES_ID, RACK_NUM from T_Opr_BACKTOSTEEL_ROAD_TEST", (int)PlateNesting_DataTable.NestingTypes.Plate);
+            string sQuery = string.Format(@"select NES_ID, RACK_NUM from T_Opr_BACKTOSTEEL_ROAD_TEST", (int)ValvoNia.Base.Enums.NestingType.Tole);
 
             return ConnexionManager.PlmMain.GetReader(sQuery);
         }

@@ -8,6 +8,9 @@ namespace NormeLin.Base.Contact
 {
     public class Contact_Table : Table<Contact_Row>, IContactList, ILinkedContactList
     {
+        /// <summary>Select list Contact_Factory reads (another version; the constant came without it): every column of the Contact_Sp_* function it selects from. Chosen value.</summary>
+        public const string ALL_COLUMN_NAME = "*";
+
         private CivilityCollection _civilities;
 
         /// <summary>

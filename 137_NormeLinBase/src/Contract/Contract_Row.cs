@@ -209,7 +209,7 @@ namespace NormeLin.Base.Contract
         #region Methods
         public bool IsUpToDate()
         {
-            return IsUpToDate(GetKeyExpression(), GenericProperty_Table.PROPERTY_NUMBER_WEIGHT);
+            return IsUpToDate("CONTRACT", "CNT_ID");
         }
 
         /// <summary>

@@ -8,6 +8,11 @@ namespace NormeLin.Base.DeliveryDetail
     /// <summary>Description de la table : DELIVERY_DET</summary>
    	public class DeliveryDetail_Table : NormeLin.Table<DeliveryDetail_Row>
     {
+        // VAT-rate columns DeliveryDetail_Row.SetDefaultValue sets to 0 (another version; the names came without it).
+        // Chosen values: column names; the row indexer skips a column the table does not hold.
+        public const string sTauxTVAHorsVente = "DLD_TVA_HORS_VENTE";
+        public const string sTauxTVAAvecVente = "DLD_TVA_AVEC_VENTE";
+
         public DeliveryDetail_Table(SP_DataTable dt) : base(dt) { }
         public DeliveryDetail_Table() { }
 

@@ -81,7 +81,7 @@ namespace NormeLin.Base.DocLink
                 object valueSource = sender.GetType().GetProperty(e.PropertyName).GetValue(sender as INotifyPropertyChanged);
                 // The destination property must exist on the row type and accept the source
                 // value's type, or SetValue throws.
-                PropertyInfo destProp = this.getRowType().GetProperty(strDestPropName);
+                PropertyInfo destProp = typeof(DocLink_Row).GetProperty(strDestPropName);
                 foreach (DocLink_Row dlr in this)
                     destProp.SetValue(dlr, valueSource);
             }

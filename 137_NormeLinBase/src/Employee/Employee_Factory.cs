@@ -29,7 +29,7 @@ namespace NormeLin.Base.Employee
             if (cnxObject == null)
                 cnxObject = ConnexionManager.PlmMain;
 
-            return new Employee_Table(cnxObject.GetSPAll(ChampDef.c_Table_Employe, out da));
+            return new Employee_Table(cnxObject.GetSPAll(ChampDef.c_Table_Employe, ref da));
         }
 
 
@@ -38,7 +38,7 @@ namespace NormeLin.Base.Employee
             if (cnxObject == null)
                 cnxObject = ConnexionManager.PlmMain;
 
-            return new Employee_Table(cnxObject.GetSPById(ChampDef.c_Table_Employe, Employee.EMP_ID, iIdEmployee, out da));
+            return new Employee_Table(cnxObject.GetSPById(ChampDef.c_Table_Employe, Employee.EMP_ID, iIdEmployee, ref da));
         }
 
 
@@ -519,7 +519,7 @@ namespace NormeLin.Base.Employee
                 ConnexionManager.PlmMain.AddIntParameter(cmd, "EmpId", empId);
                 ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "StartDate", startDate);
                 ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "EndDate", endDate);
-                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl, htmlIgnore: false, linkIgnore: true);
+                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 // These columns are made writable so callers can rewrite project names and
                 // timestamps in the loaded table.
                 tbl.Columns["NomProjet"].ReadOnly = false;
@@ -587,7 +587,7 @@ namespace NormeLin.Base.Employee
 
         public static void SetAll(SOLVEVAN_Table tbl)
         {
-            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(ChampDef.c_Table_Employe, out da));
+            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(ChampDef.c_Table_Employe, ref da));
         }
 
         static void AddUnlockColumn(SP_DataTable tbl)
@@ -634,13 +634,13 @@ namespace NormeLin.Base.Employee
             }
             catch (Exception ex)
             {
-                ValvoNia.Base.Log.WriteLog(ex, msgSup: "Unable to get GetExpiredApprovalCommand: ");
+                ValvoNia.Base.Log.WriteLog(ex, message: "Unable to get GetExpiredApprovalCommand: ");
                 return null;
             }
 
             if (cmdExpiredApps != null)
             {
-                connection.GetSPTableEtDataAdapter(cmdExpiredApps, out tbl, htmlIgnore: false);
+                connection.GetSPTableEtDataAdapter(cmdExpiredApps, ref tbl);
                 return new DataView(tbl);
             }
 
@@ -669,7 +669,7 @@ namespace NormeLin.Base.Employee
             }
             catch (Exception ex)
             {
-                ValvoNia.Base.Log.WriteLog(ex, msgSup: "Unable to GetCommandAccountManagers");
+                ValvoNia.Base.Log.WriteLog(ex, message: "Unable to GetCommandAccountManagers");
                 return null;
             }
         }
@@ -688,7 +688,7 @@ namespace NormeLin.Base.Employee
             }
             catch (Exception ex)
             {
-                ValvoNia.Base.Log.WriteLog(ex, msgSup: "Unable to GetUsersEmployeesCommand");
+                ValvoNia.Base.Log.WriteLog(ex, message: "Unable to GetUsersEmployeesCommand");
                 return null;
             }
         }

@@ -19,6 +19,20 @@ namespace NormeLin.Base.Employee
             }
         }
 
+        /// <summary>Comma-separated ids of the employee's linked sites (read by Employee_Table's link statements).</summary>
+        public object SITE_ID_BRADAVAN
+        {
+            get { return this["SITE_ID_BRADAVAN"]; }
+            set { this["SITE_ID_BRADAVAN"] = value; }
+        }
+
+        /// <summary>Comma-separated ids of the employee's linked calendars (read by Employee_Table's link statements).</summary>
+        public object CLN_ID_BRADAVAN
+        {
+            get { return this["CLN_ID_BRADAVAN"]; }
+            set { this["CLN_ID_BRADAVAN"] = value; }
+        }
+
         public object EMP_REG_NUM
         {
             get

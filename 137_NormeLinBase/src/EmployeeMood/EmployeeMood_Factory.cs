@@ -26,7 +26,7 @@ namespace NormeLin.Base.EmployeeMood
                 cnxObject = ConnexionManager.Default;
 
             // Replaces the shared adapter, so a later Save uses this query's adapter.
-            return new EmployeeMood_Table(cnxObject.GetSPAll(S.SQL.MON.EmployeeMood.MON_EMPLOYEE_MOOD_SELECT, out adapter));
+            return new EmployeeMood_Table(cnxObject.GetSPAll(S.SQL.MON.EmployeeMood.MON_EMPLOYEE_MOOD_SELECT, ref adapter));
         }
 
         public static EmployeeMood_Table GetByEmpId(int idEmployeeMood, ConnectionFlavorBase cnxObject = null)
@@ -34,7 +34,7 @@ namespace NormeLin.Base.EmployeeMood
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
 
-            return new EmployeeMood_Table(cnxObject.GetSPById(S.SQL.MON.EmployeeMood.MON_EMPLOYEE_MOOD_SELECT_BY_ID, S.SQL.MON.EmployeeMood.EMP_ID, idEmployeeMood, out adapter, ""));
+            return new EmployeeMood_Table(cnxObject.GetSPById(S.SQL.MON.EmployeeMood.MON_EMPLOYEE_MOOD_SELECT_BY_ID, S.SQL.MON.EmployeeMood.EMP_ID, idEmployeeMood, ref adapter, ""));
         }
 
         /// <summary>

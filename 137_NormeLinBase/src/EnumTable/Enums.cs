@@ -268,7 +268,7 @@ namespace NormeLin.Base.EnumTable
         /// <returns>Une vue de la liste d'énumération</returns>
         public static View<Enum_Row> GetMaterialType()
         {
-            return GetWeldingEnum((Int32)WeldingEnumId.MATERIAL_TYPE);
+            return GetWeldingEnum((Int32)WeldingEnumId.MaterialType);
         }
 
 
@@ -278,7 +278,7 @@ namespace NormeLin.Base.EnumTable
         /// <returns>Une vue de la liste d'énumération</returns>
         public static View<Enum_Row> GetJointType()
         {
-            return GetWeldingEnum((Int32)WeldingEnumId.WELDING_JOINT_TYPE);
+            return GetWeldingEnum((Int32)WeldingEnumId.JointType);
         }
 
 
@@ -288,7 +288,7 @@ namespace NormeLin.Base.EnumTable
         /// <returns>Une vue de la liste d'énumération</returns>
         public static View<Enum_Row> GetMaterialGroup()
         {
-            return GetWeldingEnum((Int32)WeldingEnumId.MATERIAL_GROUP);
+            return GetWeldingEnum((Int32)WeldingEnumId.MaterialGroup);
         }
 
 
@@ -298,7 +298,7 @@ namespace NormeLin.Base.EnumTable
         /// <returns>Une vue de la liste d'énumération</returns>
         public static View<Enum_Row> GetShieldingGas()
         {
-            return GetWeldingEnum((Int32)WeldingEnumId.SHIELDING_GAS);
+            return GetWeldingEnum((Int32)WeldingEnumId.ShieldingGas);
         }
 
 
@@ -308,7 +308,7 @@ namespace NormeLin.Base.EnumTable
         /// <returns>Une vue de la liste d'énumération</returns>
         public static View<Enum_Row> GetWeldingDetails()
         {
-            return GetWeldingEnum((Int32)WeldingEnumId.WELDING_DESCRIPTION_DETAILS);
+            return GetWeldingEnum((Int32)WeldingEnumId.WeldingDetail);
         }
 
 
@@ -318,7 +318,7 @@ namespace NormeLin.Base.EnumTable
         /// <returns>Une vue de la liste d'énumération</returns>
         public static View<Enum_Row> GetWeldingKind()
         {
-            return GetWeldingEnum((Int32)WeldingEnumId.WELDING_KIND);
+            return GetWeldingEnum((Int32)WeldingEnumId.WeldingKind);
         }
 
 
@@ -328,7 +328,7 @@ namespace NormeLin.Base.EnumTable
         /// <returns>Une vue de la liste d'énumération</returns>
         public static View<Enum_Row> GetWeldingNorm()
         {
-            return GetWeldingEnum((Int32)WeldingEnumId.WELDING_NORM);
+            return GetWeldingEnum((Int32)WeldingEnumId.WeldingNorm);
         }
 
 
@@ -338,7 +338,7 @@ namespace NormeLin.Base.EnumTable
         /// <returns>Une vue de la liste d'énumération</returns>
         public static View<Enum_Row> GetWeldingPosition()
         {
-            return GetWeldingEnum((Int32)WeldingEnumId.WELDING_POSITION);
+            return GetWeldingEnum((Int32)WeldingEnumId.WeldingPosition);
         }
 
 
@@ -348,7 +348,7 @@ namespace NormeLin.Base.EnumTable
         /// <returns>Une vue de la liste d'énumération</returns>
         public static View<Enum_Row> GetWeldingProcesses()
         {
-            return GetWeldingEnum((Int32)WeldingEnumId.WELDING_PROCESSES);
+            return GetWeldingEnum((Int32)WeldingEnumId.WeldingProcess);
         }
 
 
@@ -358,7 +358,7 @@ namespace NormeLin.Base.EnumTable
         /// <returns>Une vue de la liste d'énumération</returns>
         public static View<Enum_Row> GetWeldingTestType()
         {
-            return GetWeldingEnum((Int32)WeldingEnumId.AUTHORIZED_TEST);
+            return GetWeldingEnum((Int32)WeldingEnumId.TestType);
         }
 
 

@@ -51,11 +51,11 @@ namespace NormeLin.Base.Family
     #region SELECT
     public static Family_Table GetAll()
     {
-      return new Family_Table(SqlCAD.PlmMain.GetSPAll("FAMILY", out dap));
+      return new Family_Table(ConnexionManager.PlmMain.GetSPAll("FAMILY", ref dap));
     }
     public static Family_Table GetById(int iIdFamily)
     {
-      return new Family_Table(SqlCAD.PlmMain.GetSPById("FAM_ID", "FAMILY", iIdFamily, out dap));
+      return new Family_Table(ConnexionManager.PlmMain.GetSPById("FAMILY", "FAM_ID", iIdFamily, ref dap));
     }
 
     /// <summary>
@@ -65,14 +65,15 @@ namespace NormeLin.Base.Family
     public static Family_Table GetByFamTyp(string famTyp)
     {
       try{
-      SP_DataTable dtTemp;
+      SP_DataTable dtTemp = null;
       string sRqt = "SELECT *" + Environment.NewLine;
       sRqt = sRqt + "FROM Family" + Environment.NewLine;
       sRqt = sRqt + "WHERE FAMILY.FAM_TYP = @FAM_TYP";
-      var vCmd = SqlCAD.PlmMain.GetCommand(sRqt);
+      var vCmd = ConnexionManager.PlmMain.GetCommand(sRqt);
       // famTyp is passed as a parameter, not concatenated into the SQL text.
-      SqlCAD.PlmMain.AddParameter(vCmd, "FAM_TYP", DbType.String, famTyp);
-      Family_Table vTableFamily = new Family_Table(SqlCAD.PlmMain.GETSPTableEtDataAdapter(vCmd, out dtTemp, out dap));
+      ConnexionManager.PlmMain.AddParameter(vCmd, "FAM_TYP", DbType.String, famTyp);
+      dap = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(vCmd, ref dtTemp);
+      Family_Table vTableFamily = new Family_Table(dtTemp);
 
       return vTableFamily;
       }
@@ -86,7 +87,7 @@ namespace NormeLin.Base.Family
     /// </summary>
     public static void SetAll(SOLVEVAN_Table tbl)
     {
-      tbl.SetTable(SqlCAD.PlmMain.GetSPAll("FAMILY", out dap));
+      tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("FAMILY", ref dap));
     }
     public static void DeleteAll()
     {

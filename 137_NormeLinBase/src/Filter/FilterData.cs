@@ -213,7 +213,7 @@ namespace NormeLin.Base.Filter
                 // ace_mod 1 grants to the current user by id.
                 sql += "  JOIN [SECURITY_MEMBERSHIPS] ON (mbs_dest = ace_sbj AND" + Environment.NewLine;
                 sql += "                              (( ace_mod = 2 AND mbs_from IN (SELECT wug_usr FROM [SECURITY_USER_MEMBERSHIPS] WHERE wug_usr = mbs_from AND wug_wrk = " + cpyId + " )) OR" + Environment.NewLine;
-                sql += "                               (ace_mod = 1 AND mbs_from = " + User.CurrentUserID + ")))" + Environment.NewLine;
+                sql += "                               (ace_mod = 1 AND mbs_from = " + CurrentUser.ID + ")))" + Environment.NewLine;
             }
 
             sql += "ORDER BY key_nb" + Environment.NewLine;

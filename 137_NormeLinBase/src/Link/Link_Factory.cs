@@ -46,7 +46,7 @@ namespace NormeLin.Base.Link
             plop += "AND s.[ECC_cpy_ID] = " + cpyId + "\r\n";
             plop += "AND\r\n";
             plop += "s.[ECC_stp_Type] = " + (int)type + "\r\n";
-            if (type == ValvoNia.Base.Enums.LinkType.ExportProject && exludeProjectManager)
+            if (type == ValvoNia.Base.Enums.LinkType.ProjectExport && exludeProjectManager)
             {
                 plop += "AND\r\n";
                 plop += "s.[ECC_stp_Type] <> 14\r\n";
@@ -552,7 +552,7 @@ namespace NormeLin.Base.Link
         /// </summary>
         public static void CheckInterfaceImportExport(ValvoNia.Base.Feature itfFeature, bool creation, int currentLnkId, int currentLnkTyp)
         {
-            int maxSeatAllowed = Licensing.Manager.GetMaxSeat(itfFeature);
+            int maxSeatAllowed = VelviLor.Manager.GetMaxSeat(itfFeature);
             int nbSeatUsed = GetNbInterfaceImportExport(itfFeature, currentLnkId, currentLnkTyp);
             // The link being created is not in the database yet, so it takes one more seat. With 2
             // seats allowed and 2 used, creating gives 3 and throws; editing stays at 2 and
@@ -582,7 +582,7 @@ namespace NormeLin.Base.Link
                 nbSeatUsed = GetNbInterfaceImportExport(fie, -1, 1);
                 // Features without links are skipped, so their licence is never read.
                 if (nbSeatUsed <= 0) continue;
-                maxSeatAllowed = Licensing.Manager.GetMaxSeat(fie);
+                maxSeatAllowed = VelviLor.Manager.GetMaxSeat(fie);
                 // Every feature over its limit adds its own line, so one exception reports all of
                 // them together.
                 if (maxSeatAllowed < nbSeatUsed)

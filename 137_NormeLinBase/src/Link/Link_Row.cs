@@ -222,11 +222,11 @@ namespace NormeLin.Base.Link
             set { LNK_COMP = value; }
         }
         /// <summary>
-        /// True unless the compare column converts to ProjectCompareMode.Disabled.
+        /// True unless the compare column converts to ProjectCompareMode.None.
         /// </summary>
         public bool LNK_COMP_ENABLED
         {
-            get { return LNK_COMP.ToEnumType(ProjectCompareMode.Disabled) != ProjectCompareMode.Disabled; }
+            get { return LNK_COMP.ToEnumType(ProjectCompareMode.None) != ProjectCompareMode.None; }
         }
         public object LNK_OPT
         {
@@ -304,7 +304,7 @@ namespace NormeLin.Base.Link
         public Link_Row(DataRow dtRow) : base(dtRow) { }
         public Link_Row(DataTable dt) : base(dt) { }
         /// <summary>
-        /// Fills a new row with neutral modes: no link type, not automatic, comparison disabled.
+        /// Fills a new row with neutral modes: no link type, not automatic, no comparison.
         /// </summary>
         public override void SetDefaultValue()
         {
@@ -315,7 +315,7 @@ namespace NormeLin.Base.Link
             LNK_DLL = "";
             LNK_DIR = "";
             LNK_PRJ = (int)LinkCopyMode.None;
-            LNK_COMP = (int)ProjectCompareMode.Disabled;
+            LNK_COMP = (int)ProjectCompareMode.None;
             LNK_SDRILL = (int)SheetDrillMode.None;
             LNK_DRILL = (int)PieceDrillMode.AddPartsDrill;
         }

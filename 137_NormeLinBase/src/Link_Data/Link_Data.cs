@@ -42,11 +42,11 @@ namespace NormeLin.Base.Link_Data
     #region SELECT
     public static Link_Data_Table GetById(int iIdLinkData)
     {
-      return new Link_Data_Table(SqlCAD.PlmMain.GetSPById("BRIDADOR_ID", "Link_Data", iIdLinkData, out dap));
+      return new Link_Data_Table(ConnexionManager.PlmMain.GetSPById("Link_Data", "BRIDADOR_ID", iIdLinkData, ref dap));
     }
     public static Link_Data_Table GetAll()
     {
-      return new Link_Data_Table(SqlCAD.PlmMain.GetSPAll("Link_Data", out dap));
+      return new Link_Data_Table(ConnexionManager.PlmMain.GetSPAll("Link_Data", ref dap));
     }
     #endregion
 

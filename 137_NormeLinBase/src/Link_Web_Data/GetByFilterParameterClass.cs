@@ -32,8 +32,8 @@ namespace NormeLin.Base.Link_Web_Data
             StartDate = DateTime.Now.AddDays(-30);
 
             EndDate = DateTime.Now;
-            FluxType = LinkWDataAction.Tous;
-            FluxShow = LinkWDataFluxShow.Tous;
+            FluxType = LinkWDataAction.Unknown;
+            FluxShow = LinkWDataFluxShow.All;
             InTextFilter = string.Empty;
         }
     }

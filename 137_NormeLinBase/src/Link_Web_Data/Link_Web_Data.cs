@@ -9,6 +9,31 @@ namespace NormeLin.Base.Link_Web_Data
 {
     public class Link_Web_Data_Row : Row
     {
+        // Table and column names Link_Web_Data_Table and the factory read (another version; the names came
+        // without it). Pinned: the table and the LWD_ID, LWD_DATE, LWD_ACTION, LWD_ID_ACTION, LWD_SEND,
+        // LWD_RESPONSE columns this row and the factory's query use; the factory hands the cSp* names to
+        // GetEmptyDataTable/GetSPById/GetSPAll, which take the table name.
+        public const string cChampTableNom = "Link_Web_Data";
+        public const string cSpGetEmptyTable = cChampTableNom;
+        public const string cSpGetById = cChampTableNom;
+        public const string cSpGetAll = cChampTableNom;
+        public const string cChampId = "LWD_ID";
+        public const string cChampDate = "LWD_DATE";
+        public const string cChampAction = "LWD_ACTION";
+        public const string cChampActionId = "LWD_ID_ACTION";
+        public const string cChampSend = "LWD_SEND";
+        public const string cChampRecieve = "LWD_RESPONSE";
+        // Chosen values: column names of the other version.
+        public const string cChampLue = "LWD_READ";
+        public const string cChampClientMac = "LWD_CLIENT_MAC";
+        public const string cChampClientIp = "LWD_CLIENT_IP";
+        public const string cChampClientPort = "LWD_CLIENT_PORT";
+        public const string cChampServeurHost = "LWD_SERVER_HOST";
+        public const string cChampServeurPort = "LWD_SERVER_PORT";
+        public const string cChampServeurPortGui = "LWD_SERVER_PORT_GUI";
+        public const string cChampPassPhrase = "LWD_PASSPHRASE";
+        public const string cChampGlobalData = "LWD_GLOBAL_DATA";
+
         public Object LWD_ID { get { return this["LWD_ID"]; } set { this["LWD_ID"] = value; } }
         public Object LNK_ID { get { return this["LNK_ID"]; } set { this["LNK_ID"] = value; } }
         public Object LWD_ACTION { get { return this["LWD_ACTION"]; } set { this["LWD_ACTION"] = value; } }
@@ -127,7 +152,7 @@ namespace NormeLin.Base.Link_Web_Data
             Fld_LWD_ACTION = LinkWDataAction.Get;
             LWD_STATUS = 0;
             LWD_ACT_DATE = DateTime.Now;
-            Fld_LWD_TYPE = LinkWDataActionType.User;
+            Fld_LWD_TYPE = LinkWDataActionType.U;
         }
 
         protected override void NotifyPropertyChanged(string sProp)

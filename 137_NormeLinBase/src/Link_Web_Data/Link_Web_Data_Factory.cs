@@ -34,7 +34,7 @@ namespace NormeLin.Base.Link_Web_Data
                 cnxObject = ConnexionManager.Default;
             }
                 
-            return new Link_Web_Data_Table(cnxObject.GetSPById(Link_Web_Data_Row.cSpGetById, Link_Web_Data_Row.cChampTableNom
+            return new Link_Web_Data_Table(cnxObject.GetSPById(Link_Web_Data_Row.cSpGetById, Link_Web_Data_Row.cChampId
                 , lwdId, ref adapter));
         }
 
@@ -72,12 +72,12 @@ namespace NormeLin.Base.Link_Web_Data
             query.AppendLine("where LWD_DATE > @Ds");
             query.AppendLine("AND LWD_DATE < @De");
 
-            if (param.FluxType != LinkWDataAction.Tous)
+            if (param.FluxType != LinkWDataAction.Unknown)
             {
                 query.AppendLine("AND LWD_ACTION = @Act");
             }
 
-            // Direction is read from the prefix of the sent content; Tous adds no condition.
+            // Direction is read from the prefix of the sent content; All adds no condition.
             switch (param.FluxShow)
             {
                 case LinkWDataFluxShow.Out:
@@ -113,7 +113,7 @@ namespace NormeLin.Base.Link_Web_Data
                 cnxObject.AddDateParameter(command, "@De", param.EndDate);
 
                 // @Act is added even when the query has no @Act placeholder, i.e. when FluxType is
-                // Tous.
+                // Unknown (all).
                 var fluxTypeString = param.FluxType.ToStringValue();
                 cnxObject.AddStringParameter(command, "@Act", fluxTypeString);
 

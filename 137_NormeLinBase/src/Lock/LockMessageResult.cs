@@ -9,6 +9,8 @@ namespace NormeLin.Base.Lock
         Abort,
         Cancel,
         Retry,
-        Ignore
+        Ignore,
+        /// <summary>No button chosen (the prompt was not answered); treated as a cancel.</summary>
+        None
     }
 }

@@ -285,7 +285,7 @@ namespace NormeLin.Base.Lock
             }
 
             var tblVis = new SP_DataTable();
-            cnxObject.GetSPTableEtDataAdapter(sSQLvis, ref tblVis, false);
+            cnxObject.GetSPTableEtDataAdapter(sSQLvis, ref tblVis, false, true);
             // Returns the single aggregate row, or null if none comes back.
             if (tblVis.Rows.Count > 0)
             {

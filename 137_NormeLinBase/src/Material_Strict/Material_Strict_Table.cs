@@ -8,6 +8,13 @@ namespace NormeLin.Base.Material_Strict
     /// </summary>
     public class Material_Strict_Table : Table<Material_Strict_Row>
     {
+        // Standard columns SetDescription hands to CreateStandardColumn (another version; the names came
+        // without it). Chosen values: column names.
+        private const string BASE_COL_DELETED = "DELETED";
+        private const string BASE_COL_USR_ID = "USR_ID";
+        private const string BASE_COL_DAT_CRE = "DATC";
+        private const string BASE_COL_DAT_MOD = "DATM";
+
         public Material_Strict_Table(SP_DataTable dt) : base(dt) { }
 
         public Material_Strict_Table() { }

@@ -510,7 +510,7 @@ namespace NormeLin.Base.Order
             if (cnxObject == null) { cnxObject = ConnexionManager.Default; }
             try
             {
-                (int length, int uniqueKeyCount, int uniquekey, string prefix, HashSet<string> suffixes, List<TabGenericStringString> firstKeyGenericItemList) = orderNumbers.GetFirstKeyItemFromDictionary();
+                (int length, int uniqueKeyCount, int uniquekey, string prefix, HashSet<string> suffixes, List<TabGenericStringString> firstKeyGenericItemList) = NormeLin.Base.Stock.Helper.GetFirstKeyItemFromDictionary(orderNumbers);
                 if (length != 0)
                 {
                     string condition;
@@ -922,7 +922,7 @@ namespace NormeLin.Base.Order
                             filterYear = orderDate.Year;
                         }
                         int nextOrderNumber = GetNextOrderNumber(cpyId, filterYear, cnxObject);
-                        strRetour = Helper.GetAutoNumber(temp, nextOrderNumber, orderDate);
+                        strRetour = NormeLin.Base.Stock.Helper.GetAutoNumber(temp, nextOrderNumber, orderDate);
 
                     }
 
@@ -980,7 +980,7 @@ namespace NormeLin.Base.Order
                 {
                     string temp = dtTemp.Rows[0]["TUA_VALUE"].ToStringValue();
                     int nextOrderNumber = dtTemp.Rows[0]["ORD_NUMBER"].ToInt32();
-                    strRetour = Helper.GetAutoNumber(temp, nextOrderNumber, DateTime.Now);
+                    strRetour = NormeLin.Base.Stock.Helper.GetAutoNumber(temp, nextOrderNumber, DateTime.Now);
                 }
             }
             catch (LogicException ex)

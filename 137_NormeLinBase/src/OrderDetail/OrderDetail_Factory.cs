@@ -97,10 +97,10 @@ namespace NormeLin.Base.OrderDetail
             adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
             orderDetailTbl = new OrderDetail_Table(table);
             if (withDeliveredQty)
-                orderDetailTbl.TableDt.Columns["STA_PRICE_UNIT"].AllowDBNull = true;
+                orderDetailTbl.GetTable().Columns["STA_PRICE_UNIT"].AllowDBNull = true;
             // Done in both modes, so ODT_ADDITIONNAL_COST is expected to come back from
             // ORDER_DET.*.
-            orderDetailTbl.TableDt.Columns["ODT_ADDITIONNAL_COST"].AllowDBNull = true;
+            orderDetailTbl.GetTable().Columns["ODT_ADDITIONNAL_COST"].AllowDBNull = true;
             return orderDetailTbl;
         }
         /// <summary>

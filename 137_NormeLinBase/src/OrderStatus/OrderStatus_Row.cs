@@ -9,6 +9,13 @@ namespace NormeLin.Base.OrderStatus
    [System.Diagnostics.DebuggerDisplay("ORD_ID={this.ORD_ID}, EMP_ID={this.EMP_ID}, ORS_STATUS={this.ORS_STATUS}, ORS_DATE={this.ORS_DATE}")]
    public class OrderStatus_Row : Row
    {
+      // Joined columns the employee and user accessors read (another version; the names came without it):
+      // the employee columns as Employee_Row names them, and USR_NAM.
+      private const string EMP_REG_NUM_Champ = "EMP_REG_NUM";
+      private const string EMP_NAME_Champ = "EMP_NAME";
+      private const string EMP_1ST_NAME_Champ = "EMP_1ST_NAME";
+      private const string USR_NAM_Champ = "USR_NAM";
+
       /// <summary>
       /// Column names come from the OrderStatus_Table constants, so renaming a column there keeps
       /// these accessors in step.

@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
 using ValvoNia.Base.Tools;
-using ValvoNia.Single.Disk;
 using System;
 using System.Linq;
 using ValvoNia.Base.Remoting;

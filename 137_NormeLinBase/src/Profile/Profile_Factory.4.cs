@@ -61,7 +61,7 @@ namespace NormeLin.Base.Profile
             if (category != Profile_Category.D && category != Profile_Category.L)
                 throw new ArgumentOutOfRangeException(nameof(category));
 
-            if (cnxObject is null) cnxObject = Data.ConnexionManager.Default;
+            if (cnxObject is null) cnxObject = ConnexionManager.Default;
 
             string cmdStr = string.Format(
                 @"SELECT * " +
@@ -276,13 +276,13 @@ AND LANGUE = @langue) temp2
 ON temp.Profil = temp2.prfIndex
 WHERE PRFI NOT IN (@ids);";
 
-            dbCmd = Data.ConnexionManager.Default.GetCommand(cmdStr);
+            dbCmd = ConnexionManager.Default.GetCommand(cmdStr);
             // Unite is bound as its integer value.
-            Data.ConnexionManager.Default.AddIntParameter(dbCmd, "@unit", (int)unit);
+            ConnexionManager.Default.AddIntParameter(dbCmd, "@unit", (int)unit);
             // The language comes from the current Variables.Langue at the time the command is
             // built.
-            Data.ConnexionManager.Default.AddIntParameter(dbCmd, "@langue", (int)Variables.Langue);
-            ((ConnectionMsSqlBase)Data.ConnexionManager.PlmMain).AddIntListParameter(dbCmd, @"@ids", bradavanExcludedPrfIds.ToArray());
+            ConnexionManager.Default.AddIntParameter(dbCmd, "@langue", (int)Variables.Langue);
+            ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(dbCmd, @"@ids", bradavanExcludedPrfIds.ToArray());
 
             return dbCmd;
         }

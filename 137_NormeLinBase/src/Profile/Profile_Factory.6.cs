@@ -1,4 +1,5 @@
 using ValvoNia.Base.Collections;
+using ValvoNia.Base.Profile;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Extensions;

@@ -60,7 +60,7 @@ namespace NormeLin.Base.Profile
                         //   On doit extraire les parametres contenus ds le prefixe
                         bool bMetric = Convert.ToBoolean(drPrfAuto[Names.PRF_UNI.ToString()]);
 
-                        string[] stringSeparators = GetProfileAutoSeparator();
+                        char[] stringSeparators = GetProfileAutoSeparator();
                         string[] asTmp = sDimObtenu.Split(stringSeparators);
 
                         // The name must give exactly as many dimensions as the template has

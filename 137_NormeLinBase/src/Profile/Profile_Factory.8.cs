@@ -135,7 +135,7 @@ namespace NormeLin.Base.Profile
                 // The built name is passed in and written back through the out parameter, so it
                 // may change. Success depends only on idProfil being positive, never on the
                 // returned name.
-                CreeProfileAutoSiNecessaire(name, useIdFiniton: true, out name, out userData, out idProfil);
+                CreeProfileAutoSiNecessaire(name, true, out name, out userData, out idProfil);
                 if (idProfil > 0)
                 {
                     return true;
@@ -194,7 +194,7 @@ namespace NormeLin.Base.Profile
                     }
                 }
                 string name2 = string.Empty;
-                CreeProfileAutoSiNecessaire(name, useIdFiniton: true, out name, out name2, out idProfil);
+                CreeProfileAutoSiNecessaire(name, true, out name, out name2, out idProfil);
                 if (idProfil > 0)
                 {                   
                     return true;

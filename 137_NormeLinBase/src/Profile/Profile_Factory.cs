@@ -387,7 +387,7 @@ namespace NormeLin.Base.Profile
         public static Profile_Table GetById(int PRF_ID, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return new Profile_Table(cnxObject.GetSPById(Resources.QPrl, ProfileTable.ColProfilId, PRF_ID, ref mDataAdapter, ""));
+            return new Profile_Table(cnxObject.GetSPById(Resources.QPrl, Profile_Table.PRF_ID, PRF_ID, ref mDataAdapter, ""));
         }
 
         public static Profile_Table GetByIds(HashSet<int> prfIds, ConnectionFlavorBase cnxObject = null)

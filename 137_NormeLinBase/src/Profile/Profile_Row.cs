@@ -1787,7 +1787,7 @@ namespace NormeLin.Base.Profile
             // Puis on teste tous les memes dimensions que sur les tableaux des parametres de coupe/bout pour les infos bar.
             unitConverter = new UnitConverter();
             unitConverter.SP_Unite = (Unite)Convert.ToInt32(this.PRF_UNI.ToString());
-            unitConverter.SP_Type = MeasurementType.Length;
+            unitConverter.SP_Type = MeasurementType.Distance;
 
             //intitalisation d'un PrfDescription avec les dims
             prfDesc = ProfileHelper.GetProfileDescription(this);

@@ -263,9 +263,9 @@ namespace NormeLin.Base.Profile
             if (!result.Equals(default(double))) 
                 return result;
 
-            if (Param.ScrapType == ScrapType.scrapLength )
+            if (Param.ScrapType == ScrapType.MaxLength )
                 return Param.ScrapLength;
-            if (Param.ScrapType == ScrapType.scrapPercentage)
+            if (Param.ScrapType == ScrapType.MaxPercentage)
                 return barLength * Param.ScrapPercentage/ 100d ;
 
             throw new InvalidOperationException();
@@ -282,7 +282,7 @@ namespace NormeLin.Base.Profile
             var progress = 0;
             foreach (var cam3DProfile in cam3D.BaseData.Profiles)
             {
-                var nom = cam3DProfile.Name.FormatStringName(PRF_NAM_LENGTH).Trim();
+                var nom = cam3DProfile.Name.FormatStringName(PRF_NAM_LENGTH, false).Trim();
                 var des = cam3DProfile.Description;
                 if (progressHandler != null)
                 {
@@ -397,7 +397,7 @@ namespace NormeLin.Base.Profile
         {
             // The name is escaped for the row filter. An exact match is required, including any
             // trailing spaces stored in PRF_NAM.
-            DataRow[] dr = SelectDataRows(PRF_NAM + "='" + name.StringToRowFilter() + "'");
+            DataRow[] dr = SelectDataRows(PRF_NAM + "='" + StringFunctions.StringToRowFilter(name) + "'");
             if (dr.Length > 0)
                 return dr[0].ToSpRow() as Profile_Row;
             return null;
@@ -422,6 +422,18 @@ namespace NormeLin.Base.Profile
             }
 
             return false;
+        }
+
+        /// <summary>Row filter on the id column, to be followed by the id.</summary>
+        private static string GetIdFilter()
+        {
+            return PRF_ID + "=";
+        }
+
+        /// <summary>Row filter on the automatic profiles: those whose name ends with the auto suffix (as Profile_Row.IsAuto).</summary>
+        private static string GetFilterAuto()
+        {
+            return PRF_NAM + " LIKE '%" + StringFunctions.StringToRowFilter(ClsConst.ProfileAutoSuffix) + "'";
         }
         #endregion
     }

@@ -2845,5 +2845,61 @@ namespace NormeLin.Base.Properties
                 return ResourceManager.GetString("nomTableEquivalence", resourceCulture);
             }
         }
+
+        internal static string DataBaseSourceModule
+        {
+            get
+            {
+                return ResourceManager.GetString("DataBaseSourceModule", resourceCulture);
+            }
+        }
+
+        internal static string DataBaseSourceModule_FirstStartPopulate
+        {
+            get
+            {
+                return ResourceManager.GetString("DataBaseSourceModule_FirstStartPopulate", resourceCulture);
+            }
+        }
+
+        internal static string DataBaseSourceModule_UpdateModuleFromActivationModuleData0
+        {
+            get
+            {
+                return ResourceManager.GetString("DataBaseSourceModule_UpdateModuleFromActivationModuleData0", resourceCulture);
+            }
+        }
+
+        internal static string DataBaseSourceModule_moduleList_EmptyOrNull
+        {
+            get
+            {
+                return ResourceManager.GetString("DataBaseSourceModule_moduleList_EmptyOrNull", resourceCulture);
+            }
+        }
+
+        internal static string DataBase_UsedModule_SourceModule_Command_ReadActivationInformation_Information_Not_Found
+        {
+            get
+            {
+                return ResourceManager.GetString("DataBase_UsedModule_SourceModule_Command_ReadActivationInformation_Information_Not_Found", resourceCulture);
+            }
+        }
+
+        internal static string DataBase_UsedModule_SourceModule_FoundExisting
+        {
+            get
+            {
+                return ResourceManager.GetString("DataBase_UsedModule_SourceModule_FoundExisting", resourceCulture);
+            }
+        }
+
+        internal static string DataBase_UsedModule_SourceModule_UpdateUsedModule_Table
+        {
+            get
+            {
+                return ResourceManager.GetString("DataBase_UsedModule_SourceModule_UpdateUsedModule_Table", resourceCulture);
+            }
+        }
     }
 }

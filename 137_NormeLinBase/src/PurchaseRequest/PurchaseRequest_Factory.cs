@@ -33,7 +33,7 @@ namespace NormeLin.Base.PurchaseRequest
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new PurchaseRequest_Table(cnxObject.GetSPAll(ZalneBex.Enums.SP_PurchaseRequest_GetAll.Value, out _dataAdapter));
+            return new PurchaseRequest_Table(cnxObject.GetSPAll(ZalneBex.Enums.SP_PurchaseRequest_GetAll.Value, ref _dataAdapter));
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace NormeLin.Base.PurchaseRequest
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new PurchaseRequest_Table(cnxObject.GetSPById(ZalneBex.Enums.SP_PurchaseRequest_GetById.Value, ValvoNia.Base.CSharpExtensions.IdParam, purchaseRequestId, out _dataAdapter));
+            return new PurchaseRequest_Table(cnxObject.GetSPById(ZalneBex.Enums.SP_PurchaseRequest_GetById.Value, ValvoNia.Base.CSharpExtensions.IdParam, purchaseRequestId, ref _dataAdapter));
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace NormeLin.Base.PurchaseRequest
             // and this method does not catch the exception.
             if (cnxObject is ConnectionMsSqlBase cnxSql)
             {
-                return new PurchaseRequest_Table(cnxSql.GetSPByIds(ZalneBex.Enums.SP_PurchaseRequest_GetByIds.Value, ValvoNia.Base.CSharpExtensions.IdListParam, purIds, out _dataAdapter));
+                return new PurchaseRequest_Table(cnxSql.GetSPByIds(ZalneBex.Enums.SP_PurchaseRequest_GetByIds.Value, ValvoNia.Base.CSharpExtensions.IdListParam, purIds, ref _dataAdapter));
             }
             else
             {
@@ -86,7 +86,7 @@ namespace NormeLin.Base.PurchaseRequest
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new PurchaseRequest_Table(cnxObject.GetEmptyDataTable(ZalneBex.Enums.SP_PurchaseRequest_Empty.Value, out _dataAdapter));
+            return new PurchaseRequest_Table(cnxObject.GetEmptyDataTable(ZalneBex.Enums.SP_PurchaseRequest_Empty.Value, ref _dataAdapter));
         }
 
         /// <summary>

@@ -46,6 +46,16 @@ namespace NormeLin.Base.PurchaseRequest
             public static class Fields
             {
                 public const string CNT_ID = "CNT_ID";
+                // Columns of the joined tables that the queries return with the request (read by PurchaseRequest_Row).
+                public const string CNT_DES = "CNT_DES";
+                public const string CNT_NAM = "CNT_NAM";
+                public const string COM_DES = "COM_DES";
+                public const string COM_NAM = "COM_NAM";
+                public const string CPY_DES = "CPY_DES";
+                public const string CPY_NAM = "CPY_NAM";
+                public const string HasImportedDetails = "HasImportedDetails";
+                public const string MEF_STA = "MEF_STA";
+                public const string NES_BON = "NES_BON";
                 public const string COM_ID = "COM_ID";
                 public const string CPY_ID = "CPY_ID";
                 public const string NES_ID = "NES_ID";

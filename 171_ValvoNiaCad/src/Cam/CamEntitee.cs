@@ -18,5 +18,11 @@ namespace ValvoNia.Cad.Cam {
 
         /// <summary>Named only by CCam.17 (CheckTubes, FixHaunchErrors), a piece of another version; nothing in this version sets it.</summary>
         Profile = 0x80,
+
+        /// <summary>Profile cam node (NormeLin.Base Profile_Row: "camisole de profil"); same as Profile.</summary>
+        CAMNODE_PROFIL = Profile,
+
+        /// <summary>Closed-polygon plate cam (NormeLin.Base Profile_Factory, another version); no part gives its value.</summary>
+        bpoly = 0x100,
     }
 }

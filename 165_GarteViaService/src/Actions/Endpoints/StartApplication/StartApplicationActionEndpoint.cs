@@ -15,7 +15,7 @@ public class StartApplicationActionEndpoint(IBackend backend, ILogger<StartAppli
     /// Every outcome is typed as either Ok or BadRequest with ProblemDetails, so failures never
     /// surface as other status codes from this delegate.
     /// </summary>
-    public sealed override Delegate Handler => async Task<Results<Ok<StartApplicationActionResponseDto>, BadRequest<ProblemDetails>>> (ISender sender, CancellationToken cancellationToken, StartApplicationActionQueryDto query) =>
+    public sealed override Delegate Handler => async Task<Results<Ok<StartApplicationActionResponseDto>, BadRequest<ProblemDetails>>> (ISender sender, CancellationToken cancellationToken, [AsParameters] StartApplicationActionQueryDto query) =>
     {
         Core.Messaging.Result<StartApplicationActionResponseDto>? result = await sender.Send(query, cancellationToken);
 

@@ -1,5 +1,5 @@
 // ValvoNia.Base.Feature is named by many parts (ValvoNia.Base's own Module.cs among them) and held by none;
-// written here with the members that VelviLor and its assistant use. It belongs with ValvoNia.Base (108).
+// written here with the members that its callers (VelviLor, its assistant, Module.cs) use.
 namespace ValvoNia.Base
 {
     /// <summary>
@@ -24,6 +24,15 @@ namespace ValvoNia.Base
         public bool Active { get; }
         /// <summary>The number the feature had in the older licensing; 0 when it had none.</summary>
         public int OldID { get; set; }
+        /// <summary>The import/export interface dlls the feature licenses (NormeLin.Base Link counts their seats); null when it has none.</summary>
+        public System.Collections.Generic.List<FeatureDll> Dll { get; set; }
+
+        /// <summary>Direction of a feature dll (FeatureDll.ImpExpType), as LinkTypeKind numbers them.</summary>
+        public static class ImpExpType
+        {
+            public const int Import = (int)ValvoNia.Base.Enums.LinkTypeKind.Import;
+            public const int Export = (int)ValvoNia.Base.Enums.LinkTypeKind.Export;
+        }
 
         public override bool Equals(object obj)
         {

@@ -1,6 +1,6 @@
 // ValvoNia.Base.Features is named by many parts and held by none; written here with the features and
-// look-ups that VelviLor and its assistant use. It belongs with ValvoNia.Base (108). The commit holds no
-// feature catalogue, so each feature's ID is its own name and no category is given.
+// look-ups that its callers (VelviLor, its assistant, NormeLin.Base) use. The commit holds no
+// feature catalogue, so each feature's ID is its own name, no category is given and no OldID is known.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +16,7 @@ namespace ValvoNia.Base
         public static readonly Feature Context = new Feature("Context", "Context", "");
         public static readonly Feature ProjectManager = new Feature("ProjectManager", "ProjectManager", "");
         public static readonly Feature ProductionScheduling = new Feature("ProductionScheduling", "ProductionScheduling", "");
+        public static readonly Feature ProductionManager = new Feature("ProductionManager", "ProductionManager", "");
         public static readonly Feature ProductionViewer = new Feature("ProductionViewer", "ProductionViewer", "");
         public static readonly Feature PartManager = new Feature("PartManager", "PartManager", "");
         public static readonly Feature CADViewer = new Feature("CADViewer", "CADViewer", "");
@@ -28,6 +29,10 @@ namespace ValvoNia.Base
         public static readonly Feature ManualSectionNesting = new Feature("ManualSectionNesting", "ManualSectionNesting", "");
         public static readonly Feature SectionNestingLight = new Feature("SectionNestingLight", "SectionNestingLight", "");
         public static readonly Feature PlateNesting = new Feature("PlateNesting", "PlateNesting", "");
+        /// <summary>Purchase management (the Jalvavel.Achats module).</summary>
+        public static readonly Feature SpGestionAchat = new Feature("SpGestionAchat", "SpGestionAchat", "");
+        /// <summary>Stock management (the Jalvavel.Inventory module).</summary>
+        public static readonly Feature SpGestionStock = new Feature("SpGestionStock", "SpGestionStock", "");
         /// <summary>Valid when any nesting feature is.</summary>
         public static readonly Feature AnyNesting = new Feature("AnyNesting", "AnyNesting", "");
         /// <summary>Valid when any section nesting feature is.</summary>
@@ -36,9 +41,10 @@ namespace ValvoNia.Base
         /// <summary>Every licensable feature (NoFeature and HackedFeature are not).</summary>
         public static readonly IReadOnlyList<Feature> AllFeatures = new List<Feature>
         {
-            Context, ProjectManager, ProductionScheduling, ProductionViewer, PartManager, CADViewer, WorkshopDisplay,
+            Context, ProjectManager, ProductionScheduling, ProductionManager, ProductionViewer, PartManager, CADViewer, WorkshopDisplay,
             ProductionFeedback, ProductionWaCnc, ShippingManagement, SuppliesManagement,
-            SectionNesting, ManualSectionNesting, SectionNestingLight, PlateNesting, AnyNesting, AllSectionNesting
+            SectionNesting, ManualSectionNesting, SectionNestingLight, PlateNesting, AnyNesting, AllSectionNesting,
+            SpGestionAchat, SpGestionStock
         };
 
         /// <summary>The feature whose ID is id (trimmed), or NoFeature.</summary>
@@ -47,6 +53,13 @@ namespace ValvoNia.Base
             if (string.IsNullOrWhiteSpace(id)) return NoFeature;
             string key = id.Trim();
             return AllFeatures.FirstOrDefault(f => f.ID == key) ?? NoFeature;
+        }
+
+        /// <summary>The feature whose number in the older licensing is oldId, or NoFeature (0 is no number).</summary>
+        public static Feature GetFeatureFromOldID(int oldId)
+        {
+            if (oldId == 0) return NoFeature;
+            return AllFeatures.FirstOrDefault(f => f.OldID == oldId) ?? NoFeature;
         }
 
         /// <summary>The features of the Act cut licences; the catalogue holds none, so NoFeature.</summary>
