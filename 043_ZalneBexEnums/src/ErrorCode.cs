@@ -51,6 +51,8 @@ namespace ZalneBex.Enums
 		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
 		SQLUniqueConstraintException = 27,
 		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
-		Stock_SerialAlreadyExist = 28
+		Stock_SerialAlreadyExist = 28,
+		/// <summary>Error code named by NormeLin.Base Stock.Helper (an auto-completion pattern without its token); no part gives its value.</summary>
+		InvalidPattern = 29
 	}
 }

@@ -36,6 +36,21 @@ namespace ValvoNia.Base
         public const string PartFoldRotationAngle = "RotationAngle";
         /// <summary>The metadata key of a fold's type.</summary>
         public const string PartFoldType = "FoldType";
+        // Names NormeLin.Base (Project_Row, Project_Factory) reads here; another version's; values chosen: each name itself.
+        /// <summary>Late-loaded column of a project row: the project name.</summary>
+        public const string PROPERTY_PROJECT_NAME_NAME = "PROJECT_NAME_NAME";
+        /// <summary>Late-loaded column of a project row: the client name.</summary>
+        public const string PROPERTY_CLIENT_NAME = "CLIENT_NAME";
+        /// <summary>Late-loaded column of a project row: the country name.</summary>
+        public const string PROPERTY_COUNTRY_NAME = "COUNTRY_NAME";
+        /// <summary>Table of the project stored procedures.</summary>
+        public const string ProjectDataBase = "ProjectDataBase";
+        /// <summary>Id field of the project read by id.</summary>
+        public const string SpProjectGetById = "SpProjectGetById";
+        /// <summary>Id field of the projects read by company id.</summary>
+        public const string SpProjectGetAllFieldsByCpyId = "SpProjectGetAllFieldsByCpyId";
+        /// <summary>Id field of the projects read by contract id.</summary>
+        public const string SpProjectGetByCntId = "SpProjectGetByCntId";
 
 	    public static int MefProdTmp
 	    {

@@ -87,7 +87,7 @@ namespace ValvoNia.Base
          **************************************************************************
          */
 
-        public static ProfilePrefix GetFromString(string prefixString, Unite unit)
+        public static ProfilePrefix GetFromString(string prefixString, Unite unit = Unite.Metrique)
         {
             // Returns null rather than throwing for null or empty input, so callers must check the
             // result; an unsupported unit still throws from the constructor.

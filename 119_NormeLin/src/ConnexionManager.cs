@@ -20,6 +20,9 @@ namespace NormeLin
         /// <summary>Put before an object name in SQL text: the connections here name objects without a schema.</summary>
         public static string Schema => "";
 
+        /// <summary>LCID of the program's language (Variables.Langue), under which the global resource texts are read.</summary>
+        public static int LCID_global => ValvoNia.Base.Traduction.GetCultureFromLangEnum(ValvoNia.Base.Variables.Langue).LCID;
+
         /// <summary>
         /// Any package other than "MelvadorPlmPackage" gets the SQL Server main connection; that
         /// package gets the Firebird one.

@@ -14,6 +14,10 @@ namespace ZalneBex.Enums.Stock
 		Details = 4,
 		Suppliers = 8,
 		HasDetails = 0x10,
-		HasPriceResponse = 0x20
+		HasPriceResponse = 0x20,
+		/// <summary>Adds the ids of the linked purchase requests (NormeLin.Base PriceEnquiry_Factory, another version); no part gives its value.</summary>
+		IdPurchaseRequest = 0x40,
+		/// <summary>Adds the ids of the linked subcontractings (NormeLin.Base PriceEnquiry_Factory, another version); no part gives its value.</summary>
+		IdSubcontracting = 0x80
 	}
 }

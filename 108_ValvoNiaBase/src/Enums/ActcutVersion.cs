@@ -32,5 +32,7 @@ public enum ActcutVersion
     Actcut310 = 310,
 
     [Description("SolrozoCAM")]
-    SolrozoCam = 1000
+    SolrozoCam = 1000,
+    /// <summary>Version named by NormeLin.Base Param_Factory (default plate-nesting application "ActcutCore.V10000", another version); no part gives its value.</summary>
+    V10000 = 10000
 }

@@ -11,5 +11,9 @@ public enum CheckPartLevel
     Drawing,
     Assembly,
     Part,
-    Mef
+    Mef,
+    /// <summary>No level given (NormeLin.Base Project_Factory, another version); CheckPart refuses it; own value.</summary>
+    Undefined,
+    /// <summary>Every part of the company (NormeLin.Base Project_Factory, another version); own value.</summary>
+    Company
 }

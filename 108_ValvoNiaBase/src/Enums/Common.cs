@@ -934,7 +934,10 @@ namespace ValvoNia.Base.Enums
         FlangeRightMinus = 8,
 
         /// <summary>Named only by CMacro.4 (LeadCutTest), a piece of another version; nothing in this version sets it.</summary>
-        FermerPasIncrementNumBloc = 9
+        FermerPasIncrementNumBloc = 9,
+
+        /// <summary>Lead cut on the highest length, which NormeLin.Base Param_Factory (another version) saves when contour analysis is off; no part gives its value.</summary>
+        HighestLength = 10
     }
 
     /// <summary>
@@ -1457,7 +1460,9 @@ namespace ValvoNia.Base.Enums
         /// </summary>
         FeedbackNotPLM = 100,          // Mef avec feedback sans infos en Plm
         /// <summary>Fab job status read from a row that holds none (NormeLin.Base BookingMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
-        All = 110
+        All = 110,
+        /// <summary>No status selected (NormeLin.Base Project_Factory, another version); own value.</summary>
+        NotUsed = 120
 
     }
 
@@ -1555,7 +1560,12 @@ namespace ValvoNia.Base.Enums
         Site,
         Department,
         Workstation,
-        WsAlarm
+        WsAlarm,
+        /// <summary>Group types routed by name in MessageGroup_Row.GetRoutingKey (NormeLin.Base, another version); no part gives their values.</summary>
+        Company,
+        Customer,
+        Chantier,
+        Ouvrage
     }
 
     /// <summary>

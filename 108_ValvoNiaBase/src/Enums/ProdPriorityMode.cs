@@ -9,6 +9,8 @@ namespace ValvoNia.Base.Enums
         Project = 1,
         Drawing = 2,
         /// <summary>Another version's member that Project_Base_Row names; it takes its own value.</summary>
-        Mef_Order = 3
+        Mef_Order = 3,
+        /// <summary>Another version's mode under which Project_Factory also loads DEV_PRIORITY; own value.</summary>
+        yodirect = 4
     }
 }

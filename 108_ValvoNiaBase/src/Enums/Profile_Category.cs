@@ -640,6 +640,11 @@ namespace ValvoNia.Base.Enums
         [XmlEnum(Name = "rectangle")]
         rectangle,
         [XmlEnum(Name = "plaque")]
-        plaque
+        plaque,
+        /// <summary>Manufacturing-percentage and to-delete categories Project_Factory leaves out (NormeLin.Base, another version); own values.</summary>
+        [XmlEnum(Name = "PctManu")]
+        PctManu,
+        [XmlEnum(Name = "PourSuppr")]
+        PourSuppr
     }
 }

@@ -10,6 +10,8 @@ namespace ValvoNia.Base.Enums
         Millimeter = 2,
         SqMillimeter = 3,
         Milliter = 4,
-        Kilogram = 5
+        Kilogram = 5,
+        /// <summary>No unit, set by NormeLin.Base Product_Row's defaults (another version); no part gives its value.</summary>
+        None = 6
     }
 }

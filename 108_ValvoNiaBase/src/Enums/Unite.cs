@@ -16,6 +16,8 @@ namespace ValvoNia.Base.Enums
         Mm = Metrique,
         SI = Metrique,
         Unite_METRIQUE = Metrique,
-        Unite_POUCE = Imperial
+        Unite_POUCE = Imperial,
+        /// <summary>US customary units (NormeLin.Base Param_Factory parses the imperial prefixes with it); same as Imperial.</summary>
+        uS = Imperial
     }
 }

@@ -21,6 +21,13 @@ namespace ValvoNia.Base.WorkstationType
         PaintBooth = 12,
         EndWorkstation = 99,
         Site = 1000,
-        Department = 2000
+        Department = 2000,
+        /// <summary>Status-like types that MessageWS_Factory (NormeLin.Base, another version) skips when it lists workstation icons; no part gives their values.</summary>
+        Default = 3000,
+        Alert = 3001,
+        Error = 3002,
+        Unknown = 3003,
+        Empty = 3004,
+        Off = 3005
     }
 }

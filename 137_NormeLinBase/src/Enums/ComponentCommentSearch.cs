@@ -13,6 +13,8 @@ namespace NormeLin.Base.Enums
         Comment1 = 2, // Pour les ComponentRow ==> peut correspondre aux commentaires des différents row supporté 
         Comment2 = 4,
         Comment3 = 8,
-        Comment4 = 16
+        Comment4 = 16,
+        /// <summary>No comment field searched (Project_Factory, another version); own value.</summary>
+        None = 32
     }
 }

@@ -12,6 +12,8 @@ namespace NormeLin.Base.Enums
         ByPartMacroName = 2,
         ByPartProfileName = 3,
         ByPhaseName = 4,
-        ByJobName = 5
+        ByJobName = 5,
+        /// <summary>Search by a text the name contains (Project_Factory, another version); own value.</summary>
+        Contains = 6
     }
 }

@@ -40,5 +40,19 @@ namespace NormeLin.Base.Messagerie
             // load built.
             MessageType_Factory.Save(this);
         }
+
+        /// <summary>
+        /// Names the message queries join on (MessageView_Factory): the MESSAGE_TYPES table, as that factory's
+        /// comments name it, and its type column (MessageType_Row.MTP_TYP).
+        /// </summary>
+        public static class Description
+        {
+            public const string Name = "MESSAGE_TYPES";
+
+            public static class Fields
+            {
+                public const string MTP_TYP = "MTP_TYP";
+            }
+        }
     }
 }

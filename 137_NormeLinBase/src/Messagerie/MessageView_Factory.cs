@@ -114,7 +114,7 @@ namespace NormeLin.Base.Messagerie
             // own, giving two result columns with the same name.
             cmdTxt.AppendFormat(@" , {0}.{1} ", MessageEndpoint_Table.Description.Alias, MessageEndpoint_Table.Description.Fields.MEP_ID_ITEM).AppendLine();
 
-            cmdTxt.AppendFormat(@" , MT.{0}", MessageTypes_Table.Description.Fields.MTP_TYP).AppendLine();
+            cmdTxt.AppendFormat(@" , MT.{0}", MessageType_Table.Description.Fields.MTP_TYP).AppendLine();
             cmdTxt.AppendFormat(@"From {0} {1}", Message_Table.Description.Name, Message_Table.Description.Alias).AppendLine();
             // Left join, so a message whose endpoint row is missing is still returned, with null
             // MEP_TYPE.
@@ -123,8 +123,8 @@ namespace NormeLin.Base.Messagerie
 
             // Inner join, so messages whose type has no matching MESSAGE_TYPES row are dropped
             // from the result.
-            cmdTxt.AppendFormat(@" inner join {0} MT on  {1}.{2}", MessageTypes_Table.Description.Name, Message_Table.Description.Alias, MessageTypes_Table.Description.Fields.MTP_TYP).AppendLine();
-            cmdTxt.AppendFormat(@"= MT.{0}", MessageTypes_Table.Description.Fields.MTP_TYP).AppendLine();
+            cmdTxt.AppendFormat(@" inner join {0} MT on  {1}.{2}", MessageType_Table.Description.Name, Message_Table.Description.Alias, MessageType_Table.Description.Fields.MTP_TYP).AppendLine();
+            cmdTxt.AppendFormat(@"= MT.{0}", MessageType_Table.Description.Fields.MTP_TYP).AppendLine();
 
             return cmdTxt.ToString();
         }

@@ -101,7 +101,7 @@ namespace NormeLin.Base.Messagerie
                                 }
                                 else
                                 {
-                                    wsItem = new MessageWS_Item(wsId, wsName, wsTypId);
+                                    wsItem = new MessageWS_Item(wsId, wsName, wsTypId, null);
                                 }
 
                                 if (getWSConfig)

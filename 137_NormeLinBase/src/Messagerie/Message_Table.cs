@@ -20,6 +20,7 @@ namespace NormeLin.Base.Messagerie
 
                 public const string MCN_ID = "MCN_ID";
                 public const string MEP_ID = "MEP_ID";
+                public const string MEP_ID_ITEM = "MEP_ID_ITEM";
                 public const string MTP_ID = "MTP_ID";
 
                 public const string MSG_DATE_EMIS = "MSG_DATE_EMIS";

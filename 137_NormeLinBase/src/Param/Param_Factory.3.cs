@@ -15,6 +15,11 @@ namespace NormeLin.Base.Param
     /// </summary>
     public static partial class Param_Factory
     {
+        // Defaults of the product code formats when NVC_CODE_FORMAT / NVP_CODE_FORMAT are not set. Chosen values (no part
+        // holds the originals): empty, as ValvoNia.Base.Param starts them.
+        private const string DefaultCatalogCodeFormat = "";
+        private const string DefaultProgarlaVelFormat = "";
+
         /// <summary>
         /// Écriture d'un paramètre
         /// </summary>
@@ -139,7 +144,7 @@ namespace NormeLin.Base.Param
                 // A failure to forward the unit is logged and does not stop the rest of the
                 // parameters from loading.
                 if (ValvoNia.Base.Remoting.RemotingManager.IsLoaded)
-                    try { ValvoNia.Base.Remoting.RemotingManager.RemotingControl.SetUnite(Param.Unite); } catch (Exception ex) { ex.WriteLog("UNITE_REMOTING_INVALIDE"); }
+                    try { ValvoNia.Base.Remoting.RemotingManager.RemotingControl.SetUnite(Param.Unite); } catch (Exception ex) { ValvoNia.Base.Log.WriteLog(ex, "UNITE_REMOTING_INVALIDE"); }
             }
 
             Param.UniteDefaut = Convert.ToInt32(ValeurParam("UNITE_DEFAUT", 1)) == 1;
@@ -167,7 +172,7 @@ namespace NormeLin.Base.Param
             // The global document-management settings are read only in debug mode or when the
             // PartManager module is absent; otherwise both properties keep whatever value they
             // already had.
-            if (Variables.IsModeDebug || !Module.ModuleManager.Manager.HaveModule(Features.PartManager))
+            if (Variables.IsModeDebug || !ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.PartManager))
             {
                 Param.ElectronicDocumentManagement = Convert.ToInt32(ValeurParam("GDE_GLOBAL_ACTIF", 0)) == 1;
                 Param.ElectronicDocumentManagementFolder = ValeurParam("GDE_GLOBAL_FOLDER", string.Empty).ToString().Trim().AddSlashToDirectory();
@@ -218,7 +223,7 @@ namespace NormeLin.Base.Param
 
             // Without the ProductionManager module the late-feedback delay is not read and keeps
             // its previous value.
-            if (Module.ModuleManager.Manager.HaveModule(Features.ProductionManager))
+            if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.ProductionManager))
                 Param.FbkLateWarningDelay = Convert.ToInt32(ValeurParam("DELAI_CONTROLE_RETOURS", 0));
 
             Param.SubContracting = Convert.ToInt32(ValeurParam("SUB_CONTRACTING", 0)) == 1;

@@ -14,7 +14,7 @@ public static partial class Param_Factory
 		public static void SaveDataBaseParamInIniFileLocal()
 		{
 			IniFile iniFile = new IniFile();
-			iniFile.Open(Variables.LocalIniFile, TrimValueStyle.TrimSpaces);
+			iniFile.Open(Variables.LocalIniFile, TrimValueStyle.Trim);
 			int language = (int)Variables.Langue;
 			// Languages not enabled for older versions are saved as 1 so that those versions can
 			// still read the file.

@@ -101,6 +101,10 @@ namespace NormeLin.Base.Param
         string strPRM_TBL_REQ_REPLACE = null; //pour mettre en cache la transformation des formules
 
         ///--début surcharges
+        public object PRM_ID
+        {
+            get { return this["PRM_ID"]; }
+        }
         public object CPY_ID
         {
             get { return this[azm(24515)]; }

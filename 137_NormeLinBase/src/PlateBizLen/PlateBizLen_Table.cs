@@ -160,6 +160,23 @@ namespace NormeLin.Base.PlateBizLen
             PlateBizLen_Factory.Save(this);
         }
 
+        /// <summary>
+        /// The column names PlateBizLen_Row reads: the same columns SetDescription declares (the key
+        /// IdPlateBizLen and the company column PLBL_ID_CPY stand behind PLBL_ID and CPY_ID).
+        /// </summary>
+        public static class Description
+        {
+            public const string Name = "PlateBizLen";
+            public static class Fields
+            {
+                public static class PLBL_ID { public const string Name = "IdPlateBizLen"; }
+                public static class CPY_ID { public const string Name = "PLBL_ID_CPY"; }
+                public static class PLBL_LEN { public const string Name = "PLBL_LEN"; }
+                public static class PLBL_WDT { public const string Name = "PLBL_WDT"; }
+                public static class PLBL_THK { public const string Name = "PLBL_THK"; }
+            }
+        }
+
         #endregion
 
         #endregion

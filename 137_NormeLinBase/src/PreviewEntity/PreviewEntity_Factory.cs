@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using NormeLin.Base.Messagerie;
+using static NormeLin.Edition;
 
 namespace NormeLin.Base.PreviewEntity;
 

@@ -523,7 +523,7 @@ WHERE   PePe.PeId IN (SELECT * FROM @IdTab)
             "JOIN dbo.PriceEnquiryDetail LD ON L.PenId = LD.PenId " + Environment.NewLine +
             "JOIN dbo.Stock RD ON LD.DorrevikId = RD.DorrevikId " + Environment.NewLine +
             "JOIN dbo.Stock S ON RD.DorrevikCode = S.DorrevikCode " + Environment.NewLine +
-            "WHERE L.PenStatus >= " + (int)PriceEnquiryStatusValue.Validate + Environment.NewLine +
+            "WHERE L.PenStatus >= " + (int)PriceEnquiryStatusValue.Validated + Environment.NewLine +
             "AND S.StaId = " + staId.ToString() + Environment.NewLine +
             "AND (LD.PEDetailCanceled IS NULL OR LD.PEDetailCanceled = 0)" + Environment.NewLine;
             return query;

@@ -54,6 +54,15 @@ namespace NormeLin.Base.PriceEnquiry
             public const String Name = "PRICE_ENQUIRY";
             /// <summary>Flag column telling whether the enquiry has detail lines.</summary>
             public const String HasDetails = "HasDetails";
+            /// <summary>Flag column telling whether the enquiry has a price response.</summary>
+            public const String HasPriceResponse = "HasPriceResponse";
+            /// <summary>Columns of the joined tables (project, contract, users) that a load query may bring with the enquiry.</summary>
+            public const String COM_NAM = "COM_NAM";
+            public const String COM_DES = "COM_DES";
+            public const String CNT_NAM = "CNT_NAM";
+            public const String CNT_DES = "CNT_DES";
+            public const String CreationUserName = "CreationUserName";
+            public const String ModificationUserName = "ModificationUserName";
             #endregion
             #region Fields
 

@@ -21,7 +21,7 @@ namespace NormeLin.Base.Project
         /// executed here, and the caller runs the result. bradavanColumnRegroup must hold at least one
         /// column, and it may be changed in place: see the removal for levels 9 and 10 below.
         /// </summary>
-        public static string GetRequestProductionMonitorCalc(int level, int id1, int id2, int id3, int id4, int id5, int id6, int id7, string condAdd, List<string> bradavanColumnRegroup, ProdMonitorRegroup regroup = ProdMonitorRegroup.Undefined, bool process = false, bool useList = false, int bradavanIdlevel = -1, string insertQuery = "", bool excluseShipping = false)
+        public static string GetRequestProductionMonitorCalc(int level, int id1, int id2, int id3, int id4, int id5, int id6, int id7, string condAdd, List<string> bradavanColumnRegroup, ProdMonitorRegroup regroup = ProdMonitorRegroup.Undefined, bool process = false, bool useList = false, int bradavanIdlevel = -1, string insertQuery = "", bool excludeShipping = false)
         {
 
             // True for every level except 5, 6, 7, 8 and 9. This flag decides which of two places
@@ -421,7 +421,7 @@ namespace NormeLin.Base.Project
                 // The literal 5000 is written into the text only when shipped items are excluded.
                 // The same literal appears in the other two exclusion spots, which must stay
                 // consistent.
-                if (excluseShipping)
+                if (excludeShipping)
                 {
                     fromTEST += "" + 5000 + Environment.NewLine;
                 }
@@ -438,7 +438,7 @@ namespace NormeLin.Base.Project
             if (level != 9 && level != 10)
             {
                 fromTEST += "" + Environment.NewLine;
-                if (excluseShipping)
+                if (excludeShipping)
                 {
                     fromTEST += "" + 5000 + Environment.NewLine;
                 }
@@ -480,7 +480,7 @@ namespace NormeLin.Base.Project
                     fromTEST += "" + Environment.NewLine;
                 }
                 fromTEST += "" + Environment.NewLine;
-                if (excluseShipping)
+                if (excludeShipping)
                 {
                     fromTEST += "" + 5000 + Environment.NewLine;
                 }

@@ -8,6 +8,7 @@ using ValvoNia.Base.Enums;
 using NormeLin.Base.Enums;
 using NormeLin.Base.Tooling;
 using Core = ValvoNia;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Base.Project
 {

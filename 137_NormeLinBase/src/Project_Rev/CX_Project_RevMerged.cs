@@ -8,6 +8,11 @@ namespace NormeLin.Base.Project_Rev
 {
 	public class Project_Rev_Table : Table<Project_Rev_Row>
 	{
+		// The names SetDescription hands CreateStandardColumn; no part holds them. colId is the id field (sChampId
+		// below); colCOLUMNNAME is chosen: the name itself.
+		private const string colId = "COM_PROJET_REV_ID";
+		private const string colCOLUMNNAME = "colCOLUMNNAME";
+
 		public Project_Rev_Table(SP_DataTable dt)
 			: base(dt)
 		{

@@ -2,6 +2,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using System;
+using static NormeLin.Edition;
 
 namespace NormeLin.Base.ReportStockLabel
 {

@@ -146,7 +146,7 @@ namespace NormeLin.Base.Supplier
 				text = text + " Order By Nam" + Environment.NewLine;
 				// The text uses @IdCompany, but no value is added here; GetSPSchemaParam receives
 				// only the text, and any failure yields null.
-				return new Supplier_Table(cnxObject.GetSPSchemaParam(ref dataAdapter, text));
+				return new Supplier_Table(cnxObject.GetSPSchemaParam(ref dataAdapter, text, true));
 			}
 			catch
 			{

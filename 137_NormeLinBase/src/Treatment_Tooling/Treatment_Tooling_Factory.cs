@@ -26,7 +26,7 @@ namespace NormeLin.Base.Treatment_Tooling
         /// <returns>Table</returns>
         public static Treatment_Tooling_Table GetAll()
         {
-            return new Treatment_Tooling_Table(ConnexionManager.PlmMain.GetSPAll(SP.Treatment_Tooling_SelectAll.Nom, out adapter));
+            return new Treatment_Tooling_Table(ConnexionManager.PlmMain.GetSPAll(SP.Treatment_Tooling_SelectAll.Nom, ref adapter));
         }
 
         /// <summary>SP de selection par l'id du traitement</summary>
@@ -41,7 +41,7 @@ namespace NormeLin.Base.Treatment_Tooling
             // company view, filtered on the current company.
             if (!CurrentCompany.Multi)
             {
-                tblTrtTooling = new Treatment_Tooling_Table(ConnexionManager.PlmMain.GetSPById(SP.Treatment_Tooling_SelectByTrtId.Nom, "Sel_Treatment_ToolingByTreatmentId", iIdTreatment, out adapter));
+                tblTrtTooling = new Treatment_Tooling_Table(ConnexionManager.PlmMain.GetSPById(SP.Treatment_Tooling_SelectByTrtId.Nom, "Sel_Treatment_ToolingByTreatmentId", iIdTreatment, ref adapter));
                 return tblTrtTooling;
             }
 

@@ -19,6 +19,11 @@ namespace Jalvavel.Logic.Objects.Base
 		/// </summary>
 		private object value;
 
+		/// <summary>
+		/// The PRM_ID of the parameter row it was read from (NormeLin.Base CompanyMapper sets it).
+		/// </summary>
+		public int Id { get; set; }
+
 		public int CompanyId
 		{
 			get
