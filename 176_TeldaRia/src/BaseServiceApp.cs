@@ -7,6 +7,7 @@ using TeldaRia.mDNS;
 
 using System.ServiceProcess;
 using Tools=ValvoNia.Base.Tools;
+using Core = ValvoNia;
 
 namespace TeldaRia
 {
@@ -60,7 +61,7 @@ namespace TeldaRia
     /// A null address means the machine name is used at start. Any other address is kept as its
     /// string form.
     /// </summary>
-    public BaseServiceApp(int portNumber, Tools.IPAddress ipAddress)
+    public BaseServiceApp(int portNumber, ValvoNia.Base.Tools.IPAddress ipAddress)
     {
       //record the ip address to be used depending on null or empty ipaddress
       if(ipAddress==null)

@@ -17,7 +17,7 @@ namespace TeldaRia
     /// Program to control of service.
     /// </summary>
     /// <typeparam name="T">Object of service.</typeparam>
-    public abstract class BaseServiceProgram<T>
+    public abstract partial class BaseServiceProgram<T>
         where T : ServiceBase, IServiceApp
     {
         /// <summary>
@@ -58,7 +58,7 @@ namespace TeldaRia
             // Settings must be initialized and loaded before GetMaxLogFileSize is called, because
             // the default implementation reads the loaded GlobalOptions.
             LocalSettingsHelper.Initialize();
-            LocalSettingsHelper.LoadFile(@"LocalSettings.xml");
+            LocalSettingsHelper.LoadFile();
 
             // The value from the settings file is replaced by the overridable size, so a subclass
             // that overrides GetMaxLogFileSize always wins over LocalSettings.xml. The comparison
@@ -77,7 +77,7 @@ namespace TeldaRia
             else
             {
                 ConsoleHelper.ShowConsoleWindow();
-                Console.OutputEncoding = Encoding.UTF8;
+                Console.OutputEncoding = System.Text.Encoding.UTF8;
                 // Tracing to the console is on unless a subclass turns ConsoleTraceEnabled off,
                 // and a /DEBUG switch turns it back on either way.
                 Variables.LogArgs = this.ConsoleTraceEnabled() || DebugEnabled(args);
@@ -85,14 +85,14 @@ namespace TeldaRia
 
                 if (Variables.RootParameters.Tech)
                 {
-                    debugLevel = DebugLevel.Bugreporter;
+                    debugLevel = DebugLevel.DebugTech;
                 }
 
                 // Without the Tech flag the level ends up Low, so an interactive run never keeps
                 // DebugLevel.None.
                 if (debugLevel == DebugLevel.None)
                 {
-                    debugLevel = DebugLevel.Low;
+                    debugLevel = DebugLevel.Debug;
                 }
 
                 Variables.DebugLevel = debugLevel;
@@ -156,11 +156,11 @@ namespace TeldaRia
 
             if (Variables.LogArgs)
             {
-                Log.WriteLog(LogEventType.Options, $"Trace enabled = {Variables.LogArgs}, log file = {logFilePath}");
+                Log.WriteLog(LogEventType.Info, $"Trace enabled = {Variables.LogArgs}, log file = {logFilePath}");
             }
             else
             {
-                Log.WriteLog(LogEventType.Options, $"Trace enabled = {Variables.LogArgs}");
+                Log.WriteLog(LogEventType.Info, $"Trace enabled = {Variables.LogArgs}");
             }
 
             // The remoting server is loaded only in a 64-bit process that asks for it with
@@ -174,7 +174,7 @@ namespace TeldaRia
                     // when the remoting manager collects descriptions.
                     RemotingManager.AddingRemotingDescription += (RemotingDescriptionEventArgs args) =>
                     {
-                        args.Add(new RemotingDescription("Server", typeof(Jalvavel.Solrozo.Base.Remoting.ISolrozoControl), typeof(Jalvavel.Solrozo.Base.Remoting.SolrozoControl)));
+                        args.Add(new RemotingDescription(Jalvavel.Solrozo.Base.Remoting.SolrozoControl.Name, typeof(Jalvavel.Solrozo.Base.Remoting.ISolrozoControl), typeof(Jalvavel.Solrozo.Base.Remoting.SolrozoControl)));
                     };
                     RemotingManager.Load(true);
                 }
@@ -218,7 +218,7 @@ namespace TeldaRia
             }
             catch
             {
-                Log.WriteLog(LogEventType.ErrorWithExitProcess, "Try again with admin rights for first setup!");
+                Log.WriteLog(LogEventType.Error, "Try again with admin rights for first setup!");
                 Console.ReadLine();
                 return;
             }
@@ -229,7 +229,7 @@ namespace TeldaRia
                 {
                     RemotingManager.AddingRemotingDescription += (RemotingDescriptionEventArgs args) =>
                     {
-                        args.Add(new RemotingDescription("Server", typeof(Jalvavel.Solrozo.Base.Remoting.ISolrozoControl), typeof(Jalvavel.Solrozo.Base.Remoting.SolrozoControl)));
+                        args.Add(new RemotingDescription(Jalvavel.Solrozo.Base.Remoting.SolrozoControl.Name, typeof(Jalvavel.Solrozo.Base.Remoting.ISolrozoControl), typeof(Jalvavel.Solrozo.Base.Remoting.SolrozoControl)));
                     };
                     RemotingManager.Load(true);
                 }
@@ -247,11 +247,11 @@ namespace TeldaRia
 
                 if (this.CheckReccurencyTask)
                 {
-                    Log.WriteLog(LogEventType.Options, $"Service '{this.MustToHaveServiceName()}' is running now! Press ESC to stop. Press CTRL+R to try start recurring tasks.");
+                    Log.WriteLog(LogEventType.Info, $"Service '{this.MustToHaveServiceName()}' is running now! Press ESC to stop. Press CTRL+R to try start recurring tasks.");
                 }
                 else
                 {
-                    Log.WriteLog(LogEventType.Options, $"Service '{this.MustToHaveServiceName()}' is running now! Press ESC to stop.");
+                    Log.WriteLog(LogEventType.Info, $"Service '{this.MustToHaveServiceName()}' is running now! Press ESC to stop.");
                 }
 
                 // Ctrl+R sets the reload request and Ctrl+D ends the loop. Any other key is read
@@ -276,7 +276,7 @@ namespace TeldaRia
                     if (this.CheckReccurencyTask && reload)
                     {
                         reload = false;
-                        Log.WriteLog(LogEventType.Options, "Recurring tasks is starting!");
+                        Log.WriteLog(LogEventType.Info, "Recurring tasks is starting!");
                         app.TryRecurringTask();
                     }
                 }
@@ -289,7 +289,7 @@ namespace TeldaRia
                     RemotingManager.UnLoad();
                 }
 
-                Log.WriteLog(LogEventType.Options, $"Service '{this.MustToHaveServiceName()}' have stoped!");
+                Log.WriteLog(LogEventType.Info, $"Service '{this.MustToHaveServiceName()}' have stoped!");
             }
             catch (Exception ex)
             {
@@ -312,27 +312,6 @@ namespace TeldaRia
             }
 
             return name;
-        }
-
-        private static bool InitLog()
-        {
-            bool debugEnabled;
-            try
-            {
-                // Licensing is initialized with a zero version and the local licensing settings.
-                // Any failure yields no debug and DebugLevel.None.
-                Variables.VersionApplication = new Version(0, 0, 0);
-                Licensing.Manager.InitLicensing(licensingSettings: Licensing.Manager.LocalLS);
-                debugEnabled = Variables.IsModeDebug;
-                Variables.ModuleName = "SCHEDULER";
-            }
-            catch
-            {
-                Variables.DebugLevel = DebugLevel.None;
-                debugEnabled = false;
-            }
-
-            return debugEnabled;
         }
 
         /// <summary>

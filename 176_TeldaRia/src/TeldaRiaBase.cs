@@ -355,7 +355,7 @@ namespace TeldaRia
 
             if (recurrenceOK)
             {
-                if (Parameters.RecurrenceType == RecurrenceType.Off)
+                if (Parameters.RecurrenceType == RecurrenceType.Disable)
                 {
                     diag.Items.Add(new ServiceDiagnostic(ServiceDiagnosticStatus.OK, "No recurring service set"));
                 }
@@ -559,10 +559,10 @@ namespace TeldaRia
             // The user name and password are kept encrypted in Base64 form in the parameters and
             // are decrypted only into locals handed to the connection.
             string userName = Parameters.UserName;
-            Tools.Decrypt(InputKind.Base64, ref userName);
+            ValvoNia.Single.Tools.Decrypt(InputKind.Base64, ref userName);
             (ConnexionManager.Default as ConnectionMsSql).AltUserName = userName;
             string userPass = Parameters.PassWord;
-            Tools.Decrypt(InputKind.Base64, ref userPass);
+            ValvoNia.Single.Tools.Decrypt(InputKind.Base64, ref userPass);
             (ConnexionManager.Default as ConnectionMsSql).AltUserPwd = userPass;
 
             try
@@ -751,7 +751,7 @@ namespace TeldaRia
 
             switch (Parameters.RecurrenceType)
             {
-                case RecurrenceType.Off:
+                case RecurrenceType.Disable:
                     break;
                 case RecurrenceType.Minutes:
                     if (Parameters.RecurrenceInterval > 0)
