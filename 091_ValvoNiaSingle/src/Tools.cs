@@ -11,7 +11,7 @@ namespace ValvoNia.Single
     /// Checks on logins, and the cipher of stored credentials and texts, that only this assembly,
     /// which holds the fixed logins and key, can make.
     /// </summary>
-    public static class Tools
+    public static partial class Tools
     {
         /// <summary>
         /// Encrypts value in place with this assembly's fixed key; the result is written as base64

@@ -191,7 +191,8 @@ namespace NormeLin
     public bool PendingChanges
     {
       get { return _PendingChanges; }
-      private set
+      // Public: NormeLin.Base's Storage_Factory clears it on a table it has just loaded.
+      set
       {
         // The notification is raised only on a real transition, so repeated assignments of the
         // same value stay silent.

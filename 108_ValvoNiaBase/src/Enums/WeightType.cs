@@ -8,6 +8,11 @@ namespace ValvoNia.Base.Enums
         Net = 0,
         Gross = 1,
         Cad = 2,
-        Customer = 3
+        Customer = 3,
+        /// <summary>Members of another version that NormeLin.Base's PartWeight reads; the tree pins no meaning for them.</summary>
+        kg = 4,
+        g = 5,
+        BarWeight = 6,
+        TubeWeight = 7
     }
 }

@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace ValvoNia.Base.Profile
 {
+	// Init, SetValue, GetValue, HaveDim and HaveSameDim are plain statics: ProfileDimExtensions holds them as extensions, so each extension stands once.
 	public static class ProfileHelper
 	{
 		public static ProfileDimDescriptionList GetDimList(Enums.Profile_Category category)
@@ -349,7 +350,7 @@ namespace ValvoNia.Base.Profile
 		/// <summary>
 		/// Resets every dimension to 0 and both byte arrays to null, whatever the category.
 		/// </summary>
-		public static void Init(this IProfileDim profile)
+		public static void Init(IProfileDim profile)
 		{
 			profile.A = 0.0;
 			profile.A1 = 0.0;
@@ -387,7 +388,7 @@ namespace ValvoNia.Base.Profile
 			}
 		}
 
-		public static void SetValue(this IProfileDim profile, Enums.ProfileDim dim, object value)
+		public static void SetValue(IProfileDim profile, Enums.ProfileDim dim, object value)
 		{
 			if (profile == null)
 			{
@@ -464,7 +465,7 @@ namespace ValvoNia.Base.Profile
 			}
 		}
 
-		public static object GetValue(this IProfileDim profile, Enums.ProfileDim dim)
+		public static object GetValue(IProfileDim profile, Enums.ProfileDim dim)
 		{
 			if (profile == null)
 			{
@@ -522,7 +523,7 @@ namespace ValvoNia.Base.Profile
 		/// <summary>
 		/// Builds a full description on every call, so repeated checks repeat that work.
 		/// </summary>
-		public static bool HaveDim(this IProfileDim profile, Enums.ProfileDim dim)
+		public static bool HaveDim(IProfileDim profile, Enums.ProfileDim dim)
 		{
 			return profile.GetProfileDescription().Contains(dim);
 		}
@@ -531,7 +532,7 @@ namespace ValvoNia.Base.Profile
 		/// Sections with different categories or units are never equal, whatever their values. With
 		/// import set, dims for which the description reports CanBeImport false are skipped.
 		/// </summary>
-		public static bool HaveSameDim(this IProfileDim profile, IProfileDim profilCompare, bool import = false)
+		public static bool HaveSameDim(IProfileDim profile, IProfileDim profilCompare, bool import = false)
 		{
 			if (profile == null)
 			{
@@ -567,7 +568,7 @@ namespace ValvoNia.Base.Profile
 		/// A dim that either profile's description does not list counts as matching, so this
 		/// returns true for it.
 		/// </summary>
-		public static bool HaveSameDim(this IProfileDim profile, IProfileDim profilCompare, Enums.ProfileDim dim)
+		public static bool HaveSameDim(IProfileDim profile, IProfileDim profilCompare, Enums.ProfileDim dim)
 		{
 			if (profile == null)
 			{
@@ -636,7 +637,7 @@ namespace ValvoNia.Base.Profile
 		/// </summary>
 		public static bool IsEqualAngle(double h, double b, out bool? webIsHighest)
 		{
-			if (Math.Abs(h - b) > 0.01)
+			if (System.Math.Abs(h - b) > 0.01)
 			{
 				webIsHighest = (h > b);
 				return false;

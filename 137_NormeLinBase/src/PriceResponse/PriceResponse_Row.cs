@@ -154,6 +154,18 @@ namespace NormeLin.Base.PriceResponse
 
         #endregion
 
+        #region PEN_ID
+
+        /// <summary>Id de la PriceEnquiry (written here, as in the other version of this row: present only when
+        /// the loading query returns the column; the row indexer gives null and ignores a write otherwise)</summary>
+        public object PEN_ID
+        {
+            get { return this["PEN_ID"]; }
+            set { this["PEN_ID"] = value; }
+        }
+
+        #endregion
+
 
 
 

@@ -31,7 +31,8 @@ namespace NormeLin.Base.ProductStorage
             this.sChampId = "PRD_ST_ID";
             base.CreateColumn("PRD_ST_COD", "PRD_ST_DES", "PRD_ST_ACT");
             base.CreateKey(); 
-            base.CreateStandardColumn(isId: true);
+            // isId of another version is passed as this version's first flag: chosen.
+            base.CreateStandardColumn(true, false);
         }
         #endregion
         #region GoFactorySave

@@ -17,8 +17,6 @@ namespace NormeLin.Base.Profile
     using ValvoNia.Base.Tools;
     using ValvoNia.Cad.Cam;
     using ValvoNia.Cad.Cam.Toolings;
-    using ProfileDescription = NormeLin.Profiles.ProfileDescription;
-    using ProfileDimDescriptionList = NormeLin.Profiles.ProfileDimDescriptionList;
     using ValvoNia.Cad.Cam3D;
     using ValvoNia.Cad.Cam3D.BaseData;
     using ValvoNia.Cad.Geometry;

@@ -141,7 +141,7 @@ namespace NormeLin.Base.Storage
 			Storage_Table tbl = new Storage_Table(table);
 			// The table comes back marked unchanged, so a save right after loading has nothing to
 			// write.
-			tbl.TableChanged = false;
+			tbl.PendingChanges = false;
 			return tbl;
 		}
 

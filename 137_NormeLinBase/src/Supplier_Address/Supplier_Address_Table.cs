@@ -51,9 +51,9 @@ namespace NormeLin.Base.Supplier_Address
 			CreateColumn("SUP_ID", "ADR_ID");
 			// The key is name plus description, not the supplier and address ids.
 			CreateKey("SUAD_NAM", "SUAD_DES");
-			// Standard columns include the built-in reference and the document number, but not the
-			// document relation or full-text search.
-			CreateStandardColumn(includeBulidInRef: true, includeDocNum: true, includeDocRel: false, includeFullTextSearchable: false);
+			// The four flags of another version (built-in reference, document number, document relation,
+			// full-text search) are passed by position to this version's four flags: chosen.
+			CreateStandardColumn(true, true, false, false);
 		}
 
 		protected override void GoFactorySave()

@@ -256,7 +256,7 @@ namespace NormeLin.Base.Users
                 DbCommand cmdSelectById = null;
                 if (credentialInfo.CredentialType == CredentialType.SelbeRel) {
                     var spUserCredentialInfo = (SpUserCredentialInfo)credentialInfo;
-                    if ( ValvoNia.Single.Tools.IsUserSelbeRel( spUserCredentialInfo.Login ) && !Tools.IsPasswordSelbeRel( spUserCredentialInfo.Password ) )
+                    if ( ValvoNia.Single.Tools.IsUserSelbeRel( spUserCredentialInfo.Login ) && !ValvoNia.Single.Tools.IsPasswordSelbeRel( spUserCredentialInfo.Password ) )
                     {
                         return false;
                     }
