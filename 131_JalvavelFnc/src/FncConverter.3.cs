@@ -51,7 +51,7 @@ namespace Jalvavel.Fnc
 
                 switch (camMacro.GetPosition())
                 {
-                    case PartMacroPosition.Ini:
+                    case PartMacroPosition.Initial:
                         {
                             // Vxi and Vxf mark which end of the bar the cut is on: 1 at the start
                             // for Ini, 1 at the end for Fin. Any other position has no saw end and
@@ -61,7 +61,7 @@ namespace Jalvavel.Fnc
                         }
                         break;
 
-                    case PartMacroPosition.Fin:
+                    case PartMacroPosition.Final:
                         {
                             sawBlock.Vxi = 0;
                             sawBlock.Vxf = 1;
@@ -101,7 +101,7 @@ namespace Jalvavel.Fnc
 
                 macros.Add(sawBlock);
             }
-            else if (camMacro.Type == PartMacroType.SpMacro)
+            else if (camMacro.Type == PartMacroType.Sp)
             {
                 // Only SpMacro names ending in "LAT" become side-milling blocks; other SpMacro
                 // names get only the cope block.
@@ -153,7 +153,7 @@ namespace Jalvavel.Fnc
                         }
                     }
 
-                    if (camMacro.GetPosition() == PartMacroPosition.Fin)
+                    if (camMacro.GetPosition() == PartMacroPosition.Final)
                     {
                         // At the final end the offset is measured from the other end of the bar,
                         // so it is mirrored over the profile length and the Pl direction is
@@ -181,10 +181,10 @@ namespace Jalvavel.Fnc
 
             switch (macroType)
             {
-                case PartMacroType.Cope: copeBlock.Type = FncMacroType.Cope; break;
-                case PartMacroType.Mill: copeBlock.Type = FncMacroType.Mill; break;
+                case PartMacroType.Coping: copeBlock.Type = FncMacroType.Cope; break;
+                case PartMacroType.Milling: copeBlock.Type = FncMacroType.Mill; break;
                 case PartMacroType.Notch: copeBlock.Type = FncMacroType.Notch; break;
-                case PartMacroType.SpMacro: copeBlock.Type = FncMacroType.SpMacro; break;
+                case PartMacroType.Sp: copeBlock.Type = FncMacroType.SpMacro; break;
                 case PartMacroType.Fold: copeBlock.Type = FncMacroType.Fold; break;
             }
 

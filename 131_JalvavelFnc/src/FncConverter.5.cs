@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace Jalvavel.Fnc
 {
-    public static class FncConverter
+    public static partial class FncConverter
     {
         /// <summary>
         /// Sets the scribing margins and width for one face. Values are written through ref only on
@@ -121,7 +121,7 @@ namespace Jalvavel.Fnc
             {
                 foreach (CCam cc in lc)
                 {
-                    if (cc.type == CamEntitee.profil)
+                    if (cc.type == CamEntitee.Profile)
                     {
                         Cam3D c3d = CamConverter.ToCam3D(cc);
                         if (c3d != null && c3d.ProjectStructure.Parts.Count > 0)

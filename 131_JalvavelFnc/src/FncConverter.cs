@@ -8,7 +8,6 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Macro;
-using ValvoNia.Cad.Misc.TechFlow;
 using Jalvavel.Fnc.Entity;
 using Jalvavel.Fnc.Parameters;
 using Jalvavel.Fnc.Tools;
@@ -81,22 +80,22 @@ namespace Jalvavel.Fnc
         private static List<PartChamfer> _partChamfers;
 
         /// <summary>
-        /// Converts fnc to <see cref="Core.Cad.Cam3D.Cam3D"/> list.
+        /// Converts fnc to <see cref="ValvoNia.Cad.Cam3D.Cam3D"/> list.
         /// </summary>
         /// <param name="fnc">The fnc.</param>
-        public static List<Core.Cad.Cam3D.Cam3D> ToCam3D(CFnc fnc)
+        public static List<ValvoNia.Cad.Cam3D.Cam3D> ToCam3D(CFnc fnc)
         {
 
             if (fnc != null)
-                return ConvertToSP(fnc);
+                return ConvertToCam3D(fnc);
             return null;
         }
 
         /// <summary>
-        /// Convert fnc's path to <see cref="Core.Cad.Cam3D.Cam3D"/> list.
+        /// Convert fnc's path to <see cref="ValvoNia.Cad.Cam3D.Cam3D"/> list.
         /// </summary>
         /// <param name="fncPath">The fnc path.</param>
-        public static List<Core.Cad.Cam3D.Cam3D> ToCam3D(string fncPath)
+        public static List<ValvoNia.Cad.Cam3D.Cam3D> ToCam3D(string fncPath)
         {
             // A missing file gives null without an exception. The file is closed once it has been
             // read, before conversion starts.
@@ -111,12 +110,12 @@ namespace Jalvavel.Fnc
         }
 
         /// <summary>
-        /// Convert <see cref="Core.Cad.Cam3D.Cam3D"/> to <see cref="CFnc"/> object.
+        /// Convert <see cref="ValvoNia.Cad.Cam3D.Cam3D"/> to <see cref="CFnc"/> object.
         /// </summary>
         /// <param name="cam3D">The Cam3D.</param>
         /// <exception cref="ArgumentNullException"></exception>
         /// <exception cref="ArgumentOutOfRangeException">cam3D</exception>
-        public static CFnc ToFnc(this Core.Cad.Cam3D.Cam3D cam3D, object options = null, bool graphic = false)
+        public static CFnc ToFnc(this ValvoNia.Cad.Cam3D.Cam3D cam3D, object options = null, bool graphic = false)
         {
             if (cam3D == null)
                 throw new ArgumentNullException();
@@ -140,14 +139,14 @@ namespace Jalvavel.Fnc
                 var fnc = new CFnc();
 
                 // The work is done on a clone, so converting does not change the caller's model.
-                var cam3d = (Core.Cad.Cam3D.Cam3D) cam3D.Clone();
+                var cam3d = (ValvoNia.Cad.Cam3D.Cam3D) cam3D.Clone();
 
                 // The output always holds exactly one material; the first one of the model is
                 // used, or one named "Default" when the model has none.
                 if (cam3d.BaseData.Materials != null && cam3d.BaseData.Materials.Count > 0)
                     fnc.Materials.Add(cam3d.BaseData.Materials.GetFirst().ToFnc());
                 else
-                    fnc.Materials.Add(new Core.Cad.Cam3D.BaseData.Material("Default").ToFnc());
+                    fnc.Materials.Add(new ValvoNia.Cad.Cam3D.BaseData.Material("Default").ToFnc());
 
                 // A profile is written only when the model has one; there is no default profile.
                 if (cam3d.BaseData.Profiles != null && cam3d.BaseData.Profiles.Count > 0)
@@ -188,7 +187,7 @@ namespace Jalvavel.Fnc
                 if (part.GetMaterial() != null)
                     fnc.Materials.Add(part.GetMaterial().ToFnc());
                 else
-                    fnc.Materials.Add(new Core.Cad.Cam3D.BaseData.Material("Default").ToFnc());
+                    fnc.Materials.Add(new ValvoNia.Cad.Cam3D.BaseData.Material("Default").ToFnc());
 
                 if (part.GetProfile() != null)
                     fnc.Profiles.Add(part.GetProfile().ToFnc());
@@ -204,7 +203,7 @@ namespace Jalvavel.Fnc
          
 
         /// <exception cref="ArgumentNullException"></exception>
-        public static MatEntity ToFnc(this Core.Cad.Cam3D.BaseData.Material camMaterial, Dictionary<string,string> lutName = null)
+        public static MatEntity ToFnc(this ValvoNia.Cad.Cam3D.BaseData.Material camMaterial, Dictionary<string,string> lutName = null)
         {
             if (camMaterial == null)
                 throw new ArgumentNullException();

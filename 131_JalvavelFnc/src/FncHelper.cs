@@ -1,4 +1,3 @@
-using ValvoNia.Base.Maths;
 using ValvoNia.Base.Tools;
 using System;
 using System.Collections.Generic;
@@ -73,13 +72,13 @@ namespace Jalvavel.Fnc
         /// </summary>
         public static string ToUnit(this double value, FncUnit unit)
         {
-            if (unit == FncUnit.Mm)
+            if (unit == FncUnit.Millimeter)
                 return value.ToString("0.0##");
             else
             {
                 UnitConverter wUC = new UnitConverter();
-                wUC.SP_Type = Core.Base.Enums.MeasurementType.Meter;
-                wUC.SP_Unite = Core.Base.Enums.Unite.Inch;
+                wUC.SP_Type = ValvoNia.Base.Enums.MeasurementType.Meter;
+                wUC.SP_Unite = ValvoNia.Base.Enums.Unite.Inch;
 
                 if (unit == FncUnit.Inch)
                     return wUC.SetValDouble(value).ToString("0.00000");

@@ -15,7 +15,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Diagnostics;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Variables;
+using static ValvoNia.Base.Variables;
 namespace Jalvavel.Processes.Base
 {
    public class AssemblyCategoryTimeImport : ApplicationProcess<AssemblyCategoryTimeImportArgs, AssemblyCategoryTimeImportResult>

@@ -2,10 +2,11 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using ValvoNia.Base;
+using Core = ValvoNia;
 using System.Threading;
 using System.Net;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Variables;
+using static ValvoNia.Base.Variables;
 
 namespace Jalvavel.Processes.Base
 {
@@ -123,7 +124,7 @@ namespace Jalvavel.Processes.Base
             using (WebClient httpClient = new WebClient())
             {
                 httpClient.Credentials = vFtpinfo.HTTPCredential;
-                if (!(httpClient.Proxy == null) && LocalSettings.GlobalOptions.UseProxy) httpClient.Proxy.Credentials = new NetworkCredential(LocalSettings.GlobalOptions.ProxyUserName, LocalSettings.GlobalOptions.ProxyUserPassword);
+                if (!(httpClient.Proxy == null) && Variables.LocalSettings.GlobalOptions.UseProxy) httpClient.Proxy.Credentials = new NetworkCredential(Variables.LocalSettings.GlobalOptions.ProxyUserName, Variables.LocalSettings.GlobalOptions.ProxyUserPassword);
                 quantumPercent = 0;
                 AsyncCompletedEventArgs completedArgs = null;
                 OnProgressChanged(quantumPercent, Core.Base.Traduction.TradWord("Téléchargememt depuis le serveur publique") + "...");

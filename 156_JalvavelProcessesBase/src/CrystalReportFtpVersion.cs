@@ -9,5 +9,7 @@ namespace Jalvavel.Processes.Base;
 public enum CrystalReportFtpVersion
 {
     [Description("PRIROBEX")] PRIROBEX,
-    [Description("13_0_32")] V13032
+    [Description("13_0_32")] V13032,
+    // of another version: GetCRRedistFileSize knows the sizes of the 13.0.30 runtime
+    [Description("13_0_30")] V13030
 }

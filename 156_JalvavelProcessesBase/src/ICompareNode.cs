@@ -1,7 +1,6 @@
 using DevComponents.AdvTree;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ValvoNia.Database.Base;
 using Jalvavel.Graphics;
 using System.Data.Common;
 

@@ -2,7 +2,8 @@ using System;
 using System.Reflection;
 using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
-using ValvoNia.Base.Log;
+using static ValvoNia.Base.Log;
+using Enums = ValvoNia.Base.Enums;
 using ValvoNia.Base.Module;
 using ValvoNia.Base.Remoting;
 using ValvoNia.Base.Tools;
@@ -163,7 +164,7 @@ namespace Jalvavel.Processes.Base
             ThreadPool.Clear();
             while (ThreadPool.Started)
             {
-                Thread.Sleep(100);
+                System.Threading.Thread.Sleep(100);
             }
         }
 

@@ -1,6 +1,6 @@
 using System;
 using ValvoNia.Base;
-using ValvoNia.Base.Log;
+using static ValvoNia.Base.Log;
 using ValvoNia.Base.Module;
 using ValvoNia.Base.Remoting;
 using ValvoNia.Base.Tools;

@@ -1,8 +1,8 @@
 using ValvoNia.Base;
+using Core = ValvoNia;
 using ValvoNia.Single;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Users;
-using Jalvavel.Processes.Api.Model.Extensions;
 using Jalvavel.Processes.Api.Model.Interfaces;
 using Jalvavel.Processes.Base.Link;
 using System;
@@ -69,7 +69,7 @@ namespace Jalvavel.Processes.Base
 
         internal static void UpdateServiceUserInfo(this IContext contextToUpdate)
         {
-            contextToUpdate.UpdateContext(Secrets.LoginSelbeRel, Secrets.PasswordSelbeRel, contextToUpdate.CpyId, contextToUpdate.Domain);
+            contextToUpdate.UpdateContext(Secrets.UserSelbeRel, Secrets.PasswordSelbeRel, contextToUpdate.CpyId, contextToUpdate.Domain);
         }
 
         internal static void UpdateConnectedUserInfo(this IContext contextToUpdate)

@@ -7,7 +7,7 @@ using System.Net.Http;
 
 namespace Jalvavel.AzClient.Client
 {
-	public static class SnitchHelper
+	public static partial class SnitchHelper
 	{
 		private static readonly string getIpUrlQa = "http://ipecho.net/plain";
 		private static readonly string getIpUrlProd = "http://ipecho.net/plain";

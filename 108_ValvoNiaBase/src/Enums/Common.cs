@@ -541,6 +541,8 @@ namespace ValvoNia.Base.Enums
         Inf,
         [XmlEnum(Name = "TopFlange")]
         Sup,
+        /// <summary>The flange a new nesting part (Jalvavel.Processes.Base ProjectEntity, another version) starts with; own value.</summary>
+        None,
     }
 
 
@@ -1219,7 +1221,10 @@ namespace ValvoNia.Base.Enums
         /// <summary>An application event (NormeLin.Base DataBaseSourceModule); named by NormeLin.Base (another version); no part gives its value.</summary>
         ApplicationEvent = 10,
         /// <summary>An error reported as a warning (NormeLin.Base DataBaseSourceModule); named by NormeLin.Base (another version); no part gives its value.</summary>
-        ErrorWarning = 11
+        ErrorWarning = 11,
+        // The names Jalvavel.Processes.Base's SpAzClientHelper (156) uses for the same levels.
+        INFO = Info,
+        WARNING = Warning
     }
 
     /// <summary>
@@ -1357,7 +1362,9 @@ namespace ValvoNia.Base.Enums
         Temps2 = 16, 		// 	Temps (non modifiable)
         Temps3 = 17, 		// 	Temps (non modifiable)
         Pourcentage = 18,    // 	Pourcentage
-        Temps4 = 19 		// 	Temps 4 (non modifiable)
+        Temps4 = 19, 		// 	Temps 4 (non modifiable)
+        /// <summary>Named by Jalvavel.Fnc (FncHelper.ToUnit, another version); own value.</summary>
+        Meter = 20
     };
 
     /// <summary>
@@ -1492,7 +1499,9 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("VERT")]
         Green = 9,
         [TradKeyWord("ROUGE")]
-        Red = 10
+        Red = 10,
+        /// <summary>Named by Jalvavel.RabbitMQ (151, another version) for an acknowledgement without a colour; no part gives its value.</summary>
+        None = 11
     }
 
     /// <summary>    
@@ -1527,7 +1536,9 @@ namespace ValvoNia.Base.Enums
     public enum MessageStatus
     {
         Normal = 0,
-        Temporary = 1
+        Temporary = 1,
+        /// <summary>Named by Jalvavel.RabbitMQ (151, another version) when no content gives a status; no part gives its value.</summary>
+        Ready = 2
     }
 
 
@@ -1541,7 +1552,10 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("AVERTISSEMENT")]
         Warning = 1,
         [TradKeyWord("INFORMATION")]
-        Information = 2
+        Information = 2,
+        /// <summary>Failed and Troubles: named by Jalvavel.RabbitMQ (151, another version); no part gives their values.</summary>
+        Failed = 3,
+        Troubles = 4
     }
 
 
@@ -1565,7 +1579,14 @@ namespace ValvoNia.Base.Enums
         Company,
         Customer,
         Chantier,
-        Ouvrage
+        Ouvrage,
+        /// <summary>Server to ElectronicProject: named by Jalvavel.RabbitMQ (151, another version); no part gives their values.</summary>
+        Server = 11,
+        MessageGroupe = 12,
+        Utilisateurs = 13,
+        WebServices = 14,
+        OperationGroup = 15,
+        ElectronicProject = 16
     }
 
     /// <summary>
@@ -1653,7 +1674,9 @@ namespace ValvoNia.Base.Enums
         /// <summary>No nesting type (NormeLin.Base Profile_Factory, another version); no part gives its value.</summary>
         None = 3,
         /// <summary>Nesting of exploded sides (NormeLin.Base Profile_Factory, another version); no part gives its value.</summary>
-        EclateCote = 4
+        EclateCote = 4,
+        /// <summary>The English name of Tole (NormeLin.Plm's NestItem_Row builds a plate nesting item for it; Jalvavel.Processes.Base's CuttingSheetImportInfo).</summary>
+        Plate = Tole
     }
 
     /// <summary>
@@ -2122,7 +2145,9 @@ namespace ValvoNia.Base.Enums
         Number = 4,
         X = 5,
         Y = 6,
-        Z = 7
+        Z = 7,
+        /// <summary>The state a new nesting part (Jalvavel.Processes.Base ProjectEntity, another version) starts with; own value.</summary>
+        None = 8
     }
 
     /// <summary>

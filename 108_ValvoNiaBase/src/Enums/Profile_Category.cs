@@ -645,6 +645,40 @@ namespace ValvoNia.Base.Enums
         [XmlEnum(Name = "PctManu")]
         PctManu,
         [XmlEnum(Name = "PourSuppr")]
-        PourSuppr
+        PourSuppr,
+        /// <summary>Categories named by Jalvavel.Fnc (FncConverter, another version); own values.</summary>
+        [XmlEnum(Name = "IB")]
+        IB,
+        [XmlEnum(Name = "IC")]
+        IC,
+        [XmlEnum(Name = "IP")]
+        IP,
+        [XmlEnum(Name = "UD")]
+        UD,
+        [XmlEnum(Name = "RR")]
+        RR,
+        [XmlEnum(Name = "ZQ")]
+        ZQ,
+        [XmlEnum(Name = "FL")]
+        FL,
+        [XmlEnum(Name = "IPLANK")]
+        IPLANK,
+        [XmlEnum(Name = "SO")]
+        SO,
+        [XmlEnum(Name = "Round1")]
+        Round1,
+        [XmlEnum(Name = "Round2")]
+        Round2,
+        [XmlEnum(Name = "Round3")]
+        Round3,
+        [XmlEnum(Name = "Unknown3")]
+        Unknown3,
+        /// <summary>T sections and non-standard plates (Jalvavel.Processes.Base ProjectEntity.IsT and IsPlate, another version); own values.</summary>
+        [XmlEnum(Name = "T_Profile")]
+        T_Profile,
+        [XmlEnum(Name = "TNS")]
+        TNS,
+        [XmlEnum(Name = "PlateNonStandard")]
+        PlateNonStandard
     }
 }

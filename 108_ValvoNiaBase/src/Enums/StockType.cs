@@ -29,6 +29,10 @@ namespace ValvoNia.Base.Enums
         TUBE_FREE = 18,
 
         /// <summary>Named by Jalvavel.Solrozo.Base: the type a new nesting sheet (StockPlate) starts with.</summary>
-        IntermediateRectangular = 19
+        IntermediateRectangular = 19,
+
+        /// <summary>Named by Jalvavel.Processes.Base (another version): the type a new stock bar (StockBarEntity) and a nesting bar (BarEntity) start with; own values.</summary>
+        Standard = 20,
+        Beams = 21
     }
 }

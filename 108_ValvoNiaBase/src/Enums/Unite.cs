@@ -18,6 +18,10 @@ namespace ValvoNia.Base.Enums
         Unite_METRIQUE = Metrique,
         Unite_POUCE = Imperial,
         /// <summary>US customary units (NormeLin.Base Param_Factory parses the imperial prefixes with it); same as Imperial.</summary>
-        uS = Imperial
+        uS = Imperial,
+        /// <summary>Inch (Jalvavel.Fnc FncHelper.ToUnit spells it so); same as Imperial, which Unite_POUCE names too.</summary>
+        Inch = Imperial,
+        /// <summary>Metric (Jalvavel.Processes.Base SpAzClientHelper spells it so); same as Metrique.</summary>
+        Metric = Metrique
     }
 }

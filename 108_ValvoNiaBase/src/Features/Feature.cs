@@ -24,6 +24,8 @@ namespace ValvoNia.Base
         public bool Active { get; }
         /// <summary>The number the feature had in the older licensing; 0 when it had none.</summary>
         public int OldID { get; set; }
+        /// <summary>The feature's name as its product is called (Jalvavel.Logic, the feedback mobile licences and SpAzClientHelper read it so); same as Name.</summary>
+        public string ProductName => Name;
         /// <summary>The import/export interface dlls the feature licenses (NormeLin.Base Link counts their seats); null when it has none.</summary>
         public System.Collections.Generic.List<FeatureDll> Dll { get; set; }
 

@@ -8,6 +8,8 @@ namespace ValvoNia.Base.Remoting
         None,
         Win32Form,
         Service,
-        ServiceWithComOLE
+        ServiceWithComOLE,
+        // of another version: ProcessDomainRunner (156) runs processes in this mode; no caller pins its value
+        Process = 100
     }
 }

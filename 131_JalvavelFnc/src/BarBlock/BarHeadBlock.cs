@@ -229,88 +229,88 @@ namespace Jalvavel.Fnc.BarBlock
         {
             // Name and profile both use the PR keyword, so only their order tells them apart: name
             // first, profile second.
-            sb.AppendFormat("PR {0}" + CbmCost.Ct.Nl, _name);
-            sb.AppendFormat(@"LM {0}" + CbmCost.Ct.Nl, _material);
-            sb.AppendFormat(@"FA {0}" + CbmCost.Ct.Nl, _profileCategory);
-            sb.AppendFormat("PR {0}" + CbmCost.Ct.Nl, _profile);
-            sb.AppendFormat("ME {0}" + CbmCost.Ct.Nl, (int)_unit);
-            sb.AppendFormat(@"QT {0}" + CbmCost.Ct.Nl, _quantity);
-            sb.AppendFormat(@"LA {0}" + CbmCost.Ct.Nl, (int)_process);
-            sb.AppendFormat(@"RE {0}" + CbmCost.Ct.Nl, (int)_nestingType);
+            sb.AppendFormat("PR {0}" + Environment.NewLine, _name);
+            sb.AppendFormat(@"LM {0}" + Environment.NewLine, _material);
+            sb.AppendFormat(@"FA {0}" + Environment.NewLine, _profileCategory);
+            sb.AppendFormat("PR {0}" + Environment.NewLine, _profile);
+            sb.AppendFormat("ME {0}" + Environment.NewLine, (int)_unit);
+            sb.AppendFormat(@"QT {0}" + Environment.NewLine, _quantity);
+            sb.AppendFormat(@"LA {0}" + Environment.NewLine, (int)_process);
+            sb.AppendFormat(@"RE {0}" + Environment.NewLine, (int)_nestingType);
             // Any other R90 value writes neither line.
             if (R90 == R90Type.Enable)
-                sb.Append("R90" + CbmCost.Ct.Nl);
+                sb.Append("R90" + Environment.NewLine);
             else if (R90 == R90Type.EnableForSawWithTooling)
-                sb.Append("R91" + CbmCost.Ct.Nl);
+                sb.Append("R91" + Environment.NewLine);
 
             if (_length > 0)
-                sb.AppendFormat(@"LU {0}" + CbmCost.Ct.Nl, Length);
+                sb.AppendFormat(@"LU {0}" + Environment.NewLine, Length);
             
             // Only positions above Null are written; Null and anything ordered below it produce no
             // PP line.
             if (_uposition > UpositionType.Null)
-                sb.AppendFormat(@"PP {0}" + CbmCost.Ct.Nl, (int)_uposition);
+                sb.AppendFormat(@"PP {0}" + Environment.NewLine, (int)_uposition);
             
             // These four offsets are written when zero or positive, so their default of 0 is
             // emitted. Only a negative value suppresses the line. The 0.0 format keeps one
             // decimal: 2.36 becomes "2.4". The decimal separator follows the current culture, as
             // does double.TryParse in Read.
             if (_sc >= 0)
-                sb.AppendFormat(@"SC {0:0.0}" + CbmCost.Ct.Nl, _sc);
+                sb.AppendFormat(@"SC {0:0.0}" + Environment.NewLine, _sc);
             
             if (_sl >= 0)
-                sb.AppendFormat(@"SL {0:0.0}" + CbmCost.Ct.Nl, _sl);
+                sb.AppendFormat(@"SL {0:0.0}" + Environment.NewLine, _sl);
             
             if (_srs >= 0)
-                sb.AppendFormat(@"SRS {0:0.0}" + CbmCost.Ct.Nl, _srs);
+                sb.AppendFormat(@"SRS {0:0.0}" + Environment.NewLine, _srs);
             
             if (_sp >= 0)
-                sb.AppendFormat(@"SP {0:0.0}" + CbmCost.Ct.Nl, _sp);
+                sb.AppendFormat(@"SP {0:0.0}" + Environment.NewLine, _sp);
             
             // Unlike the offsets above, ET is written only when strictly positive, so 0 is
             // omitted.
             if (_et > 0)
-                sb.AppendFormat(@"ET {0:0.0}" + CbmCost.Ct.Nl, _et);
+                sb.AppendFormat(@"ET {0:0.0}" + Environment.NewLine, _et);
             
             if (_tec != TecMode.Null)
-                sb.AppendFormat(@"TEC {0}" + CbmCost.Ct.Nl, (int)_tec);
+                sb.AppendFormat(@"TEC {0}" + Environment.NewLine, (int)_tec);
             
             if (_mot != CarriageType.Null)
-                sb.AppendFormat(@"MOT {0}" + CbmCost.Ct.Nl, (int)_mot);
+                sb.AppendFormat(@"MOT {0}" + Environment.NewLine, (int)_mot);
             
             if (_prc != ModalityType.Null)
-                sb.AppendFormat(@"PRC {0}" + CbmCost.Ct.Nl, (int)_prc);
+                sb.AppendFormat(@"PRC {0}" + Environment.NewLine, (int)_prc);
             
             if (_dpt > 0)
-                sb.AppendFormat(@"DPT {0}" + CbmCost.Ct.Nl, _dpt);
+                sb.AppendFormat(@"DPT {0}" + Environment.NewLine, _dpt);
             
             // Marking types other than these two produce no MAR line even when not Null.
             if (_mar != MarkingType.Null)
                 if (_mar == MarkingType.ScribingContinues)
-                   sb.AppendFormat(@"MAR S" + CbmCost.Ct.Nl);
+                   sb.AppendFormat(@"MAR S" + Environment.NewLine);
                 else if (_mar == MarkingType.PlasmaContinues)
-                   sb.AppendFormat(@"MAR P" + CbmCost.Ct.Nl);
+                   sb.AppendFormat(@"MAR P" + Environment.NewLine);
             // Null means no separate-cut line. Read leaves the field null unless it parses a
             // value.
             if (_sepCut != null)
             {
-                sb.AppendFormat(@"SCP {0}" + CbmCost.Ct.Nl, (int)_sepCut.Value);
+                sb.AppendFormat(@"SCP {0}" + Environment.NewLine, (int)_sepCut.Value);
             }
             if (_sa > 0)
             {
-                sb.AppendFormat(@"SA {0:0.0}" + CbmCost.Ct.Nl, _sa);
+                sb.AppendFormat(@"SA {0:0.0}" + Environment.NewLine, _sa);
             }
             if (_ta > 0)
             {
-                sb.AppendFormat(@"TA {0:0.0}" + CbmCost.Ct.Nl, _ta);
+                sb.AppendFormat(@"TA {0:0.0}" + Environment.NewLine, _ta);
             }
             // PLAAM and PLATY go out only together with CRITEP in consumable-selection mode. In
             // any other mode their values are not written, even if set.
             if (_critep == CritepValue.ConsumableSelection)
             {
-                sb.AppendFormat(@"CRITEP {0}" + CbmCost.Ct.Nl, (int)_critep);
-                sb.AppendFormat(@"PLAAM {0}" + CbmCost.Ct.Nl, _plaAm);
-                sb.AppendFormat(@"PLATY {0}" + CbmCost.Ct.Nl, (int)_plaTy);
+                sb.AppendFormat(@"CRITEP {0}" + Environment.NewLine, (int)_critep);
+                sb.AppendFormat(@"PLAAM {0}" + Environment.NewLine, _plaAm);
+                sb.AppendFormat(@"PLATY {0}" + Environment.NewLine, (int)_plaTy);
             }
             // A blank line closes the fixed part. Each group below is followed by a blank line
             // only when it wrote something, so empty groups add no lines.
@@ -325,22 +325,22 @@ namespace Jalvavel.Fnc.BarBlock
             }
             if (!string.IsNullOrEmpty(_mkecc))
             {
-                sb.AppendFormat(@"MKECC {0}" + CbmCost.Ct.Nl, _mkecc);
+                sb.AppendFormat(@"MKECC {0}" + Environment.NewLine, _mkecc);
                 isWsLine = true;
             }
             if (!string.IsNullOrEmpty(_mkecc2))
             {
-                sb.AppendFormat(@"MKECC2 {0}" + CbmCost.Ct.Nl, _mkecc2);
+                sb.AppendFormat(@"MKECC2 {0}" + Environment.NewLine, _mkecc2);
                 isWsLine = true;
             }
             if (!string.IsNullOrEmpty(_mkecc3))
             {
-                sb.AppendFormat(@"MKECC3 {0}" + CbmCost.Ct.Nl, _mkecc3);
+                sb.AppendFormat(@"MKECC3 {0}" + Environment.NewLine, _mkecc3);
                 isWsLine = true;
             }
             if (!string.IsNullOrEmpty(_mkecc4))
             {
-                sb.AppendFormat(@"MKECC4 {0}" + CbmCost.Ct.Nl, _mkecc4);
+                sb.AppendFormat(@"MKECC4 {0}" + Environment.NewLine, _mkecc4);
                 isWsLine = true;
             }
             if (isWsLine)
@@ -351,12 +351,12 @@ namespace Jalvavel.Fnc.BarBlock
             if (!string.IsNullOrEmpty(_cl))
             {
                 // CL and AR are written with no space between keyword and value.
-                sb.AppendFormat(@"CL{0}" + CbmCost.Ct.Nl, _cl);
+                sb.AppendFormat(@"CL{0}" + Environment.NewLine, _cl);
                 isWsLine = true;
             }
             if (!string.IsNullOrEmpty(_fo))
             {
-                sb.AppendFormat(@"AR{0}" + CbmCost.Ct.Nl, _fo);
+                sb.AppendFormat(@"AR{0}" + Environment.NewLine, _fo);
                 isWsLine = true;
             }
             if (isWsLine)
@@ -366,17 +366,17 @@ namespace Jalvavel.Fnc.BarBlock
             // parse in Read stores 0, which is also never written.
             if (_nlot > 0)
             {
-                sb.AppendFormat(@"NLOT {0}" + CbmCost.Ct.Nl, _nlot);
+                sb.AppendFormat(@"NLOT {0}" + Environment.NewLine, _nlot);
                 isWsLine = true;
             }
             if (_tlot > 0)
             {
-                sb.AppendFormat(@"TLOT {0}" + CbmCost.Ct.Nl, _tlot);
+                sb.AppendFormat(@"TLOT {0}" + Environment.NewLine, _tlot);
                 isWsLine = true;
             }
             if (_pack > 0)
             {
-                sb.AppendFormat(@"PACK {0}" + CbmCost.Ct.Nl, _pack);
+                sb.AppendFormat(@"PACK {0}" + Environment.NewLine, _pack);
                 isWsLine = true;
             }
             if (isWsLine)
@@ -384,7 +384,7 @@ namespace Jalvavel.Fnc.BarBlock
             // BCK is not followed by a group separator and is the last line of the header.
             if (_cnw > 0)
             {
-                sb.AppendFormat(@"BCK {0}" + CbmCost.Ct.Nl, _cnw);
+                sb.AppendFormat(@"BCK {0}" + Environment.NewLine, _cnw);
             }
         }
         /// <summary>

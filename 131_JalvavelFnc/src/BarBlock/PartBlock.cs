@@ -1,11 +1,7 @@
 using System;
 using System.Text;
-using ValvoNia.Cad.Data;
 using Jalvavel.Fnc.Tools;
-using ValvoNia.Cad.Tenant;
 using Jalvavel.Fnc.Lut;
-using Jalvavel.Fnc.Tika;
-using ValvoNia.Cad.Config;
 
 namespace Jalvavel.Fnc.BarBlock
 {

@@ -8,30 +8,30 @@ namespace Jalvavel.Fnc.Enums
 {
     /// <summary>
     /// The attribute ties each code to a base material. Striped codes add 10 and gridded codes add
-    /// 20 to the base value. For example, StripedAluminium is 13 = 3 + 10 and maps to Aluminum,
+    /// 20 to the base value. For example, StripedAluminium is 13 = 3 + 10 and maps to Aluminium,
     /// like Aluminium (3).
     /// </summary>
     public enum FncMaterialCode
     {
-        [MaterialCodeType(MaterialCodeType.Undefined)]
+        [MaterialCodeType(MaterialCodeType.Nothing)]
         Undefined = 0,
-        [MaterialCodeType(MaterialCodeType.MildSteel)]
+        [MaterialCodeType(MaterialCodeType.Steel)]
         MildSteel = 1,
-        [MaterialCodeType(MaterialCodeType.StainlessSteel)]
+        [MaterialCodeType(MaterialCodeType.Inox)]
         StainlessSteel = 2,
-        [MaterialCodeType(MaterialCodeType.Aluminum)]
+        [MaterialCodeType(MaterialCodeType.Aluminium)]
         Aluminium = 3,
-        [MaterialCodeType(MaterialCodeType.MildSteel)]
+        [MaterialCodeType(MaterialCodeType.Steel)]
         StripedMildSteel = 11,
-        [MaterialCodeType(MaterialCodeType.StainlessSteel)]
+        [MaterialCodeType(MaterialCodeType.Inox)]
         StripedStainlessSteel = 12,
-        [MaterialCodeType(MaterialCodeType.Aluminum)]
+        [MaterialCodeType(MaterialCodeType.Aluminium)]
         StripedAluminium = 13,
-        [MaterialCodeType(MaterialCodeType.MildSteel)]
+        [MaterialCodeType(MaterialCodeType.Steel)]
         GriddedMildSteel = 21,
-        [MaterialCodeType(MaterialCodeType.StainlessSteel)]
+        [MaterialCodeType(MaterialCodeType.Inox)]
         GriddedStainlessSteel = 22,
-        [MaterialCodeType(MaterialCodeType.Aluminum)]
+        [MaterialCodeType(MaterialCodeType.Aluminium)]
         GriddedAluminium = 23,
     }
 }

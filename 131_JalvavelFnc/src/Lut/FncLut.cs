@@ -9,7 +9,7 @@ namespace Jalvavel.Fnc.Lut
     /// Holds the lookup tables that hand out short base-36 codes for project parts, bar materials,
     /// materials and profiles.
     /// </summary>
-    public class FncLut
+    public partial class FncLut
     {
         #region # Properies
 

@@ -5,7 +5,7 @@ using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Fnc.PartBlock
 {
-    public class FlaBlock : PartBlockBase, IPartBlock
+    public partial class FlaBlock : PartBlockBase, IPartBlock
     {
         private FncFace face;
         private double diametre;

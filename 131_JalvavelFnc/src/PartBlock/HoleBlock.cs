@@ -348,7 +348,7 @@ namespace Jalvavel.Fnc.PartBlock
                     {
                         // In fraction mode the same text goes through GetPiedPouce and is divided
                         // by 25.4. The TryParse result is then unused.
-                        Diametre = Core.Base.Tools.ConversionFunctions.GetPiedPouce(l.Substring(offset)) / 25.4;
+                        Diametre = ValvoNia.Base.Tools.ConversionFunctions.GetPiedPouce(l.Substring(offset)) / 25.4;
                     }
                     else
                     {
@@ -377,7 +377,7 @@ namespace Jalvavel.Fnc.PartBlock
 
                         if (fraction)
                         {
-                            XI = Core.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(1)) / 25.4;
+                            XI = ValvoNia.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(1)) / 25.4;
                         }
                         else
                         {
@@ -393,7 +393,7 @@ namespace Jalvavel.Fnc.PartBlock
 
                         if (fraction)
                         {
-                            X = Core.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(1)) / 25.4;
+                            X = ValvoNia.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(1)) / 25.4;
                         }
                         else
                         {
@@ -407,7 +407,7 @@ namespace Jalvavel.Fnc.PartBlock
 
                         if (fraction)
                         {
-                            YI = Core.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(1)) / 25.4;
+                            YI = ValvoNia.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(1)) / 25.4;
                         }
                         else
                         {
@@ -421,7 +421,7 @@ namespace Jalvavel.Fnc.PartBlock
 
                         if (fraction)
                         {
-                            Y = Core.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(1)) / 25.4;
+                            Y = ValvoNia.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(1)) / 25.4;
                         }
                         else
                         {
@@ -440,7 +440,7 @@ namespace Jalvavel.Fnc.PartBlock
 
                         if (fraction)
                         {
-                            Depth = Core.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(2)) / 25.4;
+                            Depth = ValvoNia.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(2)) / 25.4;
                         }
                         else
                         {
@@ -458,7 +458,7 @@ namespace Jalvavel.Fnc.PartBlock
 
                         if (fraction)
                         {
-                            DNI = Core.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(3)) / 25.4;
+                            DNI = ValvoNia.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(3)) / 25.4;
                         }
                         else
                         {
@@ -473,7 +473,7 @@ namespace Jalvavel.Fnc.PartBlock
 
                         if (fraction)
                         {
-                            DN = Core.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(2)) / 25.4;
+                            DN = ValvoNia.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(2)) / 25.4;
                         }
                         else
                         {
@@ -488,7 +488,7 @@ namespace Jalvavel.Fnc.PartBlock
 
                         if (fraction)
                         {
-                            DO = Core.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(2)) / 25.4;
+                            DO = ValvoNia.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(2)) / 25.4;
                         }
                         else
                         {
@@ -503,7 +503,7 @@ namespace Jalvavel.Fnc.PartBlock
 
                         if (fraction)
                         {
-                            PMA = Core.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(3)) / 25.4;
+                            PMA = ValvoNia.Base.Tools.ConversionFunctions.GetPiedPouce(part.Substring(3)) / 25.4;
                         }
                         else
                         {

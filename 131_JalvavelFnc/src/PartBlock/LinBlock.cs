@@ -1,6 +1,5 @@
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using Jalvavel.Fnc.Codes;
 using Jalvavel.Fnc.Parameters;
 using System;
 using System.Linq;
@@ -11,7 +10,7 @@ namespace Jalvavel.Fnc.PartBlock
     /// Holds one line element of a machining block: its faces, diameter, coordinates and
     /// parameters. The values are filled from a space-separated text line.
     /// </summary>
-    public class LinBlock : PartBlockBase, IPartBlock
+    public partial class LinBlock : PartBlockBase, IPartBlock
     { 
 		#region Private Fields 
 		private FncFace _face;

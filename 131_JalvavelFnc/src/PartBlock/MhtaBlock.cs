@@ -91,7 +91,7 @@ namespace Jalvavel.Fnc.PartBlock
                 // Any token whose first two characters map to a face sets Side. This test runs
                 // before the PX, PH and PL checks, so a prefix that is also a face code is read as
                 // a face.
-                if (line.Length >= 2 && FncHelper.ToFncFace(line.Substring(0, 2)) != FncFace.None)
+                if (line.Length >= 2 && FncHelper.ToFncFace(line.Substring(0, 2)) != FncFace.Unknow)
                 {
                     Side = FncHelper.ToFncFace(line.Substring(0, 2));
                     continue;
@@ -180,7 +180,7 @@ namespace Jalvavel.Fnc.PartBlock
             sb.AppendFormat(" MHTA\r\n");
             // XZ is written only when a face is set, so a block read without a face token omits
             // it.
-            if (Side != FncFace.None)
+            if (Side != FncFace.Unknow)
                 sb.AppendFormat(" XZ={0}", FncHelper.ToFaceString(Side));
             
             // TS starts empty and is set only from parsed text, so its length can be tested

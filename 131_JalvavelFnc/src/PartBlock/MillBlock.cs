@@ -6,7 +6,7 @@ namespace Jalvavel.Fnc.PartBlock
     /// A milling block parsed from one program line; every field keeps its previous value unless a
     /// token for it appears on the line.
     /// </summary>
-    public class MillBlock : PartBlockBase, IPartBlock
+    public partial class MillBlock : PartBlockBase, IPartBlock
     {
         #region Property
         private string _mac;          // 11

@@ -1,4 +1,3 @@
-using Jalvavel.Fnc.Helpers;
 using Jalvavel.Fnc.Lut;
 using Jalvavel.Fnc.Parameters;
 using System;

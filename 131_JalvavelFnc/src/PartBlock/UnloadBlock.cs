@@ -6,7 +6,7 @@ namespace Jalvavel.Fnc.PartBlock
     /// Unload block. It does not call ReadBase. M = -1 and NaN for X or Y mean the value was never
     /// given.
     /// </summary>
-    public class UnloadBlock : PartBlockBase, IPartBlock
+    public partial class UnloadBlock : PartBlockBase, IPartBlock
     {
         private int _M = -1;
         private double _X = double.NaN;
@@ -62,7 +62,7 @@ namespace Jalvavel.Fnc.PartBlock
                         // GetPiedPouce of the text from the third character on, divided by 25.4.
                         if (fraction)
                         {
-                            xValue = Core.Base.Tools.ConversionFunctions.GetPiedPouce(sub.Substring(2)) / 25.4;
+                            xValue = ValvoNia.Base.Tools.ConversionFunctions.GetPiedPouce(sub.Substring(2)) / 25.4;
                         }
                         X = xValue;
                     }
@@ -82,7 +82,7 @@ namespace Jalvavel.Fnc.PartBlock
                             // Same fraction-mode rule as X: the decimal result is discarded and
                             // the value is GetPiedPouce of the text from the third character on,
                             // divided by 25.4.
-                            yValue = Core.Base.Tools.ConversionFunctions.GetPiedPouce(sub.Substring(2)) / 25.4;
+                            yValue = ValvoNia.Base.Tools.ConversionFunctions.GetPiedPouce(sub.Substring(2)) / 25.4;
                         }
                         Y = yValue;
                     }

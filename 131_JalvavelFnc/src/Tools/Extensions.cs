@@ -47,7 +47,7 @@ namespace Jalvavel.Fnc.Tools
 
                     ft = new FncTool
                     {
-                        Type = Core.Base.Enums.ToolType.Punch,
+                        Type = ValvoNia.Base.Enums.ToolType.Punching,
                         TS = punch.Outil.ToString(),
                         COD = punch.Cod.ToString(),
                         DN = punch.Dia.ToDouble(),

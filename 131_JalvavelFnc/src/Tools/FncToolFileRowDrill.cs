@@ -96,28 +96,28 @@ namespace Jalvavel.Fnc.Tools
             object wToolCode = IntegerOrDBNull((string)Outil);
 
             if (wToolCode == DBNull.Value)
-                typ = ToolType.Drill;
+                typ = ToolType.Drilling;
             else
             {
                 int wCode = (int)wToolCode;
                 // Ranges are inclusive. Example: 12 is Punch, 38 Oxy, 71 Tap, 35 Countersink, 34
                 // Mill, 62 Mark.
                 if (IsInRange(wCode, 11, 20))
-                    typ = ToolType.Punch;
+                    typ = ToolType.Punching;
                 else if (IsInRange(wCode, 31, 33))
-                    typ = ToolType.Drill;
+                    typ = ToolType.Drilling;
                 else if (IsInRange(wCode, 37, 39))
-                    typ = ToolType.Oxy;
+                    typ = ToolType.Pointing;
                 else if (IsInRange(wCode, 41, 48) || IsInRange(wCode, 71, 72))
-                    typ = ToolType.Tap;
+                    typ = ToolType.Tapping;
                 else if (wCode == 35)
                     typ = ToolType.Countersink;
                 else if (wCode == 34 || wCode == 36)
-                    typ = ToolType.Mill;
+                    typ = ToolType.Milling;
                 else if (wCode == 75 || IsInRange(wCode, 61, 68) || IsInRange(wCode, 76, 79) || IsInRange(wCode, 86, 89))
-                    typ = ToolType.Mark;
+                    typ = ToolType.Marking;
                 else
-                    typ = ToolType.Drill;
+                    typ = ToolType.Drilling;
             }
 
             // E_MIN and E_MAX are read here because the shared base only reads OUTIL and COD.

@@ -64,7 +64,7 @@ namespace Jalvavel.Fnc.Tools
 
         public FncToolFileRowOxy(string pLine) : base(pLine)
         {
-            typ = ToolType.Oxy;
+            typ = ToolType.Pointing;
 
             min = DoubleOrDBNull(GetTokenValue(pLine, MinToken).ToString());
             max = DoubleOrDBNull(GetTokenValue(pLine, MaxToken).ToString());
@@ -85,7 +85,7 @@ namespace Jalvavel.Fnc.Tools
         /// </summary>
         public FncToolFileRowOxy()
         {
-            typ = ToolType.Oxy;
+            typ = ToolType.Pointing;
         }
     }
 }

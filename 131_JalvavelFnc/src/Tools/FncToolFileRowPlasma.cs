@@ -37,7 +37,7 @@ namespace Jalvavel.Fnc.Tools
         {
             // This row is typed Punch, replacing the Oxy type set by the base constructor, which
             // runs first.
-            typ = ToolType.Punch;
+            typ = ToolType.Punching;
 
             amp = DoubleOrDBNull(GetTokenValue(pLine, AmpToken).ToString());
             // MK and CM are read as integers, unlike AMP, which is a double.
@@ -50,7 +50,7 @@ namespace Jalvavel.Fnc.Tools
         /// </summary>
         public FncToolFileRowPlasma()
         {
-            typ = ToolType.Punch;
+            typ = ToolType.Punching;
         }
     }
 }

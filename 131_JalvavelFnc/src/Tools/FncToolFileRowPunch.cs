@@ -45,7 +45,7 @@ namespace Jalvavel.Fnc.Tools
 
         public FncToolFileRowPunch(string pLine) : base(pLine)
         {
-            typ = ToolType.Punch;
+            typ = ToolType.Punching;
 
             // Each value becomes a double, or DBNull.Value when the token is absent or not
             // numeric.

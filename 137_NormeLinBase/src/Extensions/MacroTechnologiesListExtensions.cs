@@ -55,7 +55,7 @@ namespace NormeLin.Base.Extensions
                         if (macro != null)
                         {
                             var process = macro.GetDefaultCam3DMacroType();
-                            if (process == ValvoNia.Cad.Cam3D.PartMacroProcess.Undefined)
+                            if (process == ValvoNia.Cad.Cam3D.PartMacroProcess.Unknown)
                             {
                                 if (!macroUndefined.Contains(macroCam3d.Name))
                                     macroUndefined.Add(macroCam3d.Name);

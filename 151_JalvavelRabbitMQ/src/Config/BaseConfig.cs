@@ -6,7 +6,7 @@ using NormeLin;
 using System;
 using System.Collections.Generic;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Variables;
+using static ValvoNia.Base.Variables;
 
 namespace Jalvavel.RabbitMQ.Config
 {

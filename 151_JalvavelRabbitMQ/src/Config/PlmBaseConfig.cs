@@ -1,4 +1,4 @@
-using ValvoNia.Base.Variables;
+using static ValvoNia.Base.Variables;
 using System.Linq;
 
 namespace Jalvavel.RabbitMQ.Config

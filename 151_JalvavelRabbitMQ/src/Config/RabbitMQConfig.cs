@@ -1,4 +1,3 @@
-using NormeLin.Attribute;
 
 
 namespace Jalvavel.RabbitMQ.Config

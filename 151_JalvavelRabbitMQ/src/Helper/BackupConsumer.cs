@@ -147,7 +147,7 @@ namespace Jalvavel.RabbitMQ.Helper
             // written or acknowledged here.
             if ((e as RabbitMQMessageEvent).RoutingKey != Config.MessageCustomerCategory.WAMobile.ToString())
             {
-                System.Action<Core.Base.TaskQueue.TaskQueueItem> act = new System.Action<Core.Base.TaskQueue.TaskQueueItem>((o) =>
+                System.Action<ValvoNia.Base.TaskQueue.TaskQueueItem> act = new System.Action<ValvoNia.Base.TaskQueue.TaskQueueItem>((o) =>
                 {
                     try
                     {
@@ -161,7 +161,7 @@ namespace Jalvavel.RabbitMQ.Helper
                         }
                         // The acknowledgement runs whether or not the converter reported something
                         // to save, so a message it rejects is still removed from the queue.
-                        _backupConsumer.MessageAcknowledge((e as RabbitMQMessageEvent).DeliveryTag);
+                        _backupConsumer.MessageAcknowledge((e as RabbitMQMessageEvent).DeliveryTag, true);
                     }
                     catch (Exception ex)
                     {
@@ -174,7 +174,7 @@ namespace Jalvavel.RabbitMQ.Helper
 
                 // The write is deferred to the shared task queue, so the handler returns before
                 // the message is stored or acknowledged.
-                Core.Base.TaskQueue.TaskQueueManager.Queue.AddToQueue(act, null, -1);
+                ValvoNia.Base.TaskQueue.TaskQueueManager.Queue.AddToQueue(act, null, -1);
             }
         }
 

@@ -131,7 +131,7 @@ namespace Jalvavel.RabbitMQ.Helper
                 }
                 catch (Exception)
                 {
-                    Log.WriteLog(Enums.LogEventType.Error, "Text is not Hexa valid, default values taken. Check on resource.Settings.Default does not corrupt your application", "", "");
+                    Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "Text is not Hexa valid, default values taken. Check on resource.Settings.Default does not corrupt your application", "", "");
                 }
             }
 
@@ -182,7 +182,7 @@ namespace Jalvavel.RabbitMQ.Helper
             }
             catch (Exception)
             {
-                Log.WriteLog(Enums.LogEventType.Error, "Failed to Convert, Settings are by default", "", "");
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "Failed to Convert, Settings are by default", "", "");
                 sCipherText = null;
             }
 

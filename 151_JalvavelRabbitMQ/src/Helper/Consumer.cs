@@ -93,7 +93,7 @@ namespace Jalvavel.RabbitMQ.Helper
             }
             catch (Exception ex)
             {
-                Core.Base.Log.WriteLog(ex,"MessageAcknowledge_error"); 
+                ValvoNia.Base.Log.WriteLog(ex,"MessageAcknowledge_error"); 
             }
 
             return isSuccess;

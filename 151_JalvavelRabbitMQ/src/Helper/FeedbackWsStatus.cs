@@ -1,6 +1,4 @@
 using NormeLin.Base;
-using ValvoNia.Helper;
-using NormeLin.Attribute;
 using static System.Net.Mime.MediaTypeNames;
 
 namespace Jalvavel.RabbitMQ.Helper

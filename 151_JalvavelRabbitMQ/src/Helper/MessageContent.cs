@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using static ValvoNia.Base.Enums;
+using ValvoNia.Base.Enums;
 
 namespace Jalvavel.RabbitMQ.Helper
 {
@@ -55,7 +55,7 @@ namespace Jalvavel.RabbitMQ.Helper
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex);
-                    Core.Base.Log.WriteLog(ex, "MessageToContentList Error", "", false);
+                    ValvoNia.Base.Log.WriteLog(ex, "MessageToContentList Error", "", false);
                 }
             }
 
@@ -76,7 +76,7 @@ namespace Jalvavel.RabbitMQ.Helper
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
-                Core.Base.Log.WriteLog(ex, "MessageContentToString Error", "", false);
+                ValvoNia.Base.Log.WriteLog(ex, "MessageContentToString Error", "", false);
                 messagesContentString = null;
             }
 

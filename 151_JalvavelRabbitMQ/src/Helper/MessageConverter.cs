@@ -1,10 +1,8 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Common.Values;
 using NormeLin.Base.Employee;
 using NormeLin.Base.Messagerie;
-using NormeLin.Base.Messages;
 using NormeLin.Base.Users;
 using Jalvavel.RabbitMQ.Config;
 using Jalvavel.RabbitMQ.Model.Feedback;
@@ -549,7 +547,7 @@ namespace Jalvavel.RabbitMQ.Helper
                 // Messages to oneself use a dedicated lookup, since searching by the pair would
                 // match any conversation the endpoint is part of.
                 if (messageConversation.Producer.Id == messageConversation.Consumer.Id)
-                    conversationEndpointRow = MessageConversationEndpoint_Factory.GetFromEndPointsIdAutoConversation(messageConversation.Producer.Id).FirstOrDefault();
+                    conversationEndpointRow = MessageConversationEndpoint_Factory.GetFromEndPointsIdAutoConversation(messageConversation.Producer.Id, false).FirstOrDefault();
                 else
                 {
                     conversationEndpointRow = GetConversationEndpoint(messageConversation.Producer, messageConversation.Consumer, tb);
@@ -721,7 +719,7 @@ namespace Jalvavel.RabbitMQ.Helper
             else
             {
                 return MessageConversationEndpoint_Factory
-                    .GetFromEndPointsId(producer.Id, consumer.Id).FirstOrDefault();
+                    .GetFromEndPointsId(producer.Id, consumer.Id, false).FirstOrDefault();
             }
         }
         

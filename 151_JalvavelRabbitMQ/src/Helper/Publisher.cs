@@ -1,5 +1,4 @@
 using RabbitMQ.Client;
-using ValvoNia.Base.Model;
 using Jalvavel.RabbitMQ.Config;
 using System;
 using System.Collections.Generic;
@@ -61,7 +60,7 @@ namespace Jalvavel.RabbitMQ.Helper
                 catch (Exception exp)
                 {
                     // Publish errors are logged and reported as false, never rethrown.
-                    Core.Base.Log.WriteLog(exp, "Exception in publish Message", "", false); return false;
+                    ValvoNia.Base.Log.WriteLog(exp, "Exception in publish Message", "", false); return false;
                 }
             }
             return result;

@@ -43,7 +43,7 @@ namespace Jalvavel.RabbitMQ.Helper
 
         /// <summary>
         /// Short form for replies: no title, display type, color or duration headers are set; an
-        /// empty guid gets a fresh Id.
+        /// empty guid gets a fresh MessageGuid.
         /// </summary>
         public RabbitMQMessage(BaseConfig baseConfig, int conversationId, List<MessageContent> messageContents, MessagePriority messagePriority, string routeReply, Guid guid = new Guid())
         {
@@ -73,63 +73,63 @@ namespace Jalvavel.RabbitMQ.Helper
             // neither.
             if (!string.IsNullOrEmpty(title))
             {
-                properties.Add("title", title);
-                properties.Add("type", type.ToString());
-                properties.Add("color", color.ToString());
+                properties.Add("Title", title);
+                properties.Add("Type", type.ToString());
+                properties.Add("Color", color.ToString());
             }
 
             if (duration != -1)
             {
-                properties.Add("duration", duration.ToString());
+                properties.Add("Duration", duration.ToString());
             }
 
             if (!string.IsNullOrEmpty(routeReply))
             {
-                properties.Add("replyTo", routeReply);
+                properties.Add("RouteReply", routeReply);
             }
 
             if (messageTypeId != -1)
             {
-                properties.Add("messageTypeId", messageTypeId.ToString());
+                properties.Add("MessageTypeId", messageTypeId.ToString());
             }
 
             if (messageGroupId != -1)
             {
-                properties.Add("messageGroupId", messageGroupId.ToString());
+                properties.Add("MessageGroupId", messageGroupId.ToString());
             }
 
-            // Every message gets an Id header, generated when none is given.
+            // Every message gets a MessageGuid header, generated when none is given.
             if (guid == Guid.Empty)
             {
-                properties.Add("Id", Guid.NewGuid().ToString());
+                properties.Add("MessageGuid", Guid.NewGuid().ToString());
             }
             else
             {
-                properties.Add("Id", guid.ToString());
+                properties.Add("MessageGuid", guid.ToString());
             }
 
             // Local-time ticks, so readers in other time zones see a shifted send time.
-            properties.Add("SentDate", DateTime.Now.Ticks.ToString());
+            properties.Add("TimeStamp", DateTime.Now.Ticks.ToString());
 
             if (retryLeft != -1)
             {
-                properties.Add("retryLeft", retryLeft.ToString());
+                properties.Add("RetryLeftCount", retryLeft.ToString());
             }
 
             return properties;
         }
 
         /// <summary>
-        /// Replaces the Id only when one is present; headers without an Id stay unchanged.
+        /// Replaces the MessageGuid only when one is present; headers without one stay unchanged.
         /// </summary>
         internal void SetMessageGuid(Guid messageGuid)
         {
             if (Properties != null && Properties.Headers?.Count > 0)
             {
-                if (Properties.Headers.TryGetValue("Id", out var guid))
+                if (Properties.Headers.TryGetValue("MessageGuid", out var guid))
                 {
-                    Properties.Headers.Remove("Id");
-                    Properties.Headers.Add("Id", messageGuid.ToString());
+                    Properties.Headers.Remove("MessageGuid");
+                    Properties.Headers.Add("MessageGuid", messageGuid.ToString());
                 }
             }
         }

@@ -1,4 +1,3 @@
-using ValvoNia.Base.Model;
 using Jalvavel.RabbitMQ.Config;
 using System;
 
@@ -53,7 +52,7 @@ namespace Jalvavel.RabbitMQ.Helper
             }
             catch(Exception ex)
             { 
-                Core.Base.Log.WriteLog(ex, "Exception in send Message received Event", "", false);
+                ValvoNia.Base.Log.WriteLog(ex, "Exception in send Message received Event", "", false);
             }
         }
 

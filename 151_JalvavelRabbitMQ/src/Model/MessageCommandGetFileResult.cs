@@ -4,6 +4,7 @@ using Jalvavel.RabbitMQ.Helper;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -122,9 +123,9 @@ namespace Jalvavel.RabbitMQ.Model
                     {
                         // Small archives are read whole through the configured code page before
                         // encoding.
-                        StreamReader reader = new StreamReader(stream, Core.Base.Tools.Encoding.GetEncoding(Param.CodePage));
-                        var bytes = Tools.Encoding.GetEncoding(Param.CodePage).GetBytes(reader.ReadToEnd());
-                        StreamWriter writer = new StreamWriter(filePath, false, Tools.Encoding.GetEncoding(Param.CodePage));
+                        StreamReader reader = new StreamReader(stream, ValvoNia.Base.Tools.Encoding.GetEncoding(Param.CodePage));
+                        var bytes = ValvoNia.Base.Tools.Encoding.GetEncoding(Param.CodePage).GetBytes(reader.ReadToEnd());
+                        StreamWriter writer = new StreamWriter(filePath, false, ValvoNia.Base.Tools.Encoding.GetEncoding(Param.CodePage));
                         writer.Write(Convert.ToBase64String(bytes));
                         writer.Close();
                     }

@@ -23,6 +23,6 @@ namespace Jalvavel.RabbitMQ.Model
         /// </summary>
         public Guid GuidBatch { get; set; }
 
-        public Core.Base.Enums.CodePage CodePage { get; set; }
+        public ValvoNia.Base.Enums.CodePage CodePage { get; set; }
     }
 }

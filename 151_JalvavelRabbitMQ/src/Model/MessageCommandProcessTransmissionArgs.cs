@@ -17,6 +17,6 @@ namespace Jalvavel.RabbitMQ.Model
         /// <summary>
         /// Code page used for the process command's text.
         /// </summary>
-        public Core.Base.Enums.CodePage CodePage { get; set; }
+        public ValvoNia.Base.Enums.CodePage CodePage { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 using PelneRen.Client;
 using ValvoNia.Base;
+using Core = ValvoNia;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using System;
@@ -20,6 +21,8 @@ namespace Jalvavel.Processes.Base.AzClient
             Unknown = 0,
             Plm = 1,
             FeedbackService = 2,
+            // The name the feedback service (045) gives it.
+            Feedback_Service = FeedbackService,
         }
 
         public enum CloudLicenceUpdateStatus
@@ -28,6 +31,11 @@ namespace Jalvavel.Processes.Base.AzClient
             StatusOk = 1,
             AlreadyUpToDate = 2,
             UpdateFailed = 3,
+            // The names the feedback service (045) gives the same states (it maps its licence update status OK, NoUpdate, Error onto them).
+            Unknow = Unknown,
+            OK = StatusOk,
+            NoUpdate = AlreadyUpToDate,
+            Error = UpdateFailed,
         }
 
         // -------------------------------------------------------------------------------------------------------
@@ -306,7 +314,7 @@ namespace Jalvavel.Processes.Base.AzClient
         // -------------------------------------------------------------------------------------------------------
         private static CloudConnectionVariant GetCloudConnectionVariant()
         {
-            var connectionVariant = CloudConnectionVariant.ProductionOnPremise;
+            var connectionVariant = CloudConnectionVariant.Prod;
 
             // "-az-" is checked first, so when both switches are present the test cloud wins over
             // development. The match is a case-insensitive substring anywhere in the full command
@@ -314,18 +322,18 @@ namespace Jalvavel.Processes.Base.AzClient
             switch (System.Environment.CommandLine.IndexOf("-az-", StringComparison.OrdinalIgnoreCase))
             {
                 case int n when n >= 0:
-                    connectionVariant = CloudConnectionVariant.TestSnitchCloud;
+                    connectionVariant = CloudConnectionVariant.Test;
                     break;
 
                 default:
                     if (System.Environment.CommandLine.IndexOf("-local-", StringComparison.OrdinalIgnoreCase) >= 0)
-                        connectionVariant = CloudConnectionVariant.Development;
+                        connectionVariant = CloudConnectionVariant.Dev;
 
                     break;
             }
 
             // Only non-production variants are logged, as a warning.
-            if (connectionVariant != CloudConnectionVariant.ProductionOnPremise)
+            if (connectionVariant != CloudConnectionVariant.Prod)
             {
                 Log.WriteLog(Core.Base.Enums.LogEventType.WARNING, "Using cloud connection variant " + connectionVariant.ToString(), "Jalvavel.Processes.Base.SpAzClientHelper", "GetCloudConnectionVariant");
             }

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using ValvoNia.Security;
 using System;
 
 namespace Jalvavel.Processes.Base.BackendApi

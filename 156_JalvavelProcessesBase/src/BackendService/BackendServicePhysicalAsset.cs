@@ -22,27 +22,6 @@ namespace Jalvavel.Processes.Base.BackendService
         public bool DisposeResponse { get; set; } = false;
     }
 
-    public interface IBackendServiceResponse
-    {
-        string RequestUrl { get; }
-
-        bool IsSuccess { get; }
-
-        bool IsFailure { get; }
-
-        bool IsUnauthorized { get; }
-
-        bool IsForbidden { get; }
-
-        bool IsError { get; }
-
-        string ContentMessage { get; }
-
-        bool HasContent { get; }
-
-        bool HasStreamContent { get; }
-    }
-
     public class BackendServiceResponse<T> : IDisposable, IBackendServiceResponse
     {
         private readonly IDisposable _client;

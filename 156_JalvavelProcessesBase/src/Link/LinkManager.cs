@@ -3,7 +3,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using NormeLin.Base.Translation;
 using VelviLor;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Api.Link;

@@ -1,9 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Stocks;
 using NormeLin.Base.Nesting;
-using NormeLin.Base.Stocks;
-using ZalneBex.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;

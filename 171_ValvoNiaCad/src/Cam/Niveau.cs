@@ -18,6 +18,12 @@ namespace ValvoNia.Cad.Cam {
         S_RONDEL_ARRIERE = 9,
         /// <summary>Named only by CMacro.86 (Slider macros: rough and finish levels), a piece of another version; nothing else in this version sets them.</summary>
         EBAUCHE = 10,
-        FINITION = 11
+        FINITION = 11,
+        /// <summary>Named by Jalvavel.Fnc (FncConverter.GetFncFace, another version: unknown level and the X, Y and XZ plane levels); own values.</summary>
+        U = 12,
+        INF = 13,
+        SUP = 14,
+        XZ_INF = 15,
+        XZ_SUP = 16
     }
 }

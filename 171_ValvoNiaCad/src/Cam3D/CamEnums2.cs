@@ -138,7 +138,11 @@ namespace ValvoNia.Cad.Cam3D
         /// <summary>
         /// Datas creation of several parts extracted from a bench file
         /// </summary>
-        BenchParts = 20
+        BenchParts = 20,
+        /// <summary>Types named by Jalvavel.Fnc (FncConverter.ToFnc, another version: the models it converts); own values.</summary>
+        som = 21,
+        d1 = 22,
+        dx = 23
     }
 
     /// <summary>

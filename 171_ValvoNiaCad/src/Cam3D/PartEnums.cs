@@ -35,6 +35,9 @@ namespace ValvoNia.Cad.Cam3D
         Top = 1,
         [TradKeyWordAttribute("Bas")]
         Bottom = 2,
+        /// <summary>Named by Jalvavel.Fnc (FncConverter.GetBevelAttributes, another version); own values.</summary>
+        Outter = 3,
+        Inner = 4,
     }
 
     /// <summary>
@@ -68,6 +71,12 @@ namespace ValvoNia.Cad.Cam3D
         /// </summary>
         [TradKeyWordAttribute("VariableBevel")]
         Variable = 9,
+        /// <summary>Named by Jalvavel.Fnc (FncConverter.GetBevelAttributes, another version); own values.</summary>
+        Simple = 10,
+        Partial = 11,
+        HollCut = 12,
+        TripleCut = 13,
+        PunchReduction = 14,
     }
 
     /// <summary>
@@ -345,6 +354,9 @@ namespace ValvoNia.Cad.Cam3D
 
         /// <summary>Named only by CamConverter.24 (reference taken from the plane and shape origin), a piece of another version; nothing in this version sets it.</summary>
         Alternate = 4,
+        /// <summary>Named by Jalvavel.Fnc (FncConverter.GetProbingReference, another version); own values.</summary>
+        Center = 5,
+        Unknown = 6,
     }
 
     /// <summary>

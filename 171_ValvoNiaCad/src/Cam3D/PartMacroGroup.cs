@@ -9,6 +9,10 @@ namespace ValvoNia.Cad.Cam3D
 		Group1 = 1,
 		Group2 = 2,
 		Group3 = 3,
-		Group4 = 4
+		Group4 = 4,
+		/// <summary>Named by Jalvavel.Fnc (FncConverter macro conversion, another version); own values.</summary>
+		Head = 5,
+		CopeAngleable = 6,
+		MillSpecial = 7
 	}
 }

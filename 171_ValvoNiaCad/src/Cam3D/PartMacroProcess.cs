@@ -19,6 +19,12 @@ namespace ValvoNia.Cad.Cam3D
 		[TradKeyWord("Plasma HD")]
 		PlasmaHD = 4,
 		[TradKeyWord("Fraisage")]
-		Milling = 5
+		Milling = 5,
+		/// <summary>Named by Jalvavel.Fnc (FncConverter macro conversion, another version); own values.</summary>
+		None = 6,
+		Triangle = 7,
+		Cone = 8,
+		Saw = 9,
+		AngleableSaw = 10
 	}
 }

@@ -30,5 +30,10 @@ namespace ValvoNia.Cad.Cam3D
 		/// <summary>Named only by CCam.32 (ConvertLeadcut), a piece of another version; nothing in this version sets them.</summary>
 		Web = 9,
 		BobtailWeb = 10,
+		/// <summary>Named by Jalvavel.Fnc (FncConverter.GetFncFace, another version: the X, Y and XZ planes); own values.</summary>
+		X = 11,
+		Y = 12,
+		XZ_INF = 13,
+		XZ_SUP = 14,
 	}
 }

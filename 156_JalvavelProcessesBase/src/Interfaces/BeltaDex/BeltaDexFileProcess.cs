@@ -1,4 +1,4 @@
-using ValvoNia.Base.Act;
+using Core = ValvoNia;
 using ValvoNia.Base.Enums;
 using VelviLor;
 using System;

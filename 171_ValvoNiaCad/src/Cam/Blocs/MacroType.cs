@@ -29,5 +29,10 @@ namespace ValvoNia.Cad.Cam.Blocs {
         /// Macro Fraisage
         /// </summary>
         Milling = 3,
+
+        /// <summary>
+        /// Named by NormeLin.Base (MacroTechnologiesListExtensions: clears the process) and other parts of another version; own value.
+        /// </summary>
+        None = 4,
     }
 }

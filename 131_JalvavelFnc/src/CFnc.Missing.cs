@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using ValvoNia.Cad;
+using ValvoNia.Cad.Cam;
+using ValvoNia.Cad.Cam3D;
+
+namespace Jalvavel.Fnc
+{
+    /// <summary>
+    /// The routines of CFnc whose bodies did not come with the commit: reading and writing the
+    /// file and converting it to CCam and Cam3D.
+    /// </summary>
+    public partial class CFnc
+    {
+        public string FileContent => throw new NotSupportedException("CFnc.FileContent: its body did not come with the commit");
+
+        public bool IsValid => throw new NotSupportedException("CFnc.IsValid: its body did not come with the commit");
+
+        public bool IsLoaded => throw new NotSupportedException("CFnc.IsLoaded: its body did not come with the commit");
+
+        public bool Read()
+        {
+            throw new NotSupportedException("CFnc.Read: its body did not come with the commit");
+        }
+
+        public void CloseFile()
+        {
+            throw new NotSupportedException("CFnc.CloseFile: its body did not come with the commit");
+        }
+
+        public void Write()
+        {
+            throw new NotSupportedException("CFnc.Write: its body did not come with the commit");
+        }
+
+        public void WriteTo(string fileName)
+        {
+            throw new NotSupportedException("CFnc.WriteTo: its body did not come with the commit");
+        }
+
+        public List<CCam> ConvertToCam()
+        {
+            throw new NotSupportedException("CFnc.ConvertToCam: its body did not come with the commit");
+        }
+
+        public ValvoNia.Cad.Cam3D.Cam3D ConvertToCam3D(object options = null)
+        {
+            throw new NotSupportedException("CFnc.ConvertToCam3D: its body did not come with the commit");
+        }
+
+        public ICadFile ConvertCam3D(ICam3DItem cam3D, object options = null)
+        {
+            throw new NotSupportedException("CFnc.ConvertCam3D: its body did not come with the commit");
+        }
+
+        public ICadFile GetFromString(string content)
+        {
+            throw new NotSupportedException("CFnc.GetFromString: its body did not come with the commit");
+        }
+
+        public object Clone()
+        {
+            throw new NotSupportedException("CFnc.Clone: its body did not come with the commit");
+        }
+    }
+}
