@@ -3,9 +3,7 @@ using ObvaTec.Errors;
 using ObvaTec.Tools;
 using ZalneBex.Core;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Messaging.Dto;
 using GarteVia.Core.SqlData.Dto;
-using Jalvavel.Stock.Services.DataBase.StockMonitors;
 using System.Linq.Expressions;
 using Error = ObvaTec.Errors.Error;
 
@@ -101,13 +99,18 @@ namespace Jalvavel.Stock.Services.DataBase
         /// <param name="entities">The entities to add.</param>
         /// <param name="cancellationToken">Cancellation token.</param>
         /// <returns>A task representing the asynchronous operation.</returns>
-        public async Task AddRangeAsync(IEnumerable<TEntity> entities, CancellationToken cancellationToken = default)
+        public async Task AddPrepared(IEnumerable<TEntity> entities, CancellationToken cancellationToken = default)
         {
             // Unlike RemoveRangeAsync, this does not save changes; the caller must commit through
             // the unit of work.
             await Repository.Add(entities, cancellationToken);
             
         }
+        /// <summary>
+        /// Gets all links, without a custom loader or expansion.
+        /// </summary>
+        public async Task<Result<IReadOnlyList<TDomainLink>>> GetAll(CancellationToken cancellationToken = default)
+            => await GetAll(null, null, false, cancellationToken);
         /// <summary>
         /// Gets all entity domainLink instances asynchronously, mapped to DTOs, with optional expansion.
         /// </summary>
@@ -135,10 +138,9 @@ namespace Jalvavel.Stock.Services.DataBase
             List<TDomainLink> domainLinks = new List<TDomainLink>();
             foreach (var entity in entities)
             {
-                DomainLink domainLink;
-                // Each entity is mapped to DomainLink and then cast with "as", so if TDomainLink
-                // is not DomainLink or a subtype of it, null entries are added without an error.
-                domainLink = Mapper.Map<DomainLink>(entity);
+                TDomainLink domainLink;
+                // Each entity is mapped to its link type and added as it is.
+                domainLink = Mapper.Map<TDomainLink>(entity);
                 domainLinks.Add(domainLink as TDomainLink);
             }
             #endregion
@@ -163,7 +165,7 @@ namespace Jalvavel.Stock.Services.DataBase
         /// <param name="tracked">True to track entities in the context.</param>
         /// <param name="cancellationToken">Cancellation token.</param>
         /// <returns>A task representing the asynchronous operation, with a list of entities.</returns>
-        protected async Task<IReadOnlyList<TEntity>> GetAll(bool tracked = false, CancellationToken cancellationToken = default)
+        public async Task<IReadOnlyList<TEntity>> GetAllAsEntityList(bool tracked = false, CancellationToken cancellationToken = default)
         {
             // Without a custom loader, this reads the raw entities without mapping or expansion,
             // using the given tracking mode.
@@ -177,7 +179,7 @@ namespace Jalvavel.Stock.Services.DataBase
         /// <param name="saveChanges">If true, saves changes after removing (default: true).</param>
         /// <param name="cancellationToken">Cancellation token to abort the operation if needed.</param>
         /// <returns>A task representing the asynchronous operation.</returns>
-        public async Task<int> RemoveRangeAsync(IEnumerable<TEntity> entities, bool saveChanges = true, CancellationToken cancellationToken = default)
+        public async Task<int> Remove(IEnumerable<TEntity> entities, bool saveChanges = true, CancellationToken cancellationToken = default)
         {
             // Removal is only staged in the repository; nothing is persisted unless saveChanges is
             // true or the caller saves through the unit of work later.
@@ -195,7 +197,7 @@ namespace Jalvavel.Stock.Services.DataBase
         /// <param name="entities">The entities to update.</param>
         /// <param name="cancellationToken">Cancellation token.</param>
         /// <returns>A task representing the asynchronous operation.</returns>
-        public async Task UpdateRangeAsync(IEnumerable<TEntity> entities, CancellationToken cancellationToken = default)
+        public async Task UpdatePrepared(IEnumerable<TEntity> entities, CancellationToken cancellationToken = default)
         {
             // No save is done here either; updates stay pending until the unit of work saves.
             await Repository.Update(entities, cancellationToken);

@@ -126,7 +126,7 @@ public abstract class BaseDbIdDomainService<TRepository, TEntity, TDomainLink> :
 
     #region Remove
 
-    public virtual async Task<Result<int>> Remove(IEnumerable<int> ids,
+    public virtual async Task<Result<int>> DeleteByIds(IEnumerable<int> ids,
         CancellationToken cancellationToken = default)
     {
         // A null or empty id list fails before any database query.

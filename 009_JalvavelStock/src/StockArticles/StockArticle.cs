@@ -3,7 +3,7 @@ namespace Jalvavel.Stock.StockArticles
     /// <summary>
     /// A stock article: the profile, material, treatment, painting, product and part it stands for.
     /// </summary>
-    public class StockArticle : IStockArticleShared
+    public partial class StockArticle : IStockArticleShared
     {
         public string Name { get; set; }
 

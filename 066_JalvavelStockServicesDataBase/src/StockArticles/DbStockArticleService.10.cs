@@ -2,7 +2,6 @@ using Microsoft.Extensions.Logging;
 using GarteVia.Core.SqlData.Services.Database;
 using FluentValidation;
 using AutoMapper;
-using GarteVia.Core.Data.Database;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.Extensions.Data;
 using ZalneBex.Default.Entities.Stock.StockArticle;
@@ -31,13 +30,13 @@ public partial class DbStockArticleService : BaseDbIdDomainService<IStockArticle
     /// sequence is walked several times, so it must yield the same objects on every pass for those
     /// updates to carry over.
     /// </summary>
-    public async Task<Result<IReadOnlyList<StockArticleLink>>> GetOrCreateStockArticleLinks(IEnumerable<IStockArticleToCreate>? stockArticleList, CancellationToken cancellationToken)
+    public async Task<Result<IReadOnlyList<StockArticleLink>>> GetStockArticleOrAdd(IEnumerable<IStockArticleToCreate>? stockArticleList, CancellationToken cancellationToken)
     {
         // Validation de l'entr贸e
         if (stockArticleList is null)
         {
             return Result.Failure<IReadOnlyList<StockArticleLink>>(BaseDbServiceError.ArgumentNullError(nameof(stockArticleList),
-                nameof(GetOrCreateStockArticleLinks)));
+                nameof(GetStockArticleOrAdd)));
         }
 
         // An empty input returns an empty success with no lookups or writes.
@@ -144,7 +143,7 @@ public partial class DbStockArticleService : BaseDbIdDomainService<IStockArticle
                     // to create it.
                     stockArticleLinkResultDictionary.Add(key, new StockArticleLink
                     {
-                        Action = DomainAction.Create,  // Create new stockArticle
+                        Action = DomainAction.Add,  // Create new stockArticle
                         Id = null, // As soon as no Id with an Id we will create it
                         Data = stockArticleToCreate
                     });
@@ -168,7 +167,7 @@ public partial class DbStockArticleService : BaseDbIdDomainService<IStockArticle
     // DB Rules
     
     /// <inheritdoc />
-    protected override async Task<Result<PreparedEntity<StockArticleEntity>?>> ValidateAndPrepareEntityAsync(
+    protected async Task<Result<PreparedEntity<StockArticleEntity>?>> ValidateAndPrepareEntityAsync(
         StockArticle stockArticleToPrepare,
         bool isUpdate,
         int id,
@@ -182,12 +181,12 @@ public partial class DbStockArticleService : BaseDbIdDomainService<IStockArticle
         IReadOnlyDictionary<int, ProductDto>? existingProductList,
         CancellationToken cancellationToken = default)
     {
-        // Delegates to ValidateAndPrepareStockArticleAsync, passing along the reference data
+        // Delegates to PrepareStockArticle, passing along the reference data
         // dictionaries received here.
         logger.LogTrace("ValidateAndPrepareEntityAsync");
         
         // 2. Prepare StockArticle
-        var preparedStockArticleResult = await ValidateAndPrepareStockArticleAsync(
+        var preparedStockArticleResult = await PrepareStockArticle(
             stockArticleToPrepare,
             false,
             0,

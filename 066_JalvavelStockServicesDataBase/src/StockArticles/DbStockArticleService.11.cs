@@ -13,7 +13,6 @@ using NormeLin.HttpServices.Paintings.Dto;
 using NormeLin.HttpServices.Products.Dto;
 using NormeLin.HttpServices.Profiles.Dto;
 using NormeLin.HttpServices.Treatments.Dto;
-using ObvaTec.SqlData.Extensions;
 using ZalneBex.Default.Entities.Stock.StockArticle;
 using Jalvavel.Stock.Lib.Enums;
 using Jalvavel.Stock.Services.DataBase.StorageThresholds;
@@ -41,9 +40,9 @@ namespace Jalvavel.Stock.Services.DataBase.StockArticles
         /// Imports the list for the given company and passes skipUpdateStockArticles through to the
         /// base domain import.
         /// </summary>
-        public async Task<Result<IReadOnlyList<StockArticleLink>>> ImportStockArticleList(IEnumerable<StockArticleLink> stockArticleList, int companyId, bool skipUpdateStockArticles = false, CancellationToken cancellationToken = default)
+        public async Task<Result<IReadOnlyList<StockArticleLink>>> UpdateWithRules(IEnumerable<StockArticleLink> stockArticleList, int companyId, bool skipUpdateStockArticles = false, CancellationToken cancellationToken = default)
         {
-            logger.LogTrace("{type}.ImportStockArticleList");
+            logger.LogTrace("{type}.UpdateWithRules");
             // The two fixed flags go to the base import unchanged, so callers of this method
             // cannot choose them.
             return await ImportDomainList(stockArticleList, companyId, false, true, skipUpdateStockArticles, cancellationToken);
@@ -54,14 +53,14 @@ namespace Jalvavel.Stock.Services.DataBase.StockArticles
         /// data comes in through the dictionaries and list, so this method does no lookups of its
         /// own here.
         /// </summary>
-        public async Task<Result<PreparedEntity<StockArticleEntity>>> PrepareStockArticle(Stock.StockArticles.StockArticle stockArticleToPrepare
+        public async Task<Result<PreparedEntity<StockArticleEntity>>> PrepareStockArticleEntityForUpdate(Stock.StockArticles.StockArticle stockArticleToPrepare
             , int id, IReadOnlyList<StockArticleEntity> existingStockArticleList
             , IReadOnlyDictionary<int, StockArticleUsedType> exisitingStockArticleIsUsed
             , IReadOnlyDictionary<int, int?> profileIdForStockDictionary
             , IReadOnlyDictionary<int, ProfileDto> existingProfileList, IReadOnlyDictionary<int, MaterialDto> existingMaterialList, IReadOnlyDictionary<int, TreatmentDto> existingTreatmentList, IReadOnlyDictionary<int, PaintingDto> existingPaintingList, IReadOnlyDictionary<int, ProductDto> existingProductList
             , CancellationToken cancellationToken)
         {
-            logger.LogTrace("{type}.PrepareStockArticle");
+            logger.LogTrace("{type}.PrepareStockArticleEntityForUpdate");
             // Forwards to the overload with the extra flag fixed to true.
             return await PrepareStockArticle(stockArticleToPrepare, true, id, existingStockArticleList, exisitingStockArticleIsUsed, profileIdForStockDictionary, existingProfileList, existingMaterialList, existingTreatmentList, existingPaintingList, existingProductList, cancellationToken);
         }
@@ -77,9 +76,15 @@ namespace Jalvavel.Stock.Services.DataBase.StockArticles
             CreateMap<StockArticleEntity, Stock.StockArticles.StockArticle>();
 
             
-            // Returns the destination object as it was passed in, so this map copies no members
-            // from the entity.
-            CreateMap<StockArticleEntity, StockArticleLink>().ConvertUsing((link, stockArticle, ctx) => stockArticle);
+            // A link read from the database starts with Action None, and its Data is built through the
+            // entity-to-article map above.
+            CreateMap<StockArticleEntity, StockArticleLink>().ConvertUsing((stockArticle, link, ctx) => new StockArticleLink
+            {
+                Action = DomainAction.None,
+                Id = stockArticle.Id,
+                Data = ctx.Mapper.Map<Stock.StockArticles.StockArticle>(stockArticle),
+                CreationDate = stockArticle.CreationDate
+            });
             // Id and CreationDate are ignored, so mapping a link onto an existing entity keeps
             // that entity's identity and creation time. IncludeMembers maps the members of Data
             // straight onto the entity.

@@ -3,10 +3,10 @@ using GarteVia.Core.SqlData.Services;
 using NormeLin.HttpServices.Views;
 using NormeLin.HttpServices.Views.Endpoints.GetForStockArticle;
 using ZalneBex.Default.Entities.Stock.StockArticle;
-using Jalvavel.Stock.Lib.StockArticles;
 using Jalvavel.Stock.Services.DataBase.StorageThresholds;
 using Jalvavel.Stock.StorageThresholds;
 using System.Linq.Expressions;
+using Error = ObvaTec.Errors.Error;
 
 namespace Jalvavel.Stock.Services.DataBase.StockArticles;
 
@@ -19,7 +19,7 @@ public partial class DbStockArticleService : BaseDbIdDomainService<
         bool addProfileName, bool addProfileIsPlate, bool addMaterialName, bool addTreatmentName,
         bool addPaintingName, bool addProductName, bool addProductFunctionalFamilyId, bool addProductFunctionalFamilyName, bool addValuationUnitName, bool addHasThresholds, bool expandThresholds,
         int? stockArticleId, int? profileId, int? materialId, int? treatmentId, int? paintingId, int? productId, int? partId, int? companyId, List<int> staIdsToLoad, CancellationToken cancellationToken,
-        List<ErrorResponse> errors)
+        List<Error> errors)
     {
         // The view service is called only when at least one display field is requested; otherwise
         // the view result stays null.
@@ -82,11 +82,11 @@ public partial class DbStockArticleService : BaseDbIdDomainService<
 
     private async Task<IReadOnlyList<StockArticleEntity>> LoadEntities(Expression<Func<StockArticleEntity, bool>> filter, CancellationToken cancellationToken)
     {
-        return await Repository.GetAll(ignoreQueryFilters: false,
-                filter: filter,
-                orderByFunc: null,
-                includeProperties: null,
-                cancellationToken: cancellationToken);
+        return await Repository.GetAll(false,
+                filter,
+                null,
+                null,
+                cancellationToken);
     }
 
     private async Task<Result> ProcessLinks(IReadOnlyList<StockArticleLink> list, int? profileId, int? materialId, int? treatmentId, int? paintingId,
@@ -95,7 +95,7 @@ public partial class DbStockArticleService : BaseDbIdDomainService<
     {
         // Passes null as the second argument, so link processing runs with the given filter ids
         // and expansion options alone.
-        return await ProcessList(list, null, profileId, materialId, treatmentId, paintingId, productId, partId,
-            companyId, expandLinks, additionalProperties, cancellationToken);
+        return await ValidateAsync(list, null, profileId, materialId, treatmentId, paintingId, productId, partId,
+            cancellationToken, companyId, expandLinks, additionalProperties);
     }
 }

@@ -4,19 +4,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Extensions;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Mock;
-using GarteVia.Core.SqlData.Services.Database.Mock;
-using ZalneBex.Core.Entities;
-using ZalneBex.Core.SqlData.Services.Database;
-using ZalneBex.Default.Entities.Company.Profile.Material;
-using ZalneBex.Default.Entities.Company.Profile.Painting;
-using ZalneBex.Default.Entities.Company.ProfileDimension;
-using ZalneBex.Default.Entities.Company.ProfileTreatment;
-using ZalneBex.Default.Entities.Company.Supplier;
 using ZalneBex.Default.Entities.Stock.StockArticle;
-using ZalneBex.Default.SqlData.Context;
-using ZalneBex.Default.SqlData.Services.Database;
-using Jalvavel.Stock.Lib.Mock;
 using Jalvavel.Stock.Services.DataBase.StorageThresholds;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,9 +27,9 @@ namespace Jalvavel.Stock.Services.DataBase.StockArticles
 
 
 
-        public async Task<Result<IReadOnlyList<StockArticleLink>>> Add(IEnumerable<StockArticleLink> stockArticleList, int companyId, CancellationToken cancellationToken = default)
+        public async Task<Result<IReadOnlyList<StockArticleLink>>> AddWithRules(IEnumerable<StockArticleLink> stockArticleList, int companyId, CancellationToken cancellationToken = default)
         {
-            logger.LogTrace("Add()");
+            logger.LogTrace("AddWithRules()");
 
             // The three flags are passed in the positional order that AddInternal expects.
             return await AddInternal(stockArticleList, companyId, true, false, false, cancellationToken);

@@ -1,13 +1,10 @@
 using AutoMapper;
 using FluentValidation;
 using GarteVia.Core.Messaging;
-using NormeLin.Lib.SelectParameters;
 using ObvaTec.Errors;
 using ZalneBex.Default.Entities.Common;
 using ZalneBex.Default.Entities.Stock;
 using ZalneBex.Default.Entities.Stock.StockArticle;
-using Jalvavel.Stock.Lib.Common.Recipe;
-using Jalvavel.Stock.Lib.Culture;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,33 +4,17 @@ using FluentValidation;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Services.SqlData;
-using GarteVia.Core.SqlData.Models;
 using GarteVia.Core.SqlData.Services.Database;
-using NormeLin.Lib.Enums.Sorting;
-using NormeLin.Lib.Paging;
-using NormeLin.Lib.ResultPosition;
-using NormeLin.Lib.Update;
-using NormeLin.Lib.Update.ForCreations;
-using NormeLin.Lib.Update.Validation;
-using NormeLin.Lib.Update.Writer;
-using NormeLin.Lib.Users;
-using NormeLin.Lib.Write;
-using NormeLin.LibQuery.Paging;
-using NormeLin.LibQuery.Sorting;
-using ZalneBex.Default.DataBaseContexts;
 using ZalneBex.Default.Entities.Stock.StockArticle;
 using ZalneBex.Default.Enums;
 using Jalvavel.Stock.Lib.Enums;
-using Jalvavel.Stock.Services.DataBase.Stocks;
 using Jalvavel.Stock.Services.DataBase.StorageThresholds;
 using Jalvavel.Stock.StockArticles;
-using Jalvavel.Stock.StockStoreds;
 
 namespace Jalvavel.Stock.Services.DataBase.StockArticles;
 
-public partial class DbStockArticleService(IDbcService dbcService, IServiceProvider serviceProvider) :
-    BaseDbIdDomainService<IStockArticleRepository, StockArticleEntity, StockArticleLink>(dbcService, serviceProvider),
+public partial class DbStockArticleService :
+    BaseDbIdDomainService<IStockArticleRepository, StockArticleEntity, StockArticleLink>,
     IDbStockArticleService
 {
     /// <summary>
@@ -57,30 +41,6 @@ public partial class DbStockArticleService(IDbcService dbcService, IServiceProvi
             enumDictionary.Add(kvp.Key, Mapper.Map<StockArticleUsedType>(kvp.Value));
 
         return Result.Success(enumDictionary as IReadOnlyDictionary<int, StockArticleUsedType>);
-    }
-
-    /// <summary>
-    /// Creates multiple stock articles, linked to their profile ids in the profile service
-    /// </summary>
-    /// <param name="stockArticleList">A list of stock articles to create</param>
-    public async Task<Result<IReadOnlyList<StockArticleLink>>> Create(
-        IEnumerable<IStockArticleToCreate> stockArticleList, 
-        CancellationToken cancellationToken)
-    {
-        logger.LogTrace("Attempting to add the stock articles");
-
-        // The creation DTOs are materialized once so Update works on a fixed list instead of
-        // re-running the projection.
-        var dtoToCreate = CreateDtoList(stockArticleList).ToList();
-        
-        var response = await Update<StockArticleLink>(dtoToCreate, cancellationToken);
-
-        // On failure the error code and validation property name are carried over, but the message
-        // is replaced with one naming this method.
-        if (response.IsSuccess == false)
-            return Result.Error<IReadOnlyList<StockArticleLink>>($"{nameof(DbStockArticleService)}.{nameof(Create)} failed", response.ErrorCode, response.ValidationPropertyName);
-
-        return response;
     }
 
     public async Task<Result<IReadOnlyDictionary<int, StockArticleResults.ForStorageThreshold>>>

@@ -14,7 +14,6 @@ using NormeLin.HttpServices.Treatments;
 using NormeLin.HttpServices.Paintings;
 using NormeLin.HttpServices.Products;
 using Jalvavel.Stock.Lib.Enums;
-using static GarteVia.Core.Services.LoggerService;
 using System.Collections.Generic;
 using System.Linq;
 using GarteVia.Core.Exceptions;

@@ -2,7 +2,6 @@ using System.Linq.Expressions;
 using AutoMapper;
 using FluentValidation;
 using Microsoft.Extensions.Logging;
-using GarteVia.Core.DomainServices.StorageThresholds;
 using GarteVia.Core.Extensions;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Extensions.Data;
@@ -19,6 +18,7 @@ using Jalvavel.Stock.Services.DataBase.StockArticles;
 using Jalvavel.Stock.StockArticles;
 using Jalvavel.Stock.StorageThresholds;
 using AdditionalProperties = Jalvavel.Stock.StorageThresholds.StorageThresholdLink.AdditionalProperties;
+using StockArticleResults = Jalvavel.Stock.Services.DataBase.StockArticles.StockArticleResults;
 
 namespace Jalvavel.Stock.Services.DataBase.StorageThresholds;
 
@@ -86,12 +86,12 @@ public partial class DbStorageThresholdService : BaseDbIdDomainService<IStorageT
     }
 
     /// <inheritdoc />
-    public async Task<Result<IReadOnlyList<StorageThresholdLink>>> GetLinksFiltered(int? companyId = null,
+    public async Task<Result<IReadOnlyList<StorageThresholdLink>>> GetAll(int? companyId = null,
         int? stockArticleId = null, int? storageId = null, int? locationId = null,
         StorageThresholdLink.AdditionalProperties? additionalProperties = null,
         CancellationToken cancellationToken = default)
     {
-        _logger.LogTrace($"{nameof(DbStorageThresholdService)}: GetLinksFiltered called");
+        _logger.LogTrace($"{nameof(DbStorageThresholdService)}: GetAll called");
 
         // Each positive id narrows the query with AND. Null, zero or negative ids add no
         // condition, so with all of them unset every threshold is returned.
@@ -115,10 +115,10 @@ public partial class DbStorageThresholdService : BaseDbIdDomainService<IStorageT
     }
 
     /// <inheritdoc />
-    public async Task<IReadOnlyList<StorageThresholdEntity>> GetEntitiesByStockArticleIds(
+    public async Task<IReadOnlyList<StorageThresholdEntity>> GetByStockArticleIdsAsEntityList(
         IEnumerable<int>? stockArticleIds, int? companyId = null, CancellationToken cancellationToken = default)
     {
-        _logger.LogTrace($"{nameof(DbStorageThresholdService)}: GetEntitiesByStockArticleIds called");
+        _logger.LogTrace($"{nameof(DbStorageThresholdService)}: GetByStockArticleIdsAsEntityList called");
 
         IReadOnlyList<StorageThresholdEntity>? storageThresholdEntities = null;
         // Null or empty input never hits the repository and yields an empty list instead of null.
@@ -130,10 +130,22 @@ public partial class DbStorageThresholdService : BaseDbIdDomainService<IStorageT
     }
 
     /// <inheritdoc />
-    public async Task<Result<IReadOnlyDictionary<int, bool>>> HasThresholds(int? companyId,
+    public async Task<Result<IReadOnlyList<StorageThresholdLink>>> GetByStockArticleIds(
+        IEnumerable<int> stockArticleIds, int? companyId = null, CancellationToken cancellationToken = default)
+    {
+        _logger.LogTrace($"{nameof(DbStorageThresholdService)}: GetByStockArticleIds called");
+
+        // The same selection as GetByStockArticleIdsAsEntityList, mapped to links.
+        return await GetAll(
+            async () => await GetByStockArticleIdsAsEntityList(stockArticleIds, companyId, cancellationToken),
+            null, false, cancellationToken);
+    }
+
+    /// <inheritdoc />
+    public async Task<Result<IReadOnlyDictionary<int, bool>>> GetHasThresholdsForStockArticle(int? companyId,
         StockArticleFilter? stockArticleFilters, CancellationToken cancellationToken = default)
     {
-        _logger.LogTrace($"{nameof(DbStorageThresholdService)}: HasThresholds called");
+        _logger.LogTrace($"{nameof(DbStorageThresholdService)}: GetHasThresholdsForStockArticle called");
 
         var hasThresholdsList =
             await Repository.GetHasThresholdsForStockArticle(companyId, stockArticleFilters, cancellationToken);

@@ -4,7 +4,6 @@ using GarteVia.Core.Services.Http;
 using GarteVia.Core.SqlData.Dto;
 using NormeLin.HttpServices.Companies.Dto;
 using NormeLin.HttpServices.Companies.Endpoints.GetAll;
-using NormeLin.HttpServices.Companies.Endpoints.GetAllDescriptionData;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;

@@ -38,7 +38,7 @@ public abstract class AddEndpoint<TAddCommandDto, TDataDto, TResponseDto>(IBacke
 
     // A null result from the mediator is reported as an invalid-response error rather than
     // surfacing as a null dereference.
-    if (result is null) return await ReturnsEmptyResponse(Lib.Errors.Error.InvalidResponse());
+    if (result is null) return await ReturnsEmptyResponse(ObvaTec.Errors.Error.InvalidResponse());
 
     if (result.IsFailure) return await ReturnsFailure(result);
 
@@ -55,7 +55,7 @@ public abstract class AddEndpoint<TAddCommandDto, TDataDto, TResponseDto>(IBacke
 
   public sealed override string OperationId => X.C.EVVETIA;
 
-  public sealed override HttpMethodType Method => HttpMethodType.POST;
+  public sealed override HttpMethodType Method => HttpMethodType.Post;
 
   /// <summary>
   /// An empty route maps the endpoint to its group's base path.

@@ -1,6 +1,5 @@
 using MediatR;
 
-using GarteVia.Core.Application.Features.Commands;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Dto;
 

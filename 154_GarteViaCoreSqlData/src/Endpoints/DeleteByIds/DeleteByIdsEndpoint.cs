@@ -35,7 +35,7 @@ public abstract class DeleteByIdsEndpoint<TIdsDeleteCommandDto>(
             // than an empty success.
             if (result is null)
             {
-                return await ReturnsEmptyResponse(Lib.Errors.Error.InvalidResponse());
+                return await ReturnsEmptyResponse(ObvaTec.Errors.Error.InvalidResponse());
             }
 
             if (result.IsFailure)
@@ -55,5 +55,5 @@ public abstract class DeleteByIdsEndpoint<TIdsDeleteCommandDto>(
     /// <summary>
     /// Deletion goes over POST so the identifier list can travel in the request body.
     /// </summary>
-    public sealed override HttpMethodType Method => HttpMethodType.POST;
+    public sealed override HttpMethodType Method => HttpMethodType.Post;
 }

@@ -1,5 +1,8 @@
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
+using MediatR;
+using GarteVia.Core.Endpoints;
+using ObvaTec.Errors;
 
 namespace GarteVia.Core.SqlData.Endpoints.GetItemById;
 
@@ -81,6 +84,11 @@ public abstract class GetItemByIdEndpoint<TGetItemByIdQueryDto, TResponseDto>(
     ///     Sealed OperationId property for the GetById endpoint.
     /// </summary>
     public sealed override string OperationId => this.ActionName;
+
+    /// <summary>
+    ///     Route of an item by its id.
+    /// </summary>
+    protected const string RouteById = "{id:int}";
 
     /// <summary>
     ///     Sealed route for the GetById endpoint.

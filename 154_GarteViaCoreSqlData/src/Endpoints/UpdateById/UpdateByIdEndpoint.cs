@@ -7,12 +7,10 @@ using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Endpoints;
-using GarteVia.Core.Factories;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Dto;
 using ObvaTec.Enums;
 using ObvaTec.Errors;
-using ZalneBex.Core.SqlData.Dto.Validation;
 
 namespace GarteVia.Core.SqlData.Endpoints.UpdateById;
 
@@ -62,7 +60,7 @@ public abstract class UpdateByIdEndpoint<TIdUpdateCommandDto, TDataDto, TRespons
 
     public sealed override string OperationId => "Update";
 
-    public sealed override HttpMethodType Method => HttpMethodType.Modify;
+    public sealed override HttpMethodType Method => HttpMethodType.Put;
     /// <summary>
     /// Route is relative; the full path depends on how the group is mapped.
     /// </summary>

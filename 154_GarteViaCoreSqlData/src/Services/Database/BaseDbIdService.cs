@@ -9,11 +9,7 @@ using Microsoft.Extensions.Logging;
 using Microsoft.AspNetCore.Mvc;
 using NLog;
 using GarteVia.Core.Exceptions;
-using GarteVia.Core.Identity;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Requests;
-using GarteVia.Core.Responses;
-using GarteVia.Core.SqlData.Data;
 using GarteVia.Core.SqlData.Dto.Validation;
 using ZalneBex.Core;
 
@@ -57,4 +53,23 @@ public abstract class BaseDbIdService<TRepository, TEntity> : BaseDbService<TRep
         // A null result from the repository yields an empty stream rather than throwing.
         if (entities != null) foreach (var entity in entities) { yield return entity; }
     }
+
+    /// <summary>
+    /// An unknown id gives a not-found failure.
+    /// </summary>
+    public async Task<Result<TEntity>> GetById(int id, CancellationToken cancellationToken = default, bool tracked = false)
+    {
+        var entity = await Repository.GetById(id, cancellationToken, tracked);
+        return entity is null ? Result.NotFound<TEntity>(BaseDbServiceError.EntityNotFound(id)) : Result.Success(entity);
+    }
+
+    public async Task<Result<IReadOnlyList<TEntity>>> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken = default, bool tracked = false)
+    {
+        var entities = await Repository.GetByIds(ids, cancellationToken, tracked);
+        return entities is null ? Result.NotFound<IReadOnlyList<TEntity>>(BaseDbServiceError.EntitiesNotFound(ids.ToArray())) : Result.Success(entities);
+    }
+
+    public void RemoveSync(IIdEntity entity) => RemoveAsync(entity).GetAwaiter().GetResult();
+
+    public Task RemoveAsync(IIdEntity entity, CancellationToken cancellationToken = default) => Repository.Remove((TEntity)entity, cancellationToken);
 }

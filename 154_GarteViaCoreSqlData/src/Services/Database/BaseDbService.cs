@@ -2,11 +2,9 @@ using System.Linq.Expressions;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Diagnostics.HealthChecks;
 
-using GarteVia.Core.Logging;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.Services;
 using ZalneBex.Core;
-using ObvaTec.Logging;
 using ObvaTec.Errors;
 
 namespace GarteVia.Core.SqlData.Services.Database;
@@ -91,14 +89,12 @@ public abstract class BaseDbService<TRepository, TEntity>
         return Repository.Remove(entity, cancellationToken);
     }
 
-    public Task Update(InterfaceEnityState entityState, TEntity entity, CancellationToken cancellationToken = default)
+    public Task Update(TEntity entity, CancellationToken cancellationToken = default)
     {
-        // entityState is accepted but not passed on; the repository receives only the entity.
         return Repository.Update(entity, cancellationToken);
     }
 
     public Task Update(
-        InterfaceEnityState entityState,
         IEnumerable<TEntity> entity,
         CancellationToken cancellationToken = default)
     {

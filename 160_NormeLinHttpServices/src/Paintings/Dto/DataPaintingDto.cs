@@ -31,6 +31,10 @@ namespace NormeLin.HttpServices.Paintings.Dto
         IEnumerable<int> ToolingIds)
         : IPaintingShared
     {
+        // IPaintingShared sets these, so they are settable rather than init-only.
+        public string Name { get; set; } = Name;
+        public double? Thickness { get; set; } = Thickness;
+
         /// <summary>
         /// Parameterless constructor for binders and serializers. Defaults are thickness 0, all
         /// parts, machining allowed, no unitary bundle and all three symmetries on. ToolingIds

@@ -1,6 +1,5 @@
 namespace NormeLin.HttpServices.Products.Mappers;
 
-using GarteVia.Core.SqlData.Maps;
 using NormeLin.HttpServices.Products.Dto;
 using NormeLin.Lib.Enums;
 

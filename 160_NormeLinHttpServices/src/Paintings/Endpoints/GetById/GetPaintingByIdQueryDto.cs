@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Mvc;
-using GarteVia.Core.Http;
 using GarteVia.Core.SqlData.Endpoints.GetItemById;
 using NormeLin.HttpServices.Paintings.Dto;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Mvc;
-using GarteVia.Core.Http;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Endpoints.GetItemsByIds;
 using NormeLin.HttpServices.Paintings.Dto;

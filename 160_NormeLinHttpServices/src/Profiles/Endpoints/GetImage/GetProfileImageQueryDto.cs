@@ -13,5 +13,5 @@ public sealed record GetProfileImageQueryDto(int Id) : IQuery<byte[]>
   [Description("ID")]
   public required int Id { get; init; } = Id;
 
-  public GetProfileImageQueryDto() : this(default) { }
+  public GetProfileImageQueryDto() : this(default(int)) { }
 }

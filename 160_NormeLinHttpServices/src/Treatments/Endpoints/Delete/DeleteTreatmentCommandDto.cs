@@ -6,5 +6,5 @@ public record DeleteTreatmentCommandDto(int Id) : BaseIdDeleteCommandDto(Id) {
     /// Parameterless constructor for binding; Id starts at 0 until it is bound.
     /// </summary>
     public DeleteTreatmentCommandDto()
-        : this(default) { }
+        : this(default(int)) { }
 }

@@ -1,6 +1,6 @@
 namespace NormeLin.HttpServices.Views.Endpoints.GetForStockArticle;
 
-using Backend.Core.Messaging;
+using GarteVia.Core.Messaging;
 using Microsoft.AspNetCore.Mvc;
 using System.ComponentModel;
 

@@ -1,6 +1,6 @@
 namespace NormeLin.HttpServices.Views.Endpoints.GetForStorageThreshold;
 
-using Backend.Core.SqlData.Dto;
+using GarteVia.Core.SqlData.Dto;
 using System.Collections.Generic;
 
 /// <summary>

@@ -21,6 +21,8 @@ using Jalvavel.Stock;
 using Jalvavel.Stock.Services;
 using Jalvavel.Stock.Services.SqlData;
 using Jalvavel.Stock.StockArticles;
+using Jalvavel.Stock.Services.DataBase.StockArticles;
+using Jalvavel.Stock.Services.DataBase.StorageThresholds;
 using Jalvavel.Stock.StorageThresholds;
 
 namespace Jalvavel.Stock.Services.SqlData
@@ -107,8 +109,8 @@ namespace Jalvavel.Stock.Services
 
             // Each registration ties a service to its link, model and entity types; the type
             // arguments must stay in this order.
-            services.AddStockService<StockArticleService, StockArticleLink, StockArticle, StockArticleEntity>(); 
-            services.AddStockService<StorageThresholdService, StorageThresholdLink, StorageThreshold, StorageThresholdEntity>(); 
+            services.AddStockService<DbStockArticleService, StockArticleLink, StockArticle, StockArticleEntity>(); 
+            services.AddStockService<DbStorageThresholdService, StorageThresholdLink, StorageThreshold, StorageThresholdEntity>(); 
         }
 
         private static Logger AddDefaultLogging(this IServiceCollection serviceCollection, IConfiguration configuration, string logContext)

@@ -5,8 +5,6 @@ using Microsoft.Extensions.Logging;
 
 using MediatR;
 
-using ObvaTec.Attributes;
-
 using GarteVia.Core;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.Endpoints;
@@ -17,6 +15,11 @@ namespace Jalvavel.Stock.Application.StockArticles.Endpoints.GetIsUsed;
 
 public class GetStockArticleIsUsedEndpoint : EndpointBase
 {
+    /// <summary>
+    /// The group of the stock article routes, as the stock HTTP client calls them (articles/{id}/IsUsed).
+    /// </summary>
+    private const string _GROUP_NAME = "articles";
+
     public GetStockArticleIsUsedEndpoint(
         IBackend backend, 
         ILogger<GetStockArticleIsUsedEndpoint> logger,
@@ -62,7 +65,7 @@ public class GetStockArticleIsUsedEndpoint : EndpointBase
     public sealed override ObvaTec.Enums.HttpMethodType Method => ObvaTec.Enums.HttpMethodType.Get;
 
     /// <summary>
-    /// Appends to the base route, so the path changes if the base route changes.
+    /// Appends to the base route, so the path changes if the base route changes; the query's id is bound from the route.
     /// </summary>
-    public override string Route => $"{base.Route}/is-used";
+    public override string Route => $"{base.Route}/{{id:int}}/is-used";
 }

@@ -6,10 +6,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core;
 using GarteVia.Core.Endpoints;
-using GarteVia.Core.Extensions.Endpoints;
-using GarteVia.Core.Helpers;
 using GarteVia.Core.SqlData.Dto;
-using GarteVia.Core.SqlData.Extensions.Endpoints;
 using ObvaTec.Enums;
 using ObvaTec.Errors;
 using Jalvavel.Stock.HttpServices.StorageThresholds.Endpoints.DeleteByStockArticleIds;
@@ -19,8 +16,6 @@ using Microsoft.AspNetCore.Mvc;
 using GarteVia.Core.Extensions.Data;
 
 namespace Jalvavel.Stock.Application.StorageThresholds.Endpoints.DeleteByStockArticleIds;
-
-using Result = Backend.Core.Messaging.Result;
 
 /// <summary>
 /// Deletes every storage threshold attached to the given stock articles and returns the removed
@@ -47,6 +42,6 @@ public class DeleteByStockArticleIdsEndpoint(IBackend backend, ILogger<DeleteByS
   /// <summary>
   /// POST rather than DELETE because the stock article ids travel in the request body.
   /// </summary>
-  public sealed override HttpMethodType Method => HttpMethodType.POST;
+  public sealed override HttpMethodType Method => HttpMethodType.Post;
   public override string Route => base.Route + "delete_by_stock_article_ids/";
 }
