@@ -23,5 +23,15 @@ namespace Jalvavel.Fnc.Tests
             Assert.Equal(10d, FncConverter.GetFncFaceThickness(FncFace.DA, beam));
             Assert.Equal(0d, FncConverter.GetFncFaceThickness(FncFace.Unknow, beam));
         }
+
+        [Fact]
+        public void A_material_line_is_read_back_in_the_form_that_write_gives_it()
+        {
+            var material = new MatEntity();
+            material.Read("$MAT Ms355j2 WS7.85 CM3");
+
+            Assert.Equal("S355J2", material.M);
+            Assert.Equal(7.85, material.WS);
+        }
     }
 }

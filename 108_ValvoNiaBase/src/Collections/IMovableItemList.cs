@@ -6,7 +6,7 @@ namespace ValvoNia.Base.Collections
     /// <summary>
     /// A list whose items can be moved by index; a move is possible only while AllowMove is true.
     /// </summary>
-    internal interface IMovableItemList : IList
+    public interface IMovableItemList : IList
     {
         bool AllowMove { get; }
 

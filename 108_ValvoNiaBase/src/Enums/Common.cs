@@ -91,7 +91,10 @@ namespace ValvoNia.Base.Enums
     public enum DecimalSeparator
     {
         Dot = 0,
-        Comma = 1
+        Comma = 1,
+        // The names ElnoRa's measure inputs give the same separators (point; virgule, the comma).
+        Point = Dot,
+        VIRGULE = Comma
     }
 
     /// <summary>
@@ -1274,7 +1277,10 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Droite")]
         Right = 0,
         [TradKeyWord("Gauche")]
-        Left = 1
+        Left = 1,
+        // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
+        Standard = 2,
+        BarOrStrip_BackToFront = 3,
     }
 
     /// <summary>
@@ -1364,7 +1370,10 @@ namespace ValvoNia.Base.Enums
         Pourcentage = 18,    // 	Pourcentage
         Temps4 = 19, 		// 	Temps 4 (non modifiable)
         /// <summary>Named by Jalvavel.Fnc (FncHelper.ToUnit, another version); own value.</summary>
-        Meter = 20
+        Meter = 20,
+        // The names ElnoRa's measure inputs give the length (Distance), the measure that imperial entry (feet and inches) applies to.
+        _Length = Distance,
+        METRIQ = Distance
     };
 
     /// <summary>

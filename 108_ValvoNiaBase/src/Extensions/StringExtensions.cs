@@ -6,6 +6,14 @@ namespace ValvoNia.Base.Extensions
 {
 	public static class StringExtensions
 	{
+		/// <summary>
+		/// The word in the current language (Traduction.TradWord); ElnoRa and Jalvavel.Interfaces call it on their keys.
+		/// </summary>
+		public static string TradWord(this string key)
+		{
+			return Traduction.TradWord(key);
+		}
+
 		public static StringIf If(this string trueValue, bool predicate)
 		{
 			return new StringIf(trueValue, predicate);

@@ -46,7 +46,7 @@ namespace Jalvavel.Fnc.Entity
         #endregion
 
         /// <summary>
-        /// Splits on single spaces and reads the tokens by their two-letter prefix. Tokens shorter
+        /// Splits on single spaces and reads the tokens by their prefix (M, WS, CM). Tokens shorter
         /// than three characters are skipped, and fields not found keep their current values.
         /// </summary>
         public void Read(string buffer)
@@ -61,9 +61,9 @@ namespace Jalvavel.Fnc.Entity
                 dummy = d[i];
                 if (dummy.Length >= 3)
                 {
-                    if (dummy.Substring(0,2) == "M ")
+                    if (dummy.Substring(0,1) == "M")
                     {
-                        _mat = dummy.Substring(2).ToUpper();
+                        _mat = dummy.Substring(1).ToUpper();
                     }
                 }
 

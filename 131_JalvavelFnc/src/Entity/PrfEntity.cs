@@ -322,10 +322,10 @@ namespace Jalvavel.Fnc.Entity
         /// </summary>
         public void Write(StringBuilder sb)
         {
-            var t = "CI";
+            var t = "MM";
             if (Unite == 1)
             {
-                t = "MM";
+                t = "IN";
             }
             sb.Append(t);
             // An empty class writes a bare "CPR". Read needs at least four characters for this

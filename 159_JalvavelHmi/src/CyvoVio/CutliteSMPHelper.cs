@@ -1,5 +1,4 @@
 using RestSharp;
-using ValvoNia.Base.Logging;
 using Jalvavel.Hmi.CyvoVio.Model;
 using Jalvavel.Hmi.Gateway.Api.Model;
 using SMPRemoteCom;

@@ -11,7 +11,6 @@ using Jalvavel.Fnc.Enums;
 using Jalvavel.Fnc.PartBlock;
 using Jalvavel.Hmi.Gateway.Api;
 using Jalvavel.Hmi.Gateway.Api.Model;
-using Jalvavel.Hmi.Gateway.Api.Model.Outgoing;
 using Jalvavel.Hmi.Processes;
 using Jalvavel.Processes;
 using Jalvavel.Fnc.BarBlock;

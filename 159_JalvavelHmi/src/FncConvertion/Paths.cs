@@ -1,5 +1,4 @@
 using Jalvavel.Hmi.Models;
-using Jalvavel.Hmi.Saw;
 using Jalvavel.Fnc.PartBlock;
 using ValvoNia.Base.Tools;
 using System;

@@ -9,23 +9,26 @@ namespace Jalvavel.Hmi.Models
     /// <summary>
     /// Keys must match exactly under the default ordinal, case-sensitive string comparison.
     /// </summary>
+    // The languages were named by another version of Langue (eng, frs, ...); they stand here under this version's
+    // names. Abkhaz, Catalan, Swedish and Hungarian have no Langue here: chosen, they give English (ANGLAIS), as a
+    // culture missing from the map does.
     public static Dictionary<string, Langue> MachineCultureMap { get; } = new Dictionary<string, Langue> {
-      {"ab-GE", Langue.abk },
-      {"en-US", Langue.eng },
-      {"fr-FR", Langue.frs },
-      {"ca-ES", Langue.cat },
-      {"ja-JP", Langue.jpn },
-      {"sv-SE", Langue.swl },
-      {"zh-CN", Langue.cnl },
-      {"hu-HU", Langue.huh },
-      {"it-IT", Langue.itl },
-      {"pl-PL", Langue.plk },
-      {"de-DE", Langue.des },
-      {"pt-PT", Langue.ptp },
-      {"ru-RU", Langue.rus },
-      {"nl-NL", Langue.nll },
-      {"es-ES", Langue.spl },
-      {"tr-TR", Langue.trk },
+      {"ab-GE", Langue.ANGLAIS },
+      {"en-US", Langue.ANGLAIS },
+      {"fr-FR", Langue.FRANCAIS },
+      {"ca-ES", Langue.ANGLAIS },
+      {"ja-JP", Langue.JAPONAIS },
+      {"sv-SE", Langue.ANGLAIS },
+      {"zh-CN", Langue.CHINOIS },
+      {"hu-HU", Langue.ANGLAIS },
+      {"it-IT", Langue.ITALIEN },
+      {"pl-PL", Langue.POLONAIS },
+      {"de-DE", Langue.ALLEMAND },
+      {"pt-PT", Langue.PORTUGAIS },
+      {"ru-RU", Langue.RUSSE },
+      {"nl-NL", Langue.HOLLANDAIS },
+      {"es-ES", Langue.ESPAGNOL },
+      {"tr-TR", Langue.TURQUE },
     };
 
     /// <summary>
@@ -42,7 +45,7 @@ namespace Jalvavel.Hmi.Models
       }
       else
       {
-        return Langue.eng;
+        return Langue.ANGLAIS;
       }
     }
     
@@ -55,22 +58,18 @@ namespace Jalvavel.Hmi.Models
     {
       switch(langue)
       {
-      case Langue.abk: return "ab-GE";
-      case Langue.eng: return "en-US";
-      case Langue.frs: return "fr-FR";
-      case Langue.cat: return "ca-ES";
-      case Langue.jpn: return "ja-JP";
-      case Langue.swl: return "se-SE";
-      case Langue.cnl: return "zh-CN";
-      case Langue.huh: return "hu-HU";
-      case Langue.itl: return "it-IT";
-      case Langue.plk: return "pl-PL";
-      case Langue.des: return "de-DE";
-      case Langue.ptp: return "pt-PT";
-      case Langue.rus: return "ru-RU";
-      case Langue.nll: return "nl-NL";
-      case Langue.spl: return "es-ES";
-      case Langue.trk: return "tr-TR";
+      case Langue.ANGLAIS: return "en-US";
+      case Langue.FRANCAIS: return "fr-FR";
+      case Langue.JAPONAIS: return "ja-JP";
+      case Langue.CHINOIS: return "zh-CN";
+      case Langue.ITALIEN: return "it-IT";
+      case Langue.POLONAIS: return "pl-PL";
+      case Langue.ALLEMAND: return "de-DE";
+      case Langue.PORTUGAIS: return "pt-PT";
+      case Langue.RUSSE: return "ru-RU";
+      case Langue.HOLLANDAIS: return "nl-NL";
+      case Langue.ESPAGNOL: return "es-ES";
+      case Langue.TURQUE: return "tr-TR";
       default: return "en-US";
       }
     }

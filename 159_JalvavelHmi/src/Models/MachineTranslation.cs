@@ -11,7 +11,7 @@ namespace Jalvavel.Hmi.Models
 
     public string Key { get; private set; } = string.Empty;
     public string Value { get; private set; } = string.Empty;
-    public Langue Langue { get; private set; } = Langue.fr;
+    public Langue Langue { get; private set; } = Langue.FRANCAIS;
     public MachineTranslationType Type { get; private set; } = MachineTranslationType.Other;
     public MachineTranslationLineType LineType { get; private set; }
     public int Number { get; private set; } = -1;
@@ -55,9 +55,9 @@ namespace Jalvavel.Hmi.Models
 
         // This is a zero-based offset added to CauseX or RemedyX; an unparsable group gives 0, the
         // first line.
-        var lineNum = int.TryParse(match.Groups[6].Value, out intNumber) ? intNumber - 1 : 0;
+        var lineNum = int.TryParse(match.Groups[5].Value.TrimEnd('.'), out intNumber) ? intNumber - 1 : 0;
 
-        var prefixLine = match.Groups[5].Value;
+        var prefixLine = match.Groups[4].Value;
         // For any other line kind, LineType keeps its default.
         if (prefixLine == "Description")
           LineType = MachineTranslationLineType.Description;

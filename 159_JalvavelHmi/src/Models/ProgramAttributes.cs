@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using Newtonsoft.Json;
+using Jalvavel.Fnc.BarBlock;
 namespace Jalvavel.Hmi.Models
 {
     /// <summary>

@@ -3,7 +3,9 @@ using ValvoNia.Base;
 using Jalvavel.Processes;
 using System;
 using System.Diagnostics;
+using Debugger = System.Diagnostics.Debugger;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Text.RegularExpressions;
 
 namespace Jalvavel.Hmi.Processes

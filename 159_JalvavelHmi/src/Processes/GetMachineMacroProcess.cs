@@ -5,11 +5,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using Jalvavel.Processes;
 using Jalvavel.Hmi.Gateway.Api;
-using HmiHelper = Jalvavel.Hmi.Gateway.Api.Client;
 using Jalvavel.Hmi.Gateway.Model;
 using Newtonsoft.Json;
 using ValvoNia.Base;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Drawing;
 using Svg;
 

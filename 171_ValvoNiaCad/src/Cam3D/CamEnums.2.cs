@@ -35,7 +35,10 @@ namespace ValvoNia.Cad.Cam3D
         /// <summary>
         /// Plate block portion
         /// </summary>
-        Plate
+        Plate,
+        // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
+        Source,
+        Remainder,
     }
 
     /// <summary>
@@ -73,6 +76,8 @@ namespace ValvoNia.Cad.Cam3D
         /// <summary>
         /// Top type
         /// </summary>
-        Top
+        Top,
+        // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
+        Right,
     }
 }

@@ -142,7 +142,9 @@ namespace ValvoNia.Cad.Cam3D
         /// <summary>Types named by Jalvavel.Fnc (FncConverter.ToFnc, another version: the models it converts); own values.</summary>
         som = 21,
         d1 = 22,
-        dx = 23
+        dx = 23,
+        // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
+        Cutting = 24,
     }
 
     /// <summary>

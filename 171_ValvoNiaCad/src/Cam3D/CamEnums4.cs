@@ -234,5 +234,8 @@ namespace ValvoNia.Cad.Cam3D
         TopRight = 7,
         MiddleRight = 8,
         BottomRight = 9,
+        // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
+        Center = 10,
+        MiddleStart = 11,
     }
 }

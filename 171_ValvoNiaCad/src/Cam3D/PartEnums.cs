@@ -103,6 +103,8 @@ namespace ValvoNia.Cad.Cam3D
 
         /// <summary>Named only by CCam.10, a piece of another version; nothing in this version sets it.</summary>
         Mark = 2,
+        // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
+        Internal = 3,
     }
 
     /// <summary>

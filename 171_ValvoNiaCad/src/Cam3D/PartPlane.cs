@@ -35,5 +35,10 @@ namespace ValvoNia.Cad.Cam3D
 		Y = 12,
 		XZ_INF = 13,
 		XZ_SUP = 14,
+		// Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
+		Right = 15,
+		Top = 16,
+		Bottom = 17,
+		Left = 18,
 	}
 }

@@ -28,6 +28,8 @@ namespace ValvoNia.Cad.Cam3D
 		/// Bar type: this item is a bar profile item.
 		/// </para>
 		/// </summary>
-		Bar = 3
+		Bar = 3,
+		// Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
+		Cutting = 4,
 	}
 }

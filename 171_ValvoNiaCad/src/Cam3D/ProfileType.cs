@@ -23,5 +23,7 @@ namespace ValvoNia.Cad.Cam3D
 		/// </para>
 		/// </summary>
 		Plate = 2,
+		// Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
+		BentStrip = 3,
 	}
 }

@@ -115,6 +115,8 @@ namespace ValvoNia.Cad.Cam3D
 		/// Custom type.
 		/// </para>
 		/// </summary>
-		Custom = 17
+		Custom = 17,
+		// Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
+		Pipe = 18,
 	}
 }

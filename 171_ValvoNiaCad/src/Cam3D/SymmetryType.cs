@@ -12,5 +12,9 @@ namespace ValvoNia.Cad.Cam3D
 		SymmetryX = 1,
 		SymmetryY = 2,
 		SymmetryXY = 3,
+		// Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
+		All = 4,
+		Horizontal = 5,
+		Vertical = 6,
 	}
 }

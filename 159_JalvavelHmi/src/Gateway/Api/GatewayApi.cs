@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using RestSharp;
 using Newtonsoft.Json.Linq;
-using Polly;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using Jalvavel.Hmi.Gateway.Client;

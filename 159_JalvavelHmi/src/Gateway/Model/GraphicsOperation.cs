@@ -10,7 +10,6 @@ using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Fnc;
-using Jalvavel.Hmi.Gateway.Models;
 using Jalvavel.Hmi.Models;
 using System;
 using System.Collections.Generic;
@@ -311,7 +310,7 @@ namespace Jalvavel.Hmi.Gateway.Model
         /// Looks up the full tool details for this operation through HmiHelper. Tools must be set
         /// first, which GenerateCam3DTooling does before building any tooling.
         /// </summary>
-        public Jalvavel.Hmi.Gateway.Api.Model.ToolDetails GetToolDetail()
+        public ToolDetails GetToolDetail()
         {
             if(this.Tools != null)
             {

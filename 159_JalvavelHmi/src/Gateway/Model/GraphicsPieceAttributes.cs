@@ -7,7 +7,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using Jalvavel.Hmi.Gateway.Converters;
 
 namespace Jalvavel.Hmi.Gateway.Model {
     /// <summary>

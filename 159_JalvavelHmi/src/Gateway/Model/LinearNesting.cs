@@ -13,8 +13,6 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using Jalvavel.Hmi.Gateway.Api.Model;
-using Jalvavel.Hmi.Gateway.Tool;
-using Jalvavel.Hmi.MachineProcess;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -600,7 +598,7 @@ namespace Jalvavel.Hmi.Gateway.Model
                             // Repeated pieces of the same project, drawing, assembly and part
                             // share one NestingPart, and its Quantity counts them. Each occurrence
                             // still gets its own BarNestingItem.
-                            NestingPart nestingPart = resultingCam3D.Optimizing.Parts.FindByBame(piece.Identifier.Project, piece.Identifier.Drawing, piece.Identifier.Assembly, part.Name);
+                            NestingPart nestingPart = resultingCam3D.Optimizing.Parts.FindByBame(piece.Identifier.Project, piece.Identifier.Drawing, piece.Identifier.Assembly, part.Name, string.Empty, string.Empty);
                             if (nestingPart == null)
                             {
                                 nestingPart = new NestingPart();

@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
-using OpenAPIDateConverter = Jalvavel.Hmi.Gateway.Api.Client.OpenAPIDateConverter;
+using OpenAPIDateConverter = Jalvavel.Hmi.Gateway.Client.OpenAPIDateConverter;
 
 namespace Jalvavel.Hmi.Gateway.Model {
     /// <summary>

@@ -7,6 +7,7 @@ using System.Linq;
 using Newtonsoft.Json;
 using System.Collections;
 using System.Runtime.CompilerServices;
+using Core = ValvoNia;
 
 namespace Jalvavel.Hmi.Gateway.Model
 { 

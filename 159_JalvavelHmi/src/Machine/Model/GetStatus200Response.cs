@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Newtonsoft.Json.Schema;
 using Jalvavel.Hmi.Gateway.Model;
 
 namespace Jalvavel.Hmi.Machine.Model;
@@ -58,6 +57,8 @@ public class GetStatus200Response : AbstractOpenAPISchema, IEquatable<GetStatus2
         }
     }
 
+
+    private Object _actualInstance;
 
     /// <summary>
     /// Gets or Sets ActualInstance

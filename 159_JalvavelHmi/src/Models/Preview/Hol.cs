@@ -1,4 +1,3 @@
-using Helpers;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -47,21 +46,21 @@ namespace Jalvavel.Hmi.Models.Preview
 
                     switch (holOp.OperationType)
                     {
-                        case Processes.OperationTypes.HOL:
-                        case Processes.OperationTypes.TAP:
-                        case Processes.OperationTypes.DEBURR:
-                        case Processes.OperationTypes.DHOL:
-                        case Processes.OperationTypes.BORE:
-                        case Processes.OperationTypes.FLARE:
-                        case Processes.OperationTypes.FHOL:
-                        case Processes.OperationTypes.BHOL:
+                        case OperationTypes.HOL:
+                        case OperationTypes.TAP:
+                        case OperationTypes.DEBURR:
+                        case OperationTypes.DHOL:
+                        case OperationTypes.BORE:
+                        case OperationTypes.FLARE:
+                        case OperationTypes.FHOL:
+                        case OperationTypes.BHOL:
                             points.AddRange(GetCirclePath(x, y, inDia / 2.0));
                             break;
-                        case Processes.OperationTypes.POINT:
+                        case OperationTypes.POINT:
                             // A point is shown as a fixed circle of radius 1.
                             points.AddRange(GetCirclePath(x, y, 1.0));
                             break;
-                        case Processes.OperationTypes.SLOT:
+                        case OperationTypes.SLOT:
                             points.AddRange(GetHSlotPath(x, y, inSlotRad, inSlotLen, inSlotRot));
                             break;
                         // Any other operation type adds no segments for that instance.

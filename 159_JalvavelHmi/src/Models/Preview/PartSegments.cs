@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ValvoNia;
-using Jalvavel.Cad.Profiles;
 
 namespace Jalvavel.Hmi.Models.Preview
 {

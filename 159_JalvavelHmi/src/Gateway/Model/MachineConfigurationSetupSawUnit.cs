@@ -1,0 +1,15 @@
+// Written here: the model did not come with the commit; it holds the members its callers use.
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Jalvavel.Hmi.Gateway.Model
+{
+    /// <summary>
+    /// A saw unit of the machine's set-up.
+    /// </summary>
+    [DataContract(Name = "MachineConfigurationSetupSawUnit")]
+    public class MachineConfigurationSetupSawUnit
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Jalvavel.Hmi.Models
+{
+    // Written here: the type did not come with the commit. Members are the ones the callers use; values are chosen
+    // (numbered names keep their number, the "not set" member is zero, as the JSON default rules of the models read).
+    /// <summary>
+    /// Function code of a MISC operation.
+    /// </summary>
+    public enum FunctionCode
+    {
+        None = 0,
+        Stop,
+        AutomaticBrushing,
+    }
+}

@@ -1,0 +1,16 @@
+namespace Jalvavel.Hmi.Models
+{
+    // Written here: the type did not come with the commit. Members are the ones the callers use; values are chosen
+    // (numbered names keep their number, the "not set" member is zero, as the JSON default rules of the models read).
+    /// <summary>
+    /// Heads that run an operation.
+    /// </summary>
+    public enum HeadCycle
+    {
+        Undefined = 0,
+        SingleHead,
+        LeftHead,
+        RightHead,
+        BothHead,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Jalvavel.Hmi.Models
+{
+    // Written here: the type did not come with the commit. Members are the ones the callers use; values are chosen
+    // (numbered names keep their number, the "not set" member is zero, as the JSON default rules of the models read).
+    /// <summary>
+    /// Interpolation of a path segment.
+    /// </summary>
+    public enum InterpolationType
+    {
+        None = 0,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Jalvavel.Hmi.Models
+{
+    // Written here: the type did not come with the commit; no caller names a member.
+    /// <summary>
+    /// Nozzle shape.
+    /// </summary>
+    public enum NozzleShape
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+namespace Jalvavel.Hmi.Models
+{
+    // Written here: the type did not come with the commit; no caller names a member.
+    /// <summary>
+    /// Pre-holes order of a program.
+    /// </summary>
+    public enum PreHolesOrderModality
+    {
+
+    }
+}

@@ -1,0 +1,62 @@
+namespace Jalvavel.Hmi.Models
+{
+    // Written here: the type did not come with the commit. Members are the ones the callers use; values are chosen
+    // (numbered names keep their number, the "not set" member is zero, as the JSON default rules of the models read).
+    /// <summary>
+    /// Tool type of an operator-panel operation (TS), written to the panel's JSON as a number.
+    /// </summary>
+    public enum ToolType
+    {
+        NOTDEFINED = 0,
+        NOT_DEFINED = 0,
+        PUNCH_12 = 12,
+        PUNCH_13 = 13,
+        PUNCH_14 = 14,
+        PUNCH_15 = 15,
+        PUNCH_18 = 18,
+        PUNCH_19 = 19,
+        DRILL_31 = 31,
+        DRILL_32 = 32,
+        DRILL_33 = 33,
+        DEBURR_36 = 36,
+        POCKET_55 = 55,
+        POCKET_OBLONG_57 = 57,
+        POCKET_67 = 67,
+        POCKET_68 = 68,
+        POCKET_69 = 69,
+        SENSE_70 = 70,
+        TAP_71 = 71,
+        POCKET_75 = 75,
+        POCKET_76 = 76,
+        PENCIL_77 = 77,
+        PENCIL_78 = 78,
+        POCKET_79 = 79,
+        SENSE_80 = 80,
+        MARK_86 = 86,
+        MARK_87 = 87,
+        MARK_88 = 88,
+        PUNCH = 101,
+        PUNCH_MK = 102,
+        PUNCH_NOTCH = 103,
+        PUNCH_POINT = 104,
+        DRILL = 105,
+        DEBURR = 106,
+        DDEBURR = 107,
+        FLARE = 108,
+        DFLARE = 109,
+        BORE = 110,
+        POINT = 111,
+        MILL = 112,
+        POCKET = 113,
+        TAP = 114,
+        SHEAR = 115,
+        PLA = 116,
+        PLA_MK = 117,
+        OXY = 118,
+        OXY_BEV = 119,
+        OXY_TB = 120,
+        LASER = 121,
+        MARK_JET = 122,
+        MARK_LAS = 123,
+    }
+}
