@@ -1,10 +1,9 @@
+using Core = ValvoNia;
 using DevComponents.Editors;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.GlobalObjects;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.UI;
-using ValvoNia.UI.Dialogs.Waiting;
 using System;
 using System.Drawing;
 using System.Linq;

@@ -23,8 +23,8 @@ namespace ElnoRa
     /// <summary>
      /// Graphique avec boutons de navigation, animation de chargement et menu de copie
      /// </summary>
-    [ToolboxBitmap(typeof(Chart))]
-    public class ChartControl : Chart
+    [ToolboxBitmap(typeof(System.Windows.Forms.DataVisualization.Charting.Chart))]
+    public class ChartControl : System.Windows.Forms.DataVisualization.Charting.Chart
     {
         #region Champs privés
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using ValvoNia.Base.Extensions;
 
 namespace ElnoRa
 {
@@ -88,8 +89,8 @@ namespace ElnoRa
                             text = TradListProperty[PropertyName];
                         }
                     }
-                    // A null property value throws here, since TradMot is called on it.
-                    info.SetValue(control, text.TradMot(), null);
+                    // A null property value throws here, since TradWord is called on it.
+                    info.SetValue(control, text.TradWord(), null);
                 }
                 else
                 {

@@ -1,10 +1,9 @@
+using Traduction = ValvoNia.Base.Traduction;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ValvoNia.UI;
 using DevComponents.AdvTree;
 using ValvoNia.Base;
-using ValvoNia.UI.Messages;
-using ValvoNia.UI.Messages.Trads;
 using DevComponents.DotNetBar;
 
 namespace ElnoRa

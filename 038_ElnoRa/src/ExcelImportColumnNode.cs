@@ -1,3 +1,4 @@
+using Traduction = ValvoNia.Base.Traduction;
 using System;
 using System.Windows.Forms;
 using DevComponents.AdvTree;

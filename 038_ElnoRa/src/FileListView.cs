@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base;
-using ValvoNia.Extentions;
 using ValvoNia.UI;
 
 namespace ElnoRa

@@ -204,7 +204,7 @@ namespace ElnoRa
         /// <param name="msg"></param>
         /// <param name="keyData"></param>
         /// <returns></returns>
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
         {
             Keys key = keyData & Keys.KeyCode;
             // ProcessCmdKey runs before the spin handling, so in navigation mode the arrow never

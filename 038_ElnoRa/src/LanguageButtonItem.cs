@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using DevComponents.DotNetBar;
 using ElnoRa.Properties;
 using System;
@@ -25,8 +26,8 @@ namespace ElnoRa
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override Icon Icon { get => base.Icon; set { } }
 
-        private Langue m_eLangue = Langue.fr;
-        [Category("SelbeRel"), Description("Langue sélectionné."), Browsable(true), DefaultValue(Langue.fr)]
+        private Langue m_eLangue = Langue.FRANCAIS;
+        [Category("SelbeRel"), Description("Langue sélectionné."), Browsable(true), DefaultValue(Langue.FRANCAIS)]
         public Langue Langue
         { 
             get { return m_eLangue; }

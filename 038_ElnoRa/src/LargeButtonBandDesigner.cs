@@ -4,7 +4,6 @@ using System.Windows.Forms.Design;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using ValvoNia.UI;
-using Jalvavel.Resources;
 using ValvoNia.Base;
 
 namespace ElnoRa

@@ -1,3 +1,5 @@
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 using System;
 using System.ComponentModel;
 using DevComponents.DotNetBar;

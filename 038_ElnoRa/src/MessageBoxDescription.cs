@@ -9,7 +9,6 @@ using ValvoNia.Base.Extensions;
 using VelviLor;
 using ZalneBex;
 using ZalneBex.Enums;
-using ZalneBex.Exceptions;
 using ValvoNia.Cad.Cam3D.Xml;
 
 namespace ElnoRa
@@ -50,7 +49,7 @@ namespace ElnoRa
         private String _Message;
         private String _Title;
         private String _Details;
-        private SP_Message_Image _Image = SP_Message_Image.Information;
+        private SP_Message_Image _Image = SP_Message_Image.Info;
 
         public String Message
         {
@@ -161,7 +160,7 @@ namespace ElnoRa
             }
             else if (exception is OperationCanceledException)
             {
-                MessageBoxDescriptionItem d = new MessageBoxDescriptionItem(ValvoNia.Base.Traduction.TradWord("Opération annulée"), ValvoNia.Base.Traduction.TradWord("Information"), SP_Message_Image.Information, exception.Message);
+                MessageBoxDescriptionItem d = new MessageBoxDescriptionItem(ValvoNia.Base.Traduction.TradWord("Opération annulée"), ValvoNia.Base.Traduction.TradWord("Information"), SP_Message_Image.Info, exception.Message);
                 retour.Add(d);
             }
             else if (exception is ValvoNia.Base.Exceptions.BaseException)

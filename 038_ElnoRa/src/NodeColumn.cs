@@ -1,8 +1,6 @@
+using Core = ValvoNia;
 using System;
 using System.Windows.Forms;
-using ElnoRa.NormeLinGridView.Columns;
-using ElnoRa.NormeLinGridView.Editors;
-using ElnoRa.NormeLinGridView.Editors.EditingControls;
 using ElnoRa.NormeLinGridView.Filters.TextBoxFilter;
 using ValvoNia.Base;
 

@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ElnoRa.NormeLinGridView.Columns;
-using ElnoRa.NormeLinGridView.Editors;
-using ElnoRa.NormeLinGridView.Editors.EditingControls;
 using ElnoRa.NormeLinGridView.Filters.TextBoxFilter;
 using ValvoNia.Base;
 

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,10 +1,8 @@
 using DevComponents.Editors;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.GlobalObjects;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.UI;
-using ValvoNia.UI.Dialogs.Waiting;
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -5,7 +5,6 @@ using ElnoRa;
 using ElnoRa.Properties;
 using ValvoNia.Base;
 using ValvoNia.Base.Exceptions;
-using ZalneBex.Entities;
 
 namespace ElnoRa
 {

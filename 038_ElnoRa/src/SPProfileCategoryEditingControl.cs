@@ -1,11 +1,10 @@
+using Core = ValvoNia;
 using DevComponents.Editors;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.UI;
-using ZalneBex.Enums.Icons;
-using ZalneBex.Tile;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

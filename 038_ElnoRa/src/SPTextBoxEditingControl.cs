@@ -124,7 +124,7 @@ namespace ElnoRa
                 case Keys.Up:
                     // Up stays in the editor only when the separator text occurs and the caret is
                     // at or after its first occurrence.
-                    if (Text.IndexOf(ElnoRa.Messages.Checker.eab(181)) < 0 || this.SelectionStart + this.SelectionLength < Text.IndexOf(ElnoRa.Messages.Checker.eab(181)))
+                    if (Text.IndexOf(cp.eab(181)) < 0 || this.SelectionStart + this.SelectionLength < Text.IndexOf(cp.eab(181)))
                         break;
                     return true;
 
@@ -132,7 +132,7 @@ namespace ElnoRa
                 case Keys.Down:
                     int n = SelectionStart + SelectionLength;
                     // Down stays in the editor only when the separator occurs after the caret.
-                    if (Text.IndexOf(ElnoRa.Messages.Checker.eab(181), n) == -1)
+                    if (Text.IndexOf(cp.eab(181), n) == -1)
                         break;
                     return true;
 

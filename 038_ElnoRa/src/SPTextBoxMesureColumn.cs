@@ -3,7 +3,6 @@ using ElnoRa.NormeLinGridView.Filters.TextBoxMesure;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.UI.Enums;
-using ZalneBex.Enums.Icons;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

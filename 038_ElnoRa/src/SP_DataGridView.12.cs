@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -483,7 +484,7 @@ namespace ElnoRa
         {
             base.OnGotFocus(e);
         }
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
         {
             // Return is forwarded to the grid key handler, and base processing still runs
             // afterwards, so the key is not swallowed.

@@ -7,7 +7,6 @@ using ElnoRa.Messages;
 using ElnoRa.NormeLinGridView;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Messages;
 using ValvoNia.UI;
 using Jalvavel.Processes.Api.Model;
 
@@ -208,7 +207,7 @@ namespace ElnoRa
                             try
                             {
                                 if (e.ColumnIndex > 0)
-                                    MessageBox.Show(apx.Columns[e.ColumnIndex].DataPropertyName, Message.Copy, SP_Message_Image.Information);
+                                    MessageBox.Show(apx.Columns[e.ColumnIndex].DataPropertyName, Message.Copy, SP_Message_Image.Info);
                             }
                             catch { }
                         }

@@ -1,3 +1,4 @@
+using Variables = ValvoNia.UI.Variables;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using ElnoRa.Messages;
@@ -57,7 +58,7 @@ namespace ElnoRa
 					if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex].GetType() == typeof(SPTextBoxMesureColumn))
 					{
 						SPTextBoxMesureCell sPTextBoxMesureCell = Rows[e.RowIndex].Cells[e.ColumnIndex] as SPTextBoxMesureCell;
-						if (sPTextBoxMesureCell != null && sPTextBoxMesureCell.UnitCell == ValvoNia.Base.Enums.Unite.Pouce)
+						if (sPTextBoxMesureCell != null && sPTextBoxMesureCell.UnitCell == ValvoNia.Base.Enums.Unite.Imperial)
 						{
 							SPTextBoxMesureCell sPTextBoxMesureCell2 = sPTextBoxMesureCell;
 							object value = sPTextBoxMesureCell.Value;

@@ -1,8 +1,6 @@
+using Log = ValvoNia.UI.Log;
 using ElnoRa.NormeLinGridView;
-using ElnoRa.NormeLinGridView.Export;
 using ElnoRa.NormeLinGridView.Filters;
-using ElnoRa.NormeLinGridView.Rechercher;
-using ElnoRa.Utils;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Data;

@@ -245,7 +245,7 @@ namespace ElnoRa
 
                         // Removing "/" joins the path names directly in the message that is shown.
                         message = message.Replace("/", "");
-                        MessageBox.Show(message, "Source", SP_Message_Image.Information, message, null);
+                        MessageBox.Show(message, "Source", SP_Message_Image.Info, message, null);
                     }
                     catch
                     {

@@ -1,23 +1,17 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.Rendering;
 using System.Data;
 using ElnoRa.NormeLinGridView.Filters;
 using System.Reflection;
-using ValvoNia.Tools;
 using ValvoNia;
-using ValvoNia.Base.Sort;
 using System.ComponentModel;
-using ValvoNia.Tools.Collections;
 using ElnoRa.NormeLinGridView;
 using ValvoNia;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.UI;
-using Jalvavel.Domain.BaseObject;
 using ElnoRa.Printing;
 
 namespace ElnoRa
@@ -32,7 +26,7 @@ namespace ElnoRa
 
         #region Event OnNewRowReadOnlyCellState
 
-        protected virtual void OnNewRowReadOnlyCellState(ElnoRa.NormeLinGridView.NewRowReadOnlyCellStateEventArgs e)
+        protected virtual void OnNewRowReadOnlyCellState(NewRowReadOnlyCellStateEventArgs e)
         {
             if (app != null)
             {

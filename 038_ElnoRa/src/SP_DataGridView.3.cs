@@ -5,30 +5,15 @@ using System.Timers;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Layout;
-using DevComponents.DotNetBar.SuperGrid;
 using Microsoft.Win32;
-using ElnoRa.NormeLinGridView.Columns;
-using ElnoRa.NormeLinGridView.Comparers;
 using ElnoRa.NormeLinGridView.Filters;
-using ElnoRa._3Dtab.Tools;
-using ElnoRa.ControlsAvailable;
-using ElnoRa.CustomControls;
-using ElnoRa.CustomDataGridView.NormeLinGridView;
-using ElnoRa.Helper;
 using ElnoRa.Messages;
-using ElnoRa.Positions.HeaderRowText;
-using ElnoRa.Styles;
-using ElnoRa.Ultra.ConditionalFormatting.SP3DDataEntryGrid;
-using ElnoRa.Ultra.ConditionalFormatting.SPUltraDataEntry;
-using ElnoRa.AdvanceGridFilter;
 using ValvoNia.UI;
 using ValvoNia;
 using ZalneBex;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api;
-using Jalvavel.Processes.Api.Helper;
 
 
 

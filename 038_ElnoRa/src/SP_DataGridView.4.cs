@@ -1,10 +1,4 @@
 using DevComponents.DotNetBar.Controls;
-using Jalvavel.Processes.ClassAssistance.Class;
-using Jalvavel.Processes.Field;
-using Jalvavel.Processes.Interfaces;
-using Jalvavel.Processes.Model.Masters;
-using Sp.Resources;
-using Sp.Utilities;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -12,6 +6,7 @@ using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Threading;
+using ValvoNia.UI;
 using static DevComponents.DotNetBar.TabItem;
 using DataTable = System.Data.DataTable;
 using Size = System.Windows.Size;

@@ -1,18 +1,7 @@
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Style;
 using ElnoRa.NormeLinGridView;
 using ElnoRa.NormeLinGridView.Filters;
-using ElnoRa.NormeLinGridView.Filters.CaseInsensitiveFilters;
-using ElnoRa.NormeLinGridView.Filters.CaseSensitiveFilters;
-using ElnoRa.NormeLinGridView.Filters.CheckBoxFilters;
-using ElnoRa.NormeLinGridView.Filters.ComboBoxFilters;
-using ElnoRa.NormeLinGridView.Filters.DefaultFilters;
-using ElnoRa.NormeLinGridView.Filters.NumericFilter;
-using ValvoNia.Common;
 using ValvoNia.UI;
-using Jalvavel.Resources;
-using Jalvavel.Resources.Localization;
 using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
@@ -65,13 +54,6 @@ namespace ElnoRa
     [Description("Se produit lorsque la cellule est validée ")]
     public event DataGridViewCellEventHandler CellValidated;
     #endregion
-
-
-    /// <summary>
-    /// Being a public const, this value is copied into any assembly that reads it at build time, so
-    /// changing it takes effect there only after that assembly is rebuilt.
-    /// </summary>
-    public const int DefaultRowTemplateHeight = 22;
 
   }
 }

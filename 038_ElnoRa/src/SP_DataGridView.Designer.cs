@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ZalneBex.Enums;
 using ValvoNia.Cad;
-using DevComponents.DotNetBar.SuperGrid;
 using ZalneBex;
-using Jalvavel.Processes.Api.BLL;
 using ValvoNia.Base;
 using Jalvavel.Processes.Api.Model;
 using ValvoNia.UI;
@@ -47,8 +45,6 @@ namespace ElnoRa
         public event EventHandler ShowToolBarChanged;
 
         public bool ShowToolBar { get; set; }
-
-        public const int DefaultRowTemplateHeight = 22;
 
         #region INotifyPropertyChanged Membres
         public event PropertyChangedEventHandler PropertyChanged;

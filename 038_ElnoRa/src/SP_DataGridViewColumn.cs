@@ -1,12 +1,9 @@
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors.DateTimeAdv;
-using ElnoRa.NormeLinGridView.Columns;
 using ElnoRa.NormeLinGridView.Filters.TextBoxFilter;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ZalneBex.Enums;
-using ZalneBex.Enums.Project.ProPack;
 using System;
 using System.Collections.Generic;
 using System.Linq;

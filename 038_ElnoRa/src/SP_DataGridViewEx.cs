@@ -1,3 +1,5 @@
+using Variables = ValvoNia.UI.Variables;
+using Traduction = ValvoNia.Base.Traduction;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using ValvoNia.Base;

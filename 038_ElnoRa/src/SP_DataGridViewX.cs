@@ -1,3 +1,5 @@
+using Variables = ValvoNia.UI.Variables;
+using Traduction = ValvoNia.Base.Traduction;
 using DevComponents.DotNetBar.Controls;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;

@@ -1,5 +1,4 @@
-using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Style;
+using Traduction = ValvoNia.Base.Traduction;
 using ElnoRa.Properties;
 using ValvoNia.Base;
 using ValvoNia.UI;
@@ -15,7 +14,7 @@ namespace ElnoRa
 		/// The codes are compared as strings, so " 1" or "01" do not match and take the fallback
 		/// tooltip.
 		/// </summary>
-		private static void ApplyPartTypeImage(SP_ImageCell.ag info)
+		private static void ApplyPartTypeImage(SP_ImageCell.CellValueInfo info)
 		{
 			if (info.StringValue == 1.ToString())
 			{
@@ -56,7 +55,7 @@ namespace ElnoRa
 		/// The value must parse as an integer, because Convert.ToInt32 throws on text that is not a
 		/// number.
 		/// </summary>
-		private static void ApplyPackageStatusImage(SP_ImageCell.ag info)
+		private static void ApplyPackageStatusImage(SP_ImageCell.CellValueInfo info)
 		{
 			string text = Traduction.TradWord(cp.eab(206)) + " ";
 			info.Ico = null;
@@ -97,7 +96,7 @@ namespace ElnoRa
 		/// <summary>
 		/// Only the value 1 shows the icon; any other integer leaves an empty tooltip and no icon.
 		/// </summary>
-		private static void ApplySelectionImage(SP_ImageCell.ag info)
+		private static void ApplySelectionImage(SP_ImageCell.CellValueInfo info)
 		{
 			string text = Traduction.TradWord(cp.eab(142)) + " ";
 			info.Ico = null;
@@ -116,7 +115,7 @@ namespace ElnoRa
 		/// Turns a bit-flag check result into an icon and a multi-line tooltip; NotCompliant is
 		/// tested as an exact value before any flags.
 		/// </summary>
-		private static void ApplyPackageCheckImage(SP_ImageCell.ag info)
+		private static void ApplyPackageCheckImage(SP_ImageCell.CellValueInfo info)
 		{
 			string text = Traduction.TradWord(cp.eab(1907)) + " ";
 			info.Ico = null;
@@ -178,7 +177,7 @@ namespace ElnoRa
 		/// This follows the same string matching as ApplyPartTypeImage, but code 1 shows a
 		/// different tooltip.
 		/// </summary>
-		private static void ApplyComponentTypeImage(SP_ImageCell.ag info)
+		private static void ApplyComponentTypeImage(SP_ImageCell.CellValueInfo info)
 		{
 			if (info.StringValue == 1.ToString())
 			{
@@ -205,7 +204,7 @@ namespace ElnoRa
 		/// These checks use no early return, so a later match would overwrite an earlier one; a
 		/// value that matches none leaves the cell as it was.
 		/// </summary>
-		private static void ApplyNestingControlImage(SP_ImageCell.ag info)
+		private static void ApplyNestingControlImage(SP_ImageCell.CellValueInfo info)
 		{
 			if (info.StringValue == cp.eab(2812))
 			{
@@ -224,7 +223,7 @@ namespace ElnoRa
 			}
 		}
 
-		private static void ApplyValidImage(SP_ImageCell.ag info)
+		private static void ApplyValidImage(SP_ImageCell.CellValueInfo info)
 		{
 			if (info.StringValue == cp.eab(2776))
 			{
@@ -236,7 +235,7 @@ namespace ElnoRa
 		/// <summary>
 		/// The first two codes share a tooltip and differ only in their icon.
 		/// </summary>
-		private static void ApplyFabricationImage(SP_ImageCell.ag info)
+		private static void ApplyFabricationImage(SP_ImageCell.CellValueInfo info)
 		{
 			if (info.StringValue == cp.eab(2770))
 			{
@@ -255,7 +254,7 @@ namespace ElnoRa
 			}
 		}
 
-		private static void ApplyMasterPartImage(SP_ImageCell.ag info)
+		private static void ApplyMasterPartImage(SP_ImageCell.CellValueInfo info)
 		{
 			if (info.StringValue == cp.eab(2707))
 			{
@@ -270,7 +269,7 @@ namespace ElnoRa
 			}
 		}
 
-		private static void ApplyProductionImage(SP_ImageCell.ag info)
+		private static void ApplyProductionImage(SP_ImageCell.CellValueInfo info)
 		{
 			if (info.StringValue == cp.eab(2388))
 			{
@@ -288,7 +287,7 @@ namespace ElnoRa
 		/// <summary>
 		/// The icon is cleared first, so an unknown value shows no icon and keeps its old tooltip.
 		/// </summary>
-		private static void ApplyFlowValidityImage(SP_ImageCell.ag info)
+		private static void ApplyFlowValidityImage(SP_ImageCell.CellValueInfo info)
 		{
 			string text = Traduction.TradWord(cp.eab(2306)) + cp.eab(2321);
 			info.Ico = null;
@@ -321,7 +320,7 @@ namespace ElnoRa
 		/// The first code is written out as plain text while the second is looked up, so changing
 		/// that literal breaks the match.
 		/// </summary>
-		private static void ApplyImportImage(SP_ImageCell.ag info)
+		private static void ApplyImportImage(SP_ImageCell.CellValueInfo info)
 		{
 			string text = Traduction.TradWord(cp.eab(2442)) + cp.eab(2433);
 			info.Ico = null;

@@ -12,7 +12,7 @@ namespace ElnoRa
         /// Values that are not Standard, Catalogue or SubContracting leave Ico and ToolTipText
         /// untouched.
         /// </summary>
-        private static void ApplyProjectTypeIcon(ag from) {
+        private static void ApplyProjectTypeIcon(CellValueInfo from) {
             if (from.StringValue.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Standard) {
                 from.Ico = Properties.Resources.affaire_standard;
                 // Tooltip texts are looked up through Traduction.TradWord at call time, so they
@@ -36,7 +36,7 @@ namespace ElnoRa
         /// The negated equality returns early for every value but the anomaly code, so nothing
         /// changes on a mismatch.
         /// </summary>
-        private static void ApplyPartAnomalyIcon(ag from) {
+        private static void ApplyPartAnomalyIcon(CellValueInfo from) {
             if (!(from.StringValue == cp.eab(2267)))
                 return;
             from.Ico = Properties.Resources.Part_Anomaly;
@@ -47,7 +47,7 @@ namespace ElnoRa
         /// Only the icon is set, so the tooltip keeps whatever an earlier handler or the cell left
         /// there.
         /// </summary>
-        private static void ApplyWarningIcon(ag from) {
+        private static void ApplyWarningIcon(CellValueInfo from) {
             if (from.StringValue != cp.eab(2215))
                 return;
             from.Ico = Properties.Resources.warning;
@@ -57,7 +57,7 @@ namespace ElnoRa
         /// Unlike most handlers here, an unmatched value clears the tooltip; Ico is left as it was,
         /// so a previous icon may stay.
         /// </summary>
-        private static void ApplyCutTypeIcon(ag from) {
+        private static void ApplyCutTypeIcon(CellValueInfo from) {
             if (from.StringValue == cp.eab(2233)) {
                 from.Ico = Properties.Resources.CutToLength_16x16;
                 from.ToolTipText = Traduction.TradWord(cp.eab(2235));
@@ -78,7 +78,7 @@ namespace ElnoRa
         /// <summary>
         /// Like the warning handler, this sets an icon with no tooltip.
         /// </summary>
-        private static void ApplyGrayNormalIcon(ag from) {
+        private static void ApplyGrayNormalIcon(CellValueInfo from) {
             if (!(from.StringValue == cp.eab(3930)))
                 return;
             from.Ico = Properties.Resources.GrayNormal;
@@ -88,7 +88,7 @@ namespace ElnoRa
         /// Code 3880 shows the lock icon; 4095 and 4011 show their own icons; any other value
         /// clears the tooltip but keeps the current Ico.
         /// </summary>
-        private static void ApplyNestingStateIcon(ag from) {
+        private static void ApplyNestingStateIcon(CellValueInfo from) {
             if (from.StringValue != cp.eab(3880)) {
                 if (from.StringValue == cp.eab(4095)) {
                     from.Ico = Properties.Resources.Information16x16;
@@ -114,7 +114,7 @@ namespace ElnoRa
         /// Reordering or merging them into one chain would change which assignment wins only if a
         /// code appears in both.
         /// </summary>
-        private static void ApplyStockTypeIcon(ag from) {
+        private static void ApplyStockTypeIcon(CellValueInfo from) {
             StockTypeCollection stockTypeCollection = from.GetStockTypeCollection();
             StockType byItem;
             // The prefix is computed once per call, even when no code matches, and is prepended to
@@ -324,42 +324,42 @@ namespace ElnoRa
         /// when it does not match, so several handlers can be run on the same cell in any order;
         /// the last matching one decides the icon and tooltip.
         /// </summary>
-        private static void ApplyGuidManagedIcon(ag from) {
+        private static void ApplyGuidManagedIcon(CellValueInfo from) {
             if (from.StringValue != cp.eab(14524))
                 return;
             from.Ico = Properties.Resources.Managed_with_GUID;
             from.ToolTipText = Traduction.TradWord(cp.eab(16132));
         }
 
-        private static void ApplyProjectLockedIcon(ag from) {
+        private static void ApplyProjectLockedIcon(CellValueInfo from) {
             if (from.StringValue != cp.eab(16155))
                 return;
             from.Ico = Properties.Resources.Project_Locked;
             from.ToolTipText = Traduction.TradWord(cp.eab(16157));
         }
 
-        private static void ApplyProductIcon(ag from) {
+        private static void ApplyProductIcon(CellValueInfo from) {
             if (from.StringValue != cp.eab(16150))
                 return;
             from.Ico = Properties.Resources.Product_16x16;
             from.ToolTipText = Traduction.TradWord(cp.eab(16360));
         }
 
-        private static void ApplySendToFabricationIcon(ag from) {
+        private static void ApplySendToFabricationIcon(CellValueInfo from) {
             if (from.StringValue != cp.eab(16370))
                 return;
             from.Ico = Properties.Resources.SEND_TO_FABRICATION;
             from.ToolTipText = Traduction.TradWord(cp.eab(15953));
         }
 
-        private static void ApplyUserTranslateIcon(ag from) {
+        private static void ApplyUserTranslateIcon(CellValueInfo from) {
             if (from.StringValue != cp.eab(15914))
                 return;
             from.Ico = Properties.Resources.User_Translate;
             from.ToolTipText = Traduction.TradWord(cp.eab(15923));
         }
 
-        private static void ApplyPhaseIcon(ag from) {
+        private static void ApplyPhaseIcon(CellValueInfo from) {
             if (from.StringValue != cp.eab(15874))
                 return;
             from.Ico = Properties.Resources.LISTS_TABS_Phase;

@@ -15,7 +15,7 @@ namespace ElnoRa {
         /// <summary>
         /// Définit l'icône du masterHtml
         /// </summary>
-        private static void SetMasterHtmlIcon(SetRefreshCacheCellIconTextColumnEventArgs a) {
+        private static void SetMasterHtmlIcon(CellValueInfo a) {
             // Codes are matched by exact, case-sensitive string comparison; any other value,
             // including null, falls to the else branch, which sets only the tooltip and leaves Ico
             // as it was.
@@ -32,7 +32,7 @@ namespace ElnoRa {
         /// <summary>
         /// Définit l'icône du masterPart
         /// </summary>
-        private static void SetMasterPartIcon(SetRefreshCacheCellIconTextColumnEventArgs a) {
+        private static void SetMasterPartIcon(CellValueInfo a) {
             // Values other than these two codes leave both Ico and ToolTipText unchanged, so the
             // cell keeps whatever the caller set before.
             if (a.StringValue == "OriginalMaster") {
@@ -50,7 +50,7 @@ namespace ElnoRa {
         /// <summary>
         /// Définit l'icône du logoEtat
         /// </summary>
-        private static void SetLogoEtatIcon(SetRefreshCacheCellIconTextColumnEventArgs a) {
+        private static void SetLogoEtatIcon(CellValueInfo a) {
             if (a.StringValue == "DESACTIVE") {
                 a.Ico = Resources.GrayNormal;
                 a.ToolTipText = Traduction.TradWord("Désactivé");
@@ -64,7 +64,7 @@ namespace ElnoRa {
         /// <summary>
         /// Définit l'icône d'un STOCK type
         /// </summary>
-        private static void SetTypeIcon(SetRefreshCacheCellIconTextColumnEventArgs a) {
+        private static void SetTypeIcon(CellValueInfo a) {
             // Each code maps to exactly one icon and text; an unmatched or null value changes
             // nothing on the argument.
             if (a.StringValue == "OnlyVit") {
@@ -89,7 +89,7 @@ namespace ElnoRa {
         /// <summary>
         /// Définit l'icône d'un niveau de STOCK
         /// </summary>
-        private static void SetStockLevelIcon(SetRefreshCacheCellIconTextColumnEventArgs a) {
+        private static void SetStockLevelIcon(CellValueInfo a) {
             if (a.StringValue == "CerCom") {
                 a.Ico = Resources.nesting_small_black;
                 a.ToolTipText = Traduction.TradWord("Certifié");
@@ -107,7 +107,7 @@ namespace ElnoRa {
         /// <summary>
         /// Définit l'icône du rafraichissement du STOCK
         /// </summary>
-        private static void SetRefreshStockIconText(SetRefreshCacheCellIconTextColumnEventArgs a) {
+        private static void SetRefreshStockIconText(CellValueInfo a) {
             // Each state is fetched through the column cache keyed by the numeric state, so the
             // resource is loaded once per column and key; the tooltip is the column header rather
             // than a per-state text.
@@ -133,7 +133,7 @@ namespace ElnoRa {
         /// <summary>
         /// Définit l'icône d'archivage
         /// </summary>
-        private static void SetArchiveIcon(SetRefreshCacheCellIconTextColumnEventArgs a) {
+        private static void SetArchiveIcon(CellValueInfo a) {
             // This setter fills Image rather than Ico, unlike the other setters, so the consumer
             // must read the Image property for archive columns.
             if (a.StringValue == "0") {
@@ -149,7 +149,7 @@ namespace ElnoRa {
         /// <summary>
         /// Définit l'icône du nesting
         /// </summary>
-        private static void SetNestingIconText(SetRefreshCacheCellIconTextColumnEventArgs a) {
+        private static void SetNestingIconText(CellValueInfo a) {
             if (a.StringValue == "nesting") {
                 a.Ico = Resources.Nester_16x16;
                 a.ToolTipText = Traduction.TradWord("Mise en plaque");
@@ -167,7 +167,7 @@ namespace ElnoRa {
         /// <summary>
         /// Définit l'icône de mis en tole
         /// </summary>
-        private static void SetMisEnToleIcon(SetRefreshCacheCellIconTextColumnEventArgs a) {
+        private static void SetMisEnToleIcon(CellValueInfo a) {
             if (a.StringValue == "MIS_EN_TOLE") {
                 a.Ico = Resources.mise_en_tole_control;
                 a.ToolTipText = Traduction.TradWord("Mise en tôle");
@@ -214,7 +214,7 @@ namespace ElnoRa {
         /// <summary>
         /// Définit l'icône et le texte de l'état du STOCK
         /// </summary>
-        private static void SetPrioritySetStockIcon(SetRefreshCacheCellIconTextColumnEventArgs a) {
+        private static void SetPrioritySetStockIcon(CellValueInfo a) {
             // The same code is converted twice, once for the icon and once for the text; both
             // lookups share the 1 and 2 mapping, so a code of "1" gives the next-step icon with
             // its matching text, and any other number gives no icon and an empty tooltip.
@@ -226,7 +226,7 @@ namespace ElnoRa {
         /// <summary>
         /// Définit l'icône de la priorité du stock
         /// </summary>
-        private static void SetPriorityIcon(SetRefreshCacheCellIconTextColumnEventArgs a) {
+        private static void SetPriorityIcon(CellValueInfo a) {
             // Priority codes are uppercase and matched exactly; "FAIBLE" is shown with the text
             // "Basse", and any other value leaves the cell unchanged.
             if (a.StringValue == "URGENTE") {

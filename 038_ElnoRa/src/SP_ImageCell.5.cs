@@ -1,5 +1,3 @@
-using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Style;
 using ElnoRa.Properties;
 using ValvoNia.Base.Controls;
 using ValvoNia.Base.Enums;
@@ -8,7 +6,7 @@ using System.Drawing;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using static ValvoNia.Base.Traduction;
-using static ValvoNia.Base.TradCombos;
+using ValvoNia.Base.TradCombos;
 using Image = System.Drawing.Image;
 
 namespace ElnoRa
@@ -22,7 +20,7 @@ namespace ElnoRa
         /// Maps the archive status string to an icon and tooltip. A value that matches none of the
         /// four branches leaves Ico, Image and ToolTipText as they were.
         /// </summary>
-        static void DictImageTypeMefArchiveStatus(ag agVar)
+        static void DictImageTypeMefArchiveStatus(CellValueInfo agVar)
         {
             // Assigned in each branch but never read after the method returns.
             MefArchiveStatus mefStatus = default;
@@ -62,7 +60,7 @@ namespace ElnoRa
         /// Any value other than the three matched strings falls through to the last branch, so
         /// every call sets both Ico and ToolTipText.
         /// </summary>
-        static void DictImageTypeStockType(ag agVar)
+        static void DictImageTypeStockType(CellValueInfo agVar)
         {
             if (agVar.StringValue == cp.eab(10255))
             {
@@ -86,7 +84,7 @@ namespace ElnoRa
             }
         }
 
-        static void DictImageTypeNestingType(ag agVar)
+        static void DictImageTypeNestingType(CellValueInfo agVar)
         {
             // Value is converted once per comparison, so it may be converted twice when it is not
             // Toles.
@@ -103,7 +101,7 @@ namespace ElnoRa
             }
         }
 
-        static void DictImageTypeState(ag agVar)
+        static void DictImageTypeState(CellValueInfo agVar)
         {
             // Only a planningProjectState value is handled. Any other type, or a state without a
             // branch, leaves the previous icon and tooltip in place.
@@ -133,7 +131,7 @@ namespace ElnoRa
         /// Unlike most handlers here, a non-matching value clears the icon and tooltip, so a reused
         /// cell shows nothing.
         /// </summary>
-        static void DictImageTypeMarginValue(ag agVar)
+        static void DictImageTypeMarginValue(CellValueInfo agVar)
         {
             if (agVar.StringValue == cp.eab(12185))
             {
@@ -148,7 +146,7 @@ namespace ElnoRa
             }
         }
 
-        static void DictImageTypeNameError(ag agVar)
+        static void DictImageTypeNameError(CellValueInfo agVar)
         {
             if (agVar.StringValue == cp.eab(11964))
             {
@@ -157,7 +155,7 @@ namespace ElnoRa
             }
         }
 
-        static void DictImageBeamNest(ag agVar)
+        static void DictImageBeamNest(CellValueInfo agVar)
         {
             if (agVar.StringValue == cp.eab(11631))
             {
@@ -166,7 +164,7 @@ namespace ElnoRa
             }
         }
 
-        static void DictImagePlateNest(ag agVar)
+        static void DictImagePlateNest(CellValueInfo agVar)
         {
             if (agVar.StringValue == cp.eab(21438))
             {
@@ -175,7 +173,7 @@ namespace ElnoRa
             }
         }
 
-        static void DictImageWarning16x16(ag agVar)
+        static void DictImageWarning16x16(CellValueInfo agVar)
         {
             if (agVar.StringValue == cp.eab(20839))
             {
@@ -188,7 +186,7 @@ namespace ElnoRa
         /// New, ToReport and ReportingInProgress set the larger Image, while the two processing
         /// states set Ico. A matching branch never clears the other field.
         /// </summary>
-        static void DictionnaryImageCheckingState(ag agVar)
+        static void DictionnaryImageCheckingState(CellValueInfo agVar)
         {
             if (agVar.Value is CheckingState checkingState)
             {
@@ -230,7 +228,7 @@ namespace ElnoRa
             }
         }
 
-        static void DictImageUser(ag agVar)
+        static void DictImageUser(CellValueInfo agVar)
         {
             // An empty string means no user, so the icon and tooltip are cleared.
             if (agVar.StringValue == "")
@@ -264,7 +262,7 @@ namespace ElnoRa
             }
         }
 
-        static void DictionnaryImageImprovedMachinableType(ag agVar)
+        static void DictionnaryImageImprovedMachinableType(CellValueInfo agVar)
         {
             var machinableType = agVar.StringValue;
             // Returns early for this value so the current icon and tooltip stay untouched. A value
@@ -304,7 +302,7 @@ namespace ElnoRa
         /// <summary>
         /// Only two values are handled, and anything else keeps the existing icon and tooltip.
         /// </summary>
-        static void DictionnaryImageSpecialMachinableType(ag agVar)
+        static void DictionnaryImageSpecialMachinableType(CellValueInfo agVar)
         {
             var machinableType = agVar.StringValue;
             if (machinableType == cp.eab(21996))
@@ -323,7 +321,7 @@ namespace ElnoRa
         /// An instance method, unlike the other handlers, because it calls
         /// ReturnImgToCellTypeImageSuperTooltip. Rich tooltip content is drawn as an image.
         /// </summary>
-        void DictionnaryImageUrlSuperTootip(ag agVar)
+        void DictionnaryImageUrlSuperTootip(CellValueInfo agVar)
         {
             var superToolTip = agVar.Value as SuperTooltipInfo;
             if (superToolTip != null)

@@ -11,7 +11,7 @@ namespace ElnoRa
 {
 	public partial class SP_ImageCell : DataGridViewTextBoxCell, ICellSupperToolTip
 	{
-		private void SetWarningTip(SP_ImageCell.CellPaintInfo cell)
+		private void SetWarningTip(SP_ImageCell.CellValueInfo cell)
 		{
 			string text = null;
 			// A SuperTooltipInfo value is reused and keeps its other settings; its header text is
@@ -54,7 +54,7 @@ namespace ElnoRa
 			cell.Image = this._CreateTipImage(superTooltipInfo);
 		}
 
-		private void SetAttentionTip(SP_ImageCell.CellPaintInfo cell)
+		private void SetAttentionTip(SP_ImageCell.CellValueInfo cell)
 		{
 			SuperTooltipInfo superTooltipInfo = new SuperTooltipInfo();
 			superTooltipInfo.HeaderVisible = true;
@@ -74,7 +74,7 @@ namespace ElnoRa
 			cell.Image = this._CreateTipImage(superTooltipInfo);
 		}
 
-		private void SetLanguageIcon(SP_ImageCell.CellPaintInfo cell)
+		private void SetLanguageIcon(SP_ImageCell.CellValueInfo cell)
 		{
 			// A null or DBNull value leaves both the icon and the tooltip unchanged.
 			if (ObjectExtensions.IsNullOrDbNull(cell.StringValue))
@@ -138,7 +138,7 @@ namespace ElnoRa
 			}
 		}
 
-		private static void SetInformationSourceIcon(SP_ImageCell.CellPaintInfo cell)
+		private static void SetInformationSourceIcon(SP_ImageCell.CellValueInfo cell)
 		{
 			int intValue = cell.StringValue.ToInt32(-1);
 			// The value is checked against the enum first, so TryParse below only receives a
@@ -168,7 +168,7 @@ namespace ElnoRa
 			cell.ToolTipText = cp.eab(24475).TradWord();
 		}
 
-		private static void SetNestingTypeIcon(SP_ImageCell.CellPaintInfo cell)
+		private static void SetNestingTypeIcon(SP_ImageCell.CellValueInfo cell)
 		{
 			// Unmatched values return without touching Ico or ToolTipText, so whatever the cell
 			// held before stays.
@@ -191,7 +191,7 @@ namespace ElnoRa
 			}
 		}
 
-		private static void SetAttachmentIcon(SP_ImageCell.CellPaintInfo cell)
+		private static void SetAttachmentIcon(SP_ImageCell.CellValueInfo cell)
 		{
 			// Ico and tooltip are cleared first so that the += below starts from empty and an
 			// unmatched value shows nothing.
@@ -215,7 +215,7 @@ namespace ElnoRa
 			cell.ToolTipText += cp.eab(24093).TradWord();
 		}
 
-		private static void SetFeedbackIcon(SP_ImageCell.CellPaintInfo cell)
+		private static void SetFeedbackIcon(SP_ImageCell.CellValueInfo cell)
 		{
 			cell.Ico = null;
 			cell.ToolTipText = string.Empty;
@@ -226,7 +226,7 @@ namespace ElnoRa
 			}
 		}
 
-		private static void SetBlueprintIcon(SP_ImageCell.CellPaintInfo cell)
+		private static void SetBlueprintIcon(SP_ImageCell.CellValueInfo cell)
 		{
 			cell.Ico = null;
 			cell.ToolTipText = string.Empty;
@@ -237,7 +237,7 @@ namespace ElnoRa
 			}
 		}
 
-		private static void SetBlueprintEventIcon(SP_ImageCell.CellPaintInfo cell)
+		private static void SetBlueprintEventIcon(SP_ImageCell.CellValueInfo cell)
 		{
 			cell.Ico = null;
 			cell.ToolTipText = string.Empty;
@@ -262,7 +262,7 @@ namespace ElnoRa
 			}
 		}
 
-		private static void SetNestingIcon(SP_ImageCell.CellPaintInfo cell)
+		private static void SetNestingIcon(SP_ImageCell.CellValueInfo cell)
 		{
 			cell.Ico = null;
 			cell.ToolTipText = string.Empty;
@@ -287,7 +287,7 @@ namespace ElnoRa
 			}
 		}
 
-		private static void SetSymmetryIcon(SP_ImageCell.CellPaintInfo cell)
+		private static void SetSymmetryIcon(SP_ImageCell.CellValueInfo cell)
 		{
 			cell.Ico = null;
 			cell.ToolTipText = string.Empty;

@@ -21,7 +21,7 @@ namespace ElnoRa
         /// Shows an icon and tooltip for the production entity type. Text that does not convert
         /// falls back to Undefined, which matches no branch, so the cell stays empty.
         /// </summary>
-        private static void SetProductionEntityTypeImage(ag a)
+        private static void SetProductionEntityTypeImage(CellValueInfo a)
         {
             // Both fields are cleared first so that a value with no match never keeps the icon of
             // a previously rendered value.
@@ -85,7 +85,7 @@ namespace ElnoRa
         /// <summary>
         /// Shows a warning for 0 and an OK icon for 1. Any other integer leaves the cell empty.
         /// </summary>
-        private static void SetCheckResultImage(ag a)
+        private static void SetCheckResultImage(CellValueInfo a)
         {
             a.Ico = null;
             a.ToolTipText = string.Empty;
@@ -109,7 +109,7 @@ namespace ElnoRa
         /// A value that does not convert becomes null and leaves the cell empty. Each known status
         /// gets an icon, and its tooltip is the translated enum value.
         /// </summary>
-        private static void SetTransmittalStatusImage(ag a)
+        private static void SetTransmittalStatusImage(CellValueInfo a)
         {
             a.Ico = null;
             a.ToolTipText = string.Empty;
@@ -162,7 +162,7 @@ namespace ElnoRa
         /// Only Assembly and Part have icons. Other defined values convert but stay blank because
         /// of the Ico check below.
         /// </summary>
-        private static void SetTransmittalEntityTypeImage(ag a)
+        private static void SetTransmittalEntityTypeImage(CellValueInfo a)
         {
             a.Ico = null;
             a.ToolTipText = string.Empty;
@@ -190,7 +190,7 @@ namespace ElnoRa
         /// Shows the hold icon only when the cell text equals the string for key 17155 exactly. The
         /// comparison is ordinal and case-sensitive.
         /// </summary>
-        private static void SetBlueprintHoldImage(ag a)
+        private static void SetBlueprintHoldImage(CellValueInfo a)
         {
             a.Ico = null;
             a.ToolTipText = string.Empty;
@@ -205,7 +205,7 @@ namespace ElnoRa
         /// Maps 0 to grey, 1 to green and 2 to red. Text that does not parse falls back to 0, so it
         /// shows grey rather than nothing.
         /// </summary>
-        private static void SetButtonStateImage(ag a)
+        private static void SetButtonStateImage(CellValueInfo a)
         {
             a.Ico = null;
             a.ToolTipText = string.Empty;
@@ -236,7 +236,7 @@ namespace ElnoRa
         /// Only 2 (warning) and 0 (user icon) show anything. Because unparsable text falls back to
         /// 0, it shows the user icon too.
         /// </summary>
-        private static void SetValidationImage(ag a)
+        private static void SetValidationImage(CellValueInfo a)
         {
             a.Ico = null;
             a.ToolTipText = string.Empty;
@@ -258,7 +258,7 @@ namespace ElnoRa
         /// Unlike the other setters, the reset happens only in the default branch, so each path
         /// still writes both fields.
         /// </summary>
-        private static void SetSubcontractTypeImage(ag a)
+        private static void SetSubcontractTypeImage(CellValueInfo a)
         {
             switch (a.StringValue.ToEnumType<PartSubcontractType>())
             {
@@ -296,7 +296,7 @@ namespace ElnoRa
         /// Undefined is tested before the raw value 0. If Undefined were 0 itself, the second test
         /// could never be reached.
         /// </summary>
-        private static void SetCutting3DFileStatusImage(ag a)
+        private static void SetCutting3DFileStatusImage(CellValueInfo a)
         {
             a.Ico = null;
             a.ToolTipText = string.Empty;
@@ -341,7 +341,7 @@ namespace ElnoRa
         /// Only Imported gets an icon. Every other status, including values that fail to convert,
         /// leaves the cell empty.
         /// </summary>
-        private static void SetImportStatusImage(ag a)
+        private static void SetImportStatusImage(CellValueInfo a)
         {
             a.Ico = null;
             a.ToolTipText = string.Empty;
@@ -358,7 +358,7 @@ namespace ElnoRa
         /// Every value gets an icon, with unknown ones shown as undefined. The tooltip is never
         /// touched here, so the cell keeps whatever text it already had.
         /// </summary>
-        private static void SetEmployeeMoodImage(ag a)
+        private static void SetEmployeeMoodImage(CellValueInfo a)
         {
             switch (a.StringValue.ToEnumType<EmployeeMood>())
             {
@@ -398,7 +398,7 @@ namespace ElnoRa
         /// Non-empty text is itself translated and used as the tooltip. When the text is empty or
         /// null, nothing is changed, so any earlier icon and tooltip stay in place.
         /// </summary>
-        private static void SetErrorImage(ag a)
+        private static void SetErrorImage(CellValueInfo a)
         {
             if (!string.IsNullOrEmpty(a.StringValue))
             {
@@ -411,7 +411,7 @@ namespace ElnoRa
         /// Values 0 to 6 select the matching chamfer icon. Anything else, including unparsable
         /// text, falls back to the 0 icon. The tooltip is not touched.
         /// </summary>
-        private static void SetChamferImage(ag a)
+        private static void SetChamferImage(CellValueInfo a)
         {
             switch (a.StringValue.ToInt32(0))
             {
@@ -469,7 +469,7 @@ namespace ElnoRa
         /// This reads Value rather than StringValue. When the value is not true, nothing is
         /// cleared, so any earlier icon and tooltip remain.
         /// </summary>
-        private static void SetMarkedImage(ag a)
+        private static void SetMarkedImage(CellValueInfo a)
         {
             if (a.Value.ToBoolean(false))
             {
@@ -482,7 +482,7 @@ namespace ElnoRa
         /// Like the marked case, only a true Value sets the threshold icon and text, and false
         /// leaves the cell's previous icon and tooltip as they are.
         /// </summary>
-        private static void SetThresholdImage(ag a)
+        private static void SetThresholdImage(CellValueInfo a)
         {
             if (a.Value.ToBoolean(false))
             {

@@ -10,14 +10,13 @@ using ElnoRa.Properties;
 
 using ValvoNia.Base.Extensions;
 
-using ZalneBex.Enums.Logistics;
 
 namespace ElnoRa
 {
     /// <summary>
     /// Classe personnalisée des cellules d'une colonne image d'un Datagridview
     /// </summary>
-    public partial class SP_ImageCell : DataGridViewTextBoxCell, ElnoRa.ControlTools.Supertip.ICellSupperToolTip
+    public partial class SP_ImageCell : DataGridViewTextBoxCell, ICellSupperToolTip
     {
         #region Methods
 
@@ -28,7 +27,7 @@ namespace ElnoRa
         /// value shows the empty icon. No tooltip is set here, so the cell keeps whatever tooltip
         /// text it already had.
         /// </summary>
-        private static void PlanningProjectState(SP_ImageCell.ag args)
+        private static void PlanningProjectState(SP_ImageCell.CellValueInfo args)
         {
             switch (args.StringValue.ToInt32(0))
             {
@@ -51,7 +50,7 @@ namespace ElnoRa
         /// Every value other than AllowedBlueprintHold.None shows the hold icon and tooltip, so new
         /// hold kinds need no change here.
         /// </summary>
-        private static void BlueprintHold(SP_ImageCell.ag args)
+        private static void BlueprintHold(SP_ImageCell.CellValueInfo args)
         {
             if (args.StringValue.ToInt32(0) == (int)ZalneBex.Enums.TechnicalData.AllowedBlueprintHold.None)
             {
@@ -63,7 +62,7 @@ namespace ElnoRa
             args.ToolTipText = ValvoNia.Base.Traduction.TradWord("Baisser de votre a disposition");
         }
 
-        private static void LogIO(SP_ImageCell.ag args)
+        private static void LogIO(SP_ImageCell.CellValueInfo args)
         {
             // Loading direction is read as an int and converted to LogicIoState. Only Carrier
             // (input arrow) and Exterior (output arrow) get an icon and tooltip.
@@ -91,7 +90,7 @@ namespace ElnoRa
         /// is no else branch, so on a mismatch args keeps whatever Ico and ToolTipText it already
         /// held.
         /// </summary>
-        private static void LogIsMtkr(SP_ImageCell.ag args)
+        private static void LogIsMtkr(SP_ImageCell.CellValueInfo args)
         {
             if (args.StringValue == Nesting.MaterialKindRawString)
             {
@@ -106,7 +105,7 @@ namespace ElnoRa
         /// Same pattern as LogIsMtkr. The incoming transport string is both the match value and the
         /// translation key, and a mismatch leaves args unchanged.
         /// </summary>
-        private static void LogIsInc(SP_ImageCell.ag args)
+        private static void LogIsInc(SP_ImageCell.CellValueInfo args)
         {
             if (args.StringValue == ZalneBex.Enums.Logistics.ExportTransportDocumentRow.TransportIncomingString)
             {
@@ -119,7 +118,7 @@ namespace ElnoRa
         /// Treats the value as a flag: 0 means not partial and any other number means a partial
         /// load.
         /// </summary>
-        private static void IsPartial(SP_ImageCell.ag args)
+        private static void IsPartial(SP_ImageCell.CellValueInfo args)
         {
             if (args.StringValue.ToInt32(0) == 0)
             {
@@ -135,7 +134,7 @@ namespace ElnoRa
         /// Same flag rule as IsPartial: 0 clears the icon and any non-zero value marks batch
         /// storage.
         /// </summary>
-        private void IsBatch(SP_ImageCell.ag args)
+        private void IsBatch(SP_ImageCell.CellValueInfo args)
         {
             if (args.StringValue.ToInt32(0) == 0)
             {
@@ -193,13 +192,13 @@ namespace ElnoRa
         /// Both lookups convert the same value, so the icon and tooltip always describe the same
         /// lock state.
         /// </summary>
-        private static void NeststkLock(SP_ImageCell.ag args)
+        private static void NeststkLock(SP_ImageCell.CellValueInfo args)
         {
             args.Ico = SetNeststkLockIcon(args.StringValue.ToInt32(0).ToEnumType<NestingStockLock>());
             args.ToolTipText = SetNeststkLockText(args.StringValue.ToInt32(0).ToEnumType<NestingStockLock>());
         }
 
-        private static void ProductionChangePipeStockEvent(SP_ImageCell.ag args)
+        private static void ProductionChangePipeStockEvent(SP_ImageCell.CellValueInfo args)
         {
             // Unlike the handlers above, this one reads the typed Value rather than StringValue.
             // If Value is not an OrderDetailProjectProductionChange, for example null or a raw
@@ -231,7 +230,7 @@ namespace ElnoRa
             }
         }
 
-        private static void ProductionChangeStockEvent(ag args)
+        private static void ProductionChangeStockEvent(CellValueInfo args)
         {
             // Requires Value to be an OrderDetailProductionChange. Any other type, including null,
             // leaves args unchanged.
@@ -261,7 +260,7 @@ namespace ElnoRa
             }
         }
 
-        private static void OrderProductionChangeEvent(ag args)
+        private static void OrderProductionChangeEvent(CellValueInfo args)
         {
             // Only Modified sets an icon. None, other values and values of another type leave args
             // unchanged.
@@ -281,7 +280,7 @@ namespace ElnoRa
             }
        }
 
-        private static void PurchaseRequestProductionChangeEvent(ag args)
+        private static void PurchaseRequestProductionChangeEvent(CellValueInfo args)
         {
             // Requires a PurchaseRequestProductionChange in Value. Otherwise args stays unchanged.
             if (!(args.Value is PurchaseRequestProductionChange purchaseRequestProductionChange))
@@ -299,7 +298,7 @@ namespace ElnoRa
             }
         }
 
-        private static void PurchaseRequestDetailProductionChangeEvent(ag args)
+        private static void PurchaseRequestDetailProductionChangeEvent(CellValueInfo args)
         {
             // Modified and Created produce identical output. Values of any other type leave args
             // unchanged.
@@ -323,7 +322,7 @@ namespace ElnoRa
             }
         }
 
-        private static void PriceEnquiryProductionChangeEvent(ag args)
+        private static void PriceEnquiryProductionChangeEvent(CellValueInfo args)
         {
             // Only Modified sets an icon and tooltip.
             if (!(args.Value is PriceEnquiryProductionChange purchaseEnquiryProductionChange))
@@ -342,7 +341,7 @@ namespace ElnoRa
             }
         }
 
-        private static void PriceEnquiryDetailProductionChangeEvent(ag args)
+        private static void PriceEnquiryDetailProductionChangeEvent(CellValueInfo args)
         {
             // Modified and Created share the same icon and translated text.
             if (!(args.Value is PriceEnquiryDetailProductionChange priceEnquiryDetailProductionChange))
@@ -369,7 +368,7 @@ namespace ElnoRa
         /// Export state codes: 1 means exported, 2 means still to export and 3 means not
         /// exportable.
         /// </summary>
-        private static void ProductionChange(ag args)
+        private static void ProductionChange(CellValueInfo args)
         {
             switch (args.StringValue.ToInt32(0))
             {

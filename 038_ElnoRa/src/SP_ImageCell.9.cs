@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ElnoRa.Properties;
 using ZalneBex;
 using System;
@@ -83,7 +84,7 @@ namespace ElnoRa
             if (num == 1)
             {
                 info.Ico = Resources.btn3DCutting_Icon;
-                info.ToolTipText = Core.Base.Traduction.TradWord(ElnoRa.Messages.Checker.eab(19939));
+                info.ToolTipText = Core.Base.Traduction.TradWord(cp.eab(19939));
                 return;
             }
             // The empty icon is still assigned rather than null, so the cell always has an image

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -120,7 +121,7 @@ namespace ElnoRa
                     // Offset in logical pixels from the cell's corner. It is 3 for 16x16 images
                     // and 2 when the column uses 32x32 images, then scaled by the DPI manager.
                     int offset = 3;
-                    SP_ImageCellVariables imageCellVariables = new SP_ImageCellVariables(imageColumn, value);
+                    CellValueInfo imageCellVariables = new CellValueInfo(imageColumn, value);
                     // Fills Ico or Image, and ToolTipText, from the value according to the column
                     // type. If Ico is set, it takes priority and the method returns before Image
                     // is checked.
@@ -243,7 +244,7 @@ namespace ElnoRa
         /// that does not recognise the value, leaves Ico, Image and ToolTipText unset, so nothing
         /// is drawn.
         /// </summary>
-        private void SingleImageData(SP_ImageCellVariables columnVariables)
+        private void SingleImageData(CellValueInfo columnVariables)
         {
             // A variables object with no column cannot choose a handler.
             if (columnVariables.ImageColumn == null) return;
@@ -611,7 +612,7 @@ namespace ElnoRa
         /// Only the exact uppercase string "CHECKED" shows an icon. Any other value, including a
         /// different case, shows nothing.
         /// </summary>
-        private static void PlanningChecking(SP_ImageCellVariables columnVariables)
+        private static void PlanningChecking(CellValueInfo columnVariables)
         {
             if (columnVariables.StringValue == "CHECKED")
             {
@@ -624,7 +625,7 @@ namespace ElnoRa
         /// shows the warning icon with the word "anniversaire", and "ANNIVERSAIRE" shows the
         /// information icon with "Celebrer".
         /// </summary>
-        private static void AlarmOrMessage(SP_ImageCellVariables columnVariables)
+        private static void AlarmOrMessage(CellValueInfo columnVariables)
         {
             if (columnVariables.StringValue == "OVER")
             {
@@ -646,7 +647,7 @@ namespace ElnoRa
         /// Any value that is not blank shows the site icon, and the value itself is used as the
         /// hover text without translation. Values that are empty or only whitespace show nothing.
         /// </summary>
-        private static void ShipmentWs(SP_ImageCellVariables columnVariables)
+        private static void ShipmentWs(CellValueInfo columnVariables)
         {
             if (!string.IsNullOrWhiteSpace(columnVariables.StringValue))
             {
@@ -659,7 +660,7 @@ namespace ElnoRa
         /// Only the string "1" shows the task-diagram icon. "0", "true" and other values show
         /// nothing.
         /// </summary>
-        private static void PlanningProjectHasTaskItem(SP_ImageCellVariables columnVariables)
+        private static void PlanningProjectHasTaskItem(CellValueInfo columnVariables)
         {
             if (columnVariables.StringValue == "1")
             {
@@ -671,7 +672,7 @@ namespace ElnoRa
         /// <summary>
         /// Only the exact string "USE" shows the delayed icon.
         /// </summary>
-        private static void Delayed(SP_ImageCellVariables columnVariables)
+        private static void Delayed(CellValueInfo columnVariables)
         {
             if (columnVariables.StringValue == "USE")
             {

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using System;

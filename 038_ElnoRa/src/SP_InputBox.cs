@@ -1,3 +1,4 @@
+using Traduction = ValvoNia.Base.Traduction;
 using DevComponents.DotNetBar;
 using System.ComponentModel;
 using System.Drawing;

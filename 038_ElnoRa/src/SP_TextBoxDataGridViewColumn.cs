@@ -77,7 +77,7 @@ namespace ElnoRa
                 // Rejects any template whose type is not assignable from
                 // DataGridViewSPTextBoxCell; null is still accepted.
                 if (value != null && !value.GetType().IsAssignableFrom(typeof(DataGridViewSPTextBoxCell)))
-                    throw new InvalidCastException(Messages.Checker.eab(16));
+                    throw new InvalidCastException(cp.eab(16));
 
                 base.CellTemplate = value;
             }

@@ -3,9 +3,6 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Ribbon;
-using DevComponents.DotNetBar.Schedule;
-using DevComponents.DotNetBar.SuperGrid;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using System;

@@ -9,7 +9,7 @@ namespace ElnoRa
     /// <summary>
     /// The SP_DataGridView WINDOWS CONTROL
     /// </summary>
-	public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, Processes.Api.Model.SOLVEVANReadOnly
+	public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, Jalvavel.Processes.Api.Model.SOLVEVANReadOnly
 	{
         #region Event
 

@@ -3,14 +3,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using SX;
-using SX.Base;
-using SX.WinForms.Controls;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.AdvTree;
 using System.ComponentModel.Design;
 using DevComponents.DotNetBar.Controls;
 using ValvoNia.UI;
-using DevComponents.DotNetBar.SuperGrid;
 using System.Windows.Input;
 using ElnoRa.Messages;
 

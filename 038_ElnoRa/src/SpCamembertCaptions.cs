@@ -2,8 +2,6 @@
 
 using DevComponents.DotNetBar;
 using ElnoRa.Properties;
-using ValvoNia.Base.Helpers;
-using ValvoNia.Base.Interfaces;
 using ValvoNia.UI;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms.Design;
-using DevComponents.DotNetBar.Design;
 using System.Drawing.Imaging;
 using ValvoNia.UI;
 #endregion Imports

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ElnoRa.Properties;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Vectors;
 
 namespace ElnoRa
 {

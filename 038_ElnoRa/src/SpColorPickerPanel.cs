@@ -10,7 +10,6 @@ using ValvoNia.UI;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Collections;
-using DevComponents.DotNetBar.Layout;
 using ElnoRa.Messages;
 
 namespace ElnoRa

@@ -1,4 +1,5 @@
 #region Imports
+using Core = ValvoNia;
 using System;
 using System.ComponentModel;
 using System.Globalization;

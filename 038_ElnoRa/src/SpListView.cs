@@ -7,13 +7,10 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using ElnoRa;
-using ElnoRa.Lib;
 using ValvoNia.Base;
 using ValvoNia.UI;
-using Jalvavel.Exceptions;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using ValvoNia.UI.CustomControls;
 
 namespace ElnoRa
 {

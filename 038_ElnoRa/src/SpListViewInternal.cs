@@ -1,3 +1,4 @@
+using Variables = ValvoNia.UI.Variables;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;

@@ -1,3 +1,4 @@
+using Traduction = ValvoNia.Base.Traduction;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -66,7 +67,7 @@ namespace ElnoRa
         [System.ComponentModel.Category("Northwind-Tools")]
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.Description("Separateur de decimale")]
-        [System.ComponentModel.DefaultValue(DecimalSeparator.Point)]
+        [System.ComponentModel.DefaultValue(DecimalSeparator.Dot)]
         public DecimalSeparator DecimalSeparator {
             get { return pDecimalSeparator; }
             set
@@ -80,12 +81,12 @@ namespace ElnoRa
             }
         }
 
-        private Unite pUnit = Unite._Metric;
+        private Unite pUnit = Unite.Metrique;
         /// <summary>Unite metrique ou imperial</summary>
         [System.ComponentModel.Category("Northwind-Tools")]
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.Description("Unite metrique ou imperial")]
-        [System.ComponentModel.DefaultValue(Unite._Metric)]
+        [System.ComponentModel.DefaultValue(Unite.Metrique)]
         public Unite Unit {
             get {return pUnit;}
             set
@@ -115,8 +116,8 @@ namespace ElnoRa
             {
                 // Any positive number selects imperial and zero or negative selects metric, so
                 // bound integers other than 0 and 1 still map to a unit.
-                if (value > 0) this.Unit = Unite._enPied;
-                else this.Unit = Unite._Metric;
+                if (value > 0) this.Unit = Unite.Imperial;
+                else this.Unit = Unite.Metrique;
             }
         }
 
@@ -140,12 +141,12 @@ namespace ElnoRa
             }
         }
 
-        private MeasurementType pType = MeasurementType._Length;
+        private MeasurementType pType = MeasurementType.Distance;
         /// <summary>Type de mesure à afficher</summary>
         [System.ComponentModel.Category("Northwind-Tools")]
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.Description("Type de mesure à afficher")]
-        [System.ComponentModel.DefaultValue(MeasurementType._Length)]
+        [System.ComponentModel.DefaultValue(MeasurementType.Distance)]
         public MeasurementType MeasureType
         {
             get { return pType; }
@@ -483,7 +484,7 @@ namespace ElnoRa
             // Point gives "." and the converter sees a single format.
             if (isAllowed)
             {
-                if (DecimalSeparator == DecimalSeparator.Point)
+                if (DecimalSeparator == DecimalSeparator.Dot)
                 {
                     if (e.KeyChar == ',') e.KeyChar = '.';
                 }
@@ -502,7 +503,7 @@ namespace ElnoRa
             // are needed to type feet, inches and fractions.
             if (e.KeyChar == ' ' || e.KeyChar == '\'' || e.KeyChar == '\"' || e.KeyChar == '/')
             {
-                if (Unit == Unite._enPied && (MeasureType == MeasurementType._Length ))
+                if (Unit == Unite.Imperial && (MeasureType == MeasurementType.Distance ))
                 {
                     base.OnKeyPress(e);
                     return;

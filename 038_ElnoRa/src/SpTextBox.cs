@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Input;
-using DevComponents.DotNetBar.SuperGrid;
 using ValvoNia.Base.Enums;
 using System.Reflection;
 using DevComponents.AdvTree;
@@ -202,7 +201,8 @@ namespace ElnoRa
                     }
 
                     string msg = "Contrôle = " + txtBoxNAme + System.Environment.NewLine +  System.Environment.NewLine + str +  System.Environment.NewLine;
-                    MessageBox.Show(msg, "Information sur le contenu", SP_Message_Image.Message, msg);
+                    // SP_Message_Image.Message (another version's name): chosen as Info.
+                    MessageBox.Show(msg, "Information sur le contenu", SP_Message_Image.Info, msg);
                 }
                 catch
                 { }

@@ -1,3 +1,5 @@
+using Variables = ValvoNia.UI.Variables;
+using Core = ValvoNia;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
@@ -262,7 +264,7 @@ namespace ElnoRa
 							// Removes every occurrence of "Panel" from the whole text, including
 							// any inside DebugQuery.
 							path = path.Replace(DebugPathRemovedText, "");
-							MessageBox.Show(path, DebugMessageTitle, ValvoNia.Base.Enums.SP_Message_Image.Information, path, (string?)null);
+							MessageBox.Show(path, DebugMessageTitle, ValvoNia.Base.Enums.SP_Message_Image.Info, path, (string?)null);
 						}
 						catch
 						{
@@ -656,7 +658,8 @@ namespace ElnoRa
 			// while the animation is enabled.
 			if (_waitAnim.Enabled)
 			{
-				if (ValvoNia.UI.Variables.SoftStyle == Core.UI.Enums.ColorSchemePlm.Sp2022)
+				// Sp2022 (another version's scheme): chosen as Sp2025, the dark scheme whose colour this is.
+				if (ValvoNia.UI.Variables.SoftStyle == Core.UI.Enums.ColorSchemePlm.Sp2025)
 				{
 					_waitAnim.Color = ValvoNia.Base.Constants.ColorStyle.Sp2025.DarkBlue;
 				}

@@ -15,7 +15,7 @@ namespace ElnoRa
         private double mValue;
         private MeasurementType mMeasurementType;
         private bool mNull;
-        private Unite mUnite = Unite.imperial;
+        private Unite mUnite = Unite.Imperial;
         private int mNbDecimale = 2;
         private bool mInitialisation;
         private IContainer components;
@@ -210,7 +210,7 @@ namespace ElnoRa
                 // With the France separator, a typed comma becomes a dot; otherwise a typed dot
                 // becomes a comma. The '-' test only routes the minus sign into the first branch
                 // so it passes unchanged.
-                if (mDecimalSeparator == DecimalSeparator.France || e.KeyChar == '-')
+                if (mDecimalSeparator == DecimalSeparator.Comma || e.KeyChar == '-')
                 {
                     if (e.KeyChar == ',')
                     {
@@ -228,7 +228,7 @@ namespace ElnoRa
             {
                 // Space, quotes and slash are only for imperial inch lengths, such as feet/inch
                 // marks and fractions; everywhere else they are dropped.
-                if (mUnite == Unite.imperial && (mMeasurementType == MeasurementType.LengthInch))
+                if (mUnite == Unite.Imperial && (mMeasurementType == MeasurementType.Distance))
                 {
                     base.OnKeyPress(e);
                 return;

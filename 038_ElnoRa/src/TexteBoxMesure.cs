@@ -1,3 +1,5 @@
+using Traduction = ValvoNia.Base.Traduction;
+using DevComponents.DotNetBar.Validator;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,8 +14,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Single;
 using ValvoNia.UI;
-using ValvoNia.Base.Reflexion;
-using DevComponents.DotNetBar.Validator;
 
 namespace ElnoRa {
     [DefaultBindingProperty("SP_Val")]
@@ -129,7 +129,7 @@ namespace ElnoRa {
             }
         }
 
-        [Category("SelbeRel"), Browsable(true), Description("Separateur de decimale"), DefaultValue(DecimalSeparator.VIRGULE)]
+        [Category("SelbeRel"), Browsable(true), Description("Separateur de decimale"), DefaultValue(DecimalSeparator.Comma)]
         private DecimalSeparator DecimalSeparatorMode {
             get {
                 return decimalSeparator;
@@ -147,7 +147,7 @@ namespace ElnoRa {
             }
         }
 
-        [Category("SelbeRel"), Browsable(true), Description("Unite metrique ou imperial"), DefaultValue(Unite.METRIQUE)]
+        [Category("SelbeRel"), Browsable(true), Description("Unite metrique ou imperial"), DefaultValue(Unite.Metrique)]
         public Unite SP_Unite {
             get {
                 return unite;
@@ -176,10 +176,10 @@ namespace ElnoRa {
 
             set {
                 if (value > 0) {
-                    SP_Unite = Unite.IMPERIAL;
+                    SP_Unite = Unite.Imperial;
                     return;
                 }
-                SP_Unite = Unite.METRIQUE;
+                SP_Unite = Unite.Metrique;
             }
         }
 
@@ -220,7 +220,7 @@ namespace ElnoRa {
             }
         }
 
-        [Category("SelbeRel"), Browsable(true), Description("Type de mesure à afficher"), DefaultValue(MeasurementType.METRIQ)]
+        [Category("SelbeRel"), Browsable(true), Description("Type de mesure à afficher"), DefaultValue(MeasurementType.Distance)]
         public MeasurementType SP_Type {
             get {
                 return measurementType;
@@ -566,7 +566,7 @@ namespace ElnoRa {
                 // The tooltip shows the raw, unrounded number, but only in imperial mode and only
                 // for the user check shown here. In every other case it is cancelled.
                 if (Tools.IsUserSelbeRel(CurrentUser.Login) && superTooltipInfo != null) {
-                    if (unite == Unite.IMPERIAL) {
+                    if (unite == Unite.Imperial) {
                         superTooltipInfo.BodyText = currentValue.ToString();
                         return;
                     }
@@ -618,7 +618,7 @@ namespace ElnoRa {
                     // entry. The minus sign also reaches this branch when negatives are not
                     // allowed, so that imperial entry can still accept it.
                     if (e.KeyChar == ' ' || e.KeyChar == '\'' || e.KeyChar == '"' || e.KeyChar == '/' || !allowNegative && e.KeyChar == '-') {
-                        if (unite == Unite.IMPERIAL && measurementType == MeasurementType.METRIQ) {
+                        if (unite == Unite.Imperial && measurementType == MeasurementType.Distance) {
                             if (allowNegative) {
                                 base.OnKeyPress(e);
                                 return;
@@ -657,7 +657,7 @@ namespace ElnoRa {
 
             // Both separator keys are normalized to the one that matches the mode: with VIRGULE
             // the comma is replaced by a point, otherwise the point is replaced by a comma.
-            if (decimalSeparator == DecimalSeparator.VIRGULE) {
+            if (decimalSeparator == DecimalSeparator.Comma) {
                 if (e.KeyChar == ',') {
                     e.KeyChar = '.';
                 }

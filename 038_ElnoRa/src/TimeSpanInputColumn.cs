@@ -95,7 +95,7 @@ namespace ElnoRa
                 // Same type check as the text-box column: only templates assignable from
                 // TimeSpanInputCell are accepted, and null passes.
                 if (value != null && !value.GetType().IsAssignableFrom(typeof(TimeSpanInputCell)))
-                    throw new System.InvalidCastException(Messages.Checker.eab(1976));
+                    throw new System.InvalidCastException(cp.eab(1976));
 
                 base.CellTemplate = value;
             }

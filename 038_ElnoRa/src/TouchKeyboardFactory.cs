@@ -1,4 +1,3 @@
-using DevComponents.DotNetBar.Keyboard;
 
 namespace ElnoRa
 {

@@ -1,3 +1,4 @@
+using Traduction = ValvoNia.Base.Traduction;
 using System;
 using System.ComponentModel;
 using System.Drawing;

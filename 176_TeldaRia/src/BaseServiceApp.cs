@@ -139,7 +139,7 @@ namespace TeldaRia
         serviceAddress=System.Environment.MachineName;
 
       //construct the service URI
-      System.Uri baseURI=new Uri(string.Format("http://{0}:{1}/{2}", serviceAddress, servicePort, mdnsDescription, Core.Base.Variables.AppName));
+      System.Uri baseURI=new Uri(string.Format("http://{0}:{1}/{3}", serviceAddress, servicePort, mdnsDescription, Core.Base.Variables.AppName));
 
       //record the log of service direction
       Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Debug, "Service received from: "+baseURI.ToString());

@@ -1,4 +1,6 @@
 #region Using Directives
+using Variables = ValvoNia.UI.Variables;
+using Traduction = ValvoNia.Base.Traduction;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,7 +13,6 @@ using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.UI;
 using ElnoRa;
-using ElnoRa.Designers;
 
 using ValvoNia.Cad;
 #endregion

@@ -1,5 +1,6 @@
 namespace ElnoRa.Chart;
 
+using Core = ValvoNia;
 using System;
 using System.Drawing;
 using Drawing = Core.UI.Constants.Colors;

@@ -1,4 +1,3 @@
-using DevComponents.DotNetBar.Charts;
 
 using System;
 using System.Collections.Generic;

@@ -79,13 +79,13 @@ namespace ElnoRa.Config
             _Properties = new ConfigurationPropertyCollection();
             // Marked as the default collection, so column elements sit directly inside the section
             // without a wrapping element.
-            _ColumnSettings = new ConfigurationProperty("ColumnSettings", typeof(Controls.NormeLinGridView.Config.ColumnElementCollection), null, ConfigurationPropertyOptions.IsDefaultCollection);
+            _ColumnSettings = new ConfigurationProperty("ColumnSettings", typeof(NormeLinGridView.Config.ColumnElementCollection), null, ConfigurationPropertyOptions.IsDefaultCollection);
             _Properties.Add(_ColumnSettings);
         }
 
-        public Controls.NormeLinGridView.Config.ColumnElementCollection Columns
+        public NormeLinGridView.Config.ColumnElementCollection Columns
         {
-            get { return (Controls.NormeLinGridView.Config.ColumnElementCollection)base[_ColumnSettings]; }
+            get { return (NormeLinGridView.Config.ColumnElementCollection)base[_ColumnSettings]; }
         }
 
         protected override ConfigurationPropertyCollection Properties

@@ -33,7 +33,7 @@ namespace ElnoRa.InputDialogs
         /// <summary>
         /// the Icon that will be displayed in the dialog form
         /// </summary>
-        public SP_Message_Image Image { get;  } = SP_Message_Image.SP_Signes_Exclamation;
+        public SP_Message_Image Image { get;  } = SP_Message_Image.Warning;
 
         /// <summary>
         /// The Button to be displayed in the Message Box

@@ -5,8 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using ValvoNia.Base;
-using ValvoNia.Base.DllImport.DynamicSecure;
-using ValvoNia.Base.DllImport.ImportExportDll;
 using ValvoNia.Base.DynamicDll;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Ini;

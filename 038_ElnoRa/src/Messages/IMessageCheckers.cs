@@ -1,4 +1,4 @@
-using Jalvavel.Processes.MessagesJobs;
+using Core = ValvoNia;
 using System.Collections.Generic;
 
 namespace ElnoRa.Messages {

@@ -1,5 +1,3 @@
-using ValvoNia.Base.Interfaces;
-using Jalvavel.Processes.MessagesJobs;
 
 namespace ElnoRa.Messages {
     /// <summary>

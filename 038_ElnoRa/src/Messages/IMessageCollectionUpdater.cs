@@ -1,6 +1,4 @@
 using ValvoNia.Base.Enums;
-using Jalvavel.Processes.Enums;
-using Jalvavel.Processes.MessagesJobs;
 
 namespace ElnoRa.Messages
 {

@@ -1,12 +1,12 @@
 namespace ElnoRa.Messages
 {
-    using ElnoRa.NormeLinGridView.Filters.TextBoxFilter;
+using Variables = ValvoNia.Base.Variables;
+using Traduction = ValvoNia.Base.Traduction;
+using ElnoRa.NormeLinGridView.Filters.TextBoxFilter;
     using ValvoNia;
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
     using ValvoNia.UI;
-    using ValvoNia.UI.Controls;
-    using Sp.Formation;
     using ZalneBex;
     using ZalneBex.Enums;
     using System;
@@ -374,7 +374,7 @@ namespace ElnoRa.Messages
             {
                 if (msgTypes == MessageType.Warning)
                 {
-                    img = SP_Message_Image.Attemption;
+                    img = SP_Message_Image.Warning;
                 }
             }
             else

@@ -1,5 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Base.Interfaces;
 using Jalvavel.Processes;
 
 namespace ElnoRa.NormeLinGridView {

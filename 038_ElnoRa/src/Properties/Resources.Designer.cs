@@ -10,7 +10,7 @@ namespace ElnoRa.Properties
 {
 	[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "18.0.0.0")]
 	[DebuggerNonUserCode]
-	internal class Resources
+	internal partial class Resources
 	{
 		private static ResourceManager resourceMan;
 

@@ -1,4 +1,3 @@
-using ValvoNia.Base.Interfaces;
 
 namespace ElnoRa.SelectTextBox {
     /// <summary>

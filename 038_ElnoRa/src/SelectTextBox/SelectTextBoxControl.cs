@@ -12,7 +12,6 @@ namespace ElnoRa.SelectTextBox
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
     using ValvoNia.UI;
-    using ValvoNia.UI.Extensions;
     using Jalvavel.Processes.Api.Model.ViewModels;
 
     public partial class SelectTextBoxControl : SpUserControl, INotifyPropertyChanged

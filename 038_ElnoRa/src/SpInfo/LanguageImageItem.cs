@@ -34,7 +34,7 @@ namespace ElnoRa.SpInfo
             set { link = value; }
         }
 
-        private Langue language = Langue.Francais;
+        private Langue language = Langue.FRANCAIS;
 
         public Langue Language
         {

@@ -1,8 +1,8 @@
+using Core = ValvoNia;
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -26,7 +26,7 @@ namespace ElnoRa.SpInfo
             var result = item[language];
             if (result == null)
             {
-                result = item[Langue.Francais];
+                result = item[Langue.FRANCAIS];
                 if (result == null)
                 {
                     result = item.GetFirst();

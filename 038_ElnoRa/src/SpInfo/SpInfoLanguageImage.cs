@@ -11,9 +11,9 @@ namespace ElnoRa.SpInfo
     public class SpInfoLanguageImage
     {
         /// <summary>
-        /// Defaults to Langue.Fr when the attribute is absent from saved XML.
+        /// Defaults to Langue.FRANCAIS when the attribute is absent from saved XML.
         /// </summary>
-        private Langue laguage = Langue.Fr;
+        private Langue laguage = Langue.FRANCAIS;
 
         [XmlAttribute]
         public Langue Laguage

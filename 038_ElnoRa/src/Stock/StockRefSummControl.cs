@@ -1,3 +1,4 @@
+using Traduction = ValvoNia.Base.Traduction;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

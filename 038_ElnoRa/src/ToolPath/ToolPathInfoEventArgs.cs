@@ -1,5 +1,4 @@
 using System;
-using ElnoRa.DrawingSpaceInfo;
 namespace ElnoRa.ToolPath
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using Variables = ValvoNia.Base.Variables;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

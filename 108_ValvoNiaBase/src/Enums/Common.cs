@@ -91,10 +91,7 @@ namespace ValvoNia.Base.Enums
     public enum DecimalSeparator
     {
         Dot = 0,
-        Comma = 1,
-        // The names ElnoRa's measure inputs give the same separators (point; virgule, the comma).
-        Point = Dot,
-        VIRGULE = Comma
+        Comma = 1
     }
 
     /// <summary>
@@ -1370,10 +1367,7 @@ namespace ValvoNia.Base.Enums
         Pourcentage = 18,    // 	Pourcentage
         Temps4 = 19, 		// 	Temps 4 (non modifiable)
         /// <summary>Named by Jalvavel.Fnc (FncHelper.ToUnit, another version); own value.</summary>
-        Meter = 20,
-        // The names ElnoRa's measure inputs give the length (Distance), the measure that imperial entry (feet and inches) applies to.
-        _Length = Distance,
-        METRIQ = Distance
+        Meter = 20
     };
 
     /// <summary>

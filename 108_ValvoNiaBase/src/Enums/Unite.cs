@@ -22,12 +22,6 @@ namespace ValvoNia.Base.Enums
         /// <summary>Inch (Jalvavel.Fnc FncHelper.ToUnit spells it so); same as Imperial, which Unite_POUCE names too.</summary>
         Inch = Imperial,
         /// <summary>Metric (Jalvavel.Processes.Base SpAzClientHelper spells it so); same as Metrique.</summary>
-        Metric = Metrique,
-        // The names ElnoRa's measure inputs give the same units (metric; imperial, feet, inch).
-        _Metric = Metrique,
-        METRIQUE = Metrique,
-        IMPERIAL = Imperial,
-        _enPied = Imperial,
-        Pouce = Imperial
+        Metric = Metrique
     }
 }

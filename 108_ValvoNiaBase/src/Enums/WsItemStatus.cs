@@ -9,5 +9,9 @@ namespace ValvoNia.Base.Enums
         Connected,
         Alarm,
         Error,
+        // The check states ElnoRa's ImageZone shows (another version); values of their own.
+        Checked = 4,
+        UnChecked = 5,
+        NotChecked = 6,
     }
 }

@@ -30,5 +30,8 @@ namespace ValvoNia.Base.Exceptions
 
         /// <summary>Named by NormeLin's (119) metadata manager for an operation a locked row does not allow.</summary>
         IllegalOperation = 6,
+
+        /// <summary>Named by ElnoRa's ImagesManagerException for a wrong argument; a value of its own.</summary>
+        BadParameter = 7,
     }
 }

@@ -1,6 +1,9 @@
 // Stand-in for DevComponents.AdvTree.AdvTree of the DevComponents DotNetBar control library (not served
 // by any registry): a tree with columns, shown through a Windows Forms TreeView; each row shows its
 // cells' texts side by side (and a check box where a row asks for one), and the tree is redrawn from its nodes on ExpandAll and Refresh.
+using DevComponents.DotNetBar;
+using System.Drawing;
+using System;
 using System.Windows.Forms;
 
 namespace DevComponents.AdvTree
@@ -11,11 +14,51 @@ namespace DevComponents.AdvTree
 
         public AdvTree()
         {
-            Nodes = new NodeCollection(null);
+            Nodes = new NodeCollection(null) { Tree = this };
             _view.Dock = DockStyle.Fill;
             _view.HideSelection = false;
-            _view.AfterCheck += (s, e) => { if (e.Node.Tag is Node node) node.Checked = e.Node.Checked; };
+            _view.AfterCheck += (s, e) =>
+            {
+                if (e.Node.Tag is Node node)
+                {
+                    node.Checked = e.Node.Checked;
+                    AfterCheck?.Invoke(this, new AdvTreeCellEventArgs(eTreeAction.Mouse, node.Cells[0]));
+                }
+            };
+            _view.AfterSelect += (s, e) => SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+            _view.BeforeExpand += (s, e) => e.Cancel = RaiseCancel(BeforeExpand, e.Node, eTreeAction.Expand);
+            _view.BeforeCollapse += (s, e) => e.Cancel = RaiseCancel(BeforeCollapse, e.Node, eTreeAction.Collapse);
+            _view.NodeMouseClick += (s, e) => { if (e.Node.Tag is Node node) InvokeNodeClick(new TreeNodeMouseEventArgs(node, e.Button, e.Clicks, e.Delta, e.X, e.Y)); };
+            _view.ItemDrag += (s, e) => { if (((TreeNode)e.Item).Tag is Node node) OnBeforeNodeDragStart(new AdvTreeNodeCancelEventArgs(eTreeAction.Mouse, node)); };
             Controls.Add(_view);
+        }
+
+        public event TreeNodeMouseEventHandler NodeClick;
+
+        public event CellEditEventHandler BeforeCellEdit;
+
+        public event AdvTreeNodeCancelEventHandler BeforeNodeDragStart;
+
+        public event MouseEventHandler ColumnHeaderMouseDown;
+
+        protected virtual void InvokeNodeClick(TreeNodeMouseEventArgs e)
+        {
+            NodeClick?.Invoke(this, e);
+        }
+
+        protected virtual void OnBeforeCellEdit(CellEditEventArgs e)
+        {
+            BeforeCellEdit?.Invoke(this, e);
+        }
+
+        protected virtual void OnBeforeNodeDragStart(AdvTreeNodeCancelEventArgs e)
+        {
+            BeforeNodeDragStart?.Invoke(this, e);
+        }
+
+        protected virtual void OnColumnHeaderMouseDown(object sender, MouseEventArgs e)
+        {
+            ColumnHeaderMouseDown?.Invoke(sender, e);
         }
 
         public NodeCollection Nodes { get; }
@@ -76,6 +119,90 @@ namespace DevComponents.AdvTree
             foreach (Node child in node.Nodes)
                 view.Nodes.Add(ToView(child));
             return view;
+        }
+
+        private int _updateDepth;
+
+        public event AdvTreeCellEventHandler AfterCheck;
+
+        public event EventHandler SelectedIndexChanged;
+
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+        public bool DragDropEnabled { get; set; } = true;
+
+        public bool DragDropNodeCopyEnabled { get; set; } = true;
+
+        public Color ExpandLineColor { get; set; } = Color.Empty;
+
+        public int ExpandWidth { get; set; } = 14;
+
+        public bool GridColumnLines { get; set; } = true;
+
+        public ImageList ImageList { get; set; }
+
+        public string LicenseKey { get; set; } = "";
+
+        public bool MultiNodeDragCountVisible { get; set; }
+
+        public bool MultiSelect { get; set; }
+
+        public int NodeSpacing { get; set; } = 3;
+
+        public ElementStyle NodeStyle { get; set; }
+
+        public NodeConnector NodesConnector { get; set; } = new NodeConnector();
+
+        public string PathSeparator { get; set; } = "\\";
+
+        public ElementStyleCollection Styles { get; } = new ElementStyleCollection();
+
+        public bool ColumnsVisible { get; set; } = true;
+
+        public bool AllowUserToReorderColumns { get; set; }
+
+        public bool CellEdit { get; set; }
+
+        public void BeginUpdate()
+        {
+            _updateDepth++;
+        }
+
+        public void EndUpdate()
+        {
+            if (_updateDepth > 0 && --_updateDepth == 0)
+                Rebuild();
+        }
+
+        public void RecalcLayout()
+        {
+            Rebuild();
+        }
+
+        public event AdvTreeNodeCancelEventHandler BeforeExpand;
+
+        public event AdvTreeNodeCancelEventHandler BeforeCollapse;
+
+        public ElementStyle NodeStyleSelected { get; set; }
+
+        public Node GetNodeAt(int x, int y)
+        {
+            return _view.GetNodeAt(x, y)?.Tag as Node;
+        }
+
+        public Cell GetCellAt(int x, int y)
+        {
+            Node node = GetNodeAt(x, y);
+            return node == null || node.Cells.Count == 0 ? null : node.Cells[0];
+        }
+
+        private bool RaiseCancel(AdvTreeNodeCancelEventHandler handler, TreeNode view, eTreeAction action)
+        {
+            if (handler == null || !(view.Tag is Node node))
+                return false;
+            AdvTreeNodeCancelEventArgs e = new AdvTreeNodeCancelEventArgs(action, node);
+            handler(this, e);
+            return e.Cancel;
         }
     }
 }

@@ -1,11 +1,12 @@
 // Stand-in for DevComponents.AdvTree.Cell of the DevComponents DotNetBar control library (not served by
 // any registry): one column of a row, with its text, styles and an optional hosted control.
+using System.ComponentModel;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 
 namespace DevComponents.AdvTree
 {
-    public class Cell
+    public class Cell : Component
     {
         public Cell()
             : this("")
@@ -28,5 +29,15 @@ namespace DevComponents.AdvTree
         public ElementStyle StyleDisabled { get; set; }
 
         public Control HostedControl { get; set; }
+
+        public string Name { get; set; } = "";
+
+        public Node Parent { get; internal set; }
+
+        public System.Drawing.Rectangle Bounds { get; set; }
+
+        public ElementStyle StyleMouseOver { get; set; }
+
+        public AdvTree TreeControl => Parent?.TreeControl;
     }
 }

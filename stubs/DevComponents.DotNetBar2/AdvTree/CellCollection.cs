@@ -6,5 +6,12 @@ namespace DevComponents.AdvTree
 {
     public class CellCollection : Collection<Cell>
     {
+        internal Node Owner { get; set; }
+
+        protected override void InsertItem(int index, Cell item)
+        {
+            item.Parent = Owner;
+            base.InsertItem(index, item);
+        }
     }
 }

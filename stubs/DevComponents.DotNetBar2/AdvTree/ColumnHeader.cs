@@ -28,5 +28,15 @@ namespace DevComponents.AdvTree
         public void AutoSize()
         {
         }
+
+        public bool Visible { get; set; } = true;
+
+        public int DisplayIndex { get; set; } = -1;
+
+        public int MinimumWidth { get; set; }
+
+        public bool SortingEnabled { get; set; } = true;
+
+        public bool StretchToFill { get; set; }
     }
 }

@@ -6,5 +6,17 @@ namespace DevComponents.AdvTree
 {
     public class ColumnHeaderCollection : Collection<ColumnHeader>
     {
+        public ColumnHeader this[string name]
+        {
+            get
+            {
+                foreach (ColumnHeader column in this)
+                {
+                    if (column.Name == name)
+                        return column;
+                }
+                return null;
+            }
+        }
     }
 }

@@ -7,5 +7,7 @@ namespace DevComponents.AdvTree
         public int Absolute { get; set; }
 
         public int Relative { get; set; }
+
+        public bool AutoSize { get; set; }
     }
 }

@@ -1,10 +1,12 @@
 // Stand-in for DevComponents.AdvTree.Node of the DevComponents DotNetBar control library (not served by
 // any registry): a row of a tree; cell 0 holds the row's own text, the other cells the columns after it.
+using System.Drawing;
+using System.ComponentModel;
 using DevComponents.DotNetBar;
 
 namespace DevComponents.AdvTree
 {
-    public class Node
+    public class Node : Component
     {
         public Node()
             : this("")
@@ -13,7 +15,7 @@ namespace DevComponents.AdvTree
 
         public Node(string text)
         {
-            Cells = new CellCollection();
+            Cells = new CellCollection { Owner = this };
             Cells.Add(new Cell(text));
             Nodes = new NodeCollection(this);
         }
@@ -49,5 +51,36 @@ namespace DevComponents.AdvTree
         public NodeCollection Nodes { get; }
 
         public Node Parent { get; internal set; }
+
+        public bool Expanded { get; set; }
+
+        public bool Visible { get; set; } = true;
+
+        public eNodeExpandVisibility ExpandVisibility { get; set; }
+
+        public Image Image { get; set; }
+
+        public int ImageIndex { get; set; } = -1;
+
+        public int NodesIndent { get; set; }
+
+        public object Tag { get; set; }
+
+        public Rectangle Bounds { get; set; }
+
+        public AdvTree TreeControl
+        {
+            get
+            {
+                Node top = this;
+                while (top.Parent != null)
+                    top = top.Parent;
+                return top.OwnerTree;
+            }
+        }
+
+        internal AdvTree OwnerTree { get; set; }
+
+        public string TagString { get; set; }
     }
 }

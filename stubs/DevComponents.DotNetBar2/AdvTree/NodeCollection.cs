@@ -9,6 +9,8 @@ namespace DevComponents.AdvTree
     {
         private readonly Node _owner;
 
+        internal AdvTree Tree { get; set; }
+
         internal NodeCollection(Node owner)
         {
             _owner = owner;
@@ -17,6 +19,7 @@ namespace DevComponents.AdvTree
         protected override void InsertItem(int index, Node item)
         {
             item.Parent = _owner;
+            item.OwnerTree = Tree;
             base.InsertItem(index, item);
         }
 
@@ -34,6 +37,12 @@ namespace DevComponents.AdvTree
                     found.AddRange(node.Nodes.Find(key, true));
             }
             return found.ToArray();
+        }
+
+        public void AddRange(Node[] nodes)
+        {
+            foreach (Node node in nodes)
+                Add(node);
         }
     }
 }

@@ -1,8 +1,85 @@
 // Stand-in for DevComponents.DotNetBar.ButtonItem of the DevComponents DotNetBar control library
 // (not served by any registry): a button item of a bar, ribbon or menu.
+using System.Drawing;
+using System.Collections.Generic;
+using System;
+
 namespace DevComponents.DotNetBar
 {
-    public class ButtonItem : BaseItem
+    public class ButtonItem : BaseItem, ICommandSource
     {
+        private bool _checked;
+
+        public event EventHandler CheckedChanged;
+
+        public event EventHandler PopupClose;
+
+        public virtual Icon Icon { get; set; }
+
+        public Image Image { get; set; }
+
+        public bool AutoCheckOnClick { get; set; }
+
+        public bool AutoExpandOnClick { get; set; }
+
+        public eButtonStyle ButtonStyle { get; set; }
+
+        public eButtonColor ColorTable { get; set; }
+
+        public Size FixedSize { get; set; }
+
+        public Size ImageFixedSize { get; set; }
+
+        public int ImagePaddingHorizontal { get; set; }
+
+        public int ImagePaddingVertical { get; set; }
+
+        public string AlternateShortCutText { get; set; } = "";
+
+        public List<eShortcut> Shortcuts { get; } = new List<eShortcut>();
+
+        public bool Checked
+        {
+            get { return _checked; }
+            set
+            {
+                if (_checked == value)
+                    return;
+                _checked = value;
+                CheckedChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public ICommand Command { get; set; }
+
+        public object CommandParameter { get; set; }
+
+        protected override void OnClick()
+        {
+            if (AutoCheckOnClick)
+                Checked = !Checked;
+            base.OnClick();
+            Command?.Execute(this);
+        }
+
+        public void ClosePopup()
+        {
+            PopupClose?.Invoke(this, EventArgs.Empty);
+        }
+
+        public ButtonItem()
+        {
+        }
+
+        public ButtonItem(string sName)
+        {
+            Name = sName;
+        }
+
+        public ButtonItem(string sName, string ItemText)
+        {
+            Name = sName;
+            Text = ItemText;
+        }
     }
 }

@@ -1,8 +1,64 @@
 // Stand-in for DevComponents.DotNetBar.ComboBoxItem of the DevComponents DotNetBar control library
-// (not served by any registry): a combo box item of a bar or ribbon.
+// (not served by any registry): a combo box item of a bar or ribbon; it keeps its list in the Windows
+// Forms combo box that it shows.
+using System;
+using System.Windows.Forms;
+
 namespace DevComponents.DotNetBar
 {
     public class ComboBoxItem : BaseItem
     {
+        private readonly ComboBox _combo = new ComboBox();
+
+        public ComboBoxItem()
+        {
+            _combo.SelectedIndexChanged += (s, e) => SelectedIndexChanged?.Invoke(this, e);
+        }
+
+        public event EventHandler SelectedIndexChanged;
+
+        public ComboBox.ObjectCollection Items => _combo.Items;
+
+        public object SelectedItem
+        {
+            get { return _combo.SelectedItem; }
+            set { _combo.SelectedItem = value; }
+        }
+
+        public int SelectedIndex
+        {
+            get { return _combo.SelectedIndex; }
+            set { _combo.SelectedIndex = value; }
+        }
+
+        public int ComboWidth
+        {
+            get { return _combo.Width; }
+            set { _combo.Width = value; }
+        }
+
+        public ComboBoxStyle DropDownStyle
+        {
+            get { return _combo.DropDownStyle; }
+            set { _combo.DropDownStyle = value; }
+        }
+
+        public string DisplayMember
+        {
+            get { return _combo.DisplayMember; }
+            set { _combo.DisplayMember = value; }
+        }
+
+        public int DropDownHeight
+        {
+            get { return _combo.DropDownHeight; }
+            set { _combo.DropDownHeight = value; }
+        }
+
+        public int ItemHeight
+        {
+            get { return _combo.ItemHeight; }
+            set { _combo.ItemHeight = value; }
+        }
     }
 }

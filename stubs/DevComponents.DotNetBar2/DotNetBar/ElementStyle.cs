@@ -66,5 +66,19 @@ namespace DevComponents.DotNetBar
         public int PaddingRight { get; set; }
 
         public int MarginRight { get; set; }
+
+        public Color BorderTopColor { get; set; } = Color.Empty;
+
+        public Color BorderColor2 { get; set; } = Color.Empty;
+
+        public eCornerType CornerTypeBottomLeft { get; set; } = eCornerType.Inherit;
+
+        public eCornerType CornerTypeBottomRight { get; set; } = eCornerType.Inherit;
+
+        public int MarginLeft { get; set; }
+
+        public int MarginTop { get; set; }
+
+        public eColorSchemePart BorderTopColorSchemePart { get; set; }
     }
 }

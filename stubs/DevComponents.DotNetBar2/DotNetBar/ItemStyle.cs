@@ -21,5 +21,11 @@ namespace DevComponents.DotNetBar
         public eBorderSide BorderSide { get; set; } = eBorderSide.All;
 
         public int GradientAngle { get; set; }
+
+        public int BorderWidth { get; set; } = 1;
+
+        public eCornerType CornerType { get; set; }
+
+        public int MarginLeft { get; set; }
     }
 }

@@ -27,5 +27,17 @@ namespace DevComponents.DotNetBar
                 TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis
                 | (TextAlignment == StringAlignment.Center ? TextFormatFlags.HorizontalCenter : TextAlignment == StringAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left));
         }
+
+        public eDotNetBarStyle Style { get; set; }
+
+        public int PaddingLeft
+        {
+            get { return Padding.Left; }
+            set { Padding = new Padding(value, Padding.Top, Padding.Right, Padding.Bottom); }
+        }
+
+        public eOrientation TextOrientation { get; set; }
+
+        public bool VerticalTextTopUp { get; set; } = true;
     }
 }

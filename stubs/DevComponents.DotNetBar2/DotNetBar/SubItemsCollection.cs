@@ -30,5 +30,30 @@ namespace DevComponents.DotNetBar
             base.InsertItem(index, item);
             _added?.Invoke(item);
         }
+
+        public BaseItem this[string name]
+        {
+            get
+            {
+                foreach (BaseItem item in this)
+                {
+                    if (item.Name == name)
+                        return item;
+                }
+                return null;
+            }
+        }
+
+        public bool Contains(string name)
+        {
+            return this[name] != null;
+        }
+
+        public void Remove(string name)
+        {
+            BaseItem item = this[name];
+            if (item != null)
+                Remove(item);
+        }
     }
 }

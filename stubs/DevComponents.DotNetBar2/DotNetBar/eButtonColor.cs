@@ -5,6 +5,8 @@ namespace DevComponents.DotNetBar
     public enum eButtonColor
     {
         Office2007WithBackground,
-        OrangeWithBackground
+        OrangeWithBackground,
+        Flat,
+        BlueWithBackground
     }
 }

@@ -8,6 +8,15 @@ namespace DevComponents.DotNetBar
         PanelBackground,
         PanelBackground2,
         PanelBorder,
-        PanelText
+        PanelText,
+        BarBackground,
+        BarBackground2,
+        BarDockedBorder,
+        BarText,
+        ItemText,
+        ItemPressedForeColor,
+        ItemPressedBorder,
+        ItemPressedBackground2,
+        ItemCheckedBackground
     }
 }

@@ -4,6 +4,14 @@ namespace DevComponents.DotNetBar
 {
     public enum eDotNetBarStyle
     {
-        StyleManagerControlled
+        StyleManagerControlled,
+        Office2007,
+        Office2010,
+        Office2013,
+        OfficeMobile2014,
+        VS2005,
+        VS2010,
+        Windows7,
+        Metro
     }
 }

@@ -1,11 +1,62 @@
 // Stand-in for DevComponents.Editors.DoubleInput of the DevComponents DotNetBar control library (not
 // served by any registry): the Windows Forms text box (unlike NumericUpDown, it takes the minimum height
-// that the application gives it).
+// that the application gives it); Value reads and writes its text as a number kept between MinValue and
+// MaxValue, and a change of the number raises ValueChanged.
+using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace DevComponents.Editors
 {
-    public class DoubleInput : TextBox
+    public class DoubleInput : TextBox, System.ComponentModel.ISupportInitialize
     {
+        private double _lastValue;
+
+        public event EventHandler ValueChanged;
+
+        public double MinValue { get; set; } = double.MinValue;
+
+        public double MaxValue { get; set; } = double.MaxValue;
+
+        public bool ShowUpDown { get; set; }
+
+        public double Increment { get; set; } = 1;
+
+        public string DisplayFormat { get; set; } = "";
+
+        public double Value
+        {
+            get
+            {
+                double value;
+                double.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out value);
+                return Math.Max(MinValue, Math.Min(MaxValue, value));
+            }
+            set { Text = Math.Max(MinValue, Math.Min(MaxValue, value)).ToString(DisplayFormat, CultureInfo.CurrentCulture); }
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            double value = Value;
+            if (value != _lastValue)
+            {
+                _lastValue = value;
+                OnValueChanged(EventArgs.Empty);
+            }
+        }
+
+        protected virtual void OnValueChanged(EventArgs e)
+        {
+            ValueChanged?.Invoke(this, e);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 }

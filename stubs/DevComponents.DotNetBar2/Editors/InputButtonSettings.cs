@@ -50,5 +50,19 @@ namespace DevComponents.Editors
                 _toolTip.SetToolTip(_button, value);
             }
         }
+
+        internal InputButtonSettings()
+        {
+        }
+
+        public System.Drawing.Image Image
+        {
+            get { return _button.Image; }
+            set { _button.Image = value; }
+        }
+
+        public object ItemReference => _button;
+
+        public DevComponents.DotNetBar.eShortcut Shortcut { get; set; }
     }
 }

@@ -8,7 +8,7 @@ using DevComponents.DotNetBar;
 
 namespace DevComponents.Editors
 {
-    public class IntegerInput : TextBox
+    public class IntegerInput : TextBox, System.ComponentModel.ISupportInitialize
     {
         private int _lastValue;
 
@@ -51,8 +51,43 @@ namespace DevComponents.Editors
             if (value != _lastValue)
             {
                 _lastValue = value;
-                ValueChanged?.Invoke(this, EventArgs.Empty);
+                OnValueChanged(EventArgs.Empty);
             }
+        }
+
+        protected virtual void OnValueChanged(EventArgs e)
+        {
+            ValueChanged?.Invoke(this, e);
+        }
+
+        public InputButtonSettings ButtonFreeText { get; } = new InputButtonSettings();
+
+        public bool InputMouseWheelEnabled { get; set; } = true;
+
+        private bool _lockUpdateChecked;
+
+        public event EventHandler LockUpdateChanged;
+
+        public bool LockUpdateChecked
+        {
+            get { return _lockUpdateChecked; }
+            set
+            {
+                if (_lockUpdateChecked == value)
+                    return;
+                _lockUpdateChecked = value;
+                LockUpdateChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public eDotNetBarStyle Style { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
     }
 }

@@ -1,8 +1,5 @@
-using DevComponents.DotNetBar.Charts;
-using DevComponents.DotNetBar.Charts.Style;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ValvoNia.UI.Constants;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using ElnoRa;
-using DevComponents.DotNetBar.Charts;
 using ValvoNia.Base;
-using DevComponents.DotNetBar.Charts.Style;
 using System.ComponentModel;
 using ValvoNia.Base.Enums;
-using ValvoNia.UI.Constants;
 using ValvoNia.Base.Tools;
 
 namespace ElnoRa.Chart.Xy

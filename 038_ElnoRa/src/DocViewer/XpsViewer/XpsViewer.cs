@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using ElnoRa.ReportEngine;
 using ElnoRa.Printing;
 using ValvoNia.UI;
 using System;

@@ -1,6 +1,5 @@
 using DevComponents.DotNetBar;
 using ElnoRa.NormeLinGridView.Config;
-using Jalvavel.Resources;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

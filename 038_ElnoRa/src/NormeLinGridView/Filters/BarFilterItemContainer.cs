@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Windows.Forms;
 using System.Drawing;
@@ -5,7 +6,6 @@ using System.Drawing.Design;
 using System.Data.Common;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Layout;
 using System.Windows.Forms.Design;
 
 namespace ElnoRa.NormeLinGridView.Filters

@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using ElnoRa.NormeLinGridView.Config;
 using Resources = ElnoRa.Properties.Resources;
 using ValvoNia.Base;
-using DevComponents.DotNetBar.Layout;
 using static ValvoNia.Base.Traduction;
 
 namespace ElnoRa.NormeLinGridView.Sort;

@@ -1,4 +1,3 @@
-using ElnoRa.ToolPath.ToolPathNode;
 using System;
 using System.Collections.Generic;
 using System.Linq;

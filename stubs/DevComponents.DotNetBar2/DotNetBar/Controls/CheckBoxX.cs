@@ -49,5 +49,13 @@ namespace DevComponents.DotNetBar.Controls
             }
             base.OnCheckedChanged(e);
         }
+
+        public event CheckBoxXChangeEventHandler CheckedChangedEx;
+
+        protected override void OnCheckStateChanged(EventArgs e)
+        {
+            base.OnCheckStateChanged(e);
+            CheckedChangedEx?.Invoke(this, new CheckBoxXChangeEventArgs(this, eEventSource.Code));
+        }
     }
 }

@@ -13,10 +13,15 @@ namespace DevComponents.DotNetBar.Controls
 
         public TextBoxX()
         {
-            ButtonCustom = new DevComponents.Editors.InputButtonSettings(this, e => ButtonCustomClick?.Invoke(this, e));
+            ButtonCustom = new DevComponents.Editors.InputButtonSettings(this, OnButtonCustomClick);
         }
 
         public event EventHandler ButtonCustomClick;
+
+        protected virtual void OnButtonCustomClick(EventArgs e)
+        {
+            ButtonCustomClick?.Invoke(this, e);
+        }
 
         public ElementStyle Border { get; } = new ElementStyle();
 

@@ -1,11 +1,8 @@
 using System.Windows.Forms;
-using ElnoRa.NormeLinGridView.Filters.CheckedListBoxFilter;
 using ElnoRa.NormeLinGridView.Filters.DateTimeFilter;
-using ElnoRa.NormeLinGridView.Filters.DateTimeInputFilter;
 using ElnoRa.NormeLinGridView.Filters.IntegerInputFilter;
 using ElnoRa.NormeLinGridView.Filters.ProgressBarFilter;
 using ElnoRa.NormeLinGridView.Filters.TextBoxFilter;
-using ElnoRa.NormeLinGridView.Filters.TimeInputFilter;
 
 namespace ElnoRa.NormeLinGridView.Filters.Base {
   /// <summary>

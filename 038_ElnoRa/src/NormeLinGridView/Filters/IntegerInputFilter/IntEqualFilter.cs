@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using ElnoRa.NormeLinGridView.Filters.Base;
 
 namespace ElnoRa.NormeLinGridView.Filters.IntegerInputFilter {
   public class IntEqualFilter : BaseFilter {

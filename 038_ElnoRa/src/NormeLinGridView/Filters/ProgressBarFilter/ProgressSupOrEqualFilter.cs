@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using ElnoRa.NormeLinGridView.Filters.Base;
 
 namespace ElnoRa.NormeLinGridView.Filters.ProgressBarFilter {
   public class ProgressSupOrEqualFilter : BaseFilter {

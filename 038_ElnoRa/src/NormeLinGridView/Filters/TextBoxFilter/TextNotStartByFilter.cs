@@ -16,7 +16,7 @@ namespace ElnoRa.NormeLinGridView.Filters.TextBoxFilter
             // Builds a DataView row-filter expression that drops rows whose text starts with the
             // value. The value must already pass through StringToRowFilterLike so that quotes and
             // wildcards it contains are escaped before the trailing % is added.
-            return "NOT " + DataPropertyName + " LIKE " + slitStringValue.StringToRowFilterLike() + "%";
+            return "NOT " + DataPropertyName + " LIKE '" + StringFunctions.StringToRowFilterLike(slitStringValue) + "%'";
         }
     }
 
@@ -31,7 +31,7 @@ namespace ElnoRa.NormeLinGridView.Filters.TextBoxFilter
         {
             // Same expression as the negated filter without NOT, so rows whose text starts with
             // the value are kept.
-            return DataPropertyName + " LIKE " + slitStringValue.StringToRowFilterLike() + "%";
+            return DataPropertyName + " LIKE '" + StringFunctions.StringToRowFilterLike(slitStringValue) + "%'";
         }
     }
 

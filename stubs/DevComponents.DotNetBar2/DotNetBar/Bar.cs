@@ -1,0 +1,90 @@
+// Stand-in for DevComponents.DotNetBar.Bar of the DevComponents DotNetBar control library
+// (not served by any registry): a tool, status or dock bar; it keeps its items in order, and an item that carries a control shows that control on the bar.
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public class Bar : Control, System.ComponentModel.ISupportInitialize
+    {
+        public Bar()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            Items = new SubItemsCollection(OnItemAdded);
+        }
+
+        public SubItemsCollection Items { get; }
+
+        public bool AntiAlias { get; set; }
+
+        public eBarType BarType { get; set; }
+
+        public bool CanCustomize { get; set; }
+
+        public bool CanHide { get; set; }
+
+        public bool CanUndock { get; set; }
+
+        public bool CanDockBottom { get; set; }
+
+        public bool CanDockTop { get; set; }
+
+        public bool CanDockLeft { get; set; }
+
+        public bool CanDockRight { get; set; }
+
+        public bool CanDockDocument { get; set; }
+
+        public eOrientation DockOrientation { get; set; }
+
+        public eDockSide DockSide { get; set; }
+
+        public eGrabHandleStyle GrabHandleStyle { get; set; }
+
+        public eLayoutType LayoutType { get; set; }
+
+        public int ItemSpacing { get; set; }
+
+        public int PaddingBottom { get; set; }
+
+        public int PaddingLeft { get; set; }
+
+        public int PaddingRight { get; set; }
+
+        public int PaddingTop { get; set; }
+
+        public bool RoundCorners { get; set; }
+
+        public bool Stretch { get; set; }
+
+        public eDotNetBarStyle Style { get; set; }
+
+        public bool TabNavigation { get; set; }
+
+        public void RecalcLayout()
+        {
+            PerformLayout();
+        }
+
+        public void RecalcSize()
+        {
+            PerformLayout();
+        }
+
+        private void OnItemAdded(BaseItem item)
+        {
+            if (item is ControlContainerItem container && container.Control != null && !Controls.Contains(container.Control))
+                Controls.Add(container.Control);
+        }
+
+        public bool IsMaximized { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+            PerformLayout();
+        }
+    }
+}

@@ -1,0 +1,33 @@
+// Stand-in for DevComponents.DotNetBar.CheckBoxItem of the DevComponents DotNetBar control library
+// (not served by any registry): a check box (or radio button) item of a bar or menu; a change of Checked raises CheckedChanged.
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public class CheckBoxItem : BaseItem
+    {
+        private bool _checked;
+
+        public event CheckBoxChangeEventHandler CheckedChanged;
+
+        public eCheckBoxStyle CheckBoxStyle { get; set; }
+
+        public bool Checked
+        {
+            get { return _checked; }
+            set
+            {
+                if (_checked == value)
+                    return;
+                _checked = value;
+                CheckedChanged?.Invoke(this, new CheckBoxChangeEventArgs(value, this, eEventSource.Code));
+            }
+        }
+
+        public CheckState CheckState
+        {
+            get { return _checked ? CheckState.Checked : CheckState.Unchecked; }
+            set { Checked = value != CheckState.Unchecked; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for DevComponents.DotNetBar.Controls.DataGridViewIntegerInputColumn of the DevComponents DotNetBar control library
+// (not served by any registry): a grid column of whole numbers; here a text box column.
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar.Controls
+{
+    public class DataGridViewIntegerInputColumn : DataGridViewTextBoxColumn
+    {
+    }
+}

@@ -1,0 +1,24 @@
+// Stand-in for DevComponents.DotNetBar.ItemContainer of the DevComponents DotNetBar control library
+// (not served by any registry): an item that lays out its sub-items in a row or a column.
+
+namespace DevComponents.DotNetBar
+{
+    public class ItemContainer : BaseItem
+    {
+        public eOrientation LayoutOrientation { get; set; }
+
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+        public ElementStyle TitleStyle { get; } = new ElementStyle();
+
+        public ElementStyle TitleMouseOverStyle { get; } = new ElementStyle();
+
+        public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
+
+        public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
+
+        public int ItemSpacing { get; set; }
+
+        public bool MultiLine { get; set; }
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in for DevComponents.DotNetBar.LabelItem of the DevComponents DotNetBar control library
+// (not served by any registry): a text item of a bar.
+using System.Drawing;
+
+namespace DevComponents.DotNetBar
+{
+    public class LabelItem : BaseItem
+    {
+        public Color BackColor { get; set; } = Color.Empty;
+
+        public Color ForeColor { get; set; } = Color.Empty;
+
+        public eBorderSide BorderSide { get; set; }
+
+        public eBorderType BorderType { get; set; }
+
+        public Color SingleLineColor { get; set; } = Color.Empty;
+
+        public StringAlignment TextAlignment { get; set; }
+
+        public int PaddingBottom { get; set; }
+
+        public int PaddingLeft { get; set; }
+
+        public int PaddingRight { get; set; }
+
+        public int PaddingTop { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for DevComponents.DotNetBar.TabItem of the DevComponents DotNetBar control library
+// (not served by any registry): a tab of a TabStrip and the control it shows.
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public class TabItem : BaseItem
+    {
+        public Control AttachedControl { get; set; }
+    }
+}

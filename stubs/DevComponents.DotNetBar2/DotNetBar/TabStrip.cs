@@ -1,0 +1,72 @@
+// Stand-in for DevComponents.DotNetBar.TabStrip of the DevComponents DotNetBar control library
+// (not served by any registry): a row of tabs; selecting a tab shows its attached control and hides the others.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public class TabStrip : Control
+    {
+        private TabItem _selectedTab;
+
+        public TabStrip()
+        {
+            Tabs = new TabsCollection(this);
+        }
+
+        public event TabStrip.SelectedTabChangedEventHandler SelectedTabChanged;
+
+        public delegate void SelectedTabChangedEventHandler(object sender, TabStripTabChangedEventArgs e);
+
+        public TabsCollection Tabs { get; }
+
+        public bool AutoSelectAttachedControl { get; set; } = true;
+
+        public bool CanReorderTabs { get; set; }
+
+        public bool CloseButtonVisible { get; set; }
+
+        public Font SelectedTabFont { get; set; }
+
+        public eTabStripStyle Style { get; set; }
+
+        public eTabStripAlignment TabAlignment { get; set; }
+
+        public eTabLayoutType TabLayoutType { get; set; }
+
+        public TabItem SelectedTab
+        {
+            get { return _selectedTab; }
+            set
+            {
+                if (_selectedTab == value)
+                    return;
+                TabItem old = _selectedTab;
+                _selectedTab = value;
+                if (AutoSelectAttachedControl)
+                {
+                    foreach (TabItem tab in Tabs)
+                    {
+                        if (tab.AttachedControl != null)
+                            tab.AttachedControl.Visible = tab == value;
+                    }
+                }
+                SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(old, value, eEventSource.Code));
+            }
+        }
+
+        public int SelectedTabIndex
+        {
+            get { return _selectedTab == null ? -1 : Tabs.IndexOf(_selectedTab); }
+            set { SelectedTab = value >= 0 && value < Tabs.Count ? Tabs[value] : null; }
+        }
+
+        internal void OnTabAdded(TabItem tab)
+        {
+            if (_selectedTab == null)
+                SelectedTab = tab;
+            else if (AutoSelectAttachedControl && tab.AttachedControl != null)
+                tab.AttachedControl.Visible = false;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for DevComponents.DotNetBar.Validator.Highlighter of the DevComponents DotNetBar control library
+// (not served by any registry): marks controls that failed validation; here with the Windows Forms error provider.
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar.Validator
+{
+    public class Highlighter : Component
+    {
+        private readonly ErrorProvider _errors = new ErrorProvider();
+
+        public Control ContainerControl { get; set; }
+
+        public string LicenseKey { get; set; } = "";
+
+        public void SetHighlightColor(Control control, eHighlightColor color)
+        {
+            _errors.SetError(control, color == eHighlightColor.None ? "" : " ");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _errors.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}

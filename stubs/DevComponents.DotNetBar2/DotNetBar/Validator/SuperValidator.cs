@@ -1,0 +1,61 @@
+// Stand-in for DevComponents.DotNetBar.Validator.SuperValidator of the DevComponents DotNetBar control library
+// (not served by any registry): keeps one validator per control; with Immediate validation a control is checked when it is validated.
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar.Validator
+{
+    public class SuperValidator : Component
+    {
+        private readonly Dictionary<Control, ValidatorBase> _validators = new Dictionary<Control, ValidatorBase>();
+
+        public bool CancelValidatingOnControl { get; set; } = true;
+
+        public Control ContainerControl { get; set; }
+
+        public Highlighter Highlighter { get; set; }
+
+        public string LicenseKey { get; set; } = "";
+
+        public eValidationType ValidationType { get; set; }
+
+        public void SetValidator1(Control control, ValidatorBase validator)
+        {
+            if (_validators.ContainsKey(control))
+                control.Validating -= OnControlValidating;
+            _validators[control] = validator;
+            control.Validating += OnControlValidating;
+        }
+
+        public ValidatorBase GetValidator1(Control control)
+        {
+            ValidatorBase validator;
+            return _validators.TryGetValue(control, out validator) ? validator : null;
+        }
+
+        public bool Validate()
+        {
+            bool valid = true;
+            foreach (KeyValuePair<Control, ValidatorBase> pair in _validators)
+                valid &= Check(pair.Key, pair.Value);
+            return valid;
+        }
+
+        private void OnControlValidating(object sender, CancelEventArgs e)
+        {
+            if (ValidationType != eValidationType.Immediate && ValidationType != eValidationType.ValidatingEventPerControl)
+                return;
+            Control control = (Control)sender;
+            if (!Check(control, _validators[control]) && CancelValidatingOnControl)
+                e.Cancel = true;
+        }
+
+        private bool Check(Control control, ValidatorBase validator)
+        {
+            bool valid = validator.Validate(control);
+            Highlighter?.SetHighlightColor(control, valid ? eHighlightColor.None : validator.HighlightColor);
+            return valid;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for DevComponents.DotNetBar.eTabStripStyle of the DevComponents DotNetBar control library
+// (not served by any registry).
+
+namespace DevComponents.DotNetBar
+{
+    public enum eTabStripStyle
+    {
+        Flat,
+        Office2007,
+        Office2007Document,
+        Metro
+    }
+}

@@ -1,0 +1,35 @@
+// Stand-in for DevComponents.Editors.DateTimeAdv.MonthCalendarItem of the DevComponents DotNetBar control library
+// (not served by any registry): the settings of the calendar that a DateTimeInput drops down.
+using System;
+using System.Drawing;
+using DevComponents.DotNetBar;
+
+namespace DevComponents.Editors.DateTimeAdv
+{
+    public class MonthCalendarItem
+    {
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+        public ElementStyle CommandsBackgroundStyle { get; } = new ElementStyle();
+
+        public ElementStyle NavigationBackgroundStyle { get; } = new ElementStyle();
+
+        public DateTime[] AnnuallyMarkedDates { get; set; } = new DateTime[0];
+
+        public DateTime[] MonthlyMarkedDates { get; set; } = new DateTime[0];
+
+        public DateTime[] MarkedDates { get; set; } = new DateTime[0];
+
+        public DayOfWeek[] WeeklyMarkedDays { get; set; } = new DayOfWeek[0];
+
+        public DayOfWeek FirstDayOfWeek { get; set; }
+
+        public DateTime DisplayMonth { get; set; } = DateTime.Today;
+
+        public Size CalendarDimensions { get; set; } = new Size(1, 1);
+
+        public bool TodayButtonVisible { get; set; }
+
+        public bool ClearButtonVisible { get; set; }
+    }
+}
