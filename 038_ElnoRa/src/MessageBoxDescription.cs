@@ -9,6 +9,7 @@ using ValvoNia.Base.Extensions;
 using VelviLor;
 using ZalneBex;
 using ZalneBex.Enums;
+using ZalneBex.Exceptions;
 using ValvoNia.Cad.Cam3D.Xml;
 
 namespace ElnoRa

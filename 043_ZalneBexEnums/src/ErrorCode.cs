@@ -53,6 +53,14 @@ namespace ZalneBex.Enums
 		/// <summary>Error code named by NormeLin.Base (another version); no part gives its value.</summary>
 		Stock_SerialAlreadyExist = 28,
 		/// <summary>Error code named by NormeLin.Base Stock.Helper (an auto-completion pattern without its token); no part gives its value.</summary>
-		InvalidPattern = 29
+		InvalidPattern = 29,
+		/// <summary>Error code named by ElnoRa MessageBoxDescription (an API answer); no part gives its value (value chosen).</summary>
+		NotAuthenticated = 30,
+		/// <summary>Error code named by ElnoRa MessageBoxDescription (an API answer); no part gives its value (value chosen).</summary>
+		Forbidden = 31,
+		/// <summary>Error code named by ElnoRa MessageBoxDescription (an API answer); no part gives its value (value chosen).</summary>
+		NotFound = 32,
+		/// <summary>Error code named by Jalvavel.Forms.Plm FormStockOrderManager (an API answer refusing a change after approval); no part gives its value (value chosen).</summary>
+		CantModifyAfterApproval = 33
 	}
 }

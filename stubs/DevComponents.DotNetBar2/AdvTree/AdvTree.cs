@@ -8,9 +8,13 @@ using System.Windows.Forms;
 
 namespace DevComponents.AdvTree
 {
-    public class AdvTree : UserControl
+    public class AdvTree : UserControl, System.ComponentModel.ISupportInitialize
     {
         private readonly TreeView _view = new TreeView();
+
+        // The designer brackets its settings with these; the tree needs no deferred set-up.
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public AdvTree()
         {
