@@ -8,7 +8,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using ValvoNia.Base;
-using VelviLor.Manager;
+using static VelviLor.Manager;
 using DevComponents.DotNetBar;
 using ValvoNia.UI;
 using ElnoRa;

@@ -1,6 +1,4 @@
 using ElnoRa;
-using ElnoRa.AzStorage;
-using static Jalvavel.Forms.FormResources;
 
 namespace Jalvavel.Forms
 {

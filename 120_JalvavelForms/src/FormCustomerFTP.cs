@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using static Jalvavel.Forms.FormResources;
 namespace Jalvavel.Forms
 {
     public partial class FormCustomerFTP : FormBase

@@ -1,6 +1,5 @@
 using Jalvavel.Forms;
 using System.Windows.Forms;
-using static Jalvavel.Forms.FormResources;
 
 namespace Jalvavel.Forms
 {

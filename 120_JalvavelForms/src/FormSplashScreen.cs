@@ -6,9 +6,10 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using ValvoNia.Base;
-using ValvoNia.Base.Constants.ColorStyle;
+using static ValvoNia.Base.Constants.ColorStyle;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Threading;
+using Thread = System.Threading.Thread;
 using ValvoNia.UI;
 using ValvoNia.UI.Enums;
 using ElnoRa;
@@ -57,7 +58,8 @@ public class FormSplashScreen : SpOffice2007Form
 		this.labelMenu.ForeColor = ValvoNia.UI.Variables.SpColor;
 		this.labelXVersion.ForeColor = ValvoNia.UI.Variables.SpColorLight;
 		this.labelXMessage.ForeColor = ValvoNia.UI.Variables.SpColorLight;
-		if (ValvoNia.UI.Variables.SoftStyle == ColorSchemePlm.Dark)
+		// Chosen: the dark scheme of another version (Dark) is Sp2025 here, the scheme translated "Noir".
+		if (ValvoNia.UI.Variables.SoftStyle == ColorSchemePlm.Sp2025)
 		{
 			this.progressBarX.ChunkColor = Sp2025.TelsazoGreen;
 			this.progressBarX.ChunkColor2 = Sp2025.Lemon;

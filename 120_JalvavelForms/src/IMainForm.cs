@@ -1,6 +1,5 @@
 using System;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Interfaces;
 using ValvoNia.Single;
 
 namespace Jalvavel.Forms

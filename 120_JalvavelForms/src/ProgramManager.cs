@@ -98,7 +98,7 @@ namespace Jalvavel.Forms
                                     // order must be kept.
                                     WinApi.SendMessage(handleWindow, 0x0401, 0, 0);
 
-                                    byte[] buffer = Encoding.UTF8.GetBytes(param);
+                                    byte[] buffer = System.Text.Encoding.UTF8.GetBytes(param);
                                     byte val;
                                     for (int i = 0; i < buffer.Length; i++)
                                     {
@@ -161,7 +161,7 @@ namespace Jalvavel.Forms
 
                         if (startApp)
                         {
-                            Core.UI.Variables.InitStyle();
+                            ValvoNia.UI.Variables.InitStyle();
 
                             T form = new T();
                             try
@@ -220,7 +220,7 @@ namespace Jalvavel.Forms
             // running; ApplicationExit does the same unload.
             if (Environment.Is64BitProcess)
             {
-                Core.Base.Remoting.RemotingManager.UnLoad();
+                ValvoNia.Base.Remoting.RemotingManager.UnLoad();
             }
 
             if (RunOnExit.ProcessToRun != null)
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms
         {
             if (Environment.Is64BitProcess)
             {
-                Core.Base.Remoting.RemotingManager.UnLoad();
+                ValvoNia.Base.Remoting.RemotingManager.UnLoad();
             }
         }
     }

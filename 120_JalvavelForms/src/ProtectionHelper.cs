@@ -53,7 +53,7 @@ namespace Jalvavel.Forms
                     {
                         // On OK the chosen server is read from the shared ServerKey variable set
                         // by the dialog; any other result cancels the lookup.
-                        e.SelectedServer = Core.Base.Variables.ServerKey;
+                        e.SelectedServer = ValvoNia.Base.Variables.ServerKey;
                     }
                     else
                     {

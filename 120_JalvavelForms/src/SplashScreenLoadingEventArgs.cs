@@ -120,7 +120,7 @@ namespace Jalvavel.Forms
             _splashScreen = splashScreen;
             // The invoker is tied to the splash form so that calls from a loading thread run on
             // that form's UI thread.
-            _invoker = new Core.UI.MultiThreading(_splashScreen);
+            _invoker = new ValvoNia.UI.MultiThreading(_splashScreen);
         }
 
         protected virtual void OnPropertyChanged(string propertyName)

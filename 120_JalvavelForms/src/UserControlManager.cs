@@ -57,9 +57,9 @@ namespace Jalvavel.Forms
         {
 
             // Scaling is completed before base initialisation for forms that support it.
-            if (Form is Core.UI.IScale)
+            if (Form is ValvoNia.UI.IScale)
             {
-                ((Core.UI.IScale)Form).EndScale();
+                ((ValvoNia.UI.IScale)Form).EndScale();
             }
 
             base.Initialize();

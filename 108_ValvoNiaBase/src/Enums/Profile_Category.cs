@@ -679,6 +679,9 @@ namespace ValvoNia.Base.Enums
         [XmlEnum(Name = "TNS")]
         TNS,
         [XmlEnum(Name = "PlateNonStandard")]
-        PlateNonStandard
+        PlateNonStandard,
+        /// <summary>No category (ElnoRa.Graphics VGraphic options, another version); own value.</summary>
+        [XmlEnum(Name = "Empty")]
+        Empty
     }
 }

@@ -12,6 +12,9 @@ namespace ValvoNia.Base.Enums
 
         /// <summary>Named only by CCam.30 (GetRepresentationMode: "A" planar, "P" 3D), a piece of another version; nothing else in this version sets them.</summary>
         ThreeD = 3,
-        Planar = 4
+        Planar = 4,
+        // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
+        Structure = 5,
+        Line = 6,
     }
 }

@@ -12,6 +12,8 @@ namespace ValvoNia.Base.Enums
         Error = 4,
         Info = 5,
         WarningDelete = 6,
-        Question = 7
+        Question = 7,
+        // Another version's name (FormSplashScreen of Jalvavel.Forms asks with it), given its own value.
+        Sp_Security = 8
     }
 }

@@ -13,7 +13,9 @@ namespace ValvoNia.Base.Enums
         Security,
         ThreadManager,
         Database,
-        Computation
+        Computation,
+        // Another version's name (the splash screen's loading thread in Jalvavel.Forms), given its own value.
+        Wait
     }
 
 

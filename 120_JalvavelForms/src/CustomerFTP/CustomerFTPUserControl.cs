@@ -15,7 +15,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using VelviLor;
 using ZalneBex.Enums;
-using ValvoNia.Base.MicrosoftAzureStorage;
 using Enums = ValvoNia.Base.Enums;
 using ElnoRa;
 using DevComponents.DotNetBar.Controls;

@@ -7,7 +7,6 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Metro;
 using ElnoRa;
 using ValvoNia.UI;
-using Jalvavel.Forms.User;
 
 namespace Jalvavel.Forms.Metro;
 /// <summary>

@@ -1,8 +1,6 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using ElnoRa;
-using ElnoRa.Reports;
-using Jalvavel.Forms.User;
 
 namespace Jalvavel.Forms.Metro;
 /// <summary>

@@ -5,7 +5,6 @@ using System.Printing;
 using System.Windows.Xps.Packaging;
 using System.IO.Packaging;
 using System.Windows.Xps;
-using ElnoRa.Utils;
 namespace Jalvavel.Forms.Printing
 {
     public partial class FormPrintPreview : ElnoRa.FormBaseDialog {

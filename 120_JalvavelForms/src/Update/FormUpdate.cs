@@ -2,18 +2,12 @@ using ValvoNia;
 using ValvoNia.UI;
 using ElnoRa;
 using VelviLor;
-using Jalvavel.Processes.General;
-using Jalvavel.Processes.Network;
-using Jalvavel.Processes.Paths;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ZalneBex.Updates;
-using Jalvavel.Processes.Conversions;
 using DevComponents.DotNetBar.Controls;
-using Jalvavel.Processes.Serialization;
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 

@@ -1,7 +1,5 @@
 using ValvoNia.UI;
-using ValvoNia.UI.Controls;
 using ValvoNia.Single;
-using ValvoNia.Tools;
 
 namespace Jalvavel.Forms.Update
 {

@@ -3,10 +3,9 @@ using System.Windows.Forms;
 using System.Threading.Tasks;
 using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
-using ValvoNia.Base.Variables;
+using static ValvoNia.Base.Variables;
 using ValvoNia.Base.Enums;
 using ValvoNia.UI;
-using ValvoNia.UI.Controls;
 using System.ComponentModel;
 using ValvoNia.Base.Exceptions;
 

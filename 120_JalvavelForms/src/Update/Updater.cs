@@ -2,7 +2,6 @@ using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
-using ValvoNia.Base.FileHelpers;
 using ValvoNia.UI;
 using VelviLor;
 using Jalvavel.Update;
@@ -32,7 +31,7 @@ public class Updater : IDisposable
     internal IFtpUpdateInfo FtpCreds => ftpInfo;
     UpdateMode updateMode;
     public UpdateMode Updatemode => updateMode;
-    Core.Base.Enums.InternetMode internetMode = Core.Base.Enums.InternetMode.Error;
+    ValvoNia.Base.Enums.InternetMode internetMode = ValvoNia.Base.Enums.InternetMode.Error;
     VersionFile localVersionFile, remoteVersionFile;
     FileLock? fileLock;
     SpVersion curVer, maxAllowedVer, maxLocVer, ultimateNetVer;
@@ -41,7 +40,7 @@ public class Updater : IDisposable
     bool versionChecked;
     string appDataFolder = "";
 
-    public Core.Base.Enums.InternetMode InternetMode => internetMode;
+    public ValvoNia.Base.Enums.InternetMode InternetMode => internetMode;
     public VersionFile LocalVersionFile => localVersionFile;
     public VersionFile RemoteFullVersionFile => remoteVersionFile;
     public SpVersion CurVer => curVer;
@@ -216,7 +215,7 @@ public class Updater : IDisposable
 
                     // Both a thrown error and an Error result from GetVersionDb abort with the
                     // same message, so callers see a single failure kind.
-                    if (internetMode == Core.Base.Enums.InternetMode.Error)
+                    if (internetMode == ValvoNia.Base.Enums.InternetMode.Error)
                         throw new UpdateException(Resources.SP0006, ExceptionType.Fatal);
                 }
                 else

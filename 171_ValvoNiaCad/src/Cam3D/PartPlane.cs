@@ -40,5 +40,8 @@ namespace ValvoNia.Cad.Cam3D
 		Top = 16,
 		Bottom = 17,
 		Left = 18,
+		// Other-version names that ElnoRa.Graphics (169) reads, with their own values.
+		Front = 19,
+		Back = 20,
 	}
 }

@@ -17,7 +17,10 @@ namespace ValvoNia.Cad.Graphics
     [TradKeyWord("Tous")]
     All = Display2D | Display3D,
     [TradKeyWord("Inconnu")]
-    Unknown = 0
+    Unknown = 0,
+    // Other-version names that the engines of ValvoNia.UI.Cad (181) set, with their own values.
+    GdiPlus = 4,
+    Eyeshot = 8
   }
 
 	public enum EntityType : int
@@ -52,7 +55,10 @@ namespace ValvoNia.Cad.Graphics
     DotNetBarStyle = 2,
 
     [TradKeyWord("CAD")]
-    CadStyle = 3
+    CadStyle = 3,
+    // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
+    Required = 4,
+    Standard = 5,
   }
 
 	public enum ModellingType : int
@@ -77,7 +83,12 @@ namespace ValvoNia.Cad.Graphics
     Low = 2,
     Medium = 3,
     High = 4,
-    VeryHigh = 5
+    VeryHigh = 5,
+    // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
+    Average = 6,
+    Standard = 7,
+    Below = 8,
+    Bad = 9,
   }
 
   public enum ProjectionType : int
@@ -113,7 +124,9 @@ namespace ValvoNia.Cad.Graphics
     Custom = 1,
 
     [TradKeyWord("Reel")]
-    Real = 2
+    Real = 2,
+    // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
+    ProfileSolids = 3,
   }
 
   public enum ViewportLayoutType : int
@@ -131,7 +144,9 @@ namespace ValvoNia.Cad.Graphics
     [TradKeyWord("3V")]
     ThreeVertical = 5,
     [TradKeyWord("4")]
-    Four = 6
+    Four = 6,
+    // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
+    SingleRight = 7,
   }
 
   /// <summary>
@@ -154,6 +169,8 @@ namespace ValvoNia.Cad.Graphics
     [TradKeyWord("Devant")]
     Front = 6,
     [TradKeyWord("Derriere")]
-    Rear = 7
+    Rear = 7,
+    // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
+    Screenshot = 8,
   }
 }

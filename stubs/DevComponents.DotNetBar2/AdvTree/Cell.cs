@@ -39,5 +39,7 @@ namespace DevComponents.AdvTree
         public ElementStyle StyleMouseOver { get; set; }
 
         public AdvTree TreeControl => Parent?.TreeControl;
+
+        public CellImages Images { get; } = new CellImages();
     }
 }

@@ -38,5 +38,48 @@ namespace DevComponents.DotNetBar
         public eHotTrackingStyle HotTrackingStyle { get; set; }
 
         public List<eShortcut> Shortcuts { get; } = new List<eShortcut>();
+
+        /// <summary>The items of the button's drop-down.</summary>
+        public SubItemsCollection SubItems { get; } = new SubItemsCollection();
+
+        /// <summary>Raised before the drop-down opens.</summary>
+        public event System.EventHandler PopupShowing;
+
+        /// <summary>Raised when the drop-down closes.</summary>
+        public event System.EventHandler PopupClose;
+
+        private bool _checked;
+
+        /// <summary>Whether the button shows as pressed; a checked button is drawn sunken.</summary>
+        public bool Checked
+        {
+            get { return _checked; }
+            set
+            {
+                _checked = value;
+                FlatStyle = value ? FlatStyle.Flat : FlatStyle.Standard;
+            }
+        }
+
+        /// <summary>Opens the drop-down: raises PopupShowing, then shows the sub-items' controls below the button.</summary>
+        protected override void OnClick(System.EventArgs e)
+        {
+            base.OnClick(e);
+            if (SubItems.Count == 0) return;
+            PopupShowing?.Invoke(this, System.EventArgs.Empty);
+            var menu = new ContextMenuStrip();
+            foreach (BaseItem item in SubItems)
+                AddPopupControls(menu, item);
+            menu.Closed += (sender, args) => PopupClose?.Invoke(this, System.EventArgs.Empty);
+            menu.Show(this, new Point(0, Height));
+        }
+
+        private static void AddPopupControls(ContextMenuStrip menu, BaseItem item)
+        {
+            if (item is ControlContainerItem container && container.Control != null)
+                menu.Items.Add(new ToolStripControlHost(container.Control));
+            foreach (BaseItem sub in item.SubItems)
+                AddPopupControls(menu, sub);
+        }
     }
 }

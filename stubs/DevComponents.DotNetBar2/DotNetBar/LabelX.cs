@@ -39,5 +39,23 @@ namespace DevComponents.DotNetBar
         public eOrientation TextOrientation { get; set; }
 
         public bool VerticalTextTopUp { get; set; } = true;
+
+        /// <summary>Whether the label's font is bold.</summary>
+        public bool FontBold
+        {
+            get { return Font.Bold; }
+            set { Font = new Font(Font, value ? Font.Style | FontStyle.Bold : Font.Style & ~FontStyle.Bold); }
+        }
+
+        /// <summary>Raised when the label is clicked and its markup text holds a link (&lt;a href="..."&gt;): the first link.</summary>
+        public event MarkupLinkClickEventHandler MarkupLinkClick;
+
+        protected override void OnClick(System.EventArgs e)
+        {
+            base.OnClick(e);
+            var m = System.Text.RegularExpressions.Regex.Match(Text ?? "", "<a(?:\\s+name=\"(?<n>[^\"]*)\")?(?:\\s+href=\"(?<h>[^\"]*)\")?[^>]*>", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            if (m.Success)
+                MarkupLinkClick?.Invoke(this, new MarkupLinkClickEventArgs(m.Groups["n"].Value, m.Groups["h"].Value));
+        }
     }
 }

@@ -13,5 +13,32 @@ namespace DevComponents.DotNetBar
             get { return _titleText; }
             set { _titleText = value ?? ""; Text = _titleText; }
         }
+
+        private bool _closeEnabled = true;
+
+        /// <summary>Whether the close box of the caption is enabled (CS_NOCLOSE when not).</summary>
+        public bool CloseEnabled
+        {
+            get { return _closeEnabled; }
+            set
+            {
+                if (_closeEnabled == value)
+                    return;
+                _closeEnabled = value;
+                if (IsHandleCreated)
+                    RecreateHandle();
+            }
+        }
+
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                CreateParams cp = base.CreateParams;
+                if (!_closeEnabled)
+                    cp.ClassStyle |= 0x200;
+                return cp;
+            }
+        }
     }
 }

@@ -17,6 +17,7 @@ namespace DevComponents.DotNetBar
         ItemPressedForeColor,
         ItemPressedBorder,
         ItemPressedBackground2,
-        ItemCheckedBackground
+        ItemCheckedBackground,
+        ItemBorder
     }
 }

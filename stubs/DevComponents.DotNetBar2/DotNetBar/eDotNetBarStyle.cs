@@ -12,6 +12,7 @@ namespace DevComponents.DotNetBar
         VS2005,
         VS2010,
         Windows7,
-        Metro
+        Metro,
+        Office2000
     }
 }

@@ -56,6 +56,10 @@ namespace DevComponents.DotNetBar.Controls
         {
             base.OnCheckStateChanged(e);
             CheckedChangedEx?.Invoke(this, new CheckBoxXChangeEventArgs(this, eEventSource.Code));
+            CheckValueChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>Raised after the check state (and so the check value) changes.</summary>
+        public event EventHandler CheckValueChanged;
     }
 }

@@ -84,6 +84,8 @@ namespace DevComponents.DotNetBar.Rendering
 
         public Office2007SwitchButtonColorTable SwitchButton { get; set; } = new Office2007SwitchButtonColorTable();
 
+        public Office2007FormColorTable Form { get; set; } = new Office2007FormColorTable();
+
         private void AddTabGroup(string name, Color color)
         {
             RibbonTabGroupColors.Add(new Office2007RibbonTabGroupColorTable { Name = name, Background = new LinearGradientColorTable(color) });

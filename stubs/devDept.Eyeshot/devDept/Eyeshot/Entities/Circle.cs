@@ -23,6 +23,11 @@ namespace devDept.Eyeshot.Entities
         {
         }
 
-        public double Radius => radiusX;
+        /// <summary>Setting it sets both radii, so the circle stays round.</summary>
+        public double Radius
+        {
+            get => radiusX;
+            set { radiusX = value; radiusY = value; }
+        }
     }
 }

@@ -15,6 +15,8 @@ namespace devDept.Eyeshot.Entities
 
         public bool Visible { get; set; } = true;
 
+        public bool Selected { get; set; }
+
         public Point3D BoxMin { get; protected set; }
 
         public Point3D BoxMax { get; protected set; }

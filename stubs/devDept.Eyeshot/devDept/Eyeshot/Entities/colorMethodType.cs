@@ -7,5 +7,6 @@ namespace devDept.Eyeshot.Entities
         byLayer,
         byEntity,
         byParent,
+        byBlock,
     }
 }

@@ -1,0 +1,11 @@
+// Stand-in for DevComponents.AdvTree.CellImages of the DevComponents DotNetBar control library (not
+// served by any registry): the images a cell shows.
+using System.Drawing;
+
+namespace DevComponents.AdvTree
+{
+    public class CellImages
+    {
+        public Image Image { get; set; }
+    }
+}
