@@ -8,36 +8,21 @@ using System.Drawing;
 using ValvoNia.Cad;
 using ValvoNia.Cad.GXF;
 using ValvoNia.Base;
-using ValvoNia.Config;
 using ValvoNia.UI;
-using ValvoNia.UI.Tools;
-using ValvoNia.Math;
 using Jalvavel.Fnc;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.Cad;
 using ElnoRa.Graphics;
 using ElnoRa.Graphics.Viewports;
-using ElnoRa.Graphics.Enums;
 using ElnoRa.Graphics.Options;
-using ElnoRa.Graphics.Options.Enums;
-using Jalvavel.Exceptions;
 
 using devDept.Geometry;
 using devDept.Graphics;
 using devDept.Eyeshot.Entities;
-using devDept.Eyeshot.Fonts;
 using devDept.Eyeshot.Translators;
-using ValvoNia.Xml;
-using ElnoRa.Graphics.Utilities;
-using Jalvavel.Graphics.Enums;
-using ElnoRa.UI;
-using ElnoRa.UI.Tools;
-using ValvoNia.Strings;
 using ElnoRa;
-using ElnoRa.Graphics.Bench;
 using ElnoRa.Graphics.Drafter;
 using ElnoRa.Graphics.Supervisor;
-using ElnoRa.UI.Exceptions;
 #endregion
 
 namespace ElnoRa.Graphics

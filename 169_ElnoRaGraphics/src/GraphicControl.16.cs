@@ -6,15 +6,6 @@ namespace ElnoRa.Graphics;
 
 public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphicEvents
 {
-    /// <summary>
-    /// Settings that gate this control's behaviour. HandleMenuEvents reads the menu's Enabled flag
-    /// from here.
-    /// </summary>
-    protected GraphicOptions options;
-    /// <summary>
-    /// May be null. HandleMenuEvents then returns without subscribing anything.
-    /// </summary>
-    protected GraphicMenu menu;
 
     #region services
     /// <summary>

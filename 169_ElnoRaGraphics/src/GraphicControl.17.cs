@@ -4,7 +4,6 @@ namespace ElnoRa.Graphics {
     using DevComponents.DotNetBar;
     using ElnoRa.Graphics.Options;
     using ValvoNia.Base;
-    using ValvoNia.Extensions;
     using ValvoNia.UI;
     using Jalvavel.Graphics;
     using System;

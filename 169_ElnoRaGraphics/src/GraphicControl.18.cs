@@ -3,17 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.Editors.DateTimeAdv;
-using Eyeshot.Model;
-using ElnoRa.Drafter;
-using ElnoRa.Drafter.Managing;
-using ElnoRa.Graphics.Eyeshot;
 using ElnoRa.Graphics.Options;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Drafter;
-using ValvoNia.UI.Controls.TreeViewEx;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.Drafter;
 
 namespace ElnoRa.Graphics
 {

@@ -1,6 +1,5 @@
 using ElnoRa.Graphics.Options;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.UI.Controllers;
 using Jalvavel.Graphics;
 using System;
 using System.Drawing;

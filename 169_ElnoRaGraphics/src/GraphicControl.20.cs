@@ -11,17 +11,6 @@ namespace ElnoRa.Graphics
     public abstract partial class GraphicControl : System.Windows.Forms.Control, ICustomTradItem, IGraphicEvents
     {
         /// <summary>
-		/// Proprietà responsabile della gestione dell'oggetto Graphics
-		/// </summary>
-		public Jalvavel.Graphics.GraphicsObject Graphics { get; set; }
-
-        /// <summary>
-        /// Per-viewport modelling options, kept in separate 2D and 3D sets; every toggle handler
-        /// below reads the current flag from the set matching the active viewport's display type
-        /// and passes its negation.
-        /// </summary>
-        protected ElnoRa.Graphics.Options.GraphicOptions options;
-        /// <summary>
         /// Flips only the real-pocket-solid flag; the profile, hole, marking and scribing flags are
         /// passed back unchanged so SetSolidModelingModeCustom receives the full set of five and
         /// keeps the others as they were.

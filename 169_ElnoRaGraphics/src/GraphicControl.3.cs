@@ -1,6 +1,5 @@
 namespace ElnoRa.Graphics
 {
-	using ElnoRa.Graphics.Enums;
 	using ElnoRa.Graphics.Options;
 	using ElnoRa.Graphics.Viewports;
 	using ValvoNia.UI.Enums;

@@ -7,20 +7,12 @@ using System.Collections.Generic;
 
 using DevComponents.DotNetBar;
 
-using ValvoNia.IO;
 using ValvoNia.UI;
 
 using Jalvavel.Graphics;
 
-using ElnoRa.Graphics.Base;
-using ElnoRa.Graphics.Tabs;
-using ElnoRa.Graphics.Managers;
 using ElnoRa.Graphics.Viewports;
-using ElnoRa.Graphics.Management;
-using ElnoRa.Graphics.Configuration;
 
-using ElnoRa.Graphics.Viewports.Eyeshot;
-using ElnoRa.Graphics.Options.Serialization;
 
 namespace ElnoRa.Graphics
 {

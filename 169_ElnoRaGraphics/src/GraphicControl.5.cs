@@ -1,22 +1,15 @@
 using DevComponents.DotNetBar;
 using ElnoRa.Graphics.Drafter;
-using ElnoRa.Graphics.Enumerations;
-using ElnoRa.Graphics.Events;
 using ElnoRa.Graphics.Options;
-using ElnoRa.Graphics.Options.Conversion;
 using ElnoRa.Graphics.Preview.PartPreview;
 using ElnoRa.Graphics.Supervisor;
 using ElnoRa.Graphics.Viewports;
 using ValvoNia.Base;
-using ValvoNia.Base.DataTypes;
-using ValvoNia.Base.Translations;
-using ValvoNia.Base.UI;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Fnc;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
-using Jalvavel.Graphics.ObjectEntities;
 using Jalvavel.Graphics.Step;
 using System;
 using System.Collections.Generic;
@@ -26,27 +19,19 @@ using System.Linq;
 using System.Windows.Forms;
 using OptViewport = ElnoRa.Graphics.Options.Viewports;
 using ElnoRa.Graphics.Properties;
-using ValvoNia.Base.UIEnumerations;
 using ElnoRa.Graphics.Preview;
-using ValvoNia.Cad.Maths;
 using ValvoNia.UI;
-using ValvoNia.UI.Viewport;
 
 namespace ElnoRa.Graphics
 {
     public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphicEvents
     {
         #region Variables
-        protected GraphicOptions options;
-        protected GraphicMenu menu;
         #endregion Variables
 
         #region Properties
-        protected Dictionary<ManagerType, GraphicManager> managers;
-        public GraphicsObject Graphics { get; set; }
 
         #region DotNetBar Properties
-        internal DockSite FillDockSite { get;}
         #endregion
         #endregion Properties
 

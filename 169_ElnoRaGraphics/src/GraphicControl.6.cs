@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ValvoNia;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Tools;
 using Jalvavel.Graphics;
 using ElnoRa.Graphics.Options;
 using ElnoRa.Graphics.Viewports;

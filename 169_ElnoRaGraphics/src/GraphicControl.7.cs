@@ -6,20 +6,13 @@ using System.Windows.Forms;
 using ElnoRa.Graphics.Drafter;
 using ElnoRa.Graphics.Supervisor;
 using ElnoRa.Graphics.Options;
-using ElnoRa.Graphics.Views;
 using ElnoRa.Graphics.Viewports;
-using ElnoRa.Graphics.Viewports.Events;
-using ElnoRa.Graphics.Viewports.Info;
-using ElnoRa.Graphics.Viewports.Option;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.Documents;
-using Jalvavel.Graphics.Events;
 
 using devDept.Eyeshot;
 
 using Point = System.Drawing.Point;
-using ElnoRa.Graphics.Options.Controls;
 
 namespace ElnoRa.Graphics
 {

@@ -10,20 +10,9 @@ namespace ElnoRa.Graphics
     public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphicEvents
     {
         #region Fields
-        protected GraphicOptions options;
-        protected GraphicMenu menu;
         #endregion
         #region Properties
 
-        public GraphicsObject Graphics { get; set; }
-
-        internal GraphicMenu Menu
-        {
-            get
-            {
-                return menu;
-            }
-        }
         #endregion
 
         #region Methods

@@ -6,12 +6,10 @@ using devDept.Geometry;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 
-using Jalvavel.CNC;
 using ElnoRa.Graphics.Drafter;
 using ElnoRa.Graphics.Options;
 using ElnoRa.Graphics.Supervisor;
 using NormeLin;
-using Jalvavel.Entities.Markings;
 using Jalvavel.Graphics;
 
 namespace ElnoRa.Graphics

@@ -1,7 +1,5 @@
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
-using ValvoNia.Base.Globalization;
-using ValvoNia.UI.Identity;
 
 namespace ElnoRa.Graphics.Autocad2D;
 

@@ -1,9 +1,6 @@
 using System.Linq;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Base.Globalization;
-using ValvoNia.UI.Forms;
-using ValvoNia.Utilities.Extensions;
 
 namespace ElnoRa.Graphics.Autocad2D;
 

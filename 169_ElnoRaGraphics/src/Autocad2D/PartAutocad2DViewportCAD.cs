@@ -4,8 +4,6 @@ using devDept.Geometry;
 using ElnoRa.Graphics.Viewports;
 using ValvoNia.Cad;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.Design;
-using Jalvavel.Graphics.Flags;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

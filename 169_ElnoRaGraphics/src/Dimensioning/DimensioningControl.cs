@@ -1,5 +1,3 @@
-using ValvoNia.Cad.Entities.Graphics;
-using ValvoNia.Cad.Exceptions.Graphics;
 using ValvoNia.Cad.Graphics;
 using ElnoRa.Graphics.Preview;
 

@@ -1,5 +1,3 @@
-using ValvoNia.Cad.Databases.Graphics;
-using ValvoNia.Cad.Objects.Graphics;
 
 namespace ElnoRa.Graphics.Dimensioning
 {

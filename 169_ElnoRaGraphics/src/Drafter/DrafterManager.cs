@@ -1,7 +1,7 @@
 namespace ElnoRa.Graphics.Drafter
 {
     /// <inheritdoc/>
-    public abstract class DrafterManager : GraphicManager
+    public abstract partial class DrafterManager : GraphicManager
     {
         public DrafterManager(GraphicControl control) : base(control)
         {

@@ -1,7 +1,4 @@
-using Jalvavel.Common.Declarations;
-using ElnoRa.Graphics.Core;
 using ElnoRa.Properties;
-using ElnoRa.Validation;
 using System.Windows.Forms;
 using ValvoNia.Base;
 using ElnoRa.Graphics.Supervisor;

@@ -3,18 +3,7 @@ using System.Linq;
 using System.Security.Permissions;
 using System.Windows.Forms;
 
-using ElnoRa.Graphics.Algorithms;
-using ElnoRa.Graphics.Enums;
-using ElnoRa.Graphics.Helpers;
-using ValvoNia.Cad.Algorithms.Graphics;
-using ValvoNia.Cad.Drafter.Graphics.Backup;
-using ValvoNia.Cad.Entities.Graphics;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Lists.Graphics;
-using ValvoNia.Cad.Mathematics.Graphics;
-using ValvoNia.Cad.Texts.Graphics;
-using ValvoNia.Cad.Vectors.Graphics;
-using Jalvavel.Fnc.Graphics.Convert;
 
 namespace ElnoRa.Graphics.Engines
 {

@@ -1,4 +1,3 @@
-using ElnoRa.Graphics.Drafter;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using System;

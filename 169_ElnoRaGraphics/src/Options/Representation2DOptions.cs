@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 
-using ElnoRa.Graphics.Drafter;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D;
 

@@ -11,8 +11,6 @@ using Jalvavel.Graphics;
 using ElnoRa.Graphics.Engines;
 using ElnoRa.Graphics.Supervisor;
 using ElnoRa.Graphics.Tools;
-using ElnoRa.CommandLine;
-using Jalvavel.CodeException;
 using DevComponents.DotNetBar;
 using System.Linq;
 

@@ -1,9 +1,6 @@
 using ElnoRa.Graphics.Drafter.DrafterInput;
 using ElnoRa.Graphics.Engines;
 using ElnoRa.Graphics.Tools;
-using Jalvavel.Fnc.Cad.Wall;
-using Jalvavel.Fnc.Cad.Wall.Pointer;
-using Jalvavel.Fnc.Drawings.Drafter1.Entites;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;

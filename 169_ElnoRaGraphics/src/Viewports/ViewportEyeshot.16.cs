@@ -8,7 +8,6 @@ using devDept.Geometry;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Graphics.Objects;
 using Jalvavel.Graphics;
 using Arc = devDept.Eyeshot.Entities.Arc;
 using Line = devDept.Eyeshot.Entities.Line;

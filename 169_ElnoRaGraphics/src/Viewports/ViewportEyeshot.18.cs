@@ -4,20 +4,10 @@ using devDept.Geometry;
 using ElnoRa.Graphics.Engines;
 using ElnoRa.Graphics.Tools;
 using ValvoNia.Base;
-using ValvoNia.Base.Interfaces;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Drawing2d.BasicDraw;
-using ValvoNia.Cad.Drawing2d.Dxf;
-using ValvoNia.Cad.Drawing3d.CSG;
 using ElnoRa.Graphics.Drafter;
 using ElnoRa.Graphics.Drafter.DrafterInput;
-using ElnoRa.Graphics.Viewports.Eyeshot.Annotations;
-using ElnoRa.Graphics.Viewports.Eyeshot.Controls;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.Interfaces;
-using Jalvavel.Graphics.Model;
-using Jalvavel.Graphics.Model.EventArgs;
-using Jalvavel.Graphics.Viewports;
 using System;
 using System.Collections.Generic;
 using ValvoNia.Cad.Geometry;
@@ -25,8 +15,6 @@ using devDept.Graphics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ValvoNia.Cad.Measurement;
-using devDept.Graphics.Rendering;
 
 namespace ElnoRa.Graphics.Viewports
 {

@@ -3,12 +3,9 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 using ElnoRa.Graphics.Drafter;
 using ElnoRa.Graphics.Engines;
-using ElnoRa.Graphics.Modelers;
 using ElnoRa.Graphics.Supervisor;
 using ValvoNia.Base;
-using ValvoNia.Base.File;
 using Jalvavel.Graphics;
-using Jalvavel.Proto;
 
 namespace ElnoRa.Graphics.Viewports
 {

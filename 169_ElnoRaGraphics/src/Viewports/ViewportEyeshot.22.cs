@@ -1,7 +1,5 @@
 using ValvoNia.Base;
-using ValvoNia.Maths;
 using Jalvavel.Graphics;
-using Jalvavel.Common;
 
 using System;
 using System.Linq;
@@ -11,7 +9,6 @@ using System.Windows.Forms;
 
 using devDept.Eyeshot;
 using devDept.Geometry;
-using devDept.Eyeshot.Trackball;
 using devDept.Eyeshot.Entities;
 using devDept.Graphics;
 

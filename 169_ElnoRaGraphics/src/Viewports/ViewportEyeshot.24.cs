@@ -6,17 +6,9 @@ namespace ElnoRa.Graphics.Viewports
     using devDept.Eyeshot.Entities;
     using devDept.Geometry;
     using ValvoNia.Base;
-    using ValvoNia.Base.Architectures.Factories;
-    using ValvoNia.Base.Loggers.Events.Args;
     using ValvoNia.Cad;
-    using ValvoNia.UI.Loggers.Controls.Dialogs;
-    using ValvoNia.UI.Loggers.Controls.Dialogs.Configs;
     using ElnoRa.Graphics.Engines;
-    using ElnoRa.Graphics.Loggers;
     using Jalvavel.Graphics;
-    using ValvoNia.Cad.Enums;
-    using ValvoNia.UI.Loggers.Factories;
-    using ValvoNia.UI.Components.Controls;
     using ValvoNia.Cad.Graphics;
     using ElnoRa.Graphics.Properties;
     using System;

@@ -8,7 +8,6 @@ using ValvoNia.Base;
 using ValvoNia.UI;
 using Jalvavel.Graphics;
 using ElnoRa.Graphics.Engines;
-using devDept.LinearAlgebra;
 using DevComponents.DotNetBar;
 using Jalvavel.Fnc;
 using ValvoNia.Cad;

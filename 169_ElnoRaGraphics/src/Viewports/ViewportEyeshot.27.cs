@@ -16,7 +16,6 @@ using ElnoRa.Graphics.Engines;
 using ElnoRa.Graphics.Supervisor;
 using ElnoRa.Graphics.Tools;
 using Jalvavel.Fnc;
-using Jalvavel.Fnc.Resources;
 using String = Jalvavel.Fnc.Resources.String;
 
 #endregion

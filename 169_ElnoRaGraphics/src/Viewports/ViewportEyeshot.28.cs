@@ -7,7 +7,6 @@ namespace ElnoRa.Graphics.Viewports
     using ElnoRa.Graphics.Drafter;
     using ElnoRa.Graphics.Engines;
     using ElnoRa.Graphics.Supervisor;
-    using ElnoRa.Graphics.Types;
     using System;
     using System.Linq;
     using System.Threading.Tasks;

@@ -1,11 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using ValvoNia.Cad.Attributes.Graphics;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Paths.Graphics.TipAux;
-using ValvoNia.Cad.Texts.Graphics;
-using ValvoNia.Cad.Vectors.Graphics;
 using devDept.Eyeshot;
 using devDept.Geometry;
 using devDept.Graphics;

@@ -4,7 +4,6 @@ using ValvoNia.Cad.Graphics;
 using devDept.Geometry;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
-using devDept.Eyeshot.Headless;
 using devDept.Eyeshot.Translators;
 
 using System;

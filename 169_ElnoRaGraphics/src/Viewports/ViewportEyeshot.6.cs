@@ -4,8 +4,6 @@ using devDept.Geometry;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Fnc;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.Colorables;
-using Jalvavel.Graphics.Primitives;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

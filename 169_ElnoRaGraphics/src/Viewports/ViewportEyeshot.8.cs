@@ -7,27 +7,13 @@ using devDept.Eyeshot;
 using devDept.Eyeshot.Control.Labels;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using ElnoRa.Graphics.Controls;
 using ElnoRa.Graphics.Engines;
-using ElnoRa.Graphics.Operations;
-using ElnoRa.Graphics.Viewports.Controls;
-using ElnoRa.Graphics.Viewports.Options.ViewportOptions.OptionsEyeshot;
-using ElnoRa.Themes;
 using ValvoNia.Base;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Configurations;
-using ValvoNia.Cad.Entities.Analysis.Messages;
-using ValvoNia.Cad.Entities.Data;
-using ValvoNia.Cad.Entities.Entities;
-using ValvoNia.Cad.Entities.Entities.Points;
-using ValvoNia.Cad.Extensions.Drawing;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Graphics.Controls;
-using ValvoNia.Cad.Graphics.Eyeshot.GL.Entities;
 using Environment = ValvoNia.Cad.Configurations.Environment;
 using Jalvavel.Graphics;
 using ValvoNia.UI;
-using ValvoNia.UI.Theme;
 
 namespace ElnoRa.Graphics.Viewports
 {

@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using ElnoRa.Graphics.Drafter;
-using ElnoRa.Graphics.Items;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using devDept.Graphics;
 using System.Linq;
 using ElnoRa.Graphics.Drafter.DrafterInput;
 using ValvoNia.Cad.Geometry;
-using ElnoRa.Graphics.DrafterShortcut;
 using Utility = ValvoNia.Cad.Geometry.Utility;
 
 namespace ElnoRa.Graphics.Viewports

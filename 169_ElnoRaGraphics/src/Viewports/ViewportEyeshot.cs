@@ -12,29 +12,14 @@ using devDept.Geometry;
 using DevComponents.DotNetBar;
 using ElnoRa.Graphics.Drafter;
 using ElnoRa.Graphics.Drafter.DrafterInput;
-using ElnoRa.Graphics.Drafter.DrafterMeasure;
-using ElnoRa.Graphics.Drafter.DrafterMode;
 using ElnoRa.Graphics.Engines;
 using ElnoRa.Graphics.Tools;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Assemblies;
-using ValvoNia.Cad.CuttingTools;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Parts;
-using ValvoNia.Base.Compute;
-using ValvoNia.Base.Toolkit;
 using ValvoNia.UI;
-using ValvoNia.UI.Controls.Graphics;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.Entities;
-using ValvoNia.Cad.Panels;
-using ValvoNia.Cad.Toolings;
-using ValvoNia.Cad.Nestings;
 using System.Linq;
-using ValvoNia.Cad.Slices;
-using Jalvavel.Graphics.Exceptions;
 using devDept.Graphics;
-using ElnoRa.Graphics.Drafter.DrafterEntities;
 
 namespace ElnoRa.Graphics.Viewports
 {

@@ -13,7 +13,6 @@ using ValvoNia.Base.Tools;
 using System.Drawing;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.HelperFunctions;
 
 namespace ElnoRa.Graphics.Viewports
 {

@@ -1,7 +1,6 @@
 using devDept.Geometry;
 using ElnoRa.Graphics.Supervisor;
 using ValvoNia.Cad;
-using Jalvavel.Graphics.BaseGraphicsObject;
 using Jalvavel.Graphics.GraphicsData;
 using System.Windows.Forms;
 

@@ -10,7 +10,6 @@ using ElnoRa.Graphics;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.Items;
-using Jalvavel.Graphics.Viewports;
 using ValvoNia.Base;
 using ElnoRa.Graphics.Drafter;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ValvoNia.Base;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.UI;
-using ValvoNia.Cad.Components;
 
 using Jalvavel.Graphics.GraphicsData;
 using ElnoRa.Graphics.Properties;
@@ -20,7 +19,7 @@ namespace ElnoRa.Graphics.WorkUnits
     /// the machining sets and the assembly weld solids. Every dictionary is keyed by the part key
     /// returned from GetPartItems(-1), so both passes must see the same keys.
     /// </summary>
-    public sealed class AssemblyPreviewWorkUnitSolid3D : PreviewWorkUnit3D
+    public sealed partial class AssemblyPreviewWorkUnitSolid3D : PreviewWorkUnit3D
     {
         /// <summary>
         /// True when the profile solid chosen for a part carries a Deformed item state. Later

@@ -5,8 +5,6 @@ using ElnoRa.Graphics.Drafter;
 using ElnoRa.Graphics.Properties;
 using ElnoRa.Graphics.Supervisor;
 using ValvoNia.Base;
-using ValvoNia.Hashs;
-using ValvoNia.Math;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
 using System;

@@ -8,25 +8,16 @@ using System.Threading;
 using System.Windows.Forms;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
-using ElnoRa.Graphics.Flags;
-using ElnoRa.Graphics.GraphicWindows;
-using ElnoRa.Graphics.Precompiled.Enum;
 using ElnoRa.Graphics.Properties;
 using ElnoRa.Graphics.Supervisor;
 using ElnoRa.Graphics.Tools;
 using ElnoRa.Graphics.Viewports;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Geometry;
 using ValvoNia.Base.Threading;
 using Jalvavel.Fnc;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
-using Jalvavel.Graphics.ShapeData;
-using Jalvavel.Graphics.ShapeData.Outline3D;
-using Jalvavel.Graphics.Util;
-using Jalvavel.GraphicWindows.WorkUnits;
-using Jalvavel.Synchronization;
 using Wrapper = ElnoRa.Graphics.Viewports.Wrapper;
 using ThreadPool = ValvoNia.Base.Threading.ThreadPool;
 
@@ -37,7 +28,7 @@ namespace ElnoRa.Graphics.WorkUnits
 	/// <summary>
 	/// 	Gestion du graphique 3D de preview pour la partie assemblage.
 	/// </summary>
-	public sealed class AssemblyPreviewWorkUnitSolid3D : PreviewWorkUnit3D
+	public sealed partial class AssemblyPreviewWorkUnitSolid3D : PreviewWorkUnit3D
 	{
 		#region Field
 		

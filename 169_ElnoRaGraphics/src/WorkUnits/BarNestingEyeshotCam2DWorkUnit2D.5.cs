@@ -1,22 +1,15 @@
 using System.Collections.Generic;
 using System.Drawing;
 using devDept.Eyeshot.Entities;
-using ElnoRa.Graphics.Eyeshot.Cam;
-using ElnoRa.Graphics.Eyeshot.Scenes;
-using ElnoRa.Graphics.Managers;
-using ElnoRa.Helpers;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Interfaces;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Base.Configurations;
-using ValvoNia.Base.Helpers;
 using ElnoRa.Graphics.Properties;
 namespace ElnoRa.Graphics.WorkUnits
 {

@@ -1,5 +1,4 @@
 using devDept.Geometry;
-using ElnoRa.Graphics.WorkUnits.BarNestingEyeshotCam2DWorkUnit2DTrads;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
@@ -9,13 +8,7 @@ using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Nesting;
-using ValvoNia.Cad.Profiles;
-using ValvoNia.UI.Controls.Graphics;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.ControlVisibility;
-using Jalvavel.Graphics.GraphicActions.DisplayActions;
-using Jalvavel.Graphics.Viewports;
 using System;
 using System.Collections.Generic;
 

@@ -1,23 +1,12 @@
 using devDept.Eyeshot.Control;
 using devDept.Geometry;
-using ElnoRa.Graphics.Objects2D;
-using ElnoRa.Graphics.Objects2D.Hatching;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Cutting;
-using ValvoNia.Cad.Cam3D.Machines;
-using ValvoNia.Cad.Cam3D.Machines.DrillingMachines;
-using ValvoNia.Cad.Cam3D.Machines.PlateMachines;
-using ValvoNia.Cad.Cam3D.Machines.ShearingMachines;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Toolings.Drilling;
-using ValvoNia.Cad.Cam3D.Toolings.Notching;
-using ValvoNia.Cad.Config;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
-using Jalvavel.Graphics.Serializable;
 using System;
 
 

@@ -4,14 +4,10 @@ using devDept.Graphics;
 
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Config;
-using ElnoRa.Graphics.Entities;
 using ElnoRa.Graphics.Viewports;
 using ValvoNia.Base;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.ContextMenus;
 using Jalvavel.Graphics.GraphicsData;
-using Jalvavel.Graphics.Serializable;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using DevComponents.DotNetBar;

@@ -8,7 +8,7 @@ using devDept.Eyeshot.Entities;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
-    public class BarNestingPreviewWorkUnitSolid3D : PreviewWorkUnit3D
+    public partial class BarNestingPreviewWorkUnitSolid3D : PreviewWorkUnit3D
     {
         Dictionary<int, SolidCollectionData> denormalizedDataToEyeshotDictionary = null;
         Dictionary<int, List<devDept.Eyeshot.Entities.Solid>> eyeshotWorkAreas = null;

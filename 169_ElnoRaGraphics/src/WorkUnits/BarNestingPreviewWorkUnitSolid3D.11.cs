@@ -10,7 +10,6 @@ using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
-using devDept.Eyeshot.Nodes;
 using devDept.Geometry;
 using ElnoRa.Graphics;
 using ElnoRa.Graphics.WorkUnits;
@@ -21,7 +20,7 @@ namespace ElnoRa.Graphics.WorkUnits
     /// 3D preview work unit for bar nesting. It places the reference piece, then copies each bar's
     /// bodies and outlines onto the pieces placed on it.
     /// </summary>
-    public class BarNestingPreviewWorkUnitSolid3D : PreviewWorkUnit3D
+    public partial class BarNestingPreviewWorkUnitSolid3D : PreviewWorkUnit3D
     {
         /// <summary>
         /// Data of the reference piece, used by PositionPiece.

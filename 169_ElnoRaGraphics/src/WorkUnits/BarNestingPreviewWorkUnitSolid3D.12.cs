@@ -1,10 +1,8 @@
-using ElnoRa.Graphics.WorkUnits.BaseWorkUnits;
 using Jalvavel.Graphics;
 using System.Collections.Generic;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using ValvoNia.Cad.Graphics.ChangeSettingEventArg;
 using ValvoNia.Cad.Graphics;
 
 using ValvoNia.Cad.Cam3D;
@@ -16,7 +14,6 @@ using System.Linq;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Base;
 using System;
-using ElnoRa.Graphics.WorkUnits.SubWorkUnits.Items.LegendItems;
 namespace ElnoRa.Graphics.WorkUnits
 {
     public partial class BarNestingPreviewWorkUnitSolid3D : PreviewWorkUnit3D

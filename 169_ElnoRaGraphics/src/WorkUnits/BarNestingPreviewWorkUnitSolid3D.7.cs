@@ -13,13 +13,9 @@ using ValvoNia.UI;
 using ElnoRa.Graphics.Drafter;
 using System;
 using ValvoNia;
-using ValvoNia.UI.Controls;
 using Jalvavel.Fnc;
-using Jalvavel.Graphics.Operations;
-using devDept.Eyeshot.Entities.Loops;
 using devDept.Geometry;
 using devDept.Eyeshot;
-using ElnoRa.Ui;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

@@ -1,13 +1,9 @@
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Control;
-using Jalvavel.Graphics.Control;
-using ValvoNia.Cad.Control;
 using ValvoNia.Cad.Geometry;
-using ElnoRa.Graphics.BarNesting;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Jalvavel.Graphics.Nesting;
 using Jalvavel.Graphics;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Geometry.Array;

@@ -7,7 +7,6 @@ using devDept.Eyeshot.Entities;
 using ElnoRa.Graphics.Viewports;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.SafeRun;
 using ValvoNia.Base.Threading;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Array;
@@ -23,7 +22,7 @@ namespace ElnoRa.Graphics.WorkUnits
     /// Background work unit that turns bar nesting graphics data into Eyeshot solids and entities,
     /// either in one full pass or split into a first and a last partial step.
     /// </summary>
-    public class BarNestingPreviewWorkUnitSolid3D : PreviewWorkUnit3D
+    public partial class BarNestingPreviewWorkUnitSolid3D : PreviewWorkUnit3D
     {
         #region Properties
 

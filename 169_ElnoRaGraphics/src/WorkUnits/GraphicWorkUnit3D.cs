@@ -10,27 +10,10 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using devDept.Graphics;
 
-using ElnoRa.Graphics.Drawing;
-using ElnoRa.Graphics.Drawing.Entities;
-using ElnoRa.Graphics.Toolbars;
 using ElnoRa.Graphics.Viewports;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Datums;
-using ValvoNia.Cad.Datums._2D;
-using ValvoNia.Cad.Datums._3D;
-using ValvoNia.Cad.Datums._Basic;
-using ValvoNia.Cad.Datums._Creator;
-using ValvoNia.Cad.Datums._Features;
-using ValvoNia.Cad.Datums._Features._Base;
-using ValvoNia.Cad.Datums._Features._Base._Datums;
-using ValvoNia.Cad.Datums._Features._Others;
-using ValvoNia.Cad.Design;
-using ValvoNia.Cad._Enums;
 using ValvoNia.Base;
-using ValvoNia.Geo;
-using ValvoNia.Maths;
 using ValvoNia.UI;
-using ValvoNia.UI.Supervisor;
 using Jalvavel.Fnc;
 using Jalvavel.Graphics;
 

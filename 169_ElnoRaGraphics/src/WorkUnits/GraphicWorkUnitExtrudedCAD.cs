@@ -1,6 +1,4 @@
-using ElnoRa.Graphics.Camera;
 using ElnoRa.Graphics.Viewports;
-using ElnoRa.Form;
 using ElnoRa.Graphics.Drafter;
 using ElnoRa.Graphics.Properties;
 using ElnoRa.Graphics.Supervisor;
@@ -8,9 +6,7 @@ using ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.Elements;
 using Jalvavel.Graphics.Metadata;
-using Jalvavel.Graphics.Pdf;
 using Jalvavel.Graphics.Solids;
 using Jalvavel.Graphics.GraphicsData;
 using devDept.Eyeshot;
@@ -21,8 +17,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using ValvoNia.ExceptionControl;
-using ElnoRa.Graphics.Overlayers;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

@@ -1,9 +1,7 @@
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
-using devDept.LinearAlgebra;
 using DevComponents.DotNetBar;
-using ElnoRa.Results;
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Graphics;
@@ -11,7 +9,6 @@ using ValvoNia.UI;
 using Jalvavel.Fnc;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
-using Jalvavel.Results;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

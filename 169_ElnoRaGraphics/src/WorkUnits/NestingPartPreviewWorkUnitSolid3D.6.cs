@@ -4,14 +4,11 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ElnoRa.Graphics.All;
 using ElnoRa.Graphics.Drafter;
 using ElnoRa.Graphics.Supervisor;
 
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.Auxiliar;
 using Jalvavel.Graphics.GraphicsData;
-using Jalvavel.Graphics.Groups;
 using Jalvavel.Graphics.Metadata;
 using Jalvavel.Graphics.Solids;
 
@@ -19,7 +16,6 @@ using ValvoNia.Cad;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.UI;
 using ValvoNia.Base;
-using Jalvavel.Fnc.Nesting;
 
 using devDept.Graphics;
 using devDept.Eyeshot.Entities;

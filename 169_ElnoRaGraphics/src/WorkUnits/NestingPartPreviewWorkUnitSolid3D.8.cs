@@ -10,12 +10,9 @@ using devDept.Geometry;
 using DevComponents.DotNetBar;
 
 using ElnoRa.Graphics.Drafter;
-using ElnoRa.Graphics.Entities;
 using ElnoRa.Graphics.Properties;
 
-using Jalvavel.Graphics.Geometry;
 using Jalvavel.Graphics.Solids;
-using Jalvavel.Serialization;
 
 using Entity = devDept.Eyeshot.Entities.Entity;
 using Solid = devDept.Eyeshot.Entities.Solid;
@@ -26,7 +23,7 @@ namespace ElnoRa.Graphics.WorkUnits
     /// Draws a nested part preview into the viewport; every entity goes onto a named layer and is
     /// dropped when that layer does not already exist, because nothing here creates layers.
     /// </summary>
-    public sealed class NestingPartPreviewWorkUnitSolid3D : PreviewWorkUnitSolid3D
+    public sealed partial class NestingPartPreviewWorkUnitSolid3D : PreviewWorkUnitSolid3D
     {
         #region Methods
 

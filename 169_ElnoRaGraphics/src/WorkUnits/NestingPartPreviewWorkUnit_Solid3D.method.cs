@@ -1,11 +1,8 @@
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
 using devDept.Serialization;
-using ElnoRa.Graphics.MessageBoxes;
 using ValvoNia.Base;
-using ValvoNia.Base.Forms;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.UI.Dialogs;
 using Jalvavel.Fnc;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;

@@ -11,15 +11,11 @@ using DevComponents.DotNetBar;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Metadata;
-using Jalvavel.Graphics.Selections;
 using ValvoNia.Base;
-using ValvoNia.Base.Mathematic;
 using ValvoNia.Base.Threading;
 using ValvoNia.Base.Enums;
 using ValvoNia.UI;
 using ValvoNia.Cad;
-using ValvoNia.Base.Units;
-using ValvoNia.Base.Messages;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

@@ -8,7 +8,6 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.UI.Graphics.Base;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

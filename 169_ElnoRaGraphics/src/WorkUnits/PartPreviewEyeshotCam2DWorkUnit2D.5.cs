@@ -1,6 +1,5 @@
 using devDept.Eyeshot.Control.Labels;
 using devDept.Eyeshot.Entities;
-using ValvoNia.Cad.BaseDisplayStyle;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;

@@ -1,15 +1,12 @@
-using aom;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Interfaces;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using DevComponents.DotNetBar.SuperGrid;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
 using devDept.Graphics;

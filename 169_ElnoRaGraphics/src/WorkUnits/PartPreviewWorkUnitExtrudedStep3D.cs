@@ -4,7 +4,6 @@ using ValvoNia.Base.Threading;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Utils;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Metadata;

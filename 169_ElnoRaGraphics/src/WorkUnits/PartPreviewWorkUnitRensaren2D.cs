@@ -9,9 +9,7 @@ using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Graphics.Interfaces;
 using ValvoNia.Base;
-using ValvoNia.UI.Bench;
 using Jalvavel.Fnc;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control.Labels;
@@ -20,9 +18,7 @@ using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using devDept.Graphics;
 using ElnoRa.Graphics.Viewports;
-using ElnoRa.Graphics.Viewports.Interfaces;
 using ElnoRa.Graphics.Properties;
-using ElnoRa.Graphics.PartIntegrity;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

@@ -18,7 +18,6 @@ using System.Windows.Forms;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using Jalvavel.Graphics;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Base.ParametersSupply;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

@@ -1,5 +1,3 @@
-using ElnoRa.Common;
-using ElnoRa.Drafter;
 using ElnoRa.Graphics.Drafter;
 using ElnoRa.Graphics.Viewports;
 using devDept.Eyeshot.Entities;

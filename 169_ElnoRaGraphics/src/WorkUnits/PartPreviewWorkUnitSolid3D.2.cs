@@ -6,11 +6,8 @@ using devDept.Eyeshot.Control;
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Modeling;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.Math;
 using Jalvavel.Graphics.GraphicsData;
-using ValvoNia.Modeling.Parts;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

@@ -8,7 +8,6 @@ using ValvoNia.Base;
 using ElnoRa.Graphics.Properties;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.EntitiesComparer;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
 

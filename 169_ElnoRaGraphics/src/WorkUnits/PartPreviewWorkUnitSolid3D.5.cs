@@ -6,10 +6,8 @@ using devDept.Geometry;
 using System.Drawing;
 using Jalvavel.Graphics.Solids;
 using Jalvavel.Graphics.Metadata;
-using Jalvavel.Graphics.Blocks;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot;
-using Jalvavel.Graphics.CAM;
 using System.Windows.Forms;
 
 namespace ElnoRa.Graphics.WorkUnits

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 
 using ValvoNia.Base;
-using Jalvavel.Engines;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.Solids;
-using Jalvavel.Graphics.GeometricAttributes;
 using Jalvavel.Graphics.GraphicsData;
 using ElnoRa.Graphics.Drafter;
 using ValvoNia.Cad;

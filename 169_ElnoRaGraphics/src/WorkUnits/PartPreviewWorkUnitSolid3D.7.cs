@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ValvoNia.UI;
 using ValvoNia.Base;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Graphics;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
@@ -19,7 +18,7 @@ namespace ElnoRa.Graphics.WorkUnits
     /// Preview work unit that turns lead cuts, tool paths and markings into Eyeshot entities and
     /// cuts the markings into the part solids held in parts.
     /// </summary>
-    public class PartPreviewWorkUnitSolid3D : PreviewWorkUnitSolid3D
+    public partial class PartPreviewWorkUnitSolid3D : PreviewWorkUnitSolid3D
     {
         protected Jalvavel.Graphics.GraphicsData.SolidCollectionData leadcutGraphics;
         private Jalvavel.Graphics.GraphicsData.SolidCollectionData _toolpathGraphics;

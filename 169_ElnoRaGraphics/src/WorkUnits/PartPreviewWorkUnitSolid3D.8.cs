@@ -15,7 +15,6 @@ using Jalvavel.Graphics;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Base;
 using ElnoRa;
-using Jalvavel.Graphics.Vectors;
 using ValvoNia.Cad;
 
 namespace ElnoRa.Graphics.WorkUnits

@@ -7,30 +7,17 @@ using System.Xml.Linq;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Control;
-using Jalvavel.Drawings.Vectors;
-using Jalvavel.Drawings.Vectors.Extensions;
 using static devDept.Geometry.Functs;
 using WPFVector3D = System.Windows.Media.Media3D.Vector3D;
 using WPFPoint3D = System.Windows.Media.Media3D.Point3D;
 using Jalvavel.Fnc;
-using ValvoNia.Cnc.Items;
-using ValvoNia.Cnc.Tools.Chambers;
-using ValvoNia.Cnc.Tools;
-using ValvoNia.Cnc.Tools.Millings;
-using ValvoNia.Cnc.Tools.Laser;
-using ElnoRa.Graphics.Part;
-using ValvoNia.Cnc.Items.Helper;
-using Jalvavel.Graphics.Solids.Helper;
-using ValvoNia.Cnc.Items.Processes;
-using ValvoNia.Cnc.Items.Processes.Xml;
-using ElnoRa.Graphics.WorkUnits.Processes;
 using ElnoRa.Graphics.WorkUnits;
 using ElnoRa.Graphics.Drafter;
 using Jalvavel.Graphics.Solids;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
-    public class PartPreviewWorkUnitSolid3D : PreviewWorkUnitSolid3D
+    public partial class PartPreviewWorkUnitSolid3D : PreviewWorkUnitSolid3D
     {
         #region CreateSolid
         protected override void CreateSolid( Jalvavel.Drawings.Vectors.Vector3m center, List<Solid> macroParts)

@@ -13,12 +13,7 @@ using ValvoNia.UI;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Threading;
-using ElnoRa.Graphics.Worksheets;
-using ElnoRa.Graphics.Entities;
-using Jalvavel.Graphics.EntityData;
 using Jalvavel.Graphics.GraphicsData;
-using Jalvavel.Graphics.Listing;
-using Jalvavel.Graphics.Maths;
 using Thread = System.Threading.Thread;
 
 namespace ElnoRa.Graphics.WorkUnits

@@ -1,4 +1,3 @@
-using ElnoRa.Common;
 using ElnoRa.Graphics.Viewports;
 using ValvoNia.Cad.Step;
 using ValvoNia.UI;

@@ -7,8 +7,6 @@ using ValvoNia.Cad.Graphics;
 using ValvoNia.Base;
 
 using devDept.Eyeshot;
-using ElnoRa.Graphics.Snap;
-using ElnoRa.Graphics.Dimensioning.Snap;
 using ElnoRa.Graphics.Preview;
 using ElnoRa.Graphics.Preview.PartPreview;
 using SP = ElnoRa.Graphics.Properties;

@@ -3,7 +3,6 @@ using devDept.Geometry;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
-using Jalvavel.Inputs;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevComponents.Editors;
 using DevComponents.DotNetBar;
 using ElnoRa.Graphics.Tools;
-using Jalvavel.Inputs;
 using devDept.Geometry;
 using devDept.Eyeshot.Entities;
         

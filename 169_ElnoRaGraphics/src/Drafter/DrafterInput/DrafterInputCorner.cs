@@ -2,7 +2,6 @@ using DevComponents.DotNetBar;
 using devDept.Geometry;
 using devDept.Graphics;
 using devDept.Serialization;
-using ElnoRa.Graphics.Drafter.DrafterSyntes;
 using ElnoRa.Graphics.Tools;
 using ValvoNia.Base.Enums;
 using System;

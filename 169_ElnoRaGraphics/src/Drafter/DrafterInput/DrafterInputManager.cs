@@ -5,12 +5,10 @@ using System.ComponentModel;
 using ElnoRa.Graphics.Drafter;
 using devDept.Geometry;
 using ElnoRa.Graphics.Tools;
-using ElnoRa.Graphics.Drafter.DrafterInput.Enums;
 using DevComponents.DotNetBar;
 using System.Collections.Generic;
 using CommonResources = Jalvavel.Resources.CommonResources;
 using ValvoNia.Base.Enums;
-using ElnoRa.ResourcesTool;
 
 namespace ElnoRa.Graphics.Drafter.DrafterInput
 {

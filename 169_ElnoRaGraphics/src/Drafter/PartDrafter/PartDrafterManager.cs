@@ -1,17 +1,10 @@
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Ribbon;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
-using ElnoRa.Interface;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.CadLibrary.SearchLibrary;
-using ElnoRa.Graphics.Events;
-using ElnoRa.Validation;
-using ValvoNia.Cad.Trimetric;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.FileWork;
 using System;
 using System.Drawing;
 using System.Linq;

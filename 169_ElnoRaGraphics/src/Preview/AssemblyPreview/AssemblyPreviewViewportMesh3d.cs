@@ -3,7 +3,6 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
     using ElnoRa.Graphics.WorkUnits;
     using ValvoNia;
     using ValvoNia.Base;
-    using ValvoNia.Cad.Enums;
     using ValvoNia.Cad.Geometry.Array;
     using Jalvavel.Graphics;
     using Jalvavel.Graphics.GraphicsData;

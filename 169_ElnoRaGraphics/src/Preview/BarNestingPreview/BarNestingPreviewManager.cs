@@ -1,10 +1,5 @@
 using ValvoNia.Cad;
-using ValvoNia.Configuration.Graphic;
-using ValvoNia.Controls;
-using ValvoNia.Controls.UI;
-using ValvoNia.Enums;
 using ValvoNia.UI;
-using Jalvavel.Fnc.Core;
 using System;
 using System.Collections.Generic;
 

@@ -6,8 +6,6 @@ using devDept.Geometry;
 using devDept.Graphics;
 using ElnoRa.Graphics.WorkUnits;
 using ValvoNia.Cad;
-using ValvoNia.Enums;
-using Jalvavel.Fnc.Core;
 using System.ComponentModel;
 using System.Drawing;
 

@@ -5,8 +5,6 @@ using devDept.Geometry;
 using devDept.Graphics;
 using ElnoRa.Graphics.WorkUnits;
 using ValvoNia.Cad;
-using ValvoNia.Enums;
-using Jalvavel.Fnc.Core;
 using System;
 using System.ComponentModel;
 using System.Drawing;

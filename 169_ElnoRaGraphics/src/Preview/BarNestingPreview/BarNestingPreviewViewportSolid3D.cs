@@ -19,7 +19,6 @@ using ElnoRa.Graphics.WorkUnits;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot;
 using devDept.Geometry;
-using ValvoNia.Cad.Graphics.Layout;
 
 
 namespace ElnoRa.Graphics.Preview.BarNestingPreview

@@ -1,7 +1,6 @@
 using System;
 using ElnoRa.Graphics.Supervisor;
 using ElnoRa.Graphics.Viewports;
-using ElnoRa.Graphics.Tabs;
 using Jalvavel.Graphics;
 
 namespace ElnoRa.Graphics.Preview.NestingRemainPreview

@@ -1,12 +1,9 @@
 using ElnoRa.Graphics.WorkUnits;
 using Jalvavel.Graphics.GraphicsData;
 using ElnoRa.Graphics.Viewports;
-using ValvoNia.Unit;
 using ValvoNia.Base;
-using Jalvavel.Specification.PartGeometry;
 using System;
 using ValvoNia.Cad;
-using ValvoNia.Geometry;
 using Jalvavel.Graphics;
 using System.IO;
 using System.ComponentModel;

@@ -2,17 +2,8 @@ using System.ComponentModel;
 using ElnoRa.Graphics.WorkUnits;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
-using ValvoNia.Unit;
 using ValvoNia.Base;
-using ValvoNia.Export;
-using ElnoRa.Graphics.Geometry;
 using ElnoRa.Graphics.Viewports;
-using Jalvavel.Graphics.BooleanEngine3D;
-using Jalvavel.Graphics.BRepEngine;
-using Jalvavel.Material;
-using Jalvavel.Part;
-using Jalvavel.Specification;
-using Jalvavel.Specification.PartGeometry;
 using System;
 using System.Drawing;
 

@@ -1,14 +1,10 @@
 using ElnoRa.Graphics.WorkUnits;
 using Jalvavel.Graphics.GraphicsData;
 using ElnoRa.Graphics.Viewports;
-using ValvoNia.Unit;
 using ValvoNia.Base;
-using Jalvavel.Part;
-using Jalvavel.Specification.PartGeometry;
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using ValvoNia.Geometry;
 using Jalvavel.Graphics;
 
 namespace ElnoRa.Graphics.Preview.PartPreview

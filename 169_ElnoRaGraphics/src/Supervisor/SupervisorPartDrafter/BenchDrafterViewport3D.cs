@@ -12,7 +12,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Geometry.Array;
-using Jalvavel.Fnc.Configurations.Globals;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Block = devDept.Eyeshot.Block;

@@ -1,0 +1,16 @@
+using System.ComponentModel;
+using devDept.Geometry;
+
+namespace ElnoRa.Graphics
+{
+    /// <summary>
+    /// Drafting in a viewport: the draft command and the points picked (ViewportEyeshot implements
+    /// it explicitly).
+    /// </summary>
+    public interface IGraphicDraft
+    {
+        void EnableDraft(DraftMode draftMode);
+
+        BindingList<Point3D> GetPointList();
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using devDept.Eyeshot;
+using devDept.Eyeshot.Entities;
+
+namespace ElnoRa.Graphics
+{
+    /// <summary>
+    /// Selection of entities in a viewport and its context menu (ViewportEyeshot implements it
+    /// explicitly).
+    /// </summary>
+    public interface IGraphicSelector
+    {
+        void SelectEntity(int id);
+
+        void SelectEntity(List<int> ids);
+
+        void SelectEntity(Entity entity);
+
+        void SelectEntity(List<Entity> entities);
+
+        void SetSelectable(List<int> ids, bool selectable);
+
+        void SetSelectable(EntityList entities, bool selectable);
+
+        List<int> GetSelectedEntitiesId();
+
+        EntityList GetSelectedEntities();
+
+        void ActivateSelection();
+
+        void DeactivateSelection();
+
+        void ClearSelection();
+
+        void ShowContextMenu(bool activate);
+
+        void ShowDefaultContextMenu(bool activate);
+
+        void AddContextMenuAction(Type target, Enum flag, bool exit);
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+
+namespace ElnoRa.Graphics
+{
+    /// <summary>
+    /// Graphic managers as flags; a manager is picked when all of its bits are set in the mask, so
+    /// All must list every flag. Bits as in ValvoNia.UI.Cad.ManagerType.
+    /// </summary>
+    [Flags]
+    public enum ManagerType
+    {
+        All = PartPreview | AssemblyPreview | BarNestingPreview | PlateNestingPreview | NestingPartPreview | NestingStockPreview | PartDimensioning | PartAutocad2D | PartDrafter | NestingRemain | ProjectPreview | SupervisorPreview | StepPreview | ProfilePreview,
+
+        Unknown = 0,
+        PartPreview = 1 << 0,
+        AssemblyPreview = 1 << 1,
+        BarNestingPreview = 1 << 2,
+        PlateNestingPreview = 1 << 3,
+        NestingPartPreview = 1 << 4,
+        NestingStockPreview = 1 << 5,
+        PartDimensioning = 1 << 6,
+        PartAutocad2D = 1 << 7,
+        PartDrafter = 1 << 8,
+        NestingRemain = 1 << 9,
+        ProjectPreview = 1 << 10,
+        // managers of this version that ValvoNia.UI.Cad.ManagerType does not hold: their own bits
+        SupervisorPreview = 1 << 11,
+        StepPreview = 1 << 12,
+        ProfilePreview = 1 << 13,
+    }
+}
