@@ -67,7 +67,7 @@ namespace ValvoNia.UI.Cad.Controls
         [Bindable(true)]
         [Description("Position sélectionnée.")]
         [Category("Contoso")]
-        [DefaultValue(MarkLocation.middlecenter)]
+        [DefaultValue(MarkLocation.MiddleCenter)]
         [Browsable(true)]
         public MarkLocation SelectedLocation
         {
@@ -287,15 +287,15 @@ namespace ValvoNia.UI.Cad.Controls
             // (11..12 and 21..22) between cells. The layout must stay within the 32×32 bitmap
             // built in UpdateImage.
             Size size = new Size(8, 8);
-            locationRectangles.Add(MarkLocation.topleft, new Rectangle(new Point(3, 3), size));
-            locationRectangles.Add(MarkLocation.topcenter, new Rectangle(new Point(13, 3), size));
-            locationRectangles.Add(MarkLocation.topright, new Rectangle(new Point(23, 3), size));
-            locationRectangles.Add(MarkLocation.middleleft, new Rectangle(new Point(3, 13), size));
-            locationRectangles.Add(MarkLocation.middlecenter, new Rectangle(new Point(13, 13), size));
-            locationRectangles.Add(MarkLocation.middleright, new Rectangle(new Point(23, 13), size));
-            locationRectangles.Add(MarkLocation.bottomleft, new Rectangle(new Point(3, 23), size));
-            locationRectangles.Add(MarkLocation.bottomcenter, new Rectangle(new Point(13, 23), size));
-            locationRectangles.Add(MarkLocation.bottomright, new Rectangle(new Point(23, 23), size));
+            locationRectangles.Add(MarkLocation.TopLeft, new Rectangle(new Point(3, 3), size));
+            locationRectangles.Add(MarkLocation.TopCenter, new Rectangle(new Point(13, 3), size));
+            locationRectangles.Add(MarkLocation.TopRight, new Rectangle(new Point(23, 3), size));
+            locationRectangles.Add(MarkLocation.MiddleLeft, new Rectangle(new Point(3, 13), size));
+            locationRectangles.Add(MarkLocation.MiddleCenter, new Rectangle(new Point(13, 13), size));
+            locationRectangles.Add(MarkLocation.MiddleRight, new Rectangle(new Point(23, 13), size));
+            locationRectangles.Add(MarkLocation.BottomLeft, new Rectangle(new Point(3, 23), size));
+            locationRectangles.Add(MarkLocation.BottomCenter, new Rectangle(new Point(13, 23), size));
+            locationRectangles.Add(MarkLocation.BottomRight, new Rectangle(new Point(23, 23), size));
             // The caption is cleared so only the grid image shows. The Text override ignores later
             // assignments, so this is the only place the caption is set.
             base.Text = string.Empty;
@@ -305,7 +305,7 @@ namespace ValvoNia.UI.Cad.Controls
             ((Control)panel).CreateControl();
             ((Control)this).Controls.Add((Control)panel);
             itemContainer = new ItemContainer();
-            itemContainer.Orientation = eOrientation.Horizontal;
+            itemContainer.LayoutOrientation = eOrientation.Horizontal;
             // The panel is reached through an ItemContainer holding a ControlContainerItem. The
             // button's sub-items are what DotNetBar shows as the drop-down content.
             SubItems.Add(itemContainer);
@@ -331,24 +331,24 @@ namespace ValvoNia.UI.Cad.Controls
         {
             switch (location)
             {
-                case MarkLocation.bottomcenter:
+                case MarkLocation.BottomCenter:
                     return BottomCenterEnabled;
-                case MarkLocation.bottomleft:
+                case MarkLocation.BottomLeft:
                     return BottomLeftEnabled;
-                case MarkLocation.bottomright:
+                case MarkLocation.BottomRight:
                     return BottomRightEnabled;
                 // The middle-center position has no enable flag and always counts as enabled.
-                case MarkLocation.middlecenter:
+                case MarkLocation.MiddleCenter:
                     return true;
-                case MarkLocation.middleleft:
+                case MarkLocation.MiddleLeft:
                     return MiddleLeftEnabled;
-                case MarkLocation.middleright:
+                case MarkLocation.MiddleRight:
                     return MiddleRightEnabled;
-                case MarkLocation.topcenter:
+                case MarkLocation.TopCenter:
                     return TopCenterEnabled;
-                case MarkLocation.topleft:
+                case MarkLocation.TopLeft:
                     return TopLeftEnabled;
-                case MarkLocation.topright:
+                case MarkLocation.TopRight:
                     return TopRightEnabled;
                 // Any MarkLocation value outside the nine grid positions throws here. Since
                 // UpdateImage only iterates the dictionary keys, this case is only reached if a

@@ -61,7 +61,7 @@ namespace ValvoNia.UI.Cad.Controls
 		[Category("SelbeRel")]
 		[Description("Position sélectionnée (Bindable).")]
 		[Bindable(true)]
-		[DefaultValue((int)MarkLocation.CenterCenter)]
+		[DefaultValue((int)MarkLocation.MiddleCenter)]
 		public int SelectedLocationBindable
 		{
 			get
@@ -84,7 +84,7 @@ namespace ValvoNia.UI.Cad.Controls
 		[Category("SelbeRel")]
 		[Description("Position sélectionnée.")]
 		[Bindable(false)]
-		[DefaultValue(MarkLocation.CenterCenter)]
+		[DefaultValue(MarkLocation.MiddleCenter)]
 		public MarkLocation SelectedLocation
 		{
 			get
@@ -339,17 +339,17 @@ namespace ValvoNia.UI.Cad.Controls
 
 			if (button == buttonItemCenterLeft)
 			{
-				return MarkLocation.CenterLeft;
+				return MarkLocation.MiddleLeft;
 			}
 
 			if (button == buttonItemCenterCenter)
 			{
-				return MarkLocation.CenterCenter;
+				return MarkLocation.MiddleCenter;
 			}
 
 			if (button == buttonItemCenterRight)
 			{
-				return MarkLocation.CenterRight;
+				return MarkLocation.MiddleRight;
 			}
 
 			if (button == buttonItemBottomLeft)
@@ -383,11 +383,11 @@ namespace ValvoNia.UI.Cad.Controls
 					return buttonItemTopCenter;
 				case MarkLocation.TopRight:
 					return buttonItemTopRight;
-				case MarkLocation.CenterLeft:
+				case MarkLocation.MiddleLeft:
 					return buttonItemCenterLeft;
-				case MarkLocation.CenterCenter:
+				case MarkLocation.MiddleCenter:
 					return buttonItemCenterCenter;
-				case MarkLocation.CenterRight:
+				case MarkLocation.MiddleRight:
 					return buttonItemCenterRight;
 				case MarkLocation.BottomLeft:
 					return buttonItemBottomLeft;
@@ -452,10 +452,10 @@ namespace ValvoNia.UI.Cad.Controls
 				case MarkLocation.TopRight:
 					flag = _topRightEnabled;
 					break;
-				case MarkLocation.CenterLeft:
+				case MarkLocation.MiddleLeft:
 					flag = _middleLeftEnabled;
 					break;
-				case MarkLocation.CenterRight:
+				case MarkLocation.MiddleRight:
 					flag = _middleRightEnabled;
 					break;
 				case MarkLocation.BottomLeft:
@@ -474,7 +474,7 @@ namespace ValvoNia.UI.Cad.Controls
 			// fallback is the centre because it has no visibility flag and always stays visible.
 			if (_selectedLocation == markLocationFromButton && !flag)
 			{
-				SelectedLocation = MarkLocation.CenterCenter;
+				SelectedLocation = MarkLocation.MiddleCenter;
 			}
 		}
 

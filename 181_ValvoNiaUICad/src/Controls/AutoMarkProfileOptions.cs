@@ -4,7 +4,6 @@ using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Cad.AutoMark;
 using ValvoNia.Cad.AutoMark.Extensions;
-using ValvoNia.UI.Cad.Menu;
 using ValvoNia.UI.Cad.Properties;
 using System;
 using System.Collections.Generic;
@@ -14,6 +13,9 @@ using System.Windows.Forms;
 
 namespace ValvoNia.UI.Cad.Controls
 {
+    // ValvoNia.UI (052) holds a Traduction of its own that would hide the one this screen calls.
+    using Traduction = ValvoNia.Base.Traduction;
+
     /// <summary>
     /// Settings panel that edits a working copy of Options and copies each change back into the
     /// assigned Options object.
@@ -192,7 +194,7 @@ namespace ValvoNia.UI.Cad.Controls
             {
                 // Default is skipped because its combobox shares bsFace with the FaceOptions
                 // object itself, which was bound just above.
-                if (kv.Key != ProfileType.Default)
+                if (kv.Key != ProfileType.Null)
                 {
                     var combobox = kv.Value.Item1;
                     var source = kv.Value.Item2;
@@ -245,7 +247,7 @@ namespace ValvoNia.UI.Cad.Controls
         {
             switch (type)
             {
-                case ProfileType.Default:
+                case ProfileType.Null:
                     return new Tuple<SpComboboxEnumBinded, BindingSource>(cbFaceDefault, bsFace);
                 case ProfileType.U:
                     return new Tuple<SpComboboxEnumBinded, BindingSource>(cbFaceU, bsFaceU);

@@ -8,11 +8,13 @@ using DevComponents.DotNetBar.Rendering;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Cad.Import;
-using ValvoNia.UI.Cad.Menu;
 using ValvoNia.UI.Cad.Properties;
 
 namespace ValvoNia.UI.Cad.Controls
 {
+    // ValvoNia.UI (052) holds a Traduction of its own that would hide the one these nodes call.
+    using Traduction = ValvoNia.Base.Traduction;
+
     /// <summary>
     /// Tree node for one imported CAD file: a name cell with the file icon, an empty cell, and a
     /// status cell whose icon and tooltip follow the file's error list.
@@ -88,7 +90,7 @@ namespace ValvoNia.UI.Cad.Controls
             this.Cells.Add( cell_empty );
 
             //Check
-            if( this.CadFile.HasError( CadImportErrorLevel.Critical ) )
+            if( this.CadFile.HasError( CadImportErrorLevel.Error ) )
             {
                 //Red cross
                 cellCheckErrors.Images.Image = _icons.Images[3];
@@ -105,14 +107,14 @@ namespace ValvoNia.UI.Cad.Controls
         {
             //Tooltip Errors
             SuperTooltipInfo stiErrors = null;
-            if( this.CadFile.HasError( CadImportErrorLevel.Critical ) )
+            if( this.CadFile.HasError( CadImportErrorLevel.Error ) )
             {
                 stiErrors = new SuperTooltipInfo();
                 stiErrors.Color = eTooltipColor.Red;
                 stiErrors.HeaderText = Traduction.TradWord( "ErrorsHeaderToolTip" );
                 stiErrors.FooterText = Traduction.TradWord( "ErrorCadImportFile" );
                 stiErrors.FooterImage = _icons.Images[3];
-                foreach( CadImportErrorMessage errorMessage in from er in this.CadFile.Errors where er.ErrorLevel == CadImportErrorLevel.Critical select er.Message )
+                foreach( CadImportErrorMessage errorMessage in from er in this.CadFile.Errors where er.ErrorLevel == CadImportErrorLevel.Error select er.Message )
                 {
                     stiErrors.BodyText += " - " + Traduction.TradWord( Traduction.GetTradEnumKeyWord<CadImportErrorMessage>( errorMessage ) ) + "'\n";
                 }
@@ -130,7 +132,7 @@ namespace ValvoNia.UI.Cad.Controls
         /// </summary>
         private void Errors_PropertyChanged( object sender, PropertyChangedEventArgs e )
         {
-            if( this.CadFile.HasError( CadImportErrorLevel.Critical ) )
+            if( this.CadFile.HasError( CadImportErrorLevel.Error ) )
             {
                 this.Cells[2].Images.Image = _icons.Images[3];
             }

@@ -4,7 +4,6 @@ using ValvoNia.UI.Cad.Events;
 using System;
 using System.Threading;
 using System.Windows.Forms;
-using Jalvavel.Forms;
 using eyeshotControl = devDept.Eyeshot.Control;
 
 namespace ValvoNia.UI.Cad.Controls
@@ -15,6 +14,41 @@ namespace ValvoNia.UI.Cad.Controls
     public partial class GraphicControl : Control, IGraphicEvents , ICustomTradItem
     {
         #region EVENTI
+
+        // The backing fields of the events below and in the other pieces; they came undeclared.
+        private ViewportEventHandler yq, yr, ys, yu, yv, zf, zg;
+        private ViewportToolbarClickEventHandler yt;
+        private ViewportMouseEventHandler yw, yx, yy, yz, za, zb;
+        private ViewportKeyEventHandler zc, zd;
+        private ViewportKeyPressEventHandler ze;
+
+        /// <summary>
+        /// Same lock-free pattern as ViewportLostFocus, here on yq, the field that
+        /// ManagerGotFocusHandler raises; the accessor came missing.
+        /// </summary>
+        public event ViewportEventHandler ViewportGotFocus
+        {
+            add
+            {
+                ViewportEventHandler current = yq, previous;
+                do
+                {
+                    previous = current;
+                    current = Interlocked.CompareExchange(ref yq, (ViewportEventHandler)Delegate.Combine(previous, value), previous);
+                }
+                while (current != previous);
+            }
+            remove
+            {
+                ViewportEventHandler current = yq, previous;
+                do
+                {
+                    previous = current;
+                    current = Interlocked.CompareExchange(ref yq, (ViewportEventHandler)Delegate.Remove(previous, value), previous);
+                }
+                while (current != previous);
+            }
+        }
 
         /// <summary>
         /// Each accessor swaps the whole delegate list with a compare-and-swap loop, so subscribers

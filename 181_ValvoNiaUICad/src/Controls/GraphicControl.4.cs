@@ -1,19 +1,13 @@
 using ValvoNia.UI.Cad.Managers;
 using ValvoNia.UI.Cad.Menu;
-using ValvoNia.UI.Forms;
 using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using ValvoNia.Base;
-using ValvoNia.Cad.Commons.Graphics;
 using ValvoNia.UI.Cad.Events;
 using ValvoNia.UI.Cad.Properties;
 using ValvoNia.UI.Cad.Viewports;
-using ValvoNia.UI.Classes;
-using Jalvavel.Forms;
-using ValvoNia.UI.Cad.Classes;
-using ValvoNia.UI.Cad.Graphics;
 using ElnoRa;
 namespace ValvoNia.UI.Cad.Controls;
 

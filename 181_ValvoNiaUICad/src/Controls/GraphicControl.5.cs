@@ -12,41 +12,22 @@ using ValvoNia.UI.Cad.Events;
 using ValvoNia.UI.Cad.Viewports;
 using ValvoNia.UI.Cad.Menu;
 using ValvoNia.UI.Cad.Managers;
-using ValvoNia.Security;
-using ValvoNia.Mobility;
 
-using ValvoNia.Cad.Viewports;
-using ValvoNia.Cad.Viewports.Options;
-using ValvoNia.Cad.Entities;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Graphics.Options;
-using ValvoNia.Cad.Graphics.Renders;
 using ValvoNia.UI.Cad.Viewports.Eyeshot;
 using ValvoNia.UI.Cad.Properties;
 using DevComponents.DotNetBar.Controls;
 using System.Linq;
-using ValvoNia.Cad.Bounds;
-using ValvoNia.UI.Cad.Managers.Eyeshot;
 using Graphics2D = System.Drawing.Graphics;
 using GraphicsPath = System.Drawing.Drawing2D.GraphicsPath;
-using DevComponents.DotNetBar.TabStrip;
 using System.Drawing.Drawing2D;
 using ValvoNia.Base;
-using ValvoNia.UI.Cad.Settings.Eyeshot;
-using ValvoNia.Cad.Systems.Eyeshot;
-using ValvoNia.Cad.Graphics.Adorners.Eyeshot;
-using ValvoNia.Cad.Tools.Plotters.Eyeshot;
 using DataGridView = System.Windows.Forms.DataGridView;
 using ToolBarButton = devDept.Eyeshot.Control.ToolBarButton;
 
 using ValvoNia.UI;
-using ValvoNia.Cad.Systems;
-using ValvoNia.Cad.Data;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Graphics.Options.Eyeshot;
-using ValvoNia.Cad.Graphics.Support;
-using ValvoNia.Cad.Graphics.Support.Create;
-using ValvoNia.UI.Cad.Objects;
 
 namespace ValvoNia.UI.Cad.Controls
 {
@@ -143,17 +124,17 @@ namespace ValvoNia.UI.Cad.Controls
                 // Treat the change as activating only when the dock reports this container active,
                 // or when nothing is active yet, so the first viewport found is adopted even on a
                 // deactivate notification.
-                if (e.IsActive || this.zj == null)
+                if (e.IsActive || this.activatedViewport == null)
                 {
                     // Viewports are compared by Name, not by reference. A different instance with
                     // the same name is swapped in silently, without refreshing the menu or
                     // redrawing.
-                    if (this.zj == null || this.zj.Name != viewport.Name)
+                    if (this.activatedViewport == null || this.activatedViewport.Name != viewport.Name)
                     {
                         changed = true;
                     }
 
-                    this.zj = viewport;
+                    this.activatedViewport = viewport;
                 }
 
                 if (changed)
@@ -459,11 +440,11 @@ namespace ValvoNia.UI.Cad.Controls
         {
             if (this.menuDockSite != null)
             {
-                if (this.zi != null)
+                if (this.menu != null)
                 {
-                    if (this.menuDockSite.Contains(this.zi.BarMenu))
+                    if (this.menuDockSite.Contains(this.menu.BarMenu))
                     {
-                        this.menuDockSite.Controls.Remove(this.zi.BarMenu);
+                        this.menuDockSite.Controls.Remove(this.menu.BarMenu);
 
                         // The option is kept in step with the real state so that LoadMenu and the
                         // toolbar buttons read the same value.
@@ -471,7 +452,7 @@ namespace ValvoNia.UI.Cad.Controls
                     }
                     else
                     {
-                        this.menuDockSite.Controls.Add(this.zi.BarMenu);
+                        this.menuDockSite.Controls.Add(this.menu.BarMenu);
 
                         this.ControlOptions.ShowMenu = true;
                     }
@@ -523,16 +504,16 @@ namespace ValvoNia.UI.Cad.Controls
         /// </summary>
         protected internal virtual void LoadMenu()
         {
-            if (this.zi == null)
+            if (this.menu == null)
             {
-                this.zi = new GraphicMenu(this);
+                this.menu = new GraphicMenu(this);
 
                 // The menu is built before handlers are attached and options applied, so those
                 // steps work on existing items.
-                this.zi.Build();
-                this.zi.HandleEvents();
+                this.menu.Build();
+                this.menu.HandleEvents();
 
-                this.zi.UpdateWithOptions(this.ControlOptions);
+                this.menu.UpdateWithOptions(this.ControlOptions);
 
                 // A new menu is not yet in the dock site, so toggling once adds it when ShowMenu
                 // is true. Calling this while it is false would wrongly flip the option on.

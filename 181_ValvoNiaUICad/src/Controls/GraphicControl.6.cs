@@ -25,35 +25,35 @@ namespace ValvoNia.UI.Cad.Controls
         /// </summary>
         protected internal virtual void UnloadMenu()
         {
-            if (zi != null)
+            if (menu != null)
             {
-                zi.UnhandleEvents();
+                menu.UnhandleEvents();
 
                 // The bar is only removed from the bar manager when it was docked in the site; the
                 // dock site layout is recalculated right after removal.
-                if (menuDockSite.Contains(zi.BarMenu))
+                if (menuDockSite.Contains(menu.BarMenu))
                 {
-                    this.menuDockSite.Controls.Remove(zi.BarMenu);
+                    this.menuDockSite.Controls.Remove(menu.BarMenu);
                     menuDockSite.RecalcLayout();
 
-                    if (barManager.Bars.Contains(zi.BarMenu))
+                    if (barManager.Bars.Contains(menu.BarMenu))
                     {
-                        barManager.Bars.Remove(zi.BarMenu);
+                        barManager.Bars.Remove(menu.BarMenu);
                     }
                 }
 
-                zi.Dispose();
-                zi = null;
+                menu.Dispose();
+                menu = null;
             }
         }
 
         protected internal virtual void UpdateMenuActivation()
         {
-            if (zj != null)
+            if (activatedViewport != null)
             {
                 // ControlOptions reads graphicsOptions[Name], so the options looked up always
                 // follow the control's current Name.
-                zi.UpdateWithOptions(ControlOptions);
+                menu.UpdateWithOptions(ControlOptions);
             }
         }
 
@@ -92,14 +92,14 @@ namespace ValvoNia.UI.Cad.Controls
         {
             // Viewport options sit under the control's entry, keyed by the active viewport's name;
             // with no active viewport the getter returns null and the setter does nothing.
-            get { return zj != null ? graphicsOptions[Name][zj.Name] : null; }
-            set { if (zj != null) graphicsOptions[Name][zj.Name] = value; }
+            get { return activatedViewport != null ? graphicsOptions[Name][activatedViewport.Name] : null; }
+            set { if (activatedViewport != null) graphicsOptions[Name][activatedViewport.Name] = value; }
         }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public IGraphicViewport ActiveViewport { get { return zj; } }
+        public IGraphicViewport ActiveViewport { get { return activatedViewport; } }
 
-        internal GraphicMenu Menu { get { return zi; } }
+        internal GraphicMenu Menu { get { return menu; } }
         #endregion
 
         public GraphicControl() : this(nameof(GraphicControl))
@@ -124,7 +124,7 @@ namespace ValvoNia.UI.Cad.Controls
 
             this.currentManager = ManagerType.Unknown;
 
-            this.zh = new Dictionary<ManagerType, GraphicManager>();
+            this.managers = new Dictionary<ManagerType, GraphicManager>();
 
             this.Size = new Size(200, 200);
 
@@ -136,7 +136,7 @@ namespace ValvoNia.UI.Cad.Controls
 
             this.dataSource = null;
 
-            this.zj = null;
+            this.activatedViewport = null;
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace ValvoNia.UI.Cad.Controls
         {
             if (GetActivatedViewport() != null)
             {
-                zi.RaiseShortCutEvent(keys);
+                menu.RaiseShortCutEvent(keys);
             }
         }
         /// <summary>
@@ -226,15 +226,15 @@ namespace ValvoNia.UI.Cad.Controls
 
             UnloadMenu();
 
-            if (zh != null)
+            if (managers != null)
             {
-                foreach (var m in zh.Values)
+                foreach (var m in managers.Values)
                 {
                     UnhandleManagerEvents(m);
                     m.Dispose();
                 }
-                zh.Clear();
-                zh = null;
+                managers.Clear();
+                managers = null;
             }
 
             dataSource = null;
@@ -250,7 +250,7 @@ namespace ValvoNia.UI.Cad.Controls
         /// </summary>
         void ElnoRa.ICustomTradItem.DoTrad()
         {
-            if (zh != null && zh.Count > 0)
+            if (managers != null && managers.Count > 0)
             {
                 UnloadMenu();
 
@@ -282,7 +282,7 @@ namespace ValvoNia.UI.Cad.Controls
                 if (obj != null)
                 {
                     GraphicControlConfiguration graphicControlConfiguration = (GraphicControlConfiguration)obj;
-                    foreach (GraphicManager manager in zh.Values)
+                    foreach (GraphicManager manager in managers.Values)
                     {
                         for (int i = 0; i < graphicControlConfiguration.Managers.Count; i++)
                         {
@@ -304,7 +304,7 @@ namespace ValvoNia.UI.Cad.Controls
         {
             GraphicControlConfiguration configuration = new GraphicControlConfiguration();
 
-            foreach (GraphicManager manager in zh.Values)
+            foreach (GraphicManager manager in managers.Values)
             {
                 if (manager.IsActivated)
                 {
@@ -328,7 +328,7 @@ namespace ValvoNia.UI.Cad.Controls
 
         private void InitializeComponent()
         {
-            this.zk = new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
         }
     }
 }

@@ -9,11 +9,13 @@ using DevComponents.DotNetBar.Rendering;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Cad.Import;
-using ValvoNia.UI.Cad.Menu;
 using ValvoNia.UI.Cad.Properties;
 
 namespace ValvoNia.UI.Cad.Controls
 {
+    // ValvoNia.UI (052) holds a Traduction of its own that would hide the one these nodes call.
+    using Traduction = ValvoNia.Base.Traduction;
+
     /// <summary>
     /// Tree node for one imported part: an icon and name cell, a profile cell and a status cell,
     /// kept in step with the part's nomenclature and error list.
@@ -120,7 +122,7 @@ namespace ValvoNia.UI.Cad.Controls
 
             // Check
             SpCell cell_checkErrors = new SpCell();
-            if( this.CadPart.HasError( CadImportErrorLevel.Critical ) )
+            if( this.CadPart.HasError( CadImportErrorLevel.Error ) )
             {
                 cell_checkErrors.Images.Image = _icons.Images[3];
             }
@@ -156,14 +158,14 @@ namespace ValvoNia.UI.Cad.Controls
         {
             //Tooltip Errors Critical.
             SuperTooltipInfo stiErrors = null;
-            if( this.CadPart.HasError( CadImportErrorLevel.Critical ) )
+            if( this.CadPart.HasError( CadImportErrorLevel.Error ) )
             {
                 stiErrors = new SuperTooltipInfo();
                 stiErrors.FooterText = Traduction.TradWord( Resources.ErrorCadImportPart );
                 stiErrors.FooterImage = _icons.Images[3];
                 stiErrors.Color = eTooltipColor.Red;
                 stiErrors.HeaderText = Traduction.TradWord( Resources.ErrorsHeaderToolTip );
-                foreach( CadImportErrorMessage errorMessage in from er in this.CadPart.Errors where er.ErrorLevel == CadImportErrorLevel.Critical select er.Message )
+                foreach( CadImportErrorMessage errorMessage in from er in this.CadPart.Errors where er.ErrorLevel == CadImportErrorLevel.Error select er.Message )
                 {
                     stiErrors.BodyText += " - " + Traduction.TradWord( Traduction.GetTradEnumKeyWord<CadImportErrorMessage>( errorMessage ) ) + "'\n";
                 }
@@ -216,7 +218,7 @@ namespace ValvoNia.UI.Cad.Controls
         /// </summary>
         private void Errors_PropertyChanged( object sender, PropertyChangedEventArgs e )
         {
-            if( this.CadPart.HasError( CadImportErrorLevel.Critical ) )
+            if( this.CadPart.HasError( CadImportErrorLevel.Error ) )
             {
                 this.Cells[2].Images.Image = _icons.Images[3];
             }

@@ -1,6 +1,5 @@
 using devDept.Geometry;
 using System.ComponentModel;
-using devDept.Eyeshot.Labels;
 using devDept.Graphics;
 using System;
 using System.Windows.Forms;

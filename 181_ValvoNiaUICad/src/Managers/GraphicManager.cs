@@ -584,7 +584,7 @@ namespace ValvoNia.UI.Cad.Managers
 		{
 			// ModellerType.All combined with both display types asks for every supported kind;
 			// nothing is added if IsSupported rejects the combination.
-			CreateViewports(DisplayType.View2D | DisplayType.View3D, ModellerType.All, "");
+			CreateViewports(DisplayType.Display2D | DisplayType.Display3D, ModellerType.All, "");
 		}
 
 		/// <summary>
@@ -633,7 +633,7 @@ namespace ValvoNia.UI.Cad.Managers
 							{
 								// Only View2D picks the 2D defaults; any other display type,
 								// including a combined or Unknown value, gets the 3D defaults.
-								if (displayType == DisplayType.View2D)
+								if (displayType == DisplayType.Display2D)
 								{
 									ViewportOptions dt_options = GraphicsOptions[KeyList.Value16][KeyList.Value17];
 									options = dt_options?.Clone() as ViewportOptions;
@@ -667,7 +667,7 @@ namespace ValvoNia.UI.Cad.Managers
 						// viewport's own type. With no tabs, the type stays Unknown.
 						foreach (GraphicTab tab in tabs.Values)
 						{
-							if (tab.DisplayType == DisplayType.View3D)
+							if (tab.DisplayType == DisplayType.Display3D)
 								tab_display_type = tab.DisplayType;
 							else
 								tab_display_type = viewport.DisplayType;
@@ -702,7 +702,7 @@ namespace ValvoNia.UI.Cad.Managers
 		public void CloseAllViewports()
 		{
 			// ModellerType.Default is used here, while CloseViewports itself defaults to All.
-			CloseViewports(DisplayType.View2D | DisplayType.View3D, ModellerType.Default);
+			CloseViewports(DisplayType.Display2D | DisplayType.Display3D, ModellerType.Default);
 		}
 
 		/// <summary>
@@ -710,7 +710,7 @@ namespace ValvoNia.UI.Cad.Managers
 		/// </summary>
 		/// <param name="displayType">The viewport display type.</param>
 		/// <param name="modellerType">The viewport modeller type.</param>
-		public void CloseViewports(DisplayType displayType = DisplayType.View2D | DisplayType.View3D, ModellerType modellerType = ModellerType.All)
+		public void CloseViewports(DisplayType displayType = DisplayType.Display2D | DisplayType.Display3D, ModellerType modellerType = ModellerType.All)
 		{
 			if ((tabs != null))
 			{
@@ -779,11 +779,11 @@ namespace ValvoNia.UI.Cad.Managers
 			// return null.
 			switch (displayType)
 			{
-				case DisplayType.View2D:
+				case DisplayType.Display2D:
 				tab = new GraphicTab2D(this, tabName);
 				break;
 
-				case DisplayType.View3D:
+				case DisplayType.Display3D:
 				tab = new GraphicTab3D(this, tabName);
 				break;
 			}

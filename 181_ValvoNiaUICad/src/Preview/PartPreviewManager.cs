@@ -1,7 +1,5 @@
 using devDept.Eyeshot;
-using ValvoNia.Cad.Enums;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Modelling.Toolpath;
 using ValvoNia.UI.Cad.Managers;
 using ValvoNia.UI.Cad.Viewports.Eyeshot;
 using ValvoNia.UI.Cad.Viewports.VGraphic;

@@ -91,5 +91,29 @@ namespace ValvoNia.UI.Cad.Properties {
                 return ((global::System.Drawing.Icon)(obj));
             }
         }
+        
+        internal static string ErrorCadImportPart {
+            get {
+                return ResourceManager.GetString("ErrorCadImportPart", resourceCulture);
+            }
+        }
+        
+        internal static string ErrorsHeaderToolTip {
+            get {
+                return ResourceManager.GetString("ErrorsHeaderToolTip", resourceCulture);
+            }
+        }
+        
+        internal static string PartDefaultName {
+            get {
+                return ResourceManager.GetString("PartDefaultName", resourceCulture);
+            }
+        }
+        
+        internal static string WarningsHeaderToolTip {
+            get {
+                return ResourceManager.GetString("WarningsHeaderToolTip", resourceCulture);
+            }
+        }
     }
 }

@@ -42,8 +42,8 @@ namespace ValvoNia.UI.Cad.Viewports
         /// <summary>
         /// Takes the Eyeshot library WorkUnit, a different type from IGraphicWorkUnit.
         /// </summary>
-        void StartWork(devDept.WorkUnit workUnit);
+        void StartWork(devDept.Eyeshot.WorkUnit workUnit);
 
-        void DoWork(devDept.WorkUnit workUnit);
+        void DoWork(devDept.Eyeshot.WorkUnit workUnit);
     }
 }

@@ -1,10 +1,5 @@
-using ValvoNia.UI.Mes.WorkUnits;
-using ValvoNia.UI.Mes.Viewports;
-using ValvoNia.UI.Mes.Actions;
 using devDept.Graphics;
 using devDept.Eyeshot;
-using ValvoNia.UI.Mes.Entities.Items;
-using ValvoNia.UI.Mes.Entities;
 using ValvoNia.UI.Cad.Viewports.Eyeshot;
 
 namespace ValvoNia.UI.Cad.WorkUnits

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using ValvoNia.Base;
-using ValvoNia.Cad.Business;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Graphics.Model;

@@ -2,12 +2,7 @@ using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
-using Jalvavel.Cad;
 using ValvoNia.UI.Cad.Viewports.Eyeshot;
-using ValvoNia.UI.Cad.Viewports.Eyeshot.Utilities;
-using Jalvavel.Devices.Cam;
-using Jalvavel.Products;
-using Jalvavel.Utilities;
 
 namespace ValvoNia.UI.Cad.WorkUnits
 {

@@ -3,7 +3,6 @@ using devDept.Eyeshot.Translators;
 using devDept.Eyeshot.Entities;
 using System.Windows.Forms;
 
-using Jalvavel.Devices.Cam;
 
 namespace ValvoNia.UI.Cad.WorkUnits
 {

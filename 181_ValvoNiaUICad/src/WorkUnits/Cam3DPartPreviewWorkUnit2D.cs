@@ -6,17 +6,13 @@ using devDept.Eyeshot.Control.Labels;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
-using ElnoRa.Extensions;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Managers;
-using ValvoNia.Base.Settings;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam3D.ProjectStructure.Lists;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
@@ -24,14 +20,10 @@ using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Graphics.Entities;
 using ValvoNia.Cad.Graphics.Managers;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.UI.Cad.Cam3D;
 using ValvoNia.UI.Cad.Controls;
 using ValvoNia.UI.Cad.Menu;
-using ValvoNia.UI.Cad.Toolings;
 using ValvoNia.UI.Cad.Viewports;
 using ValvoNia.UI.Cad.Viewports.Eyeshot;
-using ValvoNia.UI.Cad.VisualSettings;
-using ValvoNia.UI.Threading;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -39,6 +31,8 @@ using System.Linq;
 using System.Windows.Forms;
 
 using BlockItemType = ValvoNia.Cad.Graphics.BlockItemType;
+// chosen: the hole centres are read from Eyeshot entities, so Point2D is the devDept one.
+using Point2D = devDept.Geometry.Point2D;
 
 #endregion // using
 

@@ -7,9 +7,6 @@ using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Graphics.Model;
-using ValvoNia.Cad.Mathematics;
-using ValvoNia.Cad.Mathematics.Plane;
-using ValvoNia.Cad.Mathematics.Point;
 using ValvoNia.UI.Cad.Viewports.Eyeshot;
 
 namespace ValvoNia.UI.Cad.WorkUnits

@@ -1,11 +1,8 @@
-using ValvoNia.UI.Viewports;
-using ValvoNia.UI.Viewports.Cameras;
 using ValvoNia.Base;
 using ValvoNia.UI.Cad.Viewports.Eyeshot;
 using devDept.Eyeshot;
 using devDept.Geometry;
 using devDept.Eyeshot.Entities;
-using ValvoNia.UI.Cad.Helpers;
 
 namespace ValvoNia.UI.Cad.WorkUnits
 {

@@ -18,7 +18,7 @@ namespace ValvoNia.UI.Cad.WorkUnits
     /// override RunLoading and RunModelling, and the base drives the sequence, progress and outcome
     /// events.
     /// </summary>
-    public abstract class GraphicWorkUnit : devDept.WorkUnit, IGraphicWorkUnit, IDisposable
+    public abstract class GraphicWorkUnit : devDept.Eyeshot.WorkUnit, IGraphicWorkUnit, IDisposable
     {
         protected ViewportEyeshot viewport;
         protected GraphicsData data;

@@ -151,6 +151,9 @@ namespace DevComponents.AdvTree
 
         public bool MultiSelect { get; set; }
 
+        /// <summary>Whether the selected node is drawn with the selection box.</summary>
+        public bool SelectionBox { get; set; } = true;
+
         public int NodeSpacing { get; set; } = 3;
 
         public ElementStyle NodeStyle { get; set; }

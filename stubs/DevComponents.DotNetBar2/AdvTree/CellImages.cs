@@ -7,5 +7,11 @@ namespace DevComponents.AdvTree
     public class CellImages
     {
         public Image Image { get; set; }
+
+        /// <summary>Clears the image, so the cell shows none.</summary>
+        public void ResetImage()
+        {
+            Image = null;
+        }
     }
 }

@@ -25,6 +25,21 @@ namespace DevComponents.DotNetBar
 
         public ElementStyle StyleMouseOver { get; } = new ElementStyle();
 
+        /// <summary>Whether a focused panel draws the dotted focus rectangle.</summary>
+        public bool ShowFocusRectangle { get; set; }
+
+        protected override void OnGotFocus(System.EventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (ShowFocusRectangle) Invalidate();
+        }
+
+        protected override void OnLostFocus(System.EventArgs e)
+        {
+            base.OnLostFocus(e);
+            if (ShowFocusRectangle) Invalidate();
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -56,6 +71,9 @@ namespace DevComponents.DotNetBar
                 using (Brush b = new SolidBrush(Style.TextColor.IsEmpty ? ForeColor : Style.TextColor))
                     e.Graphics.DrawString(Text, Font, b, r, sf);
             }
+
+            if (ShowFocusRectangle && Focused)
+                ControlPaint.DrawFocusRectangle(e.Graphics, r);
         }
     }
 }

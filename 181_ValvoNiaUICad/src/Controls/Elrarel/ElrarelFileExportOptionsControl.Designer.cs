@@ -62,12 +62,12 @@ namespace ValvoNia.UI.Cad.Controls.Elrarel
             lblX = new DevComponents.DotNetBar.LabelX();
             panelEx1.SuspendLayout();
             grpOptions.SuspendLayout();
-            bsElrarelFileOptions.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)bsElrarelFileOptions).BeginInit();
             grpField.SuspendLayout();
-            bsExportFile.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)bsExportFile).BeginInit();
             groupBarre.SuspendLayout();
             grpExtension.SuspendLayout();
-            bsExtension.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)bsExtension).BeginInit();
             grpUnloading.SuspendLayout();
             SuspendLayout();
             // panelEx1
@@ -414,12 +414,12 @@ namespace ValvoNia.UI.Cad.Controls.Elrarel
             Size = new Size(724, 300);
             panelEx1.ResumeLayout(false);
             grpOptions.ResumeLayout(false);
-            bsElrarelFileOptions.EndInit();
+            ((System.ComponentModel.ISupportInitialize)bsElrarelFileOptions).EndInit();
             grpField.ResumeLayout(false);
-            bsExportFile.EndInit();
+            ((System.ComponentModel.ISupportInitialize)bsExportFile).EndInit();
             groupBarre.ResumeLayout(false);
             grpExtension.ResumeLayout(false);
-            bsExtension.EndInit();
+            ((System.ComponentModel.ISupportInitialize)bsExtension).EndInit();
             grpUnloading.ResumeLayout(false);
             ResumeLayout(false);
         }

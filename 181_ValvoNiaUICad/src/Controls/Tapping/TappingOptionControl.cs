@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Tapping;
-using ValvoNia.UI.Cad.Controls.Generic;
 using ElnoRa;
 using System.ComponentModel;
 using System.Drawing;

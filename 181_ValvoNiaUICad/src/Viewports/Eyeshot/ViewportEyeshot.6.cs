@@ -6,14 +6,7 @@ using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Control.Labels;
 using devDept.Eyeshot.Entities;
-using ValvoNia.Base.Enums.Web;
-using ValvoNia.Base.ResultTypes;
-using ValvoNia.Base.AssemblyTypes;
-using ValvoNia.Base.AssemblyTypes.Common;
-using ValvoNia.Base.Text;
 using ValvoNia.Base.Tools;
-using ValvoNia.UI.Win.DialogSettingss;
-using ValvoNia.UI.Win.SearchSettingss;
 using ValvoNia.UI.Cad.Managers;
 using ValvoNia.UI.Cad.WorkUnits;
 using ValvoNia.UI.Cad.Events;
@@ -21,13 +14,9 @@ using ValvoNia.UI.Cad.Controls;
 using ValvoNia.UI.Cad.Menu;
 using ValvoNia.UI.Cad.Viewports.Tabs;
 using ValvoNia.UI.Cad.Properties;
-using ValvoNia.Cad.Helpers;
-using ValvoNia.Cad.Drawings.Settings;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Graphics.Base;
 using ValvoNia.Cad.Graphics.Model;
 using ValvoNia.Cad.Graphics.Options;
-using ValvoNia.Cad.Graphics.Colors;
 
 namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 {

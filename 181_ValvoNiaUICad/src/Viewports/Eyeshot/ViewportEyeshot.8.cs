@@ -1,11 +1,8 @@
 using ValvoNia.UI.Cad.Engines;
 using ValvoNia.UI.Cad.Events;
-using ValvoNia.UI.Cad.Helpers;
 using ValvoNia.UI.Cad.Managers;
 using ValvoNia.UI.Cad.Menu;
 using ValvoNia.UI.Cad.Properties;
-using Jalvavel.Forms;
-using Jalvavel.Forms.ViewModels;
 using Jalvavel.Graphics;
 using System.Drawing;
 using devDept.Eyeshot;

@@ -2,11 +2,9 @@ using ValvoNia.Base;
 
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
-using devDept.Eyeshot.Camera;
 
 using devDept.Geometry;
 
-using Serializer = devDept.Eyeshot.Serializer;
 
 using System;
 using System.Collections.Generic;
@@ -17,11 +15,8 @@ using System.Drawing;
 using Environnement = System.Environment;
 using ValvoNia.UI.Cad.Engines;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.UI.Cad.Graphics;
 using ValvoNia.UI.Cad.Managers;
 using ValvoNia.Cad.Graphics.Options;
-using ValvoNia.Cad.Instances.Data;
-using ValvoNia.UI.Cad.Grips;
 using ValvoNia.UI.Cad.Events;
 
 namespace ValvoNia.UI.Cad.Viewports.Eyeshot

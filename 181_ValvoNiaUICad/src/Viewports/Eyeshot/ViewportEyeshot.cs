@@ -1,29 +1,18 @@
 using devDept.Eyeshot;
-using ValvoNia.Logging;
 using ValvoNia.UI.Cad.Events;
 using ValvoNia.UI.Cad.Managers;
 using ValvoNia.UI.Cad.Viewports.Tabs;
-using ValvoNia.Cad.Txt;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Dime.Models.Graphics;
 using System.Collections.Generic;
 using System.Drawing;
 using ValvoNia.UI.Cad.WorkUnits;
 using ValvoNia.UI.Cad.Menu;
-using ValvoNia.UI.Cad.Dialogs;
 using System.Windows.Forms;
-using ValvoNia.Cad.Entities;
 using ValvoNia.UI.Cad.Controls;
-using ValvoNia.SourceProject.Tasks;
 using ValvoNia.UI.Cad.Properties;
 using ValvoNia.UI.Cad.Viewports;
-using ValvoNia.UI.Cad.Meshs2d;
-using ValvoNia.UI.Cad.Events.Args;
-using ValvoNia.UI.Cad.Helper;
-using Jalvavel.Forms;
 using ValvoNia.Base;
 using ValvoNia.UI.Cad.Engines;
-using ValvoNia.UI.Cad.Controls.Eyeshot.Meshs3d;
 
 namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 {

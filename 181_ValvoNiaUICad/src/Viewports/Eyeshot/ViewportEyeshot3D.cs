@@ -1,25 +1,11 @@
 using ValvoNia.Base;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.UI.Cad.Managers;
-using ValvoNia.UI.Base;
-using ValvoNia.UI.Cad.Commands;
-using ValvoNia.UI.Cad.Components;
-using ValvoNia.UI.Cad.Entities;
-using ValvoNia.UI.Cad.Rendering;
-using ValvoNia.UI.Cad.Tools.Geometry;
-using ValvoNia.UI.Graphics.Geometry;
-using ValvoNia.UI.Input;
-using ValvoNia.Utility;
-using Jalvavel.Forms.Drawings;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using System.Drawing;
-using Arc = ValvoNia.UI.Cad.Entities.Arc;
-using Image = ValvoNia.UI.Graphics.Image;
-using LinearPath = ValvoNia.UI.Graphics.Geometry.LinearPath;
-using Multiline = ValvoNia.UI.Cad.Entities.Multiline;
 
 #pragma warning disable 1591
 

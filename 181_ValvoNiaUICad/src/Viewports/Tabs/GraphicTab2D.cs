@@ -16,7 +16,7 @@ namespace ValvoNia.UI.Cad.Viewports.Tabs
 			{
 				this.name = global::ak.abr(9114);
 			}
-			type = DisplayType.View2D;
+			type = DisplayType.Display2D;
 		}
 	}
 }

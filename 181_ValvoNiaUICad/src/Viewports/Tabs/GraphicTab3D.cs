@@ -16,7 +16,7 @@ namespace ValvoNia.UI.Cad.Viewports.Tabs
 			{
 				this.name = global::ak.abr(9137);
 			}
-			type = DisplayType.View3D;
+			type = DisplayType.Display3D;
 		}
 	}
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.UI.Cad.Enums;
 using ValvoNia.UI.Cad.Events;
 using ValvoNia.UI.Cad.Viewports.Tabs;
 using ValvoNia.Base.Ini;

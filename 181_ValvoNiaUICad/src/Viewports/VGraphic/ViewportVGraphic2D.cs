@@ -17,8 +17,6 @@ using ValvoNia.UI.Cad.Viewports;
 using ValvoNia.UI.Enums;
 using ValvoNia.Base.Ini;
 using DevComponents.DotNetBar;
-using ValvoNia.UI.Cad.UI;
-using ValvoNia.UI.Controls;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.DllImport;
 

@@ -6,7 +6,6 @@ using EyeshotDesign = devDept.Eyeshot.Design;
 using EyeshotEntities = devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Entities;
 using Geom = Jalvavel.Geometrie;
-using Jalvavel.Geometrie;
 using ValvoNia.Cad;
 using System.ComponentModel.Design;
 using ValvoNia.UI.Cad.Menu;
