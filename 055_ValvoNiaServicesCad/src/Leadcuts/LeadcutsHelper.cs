@@ -71,7 +71,7 @@ namespace ValvoNia.Services.Cad.Leadcuts
                                         Point3D pStart_Web = null;
                                         Vector3D vDschangStart_Web = null, vDschangEnd_Web = null;
                                         Point3D pEnd_Web = null;
-                                        extWebLeadcut.Path.GetExtremumPointsAndDirections(ref pStart_Web, out vDschangStart_Web, out pEnd_Web, out vDschangEnd_Web);
+                                        extWebLeadcut.Path.GetExtremumPointsAndDirections(out pStart_Web, out vDschangStart_Web, out pEnd_Web, out vDschangEnd_Web);
                                         if (pStart_Web is not null && pEnd_Web is not null)
                                         {
                                             // start or end y must be on external ref plane: height/2 (positive or negative) with tolerance 0.0001

@@ -10,6 +10,7 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.UI.Cad;
 using Point2D = ValvoNia.Cad.Geometry.Geometry2D.Point2D;
 using Point3D = ValvoNia.Cad.Geometry.Geometry3D.Point3D;
+using Segment3D = ValvoNia.Cad.Geometry.Geometry3D.Segment3D;
 
 namespace ValvoNia.Services.Cad.Plate
 {

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace ValvoNia.Services.Cad.Plate
 {
-    public static class BenchWithMagnetsHelper
+    public static partial class BenchWithMagnetsHelper
     {
         /// <summary>
         /// Expects a JSON array of objects with Key (edge name) and Value (list of points with X

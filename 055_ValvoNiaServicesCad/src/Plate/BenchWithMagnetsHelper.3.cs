@@ -20,7 +20,7 @@ namespace ValvoNia.Services.Cad.Plate
     /// against a probed outline. Tooling transforms are applied to the part in place, so the part
     /// is changed even when the method returns false.
     /// </summary>
-    public static class BenchWithMagnetsHelper
+    public static partial class BenchWithMagnetsHelper
     {
         /// <summary>
         /// Returns the combined transformation, ordered rotation * fix * centroid translation and

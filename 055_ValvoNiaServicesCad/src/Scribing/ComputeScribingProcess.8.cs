@@ -17,7 +17,7 @@ using ValvoNia.Cad.Graphics;
 
 namespace ValvoNia.Services.Cad.Scribing
 {
-    public partial class ComputeScribingProcess : Processes.ApplicationProcess<ComputeScribingProcessRunArgs, ComputeScribingProcess.ScribingResult>
+    public partial class ComputeScribingProcess : Jalvavel.Processes.ApplicationProcess<ComputeScribingProcessRunArgs, ComputeScribingProcess.ScribingResult>
     {
         /// <summary>
         /// Fills MarkedPoints per part, curve and path with each mark position and its size. It

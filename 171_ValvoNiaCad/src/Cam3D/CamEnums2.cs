@@ -145,6 +145,8 @@ namespace ValvoNia.Cad.Cam3D
         dx = 23,
         // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
         Cutting = 24,
+        // Other-version member that ValvoNia.Services.Cad (055, PartMacroService) names; a value of its own.
+        PartMacro = 25,
     }
 
     /// <summary>

@@ -43,5 +43,7 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version names that ElnoRa.Graphics (169) reads, with their own values.
 		Front = 19,
 		Back = 20,
+		// Other-version name that ValvoNia.Services.Cad (055, LeadcutsHelper) reads, with a value of its own.
+		External = 21,
 	}
 }

@@ -25,5 +25,7 @@ namespace ValvoNia.Cad.Cam3D
 		Plate = 2,
 		// Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
 		BentStrip = 3,
+		// Other-version member that ValvoNia.Services.Cad (055, LeadcutsHelper) names; a value of its own.
+		Arc = 4,
 	}
 }

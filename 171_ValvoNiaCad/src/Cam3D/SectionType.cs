@@ -118,5 +118,8 @@ namespace ValvoNia.Cad.Cam3D
 		Custom = 17,
 		// Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
 		Pipe = 18,
+		// Other-version members that ValvoNia.Services.Cad (055, LeadcutsHelper) names; values of their own.
+		HEAHEB = 19,
+		IPEIPN = 20,
 	}
 }
