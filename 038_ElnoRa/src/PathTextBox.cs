@@ -17,6 +17,9 @@ using System.Security.Principal;
 using System.Windows.Forms;
 using System;
 using ValvoNia.Base.Tools;
+using Directory = System.IO.Directory;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.UI.Variables;
 #pragma warning disable IDE1006 // Naming Styles
 
 namespace ElnoRa
@@ -452,7 +455,7 @@ namespace ElnoRa
         /// <param name="keyData">One of the <see cref="System.Windows.Forms.Keys" /> values that represents the key to process.</param>
         /// <returns>
         ///   <c>true</c> if the character was processed by the control; otherwise, <c>false</c>.</returns>
-        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
         {
             if (!this.ReadOnly)
             {
@@ -793,7 +796,7 @@ namespace ElnoRa
                 this.LayoutOrientation = DevComponents.DotNetBar.eOrientation.Vertical;
                 this.LicenseKey = "YOUR-LICENSE-KEY";
                 this.ItemTemplate = this.buttonItem;
-                this.ItemTemplateBindings.Add(new DevComponents.DotNetBar.BindingDef("Text", "Text"));
+                this.ItemTemplateBindings.Add(new DevComponents.DotNetBar.BindingDef("Text", "PathText"));
                 this.ItemTemplateBindings.Add(new DevComponents.DotNetBar.BindingDef("Image", "Image"));
                 this.ItemAdded += new EventHandler(this.ItemPanel_ItemAdded);
             }

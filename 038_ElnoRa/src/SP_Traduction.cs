@@ -3,6 +3,7 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
+using DevComponents.DotNetBar.SuperGrid;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using System;

@@ -1,5 +1,4 @@
 using NormeLin;
-using ZalneBex.Models;
 
 namespace ElnoRa.Data
 {

@@ -1,4 +1,5 @@
 using ValvoNia.Base;
+using Traduction = ValvoNia.Base.Traduction;
 using ValvoNia.UI;
 using NormeLin;
 using ZalneBex;

@@ -1,6 +1,5 @@
 using NormeLin;
 using System.Data;
-using ZalneBex.Models;
 using ZalneBex.Enums;
 
 namespace ElnoRa.Data

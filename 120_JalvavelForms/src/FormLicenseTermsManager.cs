@@ -155,7 +155,7 @@ namespace Jalvavel.Forms
                 var currentAssembly = GetType().Assembly;
                 string start = String.Empty;
                 // Only US English gets the 1033 terms; every other language falls back to 1036.
-                if (Variables.Langue == Langue.US)
+                if (Variables.Langue == Langue.ANGLAIS_US)
                     start = "1033";
                 else
                     start = "1036";

@@ -6,6 +6,7 @@ using ElnoRa;
 using ValvoNia.Base;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Forms
 {

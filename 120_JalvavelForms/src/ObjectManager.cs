@@ -13,7 +13,7 @@ namespace Jalvavel.Forms
     {
         protected internal T form;
 
-        protected TradListControl tradListControl;
+        protected TradListControl tradListControl = new TradListControl();
 
         protected List<object> controlExceptionList;
 

@@ -1011,7 +1011,9 @@ namespace ValvoNia.Base.Enums
         /// <summary>Lock level of another version (NormeLin.Base Lock): OST level; no part gives its value.</summary>
         OST = 123,
         /// <summary>Lock level of another version (NormeLin.Base Lock): LOT level; no part gives its value.</summary>
-        LOT = 124
+        LOT = 124,
+        /// <summary>Level of another version (ElnoRa.Data SpNodeLevel: its nodes show no expand button); no part gives its value.</summary>
+        Element_0 = 125
     };
 
     /// <summary>

@@ -3,7 +3,6 @@ using ElnoRa.Data;
 using ZalneBex;
 using Jalvavel.Processes;
 using ZalneBex.Enums;
-using ValvoNia.UI.Base;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 

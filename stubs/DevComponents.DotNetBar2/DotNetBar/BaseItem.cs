@@ -41,6 +41,13 @@ namespace DevComponents.DotNetBar
         {
         }
 
+        /// <summary>
+        /// Works out the item's size; the stand-in does not draw items, so there is nothing to measure.
+        /// </summary>
+        public virtual void RecalcSize()
+        {
+        }
+
         protected virtual void OnClick()
         {
             Click?.Invoke(this, EventArgs.Empty);

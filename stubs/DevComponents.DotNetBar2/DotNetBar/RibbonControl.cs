@@ -1,5 +1,5 @@
 // Stand-in for DevComponents.DotNetBar.RibbonControl of the DevComponents DotNetBar control library
-// (not served by any registry): the ribbon of a window; it keeps its tabs and items in order.
+// (not served by any registry): the ribbon of a window; it keeps its tabs, items and quick access toolbar items in order.
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -9,6 +9,20 @@ namespace DevComponents.DotNetBar
         public RibbonControl()
         {
             Items = new SubItemsCollection();
+            QuickToolbarItems = new SubItemsCollection();
+        }
+
+        public SubItemsCollection QuickToolbarItems { get; }
+
+        /// <summary>
+        /// Puts the toolbar list of a customise panel back on the ribbon's quick access toolbar.
+        /// </summary>
+        public void ApplyQatCustomizePanelChanges(DevComponents.DotNetBar.Ribbon.QatCustomizePanel panel)
+        {
+            var items = new System.Collections.Generic.List<BaseItem>(panel.QatItems);
+            QuickToolbarItems.Clear();
+            foreach (BaseItem item in items)
+                QuickToolbarItems.Add(item);
         }
 
         public SubItemsCollection Items { get; }

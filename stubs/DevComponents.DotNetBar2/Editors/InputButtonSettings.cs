@@ -12,6 +12,7 @@ namespace DevComponents.Editors
         private ToolTip _toolTip;
         private string _tooltip = "";
         private string _symbol = "";
+        private VisualCustomButton _itemReference;
 
         internal InputButtonSettings(Control host, Action<EventArgs> onClick)
         {
@@ -61,7 +62,7 @@ namespace DevComponents.Editors
             set { _button.Image = value; }
         }
 
-        public object ItemReference => _button;
+        public VisualCustomButton ItemReference => _itemReference ?? (_itemReference = new VisualCustomButton(_button));
 
         public DevComponents.DotNetBar.eShortcut Shortcut { get; set; }
     }

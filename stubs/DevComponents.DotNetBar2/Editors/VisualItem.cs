@@ -6,13 +6,13 @@ namespace DevComponents.Editors
 {
     public class VisualItem
     {
-        public Rectangle RenderBounds { get; set; }
+        public virtual Rectangle RenderBounds { get; set; }
 
         public Rectangle Bounds { get; set; }
 
         public bool Visible { get; set; } = true;
 
-        public bool Enabled { get; set; } = true;
+        public virtual bool Enabled { get; set; } = true;
 
         public VisualItem Parent { get; set; }
 

@@ -1,6 +1,8 @@
 // Stand-in for DevComponents.DotNetBar.Controls.TextBoxDropDown of the DevComponents DotNetBar control
-// library (not served by any registry): the Windows Forms text box; ShowDropDown raises BeforePopupOpen
-// and, unless a handler cancels it, shows DropDownControl under the box.
+// library (not served by any registry): the Windows Forms text box with a custom button (ButtonCustom) and a
+// drop-down button (ButtonDropDown); ShowDropDown raises BeforePopupOpen and, unless a handler cancels it, shows
+// DropDownControl under the box. A click on the drop-down button raises ButtonDropDownClick, then opens the drop-down.
+using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -10,9 +12,48 @@ namespace DevComponents.DotNetBar.Controls
     {
         private ToolStripDropDown _popup;
 
+        public TextBoxDropDown()
+        {
+            ButtonCustom = new DevComponents.Editors.InputButtonSettings(this, OnButtonCustomClick);
+            ButtonDropDown = new DevComponents.Editors.InputButtonSettings(this, OnButtonDropDownClick);
+        }
+
+        public event EventHandler ButtonCustomClick;
+
+        public event CancelEventHandler ButtonDropDownClick;
+
+        public DevComponents.Editors.InputButtonSettings ButtonCustom { get; }
+
+        public DevComponents.Editors.InputButtonSettings ButtonDropDown { get; }
+
+        protected virtual void OnButtonCustomClick(EventArgs e)
+        {
+            ButtonCustomClick?.Invoke(this, e);
+        }
+
+        private void OnButtonDropDownClick(EventArgs e)
+        {
+            CancelEventArgs cancel = new CancelEventArgs();
+            ButtonDropDownClick?.Invoke(this, cancel);
+            if (!cancel.Cancel)
+                ShowDropDown();
+        }
+
         public event CancelEventHandler BeforePopupOpen;
 
         public Control DropDownControl { get; set; }
+
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+        public string WatermarkText { get; set; } = "";
+
+        /// <summary>
+        /// The text box of the control; the stand-in is itself the text box.
+        /// </summary>
+        public TextBox TextBox
+        {
+            get { return this; }
+        }
 
         public void ShowDropDown()
         {

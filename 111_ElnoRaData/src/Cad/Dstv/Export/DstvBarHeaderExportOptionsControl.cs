@@ -97,13 +97,13 @@ namespace ElnoRa.Data.Cad.Dstv.Export
 		{
 			this.components = new System.ComponentModel.Container();
 			this.groupPanel1 = new DevComponents.DotNetBar.Controls.GroupPanel();
-			this.cboComment4 = new ElnoRa.Data.SpComboBox();
-			this.cboComment3 = new ElnoRa.Data.SpComboBox();
-			this.cboComment2 = new ElnoRa.Data.SpComboBox();
+			this.cboComment4 = new ElnoRa.SpComboBox();
+			this.cboComment3 = new ElnoRa.SpComboBox();
+			this.cboComment2 = new ElnoRa.SpComboBox();
 			this.labelX3 = new DevComponents.DotNetBar.LabelX();
 			this.lblComment3 = new DevComponents.DotNetBar.LabelX();
 			this.lblComment2 = new DevComponents.DotNetBar.LabelX();
-			this.cboComment1 = new ElnoRa.Data.SpComboBox();
+			this.cboComment1 = new ElnoRa.SpComboBox();
 			this.labelX1 = new DevComponents.DotNetBar.LabelX();
 			this.bsComment1 = new BindingSource(this.components);
 			this.bsComment2 = new BindingSource(this.components);
