@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 
 using NormeLin.Base;
+using Lock_Licence = NormeLin.Base.Lock_Licence;
 
 using VelviLor;
 

@@ -18,6 +18,8 @@ namespace DevComponents.DotNetBar
         ItemPressedBorder,
         ItemPressedBackground2,
         ItemCheckedBackground,
-        ItemBorder
+        ItemBorder,
+        ItemBackground,
+        ItemBackground2
     }
 }
