@@ -1,4 +1,3 @@
-using NormeLin.Plm.Projects.Cnc;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using NormeLin.Plm.Projects.Cnc;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

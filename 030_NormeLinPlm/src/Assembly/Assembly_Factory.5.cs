@@ -15,7 +15,7 @@ namespace NormeLin.Plm.Assembly
     /// Static data access for assemblies. Every method builds its SQL text at run time and returns
     /// a DataTable. Each command-based call also replaces the shared adapter field.
     /// </summary>
-    public static class Assembly_Factory
+    public static partial class Assembly_Factory
     {
 
         /// <summary>
@@ -23,7 +23,6 @@ namespace NormeLin.Plm.Assembly
         /// overwrites it, so the adapter always belongs to whichever method ran last. Concurrent
         /// calls from several threads would race on this field.
         /// </summary>
-        static DbDataAdapter cfr = null;
         #region GetAssembly
 
 

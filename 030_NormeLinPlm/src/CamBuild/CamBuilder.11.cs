@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 
-using ValvoNia.Base.Variables;
+using static ValvoNia.Base.Variables;
 
  
 

@@ -13,9 +13,8 @@ namespace NormeLin.Plm.Drawing
     /// Each method builds its query, runs it on a connection from ConnexionManager and wraps the
     /// rows in a Drawing_Table. Most methods return null on any failure instead of throwing.
     /// </summary>
-    public static class Drawing_Factory
+    public static partial class Drawing_Factory
     {
-        private static DbDataAdapter asp;
         /// <summary>
         /// plusieurs dessins associés à un programme de découpe
         /// </summary>

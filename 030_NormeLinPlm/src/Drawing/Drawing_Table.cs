@@ -14,7 +14,7 @@ using System;
 using System.Collections.Generic;
 using NormeLin.Plm.Ship.ShippingProposal;
 using System.Data;
-using ValvoNia.Base.Module.ModuleManager;
+using static ValvoNia.Base.Module.ModuleManager;
 using System.Data.Common;
 
 namespace NormeLin.Plm.Drawing

@@ -253,7 +253,7 @@ namespace NormeLin.Plm.EmployeeActivity
             return bReturn;
         }
 
-        public static bool CheckInEmployee(int empId, DateTime? startDate = null, ConnectionFlavorBase cnxObject = null, bool employeeAttendanceAnalysis = false, int userIdc = -1, InformationSourceType activityType = InformationSourceType.MANUAL)
+        public static bool CheckInEmployee(int empId, DateTime? startDate = null, ConnectionFlavorBase cnxObject = null, bool employeeAttendanceAnalysis = false, int userIdc = -1, InformationSourceType activityType = InformationSourceType.Manual)
         {
             if (cnxObject == null)
             {
@@ -309,7 +309,7 @@ namespace NormeLin.Plm.EmployeeActivity
         /// Closes the last provisional presence together with the employee's running operation, in
         /// one SP_Database save. Returns false, after logging, if any step throws.
         /// </summary>
-        public static bool CheckOutEmployee(int empId, DateTime? endDate = null, EmployeeActivity_Table employeeActivityTable = null, ConnectionFlavorBase cnxObject = null, int? userIdc = null, InformationSourceType activityType = InformationSourceType.MANUAL, bool employeeAttendanceAnalysis = false)
+        public static bool CheckOutEmployee(int empId, DateTime? endDate = null, EmployeeActivity_Table employeeActivityTable = null, ConnectionFlavorBase cnxObject = null, int? userIdc = null, InformationSourceType activityType = InformationSourceType.Manual, bool employeeAttendanceAnalysis = false)
         {
             if (cnxObject == null)
             {

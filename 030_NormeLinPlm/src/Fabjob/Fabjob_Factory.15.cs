@@ -8,6 +8,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cn;
 using NormeLin.Base.Enums;
+using ProgressBarLevel = NormeLin.Base.Enums.ProgressBarLevel;
 using NormeLin.Base.Project;
 using ZalneBex.Project;
 

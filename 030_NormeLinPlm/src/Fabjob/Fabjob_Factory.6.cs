@@ -10,7 +10,7 @@ namespace NormeLin.Plm.Fabjob
     using NormeLin.Core.Extensions;
     using ZalneBex.Enums;
 
-    public static class Fabjob_Factory
+    public static partial class Fabjob_Factory
     {
         public static Fabjob_Table GetFabJobWithInfoNesting(int cpyId, string virtualFilter, int prfId, int comId, int cliId, int nestSta,
             bool withProjectsList, bool withNestingsList, bool withPlanInfo, MefArchiveStatusFilter mefStateFilter = MefArchiveStatusFilter.Undefined,

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.Fabjob
 {

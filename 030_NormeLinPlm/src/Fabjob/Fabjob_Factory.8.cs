@@ -9,7 +9,7 @@ using NormeLin.Base.Nesting;
 
 namespace NormeLin.Plm.Fabjob
 {
-    public static class Fabjob_Factory
+    public static partial class Fabjob_Factory
     {
         #region Reading
         

@@ -10,6 +10,7 @@ using NormeLin.Tbl_Histo_Rev;
 using System;
 using System.Data;
 using System.Diagnostics;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.Feedback
 {

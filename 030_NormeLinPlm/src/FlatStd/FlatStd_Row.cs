@@ -1,4 +1,5 @@
 using System.Data;
+using Core = ValvoNia;
 
 
 namespace NormeLin.Plm.FlatStd

@@ -7,6 +7,7 @@ using ValvoNia.Enums;
 using Jalvavel.Processes.Base;
 using NormeLin.Plm.LinearNesting;
 using System.ComponentModel;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.LinearAuto
 {

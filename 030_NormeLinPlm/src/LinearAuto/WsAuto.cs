@@ -9,6 +9,7 @@ using NormeLin.Plm.WsHoleParamset;
 using NormeLin.Plm.WsParam_Profile;
 using System;
 using System.Collections.Generic;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.LinearAuto
 {

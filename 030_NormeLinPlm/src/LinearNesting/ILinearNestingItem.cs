@@ -2,6 +2,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D.Toolings;
 using NormeLin.Plm.Nestdet;
 using System.ComponentModel;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.LinearNesting
 {

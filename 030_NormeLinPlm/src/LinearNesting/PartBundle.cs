@@ -1,6 +1,7 @@
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
 using System.Collections.Generic;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.LinearNesting
 {

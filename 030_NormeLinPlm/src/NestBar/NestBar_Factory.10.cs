@@ -5,7 +5,7 @@ using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.NestBar
 {
-    public static class NestBar_Factory
+    public static partial class NestBar_Factory
     {
         private static DbDataAdapter vDa = null;
         private static string sSql = "";

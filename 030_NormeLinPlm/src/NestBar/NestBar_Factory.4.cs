@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 #pragma warning disable 1591
 
 namespace NormeLin.Plm.NestBar

@@ -9,7 +9,7 @@ namespace NormeLin.Plm.NestBar
     /// Builds the nesbar queries. Every method returns a new table and also overwrites the shared
     /// adapter.
     /// </summary>
-    public static class NestBar_Factory
+    public static partial class NestBar_Factory
     {
         /// <summary>
         /// Shared by all methods, so it always holds the adapter of the most recent query,

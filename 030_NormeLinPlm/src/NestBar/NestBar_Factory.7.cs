@@ -12,7 +12,7 @@ using ZalneBex.Enums;
 
 namespace NormeLin.Plm.NestBar
 {
-    public static class NestBar_Factory
+    public static partial class NestBar_Factory
     {
         static DbDataAdapter adapter;
 

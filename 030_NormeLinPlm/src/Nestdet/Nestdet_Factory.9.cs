@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace NormeLin.Plm.Nestdet
 {
-    public static class Nestdet_Factory
+    public static partial class Nestdet_Factory
     {
         public static NestdetError GetNestdetError(int pceId, int wsId)
         {

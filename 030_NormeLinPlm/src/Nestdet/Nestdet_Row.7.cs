@@ -12,7 +12,7 @@ using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.Face3D;
+using static ValvoNia.Cad.Geometry.Geometry3D.Face3D;
 using NormeLin.Base;
 using NormeLin.Base.ToolMill;
 using NormeLin.Plm.Client.RatCalculation;

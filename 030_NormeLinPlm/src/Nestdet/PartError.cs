@@ -4,6 +4,7 @@ using ValvoNia.Base.Tools;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.Nestdet
 {

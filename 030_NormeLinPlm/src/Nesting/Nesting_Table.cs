@@ -7,6 +7,7 @@ using System.Data;
 using System.Text;
 using NormeLin.Plm.Nesting_Rev;
 using NormeLin.Plm.Nesting_Status_Evol;
+using Core = ValvoNia;
 namespace NormeLin.Plm.Nesting
     {
     public class Nesting_Table : Core.Table<Nesting_Row>

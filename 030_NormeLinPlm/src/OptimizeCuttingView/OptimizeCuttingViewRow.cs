@@ -9,6 +9,7 @@ namespace NormeLin.Plm.OptimizeCuttingView {
     using NormeLin.Plm.LinearNesting;
     using NormeLin.Plm.WorkshopDisplay;
     using Jalvavel.Processes.Base;
+using Core = ValvoNia;
 
     using Profile_Category = ValvoNia.Base.Enums.Profile_Category;
     using ToolType = ValvoNia.Base.Enums.ToolType;

@@ -7,6 +7,7 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.Part
 {

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.Part
 {

@@ -13,7 +13,7 @@ namespace NormeLin.Plm.Part
     /// live or archive. An id of -1 means "no filter on this level", except for the piece id, which
     /// is required.
     /// </summary>
-    public static class Part_Factory
+    public static partial class Part_Factory
     {
         /// <summary>
         /// Shared by every call. Each query replaces the adapter left by the previous one, so it

@@ -11,7 +11,7 @@ namespace NormeLin.Plm.Part
     /// ids are spliced in directly and text values are passed through string.Format, so literal
     /// braces in any fragment must be doubled.
     /// </summary>
-    public static class Part_Factory
+    public static partial class Part_Factory
     {
         public static string sRequeteIdNamForDrawing(int iDwgId, string prefix, string resultColumnName)
         {

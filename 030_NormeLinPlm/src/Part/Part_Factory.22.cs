@@ -12,7 +12,7 @@ namespace NormeLin.Plm.Part
     /// Static query helpers; each method builds one SQL batch, binds its parameters and returns the
     /// filled table.
     /// </summary>
-    public static class Part_Factory
+    public static partial class Part_Factory
     {
         /// <summary>
         /// This single static field is overwritten by each query method, so it holds only the

@@ -9,7 +9,7 @@ using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.Part
 {
-    public static class Part_Factory
+    public static partial class Part_Factory
 	{
         /// <summary>
         /// Returns true when the fabrication group still holds at least one counted part, and also

@@ -5,7 +5,7 @@ using ValvoNia.Base.Enums;
 
 namespace NormeLin.Plm.Part
 {
-    public static class Part_Factory
+    public static partial class Part_Factory
     {
         public static String GetLockRequestFromAssemblyId(Int32 assId, CheckPartFilter filter = default)
         {

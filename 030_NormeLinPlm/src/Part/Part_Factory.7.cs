@@ -23,7 +23,7 @@ namespace NormeLin.Plm.Part
 
     #endregion
 
-    public static class Part_Factory
+    public static partial class Part_Factory
     {
         /// <summary>
         /// Gets a <see cref="Part_Table"/> holding the parts for the part view, read with a SQL query

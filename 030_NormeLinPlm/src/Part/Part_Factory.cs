@@ -5,7 +5,7 @@ namespace NormeLin.Plm.Part
     /// <summary>
     /// Class for part management query generation
     /// </summary>
-    public static class Part_Factory
+    public static partial class Part_Factory
     {
         /// <summary>
         /// query for managing part grouping on productio

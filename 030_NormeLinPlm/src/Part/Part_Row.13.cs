@@ -15,7 +15,7 @@ using NormeLin.Plm.PartTool;
 using NormeLin.Plm.ToolStd;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.StretchHelper;
+using static ValvoNia.Cad.Cam.StretchHelper;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.DataStructures;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Linq;
 using Jalvavel.Artere.Plm;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.PartHole
 {

@@ -6,7 +6,7 @@ using ValvoNia.Base;
 
 namespace NormeLin.Plm.PartTool
 {
-    public static class PartTool_Factory
+    public static partial class PartTool_Factory
     {
         /// <summary>
         /// Every query below overwrites this shared field with its own adapter, so it only ever

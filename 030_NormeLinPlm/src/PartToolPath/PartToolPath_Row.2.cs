@@ -9,6 +9,7 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Part;
 using ValvoNia.Cad.Geometry.Measurable;
 using ValvoNia.Cad.Geometry.Transformable.Deformable;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.PartToolPath
 {

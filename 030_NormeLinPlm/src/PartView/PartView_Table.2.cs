@@ -17,6 +17,7 @@ using ZalneBex.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.PartView
 {

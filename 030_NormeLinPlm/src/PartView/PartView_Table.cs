@@ -10,7 +10,7 @@ namespace NormeLin.Plm.PartView
     using NormeLin.Base;
     using ValvoNia.Base.Collections;
     using NormeLin.Base.Ut;
-    using ValvoNia.Base.Log;
+    using static ValvoNia.Base.Log;
     using ValvoNia.Cad.Cam;
     using NormeLin.Enums;
     using NormeLin.Plm;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ValvoNia.Base;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.PlateNesting
 {

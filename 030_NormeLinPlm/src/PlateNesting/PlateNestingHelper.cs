@@ -15,7 +15,7 @@ using ValvoNia.Base.GridBandBase;
 using ValvoNia.Cn;
 using NormeLin.Base.ExecutionClass;
 using NormeLin.Base.Profile;
-using Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
 using ValvoNia.Base.Collections;
 using NormeLin.Plm.OptimizeCuttingView;
 using Jalvavel.Fnc.Tools;

@@ -15,7 +15,7 @@ using DataRow = System.Data.DataRow;
 
 namespace NormeLin.Plm.Production
 {
-    public class ProductionEntity_Part : ProductionEntity
+    public partial class ProductionEntity_Part : ProductionEntity
     {
         #region Methods
 

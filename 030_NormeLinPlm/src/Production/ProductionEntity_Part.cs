@@ -12,7 +12,7 @@ using System.Linq;
 
 namespace NormeLin.Plm.Production
 {
-    public class ProductionEntity_Part : ProductionEntity
+    public partial class ProductionEntity_Part : ProductionEntity
     {
         HashSet<int> _toolSubContract;
         List<string> _bradavanKeyGuid = new List<string>();

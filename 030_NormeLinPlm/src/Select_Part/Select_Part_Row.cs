@@ -13,6 +13,7 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Fab_Error;
 using NormeLin.Base.Enums;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.Select_Part
 {

@@ -1,7 +1,6 @@
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Objects.Analysis.Helpers;
 using Jalvavel.Processes.Base.Nesting;
 using System;
 using System.Collections.Generic;

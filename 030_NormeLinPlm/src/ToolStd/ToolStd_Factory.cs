@@ -9,7 +9,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.Text;
-using NormeLin.Plm.Filiere_Outil;
 namespace NormeLin.Plm.ToolStd
 {
 	/// <summary>

@@ -1,4 +1,3 @@
-using Jalvavel.Base;
 using NormeLin;
 
 namespace NormeLin.Plm.ToolStd {

@@ -2,7 +2,6 @@ using System.Data.Common;
 using Jalvavel.Db;
 using ValvoNia.Base.Tools; 
 using ValvoNia.Cad;
-using FnComp = ValvoNia.Base.Tools.Compare; 
 
 namespace NormeLin.Plm.TrackingId
 {

@@ -5,7 +5,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin.Base;
 using Jalvavel.Logic.Objects;
-using CommonMethod = ValvoNia.Base.Tools.CommonMethod;
 
 namespace NormeLin.Plm.TransmittalAction
 {

@@ -4,7 +4,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin.Plm.TransmittalRecipient;
 using Jalvavel.Logic.Objects;
-using ConnexionManager = NormeLin.Base.ConnexionManager;
 
 namespace NormeLin.Plm.TransmittalAction
 {

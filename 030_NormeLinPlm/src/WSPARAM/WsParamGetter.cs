@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 
-using Jalvavel.Solrozo.Base.SolrozoConstants;
+using static Jalvavel.Solrozo.Base.SolrozoConstants;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;

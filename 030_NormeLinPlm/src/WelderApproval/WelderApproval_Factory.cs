@@ -4,7 +4,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using static SPDatabase.Launcher.ConnexionManager;
+using static NormeLin.ConnexionManager;
 
 namespace NormeLin.Plm.WelderApproval
 {
@@ -138,7 +138,7 @@ namespace NormeLin.Plm.WelderApproval
             System.Data.Common.DbCommand cmd = null;
 
             if (connection is null)
-                connection = SPDatabase.Launcher.ConnexionManager.PlmMain;
+                connection = NormeLin.ConnexionManager.PlmMain;
 
             SP_DataTable tDataTable = null;
 

@@ -3,6 +3,7 @@ using NormeLin;
 using NormeLin.Base;
 using System.Data;
 using ValvoNia;
+using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using NormeLin.Plm.WelderApprovalDet;
 using ValvoNia.Base.Extensions;

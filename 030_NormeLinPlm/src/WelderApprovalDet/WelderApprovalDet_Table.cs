@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using NormeLin.Base.EnumTable;
 

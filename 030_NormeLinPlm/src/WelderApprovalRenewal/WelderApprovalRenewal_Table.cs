@@ -1,5 +1,6 @@
 using System;
 using ValvoNia.Base.Extensions;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.WelderApprovalRenewal
 {

@@ -9,8 +9,7 @@ using System.Linq;
 using System.Text;
 
 namespace NormeLin.Plm.Ws {
-    public static class Ws_Factory {
-        private static DbDataAdapter aav;
+    public static partial class Ws_Factory {
 
         /// <summary>
         /// Returns one count per record kind, keyed by the column alias of the select list, for

@@ -9,7 +9,7 @@ using ZalneBex.Enums;
 
 namespace NormeLin.Plm.Ws
 {
-    public static class Ws_Factory
+    public static partial class Ws_Factory
     {
         public static bool ExisteWorkstationForCompany(int cpyId, string name, out string message)
         {

@@ -12,7 +12,7 @@ namespace NormeLin.Plm.Ws
     /// Builds workstation tables from the PLM database; every method fills the shared adapter field
     /// and wraps the result in a Ws_Table.
     /// </summary>
-    public static class Ws_Factory
+    public static partial class Ws_Factory
     {
         /// <summary>
         /// Holds only the adapter of the most recent call; each query method overwrites it.

@@ -9,7 +9,7 @@ namespace NormeLin.Plm.Ws
     /// Each method returns SQL text only and runs nothing; integer arguments are written straight
     /// into the text.
     /// </summary>
-    public static class Ws_Factory
+    public static partial class Ws_Factory
     {
 
         #region Attribut

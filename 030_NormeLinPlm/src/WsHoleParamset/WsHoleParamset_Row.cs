@@ -5,6 +5,7 @@ using System.Data;
 using ValvoNia.Cn;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.WsHoleParamset
 {

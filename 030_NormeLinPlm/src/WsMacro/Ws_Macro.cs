@@ -10,6 +10,7 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base.MacroTechnologies;
 using Jalvavel.Processes.Base;
 using ValvoNia.Cad.Cam3D;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.WsMacro
 {

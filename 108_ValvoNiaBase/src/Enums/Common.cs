@@ -1013,7 +1013,17 @@ namespace ValvoNia.Base.Enums
         /// <summary>Lock level of another version (NormeLin.Base Lock): LOT level; no part gives its value.</summary>
         LOT = 124,
         /// <summary>Level of another version (ElnoRa.Data SpNodeLevel: its nodes show no expand button); no part gives its value.</summary>
-        Element_0 = 125
+        Element_0 = 125,
+        /// <summary>Level of another version (NormeLin.Plm): the fabrication job of a shop (UpdateFabjobNeedRecalcUsi and UpdateFabjobNeedCheckProduction match fabjob_id_parent); no part gives its value, chosen.</summary>
+        FABJOB_SHOP = 126,
+        /// <summary>Level of another version (NormeLin.Plm): the fabrication job of an assembly (Fabjob_Factory matches fabjob_id_assembly); no part gives its value, chosen.</summary>
+        FABJOB_NASMETAL = 127,
+        /// <summary>Level of another version (NormeLin.Plm): a fabrication detail (AssemblyTool_Table); no part gives its value, chosen.</summary>
+        Fabdet = 128,
+        /// <summary>Level of another version (NormeLin.Plm): logistics (Part_Table, Fabdet_Factory.UpdateFabdetModify); no part gives its value, chosen.</summary>
+        Logistic = 129,
+        /// <summary>Level of another version (NormeLin.Plm): a profile (Fabdet_Factory); no part gives its value, chosen.</summary>
+        Profile = 130
     };
 
     /// <summary>

@@ -8,7 +8,7 @@ namespace NormeLin.Base.Enums
         /// Returns a WHERE clause that starts with " WHERE ", so callers add it after a query that
         /// has none; any other filter value gives a bare " WHERE ".
         /// </summary>
-        public static string NewMefStateConditionFromArchiveStatus(MefArchiveStatusFilter mefArchiveStateFilter)
+        public static string NewMefStateConditionFromArchiveStatus(this MefArchiveStatusFilter mefArchiveStateFilter)
         {
             string mefState = " WHERE ";
             // ReSharper disable once InconsistentNaming

@@ -3,6 +3,7 @@ using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Objects;
 using System;
 using System.Data.Common;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.Analysis.BundleTracking
 {

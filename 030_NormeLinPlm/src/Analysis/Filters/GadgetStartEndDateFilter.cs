@@ -1,7 +1,7 @@
 using System;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Variables;
+using static ValvoNia.Base.Variables;
 using ValvoNia.Base;
 
 namespace NormeLin.Plm.Analysis.Filters

@@ -1,4 +1,5 @@
 using ValvoNia.Base.Extensions;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.Analysis.GadgetFilterDef
 {

@@ -4,6 +4,7 @@ using Jalvavel.Logic.Objects;
 using System;
 using System.Data;
 using System.Data.Common;
+using Core = ValvoNia;
 
 
 namespace NormeLin.Plm.Analysis.PartFilter

@@ -15,7 +15,6 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
     {
         #region int constants
 
-        public const int FFC_TYP_G_DEFAULT2 = 93;
 
         #endregion int constants
 

@@ -10,7 +10,7 @@ using System.Data.Common;
 
 namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 {
-    public static class FeedbackFbkCsl_Factory
+    public static partial class FeedbackFbkCsl_Factory
     {
         #region Variantes
         /// <summary>
@@ -18,7 +18,6 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
         /// the adapter of the most recent query, whichever thread ran it.
         /// </summary>
         static DbDataAdapter dataAdapter = null;
-        public const int FFC_TYP_G_DEFAULT2 = 93;
         #endregion
 
         #region Methodes Publiques       

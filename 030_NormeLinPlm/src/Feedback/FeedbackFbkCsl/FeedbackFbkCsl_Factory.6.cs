@@ -7,12 +7,10 @@ using Jalvavel.Logic.Objects;
 
 namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 {
-	public static class FeedbackFbkCsl_Factory
+	public static partial class FeedbackFbkCsl_Factory
 	{
 		private static DbDataAdapter lk_SdaDataAdaptor;
 
-		public const int FFC_TYP_G_DEFAULT = 95;
-		public const int FFC_TYP_G_DEFAULT2 = 93;
 
 		public static DataTable GetPartForBarCutExportSousBarre(int lastId, int typeCodeAffaire)
 		{

@@ -19,7 +19,7 @@ namespace NormeLin.Plm.Feedback.ViewFeedbackPackaging
 	/// Shows the type, names, project and weight so a row can be identified while debugging.
 	/// </summary>
 	[DebuggerDisplay("{DebuggerDisplay,nq}")]
-	public class ViewFeedbackPackaging_Row : Row, IReadOnlyPropertyObject
+	public partial class ViewFeedbackPackaging_Row : Row, IReadOnlyPropertyObject
 	{
 	#region Events
 		

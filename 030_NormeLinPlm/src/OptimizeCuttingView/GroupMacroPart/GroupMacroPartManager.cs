@@ -24,6 +24,7 @@ using ValvoNia.Cad.Cam.Enums;
 using ValvoNia.Base.Extensions;
 using ZalneBex.Enums;
 using NormeLin.Plm.OptimizeCuttingView.GroupMacro;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.OptimizeCuttingView.GroupMacroPart
 {

@@ -4,6 +4,7 @@ using System.Diagnostics;
 
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.Ship.PackageStatus
 {

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.Ship.ShipmentDet
 {

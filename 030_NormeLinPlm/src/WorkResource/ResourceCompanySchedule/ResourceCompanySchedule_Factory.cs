@@ -3,6 +3,7 @@ using NormeLin.Plm.WorkResource.Resource;
 using System;
 using System.Data;
 using System.Data.Common;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
 {
