@@ -3,6 +3,7 @@ using GarteVia.Core.Context;
 using GarteVia.Core.Endpoints;
 using GarteVia.Core.Extensions.Builder;
 using GarteVia.Core.Policies;
+using GarteVia.Core.Services.Http;
 using GarteVia.Core.Settings;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.Extensions.DependencyInjection.Extensions;
@@ -107,8 +108,22 @@ public static class BackendHostExtensions
 	}
 
 	/// <summary>
+	/// Adds the service that the HTTP clients of other backends send through (HttpService), with its settings bound
+	/// from their section: the timeout and each backend's base address.
+	/// </summary>
+	private static void AddHttpServiceSettings(this WebApplicationBuilder builder)
+	{
+		var servicesSettings = new HttpServicesSettings();
+		builder.Configuration.GetSection(HttpServicesSettings.Section).Bind(servicesSettings, options => options.BindNonPublicProperties = true);
+
+		builder.Services.AddSingleton(servicesSettings);
+		builder.Services.AddHttpClient();
+		builder.Services.AddScoped<IHttpService, HttpService>();
+	}
+
+	/// <summary>
 	/// Registers the backend and the services that it is served with (errors, CORS, policies and
-	/// authentication, health checks, SignalR, API versions) and the endpoints of the backend's
+	/// authentication, the HTTP service to other backends, health checks, SignalR, API versions) and the endpoints of the backend's
 	/// assembly.
 	/// </summary>
 	public static IHostBuilder AddBackend(this IHostBuilder host, WebApplicationBuilder builder, IBackend backend)
@@ -126,6 +141,7 @@ public static class BackendHostExtensions
 		builder.AddAuthorizationServices();
 		builder.AddAuthenticationSchemes();
 		builder.AddAuthenticationSettings();
+		builder.AddHttpServiceSettings();
 		builder.AddHealthChecksServices();
 		builder.AddSignalRServices();
 		builder.AddApiVersioningServices(backend);

@@ -14,6 +14,11 @@ namespace NormeLin.HttpServices;
 public class DataHttpService
     : IApplicationHttpService
 {
+    /// <summary>
+    /// The route prefix of the data backend's API, under its base address.
+    /// </summary>
+    protected const string ApiData = "api/Data";
+
     private readonly IHttpService httpService;
     private readonly IUserContext userContext;
 
@@ -43,9 +48,9 @@ public class DataHttpService
             httpMethodType,
             BackendApplication.Data,
             url,
-            ContentType.ApplicationJson,
+            ContentType.Json,
             query,
-            AuthenticationType.Cookies,
+            AuthenticationType.Bearer,
             userContext.Token,
             null);
 
@@ -89,7 +94,7 @@ public class DataHttpService
             await CallEndpoint<
                 IEnumerable<int>,
                 ItemsResponseDto<TDto>
-            >(HttpMethodType.GET, url, ids, cancellationToken);
+            >(HttpMethodType.Get, url, ids, cancellationToken);
 
         // Duplicate ids from getId make ToDictionary throw; a null Items list passes null on as
         // the value.

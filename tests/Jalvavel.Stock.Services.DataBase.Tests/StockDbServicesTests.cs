@@ -102,6 +102,18 @@ namespace Jalvavel.Stock.Services.DataBase.Tests
         }
 
         [Fact]
+        public async Task ReadById_ExpandsTheThresholdsOfTheCompanyAndTellsItHasThresholds()
+        {
+            var services = await Services();
+
+            var article = await services.GetRequiredService<IDbStockArticleService>().GetById(1, 1, StockArticleLink.ExpandLinks.Thresholds,
+                StockArticleLink.AdditionalProperties.HasThresholds);
+
+            Assert.Equal(10, Assert.Single(article.Value!.Thresholds).Id);
+            Assert.Equal(true, article.Value.GetAllAdditionalProperties()![StockArticleLink.AdditionalProperties.HasThresholds]);
+        }
+
+        [Fact]
         public async Task Thresholds_OfAnArticleAreScopedToTheCompanyOnlyWhenOneIsGiven()
         {
             var services = await Services();

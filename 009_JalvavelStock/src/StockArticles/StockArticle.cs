@@ -24,6 +24,18 @@ namespace Jalvavel.Stock.StockArticles
         public string ExternalKey { get; set; }
 
         /// <summary>
+        /// The key that identifies an article by what it stands for, as the stock library built it
+        /// ("profile/material/treatment/product"), followed by the painting and the part that this article
+        /// also stands for; a missing id leaves its place empty.
+        /// </summary>
+        public static string GetKey(IStockArticle stockArticle)
+            => GetKey(stockArticle.ProfileId, stockArticle.MaterialId, stockArticle.TreatmentId, stockArticle.PaintingId,
+                stockArticle.ProductId, stockArticle.PartId);
+
+        public static string GetKey(int? profileId, int? materialId, int? treatmentId, int? paintingId, int? productId, int? partId)
+            => $"{profileId}/{materialId}/{treatmentId}/{productId}/{paintingId}/{partId}";
+
+        /// <summary>
         /// At least one of the profile, material, treatment, painting, product or part ids must be set.
         /// </summary>
         public static (bool IsValid, string ErrorMessage) AreStockArticleIdsValid(IStockArticleShared stockArticle)

@@ -70,6 +70,74 @@ public partial class DbStorageThresholdService : BaseDbIdDomainService<IStorageT
             isStockArticleProfile, isStockArticlePlate);
     }
 
+    /// <summary>
+    /// Shared preparation for add and update. Validation failures are collected in the returned entity's
+    /// Validations, so a successful result can still carry failures and no Entity. The threshold belongs to the
+    /// company it names, which must be known; its storage and location, when given, must be known, the storage
+    /// of that company and the location of that storage. A length is only kept for an article of a profile and
+    /// a width only for one of a plate, as CanInputLength and CanInputWidth tell the client.
+    /// </summary>
+    private Result<PreparedEntity<StorageThresholdEntity>> PrepareStorageThresholdEntityFunctionality(
+        StorageThreshold storageThresholdToPrepare, bool isForUpdate, int id,
+        IReadOnlyList<StorageThresholdEntity>? existingStorageThresholdList,
+        IReadOnlyDictionary<int, CompanyDto>? existingCompanyList, IReadOnlyDictionary<int, StorageDto>? existingStorageList,
+        IReadOnlyDictionary<int, LocationDto>? existingLocationList, bool isStockArticleProfile, bool isStockArticlePlate)
+    {
+        var preparedEntity = new PreparedEntity<StorageThresholdEntity>();
+
+        // Failures are appended to Validations; a failure result here returns before any lookup.
+        var validationResult = DbStockArticleService.ValidateDomain<IValidator<StorageThreshold>, StorageThreshold>(
+            _storageThresholdValidator, storageThresholdToPrepare, preparedEntity.Validations);
+        if (validationResult.IsFailure)
+            return Result.Failure<PreparedEntity<StorageThresholdEntity>>(validationResult.Error);
+
+        // On update the target is taken only from the preloaded list, never queried here.
+        var existingStorageThreshold = isForUpdate
+            ? existingStorageThresholdList?.FirstOrDefault(threshold => threshold.Id == id)
+            : null;
+        if (isForUpdate && existingStorageThreshold is null)
+            preparedEntity.Validations.Add(new FluentValidation.Results.ValidationFailure(nameof(StorageThresholdEntity.Id),
+                $"Storage threshold with ID {id} not found."));
+
+        if (existingCompanyList?.ContainsKey(storageThresholdToPrepare.CompanyId) != true)
+            preparedEntity.Validations.Add(new FluentValidation.Results.ValidationFailure(nameof(StorageThreshold.CompanyId),
+                $"Company not found ID: {storageThresholdToPrepare.CompanyId}"));
+
+        if (storageThresholdToPrepare.StorageId > 0)
+        {
+            if (existingStorageList?.TryGetValue(storageThresholdToPrepare.StorageId.Value, out var storage) != true)
+                preparedEntity.Validations.Add(new FluentValidation.Results.ValidationFailure(nameof(StorageThreshold.StorageId),
+                    $"Storage not found ID: {storageThresholdToPrepare.StorageId}"));
+            else if (storage!.CompanyId != storageThresholdToPrepare.CompanyId)
+                preparedEntity.Validations.Add(new FluentValidation.Results.ValidationFailure(nameof(StorageThreshold.StorageId),
+                    $"Storage {storageThresholdToPrepare.StorageId} of company {storage.CompanyId} is not in company {storageThresholdToPrepare.CompanyId} of the threshold."));
+        }
+
+        if (storageThresholdToPrepare.LocationId > 0)
+        {
+            if (existingLocationList?.TryGetValue(storageThresholdToPrepare.LocationId.Value, out var location) != true)
+                preparedEntity.Validations.Add(new FluentValidation.Results.ValidationFailure(nameof(StorageThreshold.LocationId),
+                    $"Location not found ID: {storageThresholdToPrepare.LocationId}"));
+            else if (location!.StorageId != storageThresholdToPrepare.StorageId)
+                preparedEntity.Validations.Add(new FluentValidation.Results.ValidationFailure(nameof(StorageThreshold.LocationId),
+                    $"Location {storageThresholdToPrepare.LocationId} is not in storage {storageThresholdToPrepare.StorageId}."));
+        }
+
+        // Mapping runs only when nothing failed, so Entity stays unset whenever Validations has entries.
+        if (preparedEntity.Validations.Count == 0)
+        {
+            preparedEntity.Entity = isForUpdate
+                ? Mapper.Map(storageThresholdToPrepare, existingStorageThreshold)
+                : Mapper.Map<StorageThreshold, StorageThresholdEntity>(storageThresholdToPrepare);
+            if (!isStockArticleProfile)
+                preparedEntity.Entity.Length = 0;
+            if (!isStockArticlePlate)
+                preparedEntity.Entity.Width = 0;
+        }
+
+        return Result.Success(preparedEntity);
+    }
+
     /// <inheritdoc />
     public async Task<Result<int>> DeleteByStockArticleIds(IEnumerable<int>? stockArticleIds,
         int? companyId = null,

@@ -4,6 +4,7 @@ using Microsoft.Extensions.DependencyInjection;
 using GarteVia.Core;
 using GarteVia.Core.Behaviors;
 using GarteVia.Core.Endpoints;
+using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.SqlData.Behaviors;
 using GarteVia.Core.SqlData.Dto;
 using Jalvavel.Stock.HttpServices;
@@ -16,12 +17,14 @@ public static class DependencyInjection
 {
     /// <summary>
     /// The stock application layer as the API program joins it: handlers, behaviors and validators of this
-    /// assembly, the DTO mappers of the HTTP services and this assembly's endpoints.
+    /// assembly, the DTO mappers of the HTTP services, the NormeLin clients that the stock services call and this
+    /// assembly's endpoints.
     /// </summary>
     public static IServiceCollection AddStockApplicationLayer(this IServiceCollection services, IBackend backend)
     {
         services.AddApplicationServices(backend);
         services.AddAutoMapper(typeof(HttpServices.AssemblyRef).Assembly);
+        services.AddHttpServices(typeof(NormeLin.HttpServices.AssemblyRef).Assembly);
         services.AddEndpoints(Assembly.GetExecutingAssembly());
         return services;
     }

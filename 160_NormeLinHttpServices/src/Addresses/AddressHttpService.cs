@@ -17,6 +17,6 @@ public class AddressHttpService(IHttpService httpService, IUserContext userConte
   /// </summary>
   public async Task<Result<ItemsResponseDto<AddressDto>>> GetAll(
     GetAllAddressQueryDto query, CancellationToken cancellationToken) =>
-    await CallEndpoint<GetAllAddressQueryDto, ItemsResponseDto<AddressDto>>(HttpMethodType.GET, ApiEndpointNames.Addresses, query,
+    await CallEndpoint<GetAllAddressQueryDto, ItemsResponseDto<AddressDto>>(HttpMethodType.Get, ApiEndpointNames.Addresses, query,
       cancellationToken);
 }

@@ -24,8 +24,8 @@ public class CompanyHttpService : DataHttpService, ICompanyHttpService
       GetAllCompanyQueryDto query,
       CancellationToken cancellationToken)
     {
-      // Uses the GetAll method type; the query object is sent as the request payload.
-      Result<ItemsResponseDto<CompanyDto>> result = await this.CallEndpoint<GetAllCompanyQueryDto, ItemsResponseDto<CompanyDto>>(HttpMethodType.GetAll, ef.bck(9938), query, cancellationToken);
+      // Uses the Get method; the query object is sent as the request payload.
+      Result<ItemsResponseDto<CompanyDto>> result = await this.CallEndpoint<GetAllCompanyQueryDto, ItemsResponseDto<CompanyDto>>(HttpMethodType.Get, ef.bck(9938), query, cancellationToken);
       // Throws on duplicate company ids. If Items is null the mapped value is null rather than an
       // empty dictionary.
       return result.ToResult((Func <ItemsResponseDto<CompanyDto>, IReadOnlyDictionary<int, CompanyDto>>)(x => x.Items?.ToDictionary(y => y.Id, y => y)));
@@ -37,6 +37,6 @@ public class CompanyHttpService : DataHttpService, ICompanyHttpService
     {
       GetAllDescriptionDataQueryDto query = new GetAllDescriptionDataQueryDto(ids);
       // A null id set is sent as an empty array, so the endpoint always receives a collection.
-      return await this.CallEndpoint<IEnumerable<int>, DescriptionDataResponseDto<CompanyDescriptionDataDto>>(HttpMethodType.GetAll, ef.bck(9944), ids ?? Array.Empty<int>(), cancellationToken);
+      return await this.CallEndpoint<IEnumerable<int>, DescriptionDataResponseDto<CompanyDescriptionDataDto>>(HttpMethodType.Get, ef.bck(9944), ids ?? Array.Empty<int>(), cancellationToken);
     }
 }

@@ -1,7 +1,6 @@
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Dto;
 using GarteVia.Core.SqlData.Endpoints.GetTemplate;
-using NormeLin.HttpServices.Companies.Endpoints.GetAllDescriptionData;
 using NormeLin.HttpServices.Countries.Dto;
 using NormeLin.HttpServices.Countries.Endpoints.Add;
 using NormeLin.HttpServices.Countries.Endpoints.Delete;

@@ -30,12 +30,12 @@ public class LocationHttpService : DataHttpService, ILocationHttpService
     /// "Locations/GetTemplate" has a fixed path segment. Keep it in step with the backend route so
     /// it stays separate from the "Locations/{id}" calls.
     /// </summary>
-    public async Task<Result<TemplateResponseDto<DataLocationDto>>> GetLocationTemplate(
+    public async Task<Result<TemplateResponseDto<DataLocationDto>>> GetTemplate(
         GetLocationTemplateQueryDto query, CancellationToken cancellationToken)
         => await CallEndpoint<GetLocationTemplateQueryDto, TemplateResponseDto<DataLocationDto>>(
             HttpMethodType.Get, "Locations/GetTemplate", query, cancellationToken);
 
-    public async Task<Result<ItemsResponseDto<LocationDto>>> GetAllLocations(
+    public async Task<Result<ItemsResponseDto<LocationDto>>> GetAll(
         GetAllLocationQueryDto query, CancellationToken cancellationToken)
         => await CallEndpoint<GetAllLocationQueryDto, ItemsResponseDto<LocationDto>>(
             HttpMethodType.Get, "Locations", query, cancellationToken);
@@ -44,7 +44,7 @@ public class LocationHttpService : DataHttpService, ILocationHttpService
     /// The Id is placed in the route, and the whole query object is sent as well. The route
     /// therefore follows whatever query.Id holds.
     /// </summary>
-    public async Task<Result<LocationDto>> GetLocationById(
+    public async Task<Result<LocationDto>> GetById(
         GetLocationByIdQueryDto query, CancellationToken cancellationToken)
         => await CallEndpoint<GetLocationByIdQueryDto, LocationDto>(
             HttpMethodType.Get, $"Locations/{query.Id}", query, cancellationToken);
@@ -53,14 +53,14 @@ public class LocationHttpService : DataHttpService, ILocationHttpService
     /// Returns results keyed by each location's Id, taken from the selector. The null argument is
     /// passed through to the base helper unchanged.
     /// </summary>
-    public async Task<Result<IReadOnlyDictionary<int, LocationDto>>> GetLocationsByIds(
+    public async Task<Result<IReadOnlyDictionary<int, LocationDto>>> GetByIds(
         GetLocationByIdsQueryDto query, CancellationToken cancellationToken)
-        => await CallGetByIdsEndpoint<LocationDto>("Locations/GetByIds", query.Ids, location => location.Id, null, cancellationToken);
+        => await GetByIdsAsync<LocationDto>("Locations/GetByIds", query.Ids, location => location.Id, null, cancellationToken);
 
     /// <summary>
-    /// Delete uses the same route shape as GetLocationById, told apart only by the HTTP method.
+    /// Delete uses the same route shape as GetById, told apart only by the HTTP method.
     /// </summary>
-    public async Task<Result<DeleteResponseDto>> DeleteLocation(
+    public async Task<Result<DeleteResponseDto>> Delete(
         DeleteLocationCommandDto command, CancellationToken cancellationToken)
         => await CallEndpoint<DeleteLocationCommandDto, DeleteResponseDto>(
             HttpMethodType.Delete, $"Locations/{command.Id}", command, cancellationToken);

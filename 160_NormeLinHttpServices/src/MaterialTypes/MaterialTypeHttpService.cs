@@ -17,7 +17,6 @@ using Endpoints.Update;
 
 using GarteVia.Core.Extensions;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Services.Caching;
 using GarteVia.Core.Services.Http;
 using GarteVia.Core.SqlData.Dto;
 using GarteVia.Core.SqlData.Endpoints.GetTemplate;
@@ -32,7 +31,7 @@ using Dto;
 public class MaterialTypeHttpService(IHttpService httpService, IUserContext userContext) : DataHttpService(httpService, userContext), IMaterialTypeHttpService
 {
 	/// <inheritdoc />
-	public async Task<Result<MaterialTypeDto>> AddAsync(AddMaterialTypeCommandDto command, CancellationToken cancellationToken)
+	public async Task<Result<MaterialTypeDto>> Add(AddMaterialTypeCommandDto command, CancellationToken cancellationToken)
 	{
 		var result = await this.CallEndpoint<DataMaterialTypeDto, MaterialTypeDto>(HttpMethodType.Post, "api/MaterialType/Add", command.Data, cancellationToken);
 
@@ -40,7 +39,7 @@ public class MaterialTypeHttpService(IHttpService httpService, IUserContext user
 	}
 
 	/// <inheritdoc />
-	public async Task<Result<MaterialTypeDto>> UpdateAsync(UpdateMaterialTypeCommandDto command, CancellationToken cancellationToken)
+	public async Task<Result<MaterialTypeDto>> Update(UpdateMaterialTypeCommandDto command, CancellationToken cancellationToken)
 	{
 		// Only command.Data is sent as the body, and the Id travels in the route alone.
 		var result = await this.CallEndpoint<DataMaterialTypeDto, MaterialTypeDto>
@@ -50,17 +49,17 @@ public class MaterialTypeHttpService(IHttpService httpService, IUserContext user
 	}
 
 	/// <inheritdoc />
-	public async Task<Result<DeleteResponseDto>> DeleteAsync(DeleteMaterialTypeCommandDto command, CancellationToken cancellationToken)
+	public async Task<Result<DeleteResponseDto>> Delete(DeleteMaterialTypeCommandDto command, CancellationToken cancellationToken)
 	{
 		// The whole command goes out as the body even though its Id is already in the route,
-		// unlike UpdateAsync, which sends only command.Data.
+		// unlike Update, which sends only command.Data.
 		var result = await this.CallEndpoint<DeleteMaterialTypeCommandDto, DeleteResponseDto>(HttpMethodType.Delete, $"api/MaterialType/Delete/{command.Id}", command, cancellationToken);
 
 		return result;
 	}
 
 	/// <inheritdoc />
-	public async Task<Result<int>> DeleteItemsAsync(DeleteMaterialTypesCommandDto command, CancellationToken cancellationToken)
+	public async Task<Result<int>> Delete(DeleteMaterialTypesCommandDto command, CancellationToken cancellationToken)
 	{
 		// Bulk delete uses POST rather than DELETE so the command can travel as the body, and the
 		// result is an int count rather than a DeleteResponseDto.
@@ -70,7 +69,7 @@ public class MaterialTypeHttpService(IHttpService httpService, IUserContext user
 	}
 
 	/// <inheritdoc />
-	public async Task<Result<ItemsResponseDto<MaterialTypeDto>>> FetchAllAsync(GetAllMaterialTypeQueryDto query, CancellationToken cancellationToken)
+	public async Task<Result<ItemsResponseDto<MaterialTypeDto>>> GetAll(GetAllMaterialTypeQueryDto query, CancellationToken cancellationToken)
 	{
 		// The query object is passed as the payload of a GET, so how its fields reach the server
 		// depends on how CallEndpoint handles GET payloads.
@@ -80,7 +79,7 @@ public class MaterialTypeHttpService(IHttpService httpService, IUserContext user
 	}
 
 	/// <inheritdoc />
-	public async Task<Result<MaterialTypeDto>> FetchAsync(GetMaterialTypeByIdQueryDto query, CancellationToken cancellationToken)
+	public async Task<Result<MaterialTypeDto>> GetById(GetMaterialTypeByIdQueryDto query, CancellationToken cancellationToken)
 	{
 		// The id is sent twice, once in the route and once inside the query object passed as the
 		// body, so both should carry the same value.
@@ -94,7 +93,7 @@ public class MaterialTypeHttpService(IHttpService httpService, IUserContext user
 	}
 
 	/// <inheritdoc />
-	public async Task<Result<IReadOnlyList<MaterialTypeDto>>> FetchItemsAsync(GetMaterialByIdsQueryDto query, CancellationToken cancellationToken)
+	public async Task<Result<IReadOnlyList<MaterialTypeDto>>> GetByIds(GetMaterialByIdsQueryDto query, CancellationToken cancellationToken)
 	{
 		// The FetchItems route carries CompanyId and ExpandLinks in the path after a slash, not
 		// after a "?", and only the id list is sent as the request body. Changing either side
@@ -109,7 +108,7 @@ public class MaterialTypeHttpService(IHttpService httpService, IUserContext user
 	}
 
 	/// <inheritdoc />
-	public async Task<Result<TemplateResponseDto<DataMaterialTypeDto>>> GetTemplateAsync(GetMaterialTypeTemplateQueryDto query, CancellationToken cancellationToken)
+	public async Task<Result<TemplateResponseDto<DataMaterialTypeDto>>> GetTemplate(GetMaterialTypeTemplateQueryDto query, CancellationToken cancellationToken)
 	{
 		var result = await this.CallEndpoint<GetMaterialTypeTemplateQueryDto, TemplateResponseDto<DataMaterialTypeDto>>(HttpMethodType.Get, "api/MaterialType/GetTemplate", query, cancellationToken);
 
@@ -117,7 +116,7 @@ public class MaterialTypeHttpService(IHttpService httpService, IUserContext user
 	}
 
 	/// <inheritdoc />
-	public async Task<Result<IReadOnlyList<MaterialTypeDto>>> SaveItemsAsync(SaveMaterialTypesCommandDto command, CancellationToken cancellationToken)
+	public async Task<Result<IReadOnlyList<MaterialTypeDto>>> SaveMaterials(SaveMaterialTypesCommandDto command, CancellationToken cancellationToken)
 	{
 		var result = await this.CallEndpoint<SaveMaterialTypesCommandDto, IReadOnlyList<MaterialTypeDto>>(HttpMethodType.Post, "api/MaterialType/SaveItems", command, cancellationToken);
 

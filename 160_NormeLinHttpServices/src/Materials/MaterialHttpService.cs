@@ -66,7 +66,7 @@ public class MaterialHttpService : DataHttpService, IMaterialHttpService
       { "expandLinks", query.ExpandLinks?.ToString() },
     };
 
-    return await this.CallGetByIdsEndpoint(
+    return await this.GetByIdsAsync<MaterialDto>(
       ApiRoutes.Materials.GetByIds(),
       query.Ids,
       material => material.Id,
@@ -101,7 +101,7 @@ public class MaterialHttpService : DataHttpService, IMaterialHttpService
       cancellationToken);
   }
 
-  public async Task<Result<IReadOnlyList<MaterialDto>>> SaveItems(SaveMaterialsCommandDto command, CancellationToken cancellationToken)
+  public async Task<Result<IReadOnlyList<MaterialDto>>> SaveMaterials(SaveMaterialsCommandDto command, CancellationToken cancellationToken)
   {
     return await this.CallEndpoint<SaveMaterialsCommandDto, IReadOnlyList<MaterialDto>>(HttpMethodType.Post, ApiRoutes.Materials.SaveItems(), command, cancellationToken);
   }
@@ -115,7 +115,7 @@ public class MaterialHttpService : DataHttpService, IMaterialHttpService
       cancellationToken);
   }
 
-  public async Task<Result<int>> DeleteMany(DeleteMaterialsCommandDto command, CancellationToken cancellationToken)
+  public async Task<Result<int>> Delete(DeleteMaterialsCommandDto command, CancellationToken cancellationToken)
   {
     // Sent as POST so the id list can go in the body; the result is an int count from the server.
     return await this.CallEndpoint<DeleteMaterialsCommandDto, int>(HttpMethodType.Post, ApiRoutes.Materials.DeleteItems(), command, cancellationToken);

@@ -54,7 +54,7 @@ namespace NormeLin.HttpServices.Paintings
             // The key selector reads each painting's Id, so results are keyed by painting Id
             // rather than by position in the request; what happens with missing or duplicate ids
             // is up to the base call.
-            return await CallGetByIdsEndpoint<PaintingDto>("api/data/paintings", query.Ids, painting => painting.Id, optionalParameters, cancellationToken);
+            return await GetByIdsAsync<PaintingDto>("api/data/paintings", query.Ids, painting => painting.Id, optionalParameters, cancellationToken);
         }
 
         public async Task<Result<TemplateResponseDto<DataPaintingDto>>> GetTemplate(GetPaintingTemplateQueryDto query, CancellationToken cancellationToken)

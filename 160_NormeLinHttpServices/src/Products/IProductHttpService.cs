@@ -22,7 +22,7 @@ namespace NormeLin.HttpServices.Products;
 /// </summary>
 public interface IProductHttpService : IApplicationHttpService, IService
 {
-    Task<Result<Backend.Core.SqlData.Dto.ItemsResponseDto<SpProductDtos.ProductDto>>> GetAll(
+    Task<Result<GarteVia.Core.SqlData.Dto.ItemsResponseDto<SpProductDtos.ProductDto>>> GetAll(
         SpProductEndpoints.GetAll.GetAllProductQueryDto query,
         CancellationToken cancellationToken = default);
 
@@ -38,14 +38,14 @@ public interface IProductHttpService : IApplicationHttpService, IService
         SpProductEndpoints.Update.UpdateProductCommandDto command,
         CancellationToken cancellationToken = default);
 
-    Task<Result<Backend.Core.SqlData.Dto.DeleteResponseDto>> Delete(
+    Task<Result<GarteVia.Core.SqlData.Dto.DeleteResponseDto>> Delete(
         SpProductEndpoints.Delete.DeleteProductCommandDto command,
         CancellationToken cancellationToken = default);
 
     /// <summary>
     /// The template returns a prefilled DataProductDto used as the basis for a new product.
     /// </summary>
-    Task<Result<Backend.Core.SqlData.Endpoints.GetTemplate.TemplateResponseDto<SpProductDtos.DataProductDto>>> GetTemplate(
+    Task<Result<GarteVia.Core.SqlData.Endpoints.GetTemplate.TemplateResponseDto<SpProductDtos.DataProductDto>>> GetTemplate(
         SpProductEndpoints.GetTemplate.GetProductTemplateQueryDto query,
         CancellationToken cancellationToken = default);
 

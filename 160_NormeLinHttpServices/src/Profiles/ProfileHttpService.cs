@@ -34,74 +34,74 @@ namespace NormeLin.HttpServices.Profiles;
 public class ProfileHttpService(IHttpService httpService, IUserContext userContext) : DataHttpService(httpService, userContext), IProfileHttpService
 {
 
-    public async Task<Result<ProfileDto>> AddAsync(
+    public async Task<Result<ProfileDto>> Add(
         AddProfileCommandDto command, CancellationToken cancellationToken)
     {
         // Only the Data payload is sent as the body; the route carries no id because the server
         // assigns it.
-        return await CallEndpoint<DataProfileDto, ProfileDto>(HttpMethodType.POST, $"profile", command.Data, cancellationToken);
+        return await CallEndpoint<DataProfileDto, ProfileDto>(HttpMethodType.Post, $"profile", command.Data, cancellationToken);
     }
 
-    public async Task<Result<DeleteResponseDto>> DeleteAsync(DeleteProfileCommandDto command, CancellationToken cancellationToken)
+    public async Task<Result<DeleteResponseDto>> Delete(DeleteProfileCommandDto command, CancellationToken cancellationToken)
     {
-        return await CallEndpoint<DeleteProfileCommandDto, DeleteResponseDto>(HttpMethodType.DELETE, $"profile/{command.Id}", command, cancellationToken);
+        return await CallEndpoint<DeleteProfileCommandDto, DeleteResponseDto>(HttpMethodType.Delete, $"profile/{command.Id}", command, cancellationToken);
     }
 
-    public async Task<Result<ItemsResponseDto<ProfileDto>>> GetAllAsync(GetAllProfileQueryDto query, CancellationToken cancellationToken)
+    public async Task<Result<ItemsResponseDto<ProfileDto>>> GetAll(GetAllProfileQueryDto query, CancellationToken cancellationToken)
     {
         // Query values are interpolated into the URL as they are, with no encoding applied here.
-        return await CallEndpoint<GetAllProfileQueryDto, ItemsResponseDto<ProfileDto>>(HttpMethodType.GET, $"profile?ProfileCategory={query.ProfileCategory}&AdditionalProperties={query.AdditionalProperties}", query, cancellationToken);
+        return await CallEndpoint<GetAllProfileQueryDto, ItemsResponseDto<ProfileDto>>(HttpMethodType.Get, $"profile?ProfileCategory={query.ProfileCategory}&AdditionalProperties={query.AdditionalProperties}", query, cancellationToken);
     }
 
-    public async Task<Result<ProfileDto>> GetByIdAsync(GetProfileByIdQueryDto query, CancellationToken cancellationToken)
+    public async Task<Result<ProfileDto>> GetById(GetProfileByIdQueryDto query, CancellationToken cancellationToken)
     {
-        return await CallEndpoint<GetProfileByIdQueryDto, ProfileDto>(HttpMethodType.GET, $"profile/{query.Id}?AdditionalProperties={query.AdditionalProperties}", query, cancellationToken);
+        return await CallEndpoint<GetProfileByIdQueryDto, ProfileDto>(HttpMethodType.Get, $"profile/{query.Id}?AdditionalProperties={query.AdditionalProperties}", query, cancellationToken);
     }
 
-    public async Task<Result<IReadOnlyDictionary<int, ProfileDto>>> GetByIdsAsync(GetProfileByIdsQueryDto query, CancellationToken cancellationToken)
+    public async Task<Result<IReadOnlyDictionary<int, ProfileDto>>> GetByIds(GetProfileByIdsQueryDto query, CancellationToken cancellationToken)
     {
         // Results are keyed by each profile's Id, so a profile missing on the server has no entry
         // rather than a null value.
-        return await CallGetByIdsEndpoint<ProfileDto>("profiles", query.Ids, profile => profile.Id, null, cancellationToken);
+        return await GetByIdsAsync<ProfileDto>("profiles", query.Ids, profile => profile.Id, null, cancellationToken);
     }
-    public async Task<Result<FileContentHttpResult>> GetImageAsync(GetProfileImageQueryDto query, CancellationToken cancellationToken)
+    public async Task<Result<FileContentHttpResult>> GetImage(GetProfileImageQueryDto query, CancellationToken cancellationToken)
     {
-        return await CallEndpoint<GetProfileImageQueryDto, FileContentHttpResult>(HttpMethodType.GET, $"profile/{query.Id}/image", query, cancellationToken);
+        return await CallEndpoint<GetProfileImageQueryDto, FileContentHttpResult>(HttpMethodType.Get, $"profile/{query.Id}/image", query, cancellationToken);
     }
 
-    public async Task<Result<GetProfileIdForStockResponseDto>> GetProfileIdForStockAsync(GetProfileIdForStockQueryDto command, CancellationToken cancellationToken)
+    public async Task<Result<GetProfileIdForStockResponseDto>> GetProfileIdForStock(GetProfileIdForStockQueryDto command, CancellationToken cancellationToken)
     {
         // Uses POST even though it only looks up a profile, so the query object travels as the
         // request body.
-        return await CallEndpoint<GetProfileIdForStockQueryDto, GetProfileIdForStockResponseDto>(HttpMethodType.POST, $"profile/stock", command, cancellationToken);
+        return await CallEndpoint<GetProfileIdForStockQueryDto, GetProfileIdForStockResponseDto>(HttpMethodType.Post, $"profile/stock", command, cancellationToken);
     }
 
-    public async Task<Result<ProfileTemplateResponseDto>> GetTemplateAsync(GetProfileTemplateQueryDto query, CancellationToken cancellationToken)
+    public async Task<Result<ProfileTemplateResponseDto>> GetTemplate(GetProfileTemplateQueryDto query, CancellationToken cancellationToken)
     {
-        return await CallEndpoint<GetProfileTemplateQueryDto, ProfileTemplateResponseDto>(HttpMethodType.GET, $"profile/template/{query.ProfileCategory}", query, cancellationToken);
+        return await CallEndpoint<GetProfileTemplateQueryDto, ProfileTemplateResponseDto>(HttpMethodType.Get, $"profile/template/{query.ProfileCategory}", query, cancellationToken);
     }
 
-    public async Task<Result<IWorkUnitBuilder>> ReplaceProfileAsync(
+    public async Task<Result<IWorkUnitBuilder>> ReplaceProfile(
         ReplaceProfileCommandDto command, CancellationToken cancellationToken)
     {
         // Both the current and the replacement id are route segments; the response is a work-unit
-        // builder, and its progress is read through ReplaceProfileStatusAsync.
-        return await CallEndpoint<ReplaceProfileCommandDto, IWorkUnitBuilder>(HttpMethodType.POST, $"profile/{command.Id}/{command.NewId}", command, cancellationToken);
+        // builder, and its progress is read through ReplaceProfileStatus.
+        return await CallEndpoint<ReplaceProfileCommandDto, IWorkUnitBuilder>(HttpMethodType.Post, $"profile/{command.Id}/{command.NewId}", command, cancellationToken);
     }
 
-    public async Task<Result<WorkUnitStatusResult<WorkUnitStatusDto>>> ReplaceProfileStatusAsync(
+    public async Task<Result<WorkUnitStatusResult<WorkUnitStatusDto>>> ReplaceProfileStatus(
         ReplaceProfileStatusQueryDto command, CancellationToken cancellationToken)
     {
         // MinimumLogLevel and MinimumLogIndex filter the returned log, so a poller can pass the
         // last index it saw to fetch only newer entries.
-        return await CallEndpoint<ReplaceProfileStatusQueryDto, WorkUnitStatusResult<WorkUnitStatusDto>>(HttpMethodType.GET, $"profile/replaceAndMigrate/status/{command.Guid}?MinimumLogLevel={command.MinimumLogLevel}&MinimumLogIndex={command.MinimumLogIndex}", command, cancellationToken);
+        return await CallEndpoint<ReplaceProfileStatusQueryDto, WorkUnitStatusResult<WorkUnitStatusDto>>(HttpMethodType.Get, $"profile/replaceAndMigrate/status/{command.Guid}?MinimumLogLevel={command.MinimumLogLevel}&MinimumLogIndex={command.MinimumLogIndex}", command, cancellationToken);
     }
 
-    public async Task<Result<ProfileDto>> UpdateAsync(
+    public async Task<Result<ProfileDto>> Update(
         UpdateProfileCommandDto command, CancellationToken cancellationToken)
     {
         // The id goes in the route and only Data in the body, so the id in the path is the one
         // that picks the profile to patch.
-        return await CallEndpoint<DataProfileDto, ProfileDto>(HttpMethodType.PATCH, $"profile/{command.Id}", command.Data, cancellationToken);
+        return await CallEndpoint<DataProfileDto, ProfileDto>(HttpMethodType.Patch, $"profile/{command.Id}", command.Data, cancellationToken);
     }
 }

@@ -20,6 +20,6 @@ public class SearchEngineHttpService : DataHttpService, ISearchEngineHttpService
     /// Sends the query as a GET to the search/locationUrl endpoint and wraps the reply in a Result;
     /// cancellation is passed through to the call.
     /// </summary>
-    public async Task<Result<GetLocationUrlResponseDto>> GetLocationUrl(GetLocationUrlQueryDto query, CancellationToken cancellationToken)
+    public async Task<Result<GetLocationUrlResponseDto>> GetAll(GetLocationUrlQueryDto query, CancellationToken cancellationToken)
         => await CallEndpoint<GetLocationUrlQueryDto, GetLocationUrlResponseDto>(HttpMethodType.Get, "search/locationUrl", query, cancellationToken);
 }

@@ -33,31 +33,31 @@ public class StorageHttpService : DataHttpService, IStorageHttpService
 		// The route segment is the DTO type name via nameof, so renaming the query DTO class
 		// changes the URL the backend must serve; the same holds for every endpoint below.
 		const string EndPoint = nameof(GetAllStorageQueryDto);
-		return await CallEndpoint<GetAllStorageQueryDto, ItemsResponseDto<StorageDto>>(HttpMethodType.GET, $"{ApiData}/{EndPoint}", query, cancellationToken);
+		return await CallEndpoint<GetAllStorageQueryDto, ItemsResponseDto<StorageDto>>(HttpMethodType.Get, $"{ApiData}/{EndPoint}", query, cancellationToken);
 	}
-	public async Task<Result<StorageDto>> Get(
+	public async Task<Result<StorageDto>> GetById(
 		GetStorageByIdQueryDto query, CancellationToken cancellationToken = default)
 	{
 		const string EndPoint = nameof(GetStorageByIdQueryDto);
 		// The id goes in the path as well as being sent with the query object, so the path alone
 		// identifies the record.
-		return await CallEndpoint<GetStorageByIdQueryDto, StorageDto>(HttpMethodType.GET, $"{ApiData}/{EndPoint}/{query.Id}", query, cancellationToken);
+		return await CallEndpoint<GetStorageByIdQueryDto, StorageDto>(HttpMethodType.Get, $"{ApiData}/{EndPoint}/{query.Id}", query, cancellationToken);
 	}
 
-	public async Task<Result<IReadOnlyDictionary<int, StorageDto>>> Get(
+	public async Task<Result<IReadOnlyDictionary<int, StorageDto>>> GetByIds(
 		GetStorageByIdsQueryDto query, CancellationToken cancellationToken = default)
 	{
 		const string EndPoint = nameof(GetStorageByIdsQueryDto);
 		// The key selector u => u.Id keys the returned dictionary by storage id, so each id maps
 		// to the StorageDto with that Id.
-		return await CallGetByIdsEndpoint<StorageDto>($"{ApiData}/{EndPoint}", query.Ids, u => u.Id, cancellationToken: cancellationToken);
+		return await GetByIdsAsync<StorageDto>($"{ApiData}/{EndPoint}", query.Ids, u => u.Id, cancellationToken: cancellationToken);
 	}
 
-	public async Task<Result<TemplateResponseDto<DataStorageDto>>> Template(
+	public async Task<Result<TemplateResponseDto<DataStorageDto>>> GetTemplate(
 		GetStorageTemplateQueryDto query, CancellationToken cancellationToken = default)
 	{
 		const string EndPoint = nameof(GetStorageTemplateQueryDto);
-		return await CallEndpoint<GetStorageTemplateQueryDto, TemplateResponseDto<DataStorageDto>>(HttpMethodType.GET, $"{ApiData}/{EndPoint}", query, cancellationToken);
+		return await CallEndpoint<GetStorageTemplateQueryDto, TemplateResponseDto<DataStorageDto>>(HttpMethodType.Get, $"{ApiData}/{EndPoint}", query, cancellationToken);
 	}
 
 	// --- COMMANDS
@@ -67,7 +67,7 @@ public class StorageHttpService : DataHttpService, IStorageHttpService
 		const string EndPoint = nameof(AddStorageCommandDto);
 		// Only command.Data is sent as the body; the command wrapper itself never reaches the
 		// backend.
-		return await CallEndpoint<DataStorageDto, StorageDto>(HttpMethodType.POST, $"{ApiData}/{EndPoint}", command.Data, cancellationToken);
+		return await CallEndpoint<DataStorageDto, StorageDto>(HttpMethodType.Post, $"{ApiData}/{EndPoint}", command.Data, cancellationToken);
 	}
 
 	public async Task<Result<StorageDto>> Update(
@@ -76,7 +76,7 @@ public class StorageHttpService : DataHttpService, IStorageHttpService
 		const string EndPoint = nameof(UpdateStorageCommandDto);
 		// The id travels only in the path while the body is the bare data, so command.Id decides
 		// which storage is updated.
-		return await CallEndpoint<DataStorageDto, StorageDto>(HttpMethodType.PUT, $"{ApiData}/{EndPoint}/{command.Id}", command.Data, cancellationToken);
+		return await CallEndpoint<DataStorageDto, StorageDto>(HttpMethodType.Put, $"{ApiData}/{EndPoint}/{command.Id}", command.Data, cancellationToken);
 	}
 
 	public async Task<Result<DeleteResponseDto>> Delete(
@@ -85,6 +85,6 @@ public class StorageHttpService : DataHttpService, IStorageHttpService
 		const string EndPoint = nameof(DeleteStorageCommandDto);
 		// Unlike Add and Update, the whole command is passed as the payload, alongside its id in
 		// the path.
-		return await CallEndpoint<DeleteStorageCommandDto, DeleteResponseDto>(HttpMethodType.DELETE, $"{ApiData}/{EndPoint}/{command.Id}", command, cancellationToken);
+		return await CallEndpoint<DeleteStorageCommandDto, DeleteResponseDto>(HttpMethodType.Delete, $"{ApiData}/{EndPoint}/{command.Id}", command, cancellationToken);
 	}
 }

@@ -32,7 +32,7 @@ public class SubcontractorHttpService : DataHttpService, ISubcontractorHttpServi
 
     public async Task<Result<ItemsResponseDto<SubcontractorDto>>> GetAll(GetAllSubcontractorQueryDto query,
         CancellationToken cancellationToken = default)
-        => await CallEndpoint<GetAllSubcontractorQueryDto, ItemsResponseDto<SubcontractorDto>>(HttpMethodType.GET,
+        => await CallEndpoint<GetAllSubcontractorQueryDto, ItemsResponseDto<SubcontractorDto>>(HttpMethodType.Get,
             "Subcontractors", query, cancellationToken);
 
     /// <summary>
@@ -41,7 +41,7 @@ public class SubcontractorHttpService : DataHttpService, ISubcontractorHttpServi
     /// </summary>
     public async Task<Result<SubcontractorDto>> GetById(GetSubcontractorByIdQueryDto query,
         CancellationToken cancellationToken = default)
-        => await CallEndpoint<GetSubcontractorByIdQueryDto, SubcontractorDto>(HttpMethodType.GET,
+        => await CallEndpoint<GetSubcontractorByIdQueryDto, SubcontractorDto>(HttpMethodType.Get,
             $"Subcontractors/{query.Id}", query, cancellationToken);
 
     /// <summary>
@@ -50,13 +50,13 @@ public class SubcontractorHttpService : DataHttpService, ISubcontractorHttpServi
     /// </summary>
     public async Task<Result<GetSubcontractorByNameResponseDto>> GetByName(GetSubcontractorByNameQueryDto query,
         CancellationToken cancellationToken = default)
-        => await CallEndpoint<GetSubcontractorByNameQueryDto, GetSubcontractorByNameResponseDto>(HttpMethodType.GET,
+        => await CallEndpoint<GetSubcontractorByNameQueryDto, GetSubcontractorByNameResponseDto>(HttpMethodType.Get,
             $"Subcontractors/ByName/{query.Name}", query, cancellationToken);
     
 
     public async Task<Result<TemplateResponseDto<DataSubcontractorDto>>> GetTemplate(
         GetSubcontractorTemplateQueryDto query, CancellationToken cancellationToken = default)
-        => await CallEndpoint<GetSubcontractorTemplateQueryDto, TemplateResponseDto<DataSubcontractorDto>>(HttpMethodType.GET,
+        => await CallEndpoint<GetSubcontractorTemplateQueryDto, TemplateResponseDto<DataSubcontractorDto>>(HttpMethodType.Get,
             "Subcontractors/Template", query, cancellationToken);
 
     /// <summary>
@@ -64,7 +64,7 @@ public class SubcontractorHttpService : DataHttpService, ISubcontractorHttpServi
     /// server.
     /// </summary>
     public async Task<Result<SubcontractorDto>> Add(AddSubcontractorCommandDto command, CancellationToken cancellationToken = default)
-        => await CallEndpoint<DataSubcontractorDto, SubcontractorDto>(HttpMethodType.POST,
+        => await CallEndpoint<DataSubcontractorDto, SubcontractorDto>(HttpMethodType.Post,
             $"Subcontractors", command.Data, cancellationToken);
 
     /// <summary>
@@ -72,7 +72,7 @@ public class SubcontractorHttpService : DataHttpService, ISubcontractorHttpServi
     /// which record is updated.
     /// </summary>
     public async Task<Result<SubcontractorDto>> Update(UpdateSubcontractorCommandDto command, CancellationToken cancellationToken = default)
-        => await CallEndpoint<DataSubcontractorDto, SubcontractorDto>(HttpMethodType.PUT,
+        => await CallEndpoint<DataSubcontractorDto, SubcontractorDto>(HttpMethodType.Put,
             $"Subcontractors/{command.Id}", command.Data, cancellationToken);
 
     /// <summary>
@@ -80,6 +80,6 @@ public class SubcontractorHttpService : DataHttpService, ISubcontractorHttpServi
     /// the id in the route.
     /// </summary>
     public async Task<Result<DeleteResponseDto>> Delete(DeleteSubcontractorCommandDto command, CancellationToken cancellationToken = default)
-        => await CallEndpoint<DeleteSubcontractorCommandDto, DeleteResponseDto>(HttpMethodType.DELETE,
+        => await CallEndpoint<DeleteSubcontractorCommandDto, DeleteResponseDto>(HttpMethodType.Delete,
             $"Subcontractors/{command.Id}", command, cancellationToken);
 }

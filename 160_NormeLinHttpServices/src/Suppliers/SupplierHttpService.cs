@@ -33,7 +33,7 @@ public class SupplierHttpService : DataHttpService, ISupplierHttpService
 	/// <summary>
 	/// The result wraps a list of SupplierDto for the given query.
 	/// </summary>
-	public async Task<Result<ItemsResponseDto<SupplierDto>>> GetAllAsync(
+	public async Task<Result<ItemsResponseDto<SupplierDto>>> GetAll(
 		GetAllSupplierQueryDto query,
 		CancellationToken cancellationToken = default)
 	
@@ -46,7 +46,7 @@ public class SupplierHttpService : DataHttpService, ISupplierHttpService
 	/// <summary>
 	/// The id is placed in the route and the query object is still passed along, so both carry it.
 	/// </summary>
-	public async Task<Result<SupplierDto>> GetByIdAsync(
+	public async Task<Result<SupplierDto>> GetById(
 		GetSupplierByIdQueryDto query,
 		CancellationToken cancellationToken = default)
 	
@@ -56,7 +56,7 @@ public class SupplierHttpService : DataHttpService, ISupplierHttpService
 			query,
 			cancellationToken: cancellationToken);
 
-	public async Task<Result<GetSupplierByNameResponseDto>> GetByNameAsync(
+	public async Task<Result<GetSupplierByNameResponseDto>> GetByName(
 		GetSupplierByNameQueryDto query,
 		CancellationToken cancellationToken = default)
 	
@@ -70,7 +70,7 @@ public class SupplierHttpService : DataHttpService, ISupplierHttpService
 	/// Only command.Data is posted, typed as DataSupplierDto, so any other field on the command
 	/// never reaches the server.
 	/// </summary>
-	public async Task<Result<SupplierDto>> AddAsync(
+	public async Task<Result<SupplierDto>> Add(
 		AddSupplierCommandDto command,
 		CancellationToken cancellationToken = default)
 	
@@ -84,7 +84,7 @@ public class SupplierHttpService : DataHttpService, ISupplierHttpService
 	/// Only command.Data goes in the PATCH body; the id travels in the route, so both must be set
 	/// on the command.
 	/// </summary>
-	public async Task<Result<SupplierDto>> UpdateAsync(
+	public async Task<Result<SupplierDto>> Update(
 		UpdateSupplierCommandDto command,
 		CancellationToken cancellationToken = default)
 	
@@ -97,7 +97,7 @@ public class SupplierHttpService : DataHttpService, ISupplierHttpService
 	/// <summary>
 	/// The whole command is passed as the payload, while its Id also forms the route segment.
 	/// </summary>
-	public async Task<Result<DeleteResponseDto>> DeleteAsync(
+	public async Task<Result<DeleteResponseDto>> Delete(
 		DeleteSupplierCommandDto command,
 		CancellationToken cancellationToken = default)
 	
@@ -108,9 +108,9 @@ public class SupplierHttpService : DataHttpService, ISupplierHttpService
 			cancellationToken: cancellationToken);
 	
 	/// <summary>
-	/// Returns a blank DataSupplierDto, the same shape that AddAsync and UpdateAsync send.
+	/// Returns a blank DataSupplierDto, the same shape that Add and Update send.
 	/// </summary>
-	public async Task<Result<TemplateResponseDto<DataSupplierDto>>> GetTemplateAsync(
+	public async Task<Result<TemplateResponseDto<DataSupplierDto>>> GetTemplate(
 		GetSupplierTemplateQueryDto query,
 		CancellationToken cancellationToken = default)
 	

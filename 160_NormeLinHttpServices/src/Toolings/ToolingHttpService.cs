@@ -1,12 +1,9 @@
 using GarteVia.Core.Context;
-using GarteVia.Core.Genericos;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.Services.Http;
 using GarteVia.Core.SqlData.Dto;
 using NormeLin.HttpServices.Toolings.Endpoints.GetAll;
 using NormeLin.HttpServices.Toolings.Endpoints.GetHasToolingForCorrelation;
-using NormeLin.HttpServices.Toolings.Endpoints.GetOne;
-using NormeLin.HttpServices.Toolings.Endpoints.Patch;
 using ObvaTec;
 using ObvaTec.Enums;
 using System.Text.Json;

@@ -10,7 +10,6 @@ using NormeLin.HttpServices.Treatments.Endpoints.GetByIds;
 using NormeLin.HttpServices.Treatments.Endpoints.Update;
 using GarteVia.Core.Context;
 using ObvaTec.Enums;
-using NormeLin.Lib.Context;
 
 namespace NormeLin.HttpServices.Treatments;
 
@@ -40,7 +39,7 @@ public class TreatmentHttpService(IHttpService httpService, IUserContext userCon
 
         // Results are keyed by treatment Id, so the dictionary holds one entry per Id the service
         // returns.
-        return await CallGetByIdsEndpoint(GetByIdsQueryParameter.Endpoint.Name, query.Ids, treatment => treatment.Id, queryParameters, cancellationToken);
+        return await GetByIdsAsync<TreatmentDto>(GetByIdsQueryParameter.Endpoint.Name, query.Ids, treatment => treatment.Id, queryParameters, cancellationToken);
     }
 
     public async Task<Result<TreatmentDto>> Add(AddTreatmentCommandDto command, CancellationToken cancellationToken = default)

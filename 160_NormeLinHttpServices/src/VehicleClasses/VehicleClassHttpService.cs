@@ -27,7 +27,7 @@ namespace NormeLin.HttpServices.VehicleClasses
         {
         }
 
-        public async Task<Result<ItemsResponseDto<VehicleClassDto>>> GetAllVehicleClasses(
+        public async Task<Result<ItemsResponseDto<VehicleClassDto>>> GetAll(
             GetAllVehicleClassQueryDto query,
             CancellationToken cancellationToken)
         {
@@ -38,7 +38,7 @@ namespace NormeLin.HttpServices.VehicleClasses
                 cancellationToken);
         }
 
-        public async Task<Result<VehicleClassDto>> GetVehicleClassById(
+        public async Task<Result<VehicleClassDto>> GetById(
             GetVehicleClassByIdQueryDto query,
             CancellationToken cancellationToken)
         {
@@ -51,7 +51,7 @@ namespace NormeLin.HttpServices.VehicleClasses
                 cancellationToken);
         }
 
-        public async Task<Result<TemplateResponseDto<DataVehicleClassDto>>> GetVehicleClassTemplate(
+        public async Task<Result<TemplateResponseDto<DataVehicleClassDto>>> GetTemplate(
             GetVehicleClassTemplateQueryDto query,
             CancellationToken cancellationToken)
         {
@@ -64,7 +64,7 @@ namespace NormeLin.HttpServices.VehicleClasses
                 cancellationToken);
         }
 
-        public async Task<Result<VehicleClassDto>> AddVehicleClass(
+        public async Task<Result<VehicleClassDto>> Add(
             AddVehicleClassCommandDto command,
             CancellationToken cancellationToken)
         {
@@ -77,7 +77,7 @@ namespace NormeLin.HttpServices.VehicleClasses
                 cancellationToken);
         }
 
-        public async Task<Result<VehicleClassDto>> UpdateVehicleClass(
+        public async Task<Result<VehicleClassDto>> Update(
             UpdateVehicleClassCommandDto command,
             CancellationToken cancellationToken)
         {
@@ -90,7 +90,7 @@ namespace NormeLin.HttpServices.VehicleClasses
                 cancellationToken);
         }
 
-        public async Task<Result<DeleteResponseDto>> DeleteVehicleClass(
+        public async Task<Result<DeleteResponseDto>> Delete(
             DeleteVehicleClassCommandDto command,
             CancellationToken cancellationToken)
         {

@@ -8,7 +8,7 @@ using System.Net.Http.Json;
 
 namespace NormeLin.HttpServices.Views;
 public class ViewHttpService(IHttpService httpService, IUserContext userContext) : DataHttpService(httpService, userContext), IViewHttpService {
-    public async Task<Result<GetViewForStockArticleResponseDto>> GetViewForStockArticleAsync(GetViewForStockArticleQueryDto query,
+    public async Task<Result<GetViewForStockArticleResponseDto>> GetViewForStockArticle(GetViewForStockArticleQueryDto query,
           CancellationToken cancellationToken) {
         // Both view queries share this route and differ only in their query parameters.
         var endpoint = "api/Views";
@@ -37,7 +37,7 @@ public class ViewHttpService(IHttpService httpService, IUserContext userContext)
         return await CallEndpoint<GetViewForStockArticleQueryDto, GetViewForStockArticleResponseDto>(ObvaTec.Enums.HttpMethodType.Get, newUrl, query, cancellationToken);
     }
 
-    public async Task<Result<GetViewForStorageThresholdResponseDto>> GetViewForStorageThresholdAsync(GetViewForStorageThresholdQueryDto query,
+    public async Task<Result<GetViewForStorageThresholdResponseDto>> GetViewForStorageThreshold(GetViewForStorageThresholdQueryDto query,
         CancellationToken cancellationToken) {
         var endpoint = "api/Views";
 

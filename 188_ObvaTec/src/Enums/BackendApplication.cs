@@ -42,4 +42,18 @@ public enum BackendApplication
     Shipping,         // Manage shipping units.
 
     Center,           // The central backend that runs the others.
+
+    // The applications that GarteVia.Core's HttpService routes, from another version; appended so that the numbers
+    // above stay as they are.
+    Backend,
+    Core,
+    Updater,
+    Setup,
+    Scheduler,
+    Logger,
+    LogReceiver,
+    Html,
+    Download,
+    ClientDiscovery,
+    NodeDiscovery,
 }

@@ -12,7 +12,6 @@ using GarteVia.Core.Messaging;
 using GarteVia.Core.Settings;
 using ObvaTec.Enums;
 using ObvaTec.Errors;
-using ObvaTec.Services;
 
 namespace GarteVia.Core.Services.Http;
 
@@ -115,13 +114,13 @@ public class HttpService : IHttpService
             return Result.Failure<HttpResponseDto>(EmptyUrl());
 
         // Content and ContentType must agree: a missing content, or one whose ToString() is empty,
-        // is only allowed with ContentType.Empty, and the next check rejects the reverse.
+        // is only allowed with ContentType.None, and the next check rejects the reverse.
         if ((request.Content == null || string.IsNullOrEmpty(request.Content.ToString()))
-            && request.ContentType != ContentType.Empty)
+            && request.ContentType != ContentType.None)
             return Result.Failure<HttpResponseDto>(InvalidContentType());
 
         if (request.Content != null && !string.IsNullOrEmpty(request.Content.ToString()) &&
-            request.ContentType == ContentType.Empty)
+            request.ContentType == ContentType.None)
             return Result.Failure<HttpResponseDto>(InvalidContentType());
 
         // Token and AuthenticationType must agree in the same way: a token is required for any
@@ -194,6 +193,14 @@ public class HttpService : IHttpService
                     url = _servicesSettings.NodeDiscoveryUri + request.Url;
                     break;
 
+                case BackendApplication.Data:
+                    url = _servicesSettings.DataUri + request.Url;
+                    break;
+
+                case BackendApplication.Stock:
+                    url = _servicesSettings.StockUri + request.Url;
+                    break;
+
                 case BackendApplication.Unknown:
                 default:
                     return Result.Failure<HttpResponseDto>(UnknownClientName());
@@ -201,7 +208,7 @@ public class HttpService : IHttpService
 
             var httpRequestMessage = new HttpRequestMessage(new HttpMethod(request.Method.ToString()), url);
 
-            var content = request.ContentType != ContentType.Empty && request.Content != null ? request.Content : null;
+            var content = request.ContentType != ContentType.None && request.Content != null ? request.Content : null;
             if (content != null)
             {
                 switch (request.ContentType)
@@ -225,7 +232,7 @@ public class HttpService : IHttpService
                         }
 
                         break;
-                    case ContentType.PlainText:
+                    case ContentType.Text:
                         httpRequestMessage.Content = new StringContent(content.ToString()!, Encoding.UTF8, "text/plain");
                         break;
                     case ContentType.FormUrlEncoded:
@@ -366,7 +373,7 @@ public class HttpService : IHttpService
                 case HttpStatusCode.Forbidden:
                     return Result.Failure<HttpResponseDto>(Forbidden());
                 case HttpStatusCode.NotFound:
-                    return Result.Failure<HttpResponseDto>(NotFound());
+                    return Result.NotFound<HttpResponseDto>(NotFound());
                 case HttpStatusCode.BadRequest:
                     return Result.Failure<HttpResponseDto>(BadRequest(resultString));
                 case HttpStatusCode.UnsupportedMediaType:

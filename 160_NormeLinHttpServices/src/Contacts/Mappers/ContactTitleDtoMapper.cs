@@ -1,4 +1,3 @@
-using GarteVia.Core.Enums;
 using NormeLin.HttpServices.Contacts.Dto;
 using NormeLin.Lib.Enums;
 

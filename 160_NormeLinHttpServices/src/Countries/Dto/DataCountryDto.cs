@@ -12,6 +12,9 @@ public record DataCountryDto(
     string Name
 ) : ICountryShared
 {
+    // ICountryShared sets it, so it is settable rather than init-only.
+    public string Name { get; set; } = Name;
+
     /// <summary>
     /// Name starts empty, so a Required check fails until a name is set.
     /// </summary>

@@ -1,5 +1,4 @@
 using GarteVia.Core.SqlData.Dto;
-using NormeLin.HttpServices.Groups.Dto;
 using System.ComponentModel;
 
 namespace NormeLin.HttpServices.FunctionalFamilies.Dto;

@@ -43,6 +43,22 @@ namespace NormeLin.HttpServices.Products.Dto
         double? ShippingSurchargePercentage
     ) : IProductShared
     {
+        // IProductShared sets these, so they are settable rather than init-only.
+        public string Name { get; set; } = Name;
+        public string Code { get; set; } = Code;
+        public string Specification1 { get; set; } = Specification1;
+        public string Specification2 { get; set; } = Specification2;
+        public string Specification3 { get; set; } = Specification3;
+        public string Specification4 { get; set; } = Specification4;
+        public string Specification5 { get; set; } = Specification5;
+        public int? UnitId { get; set; } = UnitId;
+        public double? UnitaryWeight { get; set; } = UnitaryWeight;
+        public string Class { get; set; } = Class;
+        public string Norm { get; set; } = Norm;
+        public int FunctionalFamilyId { get; set; } = FunctionalFamilyId;
+        public int? TreatmentId { get; set; } = TreatmentId;
+        public double? ShippingSurchargePercentage { get; set; } = ShippingSurchargePercentage;
+
         /// <summary>
         /// Parameterless form for serializers and binders. Defaults: every string empty, status
         /// Production, UnitId and UnitaryWeight 0, FunctionalFamilyId 0, TreatmentId and

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using GarteVia.Core.SqlData.Dto;
-using NormeLin.Dto;
 using NormeLin.HttpServices.Addresses.Dto;
 using NormeLin.SupplierAddresses;
 
@@ -16,6 +15,10 @@ public record DataSubcontractorAddressDto(
     [property: Description("Address")] SaveIdDto<DataAddressDto>? Address = null)
     : ISaveIdData, ISupplierAddressShared
 {
+    // ISupplierAddressShared sets these, so they are settable rather than init-only.
+    public string Name { get; set; } = Name;
+    public string? Description { get; set; } = Description;
+
     /// <summary>
     /// Parameterless constructor matches the positional defaults: empty Name and Description and no
     /// Address. Description is empty here, not null, although the type allows null.

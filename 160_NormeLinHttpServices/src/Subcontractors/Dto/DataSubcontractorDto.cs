@@ -55,6 +55,14 @@ public record DataSubcontractorDto (
         IEnumerable<int> CompanyIds
     ) : ISupplierShared
 {
+    // ISupplierShared sets these, so they are settable rather than init-only.
+    public string Name { get; set; } = Name;
+    public string Description { get; set; } = Description;
+    public string Comment1 { get; set; } = Comment1;
+    public string Comment2 { get; set; } = Comment2;
+    public string ExternalReference { get; set; } = ExternalReference;
+    public string Code { get; set; } = Code;
+
     /// <summary>
     /// Parameterless constructor for callers and deserializers that need an empty instance. Strings
     /// start empty rather than null, the feedback flags start false and the unit system starts as

@@ -28,6 +28,16 @@ public record DataUnitDto(
     [property: Description("IsActive")]
     bool IsActive) : IUnitShared
 {
+    // IUnitShared sets these, so they are settable rather than init-only.
+    public string Name { get; set; } = Name;
+    public string Code { get; set; } = Code;
+    public string Symbol { get; set; } = Symbol;
+    public bool IsBaseUnit { get; set; } = IsBaseUnit;
+    public bool IsMetricUnitSystem { get; set; } = IsMetricUnitSystem;
+    public double Coefficient { get; set; } = Coefficient;
+    public bool IsSystemUnit { get; set; } = IsSystemUnit;
+    public bool IsActive { get; set; } = IsActive;
+
     /// <summary>
     /// Parameterless form gives a blank template: empty strings, Unknown category, metric, active,
     /// coefficient 1.0.

@@ -20,6 +20,10 @@ public record DataVehicleClassDto(
     [Required] public string Name { get; set; } = Name;
     [Description("Mode of carriage")]
     [Required] public CarriageModeDto Mode { get; set; } = Mode;
+    // IVehicleClassShared sets these, so they are settable rather than init-only.
+    public double MaximumWeight { get; set; } = MaximumWeight;
+    public double MaximumLength { get; set; } = MaximumLength;
+    public double MaximumVolume { get; set; } = MaximumVolume;
 
     /// <summary>
     /// Blank template: empty name, Road mode, and zero for every limit.

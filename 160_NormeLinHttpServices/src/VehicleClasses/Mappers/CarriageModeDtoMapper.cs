@@ -1,4 +1,3 @@
-using GarteVia.Core.Mediators.MapToDto;
 using NormeLin.HttpServices.VehicleClasses.Dto;
 using NormeLin.Lib.Enums;
 

@@ -1,5 +1,3 @@
-using Sp.Application;
-using GarteVia.Services.Enums;
 using NormeLin.HttpServices.Vehicles.Dto;
 using NormeLin.Lib.Enums;
 

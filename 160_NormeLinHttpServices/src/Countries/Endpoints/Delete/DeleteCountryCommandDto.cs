@@ -1,5 +1,4 @@
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Exceptions.Base;
 using GarteVia.Core.SqlData.Endpoints.DeleteById;
 
 namespace NormeLin.HttpServices.Countries.Endpoints.Delete;

@@ -1,8 +1,6 @@
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Dto;
 using GarteVia.Core.SqlData.Endpoints.GetAllItems;
-using GarteVia.Core.SqlData.Filter;
-using GarteVia.Core.SqlData.Sort;
 using NormeLin.HttpServices.Countries.Dto;
 
 namespace NormeLin.HttpServices.Countries.Endpoints.GetAll;

@@ -1,6 +1,5 @@
 using NormeLin.HttpServices.Countries.Dto;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Exceptions.Base;
 using GarteVia.Core.SqlData.Endpoints.UpdateById;
 
 namespace NormeLin.HttpServices.Countries.Endpoints.Update;

@@ -27,7 +27,7 @@ namespace NormeLin.HttpServices.MaterialTypes.Endpoints.SaveItems {
         /// Passes null for the list so serializers can construct an empty instance; a caller must
         /// then set MaterialTypeList, since it is required and otherwise stays null.
         /// </summary>
-        public SaveMaterialTypesCommandDto() : this(null!) { }
+        public SaveMaterialTypesCommandDto() : this((IEnumerable<SaveIdDto<DataMaterialTypeDto>>)null!) { }
     }
 
     public record SaveMaterialTypesResponseDto(IEnumerable<MaterialTypeDto> MaterialTypeList) {
@@ -37,7 +37,7 @@ namespace NormeLin.HttpServices.MaterialTypes.Endpoints.SaveItems {
         /// <summary>
         /// Leaves MaterialTypeList null until a handler or deserializer fills it.
         /// </summary>
-        public SaveMaterialTypesResponseDto() : this(null!) { }
+        public SaveMaterialTypesResponseDto() : this((IEnumerable<MaterialTypeDto>)null!) { }
     }
 }
 

@@ -18,5 +18,5 @@ public sealed record GetAllUnitQueryDto(
     /// <summary>
     /// default here is null, meaning no filter.
     /// </summary>
-    public GetAllUnitQueryDto() : this(default) { }
+    public GetAllUnitQueryDto() : this(default(bool?)) { }
 }

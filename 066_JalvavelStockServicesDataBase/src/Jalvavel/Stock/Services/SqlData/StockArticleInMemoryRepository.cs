@@ -21,10 +21,26 @@ namespace Jalvavel.Stock.Services.SqlData
         }
 
         /// <summary>
-        /// The key of an article is built by StockArticle.GetKey, whose body did not come with the commit.
+        /// The key of an article is built by StockArticle.GetKey from its ids, so the ids are read and the keys
+        /// built here; where two stored articles share a key, the first stored one answers.
         /// </summary>
-        public Task<IReadOnlyDictionary<string, int>> GetByKeys(IEnumerable<string> stockArticleKeys, CancellationToken cancellationToken = default)
-            => throw new NotSupportedException("StockArticleRepository.GetByKeys: the article key (StockArticle.GetKey) did not come with the commit");
+        public async Task<IReadOnlyDictionary<string, int>> GetByKeys(IEnumerable<string> stockArticleKeys, CancellationToken cancellationToken = default)
+        {
+            var keys = stockArticleKeys.ToHashSet();
+            var articles = await dbContext.Set<StockArticleEntity>().AsNoTracking().OrderBy(a => a.Id)
+                .Select(a => new { a.Id, a.ProfileId, a.MaterialId, a.TreatmentId, a.PaintingId, a.ProductId, a.PartId })
+                .ToListAsync(cancellationToken);
+
+            var idByKey = new Dictionary<string, int>();
+            foreach (var article in articles)
+            {
+                var key = Jalvavel.Stock.StockArticles.StockArticle.GetKey(article.ProfileId, article.MaterialId, article.TreatmentId,
+                    article.PaintingId, article.ProductId, article.PartId);
+                if (keys.Contains(key))
+                    idByKey.TryAdd(key, article.Id);
+            }
+            return idByKey;
+        }
 
         /// <summary>
         /// The in-memory store holds no stock, movements or documents, so each article it holds is not used;

@@ -1,18 +1,5 @@
-using System;
-
 namespace Jalvavel.Stock.StockArticles
 {
-    /// <summary>
-    /// Routines that the stock services call and whose bodies did not come with the commit.
-    /// </summary>
-    public partial class StockArticle
-    {
-        public static string GetKey(IStockArticle stockArticle)
-        {
-            throw new NotSupportedException("StockArticle.GetKey: its body did not come with the commit");
-        }
-    }
-
     public static class StockArticleSourceExtensions
     {
         /// <summary>
@@ -24,9 +11,18 @@ namespace Jalvavel.Stock.StockArticles
                 || stockArticle.PaintingId > 0 || stockArticle.ProductId > 0 || stockArticle.PartId > 0;
         }
 
+        /// <summary>
+        /// Valid when the article comes from a profile, whose id must then be turned into the profile id of
+        /// the stock unit system; an article of a product, part or material only is not.
+        /// </summary>
         public static (bool IsValid, string ErrorMessage) IdentifyStockArticleSource(this IStockArticle stockArticle)
         {
-            throw new NotSupportedException("StockArticle.IdentifyStockArticleSource: its body did not come with the commit");
+            if (stockArticle.ProfileId > 0)
+            {
+                return (true, null);
+            }
+
+            return (false, "The stock article does not come from a profile.");
         }
     }
 }

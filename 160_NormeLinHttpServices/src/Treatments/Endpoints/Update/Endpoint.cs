@@ -1,0 +1,10 @@
+namespace NormeLin.HttpServices.Treatments.Endpoints.Update;
+
+// Written for the build: the treatment client names this route and no part held it.
+/// <summary>
+/// The route that updates a treatment of the data backend; the id follows it.
+/// </summary>
+internal static class Endpoint
+{
+    public const string Name = "api/data/treatment/";
+}
