@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Entities.Tables;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Graphics.Model;
 using Jalvavel.Logic;
-using Jalvavel.Logic.Base;
 using Jalvavel.Logic.Objects;
 using ZalneBex.Enums;
 

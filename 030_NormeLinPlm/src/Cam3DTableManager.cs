@@ -17,7 +17,7 @@ namespace NormeLin.Plm
 
 		private SOLVEVAN_Cam3DTableItem tableItem;
 		private List<T> rows = null;
-		private Cam3D cam3D;
+		private ValvoNia.Cad.Cam3D.Cam3D cam3D;
 		private Cam3DUpdateContext context = null;
 		private bool disposed;
 
@@ -35,7 +35,7 @@ namespace NormeLin.Plm
 			get => tableItem;
 		}
 
-		public Cam3D Cam3D
+		public ValvoNia.Cad.Cam3D.Cam3D Cam3D
 		{
 			get
 			{
@@ -110,7 +110,7 @@ namespace NormeLin.Plm
 			}
 		}
 
-		public virtual Cam3D GetCam3D(Cam3DUpdateLevel level)
+		public virtual ValvoNia.Cad.Cam3D.Cam3D GetCam3D(Cam3DUpdateLevel level)
 		{
 			context.Level = level;
 			UpdateCam3D();

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System.Collections.Generic;
 using System.Data;
 using ValvoNia.Base;

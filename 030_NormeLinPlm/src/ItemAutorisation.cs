@@ -514,7 +514,7 @@ namespace NormeLin.Plm
         /// Returns true as soon as two macros are found on different drilling positions. A null or
         /// empty list throws, so callers must only pass a list they have checked as non-empty.
         /// </summary>
-        bool HasDifferentPositions(List<CamMacro> values)
+        bool HasDifferentPositions(List<ValvoNia.Cad.Cam.Blocs.CamMacro> values)
         {
             if (values == null || values.Count == 0)
                 throw new ArgumentNullException(lm.Message(9856));
@@ -538,7 +538,7 @@ namespace NormeLin.Plm
         /// Each of the 16 combinations refuses either X alone, which also marks the part as forced,
         /// or Y together with XY.
         /// </summary>
-        void Autorisation2BadPosition(CamMacro value, PartMacroType type, CncPositionMacro position)
+        void Autorisation2BadPosition(ValvoNia.Cad.Cam.Blocs.CamMacro value, PartMacroType type, CncPositionMacro position)
         {
             // UManagement is null for non-C profiles, so they always take the second half of this
             // method.
@@ -2114,7 +2114,7 @@ namespace NormeLin.Plm
         /// dropped), face to opposite face, face to merged web or flange, and face to in-plane
         /// coordinates. Web holes use X,Y and flange holes use X,Z.
         /// </summary>
-        public static Dictionary<ToolingFace, int> GetHoleCountByFace(Part part, bool holesFaceDrillThrough)
+        public static Dictionary<ToolingFace, int> GetHoleCountByFace(ValvoNia.Cad.Cam3D.ProjectStructure.Part part, bool holesFaceDrillThrough)
         {
             return ValvoNia.Cad.ProductionHole.ProductionHole.GetHoleCountByFace<ToolingFace>(part,
                 (PartPlane face) =>

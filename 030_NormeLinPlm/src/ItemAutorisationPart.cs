@@ -80,7 +80,7 @@ namespace NormeLin.Plm {
         public abstract double? MinHeightTruAileSup { get; }
 
         /// <summary>Retourne le Cam3D de la pièce.</summary>
-        public abstract Cam3D GetCam3D(Cam3DUpdateLevel level);
+        public abstract ValvoNia.Cad.Cam3D.Cam3D GetCam3D(Cam3DUpdateLevel level);
 
         /// <summary>Méthode pour indiquer si la Pièce ne peut-etre pas pivotée de 90°.</summary>
         /// <returns>vrai si cetta la cas<br /></returns>
@@ -174,7 +174,7 @@ namespace NormeLin.Plm {
         }
 
         /// <summary>Retourne le Cam3D de la pièce.</summary>
-        public override Cam3D GetCam3D(Cam3DUpdateLevel level) { return nestdetRow.GetManager().GetCam3D(level); }
+        public override ValvoNia.Cad.Cam3D.Cam3D GetCam3D(Cam3DUpdateLevel level) { return nestdetRow.GetManager().GetCam3D(level); }
 
         /// <summary>Méthode pour indiquer si la Pièce ne peut-etre pas pivotée de 90°.</summary>
         /// <returns>vrai si cetta la cas<br /></returns>
@@ -500,7 +500,7 @@ namespace NormeLin.Plm {
         }
 
         /// <summary>Retourne le Cam3D de la pièce.</summary>
-        public override Cam3D GetCam3D(Cam3DUpdateLevel level) { return partRow.GetManager(false).GetCam3D(level); }
+        public override ValvoNia.Cad.Cam3D.Cam3D GetCam3D(Cam3DUpdateLevel level) { return partRow.GetManager(false).GetCam3D(level); }
 
         /// <summary>Méthode pour indiquer si la Pièce ne peut-etre pas pivotée de 90°.</summary>
         /// <returns>vrai si cetta la cas<br /></returns>

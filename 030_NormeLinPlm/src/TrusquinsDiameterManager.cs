@@ -87,7 +87,7 @@ namespace NormeLin.Plm {
 
         #region Constructors
 
-        public TrusquinsDiameterManager(Cam3D cam3D, IHoleToolParam holeToolParam) {
+        public TrusquinsDiameterManager(ValvoNia.Cad.Cam3D.Cam3D cam3D, IHoleToolParam holeToolParam) {
             if (cam3D == null) {
                 throw new ArgumentNullException(nameof(cam3D));
             }
@@ -218,7 +218,7 @@ namespace NormeLin.Plm {
         /// <param name="hole"></param>
         /// <param name="profile"></param>
         /// <param name="distance"></param>
-        private void Add(HoleToolList bradavanHoleTool, PartHole hole, Profile profile, double distance) {
+        private void Add(HoleToolList bradavanHoleTool, ValvoNia.Cad.Cam3D.Toolings.PartHole hole, Profile profile, double distance) {
             // Merging with CustomUnionWith lets repeated tools from several points or holes
             // collapse into the same list.
             bradavanHoleTool.CustomUnionWith(hole.GetHoleTool(profile, _holeToolParam, distance));

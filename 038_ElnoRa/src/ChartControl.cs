@@ -215,7 +215,7 @@ namespace ElnoRa
             {
                 if (waitAnim1.Enabled == true)
                 {
-                    if (Variables.SoftStyle == ColorSchemePlm.Sp)
+                    if (Variables.SoftStyle == ColorSchemePlm.Sp2025)
                         waitAnim1.Color = ColorStyle.Sp2025.DarkBlue;
                     else
                         waitAnim1.Color = Color.Blue;

@@ -104,7 +104,7 @@ public class ProfileCatWatcher : SpUserControl
 				}
 				else
 				{
-					buttonX1.Visible = _category == Profile_Category.CUSTOM;
+					buttonX1.Visible = _category == Profile_Category.Custom;
 				}
 			}
 		}
@@ -293,7 +293,7 @@ public class ProfileCatWatcher : SpUserControl
 	private void UpdateCustomMode()
 	{
 		// Changing category drops any loaded custom geometry, whatever the new category is.
-		buttonX1.Visible = _category == Profile_Category.CUSTOM;
+		buttonX1.Visible = _category == Profile_Category.Custom;
 		_sections.Clear();
 		_geometries.Clear();
 	}
@@ -366,7 +366,7 @@ public class ProfileCatWatcher : SpUserControl
 					{
 						foreach (ICurve3D curve in path.Curves)
 						{
-							if (curve.CurveType == CurveType.ARC)
+							if (curve.CurveType == CurveType.Arc)
 							{
 								// Arc sections keep the midpoint and the radius only, and
 								// DrawSections draws every one of them as a full circle around
@@ -438,7 +438,7 @@ public class ProfileCatWatcher : SpUserControl
 	{
 		base.OnPaint(e);
 		// Sections are drawn only in CUSTOM mode, even when some are still stored.
-		if (_category == Profile_Category.CUSTOM)
+		if (_category == Profile_Category.Custom)
 		{
 			DrawSections(e.Graphics);
 		}

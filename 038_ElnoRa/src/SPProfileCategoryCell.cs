@@ -37,7 +37,7 @@ namespace ElnoRa
 
 		private Bitmap GetImage(Profile_Category category)
 		{
-			if (category == Profile_Category.NullValue)
+			if (category == Profile_Category.Null)
 			{
 				return null;
 			}
@@ -64,7 +64,7 @@ namespace ElnoRa
 			// are drawn under the image.
 			formattedValue = "";
 			base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
-			Profile_Category profile_Category = Profile_Category.NullValue;
+			Profile_Category profile_Category = Profile_Category.Null;
 			if (text != null && text.Length > 0)
 			{
 				// The category is taken from the first character of the text; empty or null text

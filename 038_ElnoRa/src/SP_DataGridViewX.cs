@@ -9,6 +9,7 @@ using ValvoNia.Base.Tools;
 using ValvoNia.UI;
 using ValvoNia.UI.Enums;
 using System;
+using Math = System.Math;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -555,7 +556,7 @@ namespace ElnoRa
                 if (_waitAnim.Enabled)
                 {
                     // The animation color follows the current application color scheme.
-                    if (Variables.SoftStyle == ValvoNia.UI.Enums.ColorSchemePlm.Plm3DSv2024)
+                    if (Variables.SoftStyle == ValvoNia.UI.Enums.ColorSchemePlm.Sp2025)
                     {
                         _waitAnim.Color = ColorStyle.Sp2025.DarkBlue;
                     }

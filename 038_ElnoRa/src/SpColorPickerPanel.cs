@@ -1,4 +1,5 @@
 using System;
+using Traduction = ValvoNia.Base.Traduction;
 using System.ComponentModel;
 using System.Drawing;
 using System.Security.Policy;

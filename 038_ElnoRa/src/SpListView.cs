@@ -608,32 +608,32 @@ namespace ElnoRa
             // 
             this.buttonItemAll.Icon = ((System.Drawing.Icon)(resources.GetObject("buttonItemAll.Icon")));
             this.buttonItemAll.Name = "buttonItemAll";
-            this.buttonItemAll.Text = global::ElnoRa.Resources.ResourceControls.buttonItemAll;
-            this.buttonItemAll.Tooltip = global::ElnoRa.Resources.ResourceControls.buttonItemAll;
+            this.buttonItemAll.Text = ResourceControls.buttonItemAll;
+            this.buttonItemAll.Tooltip = ResourceControls.buttonItemAll;
             this.buttonItemAll.Click += new System.EventHandler(this.buttonCheckAll_Click);
             // 
             // buttonItemInvert
             // 
             this.buttonItemInvert.Icon = ((System.Drawing.Icon)(resources.GetObject("buttonItemInvert.Icon")));
             this.buttonItemInvert.Name = "buttonItemInvert";
-            this.buttonItemInvert.Text = global::ElnoRa.Resources.ResourceControls.buttonItemInvert;
-            this.buttonItemInvert.Tooltip = global::ElnoRa.Resources.ResourceControls.buttonItemInvert;
+            this.buttonItemInvert.Text = ResourceControls.buttonItemInvert;
+            this.buttonItemInvert.Tooltip = ResourceControls.buttonItemInvert;
             this.buttonItemInvert.Click += new System.EventHandler(this.buttonCheckInvert_Click);
             // 
             // buttonItemNone
             // 
             this.buttonItemNone.Icon = ((System.Drawing.Icon)(resources.GetObject("buttonItemNone.Icon")));
             this.buttonItemNone.Name = "buttonItemNone";
-            this.buttonItemNone.Text = global::ElnoRa.Resources.ResourceControls.buttonItenNone;
-            this.buttonItemNone.Tooltip = global::ElnoRa.Resources.ResourceControls.buttonItenNone;
+            this.buttonItemNone.Text = ResourceControls.buttonItenNone;
+            this.buttonItemNone.Tooltip = ResourceControls.buttonItenNone;
             this.buttonItemNone.Click += new System.EventHandler(this.buttonCheckNone_Click);
             // 
             // buttonRefresh
             // 
             this.buttonRefresh.Icon = ((System.Drawing.Icon)(resources.GetObject("buttonRefresh.Icon")));
             this.buttonRefresh.Name = "buttonRefresh";
-            this.buttonRefresh.Text = global::ElnoRa.Resources.ResourceControls.buttonRefresh;
-            this.buttonRefresh.Tooltip = global::ElnoRa.Resources.ResourceControls.buttonRefresh;
+            this.buttonRefresh.Text = ResourceControls.buttonRefresh;
+            this.buttonRefresh.Tooltip = ResourceControls.buttonRefresh;
             this.buttonRefresh.Click += new System.EventHandler(this.buttonRefresh_Click);
             // 
             // buttonCancelRefresh

@@ -12,6 +12,6 @@ public class SpListViewDesigner : System.Windows.Forms.Design.ParentControlDesig
         // Only an SpListView has a WorkingArea, so other controls get just the base designer
         // behaviour.
         if (Control is SpListView lView)
-            EnableDesignMode(lView.WorkingArea, nameof(Controls.SpListView.WorkingArea));
+            EnableDesignMode(lView.WorkingArea, nameof(SpListView.WorkingArea));
     }
 }

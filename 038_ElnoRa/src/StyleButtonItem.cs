@@ -2,6 +2,7 @@ using System;
 using DevComponents.DotNetBar;
 using System.Collections.Generic;
 using ValvoNia.UI;
+using Variables = ValvoNia.UI.Variables;
 using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
 using ElnoRa.Properties;

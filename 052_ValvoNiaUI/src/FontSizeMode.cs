@@ -13,6 +13,16 @@ namespace ValvoNia.UI
         /// <summary>
         /// Modifier la police de caractères pour un contrôle.
         /// </summary>
-        Control
+        Control,
+
+        /// <summary>
+        /// Named by the profile category editing control (another version); own value, handled as Control is not.
+        /// </summary>
+        Apply6Interval,
+
+        /// <summary>
+        /// Named by the profile category combo boxes (another version); own value, handled as Control is not.
+        /// </summary>
+        Relative
     }
 }

@@ -8,6 +8,8 @@ using System.IO;
 using System.ServiceModel;
 using System.Threading;
 using ValvoNia.Base.Enums;
+using Data = NormeLin;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.MaintenancePlan
 {

@@ -265,6 +265,11 @@ namespace ValvoNia.Base
         public static string PackageName { get; set; }
 
         /// <summary>
+        /// The page in the base folder that a WebGL export fills with the model (ValvoNia.UI.Cad); the name is chosen.
+        /// </summary>
+        public static string TemplateWebGLFile { get; set; } = "WebGLTemplate.html";
+
+        /// <summary>
         /// Licence key servers the feedback and background-task services start with; blank means the local licence server.
         /// </summary>
         public static string LocalFeedbackServerKey { get; set; } = string.Empty;

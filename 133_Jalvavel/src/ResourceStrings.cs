@@ -9,6 +9,9 @@ internal sealed class ResourceStrings
 		return ResourceStrings.Table.Instance.Lookup(id);
 	}
 
+	// The name other parts' callers (193) use for the same lookup.
+	public static string LookupString(int id) => Get(id);
+
 	public static string DecodeName(int key)
 	{
 		char[] chars = "ûñöÁØ".ToCharArray();

@@ -1,6 +1,6 @@
 using DevComponents.DotNetBar;
 using devDept.Eyeshot;
-using ValvoNia.UI.Variables;
+using static ValvoNia.UI.Variables;
 using Jalvavel.Graphics;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using devDept.Eyeshot;
 
-using Jalvavel.Cad;
 using ElnoRa.Graphics.Options;
 using Jalvavel.Graphics;
 

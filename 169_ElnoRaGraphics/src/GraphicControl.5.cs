@@ -17,7 +17,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using OptViewport = ElnoRa.Graphics.Options.Viewports;
 using ElnoRa.Graphics.Properties;
 using ElnoRa.Graphics.Preview;
 using ValvoNia.UI;

@@ -6,7 +6,6 @@ using Jalvavel.Fnc;
 using devDept.Graphics;
 using Jalvavel.Graphics;
 using devDept.Geometry;
-using Point = devDept.Geometry.Point;
 using ValvoNia.Cad;
 using System.Drawing.Drawing2D;
 using ElnoRa.Graphics;

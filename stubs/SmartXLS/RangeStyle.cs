@@ -13,5 +13,12 @@ namespace SmartXLS
         public int PatternFG { get; set; }
 
         public int PatternBG { get; set; }
+
+        public bool FontBold { get; set; }
+
+        public string FontName { get; set; } = "Calibri";
+
+        /// <summary>In twentieths of a point.</summary>
+        public int FontSize { get; set; } = 11 * 20;
     }
 }

@@ -505,6 +505,79 @@ namespace SmartXLS
             writer.Flush();
         }
 
+        /// <summary>The stand-in keeps no formatting: the style is not stored.</summary>
+        public void setRangeStyle(RangeStyle style, int row1, int col1, int row2, int col2)
+        {
+        }
+
+        /// <summary>The stand-in keeps no column widths.</summary>
+        public void setColWidth(int col, int width)
+        {
+        }
+
+        /// <summary>The stand-in writes no frozen panes.</summary>
+        public void freezePanes(int row, int col, int rowSplit, int colSplit, bool splitView)
+        {
+        }
+
+        /// <summary>Writes the current sheet as CSV in the system code page.</summary>
+        public void WriteCSV(string fileName, char separator)
+        {
+            writeCSV(fileName, separator, false, false);
+        }
+
+        /// <summary>Writes the current sheet's values (numbers and texts, no styles) as an .xlsx workbook.</summary>
+        public void writeXLSX(string fileName)
+        {
+            using (var stream = File.Create(fileName))
+            using (var zip = new ZipArchive(stream, ZipArchiveMode.Create))
+            {
+                XNamespace ns = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
+                XNamespace rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+                XNamespace pkg = "http://schemas.openxmlformats.org/package/2006/relationships";
+                XNamespace ct = "http://schemas.openxmlformats.org/package/2006/content-types";
+                Action<string, XElement> add = (name, root) =>
+                {
+                    using (var writer = new StreamWriter(zip.CreateEntry(name).Open(), new UTF8Encoding(false)))
+                        new XDocument(new XDeclaration("1.0", "UTF-8", "yes"), root).Save(writer);
+                };
+                add("[Content_Types].xml", new XElement(ct + "Types",
+                    new XElement(ct + "Default", new XAttribute("Extension", "rels"), new XAttribute("ContentType", "application/vnd.openxmlformats-package.relationships+xml")),
+                    new XElement(ct + "Default", new XAttribute("Extension", "xml"), new XAttribute("ContentType", "application/xml")),
+                    new XElement(ct + "Override", new XAttribute("PartName", "/xl/workbook.xml"), new XAttribute("ContentType", "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml")),
+                    new XElement(ct + "Override", new XAttribute("PartName", "/xl/worksheets/sheet1.xml"), new XAttribute("ContentType", "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml"))));
+                add("_rels/.rels", new XElement(pkg + "Relationships",
+                    new XElement(pkg + "Relationship", new XAttribute("Id", "rId1"), new XAttribute("Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument"), new XAttribute("Target", "xl/workbook.xml"))));
+                add("xl/workbook.xml", new XElement(ns + "workbook", new XAttribute(XNamespace.Xmlns + "r", rel),
+                    new XElement(ns + "sheets", new XElement(ns + "sheet", new XAttribute("name", getSheetName(Sheet)), new XAttribute("sheetId", 1), new XAttribute(rel + "id", "rId1")))));
+                add("xl/_rels/workbook.xml.rels", new XElement(pkg + "Relationships",
+                    new XElement(pkg + "Relationship", new XAttribute("Id", "rId1"), new XAttribute("Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet"), new XAttribute("Target", "worksheets/sheet1.xml"))));
+                var data = new XElement(ns + "sheetData");
+                foreach (var row in CurrentCells.OrderBy(c => c.Key).GroupBy(c => (int)(c.Key >> 20)))
+                {
+                    var r = new XElement(ns + "row", new XAttribute("r", row.Key + 1));
+                    foreach (var cell in row)
+                    {
+                        string reference = ColumnName((int)(cell.Key & 0xFFFFF)) + (row.Key + 1).ToString(CultureInfo.InvariantCulture);
+                        if (cell.Value.Type == TypeNumber)
+                            r.Add(new XElement(ns + "c", new XAttribute("r", reference), new XElement(ns + "v", cell.Value.Number.ToString("R", CultureInfo.InvariantCulture))));
+                        else
+                            r.Add(new XElement(ns + "c", new XAttribute("r", reference), new XAttribute("t", "inlineStr"), new XElement(ns + "is", new XElement(ns + "t", cell.Value.Text ?? ""))));
+                    }
+                    data.Add(r);
+                }
+                add("xl/worksheets/sheet1.xml", new XElement(ns + "worksheet", data));
+            }
+        }
+
+        private static string ColumnName(int col)
+        {
+            string name = "";
+            for (col++; col > 0; col = (col - 1) / 26)
+                name = (char)('A' + (col - 1) % 26) + name;
+            return name;
+        }
+
         /// <summary>The stand-in cannot write the binary .xls format.</summary>
         public void write(Stream stream)
         {

@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using NormeLin.Plm.Enums;
-using Jalvavel.Logic.Objects.Common;
-using ZalneBex.Common;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Data.Common;
 
-using ValvoNia.Enums;
 using NormeLin;
 using NormeLin.Plm.Enums;
 using ValvoNia.Base;

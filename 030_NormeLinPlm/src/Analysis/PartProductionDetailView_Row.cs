@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using ValvoNia.Base.Data;
-using NormeLin.Plm.Staff;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 

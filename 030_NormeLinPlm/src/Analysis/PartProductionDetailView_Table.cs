@@ -1,6 +1,4 @@
 using NormeLin.Plm.Enums;
-using Jalvavel.Logic.Objects.Common;
-using ZalneBex.Common;
 
 namespace NormeLin.Plm.Analysis
 {

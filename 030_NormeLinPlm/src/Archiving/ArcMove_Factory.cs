@@ -4,7 +4,6 @@ using System.Text;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using Jalvavel.Fnc;
-using Jalvavel.Fnc.Classic;
 
 namespace NormeLin.Plm.Archiving
 {

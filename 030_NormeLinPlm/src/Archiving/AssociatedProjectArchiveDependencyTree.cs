@@ -1,5 +1,4 @@
 using NormeLin.Base.Project;
-using NormeLin.Base.WorkstationGroup;
 using NormeLin.Plm.Fabjob;
 using System;
 using System.Collections.Generic;

@@ -4,8 +4,6 @@ using System.ComponentModel.Design;
 using System.Windows.Forms;
 
 using NormeLin;
-using NormeLin.Plm.Objects.N;
-using NormeLin.Plm.Material.Catalog;
 
 namespace NormeLin.Plm.Archiving
 {

@@ -1,11 +1,6 @@
 using NormeLin.Base.Project;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.Plan.Day;
-using NormeLin.Plm.Plan.Operation;
-using NormeLin.Plm.Plan.Workload;
-using NormeLin.Plm.Project.Feedback.Fbk;
 using NormeLin.Plm.Ship.Shipment;
-using NormeLin.Plm.Project;
 using System.Collections.Generic;
 
 namespace NormeLin.Plm.Archiving

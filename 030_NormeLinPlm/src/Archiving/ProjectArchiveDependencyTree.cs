@@ -1,15 +1,8 @@
 using ValvoNia.Base;
 using NormeLin.Base;
 using NormeLin.Base.Project;
-using NormeLin.Base.WorkstationGroup;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.Plan.Day;
-using NormeLin.Plm.Plan.Operation;
 using NormeLin.Plm.Plan.PlanningProject;
-using NormeLin.Plm.Plan.Workload;
-using NormeLin.Plm.Project;
-using NormeLin.Plm.Project.Feedback.Fbk;
-using NormeLin.Plm.Project.Feedback.Plan;
 using NormeLin.Plm.Ship.Shipment;
 using ZalneBex.Enums;
 using System;

@@ -3,8 +3,6 @@ using NormeLin.MetaData;
 using NormeLin.Plm.Cam3D;
 using Jalvavel.Graphics;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Objects.Table;
-using ValvoNia.Base.Notifications;
 using static ValvoNia.Base.Log;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;

@@ -7,7 +7,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad;
-using NormeLin.Plm.Entity;
 
 namespace NormeLin.Plm.Assembly
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using ValvoNia.Cn;
 using ValvoNia;
 using NormeLin;
-using Jalvavel.Entite;
 using ValvoNia.Base;
 using ValvoNia;
 

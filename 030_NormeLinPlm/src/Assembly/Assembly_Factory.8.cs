@@ -7,9 +7,6 @@ using System.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.Production;
-using NormeLin.Base.SolrozoSurface;
-using NormeLin.Base.Kautionpart;
 using NormeLin.Base.Tooling;
 using System.Runtime.CompilerServices;
 

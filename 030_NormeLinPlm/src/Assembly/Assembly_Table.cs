@@ -3,33 +3,22 @@ using System.ComponentModel;
 using System.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
-using NormeLin.Plm.Bom;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Assembly_Rev;
 using System.Collections.Generic;
 using ValvoNia.Base.Tools;
-using NormeLin.Plm.SearchReplace;
-using ValvoNia.Base.Cam3D;
 using ValvoNia.Base.Module;
 using ValvoNia.Cad.Cam3D;
 using NormeLin.Base.Assembly_Category;
 using NormeLin.Base.Assembly_Master;
-using NormeLin.Base.Part;
 using NormeLin.Plm.Part;
 using NormeLin.Base.Assembly_Part;
 using NormeLin.Plm.PartView;
-using ValvoNia.Base.Module.ModuleHover;
-using NormeLin.Base.CategoryPrice_Spec;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
 using System.Windows.Forms;
-using ValvoNia.Base.Database.Items;
-using NormeLin.Base.Category;
 using NormeLin.Base;
-using NormeLin.Base.Tool;
-using NormeLin.Base.Careful_Security;
 using NormeLin.Base.EventClass;
-using ValvoNia.Base.Database;
 
 namespace NormeLin.Plm.Assembly
 {

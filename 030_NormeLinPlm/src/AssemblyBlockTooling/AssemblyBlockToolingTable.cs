@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Assembly;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.WorkShopRules;
 using ValvoNia.Cad.Cam3D.Toolings;
 
 

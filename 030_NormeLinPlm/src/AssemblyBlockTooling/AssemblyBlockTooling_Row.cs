@@ -3,11 +3,8 @@ using System.Data;
 using ValvoNia.Base.Extensions;
 
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Text;
-using Jalvavel.Logic.Objects.WorkShopRules;
 using NormeLin.Plm.Assembly;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Base.Domain;
 using ValvoNia.Cad.Cam3D;
 
 

@@ -1,4 +1,3 @@
-using ValvoNia.Base.ComponentModel;
 using NormeLin.Plm.KeyDwg_Guid;
 using NormeLin.Plm.KeyDwg_Item;
 using System;

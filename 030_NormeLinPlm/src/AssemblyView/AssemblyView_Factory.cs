@@ -4,7 +4,6 @@ using NormeLin.Plm.Drawing;
 using NormeLin.Plm.KeyDwg;
 using NormeLin.Plm.KeyDwg_Guid;
 using NormeLin.Plm.KeyDwg_Item;
-using NormeLin.Plm.Package;
 using System;
 using System.Data;
 

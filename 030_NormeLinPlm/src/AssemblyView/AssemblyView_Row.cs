@@ -20,11 +20,11 @@ using ValvoNia.Base.Tools;
 using NormeLin.Plm.KeyDwg_Guid;
 using NormeLin.Plm.KeyDwg_Item;
 using Jalvavel.Graphics;
-using PriroBex;
 using static NormeLin.Plm.AssemblyView.AssemblyView_Table;
 
 namespace NormeLin.Plm.AssemblyView
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
     /// <summary>
     /// Classe représentant une ligne du tableau une de la vue d'ensemble des assemblages
     /// </summary>
@@ -1714,7 +1714,7 @@ namespace NormeLin.Plm.AssemblyView
 
                 if (assemblyRow != null)
                 {
-                    return this.GetAggregateDate(Row.GetDateType.DateCreation);
+                    return this.GetAggregateDate(GetDateType.DateCreation);
                 }
 
                 return null;
@@ -1735,7 +1735,7 @@ namespace NormeLin.Plm.AssemblyView
 
                 if (assemblyRow != null)
                 {
-                    return this.GetAggregateDate(Row.GetDateType.DateModification);
+                    return this.GetAggregateDate(GetDateType.DateModification);
                 }
 
                 return null;
@@ -3178,7 +3178,7 @@ namespace NormeLin.Plm.AssemblyView
                 {
                     //Obtient les dates des assemblages.
                     DateTime DATE_APP_PLY = Row.GetRowDate(r["DATE_APP_PLY"]);
-                    DateTime DT_APP_PLY = this.GetAssemblyRow().GetDate(Row.GetDateType.DateModification);
+                    DateTime DT_APP_PLY = this.GetAssemblyRow().GetDate(GetDateType.DateModification);
                     // Rows with Guid children skip the PDM comparison. Both values start equal at
                     // Now, so they never trigger a reload or count as out of date on that side.
                     DateTime DATE_MODIFICATION_PDM = System.DateTime.Now;
@@ -3187,7 +3187,7 @@ namespace NormeLin.Plm.AssemblyView
                     if (this.RowHaveGUID == false)
                     {
                         DATE_MODIFICATION_PDM = Row.GetRowDate(r["DATE_MODIFICATION_PDM"]);
-                        DT_MODIFICATION_PDM = this.GetKeyDwgRow().GetDate(Row.GetDateType.DateModification);
+                        DT_MODIFICATION_PDM = this.GetKeyDwgRow().GetDate(GetDateType.DateModification);
                     }
 
                     if (reloadAuto == true)

@@ -1,3 +1,5 @@
+using Core = ValvoNia;
+using Data = NormeLin;
 namespace NormeLin.Plm.AssemblyView
 {
     using System.Collections.Generic;
@@ -16,7 +18,6 @@ namespace NormeLin.Plm.AssemblyView
     using Data.Plm.PartView;
     using Data.Base.Project;
     using ValvoNia.Base.Extensions;
-    using NormeLin.Base.IncludeData;
 
     /// <summary>
     /// Bindable list of assembly rows, each followed by its drawing-item rows while expanded. The

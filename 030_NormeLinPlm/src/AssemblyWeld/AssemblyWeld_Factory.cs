@@ -11,8 +11,6 @@ namespace NormeLin.Plm.AssemblyWeld
     using Jalvavel.Fnc;
     using Microsoft.SqlServer.Server;
     using ValvoNia.Cad;
-    using NormeLin.Plm.Bases;
-    using NormeLin.Plm.OF;
     using NormeLin.Plm.Part;
     using ZalneBex.Enums;
 

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 namespace NormeLin.Plm.AssemblyWeld
 {
     using System.ComponentModel;
@@ -15,7 +16,6 @@ namespace NormeLin.Plm.AssemblyWeld
     using System;
     using System.Data;
     using System.Linq;
-    using Solrozo.Base;
     using Assembly;
 
     using Core.Cad.Geometry.Geometry3D;

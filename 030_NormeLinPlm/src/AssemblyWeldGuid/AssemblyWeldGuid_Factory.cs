@@ -27,7 +27,7 @@ namespace NormeLin.Plm.AssemblyWeldGuid
 
         public static AssemblyWeldGuid_Table GetEmptyTable()
         {
-            var resultat = new AssemblyWeldGuid_Table(ConnexionManager.PlmMain.GetEmptyDataTable("SELECT * FROM ASSEMBLY_WELD_GUID", out _da));
+            var resultat = new AssemblyWeldGuid_Table(ConnexionManager.PlmMain.GetEmptyDataTable("SELECT * FROM ASSEMBLY_WELD_GUID", ref _da));
 
             return resultat;
         }
@@ -37,7 +37,7 @@ namespace NormeLin.Plm.AssemblyWeldGuid
             // Rows come back sorted by ASW_ID, so rows of one assembly are adjacent.
             const string select = "SELECT KEYDI_ID, ASW_ID, AWG_GUID, AWG_POS, DATC, USR_IDC FROM ASSEMBLY_WELD_GUID ORDER BY ASW_ID";
 
-            var resultat = new AssemblyWeldGuid_Table(ConnexionManager.PlmMain.GetSPAll(select, out _da));
+            var resultat = new AssemblyWeldGuid_Table(ConnexionManager.PlmMain.GetSPAll(select, ref _da));
 
             return resultat;
         }
@@ -65,7 +65,7 @@ namespace NormeLin.Plm.AssemblyWeldGuid
             // comes from PlmMain.
             ConnexionManager.Default.AddIntParameter(cmdSlctGnrc, "@ASW_ID_Param", assId);
 
-            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmdSlctGnrc, out spResultat);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmdSlctGnrc, ref spResultat);
 
             return new AssemblyWeldGuid_Table(spResultat);
         }

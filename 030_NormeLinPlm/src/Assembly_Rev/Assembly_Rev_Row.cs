@@ -1,14 +1,7 @@
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.AssemblyFlow;
-using NormeLin.Plm.Dual;
 using NormeLin.Plm.Job;
-using NormeLin.Plm.JobRequest;
 using NormeLin.Plm.KeyDwg;
 using NormeLin.Plm.KeyDwg_Item;
-using NormeLin.Plm.KeyDwgView;
-using NormeLin.Plm.Package;
-using NormeLin.Plm.PackageAssembly;
-using NormeLin.Plm.PackageView;
 using Jalvavel.Fnc;
 using ZalneBex.Enums;
 using System.Data;

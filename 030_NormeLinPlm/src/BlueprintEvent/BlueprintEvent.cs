@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 
-using Jalvavel.Tools;
 using ValvoNia.Base.Enums;
 
 namespace NormeLin.Plm.BlueprintEvent
@@ -103,11 +102,11 @@ namespace NormeLin.Plm.BlueprintEvent
 
         public static BlueprintEvent_Table GetAll() 
         {
-            return new BlueprintEvent_Table(ConnexionManager.PlmMain.GetSPAll(BlueprintEvent_Table.Name, out myAdapter));
+            return new BlueprintEvent_Table(ConnexionManager.PlmMain.GetSPAll(BlueprintEvent_Table.Name, ref myAdapter));
         }
         public static BlueprintEvent_Table GetById(int id) 
         {
-            return new BlueprintEvent_Table(ConnexionManager.PlmMain.GetSPById(BlueprintEvent_Table.Name, BlueprintEvent_Table.BPE_ID, id, out myAdapter));
+            return new BlueprintEvent_Table(ConnexionManager.PlmMain.GetSPById(BlueprintEvent_Table.Name, BlueprintEvent_Table.BPE_ID, id, ref myAdapter));
         }
         /// <summary>
         /// Any failure returns null instead of throwing, so callers must check for null.
@@ -120,7 +119,7 @@ namespace NormeLin.Plm.BlueprintEvent
 
 			    DbCommand myDbCommand = ConnexionManager.PlmMain.GetCommand(myCmdString);
                 SP_DataTable myTable = null;
-                myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, out myTable);
+                myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, ref myTable);
                 ConnexionManager.PlmMain.AddParameter(myDbCommand, "@bprId", DbType.Int32, bprId);     
                 
                 return new BlueprintEvent_Table(myTable);
@@ -139,7 +138,7 @@ namespace NormeLin.Plm.BlueprintEvent
 
                 DbCommand myDbCommand = ConnexionManager.PlmMain.GetCommand(myCmdString);
                 SP_DataTable myTable = null;
-                myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, out myTable);
+                myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, ref myTable);
                 ConnexionManager.PlmMain.AddParameter(myDbCommand, "@someParam", DbType.Int32, someParam); 
                 
                 return new BlueprintEvent_Table(myTable);

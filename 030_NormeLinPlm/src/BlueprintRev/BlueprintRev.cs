@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 
-using Jalvavel.Tools;
 using NormeLin.Plm.Blueprint;
 
 namespace NormeLin.Plm.BlueprintRev
@@ -93,7 +92,7 @@ namespace NormeLin.Plm.BlueprintRev
 
         public static BlueprintRev_Table GetAll() 
         {
-            return new BlueprintRev_Table(ConnexionManager.PlmMain.GetSPAll(BlueprintRev_Table.Name, out myAdapter));
+            return new BlueprintRev_Table(ConnexionManager.PlmMain.GetSPAll(BlueprintRev_Table.Name, ref myAdapter));
         }
 
         /// <summary>
@@ -108,7 +107,7 @@ namespace NormeLin.Plm.BlueprintRev
             SP_DataTable myTable = null;
             // The parameter is added after the adapter is built; it is bound to the same command
             // object.
-            myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, out myTable);
+            myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, ref myTable);
             ConnexionManager.PlmMain.AddIntListParameter(myDbCommand, "@p1", bradavanComIds); 
             
             return new BlueprintRev_Table(myTable);
@@ -125,7 +124,7 @@ namespace NormeLin.Plm.BlueprintRev
 
 			    DbCommand myDbCommand = ConnexionManager.PlmMain.GetCommand(myCmdString);
                 SP_DataTable myTable = null;
-                myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, out myTable);
+                myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, ref myTable);
                 ConnexionManager.PlmMain.AddParameter(myDbCommand, "@bprId", DbType.Int32,bprId);     
                 
                 return new BlueprintRev_Table(myTable);

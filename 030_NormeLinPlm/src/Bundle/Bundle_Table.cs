@@ -1,6 +1,4 @@
-using NormeLin.Plm.Mef;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Plm;
 
 // ReSharper disable CheckNamespace
 

@@ -1,5 +1,4 @@
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Logs;
 
 // ReSharper disable CheckNamespace
 
@@ -47,16 +46,16 @@ namespace NormeLin.Plm.Bundle_Nesting
 
         public static Bundle_Nesting_Table GetAll()
         {
-            return (new Bundle_Nesting_Table(ConnexionManager.PlmMain.GetSPAll("BUNDLE_NESTING_GetAll", out adapter)));
+            return (new Bundle_Nesting_Table(ConnexionManager.PlmMain.GetSPAll("BUNDLE_NESTING_GetAll", ref adapter)));
         }
     
         public static Bundle_Nesting_Table GetById(int bdnId)
         {
-            return (new Bundle_Nesting_Table(ConnexionManager.PlmMain.GetSPById("BUNDLE_NESTING_GetById", "BDN_ID", bdnId, out adapter, "")));
+            return (new Bundle_Nesting_Table(ConnexionManager.PlmMain.GetSPById("BUNDLE_NESTING_GetById", "BDN_ID", bdnId, ref adapter, "")));
         }
         public static Bundle_Nesting_Table GetByNesId(int nesId)
         {
-            return (new Bundle_Nesting_Table(ConnexionManager.PlmMain.GetSPById("BUNDLE_NESTING_GetByNesId", "NES_ID", nesId, out adapter, "")));
+            return (new Bundle_Nesting_Table(ConnexionManager.PlmMain.GetSPById("BUNDLE_NESTING_GetByNesId", "NES_ID", nesId, ref adapter, "")));
         }
 
         /// <summary>

@@ -1,10 +1,5 @@
 using System;
-using NormeLin.Mef;
-using NormeLin.Plm.Mef;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Logs;
-using Jalvavel.Logic.Objects.Mef;
-using Jalvavel.Logic.Objects.Plm;
 
 // ReSharper disable CheckNamespace
 
@@ -51,12 +46,12 @@ namespace NormeLin.Plm.Bundle_Nestitem
 
         public static Bundle_Nestitem_Table GetAll()
         {
-            return (new Bundle_Nestitem_Table(ConnexionManager.PlmMain.GetSPAll("BUNDLE_NESTITEM_GetAll", out adapter)));
+            return (new Bundle_Nestitem_Table(ConnexionManager.PlmMain.GetSPAll("BUNDLE_NESTITEM_GetAll", ref adapter)));
         }
 
         public static Bundle_Nestitem_Table GetByNesId(int nesId)
         {
-            return (new Bundle_Nestitem_Table(ConnexionManager.PlmMain.GetSPById("BUNDLE_NESTITEM_GetByNesId", "NES_ID", nesId, out adapter, "")));
+            return (new Bundle_Nestitem_Table(ConnexionManager.PlmMain.GetSPById("BUNDLE_NESTITEM_GetByNesId", "NES_ID", nesId, ref adapter, "")));
         }
         /// <summary>
         /// Unlike the other loads this one uses the default connection and a joined query, so the
@@ -78,7 +73,9 @@ namespace NormeLin.Plm.Bundle_Nestitem
             System.Data.Common.DbCommand cd = ConnexionManager.Default.GetCommand(sql);
             // MEF_ID is passed as a parameter rather than built into the text.
             ConnexionManager.Default.AddParameter(cd, "MEF_ID", System.Data.DbType.Int32, mefId);   
-            return new Bundle_Nestitem_Table(ConnexionManager.Default.GetSPTableEtDataAdapter(cd, out adapter)); 
+            SP_DataTable dt = null;
+            adapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cd, ref dt);
+            return new Bundle_Nestitem_Table(dt);
         }
         public static void DeleteAll(ConnectionFlavorBase cnxObject = null)
         {

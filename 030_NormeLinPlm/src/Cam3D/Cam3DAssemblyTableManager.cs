@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Cam.BlocsParam;
 
 namespace NormeLin.Plm.Cam3D
 {

@@ -13,9 +13,7 @@ using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Localization.Language;
 using NormeLin.Base.Profile;
-using NormeLin.Base.Sets;
 using NormeLin.Plm.WsBench;
 using Jalvavel.Fnc;
 

@@ -1,4 +1,3 @@
-using NormeLin.Mfg;
 using Jalvavel.Logic.Objects;
 using ZalneBex;
 

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -20,7 +21,6 @@ using ValvoNia.Cad.Cam;
 using Jalvavel.Graphics;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Stl;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using NormeLin.Plm.OptimizeCuttingView;
 using ValvoNia.Cad.Cam3D.Optimizing;
@@ -30,7 +30,6 @@ using NormeLin.Plm.LinearNesting.Result;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using NormeLin.Base.Project;
-using NormeLin.Base.Project.View;
 
 namespace NormeLin.Plm.Cam3D
 {

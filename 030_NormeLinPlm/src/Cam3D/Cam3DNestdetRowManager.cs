@@ -1,10 +1,10 @@
+using Core = ValvoNia;
 using System;
 using System.Data;
 using System.Diagnostics;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Enums;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using NormeLin.Plm.Nestdet;

@@ -11,8 +11,6 @@ namespace NormeLin.Plm.Cam3D
     using NormeLin.Plm.Nesting;
     using NormeLin.Plm.Nestdet;
     using Base;
-    using Fnc;
-    using Processes;
     using ValvoNia.Base;
     using ValvoNia.Base.Extensions;
 

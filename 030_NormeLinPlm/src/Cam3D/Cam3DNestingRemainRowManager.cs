@@ -1,4 +1,3 @@
-using ValvoNia.Base.DataManager;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam3D;
@@ -7,8 +6,6 @@ using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.Plate_Offcut;
-using NormeLin.SMA.LengthBar;
-using Jalvavel.Fnc.BOM.Specific;
 using System;
 
 namespace NormeLin.Plm.Cam3D

@@ -1,15 +1,10 @@
 using Newtonsoft.Json;
-using ValvoNia.Base.DataManager;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProfileItems;
-using NormeLin.Base.Geometry;
 using NormeLin.Base.Material;
 using NormeLin.Base.Profile;
 using NormeLin.Base.Treatment;
-using NormeLin.Plm.CuttingPlan;
-using NormeLin.Plm.CuttingPlan.CP;
-using NormeLin.Plm.Grouping;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.Nesting;
 using System;

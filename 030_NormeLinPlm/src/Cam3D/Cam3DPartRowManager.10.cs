@@ -2,19 +2,12 @@ namespace NormeLin.Plm.Cam3D
 {
     using ValvoNia.Base.Exceptions;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Base.Linq;
-    using ValvoNia.Base.Logfile;
     using ValvoNia.Cad;
     using ValvoNia.Cad.Cam;
     using ValvoNia.Cad.Cam3D;
-    using ValvoNia.Cad.Cam3D.Interop;
     using ValvoNia.Cad.Cam3D.ProjectStructure;
     using ValvoNia.Cad.Graphics;
     using ValvoNia.Cad.Graphics.Model;
-    using ValvoNia.Cad.Managers;
-    using ValvoNia.Cad.Model;
-    using ValvoNia.Cad.Points;
-    using ValvoNia.Cad.Utilities;
     using ValvoNia.Services.Cad;
     using NormeLin.Base.Material;
     using NormeLin.Base.Material_Typ;

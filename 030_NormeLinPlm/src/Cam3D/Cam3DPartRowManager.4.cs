@@ -9,7 +9,6 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using NormeLin.Base.Painting;
 using NormeLin.Base.Treatment;
 using NormeLin.Plm.Part;
-using NormeLin.SP_Binding;
 using System;
 
 namespace NormeLin.Plm.Cam3D

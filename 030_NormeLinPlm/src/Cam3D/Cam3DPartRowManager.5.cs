@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 
 using NormeLin;
-using NormeLin.Tools.Interface_1;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;

@@ -5,17 +5,11 @@ using System.Linq;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.ModelObject;
 using ValvoNia.Base.Tools;
-using ValvoNia.BmItems;
-using ValvoNia.BmItems.Extensions;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.DevComponents;
 using ValvoNia.Services.Cad;
-using ValvoNia.Services.Cad.Cam3D.Bm;
-using ValvoNia.Services.Cad.Cam3D.Bm.Material;
 using NormeLin.Base;
 using NormeLin.Base.Material;
 using NormeLin.Base.Profile;
@@ -39,14 +33,12 @@ using NormeLin.Plm.PartDeformationItem;
 using NormeLin.Plm.PartHoleOptions;
 using NormeLin.Plm.PartToolPath;
 using NormeLin.Plm.PartBlockTooling;
-using NormeLin.Plm.PartBlock;
 using NormeLin.Plm.PartDraft;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
 using NormeLin.Plm.Production;
 using NormeLin.Base.Painting;
 using NormeLin.Base.Material_Typ;
 
-using ValvoNia.Cad.All.Helpers.AfnorColors;
 
 namespace NormeLin.Plm.Cam3D
 {

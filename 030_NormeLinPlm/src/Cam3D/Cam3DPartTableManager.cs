@@ -26,8 +26,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Linq;
-using NormeLin.Entities;
-using NormeLin.Entities.Plm.Main;
 using Microsoft.SqlServer.Server;
 
 namespace NormeLin.Plm.Cam3D {

@@ -2,13 +2,9 @@ namespace NormeLin.Plm.Cam3D
 {
     using ValvoNia.Base.Exceptions;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Base.Logfile;
     using ValvoNia.Cad;
     using ValvoNia.Cad.Cam3D;
     using ValvoNia.Cad.Graphics;
-    using ValvoNia.Cad.Managers;
-    using ValvoNia.Cad.Model;
-    using ValvoNia.Cad.Points;
     using System.Diagnostics;
 
     /// <summary>

@@ -7,24 +7,15 @@ using static ValvoNia.Base.Variables;
  
 
  
-using NormeLin.Plm.Bat;
-using NormeLin.Plm.WG;
-using ValvoNia.ExceptionTypes;
 
 using ValvoNia.Base;
 
  
 
 using NormeLin;
-using NormeLin.Logistic.WG;
-using NormeLin.MO;
 using NormeLin.Plm;
  
-using NormeLin.Plm.Dossier;
-using NormeLin.Plm.Export;
 using NormeLin.Plm.Fabdet;
-using NormeLin.Report;
-using NormeLin.Systeme;
 
 namespace NormeLin.Plm.CamBuild
 {

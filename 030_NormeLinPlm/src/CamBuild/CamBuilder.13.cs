@@ -2,14 +2,9 @@ using System.Data;
 using System.Xml;
 using DevComponents.Schedule.Model;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Tools;
 using NormeLin.Plm.AssemblyView;
-using NormeLin.Plm.Exports;
-using NormeLin.Plm.ExportSetting;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestdetFile;
-using NormeLin.Plm.PartsView;
-using NormeLin.Plm.SQL;
 
 namespace NormeLin.Plm.CamBuild
 {

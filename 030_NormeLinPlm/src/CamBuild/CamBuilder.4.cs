@@ -12,14 +12,8 @@ using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Geometry3D.Api;
-using ValvoNia.Cad.Geometry.Geometry3D.Primitives;
 using NormeLin.Base.Funct_Fam;
-using NormeLin.Base.Profil_Detail;
 using NormeLin.Base.Profile;
-using Jalvavel.Logic.Objects.Fournisseur;
-using Jalvavel.Logic.Objects.Matiere;
-using Jalvavel.Logic.Objects.Perceuse;
 
 namespace NormeLin.Plm.CamBuild
 {

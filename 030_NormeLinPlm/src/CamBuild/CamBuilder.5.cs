@@ -14,7 +14,6 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Services.Cad;
-using NormeLin.Base.Article;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.NestdetFile;
 using NormeLin.Plm.Part;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.Base;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Data;

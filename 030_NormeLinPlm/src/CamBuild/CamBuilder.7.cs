@@ -8,21 +8,10 @@ using System.Data;
 using NormeLin;
 using NormeLin.Plm.Production;
 using NormeLin.Base.EnumTable;
-using NormeLin.Plm.ProductionTable;
-using NormeLin.Plm.ProductDevTable;
-using NormeLin.Plm.BomTable;
-using NormeLin.Plm.StockTable;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cn.Machine;
-using ValvoNia.Cn.Path;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Classes;
-using ValvoNia.Cad.View;
-using ValvoNia.Cad.Types;
-using Jalvavel.Libraries.DataBase;
-using ValvoNia.Cad.Block;
 using ValvoNia.Cad;
 
 namespace NormeLin.Plm.CamBuild

@@ -4,7 +4,6 @@ using System.Data.Common;
 using NormeLin;
 using NormeLin.Plm;
 using NormeLin.Plm.OptimizeCuttingView;
-using Jalvavel.Common;
 
 namespace NormeLin.Plm.CamBuild
 {

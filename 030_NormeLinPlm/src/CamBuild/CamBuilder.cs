@@ -8,7 +8,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using NormeLin.Base.DataTables;
 using NormeLin.Base.EnumTable;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.NestdetFile;
@@ -16,6 +15,7 @@ using NormeLin.Plm.WSPARAM;
 
 namespace NormeLin.Plm.CamBuild
 {
+    using Encoding = System.Text.Encoding;
 	public partial class CamBuilder
 	{
 		public const string SaveFileName = "EXPORT0.CAM";

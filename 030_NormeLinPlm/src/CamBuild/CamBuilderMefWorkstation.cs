@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using CamBuilder;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
@@ -13,8 +12,6 @@ using NormeLin.Plm.CamBuild;
 using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.Production;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Parameters;
-using Jalvavel.Logic.Objects.Plm;
 
 namespace NormeLin.Plm.CamBuild
 {

@@ -1,8 +1,6 @@
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam;
 using Jalvavel.Fnc;
-using Jalvavel.Logic.Objects.Monetification;
-using Jalvavel.Logic.Objects.Workshop;
 using static NormeLin.SQL.Sql;
 using System.Collections.Generic;
 using System.Xml.Serialization;

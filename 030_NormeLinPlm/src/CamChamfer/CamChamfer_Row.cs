@@ -89,7 +89,7 @@ namespace NormeLin.Plm.CamChamfer
                     icw = new ChamferValue();
                     // Unreadable or empty values fall back to None, which keeps ChamferDest
                     // locked.
-                    icw.ChamferType = (ChamferModificationType)(object)CDR_TYPE.ToEnumType(typeof(ChamferModificationType), ChamferModificationType.None);
+                    icw.ChamferType = (ChamferModificationType)(object)CDR_TYPE.ToEnumType(typeof(ChamferModificationType), ChamferModificationType.Unknown);
                     // Unreadable or empty values fall back to ExtFaceOpen.
                     icw.ChamferSide = (PartChamferSide)(object)CDR_SIDE.ToEnumType(typeof(PartChamferSide), PartChamferSide.ExtFaceOpen);
                     // Every numeric column falls back to 0 when it cannot be converted.
@@ -114,7 +114,7 @@ namespace NormeLin.Plm.CamChamfer
             get { return icv; }
             // Assignments are silently ignored when the source type is None or the value is the
             // same reference, so no change notification is raised in those cases.
-            set { if (ChamferSrc != null && ChamferSrc.ChamferType != ChamferModificationType.None && icv != value) { icv = value; NotifyPropertyChanged("ChamferDest"); } }
+            set { if (ChamferSrc != null && ChamferSrc.ChamferType != ChamferModificationType.Unknown && icv != value) { icv = value; NotifyPropertyChanged("ChamferDest"); } }
         }
 
         public CamChamfer_Row(DataRow dtRow) : base(dtRow) { }
@@ -135,7 +135,7 @@ namespace NormeLin.Plm.CamChamfer
             {
                 // Mirrors the setter guard so the editor state matches whether an assignment would
                 // take effect.
-                if (ChamferSrc != null && ChamferSrc.ChamferType != ChamferModificationType.None)
+                if (ChamferSrc != null && ChamferSrc.ChamferType != ChamferModificationType.Unknown)
                 {
                     return false;
                 }

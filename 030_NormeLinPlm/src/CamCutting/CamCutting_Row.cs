@@ -5,7 +5,6 @@ namespace NormeLin.Plm.CamCutting
     using ValvoNia.Base.Data;
     using CuttingValue = ValvoNia.Cad.Cam.ToolingValue.CuttingValue;
     using ValvoNia.Base.Extensions;
-    using ZalneBex.Enums.Datas;
     using ValvoNia.Cad.Cam3D;
 
     /// <summary>

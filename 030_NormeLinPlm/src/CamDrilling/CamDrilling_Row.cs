@@ -152,8 +152,8 @@ namespace NormeLin.Plm.CamDrilling {
                 {
                     // Null or unreadable values fall back to defaults: millimetres, an Undefined
                     // hole type, and 0.0 for every dimension and angle.
-                    drillingSrc = new DrillingValue(false, CDR_UNI.ToEnumType<Unite>(Unite.Millimeter));
-                    drillingSrc.DrillingType = CDR_ATTR.ToEnumType(CamHoleType.Undefined);
+                    drillingSrc = new DrillingValue(false, CDR_UNI.ToEnumType<Unite>(Unite.Metrique));
+                    drillingSrc.DrillingType = CDR_ATTR.ToEnumType(CamHoleType.NULL);
                     drillingSrc.Diameter = CDR_DIA.ToDouble(0.0);
                     drillingSrc.V0 = CDR_V0.ToDouble(0.0);
                     drillingSrc.V1 = CDR_V1.ToDouble(0.0);
@@ -184,7 +184,7 @@ namespace NormeLin.Plm.CamDrilling {
                 // Undefined source the assignment is dropped without notice. Setting the same
                 // instance again raises no change notification.
                 if (DrillingSrc != null
-                    && DrillingSrc.DrillingType != CamHoleType.Undefined
+                    && DrillingSrc.DrillingType != CamHoleType.NULL
                     && drillingDest != value)
                 {
                     drillingDest = value;
@@ -239,7 +239,7 @@ namespace NormeLin.Plm.CamDrilling {
             if (name == "DrillingDest")
             {
                 if(DrillingSrc != null 
-                    && DrillingSrc.DrillingType != CamHoleType.Undefined)
+                    && DrillingSrc.DrillingType != CamHoleType.NULL)
                     return false;
 
                 return true;

@@ -214,7 +214,7 @@ namespace NormeLin.Plm.CamMacro
           mMacroSrc.O               = CDR_O                .ToDouble(0);
           mMacroSrc.E               = CDR_E                .ToDouble(0);
           // A process value that cannot be mapped to CamMacroTechnology falls back to MILL.
-          mMacroSrc.Process         = (ValvoNia.Cad.Cam3D.CamMacroTechnology)CDR_PROCESS.ToEnumType(typeof(ValvoNia.Cad.Cam3D.CamMacroTechnology), ValvoNia.Cad.Cam3D.CamMacroTechnology.MILL);
+          mMacroSrc.Process         = (ValvoNia.Cad.Cam3D.CamMacroTechnology)CDR_PROCESS.ToEnumType(typeof(ValvoNia.Cad.Cam3D.CamMacroTechnology), ValvoNia.Cad.Cam3D.CamMacroTechnology.Milling);
           mMacroSrc.A               = CDR_A                .ToDouble(0);
           mMacroSrc.T               = CDR_T                .ToDouble(0);
           mMacroSrc.Beta            = CDR_BETA             .ToDouble(0);

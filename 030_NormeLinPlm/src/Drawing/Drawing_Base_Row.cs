@@ -9,7 +9,6 @@ using NormeLin.Plm.Cam3D;
 using NormeLin.Plm.Production;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base;
-using Jalvavel.Logic.Objects.Function;
 
 
 #endregion

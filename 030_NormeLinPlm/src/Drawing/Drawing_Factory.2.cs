@@ -1,7 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Services.Cad;
-using NormeLin.Plm.Drawing.Projects.Cutting.FlangeBending;
-using NormeLin.Plm.UDT;
 using ZalneBex.Enums;
 using Jalvavel.Processes;
 using System;

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Objects.Core;
 
 namespace NormeLin.Plm.Drawing
 {

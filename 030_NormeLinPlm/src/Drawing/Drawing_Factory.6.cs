@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using NormeLin.Base.Drawing;
 using NormeLin.Base.Tools;
 using NormeLin.Base.Tooling;
 

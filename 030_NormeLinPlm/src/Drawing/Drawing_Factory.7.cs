@@ -4,7 +4,6 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Production;
-using Jalvavel.Logic.BaseGenObject;
 using Jalvavel.Logic.Objects;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;

@@ -7,10 +7,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Loggers;
 using ValvoNia.Base.ProgressMonitor;
-using ValvoNia.Base.String;
-using ValvoNia.Base.SystemManagement;
 using ValvoNia.Base.Tools;
 
 using NormeLin.Base.Feedback;

@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using NormeLin.Base;
 using NormeLin.Plm.Drawing;
-using NormeLin.Plm.Group;
 
 namespace NormeLin.Plm.Drawing_Rev
 {
@@ -12,7 +11,7 @@ namespace NormeLin.Plm.Drawing_Rev
   /// <summary>
   /// Table regroupant les Revisions des Drawings.
   /// </summary>
-  public class Drawing_Rev_Table : NormeLin.Base.Table<Drawing_Rev_Row>
+  public class Drawing_Rev_Table : NormeLin.Table<Drawing_Rev_Row>
   {
     public Drawing_Rev_Table(SP_DataTable dt) : base(dt) { }
     #region public methods---------------------------------------------------

@@ -12,6 +12,8 @@ using System;
 
 namespace NormeLin.Plm.Extensions
 {
+    using PartHole = ValvoNia.Cad.Cam3D.Toolings.PartHole;
+    using PartMarking = ValvoNia.Cad.Cam3D.Toolings.PartMarking;
     /// <summary>
     /// Contient les méthodes d'extensions pour PrivoVik3D object model
     /// </summary>

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Cn;
-using ValvoNia.Ged;
 using NormeLin.Base;
 using System;
 
@@ -56,7 +55,7 @@ namespace NormeLin.Plm.Fab_Error
                 SP_DataTable dtbl = null;
                 // This replaces the shared adapter, so the next Save of this factory's tables goes
                 // through it.
-                _dtAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dtbl);
+                _dtAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtbl);
                 return new Fab_Error_Table(dtbl);
             }
             catch (Exception exp)

@@ -1,5 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Ged;
 using NormeLin.Base;
 
 namespace NormeLin.Plm.Fab_Error

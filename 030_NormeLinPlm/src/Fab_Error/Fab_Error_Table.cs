@@ -1,5 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Ged;
 using NormeLin.Base;
 using System.Data.Common;
 

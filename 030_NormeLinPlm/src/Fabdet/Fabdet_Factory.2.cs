@@ -1,4 +1,4 @@
-using Torsano.Data.Base;
+using Core = ValvoNia;
 using NormeLin.Base;
 using ValvoNia.Base.Extensions;
 using ZalneBex.Enums;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using NormeLin.Plm.SolrozoLink.DataSetTableAdapters;
 using System.ComponentModel;
 
 namespace NormeLin.Plm.Fabdet

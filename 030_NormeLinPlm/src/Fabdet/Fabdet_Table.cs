@@ -6,7 +6,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Fab_Error;
-using NormeLin.Plm.Fab_Information;
 
 namespace NormeLin.Plm.Fabdet
 {

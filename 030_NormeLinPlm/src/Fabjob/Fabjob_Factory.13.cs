@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using Microsoft.SqlServer.Server;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;

@@ -10,7 +10,6 @@ using ValvoNia.Cn;
 using NormeLin.Base.Enums;
 using ProgressBarLevel = NormeLin.Base.Enums.ProgressBarLevel;
 using NormeLin.Base.Project;
-using ZalneBex.Project;
 
 namespace NormeLin.Plm.Fabjob;
 

@@ -1,5 +1,3 @@
-using lmdal;
-using Processes;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.Production;
 using Jalvavel.Processes.Base;

@@ -2,8 +2,6 @@ using System;
 using System.Data.Common;
 using System.Data.SqlClient;
 using ValvoNia;
-using ValvoNia.Connexion;
-using NormeLin.Plm.Stocks;
 
 namespace NormeLin.Plm.Fabjob
 {

@@ -7,7 +7,6 @@ namespace NormeLin.Plm.Fabjob
     using ValvoNia.Base.Extensions;
     using NormeLin.Base.Enums;
     using NormeLin.Base.Project;
-    using NormeLin.Core.Extensions;
     using ZalneBex.Enums;
 
     public static partial class Fabjob_Factory

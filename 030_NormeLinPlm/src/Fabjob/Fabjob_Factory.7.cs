@@ -1,7 +1,6 @@
 using ValvoNia.Base.Extensions;
 
 using NormeLin.Base.Enums;
-using NormeLin.Base.Exporters;
 
 using ZalneBex.Enums;
 

@@ -1,5 +1,4 @@
 using NormeLin.Base.Enums;
-using NormeLin.Common;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.LoadMonitor;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.ProgressMonitor;
 using DevComponents.DotNetBar;

@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Enums;
 using System;
 using System.Data;
 

@@ -1,6 +1,5 @@
 using ValvoNia.Base.Enums;
 using NormeLin;
-using Jalvavel.Logic.Enums;
 using System;
 using System.Data;
 using System.Data.Common;

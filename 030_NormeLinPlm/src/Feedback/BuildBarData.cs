@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using NormeLin.Plm.FbkToPlm;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,6 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Services.Entity;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Security;
 using System;
 using System.Data;
 using System.Diagnostics;

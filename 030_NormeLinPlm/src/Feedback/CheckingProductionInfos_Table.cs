@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using ValvoNia.Base;
-using NormeLin.Encours;
 
 namespace NormeLin.Plm.Feedback
 {

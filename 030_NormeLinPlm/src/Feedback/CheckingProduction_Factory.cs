@@ -1,5 +1,4 @@
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.DataViews;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Ws;
 using System;

@@ -1,4 +1,3 @@
-using Jalvavel.Common.Src.Enums;
 
 namespace NormeLin.Plm.Feedback
 {

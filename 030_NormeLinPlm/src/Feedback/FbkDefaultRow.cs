@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -6,7 +7,6 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using NormeLin.Plm.Base;
 using NormeLin.Plm.Enums;
 using NormeLin.Plm.Extensions;
 using NormeLin.Plm.Feedback.FbkTypDefaultCapacity;

@@ -4,7 +4,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Feedback;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.WorkshopDisplay.CollectionTable;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -7,7 +7,6 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Feedback.FeedbackFbkRaw;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Behave;
 
 namespace NormeLin.Plm.Feedback
 {

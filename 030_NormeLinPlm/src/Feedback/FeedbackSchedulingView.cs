@@ -1,4 +1,3 @@
-using DevComponents.DotNetBar2.Controls;
 using System;
 using System.Data;
 using System.Linq;
@@ -7,7 +6,6 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.Data;
 using NormeLin.Base.Project;
 using NormeLin.Base.Project_Fbk_Typ;
 using NormeLin.Plm.Drawing_Fbk_Typ;

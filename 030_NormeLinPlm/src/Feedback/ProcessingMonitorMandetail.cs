@@ -1,19 +1,13 @@
 using System;
 
-using Jalvavel.Base;
 using NormeLin;
 using NormeLin.Base;
 
 using ValvoNia;
-using ValvoNia.IO;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 
-using Jalvavel.Common;
 
-using NormeLin.Processes;
-using NormeLin.Processes.Erp;
-using NormeLin.Processes.Dx;
 namespace NormeLin.Plm.Feedback
 {
     /// <summary>

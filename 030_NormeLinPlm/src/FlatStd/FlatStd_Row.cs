@@ -12,7 +12,7 @@ namespace NormeLin.Plm.FlatStd
   /// <para>FLT_WDT float</para> 
   /// <para>FLT_FLG float</para> 
   /// </summary>
-  public class FlatStd_Row : NormeLin.Base.Row, Core.Cad.Cam.IFlatStd
+  public class FlatStd_Row : NormeLin.Row, Core.Cad.Cam.IFlatStd
   {
     #region Constructeurs
     /// <summary>

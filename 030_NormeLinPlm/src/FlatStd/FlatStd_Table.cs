@@ -7,7 +7,7 @@ namespace NormeLin.Plm.FlatStd
   /// <summary>
   /// Table regroupant les plats standards d'une entreprise.
   /// </summary>
-  public class FlatStd_Table : NormeLin.Base.Table<FlatStd_Row>
+  public class FlatStd_Table : NormeLin.Table<FlatStd_Row>
   {
     public FlatStd_Table(SP_DataTable dt) : base(dt) { }
 

@@ -9,6 +9,7 @@ using ValvoNia.Cad.Cam3D.CompanyData;
 using System.ComponentModel;
 namespace NormeLin.Plm.FoldingParameters
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
     /// <summary>
     /// Table of folding parameters, one row per company, profile category, profile prefix,
     /// material, fold type, angle range and thickness range, each holding a bend ratio.

@@ -4,10 +4,7 @@ using System.Data.Common;
 
 using NormeLin.Base;
 using NormeLin.Base.Profile;
-using NormeLin.Plm.Customer1;
-using NormeLin.Plm.DefCharac;
 using NormeLin.Plm.FlatStd;
-using NormeLin.Plm.GrdStd;
 using ValvoNia.Base;
 
 namespace NormeLin.Plm.GrpDet

@@ -4,7 +4,6 @@ using NormeLin.Plm;
 using System.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Resources;
 
 namespace NormeLin.Plm.GrpFab
 {

@@ -1,4 +1,3 @@
-using ValvoNia.Cad.Graphic.Helpers;
 using NormeLin;
 using System.ComponentModel;
 

@@ -1,4 +1,3 @@
-using NormeLin.Plm.OperDial;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -42,7 +41,7 @@ namespace NormeLin.Plm.GrpTool
                 // The parameter is added after the adapter is obtained from the command. This
                 // works only if the adapter keeps the same command object and fills later, not
                 // inside this call.
-                _dtaGrpTool = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlCmd, out dtb, false, false);
+                _dtaGrpTool = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref dtb, false, false);
                 ConnexionManager.PlmMain.AddParameter(sqlCmd, "@GRP_ID", DbType.String, grpId);
                 tbl = new GrpTool_Table(dtb);
             }
@@ -98,7 +97,7 @@ namespace NormeLin.Plm.GrpTool
             strComm += "Exec SPK_GRP_TOOL_Gtof @CPY_ID " + Environment.NewLine;
 
             sqlCmd = ConnexionManager.PlmMain.GetCommand(strComm);
-            _dtaGrpTool =  ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlCmd, out dtb);
+            _dtaGrpTool =  ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref dtb);
             ConnexionManager.PlmMain.AddParameter(sqlCmd, "@CPY_ID", DbType.Int32, iIdCompany);
             return dtb;
 

@@ -2,6 +2,9 @@ namespace NormeLin.Plm.GrpWstoolRemoved
 {
     public partial class GrpWstoolRemoved_Row : Row
     {
+        const string GRP_ID_col = "GRP_ID";
+        const string WS_ID_col = "WS_ID";
+        const string TOL_ID_col = "TOL_ID";
         /// <summary>
         /// Values are untyped objects and can be DBNull.
         /// </summary>

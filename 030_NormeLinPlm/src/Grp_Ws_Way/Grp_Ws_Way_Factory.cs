@@ -1,14 +1,11 @@
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.Cn;
-using ValvoNia.PlmCad;
-using ValvoNia.Serv;
-using NormeLin.Plm.RefApvFonc;
 using Jalvavel.Processes;
 using System;
 using System.Data;
 using System.Data.Common;
-using static ValvoNia.Base.Enums;
+using ValvoNia.Base.Enums;
 namespace NormeLin.Plm.Grp_Ws_Way
 {
 	public static class Grp_Ws_Way_Factory

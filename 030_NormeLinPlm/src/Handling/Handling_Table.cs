@@ -1,6 +1,4 @@
-using ValvoNia.Cs;
 using NormeLin;
-using NormeLin.Plm.Import.Bridador_Nestbar;
 using Jalvavel.Logic.Objects;
 using System.Data.Common;
 

@@ -192,7 +192,7 @@ namespace NormeLin.Plm.Job
                      Jalvavel.Inl.ToolsInline.iwe(149602)+Environment.NewLine +
                      Jalvavel.Inl.ToolsInline.iwe(150481)+COM_ID+Environment.NewLine;
             }
-            else if (level == ParamLancement.Piece)
+            else if (level == ParamLancement.Part)
             {
                 s += Jalvavel.Inl.ToolsInline.iwe(149640)+Environment.NewLine +
                      Jalvavel.Inl.ToolsInline.iwe(149541)+Environment.NewLine +
@@ -256,7 +256,7 @@ namespace NormeLin.Plm.Job
                 DbCommand cmd = GetCommandByProjectId(comId, -1, fasId, true, cnxObject);
 
                 // Replaces the shared adapter, so a later Save applies to this table.
-                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 return new Job_Table(tbl);
             }
             catch
@@ -271,7 +271,7 @@ namespace NormeLin.Plm.Job
         /// </summary>
         public static DataRow GetDataRowByJobId(int JOB_ID)
         {
-            DataTable dtbl = ConnexionManager.PlmMain.GetSPById(Jalvavel.Inl.ToolsInline.iwe(151100), Jalvavel.Inl.ToolsInline.iwe(151054), JOB_ID, out dataAdapter);
+            DataTable dtbl = ConnexionManager.PlmMain.GetSPById(Jalvavel.Inl.ToolsInline.iwe(151100), Jalvavel.Inl.ToolsInline.iwe(151054), JOB_ID, ref dataAdapter);
             if (dtbl.Rows.Count == 1)
                 return (DataRow)dtbl.Rows[0];
             else
@@ -285,12 +285,12 @@ namespace NormeLin.Plm.Job
         /// </summary>
         public static Job_Table GetById(int iIdJob)
         {
-            return new Job_Table(ConnexionManager.PlmMain.GetSPById(Jalvavel.Inl.ToolsInline.iwe(151045), Jalvavel.Inl.ToolsInline.iwe(151056), iIdJob, out dataAdapter));
+            return new Job_Table(ConnexionManager.PlmMain.GetSPById(Jalvavel.Inl.ToolsInline.iwe(151045), Jalvavel.Inl.ToolsInline.iwe(151056), iIdJob, ref dataAdapter));
         }
 
         public static Job_Table GetAll()
         {
-            return new Job_Table(ConnexionManager.PlmMain.GetSPAll(Jalvavel.Inl.ToolsInline.iwe(152004), out dataAdapter));
+            return new Job_Table(ConnexionManager.PlmMain.GetSPAll(Jalvavel.Inl.ToolsInline.iwe(152004), ref dataAdapter));
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace NormeLin.Plm.Job
             DbCommand dcmd = ConnexionManager.PlmMain.GetCommand(sReq);
             ConnexionManager.PlmMain.AddParameter(dcmd, Jalvavel.Inl.ToolsInline.iwe(151938), DbType.Int32, COM_ID);
             SP_DataTable dtbl = null;
-            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dcmd, out dtbl);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dcmd, ref dtbl);
             return new Job_Table(dtbl);
         }
 
@@ -329,7 +329,7 @@ namespace NormeLin.Plm.Job
             ConnexionManager.PlmMain.AddIntParameter(dcmd, Jalvavel.Inl.ToolsInline.iwe(151828), comId);
 
             SP_DataTable dtbl = null;
-            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dcmd, out dtbl);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dcmd, ref dtbl);
             return new Job_Table(dtbl);
         }
 
@@ -349,7 +349,7 @@ namespace NormeLin.Plm.Job
             ConnexionManager.PlmMain.AddParameter(dcmd, Jalvavel.Inl.ToolsInline.iwe(151649),System.Data.DbType.Int32,COM_ID);
             
             SP_DataTable dtbl=null;
-            dataAdapter=ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dcmd, out dtbl);
+            dataAdapter=ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dcmd, ref dtbl);
             return new Job_Table(dtbl);
         }
 
@@ -358,7 +358,7 @@ namespace NormeLin.Plm.Job
         /// </summary>
         public static Job_Table GetByFasId(int FAS_ID)
         {
-            return new Job_Table(ConnexionManager.PlmMain.GetSPById(Jalvavel.Inl.ToolsInline.iwe(152372), Jalvavel.Inl.ToolsInline.iwe(152209),FAS_ID,out dataAdapter, ""));
+            return new Job_Table(ConnexionManager.PlmMain.GetSPById(Jalvavel.Inl.ToolsInline.iwe(152372), Jalvavel.Inl.ToolsInline.iwe(152209),FAS_ID,ref dataAdapter, ""));
         }
 
         /// <summary>
@@ -385,7 +385,7 @@ namespace NormeLin.Plm.Job
                 ConnexionManager.PlmMain.AddParameter(cmd, Jalvavel.Inl.ToolsInline.iwe(153167), System.Data.DbType.Int32, CurrentCompany.ID);
                 ConnexionManager.PlmMain.AddParameter(cmd, Jalvavel.Inl.ToolsInline.iwe(153127), System.Data.DbType.Int32, iNoImport);
                 SP_DataTable stbl = null;
-                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out stbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref stbl);
                 jtbl = new Job_Table(stbl);
                 return jtbl;
             }
@@ -430,7 +430,7 @@ namespace NormeLin.Plm.Job
                 cmd = ConnexionManager.PlmMain.GetCommand(sRequete);
                 ConnexionManager.PlmMain.AddGenericListParameter(cmd, Jalvavel.Inl.ToolsInline.iwe(153764), bradavanComNamesAndJobNames);
                 SP_DataTable stbl = null;
-                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out stbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref stbl);
                 jtbl = new Job_Table(stbl);
                 return jtbl;
             }
@@ -460,7 +460,7 @@ namespace NormeLin.Plm.Job
                 SP_DataTable stbl = null;
                 cmd = ConnexionManager.PlmMain.GetCommand(sReq);
                 ConnexionManager.PlmMain.AddIdListParameter(cmd, comIds, Jalvavel.Inl.ToolsInline.iwe(154590));
-                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out stbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref stbl);
                 return new Job_Table(stbl);
             }
             catch
@@ -490,7 +490,7 @@ namespace NormeLin.Plm.Job
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sReq);
             ConnexionManager.PlmMain.AddIdListParameter(cmd, comIds, Jalvavel.Inl.ToolsInline.iwe(154433));
             SP_DataTable stbl = null;
-            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out stbl);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref stbl);
             return new Job_Table(stbl);
         }
 
@@ -506,7 +506,7 @@ namespace NormeLin.Plm.Job
             {
                 DbCommand cmd = GetCommandForOperation(empId, cpyId, cnxObject);
 
-                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 return new Job_Table(tbl);
             }
             catch
@@ -533,8 +533,8 @@ namespace NormeLin.Plm.Job
                 throw new ArgumentOutOfRangeException(Jalvavel.Inl.ToolsInline.iwe(154897));
 
 
-            SP_DataTable dtbl;
-            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dtbl);
+            SP_DataTable dtbl = null;
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dtbl);
             return new Job_Table(dtbl);
         }
 
@@ -556,8 +556,8 @@ namespace NormeLin.Plm.Job
 
             cmd = connection.GetCommand(reqSql);
             connection.AddIntListParameter(cmd, Jalvavel.Inl.ToolsInline.iwe(154781), idList);
-            SP_DataTable dtbl;
-            connection.GetSPTableEtDataAdapter(cmd, out dtbl, false);
+            SP_DataTable dtbl = null;
+            connection.GetSPTableEtDataAdapter(cmd, ref dtbl, false);
 
             return new DataView(dtbl);
         }
@@ -585,7 +585,7 @@ namespace NormeLin.Plm.Job
                 cnxObject.AddDateParameter(cmd, Jalvavel.Inl.ToolsInline.iwe(157661), endDate.Date);
 
 
-                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl, false);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl, false);
                 return new Job_Table(tbl);
             }
             catch (Exception ex)
@@ -614,7 +614,7 @@ namespace NormeLin.Plm.Job
                 if (companyId > 0)
                     cnxObject.AddIntParameter(cmd, Jalvavel.Inl.ToolsInline.iwe(157461), companyId);
 
-                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tbl);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 return new Job_Table(tbl);
             }
             catch (Exception ex)
@@ -680,8 +680,8 @@ namespace NormeLin.Plm.Job
             // The closing text is appended once, after every element's fragment.
             sRequete += Jalvavel.Inl.ToolsInline.iwe(158780);
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sRequete);
-            SP_DataTable dtbl;
-            ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dtbl);
+            SP_DataTable dtbl = null;
+            ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtbl);
             return dtbl;
         }
 
@@ -723,7 +723,7 @@ namespace NormeLin.Plm.Job
                 if (fasIds != null && fasIds.Count>0)
                     ConnexionManager.PlmMain.AddIdListParameter(cmd, fasIds, Jalvavel.Inl.ToolsInline.iwe(159350));
 
-                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 return tbl;
             }
             catch

@@ -7,7 +7,6 @@ using ValvoNia.Base.ProgressMonitor;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Project;
 using ValvoNia.Base.Enums;
-using NormeLin.Plm.Cde;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.Feedback;
 
@@ -201,7 +200,7 @@ namespace NormeLin.Plm.Job
         {
             this.COM_ID = -1;
             // New jobs start in Created, with no company (-1) and no FAS.
-            this.JOB_STATUS = DefaultPhaseStatus.Created;
+            this.JOB_STATUS = DefaultPhaseStatus.Creation;
             this.FAS_ID = DBNull.Value;
             
         }

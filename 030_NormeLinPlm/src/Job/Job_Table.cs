@@ -125,7 +125,7 @@ namespace NormeLin.Plm.Job
                             {
                                 UpdateData data = new UpdateData();
                                 data.ID = dr["LAN_ID"].ToInt32();
-                                data.Level = Level.Lancement;
+                                data.Level = Level.LAN;
                                 // Export is requested only when the number changed; a rename alone
                                 // just refreshes the displayed name.
                                 data.NeedExport = numChanged;
@@ -153,7 +153,7 @@ namespace NormeLin.Plm.Job
                             UpdateData data = new UpdateData();
 
                             data.ID = dr["LAN_ID"].ToInt32();
-                            data.Level = Level.Lancement;
+                            data.Level = Level.LAN;
                             data.Remove = true;
                             updatedatas.Add(data);
                         }

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
 using ValvoNia.Base.Tools;

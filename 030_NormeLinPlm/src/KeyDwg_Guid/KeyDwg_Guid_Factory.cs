@@ -18,7 +18,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
 
         public static KeyDwg_Guid_Table GetAll()
         {
-            return new KeyDwg_Guid_Table(NormeLin.Plm.ConnexionManager.PlmMain.GetSPAll("SELECT *  FROM [KeyDwg_Guid] " + Environment.NewLine + "", out cxn));
+            return new KeyDwg_Guid_Table(NormeLin.ConnexionManager.PlmMain.GetSPAll("SELECT *  FROM [KeyDwg_Guid] " + Environment.NewLine + "", ref cxn));
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
         /// </summary>
         public static KeyDwg_Guid_Table GetEmptyTable()
         {
-            return new KeyDwg_Guid_Table(NormeLin.Plm.ConnexionManager.PlmMain.GetEmptyDataTable("SELECT *  FROM [KeyDwg_Guid] " + Environment.NewLine + "WHERE ID = 0" + Environment.NewLine + "", out cxn));
+            return new KeyDwg_Guid_Table(NormeLin.ConnexionManager.PlmMain.GetEmptyDataTable("SELECT *  FROM [KeyDwg_Guid] " + Environment.NewLine + "WHERE ID = 0" + Environment.NewLine + "", ref cxn));
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
                 strCommand +=    "FROM [KeyDwg_Guid] " + Environment.NewLine; 
                 strCommand +=    "WHERE [ComId] = " + comId.ToString() + Environment.NewLine; 
                 System.Data.Common.DbCommand command = ConnexionManager.Default.GetCommand(strCommand);
-                cxn = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out spTable);
+                cxn = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref spTable);
                 return new KeyDwg_Guid_Table(spTable);
             }
             else
@@ -61,7 +61,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
                 System.Data.Common.DbCommand command = ConnexionManager.PlmMain.GetCommand(strCommand);
                 int v_ID = assId;
                 ConnexionManager.PlmMain.AddIntParameter(command, "@Assembly_Id", v_ID);
-                cxn = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out spTable);
+                cxn = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref spTable);
                 return new KeyDwg_Guid_Table(spTable);
         }
 
@@ -76,7 +76,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
                 System.Data.Common.DbCommand command = ConnexionManager.PlmMain.GetCommand(strCommand);
                 ConnexionManager.PlmMain.AddParameter(command, "@Assembly_Id", DbType.Int32, iIdASS);
                 ConnexionManager.PlmMain.AddParameter(command, "@Drawer_Id", DbType.Int32, iIdDWG);
-                cxn = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out spTable);
+                cxn = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref spTable);
                 return new KeyDwg_Guid_Table(spTable);
         }
 
@@ -118,7 +118,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
 
 
                 System.Data.Common.DbCommand command = ConnexionManager.Plm(fromArchive).GetCommand(strCommand);
-                cxn = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(command, out spTable);
+                cxn = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(command, ref spTable);
                 return new KeyDwg_Guid_Table(spTable);
             }
             else
@@ -185,7 +185,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
                 cnxObject = ConnexionManager.Plm(fromArchive);
 
             System.Data.Common.DbCommand command = cnxObject.GetCommand(strCommand);
-            cxn = cnxObject.GetSPTableEtDataAdapter(command, out spTable);
+            cxn = cnxObject.GetSPTableEtDataAdapter(command, ref spTable);
             return new KeyDwg_Guid_Table(spTable);
         }
 
@@ -203,11 +203,11 @@ namespace NormeLin.Plm.KeyDwg_Guid
                 strCommand += "	INNER JOIN XX_Assembly_Tree AST ON AST.Assembly_ID = KG.Assembly_ID" + Environment.NewLine;
                 strCommand += "WHERE AST.No_Import = @No_Import" + Environment.NewLine;
                 strCommand += "	AND KG.ComId = @ComId" + Environment.NewLine;
-                System.Data.Common.DbCommand command = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCommand);
-                NormeLin.Plm.ConnexionManager.PlmMain.AddParameter(command, "@No_Import", System.Data.DbType.Int32, iNoImport);
+                System.Data.Common.DbCommand command = NormeLin.ConnexionManager.PlmMain.GetCommand(strCommand);
+                NormeLin.ConnexionManager.PlmMain.AddParameter(command, "@No_Import", System.Data.DbType.Int32, iNoImport);
                 // The company always comes from the current session, not from a parameter.
-                NormeLin.Plm.ConnexionManager.PlmMain.AddParameter(command, "@ComId", System.Data.DbType.Int32, ValvoNia.Base.CurrentCompany.ID);
-                cxn = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dtbSPGuid, false, false);
+                NormeLin.ConnexionManager.PlmMain.AddParameter(command, "@ComId", System.Data.DbType.Int32, ValvoNia.Base.CurrentCompany.ID);
+                cxn = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dtbSPGuid, false, false);
                 tblGuidToRet = new KeyDwg_Guid_Table(dtbSPGuid);
             }
             catch

@@ -1,8 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ZalneBex.Project;
-using ZalneBex.Project.Proposal;
-using Sp.Transversal.Model;
 using System;
 using System.ComponentModel;
 using System.Data;

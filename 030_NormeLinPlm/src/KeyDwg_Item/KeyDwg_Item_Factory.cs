@@ -7,8 +7,6 @@ using System.Collections;
 using System.Collections.Generic;           
 using System.Data.Common;
 using System.Linq;
-using NormeLin.Plm.BobineEnRealisation;
-using NormeLin.Plm.DecoupeProfil;
 using NormeLin.Plm.KeyDwg_Item;
 using NormeLin.Plm;
 using NormeLin;
@@ -86,7 +84,7 @@ namespace NormeLin.Plm.KeyDwg_Item
 
             // The adapter is stored only after the command and its @idCom parameter are fully
             // built.
-            cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out spTable);
+            cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable);
 			}
             return new KeyDwg_Item_Table(spTable);
         }
@@ -116,7 +114,7 @@ namespace NormeLin.Plm.KeyDwg_Item
 				ConnexionManager.PlmMain.AddParameter(cmd, "@IdDWG", DbType.Int32, iIdDWG);
 			}
 
-            cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out spTable);
+            cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable);
 			
             return new KeyDwg_Item_Table(spTable);
         }
@@ -131,14 +129,14 @@ namespace NormeLin.Plm.KeyDwg_Item
 
             ConnexionManager.PlmMain.AddIdListParameter(cmd, assIds, "@assIds");
             
-            cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out spTable);
+            cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable);
             return new KeyDwg_Item_Table(spTable);
         }
 
         public static KeyDwg_Item_Table GetAll()
         {
             
-            return new KeyDwg_Item_Table(ConnexionManager.PlmMain.GetSPAll("[sp_GetAll_KeyDwgItem]", out cib));
+            return new KeyDwg_Item_Table(ConnexionManager.PlmMain.GetSPAll("[sp_GetAll_KeyDwgItem]", ref cib));
         }
 
 
@@ -184,7 +182,7 @@ namespace NormeLin.Plm.KeyDwg_Item
 						ConnexionManager.PlmMain.AddParameter(cmd, "@idCom", DbType.Int32, CurrentCompany.ID);
 						ConnexionManager.PlmMain.AddParameter(cmd, "@noImport", DbType.Int32, iNoImport);
 
-				cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out spTable, false, false);
+				cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable, false, false);
 				// QTE is unlocked so callers can adjust quantities on the imported rows before
 				// Save writes them back.
 				spTable.Columns["QTE"].ReadOnly = false;
@@ -239,7 +237,7 @@ namespace NormeLin.Plm.KeyDwg_Item
                     ConnexionManager.PlmMain.AddParameter(cmd, "@assId", DbType.Int32, assId);
                 }
 
-                cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out spTable);
+                cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable);
 
                 return new KeyDwg_Item_Table(spTable);
             }
@@ -309,7 +307,7 @@ namespace NormeLin.Plm.KeyDwg_Item
 				// Command Creation
 				cmd = ConnexionManager.Plm(fromArchive).GetCommand(sCommand);
 
-				cib = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(cmd, out spTable);
+				cib = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(cmd, ref spTable);
 			}
 			
 			return new KeyDwg_Item_Table(spTable);
@@ -366,7 +364,7 @@ namespace NormeLin.Plm.KeyDwg_Item
                 }
             }
             cmd = connection.GetCommand(sCommand);
-            cib = connection.GetSPTableEtDataAdapter(cmd, out spTable, false, false);
+            cib = connection.GetSPTableEtDataAdapter(cmd, ref spTable, false, false);
 
             // Rows are copied into a list so the caller gets them without the SP_DataTable
             // wrapper.

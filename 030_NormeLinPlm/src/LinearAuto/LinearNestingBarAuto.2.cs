@@ -1,7 +1,6 @@
 namespace NormeLin.Plm.LinearAuto {
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Cn.Enums;
     using NormeLin.Plm.LinearNesting;
     using NormeLin.Plm.Nestdet;
     using NormeLin.Plm.OptimizeCuttingView;

@@ -1,6 +1,7 @@
+using Core = ValvoNia;
+using Data = NormeLin;
 namespace NormeLin.Plm.LinearAuto
 {
-    using ValvoNia.Cn.Enums;
 
     using System;
     using System.Collections.Generic;

@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cn.Enums;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.Nestdet;
 using ZalneBex.Enums;

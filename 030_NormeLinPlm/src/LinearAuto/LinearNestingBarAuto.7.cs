@@ -3,8 +3,6 @@ using System.ComponentModel;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.Nestdet;
 using Jalvavel.Fnc;
-using NormeLin.Plm.Core;
-using NormeLin.Plm.Default;
 
 namespace NormeLin.Plm.LinearAuto
 {

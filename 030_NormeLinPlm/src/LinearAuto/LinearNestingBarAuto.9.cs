@@ -5,14 +5,12 @@ using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.Production;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
 using Jalvavel.Logic.Objects;
-using ZalneBex.Plm.Enums;
 using Jalvavel.Processes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using NormeLin.Plm.OptimizeCuttingView;
-using NormeLin.Plm.Profile.EndCutView;
 
 namespace NormeLin.Plm.LinearAuto
 {

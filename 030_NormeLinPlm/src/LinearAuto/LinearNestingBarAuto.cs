@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
 using System.Windows.Forms;
-using ValvoNia.Enums;
 using Jalvavel.Processes.Base;
 using NormeLin.Plm.LinearNesting;
 using System.ComponentModel;

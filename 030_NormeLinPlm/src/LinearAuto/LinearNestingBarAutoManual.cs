@@ -1,7 +1,4 @@
 using NormeLin.Plm.Production;
-using NormeLin.Plm.WS;
-using Jalvavel.Logic.Objects.Solrozo;
-using Jalvavel.Logic.Objects.Plm.MoModel;
 using System.Collections.Generic;
 
 namespace NormeLin.Plm.LinearAuto

@@ -1,5 +1,4 @@
 using NormeLin.Plm.Production;
-using NormeLin.Plm.WS;
 using System.Collections.Generic;
 
 namespace NormeLin.Plm.LinearAuto

@@ -6,7 +6,6 @@ using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using NormeLin.Plm.LinearNesting;
-using NormeLin.Plm.LinearNestCom;
 using NormeLin.Plm.Nestdet;
 using Jalvavel.Fnc;
 using ZalneBex.Enums;

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Jalvavel.Solrozo.Base.Repository;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Resources;
-using ValvoNia.Base.Windows.Files;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cn;
-using ValvoNia.Cn.Drilling;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.Nestdet;
 

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Jalvavel.Solrozo.Base.Repository;
-using ValvoNia.Base.Windows.Files;
 
 namespace NormeLin.Plm.LinearAuto
 {

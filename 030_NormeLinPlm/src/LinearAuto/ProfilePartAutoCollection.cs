@@ -5,7 +5,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cn.Enums;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.Nestdet;
 using WsType = ValvoNia.Base.WorkstationType.WsType;

@@ -12,7 +12,6 @@ using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestItem;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.WSPARAM;
-using Jalvavel.Logic.Objects.Production;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -8,6 +8,7 @@ using Jalvavel.Fnc.PartBlock;
 
 namespace NormeLin.Plm.LinearNesting
 {
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
     /// <summary>
     /// Macro break carrying its shape and three distances; its break type never nests in
     /// BreakBase.CanNest.

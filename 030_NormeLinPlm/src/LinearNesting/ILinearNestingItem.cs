@@ -6,6 +6,7 @@ using Core = ValvoNia;
 
 namespace NormeLin.Plm.LinearNesting
 {
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
     public interface ILinearNestingItem : INotifyPropertyChanged
     {
         /// <summary>

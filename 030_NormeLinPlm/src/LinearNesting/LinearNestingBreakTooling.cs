@@ -8,6 +8,7 @@ using System.ComponentModel;
 using CutType = ValvoNia.Cad.Cam3D.PartBreakType;
 namespace NormeLin.Plm.LinearNesting
 {
+    using PartBreak = ValvoNia.Cad.Cam3D.Toolings.PartBreak;
 	public struct LinearNestingBreakTooling : ICloneable
 	{
 		/// <summary>

@@ -10,12 +10,11 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.Primitives;
-using ValvoNia.Cad.Bodies.Representations;
 using NormeLin.Plm.Nestdet;
 
 namespace NormeLin.Plm.LinearNesting
 {
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
     /// <summary>
     /// Bar of nested parts laid out along one stock profile. It also acts as an ILinearNestingItem
     /// itself, so a whole computed bar can be placed like a single part, with one unit of quantity

@@ -6,7 +6,6 @@ using NormeLin.Plm.Enums;
 using NormeLin.Plm.LinearNesting.Result;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using NormeLin.Plm.LinearNesting.ParamsManagement;
 
 namespace NormeLin.Plm.LinearNesting
 {

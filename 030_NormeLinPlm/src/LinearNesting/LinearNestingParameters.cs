@@ -1,6 +1,5 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.Base;
 using NormeLin.Plm.Enums;
 using NormeLin.Plm.Nestdet;
 using System;

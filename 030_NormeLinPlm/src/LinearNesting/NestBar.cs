@@ -4,6 +4,7 @@ using System;
 
 namespace NormeLin.Plm.LinearNesting
 {
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
     public static class LinearNestingItemExtension
     {
         /// <summary>

@@ -4,7 +4,6 @@ using System.Drawing;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Cam3D;
-using NormeLin.Plm.ProductionComponent;
 using ValvoNia.Base.Enums;
 
 namespace NormeLin.Plm.LinearNesting

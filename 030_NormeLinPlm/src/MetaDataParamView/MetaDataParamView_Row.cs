@@ -30,7 +30,7 @@ namespace NormeLin.Plm.MetaDataParamView
 
 		public object LinkedNode { get; set; }
 
-		public NormeLin.Plm.MetaDataParamView.ParamEnum ParamEnum
+		public NormeLin.ParamEnum ParamEnum
 		{
 			get
 			{
@@ -44,7 +44,7 @@ namespace NormeLin.Plm.MetaDataParamView
 						// The enum is found by exact, case-sensitive match of its Name against the
 						// parameter type's Name attribute.
 						NormeLin.Plm.MetaDataParamView.Model.ParamEnum paramEnum = paramEnumList.FirstOrDefault((NormeLin.Plm.MetaDataParamView.Model.ParamEnum p) => p.Name.Equals(this.parameter.Type.Name));
-						this.paramEnum = new NormeLin.Plm.MetaDataParamView.ParamEnum();
+						this.paramEnum = new NormeLin.ParamEnum();
 						foreach (NormeLin.Plm.MetaDataParamView.Model.ParamEnumItem paramEnumItem in paramEnum.ParamEnumItems)
 						{
 							this.paramEnum.Add(new ParamEnumItem(paramEnumItem.Value, paramEnumItem.Name));
@@ -299,7 +299,7 @@ namespace NormeLin.Plm.MetaDataParamView
 
 		private object value;
 
-		private NormeLin.Plm.MetaDataParamView.ParamEnum paramEnum;
+		private NormeLin.ParamEnum paramEnum;
 
 		private bool enabled = true;
 

@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using NormeLin.Plm.MetaData;
 using NormeLin.Plm.MetaDataParamView.Model;
-using ZalneBex.Plm;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,6 +11,7 @@ using static ZalneBex.Plm.ConstField;
 
 namespace NormeLin.Plm.MetaDataParamView
 {
+    using Properties = NormeLin.Plm.MetaDataParamView.Model.Properties;
     /// <summary>MetaDataParamView_Table to return view for UI</summary>
     public class MetaDataParamView_Table : SortableBindingList<MetaDataParamView_Row>
     {

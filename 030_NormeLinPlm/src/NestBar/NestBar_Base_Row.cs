@@ -5,7 +5,6 @@ using System.Data;
 
 using NormeLin;
 using NormeLin.Plm;
-using Jalvavel.Logic.ApiData;
 using Jalvavel.Solrozo.Base;
 using NormeLin.Base;
 using ValvoNia;
@@ -16,18 +15,13 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Fnc;
 
-using NormeLin.Plm.Compose;
-using NormeLin.Plm.Bdl;
 using NormeLin.Plm.Ws;
-using NormeLin.Plm.Person;
 
-using NormeLin.Plm.ApiData;
 using Jalvavel.Processes;
 using ValvoNia.Cn;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Base;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.Authentication;
 
 
 namespace NormeLin.Plm.NestBar

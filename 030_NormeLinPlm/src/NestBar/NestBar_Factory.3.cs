@@ -6,17 +6,11 @@ using System.Data;
 using System.Linq;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Schedule;
-using Jalvavel.Logic.Objects.Cutting;
 using ValvoNia.Base;
 using System.Windows.Forms;
 using NormeLin.Plm.OptimizeCuttingView;
-using NormeLin.Plm.Processing_Plan;
 using NormeLin.Plm.Production;
-using Jalvavel.Fnc.Definition;
-using NormeLin.Plm.Setup;
 using NormeLin.Base;
-using Jalvavel.Processes.Functions;
-using NormeLin.Plm.LoadingPlan;
 using ZalneBex.Enums;
 
 namespace NormeLin.Plm.NestBar

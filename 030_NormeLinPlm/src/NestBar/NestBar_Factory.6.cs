@@ -1,5 +1,3 @@
-using Reglages_NameSpace;
-using NormeLin.Plm.Base;
 using NormeLin.Plm.Production;
 using System;
 using System.Collections.Generic;

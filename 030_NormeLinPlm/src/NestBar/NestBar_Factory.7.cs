@@ -5,8 +5,6 @@ using ValvoNia.Base.Enums;
 using System.Data;
 using System.Data.Common;
 using ValvoNia.Base.Extensions;
-using NormeLin.DataConverter;
-using NormeLin.Extensions;
 using NormeLin;
 using ZalneBex.Enums;
 

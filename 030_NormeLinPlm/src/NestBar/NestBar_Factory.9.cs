@@ -83,7 +83,7 @@ namespace NormeLin.Plm.NestBar
       /// <param name="value"></param>
       /// <param name="barIdList"></param>
       /// <param name="connection"></param>
-      public static void SetBarNeedRecalc(int value, IEnumerable<int> barIdList, NormeLin.Plm.ConnectionMsSql connection = null)
+      public static void SetBarNeedRecalc(int value, IEnumerable<int> barIdList, NormeLin.ConnectionMsSql connection = null)
       {
          DbCommand cmd = null;
 

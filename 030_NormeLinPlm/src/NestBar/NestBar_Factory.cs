@@ -1,12 +1,9 @@
 using ValvoNia.Base;
 using ValvoNia.Cn;
-using ValvoNia.Csts;
 using NormeLin;
-using NormeLin.Plm.Csts;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.SqlProcParam;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
 using ZalneBex.Enums;
 using Jalvavel.Processes;

@@ -8,7 +8,6 @@ using ValvoNia.Base.Tools;
 using NormeLin.Plm.NestBar;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using NormeLin.Plm.LinearNesting.Result;
-using ValvoNia.Base.Configurations;
 using ValvoNia.Cad.Cam3D;
 using NormeLin.MetaData;
 using NormeLin.Plm.Cam3D;

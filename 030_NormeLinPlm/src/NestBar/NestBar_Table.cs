@@ -1,8 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Geo2D;
-using ValvoNia.Services.Cad.Cam3D;
 using System;
 using System.Collections.Generic;
 using System.Linq;

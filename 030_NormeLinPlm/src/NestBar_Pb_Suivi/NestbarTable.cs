@@ -2,12 +2,9 @@ using System;
 using System.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Impl.Linq;
-using NormeLin.Cad;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.Production;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
-using Jalvavel.Logic.Objects.Cam3D;
 
 namespace NormeLin.Plm.NestBar_Pb_Suivi
 {

@@ -3,7 +3,6 @@ using System;
 using System.Diagnostics;
 
 using System.Data;
-using NormeLin.Plm.MatriceEtFormuleConfig;
 
 namespace NormeLin.Plm.NestDorrevikRab
 {

@@ -1,5 +1,4 @@
 using System.Data;
-using lm = LanguageManager.LanguageManager;
 namespace NormeLin.Plm.NestDorrevikRab_Rev
 {
 
@@ -38,7 +37,7 @@ namespace NormeLin.Plm.NestDorrevikRab_Rev
         /// </summary>
         public static NestDorrevikRab_Rev_Table GetNestDorrevikRabRevEmpty()
         {
-            return new NestDorrevikRab_Rev_Table(ConnexionManager.PlmMain.GetSPById(lm.iwe(270041, "PR_SELECT_NEST_DORREVIK_RAB_REV_BY_ID"), lm.iwe(270004, "NST_REV_ID"), -1, out adp));
+            return new NestDorrevikRab_Rev_Table(ConnexionManager.PlmMain.GetSPById(lm.iwe(270041, "PR_SELECT_NEST_DORREVIK_RAB_REV_BY_ID"), lm.iwe(270004, "NST_REV_ID"), -1, ref adp));
         }
         public static void Save(NestDorrevikRab_Rev_Table tblNeststkRabRev)
         {

@@ -1,5 +1,4 @@
 using System.Data;
-using lm = LanguageManager.LanguageManager;
 
 namespace NormeLin.Plm.NestItem_Rev
 {
@@ -45,7 +44,7 @@ namespace NormeLin.Plm.NestItem_Rev
         public static NestItem_Rev_Table GetNestitemRevEmpty()
         {
             return new NestItem_Rev_Table(ConnexionManager.PlmMain.GetSPById(lm.iwe(270926, "PR_SELECT_NESTITEM_REV_BY_RAB_ID"),
-                                                                        lm.iwe(270893, "RAB_ID"), -1, out adp));
+                                                                        lm.iwe(270893, "RAB_ID"), -1, ref adp));
         }
 
         

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Init;
 using NormeLin.Plm.Extensions;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Part;

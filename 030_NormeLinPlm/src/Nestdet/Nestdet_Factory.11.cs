@@ -11,23 +11,7 @@ using NormeLin;
 using Jalvavel.Logic.Objects;
 using ValvoNia.Cad;
 using NormeLin.Plm.Nestdet;
-using NormeLin.Plm.Nedbar;
-using NormeLin.Plm.Phases;
-using NormeLin.Plm.Pieces;
-using ZalneBex.Enums.Enumerables;
 using ZalneBex.Enums;
-using NormeLin.Plm.Measure;
-using NormeLin.Plm.Activities;
-using NormeLin.Plm.Bom;
-using NormeLin.Plm.Matcods;
-using NormeLin.Plm.Assemblies;
-using Jalvavel.Fnc.LineBarCalculation;
-using NormeLin.Plm.Technical;
-using NormeLin.Plm.Settings;
-using Jalvavel.Solrozo.Base.Flavors;
-using Jalvavel.Solrozo.Base.Objects;
-using Jalvavel.Solrozo.Base.Resolution.Classic;
-using NormeLin.Plm.Projects;
 
 namespace NormeLin.Plm.Nestdet
 {

@@ -1,17 +1,10 @@
-using Jalvavel.Logic.Objects.Ged;
-using NormeLin.Plm.ProductComponent;
-using Jalvavel.Processes.ProductComponent;
-using Jalvavel.Processes.Projects;
 using System;
 using System.Data.Common;
 using System.Windows.Forms;
 using System.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using Jalvavel.Logic.Objects.Plm;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Process.Common.ProductComponent;
-using NormeLin.Base.Fabdet;
 using NormeLin.Base.Nesting;
 using NormeLin.Plm.Fabdet;
 

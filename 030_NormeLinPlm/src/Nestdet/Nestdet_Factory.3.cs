@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NormeLin.Base.Tools;
-using Jalvavel.Base;
-using ValvoNia.Cad.Enums;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using ValvoNia.Base;
 using ValvoNia.Services.Cad;
 using NormeLin.Base.Nesting;
-using Jalvavel.Logic.Objects.Plm;
-using ZalneBex.Sql.SqlStored;
 
 
 namespace NormeLin.Plm.Nestdet

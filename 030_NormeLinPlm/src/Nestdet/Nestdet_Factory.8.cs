@@ -2,8 +2,6 @@ using Newtonsoft.Json;
 using Jalvavel.Solrozo.Base;
 using ValvoNia.Base;
 using ValvoNia.Cn;
-using ValvoNia.EventsArgs;
-using ValvoNia.Plm;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Base;
 using System;

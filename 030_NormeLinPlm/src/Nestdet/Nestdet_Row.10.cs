@@ -16,9 +16,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using NormeLin.Base.DataModels;
-using ValvoNia.Base.Data.Monitoring;
-using ValvoNia.Base.Data.Definitions;
 using ValvoNia.Base.Tools;
 
 namespace NormeLin.Plm.Nestdet

@@ -15,22 +15,8 @@ namespace NormeLin.Plm.Nestdet {
     using ValvoNia.Base.Data;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Cn.Base;
-    using ValvoNia.Cn.ClassFactory;
-    using ValvoNia.Cn.Database;
-    using ValvoNia.Cn.Database.Base;
-    using ValvoNia.Cn.Database.Extensions;
-    using ValvoNia.Severity;
-    using ValvoNia.Services.Cad.Services;
-    using ValvoNia.Services.Cad.View.Cam;
-    using ValvoNia.Services.Cad.View.Work.Production;
-    using ValvoNia.Services.Cad.View.Work.Production.Nstbar.OptimizeCut;
 
     using NormeLin.Base;
-    using NormeLin.Base.BdeMo;
-    using NormeLin.Base.CommercialTransaction;
-    using NormeLin.Base.Conge;
-    using NormeLin.Base.Item;
     using NormeLin.Base.Material;
     using NormeLin.Base.Profile;
     using NormeLin.Base.ProfileEquality;
@@ -38,11 +24,6 @@ namespace NormeLin.Plm.Nestdet {
     using NormeLin.Base.Treatment;
     using NormeLin.Plm.OptimizeCuttingView;
     using NormeLin.Plm.Production;
-    using NormeLin.Plm.Work;
-    using Jalvavel.Fnc.Base;
-    using Jalvavel.Fnc.Base.Extensions;
-    using Jalvavel.Fnc.Xl.ExcelExport;
-    using Jalvavel.Logic.ObjCnCond;
     using Jalvavel.Processes.Base;
 
     public partial class Nestdet_Row : Nestdet_Base_Row, IReadOnlyPropertyObject, SOLVEVAN_ProgressMonitorRow, IDataErrorInfo, SOLVEVAN_Cam3DItem, IRatInfoInput, IHoleToolParam, SOLVEVAN_LateLoading {

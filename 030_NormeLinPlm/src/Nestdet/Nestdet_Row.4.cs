@@ -5,22 +5,13 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.AdaptiveBuilding;
-using ValvoNia.Cad.Cam3D.Sections;
 using ValvoNia.Cad.Cam3D.Toolings;
 using NormeLin.Plm.LinearNesting;
-using NormeLin.Plm.OptimizeCutting;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.Production;
 using NormeLin.Plm.WSPARAM;
 using NormeLin.Plm.WsActivity;
-using NormeLin.Plm.WsActivity.cnLivraison;
-using NormeLin.Plm.WsToolingsSeq.CompatibilityMategory;
-using NormeLin.Plm.WsToolingsSeq.Manager.ConductGroup;
-using NormeLin.Plm.WsToolingsSeq.MarkingPattern;
-using NormeLin.Plm.WsToolingsSeq.WsStockage;
 using ZalneBex.Enums;
-using ZalneBex.Settings;
 
 namespace NormeLin.Plm.Nestdet
 {

@@ -3,16 +3,15 @@ using System.ComponentModel;
 using System.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Data;
-using ValvoNia.Basic.Management.ManagementManager;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D.Toolings;
 using NormeLin.Base;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestItem;
-using NormeLin.Plm.Workstation;
 using Jalvavel.Fnc;
 
 namespace NormeLin.Plm.Nestdet {
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
     public partial class Nestdet_Row : Nestdet_Base_Row, IReadOnlyPropertyObject, SOLVEVAN_ProgressMonitorRow, IDataErrorInfo, SOLVEVAN_Cam3DItem,
                                IRatInfoInput, IHoleToolParam, SOLVEVAN_LateLoading {
 

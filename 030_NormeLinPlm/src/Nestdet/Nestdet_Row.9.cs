@@ -6,20 +6,16 @@ using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Vars;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.PlateExtentions;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Progi;
 using NormeLin.Base.Material;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestItem;
 using NormeLin.Plm.Production;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
-using Jalvavel.Processes.Base.Enums;
 
 namespace NormeLin.Plm.Nestdet
 {

@@ -9,13 +9,13 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.ProgressMonitor;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cn.Enums;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Production;
 
 namespace NormeLin.Plm.Nestdet {
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
     [DebuggerDisplay("{this.GetDisplayName()}, NED_ID={this.NED_ID}, WS_ID={this.WS_ID}, WS_NAM={this.WS_NAM}, PCE_ID={this.PCE_ID}, CALC_MAT_COD_ID={this.CALC_MAT_COD_ID}, MAT_COD_NAM={this.MAT_COD_NAM}, NED_QTY={this.NED_QTY}, ({this.NED_GUID})")]
     public partial class Nestdet_Row : Nestdet_Base_Row, IReadOnlyPropertyObject, SOLVEVAN_ProgressMonitorRow, IDataErrorInfo, SOLVEVAN_Cam3DItem, IRatInfoInput, IHoleToolParam, SOLVEVAN_LateLoading {
         private double? maxProfileThickness;

@@ -1,4 +1,3 @@
-using Jalvavel.Solrozo.GenericObjects;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base;

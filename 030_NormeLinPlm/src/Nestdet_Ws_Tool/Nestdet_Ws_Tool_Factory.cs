@@ -40,7 +40,7 @@ namespace NormeLin.Plm.Nestdet_Ws_Tool {
 				sb.Append(Select());
 
 				cmd = ConnexionManager.PlmMain.GetCommand(sb.ToString());
-				faw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out table);
+				faw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref table);
 
 				table.TableName = "Nestdet_Ws_Tool";
 				output = new Nestdet_Ws_Tool_Table(table);

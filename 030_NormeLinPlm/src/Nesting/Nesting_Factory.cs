@@ -15,13 +15,11 @@ namespace NormeLin.Plm.Nesting
     using System.Data.Common;
     using System.Linq;
     using System.Text;
-    using ValvoNia.Base.SQL;
     using NormeLin.Base;
     using NormeLin.Base.Enums;
     using NormeLin.Plm;
     using ZalneBex.Enums.Nesting;
     using System.Xml.Linq;
-    using ZalneBex.Enums.Programming;
 
     /// <summary>
     /// Methodes statiques de reclassement des données.
@@ -838,7 +836,7 @@ namespace NormeLin.Plm.Nesting
         /// <param name="projectStatusFilter"></param>
         /// <param name="cnxObject"></param>
         /// <returns></returns>
-        public static Nesting_Table GetNestings(int cpyId, int mefId, ProjectStatusFilter projectStatusFilter = ProjectStatusFilter.ProjectStatusNone, ConnectionFlavorBase cnxObject = null)
+        public static Nesting_Table GetNestings(int cpyId, int mefId, ProjectStatusFilter projectStatusFilter = ProjectStatusFilter.None, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
             {

@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
-using ValvoNia.Base.OS;
 
 using System.Data;
 using System.Text;
@@ -10,7 +9,7 @@ using NormeLin.Plm.Nesting_Status_Evol;
 using Core = ValvoNia;
 namespace NormeLin.Plm.Nesting
     {
-    public class Nesting_Table : Core.Table<Nesting_Row>
+    public class Nesting_Table : NormeLin.Table<Nesting_Row>
         {
 
         #region // MEMORY ATTRIBUTES

@@ -1,12 +1,8 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Jalvavel.Base;
 using ValvoNia.Base;
 using ValvoNia.Cn;
 using NormeLin.Plm.Nesting_Gap;
-using NormeLin.Plm.Nesting_interior;
-using NormeLin.Plm.NestProfile;
-using NormeLin.Plm.original_pieces;
 using Jalvavel.Processes;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;
-using Jalvavel.Logic.Enums;
 using Jalvavel.Logic.Objects;
 using System.Data;
 using System.Diagnostics;

@@ -1,5 +1,4 @@
 using ValvoNia.Base.Extensions;
-using ZalneBex.Enums.Plm;
 
 namespace NormeLin.Plm.Nesting_Gap
 {

@@ -16,7 +16,7 @@ namespace NormeLin.Plm.Nesting_Rev
         /// </summary>
         public static Nesting_Rev_Table GetNestingRevEmpty()
         {
-            return new Nesting_Rev_Table(ConnexionManager.PlmMain.GetSPById("Nesting_Rev", "GetRecordEmptyById", -1, out adapter));
+            return new Nesting_Rev_Table(ConnexionManager.PlmMain.GetSPById("Nesting_Rev", "GetRecordEmptyById", -1, ref adapter));
         }
 
 

@@ -27,7 +27,7 @@ namespace NormeLin.Plm.Nesting_Revision
         /// </summary>
         public static Nesting_Revision_Table GetByNesId(int nesId)
         {
-            return new Nesting_Revision_Table(ConnexionManager.PlmMain.GetSPById("Nesting_Revision", "GetRecordById", nesId, out adapter));
+            return new Nesting_Revision_Table(ConnexionManager.PlmMain.GetSPById("Nesting_Revision", "GetRecordById", nesId, ref adapter));
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace NormeLin.Plm.Nesting_Revision
                 nomsp = nomsp + "p_PROC_CD";
 
                 // This replaces the adapter, so a later Save writes through this query's adapter.
-                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dataTable);
+                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable);
 
                 retour = new Nesting_Revision_Table(dataTable);
 

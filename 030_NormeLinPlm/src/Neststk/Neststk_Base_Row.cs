@@ -7,14 +7,12 @@ using NormeLin.Plm.OptimizeCuttingView;
 using System.Data.SqlClient;
 using ValvoNia.Base.Tools;
 using Newtonsoft.Json.Linq;
-using Jalvavel.Processes.Base.Plm.Production;
 using NormeLin.Plm.Neststk;
 using NormeLin.MetaData;
 using NormeLin.Plm.Cam3D;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad;
 using System.Windows.Forms;
-using ZalneBex.Enums.Plm;
 using NormeLin.Base;
 
 namespace NormeLin.Plm.Neststk

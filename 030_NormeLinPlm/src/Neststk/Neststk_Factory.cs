@@ -2,7 +2,6 @@ using Newtonsoft.Json.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Web;
 using ValvoNia.Cad;
 using ValvoNia.Cn;
 using ValvoNia.Services.Cad;

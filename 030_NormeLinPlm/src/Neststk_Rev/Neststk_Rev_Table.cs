@@ -1,5 +1,4 @@
 using System.Data;
-using lm = LanguageManager.LanguageManager;
 namespace NormeLin.Plm.Neststk_Rev
 {
 

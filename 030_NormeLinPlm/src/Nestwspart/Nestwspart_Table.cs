@@ -1,7 +1,5 @@
 using System.Data;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.Production.MESProcessOrder;
-using lm = LanguageManager.LanguageManager;
 
 namespace NormeLin.Plm.Nestwspart
 {
@@ -49,7 +47,7 @@ namespace NormeLin.Plm.Nestwspart
         public static Nestwspart_Table GetByNesId(int nesId)
         {
             return new Nestwspart_Table(ConnexionManager.PlmMain.GetSPById(lm.iwe(271865, "PR_SELECT_NESTWSPART_BY_NES_ID"),
-                                                                        lm.iwe(271822, "NES_ID"), nesId, out adp));
+                                                                        lm.iwe(271822, "NES_ID"), nesId, ref adp));
         }
 
         /// <summary>
@@ -82,7 +80,7 @@ namespace NormeLin.Plm.Nestwspart
 
             // This replaces the shared adapter, so a table from GetByNesId must be saved before
             // this runs, or it saves through this query's adapter.
-            adp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false);
+            adp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false);
                         
             // Composite key of nest, workshop and piece; a second row with the same three values
             // is rejected by the DataTable.

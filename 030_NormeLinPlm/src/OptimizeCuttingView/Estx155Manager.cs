@@ -1,12 +1,11 @@
+using Data = NormeLin;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NormeLin.Plm.CamGenerator;
 using NormeLin.Plm.LinearNesting;
 using ValvoNia.Cad.Cam.Interfaces;
 using ValvoNia.Cad.Cam;
 using Jalvavel.Fnc.PartBlock;
-using ValvoNia.Math;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

@@ -1,11 +1,8 @@
 using ValvoNia.Base;
-using NormeLin.Plm.DropTarget;
 using NormeLin.Plm.NestBar;
-using NormeLin.Plm.NestDet;
 using NormeLin.Plm.Ws;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Processes;
-using Jalvavel.Processes.Base.Pl;
 using System;
 using System.Linq;
 using ValvoNia.Base.Extensions;
@@ -14,21 +11,8 @@ using System.Data;
 using System.ComponentModel;
 using Newtonsoft.Json;
 using System.Windows.Forms;
-using NormeLin.Plm.NestDetModel;
 using NormeLin.Plm.LinearNesting;
-using NetManager;
-using Jalvavel.FncConvert;
-using NormeLin.Plm.Nbf;
-using Jalvavel.Processes.Logic;
-using GLib;
-using Jalvavel.Nc.Base;
 using ValvoNia.Services.Cad;
-using ValvoNia.Services.Nc;
-using Jalvavel.Fnc.Base;
-using ValvoNia.Cad.Fnc;
-using Jalvavel.Solrozo.AutoDim.BarOptimize;
-using ValvoNia.Base.Transforms;
-using Jalvavel.Solrozo.StatView.Base;
 using NormeLin.Plm.Extensions;
 
 namespace NormeLin.Plm.OptimizeCuttingView

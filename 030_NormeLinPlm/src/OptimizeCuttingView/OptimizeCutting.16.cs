@@ -7,20 +7,10 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Models;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Infos;
 using NormeLin.Base;
-using NormeLin.Plm.Collections;
 using NormeLin.Plm.LinearNesting;
-using NormeLin.Plm.Model;
 using NormeLin.Plm.Nestdet;
-using NormeLin.Plm.Vendita;
-using NormeLin.Value;
-using Jalvavel.Logic.Calc.Vendita.Optimize;
-using Jalvavel.Logic.Objects.SysObjs.Cad.Dmt;
-using Jalvavel.Logic.Objects.SysObjs.Cam3Ds;
-using Jalvavel.Logic.Objects.SysObjs.Process;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,10 +10,7 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Cad.Cam3D;
 using NormeLin.Base.Tooling;
-using NormeLin.Plm.Carousel.CarouselItems;
 using NormeLin.Plm.LinearNesting;
-using NormeLin.Plm.NestbarDetail;
-using NormeLin.Plm.NestbarSubMarkers;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestBar_Pb_Grugeage;
 using NormeLin.Plm.NestBar_Pb_Suivi;

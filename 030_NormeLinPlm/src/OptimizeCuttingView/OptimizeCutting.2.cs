@@ -11,18 +11,10 @@ using NormeLin.Base.Profile;
 using NormeLin.Base.ProfileEquality;
 using NormeLin.Plm.Bundle;
 using NormeLin.Plm.Feedback.Processing_Monitor;
-using NormeLin.Plm.LinearCutPricer;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.NestBar;
-using NormeLin.Plm.NestDet;
-using NormeLin.Plm.NestDorrevik;
-using NormeLin.Plm.ProfileMarkZone;
-using NormeLin.Plm.Rule;
-using NormeLin.Plm.Shortcut;
 using NormeLin.Plm.StockView;
-using NormeLin.Plm.TNestJobLoad;
 using NormeLin.Plm.Ws;
-using NormeLin.Plm.WsHasQty;
 using NormeLin.Plm.WSPARAM;
 using static ValvoNia.Base.Traduction;
 

@@ -2,27 +2,18 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.NestBar;
-using NormeLin.Plm.NotchMacro;
 using System;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using NormeLin.Plm.LinearNesting;
-using NormeLin.Plm.Linears;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base;
-using NormeLin.Plm.Events;
-using NormeLin.Plm.Repository.Interfaces;
-using NormeLin.Plm.Cnc;
-using ValvoNia.Cad.Events;
 using ValvoNia.Cad.Cam3D;
 using System.Windows.Forms;
 using ValvoNia.Services.Cad;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Model;
-using ValvoNia.Services.Cad.Events;
 using ValvoNia.Base.Collections;
-using NormeLin.Plm.MachineryGalaxy;
 using NormeLin.Plm.Production;
 
 namespace NormeLin.Plm.OptimizeCuttingView {

@@ -6,7 +6,6 @@ using ValvoNia.Cad.Cam;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.NestItem;
-using Jalvavel.Logic.Objects.Plm.OptimizeCuttingItemList;
 using System;
 using System.Collections.Generic;
 using System.Data;

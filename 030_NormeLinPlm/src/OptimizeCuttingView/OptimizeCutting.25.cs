@@ -7,23 +7,14 @@ using ValvoNia.Base.Module;
 using ValvoNia.Base.Collections;
 using NormeLin.Plm.NestItem;
 using NormeLin.Plm.NestBar;
-using NormeLin.Plm.Equipment;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.OptimizeCuttingView.GroupMacro;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.NestDorrevik;
 using NormeLin.Plm.Plate_Offcut;
 using NormeLin.Plm.Feedback.Processing_Monitor;
 using ValvoNia.Base.Enums;
-using Jalvavel.Logic.Objects.PlmComponents.Feedback;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Toolings;
 using ValvoNia.Cad;
-using Jalvavel.Logic.Objects.PlmComponents.Feedback.Processing_Monitor;
-using ValvoNia.Cad.Primitives;
-using ValvoNia.Cad.Products;
-using ValvoNia.Cad.Products.Machines;
-using ValvoNia.Cad.Tree;
 using NormeLin.Plm.Cam3D;
 
 namespace NormeLin.Plm.OptimizeCuttingView

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using Newtonsoft.Json;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
@@ -15,7 +16,6 @@ using System.Collections.Generic;
 using NormeLin.Plm.Production;
 using NormeLin.Plm;
 using NormeLin.Plm.Feedback.Processing_Monitor;
-using ValvoNia.Cn.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cn;
 

@@ -12,20 +12,13 @@ using NormeLin.Base.Profile;
 using NormeLin.Plm.Bundle;
 using NormeLin.Plm.WSPARAM;
 using NormeLin.Plm.NestBar;
-using NormeLin.Plm.Globals;
 using NormeLin.Base;
-using NormeLin.Plm.WorkstationManager;
-using NormeLin.Plm.WsCam.ProfileManager;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Grammar;
 using Jalvavel.Logic.Objects;
-using NormeLin.Plm.DataRelation;
 using NormeLin.Plm.LinearNesting;
 using System.Xml.Serialization;
 using NormeLin.Plm.Production;
-using ValvoNia.Base.Grammar.BaseRelation;
 using NormeLin.Base.Trad;
-using ValvoNia.Base.Card;
 
 namespace NormeLin.Plm.OptimizeCuttingView { 
 	public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, ILinearNestingBar {

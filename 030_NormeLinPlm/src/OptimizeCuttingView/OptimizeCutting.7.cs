@@ -14,10 +14,8 @@ using NormeLin.Plm;
 using NormeLin.Plm.Bundle;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.NestBar;
-using NormeLin.Plm.NestStock;
 using NormeLin.Plm.WSPARAM;
 using NormeLin.Plm.WsCutParamset;
-using NormeLin.Properties;
 using System;
 using System.ComponentModel;
 

@@ -5,7 +5,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Cn.Enums;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Plate_Offcut;

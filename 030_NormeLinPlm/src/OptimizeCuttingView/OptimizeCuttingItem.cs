@@ -29,6 +29,7 @@ using NormeLin.Base.Profile;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
     public class OptimizeCuttingItem : OptimizeCuttingViewRow, IExpandChildObject, ILinearNestingItem, INotifyPropertyChanged, IGroupMacroItem
     {
         #region constants

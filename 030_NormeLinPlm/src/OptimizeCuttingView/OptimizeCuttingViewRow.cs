@@ -1,3 +1,4 @@
+using Data = NormeLin;
 namespace NormeLin.Plm.OptimizeCuttingView {
     using System;
     using System.ComponentModel;
@@ -5,7 +6,6 @@ namespace NormeLin.Plm.OptimizeCuttingView {
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Cn.Enums;
     using NormeLin.Plm.LinearNesting;
     using NormeLin.Plm.WorkshopDisplay;
     using Jalvavel.Processes.Base;

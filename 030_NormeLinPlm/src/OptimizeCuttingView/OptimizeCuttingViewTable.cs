@@ -42,14 +42,12 @@ using NormeLin.Plm.NestItem;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartTool;
 using NormeLin.Plm.Plate_Offcut;
-using NormeLin.Plm.Processes.Interfaces;
 using NormeLin.Plm.Production;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.WsCutParamset;
 using NormeLin.Plm.WsHoleParamset;
 using NormeLin.Plm.WsParam_Profile;
 using NormeLin.Plm.WSPARAM;
-using NormeLin.Plm.WsProfile_Link;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

@@ -1,7 +1,6 @@
 namespace NormeLin.Plm.OptimizeCuttingView
 {
     using System;
-    using ValvoNia.Base.Collections.Drawable;
     using NormeLin.Base.Profile;
     using NormeLin.Plm.Cam3D;
     using NormeLin.Plm.LinearNesting;
@@ -11,19 +10,15 @@ namespace NormeLin.Plm.OptimizeCuttingView
     using NormeLin.Plm.OptimizeCuttingView.GroupMacro;
     using System.Collections.Generic;
     using System.ComponentModel;
-    using NormeLin.Base.LinearNestingManager;
     using ValvoNia.Base.Enums;
-    using NormeLin.Plm.ImportCut;
     using ValvoNia.Base.Extensions;
     using ValvoNia.Cad.Geometry;
     using ValvoNia.Cad.Cam3D;
     using ValvoNia.Cad.Cam3D.Toolings;
-    using ValvoNia.Cad.Nesting;
     using NormeLin.Plm.WorkshopDisplay.DisplayItems;
     using NormeLin.Plm.Production;
     using NormeLin.Plm.NestItem;
     using ValvoNia.Cad.Cam3D.BaseData;
-    using NormeLin.Plm.RetState;
 
     public class SousBar : ILinearNestingItem, INotifyPropertyChanged, IDisposable
     {

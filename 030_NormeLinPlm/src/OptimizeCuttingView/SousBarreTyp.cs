@@ -1,4 +1,3 @@
-using ValvoNia.Base.Interfaces;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

@@ -1,6 +1,4 @@
-using NormeLin.Nominal;
 using NormeLin;
-using NormeLin.Nominal.Factory;
 using Jalvavel.Fnc;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Processes;

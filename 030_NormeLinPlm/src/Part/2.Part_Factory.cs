@@ -6,12 +6,8 @@ using System.Text;
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.Cn;
-using ValvoNia.Cn.Gws;
 using ValvoNia.Services.Cad;
 using static ValvoNia.Base.Param;
-using NormeLin.Plm.Tool;
-using NormeLin.Plm.LogisticStatistic;
-using NormeLin.Plm.WsTsCalculatedItem;
 using NormeLin.Base.Tools;
 
 namespace NormeLin.Plm.Part

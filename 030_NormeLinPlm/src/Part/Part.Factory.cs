@@ -1,5 +1,3 @@
-using Zalrorel.Solrozo.Ods;
-using Zalrorel.NormeLin;
 using ValvoNia.Base.Enums;
 using System;
 using System.Data;

@@ -1,9 +1,6 @@
-using ValvoNia.Base.Services;
-using NormeLin.Plm.UI;
 using NormeLin.Base;
 using System;
 using Jalvavel.Processes.Base;
-using NormeLin.Plm.UI.Part;
 
 namespace NormeLin.Plm.Part
 {

@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using System;
 using System.Data;
 using ValvoNia.Base.Extensions;
@@ -255,7 +256,7 @@ namespace NormeLin.Plm.Part
         /// <summary>
         /// Renvoi le manager sous format Core.
         /// </summary>
-        public Cam3D.SOLVEVAN_Cam3DRowManager GetCam3DRowManager()
+        public NormeLin.SOLVEVAN_Cam3DRowManager GetCam3DRowManager()
         {
             return this.GetManager();
         }
@@ -387,7 +388,7 @@ namespace NormeLin.Plm.Part
         /// Si une table de manager intègre le row, la mise à jour est automatique.
         /// Ceci permet de gagner beaucoup de temps lorsqu'on modifie beaucoup de cadres
         /// </summary>
-        public void UpdateManager(Cam3D.Cam3DUpdateMode updateMode = Data.Plm.Cam3D.Cam3DUpdateMode.DataRowSynchronously, Core.Cad.Cam3D.Cam3DUpdateLevel level = Core.Cad.Cam3D.Cam3DUpdateLevel.DataAndGraphics)
+        public void UpdateManager(Cam3D.Cam3DUpdateMode updateMode = Data.Plm.Cam3D.Cam3DUpdateMode.DataRowSynchronously, NormeLin.Cam3DUpdateLevel level = Core.Cad.Cam3D.Cam3DUpdateLevel.DataAndGraphics)
         {
             bool isRowUpdate = true;
             // While the table is rejecting changes, the update is not marked as a row update.

@@ -9,9 +9,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Objects;
 using Microsoft.SqlServer.Server;
-using NormeLin.Plm.PartSketch;
 using ValvoNia.Cn;
-using ZalneBex.CfgObjects.dbo;
 
 namespace NormeLin.Plm.Part
 {

@@ -9,7 +9,7 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Cn;
 using NormeLin.Base.Tools;
 using ZalneBex.Enums;
-using ITabGenericStringString = ZalneBex.Entities.ITabGenericStringString;
+using ITabGenericStringString = NormeLin.ITabGenericStringString;
 
 namespace NormeLin.Plm.Part
 {

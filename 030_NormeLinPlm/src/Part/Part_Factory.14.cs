@@ -9,8 +9,6 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
 using Jalvavel.Fnc.Tools;
-using Jalvavel.Logic.Objects.Base.EleDefinitions;
-using Jalvavel.Logic.Objects.Plm;
 
 namespace NormeLin.Plm.Part
 {

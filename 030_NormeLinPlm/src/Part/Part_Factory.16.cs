@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 
-using Jalvavel.Logic.PlmObjects;
-using MssqlBase;
 
 namespace NormeLin.Plm.Part
 {

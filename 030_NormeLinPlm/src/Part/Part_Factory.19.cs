@@ -1,18 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Jalvavel.Solrozo.Base.Access;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.DataType;
 
-using ValvoNia.Base.DotNet;
-using ValvoNia.Base.Services;
-using ValvoNia.Base.Extend;
 using ValvoNia.Base.Collections;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.Extend;
-using Jalvavel.Solrozo.Base.Core;
 
 namespace NormeLin.Plm.Part
 {

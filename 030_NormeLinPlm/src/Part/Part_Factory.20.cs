@@ -3,33 +3,20 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Events;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Reflexion;
 using NormeLin.Base.Enums;
 using NormeLin.Base.Extensions;
-using Jalvavel.Logic.Objects.Part;
 using ValvoNia.Base;
-using NormeLin.Extensions;
 using ValvoNia.Base.TradCombos;
 using System.Linq;
-using NormeLin.Plm.Common.Events;
-using NormeLin.Base.Extensions.Collections;
 using ValvoNia.Base.Enums;
-using NormeLin.Base.Combos;
 using System.Data.Common;
 using DevComponents.DotNetBar;
 using NormeLin;
-using NormeLin.Plm.Validations;
-using NormeLin.Extensions.Collections;
-using NormeLin.Plm.Common;
 using Jalvavel.Logic.Objects;
-using ValvoNia.Base.Comparers;
 using NormeLin.Plm.Production;
 using NormeLin.Base;
-using ValvoNia.Base.Serialization;
 using NormeLin.Base.Project;
-using NormeLin.Base.Resources;
 
 namespace NormeLin.Plm.Part
 {
@@ -40,17 +27,11 @@ namespace NormeLin.Plm.Part
     using System.Linq;
     using System.Windows.Forms;
     using ValvoNia.Base.Collections;
-    using ValvoNia.Base.Comparers;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
     using ValvoNia.Base.TradCombos;
-    using NormeLin.Base.Combos;
     using NormeLin.Base.Extensions;
     using NormeLin.Base.Project;
-    using NormeLin.Extensions;
-    using NormeLin.Extensions.Collections;
-    using NormeLin.Plm.Common;
-    using NormeLin.Plm.Validations;
     using Jalvavel.Logic.Objects;
 
     public static partial class Part_Factory

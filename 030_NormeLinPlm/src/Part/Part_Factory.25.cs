@@ -1,14 +1,8 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.EventArguments;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cn;
-using ValvoNia.DataFile.Cnx;
-using NormeLin.Plm.Component;
 using NormeLin.Plm.PartTool;
-using Jalvavel.Files;
-using ZalneBex.Enums.Plm;
-using ZalneBex.Plm.Compte;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.Common;
 using NormeLin.Plm.Production;
 using System;
 using System.Data;

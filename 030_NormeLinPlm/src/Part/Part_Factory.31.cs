@@ -5,10 +5,6 @@ using System.Linq;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base;
-using NormeLin.Plm.PlmCommon;
-using ValvoNia.App;
-using ValvoNia.App.Extensions;
-using ValvoNia.DataSet.Linq;
 
 namespace NormeLin.Plm.Part
 {

@@ -12,13 +12,7 @@ namespace NormeLin.Plm.Part
     using ValvoNia.Base;
     using NormeLin.Base;
     using NormeLin.Base.Nesting;
-    using NormeLin.Plm.Base;
-    using NormeLin.Plm.GetCommands;
-    using NormeLin.Plm.Hierarchy;
     using NormeLin.Plm.OptimizeCuttingView;
-    using NormeLin.Plm.ProductionPhase;
-    using NormeLin.Plm.SubAssembly.SubAssemblyView;
-    using NormeLin.Plm.Task;
     using NormeLin.Plm.WorkshopDisplay.DisplayItems;
 
     #endregion

@@ -1,14 +1,11 @@
+using Core = ValvoNia;
 using Microsoft.SqlServer.Server;
 using ValvoNia.Base;
-using ValvoNia.Base.Cn;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad;
 using ValvoNia.Cn;
 using NormeLin.Plm.OptimizeCuttingView;
-using Jalvavel.Fnc.Cad.Constructibility;
 using Jalvavel.Logic.Objects;
-using ZalneBex.Enums.GenInfo;
-using ZalneBex.Enums.Plm;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,13 +6,11 @@ namespace NormeLin.Plm.Part
     using ValvoNia.Base.Tools;
     using ValvoNia.Cad.Cam;
     using ValvoNia.Cad.Cam.Blocs;
-    using ValvoNia.Cad.Cam.Engine;
     using ValvoNia.Cad.Cam3D;
     using ValvoNia.Cad.Cam3D.ProjectStructure;
     using ValvoNia.Cad.Cam3D.Toolings;
     using ValvoNia.Services.Cad.Modeler;
     using NormeLin.Base.Material;
-    using NormeLin.Base.MidList;
     using NormeLin.Base.Product;
     using NormeLin.Base.Profile;
     using NormeLin.Base.Tooling;

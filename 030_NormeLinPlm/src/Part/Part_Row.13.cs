@@ -5,11 +5,9 @@ using System.Linq;
 using Newtonsoft.Json;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Lexical;
 using ValvoNia.Cad.Geometry;
 using NormeLin.Plm.Cam3D;
 using NormeLin.Plm.CamCutting;
-using NormeLin.Plm.OptimizeCutting.CuttingAction;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.PartTool;
 using NormeLin.Plm.ToolStd;
@@ -18,15 +16,14 @@ using ValvoNia.Cad.Cam.Blocs;
 using static ValvoNia.Cad.Cam.StretchHelper;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.DataStructures;
 using ValvoNia.Services.Cad;
-using Jalvavel.Processes.Base.Extensions;
 using NormeLin;
 using NormeLin.Base;
 using ValvoNia.Base.Enums;
 
 namespace NormeLin.Plm.Part
 {
+    using CamMacro = ValvoNia.Cad.Cam.Blocs.CamMacro;
     public partial class Part_Row : Part_Base_Row, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_LateLoading
     {
         /// <summary>

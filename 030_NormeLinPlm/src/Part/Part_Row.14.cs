@@ -1,16 +1,12 @@
 using System.Linq;
 using NormeLin;
-using NormeLin.Common;
 using NormeLin.Base;
 using System.Data;
 using System.Xml.Serialization;
 using ValvoNia.Base;
-using NormeLin.Logic;
-using NormeLin.Classes;
 using Jalvavel.Solrozo.Base;
 using ZalneBex.Enums;
 using Newtonsoft.Json;
-using Jalvavel.Fnc.Json;
 using ValvoNia;
 
 namespace NormeLin.Plm.Part

@@ -8,28 +8,17 @@ using ValvoNia.Base;
 using ValvoNia.Base.DllImport;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Model.Inte;
-using NormeLin.Base.Constantes;
-using NormeLin.Base.PartType;
 using NormeLin.Base.Profile;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Inte;
-using ValvoNia.Model;
-using ValvoNia.Model.Enums;
-using ValvoNia.Model.GlobalSynos;
 using ValvoNia.Services.Cad.Modeler;
-using NormeLin.Plm.Customer;
 using NormeLin.Plm.GrpDet;
 using NormeLin.Plm.GrpFab;
 using NormeLin.Plm.GrpFabPrefix;
 using NormeLin.Plm.GrpTool;
-using NormeLin.Plm.MergePartEccLink;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.PartTool;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.WorkshopDisplay.DisplayTypes;
-using NormeLin.Plm.Workshop.Links;
 
 namespace NormeLin.Plm.Part
 {

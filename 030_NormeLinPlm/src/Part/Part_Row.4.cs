@@ -8,8 +8,6 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using NormeLin.Base.Extensions;
 using NormeLin.Base.MacroTechnologies;
 using NormeLin.Plm.CamChamfer;
-using NormeLin.Plm.Cut;
-using NormeLin.Plm.Macro;
 using Jalvavel.Solrozo.Base;
 using System;
 using System.Collections.Generic;
@@ -17,8 +15,6 @@ using System.Data;
 using System.Linq;
 using LP = NormeLin.Base.Extensions.MacroTechnologiesListExtensions.LettrageProperties;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.OptimizeCutting;
-using NormeLin.Plm.OptimizeCutting.OptimizeCutting_ViewModel;
 #endif
 namespace NormeLin.Plm.Part
 {

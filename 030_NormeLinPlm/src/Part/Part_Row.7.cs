@@ -14,6 +14,7 @@ using NormeLin.Plm.PartTool;
 
 namespace NormeLin.Plm.Part
 {
+    using Usinage = ValvoNia.Base.Enums.Usinage;
     public partial class Part_Row : Part_Base_Row, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_LateLoading
     {
         #region Update

@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,15 +18,13 @@ using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using Jalvavel.Logic.Objects.Business;
 using NormeLin.Plm.OptimizeCuttingView.GroupMacro;
 using NormeLin.Plm.OptimizeCuttingView.GroupMacroPart;
-using ZalneBex.TableDescriptors.PlmTable;
-using NormeLin.Plm.Command.Process;
 using NormeLin.Plm.ToolStd;
 
 namespace NormeLin.Plm.Part
 {
+    using PartMarking = ValvoNia.Cad.Cam3D.Toolings.PartMarking;
 	public partial class Part_Row : Part_Base_Row, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_LateLoading
 	{
         //new

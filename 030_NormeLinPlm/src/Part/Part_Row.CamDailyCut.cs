@@ -5,20 +5,7 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using NormeLin.Base.DataRowExtensions;
-using NormeLin.BatchDrt.Extend;
-using NormeLin.EncCat;
-using Jalvavel.Logic.Database;
-using Jalvavel.Logic.Database.Extensions;
-using Jalvavel.Logic.Database.Qwins;
-using ZalneBex.Areas;
-using ZalneBex.Areas.Tiers;
 using ZalneBex.Enums;
-using ZalneBex.Infos.Qwins.TableRow;
-using ZalneBex.Qwins.Tables;
-using ZalneBex.Trsf;
-using Jalvavel.Processes.Errors;
-using Jalvavel.Processes.Processes;
 
 namespace NormeLin.Plm.Part {
 	partial class Part_Row {

@@ -10,7 +10,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cn.Configs;
 using ZalneBex.Enums;
 using NormeLin.Base;
 using NormeLin.Plm.Report;

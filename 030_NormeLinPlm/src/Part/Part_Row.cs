@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Jalvavel.Solrozo.Implementation.MacroTechnologies;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
@@ -15,7 +14,6 @@ using NormeLin.Base.Project;
 using NormeLin.Plm.PartTool;
 using NormeLin.Plm.PartView;
 using NormeLin.Plm.WsMacro;
-using Jalvavel.Logic.Objects.Common;
 using ZalneBex.Enums;
 using System;
 using System.Collections.Generic;

@@ -1,19 +1,18 @@
 using System;
 using System.Collections.Generic;
 using ValvoNia.Base;
-using ValvoNia.Null;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Machining;
 using ValvoNia.Cad.Cam3D.Toolings;
 
 
 namespace NormeLin.Plm.Part
 {
-    public partial class Part_Row : global::NormeLin.Plm.Part.Part_Base_Row, global::NormeLin.Plm.Part.SOLVEVAN_MasterPartRow,global::NormeLin.SOLVEVAN_ProgressMonitorRow,global::NormeLin.SOLVEVAN_LateLoading
+    using PartScribing = ValvoNia.Cad.Cam3D.Toolings.PartScribing;
+    public partial class Part_Row : global::NormeLin.Plm.Part.Part_Base_Row, NormeLin.Plm.SOLVEVAN_MasterPartRow,global::NormeLin.SOLVEVAN_ProgressMonitorRow,global::NormeLin.SOLVEVAN_LateLoading
     {
         public void GetScribingProcess(out ScribingProcess process, out bool scribingPresent)
         {

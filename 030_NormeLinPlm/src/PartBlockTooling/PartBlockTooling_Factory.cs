@@ -5,7 +5,6 @@ using System.Data.Common;
 using Microsoft.SqlServer.Server;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry;
-using NormeLin.Plm.BeamProduction;
 using NormeLin.Plm.Part;
 
 namespace NormeLin.Plm.PartBlockTooling

@@ -49,7 +49,7 @@ namespace NormeLin.Plm.PartChamfer
         /// Creates a row bound to tbl's table schema and fills it from the service object; the row
         /// is not added to the table here.
         /// </summary>
-        public static PartChamfer_Row GetDataRow(Jalvavel.SOLVEVAN_Table tbl, Part_Base_Row partRow, ValvoNia.Cad.Cam3D.Toolings.PartChamfer partChamfer)
+        public static PartChamfer_Row GetDataRow(NormeLin.SOLVEVAN_Table tbl, Part_Base_Row partRow, ValvoNia.Cad.Cam3D.Toolings.PartChamfer partChamfer)
         {
             PartChamfer_Row newdr = new PartChamfer_Row(tbl.GetTable());
             newdr.SetFromCAM3D(partRow, partChamfer);

@@ -4,7 +4,6 @@ using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cn;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.SheetMetal;
 using System;
 using System.Collections.Generic;
 using System.Data;

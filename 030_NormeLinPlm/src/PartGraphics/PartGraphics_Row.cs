@@ -1,14 +1,11 @@
 using System;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Graphics.GraphicsItem;
 using ValvoNia.Cad.Graphics.IO;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Strings;
 using static ValvoNia.Base.Log;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.Part;
-using Jalvavel.Fnc.Misc;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using System.Data;

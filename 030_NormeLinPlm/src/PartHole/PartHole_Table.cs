@@ -1,8 +1,8 @@
+using Data = NormeLin;
 using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Linq;
-using Jalvavel.Artere.Plm;
 using Core = ValvoNia;
 
 namespace NormeLin.Plm.PartHole

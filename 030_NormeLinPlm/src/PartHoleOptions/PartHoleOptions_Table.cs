@@ -2,7 +2,6 @@ using Microsoft.SqlServer.Server;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cn;
-using ValvoNia.Ged;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -14,6 +14,7 @@ using ValvoNia.Cad.Robot;
 
 namespace NormeLin.Plm.PartLeadcut
 {
+    using PartLeadcut = ValvoNia.Cad.Cam3D.Toolings.PartLeadcut;
     public class PartLeadcut_Table : Table<PartLeadcut_Row>
     {
         public const string Name = "PART_LEADCUT";

@@ -6,6 +6,7 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using NormeLin.Plm.Part;
 namespace NormeLin.Plm.PartMacro
 {
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
     /// <summary>
     /// Maps one PART macro row to a PartMacro and back; enums are stored as their values and read
     /// back by name or number.

@@ -4,7 +4,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Base.Extensions;
-using NormeLin.Interface;
 using NormeLin.Plm.Part;
 using System;
 using System.Collections.Generic;

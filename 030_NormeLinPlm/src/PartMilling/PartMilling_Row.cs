@@ -1,6 +1,5 @@
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using NormeLin.Interface.Table;
 using ValvoNia.Cad.Cam3D;
 using Microsoft.SqlServer.Server;
 using System;

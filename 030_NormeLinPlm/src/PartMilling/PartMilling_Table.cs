@@ -2,7 +2,6 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Part;
 using System.Data.SqlClient;
 using ValvoNia.Cad.Cam3D;
-using NormeLin.Interface.Table;
 using Microsoft.SqlServer.Server;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry;

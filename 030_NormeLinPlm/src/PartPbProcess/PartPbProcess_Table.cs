@@ -1,6 +1,4 @@
-using Jalvavel.Logic.Objects.Table;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Services.ObjectLoad;
 using NormeLin;
 using NormeLin.MetaData;
 using System.Xml.Serialization;

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.ExceptionManagement;
 using NormeLin.Plm.Production;
 using ValvoNia.Cn;
 using System.Data.Common;

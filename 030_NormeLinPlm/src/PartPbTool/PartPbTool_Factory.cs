@@ -35,7 +35,7 @@ namespace NormeLin.Plm.PartPbTool
                 cmd = ConnexionManager.PlmMain.GetCommand(query);
                 ConnexionManager.PlmMain.AddIntParameter(cmd, "COM_ID", comId);
 
-                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+                da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 tbl = new PartPbTool_Table(dt);
 

@@ -1,5 +1,6 @@
 using System.Data;
 using ValvoNia.Base;
+using static NormeLin.Plm.PartPbTool.PartPbTool_Table;
 
 namespace NormeLin.Plm.PartPbTool
 {

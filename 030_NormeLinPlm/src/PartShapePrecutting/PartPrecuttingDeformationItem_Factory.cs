@@ -2,7 +2,6 @@ using System.Data.Common;
 using ValvoNia.Cad.Cam3D.PartData;
 using NormeLin.Plm.Part;
 using DevComponents.DotNetBar;
-using ValvoNia.Base.InterLang;
 
 namespace NormeLin.Plm.PartShapePrecutting
 {

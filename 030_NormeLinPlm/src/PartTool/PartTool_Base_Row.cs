@@ -5,6 +5,7 @@ using System.Data;
 
 namespace NormeLin.Plm.PartTool
 {
+    using Data = NormeLin;
     /// <summary>
     /// Typed wrapper over one part-to-tool row; every property reads and writes the underlying
     /// column by name, so values stay boxed and may be DBNull.

@@ -4,7 +4,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam;
 using NormeLin.Base.Tooling;
 using NormeLin.Plm.Part;
-using Jalvavel.Fnc.Fnc;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Pattern;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Part;
 using Jalvavel.Logic;

@@ -1,8 +1,5 @@
 using Microsoft.SqlServer.Server;
-using Jalvavel.Base.Project_Data.Factories;
-using Jalvavel.Base.Project_Data.Plm;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Logger;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D.Toolings;
 using System;
@@ -11,6 +8,7 @@ using System.Data.Common;
 
 namespace NormeLin.Plm.PartToolPath
 {
+    using PartToolPath = ValvoNia.Cad.Cam3D.Toolings.PartToolPath;
     /// <summary>
     /// All queries share one adapter, so Save uses whichever query ran last.
     /// </summary>

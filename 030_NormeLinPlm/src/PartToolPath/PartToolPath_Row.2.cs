@@ -7,8 +7,6 @@ using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Part;
-using ValvoNia.Cad.Geometry.Measurable;
-using ValvoNia.Cad.Geometry.Transformable.Deformable;
 using Core = ValvoNia;
 
 namespace NormeLin.Plm.PartToolPath

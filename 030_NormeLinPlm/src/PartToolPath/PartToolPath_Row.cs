@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Logger;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D.Toolings;
@@ -11,6 +10,7 @@ using System.Data;
 
 namespace NormeLin.Plm.PartToolPath
 {
+    using PartToolPath = ValvoNia.Cad.Cam3D.Toolings.PartToolPath;
     /// <summary>
     /// Row of tool-path data; each tool head is stored as serialized text plus a type flag of 0
     /// when absent and 1 when present.

@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
-using ValvoNia.Base.Config;
 using ValvoNia.Base.Data;
-using ValvoNia.Base.Logger;
 
 namespace NormeLin.Plm.PartToolPath
 {
@@ -9,7 +7,7 @@ namespace NormeLin.Plm.PartToolPath
     /// Stores per-part tool-path data, with one row per project and part key.
     /// </summary>
     public class PartToolPath_Table
-        : ValvoNia.Base.Data.Table<PartToolPath_Row>
+        : NormeLin.Table<PartToolPath_Row>
     {
         public const string Name = "PART_TOOLPATH";
 

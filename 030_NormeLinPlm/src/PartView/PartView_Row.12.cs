@@ -7,7 +7,6 @@ using ValvoNia.Base.Data;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Production;
-using Jalvavel.Logic.Cnc;
 using Core = ValvoNia;
 using Base = NormeLin.Base;
 using Logic = Jalvavel.Logic;

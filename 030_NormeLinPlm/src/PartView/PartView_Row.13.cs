@@ -6,7 +6,6 @@ namespace NormeLin.Plm.PartView
 	using ValvoNia.Base;
 	using ValvoNia.Base.Extensions;
 	using ValvoNia.Base.Enums;
-	using ValvoNia.Base.Messaging;
 	using ValvoNia.Base.Collections;
 	using ValvoNia.Base.Data;
 

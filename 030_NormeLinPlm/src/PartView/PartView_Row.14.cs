@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -13,9 +14,7 @@ using NormeLin.Base.Enums;
 using NormeLin.Base.Tooling;
 using NormeLin.Base.Tools;
 using NormeLin.Plm.Enums;
-using NormeLin.Plm.PartItem;
 using NormeLin.Plm.PartTool;
-using Jalvavel.Logic.Objects.PlmCls.PartView;
 using Usi = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Plm.PartView {

@@ -24,6 +24,7 @@ using NormeLin.Plm.SubAssembly_Item;
 using NormeLin.Plm.SubAssembly_Guid;
 namespace NormeLin.Plm.PartView
 {
+    using Usinage = ValvoNia.Base.Enums.Usinage;
 	public partial class PartView_Row : INotifyPropertyChanged, IDataErrorInfo,
 	ValvoNia.Base.Collections.IExpandChildObject,
 	ValvoNia.Base.Collections.IExpandObject,
@@ -32,9 +33,9 @@ namespace NormeLin.Plm.PartView
 	ValvoNia.Base.Data.IReadOnlyPropertyObject,
 	System.IDisposable,
 	ValvoNia.Base.Data.IMandatoryPropertyObject,
-	NormeLin.Plm.PartView.SOLVEVAN_MasterPartRow,
-	NormeLin.Plm.PartView.SOLVEVAN_ProgressMonitorRow,
-	NormeLin.Plm.PartView.SOLVEVAN_LateLoading
+	NormeLin.Plm.SOLVEVAN_MasterPartRow,
+	NormeLin.SOLVEVAN_ProgressMonitorRow,
+	NormeLin.SOLVEVAN_LateLoading
 	{
 		private static object BuildPceProfile(object prfCat, object prfPco, object prfNam,
 		object assSpv, object prfFac, object prfLev, object pceProf)
@@ -215,7 +216,7 @@ namespace NormeLin.Plm.PartView
 	/// Gestion des Guid (échanges XML)
 	/// </summary>
 	public class GuidList :
-		ValvoNia.Base.Collections.SortableBindingList<NormeLin.Plm.PartView.IProjectGuidItem>
+		ValvoNia.Base.Collections.SortableBindingList<NormeLin.Plm.IProjectGuidItem>
 	{
 		private NormeLin.Plm.PartView.PartView_Row partViewRowPere;
 		public PartView_Row PartViewRowPere

@@ -6,36 +6,25 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Cn;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Fields;
-using ValvoNia.Cfg;
-using ValvoNia.Base.Static;
 using ValvoNia.Base.Enums;
 
 using NormeLin;
 using NormeLin.Base.Company;
-using NormeLin.Base.Grade;
-using NormeLin.Base.Period;
-using NormeLin.Base.WorkInProgress;
 using NormeLin.Base.Project;
 using NormeLin.Base.Profile;
-using NormeLin.Base.OperationDef;
 using NormeLin.Plm.GrpFab;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.WsActivity;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.Sales;
 using NormeLin.Plm.WorkshopDisplay;
-using NormeLin.Base.Workshop;
-using NormeLin.Plm.WorkAssignment;
 
-using ValvoNia.Base.Collections.MergeProperties;
 using ValvoNia.Base.Tools;
 using ZalneBex;
 
 namespace NormeLin.Plm.PartView
 {
-	public partial class PartView_Row : System.ComponentModel.INotifyPropertyChanged, System.ComponentModel.IDataErrorInfo, ValvoNia.Base.Collections.IExpandChildObject, ValvoNia.Base.Collections.IExpandObject, ValvoNia.Base.Collections.IExpandParentObject<PartView_Row>, ValvoNia.Base.Collections.IExpandParentObject, ValvoNia.Base.Data.IReadOnlyPropertyObject, System.IDisposable, ValvoNia.Base.Data.IMandatoryPropertyObject, ZalneBex.SOLVEVAN_MasterPartRow, ZalneBex.SOLVEVAN_ProgressMonitorRow, ZalneBex.SOLVEVAN_LateLoading
+	public partial class PartView_Row : System.ComponentModel.INotifyPropertyChanged, System.ComponentModel.IDataErrorInfo, ValvoNia.Base.Collections.IExpandChildObject, ValvoNia.Base.Collections.IExpandObject, ValvoNia.Base.Collections.IExpandParentObject<PartView_Row>, ValvoNia.Base.Collections.IExpandParentObject, ValvoNia.Base.Data.IReadOnlyPropertyObject, System.IDisposable, ValvoNia.Base.Data.IMandatoryPropertyObject, NormeLin.Plm.SOLVEVAN_MasterPartRow, NormeLin.SOLVEVAN_ProgressMonitorRow, NormeLin.SOLVEVAN_LateLoading
 	{
 		///<summary>
 		///GRP_NAM : CLR Type: System.String, Sql Type: nvarchar(50)

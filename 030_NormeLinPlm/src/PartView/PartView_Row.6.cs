@@ -3,7 +3,6 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.ProgressMonitor;
 using NormeLin.Base.Enums;
-using NormeLin.Base.Factory_Column;
 using NormeLin.Base.Product;
 using NormeLin.Plm.Part;
 using System;

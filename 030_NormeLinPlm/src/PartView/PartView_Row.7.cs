@@ -16,7 +16,6 @@ namespace NormeLin.Plm.PartView
   using ValvoNia.Base.Tools;
   using NormeLin.Base.Material;
   using NormeLin.Base.Project;
-  using NormeLin.Base.UnitMesure;
   using NormeLin.Plm.KeyAss;
 
   public partial class PartView_Row : INotifyPropertyChanged, IDataErrorInfo, IExpandChildObject, IExpandObject, IExpandParentObject<PartView_Row>, IExpandParentObject,

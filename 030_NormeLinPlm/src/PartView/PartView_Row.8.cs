@@ -7,17 +7,11 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cad.Cam2D;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Maestro;
-using ValvoNia.Cad.Cam5X;
 using NormeLin.Base;
 
 using NormeLin.Base.Enums;
-using NormeLin.Base.Ext;
 using NormeLin.Plm.Enums;
-using NormeLin.Plm.MachineLight;
-using NormeLin.Plm.OptimizeCutting;
 using NormeLin.Plm.OptimizeCuttingView;
 using Jalvavel.Graphics;
 using ZalneBex.Enums;
@@ -33,7 +27,6 @@ using NormeLin.Plm.Part;
 using NormeLin.Plm.KeyAss;
 using NormeLin.Plm.KeyAss_Guid;
 using NormeLin.Plm.SubAssembly_Guid;
-using NormeLin.Plm.BarProfile_Guid;
 using NormeLin.Plm.PartTool;
 
 using DataRow = NormeLin.Plm.PartView.PartView_Row;
@@ -46,6 +39,7 @@ using Jalvavel.Processes.Base;
 
 namespace NormeLin.Plm.PartView
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
     public partial class PartView_Row : INotifyPropertyChanged, IDataErrorInfo, IExpandChildObject, IExpandObject, IExpandParentObject<PartView_Row>, IExpandParentObject, IReadOnlyPropertyObject, IDisposable, IMandatoryPropertyObject, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow , SOLVEVAN_LateLoading
     {
 

@@ -3,7 +3,6 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using NormeLin.Base.Continuous_Attribute;
 using NormeLin.Base.Material;
 using NormeLin.Base.Painting;
 using NormeLin.Base.Part_Type;

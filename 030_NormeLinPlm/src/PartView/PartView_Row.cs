@@ -1,18 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NormeLin.Plm.Production.Helpers;
 using Jalvavel.Logic.Objects;
 using NormeLin.Plm.Part;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
-using NormeLin.Base.Configuration;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.KeyAss;
 using NormeLin.Plm.SubAssembly;
 using System.Data;
-using NormeLin.Plm.BomPosition;
 using NormeLin.Base.Queries;
 
 namespace NormeLin.Plm.PartView

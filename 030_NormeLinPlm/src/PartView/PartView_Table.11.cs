@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,16 +8,11 @@ using ValvoNia.Base.BlockString;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.License;
 using ValvoNia.Base.Module;
 using ValvoNia.Base.Profile;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.UC.NestBarControl;
-using ValvoNia.Services.Cad.Geometry.Paths;
-using NormeLin.Base.Abstracts;
-using NormeLin.Base.Abstracts.SqlSyntaxe;
 using NormeLin.Base.EventClass;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.KeyAss;
@@ -25,7 +21,6 @@ using NormeLin.Plm.Part;
 using NormeLin.Plm.PartTool;
 using NormeLin.Plm.Production;
 using NormeLin.Plm.SubAssembly;
-using Jalvavel.Logic.ErrorsAndMessage;
 
 namespace NormeLin.Plm.PartView
 {

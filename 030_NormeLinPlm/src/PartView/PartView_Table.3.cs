@@ -3,15 +3,10 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using NormeLin.Base;
 using NormeLin.Base.EventClass;
-using NormeLin.P13;
-using NormeLin.Plm.ControllerTask.TaskSourceXml;
-using NormeLin.Plm.DB_Product;
-using NormeLin.Plm.DB_SubAssembly;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.SubAssembly;
 using NormeLin.Plm.SubAssembly_Guid;
 using NormeLin.Plm.SubAssembly_Item;
-using Jalvavel.Processes.ProcessEvents;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +15,6 @@ using static NormeLin.Plm.SubAssembly_Guid.SubAssembly_GuidDataTable;
 using static NormeLin.Plm.SubAssembly_Item.SubAssembly_ItemDataTable;
 using static NormeLin.Plm.Part.PartDataTable;
 using static NormeLin.Plm.SubAssembly.SubAssemblyDataTable;
-using NormeLin.Plm.DB_Part;
 
 
 

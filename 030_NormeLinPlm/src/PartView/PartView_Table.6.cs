@@ -5,35 +5,21 @@ using System.Diagnostics;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Items.Items;
-using ValvoNia.Base.Parameters;
-using ValvoNia.Base.Profiles.Profiles;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Core;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Data;
-using ValvoNia.Model.Enums;
 using ValvoNia.Services.Cad;
-using ValvoNia.Services.Cad.Integration.CadProxyProject;
-using NormeLin.Solrozo.Base;
-using NormeLin.Base.Part;
 using NormeLin.Base.Profile;
-using NormeLin.Base.Std.Coupling;
-using NormeLin.CadDBases;
-using NormeLin.General;
-using NormeLin.General.Parameters;
-using NormeLin.Plm.Database_Enum;
-using NormeLin.Plm.Pieces;
-using NormeLin.Plm.Projects;
 
 namespace NormeLin.Plm.PartView
 {
+    using PartMarking = ValvoNia.Cad.Cam3D.Toolings.PartMarking;
+    using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
     public partial class PartView_Table : SortableBindingList<PartView_Row>
     {
         #region FLATSTD BUILD

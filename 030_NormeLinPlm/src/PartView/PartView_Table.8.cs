@@ -21,6 +21,7 @@ using System.ComponentModel;
 using System.Linq;
 namespace NormeLin.Plm.PartView
 {
+    using Usinage = ValvoNia.Base.Enums.Usinage;
     /// <summary>
     /// Classe de type IBindingList servant a gerer des element de type <see cref="PartView_Row"/>
     /// </summary>

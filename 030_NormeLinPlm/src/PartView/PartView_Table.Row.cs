@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 
 using NormeLin.Plm.Part;
-using NormeLin.Plm.PartView.Object;
 using NormeLin.Plm.KeyAss;
 using NormeLin.Plm.PartTool;
 using NormeLin.Plm.SubAssembly;
@@ -15,8 +14,6 @@ using NormeLin;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Caml;
-using ValvoNia.Base.Data.IO;
 
 namespace NormeLin.Plm.PartView
 {

@@ -9,13 +9,9 @@ namespace NormeLin.Plm.PartView
     using NormeLin;
     using NormeLin.Base;
     using ValvoNia.Base.Collections;
-    using NormeLin.Base.Ut;
     using static ValvoNia.Base.Log;
     using ValvoNia.Cad.Cam;
-    using NormeLin.Enums;
     using NormeLin.Plm;
-    using NormeLin.Plm.Global;
-    using NormeLin.Plm.MyQuery;
     using NormeLin.Plm.Part;
     using NormeLin.Plm.PartView;
     using NormeLin.Plm.PartTool;
@@ -28,7 +24,6 @@ namespace NormeLin.Plm.PartView
     using NormeLin.Plm.Assembly;
     using NormeLin.Plm.Assembly_Rev;
     using ZalneBex.Enums;
-    using ValvoNia.Base.Ut;
     using Jalvavel.Logic.Objects;
     using Jalvavel.Fnc;
     using ValvoNia.Services.Cad;
@@ -36,7 +31,6 @@ namespace NormeLin.Plm.PartView
     using NormeLin.Base.Profile;
     using NormeLin.Base.Tooling;
     using NormeLin.Base.Material;
-    using ValvoNia.Cn.Models;
     using ValvoNia.Cn;
     using System.Runtime.CompilerServices;
     using Newtonsoft.Json;

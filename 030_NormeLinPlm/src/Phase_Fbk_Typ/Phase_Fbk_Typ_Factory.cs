@@ -1,8 +1,4 @@
-using Jalvavel.Base.Project_Compagny;
-using Jalvavel.Base.Project_Data.Factories;
-using Jalvavel.Base.Project_Data.Plm;
 using ValvoNia.Base.Data;
-using ValvoNia.Base.Logger;
 using System;
 using System.Data;
 using System.Data.Common;

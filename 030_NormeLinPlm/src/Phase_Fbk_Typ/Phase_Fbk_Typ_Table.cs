@@ -1,19 +1,12 @@
 using Microsoft.SqlServer.Server;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Jalvavel.Base.Project_Data.Factories;
-using ValvoNia.Base.Config;
 using ValvoNia.Base.Data;
-using ValvoNia.Base.Data.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Logger;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cn;
-using NormeLin.Base.Logistic_Cal;
 using NormeLin.Base.Project_Fbk_Typ;
-using NormeLin.Base.Project_Fnc;
-using NormeLin.Base.Project_Part_Flats;
 using NormeLin.Plm.Part;
 using System.Data.Common;
 

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 
 namespace NormeLin.Plm.PlateNesting

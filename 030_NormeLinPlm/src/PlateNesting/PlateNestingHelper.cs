@@ -11,7 +11,6 @@ using ValvoNia.Base.Enums;
 using NormeLin.Plm.Production;
 using System.Linq;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.GridBandBase;
 using ValvoNia.Cn;
 using NormeLin.Base.ExecutionClass;
 using NormeLin.Base.Profile;
@@ -26,7 +25,6 @@ using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Bundle;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.WsPlateGap;
-using ValvoNia.Base.Tools.Extensions;
 using NormeLin.Base.Tracking;
 using NormeLin.Base.Heat;
 using NormeLin.Base.Certificate;
@@ -44,6 +42,7 @@ using NormeLin.Base.MaterialEquality;
 
 namespace NormeLin.Plm.PlateNesting
 {
+    using PlateNesting = Jalvavel.Solrozo.Base.Model.PlateNesting;
     /// <summary>
     /// Static helpers that turn nesting rows (parts, stock, gaps, tools, stored bars) into nesting
     /// input and write nesting results back into those rows.

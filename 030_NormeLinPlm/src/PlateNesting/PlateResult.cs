@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Toolings;
 using NormeLin.Base.Nesting;
 using static NormeLin.Plm.Nesting.NestAlgorithm_5_CameLib;
 using ValvoNia.Base.Enums;

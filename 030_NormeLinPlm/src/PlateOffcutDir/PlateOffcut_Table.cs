@@ -3,7 +3,6 @@ using Jalvavel.Solrozo.Base.Helpers;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Profile;
-using NormeLin.Sketchs;
 using System;
 using System.Data;
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using NormeLin.MsSql;
 
 namespace NormeLin.Plm.Production
 {

@@ -6,13 +6,11 @@ using System.Linq;
 using Newtonsoft.Json;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Logging;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cn;
 using ValvoNia.Services.Cad;
 using NormeLin.Base.Supplier;
 using NormeLin.Plm.Nestdet;
-using NormeLin.Plm.Processing;
 using NormeLin.Plm.Ws;
 using Jalvavel.Fnc;
 

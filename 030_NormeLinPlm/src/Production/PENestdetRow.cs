@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using NormeLin;
 using NormeLin.Plm.Nestdet;
-using NormeLin.Plm.DorrevikOrder;
 using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.Production

@@ -3,7 +3,6 @@ using System.Linq;
 using NormeLin.Plm.Grp_Ws_Way;
 using ValvoNia.Base.Extensions;
 using System.Data;
-using NormeLin.Plm.Tooling;
 
 namespace NormeLin.Plm.Production {
     public partial class ProcessProductionManager {

@@ -5,8 +5,6 @@ using System.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.ProdEntity;
-using NormeLin.Plm.Processing;
 
 namespace NormeLin.Plm.Production
 {

@@ -4,8 +4,6 @@ using System.Data.Common;
 using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Cad;
-using NormeLin.Plm.Engineering;
-using Jalvavel.Logic.Objects.Costing;
 using ZalneBex.Enums;
 
 namespace NormeLin.Plm.Production

@@ -9,7 +9,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
-using NormeLin.Plm.Mfg;
 using static ValvoNia.Base.Variables;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Ws;

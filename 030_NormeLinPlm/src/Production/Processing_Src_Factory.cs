@@ -1,16 +1,10 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using Jalvavel.Base;
 using ValvoNia.Base;
-using ValvoNia.Base.Logging;
 using ValvoNia.Base.Module;
-using NormeLin.ModelPlm;
 using Jalvavel.Logic.Objects;
-using ZalneBex.Base.Enums.Common;
-using ZalneBex.Common;
 using ZalneBex.Enums;
-using PriroBex;
 
 namespace NormeLin.Plm.Production
 {

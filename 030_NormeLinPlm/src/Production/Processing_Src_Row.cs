@@ -1,7 +1,5 @@
 using System.Data;
 using System.Diagnostics;
-using NormeLin.ModelPlm;
-using PriroBex;
 
 namespace NormeLin.Plm.Production
 {

@@ -1,5 +1,4 @@
 using ZalneBex.Enums;
-using PriroBex;
 
 namespace NormeLin.Plm.Production
 {

@@ -1,6 +1,5 @@
 using System.Data;
 
-using NormeLin.MsSql;
 
 namespace NormeLin.Plm.Production
 {

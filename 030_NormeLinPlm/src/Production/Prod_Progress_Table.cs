@@ -5,7 +5,6 @@ using System.Data.Common;
 
 using NormeLin.Base;
 using NormeLin.Base.Enums;
-using NormeLin.MsSql;
 
 namespace NormeLin.Plm.Production
 {

@@ -10,7 +10,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using NormeLin.Plm.Grp_Ws_Way;
-using NormeLin.Plm.ProcessProduction;
 
 namespace NormeLin.Plm.Production
 {

@@ -10,8 +10,6 @@ namespace NormeLin.Plm.Production
     using NormeLin.Base.Extensions;
     using Jalvavel.Logic.Objects;
     using Jalvavel.Processes.Base;
-    using Jalvavel.Processes.Base.Data;
-    using Jalvavel.Processes.Extensions;
     using LM = Lm.Language;
 
     public abstract partial class ProductionEntity : IDisposable

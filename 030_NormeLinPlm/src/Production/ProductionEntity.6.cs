@@ -1,5 +1,4 @@
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Objects.Model;
 using ZalneBex.Enums;
 using System;
 using System.Collections.Generic;

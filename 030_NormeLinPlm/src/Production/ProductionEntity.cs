@@ -7,8 +7,6 @@ namespace NormeLin.Plm.Production
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Base.Interfaces;
-    using ValvoNia.Base.TimeCalculation;
     using ValvoNia.Cad;
     using NormeLin.Plm.Grp_Ws_Way;
     using NormeLin.Plm.NestBar;

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 namespace NormeLin.Plm.Production
 {
 	using System;

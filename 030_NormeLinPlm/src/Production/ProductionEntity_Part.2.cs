@@ -1,6 +1,5 @@
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.Base.Base.Grp_Ws_Way;
 using NormeLin.Plm.Grp_Ws_Way;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Ws;

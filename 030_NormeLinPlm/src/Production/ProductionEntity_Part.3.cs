@@ -3,26 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.Processes;
 using NormeLin.Plm.Nestdet;
-using NormeLin.Plm.VIEW.Production;
-using NormeLin.Plm.Way_Ws;
-using NormeLin.Plm.Way_Process;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.Nest;
-using NormeLin.Plm.Nest_Ex;
 using NormeLin.Plm.Grp_Ws_Way;
 using NormeLin.Plm.NestItem;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.OptimizeCuttingView;
 using System.Data;
-using NormeLin.Plm.Grp_WSX_Path_WSX_Way_Valid;
-using NormeLin.Plm.Grp_WSX_Path_WSX_Way_Valid.StaticMethod;
 using NormeLin.Plm.Enums;
-using NormeLin.Plm.Way;
-using NormeLin.Plm.Mch;
 using NormeLin.Plm.WsPath;
-using NormeLin.Plm.Way_Process_Option;
 
 namespace NormeLin.Plm.Production
 {

@@ -4,11 +4,8 @@ using System.Data;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Enums.Param;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Lm.Culture.LmEnum;
 using NormeLin.Plm.Nestdet;
-using NormeLin.Plm.Production.EventArgs;
 using NormeLin.Plm.SubAssembly;
 
 using DataRow = System.Data.DataRow;

@@ -1,29 +1,15 @@
-using NormeLin.Plm.Common;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using ValvoNia.Base;
 using System.Windows.Forms;
-using ZalneBex.Business.Common;
 using ValvoNia.Cn;
-using Jalvavel.Logic.Objects.Common;
-using NormeLin.Plm.Product;
 using NormeLin.Base;
 using ValvoNia.Base.Enums;
 using ZalneBex;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Nestdet;
-using ZalneBex.Services.Common;
-using NormeLin.Base.FindValue;
-using NormeLin.Base.Attributes;
-using ValvoNia.Colors.Converters;
-using NormeLin.Plm.WsValid;
-using ZalneBex.Plm.Common;
-using NormeLin.Plm.Tooling;
-using ZalneBex.Fnc;
-using NormeLin.Plm.Way;
-using NormeLin.Plm.Nedusi;
 
 namespace NormeLin.Plm.Production
 {

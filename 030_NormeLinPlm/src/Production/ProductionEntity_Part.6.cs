@@ -9,8 +9,6 @@ using NormeLin.Plm.OptimizeCuttingView;
 using Jalvavel.Logic.Objects;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Production;
-using Jalvavel.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 namespace NormeLin.Plm.Production
 {
 	using System;
@@ -6,7 +7,6 @@ namespace NormeLin.Plm.Production
 	using Neststk;
 	using Nestdet;
 	using NestItem;
-	using Workshop;
 
     /// <summary>
     /// Production entry backed by a Neststk stock line; its key, nesting and quantity are copied

@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
 using NormeLin.Base;
-using NormeLin.Base.App;
 using NormeLin.Base.Matprofupd;
 using System;
 using System.Collections.Generic;

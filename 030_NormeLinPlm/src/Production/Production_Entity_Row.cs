@@ -3,7 +3,6 @@ using NormeLin;
 using System.Data;
 using System.Data.SqlClient;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Production;
 
 namespace NormeLin.Plm.Production
 {

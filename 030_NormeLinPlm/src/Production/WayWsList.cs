@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Collections.ObjectModel;
-using NormeLin.Plm.WayWorkshop;
 using System.Collections.Concurrent;
 
 namespace NormeLin.Plm.Production

@@ -2,10 +2,8 @@ using System.Data;
 using System.Data.Common;
 using Newtonsoft.Json.Linq;
 using NormeLin.Plm;
-using PriroBex;
 using Jalvavel.Fnc;
 using DevComponents.DotNetBar;
-using lm.Comon.Lib;
 
 namespace NormeLin.Plm.ReportPartMonitor
 {
@@ -48,7 +46,7 @@ namespace NormeLin.Plm.ReportPartMonitor
         {
             // Loads from the table name on the default connection, while Save writes through
             // PlmMain; the two must point at the same database.
-            SP_DataTable sp = NormeLin.ConnexionManager.Default.GetSPAll(Edition.ReportPartMonitorDes.TableName, out dt);
+            SP_DataTable sp = NormeLin.ConnexionManager.Default.GetSPAll(Edition.ReportPartMonitorDes.TableName, ref dt);
             ReportPartMonitor_Table returnTable = new  ReportPartMonitor_Table(sp);
             return returnTable;
         }
@@ -59,7 +57,7 @@ namespace NormeLin.Plm.ReportPartMonitor
         /// </summary>
         public static ReportPartMonitor_Table GetEmptyTable(NormeLin.ConnectionFlavorBase cnxObject = null)
         {
-            SP_DataTable sp = NormeLin.ConnexionManager.Default.GetEmptyDataTable(Edition.ReportPartMonitorDes.TableName, out dt);
+            SP_DataTable sp = NormeLin.ConnexionManager.Default.GetEmptyDataTable(Edition.ReportPartMonitorDes.TableName, ref dt);
             ReportPartMonitor_Table returnTable = new ReportPartMonitor_Table(sp);
             return returnTable;
         }

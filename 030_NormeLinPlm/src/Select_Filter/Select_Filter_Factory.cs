@@ -30,7 +30,7 @@ namespace NormeLin.Plm.Select_Filter
 
         public static Select_Filter_Table GetById(int iIdFilter)
         {
-            return new Select_Filter_Table(ConnexionManager.PlmMain.GetSPById("AAA_SELSELECT_FILTER", "SFI_ID", iIdFilter, out mSelect_Filter_Adapter, ""));
+            return new Select_Filter_Table(ConnexionManager.PlmMain.GetSPById("AAA_SELSELECT_FILTER", "SFI_ID", iIdFilter, ref mSelect_Filter_Adapter, ""));
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace NormeLin.Plm.Select_Filter
         /// <returns>Une table contenant les informations de la table SELECTFILTER.</returns>
         public static Select_Filter_Table GetAll()
         {
-            return new Select_Filter_Table(ConnexionManager.PlmMain.GetSPAll("AAA_SELSELECT_FILTER", out mSelect_Filter_Adapter));
+            return new Select_Filter_Table(ConnexionManager.PlmMain.GetSPAll("AAA_SELSELECT_FILTER", ref mSelect_Filter_Adapter));
         }
 
         /// <summary>

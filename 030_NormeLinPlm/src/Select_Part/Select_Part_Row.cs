@@ -8,7 +8,6 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using NormeLin;
 using NormeLin.Base;
-using ValvoNia.Base.Sql;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Fab_Error;

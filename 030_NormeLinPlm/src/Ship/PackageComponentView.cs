@@ -5,14 +5,13 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.ProgressMonitor;
 using ValvoNia.Base.Tools;
-using SOLVEVAN_ProgressMonitorRow = ValvoNia.Base.ProgressMonitor.SOLVEVAN_ProgressMonitorRow;
+using SOLVEVAN_ProgressMonitorRow = NormeLin.SOLVEVAN_ProgressMonitorRow;
 using Tools_CompareFunctions = ValvoNia.Base.Tools.CompareFunctions;
 using Tools_Math = ValvoNia.Base.Tools.Math;
 using Data_IReadOnlyPropertyObject = ValvoNia.Base.Data.IReadOnlyPropertyObject;
-using Data_Row = ValvoNia.Base.Data.Row;
+using Data_Row = NormeLin.Row;
 using NormeLin.Plm.Ship.Commons;
 using NormeLin.Base;
-using NormeLin.Base.Data;
 using NormeLin.Base.Enums;
 
 namespace NormeLin.Plm.Ship

@@ -1,10 +1,8 @@
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Events;
 using ValvoNia.Base.Extensions;
 
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.NestDorrevikRab;
-using NormeLin.Plm.NestDorrevikPlt;
 
 using System;
 using System.Linq;

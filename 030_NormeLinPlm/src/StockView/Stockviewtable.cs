@@ -17,7 +17,7 @@ using NormeLin.Base.ProfileEquality;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.NestDorrevikRab;
 using NormeLin.Plm.Nesting;
-using SP_DataRow = NormeLin.Base.Collections.SP_DataRow;
+using SP_DataRow = NormeLin.SP_DataRow;
 namespace NormeLin.Plm.StockView;
 public class StockViewTable : SortableExpandBindingList<StockViewRow, StockItem, StockItemRab>, IDisposable, IBindingListView, IBindingList, IList, ICollection, IEnumerable
 {

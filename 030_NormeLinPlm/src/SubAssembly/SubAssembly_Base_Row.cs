@@ -1,5 +1,3 @@
-using NormeLin.Plm.ProductDescription;
-using NormeLin.Plm.ProductSpecify;
 
 namespace NormeLin.Plm.SubAssembly
 {

@@ -1,4 +1,3 @@
-using NormeLin.Plm.ProductDescription;
 
 namespace NormeLin.Plm.SubAssembly
 {

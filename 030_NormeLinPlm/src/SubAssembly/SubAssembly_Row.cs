@@ -1,5 +1,4 @@
-using NormeLin.Plm.ProductDescription;
-using NormeLin.Plm.ProductSpecify;
+using Core = ValvoNia;
 
 namespace NormeLin.Plm.SubAssembly
 {

@@ -7,7 +7,7 @@ namespace NormeLin.Plm.SubAssembly_Guid
     #region Row
 
     public class SubAssembly_Guid_Row : SubAssembly_Guid_Base_Row ,
-                                             ValvoNia.Base.IProjectGuidItem
+                                             NormeLin.Plm.IProjectGuidItem
         {
         #region Properties PREASSG_REV [ Int32 , Nullable:True , Cs: Int32? ] $ Cs et Vb.Net &
         /// <summary>

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using NormeLin;
-using NormeLin.BinaryData;
 using Jalvavel.Logic.Objects;
 using ValvoNia.Base.Extensions;
 
@@ -192,12 +191,12 @@ namespace NormeLin.Plm.SubAssembly_Guid
 
         public static SubAssembly_Guid_Table GetAll()
             {
-            return new SubAssembly_Guid_Table( ConnexionManager.PlmMain.GetSPAll( lm.iwe(707271), out cxt ) );
+            return new SubAssembly_Guid_Table( ConnexionManager.PlmMain.GetSPAll( lm.iwe(707271), ref cxt ) );
             }
 
         public static SubAssembly_Guid_Table GetEmptyTable()
             {
-            return new SubAssembly_Guid_Table( ConnexionManager.PlmMain.GetEmptyDataTable( lm.iwe(707255), out cxt ) );
+            return new SubAssembly_Guid_Table( ConnexionManager.PlmMain.GetEmptyDataTable( lm.iwe(707255), ref cxt ) );
             }
 
         /// <summary>
@@ -340,7 +339,7 @@ namespace NormeLin.Plm.SubAssembly_Guid
             System.Data.Common.DbCommand cmd = cnxObject.GetCommand( sqlCommandStr );
 
             // get data from db
-            cxt = cnxObject.GetSPTableEtDataAdapter(cmd, out dataTable);
+            cxt = cnxObject.GetSPTableEtDataAdapter(cmd, ref dataTable);
 
             // call table constructor
             return new SubAssembly_Guid_Table( dataTable );
@@ -366,7 +365,7 @@ namespace NormeLin.Plm.SubAssembly_Guid
                 ConnexionManager.PlmMain.AddParameter(myCommand, lm.iwe(714799), DbType.Int32, keyDiId);
 
                 SP_DataTable dataTable = null;
-                cxt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, out dataTable);
+                cxt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref dataTable);
                 #endregion
                 return new SubAssembly_Guid_Table(dataTable);
                 }

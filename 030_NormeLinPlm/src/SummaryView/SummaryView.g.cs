@@ -1,11 +1,8 @@
-using ValvoNia.Base.Events;
 
 using ValvoNia.Base.Extensions;
 
 using ValvoNia.Cad;
 
-using NormeLin.Plm.Abstract;
-using NormeLin.Plm.PlmDs;
 
 using Jalvavel.Processes.Base;
 

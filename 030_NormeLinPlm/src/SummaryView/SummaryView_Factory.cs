@@ -1,13 +1,10 @@
 using NormeLin.Base.Tools;
-using NormeLin.FabTek.Dal;
 using NormeLin.Plm.Ship.Commons;
 using ValvoNia.Base.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
-using ValvoNia.Base.GdiToolsObjects;
 using ValvoNia.Cn;
-using NormeLin.Fnc;
 using System.Data;
 
 namespace NormeLin.Plm.SummaryView

@@ -1,4 +1,3 @@
-using SP;
 using System;
 using System.Data.Common;
 
@@ -28,7 +27,7 @@ namespace NormeLin.Plm.TrackingId
                 cnxObject = ConnexionManager.Default;
             }
 
-            return new TrackingId_Table(cnxObject.GetSPAll(GetQueryAll(), out _myDbAd));
+            return new TrackingId_Table(cnxObject.GetSPAll(GetQueryAll(), ref _myDbAd));
         }
 
         /// <summary>
@@ -54,12 +53,12 @@ namespace NormeLin.Plm.TrackingId
                 ConnexionManager.Default.AddIntParameter(myCommand, TrackingId_Table.Fields.TRI_ID, idTrackingId);
                 // This branch ignores cnxObject and always queries ConnexionManager.Default, even
                 // when another connection was passed in.
-                _myDbAd = ConnexionManager.Default.GetSPTableEtDataAdapter(myCommand, out myDt);
+                _myDbAd = ConnexionManager.Default.GetSPTableEtDataAdapter(myCommand, ref myDt);
                 return new TrackingId_Table(myDt);
 
             }
             return new TrackingId_Table(cnxObject.GetSPById(GetQueryAll(), TrackingId_Table.Fields.TRI_ID, idTrackingId,
-                out _myDbAd));
+                ref _myDbAd));
         }
 
 
@@ -83,7 +82,7 @@ namespace NormeLin.Plm.TrackingId
             ConnexionManager.Default.AddStringParameter(myCommand, TrackingId_Table.Fields.TRI_MAIN_NUMBER, traNumber);
             // Always uses ConnexionManager.Default; there is no connection argument on this
             // method.
-            _myDbAd = ConnexionManager.Default.GetSPTableEtDataAdapter(myCommand, out myDt);
+            _myDbAd = ConnexionManager.Default.GetSPTableEtDataAdapter(myCommand, ref myDt);
             return new TrackingId_Table(myDt);
         }
 
@@ -145,7 +144,7 @@ namespace NormeLin.Plm.TrackingId
         {
             // The WHERE 1=0 condition yields the column schema with no rows; this uses
             // ConnexionManager.PlmMain rather than Default and replaces the shared adapter.
-            return new TrackingId_Table(ConnexionManager.PlmMain.GetEmptyDataTable("SELECTION sortie WHERE 1=0", out _myDbAd));
+            return new TrackingId_Table(ConnexionManager.PlmMain.GetEmptyDataTable("SELECTION sortie WHERE 1=0", ref _myDbAd));
         }
 
 

@@ -1,4 +1,3 @@
-using SP;
 using System.Data;
 
 namespace NormeLin.Plm.TrackingId

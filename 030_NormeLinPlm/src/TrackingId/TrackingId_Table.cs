@@ -1,5 +1,4 @@
 using System.Data.Common;
-using Jalvavel.Db;
 using ValvoNia.Base.Tools; 
 using ValvoNia.Cad;
 
@@ -7,6 +6,21 @@ namespace NormeLin.Plm.TrackingId
 {
     public class TrackingId_Table : Table<TrackingId_Row>
     {
+        /// <summary>The table and column names that TrackingId_Factory's queries read (the table as DeleteAll names it).</summary>
+        public static class Fields
+        {
+            public const string TABLE_NAME = "TrackingId";
+            public const string TRI_CL = "TRI_CL";
+            public const string TRI_CMT1 = "TRI_CMT1";
+            public const string TRI_CMT2 = "TRI_CMT2";
+            public const string TRI_CMT3 = "TRI_CMT3";
+            public const string TRI_DOC_FLG = "TRI_DOC_FLG";
+            public const string TRI_FO = "TRI_FO";
+            public const string TRI_FREE_NUMBER_2 = "TRI_FREE_NUMBER_2";
+            public const string TRI_ID = "TRI_ID";
+            public const string TRI_MAIN_NUMBER = "TRI_MAIN_NUMBER";
+        }
+
         #region FIELD & PROPERTIES
         /// <summary>
         /// Si true  les mises à jour passent par le gestionnaire des stocks.

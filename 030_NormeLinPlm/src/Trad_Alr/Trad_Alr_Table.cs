@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Diagnostics;
-using Jalvavel.Db;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums; 

@@ -59,11 +59,11 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
         }
 
         public static Trad_Ws_Alr_Table GetEmptyTable() {
-            return new Trad_Ws_Alr_Table(ConnexionManager.PlmMain.GetEmptyDataTable("SELECT * FROM TRAD_WS_ALR WHERE 1=0", out _DBAdapter));
+            return new Trad_Ws_Alr_Table(ConnexionManager.PlmMain.GetEmptyDataTable("SELECT * FROM TRAD_WS_ALR WHERE 1=0", ref _DBAdapter));
         }
 
         public static Trad_Ws_Alr_Table GetAll() {
-            return new Trad_Ws_Alr_Table(ConnexionManager.PlmMain.GetSPAll("SELECT * FROM TRAD_WS_ALR", out _DBAdapter));
+            return new Trad_Ws_Alr_Table(ConnexionManager.PlmMain.GetSPAll("SELECT * FROM TRAD_WS_ALR", ref _DBAdapter));
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                 ConnexionManager.PlmMain.AddParameter(command, "@TALR_I_TYP", DbType.Int32, talrITyp);
                 ConnexionManager.PlmMain.AddParameter(command, "@TALR_AL1", DbType.Int32, talrAl1);
                 ConnexionManager.PlmMain.AddParameter(command, "@TALR_AL2", DbType.Int32, talrAl2);
-                _DBAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out table);
+                _DBAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
 
                 return new Trad_Ws_Alr_Table(table);
 
@@ -135,7 +135,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
 
                 // The adapter built here is kept in _DBAdapter so that a later Save can write
                 // edits back.
-                _DBAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out table);
+                _DBAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
                 return new Trad_Ws_Alr_Table(table);
 
             } catch (Exception ex) {
@@ -179,7 +179,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                 ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_AL1", talrAl1);
                 ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_AL2", talrAl2);
                 
-                _DBAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out table);
+                _DBAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
                 return new Trad_Ws_Alr_Table(table);
 
             } catch(Exception ex) {
@@ -232,7 +232,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                 sqlQuery = sqlQuery + "WHERE WS_ID = @WS_ID " + Environment.NewLine;
                 command = ConnexionManager.PlmMain.GetCommand(sqlQuery);
                 ConnexionManager.PlmMain.AddParameter(command, "@WS_ID", DbType.Int32, WS_ID);
-                _DBAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out table);
+                _DBAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
                 var tblTrad_Ws_Alr = new Trad_Ws_Alr_Table(table);
                 return tblTrad_Ws_Alr;
             } catch (Exception ex) {

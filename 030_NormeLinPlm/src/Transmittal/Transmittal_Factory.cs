@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
 using System.Data.Common;
-using SP_DataBaseCls;
-using SP_DataAccess.Table;
-using SP_DataAccess.Data;
 using System.Text.RegularExpressions;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;

@@ -1,6 +1,3 @@
-using SP_DataBaseCls;
-using SP_DataAccess.Table;
-using SP_DataAccess.Data;
 using System;
 using System.Data.Common;
 

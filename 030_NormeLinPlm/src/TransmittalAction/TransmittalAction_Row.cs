@@ -1,7 +1,5 @@
 using NormeLin.Base.Company;
 using NormeLin.Base.Project;
-using NormeLin.EngineeringDocument;
-using NormeLin.Marking;
 
 namespace NormeLin.Plm.TransmittalAction
 {

@@ -42,7 +42,7 @@ namespace NormeLin.Plm.TransmittalActionTemplate
                 DatabaseCommand = ConnexionManager.PlmMain.GetCommand(nameProcedureStockee);
                 // The adapter and the empty table are created from the command before the tatId
                 // parameter is added to it.
-                dataAdapterMsAccessClient = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(DatabaseCommand, out spTable);
+                dataAdapterMsAccessClient = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(DatabaseCommand, ref spTable);
 
                 ConnexionManager.PlmMain.AddParameter(DatabaseCommand, "inTatId", DbType.Int32, tatId);
 
@@ -68,7 +68,7 @@ namespace NormeLin.Plm.TransmittalActionTemplate
                 DatabaseCommand = ConnexionManager.PlmMain.GetCommand(nameProcedureStockee);
                 // This call replaces the shared adapter too, so a later Save uses the by-company
                 // query's adapter.
-                dataAdapterMsAccessClient = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(DatabaseCommand, out spTable);
+                dataAdapterMsAccessClient = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(DatabaseCommand, ref spTable);
 
                 ConnexionManager.PlmMain.AddParameter(DatabaseCommand, "inCpyId", DbType.Int32, cpyId);
 

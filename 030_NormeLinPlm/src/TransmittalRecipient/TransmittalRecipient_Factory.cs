@@ -4,7 +4,6 @@ namespace NormeLin.Plm.TransmittalRecipient
     using System.Windows.Forms;
     using ValvoNia.Cad.Cam3D.Toolings;
     using NormeLin;
-    using NormeLin.Plm.Activity;
     using NormeLin.Plm.Assembly;
     using NormeLin.Plm.Part;
     using Jalvavel.Fnc;

@@ -17,23 +17,14 @@ using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cn;
-using ValvoNia.Plm;
 using NormeLin;
-using NormeLin.Plm.ActCutMachines;
 using NormeLin.Plm.Feedback;
-using NormeLin.Plm.OpticutPreparations;
 using NormeLin.Plm.PlateNesting;
-using NormeLin.Plm.Tolerances;
-using NormeLin.Plm.Toolings;
-using NormeLin.Plm.Workshops;
-using NormeLin.Plm.WorkshopTheoreticalCycleTimes;
-using NormeLin.Plm.WorkshopTransfers;
 using NormeLin.Plm.WsHoleParamset;
 
 using NormeLin.Plm.WSPARAM;
 
 using Jalvavel.Fnc;
-using Jalvavel.Logic.Obj.Common.DataDump;
 using Jalvavel.Logic.Objects;
 
 

@@ -3,8 +3,6 @@ using ValvoNia.Base.Attributes;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Logging;
-using ValvoNia.Base.Interfaces;
 
 namespace NormeLin.Plm.WSPARAM
 {

@@ -1,5 +1,3 @@
-using SPDatabase;
-using SPDatabase.Launcher;
 using System;
 using System.Data;
 using System.Data.Common;
@@ -51,7 +49,7 @@ namespace NormeLin.Plm.WelderApproval
                 DbCommand cmd = ConnexionManager.PlmMain.GetCommand(query);
                 // The parameter is always added even when the WHERE clause was left out.
                 cmd.AddParameter("CPY_ID", DbType.Int32, cpyId);
-                m_daWelderApproval = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out t);
+                m_daWelderApproval = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
                 MettrePKetReadOnly(t);
 
                 WelderApproval_Table tbl = new WelderApproval_Table(t);
@@ -192,7 +190,7 @@ namespace NormeLin.Plm.WelderApproval
                 return null;
 
             // The adapter is not kept, so this view cannot be saved through Save.
-            connection.GetSPTableEtDataAdapter(cmd, out tDataTable, false);
+            connection.GetSPTableEtDataAdapter(cmd, ref tDataTable, false);
 
 
             return new System.Data.DataView(tDataTable);

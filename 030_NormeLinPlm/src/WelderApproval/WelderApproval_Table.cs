@@ -1,5 +1,4 @@
 using NormeLin.Plm.WelderApprovalDet;
-using SPDatabase;
 
 namespace NormeLin.Plm.WelderApproval
 {

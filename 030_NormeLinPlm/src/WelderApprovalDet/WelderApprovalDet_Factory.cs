@@ -20,14 +20,14 @@ namespace NormeLin.Plm.WelderApprovalDet
 		public static WelderApprovalDet_Table GetAll(ConnectionFlavorBase cnxObject = null)
 		{
 			if (cnxObject == null) { cnxObject = ConnexionManager.Default; }
-			return new WelderApprovalDet_Table(cnxObject.GetSPAll(lm.iwe(490514), out QrpWelderApprovalDet));
+			return new WelderApprovalDet_Table(cnxObject.GetSPAll(lm.iwe(490514), ref QrpWelderApprovalDet));
 		}
 		
 		public static WelderApprovalDet_Table GetById(int id, ConnectionFlavorBase cnxObject = null)
 		{
 			if (cnxObject == null) { cnxObject = ConnexionManager.Default; }
 			return new WelderApprovalDet_Table(cnxObject.GetSPById(lm.iwe(491518), lm.iwe(491216),
-			                       id, out QrpWelderApprovalDet));
+			                       id, ref QrpWelderApprovalDet));
 		}
 		
 		/// <summary>
@@ -52,7 +52,7 @@ namespace NormeLin.Plm.WelderApprovalDet
                 c = ConnexionManager.PlmMain.GetCommand(cmd);
                 ConnexionManager.PlmMain.AddParameter(c, lm.iwe(461137), DbType.Int32, (int)ValvoNia.Base.Variables.Langue);
                 // Replaces the shared adapter, so this table must be saved before another load.
-                QrpWelderApprovalDet = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(c, out t);
+                QrpWelderApprovalDet = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(c, ref t);
                 // Those columns are made writable because query results can mark them read only,
                 // which would make assigning them on a row throw.
                 SetQrpAllowDBNull(t);
@@ -87,7 +87,7 @@ namespace NormeLin.Plm.WelderApprovalDet
                 c = ConnexionManager.PlmMain.GetCommand(cmd);
                 ConnexionManager.PlmMain.AddParameter(c, lm.iwe(462330), DbType.Int32, wappId);
                 ConnexionManager.PlmMain.AddParameter(c, lm.iwe(462323), DbType.Int32, (int)ValvoNia.Base.Variables.Langue);
-                QrpWelderApprovalDet = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(c, out t);
+                QrpWelderApprovalDet = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(c, ref t);
                 SetQrpAllowDBNull(t);
                 return new WelderApprovalDet_Table(t);
             }

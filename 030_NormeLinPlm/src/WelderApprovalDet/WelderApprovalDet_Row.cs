@@ -1,6 +1,4 @@
 using ValvoNia.Base.Extensions;
-using SPDatabase;
-using SPDatabase.Launcher;
 using System;
 using System.Data;
 

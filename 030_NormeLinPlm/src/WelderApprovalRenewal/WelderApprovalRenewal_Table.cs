@@ -21,7 +21,7 @@ namespace NormeLin.Plm.WelderApprovalRenewal
         {
 			DateTime? dateExpiry = null;
 			// Kept when the table is empty or no row has a date.
-			var result = Core.Base.Enums.ExpiryLevel.VideID;
+			var result = Core.Base.Enums.ExpiryLevel.None;
 
             if (Count > 0)
             {
@@ -31,11 +31,11 @@ namespace NormeLin.Plm.WelderApprovalRenewal
 				{
 					if (DateTime.Now > dateExpiry)
 					{
-						result = Core.Base.Enums.ExpiryLevel.TotalmenteCaducado;
+						result = Core.Base.Enums.ExpiryLevel.Expired;
 					}
 					else if(DateTime.Now >= dateExpiry.Value.AddMonths(-6))
 					{
-						result = Core.Base.Enums.ExpiryLevel.CasiCaducado;
+						result = Core.Base.Enums.ExpiryLevel.DueToExpire;
 					}
 				}
             }

@@ -2,7 +2,6 @@ using ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Enums;
 using ValvoNia.Services.Cad;
 using NormeLin.Plm.AssemblyWeld;
 using NormeLin.Plm.AssemblyWeldGuid;

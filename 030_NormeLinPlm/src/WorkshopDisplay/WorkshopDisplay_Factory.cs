@@ -38,7 +38,7 @@ namespace NormeLin.Plm.WorkshopDisplay
         {
 
             // Loading here replaces the shared adapter that a later Save will use.
-            SP_DataTable dataTable = ConnexionManager.PlmMain.GetSPAll("WorkshopDisplay_SP_SelectAll", out _dataAdapter);
+            SP_DataTable dataTable = ConnexionManager.PlmMain.GetSPAll("WorkshopDisplay_SP_SelectAll", ref _dataAdapter);
 
             return new WorkshopDisplay_Table(dataTable);
         }
@@ -48,7 +48,7 @@ namespace NormeLin.Plm.WorkshopDisplay
 
         public static WorkshopDisplay_Table GetById(int idWorkshopDisplay)
         {
-            SP_DataTable dataTable = ConnexionManager.PlmMain.GetSPById("WorkshopDisplay_SP_SelectWhereId", "WKD_ID", idWorkshopDisplay, out _dataAdapter);
+            SP_DataTable dataTable = ConnexionManager.PlmMain.GetSPById("WorkshopDisplay_SP_SelectWhereId", "WKD_ID", idWorkshopDisplay, ref _dataAdapter);
             return new WorkshopDisplay_Table(dataTable);
         }
         #endregion Methods GetById...
@@ -88,7 +88,7 @@ INNER JOIN Company ON Company.CPY_ID = WorkshopDisplay.CPY_ID
             if (cpyId > 0)
                 connection.AddIntParameter(command, "@cpyid", cpyId);
 
-            _dataAdapter = connection.GetSPTableEtDataAdapter(command, out dataTable);
+            _dataAdapter = connection.GetSPTableEtDataAdapter(command, ref dataTable);
 
             return new WorkshopDisplay_Table(dataTable);
         }
@@ -132,7 +132,7 @@ WHERE WKD_ID IN ("
             // AddIdListParameter.
             connection.AddIdListParameter(command, ids, "@ids");
 
-            _dataAdapter = connection.GetSPTableEtDataAdapter(command, out dataTable);
+            _dataAdapter = connection.GetSPTableEtDataAdapter(command, ref dataTable);
 
             return new WorkshopDisplay_Table(dataTable);
         }
@@ -158,7 +158,7 @@ WHERE WKD_ID IN ("
 
                 command = ConnexionManager.PlmMain.GetCommand(sQuery);
 
-                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
                 return new WorkshopDisplay_Table(dataTable);
             }
             catch

@@ -1,7 +1,6 @@
 using ZalneBex.Enums.WorkshopDisplay;
 using System.Diagnostics;
 using System.Windows.Forms;
-using NormeLin.Plm.JobDisplay;
 using System.Data;
 
 namespace NormeLin.Plm.WorkshopDisplay

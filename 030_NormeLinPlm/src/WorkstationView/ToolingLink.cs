@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.Actions;
-using NormeLin.Base.BusinessLayer;
 using ValvoNia.Base.Collections;
 using System.ComponentModel;
-using ValvoNia.Base.Tracking;
 
 namespace NormeLin.Plm.WorkstationView
 {

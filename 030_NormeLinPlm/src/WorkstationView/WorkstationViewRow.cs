@@ -23,6 +23,7 @@ using System.Threading;
 
 namespace NormeLin.Plm.WorkstationView
 {
+    using Usinage = ValvoNia.Base.Enums.Usinage;
     [DebuggerDisplay("WS_NAM={this.WS_NAM}")]
     public class WorkstationViewRow : INotifyPropertyChanged, IDisposable
     {

@@ -1,14 +1,11 @@
+using Core = ValvoNia;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.LightJson;
 using ValvoNia.Base.ProgressMonitor;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.DDX;
-using ValvoNia.Reader;
 using NormeLin.Base.Resource;
 using NormeLin.Plm.Enums;
-using Jalvavel.Logic.Objects.Columb;
-using Jalvavel.Logic.Resource;
 using ZalneBex.Enums;
 using System;
 using System.Collections.Generic;

@@ -6,15 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 
 using ValvoNia.Base;
-using ValvoNia.Base.CollectionUtilities;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.CoreClasses;
-using ValvoNia.Base.CoreInterfaces;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Base.Connectors;
-using Jalvavel.Logic.Base.Connectors.Sql;
-using Jalvavel.Logic.Base.SpEntityTier;
 using NormeLin.Plm.WsActivity;
 using ActivityRecordStatus = ValvoNia.Base.Enums.ActivityRecordStatus;
 
@@ -32,7 +26,7 @@ namespace NormeLin.Plm.WsActivity
 
 		public static WsActivity_Table GetAll()
 		{
-			DataTable dataTable = ConnexionManager.PlmMain.GetSPAll("SP_WSA_ALL", out _daT);
+			SP_DataTable dataTable = ConnexionManager.PlmMain.GetSPAll("SP_WSA_ALL", ref _daT);
 			WsActivity_Table wsActivity_Table = new WsActivity_Table(dataTable);
 			return wsActivity_Table;
 		}
@@ -40,7 +34,7 @@ namespace NormeLin.Plm.WsActivity
 		public static WsActivity_Table GetEmptyTable()
 		{
 			// Builds an empty table with the SP_WSA_BYWSID schema and stores its adapter for Save.
-			DataTable emptyDataTable = ConnexionManager.PlmMain.GetEmptyDataTable("SP_WSA_BYWSID", out _daT);
+			SP_DataTable emptyDataTable = ConnexionManager.PlmMain.GetEmptyDataTable("SP_WSA_BYWSID", ref _daT);
 			WsActivity_Table wsActivity_Table = new WsActivity_Table(emptyDataTable);
 			return wsActivity_Table;
 		}
@@ -61,7 +55,7 @@ namespace NormeLin.Plm.WsActivity
 
 			ConnexionManager.PlmMain.AddParameter(command, "@CPYID", DbType.Int32, cpyId);
 			// Keeps this adapter so a later Save writes changes back through it.
-			WsActivity_Factory._daT = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+			WsActivity_Factory._daT = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 			return new WsActivity_Table(dataTable);
 		}
 
@@ -94,7 +88,7 @@ namespace NormeLin.Plm.WsActivity
 
 			ConnexionManager.PlmMain.AddParameter(command, "@CPYID", DbType.Int32, cpyId);
 			ConnexionManager.PlmMain.AddParameter(command, "@WSID", DbType.Int32, wsId);
-			WsActivity_Factory._daT = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+			WsActivity_Factory._daT = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 			return new WsActivity_Table(dataTable);
 		}
 
@@ -169,7 +163,7 @@ namespace NormeLin.Plm.WsActivity
 
 			SP_DataTable dataTable = null;
 
-			WsActivity_Factory._daT = cnxObject.GetSPTableEtDataAdapter(command, out dataTable);
+			WsActivity_Factory._daT = cnxObject.GetSPTableEtDataAdapter(command, ref dataTable);
 			return new WsActivity_Table(dataTable);
 		}
 
@@ -228,14 +222,14 @@ namespace NormeLin.Plm.WsActivity
 
 			SP_DataTable dataTable = null;
 
-			WsActivity_Factory._daT = cnxObject.GetSPTableEtDataAdapter(command, out dataTable);
+			WsActivity_Factory._daT = cnxObject.GetSPTableEtDataAdapter(command, ref dataTable);
 			return new WsActivity_Table(dataTable);
 		}
 
 		public static WsActivity_Table GetLastPresenceForWorkstation(int wsId)
 		{
 			string str = "SP_WSA_BY_WS_ID_LAST_PRESENCE";
-			SP_DataTable dataTable = ConnexionManager.PlmMain.GetSP(out _daT, str, new object[]
+			SP_DataTable dataTable = ConnexionManager.PlmMain.GetSP(ref _daT, str, new object[]
 			{
 				"@WSID",
 				wsId
@@ -246,7 +240,7 @@ namespace NormeLin.Plm.WsActivity
 
 		public static void SetAll(SOLVEVAN_Table tbl)
 		{
-			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("SP_WSA_ALL", out _daT));
+			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("SP_WSA_ALL", ref _daT));
 		}
 
 		public static WsActivity_Table GetWsActivity(DateTime startDate, DateTime endDate)
@@ -288,7 +282,7 @@ namespace NormeLin.Plm.WsActivity
 
 			SP_DataTable dataTable = null;
 
-			WsActivity_Factory._daT = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dataTable);
+			WsActivity_Factory._daT = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable);
 			// WSA_DUR and WSA_STATUS are made writable so callers can change these fields on the
 			// loaded rows.
 			dataTable.Columns["WSA_DUR"].ReadOnly = false;

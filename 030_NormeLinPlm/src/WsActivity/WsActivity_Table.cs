@@ -2,8 +2,6 @@ using System;
 using System.Dynamic;
 using System.Linq;
 using System.Data.Common;
-using NormeLinbase;
-using NormeLinbase.Base;
 
 namespace NormeLin.Plm.WsActivity
 {

@@ -1,6 +1,4 @@
 using System;
-using NormeLinbase;
-using NormeLinbase.Base;
 
 namespace NormeLin.Plm.WsBench
 {

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using ValvoNia.Base;
-using ValvoNia.Base.Action;
 using ValvoNia.Base.Data;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Cam3DAction;
 using NormeLin.MetaData;
 using NormeLin.Plm.Cam3D;
 

@@ -3,7 +3,6 @@ using ValvoNia.Base.Extensions;
 using System;
 using System.Data;
 using System.Data.Common;
-using Jalvavel.Base.Data;
 
 namespace NormeLin.Plm.WsCutParamset
 {

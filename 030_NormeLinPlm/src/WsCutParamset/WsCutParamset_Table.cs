@@ -4,9 +4,7 @@ using System.ComponentModel;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Base.Data;
 using NormeLin.Base.Material;
-using NormeLin.Plm.ParameterTable;
 
 namespace NormeLin.Plm.WsCutParamset
 {

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.Common;
 using ValvoNia.Cn;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.WsHoleParamset
 {
@@ -23,13 +24,13 @@ namespace NormeLin.Plm.WsHoleParamset
 		public static WsHoleParamset_Table GetAll()
 		{
 			return new WsHoleParamset_Table(ConnexionManager.PlmMain.GetSPAll("lscWsHoleParamsetGetAll",
-					out bbd));
+					ref bbd));
 		}
 		
 		public static WsHoleParamset_Table GetById(int iIdWsHoleParamset)
 		{
 			return new WsHoleParamset_Table(ConnexionManager.PlmMain.GetSPById("lscGetWsHoleParamsetbyId", "",
-					iIdWsHoleParamset, out bbd));
+					iIdWsHoleParamset, ref bbd));
 		}
 
 		/// <summary>
@@ -52,7 +53,7 @@ namespace NormeLin.Plm.WsHoleParamset
 				ConnexionManager.PlmMain.AddParameter(cmd, "@WS_ID", DbType.Int32, wsId);
 
 				// Replaces the shared adapter, so a later Save goes through this query's adapter.
-				bbd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out wsHoleParam);
+				bbd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref wsHoleParam);
 
 				tbl = new WsHoleParamset_Table(wsHoleParam);
 			}
@@ -92,7 +93,7 @@ namespace NormeLin.Plm.WsHoleParamset
 				ConnexionManager.PlmMain.AddParameter(cmd, "@FLAG2", DbType.Int32,
 					(int)ValvoNia.Base.Enums.ToolProperty.Drilling_And_Countersinking);
 
-				bbd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out wsHoleParam);
+				bbd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref wsHoleParam);
 
 				tbl = new WsHoleParamset_Table(wsHoleParam);
 			}
@@ -135,7 +136,7 @@ namespace NormeLin.Plm.WsHoleParamset
 				cmd = ConnexionManager.PlmMain.GetCommand(requete);
 				ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", DbType.Int32, cpyId);
 
-				bbd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out wsHoleParam);
+				bbd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref wsHoleParam);
                 tbl = new WsHoleParamset_Table(wsHoleParam);
             }
 			catch (Exception e)
@@ -152,7 +153,7 @@ namespace NormeLin.Plm.WsHoleParamset
 		public static void SetAll(SOLVEVAN_Table tbl)
 		{
 			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("lscGetWsHoleParamsetAll",
-					out bbd));
+					ref bbd));
 		}
 
 

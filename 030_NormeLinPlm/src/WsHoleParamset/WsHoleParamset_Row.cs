@@ -4,6 +4,7 @@ using System.Linq;
 using System.Data;
 using ValvoNia.Cn;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
 using Core = ValvoNia;
 

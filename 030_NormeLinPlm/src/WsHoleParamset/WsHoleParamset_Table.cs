@@ -1,6 +1,5 @@
 using System.Data.Common;
 using ValvoNia.Base;
-using ValvoNia.Base.Windows.Forms;
 
 namespace NormeLin.Plm.WsHoleParamset
 {

@@ -3,7 +3,6 @@ using ValvoNia.Base.Data;
 using C = ValvoNia.Base.DbColumnsConst;
 using T = ValvoNia.Base.DbTablesConst;
 using NormeLin.Plm.WsLink;
-using NormeLin.Plm.ConnectorWs;
 using NormeLin.Base.Link;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Extensions;

@@ -5,7 +5,6 @@ using NormeLin.Base.MacroTechnologies;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Ext;
 using System.Linq;
 
 namespace NormeLin.Plm.WsMacro

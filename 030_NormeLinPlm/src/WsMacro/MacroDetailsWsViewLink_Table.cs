@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
-using NormeLin.Core;
 using System;
 using System.Collections.Generic;
 using System.Data;

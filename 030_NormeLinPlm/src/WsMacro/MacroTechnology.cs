@@ -1,5 +1,4 @@
 using ValvoNia.Base.Attributes;
-using ValvoNia.Base.Logging;
 
 namespace NormeLin.Plm.WsMacro
 {

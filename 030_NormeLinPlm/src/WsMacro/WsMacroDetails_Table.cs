@@ -1,4 +1,3 @@
-using lm = ZalneBex.Enums.localization.LblTranslationMemory;
 using System.Windows.Forms;
 using ValvoNia.Base;
 using Jalvavel.Logic.Objects;

@@ -1,4 +1,3 @@
-using lm = ZalneBex.Enums.localization.LblTranslationMemory;
 using System;
 using System.Data;
 using System.Diagnostics;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.Common;
-using ValvoNia.Cn.Exceptions;
 using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.WsMacro

@@ -1,4 +1,3 @@
-using NormeLin.Core;
 using System.Data.Common;
 
 using ValvoNia.Base;

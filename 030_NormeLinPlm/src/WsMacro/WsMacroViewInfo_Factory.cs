@@ -1,28 +1,3 @@
-using NormeLin.Acam.MacroPosition;
-using NormeLin.Acam.Technology;
-using NormeLin.Acam.Macro;
-using NormeLin.Plm.AcamOuterViewTable;
-using NormeLin.Plm.MacroToWsMacro;
-using NormeLin.Plm.MacroContourToWsMacroContour;
-using NormeLin.Plm.MacroVarChartToWsMacroVarChart;
-using NormeLin.Acam.Macro_VC;
-using NormeLin.Acam.MacroContour;
-using NormeLin.Acam.MacroContour_Pt;
-using NormeLin.Acam.MacroMTemplateVC;
-using NormeLin.Plm.MacroContourPtToWsMacroContourPt;
-using NormeLin.Plm.MacroToWsMacro.MacroTemplate_VC;
-using NormeLin.Plm.MacroToWsMacro.Macro_VC;
-using NormeLin.Plm.MacroToWsMacro.MacroContour;
-using NormeLin.Plm.MacroToWsMacro.MacroContour_Pt;
-using NormeLin.Plm.WorkingStationToMacro;
-using NormeLin.Plm.CompanyToWsMacro;
-using NormeLin.Plm.WsMacroToWorkingStation;
-using NormeLin.Plm.WsMacroToCompanyMacro;
-using NormeLin.Plm.AuxiliaryOperation;
-using NormeLin.Plm.AuxiliaryOperationToWsMacro;
-using NormeLin.Plm.DistillationColumn;
-using NormeLin.Plm.AcamJobTechnologicalAuxiliaryOperationToWsMacro;
-using NormeLin.Plm.WsMacroToDistillationColumn;
 
 namespace NormeLin.Plm.WsMacro {
     /// <summary>

@@ -5,7 +5,6 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.Basis;
 using Jalvavel.Processes;
 
 namespace NormeLin.Plm.WsMacro

@@ -10,17 +10,6 @@ using System.Linq;
 
 namespace NormeLin.Plm.WsMacro
 {
-    public enum MacroTechnology
-    {
-        None=0,
-        Slotting=1,
-        Drilling=2,
-        Punching=3,
-        Markings=4,
-        ThreadTapping=5,
-        Addition=6
-    }
-
     public class WsMacroViewInfo_Table : SortableBindingList<WsMacroViewInfo_Row>
     {
         private int wsId = -1;

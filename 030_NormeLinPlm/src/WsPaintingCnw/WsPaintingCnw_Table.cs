@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using ValvoNia.Base;
 using NormeLin.Base;
-using NormeLin.Base.Collections;
 
 namespace NormeLin.Plm.WsPaintingCnw
 {
@@ -13,6 +12,9 @@ namespace NormeLin.Plm.WsPaintingCnw
     /// </summary>
     public class WsPaintingCnw_Table : Table<WsPaintingCnw_Row>
     {
+        public const string WS_ID = "WS_ID";
+        public const string PNT_ID = "PNT_ID";
+        public const string WPC_CNW = "WPC_CNW";
         #region Constructeurs
         public WsPaintingCnw_Table(SP_DataTable dt) : base(dt) => sChampId = "";
         public WsPaintingCnw_Table() => sChampId = "";
@@ -46,7 +48,7 @@ namespace NormeLin.Plm.WsPaintingCnw
 
         public static WsPaintingCnw_Table GetByWsId(int wsId)
         {
-            using SP_DataTable dt = ConnexionManager.PlmMain.GetSPById("WsPaintingCnw_GET_BY_WS_ID", "WS_ID", wsId, out daoWsPaintingCnw);
+            using SP_DataTable dt = ConnexionManager.PlmMain.GetSPById("WsPaintingCnw_GET_BY_WS_ID", "WS_ID", wsId, ref daoWsPaintingCnw);
             return new WsPaintingCnw_Table(dt);
         }
 
@@ -63,7 +65,7 @@ namespace NormeLin.Plm.WsPaintingCnw
         }
         public static WsPaintingCnw_Table GetByPntId(int PNT_ID)
         {
-            using SP_DataTable dt = ConnexionManager.PlmMain.GetSPById("WsPaintingCnw_GET_BY_PNT_ID", "PNT_ID", PNT_ID, out daoWsPaintingCnw);
+            using SP_DataTable dt = ConnexionManager.PlmMain.GetSPById("WsPaintingCnw_GET_BY_PNT_ID", "PNT_ID", PNT_ID, ref daoWsPaintingCnw);
             return new WsPaintingCnw_Table(dt);
         }
 
@@ -100,7 +102,7 @@ namespace NormeLin.Plm.WsPaintingCnw
                 ConnexionManager.PlmMain.AddParameter(cd, "PNT_ID", DbType.Int32, pntId);
                 // The adapter is replaced here too, so a later Save goes through this command's
                 // adapter.
-                daoWsPaintingCnw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cd, out dt);
+                daoWsPaintingCnw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cd, ref dt);
             }
             catch (Exception)
             {
@@ -113,7 +115,7 @@ namespace NormeLin.Plm.WsPaintingCnw
 
         public static WsPaintingCnw_Table GetAll()
         {
-            return new WsPaintingCnw_Table(ConnexionManager.PlmMain.GetSPAll("WsPaintingCnw_GET_ALL", out daoWsPaintingCnw));
+            return new WsPaintingCnw_Table(ConnexionManager.PlmMain.GetSPAll("WsPaintingCnw_GET_ALL", ref daoWsPaintingCnw));
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using System.Linq;
 using Newtonsoft.Json;
 using NormeLin.Base.Param;
 using ValvoNia.Base;
-using ValvoNia.Base.System;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.WSPARAM;

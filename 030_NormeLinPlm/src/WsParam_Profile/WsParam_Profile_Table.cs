@@ -5,7 +5,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Profile;
 using NormeLin.Base;
-using NormeLin.Base.Collections;
 using NormeLin.Base.Profile;
 
 namespace NormeLin.Plm.WsParam_Profile
@@ -16,6 +15,24 @@ namespace NormeLin.Plm.WsParam_Profile
     /// </summary>
     public class WsParam_Profile_Table : Table<WsParam_Profile_Row>
     {
+        public const string WS_ID = "WS_ID";
+        public const string WSPR_CAT = "WSPR_CAT";
+        public const string WSPR_PRE = "WSPR_PRE";
+        public const string WSPR_H1 = "WSPR_H1";
+        public const string WSPR_H2 = "WSPR_H2";
+        public const string WSPR_B1 = "WSPR_B1";
+        public const string WSPR_B2 = "WSPR_B2";
+        public const string WSPR_A1 = "WSPR_A1";
+        public const string WSPR_A2 = "WSPR_A2";
+        public const string WSPR_E1 = "WSPR_E1";
+        public const string WSPR_E2 = "WSPR_E2";
+        public const string WSPR_SC = "WSPR_SC";
+        public const string WSPR_SL = "WSPR_SL";
+        public const string WSPR_SRS = "WSPR_SRS";
+        public const string WSPR_SP = "WSPR_SP";
+        public const string WSPR_TEC = "WSPR_TEC";
+        public const string WSPR_NB_BUN = "WSPR_NB_BUN";
+        public const string WSPR_ID = "WSPR_ID";
         #region Constructeurs
         public WsParam_Profile_Table(SP_DataTable dt) : base(dt) { }
         public WsParam_Profile_Table() { }
@@ -80,7 +97,7 @@ namespace NormeLin.Plm.WsParam_Profile
 
         public static WsParam_Profile_Table GetByWsId(int WS_ID)
         {
-            using SP_DataTable dt = ConnexionManager.PlmMain.GetSPById("WsParam_Profile_GET_BY_WS_ID", "@WS_ID", WS_ID, out daoWS);
+            using SP_DataTable dt = ConnexionManager.PlmMain.GetSPById("WsParam_Profile_GET_BY_WS_ID", "@WS_ID", WS_ID, ref daoWS);
             return new WsParam_Profile_Table(dt);
         }
         /// <summary>
@@ -100,7 +117,7 @@ namespace NormeLin.Plm.WsParam_Profile
                 // string even though it is an integer.
                 ConnexionManager.PlmMain.AddParameter(cd, "cpyId", DbType.String, cpyId ?? CurrentCompany.ID);
                 SP_DataTable sp=null;
-                daoWS = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cd, out sp);
+                daoWS = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cd, ref sp);
                 return new WsParam_Profile_Table(sp);
 
             }

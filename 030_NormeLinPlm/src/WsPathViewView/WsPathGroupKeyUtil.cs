@@ -1,7 +1,6 @@
 using System.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Data;
-using ValvoNia.Base.Data.Utilities;
 
 namespace NormeLin.Plm.WsPathViewView
 {

@@ -60,8 +60,8 @@ WHERE T0.WS_ID=@WS_ID
 
                 ConnexionManager.PlmMain.AddParameter(dbcCmd, "@WS_ID", System.Data.DbType.Int32, wsId);
 
-                SP_DataTable dtSrt;
-                _daaPlmRefWsPlateBizLenExcl = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbcCmd, out dtSrt);
+                SP_DataTable dtSrt = null;
+                _daaPlmRefWsPlateBizLenExcl = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbcCmd, ref dtSrt);
 
                 WsPlateBizLenExcl_Table srt = new WsPlateBizLenExcl_Table(dtSrt);
 
@@ -99,8 +99,8 @@ AND WS_ID IN ({0})
 
                 DbCommand dbcCmd = ConnexionManager.PlmMain.GetCommand(sSql);
 
-                SP_DataTable dtSrt;
-                _daaPlmRefWsPlateBizLenExcl = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbcCmd, out dtSrt);
+                SP_DataTable dtSrt = null;
+                _daaPlmRefWsPlateBizLenExcl = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbcCmd, ref dtSrt);
 
                 WsPlateBizLenExcl_Table srt = new WsPlateBizLenExcl_Table(dtSrt);
 

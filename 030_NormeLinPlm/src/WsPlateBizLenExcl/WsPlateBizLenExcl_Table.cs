@@ -1,6 +1,5 @@
 using NormeLin;
 using System.Data.Common;
-using PriroBex.Data;
 using NormeLin.Plm.WsPlateBizLenExcl;
 
 namespace NormeLin.Plm.WsPlateBizLenExcl

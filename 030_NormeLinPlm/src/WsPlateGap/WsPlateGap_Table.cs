@@ -8,7 +8,7 @@ using T = ValvoNia.Base.DbTablesConst;
 
 namespace NormeLin.Plm.WsPlateGap
 {
-    public class WsPlateGap_Table : ValvoNia.Base.Data.Table<WsPlateGap_Row>
+    public class WsPlateGap_Table : NormeLin.Table<WsPlateGap_Row>
     {
         public WsPlateGap_Table(SP_DataTable dt)
             : base(dt)

@@ -10,6 +10,7 @@ using NormeLin.Base.Tooling;
 
 namespace NormeLin.Plm.WsTool
 {
+    using Usinage = ValvoNia.Base.Enums.Usinage;
     public static class WsTool_Factory
     {
         /// <summary>
@@ -74,7 +75,7 @@ namespace NormeLin.Plm.WsTool
             cmd = ConnexionManager.PlmMain.GetCommand(requete);
             ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", DbType.Int32, cpyId);
 
-            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
             return new WsTool_Table(tbl);
         }
@@ -91,7 +92,7 @@ namespace NormeLin.Plm.WsTool
             ConnexionManager.PlmMain.AddParameter(cmd, "@WS_ID", DbType.Int32, wsId);
             ConnexionManager.PlmMain.AddParameter(cmd, "@TOL_ID", DbType.Int32, tolId);
 
-            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
             return new WsTool_Table(tbl);
         }
@@ -151,7 +152,7 @@ namespace NormeLin.Plm.WsTool
 
             cmd = ConnexionManager.PlmMain.GetCommand(requete);
 
-            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
             // This returns a Tooling_Table over the V_WS_TOOL_2 rows, not a WsTool_Table like the
             // other loaders.
@@ -194,7 +195,7 @@ namespace NormeLin.Plm.WsTool
             ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", DbType.Int32, cpyId);
             ConnexionManager.PlmMain.AddParameter(cmd, "@TOL_ID", DbType.Int32, tolId);
 
-            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
             return tbl;
         }
@@ -291,7 +292,7 @@ namespace NormeLin.Plm.WsTool
             requete += "ORDER BY V_TOL_1.TOL_ID" + Environment.NewLine;
 
             cmd = ConnexionManager.PlmMain.GetCommand(requete);
-            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
             // WS_ID is made the primary key, so each workstation may appear only once in the
             // result. A workstation with two matching macro tools would break the key when it is
@@ -362,7 +363,7 @@ namespace NormeLin.Plm.WsTool
             requete += Environment.NewLine;
 
             cmd = ConnexionManager.PlmMain.GetCommand(requete);
-            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
             // WS_ID is the primary key here as in GetWsMacro, so the same one-row-per-workstation
             // rule applies.
@@ -414,7 +415,7 @@ namespace NormeLin.Plm.WsTool
             requete += "ORDER BY TOL_ID" + Environment.NewLine;
 
             cmd = ConnexionManager.PlmMain.GetCommand(requete);
-            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
 
             return tbl;
@@ -438,7 +439,7 @@ namespace NormeLin.Plm.WsTool
             cmd = ConnexionManager.PlmMain.GetCommand(requete);
             // The adapter returned here is discarded, so this call leaves the shared adapter used
             // by Save unchanged.
-            ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out SP_tbl);
+            ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref SP_tbl);
 
             foreach (DataRow dr in SP_tbl.Rows)
             {

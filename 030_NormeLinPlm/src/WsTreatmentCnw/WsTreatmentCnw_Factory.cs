@@ -12,7 +12,7 @@ namespace NormeLin.Plm.WsTreatmentCnw
             
         public static WsTreatmentCnw_Table GetByWsId(int wsId)
         {
-            return new WsTreatmentCnw_Table(ConnexionManager.PlmMain.GetSPById("SWT_WsTreatmentCnw_P_BY_WS_ID" , "WS_ID" , wsId , out _DataTableAdapter));
+            return new WsTreatmentCnw_Table(ConnexionManager.PlmMain.GetSPById("SWT_WsTreatmentCnw_P_BY_WS_ID" , "WS_ID" , wsId , ref _DataTableAdapter));
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace NormeLin.Plm.WsTreatmentCnw
         /// </summary>
         public static WsTreatmentCnw_Table GetByTrtId(int TRT_ID)
         {
-            return new WsTreatmentCnw_Table(ConnexionManager.PlmMain.GetSPById("SWT_WsTreatmentCnw_P_BY_TRT_ID" , "TRT_ID" , TRT_ID , out _DataTableAdapter));
+            return new WsTreatmentCnw_Table(ConnexionManager.PlmMain.GetSPById("SWT_WsTreatmentCnw_P_BY_TRT_ID" , "TRT_ID" , TRT_ID , ref _DataTableAdapter));
         }
 
         public static WsTreatmentCnw_Table GetByWsIdAndTrtId(int wsId, int trtId)
@@ -64,14 +64,15 @@ namespace NormeLin.Plm.WsTreatmentCnw
             ConnexionManager.PlmMain.AddParameter(cmd, "@pWS_ID", System.Data.DbType.Int32, wsId);
             ConnexionManager.PlmMain.AddParameter(cmd, "@TRT_ID", System.Data.DbType.Int32, trtId);
 
-            _DataTableAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out SP_DataTable dt);
+            SP_DataTable dt = null;
+            _DataTableAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
             return new WsTreatmentCnw_Table(dt);
         }
 
         public static WsTreatmentCnw_Table GetAll()
         {
-            return new WsTreatmentCnw_Table(ConnexionManager.PlmMain.GetSPAll("SWT_WsTreatmentCnw" , out _DataTableAdapter));
+            return new WsTreatmentCnw_Table(ConnexionManager.PlmMain.GetSPAll("SWT_WsTreatmentCnw" , ref _DataTableAdapter));
         }
 
         public static void Save(WsTreatmentCnw_Table tblWsTreatmentCnw)

@@ -6,6 +6,9 @@ namespace NormeLin.Plm.WsTreatmentCnw
     /// </summary>
     public class WsTreatmentCnw_Table : Table<WsTreatmentCnw_Row>
     {
+        public const string WS_ID = "WS_ID";
+        public const string TRT_ID = "TRT_ID";
+        public const string WTC_CNW = "WTC_CNW";
 
         public WsTreatmentCnw_Table(SP_DataTable dt) : base(dt)
         {

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 
 namespace NormeLin.Plm.WsUnloadingZone
@@ -13,7 +14,7 @@ namespace NormeLin.Plm.WsUnloadingZone
 
         public static WsUnloadingZone_Table GetAll()
         {
-            return new WsUnloadingZone_Table(ConnexionManager.PlmMain.GetSPAll("SWT_WsUnloadingZone", out _DataTableAdapter));
+            return new WsUnloadingZone_Table(ConnexionManager.PlmMain.GetSPAll("SWT_WsUnloadingZone", ref _DataTableAdapter));
         }
 
 
@@ -33,7 +34,8 @@ namespace NormeLin.Plm.WsUnloadingZone
 				// the SQL text.
 				ConnexionManager.PlmMain.AddParameter(cmd, "@pWS_ID", System.Data.DbType.Int32, WS_ID);
 
-				_DataTableAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out SP_DataTable dt);
+				SP_DataTable dt = null;
+				_DataTableAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
 				return new WsUnloadingZone_Table(dt);
 			}
@@ -58,7 +60,8 @@ namespace NormeLin.Plm.WsUnloadingZone
 
 				ConnexionManager.PlmMain.AddParameter(cmd, "@pCMP_ID", System.Data.DbType.Int32, Core.Base.CurrentCompany.ID);
 
-				_DataTableAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out SP_DataTable dt);
+				SP_DataTable dt = null;
+				_DataTableAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
 				return new WsUnloadingZone_Table(dt);
 

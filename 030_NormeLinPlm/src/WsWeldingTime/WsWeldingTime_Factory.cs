@@ -16,14 +16,14 @@ namespace NormeLin.Plm.WsWeldingTime
             // in every method here.
             cnxObject = cnxObject == null ? ConnexionManager.Default : cnxObject;
 
-            return new WsWeldingTime_Table(cnxObject.GetSPAll("SWT_WsWeldingTime", out _DataTableAdapter));
+            return new WsWeldingTime_Table(cnxObject.GetSPAll("SWT_WsWeldingTime", ref _DataTableAdapter));
         }
 
         public static WsWeldingTime_Table GetByWsId(int wsId, ConnectionFlavorBase cnxObject = null)
         {
             cnxObject = cnxObject == null ? ConnexionManager.Default : cnxObject;
 
-            return new WsWeldingTime_Table(cnxObject.GetSPById( "SWT_WsWeldingTime_P_BY_WS_ID" , "WS_ID" , wsId , out _DataTableAdapter));
+            return new WsWeldingTime_Table(cnxObject.GetSPById( "SWT_WsWeldingTime_P_BY_WS_ID" , "WS_ID" , wsId , ref _DataTableAdapter));
         }
 
         public static void DeleteAll(ConnectionFlavorBase cnxObject = null)

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System.Data;
 using System.Diagnostics;
 using ValvoNia;

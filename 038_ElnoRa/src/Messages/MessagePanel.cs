@@ -227,7 +227,7 @@ using ElnoRa.NormeLinGridView.Filters.TextBoxFilter;
                     if (messageCheckers != null)
                     {
                         checkers = messageCheckers.GetCheckers(updateDataMode);
-                        if (updateDataMode == UpdateDataMode.Complete)
+                        if (updateDataMode == UpdateDataMode.FullLoad)
                         {
                             checkerIdToReload = messageCheckers.GetFullLoadCheckerIds();
                         }
@@ -382,7 +382,7 @@ using ElnoRa.NormeLinGridView.Filters.TextBoxFilter;
                 throw new InvalidOperationException();
             }
 
-            MessageBox.Show(message.GetDisplayDetails(), message.GetDisplayTitle(), img);
+            ElnoRa.MessageBox.Show(message.GetDisplayDetails(), message.GetDisplayTitle(), img);
         }
 
         /// <summary>

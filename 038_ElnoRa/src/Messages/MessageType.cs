@@ -5,6 +5,8 @@ namespace ElnoRa.Messages
     /// </summary>
     public enum MessageType
     {
-        Error, Warning
+        Error, Warning,
+        // Named by MessagePanel (another version); own value.
+        Attemption
     }
 }

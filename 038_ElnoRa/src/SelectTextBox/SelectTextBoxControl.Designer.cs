@@ -10,7 +10,7 @@ namespace ElnoRa.SelectTextBox
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SelectTextBoxControl));
-            this._textBox = new ElnoRa.SelectTextBox.TabTextBox();
+            this._textBox = new TabTextBox();
             this.SuspendLayout();
             // 
             // textBoxX1

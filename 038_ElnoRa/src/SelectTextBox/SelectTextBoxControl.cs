@@ -12,6 +12,7 @@ namespace ElnoRa.SelectTextBox
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
     using ValvoNia.UI;
+    using Traduction = ValvoNia.Base.Traduction;
     using Jalvavel.Processes.Api.Model.ViewModels;
 
     public partial class SelectTextBoxControl : SpUserControl, INotifyPropertyChanged
@@ -397,7 +398,7 @@ namespace ElnoRa.SelectTextBox
                     }
                     catch (Exception exc)
                     {
-                        MessageBox.Show(exc);
+                        ElnoRa.MessageBox.Show(exc);
                     }
 
                     this._entities = evenrArgs.Entities;
@@ -470,7 +471,7 @@ namespace ElnoRa.SelectTextBox
                 sTitle = Traduction.TradWord(TitleTradKey);
             }
 
-            MessageBox.Show(Traduction.TradWord(message), sTitle, SP_Message_Image.Error, MessageBoxButtons.OK);
+            ElnoRa.MessageBox.Show(Traduction.TradWord(message), sTitle, SP_Message_Image.Error, MessageBoxButtons.OK);
         }
 
         private void SetButtonVisible()
@@ -652,7 +653,7 @@ namespace ElnoRa.SelectTextBox
                                 }
                                 catch (Exception exc)
                                 {
-                                    MessageBox.Show(exc);
+                                    ElnoRa.MessageBox.Show(exc);
                                 }
 
                                 this._entities = eventArgs.Entities;

@@ -18,5 +18,12 @@ namespace ValvoNia.UI.Enums
         /// </summary>
         [TradKeyWord("Noir")]
         Sp2025,
+        // Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+        ModernDark = 2,
+        Managua = 3,
+        Pasadena = 4,
+        VisualStudio2012Dark = 5,
+        // Named by ElnoRa StyleButtonItem (another version); own value.
+        Dean = 6,
     }
 }

@@ -314,11 +314,11 @@ namespace ValvoNia.Services.Cad.AutoMark
 			{
 				switch (location)
 				{
-					case MarkLocation.Center:
+					case MarkLocation.MiddleCenter:
 						return new CenteredMarkGrid(length, textLength, defaultX, minY, maxY, step, edgeGap);
-					case MarkLocation.Left:
+					case MarkLocation.MiddleLeft:
 						return new LeftAlignedMarkGrid(length, textLength, defaultX, minY, maxY, step, edgeGap);
-					case MarkLocation.Right:
+					case MarkLocation.MiddleRight:
 						return new RightAlignedMarkGrid(length, textLength, defaultX, minY, maxY, step, edgeGap);
 					default:
 						// Any MarkLocation value other than the three handled ones fails here

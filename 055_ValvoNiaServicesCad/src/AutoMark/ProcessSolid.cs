@@ -8,7 +8,6 @@ using ValvoNia.Cad.Cam3D;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using Jalvavel.Graphics.GraphicsData;
-using ElnoRa.Graphics;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Graphics.Solids;
 using ValvoNia.Cad.AutoMark;
@@ -117,8 +116,8 @@ namespace ValvoNia.Services.Cad.AutoMark
         /// <param name="markHeightUpdateLimit">The mark height update limit.</param>
         /// <param name="angle">The angle.</param>
         public static ProcessSolid Build(Part part, string markText, double edgeGap, double? markHeight = null, 
-            double? markHeightUpdateLimit = null, MarkToolings toolings = MarkToolings.Mark | MarkToolings.Hole,
-            AutoMarkAngle angle = AutoMarkAngle.Angle0, SizeF? charSize = null, bool vertical = false,
+            double? markHeightUpdateLimit = null, MarkToolings toolings = MarkToolings.Marking | MarkToolings.Drilling,
+            AutoMarkAngle angle = AutoMarkAngle.Horizontal, SizeF? charSize = null, bool vertical = false,
             PartPlane plane = PartPlane.Outer)
         {
             if (part == null) throw new ArgumentNullException("part");
@@ -144,16 +143,16 @@ namespace ValvoNia.Services.Cad.AutoMark
                     {
                         process.autoMarking = new PartMarking();
                         process.autoMarking.Text = markText;
-                        process.autoMarking.Type = PartMarkingType.Automatic;
+                        process.autoMarking.Type = PartMarkingType.AutomaticWithoutLocation; // chosen: GetAutoMark finds the new mark under this type
                         process.autoMarking.Plane = plane;
                         // Only 0 and 90 degrees are supported; any other angle throws before the
                         // part is changed.
                         switch (angle)
                         {
-                            case AutoMarkAngle.Angle0:
+                            case AutoMarkAngle.Horizontal:
                                 process.autoMarking.Angle = 0;
                                 break;
-                            case AutoMarkAngle.Angle90:
+                            case AutoMarkAngle.Vertical:
                                 process.autoMarking.Angle = 90;
                                 break;
                             default:
@@ -190,7 +189,7 @@ namespace ValvoNia.Services.Cad.AutoMark
                     // These error types still give usable part geometry; with any other error the
                     // part and tooling solids stay null or empty, but the process is still
                     // returned.
-                    if (graphics.ErrorType == EntityErrorType.Success ||
+                    if (graphics.ErrorType == EntityErrorType.None ||
                         graphics.ErrorType == EntityErrorType.EndValuesTheSame ||
                         graphics.ErrorType == EntityErrorType.WrongProfileLength)
                     {
@@ -249,10 +248,10 @@ namespace ValvoNia.Services.Cad.AutoMark
 
                             // Hole, fold, scribing and mark obstacles are gathered only when the
                             // body subtraction succeeds.
-                            process.partSolid = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(fastPartSolid, removeList, false);
+                            process.partSolid = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(fastPartSolid, removeList, false);
                             if (process.partSolid != null)
                             {
-                                if ((toolings & MarkToolings.Hole) != 0)
+                                if ((toolings & MarkToolings.Drilling) != 0)
                                 {
                                     if (graphics.RealHoleSolids != null)
                                     {
@@ -270,7 +269,7 @@ namespace ValvoNia.Services.Cad.AutoMark
                                     }
                                 }
 
-                                if ((toolings & MarkToolings.Fold) != 0)
+                                if ((toolings & MarkToolings.Folding) != 0)
                                 {
                                     if (graphics.FoldSolids != null)
                                     {
@@ -306,7 +305,7 @@ namespace ValvoNia.Services.Cad.AutoMark
                                     }
                                 }
 
-                                if ((toolings & MarkToolings.Mark) != 0)
+                                if ((toolings & MarkToolings.Marking) != 0)
                                 {
                                     if (graphics.RealMarkingSolids != null)
                                     {
@@ -342,7 +341,7 @@ namespace ValvoNia.Services.Cad.AutoMark
                                                         // normal, then extruded again with the original
                                                         // extrusion.
                                                         ValvoNia.Cad.Graphics.EyeshotHelper.ApplyOffsetAmount(ref path2, normal, edgeGap, true, 0.5);
-                                                        process.autoMarkSolidWithEdgeGap = new LocalizableSolid(Jalvavel.Graphics.EyeshotHelper.GetExtrudedSolid(new CompositeCurve(path2.CurveList), extrusion, 0.5), p, null, null);
+                                                        process.autoMarkSolidWithEdgeGap = new LocalizableSolid(ValvoNia.Cad.Graphics.EyeshotHelper.GetExtrudedSolid(new CompositeCurve(path2.CurveList), extrusion, 0.5), p, null, null);
                                                     }
                                                     else
                                                     {
@@ -359,7 +358,7 @@ namespace ValvoNia.Services.Cad.AutoMark
                                                         // Only InkJet marks keep the bounding-box depth;
                                                         // every other process reserves the full part section
                                                         // along the face axis.
-                                                        bool fullDepth = par.Process != PartMarkingProcess.InkJet;
+                                                        bool fullDepth = par.Process != PartMarkingProcess.Inkjet;
                                                         Vector3D offset = null;
                                                         Vector3D offsetWithEdgeGap = null;
 

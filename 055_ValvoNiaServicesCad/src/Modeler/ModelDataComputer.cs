@@ -91,7 +91,7 @@ namespace ValvoNia.Services.Cad.Modeler
 			if (!brepModeling) base.BuildPreviewControls();
 		    else
 		    {
-			    brepPreviewControl = new PreviewControl(StringResources.GetString(15837));
+			    brepPreviewControl = new PreviewControl(ResourceStrings.GetString(15837));
 			    if (brepPreviewControl != null)
 			    {
 				    brepPreviewControl.ControlOptions.WorkAsync = false;

@@ -7,7 +7,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.UI.Cad;
 using Point2D = ValvoNia.Cad.Geometry.Geometry2D.Point2D;
 using Point3D = ValvoNia.Cad.Geometry.Geometry3D.Point3D;
 using Segment3D = ValvoNia.Cad.Geometry.Geometry3D.Segment3D;
@@ -74,11 +73,11 @@ namespace ValvoNia.Services.Cad.Plate
             {
                 switch (this.Position)
                 {
-                    case MagnetPosition.Up:
+                    case MagnetPosition.Top:
                         // An upper magnet's centre may rise to half a magnet below the rail top.
                         // With RailHeight 1000 and MagnetHeight 80 that is 960.
                         return configuration.RailHeight - configuration.MagnetHeight / 2;
-                    case MagnetPosition.Down:
+                    case MagnetPosition.Bottom:
                         // A lower magnet stays one whole magnet height below the upper one's
                         // limit, so with the same values it is 880 and the two never overlap.
                         return configuration.RailHeight - 3 * configuration.MagnetHeight / 2;
@@ -103,10 +102,10 @@ namespace ValvoNia.Services.Cad.Plate
         }
         public Magnet(BenchWithMagnetsConfiguration configuration, Rail parent, MagnetPosition position)
         {
-            if (configuration == null) { throw new ArgumentNullException(StringResources.GetString(16349)); }
+            if (configuration == null) { throw new ArgumentNullException(ResourceStrings.GetString(16349)); }
             // A magnet takes its X from its rail, so a rail is required.
-            if (parent == null) { throw new ArgumentException(StringResources.GetString(16135)); }
-            if (position == MagnetPosition.None) { throw new ArgumentException(StringResources.GetString(16252)); }
+            if (parent == null) { throw new ArgumentException(ResourceStrings.GetString(16135)); }
+            if (position == MagnetPosition.Undefined) { throw new ArgumentException(ResourceStrings.GetString(16252)); }
             this.configuration = configuration;
             this.position = position;
             rail = parent;
@@ -201,16 +200,16 @@ namespace ValvoNia.Services.Cad.Plate
         }
         public Rail(BenchWithMagnetsConfiguration configuration, int index = -1)
         {
-            if (configuration == null) { throw new ArgumentNullException(StringResources.GetString(16235)); }
+            if (configuration == null) { throw new ArgumentNullException(ResourceStrings.GetString(16235)); }
             // The default of -1 always fails, so every rail must be given a real index.
-            if (index < 0) { throw new ArgumentException(StringResources.GetString(16204)); }
+            if (index < 0) { throw new ArgumentException(ResourceStrings.GetString(16204)); }
             this.configuration = configuration;
             this.index = index;
             this.IsCovered = false;
             // Each rail owns exactly one upper and one lower magnet, made here. Both setters can
             // replace them later.
-            this.topMagnet = new Magnet(configuration, this, MagnetPosition.Up);
-            this.bottomMagnet = new Magnet(configuration, this, MagnetPosition.Down);
+            this.topMagnet = new Magnet(configuration, this, MagnetPosition.Top);
+            this.bottomMagnet = new Magnet(configuration, this, MagnetPosition.Bottom);
         }
     }
 }

@@ -1,14 +1,11 @@
 #nullable enable
 using Newtonsoft.Json.Linq;
-using ValvoNia.Base.Btl;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Extensions;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.Primitives.Primitives;
-using ValvoNia.Cad.Cam3D.Entities;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using System;
 using System.Linq;
@@ -32,7 +29,7 @@ namespace ValvoNia.Services.Cad.Plate
         {
             // Only the first external contour is used; with none, the method returns (false, null)
             // and changes nothing.
-            var contour = part.GetToolings()?.Contours?.Where(c => c.Type == PartContourType.External)?.FirstOrDefault();
+            var contour = part.GetToolings()?.Contours?.Where(c => c.Type == PartContourType.Outline)?.FirstOrDefault();
             if (contour is not null) 
             {
                 if (contour is not null)
@@ -44,10 +41,10 @@ namespace ValvoNia.Services.Cad.Plate
                         // The collision tests below cast every curve to Segment3D, so the cloned
                         // contour is polygonized first. probedPath is used as given and must
                         // already be made of segments.
-                        probingPath.Polygonize();
+                        probingPath.Polygonize(1.0); // chosen: the chordal error GetDistanceBetweenPartAndProbing uses
 
-                        Point3D point1 = probingPath.GetCentroid();
-                        Point3D point2 = probedPath.GetCentroid();
+                        Point3D point1 = ValvoNia.Cad.Graphics.EyeshotHelper.GetCentroid(probingPath);
+                        Point3D point2 = ValvoNia.Cad.Graphics.EyeshotHelper.GetCentroid(probedPath);
                         // Moves the contour centroid onto the probed centroid in XY only; Z is
                         // left as is. For example, centroids (10, 5) and (12, 8) give a shift of
                         // (2, 3).
@@ -127,7 +124,7 @@ namespace ValvoNia.Services.Cad.Plate
                             {
                                 foreach (var probed in probedPath.Curves)
                                 {
-                                    while (Segment3D.Intersection((Segment3D)probing, (Segment3D)probed, out point) == SegmentIntersectionType.Intersecting && currentAngle < targetAngle + 2 * rotationMax.ToRadian())
+                                    while (Segment3D.Intersection((Segment3D)probing, (Segment3D)probed, out point) == SegmentIntersectionType.UniquePoint && currentAngle < targetAngle + 2 * rotationMax.ToRadian())
                                     {
                                         probingPath.Rotate(rotation3D);
                                         currentAngle += step;
@@ -151,7 +148,7 @@ namespace ValvoNia.Services.Cad.Plate
                                 {
                                     foreach (var probed in probedPath.Curves)
                                     {
-                                        if (Segment3D.Intersection((Segment3D)probing, (Segment3D)probed, out point) == SegmentIntersectionType.Intersecting)
+                                        if (Segment3D.Intersection((Segment3D)probing, (Segment3D)probed, out point) == SegmentIntersectionType.UniquePoint)
                                         {
                                             inters = true;
                                             break;
@@ -202,7 +199,7 @@ namespace ValvoNia.Services.Cad.Plate
                                 {
                                     foreach (var probed in probedPath.Curves)
                                     {
-                                        if (Segment3D.Intersection((Segment3D)probing, (Segment3D)probed, out point) == SegmentIntersectionType.Intersecting)
+                                        if (Segment3D.Intersection((Segment3D)probing, (Segment3D)probed, out point) == SegmentIntersectionType.UniquePoint)
                                         {
                                             inters = true;
                                             break;
@@ -265,7 +262,7 @@ namespace ValvoNia.Services.Cad.Plate
                         {
                             // The contour is read again because the toolings have just been
                             // transformed, so its Path3D already carries tr.
-                            contour = part.GetToolings()?.Contours?.Where(c => c.Type == PartContourType.External)?.FirstOrDefault();
+                            contour = part.GetToolings()?.Contours?.Where(c => c.Type == PartContourType.Outline)?.FirstOrDefault();
                             if (contour is not null)
                             {
                                 if (contour.Contour?.Curves?.Count > 0)
@@ -278,7 +275,7 @@ namespace ValvoNia.Services.Cad.Plate
                                         // Each direction starts again from the contour as placed
                                         // by tr, not from where the previous direction stopped.
                                         probingPath = contour.Path3D.Clone() as Path3D;
-                                        probingPath.Polygonize();
+                                        probingPath.Polygonize(1.0); // chosen: the chordal error GetDistanceBetweenPartAndProbing uses
 
                                         // Translation advances in steps of 0.01 along the chosen
                                         // axis.
@@ -299,7 +296,7 @@ namespace ValvoNia.Services.Cad.Plate
                                             {
                                                 foreach (var probed in probedPath.Curves)
                                                 {
-                                                    while (Segment3D.Intersection((Segment3D)probing, (Segment3D)probed, out point) == SegmentIntersectionType.Intersecting && currenttranslationToWork < translationMax)
+                                                    while (Segment3D.Intersection((Segment3D)probing, (Segment3D)probed, out point) == SegmentIntersectionType.UniquePoint && currenttranslationToWork < translationMax)
                                                     {
                                                         probingPath.Translate(lineTranslation);
                                                         currenttranslationToWork += stepgg;
@@ -323,7 +320,7 @@ namespace ValvoNia.Services.Cad.Plate
                                                 {
                                                     foreach (var probed in probedPath.Curves)
                                                     {
-                                                        if (Segment3D.Intersection((Segment3D)probing, (Segment3D)probed, out point) == SegmentIntersectionType.Intersecting)
+                                                        if (Segment3D.Intersection((Segment3D)probing, (Segment3D)probed, out point) == SegmentIntersectionType.UniquePoint)
                                                         {
                                                             inters = true;
                                                             break;
@@ -367,7 +364,7 @@ namespace ValvoNia.Services.Cad.Plate
                                                 {
                                                     foreach (var probed in probedPath.Curves)
                                                     {
-                                                        if (Segment3D.Intersection((Segment3D)probing, (Segment3D)probed, out point) == SegmentIntersectionType.Intersecting)
+                                                        if (Segment3D.Intersection((Segment3D)probing, (Segment3D)probed, out point) == SegmentIntersectionType.UniquePoint)
                                                         {
                                                             inters = true;
                                                             break;

@@ -73,14 +73,14 @@ namespace ValvoNia.Services.Cad.Plate
                     // overhang is measured from the part's left edge to that magnet's left edge.
                     if (bench.Rails[railIndex].IsCovered && operationsOnMagnetLeft == double.MinValue && operationsOnMagnetRight == double.MinValue)
                     {
-                        operationsOnMagnetLeft = bench.Rails[railIndex].X - bench.configuration.MagnetWidth / 2 - xPositionPoint.X;
+                        operationsOnMagnetLeft = bench.Rails[railIndex].XCoordinate - bench.configuration.MagnetWidth / 2 - xPositionPoint.X;
                         // If the magnet starts left of the part, nothing overhangs on that side,
                         // so the value is clamped to 0.
                         if (operationsOnMagnetLeft < 0) operationsOnMagnetLeft = 0;
                     }
                     else if(bench.Rails[railIndex].IsCovered == false && railIndex > 0 && operationsOnMagnetLeft != double.MinValue && operationsOnMagnetRight == double.MinValue)
                     {
-                        var initialSpace = bench.Rails[railIndex - 1].X + bench.configuration.MagnetWidth / 2;
+                        var initialSpace = bench.Rails[railIndex - 1].XCoordinate + bench.configuration.MagnetWidth / 2;
                         operationsOnMagnetRight = boundingBox.Width + xPositionPoint.X - initialSpace;
                         if (operationsOnMagnetRight < 0) operationsOnMagnetRight = 0;
                         // Only the first contiguous covered run is scored.
@@ -93,7 +93,7 @@ namespace ValvoNia.Services.Cad.Plate
                 {
                     if(bench.Rails[bench.Rails.Count - 1].IsCovered)
                     {
-                        var initialSpace = bench.Rails[bench.Rails.Count - 1].X + bench.configuration.MagnetWidth / 2;
+                        var initialSpace = bench.Rails[bench.Rails.Count - 1].XCoordinate + bench.configuration.MagnetWidth / 2;
                         operationsOnMagnetRight = boundingBox.Width + xPositionPoint.X - initialSpace;
                         if (operationsOnMagnetRight < 0) operationsOnMagnetRight = 0;
                     }

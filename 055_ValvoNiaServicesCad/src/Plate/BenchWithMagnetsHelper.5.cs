@@ -1,22 +1,11 @@
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System;
 using System.Collections.Generic;
-using ValvoNia.Cad.Cam3D.Machining.Config.Common;
-using ValvoNia.Cad.Cam3D.Machining.Conventions;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.UI.Common.Config;
-using ValvoNia.Cad.Cam3D.WorkStocks;
-using ValvoNia.Cad.Cn.IO;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Output;
-using ValvoNia.Output3D;
 using System.Linq;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cn;
-using ValvoNia.Cad.Cam3D.Positionnings;
-using ValvoNia.Cad.Cam3D.Machining.Paths.SmartPaths.SmartPart;
-using ValvoNia.Cad.Cam3D.MachinableZones;
 
 namespace ValvoNia.Services.Cad.Plate
 {
@@ -28,7 +17,7 @@ namespace ValvoNia.Services.Cad.Plate
         public static Dictionary<int, double> GetDistanceBetweenPartAndProbing(Part part, Path3D probing, bool getMax = true)
         {
             var toolings = part.GetToolings();
-            var contour = toolings?.Contours.Where(c => c.Type == PartContourType.Part).FirstOrDefault();
+            var contour = toolings?.Contours.Where(c => c.Type == PartContourType.Outline).FirstOrDefault(); // Part: chosen, the outer contour
             if (contour != null && contour.Contour?.Curves?.Count > 0 && probing != null && probing.Curves?.Count>0)
             {
                 //For identification
@@ -46,7 +35,7 @@ namespace ValvoNia.Services.Cad.Plate
 
                 var ds = GetPartOriginAndTranslation(clone);
 
-                if (ds.Start != null && ds.End != null && ds.Start_n != null && ds.End_n != null && ds.Translation != null)
+                if (ds.pTarget != null && ds.pOrigin != null && ds.origin != null && ds.target != null && ds.offset != null)
                 {
                     //Bottom, Right, Top, Left
                     Dictionary<string, List<int>> edges = new Dictionary<string, List<int>>();
@@ -58,42 +47,42 @@ namespace ValvoNia.Services.Cad.Plate
                             // Z is dropped so that corner matching and distances are measured in
                             // the XY plane.
                             Segment3D segment3D = new Segment3D(new Point3D(c.StartPoint.X, c.StartPoint.Y, 0), new Point3D(c.EndPoint.X, c.EndPoint.Y, 0));
-                            if ((segment3D.StartPoint.Equals(ds.Start, 0.01) && segment3D.EndPoint.Equals(ds.End, 0.01)) || (segment3D.StartPoint.Equals(ds.End, 0.01) && segment3D.EndPoint.Equals(ds.Start, 0.01)))
+                            if ((segment3D.StartPoint.Equals(ds.pTarget, 0.01) && segment3D.EndPoint.Equals(ds.pOrigin, 0.01)) || (segment3D.StartPoint.Equals(ds.pOrigin, 0.01) && segment3D.EndPoint.Equals(ds.pTarget, 0.01)))
                             {
-                                // A segment that joins ds.Start and ds.End, in either direction,
-                                // is the top edge. A segment joining Start_n and End_n is the
+                                // A segment that joins ds.pTarget and ds.pOrigin, in either direction,
+                                // is the top edge. A segment joining origin and target is the
                                 // bottom edge. Each of these keys is added once, so only one
                                 // segment per key is expected.
                                 edges.Add("top", new List<int>() { i });
                             }
                             else
-                            if ((segment3D.StartPoint.Equals(ds.Start_n, 0.01) && segment3D.EndPoint.Equals(ds.End_n, 0.01)) || (segment3D.StartPoint.Equals(ds.End_n, 0.01) && segment3D.EndPoint.Equals(ds.Start_n, 0.01)))
+                            if ((segment3D.StartPoint.Equals(ds.origin, 0.01) && segment3D.EndPoint.Equals(ds.target, 0.01)) || (segment3D.StartPoint.Equals(ds.target, 0.01) && segment3D.EndPoint.Equals(ds.origin, 0.01)))
                             {
                                 edges.Add("bottom", new List<int>() { i });
                             }
                             else
-                            if (segment3D.StartPoint.Equals(ds.Start, 0.01) || segment3D.EndPoint.Equals(ds.Start, 0.01))
+                            if (segment3D.StartPoint.Equals(ds.pTarget, 0.01) || segment3D.EndPoint.Equals(ds.pTarget, 0.01))
                             {
                                 if (!edges.ContainsKey("right"))
                                     edges.Add("right", new List<int>());
                                 edges["right"].Add(i);
                             }
                             else
-                            if (segment3D.StartPoint.Equals(ds.End, 0.01) || segment3D.EndPoint.Equals(ds.End, 0.01))
+                            if (segment3D.StartPoint.Equals(ds.pOrigin, 0.01) || segment3D.EndPoint.Equals(ds.pOrigin, 0.01))
                             {
                                 if (!edges.ContainsKey("left"))
                                     edges.Add("left", new List<int>());
                                 edges["left"].Add(i);
                             }
                             else
-                            if (segment3D.StartPoint.Equals(ds.Start_n, 0.01) || segment3D.EndPoint.Equals(ds.Start_n, 0.01))
+                            if (segment3D.StartPoint.Equals(ds.origin, 0.01) || segment3D.EndPoint.Equals(ds.origin, 0.01))
                             {
                                 if (!edges.ContainsKey("left"))
                                     edges.Add("left", new List<int>());
                                 edges["left"].Add(i);
                             }
                             else
-                            if (segment3D.StartPoint.Equals(ds.End_n, 0.01) || segment3D.EndPoint.Equals(ds.End_n, 0.01))
+                            if (segment3D.StartPoint.Equals(ds.target, 0.01) || segment3D.EndPoint.Equals(ds.target, 0.01))
                             {
                                 if (!edges.ContainsKey("right"))
                                     edges.Add("right", new List<int>());

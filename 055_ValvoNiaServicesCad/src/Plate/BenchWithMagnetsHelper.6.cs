@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-
-using ElnoRa.Graphics;
 using ValvoNia.Base;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Cam3D.Optimize;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Services.Cad.Optimize;
 using System.Linq;
-using ValvoNia.Cad.Cam3D.Utilities;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Services.Cad.Scribing;
 using ValvoNia.Services.Cad.AutoMark;
@@ -74,13 +69,13 @@ namespace ValvoNia.Services.Cad.Plate
                     var t = c.Path3D.Curves[i];
                     //Compute intersection
 
-                    if (Segment3D.Intersection(sc1, (Segment3D)t, ref Pint11) == SegmentIntersectionType.Intersecting)
+                    if (Segment3D.Intersection(sc1, (Segment3D)t, out Pint11) == SegmentIntersectionType.UniquePoint)
                     {
                         p1 = (Point3D)Pint11.Clone();
                         inter1 = i;
                     }
 
-                    if (Segment3D.Intersection(sc2, (Segment3D)t, ref Pint12) == SegmentIntersectionType.Intersecting)
+                    if (Segment3D.Intersection(sc2, (Segment3D)t, out Pint12) == SegmentIntersectionType.UniquePoint)
                     {
                         p2 = (Point3D)Pint12.Clone();
                         inter2 = i;
@@ -195,7 +190,7 @@ namespace ValvoNia.Services.Cad.Plate
                                     // The intersection is taken with the infinite line, so IsOn,
                                     // with a tolerance of 0.01, keeps only hits that lie on the
                                     // segment itself.
-                                    if (Circle3D.Intersection(c1, new Line3D(cc), ref pts) == CircleLineIntersectionType.Intersecing)
+                                    if (Circle3D.Intersection(c1, new Line3D(cc), out pts) == CircleLineIntersectionType.TwoPoints)
                                     {
                                         if (pts != null && pts.Count == 2 && (pts[0].IsOn(cc, 0.01) || pts[1].IsOn(cc, 0.01)))
                                         {
@@ -206,7 +201,7 @@ namespace ValvoNia.Services.Cad.Plate
                                             break;
                                         }
                                     }
-                                    if (Circle3D.Intersection(c2, new Line3D(cc), ref pts) == CircleLineIntersectionType.Intersecing)
+                                    if (Circle3D.Intersection(c2, new Line3D(cc), out pts) == CircleLineIntersectionType.TwoPoints)
                                     {
                                         if (pts != null && pts.Count == 2 && (pts[0].IsOn(cc, 0.01) || pts[1].IsOn(cc, 0.01)))
                                         {
@@ -260,7 +255,7 @@ namespace ValvoNia.Services.Cad.Plate
                                 while (j < c.Path3D.Curves.Count)
                                 {
                                     var cc = (Segment3D)c.Path3D.Curves[j];
-                                    if (Circle3D.Intersection(c1, new Line3D(cc), ref pts) == CircleLineIntersectionType.Intersecing)
+                                    if (Circle3D.Intersection(c1, new Line3D(cc), out pts) == CircleLineIntersectionType.TwoPoints)
                                     {
                                         if (pts != null && pts.Count == 2 && (pts[0].IsOn(cc, 0.01) || pts[1].IsOn(cc, 0.01)))
                                         {
@@ -270,7 +265,7 @@ namespace ValvoNia.Services.Cad.Plate
                                             break;
                                         }
                                     }
-                                    if (Circle3D.Intersection(c2, new Line3D(cc), ref pts) == CircleLineIntersectionType.Intersecing)
+                                    if (Circle3D.Intersection(c2, new Line3D(cc), out pts) == CircleLineIntersectionType.TwoPoints)
                                     {
                                         if (pts != null && pts.Count == 2 && (pts[0].IsOn(cc, 0.01) || pts[1].IsOn(cc, 0.01)))
                                         {

@@ -31,19 +31,19 @@ namespace ValvoNia.Services.Cad.Plate
                                     index / 2 * sectionDistance - railWidth / 2 + firstRail :
                                     (index - 1) / 2 * sectionDistance - railWidth / 2 + railsDistance + firstRail;
                 double end = start + railWidth;
-                if (point.X >= start && point.X <= end) return (StringResources.GetString(14307), index);
+                if (point.X >= start && point.X <= end) return (ResourceStrings.GetString(14307), index);
                 else if (index % 2 == 1)
                 {
                     // After the second rail of a section comes the gap up to the next section's
                     // first rail, sectionDistance - railsDistance - railWidth wide. The returned
                     // index is the rail that follows the gap.
-                    if (point.X > end && point.X <= end + (sectionDistance - railsDistance - railWidth)) return (StringResources.GetString(14312), index + 1);
+                    if (point.X > end && point.X <= end + (sectionDistance - railsDistance - railWidth)) return (ResourceStrings.GetString(14312), index + 1);
                 }
                 else
                 {
                     // After the first rail of a section comes the gap up to its second rail,
                     // railsDistance - railWidth wide.
-                    if (point.X > end && point.X <= end + (railsDistance - railWidth)) return (StringResources.GetString(14278), index + 1);
+                    if (point.X > end && point.X <= end + (railsDistance - railWidth)) return (ResourceStrings.GetString(14278), index + 1);
                 }
                 index++;
             }

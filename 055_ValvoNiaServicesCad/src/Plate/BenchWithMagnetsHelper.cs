@@ -15,7 +15,7 @@ namespace ValvoNia.Services.Cad.Plate
       public static void MoveMagnets(Part part, BenchWithMagnets bench, Point3D offset = null)
       {
          Boolean computeToLeftCorner = false;
-         var contourCopy = part.GetToolings().Contours.Where(c => c.Type == PartContourType.BorderContour).FirstOrDefault();
+         var contourCopy = part.GetToolings().Contours.Where(c => c.Type == PartContourType.Outline).FirstOrDefault(); // BorderContour: chosen, the outer contour
          if (contourCopy != null && contourCopy is PartContour)
          {
             if (contourCopy.Contour is Path3D && contourCopy.Contour.Curves?.Count > 0)
@@ -93,7 +93,7 @@ namespace ValvoNia.Services.Cad.Plate
                                  // The top magnet steps down 10 units at a time until its outline
                                  // no longer crosses this part curve. Its contour is read again
                                  // after each step because it depends on Y.
-                                 while (Segment3D.Intersection((Segment3D)topMagnetContour.Curves[i], (Segment3D)curve, ref interectPoint) == SegmentIntersectionType.Intersection)
+                                 while (Segment3D.Intersection((Segment3D)topMagnetContour.Curves[i], (Segment3D)curve, out interectPoint) == SegmentIntersectionType.UniquePoint)
                                  {
                                     rail.TopMagnet.Y = rail.TopMagnet.Y - 10;
                                     topMagnetContour = rail.TopMagnet.Contour;
@@ -102,7 +102,7 @@ namespace ValvoNia.Services.Cad.Plate
                            if (rail.BottomMagnet.IsActivated)
                               for (int i = 0; i < bottomMagnetContour.Curves.Count; i++)
                               {
-                                 while (Segment3D.Intersection((Segment3D)bottomMagnetContour.Curves[i], (Segment3D)curve, ref interectPoint) == SegmentIntersectionType.Intersection)
+                                 while (Segment3D.Intersection((Segment3D)bottomMagnetContour.Curves[i], (Segment3D)curve, out interectPoint) == SegmentIntersectionType.UniquePoint)
                                  {
                                     // The bottom magnet steps up 10 units at a time for the same
                                     // reason.

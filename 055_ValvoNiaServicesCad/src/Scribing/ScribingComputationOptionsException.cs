@@ -5,7 +5,7 @@ namespace ValvoNia.Services.Cad.Scribing
     /// </summary>
     public class ScribingComputationOptionsException : ValvoNia.Base.Exceptions.BaseException
     {
-        public ScribingComputationOptionsException() : base(StringResources.GetString(16374), ValvoNia.Base.Exceptions.ExceptionType.Default)
+        public ScribingComputationOptionsException() : base(ResourceStrings.GetString(16374), ValvoNia.Base.Exceptions.ExceptionType.Default)
         {
         }
     }

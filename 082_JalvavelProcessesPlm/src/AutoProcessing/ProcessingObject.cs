@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Enums;
-using Jalvavel.Processes.Plm.ProductionTree.ISO5817Check;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

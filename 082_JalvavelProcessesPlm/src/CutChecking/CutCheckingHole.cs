@@ -2,8 +2,6 @@ using ValvoNia.Base.TradCombos;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using ValvoNia.Base;
-using Jalvavel.Processes.Api.Model.WeldParts;
-using PelneRen.CommonSigned;
 
 namespace Jalvavel.Processes.Plm.CutChecking
 {

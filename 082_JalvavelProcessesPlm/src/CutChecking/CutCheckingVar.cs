@@ -2,11 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
-using ValvoNia.Base.CutChecking;
-using Jalvavel.Processes.Api.Model.MesaCutSolution;
 using NormeLin;
 using ValvoNia.Base;
-using PelneRen.CommonSigned;
 
 namespace Jalvavel.Processes.Plm.CutChecking
 {

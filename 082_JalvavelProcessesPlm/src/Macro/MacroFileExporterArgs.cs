@@ -1,6 +1,5 @@
 using ValvoNia.Cad;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Plm.Export.Objects;
 
 namespace Jalvavel.Processes.Plm.Macro
 {

@@ -1,11 +1,8 @@
+using Core = ValvoNia;
 using System;
 using ValvoNia.Base.Exceptions;
-using ValvoNia.Base.Logs.Models;
 using NormeLin;
-using Jalvavel.Logic.PLM;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Plm.Minosse.Manager;
-using Jalvavel.Processes.Plm.Processes;
 
 namespace Jalvavel.Processes.Plm.Minosse
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ValvoNia.Base;
-using NormeLin.Plm.PceTable;
 
 namespace Jalvavel.Processes.Plm.Nesting
 {

@@ -3,7 +3,6 @@ using System;
 
 using ValvoNia.Base;
 using NormeLin;
-using NormeLin.Plm.ProductionTree.ProdEntity_Nestdet;
 using Jalvavel.Processes.Base;
 using ValvoNia.Base.Enums;
 

@@ -1,7 +1,6 @@
 namespace Jalvavel.Processes.Plm.RotationAnalyse {
     using System;
 
-    using Jalvavel.Logic.Tooling;
 
     public class AngleRotationAnalyseProcess : RotationAnalyseProcess<AngleRotation> {
         protected override AngleRotation[] GetRotations() {

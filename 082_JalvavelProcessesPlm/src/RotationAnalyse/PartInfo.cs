@@ -2,7 +2,6 @@ namespace Jalvavel.Processes.Plm.RotationAnalyse {
     using System;
     using System.Collections.Generic;
 
-    using Jalvavel.Logic.Tooling;
 
     public class PartInfo : Dictionary<ToolingType, ToolingFaces> {
         public PartInfo() : base() {

@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Services.Cad;
 using NormeLin.Plm;
-using NormeLin.Plm.Entities.Main;
 using System;
 
 namespace Jalvavel.Processes.Plm.RotationAnalyse

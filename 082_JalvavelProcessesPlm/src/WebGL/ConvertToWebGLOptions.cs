@@ -1,5 +1,4 @@
 using System;
-using Sp.Tools;
 
 namespace Jalvavel.Processes.Plm.WebGL
 {

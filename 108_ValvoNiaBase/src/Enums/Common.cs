@@ -1236,7 +1236,9 @@ namespace ValvoNia.Base.Enums
         ErrorWarning = 11,
         // The names Jalvavel.Processes.Base's SpAzClientHelper (156) uses for the same levels.
         INFO = Info,
-        WARNING = Warning
+        WARNING = Warning,
+        // Other-version member that Jalvavel.MaintenancePlan (094) logs its run start and skip messages at; a value of its own.
+        SpSystem = 12
     }
 
     /// <summary>
@@ -1379,7 +1381,11 @@ namespace ValvoNia.Base.Enums
         Pourcentage = 18,    // 	Pourcentage
         Temps4 = 19, 		// 	Temps 4 (non modifiable)
         /// <summary>Named by Jalvavel.Fnc (FncHelper.ToUnit, another version); own value.</summary>
-        Meter = 20
+        Meter = 20,
+        /// <summary>Named by ElnoRa's UnitPicker (another version); own values.</summary>
+        Pressure = 21,
+        Length = 22,
+        Weight = 23
     };
 
     /// <summary>
@@ -1814,7 +1820,12 @@ namespace ValvoNia.Base.Enums
         /// </summary>
         Drawing,
         Assembly,
-        Part
+        Part,
+        /// <summary>Launch levels of another version that NormeLin.Plm's Job_Factory and JobDetails_Row name (material, and the quantity groupings); no part gives their values.</summary>
+        Mat = 3,
+        Nbr_Qte_Apm = 4,
+        NE_Nbr_Qte_Apm = 5,
+        NE_Nbr_Qte_Pdt = 6
     }
 
     /// <summary>

@@ -682,6 +682,12 @@ namespace ValvoNia.Base.Enums
         PlateNonStandard,
         /// <summary>No category (ElnoRa.Graphics VGraphic options, another version); own value.</summary>
         [XmlEnum(Name = "Empty")]
-        Empty
+        Empty,
+        /// <summary>Any category (ElnoRa ProfileButton's default, another version); own value.</summary>
+        [XmlEnum(Name = "Any")]
+        Any,
+        /// <summary>Beam (ElnoRa ProfileCatWatcher's default, another version); own value.</summary>
+        [XmlEnum(Name = "POUTRELLE")]
+        POUTRELLE
     }
 }

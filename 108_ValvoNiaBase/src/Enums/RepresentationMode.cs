@@ -16,5 +16,10 @@ namespace ValvoNia.Base.Enums
         // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
         Structure = 5,
         Line = 6,
+        // Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+        Wireframe = 7,
+        Projection = 8,
+        Deploye = 9,
+        Trace = 10,
     }
 }

@@ -11,6 +11,11 @@ namespace ValvoNia.Base.Enums
         Vehicle,
         Employe,
         Project,
-        Operation
+        Operation,
+        /// <summary>Resource types of the Solrozo planning of another version that NormeLin.Plm's CalendarEventColorUtil colours; no part gives their values.</summary>
+        ProjectSolrozo = 6,
+        ActionSolrozo = 7,
+        PersonalSolrozo = 8,
+        WsSolrozo = 9
     }
 }

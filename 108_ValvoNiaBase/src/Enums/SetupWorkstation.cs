@@ -40,6 +40,9 @@ namespace ValvoNia.Base.Enums
         N31 = 31,
         N32 = 32,
         N33 = 33,
-        N34 = 34
+        N34 = 34,
+        // N35 and N37 are named by another version's setup rules (193 SetupHelper); their values follow their names
+        N35 = 35,
+        N37 = 37
     }
 }

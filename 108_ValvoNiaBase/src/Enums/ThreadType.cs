@@ -15,7 +15,9 @@ namespace ValvoNia.Base.Enums
         Database,
         Computation,
         // Another version's name (the splash screen's loading thread in Jalvavel.Forms), given its own value.
-        Wait
+        Wait,
+        // Another version's name (the thread of a graphic work unit in ValvoNia.UI.Cad), given its own value.
+        Thread
     }
 
 

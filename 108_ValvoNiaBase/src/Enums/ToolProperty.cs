@@ -10,6 +10,9 @@ namespace ValvoNia.Base.Enums
         [Attributes.TradKeyWord("Helicoidal")]
         Helical = 1,
         [Attributes.TradKeyWord("Evasement")]
-        Flare = 2
+        Flare = 2,
+        /// <summary>Hole tool flags of another version that NormeLin.Plm's WsHoleParamset_Factory filters on; no part gives their values, so they are chosen as the next free flags.</summary>
+        Drilling = 4,
+        Drilling_And_Countersinking = 8
     }
 }

@@ -9,5 +9,8 @@ namespace ValvoNia.Base.Enums
         Assembly = 0,
         [Attributes.TradKeyWord("Piece")]
         Part = 1,
+        /// <summary>Entity types of another version that NormeLin.Plm's Blueprint_Factory names; no part gives their values.</summary>
+        Drawing = 2,
+        Company = 3,
     }
 }

@@ -7,6 +7,8 @@ namespace ValvoNia.Base.Enums
     {
         Undefined,
         FullLoad,
-        LiteLoad
+        LiteLoad,
+        /// <summary>Named by ElnoRa's MessagePanel refresh button (another version); own value.</summary>
+        Diff
     }
 }

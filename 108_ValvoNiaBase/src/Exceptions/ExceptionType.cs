@@ -33,5 +33,8 @@ namespace ValvoNia.Base.Exceptions
 
         /// <summary>Named by ElnoRa's ImagesManagerException for a wrong argument; a value of its own.</summary>
         BadParameter = 7,
+
+        /// <summary>Named by ValvoNia.Services.Cad's (055) ScribingComputationOptionsException; a value of its own.</summary>
+        Default = 8,
     }
 }

@@ -21,7 +21,6 @@ using ValvoNia.Base.Tools;
 using static ValvoNia.UI.Variables;
 using ToolBarButton = devDept.Eyeshot.Control.ToolBarButton;
 using ToolBar = devDept.Eyeshot.Control.ToolBar;
-using Point = devDept.Geometry.Point;
 using Cursor = System.Windows.Forms.Cursor;
 using Image = System.Drawing.Image;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Cad.LocalSettings;
+using static ValvoNia.Cad.LocalSettings;
 
 namespace ElnoRa.Graphics.Viewports
 {

@@ -1,3 +1,4 @@
+using Point = System.Drawing.Point;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -23,7 +24,6 @@ namespace ElnoRa.Graphics.Viewports
         IGraphicDimensioning
     {
         #region Selection
-        public virtual bool ActivateSelection { get { return false; } }
 
         /// <summary>
         /// Each accessor swaps the handler list with a compare-and-swap retry loop, so concurrent

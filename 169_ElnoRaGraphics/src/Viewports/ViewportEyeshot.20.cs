@@ -16,8 +16,6 @@ namespace ElnoRa.Graphics.Viewports
     using devDept.Eyeshot.Translators;
     using devDept.Geometry;
     using devDept.Graphics;
-    using Point2D = ValvoNia.Cad.Entities.Point2D;
-    using Point3D = ValvoNia.Cad.Entities.Point3D;
 
     public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
     {

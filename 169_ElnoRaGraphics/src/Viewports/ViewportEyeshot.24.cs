@@ -1,7 +1,6 @@
 namespace ElnoRa.Graphics.Viewports
 {
     using devDept.Eyeshot;
-    using devDept.Eyeshot.Camera;
     using devDept.Eyeshot.Control;
     using devDept.Eyeshot.Entities;
     using devDept.Geometry;

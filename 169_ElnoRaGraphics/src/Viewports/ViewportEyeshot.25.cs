@@ -1,3 +1,4 @@
+using Point = System.Drawing.Point;
 using System;
 using System.Collections.Generic;
 using ValvoNia.UI;

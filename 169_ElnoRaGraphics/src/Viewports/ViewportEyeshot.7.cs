@@ -8,8 +8,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Eyedev = devDept.Eyeshot.Viewport;
-using Eyegs = devDept.Graphics.Shading;
 
 namespace ElnoRa.Graphics.Viewports
 {

@@ -1,3 +1,4 @@
+using ElnoRa.Graphics.Engines;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Control.Labels;

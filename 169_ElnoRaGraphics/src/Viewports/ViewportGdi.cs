@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.UI.Variables;
+using static ValvoNia.UI.Variables;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.Items;
 using ElnoRa.Graphics.Engines;

@@ -27,7 +27,7 @@ namespace ElnoRa.Graphics.WorkUnits
         /// so parts with no deformed data keep plain features.
         /// </summary>
         private System.Collections.Generic.Dictionary<int, bool> m_DeformedIndicationDictionary;
-        private System.Collections.Generic.Dictionary<int, Jalvavel.Graphics.ProfileType> m_ProfileTypDictionary;
+        private System.Collections.Generic.Dictionary<int, ValvoNia.Cad.Cam3D.ProfileType> m_ProfileTypDictionary;
         /// <summary>
         /// Holds the profile solid chosen for each part, which may be a real, deformed or fast
         /// variant despite the field name. A null value means the part had no profile solid at all,
@@ -149,7 +149,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                     // Outlines, inlines and chamfers apply only to weld-type
                                     // profiles.
-                                    if (m_ProfileTypDictionary[li_Key] == Jalvavel.Graphics.ProfileType.WeldTypeProfile)
+                                    if (m_ProfileTypDictionary[li_Key] == ValvoNia.Cad.Cam3D.ProfileType.WeldTypeProfile)
                                     {
                                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateOutlines)
                                         {
@@ -171,7 +171,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     if (IsCanceled())
                                         return false;
 
-                                    if (m_ProfileTypDictionary[li_Key] == Jalvavel.Graphics.ProfileType.WeldTypeProfile)
+                                    if (m_ProfileTypDictionary[li_Key] == ValvoNia.Cad.Cam3D.ProfileType.WeldTypeProfile)
                                     {
                                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateInlines)
                                         {
@@ -191,7 +191,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     if (IsCanceled())
                                         return false;
 
-                                    if (m_ProfileTypDictionary[li_Key] == Jalvavel.Graphics.ProfileType.WeldTypeProfile)
+                                    if (m_ProfileTypDictionary[li_Key] == ValvoNia.Cad.Cam3D.ProfileType.WeldTypeProfile)
                                     {
                                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateChamfers)
                                         {
@@ -213,7 +213,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                     // Breaks and macros apply only to manchette profiles and have
                                     // no deformed variant.
-                                    if (m_ProfileTypDictionary[li_Key] == Jalvavel.Graphics.ProfileType.ManchetteProfile)
+                                    if (m_ProfileTypDictionary[li_Key] == ValvoNia.Cad.Cam3D.ProfileType.ManchetteProfile)
                                     {
                                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateBreaks)
                                         {
@@ -225,7 +225,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     if (IsCanceled())
                                         return false;
 
-                                    if (m_ProfileTypDictionary[li_Key] == Jalvavel.Graphics.ProfileType.ManchetteProfile)
+                                    if (m_ProfileTypDictionary[li_Key] == ValvoNia.Cad.Cam3D.ProfileType.ManchetteProfile)
                                     {
                                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateMacros)
                                         {

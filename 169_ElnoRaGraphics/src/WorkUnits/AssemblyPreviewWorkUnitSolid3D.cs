@@ -1,5 +1,6 @@
 #region
 
+using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,7 +19,6 @@ using ValvoNia.Base.Threading;
 using Jalvavel.Fnc;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
-using Wrapper = ElnoRa.Graphics.Viewports.Wrapper;
 using ThreadPool = ValvoNia.Base.Threading.ThreadPool;
 
 #endregion

@@ -9,7 +9,7 @@ namespace ElnoRa.Graphics.WorkUnits
     /// <summary>
     /// Basis work unit for Viewport 2D.
     /// </summary>
-    public abstract class GraphicWorkUnit2D: devDept.WorkUnit, IGraphicWorkUnit, IDisposable
+    public abstract class GraphicWorkUnit2D: devDept.Eyeshot.WorkUnit, IGraphicWorkUnit, IDisposable
     {
         /// <summary>
         /// Mother Viewport.

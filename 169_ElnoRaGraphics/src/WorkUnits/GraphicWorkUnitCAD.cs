@@ -23,7 +23,7 @@ using ThreadPool = ValvoNia.Base.Threading.ThreadPool;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
-    public abstract class GraphicWorkUnitCAD : devDept.WorkUnit, IGraphicWorkUnitCAD, IGraphicWorkUnit, IDisposable
+    public abstract class GraphicWorkUnitCAD : devDept.Eyeshot.WorkUnit, IGraphicWorkUnitCAD, IGraphicWorkUnit, IDisposable
     {
         #region Attributes
 

@@ -8,6 +8,7 @@ namespace ElnoRa.Graphics.WorkUnits
   using ValvoNia.Base.Threading;
   using ValvoNia.Cad;
   using Jalvavel.Graphics;
+  using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
   using Jalvavel.Graphics.GraphicsData;
   using ElnoRa.Graphics.Drafter;
   using ElnoRa.Graphics.Viewports;

@@ -1,3 +1,4 @@
+using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
 using ElnoRa.Graphics.Drafter;

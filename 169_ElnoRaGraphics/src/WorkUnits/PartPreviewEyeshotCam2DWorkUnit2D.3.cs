@@ -1,3 +1,4 @@
+using Point2D = devDept.Geometry.Point2D;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;

@@ -1,3 +1,4 @@
+using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,5 @@
 using devDept.Eyeshot.Entities;
-using devDept.Eyeshot.Entities.Brep;
+using static devDept.Eyeshot.Entities.Brep;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using ElnoRa.Graphics.Viewports;

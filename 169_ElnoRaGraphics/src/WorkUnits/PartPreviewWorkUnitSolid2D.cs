@@ -1,3 +1,4 @@
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Threading;

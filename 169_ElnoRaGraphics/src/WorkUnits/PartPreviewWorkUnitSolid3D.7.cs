@@ -20,11 +20,8 @@ namespace ElnoRa.Graphics.WorkUnits
     /// </summary>
     public partial class PartPreviewWorkUnitSolid3D : PreviewWorkUnitSolid3D
     {
-        protected Jalvavel.Graphics.GraphicsData.SolidCollectionData leadcutGraphics;
         private Jalvavel.Graphics.GraphicsData.SolidCollectionData _toolpathGraphics;
         private Jalvavel.Graphics.GraphicsData.SolidCollectionData _markingGraphics;
-        protected List<devDept.Eyeshot.Entities.Solid> parts;
-        protected List<Entity> leadcuts;
         private List<Entity> _toolpaths;
         private List<Entity> _markings;
 

@@ -154,6 +154,8 @@ namespace ValvoNia.Cad.Cam3D
         /// </summary>
         [TradKeyWordAttribute("Pointillé")]
         Dashed = 2,
+        // Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+        DashDot = 3,
     }
 
     /// <summary>
@@ -237,5 +239,9 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
         Center = 10,
         MiddleStart = 11,
+        // Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+        Bottom = 12,
+        Web = 13,
+        Top = 14,
     }
 }

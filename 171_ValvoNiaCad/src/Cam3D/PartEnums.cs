@@ -22,6 +22,8 @@ namespace ValvoNia.Cad.Cam3D
         Web = 1,
         Flange = 2,
         Both = 3,
+        // Other-version name that ValvoNia.Cn (193, SetupHelper) reads, with a value of its own.
+        Free_Angle = 4,
     }
 
     /// <summary>

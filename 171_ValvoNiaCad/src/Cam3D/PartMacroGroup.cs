@@ -13,6 +13,9 @@ namespace ValvoNia.Cad.Cam3D
 		/// <summary>Named by Jalvavel.Fnc (FncConverter macro conversion, another version); own values.</summary>
 		Head = 5,
 		CopeAngleable = 6,
-		MillSpecial = 7
+		MillSpecial = 7,
+		// Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+		Corner = 8,
+		Manufacturing = 9,
 	}
 }

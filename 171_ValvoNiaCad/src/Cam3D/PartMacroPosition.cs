@@ -8,5 +8,7 @@ namespace ValvoNia.Cad.Cam3D
 		Undefined = 0,
 		Initial = 1,
 		Final = 2,
+		// Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+		Left = 3,
 	}
 }

@@ -19,5 +19,9 @@ namespace ValvoNia.Cad.Cam3D
 		Inkjet = 4,
 		[TradKeyWord("Micropercussion")]
 		DotMarking = 5,
+		// Other-version member that ValvoNia.Services.Cad (055, AutoMarkHelper) names; a value of its own.
+		Padding = 6,
+		// Other-version name that ValvoNia.Services.Cad (055, ScribingComputationOptions) sets as its default; a value of its own.
+		PlasmaCutting = 7,
 	}
 }

@@ -45,5 +45,15 @@ namespace ValvoNia.Cad.Cam3D
 		Back = 20,
 		// Other-version name that ValvoNia.Services.Cad (055, LeadcutsHelper) reads, with a value of its own.
 		External = 21,
+		// Other-version names that ValvoNia.Cn (193, PartMacroHelper) reads, with values of their own.
+		V = 22,
+		H = 23,
+		O = 24,
+		// Other-version name that ValvoNia.Services.Cad (055, ProcessSolid) reads, with a value of its own.
+		Outer = 25,
+		// Other-version names of the mark planes that ValvoNia.Services.Cad (055, AutoMarkHelper) reads, with values of their own.
+		XY = 26,
+		YZ = 27,
+		XZ = 28,
 	}
 }

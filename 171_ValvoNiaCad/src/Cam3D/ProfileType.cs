@@ -27,5 +27,7 @@ namespace ValvoNia.Cad.Cam3D
 		BentStrip = 3,
 		// Other-version member that ValvoNia.Services.Cad (055, LeadcutsHelper) names; a value of its own.
 		Arc = 4,
+		// Other-version member that ValvoNia.Services.Cad (055, PartBenchWithMagnetsExtensions) names; a value of its own.
+		Linear = 5,
 	}
 }

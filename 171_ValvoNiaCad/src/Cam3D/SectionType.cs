@@ -121,5 +121,12 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that ValvoNia.Services.Cad (055, LeadcutsHelper) names; values of their own.
 		HEAHEB = 19,
 		IPEIPN = 20,
+		// Other-version member that ValvoNia.Services.Cad (055, ProcessSolid) names; a value of its own.
+		Machining = 21,
+		// Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+		TE = 22,
+		TH = 23,
+		UB = 24,
+		UC = 25,
 	}
 }

@@ -16,6 +16,8 @@ namespace ValvoNia.Cad.Cam3D
 		/// <para>The tooling could not be loaded.</para>
 		/// </summary>
 		[TradKeyWord("Ne pas usiner")]
-		DoNotMachine = 1
+		DoNotMachine = 1,
+		// Other-version name that ValvoNia.Cn (193, SetupHelper) reads, with a value of its own.
+		OFF = 2
 	}
 }

@@ -369,7 +369,10 @@ namespace ValvoNia.Cad.Geometry
 		BlindHole = 37,
 		Pointing = 38,
     ContourHiddenLines = 39,
-    HoleReference = 40
+    HoleReference = 40,
+    // Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+    Circle = 41,
+    Ellipse = 42,
 	}
 
 	/// <summary>

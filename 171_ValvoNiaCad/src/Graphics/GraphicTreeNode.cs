@@ -9,7 +9,16 @@ namespace ValvoNia.Cad.Graphics
 		Root = 1,
 		Profile = 2,
 		Part = 3,
-		Assembly = 4
+		Assembly = 4,
+		// Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+		Card = 5,
+		Contour = 6,
+		Instance = 7,
+		ModelBlock = 8,
+		Origin = 9,
+		PartBlock = 10,
+		ProfileItem = 11,
+		Sketch = 12,
 	}
 
 	public enum BlockType : int
@@ -17,7 +26,13 @@ namespace ValvoNia.Cad.Graphics
 		Unknown = 0,
 
 		Node = 1,
-		Object = 2
+		Object = 2,
+		// Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+		Standard = 3,
+		Item = 4,
+		Card = 5,
+		ModelBlock = 6,
+		UserBlock = 7,
 	}
 
 	public enum DeformationState : int
@@ -30,7 +45,9 @@ namespace ValvoNia.Cad.Graphics
 	public enum EntityDisplayType : int
 	{
 		Default = 0,
-		Planar = 1
+		Planar = 1,
+		// Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+		Lines_Arcs = 2,
 	}
 
 	public enum EntityUpdateMode : int
@@ -88,7 +105,10 @@ namespace ValvoNia.Cad.Graphics
     ComputingError = 14,
     Libraries = 15,
     NotComputable = 16,
-    ThreadingToBrepException = 17
+    ThreadingToBrepException = 17,
+    // Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+    Empty = 18,
+    Null = 19,
   }
 
   public enum ObjectType : int
@@ -103,7 +123,15 @@ namespace ValvoNia.Cad.Graphics
 		Solid = 6,
 		Weld = 7,
 		Bolt = 8,
-		Assembly = 9
+		Assembly = 9,
+		// Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+		Block = 10,
+		Entity = 11,
+		Symbol = 12,
+		Instance = 13,
+		ComponentInstance = 14,
+		Composite = 15,
+		PartProfile = 16,
 	}
 
   /// <summary>
@@ -121,7 +149,28 @@ namespace ValvoNia.Cad.Graphics
 		Medium = 6,
 		High = 7,
 		VeryHigh = 8,
-		Cad = 9
+		Cad = 9,
+		// Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+		None = 10,
+		Basic = 11,
+		Block = 12,
+		Detail = 13,
+		Full = 14,
+		Beam = 15,
+		Mesh = 16,
+		Brep = 17,
+		HolesBrep = 18,
+		AllBrep = 19,
+		AllToolingsBrep = 20,
+		SolidMesh = 21,
+		SolidBrep = 22,
+		Real = 23,
+		All = 24,
+		Paths = 25,
+		Pockets = 26,
+		Cusps = 27,
+		Standard = 28,
+		Debug = 29,
 	}
 
 	public enum UpdateMode : int
@@ -132,6 +181,10 @@ namespace ValvoNia.Cad.Graphics
 		Full = 3,
 		None = 4,
 		NoUpdate = None,
-		PropertyOnly = 5
+		PropertyOnly = 5,
+		// Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+		All = 6,
+		Force = 7,
+		UpdateAll = 8,
 	}
 }

@@ -15,6 +15,11 @@ namespace ValvoNia.Cad.Graphics
 	public class GraphicsMetadata : IDisposable, ICloneable, IEquatable<GraphicsMetadata>
 	{
 		#region Private Variables |=====================================================================================|
+		// The Type values of scribing, marking and cut faces that ValvoNia.UI.Cad (181) colours; chosen after the
+		// "HoleEntity" value it compares hole faces with.
+		public const string ScribingType = "ScribingEntity";
+		public const string MarkingType = "MarkingEntity";
+		public const string CutType = "CutEntity";
 		private List<GraphicsMetadataItem> _items;
 		#endregion //|Private Variables =================================================================================|
 

@@ -20,7 +20,17 @@ namespace ValvoNia.Cad.Graphics
     Unknown = 0,
     // Other-version names that the engines of ValvoNia.UI.Cad (181) set, with their own values.
     GdiPlus = 4,
-    Eyeshot = 8
+    Eyeshot = 8,
+    // Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+    Default = 16,
+    ACommon = 32,
+    Color = 64,
+    ShadedWireframe = 128,
+    DWG = 256,
+    Model = 512,
+    Perspective = 1024,
+    Standard = 2048,
+    SteppedLines = 4096,
   }
 
 	public enum EntityType : int
@@ -59,6 +69,15 @@ namespace ValvoNia.Cad.Graphics
     // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
     Required = 4,
     Standard = 5,
+    // Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+    ORIGINAL = 6,
+    LIGHTER = 7,
+    DARKER = 8,
+    SOFT = 9,
+    Office = 10,
+    Color = 11,
+    Dark = 12,
+    Light = 13,
   }
 
 	public enum ModellingType : int
@@ -112,7 +131,12 @@ namespace ValvoNia.Cad.Graphics
     Rendered = 2,
 
     [TradKeyWord("Lignes cachees")]
-    HiddenLines = 3
+    HiddenLines = 3,
+    // Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+    OutlinedWireframe = 4,
+    Flat = 5,
+    Smooth = 6,
+    FlatHiddenLine = 7,
   }
 
   public enum SolidsMode : int

@@ -12,6 +12,8 @@ namespace ValvoNia.Cad.Scribing
         [TradKeyWord("Priorite Piece Maitre")]
         PriorityOnMainPart,
         [TradKeyWord("Piece Maitre Seulement")]
-        MainPartOnly
+        MainPartOnly,
+        // Other-version name that ValvoNia.Services.Cad (055, ScribingComputationOptions) sets as its default; a value of its own.
+        Webside = 3
     }
 }

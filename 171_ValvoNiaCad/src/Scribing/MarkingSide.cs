@@ -12,6 +12,8 @@ namespace ValvoNia.Cad.Scribing
         [TradKeyWord("Deux cotes")]
         TwoEdges,
         [TradKeyWord("Quatre cotes")]
-        FourEdges
+        FourEdges,
+        // Other-version name that ValvoNia.Services.Cad (055, ScribingComputationOptions) sets as its default; a value of its own.
+        Out = 3
     }
 }

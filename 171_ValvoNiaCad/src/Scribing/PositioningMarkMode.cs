@@ -10,6 +10,8 @@ namespace ValvoNia.Cad.Scribing
         [TradKeyWord("Longueur")]
         Length,
         [TradKeyWord("Percages")]
-        DrillingHoles
+        DrillingHoles,
+        // Other-version name that ValvoNia.Services.Cad (055, ScribingComputationOptions) sets as its default; a value of its own.
+        Line = 2
     }
 }

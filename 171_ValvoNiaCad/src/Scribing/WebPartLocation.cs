@@ -12,6 +12,8 @@ namespace ValvoNia.Cad.Scribing
         [TradKeyWord("Aile superieure")]
         TransferOnTopFlange,
         [TradKeyWord("Aile inferieure")]
-        TransferOnBottomFlange
+        TransferOnBottomFlange,
+        // Other-version name that ValvoNia.Services.Cad (055, ScribingComputationOptions) sets as its default; a value of its own.
+        Out = 3
     }
 }

@@ -173,7 +173,7 @@ public partial class GraphicControl : Control, IGraphicEvents, ICustomTradItem
 		// its presence; UnhandleEvents checks the same condition to stay symmetric.
 		if (barManager != null)
 		{
-			barManager.ActiveDockContainerChanged += ActiveDockContainerChangedHandler;
+			barManager.ActiveDockContainerChanged += ActiveViewportChangedHandler;
 			base.VisibleChanged += ControlVisibleChangedHandler;
 		}
 	}
@@ -187,7 +187,7 @@ public partial class GraphicControl : Control, IGraphicEvents, ICustomTradItem
 		Variables.SoftStyleChanged -= SoftStyleChangedHandler;
 		if (barManager != null)
 		{
-			barManager.ActiveDockContainerChanged -= ActiveDockContainerChangedHandler;
+			barManager.ActiveDockContainerChanged -= ActiveViewportChangedHandler;
 			base.VisibleChanged -= ControlVisibleChangedHandler;
 		}
 	}

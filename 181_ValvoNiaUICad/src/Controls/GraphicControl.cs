@@ -14,6 +14,8 @@ using ValvoNia.UI.Cad.Preview;
 using ValvoNia.UI.Cad.Properties;
 using ValvoNia.UI.Cad.Viewports;
 using ValvoNia.UI.Cad.Viewports.Tabs;
+// the dialog is called with buttons and an icon, which is the Windows Forms one
+using MessageBox = System.Windows.Forms.MessageBox;
 
 #pragma warning disable CS0067
 #pragma warning disable CS1591
@@ -275,7 +277,7 @@ namespace ValvoNia.UI.Cad.Controls
         {
             var manager = GetCurrentManager();
             // Returns null when no manager is active.
-            if (manager != null) return manager.GetTabByDisplayType(DisplayType._2D);
+            if (manager != null) return manager.GetTabByDisplayType(DisplayType.Display2D);
             return null;
         }
 
@@ -286,7 +288,7 @@ namespace ValvoNia.UI.Cad.Controls
         public List<GraphicTab> GetTabs3D()
         {
             var manager = GetCurrentManager();
-            if (manager != null) return manager.GetTabByDisplayType(DisplayType._3D);
+            if (manager != null) return manager.GetTabByDisplayType(DisplayType.Display3D);
             return null;
         }
 
@@ -403,7 +405,7 @@ namespace ValvoNia.UI.Cad.Controls
         {
             // Passes the broadest values of each filter and an empty string, so viewports are
             // created for every manager, display type and modeller.
-            CreateViewports(ManagerType.All, DisplayType.Both, ModellerType.All, "");
+            CreateViewports(ManagerType.All, DisplayType.All, ModellerType.All, "");
         }
     }
 }

@@ -17,7 +17,7 @@ namespace ValvoNia.UI.Cad.Controls
         [Browsable(true)]
         [Category("Contoso-Works")]
         [Description("Symmétrie associé au profil")]
-        [DefaultValue(SymmetryType.Aucune)]
+        [DefaultValue(SymmetryType.None)]
         public SymmetryType Symmetry
         {
             get
@@ -143,7 +143,7 @@ namespace ValvoNia.UI.Cad.Controls
             this.InitializeComponent();
             // Assigns the field directly, so no switch is checked and no PropertyChanged is raised
             // during construction. The value matches the DefaultValue declared on Symmetry.
-            this.SymmetryValue = SymmetryType.Aucune;
+            this.SymmetryValue = SymmetryType.None;
         }
 
 
@@ -151,28 +151,28 @@ namespace ValvoNia.UI.Cad.Controls
         {
             // A value outside the four handled members leaves the switches as they are while the
             // field still changes.
-            if (this.SymmetryValue == SymmetryType.Aucune)
+            if (this.SymmetryValue == SymmetryType.None)
             {
                 this.rbtn_none.Checked = true;
                 return;
             }
 
 
-            if (this.SymmetryValue == SymmetryType.X_Axes)
+            if (this.SymmetryValue == SymmetryType.SymmetryX)
             {
                 this.rbtn_x.Checked = true;
                 return;
             }
 
 
-            if (this.SymmetryValue == SymmetryType.Y_Axes)
+            if (this.SymmetryValue == SymmetryType.SymmetryY)
             {
                 this.rbtn_y.Checked = true;
                 return;
             }
 
 
-            if (this.SymmetryValue == SymmetryType.X_And_Y_Axes)
+            if (this.SymmetryValue == SymmetryType.SymmetryXY)
             {
                 this.rbtn_xy.Checked = true;
             }
@@ -185,28 +185,28 @@ namespace ValvoNia.UI.Cad.Controls
             // If none is checked, Symmetry is left untouched.
             if (this.rbtn_none.Checked)
             {
-                this.Symmetry = SymmetryType.Aucune;
+                this.Symmetry = SymmetryType.None;
                 return;
             }
 
 
             if (this.rbtn_x.Checked)
             {
-                this.Symmetry = SymmetryType.X_Axes;
+                this.Symmetry = SymmetryType.SymmetryX;
                 return;
             }
 
 
             if (this.rbtn_y.Checked)
             {
-                this.Symmetry = SymmetryType.Y_Axes;
+                this.Symmetry = SymmetryType.SymmetryY;
                 return;
             }
 
 
             if (this.rbtn_xy.Checked)
             {
-                this.Symmetry = SymmetryType.X_And_Y_Axes;
+                this.Symmetry = SymmetryType.SymmetryXY;
             }
         }
 

@@ -74,11 +74,11 @@ namespace ValvoNia.UI.Cad.Controls
 				symSel.AuthorizeY = gridRow.AuthorizeSymmetryY;
 				symSel.AuthorizeXY = gridRow.AuthorizeRotation;
 
-				// Binds each selector's SectionType to the options property for its profile kind,
+				// Binds each selector's Symmetry to the options property for its profile kind,
 				// and writes back as soon as the selector changes. Two rows of the same profile
 				// type edit the same property. A type with no case below gives an empty member
 				// name.
-				symSel.DataBindings.Add(new Binding(nameof(symSel.SectionType), bsDstvSymmetriesOptions, GetColumnFromProfileType(gridRow.ProfileType), true, DataSourceUpdateMode.OnPropertyChanged));
+				symSel.DataBindings.Add(new Binding(nameof(symSel.Symmetry), bsDstvSymmetriesOptions, GetColumnFromProfileType(gridRow.ProfileType), true, DataSourceUpdateMode.OnPropertyChanged));
 
 				symSel.ProfileCategory = ValvoNia.Cad.Cam.CamConverter.GetProfileCategory(gridRow.ProfileType);
 				panel.SubItems.Add(new DevComponents.DotNetBar.ControlContainerItem { Control = symSel });
@@ -86,24 +86,26 @@ namespace ValvoNia.UI.Cad.Controls
 		}
 		string GetColumnFromProfileType(SectionType type)
 		{
+			// Each profile kind binds to the options property of its own name (another version named the kinds
+			// ANGLE, CHANNEL, PLATE ... and the properties Angles, Channels, Plates ...).
 			switch(type)
 			{
-				case SectionType.ANGLE: return nameof(SymmetriesExportOptions.Angles);
-				case SectionType.CHANNEL: return nameof(SymmetriesExportOptions.Channels);
-				case SectionType.JOIST: return nameof(SymmetriesExportOptions.MarkedJoists);
-				case SectionType.RSJ: return nameof(SymmetriesExportOptions.Rsj);
-				case SectionType.PLATE: return nameof(SymmetriesExportOptions.Plates);
-				case SectionType.USER_SECTION: return nameof(SymmetriesExportOptions.UserSections);
-				case SectionType.BAR: return nameof(SymmetriesExportOptions.Bars);
-				case SectionType.ANGLE_TRANSLATION: return nameof(SymmetriesExportOptions.Pliages);
-				case SectionType.TUBE: return nameof(SymmetriesExportOptions.Tubes);
-				case SectionType.CIRCLE: return nameof(SymmetriesExportOptions.Circles);
-				case SectionType.Z: return nameof(SymmetriesExportOptions.ZSections);
-				case SectionType.UPE: return nameof(SymmetriesExportOptions.Upe);
-				case SectionType.UME: return nameof(SymmetriesExportOptions.Ume);
-				case SectionType.IPE: return nameof(SymmetriesExportOptions.Ipe);
-				case SectionType.IME: return nameof(SymmetriesExportOptions.Ime);
-				case SectionType.HEA: return nameof(SymmetriesExportOptions.Heas);
+				case SectionType.I: return nameof(SymmetriesExportOptions.IProfileSymmetry);
+				case SectionType.U: return nameof(SymmetriesExportOptions.UProfileSymmetry);
+				case SectionType.L: return nameof(SymmetriesExportOptions.LProfileSymmetry);
+				case SectionType.M: return nameof(SymmetriesExportOptions.MProfileSymmetry);
+				case SectionType.RU: return nameof(SymmetriesExportOptions.RUProfileSymmetry);
+				case SectionType.RO: return nameof(SymmetriesExportOptions.ROProfileSymmetry);
+				case SectionType.Plate: return nameof(SymmetriesExportOptions.PlateProfileSymmetry);
+				case SectionType.B: return nameof(SymmetriesExportOptions.BProfileSymmetry);
+				case SectionType.T: return nameof(SymmetriesExportOptions.TProfileSymmetry);
+				case SectionType.C: return nameof(SymmetriesExportOptions.CProfileSymmetry);
+				case SectionType.W: return nameof(SymmetriesExportOptions.WProfileSymmetry);
+				case SectionType.BF: return nameof(SymmetriesExportOptions.BFProfileSymmetry);
+				case SectionType.Z: return nameof(SymmetriesExportOptions.ZProfileSymmetry);
+				case SectionType.E: return nameof(SymmetriesExportOptions.EProfileSymmetry);
+				case SectionType.FB: return nameof(SymmetriesExportOptions.FBProfileSymmetry);
+				case SectionType.HB: return nameof(SymmetriesExportOptions.HBProfileSymmetry);
 			}
 
 			return string.Empty;
@@ -128,7 +130,7 @@ namespace ValvoNia.UI.Cad.Controls
 			{
 				// A row made by the parameterless constructor has no profile type and authorizes
 				// nothing until its properties are set.
-				ProfileType = SectionType.NONE;
+				ProfileType = SectionType.Unknown;
 			}
 			public SymmetriesControlRow(SectionType section, bool authNone, bool authX, bool authY, bool authRotation)
 			{

@@ -667,8 +667,8 @@ namespace ValvoNia.UI.Cad.Managers
 						// viewport's own type. With no tabs, the type stays Unknown.
 						foreach (GraphicTab tab in tabs.Values)
 						{
-							if (tab.DisplayType == DisplayType.Display3D)
-								tab_display_type = tab.DisplayType;
+							if (tab.Type == DisplayType.Display3D)
+								tab_display_type = tab.Type;
 							else
 								tab_display_type = viewport.DisplayType;
 						}
@@ -1056,7 +1056,6 @@ namespace ValvoNia.UI.Cad.Managers
 			{
 				foreach (var tab in tabs.Values)
 				{
-					// This compares tab.Type, not the DisplayType that AddViewport reads.
 					if (tab.Type == type)
 						result.Add(tab);
 				}

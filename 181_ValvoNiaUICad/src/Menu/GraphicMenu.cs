@@ -14,6 +14,10 @@ using projectionType = devDept.Eyeshot.projectionType;
 
 namespace ValvoNia.UI.Cad.Menu
 {
+    // ValvoNia.UI (052) holds a Traduction and a Variables of its own that would hide the ones this file calls.
+    using Traduction = ValvoNia.Base.Traduction;
+    using Variables = ValvoNia.Base.Variables;
+
     /// <summary>
     /// Menu bar of the graphic control.
     /// </summary>
@@ -1032,7 +1036,7 @@ namespace ValvoNia.UI.Cad.Menu
                 _menuItemViewSimpleProjection.Checked = options[
                     viewportActive.Name].ProjectionType ==
                                                         ProjectionType
-                                                        .Parallel;
+                                                        .Orthographic;
                 _menuItemViewShowTransparency.Checked = options[
                     viewportActive.Name].ShowTransparency;
                 _menuItemViewShowViewCube.Checked = options[
@@ -1305,7 +1309,7 @@ namespace ValvoNia.UI.Cad.Menu
                 _graphicElement.GraphicsOptions[
                         _graphicElement.Name][viewportActive
                         .Name]
-                    .ProjectionType = ProjectionType.Parallel;
+                    .ProjectionType = ProjectionType.Orthographic;
                 ((ViewportEyeshot) viewportActive).Viewports[0]
                     .Camera.ProjectionMode =
                     projectionType.Orthographic;

@@ -25,9 +25,9 @@ namespace ValvoNia.UI.Cad.Preview
             // Each entry pairs a display type with a combined set of modeller flags. IsSupported
             // checks requests against this list, so a pair missing here never reaches the switch
             // below.
-            base.supportedViewports.Add(new Tuple<DisplayType, ModellerType>(DisplayType.Two, ModellerType.Cam | ModellerType.Cam3DWith2DGeometries));
-            base.supportedViewports.Add(new Tuple<DisplayType, ModellerType>(DisplayType.TwoAndHalf, ModellerType.Cam3DWithProfileItemExtruded | ModellerType.Cam3DWithContoursExtruded));
-            base.supportedViewports.Add(new Tuple<DisplayType, ModellerType>(DisplayType.TwoAndHalf, ModellerType.Cad));
+            base.supportedViewports.Add(new Tuple<DisplayType, ModellerType>(DisplayType.Display2D, ModellerType.Cam | ModellerType.Cam3DWith2DGeometries));
+            base.supportedViewports.Add(new Tuple<DisplayType, ModellerType>(DisplayType.Display3D, ModellerType.Cam3DWithProfileItemExtruded | ModellerType.Cam3DWithContoursExtruded));
+            base.supportedViewports.Add(new Tuple<DisplayType, ModellerType>(DisplayType.Display3D, ModellerType.Cad));
             this.controlType = ControlType.Preview;
         }
 
@@ -51,7 +51,7 @@ namespace ValvoNia.UI.Cad.Preview
                     {
                         if (this.GraphicsOptions != null)
                         {
-                            if (displayType == DisplayType.TwoAndHalf)
+                            if (displayType == DisplayType.Display3D)
                             {
                                 // Only Default and Cam3DWithProfileItemExtruded create a viewport.
                                 // Other modellers that pass IsSupported, such as Cad, fall through
@@ -88,7 +88,7 @@ namespace ValvoNia.UI.Cad.Preview
                 // With no viewport yet, the fallback pairs the 2D display with a 3D profile
                 // modeller. CreateViewport builds nothing for that pair, so it returns null for
                 // it.
-                return new Tuple<DisplayType, ModellerType>(DisplayType.Two, ModellerType.Cam3DWithProfileItemExtruded);
+                return new Tuple<DisplayType, ModellerType>(DisplayType.Display2D, ModellerType.Cam3DWithProfileItemExtruded);
         }
     }
 }

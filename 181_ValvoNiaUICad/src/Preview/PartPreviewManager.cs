@@ -25,9 +25,9 @@ namespace ValvoNia.UI.Cad.Preview
             this.managerType = ManagerType.PartPreview;
             // Allowed display and modeller pairs. CreateViewport first checks a request against
             // this list through IsSupported.
-            base.supportedViewports.Add(new Tuple<DisplayType, ModellerType>(DisplayType.Two, ModellerType.Cam | ModellerType.Cam3DWith2DGeometries));
-            base.supportedViewports.Add(new Tuple<DisplayType, ModellerType>(DisplayType.TwoAndHalf, ModellerType.Cam3DWithProfileItemExtruded | ModellerType.Cam3DWithContoursExtruded));
-            base.supportedViewports.Add(new Tuple<DisplayType, ModellerType>(DisplayType.TwoAndHalf, ModellerType.Cad));
+            base.supportedViewports.Add(new Tuple<DisplayType, ModellerType>(DisplayType.Display2D, ModellerType.Cam | ModellerType.Cam3DWith2DGeometries));
+            base.supportedViewports.Add(new Tuple<DisplayType, ModellerType>(DisplayType.Display3D, ModellerType.Cam3DWithProfileItemExtruded | ModellerType.Cam3DWithContoursExtruded));
+            base.supportedViewports.Add(new Tuple<DisplayType, ModellerType>(DisplayType.Display3D, ModellerType.Cad));
             this.controlType = ControlType.Preview;
         }
 
@@ -53,7 +53,7 @@ namespace ValvoNia.UI.Cad.Preview
                         {
                             switch (displayType)
                             {
-                                case DisplayType.Two:
+                                case DisplayType.Display2D:
                                     switch (modeller)
                                     {
                                         // Default and Cam3DWith2DGeometries share the Eyeshot 2D
@@ -73,7 +73,7 @@ namespace ValvoNia.UI.Cad.Preview
                                     }
 
                                     break;
-                                case DisplayType.TwoAndHalf:
+                                case DisplayType.Display3D:
                                     // As in the 2D branch, only Default and the profile-extruded
                                     // modeller produce a 3D viewport. Cad and contour-extruded
                                     // requests return null.
@@ -104,28 +104,28 @@ namespace ValvoNia.UI.Cad.Preview
         /// </summary>
         protected internal override Tuple<DisplayType, ModellerType> GetDefaultViewport(GraphicTab tab)
         {
-            // The suggestion depends on the tab's own display type. Tabs other than Two or
-            // TwoAndHalf get null, so callers must check for it.
+            // The suggestion depends on the tab's own display type. Tabs other than 2D or
+            // 3D get null, so callers must check for it.
             DisplayType tabType = tab.Type;
-            if (tabType == DisplayType.Two)
+            if (tabType == DisplayType.Display2D)
             {
                 // An existing viewport of the same display type wins, so reopening a tab keeps its
                 // current modeller.
-                List<IGraphicViewport> viewports = tab.GetViewports(DisplayType.Two);
+                List<IGraphicViewport> viewports = tab.GetViewports(DisplayType.Display2D);
                 if (viewports != null && viewports.Count > 0)
                     return new Tuple<DisplayType, ModellerType>(viewports[0].DisplayType, viewports[0].Modeller);
                 // The 2D fallback uses Cam3DWith2DGeometries, a pair CreateViewport can build with
                 // the Eyeshot 2D viewport.
-                return new Tuple<DisplayType, ModellerType>(DisplayType.Two, ModellerType.Cam3DWith2DGeometries);
+                return new Tuple<DisplayType, ModellerType>(DisplayType.Display2D, ModellerType.Cam3DWith2DGeometries);
             }
-            else if (tabType == DisplayType.TwoAndHalf)
+            else if (tabType == DisplayType.Display3D)
             {
-                List<IGraphicViewport> viewports = tab.GetViewports(DisplayType.TwoAndHalf);
+                List<IGraphicViewport> viewports = tab.GetViewports(DisplayType.Display3D);
                 if (viewports != null && viewports.Count > 0)
                     return new Tuple<DisplayType, ModellerType>(viewports[0].DisplayType, viewports[0].Modeller);
                 // The 3D fallback uses the profile-extruded modeller, which matches the only 3D
                 // branch CreateViewport builds.
-                return new Tuple<DisplayType, ModellerType>(DisplayType.TwoAndHalf, ModellerType.Cam3DWithProfileItemExtruded);
+                return new Tuple<DisplayType, ModellerType>(DisplayType.Display3D, ModellerType.Cam3DWithProfileItemExtruded);
             }
             else
                 return null;

@@ -115,5 +115,113 @@ namespace ValvoNia.UI.Cad.Properties {
                 return ResourceManager.GetString("WarningsHeaderToolTip", resourceCulture);
             }
         }
+        
+        internal static string String1000 {
+            get {
+                return ResourceManager.GetString("String1000", resourceCulture);
+            }
+        }
+        
+        internal static string String1006 {
+            get {
+                return ResourceManager.GetString("String1006", resourceCulture);
+            }
+        }
+        
+        internal static string String1007 {
+            get {
+                return ResourceManager.GetString("String1007", resourceCulture);
+            }
+        }
+        
+        internal static string String1008 {
+            get {
+                return ResourceManager.GetString("String1008", resourceCulture);
+            }
+        }
+        
+        internal static string String1009 {
+            get {
+                return ResourceManager.GetString("String1009", resourceCulture);
+            }
+        }
+        
+        internal static string String1010 {
+            get {
+                return ResourceManager.GetString("String1010", resourceCulture);
+            }
+        }
+        
+        internal static string String1011 {
+            get {
+                return ResourceManager.GetString("String1011", resourceCulture);
+            }
+        }
+        
+        internal static string String1012 {
+            get {
+                return ResourceManager.GetString("String1012", resourceCulture);
+            }
+        }
+        
+        internal static string String1159 {
+            get {
+                return ResourceManager.GetString("String1159", resourceCulture);
+            }
+        }
+        
+        internal static string String456 {
+            get {
+                return ResourceManager.GetString("String456", resourceCulture);
+            }
+        }
+        
+        internal static string String467 {
+            get {
+                return ResourceManager.GetString("String467", resourceCulture);
+            }
+        }
+        
+        internal static string Cam3DWorkUnit2D_Name {
+            get {
+                return ResourceManager.GetString("Cam3DWorkUnit2D_Name", resourceCulture);
+            }
+        }
+        
+        internal static string Z__null {
+            get {
+                return ResourceManager.GetString("Z__null", resourceCulture);
+            }
+        }
+        
+        internal static string d_blockitem {
+            get {
+                return ResourceManager.GetString("d_blockitem", resourceCulture);
+            }
+        }
+        
+        internal static string oEf_blockitem {
+            get {
+                return ResourceManager.GetString("oEf_blockitem", resourceCulture);
+            }
+        }
+        
+        internal static string v_search_code_geometry {
+            get {
+                return ResourceManager.GetString("v_search_code_geometry", resourceCulture);
+            }
+        }
+        
+        internal static string y_canvas {
+            get {
+                return ResourceManager.GetString("y_canvas", resourceCulture);
+            }
+        }
+        
+        internal static string zPa_blockitem {
+            get {
+                return ResourceManager.GetString("zPa_blockitem", resourceCulture);
+            }
+        }
     }
 }

@@ -18,6 +18,9 @@ using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Graphics.Managers;
 
 namespace ValvoNia.UI.Cad.WorkUnits {
+    // ValvoNia.UI (052) holds a Traduction of its own that would hide the one this file calls.
+    using Traduction = ValvoNia.Base.Traduction;
+
 	/// <summary>
 	/// Preview work unit that loads the project's first assembly, creates one viewport block and
 	/// block reference per part placement, and then fills each block with the part's solid.

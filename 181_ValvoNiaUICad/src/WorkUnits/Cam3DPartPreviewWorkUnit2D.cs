@@ -33,11 +33,17 @@ using System.Windows.Forms;
 using BlockItemType = ValvoNia.Cad.Graphics.BlockItemType;
 // chosen: the hole centres are read from Eyeshot entities, so Point2D is the devDept one.
 using Point2D = devDept.Geometry.Point2D;
+// chosen: the label offsets go to Eyeshot's LeaderAndText, so Vector2D is the devDept one; Math.Abs/Round are System's.
+using Vector2D = devDept.Geometry.Vector2D;
+using Math = System.Math;
 
 #endregion // using
 
 namespace ValvoNia.UI.Cad.WorkUnits
 {
+    // ValvoNia.UI (052) holds a Traduction of its own that would hide the one this file calls.
+    using Traduction = ValvoNia.Base.Traduction;
+
   /// <summary>
   /// The Cam3D 2D part preview work unit class.
   /// </summary>

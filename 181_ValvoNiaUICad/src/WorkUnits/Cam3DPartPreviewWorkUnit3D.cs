@@ -22,6 +22,10 @@ using System.Linq;
 
 namespace ValvoNia.UI.Cad.WorkUnits
 {
+    // ValvoNia.UI (052) holds a Traduction and a Variables of its own that would hide the ones this file calls.
+    using Traduction = ValvoNia.Base.Traduction;
+    using Variables = ValvoNia.Base.Variables;
+
     /// <summary>
     /// The cam 3 d part preview work unit 3 d class
     /// </summary>
@@ -423,7 +427,7 @@ namespace ValvoNia.UI.Cad.WorkUnits
                                     {
                                         // The reference resolves by name to the partBlock added
                                         // above, so both must use the same name.
-                                        BlockReference cadBlock = new BlockReference(item.Matrix.ToTransformation(), subBlock.Name);
+                                        BlockReference cadBlock = new BlockReference(EyeshotHelper.ToTransformation(item.Matrix), subBlock.Name);
 
                                         if (viewport != null)
                                             multiThreading.InvokeMethod(new MethodInvoker(() => viewport.Entities.Add(cadBlock)));
@@ -1127,7 +1131,7 @@ namespace ValvoNia.UI.Cad.WorkUnits
             if (currentPart != null)
             {
                 // Get "Toolings" associated to the current beam part.
-                Toolings currentToolings = currentPart.GetToolings();
+                PartToolings currentToolings = currentPart.GetToolings();
 
                 if (currentToolings != null)
                 {

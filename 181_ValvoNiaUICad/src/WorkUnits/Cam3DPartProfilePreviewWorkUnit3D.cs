@@ -11,6 +11,9 @@ using ValvoNia.UI.Cad.Viewports.Eyeshot;
 
 namespace ValvoNia.UI.Cad.WorkUnits
 {
+    // ValvoNia.UI (052) holds a Traduction of its own that would hide the one this file calls.
+    using Traduction = ValvoNia.Base.Traduction;
+
     /// <summary>
     /// Preview work unit for one part. It picks the solid that matches the profile type and the
     /// representation level, then colours it and, when a profile block exists, adds it to that

@@ -10,9 +10,15 @@ using System;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
+// the job names the running system thread (ValvoNia.Base.Threading.Thread has no CurrentThread)
+using Thread = System.Threading.Thread;
 
 namespace ValvoNia.UI.Cad.WorkUnits
 {
+    // ValvoNia.UI (052) holds a Traduction and a Variables of its own that would hide the ones this file calls.
+    using Traduction = ValvoNia.Base.Traduction;
+    using Variables = ValvoNia.Base.Variables;
+
     /// <summary>
     /// Abstract base for viewer jobs that load drawing data then build the model; subclasses
     /// override RunLoading and RunModelling, and the base drives the sequence, progress and outcome

@@ -1,4 +1,5 @@
 using System;
+using Math = System.Math;
 using System.Collections.Generic;
 
 using ValvoNia.Base.Enums;
@@ -41,7 +42,7 @@ namespace ValvoNia.Cn.Macros
 				{
 					throw new ArgumentOutOfRangeException("camShape");
 				}
-				if (partMacro.Type == PartMacroType.NOTCH || partMacro.Name == "NF" || partMacro.Name == "ND")
+				if (partMacro.Type == PartMacroType.Notch || partMacro.Name == "NF" || partMacro.Name == "ND")
 				{
 					return RotateNotchMacro(partMacro, camShape.Length, symX, symY);
 				}
@@ -116,7 +117,7 @@ namespace ValvoNia.Cn.Macros
 			{
 				throw new ArgumentNullException("lieteral_35");
 			}
-			if (partMacro.Type != PartMacroType.NOTCH && partMacro.Name != "AN" && partMacro.Name != "AD")
+			if (partMacro.Type != PartMacroType.Notch && partMacro.Name != "AN" && partMacro.Name != "AD")
 			{
 				throw new ArgumentException("literal_36");
 			}
@@ -321,7 +322,7 @@ namespace ValvoNia.Cn.Macros
 			string SsTyp = GetSstyp(partMacro.Name, nivmacro, edgeMacro, group);
 			switch (group)
 			{
-				case PartMacroGroup.GROUP1:
+				case PartMacroGroup.Group1:
 					if (symY)
 					{
 						edgeMacro = 1 - edgeMacro;
@@ -1596,7 +1597,7 @@ namespace ValvoNia.Cn.Macros
 						}
 					}
 					break;
-				case PartMacroGroup.GROUP2:
+				case PartMacroGroup.Group2:
 					if (symX)
 					{
 						if (plan == PartPlane.O && Categ != ResourceStrings.LookupString(18940))
@@ -1772,7 +1773,7 @@ namespace ValvoNia.Cn.Macros
 						}
 					}
 					break;
-				case PartMacroGroup.GROUP3:
+				case PartMacroGroup.Group3:
 					if (symX)
 					{
 						if (SsTyp.ToInt32(0) != 18 && SsTyp.ToInt32(0) != 19 && SsTyp.ToInt32(0) != 14 && SsTyp.ToInt32(0) != 4)
@@ -1983,7 +1984,7 @@ namespace ValvoNia.Cn.Macros
 						}
 					}
 					break;
-				case PartMacroGroup.GROUP4:
+				case PartMacroGroup.Group4:
 					if (symX)
 					{
 						if ((SsTyp.ToInt32(0) == 1 || SsTyp.ToInt32(0) == 20) && Categ != ResourceStrings.LookupString(18940))
@@ -2033,15 +2034,15 @@ namespace ValvoNia.Cn.Macros
 					}
 					break;
 			}
-			if (group == PartMacroGroup.GROUP3 && Categ == ResourceStrings.LookupString(18934) && SsTyp.ToInt32(0) == 6)
+			if (group == PartMacroGroup.Group3 && Categ == ResourceStrings.LookupString(18934) && SsTyp.ToInt32(0) == 6)
 			{
 				edgeMacro = 3;
 			}
-			if (group == PartMacroGroup.GROUP3 && (SsTyp.ToInt32(0) == 15 || SsTyp.ToInt32(0) == 16 || SsTyp.ToInt32(0) == 17 || SsTyp.ToInt32(0) == 18 || SsTyp.ToInt32(0) == 19))
+			if (group == PartMacroGroup.Group3 && (SsTyp.ToInt32(0) == 15 || SsTyp.ToInt32(0) == 16 || SsTyp.ToInt32(0) == 17 || SsTyp.ToInt32(0) == 18 || SsTyp.ToInt32(0) == 19))
 			{
 				edgeMacro = 3;
 			}
-			if (group == PartMacroGroup.GROUP3 && Categ == ResourceStrings.LookupString(18934) && SsTyp.ToInt32(0) == 20 && (nivmacro == 1 || nivmacro == 2))
+			if (group == PartMacroGroup.Group3 && Categ == ResourceStrings.LookupString(18934) && SsTyp.ToInt32(0) == 20 && (nivmacro == 1 || nivmacro == 2))
 			{
 				if (nivmacro == 1)
 				{
@@ -2056,21 +2057,21 @@ namespace ValvoNia.Cn.Macros
 			{
 				switch (group)
 				{
-					case PartMacroGroup.GROUP1:
+					case PartMacroGroup.Group1:
 						partMacro.Name = string.Format("{0}{1}{2}", nivMacroG1[nivmacro], prefixMacroG1[edgeMacro], SsTyp);
 						break;
-					case PartMacroGroup.GROUP2:
+					case PartMacroGroup.Group2:
 						partMacro.Name = string.Format("{0}{1}{2}", nivMacroG2[nivmacro], prefixMacroG2[edgeMacro], SsTyp);
 						break;
-					case PartMacroGroup.GROUP3:
+					case PartMacroGroup.Group3:
 						partMacro.Name = string.Format("{0}{1}{2}", nivMacroG3[nivmacro], prefixMacroG3[edgeMacro], SsTyp);
 						break;
-					case PartMacroGroup.GROUP4:
+					case PartMacroGroup.Group4:
 						partMacro.Name = string.Format("{0}{1}{2}", nivMacroG4[nivmacro], prefixMacroG4[edgeMacro], SsTyp);
 						break;
 				}
 			}
-			if (group == PartMacroGroup.GROUP3)
+			if (group == PartMacroGroup.Group3)
 			{
 				if (partMacro.Name == ResourceStrings.LookupString(18529) && symX)
 				{
@@ -2095,7 +2096,7 @@ namespace ValvoNia.Cn.Macros
 					}
 				}
 			}
-			if (group == PartMacroGroup.GROUP3 && (SsTyp.ToInt32(0) == 2 || SsTyp.ToInt32(0) == 3))
+			if (group == PartMacroGroup.Group3 && (SsTyp.ToInt32(0) == 2 || SsTyp.ToInt32(0) == 3))
 			{
 				if (partMacro.Parameters["Angle"] > 180)
 				{
@@ -2106,7 +2107,7 @@ namespace ValvoNia.Cn.Macros
 					partMacro.Parameters["Angle"] = partMacro.Parameters["Angle"] + 180;
 				}
 			}
-			if (reverse && group == PartMacroGroup.GROUP3)
+			if (reverse && group == PartMacroGroup.Group3)
 			{
 				if (SsTyp.ToInt32(0) == 4)
 				{
@@ -2129,16 +2130,16 @@ namespace ValvoNia.Cn.Macros
 			string text = string.Empty;
 			switch (groupe)
 			{
-				case PartMacroGroup.GROUP1:
+				case PartMacroGroup.Group1:
 					text = string.Format("{0}{1}", nivMacroG1[nivm], prefixMacroG1[edge]);
 					break;
-				case PartMacroGroup.GROUP2:
+				case PartMacroGroup.Group2:
 					text = string.Format("{0}{1}", nivMacroG2[nivm], prefixMacroG2[edge]);
 					break;
-				case PartMacroGroup.GROUP3:
+				case PartMacroGroup.Group3:
 					text = string.Format("{0}{1}", nivMacroG3[nivm], prefixMacroG3[edge]);
 					break;
-				case PartMacroGroup.GROUP4:
+				case PartMacroGroup.Group4:
 					text = string.Format("{0}{1}", nivMacroG4[nivm], prefixMacroG4[edge]);
 					break;
 			}
@@ -2157,16 +2158,16 @@ namespace ValvoNia.Cn.Macros
 					SuffPrefix = string.Empty;
 					switch (grp)
 					{
-						case PartMacroGroup.GROUP1:
+						case PartMacroGroup.Group1:
 							SuffPrefix = string.Format("{0}", nivMacroG1[i]);
 							break;
-						case PartMacroGroup.GROUP2:
+						case PartMacroGroup.Group2:
 							SuffPrefix = string.Format("{0}", nivMacroG2[i]);
 							break;
-						case PartMacroGroup.GROUP3:
+						case PartMacroGroup.Group3:
 							SuffPrefix = string.Format("{0}", nivMacroG3[i]);
 							break;
-						case PartMacroGroup.GROUP4:
+						case PartMacroGroup.Group4:
 							SuffPrefix = string.Format("{0}", nivMacroG4[i]);
 							break;
 					}
@@ -2186,16 +2187,16 @@ namespace ValvoNia.Cn.Macros
 						SuffPrefix = string.Empty;
 						switch (grp)
 						{
-							case PartMacroGroup.GROUP1:
+							case PartMacroGroup.Group1:
 								SuffPrefix = string.Format("{0}", prefixMacroG1[k]);
 								break;
-							case PartMacroGroup.GROUP2:
+							case PartMacroGroup.Group2:
 								SuffPrefix = string.Format("{0}", prefixMacroG2[k]);
 								break;
-							case PartMacroGroup.GROUP3:
+							case PartMacroGroup.Group3:
 								SuffPrefix = string.Format("{0}", prefixMacroG3[k]);
 								break;
-							case PartMacroGroup.GROUP4:
+							case PartMacroGroup.Group4:
 								SuffPrefix = string.Format("{0}", prefixMacroG4[k]);
 								break;
 						}
@@ -2215,16 +2216,16 @@ namespace ValvoNia.Cn.Macros
 					SuffPrefix = string.Empty;
 					switch (grp)
 					{
-						case PartMacroGroup.GROUP1:
+						case PartMacroGroup.Group1:
 							SuffPrefix = string.Format(ResourceStrings.LookupString(18497), nivMacroG1[nivm], prefixMacroG1[k]);
 							break;
-						case PartMacroGroup.GROUP2:
+						case PartMacroGroup.Group2:
 							SuffPrefix = string.Format(ResourceStrings.LookupString(18497), nivMacroG2[nivm], prefixMacroG2[k]);
 							break;
-						case PartMacroGroup.GROUP3:
+						case PartMacroGroup.Group3:
 							SuffPrefix = string.Format(ResourceStrings.LookupString(18497), nivMacroG3[nivm], prefixMacroG3[k]);
 							break;
-						case PartMacroGroup.GROUP4:
+						case PartMacroGroup.Group4:
 							SuffPrefix = string.Format(ResourceStrings.LookupString(18497), nivMacroG4[nivm], prefixMacroG4[k]);
 							break;
 					}

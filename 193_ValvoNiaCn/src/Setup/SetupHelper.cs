@@ -1,4 +1,5 @@
 using System;
+using Math = System.Math;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Base.Tools;
@@ -6,7 +7,7 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cn.Enums;
+using ValvoNia.Base.Enums;
 
 namespace ValvoNia.Cn.Setup
 {

@@ -29,7 +29,11 @@ namespace DevComponents.AdvTree
                     AfterCheck?.Invoke(this, new AdvTreeCellEventArgs(eTreeAction.Mouse, node.Cells[0]));
                 }
             };
-            _view.AfterSelect += (s, e) => SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+            _view.AfterSelect += (s, e) =>
+            {
+                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+                SelectionChanged?.Invoke(this, EventArgs.Empty);
+            };
             _view.BeforeExpand += (s, e) => e.Cancel = RaiseCancel(BeforeExpand, e.Node, eTreeAction.Expand);
             _view.BeforeCollapse += (s, e) => e.Cancel = RaiseCancel(BeforeCollapse, e.Node, eTreeAction.Collapse);
             _view.NodeMouseClick += (s, e) => { if (e.Node.Tag is Node node) InvokeNodeClick(new TreeNodeMouseEventArgs(node, e.Button, e.Clicks, e.Delta, e.X, e.Y)); };
@@ -44,6 +48,29 @@ namespace DevComponents.AdvTree
         public event AdvTreeNodeCancelEventHandler BeforeNodeDragStart;
 
         public event MouseEventHandler ColumnHeaderMouseDown;
+
+        /// <summary>Raised when a column's width changed (the stand-in's columns change only through code).</summary>
+        public event EventHandler ColumnResized;
+
+        public event EventHandler<ColumnMovedEventArgs> ColumnMoved;
+
+        /// <summary>Raised for each column the tree creates for a field of its data.</summary>
+        public event EventHandler<DevComponents.DotNetBar.Controls.DataColumnEventArgs> DataColumnCreated;
+
+        protected virtual void OnColumnResized(EventArgs e)
+        {
+            ColumnResized?.Invoke(this, e);
+        }
+
+        protected virtual void OnColumnMoved(ColumnMovedEventArgs e)
+        {
+            ColumnMoved?.Invoke(this, e);
+        }
+
+        protected virtual void OnDataColumnCreated(DevComponents.DotNetBar.Controls.DataColumnEventArgs e)
+        {
+            DataColumnCreated?.Invoke(this, e);
+        }
 
         protected virtual void InvokeNodeClick(TreeNodeMouseEventArgs e)
         {
@@ -72,6 +99,49 @@ namespace DevComponents.AdvTree
         public Node SelectedNode
         {
             get { return _view.SelectedNode?.Tag as Node; }
+        }
+
+        /// <summary>The selected rows (the stand-in selects one row at a time).</summary>
+        public NodeCollection SelectedNodes
+        {
+            get
+            {
+                var nodes = new NodeCollection(true);
+                if (SelectedNode != null)
+                    nodes.Add(SelectedNode);
+                return nodes;
+            }
+        }
+
+        /// <summary>The index of the selected top-level row in Nodes, or -1; setting it selects that row.</summary>
+        public int SelectedIndex
+        {
+            get { return SelectedNode == null ? -1 : Nodes.IndexOf(SelectedNode); }
+            set
+            {
+                Node node = value >= 0 && value < Nodes.Count ? Nodes[value] : null;
+                TreeNode view = null;
+                if (node != null)
+                {
+                    foreach (TreeNode t in _view.Nodes)
+                        if (t.Tag == node)
+                            view = t;
+                }
+                _view.SelectedNode = view;
+            }
+        }
+
+        /// <summary>Raised when the selected row changes.</summary>
+        public event EventHandler SelectionChanged;
+
+        /// <summary>Whether a cell is being edited (the stand-in edits no cells in place).</summary>
+        public bool IsCellEditing => false;
+
+        public event CellEditEventHandler AfterCellEdit;
+
+        protected virtual void OnAfterCellEdit(CellEditEventArgs e)
+        {
+            AfterCellEdit?.Invoke(this, e);
         }
 
         public void ExpandAll()

@@ -41,5 +41,9 @@ namespace DevComponents.AdvTree
         public AdvTree TreeControl => Parent?.TreeControl;
 
         public CellImages Images { get; } = new CellImages();
+
+        public bool Editable { get; set; } = true;
+
+        public eCellEditorType EditorType { get; set; }
     }
 }

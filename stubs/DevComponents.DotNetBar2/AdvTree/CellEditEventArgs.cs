@@ -15,6 +15,9 @@ namespace DevComponents.AdvTree
 
         public Cell Cell { get; }
 
+        /// <summary>Whether the user cancelled the edit (Escape).</summary>
+        public bool IsUserCanceled { get; set; }
+
         public eTreeAction Action { get; }
 
         public string NewText { get; set; }

@@ -8,6 +8,9 @@ namespace DevComponents.AdvTree
     {
         public Image Image { get; set; }
 
+        /// <summary>The index of the picture in the tree's image list, -1 for none.</summary>
+        public int ImageIndex { get; set; } = -1;
+
         /// <summary>Clears the image, so the cell shows none.</summary>
         public void ResetImage()
         {

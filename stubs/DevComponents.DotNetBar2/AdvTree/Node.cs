@@ -62,6 +62,11 @@ namespace DevComponents.AdvTree
 
         public int ImageIndex { get; set; } = -1;
 
+        public bool Editable { get; set; } = true;
+
+        /// <summary>The row's place among its parent's rows (or the tree's top rows), -1 when it is in none.</summary>
+        public int Index => Parent != null ? Parent.Nodes.IndexOf(this) : TreeControl != null ? TreeControl.Nodes.IndexOf(this) : -1;
+
         public int NodesIndent { get; set; }
 
         public object Tag { get; set; }

@@ -16,10 +16,21 @@ namespace DevComponents.AdvTree
             _owner = owner;
         }
 
+        /// <summary>A list of rows that belong elsewhere (the selected rows of a tree): adding one does not move it.</summary>
+        private readonly bool _selection;
+
+        internal NodeCollection(bool selection)
+        {
+            _selection = selection;
+        }
+
         protected override void InsertItem(int index, Node item)
         {
-            item.Parent = _owner;
-            item.OwnerTree = Tree;
+            if (!_selection)
+            {
+                item.Parent = _owner;
+                item.OwnerTree = Tree;
+            }
             base.InsertItem(index, item);
         }
 

@@ -6,5 +6,10 @@ namespace DevComponents.DotNetBar
 {
     public class BackgroundColorBlendCollection : Collection<BackgroundColorBlend>
     {
+        public void AddRange(BackgroundColorBlend[] blends)
+        {
+            foreach (BackgroundColorBlend blend in blends)
+                Add(blend);
+        }
     }
 }

@@ -14,6 +14,30 @@ namespace DevComponents.DotNetBar
 
         public SubItemsCollection Items { get; }
 
+        /// <summary>A bar with the given caption.</summary>
+        public Bar(string text)
+            : this()
+        {
+            Text = text;
+        }
+
+        /// <summary>Whether the tab strip of a docked bar shows even with one tab.</summary>
+        public bool AlwaysDisplayDockTab { get; set; }
+
+        public eTabStripAlignment DockTabAlignment { get; set; }
+
+        public bool DockTabCloseButtonVisible { get; set; }
+
+        /// <summary>The tab strip of a docked bar, null while it shows no tabs.</summary>
+        public TabStrip DockTabControl { get; set; }
+
+        /// <summary>The index of the selected tab of a docked bar.</summary>
+        public int SelectedDockTab { get; set; }
+
+        public bool MenuBar { get; set; }
+
+        public bool ShowToolTips { get; set; }
+
         public bool AntiAlias { get; set; }
 
         public eBarType BarType { get; set; }

@@ -19,7 +19,33 @@ namespace DevComponents.DotNetBar
 
         public BaseItem Parent { get; internal set; }
 
-        public bool Visible { get; set; } = true;
+        private bool _visible = true;
+
+        public event EventHandler VisibleChanged;
+
+        public bool Visible
+        {
+            get { return _visible; }
+            set
+            {
+                if (_visible == value)
+                    return;
+                _visible = value;
+                VisibleChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>The control that holds the item (a bar or a ribbon), or null.</summary>
+        public object Owner { get; internal set; }
+
+        /// <summary>Returns the control that holds the item, looking up through its parents.</summary>
+        public object GetOwner()
+        {
+            for (BaseItem item = this; item != null; item = item.Parent)
+                if (item.Owner != null)
+                    return item.Owner;
+            return null;
+        }
 
         public bool Enabled { get; set; } = true;
 
@@ -36,6 +62,16 @@ namespace DevComponents.DotNetBar
         public string Tooltip { get; set; } = "";
 
         public virtual string Category { get; set; } = "";
+
+        /// <summary>While true, the item does not lay its sub-items out again after each change.</summary>
+        public bool SuspendLayout { get; set; }
+
+        /// <summary>Called when a sub-item changed size; the item works out its own size again.</summary>
+        protected virtual void SubItemSizeChanged(BaseItem objChildItem)
+        {
+            if (!SuspendLayout)
+                RecalcSize();
+        }
 
         public virtual void Refresh()
         {
@@ -62,6 +98,12 @@ namespace DevComponents.DotNetBar
         public Size Size { get; set; }
 
         public void RaiseClick()
+        {
+            OnClick();
+        }
+
+        /// <summary>Clicks the item as if from the given source; the stand-in's click is the same for every source.</summary>
+        public void RaiseClick(eEventSource source)
         {
             OnClick();
         }

@@ -30,6 +30,13 @@ namespace DevComponents.DotNetBar
 
         public Size ImageFixedSize { get; set; }
 
+        public eImagePosition ImagePosition { get; set; }
+
+        /// <summary>Whether a click closes the popup that holds the item.</summary>
+        public bool AutoCollapseOnClick { get; set; } = true;
+
+        public int SubItemsExpandWidth { get; set; } = 12;
+
         public int ImagePaddingHorizontal { get; set; }
 
         public int ImagePaddingVertical { get; set; }

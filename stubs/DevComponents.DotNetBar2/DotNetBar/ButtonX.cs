@@ -12,6 +12,8 @@ namespace DevComponents.DotNetBar
 
         public eDotNetBarStyle Style { get; set; }
 
+        public bool AntiAlias { get; set; }
+
         private readonly ToolTip _toolTip = new ToolTip();
         private string _tooltip = "";
 
@@ -26,6 +28,9 @@ namespace DevComponents.DotNetBar
         }
 
         public Size ImageFixedSize { get; set; }
+
+        /// <summary>The size of the button's symbol; the stand-in draws no symbol.</summary>
+        public float SymbolSize { get; set; }
 
         public eImagePosition ImagePosition { get; set; }
 

@@ -79,6 +79,15 @@ namespace DevComponents.DotNetBar
 
         public int MarginTop { get; set; }
 
+        public int MarginBottom { get; set; }
+
+        /// <summary>The border type of every side at once.</summary>
+        public eStyleBorderType Border
+        {
+            get { return BorderTop; }
+            set { BorderTop = BorderBottom = BorderLeft = BorderRight = value; }
+        }
+
         public eColorSchemePart BorderTopColorSchemePart { get; set; }
     }
 }

@@ -7,6 +7,12 @@ namespace DevComponents.DotNetBar
     {
         public eOrientation LayoutOrientation { get; set; }
 
+        public eOrientation Orientation
+        {
+            get { return LayoutOrientation; }
+            set { LayoutOrientation = value; }
+        }
+
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 
         public ElementStyle TitleStyle { get; } = new ElementStyle();

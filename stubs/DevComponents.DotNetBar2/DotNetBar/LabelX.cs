@@ -36,6 +36,27 @@ namespace DevComponents.DotNetBar
             set { Padding = new Padding(value, Padding.Top, Padding.Right, Padding.Bottom); }
         }
 
+        public int PaddingRight
+        {
+            get { return Padding.Right; }
+            set { Padding = new Padding(Padding.Left, Padding.Top, value, Padding.Bottom); }
+        }
+
+        public int PaddingTop
+        {
+            get { return Padding.Top; }
+            set { Padding = new Padding(Padding.Left, value, Padding.Right, Padding.Bottom); }
+        }
+
+        public int PaddingBottom
+        {
+            get { return Padding.Bottom; }
+            set { Padding = new Padding(Padding.Left, Padding.Top, Padding.Right, value); }
+        }
+
+        /// <summary>The vertical alignment of the text (the stand-in draws it centred).</summary>
+        public StringAlignment TextLineAlignment { get; set; } = StringAlignment.Center;
+
         public eOrientation TextOrientation { get; set; }
 
         public bool VerticalTextTopUp { get; set; } = true;

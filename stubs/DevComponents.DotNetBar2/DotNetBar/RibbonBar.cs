@@ -8,12 +8,31 @@ namespace DevComponents.DotNetBar
     {
         public RibbonBar()
         {
-            Items = new SubItemsCollection();
+            Items = new SubItemsCollection(item => item.Owner = this);
         }
 
         public SubItemsCollection Items { get; }
 
         public string Tooltip { get; set; } = "";
+
+        public bool AutoOverflowEnabled { get; set; }
+
+        public bool CanCustomize { get; set; } = true;
+
+        public bool ContainerControlProcessDialogKey { get; set; }
+
+        public string LicenseKey { get; set; }
+
+        public bool ShowShortcutKeysInToolTips { get; set; }
+
+        public eDotNetBarStyle Style { get; set; }
+
+        public bool TitleVisible { get; set; } = true;
+
+        public void InvalidateLayout()
+        {
+            Invalidate();
+        }
 
         public void RecalcLayout()
         {

@@ -8,7 +8,7 @@ namespace DevComponents.DotNetBar
     {
         public RibbonControl()
         {
-            Items = new SubItemsCollection();
+            Items = new SubItemsCollection(item => item.Owner = this);
             QuickToolbarItems = new SubItemsCollection();
         }
 
@@ -26,5 +26,34 @@ namespace DevComponents.DotNetBar
         }
 
         public SubItemsCollection Items { get; }
+
+        private RibbonTabItem _selectedRibbonTabItem;
+
+        public event System.EventHandler SelectedRibbonTabChanged;
+
+        /// <summary>The selected tab; setting another one shows its panel and raises SelectedRibbonTabChanged.</summary>
+        public RibbonTabItem SelectedRibbonTabItem
+        {
+            get { return _selectedRibbonTabItem; }
+            set
+            {
+                if (_selectedRibbonTabItem == value)
+                    return;
+                if (_selectedRibbonTabItem != null)
+                    _selectedRibbonTabItem.Checked = false;
+                _selectedRibbonTabItem = value;
+                if (value != null)
+                {
+                    value.Checked = true;
+                    value.Panel?.BringToFront();
+                }
+                SelectedRibbonTabChanged?.Invoke(this, System.EventArgs.Empty);
+            }
+        }
+
+        public void RecalcLayout()
+        {
+            PerformLayout();
+        }
     }
 }

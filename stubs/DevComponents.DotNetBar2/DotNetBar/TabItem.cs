@@ -6,6 +6,16 @@ namespace DevComponents.DotNetBar
 {
     public class TabItem : BaseItem
     {
+        public TabItem()
+        {
+        }
+
+        /// <summary>A tab that the designer's container disposes.</summary>
+        public TabItem(System.ComponentModel.IContainer container)
+        {
+            container?.Add(this);
+        }
+
         public Control AttachedControl { get; set; }
     }
 }

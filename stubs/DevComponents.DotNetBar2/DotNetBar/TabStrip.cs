@@ -20,6 +20,15 @@ namespace DevComponents.DotNetBar
 
         public TabsCollection Tabs { get; }
 
+        /// <summary>The colours of the tabs.</summary>
+        public ColorScheme ColorScheme { get; set; } = new ColorScheme();
+
+        /// <summary>Sizes the strip to its tabs again.</summary>
+        public void RecalcSize()
+        {
+            PerformLayout();
+        }
+
         public bool AutoSelectAttachedControl { get; set; } = true;
 
         public bool CanReorderTabs { get; set; }

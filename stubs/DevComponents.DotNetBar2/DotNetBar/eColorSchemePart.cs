@@ -20,6 +20,8 @@ namespace DevComponents.DotNetBar
         ItemCheckedBackground,
         ItemBorder,
         ItemBackground,
-        ItemBackground2
+        ItemBackground2,
+        ControlText,
+        BarDockedBackground
     }
 }

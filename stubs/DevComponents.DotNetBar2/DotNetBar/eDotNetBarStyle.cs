@@ -13,6 +13,7 @@ namespace DevComponents.DotNetBar
         VS2010,
         Windows7,
         Metro,
-        Office2000
+        Office2000,
+        Office2003
     }
 }

@@ -15,7 +15,16 @@ namespace DevComponents.Editors
             Text = text;
         }
 
+        public ComboItem(string text, Image image)
+        {
+            Text = text;
+            Image = image;
+        }
+
         public string Text { get; set; } = "";
+
+        /// <summary>The picture drawn before the text.</summary>
+        public Image Image { get; set; }
 
         public object Tag { get; set; }
 

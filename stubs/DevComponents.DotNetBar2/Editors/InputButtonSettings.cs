@@ -31,6 +31,12 @@ namespace DevComponents.Editors
             set { _button.Visible = value; }
         }
 
+        public bool Enabled
+        {
+            get { return _button.Enabled; }
+            set { _button.Enabled = value; }
+        }
+
         /// <summary>
         /// The glyph code of the button; the stand-in has no symbol font and keeps showing "...".
         /// </summary>

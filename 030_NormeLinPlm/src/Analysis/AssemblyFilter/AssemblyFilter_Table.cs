@@ -1,6 +1,5 @@
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
-using Jalvavel.Processes.Base.Extensions;
 
 namespace NormeLin.Plm.Analysis.AssemblyFilter
 {

@@ -24,7 +24,7 @@ namespace NormeLin.Plm.Analysis.BilanAnalysis
         /// are ignored). Otherwise the identifiers in idList filter rows at multiSelLevel. Returns
         /// null when there are no rows or when reading fails.
         /// </summary>
-        public static Dictionary<int, timeBilanData> GetTimeBilanInSelection(int cpyId, int cntId = -1, int comId = -1, int dwgId = -1, int assId = -1, int pceId = -1, int mefId = -1, int fasId = -1, int jobId = -1, ProgressBarLevel multiSelLevel = ProgressBarLevel.NULL, List<int> idList = null)
+        public static Dictionary<int, timeBilanData> GetTimeBilanInSelection(int cpyId, int cntId = -1, int comId = -1, int dwgId = -1, int assId = -1, int pceId = -1, int mefId = -1, int fasId = -1, int jobId = -1, ProgressBarLevel multiSelLevel = ProgressBarLevel.Undefined, List<int> idList = null)
         {
             // The mefcost CTE counts nesting details and machining records for each element. The
             // poissontaille values are cast to FLOAT before SUM so the total is not limited to the

@@ -5,8 +5,6 @@ using System.Data.Common;
 using System.Linq;
 
 using ValvoNia.Base;
-using ValvoNia.Services.Cad.Src.CadRepere;
-using ValvoNia.Services.Context;
 using NormeLin.Plm.Enums;
 
 namespace NormeLin.Plm.Analysis.CastingItems

@@ -1,4 +1,3 @@
-using NormeLin.Plm.Project;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Extensions;

@@ -1,7 +1,7 @@
+using Core = ValvoNia;
 namespace NormeLin.Plm.Analysis.Dashboard {
     using ValvoNia.Base;
     using ValvoNia.Cn;
-    using ValvoNia.Cn.Invoker;
     using NormeLin.Plm.Analysis.DashboardGadget;
     using NormeLin.Plm.Analysis.Gadget;
     using System;
@@ -10,8 +10,6 @@ namespace NormeLin.Plm.Analysis.Dashboard {
     using System.Diagnostics;
     using System.Linq;
     using Core.Base.Extensions;
-    using ValvoNia.Base.Objects;
-    using ValvoNia.Cn.Update;
     using NormeLin.Base.Trad;
     using ValvoNia.Base.Tools;
 

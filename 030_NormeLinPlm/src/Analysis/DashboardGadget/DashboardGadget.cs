@@ -1,7 +1,6 @@
 namespace NormeLin.Plm.Analysis.DashboardGadget {
     using System;
     using ValvoNia.Cn;
-    using ValvoNia.Cn.Invoker;
     using System.Data.Common;
     using System.Data;
 

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NormeLin.BasicModel.PropertyGroups;
 using NormeLin.Plm.Analysis.GadgetFilter;
 using NormeLin.Plm.Analysis.GadgetRegroup;
 using NormeLin.Plm.Analysis.GadgetValues;
 using NormeLin.Plm.Analysis.GadgetValuesDef;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
-using NormeLin.BasicModel.Traduction;
 using NormeLin.Base;
 using NormeLin.Base.Trad;
 using ValvoNia.Base;

@@ -2,14 +2,10 @@ using System;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using NormeLin.BasicModel.Classification;
-using NormeLin.BasicModel.Measure;
-using NormeLin.BasicModel.PropertyGroups;
 using NormeLin.Base;
 using NormeLin.Plm.Analysis.GadgetFilter;
 using NormeLin.Plm.Analysis.GadgetValues;
 using ValvoNia.Base.Extensions;
-using NormeLin.BasicModel.Traduction;
 using NormeLin.Plm.Analysis.GadgetRegroup;
 using NormeLin.Base.Trad;
 using NormeLin.Base.Param;

@@ -4,8 +4,6 @@ using System.Data.SqlTypes;
 using System.Data.Common;
 using NormeLin;
 
-using ValvoNia.Enums;
-using NormeLin.Plm.Logique;
 
 namespace NormeLin.Plm.Analysis.GadgetValues
 {
@@ -90,7 +88,7 @@ namespace NormeLin.Plm.Analysis.GadgetValues
             /// Lit les valeurs de la base de données et les ajoute 
             /// à la datatable fournie en paramètre.
             /// </summary>
-            public static void SetAll(ValvoNia.Base.SOLVEVAN_Table tbl)
+            public static void SetAll(NormeLin.SOLVEVAN_Table tbl)
 			{
 			    tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(lm.iwe(2091883), ref adpt));
 			}

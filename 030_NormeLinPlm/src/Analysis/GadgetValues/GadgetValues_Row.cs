@@ -2,12 +2,11 @@ using System;
 using System.Data;
 using System.Diagnostics;
 
-using ValvoNia.Cad.Logique;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 
-using static ValvoNia.Base.Enums;
+using ValvoNia.Base.Enums;
 
 namespace NormeLin.Plm.Analysis.GadgetValues
 {

@@ -3,7 +3,6 @@ using System.Data.SqlTypes;
 using System.Data.Common;
 
 using NormeLin;
-using ValvoNia.Enums;
 
 namespace NormeLin.Plm.Analysis.GadgetValuesDef
 {
@@ -43,7 +42,7 @@ namespace NormeLin.Plm.Analysis.GadgetValuesDef
 			/// Lit les valeurs de la base de données et les ajoute 
 			/// à la datatable fournie en paramètre.
 			/// </summary>
-            public static void SetAll(ValvoNia.Base.SOLVEVAN_Table tbl)
+            public static void SetAll(NormeLin.SOLVEVAN_Table tbl)
 			{
 			    tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(lm.iwe(2084281), ref adpt));
 			}

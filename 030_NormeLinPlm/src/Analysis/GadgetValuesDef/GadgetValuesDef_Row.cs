@@ -1,6 +1,5 @@
 using System.Data;
 
-using NormeLin.Plm.Staff;
 using ValvoNia.Base.Data;
 
 namespace NormeLin.Plm.Analysis.GadgetValuesDef

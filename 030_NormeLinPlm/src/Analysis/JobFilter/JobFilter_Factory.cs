@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -1,6 +1,5 @@
 using DevComponents.Schedule.Model;
 using Jalvavel.Solrozo.Base.Enums;
-using Jalvavel.Solrozo.Base.ProjectDescriptions;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Cad;
@@ -9,11 +8,7 @@ using NormeLin;
 using NormeLin.Base;
 using Jalvavel.Fnc;
 using ZalneBex.Enums;
-using ZalneBex.Tables;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Base.Calendar;
-using Jalvavel.Processes.Base.Resources;
-using Jalvavel.Processes.Base.Workstations;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -1,7 +1,6 @@
 namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
 {
     using ValvoNia.Cn;
-    using ValvoNia.Cn.Invoker;
 
 
     public class WorkstationMonitoringStock_Table : Table<WorkstationMonitoringStock_Row>

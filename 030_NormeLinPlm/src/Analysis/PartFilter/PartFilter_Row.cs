@@ -1,7 +1,5 @@
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Services.Geometry;
-using NormeLin.Base.Drawing;
 using NormeLin.Plm.Enums;
 using System.Diagnostics;
 

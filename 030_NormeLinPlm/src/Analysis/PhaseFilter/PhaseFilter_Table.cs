@@ -1,7 +1,6 @@
+using Core = ValvoNia;
 using System;
 using System.Text;
-using ValvoNia.Infra.Plm;
-using ValvoNia.Plm.Analysis.PhaseFilter;
 using System.Data.Common;
 
 namespace NormeLin.Plm.Analysis.PhaseFilter

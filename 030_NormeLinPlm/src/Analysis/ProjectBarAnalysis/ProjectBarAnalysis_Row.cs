@@ -10,7 +10,6 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.ProgressMonitor;
-using NormeLin.Plm.Processes.TsBar;
 using static ValvoNia.Base.Classe.GlobalVariable;
 
 namespace NormeLin.Plm.Analysis.ProjectBarAnalysis

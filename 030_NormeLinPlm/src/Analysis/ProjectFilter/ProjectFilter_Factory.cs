@@ -2,7 +2,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.Enums;
-using NormeLin.Base.Other;
 using NormeLin.Plm.Enums;
 using System;
 using System.Collections.Generic;

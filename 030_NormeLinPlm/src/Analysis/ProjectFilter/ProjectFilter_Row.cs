@@ -1,4 +1,3 @@
-using DevComponents.DotNetBar.Schedule.Model;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.ProgressMonitor;
 using ValvoNia.Base.Tools;

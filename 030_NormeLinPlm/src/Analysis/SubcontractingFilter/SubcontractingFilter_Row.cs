@@ -1,5 +1,4 @@
 using ValvoNia.Base.Extensions;
-using ValvoNia.Plm.Analysis.SubcontractingFilter;
 using NormeLin.Base.Supplier;
 using NormeLin.Plm.Enums;
 using System.Diagnostics;

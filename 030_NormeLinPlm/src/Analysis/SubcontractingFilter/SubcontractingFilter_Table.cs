@@ -1,6 +1,3 @@
-using ValvoNia.Infra.Plm;
-using ValvoNia.Plm.Analysis.SubcontractingFilter;
-using Jalvavel.Logic.Plm.Analysis.SubcontractingFilter;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -1,9 +1,6 @@
 using NormeLin;
 using static lm;
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.Objects.Business;
-using Jalvavel.Logic.Objects.Factories;
-using Jalvavel.Logic.Objects.Metadata;
 
 
 using System;

@@ -2,8 +2,6 @@ namespace NormeLin.Plm.Feedback.FbkTypPrdScd
 {
 	using System;
 
-	using ValvoNia.Data;
-	using ValvoNia.Data.Factories;
 
 	/// <summary>
 	/// Cette classe défini les propriétés et fonctions spécifiques pour les table de type "Table"

@@ -3,7 +3,6 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 	using System;
 	using System.Data;
 	using System.Data.Common;
-	using ValvoNia.Data;
 	using ValvoNia.Cn;
 
 

@@ -2,7 +2,6 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 {
 	using System;
 	using System.Data;
-	using ValvoNia.Data;
 
 	/// <summary>
 	/// Each property reads and writes the underlying column by name and returns it untyped. A

@@ -1,4 +1,3 @@
-using NormeLin.Plm.Tables;
 
 namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 {

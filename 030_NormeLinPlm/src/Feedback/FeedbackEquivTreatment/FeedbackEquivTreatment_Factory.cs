@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using Noyau;
 
 namespace NormeLin.Plm.Feedback.FeedbackEquivTreatment
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using NormeLin;
-using NormeLin.Plm.Column;
 using NormeLin.Plm.Feedback.FeedBackFbkError;
 using Jalvavel.Logic.Objects;
 using ZalneBex.Enums;

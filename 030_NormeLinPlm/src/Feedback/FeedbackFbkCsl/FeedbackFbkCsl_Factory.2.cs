@@ -1,6 +1,6 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.MessageFeedback;
 using NormeLin.Plm.Analysis;
 using NormeLin.Plm.Enums;
 using System;

@@ -7,13 +7,11 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
     using NormeLin;
     using Jalvavel.Logic;
 
-    using ValvoNia.Auth;
     using System.Web;
     using Jalvavel.Logic.Objects;
     using ValvoNia.Base;
     using ValvoNia.Cn;
     using ValvoNia.Cad;
-    using ValvoNia.Cad.Excel;
 
     public static partial class FeedbackFbkCsl_Factory
     {

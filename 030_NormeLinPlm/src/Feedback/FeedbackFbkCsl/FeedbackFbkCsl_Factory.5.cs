@@ -1,4 +1,3 @@
-using Jalvavel.Base.DataTablePackage;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using System;

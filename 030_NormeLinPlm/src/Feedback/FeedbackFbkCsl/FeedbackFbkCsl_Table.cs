@@ -9,9 +9,7 @@ using NormeLin.Plm.Feedback.Processing_Monitor;
 using NormeLin.Plm.Feedback.Fabdet_Monitor;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Enums;
-using NormeLin.Plm.Feedback.FeedbackManagement;
 using ValvoNia.Base;
-using ValvoNia.Base.Services;
 
 namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 {

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ZalneBex.Data;
 using System;
 using System.Linq.Expressions;
 using System.Data;

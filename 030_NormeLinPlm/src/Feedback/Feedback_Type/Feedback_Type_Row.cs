@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using ZalneBex.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 

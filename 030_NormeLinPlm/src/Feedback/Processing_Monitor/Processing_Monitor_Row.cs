@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using ValvoNia;
-using NormeLin.Base.Feedback.Processing_Monitor;
 using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.Feedback.Processing_Monitor

@@ -2,7 +2,6 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man_Bar
 {
 	using System;
 	using System.Data.Common;
-	using ValvoNia.Data;
 	using ValvoNia.Cn;
 	using System.Collections.Generic;
 

@@ -3,7 +3,6 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man_Bar
 	using System;
 	using System.Data;
 	using System.Diagnostics;
-	using ValvoNia.Data;
 	using ValvoNia.Base.Extensions;
 
 	/// <summary>

@@ -3,8 +3,6 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man_Bar
 	using System;
 
 	using ValvoNia;
-	using ValvoNia.Data;
-	using ValvoNia.Data.Factories;
 	
 	
 	/// <summary>

@@ -6,7 +6,6 @@ using System.Data.Common;
 using ValvoNia.Base.Data;
 using System.Resources;
 using ValvoNia.Services;
-using ValvoNia.Functional_Controller;
 
 namespace NormeLin.Plm.Feedback.Processing_Monitor_Man_Infos
 {

@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cn;
-using ValvoNia.Collections;
 using NormeLin.Plm.Production;
 using System;
 using System.ComponentModel;
@@ -441,33 +440,6 @@ namespace NormeLin.Plm.Feedback.ViewFeedbackPackaging
 		}
 		
 		/// <summary>
-		/// Each id is appended after a comma. Starting from null, adding 12 and then 15 gives
-		/// ",12,15".
-		/// </summary>
-		public void AddProjectId(int comId)
-		{
-			if (!COM_ID.IsNullOrDbNull())
-				COM_ID = $"{COM_ID},{comId}";
-			else
-				COM_ID = $",{comId}";
-		}
-		
-		public bool IsProject(int comId)
-		{
-			if (!COM_ID.IsNullOrDbNull())
-			{
-				if (COM_ID.ToInt32(0) > 0)
-					return COM_ID.ToInt32(0) == comId;
-
-				// The id must have a comma on both sides to match. This keeps 1 from matching
-				// ",12,".
-				return COM_ID.ToString().Contains($",{comId},");
-			}
-
-			return false;
-		}
-		
-		/// <summary>
 		/// Indeterminate rows (bars or disabled rows) are left untouched.
 		/// </summary>
 		public void ToggleCheckState()
@@ -485,11 +457,6 @@ namespace NormeLin.Plm.Feedback.ViewFeedbackPackaging
 		public bool IsChecked()
 		{
 			return CheckState == CheckState.Checked;
-		}
-		
-		public bool IsBar()
-		{
-			return FBK_TYP.ToStringValue() == "bar";
 		}
 		
 		public bool IsPart()

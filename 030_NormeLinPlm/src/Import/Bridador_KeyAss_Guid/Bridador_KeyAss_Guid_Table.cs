@@ -6,7 +6,7 @@ namespace NormeLin.Plm.Import.Bridador_KeyAss_Guid
     /// <summary>
     /// Be a AL-Table.
     /// </summary>
-    public class Bridador_KeyAss_Guid_Table : NormeLin.Plm.Import.Table<Bridador_KeyAss_Guid_Row>
+    public class Bridador_KeyAss_Guid_Table : NormeLin.Table<Bridador_KeyAss_Guid_Row>
     {
         #region Constructeurs
         public Bridador_KeyAss_Guid_Table(SP_DataTable dt)  : base(dt)                                                 { }

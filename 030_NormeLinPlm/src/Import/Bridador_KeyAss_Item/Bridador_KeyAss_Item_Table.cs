@@ -5,7 +5,7 @@ namespace NormeLin.Plm.Import.Bridador_KeyAss_Item
     /// <summary>
     /// Be a AL-Table.
     /// </summary>
-    public class Bridador_KeyAss_Item_Table : NormeLin.Plm.Import.Table<Bridador_KeyAss_Item_Row>
+    public class Bridador_KeyAss_Item_Table : NormeLin.Table<Bridador_KeyAss_Item_Row>
     {
         #region Constructeurs
         public Bridador_KeyAss_Item_Table(SP_DataTable dt)  : base(dt)                                                 { }

@@ -6,7 +6,7 @@ namespace NormeLin.Plm.Import.Bridador_KeyDwg_Item
     /// <summary>
     /// Be a AL-Table.
     /// </summary>
-    public class Bridador_KeyDwg_Item_Table : NormeLin.Plm.Import.Table<Bridador_KeyDwg_Item_Row>
+    public class Bridador_KeyDwg_Item_Table : NormeLin.Table<Bridador_KeyDwg_Item_Row>
     {
         #region Description 
         /// <summary>

@@ -14,6 +14,7 @@ using NormeLin.Plm.Enums;
  
 namespace NormeLin.Plm.LinearNesting.Result
 {
+    using PartBreak = ValvoNia.Cad.Cam3D.Toolings.PartBreak;
 
     /// <summary>
     /// Result of nesting one beam, serialized as the root element "Beam"; the list, the breaks and

@@ -8,6 +8,7 @@ using ValvoNia.Cad.Cam3D.Toolings;
 
 namespace NormeLin.Plm.OptimizeCuttingView.GroupMacro
 {
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
     /// <summary>
     /// Pairs consecutive short single-quantity parts with the same Id and a macro, choosing
     /// compatible orientations and the gap between the two parts.

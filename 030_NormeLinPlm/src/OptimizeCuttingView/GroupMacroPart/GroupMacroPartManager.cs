@@ -2,25 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cad.Geometry.D2;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using Jalvavel.Fnc.VolumeNameService;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.ShapeModifiers.Cam3DParameter;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Cam3D.Unities;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
-using ValvoNia.Cad.Cam3D.CutProfile3D;
-using ValvoNia.Cad.Cam3D.CutProfile3D.CutProfile3DModifiers;
-using ValvoNia.Cad.Cam3D.CutProfiler;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cn.Extensions;
 using ValvoNia.Base.Enums;
-using ValvoNia.Cad.Cam3D.Toolings.Extensions;
 using ValvoNia.Cad.Cam.Interfaces;
-using ValvoNia.Cad.Cam.Enums;
 using ValvoNia.Base.Extensions;
 using ZalneBex.Enums;
 using NormeLin.Plm.OptimizeCuttingView.GroupMacro;
@@ -28,6 +19,9 @@ using Core = ValvoNia;
 
 namespace NormeLin.Plm.OptimizeCuttingView.GroupMacroPart
 {
+    using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
+    using PartLeadcut = ValvoNia.Cad.Cam3D.Toolings.PartLeadcut;
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
     public class GroupMacroPartManager
     {
         #region Properties

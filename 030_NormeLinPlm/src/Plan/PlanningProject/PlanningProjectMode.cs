@@ -1,6 +1,5 @@
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Interfaces;
 
 namespace NormeLin.Plm.Plan.PlanningProject
 {

@@ -1,4 +1,3 @@
-using NormeLin.Plm.Connexions;
 using System.Data;
 using System.Data.Common;
 

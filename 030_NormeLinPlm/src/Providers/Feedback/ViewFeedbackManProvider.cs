@@ -10,7 +10,6 @@ using Jalvavel.Logic.Objects.Providers.Feedback;
 using System;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Classes;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Param;
 

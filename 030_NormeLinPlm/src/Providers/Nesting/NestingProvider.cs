@@ -25,13 +25,10 @@ using Jalvavel.Logic.Objects.Providers.Nesting;
 using NormeLin.Plm.Providers.Mappers.Nesting;
 using Jalvavel.Logic.Objects.Nesting;
 using ValvoNia.Base.Exceptions;
-using ValvoNia.Base.Exceptions.Database;
 using Jalvavel.Logic.Objects.Stock;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Nesting;
 using ZalneBex.Enums.Stock;
-using NormeLin.Plm.Cleoffimpst;
-using NormeLin.Plm.Providers.Mappers.Cleoffimpst;
 
 namespace NormeLin.Plm.Providers.Nesting
 {

@@ -3,7 +3,6 @@ using NormeLin.Base.Providers;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Providers.Mappers.ProjectManager;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Cad;
 using Jalvavel.Logic.Objects.Providers.ProjectManager;
 using Jalvavel.Logic.Objects.ProjectManager;
 using ZalneBex.Enums;

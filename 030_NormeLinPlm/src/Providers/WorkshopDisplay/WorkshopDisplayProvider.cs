@@ -8,7 +8,6 @@ using Jalvavel.Logic.Objects.Providers.WorkshopDisplay;
 using Jalvavel.Logic.Objects.WorkshopDisplay;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Providers.Mappers.Fabjob;
-using NormeLin.Plm.Providers.Mappers.Base;
 using ZalneBex.Enums.WorkshopDisplay;
 
 namespace NormeLin.Plm.Providers.WorkshopDisplay

@@ -2,10 +2,8 @@ using System.Data;
 using System.Data.Common;
 using Newtonsoft.Json.Linq;
 using NormeLin.Plm;
-using PriroBex;
 using Jalvavel.Fnc;
 using DevComponents.DotNetBar;
-using lm.Comon.Lib;
 
 namespace NormeLin.Plm.Report.Report_Fabdet_Way
 {
@@ -45,7 +43,7 @@ namespace NormeLin.Plm.Report.Report_Fabdet_Way
         static DbDataAdapter dt;
         public static Report_Fabdet_Way_Table GetAll()
         {
-            SP_DataTable sp = NormeLin.ConnexionManager.PlmMain.GetSPAll("PLM.Report.GetFabdetWay", out dt);
+            SP_DataTable sp = NormeLin.ConnexionManager.PlmMain.GetSPAll("PLM.Report.GetFabdetWay", ref dt);
             Report_Fabdet_Way_Table returnTable = new Report_Fabdet_Way_Table(sp);
             return returnTable;
         }
@@ -54,7 +52,7 @@ namespace NormeLin.Plm.Report.Report_Fabdet_Way
         {
             // Loads by LMF_ID -1 to get an empty table with the right schema; this assumes no
             // routing step has that id.
-            SP_DataTable sp = NormeLin.ConnexionManager.PlmMain.GetSPById("PLM.Report.GetFabdetWay", "LMF_ID", -1, out dt);
+            SP_DataTable sp = NormeLin.ConnexionManager.PlmMain.GetSPById("PLM.Report.GetFabdetWay", "LMF_ID", -1, ref dt);
             Report_Fabdet_Way_Table returnTable = new Report_Fabdet_Way_Table(sp);
             return returnTable;
         }

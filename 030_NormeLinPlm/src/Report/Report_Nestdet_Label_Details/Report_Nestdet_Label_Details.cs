@@ -17,7 +17,7 @@ namespace NormeLin.Plm.Report.Report_Nestdet_Label_Details
         /// </summary>
         public static Report_Nestdet_Label_Details_Table GetAll()
         {
-            SP_DataTable sp = ConnexionManager.PlmMain.GetSPAll("PLM.RPT.GetNestdetLabelDetails", out dt);
+            SP_DataTable sp = ConnexionManager.PlmMain.GetSPAll("PLM.RPT.GetNestdetLabelDetails", ref dt);
             Report_Nestdet_Label_Details_Table returnTable = new Report_Nestdet_Label_Details_Table(sp);
             return returnTable;
         }
@@ -28,7 +28,7 @@ namespace NormeLin.Plm.Report.Report_Nestdet_Label_Details
         {
             // Asks for GUID -1 to get the column layout with no rows; it relies on no record ever
             // having that key.
-            SP_DataTable sp = ConnexionManager.PlmMain.GetSPById("PLM.RPT.GetNestdetLabelDetails", "GUID", -1, out dt);
+            SP_DataTable sp = ConnexionManager.PlmMain.GetSPById("PLM.RPT.GetNestdetLabelDetails", "GUID", -1, ref dt);
             Report_Nestdet_Label_Details_Table returnTable = new Report_Nestdet_Label_Details_Table(sp);
             return returnTable;
         }
@@ -57,7 +57,7 @@ namespace NormeLin.Plm.Report.Report_Nestdet_Label_Details
                 // The GUID is passed as a string parameter, not concatenated into the command
                 // text.
                 cnxObject.AddParameter(cmd, "@GNT_GUID", DbType.String, guid);
-                dt = cnxObject.GetSPTableEtDataAdapter(cmd, out sp);
+                dt = cnxObject.GetSPTableEtDataAdapter(cmd, ref sp);
                 returnTable = new Report_Nestdet_Label_Details_Table(sp);
                 // Rows are keyed on GUID and NED_ID together, so a duplicate pair in the result
                 // raises an error here and the method returns null.

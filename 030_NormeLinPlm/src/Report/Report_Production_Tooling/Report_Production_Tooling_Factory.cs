@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using static NormeLin.Plm.Report.Report_Production_Tooling.Report_Production_Tooling_Factory;
 
 namespace NormeLin.Plm.Report.Report_Production_Tooling

@@ -1,5 +1,3 @@
-using NormeLin.Base.Column.BaseColumn;
-using ZalneBex.Attributes;
 using ZalneBex;
 
 namespace NormeLin.Plm.Sequencing.Workload

@@ -15,6 +15,7 @@ using NormeLin.Plm.Ship.ShipmentDet;
 
 namespace NormeLin.Plm.Ship.Carriage
 {
+    using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
     public static class Carriage_Factory
     {
         private static DbDataAdapter den;

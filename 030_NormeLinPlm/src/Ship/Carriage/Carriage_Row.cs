@@ -12,19 +12,13 @@ using System.Linq.Expressions;
 using DevComponents.DotNetBar.Rendering;
 using Newtonsoft.Json;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Basic.Interfaces;
 
 using Jalvavel.Logic.Objects;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Cn.Enums;
 using ValvoNia.Cn.Extensions;
-using ValvoNia.Cn.Interfaces;
-using Jalvavel.Logic.Interfaces;
-using ValvoNia.Cn.Services;
-using ValvoNia.Cn.Services.SqlServices;
 using ValvoNia.Cad;
 using ZalneBex.Enums;
 using NormeLin;
@@ -37,6 +31,7 @@ using NormeLin.Plm.Ship.Vehicle;
 
 namespace NormeLin.Plm.Ship.Carriage
 {
+    using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
     [DebuggerDisplay("CAR_ID={this.CAR_ID}, CAR_NAM={this.CAR_NAM}, VHC_ID={this.VHC_ID}, VHC_CLS_ID={this.VHC_CLS_ID}")]
     public class Carriage_Row : Row
 #if _ReadOnlyPropertyObject

@@ -1,4 +1,3 @@
-using lm.Comon.Lib;
 using NormeLin.Plm.Ship.Shipment;
 
 namespace NormeLin.Plm.Ship.CarriageShp

@@ -1,12 +1,12 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using lm.Comon.Lib;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 
 namespace NormeLin.Plm.Ship.CarriageStatus
 {
+    using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
     /// <summary>
     /// Static data access for carriage status rows; all members share one static adapter, so the
     /// last read decides what Save writes through.

@@ -1,7 +1,6 @@
 using NormeLin.Plm.Ship.Vehicle;
 using NormeLin.Plm.Ship.VehicleClass;
 using ZalneBex;
-using ZalneBex.Attributes;
 
 namespace NormeLin.Plm.Ship.CarriageVehicle
 {

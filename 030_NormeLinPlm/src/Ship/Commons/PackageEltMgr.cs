@@ -2,17 +2,10 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using ValvoNia.Base;
 using ValvoNia.Cn;
-using NormeLin.Logic.Objects;
 using Newtonsoft.Json;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Messeging;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.OleDb;
 using ValvoNia.Base.Enums;
-using ValvoNia.Csv;
-using ValvoNia.Cn.SqlCore;
-using ValvoNia.Base.File;
-using ValvoNia.Base.Hashing;
 using NormeLin.Plm.Ship.PackageComponentView;
 using NormeLin.Plm.Ship.PackageDet;
 

@@ -1,24 +1,12 @@
 using System.Data.SqlClient;
-using ValvoNia.Base.CmdLines;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Hashing;
-using ValvoNia.Base.Notifications;
-using ValvoNia.Base.OutlookShellHandled;
-using ValvoNia.Base.Tasker;
 using ValvoNia.Cad;
 using ValvoNia.Cn;
-using ValvoNia.Colors;
-using NormeLin.Logic.Objects;
 using System.Net.Sockets;
 using ValvoNia.Services.Cad;
-using ValvoNia.Cad.AutoCadShell;
-using ValvoNia.Cad.AutoCadShell.AutoCadMessage;
-using ValvoNia.Cad.AutoCadShell.ExcelUtils;
-using ValvoNia.Cad.AutoCadShell.SsoTag;
-using ValvoNia.Cad.DwgInfos.DwgInfos;
 
 namespace NormeLin.Plm.Ship.Commons
 {

@@ -1,17 +1,11 @@
 using System.Collections.Generic;
 using System.Data;
-using ValvoNia.Csv;
-using ValvoNia.Colors;
 using System.Xml.Serialization;
-using ValvoNia.Base.Notifications;
-using ValvoNia.Base.OleDb;
 using ValvoNia.Cn;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using ValvoNia.Base;
-using ValvoNia.Base.Hashing;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Cn.SqlCore;
 using NormeLin.Plm.Feedback.View_Feedback_Man;
 using NormeLin.Plm.Production;
 

@@ -11,7 +11,7 @@ namespace NormeLin.Plm.Ship.DeliverySheet
     [Serializable]
     [XmlRoot("Employee")]
     [DebuggerDisplay("Id={Id}, Name={Name}")]
-    public class Employee : Data.UniqueItem
+    public class Employee : UniqueItem
     {
         [XmlElement("Number", Order = 0)]
         public string Number { get; set; }

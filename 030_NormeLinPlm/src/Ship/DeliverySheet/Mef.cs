@@ -10,7 +10,7 @@ namespace NormeLin.Plm.Ship.DeliverySheet
     [Serializable]
     [XmlRoot("Mef")]
     [DebuggerDisplay("Id={Id}, Name={Name}")]
-    public class Mef : Data.UniqueItem
+    public class Mef : UniqueItem
     {
         [XmlAttribute("fabdetId")]
         public int FabdetId { get; set; }

@@ -11,7 +11,7 @@ namespace NormeLin.Plm.Ship.DeliverySheet
     [Serializable]
     [XmlRoot("Package")]
     [DebuggerDisplay("Id={Id}, Name={Name}, ProjectId={ProjectId}, ProjectName={ProjectName}")]
-    public sealed class Package : Data.ShipElement
+    public sealed class Package : ShipElement
     {
         [XmlAttribute("composition")]
         public int CompositionType { get;set; }

@@ -11,7 +11,7 @@ namespace NormeLin.Plm.Ship.DeliverySheet
     [Serializable]
     [XmlRoot("Painting")]
     [DebuggerDisplay("Id={Id}, Name={Name}")]
-    public class Painting : Data.UniqueItem
+    public class Painting : UniqueItem
     {
         [XmlElement("Thickness", Order = 0)]
         public double? Thickness { get; set; }

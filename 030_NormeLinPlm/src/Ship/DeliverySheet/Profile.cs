@@ -10,7 +10,7 @@ namespace NormeLin.Plm.Ship.DeliverySheet
     [Serializable]
     [XmlRoot("Profile")]
     [DebuggerDisplay("Id={Id}, Name={Name}")]
-    public class Profile : Data.UniqueItem
+    public class Profile : UniqueItem
     {
     } // class Profile
 
@@ -20,7 +20,7 @@ namespace NormeLin.Plm.Ship.DeliverySheet
     [Serializable]
     [XmlRoot("ProfileGroup")]
     [DebuggerDisplay("Id={Id}, Name={Name}")]
-    public class ProfileGroup : Data.UniqueItem
+    public class ProfileGroup : UniqueItem
     {
     } // class ProfileGroup
 }

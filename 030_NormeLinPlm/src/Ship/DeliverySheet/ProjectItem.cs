@@ -8,7 +8,7 @@ namespace NormeLin.Plm.Ship.DeliverySheet
     /// Base for Assembly. Its element orders stop at 5 and then jump to 11, and subclasses restart
     /// their own numbering at 0.
     /// </summary>
-    public class ProjectItem : Data.UniqueItem
+    public class ProjectItem : UniqueItem
     {
         /// <summary>
         /// A null Painting is left out of the written XML.
@@ -59,7 +59,7 @@ namespace NormeLin.Plm.Ship.DeliverySheet
     [Serializable]
     [XmlRoot("Address")]
     [DebuggerDisplay("Address1={Address1}, City={City}, Country={CountryName}")]
-    public sealed class Address : Data.UniqueItem
+    public sealed class Address : UniqueItem
     {
         [XmlElement("Address1", Order = 0)]
         public string Address1 { get; set; }

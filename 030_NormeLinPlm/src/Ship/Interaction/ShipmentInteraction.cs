@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using ValvoNia.Cn;
-using Jalvavel.Fnc.Framework;
 
 namespace NormeLin.Plm.Ship.Interaction
 {

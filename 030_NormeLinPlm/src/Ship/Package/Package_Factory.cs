@@ -9,6 +9,7 @@ using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.Ship.Package
 {
+    using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
     /// <summary>
     /// Data access for WsPackage rows. Most readers return null on any failure rather than
     /// throwing, so callers must check for null.

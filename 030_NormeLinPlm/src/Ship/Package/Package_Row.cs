@@ -20,7 +20,7 @@ namespace NormeLin.Plm.Ship.Package
 	/// there is one, otherwise from the row's own columns.
 	/// </summary>
 	[System.Diagnostics.DebuggerDisplay("PKG_ID={this.PKG_ID}, PKG_NUM={this.PKG_NUM}")]
-	public class Package_Row : global::ValvoNia.Base.Data.Row, NormeLin.Plm.Ship.Commons.IWeightCheckable, global::ValvoNia.Base.Data.IReadOnlyPropertyObject, global::ValvoNia.Base.Data.SOLVEVAN_LateLoading
+	public class Package_Row : NormeLin.Row, NormeLin.Plm.Ship.Commons.IWeightCheckable, global::ValvoNia.Base.Data.IReadOnlyPropertyObject, NormeLin.SOLVEVAN_LateLoading
 	{
 		private object _dwgLiv;
 		private object _assLiv;
@@ -747,7 +747,7 @@ namespace NormeLin.Plm.Ship.Package
 		}
 
 
-		public void Check(bool force = false, global::ValvoNia.Base.Enums.PackageCheckingType chkType = global::ValvoNia.Base.Enums.PackageCheckingType.Weight, global::NormeLin.Plm.Ship.PackageDet.PackageDet_Table packageDetTable = null, global::ValvoNia.ConnectionMsSql cnxObject = null)
+		public void Check(bool force = false, global::ValvoNia.Base.Enums.PackageCheckingType chkType = global::ValvoNia.Base.Enums.PackageCheckingType.Weight, global::NormeLin.Plm.Ship.PackageDet.PackageDet_Table packageDetTable = null, NormeLin.ConnectionMsSql cnxObject = null)
 		{
 			if (cnxObject == null)
 			{

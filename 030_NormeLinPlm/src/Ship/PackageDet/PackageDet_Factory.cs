@@ -1,4 +1,3 @@
-using NormeLin.SqlClient;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,8 +1,6 @@
 using Jalvavel;
 using NormeLin;
-using NormeLin.Table.Base;
 using ZalneBex.Enums;
-using ZalneBex.ObjectModel.Ship;
 using System;
 using System.Data;
 using System.Data.Common;

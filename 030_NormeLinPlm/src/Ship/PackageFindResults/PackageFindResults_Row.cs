@@ -1,6 +1,5 @@
 using ValvoNia.Base.Data;
 using NormeLin.Base.Extensions;
-using NormeLin.Table.Base;
 using System.Data;
 using NormeLin.Plm.Ship.Package;
 namespace NormeLin.Plm.Ship.PackageFindResults

@@ -1,3 +1,5 @@
+using Core = ValvoNia;
+using Data = NormeLin;
 namespace NormeLin.Plm.Ship.PackageStatus
 {
     public class PackageStatus_Table : Table<PackageStatus_Row>

@@ -11,17 +11,11 @@ using System;
 using Jalvavel.Fnc;
 using NormeLin.Base.Supplier;
 using DevComponents.Schedule.Model;
-using NormeLin.Plm.ManufacturingFlow.PackageView;
 
 using ValvoNia.Cn;
-using NormeLin.Plm.DossierReception.DossierLineEntryView;
-using NormeLin.Plm.ManufacturingFlow;
 using NormeLin.Plm.OptimizeCuttingView;
-using NormeLin.Plm.Production.NestbarMaterialView;
 using NormeLin.Plm.Ship.ShipmentComponentView;
-using NormeLin.Plm.Ship.ShipmentLocationView;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
-using Jalvavel.Fnc.Dictionaries;
 
 namespace NormeLin.Plm.Ship.Shipment
 {

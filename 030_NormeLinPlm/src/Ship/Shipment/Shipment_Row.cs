@@ -1,14 +1,13 @@
+using Core = ValvoNia;
+using Data = NormeLin;
 namespace NormeLin.Plm.Ship.Shipment
 {
-    using DevComponents.DotNetBar2;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
     using ValvoNia.Base;
     using ValvoNia.Base.Data;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Base.Json;
-    using ValvoNia.Base.Json.Converters;
     using ValvoNia.Base.Tools;
     using NormeLin;
     using NormeLin.Base.Address;
@@ -16,7 +15,6 @@ namespace NormeLin.Plm.Ship.Shipment
     using NormeLin.Base.Project;
     using NormeLin.Plm.Ship.Commons;
     using NormeLin.Plm.Ship.ShipmentComponentView;
-    using NormeLin.Plm.Ship.Shipmentdoc;
     using NormeLin.Plm.Ship.ShipmentDet;
     using NormeLin.Plm.Ws;
     using System;

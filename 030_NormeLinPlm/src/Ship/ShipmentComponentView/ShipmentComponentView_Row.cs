@@ -2,7 +2,6 @@ using ValvoNia.Base.ProgressMonitor;
 using NormeLin.Plm.OptimizeCuttingView;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.Val;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -8,10 +8,8 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.ProgressMonitor;
-using ValvoNia.Base.ProgressMonitor.Interface;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.Enums;
-using NormeLin.Base.MultiWorkspace;
 using NormeLin.Plm.Ship.Commons;
 using NormeLin.Plm.Ship.ShippingFreeProduct;
 

@@ -4,10 +4,10 @@ using System.Data;
 using System.Data.Common;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Fnc;
 
 namespace NormeLin.Plm.Ship.ShipmentStatus
 {
+    using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
     /// <summary>
     /// Loads, saves, counts and deletes shipment status history rows, and builds commands that
     /// record one status for every shipment of a carrier or package.

@@ -3,7 +3,6 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.Extensions;
 using NormeLin;
-using ValvoNia.Fnc;
 using System;
 using System.Data;
 

@@ -6,10 +6,6 @@ namespace NormeLin.Plm.Ship.ShippingFreeProduct
     using ZalneBex.Enums;
     using System.Data.Common;
     using DevComponents.DotNetBar;
-    using NormeLin.Plm.Charge.Carriage;
-    using NormeLin.Plm.Ship.PackageShips;
-    using NormeLin.Plm.Orders.CommandsArticle;
-    using NormeLin.Plm.Orders.Order;
 
     /// <summary>
     /// Shows the key, name, quantity and weight columns in the debugger.

@@ -1,8 +1,6 @@
 namespace NormeLin.Plm.Ship.ShippingFreeProduct
 {
     using System.Data.Common;
-    using NormeLin.Plm.Charge.Carriage;
-    using NormeLin.Plm.Ship.PackageShips;
 
     public static class ShippingFreeProduct_Factory
     {

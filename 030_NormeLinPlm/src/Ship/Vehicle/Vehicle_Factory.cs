@@ -4,13 +4,8 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.Windows.Forms;
-using Jalvavel.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Objects;
-using ValvoNia.Base.Schema;
 using NormeLin.Base.Resource;
-using NormeLin.Core.Resource;
-using Jalvavel.Resources;
 namespace NormeLin.Plm.Ship.Vehicle
 {
 	public static class Vehicle_Factory

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Diagnostics;
-using NormeLin.Core.Resource;
 
 namespace NormeLin.Plm.Ship.Vehicle
 {

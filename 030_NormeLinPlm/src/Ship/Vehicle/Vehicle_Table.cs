@@ -1,10 +1,5 @@
-using NormeLin.Plm.Ship.Production;
 using System.Data.Common;
-using Jalvavel.Base;
-using ValvoNia.Base.Schema;
 using NormeLin.Base.Resource;
-using NormeLin.Core.Resource;
-using Jalvavel.Resources;
 namespace NormeLin.Plm.Ship.Vehicle
 {
 	/// <summary>

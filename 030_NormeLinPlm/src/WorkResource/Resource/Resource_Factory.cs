@@ -4,12 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using Jalvavel.Base.Connexion;
-using Jalvavel.Base;
-using NormeLin.Tools.NormeLinManagementTools;
 using Jalvavel.Fnc;
-using SP.LogMessage;
-using Jalvavel.Sql;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Tools;
 using Jalvavel.Processes.Base;

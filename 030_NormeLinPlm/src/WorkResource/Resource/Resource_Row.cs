@@ -3,9 +3,6 @@ using System.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Helpers;
-using ValvoNia.Base.Interfaces;
-using ValvoNia.Base.UI;
 using NormeLin.Plm.WorkResource.ResourceCompanySchedule;
 
 namespace NormeLin.Plm.WorkResource.Resource

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Jalvavel.Fnc;
 using NormeLin;
 
-using PriroBex;
 namespace NormeLin.Plm.WorkResource.Resource
 {
     public class Resource_Table : Table<Resource_Row>

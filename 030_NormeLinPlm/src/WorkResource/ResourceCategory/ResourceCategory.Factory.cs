@@ -10,7 +10,6 @@ using Jalvavel.Processes;
 using Jalvavel.Processes.Base;
 using Jalvavel.Logic.Objects;
 using ZalneBex.Enums;
-using ValvoNia.Model;
 
 namespace NormeLin.Plm.WorkResource.ResourceCategory
 {

@@ -1,6 +1,5 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Interfaces;
 using NormeLin.Plm.WorkResource.Resource;
 
 namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule

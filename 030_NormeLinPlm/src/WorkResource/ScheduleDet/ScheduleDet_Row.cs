@@ -9,7 +9,6 @@ using System.Diagnostics;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Part;
 
 #endregion
 

@@ -1,5 +1,6 @@
 using DevComponents.DotNetBar;
 using ElnoRa.NormeLinGridView.Config;
+using ElnoRa.Properties;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

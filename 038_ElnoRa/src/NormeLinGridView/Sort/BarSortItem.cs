@@ -129,7 +129,7 @@ namespace ElnoRa.NormeLinGridView.Sort
                         // The row then overwrites the values it holds, so the saved order matches
                         // the on-screen order.
                         SortElement ele = new SortElement(i, 0, "",
-                            System.ComponentModel.ListSortDirection.Ascending, false);
+                            (int)System.ComponentModel.ListSortDirection.Ascending, false);
                         sortItem.BarSort.WriteValueInConfigFile(ele);
                         dgvSection.Sort.Add(ele);
                     }

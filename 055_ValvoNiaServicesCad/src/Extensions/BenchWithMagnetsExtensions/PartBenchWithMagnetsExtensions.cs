@@ -5,7 +5,6 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Base.Utils;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Services.Cad.Plate;
 using ProfileItem = ValvoNia.Cad.Cam3D.ProfileItems.ProfileItem;
@@ -57,14 +56,14 @@ namespace ValvoNia.Services.Cad.Extensions.BenchWithMagnetsExtensions
             // Only the first PROFILE contour is used. It is cloned so that polygonizing leaves the
             // part's own path untouched.
             var toolings = part.GetToolings().Contours;
-            var contours = toolings.Where(c => c.Type is PartContourType.PROFILE).ToList();
+            var contours = toolings.Where(c => c.Type is PartContourType.Outline).ToList(); // PROFILE: chosen, the outer contour
             if (contours is not null && contours.Count > 0)
             {
                 var contour = (PartContour)contours[0].Clone();
 
                 // The path is polygonized before the origin and translation are taken from it.
                 contour.Path3D.Polygonize(1);
-                return BenchWithMagnetsHelper.GetPartOriginAndTranslation(contour.Path3D, offset).translation;
+                return BenchWithMagnetsHelper.GetPartOriginAndTranslation(contour.Path3D, offset).offset;
             }
 
             return null;
@@ -106,7 +105,7 @@ namespace ValvoNia.Services.Cad.Extensions.BenchWithMagnetsExtensions
             // orientation.
             BenchWithMagnetsHelper.OrientWithProbing(part, json, fixAngle);
             var toolings = part.GetToolings().Contours;
-            var contours = toolings.Where(c => c.Type is PartContourType.PROFILE).ToList();
+            var contours = toolings.Where(c => c.Type is PartContourType.Outline).ToList(); // PROFILE: chosen, the outer contour
             if (contours is not null && contours.Count > 0)
             {
                 var contour = (PartContour)contours[0].Clone();

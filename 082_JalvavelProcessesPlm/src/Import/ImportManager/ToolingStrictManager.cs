@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using NormeLin.Base.Parts;
-using NormeLin.Base.Part_Unit;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Processes.Plm.Import.Objects;

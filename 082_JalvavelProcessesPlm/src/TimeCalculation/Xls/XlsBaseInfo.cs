@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Processes.Plm.TimeCalculation.Xls

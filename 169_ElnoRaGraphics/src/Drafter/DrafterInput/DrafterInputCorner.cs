@@ -146,7 +146,7 @@ namespace ElnoRa.Graphics.Drafter.DrafterInput
 			((Control)this.buttonUp).Location = new Point(189, 34);
 			((Control)this.buttonUp).Name = "buttonUp";
 			((Control)this.buttonUp).Size = new Size(20, 20);
-			((PopupItemControl)this.buttonUp).Style = eDotNetBarStyle.StyleManagerControlled;
+			this.buttonUp.Style = eDotNetBarStyle.StyleManagerControlled;
 			((Control)this.buttonUp).TabIndex = 18;
 			this.buttonUp.Tooltip = "Desassinalar valor";
 			((Control)this.buttonUp).Visible = false;
@@ -156,14 +156,14 @@ namespace ElnoRa.Graphics.Drafter.DrafterInput
 			((Control)this.buttonDesUp).Location = new Point(163, 34);
 			((Control)this.buttonDesUp).Name = "buttonDesUp";
 			((Control)this.buttonDesUp).Size = new Size(20, 20);
-			((PopupItemControl)this.buttonDesUp).Style = eDotNetBarStyle.StyleManagerControlled;
+			this.buttonDesUp.Style = eDotNetBarStyle.StyleManagerControlled;
 			((Control)this.buttonDesUp).TabIndex = 17;
 			this.buttonDesUp.Tooltip = "Assinalar valor";
 			((Control)this.buttonDesUp).Visible = false;
 			this.panelEx1.Style.BackColor1.ColorSchemePart = eColorSchemePart.PanelBackground;
 			this.panelEx1.Style.Border = eBorderType.SingleLine;
 			this.panelEx1.Style.BorderColor.ColorSchemePart = eColorSchemePart.PanelBorder;
-			((BaseItemControl)this.labelX1).BackgroundStyle.CornerType = eCornerType.Square;
+			this.labelX1.BackgroundStyle.CornerType = eCornerType.Square;
 			((Control)this.panelEx1).Controls.Add((Control)this.buttonUp);
 			((Control)this.panelEx1).Controls.Add((Control)this.buttonDesUp);
 			((Control)this.panelEx1).Controls.Add((Control)this.measureInput1);

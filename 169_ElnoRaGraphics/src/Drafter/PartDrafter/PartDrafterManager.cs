@@ -9,7 +9,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using fXml = ValvoNia.FileWork.Xml;
 
 namespace ElnoRa.Graphics.Drafter.PartDrafter
 {

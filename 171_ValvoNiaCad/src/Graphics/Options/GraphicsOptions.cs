@@ -58,6 +58,15 @@ namespace ValvoNia.Cad.Graphics.Options
             set { useModelOrientation = value; OnPropertyChanged(); }
         }
 
+        // Another version's setting that ValvoNia.UI.Cad (181) reads: the colour style of the viewports.
+        private GraphicStyle graphicStyle;
+
+        public GraphicStyle GraphicStyle
+        {
+            get { return graphicStyle; }
+            set { graphicStyle = value; OnPropertyChanged(); }
+        }
+
         public ControlOptionList Controls
         {
             get { return controls; }

@@ -642,6 +642,28 @@ namespace ValvoNia.Cad.Graphics.Options
             get => showTransparency;
             set { showTransparency = value; OnPropertyChanged(); }
         }
+
+        // Other-version settings that ValvoNia.UI.Cad (181) reads; their defaults are chosen.
+        private string fontType = "Arial";
+        private string defaultControlBlockName = "RootBlock";
+
+        /// <summary>
+        /// The font family of the texts a work unit writes in the viewport.
+        /// </summary>
+        public string FontType
+        {
+            get => fontType;
+            set { fontType = value; OnPropertyChanged(); }
+        }
+
+        /// <summary>
+        /// The name of the block a viewport starts with, which the work units draw into.
+        /// </summary>
+        public string DefaultControlBlockName
+        {
+            get => defaultControlBlockName;
+            set { defaultControlBlockName = value; OnPropertyChanged(); }
+        }
         #endregion Others
     }
 }

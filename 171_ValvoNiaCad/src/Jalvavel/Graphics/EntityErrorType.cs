@@ -53,6 +53,9 @@ namespace Jalvavel.Graphics
         [TradKeyWord("Erreur cotation")]
         DimensioningError = 18,
         [TradKeyWord("Pas de dessin 3D pour cette Macro")]
-        MacroException = 19
+        MacroException = 19,
+        // Other-version members that ValvoNia.Services.Cad (055, ProcessSolid) reads as usable geometry; values of their own.
+        EndValuesTheSame = 20,
+        WrongProfileLength = 21
     }
 }

@@ -11,6 +11,12 @@ namespace Jalvavel.Graphics
         Rectangle = 3,
         Cross = 4,
         SlantedCross = 5,
-        Oval = 6
+        Oval = 6,
+        // Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
+        Square = 7,
+        Diamond = 8,
+        Triangle = 9,
+        Hexagon = 10,
+        Pentagon = 11,
     }
 }

@@ -9,6 +9,10 @@ using System.Drawing;
 
 namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 {
+    // ValvoNia.UI (052) holds a Traduction and a Variables of its own that would hide the ones this file calls.
+    using Traduction = ValvoNia.Base.Traduction;
+    using Variables = ValvoNia.Base.Variables;
+
     /// <summary>
     /// This class is used to handle eyeshot viewport.
     /// </summary>

@@ -6,6 +6,7 @@ using ValvoNia.UI.Cad.Engines;
 using ValvoNia.UI.Cad.WorkUnits;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
+using devDept.Graphics;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
@@ -22,6 +23,9 @@ using System.Windows.Forms;
 
 namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 {
+    // ValvoNia.UI (052) holds a Variables of its own that would hide the one this file calls.
+    using Variables = ValvoNia.Base.Variables;
+
     public abstract partial class ViewportEyeshot : Cad.Engines.Eyeshot, Events.IGraphicEvents, IGraphicEyeshotViewport
     {
         #region Events

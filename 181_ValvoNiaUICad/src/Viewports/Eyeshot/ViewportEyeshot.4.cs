@@ -101,7 +101,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 
             // Paint is wired here with control events, so UnhandleControlEvents must detach it as
             // well or paint calls continue.
-            this.Paint += OnPaint;
+            this.Paint += PaintAllHandler;
         }
 
         
@@ -136,7 +136,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                 }
             }
 
-            this.Paint -= OnPaint;
+            this.Paint -= PaintAllHandler;
         }
 
         protected virtual void HandleKeyboardEvents()
@@ -237,9 +237,9 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 
             // The delegate is checked before the call, so with no listeners the event args are
             // never built.
-            if (ja != null)
+            if (ViewportGotFocus != null)
             {
-                ja(this, GetEventArgs());
+                ViewportGotFocus(this, GetEventArgs());
             }
         }
  
@@ -248,26 +248,26 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
             // Cleared before listeners are told, for the same reason as on gaining focus.
             isActivated = false;
 
-            if(jb != null)
+            if(ViewportLostFocus != null)
             {
-                jb(this, GetEventArgs());
+                ViewportLostFocus(this, GetEventArgs());
             }
         }
         protected virtual void ViewportVisibleChangedHandler(object sender, EventArgs e)
         {
-            if(jc != null)
+            if(ViewportVisibleChanged != null)
             {
-                jc(this, GetEventArgs());
+                ViewportVisibleChanged(this, GetEventArgs());
             }
         }
 
         protected virtual void ViewportToolBarButtonClickHandler(object sender, EventArgs e)
         {
-            if(jd != null)
+            if(ViewportToolbarClick != null)
             {
                 // The clicked button is passed as sender rather than this viewport; the viewport
                 // details travel inside the args with the original click data.
-                jd(sender,
+                ViewportToolbarClick(sender,
                     new ViewportToolbarEventArgs(e, GetEventArgs()));
             }
         }

@@ -78,8 +78,8 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
         ViewportRightMouseDownHandler(sender, e);
       else if (mb == System.Windows.Forms.MouseButtons.Middle)
         ViewportMiddleMouseDownHandler(sender, e);
-      if (jf != null)
-        jf(this, new ValvoNia.UI.Cad.Events.ViewportMouseEventArgs(e, GetEventArgs()));
+      if (ViewportMouseDown != null)
+        ViewportMouseDown(this, new ValvoNia.UI.Cad.Events.ViewportMouseEventArgs(e, GetEventArgs()));
     }
     protected virtual void ViewportLeftMouseDownHandler(object sender, System.Windows.Forms.MouseEventArgs e)
     {
@@ -102,8 +102,8 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
         ViewportRightMouseUpHandler(sender, e);
       else if (mb == System.Windows.Forms.MouseButtons.Middle)
         ViewportMiddleMouseUpHandler(sender, e);
-      if (jg != null)
-        jg(this, new ValvoNia.UI.Cad.Events.ViewportMouseEventArgs(e, GetEventArgs()));
+      if (ViewportMouseUp != null)
+        ViewportMouseUp(this, new ValvoNia.UI.Cad.Events.ViewportMouseEventArgs(e, GetEventArgs()));
     }
     protected virtual void ViewportLeftMouseUpHandler(object sender, System.Windows.Forms.MouseEventArgs e)
     {
@@ -126,8 +126,8 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
         ViewportRightMouseMoveHandler(sender, e);
       else if (mb == System.Windows.Forms.MouseButtons.Middle)
         ViewportMiddleMouseMoveHandler(sender, e);
-      if (jh != null)
-        jh(this, new ValvoNia.UI.Cad.Events.ViewportMouseEventArgs(e, GetEventArgs()));
+      if (ViewportMouseMove != null)
+        ViewportMouseMove(this, new ValvoNia.UI.Cad.Events.ViewportMouseEventArgs(e, GetEventArgs()));
       // Every mouse move repaints the back buffer and swaps it, whether or not a button is held.
       base.PaintBackBuffer();
       base.SwapBuffers();
@@ -143,15 +143,15 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
     }
     protected virtual void ViewportMouseWheelHandler(object sender, System.Windows.Forms.MouseEventArgs e)
     {
-      if (ji != null)
-        ji(this, new ValvoNia.UI.Cad.Events.ViewportMouseEventArgs(e, GetEventArgs()));
+      if (ViewportMouseWheel != null)
+        ViewportMouseWheel(this, new ValvoNia.UI.Cad.Events.ViewportMouseEventArgs(e, GetEventArgs()));
     }
     protected virtual void ViewportMouseClickHandler(object sender, System.Windows.Forms.MouseEventArgs e)
     {
       // A click takes the keyboard focus, so the key handlers receive input afterwards.
       Focus();
-      if (jj != null)
-        jj(this, new ValvoNia.UI.Cad.Events.ViewportMouseEventArgs(e, GetEventArgs()));
+      if (ViewportMouseClick != null)
+        ViewportMouseClick(this, new ValvoNia.UI.Cad.Events.ViewportMouseEventArgs(e, GetEventArgs()));
     }
     protected virtual void ViewportMouseDoubleClickHandler(object sender, System.Windows.Forms.MouseEventArgs e)
     {

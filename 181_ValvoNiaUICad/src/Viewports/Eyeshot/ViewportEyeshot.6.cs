@@ -56,7 +56,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                                     return ((ICurve)e).Length() < 999998;
                                 }
                                 return true;
-                            }).ToList(), false, devDept.Eyeshot.Camera.perspectiveFitType.Accurate);
+                            }).ToList(), false, perspectiveFitType.Accurate);
                         }
                         viewport.Invalidate();
                     }
@@ -66,7 +66,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                 Invalidate();
                 // Listeners receive the state only after the redraw has been requested, and get
                 // the current modeler status.
-                je?.Invoke(this, GetEventArgs());
+                ViewportRefreshed?.Invoke(this, GetEventArgs());
                 if (Options.ShowBoundingBox)
                 {
                     // The bounding box is skipped when Blocks already contains this name, so

@@ -2,6 +2,7 @@ using ValvoNia.Base;
 
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
+using devDept.Graphics;
 
 using devDept.Geometry;
 
@@ -21,6 +22,9 @@ using ValvoNia.UI.Cad.Events;
 
 namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 {
+    // ValvoNia.UI (052) holds a Traduction of its own that would hide the one this file calls.
+    using Traduction = ValvoNia.Base.Traduction;
+
     public delegate void UpdateUIEventHandler();
     public delegate void UpdateViewportEventHandler(object sender, Command.ViewportState viewportState);//Pas partagé
     public delegate void UpdateViewportCameraEventHandler(object sender, Camera camera);//Pas partagé
@@ -85,7 +89,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 		public virtual void SetProgressBarSettings()
 		{
 			ProgressBar.TextColor = Color.Red;
-			ProgressBar.StyleMode = ProgressBar.styleType.Ribbon;
+			ProgressBar.StyleMode = devDept.Eyeshot.Control.ProgressBar.styleType.Ribbon;
 			ProgressBar.Visible = true;
 		}
 
@@ -357,7 +361,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 				case ProjectionType.Perspective:
 					activeViewport.Camera.ProjectionMode = projectionType.Perspective;
 					break;
-				case ProjectionType.Orthogonal:
+				case ProjectionType.Orthographic:
 					activeViewport.Camera.ProjectionMode = projectionType.Orthographic;
 					break;
 			}

@@ -108,6 +108,17 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 
         #region Fields
         /// <summary>
+        /// The handler lists behind the events whose accessors are written out (ViewportEyeshot.3 and .4),
+        /// and the names of the ViewportOptions properties that reapply the view settings (ViewportEyeshot.7).
+        /// </summary>
+        private ViewportMouseEventHandler jk;
+        private ViewportKeyEventHandler jl;
+        private ViewportKeyEventHandler jm;
+        private ViewportKeyPressEventHandler jn;
+        private ViewportEventHandler jo;
+        private ViewportEventHandler jp;
+        private List<string> jq;
+        /// <summary>
         /// The data
         /// </summary>
         protected GraphicsData data;

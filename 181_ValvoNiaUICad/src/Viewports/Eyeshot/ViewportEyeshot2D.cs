@@ -22,7 +22,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
         /// <summary>
         /// Sets the display type to 2D plan before any view settings are applied.
         /// </summary>
-        public ViewportEyeshot2D(GraphicManager manager, string name = "") : base(manager, name) => displayType = DisplayType.Plan2d;
+        public ViewportEyeshot2D(GraphicManager manager, string name = "") : base(manager, name) => displayType = DisplayType.Display2D;
 
         #endregion
 

@@ -22,7 +22,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
         /// Only the display type differs from the 2D viewport; views and actions come from the base
         /// class.
         /// </summary>
-        public ViewportEyeshot3D(GraphicManager manager, string name = "") : base(manager, name) => displayType = DisplayType.Solid3d;
+        public ViewportEyeshot3D(GraphicManager manager, string name = "") : base(manager, name) => displayType = DisplayType.Display3D;
 
         #endregion
 

@@ -206,7 +206,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                         // The label is tagged with the box name so HideBoundingBox can find and
                         // remove it among the other labels.
                         text.LabelData = GraphicModelerConstants.EYESHOT_BOUNDINGBOX_NAME;
-                        SetLabelsSettings();
+                        SetLabelsSettings(ActiveViewportIndex);
                         ActiveViewport.Labels.Add(text);
                         // A new reference is added on every call, and the edges are appended to
                         // the existing block, so showing the box twice adds its lines and label

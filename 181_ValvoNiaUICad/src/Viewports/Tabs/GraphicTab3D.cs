@@ -4,6 +4,9 @@ using ValvoNia.UI.Cad.Managers;
 
 namespace ValvoNia.UI.Cad.Viewports.Tabs
 {
+    // ValvoNia.UI (052) holds a Traduction of its own that would hide the one this file calls.
+    using Traduction = ValvoNia.Base.Traduction;
+
 	public class GraphicTab3D : GraphicTab
 	{
 		public GraphicTab3D(GraphicManager manager, string name = "")

@@ -75,7 +75,7 @@ namespace ValvoNia.UI.Cad.Viewports.VGraphic
 		{
 			displayType = DisplayType.ShadedWireframe;
 			SuspendRefresh = false;
-			camType = CamEntitee.None;
+			camType = CamEntitee.CAM_UNKNOW;
 			CamString = null;
 			camProfile = Profile_Category.Undefined;
 		}
@@ -149,7 +149,7 @@ namespace ValvoNia.UI.Cad.Viewports.VGraphic
 
 		public override void ClearViewport(bool clearModel = false)
 		{
-			camType = CamEntitee.None;
+			camType = CamEntitee.CAM_UNKNOW;
 			CamString = null;
 			camProfile = Profile_Category.Undefined;
 			base.ClearViewport(clearModel);
@@ -211,7 +211,7 @@ namespace ValvoNia.UI.Cad.Viewports.VGraphic
 			{
 				// Only Piece entities are drawn. Every other CAM type leaves just the background
 				// fill from OnPaint.
-				if (CamType == CamEntitee.Piece)
+				if (CamType == CamEntitee.CAM_PIECE)
 				{
 					// The native call draws straight onto the window handle at the current client
 					// size, and the mode is passed as the enum's integer value.

@@ -11,6 +11,9 @@ namespace DevComponents.DotNetBar.Controls
     {
         public eDotNetBarStyle Style { get; set; }
 
+        /// <summary>Whether the item height follows the font (kept for callers; the stand-in keeps ItemHeight as set).</summary>
+        public bool AutoItemHeight { get; set; } = true;
+
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             e.DrawBackground();
@@ -23,7 +26,13 @@ namespace DevComponents.DotNetBar.Controls
                 Color color = (e.State & DrawItemState.Selected) != 0
                     ? SystemColors.HighlightText
                     : (comboItem != null && !comboItem.ForeColor.IsEmpty ? comboItem.ForeColor : e.ForeColor);
-                TextRenderer.DrawText(e.Graphics, GetItemText(item), itemFont ?? font, e.Bounds, color,
+                Rectangle textBounds = e.Bounds;
+                if (comboItem?.Image != null)
+                {
+                    e.Graphics.DrawImage(comboItem.Image, e.Bounds.Left, e.Bounds.Top, comboItem.Image.Width * e.Bounds.Height / System.Math.Max(1, comboItem.Image.Height), e.Bounds.Height);
+                    textBounds = new Rectangle(e.Bounds.Left + comboItem.Image.Width * e.Bounds.Height / System.Math.Max(1, comboItem.Image.Height) + 2, e.Bounds.Top, e.Bounds.Width, e.Bounds.Height);
+                }
+                TextRenderer.DrawText(e.Graphics, GetItemText(item), itemFont ?? font, textBounds, color,
                     TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
                 itemFont?.Dispose();
             }

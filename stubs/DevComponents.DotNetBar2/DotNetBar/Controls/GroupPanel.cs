@@ -4,5 +4,7 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class GroupPanel : PanelControl
     {
+        /// <summary>The style the panel paints (the same as Style).</summary>
+        public ElementStyle BackgroundStyle => Style;
     }
 }

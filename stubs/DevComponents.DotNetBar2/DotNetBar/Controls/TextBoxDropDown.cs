@@ -16,6 +16,23 @@ namespace DevComponents.DotNetBar.Controls
         {
             ButtonCustom = new DevComponents.Editors.InputButtonSettings(this, OnButtonCustomClick);
             ButtonDropDown = new DevComponents.Editors.InputButtonSettings(this, OnButtonDropDownClick);
+            ButtonClear = new DevComponents.Editors.InputButtonSettings(this, OnButtonClearClick);
+        }
+
+        /// <summary>Raised by a click on the clear button; unless a handler cancels it, the text is cleared.</summary>
+        public event CancelEventHandler ButtonClearClick;
+
+        /// <summary>Raised before the drop-down shows.</summary>
+        public event EventHandler PopupShowing;
+
+        public DevComponents.Editors.InputButtonSettings ButtonClear { get; }
+
+        private void OnButtonClearClick(EventArgs e)
+        {
+            CancelEventArgs cancel = new CancelEventArgs();
+            ButtonClearClick?.Invoke(this, cancel);
+            if (!cancel.Cancel)
+                Text = "";
         }
 
         public event EventHandler ButtonCustomClick;
@@ -41,6 +58,14 @@ namespace DevComponents.DotNetBar.Controls
 
         public event CancelEventHandler BeforePopupOpen;
 
+        /// <summary>Raised once the drop-down has closed.</summary>
+        public event EventHandler PopupClose;
+
+        /// <summary>Whether the drop-down control gets the focus when the drop-down opens.</summary>
+        public bool AutoFocusDropDownControl { get; set; }
+
+        public bool IsPopupOpen => _popup != null && _popup.Visible;
+
         public Control DropDownControl { get; set; }
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
@@ -61,10 +86,14 @@ namespace DevComponents.DotNetBar.Controls
             OnBeforePopupOpen(e);
             if (e.Cancel || DropDownControl == null)
                 return;
+            PopupShowing?.Invoke(this, EventArgs.Empty);
             CloseDropDown();
             _popup = new ToolStripDropDown();
             _popup.Items.Add(new ToolStripControlHost(DropDownControl));
+            _popup.Closed += (s, e) => PopupClose?.Invoke(this, EventArgs.Empty);
             _popup.Show(this, 0, Height);
+            if (AutoFocusDropDownControl)
+                DropDownControl.Focus();
         }
 
         public void CloseDropDown()

@@ -9,11 +9,15 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class TextBoxX : TextBox
     {
+        /// <summary>Whether the whole text is selected when the box gets the focus.</summary>
+        public bool AutoSelectAll { get; set; }
+
         private Color _backColorBeforeHighlight = Color.Empty;
 
         public TextBoxX()
         {
             ButtonCustom = new DevComponents.Editors.InputButtonSettings(this, OnButtonCustomClick);
+            ButtonCustom2 = new DevComponents.Editors.InputButtonSettings(this, OnButtonCustom2Click);
         }
 
         public event EventHandler ButtonCustomClick;
@@ -26,6 +30,16 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle Border { get; } = new ElementStyle();
 
         public DevComponents.Editors.InputButtonSettings ButtonCustom { get; }
+
+        /// <summary>A second custom button, left of the first.</summary>
+        public DevComponents.Editors.InputButtonSettings ButtonCustom2 { get; }
+
+        public event EventHandler ButtonCustom2Click;
+
+        protected virtual void OnButtonCustom2Click(EventArgs e)
+        {
+            ButtonCustom2Click?.Invoke(this, e);
+        }
 
         public string WatermarkText { get; set; } = "";
 
@@ -53,6 +67,8 @@ namespace DevComponents.DotNetBar.Controls
                 base.BackColor = FocusHighlightColor;
             }
             base.OnEnter(e);
+            if (AutoSelectAll)
+                SelectAll();
         }
 
         protected override void OnLeave(EventArgs e)

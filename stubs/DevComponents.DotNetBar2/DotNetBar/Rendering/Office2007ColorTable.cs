@@ -74,7 +74,16 @@ namespace DevComponents.DotNetBar.Rendering
 
         public Office2007QuickAccessToolbarColorTable QuickAccessToolbar { get; set; } = new Office2007QuickAccessToolbarColorTable();
 
+        /// <summary>The colours of the controls that keep the older colour scheme.</summary>
+        public ColorScheme LegacyColors { get; set; } = new ColorScheme();
+
+        public Office2007GalleryColorTable Gallery { get; set; } = new Office2007GalleryColorTable();
+
         public Office2007SideBarColorTable SideBar { get; set; } = new Office2007SideBarColorTable();
+
+        public Office2007TabColorTable TabControl { get; set; } = new Office2007TabColorTable();
+
+        public Office2007WarningBoxColorTable WarningBox { get; set; } = new Office2007WarningBoxColorTable();
 
         public Office2007DataGridViewColorTable DataGridView { get; set; } = new Office2007DataGridViewColorTable();
 

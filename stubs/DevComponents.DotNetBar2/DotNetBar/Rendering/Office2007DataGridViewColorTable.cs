@@ -6,6 +6,8 @@ namespace DevComponents.DotNetBar.Rendering
 {
     public class Office2007DataGridViewColorTable
     {
+        public Color BackgroundColor { get; set; } = SystemColors.AppWorkspace;
+
         public LinearGradientColorTable ColumnHeaderMouseOverBackground { get; set; } = new LinearGradientColorTable();
 
         public Color ColumnHeaderMouseOverBorder { get; set; } = Color.Empty;

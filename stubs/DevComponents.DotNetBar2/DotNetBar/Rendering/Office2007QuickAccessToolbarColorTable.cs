@@ -7,5 +7,7 @@ namespace DevComponents.DotNetBar.Rendering
     public class Office2007QuickAccessToolbarColorTable
     {
         public Color QatCustomizeMenuLabelText { get; set; } = Color.Empty;
+
+        public Color QatCustomizeMenuLabelBackground { get; set; } = Color.Empty;
     }
 }

@@ -7,5 +7,20 @@ namespace devDept.Eyeshot
         public void Dispose()
         {
         }
+
+        public projectionType ProjectionMode { get; set; }
+
+        public double Distance { get; set; }
+
+        public devDept.Geometry.Quaternion Rotation { get; set; }
+
+        public devDept.Geometry.Point3D Target { get; set; }
+
+        public double ZoomFactor { get; set; } = 1;
+
+        /// <summary>Places the camera again from its target, rotation and distance; the stand-in keeps no location.</summary>
+        public void UpdateLocation()
+        {
+        }
     }
 }

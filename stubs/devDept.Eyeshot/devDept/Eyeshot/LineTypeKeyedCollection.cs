@@ -11,6 +11,12 @@ namespace devDept.Eyeshot
             return item.Name;
         }
 
+        /// <summary>Adds a line type of the given name and dash pattern.</summary>
+        public void Add(string name, float[] pattern)
+        {
+            Add(new LineType(name, pattern));
+        }
+
         /// <summary>Adds the line type, replacing the one of the same name.</summary>
         public void AddOrReplace(LineType item)
         {

@@ -6,5 +6,6 @@ namespace devDept.Eyeshot
         CursorLocation,
         Point,
         ViewportCenter,
+        Target,
     }
 }

@@ -14,5 +14,6 @@ namespace devDept.Eyeshot
         Dimetric,
         Trimetric,
         Other,
+        Plan,
     }
 }

@@ -26,6 +26,12 @@ namespace devDept.Geometry
             return Math.Sqrt(dx * dx + dy * dy);
         }
 
+        /// <summary>The point moved by the vector.</summary>
+        public static Point2D operator +(Point2D p, Vector2D v)
+        {
+            return new Point2D(p.X + v.X, p.Y + v.Y);
+        }
+
         public virtual object Clone()
         {
             return new Point2D(X, Y);

@@ -36,5 +36,11 @@ namespace devDept.Geometry
 
         /// <summary>The length of the box diagonal.</summary>
         public double Diagonal => Math.Sqrt(X * X + Y * Y + Z * Z);
+
+        /// <summary>The size of the box between two corners.</summary>
+        public Size3D(Point3D min, Point3D max)
+            : this(max.X - min.X, max.Y - min.Y, max.Z - min.Z)
+        {
+        }
     }
 }

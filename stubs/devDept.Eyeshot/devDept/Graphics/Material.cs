@@ -13,7 +13,28 @@ namespace devDept.Graphics
             Name = name;
         }
 
+        /// <summary>A material of the given colours and shininess.</summary>
+        public Material(string name, System.Drawing.Color ambient, System.Drawing.Color diffuse, System.Drawing.Color specular, float shininess)
+        {
+            Name = name;
+            Ambient = ambient;
+            Diffuse = diffuse;
+            Specular = specular;
+            Shininess = shininess;
+        }
+
+        /// <summary>The library's structural steel: grey, a little shiny.</summary>
+        public static Material StructuralSteel => new Material("StructuralSteel", System.Drawing.Color.FromArgb(80, 80, 80), System.Drawing.Color.FromArgb(160, 160, 160), System.Drawing.Color.FromArgb(200, 200, 200), 0.3f);
+
         public string Name { get; set; }
+
+        public System.Drawing.Color Ambient { get; set; }
+
+        public System.Drawing.Color Diffuse { get; set; }
+
+        public System.Drawing.Color Specular { get; set; }
+
+        public float Shininess { get; set; }
 
         /// <summary>Frees the material's texture; the stand-in holds none.</summary>
         public void Dispose()

@@ -1,5 +1,4 @@
 using Jalvavel.Logic.Objects.Analysis;
-using NormeLin.Plm.Queries.Constantes;
 using ValvoNia.Base.Extensions;
 using ZalneBex.Enums.Analysis;
 using System.Data;

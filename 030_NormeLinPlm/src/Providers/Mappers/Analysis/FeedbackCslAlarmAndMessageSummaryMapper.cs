@@ -1,5 +1,4 @@
 using NormeLin.Base.Providers.Mappers;
-using NormeLin.Plm.Queries.Constantes;
 using Jalvavel.Logic.Objects.Analysis;
 using ValvoNia.Base.Extensions;
 using System.Collections.Generic;

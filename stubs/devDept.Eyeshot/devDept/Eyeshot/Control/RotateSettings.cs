@@ -9,5 +9,13 @@ namespace devDept.Eyeshot.Control
         public rotationType RotationMode { get; set; }
 
         public rotationCenterType RotationCenter { get; set; }
+
+        public devDept.Geometry.Point3D Center { get; set; }
+
+        public int KeysStep { get; set; } = 1;
+
+        public MouseButton MouseButton { get; set; }
+
+        public double Speed { get; set; } = 1;
     }
 }

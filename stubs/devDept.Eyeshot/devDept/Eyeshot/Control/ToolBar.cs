@@ -12,5 +12,28 @@ namespace devDept.Eyeshot.Control
         {
             return Bounds.Contains(x, y);
         }
+
+        /// <summary>Where the toolbar sits in the view.</summary>
+        public enum positionType
+        {
+            HorizontalTopLeft,
+            HorizontalTopCenter,
+            HorizontalTopRight,
+            HorizontalBottomCenter,
+            VerticalMiddleLeft,
+            VerticalMiddleRight
+        }
+
+        public bool Visible { get; set; } = true;
+
+        public positionType Position { get; set; }
+
+        public ToolBarButtonList Buttons { get; set; }
+
+        /// <summary>True when the point lies on the toolbar.</summary>
+        public bool Contains(System.Drawing.Point location)
+        {
+            return fia(location.X, location.Y);
+        }
     }
 }

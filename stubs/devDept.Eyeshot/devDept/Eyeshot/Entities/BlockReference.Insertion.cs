@@ -15,6 +15,13 @@ namespace devDept.Eyeshot.Entities
             BlockName = blockName;
         }
 
+        /// <summary>An insertion of the named block placed by the transformation.</summary>
+        public BlockReference(Transformation transformation, string blockName)
+        {
+            Transformation = transformation;
+            BlockName = blockName;
+        }
+
         /// <summary>The name of the block the reference inserts.</summary>
         public string BlockName { get; set; }
 

@@ -108,5 +108,23 @@ namespace devDept.Eyeshot.Entities
         {
             return false;
         }
+
+        public bool Selectable { get; set; } = true;
+
+        /// <summary>The points of the entity: a mesh's or a path's own vertices, a curve's points along it.
+        /// The entity types that hold vertices of their own declare them again.</summary>
+        public devDept.Geometry.Point3D[] Vertices
+        {
+            get
+            {
+                if (this is Mesh mesh)
+                    return mesh.Vertices;
+                if (this is LinearPath path)
+                    return path.Vertices;
+                if (this is ICurve curve)
+                    return MeshBuilder.Polyline(curve).ToArray();
+                return new devDept.Geometry.Point3D[0];
+            }
+        }
     }
 }

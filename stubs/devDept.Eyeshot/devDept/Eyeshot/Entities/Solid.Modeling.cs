@@ -61,6 +61,29 @@ namespace devDept.Eyeshot.Entities
             return Revolve(profile, slices);
         }
 
+        /// <summary>A cylinder of the given radius from start to end, faceted in slices and capped at both ends.</summary>
+        public static Solid CreateCylinder(double radius, Point3D start, Point3D end, int slices)
+        {
+            slices = Math.Max(3, slices);
+            var axis = new Vector3D(end.X - start.X, end.Y - start.Y, end.Z - start.Z);
+            axis.Normalize();
+            Vector3D u = Vector3D.Cross(axis, Math.Abs(axis.Z) < 0.9 ? new Vector3D(0, 0, 1) : new Vector3D(1, 0, 0));
+            u.Normalize();
+            Vector3D v = Vector3D.Cross(axis, u);
+            var rings = new List<List<Point3D>>();
+            foreach (Point3D c in new[] { start, end })
+            {
+                var ring = new List<Point3D>();
+                for (int j = 0; j < slices; j++)
+                {
+                    double a = 2.0 * Math.PI * j / slices;
+                    ring.Add(c + u * (radius * Math.Cos(a)) + v * (radius * Math.Sin(a)));
+                }
+                rings.Add(ring);
+            }
+            return Loft(rings, true);
+        }
+
         /// <summary>A sphere about the origin, faceted in slices about the Z axis and stacks from pole to pole.</summary>
         public static Solid CreateSphere(double radius, int slices, int stacks)
         {

@@ -14,5 +14,17 @@ namespace devDept.Eyeshot.Control.Labels
         {
             return MemberwiseClone();
         }
+
+        /// <summary>Data the application attaches to the label.</summary>
+        public object LabelData { get; set; }
+
+        public bool Selectable { get; set; } = true;
+
+        /// <summary>Whether the label hides when it would overlap another.</summary>
+        public bool AutoHide { get; set; }
+
+        public System.Drawing.ContentAlignment Alignment { get; set; } = System.Drawing.ContentAlignment.MiddleCenter;
+
+        public System.Drawing.Color FillColor { get; set; } = System.Drawing.Color.Transparent;
     }
 }

@@ -1,0 +1,59 @@
+// Stand-in for DevComponents.Schedule.Model.Appointment of the DevComponents DotNetBar schedule library
+// (not served by any registry): one calendar entry; each property set raises PropertyChanged with its name.
+using System;
+using System.ComponentModel;
+
+namespace DevComponents.Schedule.Model
+{
+    public class Appointment : INotifyPropertyChanged
+    {
+        public const string CategoryBlue = "Blue";
+        public const string CategoryGreen = "Green";
+        public const string CategoryOrange = "Orange";
+        public const string CategoryPurple = "Purple";
+        public const string CategoryRed = "Red";
+        public const string CategoryYellow = "Yellow";
+        public const string TimerMarkerTentative = "Tentative";
+
+        private string subject;
+        private string tooltip;
+        private DateTime startTime;
+        private DateTime endTime;
+        private string categoryColor;
+        private string timeMarkedAs;
+        private int id;
+        private bool locked;
+        private object tag;
+        private AppointmentRecurrence recurrence;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public string Subject { get => subject; set { subject = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(Subject))); } }
+
+        public string Tooltip { get => tooltip; set { tooltip = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(Tooltip))); } }
+
+        public DateTime StartTime { get => startTime; set { startTime = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(StartTime))); } }
+
+        public DateTime EndTime { get => endTime; set { endTime = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(EndTime))); } }
+
+        public string CategoryColor { get => categoryColor; set { categoryColor = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(CategoryColor))); } }
+
+        public string TimeMarkedAs { get => timeMarkedAs; set { timeMarkedAs = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(TimeMarkedAs))); } }
+
+        public int Id { get => id; set { id = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(Id))); } }
+
+        public bool Locked { get => locked; set { locked = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(Locked))); } }
+
+        public object Tag { get => tag; set { tag = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(Tag))); } }
+
+        public AppointmentRecurrence Recurrence { get => recurrence; set { recurrence = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(Recurrence))); } }
+
+        /// <summary>True when the entry spans a whole day or more, or runs over midnight.</summary>
+        public bool IsMultiDayOrAllDayEvent => (EndTime - StartTime).TotalDays >= 1 || StartTime.Date != EndTime.Date;
+
+        protected virtual void OnPropertyChanged(PropertyChangedEventArgs e)
+        {
+            PropertyChanged?.Invoke(this, e);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for DevComponents.Schedule.Model.WorkDay of the DevComponents DotNetBar schedule library
+// (not served by any registry): the working hours of one day of the week.
+using System;
+
+namespace DevComponents.Schedule.Model
+{
+    public class WorkDay
+    {
+        public WorkDay(DayOfWeek dayOfWeek, WorkTime workStartTime, WorkTime workEndTime)
+        {
+            DayOfWeek = dayOfWeek;
+            WorkStartTime = workStartTime;
+            WorkEndTime = workEndTime;
+        }
+
+        public DayOfWeek DayOfWeek { get; set; }
+
+        public WorkTime WorkStartTime { get; set; }
+
+        public WorkTime WorkEndTime { get; set; }
+    }
+}

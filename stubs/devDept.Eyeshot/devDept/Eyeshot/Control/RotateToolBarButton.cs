@@ -1,0 +1,13 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Control), which no registry serves.
+
+namespace devDept.Eyeshot.Control
+{
+    /// <summary>The toolbar button that rotates with the mouse.</summary>
+    public class RotateToolBarButton : ToolBarButton
+    {
+        public RotateToolBarButton(string toolTip, styleType style, bool enabled, bool visible)
+            : base(null, "Rotate", toolTip, style, enabled, visible)
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Control), which no registry serves.
+
+namespace devDept.Eyeshot.Control
+{
+    /// <summary>How back faces are coloured.</summary>
+    public enum backfaceColorMethodType
+    {
+        EntityColor,
+        SingleColor,
+        Cull,
+    }
+}

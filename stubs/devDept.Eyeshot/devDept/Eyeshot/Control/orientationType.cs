@@ -1,0 +1,12 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Control), which no registry serves.
+
+namespace devDept.Eyeshot.Control
+{
+    /// <summary>Which axis points up.</summary>
+    public enum orientationType
+    {
+        UpAxisY,
+        UpAxisZ,
+        UpAxisX,
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Control), which no registry serves.
+
+namespace devDept.Eyeshot.Control
+{
+    /// <summary>When silhouettes are drawn.</summary>
+    public enum silhouettesDrawingType
+    {
+        Never,
+        LastFrame,
+        Always,
+    }
+}
