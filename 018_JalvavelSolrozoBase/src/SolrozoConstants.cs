@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Enums;
 namespace Jalvavel.Solrozo.Base{
-  public static class SolrozoConstants {
+  public static partial class SolrozoConstants {
     public const string MinTrapDoorUnload = "UNLO_TRAP_MIN";
     public const string MaxTrapDoorUnload = "UNLO_TRAP_MAX";
     public const int TrapDoorUnloadWidth = 2500;
@@ -377,7 +377,7 @@ namespace Jalvavel.Solrozo.Base{
       public const string PointingPostFix = "_POINT";
     }
     #endregion
-    public static class Common {
+    public static partial class Common {
       public enum FileType {
         Dpr = 1,
         Ini = 7
@@ -431,7 +431,7 @@ namespace Jalvavel.Solrozo.Base{
       private static Regex actcutVersionRegEx;
       #endregion
     }
-    public static class DprFile {
+    public static partial class DprFile {
       public const string Extension = ".dpr";
       public const string SectionHeader = "/HEADER";
       public const string SectionGeo = "/GEO";
@@ -469,7 +469,9 @@ namespace Jalvavel.Solrozo.Base{
       }
       public enum Unit {
         Imperial = 0,
-        Metric = 1
+        Metric = 1,
+        // Other-version member that SolrozoPathHelper writes by name; a value of its own.
+        MetricButInches = 2
       }
     }
     /// <summary>
@@ -797,7 +799,7 @@ namespace Jalvavel.Solrozo.Base{
     public static class PpcParams {
       public const string DrillType = "COD";
     }
-    public static class Registry {
+    public static partial class Registry {
       public const string SolrozoKey = "Solrozo";
       public const string ActcutVersionKeyPrefix = "actcut-";
       /// <summary>

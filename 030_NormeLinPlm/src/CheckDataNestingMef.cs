@@ -188,7 +188,7 @@ namespace NormeLin.Plm
 				{
 					// Parameters are chosen by the current company and the bar nesting type, read
 					// once and kept even if the current company changes later.
-					wsParamTable = NormeLin.Plm.WSPARAM.WSPARAM_Factory.GetByCompanyAndNestingType(ValvoNia.Base.CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.Bar);
+					wsParamTable = NormeLin.Plm.WSPARAM.WSPARAM_Factory.GetByCompanyAndNestingType(ValvoNia.Base.CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.Barre);
 				}
 				return wsParamTable;
 			}

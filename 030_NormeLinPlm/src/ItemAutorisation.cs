@@ -14,6 +14,7 @@ using NormeLin.Plm.Nestdet;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace NormeLin.Plm
 {
@@ -718,7 +719,7 @@ namespace NormeLin.Plm
                             foreach (double cutAngle in macro.CutAnglesForSawingMacro(part.GetProfile().GetHeight(), part.GetProfile().GetProfileCategory().IsC()))
                             {
                                 // The flange-up orientation is tested as the inverted angle.
-                                if (!CheckAngle(cutAngle, false, value == ValvoNia.Base.Enums.UManagement.FlangeUp, WksCuttingTechno.Undefined))
+                                if (!CheckAngle(cutAngle, false, value == ValvoNia.Base.Enums.UManagement.FlangeUp, WksCuttingTechno.All))
                                 {
                                     isAllowed = false;
                                     break;
@@ -1091,7 +1092,7 @@ namespace NormeLin.Plm
             CheckWsParam();
         }
 
-        public bool CheckAngles(double[] angles, bool flangeAngle, bool inv = false, WksCuttingTechno techno = WksCuttingTechno.Undefined)
+        public bool CheckAngles(double[] angles, bool flangeAngle, bool inv = false, WksCuttingTechno techno = WksCuttingTechno.All)
         {
             foreach (double angle in angles)
             {
@@ -1105,30 +1106,30 @@ namespace NormeLin.Plm
         /// <summary>
         /// Returns true if the angle fits at least one cutting technology the station offers. If
         /// the station does not check cut angles, every angle passes. On a plasma station with
-        /// technology Undefined, both oxy and plasma are tried. If a specific technology is asked
+        /// technology All, both oxy and plasma are tried. If a specific technology is asked
         /// for and the station cannot do it, the list stays empty and the method returns false.
         /// </summary>
-        public bool CheckAngle(double angle, bool flangeAngle, bool inv = false, WksCuttingTechno techno = WksCuttingTechno.Undefined)
+        public bool CheckAngle(double angle, bool flangeAngle, bool inv = false, WksCuttingTechno techno = WksCuttingTechno.All)
         {
             if (wsParam != null && wsParam.CheckCutAngles)
             {
                 List<WksCuttingTechno> techs = new List<WksCuttingTechno>();
                 if (WsParam.WsType == WorkstationType.WsType.Plasma)
                 {
-                    if (techno == WksCuttingTechno.Undefined)
+                    if (techno == WksCuttingTechno.All)
                     {
-                        if (WsParam.Techno == WksCuttingTechno.Undefined || WsParam.Techno == WksCuttingTechno.Oxy
-                            || WsParam.Techno == WksCuttingTechno.OxyPlasma)
-                            techs.Add(WksCuttingTechno.Oxy);
-                        if (WsParam.Techno == WksCuttingTechno.Undefined || WsParam.Techno == WksCuttingTechno.Plasma
-                            || WsParam.Techno == WksCuttingTechno.OxyPlasma)
+                        if (WsParam.Techno == WksCuttingTechno.All || WsParam.Techno == WksCuttingTechno.Oxycutting
+                            || WsParam.Techno == WksCuttingTechno.PlasmaOxy)
+                            techs.Add(WksCuttingTechno.Oxycutting);
+                        if (WsParam.Techno == WksCuttingTechno.All || WsParam.Techno == WksCuttingTechno.Plasma
+                            || WsParam.Techno == WksCuttingTechno.PlasmaOxy)
                             techs.Add(WksCuttingTechno.Plasma);
                     }
-                    else if (WsParam.Techno == WksCuttingTechno.Undefined || WsParam.Techno == techno)
+                    else if (WsParam.Techno == WksCuttingTechno.All || WsParam.Techno == techno)
                         techs.Add(techno);
                 }
                 else
-                    techs.Add(WksCuttingTechno.Undefined);
+                    techs.Add(WksCuttingTechno.All);
 
                 foreach (var tech in techs)
                 {
@@ -1137,7 +1138,7 @@ namespace NormeLin.Plm
                     double maxAngle = wsParam.MaxCutAngle;
                     if (WsParam.WsType == WorkstationType.WsType.Plasma)
                     {
-                        if (tech == WksCuttingTechno.Oxy)
+                        if (tech == WksCuttingTechno.Oxycutting)
                         {
                             minAngle = wsParam.MinCutAngleOxy;
                             maxAngle = wsParam.MaxCutAngleOxy;

@@ -5,6 +5,7 @@ using System.Drawing;
 using DevComponents.DotNetBar;
 using ValvoNia.Base.ProgressMonitor;
 using System.Diagnostics;
+using Jalvavel;
 
 
 namespace ElnoRa

@@ -47,6 +47,16 @@ namespace ElnoRa
 
         public static Bitmap Search => (Bitmap)ResourceManager.GetObject("Search", resourceCulture);
 
+        internal static string child => ResourceManager.GetString("child", resourceCulture);
+
+        internal static string close => ResourceManager.GetString("close", resourceCulture);
+
+        internal static string open => ResourceManager.GetString("open", resourceCulture);
+
+        internal static string two => ResourceManager.GetString("two", resourceCulture);
+
+        internal static string zero => ResourceManager.GetString("zero", resourceCulture);
+
         internal ResourceDataGridView()
         {
         }

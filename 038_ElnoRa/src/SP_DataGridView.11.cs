@@ -234,27 +234,27 @@ namespace ElnoRa
 
                     if (alj != null)
                     {
-                        alj.DataSourceChanged -= new EventHandler(OnDataSourceChanged);
+                        alj.DataSourceChanged -= new EventHandler(asz);
                         alj = null;
                     }
 
                     if (anb != null)
                     {
-                        anb.PendingChangesChanged -= new EventHandler(OnGridTablePendingChanged);
+                        anb.PendingChangesChanged -= new EventHandler(asv);
                         anb = null;
                     }
 
                     if (amy != null)
                     {
-                        amy.ProcessStarting -= new EventHandler(OnDataSourcePropertyChanging);
-                        amy.ProcessEnded -= new EventHandler(OnDataSourcePropertyChanged);
+                        amy.ProcessStarting -= new EventHandler(asu);
+                        amy.ProcessEnded -= new EventHandler(ast);
                         amy = null;
                     }
 
                     if (amz != null)
                     {
-                        amz.FormattedValueSorting -= new FormattedValuesSortingEventHandler(OnFormattedValueSorting);
-                        amz.FormattedValueRequired -= new FormattedValueRequiredEventHandler(OnFormattedValueRequired);
+                        amz.FormattedValueSorting -= new FormattedValuesSortingEventHandler(asx);
+                        amz.FormattedValueRequired -= new FormattedValueRequiredEventHandler(asw);
 
                         amz = null;
                     }
@@ -267,7 +267,7 @@ namespace ElnoRa
 
                     if (alj != null)
                     {
-                        alj.DataSourceChanged += new EventHandler(OnDataSourceChanged);
+                        alj.DataSourceChanged += new EventHandler(asz);
                         // The BindingSource branch does not call InitializeDataSource; the
                         // DataSourceChanged subscription above is the hook that responds when the
                         // binding source's inner list changes.
@@ -278,7 +278,7 @@ namespace ElnoRa
                         // replaced; if the new source is not movable the cast sets it to null.
                         ana = alj.DataSource as IMovableItemList;
                         anc = alj.DataSource as IBindingListView;
-                        ResetCollectionProperties(alj.DataSource as ISortableBindingList);
+                        avc(alj.DataSource as ISortableBindingList);
                     }
                     else
                     {
@@ -288,28 +288,28 @@ namespace ElnoRa
                         anc = value as IBindingListView;
                         amz = value as IFormattedValueSorting;
                         ana = value as IMovableItemList;
-                        ResetCollectionProperties(value as ISortableBindingList);
+                        avc(value as ISortableBindingList);
                         // InitializeDataSource runs only for sources set directly, after every
                         // capability field has been read, so it sees the new interfaces and not
                         // the old ones.
-                        InitializeDataSource();
+                        auu();
                     }
 
                     if (anb != null)
                     {
-                        anb.PendingChangesChanged += new EventHandler(OnGridTablePendingChanged);
+                        anb.PendingChangesChanged += new EventHandler(asv);
                     }
 
                     if (amy != null)
                     {
-                        amy.ProcessStarting += new EventHandler(OnDataSourcePropertyChanging);
-                        amy.ProcessEnded += new EventHandler(OnDataSourcePropertyChanged);
+                        amy.ProcessStarting += new EventHandler(asu);
+                        amy.ProcessEnded += new EventHandler(ast);
                     }
 
                     if (amz != null)
                     {
-                        amz.FormattedValueSorting += new FormattedValuesSortingEventHandler(OnFormattedValueSorting);
-                        amz.FormattedValueRequired += new FormattedValueRequiredEventHandler(OnFormattedValueRequired);
+                        amz.FormattedValueSorting += new FormattedValuesSortingEventHandler(asx);
+                        amz.FormattedValueRequired += new FormattedValueRequiredEventHandler(asw);
                     }
 
                     // Recomputed last because the visible column count can depend on the filter

@@ -28,7 +28,7 @@ namespace ElnoRa
                     HeaderToolBar.Remove(btnApplyFilter);
                 }
                 btnApplyFilter.Size = new Size(14, 16);
-                contextMenuGrid.SubItems.Add(btnApplyFilter);
+                alt.SubItems.Add(btnApplyFilter);
                 // HeaderToolBar is cleared so that a second call throws instead of adding the
                 // button to the context menu twice.
                 HeaderToolBar = null;
@@ -45,20 +45,20 @@ namespace ElnoRa
             else iColumn = -1;
             // Search state is reset only when the column actually changes. Selecting the same
             // column again keeps the current search text and results.
-            if (column_recherche != iColumn)
+            if (alu != iColumn)
             {
 
-                column_recherche = iColumn;
+                alu = iColumn;
                 // A null column gives -1, which skips the caption update, so the previous caption
                 // stays visible.
-                if (column_recherche >= 0 && dgv.Columns.Count > 0)
-                    sectionBoutonRecherche.Caption = column.HeaderText;
-                textBoxRecherche.Text = "";
+                if (alu >= 0 && apx.Columns.Count > 0)
+                    aqm.Caption = column.HeaderText;
+                aqk.Text = "";
 
-                dgvGrid.Refresh();
-                sectionBoutonRecherche.TextBox.Text = "";
-                if (tTrouvees != null) tTrouvees.Clear();
-                dgv.Refresh();
+                apz.Refresh();
+                aqm.TextBox.Text = "";
+                if (alv != null) alv.Clear();
+                apx.Refresh();
             }
             return iColumn;
         }
@@ -67,70 +67,70 @@ namespace ElnoRa
         {
             // A negative colNum passes this test and makes the indexer throw; an index past the
             // last column returns -1 without changing anything.
-            if (dgv.Columns.Count > colNum)
+            if (apx.Columns.Count > colNum)
             {
-                return SetColumnRecherche(dgv.Columns[colNum]);
+                return SetColumnRecherche(apx.Columns[colNum]);
             }
             return -1;
         }
 
         public Rectangle GetCellDisplayRectangle(int columnIndex, int rowIndex, bool cutOverflow)
         {
-            return dgv.GetCellDisplayRectangle(columnIndex, rowIndex, cutOverflow);
+            return apx.GetCellDisplayRectangle(columnIndex, rowIndex, cutOverflow);
         }
 
         public virtual bool BeginEdit(bool bselectAll)
         {
-            return dgv.BeginEdit(bselectAll);
+            return apx.BeginEdit(bselectAll);
         }
         public bool EndEdit()
         {
-            return dgv.EndEdit();
+            return apx.EndEdit();
         }
         public void SelectAll()
         {
-            dgv.SelectAll();
+            apx.SelectAll();
         }
 
         public void BeginInit()
         {
-            ((ISupportInitialize)dgv).BeginInit();
+            ((ISupportInitialize)apx).BeginInit();
         }
 
         public void EndInit()
         {
-            ((ISupportInitialize)dgv).EndInit();
+            ((ISupportInitialize)apx).EndInit();
         }
 
         public void CancelEdit()
         {
-            dgv.CancelEdit();
+            apx.CancelEdit();
         }
 
         public void ClearSelection()
         {
-            dgv.ClearSelection();
+            apx.ClearSelection();
         }
 
         public void ClearColumns()
         {
             // -2 can never equal an index or the "no column" value -1, so the next
             // SetColumnRecherche call always counts as a change and resets the search.
-            column_recherche = -2;
-            dgv.Columns.Clear();
+            alu = -2;
+            apx.Columns.Clear();
         }
 
         public void Find(string Chaine)
         {
             // Setting the text and then calling the handler directly runs the search even if the
             // text was already equal to Chaine.
-            sectionBoutonRecherche.TextBox.Text = Chaine;
-            textBoxRecherche_TextChanged();
+            aqm.TextBox.Text = Chaine;
+            Search();
         }
 
         public int DisplayedRowCount(bool includePartialRow)
         {
-            return dgv.DisplayedRowCount(includePartialRow);
+            return apx.DisplayedRowCount(includePartialRow);
         }
 
         ///<summary>Méthode pour le chargement automatique de données à partir d'une source de données dans le grid View</summary>
@@ -140,22 +140,22 @@ namespace ElnoRa
             // values from the last load are reused unchanged.
             if (btnApplyFilter.Checked)
             {
-                sRealFilter = btnApplyFilter.Filter;
-                sVirtualFilter = btnApplyFilter.VirtualFilter;
+                alk = btnApplyFilter.Filter;
+                all = btnApplyFilter.VirtualFilter;
             }
-            LoadingDataAutoEventArgs lda = new LoadingDataAutoEventArgs(sVirtualFilter, sRealFilter);
+            LoadingDataAutoEventArgs lda = new LoadingDataAutoEventArgs(all, alk);
 
             // With no data source nothing is loaded, and the event args built above go unused.
-            if (_dataSource != null)
+            if (LoadingDataAuto != null)
             {
                 EnableWaitAnim = true;
                 OnBeginLoadDataAuto();
                 // A second call while a load is still running does nothing: the worker is not
                 // restarted and DoExecuteProgress is not called again. The wait animation and
                 // OnBeginLoadDataAuto are still triggered.
-                if (!bgWorkerLoadData.IsBusy)
+                if (!ali.IsBusy)
                 {
-                    bgWorkerLoadData.RunWorkerAsync((object)lda);
+                    ali.RunWorkerAsync((object)lda);
 
                     DoExecuteProgress();
                 }
@@ -167,7 +167,7 @@ namespace ElnoRa
         public List<DataGridViewRow> HaveRowError()
         {
             List<DataGridViewRow> RowError = null;
-            RowError = SP_DataGridViewX.HaveRowError(dgv);
+            RowError = SP_DataGridViewX.HaveRowError(apx);
             return RowError;
         }
 
@@ -177,7 +177,7 @@ namespace ElnoRa
             bool bWriteLog = false;
             // The out flag is the value returned, so the meaning of the result comes from
             // SP_DataGridViewX.HaveRowError.
-            SP_DataGridViewX.HaveRowError(dgv, out bWriteLog);
+            SP_DataGridViewX.HaveRowError(apx, out bWriteLog);
             return bWriteLog;
         }
 
@@ -188,9 +188,9 @@ namespace ElnoRa
         public bool IsColumnContextMenuHidden(string sColumnName)
         {
             // An unknown or empty name reports false, the same as a visible item.
-            if (!string.IsNullOrEmpty(sColumnName) && menuColumns.SubItems.Contains(sColumnName))
+            if (!string.IsNullOrEmpty(sColumnName) && amp.SubItems.Contains(sColumnName))
             {
-                return !menuColumns.SubItems[sColumnName].Visible;
+                return !amp.SubItems[sColumnName].Visible;
             }
             return false;
         }
@@ -212,9 +212,9 @@ namespace ElnoRa
                 string columnName = strColumnNameList[i];
                 // This overload only hides items: names that are empty or have no menu item are
                 // ignored, and nothing is shown again.
-                if (!String.IsNullOrEmpty(columnName) && menuColumns.SubItems.Contains(columnName))
+                if (!String.IsNullOrEmpty(columnName) && amp.SubItems.Contains(columnName))
                 {
-                    menuColumns.SubItems[columnName].Visible = false;
+                    amp.SubItems[columnName].Visible = false;
                 }
             }
         }
@@ -231,7 +231,7 @@ namespace ElnoRa
             // Every column menu item is reset here. Virtual filter columns are always hidden,
             // listed columns are hidden, and all other items, including those with no matching
             // column, are shown again. Items hidden by earlier calls therefore reappear.
-            foreach (BaseItem col in menuColumns.SubItems)
+            foreach (BaseItem col in amp.SubItems)
             {
                 if (Columns.Contains(col.Name))
                 {
@@ -263,9 +263,9 @@ namespace ElnoRa
         {
             // Rows are removed from the last selected entry to the first. Each RemoveAt shrinks
             // SelectedRows, so walking forward would skip entries or run past the end.
-            for (int rowIndex = dgv.SelectedRows.Count - 1; rowIndex >= 0; rowIndex--)
+            for (int rowIndex = apx.SelectedRows.Count - 1; rowIndex >= 0; rowIndex--)
             {
-                dgv.Rows.RemoveAt(dgv.SelectedRows[rowIndex].Index);
+                apx.Rows.RemoveAt(apx.SelectedRows[rowIndex].Index);
             }
         }
 
@@ -307,26 +307,26 @@ namespace ElnoRa
 
         public DataGridView.HitTestInfo HitTest(int x, int y)
         {
-            return dgv.HitTest(x, y);
+            return apx.HitTest(x, y);
         }
         ///<summary>
         ///Méthode pour modifier la police de l'affichage de donnée
         ///</summary>
         public void SetFont(Font font)
         {
-            dgv.Font = font;
+            apx.Font = font;
         }
 
         public void CommitEdit(DataGridViewDataErrorContexts commit)
         {
             // The context passed by the caller is ignored; Commit is always used.
-            dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            apx.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         /// <summary>Méthode pour modifier le mode de selection des lignes</summary>
         public void SetSelectionMode(DataGridViewSelectionMode mode)
         {
-            dgv.SelectionMode = mode;
+            apx.SelectionMode = mode;
         }
 
         /// <summary>Méthode pour masquer le bouton sort et filtre</summary>
@@ -341,7 +341,7 @@ namespace ElnoRa
         /// <param name="columnIndex">l'index de la colonne a redessiner</param>
         public void InvalidateColumn(int columnIndex)
         {
-            dgv.InvalidateColumn(columnIndex);
+            apx.InvalidateColumn(columnIndex);
         }
 
         ///<summary>Définit la liste de tri à utiliser au chargement des données</summary>
@@ -357,7 +357,7 @@ namespace ElnoRa
                     btnApplySort.SetSortDescriptionList(sortDescriptionList);
                     // The handler is called before Checked is set, so the list is applied once
                     // here.
-                    us_applySort_CheckedChanged();
+                    ItemApplySort_CheckedChanged(this, EventArgs.Empty);
                     btnApplySort.Checked = true;
                 }
             }
@@ -368,8 +368,8 @@ namespace ElnoRa
         {
             if (thread == null)
                 throw new ArgumentNullException("SP_DataGridView.OnCancelThreadLoading");
-            if (CancelThreadLoading != null)
-                CancelThreadLoading(this, new CancelThreadLoadingEventArgs(thread));
+            if (anq != null)
+                anq(this, new CancelThreadLoadingEventArgs(thread));
         }
 
         ///<summary>Méthode pour liberer les ressources</summary>
@@ -377,19 +377,19 @@ namespace ElnoRa
         protected override void Dispose(bool disposing)
         {
             ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "--Dispose-- Debut", "", "");
-            if (bgWorkerLoadData != null)
+            if (ali != null)
             {
-                if (bgWorkerLoadData.IsBusy)
+                if (ali.IsBusy)
                 {
                     // Raise the cancel request with the tracked thread first;
-                    // OnCancelThreadLoading throws ArgumentNullException if threadToCancel is null
+                    // OnCancelThreadLoading throws ArgumentNullException if apu is null
                     // while the worker is still busy.
-                    OnCancelThreadLoading(threadToCancel);
+                    OnCancelThreadLoading(apu);
                     // Block until the background load has finished before disposing, so the worker
                     // never touches disposed controls. DoEvents keeps the UI thread pumping while
                     // waiting; without it, a worker that marshals back to the UI thread could
                     // deadlock this loop.
-                    while (bgWorkerLoadData.IsBusy)
+                    while (ali.IsBusy)
                     {
                         Thread.Sleep(100);
                         Application.DoEvents();
@@ -402,27 +402,27 @@ namespace ElnoRa
 
             ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "--Dispose-- FIN OnDispose", "", "");
 
-            if (bDelConfigInReportConfig)
+            if (ame)
             {
-                if (reportConfig != null)
+                if (amf != null)
                 {
                     if (DesignMode == false)
                     {
                         ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "-Dispose-- DelConfig", "", "");
                         // Layout settings are written here, only at run time, and before the child
                         // controls below are released.
-                        reportConfig.SetConfig();
+                        amf.SetConfig();
                     }
                 }
             }
             ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, string.Format("-Dispose-- disposing = {0}", disposing), "", "");
             if (disposing)
             {
-                if (dgvGrid != null)
+                if (apz != null)
                 {
                     ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "dgv--OnDispose()-- debut", "", "");
-                    dgvGrid.Dispose();
-                    dgvGrid = null;
+                    apz.Dispose();
+                    apz = null;
                 }
                 if (sectRow != null)
                 {
@@ -436,11 +436,11 @@ namespace ElnoRa
                     btnReloadData.Click -= us_reloadData_Click;
                     btnReloadData = null;
                 }
-                if (btnPrintTable != null)
+                if (aqp != null)
                 {
                     ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "btnPrintTable--OnDispose()-- debut", "", "");
-                    btnPrintTable.Click -= us_print_click;
-                    btnPrintTable = null;
+                    aqp.Click -= ItemExpandAll_Click;
+                    aqp = null;
                 }
                 if (btnSaveGridPos != null)
                 {
@@ -465,10 +465,10 @@ namespace ElnoRa
                 btnApplyFilter = null;
 
                 // ReSharper disable once UseNullPropagation
-                if (contextMenuBar != null)
+                if (als != null)
                 {
                     ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "contextMenuBar--OnDispose()-- debut", "", "");
-                    contextMenuBar.Dispose();
+                    als.Dispose();
                 }
             }
             ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "--Dispose-- debut", "", "");
@@ -494,8 +494,8 @@ namespace ElnoRa
         }
         protected virtual void OnGridKeyDown(KeyEventArgs e)
         {
-            if (GridKeyDown != null)
-                GridKeyDown(this, e);
+            if (apt != null)
+                apt(this, e);
         }
 
         protected virtual void OnShowToolBarChanged()

@@ -22,56 +22,56 @@ namespace ElnoRa
         /// </summary>
         private void SubscribeEvents()
         {
-            aqh.Click += atv;
-            aqg.Click += atu;
-            aqi.Click += ato;
-            aqj.Click += atp;
-            aqd.Click += atq;
-            aqe.Click += att;
-            aqt.Click += atr;
-            aqk.Click += auh;
-            aqp.Click += aup;
-            aqq.Click += auq;
-            btnApplyFilter.PopupClose += auk;
-            btnApplyFilter.Click += auj;
-            btnApplySort.Click += aul;
-            btnApplySort.PopupClose += aum;
-            aqf.Click += atz;
-            apy.Click += aty;
+            aqh.Click += butNew_Click;
+            aqg.Click += barButtonItemEdit_Click;
+            aqi.Click += butRemove_Click;
+            aqj.Click += butFind_Click;
+            aqd.Click += butNavigateNextCellResult_Click;
+            aqe.Click += butNavigateBackCellResult_Click;
+            aqt.Click += buttonItemSource_Click;
+            aqk.Click += RestoreSelectedCells;
+            aqp.Click += ItemExpandAll_Click;
+            aqq.Click += ItemCollapseAll_Click;
+            btnApplyFilter.PopupClose += ItemApplyFilter_FilterChanged;
+            btnApplyFilter.Click += ItemApplyFilter_Click;
+            btnApplySort.Click += ItemApplySort_CheckedChanged;
+            btnApplySort.PopupClose += ItemApplySort_PreViewCheckedStatus;
+            aqf.Click += ButtonItem_AllColumn_Click;
+            apy.Click += ButtonItem_NoColumn_Click;
 
             apx.BeforeDispose += asn;
             apx.DragStart += asq;
             apx.DataSourceChanged += DataGridViewX_DataSourceChanged;
-            apx.CellBeginEdit += arp;
-            apx.CellDoubleClick += aru;
-            apx.CellEndEdit += arq;
-            apx.CellEnter += arm;
-            apx.CellFormatting += arz;
-            apx.CellMouseEnter += arn;
-            apx.CellMouseLeave += aro;
-            apx.CellMouseDown += arh;
+            apx.CellBeginEdit += dataGridView_CellBeginEdit;
+            apx.CellDoubleClick += Grid_CellMouseDoubleClick;
+            apx.CellEndEdit += dataGridView_DataError;
+            apx.CellEnter += dataGridView_CellEnter;
+            apx.CellFormatting += dataGridView_CellFormatting;
+            apx.CellMouseEnter += AdvancedDataGridView_CellMouseEnter;
+            apx.CellMouseLeave += AdvancedDataGridView_CellMouseLeave;
+            apx.CellMouseDown += dataGridView_CellMouseDown;
             apx.CellPainting += DataGridViewX_CellPainting;
-            apx.CellParsing += ari;
-            apx.CellValidated += arv;
-            apx.CellValidating += ark;
-            apx.CellValueChanged += arw;
-            apx.CellContentClick += arx;
-            apx.ColumnAdded += auc;
+            apx.CellParsing += dataGridView_CellParsing;
+            apx.CellValidated += Grid_CellValidated;
+            apx.CellValidating += dataGridView_CellValidating;
+            apx.CellValueChanged += Grid_SearchColumnHeaderCell;
+            apx.CellContentClick += dataGridView_CellHandler;
+            apx.ColumnAdded += dataGridViewX_ColumnAdded;
             apx.ColumnHeaderMouseClick += DataGridViewX_ColumnHeaderMouseClick;
-            apx.ColumnHeaderCellChanged += aue;
-            apx.ColumnRemoved += aud;
-            apx.ColumnStateChanged += auf;
-            apx.CurrentCellChanged += are;
+            apx.ColumnHeaderCellChanged += dataGridViewX_ColumnHeaderTextChanged;
+            apx.ColumnRemoved += dataGridViewX_ColumnRemoved;
+            apx.ColumnStateChanged += dataGridViewX_ColumnStateChanged;
+            apx.CurrentCellChanged += Grid_CurrentCellChanged;
             // CellPainting is attached a second time here, so DataGridViewX_CellPainting runs
             // twice for each painted cell while both subscriptions are in place.
             apx.CellPainting += DataGridViewX_CellPainting;
-            apx.CurrentCellDirtyStateChanged += arj;
-            apx.EditingControlShowing += arf;
+            apx.CurrentCellDirtyStateChanged += dataGridView_CurrentCellDirtyStateChanged;
+            apx.EditingControlShowing += advancedDataGridView_DataGridViewEditingControlShowing;
             apx.NewRowNeeded += ask;
-            apx.RowEnter += arl;
-            apx.RowHeaderMouseDoubleClick += ary;
-            apx.RowLeave += art;
-            apx.RowsAdded += arr;
+            apx.RowEnter += dataGridView_RowEnter;
+            apx.RowHeaderMouseDoubleClick += Grid_RowHeaderMouseDoubleClick;
+            apx.RowLeave += dataGridView_RowLeave;
+            apx.RowsAdded += dataGridView_RowsAdded;
             apx.RowsRemoved += asi;
             apx.SelectionChanged += asm;
             apx.Sorted += asb;
@@ -81,8 +81,8 @@ namespace ElnoRa
             apx.DragOver += asg;
             apx.KeyDown += asa;
             apx.KeyPress += asl;
-            apx.MouseClick += aug;
-            apx.MouseDown += arg;
+            apx.MouseClick += dataGridViewX_CellMouseClick;
+            apx.MouseDown += dataGridView_MouseDown;
             apx.MouseLeave += ase;
             apx.MouseMove += asc;
             apx.MouseUp += asd;
@@ -90,7 +90,7 @@ namespace ElnoRa
             apx.DataError += asp;
 
             Load += atb;
-            aqu.FileOk += ats;
+            aqu.FileOk += FileDialogSaveExcel_FileOk;
         }
 
         /// <summary>
@@ -99,65 +99,65 @@ namespace ElnoRa
         /// </summary>
         private void UnsubscribeEvents()
         {
-            aqh.Click -= atv;
-            aqg.Click -= atu;
-            aqi.Click -= ato;
-            aqj.Click -= atp;
-            aqd.Click -= atq;
-            aqe.Click -= att;
-            aqt.Click -= atr;
-            aqk.Click -= auh;
-            aqp.Click -= aup;
-            aqq.Click -= auq;
+            aqh.Click -= butNew_Click;
+            aqg.Click -= barButtonItemEdit_Click;
+            aqi.Click -= butRemove_Click;
+            aqj.Click -= butFind_Click;
+            aqd.Click -= butNavigateNextCellResult_Click;
+            aqe.Click -= butNavigateBackCellResult_Click;
+            aqt.Click -= buttonItemSource_Click;
+            aqk.Click -= RestoreSelectedCells;
+            aqp.Click -= ItemExpandAll_Click;
+            aqq.Click -= ItemCollapseAll_Click;
 
             if (btnApplyFilter != null)
             {
-                btnApplyFilter.PopupClose -= auk;
-                btnApplyFilter.Click -= auj;
+                btnApplyFilter.PopupClose -= ItemApplyFilter_FilterChanged;
+                btnApplyFilter.Click -= ItemApplyFilter_Click;
             }
 
             if (btnApplySort != null)
             {
-                btnApplySort.Click -= aul;
-                btnApplySort.PopupClose -= aum;
+                btnApplySort.Click -= ItemApplySort_CheckedChanged;
+                btnApplySort.PopupClose -= ItemApplySort_PreViewCheckedStatus;
             }
 
-            aqf.Click -= atz;
-            apy.Click -= aty;
+            aqf.Click -= ButtonItem_AllColumn_Click;
+            apy.Click -= ButtonItem_NoColumn_Click;
 
             apx.BeforeDispose -= asn;
             apx.DragStart -= asq;
             apx.DataSourceChanged -= DataGridViewX_DataSourceChanged;
-            apx.CellBeginEdit -= arp;
-            apx.CellDoubleClick -= aru;
-            apx.CellEndEdit -= arq;
-            apx.CellEnter -= arm;
-            apx.CellMouseEnter -= arn;
-            apx.CellMouseLeave -= aro;
-            apx.CellFormatting -= arz;
-            apx.CellMouseDown -= arh;
+            apx.CellBeginEdit -= dataGridView_CellBeginEdit;
+            apx.CellDoubleClick -= Grid_CellMouseDoubleClick;
+            apx.CellEndEdit -= dataGridView_DataError;
+            apx.CellEnter -= dataGridView_CellEnter;
+            apx.CellMouseEnter -= AdvancedDataGridView_CellMouseEnter;
+            apx.CellMouseLeave -= AdvancedDataGridView_CellMouseLeave;
+            apx.CellFormatting -= dataGridView_CellFormatting;
+            apx.CellMouseDown -= dataGridView_CellMouseDown;
             apx.CellPainting -= DataGridViewX_CellPainting;
-            apx.CellParsing -= ari;
-            apx.CellValidated -= arv;
-            apx.CellValidating -= ark;
-            apx.CellValueChanged -= arw;
-            apx.CellContentClick -= arx;
-            apx.ColumnAdded -= auc;
+            apx.CellParsing -= dataGridView_CellParsing;
+            apx.CellValidated -= Grid_CellValidated;
+            apx.CellValidating -= dataGridView_CellValidating;
+            apx.CellValueChanged -= Grid_SearchColumnHeaderCell;
+            apx.CellContentClick -= dataGridView_CellHandler;
+            apx.ColumnAdded -= dataGridViewX_ColumnAdded;
             apx.ColumnHeaderMouseClick -= DataGridViewX_ColumnHeaderMouseClick;
-            apx.ColumnHeaderCellChanged -= aue;
-            apx.ColumnRemoved -= aud;
-            apx.ColumnStateChanged -= auf;
-            apx.CurrentCellChanged -= are;
+            apx.ColumnHeaderCellChanged -= dataGridViewX_ColumnHeaderTextChanged;
+            apx.ColumnRemoved -= dataGridViewX_ColumnRemoved;
+            apx.ColumnStateChanged -= dataGridViewX_ColumnStateChanged;
+            apx.CurrentCellChanged -= Grid_CurrentCellChanged;
             // Removes the second CellPainting subscription; both removals are needed to detach the
             // handler fully.
             apx.CellPainting -= DataGridViewX_CellPainting;
-            apx.CurrentCellDirtyStateChanged -= arj;
-            apx.EditingControlShowing -= arf;
+            apx.CurrentCellDirtyStateChanged -= dataGridView_CurrentCellDirtyStateChanged;
+            apx.EditingControlShowing -= advancedDataGridView_DataGridViewEditingControlShowing;
             apx.NewRowNeeded -= ask;
-            apx.RowEnter -= arl;
-            apx.RowHeaderMouseDoubleClick -= ary;
-            apx.RowLeave -= art;
-            apx.RowsAdded -= arr;
+            apx.RowEnter -= dataGridView_RowEnter;
+            apx.RowHeaderMouseDoubleClick -= Grid_RowHeaderMouseDoubleClick;
+            apx.RowLeave -= dataGridView_RowLeave;
+            apx.RowsAdded -= dataGridView_RowsAdded;
             apx.RowsRemoved -= asi;
             apx.SelectionChanged -= asm;
             apx.Sorted -= asb;
@@ -167,8 +167,8 @@ namespace ElnoRa
             apx.DragOver -= asg;
             apx.KeyDown -= asa;
             apx.KeyPress -= asl;
-            apx.MouseClick -= aug;
-            apx.MouseDown -= arg;
+            apx.MouseClick -= dataGridViewX_CellMouseClick;
+            apx.MouseDown -= dataGridView_MouseDown;
             apx.MouseLeave -= ase;
             apx.MouseMove -= asc;
             apx.MouseUp -= asd;
@@ -176,7 +176,7 @@ namespace ElnoRa
             apx.DataError -= asp;
 
             Load -= atb;
-            aqu.FileOk -= ats;
+            aqu.FileOk -= FileDialogSaveExcel_FileOk;
         }
 
         private void DataGridViewX_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -198,7 +198,7 @@ namespace ElnoRa
                 // The data property name is shown only with a debugger attached and left Ctrl plus
                 // left Shift held, read through WPF keyboard state. A column index of 0 shows
                 // nothing, and any exception from this is swallowed.
-                if (Debugger.IsAttached)
+                if (System.Diagnostics.Debugger.IsAttached)
                 {
                     if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl))
                     {
@@ -274,7 +274,7 @@ namespace ElnoRa
                 }
             }
             // Property-changed listeners are notified even when the caption is not updated.
-            OnPropertyChanged();
+            OnPropertyChanged(null);
         }
     }
 }

@@ -120,7 +120,7 @@ namespace ElnoRa
 
 		private void dataGridView_CellHandler(object sender, DataGridViewCellEventArgs e)
 		{
-			aqx(e);
+			OnRowStateChanged(e);
 		}
 
 		private void Grid_CellValidated(object sender, DataGridViewCellEventArgs e)

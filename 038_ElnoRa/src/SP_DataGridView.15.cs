@@ -17,7 +17,7 @@ namespace ElnoRa {
             OnGridKeyDown(b);
 
             if (b.KeyCode == Keys.Insert && !b.Control) {
-                atv(this, new EventArgs());
+                butNew_Click(this, new EventArgs());
 
                 return;
             }
@@ -47,7 +47,7 @@ namespace ElnoRa {
             }
 
             if (b.KeyCode == Keys.F) {
-                atp(this, new EventArgs());
+                butFind_Click(this, new EventArgs());
 
                 return;
             }
@@ -62,14 +62,14 @@ namespace ElnoRa {
 
             if (b.KeyCode == Keys.Insert && b.Control) {
                 if (aqg.Enabled) {
-                    atu(this, new EventArgs());
+                    barButtonItemEdit_Click(this, new EventArgs());
                 }
 
                 return;
             }
 
             if (b.KeyCode == Keys.B && b.Control) {
-                aua(this, new EventArgs());
+                ButtonItem_SwitchColumn_Click(this, new EventArgs());
 
                 return;
             }
@@ -83,7 +83,7 @@ namespace ElnoRa {
             }
 
             if (b.KeyCode == Keys.Up && b.Alt) {
-                att(this, new EventArgs());
+                butNavigateBackCellResult_Click(this, new EventArgs());
 
                 b.SuppressKeyPress = true;
 
@@ -91,7 +91,7 @@ namespace ElnoRa {
             }
 
             if (b.KeyCode == Keys.Down && b.Alt) {
-                atq(this, new EventArgs());
+                butNavigateNextCellResult_Click(this, new EventArgs());
 
                 b.SuppressKeyPress = true;
 
@@ -163,7 +163,7 @@ namespace ElnoRa {
             OnSorted(this, b);
 
             if (flag) {
-                atn();
+                Search();
             }
         }
 
@@ -246,7 +246,7 @@ namespace ElnoRa {
             // while alz is also set.
             bool flag = ams == null || ams.bDelete;
 
-            ath(flag && alz);
+            SetCanEditGrid(flag && alz);
         }
 
         private void asn(object a, EventArgs b) {
@@ -439,7 +439,7 @@ namespace ElnoRa {
             }
 
             if (anc != null && anc.SupportsAdvancedSorting && btnApplySort != null && btnApplySort.Checked) {
-                aun();
+                ApplyAdvSort();
 
                 return;
             }
@@ -456,7 +456,7 @@ namespace ElnoRa {
             if (amf != null && amf.sSortStringConfig != string.Empty) {
                 SortString = amf.sSortStringConfig;
             } else {
-                atn();
+                Search();
             }
         }
 

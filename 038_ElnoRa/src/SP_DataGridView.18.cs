@@ -277,7 +277,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 		{
 			alk = filter;
 			alj.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(" AND ", new string[2] { alm, filter.Value });
-			aqy();
+			OnSortMainChanged();
 		}
 	}
 }

@@ -226,9 +226,9 @@ namespace ElnoRa
 
         protected virtual void OnClickEditGrid()
         {
-            if (anz != null)
+            if (ClickEditGrid != null)
             {
-                anz(this, new EventArgs());
+                ClickEditGrid(this, new EventArgs());
             }
         }
 
@@ -238,9 +238,9 @@ namespace ElnoRa
 
         protected virtual void OnClickBtnNew()
         {
-            if (any != null)
+            if (ClickBtnNew != null)
             {
-                any(this, new EventArgs());
+                ClickBtnNew(this, new EventArgs());
             }
         }
 
@@ -250,9 +250,9 @@ namespace ElnoRa
 
         protected virtual void OnClickBtnNewInDataBase()
         {
-            if (aoa != null)
+            if (ClickBtnNewInDataBase != null)
             {
-                aoa(this, new EventArgs());
+                ClickBtnNewInDataBase(this, new EventArgs());
             }
         }
 
@@ -262,9 +262,9 @@ namespace ElnoRa
 
         protected virtual void OnPropertyChanged(string Property)
         {
-            if (apl != null)
+            if (PropertyChanged != null)
             {
-                apl(this, new System.ComponentModel.PropertyChangedEventArgs(Property));
+                PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(Property));
             }
         }
 
@@ -273,9 +273,9 @@ namespace ElnoRa
         #region Event OnRowHeaderMouseDoubleClick
         protected virtual void OnRowHeaderMouseDoubleClick(System.Windows.Forms.DataGridViewCellMouseEventArgs e)
         {
-            if (aob != null)
+            if (RowHeaderMouseDoubleClick != null)
             {
-                aob(this, e);
+                RowHeaderMouseDoubleClick(this, e);
             }
         }
         #endregion
@@ -285,9 +285,9 @@ namespace ElnoRa
         protected virtual void OnCellFormatting(NormeLinGridViewCellFormattingEventArgs e)
         {
             bool cellFormatingDoAColoration = amn;
-            if (aoc != null)
+            if (CellFormatting != null)
             {
-                aoc(this, e);
+                CellFormatting(this, e);
                 cellFormatingDoAColoration = cellFormatingDoAColoration && e.AllowCellFormattingOnSort;
             }
             if (cellFormatingDoAColoration)
@@ -349,9 +349,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewCellMouseDown(System.Windows.Forms.DataGridViewCellMouseEventArgs e)
         {
-            if (aok != null)
+            if (CellMouseDown != null)
             {
-                aok(this, e);
+                CellMouseDown(this, e);
             }
         }
 
@@ -361,9 +361,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewCellParsing(System.Windows.Forms.DataGridViewCellParsingEventArgs e)
         {
-            if (aol != null)
+            if (CellParsing != null)
             {
-                aol(this, e);
+                CellParsing(this, e);
             }
         }
 
@@ -373,9 +373,9 @@ namespace ElnoRa
 
         protected virtual void OnCurrentCellDirtyStateChanged()
         {
-            if (aom != null)
+            if (CurrentCellDirtyStateChanged != null)
             {
-                aom(this, new EventArgs());
+                CurrentCellDirtyStateChanged(this, new EventArgs());
             }
         }
         #endregion
@@ -384,9 +384,9 @@ namespace ElnoRa
 
         protected virtual void OnRowEnter(System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (aon != null)
+            if (RowEnter != null)
             {
-                aon(this, e);
+                RowEnter(this, e);
             }
         }
 
@@ -396,9 +396,9 @@ namespace ElnoRa
 
         protected virtual void OnRowLeave(System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (aoo != null)
+            if (RowLeave != null)
             {
-                aoo(this, e);
+                RowLeave(this, e);
             }
         }
 
@@ -408,9 +408,9 @@ namespace ElnoRa
 
         protected virtual void OnCellEnter(System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (aop != null)
+            if (CellEnter != null)
             {
-                aop(this, e);
+                CellEnter(this, e);
             }
         }
 
@@ -420,9 +420,9 @@ namespace ElnoRa
 
         protected virtual void OnCellMouseEnter(System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (aoi != null)
+            if (CellMouseEnter != null)
             {
-                aoi(this, e);
+                CellMouseEnter(this, e);
             }
         }
 
@@ -432,9 +432,9 @@ namespace ElnoRa
 
         protected virtual void OnCellMouseLeave(System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (aoj != null)
+            if (CellMouseLeave != null)
             {
-                aoj(this, e);
+                CellMouseLeave(this, e);
             }
         }
 
@@ -448,7 +448,7 @@ namespace ElnoRa
             {
                 if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl) && System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftShift))
                 {
-                    if (e.ColumnIndex > 0 && e.RowIndex > -1 && Rows[e.RowIndex].Cells[e.ColumnIndex] is ElnoRa.NormeLinGridView.ProgressMonitorCell)
+                    if (e.ColumnIndex > 0 && e.RowIndex > -1 && Rows[e.RowIndex].Cells[e.ColumnIndex] is ProgressMonitorCell)
                     {
                         ProgressMonitorCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex] as ProgressMonitorCell;
                         try
@@ -496,9 +496,9 @@ namespace ElnoRa
                     return;
                 }
             }
-            if (aoq != null)
+            if (CellDoubleClick != null)
             {
-                aoq(this, e);
+                CellDoubleClick(this, e);
             }
         }
 
@@ -508,9 +508,9 @@ namespace ElnoRa
 
         protected virtual void OnCellValidated(System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (aor != null)
+            if (CellValidated != null)
             {
-                aor(this, e);
+                CellValidated(this, e);
             }
         }
 
@@ -568,9 +568,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewMouseDown(System.Windows.Forms.MouseEventArgs e)
         {
-            if (aox != null)
+            if (MouseDown != null)
             {
-                aox(this, e);
+                MouseDown(this, e);
             }
         }
 
@@ -580,9 +580,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewMouseUp(System.Windows.Forms.MouseEventArgs e)
         {
-            if (aoy != null)
+            if (MouseUp != null)
             {
-                aoy(this, e);
+                MouseUp(this, e);
             }
         }
 
@@ -592,9 +592,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewMouseLeave(System.EventArgs e)
         {
-            if (aoz != null)
+            if (MouseLeave != null)
             {
-                aoz(this, e);
+                MouseLeave(this, e);
             }
         }
 
@@ -604,9 +604,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewMouseMove(System.Windows.Forms.MouseEventArgs e)
         {
-            if (apa != null)
+            if (MouseMove != null)
             {
-                apa(this, e);
+                MouseMove(this, e);
             }
         }
 
@@ -616,9 +616,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewDragDrop(System.Windows.Forms.DragEventArgs e)
         {
-            if (apb != null)
+            if (DragDrop != null)
             {
-                apb(this, e);
+                DragDrop(this, e);
             }
         }
 
@@ -672,20 +672,20 @@ namespace ElnoRa
 
         protected virtual void OnLoadingDataAuto(LoadingDataAutoEventArgs e)
         {
-            if (api != null)
-                api(this, e);
+            if (LoadingDataAuto != null)
+                LoadingDataAuto(this, e);
         }
 
         protected virtual void OnBeginLoadDataAuto()
         {
-            if (apj != null)
-                apj(this, new BeginLoadDataAutoEventArgs(all, alk));
+            if (BeginLoadDataAuto != null)
+                BeginLoadDataAuto(this, new BeginLoadDataAutoEventArgs(all, alk));
         }
 
         protected virtual void OnLoadDataAutoCompleted(LoadDataAutoCompletedEventArgs args)
         {
-            if (apk != null)
-                apk(this, args);
+            if (LoadDataAutoCompleted != null)
+                LoadDataAutoCompleted(this, args);
         }
 
         #endregion LoadDataAsyc

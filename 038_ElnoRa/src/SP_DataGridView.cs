@@ -29,278 +29,246 @@ namespace ElnoRa
 
 		public const int DefaultColumnHeadersHeight = 23;
 
-		private DataGridViewRow previousRow;
+		private DataGridViewRow ala;
 
-		private DpiManager dpiManager;
+		private int alb;
 
-		private DataGridExport[] exports;
+		private int alc;
 
-		private SubItemsCollection contextSubItems;
+		private int ald;
 
-		private bool isLoading;
+		private DpiManager ale;
 
-		private BackgroundWorker loadWorker;
+		private DataGridExport[] alf;
 
-		private BindingSource bindingSource;
+		private SubItemsCollection alg;
 
-		private string fileName;
+		private bool alh;
 
-		private ButtonItem contextButtonItem1;
+		private BackgroundWorker ali;
 
-		private ButtonItem contextButtonItem2;
+		private BindingSource alj;
 
-		private ButtonItem contextButtonItem3;
+		private FilterValue alk;
 
-		private ButtonItem contextButtonItem4;
+		private FilterValue all;
 
-		private string exportTitle;
+		private string alm;
 
-		private ContextMenuBar contextMenuBar;
+		private ButtonItem aln;
 
-		private BaseItem selectedItem;
+		private ButtonItem alo;
 
-		private int selectedColumnIndex;
+		private ButtonItem alp;
 
-		private List<DataGridViewCell> selectedCells;
+		private ButtonItem alq;
 
-		private int selectedRowIndex;
+		private string alr;
 
-		private DataTable dataTable;
+		private ContextMenuBar als;
 
-		private bool flag1;
+		private BaseItem alt;
 
-		private bool flag2;
+		private int alu;
 
-		private bool flag3;
+		private List<DataGridViewCell> alv;
 
-		private bool flag4;
+		private int alw;
 
-		private bool flag5;
+		private DataTable alx;
 
-		private bool flag6;
+		private bool aly;
 
-		private bool flag7;
+		private bool alz;
 
-		private SP_ConfigDataGridView config;
+		private bool ama;
 
-		private bool flag8;
+		private bool amb;
 
-		private int rowCount;
+		private bool amc;
 
-		private string searchText;
+		private bool amd;
 
-		private DataGridViewRow currentRow;
+		private bool ame;
 
-		private bool flag9;
+		private SP_ConfigDataGridView amf;
 
-		private ContextMenuBar headerContextMenuBar;
+		private bool amg;
 
-		private ButtonItem headerButtonItem;
+		private int amh;
 
-		private bool flag10;
+		private string ami;
 
-		private Color highlightColor;
+		private DataGridViewRow amj;
 
-		private Function function;
+		private bool amk;
 
-		private List<string> hiddenColumns;
+		private bool amm;
 
-		private bool flag11;
+		private bool amn;
 
-		private bool flag12;
+		private ContextMenuBar amo;
 
-		private bool flag13;
+		private ButtonItem amp;
 
-		private INotifyProcessing notifyProcessing;
+		private bool amq;
 
-		private IFormattedValueSorting formattedValueSorting;
+		private Color amr;
 
-		private IMovableItemList movableItemList;
+		private Function ams;
 
-		private GridTable gridTable;
+		private List<string> amt;
 
-		private IBindingListView bindingListView;
+		private bool amu;
 
-		private ISortableBindingList sortableBindingList;
+		private bool amv;
 
-		private bool flag14;
+		private bool amw;
 
-		private bool flag15;
+		private bool amx;
 
-		private string[] columnNames;
+		private INotifyProcessing amy;
 
-		private string[] columnHeaders;
+		private IFormattedValueSorting amz;
 
-		private bool flag16;
+		private IMovableItemList ana;
 
-		private bool flag17;
+		private GridTable anb;
 
-		private string settingsKey;
+		private IBindingListView anc;
 
-		private bool flag18;
+		private ISortableBindingList and;
 
-		private Control parentControl;
+		private bool ane;
 
-		private bool flag19;
+		private bool anf;
+
+		private bool anh;
+
+		private string[] ani;
+
+		private string[] anj;
+
+		private bool ank;
+
+		private bool anl;
+
+		private string anm;
+
+		private bool ann;
+
+		private Control ano;
+
+		private bool anp;
 
 		/// <summary>
 		/// One private delegate field holds each event's subscriber list, so the control keeps
-		/// exactly one invocation list per event.
+		/// exactly one invocation list per event (the field-like events of the other pieces hold
+		/// their own).
 		/// </summary>
-		private CancelThreadLoadingEventHandler cancelThreadLoading;
+		private CancelThreadLoadingEventHandler anq;
 
-		private DataGridViewRowCancelEventHandler userDeletingRow;
+		private DataGridViewRowCancelEventHandler anr;
 
-		private DataGridViewRowEventHandler newRowNeeded;
+		private DataGridViewRowEventHandler ans;
 
-		private EventHandler eventHandler1;
+		private EventHandler ant;
 
-		private DataGridViewKeyPressEnterEventHandler keyPressEnterHandler1;
+		private DataGridViewKeyPressEnterEventHandler anu;
 
-		private DataGridViewKeyPressEnterEventHandler keyPressEnterHandler2;
+		private DataGridViewKeyPressEnterEventHandler anv;
 
-		private DataGridViewCellValidatingEventHandler cellValidatingHandler;
+		private DataGridViewCellValidatingEventHandler anw;
 
-		private BtnFindClickEventHandler btnFindClickHandler;
+		private BtnFindClickEventHandler anx;
 
-		private BtnNewClickEventHandler btnNewClickHandler1;
+		private EventHandler aod;
 
-		private BtnNewClickEventHandler btnNewClickHandler2;
+		private EventHandler aoe;
 
-		private BtnNewInDataBaseClickEventHandler btnNewInDataBaseClickHandler;
+		private DataGridViewCellPaintingEventHandler aof;
 
-		private DataGridViewCellMouseEventHandler cellMouseHandler1;
+		private DataGridViewEditingControlShowingEventHandler aog;
 
-		private NormeLinGridViewCellFormattingEventHandler cellFormattingHandler;
+		private DataGridViewSelectionChangedEventHandler aoh;
 
-		private EventHandler eventHandler2;
+		private DataGridViewCellCancelEventHandler aos;
 
-		private EventHandler eventHandler3;
+		private DataGridViewCellEventHandler aot;
 
-		private DataGridViewCellPaintingEventHandler cellPaintingHandler;
+		private DataGridViewCellEventHandler aou;
 
-		private DataGridViewEditingControlShowingEventHandler editingControlShowingHandler;
+		private DataGridViewRowsAddedEventHandler aov;
 
-		private DataGridViewSelectionChangedEventHandler selectionChangedHandler;
+		private DataGridViewRowsRemovedEventHandler aow;
 
-		private DataGridViewCellEventHandler cellHandler1;
+		private DragEventHandler apc;
 
-		private DataGridViewCellEventHandler cellHandler2;
+		private DragEventHandler apd;
 
-		private DataGridViewCellMouseEventHandler cellMouseHandler2;
+		private DataGridViewDragStartEventHandler ape;
 
-		private DataGridViewCellParsingEventHandler cellParsingHandler;
+		private NormeLinGridViewEndRemovedEventHandler apf;
 
-		private EventHandler eventHandler4;
+		private NormeLinGridViewClicEventHandler apg;
 
-		private DataGridViewCellEventHandler cellHandler3;
+		private EventHandler apm;
 
-		private DataGridViewCellEventHandler cellHandler4;
+		private EventHandler apn;
 
-		private DataGridViewCellEventHandler cellHandler5;
+		private EventHandler apo;
 
-		private DataGridViewCellEventHandler cellHandler6;
+		private NewRowReadOnlyCellStateEventHandler app;
 
-		private DataGridViewCellEventHandler cellHandler7;
+		private CancelEventHandler apq;
 
-		private DataGridViewCellCancelEventHandler cellCancelHandler;
+		private EventHandler apr;
 
-		private DataGridViewCellEventHandler cellHandler8;
+		private BeforeSuperTooltipShowEventHandler aps;
 
-		private DataGridViewCellEventHandler cellHandler9;
-
-		private DataGridViewRowsAddedEventHandler rowsAddedHandler;
-
-		private DataGridViewRowsRemovedEventHandler rowsRemovedHandler;
-
-		private MouseEventHandler mouseHandler1;
-
-		private MouseEventHandler mouseHandler2;
-
-		private EventHandler eventHandler5;
-
-		private MouseEventHandler mouseHandler3;
-
-		private DragEventHandler dragHandler1;
-
-		private DragEventHandler dragHandler2;
-
-		private DragEventHandler dragHandler3;
-
-		private DataGridViewDragStartEventHandler dragStartHandler;
-
-		private NormeLinGridViewEndRemovedEventHandler endRemovedHandler;
-
-		private NormeLinGridViewClicEventHandler clicHandler;
-
-		private EventHandler eventHandler6;
-
-		private LoadingDataAutoEventHandler loadingDataAutoHandler;
-
-		private BeginLoadDataAutoEventHandler beginLoadDataAutoHandler;
-
-		private LoadDataAutoCompletedEventHandler loadDataAutoCompletedHandler;
-
-		private PropertyChangedEventHandler propertyChangedHandler;
-
-		private EventHandler eventHandler7;
-
-		private EventHandler eventHandler8;
-
-		private EventHandler eventHandler9;
-
-		private NewRowReadOnlyCellStateEventHandler newRowReadOnlyCellStateHandler;
-
-		private CancelEventHandler cancelHandler;
-
-		private EventHandler eventHandler10;
-
-		private BeforeSuperTooltipShowEventHandler beforeSuperTooltipShowHandler;
-
-		private KeyEventHandler keyHandler;
+		private KeyEventHandler apt;
 
 		/// <summary>
-		/// loadThread sits alongside the loadWorker BackgroundWorker, so loading state can come
-		/// from either one. isLoading and the CancelThreadLoading event belong to the same loading
-		/// path.
+		/// apu (the loading thread) sits alongside the ali BackgroundWorker, so loading state can
+		/// come from either one. The CancelThreadLoading event belongs to the same loading path.
 		/// </summary>
-		private Thread loadThread;
+		private Thread apu;
 
-		private IContainer components;
+		private IContainer apv;
 
-		private ImageList imageList;
+		private ImageList apw;
 
 		/// <summary>
-		/// dataGridView is the inner grid that this user control wraps. The toolbar, search box and
+		/// apx is the inner grid that this user control wraps. The toolbar, search box and
 		/// context menus fields below are its surrounding sub-controls.
 		/// </summary>
-		private SP_DataGridViewX dataGridView;
+		private SP_DataGridViewX apx;
 
-		private ButtonX buttonX;
+		private ButtonX apy;
 
-		private Bar bar;
+		private Bar apz;
 
-		private ItemContainer itemContainer1;
+		private ItemContainer aqa;
 
-		private ItemContainer itemContainer2;
+		private ItemContainer aqb;
 
-		private ItemContainer itemContainer3;
+		private ItemContainer aqc;
 
-		private ButtonItem buttonItem1;
+		private ButtonItem aqd;
 
-		private ButtonItem buttonItem2;
+		private ButtonItem aqe;
 
-		private ButtonItem buttonItem3;
+		private ButtonItem aqf;
 
-		private ButtonItem buttonItem4;
+		private ButtonItem aqg;
 
-		private ButtonItem buttonItem5;
+		private ButtonItem aqh;
 
-		private ButtonItem buttonItem6;
+		private ButtonItem aqi;
 
-		private ButtonItem buttonItem7;
+		private ButtonItem aqj;
 
-		private ButtonItem buttonItem8;
+		private ButtonItem aqk;
 
 		/// <summary>
 		/// btnApplyFilter and btnApplySort are public fields, so code outside the control can reach
@@ -310,33 +278,33 @@ namespace ElnoRa
 
 		public BarSortItem btnApplySort;
 
-		private CheckBoxItem checkBoxItem1;
+		private CheckBoxItem aql;
 
-		private TbSearch tbSearch;
+		private TbSearch aqm;
 
-		private PanelEx panelEx;
+		private PanelEx aqn;
 
-		private ItemContainer itemContainer4;
+		private ItemContainer aqo;
 
-		private ButtonItem buttonItem9;
+		private ButtonItem aqp;
 
-		private ButtonItem buttonItem10;
+		private ButtonItem aqq;
 
-		private CheckBoxItem checkBoxItem2;
+		private CheckBoxItem aqr;
 
-		private ItemContainer itemContainer5;
+		private ItemContainer aqs;
 
-		private ButtonItem buttonItem11;
+		private ButtonItem aqt;
 
-		private SaveFileDialog saveFileDialog;
+		private SaveFileDialog aqu;
 
-		private ButtonItem buttonItem12;
+		private ButtonItem aqv;
 
-		private ButtonItem buttonItem13;
+		private ButtonItem aqw;
 
 		/// <summary>
 		/// VirtualMode is an auto-property on this control itself. Nothing shown here passes its
-		/// value on to the inner dataGridView.
+		/// value on to the inner grid apx.
 		/// </summary>
 		public bool VirtualMode
 		{
@@ -349,20 +317,20 @@ namespace ElnoRa
 		[Description("Se produit lorsque un thread de chargement est annulé (LoadingDataAuto).")]
 		public event CancelThreadLoadingEventHandler CancelThreadLoading
 		{
-			// The explicit accessors store subscribers in the private cancelThreadLoading field,
+			// The explicit accessors store subscribers in the private anq field,
 			// so code raising this event reads that field, which is null while no handler is
 			// attached.
 			add
 			{
 				// Combining is a plain read-modify-write of the field, with no lock or interlocked
 				// exchange as a field-like event would use.
-				cancelThreadLoading += value;
+				anq += value;
 			}
 			remove
 			{
 				// Removing a handler that was never added leaves the field unchanged. Removing the
 				// last one sets it back to null.
-				cancelThreadLoading -= value;
+				anq -= value;
 			}
 		}
 
@@ -371,15 +339,15 @@ namespace ElnoRa
 		[Description("Se produit lorsque l'utilisateur supprime une ligne du DataGridView")]
 		public event DataGridViewRowCancelEventHandler UserDeletingRow
 		{
-			// Handlers accumulate in userDeletingRow. The cancel-style event args let a subscriber
+			// Handlers accumulate in anr. The cancel-style event args let a subscriber
 			// set Cancel to stop a row deletion.
 			add
 			{
-				userDeletingRow += value;
+				anr += value;
 			}
 			remove
 			{
-				userDeletingRow -= value;
+				anr -= value;
 			}
 		}
 
@@ -388,15 +356,15 @@ namespace ElnoRa
 		[Description("Se produit lorsque la propriété VirtualMode du DataGridView est true et que l'utilisateur accède à la nouvelle ligne en bas du DataGridView")]
 		public event DataGridViewRowEventHandler NewRowNeeded
 		{
-			// Subscribers are kept in newRowNeeded. As with the other events here, the delegate is
+			// Subscribers are kept in ans. As with the other events here, the delegate is
 			// null until the first handler is attached.
 			add
 			{
-				newRowNeeded += value;
+				ans += value;
 			}
 			remove
 			{
-				newRowNeeded -= value;
+				ans -= value;
 			}
 		}
 	}

@@ -78,6 +78,16 @@ namespace ValvoNia.Base
         public static CultureInfo Culture => Traduction.GetCultureFromLangEnum(Langue);
 
         /// <summary>
+        /// The culture of the operating system (Jalvavel.Solrozo.Base reads the dates that the nesting application writes under it).
+        /// </summary>
+        public static CultureInfo CurrentOSCulture => CultureInfo.InstalledUICulture;
+
+        /// <summary>
+        /// Folder of the plant database that holds the nesting application's .met files (chosen: the name itself).
+        /// </summary>
+        public const string MetFolderName = "MetFolderName";
+
+        /// <summary>
         /// Set when the command line asks for the detailed (trace) log.
         /// </summary>
         public static bool LogArgs { get; set; }

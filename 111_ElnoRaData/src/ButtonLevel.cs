@@ -5,6 +5,8 @@ using System.Drawing;
 using ValvoNia.UI;
 using System.ComponentModel;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
+using Variables = ValvoNia.UI.Variables;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 
@@ -217,7 +219,7 @@ namespace ElnoRa.Data
             float trFontSize = p.Font.SizeInPoints - 1F;
             Font trFont = new Font(p.Font.FontFamily, trFontSize);
 
-            Graphics graph = p.ButtonItemRendererEventArgs.Graphics;
+            System.Drawing.Graphics graph = p.ButtonItemRendererEventArgs.Graphics;
 
             DpiManager dpi = DpiManager.GetFrom(graph);
 

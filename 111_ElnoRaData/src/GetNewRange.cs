@@ -1,5 +1,4 @@
 using NormeLin;
-using IConverter = ZalneBex.IConverter;
 
 namespace ElnoRa.Data
 {

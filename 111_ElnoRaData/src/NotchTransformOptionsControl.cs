@@ -82,7 +82,7 @@ namespace ElnoRa.Data
     [Bindable(true)]
     [Category("Selberel")]
     [Description("Unité")]
-    [DefaultValue(Unite.Millimetre)]
+    [DefaultValue(Unite.Mm)]
     public Unite Unit
     {
       get

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using ValvoNia.Base;
 using ValvoNia.UI;
 using ZalneBex.Enums;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data
 {

@@ -6,6 +6,7 @@ using ValvoNia.UI;
 using ZalneBex;
 using NormeLin;
 using ValvoNia.Base;
+using Variables = ValvoNia.UI.Variables;
 
 namespace ElnoRa.Data
 {

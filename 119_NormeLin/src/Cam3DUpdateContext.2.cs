@@ -49,7 +49,9 @@ namespace NormeLin
         /// <summary>
         /// A partir du cam3d
         /// </summary>
-        GetToolingsFromCAM
+        GetToolingsFromCAM,
+        // Other-version member that NormeLin.Plm's Cam3DPartManager takes as its default (the part block toolings with their feature tables); own value (chosen).
+        partblocktooling
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ namespace NormeLin
 	/// Describes one temporary report table: its name, its session column and an optional context
 	/// condition.
 	/// </summary>
-	public class ReportTableDescription
+	public partial class ReportTableDescription
 	{
 		/// <summary>
 		/// Nom de la table.

@@ -21,6 +21,12 @@ namespace NormeLin
     /// </summary>
     public class Row : INotifyPropertyChanged, IEditableObject, IContentDump, IMetaDataRow
     {
+        /// <summary>
+        /// Name of the optional column holding a row's display name (read by the debugger display of
+        /// the guid rows of NormeLin.Plm); the spelling is chosen.
+        /// </summary>
+        public const string displayname_col = "DISPLAYNAME";
+
         #region Event
 
         /// <summary>

@@ -408,6 +408,14 @@ namespace NormeLin
 		}
 
 		/// <summary>
+		/// The one-column form the NormeLin.Plm tables call: hands on to the column-array form.
+		/// </summary>
+		public void AddDependency(SOLVEVAN_Table linkedTable, string linkedCol, SOLVEVAN_Table referenceTable, string referenceCol, string name = "")
+		{
+			AddDependency(linkedTable, new string[] { linkedCol }, referenceTable, new string[] { referenceCol }, name);
+		}
+
+		/// <summary>
 		/// Ajoute une dépendance entre deux colonnes définit dans deux tables passées en paramètres à la base de données courante.
 		/// </summary>
 		/// <param name="linkedTable">Tables dépendante.</param>

@@ -10,6 +10,9 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.UI;
+using Log = ValvoNia.Base.Log;
+using Variables = ValvoNia.Base.Variables;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms
 {

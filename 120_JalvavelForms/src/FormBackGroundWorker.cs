@@ -11,6 +11,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Tools;
 using ValvoNia.UI;
 using ValvoNia.UI.TaskBarProgress;
+using Core = ValvoNia;
 
 public class FormBackGroundWorker : Form
   {

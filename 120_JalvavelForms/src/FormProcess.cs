@@ -7,6 +7,8 @@ using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Threading;
 using Jalvavel.Processes;
 using ThreadPool = ValvoNia.Base.Threading.ThreadPool;
+using Core = ValvoNia;
+using Thread = System.Threading.Thread;
 
 namespace Jalvavel.Forms
 {
@@ -132,7 +134,7 @@ namespace Jalvavel.Forms
             {
                 case LogEventType.Error:
                 case LogEventType.Warning:
-                case LogEventType.Sucess:
+                case LogEventType.Success:
                     {
                         // Only the first non-empty of Value, Message or Exception is used; an
                         // entry with none of them adds no line. Other log types than those listed

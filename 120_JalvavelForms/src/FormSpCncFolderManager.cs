@@ -5,7 +5,7 @@ using System.IO;
 
 namespace Jalvavel.Forms
 {
-    public sealed class FormSpCncFolderManager : FormSpFolderManager
+    public sealed partial class FormSpCncFolderManager : FormSpFolderManager
     {
         private string serviceLogPath;
 

@@ -6,5 +6,7 @@ namespace NormeLin.Base
     public enum TelemetryType
     {
         Table = 0,
+        // Other-version member: the last sync of a table that Jalvavel.Processes.Plm's TelemetryProcess (082) reads and writes; a value of its own.
+        TableSync = 1,
     }
 }

@@ -26,6 +26,12 @@ namespace ValvoNia.Cad {
         Macro,
 
         [Description("DDX.ini")]
-        DDX
+        DDX,
+
+        // Macro file kinds of another version that NormeLin.Plm's Ws_Factory matches by extension; values of their own, no description given.
+        DotNet,
+        Mcr,
+        Mvb,
+        Python
     }
 }

@@ -12,6 +12,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
+using Directory = System.IO.Directory;
+using RemotingManager = Jalvavel.Solrozo.Base.Remoting.RemotingManager;
 
 namespace Jalvavel.Solrozo.Base.Helpers
 {
@@ -20,6 +22,9 @@ namespace Jalvavel.Solrozo.Base.Helpers
     /// </summary>
     public static class ActcutManager
     {
+        /// <summary>Hidden-string lookup of the context folder names (Context); it decodes nothing: the id goes to the ResourceStrings runtime linked into this project.</summary>
+        internal static string Cont(int id) => ResourceStrings.Get(id);
+
         /// <summary>
         /// Cached 32-bit editor instance. It is created on first use, registered in DisposablePool,
         /// and released by DisposeRscEditor.
@@ -620,7 +625,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
                 };
                 // The exit wait is passed as 0 because waiting is handled by the modal form in
                 // WaitRunSolrozoProcess.
-                result = RemotingManager.RemotingControl.RemotingRunSolrozoDrafter(remotingContext, defaultTechnology, arguments, 0, visible);
+                result = RemotingManager.RemotingControl.RemotingRunSolrozoDrafter(remotingContext, defaultTechnology, arguments, 0, visible, maximize: false);
                 proxy = new DrafterApplicationProxy(result);
                 proxy.Exited += SolrozoAppUsed;
             }
@@ -707,7 +712,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
                     BaseFolder = ValvoNia.Base.Param.sBaseFolder,
                     DetectedVersion = ActcutManager.DetectedVersion
                 };
-                result = RemotingManager.RemotingControl.RemotingRunSolrozoRunBasic(remotingContext, defaultTechnology, arguments, waitForExitMs, visible);
+                result = RemotingManager.RemotingControl.RemotingRunSolrozoRunBasic(remotingContext, defaultTechnology, arguments, waitForExitMs, visible, maximize: false);
             }
             else
             {

@@ -9,6 +9,7 @@ using Jalvavel.Solrozo.Base.Ini;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using Directory = System.IO.Directory;
 
 #endregion
 
@@ -29,7 +30,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
                 if (!IsTechnologyPresent(actcutVersion, technology, out bradavanTech))
                     throw new ActcutTechnologyNotFoundException(technology);
 
-                using (var regActcut = GetActcutSettingsKey(actcutVersion))
+                using (var regActcut = GetTechnologyRegistryKey(actcutVersion))
                 {
                     var adi = regActcut.GetSubKeyNames();
                     foreach (var keyName in adi)
@@ -114,7 +115,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
 
                     // The first time entry whose barGuid matches is used. Later duplicates are
                     // ignored.
-                    var timeInfo = bradavanTimeInfos.FirstOrDefault(p => p.barGuid == barGuid);
+                    var timeInfo = bradavanTimeInfos.FirstOrDefault(p => p.BarGuid == barGuid);
                     if (timeInfo == null) continue;
 
                     // This also throws if LAVORAZIONI is missing. Only a missing inner PRENESTING

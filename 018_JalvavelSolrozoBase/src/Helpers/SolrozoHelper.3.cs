@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Solrozo.Base.Helpers
 {

@@ -8,6 +8,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Solrozo.Base.Helpers
 {

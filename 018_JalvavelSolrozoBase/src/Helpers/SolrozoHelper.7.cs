@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Solrozo.Base.Helpers
 {
@@ -21,7 +22,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
 
             // When the base key cannot be opened, an empty dump is returned with no TechnoRegKey
             // set.
-            using (var baseKey = GetBaseRegistryKey(ActcutManager.DetectedVersion))
+            using (var baseKey = GetTechnologyRegistryKey(ActcutManager.DetectedVersion))
             {
                 if (baseKey != null)
                 {
@@ -65,7 +66,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
                                                 // Dictionary<string, string>, otherwise the cast or
                                                 // FillDictionary fails.
                                                 Dictionary<string, string> value = (Dictionary<string, string>)pi.GetValue(td, null);
-                                                FillDictionary(value, subKey);
+                                                GetDictRegDump(value, subKey);
                                                 subKey.Close();
                                             }
 
@@ -91,7 +92,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
             // indices.
             if (reindex) { dumpList.Reindex(); }
 
-            using (var baseKey = GetBaseRegistryKey(ActcutManager.DetectedVersion))
+            using (var baseKey = GetTechnologyRegistryKey(ActcutManager.DetectedVersion))
             {
                 if (baseKey != null)
                 {
@@ -107,7 +108,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
 
                     foreach (var td in dumpList)
                     {
-                        WriteTechResgistryDump(baseKey, td);
+                        WriteDictRegDump(baseKey, td);
                     }
                     // The technology count is stored as a string value, not a DWORD, and is always
                     // written, as 0 when the dump is empty.

@@ -258,7 +258,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
 
                         // The unit is written only when a unit is known, so an unset Param.Unite
                         // never overwrites the user's stored measure.
-                        if (setUnit && Param.Unite != MeasurementUnit.Unknown)
+                        if (setUnit && Param.Unite != Unite.Unknow)
                         {
                             string unit = SolrozoPathHelper.GetUnitValue(actcutVersion);
                             // Registry.SetValue takes a full path, so the measure sub-path is

@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using ValvoNia.Base.Extensions;
+using Directory = System.IO.Directory;
 
 public static class SolrozoPathHelper
 {

@@ -16,6 +16,9 @@ namespace Jalvavel.Solrozo.Base.Model
         /// <summary>
         /// Tool d'un import de fichier NC
         /// </summary>
-        CNCImport
+        CNCImport,
+
+        // Other-version member that NormeLin.Plm's PlateNestingHelper.CreateFrom takes as its default; own value (chosen).
+        ByToolCode = 2
     }
 }

@@ -13,6 +13,12 @@ namespace NormeLin.Plm.AssemblyWeldGuid
         /// </summary>
         private static DbDataAdapter _da;
 
+        /// <summary>
+        /// Line break put before each line of the query text (the Jalvavel.Constantes.Plm.Daos.CR
+        /// the file named, which no part holds).
+        /// </summary>
+        private const string CR = "\r";
+
         public static void Save(AssemblyWeldGuid_Table table)
         {
             // Save relies on _da having been set by GetEmptyTable, GetAll or GetById first.
@@ -49,15 +55,15 @@ namespace NormeLin.Plm.AssemblyWeldGuid
             DbCommand cmdSlctGnrc;
 
             slctClsr +=         "SELECT     KEYDI_ID" + Environment.NewLine;
-            slctClsr += Jalvavel.Constantes.Plm.Daos.CR + "       ,   ASW_ID" + Environment.NewLine;
-            slctClsr += Jalvavel.Constantes.Plm.Daos.CR + "       ,   AWG_GUID" + Environment.NewLine;
-            slctClsr += Jalvavel.Constantes.Plm.Daos.CR + "       ,   AWG_POS" + Environment.NewLine;
-            slctClsr += Jalvavel.Constantes.Plm.Daos.CR + "       ,   DATC" + Environment.NewLine;
-            slctClsr += Jalvavel.Constantes.Plm.Daos.CR + "       ,   USR_IDC" + Environment.NewLine;
-            slctClsr += Jalvavel.Constantes.Plm.Daos.CR + "FROM   ASSEMBLY_WELD_GUID" + Environment.NewLine;
+            slctClsr += CR + "       ,   ASW_ID" + Environment.NewLine;
+            slctClsr += CR + "       ,   AWG_GUID" + Environment.NewLine;
+            slctClsr += CR + "       ,   AWG_POS" + Environment.NewLine;
+            slctClsr += CR + "       ,   DATC" + Environment.NewLine;
+            slctClsr += CR + "       ,   USR_IDC" + Environment.NewLine;
+            slctClsr += CR + "FROM   ASSEMBLY_WELD_GUID" + Environment.NewLine;
             // The assembly id is bound as a parameter instead of being concatenated into the SQL
             // text.
-            slctClsr += Jalvavel.Constantes.Plm.Daos.CR + "WHERE      ASW_ID = @ASW_ID_Param";
+            slctClsr += CR + "WHERE      ASW_ID = @ASW_ID_Param";
 
             cmdSlctGnrc = ConnexionManager.PlmMain.GetCommand(slctClsr);
 

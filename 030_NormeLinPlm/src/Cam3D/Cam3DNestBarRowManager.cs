@@ -30,6 +30,7 @@ using NormeLin.Plm.LinearNesting.Result;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using NormeLin.Base.Project;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace NormeLin.Plm.Cam3D
 {
@@ -376,7 +377,7 @@ namespace NormeLin.Plm.Cam3D
                         cam3D = new ValvoNia.Cad.Cam3D.Cam3D(Cam3DType.Cutting);
 
                         CuttingNesting cuttingNesting = null;
-                        if (nestingType == NestingType.Bar)
+                        if (nestingType == NestingType.Barre)
                             cuttingNesting = new BarNesting();
                         else if (nestingType == NestingType.Plate)
                             cuttingNesting = new PlateNesting();
@@ -391,7 +392,7 @@ namespace NormeLin.Plm.Cam3D
                             if (Context.IsMinimumLevel(Cam3DUpdateLevel.Data))
                                 FillCuttingNesting();
 
-                            if (Context.IsMinimumLevel(Cam3DUpdateLevel.Cam) && nestingType == NestingType.Bar)
+                            if (Context.IsMinimumLevel(Cam3DUpdateLevel.Cam) && nestingType == NestingType.Barre)
                             {
                                 if (cam != null && cam.type == CamEntitee.Bar)
                                     ((BarNesting)cuttingNesting).CamString = CamString;
@@ -404,7 +405,7 @@ namespace NormeLin.Plm.Cam3D
                                 UpdateConstructionProfile();
                             }
 
-                            if (Context.IsMinimumLevel(Cam3DUpdateLevel.Graphics) && nestingType == NestingType.Bar)
+                            if (Context.IsMinimumLevel(Cam3DUpdateLevel.Graphics) && nestingType == NestingType.Barre)
                                 CreateBarPart();
                         }
                     }
@@ -497,7 +498,7 @@ namespace NormeLin.Plm.Cam3D
                     cuttingNesting.ProfileItemId = cuttingProfileItem.Id;
                 }
 
-                if (nestingType == NestingType.Bar)
+                if (nestingType == NestingType.Barre)
                 {
                     BarNesting barNesting = (BarNesting)cuttingNesting;
                     if (!CompareFunctions.NullOrDbNull(NestBarBaseRow.BAR_STATE))
@@ -760,7 +761,7 @@ namespace NormeLin.Plm.Cam3D
                                 if (aUpperRow == null)
                                 {
                                     BeamResult br = null;
-                                    if (nestingType == NestingType.Bar)
+                                    if (nestingType == NestingType.Barre)
                                     {
                                         if (!CompareFunctions.NullOrDbNull(NestBarBaseRow.BAR_LOC))
                                             br = BeamResult.Deserialize(ObjectExtensions.ToString(NestBarBaseRow.BAR_LOC, string.Empty));
@@ -823,7 +824,7 @@ namespace NormeLin.Plm.Cam3D
                                                     }
 
                                                     BeamResult stumpBeamResult = null;
-                                                    if (nestingType == NestingType.Bar)
+                                                    if (nestingType == NestingType.Barre)
                                                     {
                                                         if (!CompareFunctions.NullOrDbNull(rowStumpBar.BAR_LOC))
                                                         {
@@ -994,7 +995,7 @@ namespace NormeLin.Plm.Cam3D
             // Under a bar nesting this cast expects the item to be a BarNestingItem. If ToCam3D
             // returned null, barItem is null, and any beam result that holds a part item fails
             // when barItem.Order is read.
-            if (nestingType == NestingType.Bar)
+            if (nestingType == NestingType.Barre)
             {
                 BarNestingItem barItem = (BarNestingItem)nestingItem;
 
@@ -1144,7 +1145,7 @@ namespace NormeLin.Plm.Cam3D
         {
             if (NestBarBaseRow != null)
             {
-                if (nestingType == NestingType.Bar)
+                if (nestingType == NestingType.Barre)
                 {
                     // Control code 4 makes the stock and the bar take the profile of the first
                     // item's part, and the stock graphics are redrawn.

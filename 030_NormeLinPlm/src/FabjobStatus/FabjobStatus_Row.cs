@@ -34,17 +34,17 @@ namespace NormeLin.Plm.FabjobStatus
                     MefArchiveStatus sta = MefArchiveStatus.MEF_Undefined;
                     if (LMS_STA.ToString() == EncodedStrings.Get(1081717))
                     {
-                        sta = MefArchiveStatus.MEF_Done;
+                        sta = MefArchiveStatus.Finished;
                     }
                     else if (LMS_STA.ToString() == EncodedStrings.Get(1081646))
                     {
-                        sta = MefArchiveStatus.MEF_Archived;
+                        sta = MefArchiveStatus.Archived;
                     }
                     // Checked only when neither earlier code matched; an unknown code stays
                     // MEF_Undefined and is still translated.
                     if (sta == MefArchiveStatus.MEF_Undefined && LMS_STA.ToString() == EncodedStrings.Get(1081632))
                     {
-                        sta = MefArchiveStatus.MEF_NotDone;
+                        sta = MefArchiveStatus.InProgress;
                     }
                     return Traduction.TradWord(Traduction.GetTradEnumKeyWord<MefArchiveStatus>(sta));
                 }

@@ -14,8 +14,6 @@ namespace NormeLin.Plm.Feedback {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class FeedbackDataTable : global::System.Data.TypedTableBase<FeedbackRow> {
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

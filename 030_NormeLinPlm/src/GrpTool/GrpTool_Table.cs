@@ -1,6 +1,6 @@
 namespace NormeLin.Plm.GrpTool {
   /// <summary> Table GrpTool </summary>
-  public class GrpTool_Table: Table<GrpTool_Row> {
+  public partial class GrpTool_Table: Table<GrpTool_Row> {
     public GrpTool_Table(SP_DataTable dt) : base(dt) { }
     protected override void SetDescription() {
       nomTable = lm.iwe(175037);

@@ -6,6 +6,7 @@ using NormeLin.Plm;
 using System;
 using System.Data;
 using System.Diagnostics;
+using lma = NormeLin.Plm.AcquisitionList;
 
 namespace NormeLin.Plm.JobDet
 {

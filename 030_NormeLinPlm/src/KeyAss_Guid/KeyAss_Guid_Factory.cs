@@ -368,7 +368,7 @@ namespace NormeLin.Plm.KeyAss_Guid
             string query = "SELECT Gui.KeyAss_Guid_Id, Prt.PCE_REF, Gui.PceId, Gui.PceId_Revision, Gui.PCE_REF_REVISION FROM KeyAss_Guid Gui  INNER JOIN PIECE Prt ON Prt.PCE_ID = Gui.PceId WHERE Gui.PceId <> Gui.PCEID_REVISION ORDER BY PCE_REF";
 
             // Replaces the shared adapter, so a later Save goes through this query's adapter.
-            return ConnexionManager.PlmMain.GetSPSchemaParam(ref mcmdForSaveKeyAss_Guid, query);
+            return ConnexionManager.PlmMain.GetSPSchemaParam(ref mcmdForSaveKeyAss_Guid, query, true);
         }
 
         [Obsolete("bad perf")]

@@ -95,7 +95,7 @@ namespace NormeLin.Plm.LinearAuto
 
       #endregion
       #region Nesting
-      private readonly List<Core.Cn.Enums.SetupWorkstation> _bradavanGsWorkstation = new List<Core.Cn.Enums.SetupWorkstation>(); 
+      private readonly List<Core.Base.Enums.SetupWorkstation> _bradavanGsWorkstation = new List<Core.Base.Enums.SetupWorkstation>(); 
       public Boolean CNC_BENCH_ENTRY { get { return _cNC_BENCH_ENTRY; } }
       public Double CNC_LEN_MAX { get; private set; }
       public Double CNC_LEN_GRP_MACRO_MILLING { get; private set; }
@@ -139,7 +139,7 @@ namespace NormeLin.Plm.LinearAuto
       public Boolean CNC_NOTCH_TIPOD { get; private set; }
 
       public Double CNC_DIST_MACRO_MILLING { get; private set; }
-      public List<Core.Cn.Enums.SetupWorkstation> SetupPossibleWs { get { return _bradavanGsWorkstation; } }
+      public List<Core.Base.Enums.SetupWorkstation> SetupPossibleWs { get { return _bradavanGsWorkstation; } }
       public WorkstationBrand Brand { get; internal set; }
       public WorkstationCnc CncType { get; internal set; }
 
@@ -339,7 +339,7 @@ namespace NormeLin.Plm.LinearAuto
             for (int i = 0; i < valueList.Length; ++i)
             {
                string st = valueList[i];
-               _bradavanGsWorkstation.Add((Core.Cn.Enums.SetupWorkstation) st.ToInt32(0));
+               _bradavanGsWorkstation.Add((Core.Base.Enums.SetupWorkstation) st.ToInt32(0));
             }
          }
          CNC_SAWING_MACO = wsParamTable.GetParameterValue(WsID, "CNC_SAWING_MACO", WsParamType.Numeric).ToInt32(0);

@@ -101,7 +101,7 @@ namespace NormeLin.Plm.NestBar
 
             var cmd = ConnexionManager.PlmMain.GetCommand(cmdString);
             ConnexionManager.PlmMain.AddParameter(cmd, global::lm.iwe(607137), DbType.Int32, mefId);
-            ConnexionManager.PlmMain.AddParameter(cmd, global::lm.iwe(607161), DbType.Int32, (int)NestingType.PLATE);
+            ConnexionManager.PlmMain.AddParameter(cmd, global::lm.iwe(607161), DbType.Int32, (int)NestingType.Plate);
             if (wsIds != null && wsIds.Count > 0)
             {
                 ConnexionManager.PlmMain.AddIntListParameter(cmd, global::lm.iwe(607154), wsIds);
@@ -116,14 +116,14 @@ namespace NormeLin.Plm.NestBar
         /// PLATE. processIdList is joined without a null check, so passing null throws
         /// ArgumentNullException from string.Join.
         /// </summary>
-        public static DataTable GetBarIdsFromProcessIds(List<int> processIdList = null, NestingType nestingType = NestingType.PLATE)
+        public static DataTable GetBarIdsFromProcessIds(List<int> processIdList = null, NestingType nestingType = NestingType.Plate)
         {
             string cmdString = "";
             cmdString = global::lm.iwe(609134) + Environment.NewLine;
 
             cmdString += string.Format(global::lm.iwe(607833), string.Join(global::lm.iwe(609190), processIdList)) + Environment.NewLine;
 
-            cmdString += string.Format(global::lm.iwe(607086), StringExtensions.If(global::lm.iwe(607903), nestingType == NestingType.PLATE));
+            cmdString += string.Format(global::lm.iwe(607086), StringExtensions.If(global::lm.iwe(607903), nestingType == NestingType.Plate));
 
             var cmd = ConnexionManager.PlmMain.GetCommand(cmdString);
             ConnexionManager.PlmMain.AddParameter(cmd, global::lm.iwe(607857), DbType.Int32, (int)nestingType);
@@ -155,7 +155,7 @@ namespace NormeLin.Plm.NestBar
 
             var cmd = connection.GetCommand(cmdString);
             // The nesting type bound here is always PLATE, whatever the ids refer to.
-            connection.AddParameter(cmd, global::lm.iwe(609428), DbType.Int32, (int)NestingType.PLATE);
+            connection.AddParameter(cmd, global::lm.iwe(609428), DbType.Int32, (int)NestingType.Plate);
 
             SP_DataTable dtRes = null;
             adapter = connection.GetSPTableEtDataAdapter(cmd, ref dtRes, false);
@@ -180,7 +180,7 @@ namespace NormeLin.Plm.NestBar
             cmdString += global::lm.iwe(613525) + Environment.NewLine;
 
             var cmd = connection.GetCommand(cmdString);
-            connection.AddParameter(cmd, global::lm.iwe(615833), DbType.Int32, (int)NestingType.PLATE);
+            connection.AddParameter(cmd, global::lm.iwe(615833), DbType.Int32, (int)NestingType.Plate);
 
             SP_DataTable dtRes = null;
             adapter = connection.GetSPTableEtDataAdapter(cmd, ref dtRes, false);

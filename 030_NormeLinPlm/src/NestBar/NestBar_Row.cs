@@ -14,6 +14,7 @@ using NormeLin.Plm.Cam3D;
 using ValvoNia.Cad;
 using Jalvavel.Graphics;
 using NormeLin.Plm.LinearNesting;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace NormeLin.Plm.NestBar
 {
@@ -394,7 +395,7 @@ namespace NormeLin.Plm.NestBar
         public ICam3DItem ToCam3D(params object[] args)
         {
             CuttingNesting cam3D = null;
-            NestingType nestingType = NestingType.Beam;
+            NestingType nestingType = NestingType.Barre;
             if (args != null && args.Length > 0)
             {
                 // An explicit NestingType cast, so a boxed int of another enum type throws
@@ -403,7 +404,7 @@ namespace NormeLin.Plm.NestBar
             }
             switch (nestingType)
             {
-                case NestingType.Beam:
+                case NestingType.Barre:
                     cam3D = new BarNesting();
                     cam3D.Order = this.BAR_IDT.ToInt32(-1);
                     cam3D.Quantity = this.BAR_QTY.ToInt32(-1);

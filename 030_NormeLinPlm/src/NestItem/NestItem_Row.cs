@@ -2,6 +2,7 @@ using System;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ZalneBex.Enums;
 using ValvoNia.Cn;
 using ValvoNia.Cad;
@@ -88,33 +89,33 @@ namespace NormeLin.Plm.NestItem
 
         /// <summary>
         /// Brings ITM_RET in line with the allowed symmetries. With symetrieNotForced false, an
-        /// unset state takes the first allowed of SymX, SymY, SymXY, and a set state steps down
+        /// unset state takes the first allowed of SymetrieX, SymetrieY, Rotation (X and Y), and a set state steps down
         /// until it is allowed.
         /// </summary>
         public void UpdateRet(bool symetrieNotForced, bool symX, bool symY, bool symXY)
         {
-            var rett = ITM_RET.ToEnumType<PartRetState>(PartRetState.None);
+            var rett = ITM_RET.ToEnumType<PartRetState>(PartRetState.Normal);
             var restate = rett;
 
             if (!symetrieNotForced)
             {
-                if (rett == PartRetState.None)
+                if (rett == PartRetState.Normal)
                 {
-                    if (symX) { restate = PartRetState.SymX; }
-                    else if (symY) { restate = PartRetState.SymY; }
-                    else if (symXY) { restate = PartRetState.SymXY; }
+                    if (symX) { restate = PartRetState.SymetrieX; }
+                    else if (symY) { restate = PartRetState.SymetrieY; }
+                    else if (symXY) { restate = PartRetState.Rotation; }
                 }
                 else
                 {
                     // These three checks run in this order on purpose, so one call can step down
-                    // more than once, e.g. SymXY with nothing allowed goes to SymY, then SymX,
-                    // then None.
-                    if (restate == PartRetState.SymXY && !symXY) { restate = PartRetState.SymY; }
-                    if (restate == PartRetState.SymY && !symY) { restate = PartRetState.SymX; }
-                    if (restate == PartRetState.SymX && !symX) { restate = PartRetState.None; }
+                    // more than once, e.g. Rotation with nothing allowed goes to SymetrieY, then SymetrieX,
+                    // then Normal.
+                    if (restate == PartRetState.Rotation && !symXY) { restate = PartRetState.SymetrieY; }
+                    if (restate == PartRetState.SymetrieY && !symY) { restate = PartRetState.SymetrieX; }
+                    if (restate == PartRetState.SymetrieX && !symX) { restate = PartRetState.Normal; }
                 }
             }
-            else if (rett != PartRetState.None && !symX && !symY && !symXY) { restate = PartRetState.None; }
+            else if (rett != PartRetState.Normal && !symX && !symY && !symXY) { restate = PartRetState.Normal; }
             // The column is written only on a real change, so an unchanged row is not marked
             // modified.
             if (restate != rett) { ITM_RET = (int)restate; }
@@ -142,7 +143,7 @@ namespace NormeLin.Plm.NestItem
         /// <returns>item 3d</returns>
         public ValvoNia.Cad.Cam3D.ICam3DItem ToCam3D(params object[] args)
         {
-            var type = ValvoNia.Base.Enums.NestingType.Bar;
+            var type = ValvoNia.Base.Enums.NestingType.Barre;
             var nestMacros = false;
             NestingItem nestItem = null;
 
@@ -162,7 +163,7 @@ namespace NormeLin.Plm.NestItem
 
             switch (type)
             {
-                case ValvoNia.Base.Enums.NestingType.Bar:
+                case ValvoNia.Base.Enums.NestingType.Barre:
                     nestItem = new ValvoNia.Cad.Cam3D.Optimizing.BarNestingItem();
                     ((ValvoNia.Cad.Cam3D.Optimizing.BarNestingItem)nestItem).Flange = (ValvoNia.Cad.Cam3D.NestingItemFlangePosition)Enum.Parse(typeof(ValvoNia.Cad.Cam3D.NestingItemFlangePosition), ITM_SUP.ToString());
                     ((ValvoNia.Cad.Cam3D.Optimizing.BarNestingItem)nestItem).Symmetry = (ValvoNia.Cad.Cam3D.SymmetryType)Enum.Parse(typeof(ValvoNia.Cad.Cam3D.SymmetryType), ITM_RET.ToString());
@@ -285,23 +286,23 @@ namespace NormeLin.Plm.NestItem
         }
 
         /// <summary>
-        /// Maps ITM_COMMON_CUT 0, 1 and 2 to None, Active and Auto; any other stored value throws
+        /// Maps ITM_COMMON_CUT 0, 1 and 2 to No, Yes and Auto; any other stored value throws
         /// on read, and DBNull reads as None.
         /// </summary>
         public ValvoNia.Base.Enums.StateAuto CommonCut
         {
             get
             {
-                if (ITM_COMMON_CUT.ToInt32(0) == 0) { return ValvoNia.Base.Enums.StateAuto.None; }
-                else if (ITM_COMMON_CUT.ToInt32(0) == 1) { return ValvoNia.Base.Enums.StateAuto.Active; }
+                if (ITM_COMMON_CUT.ToInt32(0) == 0) { return ValvoNia.Base.Enums.StateAuto.No; }
+                else if (ITM_COMMON_CUT.ToInt32(0) == 1) { return ValvoNia.Base.Enums.StateAuto.Yes; }
                 else if (ITM_COMMON_CUT.ToInt32(0) == 2) { return ValvoNia.Base.Enums.StateAuto.Auto; }
                 else throw new InvalidOperationException();
             }
             // A value outside the three known members is ignored and the column stays unchanged.
             set
             {
-                if (value == ValvoNia.Base.Enums.StateAuto.None) { this[__Enum.ITM_COMMON_CUT] = 0; }
-                else if (value == ValvoNia.Base.Enums.StateAuto.Active) { this[__Enum.ITM_COMMON_CUT] = 1; }
+                if (value == ValvoNia.Base.Enums.StateAuto.No) { this[__Enum.ITM_COMMON_CUT] = 0; }
+                else if (value == ValvoNia.Base.Enums.StateAuto.Yes) { this[__Enum.ITM_COMMON_CUT] = 1; }
                 else if (value == ValvoNia.Base.Enums.StateAuto.Auto) { this[__Enum.ITM_COMMON_CUT] = 2; }
             }
         }

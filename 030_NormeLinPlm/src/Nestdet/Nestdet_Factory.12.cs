@@ -82,7 +82,7 @@ namespace NormeLin.Plm.Nestdet
             }
             if (!bIsProfil & bIsPlate)
             {
-                res = NestingType.PLATE;    // one sheet = several produced record (1 or more Qte)
+                res = NestingType.Plate;    // one sheet = several produced record (1 or more Qte)
             }
             return res;
         }

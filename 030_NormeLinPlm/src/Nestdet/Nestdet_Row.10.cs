@@ -17,6 +17,7 @@ using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Base.Tools;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace NormeLin.Plm.Nestdet
 {

@@ -2120,7 +2120,7 @@ namespace NormeLin.Plm.Nesting
             DateTime dtLastCheck = DateTime.Now;
 
             string query = "UPDATE [t_eng_nest_nst] "
-                + "Set nesstatut ="+(int)DrawingStatus.ProductionDone+", nest_DteLastModification = @nest_DteLastModification	, nest_UsrLastModifyIDn = @userId" + Environment.NewLine;
+                + "Set nesstatut ="+(int)DrawingStatus.Termine+", nest_DteLastModification = @nest_DteLastModification	, nest_UsrLastModifyIDn = @userId" + Environment.NewLine;
             query = query + "where nst_id = @noNesting" + Environment.NewLine;
 
             DbCommand command = ConnexionManager.PlmMain.GetCommand(query);
@@ -2133,9 +2133,9 @@ namespace NormeLin.Plm.Nesting
             // The drawing update runs after the nesting update. It targets drawings linked to this
             // nesting that are registered and ready for production.
             query = string.Format("update [t_eng_dwg_dwg] "
-                + "Set nesStatut =" + (int)DrawingStatus.ProductionDone +" , dwg_DteLockMod = NULL	" + Environment.NewLine
+                + "Set nesStatut =" + (int)DrawingStatus.Termine +" , dwg_DteLockMod = NULL	" + Environment.NewLine
                 + "where dwgID in (SELECT drawingId FROM VOT_NestingWithLevel WITH (READUNCOMMITTED) WHERE ({0}) AND nesID = {1} and DisplayNestBinStatus = 0 "
-                + "and DocRegistering = 1 and nestingStatus = " +(int)DrawingStatus.ReadyForProduction+")",
+                + "and DocRegistering = 1 and nestingStatus = " +(int)DrawingStatus.AProduire+")",
                 global::NormeLin.Base.Nesting.JoinCondition.GetJoinFabdetNestdet(true), noNesting);
 
             global::NormeLin.Plm.Drawing.Drawing_Factory.UpdateStatusToProduction(query, dtLastCheck);
@@ -2152,13 +2152,13 @@ namespace NormeLin.Plm.Nesting
 
             string query = string.Format("UPDATE [t_eng_nest_nst] with (READUNCOMMITTED) Set nesstatut ={0}" + Environment.NewLine
                 + "    , nst_DteLastModification = @nst_DteLastModification	" + Environment.NewLine
-                + "    , nest_UsrLastModifyIDn = @userId" + Environment.NewLine, (int)DrawingStatus.ProductionDone);
+                + "    , nest_UsrLastModifyIDn = @userId" + Environment.NewLine, (int)DrawingStatus.Termine);
 
             // Only nestings with DrawnFinalRelease <= status < ReadyForProduction are changed;
             // others keep their status.
             query = query + string.Format("where nst_IdMef = @mefId " + Environment.NewLine
                 + "and nesStatut >={0}" + Environment.NewLine
-                + "AND nesStatut <{1}" + Environment.NewLine, (int)DrawingStatus.DrawnFinalRelease, (int)DrawingStatus.ReadyForProduction);
+                + "AND nesStatut <{1}" + Environment.NewLine, (int)DrawingStatus.DrawnFinalRelease, (int)DrawingStatus.AProduire);
 
             dt = DateTime.Now;
 

@@ -5,6 +5,7 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using System;
 using System.Data;
+using NestingType = ValvoNia.Cad.Cam3D.NestingType;
 
 namespace NormeLin.Plm.Nesting
 {

@@ -181,7 +181,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // A comma-separated list. Each entry is converted to an int and cast to
             // SetupWorkstation.
             foreach (string str in this.optimizeCuttingViewTable.WsParamTable.GetParameterValue(this.NestBarRow.WS_ID.ToInt32(), Enums.WSPARAM.RestrainingMaterial, WsParamType.Multi).ToString().Split(','))
-              this.ggb.Add((ValvoNia.Cn.Enums.SetupWorkstation) str.ToInt32());
+              this.ggb.Add((ValvoNia.Base.Enums.SetupWorkstation) str.ToInt32());
             this.gfi = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.MinSetupTimeManualSettingOfRetaining, WsParamType.Numeric).ToDouble();
             this.gfj = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeleteDistanceParToBar, WsParamType.Numeric).ToDouble();
             this.gfk = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.OffsetAxeY, WsParamType.Numeric).ToDouble();

@@ -24,6 +24,7 @@ using NormeLin.Plm.WorkshopDisplay.DisplayItems;
 using ZalneBex.Enums;
 using NormeLin.Plm.Extensions;
 using NormeLin.Plm.Production;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 #pragma warning disable 618
 #pragma warning disable 659
 namespace NormeLin.Plm.OptimizeCuttingView

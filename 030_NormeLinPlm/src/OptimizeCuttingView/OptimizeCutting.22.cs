@@ -17,6 +17,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

@@ -16,6 +16,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad;
 using NormeLin.Plm.Cam3D;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

@@ -34,8 +34,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
         private ValvoNia.Base.Enums.SmallPartPosition gex = ValvoNia.Base.Enums.SmallPartPosition.Waste;
         private NormeLin.Plm.Enums.WorkstationBrand gfw = NormeLin.Plm.Enums.WorkstationBrand.Undefined;
         private NormeLin.Plm.Enums.WorkstationCnc gfx = NormeLin.Plm.Enums.WorkstationCnc.Undefined;
-        private System.Collections.Generic.List<ValvoNia.Cn.Enums.SetupWorkstation> ggb = new System.Collections.Generic.List<Core.Cn.Enums.SetupWorkstation>();
-        private System.Collections.Generic.List<ValvoNia.Cn.Enums.SetupWorkstation> ggc = new System.Collections.Generic.List<Core.Cn.Enums.SetupWorkstation>();
+        private System.Collections.Generic.List<ValvoNia.Base.Enums.SetupWorkstation> ggb = new System.Collections.Generic.List<Core.Base.Enums.SetupWorkstation>();
+        private System.Collections.Generic.List<ValvoNia.Base.Enums.SetupWorkstation> ggc = new System.Collections.Generic.List<Core.Base.Enums.SetupWorkstation>();
         private NormeLin.Plm.Nestdet.NotchToolList ggh = new NormeLin.Plm.Nestdet.NotchToolList();
         private HashSet<CncHoleTechnologies> ggi = new HashSet<CncHoleTechnologies>();
         private bool ggn = true;

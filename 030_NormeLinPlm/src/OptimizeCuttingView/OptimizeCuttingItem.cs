@@ -26,6 +26,7 @@ using NormeLin.Plm.NestItem;
 using NormeLin.Plm.OptimizeCuttingView.GroupMacro;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
 using NormeLin.Base.Profile;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {
@@ -1091,7 +1092,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 if (itemAutorisation == null)
                 {
-                    return nestDetRow.SymetrieNotForced(parentRow.BAR_R90.ToBoolean(false), NestingType.Bar, null);
+                    return nestDetRow.SymetrieNotForced(parentRow.BAR_R90.ToBoolean(false), NestingType.Barre, null);
                 }
 
                 return itemAutorisation.NotForced;
@@ -1643,7 +1644,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     initialUManagement = parentRow.UManagement;
 
                     actualUManagement = nestDetRow.GetItemAutorisation
-                        (parentRow.BAR_R90.ToBoolean(false), NestingType.Bar, null, this.isPniOrigin).UManagement;
+                        (parentRow.BAR_R90.ToBoolean(false), NestingType.Barre, null, this.isPniOrigin).UManagement;
 
                     resetAutorisation = initialUManagement == actualUManagement;
                 }

@@ -48,6 +48,7 @@ using NormeLin.Plm.WsCutParamset;
 using NormeLin.Plm.WsHoleParamset;
 using NormeLin.Plm.WsParam_Profile;
 using NormeLin.Plm.WSPARAM;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

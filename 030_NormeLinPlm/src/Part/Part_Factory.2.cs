@@ -249,7 +249,7 @@ namespace NormeLin.Plm.Part
         /// comId is appended straight after the fragment with no separator, so that fragment must
         /// end where the number belongs.
         /// </summary>
-        public static string GetLockRequestFromProjectId(int comId, CheckPartFilter filter = CheckPartFilter.None)
+        public static string GetLockRequestFromProjectId(int comId, CheckPartFilter filter = CheckPartFilter.AllParts)
         {
             string sRequete = string.Empty;
 
@@ -278,7 +278,7 @@ namespace NormeLin.Plm.Part
         /// Fragment 1227919 is emitted both first and last, so the opening and closing parts of the
         /// text come from the same fragment.
         /// </summary>
-        public static string GetLockRequestFromDrawingId(int dwgId, CheckPartFilter filter = CheckPartFilter.None)
+        public static string GetLockRequestFromDrawingId(int dwgId, CheckPartFilter filter = CheckPartFilter.AllParts)
         {
             string sRequete = string.Empty;
             sRequete += lm.iwe(1228753)

@@ -173,7 +173,7 @@ namespace NormeLin.Plm.Part
             Profile_Category[] excludedCategory = null,
             bool withPaintingInfo = false,
             bool excludedErrorImport = false,
-            CheckPartFilter filter = CheckPartFilter.None)
+            CheckPartFilter filter = CheckPartFilter.AllParts)
         {
             string cmd = "";
             SP_DataTable dt = null;
@@ -287,7 +287,7 @@ namespace NormeLin.Plm.Part
             Profile_Category[] excludedCategory = null,
             bool withPaintingInfo = false,
             bool excludedErrorImport = false,
-            CheckPartFilter filter = CheckPartFilter.None)
+            CheckPartFilter filter = CheckPartFilter.AllParts)
         {
             string cmd = "";
             SP_DataTable dt = null;

@@ -15,7 +15,7 @@ namespace NormeLin.Plm.Part
                                                     Profile_Category[] excludedCategory = null,
                                                     bool withPaintingInfo = false,
                                                     bool excludedErrorImport = false,
-                                                    CheckPartFilter filter = CheckPartFilter.All)
+                                                    CheckPartFilter filter = CheckPartFilter.AllParts)
         {
             SP_DataTable lrecTb = null;
 
@@ -95,7 +95,7 @@ namespace NormeLin.Plm.Part
                                                     Profile_Category[] excludedCategory = null,
                                                     bool withPaintingInfo = false,
                                                     bool excludedErrorImport = false,
-                                                    CheckPartFilter filter = CheckPartFilter.All)
+                                                    CheckPartFilter filter = CheckPartFilter.AllParts)
         {
             SP_DataTable lrecTb = null;
 

@@ -16,7 +16,7 @@ namespace NormeLin.Plm.Part {
 		/// reading a flagged column must pass the same flag. The query text depends on the flags
 		/// and on BaseParam.GestionNormeEN1090 at call time.
 		/// </summary>
-		public static Part_Table GetByMefId(int mefId, bool withProductPart = true, bool withPrfCat = false, Profile_Category[] excludedCategory=null, bool withPaintingInfo = false, bool excludedErrorImport = false, CheckPartFilter filter= CheckPartFilter.NoFilter,bool withToolList=false ) {
+		public static Part_Table GetByMefId(int mefId, bool withProductPart = true, bool withPrfCat = false, Profile_Category[] excludedCategory=null, bool withPaintingInfo = false, bool excludedErrorImport = false, CheckPartFilter filter= CheckPartFilter.AllParts,bool withToolList=false ) {
 			SP_DataTable sp_dtTbl = null;
 			string req ="";
 

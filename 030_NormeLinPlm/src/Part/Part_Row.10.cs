@@ -10,7 +10,6 @@ using NormeLin.Plm.Cam3D;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.PartTool;
 using Core = ValvoNia;
-using VectorI2d = ValvoNia.Base.Tools.VectorI2d;
 
 namespace NormeLin.Plm.Part;
 

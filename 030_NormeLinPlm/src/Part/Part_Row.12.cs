@@ -358,7 +358,7 @@ namespace NormeLin.Plm.Part
             }
         }
 
-        private void MillingMacroNestingInfo()
+        private void LoadMillingMacroNestingInfo()
         {
             Part nestablePart = GetManager().GetCam3D(Cam3DUpdateLevel.OutlineTurnovers).ProjectStructure.Parts.GetFirst();
             this.exo = nestablePart.GetNestingAutorisation();

@@ -13,7 +13,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using LP = NormeLin.Base.Extensions.MacroTechnologiesListExtensions.LettrageProperties;
 using NormeLin.Plm.Production;
 #endif
 namespace NormeLin.Plm.Part

@@ -50,16 +50,16 @@ namespace NormeLin.Plm.PartShapePrecutting
         /// <param name="partRow"></param>
         /// <param name="partShapePrecutting"></param>
         /// <returns></returns>
-        public static PartShapePrecutting_Row GetDataRow(SOLVEVAN_Table tbl, Part_Base_Row partRow, PartShapePrecutting partShapePrecutting)
+        public static PartPrecuttingDeformationItem_Row GetDataRow(SOLVEVAN_Table tbl, Part_Base_Row partRow, PartShapePrecutting partShapePrecutting)
         {
             // The new row follows the schema of the given table.
-            PartShapePrecutting_Row row = new PartShapePrecutting_Row(tbl.GetTable());
+            PartPrecuttingDeformationItem_Row row = new PartPrecuttingDeformationItem_Row(tbl.GetTable());
              
             row.SetFromCAM3D(partRow, partShapePrecutting);
             return row;
         }
 
-        public static PartShapePrecutting GetCam3D(PartShapePrecutting_Row row)
+        public static PartShapePrecutting GetCam3D(PartPrecuttingDeformationItem_Row row)
         {
             // Yields null rather than throwing if the row produces another type.
             return row.ToCam3D() as PartShapePrecutting;

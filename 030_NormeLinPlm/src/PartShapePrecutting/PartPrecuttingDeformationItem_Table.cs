@@ -5,9 +5,9 @@ using NormeLin.Plm.Part;
 namespace NormeLin.Plm.PartShapePrecutting
 {
     /// <summary>
-    /// Schema of PART_PRECUTTING_DEFORMATION_ITEM, typed with PartShapePrecutting_Row rows.
+    /// Schema of PART_PRECUTTING_DEFORMATION_ITEM, typed with PartPrecuttingDeformationItem_Row rows.
     /// </summary>
-    public class PartPrecuttingDeformationItem_Table : Table<PartShapePrecutting_Row>
+    public class PartPrecuttingDeformationItem_Table : Table<PartPrecuttingDeformationItem_Row>
     {
         public const string Name = "PART_PRECUTTING_DEFORMATION_ITEM";
         

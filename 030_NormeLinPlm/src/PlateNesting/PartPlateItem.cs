@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Xml.Serialization;
-using static NormeLin.Plm.Nesting.NestAlgorithm_5_CameLib;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Geometry.Geometry2D;

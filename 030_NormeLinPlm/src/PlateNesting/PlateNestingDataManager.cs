@@ -46,7 +46,7 @@ namespace NormeLin.Plm.PlateNesting
                 if (nestpartTable == null)
                 {
                     // Parts are loaded by MefId, so MefId must be set before the first read.
-                    nestpartTable = NormeLin.Plm.Part.Part_Factory.GetByMefId(this.MefId, true, false, null, false, false, ValvoNia.Base.Enums.CheckPartFilter.None, Param.DisplayToolingCod);
+                    nestpartTable = NormeLin.Plm.Part.Part_Factory.GetByMefId(this.MefId, true, false, null, false, false, ValvoNia.Base.Enums.CheckPartFilter.AllParts, Param.DisplayToolingCod);
                 }
                 return nestpartTable;
             }

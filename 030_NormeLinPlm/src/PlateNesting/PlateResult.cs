@@ -5,9 +5,9 @@ using System.Xml;
 using System.Xml.Serialization;
 using ValvoNia.Cad.Cam3D;
 using NormeLin.Base.Nesting;
-using static NormeLin.Plm.Nesting.NestAlgorithm_5_CameLib;
 using ValvoNia.Base.Enums;
 using System.Text;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace NormeLin.Plm.PlateNesting
 {

@@ -571,8 +571,8 @@ namespace NormeLin.Plm.Production
 			}
 		}
 
-		private NormeLin.Plm.Feedback.Processing_Row m_ProcessingRow;
-		public NormeLin.Plm.Feedback.Processing_Row ProcessingRow
+		private NormeLin.Plm.Production.Processing_Row m_ProcessingRow;
+		public NormeLin.Plm.Production.Processing_Row ProcessingRow
 		{
 			get
 			{

@@ -8,6 +8,8 @@ using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.Production
 {
+    // Enums here are ValvoNia.Base's (NormeLin.Plm.Enums, nearer, holds none of these).
+    using Enums = ValvoNia.Base.Enums;
     public abstract partial class ProductionEntity
     {
 

@@ -9,6 +9,7 @@ using ValvoNia.Base.Enums;
 using NormeLin;
 using NormeLin.Base;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Fab_Error;
 using NormeLin.Base.Enums;
@@ -183,7 +184,7 @@ namespace NormeLin.Plm.Select_Part
         bool canNotInsertInMEF = false;
         public bool CanNotInsertInMef { get { return canNotInsertInMEF; } }
 
-        private ProjectProductsMajorationType _ProjectProductsMajorationType = ProjectProductsMajorationType.ApplyMajorationDependingOfQuantity;
+        private ProjectProductsMajorationType _ProjectProductsMajorationType = ProjectProductsMajorationType.Mixed;
         private int mefQty = -1;
         /// <summary>
         /// -1 means not set and disables the over-maximum check. Only a changed value triggers a
@@ -450,19 +451,19 @@ namespace NormeLin.Plm.Select_Part
             var valueT = 0d;
             switch (_ProjectProductsMajorationType)
             {
-                case ProjectProductsMajorationType.ApplyMajorationToQuantity:
+                case ProjectProductsMajorationType.Excess:
                     value = (qty / 100d) * PRD_MAJO.ToDouble(0);
                     // Always rounds up, so any non-zero fraction adds a whole part. For example,
                     // 0.2 becomes 1.
                     valueT = Math.Ceiling(value);
                     break;
-                case ProjectProductsMajorationType.ApplyMajorationRounded:
+                case ProjectProductsMajorationType.Default:
                     value = (qty / 100d) * PRD_MAJO.ToDouble(0);
                     // Math.Round uses banker's rounding by default, so 2.5 gives 2 and 3.5 gives
                     // 4.
                     valueT = Math.Round(value);
                     break;
-                case ProjectProductsMajorationType.ApplyMajorationDependingOfQuantity:
+                case ProjectProductsMajorationType.Mixed:
                     value = (qty / 100d) * PRD_MAJO.ToDouble(0);
                     // The threshold is tested against KEYR_QTY, not qty. Below 100 the result is
                     // PRD_MAJO taken as a whole count, ignoring qty. From 100 up it is the rounded

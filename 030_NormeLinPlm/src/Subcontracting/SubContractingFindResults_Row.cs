@@ -8,7 +8,7 @@ namespace NormeLin.Plm.Subcontracting
     /// Read-only view of one search result row; every property reads a column whose name is decoded
     /// through sl.
     /// </summary>
-    public class SubContractingFindResults_Row : Row, IReadOnlyPropertyObject
+    public partial class SubContractingFindResults_Row : Row, IReadOnlyPropertyObject
     {
         public object MEF_ID => this[sl("48606\xF2E8e")];
 

@@ -62,29 +62,30 @@ namespace NormeLin.Plm.Trad_Alr
                 if (_LangDictionary == null)
                 {
                     _LangDictionary = new System.Collections.Generic.Dictionary<string, Langue?>();
-                    _LangDictionary.Add("LANG_ENGLISH", Langue.Anglais);//0
-                    _LangDictionary.Add("LANG_GERMAN", Langue.Allemand);//3
-                    _LangDictionary.Add("LANG_FRENCH", Langue.Francais);//2
-                    _LangDictionary.Add("LANG_ITALIAN", Langue.Italien);//11
-                    _LangDictionary.Add("LANG_SPANISH", Langue.Spanish);//7
-                    _LangDictionary.Add("LANG_RUSSIAN", Langue.Russian);//6
+                    // Mapped onto this version's Langue by language; a language it has no member for stays null.
+                    _LangDictionary.Add("LANG_ENGLISH", Langue.ANGLAIS);
+                    _LangDictionary.Add("LANG_GERMAN", Langue.ALLEMAND);
+                    _LangDictionary.Add("LANG_FRENCH", Langue.FRANCAIS);
+                    _LangDictionary.Add("LANG_ITALIAN", Langue.ITALIEN);
+                    _LangDictionary.Add("LANG_SPANISH", Langue.ESPAGNOL);
+                    _LangDictionary.Add("LANG_RUSSIAN", Langue.RUSSE);
                     // A null value means the key is known but has no matching application
                     // language. Callers must test for null as well as for a missing key, since
                     // only these listed keys are present.
                     _LangDictionary.Add("LANG_CHINESE", null);
                     _LangDictionary.Add("LANG_BRAZILIAN", null);
-                    _LangDictionary.Add("LANG_TURKISH", Langue.Turkish);//13
+                    _LangDictionary.Add("LANG_TURKISH", Langue.TURQUE);
                     _LangDictionary.Add("LANG_POLISH", null);
-                    _LangDictionary.Add("LANG_HINDI", Langue.hindi);//9
+                    _LangDictionary.Add("LANG_HINDI", null);
                     _LangDictionary.Add("LANG_DUTCH", null);
-                    _LangDictionary.Add("LANG_PORTUGUESE", Langue.Portugese);//12
-                    _LangDictionary.Add("LANG_JAPANESE", Langue.Japonais);//10
+                    _LangDictionary.Add("LANG_PORTUGUESE", Langue.PORTUGAIS);
+                    _LangDictionary.Add("LANG_JAPANESE", Langue.JAPONAIS);
                     _LangDictionary.Add("LANG_INDIAN", null);
-                    _LangDictionary.Add("LANG_KOREAN", Langue.Korean);//4
+                    _LangDictionary.Add("LANG_KOREAN", Langue.COREEN);
                     _LangDictionary.Add("LANG_BULGARIAN", null);
-                    _LangDictionary.Add("LANG_UKENGLISH", Langue.Ukenglish);//8
+                    _LangDictionary.Add("LANG_UKENGLISH", Langue.ANGLAIS);
                     _LangDictionary.Add("LANG_SWEDISH", null);
-                    _LangDictionary.Add("LANG_CZECH", Langue.Czech);//1
+                    _LangDictionary.Add("LANG_CZECH", null);
                     _LangDictionary.Add("LANG_THAI", null);
                     _LangDictionary.Add("LANG_CROATIAN", null);
                 }

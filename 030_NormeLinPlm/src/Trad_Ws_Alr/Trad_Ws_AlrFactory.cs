@@ -30,17 +30,18 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
             get {
                 if (_LangDictionary == null) {
                     _LangDictionary = new Dictionary<string, Langue?>();
-                    _LangDictionary.Add("fr-FR", Langue.F);
-                    _LangDictionary.Add("en-GB", Langue.A);
-                    _LangDictionary.Add("en-US", Langue.G);
-                    _LangDictionary.Add("de-DE", Langue.D);
-                    _LangDictionary.Add("es-ES", Langue.E);
-                    _LangDictionary.Add("pt-PT", Langue.I);
-                    _LangDictionary.Add("sk-SK", Langue.K);
-                    _LangDictionary.Add("hu-HU", Langue.H);
-                    _LangDictionary.Add("cs-CZ", Langue.W);
-                    _LangDictionary.Add("hr-HR", Langue.B);
-                    _LangDictionary.Add("ro-RO", Langue.R);
+                    // Mapped onto this version's Langue by culture; a culture it has no member for stays null.
+                    _LangDictionary.Add("fr-FR", Langue.FRANCAIS);
+                    _LangDictionary.Add("en-GB", Langue.ANGLAIS);
+                    _LangDictionary.Add("en-US", Langue.ANGLAIS_US);
+                    _LangDictionary.Add("de-DE", Langue.ALLEMAND);
+                    _LangDictionary.Add("es-ES", Langue.ESPAGNOL);
+                    _LangDictionary.Add("pt-PT", Langue.PORTUGAIS);
+                    _LangDictionary.Add("sk-SK", Langue.SLOVAQUE);
+                    _LangDictionary.Add("hu-HU", null);
+                    _LangDictionary.Add("cs-CZ", null);
+                    _LangDictionary.Add("hr-HR", null);
+                    _LangDictionary.Add("ro-RO", null);
                     // From here down the cultures are accepted but map to no application language,
                     // except "it" at the end.
                     _LangDictionary.Add("bs-Latn-BA", null);
@@ -52,7 +53,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                     _LangDictionary.Add("tr-TR", null);
                     _LangDictionary.Add("uk-AU", null);
                     _LangDictionary.Add("fi", null);
-                    _LangDictionary.Add("it", Langue.J);
+                    _LangDictionary.Add("it", Langue.ITALIEN);
                 }
                 return _LangDictionary;
             }
@@ -95,7 +96,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                 return new Trad_Ws_Alr_Table(table);
 
             } catch (Exception ex) {
-                Log.WriteLog(ex, "Trad_Ws_Alr_Factory+GetDescription(" + WsId + ") ", "", true, true);
+                Log.WriteLog(ex, "Trad_Ws_Alr_Factory+GetDescription(" + WsId + ") ", "", true);
                 return null;
             } finally {
                 table?.Dispose();
@@ -139,7 +140,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                 return new Trad_Ws_Alr_Table(table);
 
             } catch (Exception ex) {
-                Log.WriteLog(ex, "Trad_Ws_Alr_Factory+GetAlarmDescription(" + wsId + ") ", "", true, true);
+                Log.WriteLog(ex, "Trad_Ws_Alr_Factory+GetAlarmDescription(" + wsId + ") ", "", true);
                 // Null here means the fetch failed, not that no text exists; a missing text gives
                 // an empty table instead.
                 return null;
@@ -183,7 +184,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                 return new Trad_Ws_Alr_Table(table);
 
             } catch(Exception ex) {
-                Log.WriteLog(ex, "Trad_Ws_Alr_Factory+GetMessageDescription(" + wsId + ") ", "", true, true);
+                Log.WriteLog(ex, "Trad_Ws_Alr_Factory+GetMessageDescription(" + wsId + ") ", "", true);
                 return null;
             } finally {
                 table?.Dispose();
@@ -236,7 +237,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                 var tblTrad_Ws_Alr = new Trad_Ws_Alr_Table(table);
                 return tblTrad_Ws_Alr;
             } catch (Exception ex) {
-                Log.WriteLog(ex, "Trad_Ws_Alr_Factory+GetByWS_ID " + "#" , "" , false , true);
+                Log.WriteLog(ex, "Trad_Ws_Alr_Factory+GetByWS_ID " + "#" , "" , false );
                 return null;
             } finally {
                 if (table != null) {

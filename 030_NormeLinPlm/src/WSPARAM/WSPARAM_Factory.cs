@@ -45,7 +45,7 @@ namespace NormeLin.Plm.WSPARAM
                 case NestingType.All:
                     commandText += "AND ((NST_ID = diametre or NST_ID IS NULL) OR (NST_ID IN (1, 131073, 65537, 262145, 7, 196615, 65543, 262151, 131079)))";
                     break;
-                case NestingType.Bar:
+                case NestingType.Barre:
                     commandText += "AND ((NST_ID = diametre or NST_ID IS NULL) OR (NST_ID IN (1, 131073, 65537, 262145)))";
                     break;
                 case NestingType.Billet:

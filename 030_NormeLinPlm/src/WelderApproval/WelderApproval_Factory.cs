@@ -48,7 +48,7 @@ namespace NormeLin.Plm.WelderApproval
 
                 DbCommand cmd = ConnexionManager.PlmMain.GetCommand(query);
                 // The parameter is always added even when the WHERE clause was left out.
-                cmd.AddParameter("CPY_ID", DbType.Int32, cpyId);
+                ConnexionManager.PlmMain.AddParameter(cmd, "CPY_ID", DbType.Int32, cpyId);
                 m_daWelderApproval = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
                 MettrePKetReadOnly(t);
 

@@ -164,7 +164,7 @@ namespace NormeLin.Plm.WelderApproval
             {
                 // The extra true argument builds this list with removeAll set, which only this
                 // list and TEST_SHIELD_GAS_LIST do; the validity shield-gas list leaves it false.
-                if (object.ReferenceEquals(_TEST_NORM_LIST, null)) _TEST_NORM_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.TEST_NORM_LIST, true);
+                if (object.ReferenceEquals(_TEST_NORM_LIST, null)) _TEST_NORM_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.WeldingNorm, true);
                 return _TEST_NORM_LIST;
             }
             set
@@ -185,7 +185,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_TEST_PROCESS_LIST, null)) _TEST_PROCESS_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.TEST_PROCESS_LIST);
+                if (object.ReferenceEquals(_TEST_PROCESS_LIST, null)) _TEST_PROCESS_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.WeldingProcess);
                 return _TEST_PROCESS_LIST;
             }
             set
@@ -203,7 +203,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_TEST_WELD_KIND_LIST, null)) _TEST_WELD_KIND_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.TEST_WELD_KIND_LIST);
+                if (object.ReferenceEquals(_TEST_WELD_KIND_LIST, null)) _TEST_WELD_KIND_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.WeldingKind);
                 return _TEST_WELD_KIND_LIST;
             }
             set
@@ -221,7 +221,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_TEST_JOINT_TYPE_LIST, null)) _TEST_JOINT_TYPE_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.TEST_JOINT_TYPE_LIST);
+                if (object.ReferenceEquals(_TEST_JOINT_TYPE_LIST, null)) _TEST_JOINT_TYPE_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.JointType);
                 return _TEST_JOINT_TYPE_LIST;
             }
             set
@@ -239,7 +239,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_TEST_SHIELD_GAS_LIST, null)) _TEST_SHIELD_GAS_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.TEST_SHIELD_GAS_LIST, true);
+                if (object.ReferenceEquals(_TEST_SHIELD_GAS_LIST, null)) _TEST_SHIELD_GAS_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.ShieldingGas, true);
                 return _TEST_SHIELD_GAS_LIST;
             }
             set
@@ -257,7 +257,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_TEST_MAT_GRP_LIST, null)) _TEST_MAT_GRP_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.TEST_MAT_GRP_LIST);
+                if (object.ReferenceEquals(_TEST_MAT_GRP_LIST, null)) _TEST_MAT_GRP_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.MaterialGroup);
                 return _TEST_MAT_GRP_LIST;
             }
             set
@@ -275,7 +275,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_TEST_MAT_TYP_LIST, null)) _TEST_MAT_TYP_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.TEST_MAT_TYP_LIST);
+                if (object.ReferenceEquals(_TEST_MAT_TYP_LIST, null)) _TEST_MAT_TYP_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.MaterialType);
                 return _TEST_MAT_TYP_LIST;
             }
             set
@@ -293,7 +293,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_TEST_POSITION_LIST, null)) _TEST_POSITION_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.TEST_POSITION_LIST);
+                if (object.ReferenceEquals(_TEST_POSITION_LIST, null)) _TEST_POSITION_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.WeldingPosition);
                 return _TEST_POSITION_LIST;
             }
             set
@@ -311,7 +311,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_TEST_DETAIL_LIST, null)) _TEST_DETAIL_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.TEST_DETAIL_LIST);
+                if (object.ReferenceEquals(_TEST_DETAIL_LIST, null)) _TEST_DETAIL_LIST = _GetEnumItems(WelderApprovalMode.Test, NormeLin.Base.EnumTable.WeldingEnumId.WeldingDetail);
                 return _TEST_DETAIL_LIST;
             }
             set
@@ -333,7 +333,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_VALID_PROCESS_LIST, null)) _VALID_PROCESS_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.TEST_PROCESS_LIST);
+                if (object.ReferenceEquals(_VALID_PROCESS_LIST, null)) _VALID_PROCESS_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.WeldingProcess);
                 return _VALID_PROCESS_LIST;
             }
             set
@@ -351,7 +351,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_VALID_WELD_KIND_LIST, null)) _VALID_WELD_KIND_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.TEST_WELD_KIND_LIST);
+                if (object.ReferenceEquals(_VALID_WELD_KIND_LIST, null)) _VALID_WELD_KIND_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.WeldingKind);
                 return _VALID_WELD_KIND_LIST;
             }
             set
@@ -369,7 +369,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_VALID_JOINT_TYPE_LIST, null)) _VALID_JOINT_TYPE_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.TEST_JOINT_TYPE_LIST);
+                if (object.ReferenceEquals(_VALID_JOINT_TYPE_LIST, null)) _VALID_JOINT_TYPE_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.JointType);
                 return _VALID_JOINT_TYPE_LIST;
             }
             set
@@ -387,7 +387,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_VALID_SHIELD_GAS_LIST, null)) _VALID_SHIELD_GAS_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.TEST_SHIELD_GAS_LIST);
+                if (object.ReferenceEquals(_VALID_SHIELD_GAS_LIST, null)) _VALID_SHIELD_GAS_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.ShieldingGas);
                 return _VALID_SHIELD_GAS_LIST;
             }
             set
@@ -405,7 +405,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_VALID_MAT_GRP_LIST, null)) _VALID_MAT_GRP_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.TEST_MAT_GRP_LIST);
+                if (object.ReferenceEquals(_VALID_MAT_GRP_LIST, null)) _VALID_MAT_GRP_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.MaterialGroup);
                 return _VALID_MAT_GRP_LIST;
             }
             set
@@ -423,7 +423,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_VALID_MAT_TYP_LIST, null)) _VALID_MAT_TYP_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.TEST_MAT_TYP_LIST);
+                if (object.ReferenceEquals(_VALID_MAT_TYP_LIST, null)) _VALID_MAT_TYP_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.MaterialType);
                 return _VALID_MAT_TYP_LIST;
             }
             set
@@ -442,7 +442,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_VALID_POSITION_LIST, null)) _VALID_POSITION_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.TEST_POSITION_LIST);
+                if (object.ReferenceEquals(_VALID_POSITION_LIST, null)) _VALID_POSITION_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.WeldingPosition);
                 return _VALID_POSITION_LIST;
             }
             set
@@ -460,7 +460,7 @@ namespace NormeLin.Plm.WelderApproval
         {
             get
             {
-                if (object.ReferenceEquals(_VALID_DETAIL_LIST, null)) _VALID_DETAIL_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.TEST_DETAIL_LIST);
+                if (object.ReferenceEquals(_VALID_DETAIL_LIST, null)) _VALID_DETAIL_LIST = _GetEnumItems(WelderApprovalMode.Validity, NormeLin.Base.EnumTable.WeldingEnumId.WeldingDetail);
                 return _VALID_DETAIL_LIST;
             }
             set

@@ -150,7 +150,7 @@ namespace NormeLin.Plm.WelderApprovalDet
 
 		public static string GetTestTypeFilter(int wappId)
 		{
-			return GetEnumFilter(wappId, (int)WelderApprovalMode.Test, (int)ValvoNia.Base.Variables.EnumBaseId.welderApprovalDet_testType);
+			return GetEnumFilter(wappId, (int)WelderApprovalMode.Test, (int)NormeLin.Base.EnumTable.WeldingEnumId.TestType);
 		}
 
 		/// <summary>

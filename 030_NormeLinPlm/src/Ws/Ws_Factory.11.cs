@@ -9,6 +9,7 @@ using ZalneBex.Enums;
 
 namespace NormeLin.Plm.Ws
 {
+    using WorkstationType = ValvoNia.Base.WorkstationType;
     public static partial class Ws_Factory
     {
         public static bool ExisteWorkstationForCompany(int cpyId, string name, out string message)

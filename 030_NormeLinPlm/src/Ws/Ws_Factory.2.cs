@@ -9,6 +9,7 @@ using System.Data.Common;
 
 namespace NormeLin.Plm.Ws
 {
+    using WorkstationType = ValvoNia.Base.WorkstationType;
     public static partial class Ws_Factory
     {
         /// <summary>

@@ -5,6 +5,9 @@ using System.Linq;
 
 namespace NormeLin.Plm.Ws
 {
+    // Enums here are ValvoNia.Base's (NormeLin.Plm.Enums, nearer, holds no NestingType).
+    using Enums = ValvoNia.Base.Enums;
+    using WorkstationType = ValvoNia.Base.WorkstationType;
     /// <summary>
     /// Each method returns SQL text only and runs nothing; integer arguments are written straight
     /// into the text.
@@ -127,7 +130,7 @@ namespace NormeLin.Plm.Ws
             int type;
             switch (nestingType)
             {
-                case Enums.NestingType.Beam:
+                case Enums.NestingType.Barre:
 
                     // The assignment inside each interpolation only stores the literal into type
                     // and yields it, so the emitted text is the same as writing the number
@@ -138,7 +141,7 @@ namespace NormeLin.Plm.Ws
                     oraya += $"or WsWsType = {type = 262145} ) ";
                     break;
 
-                case Enums.NestingType.Panel:
+                case Enums.NestingType.Tole:
                     oraya += $"and (WsWsType = {type = 7}" + Environment.NewLine;
                     oraya += $"or WsWsType = {type = 196615}" + Environment.NewLine;
                     oraya += $"or WsWsType = {type = 65543}" + Environment.NewLine;
@@ -218,10 +221,10 @@ namespace NormeLin.Plm.Ws
                 // leaving only the WsWsType<99 bound.
                 switch (nestingType)
                 {
-                    case Enums.NestingType.Beam:
+                    case Enums.NestingType.Barre:
                         orao += $"and (WsWSType=1 or WsWSType=131073 or  WsWSType=65537 or  WsWSType=262145) " + Environment.NewLine;
                         break;
-                    case Enums.NestingType.Panel:
+                    case Enums.NestingType.Tole:
                         orao += $"and ( WsWSType=7 or  WsWSType=196615 or  WsWSType=65543 or  WsWSType=262151 or  WsWSType=131079) " + Environment.NewLine;
                         break;
                 }
@@ -288,10 +291,10 @@ namespace NormeLin.Plm.Ws
                 orao += $"and (WsWsType<99)" + Environment.NewLine;
                 switch (nestingType)
                 {
-                    case Enums.NestingType.Beam:
+                    case Enums.NestingType.Barre:
                         orao += $"and (WsWSType=1 or WsWSType=131073 or  WsWSType=65537 or  WsWSType=262145) " + Environment.NewLine;
                         break;
-                    case Enums.NestingType.Panel:
+                    case Enums.NestingType.Tole:
                         orao += $"and (WsWSType=7 or  WsWSType=196615 or  WsWSType=65543 or  WsWSType=262151 or  WsWSType=131079) " + Environment.NewLine;
                         break;
                 }

@@ -10,6 +10,7 @@ using Newtonsoft.Json.Linq;
 
 namespace NormeLin.Plm.Ws
 {
+    using WorkstationType = ValvoNia.Base.WorkstationType;
     /// <summary>Classe dont l'unique rôle est de fournir les tables WORKSTATION à la demande en fonction du besoin.</summary>
     public static partial class Ws_Factory
     {

@@ -9,6 +9,7 @@ using NormeLin.Base;
 
 namespace NormeLin.Plm.Ws
 {
+    using WorkstationType = ValvoNia.Base.WorkstationType;
 	public class Ws_Table : Table<Ws_Row>
 	{
 		private WsTool.WsTool_Table wsToolTable;

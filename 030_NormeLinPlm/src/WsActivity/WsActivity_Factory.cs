@@ -474,7 +474,7 @@ namespace NormeLin.Plm.WsActivity
 				}
 			    // Marks the check-out as manual. The fix-attendance query skips rows where this
 			    // column is set.
-			    wsActivityTable[0].WSA_OUT_MANUAL = InformationSourceType.MANUEL;
+			    wsActivityTable[0].WSA_OUT_MANUAL = InformationSourceType.Manual;
 
 				wsActivityTable[0].USR_IDM = userIdc;
 				wsActivityTable[0].DATM = DateTime.Now;

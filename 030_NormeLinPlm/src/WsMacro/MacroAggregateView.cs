@@ -53,7 +53,7 @@ namespace NormeLin.Plm.WsMacro
                     return GetMacroTableForWS(MouchardTypeFilter.Mill, prfCod);
                 case MacroFileType.Stozza:
                     return GetMacroTableForWS(MouchardTypeFilter.Stozza, prfCod);
-                case MacroFileType.MacroSP:
+                case MacroFileType.MacroSp:
                     return GetMacroTableForWS(MouchardTypeFilter.MacroSP, prfCod);
                 default:
                     return GetMacroTableForWS(MouchardTypeFilter.Undefined, prfCod);
@@ -132,7 +132,7 @@ namespace NormeLin.Plm.WsMacro
 			cmd.CommandTimeout = 300;
             // Rows are always restricted to the current company, even when a workstation id is
             // given.
-            ConnexionManager.PlmMain.AddParameter(cmd, DbParam.COMPANY_ID, System.Data.DbType.Int32, NormeLin.Plm.Company.CompanyManager.PlmCompany.CurrentCompany);
+            ConnexionManager.PlmMain.AddParameter(cmd, DbParam.COMPANY_ID, System.Data.DbType.Int32, CurrentCompany.ID);
 
             if (wsId > 0)
 			{

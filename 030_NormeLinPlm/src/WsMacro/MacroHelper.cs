@@ -35,11 +35,11 @@ public static class MacroHelper
     /// </summary>
     public static MacroTechnology GetMacroTechnoId(PartMacroProcess partMacroProcess)
     {
-        if (partMacroProcess == PartMacroProcess.Mill)
+        if (partMacroProcess == PartMacroProcess.Milling)
             return MacroTechnology.TECH_MILLING;
         return (partMacroProcess == PartMacroProcess.Punch || partMacroProcess == PartMacroProcess.Plasma)
             ? MacroTechnology.TECH_PLASMA
-            : (partMacroProcess == PartMacroProcess.CutTool || partMacroProcess == PartMacroProcess.OxyCut)
+            : (partMacroProcess == PartMacroProcess.CutTool || partMacroProcess == PartMacroProcess.Oxycutting)
                 ? MacroTechnology.TECH_OXYCUTTING
                 : MacroTechnology.TECH_UNDEFINED;
     }
@@ -91,7 +91,7 @@ public static class MacroHelper
                 return 3;
         }
 
-        if (macroIniLine.Side == PartPlane.Undefined)
+        if (macroIniLine.Side == PartPlane.Unknown)
             return 0;
         if (macroIniLine.Side == PartPlane.Top)
             return 1;
@@ -169,7 +169,7 @@ public static class MacroHelper
     {
         return macroIniLine.Vy switch
         {
-            PartPlane.Undefined => 0,
+            PartPlane.Unknown => 0,
             PartPlane.Left => 1,
             PartPlane.LeftInside => 1,
             PartPlane.Right => 2,

@@ -9,7 +9,7 @@ namespace NormeLin.Plm.WsMacro {
             bool withWsMacroPosition=true, bool withWsMacroTechnology=true, bool withMacroDetails=false) {
             // Passes -1 for the company id so the table is keyed on the workstation alone. The
             // include flags are forwarded in the order given.
-            return new WsMacroViewInfo_Table(normeLinBase, wsId, relatedCpyId: -1
+            return new WsMacroViewInfo_Table(normeLinBase, wsId, cpyId: -1
                 , withWsMacroPosition, withWsMacroTechnology, withMacroDetails);
         }
 
@@ -17,7 +17,7 @@ namespace NormeLin.Plm.WsMacro {
            bool withWsMacroPosition = true, bool withWsMacroTechnology = true, bool withMacroDetails = false) {
             // Passes -1 for the workstation id so the table is keyed on the company alone.
             // Positions and technology default to included, macro details default to excluded.
-            return new WsMacroViewInfo_Table(normeLinBase, ws_id:-1, relatedCpyId: cpyId
+            return new WsMacroViewInfo_Table(normeLinBase, wsId:-1, cpyId: cpyId
                 , withWsMacroPosition, withWsMacroTechnology, withMacroDetails);
         }
     }

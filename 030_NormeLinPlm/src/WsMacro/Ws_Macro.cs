@@ -190,7 +190,7 @@ namespace NormeLin.Plm.WsMacro
         /// Read-only view over the MACRO rows of one company, keyed by (Macro_Name,
         /// Macro_Profile_Cat) as set in GetMacroTechnologies.
         /// </summary>
-        private sealed class MacroTechnologyList : IMacroTechnologiesList
+        private sealed class MacroTechnologyList : IMacroTechnologiesList, IEnumerable<ValvoNia.Cad.Macro.IMacroInfo>
         {
             private DataTable dataTable;
 

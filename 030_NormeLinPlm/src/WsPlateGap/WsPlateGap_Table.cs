@@ -1,6 +1,5 @@
 using System;
 using ValvoNia.Base.Data;
-using _ = NormeLin.Plm.LangueHelper;
 using C = ValvoNia.Base.DbColumnsConst;
 using T = ValvoNia.Base.DbTablesConst;
 

@@ -15,5 +15,8 @@ namespace ZalneBex.Enums.WorkshopDisplay
         FolderFiles = 2,
 
         All = 3,
+
+        // Member of another version (WorkshopDisplay_Factory expands workstation, post and path columns with it); value chosen as the next free flag.
+        Workshop = 4,
     }
 }

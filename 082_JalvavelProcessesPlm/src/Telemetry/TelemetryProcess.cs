@@ -82,9 +82,9 @@ namespace Jalvavel.Processes.Plm.Telemetry
                     if (lastSyncDate > fromDate)
                         fromDate = lastSyncDate;
 
-                    Log.WriteLog(LogEventType.Information, $"Found Table: {tableName} on DateTime: {fromDate}", "", "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Information, $"Found Table: {tableName} on DateTime: {fromDate}", "", "");
                 }
-                else { Log.WriteLog(LogEventType.Information, $"Table Not Found: {tableName} on DateTime: {fromDate}", "", ""); }
+                else { ValvoNia.Base.Log.WriteLog(LogEventType.Information, $"Table Not Found: {tableName} on DateTime: {fromDate}", "", ""); }
 
                 // Written even when no row was found, so the next run finds this table.
                 Telemetry_Factory.UpdateTelemetry(TelemetryType.TableSync, tableName, fromDate);

@@ -11,5 +11,11 @@ public enum ActcutApplication
     Nester = 6,
     PathFinder = 7,
     Agi = 8,
-    LicenceApi = 9
+    LicenceApi = 9,
+    // Other-version name that Jalvavel.Processes.Plm's MaintenancePlanProcess (082) reads; no part pins its value (chosen).
+    CutterSolrozo = 10,
+    // Other-version names that Jalvavel.Solrozo.Base's ActcutManager (018) reads; no part pins their values (chosen, each its own).
+    None = 11,
+    Generic = 12,
+    ProtectionManager = 13
 }

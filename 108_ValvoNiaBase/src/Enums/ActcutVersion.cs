@@ -34,5 +34,19 @@ public enum ActcutVersion
     [Description("SolrozoCAM")]
     SolrozoCam = 1000,
     /// <summary>Version named by NormeLin.Base Param_Factory (default plate-nesting application "ActcutCore.V10000", another version); no part gives its value.</summary>
-    V10000 = 10000
+    V10000 = 10000,
+    // Other-version names that Jalvavel.Processes.Plm's MaintenancePlanProcess (082) reads; no part pins their values (chosen, each its own).
+    Standard = 10001,
+    SolrozoCamHPs450 = 10002,
+    // Other-version names that Jalvavel.Solrozo.Base (018) reads; no part pins their values (chosen, each its own, after the known versions: SolrozoPathHelper compares versions in release order).
+    None = 10003,
+    OPEN = 10004,
+    EasyCAMIT = 10005,
+    Actcut3Dnew2016 = 10006,
+    Actcut3Dnew2020 = 10007,
+    v1000 = 10008,
+    V305x32f = 10009,
+    V2024 = 10010,
+    RscEditor = 10011,
+    ALMACAM = 10012
 }

@@ -12,4 +12,8 @@ public enum ActivityRecordStatus
     Error = 2,
     [Description("Validé")]
     Validated = 3,
+    // Members of another version that the workstation check-in rows use (WsActivity: new row, check-in, check-out); own values.
+    None = 4,
+    Entrée = 5,
+    Sortie = 6,
 }

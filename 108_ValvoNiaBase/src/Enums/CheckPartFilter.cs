@@ -3,6 +3,12 @@ namespace ValvoNia.Base.Enums
     public enum CheckPartFilter
     {
         AllParts = 0,
-        UncheckedParts = 1
+        UncheckedParts = 1,
+        // Other-version members that NormeLin.Plm's part queries test for their extra clause; own values (chosen).
+        Selection = 2,
+        WithArea = 3,
+        Link_Profile = 4,
+        FilterOutContractual = 5,
+        OnlyPartUsed = 6
     }
 }

@@ -204,7 +204,9 @@ namespace ValvoNia.Base.Enums
         /// <summary>Drawing status read from a row that holds none (NormeLin.Base ProjectMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
         Unknown = 80,
         /// <summary>The status a new project's drawings take when drawing statuses are not managed (NormeLin.Base Project_Row); named by NormeLin.Base (another version); no part gives its value.</summary>
-        ToBeAccepted = 90
+        ToBeAccepted = 90,
+        // Other-version member that NormeLin.Plm's Nesting_Factory (ReopenNestingsForMef) names; own value (chosen).
+        DrawnFinalRelease = 100
     }
 
     /// <summary>
@@ -847,7 +849,11 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// None is 2, so default(InternetMode) is FTP (0).
         /// </summary>
-        None = 2
+        None = 2,
+        // Another version's members, read by the customer file-transfer screen (values chosen).
+        Azure = 3,
+        Envoy = 4,
+        VPN = 5
     }
 
     /// <summary>
@@ -861,7 +867,14 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// Null is 3, so default(JobType) is Drawing (0).
         /// </summary>
-        Null = 3
+        Null = 3,
+        // Members of another version that NormeLin.Plm's job detail files name (launch kinds, inventories, no selection); own values (chosen).
+        Job = 4,
+        Purchase = 5,
+        PartInventory = 6,
+        AssemblyInventory = 7,
+        DrawingInventory = 8,
+        NO_SELECT = 9
     }
 
 
@@ -1023,7 +1036,10 @@ namespace ValvoNia.Base.Enums
         /// <summary>Level of another version (NormeLin.Plm): logistics (Part_Table, Fabdet_Factory.UpdateFabdetModify); no part gives its value, chosen.</summary>
         Logistic = 129,
         /// <summary>Level of another version (NormeLin.Plm): a profile (Fabdet_Factory); no part gives its value, chosen.</summary>
-        Profile = 130
+        Profile = 130,
+        // Levels of another version that NormeLin.Plm's job detail and sub-assembly tables name (the selection, the assembly key); own values (chosen).
+        Selection = 131,
+        KeyAss = 132
     };
 
     /// <summary>
@@ -1230,6 +1246,8 @@ namespace ValvoNia.Base.Enums
         ValvoNia_Error = Error,
         // The name NormeLin.Base's View_StockLevel_Factory uses for the trace at the start of a query, as Enter.
         Start = Trace,
+        // The name ElnoRa's SP_DataGridView (Dispose) uses for the same level.
+        INFORMATION = Info,
         /// <summary>An application event (NormeLin.Base DataBaseSourceModule); named by NormeLin.Base (another version); no part gives its value.</summary>
         ApplicationEvent = 10,
         /// <summary>An error reported as a warning (NormeLin.Base DataBaseSourceModule); named by NormeLin.Base (another version); no part gives its value.</summary>
@@ -1238,7 +1256,14 @@ namespace ValvoNia.Base.Enums
         INFO = Info,
         WARNING = Warning,
         // Other-version member that Jalvavel.MaintenancePlan (094) logs its run start and skip messages at; a value of its own.
-        SpSystem = 12
+        SpSystem = 12,
+        // Other-version member that Jalvavel.Solrozo.Base's SolrozoHelper (018) logs at; a value of its own.
+        SOLROZO = 13,
+        // Other-version member: the wait messages whose percent MaintenancePlanProcess (082) passes on as progress; a value of its own.
+        Wait = 14,
+        // Other-version members that NormeLin.Plm's macro tables (030, WsMacro) log their load marks and updates at; values of their own.
+        mark1 = 15,
+        UPDATE = 16
     }
 
     /// <summary>
@@ -1421,7 +1446,9 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Mef en cours archive")]
         Archiving = 2,
         [TradKeyWord("Mef archivee")]
-        Archived = 3
+        Archived = 3,
+        // A status code NormeLin.Plm's FabjobStatus_Row (another version) starts from and keeps for an unknown code; own value (chosen).
+        MEF_Undefined = 4
     }
 
     /// <summary>
@@ -1697,7 +1724,55 @@ namespace ValvoNia.Base.Enums
         /// <summary>Nesting of exploded sides (NormeLin.Base Profile_Factory, another version); no part gives its value.</summary>
         EclateCote = 4,
         /// <summary>The English name of Tole (NormeLin.Plm's NestItem_Row builds a plate nesting item for it; Jalvavel.Processes.Base's CuttingSheetImportInfo).</summary>
-        Plate = Tole
+        Plate = Tole,
+        // Other-version members that NormeLin.Plm's nesting, optimizing, stock and workstation files name; no part gives their values (chosen, in order from 5).
+        Init = 5,
+        Cnc = 6,
+        R90 = 7,
+        PuzzlePipe = 8,
+        LinearNesting = 9,
+        Linear = 10,
+        Pipe = 11,
+        Nesting = 12,
+        Production = 13,
+        All = 14,
+        Profil = 15,
+        Connector = 16,
+        Profile = 17,
+        Rectangle = 18,
+        AlveolBeamCheckingNeeded = 19,
+        Alveolee = 20,
+        Consumption = 21,
+        BarSteel = 22,
+        Cutting = 23,
+        INCREMENTAL = 24,
+        RECUT = 25,
+        Train = 26,
+        Plasma = 27,
+        Undefined = 28,
+        CuttingToLength = 29,
+        Flat = 30,
+        Mebview = 31,
+        Unknown = 32,
+        RectangleNesting = 33,
+        Billet = 34,
+        Model = 35,
+        Quantity = 36,
+        Section2 = 37,
+        Simple = 38,
+        Meb = 39,
+        Mix = 40,
+        PROFIL = 41,
+        UNKNOWN = 42,
+        NEST = 43,
+        Flange = 44,
+        Phase = 45,
+        Remnant = 46,
+        RemnantScrap = 47,
+        SingleNesting = 48,
+        Chute = 49,
+        Roll = 50,
+        NestingPlan = 51
     }
 
     /// <summary>
@@ -1825,7 +1900,10 @@ namespace ValvoNia.Base.Enums
         Mat = 3,
         Nbr_Qte_Apm = 4,
         NE_Nbr_Qte_Apm = 5,
-        NE_Nbr_Qte_Pdt = 6
+        NE_Nbr_Qte_Pdt = 6,
+        // Launch levels of another version that NormeLin.Plm's JobDet_Factory names; own values (chosen).
+        Launch = 7,
+        Nothing = 8
     }
 
     /// <summary>

@@ -688,6 +688,11 @@ namespace ValvoNia.Base.Enums
         Any,
         /// <summary>Beam (ElnoRa ProfileCatWatcher's default, another version); own value.</summary>
         [XmlEnum(Name = "POUTRELLE")]
-        POUTRELLE
+        POUTRELLE,
+        /// <summary>Z sections and sheets, stocked with two dimensions (ElnoRa.Data StockProductsList, another version); own values.</summary>
+        [XmlEnum(Name = "ZED")]
+        ZED,
+        [XmlEnum(Name = "SH")]
+        SH
     }
 }

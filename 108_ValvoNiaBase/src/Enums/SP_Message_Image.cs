@@ -14,6 +14,8 @@ namespace ValvoNia.Base.Enums
         WarningDelete = 6,
         Question = 7,
         // Another version's name (FormSplashScreen of Jalvavel.Forms asks with it), given its own value.
-        Sp_Security = 8
+        Sp_Security = 8,
+        // Another version's name (ElnoRa's SP_DataGridView shows a debugging message with it), given its own value (chosen).
+        Debug = 9
     }
 }

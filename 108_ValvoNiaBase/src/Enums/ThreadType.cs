@@ -17,7 +17,9 @@ namespace ValvoNia.Base.Enums
         // Another version's name (the splash screen's loading thread in Jalvavel.Forms), given its own value.
         Wait,
         // Another version's name (the thread of a graphic work unit in ValvoNia.UI.Cad), given its own value.
-        Thread
+        Thread,
+        // Another version's name (the worker thread of a process run by Jalvavel.Forms.FormProcess), given its own value.
+        Background
     }
 
 

@@ -13,6 +13,8 @@ namespace ValvoNia.Base.Enums
         Flare = 2,
         /// <summary>Hole tool flags of another version that NormeLin.Plm's WsHoleParamset_Factory filters on; no part gives their values, so they are chosen as the next free flags.</summary>
         Drilling = 4,
-        Drilling_And_Countersinking = 8
+        Drilling_And_Countersinking = 8,
+        // Other-version flag that Jalvavel.Solrozo.Base's SolrozoHelper (018) reads; chosen as the next free flag.
+        ManualLoad = 16
     }
 }

@@ -31,5 +31,7 @@ namespace ValvoNia.Base.Enums
         /// <summary>Named by the marking tool codes of Jalvavel.Solrozo.Base (SolrozoConstants) and the parts that read them.</summary>
         [Attributes.TradKeyWord("Marquage")]
         Marking = 9,
+        // Other-version member that Jalvavel.Solrozo.Base's SolrozoHelper (018) reads; a value of its own (chosen).
+        JollySide = 10,
     }
 }

@@ -9,6 +9,8 @@ namespace ValvoNia.Base.Enums
         Phase = 1,
         Mef = 2,
         /// <summary>Project budget and resources top level (NormeLin.Base LockManager, another version); no part gives its value.</summary>
-        ProjectBudgetRessource = 3
+        ProjectBudgetRessource = 3,
+        /// <summary>Dimensions top level (NormeLin.Plm JobDetails_Row, another version); own value (chosen).</summary>
+        Dimensions = 4
     }
 }

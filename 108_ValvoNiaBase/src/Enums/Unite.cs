@@ -22,6 +22,8 @@ namespace ValvoNia.Base.Enums
         /// <summary>Inch (Jalvavel.Fnc FncHelper.ToUnit spells it so); same as Imperial, which Unite_POUCE names too.</summary>
         Inch = Imperial,
         /// <summary>Metric (Jalvavel.Processes.Base SpAzClientHelper spells it so); same as Metrique.</summary>
-        Metric = Metrique
+        Metric = Metrique,
+        /// <summary>Metric with inch display (Jalvavel.Solrozo.Base SolrozoPathHelper, another version); a value of its own (chosen).</summary>
+        MetricButInches = 100
     }
 }

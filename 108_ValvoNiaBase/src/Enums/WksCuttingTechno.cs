@@ -14,5 +14,8 @@ namespace ValvoNia.Base.Enums
         Plasma = 1,
         PlasmaOxy = (ushort)Plasma + (ushort)Oxycutting,
         All = 0,
+        // Technologies of another version that NormeLin.Plm's WsCutParamset_Table compares kerf rows with; own values (chosen).
+        Bimetal = 4,
+        Cf = 5,
     }
 }

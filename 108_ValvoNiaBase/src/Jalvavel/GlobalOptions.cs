@@ -31,6 +31,12 @@ namespace ValvoNia.Base
 
         public SearchEngine SearchEngine { get; set; }
 
+        /// <summary>
+        /// Version of the plate-nesting application chosen in the local settings (ActcutManager reads it, the local
+        /// settings screen writes it).
+        /// </summary>
+        public ActcutVersion ActcutVersion { get; set; }
+
         public object Clone()
         {
             return this.MemberwiseClone();

@@ -11,6 +11,9 @@ namespace ValvoNia.Base
     [XmlRoot("options")]
     public class ProductionFeedbackOptions : ICloneable
     {
+        /// <summary>The CNC feedback mode: the options screen sets it from its CNC box, the feedback queries read it.</summary>
+        public bool CncMode { get; set; }
+
         public object Clone()
         {
             return this.MemberwiseClone();

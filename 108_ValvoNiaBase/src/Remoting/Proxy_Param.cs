@@ -528,7 +528,7 @@ namespace ValvoNia.Base.Remoting
 		/// <summary>
 		/// Nullable so that no detected version can be told apart from any real enum value.
 		/// </summary>
-		private ZalvarixVersion? detectedVersion;
+		private ActcutVersion? detectedVersion;
 
 		public int CompanyId
 		{
@@ -552,7 +552,7 @@ namespace ValvoNia.Base.Remoting
 				baseFolder = value;
 			}
 		}
-		public ZalvarixVersion? DetectedVersion
+		public ActcutVersion? DetectedVersion
 		{
 			get
 			{

@@ -12,7 +12,7 @@ namespace ValvoNia.Base.Tools
     /// Static helpers for trimming, padding, path separators, row-filter escaping, display names,
     /// XML indentation, accent removal, Code128 text and SQL column lists.
     /// </summary>
-    public static class StringFunctions
+    public static partial class StringFunctions
     {
         /// <summary>
         /// Retourne la partie de la chaine value se trouvant entre les index index et index+Length

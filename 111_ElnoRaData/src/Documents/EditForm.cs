@@ -3,6 +3,8 @@ namespace ElnoRa.Data.Documents
     using DevComponents.DotNetBar;
     using ValvoNia.Base;
     using ValvoNia.UI;
+    using Log = ValvoNia.UI.Log;
+    using Traduction = ValvoNia.Base.Traduction;
     using System;
     using System.ComponentModel;
     using System.Drawing;
@@ -95,7 +97,7 @@ namespace ElnoRa.Data.Documents
             this.pictureBox1 = new PictureBox();
             this.ExportBar.BeginInit();
             this.mainPanel.SuspendLayout();
-            this.pictureBox1.BeginInit();
+            ((ISupportInitialize) this.pictureBox1).BeginInit();
             base.SuspendLayout();
             this.ExportBar.AntiAlias = true;
             this.ExportBar.BarType = eBarType.StatusBar;
@@ -146,8 +148,8 @@ namespace ElnoRa.Data.Documents
             this.pictureBox1.Size = new Size(0x20, 0x20);
             this.pictureBox1.TabIndex = 0;
             this.pictureBox1.TabStop = false;
-            base.AutoScaleDimensions = new SizeF(6f, 13f);
-            base.AutoScaleMode = AutoScaleMode.Font;
+            ((ContainerControl) this).AutoScaleDimensions = new SizeF(6f, 13f);
+            ((ContainerControl) this).AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(0x123, 0x8b);
             base.ControlBox = false;
             base.Controls.Add(this.mainPanel);
@@ -163,7 +165,7 @@ namespace ElnoRa.Data.Documents
             this.Text = "Export Confirmation";
             this.ExportBar.EndInit();
             this.mainPanel.ResumeLayout(false);
-            this.pictureBox1.EndInit();
+            ((ISupportInitialize) this.pictureBox1).EndInit();
             base.ResumeLayout(false);
         }
 

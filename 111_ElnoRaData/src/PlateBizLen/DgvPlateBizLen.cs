@@ -1,6 +1,5 @@
-using ElnoRa.Base;
 using ElnoRa.Enums;
-using ElnoRa.Graphic.Camembert;
+using SectorValue = NormeLin.Base.PlateBizLen.SectorValue;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.PlateBizLen;
@@ -144,11 +143,11 @@ namespace ElnoRa.Data.PlateBizLen
             // A value outside the four sectors keeps goodData true, so the drop is accepted.
             switch (targetValue)
             {
-                case SectorValue.UnSpecified:
+                case SectorValue.None:
                     goodData = false;
                     break;
-                case SectorValue.Inclu:
-                    goodData = sourceValue == SectorValue.UnSpecified;
+                case SectorValue.All:
+                    goodData = sourceValue == SectorValue.None;
                     break;
                 case SectorValue.Exclu:
                     goodData = true;

@@ -97,12 +97,12 @@ namespace ElnoRa.Data.StockProducts
 
         public bool IsBolt()
         {
-            // FAM_SYS values that cannot be converted count as Nut, so they never count as Bolt.
-            return Row.FAM_SYS.ToEnumType(FuncFamSys.Nut) == FuncFamSys.Bolt;
+            // FAM_SYS values that cannot be converted count as Aucun, so they never count as Boulon.
+            return Row.FAM_SYS.ToEnumType(FuncFamSys.Aucun) == FuncFamSys.Boulon;
         }
         public bool IsSystem()
         {
-            return Row.FAM_SYS.ToEnumType(FuncFamSys.Nut) != FuncFamSys.Nut;
+            return Row.FAM_SYS.ToEnumType(FuncFamSys.Aucun) != FuncFamSys.Aucun;
         }
         /// <summary>
         /// Refreshes only the cell whose PropertyName matches; a blank name or a name with no

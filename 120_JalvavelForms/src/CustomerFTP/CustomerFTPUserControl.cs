@@ -20,6 +20,9 @@ using ElnoRa;
 using DevComponents.DotNetBar.Controls;
 using System.Net.NetworkInformation;
 using MessageBox = ElnoRa.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
+using Directory = System.IO.Directory;
+using Math = System.Math;
 
 namespace Jalvavel.Forms.CustomerFTP;
 

@@ -22,6 +22,9 @@ namespace NormeLin.Base.Enums
 
         // For FullTimeScheduling
         Phase = 31,
-        Job = 32
+        Job = 32,
+
+        // The default level of another version's Fabjob_Factory.DbCommandUpdateProdProgress (NormeLin.Plm); own value (chosen).
+        MMGccuOpera = 33
     }
 }

@@ -12,6 +12,9 @@ namespace NormeLin.Base.PlateBizLen
         All = 1,
         One = 2,
         Several = 3,
-        Demande = 4
+        Demande = 4,
+        /// <summary>Named by ElnoRa.Data's DgvPlateBizLen (another version); values chosen.</summary>
+        Exclu = 5,
+        Mixed = 6
     }
 }

@@ -25,6 +25,9 @@ namespace ValvoNia.Cad.Cam3D
 		Triangle = 7,
 		Cone = 8,
 		Saw = 9,
-		AngleableSaw = 10
+		AngleableSaw = 10,
+		// Other-version processes that NormeLin.Plm (030, MacroHelper) reads, with values of their own.
+		Punch = 11,
+		CutTool = 12
 	}
 }

@@ -10,6 +10,12 @@ namespace ValvoNia.Cad.Cam3D
 		AutomaticWithoutLocation = 2,
 		AutomaticWithLocation = 3,
 		Assembly = 4,
-		ErectionMark = 5
+		ErectionMark = 5,
+		// Other-version members that NormeLin.Plm's Part_Row (AddMarkings, DeleteMarkings) names; own values (chosen).
+		All = 6,
+		Automatic = 7,
+		Auto = 8,
+		Code = 9,
+		Fabrication = 10
 	}
 }

@@ -55,5 +55,8 @@ namespace ValvoNia.Cad.Cam3D
 		XY = 26,
 		YZ = 27,
 		XZ = 28,
+		// Other-version names of the inner sides that NormeLin.Plm (030, MacroHelper) reads, with values of their own.
+		LeftInside = 29,
+		RightInside = 30,
 	}
 }

@@ -1,7 +1,7 @@
 namespace ValvoNia.Cad.Cam3D
 {
 	/// <summary>
-	/// Purpose of a scribing line; PartEdge is 10, the last value.
+	/// Purpose of a scribing line; PartEdge is 10, the last value of this version (other-version members follow).
 	/// </summary>
 	public enum PartScribingType
 	{
@@ -15,6 +15,29 @@ namespace ValvoNia.Cad.Cam3D
 		Drilling = 7,
 		Chamfer = 8,
 		ErectionMark = 9,
-		PartEdge = 10
+		PartEdge = 10,
+		// Other-version members that NormeLin.Plm's Part_Row (AddScribings, DeleteScribings) names; own values (chosen).
+		All = 11,
+		IdMark = 12,
+		OrderMark = 13,
+		QuantityMark = 14,
+		IndexMark = 15,
+		StandardMark = 16,
+		AssyName = 17,
+		CageNumber = 18,
+		NONE = 19,
+		// Other-version members of Part_Row's scribing-block mapping (Part_Row.myTyped) and the other Part callers; own values (chosen).
+		MARK = 20,
+		MANUAL = 21,
+		NEST = 22,
+		PLASMA = 23,
+		USER = 24,
+		PART = 25,
+		BYPASS = 26,
+		ARROW = 27,
+		PROGRAM = 28,
+		DRAWINGARROW = 29,
+		Hand = 30,
+		Drawer = 31
 	};
 }

@@ -13,5 +13,19 @@ namespace DevComponents.AdvTree
             item.Parent = Owner;
             base.InsertItem(index, item);
         }
+
+        /// <summary>The first cell with this Name, or null.</summary>
+        public Cell this[string name]
+        {
+            get
+            {
+                foreach (Cell cell in this)
+                {
+                    if (cell.Name == name)
+                        return cell;
+                }
+                return null;
+            }
+        }
     }
 }

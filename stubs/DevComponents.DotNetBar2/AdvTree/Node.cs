@@ -50,6 +50,8 @@ namespace DevComponents.AdvTree
 
         public NodeCollection Nodes { get; }
 
+        public bool HasChildNodes => Nodes.Count > 0;
+
         public Node Parent { get; internal set; }
 
         public bool Expanded { get; set; }

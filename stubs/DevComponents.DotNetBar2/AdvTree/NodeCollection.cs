@@ -50,6 +50,13 @@ namespace DevComponents.AdvTree
             return found.ToArray();
         }
 
+        /// <summary>Adds a row, action telling what caused it; returns its index.</summary>
+        public int Add(Node node, eTreeAction action)
+        {
+            Add(node);
+            return IndexOf(node);
+        }
+
         public void AddRange(Node[] nodes)
         {
             foreach (Node node in nodes)

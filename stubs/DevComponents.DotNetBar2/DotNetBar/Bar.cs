@@ -1,5 +1,6 @@
 // Stand-in for DevComponents.DotNetBar.Bar of the DevComponents DotNetBar control library
 // (not served by any registry): a tool, status or dock bar; it keeps its items in order, and an item that carries a control shows that control on the bar.
+using System;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -39,6 +40,9 @@ namespace DevComponents.DotNetBar
         public bool ShowToolTips { get; set; }
 
         public bool AntiAlias { get; set; }
+
+        /// <summary>How long, in milliseconds, an auto-hidden bar takes to slide; the stand-in does not animate.</summary>
+        public int AutoHideAnimationTime { get; set; } = 100;
 
         public eBarType BarType { get; set; }
 
@@ -94,8 +98,18 @@ namespace DevComponents.DotNetBar
             PerformLayout();
         }
 
+        /// <summary>Raised when an item on the bar is clicked.</summary>
+        public event EventHandler ItemClick;
+
+        /// <summary>Called when an item on the bar is clicked; raises ItemClick with the item as sender.</summary>
+        protected virtual void OnItemClick(BaseItem item, EventArgs e)
+        {
+            ItemClick?.Invoke(item, e);
+        }
+
         private void OnItemAdded(BaseItem item)
         {
+            item.Click += (sender, e) => OnItemClick(item, e);
             if (item is ControlContainerItem container && container.Control != null && !Controls.Contains(container.Control))
                 Controls.Add(container.Control);
         }

@@ -6,18 +6,37 @@ using System.ComponentModel;
 
 namespace DevComponents.DotNetBar
 {
-    public class BaseItem : Component
+    public class BaseItem : Component, System.Windows.Forms.IBindableComponent
     {
         public BaseItem()
         {
             SubItems = new SubItemsCollection(item => item.Parent = this);
+            DataBindings = new System.Windows.Forms.ControlBindingsCollection(this);
         }
+
+        /// <summary>The item's bindings to data sources.</summary>
+        public System.Windows.Forms.ControlBindingsCollection DataBindings { get; }
+
+        public System.Windows.Forms.BindingContext BindingContext { get; set; } = new System.Windows.Forms.BindingContext();
 
         public event EventHandler Click;
 
         public SubItemsCollection SubItems { get; }
 
         public BaseItem Parent { get; internal set; }
+
+        /// <summary>How many of the sub-items are visible.</summary>
+        public int VisibleSubItems
+        {
+            get
+            {
+                int count = 0;
+                foreach (BaseItem item in SubItems)
+                    if (item.Visible)
+                        count++;
+                return count;
+            }
+        }
 
         private bool _visible = true;
 
@@ -96,6 +115,14 @@ namespace DevComponents.DotNetBar
         public object Tag { get; set; }
 
         public Size Size { get; set; }
+
+        /// <summary>Where the item stands on its container.</summary>
+        public Rectangle DisplayRectangle { get; set; }
+
+        /// <summary>Paints the item; the stand-in's containers do not draw their items, so nothing calls it.</summary>
+        public virtual void Paint(ItemPaintArgs p)
+        {
+        }
 
         public void RaiseClick()
         {

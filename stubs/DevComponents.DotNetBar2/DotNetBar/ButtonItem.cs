@@ -41,6 +41,8 @@ namespace DevComponents.DotNetBar
 
         public int ImagePaddingVertical { get; set; }
 
+        public bool RibbonWordWrap { get; set; } = true;
+
         public string AlternateShortCutText { get; set; } = "";
 
         public List<eShortcut> Shortcuts { get; } = new List<eShortcut>();

@@ -12,6 +12,9 @@ namespace DevComponents.DotNetBar
 
         public eCheckBoxStyle CheckBoxStyle { get; set; }
 
+        /// <summary>Whether the item shows its Text beside the check box.</summary>
+        public bool TextVisible { get; set; } = true;
+
         public bool Checked
         {
             get { return _checked; }

@@ -31,6 +31,8 @@ namespace DevComponents.DotNetBar
 
         public Color TabItemText { get; set; } = SystemColors.ControlText;
 
+        public Color ItemText { get; set; } = SystemColors.ControlText;
+
         public Color TabItemHotText { get; set; } = SystemColors.ControlText;
 
         public Color TabItemSelectedText { get; set; } = SystemColors.ControlText;

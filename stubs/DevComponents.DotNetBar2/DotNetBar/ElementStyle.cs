@@ -89,5 +89,11 @@ namespace DevComponents.DotNetBar
         }
 
         public eColorSchemePart BorderTopColorSchemePart { get; set; }
+
+        /// <summary>A new style holding the same settings.</summary>
+        public ElementStyle Copy()
+        {
+            return (ElementStyle)MemberwiseClone();
+        }
     }
 }

@@ -1,8 +1,7 @@
-// Stand-in for DevComponents.DotNetBar.GlobalManager of the DevComponents DotNetBar control library
+// Stand-in for DevComponents.DotNetBar.Rendering.GlobalManager of the DevComponents DotNetBar control library
 // (not served by any registry): holds the renderer that the controls paint with.
-using DevComponents.DotNetBar.Rendering;
 
-namespace DevComponents.DotNetBar
+namespace DevComponents.DotNetBar.Rendering
 {
     public static class GlobalManager
     {

@@ -19,6 +19,11 @@ namespace DevComponents.DotNetBar
             _added = added;
         }
 
+        public void Add(BaseItem item, int position)
+        {
+            Insert(position, item);
+        }
+
         public void AddRange(BaseItem[] items)
         {
             foreach (BaseItem item in items)

@@ -1,16 +1,133 @@
 // Stand-in for DevComponents.DotNetBar.SuperTabControl of the DevComponents DotNetBar control library
-// (not served by any registry): a tabbed container; it keeps its tab items in order.
+// (not served by any registry): a tabbed container; it keeps its tab items in order, shows a button per
+// visible tab in a strip along the top, and shows only the selected tab's AttachedControl.
+using System;
+using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class SuperTabControl : ContainerControl
+    public class SuperTabControl : ContainerControl, ISupportInitialize
     {
+        private readonly ToolStrip _strip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
+
+        private SuperTabItem _selectedTab;
+
+        // SelectedTabIndex may be set before the tabs are added (designer order); it is applied when
+        // that tab comes in.
+        private int _pendingIndex = -1;
+
         public SuperTabControl()
         {
-            Tabs = new SubItemsCollection();
+            Tabs = new SubItemsCollection(OnTabAdded);
+            Controls.Add(_strip);
         }
 
         public SubItemsCollection Tabs { get; }
+
+        public SuperTabControlBox ControlBox { get; } = new SuperTabControlBox();
+
+        public bool ReorderTabsEnabled { get; set; } = true;
+
+        public Font TabFont { get; set; }
+
+        public Font SelectedTabFont { get; set; }
+
+        public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
+
+        public SuperTabItem SelectedTab
+        {
+            get { return _selectedTab; }
+            set { SelectTab(value, eEventSource.Code); }
+        }
+
+        public int SelectedTabIndex
+        {
+            get { return _selectedTab == null ? -1 : Tabs.IndexOf(_selectedTab); }
+            set
+            {
+                if (value >= 0 && value < Tabs.Count)
+                    SelectTab(Tabs[value] as SuperTabItem, eEventSource.Code);
+                else
+                    _pendingIndex = value;
+            }
+        }
+
+        private void OnTabAdded(BaseItem item)
+        {
+            item.VisibleChanged += (s, e) => RefreshStrip();
+            if (Tabs.Count - 1 == _pendingIndex)
+            {
+                _pendingIndex = -1;
+                SelectTab(item as SuperTabItem, eEventSource.Code);
+            }
+            RefreshStrip();
+        }
+
+        private void SelectTab(SuperTabItem tab, eEventSource source)
+        {
+            if (tab == _selectedTab)
+                return;
+            SuperTabItem old = _selectedTab;
+            _selectedTab = tab;
+            ShowSelectedPanel();
+            RefreshStrip();
+            SelectedTabChanged?.Invoke(this, new SuperTabStripSelectedTabChangedEventArgs(old, tab, source));
+        }
+
+        private void ShowSelectedPanel()
+        {
+            foreach (BaseItem item in Tabs)
+            {
+                if (item is SuperTabItem tab && tab.AttachedControl != null)
+                    tab.AttachedControl.Visible = tab == _selectedTab;
+            }
+        }
+
+        private void RefreshStrip()
+        {
+            _strip.Items.Clear();
+            foreach (BaseItem item in Tabs)
+            {
+                if (!item.Visible)
+                    continue;
+                SuperTabItem tab = item as SuperTabItem;
+                var button = new ToolStripButton(item.Text)
+                {
+                    ToolTipText = item.Tooltip,
+                    Checked = item == _selectedTab,
+                    Image = tab?.Icon?.ToBitmap()
+                };
+                button.Click += (s, e) => SelectTab(tab, eEventSource.Mouse);
+                _strip.Items.Add(button);
+            }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        /// <summary>The designer has attached the panels to their tabs: only the selected one shows.</summary>
+        public void EndInit()
+        {
+            ShowSelectedPanel();
+            RefreshStrip();
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            // The strip docks first (last in the collection) so that the filled panels take the rest.
+            _strip.SendToBack();
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            // The designer attaches the panels to their tabs after adding the tabs.
+            ShowSelectedPanel();
+            RefreshStrip();
+        }
     }
 }

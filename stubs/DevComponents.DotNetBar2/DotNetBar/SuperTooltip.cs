@@ -24,6 +24,16 @@ namespace DevComponents.DotNetBar
 
         public int TooltipDuration { get; set; }
 
+        /// <summary>Whether tooltips show at all.</summary>
+        public bool Enabled
+        {
+            get { return _toolTip.Active; }
+            set { _toolTip.Active = value; }
+        }
+
+        /// <summary>The library's own component licence key; the stand-in only keeps it.</summary>
+        public string LicenseKey { get; set; }
+
         public bool DelayTooltipHide { get; set; }
 
         public SuperTooltipInfo DefaultTooltipSettings { get; set; } = new SuperTooltipInfo();

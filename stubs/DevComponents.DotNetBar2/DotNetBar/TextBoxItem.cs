@@ -49,6 +49,8 @@ namespace DevComponents.DotNetBar
 
         public bool AlwaysShowCaption { get; set; }
 
+        public bool WatermarkEnabled { get; set; } = true;
+
         public string Caption { get; set; } = "";
 
         public void Focus()

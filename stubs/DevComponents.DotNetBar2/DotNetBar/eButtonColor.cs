@@ -7,6 +7,7 @@ namespace DevComponents.DotNetBar
         Office2007WithBackground,
         OrangeWithBackground,
         Flat,
-        BlueWithBackground
+        BlueWithBackground,
+        OfficeSkyBlue
     }
 }

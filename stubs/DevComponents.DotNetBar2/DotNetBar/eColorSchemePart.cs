@@ -22,6 +22,7 @@ namespace DevComponents.DotNetBar
         ItemBackground,
         ItemBackground2,
         ControlText,
-        BarDockedBackground
+        BarDockedBackground,
+        ItemPressedText
     }
 }

@@ -6,6 +6,7 @@ namespace DevComponents.DotNetBar
     {
         Inherit,
         Square,
-        Rounded
+        Rounded,
+        Rectangular
     }
 }

@@ -8,6 +8,7 @@ namespace DevComponents.DotNetBar
         None,
         F2,
         Del,
-        AltDown
+        AltDown,
+        CtrlF2
     }
 }

@@ -31,6 +31,13 @@ namespace DevComponents.Editors
 
         public bool ShowUpDown { get; set; }
 
+        /// <summary>Where the number stands in the box.</summary>
+        public eHorizontalAlignment InputHorizontalAlignment
+        {
+            get { return TextAlign == HorizontalAlignment.Left ? eHorizontalAlignment.Left : TextAlign == HorizontalAlignment.Center ? eHorizontalAlignment.Center : eHorizontalAlignment.Right; }
+            set { TextAlign = value == eHorizontalAlignment.Left ? HorizontalAlignment.Left : value == eHorizontalAlignment.Center ? HorizontalAlignment.Center : HorizontalAlignment.Right; }
+        }
+
         public int Increment { get; set; } = 1;
 
         public int Value

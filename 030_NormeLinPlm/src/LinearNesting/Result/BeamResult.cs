@@ -10,6 +10,7 @@ using NormeLin.Base.Nesting;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Cam3D;
 using NormeLin.Plm.Enums;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 
  
 namespace NormeLin.Plm.LinearNesting.Result
@@ -36,7 +37,7 @@ namespace NormeLin.Plm.LinearNesting.Result
 
         #region Public Properties
             [XmlIgnore()]
-            public NestingType NestingType { get { return NestingType.Beam; } }
+            public NestingType NestingType { get { return NestingType.Barre; } }
 
             [XmlAttribute("LinearLocation")]
             public double LinearLocation

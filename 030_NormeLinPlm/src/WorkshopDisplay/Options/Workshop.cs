@@ -29,7 +29,7 @@ namespace NormeLin.Plm.WorkshopDisplay.Options
         /// The starting mode comes from Param.DrawingStatus, so it is read once per instance at
         /// construction time.
         /// </summary>
-        private Enums.WorkshopDisplay filter = Param.DrawingStatus ? Enums.WorkshopDisplay.Status : Enums.WorkshopDisplay.Project;
+        private Enums.WorkshopDisplay filter = ValvoNia.Base.Param.DrawingStatus ? Enums.WorkshopDisplay.Status : Enums.WorkshopDisplay.Project;
 
         private WorkshopFilter filterParam;
 

@@ -95,7 +95,7 @@ namespace NormeLin.Plm.WorkshopDisplay.Options
             string supportedExtensions = ".txt;.pdf;.csv;";
             string[] extensions = supportedExtensions.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             // Only files directly in the folder are listed, not subfolders.
-            return Directory.GetFiles(path, "*.*").Where(s => extensions.Contains(System.IO.Path.GetExtension(s).ToLower()));
+            return System.IO.Directory.GetFiles(path, "*.*").Where(s => extensions.Contains(System.IO.Path.GetExtension(s).ToLower()));
         }
 
         #endregion

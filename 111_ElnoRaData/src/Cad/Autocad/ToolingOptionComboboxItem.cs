@@ -76,12 +76,12 @@ namespace ElnoRa.Data.Cad.Autocad
                 bool err = false;
                 if (columnName == "ToolingComboItem")
                 {
-                    // The getter never returns null, so only a None tooling sets the error.
-                    err = ToolingComboItem == null || tooling == DxfToolingType.None;
+                    // The getter never returns null, so only an Undefined tooling sets the error.
+                    err = ToolingComboItem == null || tooling == DxfToolingType.Undefined;
                 }
                 else if (columnName == "PlaneComboItem")
                 {
-                    err = PlaneComboItem == null || plane==DxfPlane.None;
+                    err = PlaneComboItem == null || plane==DxfPlane.Undefined;
                 }
                 // Columns other than these two never report an error.
                 if (err)

@@ -9,7 +9,7 @@ namespace ValvoNia.Cad.Geometry.Array
     /// A rectangular matrix of doubles; the transformations keep their homogeneous matrix in it.
     /// </summary>
     [Serializable]
-    public class Matrix : ICloneable, IEquatable<Matrix>
+    public partial class Matrix : ICloneable, IEquatable<Matrix>
     {
         private double[,] values;
 

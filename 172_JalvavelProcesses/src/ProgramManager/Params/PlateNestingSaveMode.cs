@@ -27,6 +27,9 @@ namespace Jalvavel.Processes.ProgramManager.Params
         /// Unlike Partial, which removes the SolrozoCam schema, this value keeps only the SolrozoCam
         /// schema.
         /// </summary>
-        SolrozoCamOnly
+        SolrozoCamOnly,
+
+        // Other-version member: the mode MaintenancePlanProcess (082) backs the .met files up with, nest by nest; a value of its own.
+        BackupOrRestoreNestByNest
     }
 }

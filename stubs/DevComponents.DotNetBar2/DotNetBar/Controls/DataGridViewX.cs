@@ -6,5 +6,12 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class DataGridViewX : DataGridView
     {
+        /// <summary>
+        /// Called when the style of the StyleManager changed: the grid repaints itself.
+        /// </summary>
+        public void StyleManagerStyleChanged(eDotNetBarStyle newStyle)
+        {
+            Invalidate();
+        }
     }
 }

@@ -15,5 +15,20 @@ namespace DevComponents.DotNetBar.Controls
 
         /// <summary>The DotNetBar style of the bar (its Windows Forms bar style stays as is).</summary>
         public new eDotNetBarStyle Style { get; set; }
+
+        /// <summary>Marquee runs the Windows Forms bar's marquee; Standard shows Value.</summary>
+        public eProgressItemType ProgressType
+        {
+            get { return base.Style == ProgressBarStyle.Marquee ? eProgressItemType.Marquee : eProgressItemType.Standard; }
+            set { base.Style = value == eProgressItemType.Marquee ? ProgressBarStyle.Marquee : ProgressBarStyle.Continuous; }
+        }
+
+        /// <summary>Whether the bar shows its Text; the Windows Forms bar draws no text.</summary>
+        public bool TextVisible { get; set; }
+
+        /// <summary>The state colour of the chunk; the Windows Forms bar paints in its own colour.</summary>
+        public eProgressBarItemColor ColorTable { get; set; }
+
+        public bool FocusCuesEnabled { get; set; } = true;
     }
 }

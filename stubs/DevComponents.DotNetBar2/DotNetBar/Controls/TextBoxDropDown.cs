@@ -15,6 +15,7 @@ namespace DevComponents.DotNetBar.Controls
         public TextBoxDropDown()
         {
             ButtonCustom = new DevComponents.Editors.InputButtonSettings(this, OnButtonCustomClick);
+            ButtonCustom2 = new DevComponents.Editors.InputButtonSettings(this, OnButtonCustom2Click);
             ButtonDropDown = new DevComponents.Editors.InputButtonSettings(this, OnButtonDropDownClick);
             ButtonClear = new DevComponents.Editors.InputButtonSettings(this, OnButtonClearClick);
         }
@@ -46,6 +47,16 @@ namespace DevComponents.DotNetBar.Controls
         protected virtual void OnButtonCustomClick(EventArgs e)
         {
             ButtonCustomClick?.Invoke(this, e);
+        }
+
+        /// <summary>A second custom button, left of the first.</summary>
+        public DevComponents.Editors.InputButtonSettings ButtonCustom2 { get; }
+
+        public event EventHandler ButtonCustom2Click;
+
+        protected virtual void OnButtonCustom2Click(EventArgs e)
+        {
+            ButtonCustom2Click?.Invoke(this, e);
         }
 
         private void OnButtonDropDownClick(EventArgs e)

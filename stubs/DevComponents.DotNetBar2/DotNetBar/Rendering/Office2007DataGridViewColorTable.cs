@@ -23,5 +23,7 @@ namespace DevComponents.DotNetBar.Rendering
         public LinearGradientColorTable RowSelectedMouseOverBackground { get; set; } = new LinearGradientColorTable();
 
         public Color RowSelectedMouseOverBorder { get; set; } = Color.Empty;
+
+        public LinearGradientColorTable RowNormalBackground { get; set; } = new LinearGradientColorTable(Color.White);
     }
 }

@@ -24,7 +24,36 @@ namespace DevComponents.Editors.DateTimeAdv
 
         public bool IsInputReadOnly { get; set; }
 
-        public bool IsPopupCalendarOpen => false;
+        private bool _popupCalendarOpen;
+
+        /// <summary>
+        /// Whether the calendar drop-down is open; the Windows Forms picker opens and closes it only
+        /// through the user, so setting it is kept but does not move the drop-down.
+        /// </summary>
+        public bool IsPopupCalendarOpen
+        {
+            get { return _popupCalendarOpen; }
+            set { _popupCalendarOpen = value; }
+        }
+
+        protected override void OnDropDown(EventArgs eventargs)
+        {
+            _popupCalendarOpen = true;
+            base.OnDropDown(eventargs);
+        }
+
+        protected override void OnCloseUp(EventArgs eventargs)
+        {
+            _popupCalendarOpen = false;
+            base.OnCloseUp(eventargs);
+        }
+
+        /// <summary>The format of the picker, in DotNetBar's names.</summary>
+        public new eDateTimePickerFormat Format
+        {
+            get { return base.Format == DateTimePickerFormat.Time ? eDateTimePickerFormat.Time : eDateTimePickerFormat.Custom; }
+            set { base.Format = value == eDateTimePickerFormat.Time ? DateTimePickerFormat.Time : DateTimePickerFormat.Custom; }
+        }
 
         public bool IsEmpty
         {

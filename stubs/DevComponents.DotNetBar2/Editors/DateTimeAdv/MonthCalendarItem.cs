@@ -31,5 +31,8 @@ namespace DevComponents.Editors.DateTimeAdv
         public bool TodayButtonVisible { get; set; }
 
         public bool ClearButtonVisible { get; set; }
+
+        /// <summary>Whether a click on a day closes the drop-down calendar.</summary>
+        public bool DayClickAutoClosePopup { get; set; } = true;
     }
 }

@@ -1,0 +1,25 @@
+namespace NormeLin
+{
+    /// <summary>
+    /// Column names of the report tables that the report rows of NormeLin.Plm (Report_Fabdet_Way,
+    /// ReportPartMonitor) read through their table description, spelled as the row properties
+    /// that read them.
+    /// </summary>
+    public partial class ReportTableDescription
+    {
+        public string AssIdColumnName => "ASS_ID";
+        public string DwgIdColumnName => "DWG_ID";
+        public string LmfIdColumnName => "LMF_ID";
+        public string PceIdColumnName => "PCE_ID";
+        public string RfwOrdColumnName => "RFW_ORD";
+        public string RfwQtyColumnName => "RFW_QTY";
+        public string RfwTolQtyColumnName => "RFW_TOL_QTY";
+        public string RfwTolTimColumnName => "RFW_TOL_TIM";
+        public string RfwWayColumnName => "RFW_WAY";
+        public string RpmValueColumnName => "RPM_VALUE";
+        public string RpmValueListNameColumnName => "RPM_VALUE_LIST_NAME";
+        public string RpmValueNameColumnName => "RPM_VALUE_NAME";
+        public string TolIdColumnName => "TOL_ID";
+        public string WsIdColumnName => "WS_ID";
+    }
+}

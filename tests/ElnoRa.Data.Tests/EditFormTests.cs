@@ -1,0 +1,35 @@
+using System.Threading;
+using System.Windows.Forms;
+using ElnoRa.Data.Documents;
+using Xunit;
+
+namespace ElnoRa.Data.Tests
+{
+    public class EditFormTests
+    {
+        [Fact]
+        public void The_dialog_runs_the_action_in_the_background_and_closes_with_OK()
+        {
+            int uiThread = Thread.CurrentThread.ManagedThreadId;
+            int actionThread = uiThread;
+            DialogResult result;
+            // The worker reports back through the current context: give it the one a Windows Forms program has.
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                using (var form = new EditForm())
+                {
+                    result = form.ShowDialog(() => actionThread = Thread.CurrentThread.ManagedThreadId, null, "plan.pdf");
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.NotEqual(uiThread, actionThread);
+        }
+    }
+}
