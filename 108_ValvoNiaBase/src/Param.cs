@@ -2484,6 +2484,12 @@ namespace ValvoNia.Base
             set { _NstScrapOptionsManagement = value; }
         }
 
+        /// <summary>Shortest gap length (mm) the nesting gap list keeps (Nesting_Gap_Factory); no loader in the tree sets it.</summary>
+        public static double OptiIntervalLength { get; set; }
+
+        /// <summary>Search type of the workstation part filter (1: every company); no loader in the tree sets it.</summary>
+        public static int TypeRecherchePartFiltreSUPPPS { get; set; }
+
         public static bool PlanSubcontractorTimeInput
         {
             get { return _PlanSubcontractorTimeInput; }

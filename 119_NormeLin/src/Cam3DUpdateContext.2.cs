@@ -16,7 +16,25 @@ namespace NormeLin
         /// <summary>
         /// Rafraichissement 3D
         /// </summary>
-        Refresh3D
+        Refresh3D,
+        // Other-version modes that NormeLin.Plm's Cam3D managers and rows name; own values at the end (chosen).
+        AddContoursToCurrentFace,
+        BmCopy,
+        ByOperation,
+        Complete,
+        DataRowSynchronously,
+        DeleteOnlyFromTable,
+        Display,
+        FORCE,
+        FromCam3DTable,
+        Full,
+        ModelOnly,
+        Modification,
+        Production,
+        ReplaceRowItem,
+        Update,
+        UpdateFromRow,
+        WithValidation,
     };
     /// <summary>
     /// Source des données à charger
@@ -51,7 +69,14 @@ namespace NormeLin
         /// </summary>
         GetToolingsFromCAM,
         // Other-version member that NormeLin.Plm's Cam3DPartManager takes as its default (the part block toolings with their feature tables); own value (chosen).
-        partblocktooling
+        partblocktooling,
+        // Other-version sources that NormeLin.Plm's Cam3D managers name; own values at the end (chosen).
+        Part,
+        PartContent,
+        Production,
+        SP_5,
+        SecondaryParts,
+        SolinestToolingsEvenIfLinked,
     }
 
     /// <summary>
@@ -214,5 +239,43 @@ namespace NormeLin
         /// MaterialType
         /// </summary>
         MaterialType,
+        // Other-version table sources that NormeLin.Plm's Cam3D managers load under; own values at the end (chosen).
+        Caller,
+        Cam3DAssemblyFirstItem,
+        Cam3DAssemblyItem,
+        Cam3DDrawingsItem,
+        Cam3DPart,
+        Cam3DPartGraphic,
+        Cam3DPreviewInternGuids,
+        Cam3DProjects,
+        Cam3DWelds,
+        DrawingMainPart,
+        GetNesboObjectsTable,
+        GetNestingTable,
+        MaterialTyp,
+        MaterialTypes,
+        Materials,
+        NestDorrevik,
+        NestingTable,
+        Nestings,
+        PartBlockTooling,
+        PartContentTable,
+        PartDeformationItems,
+        PartDeformations,
+        PartGroup,
+        PartProcessTable,
+        PartTable,
+        PartToolPath,
+        ProductionMonitor,
+        Profiles,
+        Project,
+        ProjectVentilation,
+        Table_NestBar,
+        Table_NestItem,
+        Table_Nestdet,
+        Table_Nesting,
+        Table_Neststk,
+        Treatments,
+        VisualisationDrawingAndAssembly,
     };
 }

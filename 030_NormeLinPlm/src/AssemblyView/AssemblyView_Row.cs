@@ -1714,7 +1714,7 @@ namespace NormeLin.Plm.AssemblyView
 
                 if (assemblyRow != null)
                 {
-                    return this.GetAggregateDate(GetDateType.DateCreation);
+                    return this.GetAggregateDate(GetDateType.Creation);
                 }
 
                 return null;
@@ -1735,7 +1735,7 @@ namespace NormeLin.Plm.AssemblyView
 
                 if (assemblyRow != null)
                 {
-                    return this.GetAggregateDate(GetDateType.DateModification);
+                    return this.GetAggregateDate(GetDateType.Modification);
                 }
 
                 return null;
@@ -3178,7 +3178,7 @@ namespace NormeLin.Plm.AssemblyView
                 {
                     //Obtient les dates des assemblages.
                     DateTime DATE_APP_PLY = Row.GetRowDate(r["DATE_APP_PLY"]);
-                    DateTime DT_APP_PLY = this.GetAssemblyRow().GetDate(GetDateType.DateModification);
+                    DateTime DT_APP_PLY = this.GetAssemblyRow().GetDate(GetDateType.Modification);
                     // Rows with Guid children skip the PDM comparison. Both values start equal at
                     // Now, so they never trigger a reload or count as out of date on that side.
                     DateTime DATE_MODIFICATION_PDM = System.DateTime.Now;
@@ -3187,7 +3187,7 @@ namespace NormeLin.Plm.AssemblyView
                     if (this.RowHaveGUID == false)
                     {
                         DATE_MODIFICATION_PDM = Row.GetRowDate(r["DATE_MODIFICATION_PDM"]);
-                        DT_MODIFICATION_PDM = this.GetKeyDwgRow().GetDate(GetDateType.DateModification);
+                        DT_MODIFICATION_PDM = this.GetKeyDwgRow().GetDate(GetDateType.Modification);
                     }
 
                     if (reloadAuto == true)
@@ -3255,7 +3255,7 @@ namespace NormeLin.Plm.AssemblyView
 		/// </summary>
 		/// <param name="dateType">Type de date</param>
 		/// <returns>Retourne la date de l'agrégat</returns>
-		private Object GetAggregateDate(Row.GetDateType dateType)
+		private Object GetAggregateDate(GetDateType dateType)
         {
             DateTime DMaster = this.GetAssemblyRow().GetDate(dateType);
 

@@ -89,7 +89,7 @@ namespace NormeLin.Plm.Cam3D
                 // level that was set higher.
                 if (cam == null)
                 {
-                    Context.Level = Cam3DUpdateLevel.Cam;
+                    Context.Level = Cam3DUpdateLevel.CAM;
                     Load();
                 }
                 return cam;
@@ -189,7 +189,7 @@ namespace NormeLin.Plm.Cam3D
             {
                 if (Context.CanAddTables())
                 {
-                    if (Context.IsMinimumLevel(Cam3DUpdateLevel.Cam))
+                    if (Context.IsMinimumLevel(Cam3DUpdateLevel.CAM))
                     {
                         CamString = optimizeCutting.GetStringCam(true);
                         // Cutting rows that are not in the Standard state get no CAM text at all.
@@ -249,7 +249,7 @@ namespace NormeLin.Plm.Cam3D
             }
             else if (Context.CanAddTables())
             {
-                if (Context.IsMinimumLevel(Cam3DUpdateLevel.Cam))
+                if (Context.IsMinimumLevel(Cam3DUpdateLevel.CAM))
                 {
                     if (NestBarRow != null && !CompareFunctions.NullOrDbNull(NestBarRow.BAR_CAM))
                     {
@@ -392,7 +392,7 @@ namespace NormeLin.Plm.Cam3D
                             if (Context.IsMinimumLevel(Cam3DUpdateLevel.Data))
                                 FillCuttingNesting();
 
-                            if (Context.IsMinimumLevel(Cam3DUpdateLevel.Cam) && nestingType == NestingType.Barre)
+                            if (Context.IsMinimumLevel(Cam3DUpdateLevel.CAM) && nestingType == NestingType.Barre)
                             {
                                 if (cam != null && cam.type == CamEntitee.Bar)
                                     ((BarNesting)cuttingNesting).CamString = CamString;

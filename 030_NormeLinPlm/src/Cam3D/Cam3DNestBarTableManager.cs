@@ -155,7 +155,7 @@ namespace NormeLin.Plm.Cam3D
 					// 获取 dataTable
 					return NestItem_Factory.GetBarAndSubbarsByIds(item.barIds);
 				});
-				this.Context.AddLoadingTable<NestBar_Table>(Cam3DUpdateContextSource.NestBar, () =>
+				this.Context.AddLoadingTable<NestBar_Table>(Cam3DUpdateContextSource.Nestbar, () =>
 				{
 					// 获取 dataTable
 					return NestBar_Factory.GetBarAndSubbarsByIds(item.barIds.ToArray());

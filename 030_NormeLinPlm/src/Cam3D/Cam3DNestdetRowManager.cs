@@ -58,7 +58,7 @@ namespace NormeLin.Plm.Cam3D
 					// Raises the level only when it is at or below None, so a caller's higher
 					// level still applies; the update below runs without force and does nothing if
 					// cam3D already exists.
-					if (base.Context.Level <= Cam3DUpdateLevel.None)
+					if (base.Context.Level <= Cam3DUpdateLevel.Undefined)
 					{
 						base.Context.Level = Cam3DUpdateLevel.Table;
 					}

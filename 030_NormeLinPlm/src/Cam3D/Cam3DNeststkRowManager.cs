@@ -60,9 +60,9 @@ namespace NormeLin.Plm.Cam3D
                 {
                     // ToInt32(0) maps a value that cannot be converted to 0, which still passes
                     // the check that the id is above -1.
-                    if (!NeststkBaseRow.PRF_ID.NullOrDbNull() && NeststkBaseRow.PRF_ID.ToInt32(0) > -1 && Context.ContainTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Profiles))
+                    if (!NeststkBaseRow.PRF_ID.NullOrDbNull() && NeststkBaseRow.PRF_ID.ToInt32(0) > -1 && Context.ContainTable(global::NormeLin.Cam3DUpdateContextSource.Profiles))
                     {
-                        var row = Context.GetTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Profiles).Rows.Find(NeststkBaseRow.PRF_ID.ToInt32(0));
+                        var row = Context.GetTable(global::NormeLin.Cam3DUpdateContextSource.Profiles).Rows.Find(NeststkBaseRow.PRF_ID.ToInt32(0));
                         if (!(row is null))
                         {
                             return (Profile_Row)((SP_DataRow)row).Row;
@@ -125,7 +125,7 @@ namespace NormeLin.Plm.Cam3D
             {
                 if (!NeststkBaseRow.PRF_ID.NullOrDbNull() && NeststkBaseRow.PRF_ID.ToInt32(0) > -1)
                 {
-                    Context.AddLoadingTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Profiles, () => global::NormeLin.Base.Profile.Profile_Factory.GetById(NeststkBaseRow.PRF_ID.ToInt32(0)));
+                    Context.AddLoadingTable(global::NormeLin.Cam3DUpdateContextSource.Profiles, () => global::NormeLin.Base.Profile.Profile_Factory.GetById(NeststkBaseRow.PRF_ID.ToInt32(0)));
                 }
             }
 
@@ -135,17 +135,17 @@ namespace NormeLin.Plm.Cam3D
             {
                 if (!NeststkBaseRow.MAT_ID.NullOrDbNull() && NeststkBaseRow.MAT_ID.ToInt32(0) > -1)
                 {
-                    Context.AddLoadingTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Materials, () => global::NormeLin.Base.Material.Material_Factory.GetById(NeststkBaseRow.MAT_ID.ToInt32(0)));
+                    Context.AddLoadingTable(global::NormeLin.Cam3DUpdateContextSource.Materials, () => global::NormeLin.Base.Material.Material_Factory.GetById(NeststkBaseRow.MAT_ID.ToInt32(0)));
                 }
 
                 if (!NeststkBaseRow.TRT_ID.NullOrDbNull() && NeststkBaseRow.TRT_ID.ToInt32(0) > -1)
                 {
-                    Context.AddLoadingTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Treatments, () => global::NormeLin.Base.Treatment.Treatment_Factory.GetById(NeststkBaseRow.TRT_ID.ToInt32(0)));
+                    Context.AddLoadingTable(global::NormeLin.Cam3DUpdateContextSource.Treatments, () => global::NormeLin.Base.Treatment.Treatment_Factory.GetById(NeststkBaseRow.TRT_ID.ToInt32(0)));
                 }
 
                 if (!NeststkBaseRow.NES_ID.NullOrDbNull() && NeststkBaseRow.NES_ID.ToInt32(0) > -1)
                 {
-                    Context.AddLoadingTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Nestings, () => global::NormeLin.Plm.Nesting.Nesting_Factory.GetById(NeststkBaseRow.NES_ID.ToInt32(0)));
+                    Context.AddLoadingTable(global::NormeLin.Cam3DUpdateContextSource.Nestings, () => global::NormeLin.Plm.Nesting.Nesting_Factory.GetById(NeststkBaseRow.NES_ID.ToInt32(0)));
                 }
             }
 
@@ -289,9 +289,9 @@ namespace NormeLin.Plm.Cam3D
                         {
                             var stock = cam3D.Optimizing.Stocks.GetFirst();
 
-                            if (!NeststkBaseRow.PRF_ID.NullOrDbNull() && NeststkBaseRow.PRF_ID.ToInt32(0) > -1 && Context.ContainTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Profiles))
+                            if (!NeststkBaseRow.PRF_ID.NullOrDbNull() && NeststkBaseRow.PRF_ID.ToInt32(0) > -1 && Context.ContainTable(global::NormeLin.Cam3DUpdateContextSource.Profiles))
                             {
-                                var row = Context.GetTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Profiles).Rows.Find(NeststkBaseRow.PRF_ID.ToInt32(0));
+                                var row = Context.GetTable(global::NormeLin.Cam3DUpdateContextSource.Profiles).Rows.Find(NeststkBaseRow.PRF_ID.ToInt32(0));
                                 if (!(row is null))
                                 {
                                     Profile_Row prfRow = (Profile_Row)((SP_DataRow)row).Row;
@@ -373,9 +373,9 @@ namespace NormeLin.Plm.Cam3D
                         {
                             var stock = cam3D.Optimizing.Stocks.GetFirst();
 
-                            if (!NeststkBaseRow.MAT_ID.NullOrDbNull() && NeststkBaseRow.MAT_ID.ToInt32(0) > -1 && Context.ContainTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Materials))
+                            if (!NeststkBaseRow.MAT_ID.NullOrDbNull() && NeststkBaseRow.MAT_ID.ToInt32(0) > -1 && Context.ContainTable(global::NormeLin.Cam3DUpdateContextSource.Materials))
                             {
-                                var row = Context.GetTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Materials).Rows.Find(NeststkBaseRow.MAT_ID.ToInt32(0));
+                                var row = Context.GetTable(global::NormeLin.Cam3DUpdateContextSource.Materials).Rows.Find(NeststkBaseRow.MAT_ID.ToInt32(0));
                                 if (!(row is null))
                                 {
                                     Material_Row matRow = (Material_Row)((SP_DataRow)row).Row;
@@ -430,9 +430,9 @@ namespace NormeLin.Plm.Cam3D
                         {
                             var stock = cam3D.Optimizing.Stocks.GetFirst();
 
-                            if (!NeststkBaseRow.TRT_ID.NullOrDbNull() && NeststkBaseRow.TRT_ID.ToInt32(0) > -1 && Context.ContainTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Treatments))
+                            if (!NeststkBaseRow.TRT_ID.NullOrDbNull() && NeststkBaseRow.TRT_ID.ToInt32(0) > -1 && Context.ContainTable(global::NormeLin.Cam3DUpdateContextSource.Treatments))
                             {
-                                var row = Context.GetTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Treatments).Rows.Find(NeststkBaseRow.TRT_ID.ToInt32(0));
+                                var row = Context.GetTable(global::NormeLin.Cam3DUpdateContextSource.Treatments).Rows.Find(NeststkBaseRow.TRT_ID.ToInt32(0));
                                 if (!(row is null))
                                 {
                                     Treatment_Row trtRow = (Treatment_Row)((SP_DataRow)row).Row;
@@ -595,9 +595,9 @@ namespace NormeLin.Plm.Cam3D
                         {
                             var stock = cam3D.Optimizing.Stocks.GetFirst();
 
-                            if (!NeststkBaseRow.NES_ID.NullOrDbNull() && NeststkBaseRow.NES_ID.ToInt32(0) > -1 && Context.ContainTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Nestings))
+                            if (!NeststkBaseRow.NES_ID.NullOrDbNull() && NeststkBaseRow.NES_ID.ToInt32(0) > -1 && Context.ContainTable(global::NormeLin.Cam3DUpdateContextSource.Nestings))
                             {
-                                var row = Context.GetTable(global::NormeLin.Plm.Cam3D.Cam3DUpdateContextSource.Nestings).Rows.Find(NeststkBaseRow.NES_ID.ToInt32(0));
+                                var row = Context.GetTable(global::NormeLin.Cam3DUpdateContextSource.Nestings).Rows.Find(NeststkBaseRow.NES_ID.ToInt32(0));
                                 if (!(row is null))
                                 {
                                     Nesting_Row nestRow = (Nesting_Row)((SP_DataRow)row).Row;

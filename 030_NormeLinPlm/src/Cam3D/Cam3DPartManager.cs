@@ -145,7 +145,7 @@ namespace NormeLin.Plm.Cam3D {
             if( managers == null || managers.Count <= 0 )
                 return;
             var partIDs = new List<SqlDataRecord>();
-            var toolingsSource =Cam3DUpdateToolingsSource.None;
+            var toolingsSource =Cam3DUpdateToolingsSource.Undefined;
             for ( var i = 0; i < managers.Count; i++ ) {
                 // Managers that are not part-row managers, or have no base row, add no part ID and
                 // do not set the tooling source.
@@ -158,7 +158,7 @@ namespace NormeLin.Plm.Cam3D {
                 partIDs.Add(record);
                 // The first part manager found sets the tooling source for the whole batch; later
                 // managers with a different source do not change it.
-                if (toolingsSource==Cam3DUpdateToolingsSource.None)
+                if (toolingsSource==Cam3DUpdateToolingsSource.Undefined)
                     toolingsSource = m.Context.ToolingsSource;
             }
             // Reached even when every manager was skipped; then the list is empty and the source

@@ -36,14 +36,14 @@ namespace NormeLin.Plm.Cam3D
                     // cam3D untouched, so callers must still check it for null.
                     if (ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(PartBaseRow.PRD_ID))
                     {
-                        if(Context.ToolingsSource == Cam3DUpdateToolingsSource.Database)
+                        if(Context.ToolingsSource == Cam3DUpdateToolingsSource.GetToolingsFromDatabase)
                         {
                             // PCE_GRAPHICS is read with 3 as the fallback, so a missing value
                             // counts as above 1 and always switches the source to Cam; 0 does too,
                             // and 1 does only on a forced update.
                             if(PartBaseRow.PCE_GRAPHICS.ToInt32(3) > 1 || (PartBaseRow.PCE_GRAPHICS.ToInt32(3) == 0) || ((PartBaseRow.PCE_GRAPHICS.ToInt32(3) == 1)&forceUpdate))
                             {
-                                Context.ToolingsSource = Cam3DUpdateToolingsSource.Cam;
+                                Context.ToolingsSource = Cam3DUpdateToolingsSource.GetToolingsFromCAM;
                             }
                         }                       
                         // Load must run before the new Cam3D is created, since the steps below
@@ -92,7 +92,7 @@ namespace NormeLin.Plm.Cam3D
                             // Toolings are added before contours so that the empty-toolings test
                             // further down sees them.
                             AddToolings();
-                            if(Context.ToolingsSource == Cam3DUpdateToolingsSource.Cam)
+                            if(Context.ToolingsSource == Cam3DUpdateToolingsSource.GetToolingsFromCAM)
                             {
                                 AddAdditionnals(true);
                             }
@@ -111,7 +111,7 @@ namespace NormeLin.Plm.Cam3D
                                 }
                                 else
                                 {
-                                    Context.ToolingsSource = Cam3DUpdateToolingsSource.Cam;
+                                    Context.ToolingsSource = Cam3DUpdateToolingsSource.GetToolingsFromCAM;
                                     AddAdditionnals(true);
                                 }
                             }

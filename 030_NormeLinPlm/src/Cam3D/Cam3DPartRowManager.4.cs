@@ -30,10 +30,10 @@ namespace NormeLin.Plm.Cam3D
                 {
                     if (PartBaseRow.TRT_ID.ToInt32() > -1)
                     {
-                        if (Context.ContainTable(Cam3DUpdateContextSource.TREATMENT))
+                        if (Context.ContainTable(Cam3DUpdateContextSource.Treatment))
                         {
 
-                            var treatmentSourceRow = Context.GetTable(Cam3DUpdateContextSource.TREATMENT).Rows.Find(PartBaseRow.TRT_ID.ToInt32());
+                            var treatmentSourceRow = Context.GetTable(Cam3DUpdateContextSource.Treatment).Rows.Find(PartBaseRow.TRT_ID.ToInt32());
 
                             if (treatmentSourceRow != null)
                             {
@@ -83,9 +83,9 @@ namespace NormeLin.Plm.Cam3D
                 {
                     if (PartBaseRow.PNT_ID.ToInt32() > -1)
                     {
-                        if (Context.ContainTable(Cam3DUpdateContextSource.PAINTING))
+                        if (Context.ContainTable(Cam3DUpdateContextSource.Painting))
                         {
-                           var paintingSourceRow = Context.GetTable(Cam3DUpdateContextSource.PAINTING).Rows.Find(PartBaseRow.PNT_ID.ToInt32());
+                           var paintingSourceRow = Context.GetTable(Cam3DUpdateContextSource.Painting).Rows.Find(PartBaseRow.PNT_ID.ToInt32());
 
                             if (paintingSourceRow != null)
                             {

@@ -270,7 +270,7 @@ namespace NormeLin.Plm.Cam3D
 
             // The program text is also loaded when the level is None while updating is suspended,
             // so a suspended context still sees the stored program.
-            if (Context.IsMinimumLevel(Cam3DUpdateLevel.ClosedForm) || (Context.Level == Cam3DUpdateLevel.None && Context.SuspendUpdating))
+            if (Context.IsMinimumLevel(Cam3DUpdateLevel.ClosedForm) || (Context.Level == Cam3DUpdateLevel.Undefined && Context.SuspendUpdating))
             {
                 if (this.PartBaseRow != null)
                 {

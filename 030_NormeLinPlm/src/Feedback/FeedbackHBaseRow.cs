@@ -16,7 +16,7 @@ namespace NormeLin.Plm.Feedback
     /// through the string indexer, and edits are made only by the methods below, on the typed raw
     /// row.
     /// </summary>
-    public abstract class FeedbackHBaseRow : IDisposable, IDataErrorInfo, INotifyPropertyChanged,
+    public abstract partial class FeedbackHBaseRow : IDisposable, IDataErrorInfo, INotifyPropertyChanged,
         IMandatoryPropertyObject, IReadOnlyPropertyObject, IExpandObject
     {
         bool _disposed = false;

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;
+using ValvoNia.Base.Extensions;
 using NormeLin.Base.Project_Fbk_Typ;
 using NormeLin.Plm.Drawing_Fbk_Typ;
 using NormeLin.Plm.Enums;

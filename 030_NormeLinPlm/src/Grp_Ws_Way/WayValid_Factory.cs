@@ -132,7 +132,7 @@ namespace NormeLin.Plm.Grp_Ws_Way
             // successor too, depending on order.
             for (int i = 0; i < dtCondition.Length; i++)
             {
-                DataRow[] result = wayTable.Select("ID = '" + dtCondition[i]["ID"].ToString()
+                var result = wayTable.Select("ID = '" + dtCondition[i]["ID"].ToString()
                                                             + "'and GWW_WAY = '" + dtCondition[i]["GWW_WAY"].ToString()
                                                             + "'and GWW_LEVEL = " + ((Int32)dtCondition[i]["GWW_LEVEL"].ToInt32(0) + 1));
                 if(result.Length == 0)

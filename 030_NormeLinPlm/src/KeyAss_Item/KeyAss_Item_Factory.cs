@@ -6,7 +6,6 @@ using System.Linq;
 
 using ValvoNia.Base;
 
-using static ZalneBex.Enums.Enum;
 
 namespace NormeLin.Plm.KeyAss_Item
 {

@@ -263,7 +263,7 @@ namespace NormeLin.Plm.LinearAuto {
                 StockType stockType = StockType.None;
                 if (this.cjs.Type == NestDorrevikAuto_Type.Longueur_Commerciale) {
                     stockType = StockType.Bar;
-                } else if (this.cjs.Type == NestDorrevikAuto_Type.Stock) {
+                } else if (this.cjs.Type == NestDorrevikAuto_Type.NestDorrevikRow) {
                     stockType = ObjectExtensions.ToEnumType<StockType>(this.cjs.NeststkRow.NST_TYP);
                 } else if (this.cjs.Type == NestDorrevikAuto_Type.Barre_Manuelle) {
                     OptimizeCutting row = this.cjs.OptimizecuttingViewRow as OptimizeCutting;

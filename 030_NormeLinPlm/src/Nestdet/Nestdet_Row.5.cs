@@ -21,7 +21,6 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using System.Windows.Forms;
 using ValvoNia.Cad;
 using System.Drawing.Printing;
-using TagProfileManager = NormeLin.Plm.Tools.TagProfileManager;
 
 namespace NormeLin.Plm.Nestdet
 {

@@ -1,4 +1,5 @@
 using ValvoNia.Base;
+using TradCombos = ValvoNia.Base.TradCombos;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

@@ -1,3 +1,4 @@
+using ValvoNia.Base.Collections;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;

@@ -27,14 +27,9 @@ using NormeLin.Plm.Plate_Offcut;
 using ValvoNia.Services.Cad;
 using static NormeLin.Plm.LinearNesting.ILinearNestingProfile;
 using static NormeLin.Plm.LinearNesting.ILinearNestingBar;
-using static NormeLin.Plm.Joints.Cam.GcpInterface.SOLVEVAN_Cam3DRowItem;
-using static NormeLin.Plm.Joints.Cam.GcpInterface.SOLVEVAN_Cam3DManagerItem;
-using SP = ZalneBexs.Cam.SP;
 using Newtonsoft.Json;
 using NormeLin.Base;
 using ValvoNia.Base;
-using static NormeLin.Cam3D.Manager.Utils;
-using static NormeLin.Cam3D.NormeLin.Cam3D.Enums;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

@@ -24,7 +24,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
     public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, NormeLin.Plm.LinearNesting.ILinearNestingBar, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem
     {
         private object gde = Resources.iwe(1329093);
-        private OptimizeCutting.ig gdl = new OptimizeCutting.ig();
+        private SuspendManager gdl = new SuspendManager();
         private double gej = 99999;
         private NormeLin.Plm.Nestdet.HoleToolList geo = new NormeLin.Plm.Nestdet.HoleToolList();
         private NormeLin.Plm.Nestdet.HoleToolList gep = new NormeLin.Plm.Nestdet.HoleToolList();

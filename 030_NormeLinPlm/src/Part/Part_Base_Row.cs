@@ -206,9 +206,9 @@ namespace NormeLin.Plm.Part
                 {
                     // The toolings source and a cleared context must be set before UpdateManager,
                     // because the update reads them from the context.
-                    manager.Context.ToolingsSource = Data.Plm.Cam3D.Cam3DUpdateToolingsSource.SolinestToolingsEvenIfLinked;
+                    manager.Context.ToolingsSource = NormeLin.Cam3DUpdateToolingsSource.SolinestToolingsEvenIfLinked;
                     manager.Context.Clear();
-                    this.UpdateManager(Data.Plm.Cam3D.Cam3DUpdateMode.DataRowSynchronously, Core.Cad.Cam3D.Cam3DUpdateLevel.DataAndGraphics);
+                    this.UpdateManager(NormeLin.Cam3DUpdateMode.DataRowSynchronously, NormeLin.Cam3DUpdateLevel.DataAndGraphics);
                 }
             }
         }
@@ -320,7 +320,7 @@ namespace NormeLin.Plm.Part
                     // the column really holds 3.
                     if (this.PCE_GRAPHICS.ToInt32(1) == 3)
                     {
-                        this.UpdateManager(Data.Plm.Cam3D.Cam3DUpdateMode.DataRowSynchronously, Core.Cad.Cam3D.Cam3DUpdateLevel.DataAndGraphics);
+                        this.UpdateManager(NormeLin.Cam3DUpdateMode.DataRowSynchronously, NormeLin.Cam3DUpdateLevel.DataAndGraphics);
                     }
                 }
             }
@@ -355,7 +355,7 @@ namespace NormeLin.Plm.Part
                             {
                                 if (this.PCE_GRAPHICS.ToInt32(1) == 3)
                                 {
-                                    this.UpdateManager(Data.Plm.Cam3D.Cam3DUpdateMode.DataRowSynchronously, Core.Cad.Cam3D.Cam3DUpdateLevel.DataAndGraphics);
+                                    this.UpdateManager(NormeLin.Cam3DUpdateMode.DataRowSynchronously, NormeLin.Cam3DUpdateLevel.DataAndGraphics);
                                 }
                             }
                         }
@@ -388,7 +388,7 @@ namespace NormeLin.Plm.Part
         /// Si une table de manager intègre le row, la mise à jour est automatique.
         /// Ceci permet de gagner beaucoup de temps lorsqu'on modifie beaucoup de cadres
         /// </summary>
-        public void UpdateManager(Cam3D.Cam3DUpdateMode updateMode = Data.Plm.Cam3D.Cam3DUpdateMode.DataRowSynchronously, NormeLin.Cam3DUpdateLevel level = Core.Cad.Cam3D.Cam3DUpdateLevel.DataAndGraphics)
+        public void UpdateManager(NormeLin.Cam3DUpdateMode updateMode = NormeLin.Cam3DUpdateMode.DataRowSynchronously, NormeLin.Cam3DUpdateLevel level = NormeLin.Cam3DUpdateLevel.DataAndGraphics)
         {
             bool isRowUpdate = true;
             // While the table is rejecting changes, the update is not marked as a row update.

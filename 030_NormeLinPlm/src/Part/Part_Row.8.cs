@@ -338,11 +338,11 @@ namespace NormeLin.Plm.Part
         {
             // The context must be set before Cam is assigned, because UpdateManager reads
             // Context.Level.
-            GetManager().Context.ToolingsSource = Cam3DUpdateToolingsSource.Database;
+            GetManager().Context.ToolingsSource = Cam3DUpdateToolingsSource.GetToolingsFromDatabase;
             // When useCurentCam3D is true, the level already in the context is kept instead of
             // forcing Cam.
             if (useCurentCam3D == false)
-                GetManager().Context.Level = Cam3DUpdateLevel.Cam;
+                GetManager().Context.Level = Cam3DUpdateLevel.CAM;
 
             GetManager().Cam = cam;
             // PCE_CAM holds the serialized cam, so the row saves the same cam the manager now

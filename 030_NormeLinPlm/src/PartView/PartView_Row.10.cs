@@ -17,8 +17,6 @@ using NormeLin.Plm.Part;
 using NormeLin.Plm.SubAssembly;
 using NormeLin.Plm.SubAssembly_Guid;
 using NormeLin.Plm.SubAssembly_Item;
-using ConnectionManager=ValvoNia.Cn.ConnectionManager;
-using View = ValvoNia.Cad.View;
 
 namespace NormeLin.Plm.PartView
 {

@@ -100,7 +100,7 @@ namespace NormeLin.Plm.PartView
 
         #endregion Busquedas
 
-        private PartCuttingMacro ane = new PartCuttingMacro();
+        private NormeLin.Plm.Part.PartCuttingMacro ane = new NormeLin.Plm.Part.PartCuttingMacro();
 
         private ProjectProductsMajorationType anl = ProjectProductsMajorationType.Default;
 

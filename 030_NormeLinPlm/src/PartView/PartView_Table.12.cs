@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ValvoNia.Base.Extensions;
-using CT = ValvoNia.Base.CT;
 using ValvoNia.Base.Collections;
 using NormeLin.Plm.PartView;
 using Jalvavel.Logic.Objects;

@@ -10,11 +10,6 @@ using NormeLin.Plm.SubAssembly_Item;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static NormeLin.Plm.PartView.LogView.LogTable;
-using static NormeLin.Plm.SubAssembly_Guid.SubAssembly_GuidDataTable;
-using static NormeLin.Plm.SubAssembly_Item.SubAssembly_ItemDataTable;
-using static NormeLin.Plm.Part.PartDataTable;
-using static NormeLin.Plm.SubAssembly.SubAssemblyDataTable;
 
 
 

@@ -8,6 +8,13 @@ namespace NormeLin.Plm.TrimCut
         bool GoToWsSec { get; }
     }
 
+    /// <summary>
+    /// Marks a trim cut result that allows the cut (TrimCutEnable); it adds nothing to ITrimCutResult.
+    /// </summary>
+    public interface ITrimCutEnable : ITrimCutResult
+    {
+    }
+
     public interface ITrimCutResult
     {
         bool Value { get; }

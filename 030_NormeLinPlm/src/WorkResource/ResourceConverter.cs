@@ -1,6 +1,7 @@
 using System;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Ship.Vehicle;
 using NormeLin.Plm.Ws;
 using NormeLin.Base.Employee;

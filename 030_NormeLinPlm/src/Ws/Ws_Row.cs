@@ -6,6 +6,7 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Cad.DDX;
 using NormeLin.Base.Resource;
 using NormeLin.Plm.Enums;
+using WsCnc = NormeLin.Plm.Enums.WorkstationCnc;
 using ZalneBex.Enums;
 using System;
 using System.Collections.Generic;
@@ -219,8 +220,8 @@ namespace NormeLin.Plm.Ws
 
         public bool IsXBladeCnc()
         {
-            // A null CNC type converts to 0 before the comparison with XBladeTelsazo.
-            return IsTelsazoMachine() && WS_TYP_CNC.ToInt32(0) == (int)WsCnc.XBladeTelsazo;
+            // A null CNC type converts to 0 before the comparison with XBlade.
+            return IsTelsazoMachine() && WS_TYP_CNC.ToInt32(0) == (int)WsCnc.XBlade;
         }
 
         public object WS_IP_ADDRESS

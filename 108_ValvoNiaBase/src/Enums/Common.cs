@@ -545,6 +545,9 @@ namespace ValvoNia.Base.Enums
         Sup,
         /// <summary>The flange a new nesting part (Jalvavel.Processes.Base ProjectEntity, another version) starts with; own value.</summary>
         None,
+        // Other-version members that NormeLin.Plm's OptimizeCutting names; own values (chosen).
+        DX,
+        Web,
     }
 
 
@@ -1317,6 +1320,8 @@ namespace ValvoNia.Base.Enums
         // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
         Standard = 2,
         BarOrStrip_BackToFront = 3,
+        // Other-version member that NormeLin.Plm's Gstozza names; own value (chosen).
+        Gres = 4,
     }
 
     /// <summary>
@@ -1807,7 +1812,10 @@ namespace ValvoNia.Base.Enums
     public enum PackageCheckingType
     {
         Checking = 0,
-        Control = 1
+        Control = 1,
+        // Other-version members that NormeLin.Plm's package and carriage checks take as defaults; own values (chosen).
+        Weight = 2,
+        ExceptNetLength = 3
     }
 
     /// <summary>
@@ -2251,7 +2259,9 @@ namespace ValvoNia.Base.Enums
         Y = 6,
         Z = 7,
         /// <summary>The state a new nesting part (Jalvavel.Processes.Base ProjectEntity, another version) starts with; own value.</summary>
-        None = 8
+        None = 8,
+        // Other-version member that NormeLin.Plm's GroupMacroPartManager names; own value (chosen).
+        OriginalMacro = 9
     }
 
     /// <summary>

@@ -91,5 +91,7 @@ namespace ValvoNia.Base.Enums
         /// </summary>
         [Description("Unknow")]
         Unknow = Int32.MaxValue,
+        /// <summary>The value of an unset tang in NormeLin.Plm's Ws_Row (another version); no part gives its value (chosen).</summary>
+        Undefined = -1,
     }
 }

@@ -192,6 +192,12 @@ namespace ValvoNia.Base.Enums
         INJECTION = 185,
         TOLERIE = 186,
         POLISSAGE = 187,
-        COUTURE = 188
+        COUTURE = 188,
+        /// <summary>Assembly and drawing toolings of another version that NormeLin.Plm's Ws_Row tests; no part gives their values (chosen).</summary>
+        AssemblyPlatform = 189,
+        SubAssemblyPlatform = 190,
+        LineDrawing = 191,
+        ArcDrawing = 192,
+        HoleDrawing = 193
     }
 }

@@ -13,6 +13,8 @@ namespace ValvoNia.Base.Enums
         kg = 4,
         g = 5,
         BarWeight = 6,
-        TubeWeight = 7
+        TubeWeight = 7,
+        // Other-version member that NormeLin.Plm's package component view takes as its default; own value (chosen).
+        Nest = 8
     }
 }

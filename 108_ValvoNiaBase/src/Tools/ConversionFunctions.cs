@@ -538,7 +538,7 @@ namespace ValvoNia.Base.Tools
         /// <summary>
         /// The text of bytes written by StringToByte.
         /// </summary>
-        public static string ByteToString(byte[] bytes)
+        public static string ByteToString(this byte[] bytes)
         {
             return bytes == null ? null : System.Text.Encoding.UTF8.GetString(bytes);
         }
@@ -562,7 +562,7 @@ namespace ValvoNia.Base.Tools
         /// <summary>
         /// The bytes that ByteZip compressed; null when the bytes are not compressed ones.
         /// </summary>
-        public static byte[] ByteUnzip(byte[] bytes)
+        public static byte[] ByteUnzip(this byte[] bytes)
         {
             if (bytes == null) return null;
             try

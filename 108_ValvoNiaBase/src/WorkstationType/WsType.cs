@@ -28,6 +28,21 @@ namespace ValvoNia.Base.WorkstationType
         Error = 3002,
         Unknown = 3003,
         Empty = 3004,
-        Off = 3005
+        Off = 3005,
+        /// <summary>Workstation kinds of another version that NormeLin.Plm's Ws_Factory and Ws_Table name; no part gives their values (chosen).</summary>
+        Laminate = 4000,
+        Press = 4001,
+        OutsourceOperation = 4002,
+        Debiting = 4003,
+        Cut = 4004,
+        Commun = 4005,
+        /// <summary>Flags of another version that Ws_Factory tests in WS_STAT one bit each; no part gives their values (chosen: one bit each).</summary>
+        Subcontract = 0x10000,
+        NoExport = 0x20000,
+        ProductionItem = 0x40000,
+        DrillingMachine = 0x80000,
+        Plasma = 0x100000,
+        Autogenous = 0x200000,
+        Laser = 0x400000
     }
 }

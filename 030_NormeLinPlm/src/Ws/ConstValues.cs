@@ -1,0 +1,11 @@
+namespace NormeLin.Plm.Ws
+{
+    /// <summary>
+    /// Separators Ws_Factory.7 puts between the parts of its SQL text.
+    /// </summary>
+    internal static class ConstValues
+    {
+        public const string SPACE = " ";
+        public const string DOT = ".";
+    }
+}

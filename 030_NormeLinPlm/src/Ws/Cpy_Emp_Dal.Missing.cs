@@ -1,0 +1,29 @@
+using System;
+
+namespace NormeLin.Plm.Ws
+{
+    /// <summary>
+    /// Table and column names of another version's data access layer that Ws_Factory.7 builds its
+    /// SQL from. The names did not come with the commit and nothing in the tree spells them: each
+    /// one throws NotSupportedException when reached.
+    /// </summary>
+    internal sealed class Cpy_Emp_Dal
+    {
+        public static readonly Cpy_Emp_Dal Instance = new Cpy_Emp_Dal();
+
+        public string TableName
+        {
+            get { throw new NotSupportedException("Cpy_Emp_Dal.TableName: its body did not come with the commit"); }
+        }
+
+        public DalColumn CpyId
+        {
+            get { throw new NotSupportedException("Cpy_Emp_Dal.CpyId: its body did not come with the commit"); }
+        }
+
+        public DalColumn EmpId
+        {
+            get { throw new NotSupportedException("Cpy_Emp_Dal.EmpId: its body did not come with the commit"); }
+        }
+    }
+}

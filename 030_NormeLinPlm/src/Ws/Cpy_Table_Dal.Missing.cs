@@ -1,0 +1,24 @@
+using System;
+
+namespace NormeLin.Plm.Ws
+{
+    /// <summary>
+    /// Table and column names of another version's data access layer that Ws_Factory.7 builds its
+    /// SQL from. The names did not come with the commit and nothing in the tree spells them: each
+    /// one throws NotSupportedException when reached.
+    /// </summary>
+    internal sealed class Cpy_Table_Dal
+    {
+        public static readonly Cpy_Table_Dal Instance = new Cpy_Table_Dal();
+
+        public string TableName
+        {
+            get { throw new NotSupportedException("Cpy_Table_Dal.TableName: its body did not come with the commit"); }
+        }
+
+        public DalColumn CpyId
+        {
+            get { throw new NotSupportedException("Cpy_Table_Dal.CpyId: its body did not come with the commit"); }
+        }
+    }
+}
