@@ -16,6 +16,8 @@ namespace ValvoNia.Base
     /// </summary>
     public static class Param
     {
+        /// <summary>Line break between the lines of a built SQL text (callers: Part_Factory).</summary>
+        public const string CrLf = "\r\n";
         // The setup assistant's database texts. The commit does not hold them: the names of the
         // settings table, its columns and the key of the required-version file are chosen here.
         /// <summary>The key in front of the version in the program's RequiredDBVersion.config.</summary>

@@ -663,6 +663,12 @@ namespace NormeLin
 			AddParameter(dc, parameterName, DbType.DateTime, parameterValue);
 		}
 
+		/// <summary>The form other versions call: the parameter reads the column's current version, as a DbParameter does by default.</summary>
+		public void AddInputParameter(DbCommand dc, string ParameterName, string sColumnName, object value)
+		{
+			AddInputParameter(dc, ParameterName, sColumnName, value, DataRowVersion.Current);
+		}
+
 		public void AddInputParameter(DbCommand dc, string ParameterName, string sColumnName, object value, DataRowVersion SourceVersion)
 		{
 			dc.Parameters.Add(CreateInputParameter(dc, ParameterName, sColumnName, value, SourceVersion));

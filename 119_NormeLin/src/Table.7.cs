@@ -336,6 +336,14 @@ namespace NormeLin
                 this.bradavanColumn = new List<string>();
             this.bradavanColumn.Add(name);
         }
+        /// <summary>
+        /// Adds one column in the form other table versions write it (programmer id, SQL name, type,
+        /// null permission, uniqueness); the list keeps the SQL name.
+        /// </summary>
+        protected void CreateColumn(string id, string sqlName, System.Type type, bool allowNull, bool unique)
+        {
+            CreateColumn(sqlName, id, 0, allowNull, true);
+        }
         protected void CreateKey(params string[] BradavanKey)
         {
             bradavanKey = new List<string>();

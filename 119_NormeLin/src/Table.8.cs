@@ -29,6 +29,16 @@ namespace NormeLin
                 bradavanStandardColumn.Add(p);
             }
         }
+        /// <summary>
+        /// Adds one standard column in the form other table versions write it (programmer id, SQL name,
+        /// type, null permission), one call per column; the list keeps the SQL name.
+        /// </summary>
+        protected void CreateStandardColumn(string id, string sqlName, System.Type type, bool allowNull)
+        {
+            if (bradavanStandardColumn == null)
+                bradavanStandardColumn = new List<string>();
+            bradavanStandardColumn.Add(sqlName);
+        }
         protected void CreateStandardColumn(bool userIdCreat, bool dateCreat, bool userIdMod = false, bool dateMod = false)
         {
             bradavanStandardColumn = new List<string>();
@@ -52,6 +62,11 @@ namespace NormeLin
         protected void CreateAllStandardColumn()
         {
             CreateStandardColumn(true, true, true, true);
+        }
+        /// <summary>The form other table versions call: the row's default version of the column.</summary>
+        protected object GetColumnValue(DataRow row, string columnName)
+        {
+            return GetColumnValue(row, columnName, DataRowVersion.Default);
         }
         protected object GetColumnValue(DataRow row, string columnName, DataRowVersion version)
         {

@@ -9,6 +9,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Tooling;
 using System.Runtime.CompilerServices;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Plm.Assembly
 {

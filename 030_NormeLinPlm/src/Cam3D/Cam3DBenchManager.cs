@@ -16,6 +16,7 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.WsBench;
 using Jalvavel.Fnc;
+using Math = System.Math;
 
 #endregion
 

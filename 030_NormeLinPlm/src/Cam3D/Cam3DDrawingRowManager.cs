@@ -18,6 +18,7 @@ using ValvoNia.Cad.Cam3D.Production;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Metadata;
+using Math = System.Math;
 
 namespace NormeLin.Plm.Cam3D
 {

@@ -15,6 +15,7 @@ using NormeLin.Plm;
 using NormeLin.Plm.LinearNesting.Result;
 using NormeLin.Plm.Plate_Offcut;
 using NormeLin.Plm.Production;
+using Math = System.Math;
 
 namespace NormeLin.Plm.CamBuild {
     public partial class CamBuilder {

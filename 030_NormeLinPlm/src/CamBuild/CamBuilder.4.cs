@@ -14,6 +14,7 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using NormeLin.Base.Funct_Fam;
 using NormeLin.Base.Profile;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Plm.CamBuild
 {

@@ -18,6 +18,8 @@ using NormeLin.Base.Profile;
 using NormeLin.Plm.NestdetFile;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Production;
+using Usinage = ValvoNia.Base.Enums.Usinage;
+using Math = System.Math;
 
 namespace NormeLin.Plm.CamBuild
 {
@@ -662,5 +664,8 @@ namespace NormeLin.Plm.CamBuild
 
             Log.WriteLog( LogEventType.Information, lm.Comp(lg.PLM.CAM), "", "");
         }
+
+        /// <summary>The text written for a value in the CAM file (an empty text for null or DBNull).</summary>
+        private static string ToStrin(object value) { return Convert.ToString(value); }
     }
 }

@@ -117,12 +117,12 @@ namespace NormeLin.Plm.Fabdet
         #region Requests
         public static Fabdet_Table GetAll()
         {
-            return new Fabdet_Table(ConnexionManager.PlmMain.GetSPAll("Fabdet_SELECT", ref bke));
+            return new Fabdet_Table(ConnexionManager.PlmMain.GetSPAll("Fabdet_SELECT", ref dataAdapter));
         }
 
         public static Fabdet_Table GetById(int iIdFabdet)
         {
-            return new Fabdet_Table(ConnexionManager.PlmMain.GetSPById("Fabdet_SELECT_BY_ID", Fabdet_Row.S_ID_FABDET, iIdFabdet, ref bke));
+            return new Fabdet_Table(ConnexionManager.PlmMain.GetSPById("Fabdet_SELECT_BY_ID", Fabdet_Row.S_ID_FABDET, iIdFabdet, ref dataAdapter));
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace NormeLin.Plm.Fabdet
             System.Data.Common.DbCommand cmd = ConnexionManager.PlmMain.GetCommand(request);
             
             SP_DataTable tablePtr = null;
-            bke = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tablePtr); 
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tablePtr); 
             // The filter limits the view to rows of this order, so rows added later for another
             // order stay hidden. SetLmfModOnDeleting is switched on only for this form's table.
             return new Fabdet_Table(tablePtr){ SetLmfModOnDeleting = true, Filter = Fabdet.Cols.FABSOK_FABMEF + "=" + mefId};
@@ -147,7 +147,7 @@ namespace NormeLin.Plm.Fabdet
             string request = RequestGetByMefId(mefId, false);
             SP_DataTable tablePtr = null;
             System.Data.Common.DbCommand cmd = ConnexionManager.PlmMain.GetCommand(request);
-            bke = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tablePtr);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tablePtr);
             // The table name and the "id" key are set before wrapping, so the wrapper sees a keyed
             // table named like the real one.
             tablePtr.TableName = Fabdet.TABLE_NAME;
@@ -184,7 +184,7 @@ namespace NormeLin.Plm.Fabdet
             System.Data.Common.DbCommand cmd = ConnexionManager.PlmMain.GetCommand(request);
 
             SP_DataTable tablePtr = null;
-            bke = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tablePtr); 
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tablePtr); 
             return new Fabdet_Table(tablePtr);
         }
         /// <summary>
@@ -221,7 +221,7 @@ namespace NormeLin.Plm.Fabdet
             }
 
             SP_DataTable tablePtr = null;
-            bke = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tablePtr);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tablePtr);
             return new Fabdet_Table(tablePtr);
         }
         /// <summary>
@@ -260,7 +260,7 @@ namespace NormeLin.Plm.Fabdet
 
             System.Data.Common.DbCommand cmd = ConnexionManager.PlmMain.GetCommand(request);
             ConnexionManager.PlmMain.AddParameter(cmd, "@mefId", DbType.Int32, mefId);
-            bke = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tablePtr);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tablePtr);
             // Keying on "id" lets callers find or update a row by its id. Loading throws if the
             // query ever returns the same id twice.
             tablePtr.PrimaryKey = new[] { tablePtr.Columns["id"] };
@@ -282,7 +282,7 @@ namespace NormeLin.Plm.Fabdet
                 + "select fabdet.* from " + Fabdet.TABLE_NAME + " as fabdet\r\n"
                 + "where " + Fabdet.Cols.FABSOK_FABMEF + " = " + "@mef_id\r\n";
 
-            return new Fabdet_Table(ConnexionManager.PlmMain.GetSP(ref bke, request
+            return new Fabdet_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, request
                 , new object[] { "@pcs_id", pcsId }));
         }
         #endregion

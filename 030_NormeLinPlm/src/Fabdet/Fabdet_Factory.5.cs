@@ -316,7 +316,7 @@ namespace NormeLin.Plm.Fabdet
         }
         public static void Save(Fabdet_Table tblFabdet)
         {
-            ConnexionManager.PlmMain.SaveTable(bke, tblFabdet);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblFabdet);
         }
     }
 }

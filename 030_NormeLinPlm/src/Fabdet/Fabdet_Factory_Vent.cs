@@ -54,7 +54,7 @@ inner join dbo.prdBarParDetail ON dbo.prdBarParDetail.pbpId = dbo.prdBarParFabDe
             command = ConnexionManager.PlmMain.GetCommand(sql);
             ConnexionManager.PlmMain.AddParameter(command, "Mefid", DbType.Int32, mefId);
             ConnexionManager.PlmMain.AddParameter(command, "PceId", DbType.Int32, pceId);
-            bke = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dt);
             return dt;
         }
         public static DataTable GetAssemblyVentilationByMefId(int mefId, int assId)
@@ -105,7 +105,7 @@ and (fbpFadParentLineNumberPosition is not null)
             // The SQL text writes @assId while this parameter is named AssId; the binding relies
             // on the server matching names without regard to case.
             ConnexionManager.PlmMain.AddParameter(command, "AssId", DbType.Int32, assId);
-            bke = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dt);
             return dt;
         }
 

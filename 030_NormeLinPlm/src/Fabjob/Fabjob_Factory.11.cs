@@ -41,7 +41,7 @@ namespace NormeLin.Plm.Fabjob
                 lstrSql += " GROUP BY [PROJET].[ID_PROJET],[PROJET].[CODE_ARC_M4_FINAL],[MEF].[CODE_OPERATION]" + Environment.NewLine;
                 mcom = ConnexionManager.PlmMain.GetCommand(lstrSql);
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(mcom, "@mefId", DbType.Int32, mefId);
-                bit = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(mcom, ref mdtFabJob);
+                dbDataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(mcom, ref mdtFabJob);
             }
             catch
             {
@@ -84,7 +84,7 @@ namespace NormeLin.Plm.Fabjob
                  
                 mcom = ConnexionManager.Default.GetCommand(lstrSql);
                 ConnexionManager.Default.AddIntParameter(mcom, "@mefId", mefId);
-                bit = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult);
+                dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult);
             }
             catch
             {
@@ -123,7 +123,7 @@ namespace NormeLin.Plm.Fabjob
                 mcom = mcom = ConnexionManager.Default.GetCommand(lstrSql);
                 ConnexionManager.Default.AddIntParameter(mcom, "@mefId", mefId);
                 ConnexionManager.Default.AddStringParameter(mcom, "@defaultSection", defaultSection);
-                bit = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult, false, false);
+                dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult, false, false);
 
                 fdtCopy = mdtResult;
             }
@@ -178,7 +178,7 @@ namespace NormeLin.Plm.Fabjob
 
                 mcom = ConnexionManager.Default.GetCommand(lstrSql);
                 ConnexionManager.Default.AddIntParameter(mcom, "@mefId", mefId);
-                bit = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult, false, false);
+                dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult, false, false);
 
                 fdtCopy = mdtResult;
             }
@@ -224,7 +224,7 @@ namespace NormeLin.Plm.Fabjob
                 if (nesId > 0)
                     ConnexionManager.Default.AddIntParameter(mcom, "@nesId", nesId);
                 ConnexionManager.Default.AddIntParameter(mcom, "@mefId", mefId);
-                bit = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult, false, false);
+                dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult, false, false);
 
                 fdtCopy = mdtResult;
             }
@@ -267,7 +267,7 @@ namespace NormeLin.Plm.Fabjob
                 if (nesId > 0)
                     ConnexionManager.Default.AddIntParameter(mcom, "@nesId", nesId);
                 ConnexionManager.Default.AddIntParameter(mcom, "@mefId", mefId);
-                bit = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult, false, false);
+                dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult, false, false);
 
                 fdtCopy = mdtResult;
             }
@@ -291,7 +291,7 @@ namespace NormeLin.Plm.Fabjob
 
                 mcom = ConnexionManager.Default.GetCommand(lstrSql);
                 ConnexionManager.Default.AddIntParameter(mcom, "@mefId", mefId);
-                bit = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult, false, false);
+                dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult, false, false);
 
                 fdtCopy = mdtResult;
             }
@@ -382,7 +382,7 @@ namespace NormeLin.Plm.Fabjob
 
                 mcom = ConnexionManager.Default.GetCommand(lstrSql);
                 ConnexionManager.Default.AddIntParameter(mcom, "@mefId", mefId);
-                bit = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult, false, false);
+                dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(mcom, ref mdtResult, false, false);
 
                 fdtCopy = mdtResult;
             }

@@ -41,9 +41,9 @@ namespace NormeLin.Plm.Fabjob
 					" WHERE  MEF.MEF_ID = @mefId  ";
 				command = ConnexionManager.Default.GetCommand(cmd);
 				ConnexionManager.Default.AddParameter(command, "@mefId", DbType.Int32, mefId);
-				// The adapter is kept in bit because Save reuses it, so this query has to run
+				// The adapter is kept in dbDataAdapter because Save reuses it, so this query has to run
 				// before Save.
-				bit = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out ret, false);
+				dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out ret, false);
 				return ret;
 			}
 			catch (Exception e)
@@ -64,10 +64,10 @@ namespace NormeLin.Plm.Fabjob
 		{
 			// The delete command is built once and then stays on the shared adapter for every
 			// later save.
-			if (bit.DeleteCommand == null)
-			    bit.DeleteCommand = DeleteFabjobsNotInList();
+			if (dbDataAdapter.DeleteCommand == null)
+			    dbDataAdapter.DeleteCommand = DeleteFabjobsNotInList();
 
-			ConnexionManager.Default.SaveTable(bit, tblFabjob);
+			ConnexionManager.Default.SaveTable(dbDataAdapter, tblFabjob);
 		}
 
 		/// <summary>

@@ -237,9 +237,9 @@ public static partial class Fabjob_Factory
         DbCommand dbCmd = cnxObject.GetCommand(sql);
 
         cnxObject.AddIntParameter(dbCmd, lm.iwe(1000331), cpyId);
-        // The returned value goes to bit and is never read; only the table filled through dt is
+        // The returned value goes to dbDataAdapter and is never read; only the table filled through dt is
         // used.
-        bit = cnxObject.GetSPTableEtDataAdapter(dbCmd, out dt);
+        dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCmd, out dt);
 
         bool haveWarnDorrevikChange = false;
         bool haveBlockDorrevikChange = false;

@@ -47,13 +47,13 @@ namespace NormeLin.Plm.Fabjob
         /// My summary of GetAll
         /// </summary>
         public static Fabjob_Table GetAll()
-            => new Fabjob_Table(ConnexionManager.Default.GetSPAll(global::lm.iwe(478350), ref bit));
+            => new Fabjob_Table(ConnexionManager.Default.GetSPAll(global::lm.iwe(478350), ref dbDataAdapter));
 
         /// <summary>
         /// My summary of GetById
         /// </summary>
         public static Fabjob_Table GetById(int id)
-            => new Fabjob_Table(ConnexionManager.Default.GetSPById(global::lm.iwe(478364), global::lm.iwe(479737), id, ref bit));
+            => new Fabjob_Table(ConnexionManager.Default.GetSPById(global::lm.iwe(478364), global::lm.iwe(479737), id, ref dbDataAdapter));
 
         /// <summary>
         /// My summary of GetNeedCalcProd
@@ -64,7 +64,7 @@ namespace NormeLin.Plm.Fabjob
             // path with a fixed id of 0 instead of the parameterised query used for real
             // companies.
             if (companyId < 1)
-                return new Fabjob_Table(ConnexionManager.Default.GetSPById(global::lm.iwe(479689), global::lm.iwe(479634), 0, ref bit));
+                return new Fabjob_Table(ConnexionManager.Default.GetSPById(global::lm.iwe(479689), global::lm.iwe(479634), 0, ref dbDataAdapter));
             // The cast to ConnectionFlavorBase picks the two-argument overload; without it the
             // call would be ambiguous between the two overloads.
             return GetNeedCalcProd(companyId, (ConnectionFlavorBase)null);
@@ -83,7 +83,7 @@ namespace NormeLin.Plm.Fabjob
             // The parameter is added through PlmMain even when a different cnxObject builds and
             // runs the command.
             ConnexionManager.PlmMain.AddParameter(cmd, global::lm.iwe(479584), System.Data.DbType.Int32, companyId);
-            bit = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+            dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Fabjob_Table(dt);
         }
 
@@ -94,7 +94,7 @@ namespace NormeLin.Plm.Fabjob
         /// My summary of GetByStatus
         /// </summary>
         public static Fabjob_Table GetByStatus(int mefSta)
-           => new Fabjob_Table(ConnexionManager.Default.GetSPById(global::lm.iwe(480163), global::lm.iwe(480063), mefSta, ref bit));
+           => new Fabjob_Table(ConnexionManager.Default.GetSPById(global::lm.iwe(480163), global::lm.iwe(480063), mefSta, ref dbDataAdapter));
 
         /// <summary>
         /// My summary of GetByMefId
@@ -105,7 +105,7 @@ namespace NormeLin.Plm.Fabjob
             // dt starts as null and is filled by the adapter call through ref.
             var dt = (SP_DataTable)null;
             var cmd = ConnexionManager.Default.GetCommand(request);
-            bit = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+            dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Fabjob_Table(dt);
         }
 
@@ -119,7 +119,7 @@ namespace NormeLin.Plm.Fabjob
             var request = string.Format(global::lm.iwe(480028), nedId);
             var dt = (SP_DataTable)null;
             var cmd = ConnexionManager.Default.GetCommand(request);
-            bit = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+            dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Fabjob_Table(dt);
         }
 
@@ -133,7 +133,7 @@ namespace NormeLin.Plm.Fabjob
             var request = string.Format(global::lm.iwe(480542), cpyId);
             var dt = (SP_DataTable)null;
             var cmd = ConnexionManager.Default.GetCommand(request);
-            bit = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+            dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Fabjob_Table(dt);
 
         }
@@ -147,7 +147,7 @@ namespace NormeLin.Plm.Fabjob
             var dt = (SP_DataTable)null;
             var cmd = ConnexionManager.Default.GetCommand(request);
             // This is the only adapter call here that passes true as the extra argument.
-            bit = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt, true);
+            dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt, true);
             // The first column is unlocked only when part checking is on, and it is assumed to be
             // present. If it is absent, the indexer returns null and the ReadOnly assignment
             // throws.
@@ -182,7 +182,7 @@ namespace NormeLin.Plm.Fabjob
                 request += global::lm.iwe(481761) + Environment.NewLine;
                 var cmd = ConnexionManager.Default.GetCommand(request);
                 var dt = (SP_DataTable)null;
-                bit = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+                dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
                 var obj = new Fabjob_Table(dt);
                 // The key is set after loading so that rows can be looked up by id.
                 obj.SetPrimaryKey(global::lm.iwe(481769));
@@ -249,13 +249,13 @@ namespace NormeLin.Plm.Fabjob
                 // fragments appended above.
                 if (mefId > 0)
                     return new Fabjob_Table(
-                        cnxObject.GetSP(ref bit
+                        cnxObject.GetSP(ref dbDataAdapter
                             , request
                             , global::lm.iwe(510428), cpyId
                             , global::lm.iwe(510378), mefId));
                 else
                     return new Fabjob_Table(
-                        cnxObject.GetSP(ref bit
+                        cnxObject.GetSP(ref dbDataAdapter
                             , request
                             , global::lm.iwe(510428), cpyId));
             }
@@ -281,7 +281,7 @@ namespace NormeLin.Plm.Fabjob
             // The ids go in as one list parameter rather than as concatenated text. The parameter
             // is added via PlmMain while the command comes from Default.
             ConnexionManager.PlmMain.AddIntListParameter(cmd, global::lm.iwe(510183), mefIds);
-            bit = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+            dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Fabjob_Table(dt);
         }
 

@@ -63,7 +63,7 @@ namespace NormeLin.Plm.Fabjob
                 throw new ArgumentOutOfRangeException("Expecting MsSQL Connection");
 
             }
-            bit = cnxObject.GetSPTableEtDataAdapter(command, out dataTable);
+            dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out dataTable);
 
             // The returned table wraps whatever rows the adapter filled; no match gives an empty
             // table.
@@ -98,7 +98,7 @@ namespace NormeLin.Plm.Fabjob
             command = ConnexionManager.Default.GetCommand(query);
             ConnexionManager.PlmMain.AddIntParameter(command, "@fabId", mefId);
 
-            bit = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out dataTable);
+            dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out dataTable);
 
             return new Fabjob_Table(dataTable);
 
@@ -138,7 +138,7 @@ namespace NormeLin.Plm.Fabjob
             {
                 ConnexionManager.Default.AddParameter(command, "@cpyId", System.Data.DbType.Int32, cpyId);
             }
-            bit = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out dataTable);
+            dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out dataTable);
             return new Fabjob_Table(dataTable);
         }
 
@@ -185,7 +185,7 @@ namespace NormeLin.Plm.Fabjob
             {
                 ConnexionManager.Default.AddParameter(command, "@cpyId", System.Data.DbType.Int32, cpyId);
             }
-            bit = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out dataTable);
+            dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out dataTable);
             return new Fabjob_Table(dataTable);
         }
 
@@ -205,7 +205,7 @@ namespace NormeLin.Plm.Fabjob
             // parameter is added to the command here.
             query = QueryGetByCpyIdForDbSearchTextBox(cpyId);
             command = ConnexionManager.Default.GetCommand(query);
-            bit = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out dataTable);
+            dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out dataTable);
 
             return new Fabjob_Table(dataTable);
         }
@@ -249,7 +249,7 @@ namespace NormeLin.Plm.Fabjob
             command = cnxObject.GetCommand(query);
             cnxObject.AddParameter(command, "@comId", System.Data.DbType.String, comId);
 
-            bit = cnxObject.GetSPTableEtDataAdapter(command, out dataTable);
+            dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out dataTable);
 
             return new Fabjob_Table(dataTable);
         }
@@ -283,7 +283,7 @@ namespace NormeLin.Plm.Fabjob
 
             command = ConnexionManager.Default.GetCommand( query);
             ConnexionManager.PlmMain.AddIntParameter(command, "@cpyId", cpyId);
-            bit = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out dataTable);
+            dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(command, out dataTable);
 
             return new Fabjob_Table(dataTable);
 

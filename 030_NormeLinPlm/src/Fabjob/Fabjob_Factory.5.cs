@@ -27,7 +27,7 @@ namespace NormeLin.Plm.Fabjob
             lCom = ConnexionManager.Default.GetCommand(lCommand);
             ConnexionManager.PlmMain.AddIntParameter(lCom, "@fabIdChild", mefId);
             SP_DataTable dt = null;
-            bit = ConnexionManager.Default.GetSPTableEtDataAdapter(lCom, ref dt);
+            dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(lCom, ref dt);
             return new Fabjob_Table(dt);
 
         }
@@ -224,7 +224,7 @@ namespace NormeLin.Plm.Fabjob
             // The timeout is in seconds. Seven joined branches can run longer than the default.
             lCom.CommandTimeout = 120;
             SP_DataTable dt = null;
-            bit = ConnexionManager.Default.GetSPTableEtDataAdapter(lCom, ref dt);
+            dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(lCom, ref dt);
 
             return new Fabjob_Table(dt);
 

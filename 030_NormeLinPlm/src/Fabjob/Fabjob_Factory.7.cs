@@ -67,7 +67,7 @@ namespace NormeLin.Plm.Fabjob
 				}
 
 				//récupération de datatable des données en retour
-				bit = cnxObject.GetSPTableEtDataAdapter(cmd, out resultTable);
+				dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out resultTable);
 
 				return new Fabjob_Table(resultTable);
 			}
@@ -110,7 +110,7 @@ namespace NormeLin.Plm.Fabjob
 					cnxObject.AddIntParameter(cmd, "@cpyId", companyId);
 				}
 
-				bit = cnxObject.GetSPTableEtDataAdapter(cmd, out dataTable, false);
+				dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dataTable, false);
 
 				return new Fabjob_Table(dataTable);
 			}

@@ -153,7 +153,7 @@ namespace NormeLin.Plm.Fabjob
 
                 DbCommand cmd = ConnexionManager.Default.GetCommand(strSql);
                 ConnexionManager.Default.AddParameter(cmd, "CpyId", DbType.Int32, cpyId);
-                bit = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dataTable);
+                dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dataTable);
                 return dataTable;
             }
             catch (Exception ex)
@@ -200,7 +200,7 @@ namespace NormeLin.Plm.Fabjob
                     strSql += "  "+ whereClause + Environment.NewLine;
 
                 cmd = ConnexionManager.Default.GetCommand(strSql);
-                bit = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dtResult);
+                dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dtResult);
             }
             catch (Exception ex)
             {
@@ -400,7 +400,7 @@ namespace NormeLin.Plm.Fabjob
                     ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(cmd, "nestingIdList", nestingIdList);
 
                 ConnexionManager.Default.AddParameter(cmd, "mefId", DbType.Int32, mefId);
-                bit = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dtResult, false, true);
+                dbDataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dtResult, false, true);
 
                 
             }

@@ -24,7 +24,7 @@ namespace NormeLin.Plm.Feedback
         /// debugger runs displayName.
         /// </summary>
         [DebuggerDisplay("FFC_ID={this.FFC_ID}, DisplayName={this.DisplayName}")]
-        public class FeedbackFbkCsl_Row : Row
+        public partial class FeedbackFbkCsl_Row : Row
             , IReadOnlyPropertyObject, IHistoRow<FeedbackFbkCsl_Histo_Rev_Table>
         {
 

@@ -31,6 +31,15 @@ namespace NormeLin.Plm.Feedback {
             }
         }
 
+        /// <summary>The constructor and table field of the Feedback row, whose properties read their columns through the table.</summary>
+        public partial class FeedbackRow {
+            private FeedbackDataTable hrx;
+
+            internal FeedbackRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+                this.hrx = ((FeedbackDataTable)(this.Table));
+            }
+        }
+
         /// <summary>Row event argument of the RTM table.</summary>
         public class RTMRowChangeEvent : global::System.EventArgs {
             private readonly RTMRow eventRow;

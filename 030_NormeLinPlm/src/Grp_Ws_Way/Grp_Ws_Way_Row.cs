@@ -6,7 +6,7 @@ namespace NormeLin.Plm.Grp_Ws_Way
 	/// Typed access to one route row. Every property is object, so DBNull passes through
 	/// unconverted.
 	/// </summary>
-	public class Grp_Ws_Way_Row : Row
+	public partial class Grp_Ws_Way_Row : Row
 	{
 		/// <summary>
 		/// The getter and setter each use their own key.

@@ -4,7 +4,7 @@ namespace NormeLin.Plm.Grp_Ws_Way
 	/// Typed wrapper over rows of WayValid_Row. The parameterless form starts without a loaded
 	/// table.
 	/// </summary>
-	public class WayValid_Table : Table<WayValid_Row>
+	public partial class WayValid_Table : Table<WayValid_Row>
 	{
 		public WayValid_Table(SP_DataTable dt) : base(dt) 
 		{ }

@@ -41,6 +41,20 @@ namespace NormeLin.Plm.LinearAuto
         private bool _flag4;
         private CacheManager _cacheManager;
         private PropertyChangedEventHandler _propertyChanged;
+        // the other pieces name these fields under other names
+        private NestDorrevikAuto cjs { get => _nestDorrevikAuto; set => _nestDorrevikAuto = value; }
+        private LinearNestingParameters cjt { get => _linearNestingParameters; set => _linearNestingParameters = value; }
+        private LinearNestingManager<LinearNestingItemAuto> cjv { get => _linearNestingManager; set => _linearNestingManager = value; }
+        private LinearNestingList<LinearNestingItemAuto> cjw { get => _items; set => _items = value; }
+        private int cjx { get => _level; set => _level = value; }
+        private LinearNestingBarAuto ckb { get => _parent; set => _parent = value; }
+        private WsAuto ckg { get => _wsAuto; set => _wsAuto = value; }
+        private WsAuto ckh { get => _wsAutoSec; set => _wsAutoSec = value; }
+        private Nestdet.NotchToolList cki { get => notchTools; set => notchTools = value; }
+        private Nestdet.HoleToolList ckj { get => holeTools1; set => holeTools1 = value; }
+        private Nestdet.HoleToolList ckk { get => holeTools2; set => holeTools2 = value; }
+        private Nestdet.HoleToolList ckl { get => holeTools3; set => holeTools3 = value; }
+        private Nestdet.HoleToolList ckm { get => holeTools4; set => holeTools4 = value; }
         #endregion
         public Guid Id => cjr;
         public Core.Base.Enums.WksCuttingTechno TechnoBar { get => _technoBar ; }

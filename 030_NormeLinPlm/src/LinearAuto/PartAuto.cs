@@ -8,6 +8,7 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cn;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.Nestdet;
+using PartBreakType = NormeLin.Plm.LinearNesting.PartBreakType;
 
 namespace NormeLin.Plm.LinearAuto
 {

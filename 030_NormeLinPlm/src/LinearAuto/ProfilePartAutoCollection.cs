@@ -8,6 +8,7 @@ using ValvoNia.Base.Tools;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.Nestdet;
 using WsType = ValvoNia.Base.WorkstationType.WsType;
+using Math = System.Math;
 
 namespace NormeLin.Plm.LinearAuto
 {

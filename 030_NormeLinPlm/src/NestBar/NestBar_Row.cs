@@ -15,6 +15,7 @@ using ValvoNia.Cad;
 using Jalvavel.Graphics;
 using NormeLin.Plm.LinearNesting;
 using NestingType = ValvoNia.Base.Enums.NestingType;
+using PartBreakType = NormeLin.Plm.LinearNesting.PartBreakType;
 
 namespace NormeLin.Plm.NestBar
 {

@@ -7,6 +7,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Nesting;
 using NormeLin.Plm.Fabdet;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Plm.Nestdet
 {

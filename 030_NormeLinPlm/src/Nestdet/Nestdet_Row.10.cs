@@ -18,6 +18,8 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Base.Tools;
 using NestingType = ValvoNia.Base.Enums.NestingType;
+using PartBreakType = NormeLin.Plm.LinearNesting.PartBreakType;
+using Math = System.Math;
 
 namespace NormeLin.Plm.Nestdet
 {

@@ -29,6 +29,7 @@ using System.Runtime.ExceptionServices;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml.Linq;
+using Math = System.Math;
 
 namespace NormeLin.Plm.Nestdet
 {

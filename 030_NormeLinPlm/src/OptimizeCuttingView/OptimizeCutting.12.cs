@@ -19,6 +19,7 @@ using ZalneBex.Enums;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using PartBreakType = NormeLin.Plm.LinearNesting.PartBreakType;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

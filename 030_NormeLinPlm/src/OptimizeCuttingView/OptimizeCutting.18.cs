@@ -25,6 +25,7 @@ using ZalneBex.Enums;
 using NormeLin.Plm.Extensions;
 using NormeLin.Plm.Production;
 using NestingType = ValvoNia.Base.Enums.NestingType;
+using PartBreakType = NormeLin.Plm.LinearNesting.PartBreakType;
 #pragma warning disable 618
 #pragma warning disable 659
 namespace NormeLin.Plm.OptimizeCuttingView

@@ -15,6 +15,7 @@ using ValvoNia.Services.Cad;
 using ValvoNia.Cad;
 using ValvoNia.Base.Collections;
 using NormeLin.Plm.Production;
+using PartBreakType = NormeLin.Plm.LinearNesting.PartBreakType;
 
 namespace NormeLin.Plm.OptimizeCuttingView {
     public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, IExpandParentObject, IExpandObject, ILinearNestingBar, ILinearNestingProfile, INotifyPropertyChanged, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem

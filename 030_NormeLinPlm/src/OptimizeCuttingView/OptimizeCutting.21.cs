@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
+using Math = System.Math;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using NestingType = ValvoNia.Base.Enums.NestingType;
+using PartBreakType = NormeLin.Plm.LinearNesting.PartBreakType;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

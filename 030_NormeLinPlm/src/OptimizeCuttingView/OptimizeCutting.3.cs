@@ -20,6 +20,7 @@ using NormeLin.Plm.NestBar;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Controls;
+using Math = System.Math;
 #endregion
 
 namespace NormeLin.Plm.OptimizeCuttingView

@@ -69,6 +69,26 @@ namespace NormeLin.Plm.OptimizeCuttingView
         private ValvoNia.Cad.Cam3D.BaseData.Material cam3dMaterial;
         private NormeLin.Plm.LinearNesting.LinearNestingManager<OptimizeCuttingItem> linearNestingManager; // LinearNestingManager
         private LinearNestingParameters linearNestingParameters; // LinearNestingManager parametres.
+        // the other pieces name these fields under other names
+        private NormeLin.Plm.NestBar.NestBar_Row gcp { get => nestBarRow; set => nestBarRow = value; }
+        private LinearNestingList<OptimizeCuttingItem> gcv { get => childRows; set => childRows = value; }
+        private LinearNestingParameters gdd { get => linearNestingParameters; set => linearNestingParameters = value; }
+        private OptimizeCutting gck { get => linkedOptimizeCutting; set => linkedOptimizeCutting = value; }
+        private OptimizeCutting gcl { get => parentOptimizeCutting; set => parentOptimizeCutting = value; }
+        private NormeLin.Plm.WsCutParamset.Kerf gcm { get => kerf; set => kerf = value; }
+        private bool gco { get => flag01; set => flag01 = value; }
+        private NormeLin.Base.Profile.Profile_Row gcr { get => profileRow; set => profileRow = value; }
+        private NormeLin.Base.Material.Material_Row gcs { get => materialRow; set => materialRow = value; }
+        private NormeLin.Base.Treatment.Treatment_Row gct { get => treatmentRow; set => treatmentRow = value; }
+        private NormeLin.Plm.Bundle.Bundle_Row gcu { get => bundleRow; set => bundleRow = value; }
+        private SortableBindingList<OptimizeCuttingItem> gcw { get => childRowsAileSup; set => childRowsAileSup = value; }
+        private SortableBindingList<OptimizeCuttingItem> gcx { get => childRowsAileInf; set => childRowsAileInf = value; }
+        private List<NestItem_Row> gcy { get => sousBarreItems; set => sousBarreItems = value; }
+        private List<SousBar> gcz { get => sousBarreObjects; set => sousBarreObjects = value; }
+        private ValvoNia.Cad.Cam3D.BaseData.Material gdb { get => cam3dMaterial; set => cam3dMaterial = value; }
+        private NormeLin.Plm.LinearNesting.LinearNestingManager<OptimizeCuttingItem> gdc { get => linearNestingManager; set => linearNestingManager = value; }
+        private NormeLin.Plm.Ws.Ws_Row gfb { get => wsRow; set => wsRow = value; }
+        private NormeLin.Plm.NestBar.NestBar_Row barRow { get => nestBarRow; set => nestBarRow = value; }
         private EventHandler computed;
         private EventHandler nestbarDrillChanged = delegate { };
         private EventHandler nestbarToolChanged = delegate { };

@@ -27,6 +27,8 @@ using NormeLin.Plm.OptimizeCuttingView.GroupMacro;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
 using NormeLin.Base.Profile;
 using NestingType = ValvoNia.Base.Enums.NestingType;
+using PartBreakType = NormeLin.Plm.LinearNesting.PartBreakType;
+using Math = System.Math;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

@@ -49,6 +49,8 @@ using NormeLin.Plm.WsHoleParamset;
 using NormeLin.Plm.WsParam_Profile;
 using NormeLin.Plm.WSPARAM;
 using NestingType = ValvoNia.Base.Enums.NestingType;
+using PartBreakType = NormeLin.Plm.LinearNesting.PartBreakType;
+using Math = System.Math;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

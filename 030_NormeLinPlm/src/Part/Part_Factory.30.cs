@@ -11,6 +11,7 @@ using NormeLin.Base.Tooling;
 using NormeLin.Base.Tools;
 using NormeLin.Plm.WorkshopDisplay;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 
 

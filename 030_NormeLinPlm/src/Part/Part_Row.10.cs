@@ -10,6 +10,7 @@ using NormeLin.Plm.Cam3D;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.PartTool;
 using Core = ValvoNia;
+using Math = System.Math;
 
 namespace NormeLin.Plm.Part;
 

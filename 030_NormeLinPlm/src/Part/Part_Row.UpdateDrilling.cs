@@ -15,6 +15,7 @@ using NormeLin.Base;
 using NormeLin.Plm.Report;
 using NormeLin.Plm.CamDrilling;
 using ValvoNia.Base.Enums;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Plm.Part
 {

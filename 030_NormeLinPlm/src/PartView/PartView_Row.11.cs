@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Plm.PartView
 {

@@ -8,6 +8,7 @@ namespace NormeLin.Plm.PartView
 	using ValvoNia.Base.Enums;
 	using ValvoNia.Base.Collections;
 	using ValvoNia.Base.Data;
+	using Usinage = ValvoNia.Base.Enums.Usinage;
 
 	public partial class PartView_Row : INotifyPropertyChanged, IDataErrorInfo, IExpandChildObject, IExpandObject, IExpandParentObject<NormeLin.Plm.PartView.PartView_Row>, IExpandParentObject, IReadOnlyPropertyObject, IDisposable, IMandatoryPropertyObject, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_LateLoading
 	{

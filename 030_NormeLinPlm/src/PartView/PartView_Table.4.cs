@@ -15,6 +15,7 @@ using NormeLin.Plm.PartTool;
 
 using ValvoNia.Base.Enums;
 using NormeLin.Plm.FlatStd;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Plm.PartView
 {

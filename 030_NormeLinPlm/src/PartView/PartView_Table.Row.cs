@@ -61,6 +61,17 @@ namespace NormeLin.Plm.PartView
         private bool _isUpdating;
         private PartsOfPRS _partsOfPRS;
         private int _progress;
+        // the other pieces name these fields under other names
+        private Part_Row amm { get => _partRow; set => _partRow = value; }
+        private Part_Row m_Part_Row { get => _partRow; set => _partRow = value; }
+        private PartView_Table aml { get => _partViewTable; set => _partViewTable = value; }
+        private PartView_Table m_PartViewTable { get => _partViewTable; set => _partViewTable = value; }
+        private KeyAss_Row amn { get => _keyAssRow; set => _keyAssRow = value; }
+        private KeyAss_Row m_KeyAss_Row { get => _keyAssRow; set => _keyAssRow = value; }
+        private NormeLin.Plm.SubAssembly.SubAssembly_Row amo { get => _subAssemblyRow; set => _subAssemblyRow = value; }
+        private NormeLin.Plm.SubAssembly.SubAssembly_Row m_Subass_Row { get => _subAssemblyRow; set => _subAssemblyRow = value; }
+        private PartView_Row amr { get => _parentRow; set => _parentRow = value; }
+        private PartView_Row m_ParentRow { get => _parentRow; set => _parentRow = value; }
 
 #region
         public event PropertyChangedEventHandler PropertyChanged;

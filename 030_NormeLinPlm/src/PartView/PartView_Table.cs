@@ -49,27 +49,27 @@ namespace NormeLin.Plm.PartView
         /// The related tables start as null and are only usable once assigned. Code that reads them
         /// must not assume they exist.
         /// </summary>
-        PartView_Table_Source mysource = null;
-        Part_Rev_Table myPartRevTable = null;
-        KeyAss_Rev_Table myKeyAssRevTable = null;
-        SubAssembly_Rev_Table mySubAssemblyRevTable = null;
-        Assembly_Rev_Table myAssemblyRevTable = null;
-        PartTool_Rev_Table myPartToolRevTable = null;
-        PartLog_Table myPLogTable = null;
-        Material_Table myMaterialTable = null;
-        Profile_Table myProfileTable = null;
-        Tooling_Table myToolingTable = null;
-        PartTool_Table myPartToolTable = null;
+        PartView_Table_Source aiw = null;
+        Part_Rev_Table aix = null;
+        KeyAss_Rev_Table aiy = null;
+        SubAssembly_Rev_Table aiz = null;
+        Assembly_Rev_Table aja = null;
+        PartTool_Rev_Table ajb = null;
+        PartLog_Table ajc = null;
+        Material_Table ajd = null;
+        Profile_Table aje = null;
+        Tooling_Table ajf = null;
+        PartTool_Table ajg = null;
         /// <summary>
         /// Created together with the table so that Products returns an instance before anything has
         /// been loaded.
         /// </summary>
-        ProductList products = new ProductList();
+        ProductList ajh = new ProductList();
         public ProductList Products
         {
             get
             {
-                return products;
+                return ajh;
             }
         }
 
@@ -77,9 +77,9 @@ namespace NormeLin.Plm.PartView
         /// The current row and the master row start as null. A null master row means no master part
         /// has been set yet.
         /// </summary>
-        PartView_Row myPartViewRow = null;
-        NormeLin.Plm.Assembly.Assembly_Row myAssemblyRow = null;
-        PartView_Row myMasterRow = null;
+        PartView_Row ajl = null;
+        NormeLin.Plm.Assembly.Assembly_Row ajk = null;
+        PartView_Row ajj = null;
         /// <summary>
         /// The numeric context values start at zero until assigned, so zero also stands for "not
         /// set".
@@ -94,7 +94,7 @@ namespace NormeLin.Plm.PartView
         /// Each table gets its own default values object, so changing defaults on one table does
         /// not affect another.
         /// </summary>
-        PartView_DefaultValues myDefaultPartViewValues = new PartView_DefaultValues();
+        PartView_DefaultValues ajr = new PartView_DefaultValues();
 
         /// <summary> 
         /// Entscheidet ob die Stueckzahl unterschiedlich sein darf, oder eine

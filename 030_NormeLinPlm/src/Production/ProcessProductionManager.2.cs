@@ -55,14 +55,14 @@ namespace NormeLin.Plm.Production
                 case ProductionEntityType.Part:
                     // Only the first nest bar row sharing the bar's PDE_KEY_1 is used; none found
                     // throws.
-                    var nestbarRows = dul.NestbarTable.Select($"PDE_KEY_1 = {originalPeBar.PDE_KEY_1}");
+                    var nestbarRows = processProductionData.NestbarTable.Select($"PDE_KEY_1 = {originalPeBar.PDE_KEY_1}");
                     if (nestbarRows.Length == 0)
                     {
                         throw new InvalidOperationException();
                     }
 
                     var nestbarRow = nestbarRows[0];
-                    var nestingRow = dul.NestingTable.FindById(nestbarRow.NES_ID.ToInt32());
+                    var nestingRow = processProductionData.NestingTable.FindById(nestbarRow.NES_ID.ToInt32());
                     if (nestingRow == null)
                     {
                         throw new InvalidOperationException();
@@ -82,7 +82,7 @@ namespace NormeLin.Plm.Production
                         throw new InvalidOperationException("Sur les barres, le PDE_ID des deux éléments doit être identique");
                     }
 
-                    nestbarRows = dul.NestbarTable.Select($"PDE_KEY_1 = {productionEntityRow.PDE_KEY_1}");
+                    nestbarRows = processProductionData.NestbarTable.Select($"PDE_KEY_1 = {productionEntityRow.PDE_KEY_1}");
                     if (nestbarRows.Length == 0)
                     {
                         throw new InvalidOperationException();
@@ -147,7 +147,7 @@ namespace NormeLin.Plm.Production
 		{
 			// The row lookup is dereferenced directly, so a missing row fails here; only a null
 			// ProductionEntity on a found row is skipped.
-			ProductionEntity productionEntity = dul.ProductionEntityTable.GetProductionEntityRow(productionEntityType, key).ProductionEntity;
+			ProductionEntity productionEntity = processProductionData.ProductionEntityTable.GetProductionEntityRow(productionEntityType, key).ProductionEntity;
 			if (productionEntity != null)
 			{
 				MoveProductionEntity(productionEntity, wsIdSrc, wsIdDest, qty, reinit);
@@ -200,11 +200,11 @@ namespace NormeLin.Plm.Production
 			
 			// Subcontracting handling only runs when the parameter is on and at least one supplier
 			// row is loaded; otherwise the move goes straight to the full overload.
-			if (Param.SubContracting && dul.SupplierTable.Count > 0)
+			if (Param.SubContracting && processProductionData.SupplierTable.Count > 0)
 			{
 				int wsIdSrcTmp = wsIdSrc;
-				Ws_Row wsIdDestRow = dul.WsTable.FindPrimaryKey(wsIdDest); 
-				Ws_Row wsSrc = dul.WsTable.FindPrimaryKey(wsIdSrcTmp);
+				Ws_Row wsIdDestRow = processProductionData.WsTable.FindPrimaryKey(wsIdDest); 
+				Ws_Row wsSrc = processProductionData.WsTable.FindPrimaryKey(wsIdSrcTmp);
 				var bar = productionEntity as ProductionEntity_Bar;
 				
 				// In possible-quantity mode the move is only computed, so tool adjustments for
@@ -235,23 +235,23 @@ namespace NormeLin.Plm.Production
 							wsIdSrcTmp = bradavanWay[0].BradavanInt[0];
 						}
 
-						wsSrc = dul.WsTable.FindPrimaryKey(wsIdSrcTmp);
+						wsSrc = processProductionData.WsTable.FindPrimaryKey(wsIdSrcTmp);
 					}
 
 					//Passage par la sous-traitance
 					if (wsSrc.WS_CON.ToInt32() != wsIdDestRow.WS_CON.ToInt32())
 					{
 						//A partir du processing pour obtenir le ws_id de la sous-traitance
-						var processingSoustraitance = dul.ProcessingTable.SelectDataRows($"PDE_ID = {productionEntity.PDE_ID} and WS_ID = {wsSrc.WS_ID}");
+						var processingSoustraitance = processProductionData.ProcessingTable.SelectDataRows($"PDE_ID = {productionEntity.PDE_ID} and WS_ID = {wsSrc.WS_ID}");
 						if (processingSoustraitance.Length > 0)
 						{
 							Processing_Tooling_Row toolingSubContracting = null;
 							// Cutting tool types are tried in the order of BradavanToolingCut and the
 							// first match wins; only if none matches is any tooling of that
 							// processing used.
-							foreach (int typeToolToDel in dul.BradavanToolingCut)
+							foreach (int typeToolToDel in processProductionData.BradavanToolingCut)
 							{
-								toolingSubContracting = dul.ProcessingToolingTable.SelectFirst($"PCS_ID = {processingSoustraitance[0][Processing_Cst.PCS_ID]} and TOL_IDT_TYP = {typeToolToDel.ToString()}");
+								toolingSubContracting = processProductionData.ProcessingToolingTable.SelectFirst($"PCS_ID = {processingSoustraitance[0][Processing_Cst.PCS_ID]} and TOL_IDT_TYP = {typeToolToDel.ToString()}");
 								if (toolingSubContracting != null)
 								{
 									break;
@@ -260,7 +260,7 @@ namespace NormeLin.Plm.Production
 
 							if (toolingSubContracting == null)
 							{
-								toolingSubContracting = dul.ProcessingToolingTable.SelectFirst($"PCS_ID = {processingSoustraitance[0][Processing_Cst.PCS_ID]}");
+								toolingSubContracting = processProductionData.ProcessingToolingTable.SelectFirst($"PCS_ID = {processingSoustraitance[0][Processing_Cst.PCS_ID]}");
 							}
 
 							if (toolingSubContracting != null)
@@ -298,13 +298,13 @@ namespace NormeLin.Plm.Production
 							productionEntity.GetSubContractTooling();
 
 							//A partir du processing pour obtenir le ws_id de la sous-traitance
-							var processingSoustraitance = dul.ProcessingTable.SelectDataRows($"PDE_ID = {productionEntity.PDE_ID} and WS_ID = {wsSrc.WS_ID}");
+							var processingSoustraitance = processProductionData.ProcessingTable.SelectDataRows($"PDE_ID = {productionEntity.PDE_ID} and WS_ID = {wsSrc.WS_ID}");
 							if (processingSoustraitance.Length > 0)
 							{
 								Processing_Tooling_Row toolingSubContracting = null;
-								foreach (int typeToolToDel in dul.BradavanToolingCut)
+								foreach (int typeToolToDel in processProductionData.BradavanToolingCut)
 								{
-									toolingSubContracting = dul.ProcessingToolingTable.SelectFirst($"PCS_ID = {processingSoustraitance[0][Processing_Cst.PCS_ID]} and TOL_IDT_TYP = {typeToolToDel.ToString()}");
+									toolingSubContracting = processProductionData.ProcessingToolingTable.SelectFirst($"PCS_ID = {processingSoustraitance[0][Processing_Cst.PCS_ID]} and TOL_IDT_TYP = {typeToolToDel.ToString()}");
 									if (toolingSubContracting != null)
 									{
 										break;
@@ -316,7 +316,7 @@ namespace NormeLin.Plm.Production
 								// subcontract tool list.
 								if (toolingSubContracting == null)
 								{
-									var toolingRows = dul.ProcessingToolingTable.SelectDataRows($"PCS_ID = {processingSoustraitance[0][Processing_Cst.PCS_ID]}");
+									var toolingRows = processProductionData.ProcessingToolingTable.SelectDataRows($"PCS_ID = {processingSoustraitance[0][Processing_Cst.PCS_ID]}");
 									foreach (DataRow row in toolingRows)
 									{
 										productionEntity.BradavanSubContractTool.Remove(row[Processing_Tooling_Cst.TOL_ID].ToInt32());

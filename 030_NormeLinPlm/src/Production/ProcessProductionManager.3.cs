@@ -29,7 +29,7 @@ namespace NormeLin.Plm.Production
             Processing_Row processingRowEdited = null;
             // Only non-bypassed processing rows (BYP_ACT = 0) at this workstation are searched;
             // bypassed rows are handled separately in the subcontract branch.
-            DataRow[] rowsSelected = dul.ProcessingTable.SelectDataRows("WS_ID = " + wsId + " AND PDE_ID = " + productionEntity.PDE_ID + " AND BYP_ACT = 0");
+            DataRow[] rowsSelected = processProductionData.ProcessingTable.SelectDataRows("WS_ID = " + wsId + " AND PDE_ID = " + productionEntity.PDE_ID + " AND BYP_ACT = 0");
             for (int i = 0; i < rowsSelected.Length; i++)
             {
                 DataRow processingRow = rowsSelected[i];
@@ -37,7 +37,7 @@ namespace NormeLin.Plm.Production
                 // The first processing row whose tooling row for tolId is active (PCT_ACT = 1)
                 // wins; if none matches, isProcessingToolingActive stays false and the method
                 // returns true without changing anything.
-                editedProcessingToolingRow = dul.ProcessingToolingTable.FindById(processingRow[global::lm.iwe(1312353)].ToInt32(0), tolId);
+                editedProcessingToolingRow = processProductionData.ProcessingToolingTable.FindById(processingRow[global::lm.iwe(1312353)].ToInt32(0), tolId);
                 isProcessingToolingActive = editedProcessingToolingRow != null && editedProcessingToolingRow.PCT_ACT.ToInt32(0) == 1;
 
                 if (isProcessingToolingActive)
@@ -53,16 +53,16 @@ namespace NormeLin.Plm.Production
                     List<int> bradavanWscut;
                     // When the workstation has WS_CON = 1, the tooling row is deleted outright
                     // instead of being deactivated.
-                    if (dul.WsTable.FindPrimaryKey(wsId).WS_CON.ToInt32(0) == 1)
+                    if (processProductionData.WsTable.FindPrimaryKey(wsId).WS_CON.ToInt32(0) == 1)
                     {
                         // bradavanWscut stays null unless removing this tooling leaves the processing
                         // row with no tooling at all; that null is what decides, further down,
                         // whether the bar case still has to strip the remaining tooling.
                         bradavanWscut = null;
-                        ((Collection<Processing_Tooling_Row>)dul.ProcessingToolingTable).Remove(editedProcessingToolingRow);
+                        ((Collection<Processing_Tooling_Row>)processProductionData.ProcessingToolingTable).Remove(editedProcessingToolingRow);
                         // Must run after the Remove call above, so that the count no longer
                         // includes the row just deleted.
-                        if (dul.ProcessingToolingTable.SelectDataRows("PCS_ID = " + processingRowEdited.PCS_ID.ToInt32(0)).Length == 0)
+                        if (processProductionData.ProcessingToolingTable.SelectDataRows("PCS_ID = " + processingRowEdited.PCS_ID.ToInt32(0)).Length == 0)
                         {
                             bradavanWscut = new List<int>();
                             ChangeBradavanWscutToDisableAndChangeQty(processingRowEdited, out bradavanWscut);
@@ -70,15 +70,15 @@ namespace NormeLin.Plm.Production
 
                         // Bypassed rows (BYP_ACT = 1) at the same workstation are the ones whose
                         // tooling gets reactivated below.
-                        DataRow[] rowsSelectedWscutEdited = dul.ProcessingTable.SelectDataRows(("PDE_ID = " + productionEntity.PDE_ID) + " AND BYP_ACT = 1 AND WS_ID = " + wsId);
+                        DataRow[] rowsSelectedWscutEdited = processProductionData.ProcessingTable.SelectDataRows(("PDE_ID = " + productionEntity.PDE_ID) + " AND BYP_ACT = 1 AND WS_ID = " + wsId);
                         for (int i = 0; i < rowsSelectedWscutEdited.Length; i++)
                         {
                             DataRow wscutRow = rowsSelectedWscutEdited[i];
                             // Tools listed in BradavanToolingCut also move the attached row onto the
                             // workstation of the bypassed processing row.
-                            if (dul.BradavanToolingCut.IndexOf(tolId) >= 0)
+                            if (processProductionData.BradavanToolingCut.IndexOf(tolId) >= 0)
                                 productionEntity.ChangeWsCutOnRowAttached(wscutRow[global::lm.iwe(1312953)].ToInt32(0));
-                            DataRow[] rowsSelected2 = dul.ProcessingToolingTable.SelectDataRows(global::lm.iwe(1312813) + wscutRow[global::lm.iwe(1312353)].ToInt32(0) + global::lm.iwe(1312807) + tolId + global::lm.iwe(1312820));
+                            DataRow[] rowsSelected2 = processProductionData.ProcessingToolingTable.SelectDataRows(global::lm.iwe(1312813) + wscutRow[global::lm.iwe(1312353)].ToInt32(0) + global::lm.iwe(1312807) + tolId + global::lm.iwe(1312820));
                             for (int j = 0; j < rowsSelected2.Length; j++)
                             {
                                 DataRow editedRow = rowsSelected2[j];
@@ -95,7 +95,7 @@ namespace NormeLin.Plm.Production
                         {
                             if (productionEntity is ProductionEntity_Bar)
                             {
-                                DataRow[] processingToolingRows = dul.ProcessingToolingTable.SelectDataRows(global::lm.iwe(1312813) + processingRowEdited.PCS_ID);
+                                DataRow[] processingToolingRows = processProductionData.ProcessingToolingTable.SelectDataRows(global::lm.iwe(1312813) + processingRowEdited.PCS_ID);
                                 // Iterates backwards because the rows are removed from
                                 // ProcessingToolingTable inside the loop.
                                 for (int i = processingToolingRows.Length - 1; i >= 0; i--)
@@ -105,9 +105,9 @@ namespace NormeLin.Plm.Production
                                     for (int j = 0; j < rowsSelectedWscutEdited.Length; j++)
                                     {
                                         DataRow wscutRow = rowsSelectedWscutEdited[j];
-                                        if (dul.BradavanToolingCut.IndexOf(row.TOL_ID.ToInt32(0)) >= 0)
+                                        if (processProductionData.BradavanToolingCut.IndexOf(row.TOL_ID.ToInt32(0)) >= 0)
                                             productionEntity.ChangeWsCutOnRowAttached(wscutRow[global::lm.iwe(1312953)].ToInt32(0));
-                                        DataRow[] rowsSelected3 = dul.ProcessingToolingTable.SelectDataRows(global::lm.iwe(1312813) + wscutRow[global::lm.iwe(1312353)].ToInt32(0) + global::lm.iwe(1312807) + row.TOL_ID.ToInt32(0) + global::lm.iwe(1312820));
+                                        DataRow[] rowsSelected3 = processProductionData.ProcessingToolingTable.SelectDataRows(global::lm.iwe(1312813) + wscutRow[global::lm.iwe(1312353)].ToInt32(0) + global::lm.iwe(1312807) + row.TOL_ID.ToInt32(0) + global::lm.iwe(1312820));
                                         for (int k = 0; k < rowsSelected3.Length; k++)
                                         {
                                             DataRow editedRow = rowsSelected3[k];
@@ -122,7 +122,7 @@ namespace NormeLin.Plm.Production
                                     // skipped for removal, although row.TOL_ID is already read
                                     // earlier in the same iteration.
                                     if (row != null)
-                                        ((Collection<Processing_Tooling_Row>)dul.ProcessingToolingTable).Remove(row);
+                                        ((Collection<Processing_Tooling_Row>)processProductionData.ProcessingToolingTable).Remove(row);
                                 }
                                 bradavanWscut = new List<int>();
                                 ChangeBradavanWscutToDisableAndChangeQty(processingRowEdited, out bradavanWscut);
@@ -140,7 +140,7 @@ namespace NormeLin.Plm.Production
                         // rowsSelected2 is used again later to move the remaining tools of a bar
                         // entity. If no tooling with TOL_ACT = 0 is left, the operation produces
                         // no parts.
-                        DataRow[] rowsSelected2 = dul.ProcessingToolingTable.SelectDataRows(global::lm.iwe(1312813) + editedProcessingToolingRow.PCS_ID + " AND TOL_ACT = 0");
+                        DataRow[] rowsSelected2 = processProductionData.ProcessingToolingTable.SelectDataRows(global::lm.iwe(1312813) + editedProcessingToolingRow.PCS_ID + " AND TOL_ACT = 0");
                         if (rowsSelected2.Length == 0)
                             processingRowEdited.NB_PART = 0;
                         WayValid_Row wayValidCurrent = productionEntity.WayValidTable.SelectFirst($"TOL_ID = {tolId} AND WSV_USE > 0");
@@ -157,7 +157,7 @@ namespace NormeLin.Plm.Production
                                 var Nestdet = partwork.RowAttached as Nestdet_Row;
                                 if (Nestdet != null)
                                 {
-                                    DataRow[] grpSelectedStartFinish = dul.GrpWsWayTable.SelectDataRows("US_ACT > 0 AND GRP_ID = "
+                                    DataRow[] grpSelectedStartFinish = processProductionData.GrpWsWayTable.SelectDataRows("US_ACT > 0 AND GRP_ID = "
                                     + Nestdet.GRP_ID.ToInt32(0) + " AND GWW_WORKREF IN (1,2)");
                                     if (grpSelectedStartFinish.Length > 0)
                                     {
@@ -171,11 +171,11 @@ namespace NormeLin.Plm.Production
                                 // For bars, only finish workstations (GWW_WORKREF = 2) that have
                                 // tolId active in WstoolTable are tried, and the search stops at
                                 // the first one that yields a way.
-                                DataRow[] grpSelectedStartFinish = dul.GrpWsWayTable.SelectDataRows("US_ACT > 0 AND GWW_WORKREF = 2");
+                                DataRow[] grpSelectedStartFinish = processProductionData.GrpWsWayTable.SelectDataRows("US_ACT > 0 AND GWW_WORKREF = 2");
                                 for (int i = 0; i < grpSelectedStartFinish.Length; i++)
                                 {
                                     DataRow row = grpSelectedStartFinish[i];
-                                    DataRow[] rowSelectedToolingCurrent = dul.WstoolTable.SelectDataRows("US_ACT > 0 AND WS_ID = " + row[global::lm.iwe(1312953)] + global::lm.iwe(1312807) + tolId);
+                                    DataRow[] rowSelectedToolingCurrent = processProductionData.WstoolTable.SelectDataRows("US_ACT > 0 AND WS_ID = " + row[global::lm.iwe(1312953)] + global::lm.iwe(1312807) + tolId);
                                     if (rowSelectedToolingCurrent.Length > 0)
                                     {
                                         productionEntity.SelectWayValidRowsForWs(row[global::lm.iwe(1312953)].ToString(), false);
@@ -204,7 +204,7 @@ namespace NormeLin.Plm.Production
                                 way.Quantity = processingRowEdited.PCS_QTY.ToInt32(0);
                                 bradavanWayquantity.Add(way);
                             }
-                            if (dul.BradavanToolingCut.IndexOf(tolId) >= 0)
+                            if (processProductionData.BradavanToolingCut.IndexOf(tolId) >= 0)
                                 productionEntity.ChangeWsCutOnRowAttached(wayValidCurrent.WS_ID.ToInt32(0));
                             productionEntity.CreateProcessToolingRemoved(wayValidCurrent.WS_ID.ToInt32(0), tolId, bradavanWayquantity[0],
                                 wayValidCurrent.USI_QTY.ToInt32(0), wayValidCurrent.GWW_LEVEL.ToInt32(0), dum, null, new List<int>(), processingRowEdited, false);
@@ -217,7 +217,7 @@ namespace NormeLin.Plm.Production
                                 {
                                     DataRow row = rowsSelected2[i];
                                     row[global::lm.iwe(1312770)] = 3;
-                                    if (dul.BradavanToolingCut.IndexOf(row[global::lm.iwe(1313681)].ToInt32(0)) >= 0)
+                                    if (processProductionData.BradavanToolingCut.IndexOf(row[global::lm.iwe(1313681)].ToInt32(0)) >= 0)
                                         productionEntity.ChangeWsCutOnRowAttached(wayValidCurrent.WS_ID.ToInt32(0));
                                     productionEntity.CreateProcessToolingRemoved(wayValidCurrent.WS_ID.ToInt32(0), row[global::lm.iwe(1313681)].ToInt32(0), bradavanWayquantity[0],
                                         wayValidCurrent.USI_QTY.ToInt32(0), wayValidCurrent.GWW_LEVEL.ToInt32(0), dum, null, new List<int>(), processingRowEdited, false);
@@ -236,7 +236,7 @@ namespace NormeLin.Plm.Production
                 List<WayQuantity> bradavanWayQuantity = productionEntity.GetWayToWs(ptwDatatable, wsId, false, false, true);
                 // A cutting tool needs a cutting workstation chosen for every way. If any way has
                 // no candidate, the method returns false before any change is made.
-                bool isExclusionToolingCut = dul.BradavanToolingCut.IndexOf(tolId) >= 0;
+                bool isExclusionToolingCut = processProductionData.BradavanToolingCut.IndexOf(tolId) >= 0;
                 using (DataView dwayValid = new DataView(productionEntity.WayValidTable.GetTable()))
                 {
                     if (isExclusionToolingCut)
@@ -248,7 +248,7 @@ namespace NormeLin.Plm.Production
                             if (dwayValid.Count > 0)
                             {
                                 int wsIdToMaintain = dwayValid[0][global::lm.iwe(1313283)].ToInt32(0);
-                                Tooling_Row toolingcurrentRowToMaintaint = dul.ToolingTable.FindPrimaryKey(tolId);
+                                Tooling_Row toolingcurrentRowToMaintaint = processProductionData.ToolingTable.FindPrimaryKey(tolId);
                                 // A trim strip (TOL_COR = 196609) is matched by workstation only,
                                 // without requiring the tool on the way row.
                                 bool isTrimStrip = toolingcurrentRowToMaintaint != null ? toolingcurrentRowToMaintaint.TOL_COR.ToInt32(0) == 196609 : false;
@@ -277,9 +277,9 @@ namespace NormeLin.Plm.Production
                                             // Accepting a route for the trim cut tool also
                                             // switches off trim cutting in the optimisation view
                                             // for the attached nest bar.
-                                            if (toolingcurrentRowToMaintaint.TOL_ID.ToInt32(0) == dul.TrimCutTooling)
+                                            if (toolingcurrentRowToMaintaint.TOL_ID.ToInt32(0) == processProductionData.TrimCutTooling)
                                             {
-                                                var optimizeRow = dul.OptimizeCuttingViewTable.FindByNestBarRow(ProductionEntityRowCut.RowAttached as NestBar_Row);
+                                                var optimizeRow = processProductionData.OptimizeCuttingViewTable.FindByNestBarRow(ProductionEntityRowCut.RowAttached as NestBar_Row);
                                                 optimizeRow.TrimCutMode = TrimCutMode.Disable;
                                             }
                                             wayQuantity.WsCutId = dwayValid[0][global::lm.iwe(1312953)].ToInt32(0);
@@ -379,7 +379,7 @@ namespace NormeLin.Plm.Production
                         bool isjoin = false;
                         // A processing row owned by a different production entity is treated as
                         // joined; joined rows are never rerouted, only deactivated.
-                        DataRow[] rowSelected = dul.ProcessingProdEntityTable.SelectDataRows(global::lm.iwe(1312813) + processingRowEdited.PCS_ID);
+                        DataRow[] rowSelected = processProductionData.ProcessingProdEntityTable.SelectDataRows(global::lm.iwe(1312813) + processingRowEdited.PCS_ID);
                         if (rowSelected.Length > 0)
                             isjoin = productionEntity.PDE_ID.ToInt32(0) != rowSelected[0]["PDE_ID"].ToInt32(0);
                         foreach (WayQuantity wayQuantity in bradavanWayQuantity)
@@ -417,7 +417,7 @@ namespace NormeLin.Plm.Production
 
         public void DeleteProcess(Processing_Row processingRow)
         {
-            dul.DeleteProcessing(processingRow);
+            processProductionData.DeleteProcessing(processingRow);
         }
 
         #endregion

@@ -19,7 +19,7 @@ namespace NormeLin.Plm.Production
 
             // Deletes every processing row of the entity one at a time through DeleteProcess, so
             // any per-row cleanup that DeleteProcess performs also runs for each row.
-            var processes = dul.ProcessingTable.SelectDataRows($"PDE_ID = {pe.PDE_ID}");
+            var processes = processProductionData.ProcessingTable.SelectDataRows($"PDE_ID = {pe.PDE_ID}");
 
 
             // A null result from SelectDataRows means there is nothing to delete.
@@ -42,7 +42,7 @@ namespace NormeLin.Plm.Production
         public HashSet<int> GetProcessing(int pdeId, int wsId)
         {
             HashSet<int> res = new HashSet<int>();
-            var processing = this.dul.ProcessingTable.Select($"PDE_ID = {pdeId} and WS_ID = {wsId}");
+            var processing = this.processProductionData.ProcessingTable.Select($"PDE_ID = {pdeId} and WS_ID = {wsId}");
             foreach (var item in processing)
             {
                 // An unconvertible PCS_ID becomes 0 and is added to the set as the id 0.
@@ -80,7 +80,7 @@ namespace NormeLin.Plm.Production
             // steps are not checked, and an empty set returns false.
             foreach (int item in allProcessing)
             {
-                Processing_Monitor_Row[] processorMonitoringRows = this.dul.ProcessingMonitor.Select($"PCS_ID = {item}");
+                Processing_Monitor_Row[] processorMonitoringRows = this.processProductionData.ProcessingMonitor.Select($"PCS_ID = {item}");
                 Processing_Monitor_Man_Row[] processorMonitoringManRows = new Processing_Monitor_Man_Row[0] ;
                 CheckingProductionDetail_Row[] checkingProductionRows = new CheckingProductionDetail_Row[0];
 
@@ -98,7 +98,7 @@ namespace NormeLin.Plm.Production
                 }
 
                 /// man monitoring
-                processorMonitoringManRows = this.dul.ProcessingMonitorMan.Select($"PCS_ID = {item}");
+                processorMonitoringManRows = this.processProductionData.ProcessingMonitorMan.Select($"PCS_ID = {item}");
                 // Manual reports are added only when the first row's workstation is in
                 // bradavanPreviousWs; their PMM_QTY values are summed, and a value that cannot be
                 // converted counts as 0.
@@ -109,7 +109,7 @@ namespace NormeLin.Plm.Production
                 }
 
                 /// checking
-                checkingProductionRows = this.dul.CheckingProductionDetTable.Select($"PCS_ID = {item}");
+                checkingProductionRows = this.processProductionData.CheckingProductionDetTable.Select($"PCS_ID = {item}");
                 // Inspected quantities are added with no workstation filter, so inspection rows
                 // from any workstation count toward the target.
                 if (checkingProductionRows != null && checkingProductionRows.Length != 0)
@@ -122,7 +122,7 @@ namespace NormeLin.Plm.Production
                 // id passed in must have a row in ProcessingTable or this line throws
                 // IndexOutOfRangeException.
                 if (qty >= 
-                    this.dul.ProcessingTable.Select($"PCS_ID = { item }")[0].PCS_QTY.ToInt32(0))
+                    this.processProductionData.ProcessingTable.Select($"PCS_ID = { item }")[0].PCS_QTY.ToInt32(0))
                 {
                     return true;
                 }
@@ -234,7 +234,7 @@ namespace NormeLin.Plm.Production
         {
             HashSet<int> result = new HashSet<int>();
 
-            Processing_Src_Row[] rows = this.dul.ProcessingSrcTable.Select($"PCS_ID = { pcsId }");
+            Processing_Src_Row[] rows = this.processProductionData.ProcessingSrcTable.Select($"PCS_ID = { pcsId }");
 
             for (int i = 0; i < rows.Length; i++)
             {
@@ -264,7 +264,7 @@ namespace NormeLin.Plm.Production
         {
             HashSet<int> result = new HashSet<int>();
 
-            Processing_Src_Row[] rows = this.dul.ProcessingSrcTable.Select($"PCS_ID_SRC = { pcsId }");
+            Processing_Src_Row[] rows = this.processProductionData.ProcessingSrcTable.Select($"PCS_ID_SRC = { pcsId }");
 
             for (int i = 0; i < rows.Length; i++)
             {
@@ -298,7 +298,7 @@ namespace NormeLin.Plm.Production
             {
                 // FindPrimaryKey's result is added without a check, so whatever it returns for an
                 // id with no matching row also ends up in the array.
-                Processing_Row processing = this.dul.ProcessingTable.FindPrimaryKey(item);
+                Processing_Row processing = this.processProductionData.ProcessingTable.FindPrimaryKey(item);
                 res.Add(processing);
             }
 
@@ -316,7 +316,7 @@ namespace NormeLin.Plm.Production
 
             foreach (int item in GetNextProcessingId(pcsId))
             {
-                Processing_Row processing = this.dul.ProcessingTable.FindPrimaryKey(item);
+                Processing_Row processing = this.processProductionData.ProcessingTable.FindPrimaryKey(item);
                 res.Add(processing);
             }
 
@@ -334,7 +334,7 @@ namespace NormeLin.Plm.Production
 
             foreach (int item in GetAllPreviousProcessingId(pcsId))
             {
-                Processing_Row processing = this.dul.ProcessingTable.FindPrimaryKey(item);
+                Processing_Row processing = this.processProductionData.ProcessingTable.FindPrimaryKey(item);
                 res.Add(processing);
             }
 
@@ -351,7 +351,7 @@ namespace NormeLin.Plm.Production
 
             foreach (int item in GetAllNextProcessingId(pcsId))
             {
-                Processing_Row processing = this.dul.ProcessingTable.FindPrimaryKey(item);
+                Processing_Row processing = this.processProductionData.ProcessingTable.FindPrimaryKey(item);
                 res.Add(processing);
             }
 

@@ -13,7 +13,7 @@ namespace NormeLin.Plm.Production {
         /// </summary>
         public Processing_Row[] GetAllProcessingForPe(Production_Entity_Row productionEntityRow) {
             Dictionary<int, Processing_Row> dictionary = new Dictionary<int, Processing_Row>();
-            Processing_Row[] processingRow = dul.ProcessingTable.Select(string.Format("PDE_ID = {0}", productionEntityRow.PDE_ID.ToInt32(0)));
+            Processing_Row[] processingRow = processProductionData.ProcessingTable.Select(string.Format("PDE_ID = {0}", productionEntityRow.PDE_ID.ToInt32(0)));
             for (int i = 0; i < processingRow.Length; i++) {
                 int nPC_ID;
                 Processing_Row row = processingRow[i];
@@ -30,7 +30,7 @@ namespace NormeLin.Plm.Production {
                 // table cannot resolve are ignored.
                 nPC_ID = productionEntityRelationRow[ProductionEntityRelationTable.WS_SRC_iID].ToInt32(-1);
                 if (nPC_ID != -1 && dictionary.ContainsKey(nPC_ID) == false) {
-                    Processing_Row processingRow2 = dul.ProcessingTable.FindById(nPC_ID);
+                    Processing_Row processingRow2 = processProductionData.ProcessingTable.FindById(nPC_ID);
                     if (processingRow2 != null) {
                         dictionary.Add(nPC_ID, processingRow2);
                     }
@@ -51,14 +51,14 @@ namespace NormeLin.Plm.Production {
         }
 
         public bool HaveUncheckedBars() {
-            if (dul.HaveUncheckedBars() == false) {
+            if (processProductionData.HaveUncheckedBars() == false) {
                 return false;
             }
             return true;
         }
 
         public bool HaveNegativeBarRemnantInTolerance() {
-            if (dul.HaveNegativeBarRemnantInTolerance() == false) {
+            if (processProductionData.HaveNegativeBarRemnantInTolerance() == false) {
                 return false;
             }
             return true;
@@ -96,11 +96,11 @@ namespace NormeLin.Plm.Production {
                         list.Add(dataRow2["PCS_ID_SRC"].ToInt32(0));
                     }
                 }
-                DataRow[] array2 = dul.ProcessingProdEntityTable.SelectDataRows(string.Format("PCS_ID = {0}", processingRow.PCS_ID));
+                DataRow[] array2 = processProductionData.ProcessingProdEntityTable.SelectDataRows(string.Format("PCS_ID = {0}", processingRow.PCS_ID));
                 if (array2 != null) {
                     List<int> list2 = new List<int>();
                     foreach (DataRow dataRow3 in array2) {
-                        ProductionEntity productionEntity = dul.ProductionEntityTable.FindPrimaryKey(new object[] {
+                        ProductionEntity productionEntity = processProductionData.ProductionEntityTable.FindPrimaryKey(new object[] {
                             dataRow3[ProcessingProdEntitySql.PDE_iPDE_ID]
                         }).ProductionEntity;
                         List<WayQuantity> wayToWs = productionEntity.GetWayToWs(productionEntity.GetDataTableOnProcessSrc(list), processingRow.WS_ID.ToInt32(0), true, false, false);

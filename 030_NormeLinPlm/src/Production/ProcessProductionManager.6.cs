@@ -38,7 +38,7 @@ namespace NormeLin.Plm.Production
             {
                 // For a bar, the nested items present before any cut are recorded here. They are
                 // compared after routing to tell which items are new and which are left over.
-                DataRow[] drNestItemStart = productionData.NestItemTable.SelectDataRows("PDE_ID = " + pde.PDE_KEY_1 + global::lm.iwe(1362731));
+                DataRow[] drNestItemStart = processProductionData.NestItemTable.SelectDataRows("PDE_ID = " + pde.PDE_KEY_1 + global::lm.iwe(1362731));
                 for (int itNest = 0; itNest < drNestItemStart.Length; itNest++)
                     bradavanNestItem.Add(ObjectExtensions.ToInt32(drNestItemStart[itNest]["ART_BAR_ID"], 0));
             }
@@ -47,7 +47,7 @@ namespace NormeLin.Plm.Production
             // bradavanWayQty[0] as the reference way, and quantity is taken from the ways in this order
             // until remainingQty reaches zero.
             bradavanWayQty.Sort(new WayQuantityByWayDesc());
-            wsFilter = productionData.WsTable.GetWorkstationFilter(wsTo);
+            wsFilter = processProductionData.WsTable.GetWorkstationFilter(wsTo);
 
             if (Param.NewProdMod)
             {
@@ -174,7 +174,7 @@ namespace NormeLin.Plm.Production
                 // The subcontracting checks only apply to parts. They decide whether the move
                 // enters a subcontracted workstation (bolContractWsTo) and whether it crosses
                 // between in-house and subcontracted workstations (bolContractWsFrom).
-                if (Param.SubContracting && productionData.SupplierTable.Count > 0)
+                if (Param.SubContracting && processProductionData.SupplierTable.Count > 0)
                 {
                     ProductionEntity_Part pdePart = pde as ProductionEntity_Part;
                     if (pdePart != null)
@@ -185,8 +185,8 @@ namespace NormeLin.Plm.Production
                         if (wsFrom == -1)
                         {
                             if (bradavanWayQty.Count > 0 && bradavanWayQty[0].BradavanInt.Count > 0)
-                                rowFilterRefWs = productionData.WsTable.FindPrimaryKey(bradavanWayQty[0].BradavanInt[0]);
-                            Ws.Ws_Row rowWsTo = productionData.WsTable.FindPrimaryKey(wsTo);
+                                rowFilterRefWs = processProductionData.WsTable.FindPrimaryKey(bradavanWayQty[0].BradavanInt[0]);
+                            Ws.Ws_Row rowWsTo = processProductionData.WsTable.FindPrimaryKey(wsTo);
 
                             // The part's subcontract tool list is cleared only when the target is
                             // in-house and the stock of subcontracted items is not being ignored.
@@ -195,14 +195,14 @@ namespace NormeLin.Plm.Production
                                     pdePart.BradavanToolSubContract.Clear();
                         }
                         else
-                            rowFilterRefWs = productionData.WsTable.FindPrimaryKey(wsFrom);
+                            rowFilterRefWs = processProductionData.WsTable.FindPrimaryKey(wsFrom);
 
                         // Only the first candidate workstation is examined, and its lowest-RANK
                         // row gives the subcontract workstation rowWsSa.
                         DataRow[] filter = pde.WayValidTable.SelectDataRows("WS_ID = " + bradavanWs[0], "RANK");
                         if (filter.Length > 0)
                         {
-                            rowWsSa = productionData.WsTable.FindPrimaryKey(ObjectExtensions.ToInt32(filter[0]["PCS_WS_NEXT"], 0));
+                            rowWsSa = processProductionData.WsTable.FindPrimaryKey(ObjectExtensions.ToInt32(filter[0]["PCS_WS_NEXT"], 0));
 
                             if (rowWsSa != null)
                             {
@@ -248,13 +248,13 @@ namespace NormeLin.Plm.Production
                         // way's source processing does not affect the next way.
                         List<int> bradavanWsToCreate = new List<int>(bradavanWs);
 
-                        if (Param.SubContracting && productionData.SupplierTable.Count > 0)
+                        if (Param.SubContracting && processProductionData.SupplierTable.Count > 0)
                             if (rowWsSa != null)
                             {
                                 // The crossing flag is recomputed per way, from that way's first
                                 // workstation against rowWsSa. This overrides the value found
                                 // before the loop.
-                                Ws.Ws_Row saRowLoop = productionData.WsTable.FindPrimaryKey(wayQty.BradavanInt[0]);
+                                Ws.Ws_Row saRowLoop = processProductionData.WsTable.FindPrimaryKey(wayQty.BradavanInt[0]);
                                 if (saRowLoop != null)
                                     bolContractWsFrom = ObjectExtensions.ToInt32(saRowLoop.WS_CON, 0) != ObjectExtensions.ToInt32(rowWsSa.WS_CON, 0);
                             }
@@ -268,7 +268,7 @@ namespace NormeLin.Plm.Production
                         {
                             if (!bolContractWsFrom)
                             {
-                                prWsFrom = productionData.ProcessingTable.FindPrimaryKey(ObjectExtensions.ToInt32(wayQty.PcsIdSrc, 0));
+                                prWsFrom = processProductionData.ProcessingTable.FindPrimaryKey(ObjectExtensions.ToInt32(wayQty.PcsIdSrc, 0));
                                 for (int itWsToCreate = bradavanWsToCreate.Count - 1; itWsToCreate >= 0; itWsToCreate--)
                                 {
                                     DataRow[] filterBradavanWsToCreate = pde.WayValidTable.SelectDataRows(string.Format("WS_ID = {0} AND PCS_WS_NEXT = {1}", bradavanWsToCreate[itWsToCreate], prWsFrom.WS_ID), "WS_ID");
@@ -305,7 +305,7 @@ namespace NormeLin.Plm.Production
                                 //Si le ws from n'est pas présent dans le chemin, on
                                 //recherche le premier ws appartenant au groupe
                                 //le plus proche du from.
-                                foreach (int wsGroup in productionData.WsTable.GetWorkstation(wsFrom))
+                                foreach (int wsGroup in processProductionData.WsTable.GetWorkstation(wsFrom))
                                 {
                                     int wsIter = wayQty.BradavanInt.IndexOf(wsGroup);
                                     if (wsIter >= 0)
@@ -474,7 +474,7 @@ namespace NormeLin.Plm.Production
                             {
                                 if (bolContractWsFrom)
                                 {
-                                    Processing_Row wsPcs = productionData.ProcessingTable.FindPrimaryKey(ObjectExtensions.ToInt32(wayQty.PcsIdSrc, 0));
+                                    Processing_Row wsPcs = processProductionData.ProcessingTable.FindPrimaryKey(ObjectExtensions.ToInt32(wayQty.PcsIdSrc, 0));
                                     if (wsPcs != null)
                                         bradavanWsForReview = ExtractWsForRange(wsPcs, bradavanWsOnWay);
                                 }
@@ -546,10 +546,10 @@ namespace NormeLin.Plm.Production
                                         {
                                             if (forProduction)
                                             {
-                                                Processing_Row pcs = productionData.ProcessingTable.SelectFirst(string.Format("TPL_ROW_ID = {0} AND ACT_WS_ID = {1}", pde.PDE_ID, wsRow));
+                                                Processing_Row pcs = processProductionData.ProcessingTable.SelectFirst(string.Format("TPL_ROW_ID = {0} AND ACT_WS_ID = {1}", pde.PDE_ID, wsRow));
                                                 if (pcs != null)
                                                 {
-                                                    if (productionData.ProcessingToolingTable.Select(string.Format("PCS_ID = {0}", pcs.PCS_ID)) != null)
+                                                    if (processProductionData.ProcessingToolingTable.Select(string.Format("PCS_ID = {0}", pcs.PCS_ID)) != null)
                                                     {
                                                         iCutWsStart = -1;
                                                         continue;
@@ -574,11 +574,11 @@ namespace NormeLin.Plm.Production
                                             int wsRow = ObjectExtensions.ToInt32(row["PCS_WS_NEXT"], 0);
                                             if (wayQty.BradavanInt.Contains(wsRow) && bradavanWsOnWay.Contains(wsRow))
                                             {
-                                                DataRow[] pcsRows = productionData.ProcessingTable.SelectDataRows(string.Format("TPL_ROW_ID = {0} AND ACT_WS_ID = {1}", newPdeRefWsCut.PDE_ID, row["PCS_WS_NEXT"]));
+                                                DataRow[] pcsRows = processProductionData.ProcessingTable.SelectDataRows(string.Format("TPL_ROW_ID = {0} AND ACT_WS_ID = {1}", newPdeRefWsCut.PDE_ID, row["PCS_WS_NEXT"]));
                                                 if (pcsRows != null && pcsRows.Length != 0)
                                                 {
                                                     jCutWsEnd = wsRow;
-                                                    DataRow[] toolingRows = productionData.ProcessingToolingTable.SelectDataRows(string.Format("PCS_ID = {0} AND CLE_TYPE_TOL = 1 AND PCT_MODE_FAB =0 ", ObjectExtensions.ToInt32(pcsRows[0]["PCS_ID"], 0)));
+                                                    DataRow[] toolingRows = processProductionData.ProcessingToolingTable.SelectDataRows(string.Format("PCS_ID = {0} AND CLE_TYPE_TOL = 1 AND PCT_MODE_FAB =0 ", ObjectExtensions.ToInt32(pcsRows[0]["PCS_ID"], 0)));
                                                     if (toolingRows != null)
                                                         foreach (DataRow toolingRow in toolingRows)
                                                             if (bradavanWsForReview.Contains(ObjectExtensions.ToInt32(toolingRow["TOL_ID"], 0)))
@@ -602,7 +602,7 @@ namespace NormeLin.Plm.Production
                                     // Across a subcontract boundary outside production, the cut
                                     // starts just before the earliest group workstation on the way
                                     // and ends just after it.
-                                    List<int> bradavanWsRef = productionData.WsTable.GetWorkstation(wsFrom);
+                                    List<int> bradavanWsRef = processProductionData.WsTable.GetWorkstation(wsFrom);
                                     for (int itRef = 0; itRef < bradavanWsRef.Count; itRef++)
                                     {
                                         int indexCurrWayQty = wayQty.BradavanInt.IndexOf(bradavanWsRef[itRef]);
@@ -667,12 +667,12 @@ namespace NormeLin.Plm.Production
                                 {
                                     if (processingRemareqWsEnd2 != null)
                                     {
-                                        Processing_Src_Row prSourceEnd = productionData.ProcessingSrcTable.SelectFirst(string.Format("PCS_ID = {0} AND PCS_ID_SRC = {1}", prWsTo.PCS_ID, processingRemareqWsEnd2.PCS_ID));
+                                        Processing_Src_Row prSourceEnd = processProductionData.ProcessingSrcTable.SelectFirst(string.Format("PCS_ID = {0} AND PCS_ID_SRC = {1}", prWsTo.PCS_ID, processingRemareqWsEnd2.PCS_ID));
                                         if (prSourceEnd != null)
                                         {
                                             prSourceEnd.PSS_QTY = ObjectExtensions.ToInt32(prSourceEnd.PSS_QTY, 0) - qteSome;
                                             if (ObjectExtensions.ToInt32(prSourceEnd.PSS_QTY, 0) == 0)
-                                                productionData.ProcessingSrcTable.Remove(prSourceEnd);
+                                                processProductionData.ProcessingSrcTable.Remove(prSourceEnd);
                                         }
                                     }
 
@@ -689,10 +689,10 @@ namespace NormeLin.Plm.Production
                                 {
                                     if (bradavanWsOnWay.IndexOf(wayQty.BradavanInt[wayQtyInt]) >= 0)
                                     {
-                                        Processing_Row pcsOnWay = productionData.ProcessingTable.SelectFirst(string.Format("TPL_ROW_ID = {0} AND ACT_WS_ID = {1}", pde.PDE_ID, wayQty.BradavanInt[wayQtyInt]));
+                                        Processing_Row pcsOnWay = processProductionData.ProcessingTable.SelectFirst(string.Format("TPL_ROW_ID = {0} AND ACT_WS_ID = {1}", pde.PDE_ID, wayQty.BradavanInt[wayQtyInt]));
                                         if (pcsOnWay != null)
                                         {
-                                            Processing_Tooling_Row[] tolInfos = productionData.ProcessingToolingTable.Select(string.Format("PCS_ID = {0}", pcsOnWay.PCS_ID));
+                                            Processing_Tooling_Row[] tolInfos = processProductionData.ProcessingToolingTable.Select(string.Format("PCS_ID = {0}", pcsOnWay.PCS_ID));
                                             if (tolInfos != null)
                                                 foreach (Processing_Tooling_Row tolInfo in tolInfos)
                                                     if (ObjectExtensions.ToInt32(tolInfo.PCT_ACT, 0) == 0)
@@ -703,10 +703,10 @@ namespace NormeLin.Plm.Production
                                     }
                                     else if (wayQty.BradavanInt[wayQtyInt] == wsFrom)
                                     {
-                                        Processing_Row pcsWsFrom = productionData.ProcessingTable.SelectFirst(string.Format("TPL_ROW_ID = {0} AND ACT_WS_ID = {1}", pde.PDE_ID, wayQty.BradavanInt[wayQtyInt]));
+                                        Processing_Row pcsWsFrom = processProductionData.ProcessingTable.SelectFirst(string.Format("TPL_ROW_ID = {0} AND ACT_WS_ID = {1}", pde.PDE_ID, wayQty.BradavanInt[wayQtyInt]));
                                         if (pcsWsFrom != null)
                                         {
-                                            Processing_Tooling_Row[] toolInfos = productionData.ProcessingToolingTable.Select(string.Format("PCS_ID = {0}", pcsWsFrom.PCS_ID));
+                                            Processing_Tooling_Row[] toolInfos = processProductionData.ProcessingToolingTable.Select(string.Format("PCS_ID = {0}", pcsWsFrom.PCS_ID));
                                             if (toolInfos != null)
                                                 foreach (Processing_Tooling_Row tolInfo in toolInfos)
                                                     if (newPdeRefWsCut.WayValidTable.SelectDataRows("WAY = " + wsCut + " AND WS_ID = " + wsTo + " AND WS_ID_INTO = " + ObjectExtensions.ToInt32(tolInfo.TOL_ID, 0)).Length != 0)
@@ -721,10 +721,10 @@ namespace NormeLin.Plm.Production
                                 }
                                 else
                                 {
-                                    Processing_Row pcsProd = productionData.ProcessingTable.SelectFirst(string.Format("TPL_ROW_ID = {0} AND ACT_WS_ID = {1}", pde.PDE_ID, wayQty.BradavanInt[wayQtyInt]));
+                                    Processing_Row pcsProd = processProductionData.ProcessingTable.SelectFirst(string.Format("TPL_ROW_ID = {0} AND ACT_WS_ID = {1}", pde.PDE_ID, wayQty.BradavanInt[wayQtyInt]));
                                     if (pcsProd != null)
                                     {
-                                        Processing_Tooling_Row[] toolInfosProd = productionData.ProcessingToolingTable.Select(string.Format("PDE_ID = {0}", pcsProd.PCS_ID));
+                                        Processing_Tooling_Row[] toolInfosProd = processProductionData.ProcessingToolingTable.Select(string.Format("PDE_ID = {0}", pcsProd.PCS_ID));
                                         if (toolInfosProd != null)
                                             foreach (Processing_Tooling_Row tolInfo in toolInfosProd)
                                                 tolInfo.PCT_ACT = 1;
@@ -749,14 +749,14 @@ namespace NormeLin.Plm.Production
 
                                 if (wsFromOrigin > 0)
                                 {
-                                    List<int> bradavanWsGroup = productionData.WsTable.GetWorkstation(wsFrom);
+                                    List<int> bradavanWsGroup = processProductionData.WsTable.GetWorkstation(wsFrom);
                                     foreach (int wsOfWay in wayQty.BradavanInt)
                                     {
                                         if (bradavanWsGroup.IndexOf(wsOfWay) < 0)
                                         {
-                                            Processing_Row pcsOutOfGroup = productionData.ProcessingTable.SelectFirst(global::lm.iwe(1354008) + newPdeRefWsCut.PDE_ID + global::lm.iwe(1354007) + wsOfWay);
+                                            Processing_Row pcsOutOfGroup = processProductionData.ProcessingTable.SelectFirst(global::lm.iwe(1354008) + newPdeRefWsCut.PDE_ID + global::lm.iwe(1354007) + wsOfWay);
                                             if (pcsOutOfGroup != null)
-                                                foreach (DataRow toolingRow in productionData.ProcessingToolingTable.SelectDataRows("PCS_ID = " + pcsOutOfGroup.PCS_ID))
+                                                foreach (DataRow toolingRow in processProductionData.ProcessingToolingTable.SelectDataRows("PCS_ID = " + pcsOutOfGroup.PCS_ID))
                                                     if (bradavanWsForReview.IndexOf(ObjectExtensions.ToInt32(toolingRow["TOL_ID"], 0)) < 0)
                                                         bradavanWsForReview.Add(ObjectExtensions.ToInt32(toolingRow["TOL_ID"], 0));
                                         }
@@ -791,7 +791,7 @@ namespace NormeLin.Plm.Production
                                 // A cutting tool sitting on the cut workstation moves the cut
                                 // further along the route, to workstations that have a valid way.
                                 // The entity is split again each time.
-                                if (productionData.BradavanToolingCut.IndexOf(tool.TolId) >= 0 && tool.WsId == wsCutId)
+                                if (processProductionData.BradavanToolingCut.IndexOf(tool.TolId) >= 0 && tool.WsId == wsCutId)
                                 {
                                     for (int itCut = bradavanWsOnWay.IndexOf(tool.WsId) + 1; itCut < bradavanWsOnWay.Count; itCut++)
                                     {
@@ -814,16 +814,16 @@ namespace NormeLin.Plm.Production
                                 // subcontracted is activated. The cut quantity is recomputed as
                                 // planned quantity times PDE_NB_PART_UNI, for example 10 × 2 = 20.
                                 // Nothing more is created, and qteSome becomes 0.
-                                if (Param.SubContracting && productionData.SupplierTable.Count > 0 && ObjectExtensions.ToInt32(productionData.WsTable.FindPrimaryKey(wayQty.BradavanInt[0]).WS_CON, 0) == 1)
+                                if (Param.SubContracting && processProductionData.SupplierTable.Count > 0 && ObjectExtensions.ToInt32(processProductionData.WsTable.FindPrimaryKey(wayQty.BradavanInt[0]).WS_CON, 0) == 1)
                                 {
-                                    if (ObjectExtensions.ToInt32(productionData.WsTable.FindPrimaryKey(bradavanWsOnWay[0]).WS_CON, 0) == 0)
+                                    if (ObjectExtensions.ToInt32(processProductionData.WsTable.FindPrimaryKey(bradavanWsOnWay[0]).WS_CON, 0) == 0)
                                     {
-                                        foreach (DataRow processWay in productionData.ProcessingTable.SelectDataRows("PDE_ID = " + newPdeRefWsCut.PDE_ID))
+                                        foreach (DataRow processWay in processProductionData.ProcessingTable.SelectDataRows("PDE_ID = " + newPdeRefWsCut.PDE_ID))
                                         {
-                                            if (ObjectExtensions.ToInt32(productionData.WsTable.FindPrimaryKey(processWay["PCS_WS_NEXT"]).WS_CON, 0) == 0)
+                                            if (ObjectExtensions.ToInt32(processProductionData.WsTable.FindPrimaryKey(processWay["PCS_WS_NEXT"]).WS_CON, 0) == 0)
                                             {
-                                                ProductionEntity pdeIt = productionData.ProductionEntityTable.FindPrimaryKey(processWay["TPL_ROW_ID"]).ProductionEntity;
-                                                foreach (DataRow toolingInfo in productionData.ProcessingToolingTable.SelectDataRows("PCS_ID = " + processWay["PCS_ID"] + global::lm.iwe(1353861)))
+                                                ProductionEntity pdeIt = processProductionData.ProductionEntityTable.FindPrimaryKey(processWay["TPL_ROW_ID"]).ProductionEntity;
+                                                foreach (DataRow toolingInfo in processProductionData.ProcessingToolingTable.SelectDataRows("PCS_ID = " + processWay["PCS_ID"] + global::lm.iwe(1353861)))
                                                     if (bradavanWsForReview.IndexOf(ObjectExtensions.ToInt32(toolingInfo["TOL_ID"], 0)) < 0 && pdeIt.BradavanSubContractTool.IndexOf(ObjectExtensions.ToInt32(toolingInfo["TOL_ID"], 0)) < 0)
                                                     {
                                                         toolingInfo["PCT_ACT"] = 1;
@@ -836,9 +836,9 @@ namespace NormeLin.Plm.Production
                                         break;
                                     }
 
-                                    foreach (DataRow processingInfo in productionData.ProcessingTable.SelectDataRows("PDE_ID = " + newPdeRefWsCut.PDE_ID))
+                                    foreach (DataRow processingInfo in processProductionData.ProcessingTable.SelectDataRows("PDE_ID = " + newPdeRefWsCut.PDE_ID))
                                         if (wayQty.BradavanInt.IndexOf(ObjectExtensions.ToInt32(processingInfo["PCS_WS_NEXT"], 0)) < 0)
-                                            foreach (DataRow toolingInfo in productionData.ProcessingToolingTable.SelectDataRows("PCS_ID = " + processingInfo["PCS_ID"]))
+                                            foreach (DataRow toolingInfo in processProductionData.ProcessingToolingTable.SelectDataRows("PCS_ID = " + processingInfo["PCS_ID"]))
                                                 if (ObjectExtensions.ToInt32(toolingInfo["PCT_ACT"], 0) > 0 && ObjectExtensions.ToInt32(toolingInfo["PCT_ACT"], 0) < 3 && bradavanWsForReview.IndexOf(ObjectExtensions.ToInt32(toolingInfo["TOL_ID"], 0)) < 0)
                                                     bradavanWsForReview.Add(ObjectExtensions.ToInt32(toolingInfo["TOL_ID"], 0));
                                 }
@@ -851,14 +851,14 @@ namespace NormeLin.Plm.Production
                                     if (prWsFrom == null)
                                         break;
 
-                                    Processing_Src_Row processSrcRow = productionData.ProcessingSrcTable.FindPrimaryKey(prWsTo.PCS_ID, prWsFrom.PCS_ID);
+                                    Processing_Src_Row processSrcRow = processProductionData.ProcessingSrcTable.FindPrimaryKey(prWsTo.PCS_ID, prWsFrom.PCS_ID);
                                     if (processSrcRow == null)
                                     {
-                                        processSrcRow = new Processing_Src_Row(productionData.ProcessingSrcTable.GetTable());
+                                        processSrcRow = new Processing_Src_Row(processProductionData.ProcessingSrcTable.GetTable());
                                         processSrcRow.PCS_ID = ObjectExtensions.ToInt32(prWsTo.PCS_ID, 0);
                                         processSrcRow.PCS_ID_SRC = prWsFrom.PCS_ID;
                                         processSrcRow.PSS_QTY = qteSome;
-                                        productionData.ProcessingSrcTable.NewRow(processSrcRow);
+                                        processProductionData.ProcessingSrcTable.NewRow(processSrcRow);
                                         break;
                                     }
 
@@ -894,18 +894,18 @@ namespace NormeLin.Plm.Production
                                 // children. Creation then stops at this workstation.
                                 if (isFrozen)
                                 {
-                                    foreach (DataRow valid in productionData.ProcessingProdEntityTable.SelectDataRows("PCS_ID = " + prWsFrom.PCS_ID))
+                                    foreach (DataRow valid in processProductionData.ProcessingProdEntityTable.SelectDataRows("PCS_ID = " + prWsFrom.PCS_ID))
                                     {
                                         if (!dicChildren.ContainsKey(ObjectExtensions.ToInt32(valid["TPL_ROW_ID"], 0)))
                                         {
                                             List<Production_Entity_Row> bradavanChildToRefresh = new List<Production_Entity_Row>();
-                                            ProductionEntity_SubBar subBarChild = productionData.ProductionEntityTable.FindPrimaryKey(valid["TPL_ROW_ID"]).ProductionEntity as ProductionEntity_SubBar;
+                                            ProductionEntity_SubBar subBarChild = processProductionData.ProductionEntityTable.FindPrimaryKey(valid["TPL_ROW_ID"]).ProductionEntity as ProductionEntity_SubBar;
                                             if (subBarChild != null)
                                             {
                                                 List<int> bradavanPcsIdSrcOfComponent = new List<int>();
                                                 foreach (int pcsId in bradavanProcessingFilter)
                                                 {
-                                                    DataRow[] drPcsId = productionData.ProcessingSrcTable.SelectDataRows("PCS_ID_SRC = " + pcsId);
+                                                    DataRow[] drPcsId = processProductionData.ProcessingSrcTable.SelectDataRows("PCS_ID_SRC = " + pcsId);
                                                     if (drPcsId.Length != 0)
                                                     {
                                                         foreach (DataRow rowPcs in drPcsId)
@@ -916,9 +916,9 @@ namespace NormeLin.Plm.Production
                                                         bradavanPcsIdSrcOfComponent.Add(pcsId);
                                                 }
 
-                                                foreach (DataRow nestRow in productionData.NestItemTable.SelectDataRows("PDE_ID = " + subBarChild.PDE_KEY_1))
+                                                foreach (DataRow nestRow in processProductionData.NestItemTable.SelectDataRows("PDE_ID = " + subBarChild.PDE_KEY_1))
                                                 {
-                                                    Production_Entity_Row pdeItemRow = productionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Produit, ObjectExtensions.ToInt32(nestRow["ART_BAR_ID"], 0), null, false);
+                                                    Production_Entity_Row pdeItemRow = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Produit, ObjectExtensions.ToInt32(nestRow["ART_BAR_ID"], 0), null, false);
                                                     if (pdeItemRow != null)
                                                     {
                                                         if (bradavanPcsIdSrcOfComponent.Count > 0)
@@ -955,12 +955,12 @@ namespace NormeLin.Plm.Production
 
                                             List<int> bradavanPdeKeyListOfChildODiff = new List<int>();
                                             foreach (KeyValuePair<int, int> child in dicChildren)
-                                                if (productionData.ProcessingProdEntityTable.SelectDataRows("PCS_ID = " + prWsFrom.PCS_ID + " AND TPL_ROW_ID =" + child.Key).Length == 0)
+                                                if (processProductionData.ProcessingProdEntityTable.SelectDataRows("PCS_ID = " + prWsFrom.PCS_ID + " AND TPL_ROW_ID =" + child.Key).Length == 0)
                                                     bradavanPdeKeyListOfChildODiff.Add(child.Key);
 
                                             for (int itChild = 0; itChild < bradavanPdeKeyListOfChildODiff.Count; itChild++)
                                             {
-                                                ProductionEntity pdeChild = productionData.ProductionEntityTable.FindPrimaryKey(bradavanPdeKeyListOfChildODiff[itChild]).ProductionEntity;
+                                                ProductionEntity pdeChild = processProductionData.ProductionEntityTable.FindPrimaryKey(bradavanPdeKeyListOfChildODiff[itChild]).ProductionEntity;
                                                 DataTable tableForChild = pdeChild.GetDataTableOnProcessSrc(bradavanProcessingFilter);
                                                 List<WayQuantity> bradavanWayChild = pdeChild.GetWayToWs(tableForChild, -1, false, false, false);
                                                 List<int> bradavanProcessingFilterChild = new List<int>();
@@ -972,7 +972,7 @@ namespace NormeLin.Plm.Production
                                                     {
                                                         foreach (KeyValuePair<int, int> subChild in GetChildren(pdeChild, bradavanWayChild[0].BradavanInt[itVoie], dicChildren[bradavanPdeKeyListOfChildODiff[itChild]], bolContractWsTo, bolContractWsFrom, null, out bradavanProcessingFilterChild, ref prChild))
                                                         {
-                                                            Production_Entity_Row rowSubChild = productionData.ProductionEntityTable.FindPrimaryKey(subChild.Key);
+                                                            Production_Entity_Row rowSubChild = processProductionData.ProductionEntityTable.FindPrimaryKey(subChild.Key);
                                                             if (!dicChildren.ContainsKey(subChild.Key) && bradavanChildToRefresh.IndexOf(rowSubChild) < 0)
                                                                 dicChildren.Add(subChild.Key, subChild.Value);
                                                         }
@@ -1001,7 +1001,7 @@ namespace NormeLin.Plm.Production
                             {
                                 foreach (KeyValuePair<int, int> child in dicChildren)
                                 {
-                                    ProductionEntity pdeItem = productionData.ProductionEntityTable.FindPrimaryKey(child.Key).ProductionEntity;
+                                    ProductionEntity pdeItem = processProductionData.ProductionEntityTable.FindPrimaryKey(child.Key).ProductionEntity;
                                     pdeItem.GetActuallyWay();
                                     List<int> bradavanProcessingFilterItem = new List<int>(bradavanWsForReview);
                                     DataTable tableForItem = pdeItem.GetDataTableOnProcessSrc(bradavanProcessingFilter);
@@ -1032,7 +1032,7 @@ namespace NormeLin.Plm.Production
                             else
                                 foreach (KeyValuePair<int, int> child in dicChildren)
                                 {
-                                    ProductionEntity pdeItem = productionData.ProductionEntityTable.FindPrimaryKey(child.Key).ProductionEntity;
+                                    ProductionEntity pdeItem = processProductionData.ProductionEntityTable.FindPrimaryKey(child.Key).ProductionEntity;
                                     if (!pdeItem.RowAttached.IsDelete)
                                     {
                                         pdeItem.GetActuallyWay();
@@ -1058,7 +1058,7 @@ namespace NormeLin.Plm.Production
                                 }
                                 else
                                 {
-                                    DataRow[] drNestItem = productionData.NestItemTable.SelectDataRows("PDE_ID = " + pde.PDE_KEY_1 + global::lm.iwe(1362731));
+                                    DataRow[] drNestItem = processProductionData.NestItemTable.SelectDataRows("PDE_ID = " + pde.PDE_KEY_1 + global::lm.iwe(1362731));
                                     for (int itNest = 0; itNest < drNestItem.Length; itNest++)
                                     {
                                         int artBarId = ObjectExtensions.ToInt32(drNestItem[itNest]["ART_BAR_ID"], 0);
@@ -1069,23 +1069,23 @@ namespace NormeLin.Plm.Production
                                         }
 
                                         ProductionEntity pdeTemplateItem = null;
-                                        if (productionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, artBarId) == null)
+                                        if (processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, artBarId) == null)
                                         {
-                                            NestBar.NestBar_Row nestBarRow = productionData.NestbarTable.FindPrimaryKey(artBarId);
+                                            NestBar.NestBar_Row nestBarRow = processProductionData.NestbarTable.FindPrimaryKey(artBarId);
                                             if (nestBarRow != null)
                                                 pdeTemplateItem = ProcessProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Bar, nestBarRow, ProcessProductionData);
                                         }
                                         else
-                                            pdeTemplateItem = productionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, artBarId).ProductionEntity;
+                                            pdeTemplateItem = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, artBarId).ProductionEntity;
 
                                         bradavanPdeTpl.Add(ObjectExtensions.ToInt32(pdeTemplateItem.PDE_KEY_1, 0));
                                     }
 
                                     for (int itNestLeft = 0; itNestLeft < bradavanNestItem.Count; itNestLeft++)
                                     {
-                                        ProductionEntity pdeNested = productionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, bradavanNestItem[itNestLeft]).ProductionEntity;
+                                        ProductionEntity pdeNested = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, bradavanNestItem[itNestLeft]).ProductionEntity;
                                         bradavanPdeTpl.Add(ObjectExtensions.ToInt32(pdeNested.PDE_KEY_1, 0));
-                                        productionData.ProductionEntityTable.Remove(pdeNested.ProductionEntityRow);
+                                        processProductionData.ProductionEntityTable.Remove(pdeNested.ProductionEntityRow);
                                     }
                                 }
 

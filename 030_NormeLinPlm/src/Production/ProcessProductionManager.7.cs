@@ -15,7 +15,7 @@ namespace NormeLin.Plm.Production
     {
         Processing_Row duu(int productionEntityId, int processNode)
         {
-            return dul.ProcessingTable.SelectFirst($"PDE_ID={productionEntityId} and PCS_NODE={processNode}");
+            return processProductionData.ProcessingTable.SelectFirst($"PDE_ID={productionEntityId} and PCS_NODE={processNode}");
         }
         /// <summary>
         /// Returns null when either station id is zero or negative, or when the entity has no step
@@ -26,7 +26,7 @@ namespace NormeLin.Plm.Production
             DataRow[] bradavanRow = null;
             Processing_Row row = null;
             if (targetWsId <= 0 || startWsId <= 0) return row;
-            bradavanRow = dul.ProcessingTable.SelectDataRows($"PDE_ID={productionEntityId} and WS_ID={startWsId}");
+            bradavanRow = processProductionData.ProcessingTable.SelectDataRows($"PDE_ID={productionEntityId} and WS_ID={startWsId}");
             if (bradavanRow != null && bradavanRow.Length > 0)
             {
                 row = duw(productionEntityId, bradavanRow[0], targetWsId);
@@ -47,7 +47,7 @@ namespace NormeLin.Plm.Production
                 for (int i = 0; i < bradavanWs.Length; i++)
                 {
                     DataRow row = bradavanWs[i];
-                    Processing_Row wsRow = dul.ProcessingTable.FindById(row[Processings.PCS_NODE].ToInt32());
+                    Processing_Row wsRow = processProductionData.ProcessingTable.FindById(row[Processings.PCS_NODE].ToInt32());
                     if (wsRow != null && wsRow.PDE_ID.ToInt32() == productionEntityId)
                     {
                         if (wsRow.WS_ID.ToInt32() == wsId) return wsRow;
@@ -67,7 +67,7 @@ namespace NormeLin.Plm.Production
             Dictionary<int, int> res = new Dictionary<int, int>();
             DataRow[] bradavanRow;
             sourceIds = new List<int>();
-            bradavanRow = dul.ProcessingTable.SelectDataRows($"PDE_ID={entity.PDE_ID} and WS_ID={wsId}");
+            bradavanRow = processProductionData.ProcessingTable.SelectDataRows($"PDE_ID={entity.PDE_ID} and WS_ID={wsId}");
             if (bradavanRow != null && bradavanRow.Length != 0)
             {
                 var rows = bradavanRow[0].ToSpRow<Processing_Row>();
@@ -75,7 +75,7 @@ namespace NormeLin.Plm.Production
                 // so ClearDataExport can drop it later, and the entity loses its export flag too.
                 if (rows.PCS_EXP.ToInt32() == 1)
                 {
-                    dul.LoadDataExport();
+                    processProductionData.LoadDataExport();
                     //ko thể xuất khẩu hoặc nhập khẩu được nữa
                     rows.PCS_EXP = 0;
                     rows.PCS_EXP_DATE = System.DBNull.Value;
@@ -99,7 +99,7 @@ namespace NormeLin.Plm.Production
                     bool removeProcess = true;
                     if (subContract)
                     {
-                        bradavanRow = dul.ProcessingToolingTable.SelectDataRows("PCS_ID=" + rows.PCS_ID);
+                        bradavanRow = processProductionData.ProcessingToolingTable.SelectDataRows("PCS_ID=" + rows.PCS_ID);
                         // Tools listed in BradavanSubContractToolOnly stay on the step, and keeping any
                         // one of them keeps the whole step. Every other tool row of the step is
                         // removed from the tooling table.
@@ -111,7 +111,7 @@ namespace NormeLin.Plm.Production
                                 removeProcess = false;
                                 continue;
                             }
-                            dul.ProcessingToolingTable.Remove(r.ToSpRow<Processing_Tooling_Row>());
+                            processProductionData.ProcessingToolingTable.Remove(r.ToSpRow<Processing_Tooling_Row>());
 
                         }
                     }
@@ -123,7 +123,7 @@ namespace NormeLin.Plm.Production
                 }
                 else
                 {
-                    bradavanRow = dul.ProcessingToolingTable.SelectDataRows("PCS_ID=" + rows.PCS_ID);
+                    bradavanRow = processProductionData.ProcessingToolingTable.SelectDataRows("PCS_ID=" + rows.PCS_ID);
                     // With no tooling rows, allMarked stays true, so NB_PART is still set to zero.
                     bool allMarked = true;
                     for (int i = 0; i < bradavanRow.Length; i++)
@@ -153,7 +153,7 @@ namespace NormeLin.Plm.Production
 
         public void ClearDataExport()
         {
-            dul.ClearDataExport();
+            processProductionData.ClearDataExport();
             duo.Clear();
         }
 
@@ -231,7 +231,7 @@ namespace NormeLin.Plm.Production
                         for (int j = 0; j < parentRows.Length; j += 1)
                         {
                             parentRow = parentRows[j];
-                            processRow = dul.ProcessingTable.FindPrimaryKey(new object[] { parentRow[Processings.PCS_ID] });
+                            processRow = processProductionData.ProcessingTable.FindPrimaryKey(new object[] { parentRow[Processings.PCS_ID] });
                             if (processRow != null && processRow.WS_ID.ToInt32() == wsIds[wsIndex])
                             {
                                 break;
@@ -268,11 +268,11 @@ namespace NormeLin.Plm.Production
                 }
                 // This recurses into every source step, adding the source tools after the step's
                 // own tools and skipping ids already in the list.
-                rows = dul.ProcessingSrcTable.SelectDataRows(string.Format("PCS_ID={0}", processRow.PCS_ID));
+                rows = processProductionData.ProcessingSrcTable.SelectDataRows(string.Format("PCS_ID={0}", processRow.PCS_ID));
                 for (int i = 0; i < rows.Length; i += 1)
                 {
                     var srcRow = rows[i];
-                    processRow = dul.ProcessingTable.FindPrimaryKey(new object[] { srcRow[Processings.PCS_ID] });
+                    processRow = processProductionData.ProcessingTable.FindPrimaryKey(new object[] { srcRow[Processings.PCS_ID] });
                     foreach (var item in dva(processRow))
                     {
                         if (tools.IndexOf(item) < 0)

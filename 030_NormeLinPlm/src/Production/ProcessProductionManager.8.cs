@@ -41,11 +41,11 @@ namespace NormeLin.Plm.Production
 		private void CreateProductionEntityForPlateOrProfile()
 		{
 			#region Nestdet
-			if (this.m_ProcessProductionData.NestdetTable != null)
+			if (this.processProductionData.NestdetTable != null)
 			{
-				foreach (NormeLin.Plm.Nestdet.Nestdet_Row nestdetRow in this.m_ProcessProductionData.NestdetTable)
+				foreach (NormeLin.Plm.Nestdet.Nestdet_Row nestdetRow in this.processProductionData.NestdetTable)
 				{
-					this.m_ProcessProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.NESTING, nestdetRow, m_ProcessProductionData);
+					this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.NESTING, nestdetRow, processProductionData);
 				}
 			}
 			#endregion Nestdet
@@ -54,9 +54,9 @@ namespace NormeLin.Plm.Production
 
 			#region Nestbar
 
-			foreach (NormeLin.Plm.NestBar.NestBar_Row nestbarRow in this.m_ProcessProductionData.NestbarTable)
+			foreach (NormeLin.Plm.NestBar.NestBar_Row nestbarRow in this.processProductionData.NestbarTable)
 			{
-				ProductionEntity productionEntity = this.m_ProcessProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.PART, nestbarRow, m_ProcessProductionData);
+				ProductionEntity productionEntity = this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.PART, nestbarRow, processProductionData);
 				// The workstation list is rebuilt from scratch on every run, so entries from an
 				// earlier pass never build up.
 				nestbarRow.BradavanWsId.Clear();
@@ -118,29 +118,29 @@ namespace NormeLin.Plm.Production
 			#endregion Nestbar
 
 			#region Bundle
-			if (this.m_ProcessProductionData.BundleTable.Count > 0)
+			if (this.processProductionData.BundleTable.Count > 0)
 			{
 				// The creator fills and checks BundleTable before the loop below reads it. It is
 				// disposed straight after use.
-				NormeLin.Plm.LinearNesting.BundleCreator bundleCreator = new Plm.LinearNesting.BundleCreator(m_ProcessProductionData.OptimizeCuttingViewTable, NormeLin.Plm.Ws.Ws_Factory.GetShotBlastingBeforeCutting(), NormeLin.Plm.Ws.Ws_Factory.GetStorageForWsCut(),
-					NormeLin.Base.Painting.Painting_Factory.GetAll().GetLotUnit(), this.m_ProcessProductionData.BundleTable, (NormeLin.Base.Storage.Storage_Factory.GetForCompany(ValvoNia.Base.CurrentCompany.ID).Count > 0), true, true);
+				NormeLin.Plm.LinearNesting.BundleCreator bundleCreator = new Plm.LinearNesting.BundleCreator(processProductionData.OptimizeCuttingViewTable, NormeLin.Plm.Ws.Ws_Factory.GetShotBlastingBeforeCutting(), NormeLin.Plm.Ws.Ws_Factory.GetStorageForWsCut(),
+					NormeLin.Base.Painting.Painting_Factory.GetAll().GetLotUnit(), this.processProductionData.BundleTable, (NormeLin.Base.Storage.Storage_Factory.GetForCompany(ValvoNia.Base.CurrentCompany.ID).Count > 0), true, true);
 				bundleCreator.Generate();
 				bundleCreator.Validate();
 				bundleCreator.Dispose();
 			}
 
 
-			foreach (NormeLin.Plm.Bundle.Bundle_Row bundleRow in this.m_ProcessProductionData.BundleTable)
+			foreach (NormeLin.Plm.Bundle.Bundle_Row bundleRow in this.processProductionData.BundleTable)
 			{
 				#region PartAssembled
 				// BDL_TYP 0 and 1 make a PART_ASSEMBLED entity. Since 1 also passes the next test,
 				// a type-1 bundle gets both an assembled-part and an assembled-plate entity.
 				if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(bundleRow.BDL_TYP, 0) < 2)
 				{
-					ProductionEntity productionEntity = this.m_ProcessProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.PART_ASSEMBLED, bundleRow, m_ProcessProductionData);
+					ProductionEntity productionEntity = this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.PART_ASSEMBLED, bundleRow, processProductionData);
 					// BDL_ID is formatted directly into the filter text, so it has to be a plain
 					// number.
-					DataRow[] drs = this.m_ProcessProductionData.NestbarTable.SelectDataRows(string.Format(NormeLin.Plm.NestBar.NestBar_Table.BDL_ID_FIELD + "={0}", bundleRow.BDL_ID));
+					DataRow[] drs = this.processProductionData.NestbarTable.SelectDataRows(string.Format(NormeLin.Plm.NestBar.NestBar_Table.BDL_ID_FIELD + "={0}", bundleRow.BDL_ID));
 					if (drs != null)
 					{
 						foreach (DataRow dataRow in drs)
@@ -148,7 +148,7 @@ namespace NormeLin.Plm.Production
 							NormeLin.Plm.NestBar.NestBar_Row nestBarRow = dataRow.ToSpRow<NormeLin.Plm.NestBar.NestBar_Row>();
 							// Assumes each bar of the bundle already has its PART entity from the
 							// Nestbar step. If it does not, this line throws.
-							parProductionEntity = this.m_ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_ID, 0)).ProductionEntity;
+							parProductionEntity = this.processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_ID, 0)).ProductionEntity;
 							// Unit counts and weights are summed once per bar here, without
 							// BAR_QTY. For example, bars of 2 and 3 units give 5.
 							productionEntity.PDE_NB_PART_UNI = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(productionEntity.PDE_NB_PART_UNI, 0.0) + ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(parProductionEntity.PDE_NB_PART_UNI, 0.0);
@@ -161,14 +161,14 @@ namespace NormeLin.Plm.Production
 				#region Plate
 				if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(bundleRow.BDL_TYP, 0) >= 1)
 				{
-					ProductionEntity productionEntity = this.m_ProcessProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.PLATE_ASSEMBLED, bundleRow, m_ProcessProductionData);
-					DataRow[] drs = this.m_ProcessProductionData.NestbarTable.SelectDataRows(string.Format(NormeLin.Plm.NestBar.NestBar_Table.BDL_ID_FIELD + "={0}", bundleRow.BDL_ID));
+					ProductionEntity productionEntity = this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.PLATE_ASSEMBLED, bundleRow, processProductionData);
+					DataRow[] drs = this.processProductionData.NestbarTable.SelectDataRows(string.Format(NormeLin.Plm.NestBar.NestBar_Table.BDL_ID_FIELD + "={0}", bundleRow.BDL_ID));
 					if (drs != null)
 					{
 						foreach (DataRow dataRow in drs)
 						{
 							NormeLin.Plm.NestBar.NestBar_Row nestBarRow = dataRow.ToSpRow<NormeLin.Plm.NestBar.NestBar_Row>();
-							ProductionEntity parProductionEntity2 = this.m_ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_ID, 0)).ProductionEntity;
+							ProductionEntity parProductionEntity2 = this.processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_ID, 0)).ProductionEntity;
 							// Here each bar is weighted by BAR_QTY. For example, a 2-unit part
 							// with quantity 3 adds 6, and its weight is multiplied the same way.
 							productionEntity.PDE_NB_PART_UNI = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(productionEntity.PDE_NB_PART_UNI, 0.0) + ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(parProductionEntity2.PDE_NB_PART_UNI, 0.0) * ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_QTY, 0);
@@ -182,26 +182,26 @@ namespace NormeLin.Plm.Production
 
 			#region NestDorrevik
 
-			if (this.m_ProcessProductionData.NestbarTable.Count > 0)
+			if (this.processProductionData.NestbarTable.Count > 0)
 			{
 				// Stock nests are built only when storage is managed, and only when there are bars
 				// at all.
 				if (this.ProcessProductionData.GestStorage)
 				{
-					DataRow[] drs = m_ProcessProductionData.NestDorrevikTable.SelectDataRows(NormeLin.Plm.Neststk.Neststk_Table.IS_FIELD);
+					DataRow[] drs = processProductionData.NestDorrevikTable.SelectDataRows(NormeLin.Plm.Neststk.Neststk_Table.IS_FIELD);
 					if (drs != null)
 					{
 						foreach (DataRow dataRow in drs)
 						{
 							NormeLin.Plm.Neststk.Neststk_Row neststkRow = dataRow.ToSpRow<NormeLin.Plm.Neststk.Neststk_Row>();
-							DataRow[] drNestBar = m_ProcessProductionData.NestbarTable.SelectDataRows(string.Format(NormeLin.Plm.NestBar.NestBar_Table.NST_ID_FIELD + " = {0}", neststkRow.NST_ID));
+							DataRow[] drNestBar = processProductionData.NestbarTable.SelectDataRows(string.Format(NormeLin.Plm.NestBar.NestBar_Table.NST_ID_FIELD + " = {0}", neststkRow.NST_ID));
 							if (drNestBar != null)
 							{
 								// A stock nest with no bars gets no entity, so empty nests are
 								// skipped.
 								if (drNestBar.Length > 0)
 								{
-									ProductionEntity productionEntity = this.m_ProcessProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.NEST_STOCK, neststkRow, m_ProcessProductionData);
+									ProductionEntity productionEntity = this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.NEST_STOCK, neststkRow, processProductionData);
 
 									// Reset so the totals below are built only from this nest's
 									// bars, not from values the new entity started with.
@@ -212,7 +212,7 @@ namespace NormeLin.Plm.Production
 									{
 										productionEntity.PDE_QTY = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(productionEntity.PDE_QTY, 0) + ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(dr[NormeLin.Plm.NestBar.NestBar_Table.BAR_QTY_FIELD], 0);
 
-										Production_Entity_Row productionEntityNestBar = this.m_ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(dr[NormeLin.Plm.NestBar.NestBar_Table.BAR_ID_FIELD], 0));
+										Production_Entity_Row productionEntityNestBar = this.processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(dr[NormeLin.Plm.NestBar.NestBar_Table.BAR_ID_FIELD], 0));
 										// Adds BAR_QTY times the part's unit count for each bar.
 										// For example, 4 bars of a 2-unit part add 8.
 										productionEntity.PDE_NB_PART_UNI = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(productionEntity.PDE_NB_PART_UNI, 0) + ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(dr[NormeLin.Plm.NestBar.NestBar_Table.BAR_QTY_FIELD], 0) * ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(productionEntityNestBar.PDE_NB_PART_UNI, 0);
@@ -228,11 +228,11 @@ namespace NormeLin.Plm.Production
 			#endregion NestDorrevik
 
 			#region BundleNestItem
-			if (this.m_ProcessProductionData.BundleNestitemTable.Count > 0)
+			if (this.processProductionData.BundleNestitemTable.Count > 0)
 			{
 				// Sorting by NES_ID, then BNE_NUM, puts rows of the same pair next to each other,
 				// so each pair creates exactly one entity.
-				NormeLin.Plm.Bundle_Nestitem.Bundle_Nestitem_Row[] drBundleNestItems = this.m_ProcessProductionData.BundleNestitemTable.Select(string.Empty, NormeLin.Plm.Bundle_Nestitem.Bundle_Nestitem_Table.NES_ID_FIELD + ", " + NormeLin.Plm.Bundle_Nestitem.Bundle_Nestitem_Table.BNE_NUM_FIELD);
+				NormeLin.Plm.Bundle_Nestitem.Bundle_Nestitem_Row[] drBundleNestItems = this.processProductionData.BundleNestitemTable.Select(string.Empty, NormeLin.Plm.Bundle_Nestitem.Bundle_Nestitem_Table.NES_ID_FIELD + ", " + NormeLin.Plm.Bundle_Nestitem.Bundle_Nestitem_Table.BNE_NUM_FIELD);
 
 				// Starting at -1 makes the first row always differ from the current pair, because
 				// missing ids convert to 0, not -1.
@@ -248,7 +248,7 @@ namespace NormeLin.Plm.Production
 					{
 						currentNestId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(drBundleNestItem.NES_ID, 0);
 						currentBundleNestId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(drBundleNestItem.BNE_NUM, 0);
-						this.m_ProcessProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.BUNDLE_NESTITEM, drBundleNestItem, m_ProcessProductionData);
+						this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.BUNDLE_NESTITEM, drBundleNestItem, processProductionData);
 					}
 				}
 			}

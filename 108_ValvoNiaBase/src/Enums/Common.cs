@@ -2151,7 +2151,26 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// Type de Macro de découpe 16 à appliquer
         /// </summary>
-        CutMacro16 = 16
+        CutMacro16 = 16,
+
+        // Other-version names that NormeLin.Plm (030, PartCuttingMacro) reads; no part ties them to CutMacroN, values chosen.
+        StandardCut = 17,
+        WebUpDown = 18,
+        WebDownUp = 19,
+        FlangeUpDown = 20,
+        FlangeDownUp = 21,
+        WebBothUp = 22,
+        WebBothDown = 23,
+        FlangeBothUp = 24,
+        FlangeBothDown = 25,
+        WebStartUp = 26,
+        WebStartDown = 27,
+        WebEndUp = 28,
+        WebEndDown = 29,
+        FlangeStartUp = 30,
+        FlangeStartDown = 31,
+        FlangeEndUp = 32,
+        FlangeEndDown = 33
     };
 
     /// <summary>

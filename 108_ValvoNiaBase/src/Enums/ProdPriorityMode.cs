@@ -11,6 +11,10 @@ namespace ValvoNia.Base.Enums
         /// <summary>Another version's member that Project_Base_Row names; it takes its own value.</summary>
         Mef_Order = 3,
         /// <summary>Another version's mode under which Project_Factory also loads DEV_PRIORITY; own value.</summary>
-        yodirect = 4
+        yodirect = 4,
+        /// <summary>Another version's mode (Fabjob_Factory orders the machines by their optimisation order under it); own value, chosen.</summary>
+        Optimization = 5,
+        /// <summary>Another version's mode (Fabjob_Factory orders the machines by the group priority order under it); own value, chosen.</summary>
+        GroupPriority = 6
     }
 }

@@ -38,9 +38,24 @@ namespace ValvoNia.Base.Enums
         [DescriptionAttribute("OrphanPart")]
         OrphanPart = 1024, // Flag: 2^10
         /// <summary>
-        /// The next free bit is 4096.
+        /// The next free bit is 524288 (2^19).
         /// </summary>
         [DescriptionAttribute("ShouldIgnore")]
         ShouldIgnore = 2048, // Flag: 2^11
+        // Another version's flags that FeedbackHBaseRow (NormeLin.Plm) tests and clears; each takes its own bit, chosen.
+        [DescriptionAttribute("PROFIL_TRANSCO")]
+        PROFIL_TRANSCO = 4096, // Flag: 2^12
+        [DescriptionAttribute("PROFIL_NOMEN")]
+        PROFIL_NOMEN = 8192, // Flag: 2^13
+        [DescriptionAttribute("MATERIAU_TRANSCO")]
+        MATERIAU_TRANSCO = 16384, // Flag: 2^14
+        [DescriptionAttribute("MATERIAU_NOMEN")]
+        MATERIAU_NOMEN = 32768, // Flag: 2^15
+        [DescriptionAttribute("TRAITEMENT_TANSCO")]
+        TRAITEMENT_TANSCO = 65536, // Flag: 2^16
+        [DescriptionAttribute("TRAITEMENT_NOMEN")]
+        TRAITEMENT_NOMEN = 131072, // Flag: 2^17
+        [DescriptionAttribute("ERR_NEST")]
+        ERR_NEST = 262144, // Flag: 2^18
     }
 }

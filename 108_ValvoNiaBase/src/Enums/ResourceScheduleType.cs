@@ -14,6 +14,8 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Les deux")]
         Both = 2,
         [TradKeyWord("Aucun")]
-        None = 3
+        None = 3,
+        // Another version's member (as late as possible) that Resource_Row (NormeLin.Plm) defaults to; own value, chosen.
+        Alap = 4
     }
 }

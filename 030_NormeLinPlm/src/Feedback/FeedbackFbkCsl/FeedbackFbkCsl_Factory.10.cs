@@ -31,7 +31,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             command = ConnexionManager.PlmMain.GetCommand(query);
             ConnexionManager.PlmMain.AddParameter(command, "?@CpyId", DbType.Int32, cpyId);
             ConnexionManager.PlmMain.AddParameter(command, "?CntId", System.Data.DbType.Int32, cntId);
-            hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl, false, false);
             return new FeedbackFbkCsl_Table(tbl);
         }
 
@@ -56,7 +56,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             command = ConnexionManager.PlmMain.GetCommand(query);
             ConnexionManager.PlmMain.AddParameter(command, "?@CpyId", DbType.Int32, cpyId);
             ConnexionManager.PlmMain.AddParameter(command, "?ComId", System.Data.DbType.Int32, comId);
-            hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl, false, false);
             return new FeedbackFbkCsl_Table(tbl);
 
         }
@@ -88,7 +88,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             // The parameter name differs in case from ?CpyId in the CALL text; binding relies on
             // the provider matching names without regard to case.
             ConnexionManager.PlmMain.AddParameter(command, "?cpyId", DbType.Int32, cpyId);
-            hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl, false, false);
             return tbl;
         }
 
@@ -236,7 +236,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             ConnexionManager.PlmMain.AddIntParameter(command, "?ProductGroup2", 97);
             // FeedbackType is always 0 here; it is not taken from the caller.
             ConnexionManager.PlmMain.AddIntParameter(command, "?FeedbackType", 0);
-            hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl, false, false);
             return new FeedbackFbkCsl_Table(tbl);
         }
 
@@ -268,7 +268,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             {
                 ConnexionManager.PlmMain.AddParameter(command, "?CompanyId", DbType.Int32, companyId);
             }
-            hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl);
             return tbl;
         }
 
@@ -290,7 +290,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             command = ConnexionManager.PlmMain.GetCommand(query);
             ConnexionManager.PlmMain.AddGenericListParameter(command, "?PartList", partList);
             ConnexionManager.PlmMain.AddStringParameter(command, "?Emplacement", workstationName);
-            hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl);
             // Part and TinId together form the primary key, so callers can use Rows.Find on that
             // pair; if the procedure returns two rows with the same Part and TinId, setting the
             // key throws, and if either column is absent, building the key fails.
@@ -314,7 +314,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             // Takes no parameters; the procedure itself decides which day counts as today.
             query = @"CALL SP_GetFeedBackNForToday();" + System.Environment.NewLine;
             command = ConnexionManager.PlmMain.GetCommand(query);
-            hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out tbl);
             return tbl;
 
         }
@@ -329,7 +329,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             string query;
             query = "CALL SP_GetFeedbacksCsl()";
             // Fills the supplied table in place with every row returned by SP_GetFeedbacksCsl.
-            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(query, out hyk));
+            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(query, out dataAdapter));
         }
 
         #endregion TableBasic

@@ -50,7 +50,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 ConnexionManager.PlmMain.AddParameter(cmd, "ICP", System.Data.DbType.Int32, cpyId);
                 ConnexionManager.PlmMain.AddParameter(cmd, "IMO", System.Data.DbType.Int32, monId);
 
-                hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref base_table, false);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref base_table, false);
 
                 fccTable.SynchronizeWithInnerTable();
 
@@ -85,7 +85,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 ConnexionManager.PlmMain.AddIntParameter(cmd, "IWS", wsId);
                 ConnexionManager.PlmMain.AddIntParameter(cmd, "IFAB", itemId);
 
-                hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref base_table, false, false);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref base_table, false, false);
 
                 return base_table;
             }
@@ -295,7 +295,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "DTST", startDateTime);
             ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "DTEND", endDateTime);
 
-            hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref base_table, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref base_table, false, false);
 
             return base_table;
         }

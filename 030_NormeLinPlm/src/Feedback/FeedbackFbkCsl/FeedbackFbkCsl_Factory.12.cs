@@ -91,7 +91,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 
       //
 
-      hyk = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(_cmd, ref _sp, false, false); 
+      dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(_cmd, ref _sp, false, false); 
 
       // _sp is filled through the ref argument above and stays null if nothing fills it.
       return _sp;

@@ -751,7 +751,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 
         public static void Save(FeedbackFbkCsl_Table tblFeedbackFbkRaw)
         {
-            ConnexionManager.PlmMain.SaveTable(hyk, tblFeedbackFbkRaw);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblFeedbackFbkRaw);
         }
 
 

@@ -15,6 +15,9 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 
     public static partial class FeedbackFbkCsl_Factory
     {
+        // This piece reaches the PLM connection under its short name.
+        private static ConnectionMsSql PlmMain => ConnexionManager.PlmMain;
+
         /// <summary>
         /// Loads the rows whose ffc_id is in idList, each with its source register's key: reg_num
         /// when Param.GestionGuid is set, reg_id otherwise. An id not found yields no row.
@@ -54,7 +57,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 
             sqlCmd = PlmMain.GetCommand(sqlCommand);
             PlmMain.AddIntListParameter(sqlCmd, "@ffc_id", idList);
-            hyk = PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref table);
+            dataAdapter = PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref table);
             return new FeedbackFbkCsl_Table(table);
         }
 
@@ -101,7 +104,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 sqlCmd = PlmMain.GetCommand(sqlCommand);
 
                 PlmMain.AddParameter(sqlCmd, "@Id", DbType.Int32, idFeedback);
-                hyk = PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref table);
+                dataAdapter = PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref table);
 
                 ffcTable = new FeedbackFbkCsl_Table(table);
             }
@@ -131,7 +134,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             PlmMain.AddParameter(cmd, "@fin", DbType.DateTime, fin);            
             
             SP_DataTable table = null;
-            hyk = PlmMain.GetSPTableEtDataAdapter(cmd, ref table, false, false);
+            dataAdapter = PlmMain.GetSPTableEtDataAdapter(cmd, ref table, false, false);
             return new FeedbackFbkCsl_Table(table);
 
         }
@@ -150,7 +153,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 // batchSize is an int, so formatting it into the EXEC text can only add a number.
                 string sqlCommandString = string.Format("EXEC dbo.proc_feedback_sendtocloud {0}", batchSize );
 
-                SP_DataTable table = PlmMain.GetSP(ref hyk, sqlCommandString);
+                SP_DataTable table = PlmMain.GetSP(ref dataAdapter, sqlCommandString);
                 return new FeedbackFbkCsl_Table(table);
             }
             catch (System.Exception ex)
@@ -176,7 +179,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             // Allows up to 300 seconds for this procedure.
             sqlCmd.CommandTimeout = 300;
 
-            hyk = PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref table, false, false);
+            dataAdapter = PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref table, false, false);
             return new FeedbackFbkCsl_Table(table);
 
         }
@@ -222,7 +225,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             sqlCmd = PlmMain.GetCommand(sqlCommandString);
             PlmMain.AddParameter(sqlCmd, "@cpyId", DbType.Int32, cpyId);
             PlmMain.AddParameter(sqlCmd, "@lastFeedbackId", DbType.Int32, lastId);
-            hyk = PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref table);
+            dataAdapter = PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref table);
             outTable = (table);
             }
             catch

@@ -184,10 +184,10 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 				// the caller.
 				ConnexionManager.PlmMain.AddParameter(dbCommand, global::lm.iwe(1870902), DbType.Int32, 7);
 				ConnexionManager.PlmMain.AddParameter(dbCommand, global::lm.iwe(1870875), DbType.Int32, 600);
-				// The call also assigns the shared static field hyk. Concurrent calls to any
+				// The call also assigns the shared static field dataAdapter. Concurrent calls to any
 				// method in this class overwrite it, so its value reflects only the most recent
 				// call.
-				hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
 				result = dataTable;
 			}
 			catch
@@ -280,7 +280,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 				// This command gets a timeout of 300 seconds, unlike the other queries here, which
 				// keep the connection's default.
 				dbCommand.CommandTimeout = 300;
-				hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable, false, false);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable, false, false);
 				result = dataTable;
 			}
 			catch
@@ -323,7 +323,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 				// The explicit cast keeps the parameter DbType.Int32, matching the enum's default
 				// int backing type.
 				ConnexionManager.PlmMain.AddParameter(dbCommand, global::lm.iwe(1916297), DbType.Int32, (int)origin);
-				hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
 				result = dataTable;
 			}
 			catch
@@ -407,7 +407,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 				text += Environment.NewLine;
 				dbCommand = ConnexionManager.PlmMain.GetCommand(text);
 				ConnexionManager.PlmMain.AddParameter(dbCommand, global::lm.iwe(1951071), DbType.Int32, lastId);
-				hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
 				result = dataTable;
 			}
 			catch
@@ -476,7 +476,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 			ConnexionManager.PlmMain.AddParameter(dbCommand, global::lm.iwe(1961991), DbType.Int32, cpyId);
 			// dataTable is returned as filled by the adapter call. It stays null only if that call
 			// leaves it unassigned without throwing.
-			hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
 			return dataTable;
 		}
 	}

@@ -225,7 +225,7 @@ On #ProjectCodes.PRJ_ID = Fabrication.FAB_EbaTableId";
                 ConnexionManager.PlmMain.AddIntParameter(command, "TYP_G_BAR", 97);
 
                 command.CommandTimeout = 300;
-                hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref spTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref spTable);
                 table = spTable;
                 return table;
             }
@@ -458,7 +458,7 @@ AND [FP].[TYP_G] = @TYP_G" + System.Environment.NewLine;
                 // The nested ebatables lookups for each row can be slow, so the timeout is 300
                 // seconds.
                 command.CommandTimeout = 300;
-                hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref spTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref spTable);
                 table = spTable;
                 return table;
             }

@@ -69,7 +69,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 
                 // The table comes back through the ref argument; dt stays null until this call
                 // fills it.
-                hyk = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(c, ref dt);
+                dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(c, ref dt);
 
                 return new FeedbackFbkCsl_Table(dt);
             }
@@ -87,7 +87,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
         public static FeedbackFbkCsl_Table GetBarCutForSollaVioExport(int lastId)
         {
             var query = "spGetBarCutForSollaVioExport";
-            return new FeedbackFbkCsl_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSP(ref hyk, query,
+            return new FeedbackFbkCsl_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSP(ref dataAdapter, query,
                         "@BradavanId", lastId,
                         "@Company", CurrentCompany.ID,
                         "@FFC_TYP_G", (int)FFC_TYP_G_DEFAULT,
@@ -137,7 +137,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 
             query.AppendLine("spGetBarCutForSollaVioExport");
 
-            return new FeedbackFbkCsl_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSP(ref hyk, query.ToString(),
+            return new FeedbackFbkCsl_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSP(ref dataAdapter, query.ToString(),
                         "@FsExportLinkID", fsExportLinkID,
                         "@LastID", lastId,
                         "@Company", CurrentCompany.ID,
@@ -199,7 +199,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 
             ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(c, "WsId", wsIds);
 
-            hyk = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(c, ref dt);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(c, ref dt);
 
             return new FeedbackFbkCsl_Table(dt);
         }
@@ -225,7 +225,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             if (companyId > 0)
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(c, "Company", DbType.Int32, companyId);
 
-            hyk = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(c, ref dt);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(c, ref dt);
             return dt;
         }
 
@@ -291,7 +291,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddIntParameter(c, "Done", FFC_TYP_G_DEFAULT);
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddIntParameter(c, "MefId", 97);
 
-            hyk = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(c, ref dt, false, false);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(c, ref dt, false, false);
             return dt;
         }
 
@@ -329,7 +329,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddIntParameter(c, "WsId", 1);
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddStringParameter(c, "Identify", sessionGuid.ToString());
 
-            hyk = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(c, ref dt, false, false);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(c, ref dt, false, false);
             c.CommandTimeout = 500;
 
             return dt;

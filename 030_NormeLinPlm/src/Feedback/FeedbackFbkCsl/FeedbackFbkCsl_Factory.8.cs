@@ -34,9 +34,9 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             cmd.CommandTimeout = 500;
 
             SP_DataTable dt = null;
-            // The table is filled through the ref argument; the returned value goes to hyk and is
+            // The table is filled through the ref argument; the returned value goes to dataAdapter and is
             // not used here.
-            hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
             return dt;
         }
 
@@ -250,7 +250,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 ConnexionManager.PlmMain.AddIntParameter(cmd, "@ffcTypIdPsr", 97);
 
                 SP_DataTable dt = null;
-                hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
                 feedbackExportTable = dt;
             }
             catch
@@ -308,7 +308,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 }
 
                 SP_DataTable dt = null;
-                hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
                 return dt;
             }
             catch
@@ -427,7 +427,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 }
 
                 SP_DataTable dt = null;
-                hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
                 return dt;
             }
             catch

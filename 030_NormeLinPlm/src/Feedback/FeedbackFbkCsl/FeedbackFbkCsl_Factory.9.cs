@@ -75,7 +75,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 }
                 // Any failure while building or running the query is caught and returns null
                 // rather than an empty table, so callers must test for null.
-                hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbc, ref ot_table, false, false);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbc, ref ot_table, false, false);
                 return ot_table;
             }
             catch { return null; }
@@ -116,7 +116,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                     ConnexionManager.PlmMain.AddDateTimeParameter(dbc, close.Feedbackfbkcsl.DATE_FROM_, date.Value);
                     if (dateEnd != null) ConnexionManager.PlmMain.AddDateTimeParameter(dbc, close.Feedbackfbkcsl.DATE_TO_, dateEnd.Value);
                 }
-                hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbc, ref ot_table, false, false);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbc, ref ot_table, false, false);
                 return ot_table;
             }
             catch { return null; }
@@ -154,7 +154,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             ConnexionManager.PlmMain.AddIntParameter   (dbc, close.Feedbackfbkcsl.TYPO_ID_, 2);
             ConnexionManager.PlmMain.AddIntParameter   (dbc, close.Feedbackfbkcsl.PRJCT_ID_, lastId);
             ConnexionManager.PlmMain.AddStringParameter(dbc, close.Feedbackfbkcsl.BRCD_PRFX, barcodePrefix);
-            hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbc, ref ot_table, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbc, ref ot_table, false, false);
             return ot_table;
         }
         #endregion
@@ -171,7 +171,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             ConnexionManager.PlmMain.AddIntParameter(dbc, close.Feedbackfbkcsl.LAST_ID_, lastId);
             ConnexionManager.PlmMain.AddIntParameter(dbc, close.Feedbackfbkcsl.CPY_ID_, cpyId);
             // Unlike the other exports, this call uses the adapter's default options.
-            hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbc, ref ot_table);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbc, ref ot_table);
             return new FeedbackFbkCsl_Table(ot_table);
         }
         #endregion
@@ -282,7 +282,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(dbc, close.Feedbackfbkcsl.OBJECT_IDS_LIST, objIds);
             // The result table is wrapped as given; a null ot_table is passed straight to the
             // wrapper.
-            hyk = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbc, ref ot_table, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbc, ref ot_table, false, false);
             return new FeedbackFbkCsl_Table(ot_table);
         }
         #endregion

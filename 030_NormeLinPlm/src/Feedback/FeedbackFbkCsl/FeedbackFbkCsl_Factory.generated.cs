@@ -104,7 +104,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 		public static FeedbackFbkCsl_Table GetPartBarForGuid(List<int> ffcIdList)
 		{
 			string procedureName = "dbo.PLM_GetPartBarForGuid";
-			return new FeedbackFbkCsl_Table(ConnexionManager.PlmMain.GetSP(ref hyk, procedureName, new object[] { "@FFC_ID_LIST", ffcIdList }));
+			return new FeedbackFbkCsl_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, procedureName, new object[] { "@FFC_ID_LIST", ffcIdList }));
 		}
 		/// <summary>Mettre à jour le poids barre du feedback fabrication. Retourne True en cas de transaction réussie
 		/// </summary>

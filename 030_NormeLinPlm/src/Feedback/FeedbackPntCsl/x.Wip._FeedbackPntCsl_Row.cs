@@ -5,7 +5,7 @@ namespace NormeLin.Plm.Feedback.FeedbackPntCsl
 /// <summary>
 /// Table of consolidated feedback rows. Its schema is declared here, not read from the database.
 /// </summary>
-public class FeedbackPntCsl_Table : Table<FeedbackPntCsl_Row>
+public partial class FeedbackPntCsl_Table : Table<FeedbackPntCsl_Row>
 {
 	#region Constructor
 	public FeedbackPntCsl_Table(SP_DataTable dt) : base(dt) { }

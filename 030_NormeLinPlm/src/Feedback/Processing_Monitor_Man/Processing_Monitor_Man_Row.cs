@@ -13,7 +13,7 @@ using System.Linq;
 namespace NormeLin.Plm.Feedback.Processing_Monitor_Man
 {
     [DebuggerDisplay("PCS_ID={this.PCS_ID}, WS_ID={this.WS_ID}, EMP_ID={this.EMP_ID}, PMM_DUR={this.PMM_DUR}, PMM_QTY={this.PMM_QTY}")]
-    public class Processing_Monitor_Man_Row : Row, IReadOnlyPropertyObject
+    public partial class Processing_Monitor_Man_Row : Row, IReadOnlyPropertyObject
     {
         #region Properties
 

@@ -1,5 +1,6 @@
 using Core = ValvoNia;
 using Data = NormeLin;
+using Math = System.Math;
 namespace NormeLin.Plm.Ship.Shipment
 {
     using Newtonsoft.Json;
