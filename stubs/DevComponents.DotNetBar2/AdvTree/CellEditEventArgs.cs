@@ -23,7 +23,5 @@ namespace DevComponents.AdvTree
         public string NewText { get; set; }
 
         public bool Cancel { get; set; }
-
-        public bool IsEditorValidating { get; set; }
     }
 }

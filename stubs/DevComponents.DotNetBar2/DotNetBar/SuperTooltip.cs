@@ -34,8 +34,6 @@ namespace DevComponents.DotNetBar
         /// <summary>The library's own component licence key; the stand-in only keeps it.</summary>
         public string LicenseKey { get; set; }
 
-        public bool DelayTooltipHide { get; set; }
-
         public SuperTooltipInfo DefaultTooltipSettings { get; set; } = new SuperTooltipInfo();
 
         public void SetSuperTooltip(object component, SuperTooltipInfo info)

@@ -6,8 +6,6 @@ namespace DevComponents.DotNetBar.Rendering
 {
     public class Office2007TabItemStateColorTable
     {
-        public LinearGradientColorTable TopBackground { get; set; } = new LinearGradientColorTable(SystemColors.Control);
-
         public LinearGradientColorTable BottomBackground { get; set; } = new LinearGradientColorTable(SystemColors.Control);
 
         public Color Text { get; set; } = SystemColors.ControlText;

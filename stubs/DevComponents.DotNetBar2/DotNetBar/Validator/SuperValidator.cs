@@ -28,12 +28,6 @@ namespace DevComponents.DotNetBar.Validator
             control.Validating += OnControlValidating;
         }
 
-        public ValidatorBase GetValidator1(Control control)
-        {
-            ValidatorBase validator;
-            return _validators.TryGetValue(control, out validator) ? validator : null;
-        }
-
         public bool Validate()
         {
             bool valid = true;

@@ -1,31 +1,9 @@
 // Stand-in for the devDept Eyeshot library (devDept.Eyeshot), which no registry serves.
-using System.Drawing;
-
 namespace devDept.Eyeshot
 {
-    /// <summary>A viewport decoration; the stand-in keeps only whether it is shown.</summary>
-    public class OriginSymbol
+    /// <summary>The origin decoration: the icon's settings, with its size and style.</summary>
+    public class OriginSymbol : CoordinateSystemIcon
     {
-        public bool Visible { get; set; } = true;
-
-        public Color ArrowColorX { get; set; } = Color.Red;
-
-        public Color ArrowColorY { get; set; } = Color.Green;
-
-        public Color ArrowColorZ { get; set; } = Color.Blue;
-
-        public string LabelAxisX { get; set; } = "X";
-
-        public string LabelAxisY { get; set; } = "Y";
-
-        public string LabelAxisZ { get; set; } = "Z";
-
-        public string LabelOrigin { get; set; } = string.Empty;
-
-        public Color LabelColorName { get; set; } = Color.Black;
-
-        public Font LabelFont { get; set; }
-
         public int Size { get; set; } = 5;
 
         public devDept.Eyeshot.Control.originSymbolStyleType StyleMode { get; set; }

@@ -37,8 +37,6 @@ namespace devDept.Geometry
 
         public static Vector3D AxisMinusX => new Vector3D(-1, 0, 0);
 
-        public static Vector3D AxisMinusY => new Vector3D(0, -1, 0);
-
         public static Vector3D AxisMinusZ => new Vector3D(0, 0, -1);
 
         /// <summary>The length; setting it scales the vector to the new length, keeping its direction.</summary>

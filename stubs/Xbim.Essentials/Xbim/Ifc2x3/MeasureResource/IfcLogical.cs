@@ -18,10 +18,6 @@ namespace Xbim.Ifc2x3.MeasureResource
 
         public bool IsTrue => this.value == true;
 
-        public bool IsFalse => this.value == false;
-
-        public bool IsUnknown => !this.value.HasValue;
-
         public static implicit operator IfcLogical(bool? value)
         {
             return new IfcLogical(value);

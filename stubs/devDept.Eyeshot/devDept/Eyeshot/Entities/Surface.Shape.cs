@@ -24,8 +24,6 @@ namespace devDept.Eyeshot.Entities
 
         public virtual Interval DomainU => KnotVectorU == null ? null : new Interval(KnotVectorU[DegreeU], KnotVectorU[KnotVectorU.Length - 1 - DegreeU]);
 
-        public virtual Interval DomainV => KnotVectorV == null ? null : new Interval(KnotVectorV[DegreeV], KnotVectorV[KnotVectorV.Length - 1 - DegreeV]);
-
         /// <summary>The surface in its general form; in the stand-in every surface carries its own geometry, so a copy.</summary>
         public virtual Surface GetGeneric()
         {
