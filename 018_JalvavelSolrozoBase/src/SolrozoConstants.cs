@@ -669,7 +669,9 @@ namespace Jalvavel.Solrozo.Base{
       }
       public enum MarkingStyleProcess {
         Text,
-        Line
+        Line,
+        // Other-version member that NormeLin.Plm (WsParamGetter) starts from when no marking process matches; own value (chosen).
+        Default = 2
       }
       public enum Styles {
         Default             = 0,
@@ -782,6 +784,9 @@ namespace Jalvavel.Solrozo.Base{
         PathFinder = 1,
         PPC      = 2,
         DocViewer  = 3,
+        // Other-version members that NormeLin.Plm (PlateNestingHelper) names; own values (chosen).
+        Nesting = 4,
+        Cutting = 5
       }
       public enum OptimizeMethod {
         Normal,

@@ -138,6 +138,9 @@ namespace NormeLin.Plm
             graphics = null;
             model = null;
         }
+        // The form other-version pieces of the part rows call: the Cam3D at the level the context already has.
+        public ValvoNia.Cad.Cam3D.Cam3D GetCam3D() => GetCam3D(Context.Level);
+
         public virtual ValvoNia.Cad.Cam3D.Cam3D GetCam3D(Cam3DUpdateLevel level)
         {
             // Sets the level on the shared context when a table is attached, which affects later

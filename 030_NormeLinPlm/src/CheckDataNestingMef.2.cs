@@ -700,7 +700,7 @@ namespace NormeLin.Plm
                                             // contrôle de la barre pour les pièces gérées en stock
                                             if (keepItem)
                                             {
-                                                PartRow rowPartDenote = qty.FindPrimaryKey(lintPceId);
+                                                Part_Row rowPartDenote = qty.FindPrimaryKey(lintPceId);
                                                 // A stock-managed piece (PCE_DORREVIK = 1) may stay only
                                                 // on a controlled bar (BAR_CTL = 1), unless the
                                                 // nesting line has its control disabled.
@@ -1225,7 +1225,7 @@ namespace NormeLin.Plm
 
                     if (bradavanNestIdDeleted.Count > 0)
                     {
-                        nestingTableDeleted = Nesting_Factory.GetByNesId(bradavanNestIdDeleted);
+                        nestingTableDeleted = Nesting.Nesting_Factory.GetByNesId(bradavanNestIdDeleted);
                         // When an export event already exists, it also carries the deleted
                         // nestings. If not, a deletion-only event is created and bound to the
                         // save.

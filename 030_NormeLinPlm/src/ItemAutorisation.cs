@@ -291,7 +291,7 @@ namespace NormeLin.Plm
 
             // For angle or double-angle sections on an mtc station with flange-angle cutting, this
             // whole check is skipped, so autoRot90 keeps the 1 that CheckProfile set for them.
-            if (!wsParam.AngleFlangeCut || wsParam.WsType != WorkstationType.WsType.mtc
+            if (!wsParam.AngleFlangeCut || wsParam.WsType != ValvoNia.Base.WorkstationType.WsType.mtc
                 || (nestdetRow.ProfileCategory != Profile_Category.D_DT_C_POST && nestdetRow.ProfileCategory != Profile_Category.L_DT_LT_G))
             {
                 bool r90Enabled;
@@ -352,9 +352,9 @@ namespace NormeLin.Plm
             bool allowSawingMacro = true;
             if (autoRot90 == 1)
             {
-                List<CamMacro> listCamMacro = new List<CamMacro>();
-                List<CamMacro> sawingMacros = new List<CamMacro>();
-                foreach (CamMacro curMacro in nestdetRow.Cam.Macro)
+                List<ValvoNia.Cad.Cam.Blocs.CamMacro> listCamMacro = new List<ValvoNia.Cad.Cam.Blocs.CamMacro>();
+                List<ValvoNia.Cad.Cam.Blocs.CamMacro> sawingMacros = new List<ValvoNia.Cad.Cam.Blocs.CamMacro>();
+                foreach (ValvoNia.Cad.Cam.Blocs.CamMacro curMacro in nestdetRow.Cam.Macro)
                 {
                     if (curMacro.IsSawingMacro())
                     {
@@ -390,7 +390,7 @@ namespace NormeLin.Plm
                                     allowSawingMacro = false;
                             }
                         }
-                        if (PartMacro.GetGroup(curMacro.nom) != PartMacroGroup.Marking)
+                        if (ValvoNia.Cad.Cam3D.Toolings.PartMacro.GetGroup(curMacro.nom) != PartMacroGroup.Marquage)
                             listCamMacro.Add(curMacro);
                     }
                 }
@@ -399,7 +399,7 @@ namespace NormeLin.Plm
                 {
                     // On a coping station other than an mtc, any non-marking macro refuses the
                     // quarter turn, except on C_CT_MONO and the two H_E_IPE_IPN categories.
-                    if (wsParam.Coping && wsParam.WsType != WorkstationType.WsType.mtc 
+                    if (wsParam.Coping && wsParam.WsType != ValvoNia.Base.WorkstationType.WsType.mtc 
                         && nestdetRow.ProfileCategory != Profile_Category.C_CT_MONO
                         && nestdetRow.ProfileCategory != Profile_Category.H_E_IPE_IPN 
                         && nestdetRow.ProfileCategory != Profile_Category.H_E_IPE_IPN_MONO)
@@ -429,8 +429,8 @@ namespace NormeLin.Plm
             }
             else if (nestdetRow.ProfileCategory.IsPlate())
             {
-                List<CamMacro> pincherMacros = new List<CamMacro>();
-                foreach (CamMacro curMacro in nestdetRow.Cam.Macro)
+                List<ValvoNia.Cad.Cam.Blocs.CamMacro> pincherMacros = new List<ValvoNia.Cad.Cam.Blocs.CamMacro>();
+                foreach (ValvoNia.Cad.Cam.Blocs.CamMacro curMacro in nestdetRow.Cam.Macro)
                 {
                     if (curMacro.IsSawingMacro())
                     {
@@ -495,8 +495,8 @@ namespace NormeLin.Plm
             {
                 if (nestdetRow.ProfileCategory.IsPlate())
                 {
-                    List<CamMacro> listCamSawingMacro = new List<CamMacro>();
-                    foreach (CamMacro curMacro in nestdetRow.Cam.Macro)
+                    List<ValvoNia.Cad.Cam.Blocs.CamMacro> listCamSawingMacro = new List<ValvoNia.Cad.Cam.Blocs.CamMacro>();
+                    foreach (ValvoNia.Cad.Cam.Blocs.CamMacro curMacro in nestdetRow.Cam.Macro)
                     {
                         if (curMacro.IsSawingMacro())
                             listCamSawingMacro.Add(curMacro);
@@ -522,7 +522,7 @@ namespace NormeLin.Plm
             PartMacroPosition? position = null;
             foreach (var macro in values)
             {
-                PartMacroPosition curPosition = PartMacro.GetPosition(macro.nom, PartMacroType.Drilling);
+                PartMacroPosition curPosition = ValvoNia.Cad.Cam3D.Toolings.PartMacro.GetPosition(macro.nom, PartMacroType.Drilling);
                 if (position == null)
                     position = curPosition;
                 if (position.Value != curPosition)
@@ -545,7 +545,7 @@ namespace NormeLin.Plm
             // method.
             if (hasUManagement && UManagement != ValvoNia.Base.Enums.UManagement.FlangeUp)
             {
-                if (PartMacro.GetPosition(value.nom, type) == PartMacroPosition.Flange1)
+                if (ValvoNia.Cad.Cam3D.Toolings.PartMacro.GetPosition(value.nom, type) == PartMacroPosition.Flange1)
                 {
                     if (wsParam.CncMachineType == MachineType.Standard)
                     {
@@ -611,7 +611,7 @@ namespace NormeLin.Plm
                 return;
             }
 
-            if (PartMacro.GetPosition(value.nom, type) == PartMacroPosition.Flange1)
+            if (ValvoNia.Cad.Cam3D.Toolings.PartMacro.GetPosition(value.nom, type) == PartMacroPosition.Flange1)
             {
                 if (wsParam.CncMachineType == MachineType.Standard)
                 {
@@ -692,7 +692,7 @@ namespace NormeLin.Plm
             Dictionary<UManagement, bool> allowed = new Dictionary<UManagement, bool>();
             allowed.Add(ValvoNia.Base.Enums.UManagement.FlangeDown, false);
             allowed.Add(ValvoNia.Base.Enums.UManagement.FlangeUp, false);
-            Cam3D cam = nestdetRow.GetCam3D(Cam3DUpdateLevel.Toolings);
+            ValvoNia.Cad.Cam3D.Cam3D cam = nestdetRow.GetCam3D(Cam3DUpdateLevel.Toolings);
             // If there is no 3D CAM, the method returns with the result still null. The
             // UManagementAutorisation getter will then run CheckProfile again on the next read.
             if (cam == null)
@@ -700,16 +700,16 @@ namespace NormeLin.Plm
 
             if (cam.Toolings.Parts.Macros != null && cam.Toolings.Parts.Macros.Count > 0)
             {
-                Part part = cam.ProjectStructure.Parts.GetFirst();
+                ValvoNia.Cad.Cam3D.ProjectStructure.Part part = cam.ProjectStructure.Parts.GetFirst();
                 PartProfileItem profileItem = part.GetPartProfileItem();
                 UManagement[] values = allowed.Keys.ToArray();
                 for (int i = 0; i < values.Length; i++)
                 {
                     UManagement value = values[i];
                     bool isAllowed = true;
-                    foreach (PartMacro partMacro in part.GetToolings().Macros)
+                    foreach (ValvoNia.Cad.Cam3D.Toolings.PartMacro partMacro in part.GetToolings().Macros)
                     {
-                        PartMacro macro = (PartMacro)partMacro.Clone();
+                        ValvoNia.Cad.Cam3D.Toolings.PartMacro macro = (ValvoNia.Cad.Cam3D.Toolings.PartMacro)partMacro.Clone();
                         if (macro.Type == PartMacroType.Drilling && macro.IsSawingMacro())
                         {
                             // When the part is forced, the cloned macro is rotated before its
@@ -800,9 +800,9 @@ namespace NormeLin.Plm
                             }
                         }
 
-                        if (autoSymXY == 1 && (wsParam.WsType == WorkstationType.WsType.mtc || wsParam.WsType == WorkstationType.WsType.mtcC))
+                        if (autoSymXY == 1 && (wsParam.WsType == ValvoNia.Base.WorkstationType.WsType.mtc || wsParam.WsType == ValvoNia.Base.WorkstationType.WsType.mtcC))
                         {
-                            if (wsParam.Notch == 3 && wsParam.WsType == WorkstationType.WsType.mtcC
+                            if (wsParam.Notch == 3 && wsParam.WsType == ValvoNia.Base.WorkstationType.WsType.mtcC
                                 && nestdetRow.Cam.Notch.Count() > 0)
                             {
                                 autorisationXY = new TwoMessage(lm.Message(13677), lm.Message(13667));
@@ -863,7 +863,7 @@ namespace NormeLin.Plm
                     // clears the forced state.
                     if (wsParam.SawingMacro && !wsParam.SawingMacroPincherSide && autoSymXY == 1)
                     {
-                        foreach (CamMacro macro in nestdetRow.Cam.Macro)
+                        foreach (ValvoNia.Cad.Cam.Blocs.CamMacro macro in nestdetRow.Cam.Macro)
                         {
                             if (macro.IsSawingMacro())
                             {
@@ -874,13 +874,13 @@ namespace NormeLin.Plm
                         }
                     }
 
-                    if (wsParam.WsType == WorkstationType.WsType.Plasma || wsParam.WsType == WorkstationType.WsType.mtcP)
+                    if (wsParam.WsType == ValvoNia.Base.WorkstationType.WsType.Plasma || wsParam.WsType == ValvoNia.Base.WorkstationType.WsType.mtcP)
                     {
                         Autorisation2(false, false, true, PartMacroType.Marking);
                     }
 
                     Autorisation2(false, false, true, PartMacroType.Notch);
-                    if (wsParam.AngleFlangeCut && wsParam.WsType == WorkstationType.WsType.mtc)
+                    if (wsParam.AngleFlangeCut && wsParam.WsType == ValvoNia.Base.WorkstationType.WsType.mtc)
                     {
                         autoRot90 = 1;
                     }
@@ -968,7 +968,7 @@ namespace NormeLin.Plm
 
                     if (NestingType != NestingType.Cnc)
                     {
-                        if (wsParam.Notch == 3 && wsParam.WsType == WorkstationType.WsType.mtcC
+                        if (wsParam.Notch == 3 && wsParam.WsType == ValvoNia.Base.WorkstationType.WsType.mtcC
                         && nestdetRow.Cam.Notch.Count() > 0)
                         {
                             autorisationX = new TwoMessage(lm.Message(13677), lm.Message(13326));
@@ -1114,7 +1114,7 @@ namespace NormeLin.Plm
             if (wsParam != null && wsParam.CheckCutAngles)
             {
                 List<WksCuttingTechno> techs = new List<WksCuttingTechno>();
-                if (WsParam.WsType == WorkstationType.WsType.Plasma)
+                if (WsParam.WsType == ValvoNia.Base.WorkstationType.WsType.Plasma)
                 {
                     if (techno == WksCuttingTechno.All)
                     {
@@ -1136,7 +1136,7 @@ namespace NormeLin.Plm
                     double checkedAngle = angle;
                     double minAngle = wsParam.MinCutAngle;
                     double maxAngle = wsParam.MaxCutAngle;
-                    if (WsParam.WsType == WorkstationType.WsType.Plasma)
+                    if (WsParam.WsType == ValvoNia.Base.WorkstationType.WsType.Plasma)
                     {
                         if (tech == WksCuttingTechno.Oxycutting)
                         {
@@ -1211,11 +1211,11 @@ namespace NormeLin.Plm
             double[] backwebCuttingAngles = null;
             double[] frontFlangeCuttingAngles = new double[] { nestdetRow.FrontFlangeAngle };
             double[] backFlangeCuttingAngles = new double[] { nestdetRow.BackFlangeAngle };
-            Cam3D cam = nestdetRow.GetCam3D(Cam3DUpdateLevel.Toolings);
+            ValvoNia.Cad.Cam3D.Cam3D cam = nestdetRow.GetCam3D(Cam3DUpdateLevel.Toolings);
             if (cam != null && cam.Toolings.Parts.Macros != null && cam.Toolings.Parts.Macros.Count > 0)
             {
-                Part part = cam.ProjectStructure.Parts.GetFirst();
-                foreach (PartMacro macro in part.GetToolings().Macros)
+                ValvoNia.Cad.Cam3D.ProjectStructure.Part part = cam.ProjectStructure.Parts.GetFirst();
+                foreach (ValvoNia.Cad.Cam3D.Toolings.PartMacro macro in part.GetToolings().Macros)
                 {
                     if (macro.Type == PartMacroType.Drilling && macro.IsSawingMacro())
                     {
@@ -1342,9 +1342,9 @@ namespace NormeLin.Plm
                 if (curMark.Status != MarkStatus.ToSuppress)
                 {
                     if (!hasBackMark)
-                        hasBackMark = curMark.niv == Niveau.Back;
+                        hasBackMark = curMark.niv == Niveau.AME_ARRIERE;
                     if (!hasCoreMark)
-                        hasCoreMark = curMark.niv == Niveau.Core;
+                        hasCoreMark = curMark.niv == Niveau.AME;
                     if (hasBackMark && hasCoreMark)
                         break;
                 }
@@ -1398,9 +1398,9 @@ namespace NormeLin.Plm
                 if (curScribing.Status == PathStatus.ToDelete)
                     continue;
                 if (!hasBackScribing)
-                    hasBackScribing = curScribing.niv == Niveau.Back;
+                    hasBackScribing = curScribing.niv == Niveau.AME_ARRIERE;
                 if (!hasCoreScribing)
-                    hasCoreScribing = curScribing.niv == Niveau.Core;
+                    hasCoreScribing = curScribing.niv == Niveau.AME;
                 if (WsParam.ScribingInnerFaces)
                 {
                     if (!hasWebInnerScribing)
@@ -1466,14 +1466,14 @@ namespace NormeLin.Plm
             if (!(autoSymX == 1 && inp1) && !(autoSymY == 1 && inp2) && !(autoSymXY == 1 && inp3))
                 return;
 
-            Cam3D cam = nestdetRow.GetCam3D(Cam3DUpdateLevel.Toolings);
+            ValvoNia.Cad.Cam3D.Cam3D cam = nestdetRow.GetCam3D(Cam3DUpdateLevel.Toolings);
             if (cam != null && cam.Toolings.Parts.Macros != null && cam.Toolings.Parts.Macros.Count > 0)
             {
-                foreach (PartMacro macro in cam.Toolings.Parts.Macros)
+                foreach (ValvoNia.Cad.Cam3D.Toolings.PartMacro macro in cam.Toolings.Parts.Macros)
                 {
                     if (macro.Type != type)
                         continue;
-                    if (macro.Status == ToolingStatus.ToDelete)
+                    if (macro.Status == ToolingStatus.toDelete)
                         continue;
 
                     if (autoSymX == 1 && inp1)
@@ -1538,9 +1538,9 @@ namespace NormeLin.Plm
                 if (curMilling.Status == PathStatus.ToDelete)
                     continue;
                 if (!hasBackMilling)
-                    hasBackMilling = curMilling.niv == Niveau.Back;
+                    hasBackMilling = curMilling.niv == Niveau.AME_ARRIERE;
                 if (!hasCoreMilling)
-                    hasCoreMilling = curMilling.niv == Niveau.Core;
+                    hasCoreMilling = curMilling.niv == Niveau.AME;
                 if (hasBackMilling && hasCoreMilling)
                     break;
             }
@@ -1625,9 +1625,9 @@ namespace NormeLin.Plm
                 if ((int)curContour.Chamfer <= 0)
                     continue;
                 if (!hasBackChamfer)
-                    hasBackChamfer = curContour.niv == Niveau.Back;
+                    hasBackChamfer = curContour.niv == Niveau.AME_ARRIERE;
                 if (!hasCoreChamfer)
-                    hasCoreChamfer = curContour.niv == Niveau.Core;
+                    hasCoreChamfer = curContour.niv == Niveau.AME;
 
                 if (hasBackChamfer && hasCoreChamfer)
                     break;
@@ -1673,9 +1673,9 @@ namespace NormeLin.Plm
                         if (curHole.Type != CamHoleType.NotchFemale && curHole.V0 > 0)
                         {
                             if (!hasBackMark)
-                                hasBackMark = curHole.niv == Niveau.Back;
+                                hasBackMark = curHole.niv == Niveau.AME_ARRIERE;
                             if (!hasCoreMark)
-                                hasCoreMark = curHole.niv == Niveau.Core;
+                                hasCoreMark = curHole.niv == Niveau.AME;
                         }
                         break;
                     case CamHoleType.NotchMarkD:
@@ -1683,21 +1683,21 @@ namespace NormeLin.Plm
                     case CamHoleType.NotchFree4:
                     case CamHoleType.NotchElementFront:
                         if (!hasBackMark)
-                            hasBackMark = curHole.niv == Niveau.Back;
+                            hasBackMark = curHole.niv == Niveau.AME_ARRIERE;
                         if (!hasCoreMark)
-                            hasCoreMark = curHole.niv == Niveau.Core;
+                            hasCoreMark = curHole.niv == Niveau.AME;
                         break;
                     case CamHoleType.NotchMarkHD:
                         if (!hasBackMark)
-                            hasBackMark = curHole.niv == Niveau.Back;
+                            hasBackMark = curHole.niv == Niveau.AME_ARRIERE;
                         if (!hasCoreMark)
-                            hasCoreMark = curHole.niv == Niveau.Core;
+                            hasCoreMark = curHole.niv == Niveau.AME;
                         break;
                 }
 
-                if (curHole.niv == Niveau.Stop)
+                if (curHole.niv == Niveau.AILE_INF)
                     hasBotFlangeMark = true;
-                if (curHole.niv == Niveau.Default)
+                if (curHole.niv == Niveau.AILE_SUP)
                     hasTopFlangeMark = true;
             }
 
@@ -1752,25 +1752,25 @@ namespace NormeLin.Plm
             // With the global auto-forced setting, if the part as drawn fails but some mirror
             // passes, the part becomes forced.
             if (ValvoNia.Base.Param.AutoForcedSymetrie && NotForced && validFaces.Count > 0
-                && !validFaces.Contains(PartRetState.Default))
+                && !validFaces.Contains(PartRetState.Normal))
             {
                 _notForced = false;
             }
 
-            // A retained state maps to a mirror as follows: Stop to X, Back to Y and Core to XY.
-            if (heterogeneousFaces.Contains(PartRetState.Stop) && !validFaces.Contains(PartRetState.Stop))
+            // A retained state maps to a mirror as follows: SymetrieX to X, SymetrieY to Y and Rotation to XY.
+            if (heterogeneousFaces.Contains(PartRetState.SymetrieX) && !validFaces.Contains(PartRetState.SymetrieX))
             {
                 autoSymX = 0;
                 autorisationX = new TwoMessage(lm.Message(62345), lm.Message(62338));
             }
 
-            if (heterogeneousFaces.Contains(PartRetState.Back) && !validFaces.Contains(PartRetState.Back))
+            if (heterogeneousFaces.Contains(PartRetState.SymetrieY) && !validFaces.Contains(PartRetState.SymetrieY))
             {
                 autoSymY = 0;
                 autorisationY = new TwoMessage(lm.Message(62345), lm.Message(62338));
             }
 
-            if (heterogeneousFaces.Contains(PartRetState.Core) && !validFaces.Contains(PartRetState.Core))
+            if (heterogeneousFaces.Contains(PartRetState.Rotation) && !validFaces.Contains(PartRetState.Rotation))
             {
                 autoSymXY = 0;
                 autorisationXY = new TwoMessage(lm.Message(62345), lm.Message(62338));
@@ -1783,7 +1783,7 @@ namespace NormeLin.Plm
         /// </summary>
         void CheckMarkingHoleFace(Dictionary<ToolingFace, int> drillingCount)
         {
-            if (wsParam.HolesFace == CncHolesFace.Aucun)
+            if (wsParam.HolesFace == CncHolesFace.NotManaged)
             {
                 return;
             }
@@ -1805,24 +1805,24 @@ namespace NormeLin.Plm
             }
 
             if (ValvoNia.Base.Param.AutoForcedSymetrie && NotForced && validFaces.Count > 0
-                && !validFaces.Contains(PartRetState.Default))
+                && !validFaces.Contains(PartRetState.Normal))
             {
                 _notForced = false;
             }
 
-            if (heterogeneousFaces.Contains(PartRetState.Stop) && !validFaces.Contains(PartRetState.Stop))
+            if (heterogeneousFaces.Contains(PartRetState.SymetrieX) && !validFaces.Contains(PartRetState.SymetrieX))
             {
                 autoSymX = 0;
                 autorisationX = new TwoMessage(lm.Message(62182), lm.Message(62171));
             }
 
-            if (heterogeneousFaces.Contains(PartRetState.Back) && !validFaces.Contains(PartRetState.Back))
+            if (heterogeneousFaces.Contains(PartRetState.SymetrieY) && !validFaces.Contains(PartRetState.SymetrieY))
             {
                 autoSymY = 0;
                 autorisationY = new TwoMessage(lm.Message(62182), lm.Message(62171));
             }
 
-            if (heterogeneousFaces.Contains(PartRetState.Core) && !validFaces.Contains(PartRetState.Core))
+            if (heterogeneousFaces.Contains(PartRetState.Rotation) && !validFaces.Contains(PartRetState.Rotation))
             {
                 autoSymXY = 0;
                 autorisationXY = new TwoMessage(lm.Message(62182), lm.Message(62171));
@@ -1830,7 +1830,7 @@ namespace NormeLin.Plm
         }
 
         /// <summary>
-        /// Lists the part orientations still possible: Default while not forced, plus one entry for
+        /// Lists the part orientations still possible: Normal while not forced, plus one entry for
         /// each mirror still allowed.
         /// </summary>
         HashSet<PartRetState> GetHeterogeneousFaces()
@@ -1838,22 +1838,22 @@ namespace NormeLin.Plm
             HashSet<PartRetState> heterogeneousFaces = new HashSet<PartRetState>();
             if (NotForced)
             {
-                heterogeneousFaces.Add(PartRetState.Default);
+                heterogeneousFaces.Add(PartRetState.Normal);
             }
 
             if (autoSymX == 1)
             {
-                heterogeneousFaces.Add(PartRetState.Stop);
+                heterogeneousFaces.Add(PartRetState.SymetrieX);
             }
 
             if (autoSymY == 1)
             {
-                heterogeneousFaces.Add(PartRetState.Back);
+                heterogeneousFaces.Add(PartRetState.SymetrieY);
             }
 
             if (autoSymXY == 1)
             {
-                heterogeneousFaces.Add(PartRetState.Core);
+                heterogeneousFaces.Add(PartRetState.Rotation);
             }
 
             return heterogeneousFaces;
@@ -1928,7 +1928,7 @@ namespace NormeLin.Plm
 
             if (!IsValidHoleFaceProfileCategory(category))
                 return true;
-            if (face == CncHolesFace.Aucun)
+            if (face == CncHolesFace.NotManaged)
                 return true;
 
             // On C sections the top and bottom flanges are swapped before matching.
@@ -1985,27 +1985,27 @@ namespace NormeLin.Plm
                 }
             }
 
-            // With only the flange side known, Stop or Core flips the flanges. With only the web
-            // side known, Stop or Back flips the webs. With both known, exactly one orientation
+            // With only the flange side known, SymetrieX or Rotation flips the flanges. With only the web
+            // side known, SymetrieX or SymetrieY flips the webs. With both known, exactly one orientation
             // matches. With neither known, any orientation is valid.
             if (bottomTopFace != null && frontBackFace == null)
             {
                 if ((bool)bottomTopFace)
                 {
-                    return retState == PartRetState.Stop || retState == PartRetState.Core;
+                    return retState == PartRetState.SymetrieX || retState == PartRetState.Rotation;
                 }
 
-                return retState == PartRetState.Default || retState == PartRetState.Back;
+                return retState == PartRetState.Normal || retState == PartRetState.SymetrieY;
             }
 
             if (bottomTopFace == null && frontBackFace != null)
             {
                 if ((bool)frontBackFace)
                 {
-                    return retState == PartRetState.Stop || retState == PartRetState.Back;
+                    return retState == PartRetState.SymetrieX || retState == PartRetState.SymetrieY;
                 }
 
-                return retState == PartRetState.Default || retState == PartRetState.Core;
+                return retState == PartRetState.Normal || retState == PartRetState.Rotation;
             }
 
             if (bottomTopFace != null && frontBackFace != null)
@@ -2014,18 +2014,18 @@ namespace NormeLin.Plm
                 {
                     if ((bool)frontBackFace)
                     {
-                        return retState == PartRetState.Stop;
+                        return retState == PartRetState.SymetrieX;
                     }
 
-                    return retState == PartRetState.Core;
+                    return retState == PartRetState.Rotation;
                 }
 
                 if ((bool)frontBackFace)
                 {
-                    return retState == PartRetState.Back;
+                    return retState == PartRetState.SymetrieY;
                 }
 
-                return retState == PartRetState.Default;
+                return retState == PartRetState.Normal;
             }
 
             return true;
@@ -2047,14 +2047,14 @@ namespace NormeLin.Plm
                 return;
 
             Dictionary<ToolingFace, int> drillingCount = null;
-            if (wsParam.HolesFace != CncHolesFace.Aucun && IsValidHoleFaceProfileCategory(nestdetRow.Cam.Shape.Category))
+            if (wsParam.HolesFace != CncHolesFace.NotManaged && IsValidHoleFaceProfileCategory(nestdetRow.Cam.Shape.Category))
             {
                 if (nestdetRow.Cam.Shape.Category.IsTube())
                 {
-                    Cam3D cam3d = nestdetRow.GetCam3D(Cam3DUpdateLevel.Toolings);
+                    ValvoNia.Cad.Cam3D.Cam3D cam3d = nestdetRow.GetCam3D(Cam3DUpdateLevel.Toolings);
                     if (cam3d != null)
                     {
-                        Part part = cam3d.ProjectStructure.Parts.GetFirst();
+                        ValvoNia.Cad.Cam3D.ProjectStructure.Part part = cam3d.ProjectStructure.Parts.GetFirst();
                         if (part != null)
                         {
                             drillingCount = GetHoleCountByFace(part, wsParam.HolesFaceDrillThrough);
@@ -2075,12 +2075,12 @@ namespace NormeLin.Plm
                     if (curHole.Status == HoleStatus.ToDelete)
                         continue;
                     if (!hasBackDrilling)
-                        hasBackDrilling = curHole.niv == Niveau.Back;
+                        hasBackDrilling = curHole.niv == Niveau.AME_ARRIERE;
                     if (!hasCoreDrilling)
-                        hasCoreDrilling = curHole.niv == Niveau.Core;
-                    if (curHole.niv == Niveau.Stop)
+                        hasCoreDrilling = curHole.niv == Niveau.AME;
+                    if (curHole.niv == Niveau.AILE_INF)
                         hasBottomFlangeDrilling = true;
-                    if (curHole.niv == Niveau.Default)
+                    if (curHole.niv == Niveau.AILE_SUP)
                         hasTopFlangeDrilling = true;
                 }
 

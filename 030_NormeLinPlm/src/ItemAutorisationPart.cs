@@ -458,12 +458,12 @@ namespace NormeLin.Plm {
             frontFlangeAngle = 0;
             // The Cam3D is fetched at Profile level, which is the same level the hole-tool manager
             // later uses.
-            Cam3D cam3D = partRow.GetManager(false).GetCam3D(Cam3DUpdateLevel.Profile);
+            ValvoNia.Cad.Cam3D.Cam3D cam3D = partRow.GetManager(false).GetCam3D(Cam3DUpdateLevel.Profile);
             if (cam3D != null) {
                 // Every break is visited in order. If two breaks are on the same side, the later
                 // one overwrites the earlier one's angles. Breaks that are neither Front nor Back
                 // are ignored. If there is no break on a side, that side keeps the zero set above.
-                foreach (PartBreak partBreak in cam3D.Toolings.Parts.Breaks) {
+                foreach (ValvoNia.Cad.Cam3D.Toolings.PartBreak partBreak in cam3D.Toolings.Parts.Breaks) {
                     if (partBreak.Side == PartBreakSide.Front) {
                         frontWebAngle  = partBreak.WebAngle;
                         frontFlangeAngle = partBreak.FlangeAngle;
@@ -480,7 +480,7 @@ namespace NormeLin.Plm {
         {
             // The Cam3D is fetched again rather than shared with LoadAngles. Both loaders stay
             // independent, so the order in which they run does not matter.
-            Cam3D cam3D = partRow.GetManager(false).GetCam3D(Cam3DUpdateLevel.Profile);
+            ValvoNia.Cad.Cam3D.Cam3D cam3D = partRow.GetManager(false).GetCam3D(Cam3DUpdateLevel.Profile);
             // Height and width fall back to 0 when there is no Cam3D. The category is not reset
             // here, so it stays at the None set by its initialiser. IsEqualAngle is then false,
             // because None is not an angle category.

@@ -14,9 +14,20 @@ namespace NormeLin.Plm
         [DebuggerDisplay("PCS_ID={this.PCS_ID}, TOL_ID={this.TOL_ID}")]
         public class Processing_Tooling_Row : Row
         {
+            // The column names ProductionEntity_Part (another version) reads tooling rows by: the processing id it
+            // filters on is this row's PCS_ID; PTL_ID (the part tool) is named after itself (chosen).
+            public static class NameTable
+            {
+                public const string PCE_ID = "PCS_ID";
+                public const string PCT_ACT = "PCT_ACT";
+                public const string PTL_ID = "PTL_ID";
+            }
             public object PCS_ID { get { return this["PCS_ID"]; } set { this["PCS_ID"] = value;  } }
             public object TOL_ID { get { return this["TOL_ID"]; } set { this["TOL_ID"] = value;  } }
             public object PCT_TIM { get { return this["PCT_TIM"]; } set { this["PCT_TIM"] = value;  } }
+            // The calculated and real minutes columns ProductionEntity (another version) resets; named after themselves (chosen).
+            public object PCT_TMP_MIN_CAL { get { return this["PCT_TMP_MIN_CAL"]; } set { this["PCT_TMP_MIN_CAL"] = value; } }
+            public object PCT_TMP_MIN_REA { get { return this["PCT_TMP_MIN_REA"]; } set { this["PCT_TMP_MIN_REA"] = value; } }
             public object PCT_ACT { get { return this["PCT_ACT"]; } set { this["PCT_ACT"] = value;  } }
             public object PCT_QTY { get { return this["PCT_QTY"]; } set { this["PCT_QTY"] = value;  } }
             public object PCT_ACT_BOO

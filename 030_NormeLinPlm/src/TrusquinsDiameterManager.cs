@@ -93,7 +93,7 @@ namespace NormeLin.Plm {
             }
 
             // Work on a clone so the caller's model is never touched by the reads below.
-            cam3D = (Cam3D)cam3D.Clone();
+            cam3D = (ValvoNia.Cad.Cam3D.Cam3D)cam3D.Clone();
 
             _bradavanNotchTool.Clear();
             _bradavanWebDiameters.Clear();
@@ -107,7 +107,7 @@ namespace NormeLin.Plm {
             _minHeightTruAme = null;
             _bradavanTopFlangeDiameters.Clear();
 
-            Part part = cam3D.ProjectStructure.Parts.GetFirst();
+            ValvoNia.Cad.Cam3D.ProjectStructure.Part part = cam3D.ProjectStructure.Parts.GetFirst();
             if (part != null) {
                 PartToolings toolings = part.GetToolings();
                 // Angle profiles skip the minimum distance tracking but their holes are still
@@ -115,7 +115,7 @@ namespace NormeLin.Plm {
                 bool isAngle = part.GetProfile().GetProfileCategory().IsAngle();
                 if (toolings != null) {
                     if (toolings.Holes != null) {
-                        foreach (PartHole hole in toolings.Holes) {
+                        foreach (ValvoNia.Cad.Cam3D.Toolings.PartHole hole in toolings.Holes) {
                             // Deleted holes count for nothing: no notch entry, no diameter, no
                             // distance.
                             if (hole.Status != ToolingStatus.Deleted) {

@@ -14,5 +14,7 @@ namespace NormeLin.Plm
         FlangeUp = 1,
         [TradKeyWord("Les deux")]
         Both = 2,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        WebUp = 3,
     }
 }

@@ -61,6 +61,12 @@ namespace ZalneBex.Enums
 		/// <summary>Error code named by ElnoRa MessageBoxDescription (an API answer); no part gives its value (value chosen).</summary>
 		NotFound = 32,
 		/// <summary>Error code named by Jalvavel.Forms.Plm FormStockOrderManager (an API answer refusing a change after approval); no part gives its value (value chosen).</summary>
-		CantModifyAfterApproval = 33
+		CantModifyAfterApproval = 33,
+		/// <summary>Error code named by NormeLin.Plm's providers (NestingProvider, ShipmentProvider); no part gives its value (value chosen).</summary>
+		InvalidArguments = 34,
+		/// <summary>Error code named by NormeLin.Plm's providers (NestingProvider, ShipmentProvider); no part gives its value (value chosen).</summary>
+		ProviderError = 35,
+		/// <summary>Error code named by NormeLin.Plm's providers (NestingProvider, ShipmentProvider); no part gives its value (value chosen).</summary>
+		DatabaseUniqueKeyViolation = 36
 	}
 }

@@ -8,6 +8,7 @@ using System.Threading;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm
 {
@@ -348,7 +349,7 @@ namespace Jalvavel.Processes.Plm
             if (mProgressPercent == 100)
                 message = Traduction.TradWord("Vérification du Poids et aires- Optimisation terminée.");
 
-            OnProgressChanged(progress: (int)mProgressPercent, message: message);
+            OnProgressChanged(percent: (int)mProgressPercent, statusText: message);
         }
         #endregion
 
@@ -540,7 +541,7 @@ namespace Jalvavel.Processes.Plm
 
                 if (group.Key.EntityType == NormeLin.Base.Matprofupd.MatprofupdType.Part)
                 {
-                    var plateOffcutMatprofupdSBinldingList = NormeLin.Plm.Plate_Offcut.PlateOffcut_Factory.GetToUpdateWeight(groupKey: group.Key);
+                    var plateOffcutMatprofupdSBinldingList = NormeLin.Plm.Plate_Offcut.PlateOffcut_Factory.GetToUpdateWeight(key: group.Key);
 
                     if (plateOffcutMatprofupdSBinldingList != null && plateOffcutMatprofupdSBinldingList.Count > 0)
                     {
@@ -597,8 +598,8 @@ namespace Jalvavel.Processes.Plm
                 // items and nest details of every bar in the list are loaded up front.
                 if (ValvoNia.Base.Param.FeedbackBarWeight == ValvoNia.Base.Enums.BarWeight.Nominal)
                 {
-                    var barNestItemTable = NormeLin.Plm.NestItem.NestItem_Factory.GetByBarIds(barIdList: peTable.Where(p => p.PDE_TYP.ToInt32(0) == (Int32)NormeLin.Plm.Production.Production_Entity_Type.Bar).Select(p => p.PDE_KEY_1.ToInt32(0)).ToHashSet());
-                    nestDetTable = NormeLin.Plm.Nestdet.Nestdet_Factory.GetByNedIdListWithPartWeight(nedIdList: peTable.Where(p => p.PDE_TYP.ToInt32(0) == (Int32)NormeLin.Plm.Production.Production_Entity_Type.Bar).Select(p => p.PDE_KEY_1.ToInt32(0)).ToHashSet());
+                    var barNestItemTable = NormeLin.Plm.NestItem.NestItem_Factory.GetByBarIds(barIdList: peTable.Where(p => p.PDE_TYP.ToInt32(0) == (Int32)ValvoNia.Base.Enums.ProductionEntityType.Bar).Select(p => p.PDE_KEY_1.ToInt32(0)).ToHashSet());
+                    nestDetTable = NormeLin.Plm.Nestdet.Nestdet_Factory.GetByNedIdListWithPartWeight(bradavanBarIds: peTable.Where(p => p.PDE_TYP.ToInt32(0) == (Int32)ValvoNia.Base.Enums.ProductionEntityType.Bar).Select(p => p.PDE_KEY_1.ToInt32(0)).ToHashSet());
 
                     foreach (NormeLin.Plm.NestItem.NestItem_Row nestItem in barNestItemTable)
                     {
@@ -612,7 +613,7 @@ namespace Jalvavel.Processes.Plm
 
                 db.Add(peTable);
 
-                var barRowArray = peTable.SelectDataRows("[PDE_TYP] = " + ((Int32)NormeLin.Plm.Production.Production_Entity_Type.Bar).ToString());
+                var barRowArray = peTable.SelectDataRows("[PDE_TYP] = " + ((Int32)ValvoNia.Base.Enums.ProductionEntityType.Bar).ToString());
 
                 if (barRowArray != null)
                 {
@@ -632,14 +633,14 @@ namespace Jalvavel.Processes.Plm
                             // follows from GetWeight with zero density.
                             var density = barRow["MAT_ID"] == DBNull.Value ? 0.0 : materialTable.FindPrimaryKey(barRow["MAT_ID"]).MAT_DENS.ToDouble(0.0);
 
-                            peRow.PDE_PDS = (float)profileRow.GetWeight(longueur: barRow["PDE_LEN"].ToDouble(0.0), largeur: barRow["PDE_WDT"].ToDouble(0.0), pieMat: density);
+                            peRow.PDE_PDS = (float)profileRow.GetWeight(length: barRow["PDE_LEN"].ToDouble(0.0), width: barRow["PDE_WDT"].ToDouble(0.0), density: density);
                         }
                     }
                 }
 
                 // Ply rows are summed from bar rows, so this pass must run after the bar pass
                 // above has set PDE_PDS; a ply only sees bars that are in this same peTable.
-                var pliRowArray = peTable.SelectDataRows("[PDE_TYP] = " + ((Int32)NormeLin.Plm.Production.Production_Entity_Type.Pli).ToString());
+                var pliRowArray = peTable.SelectDataRows("[PDE_TYP] = " + ((Int32)ValvoNia.Base.Enums.ProductionEntityType.Pli).ToString());
 
                 if (pliRowArray != null && pliRowArray.Length > 0)
                 {
@@ -655,7 +656,7 @@ namespace Jalvavel.Processes.Plm
                     }
                 }
 
-                var pceRowArray = peTable.SelectDataRows("[PDE_TYP] = " + ((Int32)NormeLin.Plm.Production.Production_Entity_Type.Pce).ToString());
+                var pceRowArray = peTable.SelectDataRows("[PDE_TYP] = " + ((Int32)ValvoNia.Base.Enums.ProductionEntityType.Part).ToString());
 
                 if (pceRowArray != null)
                 {

@@ -16,7 +16,7 @@ namespace Jalvavel.Processes.Plm
     using Jalvavel.Processes.ProgramManager.Params;
     using ValvoNia.Base.Extensions;
     using Jalvavel.Solrozo.Base.Helpers;
-    using ValvoNia.Base.Features;
+    using static ValvoNia.Base.Features;
     using NormeLin.Base.UsedModule;
     using System.Linq;
     using System.IO;
@@ -24,6 +24,7 @@ namespace Jalvavel.Processes.Plm
     using NormeLin.Plm.Nesting;
     using NormeLin.Plm.Plate_Offcut;
     using NormeLin.Base.Document;
+    using Usinage = ValvoNia.Base.Enums.Usinage;
 
     /// <summary>
     /// Process de gestion du plan de maintenance.
@@ -479,7 +480,7 @@ namespace Jalvavel.Processes.Plm
             {
                 // The installation is re-detected with reinstall allowed and overwrite off, and
                 // only then the registry is set for the given application.
-                ActcutManager.DetectVersion(ActcutApplication.CutterSolrozo, ActcutVersion.Standard, reinstall: true, overwrite: false);
+                ActcutManager.DetectVersion(ActcutApplication.CutterSolrozo, ActcutVersion.Standard, forceValue: true, forceSolrozoCam: false);
                 // On check maintenant si les dossiers sont bons et si la clé de registre est bonne                
                 SolrozoHelper.SetupRegistry(plateNestingAppName);
             } 

@@ -10,6 +10,9 @@ namespace ValvoNia.Base
     [System.Serializable]
     public class ContractElementDefCollection : List<ContractElementDef>
     {
+        /// <summary>The part-face definition that NormeLin.Plm Part_Factory (another version's piece) selects parts by; it did not come with the commit and nothing in the tree spells it: it throws NotSupportedException when reached.</summary>
+        public static string HmCurrPara => throw new System.NotSupportedException("ContractElementDefCollection.HmCurrPara: its body did not come with the commit");
+
         /// <summary>
         /// Under level 3
         /// </summary>

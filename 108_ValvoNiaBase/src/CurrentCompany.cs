@@ -3,7 +3,7 @@ namespace ValvoNia.Base
     /// <summary>
     /// Current Company
     /// </summary>
-    public static class CurrentCompany
+    public static partial class CurrentCompany
     {
         /// <summary>
         /// ID

@@ -52,6 +52,9 @@ namespace ValvoNia.Base
             this.value = value;
         }
 
+        // The form NormeLin.Plm's feedback table (030) reads a stock length in: its value.
+        public static explicit operator double(Measurement measurement) => measurement.Value;
+
         public Measurement(Measurement other)
             : this(other.unit, other.value, other.serializeUOM)
         {

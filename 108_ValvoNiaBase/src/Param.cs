@@ -14,7 +14,7 @@ namespace ValvoNia.Base
     /// below; fields declared further down still get their initialisers before any property is
     /// first read.
     /// </summary>
-    public static class Param
+    public static partial class Param
     {
         /// <summary>Line break between the lines of a built SQL text (callers: Part_Factory).</summary>
         public const string CrLf = "\r\n";
@@ -27,6 +27,9 @@ namespace ValvoNia.Base
         /// <summary>Records a workstation's unique computer id and address (parameters @ucid, @endpoint).</summary>
         public const string CommandSetUCId = "if exists (select 1 from Local_SDS2.tblComputers where UCId = @ucid) update Local_SDS2.tblComputers set Endpoint = @endpoint where UCId = @ucid else insert into Local_SDS2.tblComputers (UCId, Endpoint) values (@ucid, @endpoint)";
         /// <summary>The prefix of the table, named after the database, that the setup scripts create.</summary>
+        // The report parameter that a report's session GUID is set through (Jalvavel.Edition's Cr1 wrapper); the Cr2 wrapper names it so.
+        public const string SESSIONGUID_PARAM_NAME = "InsightRpt_Session_Guid";
+
         public const string SpIdentityPrefix = "SpIdentity_";
         // Cam3D object-data prefixes and fold metadata keys. The commit does not hold them either:
         // the texts are chosen here.
@@ -53,6 +56,21 @@ namespace ValvoNia.Base
         public const string SpProjectGetAllFieldsByCpyId = "SpProjectGetAllFieldsByCpyId";
         /// <summary>Id field of the projects read by contract id.</summary>
         public const string SpProjectGetByCntId = "SpProjectGetByCntId";
+        // Names NormeLin.Plm (LinearNestingList, CamBuilder) reads here; another version's. The macro parameter names are each
+        // name itself (chosen); the part-phase and tolerance settings start off (chosen values of their own).
+        /// <summary>Names of the haunch parameters of a part macro.</summary>
+        public static class ParamKey
+        {
+            public const string THaunch = "THaunch";
+            public const string dThaunch = "dThaunch";
+        }
+        /// <summary>Whether parts are read per phase (CamBuilder's bar export).</summary>
+        public static bool GestionPhase { get; set; }
+        /// <summary>Which table the tolerance corrections apply to: one of TolOn1, TolOn2, TolOnPart, or 0 for none.</summary>
+        public static int TolCorFieldOn { get; set; }
+        public const int TolOn1 = 1;
+        public const int TolOn2 = 2;
+        public const int TolOnPart = 3;
 
 	    public static int MefProdTmp
 	    {
@@ -854,6 +872,13 @@ namespace ValvoNia.Base
             set { _bPhase = value; }
         }
 
+        // Settings that NormeLin.Plm Part_Factory.GetNestingVentilation (another version's piece) reads: the nesting-task value and
+        // id column, the row-limit setting and the debug switch. Nothing in the tree shows where they come from: each throws when reached.
+        public static int NestingTaskValue => throw new NotSupportedException("Param.NestingTaskValue: its body did not come with the commit");
+        public static string NestingTaskIDName => throw new NotSupportedException("Param.NestingTaskIDName: its body did not come with the commit");
+        public static int queryCount => throw new NotSupportedException("Param.queryCount: its body did not come with the commit");
+        public static bool Debug => throw new NotSupportedException("Param.Debug: its body did not come with the commit");
+
         public static bool bPreAssemblage
         {
             get { return _bPreAssemblage; }
@@ -972,6 +997,31 @@ namespace ValvoNia.Base
             set { _EquivNuance = value; }
         }
         public static bool EquivNuanceDefault { get; set; }
+
+        /// <summary>
+        /// Expression added to the operation number (sy_op) in NormeLin.Plm's Fabjob_Factory query; empty adds nothing (other-version member; nothing sets it).
+        /// </summary>
+        public static string strSyop { get; set; }
+
+        /// <summary>
+        /// Site filters added to the WHERE clause of NormeLin.Plm's ShipmentComponentView_Factory part query (sites left out, sites
+        /// excluded for a mould order); empty adds nothing (other-version members; nothing sets them).
+        /// </summary>
+        public static string CveSiteNegYL { get; set; }
+        public static string CveSiteNegHA { get; set; }
+        public static string CveSiteNegCTF { get; set; }
+        public static string CveSiteExclu { get; set; }
+        public static string CveSiteExcluMEF { get; set; }
+
+        /// <summary>
+        /// Name of the nesting detail table that NormeLin.Plm's Nestdet_Factory (another version) selects from; named after itself (chosen).
+        /// </summary>
+        public static string TnestDet { get; set; } = "TnestDet";
+
+        /// <summary>
+        /// Put before a table-valued parameter inside an IN ( ) filter, as the other list filters of the tree write it (In (Select * From @list)).
+        /// </summary>
+        public static string SqlFilterInValueConvention { get; set; } = "SELECT * FROM ";
 
         /// <summary>
         /// gestion des alias des profils

@@ -62,7 +62,7 @@ namespace ValvoNia.Base
       PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
     }
 
-    internal void DoTrad()
+    public void DoTrad()
     {
       // Overwrites any previous translation with the current text. It must be called again after
       // Text changes, or TradText will keep the old translation.

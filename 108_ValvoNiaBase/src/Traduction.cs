@@ -170,6 +170,12 @@ namespace ValvoNia.Base
 		{
 			return TradWord(key, defaultValue, true);
 		}
+
+		// The form of another version that Jalvavel.Edition (196) calls: the key given as its number.
+		public static string TradWord(int key) => TradWord(key.ToString(CultureInfo.InvariantCulture));
+
+		// The same form with a default, which ElnoRa.Graphics' menu (169: GraphicMenu) calls.
+		public static string TradWord(int key, int defaultValue) => TradWord(key.ToString(CultureInfo.InvariantCulture), defaultValue.ToString(CultureInfo.InvariantCulture));
 		#endregion
 
 		#region Traduction d'une phrase en mot clé

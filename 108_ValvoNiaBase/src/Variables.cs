@@ -12,11 +12,20 @@ namespace ValvoNia.Base
     /// The process-wide state of a program: its name and folders, the language and its
     /// translation dictionary, the local settings and the logging choices.
     /// </summary>
-    public static class Variables
+    public static partial class Variables
     {
+        // Alarm colour statuses that NormeLin.Plm's consolidated alarm read (another version) passes; nothing shows their values.
+        public static int DemandeMaintenancePreventiveCslStatut => throw new NotSupportedException("Variables.DemandeMaintenancePreventiveCslStatut: its body did not come with the commit");
+        public static int PauseCslStatut => throw new NotSupportedException("Variables.PauseCslStatut: its body did not come with the commit");
+        public static int ReprisePauseCslStatut => throw new NotSupportedException("Variables.ReprisePauseCslStatut: its body did not come with the commit");
+
         // The name of the first column of the table-valued parameter that NormeLin's (119) TableAndColumnCollection
         // passes (its table name; SQL Server matches such columns by position).
         public static string ComPropItemValTable = "TableName";
+
+        // Set for the whole run of the handling export (Jalvavel.Interfaces.WA.Handling's PathTransform) and cleared after;
+        // the production tree helpers and NormeLin.Plm's production read it to take the handling branch.
+        public static bool NewProductionTreeHelperForHandling { get; set; }
 
         /// <summary>
         /// Capacity of the buffers handed to native calls that write text back.
@@ -271,6 +280,14 @@ namespace ValvoNia.Base
         /// to the CAM pieces read from an import).
         /// </summary>
         public static string TempImportCamFileName => "ImportCam.cam";
+
+        /// <summary>
+        /// The names of the CAM file and of the grouped CAM file an export (NormeLin.Plm's CamBuilder) writes in TempDirectory;
+        /// CamBuilder names them SaveFileName and SaveGroupedFileName.
+        /// </summary>
+        public static string TempExportCamFileName => "EXPORT0.CAM";
+
+        public static string TempExportCamFileNameGrouped => "EXPORT_GROUPED0.CAM";
 
         public static string PackageName { get; set; }
 

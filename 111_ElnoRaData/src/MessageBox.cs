@@ -8,7 +8,7 @@ namespace ElnoRa.Data
         public static System.Windows.Forms.DialogResult Show(Exception ex)
         {
             // The qualified name avoids calling this same method recursively.
-            return Controls.MessageBox.Show(ex);
+            return ElnoRa.MessageBox.Show(ex);
         }
     }
 }

@@ -35,6 +35,8 @@ namespace NormeLin
         Update,
         UpdateFromRow,
         WithValidation,
+        // Other-version mode that Jalvavel.Processes.Plm's CheckWeightAreaProcess (082) names; own value at the end (chosen).
+        Offline,
     };
     /// <summary>
     /// Source des données à charger
@@ -77,6 +79,8 @@ namespace NormeLin
         SP_5,
         SecondaryParts,
         SolinestToolingsEvenIfLinked,
+        // Other-version source that Jalvavel.Processes.Plm's CheckWeightAreaProcess (082) names; own value at the end (chosen).
+        RegenerateToolings,
     }
 
     /// <summary>

@@ -144,6 +144,8 @@ namespace NormeLin
         Ventilation,
         VentilationRotation,
         View,
+        // Other-version level that Jalvavel.Processes.Plm's CheckWeightAreaProcess (082) names; own value at the end (chosen).
+        UserGeneratedIfDifferent,
 
 	}
 }

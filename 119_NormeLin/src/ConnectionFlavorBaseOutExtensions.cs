@@ -39,6 +39,16 @@ namespace NormeLin
             return connection.GetSPTableEtDataAdapter(command, ref dt, bSchema, bAffecteColonne);
         }
 
+        // The form Part_Factory.13 writes: the command is built from the text and handed back with the filled table.
+        public static DbDataAdapter GetSPTableEtDataAdapter(this ConnectionFlavorBase connection, out DbCommand command, out System.Data.DataTable dt, string commandText)
+        {
+            command = connection.GetCommand(commandText);
+            SP_DataTable table = null;
+            DbDataAdapter adapter = connection.GetSPTableEtDataAdapter(command, ref table);
+            dt = table;
+            return adapter;
+        }
+
         public static SP_DataTable GetSPAll(this ConnectionFlavorBase connection, string sNomTable, out DbDataAdapter da)
         {
             da = null;
@@ -67,6 +77,12 @@ namespace NormeLin
         {
             dbDa = null;
             return connection.GetSP(ref dbDa, query, tableParam);
+        }
+
+        public static SP_DataTable GetSPByIds(this ConnectionMsSqlBase connection, string sNomTable, string sChampId, System.Collections.Generic.HashSet<int> ids, out DbDataAdapter da, string orderBy = "")
+        {
+            da = null;
+            return connection.GetSPByIds(sNomTable, sChampId, ids, ref da, orderBy);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace NormeLin
     /// <summary>
     /// <para>Connection à une base de donnée Microsoft SQL</para>
     /// </summary>
-    public class ConnectionMsSql : ConnectionMsSqlBase
+    public partial class ConnectionMsSql : ConnectionMsSqlBase
     {
         #region Membres
 
@@ -110,6 +110,9 @@ namespace NormeLin
         {
             
         }
+
+        /// <summary>The T-SQL literal of a bit value (NormeLin.Plm's CamBuilder puts it in a select list).</summary>
+        public string GetBit(bool value) => value ? "1" : "0";
 
         /// <summary>
         /// <para>Connecteur Microsoft SQL</para>

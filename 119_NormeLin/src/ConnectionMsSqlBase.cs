@@ -219,6 +219,47 @@ namespace NormeLin
         #region Id
 
         /// <summary>
+        /// The IN filter that reads the id list bound under parameterName as a table parameter (AddIntListParameter with the
+        /// same name, as NormeLin.Plm's NestBar_Factory pairs them); the values themselves travel in that parameter.
+        /// </summary>
+        public string GetInClause<T>(string parameterName, IEnumerable<T> values)
+        {
+            return "IN (SELECT * FROM " + parameterName + ")";
+        }
+
+        /// <summary>The same IN filter under the name NormeLin.Plm's ShipmentStatus factory calls it by.</summary>
+        public string CreateIntInListParameter<T>(string parameterName, IEnumerable<T> values) => GetInClause(parameterName, values);
+
+        /// <summary>The open main connection, under the name NormeLin.Plm's Part_Factory reads it by.</summary>
+        public DbConnection Connection => GetOpenConnection();
+
+        /// <summary>
+        /// Whether schema.table has the column, so that one query can run against databases with or without it
+        /// (NormeLin.Plm's Part_Factory adds a join only when the column is there). The answer is in RetValue.
+        /// </summary>
+        public static ColumnExistsResult ColumnExists(DbConnection connection, string schema, string table, string column)
+        {
+            using (DbCommand command = connection.CreateCommand())
+            {
+                command.CommandText = "SELECT COUNT(*) FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_SCHEMA = @schema AND TABLE_NAME = @table AND COLUMN_NAME = @column";
+                foreach (var (name, value) in new[] { ("@schema", schema), ("@table", table), ("@column", column) })
+                {
+                    DbParameter parameter = command.CreateParameter();
+                    parameter.ParameterName = name;
+                    parameter.Value = value;
+                    command.Parameters.Add(parameter);
+                }
+                return new ColumnExistsResult { RetValue = Convert.ToInt32(command.ExecuteScalar()) > 0 };
+            }
+        }
+
+        /// <summary>The answer of ColumnExists.</summary>
+        public sealed class ColumnExistsResult
+        {
+            public bool RetValue { get; internal set; }
+        }
+
+        /// <summary>
         /// Unlike AddIdListParameter, this one accepts any sequence, so duplicates in intList reach
         /// the server as duplicate rows.
         /// </summary>

@@ -9,6 +9,15 @@ namespace NormeLin
         /// </summary>
         public const int DbVersion = 74;
         public const int DbBrancheClient = 1;
+
+        // Extensions of the sketch files a cutting plan comes with (NormeLin.Plm's PlateOffcut_Table deletes the plan's companion html file).
+        public static class SketchFilesExt
+        {
+            public static class NestingPlasmaComplex
+            {
+                public const string HtmlFile = ".html";
+            }
+        }
         /// <summary>
         /// Number of languages a translation is kept in, one per member of Langue.
         /// </summary>

@@ -12,6 +12,8 @@ namespace NormeLin
         /// <summary>
         /// Date de modification
         /// </summary>
-        Modification = 2
+        Modification = 2,
+        // Version date that NormeLin.Plm's PartView (another version) compares; own value (chosen).
+        VER
     }
 }

@@ -21,5 +21,21 @@ namespace NormeLin
         public string RpmValueNameColumnName => "RPM_VALUE_NAME";
         public string TolIdColumnName => "TOL_ID";
         public string WsIdColumnName => "WS_ID";
+
+        // Columns of the plate offcut report table that NormeLin.Plm's PlateOffcut_Table (PlateOffcutDir) creates and reads;
+        // nothing shows their names, so each is named after its property (chosen).
+        public string NestingLastVersionDateColumnName => "NestingLastVersionDate";
+        public string NestBarTypeNameColumnName => "NestBarTypeName";
+        public string NestingLastVersionCodeColumnName => "NestingLastVersionCode";
+        public string NestingLastVersionFilenameColumnName => "NestingLastVersionFilename";
+        public string StockMaterialMaterialColumnName => "StockMaterialMaterial";
+        public string StockMaterialThicknessColumnName => "StockMaterialThickness";
+        public string OffcutInfo_Width_ColumnName => "OffcutInfo_Width";
+        public string OffcutInfo_Length_ColumnName => "OffcutInfo_Length";
+        public string Quantity_ColumnName => "Quantity";
+        public string Project_Guid_ColumnName => "Project_Guid";
+        public string Project_Ref_ColumnName => "Project_Ref";
+        public string EntityGuidColumnName => "EntityGuid";
+        public string Revision_ColumnName => "Revision";
     }
 }

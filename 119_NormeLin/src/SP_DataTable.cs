@@ -55,7 +55,7 @@ namespace NormeLin
         public string DebugQuery
         {
             get { return debugQuery; }
-            internal set { debugQuery = value; }
+            set { debugQuery = value; }
         }
         #endregion
 

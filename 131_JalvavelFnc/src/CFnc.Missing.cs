@@ -62,5 +62,11 @@ namespace Jalvavel.Fnc
         {
             throw new NotSupportedException("CFnc.Clone: its body did not come with the commit");
         }
+
+        /// <summary>The profile category of a bench program of another version (NormeLin.Plm's Cam3DBenchManager compares it with PRF_CAT).</summary>
+        public static string GetCamProfile(string program, string profile)
+        {
+            throw new NotSupportedException("CFnc.GetCamProfile: its body did not come with the commit");
+        }
     }
 }

@@ -9,6 +9,7 @@ using ValvoNia.Cad;
 using ValvoNia.Cad.GXF;
 using ValvoNia.Base;
 using ValvoNia.UI;
+using Variables = ValvoNia.Base.Variables;
 using Jalvavel.Fnc;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.Cad;

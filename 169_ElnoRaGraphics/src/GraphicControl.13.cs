@@ -88,9 +88,9 @@ namespace ElnoRa.Graphics {
                 this.managers = null;
             }
 
-            this.InternalDispose();
+            this.DisposeDockSites();
 
-            // The base Control dispose runs last, after InternalDispose, so this control's own
+            // The base Control dispose runs last, after DisposeDockSites, so this control's own
             // resources are released while the control still exists.
             base.Dispose(disposing);
         }

@@ -45,13 +45,13 @@ namespace ElnoRa.Graphics
 							// Pane 2 can be set for every layout that has a second pane: Double,
 							// DoubleHorizontal, DoubleVertical, Triple and Garlavel. With LayoutType
 							// Single, or with multi-viewports off, its view items stay disabled.
-							bool canSetRight12And34 = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports && (options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Double || options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.DoubleHorizontal || options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.DoubleVertical || options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Triple || options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Garlavel);
+							bool canSetRight12And34 = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports && (options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.TwoHorizontal || options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.TwoVertical || options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.ThreeHorizontal || options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.ThreeVertical || options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Four);
 							// Pane 3 can be set only for DoubleVertical, Triple and Garlavel. For
 							// example, with LayoutType Double pane 2 is selectable but pane 3 is
 							// not.
-							bool canSetRight34 = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports && (options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.DoubleVertical || options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Triple || options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Garlavel);
+							bool canSetRight34 = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports && (options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.ThreeHorizontal || options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.ThreeVertical || options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Four);
 							// Pane 4 can be set only for the Garlavel layout with multi-viewports on.
-							bool canSetWorld = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports && options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Garlavel;
+							bool canSetWorld = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports && options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Four;
 
 							// Enabled and Checked are set separately throughout. Ticks always
 							// mirror the stored options, even on items that are disabled, so
@@ -67,19 +67,19 @@ namespace ElnoRa.Graphics
 							menu.MnuOptionsViewsTypeSingle.Checked = options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Single;
 
 							menu.MnuOptionsViewsType2H.Enabled = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports;
-							menu.MnuOptionsViewsType2H.Checked = options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Double;
+							menu.MnuOptionsViewsType2H.Checked = options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.TwoHorizontal;
 
 							menu.MnuOptionsViewsType2V.Enabled = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports;
-							menu.MnuOptionsViewsType2V.Checked = options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.DoubleHorizontal;
+							menu.MnuOptionsViewsType2V.Checked = options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.TwoVertical;
 
 							menu.MnuOptionsViewsType3H.Enabled = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports;
-							menu.MnuOptionsViewsType3H.Checked = options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.DoubleVertical;
+							menu.MnuOptionsViewsType3H.Checked = options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.ThreeHorizontal;
 
 							menu.MnuOptionsViewsType3V.Enabled = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports;
-							menu.MnuOptionsViewsType3V.Checked = options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Triple;
+							menu.MnuOptionsViewsType3V.Checked = options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.ThreeVertical;
 
 							menu.MnuOptionsViewsType4.Enabled = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports;
-							menu.MnuOptionsViewsType4.Checked = options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Garlavel;
+							menu.MnuOptionsViewsType4.Checked = options.ViewportOptions.OptionsEyeshot.LayoutType == ViewportLayoutType.Four;
 
 							menu.MnuOptionsViewsView1.Enabled = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports;
 
@@ -87,95 +87,95 @@ namespace ElnoRa.Graphics
 							// Each pane's direction items compare the stored View value against
 							// seven ViewType values. Only the matching one is ticked, and a value
 							// outside these seven leaves the whole group unticked.
-							menu.MnuOptionsViewsView1View3D.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.View3D;
+							menu.MnuOptionsViewsView1View3D.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType._3D;
 
 							menu.MnuOptionsViewsView1ViewTop.Enabled = canSetViews;
-							menu.MnuOptionsViewsView1ViewTop.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.ViewTop;
+							menu.MnuOptionsViewsView1ViewTop.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.Top;
 
 							menu.MnuOptionsViewsView1ViewBottom.Enabled = canSetViews;
-							menu.MnuOptionsViewsView1ViewBottom.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.ViewBottom;
+							menu.MnuOptionsViewsView1ViewBottom.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.Bottom;
 
 							menu.MnuOptionsViewsView1ViewFront.Enabled = canSetViews;
-							menu.MnuOptionsViewsView1ViewFront.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.ViewFront;
+							menu.MnuOptionsViewsView1ViewFront.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.Front;
 
 							menu.MnuOptionsViewsView1ViewRear.Enabled = canSetViews;
-							// The Rear item reflects ViewType.ViewBack.
-							menu.MnuOptionsViewsView1ViewRear.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.ViewBack;
+							// The Rear item reflects ViewType.Rear.
+							menu.MnuOptionsViewsView1ViewRear.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.Rear;
 
 							menu.MnuOptionsViewsView1ViewLeft.Enabled = canSetViews;
-							menu.MnuOptionsViewsView1ViewLeft.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.ViewLeft;
+							menu.MnuOptionsViewsView1ViewLeft.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.Left;
 
 							menu.MnuOptionsViewsView1ViewRight.Enabled = canSetViews;
-							menu.MnuOptionsViewsView1ViewRight.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.ViewRight;
+							menu.MnuOptionsViewsView1ViewRight.Checked = options.ViewportOptions.OptionsEyeshot.View1 == ViewType.Right;
 
 							menu.MnuOptionsViewsView2.Enabled = canSetRight12And34;
 
 							menu.MnuOptionsViewsView2View3D.Enabled = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports;
-							menu.MnuOptionsViewsView2View3D.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.View3D;
+							menu.MnuOptionsViewsView2View3D.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType._3D;
 
 							menu.MnuOptionsViewsView2ViewTop.Enabled = canSetRight12And34;
-							menu.MnuOptionsViewsView2ViewTop.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.ViewTop;
+							menu.MnuOptionsViewsView2ViewTop.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.Top;
 
 							menu.MnuOptionsViewsView2ViewBottom.Enabled = canSetRight12And34;
-							menu.MnuOptionsViewsView2ViewBottom.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.ViewBottom;
+							menu.MnuOptionsViewsView2ViewBottom.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.Bottom;
 
 							menu.MnuOptionsViewsView2ViewFront.Enabled = canSetRight12And34;
-							menu.MnuOptionsViewsView2ViewFront.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.ViewFront;
+							menu.MnuOptionsViewsView2ViewFront.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.Front;
 
 							menu.MnuOptionsViewsView2ViewRear.Enabled = canSetRight12And34;
-							menu.MnuOptionsViewsView2ViewRear.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.ViewBack;
+							menu.MnuOptionsViewsView2ViewRear.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.Rear;
 
 							menu.MnuOptionsViewsView2ViewLeft.Enabled = canSetRight12And34;
-							menu.MnuOptionsViewsView2ViewLeft.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.ViewLeft;
+							menu.MnuOptionsViewsView2ViewLeft.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.Left;
 
 							menu.MnuOptionsViewsView2ViewRight.Enabled = canSetRight12And34;
-							menu.MnuOptionsViewsView2ViewRight.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.ViewRight;
+							menu.MnuOptionsViewsView2ViewRight.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType.Right;
 
 							menu.MnuOptionsViewsView3.Enabled = canSetRight34;
 
 							menu.MnuOptionsViewsView3View3D.Enabled = canSetRight34;
-							menu.MnuOptionsViewsView3View3D.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.View3D;
+							menu.MnuOptionsViewsView3View3D.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType._3D;
 
 							menu.MnuOptionsViewsView3ViewTop.Enabled = canSetRight34;
-							menu.MnuOptionsViewsView3ViewTop.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.ViewTop;
+							menu.MnuOptionsViewsView3ViewTop.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.Top;
 
 							menu.MnuOptionsViewsView3ViewBottom.Enabled = canSetRight34;
-							menu.MnuOptionsViewsView3ViewBottom.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.ViewBottom;
+							menu.MnuOptionsViewsView3ViewBottom.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.Bottom;
 
 							menu.MnuOptionsViewsView3ViewFront.Enabled = canSetRight34;
-							menu.MnuOptionsViewsView3ViewFront.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.ViewFront;
+							menu.MnuOptionsViewsView3ViewFront.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.Front;
 
 							menu.MnuOptionsViewsView3ViewRear.Enabled = canSetRight34;
-							menu.MnuOptionsViewsView3ViewRear.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.ViewBack;
+							menu.MnuOptionsViewsView3ViewRear.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.Rear;
 
 							menu.MnuOptionsViewsView3ViewLeft.Enabled = canSetRight34;
-							menu.MnuOptionsViewsView3ViewLeft.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.ViewLeft;
+							menu.MnuOptionsViewsView3ViewLeft.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.Left;
 
 							menu.MnuOptionsViewsView3ViewRight.Enabled = canSetRight34;
-							menu.MnuOptionsViewsView3ViewRight.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.ViewRight;
+							menu.MnuOptionsViewsView3ViewRight.Checked = options.ViewportOptions.OptionsEyeshot.View3 == ViewType.Right;
 
 							menu.MnuOptionsViewsView4.Enabled = canSetWorld;
 
 							menu.MnuOptionsViewsView4View3D.Enabled = canSetWorld;
-							menu.MnuOptionsViewsView4View3D.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.View3D;
+							menu.MnuOptionsViewsView4View3D.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType._3D;
 
 							menu.MnuOptionsViewsView4ViewTop.Enabled = canSetWorld;
-							menu.MnuOptionsViewsView4ViewTop.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.ViewTop;
+							menu.MnuOptionsViewsView4ViewTop.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.Top;
 
 							menu.MnuOptionsViewsView4ViewBottom.Enabled = canSetWorld;
-							menu.MnuOptionsViewsView4ViewBottom.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.ViewBottom;
+							menu.MnuOptionsViewsView4ViewBottom.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.Bottom;
 
 							menu.MnuOptionsViewsView4ViewFront.Enabled = canSetWorld;
-							menu.MnuOptionsViewsView4ViewFront.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.ViewFront;
+							menu.MnuOptionsViewsView4ViewFront.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.Front;
 
 							menu.MnuOptionsViewsView4ViewRear.Enabled = canSetWorld;
-							menu.MnuOptionsViewsView4ViewRear.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.ViewBack;
+							menu.MnuOptionsViewsView4ViewRear.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.Rear;
 
 							menu.MnuOptionsViewsView4ViewLeft.Enabled = canSetWorld;
-							menu.MnuOptionsViewsView4ViewLeft.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.ViewLeft;
+							menu.MnuOptionsViewsView4ViewLeft.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.Left;
 
 							menu.MnuOptionsViewsView4ViewRight.Enabled = canSetWorld;
-							menu.MnuOptionsViewsView4ViewRight.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.ViewRight;
+							menu.MnuOptionsViewsView4ViewRight.Checked = options.ViewportOptions.OptionsEyeshot.View4 == ViewType.Right;
 
 							// The 3D or 2D menu refresh runs only after the layout and view items
 							// are set, and only for the Eyeshot engine. A DisplayType other than

@@ -307,11 +307,11 @@ namespace ElnoRa.Graphics
 
             if (barManager != null)
             {
-                barManager.ActiveDockContainerChanged += ii;
+                barManager.ActiveDockContainerChanged += GraphicControlActiveDockContainerChangedHandler;
                 // VisibleChanged is hooked only when barManager exists, so UnhandleEvents checks
                 // the same condition; if barManager is nulled in between, this handler stays
                 // attached.
-                VisibleChanged += ij;
+                VisibleChanged += GraphicControlFormContainerChanged;
             }
         }
         protected virtual void UnhandleEvents()
@@ -322,8 +322,8 @@ namespace ElnoRa.Graphics
             
             if (barManager != null)
             {
-                barManager.ActiveDockContainerChanged -= ii;
-                VisibleChanged -= ij;
+                barManager.ActiveDockContainerChanged -= GraphicControlActiveDockContainerChangedHandler;
+                VisibleChanged -= GraphicControlFormContainerChanged;
             }
         }
 

@@ -221,7 +221,7 @@ namespace ElnoRa.Graphics {
         /// </summary>
         protected virtual void ViewportGotFocusHandler(object sender, ViewportEventArgs e) {
             UpdateCommandsMenu();
-            ho?.Invoke(this, e);
+            ViewportGotFocus?.Invoke(this, e);
             base.OnGotFocus(e);
         }
 
@@ -231,12 +231,12 @@ namespace ElnoRa.Graphics {
         /// </summary>
         protected virtual void ViewportLostFocusHandler(object sender, ViewportEventArgs e) {
             UpdateCommandsMenu();
-            hp?.Invoke(this, e);
+            ViewportLostFocus?.Invoke(this, e);
             base.OnLostFocus(e);
         }
 
         protected virtual void ViewportVisibleChangedHandler(object sender, ViewportEventArgs e) {
-            hq?.Invoke(this, e);
+            ViewportVisibleChanged?.Invoke(this, e);
         }
 
         /// <summary>
@@ -271,7 +271,7 @@ namespace ElnoRa.Graphics {
                         break;
                 }
                 // order is important ONLY for local handler
-                hr?.Invoke(sender, e);
+                ViewportToolbarClick?.Invoke(sender, e);
             }
         }
 
@@ -280,7 +280,7 @@ namespace ElnoRa.Graphics {
         /// control's own KeyDown is raised last, with the inner KeyEventArgs.
         /// </summary>
         protected virtual void ViewportKeyDownHandler(object sender, ViewportKeyEventArgs e) {
-            this.HandleViewportKeyDown(e.KeyEventArgs.KeyCode);
+            this.HandleShortcutKey(e.KeyEventArgs.KeyCode);
             // order is important ONLY for local handler
             ia?.Invoke(this, e);
             base.OnKeyDown(e.KeyEventArgs);

@@ -311,7 +311,7 @@ namespace ElnoRa.Graphics
         }
         protected virtual void MnuOptionsPrecisionCustomClick(object sender, EventArgs e)
         {
-            SetPrecisionLevel(PrecisionLevel.CustomPrecision);
+            SetPrecisionLevel(PrecisionLevel.Custom);
         }
         /// <summary>
         /// This flips the multi-viewport flag. The layout chosen through the layout-type commands
@@ -357,7 +357,7 @@ namespace ElnoRa.Graphics
         /// </summary>
         protected virtual void MnuOptionsViewsView1View3DClick(object sender, EventArgs e)
         {
-            SetView1(ValvoNia.Cad.Graphics.ViewType.Standard_Axonometric);
+            SetView1(ValvoNia.Cad.Graphics.ViewType._3D);
         }
         protected virtual void MnuOptionsViewsView1ViewTopClick(object sender, EventArgs e)
         {
@@ -387,7 +387,7 @@ namespace ElnoRa.Graphics
         #region View2
         protected virtual void MnuOptionsViewsView2View3DClick(object sender, EventArgs e)
         {
-            SetView2(ValvoNia.Cad.Graphics.ViewType.Standard_Axonometric);
+            SetView2(ValvoNia.Cad.Graphics.ViewType._3D);
         }
         protected virtual void MnuOptionsViewsView2ViewTopClick(object sender, EventArgs e)
         {
@@ -417,7 +417,7 @@ namespace ElnoRa.Graphics
         #region View3
         protected virtual void MnuOptionsViewsView3View3DClick(object sender, EventArgs e)
         {
-            SetView3(ValvoNia.Cad.Graphics.ViewType.Standard_Axonometric);
+            SetView3(ValvoNia.Cad.Graphics.ViewType._3D);
         }
         protected virtual void MnuOptionsViewsView3ViewTopClick(object sender, EventArgs e)
         {
@@ -447,7 +447,7 @@ namespace ElnoRa.Graphics
         #region View4
         protected virtual void MnuOptionsViewsView4View3DClick(object sender, EventArgs e)
         {
-            SetView4(ValvoNia.Cad.Graphics.ViewType.Standard_Axonometric);
+            SetView4(ValvoNia.Cad.Graphics.ViewType._3D);
         }
         protected virtual void MnuOptionsViewsView4ViewTopClick(object sender, EventArgs e)
         {

@@ -219,7 +219,7 @@ namespace ElnoRa.Graphics
         /// </summary>
         protected virtual void MnuCommandsCameraView3DClick(object sender, EventArgs e)
         {
-            ChangeView(ViewType.Isometric, null);
+            ChangeView(ViewType._3D, null);
         }
 
         protected virtual void MnuCommandsCameraViewTopClick(object sender, EventArgs e)

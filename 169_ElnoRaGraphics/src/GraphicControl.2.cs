@@ -7,6 +7,12 @@ namespace ElnoRa.Graphics
 {
     public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphicEvents
     {
+        // The fields behind the events below, whose add and remove accessors swap them lock-free.
+        private ViewportEventHandler ht;
+        private ViewportMouseEventHandler hu, hv, hw, hx, hy, hz;
+        private ViewportKeyEventHandler ia, ib;
+        private ViewportKeyPressEventHandler ic;
+
         /// <summary>
         /// Custom accessors keep the delegate list in a private field so subscribing and
         /// unsubscribing can run from any thread without a lock; the five mouse events below repeat

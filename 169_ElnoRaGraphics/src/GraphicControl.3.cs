@@ -8,6 +8,8 @@ namespace ElnoRa.Graphics
 	using System;
 	using System.Collections.Generic;
 	using System.Windows.Forms;
+	using Core = ValvoNia;
+	using Resources = ElnoRa.Graphics.Properties.Resources;
 
 	public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphicEvents
 	{

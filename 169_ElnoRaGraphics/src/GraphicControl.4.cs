@@ -95,9 +95,9 @@ namespace ElnoRa.Graphics
                         // bars are shown with their own defaults.
                         SetTabs(options.ControlOptions.TabOptions.IsVisible);
 
-                        if (GetActivatedViewport() != null && hs != null)
+                        if (GetActivatedViewport() != null && ViewportShown != null)
                         {
-                            hs(this, GetActivatedViewport().GetEventArgs());
+                            ViewportShown(this, GetActivatedViewport().GetEventArgs());
                         }
                     }
 

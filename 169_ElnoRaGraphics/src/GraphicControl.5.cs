@@ -20,6 +20,9 @@ using System.Windows.Forms;
 using ElnoRa.Graphics.Properties;
 using ElnoRa.Graphics.Preview;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ElnoRa.Graphics
 {
@@ -282,9 +285,9 @@ namespace ElnoRa.Graphics
                                 graphicType = ObjectType.Part;
                                 stepConverter = new PartStepConverter((PartObject)graphics, stepFile);
                             }
-                            else if (graphics.Type == ObjectType.Project)
+                            else if (graphics.Type == ObjectType.ProjectPreview)
                             {
-                                graphicType = ObjectType.Project;
+                                graphicType = ObjectType.ProjectPreview;
                                 stepConverter = new AssemblyStepConverter((ProjectPreviewObject)graphics, stepFile);
                             }
                             if (stepConverter != null)
@@ -347,7 +350,7 @@ namespace ElnoRa.Graphics
                     message = message + String.Concat("Supported OpenGl Extensions: ", Environment.NewLine, Eyeshot.OpenglExtensions);
                 }
 
-                MessageBox.Show(message, "OpenGL Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                System.Windows.Forms.MessageBox.Show(message, "OpenGL Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
         #endregion Viewports

@@ -45,7 +45,7 @@ namespace ElnoRa.Graphics
                             menu.MnuOptionsRenderingWireframe.Checked = rendering == RenderingMode.Wireframe;
                             menu.MnuOptionsRenderingShaded.Checked = rendering == RenderingMode.Shaded;
                             menu.MnuOptionsRenderingRendered.Checked = rendering == RenderingMode.Rendered;
-                            menu.MnuOptionsRenderingHiddenLines.Checked = rendering == RenderingMode.HiddenWireframe;
+                            menu.MnuOptionsRenderingHiddenLines.Checked = rendering == RenderingMode.HiddenLines;
                         }
                     }
 
@@ -65,7 +65,7 @@ namespace ElnoRa.Graphics
                             case RenderingMode.Rendered:
                                 viewport.ActiveViewport.DisplayMode = devDept.Eyeshot.displayType.Rendered;
                                 break;
-                            case RenderingMode.HiddenWireframe:
+                            case RenderingMode.HiddenLines:
                                 viewport.ActiveViewport.DisplayMode = devDept.Eyeshot.displayType.HiddenLines;
                                 break;
                             case RenderingMode.Wireframe:
@@ -147,21 +147,21 @@ namespace ElnoRa.Graphics
                 {
                     case ViewportLayoutType.Single:
                     default:
-                        this.SetView1(ViewType.Isometric);
+                        this.SetView1(ViewType._3D);
                         break;
-                    case ViewportLayoutType.Double_Horizontal:
-                    case ViewportLayoutType.Double_Vertical:
-                        this.SetView1(ViewType.Isometric);
+                    case ViewportLayoutType.TwoHorizontal:
+                    case ViewportLayoutType.TwoVertical:
+                        this.SetView1(ViewType._3D);
                         this.SetView2(ViewType.Front);
                         break;
-                    case ViewportLayoutType.Triple_Horizontal:
-                    case ViewportLayoutType.Triple_Vertical:
-                        this.SetView1(ViewType.Isometric);
+                    case ViewportLayoutType.ThreeHorizontal:
+                    case ViewportLayoutType.ThreeVertical:
+                        this.SetView1(ViewType._3D);
                         this.SetView2(ViewType.Front);
                         this.SetView3(ViewType.Top);
                         break;
-                    case ViewportLayoutType.Garlavel:
-                        this.SetView1(ViewType.Isometric);
+                    case ViewportLayoutType.Four:
+                        this.SetView1(ViewType._3D);
                         this.SetView2(ViewType.Front);
                         this.SetView3(ViewType.Top);
                         this.SetView4(ViewType.Left);
@@ -188,11 +188,11 @@ namespace ElnoRa.Graphics
                         // item, so the two orientations are shown apart even though they get the
                         // same default views.
                         menu.MnuOptionsViewsTypeSingle.Checked = layout == ViewportLayoutType.Single;
-                        menu.MnuOptionsViewsType2V.Checked = layout == ViewportLayoutType.Double_Vertical;
-                        menu.MnuOptionsViewsType2H.Checked = layout == ViewportLayoutType.Double_Horizontal;
-                        menu.MnuOptionsViewsType3H.Checked = layout == ViewportLayoutType.Triple_Horizontal;
-                        menu.MnuOptionsViewsType3V.Checked = layout == ViewportLayoutType.Triple_Vertical;
-                        menu.MnuOptionsViewsType4.Checked = layout == ViewportLayoutType.Garlavel;
+                        menu.MnuOptionsViewsType2V.Checked = layout == ViewportLayoutType.TwoVertical;
+                        menu.MnuOptionsViewsType2H.Checked = layout == ViewportLayoutType.TwoHorizontal;
+                        menu.MnuOptionsViewsType3H.Checked = layout == ViewportLayoutType.ThreeHorizontal;
+                        menu.MnuOptionsViewsType3V.Checked = layout == ViewportLayoutType.ThreeVertical;
+                        menu.MnuOptionsViewsType4.Checked = layout == ViewportLayoutType.Four;
                     }
                 }
 
@@ -214,7 +214,7 @@ namespace ElnoRa.Graphics
                 {
                     // Only one view item is checked at a time. Default matches none of them, so
                     // setting Default clears every check mark for this slot.
-                    menu.MnuOptionsViewsView1View3D.Checked = view == ViewType.Isometric;
+                    menu.MnuOptionsViewsView1View3D.Checked = view == ViewType._3D;
                     menu.MnuOptionsViewsView1ViewTop.Checked = view == ViewType.Top;
                     menu.MnuOptionsViewsView1ViewBottom.Checked = view == ViewType.Bottom;
                     menu.MnuOptionsViewsView1ViewRight.Checked = view == ViewType.Right;
@@ -242,7 +242,7 @@ namespace ElnoRa.Graphics
                             // Default and Isometric both go through SetDefaultView with the slot
                             // index rather than through an Eyeshot viewType.
                             case ViewType.Default:
-                            case ViewType.Isometric:
+                            case ViewType._3D:
                                 viewport3d.SetDefaultView(0);
                                 break;
                             case ViewType.Right:
@@ -281,7 +281,7 @@ namespace ElnoRa.Graphics
             {
                 if (options.ControlOptions.MenuOptions.Enabled)
                 {
-                    menu.MnuOptionsViewsView2View3D.Checked = view == ViewType.Isometric;
+                    menu.MnuOptionsViewsView2View3D.Checked = view == ViewType._3D;
                     menu.MnuOptionsViewsView2ViewTop.Checked = view == ViewType.Top;
                     menu.MnuOptionsViewsView2ViewBottom.Checked = view == ViewType.Bottom;
                     menu.MnuOptionsViewsView2ViewRight.Checked = view == ViewType.Right;
@@ -304,7 +304,7 @@ namespace ElnoRa.Graphics
                         switch (view)
                         {
                             case ViewType.Default:
-                            case ViewType.Isometric:
+                            case ViewType._3D:
                                 viewport3d.SetDefaultView(1);
                                 break;
                             case ViewType.Right:
@@ -341,7 +341,7 @@ namespace ElnoRa.Graphics
             {
                 if (options.ControlOptions.MenuOptions.Enabled)
                 {
-                    menu.MnuOptionsViewsView3View3D.Checked = view == ViewType.Isometric;
+                    menu.MnuOptionsViewsView3View3D.Checked = view == ViewType._3D;
                     menu.MnuOptionsViewsView3ViewTop.Checked = view == ViewType.Top;
                     menu.MnuOptionsViewsView3ViewBottom.Checked = view == ViewType.Bottom;
                     menu.MnuOptionsViewsView3ViewRight.Checked = view == ViewType.Right;
@@ -364,7 +364,7 @@ namespace ElnoRa.Graphics
                         switch (view)
                         {
                             case ViewType.Default:
-                            case ViewType.Isometric:
+                            case ViewType._3D:
                                 viewport3d.SetDefaultView(2);
                                 break;
                             case ViewType.Right:

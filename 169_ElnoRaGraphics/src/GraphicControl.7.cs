@@ -39,13 +39,13 @@ namespace ElnoRa.Graphics
                     // Exactly one item is ticked, the one matching the stored view; DefaultView
                     // ticks none, so the menu can show no selection while the option holds
                     // DefaultView.
-                    menu.MnuOptionsViewsView4View3D.Checked = view == ViewType.View3D;
-                    menu.MnuOptionsViewsView4ViewLeft.Checked = view == ViewType.ViewLeft;
-                    menu.MnuOptionsViewsView4ViewRear.Checked = view == ViewType.ViewRear;
-                    menu.MnuOptionsViewsView4ViewFront.Checked = view == ViewType.ViewFront;
-                    menu.MnuOptionsViewsView4ViewBottom.Checked = view == ViewType.ViewBottom;
-                    menu.MnuOptionsViewsView4ViewTop.Checked = view == ViewType.ViewTop;
-                    menu.MnuOptionsViewsView4ViewRight.Checked = view == ViewType.ViewRight;
+                    menu.MnuOptionsViewsView4View3D.Checked = view == ViewType._3D;
+                    menu.MnuOptionsViewsView4ViewLeft.Checked = view == ViewType.Left;
+                    menu.MnuOptionsViewsView4ViewRear.Checked = view == ViewType.Rear;
+                    menu.MnuOptionsViewsView4ViewFront.Checked = view == ViewType.Front;
+                    menu.MnuOptionsViewsView4ViewBottom.Checked = view == ViewType.Bottom;
+                    menu.MnuOptionsViewsView4ViewTop.Checked = view == ViewType.Top;
+                    menu.MnuOptionsViewsView4ViewRight.Checked = view == ViewType.Right;
                 }
             }
 
@@ -68,29 +68,29 @@ namespace ElnoRa.Graphics
                     // Check the value
                     switch (view)
                     {
-                        case ViewType.DefaultView:
-                        case ViewType.View3D:
+                        case ViewType.Default:
+                        case ViewType._3D:
                             // DefaultView and View3D both restore the default camera of viewport
                             // index 3, the same pane as view4, instead of setting a fixed
                             // direction.
                             viewport.SetDefaultView(3);
                             break;
-                        case ViewType.ViewTop:
+                        case ViewType.Top:
                             view4.SetView(viewType.Top);
                             break;
-                        case ViewType.ViewBottom:
+                        case ViewType.Bottom:
                             view4.SetView(viewType.Bottom);
                             break;
-                        case ViewType.ViewLeft:
+                        case ViewType.Left:
                             view4.SetView(viewType.Left);
                             break;
-                        case ViewType.ViewRight:
+                        case ViewType.Right:
                             view4.SetView(viewType.Right);
                             break;
-                        case ViewType.ViewFront:
+                        case ViewType.Front:
                             view4.SetView(viewType.Front);
                             break;
-                        case ViewType.ViewRear:
+                        case ViewType.Rear:
                             view4.SetView(viewType.Rear);
                             break;
                     }
@@ -357,7 +357,7 @@ namespace ElnoRa.Graphics
                 if (eyeshot.ActiveViewport != null)
                 {
                     // Cycle on grids
-                    devDept.Eyeshot.Control.Grid[] grids = eyeshot.ActiveViewport.Grids;
+                    devDept.Eyeshot.Grid[] grids = eyeshot.ActiveViewport.Grids;
                     // Every grid of the pane gets the same visibility; an empty array changes
                     // nothing.
                     for (int i = 0; i < grids.Length; i++)

@@ -148,7 +148,7 @@ namespace ElnoRa.Graphics
                         case ToolbarButton.View3D:
                             // The toolbar always resets to the 3D default view of the active
                             // viewport, because the null argument falls back to it.
-                            ChangeView(ViewType.View3D, null);
+                            ChangeView(ViewType._3D, null);
                             break;
                     }
                 }
@@ -183,31 +183,31 @@ namespace ElnoRa.Graphics
                         // View2D and View3D both go back to the viewport's default for its active
                         // view instead of naming a fixed camera direction.
                         case ViewType.View2D:
-                        case ViewType.View3D:
+                        case ViewType._3D:
                             vp.SetDefaultView(v);
                             break;
 
-                        case ViewType.ViewBack3D:
-                            vp.SetView(viewType.Back);
+                        case ViewType.Rear:
+                            vp.SetView(viewType.Rear);
                             break;
 
-                        case ViewType.ViewFront3D:
+                        case ViewType.Front:
                             vp.SetView(viewType.Front);
                             break;
 
-                        case ViewType.ViewLeft3D:
+                        case ViewType.Left:
                             vp.SetView(viewType.Left);
                             break;
 
-                        case ViewType.ViewRight3D:
+                        case ViewType.Right:
                             vp.SetView(viewType.Right);
                             break;
 
-                        case ViewType.ViewTop3D:
+                        case ViewType.Top:
                             vp.SetView(viewType.Top);
                             break;
 
-                        case ViewType.ViewBottom3D:
+                        case ViewType.Bottom:
                             vp.SetView(viewType.Bottom);
                             break;
                     }

@@ -9,7 +9,6 @@ using devDept.Eyeshot.Entities;
 using ElnoRa.Graphics.Drafter;
 using ElnoRa.Graphics.Options;
 using ElnoRa.Graphics.Supervisor;
-using NormeLin;
 using Jalvavel.Graphics;
 
 namespace ElnoRa.Graphics

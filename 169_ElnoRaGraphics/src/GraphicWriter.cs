@@ -18,6 +18,15 @@ namespace ElnoRa.Graphics
 {
     public class GraphicWriter
     {
+        /// <summary>
+        /// The dump names that the viewports hand to the writer (PartPreviewViewportExtrudedStep3D); no part gives their values:
+        /// each is its own name, as the other callers pass a plain name ("EyeshotViewport", "viewport").
+        /// </summary>
+        public static class DumpFolderNames
+        {
+            public const string Modeler = "Modeler";
+        }
+
         private string _fileName;
 
         public GraphicWriter(string fileName)
@@ -97,7 +106,7 @@ namespace ElnoRa.Graphics
             return null;
         }
 
-        private XElement WriteMaterial(string name, devDept.Eyeshot.Material mat)
+        private XElement WriteMaterial(string name, devDept.Graphics.Material mat)
         {
             XElement x = new XElement("material",
                 new XElement("name", name),

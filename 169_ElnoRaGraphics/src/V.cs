@@ -17,4 +17,6 @@ namespace ElnoRa.Graphics
     public delegate void ViewportKeyPressEventHandler(object sender, ViewportKeyPressEventArgs e);
     public delegate void ViewportMouseEventHandler(object sender, ViewportMouseEventArgs e);
     public delegate void ViewportToolbarClickEventHandler(object sender, ViewportToolbarEventArgs e);
+    public delegate void GraphicDraftValidatingHandleEvent(object sender, GraphicDraftValidatingEventArgs e);
+    public delegate void DraftModeCancelledHandleEvent(object sender, DraftModeCancelledEventArgs e);
 }

@@ -72,6 +72,9 @@ namespace TeldaRia
         Warning,
         [EnumMember]
         Error,
+        // Other-version member the Feedback service (045) reports when its work folder is missing; the highest, so OveralStatus takes it over Error.
+        [EnumMember]
+        Critical,
     }
 
     /// <summary>

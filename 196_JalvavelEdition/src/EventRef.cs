@@ -1,4 +1,3 @@
-using NormeLin.Base.ReportEntity;
 using System;
 
 namespace Jalvavel.Edition

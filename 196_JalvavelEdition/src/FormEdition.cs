@@ -5,7 +5,6 @@ using Jalvavel.Forms;
 using Jalvavel.Forms.Data; 
 using ElnoRa.Data; 
 using NormeLin.Plm; 
-using NormeLin.Base.Field;
 using NormeLin.Base.UserGroup;
 using System.Resources; 
 using ValvoNia.Base;
@@ -13,8 +12,6 @@ using ValvoNia.UI;
 using ElnoRa;
 using System.Diagnostics;
 using NormeLin;
-using ValvoNia.Security;
-using NormeLin.Base.StaffGroup;
 using VelviLor;
 
 namespace Jalvavel.Edition

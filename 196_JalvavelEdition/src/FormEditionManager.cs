@@ -21,8 +21,6 @@
   using Jalvavel.Processes.Base;
   using ValvoNia.Base;
   using ValvoNia.Base.Extensions;
-  using ElnoRa.Grid;
-  using NormeLin.PLM;
 
   namespace Jalvavel.Edition
   {

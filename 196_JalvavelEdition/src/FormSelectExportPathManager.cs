@@ -11,10 +11,13 @@ using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Variables;
+using static ValvoNia.Base.Variables;
 using ValvoNia.UI;
 using NormeLin.Base;
 using Jalvavel.Processes.Base;
+using Traduction = ValvoNia.Base.Traduction;
+using Directory = System.IO.Directory;
+using Core = ValvoNia;
 
 #endregion
 

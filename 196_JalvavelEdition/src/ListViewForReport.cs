@@ -4,7 +4,6 @@ using System.ComponentModel;
 using ValvoNia.Base;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Files;
 using NormeLin.Base;
 using Jalvavel.Forms;
 using Jalvavel.Processes.Base;

@@ -5,11 +5,11 @@ using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Editions;
 using ElnoRa;
 using ElnoRa.Data;
 using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Edition
 {

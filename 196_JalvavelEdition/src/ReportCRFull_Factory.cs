@@ -9,7 +9,7 @@ using ValvoNia.Base.TradCombos;
 
 namespace Jalvavel.Edition
 {
-    public class ReportCRFull_Table : NormeLin.Table<ReportCRFull_Row>
+    public partial class ReportCRFull_Table : NormeLin.Table<ReportCRFull_Row>
     {
         public ReportCRFull_Table(NormeLin.SP_DataTable dt) : base(dt)
         {

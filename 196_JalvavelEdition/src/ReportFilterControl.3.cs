@@ -7,16 +7,8 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using ValvoNia.Base;
-using ValvoNia.Base.Builders;
-using ValvoNia.Base.Entities;
-using ValvoNia.Base.Interfaces;
 using ValvoNia.UI;
-using Jalvavel.Extensions;
-using Jalvavel.Logging;
-using Jalvavel.Enums;
-using Jalvavel.UsefulTypes;
 using ElnoRa.Data;
-using Jalvavel.Integration;
 
 
 namespace Jalvavel.Edition

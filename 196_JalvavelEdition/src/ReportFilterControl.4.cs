@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using ValvoNia.UI;
-using ValvoNia.UI.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base;
 

@@ -9,7 +9,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin.Base.Filter;
 using NormeLin.Plm.Job;
-using Jalvavel.Forms.Controls;
 using DevComponents.AdvTree;
 
 namespace Jalvavel.Edition

@@ -5,6 +5,9 @@ namespace Jalvavel.Edition
 {
     public static class ReportHelper
     {
+        // The report parameter whose entries name the tables the period filter applies to; the Cr2 wrapper names it so.
+        public const string DefaultReportParamName = "LIST_TABLE_DATE";
+
         public static string GetTableField(string tableName, string tableFieldName)
         {
             // ReSharper disable once SpecifyACultureInStringConversionExplicitly

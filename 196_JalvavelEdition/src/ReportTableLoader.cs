@@ -1,4 +1,3 @@
-using DevComponents.Editors.Primitives;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
@@ -7,13 +6,10 @@ using ValvoNia.UI;
 using ElnoRa.Data;
 using ValvoNia.Base.Enums;
 using NormeLin.Base;
-using NormeLin.Base.Entity;
 using NormeLin.Base.Filter;
 using NormeLin.Base.PreviewEntity;
-using NormeLin.Base.ReportEntity;
-using NormeLin.Base.ReportFilter;
 using NormeLin.Base.ReportFilterUser;
-using NormeLin.Edition;
+using static NormeLin.Edition;
 using Jalvavel.Forms;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Base.Capture;
@@ -23,6 +19,9 @@ using System.Dynamic;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
+using Traduction = ValvoNia.Base.Traduction;
+using Core = ValvoNia;
 
 namespace Jalvavel.Edition
 {
@@ -110,7 +109,7 @@ namespace Jalvavel.Edition
                         // This branch runs with no MultiThreading object, so a modal progress form
                         // drives the capture. The false and true arguments are passed to
                         // FormProcess as they stand.
-                        using (var frmProcess = new FormProcess(args.CaptureManager, false, true, showCancelButton: false, showCloseButton: false))
+                        using (var frmProcess = new FormProcess(args.CaptureManager, false, true))
                         {
                             // A capture failure is shown to the user and is not rethrown, so the
                             // tables after it are still filled.
@@ -174,7 +173,7 @@ namespace Jalvavel.Edition
             }
 
             // Analysis Traceability
-            if (document.ContainTable(Data.ReportTable.ReportAnalysisTraceabilityDes.TableName))
+            if (document.ContainTable(ReportAnalysisTraceability.TableName))
             {
                 // -1 marks the company as unresolved. Any value of 0 or less falls back to the
                 // current company below.

@@ -1,4 +1,5 @@
 using System;
+using Core = ValvoNia;
 namespace Jalvavel.Edition
 {
     /// <summary>

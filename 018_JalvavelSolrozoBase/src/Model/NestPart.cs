@@ -208,7 +208,7 @@ namespace Jalvavel.Solrozo.Base.Model
         /// <summary>
         /// item part used in nesting
         /// </summary>
-        public string ToolNameList { get; internal set; }
+        public string ToolNameList { get; set; }
        
         /// <summary>
         /// Has no backing field, unlike the other members; it is serialized like any public

@@ -19,6 +19,9 @@ namespace Jalvavel.Solrozo.Base.Model
         CNCImport,
 
         // Other-version member that NormeLin.Plm's PlateNestingHelper.CreateFrom takes as its default; own value (chosen).
-        ByToolCode = 2
+        ByToolCode = 2,
+        // Other-version members that NormeLin.Plm (NestingExtensions) names; own values (chosen).
+        FromPlm = 3,
+        Nuance = 4
     }
 }

@@ -13,6 +13,8 @@ namespace NormeLin.Plm.Archiving
         /// -1 means no entity id has been assigned yet.
         /// </summary>
         protected int entId = -1;
+        // The name the trees of another version read and set the id by.
+        protected int EntId { get => entId; set => entId = value; }
         public int Id
         {
             get => entId;

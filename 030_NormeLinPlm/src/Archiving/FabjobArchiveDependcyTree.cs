@@ -1,3 +1,4 @@
+using ValvoNia.Base.Extensions;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Ship.Shipment;

@@ -1,3 +1,4 @@
+using ValvoNia.Base.Extensions;
 using ValvoNia.Base;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Fabjob;

@@ -429,7 +429,7 @@ namespace NormeLin.Plm.Assembly
             if (this.manager == null)
                 this.manager = new Cam3DAssemblyRowManager(this);
 
-            OnMetaDataLoaded();
+            OnMetaDataLoaded(default);
             return manager;
         }
 

@@ -10,6 +10,7 @@ using NormeLin.Base;
 
 namespace NormeLin.Plm.Assembly
 {
+    using Project = NormeLin.Base.Project;
     public static partial class Assembly_Factory
     {
         #region Method

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
@@ -10,6 +10,9 @@ namespace NormeLin.Plm.Assembly
 {
     public static partial class Assembly_Factory
     {
+        /// <summary>Key column of the assembly table (GestionT joins its tables on it).</summary>
+        public const string KeyName = Assembly_Table.Description.Fields.ASS_ID;
+
         #region ASSEMBLY
 
         /// <summary>
@@ -18,6 +21,8 @@ namespace NormeLin.Plm.Assembly
         /// through.
         /// </summary>
         static DbDataAdapter cfr;
+        // The drawing id that GetForAssemblyView and SetLevelId keep for the sub-bar check command.
+        static int cfs;
         /// <summary>
         /// Requete d'assemblage pour un projet 
         /// mainFields permet de ne pas prendre les colonnes de types qui sont longues et nécessite leur requêtage séparé

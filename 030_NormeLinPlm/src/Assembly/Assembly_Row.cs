@@ -494,9 +494,9 @@ namespace NormeLin.Plm.Assembly
         {
             // Tooling width columns carry the master or part table name as a prefix, so the alias
             // has to match the kind of pattern rows passed in.
-            string patternAlias = Assembly_Master_Table.TableName;
+            string patternAlias = Assembly_Master_Table.Description.Name;
             if (isMaster == false)
-                patternAlias = Assembly_Part_Table.TableName;
+                patternAlias = Assembly_Part_Table.Description.Name;
 
 
 

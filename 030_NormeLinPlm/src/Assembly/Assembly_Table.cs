@@ -22,12 +22,16 @@ using NormeLin.Base.EventClass;
 
 namespace NormeLin.Plm.Assembly
 {
+    using Assembly_Description = NormeLin.Plm.Assembly.Assembly_Table.Description;
 	/// <summary>
 	/// Assembly table: column layout, revision history on save, fabrication jobs flagged for
 	/// machining recalculation, and change notices to selection listeners once the save succeeds.
 	/// </summary>
 	public class Assembly_Table : Table<Assembly_Row>, SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
     {
+		// The names ProductionEntity_Part (another version) reads the assembly rows by: Description.Fields'.
+		public const string ASS_ID = Description.Fields.ASS_ID;
+		public const string ASS_CAT_ID = Description.Fields.ASS_CAT_ID;
 		public static class Description
 		{
             public const string Name = "ASSEMBLY";

@@ -74,7 +74,7 @@ namespace NormeLin.Plm.Assembly
                 sql = string.Concat(sql, lm.iwe(693516), System.Environment.NewLine);
             }
             sql = string.Concat(sql, lm.iwe(693455), System.Environment.NewLine);
-            ValvoNia.Base.SP_DataTable table = null;
+            SP_DataTable table = null;
             try
             {
                 table = null;
@@ -105,7 +105,7 @@ namespace NormeLin.Plm.Assembly
         public static System.Data.DataTable GetItemQuantityError(int cpyId)
         {
             string sql;
-            ValvoNia.Base.SP_DataTable table = null;
+            SP_DataTable table = null;
             sql = "";
             // Several fragments appear more than once in this sequence (694803, 695703, 700893).
             // Each copy sits at its own place in the query, so the duplicates are not redundant.
@@ -171,7 +171,7 @@ namespace NormeLin.Plm.Assembly
         {
             string sql = null;
             System.Data.Common.DbCommand command = null;
-            ValvoNia.Base.SP_DataTable table = null;
+            SP_DataTable table = null;
             sql = "";
             sql = string.Concat(sql, lm.iwe(701809), System.Environment.NewLine);
             sql = string.Concat(sql, lm.iwe(704039), System.Environment.NewLine);
@@ -210,7 +210,7 @@ namespace NormeLin.Plm.Assembly
         public static System.Data.DataTable GetMultiAssembliesByProjectId(int comId)
         {
             string sql;
-            ValvoNia.Base.SP_DataTable table = null;
+            SP_DataTable table = null;
             System.Data.Common.DbCommand command = null;
             System.Data.DataTable result;
             sql = "";

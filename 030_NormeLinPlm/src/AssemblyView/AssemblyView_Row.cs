@@ -25,6 +25,7 @@ using static NormeLin.Plm.AssemblyView.AssemblyView_Table;
 namespace NormeLin.Plm.AssemblyView
 {
     using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+    using Math = System.Math;
     /// <summary>
     /// Classe représentant une ligne du tableau une de la vue d'ensemble des assemblages
     /// </summary>

@@ -17,7 +17,7 @@ namespace NormeLin.Plm.AssemblyWeld
     /// <summary>
     /// Static loader and saver for assembly welds; all loads share one adapter used by Save.
     /// </summary>
-    public static class AssemblyWeld_Factory
+    public static partial class AssemblyWeld_Factory
     {
         #region Fields
 

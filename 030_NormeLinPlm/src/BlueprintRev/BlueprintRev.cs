@@ -155,8 +155,8 @@ namespace NormeLin.Plm.BlueprintRev
         /// </summary>
         public object BPR_ID
         {
-            get { return this[BlueprintBase_Table.BPR_ID]; }
-            set { this[BlueprintBase_Table.BPR_ID] = value; }
+            get { return this[Blueprint_Table.BPR_ID]; }
+            set { this[Blueprint_Table.BPR_ID] = value; }
         }
     }
 }

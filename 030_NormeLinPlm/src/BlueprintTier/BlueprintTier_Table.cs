@@ -6,6 +6,8 @@ namespace NormeLin.Plm.BlueprintTier
     {
         public const string TABLE_NAME = "BLUEPRINT_TIER";
         public const string TABLE_ID = "BPT_ID";
+        // Column SetDescription creates beside the id; named after itself (chosen).
+        public const string PROPERTY_TYPE = "PROPERTY_TYPE";
         public const string BPT_NAM = "BPT_NAM";
         public const string BPT_DES = "BPT_DES";
 

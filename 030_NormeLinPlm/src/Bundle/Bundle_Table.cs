@@ -6,6 +6,9 @@ namespace NormeLin.Plm.Bundle
 {
     public class Bundle_Table : Table<Bundle_Row>
     {
+        // The id field GetById reads the bundle by (sChampId below, procedure sp_BDL_Get_BDL_ID).
+        public const string Name = "BDL_ID";
+
         protected override void SetDescription()
         {
             nomTable = "BUNDLE";sChampId = "BDL_ID";

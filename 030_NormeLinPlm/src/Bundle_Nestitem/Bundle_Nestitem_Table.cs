@@ -7,6 +7,9 @@ namespace NormeLin.Plm.Bundle_Nestitem
 {
     public class Bundle_Nestitem_Table : Table<Bundle_Nestitem_Row>
     {
+        // The nesting and bundle-number columns the production manager sorts the rows by.
+        public const string NES_ID_FIELD = "NES_ID";
+        public const string BNE_NUM_FIELD = "BNE_NUM";
         protected override void SetDescription()
         {
             nomTable = "BUNDLE_NESTITEM";

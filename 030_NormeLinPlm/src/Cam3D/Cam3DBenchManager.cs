@@ -21,6 +21,9 @@ using Math = System.Math;
 #endregion
 
 namespace NormeLin.Plm.Cam3D;
+    using Assembly = ValvoNia.Cad.Cam3D.ProjectStructure.Assembly;
+    using Drawing = ValvoNia.Cad.Cam3D.ProjectStructure.Drawing;
+    using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
 
 /// <summary>
 /// Builds and caches the 3D machining model of one workshop bench row. The model holds the support

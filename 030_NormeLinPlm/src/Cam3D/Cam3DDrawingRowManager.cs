@@ -22,6 +22,7 @@ using Math = System.Math;
 
 namespace NormeLin.Plm.Cam3D
 {
+    using Assembly = ValvoNia.Cad.Cam3D.ProjectStructure.Assembly;
     [System.Diagnostics.DebuggerDisplay("DWG_ID={((NormeLin.Plm.Drawing.Drawing_Base_Row)this.row).DWG_ID}, DWG_NAM={((NormeLin.Plm.Drawing.Drawing_Base_Row)this.row).DWG_NAM}")]
     public sealed class Cam3DDrawingRowManager : Cam3DRowManager
     {
@@ -116,7 +117,7 @@ namespace NormeLin.Plm.Cam3D
 
                         if (Context.Level == Cam3DUpdateLevel.GraphicsPreview)
                             Context.AddLoadingDataTable(Cam3DUpdateContextSource.ProductionMonitor,
-                                () => NameTable(Project_Factory.GetProductionMonitor(4, DrawingBaseRow.COM_ID.ToInt32(), DrawingBaseRow.DWG_ID.ToInt32()).Table, nameof(Cam3DUpdateContextSource.ProductionMonitor)));
+                                () => NameTable(Project_Factory.GetProductionMonitor(4, DrawingBaseRow.COM_ID.ToInt32(), DrawingBaseRow.DWG_ID.ToInt32(), -1).Table, nameof(Cam3DUpdateContextSource.ProductionMonitor)));
                     }
 
                     isLoaded = true;//Chiusura Caricamento dati per Cam3D

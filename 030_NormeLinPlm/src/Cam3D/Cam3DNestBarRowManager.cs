@@ -34,6 +34,8 @@ using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace NormeLin.Plm.Cam3D
 {
+    using PartContour = ValvoNia.Cad.Cam3D.Toolings.PartContour;
+    using PlateNesting = ValvoNia.Cad.Cam3D.Optimizing.PlateNesting;
     [System.Diagnostics.DebuggerDisplay("BAR_ID={((NormeLin.Plm.NestBar.NestBar_Row)this.row).BAR_ID}, NES_ID={((NormeLin.Plm.NestBar.NestBar_Row)this.row).NES_ID}")]
     public sealed class Cam3DNestBarRowManager : Cam3DRowManager
     {

@@ -4,6 +4,7 @@ using NormeLin.Plm.NestItem;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Nesting;
 using System;
+using ValvoNia.Base.Extensions;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
@@ -90,18 +91,18 @@ namespace NormeLin.Plm.Cam3D
 			{
 				// Null or unparsable IDs map to -1 and are skipped, so a row missing one key still
 				// contributes its other keys.
-				var bar_Id = this.Rows[i].Row.BAR_ID.ToInt32(-1);
+				var bar_Id = this.Rows[i].NestBarBaseRow.BAR_ID.ToInt32(-1);
 				if (bar_Id > -1 && !item.barIds.Contains(bar_Id))
 				{
 					item.barIds.Add(bar_Id);
 				}
-				var nst_Id = this.Rows[i].Row.NST_ID.ToInt32(-1);
+				var nst_Id = this.Rows[i].NestBarBaseRow.NST_ID.ToInt32(-1);
 				if (nst_Id > -1)
 				{
 					if (!item.nstIds.Contains(nst_Id))
 						item.nstIds.Add(nst_Id);
 				}
-				var nes_ID = this.Rows[i].Row.NES_ID.ToInt32(-1);
+				var nes_ID = this.Rows[i].NestBarBaseRow.NES_ID.ToInt32(-1);
 				if (nes_ID > -1)
 				{
 					if (!item.nesIds.Contains(nes_ID))

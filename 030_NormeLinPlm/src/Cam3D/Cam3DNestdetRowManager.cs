@@ -14,6 +14,8 @@ using Jalvavel.Graphics;
 
 namespace NormeLin.Plm.Cam3D
 {
+    using Assembly = ValvoNia.Cad.Cam3D.ProjectStructure.Assembly;
+    using Drawing = ValvoNia.Cad.Cam3D.ProjectStructure.Drawing;
 	[DebuggerDisplay("PCE_ID={((NormeLin.Plm.Nestdet.Nestdet_Base_Row)this.row).PCE_ID}, NES_ID={((NormeLin.Plm.Nestdet.Nestdet_Base_Row)this.row).NES_ID}")]
 	public sealed class Cam3DNestdetRowManager : Cam3DRowManager
 	{
@@ -112,7 +114,7 @@ namespace NormeLin.Plm.Cam3D
 		{
 		}
 
-		public Cam3DNestdetRowManager(SOLVEVAN_Cam3DRowItem row) : base(row, null)
+		public Cam3DNestdetRowManager(SOLVEVAN_Cam3DRowItem row) : base(row)
 		{
 			if (row.Type != Cam3DItemType.Nestdet)
 			{

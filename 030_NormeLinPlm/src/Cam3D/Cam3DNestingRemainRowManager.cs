@@ -34,7 +34,7 @@ namespace NormeLin.Plm.Cam3D
         }
 
         public Cam3DNestingRemainRowManager(SOLVEVAN_Cam3DRowItem row)
-            : base(row, null)
+            : base(row)
         {
             // Rejects any other row type up front, because every later step treats Row as a plate
             // offcut row.

@@ -16,6 +16,7 @@ using ValvoNia.Cad.Cam3D;
 
 namespace NormeLin.Plm.Cam3D
 {
+    using PartContour = ValvoNia.Cad.Cam3D.Toolings.PartContour;
     public sealed partial class Cam3DPartRowManager : Cam3DRowManager
     {
         public override void UpdateCam3D(bool forceUpdate = false)

@@ -15,6 +15,8 @@ using cvf = ValvoNia.Base.Tools.ConversionFunctions;
 
 namespace NormeLin.Plm.Cam3D
 {
+    using Assembly = ValvoNia.Cad.Cam3D.ProjectStructure.Assembly;
+    using Drawing = ValvoNia.Cad.Cam3D.ProjectStructure.Drawing;
     public sealed partial class Cam3DPartRowManager : Cam3DRowManager
     {
         /// <summary>
@@ -132,7 +134,7 @@ namespace NormeLin.Plm.Cam3D
                 if (Context.GetTable(Cam3DUpdateContextSource.Nestbar).Columns.Contains(STR.NES_NAM))
                 {
                     //plan : pldrw
-                    Drawing drawing = cam3D.ProjectStructure.Drawings.FindByName(itemrow[STR.NES_NAM].ToString().Trim(), null);
+                    Drawing drawing = cam3D.ProjectStructure.Drawings.FindByName(itemrow[STR.NES_NAM].ToString().Trim());
                     // Drawings are shared by name across rows. Their details come from the first
                     // row that carries that name.
                     if (drawing == null)

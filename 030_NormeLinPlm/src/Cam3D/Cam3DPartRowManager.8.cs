@@ -17,6 +17,7 @@ using System.Data.Common;
 using System.Linq;
 namespace NormeLin.Plm.Cam3D
 {
+    using GraphicsObject = ValvoNia.Cad.Graphics.Model.GraphicsObject;
 	public sealed partial class Cam3DPartRowManager : Cam3DRowManager
 	{
 		private void UpdateRowData(bool resetCheck = true, bool updateWeight = false)

@@ -13,6 +13,7 @@ using ValvoNia.Base.Collections;
 
 namespace NormeLin.Plm.Cam3D
 {
+    using EntityType = ValvoNia.Cad.Graphics.EntityType;
     public sealed partial class Cam3DPartRowManager : Cam3DRowManager
     {
         /// <summary>
@@ -41,9 +42,9 @@ namespace NormeLin.Plm.Cam3D
                                 // The tooling block row is written for every tooling before its
                                 // type is looked at. This includes types that reach the default
                                 // case and types whose own table is missing.
-                                if (partTables.ContainsKey(PartBlockTooling.PR_PARTBLOCKTOOLING.Name))
+                                if (partTables.ContainsKey(PartBlockTooling.PartBlockTooling_Table.Name))
                                 {
-                                    var r = PartBlockTooling.PartBlockTooling_Factory.GetDataRow(partTables[PartBlockTooling.PR_PARTBLOCKTOOLING.Name], PartBaseRow, tooling);
+                                    var r = PartBlockTooling.PartBlockTooling_Factory.GetDataRow(partTables[PartBlockTooling.PartBlockTooling_Table.Name], PartBaseRow, tooling);
                                     if (r != null)
                                     {
                                         Cam3DPartManager.AddRow(partTables, r);
@@ -57,96 +58,96 @@ namespace NormeLin.Plm.Cam3D
                                 {
                                     case ToolingType.Contour:
                                         {
-                                            if (partTables.ContainsKey(PartContour.PR_PARTCONTOUR.Name))
+                                            if (partTables.ContainsKey(PartContour.PartContour_Table.Name))
                                             {
-                                                row = PartContour.PartContour_Factory.GetDataRow(partTables[PartContour.PR_PARTCONTOUR.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartContour)tooling);
+                                                row = PartContour.PartContour_Factory.GetDataRow(partTables[PartContour.PartContour_Table.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartContour)tooling);
                                             }
                                         }
                                         break;
                                     case ToolingType.Break:
                                         {
-                                            if (partTables.ContainsKey(PartBreak.PR_PARTBREAK.Name))
+                                            if (partTables.ContainsKey(PartBreak.PartBreak_Table.Name))
                                             {
-                                                row = PartBreak.PartBreak_Factory.GetDataRow(partTables[PartBreak.PR_PARTBREAK.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartBreak)tooling);
+                                                row = PartBreak.PartBreak_Factory.GetDataRow(partTables[PartBreak.PartBreak_Table.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartBreak)tooling);
                                             }
                                         }
                                         break;
                                     case ToolingType.Hole:
                                         {
-                                            if (partTables.ContainsKey(PartHole.PR_PARTHOLE.Name))
+                                            if (partTables.ContainsKey(PartHole.PartHole_Table.Name))
                                             {
-                                                row = PartHole.PartHole_Factory.GetDataRow(partTables[PartHole.PR_PARTHOLE.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartHole)tooling);
+                                                row = PartHole.PartHole_Factory.GetDataRow(partTables[PartHole.PartHole_Table.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartHole)tooling);
                                             }
                                         }
                                         break;
                                     case ToolingType.Marking:
                                         {
-                                            if (partTables.ContainsKey(PartMarking.PR_PARTMARKING.Name))
+                                            if (partTables.ContainsKey(PartMarking.PartMarking_Table.Name))
                                             {
-                                                row = PartMarking.PartMarking_Factory.GetDataRow(partTables[PartMarking.PR_PARTMARKING.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartMarking)tooling);
+                                                row = PartMarking.PartMarking_Factory.GetDataRow(partTables[PartMarking.PartMarking_Table.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartMarking)tooling);
                                             }
                                         }
                                         break;
                                     case ToolingType.Scribing:
                                         {
-                                            if (partTables.ContainsKey(PartScribing.PR_PARTSCRIBING.Name))
+                                            if (partTables.ContainsKey(PartScribing.PartScribing_Table.Name))
                                             {
-                                                row = PartScribing.PartScribing_Factory.GetDataRow(partTables[PartScribing.PR_PARTSCRIBING.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartScribing)tooling);
+                                                row = PartScribing.PartScribing_Factory.GetDataRow(partTables[PartScribing.PartScribing_Table.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartScribing)tooling);
                                             }
                                         }
                                         break;
-                                    case ToolingType.LeadCut:
+                                    case ToolingType.Leadcut:
                                         {
-                                            if (partTables.ContainsKey(PartLeadcut.PR_PARTLEADCUT.Name))
+                                            if (partTables.ContainsKey(PartLeadcut.PartLeadcut_Table.Name))
                                             {
-                                                row = PartLeadcut.PartLeadcut_Factory.GetDataRow(partTables[PartLeadcut.PR_PARTLEADCUT.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartLeadcut)tooling);
+                                                row = PartLeadcut.PartLeadcut_Factory.GetDataRow(partTables[PartLeadcut.PartLeadcut_Table.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartLeadcut)tooling);
                                             }
                                         }
                                         break;
                                     case ToolingType.Milling:
                                         {
-                                            if (partTables.ContainsKey(PartMilling.PR_PARTMILLING.Name))
+                                            if (partTables.ContainsKey(PartMilling.PartMilling_Table.Name))
                                             {
-                                                row = PartMilling.PartMilling_Factory.GetDataRow(partTables[PartMilling.PR_PARTMILLING.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartMilling)tooling);
+                                                row = PartMilling.PartMilling_Factory.GetDataRow(partTables[PartMilling.PartMilling_Table.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartMilling)tooling);
                                             }
                                         }
                                         break;
                                     case ToolingType.Macro:
                                         {
-                                            if (partTables.ContainsKey(PartMacro.PR_PARTMACRO.Name))
+                                            if (partTables.ContainsKey(PartMacro.PartMacro_Table.Name))
                                             {
-                                                row = PartMacro.PartMacro_Factory.GetDataRow(partTables[PartMacro.PR_PARTMACRO.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartMacro)tooling);
+                                                row = PartMacro.PartMacro_Factory.GetDataRow(partTables[PartMacro.PartMacro_Table.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartMacro)tooling);
                                             }
                                         }
                                         break;
                                     case ToolingType.Chamfer:
                                         {
-                                            if (partTables.ContainsKey(PartChamfer.PR_PARTCHAMFER.Name))
+                                            if (partTables.ContainsKey(PartChamfer.PartChamfer_Table.Name))
                                             {
-                                                row = PartChamfer.PartChamfer_Factory.GetDataRow(partTables[PartChamfer.PR_PARTCHAMFER.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartChamfer)tooling);
+                                                row = PartChamfer.PartChamfer_Factory.GetDataRow(partTables[PartChamfer.PartChamfer_Table.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartChamfer)tooling);
                                             }
                                         }
                                         break;
                                     case ToolingType.Fold:
                                         {
-                                            if (partTables.ContainsKey(PartFold.PR_PARTFOLD.Name))
+                                            if (partTables.ContainsKey(PartFold.PartFold_Table.Name))
                                             {
-                                                row = PartFold.PartFold_Factory.GetDataRow(partTables[PartFold.PR_PARTFOLD.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartFold)tooling);
+                                                row = PartFold.PartFold_Factory.GetDataRow(partTables[PartFold.PartFold_Table.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartFold)tooling);
                                             }
                                         }
                                         break;
                                     case ToolingType.ToolPath:
                                         {
-                                            if (partTables.ContainsKey(PartToolPath.PR_PARTTOOLPATH.Name))
+                                            if (partTables.ContainsKey(PartToolPath.PartToolPath_Table.Name))
                                             {
-                                                row = PartToolPath.PartToolPath_Factory.GetDataRow(partTables[PartToolPath.PR_PARTTOOLPATH.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartToolPath)tooling);
+                                                row = PartToolPath.PartToolPath_Factory.GetDataRow(partTables[PartToolPath.PartToolPath_Table.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartToolPath)tooling);
                                             }
                                         }
                                         break;
                                     case ToolingType.Draft:
-                                        if (partTables.ContainsKey(PartDraft.PR_PARTDRAFT.Name))
+                                        if (partTables.ContainsKey(PartDraft.PartDraft_Table.Name))
                                         {
-                                            row = PartDraft.PartDraft_Factory.GetDataRow(partTables[PartDraft.PR_PARTDRAFT.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartDraft)tooling);
+                                            row = PartDraft.PartDraft_Factory.GetDataRow(partTables[PartDraft.PartDraft_Table.Name], PartBaseRow, (ValvoNia.Cad.Cam3D.Toolings.PartDraft)tooling);
                                         }
                                         break;
                                     // Unlisted tooling types produce no type-specific row, only
@@ -164,7 +165,7 @@ namespace NormeLin.Plm.Cam3D
                                     // row.
                                     if (tooling.ToolingType == ToolingType.Hole)
                                     {
-                                        if (partTables.ContainsKey(PartHoleOptions.PR_PARTHOLEOPTIONS.Name))
+                                        if (partTables.ContainsKey(PartHoleOptions.PartHoleOptions_Table.Name))
                                         {
                                             Row r = null;
                                             if (((ValvoNia.Cad.Cam3D.Toolings.PartHole)tooling).Options != null)
@@ -172,7 +173,7 @@ namespace NormeLin.Plm.Cam3D
                                                 for (int i = 0; i < ((ValvoNia.Cad.Cam3D.Toolings.PartHole)tooling).Options.Count; i++)
                                                 {
                                                     PartHoleOption holeOption = ((ValvoNia.Cad.Cam3D.Toolings.PartHole)tooling).Options[i];
-                                                    r = PartHoleOptions.PartHoleOptions_Factory.GetDataRow(partTables[PartHoleOptions.PR_PARTHOLEOPTIONS.Name], PartBaseRow, holeOption);
+                                                    r = PartHoleOptions.PartHoleOptions_Factory.GetDataRow(partTables[PartHoleOptions.PartHoleOptions_Table.Name], PartBaseRow, holeOption);
                                                     if (r != null)
                                                     {
                                                         Cam3DPartManager.AddRow(partTables, r);
@@ -191,9 +192,9 @@ namespace NormeLin.Plm.Cam3D
                         {
                             foreach (ValvoNia.Cad.Cam3D.PartData.PartDeformation partDeformation in partDeformations)
                             {
-                                if (partTables.ContainsKey(PartDeformation.PR_PARTDEFORMATION.Name))
+                                if (partTables.ContainsKey(PartDeformation.PartDeformation_Table.Name))
                                 {
-                                    var r = PartDeformation.PartDeformation_Factory.GetDataRow(partTables[PartDeformation.PR_PARTDEFORMATION.Name], PartBaseRow, partDeformation);
+                                    var r = PartDeformation.PartDeformation_Factory.GetDataRow(partTables[PartDeformation.PartDeformation_Table.Name], PartBaseRow, partDeformation);
                                     if (r != null)
                                     {
                                         Cam3DPartManager.AddRow(partTables, r);
@@ -208,9 +209,9 @@ namespace NormeLin.Plm.Cam3D
                                 {
                                     foreach (ValvoNia.Cad.Cam3D.PartData.PartDeformationItem partDeformationItem in deformationItems)
                                     {
-                                        if (partTables.ContainsKey(PartDeformationItem.PR_PARTDEFORMATIONITEM.Name))
+                                        if (partTables.ContainsKey(PartDeformationItem.PartDeformationItem_Table.Name))
                                         {
-                                            var r = PartDeformationItem.PartDeformationItem_Factory.GetDataRow(partTables[PartDeformationItem.PR_PARTDEFORMATIONITEM.Name], PartBaseRow, partDeformationItem);
+                                            var r = PartDeformationItem.PartDeformationItem_Factory.GetDataRow(partTables[PartDeformationItem.PartDeformationItem_Table.Name], PartBaseRow, partDeformationItem);
                                             if (r != null)
                                             {
                                                 Cam3DPartManager.AddRow(partTables, r);
@@ -241,9 +242,9 @@ namespace NormeLin.Plm.Cam3D
                                     // below.
                                     foreach (var graphicsItem in partObject.Part.GraphicsItems.Values)
                                     {
-                                        if (partTables.ContainsKey(PartGraphics.PR_PARTGRAPHICS.Name))
+                                        if (partTables.ContainsKey(PartGraphics.PartGraphics_Table.Name))
                                         {
-                                            var r = PartGraphics.PartGraphics_Factory.GetDataRow(partTables[PartGraphics.PR_PARTGRAPHICS.Name], PartBaseRow, graphicsItem);
+                                            var r = PartGraphics.PartGraphics_Factory.GetDataRow(partTables[PartGraphics.PartGraphics_Table.Name], PartBaseRow, graphicsItem);
                                             if (r != null)
                                             {
                                                 Cam3DPartManager.AddRow(partTables, r);
@@ -278,7 +279,7 @@ namespace NormeLin.Plm.Cam3D
                                                            orderby k.Type
                                                            orderby k.ObjectType
                                                            orderby k.Deformation
-                                                           orderby k.Representation
+                                                           orderby k.Level
                                                            orderby k.DisplayType
                                                            select k;
                                 var entities = partGraphicsEntities.ToList();
@@ -303,10 +304,10 @@ namespace NormeLin.Plm.Cam3D
                                                     // The counter only advances when the graphics table
                                                     // exists. Without that table no rows are written and
                                                     // no index is used.
-                                                    if (partTables.ContainsKey(PartGraphics.PR_PARTGRAPHICS.Name))
+                                                    if (partTables.ContainsKey(PartGraphics.PartGraphics_Table.Name))
                                                     {
                                                         counter++;
-                                                        var r = PartGraphics.PartGraphics_Factory.GetDataRow(partTables[PartGraphics.PR_PARTGRAPHICS.Name], PartBaseRow, graphicsEntity, counter);
+                                                        var r = PartGraphics.PartGraphics_Factory.GetDataRow(partTables[PartGraphics.PartGraphics_Table.Name], PartBaseRow, graphicsEntity, counter);
                                                         if (r != null)
                                                         {
                                                             Cam3DPartManager.AddRow(partTables, r);

@@ -311,19 +311,19 @@ namespace NormeLin.Plm.Cam3D
                 // ProfileRow
                 if (Context.IsMinimumLevel(Cam3DUpdateLevel.Profile))
                     if (!this.PartBaseRow.PRF_ID.NullOrDbNull() && this.PartBaseRow.PRF_ID.ToInt32() > -1)
-                        Context.AddLoadingTable<NormeLin.Base.Profile.Profile_Table>(Cam3DUpdateContextSource.Profile, () => NormeLin.Base.Profile.Profile_Factory.GetByActKeyAndId(this.PartBaseRow.PRF_ID.ToInt32()));
+                        Context.AddLoadingTable<NormeLin.Base.Profile.Profile_Table>(Cam3DUpdateContextSource.Profile, () => NormeLin.Base.Profile.Profile_Factory.GetById(this.PartBaseRow.PRF_ID.ToInt32()));
 
                 // Material
                 if (Context.IsMinimumLevel(Cam3DUpdateLevel.Strips) && Context.Level != Cam3DUpdateLevel.Sectors)
                 {
                     if (!this.PartBaseRow.MAT_ID.NullOrDbNull() && this.PartBaseRow.MAT_ID.ToInt32() > -1)
-                        Context.AddLoadingTable<NormeLin.Base.Material.Material_Table>(Cam3DUpdateContextSource.Material, () => NormeLin.Base.Material.Material_Factory.GetByActKeyAndId(this.PartBaseRow.MAT_ID.ToInt32()));
+                        Context.AddLoadingTable<NormeLin.Base.Material.Material_Table>(Cam3DUpdateContextSource.Material, () => NormeLin.Base.Material.Material_Factory.GetById(this.PartBaseRow.MAT_ID.ToInt32()));
                     if (!this.PartBaseRow.MAT_ID.NullOrDbNull() && this.PartBaseRow.MAT_ID.ToInt32() > -1)
                         Context.AddLoadingTable<Material_Typ_Table>(Cam3DUpdateContextSource.MaterialTyp, () => Material_Typ_Factory.GetById(this.PartBaseRow.MAT_ID.ToInt32()));
                     if (!this.PartBaseRow.TRT_ID.NullOrDbNull() && this.PartBaseRow.TRT_ID.ToInt32() > -1)
-                        Context.AddLoadingTable<Treatment_Table>(Cam3DUpdateContextSource.Treatment, () => Treatment_Factory.GetByActKeyAndId(this.PartBaseRow.TRT_ID.ToInt32()));
+                        Context.AddLoadingTable<Treatment_Table>(Cam3DUpdateContextSource.Treatment, () => Treatment_Factory.GetById(this.PartBaseRow.TRT_ID.ToInt32()));
                     if (!this.PartBaseRow.PNT_ID.NullOrDbNull() && this.PartBaseRow.PNT_ID.ToInt32() > -1)
-                        Context.AddLoadingTable<Painting_Table>(Cam3DUpdateContextSource.Painting, () => Painting_Factory.GetByActKeyAndId(this.PartBaseRow.PNT_ID.ToInt32()));
+                        Context.AddLoadingTable<Painting_Table>(Cam3DUpdateContextSource.Painting, () => Painting_Factory.GetById(this.PartBaseRow.PNT_ID.ToInt32()));
                 }
 
                 // Ids of -1 or null mean the part is not yet stored, so no content, tooling or
@@ -339,14 +339,14 @@ namespace NormeLin.Plm.Cam3D
                         {
                             Context.AddLoadingDataTable(Cam3DUpdateContextSource.PartContentTable, () =>
                             {
-                                return NormeLin.Plm.Part.Part_Factory.GetByIdForCurve(this.PartBaseRow.PCE_ID.ToInt32());
+                                return NormeLin.Plm.Part.Part_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()).GetTable();
                             });
                         }
                         else
                         {
                             Context.AddLoadingDataTable(Cam3DUpdateContextSource.PartContentTable, () =>
                             {
-                                return NormeLin.Plm.Part.Part_Factory.GetByActKeyAndId(this.PartBaseRow.PCE_ID.ToInt32());
+                                return NormeLin.Plm.Part.Part_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()).GetTable();
                             });
                             // Process data is fetched below the Nestbar level, or at exactly
                             // Process.
@@ -367,25 +367,25 @@ namespace NormeLin.Plm.Cam3D
                         if (this.Context.ToolingsSource == Cam3DUpdateToolingsSource.PartContent)
                         {
                             // Tooling tables
-                            Context.AddLoadingTable<NormeLin.Plm.PartBlockTooling.PartBlockTooling_Table>(Cam3DUpdateContextSource.PartBlockTooling, () => { return NormeLin.Plm.PartBlockTooling.PartBlockTooling_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
-                            Context.AddLoadingTable<NormeLin.Plm.PartContour.PartContour_Table>(Cam3DUpdateContextSource.PartContour, () => { return NormeLin.Plm.PartContour.PartContour_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
-                            Context.AddLoadingTable<NormeLin.Plm.PartBreak.PartBreak_Table>(Cam3DUpdateContextSource.PartBreak, () => { return NormeLin.Plm.PartBreak.PartBreak_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
-                            Context.AddLoadingTable<NormeLin.Plm.PartHole.PartHole_Table>(Cam3DUpdateContextSource.PartHole, () => { return NormeLin.Plm.PartHole.PartHole_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
-                            Context.AddLoadingTable<NormeLin.Plm.PartHoleOptions.PartHoleOptions_Table>(Cam3DUpdateContextSource.PartHoleOptions, () => { return NormeLin.Plm.PartHoleOptions.PartHoleOptions_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
-                            Context.AddLoadingTable<NormeLin.Plm.PartMarking.PartMarking_Table>(Cam3DUpdateContextSource.PartMarking, () => { return NormeLin.Plm.PartMarking.PartMarking_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
-                            Context.AddLoadingTable<NormeLin.Plm.PartScribing.PartScribing_Table>(Cam3DUpdateContextSource.PartScribing, () => { return NormeLin.Plm.PartScribing.PartScribing_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartBlockTooling.PartBlockTooling_Table>(Cam3DUpdateContextSource.PartBlockTooling, () => { return NormeLin.Plm.PartBlockTooling.PartBlockTooling_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartContour.PartContour_Table>(Cam3DUpdateContextSource.PartContour, () => { return NormeLin.Plm.PartContour.PartContour_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartBreak.PartBreak_Table>(Cam3DUpdateContextSource.PartBreak, () => { return NormeLin.Plm.PartBreak.PartBreak_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartHole.PartHole_Table>(Cam3DUpdateContextSource.PartHole, () => { return NormeLin.Plm.PartHole.PartHole_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartHoleOptions.PartHoleOptions_Table>(Cam3DUpdateContextSource.PartHoleOptions, () => { return NormeLin.Plm.PartHoleOptions.PartHoleOptions_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartMarking.PartMarking_Table>(Cam3DUpdateContextSource.PartMarking, () => { return NormeLin.Plm.PartMarking.PartMarking_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartScribing.PartScribing_Table>(Cam3DUpdateContextSource.PartScribing, () => { return NormeLin.Plm.PartScribing.PartScribing_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
 
-                            Context.AddLoadingTable<NormeLin.Plm.PartLeadcut.PartLeadcut_Table>(Cam3DUpdateContextSource.PartLeadcut, () => { return NormeLin.Plm.PartLeadcut.PartLeadcut_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
-                            Context.AddLoadingTable<NormeLin.Plm.PartMacro.PartMacro_Table>(Cam3DUpdateContextSource.PartMacro, () => { return NormeLin.Plm.PartMacro.PartMacro_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
-                            Context.AddLoadingTable<NormeLin.Plm.PartChamfer.PartChamfer_Table>(Cam3DUpdateContextSource.PartChamfer, () => { return NormeLin.Plm.PartChamfer.PartChamfer_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartLeadcut.PartLeadcut_Table>(Cam3DUpdateContextSource.PartLeadcut, () => { return NormeLin.Plm.PartLeadcut.PartLeadcut_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartMacro.PartMacro_Table>(Cam3DUpdateContextSource.PartMacro, () => { return NormeLin.Plm.PartMacro.PartMacro_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartChamfer.PartChamfer_Table>(Cam3DUpdateContextSource.PartChamfer, () => { return NormeLin.Plm.PartChamfer.PartChamfer_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
 
-                            Context.AddLoadingTable<NormeLin.Plm.PartMilling.PartMilling_Table>(Cam3DUpdateContextSource.PartMilling, () => { return NormeLin.Plm.PartMilling.PartMilling_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
-                            Context.AddLoadingTable<NormeLin.Plm.PartFold.PartFold_Table>(Cam3DUpdateContextSource.PartFold, () => { return NormeLin.Plm.PartFold.PartFold_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
-                            Context.AddLoadingTable<NormeLin.Plm.PartToolPath.PartToolPath_Table>(Cam3DUpdateContextSource.PartToolPath, () => { return NormeLin.Plm.PartToolPath.PartToolPath_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
-                            Context.AddLoadingTable<NormeLin.Plm.PartDraft.PartDraft_Table>(Cam3DUpdateContextSource.PartDraft, () => { return NormeLin.Plm.PartDraft.PartDraft_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartMilling.PartMilling_Table>(Cam3DUpdateContextSource.PartMilling, () => { return NormeLin.Plm.PartMilling.PartMilling_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartFold.PartFold_Table>(Cam3DUpdateContextSource.PartFold, () => { return NormeLin.Plm.PartFold.PartFold_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartToolPath.PartToolPath_Table>(Cam3DUpdateContextSource.PartToolPath, () => { return NormeLin.Plm.PartToolPath.PartToolPath_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartDraft.PartDraft_Table>(Cam3DUpdateContextSource.PartDraft, () => { return NormeLin.Plm.PartDraft.PartDraft_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
 
-                            Context.AddLoadingTable<NormeLin.Plm.PartDeformation.PartDeformation_Table>(Cam3DUpdateContextSource.PartDeformation, () => { return NormeLin.Plm.PartDeformation.PartDeformation_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
-                            Context.AddLoadingTable<NormeLin.Plm.PartDeformationItem.PartDeformationItem_Table>(Cam3DUpdateContextSource.PartDeformationItem, () => { return NormeLin.Plm.PartDeformationItem.PartDeformationItem_Factory.GetByPcePcs(this.PartBaseRow.PCE_ID.ToInt32(), null); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartDeformation.PartDeformation_Table>(Cam3DUpdateContextSource.PartDeformation, () => { return NormeLin.Plm.PartDeformation.PartDeformation_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
+                            Context.AddLoadingTable<NormeLin.Plm.PartDeformationItem.PartDeformationItem_Table>(Cam3DUpdateContextSource.PartDeformationItem, () => { return NormeLin.Plm.PartDeformationItem.PartDeformationItem_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()); });
                         }
 
                         // Folding parameters are per company, not per part.
@@ -393,13 +393,13 @@ namespace NormeLin.Plm.Cam3D
                     }
 
                     if (Context.IsMinimumLevel(Cam3DUpdateLevel.Nestbar))
-                        Context.AddLoadingTable < NormeLin.Plm.PartPbGeometry.PartPbGeometry_Table>(Cam3DUpdateContextSource.PartPbGeometry, () => NormeLin.Plm.PartPbGeometry.PartPbGeometry_Factory.GetByActKeyAndPcepcsId(this.PartBaseRow.PCE_ID.ToInt32()));
+                        Context.AddLoadingTable < NormeLin.Plm.PartPbGeometry.PartPbGeometry_Table>(Cam3DUpdateContextSource.PartPbGeometry, () => NormeLin.Plm.PartPbGeometry.PartPbGeometry_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()));
 
                     // Graphics are loaded only at these four exact levels, not at every level
                     // above some minimum.
                     if (this.Context.Level == Cam3DUpdateLevel.Models || this.Context.Level == Cam3DUpdateLevel.NestbarLink || this.Context.Level == Cam3DUpdateLevel.Boundings || this.Context.Level == Cam3DUpdateLevel.Nestbar)
                     {
-                        Context.AddLoadingTable < NormeLin.Plm.PartGraphics.PartGraphics_Table>(Cam3DUpdateContextSource.PartGraphics, () => NormeLin.Plm.PartGraphics.PartGraphics_Factory.GetByPcePcsId(this.PartBaseRow.PCE_ID.ToInt32()));
+                        Context.AddLoadingTable < NormeLin.Plm.PartGraphics.PartGraphics_Table>(Cam3DUpdateContextSource.PartGraphics, () => NormeLin.Plm.PartGraphics.PartGraphics_Factory.GetById(this.PartBaseRow.PCE_ID.ToInt32()));
                     }
                 }
             }

@@ -22,6 +22,7 @@ using NormeLin.Plm.PartPbGeometry;
 using NormeLin.Plm.PartScribing;
 using NormeLin.Plm.PartToolPath;
 using System;
+using ValvoNia.Base.Extensions;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
@@ -48,7 +49,7 @@ namespace NormeLin.Plm.Cam3D {
 					// as a single-column table of part ids shared by every factory query below;
 					// one record per row, duplicates kept.
 					var partRecord = new SqlDataRecord(new SqlMetaData("PceId", SqlDbType.Int));
-					partRecord.SetInt32(0, Rows[i].Row.PCE_ID.ToInt32());
+					partRecord.SetInt32(0, Rows[i].PartBaseRow.PCE_ID.ToInt32());
 					partList.Add(partRecord);
 				}
 
@@ -271,10 +272,12 @@ namespace NormeLin.Plm.Cam3D {
 			if(this.Table != null)
 			{
 				List<SqlDataRecord> partList = new List<SqlDataRecord>();
-				for(int j = 0; j < this.Table.Count; j++)
+				// The part rows of the table (none when no data table is attached).
+				List<SOLVEVAN_Cam3DRowItem> itemRows = this.Table.GetItemRows() ?? new List<SOLVEVAN_Cam3DRowItem>();
+				for(int j = 0; j < itemRows.Count; j++)
 				{
 					SqlDataRecord partIdsRecord = new SqlDataRecord(new SqlMetaData("PceId", SqlDbType.Int));
-					partIdsRecord.SetInt32(0, this.Table[j].PCE_ID.ToInt32());
+					partIdsRecord.SetInt32(0, ((Part_Base_Row)itemRows[j]).PCE_ID.ToInt32());
 					partList.Add(partIdsRecord);
 				}
 			

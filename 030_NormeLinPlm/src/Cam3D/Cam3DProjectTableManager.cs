@@ -14,10 +14,10 @@ namespace NormeLin.Plm.Cam3D
     public sealed class Cam3DProjectTableManager : Cam3DTableManager<Cam3DProjectRowManager>
     {
         /// <summary>
-        /// The table is wrapped with a null connection flavor, which this manager passes on to the
-        /// base class as is.
+        /// The table is wrapped with no update context of its own, so the base class creates its
+        /// default one.
         /// </summary>
-        public Cam3DProjectTableManager(SOLVEVAN_Cam3DTableItem table) : base(table, (ConnectionFlavorBase)null) { }
+        public Cam3DProjectTableManager(SOLVEVAN_Cam3DTableItem table) : base(table) { }
 
         /// <summary>
         /// Left empty on purpose: project tables keep no table context to refresh.

@@ -21,6 +21,12 @@ namespace NormeLin.Plm.CamBuild
 {
     public partial class CamBuilder
     {
+        // SQL keywords the tooling queries below are built with: "SELECT " + DbDistinct gives SELECT DISTINCT, and
+        // "(" + DbTop + " 999999999" a TOP subquery.
+        private const string DbDistinct = " DISTINCT ";
+
+        private const string DbTop = "SELECT TOP";
+
         /// <summary>
         /// Loads the pre-assembly (MEF) table, keyed on MMF2AsoID so callers can look rows up by
         /// that id. It returns null in three cases: pre-assembly is off, no MEF table id is

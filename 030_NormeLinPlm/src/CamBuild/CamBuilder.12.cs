@@ -40,10 +40,10 @@ namespace NormeLin.Plm.CamBuild
         /// </summary>
         private NormeLin.Base.EnumTable.Enum_Table GetPrepDegreeTable()
         {
-            // Loaded once on first use and cached in idy; later calls return the same table
+            // Loaded once on first use and cached in enumTable; later calls return the same table
             // without going back to the database.
-            if (idy == null) idy = NormeLin.Base.EnumTable.Enum_Factory.GetPrepDegreeEnum();
-            return idy;
+            if (enumTable == null) enumTable = NormeLin.Base.EnumTable.Enum_Factory.GetPrepDegreeEnum();
+            return enumTable;
         }
 
         /// <summary>
@@ -51,9 +51,9 @@ namespace NormeLin.Plm.CamBuild
         /// </summary>
         private NormeLin.Base.Profile.Profile_Table GetProfileTable()
         {
-            // Loaded once on first use and cached in idu.
-            if (idu == null) idu = NormeLin.Base.Profile.Profile_Factory.GetAll();
-            return idu;
+            // Loaded once on first use and cached in profileTable.
+            if (profileTable == null) profileTable = NormeLin.Base.Profile.Profile_Factory.GetAll();
+            return profileTable;
         }
 
         /// <summary>
@@ -61,9 +61,9 @@ namespace NormeLin.Plm.CamBuild
         /// </summary>
         private WSPARAM.WSPARAM_Table GetWsparamTable()
         {
-            // Loaded once on first use and cached in idv.
-            if (idv == null) idv = NormeLin.Plm.WSPARAM.WSPARAM_Factory.GetWithWPLNAM();
-            return idv;
+            // Loaded once on first use and cached in wsparamTable.
+            if (wsparamTable == null) wsparamTable = NormeLin.Plm.WSPARAM.WSPARAM_Factory.GetWithWPLNAM();
+            return wsparamTable;
         }
 
         /// <summary>
@@ -724,10 +724,10 @@ namespace NormeLin.Plm.CamBuild
         /// <returns>le chemin dans la table</returns>
         public string GetSelectedCamPath()
         {
-            // In push mode each builder writes to its own file named with idx, so parallel exports
+            // In push mode each builder writes to its own file named with camGuid, so parallel exports
             // do not share the default temp cam file.
-            if (idw)
-                return Path.Combine(Variables.TempDirectory, string.Format(@"PUSH_FILE_{0}.CAM", idx));
+            if (useGuidName)
+                return Path.Combine(Variables.TempDirectory, string.Format(@"PUSH_FILE_{0}.CAM", camGuid));
             else
                 return GetCamPath();
         }
@@ -758,10 +758,10 @@ namespace NormeLin.Plm.CamBuild
         /// <returns>le chemin brut</returns>
         public string GetGroupedCamPath()
         {
-            // Push mode uses the same idx-based name as GetSelectedCamPath but with the .GC
+            // Push mode uses the same camGuid-based name as GetSelectedCamPath but with the .GC
             // extension for the grouped file.
-            if (idw)
-                return Path.Combine(Variables.TempDirectory, string.Format(@"PUSH_FILE_{0}.GC", idx));
+            if (useGuidName)
+                return Path.Combine(Variables.TempDirectory, string.Format(@"PUSH_FILE_{0}.GC", camGuid));
             else
                 return Path.Combine(Variables.TempDirectory, Variables.TempExportCamFileNameGrouped);
         }

@@ -35,6 +35,10 @@ namespace NormeLin.Plm.CamBuild
             private DataSet dataSet;
             public DataTable PartWsTooling{get{return dataSet.Tables[2];}}
             public DataTable NestdetFabdet{get{return dataSet.Tables[0];}}
+            // The default machining and manual-labour categories FillCamCnc writes when a workstation has no tooling; nothing
+            // in the tree shows where they come from: each throws NotSupportedException when read.
+            public object MtDefaultCategory => throw new System.NotSupportedException("CncDataSet.MtDefaultCategory: its body did not come with the commit");
+            public object ManualLaborCategory => throw new System.NotSupportedException("CncDataSet.ManualLaborCategory: its body did not come with the commit");
             public CncDataSet(DataTable partWs,DataTable partWsTooling,DataTable nestdetFabdet)
             {
                 // Order matters: nestdetFabdet goes in at index 0, partWs at 1 and partWsTooling

@@ -20,8 +20,8 @@ namespace NormeLin.Plm.CamBuild
             ValvoNia.Base.Log.WriteLog(LogEventType.Action, Processes.Base.eng.f._53_StartInitFileCam, "", "");
 
             string camPathFile = GetSelectedCamPath();
-            // When idw is set, existing cam files are left in place and no backup is made.
-            if (!idw)
+            // When useGuidName is set, existing cam files are left in place and no backup is made.
+            if (!useGuidName)
                 if (File.Exists(camPathFile))
                 {
                     saveFile = GetSaveCamPath();
@@ -32,7 +32,7 @@ namespace NormeLin.Plm.CamBuild
                 }
 
             string camGroupedPathFile = GetGroupedCamPath();
-            if (!idw)
+            if (!useGuidName)
                 if (File.Exists(camGroupedPathFile))
                 {
                     string saveGroupedFile = GetSaveGroupedCamPath();
@@ -66,7 +66,7 @@ namespace NormeLin.Plm.CamBuild
                 CCam cam = new CCam();
                 cam.Encoder = encoder;
 
-                dr = GetDR();
+                dr = get_reqExportToCam();
                 if (dr.HasRows)
                 {
 

@@ -243,7 +243,7 @@ namespace NormeLin.Plm.CamBuild {
                             CCam ccam = new CCam();
                             ccam.Encoder = (Encoder)encoder;
                             ccam.type = CamEntitee.Part;
-                            ccam.InitCam(this.GetProfile(profile_Row, row[lm.iwe(2086669)].ToInt32(0)).ToProfileCam(), camItem.PceLen, 0.0, row[lm.iwe(2086684)].ToEnumType<Unite>(), true);
+                            ccam.InitCam(this.GetProfileDimension(profile_Row, row[lm.iwe(2086669)].ToInt32(0)).ToProfileCam(), camItem.PceLen, 0.0, row[lm.iwe(2086684)].ToEnumType<Unite>(), true);
                             ccam.WriteHead(lm.iwe(2086676), this.FormatHead(Param.ProjectNameSubBar));
                             ccam.WriteHead(lm.iwe(2085997), childRows[0][lm.iwe(2086064)].ToString());
                             ((CCam)camBar).WriteHead(lm.iwe(2085969), lm.iwe(2085930));
@@ -269,12 +269,12 @@ namespace NormeLin.Plm.CamBuild {
                             // End break angles are only set on a side that has no trim piece,
                             // since the trim cut replaces that end.
                             if (obj.FrontBreak != null && (obj.TrimCut == null || obj.TrimCut.FrontItem == null)) {
-                                ccam.Break.SetValue(CutLevel.WEB, Side.SIDE1, obj.FrontBreak.WebAngle);
-                                ccam.Break.SetValue(CutLevel.FLANGE, Side.SIDE1, obj.FrontBreak.FlangeAngle);
+                                ccam.Break.SetValue(CutLevel.Web, Side.SIDE1, obj.FrontBreak.WebAngle);
+                                ccam.Break.SetValue(CutLevel.Flange, Side.SIDE1, obj.FrontBreak.FlangeAngle);
                             }
                             if (obj.BackBreak != null && (obj.TrimCut == null || obj.TrimCut.BackItem == null)) {
-                                ccam.Break.SetValue(CutLevel.WEB, Side.SIDE2, obj.BackBreak.WebAngle);
-                                ccam.Break.SetValue(CutLevel.FLANGE, Side.SIDE2, obj.BackBreak.FlangeAngle);
+                                ccam.Break.SetValue(CutLevel.Web, Side.SIDE2, obj.BackBreak.WebAngle);
+                                ccam.Break.SetValue(CutLevel.Flange, Side.SIDE2, obj.BackBreak.FlangeAngle);
                             }
                             if ((object)unknownTable != null) {
                                 var unknownsAxis = this.GetBarUnknowns(unknownTable, row[lm.iwe(2009597)].ToInt32(0));
@@ -340,7 +340,7 @@ namespace NormeLin.Plm.CamBuild {
                             // Only the first part row can switch on rotation (angle bar, part
                             // rejected on dimensions, equal-leg profile) or replace the profile in
                             // control mode 4.
-                            if (row[lm.iwe(2010413)].ToEnumType<Profile_Category>().IsAngle() && dataRow[lm.iwe(2091250)].ToEnumType<PartRetState>() == PartRetState.NOK_Dimensions && ProfileHelper.IsEqualAngle(this.GetProfileDim(row[lm.iwe(2086669)].ToInt32())))
+                            if (row[lm.iwe(2010413)].ToEnumType<Profile_Category>().IsAngle() && dataRow[lm.iwe(2091250)].ToEnumType<PartRetState>() == PartRetState.NOK_Dimensions && ProfileHelper.IsEqualAngle(this.GetProfilDim(row[lm.iwe(2086669)].ToInt32())))
                                 camBar.BarR90 = true;
                             if (row[lm.iwe(2040517)].ToInt32() == 4)
                                 camBar.BarPro = dataRow[lm.iwe(2010434)].ToString().Trim();
@@ -367,7 +367,7 @@ namespace NormeLin.Plm.CamBuild {
                                     if (usedLength != -1.0) {
                                         double val = dataRow[lm.iwe(2096758)].ToDouble() - usedLength;
                                         if (val > 0.0)
-                                            this.WriteOffcut(sw, camBar, dataRow, val, offcutIndex++, this.GetProfile(profile_Row, row[lm.iwe(2086669)].ToInt32(0)), offcutLengths);
+                                            this.WriteOffcut(sw, camBar, dataRow, val, offcutIndex++, this.GetProfileDimension(profile_Row, row[lm.iwe(2086669)].ToInt32(0)), offcutLengths);
                                     }
                                 } else {
                                     // States 0 and 1 read the part with start and end swapped
@@ -383,9 +383,9 @@ namespace NormeLin.Plm.CamBuild {
                                     // its position.
                                     if ((previousEnd > 0.0 || currentStart > 0.0) && !partBeamItemArray[partOffset + pieceIndex].NestNotch) {
                                         if (previousEnd > currentStart)
-                                            this.WriteOffcut(sw, camBar, dataRow, previousEnd, offcutIndex++, this.GetProfile(profile_Row, row[lm.iwe(2086669)].ToInt32(0)), offcutLengths);
+                                            this.WriteOffcut(sw, camBar, dataRow, previousEnd, offcutIndex++, this.GetProfileDimension(profile_Row, row[lm.iwe(2086669)].ToInt32(0)), offcutLengths);
                                         else
-                                            this.WriteOffcut(sw, camBar, dataRow, currentStart, offcutIndex++, this.GetProfile(profile_Row, row[lm.iwe(2086669)].ToInt32(0)), offcutLengths);
+                                            this.WriteOffcut(sw, camBar, dataRow, currentStart, offcutIndex++, this.GetProfileDimension(profile_Row, row[lm.iwe(2086669)].ToInt32(0)), offcutLengths);
                                     }
                                 }
                             }
@@ -475,7 +475,7 @@ namespace NormeLin.Plm.CamBuild {
                     // same available-minus-used rule as above is applied at bar level. Both
                     // branches index the last part row, so at least one must exist.
                     if (previousEnd > 0.0 && camBar.BarTec == LinearNestingTec.TwoCuts)
-                        this.WriteOffcut(sw, camBar, partRows[partRows.Length - 1], previousEnd, offcutIndex++, this.GetProfile(profile_Row, row[lm.iwe(2086669)].ToInt32(0)), offcutLengths);
+                        this.WriteOffcut(sw, camBar, partRows[partRows.Length - 1], previousEnd, offcutIndex++, this.GetProfileDimension(profile_Row, row[lm.iwe(2086669)].ToInt32(0)), offcutLengths);
                     else if (row[lm.iwe(2043099)].ToInt32() == 3 || row[lm.iwe(2043099)].ToInt32() == 2 || row[lm.iwe(2043099)].ToInt32() == 0 && row[lm.iwe(2071828)].ToDouble() > 0.0)
                     {
                         double usedLength = row[lm.iwe(2071779)].ToDouble();
@@ -483,7 +483,7 @@ namespace NormeLin.Plm.CamBuild {
                         {
                             double val = row[lm.iwe(2071828)].ToDouble() - usedLength;
                             if (val > 0.0)
-                                this.WriteOffcut(sw, camBar, partRows[partRows.Length - 1], val, offcutIndex++, this.GetProfile(profile_Row, row[lm.iwe(2086669)].ToInt32(0)), offcutLengths);
+                                this.WriteOffcut(sw, camBar, partRows[partRows.Length - 1], val, offcutIndex++, this.GetProfileDimension(profile_Row, row[lm.iwe(2086669)].ToInt32(0)), offcutLengths);
                         }
                     }
                     if (currentIsLastItem)

@@ -94,7 +94,7 @@ namespace NormeLin.Plm.CamBuild
 
         private Profile_Row GetProfilDim(int profileId)
         {
-            var refProfile = igf();
+            var refProfile = GetProfileTable();
             return refProfile.FindPrimaryKey(profileId);
         }
 

@@ -20,6 +20,7 @@ using NormeLin.Plm.Part;
 using NormeLin.Plm.Production;
 using Usinage = ValvoNia.Base.Enums.Usinage;
 using Math = System.Math;
+using Directory = System.IO.Directory;
 
 namespace NormeLin.Plm.CamBuild
 {
@@ -89,11 +90,11 @@ namespace NormeLin.Plm.CamBuild
                         dtPartBlocCncDetGrp);
                 // Caches nesting options per line ID, so GetNestingOptions runs once per distinct
                 // line even when dtPart repeats it.
-                var DataPli = new Dictionary<int, NestingOptions>();
+                var DataPli = new Dictionary<int, kk>();
                 foreach (DataRow Cam in dsWork.Tables[0].Rows)
                 {
                     var iLineID = Cam[ICamBuild.LigneID].ToInt32();
-                    NestingOptions _Nesting = null;
+                    kk _Nesting = null;
                     // Without dtUnknown, _Nesting stays null and the drilling, marking and
                     // scribing filters below are skipped.
                     if ((null != dtUnknown))
@@ -101,7 +102,7 @@ namespace NormeLin.Plm.CamBuild
                             _Nesting = DataPli[iLineID];
                         else
                         {
-                            _Nesting = GetNestingOptions(dtUnknown, iLineID);
+                            _Nesting = ExistUsinageType(dtUnknown, iLineID);
                             DataPli.Add(iLineID, _Nesting);
                         }
                     var m_drDetail = Cam.GetChildRows("CAMPARENT");
@@ -405,7 +406,7 @@ namespace NormeLin.Plm.CamBuild
                             {
                                 if (drOperation[ArticlePhases.IProject_Guid] != DBNull.Value)
                                 {
-                                    if (Param.GuidType > GestGuid.AucuneGestion)
+                                    if (Param.GuidType > GuidType.AucuneGestion)
                                         strPath = drOperation[ArticleFabricationArticles.IPiece].ToString().Trim() + Param.PartGuidSeparator + ProjectGuid.FormatGUID(drOperation[ArticlePhases.IProject_Guid].ToString());
                                 }
                             }
@@ -449,7 +450,7 @@ namespace NormeLin.Plm.CamBuild
                             // separator and GUID under the same rule as FICH_COMP. The drawing
                             // file name below reuses this value.
                             String tmpmp = drOperation[ArticlePhasesDetail.ICNCBARS].ToString();
-                            if (Param.GestionGuid && Param.GuidType > GestGuid.AucuneGestion && drOperation[ArticlePhases.IProject_Guid] != DBNull.Value)
+                            if (Param.GestionGuid && Param.GuidType > GuidType.AucuneGestion && drOperation[ArticlePhases.IProject_Guid] != DBNull.Value)
                                 tmpmp = drOperation[ArticlePhases.INom_piece].ToString().Trim() + Param.PartGuidSeparator + ProjectGuid.FormatGUID(drOperation[ArticlePhases.IProject_Guid].ToString());
                             _CamTri.WriteHead(@"NO_FABRICATION", ToStrin(tmpmp));
                             if (Param.GestionGuid && drOperation[ArticlePhases.IProject_Guid] != DBNull.Value)
@@ -624,8 +625,8 @@ namespace NormeLin.Plm.CamBuild
                                         // same name with .svg.
                                         if (tblnestdetfile != null && tblnestdetfile.Count > 0)
                                         {
-                                            if (GotSurface(tblnestdetfile, drOperation[ICamBuild.LigneID].ToInt32(0), i, NestdetFileType.Xml3D, dwgPath))
-                                                GotSurface(tblnestdetfile, drOperation[ICamBuild.LigneID].ToInt32(0), i, NestdetFileType.SvgPreview, dwgPath.Replace(@".dwg", @".svg"));
+                                            if (ValueFile(tblnestdetfile, drOperation[ICamBuild.LigneID].ToInt32(0), i, NestdetFileType.Xml3D, dwgPath))
+                                                ValueFile(tblnestdetfile, drOperation[ICamBuild.LigneID].ToInt32(0), i, NestdetFileType.SvgPreview, dwgPath.Replace(@".dwg", @".svg"));
                                         }
 
                                         // Checking the file is present on disk

@@ -169,17 +169,17 @@ namespace NormeLin.Plm.CamBuild
             }
         }
 
-        private void iez(ValvoNia.Cad.Cam.CCam cam, int id)
+        private void AddPartCnc(ValvoNia.Cad.Cam.CCam cam, int id)
         {
             // Clears first so repeated calls do not pile up blocks from a previous build.
             cam.Cnc.Clear();
-            foreach (WayQuantity item in iew(id, dtcncBar))
+            foreach (WayQuantity item in GetWayQuantities(id, dtcncBar))
             {
                 if (!CncWayQuantityOK(item))
                 {
                     continue;
                 }
-                ValvoNia.Cad.Cam.Blocs.CamCncCollec camCncCollec = iev(item, true);
+                ValvoNia.Cad.Cam.Blocs.CamCncCollec camCncCollec = GetCncItems(item, true);
                 if (camCncCollec != null && camCncCollec.Count > 0)
                 {
                     if (!CncValid(camCncCollec))
@@ -213,27 +213,27 @@ namespace NormeLin.Plm.CamBuild
         /// <summary>
         /// The event is raised only when a handler is attached. With none, nothing happens.
         /// </summary>
-        private void ifa()
+        private void OnCamWritten()
         {
-            if (iei != null)
+            if (AfterBuildCamForOnePart != null)
             {
-                iei(this, new EventArgs());
+                AfterBuildCamForOnePart(this, new EventArgs());
             }
         }
 
-        private void ifb()
+        private void OnBarWritten()
         {
-            if (iej != null)
+            if (AfterBuildCamForOneBar != null)
             {
-                iej(this, new EventArgs());
+                AfterBuildCamForOneBar(this, new EventArgs());
             }
         }
 
         protected void OnProgressChanged(int percentage, string userMessage)
         {
-            if (ieh != null)
+            if (ProgressChanged != null)
             {
-                ieh(this, new ProgressChangedEventArgs(percentage, userMessage));
+                ProgressChanged(this, new ProgressChangedEventArgs(percentage, userMessage));
             }
         }
 
@@ -264,6 +264,13 @@ namespace NormeLin.Plm.CamBuild
             }
             return string.Empty;
         }
+
+        /// <summary>Names the other-version pieces use for ifc (header text) and for the CNC bar table.</summary>
+        private string FormatHead(object value) => ifc(value);
+
+        private string GetStr(object value) => ifc(value);
+
+        private DataTable GetCncBarTable() => dtcncBar;
 
         private string ifd(object value)
         {
@@ -339,7 +346,7 @@ namespace NormeLin.Plm.CamBuild
         private string ifj(object value)
         {
             string text = value.ToString();
-            Enum_Row enum_Row = ige()?.FindPrimaryKey(new object[] { value });
+            Enum_Row enum_Row = GetPrepDegreeTable()?.FindPrimaryKey(new object[] { value });
             if (enum_Row != null)
             {
                 text = enum_Row.ENUM_TXT.ToTrim();

@@ -4,6 +4,7 @@ using System.Data.Common;
 using NormeLin;
 using NormeLin.Plm;
 using NormeLin.Plm.OptimizeCuttingView;
+using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.CamBuild
 {
@@ -85,16 +86,16 @@ namespace NormeLin.Plm.CamBuild
 						// isManyNest chooses which nest-status column must equal 'EDIT'. The
 						// handling branch further down always checks OPT_DRAW_NEST_STATUS,
 						// whatever isManyNest is.
-						sCmd += "WHERE F.MovementTypeCode=" + NormeLin.PlmMovementTypeData.GetCode(NormeLin.PlmMovementTypeData.MVTYPE.FER).Quote() + " AND F.DocGroupCode = 'PRO' AND F.DocStatus='OK'AND F." + (isManyNest ? "OPT_MANY_NEST_STATUS = 'EDIT'" : "OPT_DRAW_NEST_STATUS='EDIT'") + System.Environment.NewLine;
+						sCmd += "WHERE F.MovementTypeCode=" + NormeLin.PlmMovementTypeData.GetCode(NormeLin.PlmMovementTypeData.MVTYPE.FER).SingleQuotes() + " AND F.DocGroupCode = 'PRO' AND F.DocStatus='OK'AND F." + (isManyNest ? "OPT_MANY_NEST_STATUS = 'EDIT'" : "OPT_DRAW_NEST_STATUS='EDIT'") + System.Environment.NewLine;
 					}
 					else
 					{
-						sCmd += "WHERE F.MovementTypeCode=" + NormeLin.PlmMovementTypeData.GetCode(NormeLin.PlmMovementTypeData.MVTYPE.FER).Quote() + " AND F.DocGroupCode = 'PRO' AND F.DocStatus='OK' AND F." + (isManyNest ? "OPT_MANY_NEST_STATUS = 'EDIT'" : "OPT_DRAW_NEST_STATUS='EDIT'") + " AND F.FK_R Like 'BAR%'" + System.Environment.NewLine;
+						sCmd += "WHERE F.MovementTypeCode=" + NormeLin.PlmMovementTypeData.GetCode(NormeLin.PlmMovementTypeData.MVTYPE.FER).SingleQuotes() + " AND F.DocGroupCode = 'PRO' AND F.DocStatus='OK' AND F." + (isManyNest ? "OPT_MANY_NEST_STATUS = 'EDIT'" : "OPT_DRAW_NEST_STATUS='EDIT'") + " AND F.FK_R Like 'BAR%'" + System.Environment.NewLine;
 					}
 				}
 				else
 				{
-					sCmd += "WHERE F.MovementTypeCode=" + NormeLin.PlmMovementTypeData.GetCode(NormeLin.PlmMovementTypeData.MVTYPE.FER).Quote() + " AND F.DocGroupCode = 'PRO' AND F.DocStatus='OK'AND F." + (isManyNest ? "OPT_MANY_NEST_STATUS = 'EDIT'" : "OPT_DRAW_NEST_STATUS='EDIT'") + System.Environment.NewLine;
+					sCmd += "WHERE F.MovementTypeCode=" + NormeLin.PlmMovementTypeData.GetCode(NormeLin.PlmMovementTypeData.MVTYPE.FER).SingleQuotes() + " AND F.DocGroupCode = 'PRO' AND F.DocStatus='OK'AND F." + (isManyNest ? "OPT_MANY_NEST_STATUS = 'EDIT'" : "OPT_DRAW_NEST_STATUS='EDIT'") + System.Environment.NewLine;
 				}
                 // This GROUP BY has to list every non-aggregated column of the select list above.
                 // If a column is added to the select, it must be added here too.
@@ -103,7 +104,7 @@ namespace NormeLin.Plm.CamBuild
             }
             else
 			{
-				sCmd += "WHERE F.MovementTypeCode=" + NormeLin.PlmMovementTypeData.GetCode(NormeLin.PlmMovementTypeData.MVTYPE.FER).Quote() + " AND F.DocGroupCode = 'PRO' AND F.DocStatus='OK'AND F.OPT_DRAW_NEST_STATUS='EDIT'" + System.Environment.NewLine;
+				sCmd += "WHERE F.MovementTypeCode=" + NormeLin.PlmMovementTypeData.GetCode(NormeLin.PlmMovementTypeData.MVTYPE.FER).SingleQuotes() + " AND F.DocGroupCode = 'PRO' AND F.DocStatus='OK'AND F.OPT_DRAW_NEST_STATUS='EDIT'" + System.Environment.NewLine;
 				// The handling branch also groups by F.FK_R. Rows that differ only in FK_R
 				// therefore stay separate here, while the other branches merge them.
 				sCmd += "GROUP BY E.Code, F.Quantity, E.OPT_CODE_MATIERE, E.OPT_EPAISSEUR, E.OPT_LARGEUR, E.OPT_LONGUEUR, E.SectionCode,E.AttachmentNumberBalco, E.Angle1Value, E.Angle2Value,F.FK_R, E.SupportImagePath" + System.Environment.NewLine;
@@ -253,7 +254,7 @@ namespace NormeLin.Plm.CamBuild
 		}
 
 		/// <summary>
-		/// Returns the used-bar list. The cached idr is built and filled only when it is null;
+		/// Returns the used-bar list. The cached cachedTable is built and filled only when it is null;
 		/// after that the same table is returned without running the query again.
 		/// </summary>
 		private DataTable GetListeDesBarreUtilise()
@@ -261,10 +262,10 @@ namespace NormeLin.Plm.CamBuild
 
 			string sCmd = "";
 			// The declaration is added even when the cache is already filled, but the command is
-			// only executed inside the idr == null block.
+			// only executed inside the cachedTable == null block.
 			sCmd += DeclareBarExportOK() + System.Environment.NewLine;
 
-			if (idr == null)
+			if (cachedTable == null)
 			{
 				sCmd += System.Environment.NewLine + GetBarExportOK() + System.Environment.NewLine;
 
@@ -357,11 +358,11 @@ namespace NormeLin.Plm.CamBuild
 
 				DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(sCmd);
 				dbCommand.CommandTimeout = 300;
-                // The query fills idr by reference, so this call fills the cache that later calls
+                // The query fills cachedTable by reference, so this call fills the cache that later calls
                 // return.
-                ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref idr);
+                ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref cachedTable);
 			}
-			return idr;
+			return cachedTable;
 		}
     }
 }

@@ -305,7 +305,7 @@ namespace NormeLin.Plm.CamBuild
 			DataTable dataTable15 = ifw();
 			NestdetFile_Table nestdetFileTable = GetNestdetFileTable();
 			// Product data is loaded only when product management is on and the caller asks for
-			// it; otherwise dataTable3 stays null and ier is never called.
+			// it; otherwise dataTable3 stays null and ItemCam is never called.
 			if (Param.GestionProduit && product)
 			{
 				dataTable3 = ifl();
@@ -319,7 +319,7 @@ namespace NormeLin.Plm.CamBuild
 				{
 					dataTable = ifx();
 					dataTable2 = ify();
-					nestdetFabdet = iga();
+					nestdetFabdet = GetNestdetFabdetQuantity();
 					if (Param.CncBar || Sousbar)
 					{
 						dtcncBar = igb();
@@ -331,10 +331,10 @@ namespace NormeLin.Plm.CamBuild
 				}
 				if (!onlyCncCycle)
 				{
-					// The iek block is written unless the CNC data marks a sous-traitant.
+					// The PrintDr block is written unless the CNC data marks a sous-traitant.
 					if (dataTable == null || !IsSousTraitant(dataTable))
 					{
-						iek(streamWriter);
+						PrintDr(streamWriter);
 					}
 					// dataTable9 is only loaded when both bar and handling are set, and is passed
 					// as null otherwise.
@@ -343,7 +343,7 @@ namespace NormeLin.Plm.CamBuild
 						dataTable9 = GetInfosHandling();
 					}
 				}
-				ies(streamWriter, dataTable5, dataTable4, dataTable6, dataTable, dataTable2, nestdetFabdet, dataTable10, dataTable14, dataTable9, dataTable15, nestdetFileTable);
+				BuildCams(streamWriter, dataTable5, dataTable4, dataTable6, dataTable, dataTable2, nestdetFabdet, dataTable10, dataTable14, dataTable9, dataTable15, nestdetFileTable);
 				// Returning here leaves the using block, so the main file is closed and the
 				// grouped file is never written when only CNC cycles are wanted.
 				if (onlyCncCycle)
@@ -353,7 +353,7 @@ namespace NormeLin.Plm.CamBuild
 				}
 				if (Param.GestionProduit && product)
 				{
-					ier(streamWriter, dataTable3);
+					ItemCam(streamWriter, dataTable3);
 				}
 				if (bar)
 				{
@@ -367,21 +367,21 @@ namespace NormeLin.Plm.CamBuild
 							// A missing or unconvertible id becomes 0, so 0 can appear in the set.
 							hashSet.Add(ObjectExtensions.ToInt32(row["id_cam_barquarttrail"], 0));
 						}
-						dataTable11 = ifo(hashSet);
-						dataTable12 = ifp(hashSet);
+						dataTable11 = getExportDataByIds(hashSet);
+						dataTable12 = getExportDetailsByIds(hashSet);
 						dataTable13 = GetTolCorForBar();
 					}
-					iel(streamWriter, dataTable7, dataTable8, dataTable9, dataTable11, dataTable12, dataTable13);
+					WriteBars(streamWriter, dataTable7, dataTable8, dataTable9, dataTable11, dataTable12, dataTable13);
 				}
 			}
-			// Second pass writes the grouped file from the same data. Parts go through igh, and
+			// Second pass writes the grouped file from the same data. Parts go through MergeWlDetail, and
 			// the other tables are replaced by copies so it works on separate instances from those
 			// used for the main file.
 			using (StreamWriter streamWriter2 = new StreamWriter(GetGroupedCamPath(), append: false, encoding))
 			{
 				// dataTable15, dataTable10, dataTable9 and nestdetFileTable are not copied and are
 				// shared with the first pass.
-				dataTable4 = igh(dataTable4);
+				dataTable4 = MergeWlDetail(dataTable4);
 				dataTable5 = dataTable5.Copy();
 				dataTable6 = dataTable6.Copy();
 				if (cnc)
@@ -400,9 +400,9 @@ namespace NormeLin.Plm.CamBuild
 				}
 				if (dataTable == null || !IsSousTraitant(dataTable))
 				{
-					iek(streamWriter2);
+					PrintDr(streamWriter2);
 				}
-				ies(streamWriter2, dataTable5, dataTable4, dataTable6, dataTable, dataTable2, nestdetFabdet, dataTable10, dataTable14, dataTable9, dataTable15, nestdetFileTable);
+				BuildCams(streamWriter2, dataTable5, dataTable4, dataTable6, dataTable, dataTable2, nestdetFabdet, dataTable10, dataTable14, dataTable9, dataTable15, nestdetFileTable);
 				if (bar)
 				{
 					dataTable7 = dataTable7.Copy();
@@ -417,7 +417,7 @@ namespace NormeLin.Plm.CamBuild
 							dataTable13 = dataTable13.Copy();
 						}
 					}
-					iel(streamWriter2, dataTable7, dataTable8, dataTable9, dataTable11, dataTable12, dataTable13);
+					WriteBars(streamWriter2, dataTable7, dataTable8, dataTable9, dataTable11, dataTable12, dataTable13);
 				}
 			}
 			Log.WriteLog(LogEventType.Trace, $"Fin de construction des fichier CAM", "", "");

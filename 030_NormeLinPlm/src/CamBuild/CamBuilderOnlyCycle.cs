@@ -1,7 +1,6 @@
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam;
 using Jalvavel.Fnc;
-using static NormeLin.SQL.Sql;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Jalvavel.Processes;

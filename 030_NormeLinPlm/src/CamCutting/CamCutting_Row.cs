@@ -10,7 +10,7 @@ namespace NormeLin.Plm.CamCutting
     /// <summary>
     /// CamCutting_Row détaille les informations d'une decoupe d'outil
     /// </summary>
-    public class CamCutting_Row : Row, IReadOnlyPropertyObject
+    public partial class CamCutting_Row : Row, IReadOnlyPropertyObject
     {
         /// <summary>
         /// Type side

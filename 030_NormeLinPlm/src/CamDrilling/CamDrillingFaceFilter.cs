@@ -18,5 +18,7 @@ namespace NormeLin.Plm.CamDrilling
         BottomFlange = 3,
         [TradKeyWord("Ame arriere")]
         BackWeb = 4,
+        // Other-version names that NormeLin.Plm (030: Part_Row.UpdateDrilling.cs) reads; no part gives their values: chosen.
+        NoFilter = 5
     }
 }

@@ -13,6 +13,9 @@ namespace NormeLin.Plm.Drawing
 {
     public static partial class Drawing_Factory
     {
+        /// <summary>Key column of the drawing table, the one Drawing_Table creates (GestionT joins its tables on it).</summary>
+        public static string KeyName => lm.iwe(137794);
+
         /// <summary>
         /// Loads the valid drawings of one company with their group, for the composer, ordered by
         /// group.

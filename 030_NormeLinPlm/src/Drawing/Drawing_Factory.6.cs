@@ -6,6 +6,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Tools;
 using NormeLin.Base.Tooling;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Plm.Drawing
 {

@@ -13,6 +13,9 @@ namespace NormeLin.Plm.Drawing
 {
     public static partial class Drawing_Factory
     {
+        /// <summary>One line of a T-SQL batch: the text and a line break, as the lines written beside it.</summary>
+        static string FormatLine(string line) => line + System.Environment.NewLine;
+
         /// <summary>
         /// Brings SUB_BAR_NEST up to the expected set of columns by sending a single T-SQL batch
         /// built line by line; returns whatever the scalar execution yields.

@@ -9,6 +9,7 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.ProgressMonitor;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 
 using NormeLin.Base.Feedback;
 using NormeLin.Base.Project;
@@ -318,7 +319,7 @@ namespace NormeLin.Plm.Drawing
                     var weekNumberMin = WeekNumber.GetWeekNumber(min / 100, min % 100);
                     var weekNumberMax = WeekNumber.GetWeekNumber(max / 100, max % 100);
 
-                    return weekNumberMin.GetWeekPeriodLabel(weekNumberMax);
+                    return FeedbackHelper.GetWeekPeriodLabel(weekNumberMin, weekNumberMax);
                 }
 
                 return null;

@@ -17,6 +17,7 @@ using System.Data.Common;
 
 namespace NormeLin.Plm.Drawing
 {
+    using Enums = ValvoNia.Base.Enums;
     /// <summary>
     /// Drawing table. On save it also writes revision history and status history rows, queues
     /// nesting and fabrication commands to run after the row commands, updates shipping data and
@@ -72,7 +73,7 @@ namespace NormeLin.Plm.Drawing
         {
             DbCommand sqlUpdate = base.BuildUpdateCommand(row);
             Drawing_Row dl = row.Row as Drawing_Row;
-            if (!Param.bQuantitePlan && dl != null && this.IsFieldUpdate(row.DataRow, lm.iwe(150278)))
+            if (!Param.bQuantitePlan && dl != null && this.IsFieldUpdate(row, lm.iwe(150278)))
             {
                 string sqlnext = lm.iwe(150254);
                 sqlUpdate.CommandText += sqlnext + Environment.NewLine;
@@ -167,7 +168,7 @@ namespace NormeLin.Plm.Drawing
                                 // command depends on MefGestionRevision. The nesting status
                                 // command below is queued whenever the status changed.
                                 if (Param.MefGestionRevision)
-                                    if (Param.RevisionNestingStatusChanged != Enums.RevisionNestingStatusChanged.None)
+                                    if (Param.RevisionNestingStatusChanged != Enums.RevisionNestingStatusChanged.No)
                                     {
                                         switch (Param.RevisionNestingStatusChanged)
                                         {

@@ -106,7 +106,7 @@ namespace NormeLin.Plm.EmployeeActivity
 
         public static EmployeeActivity_Table GetLastPresenceProvisionalForEmployee(int empId, ConnectionFlavorBase cnxObject = null, bool employeeAttendanceAnalysis = false)
         {
-            return GetLastPresenceForEmployee(empId, cnxObject, employeeAttendanceAnalysis, activityStatus: ActivityRecordStatus.Provisoire);
+            return GetLastPresenceForEmployee(empId, cnxObject, employeeAttendanceAnalysis, activityStatus: ActivityRecordStatus.Provisional);
         }
 
         public static EmployeeActivity_Table GetLastPresenceValidForEmployee(int empId, ConnectionFlavorBase cnxObject = null, bool employeeAttendanceAnalysis = false)
@@ -495,9 +495,9 @@ namespace NormeLin.Plm.EmployeeActivity
         {
             switch (recordStatus)
             {
-                case ActivityRecordStatus.Provisoire: return CalendarEventColorName.AttendanceProvisional;
+                case ActivityRecordStatus.Provisional: return CalendarEventColorName.AttendanceProvisional;
                 case ActivityRecordStatus.Error: return CalendarEventColorName.AttendanceError;
-                case ActivityRecordStatus.Validé: return CalendarEventColorName.AttendanceValidated;
+                case ActivityRecordStatus.Validated: return CalendarEventColorName.AttendanceValidated;
                 default: return CalendarEventColorName.AttendanceOk;
             }
         }

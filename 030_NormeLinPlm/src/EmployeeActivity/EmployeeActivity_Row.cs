@@ -116,9 +116,9 @@ namespace NormeLin.Plm.EmployeeActivity
         /// </summary>
         public bool Validate()
         {
-            EMA_STATUSint = (int)ActivityRecordStatus.OK;
+            EMA_STATUSint = (int)ActivityRecordStatus.Ok;
             NotifyPropertyChanged(Cst_DorrevikRevBaseTable.EMA_STATUS);
-            return EMA_STATUS.ToEnumType<ActivityRecordStatus>() == ActivityRecordStatus.OK;
+            return EMA_STATUS.ToEnumType<ActivityRecordStatus>() == ActivityRecordStatus.Ok;
         }
         /// <summary>
         /// Raises change notifications for the key, employee, dates and status so a bound view

@@ -11,6 +11,9 @@ namespace NormeLin.Plm.EmployeeActivity
     /// </summary>
     public class EmployeeActivity_Table : Table<EmployeeActivity_Row>
     {
+        /// <summary>The database table that the factory's own SQL reads (FROM EMA_EMPLOYEE_ACTIVITY).</summary>
+        public const string TABLE_NAME = "EMA_EMPLOYEE_ACTIVITY";
+
         public static class Description
         {
             public const string Name = "EMPLOYEE_ACTIVITY";

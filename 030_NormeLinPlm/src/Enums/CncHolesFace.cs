@@ -8,5 +8,7 @@ namespace NormeLin.Plm.Enums
         NotManaged,
         TopFlange,
         BottomFlange,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Undefined = 3,
     }
 }

@@ -36,5 +36,7 @@ namespace NormeLin.Plm.Enums
         [Description("Lancement")]
         [TableField("JOBDET.JOB_ID")]
         Job = +32,
+        // Another version's level that BilanAnalysisFactory filters on the company column for; chosen.
+        Item = 33,
     }
 }

@@ -32,5 +32,10 @@ namespace NormeLin.Plm.Enums
         Promotec = 22,
         Lvd = 23,
         NordaVan = 24,
+        // Other-version members that the LinearNesting and LinearAuto pieces name; own values (chosen).
+        Fictor = 25,
+        Padamat = 26,
+        // Other-version brand that Jalvavel.Processes.Plm's FeedbackWsDataUpdaterProcess (082) sets; own value (chosen).
+        Bridelix = 27
     }
 }

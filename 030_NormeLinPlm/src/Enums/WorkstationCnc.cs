@@ -15,6 +15,13 @@ namespace NormeLin.Plm.Enums
         Minosse = 3,
         Pegaso = 4,
         Rensaren = 5,
-        XBlade = 6
+        XBlade = 6,
+        // Other-version controllers that Jalvavel.Processes.Plm's FeedbackWsDataUpdaterProcess (082) reads from the machine's CNC type text; own values (chosen).
+        Erm = 7,
+        Ex400l = 8,
+        Ex400 = 9,
+        Ex300l = 10,
+        Ex300 = 11,
+        Saw = 12
     }
 }

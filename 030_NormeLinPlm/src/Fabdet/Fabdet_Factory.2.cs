@@ -26,7 +26,7 @@ namespace NormeLin.Plm.Fabdet
 			Request += "INNER JOIN POSTING_POS POS ON POS.POS_IDENT = FAB.FDT_POSID" + System.Environment.NewLine;
 			Request += "INNER JOIN MONEMPLOYEEPLAN_MEF MEF ON POS.POS_OWNERID = MEF.MEF_ID_ORIGIN" + System.Environment.NewLine;
 			Request += "WHERE MEF.MEF_ID = " + mefId.ToString() + System.Environment.NewLine;
-			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(Request, out dt, bAsync: true);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(Request, out dt);
 			return dt;
 		}
 
@@ -79,7 +79,7 @@ namespace NormeLin.Plm.Fabdet
 				ConnexionManager.PlmMain.AddIntParameter(cmd, "@WS_ID", wsIds.First());
 			else
 				((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIdListParameter(cmd, wsIds, "@WS_ID");
-			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, bAsync: true);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
 			return dt;
 		}
 
@@ -110,7 +110,7 @@ namespace NormeLin.Plm.Fabdet
 				ConnexionManager.PlmMain.AddParameter(cmd, "@SBK_ID", System.Data.DbType.Int32, subContractor);
 			}
 			// This method reads synchronously, unlike the other dispatching overloads.
-			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, bAsync: false);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
 			return dt;
 		}
 

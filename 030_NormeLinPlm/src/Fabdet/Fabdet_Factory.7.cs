@@ -65,9 +65,9 @@ namespace NormeLin.Plm.Fabdet
             var cmd = connection.GetCommand("PGET_REMOVE_FABDET_AFFECTATION_IF_NOT_EXPORTED");
             connection.AddParameter(cmd, "@mefId", System.Data.DbType.Int32, mefId);
             cmd.CommandType = CommandType.StoredProcedure;
-            // The parameter name comes from Param.GestionRevision.UniqueName, so it must match the
-            // name the stored procedure declares. The boolean setting is sent as 1 or 0.
-            connection.AddParameter(cmd, Param.GestionRevision.UniqueName, DbType.Int32, Param.MefGestionRevision ? 1 : 0);
+            // The parameter is named after the GestionRevision setting (the setting's unique name did not come with the
+            // commit: chosen); it must match the name the stored procedure declares. The boolean setting is sent as 1 or 0.
+            connection.AddParameter(cmd, "@GestionRevision", DbType.Int32, Param.MefGestionRevision ? 1 : 0);
             // The scalar result is discarded, and the call is made only for its effect on the
             // database.
             cmd.ExecuteScalar();

@@ -1,4 +1,5 @@
 using ValvoNia.Base;
+using ValvoNia.Base.Support;
 using System;
 using System.Collections.Generic;
 using System.Data;

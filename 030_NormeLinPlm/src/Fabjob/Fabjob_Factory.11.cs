@@ -213,7 +213,7 @@ namespace NormeLin.Plm.Fabjob
 
                 // FABJOB_PARTS_S must end where a select list continues, since the weight field is
                 // appended directly after it.
-                string lstrSql = $"{FabjobSqlString.FABJOB_PARTS_S} {Tools.PartWeight.DbField("PID_GUID")} " + Environment.NewLine +
+                string lstrSql = $"{FabjobSqlString.FABJOB_PARTS_S} {NormeLin.Base.Tools.PartWeight.DbField("PID_GUID")} " + Environment.NewLine +
                                 $"FROM(SELECT DISTINCT FKEY_NAR FROM NESTING_BAR " +
                                 $" INNER JOIN NESTING_BAR_PART ON NESTING_BAR.ID_NESTING_BAR = NESTING_BAR_PART.FKEY_NAR {nesGuid}) rg" + Environment.NewLine +
                                 $"CROSS APPLY UTILISATEUR.Fun_BAR_PID_GUID_LIST(rg.FKEY_NAR) as pg" + Environment.NewLine +
@@ -256,7 +256,7 @@ namespace NormeLin.Plm.Fabjob
 
                 string lstrSql = $"SELECT DISTINCT" + Environment.NewLine +
                                  $" RG.FKEY_NAR, [FABRICATION_PID].ID_PID AS PID, [FABRICATION_PID].NOMENCLATURE, [FABRICATION_PID].FKEY_DEBIT_ELEM, " + Environment.NewLine +
-                                 $" {Tools.PartWeight.DbField("PID_GUID")} " + Environment.NewLine +
+                                 $" {NormeLin.Base.Tools.PartWeight.DbField("PID_GUID")} " + Environment.NewLine +
                                  $"FROM(SELECT DISTINCT FKEY_NAR FROM NESTING_BAR " +
                                  $" INNER JOIN NESTING_BAR_PART ON NESTING_BAR.ID_NESTING_BAR = NESTING_BAR_PART.FKEY_NAR {nesGuid}) rg" + Environment.NewLine +
                                  $"CROSS APPLY UTILISATEUR.Fun_BAR_PID_GUID_LIST(rg.FKEY_NAR) as pg" + Environment.NewLine +

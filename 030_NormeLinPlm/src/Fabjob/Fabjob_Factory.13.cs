@@ -491,6 +491,6 @@ namespace NormeLin.Plm.Fabjob
         /// Part check at assembly level for the given item and filter.
         /// </summary>
         public static PartCheckState CheckPart(int mefId, CheckPartFilter filter) =>
-             Project_Factory.CheckPart(CheckPartLevel.ASSEMBLY, mefId, filter);
+             Project_Factory.CheckPart(CheckPartLevel.Assembly, mefId, filter);
     }
 }

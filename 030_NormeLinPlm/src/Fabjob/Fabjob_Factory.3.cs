@@ -76,7 +76,7 @@ namespace NormeLin.Plm.Fabjob
         public static Fabjob_Table GetNeedCalcProd(int companyId, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null)
-                cnxObject = NormeLin.Plm.ConnexionManager.PlmMain;
+                cnxObject = NormeLin.ConnexionManager.PlmMain;
             SP_DataTable dt = null;
             var sql = global::lm.iwe(479608) + Environment.NewLine;
             var cmd = cnxObject.GetCommand(sql);
@@ -201,7 +201,7 @@ namespace NormeLin.Plm.Fabjob
         public static Fabjob_Table GetOnlyNameIdByCpyId(int cpyId, int mefId = -1, ConnectionMsSql cnxObject = null)
         {
             if (cnxObject == null)
-                cnxObject = NormeLin.Plm.ConnexionManager.PlmMain;
+                cnxObject = NormeLin.ConnexionManager.PlmMain;
             // Exceptions, including those from building the request, are logged, and the method
             // returns null instead of rethrowing.
             try

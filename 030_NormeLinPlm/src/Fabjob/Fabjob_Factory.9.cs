@@ -280,10 +280,10 @@ namespace NormeLin.Plm.Fabjob
                         "        1 AS adocRevnu, " +
                         " ST_NestGroupingActivity.grZon_id,"+
                         " activity.act_sy_cpt ,";
-               if(string.IsNullOrWhiteSpace(Core.Base.Global.Param.strSyop))
+               if(string.IsNullOrWhiteSpace(Core.Base.Param.strSyop))
                 strSql += " activity.sy_op as syop ,"; 
                 else
-                strSql += " activity.sy_op + "+ Core.Base.Global.Param.strSyop + " as syop ,";
+                strSql += " activity.sy_op + "+ Core.Base.Param.strSyop + " as syop ,";
                 
                 strSql += " StockType.Stocktype_Inst_ParamVal as mate,"+
                           " activity.Plm_Inst_Density as density," 

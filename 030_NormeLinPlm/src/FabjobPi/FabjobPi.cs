@@ -30,7 +30,7 @@ namespace NormeLin.Plm.FabjobPi
 
 		public static FabjobPi_Table GetById(int fpiId)
 		{
-			return new FabjobPi_Table(ConnexionManager.PlmMain.GetSPById(Sps.FabJobPi__FabJobPi_GetById, FabjobPi_Table.Name, fpiId, out cce));
+			return new FabjobPi_Table(ConnexionManager.PlmMain.GetSPById(Sps.FabJobPi__FabJobPi_GetById, FabjobPi_Table.Description.Fields.FJP_ID, fpiId, out cce));
 		}
 
 		public static FabjobPi_Table GetByMefId(int MefId)

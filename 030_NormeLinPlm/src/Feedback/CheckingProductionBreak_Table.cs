@@ -18,6 +18,7 @@ namespace NormeLin.Plm.Feedback
         /// </summary>
         public const string TABLE_NAME = "CHECKING_PRODUCTION_BREAK";
         public const string CHP_ID = "CHP_ID";
+        public const string ChpId = CHP_ID;
 
         public const string CHB_NUM = "CHB_NUM";
         public const string CHB_DAT_DEB = "CHB_DAT_DEB";

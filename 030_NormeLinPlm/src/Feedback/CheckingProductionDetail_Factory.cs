@@ -15,6 +15,9 @@ namespace NormeLin.Plm.Feedback
     /// </summary>
     public static class CheckingProductionDetail_Factory
     {
+        // The parameter names the stored procedures take, as their callers name them.
+        private enum eParam { CHJ_ID, CHD_ID }
+
         /// <summary>
         /// Shared by every method and every caller. Load a table and save it before any other load
         /// runs, or Save will use the adapter from the other query.
@@ -80,13 +83,13 @@ namespace NormeLin.Plm.Feedback
            
              string nomSp = "SP_CHECKING_PRODUCTION_DETAIL_GET_BY_JOB_ID";
 
-            return new CheckingProductionDetail_Table(cnxObject.GetSP(out adapter,nomSp,new DataSet_ParamItem(eParam.CHJ_ID.ToString(),idJob)));
+            return new CheckingProductionDetail_Table(cnxObject.GetSP(out adapter,nomSp,eParam.CHJ_ID.ToString(),idJob));
         }
 
         public static CheckingProductionDetail_Table GetById(int id)
         {
             string nomSp = "SP_CHECKING_PRODUCTION_DETAIL_GET_BY_ID";
-            return new CheckingProductionDetail_Table(ConnexionManager.PlmMain.GetSP(out adapter, nomSp, new DataSet_ParamItem(eParam.CHD_ID.ToString(), id)));
+            return new CheckingProductionDetail_Table(ConnexionManager.PlmMain.GetSP(out adapter, nomSp, eParam.CHD_ID.ToString(), id));
         }
 
         public static CheckingProductionDetail_Table GetByMefId(int mefId)
@@ -94,9 +97,9 @@ namespace NormeLin.Plm.Feedback
             string sql = @"SELECT * FROM CHECKING_PRODUCTION_DETAIL WHERE MEF_ID = @MefId" + Environment.NewLine;
             SP_DataTable tbl = null;
 
-            DbCommand dataCommand = Plm.ConnexionManager.Default.GetCommand(sql);
-            Plm.ConnexionManager.Default.AddParameter(dataCommand, "@MefId", DbType.Int32, mefId);
-            adapter = Plm.ConnexionManager.Default.GetSPTableEtDataAdapter(dataCommand, out tbl);
+            DbCommand dataCommand = ConnexionManager.Default.GetCommand(sql);
+            ConnexionManager.Default.AddParameter(dataCommand, "@MefId", DbType.Int32, mefId);
+            adapter = ConnexionManager.Default.GetSPTableEtDataAdapter(dataCommand, out tbl);
 
             CheckingProductionDetail_Table retour = new CheckingProductionDetail_Table(tbl);
 
@@ -106,7 +109,7 @@ namespace NormeLin.Plm.Feedback
         public static CheckingProductionDetail_Table GetByMefIdWithOtherDetail(int mefId)
         {
             string nomSp = "SP_CHECKING_PRODUCTION_DETAIL_GET_WITH_OTHER_DETAIL_BY_MEF_ID";
-            return new CheckingProductionDetail_Table(ConnexionManager.PlmMain.GetSP(out adapter, nomSp, new DataSet_ParamItem("MEF_ID", mefId)));
+            return new CheckingProductionDetail_Table(ConnexionManager.PlmMain.GetSP(out adapter, nomSp, "MEF_ID", mefId));
         }
 
         public static CheckingProductionDetail_Table GetPartialProdByPcsId(int pcsId, ConnectionFlavorBase cnxObject = null)
@@ -167,7 +170,7 @@ namespace NormeLin.Plm.Feedback
                                 cpgTable.Remove(arrCpgRows[0]);
                         }
 
-                        var cpdRow = cpdTable.SelectFirst(CheckingProductionDetail_Table.PCS_ID.GetFilterEgalText() + viewFeedbackManRow.PCS_ID.ToInt32());
+                        var cpdRow = cpdTable.SelectFirst(CheckingProductionDetail_Table.PCS_ID + " = " + viewFeedbackManRow.PCS_ID.ToInt32());
                         if (cpdRow != null)
                         {
                             // Zero or negative input deletes. A traced part takes one unit off the

@@ -13,6 +13,10 @@ namespace NormeLin.Plm.Feedback
 		public new const string TABLE_NAME = "CHECKING_PRODUCTION_DET";
 
 		public const string PCS_ID = "PCS_ID";
+		// Part key columns that the row reads, each under its own column name.
+		public const string PART_KEYRI_ID = "PART_KEYRI_ID";
+		public const string PART_KEYDI_ID = "PART_KEYDI_ID";
+		public const string PART_PREASSI_ID = "PART_PREASSI_ID";
 		public const string CHD_QTY = "CHD_QTY";
 		public const string CHJ_ID = "CHJ_ID";
 		public const string CHD_TRA = "CHD_TRA";

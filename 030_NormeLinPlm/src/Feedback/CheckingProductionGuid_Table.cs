@@ -17,6 +17,22 @@ namespace NormeLin.Plm.Feedback
         public const string KEYDI_ID_SUB = "KEYDI_ID_SUB";
         public const string PREASSI_ID = "PREASSI_ID";
 
+        // The names the row reads the same columns by.
+        public const string TA_CHJ_ID = CHJ_ID;
+        public const string TA_PCSID = PCS_ID;
+        public const string TA_KEYDI_ID = KEYDI_ID;
+        public const string TA_KEYRI_ID = KEYRI_ID;
+        public const string TA_ASSI_ID = ASS_ID;
+        public const string TA_PREASSI_ID_SUB = PREASSI_ID_SUB;
+        public const string TA_KEYRI_ID_SUB = KEYRI_ID_SUB;
+        public const string TA_KEYDI_ID_SUB = KEYDI_ID_SUB;
+        public const string TA_PREASSI_ID = PREASSI_ID;
+        // Audit columns that SetDefaultValue fills; nothing shows their names (chosen).
+        public const string TA_CCRE_ID = "CCRE_ID";
+        public const string TA_CMOD_ID = "CMOD_ID";
+        public const string TA_VER = "VER";
+        public const string TA_DCRE = "DCRE";
+
         public CheckingProductionGuid_Table(SP_DataTable dt)
             : base(dt)
         {

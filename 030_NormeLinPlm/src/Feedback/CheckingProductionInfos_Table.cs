@@ -10,6 +10,16 @@ namespace NormeLin.Plm.Feedback
         public const string CPI_TRA = "CPI_TRA";
         public const string CPI_ID = "CPI_ID";
         public const string CPI_SUPPLIER = "CPI_SUPPLIER";
+        // The names the row and the factory read the same table and columns by.
+        public const string c_kCheckingProductionInfos = TABLE_NAME;
+        public const string c_kCHP_ID = CHP_ID;
+        public const string c_kCPI_TRA = CPI_TRA;
+        public const string c_kCPI_ID = CPI_ID;
+        public const string c_kCPI_SUPPLIER = CPI_SUPPLIER;
+        // The standard columns that SetDescription adds (creator and creation date).
+        public const string c_kCreatorUserID = FactoryStandardColumn.UserIdCreatColumn;
+        public const string c_ksys_AddDate = FactoryStandardColumn.DateCreatColumn;
+        public const string c_kCPI_DATE = "CPI_DATE"; // named after itself (chosen)
 
        public CheckingProductionInfos_Table(SP_DataTable dt) : base(dt)
         {

@@ -29,7 +29,7 @@ namespace NormeLin.Plm.Feedback
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new CheckingProductionJob_Table(cnxObject.GetEmptyDataTable(CheckingProductionJob_Table.TableName, ref m_DbDataAdapter));
+            return new CheckingProductionJob_Table(cnxObject.GetEmptyDataTable(CheckingProductionJob_Table.TABLE_NAME, ref m_DbDataAdapter));
         }
 
         #region Getter
@@ -549,7 +549,7 @@ namespace NormeLin.Plm.Feedback
             {
                 cnxObject = ConnexionManager.Default;
             }
-            cnxObject.DeleteAll(CheckingProductionJob_Table.TableName);
+            cnxObject.DeleteAll(CheckingProductionJob_Table.TABLE_NAME);
         }
 
         public static int NbEnregistrement(ConnectionFlavorBase cnxObject = null)
@@ -558,7 +558,7 @@ namespace NormeLin.Plm.Feedback
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return cnxObject.GetRowCount(CheckingProductionJob_Table.TableName);
+            return cnxObject.GetRowCount(CheckingProductionJob_Table.TABLE_NAME);
         }
 
         public static void Save(CheckingProductionJob_Table tblCheckingProductionJob, ConnectionFlavorBase cnxObject = null)

@@ -95,7 +95,7 @@ namespace NormeLin.Plm.Feedback
         cnxObject = ConnexionManager.PlmMain;
       SP_DataTable dtb = null;
 
-      var cmd = cnxObject.GetCommand();
+      var cmd = cnxObject.GetCommand(string.Empty);
       cmd.CommandText = TableNames.CheckingProduction.GetProcedure(ProcedureType.SelectActivesByEmpIdPcsAdded);
 
       cnxObject.AddParameter(cmd, ParameterNames.EmpId, DbType.Int32, empId);

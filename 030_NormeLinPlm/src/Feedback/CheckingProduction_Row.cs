@@ -9,7 +9,7 @@ namespace NormeLin.Plm.Feedback
     /// Classe Row pour CHECKING_PRODUCTION
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("CHP_ID={this.CHP_ID}, EMP_ID={this.EMP_ID}, CHJ_ID={this.CHJ_ID}, CHP_DAT_DEB={this.CHP_DAT_DEB}, CHP_DAT_FIN={this.CHP_DAT_FIN}")]
-    public class CheckingProduction_Row : Row
+    public partial class CheckingProduction_Row : Row
     {
 		private CheckingProductionBreak_Table _checkingProductionBreakTable;
 		private CheckingProductionInfos_Table _checkingProductionInfosTable;

@@ -34,6 +34,22 @@ namespace NormeLin.Plm.Feedback
         public const string WS_ID = "WS_ID";
         public const string CHP_CMT = "CHP_CMT";
 
+        // The names the infos factory reads the same table and columns by.
+        public const string c_kCheckingProduction = TABLE_NAME;
+        public const string c_kCHP_ID = TABLE_ID;
+        public const string c_kMEF_ID = "MEF_ID"; // named after itself (chosen)
+
+        // The names SetDescription creates the columns by.
+        private static class ColumnNames
+        {
+            public const string ChpDatDeb = CHP_DAT_DEB;
+            public const string ChpDatFin = CHP_DAT_FIN;
+            public const string ChjId = CHJ_ID;
+            public const string EmpId = EMP_ID;
+            public const string WsId = WS_ID;
+            public const string ChpCmt = CHP_CMT;
+        }
+
         #endregion
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace NormeLin.Plm.Feedback
     /// two-column array, so GetLength(0) gives the number of pairs and [i,0] and [i,1] give the two
     /// names of pair i.
     /// </summary>
-    public static class ColMappings
+    public static partial class ColMappings
     {
         /// <summary>
         /// 32 pairs. The first 24 map a column to itself. The last 8 pair FBR_ID with the audit and

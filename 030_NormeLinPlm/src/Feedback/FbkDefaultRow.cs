@@ -6,6 +6,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
+using ValvoNia.Cad.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin.Plm.Enums;
 using NormeLin.Plm.Extensions;

@@ -1,6 +1,7 @@
 namespace NormeLin.Plm.Feedback
 {
     using ValvoNia.Base.Extensions;
+    using ValvoNia.Cad.Extensions;
     using NormeLin.Plm.Feedback.FbkTypCapacity;
     using System.ComponentModel;
 

@@ -7,6 +7,8 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
     {
         private static string ImgFfcCutListKey => throw new NotSupportedException("FeedbackFbkCsl_Row.ImgFfcCutListKey: its body did not come with the commit");
         private static string AllDocLfTrac => throw new NotSupportedException("FeedbackFbkCsl_Row.AllDocLfTrac: its body did not come with the commit");
+        // The archive state Jalvavel.Processes.Plm's FeedbackProcess reads (column chosen: the name itself).
+        public object FFC_STATE { get => this["FFC_STATE"]; set => this["FFC_STATE"] = value; }
     }
 
     // The FFC_TYP codes displayName and CanDeleteObject compare with.

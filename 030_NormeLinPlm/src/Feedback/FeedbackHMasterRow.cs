@@ -33,11 +33,11 @@ namespace NormeLin.Plm.Feedback
         /*************************************************************************************/
         /****                        CTORS DEFAULT                                        ****/
         /*************************************************************************************/
-        public FeedbackHMasterRow(FeedbackFbkCsl_Row ffcSource, FeedbackHMasterTable masterTable, FeedbackHDetailTable detailTable) : base(ffcSource: ffcSource, source: FbkRowSource.Consolidated, FbkRowType.Bar, masterTable: masterTable, fixable: true)
+        public FeedbackHMasterRow(FeedbackFbkCsl_Row ffcSource, FeedbackHMasterTable masterTable, FeedbackHDetailTable detailTable) : base(ffcSource, source: FbkRowSource.Consolidated, FbkRowType.Bar, masterTable: masterTable, fixable: true)
         {
             _detailTable = detailTable;
         }
-        public FeedbackHMasterRow(FeedbackFbkRaw_Row ffrSource, FeedbackHMasterTable masterTable, FeedbackHDetailTable detailTable, bool fixable = false, bool pseudo = false) : base(ffrSource: ffrSource, source: FbkRowSource.Raw,FbkRowType.Bar, masterTable: masterTable, fixable: fixable)
+        public FeedbackHMasterRow(FeedbackFbkRaw_Row ffrSource, FeedbackHMasterTable masterTable, FeedbackHDetailTable detailTable, bool fixable = false, bool pseudo = false) : base(ffrSource, source: FbkRowSource.Raw,FbkRowType.Bar, masterTable: masterTable, fixable: fixable)
         {
             _pseudo = pseudo;
             _detailTable = detailTable;

@@ -22,6 +22,15 @@ namespace NormeLin.Plm.Feedback
 {
     public class FeedbackSchedulingView : SortableBindingList<FeedbackSchedulingViewRow>
     {
+        // Names of the row's read-only columns; FDB_TYP_NAM is the row's property, the others are named after themselves (chosen).
+        public const string Columns_FDB_TYP_NAM = "FDB_TYP_NAM";
+        public const string Columns_DUR = "DUR";
+        public const string Columns_ENDATE = "ENDATE";
+        public const string Columns_FBKID = "FBKID";
+        public const string Columns_PFNUM = "PFNUM";
+        public const string Columns_DUE2YEST = "DUE2YEST";
+        public const string Columns_ENDATETIME = "ENDATETIME";
+
                 
         #region Fields
 

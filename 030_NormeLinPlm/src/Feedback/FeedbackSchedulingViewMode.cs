@@ -6,6 +6,8 @@ namespace NormeLin.Plm.Feedback
     public enum FeedbackSchedulingViewMode
     {
         Editable,
-        Aggregate
+        Aggregate,
+        // The mode FeedbackSchedulingView of another version names; value chosen.
+        Individual
     }
 }

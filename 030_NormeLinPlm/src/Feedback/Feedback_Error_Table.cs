@@ -16,6 +16,7 @@ namespace NormeLin.Plm.Feedback
         /// Single-column primary key, which SetDescription registers as sChampId.
         /// </summary>
         public const string TABLE_ID = "FFE_ID";
+        public const string TA_PCSID = "PCS_ID"; // the column the row's PCS_ID reads
 
         public const string CPY_ID = "CPY_ID";
         public const string FFE_COM = "FFE_COM";

@@ -1,3 +1,4 @@
+using Math = System.Math;
 using System;
 using System.Data;
 using ValvoNia.Base.Tools;

@@ -286,7 +286,7 @@ namespace NormeLin.Plm.GrpFab
 				// The table comes back through sp. The returned adapter is not kept, so Save does
 				// not apply to this data.
 				ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sp, false);
-				return normeLin;
+				return sp;
 			}
 			catch (Exception ex)
 			{

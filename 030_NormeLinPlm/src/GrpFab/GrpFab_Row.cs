@@ -232,7 +232,7 @@ namespace NormeLin.Plm.GrpFab
             GRP_DMAX = 0d;
             GRP_DMIN = 0d;
             GRP_NBD3 = 0;
-            GRP_CTL = GrpFabCutToLength.UNDEFINED;
+            GRP_CTL = GrpFabCutToLength.Null;
         }
 
         /// <summary>
@@ -275,19 +275,19 @@ namespace NormeLin.Plm.GrpFab
                 return false;
             }
 
-            // Only ONLY and WITHOUT filter parts. Any other value, including the UNDEFINED
+            // Only Mandatory (ONLY) and Forbidden (WITHOUT) filter parts. Any other value, including the Null
             // default, lets cut-to-length and other parts both pass.
             var ctl = GRP_CTL.ToEnumType<GrpFabCutToLength>();
             switch (ctl)
             {
-                case GrpFabCutToLength.ONLY:
+                case GrpFabCutToLength.Mandatory:
                     if (!isCutToLength)
                     {
                         return false;
                     }
 
                     break;
-                case GrpFabCutToLength.WITHOUT:
+                case GrpFabCutToLength.Forbidden:
                     if (isCutToLength)
                     {
                         return false;

@@ -5,6 +5,12 @@ namespace NormeLin.Plm.GrpFab
 {
     public class GrpFab_Table: Table<GrpFab_Row>
     {
+        /// <summary>Column names that the workstation path view reads (its filter names WSP_ID).</summary>
+        public static class Col
+        {
+            public const string WSP_ID_COL = "WSP_ID";
+        }
+
         public GrpFab_Table(SP_DataTable dt): base(dt) { }
         public GrpFab_Table() { }
 

@@ -5,6 +5,18 @@ namespace NormeLin.Plm.Grp_Ws_Way
     /// </summary>
     public class Grp_Ws_Way_Table : Table<Grp_Ws_Way_Row>
     {
+        /// <summary>Column names that the workstation path view reads (WS2_ID: named after itself, chosen).</summary>
+        public static class Col
+        {
+            public const string WS_ID_COL = "WS_ID";
+            public const string WS2_ID_COL = "WS2_ID";
+        }
+        // The columns the production pieces filter the route rows by (the route group, its sub-group and the workstation;
+        // SUB_GRP_ID: named after itself, chosen).
+        public const string GRP_ID = "GRP_ID";
+        public const string SUB_GRP_ID = "SUB_GRP_ID";
+        public const string WS_ID = "WS_ID";
+
 
         public Grp_Ws_Way_Table(SP_DataTable dt) : base(dt)
         {

@@ -213,6 +213,10 @@ namespace NormeLin.Plm.Grp_Ws_Way
                 this["WS_ID"] = value;
             }
         }        
+        // The way number under the name ProductionEntity_Part (another version) compares with an int.
+        public int WAY_ID => GWW_WAY.ToInt32(0);
+        // The way's workstation list under another version's column that ProductionEntity reads (chosen: named after itself).
+        public string GW_PWS_ID_BRADAVAN => this["GW_PWS_ID_BRADAVAN"].ToString();
         public object GWW_WAY
         {
             get

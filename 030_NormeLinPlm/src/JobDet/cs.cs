@@ -16,6 +16,15 @@ namespace NormeLin.Plm
         public const string WS_ID = "WS_ID";
         public const string TOL_ID = "TOL_ID";
         public const string MAC_ID = "MAC_ID";
+        // Columns of the assembly-part keys that KeyAss_Base_Row and KeyAss_Row read.
+        public const string Col_keyass_ASS_ID = "ASS_ID";
+        public const string Col_keyass_PCE_ID = "PCE_ID";
+        public const string Col_keyass_KEYR_QTY = "KEYR_QTY";
+        public const string Col_keyass_KEYR_REV = "KEYR_REV";
+        public const string Col_keyass_KEYR_TS_UPD = "KEYR_TS_UPD";
+        public const string Col_keyass_KPCE_TYP = "KPCE_TYP";
+        public const string Col_keyass_SUP_ID = "SUP_ID";
+        public const string Col_keyass_SUP_NAM = "SUP_NAM";
 
         public static string Col_job_det_quant
         {

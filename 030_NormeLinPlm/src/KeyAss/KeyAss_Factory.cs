@@ -1090,7 +1090,7 @@ namespace NormeLin.Plm.KeyAss
 
 				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(com, ref spTable);
 				// The primary key lets the table locate and merge rows by KEY_ASS_ID.
-				spTable.SetPrimaryKey(new string[1] { "KEY_ASS_ID" });
+				spTable.PrimaryKey = new[] { spTable.Columns["KEY_ASS_ID"] };
 
 				tblKeyAss = new KeyAss_Table(spTable);
 			}
@@ -1165,7 +1165,7 @@ namespace NormeLin.Plm.KeyAss
 				
 
 				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(com, ref spTable);
-				spTable.SetPrimaryKey(new string[1] { "KEY_ASS_ID" });
+				spTable.PrimaryKey = new[] { spTable.Columns["KEY_ASS_ID"] };
 
 				tblKeyAss = new KeyAss_Table(spTable);
 			}

@@ -19,6 +19,9 @@ namespace NormeLin.Plm.KeyAss
     public class KeyAss_Table : Table<KeyAss_Row>
     {
         public const string Name = "KEYASS";
+        // The part id column as another version's PartView pieces read it on part and key-assembly rows.
+        public const string _KeyAss_PCE_ID = "PCE_ID";
+        public const string _KeyAss_PCE_ID_fromParentQuote = "PCE_ID";
 
         public KeyAss_Rev_Table KeyAssRevTable { get; set; }
         public event NeedSelectionUpdateHandler NeedUpdateSelection;

@@ -13,6 +13,15 @@ namespace NormeLin.Plm.KeyAss_Guid {
     /// generated statements.
     /// </summary>
     public class KeyAss_Guid_Table : Table<KeyAss_Guid_Row> {
+        // The table and column names that the archive script (Archiving/ComArcGenerator) joins on: this table's own
+        // name (the id SetDescription reads it by) and its columns, each named as its column.
+        public static readonly string TABLE_NAME = lm.iwe(557059);
+        public const string COL_V_ARCRP_CD = "V_ARCRP_CD";
+        public const string COL_V_ASSEMBLYNAME = "V_ASSEMBLYNAME";
+        public const string COL_V_DRAWING_GUID = "V_DRAWING_GUID";
+        public const string COL_V_SUBASSEMBLYNAME = "V_SUBASSEMBLYNAME";
+        public const string COL_I_SUBASSEMBLYINDEX = "I_SUBASSEMBLYINDEX";
+        public const string COL_I_SUBITEMINDEX = "I_SUBITEMINDEX";
         public KeyAss_Guid_Table(SP_DataTable dt) : base(dt) {
         }
 
@@ -166,6 +175,21 @@ namespace NormeLin.Plm.KeyAss_Guid {
                 public const string USR_IDC = "USR_IDC";
 
                 public const string USR_IDM = "USR_IDM";
+
+                // Columns of the import staging table (Bridador_KeyAss_Guid) that reads through these names.
+                public const string BRIDADOR_ID = "BRIDADOR_ID";
+                public const string ASS_ID = "ASS_ID";
+                public const string COM_NAM = "COM_NAM";
+                public const string ASS_NAM = "ASS_NAM";
+                public const string ASS_PRI_NAM = "ASS_PRI_NAM";
+                public const string BOO_STD = "BOO_STD";
+                public const string FAM_NAM_A = "FAM_NAM_A";
+                public const string PRO_NAM = "PRO_NAM";
+                public const string ROW_NUM = "ROW_NUM";
+                public const string LSE_NAM = "LSE_NAM";
+                public const string DATE_CHA = "DATE_CHA";
+                public const string BOO_ADD = "BOO_ADD";
+                public const string BOO_BOLT = "BOO_BOLT";
             }
 
             public static class Keys {

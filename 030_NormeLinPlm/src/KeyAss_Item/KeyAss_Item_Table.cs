@@ -244,6 +244,16 @@ namespace NormeLin.Plm.KeyAss_Item
                 public const string DATM = "DATM";
                 public const string USR_IDC = "USR_IDC";
                 public const string USR_IDM = "USR_IDM";
+                // Columns of the import staging table (Bridador_KeyAss_Item) that reads through these names.
+                public const string BRIDADOR_ID = "BRIDADOR_ID";
+                public const string COM_NAM = "COM_NAM";
+                public const string ASS_NAM = "ASS_NAM";
+                public const string PCE_NAM = "PCE_NAM";
+                public const string BOO_ADD = "BOO_ADD";
+                public const string KEYAI_GUID_EXT = "KEYAI_GUID_EXT";
+                public const string KEYAI_ORD_END = "KEYAI_ORD_END";
+                public const string KEYAM_MAT_END = "KEYAM_MAT_END";
+                public const string KEYAM_REV_END = "KEYAM_REV_END";
 
                 #endregion
             }

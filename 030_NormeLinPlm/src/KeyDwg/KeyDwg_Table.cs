@@ -44,7 +44,7 @@ namespace NormeLin.Plm.KeyDwg {
 		#region Methods
 		
 		protected override void SetDescription() {
-			nomTable = lm.Comp;
+			nomTable = lm.Comp("KEY_DWG"); // the table of the sp_GET_KEY_DWG_* procedures (chosen)
 			CreateKey(lm.OF_SD, lm.AS_ID);
 			CreateStandardColumn(lm.What_Wps, lm.KEYD_DWG, lm.KEYD_DEB, lm.KEYD_REV);
 			CreateColumn(lm.ComNbWps, lm.ComNbRev);

@@ -12,6 +12,11 @@ namespace NormeLin.Plm.KeyDwg_Guid
     /// </summary>
     public class KeyDwg_Guid_Table : Table<KeyDwg_Guid_Row>
     {
+        // The table and column names that the archive script (Archiving/ComArcGenerator) joins on: this table's own
+        // name (the id SetDescription reads it by) and its columns, each named as its column.
+        public static readonly string TABLE_NAME = lm.iwe(673871);
+        public const string COL_V_ARCRP_CD = "V_ARCRP_CD";
+        public const string COL_V_DRAWINGPARENT = "V_DRAWINGPARENT";
         public static class Description
         {
             public const string Name = "KEYDWG_GUID";

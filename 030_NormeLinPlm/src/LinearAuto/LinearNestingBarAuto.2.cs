@@ -54,22 +54,22 @@ namespace NormeLin.Plm.LinearAuto {
             // Lock-free subscribe. It retries the compare-exchange until no other thread has
             // swapped the handler in between, so concurrent adds are not lost.
             add {
-                PropertyChangedEventHandler current = this.clk;
+                PropertyChangedEventHandler current = this._propertyChanged;
                 PropertyChangedEventHandler original;
                 do {
                     original = current;
                     PropertyChangedEventHandler combined = (PropertyChangedEventHandler) Delegate.Combine(original, value);
-                    current = Interlocked.CompareExchange(ref this.clk, combined, original);
+                    current = Interlocked.CompareExchange(ref this._propertyChanged, combined, original);
                 } while (!ReferenceEquals(current, original));
             }
             // Lock-free unsubscribe, using the same retry pattern as add.
             remove {
-                PropertyChangedEventHandler current = this.clk;
+                PropertyChangedEventHandler current = this._propertyChanged;
                 PropertyChangedEventHandler original;
                 do {
                     original = current;
                     PropertyChangedEventHandler remaining = (PropertyChangedEventHandler) Delegate.Remove(original, value);
-                    current = Interlocked.CompareExchange(ref this.clk, remaining, original);
+                    current = Interlocked.CompareExchange(ref this._propertyChanged, remaining, original);
                 } while (!ReferenceEquals(current, original));
             }
         }
@@ -280,7 +280,7 @@ namespace NormeLin.Plm.LinearAuto {
         /// </summary>
         public List<int> Priority {
             get {
-                return this.clj.Get<List<int>>(new Func<List<int>>(this.cly), lm.iwe(638553));
+                return this.clj.Get<List<int>>(new Func<List<int>>(this.GetPriority), lm.iwe(638553));
             }
         }
 
@@ -318,7 +318,7 @@ namespace NormeLin.Plm.LinearAuto {
         public LinearNestingBarAuto(ProfileAuto profileAuto, NestDorrevikAuto neststkauto) {
             this.clj = new CacheManager(this);
             this.cjw = new LinearNestingList<LinearNestingItemAuto>(this);
-            this.cjw.ListChanged += this.cln;
+            this.cjw.ListChanged += this.OnItemsListChanged;
             this.cjs = neststkauto;
             this.cla = profileAuto;
         }
@@ -327,7 +327,7 @@ namespace NormeLin.Plm.LinearAuto {
         /// The parent is applied after the base constructor has set up the items and the stock.
         /// </summary>
         public LinearNestingBarAuto(ProfileAuto profileAuto, LinearNestingBarAuto parent, NestDorrevikAuto neststkauto) : this(profileAuto, neststkauto) {
-            this.cls(parent);
+            this.SetParent(parent);
         }
 
         /// <summary>
@@ -335,7 +335,7 @@ namespace NormeLin.Plm.LinearAuto {
         /// management and machine type are copied in every case. Both arguments are required and a
         /// null one throws ArgumentNullException.
         /// </summary>
-        private static void cll(LinearNestingParameters a, OptimizeCuttingView.OptimizeCutting b) {
+        private static void TreatSecondaryWorkshop(LinearNestingParameters a, OptimizeCuttingView.OptimizeCutting b) {
             if (a == null) {
                 throw new ArgumentNullException(lm.iwe(638514));
             }
@@ -384,7 +384,7 @@ namespace NormeLin.Plm.LinearAuto {
         }
 
         public LinearNestingBarAuto(ProfileAuto profileAuto, LinearNestingBarAuto parent, NestDorrevikAuto neststkauto, WsAuto wsAuto, WsAuto wsAutoSec) : this(profileAuto, neststkauto, wsAuto, wsAutoSec) {
-            this.cls(parent);
+            this.SetParent(parent);
         }
 
         private void clm() {

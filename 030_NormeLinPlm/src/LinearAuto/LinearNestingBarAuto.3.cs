@@ -7,6 +7,7 @@ using Jalvavel.Logic.Objects;
 using System;
 using System.ComponentModel;
 using System.Linq;
+using WorkstationType = ValvoNia.Base.WorkstationType;
 
 namespace NormeLin.Plm.LinearAuto
 {
@@ -136,7 +137,7 @@ namespace NormeLin.Plm.LinearAuto
                     {
                         var itemModifier = cjw[e.NewIndex];
 
-                        if (itemModifier.Flange == Flange.Aucun)
+                        if (itemModifier.Flange == Flange.None)
                         {
                             if (SmallPartLocation == SmallPartIndex.MaxBarIndex)
                             {
@@ -153,7 +154,7 @@ namespace NormeLin.Plm.LinearAuto
                                 int i = 1;
                                 while (i < cjw.Count)
                                 {
-                                    if (cjw[i].Flange == Flange.Aucun)
+                                    if (cjw[i].Flange == Flange.None)
                                     {
                                         i--;
                                         break;
@@ -181,7 +182,7 @@ namespace NormeLin.Plm.LinearAuto
 
                             while (i < cjw.Count - 1)
                             {
-                                if (cjw[i].Flange == Flange.Aucun)
+                                if (cjw[i].Flange == Flange.None)
                                 {
                                     break;
                                 }

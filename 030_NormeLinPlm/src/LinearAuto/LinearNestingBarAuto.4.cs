@@ -204,9 +204,9 @@ namespace NormeLin.Plm.LinearAuto
          copy.LevelPartAuto = this.ckq;
          copy.IsOKPacket = this.cle;
          copy.NbBarAvailablePacket = this.clc;
-         // clp may already fill some items, so copying resumes at the copy's current item count to
-         // avoid duplicating them.
-         copy.clp(this);
+         // The copy takes this bar's running totals; items are copied from the copy's current item
+         // count, so none is duplicated.
+         copy.CopyParentTotals(this);
          int index = copy.Items.Count;
 
          while (index < this.Items.Count)

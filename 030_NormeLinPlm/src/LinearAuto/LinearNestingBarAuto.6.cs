@@ -9,6 +9,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
+using WorkstationType = ValvoNia.Base.WorkstationType;
 
 namespace NormeLin.Plm.LinearAuto
 {

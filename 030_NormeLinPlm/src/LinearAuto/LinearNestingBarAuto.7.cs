@@ -8,6 +8,9 @@ namespace NormeLin.Plm.LinearAuto
 {
     public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingProfile, INotifyPropertyChanged, IDisposable, ICacheObject
     {
+        // Name the R90/R0 pass of IsValidPartAutoCollection calls the trusquin check below by.
+        private bool IsValidPartAutoR90or0(PartAuto partAuto, bool inverted, bool isPopulateSample) => checkValidPartAuto(partAuto, inverted, isPopulateSample);
+
         /// <summary>
         /// Checks each face's hole list in a fixed order against its TRU_MAX limit and returns
         /// false at the first face that fails, so faces after a failure are never checked or

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Plm.LinearNesting;
+using WorkstationType = ValvoNia.Base.WorkstationType;
 
 namespace NormeLin.Plm.LinearAuto;
 
@@ -117,7 +118,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 						{
 							// A reused offcut is used up, so it leaves the piece's pool of
 							// available cut parts.
-							partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)firstItem, complet: true);
+							partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)firstItem, true);
 						}
 						firstItem = null;
 						continue;
@@ -131,8 +132,8 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 						if (ckg.WsType == WorkstationType.WsType.Station3)
 						{
 							cjw.Remove(firstItem);
-							firstItem.SetIgnoreBreak(isPreviousDefExist: isSmallPartInBarMin, isNextDefExist: !isSmallPartInBarMin);
-							clw(firstItem);
+							firstItem.SetIgnoreBreak(isSmallPartInBarMin, !isSmallPartInBarMin);
+							AddItemByPosition(firstItem);
 						}
 						// The length offered for cutting is the item's own length plus the valid
 						// remainder left by it.
@@ -144,12 +145,12 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 						continueAdding = false;
 						if (firstItem is CutLinearNestingItemAuto)
 						{
-							partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)firstItem, complet: true);
+							partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)firstItem, true);
 						}
 						// The part at the bar's small-part end stays on the bar and the other half
 						// goes back to the piece's pool; isSmallPartInBarMin picks which half is
 						// which.
-						clw(isSmallPartInBarMin ? firstItem.CutDef.RightPart : firstItem.CutDef.LeftPart);
+						AddItemByPosition(isSmallPartInBarMin ? firstItem.CutDef.RightPart : firstItem.CutDef.LeftPart);
 						partAuto.AddAvailableCutPart(isSmallPartInBarMin ? firstItem.CutDef.LeftPart : firstItem.CutDef.RightPart);
 						firstItem = null;
 						continue;
@@ -183,8 +184,8 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 								if (ckg.WsType == WorkstationType.WsType.Station3)
 								{
 									cjw.Remove(endItem);
-									endItem.SetIgnoreBreak(isPreviousDefExist: isSmallPartInBarMin, isNextDefExist: !isSmallPartInBarMin);
-									clw(endItem);
+									endItem.SetIgnoreBreak(isSmallPartInBarMin, !isSmallPartInBarMin);
+									AddItemByPosition(endItem);
 								}
 								tailCutLength = getCutLength(partAuto, endItem.Length + cjv.GetValidRemmain(), linearAuto.LinearParameter.CutWeldThickness);
 							}
@@ -197,9 +198,9 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 								{
 									if (cut is CutLinearNestingItemAuto)
 									{
-										partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)cut, complet: true);
+										partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)cut, true);
 									}
-									clw(isSmallPartInBarMin ? cut.CutDef.RightPart : cut.CutDef.LeftPart);
+									AddItemByPosition(isSmallPartInBarMin ? cut.CutDef.RightPart : cut.CutDef.LeftPart);
 									partAuto.AddAvailableCutPart(isSmallPartInBarMin ? cut.CutDef.LeftPart : cut.CutDef.RightPart);
 								}
 							}
@@ -216,7 +217,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 						{
 							endItemNext = LinearNestingItemAuto.CreateNewItem(this, partAuto);
 						}
-						clw(endItemNext);
+						AddItemByPosition(endItemNext);
 						double endItemNextScrap = Scrap;
 						// For a T piece the right flange is tried before giving up on the item.
 						if (!cjv.IsValidRemain() || endItemNextScrap < 0.0)
@@ -235,8 +236,8 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 									if (ckg.WsType == WorkstationType.WsType.Station3)
 									{
 										cjw.Remove(endItemNext);
-										endItemNext.SetIgnoreBreak(isPreviousDefExist: isSmallPartInBarMin, isNextDefExist: !isSmallPartInBarMin);
-										clw(endItemNext);
+										endItemNext.SetIgnoreBreak(isSmallPartInBarMin, !isSmallPartInBarMin);
+										AddItemByPosition(endItemNext);
 									}
 									tailCutLength = getCutLength(partAuto, endItemNext.Length + cjv.GetValidRemmain(), linearAuto.LinearParameter.CutWeldThickness);
 								}
@@ -246,9 +247,9 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 								{
 									if (endItemNext is CutLinearNestingItemAuto)
 									{
-										partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)endItemNext, complet: true);
+										partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)endItemNext, true);
 									}
-									clw(isSmallPartInBarMin ? endItemNext.CutDef.RightPart : endItemNext.CutDef.LeftPart);
+									AddItemByPosition(isSmallPartInBarMin ? endItemNext.CutDef.RightPart : endItemNext.CutDef.LeftPart);
 									partAuto.AddAvailableCutPart(isSmallPartInBarMin ? endItemNext.CutDef.LeftPart : endItemNext.CutDef.RightPart);
 								}
 							}
@@ -269,7 +270,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 							endItem = endItemNext;
 							if (endItemNext is CutLinearNestingItemAuto)
 							{
-								partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)endItemNext, complet: true);
+								partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)endItemNext, true);
 							}
 						}
 					}
@@ -299,7 +300,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 				{
 					cut = LinearNestingItemAuto.CreateNewItem(this, partAuto);
 				}
-				clw(cut);
+				AddItemByPosition(cut);
 				if (cjv.IsValidRemain())
 				{
 					partRetNext = cut.RetState;
@@ -374,8 +375,8 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 						if (ckg.WsType == WorkstationType.WsType.Station3)
 						{
 							cjw.Remove(cut);
-							cut.SetIgnoreBreak(isPreviousDefExist: isSmallPartInBarMin, isNextDefExist: !isSmallPartInBarMin);
-							clw(cut);
+							cut.SetIgnoreBreak(isSmallPartInBarMin, !isSmallPartInBarMin);
+							AddItemByPosition(cut);
 						}
 						// The cut length leaves out the length used by the new item's front break,
 						// so the cut piece still fits after milling.
@@ -395,9 +396,9 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 						}
 						if (cut is CutLinearNestingItemAuto)
 						{
-							partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)cut, complet: true);
+							partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)cut, true);
 						}
-						clw(isSmallPartInBarMin ? cut.CutDef.RightPart : cut.CutDef.LeftPart);
+						AddItemByPosition(isSmallPartInBarMin ? cut.CutDef.RightPart : cut.CutDef.LeftPart);
 						partAuto.AddAvailableCutPart(isSmallPartInBarMin ? cut.CutDef.LeftPart : cut.CutDef.RightPart);
 					}
 				}
@@ -416,7 +417,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 					endItem = cut;
 					if (cut is CutLinearNestingItemAuto)
 					{
-						partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)cut, complet: true);
+						partAuto.RemoveAvailableCutPart((CutLinearNestingItemAuto)cut, true);
 					}
 				}
 			}

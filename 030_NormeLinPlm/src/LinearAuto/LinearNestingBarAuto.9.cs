@@ -479,8 +479,8 @@ namespace NormeLin.Plm.LinearAuto
         protected virtual void OnPropertyChanged(string propertyName)
         {
             // The null check covers the case where no handler is subscribed.
-            if (clk != null)
-                clk.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            if (_propertyChanged != null)
+                _propertyChanged.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
 
         //实现接口的方法  

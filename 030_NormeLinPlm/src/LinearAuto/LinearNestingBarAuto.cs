@@ -47,6 +47,8 @@ namespace NormeLin.Plm.LinearAuto
         private LinearNestingManager<LinearNestingItemAuto> cjv { get => _linearNestingManager; set => _linearNestingManager = value; }
         private LinearNestingList<LinearNestingItemAuto> cjw { get => _items; set => _items = value; }
         private int cjx { get => _level; set => _level = value; }
+        private LinearNestingParameters cju { get => _linearNestingParametersSec; set => _linearNestingParametersSec = value; }
+        private bool ckv { get => _inSolution; set => _inSolution = value; }
         private LinearNestingBarAuto ckb { get => _parent; set => _parent = value; }
         private WsAuto ckg { get => _wsAuto; set => _wsAuto = value; }
         private WsAuto ckh { get => _wsAutoSec; set => _wsAutoSec = value; }
@@ -55,8 +57,34 @@ namespace NormeLin.Plm.LinearAuto
         private Nestdet.HoleToolList ckk { get => holeTools2; set => holeTools2 = value; }
         private Nestdet.HoleToolList ckl { get => holeTools3; set => holeTools3 = value; }
         private Nestdet.HoleToolList ckm { get => holeTools4; set => holeTools4 = value; }
+        private double cjy { get => _totalScrap; set => _totalScrap = value; }
+        private double cjz { get => _totalRiblon; set => _totalRiblon = value; }
+        private double cka { get => _totalBarLength; set => _totalBarLength = value; }
+        private int ckd { get => _totalNbBarre; set => _totalNbBarre = value; }
+        private int cke { get => _nbBarScrap; set => _nbBarScrap = value; }
+        private double ckf { get => _maxScrapLength; set => _maxScrapLength = value; }
+        private bool ckn { get => checkNotch; set => checkNotch = value; }
+        private int ckp { get => _levelCollection; set => _levelCollection = value; }
+        private int ckq { get => _levelPartAuto; set => _levelPartAuto = value; }
+        private int cks { get => _r90; set => _r90 = value; }
+        private ValvoNia.Base.Enums.WksCuttingTechno cku { get => _technoBar; set => _technoBar = value; }
+        private List<SetupWorkstation> ckw { get => setupPossible; set => setupPossible = value; }
+        private bool cky { get => _flag1; set => _flag1 = value; }
+        private int ckz { get => maxQty; set => maxQty = value; }
+        private ProfileAuto cla { get => _profileAuto; set => _profileAuto = value; }
+        private List<int> clc { get => _indexList; set => _indexList = value; }
+        private int cld { get => _totalPacket; set => _totalPacket = value; }
+        private bool cle { get => _flag2; set => _flag2 = value; }
+        private bool clf { get => _flag3; set => _flag3 = value; }
+        private bool cli { get => _flag4; set => _flag4 = value; }
+        private CacheManager clj { get => _cacheManager; set => _cacheManager = value; }
+        // Bar quantity, completed flag and dispose-parent flag: no field of the decompiled pieces holds them. A new bar counts
+        // one bar (AddPartAuto tests ckc == 1 on an empty bar).
+        private int ckc = 1;
+        private bool cko;
+        private bool ckt;
         #endregion
-        public Guid Id => cjr;
+        public Guid Id => guid;
         public Core.Base.Enums.WksCuttingTechno TechnoBar { get => _technoBar ; }
         public UManagement? UManagement
         {
@@ -163,7 +191,7 @@ namespace NormeLin.Plm.LinearAuto
         public int Level => _level;
         public double TotalBarLength => _totalBarLength;
         public double TotalScrap => _totalScrap;
-        public double SortTotalScrap => _cacheManager.Get<double>(new Func<double>(ComputeSortTotalScrap), nameof(SortTotalScrap));
+        public double SortTotalScrap => _cacheManager.Get<double>(new Func<double>(ComputeRemainingLength), nameof(SortTotalScrap));
         public double TotalRiblon => _totalRiblon;
         public int TotalPacket => _totalPacket;
         public LinearNestingBarAuto Parent { get => _parent; set => _parent = value; }
@@ -287,7 +315,7 @@ namespace NormeLin.Plm.LinearAuto
                 // seen until the cache entry is renewed.
                 return _cacheManager.Get<bool>(() => {
                     for (var i = 0; i < Items.Count; i += 1) {
-                        if (Items[i].CutPart) {
+                        if (Items[i].IsCut) {
                             cut = true;
                             break;
                         }

@@ -20,6 +20,8 @@ namespace NormeLin.Plm.LinearAuto
         /// <summary>
         /// Type virtuel pour l'integration d'un bundle de barres utilisees
         /// </summary>
-        Bundle_Stock = 3
+        Bundle_Stock = 3,
+        // Other-version member that LinearNestingBarAutoCollection names; own value (chosen).
+        Standard = 4
     }
 }

@@ -308,7 +308,7 @@ namespace NormeLin.Plm.LinearAuto
 			{
 				txtLog = @"TestSolution nbBar=" + bar.TotalNbBarre + @" Length= " + bar.TotalBarLength +
 				@" Scrap=" + bar.TotalScrap + @" Riblon=" + bar.TotalRiblon;
-				ValvoNia.Base.Log.WriteLog(LogEventType.trace, txtLog);
+				ValvoNia.Base.Log.WriteLog(LogEventType.Trace, txtLog);
 			}
 
 			// The first candidate always becomes the solution; manual mode copies it into all four
@@ -430,10 +430,10 @@ namespace NormeLin.Plm.LinearAuto
 			if (Log)
 			{
 				if (_First)
-					ValvoNia.Base.Log.WriteLog(LogEventType.trace,
+					ValvoNia.Base.Log.WriteLog(LogEventType.Trace,
 						string.Format(@"First_Run Level=" + _Level));
 				else
-					ValvoNia.Base.Log.WriteLog(LogEventType.trace,
+					ValvoNia.Base.Log.WriteLog(LogEventType.Trace,
 						string.Format(@"Second_Run Level=" + _Level));
 			}
 			LinearNestingBarAuto nestbar = null;

@@ -13,5 +13,9 @@ namespace NormeLin.Plm.LinearAuto
         /// Indice maximal du perimetre de coupe dans une barre
         /// </summary>
         MaxBarIndex = 1,
+        // Other-version member that LinearNestingBarAuto names; own value (chosen).
+        FirstBarIndex = 2,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        NOTOP = 3,
     }
 }

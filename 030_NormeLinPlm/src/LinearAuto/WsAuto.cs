@@ -9,7 +9,9 @@ using NormeLin.Plm.WsHoleParamset;
 using NormeLin.Plm.WsParam_Profile;
 using System;
 using System.Collections.Generic;
+using ValvoNia.Base.Extensions;
 using Core = ValvoNia;
+using WorkstationType = ValvoNia.Base.WorkstationType;
 
 namespace NormeLin.Plm.LinearAuto
 {
@@ -236,7 +238,7 @@ namespace NormeLin.Plm.LinearAuto
                // call.
                switch (WorkstationTechnology)
                {
-                  case WksCuttingTechno.Oxycut:
+                  case WksCuttingTechno.Oxycutting:
                      CNC_MIN = wsParamTable.GetParameterValue(WsID, "CNC_MIN_OX", WsParamType.Numeric).ToDouble(0);
                      CNC_MAX = wsParamTable.GetParameterValue(WsID, "CNC_MAX_OX", WsParamType.Numeric).ToDouble(0);
                      break;
@@ -249,7 +251,7 @@ namespace NormeLin.Plm.LinearAuto
                   // oxy and the plasma limits. For example, oxy 0..45 and plasma -10..30 give
                   // -10..45. The separate limits are kept in the private fields so each technology
                   // can get its own range in NewLinearNestingParameters.
-                  case WksCuttingTechno.Mix:
+                  case WksCuttingTechno.PlasmaOxy:
                   {
                      _minOx = wsParamTable.GetParameterValue(WsID, "CNC_MIN_OX", WsParamType.Numeric).ToDouble(0);
                      _maxOx = wsParamTable.GetParameterValue(WsID, "CNC_MAX_OX", WsParamType.Numeric).ToDouble(0);
@@ -425,7 +427,7 @@ namespace NormeLin.Plm.LinearAuto
 
          // The per-technology angle limits are only filled on mixed workstations. On other
          // workstations these fields stay 0, so they are not passed on.
-         if (WorkstationTechnology == WksCuttingTechno.Mix)
+         if (WorkstationTechnology == WksCuttingTechno.PlasmaOxy)
          {
             v.MinCutAnglePlasma = _minPl;
             v.MaxCutAnglePlasma = _maxPl;

@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
+using Math = System.Math;
 
 namespace NormeLin.Plm.LinearNesting
 {
@@ -495,7 +496,7 @@ namespace NormeLin.Plm.LinearNesting
                                 int nbRow = 0;
                                 int nbCol = 0;
                                 prfRow.GetWidthHeightPacket(listNestBar.Count, wsRow.CncPacketWidth, wsRow.CncPacketHeight,
-                                    wsRow.CncPacketImbU, ref widthPacket, ref heightPacket, ref nbRow, ref nbCol);
+                                    wsRow.CncPacketImbU, out widthPacket, out heightPacket, out nbRow, out nbCol);
                                 bundleRow.BDL_HEI = heightPacket;
                                 // The column count goes to BDL_QTY_HEI and the row count to
                                 // BDL_QTY_WDT.

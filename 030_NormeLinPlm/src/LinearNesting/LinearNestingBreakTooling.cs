@@ -6,6 +6,7 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using System;
 using System.ComponentModel;
 using CutType = ValvoNia.Cad.Cam3D.PartBreakType;
+using Tools = ValvoNia.Base.Tools;
 namespace NormeLin.Plm.LinearNesting
 {
     using PartBreak = ValvoNia.Cad.Cam3D.Toolings.PartBreak;

@@ -976,7 +976,7 @@ namespace NormeLin.Plm.LinearNesting
 					return technoDefaut;
 			}
 
-			if (technoBarre == WksCuttingTechno.Oxycoupage)
+			if (technoBarre == WksCuttingTechno.Oxycutting)
 			{
 				technoDefaut = WksCuttingTechno.Saw;
 				if (technoDefaut != WksCuttingTechno.Unknown)

@@ -883,7 +883,7 @@ namespace NormeLin.Plm.LinearNesting
 			// allowed; every other description break is rejected.
 			if (this.GestionNotch == 0 && breakTooling.Type == PartBreakType.Description)
 			{
-				switch (((LinearNestingBreakDescription)breakTooling).BreakDescription.BreakType)
+				switch (breakTooling.BreakDescription.BreakType)
 				{
 					case BreakType.ESTx155Macro:
 					case BreakType.SawingMacro:
@@ -892,12 +892,12 @@ namespace NormeLin.Plm.LinearNesting
 						return false;
 				}
 			}
-			if (this.SawingMacro == 0 && breakTooling.Type == PartBreakType.Description && ((LinearNestingBreakDescription)breakTooling).BreakDescription.BreakType == BreakType.SawingMacro)
+			if (this.SawingMacro == 0 && breakTooling.Type == PartBreakType.Description && breakTooling.BreakDescription.BreakType == BreakType.SawingMacro)
 				return false;
 			// Sawing macros are checked for angles only when SawingMacro is 1. With any other
 			// nonzero value they pass through the return below without an angle check.
-			if (this.CheckCutAngles && this.SawingMacro == 1 && breakTooling.Type == PartBreakType.Description && ((LinearNestingBreakDescription)breakTooling).BreakDescription.BreakType == BreakType.SawingMacro)
-				return ((SawingMacro)((LinearNestingBreakDescription)breakTooling).BreakDescription).IsValid(profile.ProfileWidth, profile.ProfileCategorie.IsC(), true, this.MinCutAngle, this.MaxCutAngle, this.MaxCutLength, this.MachineType);
+			if (this.CheckCutAngles && this.SawingMacro == 1 && breakTooling.Type == PartBreakType.Description && breakTooling.BreakDescription.BreakType == BreakType.SawingMacro)
+				return ((SawingMacro)breakTooling.BreakDescription).IsValid(profile.ProfileWidth, profile.ProfileCategorie.IsC(), true, this.MinCutAngle, this.MaxCutAngle, this.MaxCutLength, this.MachineType);
 			// Description and milling-macro breaks, and every break when CheckCutAngles is off,
 			// pass from here on.
 			if (!this.CheckCutAngles || breakTooling.Type == PartBreakType.Description || breakTooling.Type == PartBreakType.MacroMilling)
@@ -907,9 +907,9 @@ namespace NormeLin.Plm.LinearNesting
 			// again in CheckCutAngleValue.
 			var invertAngle = (this.Brand == WorkstationBrand.Undefined || this.Brand == WorkstationBrand.Padamat) && profile.ProfileCategorie.IsAngle();
 			if (breakTooling.Type == PartBreakType.FlangeBreak)
-				return LinearNestingParameters.CheckCutAngleValue(invertAngle ? -1.0 * ((LinearNestingBreakFlange)breakTooling).FlangeAngle : ((LinearNestingBreakFlange)breakTooling).FlangeAngle, profile.ProfileWidth, this.MinCutAngle, this.MaxCutAngle, this.MaxCutLength, true);
+				return LinearNestingParameters.CheckCutAngleValue(invertAngle ? -1.0 * breakTooling.FlangeAngle : breakTooling.FlangeAngle, profile.ProfileWidth, this.MinCutAngle, this.MaxCutAngle, this.MaxCutLength, true);
 			if (breakTooling.Type == PartBreakType.WebBreak)
-				return LinearNestingParameters.CheckCutAngleValue(invertAngle ? -1.0 * ((LinearNestingBreakWeb)breakTooling).WebAngle : ((LinearNestingBreakWeb)breakTooling).WebAngle, profile.ProfileHeight, this.MinCutAngle, this.MaxCutAngle, this.MaxCutLength, false);
+				return LinearNestingParameters.CheckCutAngleValue(invertAngle ? -1.0 * breakTooling.WebAngle : breakTooling.WebAngle, profile.ProfileHeight, this.MinCutAngle, this.MaxCutAngle, this.MaxCutLength, false);
 			// Reached only by break types that none of the branches above handle.
 			return false;
 		}

@@ -7,5 +7,7 @@ namespace NormeLin.Plm.LinearNesting
         /// </summary>
         ListPosition,
         BarPosition,
+        // Other-version member that LinearNestingList names; own value (chosen).
+        Normal = 2
     }
 }

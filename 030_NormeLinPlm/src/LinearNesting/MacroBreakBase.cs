@@ -80,7 +80,8 @@ namespace NormeLin.Plm.LinearNesting
         public string GetMacroLine()
         {
             StringBuilder sb = new StringBuilder();
-            this.myFncMacro.Write(sb);
+            // Written in millimetres, the unit FNC files take when the other version's call names none.
+            this.myFncMacro.Write(sb, Jalvavel.Fnc.FncUnit.Millimeter);
             return sb.ToString();
         }
         /// <summary>

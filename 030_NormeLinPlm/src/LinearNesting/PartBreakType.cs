@@ -12,5 +12,9 @@ namespace NormeLin.Plm.LinearNesting
         BothBreak = 3,
         Description = 4,
         MacroMilling = 5,
+        // Other-version member that LinearNestingList and BeamResult name; own value (chosen).
+        None = 6,
+        // Other-version member that OptimizeCutting names for an end that is not machined; own value (chosen).
+        NotMachined = 7
     }
 }

@@ -33,7 +33,8 @@ namespace NormeLin.Plm.LinearNesting
         public string GetMacroLine()
         {
             StringBuilder sb = new StringBuilder();
-            this.fncMacro.Write(sb, true);
+            // With the type header, in millimetres (the other version's call names no unit).
+            this.fncMacro.Write(sb, true, true, Jalvavel.Fnc.FncUnit.Millimeter);
             return sb.ToString();
         }
 
@@ -119,7 +120,7 @@ namespace NormeLin.Plm.LinearNesting
         {
             if (checkCutsAngle)
             {
-                foreach (var angle in PartMacro.CutAnglesForSawingMacro(this.fncMacro.Vxf==1, this.fncMacro.A, this.fncMacro.B, this.fncMacro.C, this.fncMacro.D, this.fncMacro.E, profilHeight, isU))
+                foreach (var angle in ValvoNia.Cad.Cam3D.Toolings.PartMacro.CutAnglesForSawingMacro(this.fncMacro.Vxf==1, this.fncMacro.A, this.fncMacro.B, this.fncMacro.C, this.fncMacro.D, this.fncMacro.E, profilHeight, isU))
                     if (!LinearNestingParameters.CheckCutAngleValue(angle, profilHeight, minCutAngle, maxCutAngle, maxCutLength))
                         return false;
             }
@@ -128,7 +129,7 @@ namespace NormeLin.Plm.LinearNesting
 
         public int CutCount(double height)
         {
-            return PartMacro.CutCountForSawingMacro("SP-MAC-307", this.fncMacro.A, this.fncMacro.B, this.fncMacro.C, this.fncMacro.D, this.fncMacro.E, height); 
+            return ValvoNia.Cad.Cam3D.Toolings.PartMacro.CutCountForSawingMacro("SP-MAC-307", this.fncMacro.A, this.fncMacro.B, this.fncMacro.C, this.fncMacro.D, this.fncMacro.E, height); 
         }
         #endregion 
 

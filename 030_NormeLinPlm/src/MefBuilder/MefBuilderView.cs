@@ -605,12 +605,12 @@ namespace NormeLin.Plm.MefBuilder
                         case MefBuilderLevel.COMPONENT:
                             return string.Format("CP_Component_Id={0}", this.COM_ID);
 
-                        case MefBuilderLevel.DRAWING:
+                        case MefBuilderLevel.Drawing:
                             return string.Format("CD_Drawing_Id={0}", this.DWG_ID);
 
                         // Assembly levels still join by drawing, so all assemblies of one drawing
                         // share the same expression.
-                        case MefBuilderLevel.ASSEMBLY:
+                        case MefBuilderLevel.Assembly:
                             return string.Format("CD_Drawing_Id={0}", this.DWG_ID);
 
                         case MefBuilderLevel.ASSEMBLY_ORIENTATION:

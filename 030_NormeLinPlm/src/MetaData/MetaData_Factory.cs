@@ -12,6 +12,10 @@ namespace NormeLin.Plm.MetaData
 {
     public static class MetaData_Factory
     {
+        /// <summary>Code (MDT_CODE) of the metadata row that holds the serialized parameters of MetaDataParamView; nothing in the
+        /// tree shows it: named after itself (chosen).</summary>
+        public const string ColumnName = "ColumnName";
+
         /// <summary>
         /// This single adapter is shared by every call. Each Get method replaces it, and Save
         /// always uses whichever adapter was set last. Save must therefore follow the Get call that

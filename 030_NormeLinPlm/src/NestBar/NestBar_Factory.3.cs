@@ -182,26 +182,26 @@ namespace NormeLin.Plm.NestBar
 
                 // These columns come from left outer joins and may hold null when the joined row
                 // is missing, so the table must accept null in them.
-                dataTable.Columns[SP_DataTable.AVL_BE_CODE].AllowDBNull = true;
-                dataTable.Columns[SP_DataTable.AVL_BE_NAME1].AllowDBNull = true;
-                dataTable.Columns[SP_DataTable.AVL_BE_STATE].AllowDBNull = true;
-                dataTable.Columns[SP_DataTable.AVL_MEF_FINALCUST].AllowDBNull = true;
-                dataTable.Columns[SP_DataTable.AVL_PROV_NAME].AllowDBNull = true;
-                dataTable.Columns[SP_DataTable.AVL_MOC_NAME].AllowDBNull = true;
+                dataTable.Columns["AVL_BE_CODE"].AllowDBNull = true;
+                dataTable.Columns["AVL_BE_NAME1"].AllowDBNull = true;
+                dataTable.Columns["AVL_BE_STATE"].AllowDBNull = true;
+                dataTable.Columns["AVL_MEF_FINALCUST"].AllowDBNull = true;
+                dataTable.Columns["AVL_PROV_NAME"].AllowDBNull = true;
+                dataTable.Columns["AVL_MOC_NAME"].AllowDBNull = true;
 
                 // The real-count columns are computed expressions, so they are made writable here
                 // to allow local updates. They are only selected when mefId > 0.
                 if (mefId > 0)
                 {
-                    dataTable.Columns[SP_DataTable.Nb_RealCpt].ReadOnly = false;
-                    dataTable.Columns[SP_DataTable.Nb_RealUsableCpt].ReadOnly = false;
+                    dataTable.Columns["Nb_RealCpt"].ReadOnly = false;
+                    dataTable.Columns["Nb_RealUsableCpt"].ReadOnly = false;
                 }
 
 
                 NestBar_Table NestBarTable = new NestBar_Table(dataTable);
                 // Rows are keyed on Nb_Id, so each bar id must appear only once in the result.
-                NestBarTable.SetPrimaryKey(new string[] { SP_DataTable.Nb_Id });
-                dataTable.Columns[SP_DataTable.MefOf_Nr].AllowDBNull = true;
+                NestBarTable.SetPrimaryKey(new string[] { "Nb_Id" });
+                dataTable.Columns["MefOf_Nr"].AllowDBNull = true;
                 return NestBarTable;
             }
             catch

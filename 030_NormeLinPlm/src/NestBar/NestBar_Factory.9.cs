@@ -204,7 +204,7 @@ namespace NormeLin.Plm.NestBar
             cnxObject.AddIntParameter(cmd, "@barNeedRecalc", (int)barNeedRecalc);
             if (nstId is null)
             {
-               if (cnxObject is NormeLin.Plm.ConnectionMsSqlBase cnxSql)
+               if (cnxObject is NormeLin.ConnectionMsSqlBase cnxSql)
                {
                   cnxSql.AddIdListParameter(cmd, nstIds, "@nstId");
                }

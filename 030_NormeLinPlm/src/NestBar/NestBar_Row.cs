@@ -19,9 +19,13 @@ using PartBreakType = NormeLin.Plm.LinearNesting.PartBreakType;
 
 namespace NormeLin.Plm.NestBar
 {
+    using PlateNesting = ValvoNia.Cad.Cam3D.Optimizing.PlateNesting;
     [DebuggerDisplay("BAR_ID={BAR_ID}, BAR_IDT={BAR_IDT}, WS_ID={WS_ID}, BAR_GUID={BAR_GUID}, BAR_STATE={BAR_STATE}")]
     public class NestBar_Row : NestBar_Base_Row, SOLVEVAN_Cam3DItem
     {
+        // The column of the bar's lot (OptimizeCuttingViewTable counts the bars that share this bar's BDL_ID through it).
+        public string GetPropUid() => "BDL_ID";
+
         protected Cam3DNestBarRowManager manager;
         private object _bAR_IDX;
 
@@ -438,13 +442,13 @@ namespace NormeLin.Plm.NestBar
                         BeamResult result = BeamResult.Deserialize(this.BAR_LOC.ToString(string.Empty));
                         if (result != null)
                         {
-                            ((BarNesting)cam3D).LinearPosition = result.LinearLocation.Round(0.01);
+                            ((BarNesting)cam3D).LinearPosition = ValvoNia.Base.Tools.Math.Round(result.LinearLocation, 2);
                             if (result.FrontBreak != null)
                             {
                                 NestingBreak nestingBreak = new NestingBreak();
                                 // The stored break type is converted to PartBreakType by numeric
                                 // value, so both enums must keep the same numbers.
-                                nestingBreak.Type = (PartBreakType)Enum.ToObject(typeof(PartBreakType), result.FrontBreak.Type);
+                                nestingBreak.Type = (ValvoNia.Cad.Cam3D.PartBreakType)Enum.ToObject(typeof(ValvoNia.Cad.Cam3D.PartBreakType), result.FrontBreak.Type);
                                 nestingBreak.Side = PartBreakSide.First;
                                 nestingBreak.WebAngle = result.FrontBreak.WebAngle;
                                 nestingBreak.FlangeAngle = result.FrontBreak.FlangeAngle;
@@ -453,7 +457,7 @@ namespace NormeLin.Plm.NestBar
                             if (result.BackBreak != null)
                             {
                                 NestingBreak nestingBreak2 = new NestingBreak();
-                                nestingBreak2.Type = (PartBreakType)Enum.ToObject(typeof(PartBreakType), result.BackBreak.Type);
+                                nestingBreak2.Type = (ValvoNia.Cad.Cam3D.PartBreakType)Enum.ToObject(typeof(ValvoNia.Cad.Cam3D.PartBreakType), result.BackBreak.Type);
                                 nestingBreak2.Side = PartBreakSide.Second;
                                 nestingBreak2.WebAngle = result.BackBreak.WebAngle;
                                 nestingBreak2.FlangeAngle = result.BackBreak.FlangeAngle;

@@ -11,10 +11,30 @@ namespace NormeLin.Plm.NestBar
 {
     public class NestBar_Table : Table<NestBar_Row>,SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
     {
+        // Column names the production pieces read bar rows by (other-version names); each is the column of its own name,
+        // an X_FIELD the column X; NamChargement is named after itself (chosen).
+        public const string BAR_EXP = "BAR_EXP";
+        public const string BAR_ID = "BAR_ID";
+        public const string BAR_LEN = "BAR_LEN";
+        public const string BAR_PDE = "BAR_PDE";
+        public const string BAR_PDS = "BAR_PDS";
+        public const string BAR_PER = "BAR_PER";
+        public const string BAR_QTY = "BAR_QTY";
+        public const string BDL_ID = "BDL_ID";
+        public const string NES_ID = "NES_ID";
+        public const string PCE_PDS = "PCE_PDS";
+        public const string BAR_ID_FIELD = "BAR_ID";
+        public const string BAR_QTY_FIELD = "BAR_QTY";
+        public const string BDL_ID_FIELD = "BDL_ID";
+        public const string NST_ID_FIELD = "NST_ID";
+        public const string NamChargement = "NamChargement";
+
         /// <summary>
         /// A value above 0 forces the revision given to modified and deleted bars on save.
         /// </summary>
         public int NoRevision { get => norevision; set => norevision = value; }
+        // Release column of the bar view; named after itself (chosen).
+        public const string cste_PBN_Release = "PBN_Release";
         private int norevision = -1;
         /// <summary>
         /// Both constructors attach a Cam3D manager bound to this table.
@@ -205,7 +225,7 @@ namespace NormeLin.Plm.NestBar
         #region SOLVEVAN_Cam3DItem
         public Cam3DTableItemManager Managers { get; }
 
-        public Cam3DItemType Type => Cam3DItemType.NESTBAR;
+        public Cam3DItemType Type => Cam3DItemType.Nestbar;
 
         /// <summary>
         /// Returns null when no underlying table is attached, and otherwise a list with one item
@@ -218,7 +238,7 @@ namespace NormeLin.Plm.NestBar
             {
                 foreach (NestBar_Base_Row row in this)
                 {
-                    retour.Add(row.Row);
+                    retour.Add((SOLVEVAN_Cam3DRowItem)row.Row);
                 }
                 return retour;
             }

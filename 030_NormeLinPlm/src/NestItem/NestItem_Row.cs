@@ -13,6 +13,11 @@ namespace NormeLin.Plm.NestItem
     [System.Diagnostics.DebuggerDisplay("BAR_ID={this.BAR_ID}, ITM_ORD={this.ITM_ORD}, NED_ID={this.NED_ID}, BAR_IDS={this.BAR_IDS}, ITM_SUP={this.ITM_SUP}")]
     public class NestItem_Row : NestItem_Base_Row, SOLVEVAN_Cam3DItem
     {
+        // The column names ProductionEntityBarBundle (another version) reads nesting-item rows by.
+        public const string BAR_ID_S = __Enum.BAR_ID;
+        public const string BAR_IDS_S = __Enum.BAR_IDS;
+        public const string NED_ID_S = __Enum.NED_ID;
+        public const string ITM_QTY_S = __Enum.ITM_QTY;
         public override object ITM_ORD
         {
             get { return this[__Enum.ITM_ORD]; }
@@ -82,6 +87,10 @@ namespace NormeLin.Plm.NestItem
             get { return ContainProperty(__Enum.ASS_NAM) ? this[__Enum.ASS_NAM] : System.DBNull.Value; }
             set { if (ContainProperty(__Enum.ASS_NAM)) this[__Enum.ASS_NAM] = value; }
         }
+
+        // Columns of another version that ProductionEntity_Part reads (the bar's status and workstation; chosen: named after themselves).
+        public int STATUT => this["STATUT"].ToInt32(0);
+        public object WS_ID => this["WS_ID"];
 
         public NestItem_Row(System.Data.DataRow dtRow) : base(dtRow) { }
 

@@ -10,6 +10,19 @@ namespace NormeLin.Plm.NestItem
 	public class NestItem_Table : Table<NestItem_Row>
 	{
 		public const string Name = "NESTITEM";
+		// Column names that the production entities index NESTITEM rows (and the rows joined to them) by; each holds its own name.
+		public const string BAR_ID = __Enum.BAR_ID;
+		public const string BAR_IDS = __Enum.BAR_IDS;
+		public const string ITM_ID = __Enum.ITM_ID;
+		public const string ITM_ORD = __Enum.ITM_ORD;
+		public const string ITM_QTY = __Enum.ITM_QTY;
+		public const string NED_ID = __Enum.NED_ID;
+		public const string CPA_ID = "CPA_ID";
+		public const string PAC_ID = "PAC_ID";
+		public const string PAC_COD = "PAC_COD";
+		public const string PDE_ID_CHD = "PDE_ID_CHD";
+		public const string BDL_ID_CHD = "BDL_ID_CHD";
+		public const string BDL_TYP_CHD = "BDL_TYP_CHD";
 		private NestItem_Rev_Table nestItemRevTable;
 		/// <summary>
 		/// -1 means no revision was supplied, so the save looks up the nesting's current revision

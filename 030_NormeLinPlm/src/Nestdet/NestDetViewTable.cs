@@ -18,6 +18,7 @@ using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Plm.Nestdet
 {
+    using PartHole = ValvoNia.Cad.Cam3D.Toolings.PartHole;
     /// <summary>
     /// Bindable list of view rows, each grouping consecutive nested-part rows that share drawing,
     /// assembly, piece, phase and job ids. ErrorRow is cleared on every rebuild, and change

@@ -189,7 +189,7 @@ namespace NormeLin.Plm.Nestdet
 				this.GetManager();
 			}
 		}
-			public Cam3DItemType Type { get { return Cam3DItemType.NestDet; } }
+			public Cam3DItemType Type { get { return Cam3DItemType.Nestdet; } }
 			public Row Row { get { return this; } }
 			/// <summary>
 			/// Null when the row is detached or its table does not take part in CAM.

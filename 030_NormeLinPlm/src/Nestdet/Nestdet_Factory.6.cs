@@ -220,7 +220,7 @@ namespace NormeLin.Plm.Nestdet
             sq += Environment.NewLine;
             sq += " or not exists(select crt_id from crt where par_id_mat = codemat.par_id and mkt_id = codemat.mkt_id ";
             sq += Environment.NewLine;
-            sq += " and brd_id = codemat.brd_id and trm_id = codemat.trm_id and sur_id_heat = codemat.sur_id_heat and sur_id_cold = codemat.sur_id_cold and col_sta = " + ColumnStatus.Mef_Library.GetHashCode() + "))";
+            sq += " and brd_id = codemat.brd_id and trm_id = codemat.trm_id and sur_id_heat = codemat.sur_id_heat and sur_id_cold = codemat.sur_id_cold and col_sta = " + Columns.ColumnStatus.Mef_Library.GetHashCode() + "))";
 
             // When Param.bPhase is off, nestings of type 4 are left out.
             if (!Param.bPhase)

@@ -117,25 +117,25 @@ namespace NormeLin.Plm.Nestdet {
 
         public object GRP_NAM {
             get {
-                if (this.ContainProperty(nameof(Row.NED_GRP_NAM))) {
-                    return this[nameof(Row.NED_GRP_NAM)];
+                if (this.ContainProperty(nameof(Nestdet_Row.NED_GRP_NAM))) {
+                    return this[nameof(Nestdet_Row.NED_GRP_NAM)];
                 }
                 return null;
             }
             set {
-                if (this.ContainProperty(nameof(Row.NED_GRP_NAM))) this[nameof(Nestdet_Row.NED_GRP_NAM)] = value;
+                if (this.ContainProperty(nameof(Nestdet_Row.NED_GRP_NAM))) this[nameof(Nestdet_Row.NED_GRP_NAM)] = value;
             }
         }
 
         public object TOL_COD_LIST {
             get {
-                if (this.ContainProperty(nameof(Row.NED_TOL_COD_LIST))) {
-                    return this[nameof(Row.NED_TOL_COD_LIST)];
+                if (this.ContainProperty(nameof(Nestdet_Row.NED_TOL_COD_LIST))) {
+                    return this[nameof(Nestdet_Row.NED_TOL_COD_LIST)];
                 }
                 return null;
             }
             set {
-                if (this.ContainProperty(nameof(Row.NED_TOL_COD_LIST))) this[nameof(Nestdet_Row.NED_TOL_COD_LIST)] = value;
+                if (this.ContainProperty(nameof(Nestdet_Row.NED_TOL_COD_LIST))) this[nameof(Nestdet_Row.NED_TOL_COD_LIST)] = value;
             }
         }
 
@@ -237,25 +237,25 @@ namespace NormeLin.Plm.Nestdet {
 
         public object TRT_ID {
             get {
-                if (this.ContainProperty(nameof(Row.NED_TRT_ID))) {
-                    return this[nameof(Row.NED_TRT_ID)];
+                if (this.ContainProperty(nameof(Nestdet_Row.NED_TRT_ID))) {
+                    return this[nameof(Nestdet_Row.NED_TRT_ID)];
                 }
                 return null;
             }
             set {
-                if (this.ContainProperty(nameof(Row.NED_TRT_ID))) this[nameof(Row.NED_TRT_ID)] = value;
+                if (this.ContainProperty(nameof(Nestdet_Row.NED_TRT_ID))) this[nameof(Nestdet_Row.NED_TRT_ID)] = value;
             }
         }
 
         public object PNT_ID {
             get {
-                if (this.ContainProperty(nameof(Row.NED_PNT_ID))) {
-                    return this[nameof(Row.NED_PNT_ID)];
+                if (this.ContainProperty(nameof(Nestdet_Row.NED_PNT_ID))) {
+                    return this[nameof(Nestdet_Row.NED_PNT_ID)];
                 }
                 return null;
             }
             set {
-                if (this.ContainProperty(nameof(Row.NED_PNT_ID))) this[nameof(Row.NED_PNT_ID)] = value;
+                if (this.ContainProperty(nameof(Nestdet_Row.NED_PNT_ID))) this[nameof(Nestdet_Row.NED_PNT_ID)] = value;
             }
         }
 
@@ -273,13 +273,13 @@ namespace NormeLin.Plm.Nestdet {
 
         public object MAT_COD {
             get {
-                if (this.ContainProperty(nameof(Row.MAT_COD))) {
-                    return this[nameof(Row.MAT_COD)];
+                if (this.ContainProperty(nameof(Nestdet_Row.MAT_COD))) {
+                    return this[nameof(Nestdet_Row.MAT_COD)];
                 }
                 return null;
             }
             set {
-                if (this.ContainProperty(nameof(Row.MAT_COD))) this[nameof(Row.MAT_COD)] = value;
+                if (this.ContainProperty(nameof(Nestdet_Row.MAT_COD))) this[nameof(Nestdet_Row.MAT_COD)] = value;
             }
         }
 
@@ -413,7 +413,7 @@ namespace NormeLin.Plm.Nestdet {
         /// </summary>
         public object NWP_SX {
             get {
-                return this.ContainProperty(nameof(Row.NWP_SX)) ? this[nameof(NWP_SX)] : System.DBNull.Value;
+                return this.ContainProperty(nameof(Nestdet_Row.NWP_SX)) ? this[nameof(NWP_SX)] : System.DBNull.Value;
             }
             set {
                 if (this.ContainProperty(nameof(NWP_SX))) this[nameof(NWP_SX)] = value;
@@ -422,7 +422,7 @@ namespace NormeLin.Plm.Nestdet {
 
         public object NWP_SY {
             get {
-                return this.ContainProperty(nameof(Row.NWP_SY)) ? this[nameof(NWP_SY)] : System.DBNull.Value;
+                return this.ContainProperty(nameof(Nestdet_Row.NWP_SY)) ? this[nameof(NWP_SY)] : System.DBNull.Value;
             }
             set {
                 if (this.ContainProperty(nameof(NWP_SY))) this[nameof(NWP_SY)] = value;
@@ -431,7 +431,7 @@ namespace NormeLin.Plm.Nestdet {
 
         public object NWP_SXY {
             get {
-                return this.ContainProperty(nameof(Row.NWP_SXY)) ? this[nameof(NWP_SXY)] : System.DBNull.Value;
+                return this.ContainProperty(nameof(Nestdet_Row.NWP_SXY)) ? this[nameof(NWP_SXY)] : System.DBNull.Value;
             }
             set {
                 if (this.ContainProperty(nameof(NWP_SXY))) this[nameof(NWP_SXY)] = value;
@@ -440,7 +440,7 @@ namespace NormeLin.Plm.Nestdet {
 
         public object NWP_R90 {
             get {
-                return this.ContainProperty(nameof(Row.NWP_R90)) ? this[nameof(NWP_R90)] : System.DBNull.Value;
+                return this.ContainProperty(nameof(Nestdet_Row.NWP_R90)) ? this[nameof(NWP_R90)] : System.DBNull.Value;
             }
             set {
                 if (this.ContainProperty(nameof(NWP_R90))) this[nameof(NWP_R90)] = value;
@@ -448,7 +448,7 @@ namespace NormeLin.Plm.Nestdet {
         }
         public object NWP_U_MGT {
             get {
-                return this.ContainProperty(nameof(Row.NWP_U_MGT)) ? this[nameof(NWP_U_MGT)] : System.DBNull.Value;
+                return this.ContainProperty(nameof(Nestdet_Row.NWP_U_MGT)) ? this[nameof(NWP_U_MGT)] : System.DBNull.Value;
             }
             set {
                 if (this.ContainProperty(nameof(NWP_U_MGT))) this[nameof(NWP_U_MGT)] = value;
@@ -457,7 +457,7 @@ namespace NormeLin.Plm.Nestdet {
 
         public object NWP_ROT {
             get {
-                return this.ContainProperty(nameof(Row.NWP_ROT)) ? this[nameof(NWP_ROT)] : System.DBNull.Value;
+                return this.ContainProperty(nameof(Nestdet_Row.NWP_ROT)) ? this[nameof(NWP_ROT)] : System.DBNull.Value;
             }
             set {
                 if (this.ContainProperty(nameof(NWP_ROT))) this[nameof(NWP_ROT)] = value;
@@ -466,7 +466,7 @@ namespace NormeLin.Plm.Nestdet {
 
         public object NWP_ECA {
             get {
-                return this.ContainProperty(nameof(Row.NWP_ECA)) ? this[nameof(NWP_ECA)] : System.DBNull.Value;
+                return this.ContainProperty(nameof(Nestdet_Row.NWP_ECA)) ? this[nameof(NWP_ECA)] : System.DBNull.Value;
             }
             set {
                 if (this.ContainProperty(nameof(NWP_ECA))) this[nameof(NWP_ECA)] = value;
@@ -475,7 +475,7 @@ namespace NormeLin.Plm.Nestdet {
 
         public object NWP_ECD {
             get {
-                return this.ContainProperty(nameof(Row.NWP_ECD)) ? this[nameof(NWP_ECD)] : System.DBNull.Value;
+                return this.ContainProperty(nameof(Nestdet_Row.NWP_ECD)) ? this[nameof(NWP_ECD)] : System.DBNull.Value;
             }
             set {
                 if (this.ContainProperty(nameof(NWP_ECD))) this[nameof(NWP_ECD)] = value;
@@ -484,10 +484,10 @@ namespace NormeLin.Plm.Nestdet {
 
         public object NWP_ECG {
             get {
-                return this.ContainProperty(nameof(Row.NWP_ECG)) ? this[nameof(Nestdet_Row.NWP_ECG)] : System.DBNull.Value;
+                return this.ContainProperty(nameof(Nestdet_Row.NWP_ECG)) ? this[nameof(Nestdet_Row.NWP_ECG)] : System.DBNull.Value;
             }
             set {
-                if (this.ContainProperty(nameof(NWP_ECG))) this[nameof(Row.NWP_ECG)] = value;
+                if (this.ContainProperty(nameof(NWP_ECG))) this[nameof(Nestdet_Row.NWP_ECG)] = value;
             }
         }
 

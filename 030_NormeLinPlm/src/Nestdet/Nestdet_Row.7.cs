@@ -33,6 +33,8 @@ using Math = System.Math;
 
 namespace NormeLin.Plm.Nestdet
 {
+    using PartHole = ValvoNia.Cad.Cam3D.Toolings.PartHole;
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
 	public partial class Nestdet_Row : Nestdet_Base_Row, IReadOnlyPropertyObject, SOLVEVAN_ProgressMonitorRow, IDataErrorInfo, SOLVEVAN_Cam3DItem, IRatInfoInput, IHoleToolParam, SOLVEVAN_LateLoading
 	{
         /// <summary>
@@ -161,13 +163,13 @@ namespace NormeLin.Plm.Nestdet
 							// Stored widths within 0.01 of the expected ones are kept. Otherwise
 							// both the workstation part and this row are updated, so a notch that
 							// was removed resets its width to 0.
-							if(!nestwsLeft.EqualWithPrecision(nestLeft, 0.01))
+							if(!CompareFunctions.EqualWithPrecision(nestwsLeft, nestLeft, 0.01))
                             {
 								UpdateNestwsPart(PartMacroPosition.Left, nestLeft);
 								NWP_ECG = nestLeft;
 								nestwsLeft = NWP_ECG.ZeroSiNull();
 							}
-							if(!nestwsRight.EqualWithPrecision(nestRight, 0.01))
+							if(!CompareFunctions.EqualWithPrecision(nestwsRight, nestRight, 0.01))
                             {
 								UpdateNestwsPart(PartMacroPosition.Right, nestRight);
 								NWP_ECD = nestRight;
@@ -349,7 +351,7 @@ namespace NormeLin.Plm.Nestdet
 											// macro is a named notch macro rather than a cope.
 											if (macro.ToFnc<CopeBlock>(false) != null)
 											{
-												NotchMacro macroNotch = new NotchMacro(macro, (macro.Name == Jalvavel.Enums.Production.Tooling.macroNameNotchLeft ||  macro.Name == Jalvavel.Enums.Production.Tooling.macroNameNotchRight) , pItem.GetCamShape());
+												NotchMacro macroNotch = new NotchMacro(macro, (macro.Name == Jalvavel.Enums.Production.Tooling.macroNameNotchLeft ||  macro.Name == Jalvavel.Enums.Production.Tooling.macroNameNotchRight) , ValvoNia.Cad.Cam.CamConverter.GetCamShape(pItem));
 												LinearNestingBreakTooling breakTooling = new LinearNestingBreakTooling(macroNotch);
 												return breakTooling;
 											}
@@ -443,7 +445,7 @@ namespace NormeLin.Plm.Nestdet
 										ToolMill_Row toolMill = this.Table.ToolmillTable.FindPrimaryKey(FncConverter.ToFnc(camPart.GetProfile().GetProfileCategory()), copeBlock.Mac);
 										if(toolMill != null)
 										{
-											ESTx155Macro millMacro = new ESTx155Macro(macro, camPart.GetProfileItem().GetCamShape(), toolMill.TOM_DIA1.ToDouble(), toolMill.TOM_DIA2.ToDouble(), toolMill.TOM_DIA3.ToDouble());
+											ESTx155Macro millMacro = new ESTx155Macro(macro, ValvoNia.Cad.Cam.CamConverter.GetCamShape(camPart.GetProfileItem()), toolMill.TOM_DIA1.ToDouble(), toolMill.TOM_DIA2.ToDouble(), toolMill.TOM_DIA3.ToDouble());
 											return new LinearNestingBreakTooling(millMacro);
 										}
 									}

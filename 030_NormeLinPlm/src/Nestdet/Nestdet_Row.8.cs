@@ -28,6 +28,7 @@ using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace NormeLin.Plm.Nestdet
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
     public partial class Nestdet_Row
     {
         private void SetPartEdgeGap(PartMacroPosition position, double gap)

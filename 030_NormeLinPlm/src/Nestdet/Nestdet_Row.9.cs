@@ -189,7 +189,7 @@ namespace NormeLin.Plm.Nestdet
 				else
 				{
 					this.NED_QTY = this.NED_QTY.ToInt32(0) - QTY; // On reduit la quantité du nestdet de base
-					nestDet = Nestdet_Factory.NewNestdetRowBase(Table: this.Table as Nestdet_Table, FromRow: this, WS_ID: WS_ID, QTY: QTY);
+					nestDet = Nestdet_Factory.NewNestdetRowBase(this.Table as Nestdet_Table, this, WS_ID, QTY);
 				}
 			}
 

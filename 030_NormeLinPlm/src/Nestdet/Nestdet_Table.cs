@@ -23,6 +23,11 @@ namespace NormeLin.Plm.Nestdet
 {
     public class Nestdet_Table : Table<Nestdet_Row>, SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
     {
+        // Columns the production pieces read detail rows by (other-version names); nothing shows their values, so each is
+        // named after itself (chosen).
+        public const string IDX_QTY = "IDX_QTY";
+        public const string IDX_ORIGINE_OBJ_ID = "IDX_ORIGINE_OBJ_ID";
+
         public const string Name = "NESTDET";
 
         Lazy<NormeLin.Base.ToolMill.ToolMill_Table> toolmillTable;

@@ -77,7 +77,7 @@ namespace NormeLin.Plm.Nestdet_Ws_Tool {
                 cmd = ConnexionManager.PlmMain.GetCommand(sb.ToString());
 				ConnexionManager.PlmMain.AddParameter(cmd, "NWT_NED_ID", DbType.Int32, nesId);
 				// The adapter is writable here, so rows from this query can be saved.
-				faw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out table, isWritable: true);
+				faw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out table);
 
 				table.TableName = "Nestdet_Ws_Tool";
 				output = new Nestdet_Ws_Tool_Table(table);
@@ -130,7 +130,7 @@ namespace NormeLin.Plm.Nestdet_Ws_Tool {
 
 				cmd = ConnexionManager.PlmMain.GetCommand(sb.ToString());
 				ConnexionManager.PlmMain.AddParameter(cmd, "MEF_ID", DbType.Int32, mefId);
-				faw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out table, isWritable: true);
+				faw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out table);
 
 				table.TableName = "Nestdet_Ws_Tool";
 				output = new Nestdet_Ws_Tool_Table(table);

@@ -9,6 +9,7 @@ using ValvoNia.Base.Tools;
 using NormeLin.Base.Country;
 using NormeLin.Plm.Nesting;
 using Jalvavel.Logic.Objects;
+using Math = System.Math;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -74,7 +75,7 @@ namespace NormeLin.Plm.Neststk
                     {
                         // Only names absent from the table are added. Lookup and creation both use
                         // the upper-case form.
-                        if (countryTable.SelectDataRows(Strings.IWE(258378) + StringFunctions.StringToRowFilter(str) + Strings.IWE(258396)).Length == 0)
+                        if (countryTable.SelectDataRows(global::lm.iwe(258378) + StringFunctions.StringToRowFilter(str) + global::lm.iwe(258396)).Length == 0)
                         {
                             Country_Row row = new Country_Row(countryTable.GetTable()) { CTY_NAM = str };
                             countryTable.NewRow(row);
@@ -96,7 +97,7 @@ namespace NormeLin.Plm.Neststk
             {
                 if (!string.IsNullOrWhiteSpace(CountryName))
                 {
-                    DataRow[] listrows = countryTable.SelectDataRows(Strings.IWE(258895) + StringFunctions.StringToRowFilter(CountryName.ToUpperInvariant()) + Strings.IWE(233609));
+                    DataRow[] listrows = countryTable.SelectDataRows(global::lm.iwe(258895) + StringFunctions.StringToRowFilter(CountryName.ToUpperInvariant()) + global::lm.iwe(233609));
                     if (listrows.Length > 0)
                     {
                         Country_Row countryRow = listrows[0].ToSpRow<Country_Row>();

@@ -57,9 +57,9 @@ namespace NormeLin.Plm.Neststk
             strCmd += ",NST_INNERDIA" + Environment.NewLine;
             strCmd += "FROM NST_NESTSTOCK" + Environment.NewLine; ;
 
-            DbCommand cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
+            DbCommand cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
             SP_DataTable dt = null;
-            Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Neststk_Table(dt);
         }
 
@@ -142,24 +142,24 @@ namespace NormeLin.Plm.Neststk
             // dimensions are excluded.
             strCmd += "AND NST_OFF_LARGEUR != 0" + Environment.NewLine;
             strCmd += "AND NST_OFF_LONGUEUR != 0" + Environment.NewLine;
-            DbCommand cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
+            DbCommand cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
 
             // The SQL text never uses p1 or p2. Only p3 and p4 appear in the text.
-            NormeLin.Plm.ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, cpyId);
-            NormeLin.Plm.ConnexionManager.PlmMain.AddParameter(cmd, "p2", DbType.Int32, 2);
+            NormeLin.ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, cpyId);
+            NormeLin.ConnexionManager.PlmMain.AddParameter(cmd, "p2", DbType.Int32, 2);
 
             if (nestingId != -1)
             {
-                NormeLin.Plm.ConnexionManager.PlmMain.AddParameter(cmd, "p3", DbType.Int32, nestingId);
+                NormeLin.ConnexionManager.PlmMain.AddParameter(cmd, "p3", DbType.Int32, nestingId);
             }
 
             if (filterType)
             {
-                ((ConnectionMsSql)NormeLin.Plm.ConnexionManager.PlmMain).AddIntListParameter(cmd, "p4", GetOffcutTypes().Select(dorrevikType => (int)dorrevikType));
+                ((ConnectionMsSql)NormeLin.ConnexionManager.PlmMain).AddIntListParameter(cmd, "p4", GetOffcutTypes().Select(dorrevikType => (int)dorrevikType));
             }
 
             SP_DataTable dt = null;
-            Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Neststk_Table(dt);
         }
 
@@ -232,7 +232,7 @@ namespace NormeLin.Plm.Neststk
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strCmd);
             SP_DataTable dt = null;
             ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, iIdNstk);
-            Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Neststk_Table(dt);
         }
 
@@ -489,7 +489,7 @@ namespace NormeLin.Plm.Neststk
             ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, nesId);
             ConnexionManager.PlmMain.AddParameter(cmd, "p2", DbType.Int32, nesId);
 
-            Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
             //Alteration de la table afin d'autoriser le chamgement du request
             dt.Columns["NST_OFF_LONGUEUR"].ReadOnly = false;
@@ -645,11 +645,11 @@ namespace NormeLin.Plm.Neststk
             strCmd += "FROM NST_NESTSTOCK NST" + Environment.NewLine;
             strCmd += "WHERE NST.NST_ARCHIVE = 0" + Environment.NewLine;
             strCmd += "and NST.NST_KEY IN (@p1)" + Environment.NewLine;
-            DbCommand cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
+            DbCommand cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "p1", ploIds);
 
             SP_DataTable dt = null;
-            Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Neststk_Table(dt);
         }
 
@@ -673,9 +673,9 @@ namespace NormeLin.Plm.Neststk
                     x++;
                 }
                 strCmd += ") ";
-                DbCommand cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
+                DbCommand cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
                 SP_DataTable dt = null;
-                Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
                 return new Neststk_Table(dt);
             }
             return null;
@@ -704,9 +704,9 @@ namespace NormeLin.Plm.Neststk
                 strCmd += ") ";
                 strCmd += "and view_key is null" + Environment.NewLine;
 
-                DbCommand cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
+                DbCommand cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
                 SP_DataTable dt = null;
-                Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
                 return new Neststk_Table(dt);
             }
             return null;
@@ -805,10 +805,10 @@ namespace NormeLin.Plm.Neststk
                 strCmd += "WHERE 1=1" + Environment.NewLine;
                 strCmd += "AND MEF_KEY = @p1" + Environment.NewLine;
 
-                DbCommand cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
-                NormeLin.Plm.ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, mefId);
+                DbCommand cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
+                NormeLin.ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, mefId);
                 SP_DataTable dt = null;
-                Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 return new Neststk_Table(dt);
             }
@@ -920,10 +920,10 @@ namespace NormeLin.Plm.Neststk
             DbCommand cmd;
             try
             {
-                cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
-                NormeLin.Plm.ConnexionManager.PlmMain.AddIntParameter(cmd, "p1", mefId);
+                cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
+                NormeLin.ConnexionManager.PlmMain.AddIntParameter(cmd, "p1", mefId);
                 SP_DataTable dt = null;
-                Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 return new Neststk_Table(dt);
             }
@@ -1024,11 +1024,11 @@ namespace NormeLin.Plm.Neststk
                 strCmd += "FROM NST_NESTSTOCK" + Environment.NewLine;
                 strCmd += "INNER JOIN NES_NESTINGSTOCK ON NST_NESTSTOCK.NST_KEY = NES_NESTINGSTOCK.NST_KEY" + Environment.NewLine;
                 strCmd += "WHERE NES_NESTINGSTOCK.NES_KEY = @p1" + Environment.NewLine;
-                DbCommand cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
-                NormeLin.Plm.ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, nesId);
+                DbCommand cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
+                NormeLin.ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, nesId);
 
                 SP_DataTable dt = null;
-                Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 return new Neststk_Table(dt);
             }
@@ -1143,16 +1143,16 @@ AND NST_KEY NOT IN (SELECT NST_KEY
                 strCmd += @"
 AND NST_ARCHIVE  != 1 " + Environment.NewLine;
                 DbCommand cmd;
-                cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
-                NormeLin.Plm.ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, mefId);
-                NormeLin.Plm.ConnexionManager.PlmMain.AddParameter(cmd, "p3", DbType.Int32, nesId);
+                cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
+                NormeLin.ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, mefId);
+                NormeLin.ConnexionManager.PlmMain.AddParameter(cmd, "p3", DbType.Int32, nesId);
 
 
-                ((ConnectionMsSql)NormeLin.Plm.ConnexionManager.PlmMain).AddIntListParameter(cmd, "p2", GetOffcutTypes().Select(dorrevikType => (int)dorrevikType));
+                ((ConnectionMsSql)NormeLin.ConnexionManager.PlmMain).AddIntListParameter(cmd, "p2", GetOffcutTypes().Select(dorrevikType => (int)dorrevikType));
 
 
                     SP_DataTable dt = null;
-                    Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                    Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
                     return new Neststk_Table(dt);
 
@@ -1413,7 +1413,7 @@ NST.NST_KEY
             SP_DataTable dt = null;
             // The string overload is used and its adapter is not kept in Dap, so this table cannot
             // be saved through Save.
-            NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(strCmd, ref dt);
+            NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(strCmd, ref dt);
             return dt;
         }
 
@@ -1471,11 +1471,11 @@ NST.NST_KEY
                 // Only nesting links not yet used are returned.
                 strCmd += "AND NES_NESTINGSTOCK.NES_USED =0 ";
 
-                DbCommand cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
+                DbCommand cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
               
-                NormeLin.Plm.ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, nesId);
+                NormeLin.ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, nesId);
                 SP_DataTable dt = null;
-                Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
                 return dt;
             }
             catch
@@ -1521,7 +1521,7 @@ NST.NST_KEY
                 strCmd += "AND STO_STOCKPROFILE.MAT_KEY = @p2" + Environment.NewLine;
             }
 
-            DbCommand cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
+            DbCommand cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
 
             if (prfId.HasValue)
             {
@@ -1537,7 +1537,7 @@ NST.NST_KEY
 
             SP_DataTable dt = null;
 
-            Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
             return dt;
         }
@@ -1560,12 +1560,12 @@ NST.NST_KEY
                 strCmd += ",@wIsComplementaryStock = 1" + Environment.NewLine;
             }
 
-            DbCommand cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
+            DbCommand cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
 
             ConnexionManager.PlmMain.AddParameter(cmd, "p2", DbType.Double, Param.ProfileThicknessTolerance);
             ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, nesId);
 
-            Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
             return new Neststk_Table(dt);
         }
@@ -1587,7 +1587,7 @@ NST.NST_KEY
             // p3, p5, p7 and p8.
             string strCmd = "EXEC NEST_GETNESTSTOCKBYNES @p1 " + (Param.MetDistinctMaterial ? ", @p6" : ", @p4");
 
-            cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
+            cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
 
             ConnexionManager.PlmMain.AddIntParameter(cmd, "p5", wsId);
             ConnexionManager.PlmMain.AddParameter(cmd, "p3", DbType.Double, Param.ProfileThicknessTolerance);
@@ -1597,7 +1597,7 @@ NST.NST_KEY
             ConnexionManager.PlmMain.AddIntParameter(cmd, "p1", nesId);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "p8", materialCodeId);
 
-            Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
             return new Neststk_Table(dt);
         }
@@ -1644,10 +1644,10 @@ NST.NST_KEY
             strCmd += "WHERE NST_NESTSTOCK.MEF_KEY = @p1" + Environment.NewLine;
             // Results are ordered by stock type so the export lists each type together.
             strCmd += "ORDER BY NST_NESTSTOCK.NST_STOCKTYPE";
-            DbCommand cmd = NormeLin.Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
+            DbCommand cmd = NormeLin.ConnexionManager.PlmMain.GetCommand(strCmd);
             SP_DataTable dt = null;
-            NormeLin.Plm.ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, mefId);
-            Dap = NormeLin.Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            NormeLin.ConnexionManager.PlmMain.AddParameter(cmd, "p1", DbType.Int32, mefId);
+            Dap = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
             return dt;
         }
 
@@ -1657,7 +1657,7 @@ NST.NST_KEY
         public static void DeleteAll()
         {
             // This removes every stock row, archived rows included.
-            NormeLin.Plm.ConnexionManager.PlmMain.DeleteAll("nst_neststock");
+            NormeLin.ConnexionManager.PlmMain.DeleteAll("nst_neststock");
         }
 
         /// <summary>
@@ -1666,7 +1666,7 @@ NST.NST_KEY
         public static int NbEnregistrement()
         {
             // Only rows that are not archived are counted.
-            return NormeLin.Plm.ConnexionManager.PlmMain.GetRowCount("SELECT NST_KEY FROM NST_NESTSTOCK WHERE NST_ARCHIVE = 0");
+            return NormeLin.ConnexionManager.PlmMain.GetRowCount("SELECT NST_KEY FROM NST_NESTSTOCK WHERE NST_ARCHIVE = 0");
         }
 
         /// <summary>
@@ -1675,7 +1675,7 @@ NST.NST_KEY
         public static void Save(Neststk_Table tblNesting)
         {
             // This saves through the adapter of the last query run in this class.
-            NormeLin.Plm.ConnexionManager.PlmMain.SaveTable(Dap, tblNesting);
+            NormeLin.ConnexionManager.PlmMain.SaveTable(Dap, tblNesting);
         }
 
         /// <summary>
@@ -1789,13 +1789,13 @@ from NEST_GETAVAILABLEQTY(@NESID,@BARGUID)  order by NST_KEY ";
             DbCommand cmd;
             Dictionary<int, int> usedStock;
             SP_DataTable dt = null;
-            cmd = Plm.ConnexionManager.PlmMain.GetCommand(strCmd);
+            cmd = ConnexionManager.PlmMain.GetCommand(strCmd);
             // The parameter names carry "@", unlike the rest of the file, and they must match the
             // function arguments.
-            Plm.ConnexionManager.PlmMain.AddIntParameter(cmd, "@NESID", nesId);
-            Plm.ConnexionManager.PlmMain.AddStringParameter(cmd, "@BARGUID", barGuid);
+            ConnexionManager.PlmMain.AddIntParameter(cmd, "@NESID", nesId);
+            ConnexionManager.PlmMain.AddStringParameter(cmd, "@BARGUID", barGuid);
             cmd.CommandTimeout = 300;
-            Dap = Plm.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            Dap = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
             usedStock = new Dictionary<int, int>();
             // Duplicate NST_KEY values keep their first quantity. A null key or quantity reads as
             // 0.

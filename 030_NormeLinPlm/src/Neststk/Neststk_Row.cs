@@ -24,7 +24,7 @@ using NormeLin.Plm.Ws_Storage;
 
 namespace NormeLin.Plm.Neststk {
     [DebuggerDisplay("NST_ID={NST_ID}, PRF_ID={PRF_ID}, NST_QTY={NST_QTY}, NST_USED_QTY={NST_USED_QTY}, NST_LEN={NST_LEN}, NST_WDT={NST_WDT}, NST_STD_GAP={NST_STD_GAP}, EdgeGap=(L={NST_GAP_LEFT}, R={NST_GAP_RIGHT}, T={NST_GAP_TOP}, B={NST_GAP_BOTTOM}), WS_ID={WS_ID}, PRF_A={PRF_A}, MAT_COD_NAM={MAT_COD_NAM}, RowInternalState={RowInternalState}")]
-    public class Neststk_Row : Neststk_Base_Row, IMandatoryPropertyObject, IDataErrorInfo, SOLVEVAN_Cam3DItem {
+    public partial class Neststk_Row : Neststk_Base_Row, IMandatoryPropertyObject, IDataErrorInfo, SOLVEVAN_Cam3DItem {
         /// <summary>
         /// The message is translated once per process, so a language change after first use is not
         /// reflected.

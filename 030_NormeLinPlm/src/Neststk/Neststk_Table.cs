@@ -18,6 +18,10 @@ namespace NormeLin.Plm.Neststk
 {
     public class Neststk_Table : Table<Neststk_Row>, SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
     {
+        // The stock filter the production manager selects rows with (other-version name); nothing shows it, so it is
+        // named after itself (chosen).
+        public const string IS_FIELD = "IS_FIELD";
+
         public static class Description
         {
             public const string Name = "NESTSTK";

@@ -11,14 +11,14 @@ public static class GstozzaNotchHelper
     /// </summary>
     public static bool IsNotch(this LinearNestingBreakTooling linearNestingBreakTooling, bool notchAngleCutting)
     {
-        if (linearNestingBreakTooling.Type == PartBreakType.Description && linearNestingBreakTooling.BreakDescription.BreakType == BreakType.Notch) return true;
+        if (linearNestingBreakTooling.Type == PartBreakType.Description && linearNestingBreakTooling.BreakDescription.BreakType == BreakType.NotchMacro) return true;
         return !notchAngleCutting && (linearNestingBreakTooling.Type == PartBreakType.FlangeBreak || linearNestingBreakTooling.Type == PartBreakType.WebBreak);
     }
 
     public static string GetNotchFnc(this LinearNestingBreakTooling linearNestingBreakTooling, bool isBackBreak = false)
     {
         var breakLabel = isBackBreak ? "Away" : "Toward";
-        if (linearNestingBreakTooling.Type == PartBreakType.Description && linearNestingBreakTooling.BreakDescription.BreakType == BreakType.Notch) return ((NotchMacro)linearNestingBreakTooling.BreakDescription).GetMacroLine();
+        if (linearNestingBreakTooling.Type == PartBreakType.Description && linearNestingBreakTooling.BreakDescription.BreakType == BreakType.NotchMacro) return ((NotchMacro)linearNestingBreakTooling.BreakDescription).GetMacroLine();
         // For example, a front break with FlangeAngle 45 gives "TowardNOTCH(Flange)Angle:45". A
         // back break gives "Away" instead.
         if (linearNestingBreakTooling.Type == PartBreakType.FlangeBreak) return $"{breakLabel}NOTCH(Flange)Angle:{linearNestingBreakTooling.FlangeAngle}";

@@ -51,7 +51,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 						// its old index.
 						for (int c = 2; c <= qt; c++)
 						{
-							AddPart(item.NestDetRow, idx, item.Flange, -1, isQtyUnitaire: false);
+							AddPart(item.NestDetRow, idx, item.Flange, -1, false);
 						}
 						changed = true;
 					}

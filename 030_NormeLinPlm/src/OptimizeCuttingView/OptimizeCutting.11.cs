@@ -81,7 +81,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           this.LinearNestingParameters.CommonCutAlways = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.CommonCutOnLoopUnloadIfBlocInside, WsParamType.Numeric).ToBoolean();
           // For a cut-to-length bar, or a regular bar with BAR_FORC_PRM 0, this value is
           // overwritten below when gge is false.
-          this.CanChangeTechno = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.PreferredType, WsParamType.Numeric).ToEnumType<WksCuttingTechno>(WksCuttingTechno.Oxycoupage) == WksCuttingTechno.PLasma;
+          this.CanChangeTechno = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.PreferredType, WsParamType.Numeric).ToEnumType<WksCuttingTechno>(WksCuttingTechno.Oxycutting) == WksCuttingTechno.Plasma;
           this.gdd.CheckUnloadLength = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.CheckUnloadLength, WsParamType.Numeric).ToBoolean();
           this.gdd.CheckUnloadLengthValue = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.MinimumLengthForUnloadConcideration, WsParamType.Numeric).ToDouble();
         }
@@ -122,10 +122,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
               if (!preferredType.IsNullOrDbNull())
               {
                 WksCuttingTechno enumType = preferredType.ToEnumType<WksCuttingTechno>();
-                this.CanChangeTechno = enumType == WksCuttingTechno.PLasma;
+                this.CanChangeTechno = enumType == WksCuttingTechno.Plasma;
                 // Plasma and Undefined both store 1. Other technologies store their enum value,
                 // and a null or DBNull parameter is copied as it is.
-                if (enumType == WksCuttingTechno.PLasma || enumType == WksCuttingTechno.Undefined)
+                if (enumType == WksCuttingTechno.Plasma || enumType == WksCuttingTechno.Undefined)
                   this.gcp.BAR_PRC = 1;
                 else
                   this.gcp.BAR_PRC = (int) enumType;
@@ -223,8 +223,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
             if (!preferredType.IsNullOrDbNull())
             {
               WksCuttingTechno enumType = preferredType.ToEnumType<WksCuttingTechno>();
-              this.CanChangeTechno = enumType == WksCuttingTechno.PLasma;
-              if (enumType == WksCuttingTechno.PLasma || enumType == WksCuttingTechno.Undefined)
+              this.CanChangeTechno = enumType == WksCuttingTechno.Plasma;
+              if (enumType == WksCuttingTechno.Plasma || enumType == WksCuttingTechno.Undefined)
                 this.gcp.BAR_PRC = 1;
               else
                 this.gcp.BAR_PRC = (int) enumType;
@@ -242,7 +242,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             this.ComputeNomenclatureAndPrice();
           // The length is recomputed unless the state is Barre with split Aucun. That bar cannot
           // be cut alone and is marked invalid.
-          if (this.BAR_STATE == BarState.Barre && this.gen != SplitT.Aucun || this.BAR_STATE != BarState.Barre)
+          if (this.BAR_STATE == BarState.Barre && this.gen != SplitT.No || this.BAR_STATE != BarState.Barre)
           {
             this.ComputeLength(false, false);
           }

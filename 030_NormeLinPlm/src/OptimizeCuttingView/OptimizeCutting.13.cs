@@ -15,6 +15,7 @@ using NormeLin.Plm.WSPARAM;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using WorkspaceType = ValvoNia.Base.WorkstationType.WsType; // this piece names the workstation type WorkspaceType
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {

@@ -62,15 +62,15 @@ namespace NormeLin.Plm.OptimizeCuttingView
       if (gdj != usableLength)
       {
         gdj = usableLength;
-        OnPropertyChanged(nameof(BAR_SCR));
-        OnPropertyChanged(nameof(BAR_SMS));
+        OnPropertyChanged(nameof(BAR_CHU));
+        OnPropertyChanged(nameof(BAR_CHU_PERCENT));
       }
 
       if (gdk != scrapLength)
       {
         gdk = scrapLength;
-        OnPropertyChanged(nameof(BAR_SCP));
-        OnPropertyChanged(nameof(BAR_SMP));
+        OnPropertyChanged(nameof(BAR_RIB));
+        OnPropertyChanged(nameof(BAR_RIB_PERCENT));
       }
     }
 
@@ -78,7 +78,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
     void gjj()
     {
       // Nothing is recalculated while the object is being disposed or already disposed.
-      if (gdl.i0 || isDisposing || isDisposed)
+      if (gdl.IsSuspend || isDisposing || isDisposed)
         return;
 
       gcp.BAR_ID.ToInt32(0);

@@ -49,10 +49,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // so row order decides between overlapping ranges.
                 foreach (DataRow row in dataTable.Rows)
                 {
-                    if (row[DRARARO.Optimize.RefersToDrararo.Const.Nesting.Tools.TableToolsZ.ToolType].ToEnumType<ToolType>() != holeTool.ToolType)
+                    if (row[RefersToDrararo.Const.Nesting.Tools.TableToolsZ.ToolType].ToEnumType<ToolType>() != holeTool.ToolType)
                         continue;
 
-                    dId = row[DRARARO.Optimize.RefersToDrararo.Const.Nesting.Tools.TableToolsZ.ID].ToInt32(-1);
+                    dId = row[RefersToDrararo.Const.Nesting.Tools.TableToolsZ.ID].ToInt32(-1);
 
                     // An ID of -1, or a missing or unparsable one, makes the row apply to every
                     // persoID; any other ID must equal persoID.

@@ -69,11 +69,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         }
                         // With exactly two items, an end that is not machined takes the angle of
                         // the opposite end. Otherwise each end keeps its own angle.
-                        if (item.NestDetRow.FrontBreak.Type == BreakType.NotMachined && subBar.Items.Count == 2)
+                        if (item.NestDetRow.FrontBreak.Type == PartBreakType.NotMachined && subBar.Items.Count == 2)
                             camBreak.cut[0, 0] = backAngle;
                         else
                             camBreak.cut[0, 0] = frontAngle;
-                        if (item.NestDetRow.BackBreak.Type == BreakType.NotMachined && subBar.Items.Count == 2)
+                        if (item.NestDetRow.BackBreak.Type == PartBreakType.NotMachined && subBar.Items.Count == 2)
                             camBreak.cut[0, 1] = frontAngle;
                         else
                             camBreak.cut[0, 1] = backAngle;
@@ -176,7 +176,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // firstTrim stays -1 when there are no trim items. The pairing tests that use
                 // "firstTrim > 0" also skip a trim list that starts at index 0.
-                firstTrim = gdc.GetFirstItem(((Collection<OptimizeCuttingItem>)gcx)[0], Flange.Superior);
+                firstTrim = gdc.GetFirstItem(((Collection<OptimizeCuttingItem>)gcx)[0], Flange.Sup);
             }
 
             var trimOffset = 0; //offset sur la liste des groups trim end cut
@@ -319,9 +319,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             // Each end that is not machined takes the trim's opposite break. The
                             // trim's front faces this bar's back, and the trim's back faces this
                             // bar's front.
-                            if (subBar.BackBreak.Type == BreakType.NotMachined)
+                            if (subBar.BackBreak.Type == PartBreakType.NotMachined)
                                 subBar.BackBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].FrontBreak;
-                            if (subBar.FrontBreak.Type == BreakType.NotMachined)
+                            if (subBar.FrontBreak.Type == PartBreakType.NotMachined)
                                 subBar.FrontBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].BackBreak;
 
                             trimOffset++;

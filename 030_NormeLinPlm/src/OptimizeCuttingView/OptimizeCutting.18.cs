@@ -30,6 +30,9 @@ using PartBreakType = NormeLin.Plm.LinearNesting.PartBreakType;
 #pragma warning disable 659
 namespace NormeLin.Plm.OptimizeCuttingView
 {
+    // NormeLin.Plm.Part and NormeLin.Plm.Cam3D are namespaces too: this piece means the Cam3D types
+    using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
     public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, ILinearNestingBar, ILinearNestingProfile
 {
 	    public OptimizeCutting GetOptimizeCuttingSec()
@@ -262,7 +265,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	                    flag2 = true;
 	                }
 	            }
-	            Dictionary<Part, List<PartError>> dictionary = PartMacro.CheckMillingMacroIntegrity(list.ToArray());
+	            Dictionary<Part, List<PartError>> dictionary = ValvoNia.Cad.Cam3D.Toolings.PartMacro.CheckMillingMacroIntegrity(list.ToArray());
 	            if (dictionary != null && dictionary.Count > 0)
 	            {
 	                macrosErrors = true;

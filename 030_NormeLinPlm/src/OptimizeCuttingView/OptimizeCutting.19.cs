@@ -25,7 +25,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             // Clearing a bar that is already in state NONE throws, so callers must test the state
             // first.
-            if (NestBarRow.BAR_CHK.ToEnumType<NestBarCheckState>() != NestBarCheckState.NONE)
+            if (NestBarRow.BAR_CHK.ToEnumType<NestBarCheckState>() != NestBarCheckState.UnChecked)
             {
 
                 // This removes both the follow-up and the notching rows of this bar only, then
@@ -54,7 +54,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 this.ghn = null;
                 this.ghj = null;
                 this.ghk = null;
-                this.NestBarRow.BAR_CHK = (int)NestBarCheckState.NONE; 
+                this.NestBarRow.BAR_CHK = (int)NestBarCheckState.UnChecked; 
             }
             else throw new InvalidOperationException("Aucun message a effacé");
         }
@@ -111,7 +111,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                 // Earlier messages are removed first, so a second check does not pile up rows on
                 // top of the old ones.
-                if (this.NestBarRow.BAR_CHK.ToEnumType<NestBarCheckState>() != NestBarCheckState.NONE)
+                if (this.NestBarRow.BAR_CHK.ToEnumType<NestBarCheckState>() != NestBarCheckState.UnChecked)
                     ClearCheckState();
 
                 // A null or empty error list marks the bar NO_ERROR with no rows written.
@@ -162,11 +162,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                     }
                     this.ghn = null;
-                    this.NestBarRow.BAR_CHK = (int)NestBarCheckState.CHECKED;
+                    this.NestBarRow.BAR_CHK = (int)NestBarCheckState.CheckedAndError;
                     return;
                 }
                 this.ghn = null; 
-                this.NestBarRow.BAR_CHK = (int)NestBarCheckState.NO_ERROR;
+                this.NestBarRow.BAR_CHK = (int)NestBarCheckState.CheckedAndValid;
                 return;
             }
             throw new InvalidOperationException("La vérification des erreurs est désactivée dans cette display");
@@ -178,7 +178,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // Validation is allowed only after a check that found errors. A bar in NONE or
                 // NO_ERROR throws.
-                if (this.NestBarRow.BAR_CHK.ToEnumType<NestBarCheckState>() == NestBarCheckState.CHECKED)
+                if (this.NestBarRow.BAR_CHK.ToEnumType<NestBarCheckState>() == NestBarCheckState.CheckedAndError)
                 {
                     string sel = null;
 
@@ -210,7 +210,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             if (row == null) throw new ArgumentNullException("Row can't to be null");
             if (this.CheckStateEnabled)
             {
-                if (this.NestBarRow.BAR_CHK.ToEnumType<NestBarCheckState>() == NestBarCheckState.CHECKED)
+                if (this.NestBarRow.BAR_CHK.ToEnumType<NestBarCheckState>() == NestBarCheckState.CheckedAndError)
                 {
                     row.Validate();
                     // The state leaves CHECKED only when no follow-up row is left for the bar
@@ -219,7 +219,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     if (nestRows == null || nestRows.Length == 0)
                     {
                         this.ghn = null;
-                        this.NestBarRow.BAR_CHK = (int)NestBarCheckState.NOERROR;
+                        this.NestBarRow.BAR_CHK = (int)NestBarCheckState.CheckedAndValid;
                     }
 
                 }

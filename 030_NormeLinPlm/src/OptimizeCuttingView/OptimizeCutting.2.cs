@@ -182,7 +182,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // Active remain is the recut remnant computed from the stored scrap minus the total
             // waste of the row; with scrap 120 and total waste 150 the result is -30, which
             // triggers the errors.
-            return gdd.GetActiveRemain(gcp.BAR_CHU.ToDouble(0)) - base.TOTAL_WASTE.ToDouble(0); 
+            return gdd.GetActiveRemain(gcp.BAR_CHU.ToDouble(0)) - BAR_TOTAL_WASTE.ToDouble(0); 
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 if (ggy == null && optimizeCuttingViewTable.NestDorrevikTable.DisplayUnit != Unite.UNDEFINED)
                 {
                     ProfileEquality_Table profileEqualityTable = optimizeCuttingViewTable.ProfileEqualityTable;
-                    if (profileEqualityTable != null && ((Collection<ProfileEquality_Row>)profileEqualityTable).Count > 0)
+                    if (profileEqualityTable != null && ((System.Collections.ObjectModel.Collection<ProfileEquality_Row>)profileEqualityTable).Count > 0)
                     {
                         int? profilEqualityByNum = optimizeCuttingViewTable.ProfileEqualityTable.FindEquality(NestDorrevikRow.PRF_ID.ToInt32(0));
 

@@ -76,7 +76,7 @@ namespace NormeLin.Plm.OptimizeCuttingView {
             // Passing false lets the caller postpone the length and drill computation, for example
             // while several copies are being built.
             if (computeLength == true) {
-                duplicateNesting.ComputeLength(virtualNest: false, false);
+                duplicateNesting.ComputeLength(false, false);
                 duplicateNesting.UpdateNestBarDrill();
             }
             return duplicateNesting;

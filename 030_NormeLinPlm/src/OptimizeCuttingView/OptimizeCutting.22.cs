@@ -65,7 +65,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // Suspending gdl while grouping keeps the check at the top of this method from
                 // letting a nested call recompute the bar before grouping ends.
                 using (var r = gdl.StartSuspend())
-                    gml = gmm.Compute(2500d, gpd => gpd.MacroType == global::ValvoNia.Cad.Cam3D.Toolings.MacroType.rptHoleNull || (int)gpd.MacroType > SP_UCS_Settings.CutterMaxIndexMacroType, GroupMacroType.MacroInside);
+                    gml = gmm.Compute(2500d, IsGroupMacroCandidate, GroupMacroType.MacroInside);
 
                 // Any group with an error raises the flag, but grouping still goes on with the
                 // remaining groups.

@@ -334,7 +334,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			// Order and location are only rebuilt when something was removed.
 			if (removed)
 			{
-				UpdateChildRowOrder(DelAndAddNestBar: true);
+				UpdateChildRowOrder();
 				SetBarLocation();
 			}
 		}
@@ -346,7 +346,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			SuspendManagerUpdating = true;
 			gjb();
 			SuspendManagerUpdating = false;
-			ComputeLength(isLoad: false, fromOARL: false);
+			ComputeLength(false, false);
 			CheckTrimCutState();
 		}
 	}

@@ -266,7 +266,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             // Recomputes attributes without cascading or touching the update time, so one bar's
             // compute does not set off its relatives.
-            GetManager().Update(updateTime: false, recomputeAttributes: true, cascade: false);
+            GetManager().Update();
         }
     }
 }

@@ -58,7 +58,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // shrinks. The list-changed handler is still attached during these removals.
                 for (int i = gcv.Count - 1; i >= 0; i--)
                     gcv.Remove(gcv[i]);
-                gcv.ListChanged -= OptimizeCuttingItemListChanged;
+                gcv.ListChanged -= OnListChanged;
 
                 gcv.Clear();
                 gcv.Dispose();
@@ -139,7 +139,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // The handler is detached before the row is removed, so this row gets no further
                 // change notifications from it.
-                gcp.PropertyChanged -= PropertyChangedHandler;
+                gcp.PropertyChanged -= gik;
 
                 if (DeleteBaseRowOnDispose)
                 {
@@ -168,7 +168,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             if (NestDorrevikRow != null)
             {
-                NestDorrevikRow.PropertyChanged -= NestDorrevikRow_PropertyChanged;
+                NestDorrevikRow.PropertyChanged -= gil;
 
                 if (DeleteBaseRowOnDispose)
                 {
@@ -194,7 +194,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             if (gdd != null)
             {
-                gdd.PropertyChanged -= LinearNestingParameters_PropertyChanged;
+                gdd.PropertyChanged -= gin;
                 gdd = null;
             }
 
@@ -266,7 +266,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         public void UpdateManager()
         {
-            GetManager().Update(updateTools: false, updateAggregates: true, updateMachinings: false);
+            GetManager().Update();
         }
 
         public void DisposeManager()

@@ -1,4 +1,5 @@
 using Core = ValvoNia;
+using Resources = global::lm; // this piece calls the hidden-string piece Resources
 using Newtonsoft.Json;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
@@ -53,7 +54,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // Trim-cut mode can be chosen only when this bar has a gcq and HaveT() is false,
                 // and at least one nested part has a secondary workstation that differs from its
                 // main WS_ID. A null or DBNull WS_ID_SEC does not count.
-                if ((this.gcq != null) && (this.HaveT() == false))
+                if ((this.gcq != null) && (this.HaveT() == PartBarState.No))
                 {
                     for (int i = 0; i < gcv.Count; i++)
                     {

@@ -121,7 +121,7 @@ namespace NormeLin.Plm.OptimizeCuttingView {
 					double height = 0.0;
 					int qtyHeight = 0;
 					int qtyWidth = 0;
-					this.gcr.GetWidthHeightPacket(barCount, this.CncPacketWidth, this.CncPacketHeight, this.ggm, ref width, ref height, ref qtyWidth, ref qtyHeight);
+					this.gcr.GetWidthHeightPacket(barCount, this.CncPacketWidth, this.CncPacketHeight, this.ggm, out width, out height, out qtyWidth, out qtyHeight);
 					this.BDL_WDT = width;
 					this.BDL_HEI = height;
 					this.BDL_QTY_WDT = qtyWidth;

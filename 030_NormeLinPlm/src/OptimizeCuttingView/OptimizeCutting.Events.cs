@@ -132,7 +132,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             if (NestDorrevikRow.IsI() && gcv.AddedItem.NestDetRow.IsT())
                             gcp.BAR_STATE = (int)Core.Base.Enums.BarState.CuttingInProduction;
                         }
-                        if (gcv.AddedItem.Flange == Core.Base.Enums.Flange.FlangeTop)
+                        if (gcv.AddedItem.Flange == Core.Base.Enums.Flange.Sup)
                         {
                             OnPropertyChanged("ParentNestRow");
                         }

@@ -395,11 +395,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                 if (parentRow.GetOptimizeCuttingSec() != null)
                 {
-                    cuttingTechno = parentRow.GetOptimizeCuttingSec().BAR_PRC.ToEnumType<WksCuttingTechno>(WksCuttingTechno.Oxycoupage);
+                    cuttingTechno = parentRow.GetOptimizeCuttingSec().BAR_PRC.ToEnumType<WksCuttingTechno>(WksCuttingTechno.Oxycutting);
                 }
                 else
                 {
-                    cuttingTechno = parentRow.BAR_PRC.ToEnumType<WksCuttingTechno>(WksCuttingTechno.Oxycoupage);
+                    cuttingTechno = parentRow.BAR_PRC.ToEnumType<WksCuttingTechno>(WksCuttingTechno.Oxycutting);
                 }
 
                 return CamHelper.GetMaxCutThickness(GetManager().Cam, maxThickness, cuttingTechno == WksCuttingTechno.Plasma ? 45d : (double?)null);
@@ -1421,13 +1421,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     symmetryType = SymmetryType.None;
                     break;
                 case PartRetState.RetX:
-                    symmetryType = SymmetryType.X;
+                    symmetryType = SymmetryType.SymmetryX;
                     break;
                 case PartRetState.RetY:
-                    symmetryType = SymmetryType.Y;
+                    symmetryType = SymmetryType.SymmetryY;
                     break;
                 case PartRetState.RetXY:
-                    symmetryType = SymmetryType.XY;
+                    symmetryType = SymmetryType.SymmetryXY;
                     break;
                 default:
                     symmetryType = SymmetryType.None;

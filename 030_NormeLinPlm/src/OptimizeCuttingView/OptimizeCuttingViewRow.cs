@@ -1,5 +1,6 @@
 using Data = NormeLin;
 namespace NormeLin.Plm.OptimizeCuttingView {
+    using WorkstationType = ValvoNia.Base.WorkstationType; // this piece names the workstation-type namespace
     using System;
     using System.ComponentModel;
     using System.Linq;
@@ -19,6 +20,56 @@ using Core = ValvoNia;
     /// Row with calculated columns
     /// </summary>
     public partial class OptimizeCutting : OptimizeCuttingViewRow, Core.Base.Collections.IExpandParentObject<OptimizeCuttingItem>, Core.Base.Collections.IExpandParentObject, Core.Base.Collections.IExpandObject, ILinearNestingBar, ILinearNestingProfile, INotifyPropertyChanged, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem {
+        // this piece names the workstation check state that the other pieces keep under other names
+        private object workstationExtraMaterialMsgError { get => gfc; set => gfc = value; }
+        private NormeLin.Plm.Ws.Ws_Row workstationType { get => gfb; set => gfb = value; }
+        private bool workstationValidHoles { get => gdv; set => gdv = value; }
+        private int workstationWebHoleMax { get => gdw; set => gdw = value; }
+        private int workstationWebBackHoleMax { get => gdx; set => gdx = value; }
+        private int workstationFlangeTopHoleMax { get => gdy; set => gdy = value; }
+        private int workstationFlangeBottomHoleMax { get => gdz; set => gdz = value; }
+        private bool workstationValidTruAile { get => gdo; set => gdo = value; }
+        private bool workstationForceFreeTrusquinAxe { get => gdq; set => gdq = value; }
+        private int workstationMaxPierresAlie { get => gdp; set => gdp = value; }
+        private int workstationMaxPierresAilieBas { get => gdr; set => gdr = value; }
+        private int workstationMaxPierresAme { get => gds; set => gds = value; }
+        private int workstationMaxPierresAilleHaut { get => gdt; set => gdt = value; }
+        private double workstationMinHeightTruAlie { get => gdu; set => gdu = value; }
+        private bool workstationEquivalentLine { get => gea; set => gea = value; }
+        private int workstationEquivalentlineMax { get => gee; set => gee = value; }
+        private System.Collections.Generic.List<int> workstationEquivalentlineParts { get => ges; set => ges = value; }
+        private NormeLin.Plm.Nestdet.HoleToolList workstationWebHoleTools { get => geo; set => geo = value; }
+        private NormeLin.Plm.Nestdet.HoleToolList workstationWebBackHoleTools { get => gep; set => gep = value; }
+        private NormeLin.Plm.Nestdet.HoleToolList workstationFlangeTopHoleTools { get => geq; set => geq = value; }
+        private NormeLin.Plm.Nestdet.HoleToolList workstationFlangeBottomHoleTools { get => ger; set => ger = value; }
+        private NormeLin.Plm.Nestdet.NotchToolList workstationRequiredNotchTools { get => ggh; set => ggh = value; }
+        private System.Collections.Generic.HashSet<CncHoleTechnologies> workstationMachinesHolesTechnology { get => ggi; set => ggi = value; }
+        private System.Collections.Generic.List<ValvoNia.Base.Enums.SetupWorkstation> workstationSectorRow { get => ggb; set => ggb = value; }
+        private System.Collections.Generic.List<ValvoNia.Base.Enums.SetupWorkstation> workstationSetupWorkstation_OffByProfileInfosRow { get => ggc; set => ggc = value; }
+        private WksCuttingTechno workstationMarkingTechnology { get => geu; set => geu = value; }
+        private bool workstationCheckMaxMarking { get => gev; set => gev = value; }
+        private bool workstationIncompatibleLaserOxyCutDefinedBrotherhood { get => gdn; set => gdn = value; }
+        private int holesNumber { get => gey; set => gey = value; }
+        private int macroNumberLaser { get => gez; set => gez = value; }
+        private int macroNumberOxycut { get => gfa; set => gfa = value; }
+        private System.Data.DataView workstationValid => gfg;
+        private ValvoNia.Base.WorkstationType.WsType _workstationType => GetWsType();
+        private ValvoNia.Base.WorkstationType.WsType GetWorkstationType() => GetWsType();
+        private SuspendManager suspendTracker => gdl;
+        private LinearNestingList<OptimizeCuttingItem> workstationBarList => gcv; // the bar's pieces, that gjj checks one by one
+        private NormeLin.Base.Profile.Profile_Row workstationPartProfileType => gcr;
+        // the settings that LoadWorkstationParameters reads as geg, gei, gek, gel and no other piece reads, in the order
+        // this check reads them; gek is also GetNbBarOnPacket's weightCnc ("Poids max"), 99999 = no limit
+        private bool SupportedSectionEnable => geg;
+        private double supportedSectionLengthMax => gei;
+        private double workstationVolumeMax => gek;
+        private double workstationWebHMax => gel;
+        private bool gsRow => CNC_NOTCH_ANGLE_CUTTING; // GetSetupWs(withCut) takes it, as LinearAuto does
+        private void ActionForceSetupWorkstation(int notch, int sawingMacro) => SplitPartsAndSetDelta(notch, sawingMacro);
+        // gjj clears the message (gfc) once before the pieces are checked, so that the first message is kept across them;
+        // what it clears besides is the bool ggd, which nothing else reads: the error flag this reset stands for
+        private void ResetExtraMaterialError() => ggd = false;
+        private static NormeLin.Plm.Nestdet.HoleTool CreateHoleTool(NormeLin.Plm.Nestdet.HoleTool holeTool, System.Data.DataTable dataTable, double flangeHeight, int persoID) => CreateNewHoleToolFromDictionary(holeTool, dataTable, flangeHeight, persoID);
         /// <summary>
         /// Check part's parameters validity in accordance with workstation parameters
         /// </summary>
@@ -70,20 +121,20 @@ using Core = ValvoNia;
                     // The tools are merged into that face's set with CustomUnionWith, so the sets
                     // build up across every part checked on this bar. The hole count limits below
                     // are therefore applied to the whole bar, not to one part.
-                    foreach (double diameter in part.BradavanWebDiametersAfterPartSymmetry(workstationId)) {
-                        var item = CreateHoleTool(diameter, dtWrkTools, nestDetRow.GetWebThickness(false), MAT_ID.ToInt32());
+                    foreach (NormeLin.Plm.Nestdet.HoleTool diameter in part.BradavanWebDiametersAfterPartSymmetry(workstationId)) {
+                        var item = CreateHoleTool(diameter, dtWrkTools, Cam3dProfile.GetWebThickness(false), MAT_ID.ToInt32());
                         workstationWebHoleTools.CustomUnionWith(new[] { item });
                     }
-                    foreach (double diameter in part.BradavanBackWebDiametersAfterPartSymmetry(workstationId)) {
-                        var item = CreateHoleTool(diameter, dtWrkTools, nestDetRow.GetWebThickness(false), MAT_ID.ToInt32());
+                    foreach (NormeLin.Plm.Nestdet.HoleTool diameter in part.BradavanBackWebDiametersAfterPartSymmetry(workstationId)) {
+                        var item = CreateHoleTool(diameter, dtWrkTools, Cam3dProfile.GetWebThickness(false), MAT_ID.ToInt32());
                         workstationWebBackHoleTools.CustomUnionWith(new[] { item });
                     }
-                    foreach (double diameter in part.BradavanTopFlangeDiametersAfterPartSymmetry(workstationId)) {
-                        var item = CreateHoleTool(diameter, dtWrkTools, nestDetRow.GetTopFlangeThickness(false), MAT_ID.ToInt32());
+                    foreach (NormeLin.Plm.Nestdet.HoleTool diameter in part.BradavanTopFlangeDiametersAfterPartSymmetry(workstationId)) {
+                        var item = CreateHoleTool(diameter, dtWrkTools, Cam3dProfile.GetTopFlangeThickness(false), MAT_ID.ToInt32());
                         workstationFlangeTopHoleTools.CustomUnionWith(new[] { item });
                     }
-                    foreach (double diameter in part.BradavanBottomFlangeDiametersAfterPartSymmetry(workstationId)) {
-                        var item = CreateHoleTool(diameter, dtWrkTools, nestDetRow.GetBottomFlangeThickness(false), MAT_ID.ToInt32());
+                    foreach (NormeLin.Plm.Nestdet.HoleTool diameter in part.BradavanBottomFlangeDiametersAfterPartSymmetry(workstationId)) {
+                        var item = CreateHoleTool(diameter, dtWrkTools, Cam3dProfile.GetBottomFlangeThickness(false), MAT_ID.ToInt32());
                         workstationFlangeBottomHoleTools.CustomUnionWith(new[] { item });
                     }
                 }
@@ -203,7 +254,7 @@ using Core = ValvoNia;
                 if (workstationMarkingTechnology != WksCuttingTechno.Nothing && workstationMarkingTechnology != WksCuttingTechno.FastMarking) {
                     if (workstationCheckMaxMarking == false) {
                         if ((workstationMarkingTechnology == WksCuttingTechno.Laser && macroNumberLaser > 0) ||
-                            (workstationMarkingTechnology == WksCuttingTechno.Oxycut && macroNumberOxycut > 0)) {
+                            (workstationMarkingTechnology == WksCuttingTechno.Oxycutting && macroNumberOxycut > 0)) {
                             //Ajoute message d'erreur uniquement s'il n'y en a pas déjé
                             if (workstationExtraMaterialMsgError == null) {
                                 workstationExtraMaterialMsgError = part.PCE_NAM.ToString() + " - " + Traduction.TradWord("Poste incompatible, Marquage plus autorisé");

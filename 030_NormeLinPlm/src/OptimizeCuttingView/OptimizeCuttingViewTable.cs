@@ -56,6 +56,19 @@ namespace NormeLin.Plm.OptimizeCuttingView
 {
     public class OptimizeCuttingViewTable : SortableExpandBindingList<OptimizeCuttingViewRow, OptimizeCutting, OptimizeCuttingItem>, IDisposable, SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
     {
+        // Property names that the rows of other pieces raise and compare under the table's name
+        public const string BAR_QTY = "BAR_QTY";
+        public const string BAR_R90 = "BAR_R90";
+        public const string WS_ID = "WS_ID";
+        public const string BAR_U_MGT = "BAR_U_MGT";
+        public const string SymetrieNotForced = "SymetrieNotForced";
+        public const string SymX = "SymX";
+        public const string SymY = "SymY";
+        public const string SymXY = "SymXY";
+        public const string ITEM_BAR_INFO_ERROR = "ITEM_BAR_INFO_ERROR";
+        // The relation BuildTable sets from a stock row to its nest bars
+        public string NestBarRelationName => "DR_NESTSTK_NESTBAR";
+
         #region DebugInfo
 
         public string DebugQuery { get; set; }
@@ -2261,7 +2274,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         public Cam3DItemType Type
         {
-            get { return Cam3DItemType.Bar; }
+            get { return Cam3DItemType.OptimizeCutting; }
         }
 
         public SP_DataTable GetTable()

@@ -1,5 +1,6 @@
 namespace NormeLin.Plm.OptimizeCuttingView
 {
+    using BreakingTooling = NormeLin.Plm.LinearNesting.PartBreakType; // this piece names the break type BreakingTooling
     using System;
     using NormeLin.Base.Profile;
     using NormeLin.Plm.Cam3D;
@@ -199,10 +200,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 {
                     switch (type)
                     {
-                        case Flange.Top:
+                        case Flange.Sup:
                             partAileSup.Add(item.GetManager());
                             break;
-                        case Flange.Bottom:
+                        case Flange.Inf:
                             partAileInf.Add(item.GetManager());
                             break;
                     }
@@ -362,10 +363,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                         switch (item.Flange)
                         {
-                            case Flange.Top:
+                            case Flange.Sup:
                                 returnSup = CalculNGF(returnSup, item);
                                 break;
-                            case Flange.Bottom:
+                            case Flange.Inf:
                                 returnInf = CalculNGF(returnInf, item);
                                 break;
                         }
@@ -437,7 +438,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 if (_items.Count > 1)
                 {
-                    if (itemOcv.Flange == Flange.Bottom && (itemOcv.BackBreak.Type == BreakingTooling.None || itemOcv.FrontBreak.Type == BreakingTooling.None))
+                    if (itemOcv.Flange == Flange.Inf && (itemOcv.BackBreak.Type == BreakingTooling.None || itemOcv.FrontBreak.Type == BreakingTooling.None))
                     {
                         // L and LEntame haunches take the angle from the back break, every other
                         // haunch from the front break.
@@ -698,7 +699,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
         }
 
-        public Flange Flange => Flange.Top;
+        public Flange Flange => Flange.Sup;
 
         public PartMacro MacroHaunch => null;
 

@@ -33,7 +33,7 @@ namespace NormeLin.Plm.Part
             var lPartTable = new Part_Table(lDT);
             // Rows are keyed on Wstr plus the part name. Two rows sharing both values cannot be
             // loaded into the table.
-            lPartTable.SetPrimaryKey($"{Wstr}", $"{Part.HC_Name}");
+            lPartTable.SetPrimaryKey($"{Wstr}", $"{HDbPart.HC_Name}");
             return lPartTable;
         }
 

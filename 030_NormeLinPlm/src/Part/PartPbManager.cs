@@ -16,6 +16,7 @@ using ValvoNia.Base.Tools;
 
 namespace NormeLin.Plm.Part
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
     /// <summary>
     /// Builds one text listing the tracked problems of a part or nesting entry, filtered by Mode,
     /// one problem per line.

@@ -280,7 +280,7 @@ namespace NormeLin.Plm.Part
             // The last table manager of the owning table, if any, is preferred over a manager
             // owned by the row, so many rows can be updated at once through the table.
             SOLVEVAN_Cam3DTableItem table = this.ItemTable;
-            Cam3D.SOLVEVAN_Cam3DTableManager tableManager = null;
+            SOLVEVAN_Cam3DTableManager tableManager = null;
             if (table != null)
             {
                 if (table.Managers != null)
@@ -379,7 +379,7 @@ namespace NormeLin.Plm.Part
 
             // Every call raises the metadata-loaded event, even when the cached manager is
             // returned unchanged.
-            this.OnMetaDataLoaded(MetaData.MetaDataRowStatus.Loaded);
+            this.OnMetaDataLoaded(NormeLin.MetaData.MetaDataRowStatus.Loaded);
             return this.manager;
         }
 
@@ -594,7 +594,7 @@ namespace NormeLin.Plm.Part
         public void NotifyCam3DPropertyChanged() { this.NotifyPropertyChanged(SCH.Cam3D_Chan); }
         public void NotifyCam3DManagerUpdated()
         {
-            this.OnMetaDataLoaded(MetaData.MetaDataRowStatus.Reloaded);
+            this.OnMetaDataLoaded(NormeLin.MetaData.MetaDataRowStatus.Reloaded);
         }
         #endregion Core.Cad.Cam3D.SOLVEVAN_Cam3DRowItem
         #endregion

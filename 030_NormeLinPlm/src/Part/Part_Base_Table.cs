@@ -129,7 +129,7 @@ namespace NormeLin.Plm.Part
             {
                 foreach (Part_Base_Row row in this)
                 {
-                    items.Add(row.Row);
+                    items.Add(row);
                 }
                 return items;
             }

@@ -387,7 +387,7 @@ namespace NormeLin.Plm.Part
 
             // The object array holds parameter name and value pairs, here just @BradavanPce_Id and the
             // id list.
-            return new Part_Table(ConnexionManager.PlmMain.GetSPSchemaParam(ref evb, l11, false,
+            return new Part_Table(ConnexionManager.PlmMain.GetSPSchemaParam(ref _da, l11, false,
                 new object[] {
                     "@BradavanPce_Id", bradavanPceId}
                 ));

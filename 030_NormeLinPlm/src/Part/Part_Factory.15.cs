@@ -206,7 +206,7 @@ namespace NormeLin.Plm.Part
             sqlStatement += "UNION" + System.Environment.NewLine;
             sqlStatement += "SELECT DISTINCT " + System.Environment.NewLine;
             // TOP limits only this second SELECT, not the first one or the combined result.
-            sqlStatement += string.Format("    TOP {0} ", NormeLin.Plm.Part.Nesting_Factory.queryCount) + System.Environment.NewLine;
+            sqlStatement += string.Format("    TOP {0} ", Nesting_Factory.queryCount) + System.Environment.NewLine;
 
             //It is very important to order the ID in following order
             sqlStatement += "    PRO_ID " + System.Environment.NewLine;

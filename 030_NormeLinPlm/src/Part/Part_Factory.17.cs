@@ -52,7 +52,7 @@ namespace NormeLin.Plm.Part
                 query += "-- --------------- ---------- --------------------" + Environment.NewLine;
                 if (dwgId > 0) dwgIdJoin = "(top cnx.dwh_piece_drawn_status)";
             }
-            else throw new ArgumentException(lm.ErrDesc_OrUnImplementedFeature(lm.VarCorCount(lm.NameOf(pceIds), pceIds == null ? 0 : pceIds.Count), lm.VarCorCount(lm.NameOf(assIds), assIds == null ? 0 : assIds.Count), lm.EqlNad(lm.DescOf_AssemblyDwg, (dwgId > 0).bOuN())));
+            else throw new ArgumentException(lm.ErrDesc_OrUnImplementedFeature(lm.VarCorCount(nameof(pceIds), pceIds == null ? 0 : pceIds.Count), lm.VarCorCount(nameof(assIds), assIds == null ? 0 : assIds.Count), lm.EqlNad(lm.DescOf_AssemblyDwg, (dwgId > 0).bOuN())));
 
 
             // PackageManagement switches every table and column below between the dwh_ names and
@@ -253,16 +253,16 @@ select * from plm_piece_ventilation";
                 // Each id set is bound as a list parameter named after its argument, so the query
                 // text refers to it under that name. A set that is not null is bound even when it
                 // is empty.
-                if(pceIds != null)conn.AddIdListParameter(comm, pceIds, lm.NameOf(pceIds));
-                if (assIds != null) conn.AddIdListParameter(comm, assIds, lm.NameOf(assIds));
+                if(pceIds != null)conn.AddIdListParameter(comm, pceIds, nameof(pceIds));
+                if (assIds != null) conn.AddIdListParameter(comm, assIds, nameof(assIds));
                 // dwgId is bound only when pceIds is null and dwgId is positive, which is the same
                 // condition that brings the drawing joins into the query.
-                if (pceIds == null && dwgId > 0) conn.AddIntParameter(comm, lm.NameOf(dwgId), dwgId);
+                if (pceIds == null && dwgId > 0) conn.AddIntParameter(comm, nameof(dwgId), dwgId);
                 // The command runs on ConnexionManager.Default, not on conn. tbl stays null until
                 // this call fills it through the ref argument.
                 evb = ConnexionManager.Default.GetSPTableEtDataAdapter(comm, ref tbl);
             }
-            else throw new ArgumentException(lm.ErrDesc_WhenExpecting_WasButIs(lm.VarOrDesc(lm.NameOf(connectionFlavorBase), !(connectionFlavorBase == null), lm.DescOf_AutoDefault), lm.TypeEqlEtc(lm.TypeOf(conn)), ""));
+            else throw new ArgumentException(lm.ErrDesc_WhenExpecting_WasButIs(lm.VarOrDesc(nameof(connectionFlavorBase), !(connectionFlavorBase == null), lm.DescOf_AutoDefault), lm.TypeEqlEtc(lm.TypeOf(conn)), ""));
 
             return tbl;
         }

@@ -319,13 +319,13 @@ namespace NormeLin.Plm.Part
             // with false as its last argument; evb is updated by reference as in the other
             // methods.
             string commandText = global::lm.iwe(2335468);
-            return ConnexionManager.PlmMain.GetSPSchemaParam(ref evb, commandText, false);
+            return ConnexionManager.PlmMain.GetSPSchemaParam(ref _da, commandText, false);
         }
 
         public static DataTable GetPartRevisionError()
         {
             string commandText = global::lm.iwe(2339570);
-            return ConnexionManager.PlmMain.GetSPSchemaParam(ref evb, commandText, false);
+            return ConnexionManager.PlmMain.GetSPSchemaParam(ref _da, commandText, false);
         }
     }
 }

@@ -93,7 +93,7 @@ namespace NormeLin.Plm.Part
 
             // Only PART_TYPE 4 rows of the import are selected; this query always runs on PlmMain,
             // whatever connection is passed in.
-            return ConnexionManager.PlmMain.GetSP(ref evb, query, "ID_IMPORT", idImport);
+            return ConnexionManager.PlmMain.GetSP(ref _da, query, "ID_IMPORT", idImport);
         }
         #endregion
 

@@ -186,7 +186,7 @@ namespace NormeLin.Plm.Part
 
 		public static PartCheckState CheckPart(int pceId)
 		{
-            return Project_Factory.CheckPart(CheckPartLevel.Item, pceId);
+            return Project_Factory.CheckPart(CheckPartLevel.Item, pceId, CheckPartFilter.AllParts);
 		}
 		
 		public static PartCheckState ValidatePart(int pceId, bool errorImport)

@@ -29,7 +29,7 @@ namespace NormeLin.Plm.Part
          int profileId = partRow.PCE_ID.ToInt32();
 
          CCam cam = new CCam();
-         cam.Lire(partRow.GetManager(persistent: false).CamString);
+         cam.Lire(partRow.GetManager(false).CamString);
          cam.Encoder = new ValvoNia.Base.Tools.ExportEncoder();
 
          //Recuperation des infos pieces

@@ -51,7 +51,7 @@ namespace NormeLin.Plm.Part
             sqlMacro += "	END AS IsT" + "\r\n";
 
             sqlCommand = ConnexionManager.Default.GetCommand(sqlMacro);
-            sqlCommand.Parameters.Add(ConnexionManager.Default.GetIntParameter("@pceId", pceId));
+            ConnexionManager.Default.AddIntParameter(sqlCommand, "@pceId", pceId);
 
 
             using (DbDataReader reader = ConnexionManager.PlmMain.GetReader(sqlCommand))
@@ -133,7 +133,7 @@ namespace NormeLin.Plm.Part
             req += "	pce.Symbol <> 'REF'" + "\r\n";
 
             sqlCommand = ConnexionManager.Default.GetCommand(req);
-            sqlCommand.Parameters.Add(ConnexionManager.Default.GetIntParameter("@cpyId", cpyId));
+            ConnexionManager.Default.AddIntParameter(sqlCommand, "@cpyId", cpyId);
 
 
             // sp starts as null and is filled through the ref argument; the method returns

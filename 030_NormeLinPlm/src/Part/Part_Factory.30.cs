@@ -44,7 +44,7 @@ namespace NormeLin.Plm.Part
             // Welding2, Control), so readers that go by column index depend on this order.
             string sqlText = "SELECT " +
                 "pcs_id, " +
-                ValvoNia.PartWeight.DbField() +
+                PartWeight.DbField() +
                 ", cpcs_Aa, IsNull((SELECT SUM(1) FROM PRO WHERE PRO.fk_pcs_id = PCS.pcs_id AND PRO.fk_ope_id IN (" +
                 string.Join(", ", Tooling_Row.GetListForMainTooling(Usinage.Cut).ToArray().Select(value => (int)value).ToList()) + ")),0),"+
                         "IsNull((SELECT SUM(1) FROM PRO WHERE PRO.fk_pcs_id = PCS.pcs_id AND PRO.fk_ope_id IN (" +
@@ -270,7 +270,7 @@ namespace NormeLin.Plm.Part
                 cm.FromByteZip(camBuffer);
                 // The trimmed part name is written into the CAM header as VA_CODE before the
                 // length is computed. Blank names are skipped.
-                if (!string.IsNullOrEmpty(partName.Trim())) cm.WriteHead(ValvoNia.Cam.VA_CODE, partName.Trim());
+                if (!string.IsNullOrEmpty(partName.Trim())) cm.WriteHead(N.VA_CODE, partName.Trim());
                 return cm.GetMinFlangeLength();
             }
 

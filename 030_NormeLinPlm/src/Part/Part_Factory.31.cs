@@ -114,6 +114,12 @@ namespace NormeLin.Plm.Part
 
         }
 
+        // Filter prefix and columns by which another version's PartView_Table reads the surcharge rows of a product;
+        // nothing shows them: each is named after itself (chosen).
+        public const string PrdId = "PrdId"; // chosen
+        public const string PrdMajorationValue = "PrdMajorationValue"; // chosen
+        public const string PrdQtyMajorationValue = "PrdQtyMajorationValue"; // chosen
+
         public static DataTable GetMajorationValue(int comId, int dwgId, ConnectionFlavorBase connection = null)
         {
             if (connection == null) connection = ConnexionManager.PlmMain;

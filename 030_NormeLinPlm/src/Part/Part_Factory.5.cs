@@ -245,7 +245,7 @@ namespace NormeLin.Plm.Part
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
 
-            return new Part_Table(cnxObject.GetSPAll("part", ref evb));
+            return new Part_Table(cnxObject.GetSPAll("part", ref _da));
         }
 
 

@@ -7,6 +7,9 @@ namespace NormeLin.Plm.Part
     /// </summary>
     public static partial class Part_Factory
     {
+        /// <summary>Key column of the part table, the one Part_Table keys on (GestionT joins its tables on it).</summary>
+        public const string KeyName = "PCE_ID";
+
         /// <summary>
         /// query for managing part grouping on productio
         /// </summary>

@@ -13,6 +13,7 @@ using Core = ValvoNia;
 using Math = System.Math;
 
 namespace NormeLin.Plm.Part;
+    using CamMacro = ValvoNia.Cad.Cam.Blocs.CamMacro;
 
 /// <summary>
 /// Class that represent one part row of a project with his CAM definition

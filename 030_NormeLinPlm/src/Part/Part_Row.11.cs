@@ -19,6 +19,8 @@ using NormeLin.Base.Profile;
 
 namespace NormeLin.Plm.Part
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
 	public partial class Part_Row : Part_Base_Row, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_LateLoading
     {
         public bool UpdateFlatStdProfile(CCam newCam)
@@ -45,7 +47,7 @@ namespace NormeLin.Plm.Part
                         // ok is set to the negation of the call's result, so ok true means no new
                         // profile was taken. In that case PRF_ID is left alone and the method
                         // returns false.
-                        ok = Profile_Factory.CreateProfileFlatStdRotationIfNecessary(Param.StandardFlatsPrefix, dataReader, newCam, ref RotationType) == false;
+                        ok = Profile_Factory.CreateProfileFlatStdRotationIfNecessary(Param.StandardFlatsPrefix, dataReader, newCam, out RotationType) == false;
                     }
                     else
                     {
@@ -61,7 +63,7 @@ namespace NormeLin.Plm.Part
                         dataReader = Profile_Factory.GetProfileAutoDataReader(ProfileName + lm.iwe(2456403));
                         if (dataReader.HasRows)
                         {
-                            ok = Profile_Factory.CreateProfileFlatStdRotationIfNecessary(ProfileName, dataReader, newCam, ref RotationType) == false;
+                            ok = Profile_Factory.CreateProfileFlatStdRotationIfNecessary(ProfileName, dataReader, newCam, out RotationType) == false;
                         }
                         else
                         {
@@ -294,7 +296,7 @@ namespace NormeLin.Plm.Part
             CCam newCam = GetManager().Cam;
             if (newCam != null)
             {
-                Cam3D cam3D = newCam.ToCam3D();
+                Cam3D cam3D = CamConverter.ToCam3D(newCam);
                 if (cam3D != null)
                 {
                     var part = cam3D.ProjectStructure.Parts.GetFirst();

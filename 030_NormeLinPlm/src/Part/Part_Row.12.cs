@@ -132,9 +132,9 @@ namespace NormeLin.Plm.Part
             if (camPart != null && (camPart.type == CamEntitee.PART))
             {
                 // on renseigne les differents cuts existant
-                camPart.AnalyzeCuts(unmarking: false);
+                camPart.AnalyzeCuts();
                 // on ecrit le modèle dans le cam3D
-                this.UpdateCam3DWithCam(camPart, bUseModelAsClone: false);
+                this.UpdateCam3DWithCam(camPart);
 
                 return true;
             }
@@ -265,7 +265,7 @@ namespace NormeLin.Plm.Part
                 }
 
                 // on force la recherche du numero de grpfab et on le mets à jour au cas où
-                SetGrpProfil(PartRows.DsGrpProfilAuto, null);
+                SetGrpProfil(PartRows.DsGrpProfilAuto, null, -1, false);
                 // The forced flag is cleared after recomputing, although rows that are forced
                 // already returned above.
                 this.GrpProfilForced = false;

@@ -39,7 +39,7 @@ namespace NormeLin.Plm.Part
             }
             this.PCE_PDS_BRUT = this.ComputeWeight(false);
             CCam cam = this.GetManager().Cam;
-            if (cam != null && this.CanUseComputeWeightFast(cam))
+            if (cam != null && CanUseComputeWeightFast(cam))
                 this.PCE_PDS = this.PCE_PDS_BRUT;
             else if (!beamCalucaltedIfs)
                 this.PCE_PDS = (object)this.ComputeWeight(ModelComputationData.Weight, ModelComputationProfileModelling.Detailed);
@@ -246,8 +246,8 @@ namespace NormeLin.Plm.Part
             ameRef = aileInfRef = aileSupRef = ameArriereRef = PercageRef.None;
             aileSupHolePresent = ameHolePresent = aileInfHolePresent = ameArriereHolePresent = false;
             if (cam != null)
-                cam.GetPercageReference(ref ameRef, ref aileSupRef, ref aileInfRef, ref ameArriereRef,
-                    ref ameHolePresent, ref aileSupHolePresent, ref aileInfHolePresent, ref ameArriereHolePresent);
+                cam.GetPercageReference(out ameRef, out aileSupRef, out aileInfRef, out ameArriereRef,
+                    out ameHolePresent, out aileSupHolePresent, out aileInfHolePresent, out ameArriereHolePresent);
         }
 
         /// <summary>

@@ -17,6 +17,8 @@ using NormeLin.Plm.Production;
 #endif
 namespace NormeLin.Plm.Part
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+    using PartChamfer = ValvoNia.Cad.Cam3D.Toolings.PartChamfer;
     public partial class Part_Row : Part_Base_Row, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_LateLoading
     {
         #region cam

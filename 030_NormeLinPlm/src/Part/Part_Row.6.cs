@@ -8,6 +8,8 @@ using NormeLin.Plm.CamCutting;
 
 namespace NormeLin.Plm.Part
 {
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+    using PartBreak = ValvoNia.Cad.Cam3D.Toolings.PartBreak;
     public partial class Part_Row : Part_Base_Row, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_LateLoading
     {
         public bool UpdateCutting(CamCutting_Table camCuttingTable)

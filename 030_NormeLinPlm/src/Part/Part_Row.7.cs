@@ -14,6 +14,9 @@ using NormeLin.Plm.PartTool;
 
 namespace NormeLin.Plm.Part
 {
+    using PartLeadcut = ValvoNia.Cad.Cam3D.Toolings.PartLeadcut;
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
+    using PartScribing = ValvoNia.Cad.Cam3D.Toolings.PartScribing;
     using Usinage = ValvoNia.Base.Enums.Usinage;
     public partial class Part_Row : Part_Base_Row, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_LateLoading
     {

@@ -17,6 +17,8 @@ using System.Linq;
 
 namespace NormeLin.Plm.Part
 {
+    using CamMacro = ValvoNia.Cad.Cam.Blocs.CamMacro;
+    using CamStatus = ValvoNia.Cad.Cam.Blocs.MarkStatus;
     public partial class Part_Row : Part_Base_Row, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_LateLoading
     {
         /// <summary>

@@ -19,6 +19,11 @@ using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Plm.Part
 {
+    using DrillingModelTypeEnum = ValvoNia.Cad.Cam.Blocs.CamHoleType;
+    using PartContour = ValvoNia.Cad.Cam3D.Toolings.PartContour;
+    using PartHole = ValvoNia.Cad.Cam3D.Toolings.PartHole;
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
+    using PartScribing = ValvoNia.Cad.Cam3D.Toolings.PartScribing;
 	public partial class Part_Row : SOLVEVAN_MasterPartRow
 	{
 		#region method
@@ -44,7 +49,7 @@ namespace NormeLin.Plm.Part
                 List<CamContour> changedContours = new List<CamContour>();
                 // Works on a clone of the 3D project part, so removals and additions below do not
                 // touch the manager's model until UpdateCam3DWithCam is called at the end.
-                ValvoNia.Cad.Cam3D.ProjectStructure.Part part = this.GetManager(false).GetCam3D(Cam3DUpdateLevel.Tooling3D).Clone().ProjectStructure.Parts.GetFirst();
+                ValvoNia.Cad.Cam3D.ProjectStructure.Part part = ((ValvoNia.Cad.Cam3D.Cam3D)this.GetManager(false).GetCam3D(Cam3DUpdateLevel.Tooling3D).Clone()).ProjectStructure.Parts.GetFirst();
                 Profile profile = part.GetProfile();
 
                 // current contour

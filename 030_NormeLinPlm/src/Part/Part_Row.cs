@@ -840,6 +840,8 @@ namespace NormeLin.Plm.Part
                 }
                 return DBNull.Value;
             }
+            // another version's PartView_Table writes the material name of a new part row
+            set { if (base.ContainProperty("MAT_NAM")) this["MAT_NAM"] = value; }
         }
 
         public object TRT_NOM

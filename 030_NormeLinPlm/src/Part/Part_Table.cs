@@ -42,6 +42,21 @@ namespace NormeLin.Plm.Part
         }
         
         public const string Name = "PART";
+        // Column names that another version's PartView pieces read on Part_Table; each is the column of the same name.
+        public const string PRF_CAT = "PRF_CAT";
+        public const string PRF_NAM = "PRF_NAM";
+        public const string PRF_A = "PRF_A";
+        public const string PRF_PRS = "PRF_PRS";
+        public const string MAT_NOM = "MAT_NOM";
+        public const string TRT_NOM = "TRT_NOM";
+        public const string PNT_NOM = "PNT_NOM";
+        public const string PCE_TYP_NAM = "PCE_TYP_NAM";
+        public const string PRF_DES = "PRF_DES";
+        public static class Cols
+        {
+            public const string PRF_PRS = "PRF_PRS";
+            public const string IsPRF_PRS_Downloaded = "IsPRF_PRS_Downloaded"; // chosen: nothing shows the column
+        }
 
         public Part_Rev.Part_Rev_Table PartRevTable { get; set; } = null;
 

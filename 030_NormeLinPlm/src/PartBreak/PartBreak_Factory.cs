@@ -198,7 +198,7 @@ namespace NormeLin.Plm.PartBreak
         public override void SetDefaultValue()
         {
             this.PBT_ORD = -1;
-            this.BRK_TYPE = PartBreakType.FLANGE;
+            this.BRK_TYPE = PartBreakType.Flange;
             this.BRK_SIDE = PartBreakSide.RIGHT;
             this.BRK_WEB_ANGLE = 0;
             this.BRK_FLANGE_ANGLE = 0;

@@ -9,6 +9,9 @@ using NormeLin.Plm.Part;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using System.Data;
+using EntityType = ValvoNia.Cad.Graphics.EntityType;
+using ObjectType = ValvoNia.Cad.Graphics.ObjectType;
+using DeformationState = ValvoNia.Cad.Graphics.DeformationState;
 
 namespace NormeLin.Plm.PartGraphics
 {

@@ -233,7 +233,7 @@ namespace NormeLin.Plm.PartHoleOptions
             if(partHoleOption.ItemObjectParent != null)
             {
                 // This cast throws if the parent is set but is not a PartHole.
-                var pbtCam = (PartHole)partHoleOption.ItemObjectParent;
+                var pbtCam = (ValvoNia.Cad.Cam3D.Toolings.PartHole)partHoleOption.ItemObjectParent;
                 this.PBT_ORD = pbtCam.Id;
             }
             else

@@ -6,6 +6,7 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam3D;
 using SpPart = NormeLin.Plm.Part;
 using LeCam3D = ValvoNia.Cad.Cam3D.PartData;
+using static NormeLin.Plm.PartPbGeometry.PartPbGeometry_Table;
 
 namespace NormeLin.Plm.PartPbGeometry
 {
@@ -63,7 +64,7 @@ namespace NormeLin.Plm.PartPbGeometry
         {
             // -1 marks an order that has not been assigned yet.
             PBG_ORD = -1;
-            PBG_TYP = PartErrorType.NONE;           // défaut
+            PBG_TYP = PartErrorType.None;           // défaut
             PBT_ORD = -1;
             PBG_SRC = PartErrorSourceType.MODEL;
             PBG_DET = PartDetailedErrorType.None;   // défaut

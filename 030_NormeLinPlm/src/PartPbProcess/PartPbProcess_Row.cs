@@ -45,11 +45,11 @@ namespace NormeLin.Plm.PartPbProcess
                 {
                     // Compared as text, so a DBNull value becomes an empty string and falls
                     // through to Undefine.
-                    if (this["MACRO_BREAK_SIDE"].ToString() == PartMacro.GetSawingMacroNameForPosition(PartMacroPosition.Position1))
+                    if (this["MACRO_BREAK_SIDE"].ToString() == ValvoNia.Cad.Cam3D.Toolings.PartMacro.GetSawingMacroNameForPosition(PartMacroPosition.Position1))
                     {
                         return PartBreakSide.Side1;
                     }
-                    else if (this["MACRO_BREAK_SIDE"].ToString() == PartMacro.GetSawingMacroNameForPosition(PartMacroPosition.Position2))
+                    else if (this["MACRO_BREAK_SIDE"].ToString() == ValvoNia.Cad.Cam3D.Toolings.PartMacro.GetSawingMacroNameForPosition(PartMacroPosition.Position2))
                     {
                         return PartBreakSide.Side2;
                     }

@@ -19,6 +19,12 @@ namespace NormeLin.Plm.PartPbSuivi
     public class PartPbSuivi_Table : Table<PartPbSuivi_Row>
     {
         public const string Name = "PART_PB_SUIVI";
+        public const string KEY_PCE_ID = "PCE_ID";
+        public const string KEY_PBS_TYP = "PBS_TYP";
+        public const string KEY_PBS_CTRL = "PBS_CTRL";
+        public const string KEY_PBS_DAT = "PBS_DAT";
+        public const string KEY_USR_ID = "USR_ID";
+        public const string KEY_USR_NAM = "USR_NAM";
 
         #region Constructeurs
         ///<summary>

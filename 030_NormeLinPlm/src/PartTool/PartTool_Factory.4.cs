@@ -235,14 +235,14 @@ namespace NormeLin.Plm.PartTool
         {
             // One counter per (machining type, subtype). Only the drilling row is filled below, so
             // the result is always drawn from drilling subtypes or is null.
-            int[,] usinageUsedByPartsTools = new int[(int)TypeUsinUsed.Count, (int)ValvoNia.Base.Enums.Usinage.Count];
+            int[,] usinageUsedByPartsTools = new int[ValvoNia.Base.Usinage.iCstMaxUsi, ValvoNia.Base.Usinage.iCstMaxSousUsi];
 
             GetUsiForHoles(holeType, ref usinageUsedByPartsTools);
 
             // Type 0 is skipped. Within each type, subtypes are scanned from last to first, so the
             // highest-index subtype with a non-zero count wins. This assumes no lib_soususi[i] is
-            // longer than Usinage.Count.
-            for (int i = 1; i < (int)TypeUsinUsed.Count; i++)
+            // longer than iCstMaxSousUsi.
+            for (int i = 1; i < ValvoNia.Base.Usinage.iCstMaxUsi; i++)
             {
                 for (int j = ValvoNia.Base.Usinage.lib_soususi[i].Length - 1; j >= 0; j--)
                 {

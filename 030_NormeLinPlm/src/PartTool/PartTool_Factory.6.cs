@@ -12,6 +12,7 @@ using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
+using Usinage = NormeLin.Plm.PartTool.PartTool_Usinage;
 
 namespace NormeLin.Plm.PartTool
 {
@@ -41,7 +42,7 @@ namespace NormeLin.Plm.PartTool
             bool bSawing = false;
 
             // 21/04/2008 hole, macro, notch, break cutting
-            foreach (CamMacro cm in Cam.Macro)
+            foreach (var cm in Cam.Macro)
             {
                 // A macro can count both as sawing and as drilling. The two tests are independent,
                 // so one macro with dia > 0 that is also a sawing macro adds to both counters.
@@ -220,7 +221,7 @@ namespace NormeLin.Plm.PartTool
                                 dX = 0;
                                 dY = 0;
 
-                                Cam.ComputeCopingData(ref dQT1, ref dQT2, ref dX, ref dY, type);
+                                Cam.ComputeCopingData(out dQT1, out dQT2, out dX, out dY, type);
 
                                 dQT3 = dX;
                                 dQT4 = dY;
@@ -269,7 +270,7 @@ namespace NormeLin.Plm.PartTool
                                 if (Cam.Macro[iMacro].IsSawingMacro())
                                 {
                                     // 16/09/2010 use Macro to get macro position from toolingdb
-                                    sawingPosition = PartMacro.GetPosition(Cam.Macro[iMacro].nom, PartMacroType.SAWING);
+                                    sawingPosition = ValvoNia.Cad.Cam3D.Toolings.PartMacro.GetPosition(Cam.Macro[iMacro].nom, PartMacroType.SAWING);
 
                                     if (sawingPosition == PartMacroPosition.TOP)
                                         dQT1 = dQT1 + Cam.Macro[iMacro].CutCountForSawingMacro(Cam.Shape.H);

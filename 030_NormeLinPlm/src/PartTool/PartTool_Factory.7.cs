@@ -1,5 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam;
 using NormeLin.Base.Tooling;

@@ -70,7 +70,7 @@ namespace NormeLin.Plm.PartTool
         public static PartTool_Table GetAll()
         {
             string sSql = GetSqlReadAll();
-            DataTable oDataTable = ConnexionManager.PlmMain.GetSPAll(sSql, out oDataAdapterSql);
+            SP_DataTable oDataTable = ConnexionManager.PlmMain.GetSPAll(sSql, out oDataAdapterSql);
             PartTool_Table poTable = new PartTool_Table(oDataTable);
 
             return poTable;

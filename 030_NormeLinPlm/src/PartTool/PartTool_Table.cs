@@ -186,7 +186,7 @@ namespace NormeLin.Plm.PartTool
                 // HaveUsiCorAssembly is not read here, so this field stays false until the
                 // property has been read once.
                 if (_usiStandard || _haveUsiCorAssembly)
-                    Fabjob_Factory.UpdateFabjobNeedRecalcUsi(_pceIds);
+                    Fabjob_Factory.UpdateFabjobNeedRecalcUsi(_pceIds, ValvoNia.Base.Enums.Level.Logistic);
                 else
                 {
                     // 20200122 -- Convert fabjob to NeedCheckProduction

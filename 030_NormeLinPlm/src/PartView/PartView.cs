@@ -270,7 +270,7 @@ namespace NormeLin.Plm.PartView
   /// <summary>
   /// Contient les tables sources (structures évoluées) pour la construction de la vue de synthèse PartView
   /// </summary>
-  internal class PartView_Table_Source
+  internal partial class PartView_Table_Source
   {
 
 

@@ -173,7 +173,7 @@ namespace NormeLin.Plm.PartView
             aml = pTable;
             // Without an assembly row, changes to the assembly are not followed by this line.
             if (aml.GetAssemblyRow() != null)
-                aml.GetAssemblyRow().PropertyChanged += new PropertyChangedEventHandler(PartRowPropertyChanged);
+                aml.GetAssemblyRow().PropertyChanged += new PropertyChangedEventHandler(OnAssemblyPropertyChanged);
         }
 
         /// <summary>
@@ -369,8 +369,8 @@ namespace NormeLin.Plm.PartView
         {
             amm = prow;
             // The handler is attached before InitGuid, so GUID changes made there also reach
-            // MasterPartRowPropertyChanged.
-            amm.PropertyChanged += new PropertyChangedEventHandler(MasterPartRowPropertyChanged);
+            // OnPartPropertyChanged.
+            amm.PropertyChanged += new PropertyChangedEventHandler(OnPartPropertyChanged);
             InitGuid(pCreateGui);
 
             // Every row with a GUID gets a new, empty GUID list here, replacing any earlier one.

@@ -132,8 +132,8 @@ namespace NormeLin.Plm.PartView
             {
                 this.amo = subAssemblyRow;
                 // The handler is added on each attach and never removed here, so attaching the
-                // same row twice makes anz run twice for each change.
-                this.amo.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.anz);
+                // same row twice makes OnRelatedRowPropertyChanged run twice for each change.
+                this.amo.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnRelatedRowPropertyChanged);
             }
             
             /// <summary>
@@ -171,7 +171,7 @@ namespace NormeLin.Plm.PartView
             private void AttachKeyAssRow(NormeLin.Plm.KeyAss.KeyAss_Row keyAssRow)
             {
                 this.amn = keyAssRow;
-                this.amn.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.any);
+                this.amn.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnKeyAssPropertyChanged);
             }
             
             /// <summary>

@@ -133,7 +133,7 @@ namespace NormeLin.Plm.PartView
 							// Plates, sheets and folded sheets with a CAM value lock this field,
 							// because the dimension then comes from the CAM data.
 							return !ObjectExtensions.IsNullOrDbNull(PCE_CAM)
-								&& (category == Profile_Category.Plate || category == Profile_Category.Sheet || category == Profile_Category.FoldedSheet);
+								&& (category == Profile_Category.Plate || category == Profile_Category.SHEET || category == Profile_Category.FoldedSheet);
 						}
 						return true;
 					}
@@ -146,7 +146,7 @@ namespace NormeLin.Plm.PartView
 						}
 						if (!amv && PRF_NAM != DBNull.Value && PRF_NAM != null && !IsReadOnlyPRS && (amr == null || !amr.ang))
 						{
-							if (category == Profile_Category.Plate || category == Profile_Category.Sheet || category == Profile_Category.FoldedSheet)
+							if (category == Profile_Category.Plate || category == Profile_Category.SHEET || category == Profile_Category.FoldedSheet)
 							{
 								return !ObjectExtensions.IsNullOrDbNull(PCE_CAM);
 							}
@@ -192,23 +192,23 @@ namespace NormeLin.Plm.PartView
 			this.amk = true;
 			if (this.amm != null)
 			{
-				this.amm.PropertyChanged -= new PropertyChangedEventHandler(this.OnPartRow_PropertyChanged);
+				this.amm.PropertyChanged -= new PropertyChangedEventHandler(this.OnPartPropertyChanged);
 				this.amm = null;
 			}
 			if (this.amo != null)
 			{
-				this.amo.PropertyChanged -= new PropertyChangedEventHandler(this.SubassemblyRow_PropertyChanged);
+				this.amo.PropertyChanged -= new PropertyChangedEventHandler(this.OnRelatedRowPropertyChanged);
 				this.amo = null;
 			}
 			// The assembly row is unsubscribed but the reference is kept, unlike the other related
 			// rows.
 			if (this.aml != null && this.aml.GetAssemblyRow() != null)
 			{
-				this.aml.GetAssemblyRow().PropertyChanged -= new PropertyChangedEventHandler(this.SubassemblyTable_PropertyChanged);
+				this.aml.GetAssemblyRow().PropertyChanged -= new PropertyChangedEventHandler(this.OnAssemblyPropertyChanged);
 			}
 			if (this.amn != null)
 			{
-				this.amn.PropertyChanged -= new PropertyChangedEventHandler(this.OnKeyAssRow_PropertyChanged);
+				this.amn.PropertyChanged -= new PropertyChangedEventHandler(this.OnKeyAssPropertyChanged);
 				this.amn = null;
 			}
 			this.amr = null;

@@ -208,7 +208,7 @@ namespace NormeLin.Plm.PartView
                             // The code is built from the project name, part name, new profile
                             // name, length, width and unit, so it must run before PRF_ID is stored
                             // but after the new profile row is loaded.
-                            pceCam = FunctionCAM((string)NormeLin.Base.Project.Project_Factory.GetById((int)this.GetPartRow().COM_ID, null, false, false).GetFirst<NormeLin.Base.Project.Project_Row>().COM_NAM, PCE_NAM, pr_row.PRF_NAM.ToString(), amm.PCE_LEN, amm.PCE_WDT, this.GetPartRow().PCE_UNI, PCE_CAM);
+                            pceCam = FunctionCAM((string)NormeLin.Base.Project.Project_Factory.GetById((int)this.GetPartRow().COM_ID, null, false, false).GetFirst().COM_NAM, PCE_NAM, pr_row.PRF_NAM.ToString(), amm.PCE_LEN, amm.PCE_WDT, this.GetPartRow().PCE_UNI, PCE_CAM);
                         }
 
                         GetPartRow().PCE_CAM = pceCam;

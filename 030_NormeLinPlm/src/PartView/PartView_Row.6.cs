@@ -84,15 +84,15 @@ namespace NormeLin.Plm.PartView {
                 double _qtyMajo = KEYR_QTY.ToInt32(0) / 100d * _PCE_MAJO.ToDouble(0);
                 double _increase = 0;
                 switch (anl) {
-                    case Enums.ProjectProductsMajorationType.Major:
+                    case ProjectProductsMajorationType.Excess:
                         _increase = Math.Ceiling(_qtyMajo);
                         break;
 
-                    case Enums.ProjectProductsMajorationType.Minor:
+                    case ProjectProductsMajorationType.Default:
                         _increase = Tools.Math.Round(_qtyMajo, false);
                         break;
 
-                    case Enums.ProjectProductsMajorationType.Mixed:
+                    case ProjectProductsMajorationType.Mixed:
                         // Below the mixed threshold the surcharge value itself is added as a whole
                         // piece count, not as a percentage of the quantity.
                         if (KEYR_QTY.ToInt32(0) < QtyProjectProductsTypeMajorationMixedThreshold)
@@ -124,13 +124,13 @@ namespace NormeLin.Plm.PartView {
                     _prdValue = (anh * (1 + _value / 100));
 
                 switch (anl) {
-                    case Enums.ProjectProductsMajorationType.Major:
+                    case ProjectProductsMajorationType.Excess:
                         return (int)Math.Ceiling(_prdValue);
 
-                    case Enums.ProjectProductsMajorationType.Minor:
+                    case ProjectProductsMajorationType.Default:
                         return (int)Tools.Math.Round(_prdValue, false);
 
-                    case Enums.ProjectProductsMajorationType.Mixed:
+                    case ProjectProductsMajorationType.Mixed:
                         if (KEYR_QTY.ToInt32(0) < PartView_Row.QtyProjectProductsTypeMajorationMixedThreshold)
                             return (int)(_value + KEYR_QTY.ToInt32(0));
                         else               

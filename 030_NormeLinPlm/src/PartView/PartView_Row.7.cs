@@ -34,8 +34,8 @@ namespace NormeLin.Plm.PartView
 
 
     #region "Part"
-    public object EXC_CLS_ID { get => amv ? DBNull.Value : amm?.EXC_CLS_ID; set { if (amv) return; if (amm != null) { amm.EXC_CLS_ID = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.EXC_CLS_ID); } } }
-    public object PCE_DEG_PREP { get => amv ? DBNull.Value : amm?.PCE_DEG_PREP; set { if (amv) return; if (amm != null) { amm.PCE_DEG_PREP = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.PCE_DEG_PREP); } } }
+    public object EXC_CLS_ID { get => amv ? DBNull.Value : amm?.EXC_CLS_ID; set { if (amv) return; if (amm != null) { amm.EXC_CLS_ID = value; OnPropertyChanged(ColumnIdents.EXC_CLS_ID); } } }
+    public object PCE_DEG_PREP { get => amv ? DBNull.Value : amm?.PCE_DEG_PREP; set { if (amv) return; if (amm != null) { amm.PCE_DEG_PREP = value; OnPropertyChanged(ColumnIdents.PCE_DEG_PREP); } } }
     /// <summary>
     /// When amv is set, properties return "", null or DBNull.Value depending on the column. Callers
     /// must treat all three as empty.
@@ -109,11 +109,11 @@ namespace NormeLin.Plm.PartView
     /// The read-only check comes before the amv check, so a read-only column rejects writes even
     /// when amv would allow them.
     /// </summary>
-    public object PCE_DOC_FLG { get => amv ? DBNull.Value : amm?.PCE_DOC_FLG; set { if (IsReadOnlyProperty(lm.Comman.Data.ColumnIdents.PCE_DOC_FLG)) return; if (amv) return; if (amm != null) { amm.PCE_DOC_FLG = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.PCE_DOC_FLG); } } }
+    public object PCE_DOC_FLG { get => amv ? DBNull.Value : amm?.PCE_DOC_FLG; set { if (IsReadOnlyProperty(ColumnIdents.PCE_DOC_FLG)) return; if (amv) return; if (amm != null) { amm.PCE_DOC_FLG = value; OnPropertyChanged(ColumnIdents.PCE_DOC_FLG); } } }
     public object BPR_ID
     {
       get => amv ? null : amm?.BPR_ID;
-      set { if (amv) return; if (amm != null) { amm.BPR_ID = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.BPR_ID); } }
+      set { if (amv) return; if (amm != null) { amm.BPR_ID = value; OnPropertyChanged(ColumnIdents.BPR_ID); } }
     }
 
     public PartCuttingMacro PartCuttingMacro => ane;
@@ -133,7 +133,7 @@ namespace NormeLin.Plm.PartView
         : null;
       set
       {
-        if (IsReadOnlyProperty(lm.Comman.Data.ColumnIdents.KPCE_TYP)) return;
+        if (IsReadOnlyProperty(ColumnIdents.KPCE_TYP)) return;
 
         if (amv) return;
         if (amm != null)
@@ -143,12 +143,12 @@ namespace NormeLin.Plm.PartView
             // Null or DBNull is stored as 0 rather than left empty, so the getter's ToInt32 always
             // has a value to convert.
             amo.SPCE_TYP = !CompareFunctions.NullOrDbNull(value) ? value : 0;
-            OnPropertyChanged(lm.Comman.Data.ColumnIdents.KPCE_TYP);
+            OnPropertyChanged(ColumnIdents.KPCE_TYP);
           }
           else if (amn != null)
           {
             amn.KPCE_TYP = !CompareFunctions.NullOrDbNull(value) ? value : 0;
-            OnPropertyChanged(lm.Comman.Data.ColumnIdents.KPCE_TYP);
+            OnPropertyChanged(ColumnIdents.KPCE_TYP);
           }
         }
       }
@@ -165,18 +165,18 @@ namespace NormeLin.Plm.PartView
       // would throw InvalidCastException here.
       get => amv ? DBNull.Value : amm != null
         ? SubAssemblyRow != null
-          ? (SubAssemblyRow[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM] != DBNull.Value &&
-             SubAssemblyRow[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM] != null)
-            ? SubAssemblyRow[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM].ToStringTrim()
+          ? (SubAssemblyRow[ColumnIdents.PROD_SUP_NAM] != DBNull.Value &&
+             SubAssemblyRow[ColumnIdents.PROD_SUP_NAM] != null)
+            ? SubAssemblyRow[ColumnIdents.PROD_SUP_NAM].ToStringTrim()
             : (SubAssemblyRow.SUP_ID != DBNull.Value && SubAssemblyRow.SUP_ID != null && (int)SubAssemblyRow.SUP_ID > 0)
-              ? SubAssemblyRow[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM] = Supplier_Factory
+              ? SubAssemblyRow[ColumnIdents.PROD_SUP_NAM] = Supplier_Factory
                 .GetById((int)SubAssemblyRow.SUP_ID).GetFirst().SUP_NAM.ToStringTrim()
               : DBNull.Value
-          : amn != null ? ((amn[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM] != DBNull.Value &&
-                            amn[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM] != null)
-            ? amn[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM].ToStringTrim()
+          : amn != null ? ((amn[ColumnIdents.PROD_SUP_NAM] != DBNull.Value &&
+                            amn[ColumnIdents.PROD_SUP_NAM] != null)
+            ? amn[ColumnIdents.PROD_SUP_NAM].ToStringTrim()
             : (amn.SUP_ID != DBNull.Value && amn.SUP_ID != null && (int)amn.SUP_ID > 0)
-              ? (amn[lm.Comman.Data.ColumnIdents.PROD_SUP_NAM] = Supplier_Factory.GetById((int)amn.SUP_ID)
+              ? (amn[ColumnIdents.PROD_SUP_NAM] = Supplier_Factory.GetById((int)amn.SUP_ID)
                 .GetFirst().SUP_NAM.ToStringTrim())
               : DBNull.Value)
           : DBNull.Value
@@ -187,7 +187,7 @@ namespace NormeLin.Plm.PartView
       // SUP_NAM column, while the getter reads PROD_SUP_NAM.
       set
       {
-        if (IsReadOnlyProperty(lm.Comman.Data.ColumnIdents.SUP_NAM)) return;
+        if (IsReadOnlyProperty(ColumnIdents.SUP_NAM)) return;
 
         if (amv) return;
         if (amm != null)
@@ -201,12 +201,12 @@ namespace NormeLin.Plm.PartView
               if (amo != null)
               {
                 SubAssemblyRow.SUP_ID = DBNull.Value;
-                SubAssemblyRow[lm.Comman.Data.ColumnIdents.SUP_NAM] = DBNull.Value;
+                SubAssemblyRow[ColumnIdents.SUP_NAM] = DBNull.Value;
               }
               else if (amn != null)
               {
                 amn.SUP_ID = DBNull.Value;
-                amn[lm.Comman.Data.ColumnIdents.SUP_NAM] = DBNull.Value;
+                amn[ColumnIdents.SUP_NAM] = DBNull.Value;
               }
             }
             else if ((sup = Supplier_Factory.GetByNam((string)value).GetFirst()) != null)
@@ -214,12 +214,12 @@ namespace NormeLin.Plm.PartView
               if (amo != null)
               {
                 SubAssemblyRow.SUP_ID = sup.SUP_ID;
-                SubAssemblyRow[lm.Comman.Data.ColumnIdents.SUP_NAM] = ((string)value).ToUpper();
+                SubAssemblyRow[ColumnIdents.SUP_NAM] = ((string)value).ToUpper();
               }
               else if (amn != null)
               {
                 amn.SUP_ID = sup.SUP_ID;
-                amn[lm.Comman.Data.ColumnIdents.SUP_NAM] = ((string)value).ToUpper();
+                amn[ColumnIdents.SUP_NAM] = ((string)value).ToUpper();
               }
             }
             else
@@ -227,19 +227,19 @@ namespace NormeLin.Plm.PartView
               if (amo != null)
               {
                 SubAssemblyRow.SUP_ID = DBNull.Value;
-                SubAssemblyRow[lm.Comman.Data.ColumnIdents.SUP_NAM] = DBNull.Value;
+                SubAssemblyRow[ColumnIdents.SUP_NAM] = DBNull.Value;
               }
               else if (amn != null)
               {
                 amn.SUP_ID = DBNull.Value;
-                amn[lm.Comman.Data.ColumnIdents.SUP_NAM] = DBNull.Value;
+                amn[ColumnIdents.SUP_NAM] = DBNull.Value;
               }
             }
 
             // Both notifications are raised because a name change also replaces SUP_ID. This way,
             // bound views refresh both columns.
-            OnPropertyChanged(lm.Comman.Data.ColumnIdents.SUP_NAM);
-            OnPropertyChanged(lm.Comman.Data.ColumnIdents.PROD_SUP_ID);
+            OnPropertyChanged(ColumnIdents.SUP_NAM);
+            OnPropertyChanged(ColumnIdents.PROD_SUP_ID);
           }
         }
       }
@@ -252,7 +252,7 @@ namespace NormeLin.Plm.PartView
         : amm != null ? (SubAssemblyRow != null) ? SubAssemblyRow.SUP_ID : amn?.SUP_ID : null;
       // The read-only check uses the PROD_SUP_ID key, not SUP_ID. That is the key SUP_NAM's setter
       // notifies, so both properties share one lock and one change event.
-      set { if (IsReadOnlyProperty(lm.Comman.Data.ColumnIdents.PROD_SUP_ID)) return; if (amv) return; if (amm != null) { if (amo != null) amo.SUP_ID = value; else if (amn != null) amn.SUP_ID = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.PROD_SUP_ID); } }
+      set { if (IsReadOnlyProperty(ColumnIdents.PROD_SUP_ID)) return; if (amv) return; if (amm != null) { if (amo != null) amo.SUP_ID = value; else if (amn != null) amn.SUP_ID = value; OnPropertyChanged(ColumnIdents.PROD_SUP_ID); } }
     }
     #endregion
 
@@ -292,11 +292,11 @@ namespace NormeLin.Plm.PartView
     /// Unlike the other setters, these four write even when amv is set. The getters still return
     /// DBNull.Value in that case, so a value written here stays hidden until amv is cleared.
     /// </summary>
-    public object FFAM_ID { get => !amv && amm != null ? amm.FFAM_ID : DBNull.Value; set { if (amm != null) { amm.FFAM_ID = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.FFAM_ID); } } }
+    public object FFAM_ID { get => !amv && amm != null ? amm.FFAM_ID : DBNull.Value; set { if (amm != null) { amm.FFAM_ID = value; OnPropertyChanged(ColumnIdents.FFAM_ID); } } }
 
-    public object PRD_CODE { get => !amv && amm != null ? amm.PRD_CODE : DBNull.Value; set { if (amm != null) { amm.PRD_CODE = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.PRD_CODE); } } }
-    public object PRD_NAME { get => !amv && amm != null ? amm.PRD_NAME : DBNull.Value; set { if (amm != null) { amm.PRD_NAME = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.PRD_NAME); } } }
-    public object PRD_UNI_WEIGHT { get => !amv && amm != null ? amm.PRD_UNI_WEIGHT : DBNull.Value; set { if (amm != null) { amm.PRD_UNI_WEIGHT = value; OnPropertyChanged(lm.Comman.Data.ColumnIdents.PRD_UNI_WEIGHT); } } }
+    public object PRD_CODE { get => !amv && amm != null ? amm.PRD_CODE : DBNull.Value; set { if (amm != null) { amm.PRD_CODE = value; OnPropertyChanged(ColumnIdents.PRD_CODE); } } }
+    public object PRD_NAME { get => !amv && amm != null ? amm.PRD_NAME : DBNull.Value; set { if (amm != null) { amm.PRD_NAME = value; OnPropertyChanged(ColumnIdents.PRD_NAME); } } }
+    public object PRD_UNI_WEIGHT { get => !amv && amm != null ? amm.PRD_UNI_WEIGHT : DBNull.Value; set { if (amm != null) { amm.PRD_UNI_WEIGHT = value; OnPropertyChanged(ColumnIdents.PRD_UNI_WEIGHT); } } }
     #endregion
     #endregion
 

@@ -67,12 +67,12 @@ namespace NormeLin.Plm.PartView
         public object PRD_CLA { get { return !amv ? amm == null ? DBNull.Value : amm.PRD_CLA : DBNull.Value; } set { if (amm != null) { amm.PRD_CLA = value; OnPropertyChanged (global::lm.iwe(100071)); } } }
         public object PRD_NRM { get { return !amv ? amm == null ? DBNull.Value : amm.PRD_NRM : DBNull.Value; } set { if (amm != null) { amm.PRD_NRM = value; OnPropertyChanged (global::lm.iwe(100095)); } } }
 
-        public bool IsComplex { get { return PCE_ANL.ToInt32() == (int)ShapeKind.Complex; } }
+        public bool IsComplex { get { return PCE_ANL.ToInt32() == (int)PartAnalysis.ComplexPart; } }
         /// <summary>
         /// A part counts as a custom profile by either its profile category or its PLATE_PRODUCT
         /// shape kind.
         /// </summary>
-        public bool IsCustomProfile { get { return PRF_CAT.ToEnumType<Profile_Category>() == Profile_Category.PROCUSTOM || PCE_ANL.ToInt32() == (int)ShapeKind.PLATE_PRODUCT; } }
+        public bool IsCustomProfile { get { return PRF_CAT.ToEnumType<Profile_Category>() == Profile_Category.PROCUSTOM || PCE_ANL.ToInt32() == (int)PartAnalysis.CustomProfile; } }
         /// <summary>
         /// Unlike the getter, the setter does not check amm for null, and raises the change only
         /// when the value actually differs.

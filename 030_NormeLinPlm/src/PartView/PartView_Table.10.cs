@@ -422,8 +422,8 @@ namespace NormeLin.Plm.PartView
 
             cfw.GetPartRow().SuspendManagerUpdating = false;
 
-            cfw.GetPartRow().GetManager(false).Context.Level = Core.Cad.Cam3D.BaseData.FeatureManagers.Interfaces.Cam3DUpdateLevel.Construction;
-            cfw.GetPartRow().GetManager(false).Context.ToolingsSource = Core.Cad.Cam3D.BaseData.FeatureManagers.Interfaces.Cam3DUpdateToolingsSource.Production;
+            cfw.GetPartRow().GetManager(false).Context.Level = Cam3DUpdateLevel.Construction;
+            cfw.GetPartRow().GetManager(false).Context.ToolingsSource = Cam3DUpdateToolingsSource.Production;
 
             cfw.GetPartRow().UpdateManager(Cam3DUpdateMode.Update, Cam3DUpdateLevel.Construction);
 

@@ -123,8 +123,8 @@ namespace NormeLin.Plm.PartView
 
                     // Creation may return the id of the new profile; when it does, that id is used
                     // for the lookup below instead of the name.
-                    Profile_Factory.CreeProfileAutoSiNecessaire(partProfileName, true, ref prfNam, ref prfUni,
-                        ref prfPceId, null);
+                    Profile_Factory.CreeProfileAutoSiNecessaire(partProfileName, true, out prfNam, out prfUni,
+                        out prfPceId, null);
                 }
             }
 
@@ -449,7 +449,7 @@ namespace NormeLin.Plm.PartView
             // A null or empty filter yields (null, null).
             if (!string.IsNullOrEmpty(stringFilter))
             {
-                BlockStringValue bstr = stringFilter.ToBlockString(Separator.ParenthesesSeparator.Value);
+                BlockStringValue bstr = stringFilter.ToBlockString(ValvoNia.Base.BlockString.Separator.ParenthesesSeparator.Value);
 
                 // A single block goes whole to one side: to the client filter if it contains
                 // secondeFilter, otherwise to the field filter.

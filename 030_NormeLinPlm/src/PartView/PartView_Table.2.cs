@@ -38,6 +38,25 @@ namespace NormeLin.Plm.PartView
         // traités / spécifique pour les usinages qui ne doivent pas se répéter
 
         private string akf = string.Empty;
+        // Names of another version's pieces: the constructor's ids and switches, and forwarders to this version's fields, events and methods.
+        private int ajm, ajn, ajo, ajq;
+        private ProjectGuid ajp;
+        private bool ajt, aju, ajv, ajx, ajy, ajz, akc;
+        private SP_Database ajw { get => myDatabase; set => myDatabase = value; }
+        private PartPbManager akd { get => myPartPbManager; set => myPartPbManager = value; }
+        private ConnectionFlavorBase ake { get => myConnectionFlavor; set => myConnectionFlavor = value; }
+        private ValvoNia.Cad.Cam.FlatStdSelectSolutionEventHandler akh => SelectFlatStdSolution;
+        private RenameSubAssemblyElementEventHandler aki => RenameSubAssemblyElement;
+        private EventHandler akj => MasterPartChanged;
+        private MasterPartChangingEventHandler akk => MasterPartChanging;
+        private SelectProfileEventHandler akl => SelectProfile;
+        private void alb() => BuildPartTable();
+        private void ale() => AddingNew();
+        private void alo(object a, ValvoNia.Cad.Cam.ProfileFlatStdPlatRequiredEventArgs b) => Profile_Required(a, b);
+        private void Fc_ProfileFlatStdPlatRequired(object a, ValvoNia.Cad.Cam.ProfileFlatStdPlatRequiredEventArgs b) => Profile_Required(a, b);
+        private void FlatStdConverter_ProfileFlatStdPlatRequired(object a, ValvoNia.Cad.Cam.ProfileFlatStdPlatRequiredEventArgs b) => Profile_Required(a, b);
+        private void PartView_Table_NeedUpdateSelection(object sender, NeedSelectionUpdateEventArgs e) => nestbar_NestbarCleared(sender, e);
+        private void PartTable_NeedUpdateSelection(object sender, NeedSelectionUpdateEventArgs e) => buildNestbars(sender, e);
         #endregion Private Variables
 
         #region Events

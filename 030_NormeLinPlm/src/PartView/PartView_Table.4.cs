@@ -44,11 +44,11 @@ namespace NormeLin.Plm.PartView
             {
                 oneHole.Status = HoleStatus.Deleted;
             }
-            foreach (CamMacro oneMacro in SubAssemblyCam.Macro)
+            foreach (var oneMacro in SubAssemblyCam.Macro)
             {
                 // Only marking macros are deleted; macros of every other group stay on the
                 // subassembly.
-                if (PartMacro.GetGroup(oneMacro.nom) == PartMacroGroup.Marquage)
+                if (ValvoNia.Cad.Cam3D.Toolings.PartMacro.GetGroup(oneMacro.nom) == PartMacroGroup.Marquage)
                 {
                     oneMacro.status = MacroStatus.Deleted;
                 }
@@ -194,7 +194,7 @@ namespace NormeLin.Plm.PartView
 
                 // A part with no cam gets one built from its data and stored first, so every level
                 // is split from a real cam.
-                if (cam.type == CamEntitee.Aucun)
+                if (cam.type == CamEntitee.NONE)
                 {
                     cam = subPartRow.GetPartRow().BuildCam();
                     subPartRow.GetPartRow().UpdateCam3DWithCam(cam);
@@ -322,15 +322,15 @@ namespace NormeLin.Plm.PartView
 
                 // Tube and box profiles split into top-left, bottom and main plates; flange
                 // profiles split into bottom and main plates. Plates are created in this order.
-                if (row.PRF_CAT.ToString() == Param.GetTubeProfilePrefix(Unite.Centimetre).ToString() ||
-                    row.PRF_CAT.ToString() == Param.GetCaissonProfilePrefix(Unite.Centimetre).ToString())
+                if (row.PRF_CAT.ToString() == Param.GetTubeProfilePrefix(Unite.Metrique).ToString() ||
+                    row.PRF_CAT.ToString() == Param.GetCaissonProfilePrefix(Unite.Metrique).ToString())
                 {
                     niveaux = new Niveau[]
                     {
                         Niveau.hautgauche, Niveau.bas, Niveau.principal
                     };
                 }
-                else if (row.PRF_CAT.ToString() == Param.GetSemelleProfilePrefix(Unite.Centimetre).ToString())
+                else if (row.PRF_CAT.ToString() == Param.GetSemelleProfilePrefix(Unite.Metrique).ToString())
                 {
                     niveaux = new Niveau[]
                     {
@@ -356,11 +356,11 @@ namespace NormeLin.Plm.PartView
         {
             // A row qualifies only when it is neither a subassembly nor part of one, a gusset
             // prefix is set, it has a profile id, and its category is tube, box or flange.
-            if (row != null && !row.RowIsSubAssembly && !row.RowIsPartOfSubAssembly && Param.GetGussetPrefix(Unite.Centimetre) != null
+            if (row != null && !row.RowIsSubAssembly && !row.RowIsPartOfSubAssembly && Param.GetGussetPrefix(Unite.Metrique) != null
                                        && row.PRF_ID != null && row.PRF_ID != DBNull.Value &&
-                                       (row.PRF_CAT.ToString() == Param.GetTubeProfilePrefix(Unite.Centimetre).ToString() ||
-                                        row.PRF_CAT.ToString() == Param.GetCaissonProfilePrefix(Unite.Centimetre).ToString()
-                                        || row.PRF_CAT.ToString() == Param.GetSemelleProfilePrefix(Unite.Centimetre).ToString()))
+                                       (row.PRF_CAT.ToString() == Param.GetTubeProfilePrefix(Unite.Metrique).ToString() ||
+                                        row.PRF_CAT.ToString() == Param.GetCaissonProfilePrefix(Unite.Metrique).ToString()
+                                        || row.PRF_CAT.ToString() == Param.GetSemelleProfilePrefix(Unite.Metrique).ToString()))
             {
                 return true;
             }

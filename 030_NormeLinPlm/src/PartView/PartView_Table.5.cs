@@ -59,7 +59,7 @@ namespace NormeLin.Plm.PartView
 					// A part without a computed Cam gets one built and saved before it is split.
 					// When part checking is on, the part is marked as unchecked again because its
 					// Cam changed.
-					if (inputCam.type == CamEntitee.UNKNOWN)
+					if (inputCam.type == CamEntitee.CAM_UNKNOW)
 					{
 						inputCam = row.GetPartRow().BuildCam();
 						row.GetPartRow().UpdateCam3DWithCam(inputCam);
@@ -78,7 +78,7 @@ namespace NormeLin.Plm.PartView
 					{
 						if (CCam.HaveAutoMarks(tmpCam))
 						{
-							marking = tmpCam.Mark.FirstOrDefault(m => m.Status == CamMarkBloc.Status_auto);
+							marking = tmpCam.Mark.FirstOrDefault(m => m.Status == MarkStatus.Auto);
 						}
 					}
 
@@ -173,7 +173,7 @@ namespace NormeLin.Plm.PartView
 					{
 						PartTool_Row[] tList = null;
 						if (options.AddManualTooling) tList = row.GetParttoolWithoutCor();
-						Usinage cor1 = Usinage.SOUDURE;
+						Usinage cor1 = Usinage.Soudure;
 						// The default weld comment is replaced by the first tooling of the row
 						// whose correction is a punch mark, weld or cut type. The lookup only runs
 						// when the parent has a saved id.
@@ -185,7 +185,7 @@ namespace NormeLin.Plm.PartView
 							{
 								if (tList1.Any())
 								{
-									var otherCor = new Usinage[] { Usinage.POINTEAU, Usinage.SOUDURE, Usinage.COUPE_A_FACON, Usinage.COUPE_CHALUMEAU };
+									var otherCor = new Usinage[] { Usinage.POINTEAU, Usinage.Soudure, Usinage.COUPE_A_FACON, Usinage.COUPE_CHALUMEAU };
 									var tList2 = tList1.SelectDataRows(PartTool_TableDefinition.TOL_ID + "=" + pceID.ToString());
 									if (tList2.Length > 0)
 									{
@@ -241,14 +241,14 @@ namespace NormeLin.Plm.PartView
 
 						if (parentRow == null)
 						{
-							AddCommentParttool(row, Usinage.SOUDURE, ComNbRev);
+							AddCommentParttool(row, Usinage.Soudure, ComNbRev);
 						}
 
 						//Add PartTool
 						foreach (var i in initRows)
 						{
 							i.AddParttool(tList);
-							AddCommentParttool(i, Usinage.SOUDURE, ComNbRev);
+							AddCommentParttool(i, Usinage.Soudure, ComNbRev);
 						}
 					}
 					addedRows = initRows.ToArray();

@@ -35,7 +35,7 @@ namespace NormeLin.Plm.PartView
                 row != null
                 && !(row.RowIsSubAssembly || row.RowIsPartOfSubAssembly)
                 && !CompareFunctions.NullOrDbNull(row.PRF_ID)
-                && (row.PRF_CAT.ToString() == Profile_Category.GOUSSET.ToString() || row.PRF_CAT.ToString() == Profile_Category.TOLE.ToString())
+                && (row.PRF_CAT.ToString() == Profile_Category.GOUSSET.ToString() || row.PRF_CAT.ToString() == Profile_Category.Tole.ToString())
                 && !CompareFunctions.NullOrDbNull(row.PCE_CAM);
 
             return returnValue;
@@ -171,7 +171,7 @@ namespace NormeLin.Plm.PartView
             // by it; an empty or null prefix disables the feature.
             bool returnValue = plateRow != null
                 && !CompareFunctions.NullOrDbNull(plateRow.PRF_ID)
-                && plateRow.PRF_CAT.ToString() == Profile_Category.TOLE.ToString()
+                && plateRow.PRF_CAT.ToString() == Profile_Category.Tole.ToString()
                 && !string.IsNullOrEmpty(Param.StandardFlatsPrefix)
                 && !CompareFunctions.NullOrDbNull(plateRow.PCE_CAM);
             return returnValue;
@@ -334,7 +334,7 @@ namespace NormeLin.Plm.PartView
             {
                 current2.Status = PathStatus.Manual;
             }
-            foreach (CamMacro current3 in cam.MacroFold)
+            foreach (var current3 in cam.MacroFold)
             {
                 current3.status = MacroStatus.Manual;
             }
@@ -371,7 +371,7 @@ namespace NormeLin.Plm.PartView
                 bool removedMacro = false;
                 for (int i = 0; i < cam.Macro.Count; i++)
                 {
-                    PartMacroGroup group = PartMacro.GetGroup(cam.Macro[i].nom);
+                    PartMacroGroup group = ValvoNia.Cad.Cam3D.Toolings.PartMacro.GetGroup(cam.Macro[i].nom);
                     if (group == PartMacroGroup.Drilling)
                     {
                         cam.Macro.RemoveAt(i);
@@ -411,10 +411,10 @@ namespace NormeLin.Plm.PartView
                 }
                 // Drilling macros are gathered first and removed afterwards, because removing from
                 // cam.Macro while enumerating it with foreach would throw.
-                List<CamMacro> macroToRemove = new List<CamMacro>();
-                foreach (CamMacro current2 in cam.Macro)
+                List<ValvoNia.Cad.Cam.Blocs.CamMacro> macroToRemove = new List<ValvoNia.Cad.Cam.Blocs.CamMacro>();
+                foreach (var current2 in cam.Macro)
                 {
-                    PartMacroGroup group = PartMacro.GetGroup(current2.nom);
+                    PartMacroGroup group = ValvoNia.Cad.Cam3D.Toolings.PartMacro.GetGroup(current2.nom);
                     if (group == PartMacroGroup.Drilling)
                     {
                         if (options.DrillAfterAssembly)

@@ -90,7 +90,7 @@ namespace NormeLin.Plm.PartView
                 // their current status.
                 cam.Macro.ForEach(path =>
                 {
-                    if (PartMacro.GetGroup(path.nom) == PartMacroGroup.Bouttons)
+                    if (ValvoNia.Cad.Cam3D.Toolings.PartMacro.GetGroup(path.nom) == PartMacroGroup.Bouttons)
                     {
                             path.status = MacroStatus.Normal;
                     }

@@ -64,7 +64,7 @@ namespace NormeLin.Plm.PartView
         /// Created together with the table so that Products returns an instance before anything has
         /// been loaded.
         /// </summary>
-        ProductList ajh = new ProductList();
+        ProductList ajh = new ProductList(null);
         public ProductList Products
         {
             get
@@ -87,14 +87,14 @@ namespace NormeLin.Plm.PartView
         int myRevId = 0;
         int myRodX = 0;
         int myDesignSymm = 0;
-        ProjectGuid myRelationGuid = null;
+        ProjectGuid myRelationGuid = ProjectGuid.Null;
         int myAncestorAssemblyID = 0;
 
         /// <summary>
         /// Each table gets its own default values object, so changing defaults on one table does
         /// not affect another.
         /// </summary>
-        PartView_DefaultValues ajr = new PartView_DefaultValues();
+        PartView_DefaultValues ajr = new PartView_DefaultValues(-1, -1, -1, -1, default(ValvoNia.Base.Enums.Unite));
 
         /// <summary> 
         /// Entscheidet ob die Stueckzahl unterschiedlich sein darf, oder eine
@@ -122,7 +122,7 @@ namespace NormeLin.Plm.PartView
         bool myFlag4 = false;
         PartPbManager myPartPbManager = null;
         ConnectionFlavorBase myConnectionFlavor = null;
-        NeedSelectionUpdateHandler myNeedSelectionUpdate = null;
+        NeedSelectionUpdateHandler akm = null;
 
         /// <summary>
         /// Stays null until a caller sets it.

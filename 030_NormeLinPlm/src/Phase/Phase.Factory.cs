@@ -658,7 +658,7 @@ namespace NormeLin.Plm.Phase
 			}
 			catch (Exception exp)
 			{
-				Log.WriteLog(exp, query: string.Empty);
+				Log.WriteLog(exp, message: string.Empty);
 				return null;
 			}
 		}
@@ -775,7 +775,7 @@ namespace NormeLin.Plm.Phase
 			}
 			catch (Exception exp)
 			{
-				Log.WriteLog(exp, query: string.Empty);
+				Log.WriteLog(exp, message: string.Empty);
 				throw;
 			}
 		}
@@ -1133,7 +1133,7 @@ namespace NormeLin.Plm.Phase
 			}
 			catch (Exception exp)
 			{
-				Log.WriteLog(exp, query: string.Empty);
+				Log.WriteLog(exp, message: string.Empty);
 				return null;
 			}
 		}
@@ -1268,7 +1268,7 @@ namespace NormeLin.Plm.Phase
 			}
 			catch (Exception exp)
 			{
-				Log.WriteLog(exp, query: string.Empty);
+				Log.WriteLog(exp, message: string.Empty);
 				return null;
 			}
 		}

@@ -782,7 +782,7 @@ namespace NormeLin.Plm.PlateNesting
                 foreach (var advFrontLine in plateNesting.AdvFrontLines)
                 {
                     CutLine cutLine = new CutLine();
-                    cutLine.Type = advFrontLine.Type;
+                    cutLine.Type = (ValvoNia.Base.Enums.CutLineType)advFrontLine.Type;
 
                     plateResult.CutLines.Add(cutLine);
 
@@ -830,7 +830,7 @@ namespace NormeLin.Plm.PlateNesting
                 {
                     if (File.Exists(fileName))
                     {
-                        var offCut = Jalvavel.Solrozo.Base.Helpers.SolrozoHelper.GetOffcutInfo(fileName, isBigData: true, isFinalGeometry: false);
+                        var offCut = Jalvavel.Solrozo.Base.Helpers.SolrozoHelper.GetOffcutInfo(fileName, getContours: true);
                         if (offCut != null)
                         {
                             if (offCut != null && offCut.Contours.Count > 0)

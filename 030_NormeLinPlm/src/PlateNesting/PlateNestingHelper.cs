@@ -1,3 +1,5 @@
+using LanguageFilteredSet = global::lm;
+using Math = System.Math;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -485,7 +487,7 @@ namespace NormeLin.Plm.PlateNesting
                                             foreach (var currentLine in pr.CutLines)
                                             {
                                                 var advLine = new AdvFrontLine();
-                                                advLine.Type = currentLine.Type;
+                                                advLine.Type = (Jalvavel.Solrozo.Base.Model.AdvFrontLineType)currentLine.Type;
 
                                                 foreach (var point in currentLine.Points)
                                                 {

@@ -250,7 +250,7 @@ namespace NormeLin.Plm.PlateOffcutDir
                         // This second lookup runs for every item whatever the bar lookup found; it
                         // matches on the offcut's own Id against NST GUID and replaces rows, so
                         // the bar rows above are no longer used after this point.
-                        rows = stockOffcutsInfos.Select ( string.Format ( "NST GUID = '{0}'", item.Id.StringToRowFilter ( ) ) );
+                        rows = stockOffcutsInfos.Select ( string.Format ( "NST GUID = '{0}'", StringFunctions.StringToRowFilter ( item.Id ) ) );
 
                         if ( rows.Length > 0 )
                         {

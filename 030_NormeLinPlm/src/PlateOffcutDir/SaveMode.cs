@@ -3,6 +3,8 @@ namespace NormeLin.Plm.PlateOffcutDir
     public enum SaveMode
     {
         File,
-        Report
+        Report,
+        // Other-version members that NormeLin.Plm (PlateOffcut_Table) names; own value (chosen).
+        OnlyDeletedRows = 2
     }
 }

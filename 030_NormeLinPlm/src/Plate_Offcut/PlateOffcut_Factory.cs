@@ -1005,7 +1005,7 @@ namespace NormeLin.Plm.Plate_Offcut
             {
                 #region Command
 
-                string request = global::NormeLin.Base.Properties.Resources.EssaiSql;
+                string request = global::NormeLin.Plm.Properties.Resources.EssaiSql;
 
                 DbCommand command = cnxObject.GetCommand(request);
 
@@ -1111,7 +1111,7 @@ namespace NormeLin.Plm.Plate_Offcut
 
             try
             {
-                string request = Jalvavel.Solrozo.Base.Properties.Resources.GetStockRemnantForMatProIdBatch;
+                string request = global::NormeLin.Plm.Properties.Resources.GetStockRemnantForMatProIdBatch;
 
                 command = cnxObject.GetCommand(request);
                 cnxObject.AddIntParameter(command, "@CPY_ID", cpyId);

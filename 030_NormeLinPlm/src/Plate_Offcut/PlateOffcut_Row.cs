@@ -589,7 +589,7 @@ namespace NormeLin.Plm.Plate_Offcut
             }
 
             // Runs on every call, not only when the manager is first created.
-            this.OnMetaDataLoaded(MetaData.MetaDataRowStatus.Default);
+            this.OnMetaDataLoaded(NormeLin.MetaData.MetaDataRowStatus.Default);
 
             return manager;
         }

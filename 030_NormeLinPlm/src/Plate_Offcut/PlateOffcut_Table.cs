@@ -114,6 +114,30 @@ namespace NormeLin.Plm.Plate_Offcut
 
             }
         };
+
+        /// <summary>
+        /// Columns that only some of the factory's queries select (AdjustColumns); each is the column of its own name.
+        /// </summary>
+        public static class Col
+        {
+            public sealed class Column
+            {
+                public Column(string name) { Name = name; }
+                public string Name { get; }
+            }
+            public static readonly Column PLO_CZE_MACH_GROUP = new Column("PLO_CZE_MACH_GROUP");
+            public static readonly Column PLO_FILE_DAT = new Column("PLO_FILE_DAT");
+            public static readonly Column PLO_FROM_LENGTH = new Column("PLO_FROM_LENGTH");
+            public static readonly Column PLO_FROM_PL_ID = new Column("PLO_FROM_PL_ID");
+            public static readonly Column PLO_FROM_WIDTH = new Column("PLO_FROM_WIDTH");
+            public static readonly Column PLO_INF_OF_ID = new Column("PLO_INF_OF_ID");
+            public static readonly Column PLO_INF_OF_NAME = new Column("PLO_INF_OF_NAME");
+            public static readonly Column PLO_INF_OF_NOM = new Column("PLO_INF_OF_NOM");
+            public static readonly Column PLO_INF_OF_Q = new Column("PLO_INF_OF_Q");
+            public static readonly Column PLO_PROGRAM = new Column("PLO_PROGRAM");
+            public static readonly Column PLO_SYMBOL_LENGTH = new Column("PLO_SYMBOL_LENGTH");
+            public static readonly Column PLO_TEXT_LENGTH = new Column("PLO_TEXT_LENGTH");
+        }
         protected override void SetDescription()
         {
             nomTable = Description.Name;
@@ -195,7 +219,7 @@ namespace NormeLin.Plm.Plate_Offcut
                         {
                             string currentFileToDelete = filesToDelete[i];
                             if (SolrozoHelper.TryDeleteFile(currentFileToDelete))
-                                Log.WriteLog(LogEventType.AccessDenied, IsoLib.lm.iwe(765499) + currentFileToDelete);
+                                Log.WriteLog(LogEventType.AccessDenied, global::lm.iwe(765499) + currentFileToDelete);
                         }
                     }
                 }
@@ -214,14 +238,14 @@ namespace NormeLin.Plm.Plate_Offcut
             
             //ne montrer que les pièces qui sont en stock
             if (!showScrap)
-                filter = string.Format(IsoLib.lm.iwe(806788), Description.AdditionnalFields.INV_QTY);
+                filter = string.Format(global::lm.iwe(806788), Description.AdditionnalFields.INV_QTY);
 
             // When both switches are on, the two conditions are joined with AND, so a row must
             // satisfy both.
             if (showAvalaibleOnly)
             {
                 if (!string.IsNullOrEmpty(filter)) filter += " AND ";
-                filter += string.Format(IsoLib.lm.iwe(807622), Description.Fields.PLO_QTY, Description.Fields.PLO_USED_QTY);
+                filter += string.Format(global::lm.iwe(807622), Description.Fields.PLO_QTY, Description.Fields.PLO_USED_QTY);
             }
 
             this.Filter = filter;
@@ -241,7 +265,7 @@ namespace NormeLin.Plm.Plate_Offcut
                     string originalCommand = command.CommandText;
                     // The extra statement is appended after the base command text, so it runs in
                     // the same command after the update.
-                    command.CommandText = originalCommand + IsoLib.lm.iwe(807752) + Environment.NewLine;
+                    command.CommandText = originalCommand + global::lm.iwe(807752) + Environment.NewLine;
                 }
             }
             return command;

@@ -390,7 +390,7 @@ namespace NormeLin.Plm.Production
 
             if (this.nestbarTable != null && this.nestbarTable.Count > 0)
             {
-                var stations = (from nestbar in this.nestbarTable where nestbar.WS_ID.ToInt32() > 0 && nestbar.BAR_CHK.ToEnumType<NestBarCheckState>(NestBarCheckState.Checked) == NestBarCheckState.Unchecked select nestbar.WS_ID.ToInt32()).ToHashSet();
+                var stations = (from nestbar in this.nestbarTable where nestbar.WS_ID.ToInt32() > 0 && nestbar.BAR_CHK.ToEnumType<NestBarCheckState>(NestBarCheckState.Checked) == NestBarCheckState.UnChecked select nestbar.WS_ID.ToInt32()).ToHashSet();
                 foreach (var stationId in stations)
                 {
                     if (this.WsParamTable.SelectFirst(string.Format(lm.iwe(998835), stationId)) != null) { return true; }
@@ -542,7 +542,7 @@ namespace NormeLin.Plm.Production
                             int wsStorage = neststkRow.GetWsStorage(WsStorageTable);
                             if (wsStorage > 0)
                             {
-                                Production_Entity_Row neststkEntity = productionEntityTable.GetProductionEntityRow(ProductionEntityType.NestDorrevik, neststkRow.NST_ID.ToInt32());
+                                Production_Entity_Row neststkEntity = productionEntityTable.GetProductionEntityRow(ProductionEntityType.Stock, neststkRow.NST_ID.ToInt32());
                                 Processing_Row processingRow = new Processing_Row(processingTable.GetTable());
                                 processingRow.MEF_ID = mefId;
                                 processingRow.PCS_WS_TYP = 0;
@@ -720,7 +720,7 @@ namespace NormeLin.Plm.Production
         }
         private void zOnAfterInsertRowInDatabaseNestdet(object sender, SPRowInsertInDatabaseEventArgs e)
         {
-            DataRow[] parentProdRow = this.productionEntityTable.SelectDataRows(string.Format(lm.iwe(1019830), (int)Production_Entity_Type.Nestdet));
+            DataRow[] parentProdRow = this.productionEntityTable.SelectDataRows(string.Format(lm.iwe(1019830), (int)ProductionEntityType.Part));
             if (parentProdRow != null)
             {
                 for (int i = 0; i < parentProdRow.Length; i++)
@@ -753,7 +753,7 @@ namespace NormeLin.Plm.Production
             {
                 bradavanNestBarInsert.Add(nestBarRow);
             }
-            DataRow[] parentProdRow = this.productionEntityTable.SelectDataRows(string.Format(lm.iwe(1074798), (int)Production_Entity_Type.NestingMacro));
+            DataRow[] parentProdRow = this.productionEntityTable.SelectDataRows(string.Format(lm.iwe(1074798), (int)ProductionEntityType.Bar));
             if (parentProdRow != null)
             {
                 for (int i = 0; i < parentProdRow.Length; i++)
@@ -775,7 +775,7 @@ namespace NormeLin.Plm.Production
         }
         private void zOnAfterInsertRowInBundleTable(object sender, SPRowInsertInDatabaseEventArgs e)
         {
-            DataRow[] parentProdRow = this.productionEntityTable.SelectDataRows(string.Format(lm.iwe(1077837), (int)Production_Entity_Type.Bundle));
+            DataRow[] parentProdRow = this.productionEntityTable.SelectDataRows(string.Format(lm.iwe(1077837), (int)ProductionEntityType.Bundle));
             if (parentProdRow != null)
             {
                 for (int i = 0; i < parentProdRow.Length; i++)
@@ -1409,7 +1409,7 @@ namespace NormeLin.Plm.Production
             for (int i = 0; i < rowDeletings.Length; i++)
             {
                 DataRow rowSupp = rowDeletings[i];
-                DataRow[] parentProdRow = this.productionEntityTable.SelectDataRows(string.Format(lm.iwe(1000474), (int)Production_Entity_Type.NestingMacro));
+                DataRow[] parentProdRow = this.productionEntityTable.SelectDataRows(string.Format(lm.iwe(1000474), (int)ProductionEntityType.Bar));
                 if (parentProdRow != null)
                 {
                     for (int j = 0; j < parentProdRow.Length; j++)
@@ -1552,7 +1552,7 @@ namespace NormeLin.Plm.Production
             {
                 if (this.grpWsToolRemovedTable == null)
                 {
-                    this.grpWsToolRemovedTable = GrpWstoolRemoved_Factory.GetByCpyId(Core.Base.CurrentCompany.ID);
+                    this.grpWsToolRemovedTable = GrpWstoolRemoved_Factory.GetByCpyId(ValvoNia.Base.CurrentCompany.ID);
                 }
                 return grpWsToolRemovedTable;
             }
@@ -1570,7 +1570,7 @@ namespace NormeLin.Plm.Production
             {
                 if (wsIdStorageZz == -1)
                 {
-                    DataRow[] drw = WsTable.SelectDataRows(string.Format(lm.iwe(985368), (int)Ws_Type.Storage));
+                    DataRow[] drw = WsTable.SelectDataRows(string.Format(lm.iwe(985368), (int)ValvoNia.Base.WorkstationType.WsType.Stock));
                     if (drw != null && drw.Length > 0)
                     {
                         wsIdStorageZz = 1;
@@ -2016,7 +2016,7 @@ namespace NormeLin.Plm.Production
             }
         }
         #endregion
-        WayValid_Table wayValidTableEmpty = null;
+        SP_DataTable wayValidTableEmpty = null;
         public SP_DataTable WayValidTableEmpty
         {
             get
@@ -2053,7 +2053,7 @@ namespace NormeLin.Plm.Production
                 if (this.gestionT == null)
                 {
                     this.gestionT = new GestionT(dataBase);
-                    if (this.gestionT.GetGestionT() != GestionTOption.Inactive)
+                    if (this.gestionT.GetGestionT() != NormeLin.Plm.LinearNesting.PartBarState.No)
                     {
                         this.gestionT.NestdetTable = this.NestdetTable;
                         this.gestionT.WsParamTable = this.WsParamTable;

@@ -106,7 +106,7 @@ namespace NormeLin.Plm.Production
 			// A row is kept when it is active, or when its PCT_ACT equals onlyAct; with onlyAct
 			// false inactive rows are returned too, with true only active ones.
 			return ProcessProductionData.ProcessingToolingTable.AsEnumerable()
-			                            .Where(p => p.PCS_ID == pcsId && (p.PCT_ACT || (p.PCT_ACT == onlyAct)));
+			                            .Where(p => p.PCS_ID.ToInt32(0) == pcsId && (p.PCT_ACT.ToBoolean() || (p.PCT_ACT.ToBoolean() == onlyAct)));
 		}
 
 		/// <summary>

@@ -45,7 +45,7 @@ namespace NormeLin.Plm.Production
 			{
 				foreach (NormeLin.Plm.Nestdet.Nestdet_Row nestdetRow in this.processProductionData.NestdetTable)
 				{
-					this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.NESTING, nestdetRow, processProductionData);
+					this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Part, nestdetRow, processProductionData);
 				}
 			}
 			#endregion Nestdet
@@ -56,7 +56,7 @@ namespace NormeLin.Plm.Production
 
 			foreach (NormeLin.Plm.NestBar.NestBar_Row nestbarRow in this.processProductionData.NestbarTable)
 			{
-				ProductionEntity productionEntity = this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.PART, nestbarRow, processProductionData);
+				ProductionEntity productionEntity = this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Bar, nestbarRow, processProductionData);
 				// The workstation list is rebuilt from scratch on every run, so entries from an
 				// earlier pass never build up.
 				nestbarRow.BradavanWsId.Clear();
@@ -137,7 +137,7 @@ namespace NormeLin.Plm.Production
 				// a type-1 bundle gets both an assembled-part and an assembled-plate entity.
 				if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(bundleRow.BDL_TYP, 0) < 2)
 				{
-					ProductionEntity productionEntity = this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.PART_ASSEMBLED, bundleRow, processProductionData);
+					ProductionEntity productionEntity = this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Packet, bundleRow, processProductionData);
 					// BDL_ID is formatted directly into the filter text, so it has to be a plain
 					// number.
 					DataRow[] drs = this.processProductionData.NestbarTable.SelectDataRows(string.Format(NormeLin.Plm.NestBar.NestBar_Table.BDL_ID_FIELD + "={0}", bundleRow.BDL_ID));
@@ -148,7 +148,7 @@ namespace NormeLin.Plm.Production
 							NormeLin.Plm.NestBar.NestBar_Row nestBarRow = dataRow.ToSpRow<NormeLin.Plm.NestBar.NestBar_Row>();
 							// Assumes each bar of the bundle already has its PART entity from the
 							// Nestbar step. If it does not, this line throws.
-							parProductionEntity = this.processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_ID, 0)).ProductionEntity;
+							parProductionEntity = this.processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_ID, 0)).ProductionEntity;
 							// Unit counts and weights are summed once per bar here, without
 							// BAR_QTY. For example, bars of 2 and 3 units give 5.
 							productionEntity.PDE_NB_PART_UNI = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(productionEntity.PDE_NB_PART_UNI, 0.0) + ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(parProductionEntity.PDE_NB_PART_UNI, 0.0);
@@ -161,14 +161,14 @@ namespace NormeLin.Plm.Production
 				#region Plate
 				if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(bundleRow.BDL_TYP, 0) >= 1)
 				{
-					ProductionEntity productionEntity = this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.PLATE_ASSEMBLED, bundleRow, processProductionData);
+					ProductionEntity productionEntity = this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Bundle, bundleRow, processProductionData);
 					DataRow[] drs = this.processProductionData.NestbarTable.SelectDataRows(string.Format(NormeLin.Plm.NestBar.NestBar_Table.BDL_ID_FIELD + "={0}", bundleRow.BDL_ID));
 					if (drs != null)
 					{
 						foreach (DataRow dataRow in drs)
 						{
 							NormeLin.Plm.NestBar.NestBar_Row nestBarRow = dataRow.ToSpRow<NormeLin.Plm.NestBar.NestBar_Row>();
-							ProductionEntity parProductionEntity2 = this.processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_ID, 0)).ProductionEntity;
+							ProductionEntity parProductionEntity2 = this.processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_ID, 0)).ProductionEntity;
 							// Here each bar is weighted by BAR_QTY. For example, a 2-unit part
 							// with quantity 3 adds 6, and its weight is multiplied the same way.
 							productionEntity.PDE_NB_PART_UNI = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(productionEntity.PDE_NB_PART_UNI, 0.0) + ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(parProductionEntity2.PDE_NB_PART_UNI, 0.0) * ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_QTY, 0);
@@ -201,7 +201,7 @@ namespace NormeLin.Plm.Production
 								// skipped.
 								if (drNestBar.Length > 0)
 								{
-									ProductionEntity productionEntity = this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.NEST_STOCK, neststkRow, processProductionData);
+									ProductionEntity productionEntity = this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.Stock, neststkRow, processProductionData);
 
 									// Reset so the totals below are built only from this nest's
 									// bars, not from values the new entity started with.
@@ -212,7 +212,7 @@ namespace NormeLin.Plm.Production
 									{
 										productionEntity.PDE_QTY = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(productionEntity.PDE_QTY, 0) + ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(dr[NormeLin.Plm.NestBar.NestBar_Table.BAR_QTY_FIELD], 0);
 
-										Production_Entity_Row productionEntityNestBar = this.processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(dr[NormeLin.Plm.NestBar.NestBar_Table.BAR_ID_FIELD], 0));
+										Production_Entity_Row productionEntityNestBar = this.processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(dr[NormeLin.Plm.NestBar.NestBar_Table.BAR_ID_FIELD], 0));
 										// Adds BAR_QTY times the part's unit count for each bar.
 										// For example, 4 bars of a 2-unit part add 8.
 										productionEntity.PDE_NB_PART_UNI = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(productionEntity.PDE_NB_PART_UNI, 0) + ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(dr[NormeLin.Plm.NestBar.NestBar_Table.BAR_QTY_FIELD], 0) * ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(productionEntityNestBar.PDE_NB_PART_UNI, 0);
@@ -248,7 +248,7 @@ namespace NormeLin.Plm.Production
 					{
 						currentNestId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(drBundleNestItem.NES_ID, 0);
 						currentBundleNestId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(drBundleNestItem.BNE_NUM, 0);
-						this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.BUNDLE_NESTITEM, drBundleNestItem, processProductionData);
+						this.processProductionData.ProductionEntityTable.CreateProductionEntity(ProductionEntityType.BundleItem, drBundleNestItem, processProductionData);
 					}
 				}
 			}

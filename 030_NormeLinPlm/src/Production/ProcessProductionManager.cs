@@ -58,6 +58,9 @@ namespace NormeLin.Plm.Production
             get { return processProductionData; }
         }
         private int mefId = 0;
+        // The name the pieces of another version pass the manufacturing job id by.
+        private int dum => mefId;
+        private int processorProduction => mefId;
 
 
         private List<int> GetCmdBradavanPcsId = new List<int>();
@@ -130,7 +133,7 @@ namespace NormeLin.Plm.Production
                     int wsId = nestBarRow.WS_ID.ToInt32(0);
                     DataRow[] dataRowWayValids;
 
-                    pe = this.processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Nestbar, nestBarRow.BAR_ID.ToInt32(0)).ProductionEntity;
+                    pe = this.processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, nestBarRow.BAR_ID.ToInt32(0)).ProductionEntity;
 
                     // For a controlled bar (BAR_CTL 1) whose workstation is on none of its valid
                     // ways, wsId is set to -1 so AddProcess gets no starting workstation.

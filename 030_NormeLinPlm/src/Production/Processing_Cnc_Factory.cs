@@ -48,7 +48,7 @@ namespace NormeLin.Plm.Production
                 // but never used.
                 sqlRequest += @"and PCN_ID in (select PCN_ID from Operation_Processing_Cnc where PCS_ID = @BARPCSID)";
             }
-            IDbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
+            DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@BARPCSID", barPcsId);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@PCSID", pcsId);
 
@@ -74,7 +74,7 @@ namespace NormeLin.Plm.Production
                             PROCESSING_SERIE AS PCS ON Processing_Cnc.PCS_ID = PCS.PCS_ID";
                 sqlRequest += @" WHERE Processing_Cnc.PCS_ID in (@bradavanPcsIds)";
 
-                IDbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
+                DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
 
                 ConnexionManager.PlmMain.AddIntListParameter(cmd, "@bradavanPcsIds", idList);
                 dpr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out sdt);
@@ -106,7 +106,7 @@ namespace NormeLin.Plm.Production
             // the SQL text directly.
             sqlRequest += @" AND PROCESSING_SERIE.PCS_TYP = 1 ORDER BY Processing_Cnc.WS_ID, Processing_Cnc.PCN_ID "
                           + "OFFSET(@LISTSIZE - " + nbLine.ToString() + @") ROWS FETCH NEXT " + nbLine.ToString() + " ROWS ONLY";
-            IDbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
+            DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
 
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@WSID", wsId);
             dpr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out SP_DataTable dt);
@@ -146,7 +146,7 @@ namespace NormeLin.Plm.Production
                                         FROM Operation_Processing_Cnc
                                         WHERE (Operation_Processing_Cnc.MEF_ID = @MEF_ID))";
             sqlRequest += @" order by PCN_ID";
-            IDbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
+            DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@MEF_ID", mefId);
 
             dpr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out SP_DataTable dt);
@@ -168,7 +168,7 @@ namespace NormeLin.Plm.Production
 
                             SELECT	'Return Value' = @return_value";
 
-            IDbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
+            DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@PCNID", pcnId);
 
             dpr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false, false);
@@ -193,7 +193,7 @@ namespace NormeLin.Plm.Production
                 (PCS_ID, WS_ID, PCN_STR, PCN_CNC_DATA)
                 values (@PCS_ID, @WS_ID, @PCN_STR, @PCN_CNC_DATA); SELECT SCOPE_IDENTITY() as PCN_ID";
 
-            IDbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
+            DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@PCS_ID", pcsId);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@WS_ID", wsId);
             // A zero bar series is stored as NULL in PCN_STR. Any other value is stored as its

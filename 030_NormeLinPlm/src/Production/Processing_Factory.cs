@@ -17,7 +17,7 @@ using static NormeLin.ConnectionMsSql;
 
 namespace NormeLin.Plm.Production
 {
-    public static class Processing_Factory
+    public static partial class Processing_Factory
     {
         #region Methods
 
@@ -41,7 +41,7 @@ namespace NormeLin.Plm.Production
             var query = string.Empty;
 
             query += "SELECT *" + Environment.NewLine;
-            query += "FROM " + Processing_Table.TableName + " WITH (NOLOCK)" + Environment.NewLine;
+            query += "FROM " + Proct_Table.TableName + " WITH (NOLOCK)" + Environment.NewLine;
             query += "INNER JOIN MpmWrkstEntm WITH (NOLOCK) ON Proct_Mec_Id = MecWrkEnt_Id" + Environment.NewLine;
 
             // This keeps entity type 3 only. Kind 0 is allowed only when the supplier company
@@ -159,7 +159,7 @@ namespace NormeLin.Plm.Production
             query += $",Proct_Price" + Environment.NewLine;
             query += $",MecWrkEnt_Wrkst_Id" + Environment.NewLine;
 
-            query += $"FROM {Processing_Table.TableName} WITH(NOLOCK) " + Environment.NewLine;
+            query += $"FROM {Proct_Table.TableName} WITH(NOLOCK) " + Environment.NewLine;
             query += $"INNER JOIN MpmWrkstEntm WITH(NOLOCK) ON Proct_Mec_Id = MecWrkEnt_Id" + Environment.NewLine;
 
             query += $"WHERE Proct_Deleted = 0" + Environment.NewLine;
@@ -207,7 +207,7 @@ namespace NormeLin.Plm.Production
 
             // In CNC mode, rows whose feedback type is 1 are dropped, and a null feedback type
             // counts as 0.
-            if (LocalSettings.ProductionFeedbackOptions.CncMode)
+            if (Variables.LocalSettings.ProductionFeedbackOptions.CncMode)
                 query += "\tAND coalesce(Proct_FdbTyp, 0) <> 1" + Environment.NewLine;
 
             // Three branches are glued together here: rows tied to a workstation entry, rows
@@ -239,8 +239,8 @@ namespace NormeLin.Plm.Production
             query += $",Proct_Price" + Environment.NewLine;
             query += $",NULL as MecWrkEnt_Wrkst_Id" + Environment.NewLine;
 
-            query += $"FROM {Processing_Table.TableName}  WITH (NOLOCK)" + Environment.NewLine;
-            query += $"INNER JOIN NomBarPbl ON NomBarPbl.NomBarPbl_PcsId = {Processing_Table.TableName}.Proct_Id" + Environment.NewLine;
+            query += $"FROM {Proct_Table.TableName}  WITH (NOLOCK)" + Environment.NewLine;
+            query += $"INNER JOIN NomBarPbl ON NomBarPbl.NomBarPbl_PcsId = {Proct_Table.TableName}.Proct_Id" + Environment.NewLine;
             query += $"INNER JOIN NomBar ON NomBar.NomBar_Id = NomBarPbl.NomBarPbl_BarId" + Environment.NewLine;
 
             query += $"WHERE  (Proct_EntmTyp_Id = 3) AND Proct_Deleted = 0 AND((Proct_EntmKind_Id = 0 AND Proct_ComSup_Id = Proct_Com_Id) OR Proct_EntmKind_Id > 0)" + Environment.NewLine;
@@ -279,7 +279,7 @@ namespace NormeLin.Plm.Production
                 query += "AND((Proct_Wrkst>0 AND Proct_ComSup_Id <> Proct_Com_Id) OR Proct_Wrkst=0) " + Environment.NewLine;
             }
 
-            if (LocalSettings.ProductionFeedbackOptions.CncMode)
+            if (Variables.LocalSettings.ProductionFeedbackOptions.CncMode)
                 query += "\tAND coalesce(Proct_FdbTyp, 0) <> 1" + Environment.NewLine;
 
             query += $" UNION ALL" + Environment.NewLine;
@@ -307,8 +307,8 @@ namespace NormeLin.Plm.Production
             query += $",Proct_Price" + Environment.NewLine;
             query += $",NULL as MecWrkEnt_Wrkst_Id" + Environment.NewLine;
 
-            query += $"FROM {Processing_Table.TableName}  WITH (NOLOCK)" + Environment.NewLine;
-            query += $"INNER JOIN BdlPbl ON BdlPbl.BdlPbl_PcsId = {Processing_Table.TableName}.Proct_Id" + Environment.NewLine;
+            query += $"FROM {Proct_Table.TableName}  WITH (NOLOCK)" + Environment.NewLine;
+            query += $"INNER JOIN BdlPbl ON BdlPbl.BdlPbl_PcsId = {Proct_Table.TableName}.Proct_Id" + Environment.NewLine;
             query += $"INNER JOIN Bundle ON Bundle.Bdl_Id = BdlPbl.BdlPbl_BdlId" + Environment.NewLine;
 
             query += "WHERE (Proct_EntmTyp_Id = 3) AND Proct_Deleted = 0 AND((Proct_EntmKind_Id = 0 AND Proct_ComSup_Id = Proct_Com_Id) OR Proct_EntmKind_Id > 0)" + Environment.NewLine;
@@ -346,7 +346,7 @@ namespace NormeLin.Plm.Production
                 query += "AND((Proct_Wrkst>0 AND Proct_ComSup_Id <> Proct_Com_Id) OR Proct_Wrkst=0) " + Environment.NewLine;
             }
 
-            if (LocalSettings.ProductionFeedbackOptions.CncMode)
+            if (Variables.LocalSettings.ProductionFeedbackOptions.CncMode)
                 query += "\tAND coalesce(Proct_FdbTyp, 0) <> 1" + Environment.NewLine;
 
             // The ORDER BY sits after the last branch, so it sorts the whole union.
@@ -438,7 +438,7 @@ namespace NormeLin.Plm.Production
                 query += "AND((Proct_Wrkst>0 AND Proct_ComSup_Id <> Proct_Com_Id) OR Proct_Wrkst=0) " + Environment.NewLine;
             }
 
-            if (LocalSettings.ProductionFeedbackOptions.CncMode)
+            if (Variables.LocalSettings.ProductionFeedbackOptions.CncMode)
                 query += "\tAND coalesce(Proct_FdbTyp, 0) <> 1" + Environment.NewLine;
 
             query += "UNION ALL  \t" + Environment.NewLine;
@@ -471,7 +471,7 @@ namespace NormeLin.Plm.Production
                 query += "AND((Proct_Wrkst>0 AND Proct_ComSup_Id <> Proct_Com_Id) OR Proct_Wrkst=0) " + Environment.NewLine;
             }
 
-            if (LocalSettings.ProductionFeedbackOptions.CncMode)
+            if (Variables.LocalSettings.ProductionFeedbackOptions.CncMode)
                 query += "\tAND coalesce(Proct_FdbTyp, 0) <> 1" + Environment.NewLine;
 
             var cmd = ConnexionManager.PlmMain.GetCommand(query);
@@ -539,7 +539,7 @@ namespace NormeLin.Plm.Production
                 query += "AND((Proct_Wrkst>0 AND Proct_ComSup_Id <> Proct_Com_Id) OR Proct_Wrkst=0) " + Environment.NewLine;
             }
 
-            if (LocalSettings.ProductionFeedbackOptions.CncMode)
+            if (Variables.LocalSettings.ProductionFeedbackOptions.CncMode)
                 query += "\tAND coalesce(Proct_FdbTyp, 0) <> 1" + Environment.NewLine;
 
             query += "UNION ALL  \t" + Environment.NewLine;
@@ -571,7 +571,7 @@ namespace NormeLin.Plm.Production
                 query += "AND((Proct_Wrkst>0 AND Proct_ComSup_Id <> Proct_Com_Id) OR Proct_Wrkst=0) " + Environment.NewLine;
             }
 
-            if (LocalSettings.ProductionFeedbackOptions.CncMode)
+            if (Variables.LocalSettings.ProductionFeedbackOptions.CncMode)
                 query += "\tAND coalesce(Proct_FdbTyp, 0) <> 1" + Environment.NewLine;
 
             query += "UNION ALL  \t" + Environment.NewLine;
@@ -602,7 +602,7 @@ namespace NormeLin.Plm.Production
                 query += "AND((Proct_Wrkst>0 AND Proct_ComSup_Id <> Proct_Com_Id) OR Proct_Wrkst=0) " + Environment.NewLine;
             }
 
-            if (LocalSettings.ProductionFeedbackOptions.CncMode)
+            if (Variables.LocalSettings.ProductionFeedbackOptions.CncMode)
                 query += "\tAND coalesce(Proct_FdbTyp, 0) <> 1" + Environment.NewLine;
 
             var cmd = ConnexionManager.PlmMain.GetCommand(query);
@@ -644,7 +644,7 @@ namespace NormeLin.Plm.Production
 
             query += $" ,Proct_Price" + Environment.NewLine;
 
-            query += $" FROM {Processing_Table.TableName} WITH(NOLOCK) " + Environment.NewLine;
+            query += $" FROM {Proct_Table.TableName} WITH(NOLOCK) " + Environment.NewLine;
 
             // The object ids are passed as one list parameter and matched against Proct_Code,
             // together with a single object type.
@@ -952,7 +952,7 @@ namespace NormeLin.Plm.Production
                 
 
 
-                query += $"AND NomBar_State IN ({(int)ValvoNia.Base.Enums.NomBarState.BarLaunched}, {(int)ValvoNia.Base.Enums.NomBarState.BarComplete} ) "+ Environment.NewLine;
+                query += $"AND NomBar_State IN ({(int)NomBarState.BarLaunched}, {(int)NomBarState.BarComplete} ) "+ Environment.NewLine;
                 query += $"AND NomBar_Mec_Id IS NOT NULL AND NomBar_Qty > 0 "+ Environment.NewLine;
                 query += $"AND NomBar_Archived < {(int)DatabaseNomBar_Archived.Tmp}" + Environment.NewLine;
 
@@ -1042,7 +1042,7 @@ namespace NormeLin.Plm.Production
             });
             nestIndexs.Remove(nestIndexs.Length - 1, 1);
 
-            query += $"WHERE Nestdt.NestDt_NestingId IN ({nestIndexs}) AND Nomdt.NomDt_Qty > 0 AND NomBar_State IN({(int)ValvoNia.Base.Enums.NomBarState.BarLaunched}, {(int)NomBarState.BarComplete})" + Environment.NewLine;
+            query += $"WHERE Nestdt.NestDt_NestingId IN ({nestIndexs}) AND Nomdt.NomDt_Qty > 0 AND NomBar_State IN({(int)NomBarState.BarLaunched}, {(int)NomBarState.BarComplete})" + Environment.NewLine;
 
             // The first character of the code is taken with SUBSTRING on MsSql and SUBSTR
             // elsewhere. A match on the line type is accepted as well.
@@ -1050,7 +1050,7 @@ namespace NormeLin.Plm.Production
             query += $"AND NomBar_Qty > 0" + Environment.NewLine;
             query += $"AND NomBar_Archived < {(int)DatabaseNomBar_Archived.Tmp}" + Environment.NewLine;
             query += $"AND isnull(NestDt_pp,'') NOT IN ('U','T')" + Environment.NewLine;
-            query += $"AND NomBarPbc.NomBarPbc_LinkTyp = {(int)Features.Mfg}" + Environment.NewLine;
+            query += $"AND NomBarPbc.NomBarPbc_LinkTyp = {(int)NomBarPbcLinkTyp.Mfg}" + Environment.NewLine;
 
             query += $"SELECT CAST(@@IDENTITY AS INT) [Proct_Id]"  +
                 (World.CurrentDbContext.Connection.IsMsSql() ? "" : " FROM DUAL")
@@ -1119,11 +1119,11 @@ namespace NormeLin.Plm.Production
             query += $"INNER JOIN NomBarPbc WITH (NOLOCK) ON NomBarPbc.NomBarPbc_NomBarPbl_Id=NomBarPbl_Id" + Environment.NewLine;
             query += $"LEFT JOIN [ProductUnit] ON  ProductUnit.Unt_Code = NomBarPbc.NomBarPbc_NomBarPble_Unit" + Environment.NewLine;
             query += $"WHERE Bundle.Bdl_Id =@BDLID" + Environment.NewLine;
-            query += $"AND NomBar_State IN ({(int)ValvoNia.Base.Enums.NomBarState.BarLaunched}, {(int)NomBarState.BarComplete})" + Environment.NewLine;
+            query += $"AND NomBar_State IN ({(int)NomBarState.BarLaunched}, {(int)NomBarState.BarComplete})" + Environment.NewLine;
             // A dead part is kept only when no live part in the same bundle has the same ordinal
             // number.
             query += $"AND (BdlPbl_Death = 0 OR ((BdlPbl_Death = 1) AND (BdlPbl_OrdinalNum NOT IN (SELECT BdlPbl_OrdinalNum FROM BdlPbl WHERE BdlPbl_BdlId = @BDLID AND BdlPbl_Death = 0))))" + Environment.NewLine;
-            query += $"AND NomBarPbc.NomBarPbc_LinkTyp = {(int)Features.Mfg}" + Environment.NewLine;
+            query += $"AND NomBarPbc.NomBarPbc_LinkTyp = {(int)NomBarPbcLinkTyp.Mfg}" + Environment.NewLine;
             query += $"AND Nomdt.NomBarDt_Deleted = 0 AND NomBar_Deleted = 0 AND BdlPbl_Deleted = 0 and Bundle_Deleted = 0" + Environment.NewLine;
             query += $"AND NomBar_Qty > 0" + Environment.NewLine;
             query += $"AND NomBar_Archived < {(int)DatabaseNomBar_Archived.Tmp}" + Environment.NewLine;
@@ -1250,7 +1250,7 @@ namespace NormeLin.Plm.Production
         {
             var query = "";
 
-            query += GetProcessingTimeForProductionSchedulingQuery(PlanProjectType.COM) + Environment.NewLine;
+            query += GetProcessingTimeForProductionSchedulingQuery(PlanProjectType.Project) + Environment.NewLine;
 
 
             // Phases add the DWG branch. OT and FAS are added only when both of their lists are
@@ -1258,15 +1258,15 @@ namespace NormeLin.Plm.Production
             if (ValvoNia.Base.Param.bPhase)
             {
                 query += "UNION ALL" + Environment.NewLine;
-                query += GetProcessingTimeForProductionSchedulingQuery(PlanProjectType.DWG) + Environment.NewLine;
+                query += GetProcessingTimeForProductionSchedulingQuery(PlanProjectType.Drawing) + Environment.NewLine;
 
 
                 if (fasIds != null && jobIds != null)
                 {
                     query += "UNION ALL" + Environment.NewLine;
-                    query += GetProcessingTimeForProductionSchedulingQuery(PlanProjectType.OT) + Environment.NewLine;
+                    query += GetProcessingTimeForProductionSchedulingQuery(PlanProjectType.Job) + Environment.NewLine;
                     query += "UNION ALL" + Environment.NewLine;
-                    query += GetProcessingTimeForProductionSchedulingQuery(PlanProjectType.FAS) + Environment.NewLine;
+                    query += GetProcessingTimeForProductionSchedulingQuery(PlanProjectType.Phase) + Environment.NewLine;
                 }
 
             }
@@ -1311,28 +1311,28 @@ namespace NormeLin.Plm.Production
         {
             var query = "";
 
-            if (planProjectType == PlanProjectType.COM)
+            if (planProjectType == PlanProjectType.Project)
             {
                 query = "SELECT Proct_Id, Proct_Mec_Id, Proct_Wrkst, Proct_Orgn_Id, Proct_Qty1, Proct_QtyOk, PlanCmpnt_OrderPlan" + Environment.NewLine;
                 query += "FROM Proct_ProductionTransaction WITH (NOLOCK)" + Environment.NewLine;
                 query += "INNER JOIN PlanCmpnt WITH (NOLOCK) ON PlanCmpnt_Orgn_Id = Proct_Orgn_Id" + Environment.NewLine;
                 query += "WHERE Proct_Deleted = 0 AND PlanCmpnt_Com_Id IN (SELECT * FROM TUPLEINT_xTbl1IDNottable(@COMIDLIST))";
             }
-            else if (planProjectType == PlanProjectType.DWG)
+            else if (planProjectType == PlanProjectType.Drawing)
             {
                 query = "SELECT Proct_Id, Proct_Mec_Id, Proct_Wrkst, Proct_Orgn_Id, Proct_Qty1, Proct_QtyOk, PlanCmpnt_OrderPlan" + Environment.NewLine;
                 query += "FROM Proct_ProductionTransaction WITH (NOLOCK)" + Environment.NewLine;
                 query += "INNER JOIN PlanCmpnt WITH (NOLOCK) ON PlanCmpnt_Orgn_Id = Proct_Orgn_Id" + Environment.NewLine;
                 query += "WHERE Proct_Deleted = 0 AND PlanCmpnt_Dwg_Id IN (SELECT * FROM TUPLEINT_xTbl1IDNottable(@DWGIDLIST))";
             }
-            else if (planProjectType == PlanProjectType.OT)
+            else if (planProjectType == PlanProjectType.Job)
             {
                 query = "SELECT Proct_Id, Proct_Mec_Id, Proct_Wrkst, Proct_Orgn_Id, Proct_Qty1, Proct_QtyOk, PlanCmpnt_OrderPlan" + Environment.NewLine;
                 query += "FROM Proct_ProductionTransaction WITH (NOLOCK)" + Environment.NewLine;
                 query += "INNER JOIN PlanCmpnt WITH (NOLOCK) ON PlanCmpnt_Orgn_Id = Proct_Orgn_Id" + Environment.NewLine;
                 query += "WHERE Proct_Deleted = 0 AND PlanCmpnt_Job_Id IN (SELECT * FROM TUPLEINT_xTbl1IDNottable(@JOBIDLIST))";
             }
-            else if (planProjectType == PlanProjectType.FAS)
+            else if (planProjectType == PlanProjectType.Phase)
             {
                 query = "SELECT Proct_Id, Proct_Mec_Id, Proct_Wrkst, Proct_Orgn_Id, Proct_Qty1, Proct_QtyOk, PlanCmpnt_OrderPlan" + Environment.NewLine;
                 query += "FROM Proct_ProductionTransaction WITH (NOLOCK)" + Environment.NewLine;
@@ -1770,7 +1770,7 @@ namespace NormeLin.Plm.Production
                     queryTagFilTra = "Fil_Name";
                     queryTagIssueItem = "Proct_ProductionTransaction.Proct_Id";
                     break;
-                case nameof(ConnectionOracle):
+                case "ConnectionOracle":
                     queryTagOF = "Proct_ProductionTransaction.Proct_Id";
                     queryTagOP = "CONCAT('OP','O',Proct_ProductionTransaction.Proct_Orgn_Id," + "'P'," + "Proct_ProductionTransaction.Proct_Id)";
                     queryTagPO = "CONCAT(CONCAT(MEF_ManufacturingExchangedFile.MEF_Com_Id, '-') MEF_ManufacturingExchangedFile.MEF_Nom_Id,'-'," + "MEF_ManufacturingExchangedFile.MEF_AddInfo)";
@@ -1947,8 +1947,8 @@ namespace NormeLin.Plm.Production
             // This WHERE is appended after any filter clauses. A row is kept when it belongs to
             // the MEF or to any MEF that shares its Mef_Numasa.
             query += $" WHERE {nameof(NormeLin.Plm.Production.Processing_Table.Proct_Mec_Id)} = {mefIdClause} ";
-            query += $"   OR {nameof(NormeLin.Plm.LocalComponent.Mef.Mef_Table.Mef_Numasa)} IN " +
-                $"    ( SELECT {nameof(NormeLin.Plm.LocalComponent.Mef.Mef_Table.Mef_Numasa)} FROM  {NormeLin.Plm.LocalComponent.Mef.Mef_Table.TableName}  m WITH (NOLOCK) WHERE m.{nameof(NormeLin.Plm.LocalComponent.Mef.Mef_Table.Mef_Id)} = {mefIdClause} ) "
+            query += $"   OR {nameof(Mef_Table.Mef_Numasa)} IN " +
+                $"    ( SELECT {nameof(Mef_Table.Mef_Numasa)} FROM  {Mef_Table.TableName}  m WITH (NOLOCK) WHERE m.{nameof(Mef_Table.Mef_Id)} = {mefIdClause} ) "
                 ;
 
             var cmd = ConnexionManager.PlmMain.GetCommand(query);
@@ -2220,13 +2220,13 @@ namespace NormeLin.Plm.Production
 
             switch (productionEntityType)
             {
-                case ProductionEntityType.BAR:
+                case ProductionEntityType.Bar:
                     query += " AND Proct_Typ = 2 ";
                     break;
-                case ProductionEntityType.BUNDLE:
+                case ProductionEntityType.Bundle:
                     query += " AND Proct_Typ = 1 ";
                     break;
-                case ProductionEntityType.MATTER:
+                case ProductionEntityType.Part:
                     query += " AND Proct_Typ = 3 ";
                     break;
             }
@@ -2237,11 +2237,11 @@ namespace NormeLin.Plm.Production
 
             switch (productionEntityType)
             {
-                case ProductionEntityType.BAR:
+                case ProductionEntityType.Bar:
                     // Bars are kept only when the remaining quantity equals NsType_Na exactly.
                     query += "AND (Proct_Qty1-(Proct_QtyOk+Proct_QtyIp) = NsType_Na )" + Environment.NewLine;
                     break;
-                case ProductionEntityType.BUNDLE:
+                case ProductionEntityType.Bundle:
                     // Bundles are kept when fewer than two packs remain. For example, QPack 10,
                     // Qty1 50 and 35 done give 15 < 20, so the row stays.
                     query += "AND ((Proct_Qty1 - (Proct_QtyOk + Proct_QtyIp)) < (Proct_QPack * 2))" + Environment.NewLine;
@@ -2271,13 +2271,13 @@ namespace NormeLin.Plm.Production
 
                 switch (productionEntityType)
                 {
-                    case ProductionEntityType.BAR:
+                    case ProductionEntityType.Bar:
                         query += "AND (ProductLinkList_BarStateId IN (14 , 15))" + Environment.NewLine;
                         break;
-                    case ProductionEntityType.BUNDLE:
+                    case ProductionEntityType.Bundle:
                         query += "AND (ProductLinkList_BundleStateId IN (14 , 15))" + Environment.NewLine;
                         break;
-                    case ProductionEntityType.MATTER:
+                    case ProductionEntityType.Part:
                         query += "AND  ProLinkPart.ProLinkPart_DetEnum <= Prbleobj2.PrbleObj_Id" + Environment.NewLine;
                         query += "AND (ProductLinkList_PartStateId IN (14, 15)  OR (ProductLinkList_PartStateId IN (1)  AND ProLinkPart.ProLinkPart_DetSection < Nst.Nst_Section) OR   PartInfo.StateId IN (14, 15) )" + Environment.NewLine;
                         break;
@@ -2291,10 +2291,10 @@ namespace NormeLin.Plm.Production
 
             switch (productionEntityType)
             {
-                case ProductionEntityType.BAR:
+                case ProductionEntityType.Bar:
                     query += $"AND (Proct_OrganizationTyp_Id = 2 OR Proct_OrganizationTyp_Id = 5 OR Proct_OrganizationTyp_Id = 7 " + Environment.NewLine;
                     break;
-                case ProductionEntityType.BUNDLE:
+                case ProductionEntityType.Bundle:
                     query += $"AND ((Proct_OrganizationTyp_Id = 1 OR Proct_OrganizationTyp_Id = 3 OR Proct_OrganizationTyp_Id = 8 " + Environment.NewLine;
                     break;
             }
@@ -2328,9 +2328,9 @@ namespace NormeLin.Plm.Production
         public static SP_DataTable GetSchedulingPartProcessings(int cpyId, int year, int week, bool exportedProcessing, DateTime? minProductionDate)
         {
             // A year above 0 adds @YEAR and @WEEK. Week is passed only in that case.
-            var query = GetSchedulingFromClause(year > 0, ProductionEntityType.MATTER, exportedProcessing);
+            var query = GetSchedulingFromClause(year > 0, ProductionEntityType.Part, exportedProcessing);
             query += GetSchedulingJoinClause();
-            query += GetSchedulingWhereClause(ProductionEntityType.MATTER, exportedProcessing, minProductionDate);
+            query += GetSchedulingWhereClause(ProductionEntityType.Part, exportedProcessing, minProductionDate);
 
             var cmd = ConnexionManager.PlmMain.GetCommand(query);
 
@@ -2356,9 +2356,9 @@ namespace NormeLin.Plm.Production
 
         public static SP_DataTable GetSchedulingBarProcessings(int cpyId, int year, int week, bool exportedProcessing, DateTime? minProductionDate)
         {
-            var query = GetSchedulingFromClause(year > 0, ProductionEntityType.BAR, exportedProcessing);
+            var query = GetSchedulingFromClause(year > 0, ProductionEntityType.Bar, exportedProcessing);
             query += GetSchedulingJoinClause();
-            query += GetSchedulingWhereClause(ProductionEntityType.BAR, exportedProcessing, minProductionDate);
+            query += GetSchedulingWhereClause(ProductionEntityType.Bar, exportedProcessing, minProductionDate);
 
             var cmd = ConnexionManager.PlmMain.GetCommand(query);
 
@@ -2382,9 +2382,9 @@ namespace NormeLin.Plm.Production
 
         public static SP_DataTable GetSchedulingBundleProcessings(int cpyId, int year, int week, bool exportedProcessing, DateTime? minProductionDate)
         {
-            var query = GetSchedulingFromClause(year > 0, ProductionEntityType.BUNDLE, exportedProcessing);
+            var query = GetSchedulingFromClause(year > 0, ProductionEntityType.Bundle, exportedProcessing);
             query += GetSchedulingJoinClause();
-            query += GetSchedulingWhereClause(ProductionEntityType.BUNDLE, exportedProcessing, minProductionDate);
+            query += GetSchedulingWhereClause(ProductionEntityType.Bundle, exportedProcessing, minProductionDate);
 
             var cmd = ConnexionManager.PlmMain.GetCommand(query);
 

@@ -11,6 +11,15 @@ namespace NormeLin.Plm.Production
     [DebuggerDisplay("PCS_ID={this.PCS_ID}, PDE_ID={this.PDE_ID}, MEF_ID={this.MEF_ID}, WS_ID={this.WS_ID}, PCS_WS_TYP={this.PCS_WS_TYP}, PCS_QTY={this.PCS_QTY}")]
     public class Processing_Row : Row
     {
+        // The column and relation names ProductionEntity_Part (another version) reads processing rows by: the
+        // columns of this row, and the processing-to-source relation ProcessProductionManager reads (PCT_USE: chosen).
+        public static class NameTable
+        {
+            public const string PDE_ID = "PDE_ID";
+            public const string PCS_QTY = "PCS_QTY";
+            public const string PCT_USE = "PCT_USE";
+            public const string Processing_Processing_FKC = "ProcessingProcessingSrc";
+        }
         public Boolean QtyUnit { get; set; }
         public Boolean IgnoreError { get; set; }
 
@@ -42,6 +51,9 @@ namespace NormeLin.Plm.Production
         public object PCS_QTY { get { return this[lm.iwe(1243232)]; } set { this[lm.iwe(1243196)] = value; } }
         
         public object PCS_TYP { get { return this[lm.iwe(1243141)]; } set { this[lm.iwe(1243165)] = value; } }
+
+        // Read by Jalvavel.Processes.Plm's FeedbackProcess (column chosen: the name itself).
+        public object PCS_LOT { get { return this["PCS_LOT"]; } set { this["PCS_LOT"] = value; } }
         
         public object PCS_KO { get { return this[lm.iwe(1243157)]; } set { this[lm.iwe(1244140)] = value; } }
         

@@ -7,7 +7,7 @@ using System.Data;
 
 namespace NormeLin.Plm.Production
 {
-    public class Processing_Src_Table : Table<Processing_Src_Row>
+    public partial class Processing_Src_Table : Table<Processing_Src_Row>
     {
 
         public Processing_Src_Table(SP_DataTable dt) : base(dt)

@@ -10,7 +10,7 @@ namespace NormeLin.Plm.Production
     /// Table of processing rows. Saving goes through Processing_Factory, and the delete, insert and
     /// update commands from the base class get module-dependent text placed in front of them.
     /// </summary>
-    public class Processing_Table : Table<Processing_Row>
+    public partial class Processing_Table : Table<Processing_Row>
     {
         /// <summary>
         /// Kept only for callers through the property; nothing in this class reads it.

@@ -4,6 +4,10 @@ namespace NormeLin.Plm.Production
 {
     public class Processing_Tooling_Table : Table<Processing_Tooling_Row>
     {
+        // Columns the production entities (other-version pieces) read tooling rows by: the tool (TOL_ID, as the
+        // sub-assembly tooling list holds tool ids) and the workstation type (WST_TYP: named after itself, chosen).
+        public const string IDX_PTG_ID = "TOL_ID";
+        public const string cWST_TYP = "WST_TYP";
         public Processing_Tooling_Table(SP_DataTable dt)
             : base(dt)
         {

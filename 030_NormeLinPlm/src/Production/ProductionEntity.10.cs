@@ -1,3 +1,4 @@
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -75,7 +76,7 @@ namespace NormeLin.Plm.Production
                             double? tmpLength = null;
                             int prevWS_ID = wayValidRow_selected[0]["WS_ID"].ToInt32(0);
 
-                            if (WsHaveTooling(wayValidRow_selected[0]["WS_ID"].ToInt32(0), Usinage.NoUsinage))
+                            if (WsHaveTooling(wayValidRow_selected[0]["WS_ID"].ToInt32(0), Usinage.Aucun))
                             { 
                                 // nous parcourons les étapes du chemin pour connaitre la longueur renvoyé par les passes
                                 foreach (var line in WayValidTable.SelectDataRows("GWW_WAY = " + wayValidRow_selected[0]["GWW_WAY"] + " AND GWW_LEVEL >= " + wayValidRow_selected[0]["GWW_LEVEL"] + " AND GWW_LEVEL <= " + wayValidRow_selected[wayValidRow_selected.Length - 1]["GWW_LEVEL"], "GWW_LEVEL"))

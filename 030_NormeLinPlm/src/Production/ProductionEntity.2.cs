@@ -35,14 +35,14 @@ namespace NormeLin.Plm.Production
                 }
 
                 DataRow[] dr;
-                var prcRow = drProc[0].ToSpRow<Plm.Processing.Processing_Row>();
+                var prcRow = drProc[0].ToSpRow<Plm.Production.Processing_Row>();
                 // The part count stays set when the step is mandatory or still has tooling rows;
                 // otherwise NB_PART is zeroed. For a non-profile part with PCS_QTY 3 and 2 parts
                 // per unit, NB_PART becomes 6.
                 if (prcRow.PCS_OBL.ToInt32() == 1 || (((dr = processProductionData.ProcessingToolingTable.SelectDataRows($"PCS_ID = {prcRow.PCS_ID.ToInt32()}")) != null && dr.Length > 0)))
                 {
                     if (prcRow.PCS_WS_TYP.ToInt32() == 0)
-						if (PDE_TYP.ToInt32() == (int)TypeProduced.Profile)
+						if (PDE_TYP.ToInt32() == (int)ProductionEntityType.Bar)
 							prcRow.NB_PART = PDE_NB_PART_UNI.ToDouble();
 						else
                             prcRow.NB_PART = prcRow.PCS_QTY.ToInt32() * PDE_NB_PART_UNI.ToDouble();
@@ -52,7 +52,7 @@ namespace NormeLin.Plm.Production
                 else
                     prcRow.NB_PART = 0;
 
-				if (PDE_TYP.ToInt32() == (int)TypeProduced.Nesting)
+				if (PDE_TYP.ToInt32() == (int)ProductionEntityType.Part)
 				{
 					if (rowAttached != null)
 					{
@@ -312,7 +312,7 @@ namespace NormeLin.Plm.Production
             {
                 // The source workstation's routings are read ordered by GWW_WAY, so the lowest
                 // matching routing wins.
-                var drowCollection = WayValidTable.SelectDataRows(string.Format(Grp_Ws_Way.Cols.WS_ID + " = {0}", processingSrc.WS_ID), Cols.GWW_WAY);
+                var drowCollection = WayValidTable.SelectDataRows(string.Format(Cols.WS_ID + " = {0}", processingSrc.WS_ID), Cols.GWW_WAY);
 
                 if (wsIdDest > 0)
                 {

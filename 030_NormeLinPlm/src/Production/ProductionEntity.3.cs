@@ -127,7 +127,7 @@ namespace NormeLin.Plm.Production
                             {
                                 if (drProcessing["SUP_ID"] !=  DBNull.Value)
                                 {
-                                    if (((Supplier_Tool.Supplier_Tool_Table)processProductionData.SupplierToolTable).FindPrimaryKey(drProcessing["SUP_ID"], dr["TOL_ID"]) == null)
+                                    if (((NormeLin.Base.Supplier_Tool.Supplier_Tool_Table)processProductionData.SupplierToolTable).FindPrimaryKey(drProcessing["SUP_ID"], dr["TOL_ID"]) == null)
                                     {
                                         continue;
                                     }
@@ -403,7 +403,7 @@ namespace NormeLin.Plm.Production
                                 if (productionEntityPart != null && productionEntityPart.SubContractor > 0)
                                 {
                                     //Si le sous-traitant a pris cette outillage on set le supplierId du processing
-                                    if (((Supplier_Tool.Supplier_Tool_Table) this.processProductionData.SupplierToolTable)
+                                    if (((NormeLin.Base.Supplier_Tool.Supplier_Tool_Table) this.processProductionData.SupplierToolTable)
                                         .FindPrimaryKey(productionEntityPart.SubContractor, dr["TOL_ID"]) != null)
                                     {
                                         processingRow.SUP_ID = productionEntityPart.SubContractor;

@@ -91,12 +91,12 @@ namespace NormeLin.Plm.Production
                 // when the processing has tooling.
                 if (drsSon.Count() > 0)
                 {
-                    if (processingRow.PCS_WS_TYP.ToInt32() == (int)WsTyp.Polyvalent)
+                    if (processingRow.PCS_WS_TYP.ToInt32() == (int)ProcessingWsTyp.Polyvalent)
                     {
                         if (this.processProductionData.ProcessingToolingTable.SelectDataRows($"PCS_ID = {processingRow.PCS_ID}").Length >
                             0)
                         {
-                            if (this.PDE_TYP.ToInt32() == (int)PdeTyp.Part)
+                            if (this.PDE_TYP.ToInt32() == (int)ProductionEntityType.Part)
                             {
                                 // For a part, NB_PART is the per-unit count alone. Otherwise it
                                 // scales with the remaining quantity, e.g. PCS_QTY 4 and
@@ -180,7 +180,7 @@ namespace NormeLin.Plm.Production
                         {
                             // A cutting source uses the station index one step earlier (WS_WAY -
                             // 1); every other source type uses WS_WAY itself.
-                            if (processingSrc.PCS_WS_TYP.ToInt32() == (int)WsTyp.Cutting) wsWay = wayRows[0]["WS_WAY"].ToInt32() - 1;
+                            if (processingSrc.PCS_WS_TYP.ToInt32() == (int)ProcessingWsTyp.Cutting) wsWay = wayRows[0]["WS_WAY"].ToInt32() - 1;
                             else wsWay = wayRows[0]["WS_WAY"].ToInt32();
                         }
                     }
@@ -283,7 +283,7 @@ namespace NormeLin.Plm.Production
                                     wayRow = row["WS_WAY"].ToInt32() - 1;
                                     if (processingSrc != null)
                                     {
-                                        if (processingSrc.PCS_WS_TYP.ToInt32() == (int)WsTyp.Cutting)
+                                        if (processingSrc.PCS_WS_TYP.ToInt32() == (int)ProcessingWsTyp.Cutting)
                                         {
                                             wayRow = row["WS_WAY"].ToInt32() - 1;
                                         }

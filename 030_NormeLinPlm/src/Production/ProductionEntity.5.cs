@@ -20,9 +20,9 @@ namespace NormeLin.Plm.Production
 		public int GetQuantityOnWs(int wsId, bool removeProduction = false)
 		{
 			var qty = 0;
-			var wsType = (Core.Base.WorkstationType.WsType) processProductionData.WsTable.FindPrimaryKey(wsId).WS_TYP.ToInt32();
+			var wsType = (ValvoNia.Base.WorkstationType.WsType) processProductionData.WsTable.FindPrimaryKey(wsId).WS_TYP.ToInt32();
 			List<int> workstation;
-			if (wsType == Core.Base.WorkstationType.WsType.Konfektion || wsType == Core.Base.WorkstationType.WsType.Zusammenbau)
+			if (wsType == ValvoNia.Base.WorkstationType.WsType.Konfektion || wsType == ValvoNia.Base.WorkstationType.WsType.Zusammenbau)
 			{
 				workstation = processProductionData.WsTable.GetWorkstation(wsId);
 				for (var i = 0; i < workstation.Count; i++)

@@ -15,7 +15,7 @@ namespace NormeLin.Plm.Production
         /// </summary>
         public DataRow[] SelectWayValidRowsForWs(string wsId,bool oneWay = false)
         {
-            if (Core.Base.Param.NewProdMod)
+            if (ValvoNia.Base.Param.NewProdMod)
                 LoadWayWs(wsId, oneWay);
 
             // IndexOf > 0 means a leading comma does not count, so such a string takes the

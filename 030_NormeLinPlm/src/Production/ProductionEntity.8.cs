@@ -293,10 +293,10 @@ namespace NormeLin.Plm.Production
         {
             int qty = wayQty.Quantity;
             // FindById is dereferenced directly here, so the WS_ID_FROM step must exist.
-            bool isType1 = processProductionData.ProcessingTable.FindById(vWayValidRow.ToInt32(Grp_Ws_Way.WayValid_Table.WS_ID_FROM)).PCS_TYP.ToInt32(0) == 1;
-            Processing_Row _fromProcessingRow = processProductionData.ProcessingTable.FindById(vWayValidRow.ToInt32(Grp_Ws_Way.WayValid_Table.WS_ID_FROM).ToInt32(0));
+            bool isType1 = processProductionData.ProcessingTable.FindById(vWayValidRow[Grp_Ws_Way.WayValid_Table.WS_ID_FROM].ToInt32()).PCS_TYP.ToInt32(0) == 1;
+            Processing_Row _fromProcessingRow = processProductionData.ProcessingTable.FindById(vWayValidRow[Grp_Ws_Way.WayValid_Table.WS_ID_FROM].ToInt32().ToInt32(0));
 
-            DataRow[] vProcessingSrcRows = processProductionData.ProcessingSrcTable.SelectDataRows(string.Format("PCS_ID = {0}", vWayValidRow.ToInt32(Grp_Ws_Way.WayValid_Table.WS_ID_FROM)));
+            DataRow[] vProcessingSrcRows = processProductionData.ProcessingSrcTable.SelectDataRows(string.Format("PCS_ID = {0}", vWayValidRow[Grp_Ws_Way.WayValid_Table.WS_ID_FROM].ToInt32()));
             // A step with no source links is a leaf. The way quantity is kept as it stands and
             // recursion ends there.
             if (vProcessingSrcRows.Length == 0)

@@ -229,7 +229,7 @@ namespace NormeLin.Plm.Production
         {
             // Times are calculated only for processings on a real workstation type; storage and
             // other types are skipped. cycleTime goes in as the quantity.
-            if (processingRow != null && processingRow.PCS_WS_TYP.ToInt32() == (int)WorkstationType.WorkStation)
+            if (processingRow != null && processingRow.PCS_WS_TYP.ToInt32() == (int)ValvoNia.Base.Enums.ProcessingWsTyp.Workstation)
             {
                 ProcessingTimeCalculationArgs args = new ProcessingTimeCalculationArgs()
                 {
@@ -239,7 +239,7 @@ namespace NormeLin.Plm.Production
                     WorkstationGap = processProductionData.WsTable.FindById(processingRow.WS_ID.ToInt32()).WS_GAP.ToDouble(),
                     ComputeTimeGap = processProductionData.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(processingRow.WS_ID.ToInt32(), "CMP_TIME_GAP", NormeLin.Plm.WSPARAM.WsParamType.Numeric).ToInt32() == 1
                 };
-                this.CalculateTime(args);
+                CalculateTime(args);
             }
         }
 

@@ -178,7 +178,7 @@ public abstract class ProductionEntityBarBundle : ProductionEntity
     }
     else
     {
-      var productionEntityRow = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, nedIdUnique, null, false);
+      var productionEntityRow = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Part, nedIdUnique, null, false);
       if (productionEntityRow != null && productionEntityRow.ProductionEntity != null)
       {
         wayValidTable = productionEntityRow.ProductionEntity.WayValidTable;
@@ -271,7 +271,7 @@ public abstract class ProductionEntityBarBundle : ProductionEntity
         foreach (var distinctDetail in bradavanDistinctpart)
         {
           ProductionEntity_Part entityPart = null;
-          var entity = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, null, distinctDetail.PceId, true);
+          var entity = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Part, null, distinctDetail.PceId, true);
           if (entity != null)
           {
             entityPart = entity.ProductionEntity as ProductionEntity_Part;
@@ -376,7 +376,7 @@ public abstract class ProductionEntityBarBundle : ProductionEntity
     }
     else
     {
-      var productionEntityRow = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, nedIdUnique, null, false)?.ProductionEntity;
+      var productionEntityRow = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Part, nedIdUnique, null, false)?.ProductionEntity;
       if (productionEntityRow != null)
       {
         wayValidTable = productionEntityRow.WayValidTable;
@@ -466,7 +466,7 @@ public abstract class ProductionEntityBarBundle : ProductionEntity
     base.AddToolingSubContract(tolId);
     foreach (var nestdetRow in BradavanPENestdetRow)
     {
-      var productionEntityRow = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, nestdetRow.NED_ID.ToInt32(0))?.ProductionEntity as ProductionEntity_Part;
+      var productionEntityRow = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Part, nestdetRow.NED_ID.ToInt32(0))?.ProductionEntity as ProductionEntity_Part;
       if (productionEntityRow != null)
       {
         productionEntityRow.AddToolingSubContract(tolId, true);
@@ -885,7 +885,7 @@ public abstract class ProductionEntityBarBundle : ProductionEntity
 
       if (Param.NewProdMod)
       {
-        var entityRow = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.PART, null, distinctPart.PceId, true);
+        var entityRow = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Part, null, distinctPart.PceId, true);
         ProductionEntity_Part entityPart = null;
         if (entityRow != null)
         {

@@ -292,7 +292,7 @@ namespace NormeLin.Plm.Production
                     // state is handled only when it is Trims.
                     if (barState != 0)
                     {
-                        if (barState == (int)BarState.Trims)
+                        if (barState == (int)BarState.TrimCut)
                         {
                             // Every workshop/way mapping of the trim-cut tooling is taken from
                             // WstoolTable. For each matching routing step that is not of workshop
@@ -334,7 +334,7 @@ namespace NormeLin.Plm.Production
                             // Only the first nest item is used to find the source bar. The Trims
                             // check on the next line assumes FindPrimaryKey returned a row.
                             NestBar_Row nestBarRowSource = this.processProductionData.NestbarTable.FindPrimaryKey(dataRowsNestItem[0][NestItem_Table.BAR_IDS]);
-                            if (nestBarRowSource.BAR_STATE.ToInt32(0) == (int)BarState.Trims)
+                            if (nestBarRowSource.BAR_STATE.ToInt32(0) == (int)BarState.TrimCut)
                             {
                                 var dataRowsWayValidSource = this.wayValidTable.SelectDataRows(WayValid_Table.WAY + "='" + nestBarRowSource.WS_ID + "' and " + WayValid_Table.WS_TYP + " <> 1");
                                 foreach (DataRow dataWayValidSource in dataRowsWayValidSource)
@@ -495,7 +495,7 @@ namespace NormeLin.Plm.Production
                             {
                                 // A nested bar inside a trimmed bar is linked as a bar, and its
                                 // production entity is created on demand if missing.
-                                if (nestBarRow.BAR_STATE.ToInt32(0) == (int)BarState.Trims)
+                                if (nestBarRow.BAR_STATE.ToInt32(0) == (int)BarState.TrimCut)
                                 {                                    
                                     Production_Entity_Row pdeElt = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, dataRowCompose[NestItem_Table.BAR_IDS].ToInt32(0), null, false);
                                     if(pdeElt==null)
@@ -724,7 +724,7 @@ namespace NormeLin.Plm.Production
                     optimizeCutting = processProductionData.OptimizeCuttingViewTable.FindByNestBarRow(nestBarRow);
                     if (optimizeCutting != null)
                     {
-                        if (optimizeCutting.BAR_STATE == BarState.Trims)
+                        if (optimizeCutting.BAR_STATE == BarState.TrimCut)
                         {
                             if (optimizeCutting.WS_ID.ToInt32(0) != wsIdCut)
                             {
@@ -804,7 +804,7 @@ namespace NormeLin.Plm.Production
 
                 // Part creation runs only on the workshop-change paths, not when quantity was
                 // merged into an existing bar.
-                if (processProductionData.GestionT.GetGestionT() != GestMethod.Without)
+                if (processProductionData.GestionT.GetGestionT() != NormeLin.Plm.LinearNesting.PartBarState.No)
                 {
                     processProductionData.GestionT.CreatePart(null, processProductionData.GetCamAutoMark);
                 }
@@ -1619,7 +1619,7 @@ namespace NormeLin.Plm.Production
                             processProductionData.UpdateNestbar(nestingBarRow);
                         }
                     }
-                    else if (barState == (int)BarState.Trims)
+                    else if (barState == (int)BarState.TrimCut)
                     {
 
                         if (this.processProductionData.TrimCutTooling > 0)
@@ -2110,7 +2110,7 @@ namespace NormeLin.Plm.Production
             if (tolId == processProductionData.TrimCutTooling)
             {
 
-                if (GetRowAttached()["BAR_STATE"].ToInt32(0) != (int)BarState.Trims)
+                if (GetRowAttached()["BAR_STATE"].ToInt32(0) != (int)BarState.TrimCut)
                 {
                     return true;
                 }

@@ -536,7 +536,7 @@ namespace NormeLin.Plm.Production
                     processProductionData.ProcessingProdEntityTable.NewRow(processingProdEntityRowStorage);
 
                     var nestBarRow = bar.RowAttached as NestBar_Row;
-                    var productionEntityNestStock = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Neststock, nestBarRow.NST_ID.ToInt32(0));
+                    var productionEntityNestStock = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Stock, nestBarRow.NST_ID.ToInt32(0));
 
                     if (productionEntityNestStock != null)
                     {
@@ -724,7 +724,7 @@ namespace NormeLin.Plm.Production
                     {
                         processingRow.QtyUnit = true;
 
-                        var productionEntityBundle = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.BundleStorage, bundleRow.BDL_ID.ToInt32(0));
+                        var productionEntityBundle = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bundle, bundleRow.BDL_ID.ToInt32(0));
 
                         processingProdEntityRow = new Processing_Prod_Entity_Row(processProductionData.ProcessingProdEntityTable.GetTable());
                         processingProdEntityRow.PCS_ID = processingRow.PCS_ID;

@@ -6,7 +6,7 @@ namespace NormeLin.Plm.Production
 	using System.Data;
 	using System.Linq;
 
-	using Core.Base.Extensions;
+	using ValvoNia.Base.Extensions;
 
 	using NestItem;
 	using OptimizeCuttingView;
@@ -35,7 +35,7 @@ namespace NormeLin.Plm.Production
 		{
 			if (this.rowAttached != null)
 			{
-				this.productionEntityRow.PDE_TYP = (int) EnumProductionEntityType.ProductionEntityTypeBundle;
+				this.productionEntityRow.PDE_TYP = (int) ValvoNia.Base.Enums.ProductionEntityType.BundleItem;
 				this.productionEntityRow.NES_ID = ((Bundle_Nestitem_Row)this.rowAttached).NES_ID;
 				this.productionEntityRow.PDE_KEY_1 = ((Bundle_Nestitem_Row)this.rowAttached).BNE_NUM;
 				// Must run before the entry is used, since it fills the part count, weight and

@@ -48,7 +48,7 @@ namespace NormeLin.Plm.Production {
                         // With oneWay set, only the first workstation of the set is loaded.
                         // HashSet order is not defined, so which one that is cannot be relied on.
                         foreach (int wsIdWay in grpList) {
-                            LoadWayWs(wsIdWay);
+                            LoadWayWs(wsIdWay.ToString());
                             if (oneWay)
                                 break;
                         }
@@ -74,7 +74,7 @@ namespace NormeLin.Plm.Production {
                 DataRow[] assRows = processProductionData.AssemblyTableWithCategory.SelectDataRows($"{Assembly_Table.ASS_ID}={nestdetRow.ASS_ID}");
                 if (assRows.Length > 0) {
                     int assCat = assRows[0][Assembly_Table.ASS_CAT_ID].ToInt32();
-                    foreach(Ws_Row ws in wsList.Where(w => w.ASS_CAT_ID == assCat))
+                    foreach(Ws_Row ws in wsList.Where(w => w.ASS_CAT_ID.ToInt32(0) == assCat))
                         wsList2.Add(ws);
                 }
             }
@@ -111,7 +111,7 @@ namespace NormeLin.Plm.Production {
 
                 }
             }
-            LoadWayWs(wayId);
+            LoadWayWs(wayId.ToString());
             SetErrorWayValidTable();
         }
 

@@ -1,3 +1,4 @@
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,7 +32,7 @@ namespace NormeLin.Plm.Production
                 }
                 if (nestdetParent != null)
                 {
-                    ProductionEntity pl = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Plate, nestdetParent.NED_ID.ToInt32()).ProductionEntity;
+                    ProductionEntity pl = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Part, nestdetParent.NED_ID.ToInt32()).ProductionEntity;
                     if (pl != null)
                     {
                         List<WayQuantity> bradavanStockBarWayQty = new List<WayQuantity>();
@@ -268,7 +269,7 @@ namespace NormeLin.Plm.Production
             if (processProductionData.BradavanToolingCut.Contains(tolId) && nestdetRow.WS_ID.ToInt32() != wsId) retValue = true;
             else if (nestdetRow.TOP_RAT_NED_ID != DBNull.Value)
             {
-                prodEntityParentRow = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Plate, nestdetRow.TOP_RAT_NED_ID.ToInt32());
+                prodEntityParentRow = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Part, nestdetRow.TOP_RAT_NED_ID.ToInt32());
                 if (prodEntityParentRow != null)
                 {
                     // Otherwise the top parent plate's processing on wsId decides: the tool is off

@@ -1,3 +1,4 @@
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -34,7 +35,7 @@ namespace NormeLin.Plm.Production
                 // The link row between this step and this production entity may be absent. In that
                 // case qty keeps the PCS_QTY value set above.
                 if (row != null)
-                    qty = row[nameof(USI_QTY)].ToInt32();
+                    qty = row["USI_QTY"].ToInt32();
                 RecursiveGetToolIdSrc(bradavanProcessingId[i], processTooling, processRow.PCS_QTY.ToInt32() * qty);
                 // For a tooling-type step whose workstation lacks prototype tooling, the last
                 // steps of the entity that owns the step are also walked. Their tools go into the
@@ -53,7 +54,7 @@ namespace NormeLin.Plm.Production
                                 pdeRow.PDE_ID.ToInt32());
                             qty = processRowLast.PCS_QTY.ToInt32();
                             if (row != null)
-                                qty = row[nameof(USI_QTY)].ToInt32();
+                                qty = row["USI_QTY"].ToInt32();
                             RecursiveGetToolIdSrc(lastPcsId.ToInt32(), processTooling, processRowLast.PCS_QTY.ToInt32() * qty);
                         }
                     }
@@ -102,23 +103,23 @@ namespace NormeLin.Plm.Production
             // part is itself a sub-assembly, which opens that branch.
             if (addTooling && Param.bPreAssemblage && processProductionData.BradavanSubAssemblyTooling.Count == 1
                 && processProductionData.BradavanSubAssemblyTooling.IndexOf(tolId) >= 0
-                && rowAttachedNestdet[nameof(NED_QTY_PRO)].ToInt32() > 0
+                && rowAttachedNestdet["NED_QTY_PRO"].ToInt32() > 0
                 && rowAttachedNestdet.GetRatInfo() != null)
             {
                 Nestdet_Row topNedRow;
                 topNedRow = (Nestdet_Row)processProductionData.NestdetTable.FindPrimaryKey(new object[] { rowAttachedNestdet.GetRatInfo().TopNedId });
-                if (processProductionData.SubAssemblyTable.SelectDataRows(nameof(SUB_PDE_ID) + " = " + topNedRow.PCE_ID).Length != 0)
+                if (processProductionData.SubAssemblyTable.SelectDataRows("SUB_PDE_ID" + " = " + topNedRow.PCE_ID).Length != 0)
                 {
-                    rowAttachedNestdet[nameof(NED_USI_SUPP)] = 1;
+                    rowAttachedNestdet["NED_USI_SUPP"] = 1;
                 }
             }
             if (addTooling)
             {
                 if (Param.bPreAssemblage && processProductionData.BradavanSubAssemblyTooling.IndexOf(tolId) >= 0)
                 {
-                    DataRow row = processProductionData.WsTableSubAssembly.SelectFirst(nameof(Workstation.WS_ID) + " = " + wsId);
+                    DataRow row = processProductionData.WsTableSubAssembly.SelectFirst("WS_ID" + " = " + wsId)?.DataRow;
                     if (row != null
-                        && rowAttachedNestdet[nameof(NED_USI_SUPP)].ToInt32() > 0)
+                        && rowAttachedNestdet["NED_USI_SUPP"].ToInt32() > 0)
                     {
                         // Every other tool of the part is flagged stocked (PT_DORREVIK = 1). Each tool
                         // id is handled once through bradavanToolingAlreadyDo. The requested tool is
@@ -127,50 +128,50 @@ namespace NormeLin.Plm.Production
                         for (int i = 0; i < ptlRows.Length; i++)
                         {
                             row = ptlRows[i];
-                            if (bradavanToolingAlreadyDo.IndexOf(row[nameof(PT_TOL_ID)].ToInt32()) >= 0)
+                            if (bradavanToolingAlreadyDo.IndexOf(row["PT_TOL_ID"].ToInt32()) >= 0)
                                 continue;
-                            bradavanToolingAlreadyDo.Add(row[nameof(PT_TOL_ID)].ToInt32());
-                            if (row[nameof(PT_TOL_ID)].ToInt32() == tolId)
+                            bradavanToolingAlreadyDo.Add(row["PT_TOL_ID"].ToInt32());
+                            if (row["PT_TOL_ID"].ToInt32() == tolId)
                                 continue;
-                            row[nameof(PT_DORREVIK)] = 1;
+                            row["PT_DORREVIK"] = 1;
                         }
                         // Links the sub-assembly's processing step on the same workstation to the
                         // source step. An existing link only has its quantity updated, so a pair
                         // never gets two source rows.
                         if (processingSrc != null)
                         {
-                            DataRow[] subAssRows = processProductionData.SubAssemblyTable.SelectDataRows(nameof(SUB_PDE_ID) + " = " + PDE_KEY_2);
+                            DataRow[] subAssRows = processProductionData.SubAssemblyTable.SelectDataRows("SUB_PDE_ID" + " = " + PDE_KEY_2);
                             if (subAssRows.Length > 0)
                             {
                                 ptlRows = subAssRows;
                                 for (int i = 0; i < ptlRows.Length; i++)
                                 {
                                     row = ptlRows[i];
-                                    DataRow[] nedRows = processProductionData.NestdetTable.SelectDataRows(nameof(NED_ID) + " = " + row[nameof(MAIN_NED_ID)].ToInt32());
+                                    DataRow[] nedRows = processProductionData.NestdetTable.SelectDataRows("NED_ID" + " = " + row["MAIN_NED_ID"].ToInt32());
                                     if (nedRows.Length > 0)
                                     {
                                         ProductionEntity subProdEntity = processProductionData.ProductionEntityTable
-                                            .GetProductionEntityRow(ProductionEntityType.SubAssembly, nedRows[0][nameof(PCE_ID)].ToInt32()).ProductionEntity;
+                                            .GetProductionEntityRow(ProductionEntityType.SubAssembly, nedRows[0]["PCE_ID"].ToInt32()).ProductionEntity;
                                         if (subProdEntity != null)
                                         {
                                             DataRow[] subAssProcess = processProductionData.ProcessingTable
-                                                .SelectDataRows(nameof(PDE_ID) + " = " + subProdEntity.PDE_ID + " And " + nameof(WS_ID) + " = " + wsId);
+                                                .SelectDataRows(nameof(PDE_ID) + " = " + subProdEntity.PDE_ID + " And " + "WS_ID" + " = " + wsId);
                                             if (subAssProcess.Length > 0)
                                             {
-                                                DataRow[] srcRows = processProductionData.ProcessingSrcTable.SelectDataRows(nameof(PCS_ID) + " = " + subAssProcess[0][nameof(PCS_ID)] + " And " + nameof(PCS_ID_SRC) + " = " + processingSrc.PCS_ID);
+                                                DataRow[] srcRows = processProductionData.ProcessingSrcTable.SelectDataRows("PCS_ID" + " = " + subAssProcess[0]["PCS_ID"] + " And " + "PCS_ID_SRC" + " = " + processingSrc.PCS_ID);
                                                 if (srcRows.Length == 0)
                                                 {
                                                     Processing_Src_Row pcsSrcRow = new Processing_Src_Row((DataTable)processProductionData.ProcessingSrcTable.GetTable())
                                                     {
-                                                        PCS_ID = subAssProcess[0][nameof(PCS_ID)],
+                                                        PCS_ID = subAssProcess[0]["PCS_ID"],
                                                         PCS_ID_SRC = processingSrc.PCS_ID.ToInt32(),
-                                                        PSS_QTY = row[nameof(PSS_QTY)]
+                                                        PSS_QTY = row["PSS_QTY"]
                                                     };
                                                     processProductionData.ProcessingSrcTable.NewRow(pcsSrcRow);
                                                 }
                                                 else
                                                 {
-                                                    srcRows[0][nameof(PCSSRC_Pss_Qty)] = row[nameof(PSS_QTY)];
+                                                    srcRows[0]["PCSSRC_Pss_Qty"] = row["PSS_QTY"];
                                                 }
                                             }
                                         }
@@ -188,7 +189,7 @@ namespace NormeLin.Plm.Production
             // planned only once some sub-assembly tool is already done. If the sub-assembly tool
             // list is empty, the result is false.
             if (addTooling && Param.bPreAssemblage && processProductionData.BradavanSubAssemblyTooling.IndexOf(tolId) < 0
-                && rowAttachedNestdet[nameof(NED_QTY_PRO)].ToInt32() > 0)
+                && rowAttachedNestdet["NED_QTY_PRO"].ToInt32() > 0)
             {
                 addTooling = false;
                 foreach (int wstol in processProductionData.BradavanSubAssemblyTooling)
@@ -229,7 +230,7 @@ namespace NormeLin.Plm.Production
         {
             bool stopProcess = false;
             if (Param.bPreAssemblage
-                && GetRowAttached()[nameof(NED_NEW)].ToInt32() > 0)
+                && GetRowAttached()["NED_NEW"].ToInt32() > 0)
             {
                 foreach (int wsTol in processProductionData.BradavanSubAssemblyTooling)
                 {
@@ -249,11 +250,11 @@ namespace NormeLin.Plm.Production
         /// </summary>
         public DataRow[] SelectValidRowsForWay(int way, string sort)
         {
-            DataRow[] rows = WayValidTable.SelectDataRows(nameof(Route.WAY_ID) + " = " + way, sort);
+            DataRow[] rows = WayValidTable.SelectDataRows("WAY_ID" + " = " + way, sort);
             if (rows.Length == 0 && Param.NewProdMod)
             {
                 CreateWayValid(way);
-                return WayValidTable.SelectDataRows(nameof(Route.WAY_ID) + " = " + way, sort);
+                return WayValidTable.SelectDataRows("WAY_ID" + " = " + way, sort);
             }
             return rows;
         }
@@ -281,8 +282,8 @@ namespace NormeLin.Plm.Production
                 Nestdet_Row nestdetRow = RowAttached as Nestdet_Row;
                 if (nestdetRow != null)
                 {
-                    DataRow[] rows = processProductionData.GrpWsWayTable.SelectDataRows(nameof(NGWW_GRP_ID) + " = " + nestdetRow.GRP_ID
-                        , nameof(NGWW_ID) + " Desc");
+                    DataRow[] rows = processProductionData.GrpWsWayTable.SelectDataRows("NGWW_GRP_ID" + " = " + nestdetRow.GRP_ID
+                        , "NGWW_ID" + " Desc");
                     if (rows.Length > 0)
                     {
                         // Rows come in descending NGWW_ID order and the break only leaves the
@@ -294,9 +295,9 @@ namespace NormeLin.Plm.Production
                             DataRow row = rows[i];
                             foreach (int tolId in dzt)
                             {
-                                if (processProductionData.WstoolTable.FindPrimaryKey(row[nameof(WS_ID)].ToInt32(), tolId) != null)
+                                if (processProductionData.WstoolTable.FindPrimaryKey(row["WS_ID"].ToInt32(), tolId) != null)
                                 {
-                                    wsId = row[nameof(WS_ID)].ToInt32();
+                                    wsId = row["WS_ID"].ToInt32();
                                     break;
                                 }
                             }
@@ -304,7 +305,7 @@ namespace NormeLin.Plm.Production
                         // With no match, the first row is used, which is the one with the highest
                         // NGWW_ID.
                         if (wsId == -1)
-                            wsId = rows[0][nameof(WS_ID)].ToInt32();
+                            wsId = rows[0]["WS_ID"].ToInt32();
                         // The process is added only if the part has route rows valid for the
                         // chosen workstation.
                         if (SelectWayValidRowsForWs(wsId.ToString(), true).Length > 0)
@@ -317,16 +318,16 @@ namespace NormeLin.Plm.Production
                                     // Only cut tools can move the part to a cut workstation.
                                     if (processProductionData.BradavanToolingCut.IndexOf(tolId) < 0)
                                         continue;
-                                    DataRow[] nedRows = wayValidTable.SelectDataRows(nameof(WS_ID) + " = " + wsId);
-                                    int wayId = nedRows[0][nameof(WAY_ID)].ToInt32();
-                                    DataRow[] rowsCut = WayValidTable.SelectDataRows(nameof(WAY_ID) + " = "
-                                        + wayId + " And " + nameof(WPC_PROC) + " = " + WPC_PROC_CUT, nameof(WV_NEXT));
+                                    DataRow[] nedRows = wayValidTable.SelectDataRows("WS_ID" + " = " + wsId);
+                                    int wayId = nedRows[0]["WAY_ID"].ToInt32();
+                                    DataRow[] rowsCut = WayValidTable.SelectDataRows("WAY_ID" + " = "
+                                        + wayId + " And " + "WPC_PROC" + " = " + WPC_PROC_CUT, "WV_NEXT");
                                     if (rowsCut.Length > 0)
                                     {
                                         // The part is moved to the first cut workstation of the
                                         // route, ordered by WV_NEXT. The method stops at the first
                                         // cut tool that finds one.
-                                        nestdetRow.WS_ID = rowsCut[0][nameof(WS_ID)].ToInt32();
+                                        nestdetRow.WS_ID = rowsCut[0]["WS_ID"].ToInt32();
                                         return;
                                     }
                                 }

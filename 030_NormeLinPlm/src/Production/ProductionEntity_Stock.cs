@@ -3,7 +3,7 @@ namespace NormeLin.Plm.Production
 {
 	using System;
 	using System.Collections.Generic;
-	using Core.Base.Extensions;
+	using ValvoNia.Base.Extensions;
 	using Neststk;
 	using Nestdet;
 	using NestItem;
@@ -34,7 +34,7 @@ namespace NormeLin.Plm.Production
 		{
 			if (this.rowAttached != null)
 			{
-				this.productionEntityRow.PDE_TYP = (int) EnumProductionEntityType.ProductionEntityTypeStock;
+				this.productionEntityRow.PDE_TYP = (int) ValvoNia.Base.Enums.ProductionEntityType.Stock;
 				this.productionEntityRow.PDE_KEY_1 = ((Plm.Neststk.Neststk_Row) this.rowAttached).NST_ID;
 				this.productionEntityRow.NES_ID = ((Plm.Neststk.Neststk_Row) this.rowAttached).NES_ID;
 				// A stock line holds no nested parts, so its unit part count is always zero.

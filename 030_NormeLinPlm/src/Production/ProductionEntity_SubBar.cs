@@ -51,10 +51,10 @@ namespace NormeLin.Plm.Production
         protected override bool CreateProcessingProdEntityForProcess(NormeLin.Plm.Production.Processing_Row processingRow, bool check, int way, List<int> bradavanToolingAlreadyDo)
         {
             var r = true;
-            var pperow = null as NormeLin.Plm.Processing_Prod_Entity_Row;
+            var pperow = null as NormeLin.Plm.Production.Processing_Prod_Entity_Row;
             var create = false;
             DataRow[] arrayOfToolingForProcess;
-            arrayOfToolingForProcess = processingRow.DataRow.GetChildRows(processProductionData.ProcessingTable.processing_ToolingTable.PROCESSING_PROCESSING_TOOL);
+            arrayOfToolingForProcess = processingRow.DataRow.GetChildRows(Processings.TBPROCESSING_TOOLING_RELATION_PART);
             var i = 0;
             if (arrayOfToolingForProcess.Length > 0)
             {
@@ -62,7 +62,7 @@ namespace NormeLin.Plm.Production
                 // always in range on the first pass.
                 while (true)
                 {
-                    var processingToolingRow = arrayOfToolingForProcess[i].ToSpRow() as NormeLin.Plm.Processing_Tooling_Row;
+                    var processingToolingRow = arrayOfToolingForProcess[i].ToSpRow() as NormeLin.Plm.Production.Processing_Tooling_Row;
                     var toolingRow = processProductionData.ToolingTable.FindPrimaryKey(processingToolingRow.TOL_ID);
                     if (processProductionData.BradavanToolingCoping.IndexOf(toolingRow.TOL_ID.ToInt32(0)) >= 0)
                     {
@@ -83,13 +83,13 @@ namespace NormeLin.Plm.Production
                     var dr = processProductionData.ProcessingProdEntityTable.FindDataRow(processingRow.PCS_ID.ToInt32(0), PDE_ID.ToInt32(0));
                     if (dr != null)
                     {
-                        pperow = dr.ToSpRow<NormeLin.Plm.Processing_Prod_Entity_Row>();
+                        pperow = dr.ToSpRow<NormeLin.Plm.Production.Processing_Prod_Entity_Row>();
                         r = false;
                     }
                 }
                 if (r == true)
                 {
-                    pperow = new NormeLin.Plm.Processing_Prod_Entity_Row(
+                    pperow = new NormeLin.Plm.Production.Processing_Prod_Entity_Row(
                         (DataTable)processProductionData.ProcessingProdEntityTable.GetTable());
                     pperow.WS_ID = processingRow.WS_ID;
                     pperow.PCS_ID = processingRow.PCS_ID;
@@ -128,12 +128,12 @@ namespace NormeLin.Plm.Production
                         var dr = processProductionData.ProcessingProdEntityTable.FindDataRow(processingRow.PCS_ID.ToInt32(0), childPERow.PDE_ID.ToInt32(0));
                         if (dr != null)
                         {
-                            pperow = dr.ToSpRow<NormeLin.Plm.Processing_Prod_Entity_Row>();
+                            pperow = dr.ToSpRow<NormeLin.Plm.Production.Processing_Prod_Entity_Row>();
                             r = false;
                         }
                         if (r == true)
                         {
-                            pperow = new NormeLin.Plm.Processing_Prod_Entity_Row(
+                            pperow = new NormeLin.Plm.Production.Processing_Prod_Entity_Row(
                                 (DataTable)processProductionData.ProcessingProdEntityTable.GetTable());
                             pperow.WS_ID = processingRow.WS_ID;
                             pperow.PCS_ID = processingRow.PCS_ID;

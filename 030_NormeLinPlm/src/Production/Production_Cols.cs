@@ -81,6 +81,9 @@ namespace NormeLin.Plm.Production
     public static class Neststk_Cols
     {
         public const string NST_ID = "NST_ID";
+        public const string NST_FORMAT = "NST_FORMAT";
+        public const string NST_ROT = "NST_ROT";
+        public const string NST_USED_QTY = "NST_USED_QTY";
     }
 
     public static class Processing_Cnc_Cols
@@ -155,5 +158,7 @@ namespace NormeLin.Plm.Production
     public static class Ws_Cols
     {
         public const string WS_ID = "WS_ID";
+        // The workstation's file folder that Jalvavel.Processes.Plm's FeedbackProcess reads (chosen: the name itself).
+        public const string WS_FILE_DIR = "WS_FILE_DIR";
     }
 }

@@ -9,6 +9,9 @@ namespace NormeLin.Plm.Production
     [System.Diagnostics.DebuggerDisplay("PDE_ID={this.PDE_ID}, PDE_TYP={this.PDE_TYP}, PDE_KEY_1={this.PDE_KEY_1}, PDE_KEY_2={this.PDE_KEY_2}")]
     public class Production_Entity_Row : Row,IDisposable
     {
+        // A column of another version that ProductionEntity compares with a sub-assembly's WST_ANA_ID2 (chosen: named after itself).
+        public object WST_ID => this["WST_ID"];
+
         /// <summary>
         /// Read-only, so the id is only ever set through the underlying row.
         /// </summary>
@@ -20,6 +23,12 @@ namespace NormeLin.Plm.Production
         {
             get { return this[@"PDE_TYP"]; }
             set { this[@"PDE_TYP"] = value; }
+        }
+        // The parent id column (PDE_IDF) by which ProcessProductionManager picks the entities that have no parent.
+        public System.Object PDE_IDF
+        {
+            get { return this[@"PDE_IDF"]; }
+            set { this[@"PDE_IDF"] = value; }
         }
         public System.Object PDE_KEY_1
         {

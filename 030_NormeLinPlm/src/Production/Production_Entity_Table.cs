@@ -14,6 +14,13 @@ namespace NormeLin.Plm.Production
 {
     public class Production_Entity_Table : Table<Production_Entity_Row>
     {
+        // The id column descriptor (its Name) and the production-item code of the parts that the factory and
+        // ProductionEntity_Bar (other-version pieces) read; PDE_TYP_PART: the Part entity type, chosen.
+        public static class pde_id
+        {
+            public const string Name = "PDE_ID";
+        }
+        public static readonly string PDE_TYP_PART = ((int)ValvoNia.Base.Enums.ProductionEntityType.Part).ToString();
         public Production_Entity_Table(SP_DataTable dt) : base(dt)
         {
             
@@ -84,7 +91,7 @@ namespace NormeLin.Plm.Production
             ProductionEntity pe = null;
             switch (type)
             {
-                case ProductionEntityType.BAR:
+                case ProductionEntityType.Bar:
                     var nestbarRow = (NormeLin.Plm.NestBar.NestBar_Row)row;
                     if (nestbarRow.NST_ID != System.DBNull.Value)
                         pe = new ProductionEntity_Bar(reper, nestbarRow, processProductionData);
@@ -100,19 +107,19 @@ namespace NormeLin.Plm.Production
                             pe = new ProductionEntity_Bar(reper, nestbarRow, processProductionData);
                     }   
                     break;
-                case ProductionEntityType.PART:
+                case ProductionEntityType.Part:
                     pe = new ProductionEntity_Part(reper, (Nestdet_Row)row, processProductionData);
                     break;
-                case ProductionEntityType.ASSEMBLE:
+                case ProductionEntityType.Bundle:
                     pe = new ProductionEntity_Bundle(reper, (Bundle_Row)row, processProductionData);
                     break;
-                case ProductionEntityType.STOCK:
+                case ProductionEntityType.Stock:
                     pe = new ProductionEntity_Stock(reper, (Neststk_Row)row, processProductionData);
                     break;
-                case ProductionEntityType.NEST_ITEM:
+                case ProductionEntityType.BundleItem:
                     pe = new ProductionEntity_BundleItem(reper, (Bundle_Nestitem_Row)row, processProductionData);
                     break;
-                case ProductionEntityType.PACKET:
+                case ProductionEntityType.Packet:
                     pe = new ProductionEntity_Packet(reper, (Bundle_Row)row, processProductionData);
                     break;
             }
@@ -138,7 +145,7 @@ namespace NormeLin.Plm.Production
 
                 switch (type)
                 {
-                    case ProductionEntityType.BAR:
+                    case ProductionEntityType.Bar:
                         var nestbarRow = processProductionData.NestbarTable.FindPrimaryKey(new object[] { productionRow.PDE_KEY_1 });
                        // A stored bar whose key no longer matches a NestBar row is rebuilt as a
                        // plain bar rather than skipped.
@@ -155,19 +162,19 @@ namespace NormeLin.Plm.Production
                                 new ProductionEntity_Bar(productionRow, processProductionData);
                         }
                         break;
-                    case ProductionEntityType.PART:
+                    case ProductionEntityType.Part:
                         new ProductionEntity_Part(productionRow, processProductionData);
                         break;
-                    case ProductionEntityType.ASSEMBLE:
+                    case ProductionEntityType.Bundle:
                         new ProductionEntity_Bundle(productionRow, processProductionData);
                         break;
-                    case ProductionEntityType.STOCK:
+                    case ProductionEntityType.Stock:
                         new ProductionEntity_Stock(productionRow, processProductionData);
                         break;
-                    case ProductionEntityType.NEST_ITEM:
+                    case ProductionEntityType.BundleItem:
                         new ProductionEntity_BundleItem(productionRow, processProductionData);
                         break;
-                    case ProductionEntityType.PACKET:
+                    case ProductionEntityType.Packet:
                         new ProductionEntity_Packet(productionRow, processProductionData);
                         break;
                     default: break;

@@ -27,6 +27,16 @@ namespace NormeLin.Plm.Production
             }
         }
 
+        // What the other version's callers give instead of the PCT_ACT value: not created, or created in error
+        // (values chosen).
+        public enum SkipType
+        {
+            NotCreate = 0,
+            CreateErr = 2
+        }
+
+        public SkipTooling(int tolId, SkipType skipType) : this(tolId, (int)skipType) { }
+
         public SkipTooling(int tolId, int pctAct)
         {
             mintTolId = tolId;

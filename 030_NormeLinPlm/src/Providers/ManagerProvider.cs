@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ZalneBex.Enums;
 
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Nesting;
@@ -207,7 +208,7 @@ namespace NormeLin.Plm.Providers
                         {
                             // One booking id that no longer exists aborts the whole call before
                             // db.Save, so nothing in the batch is written.
-                            throw new LogicException(ErrorCode.INVALID_ARGUMENT, "DataError", String.Format((string)"Booking with id: {0} not found", (object)bok.Id));
+                            throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"Booking with id: {0} not found", (object)bok.Id));
                         }
                     }
                 }
@@ -241,7 +242,7 @@ namespace NormeLin.Plm.Providers
                         }
                         else
                         {
-                            throw new LogicException(ErrorCode.INVALID_ARGUMENT, "DataError", String.Format((string)"Neststkt with id: {0} not found", (object)update.Id));
+                            throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"Neststkt with id: {0} not found", (object)update.Id));
                         }
                     }
                 }
@@ -398,7 +399,7 @@ namespace NormeLin.Plm.Providers
                         }
                         else
                         {
-                            throw new LogicException(ErrorCode.INVALID_ARGUMENT, "DataError", String.Format((string)"Heat with id: {0} not found", (object)key));
+                            throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"Heat with id: {0} not found", (object)key));
                         }
                     }
                 }
@@ -427,7 +428,7 @@ namespace NormeLin.Plm.Providers
                         }
                         else
                         {
-                            throw new LogicException(ErrorCode.INVALID_ARGUMENT, "DataError", String.Format((string)"Neststkt with id: {0} not found", (object)update.Id));
+                            throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"Neststkt with id: {0} not found", (object)update.Id));
                         }
                     }
                 }
@@ -527,7 +528,7 @@ namespace NormeLin.Plm.Providers
                             {
                                 // A missing detail id throws before db.Save. The transaction is
                                 // disposed without Commit, so no reset in the batch is kept.
-                                throw new LogicException(ErrorCode.INVALID_ARGUMENT, "DataError", String.Format((string)"ShipmentDetail with id: {0} not found", (object)key));
+                                throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"ShipmentDetail with id: {0} not found", (object)key));
                             }
                         }
                     }
@@ -549,7 +550,7 @@ namespace NormeLin.Plm.Providers
                             }
                             else
                             {
-                                throw new LogicException(ErrorCode.INVALID_ARGUMENT, "DataError", String.Format((string)"PackageDetail with id: {0} not found", (object)key));
+                                throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"PackageDetail with id: {0} not found", (object)key));
                             }
                         }
                     }
@@ -566,7 +567,7 @@ namespace NormeLin.Plm.Providers
                             }
                             else
                             {
-                                throw new LogicException(ErrorCode.INVALID_ARGUMENT, "DataError", String.Format((string)"FeedbackBarStock with id: {0} not found", (object)tableUpdate.FfcId));
+                                throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"FeedbackBarStock with id: {0} not found", (object)tableUpdate.FfcId));
                             }
                         }
                     }

@@ -60,7 +60,7 @@ namespace NormeLin.Plm.StockView
                             checkedParentMaterialId = parentItem.MAT_ID.ToInt32(-1);
                             if (NestDorrevikViewTable.EquivalenceTable != null)
                             {
-                                var array = ((Table<Equivalence.Equivalence_Row>)NestDorrevikViewTable.EquivalenceTable).SelectDataRows(string.Format(lm.iwe(212786), MAT_ID, parentItem.MAT_ID));
+                                var array = ((Table<NormeLin.Base.Equivalence.Equivalence_Row>)NestDorrevikViewTable.EquivalenceTable).SelectDataRows(string.Format(lm.iwe(212786), MAT_ID, parentItem.MAT_ID));
                                 // A material differing from the parent's counts as valid only if
                                 // the equivalence table has a matching row; with no table it is
                                 // always invalid.

@@ -4,6 +4,8 @@ namespace NormeLin.Plm.StockView
     {
         Standard,
         Raboutage,
-        RaboutageElement
+        RaboutageElement,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        LocalStockItem = 3,
     }
 }

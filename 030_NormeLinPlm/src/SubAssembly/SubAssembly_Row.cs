@@ -11,6 +11,9 @@ namespace NormeLin.Plm.SubAssembly
     public class SubAssembly_Row : SubAssembly_Base_Row
     {
         #region Properties
+        // A column of another version that ProductionEntity compares with a workstation-tool id (chosen: named after itself).
+        public object WST_ANA_ID2 => this["WST_ANA_ID2"];
+
         public object PREASS_REV
         {
             get

@@ -10,6 +10,8 @@ namespace NormeLin.Plm.SubAssembly
     /// </summary>
     public class SubAssembly_Table : Table<SubAssembly_Row>
     {
+        // The sub-assembly's part id column as another version's PartView_Table piece reads it.
+        public const string SubAssembly_KEY_ASS_PCE_ID = "PCE_ID";
         NormeLin.Plm.SubAssembly_Rev.SubAssembly_Rev_Table subAssemblyRevTable;
         System.Collections.Generic.List<NormeLin.Base.EventClass.UpdateData> updateDataList;
         bool deleteItem;

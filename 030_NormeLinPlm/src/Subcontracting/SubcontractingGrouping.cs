@@ -14,6 +14,9 @@ namespace NormeLin.Plm.Subcontracting
         Shipping,
 
         [Description( "Usinage" )]
-        Tooling
+        Tooling,
+
+        // Grouping by subcontractor of another version that SubcontractingPart_Item tests.
+        Subcontractor
     }
 }

@@ -75,6 +75,59 @@ namespace NormeLin.Plm.Subcontracting
         }
         #endregion Events
 
+        /// <summary>
+        /// The columns that the properties below read; each member is named as its column, and the
+        /// int indexer reads the column of that name.
+        /// </summary>
+        public enum PropertyID
+        {
+            ASS_NAM,
+            BAR_NAM,
+            CAR_NAM,
+            CAR_STA,
+            CAR_STA_DATE,
+            COM_NAM,
+            DWG_NAM,
+            FAS_DES,
+            FAS_NAM,
+            JOB_DES,
+            JOB_NAM,
+            MAT_ID,
+            MAT_NAM,
+            MEF_ID,
+            MEF_NAM,
+            NED_QTY,
+            PCE_ID,
+            PCE_LEN,
+            PCE_NAM,
+            PCE_UNI,
+            PCE_WDT,
+            PCS_EXP_DATE,
+            PCS_ID,
+            PCS_ID_WS,
+            PCS_QTY_WS,
+            PDE_ID,
+            PM_FIN,
+            PM_QTY,
+            PRF_ID,
+            PRF_NAM,
+            SHP_NAM,
+            SHP_STA,
+            SHP_STA_DATE,
+            SUP_ID,
+            SUP_NAM,
+            TOL_ID,
+            TOL_NAM,
+            WS_ID,
+            WS_NAM
+        }
+
+        protected object this[int propertyId]
+        {
+            get { return this[((PropertyID)propertyId).ToString()]; }
+            set { this[((PropertyID)propertyId).ToString()] = value; }
+        }
+
         #region Properties
 
         public object MEF_ID

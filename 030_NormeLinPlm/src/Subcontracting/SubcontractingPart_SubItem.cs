@@ -12,6 +12,7 @@ namespace NormeLin.Plm.Subcontracting
         /// </summary>
         public int OriginalSupId => DataRow[FsSubcontractingPart.SupId, System.Data.DataRowVersion.Original].ToInt32();
         SubcontractingPart_Item parentItem;
+        SubcontractingGrouping SubcontractingFilterView => subcontractingPartTable.SubcontractingFilterView;
         int? supplierId;
 
         //Heriter

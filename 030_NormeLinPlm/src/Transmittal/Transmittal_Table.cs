@@ -36,7 +36,7 @@ namespace NormeLin.Plm.Transmittal
         {
             // The table name and the id field drive the generated select, update and delete
             // commands; sChampId must match the key passed to CreateKey.
-            nomTable = Sys.transmittal;
+            nomTable = "TRANSMITTAL"; // the table the factory reads (FROM TRANSMITTAL)
             sChampId = Description.Fields.TTL_ID;
 
             // LES NOMS DE COLONNES DE LA TABLE DANS BD
@@ -89,6 +89,10 @@ namespace NormeLin.Plm.Transmittal
                 public const string DATM = "DATM";
                 public const string USR_IDC = "USR_IDC";
                 public const string USR_IDM = "USR_IDM";
+                // Joined columns (project name, contact) that Transmittal_Row reads.
+                public const string COM_NAM = "COM_NAM";
+                public const string CNT_ID = "CNT_ID";
+                public const string CNT_NAM = "CNT_NAM";
             }
         }
         #endregion

@@ -667,14 +667,14 @@ namespace NormeLin.Plm.WSPARAM
                             GetParameterValue(wsId, WsParamGetter.MarkingProcessDisk).ToInt32(0);
                         break;
 
-                    case PartMarkingProcess.ByLeadcut:
+                    case PartMarkingProcess.LeadCut:
                         currentMarkingType =
                             GetParameterValue(wsId, WsParamGetter.MarkingProcessLeadcut).ToInt32(0);
                         break;
-                    case PartMarkingProcess.ByScribing:
+                    case PartMarkingProcess.Scribing:
                         currentMarkingType = GetParameterValue(wsId, WsParamGetter.MarkingProcessScribing).ToInt32(0);
                         break;
-                    case PartMarkingProcess.ByInkjet:
+                    case PartMarkingProcess.Inkjet:
                         currentMarkingType =
                             GetParameterValue(wsId, WsParamGetter.MarkingProcessInkjet).ToInt32(0);
                         break;
@@ -1924,7 +1924,7 @@ namespace NormeLin.Plm.WSPARAM
         public bool IsInkJetMarkingDefined(int wsId, string wsName)
         {
             bool result = false;
-            string markingStyle = EnumExtensions.GetDescription(IniFile.Styles.InkJet);
+            string markingStyle = EnumExtensions.GetDescription(IniFile.Styles.StyleInkjet);
 
             // The InkJet style description can list several style names separated by commas. The
             // first one found on the workstation is enough.
@@ -2083,7 +2083,7 @@ namespace NormeLin.Plm.WSPARAM
         /// <remarks> FBK_FILTER_PREVIOUS_WS</remarks>
         public FbkPreviousWsFilter GetFeedbackPreviousWsFilter(int wsId)
         {
-            return GetParameterValue(wsId, WsParamGetter.FbkPreviousWsFilter).ToEnumType(NormeLin.Plm.WSPARAM.FbkPreviousWsFilter.ALL);
+            return GetParameterValue(wsId, WsParamGetter.FbkPreviousWsFilter).ToEnumType(ValvoNia.Base.Enums.FbkPreviousWsFilter.ALL);
         }
 
     /// <summary>

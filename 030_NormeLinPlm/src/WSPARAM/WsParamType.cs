@@ -15,6 +15,8 @@ namespace NormeLin.Plm.WSPARAM
         String,
         Date,
         XML,
-        Multi
+        Multi,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Integer = 5,
     }
 }

@@ -803,7 +803,7 @@ namespace NormeLin.Plm.WorkstationView
                             {
                                 if (toolingLink.ToolingRow != null)
                                     if (toolingLink.ToolingRow.TOL_COR != null)
-                                        if (Tooling_Row.GetListForMainTooling(t, recursive: true).Contains(toolingLink.ToolingRow.TOL_COR.ToInt32(0).ToEnumType<Usinage>()))
+                                        if (Tooling_Row.GetListForMainTooling(t).Contains(toolingLink.ToolingRow.TOL_COR.ToInt32(0).ToEnumType<Usinage>()))
                                             n++;
                             }
                         }
@@ -1101,7 +1101,7 @@ namespace NormeLin.Plm.WorkstationView
             foreach (WorkstationType workstationType in this.workstationViewTable.WorkstationTypeCollection)
             {
                 if (this.wsRow.DataRow.RowState == DataRowState.Deleted)
-                    id = this.wsRow.DataRow[this.wsRow.Table.Columns["WS_TYP"], DataRowVersion.Original].ToInt32(-1);
+                    id = this.wsRow.DataRow[this.wsRow.DataRow.Table.Columns["WS_TYP"], DataRowVersion.Original].ToInt32(-1);
                 else
                     id = this.wsRow.WS_TYP.ToInt32(-1);
 

@@ -32,6 +32,9 @@ namespace NormeLin.Plm.Ws
     [System.Diagnostics.DebuggerDisplay("WS_NAM={this.WS_NAM}, WS_ID={this.WS_ID}, WS_BRAND={this.WS_BRAND}, WS_IP_ADDRESS={this.WS_IP_ADDRESS}, WS_BKMRK={this.WS_BKMRK}")]
     public class Ws_Row : Row, IReadOnlyPropertyObject, IRowHasLinkedResource, SOLVEVAN_ProgressMonitorRow
     {
+        /// <summary>Name of the workstation id column (the workstation view relates its tables on it).</summary>
+        public const string WS_ID_COL = "WS_ID";
+
         #region SOLVEVAN_ProgressMonitorRow Membres
 
         private Dictionary<string, ProgressMonitorData> _ProgressMonitor;

@@ -12,6 +12,8 @@ namespace NormeLin.Plm.Ws
     using WorkstationType = ValvoNia.Base.WorkstationType;
 	public class Ws_Table : Table<Ws_Row>
 	{
+		// The workstation id column the production pieces filter by (Ws_Row.WS_ID).
+		public const string WS_ID = "WS_ID";
 		private WsTool.WsTool_Table wsToolTable;
 		
 		public const string FK_WS_IT_COMPANY = "FK_WS_IT_COMPANY";

@@ -184,7 +184,7 @@ namespace NormeLin.Plm.WsBench
 
 		#region Properties
 
-		public Cam3DItemType Type => Cam3DItemType.WS_BENCH;
+		public Cam3DItemType Type => Cam3DItemType.ProfileBench;
 
 		public Row Row => this;
 

@@ -9,6 +9,15 @@ namespace NormeLin.Plm.WsPath
     /// </summary>
     public class WsPath_Table : Table<WsPath_Row>
     {
+        /// <summary>Column names that the workstation path view reads (WS1_INSIDE and WS2_INSIDE: named after themselves, chosen).</summary>
+        public static class Col
+        {
+            public const string WS1_ID_COL = "WS1_ID";
+            public const string WS2_ID_COL = "WS2_ID";
+            public const string WS1_INSIDE_COL = "WS1_INSIDE";
+            public const string WS2_INSIDE_COL = "WS2_INSIDE";
+        }
+
         /// <summary>
         /// A table loaded from the database uses WSP_ID as its id field.
         /// </summary>

@@ -12,6 +12,13 @@ namespace NormeLin.Plm.WsPathGrp
     /// </summary>
     public class WsPathGrp_Table : Table<WsPathGrp_Row>
     {
+        /// <summary>Column names that the workstation path view reads.</summary>
+        public static class Col
+        {
+            public const string WSP_ID_COL = "WSP_ID";
+            public const string WSG_USI_COL = "WSG_USI";
+        }
+
 
         #region SPACE Constructors
         public WsPathGrp_Table(SP_DataTable dt)

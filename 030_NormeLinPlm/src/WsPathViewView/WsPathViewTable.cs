@@ -21,7 +21,7 @@ using NormeLin.Plm.Ws;
 
 namespace NormeLin.Plm.WsPathViewView
 {
-    public class WsPathViewTable : SortableBindingList<WsPathViewRow>
+    public partial class WsPathViewTable : SortableBindingList<WsPathViewRow>
     {
         #region PROPERTIES
         private ConnectionTypeCollection _connectionTypeCollection = ConnectionTypeCollection.GetAll();
@@ -317,7 +317,7 @@ namespace NormeLin.Plm.WsPathViewView
 			bool isFromInsideWs = false;
 			WsPathGrp_Row wayRow = null;
 			List<int> bradavanWsUseFirst = new List<int>();
-			var query = SP_Database.Queries[(int)Grp_Ws_Way_Factory.QueryEnum.SELECT_FOR_GRP];
+			var query = QuerySelectForGrp;
 
 			DataRow[] ownPaths = _wsPathTableData.Select(string.Format(query, -1));
 
@@ -914,7 +914,7 @@ namespace NormeLin.Plm.WsPathViewView
 			List<int> bradavanResinit = new List<int>();
 			List<int> bradavanRes = null;
 
-			string query = SP_Database.Queries[(int)Grp_Ws_Way_Factory.QueryEnum.T_WORK_CONDITION];
+			string query = QueryWorkCondition;
 
 			var pathRows = _wsPathTableData.Select(string.Format(query, defAttribut, pWs));
 			int ws = -1;

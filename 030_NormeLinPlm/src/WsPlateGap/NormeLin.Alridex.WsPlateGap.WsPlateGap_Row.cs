@@ -81,6 +81,13 @@ namespace NormeLin.Plm.WsPlateGap
             }
         }
 
+        // The gap's anchor (Nestdet_Row compares it with its own ANC_ID).
+        public object WP_ANC_ID
+        {
+            get { return this["WP_ANC_ID"]; }
+            set { this["WP_ANC_ID"] = value; }
+        }
+
         public object WSPG_PART
         {
             get

@@ -12,6 +12,9 @@ namespace NormeLin.Plm.WsTool
         public object WS_ID { get { return this["WS_ID"]; } set { this["WS_ID"] = value; } }
         public object TOL_ID { get { return this["TOL_ID"]; } set { this["TOL_ID"] = value; } }
         public object WS_TOL_PRM { get { return this["WS_TOL_PRM"]; } set { this["WS_TOL_PRM"] = value; } }
+        // Columns of another version that ProductionEntity reads (chosen: named after themselves).
+        public object PDE_ID => this["PDE_ID"];
+        public object WST_ID => this["WST_ID"];
         public WsTool_Row(System.Data.DataRow dtRow) : base(dtRow) { }
         public WsTool_Row(System.Data.DataTable dt) : base(dt) { }
 

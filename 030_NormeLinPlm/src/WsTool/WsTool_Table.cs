@@ -10,6 +10,10 @@ namespace NormeLin.Plm.WsTool
     /// </summary>
     public class WsTool_Table : Table<WsTool_Row>
     {
+        // The columns ProductionEntity_Bar (another version) reads tooling rows by: the workstation (WsTool_Row.WS_ID)
+        // and the way (WSTOOL_ID_WAY: named after itself, chosen).
+        public const string WSTOOL_WS = "WS_ID";
+        public const string WSTOOL_ID_WAY = "WSTOOL_ID_WAY";
         /// <summary>
         /// Constructor
         /// </summary>

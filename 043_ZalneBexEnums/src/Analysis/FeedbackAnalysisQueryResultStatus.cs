@@ -33,6 +33,12 @@ namespace ZalneBex.Enums.Analysis
         /// <summary>
         /// Erreur rencontrée à l'exécution de la query
         /// </summary>
-        Error
+        Error,
+        // Other-version members that NormeLin.Plm's FeedbackCslAlarmMessageProvider names; own values (chosen).
+        InvalidFeedbackQueryObject = 6,
+        EmptyFeedback = 7,
+        IncompleteFeedbackRecord = 8,
+        InvalidFeedbackWorkstation = 9,
+        UninitialisedWorkstation = 10
     }
 }

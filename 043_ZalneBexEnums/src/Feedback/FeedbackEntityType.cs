@@ -12,6 +12,8 @@ namespace ZalneBex.Enums.Feedback
 		Stock,
 		BundleItem,
 		Packet,
-		Feedback = 100
+		Feedback = 100,
+		// The nesting kind NormeLin.Plm's ViewFeedbackManMapper (another version) reads its cutting-sheet columns for; own value (chosen).
+		Nesting = 101
 	}
 }

@@ -8,6 +8,8 @@ namespace ZalneBex.Enums.ProjectManager
 		NotManaged,
 		Creation,
 		ToProduce,
-		Merge
+		Merge,
+		// Other-version member that NormeLin.Plm's JobMapper falls back to for an unreadable status; own value (chosen).
+		UNKNOWN = 4
 	}
 }

@@ -25,5 +25,8 @@ namespace ValvoNia.UI.Enums
         VisualStudio2012Dark = 5,
         // Named by ElnoRa StyleButtonItem (another version); own value.
         Dean = 6,
+        // Named by ElnoRa.Graphics ViewportAutocad2D (another version); own values (chosen).
+        Default = 7,
+        Custom = 8,
     }
 }

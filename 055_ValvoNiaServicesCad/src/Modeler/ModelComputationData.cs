@@ -6,7 +6,11 @@ namespace ValvoNia.Services.Cad.Modeler
         /// RawVolume is zero and therefore the default when no kind is chosen.
         /// </summary>
         RawVolume,
-        NetVolume
+        NetVolume,
+        // Other-version names that NormeLin.Plm (030: Part_Row.12.cs, Part_Row.3.cs, Part_Row.cs) reads; no part gives their values: chosen.
+        ComputeWeightAndBbox = 2,
+        GrossWeightBasedOnBoundary = 3,
+        Weight = 4
     }
 
 }

@@ -6,6 +6,10 @@ namespace ValvoNia.Services.Cad.Modeler
         /// Fast is zero and therefore the default modelling mode.
         /// </summary>
         Fast,
-        Real
+        Real,
+        // Other-version names that NormeLin.Plm (030: Part_Row.12.cs, Part_Row.3.cs, Part_Row.cs) reads; no part gives their values: chosen.
+        Detailed = 2,
+        FromCAMGeometry = 3,
+        UseSymXSymY = 4
     }
 }

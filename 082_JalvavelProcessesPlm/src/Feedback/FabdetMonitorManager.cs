@@ -9,6 +9,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Core = ValvoNia;
+using Data = NormeLin;
 
 namespace Jalvavel.Processes.Plm.Feedback
 {

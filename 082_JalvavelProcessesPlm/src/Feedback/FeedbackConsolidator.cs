@@ -59,7 +59,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                 quantityConsolidated += TreatmentConsolidate(quarantine);
             if ((columns & FbkConsolKind.Bar) > 0)
                 quantityConsolidated += BarConsolidate(quarantine);
-            if ((columns & FbkConsolKind.Fabjob) > 0)
+            if ((columns & FbkConsolKind.Mef) > 0)
                 quantityConsolidated += FabjobConsolidate(quarantine);
             if ((columns & FbkConsolKind.Employee) > 0)
                 quantityConsolidated += EmployeeConsolidate();

@@ -1,6 +1,8 @@
 using System;
 using ValvoNia.Base;
 using Jalvavel.Processes.Plm.Feedback.ConsistenceAndShaping;
+using Core = ValvoNia;
+using Data = NormeLin;
 
 namespace Jalvavel.Processes.Plm.Feedback
 {

@@ -7,6 +7,9 @@ using ValvoNia.Base;
 using NormeLin.Base.Link;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Base.Link;
+using ValvoNia.Base.Extensions;
+using Core = ValvoNia;
+using Data = NormeLin;
 
 namespace Jalvavel.Processes.Plm.Feedback
 {
@@ -25,7 +28,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                 // follows the configured culture.
                 Thread.CurrentThread.CurrentCulture = Variables.Culture;
 
-                Link_Table linkCollection = Link_Factory.GetLinkByTypAnyCompany(Core.Base.Enums.LinkType.FB_EXP);
+                Link_Table linkCollection = Link_Factory.GetLinkByTypAnyCompany(Core.Base.Enums.LinkType.FeedbackDataExport);
 
                 string tmpDirectory = "";
                 DirectoryInfo directoryInfo = null;

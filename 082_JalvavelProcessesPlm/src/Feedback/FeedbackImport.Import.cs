@@ -14,6 +14,7 @@ using ValvoNia.Base.Tools;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
 using ValvoNia.Base.Enums;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace Jalvavel.Processes.Plm.Feedback
 {
@@ -112,7 +113,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                                 {
                                     CurrentCompany.ID = linkRow.CPY_ID.ToInt32(0);
                                     CurrentCompany.UsiCutting = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Cutting, null);
-                                    CurrentCompany.UsiOutline = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Outlines, null);
+                                    CurrentCompany.UsiOutline = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Outline, null);
                                     currComp = linkRow.CPY_ID.ToInt32(0);
                                 }
 

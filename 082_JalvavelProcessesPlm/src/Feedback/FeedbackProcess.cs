@@ -10,7 +10,7 @@ namespace Jalvavel.Processes.Plm.Feedback
     using System.IO;
     using Newtonsoft.Json;
     using ValvoNia.Base;
-    using ValvoNia.Base.ConfigurationParams;
+    using static ValvoNia.Base.ConfigurationParams;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
     using ValvoNia.Base.Module;
@@ -75,7 +75,7 @@ namespace Jalvavel.Processes.Plm.Feedback
             {
                 // The named lock keeps two runs from overlapping. When it reports a link that must
                 // be deleted first, this run does nothing.
-                if (LockFonction.AddVerrou("ProcessFeedBack", "FeedbackService", ref lck) == Verrou.LockedWithLinkToDeleteFirst)
+                if (LockFonction.AddVerrou("ProcessFeedBack", "FeedbackService", out lck) == Verrou.LockedWithLinkToDeleteFirst)
                 {
                     Log.WriteLog(LogEventType.Information, "FeedbackProcess end, called on a bad service thread with the param ");
                     return;

@@ -20,6 +20,9 @@ using NormeLin.Plm.Feedback.FeedbackPntCsl;
 using NormeLin.Plm.Feedback.FeedbackPntRaw;
 using NormeLin.Plm.Feedback.FeedbackRtmCsl;
 using NormeLin.Plm.Feedback.FeedbackRtmRaw;
+using Core = ValvoNia;
+using Data = NormeLin;
+using Encoding = System.Text.Encoding;
 
 
 namespace Jalvavel.Processes.Plm.Feedback
@@ -153,8 +156,8 @@ namespace Jalvavel.Processes.Plm.Feedback
             ValvoNia.Base.CurrentCompany.ID = companyId; // Attention pas de section critique
             // These company-wide settings are process static. Switching folders for another
             // company replaces them for every user in the process.
-            CurrentCompany.UsiCutting = Data.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Core.Base.Enums.Usinage.CNC_CUTTING, null);
-            CurrentCompany.UsiOutline = Data.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Core.Base.Enums.Usinage.CNC_OUTLINE, null);
+            CurrentCompany.UsiCutting = Data.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Core.Base.Enums.Usinage.Cutting, null);
+            CurrentCompany.UsiOutline = Data.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Core.Base.Enums.Usinage.Outline, null);
             Data.Base.Param.Param_Factory.InitParamCompany(null);
         }
 
@@ -180,7 +183,7 @@ namespace Jalvavel.Processes.Plm.Feedback
 
             Log.WriteLog(LogEventType.INFORM, "Starting traitment", MethodInfo.GetCurrentMethod().Name);
 
-            error = UpdateError.NONE;
+            error = UpdateError.None;
             message = "";
             feedbacks.Clear();
             // Only the feedback kind promotes a queued "*remonte_wrk.xml" file. The other kinds
@@ -190,7 +193,7 @@ namespace Jalvavel.Processes.Plm.Feedback
 
             if (count < 0)
             {
-                error |= UpdateError.FEEDBACK;
+                error |= UpdateError.Feedback;
                 message = "Error during reading file";
             }
             else
@@ -203,7 +206,7 @@ namespace Jalvavel.Processes.Plm.Feedback
             // A file stays in place when reading failed or the store reported an error for this
             // kind, so it is resumed on a later pass. Otherwise it is archived, or deleted when it
             // held no rows.
-            if ((error & UpdateError.FEEDBACK) != UpdateError.FEEDBACK)
+            if ((error & UpdateError.Feedback) != UpdateError.Feedback)
             {
                 ArchiveFile(FeedbackWorkFile, count);
             }
@@ -213,14 +216,14 @@ namespace Jalvavel.Processes.Plm.Feedback
             }
             count = 0;
 
-            error = UpdateError.NONE;
+            error = UpdateError.None;
             message = "";
             feedbacks.Clear();
             count = ReadFile(PointFile, PointWorkFile, feedbacks.Point.TableName);
 
             if (count < 0)
             {
-                error |= UpdateError.POINT;
+                error |= UpdateError.Point;
                 message = "Error during reading file";
             }
             else
@@ -230,7 +233,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                     error = feedbacks.UpdateDB(ref message, null);
             }
 
-            if ((error & UpdateError.POINT) != UpdateError.POINT)
+            if ((error & UpdateError.Point) != UpdateError.Point)
             {
                 ArchiveFile(PointWorkFile, count);
             }
@@ -240,7 +243,7 @@ namespace Jalvavel.Processes.Plm.Feedback
             }
             count = 0;
 
-            error = UpdateError.NONE;
+            error = UpdateError.None;
             message = "";
             feedbacks.Clear();
             count = ReadFile(RtmFile, RtmWorkFile, feedbacks.RTM.TableName);
@@ -267,14 +270,14 @@ namespace Jalvavel.Processes.Plm.Feedback
             }
             count = 0;
 
-            error = UpdateError.NONE;
+            error = UpdateError.None;
             message = "";
             feedbacks.Clear();
             count = ReadFile(AlarmFile, AlarmWorkFile, feedbacks.Alarm.TableName);
 
             if (count < 0)
             {
-                error |= UpdateError.ALARM;
+                error |= UpdateError.Alarm;
                 message = "Error during reading file";
             }
             else
@@ -284,7 +287,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                     error = feedbacks.UpdateDB(ref message, null);
             }
 
-            if ((error & UpdateError.ALARM) != UpdateError.ALARM)
+            if ((error & UpdateError.Alarm) != UpdateError.Alarm)
             {
                 ArchiveFile(AlarmWorkFile, count);
             }

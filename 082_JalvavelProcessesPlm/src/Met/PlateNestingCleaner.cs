@@ -6,7 +6,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Interfaces;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.MaterialEquality;
 using NormeLin.Plm.Nestdet;
@@ -17,6 +16,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Processes.Plm.Met
 {
@@ -462,7 +462,7 @@ namespace Jalvavel.Processes.Plm.Met
 		private void DeleteAgiNestingFiles(int nesBon)
 		{
 			List<string> filesToDelete = new List<string>();
-			NestBar_Table nestBars = NestBar_Factory.GetByNesBon(new List<int> { nesBon }, withOrderData: false);
+			NestBar_Table nestBars = NestBar_Factory.GetByNesBon(new List<int> { nesBon });
 			AgiApplicationProxy agiApplicationProxy = new AgiApplicationProxy(ActcutManager.GetAgiApplicationInstance(null));
 			if (agiApplicationProxy != null)
 			{

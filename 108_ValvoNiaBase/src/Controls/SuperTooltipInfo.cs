@@ -128,6 +128,10 @@ public class SuperTooltipInfo : IComparable
         Forced,
         ErrorImport,
         ErrorImportChecked,
+        // Other-version members that NormeLin.Plm (NestDetViewRow) names; own value (chosen).
+        DRG = 8,
+        // Other-version member that NormeLin.Plm (OptimizeCutting's tooltip) gives once a check reports an error; own value (chosen).
+        Validation = 9
     }
 
     #endregion

@@ -48,5 +48,7 @@ public enum ActcutVersion
     V305x32f = 10009,
     V2024 = 10010,
     RscEditor = 10011,
-    ALMACAM = 10012
+    ALMACAM = 10012,
+    // Other-version name that Jalvavel.Processes.Plm's Met/PlateNestingCleaner (082) reads; no part pins its value (chosen).
+    Act2018 = 10013
 }

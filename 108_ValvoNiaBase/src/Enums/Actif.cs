@@ -8,5 +8,9 @@ public enum Actif
 	NotLoad = -1,
 	No = 0,
 	Yes = 1,
+	// Other-version members that NormeLin.Plm's GestionT names; own values (chosen).
+	Actif = 2,
+	Inactif = 3,
+	Indefini = 4
 }
 }

@@ -16,4 +16,6 @@ public enum ActivityRecordStatus
     None = 4,
     Entrée = 5,
     Sortie = 6,
+    // Member of another version that a new employee-activity row starts in (EmployeeActivity_Row.SetDefaultValue); own value (chosen).
+    CreationInProgress = 7,
 }

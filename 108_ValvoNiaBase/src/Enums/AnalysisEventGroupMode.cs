@@ -8,5 +8,10 @@ public enum AnalysisEventGroupMode
     None = -1,
     Project,
     Workstation,
-    Employee
+    Employee,
+    // Groupings that the feedback analysis of another version names (NormeLin.Plm FeedbackFbkCsl); values chosen.
+    Itm = 3,
+    Mef = 4,
+    Equipment = 5,
+    Fabrication = 6
 }

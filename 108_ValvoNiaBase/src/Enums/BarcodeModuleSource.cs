@@ -43,5 +43,10 @@ public enum BarcodeModuleSource
     [Description("PCS_ID_LIST")]
     ProcessingMonitorMan,
 
-    Project
+    Project,
+
+    // Other-version members that Jalvavel.Edition's ReportTableLoader (196) passes as barcode sources; values of their own.
+    Command,
+
+    WorkOrder
 }

@@ -4,5 +4,7 @@ public enum BundleType
 {
     BundleBar,
     BundleBarPacket,
-    Packet
+    Packet,
+    // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+    ORDER = 3,
 }

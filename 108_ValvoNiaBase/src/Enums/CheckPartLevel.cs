@@ -15,5 +15,7 @@ public enum CheckPartLevel
     /// <summary>No level given (NormeLin.Base Project_Factory, another version); CheckPart refuses it; own value.</summary>
     Undefined,
     /// <summary>Every part of the company (NormeLin.Base Project_Factory, another version); own value.</summary>
-    Company
+    Company,
+    // Other-version names that NormeLin.Plm (030: Part_Factory.27.cs) reads; no part gives their values: chosen.
+    Item = 8
 }

@@ -7,4 +7,10 @@ public enum CheckingState
     WaitingForValidation = 3,
     Valid = 4,
     SpecialOperation = 5,
+    // States that the manual feedback view of another version names (NormeLin.Plm Feedback); values chosen.
+    ToCheck = 6,
+    InChecking = 7,
+    Checking = 8,
+    Machining = 9,
+    Delete = 10,
 }

@@ -87,4 +87,13 @@ public enum CodePage
     /// <para>Korean (Johab)</para>
     /// </summary>
     Ansi_1361 = 1361,
+
+    // Other-version members that Jalvavel.Processes.Plm's FileConsumer (082) reads with the StreamReader default.
+    /// <summary>
+    /// <para>US-ASCII (Windows code page 20127)</para>
+    /// </summary>
+    ASCII = 20127,
+
+    /// <summary>Unknown code page; not a code page number (chosen).</summary>
+    Unknown = -2,
 }

@@ -25,7 +25,9 @@ namespace ValvoNia.Base.Enums
     public enum CutLineType
     {
         ExtraCut = 1,    // Coupe hors profil
-        CutLine = 2      // Ligne de coupe
+        CutLine = 2,     // Ligne de coupe
+        // Other-version members that NormeLin.Plm (CutLine) names; own value (chosen).
+        ContourFormList = 3
     }
 
     /// <summary>
@@ -206,7 +208,26 @@ namespace ValvoNia.Base.Enums
         /// <summary>The status a new project's drawings take when drawing statuses are not managed (NormeLin.Base Project_Row); named by NormeLin.Base (another version); no part gives its value.</summary>
         ToBeAccepted = 90,
         // Other-version member that NormeLin.Plm's Nesting_Factory (ReopenNestingsForMef) names; own value (chosen).
-        DrawnFinalRelease = 100
+        DrawnFinalRelease = 100,
+        // Other-version members that NormeLin.Plm's Fabjob_Row names (default status, locked statuses); own values (chosen).
+        ToBuild = 110,
+        Calculing = 120,
+        Nested = 130,
+        // Other-version names that NormeLin.Plm (030: Part_Factory.18.cs, Part_Factory.19.cs) reads; no part gives their values: chosen.
+        AllStatus = 131,
+        Assembled = 132,
+        AtWorks = 133,
+        BPE = 134,
+        Deleted = 135,
+        OnSiteAssembled = 136,
+        // Other-version members that NormeLin.Plm's MefBuilderView_Factory names; own values (chosen).
+        CONCEPTION = 137,
+        QUOTATION = 138,
+        DRAWING = 139,
+        CHECKING = 140,
+        // Other-version members that NormeLin.Plm's ShipExtensions counts as shipping drawing statuses; own values (chosen).
+        Created = 141,
+        Updated = 142
     }
 
     /// <summary>
@@ -460,7 +481,9 @@ namespace ValvoNia.Base.Enums
     {
         Disable = 0, // Désactivé
         Enable = 1,  // Activé
-        Needed = 2   // Obligatoire 
+        Needed = 2,   // Obligatoire
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Scanner = 3, 
     }
 
     /// <summary>
@@ -470,7 +493,9 @@ namespace ValvoNia.Base.Enums
     {
         NotActive = 0,
         Active = 1,
-        Mandatory = 2
+        Mandatory = 2,
+        // Other-version member that NormeLin.Plm (WsParamGetter) gives as the default filter; own value (chosen).
+        ALL = 3
     }
 
     /// <summary>
@@ -493,7 +518,13 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// Poste de coupe à longueur
         /// </summary>
-        CutToLength = 97
+        CutToLength = 97,
+        // Cut modes that the bar builder of another version offers (NormeLin.Plm BuildBarData); values chosen.
+        CutBar = 1001,
+        CutPlmBar = 1002,
+        // Bundle states that the feedback rows of another version name (NormeLin.Plm FeedbackHMasterRow); values chosen.
+        Unbundled = 1003,
+        Bundled = 1004
     }
     /// <summary>
     ///  Codes des états de consolidation des feedbacks
@@ -505,7 +536,12 @@ namespace ValvoNia.Base.Enums
         Ignore = 2,
         Error = 3,
         ArchivedMef = 4,
-        NotConsolidated = 5
+        NotConsolidated = 5,
+        // Other-version states that Jalvavel.Processes.Plm's FeedbackProcess (082) sets and tests; own values (chosen).
+        Archived = 6,
+        Ignored = 7,
+        Exported = 8,
+        Imported = 9
     }
 
     /// <summary>
@@ -548,6 +584,15 @@ namespace ValvoNia.Base.Enums
         // Other-version members that NormeLin.Plm's OptimizeCutting names; own values (chosen).
         DX,
         Web,
+        // Other-version members that NormeLin.Plm's LinearNesting and LinearAuto pieces name; own values (chosen).
+        Left = 5,
+        Right = 6,
+        Lower = 7,
+        Inside = 8,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        BarToPut = 9,
+        NotDefined = 10,
+        Yes = 11,
     }
 
 
@@ -631,7 +676,9 @@ namespace ValvoNia.Base.Enums
     {
         None,
         PreviousPeriod,
-        PreviousYear
+        PreviousYear,
+        // Other-version members that NormeLin.Plm's Analysis gadgets name; own values (chosen).
+        Greater = 100
     }
 
     /// <summary>
@@ -674,7 +721,10 @@ namespace ValvoNia.Base.Enums
         Standard,
         ProducedWeight,
         TimesWidget,
-        TimesIndicator
+        TimesIndicator,
+        // Other-version members that NormeLin.Plm's Analysis gadgets name; own values (chosen).
+        None = 100,
+        TimesPerDay = 101
     }
 
     public enum GadgetDefaultValue
@@ -715,7 +765,12 @@ namespace ValvoNia.Base.Enums
         StartDate = 1,
         EndDate = 2,
         StringList = 3,
-        Period = 4
+        Period = 4,
+        // Other-version members that NormeLin.Plm's Analysis gadgets name; own values (chosen).
+        Company = 100,
+        Machine = 101,
+        Material = 102,
+        Page = 103
     }
 
     /// <summary>
@@ -748,7 +803,9 @@ namespace ValvoNia.Base.Enums
         Day = 4,
         Week = 5,
         Month = 6,
-        Year = 7
+        Year = 7,
+        // Other-version members that NormeLin.Plm's Analysis gadgets name; own values (chosen).
+        FulfilledDate = 100
     }
 
     /// <summary>
@@ -763,7 +820,10 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// Indicator has no explicit value and takes 3, following Spline.
         /// </summary>
-        Indicator
+        Indicator,
+        // Other-version members that NormeLin.Plm's Analysis gadgets name; own values (chosen).
+        Digit = 100,
+        Line = 101
     }
 
     public enum GrpFabCutToLength
@@ -800,6 +860,9 @@ namespace ValvoNia.Base.Enums
         /// Guid alphanumérique Base64 xL2ENIN_mkSblhITG05ZaA
         /// </summary>
         Alpha = 2,
+
+        // Other-version member that NormeLin.Plm's CamBuilder compares against ("a GUID type other than none"); own value below the others (chosen).
+        AucuneGestion = -1,
     }
 
     /// <summary>
@@ -1042,7 +1105,42 @@ namespace ValvoNia.Base.Enums
         Profile = 130,
         // Levels of another version that NormeLin.Plm's job detail and sub-assembly tables name (the selection, the assembly key); own values (chosen).
         Selection = 131,
-        KeyAss = 132
+        KeyAss = 132,
+        // Other-version names that NormeLin.Plm (030: Assembly_Factory.11.cs, Assembly_Table.cs, Part.Factory.Part.cs, Part.Factory.cs, Part_Factory.12.cs, Part_Factory.20.cs, Part_Factory.24.cs, Part_Row.12.cs) reads; no part gives their values: chosen.
+        ASSEMBLY = 133,
+        ASSEMBLY1 = 134,
+        ASSEMBLY2 = 135,
+        ASSEMBLY3 = 136,
+        ASSEMBLY4 = 137,
+        Assy = 138,
+        Contour2D = 139,
+        CymerelSystem = 140,
+        FabPart = 141,
+        IMMEDIAT = 142,
+        Item = 143,
+        LaserPart = 144,
+        Level1 = 145,
+        Level2 = 146,
+        Level3 = 147,
+        Level4 = 148,
+        Level5 = 149,
+        PartSs = 150,
+        PartSsAss = 151,
+        Plan = 152,
+        Planitem = 153,
+        Tooling = 154,
+        WeldingPart = 155,
+        // Other-version level that NormeLin.Plm's KeyDwg_Table reports drawing-assembly key changes under; own value (chosen).
+        Cmp = 156,
+        // Other-version levels that NormeLin.Plm's drawing, assembly-key and shipping interaction code reports under; own values (chosen).
+        Sql = 157,
+        Production = 158,
+        DwgPart = 159,
+        Member = 160,
+        // Other-version members that NormeLin.Plm (Nestdet_Row) names; own value (chosen).
+        PCE_LIST = 161,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Direct = 162,
     };
 
     /// <summary>
@@ -1054,8 +1152,26 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// LeadingEdgeScrap takes the implicit value 1.
         /// </summary>
-        LeadingEdgeScrap
-
+        LeadingEdgeScrap,
+        // Other-version names that NormeLin.Plm (030: Cam3DNestBarRowManager.cs) reads; no part gives their values: chosen.
+        Standard = 2,
+        // Other-version members that NormeLin.Plm's CamBuilder and LinearNesting pieces name; own values (chosen).
+        Simple = 3,
+        TwoCuts = 4,
+        ASL = 5,
+        ASW = 6,
+        LeftToRight = 7,
+        RightToLeft = 8,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Bundle = 9,
+        CreationBackLost = 10,
+        CreationFrontLost = 11,
+        LinearCuttings = 12,
+        None = 13,
+        Oxycutting = 14,
+        RecoveryScraps = 15,
+        SwiftWithOptimization = 16,
+        Unknown = 17,
     };
 
     /// <summary>
@@ -1137,6 +1253,11 @@ namespace ValvoNia.Base.Enums
         /// <summary>Cloud export links; named by NormeLin.Base Link_Factory (another version); no part gives its value.</summary>
         [LinkTypeKind(LinkTypeKind.Export)]
         ExportCloud = 23,
+        /// <summary>File-dll data import links that Jalvavel.Processes.Plm's FeedbackImportProcess (082, another version) runs; own value (chosen).</summary>
+        [LinkTypeKind(LinkTypeKind.Import)]
+        LinkFileDllDataImport = 24,
+        /// <summary>The fallback type that Jalvavel.Processes.Plm's FeedbackExportProcess (082, another version) gives an unreadable LNK_TYP; own value (chosen).</summary>
+        PPGM = 25,
     };
 
     /// <summary>
@@ -1266,7 +1387,31 @@ namespace ValvoNia.Base.Enums
         Wait = 14,
         // Other-version members that NormeLin.Plm's macro tables (030, WsMacro) log their load marks and updates at; values of their own.
         mark1 = 15,
-        UPDATE = 16
+        UPDATE = 16,
+        // Other-version names that NormeLin.Plm (030: AssemblyView_Table.cs) reads; no part gives their values: chosen.
+        Routine = 17,
+        // Other-version members that NormeLin.Plm (PlateOffcut_Table) names; own value (chosen).
+        AccessDenied = 18,
+        // Other-version members that NormeLin.Plm's CamBuilder names; own values (chosen).
+        Action = 19,
+        OperationIhm = 20,
+        // Other-version members that Jalvavel.Edition's CrystalReportManager (196) logs its report sessions and debug messages at; own values (chosen).
+        Session = 21,
+        DEBUG_MESSAGE = 22,
+        // Method trace that NormeLin.Plm's PartView_Table (another version) writes; own value (chosen).
+        PROC_METHOD,
+        // End of a process, named by NormeLin.Plm's PartView (another version); own values (chosen).
+        End,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        TimeProfileDebug = 25,
+        VERBOSE = 26,
+        // The names Jalvavel.Processes.Plm's Feedback consumers and export process (082) use for the same levels.
+        INFORM = Info,
+        DEBUG = Debug,
+        ERROR = Error,
+        // Other-version members that Jalvavel.Processes.Plm's Feedback consumers and cloud process (082) log at; own values (chosen).
+        NOTIFY = 27,
+        Return = 28,
     }
 
     /// <summary>
@@ -1322,6 +1467,17 @@ namespace ValvoNia.Base.Enums
         BarOrStrip_BackToFront = 3,
         // Other-version member that NormeLin.Plm's Gstozza names; own value (chosen).
         Gres = 4,
+        // Other-version members that NormeLin.Plm's LinearNesting and LinearAuto pieces name; own values (chosen).
+        Scie = 5,
+        Sauter = 6,
+        MachineA = 7,
+        Circular = 8,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        AxisX = 9,
+        EvoopSystemPlasma_A = 10,
+        EvoopSystemPlasma_B = 11,
+        Oxy = 12,
+        Sirio = 13,
     }
 
     /// <summary>
@@ -1415,7 +1571,16 @@ namespace ValvoNia.Base.Enums
         /// <summary>Named by ElnoRa's UnitPicker (another version); own values.</summary>
         Pressure = 21,
         Length = 22,
-        Weight = 23
+        Weight = 23,
+        // Other-version names that NormeLin.Plm (030: PartPbManager.cs) reads; no part gives their values: chosen.
+        InchSecond = 24,
+        // Other-version members that NormeLin.Plm (PartError) names; own value (chosen).
+        Lineaire = 25,
+        // Other-version member that NormeLin.Plm's MefBuilderView names; own value (chosen).
+        Dimension = 26,
+        // Other-version members that NormeLin.Plm's Production and Analysis pieces name; own values (chosen).
+        NoDimension = 29,
+        Money = 30
     };
 
     /// <summary>
@@ -1437,6 +1602,12 @@ namespace ValvoNia.Base.Enums
         NbBarre = 1,
         Riblon = 2,
         Program = 3,
+        // Other-version members that NormeLin.Plm's LinearNestingBarAuto and ProfileAuto name; own values (chosen).
+        Scrap = 4,
+        Barre = 5,
+        IndNbBarSansChute = 6,
+        Places = 7,
+        Nombre_de_Piece = 8
     }
 
     /// <summary>
@@ -1453,7 +1624,14 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Mef archivee")]
         Archived = 3,
         // A status code NormeLin.Plm's FabjobStatus_Row (another version) starts from and keeps for an unknown code; own value (chosen).
-        MEF_Undefined = 4
+        MEF_Undefined = 4,
+        // Other-version members that NormeLin.Plm's Fabjob_Row names (default status, archive flag set); own values (chosen).
+        ToArchive = 5,
+        Created = 6,
+        // Other-version states that Jalvavel.Processes.Plm's FeedbackProcess (082) reads from FFC_STATE and XFG_STA; own values (chosen).
+        Consolidate = 7,
+        Exported = 8,
+        Iws = 9
     }
 
     /// <summary>
@@ -1475,7 +1653,13 @@ namespace ValvoNia.Base.Enums
         /// There is no value 5 here: it is skipped between Part and Phase.
         /// </summary>
         Phase = 6,
-        PhaseEx = 61
+        PhaseEx = 61,
+        // Other-version members that NormeLin.Plm's MefBuilderView names; own values (chosen).
+        DOCUMENT = 62,
+        COMPONENT = 63,
+        ASSEMBLY_ORIENTATION = 64,
+        NOT_DEFINED = 65,
+        PhasePart = 66
     }
 
     /// <summary>
@@ -1484,7 +1668,9 @@ namespace ValvoNia.Base.Enums
     public enum MefCheckingMode
     {
         CheckAllMef = 0,
-        CheckSentMef = 1
+        CheckSentMef = 1,
+        // Other-version members that NormeLin.Plm (Fabdet_Factory) names; own value (chosen).
+        StackOnly = 2
     }
 
     /// <summary>
@@ -1522,7 +1708,10 @@ namespace ValvoNia.Base.Enums
         /// <summary>Fab job status read from a row that holds none (NormeLin.Base BookingMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
         All = 110,
         /// <summary>No status selected (NormeLin.Base Project_Factory, another version); own value.</summary>
-        NotUsed = 120
+        NotUsed = 120,
+        // Other-version members that NormeLin.Plm's Production and Analysis pieces name; own values (chosen).
+        Undefined = 121,
+        None = 122
 
     }
 
@@ -1608,7 +1797,11 @@ namespace ValvoNia.Base.Enums
         Information = 2,
         /// <summary>Failed and Troubles: named by Jalvavel.RabbitMQ (151, another version); no part gives their values.</summary>
         Failed = 3,
-        Troubles = 4
+        Troubles = 4,
+        // The name Jalvavel.Edition's CrystalReportManager (196) gives Information.
+        Info = Information,
+        // Other-version member CrystalReportManager (196) gives a version text when no runtime is found; a value of its own (chosen).
+        None = 5
     }
 
 
@@ -1652,7 +1845,12 @@ namespace ValvoNia.Base.Enums
     {
         Disable = 0, // Desactiver
         Information = 1, // Information
-        Mandatory = 2  // Obligatoire
+        Mandatory = 2,  // Obligatoire
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Error = 3,
+        IsUnrecoverable = 4,
+        Undefined = 5,
+        Warning = 6,
     }
 
 
@@ -1695,7 +1893,11 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// Validé     
         /// </summary>
-        Validated = 3
+        Validated = 3,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Checked = 5,
+        MacroCheck = 6,
+        Normal = 10,
     }
 
     /// <summary>
@@ -1777,7 +1979,9 @@ namespace ValvoNia.Base.Enums
         SingleNesting = 48,
         Chute = 49,
         Roll = 50,
-        NestingPlan = 51
+        NestingPlan = 51,
+        // Other-version members that NormeLin.Plm (CheckDataNestingMef) names; own value (chosen).
+        PART = 52
     }
 
     /// <summary>
@@ -1803,7 +2007,10 @@ namespace ValvoNia.Base.Enums
         Disabled = 0,
         Company = 1,
         Project = 2,
-        Contract = 3
+        Contract = 3,
+        // Other-version modes that NormeLin.Plm's package and shipment tables number by (per project row); own values (chosen).
+        WITHIN_COMPANY = 4,
+        Table = 5
     }
 
     /// <summary>
@@ -1815,7 +2022,11 @@ namespace ValvoNia.Base.Enums
         Control = 1,
         // Other-version members that NormeLin.Plm's package and carriage checks take as defaults; own values (chosen).
         Weight = 2,
-        ExceptNetLength = 3
+        ExceptNetLength = 3,
+        // Other-version checks that NormeLin.Plm's carriage, package and shipment rows ask for; own values (chosen).
+        ExceptWeight = 4,
+        Area = 5,
+        Inner = 6
     }
 
     /// <summary>
@@ -1876,6 +2087,37 @@ namespace ValvoNia.Base.Enums
         ErrorOnCompt = 0x200,// Erreur Comptage
         [TradKeyWord("")]
         ErrorOnProjectWeight = 0x400,// Erreur poids affaire
+        // Check flags of another version that NormeLin.Plm's package, carriage and shipment rows set and test; own bits (chosen).
+        NoNetGross = 0x800,
+        Overload = 0x1000,
+        NoHeight = 0x2000,
+        MixedProductType = 0x4000,
+        OverQty = 0x8000,
+        SplitPackaged = 0x10000,
+        RevisionChange = 0x20000,
+        MissingPart = 0x40000,
+        MissingMatiere = 0x80000,
+        ExtraPart = 0x100000,
+        TypeMaxWgtExceeded = 0x200000,
+        SurfaceExceeded = 0x400000,
+        LengthWidthExceeded = 0x800000,
+        ClientMaxWgtExceeded = 0x1000000,
+        OnHold = 0x2000000,
+        MissingType1 = 0x4000000,
+        MissingType2 = 0x8000000,
+        MissingType3 = 0x10000000,
+        // Statuses of another version that NormeLin.Plm's carriage, package and shipment code compares by equality; own values outside the flag bits (chosen).
+        Undefined = -2,
+        TransportSpecsFull = -3,
+        TransportSpecsPartly = -4,
+        GoodReceived = -5,
+        InWarehouse = -6,
+        Created = -7,
+        Validated = -8,
+        ManuallyValidated = -9,
+        PackingWarning = -10,
+        // The fallback NormeLin.Plm's ShipmentMapper gives an unrecognised status; own value (chosen).
+        None = -11
     }
 
     /// <summary>
@@ -1990,7 +2232,15 @@ namespace ValvoNia.Base.Enums
         NestedStraight,
         SerialNumerotation,
         SerialNumerotationStraight,
-        IgnoreInModel
+        IgnoreInModel,
+        // Other-version names that NormeLin.Plm (030: Part_Row.11.cs) reads; no part gives their values: chosen.
+        Automatic = 16,
+        ContourAndCuts = 17,
+        ContourOnly = 18,
+        CutsOnly = 19,
+        Manual = 20,
+        None = 21,
+        Partial = 22
     };
 
     /// <summary>
@@ -2043,7 +2293,27 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// The check has not been run; stored as DBNull (NormeLin.Base Project_Row). Named by NormeLin.Base (another version); no part gives its value.
         /// </summary>
-        NotRunned = 7
+        NotRunned = 7,
+
+        // Other-version member that NormeLin.Plm's Fabjob_Row names and stores as DBNull; own value (chosen).
+        None = 8,
+        // Other-version names that NormeLin.Plm (030: Assembly_Factory.11.cs, Assembly_Row.cs, Part_Factory.20.cs, Part_Factory.26.cs, Part_Factory.27.cs) reads; no part gives their values: chosen.
+        Conform = 9,
+        Erroneous = 10,
+        Modified = 11,
+        NotChecked = 12,
+        PartWaitingImport = 13,
+        TraitementAttente = 14,
+        TraitementRepris = 15,
+        Unchecked = 16,
+        Waiting = 17,
+        none = 18,
+        unChecked = 19,
+        valid = 20,
+        // Other-version check results that NormeLin.Plm's Drawing_Row stores as 4, 5 and 6; own values (chosen).
+        Ok = 21,
+        Warning = 22,
+        Error = 23
     };
 
 
@@ -2243,7 +2513,23 @@ namespace ValvoNia.Base.Enums
         Length,
         Weight,
         WeightUnitaryQuantity,
-        None
+        None,
+        // Other-version names that NormeLin.Plm (030: Assembly_Factory.9.cs) reads; no part gives their values: chosen.
+        Longueur = 5,
+        Unique = 6,
+        // Modes that NormeLin.Plm's PartView (another version) tests; own values (chosen).
+        All,
+        ExceptSubAssembly,
+        DecreaseIncreaseAtKeyassAndSubassBlockSubassembly,
+        oui,
+        UniquementAssemblage,
+        Auto,
+        Manufactured,
+        AUTO_PRG,
+        AUTO_ONLY_APPRO,
+        AUTO_MANUEL_AND_AUTO_APPRO,
+        MANUAL,
+        AUTO
     }
 
     /// <summary>
@@ -2280,7 +2566,51 @@ namespace ValvoNia.Base.Enums
         /// <summary>The state a new nesting part (Jalvavel.Processes.Base ProjectEntity, another version) starts with; own value.</summary>
         None = 8,
         // Other-version member that NormeLin.Plm's GroupMacroPartManager names; own value (chosen).
-        OriginalMacro = 9
+        OriginalMacro = 9,
+        // Other-version names that NormeLin.Plm (030: TrusquinsDiameterManager.cs) reads; no part gives their values: chosen.
+        Green = 10,
+        Orange = 11,
+        Red = 12,
+        Standard = 13,
+        // Other-version members that NormeLin.Plm (NestingExtensions, PlateNestingHelper) names; own values (chosen).
+        SymX = 14,
+        SymXY = 15,
+        SymY = 16,
+        SymetrieNot = 17,
+        SymetrieXY = 18,
+        // Other-version members that NormeLin.Plm's CamBuilder, LinearNesting and LinearAuto pieces name; own values (chosen).
+        Initial = 19,
+        OK = 20,
+        NOK_Dimensions = 21,
+        R90 = 22,
+        XY = 23,
+        RotatedX = 24,
+        RotatedY = 25,
+        RotatedXY = 26,
+        RotateX = 27,
+        RotateY = 28,
+        MirrorFace = 29,
+        AllRetState = 30,
+        FlangeRetState = 31,
+        WebRetState = 32,
+        LeftBreakWithoutOxycoup = 33,
+        UnknownAtBeginning = 34,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        OnlyXSize = 35,
+        OnlyYSize = 36,
+        RetX = 37,
+        RetXY = 38,
+        RetY = 39,
+        Reversed = 40,
+        ReversedRotated = 41,
+        RotY = 42,
+        RotYZ = 43,
+        RotZ = 44,
+        Rotated = 45,
+        XAndYSize = 46,
+        XAxisSymetryMatrix = 47,
+        YAxisAndZAxisSymetryMatrix = 48,
+        YAxisSymetryMatrixAndArchiveMirror = 49,
     }
 
     /// <summary>
@@ -2306,7 +2636,9 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// Coupe barre en deux
         /// </summary>
-        BarInTwo = 3
+        BarInTwo = 3,
+        // Not-stockable part that NormeLin.Plm's PartView_Row (another version) clears on a quantity change; own value (chosen).
+        NotStockable
     }
 
     /// <summary>
@@ -2363,7 +2695,15 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// Planning managed by job or by project (NormeLin.Base Operation_Row checks it).
         /// </summary>
-        ForJobOrProject
+        ForJobOrProject,
+        // Levels that the feedback scheduling of another version names (NormeLin.Plm Feedback); values chosen.
+        DRAWING = 101,
+        PHASE = 102,
+        JOB = 103,
+        TUBE = 104,
+        PART = 105,
+        NESTBAR = 106,
+        OTHER = 107
     }
     /// <summary>
     /// Valeur du type de format de la date du temps passé sur la colonne TpsPassé pour les plans
@@ -2377,7 +2717,9 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// Utilisation les colonnes HeurePasseePlan et minutesPasseePlan du temps passé
         /// </summary>  
-        HoursMinutesSecondes = 1
+        HoursMinutesSecondes = 1,
+        // Format that the feedback week rows of another version name (NormeLin.Plm FbkWeekRow); value chosen.
+        Days = 2
     }
 
     public enum PlateOffcutStatus
@@ -2389,7 +2731,10 @@ namespace ValvoNia.Base.Enums
         Scrap = 0,
         Option = 1,
         Stock = 2,
-        Used = 3
+        Used = 3,
+        // Other-version members that NormeLin.Plm's PlateOffcut_Row names (default, reusable); own values (chosen).
+        None = 4,
+        Good = 5
     }
 
     /// <summary>
@@ -2463,7 +2808,11 @@ namespace ValvoNia.Base.Enums
         Yes = 1,
         Not_Last_Bar = 2,
         Drawing = 3,
-        Job = 4
+        Job = 4,
+        // Other-version members that NormeLin.Plm's LinearNestingBarAuto and ProfileAutoCollection name; own values (chosen).
+        Priority = 5,
+        Before = 6,
+        After = 7
     }
     /// <summary>
     /// Positionnement du palpage d'une ame
@@ -2483,7 +2832,10 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Production")]
         P = 0,
         [TradKeyWord("Pause")]
-        B = 1
+        B = 1,
+        // Types that the feedback rows of another version name (NormeLin.Plm Feedback); values chosen.
+        Manual = 2,
+        IN = 3
     }
 
     /// <summary>
@@ -2503,7 +2855,13 @@ namespace ValvoNia.Base.Enums
         BenchEntryLength = 1,
         BenchEntryWeight = 2,
         OverSizeUProfile = 3,
-        PathMinLength = 4
+        PathMinLength = 4,
+        // Other-version members that NormeLin.Plm's Production and Analysis pieces name; own values (chosen).
+        None = 6,
+        TooShort = 7,
+        TooLong = 8,
+        TooHigh = 9,
+        TooHeavy = 10
     }
 
     /// <summary>
@@ -2513,7 +2871,13 @@ namespace ValvoNia.Base.Enums
     public enum ProcessingTyp
     {
         In = 0,
-        Out = 1
+        Out = 1,
+        // Other-version members that NormeLin.Plm's Production and Analysis pieces name; own values (chosen).
+        Part = 3,
+        Tooling = 4,
+        Prod = 5,
+        Process = 6,
+        Destination = 7
     }
 
     public enum ProcessingWsTyp
@@ -2523,6 +2887,16 @@ namespace ValvoNia.Base.Enums
         /// </summary>
         Workstation = 0,
         EntryBench = 1,
-        ExitBench = 2
+        ExitBench = 2,
+        // Other-version members that NormeLin.Plm's Production and Analysis pieces name; own values (chosen).
+        Storage = 4,
+        NonSpecified = 5,
+        Bundle = 6,
+        Subcontracting = 7,
+        Process = 8,
+        None = 9,
+        // The PCS_WS_TYP kinds NormeLin.Plm's ProductionEntity (another version) compares as WsTyp; own values (chosen).
+        Cutting = 10,
+        Polyvalent = 11
     }
 }

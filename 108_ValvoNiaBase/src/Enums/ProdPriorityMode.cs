@@ -15,6 +15,12 @@ namespace ValvoNia.Base.Enums
         /// <summary>Another version's mode (Fabjob_Factory orders the machines by their optimisation order under it); own value, chosen.</summary>
         Optimization = 5,
         /// <summary>Another version's mode (Fabjob_Factory orders the machines by the group priority order under it); own value, chosen.</summary>
-        GroupPriority = 6
+        GroupPriority = 6,
+        // Other-version members that NormeLin.Plm (Nestdet_Factory) names; own values (chosen).
+        BurnAndTime = 7,
+        Destoking = 8,
+        Laser = 9,
+        // Other-version member that NormeLin.Plm's MefBuilderView names; own value (chosen).
+        BY_LINE_AND_COLUMN_PLM = 10
     }
 }

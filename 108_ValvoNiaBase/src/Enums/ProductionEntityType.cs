@@ -22,6 +22,38 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Paquet")]
         Packet = 6,
         [TradKeyWord("Feedback")]
-        Feedback = 100
+        Feedback = 100,
+        // Kinds that the feedback views of another version name (NormeLin.Plm Feedback); values chosen.
+        Nesting = 101,
+        Assembly = 102,
+        Package = 103,
+        Pallet = 104,
+        Lot = 105,
+        Placard = 106,
+        Charge = 107,
+        BestLab = 108,
+        Machine = 109,
+        Operator = 110,
+        Undefined = 111,
+        Unknow = 112,
+        All = 113,
+        // Other-version members that NormeLin.Plm (CheckDataNestingMef, NestDetViewTable) names; own values (chosen).
+        ACT_QTY = 114,
+        NEST_BAR = 115,
+        NestBar = 116,
+        Nestdet = 117,
+        Nested = 118,
+        // Other-version kinds that NormeLin.Plm's production entities (Production folder) look entities up by; own values (chosen).
+        Accessory = 200,
+        Elt = 201,
+        NestElem = 202,
+        Piece = 203,
+        Product = 204,
+        Produit = 205,
+        SubAssembly = 206,
+        SubBarOpt = 207,
+        Tube = 208,
+        // Other-version kind (ply rows summed from bar rows) that Jalvavel.Processes.Plm's CheckWeightAreaProcess (082) names; own value (chosen).
+        Pli = 209
     }
 }

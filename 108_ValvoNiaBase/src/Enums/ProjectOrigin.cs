@@ -35,6 +35,8 @@ namespace ValvoNia.Base.Enums
         /// <summary>See Client.</summary>
         ClientRem = 19,
         /// <summary>See Client.</summary>
-        ClientFour = 20
+        ClientFour = 20,
+        // Other-version names that NormeLin.Plm (030: Cam3DBenchManager.cs) reads; no part gives their values: chosen.
+        ERP = 21
     }
 }

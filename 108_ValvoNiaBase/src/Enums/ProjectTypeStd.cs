@@ -14,6 +14,17 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Catalogue")]
         Catalog = 2,
         [TradKeyWord("Sous-traitance")]
-        SubContracting = 3
+        SubContracting = 3,
+        // Other-version names that NormeLin.Plm (030: Assembly_Row.cs, Part_Row.8.cs) reads; no part gives their values: chosen.
+        ModelePiece = 4,
+        V = 5,
+        // Other-version members that NormeLin.Plm (Nestdet_Row, PlateNestingHelper) names; own values (chosen).
+        ConsultationOnly = 6,
+        VisionSP = 7,
+        WS = 8,
+        // Other-version member that NormeLin.Plm's GestionT names; own value (chosen).
+        AnPlm = 9,
+        // Other-version member that NormeLin.Plm's Drawing_Row tests (a template project); own value (chosen).
+        TemplateProject = 10
     }
 }

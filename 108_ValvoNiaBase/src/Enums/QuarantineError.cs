@@ -57,5 +57,16 @@ namespace ValvoNia.Base.Enums
         TRAITEMENT_NOMEN = 131072, // Flag: 2^17
         [DescriptionAttribute("ERR_NEST")]
         ERR_NEST = 262144, // Flag: 2^18
+
+        // Errors that the feedback rows of another version name (NormeLin.Plm FeedbackHMasterRow, FeedbackHBaseRow); flags chosen.
+        NoProfile = 524288, // Flag: 2^19
+        NoDimensions = 1048576, // Flag: 2^20
+        NoMaterial = 2097152, // Flag: 2^21
+        NoSurface = 4194304, // Flag: 2^22
+        NoTreatment = 8388608, // Flag: 2^23
+        ProfileNotFound = 16777216, // Flag: 2^24
+        SourceProductionNotExists = 33554432, // Flag: 2^25
+        Ignored = 67108864, // Flag: 2^26
+        ERR_OUBLIP = 134217728, // Flag: 2^27
     }
 }

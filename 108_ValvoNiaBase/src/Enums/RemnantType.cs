@@ -6,6 +6,8 @@ namespace ValvoNia.Base.Enums
     public enum RemnantType
     {
         Length = 0,
-        Percent = 1
+        Percent = 1,
+        // Other-version member that NormeLin.Plm's ProfileAuto names; own value (chosen).
+        aucun = 2
     }
 }

@@ -21,5 +21,14 @@ namespace ValvoNia.Base.Enums
         Projection = 8,
         Deploye = 9,
         Trace = 10,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        Cubique = 11,
+        Customize = 12,
+        Free = 13,
+        Natural = 14,
+        Package = 15,
+        Peerless = 16,
+        // Other-version name that ElnoRa.Graphics (169: DrafterOptions) starts its representation options with; no part gives its value: chosen.
+        Default = 17
     }
 }

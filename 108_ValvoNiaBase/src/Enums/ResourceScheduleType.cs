@@ -16,6 +16,8 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Aucun")]
         None = 3,
         // Another version's member (as late as possible) that Resource_Row (NormeLin.Plm) defaults to; own value, chosen.
-        Alap = 4
+        Alap = 4,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Employe = 5,
     }
 }

@@ -16,6 +16,13 @@ namespace ValvoNia.Base.Enums
         ProjectSolrozo = 6,
         ActionSolrozo = 7,
         PersonalSolrozo = 8,
-        WsSolrozo = 9
+        WsSolrozo = 9,
+        // Other-version members that NormeLin.Plm's Plan appointments name; own values (chosen).
+        Emp = 10,
+        Operateur = 11,
+        Station = 12,
+        Ws = 13,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        WorkStation = 14,
     }
 }

@@ -7,6 +7,9 @@ namespace ValvoNia.Base.Enums
     {
         No = 0,
         User = 1,
-        Auto = 2
+        Auto = 2,
+        // Other-version members that NormeLin.Plm's Drawing_Table switches on (revise the drawing, or its nestings); own values (chosen).
+        Drawing = 3,
+        Nest = 4
     }
 }

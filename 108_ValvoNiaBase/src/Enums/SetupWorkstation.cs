@@ -43,6 +43,8 @@ namespace ValvoNia.Base.Enums
         N34 = 34,
         // N35 and N37 are named by another version's setup rules (193 SetupHelper); their values follow their names
         N35 = 35,
-        N37 = 37
+        N37 = 37,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        NoDefined = 38,
     }
 }

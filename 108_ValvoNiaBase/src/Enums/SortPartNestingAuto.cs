@@ -7,5 +7,7 @@ namespace ValvoNia.Base.Enums
     {
         Length = 0,
         Category = 1,
+        // Other-version member that NormeLin.Plm's LinearNestingBarAutoCollection names; own value (chosen).
+        SortByLengthNestsKey = 2
     }
 }

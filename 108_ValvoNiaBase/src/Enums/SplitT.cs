@@ -7,6 +7,12 @@ namespace ValvoNia.Base.Enums
     {
         No = 0,
         Length = 1,
-        Leadcut = 2
+        Leadcut = 2,
+        // Other-version members that NormeLin.Plm's LinearNestingList names; own values (chosen).
+        LongueurEgale = 3,
+        Tupple = 4,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Half = 5,
+        Regular = 6,
     }
 }

@@ -12,6 +12,10 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Non")]
         No,
         [TradKeyWord("Oui")]
-        Yes
+        Yes,
+        // Other-version members that NormeLin.Plm's LinearNesting and LinearAuto pieces name; own values (chosen).
+        None = 3,
+        Forced = 4,
+        Response = 5
     }
 }

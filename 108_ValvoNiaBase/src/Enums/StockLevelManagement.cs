@@ -9,6 +9,9 @@ namespace ValvoNia.Base.Enums
         Project = 1,
         Drawing = 2,
         /// <summary>Booking level of a stock article (NormeLin.Base Booking_Factory joins by it).</summary>
-        BookingArticle = 3
+        BookingArticle = 3,
+        // Other-version members that NormeLin.Plm (NestkImpToNestDorrevik) names; own values (chosen).
+        St_country = 4,
+        St_groupC = 5
     }
 }

@@ -33,6 +33,28 @@ namespace ValvoNia.Base.Enums
 
         /// <summary>Named by Jalvavel.Processes.Base (another version): the type a new stock bar (StockBarEntity) and a nesting bar (BarEntity) start with; own values.</summary>
         Standard = 20,
-        Beams = 21
+        Beams = 21,
+        // Other-version members that NormeLin.Plm (Neststk, PlateNesting, CheckDataNestingMef) names; own values (chosen).
+        Irregular = 22,
+        Physical = 23,
+        Piece = 24,
+        Plate = 25,
+        Rebut = 26,
+        Reel = 27,
+        Remains = 28,
+        Remnant = 29,
+        Reserved = 30,
+        Scrap = 31,
+        Virtual = 32,
+        // Other-version members that NormeLin.Plm's CamBuilder and LinearNestingBarAuto name; own values (chosen).
+        Bar = 33,
+        Ebeg = 34,
+        // Other-version member that NormeLin.Plm's LinearNestingBarAuto names; own value (chosen).
+        None = 35,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Commercial = 36,
+        Neuf = 37,
+        Off = 38,
+        PurchaseCreated = 39,
     }
 }

@@ -19,7 +19,23 @@ namespace ValvoNia.Base.Enums
         // Another version's name (the thread of a graphic work unit in ValvoNia.UI.Cad), given its own value.
         Thread,
         // Another version's name (the worker thread of a process run by Jalvavel.Forms.FormProcess), given its own value.
-        Background
+        Background,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits) register their threads under; values of their own, chosen.
+        Graphics,
+        Preview,
+        UserThread,
+        PreviewPartWorks,
+        Work,
+        Task,
+        Mesh,
+        Full,
+        Other,
+        // Other-version names of the threads that more ElnoRa.Graphics work units (169, WorkUnits A-M) register; values of their own, chosen.
+        WorkUnit,
+        PreviewWorkUnit,
+        Modeling,
+        Draw,
+        Drafter
     }
 
 

@@ -33,5 +33,21 @@ namespace ValvoNia.Base.Enums
         Marking = 9,
         // Other-version member that Jalvavel.Solrozo.Base's SolrozoHelper (018) reads; a value of its own (chosen).
         JollySide = 10,
+        // Other-version names that NormeLin.Plm (030: PrivoVik3DPartHoleExtensions.cs) reads; no part gives their values: chosen.
+        Countersetting = 11,
+        MillingCutter = 12,
+        Oxycutting = 13,
+        RadialNibbling = 14,
+        // Other-version members that NormeLin.Plm (NestDetViewTable, NestingExtensions) names; own values (chosen).
+        New = 15,
+        Reaming = 16,
+        Sharpening = 17,
+        Simple = 18,
+        ThreadCutter = 19,
+        Undefined = 20,
+        Usinate = 21,
+        // Other-version members that NormeLin.Plm's Production and Analysis pieces name; own values (chosen).
+        ProfilePackaging = 24,
+        CompositionPackaging = 25
     }
 }

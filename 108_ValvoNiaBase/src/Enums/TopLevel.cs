@@ -11,6 +11,8 @@ namespace ValvoNia.Base.Enums
         /// <summary>Project budget and resources top level (NormeLin.Base LockManager, another version); no part gives its value.</summary>
         ProjectBudgetRessource = 3,
         /// <summary>Dimensions top level (NormeLin.Plm JobDetails_Row, another version); own value (chosen).</summary>
-        Dimensions = 4
+        Dimensions = 4,
+        // Other-version names that NormeLin.Plm (030: Part.Factory.Part.cs) reads; no part gives their values: chosen.
+        TopLevel = 5
     }
 }

@@ -12,5 +12,8 @@ namespace ValvoNia.Base.Enums
         /// <summary>Entity types of another version that NormeLin.Plm's Blueprint_Factory names; no part gives their values.</summary>
         Drawing = 2,
         Company = 3,
+        // Entity types of another version that NormeLin.Plm's TransmittalAction_Factory joins; own values (chosen).
+        Marking = 4,
+        Document = 5,
     }
 }

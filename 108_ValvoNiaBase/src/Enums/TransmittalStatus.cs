@@ -24,5 +24,7 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Abandonne")]
         [Description("Abandonne")]
         Aborted = 4,
+        // Other-version status of a transmittal or action still being edited (NormeLin.Plm's TransmittalBase_Row and TransmittalActionBase_Row); own value (chosen).
+        Edit = 5,
     }
 }

@@ -24,6 +24,27 @@ namespace ValvoNia.Base.Enums
         /// <summary>Metric (Jalvavel.Processes.Base SpAzClientHelper spells it so); same as Metrique.</summary>
         Metric = Metrique,
         /// <summary>Metric with inch display (Jalvavel.Solrozo.Base SolrozoPathHelper, another version); a value of its own (chosen).</summary>
-        MetricButInches = 100
+        MetricButInches = 100,
+        // Other-version names that NormeLin.Plm (030: AssemblyView_DefaultValues.cs, Part_Row.8.cs) reads; no part gives their values: chosen.
+        MILLIMETRE = 101,
+        mm = 102,
+        // Other-version members that NormeLin.Plm (Nestdet_Row, Nestdet_Table, PartError) names; own values (chosen).
+        None = 103,
+        Unknown = 104,
+        inch = 105,
+        millimeter = 106,
+        // Units that NormeLin.Plm's PartView (another version) names for gusset prefixes; own values (chosen).
+        Ca,
+        V,
+        // Weight unit that NormeLin.Plm's feedback KPI (another version) names; own value (chosen).
+        Kilo = 109,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        UNDEFINED = 110,
+        Undefined = 111,
+        not_spc = 112,
+        // Feet-and-inches names that ElnoRa.Graphics (169: ViewportEyeshot pieces) tests where BenchDrafterViewport3D tests Imperial; same as Imperial.
+        PiedPouce = Imperial,
+        Pied_Pouce = Imperial,
+        FootInch = Imperial,
     }
 }

@@ -8,6 +8,10 @@ namespace ValvoNia.Base.Enums
         Never,
         First,
         Second,
-        Always
+        Always,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        NotUseAnywhere = 4,
+        NothingSelected = 5,
+        UseFirstOnly = 6,
     }
 }

@@ -14,6 +14,8 @@ namespace ValvoNia.Base.Enums
         /// <summary>The lock was placed (or retyped for the user's own session).</summary>
         LockOk = 5,
         /// <summary>Another user holds the record; a read-only visualization lock was placed instead.</summary>
-        LockVisualisationOk = 6
+        LockVisualisationOk = 6,
+        // Other-version result that Jalvavel.Processes.Plm's FeedbackProcess (082) tests its service lock for; own value (chosen).
+        LockedWithLinkToDeleteFirst = 7
     }
 }

@@ -15,6 +15,11 @@ namespace ValvoNia.Base.Enums
         BarWeight = 6,
         TubeWeight = 7,
         // Other-version member that NormeLin.Plm's package component view takes as its default; own value (chosen).
-        Nest = 8
+        Nest = 8,
+        // Other-version names that NormeLin.Plm (030: Part_Base_Row.cs) reads; no part gives their values: chosen.
+        FromCAD = 9,
+        FromCustom = 10,
+        FromRaw = 11,
+        FromSettings = 12
     }
 }

@@ -17,5 +17,19 @@ namespace ValvoNia.Base.Enums
         // Technologies of another version that NormeLin.Plm's WsCutParamset_Table compares kerf rows with; own values (chosen).
         Bimetal = 4,
         Cf = 5,
+        // Other-version members that NormeLin.Plm's CamBuilder, LinearNesting and LinearAuto pieces name; own values (chosen).
+        Unknown = 6,
+        None = 7,
+        Saw = 8,
+        Laser = 9,
+        FlameWater = 10,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Auto = 11,
+        FastMarking = 12,
+        LaserPlasma = 13,
+        Nothing = 14,
+        Precision = 16,
+        Standard = 17,
+        Undefined = 18,
     }
 }

@@ -8,5 +8,7 @@ namespace ValvoNia.Base.Enums
         Scheduled=1,
         Check=2,
         Produced=10,
+        // Other-version state that Jalvavel.Processes.Plm's FeedbackProcess (082) sets; own value (chosen).
+        Processing=11,
     }
 }

@@ -21,5 +21,7 @@ namespace ValvoNia.Base.Enums
 
         [TradKeyWord("Operation")]
         Operation = 4,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Programme = 5,
     }
 }

@@ -55,5 +55,8 @@ namespace ValvoNia.Base.Extensions
 			if (unit.IsInches()) result = result.MmToInches();
 			return result;
 		}
+
+		/// <summary>True when the value lies in [min, max], both ends included (NormeLin.Plm's WsParamGetter filters tool thickness ranges with it).</summary>
+		public static bool IsBetween(this double value, double min, double max) => value >= min && value <= max;
 	}
 }

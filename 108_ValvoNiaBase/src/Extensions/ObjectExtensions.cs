@@ -9,7 +9,7 @@ using ValvoNia.Base.Tools;
 
 namespace ValvoNia.Base.Extensions
 {
-    public static class ObjectExtensions
+    public static partial class ObjectExtensions
     {
         /// <summary>
         /// Plain null tests, so a chain of checks reads as calls on the value.
@@ -493,6 +493,8 @@ namespace ValvoNia.Base.Extensions
             return CompareFunctions.NullOrDbNull(parametre);
 
         }
+        // The negation under the name another version's pieces call (NormeLin.Plm Part_Row).
+        public static Boolean IsNotNullOrDbNull(this Object parametre) => !IsNullOrDbNull(parametre);
 
         public static String ToStringValue(this Object parametre, String defaultValue = null)
         {

@@ -66,6 +66,9 @@ namespace ValvoNia.Base.Extensions
 			return StringFunctions.StringToASCII(encoder, value);
 		}
 
+		/// <summary>The text used as the format of string.Format with the given values.</summary>
+		public static string FormatString(this string value, params object[] args) => string.Format(value, args);
+
 		public static string FormatStringName(this string value, int maxChar, bool uppercase)
 		{
 			if (value == null)

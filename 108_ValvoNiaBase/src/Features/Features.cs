@@ -16,6 +16,8 @@ namespace ValvoNia.Base
         public static readonly Feature Context = new Feature("Context", "Context", "");
         public static readonly Feature ProjectManager = new Feature("ProjectManager", "ProjectManager", "");
         public static readonly Feature ProductionScheduling = new Feature("ProductionScheduling", "ProductionScheduling", "");
+        // The simulation interface module NormeLin.Plm's Processing_Table checks for.
+        public static readonly Feature TTSSimulationInterface = new Feature("TTSSimulationInterface", "TTSSimulationInterface", "");
         public static readonly Feature ProductionManager = new Feature("ProductionManager", "ProductionManager", "");
         public static readonly Feature ProductionViewer = new Feature("ProductionViewer", "ProductionViewer", "");
         public static readonly Feature PartManager = new Feature("PartManager", "PartManager", "");
@@ -37,6 +39,10 @@ namespace ValvoNia.Base
         public static readonly Feature AnyNesting = new Feature("AnyNesting", "AnyNesting", "");
         /// <summary>Valid when any section nesting feature is.</summary>
         public static readonly Feature AllSectionNesting = new Feature("AllSectionNesting", "AllSectionNesting", "");
+        /// <summary>3D cutting of the nested parts (NormeLin.Plm's Nestdet_Factory checks it).</summary>
+        public static readonly Feature _3DCutting = new Feature("_3DCutting", "_3DCutting", "");
+        /// <summary>Palletization of the produced parts (NormeLin.Plm's CheckDataNestingMef checks it).</summary>
+        public static readonly Feature Palletization = new Feature("Palletization", "Palletization", "");
 
         /// <summary>Every licensable feature (NoFeature and HackedFeature are not).</summary>
         public static readonly IReadOnlyList<Feature> AllFeatures = new List<Feature>
@@ -44,7 +50,7 @@ namespace ValvoNia.Base
             Context, ProjectManager, ProductionScheduling, ProductionManager, ProductionViewer, PartManager, CADViewer, WorkshopDisplay,
             ProductionFeedback, ProductionWaCnc, ShippingManagement, SuppliesManagement,
             SectionNesting, ManualSectionNesting, SectionNestingLight, PlateNesting, AnyNesting, AllSectionNesting,
-            SpGestionAchat, SpGestionStock
+            SpGestionAchat, SpGestionStock, _3DCutting, Palletization, TTSSimulationInterface
         };
 
         /// <summary>The feature whose ID is id (trimmed), or NoFeature.</summary>

@@ -15,7 +15,7 @@ namespace ValvoNia.Base.Tools
     /// ones (inches, pounds), the feet-and-inches texts, and the tolerant reading and writing of
     /// numbers.
     /// </summary>
-    public static class ConversionFunctions
+    public static partial class ConversionFunctions
     {
         /// <summary>Millimetres in one inch.</summary>
         private const double MmPerInch = 25.4;
@@ -217,7 +217,7 @@ namespace ValvoNia.Base.Tools
         /// <summary>
         /// A value read from the database as a text: null or DBNull give an empty text.
         /// </summary>
-        public static string EmptySiNull(object value)
+        public static string EmptySiNull(this object value)
         {
             if (IsNullOrDbNull(value)) return string.Empty;
             return value.ToString();

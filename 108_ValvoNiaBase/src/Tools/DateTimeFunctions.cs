@@ -5,6 +5,12 @@ namespace ValvoNia.Base.Tools;
 
 public static class DateTimeFunctions
 {
+    /// <summary>The date and time in the ISO 8601 form yyyy-MM-ddTHH:mm:ss.</summary>
+    public static string DateTimeToStringIso8601(DateTime dateTime)
+    {
+        return dateTime.ToString("s", CultureInfo.InvariantCulture);
+    }
+
     /// <summary>
     /// Get the number of the week of a year.
     /// </summary>

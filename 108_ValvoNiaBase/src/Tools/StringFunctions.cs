@@ -199,7 +199,7 @@ namespace ValvoNia.Base.Tools
             return sChaine;
         }
 
-        public static string StringToRowFilter(string sChaine)
+        public static string StringToRowFilter(this string sChaine)
         {
             return sChaine.Replace("'", "''");
         }
@@ -264,7 +264,7 @@ namespace ValvoNia.Base.Tools
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static string ToHtmlString(string value)
+        public static string ToHtmlString(this string value)
         {
             if (value == null) return null;
 

@@ -36,6 +36,27 @@ namespace ValvoNia.Base.WorkstationType
         Debiting = 4003,
         Cut = 4004,
         Commun = 4005,
+        /// <summary>Workstation kinds of another version that NormeLin.Plm's LinearAuto pieces name; no part gives their values (chosen).</summary>
+        COU = 4006,
+        Laser2D = 4007,
+        OxycoupageParcMachine = 4008,
+        OxycoupageMandrin = 4009,
+        LaserPlasmaMandrin = 4010,
+        NestStorageBandsaw = 4011,
+        Boring = 4012,
+        Line = 4013,
+        Station3 = 4014,
+        /// <summary>Workstation kinds of another version that NormeLin.Plm's HandlingProvider and ProductionEntity pieces name; no part gives their values (chosen).</summary>
+        Assembly = 4100,
+        CO3D = 4101,
+        Cutting = 4102,
+        Group = 4103,
+        Konfektion = 4104,
+        Layout = 4105,
+        Printer = 4106,
+        Station = 4107,
+        Tracer = 4108,
+        Zusammenbau = 4109,
         /// <summary>Flags of another version that Ws_Factory tests in WS_STAT one bit each; no part gives their values (chosen: one bit each).</summary>
         Subcontract = 0x10000,
         NoExport = 0x20000,
@@ -43,6 +64,23 @@ namespace ValvoNia.Base.WorkstationType
         DrillingMachine = 0x80000,
         Plasma = 0x100000,
         Autogenous = 0x200000,
-        Laser = 0x400000
+        Laser = 0x400000,
+        // Other-version type of the result workstation that NormeLin.Plm's ShipmentComponentView_Factory binds; own value (chosen).
+        Result = 4110,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Aero = 4015,
+        Cad = 4016,
+        CommandeNumerique = 4017,
+        Robot = 4018,
+        WS_TYP_DOUBLE = 4019,
+        WS_TYP_UNITE = 4020,
+        Workshop = 4021,
+        Wos = 4022,
+        LaserCutting = 4023,
+        HoleHandleCutting = 4024,
+        // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
+        mtc = 4030,
+        mtcC = 4031,
+        mtcP = 4032,
     }
 }

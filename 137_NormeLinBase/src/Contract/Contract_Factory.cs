@@ -12,6 +12,9 @@ namespace NormeLin.Base.Contract
 {
 public static class Contract_Factory
 {
+    /// <summary>Key column of the contract table (NormeLin.Plm's GestionT joins its tables on it).</summary>
+    public const string KeyName = S.SQL.DAT.CON.CNT_ID;
+
     private static DbDataAdapter adapter;
 
     #region GetAllContractNameWithoutSubbars()

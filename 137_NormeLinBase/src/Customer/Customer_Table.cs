@@ -17,6 +17,9 @@ namespace NormeLin.Base.Customer {
 		public Customer_Table( SP_DataTable dt ) : base( dt ) { }
 
 		public Customer_Table() {	}
+		// The table and id column names that NormeLin.Plm's archive script (ComArcGenerator) writes: this table's own.
+		public const string TABLE_NAME = "Customer_Table";
+		public const string COL_I_ID = ECustomer.CLI_UID;
 
 		/// <summary>
 		/// Fixed limit of 64 for the customer name length; nothing in this class enforces it.

@@ -12,6 +12,18 @@ namespace NormeLin.Base.Enums
         [TradKeyWord("Par defaut")]
         Default,
         [TradKeyWord("Mixte")]
-        Mixed
+        Mixed,
+        // Majoration kinds of another version that NormeLin.Plm's shipping rows switch on; own values (chosen).
+        None = 3,
+        Percent = 4,
+        Unity = 5,
+        Accurate_percentage = 6,
+        Ceiling_rounding = 7,
+        Standard_rounding = 8,
+        AllSuccessiveTypes = 9,
+        AllSuccessiveTypesRounded = 10,
+        // Types that NormeLin.Plm's PartView (another version) starts its tables with; own values (chosen).
+        Product,
+        ComNbRev
     }
 }

@@ -34,6 +34,25 @@ namespace NormeLin.Base.Filter
         StockOrder = 27,
         Supplier = 28,
         StockPurchaseRequest = 29, 
-        ProcessingMonitorMan = 30
+        ProcessingMonitorMan = 30,
+        // Other-version names that NormeLin.Plm (030: PartFilter.cs) reads; no part gives their values: chosen.
+        Category = 31,
+        Grade = 32,
+        Group = 33,
+        PlmStatus = 34,
+        Section = 35,
+        Steel = 36,
+        WorkPhase = 37,
+        // Other-version names that Jalvavel.Edition (196: report filters, loader, manager) reads; no part gives their values: chosen.
+        Undetermined = 38,
+        Undefined = 39,
+        Inconnu = 40,
+        All = 41,
+        Delivery = 42,
+        BluPackage = 43,
+        SubProfile = 44,
+        Broach = 45,
+        WorkOrder = 46,
+        CompanyOrderWithUnallocatedPurchaseOrderComponent = 47
     }
 }

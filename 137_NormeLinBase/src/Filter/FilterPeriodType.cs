@@ -11,6 +11,8 @@ namespace NormeLin.Base.Filter
         PreviousMonth,
         CurrentMonth,
         PreviousYear,
-        CurrentYear
+        CurrentYear,
+        // Other-version member that Jalvavel.Edition's ReportTableLoader (196) compares with: no period type; a value of its own.
+        None
     }
 }

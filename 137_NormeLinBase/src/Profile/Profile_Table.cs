@@ -22,6 +22,13 @@ namespace NormeLin.Base.Profile
     {
         #region Properties
         public const string Name = "PROFILE";
+        // The column names by the nested name that another version's NormeLin.Plm PartView pieces read.
+        public static class Cols
+        {
+            public const string PRF_A = Profile_Table.PRF_A;
+            public const string PRF_CAT = Profile_Table.PRF_CAT;
+            public const string PRF_PRS = Profile_Table.PRF_PRS;
+        }
         public const string PRF_ID = "PRF_ID";
         public const string PRF_CAT = "PRF_CAT";
         public const string PRF_NAM = "PRF_NAM";

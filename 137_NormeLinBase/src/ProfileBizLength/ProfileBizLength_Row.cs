@@ -74,6 +74,13 @@ namespace NormeLin.Base.ProfileBizLength
             get { return this["PBL_LEN"]; }
             set { this["PBL_LEN"] = value; }
         }
+        // The activation flag that NormeLin.Plm, Jalvavel.Processes.Plm and the forms read; as in the other version of this row
+        // (ProfileBizLength_Factory.2.cs), it is read only where the row holds the column.
+        public Object PBL_ACT
+        {
+            get { return ContainProperty("PBL_ACT") ? this["PBL_ACT"] : DBNull.Value; }
+            set { if (ContainProperty("PBL_ACT")) this["PBL_ACT"] = value; }
+        }
         public Object PBL_BCK
         {
             get { return this["PBL_BCK"]; }

@@ -40,7 +40,12 @@ namespace NormeLin.Base.Project
             Project = 1,
             Drawing = 2,
             Assembly = 4,
-            Part = 8
+            Part = 8,
+            // Other-version member that NormeLin.Plm's Fabjob_Factory groups the production monitor by; own value (chosen).
+            Mef = 16,
+            // Other-version members that NormeLin.Plm's Analysis factories (BilanAnalysis, AssemblyAnalysis) test; own bits (chosen).
+            BetweenAll = 32,
+            PartUnit = 64
         }
 
         private struct MonitoringLevelRequest

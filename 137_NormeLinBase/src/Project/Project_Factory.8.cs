@@ -10,6 +10,9 @@ using System.Linq;
 
 public static partial class Project_Factory
 {
+    /// <summary>Key column of the project table, the one Project_Table creates (NormeLin.Plm's GestionT joins its tables on it).</summary>
+    public const string KeyName = "COM_ID";
+
 
 	public static Project_Table GetUnclosedProjects(int cpyId, HashSet<string> bradavanProjectNames)
 	{

@@ -16,6 +16,9 @@ namespace NormeLin.Base.Project
     using Param = ValvoNia.Base.Param;
     public class Project_Table : Table<Project_Row>
     {
+        // The table and id column names that NormeLin.Plm's archive script (ComArcGenerator) writes: this table's own.
+        public const string TABLE_NAME = "Project";
+        public const string COL_I_ID = "COM_ID";
         public event NeedSelectionUpdateHandler NeedUpdateSelection;
 
         List<UpdateData> upd;

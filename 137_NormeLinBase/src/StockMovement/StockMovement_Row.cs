@@ -16,6 +16,8 @@ namespace NormeLin.Base.StockMovement
 	[DebuggerDisplay("STM_ID={this.STM_ID}, CPY_ID={this.CPY_ID}, STM_DAT={this.STM_DAT}, STA_ID={this.STA_ID}, STM_TYP={this.STM_TYP}, STM_CLE_ORI={this.STM_CLE_ORI}, STM_ORI={this.STM_ORI}, TRK_ID={this.TRK_ID}, STM_LEN={this.STM_LEN}, STM_WDT={this.STM_WDT}, STR_ID={this.STR_ID}, LOC_ID={this.LOC_ID}")]
 	public class StockMovement_Row : NormeLin.Row
 	{
+		// The key column name NormeLin.Plm's ShipmentProvider links the movement project rows by.
+		public const string STM_ID_FIELD = "STM_ID";
 		#region Properties
 		public object STM_ID
 		{

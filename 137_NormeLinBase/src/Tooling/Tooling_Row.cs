@@ -14,6 +14,11 @@ namespace NormeLin.Base.Tooling
     public class Tooling_Row : Row
     {
         #region Colonnes de la table
+        // the column that WorkstationView relates the tool table and the workstation-tool table (WSTOOL: WS_ID, TOL_ID) on
+        public const string CODE_COL = "TOL_ID";
+
+        // The workstation-tool id of another version that NormeLin.Plm's production compares (chosen: the column named after itself).
+        public object WST_ID => this["WST_ID"];
 
 
         public object TOL_ID

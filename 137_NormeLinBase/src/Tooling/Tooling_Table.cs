@@ -10,6 +10,8 @@ namespace NormeLin.Base.Tooling
   /// <summary>Classe contenant les equipements de découpe</summary>
   public class Tooling_Table : Table<Tooling_Row>
   {
+    // The id column name that NormeLin.Plm's archive script (ComArcGenerator) writes: this table's own key.
+    public static readonly string COL_I_ID = ed.azm(47580);
     public Tooling_Table(SP_DataTable dt) : base(dt)
     {
     }

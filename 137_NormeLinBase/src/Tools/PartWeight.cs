@@ -10,7 +10,7 @@ namespace NormeLin.Base.Tools
     /// <summary>
     /// Long name to return the weight in the right unit.
     /// </summary>
-    public static class PartWeight
+    public static partial class PartWeight
     {
         /// <summary>
         /// Return the field name for a corresponding weight type.

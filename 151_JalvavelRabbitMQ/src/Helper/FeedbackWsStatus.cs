@@ -13,7 +13,9 @@ namespace Jalvavel.RabbitMQ.Helper
         Initial,
         LogQueryMonitoring,
         LogMonitoring,
-        IdleNoReply
+        IdleNoReply,
+        // Other-version state that Jalvavel.Processes.Plm's FeedbackProcess (082) sets; own value at the end (chosen).
+        Enabled
     }
        
         /// <summary>

@@ -5,6 +5,7 @@ using ElnoRa.Graphics.WorkUnits;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Autocad;
 using Jalvavel.Graphics;
+using Core = ValvoNia;
 
 namespace ElnoRa.Graphics.Autocad2D
 {
@@ -22,7 +23,7 @@ namespace ElnoRa.Graphics.Autocad2D
             // A work unit is created only for an existing file with a DXF file type; otherwise
             // workUnit keeps its previous value, which may be null.
             if (graphicsData != null && graphicsData.CadFile != null && !string.IsNullOrEmpty(graphicsData.CadFile.FilePath) &&
-                System.IO.File.Exists(graphicsData.CadFile.FilePath) && CadFile.GetFileTypeFromFileName(graphicsData.CadFile.FilePath) == CadFileType.DXF)
+                System.IO.File.Exists(graphicsData.CadFile.FilePath) && ValvoNia.Cad.CadFile.GetFileTypeFromFileName(graphicsData.CadFile.FilePath) == CadFileType.Autocad)
             {
                 workUnit = new PartAutocad2DWorkUnit3D(this);
             }
@@ -38,7 +39,7 @@ namespace ElnoRa.Graphics.Autocad2D
                     // the work unit was built. When this fails, the viewport is still refreshed
                     // below, but no legend or load events follow.
                     if (graphicsData != null && graphicsData.CadFile != null && !string.IsNullOrEmpty(graphicsData.CadFile.FilePath) &&
-                    System.IO.File.Exists(graphicsData.CadFile.FilePath) && CadFile.GetFileTypeFromFileName(graphicsData.CadFile.FilePath) == CadFileType.DXF)
+                    System.IO.File.Exists(graphicsData.CadFile.FilePath) && ValvoNia.Cad.CadFile.GetFileTypeFromFileName(graphicsData.CadFile.FilePath) == CadFileType.Autocad)
                     {
                         if (WorkUnit is PartAutocad2DWorkUnit3D)
                         {
@@ -181,7 +182,7 @@ namespace ElnoRa.Graphics.Autocad2D
             SetProgressBarText(Core.Base.Traduction.TradWord("Lecture Fichier DXF"));
             if (RefreshProgressBar())
             {
-                if (viewport.GraphicsData != null && viewport.GraphicsData.CadFile != null && viewport.GraphicsData.CadFile.FileType == CadFileType.DXF)
+                if (viewport.GraphicsData != null && viewport.GraphicsData.CadFile != null && viewport.GraphicsData.CadFile.FileType == CadFileType.Autocad)
                 {
                     bool success = true;
                     DxfFile dxf = (DxfFile)viewport.GraphicsData.CadFile;

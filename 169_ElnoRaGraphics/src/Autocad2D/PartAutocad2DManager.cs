@@ -1,6 +1,7 @@
 using System.Linq;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Graphics;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ElnoRa.Graphics.Autocad2D;
 

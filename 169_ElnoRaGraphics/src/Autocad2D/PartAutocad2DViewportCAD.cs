@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using Core = ValvoNia;
 
 namespace ElnoRa.Graphics.Autocad2D
 {
@@ -25,7 +26,7 @@ namespace ElnoRa.Graphics.Autocad2D
         {
             // A work unit is built only for an existing DWG file, and otherwise the previous one
             // stays in place.
-            if (graphicsData != null && graphicsData.CadFile != null && !string.IsNullOrEmpty(graphicsData.CadFile.FilePath) && File.Exists(graphicsData.CadFile.FilePath) && CadFile.GetFileTypeFromFileName(graphicsData.CadFile.FilePath) == CadFileType.Dwg)
+            if (graphicsData != null && graphicsData.CadFile != null && !string.IsNullOrEmpty(graphicsData.CadFile.FilePath) && File.Exists(graphicsData.CadFile.FilePath) && ValvoNia.Cad.CadFile.GetFileTypeFromFileName(graphicsData.CadFile.FilePath) == CadFileType.Autocad)
             {
                 workUnit = new PartAutocad2DWorkUnitCAD(this);
             }
@@ -39,7 +40,7 @@ namespace ElnoRa.Graphics.Autocad2D
                 {
                     // These are the same file checks as in BuildWorkUnit, repeated because the
                     // file can be moved or deleted between building and reading the work unit.
-                    if (graphicsData != null && graphicsData.CadFile != null && !string.IsNullOrEmpty(graphicsData.CadFile.FilePath) && File.Exists(graphicsData.CadFile.FilePath) && CadFile.GetFileTypeFromFileName(graphicsData.CadFile.FilePath) == CadFileType.Dwg && WorkUnit != null && WorkUnit is PartAutocad2DWorkUnitCAD worker)
+                    if (graphicsData != null && graphicsData.CadFile != null && !string.IsNullOrEmpty(graphicsData.CadFile.FilePath) && File.Exists(graphicsData.CadFile.FilePath) && ValvoNia.Cad.CadFile.GetFileTypeFromFileName(graphicsData.CadFile.FilePath) == CadFileType.Autocad && WorkUnit != null && WorkUnit is PartAutocad2DWorkUnitCAD worker)
                     {
                         // Both checks run in turn, so an empty entity list replaces an import
                         // failure and EmptyData is the error that is reported.

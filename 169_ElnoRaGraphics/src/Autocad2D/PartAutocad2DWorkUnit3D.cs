@@ -20,6 +20,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Graphics.Autocad2D
 {
@@ -101,7 +102,7 @@ namespace ElnoRa.Graphics.Autocad2D
             }
             // Only a DXF CadFile is accepted. For any other type, or a missing file, this returns
             // false and leaves cadFile unchanged.
-            if (this.viewport.GraphicsData != null && this.viewport.GraphicsData.CadFile != null && this.viewport.GraphicsData.CadFile.FileType == CadFileType.Dxf)
+            if (this.viewport.GraphicsData != null && this.viewport.GraphicsData.CadFile != null && this.viewport.GraphicsData.CadFile.FileType == CadFileType.Autocad)
             {
                 bool read = true;
                 DxfFile file = (DxfFile)this.viewport.GraphicsData.CadFile;
@@ -452,7 +453,7 @@ namespace ElnoRa.Graphics.Autocad2D
                         {
                             // If the union reports success but yields a null solid, the part is
                             // left unchanged and the outline is dropped, not listed anywhere.
-                            if (EyeshotHelper.GetSolidByUnion(base.part, item, out q, false))
+                            if (ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByUnion(base.part, item, out q, false))
                             {
                                 if (q != null)
                                 {
@@ -483,7 +484,7 @@ namespace ElnoRa.Graphics.Autocad2D
                         Solid q = null;
                         if (item.Color != Color.LightGreen)
                         {
-                            if (EyeshotHelper.GetSolidByUnion(base.part, item, out q, false))
+                            if (ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByUnion(base.part, item, out q, false))
                             {
                                 if (q != null)
                                 {
@@ -512,7 +513,7 @@ namespace ElnoRa.Graphics.Autocad2D
                         Solid q = null;
                         if (item.Color != Color.LightGreen)
                         {
-                            if (EyeshotHelper.GetSolidByUnion(base.part, item, out q, false))
+                            if (ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByUnion(base.part, item, out q, false))
                             {
                                 if (q != null)
                                 {
@@ -541,7 +542,7 @@ namespace ElnoRa.Graphics.Autocad2D
                         Solid q = null;
                         if (item.Color != Color.LightGreen)
                         {
-                            if (EyeshotHelper.GetSolidByUnion(base.part, item, out q, false))
+                            if (ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByUnion(base.part, item, out q, false))
                             {
                                 if (q != null)
                                 {

@@ -81,7 +81,7 @@ namespace ElnoRa.Graphics.Cad
 			if (e.KeyChar == ' ')
 			{
 				((DevComponents.AdvTree.AdvTree)spTreeView).BeginUpdate();
-				int count = ((System.Collections.CollectionBase)((DevComponents.AdvTree.AdvTree)spTreeView).SelectedNodes).Count;
+				int count = ((DevComponents.AdvTree.AdvTree)spTreeView).SelectedNodes.Count;
 				for (int i = 0; i < count; i++)
 				{
 					BlockNode blockNode = ((DevComponents.AdvTree.AdvTree)spTreeView).SelectedNodes[i] as BlockNode;

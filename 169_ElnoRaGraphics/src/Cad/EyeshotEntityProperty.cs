@@ -208,7 +208,7 @@ namespace ElnoRa.Graphics.Cad
             this.spAdvPropertyGrid.Dock = DockStyle.Fill;
             this.spAdvPropertyGrid.DoTranslation = true;
             this.spAdvPropertyGrid.GridLinesColor = Color.WhiteSmoke;
-            this.spAdvPropertyGrid.Location = new Point(0, 0);
+            this.spAdvPropertyGrid.Location = new System.Drawing.Point(0, 0);
             this.spAdvPropertyGrid.SearchBoxVisible = false;
             this.spAdvPropertyGrid.Size = new Size(238, 337);
             this.spAdvPropertyGrid.SubPropertiesDefaultSort = default(ePropertySort);

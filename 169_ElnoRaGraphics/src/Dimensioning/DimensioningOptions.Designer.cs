@@ -89,7 +89,7 @@ partial class DimensioningOptions
         this.unitPicker.Name = "unitPicker";
         this.unitPicker.Size = new System.Drawing.Size(250, 20);
         this.unitPicker.SP_Type = MeasurementType.Distance;
-        this.unitPicker.SP_Unite = Unite.Metre;
+        this.unitPicker.SP_Unite = Unite.Metrique;
         this.unitPicker.SP_UniteObject = 1;
         this.unitPicker.TabIndex = 2;
         // 

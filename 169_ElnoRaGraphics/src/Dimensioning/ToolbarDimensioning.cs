@@ -11,7 +11,7 @@ namespace ElnoRa.Graphics.Dimensioning
     /// clearing, marker display and options. It forwards button clicks to the IGraphicDimensioning
     /// of the focused viewport and mirrors that viewport's state back into the buttons.
     /// </summary>
-    public class ToolbarDimensioning : ItemContainer, IContainerControl
+    public class ToolbarDimensioning : ItemContainer, System.Windows.Forms.IContainerControl
     {
         private bool buttonAutoDimensioningVisible = true;
         private bool buttonDeleteVisible = true;

@@ -6,6 +6,7 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using ValvoNia.Base.Enums;
+using Representation2DOptions = ValvoNia.Cad.Graphics.Options.Representation2DOptions;
 
 namespace ElnoRa.Graphics.Options
 {

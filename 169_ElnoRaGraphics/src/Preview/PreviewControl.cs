@@ -6,7 +6,6 @@ using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 
-using Jalvavel.Forms;
 using Jalvavel.Graphics;
 using ElnoRa.Graphics.Drafter;
 
@@ -51,7 +50,7 @@ namespace ElnoRa.Graphics.Preview
           base.AddManager(type);
           break;
         default:
-          throw new InvalidOperationException(Resources.Culture["Exception_31758"]);
+          throw new InvalidOperationException(global::eu.bst(31758));
       }
     }
   }

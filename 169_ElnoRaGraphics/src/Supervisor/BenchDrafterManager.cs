@@ -12,7 +12,7 @@ namespace ElnoRa.Graphics.Supervisor
             managerType = ManagerType.SupervisorPreview;
             // Only models are shown in the solid view.
             Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode = SolidsMode.ModelsOnly;
-            objectType = Controls.Graphics.ObjectType.Part;
+            objectType = Jalvavel.Graphics.ObjectType.Part;
             supportedViewports.Add(ViewportType.Solid3D);
         }
         /// <summary>

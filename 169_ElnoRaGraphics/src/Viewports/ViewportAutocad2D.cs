@@ -28,6 +28,7 @@ using ValvoNia.Cad;
 using ValvoNia.UI.Enums;
 using Tools = ValvoNia.Base.Tools.Tools;
 using Traduction = ValvoNia.Base.Traduction;
+using Math = System.Math;
 
 namespace ElnoRa.Graphics.Viewports
 {

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 namespace ElnoRa.Graphics.Viewports;
 
 public abstract class ViewportExtrudedAutocad2D : ViewportEyeshotCAD

@@ -2,6 +2,7 @@ using ElnoRa.Graphics;
 using ElnoRa.Graphics.Viewports;
 using Jalvavel.Graphics.GraphicsData;
 using ValvoNia.Base.Extensions;
+using Core = ValvoNia;
 
 namespace ElnoRa.Graphics.Viewports
 {

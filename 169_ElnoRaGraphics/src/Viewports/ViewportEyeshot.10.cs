@@ -56,7 +56,7 @@ namespace ElnoRa.Graphics.Viewports
                     arr?.Invoke(this, new RadialDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(ark[0].Item1), ark[0].Item2) });
 
                     if (manager.Options.DimensioningOptions.DisplayLocationSnap)
-                        ShowVisualPoint(CurrentSnapPointLocation);
+                        DisplaySnapCircle(CurrentSnapPointLocation);
 
                     break;
                 case 1:
@@ -72,7 +72,7 @@ namespace ElnoRa.Graphics.Viewports
                     arr?.Invoke(this, new RadialDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(ark[0].Item1), ark[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(ark[1].Item1), ark[1].Item2), Label = GetRadialDimensioningLabel(ark[0].Item1, ark[1].Item1) });
 
                     if (manager.Options.DimensioningOptions.DisplayLocationSnap)
-                        ShowVisualPoint(CurrentSnapPointLocation);
+                        DisplaySnapCircle(CurrentSnapPointLocation);
                     break;
                 case 2:
                     // The third click is projected onto the plane through the centre and the point
@@ -124,15 +124,15 @@ namespace ElnoRa.Graphics.Viewports
                             {
                                 if (pointsOneIndexList.Contains(item))
                                 {
-                                    if (AnalyzedCurves[item].GetType().Equals(typeof(devDept.Eyeshot.Entities.Arc)) || AnalyzedCurves[item].GetType().Equals(typeof(devDept.Eyeshot.Entities.Circle)))
+                                    if (analyzedCurves[item].GetType().Equals(typeof(devDept.Eyeshot.Entities.Arc)) || analyzedCurves[item].GetType().Equals(typeof(devDept.Eyeshot.Entities.Circle)))
                                     {
-                                        if (AnalyzedCurves[item].GetType().Equals(typeof(devDept.Eyeshot.Entities.Arc)))
+                                        if (analyzedCurves[item].GetType().Equals(typeof(devDept.Eyeshot.Entities.Arc)))
                                         {
-                                            CreateArcRadialDimensioning((devDept.Eyeshot.Entities.Arc)AnalyzedCurves[item]);
+                                            CreateArcRadialDimensioning((devDept.Eyeshot.Entities.Arc)analyzedCurves[item]);
                                             break;
                                         }
 
-                                        CreateCircleRadialDimensioning((devDept.Eyeshot.Entities.Circle)AnalyzedCurves[item]);
+                                        CreateCircleRadialDimensioning((devDept.Eyeshot.Entities.Circle)analyzedCurves[item]);
                                         break;
                                     }
                                 }
@@ -140,10 +140,10 @@ namespace ElnoRa.Graphics.Viewports
 
                             // The picked points are cleared only after a complete third click.
                             // Until then, later clicks keep filling the same list.
-                            ClearCurrentRadialDimensioningPoints();
+                            Computer4Dimensioning();
 
                             if (manager.Options.DimensioningOptions.DisplayLocationSnap)
-                                HideVisualPoint();
+                                RemoveSnapCircle();
                         }
                     }
 
@@ -153,6 +153,23 @@ namespace ElnoRa.Graphics.Viewports
                 default:
                     break;
             }
+        }
+
+        /// <summary>
+        /// True for the snap point picked first (the centre): its curves are the ones a radial
+        /// dimension may be put on.
+        /// </summary>
+        private bool IsRadialDimensioningCurve(KeyValuePair<Point3D, List<Tuple<int, SnapPointType>>> curvesBySnapPoint)
+        {
+            return curvesBySnapPoint.Key == ark[0].Item1;
+        }
+
+        /// <summary>
+        /// True for the snap point picked second (the point on the curve).
+        /// </summary>
+        private bool IsCurrentRadialDimensioningPointCurve(KeyValuePair<Point3D, List<Tuple<int, SnapPointType>>> curvesBySnapPoint)
+        {
+            return curvesBySnapPoint.Key == ark[1].Item1;
         }
 
         /// <summary>

@@ -11,6 +11,7 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Graphics;
 using Point = System.Drawing.Point;
+using Math = System.Math;
 
 namespace ElnoRa.Graphics.Viewports
 {
@@ -152,7 +153,7 @@ namespace ElnoRa.Graphics.Viewports
                             DrawDimensionLinear();
                             break;
                         case DimensioningAction.Angular:
-                            DrawDimensionAngular();
+                            DrawOverlayLiveDimensioning();
                             break;
                         case DimensioningAction.Radial:
                             DrawDimensionRadial();

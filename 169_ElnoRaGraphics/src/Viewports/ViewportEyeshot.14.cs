@@ -25,6 +25,7 @@ namespace ElnoRa.Graphics.Viewports
     {
         #region Selection
 
+        private MouseEventHandler aru;
         /// <summary>
         /// Each accessor swaps the handler list with a compare-and-swap retry loop, so concurrent
         /// subscribe and unsubscribe calls never lose a handler. The other three events repeat this
@@ -36,9 +37,10 @@ namespace ElnoRa.Graphics.Viewports
             {
                 MouseEventHandler @new;
                 MouseEventHandler old = this.aru;
+                MouseEventHandler comparand;
                 do
                 {
-                    MouseEventHandler comparand = old;
+                    comparand = old;
                     @new = (MouseEventHandler)Delegate.Combine(old, value);
                     // If another thread changed the field after it was read, the exchange returns
                     // that newer value, and the loop combines again from it.
@@ -50,9 +52,10 @@ namespace ElnoRa.Graphics.Viewports
             {
                 MouseEventHandler @new;
                 MouseEventHandler old = this.aru;
+                MouseEventHandler comparand;
                 do
                 {
-                    MouseEventHandler comparand = old;
+                    comparand = old;
                     // Removing a handler that was never added leaves the list unchanged. Removing
                     // the last one leaves the field null.
                     @new = (MouseEventHandler)Delegate.Remove(old, value);
@@ -62,15 +65,17 @@ namespace ElnoRa.Graphics.Viewports
             }
         }
 
+        private MouseEventHandler arv;
         public event MouseEventHandler OnEntityMouseDoubleClick
         {
             add
             {
                 MouseEventHandler @new;
                 MouseEventHandler old = this.arv;
+                MouseEventHandler comparand;
                 do
                 {
-                    MouseEventHandler comparand = old;
+                    comparand = old;
                     @new = (MouseEventHandler)Delegate.Combine(old, value);
                     old = Interlocked.CompareExchange(ref this.arv, @new, comparand);
                 }
@@ -80,9 +85,10 @@ namespace ElnoRa.Graphics.Viewports
             {
                 MouseEventHandler @new;
                 MouseEventHandler old = this.arv;
+                MouseEventHandler comparand;
                 do
                 {
-                    MouseEventHandler comparand = old;
+                    comparand = old;
                     @new = (MouseEventHandler)Delegate.Remove(old, value);
                     old = Interlocked.CompareExchange(ref this.arv, @new, comparand);
                 }
@@ -90,15 +96,17 @@ namespace ElnoRa.Graphics.Viewports
             }
         }
 
+        private MouseEventHandler arw;
         public event MouseEventHandler OnEntityMouseLeftClick
         {
             add
             {
                 MouseEventHandler @new;
                 MouseEventHandler old = this.arw;
+                MouseEventHandler comparand;
                 do
                 {
-                    MouseEventHandler comparand = old;
+                    comparand = old;
                     @new = (MouseEventHandler)Delegate.Combine(old, value);
                     old = Interlocked.CompareExchange(ref this.arw, @new, comparand);
                 }
@@ -108,9 +116,10 @@ namespace ElnoRa.Graphics.Viewports
             {
                 MouseEventHandler @new;
                 MouseEventHandler old = this.arw;
+                MouseEventHandler comparand;
                 do
                 {
-                    MouseEventHandler comparand = old;
+                    comparand = old;
                     @new = (MouseEventHandler)Delegate.Remove(old, value);
                     old = Interlocked.CompareExchange(ref this.arw, @new, comparand);
                 }
@@ -118,15 +127,17 @@ namespace ElnoRa.Graphics.Viewports
             }
         }
 
+        private BindingEntityListSelectionChangedEventHandler arx;
         public event BindingEntityListSelectionChangedEventHandler OnSelectionChanged
         {
             add
             {
                 BindingEntityListSelectionChangedEventHandler @new;
                 BindingEntityListSelectionChangedEventHandler old = this.arx;
+                BindingEntityListSelectionChangedEventHandler comparand;
                 do
                 {
-                    BindingEntityListSelectionChangedEventHandler comparand = old;
+                    comparand = old;
                     @new = (BindingEntityListSelectionChangedEventHandler)Delegate.Combine(old, value);
                     old = Interlocked.CompareExchange(ref this.arx, @new, comparand);
                 }
@@ -136,9 +147,10 @@ namespace ElnoRa.Graphics.Viewports
             {
                 BindingEntityListSelectionChangedEventHandler @new;
                 BindingEntityListSelectionChangedEventHandler old = this.arx;
+                BindingEntityListSelectionChangedEventHandler comparand;
                 do
                 {
-                    BindingEntityListSelectionChangedEventHandler comparand = old;
+                    comparand = old;
                     @new = (BindingEntityListSelectionChangedEventHandler)Delegate.Remove(old, value);
                     old = Interlocked.CompareExchange(ref this.arx, @new, comparand);
                 }

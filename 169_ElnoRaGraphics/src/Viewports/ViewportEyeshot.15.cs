@@ -16,6 +16,7 @@ namespace ElnoRa.Graphics.Viewports
     public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport, IGraphicEyeshotModeler, IGraphicDimensioning, IGraphicAnalysis, IGraphicSelector, IGraphicDraft, IGraphicConverter, IGraphicComputer
     {
         #region Events
+        private ViewportContextMenuButtonEventHandler ary;
         /// <summary>
         /// Event occured when a context menu button is clicked.
         /// </summary>
@@ -25,6 +26,7 @@ namespace ElnoRa.Graphics.Viewports
             remove { ary -= value; }
         }
 
+        private System.EventHandler arz;
         /// <summary>
         /// Event occured when context menu is opened.
         /// </summary>
@@ -34,6 +36,7 @@ namespace ElnoRa.Graphics.Viewports
             remove { arz -= value; }
         }
 
+        private EventHandler asa;
         /// <summary>
         /// Event occured when selection by box is cancelled. (Escape for example)
         /// </summary>
@@ -96,7 +99,7 @@ namespace ElnoRa.Graphics.Viewports
                 // overwritten. Switching from NONE raises nothing.
                 if (this.aqk != DraftMode.NONE)
                 {
-                    this.asd?.Invoke(this, new DraftModeCancelledEventArgs(this.aqk));
+                    this.DraftModeCancelled?.Invoke(this, new DraftModeCancelledEventArgs(this.aqk));
                 }
 
                 this.aqk = draftMode;
@@ -156,8 +159,8 @@ namespace ElnoRa.Graphics.Viewports
             // picked point to the snapped mouse location.
             if (this.aql.Count >= 1)
             {
-                UpdateCompositeCurve(asb);
-                UpdateCompositeCurve(new Line(this.aql.Last(), this.assistedMouseLocation));
+                DrawEntity(asb);
+                DrawEntity(new Line(this.aql.Last(), this.assistedMouseLocation));
             }
         }
 
@@ -251,7 +254,7 @@ namespace ElnoRa.Graphics.Viewports
 
             if (ln != null)
             {
-                UpdateCompositeCurve(ln);
+                DrawEntity(ln);
             }
         }
 
@@ -327,14 +330,14 @@ namespace ElnoRa.Graphics.Viewports
 
             if (circle != null)
             {
-                UpdateCompositeCurve(circle);
+                DrawEntity(circle);
             }
 
             // With one point picked no circle exists yet, so a guide line to the mouse is the
             // whole preview.
             if (aql.Count == 1)
             {
-                UpdateCompositeCurve(new Line(aql[0], assistedMouseLocation));
+                DrawEntity(new Line(aql[0], assistedMouseLocation));
             }
         }
 

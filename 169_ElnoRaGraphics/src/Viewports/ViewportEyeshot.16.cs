@@ -85,13 +85,13 @@ namespace ElnoRa.Graphics.Viewports
             // the radius.
             if (aql.Count == 1)
             {
-                AddVectorLine(new Line(aql[0], assistedMouseLocation));
+                DrawEntity(new Line(aql[0], assistedMouseLocation));
             }
 
             var tempArc = CreateArcByThreePoints();
             if (tempArc != null)
             {
-                AddVectorLine(tempArc);
+                DrawEntity(tempArc);
             }
         }
 
@@ -174,7 +174,7 @@ namespace ElnoRa.Graphics.Viewports
                     CadPoint2D center2D = null;
                     // Parallel or coincident bisectors (collinear points) give no centre, so no
                     // arc is built.
-                    if (Line2D.Intersection(l1, l2, out center2D) == LineIntersectionType.Intersect)
+                    if (Line2D.Intersection(l1, l2, out center2D) == LineIntersectionType.UniquePoint)
                     {
                         // The 2D centre is lifted back to the start point's Z, which assumes the
                         // three points share one height.
@@ -205,13 +205,13 @@ namespace ElnoRa.Graphics.Viewports
         {
             if (aql.Count == 1)
             {
-                AddVectorLine(new Line(aql[0], assistedMouseLocation));
+                DrawEntity(new Line(aql[0], assistedMouseLocation));
             }
 
             var tempArc = Create3DArc();
             if (tempArc != null)
             {
-                AddVectorLine(tempArc);
+                DrawEntity(tempArc);
             }
         }
 
@@ -377,7 +377,7 @@ namespace ElnoRa.Graphics.Viewports
                     , assistedMouseLocation);
                 if (tempEntity != null)
                 {
-                    AddVectorLine(tempEntity as ICurve);
+                    DrawEntity(tempEntity as ICurve);
                 }
             }
         }
@@ -398,7 +398,7 @@ namespace ElnoRa.Graphics.Viewports
 
         private bool IsValidSketchingRectangle()
         {
-            asb = RectangleSketchingBased();
+            asb = ParallelogramSketchingBased();
             return asb != null && aql.Count > 0;
         }
     }

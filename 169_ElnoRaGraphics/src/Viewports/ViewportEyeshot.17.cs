@@ -198,7 +198,7 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
          // Both points are cleared after use, so the next alignment needs two fresh clicks.
          aql.Clear();
 
-         RunEntitiesAnalysis();
+         AnalysisInternal();
 
          // aqo accumulates every alignment applied so far. Each new transformation is multiplied
          // onto the previous ones in order.
@@ -230,7 +230,7 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
          {
             if (currentSnapPoint is not null)
             {
-               (Line item1, Line item2) = avk(currentSnapPoint);
+               (Line item1, Line item2) = FindCornerLines(currentSnapPoint);
 
                Line up = item1;
                Line dn = item2;
@@ -331,8 +331,8 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
 
          // The two shortened lines are recorded as Updated. Only the connecting line becomes the
          // preview shape.
-         aqm.Add(new Tuple<dv, Entity>(dv.Updated, lines[1]));
-         aqm.Add(new Tuple<dv, Entity>(dv.Updated, lines[2]));
+         aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, lines[1]));
+         aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, lines[2]));
       }
 
       return resultShape;

@@ -15,6 +15,8 @@ using devDept.Graphics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Core = ValvoNia;
+using Math = System.Math;
 
 namespace ElnoRa.Graphics.Viewports
 {
@@ -136,7 +138,7 @@ namespace ElnoRa.Graphics.Viewports
         private void DrawMouseLocation()
         {
             // Coordinates are shown only while a drafting tool is active.
-            if (_OldDraftMode == DraftMode.Null) return;
+            if (draftMode == DraftMode.Null) return;
             Font f = new Font("Arial", 8, FontStyle.Regular);
 
             Point3D ptInter = default;
@@ -247,7 +249,7 @@ namespace ElnoRa.Graphics.Viewports
                                 // One dashed guide is drawn from each foot point stored for the
                                 // snapped entity to the assisted cursor, each with a perpendicular
                                 // symbol.
-                                foreach (var p1 in perpendicularSnapPoints[currentSnapPoint.Item1])
+                                foreach (var p1 in arf[currentSnapPoint.Item1])
                                 {
                                     RenderContext.SetLineSize(1f, true, false);
                                     RenderContext.EnableLineStipple(true);
@@ -280,36 +282,36 @@ namespace ElnoRa.Graphics.Viewports
                 return;
             }
 
-            if (_OldDraftMode != DraftMode.Null)
+            if (draftMode != DraftMode.Null)
             {
                 // Tool previews share a 2 px gray wireframe unless the called method changes it.
                 RenderContext.SetLineSize(2f, true, false);
                 RenderContext.SetColorWireframe(System.Drawing.Color.Gray);
-                switch (_OldDraftMode)
+                switch (draftMode)
                 {
                     case DraftMode.Line:
-                        DrawLine();
+                        CompositeCurveSelecting();
                         break;
                     case DraftMode.CircleCenterRadius:
-                        DrawCicrcleCenterRadius();
+                        CircleSelecting();
                         break;
                     case DraftMode.Circle3Points:
-                        DrawCicrcle3Points();
+                        CircleThreePointSelecting();
                         break;
                     case DraftMode.Rectangle:
-                        DrawRectangle();
+                        DrawParallelogramPreview();
                         break;
                     case DraftMode.Offset:
-                        DrawOffset();
+                        DrawOffsetPreview();
                         break;
                     case DraftMode.ArcCenterStartEnd:
-                        DrawArcCenterStartEnd();
+                        DrawArcPreviewByThreePoints();
                         break;
                     case DraftMode.Arc3Points:
-                        DrawArc3Points();
+                        Draw3DArcPreview();
                         break;
                     case DraftMode.Perpendicular:
-                        DrawPerpendicular();
+                        DrawPerpendicularSnap();
                         break;
                     case DraftMode.CornerAngle:
                         DrawAngle();
@@ -321,7 +323,7 @@ namespace ElnoRa.Graphics.Viewports
                         DrawCornerRounded();
                         break;
                     case DraftMode.CornerIndent:
-                        DrawCornerIndent();
+                        DrawIndentPreview();
                         break;
                     case DraftMode.Origin:
                         DrawOrigin();

@@ -23,45 +23,45 @@ public abstract partial class ViewportEyeshot :
         switch (aqk)
         {
             case DraftMode.Line:
-                res = Draw_Line();
+                res = RecalculateCompositeCurveClose();
                 break;
 
             case DraftMode.Rectangle:
-                res = Draw_Rectangle();
+                res = IsValidSketchingRectangle();
                 break;
 
             case DraftMode.Circle3Points:
-                res = Draw_Circle3Points();
+                res = RecalculateCompositeCurvePointClose();
                 break;
 
             case DraftMode.CircleCenterRadius:
-                res = Draw_CircleCenterRadius();
+                res = RecalculateCircleClose();
                 break;
 
             case DraftMode.Arc3Points:
-                res = Draw_Arc3Points();
+                res = IsValid3DArcSketchingBased();
                 break;
 
             case DraftMode.ArcCenterStartEnd:
-                res = Draw_ArcCenterStartEnd();
+                res = IsValidArcSketchingBasedByThreePoints();
                 break;
 
             case DraftMode.CornerAngle:
             case DraftMode.CornerTangent:
             case DraftMode.CornerRounded:
             case DraftMode.CornerIndent:
-                res = Draw_Corner();
+                res = UpdateCornerCurve();
                 break;
 
             case DraftMode.Offset:
-                res = Draw_Offset();
+                res = IsValidOffsetSketchingBased();
                 break;
 
             case DraftMode.Perpendicular:
                 res = Draw_Perpendicular();
                 break;
             case DraftMode.Copy:
-                res = Draw_Copy();
+                res = UpdateMoveCurve();
                 break;
             case DraftMode.Rotate:
                 res = Draw_RotateObjects();
@@ -126,7 +126,7 @@ public abstract partial class ViewportEyeshot :
                     currentEntity.Selectable = true;
                     Entities.Add(currentEntity);
                     // Recorded as new so the host gets it in the added list, not the updated one.
-                    aqm.Add(new Tuple<dv, Entity>(dv.New, currentEntity));
+                    aqm.Add(new Tuple<DraftView, Entity>(DraftView.New, currentEntity));
                 }
             }
         }
@@ -190,7 +190,7 @@ public abstract partial class ViewportEyeshot :
             List<Entity> updated = new List<Entity>();
             List<Entity> added = new List<Entity>();
 
-            foreach (Tuple<dv, Entity> data in aqm)
+            foreach (Tuple<DraftView, Entity> data in aqm)
             {
 
                 // Clone so the host receives remounted copies while the scene entities stay where
@@ -206,7 +206,7 @@ public abstract partial class ViewportEyeshot :
 
                 cloned.Regen(0.1);
 
-                if (data.Item1 == dv.Updated)
+                if (data.Item1 == DraftView.Updated)
                     updated.Add(cloned);
                 else
                     added.Add(cloned);

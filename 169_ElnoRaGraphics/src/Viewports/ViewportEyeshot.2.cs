@@ -12,6 +12,7 @@ namespace ElnoRa.Graphics.Viewports
 	public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport, IGraphicEngine, IDisposable, IGraphicEvents, IGraphicEyeshotModeler, IGraphicModeler, IGraphicDimensioning, IGraphicAnalysis, IGraphicSelector, IGraphicDraft, IGraphicConverter, IGraphicComputer
 	{
 
+		private ViewportToolbarClickEventHandler aqu;
 		/// <summary>
 		/// Every event accessor below uses the same lock-free pattern, so subscribers can add or
 		/// remove handlers from any thread without a lock. Each event keeps its handlers in its own
@@ -60,6 +61,7 @@ namespace ElnoRa.Graphics.Viewports
 			}
 		}
 
+		private ViewportEventHandler aqv;
 		/// <summary>
 		/// Same compare-and-swap loop as ViewportToolbarClick, using the aqv field.
 		/// </summary>
@@ -91,6 +93,7 @@ namespace ElnoRa.Graphics.Viewports
 			}
 		}
 
+		private ViewportMouseEventHandler aqw;
 		/// <summary>
 		/// Same loop, using aqw. Each mouse event has its own field, so subscribing to down does
 		/// not touch up, move or wheel.
@@ -123,6 +126,7 @@ namespace ElnoRa.Graphics.Viewports
 			}
 		}
 
+		private ViewportMouseEventHandler aqx;
 		/// <summary>
 		/// Same loop, using aqx.
 		/// </summary>
@@ -154,6 +158,7 @@ namespace ElnoRa.Graphics.Viewports
 			}
 		}
 
+		private ViewportMouseEventHandler aqy;
 		/// <summary>
 		/// Same loop, using aqy.
 		/// </summary>
@@ -185,6 +190,7 @@ namespace ElnoRa.Graphics.Viewports
 			}
 		}
 
+		private ViewportMouseEventHandler aqz;
 		/// <summary>
 		/// Same loop, using aqz.
 		/// </summary>

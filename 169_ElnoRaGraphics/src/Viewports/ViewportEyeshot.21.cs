@@ -229,30 +229,30 @@ namespace ElnoRa.Graphics.Viewports
                 switch (layoutType)
                 {
                     case ViewportLayoutType.Default:
-                        LayoutMode = devDept.Eyeshot.viewportLayoutType.SingleView;
+                        LayoutMode = devDept.Eyeshot.Control.viewportLayoutType.SingleViewport;
                         break;
                     case ViewportLayoutType.SingleView:
-                        LayoutMode = devDept.Eyeshot.viewportLayoutType.SingleView;
+                        LayoutMode = devDept.Eyeshot.Control.viewportLayoutType.SingleViewport;
                         break;
                     case ViewportLayoutType.DualViewsLeftToRight:
-                        LayoutMode = devDept.Eyeshot.viewportLayoutType.DualViewVertical;
+                        LayoutMode = devDept.Eyeshot.Control.viewportLayoutType.TwoViewportsVertical;
                         break;
                     case ViewportLayoutType.DualViewsTopToBottom:
-                        LayoutMode = devDept.Eyeshot.viewportLayoutType.DualViewHorizontal;
+                        LayoutMode = devDept.Eyeshot.Control.viewportLayoutType.TwoViewportsHorizontal;
                         break;
                     case ViewportLayoutType.TripleViewLeftRight:
-                        LayoutMode = devDept.Eyeshot.viewportLayoutType.TripleViewRight;
+                        LayoutMode = devDept.Eyeshot.Control.viewportLayoutType.ThreeViewports;
                         break;
                     case ViewportLayoutType.TripleViewRightLeft:
-                        LayoutMode = devDept.Eyeshot.viewportLayoutType.TripleViewLeft;
+                        LayoutMode = devDept.Eyeshot.Control.viewportLayoutType.ThreeViewports;
                         break;
                     case ViewportLayoutType.Garlavel:
-                        LayoutMode = devDept.Eyeshot.viewportLayoutType.Garlavel;
+                        LayoutMode = devDept.Eyeshot.Control.viewportLayoutType.FourViewports;
                         break;
                 }
                 return;
             }
-            LayoutMode = devDept.Eyeshot.viewportLayoutType.SingleView;
+            LayoutMode = devDept.Eyeshot.Control.viewportLayoutType.SingleViewport;
         }
         protected virtual void SetSingleViewportLayout()
         {
@@ -288,11 +288,11 @@ namespace ElnoRa.Graphics.Viewports
             DrawDebugOverlay();
             DrawLegendsOverlay();
             DrawDimensioningOverlay();
-            DrawAnalysisOverlay();
+            DrawSnapPoints();
             // The pointer coordinate is hidden during box selection so it does not clash with the
             // selection rectangle.
             if (!selectionByBoxEnabled)
-                DrawPointerCoordinate();
+                DrawMouseLocation();
             if (ActivateDraft)
             {
                 DrawHorizontalRuler();

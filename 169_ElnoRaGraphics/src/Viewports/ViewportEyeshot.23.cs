@@ -18,7 +18,7 @@ namespace ElnoRa.Graphics.Viewports
                 base.ForceHardwareAcceleration = false;
                 base.AskForAntiAliasing = true;
                 base.AntiAliasing = true;
-                base.OrientationMode = devDept.Graphics.orientationType.Manual;
+                base.OrientationMode = devDept.Eyeshot.Control.orientationType.Manual;
                 // The unit is only set when a current block exists; with none, the block keeps
                 // whatever units the engine gives it.
                 if (base.CurrentBlock != null)
@@ -32,7 +32,7 @@ namespace ElnoRa.Graphics.Viewports
                 base.ViewportBorder.Color = System.Drawing.Color.Black;
                 base.ViewportBorder.Visible = false;
                 base.ViewportBorder.CornerRadius = 2;
-                base.Backface.ColorMethod = devDept.Graphics.backfaceColorMethodType.Tinted;
+                base.Backface.ColorMethod = devDept.Eyeshot.Control.backfaceColorMethodType.Tinted;
                 base.ShowFps = false;
                 // No wait cursor is shown while the viewport is busy; the progress bar below is
                 // left visible instead.
@@ -143,14 +143,14 @@ namespace ElnoRa.Graphics.Viewports
                 // "Structural Steel" entry, including any edits made to it, untouched.
                 if (base.Materials.Contains("Structural Steel") == false)
                 {
-                    devDept.Eyeshot.Material material = new devDept.Eyeshot.Material("Structural Steel", devDept.Eyeshot.Material.StructuralSteel.Ambient, devDept.Eyeshot.Material.StructuralSteel.Diffuse, devDept.Eyeshot.Material.StructuralSteel.Specular, devDept.Eyeshot.Material.StructuralSteel.Shininess);
+                    devDept.Graphics.Material material = new devDept.Graphics.Material("Structural Steel", devDept.Graphics.Material.StructuralSteel.Ambient, devDept.Graphics.Material.StructuralSteel.Diffuse, devDept.Graphics.Material.StructuralSteel.Specular, devDept.Graphics.Material.StructuralSteel.Shininess);
                     base.Materials.Add(material);
                 }
             }
         }
         protected virtual void SetHiddenLinesModeSettings()
         {
-            base.HiddenLines.ColorMethod = devDept.Eyeshot.hiddenLinesColorMethodType.ShadeOriginalEntityColor;
+            base.HiddenLines.ColorMethod = devDept.Eyeshot.Control.hiddenLinesColorMethodType.ShadeOriginalEntityColor;
             {
                 base.HiddenLines.WireColor = System.Drawing.Color.Black;
                 base.HiddenLines.WireThickness = 1;
@@ -163,45 +163,45 @@ namespace ElnoRa.Graphics.Viewports
                 base.HiddenLines.ShowInternalWires = false;
                 base.HiddenLines.ShowEdges = true;
                 base.HiddenLines.EdgeColor = System.Drawing.Color.Black;
-                base.HiddenLines.EdgeColorMethod = devDept.Eyeshot.edgeColorMethodType.SingleColor;
+                base.HiddenLines.EdgeColorMethod = devDept.Eyeshot.Control.edgeColorMethodType.SingleColor;
                 base.HiddenLines.EdgeThickness = 1;
                 // Hidden lines are not dashed, so the dashed colour, pattern and thickness above
                 // have no effect until this is turned on.
                 base.HiddenLines.DashedHiddenLines = false;
-                base.HiddenLines.SilhouettesDrawingMode = devDept.Eyeshot.silhouettesDrawingType.LastFrame;
+                base.HiddenLines.SilhouettesDrawingMode = devDept.Eyeshot.Control.silhouettesDrawingType.LastFrame;
             }
         }
         protected virtual void SetRenderedModeSettings()
         {
             base.Rendered.PlanarReflections = true;
-            base.Rendered.RealisticShadowQuality = devDept.Graphics.realisticShadowQualityType.Medium;
+            base.Rendered.RealisticShadowQuality = devDept.Eyeshot.Control.realisticShadowQualityType.Medium;
             base.Rendered.EdgeColor = System.Drawing.Color.Black;
             // Edges here take the rendering colour, not the black edge colour just set.
-            base.Rendered.EdgeColorMethod = devDept.Eyeshot.edgeColorMethodType.UseRenderingColor;
+            base.Rendered.EdgeColorMethod = devDept.Eyeshot.Control.edgeColorMethodType.UseRenderingColor;
             base.Rendered.EdgeThickness = 2;
-            ((devDept.Eyeshot.Control.DisplayModeSettingsShaded)base.Rendered).ShadowMode = devDept.Graphics.shadowType.Realistic;
+            ((devDept.Eyeshot.Control.DisplayModeSettingsShaded)base.Rendered).ShadowMode = devDept.Eyeshot.Control.shadowType.Realistic;
             ((devDept.Eyeshot.Control.DisplayModeSettings)base.Rendered).ShowInternalWires = false;
             ((devDept.Eyeshot.Control.DisplayModeSettings)base.Rendered).ShowEdges = false;
-            ((devDept.Eyeshot.Control.DisplayModeSettings)base.Rendered).SilhouettesDrawingMode = devDept.Eyeshot.silhouettesDrawingType.LastFrame;
+            ((devDept.Eyeshot.Control.DisplayModeSettings)base.Rendered).SilhouettesDrawingMode = devDept.Eyeshot.Control.silhouettesDrawingType.LastFrame;
         }
         protected virtual void SetShadedModeSettings()
         {
-            base.Shaded.ShadowMode = devDept.Graphics.shadowType.None;
+            base.Shaded.ShadowMode = devDept.Eyeshot.Control.shadowType.None;
             ((devDept.Eyeshot.Control.DisplayModeSettings)base.Shaded).EdgeColor = System.Drawing.Color.FromArgb(50, 50, 50);
-            ((devDept.Eyeshot.Control.DisplayModeSettings)base.Shaded).EdgeColorMethod = devDept.Eyeshot.edgeColorMethodType.SingleColor;
+            ((devDept.Eyeshot.Control.DisplayModeSettings)base.Shaded).EdgeColorMethod = devDept.Eyeshot.Control.edgeColorMethodType.SingleColor;
             ((devDept.Eyeshot.Control.DisplayModeSettings)base.Shaded).EdgeThickness = 1;
             ((devDept.Eyeshot.Control.DisplayModeSettings)base.Shaded).ShowInternalWires = false;
             ((devDept.Eyeshot.Control.DisplayModeSettings)base.Shaded).ShowEdges = true;
-            ((devDept.Eyeshot.Control.DisplayModeSettings)base.Shaded).SilhouettesDrawingMode = devDept.Eyeshot.silhouettesDrawingType.Never;
+            ((devDept.Eyeshot.Control.DisplayModeSettings)base.Shaded).SilhouettesDrawingMode = devDept.Eyeshot.Control.silhouettesDrawingType.Never;
         }
         protected virtual void SetWireframeModeSettings()
         {
             base.Wireframe.ShowInternalWires = true;
             base.Wireframe.ShowEdges = true;
             base.Wireframe.EdgeColor = System.Drawing.Color.Black;
-            base.Wireframe.EdgeColorMethod = devDept.Eyeshot.edgeColorMethodType.UseRenderingColor;
+            base.Wireframe.EdgeColorMethod = devDept.Eyeshot.Control.edgeColorMethodType.UseRenderingColor;
             base.Wireframe.EdgeThickness = 2;
-            base.Wireframe.SilhouettesDrawingMode = devDept.Eyeshot.silhouettesDrawingType.Never;
+            base.Wireframe.SilhouettesDrawingMode = devDept.Eyeshot.Control.silhouettesDrawingType.Never;
         }
         protected virtual void SetLayersSettings()
         {

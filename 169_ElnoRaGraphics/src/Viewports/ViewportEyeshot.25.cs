@@ -38,8 +38,8 @@ namespace ElnoRa.Graphics.Viewports
                 Refresh();
             }
             // The completion event fires whether or not a transform was applied.
-            if (aqq != null)
-                aqq.Invoke(this, new EventArgs());
+            if (ModelerCompleted != null)
+                ModelerCompleted.Invoke(this, new EventArgs());
         }
 
         protected void DrawGarlavel(Point point2D, Color color, double size = 10.0)

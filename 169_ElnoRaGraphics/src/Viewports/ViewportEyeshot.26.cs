@@ -11,6 +11,8 @@ using ElnoRa.Graphics.Engines;
 using DevComponents.DotNetBar;
 using Jalvavel.Fnc;
 using ValvoNia.Cad;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.UI.Variables;
 
 namespace ElnoRa.Graphics.Viewports
 {
@@ -98,7 +100,7 @@ namespace ElnoRa.Graphics.Viewports
 
                 // Each button is a new object that is dropped when the menu clears, so the handler
                 // never piles up on one button.
-                actionButton.Click += new EventHandler(ActionButtonClick);
+                actionButton.Click += new EventHandler(ButtonItem1_Click);
             }
 
 
@@ -183,7 +185,7 @@ namespace ElnoRa.Graphics.Viewports
                     }
                 }
             }
-            this.Paint += new PaintEventHandler(ViewportPaint);
+            this.Paint += new PaintEventHandler(ViewportPaintHandler);
 
         }
 
@@ -206,7 +208,7 @@ namespace ElnoRa.Graphics.Viewports
                     }
                 }
             }
-            this.Paint -= new PaintEventHandler(ViewportPaint);
+            this.Paint -= new PaintEventHandler(ViewportPaintHandler);
         }
         #endregion
 

@@ -67,7 +67,7 @@ namespace ElnoRa.Graphics.Viewports
 		{
 			if (draftList != null)
 			{
-				draftList.ListChanged += ViewportDraftListChangedHandler;
+				draftList.ListChanged += List_ListChanged;
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace ElnoRa.Graphics.Viewports
 		{
 			if (draftList != null)
 			{
-				draftList.ListChanged -= ViewportDraftListChangedHandler;
+				draftList.ListChanged -= List_ListChanged;
 			}
 		}
 
@@ -87,11 +87,11 @@ namespace ElnoRa.Graphics.Viewports
 		{
 			if (ActivateSelection)
 			{
-				SelectionChanged += ViewportSelectionChangedHandler;
+				SelectionChanged += LinqSelectionHandler;
 				if (entityList != null)
 				{
-					entityList.ListChanging += ViewportListSelectionChangingHandler;
-					entityList.ListChanged += ViewportListSelectionChangedHandler;
+					entityList.ListChanging += LinqSelectHandler;
+					entityList.ListChanged += BindingEntityListSelectionChangedHandler;
 				}
 			}
 		}
@@ -100,11 +100,11 @@ namespace ElnoRa.Graphics.Viewports
 		{
 			if (ActivateSelection)
 			{
-				SelectionChanged -= ViewportSelectionChangedHandler;
+				SelectionChanged -= LinqSelectionHandler;
 				if (entityList != null)
 				{
-					entityList.ListChanging -= ViewportListSelectionChangingHandler;
-					entityList.ListChanged -= ViewportListSelectionChangedHandler;
+					entityList.ListChanging -= LinqSelectHandler;
+					entityList.ListChanged -= BindingEntityListSelectionChangedHandler;
 				}
 			}
 		}
@@ -130,18 +130,18 @@ namespace ElnoRa.Graphics.Viewports
 		protected virtual void ViewportGotFocusHandler(object sender, EventArgs e)
 		{
 			isActivated = true;
-			if (ViewportActivated != null)
+			if (ViewportGotFocus != null)
 			{
-				ViewportActivated(this, GetEventArgs());
+				ViewportGotFocus(this, GetEventArgs());
 			}
 		}
 
 		protected virtual void ViewportLostFocusHandler(object sender, EventArgs e)
 		{
 			isActivated = false;
-			if (ViewportDeactivated != null)
+			if (ViewportLostFocus != null)
 			{
-				ViewportDeactivated(this, GetEventArgs());
+				ViewportLostFocus(this, GetEventArgs());
 			}
 		}
 
@@ -155,16 +155,16 @@ namespace ElnoRa.Graphics.Viewports
 
 		protected virtual void ViewportToolBarButtonClickHandler(object sender, EventArgs e)
 		{
-			if (ViewportToolBarButtonClick != null)
+			if (aqu != null)
 			{
-				ViewportToolBarButtonClick(sender, new ViewportToolbarEventArgs(e, GetEventArgs()));
+				aqu(sender, new ViewportToolbarEventArgs(e, GetEventArgs()));
 				if (sender is devDept.Eyeshot.Control.ToolBarButton)
 				{
 					// The toolbar button with this name clears every dimension and forces a full
 					// refresh after subscribers have been notified.
 					if ((sender as devDept.Eyeshot.Control.ToolBarButton).Name.Equals(String.Graphics116))
 					{
-						ResetDimensioning();
+						Computer4Dimensioning();
 						ClearDimensionings();
 						RefreshViewport(true);
 					}
@@ -218,9 +218,9 @@ namespace ElnoRa.Graphics.Viewports
 			{
 				if (ActivateDraft)
 				{
-					if (ViewportDraftDelete != null)
+					if (EntitiesDeleted != null)
 					{
-						ViewportDraftDelete(this, new EventArgs());
+						EntitiesDeleted(this, new EventArgs());
 					}
 				}
 			}
@@ -239,18 +239,18 @@ namespace ElnoRa.Graphics.Viewports
 				}
 			}
 
-			if (ViewportKeyDown != null)
+			if (arc != null)
 			{
-				ViewportKeyDown(this, new ViewportKeyEventArgs(e, GetEventArgs()));
+				arc(this, new ViewportKeyEventArgs(e, GetEventArgs()));
 			}
 		}
 
 		protected virtual void ViewportKeyUpHandler(object sender, KeyEventArgs e)
 		{
 			pressedKey = Keys.None;
-			if (ViewportKeyUp != null)
+			if (ard != null)
 			{
-				ViewportKeyUp(this, new ViewportKeyEventArgs(e, GetEventArgs()));
+				ard(this, new ViewportKeyEventArgs(e, GetEventArgs()));
 			}
 		}
 
@@ -283,7 +283,7 @@ namespace ElnoRa.Graphics.Viewports
 
 				if (DimensioningActivated)
 				{
-					ResetDimensioning();
+					Computer4Dimensioning();
 					// Only shapes tagged with the dimensioning entity data are removed; the list
 					// is copied first so removal does not alter the sequence being enumerated.
 					var listDimensioning =
@@ -305,9 +305,9 @@ namespace ElnoRa.Graphics.Viewports
 					}
 
 					RefreshViewport(false);
-					if (ViewportSelectionCancelled != null)
+					if (asa != null)
 					{
-						ViewportSelectionCancelled(this, new EventArgs());
+						asa(this, new EventArgs());
 					}
 				}
 
@@ -318,16 +318,16 @@ namespace ElnoRa.Graphics.Viewports
 					CancelDraftOperation();
 					((IGraphicDraft) this).EnableDraft(DraftMode.None);
 
-					if (ViewportDraftModeCancelled != null)
+					if (DraftModeCancelled != null)
 					{
-						ViewportDraftModeCancelled(this, new DraftModeCancelledEventArgs(draftMode));
+						DraftModeCancelled(this, new DraftModeCancelledEventArgs(draftMode));
 					}
 				}
 			}
 
-			if (ViewportKeyPress != null)
+			if (are != null)
 			{
-				ViewportKeyPress(this, new ViewportKeyPressEventArgs(e, GetEventArgs()));
+				are(this, new ViewportKeyPressEventArgs(e, GetEventArgs()));
 			}
 		}
 
@@ -351,9 +351,9 @@ namespace ElnoRa.Graphics.Viewports
 					break;
 			}
 
-			if (ViewportMouseDown != null)
+			if (aqw != null)
 			{
-				ViewportMouseDown(this, new ViewportMouseEventArgs(e, GetEventArgs()));
+				aqw(this, new ViewportMouseEventArgs(e, GetEventArgs()));
 			}
 		}
 
@@ -472,9 +472,9 @@ namespace ElnoRa.Graphics.Viewports
 			{
 				if (clickedEntityOnSelectionBorder != null)
 				{
-					if (ViewportSelectionClick != null)
+					if (arw != null)
 					{
-						ViewportSelectionClick(clickedEntityOnSelectionBorder, e);
+						arw(clickedEntityOnSelectionBorder, e);
 					}
 				}
 			}

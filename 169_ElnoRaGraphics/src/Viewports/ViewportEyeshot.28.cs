@@ -54,7 +54,7 @@ namespace ElnoRa.Graphics.Viewports
 
             // Drafting annotations are refreshed even when the pass was stopped early.
             if (this.ActivateDraft == true)
-                asm(this.draftingPlane);
+                GenerateSnapPoints(this.draftingPlane);
         }
         private enum AnalysisState
         {

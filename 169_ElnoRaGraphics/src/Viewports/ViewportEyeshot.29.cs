@@ -5,6 +5,7 @@ using ValvoNia.Cad.Graphics;
 using devDept.Eyeshot;
 using devDept.Geometry;
 using devDept.Graphics;
+using Core = ValvoNia;
 
 namespace ElnoRa.Graphics.Viewports
 {
@@ -40,7 +41,7 @@ namespace ElnoRa.Graphics.Viewports
 		public ViewportEyeshot3D(GraphicManager manager, string name = "") : base(manager, name)
 		{
 			//INITIALIZE ATTRIBUTES
-			this.displayType = Controls.Graphics.DisplayType.Display3D;
+			this.displayType = DisplayType.Display3D;
 		}
 		#endregion
 

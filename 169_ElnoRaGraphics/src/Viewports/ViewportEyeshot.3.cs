@@ -13,6 +13,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ElnoRa.Graphics.Tools;
 using Jalvavel.Graphics;
+using Core = ValvoNia;
 
 namespace ElnoRa.Graphics.Viewports
 {
@@ -27,6 +28,7 @@ namespace ElnoRa.Graphics.Viewports
         private bool refreshPending = true;
 
 #region IGraphicEvents
+        private ViewportMouseEventHandler ara;
         /// <summary>
         /// Each public event forwards its subscribers to a private handler field, so adding and
         /// removing go straight to that field.
@@ -36,21 +38,25 @@ namespace ElnoRa.Graphics.Viewports
             add { ara += value; }
             remove { ara -= value; }
         }
+        private ViewportMouseEventHandler arb;
         public event ViewportMouseEventHandler ViewportMouseDoubleClick
         {
             add { arb += value; }
             remove { arb -= value; }
         }
+        private ViewportKeyEventHandler arc;
         public event ViewportKeyEventHandler ViewportKeyDown
         {
             add { arc += value; }
             remove { arc -= value; }
         }
+        private ViewportKeyEventHandler ard;
         public event ViewportKeyEventHandler ViewportKeyUp
         {
             add { ard += value; }
             remove { ard -= value; }
         }
+        private ViewportKeyPressEventHandler are;
         public event ViewportKeyPressEventHandler ViewportKeyPress
         {
             add { are += value; }
@@ -83,7 +89,7 @@ namespace ElnoRa.Graphics.Viewports
             this.aqj = new BindingEntityList();
             this.aqk = DraftMode.None;
             this.aql = new BindingList<Point3D>();
-            this.aqm = new List<Tuple<dv, Entity>>();
+            this.aqm = new List<Tuple<DraftView, Entity>>();
             // This array always holds exactly two points.
             this.aqp = new Point3D[2];
             if (ActivateDraft)

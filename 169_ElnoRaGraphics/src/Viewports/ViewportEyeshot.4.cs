@@ -142,7 +142,7 @@ namespace ElnoRa.Graphics.Viewports
                         // indices. Lines and other curves are handed on to their own analysis.
                         AnalyzeCircles(index, circles);
                         AnalyzeArcs(index, arcs);
-                        AnalyzeLines(index, lines);
+                        AnalyzeEntities(index, lines);
                         AnalyzeCurves(index, curvesOther);
                     }
                 }

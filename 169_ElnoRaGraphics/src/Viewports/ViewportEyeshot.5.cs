@@ -285,7 +285,7 @@ namespace ElnoRa.Graphics.Viewports
                 }
                 else
                 {
-                    atq();
+                    Computer4Dimensioning();
                 }
             }
 

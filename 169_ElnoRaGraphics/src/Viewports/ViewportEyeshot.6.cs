@@ -268,25 +268,25 @@ namespace ElnoRa.Graphics.Viewports
                         case SnapPointType.End:
                             {
                                 System.Drawing.Color color = System.Drawing.Color.FromArgb(255, 128, 0);
-                                base.DrawGarlavel(new System.Drawing.Point((int)point.X, (int)point.Y), color, 12.0);
+                                this.DrawGarlavel(new System.Drawing.Point((int)point.X, (int)point.Y), color, 12.0);
                                 break;
                             }
                         case SnapPointType.Mid:
                             {
                                 System.Drawing.Color color = System.Drawing.Color.FromArgb(0, 128, 255);
-                                base.DrawTriangle(new System.Drawing.Point((int)point.X, (int)point.Y), color, 12.0);
+                                this.DrawTriangle(new System.Drawing.Point((int)point.X, (int)point.Y), color, 12.0);
                                 break;
                             }
                         case SnapPointType.Center:
                             {
                                 System.Drawing.Color color = System.Drawing.Color.FromArgb(128, 0, 128);
-                                base.DrawCircle(new System.Drawing.Point((int)point.X, (int)point.Y), color, 12.0);
+                                this.DrawCircle(new System.Drawing.Point((int)point.X, (int)point.Y), color, 12.0);
                                 break;
                             }
                         case SnapPointType.Perpendicular:
                             {
                                 System.Drawing.Color color = System.Drawing.Color.FromArgb(255, 0, 0);
-                                base.DrawPerpendicular(new System.Drawing.Point((int)point.X, (int)point.Y), color, 12.0);
+                                this.DrawPerpendicular(new System.Drawing.Point((int)point.X, (int)point.Y), color, 12.0);
                                 break;
                             }
                         }
@@ -314,20 +314,20 @@ namespace ElnoRa.Graphics.Viewports
                             switch (this.currentSnapPoint.Item2)
                             {
                             case SnapPointType.End:
-                                base.DrawGarlavel(new System.Drawing.Point((int)point.X, (int)point.Y), color2, 12.0);
+                                this.DrawGarlavel(new System.Drawing.Point((int)point.X, (int)point.Y), color2, 12.0);
                                 break;
                             case SnapPointType.Mid:
-                                base.DrawTriangle(new System.Drawing.Point((int)point.X, (int)point.Y), color2, 12.0);
+                                this.DrawTriangle(new System.Drawing.Point((int)point.X, (int)point.Y), color2, 12.0);
                                 break;
                             case SnapPointType.Center:
-                                base.DrawCircle(new System.Drawing.Point((int)point.X, (int)point.Y), color2, 12.0);
+                                this.DrawCircle(new System.Drawing.Point((int)point.X, (int)point.Y), color2, 12.0);
                                 break;
                             case SnapPointType.Perpendicular:
-                                base.DrawPerpendicular(new System.Drawing.Point((int)point.X, (int)point.Y), color2, 12.0);
+                                this.DrawPerpendicular(new System.Drawing.Point((int)point.X, (int)point.Y), color2, 12.0);
                                 break;
                             // Free points reuse the End square shape.
                             case SnapPointType.Free:
-                                base.DrawGarlavel(new System.Drawing.Point((int)point.X, (int)point.Y), color2, 12.0);
+                                this.DrawGarlavel(new System.Drawing.Point((int)point.X, (int)point.Y), color2, 12.0);
                                 break;
                             }
                         }
@@ -380,19 +380,19 @@ namespace ElnoRa.Graphics.Viewports
                                 switch (snapType)
                                 {
                                 case SnapPointType.End:
-                                    base.DrawGarlavel(new System.Drawing.Point((int)editorial.X, (int)editorial.Y), color, 12.0);
+                                    this.DrawGarlavel(new System.Drawing.Point((int)editorial.X, (int)editorial.Y), color, 12.0);
                                     break;
                                 case SnapPointType.Mid:
-                                    base.DrawTriangle(new System.Drawing.Point((int)editorial.X, (int)editorial.Y), color, 12.0);
+                                    this.DrawTriangle(new System.Drawing.Point((int)editorial.X, (int)editorial.Y), color, 12.0);
                                     break;
                                 case SnapPointType.Center:
-                                    base.DrawCircle(new System.Drawing.Point((int)editorial.X, (int)editorial.Y), color, 12.0);
+                                    this.DrawCircle(new System.Drawing.Point((int)editorial.X, (int)editorial.Y), color, 12.0);
                                     break;
                                 case SnapPointType.Perpendicular:
-                                    base.DrawPerpendicular(new System.Drawing.Point((int)editorial.X, (int)editorial.Y), color, 12.0);
+                                    this.DrawPerpendicular(new System.Drawing.Point((int)editorial.X, (int)editorial.Y), color, 12.0);
                                     break;
                                 case SnapPointType.Free:
-                                    base.DrawGarlavel(new System.Drawing.Point((int)editorial.X, (int)editorial.Y), color, 12.0);
+                                    this.DrawGarlavel(new System.Drawing.Point((int)editorial.X, (int)editorial.Y), color, 12.0);
                                     break;
                                 }
                             }
@@ -402,6 +402,9 @@ namespace ElnoRa.Graphics.Viewports
                 base.RenderContext.SetLineSize(1f, true, false);
             }
         }
+        // The handlers of the snap point selected (ari) and changed (arh) notices; no piece declares their events.
+        private SnapPointEventHandler ari;
+        private SnapPointEventHandler arh;
         private void OnSnapPointSelected()
         {
             if (this.AnalysisActivated)

@@ -16,6 +16,7 @@ namespace ElnoRa.Graphics.Viewports
         #region Public Packages
 
         #region Events
+        private EventHandler aro;
         /// <summary>
         /// The add and remove accessors swap the delegate with a compare-and-exchange loop, so a
         /// subscription made from another thread is never lost. If another thread changes the field
@@ -51,6 +52,7 @@ namespace ElnoRa.Graphics.Viewports
             }
         }
 
+        private LinearDimensioningEventHandler arp;
         public event LinearDimensioningEventHandler LinearDimensioningClicked
         {
             add
@@ -77,6 +79,7 @@ namespace ElnoRa.Graphics.Viewports
             }
         }
 
+        private AngularDimensioningEventHandler arq;
         public event AngularDimensioningEventHandler AngularDimensioningClicked
         {
             add
@@ -103,6 +106,7 @@ namespace ElnoRa.Graphics.Viewports
             }
         }
 
+        private RadialDimensioningEventHandler arr;
         public event RadialDimensioningEventHandler RadialDimensioningClicked
         {
             add
@@ -192,7 +196,7 @@ namespace ElnoRa.Graphics.Viewports
                 }
                 if (DimensioningAction == DimensioningAction.Linear || DimensioningAction == DimensioningAction.Radial || DimensioningAction == DimensioningAction.Angular)
                 {
-                    atq();
+                    Computer4Dimensioning();
                 }
                 if (DimensioningAction == DimensioningAction.Auto)
                 {
@@ -202,7 +206,7 @@ namespace ElnoRa.Graphics.Viewports
                 // not.
                 if (dimensioningAction == DimensioningAction.None)
                 {
-                    atq();
+                    Computer4Dimensioning();
                 }
                 // The general change event fires for every accepted action, including Clear, Auto
                 // and None. It always fires before the mode-specific click event.

@@ -36,16 +36,16 @@ namespace ElnoRa.Graphics.Viewports
                     switch (DimensioningAction)
                     {
                         case DimensioningAction.Delete:
-                            DeleteDimensioning(pt);
+                            MouseClickForDisplacement(pt);
                             break;
                         case DimensioningAction.Linear:
                             AddSnapLinearDimensioning(pt);
                             break;
                         case DimensioningAction.Angular:
-                            AddSnapAngularDimensioning(pt);
+                            atb(pt);
                             break;
                         case DimensioningAction.Radial:
-                            AddSnapRadialDimensioning(pt);
+                            ProceedAddCurrentRadialDimensioningPoint(pt);
                             break;
                     }
                 }
@@ -205,7 +205,7 @@ namespace ElnoRa.Graphics.Viewports
                                             if (arp != null)
                                                 arp(this, new LinearDimensioningEventArgs());
                                             // Reset the snaps
-                                            ResetActiveSnapDimensioningList();
+                                            Computer4Dimensioning();
                                             // Remove the snap circles
                                             if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                                                 RemoveSnapCircle();

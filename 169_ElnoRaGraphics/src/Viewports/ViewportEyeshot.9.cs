@@ -44,7 +44,7 @@ namespace ElnoRa.Graphics.Viewports
                         }
                         if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                         {
-                            asx(CurrentSnapPointLocation);
+                            DisplaySnapCircle(CurrentSnapPointLocation);
                         }
                     }
                    
@@ -67,7 +67,7 @@ namespace ElnoRa.Graphics.Viewports
                             }
                             if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                             {
-                                asx(CurrentSnapPointLocation);
+                                DisplaySnapCircle(CurrentSnapPointLocation);
                             }
                         }
                     }
@@ -117,10 +117,10 @@ namespace ElnoRa.Graphics.Viewports
                                     {
                                         DisplayAngularDimensioning(ark[0].Item1, 0);
                                         ActionMode = DefaultActionMode;
-                                        atq();
+                                        Computer4Dimensioning();
                                         if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                                         {
-                                            asy();
+                                            RemoveSnapCircle();
                                         }
                                         return;
                                     }
@@ -128,10 +128,10 @@ namespace ElnoRa.Graphics.Viewports
                                     {
                                         DisplayAngularDimensioning(ark[0].Item1, 180);
                                         ActionMode = DefaultActionMode;
-                                        atq();
+                                        Computer4Dimensioning();
                                         if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                                         {
-                                            asy();
+                                            RemoveSnapCircle();
                                         }
                                         return;
                                     }
@@ -147,7 +147,7 @@ namespace ElnoRa.Graphics.Viewports
 
                                         if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                                         {
-                                            asx(CurrentSnapPointLocation);
+                                            DisplaySnapCircle(CurrentSnapPointLocation);
                                         }
                                     }
                                 }
@@ -187,10 +187,10 @@ namespace ElnoRa.Graphics.Viewports
                         }
                         // The pick state is reset even when the click could not be placed on the
                         // plane, so a failed placement ends the measurement.
-                        atq();
+                        Computer4Dimensioning();
                         if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                         {
-                            asy();
+                            RemoveSnapCircle();
                         }
                         return;
             }
@@ -297,7 +297,7 @@ namespace ElnoRa.Graphics.Viewports
                 string text = GetAngularDimensioningLabel(angularDim.Distance);
                 List<Entity> items = new List<Entity> { angularDim, extensionLine1, extensionLine2 };
                 // The label sits at Vertices[4] of the dimension with no offset.
-                LeaderAndText myLeaderAndText = new LeaderAndText(angularDim.Vertices[4], text, new Font(FontFamily.GenericSansSerif, 9), DimColor, new Vector2D(0, 0)); atk("llkhgsdfjkg", items, myLeaderAndText);
+                LeaderAndText myLeaderAndText = new LeaderAndText(angularDim.Vertices[4], text, new Font(FontFamily.GenericSansSerif, 9), DimColor, new Vector2D(0, 0)); AnalyzeRadialDimensioning("llkhgsdfjkg", items, myLeaderAndText);
             }
             catch (Exception ex)
             {
@@ -335,7 +335,7 @@ namespace ElnoRa.Graphics.Viewports
             {
                 string text = GetAngularDimensioningLabel(angle);
                 devDept.Eyeshot.Entities.Point pt = new devDept.Eyeshot.Entities.Point(point);
-                LeaderAndText myLeaderAndText = new LeaderAndText(point, text, new Font(FontFamily.GenericSansSerif, 9), DimColor, new Vector2D(0, 0)); atk("dlgsdfkgjlsdjklfg", new List<Entity> { pt }, myLeaderAndText);
+                LeaderAndText myLeaderAndText = new LeaderAndText(point, text, new Font(FontFamily.GenericSansSerif, 9), DimColor, new Vector2D(0, 0)); AnalyzeRadialDimensioning("dlgsdfkgjlsdjklfg", new List<Entity> { pt }, myLeaderAndText);
             }
             catch (Exception ex)
             {

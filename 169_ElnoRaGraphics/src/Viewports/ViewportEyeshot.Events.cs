@@ -80,10 +80,10 @@ namespace ElnoRa.Graphics.Viewports
 
             // Subscribers are raised after the button handler, so they see the action mode and
             // selection already updated.
-            if (this.ViewportMouseUpEvent != null)
+            if (this.aqx != null)
             {
                 ViewportMouseEventArgs args = new ViewportMouseEventArgs(e, this.GetEventArgs());
-                this.ViewportMouseUpEvent(this, args);
+                this.aqx(this, args);
             }
         }
 
@@ -102,7 +102,7 @@ namespace ElnoRa.Graphics.Viewports
                         // The press point is reset to Point.Empty so the next drag starts fresh.
                         if (actualPoint.X > zoomCenterPoint.X)
                         {
-                            ActionMode = actionType.WindowZoom;
+                            ActionMode = actionType.ZoomWindow;
                         }
                         else
                         {
@@ -145,7 +145,7 @@ namespace ElnoRa.Graphics.Viewports
                 // stale snap point is cleared so AssistedMouseLocation does not reuse it.
                 if (ActivateDraft && draftMode != DraftMode.Null || dimensioningAction != DimensioningAction.None)
                 {
-                    AssistedMouseSnapping(e.Location);
+                    UpdateCurrentSnapPoint(e.Location);
                 }
                 else
                 {
@@ -173,10 +173,10 @@ namespace ElnoRa.Graphics.Viewports
                     break;
             }
 
-            if (this.ViewportMouseMoveEvent != null)
+            if (this.aqy != null)
             {
                 ViewportMouseEventArgs args = new ViewportMouseEventArgs(e, this.GetEventArgs());
-                this.ViewportMouseMoveEvent(this, args);
+                this.aqy(this, args);
             }
             if (ActivateSelection)
             {
@@ -193,7 +193,7 @@ namespace ElnoRa.Graphics.Viewports
                             // only mouse up clears it.
                             if (actualPoint.X > zoomCenterPoint.X)
                             {
-                                ActionMode = actionType.WindowZoom;
+                                ActionMode = actionType.ZoomWindow;
                             }
                             else
                             {
@@ -221,10 +221,10 @@ namespace ElnoRa.Graphics.Viewports
 
         protected virtual void ViewportMouseWheelHandler(object sender, MouseEventArgs e)
         {
-            if (this.ViewportMouseWheelEvent != null)
+            if (this.aqz != null)
             {
                 ViewportMouseEventArgs args = new ViewportMouseEventArgs(e, this.GetEventArgs());
-                this.ViewportMouseWheelEvent(this, args);
+                this.aqz(this, args);
             }
         }       
 
@@ -233,17 +233,17 @@ namespace ElnoRa.Graphics.Viewports
             // Focus is taken on click so key state such as Ctrl and Shift reaches this control.
             Focus();
 
-            if (this.ViewportMouseClickEvent != null)
+            if (this.ara != null)
             {
                 ViewportMouseEventArgs args = new ViewportMouseEventArgs(e, this.GetEventArgs());
-                this.ViewportMouseClickEvent(this, args);
+                this.ara(this, args);
             }
 
             if (AnalysisActivated)
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    SelectEntity();
+                    OnSnapPointSelected();
                 }
             }
 
@@ -251,7 +251,7 @@ namespace ElnoRa.Graphics.Viewports
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    SelectDimensioningEntity(e.Location);
+                    AddSnapToDimensioning(e.Location);
                 }
             }
 
@@ -261,9 +261,9 @@ namespace ElnoRa.Graphics.Viewports
                 // raise only ViewportMouseClickEvent.
                 if (this.entityUnderMouseLocation != null)
                 {
-                    if (this.BindingEntityMouseClick != null)
+                    if (this.aru != null)
                     {
-                        this.BindingEntityMouseClick(this.entityUnderMouseLocation, e);
+                        this.aru(this.entityUnderMouseLocation, e);
                     }
                 }
             }
@@ -271,19 +271,19 @@ namespace ElnoRa.Graphics.Viewports
 
         protected virtual void ViewportMouseDoubleClickHandler(object sender, MouseEventArgs e)
         {
-            if (this.ViewportMouseDoubleClickEvent != null)
+            if (this.arb != null)
             {
                 ViewportMouseEventArgs args = new ViewportMouseEventArgs(e, this.GetEventArgs());
-                this.ViewportMouseDoubleClickEvent(this, args);
+                this.arb(this, args);
             }
 
             if (ActivateSelection)
             {
                 if (entityUnderMouseLocation != null)
                 {
-                    if (BindingEntityMouseDoubleClick != null)
+                    if (arv != null)
                     {
-                        BindingEntityMouseDoubleClick(entityUnderMouseLocation, e);
+                        arv(entityUnderMouseLocation, e);
                     }
                 }
             }
@@ -298,7 +298,7 @@ namespace ElnoRa.Graphics.Viewports
             // Analysis is run again after each completed work unit so results reflect the
             // regenerated entities.
             WorkUnitCompleted();
-            RunEntitiesAnalysis();
+            AnalysisInternal();
         }
 
         protected virtual void WorkUnitAborted(object sender, EventArgs e)
@@ -346,9 +346,9 @@ namespace ElnoRa.Graphics.Viewports
                 }
                 HandleSelectionEvents();
 
-                if (BindingEntityListSelectionChanged != null)
+                if (arx != null)
                 {
-                    BindingEntityListSelectionChanged(linqSender, new BindingEntityListSelectionChangedEventArgs());
+                    arx(linqSender, new BindingEntityListSelectionChangedEventArgs());
                 }
 
                 if (ActivateDraft)
@@ -359,9 +359,9 @@ namespace ElnoRa.Graphics.Viewports
                         // empties the list so it holds no deleted entities.
                         case DraftMode.Eraser:
                             Entities.DeleteSelected();
-                            if (Selected != null)
+                            if (EntitiesDeleted != null)
                             {
-                                Selected(this, new EventArgs());
+                                EntitiesDeleted(this, new EventArgs());
                             }
                             viewportSelectedEntities.Clear();
                             break;
@@ -395,11 +395,21 @@ namespace ElnoRa.Graphics.Viewports
         {
             if (ActivateSelection)
             {
-                if (this.BindingEntityListSelectionChanged != null)
+                if (this.arx != null)
                 {
-                    this.BindingEntityListSelectionChanged(sender, e);
+                    this.arx(sender, e);
                 }
             }
+        }
+
+        /// <summary>
+        /// Removes the last drafted point; the draft list's ListChanged handler then rebuilds the
+        /// free snap points.
+        /// </summary>
+        private void RollBackPointDraft()
+        {
+            if (draftPoints.Count > 0)
+                draftPoints.RemoveAt(draftPoints.Count - 1);
         }
 
         private void List_ListChanged(object sender, ListChangedEventArgs e)
@@ -413,7 +423,7 @@ namespace ElnoRa.Graphics.Viewports
                     // Only the new point is added on insert, but a delete rebuilds the whole Free
                     // set from draftPoints because the removed point is no longer at a known
                     // index.
-                    AddSnapPoint(this.draftPoints[e.NewIndex], SnapPointType.Free);
+                    AddSnapPoint(this.draftPoints[e.NewIndex], SnapPointType.Free, -1, -1);
                 }
                 // Snapping is reinitialised only after an insert, not after a delete or reset.
                 InitializeSnapping();
@@ -422,11 +432,11 @@ namespace ElnoRa.Graphics.Viewports
             {
                 if (snapPoints.ContainsKey(SnapPointType.Free))
                 {
-                    SnapPoints[SnapPointType.Free].Clear();
+                    snapPoints[SnapPointType.Free].Clear();
 
                     foreach (Point3D pt in draftPoints)
                     {
-                        AddSnapPoint(pt, SnapPointType.Free);
+                        AddSnapPoint(pt, SnapPointType.Free, -1, -1);
                     }
                 }
             }
@@ -434,7 +444,7 @@ namespace ElnoRa.Graphics.Viewports
             {
                 if (snapPoints.ContainsKey(SnapPointType.Free))
                 {
-                    SnapPoints[SnapPointType.Free].Clear();
+                    snapPoints[SnapPointType.Free].Clear();
                 }
             }
         }

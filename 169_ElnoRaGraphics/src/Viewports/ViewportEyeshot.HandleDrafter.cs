@@ -9,6 +9,7 @@ using System.Linq;
 using ElnoRa.Graphics.Drafter.DrafterInput;
 using ValvoNia.Cad.Geometry;
 using Utility = ValvoNia.Cad.Geometry.Utility;
+using Point = System.Drawing.Point;
 
 namespace ElnoRa.Graphics.Viewports
 {
@@ -30,7 +31,7 @@ namespace ElnoRa.Graphics.Viewports
                 {
                     if (currentSnapPoint != null)
                     {
-                        var drawLineResult = GetDrawLine(currentSnapPoint);
+                        var drawLineResult = FindCornerLines(currentSnapPoint);
                         var lineE = drawLineResult.Item1;
                         var lineF = drawLineResult.Item2;
 
@@ -205,8 +206,8 @@ namespace ElnoRa.Graphics.Viewports
                             returnValue.CurveList.Add(entities[0] as Arc);
                             // These are the same line objects GetDrawLine returned, so they are
                             // the ones recorded.
-                            aqm.Add(new Tuple<dv, Entity>(dv.Updated, entities[1]));
-                            aqm.Add(new Tuple<dv, Entity>(dv.Updated, entities[2]));
+                            aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, entities[1]));
+                            aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, entities[2]));
                         }
                     }
                 }
@@ -232,7 +233,7 @@ namespace ElnoRa.Graphics.Viewports
                     {
                         if (mouseLocation != null)
                         {
-                            var drawLineResult = GetDrawLine(currentSnapPoint);
+                            var drawLineResult = FindCornerLines(currentSnapPoint);
                             var lineE = drawLineResult.Item1;
                             var lineF = drawLineResult.Item2;
 
@@ -366,8 +367,8 @@ namespace ElnoRa.Graphics.Viewports
 
 
                             returnValue.CurveList.Add(entities[0] as Arc);
-                            aqm.Add(new Tuple<dv, Entity>(dv.Updated, entities[1]));
-                            aqm.Add(new Tuple<dv, Entity>(dv.Updated, entities[2]));
+                            aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, entities[1]));
+                            aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, entities[2]));
                         }
                     }
                 }

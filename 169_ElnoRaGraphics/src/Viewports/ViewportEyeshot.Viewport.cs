@@ -197,7 +197,7 @@ namespace ElnoRa.Graphics.Viewports
         /// graphics (through the timer when it is on, so only the last of a quick burst is drawn), and
         /// null clears it.
         /// </summary>
-        public void UpdateViewport(GraphicsObject graphics)
+        public virtual void UpdateViewport(GraphicsObject graphics)
         {
             if (!isInitialized)
                 return;
@@ -346,10 +346,63 @@ namespace ElnoRa.Graphics.Viewports
         #region Access rights
 
         /// <summary>The snap point under the mouse; null when there is none.</summary>
+        protected Tuple<devDept.Geometry.Point3D, SnapPointType> CurrentSnapPoint => currentSnapPoint;
+
         protected devDept.Geometry.Point3D CurrentSnapPointLocation => currentSnapPoint?.Item1;
 
         /// <summary>The kind of the snap point under the mouse; Undefined when there is none.</summary>
         protected SnapPointType CurrentSnapPointType => currentSnapPoint != null ? currentSnapPoint.Item2 : SnapPointType.Undefined;
+
+        /// <summary>The snap points of each kind that InitializeAnalysis sets up and the analysis fills.</summary>
+        protected List<devDept.Geometry.Point3D> SnapEndPoints => snapPoints[SnapPointType.End];
+
+        protected List<devDept.Geometry.Point3D> SnapMidPoints => snapPoints[SnapPointType.Mid];
+
+        protected List<devDept.Geometry.Point3D> SnapCenterPoints => snapPoints[SnapPointType.Center];
+
+        protected List<devDept.Geometry.Point3D> SnapPerpendicularPoints => snapPoints[SnapPointType.Perpendicular];
+
+        protected List<devDept.Geometry.Point3D> SnapFreePoints => snapPoints[SnapPointType.Free];
+
+        /// <summary>Whether snapping onto points of the kind is turned on.</summary>
+        protected bool GetSnapPointTypeActivated(SnapPointType type)
+        {
+            switch (type)
+            {
+                case SnapPointType.End:
+                    return ActivateSnapPointsEnd;
+                case SnapPointType.Mid:
+                    return ActivateSnapPointsMid;
+                case SnapPointType.Center:
+                    return ActivateSnapPointsCenter;
+                case SnapPointType.Perpendicular:
+                    return ActivateSnapPointsPerpendicular;
+                case SnapPointType.Free:
+                    return ActivateSnapPointsFree;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>Whether the points of the kind are shown; free points have no show option of their own and follow their activation.</summary>
+        protected bool GetSnapPointTypeDisplayed(SnapPointType type)
+        {
+            switch (type)
+            {
+                case SnapPointType.End:
+                    return ShowSnapPointsEnd;
+                case SnapPointType.Mid:
+                    return ShowSnapPointsMid;
+                case SnapPointType.Center:
+                    return ShowSnapPointsCenter;
+                case SnapPointType.Perpendicular:
+                    return ShowSnapPointsPerpendicular;
+                case SnapPointType.Free:
+                    return ActivateSnapPointsFree;
+                default:
+                    return false;
+            }
+        }
 
         // The 3D options by default; ViewportEyeshot2D reads and writes the 2D ones. Turning a snap
         // kind off drops the current snap point of that kind.

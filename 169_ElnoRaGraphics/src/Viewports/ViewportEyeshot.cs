@@ -226,6 +226,52 @@ namespace ElnoRa.Graphics.Viewports
         private Dictionary<Guid, BlockReference> _dimensioningBlocks;
         private CompositeCurve _draftCurve;
 
+        // The pieces of other versions read the fields above under their obfuscated names (same order, same types).
+        private Entity aqf { get => _selectedEntity; set => _selectedEntity = value; }
+        private ContextMenuBar aqg { get => _contextMenuBar; set => _contextMenuBar = value; }
+        private ButtonItem aqh { get => _btnAddItem; set => _btnAddItem = value; }
+        private bool aqi { get => _doNotShowDialog; set => _doNotShowDialog = value; }
+        private BindingEntityList aqj { get => _modelEntities; set => _modelEntities = value; }
+        private DraftMode aqk { get => draftMode; set => draftMode = value; }
+        private BindingList<Point3D> aql { get => _assistedPoints; set => _assistedPoints = value; }
+        private List<Tuple<DraftView, Entity>> aqm { get => _drafts; set => _drafts = value; }
+        private DrafterInputManager aqn { get => _drafterInputManager; set => _drafterInputManager = value; }
+        private Transformation aqo { get => _currentPlaneTransformation; set => _currentPlaneTransformation = value; }
+        private Point3D[] aqp { get => _currentPlane; set => _currentPlane = value; }
+        private Dictionary<Point3D, List<Point3D>> arf { get => _connectedSnapPoints; set => _connectedSnapPoints = value; }
+        private List<Tuple<Point3D, SnapPointType>> ark { get => _selectedSnapPoints; set => _selectedSnapPoints = value; }
+        private int arl { get => _dimensioningStep; set => _dimensioningStep = value; }
+        private Dictionary<Guid, LeaderAndText> arm { get => _dimensioningLabels; set => _dimensioningLabels = value; }
+        private Dictionary<Guid, BlockReference> arn { get => _dimensioningBlocks; set => _dimensioningBlocks = value; }
+        private CompositeCurve asb { get => _draftCurve; set => _draftCurve = value; }
+        // The same fields under the names that the other pieces (Events, 18, 27) give them.
+        private Entity entityUnderMouseLocation { get => _selectedEntity; set => _selectedEntity = value; }
+        private Entity clickedEntityOnSelectionBorder { get => _selectedEntity; set => _selectedEntity = value; }
+        private BindingEntityList viewportSelectedEntities { get => _modelEntities; set => _modelEntities = value; }
+        private BindingEntityList entityList { get => _modelEntities; set => _modelEntities = value; }
+        private BindingEntityList _BindingEntitiesHightlight { get => _modelEntities; set => _modelEntities = value; }
+        private BindingList<Point3D> draftPoints { get => _assistedPoints; set => _assistedPoints = value; }
+        private BindingList<Point3D> draftList { get => _assistedPoints; set => _assistedPoints = value; }
+        private BindingList<Point3D> _GraphicalPoint { get => _assistedPoints; set => _assistedPoints = value; }
+        private DrafterInputManager _DraftInputManager { get => _drafterInputManager; set => _drafterInputManager = value; }
+        private Keys keyPressed { get => _lastKeyDown; set => _lastKeyDown = value; }
+        private Keys pressedKey { get => _lastKeyDown; set => _lastKeyDown = value; }
+        private bool mouseDown { get => _isMouseDown; set => _isMouseDown = value; }
+        private System.Drawing.Point zoomCenterPoint { get => _mouseDownLocation; set => _mouseDownLocation = value; }
+        private System.Drawing.Point selectionStartLocation { get => _mouseDownLocation; set => _mouseDownLocation = value; }
+        private CompositeCurve polyLine { get => _draftCurve; set => _draftCurve = value; }
+
+        // Fields those pieces read that no main piece declares: the analysis stop flag (nothing sets it),
+        // the switchPlane flag the dimensions' planes are built with (nothing sets it), and the context-menu switches.
+        private bool arg;
+        private bool arj;
+        private bool ars;
+        private bool art;
+        // Set at the end of InitializeAnalysis (ViewportEyeshot.5), once its collections exist; nothing reads it.
+        private bool aqc;
+        // Toggled by the space key while dimensioning (ViewportEyeshot.27); nothing else reads it.
+        private bool dimensioningToggled;
+
         #endregion Fields
 
         #region Properties
@@ -372,9 +418,9 @@ namespace ElnoRa.Graphics.Viewports
 
         public bool IsModeling
         {
-            // Any status other than FreeAndReady counts as modeling, so a new status value is
-            // treated as busy by default.
-            get { return status != ModelerStatus.FreeAndReady; }
+            // Any status other than Waiting (the idle status the viewport returns to) counts as
+            // modeling, so a new status value is treated as busy by default.
+            get { return status != ModelerStatus.Waiting; }
         }
 
         public IGraphicWorkUnit WorkUnit

@@ -172,6 +172,7 @@ namespace ElnoRa.Graphics.Viewports
         }
         #region ----- Timers -----
 
+        private EventHandler asf;
         /// <summary>
         /// Gère le moment où une unité de travail démarre
         /// </summary>
@@ -249,8 +250,8 @@ namespace ElnoRa.Graphics.Viewports
         protected void CreateContextMenu()
         {
             aqh = new ButtonItem();
-            aqh.PopupOpen += awc;
-            aqh.PopupClose += awd;
+            aqh.PopupOpen += ContextMenuPopupShow;
+            aqh.PopupClose += ContextMenuPopupClosed;
             aqg = new ContextMenuBar();
             aqg.Items.Add(aqh);
             // The context menu is attached to this viewport; its popup open and close handlers are
@@ -295,6 +296,19 @@ namespace ElnoRa.Graphics.Viewports
                 timer.Dispose();
                 timer = null;
                 graphicsTimerChanged = null;
+            }
+        }
+        /// <summary>
+        /// Détruit l'unité de travail: its handlers are removed before it is disposed, so a
+        /// unit finishing meanwhile reaches no viewport.
+        /// </summary>
+        protected virtual void DisposeWorkUnit()
+        {
+            if (workUnit != null)
+            {
+                UnhandleWorkUnitEvents();
+                workUnit.Dispose();
+                workUnit = null;
             }
         }
         #endregion

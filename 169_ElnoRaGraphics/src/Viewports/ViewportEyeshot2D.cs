@@ -15,6 +15,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using Math = System.Math;
 
 namespace ElnoRa.Graphics.Viewports
 {
@@ -41,7 +42,7 @@ namespace ElnoRa.Graphics.Viewports
                         this.backgroundColor = Color.FromArgb(0, 0, 0);
                         break;
                     case GraphicStyle.Soft:
-                        if (SoftStyle == ColorSchemePlm.Blue || SoftStyle == ColorSchemePlm.Black)
+                        if (SoftStyle == ColorSchemePlm.Blue || SoftStyle == ColorSchemePlm.Sp2025)
                             this.backgroundColor = ColorTable.DataGridView.BackgroundColor;
                         break;
                     case GraphicStyle.White:

@@ -118,8 +118,8 @@ private devDept.Eyeshot.Entities.CompositeCurve CreateIndentCurve() {
             curve.CurveList.Add(crossedLines[1]);
             // The shortened lines are added to aqm as Updated entries, and the composite curve
             // holds only the new segments.
-            aqm.Add(new System.Tuple<dv, devDept.Eyeshot.Entities.Entity>(dv.Updated, crossedLines[2]));
-            aqm.Add(new System.Tuple<dv, devDept.Eyeshot.Entities.Entity>(dv.Updated, crossedLines[3]));
+            aqm.Add(new System.Tuple<DraftView, devDept.Eyeshot.Entities.Entity>(DraftView.Updated, crossedLines[2]));
+            aqm.Add(new System.Tuple<DraftView, devDept.Eyeshot.Entities.Entity>(DraftView.Updated, crossedLines[3]));
         }
     }
     return curve;
@@ -160,9 +160,9 @@ private System.Tuple<devDept.Eyeshot.Entities.Line, devDept.Eyeshot.Entities.Lin
                     int ind = 0;
                     devDept.Eyeshot.Entities.Line toIntersect = null;
 do {
-                        devDept.Eyeshot.Entities.Entity temp1 = AnalyzedCurves[search[ind]];
+                        devDept.Eyeshot.Entities.Entity temp1 = analyzedCurves[search[ind]];
                         // the first will be the ToIntersect (most probably...)
-                        devDept.Eyeshot.Entities.Entity temp2 = AnalyzedCurves[search[(ind + 1) % search.Count]];
+                        devDept.Eyeshot.Entities.Entity temp2 = analyzedCurves[search[(ind + 1) % search.Count]];
                         // we will check first if we have two lines and they are in the same layer....
                         if (temp1 is devDept.Eyeshot.Entities.Line && temp2 is devDept.Eyeshot.Entities.Line) {
                             if (temp1.LayerName == temp2.LayerName) {

@@ -9,6 +9,7 @@ using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using devDept.Eyeshot.Control;
 using devDept.Geometry;
+using Core = ValvoNia;
 
 #endregion
 
@@ -113,7 +114,7 @@ public abstract class ViewportEyeshotCAD : ViewportEyeshot, IGraphicEyeshotCADMo
                 {
                     DisposeWorkUnit();
 
-                    CreateWorkUnit();
+                    BuildWorkUnit();
                 }
 
                 if (workUnit != null)
@@ -284,8 +285,8 @@ public abstract class ViewportEyeshotCAD : ViewportEyeshot, IGraphicEyeshotCADMo
 
                     switch (softStyle)
                     {
-                        case Core.UI.Enums.ColorSchemePlm.Dark:
-                        case Core.UI.Enums.ColorSchemePlm.BleuPlm:
+                        case Core.UI.Enums.ColorSchemePlm.Sp2025:
+                        case Core.UI.Enums.ColorSchemePlm.Blue:
                             backgroundColor = ColorTable.DataGridView.BackgroundColor;
                             break;
                     }

@@ -510,7 +510,7 @@ namespace ElnoRa.Graphics.Viewports
         }
         protected virtual void HandleControlEvents()
         {
-            ColorTable.SoftStyleChanged += new EventHandler(ViewportSoftStyleChangedHandler);
+            SoftStyleChanged += new EventHandler(ViewportSoftStyleChangedHandler);
             GotFocus += new EventHandler(ViewportGotFocusHandler);
             LostFocus += new EventHandler(ViewportLostFocusHandler);
             VisibleChanged += new EventHandler(ViewportVisibleChangedHandler);
@@ -521,7 +521,7 @@ namespace ElnoRa.Graphics.Viewports
         /// </summary>
         protected virtual void UnhandleControlEvents()
         {
-            ColorTable.SoftStyleChanged -= new EventHandler(ViewportSoftStyleChangedHandler);
+            SoftStyleChanged -= new EventHandler(ViewportSoftStyleChangedHandler);
             VisibleChanged -= new EventHandler(ViewportVisibleChangedHandler);
             GotFocus -= new EventHandler(ViewportGotFocusHandler);
             LostFocus -= new EventHandler(ViewportLostFocusHandler);

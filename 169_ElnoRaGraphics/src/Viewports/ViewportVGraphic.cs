@@ -20,7 +20,7 @@ namespace ElnoRa.Graphics.Viewports
     /// tab and manager context, tracks modeller status and writes its background colour to the
     /// local ini file.
     /// </summary>
-    public abstract class ViewportVGraphic : VGraphicEngine, IGraphicViewport
+    public abstract class ViewportVGraphic : VGraphicEngine, IGraphicViewport, IGraphicModeler
     {
         #region Fields
         protected GraphicsObject graphics = null;

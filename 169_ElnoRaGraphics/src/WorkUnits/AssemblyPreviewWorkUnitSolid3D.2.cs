@@ -10,6 +10,9 @@ using Jalvavel.Graphics.GraphicsData;
 using ElnoRa.Graphics.Properties;
 
 using Jalvavel.Graphics;
+using ObjectType = Jalvavel.Graphics.ObjectType;
+using DeformationState = Jalvavel.Graphics.DeformationState;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -26,27 +29,28 @@ namespace ElnoRa.Graphics.WorkUnits
         /// choices between deformed and plain variants read this flag instead of the viewer option,
         /// so parts with no deformed data keep plain features.
         /// </summary>
-        private System.Collections.Generic.Dictionary<int, bool> m_DeformedIndicationDictionary;
-        private System.Collections.Generic.Dictionary<int, ValvoNia.Cad.Cam3D.ProfileType> m_ProfileTypDictionary;
+        // The main piece declares these fields; the names of this version forward to them (paired as the other pieces pair them).
+        private System.Collections.Generic.Dictionary<int, bool> m_DeformedIndicationDictionary { get { return partFlags; } set { partFlags = value; } }
+        private System.Collections.Generic.Dictionary<int, ValvoNia.Cad.Cam3D.ProfileType> m_ProfileTypDictionary { get { return profileTypes; } set { profileTypes = value; } }
         /// <summary>
         /// Holds the profile solid chosen for each part, which may be a real, deformed or fast
         /// variant despite the field name. A null value means the part had no profile solid at all,
         /// and the second pass then skips that part.
         /// </summary>
-        private System.Collections.Generic.Dictionary<int, SolidData> m_FastPartProfileDictionary;
-        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_BreakProfileDictionary;
-        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_MacroProfileDictionary;
-        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_OutlineSolidDictionary;
-        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_InlineSolidDictionary;
-        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_ChamferSolidDictionary;
-        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_ToolpathSolidDictionary;
-        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_FastScribingSolidDictionary;
-        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_FastHoleSolidDictionary;
-        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_FastMillingSolidDictionary;
-        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_FastMarkingSolidDictionary;
-        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_FoldSolidDictionary;
-        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_LeadcutSolidDictionary;
-        private SolidCollectionData m_WeldSolid;
+        private System.Collections.Generic.Dictionary<int, SolidData> m_FastPartProfileDictionary { get { return profileSolids; } set { profileSolids = value; } }
+        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_BreakProfileDictionary { get { return outlineSolids; } set { outlineSolids = value; } }
+        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_MacroProfileDictionary { get { return outlinePreviews; } set { outlinePreviews = value; } }
+        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_OutlineSolidDictionary { get { return bottomCutSolids; } set { bottomCutSolids = value; } }
+        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_InlineSolidDictionary { get { return bottomCutPreviews; } set { bottomCutPreviews = value; } }
+        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_ChamferSolidDictionary { get { return outlineCutSolids; } set { outlineCutSolids = value; } }
+        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_ToolpathSolidDictionary { get { return holePreviews; } set { holePreviews = value; } }
+        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_FastScribingSolidDictionary { get { return outlineCutPreviews; } set { outlineCutPreviews = value; } }
+        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_FastHoleSolidDictionary { get { return inlineCutSolids; } set { inlineCutSolids = value; } }
+        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_FastMillingSolidDictionary { get { return inlineCutPreviews; } set { inlineCutPreviews = value; } }
+        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_FastMarkingSolidDictionary { get { return millingSolids; } set { millingSolids = value; } }
+        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_FoldSolidDictionary { get { return millingPreviews; } set { millingPreviews = value; } }
+        private System.Collections.Generic.Dictionary<int, SolidCollectionData> m_LeadcutSolidDictionary { get { return holeSolids; } set { holeSolids = value; } }
+        private SolidCollectionData m_WeldSolid { get { return assemblySolids; } set { assemblySolids = value; } }
         /// <summary>
         /// Returns true only when the pass requested by mode finished. It returns false on cancel,
         /// when the object is not an assembly, or when there are no parts. In PartialFirstStep it
@@ -64,7 +68,7 @@ namespace ElnoRa.Graphics.WorkUnits
             {
                 if (RefreshProgressBar())
                 {
-                    if (graphics.Type == ObjectType.Assembly)
+                    if (graphics.Type == ObjectType.ProjectPreview)
                     {
                         if ((lo_PartDict = (graphics as ProjectPreviewObject).GetPartItems(-1)) != null)
                         {
@@ -253,7 +257,7 @@ namespace ElnoRa.Graphics.WorkUnits
             {
                 if (RefreshProgressBar())
                 {
-                    if (graphics.Type == ObjectType.Assembly)
+                    if (graphics.Type == ObjectType.ProjectPreview)
                     {
                         lo_ProjectPreviewObject = graphics as ProjectPreviewObject;
 

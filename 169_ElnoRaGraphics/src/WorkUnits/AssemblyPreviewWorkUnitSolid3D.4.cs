@@ -7,6 +7,7 @@ namespace ElnoRa.Graphics.WorkUnits
     using Jalvavel.Graphics.GraphicsData;
     using Jalvavel.Graphics.Metadata;
     using Jalvavel.Graphics.Solids;
+    using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 
     public sealed partial class AssemblyPreviewWorkUnitSolid3D : PreviewWorkUnit3D
     {
@@ -26,16 +27,16 @@ namespace ElnoRa.Graphics.WorkUnits
                     this.ProcessMachinings();
                     if (!base.IsCanceled())
                     {
-                        this.ls();
+                        this.CreateInlineSolid();
                         if (!base.IsCanceled())
                         {
-                            this.lt();
+                            this.CreateCutSolid();
                             if (!base.IsCanceled())
                             {
-                                this.lu();
+                                this.CreateMacroSolid();
                                 if (!base.IsCanceled())
                                 {
-                                    this.lv();
+                                    this.InitSolids3D();
                                     if (!base.IsCanceled() && (base.Mode == ModelingMode.PartialFirstStep))
                                     {
                                         this.me();
@@ -70,19 +71,19 @@ namespace ElnoRa.Graphics.WorkUnits
             this.mc();
             if (!base.IsCanceled())
             {
-                this.lz();
+                this.GenerateLeadCutSolids();
                 if (!base.IsCanceled())
                 {
-                    this.ma();
+                    this.ToolpathsSolidCall3D();
                     if (!base.IsCanceled())
                     {
-                        this.mb();
+                        this.MarkingsSolidCall3D();
                         if (!base.IsCanceled())
                         {
-                            this.ly();
+                            this.GenerateMillingSolids();
                             if (!base.IsCanceled())
                             {
-                                this.lw();
+                                this.InitScribings3D();
                                 if (!base.IsCanceled())
                                 {
                                     this.lx();
@@ -243,7 +244,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 // lc[key] may be null here if the element had no
                                                 // usable solid, and it is passed on as is.
-                                                v = Jalvavel.Graphics.EyeshotHelper.GetSolidByIntersection(this.lc[key], outline, false);
+                                                v = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByIntersection(this.lc[key], outline, false);
                                                 intersections.Add(v);
                                             }
                                             else if (machiningData.ElementData.Subtype == ElementSubtype.Planar)
@@ -265,7 +266,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     if (index < intersections.Count)
                                                     {
                                                         devDept.Eyeshot.Entities.Solid intersection = intersections[index];
-                                                        v = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemoveDifference(this.lc[key], intersection, outline, false);
+                                                        v = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemoveDifference(this.lc[key], intersection, outline, false);
                                                     }
                                                 }
                                                 // The outline is recorded even when no solid was
@@ -293,7 +294,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     // multiThreading.InvokeMethod. The closure captures
                                                     // the per-iteration copy, so each call gets its own
                                                     // outline.
-                                                    base.multiThreading.InvokeMethod(new MethodInvoker(() => this.mh(outline)));
+                                                    base.multiThreading.InvokeMethod(new MethodInvoker(() => this.AddOutline(outline)));
                                                 }
                                             }
                                             if (base.IsCanceled())

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ValvoNia.Base;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -88,7 +89,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     multiThreading.InvokeMethod(new MethodInvoker(() =>
                                                     {
                                                         // Ajout de la liaison à la documentation
-                                                        Viewport.Add(solid);
+                                                        Viewport.Entities.Add(solid);
                                                     }));
 
                                                 // Cancellation is checked after each generated
@@ -184,7 +185,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     multiThreading.InvokeMethod(new MethodInvoker(() =>
                                                     {
                                                         // Ajout du solide de découpe à la documentation
-                                                        Viewport.Add(mySolid);
+                                                        Viewport.Entities.Add(mySolid);
                                                     }));
                                                 if (IsCanceled())
                                                     return;
@@ -273,7 +274,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     multiThreading.InvokeMethod(new MethodInvoker(() =>
                                                     {
                                                         // Ajout du solide de macro à la documentation
-                                                        Viewport.Add(macroSolid);
+                                                        Viewport.Entities.Add(macroSolid);
                                                     }));
                                                 if (IsCanceled())
                                                     return;
@@ -310,7 +311,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 multiThreading.InvokeMethod(new MethodInvoker(() =>
                                                 {
                                                     // Ajout du solide de macro à la documentation
-                                                    Viewport.Add(macroSolid);
+                                                    Viewport.Entities.Add(macroSolid);
                                                 }));
 
                                                 // As in the other loops, cancelling leaves the

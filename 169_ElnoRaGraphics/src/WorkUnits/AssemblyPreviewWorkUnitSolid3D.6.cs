@@ -17,16 +17,12 @@ using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using Color = System.Drawing.Color;
-using Linear = ValvoNia.Cad.Graphics.Display.Grids.Linear;
 using Point3D = devDept.Geometry.Point3D;
 using Arc = devDept.Eyeshot.Entities.Arc;
 using Circle = devDept.Eyeshot.Entities.Circle;
-using Polyline = devDept.Eyeshot.Entities.Polyline;
 using Jalvavel.Fnc;
 using devDept.Eyeshot.Control;
-using Dimension3d = ValvoNia.Cad.Base.Dimension3d;
 using ElnoRa.Graphics.Supervisor;
-using View = devDept.Eyeshot.View;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

@@ -12,6 +12,7 @@ using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Metadata;
 using Jalvavel.Graphics.Solids;
+using Traduction = ValvoNia.Base.Traduction;
 
 #endregion
 

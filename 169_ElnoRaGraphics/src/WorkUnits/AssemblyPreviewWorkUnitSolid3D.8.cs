@@ -8,6 +8,8 @@ using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Metadata;
 using Jalvavel.Graphics.Solids;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

@@ -192,7 +192,7 @@ namespace ElnoRa.Graphics.WorkUnits
 			// untouched.
 			if (((Workspace)viewport).Layers.Contains(Traduction.TradWord(1252)))
 			{
-				((EyeshotCollection<Entity>)((Workspace)viewport).Entities).Clear();
+				((Workspace)viewport).Entities.Clear();
 			}
 		}
 

@@ -18,6 +18,7 @@ using Vector3D = devDept.Geometry.Vector3D;
 using Point2D = ValvoNia.Cad.Geometry.Geometry2D.Point2D;
 using Line = devDept.Eyeshot.Entities.Line;
 using ValvoNia.Base.Extensions;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

@@ -20,6 +20,8 @@ using ValvoNia.Base.Enums;
 using DevComponents.DotNetBar;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using Jalvavel.Graphics;
+using Core = ValvoNia;
+using Thread = System.Threading.Thread;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -189,6 +191,16 @@ namespace ElnoRa.Graphics.WorkUnits
         double angle = 0;
         SymmetryType symmetry = SymmetryType.NoSymmetry;
         bool stockTransformed;
+
+        // Names the other pieces give these fields (the obfuscated build's, shown by their types and uses;
+        // om is the bar-stock drawing flag that InitializeStock clears once the stock outline is drawn).
+        private Cam3D ob { get { return currentCam3D; } set { currentCam3D = value; } }
+        private List<devDept.Eyeshot.Control.Labels.LeaderAndText> oc { get { return cotations; } set { cotations = value; } }
+        private ProfileItem od { get { return profileItem; } set { profileItem = value; } }
+        private List<BarNesting> oe { get { return barNestings; } set { barNestings = value; } }
+        private List<GraphicsItem> of { get { return graphicsItems; } set { graphicsItems = value; } }
+        private List<PartHoleProperties> og { get { return holeProperties; } set { holeProperties = value; } }
+        private bool om { get { return firstDraw; } set { firstDraw = value; } }
 
         public BarNestingEyeshotCam2DWorkUnit2D(ViewportEyeshot2D viewport)
             : base(viewport)

@@ -14,6 +14,7 @@ using System.Linq;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Base;
 using System;
+using GraphicsType = Jalvavel.Graphics.GraphicsType;
 namespace ElnoRa.Graphics.WorkUnits
 {
     public partial class BarNestingPreviewWorkUnitSolid3D : PreviewWorkUnit3D
@@ -121,7 +122,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         foreach (PartHoleProperties s in sortedPros)
                         {
                             {
-                                GraphicsItem graphicsItem = new GraphicsItem(GraphicsType.Cutter);
+                                GraphicsItem graphicsItem = new GraphicsItem(GraphicsType.HoleLegend);
                                 LegendData data = new LegendData();
                                 data.Symbol = s.GetSymbol();
                                 // The colour is chosen by the position in the sorted list, so the

@@ -8,6 +8,7 @@ using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -41,9 +42,9 @@ namespace ElnoRa.Graphics.WorkUnits
                 }
                 else
                 {
-                    if (graphics.Type == ObjectType.NESTING)
+                    if (graphics.Type == ObjectType.BarNesting)
                     {
-                        // The cast relies on the ObjectType.NESTING check above; any other type
+                        // The cast relies on the ObjectType.BarNesting check above; any other type
                         // skips loading entirely.
                         BarNestingObject mainStructureObject = (BarNestingObject)graphics;
 
@@ -345,7 +346,7 @@ namespace ElnoRa.Graphics.WorkUnits
                 {
                     // The type test and cast are repeated because this block can run on its own in
                     // PartialLastStep mode.
-                    if (graphics.Type == ObjectType.NESTING)
+                    if (graphics.Type == ObjectType.BarNesting)
                     {
                         BarNestingObject mainStructureObject = (BarNestingObject)graphics;
 

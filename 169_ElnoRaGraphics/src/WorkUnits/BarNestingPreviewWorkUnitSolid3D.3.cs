@@ -64,7 +64,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         {
                             return;
                         }
-                        act(_cuttingDoneId);
+                        ProcessSolidsData(_cuttingDoneId);
                         if (IsCanceled())
                         {
                             return;
@@ -146,7 +146,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     return;
                                 }
 
-                                ada(_id);
+                                LoadPartEntities(_id);
                                 if (IsCanceled())
                                 {
                                     return;
@@ -256,13 +256,13 @@ namespace ElnoRa.Graphics.WorkUnits
                 {
                     if (abo[cuttingId] is null is false)
                     {
-                        acq(cuttingId);
+                        Solid3DSubtract(cuttingId);
                         if (IsCanceled())
                         {
                             return;
                         }
 
-                        acr(cuttingId);
+                        Solid3DTransform(cuttingId);
                         if (IsCanceled())
                         {
                             return;
@@ -273,7 +273,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         // Only the root cutting runs acs and resets abm and abn.
                         if (_cuttingBeginDetailed is null is false && ((CuttingItem)_cuttingBeginDetailed).ParentCuttingId is -1)
                         {
-                            acs(cuttingId);
+                            Solid3DCheckAlert(cuttingId);
                             if (IsCanceled())
                             {
                                 return;

@@ -13,6 +13,7 @@ using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Metadata;
 using Jalvavel.Graphics.Solids;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 
 
 namespace ElnoRa.Graphics.WorkUnits;

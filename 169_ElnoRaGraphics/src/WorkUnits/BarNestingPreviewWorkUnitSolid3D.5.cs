@@ -9,6 +9,7 @@ using System.Linq;
 using Jalvavel.Graphics;
 using devDept.Eyeshot.Entities;
 using ValvoNia.Cad.Geometry.Array;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 namespace ElnoRa.Graphics.WorkUnits
 {
     public partial class BarNestingPreviewWorkUnitSolid3D : PreviewWorkUnit3D

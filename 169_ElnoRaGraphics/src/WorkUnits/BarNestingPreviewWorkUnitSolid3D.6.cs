@@ -4,6 +4,7 @@ using Jalvavel.Graphics.Metadata;
 using Jalvavel.Graphics.Solids;
 using System.Collections.Generic;
 using System.Drawing;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

@@ -16,6 +16,7 @@ using ValvoNia;
 using Jalvavel.Fnc;
 using devDept.Geometry;
 using devDept.Eyeshot;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -259,7 +260,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                         // total, 0.05 mm on each side.
                                                                         if (solidByIntersection == null)
                                                                         {
-                                                                            Point3D stockCenter = new Point3D(((Point2D)((Entity)stockSolid).BoxMin).X + ((Point2D)((Entity)stockSolid).BoxSize).X / 2.0, ((Point2D)((Entity)stockSolid).BoxMin).Y + ((Point2D)((Entity)stockSolid).BoxSize).Y / 2.0, ((Entity)stockSolid).BoxMin.Z + ((Point3D)((Entity)stockSolid).BoxSize).Z / 2.0);
+                                                                            Point3D stockCenter = new Point3D(((Point2D)((Entity)stockSolid).BoxMin).X + ((Entity)stockSolid).BoxSize.X / 2.0, ((Point2D)((Entity)stockSolid).BoxMin).Y + ((Entity)stockSolid).BoxSize.Y / 2.0, ((Entity)stockSolid).BoxMin.Z + ((Entity)stockSolid).BoxSize.Z / 2.0);
                                                                             ((Entity)stockSolid).TransformBy(new Translation(new Vector3D(-stockCenter.X, -stockCenter.Y, -stockCenter.Z)));
                                                                             ((Entity)stockSolid).TransformBy(new Scaling(1.001));
                                                                             ((Entity)stockSolid).TransformBy(new Translation(new Vector3D(stockCenter.X, stockCenter.Y, stockCenter.Z)));
@@ -335,7 +336,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                         // 0.5 to 199.5. The copy then sits just inside the
                                                         // original faces, so coplanar faces do not confuse
                                                         // the subtraction.
-                                                        barCenter = new Point3D(((Point2D)((Entity)barCopy).BoxMin).X + ((Point2D)((Entity)barCopy).BoxSize).X / 2.0, ((Point2D)((Entity)barCopy).BoxMin).Y + ((Point2D)((Entity)barCopy).BoxSize).Y / 2.0, ((Entity)barCopy).BoxMin.Z + ((Point3D)((Entity)barCopy).BoxSize).Z / 2.0);
+                                                        barCenter = new Point3D(((Point2D)((Entity)barCopy).BoxMin).X + ((Entity)barCopy).BoxSize.X / 2.0, ((Point2D)((Entity)barCopy).BoxMin).Y + ((Entity)barCopy).BoxSize.Y / 2.0, ((Entity)barCopy).BoxMin.Z + ((Entity)barCopy).BoxSize.Z / 2.0);
                                                         ((Entity)barCopy).TransformBy(new Translation(new Vector3D(-barCenter.X, -barCenter.Y, -barCenter.Z)));
                                                         ((Entity)barCopy).TransformBy(new Scaling(0.995));
                                                         ((Entity)barCopy).TransformBy(new Translation(new Vector3D(barCenter.X, barCenter.Y, barCenter.Z)));
@@ -392,7 +393,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                         // mesh volume wins. If no piece qualifies, or the
                                                                         // volume computation throws, the bar piece becomes
                                                                         // null.
-                                                                        if (piece.ConvertToMesh(0.0, 0.0, (Mesh.natureType)5, computeNormals: true) is Mesh mesh && new VolumeProperties(mesh.Vertices, mesh.Triangles) is VolumeProperties volumeProperties && volumeProperties != null && volumeProperties.Volume > largestVolume && ((Point2D)piece.BoxSize).X > 10.0 && ((Point2D)piece.BoxSize).Y > 10.0)
+                                                                        if (piece.ConvertToMesh(0.0, 0.0, (Mesh.natureType)5, computeNormals: true) is Mesh mesh && new VolumeProperties(mesh.Vertices, mesh.Triangles) is VolumeProperties volumeProperties && volumeProperties != null && volumeProperties.Volume > largestVolume && piece.BoxSize.X > 10.0 && piece.BoxSize.Y > 10.0)
                                                                         {
                                                                             largestIndex = l;
                                                                             largestVolume = volumeProperties.Volume;

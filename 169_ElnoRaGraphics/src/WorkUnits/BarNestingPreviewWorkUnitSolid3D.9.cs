@@ -21,6 +21,8 @@ using Jalvavel.Graphics.Solids;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Metadata;
 using devDept.Eyeshot.Entities;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
+using Core = ValvoNia;
 
 #endregion
 

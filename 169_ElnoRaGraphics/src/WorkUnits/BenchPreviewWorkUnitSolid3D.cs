@@ -147,7 +147,7 @@ namespace ElnoRa.Graphics.WorkUnits
 		/// </summary>
 		protected override bool LoadGraphicsData()
 		{
-			if (graphics.Type == ObjectType.BenchObject)
+			if (graphics.Type == ObjectType.Bench)
 			{
 				BenchObject benchObject = (BenchObject)graphics;
 				Dictionary<int, PartGraphics> rollGraphics = benchObject.Rolls;
@@ -779,7 +779,7 @@ namespace ElnoRa.Graphics.WorkUnits
 		/// </summary>
 		private void ClearViewport()
 		{
-			viewport.ClearViewport(enableRedraw: false);
+			viewport.ClearViewport(false);
 		}
 	}
 }

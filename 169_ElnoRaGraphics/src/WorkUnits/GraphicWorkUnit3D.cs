@@ -14,6 +14,7 @@ using ElnoRa.Graphics.Viewports;
 using ValvoNia.Cad;
 using ValvoNia.Base;
 using ValvoNia.UI;
+using Variables = ValvoNia.Base.Variables;
 using Jalvavel.Fnc;
 using Jalvavel.Graphics;
 

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
+using Material = devDept.Graphics.Material;
 
 using ElnoRa.Graphics.Viewports;
 using ValvoNia.Base;
@@ -19,6 +20,9 @@ using Jalvavel.Graphics;
 using Jalvavel.Fnc;
 
 using ThreadPool = ValvoNia.Base.Threading.ThreadPool;
+using Thread = System.Threading.Thread;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 
 namespace ElnoRa.Graphics.WorkUnits

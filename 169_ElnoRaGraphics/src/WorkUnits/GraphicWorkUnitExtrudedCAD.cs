@@ -17,6 +17,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using ObjectType = Jalvavel.Graphics.ObjectType;
+using LayerNames = ElnoRa.Graphics.GraphicMode.LayerNames;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -1322,6 +1324,66 @@ namespace ElnoRa.Graphics.WorkUnits
                                             }
                                             if (IsCanceled()) return;
                                         }
+                                    }
+                                }
+                            }
+                        }
+                        if (!UpdateProgressBar())
+                            return;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same subtraction rule as AddCuts, applied to the hole solids (the real or the fast ones, as
+        /// loaded; every primitive type gives its 3D solids). It must also run before AddPartToViewport.
+        /// </summary>
+        protected void AddHoles()
+        {
+            if (holeGraphics != null)
+            {
+                if (holeGraphics.Solids != null && holeGraphics.Solids.Count > 0)
+                {
+                    SetProgressBarText(Traduction.TradWord("Add holes"));
+                    if (!RefreshProgressBar())
+                        return;
+                    foreach (SolidData data in holeGraphics.Solids)
+                    {
+                        if (data.Solid != null && data.ElementData != null
+                            && !(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions
+                                .ShowMachinedSolids && data.ElementData.IsVirtual))
+                        {
+                            List<Solid> toolSolids
+                                = data.Solid.GetSolids3D
+                                    (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.Tolerance);
+                            if (toolSolids != null)
+                            {
+                                if (toolSolids.Count > 0)
+                                {
+                                    if (toolings == null)
+                                        toolings = new List<Entity>();
+                                    foreach (Solid tool in toolSolids)
+                                    {
+                                        toolings.Add(tool);
+                                        Solid[] inters = Solid.Intersection(part, tool);
+                                        if (inters != null && inters.Length > 0)
+                                        {
+                                            part = EyeshotHelper.GetSolidByRemove(part, tool);
+                                        }
+                                        else
+                                        {
+                                            for (int i = 0; i < unknown.Count; i++)
+                                            {
+                                                Solid remaining = EyeshotHelper.GetSolidByRemove(unknown[i], tool);
+                                                if (remaining != null)
+                                                {
+                                                    unknown[i] = remaining;
+                                                    break;
+                                                }
+                                            }
+                                        }
+                                        if (IsCanceled()) return;
                                     }
                                 }
                             }

@@ -1,5 +1,6 @@
 using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
 using System;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -196,7 +197,7 @@ namespace ElnoRa.Graphics.WorkUnits
 			if (mode == ModelingMode.Full || mode == ModelingMode.PartialFirstStep)
 			{
 				// part graphic levels
-				profileType = ProfileType.None;
+				profileType = ProfileType.Unknown;
 
 				// mesh part graphic levels
 				deformedMeshCol = null;
@@ -874,7 +875,7 @@ namespace ElnoRa.Graphics.WorkUnits
 								{
 									// create entities
 									var entities = ((PlanarSolid)solid).GetEntities3D(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.Tolerance);
-									if (entities != null && entities.Count > 0 && solidData.ElementData.Subtype == ElementSubtype.Leadcut)
+									if (entities != null && entities.Count > 0 && solidData.ElementData.Subtype == ElementSubtype.LeadcutTooling)
 									{
 										foreach (DxfEntity entity in entities)
 										{

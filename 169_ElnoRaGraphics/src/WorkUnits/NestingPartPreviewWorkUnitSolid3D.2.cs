@@ -1,4 +1,7 @@
 using devDept.Eyeshot;
+using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
+using ObjectType = Jalvavel.Graphics.ObjectType;
+using DeformationState = Jalvavel.Graphics.DeformationState;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using DevComponents.DotNetBar;
@@ -12,6 +15,7 @@ using Jalvavel.Graphics.GraphicsData;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -100,7 +104,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         // Outlines, inlines and chamfers are only loaded for Default profiles.
                         // Breaks and macros are only loaded for Raw profiles. Other profile types
                         // get none of these five.
-                        if (qz == ProfileType.Default)
+                        if (qz == ProfileType.Plate)
                         {
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateOutlines)
                             {
@@ -120,7 +124,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                         if (IsCanceled()) return false;
 
-                        if (qz == ProfileType.Default)
+                        if (qz == ProfileType.Plate)
                         {
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateInlines)
                             {
@@ -136,7 +140,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         }
 
                         if (IsCanceled()) return false;
-                        if (qz == ProfileType.Default)
+                        if (qz == ProfileType.Plate)
                         {
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateChamfers)
                             {
@@ -153,7 +157,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                         if (IsCanceled()) return false;
 
-                        if (qz == ProfileType.Raw)
+                        if (qz == ProfileType.Beam)
                         {
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateBreaks)
                             {
@@ -165,7 +169,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                         if (IsCanceled()) return false;
 
-                        if (qz == ProfileType.Raw)
+                        if (qz == ProfileType.Beam)
                         {
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateMacros)
                             {

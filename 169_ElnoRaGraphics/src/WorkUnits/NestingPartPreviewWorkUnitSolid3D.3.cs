@@ -138,7 +138,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                         // first merged solid. The result is always stored in
                                                         // list, even when it is null, so list indexes stay
                                                         // one-to-one with the cutting items.
-                                                        solid = Jalvavel.Graphics.EyeshotHelper.GetSolidByIntersection(this.rr[0], item, false);
+                                                        solid = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByIntersection(this.rr[0], item, false);
                                                         list.Add(solid);
                                                     }
                                                     else
@@ -173,7 +173,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                         // and one building solid already in rt, count is 1,
                                                                         // so list[1] is used.
                                                                         Solid inLine = list[count];
-                                                                        solid = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemoveDifference(this.rr[0], inLine, item, false);
+                                                                        solid = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemoveDifference(this.rr[0], inLine, item, false);
                                                                     }
                                                                 }
                                                             }
@@ -302,7 +302,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                         // shapes act on the already-cut result. The
                                                         // ShowColors option is passed to the removal so it
                                                         // can take colours into account.
-                                                        Solid solid = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(this.rr[j], item, this.Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+                                                        Solid solid = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(this.rr[j], item, this.Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
                                                         // A null result leaves the previous solid in place,
                                                         // so a failed subtraction never removes a part from
                                                         // rr.
@@ -396,7 +396,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                         // The inline colour flag is always false here,
                                                         // unlike in the final cut, which passes the
                                                         // ShowColors option.
-                                                        Solid value = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(this.rr[i], inlineToRemove, false);
+                                                        Solid value = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(this.rr[i], inlineToRemove, false);
                                                         bool flag12 = value != null;
                                                         // A null result keeps the current solid, so rr never
                                                         // gains a null entry from this step.

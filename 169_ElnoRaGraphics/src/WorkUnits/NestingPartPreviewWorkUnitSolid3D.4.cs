@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 using System.Drawing;
 using System.Linq;
 using devDept.Eyeshot.Entities;
@@ -14,19 +15,19 @@ namespace ElnoRa.Graphics.WorkUnits
 	public sealed partial class NestingPartPreviewWorkUnitSolid3D : PreviewWorkUnitSolid3D
 	{
 		/// <summary>
-		/// Turns first's solids into entities collected in tess. Extruded and swept solids also cut
-		/// into tools, and the whole step runs only when first has at least one solid.
+		/// Turns macrosCollection's solids into entities collected in macros. Extruded and swept solids also cut
+		/// into parts, and the whole step runs only when macrosCollection has at least one solid.
 		/// </summary>
 		void threadTesselate()
 		{
-			if ((first != null) && (first.Solids != null) && (first.Solids.Count > 0))
+			if ((macrosCollection != null) && (macrosCollection.Solids != null) && (macrosCollection.Solids.Count > 0))
 			{
 				SetProgressBarText(Traduction.TradWord("Générer"));
 				if (RefreshProgressBar())
 				{
-					// This replaces any earlier list, so tess holds only this run's entities.
-					tess = new List<Entity>();
-					foreach (SolidData data in first.Solids)
+					// This replaces any earlier list, so macros holds only this run's entities.
+					macros = new List<Entity>();
+					foreach (SolidData data in macrosCollection.Solids)
 					{
 						if (data.Solid != null)
 						{
@@ -45,7 +46,7 @@ namespace ElnoRa.Graphics.WorkUnits
 										{
 											foreach (Solid macro in list)
 											{
-												tess.Add(macro);
+												macros.Add(macro);
 												if (data.ElementData.Color != Color.Empty)
 												{
 													macro.ColorMethod = colorMethodType.byEntity;
@@ -58,16 +59,16 @@ namespace ElnoRa.Graphics.WorkUnits
 														macro.Color = Color.FromArgb(127, macro.Color);
 													}
 												}
-												// Each solid is subtracted from every entry of tools
+												// Each solid is subtracted from every entry of parts
 												// in turn, and a non-null result replaces that
 												// entry, so later solids cut the already-cut result.
 												// A null result leaves the tool as it was.
-												for (int i = 0; i < tools.Count; i++)
+												for (int i = 0; i < parts.Count; i++)
 												{
-													Solid product = EyeshotHelper.GetSolidByRemove(tools[i], macro, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+													Solid product = EyeshotHelper.GetSolidByRemove(parts[i], macro, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
 													if (product != null)
 													{
-														tools[i] = product;
+														parts[i] = product;
 													}
 												}
 												if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowMacros)
@@ -110,13 +111,13 @@ namespace ElnoRa.Graphics.WorkUnits
 															macro.Color = Color.FromArgb(127, macro.Color);
 														}
 													}
-													tess.Add(macro);
+													macros.Add(macro);
 													// Planar entities are always added to the view,
 													// unlike the solids above, which depend on
-													// ShowMacros. They are never cut out of tools.
+													// ShowMacros. They are never cut out of parts.
 													multiThreading.InvokeMethod(delegate
 													{
-														viewport.Model.Entities.Add(macro);
+														viewport.Entities.Add(macro);
 													});
 													if (IsCanceled())
 													{
@@ -141,18 +142,18 @@ namespace ElnoRa.Graphics.WorkUnits
 		}
 
 		/// <summary>
-		/// Same flow as threadTesselate for second, filling chambs. Only swept solids cut into
-		/// tools, and planar shapes become pins.
+		/// Same flow as threadTesselate for chamfersCollection, filling chamfers. Only swept solids cut into
+		/// parts, and planar shapes become pins.
 		/// </summary>
 		void threadDrawChamfers()
 		{
-			if ((second != null) && (second.Solids != null) && (second.Solids.Count > 0))
+			if ((chamfersCollection != null) && (chamfersCollection.Solids != null) && (chamfersCollection.Solids.Count > 0))
 			{
 				SetProgressBarText(Traduction.TradWord("Chanfrein"));
 				if (RefreshProgressBar())
 				{
-					chambs = new List<Entity>();
-					foreach (SolidData data in second.Solids)
+					chamfers = new List<Entity>();
+					foreach (SolidData data in chamfersCollection.Solids)
 					{
 						if (data.Solid != null)
 						{
@@ -177,16 +178,16 @@ namespace ElnoRa.Graphics.WorkUnits
 														chamfer.Color = Color.FromArgb(127, chamfer.Color);
 													}
 												}
-												chambs.Add(chamfer);
-												for (int i = 0; i < tools.Count; i++)
+												chamfers.Add(chamfer);
+												for (int i = 0; i < parts.Count; i++)
 												{
-													Solid product = EyeshotHelper.GetSolidByRemove(tools[i], chamfer, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+													Solid product = EyeshotHelper.GetSolidByRemove(parts[i], chamfer, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
 													if (product != null)
 													{
-														tools[i] = product;
+														parts[i] = product;
 													}
 												}
-												// The chamfer has already been cut out of tools,
+												// The chamfer has already been cut out of parts,
 												// whether or not it is shown.
 												if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowChamfers)
 												{
@@ -212,15 +213,15 @@ namespace ElnoRa.Graphics.WorkUnits
 											{
 												foreach (Entity pt1 in list2)
 												{
-													// The pin runs from the first to the last vertex of
+													// The pin runs from the macrosCollection to the last vertex of
 													// each planar entity. The entity must have at least
 													// one vertex, or First() throws.
 													var entities = CreatePin(data, pt1.Vertices.First(), pt1.Vertices.Last(), false, 0.65,
 														Color.LightGray, data.ElementData.Color);
-													chambs.AddRange(entities);
+													chamfers.AddRange(entities);
 													multiThreading.InvokeMethod(delegate
 													{
-														viewport.Model.Entities.AddRange(entities);
+														viewport.Entities.AddRange(entities);
 													});
 													if (IsCanceled())
 													{

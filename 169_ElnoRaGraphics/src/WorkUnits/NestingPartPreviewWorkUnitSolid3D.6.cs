@@ -19,6 +19,7 @@ using ValvoNia.Base;
 
 using devDept.Graphics;
 using devDept.Eyeshot.Entities;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -49,7 +50,7 @@ namespace ElnoRa.Graphics.WorkUnits
                             {
                                 // Only elements whose subtype is LeadCut are taken; every other
                                 // solid in rk is skipped but still counts as a progress step.
-                                if (data.ElementData!=null&&data.ElementData.Subtype==ElementSubtype.LeadCut)
+                                if (data.ElementData!=null&&data.ElementData.Subtype==ElementSubtype.LeadcutTooling)
                                 {
                                     // Virtual elements are dropped only when machined solids are
                                     // shown; otherwise they are kept and greyed out below.
@@ -284,7 +285,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             // entry.
                                                             for (int index=0;index<this.rr.Count;index++)
                                                             {
-                                                                Solid solidbyremove=Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(this.rr[index], marking, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+                                                                Solid solidbyremove=ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(this.rr[index], marking, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
                                                                 if( solidbyremove!=null)
                                                                 {
                                                                     // The new solid replaces the old one in place, so

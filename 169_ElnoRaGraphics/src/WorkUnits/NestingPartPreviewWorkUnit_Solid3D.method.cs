@@ -1,4 +1,5 @@
 using devDept.Eyeshot.Control;
+using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
 using devDept.Eyeshot.Entities;
 using devDept.Serialization;
 using ValvoNia.Base;

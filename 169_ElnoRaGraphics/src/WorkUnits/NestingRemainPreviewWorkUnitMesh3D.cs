@@ -1,4 +1,5 @@
 using System;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
@@ -16,6 +17,7 @@ using ValvoNia.Base.Threading;
 using ValvoNia.Base.Enums;
 using ValvoNia.UI;
 using ValvoNia.Cad;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

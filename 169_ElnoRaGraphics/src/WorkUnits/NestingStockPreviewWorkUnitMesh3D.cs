@@ -1,5 +1,6 @@
 using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
 using devDept.Eyeshot.Control;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 using devDept.Eyeshot.Entities;
 using ElnoRa.Graphics.Drafter;
 using ElnoRa.Graphics.Properties;
@@ -17,6 +18,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using ThreadPool = ValvoNia.Base.Threading.ThreadPool;
+using Thread = System.Threading.Thread;
+using Traduction = ValvoNia.Base.Traduction;
 
 
 namespace ElnoRa.Graphics.WorkUnits
@@ -142,7 +145,7 @@ namespace ElnoRa.Graphics.WorkUnits
             base.InitializeData();
 
             // Clears the previous run's results so a failed load cannot leave an old mesh showing.
-            _profileType = ProfileType.None;
+            _profileType = ProfileType.Unknown;
             _profileItemMeshData = null;
             _profileItem = null;
         }
@@ -154,7 +157,7 @@ namespace ElnoRa.Graphics.WorkUnits
         protected override bool LoadGraphicsData()
         {
             SetProgressBarText(Traduction.TradWord("Chargement du résultat..."));
-            if (RefreshProgressBar() && graphics.Type == ObjectType.NestingStockGraphics)
+            if (RefreshProgressBar() && graphics.Type == ObjectType.NestingStock)
             {
                 var stockObject = (NestingStockObject)graphics;
                 // Both the entities and the profile item must be present; otherwise the load fails

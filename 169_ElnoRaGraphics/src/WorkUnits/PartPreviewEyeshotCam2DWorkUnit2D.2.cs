@@ -24,7 +24,7 @@ namespace ElnoRa.Graphics.WorkUnits
         /// </summary>
         protected override void RunModeling()
         {
-            this.SetProgressBarText(Traduction.TradWord("Calcul du modèle en cours...", new object[0]));
+            this.SetProgressBarText(Traduction.TradWord("Calcul du modèle en cours..."));
             if (base.RefreshProgressBar())
             {
                 if (this.viewport != null)
@@ -127,7 +127,7 @@ namespace ElnoRa.Graphics.WorkUnits
 bool num = this.part.GetToolings().Contours != null;
             if (num && this.part.GetToolings().Contours.Count > 0)
             {
-                this.SetProgressBarText(Traduction.TradWord("Création du contour de la tôle en cours...", new object[0]));
+                this.SetProgressBarText(Traduction.TradWord("Création du contour de la tôle en cours..."));
                 if (base.RefreshProgressBar())
                 {
                     this.outlines = new List<Entity>();
@@ -244,7 +244,7 @@ bool num = this.part.GetToolings().Contours != null;
                                                     bool flag18 = current.Status == ToolingStatus.Done;
                                                     if (flag18)
                                                     {
-                                                        base.AddEntity(compositeCurve, current.Id, ToolingType.Outline, "OutlineEntities", current.Plane, false);
+                                                        this.AddEntity(compositeCurve, current.Id, ToolingType.Outline, "OutlineEntities", current.Plane, false);
                                                     }
                                                     else
                                                     {
@@ -254,7 +254,7 @@ bool num = this.part.GetToolings().Contours != null;
                                                             bool showMachinedSolids = this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids;
                                                             if (!showMachinedSolids)
                                                             {
-                                                                base.AddEntity(compositeCurve, current.Id, ToolingType.Outline, "OutlineEntities", current.Plane, true);
+                                                                this.AddEntity(compositeCurve, current.Id, ToolingType.Outline, "OutlineEntities", current.Plane, true);
                                                             }
                                                         }
                                                     }
@@ -291,7 +291,7 @@ bool num = this.part.GetToolings().Contours != null;
 bool flag = this.part.GetToolings().Contours != null;
             if (flag && this.part.GetToolings().Contours.Count > 0)
             {
-                this.SetProgressBarText(Traduction.TradWord("Création des usinages de face en cours...", new object[0]));
+                this.SetProgressBarText(Traduction.TradWord("Création des usinages de face en cours..."));
                 bool flag2 = this.RefreshProgressBar();
                 if (flag2)
                 {
@@ -343,7 +343,7 @@ bool flag = this.part.GetToolings().Contours != null;
                                                         {
                                                             // Uses the running counter as the id, not current.Id
                                                             // as outlines do.
-                                                            base.AddEntity(compositeCurve, num, ToolingType.Outline, "MachiningEntities", current.Plane, false);
+                                                            this.AddEntity(compositeCurve, num, ToolingType.Outline, "MachiningEntities", current.Plane, false);
                                                         }
                                                         else
                                                         {
@@ -353,7 +353,7 @@ bool flag = this.part.GetToolings().Contours != null;
                                                                 bool showMachinedSolids = this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids;
                                                                 if (!showMachinedSolids)
                                                                 {
-                                                                    base.AddEntity(compositeCurve, num, ToolingType.Outline, "MachiningEntities", current.Plane, true);
+                                                                    this.AddEntity(compositeCurve, num, ToolingType.Outline, "MachiningEntities", current.Plane, true);
                                                                 }
                                                             }
                                                         }
@@ -388,7 +388,7 @@ bool flag = this.part.GetToolings().Contours != null;
 bool flag = this.part.GetToolings().Contours != null;
             if (flag && this.part.GetToolings().Contours.Count > 0)
             {
-                this.SetProgressBarText(Traduction.TradWord("Création des traits repères en cours...", new object[0]));
+                this.SetProgressBarText(Traduction.TradWord("Création des traits repères en cours..."));
                 bool flag2 = this.RefreshProgressBar();
                 if (flag2)
                 {
@@ -446,7 +446,7 @@ bool flag = this.part.GetToolings().Contours != null;
                                 CompositeCurve compositeCurve = geometryPlane2D.ToPath3D(0.0).ToCompositeCurve();
                                 compositeCurve.EntityData = current.Cam3DMetadata;
                                 // Hidden lines carry id -1 rather than a contour or counter id.
-                                base.AddEntity(compositeCurve, -1, ToolingType.Outline, "HiddenLineEntities", plane, isCareful);
+                                this.AddEntity(compositeCurve, -1, ToolingType.Outline, "HiddenLineEntities", plane, isCareful);
                             }
                             break;
                         }

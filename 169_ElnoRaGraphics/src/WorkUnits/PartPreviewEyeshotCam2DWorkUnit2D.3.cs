@@ -1,5 +1,8 @@
 using Point2D = devDept.Geometry.Point2D;
 using devDept.Eyeshot;
+using Segment3D = ValvoNia.Cad.Geometry.Geometry3D.Segment3D;
+using Segment2D = devDept.Geometry.Segment2D;
+using Point3D = devDept.Geometry.Point3D;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using devDept.Graphics;
@@ -77,9 +80,9 @@ namespace ElnoRa.Graphics.WorkUnits
                         // A hole is skipped unless its face is listed, marked visible, present on
                         // the profile and has a bounding box. Skipped holes are not collected for
                         // labels either.
-                        if (previewOptions.FaceVisibility.VisibleFaces.ContainsKey(tooling.Plane))
+                        if (FaceVisibility.VisibleFaces.ContainsKey(tooling.Plane))
                         {
-                            if (previewOptions.FaceVisibility.VisibleFaces[tooling.Plane])
+                            if (FaceVisibility.VisibleFaces[tooling.Plane])
                             {
                                 if (profile.HasFace(tooling.Plane))//don't show holes in planes which areen't visible
                                 {
@@ -127,14 +130,14 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             if (tooling.Status == ToolingStatus.Remaining)
                                                             {
                                                                 cc2D.EntityData = tooling.Cam3DMetadata;
-                                                                AddEntity(cc2D, tooling.Id, ToolingType.HOLE, DataConstants.CAM3D_OBJECT, tooling.Plane, false);
+                                                                AddEntity(cc2D, tooling.Id, ToolingType.Hole, DataConstants.CAM3D_OBJECT, tooling.Plane, false);
                                                             }
                                                             else if (tooling.Status == ToolingStatus.CutByPrism)
                                                             {
                                                                 if (!viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids)
                                                                 {
                                                                     cc2D.EntityData = tooling.Cam3DMetadata;
-                                                                    AddEntity(cc2D, tooling.Id, ToolingType.HOLE, DataConstants.CAM3D_OBJECT, tooling.Plane, true);
+                                                                    AddEntity(cc2D, tooling.Id, ToolingType.Hole, DataConstants.CAM3D_OBJECT, tooling.Plane, true);
                                                                 }
                                                             }
                                                         }
@@ -146,7 +149,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             if (tooling.Status == ToolingStatus.Remaining)
                                                             {
                                                                 prism3D.EntityData = tooling.Cam3DMetadata;
-                                                                AddEntity(prism3D, tooling.Id, ToolingType.HOLE, DataConstants.CAM3D_OBJECT, tooling.Plane, false);
+                                                                AddEntity(prism3D, tooling.Id, ToolingType.Hole, DataConstants.CAM3D_OBJECT, tooling.Plane, false);
 
                                                             }
                                                             else if (tooling.Status == ToolingStatus.CutByPrism)
@@ -154,7 +157,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                 if (!viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids)
                                                                 {
                                                                     prism3D.EntityData = tooling.Cam3DMetadata;
-                                                                    AddEntity(prism3D, tooling.Id, ToolingType.HOLE, DataConstants.CAM3D_OBJECT, tooling.Plane, true);
+                                                                    AddEntity(prism3D, tooling.Id, ToolingType.Hole, DataConstants.CAM3D_OBJECT, tooling.Plane, true);
                                                                 }
                                                             }
                                                         }
@@ -173,7 +176,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             entt.ColorMethod = colorMethodType.byEntity;
                                                             entt.Color = cc2D.Color;
                                                             entt.EntityData = tooling.Cam3DMetadata;
-                                                            AddEntity(entt, tooling.Id, ToolingType.HOLE, DataConstants.CAM3D_OBJECT, tooling.Plane, false);
+                                                            AddEntity(entt, tooling.Id, ToolingType.Hole, DataConstants.CAM3D_OBJECT, tooling.Plane, false);
                                                         }
                                                         #endregion
                                                         VisualizeProcessTooling(tooling, cc2D.Color);
@@ -214,8 +217,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 line1.ColorMethod = line2.ColorMethod = colorMethodType.byEntity;
                                                 line1.EntityData = tooling.Cam3DMetadata;
                                                 line2.EntityData = tooling.Cam3DMetadata;
-                                                AddEntity(line1, tooling.Id, ToolingType.HOLE, DataConstants.CAM3D_OBJECT, tooling.Plane, false);
-                                                AddEntity(line2, tooling.Id, ToolingType.HOLE, DataConstants.CAM3D_OBJECT, tooling.Plane, false);
+                                                AddEntity(line1, tooling.Id, ToolingType.Hole, DataConstants.CAM3D_OBJECT, tooling.Plane, false);
+                                                AddEntity(line2, tooling.Id, ToolingType.Hole, DataConstants.CAM3D_OBJECT, tooling.Plane, false);
                                             }
                                             #endregion
 

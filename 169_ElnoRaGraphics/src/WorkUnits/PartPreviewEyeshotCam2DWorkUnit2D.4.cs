@@ -1,4 +1,5 @@
 using devDept.Eyeshot.Control.Labels;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D;
@@ -206,15 +207,15 @@ namespace ElnoRa.Graphics.WorkUnits
 			Point3D pt2;
 			Point3D pt3;
 
-			Enums.Profile_Category profileCategory = this.profile.GetProfileCategory();
-			if (partHole.Plane == PartPlane.Bottom || partHole.Plane == PartPlane.Top || profileCategory.Equals(Enums.Profile_Category.LW_Channel_profil))
+			ValvoNia.Base.Enums.Profile_Category profileCategory = this.profile.GetProfileCategory();
+			if (partHole.Plane == PartPlane.Bottom || partHole.Plane == PartPlane.Top || profileCategory.Equals(ValvoNia.Base.Enums.Profile_Category.LW_Channel_profil))
 			{
 				double thickness = this.profile.GetTopFlangeThickness();
 				if (partHole.Plane == PartPlane.Bottom)
 				{
 					thickness = this.profile.GetBottomFlangeThickness();
 				}
-				else if (partHole.Plane == PartPlane.Left && profileCategory.Equals(Enums.Profile_Category.LW_Channel_profil))
+				else if (partHole.Plane == PartPlane.Left && profileCategory.Equals(ValvoNia.Base.Enums.Profile_Category.LW_Channel_profil))
 				{
 					thickness = this.profile.GetWebThickness();
 				}
@@ -227,7 +228,7 @@ namespace ElnoRa.Graphics.WorkUnits
 					taperHole.Geometry = PartHoleGeometry.Round;
 					taperHole.Length = partHole.Diameter;
 
-					if (partHole.Plane == PartPlane.Left && profileCategory.Equals(Enums.Profile_Category.LW_Channel_profil))
+					if (partHole.Plane == PartPlane.Left && profileCategory.Equals(ValvoNia.Base.Enums.Profile_Category.LW_Channel_profil))
 					{
 						List<Tuple<LineType, double, double>> hiddenLinesLeft = this.profile.GetHiddenLinesAxis(PartPlane.Left);
 						if (hiddenLinesLeft != null && hiddenLinesLeft.Count > 0)

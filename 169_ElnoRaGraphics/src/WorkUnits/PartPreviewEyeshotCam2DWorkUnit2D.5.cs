@@ -64,7 +64,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             // Valid lead cuts pass true as the last AddEntity
                                             // argument. Only lead cuts that are not valid get a
                                             // label and option geometries.
-                                            bool isRayon = (leadcut.Status == ToolingStatus.Valide);
+                                            bool isRayon = (leadcut.Status == ToolingStatus.Valid);
 
                                             CompositeCurve commandCircleExtended = leadcutExtendedPath2D.ToPath3D().ToCompositeCurve();
 
@@ -198,7 +198,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                         if (scribingExtendedPath2D != null)
                                         {
-                                            bool isRayon = (scribing.Status == ToolingStatus.Valide);
+                                            bool isRayon = (scribing.Status == ToolingStatus.Valid);
 
                                             CompositeCurve contoursExtended = scribingExtendedPath2D.ToPath3D().ToCompositeCurve();
 
@@ -280,7 +280,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                         if (foldPath2D != null)
                                         {
-                                            bool isRayon = (fold.Status == ToolingStatus.Valide);
+                                            bool isRayon = (fold.Status == ToolingStatus.Valid);
 
                                             // The Path3D is kept so that its midpoint can place
                                             // the angle label.

@@ -187,7 +187,7 @@ namespace ElnoRa.Graphics.WorkUnits
 												        // so a picked entity can be traced back to its
 												        // marking.
 												        text2.EntityData = current.Cam3DMetadata;
-												        AddEntity(text2, current.Id, ToolingType.MARKING, eu.bst(6090), current.Plane, flag);
+												        AddEntity(text2, current.Id, ToolingType.Marking, eu.bst(6090), current.Plane, flag);
 												        i++;
 											        }
 										        }

@@ -1,4 +1,5 @@
 using System;
+using LocalSettings = ValvoNia.Cad.LocalSettings;
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -89,7 +90,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 {
                                                     label.Alignment = System.Drawing.ContentAlignment.MiddleRight;
                                                 }
-                                                base.AddLabel(label, partBreak.Id, ToolingType.Break, eu.bst(4246), PartPlane.TopView, false);
+                                                this.AddLabel(label, partBreak.Id, ToolingType.Break, eu.bst(4246), PartPlane.TopView, false);
                                             }
                                             if (this.bboxByPlane.ContainsKey(PartPlane.RearView))
                                             {
@@ -107,7 +108,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 {
                                                     label.Alignment = System.Drawing.ContentAlignment.MiddleRight;
                                                 }
-                                                base.AddLabel(label, partBreak.Id, ToolingType.Break, eu.bst(4246), PartPlane.RearView, false);
+                                                this.AddLabel(label, partBreak.Id, ToolingType.Break, eu.bst(4246), PartPlane.RearView, false);
                                             }
                                         }
                                         // Same rule as the web angle, applied to the flange angle
@@ -135,7 +136,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 {
                                                     label.Alignment = System.Drawing.ContentAlignment.MiddleRight;
                                                 }
-                                                base.AddLabel(label, partBreak.Id, ToolingType.Break, eu.bst(4246), PartPlane.LeftView, false);
+                                                this.AddLabel(label, partBreak.Id, ToolingType.Break, eu.bst(4246), PartPlane.LeftView, false);
                                             }
                                             if (this.bboxByPlane.ContainsKey(PartPlane.RightView))
                                             {
@@ -153,7 +154,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 {
                                                     label.Alignment = System.Drawing.ContentAlignment.MiddleRight;
                                                 }
-                                                base.AddLabel(label, partBreak.Id, ToolingType.Break, eu.bst(4246), PartPlane.RightView, false);
+                                                this.AddLabel(label, partBreak.Id, ToolingType.Break, eu.bst(4246), PartPlane.RightView, false);
                                             }
                                         }
                                     }
@@ -279,13 +280,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                             // Every other status gets no label.
                                             if (partMacro.Status == ToolingStatus.Codificated)
                                             {
-                                                base.AddLabel(label, partMacro.Id, ToolingType.Macro, eu.bst(4317), plane, false);
+                                                this.AddLabel(label, partMacro.Id, ToolingType.Macro, eu.bst(4317), plane, false);
                                             }
                                             else if (partMacro.Status == ToolingStatus.Started)
                                             {
                                                 if (!base.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids)
                                                 {
-                                                    base.AddLabel(label, partMacro.Id, ToolingType.Macro, eu.bst(4317), plane, true);
+                                                    this.AddLabel(label, partMacro.Id, ToolingType.Macro, eu.bst(4317), plane, true);
                                                 }
                                             }
                                         }

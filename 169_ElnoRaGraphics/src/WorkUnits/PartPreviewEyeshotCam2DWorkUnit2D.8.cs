@@ -18,6 +18,8 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad;
 using Resources = ElnoRa.Graphics.Properties.Resources;
 using LocalSettings = ValvoNia.Cad.LocalSettings;
+using Core = ValvoNia;
+using Math = System.Math;
 #endregion
 
 namespace ElnoRa.Graphics.WorkUnits
@@ -49,8 +51,8 @@ namespace ElnoRa.Graphics.WorkUnits
                     {
                         // A chamfer is labelled only when its plane is marked visible, exists in
                         // the profile and has a bounding box.
-                        if (part.FaceVisibility.VisibleFaces.ContainsKey(ch.Plane) &&
-                            part.FaceVisibility.VisibleFaces[ch.Plane] && profile.HasFace(ch.Plane) && bboxByPlane.ContainsKey(ch.Plane))
+                        if (FaceVisibility.VisibleFaces.ContainsKey(ch.Plane) &&
+                            FaceVisibility.VisibleFaces[ch.Plane] && profile.HasFace(ch.Plane) && bboxByPlane.ContainsKey(ch.Plane))
                         {
                             List<ICurve3D> curves = ch.GetCurves();
 

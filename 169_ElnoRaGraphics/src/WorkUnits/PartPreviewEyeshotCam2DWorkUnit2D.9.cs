@@ -1,4 +1,5 @@
 using System;
+using GraphicsType = Jalvavel.Graphics.GraphicsType;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Cad;
@@ -51,7 +52,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 case ToolingType.Hole:
                                 case ToolingType.Others:
                                 case ToolingType.Scribing:
-                                case ToolingType.Leadcuts:
+                                case ToolingType.Leadcut:
                                 case ToolingType.Layer:
                                 case ToolingType.Machining:
 
@@ -138,7 +139,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 uz.Add(entity);
                             }
                             break;
-                        case ToolingType.Leadcuts:
+                        case ToolingType.Leadcut:
                             if (!leadcuts.Contains(entity))
                             {
                                 leadcuts.Add(entity);
@@ -217,7 +218,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 case ToolingType.Hole:
                                 case ToolingType.Others:
                                 case ToolingType.Scribing:
-                                case ToolingType.Leadcuts:
+                                case ToolingType.Leadcut:
                                 case ToolingType.Layer:
                                 case ToolingType.Machining:
                                 // Level labels also turn grey when dashed, unlike in AddEntity
@@ -278,7 +279,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 }
 
                                 break;
-                            case ToolingType.Leadcuts:
+                            case ToolingType.Leadcut:
                                 if (!sequenceLeadcut.Contains(entity))
                                 {
                                     sequenceLeadcut.Add(entity as TextOnly);

@@ -74,6 +74,26 @@ namespace ElnoRa.Graphics.WorkUnits
 
         private System.Threading.Tasks.Task task;
         private System.Threading.CancellationTokenSource TokenSource;
+        // The part being shown and the CAM read for it, which LoadGraphicsData sets; declared with the types its uses give.
+        private Jalvavel.Graphics.PartGraphics partGraphics;
+        private ValvoNia.Cad.Cam.CCam cam;
+        private ValvoNia.Cad.Cam3D.Cam3D cam3D;
+
+        // The other-version pieces (.2 to .9) name the private fields as below; each forwards to its declaration above.
+        private List<devDept.Eyeshot.Control.Labels.TextOnly> uv { get { return this.scribingsLabels; } set { this.scribingsLabels = value; } }
+        private List<devDept.Eyeshot.Entities.Entity> uw { get { return this.inlines; } set { this.inlines = value; } }
+        private List<devDept.Eyeshot.Control.Labels.TextOnly> ux { get { return this.macros; } set { this.macros = value; } }
+        private List<devDept.Eyeshot.Control.Labels.Label> uy { get { return this.chamfers; } set { this.chamfers = value; } }
+        private List<devDept.Eyeshot.Entities.Entity> uz { get { return this.holes; } set { this.holes = value; } }
+        private List<devDept.Eyeshot.Entities.Entity> va { get { return this.millings; } set { this.millings = value; } }
+        private List<devDept.Eyeshot.Entities.Entity> vb { get { return this.toolpaths; } set { this.toolpaths = value; } }
+        private List<devDept.Eyeshot.Entities.Entity> vc { get { return this.markings; } set { this.markings = value; } }
+        private List<devDept.Eyeshot.Entities.Entity> vd { get { return this.folds; } set { this.folds = value; } }
+        private List<devDept.Eyeshot.Control.Labels.TextOnly> ve { get { return this.foldsAngle; } set { this.foldsAngle = value; } }
+        private List<devDept.Eyeshot.Control.Labels.LeaderAndText> vf { get { return this.cotations; } set { this.cotations = value; } }
+        private List<ValvoNia.Cad.Cam3D.Toolings.PartHoleProperties> vg { get { return this.partHoleProperties; } set { this.partHoleProperties = value; } }
+        private Jalvavel.Graphics.GraphicsData.LegendCollectionData vh { get { return this.holeLegends; } set { this.holeLegends = value; } }
+        private List<GraphicLegendItem> vi { get { return this.holesLegends; } set { this.holesLegends = value; } }
 
         public PartPreviewEyeshotCam2DWorkUnit2D(ElnoRa.Graphics.Viewports.ViewportEyeshot2D viewport)
             : base(viewport)
@@ -210,9 +230,9 @@ namespace ElnoRa.Graphics.WorkUnits
 
                 Jalvavel.Graphics.NestingPartObject petitePart;
                 partGraphics = null;
-                // Only POLYGON and PICTUREPOLYGON objects yield a part; any other type leaves
+                // Only Part and NestingPart objects yield a part; any other type leaves
                 // partGraphics null and LoadGraphicsData returns false.
-                if (graphics.Type == Jalvavel.Graphics.ObjectType.POLYGON)
+                if (graphics.Type == Jalvavel.Graphics.ObjectType.Part)
                 {
                     partObject = (Jalvavel.Graphics.PartObject)graphics;
                     if (graphics.Entities != null && partObject.Part != null)
@@ -221,7 +241,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                     }
                 }
-                else if (graphics.Type == Jalvavel.Graphics.ObjectType.PICTUREPOLYGON)
+                else if (graphics.Type == Jalvavel.Graphics.ObjectType.NestingPart)
                 {
                     petitePart = (Jalvavel.Graphics.NestingPartObject)graphics;
                     if (((Jalvavel.Graphics.GraphicsObject)petitePart).Entities != null)

@@ -7,23 +7,11 @@ using Jalvavel.Graphics.Metadata;
 using System;
 using System.Windows.Forms;
 using ValvoNia.Base;
-using SDCAD = ValvoNia.Math.Tools.CAD;
 using devDept.Eyeshot.Entities;
-using Line = devDept.Geometry.Line;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using ElnoRa.Graphics.Viewports;
-using Arc = devDept.Geometry.Arc;
-using Constants = Jalvavel.Graphics.Mills.Main.Constants;
-using Circle = devDept.Geometry.Circle;
-using Ellipse = devDept.Geometry.Ellipse;
-using Face = devDept.Geometry.Face;
-using FaceTypeEnum = devDept.Eyeshot.Entities.FaceTypeEnum;
-using LengthUnitType = ValvoNia.Base.LengthUnitType;
-using Path = Jalvavel.Graphics.Mills.Main.Path;
-using PolyLine = devDept.Geometry.PolyLine;
-using Vertex = Jalvavel.Graphics.References3D.Vertex;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

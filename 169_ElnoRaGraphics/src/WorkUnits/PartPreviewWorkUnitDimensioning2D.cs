@@ -1,4 +1,5 @@
 using devDept.Eyeshot.Entities;
+using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
 using devDept.Geometry;
 using System;
 using System.Collections.Generic;
@@ -27,13 +28,13 @@ namespace ElnoRa.Graphics.WorkUnits
 		/// </summary>
 		protected override bool LoadGraphicsData()
 		{
-			SetProgressBarText(Traduction.TradWord(Tag: "Mise en plan"));
+			SetProgressBarText(Traduction.TradWord("Mise en plan"));
 			// RefreshProgressBar returning false stops loading before any geometry is read.
 			if (!RefreshProgressBar())
 			{
 				return false;
 			}
-			if (graphics.Type == ObjectType.PartObject)
+			if (graphics.Type == ObjectType.Part)
 			{
 				PartObject partObject = (PartObject)graphics;
 				if (partObject.Entities != null)
@@ -260,7 +261,7 @@ namespace ElnoRa.Graphics.WorkUnits
 				// After the X rotation the part's Y extent lies along Z, so it is pushed down by
 				// BoxSize.Y + 1 to stay below the plane.
 				back = new Translation(new Vector3D(0, 0, -1 * part.BoxSize.Y - 1)) * back;
-				transformationsView.Add(ElementFace.BackFace, back);
+				transformationsView.Add(ElementFace.Back, back);
 
 
 				//définition de tout les emplacements des faces (face du dessous)
@@ -286,7 +287,7 @@ namespace ElnoRa.Graphics.WorkUnits
 						0)) * bottom;
 				}
 				bottom = new Translation(new Vector3D(0, 0, -1)) * bottom;
-				transformationsView.Add(ElementFace.BottomFace, bottom);
+				transformationsView.Add(ElementFace.Bottom, bottom);
 
 
 				//définition de tout les emplacements des faces (face avant)
@@ -331,7 +332,7 @@ namespace ElnoRa.Graphics.WorkUnits
 				}
 
 				front = new Translation(new Vector3D(0, 0, -1)) * front;
-				transformationsView.Add(ElementFace.FrontFace, front);
+				transformationsView.Add(ElementFace.Front, front);
 
 				Transformation left = new Identity() * finalTransformation;
 				left = new Rotation(-Math.PI / 2, Vector3D.AxisY) * left;
@@ -404,7 +405,7 @@ namespace ElnoRa.Graphics.WorkUnits
 					back = new Translation(new Vector3D(0, part.BoxSize.Y - part.BoxSize.Z - option.ViewGap, 0)) * back;
 				}
 				back = new Translation(new Vector3D(0, 0, -1 * part.BoxSize.Y - 1)) * back;
-				transformationsView.Add(ElementFace.BackFace, back);
+				transformationsView.Add(ElementFace.Back, back);
 
 
 				//définition de tout les emplacements des faces (face du dessous)
@@ -423,7 +424,7 @@ namespace ElnoRa.Graphics.WorkUnits
 						0)) * bottom;
 				}
 				bottom = new Translation(new Vector3D(0, 0, -1)) * bottom;
-				transformationsView.Add(ElementFace.BottomFace, bottom);
+				transformationsView.Add(ElementFace.Bottom, bottom);
 
 
 				//définition de tout les emplacements des faces (face avant)
@@ -465,7 +466,7 @@ namespace ElnoRa.Graphics.WorkUnits
 				}
 
 				front = new Translation(new Vector3D(0, 0, -1)) * front;
-				transformationsView.Add(ElementFace.FrontFace, front);
+				transformationsView.Add(ElementFace.Front, front);
 
 				Transformation left = new Identity() * finalTransformation;
 				left = new Rotation(-Math.PI / 2, Vector3D.AxisY) * left;

@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ElnoRa.Graphics.Viewports;
-using Triangle = ValvoNia.Math.Tools.Triangle;
 using Entity = devDept.Eyeshot.Entities.Entity;
 
 namespace ElnoRa.Graphics.WorkUnits
@@ -78,7 +77,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             continue;
                                         }
 
-                                        if (solidData.ElementData.DifferentialType == DifferentialType.Modified)
+                                        if (solidData.ElementData.DifferentialType == DifferentialType.Updated)
                                         {
                                             // A modified item's old entities are deleted before
                                             // its new ones are added. Without this step both
@@ -147,8 +146,8 @@ namespace ElnoRa.Graphics.WorkUnits
         {
             return tooling switch
             {
-                ToolingType.Leadcut => solidData.ElementData.Subtype == ElementSubtype.Leadcut && !solidData.ElementData.IsSecondary,
-                ToolingType.Draft => solidData.ElementData.Subtype == ElementSubtype.Draft,
+                ToolingType.Leadcut => solidData.ElementData.Subtype == ElementSubtype.LeadcutTooling && !solidData.ElementData.IsSecondary,
+                ToolingType.Draft => solidData.ElementData.Subtype == ElementSubtype.DraftTooling,
                 _ => false,
             };
         }

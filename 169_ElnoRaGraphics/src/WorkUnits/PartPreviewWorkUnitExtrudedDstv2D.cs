@@ -9,8 +9,6 @@ using System;
 using System.Windows.Forms;
 using devDept.Geometry;
 using ElnoRa.Graphics.Viewports;
-using Constants = Jalvavel.Graphics.Mills.Main.Constants;
-using Path = Jalvavel.Graphics.Mills.Main.Path;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -48,7 +46,7 @@ namespace ElnoRa.Graphics.WorkUnits
                 if (viewport.GraphicsData != null)
                 {
                     // Check cad file
-                    if (viewport.GraphicsData.CadFile != null && viewport.GraphicsData.CadFile.FileType == CadFileType.DstvNc)
+                    if (viewport.GraphicsData.CadFile != null && viewport.GraphicsData.CadFile.FileType == CadFileType.DSTV)
                     {
                         // The result stays true when the file is already loaded, so a cached file
                         // counts as a successful read.

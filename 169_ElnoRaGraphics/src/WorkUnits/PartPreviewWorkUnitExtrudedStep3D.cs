@@ -1,4 +1,6 @@
 using ValvoNia.Base;
+using ObjectType = Jalvavel.Graphics.ObjectType;
+using DeformationState = Jalvavel.Graphics.DeformationState;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Threading;
 using ValvoNia.Cad.Cam3D;
@@ -18,6 +20,7 @@ using System.Windows.Forms;
 
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
+using Thread = System.Threading.Thread;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -374,7 +377,7 @@ namespace ElnoRa.Graphics.WorkUnits
             SetProgressBarText(Traduction.TradWord("fcafad6bb7b3cd7282ab072162f462d5"));
             // The progress refresh doubles as a cancellation gate. Only PART objects are handled,
             // and everything else makes loading fail.
-            if (RefreshProgressBar() && graphics.Type == ObjectType.PART)
+            if (RefreshProgressBar() && graphics.Type == ObjectType.Part)
             {
                 PartObject part = (PartObject)graphics;
                 if (part.Entities != null && part.Part != null)
@@ -402,7 +405,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         if (solidData == null) solidData = partGraphics.FastDeformedPartProfileSolid;
                         if (solidData == null) solidData = partGraphics.RealPartProfileSolid;
                         if (solidData == null) solidData = partGraphics.FastPartProfileSolid;
-                        if (solidData != null) deformed = solidData.ItemData.Deformation == DeformationState.DEFORMED;
+                        if (solidData != null) deformed = solidData.ItemData.Deformation == DeformationState.Deformed;
 
                         if (IsCanceled()) return false;
 
@@ -998,7 +1001,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     // When the removal splits a piece, the first result
                                                     // replaces it and the rest are appended. A null or
                                                     // empty result leaves the piece unchanged.
-                                                    Solid[] solidsByRemove = Jalvavel.Graphics.EyeshotHelper.GetSolidsByRemove(profileOutlineSolids[stepIndex], solid, true);
+                                                    Solid[] solidsByRemove = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidsByRemove(profileOutlineSolids[stepIndex], solid, true);
                                                     if (solidsByRemove != null && solidsByRemove.Length > 0)
                                                     {
                                                         profileOutlineSolids[stepIndex] = solidsByRemove[0];
@@ -1143,7 +1146,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 {
                                                     // A null result keeps the previous piece. ShowColors
                                                     // is passed through to the removal helper.
-                                                    Solid solidByRemove = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(profileOutlineSolids[stepIndex], entity, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+                                                    Solid solidByRemove = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(profileOutlineSolids[stepIndex], entity, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
                                                     if (solidByRemove != null) profileOutlineSolids[stepIndex] = solidByRemove;
                                                     if (IsCanceled()) return;
                                                 }
@@ -1262,7 +1265,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                         for (int stepIndex = 0; stepIndex < profileOutlineSolids.Count; stepIndex++)
                                         {
-                                            Solid solidByRemove = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(profileOutlineSolids[stepIndex], entit, viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+                                            Solid solidByRemove = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(profileOutlineSolids[stepIndex], entit, viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
                                             if (solidByRemove != null) profileOutlineSolids[stepIndex] = solidByRemove;
                                             if (IsCanceled()) return;
                                         }
@@ -1353,7 +1356,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             Solid solidByRemove;
                                             for (int stepIndex = 0; stepIndex < profileOutlineSolids.Count; stepIndex++)
                                             {
-                                                solidByRemove = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(profileOutlineSolids[stepIndex], solid, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+                                                solidByRemove = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(profileOutlineSolids[stepIndex], solid, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
                                                 if (solidByRemove != null) profileOutlineSolids[stepIndex] = solidByRemove;
                                                 if (IsCanceled()) return;
                                             }
@@ -1446,8 +1449,8 @@ namespace ElnoRa.Graphics.WorkUnits
 
                         foreach (Brep.Face face in brep.Faces)
                         {
-                            face.Color = new Color?(brepData.ElementData.Color);
-                            if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency) face.Color = new Color?(Color.FromArgb(127, brep.Color));
+                            face.Color = brepData.ElementData.Color;
+                            if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency) face.Color = Color.FromArgb(127, brep.Color);
                         }
                         multiThreading.InvokeMethod(delegate
                         {

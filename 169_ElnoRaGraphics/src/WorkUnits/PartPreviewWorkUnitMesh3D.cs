@@ -1,5 +1,7 @@
 using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
 using System;
+using ObjectType = Jalvavel.Graphics.ObjectType;
+using DeformationState = Jalvavel.Graphics.DeformationState;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -17,6 +19,7 @@ using Jalvavel.Graphics.Metadata;
 using Jalvavel.Graphics.Solids;
 using Mesh = devDept.Eyeshot.Entities.Mesh;
 using ThreadPool = ValvoNia.Base.Threading.ThreadPool;
+using Thread = System.Threading.Thread;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -234,7 +237,7 @@ namespace ElnoRa.Graphics.WorkUnits
                 {
                     Thread.CurrentThread.Name = "DoWorkPartMesh3D";
 
-                    ThreadPool.AddThread(Thread.CurrentThread, Enums.ThreadType.Mesh);
+                    ThreadPool.AddThread(Thread.CurrentThread, ValvoNia.Base.Enums.ThreadType.Mesh);
                 }
             }
             catch { }
@@ -332,7 +335,7 @@ namespace ElnoRa.Graphics.WorkUnits
             // modelling depend on them.
             if (mode == ModelingMode.Full || mode == ModelingMode.PartialFirstStep)
             {
-                this.profileType = ProfileType.None;
+                this.profileType = ProfileType.Unknown;
 
                 this.meshes = null;
 
@@ -895,7 +898,7 @@ namespace ElnoRa.Graphics.WorkUnits
                     // the bar still advances for it.
                     if (meshData.Vertices != null && meshData.Triangles != null && meshData.ElementData != null)
                     {
-                        Mesh mesh = Jalvavel.Graphics.EyeshotHelper.GetMesh(meshData);
+                        Mesh mesh = ValvoNia.Cad.Graphics.EyeshotHelper.GetMesh(meshData);
                         if (mesh != null)
                         {
                             // A mesh whose element colour is Color.Empty keeps the default colour

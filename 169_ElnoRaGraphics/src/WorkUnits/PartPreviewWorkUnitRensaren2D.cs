@@ -10,6 +10,7 @@ using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using Jalvavel.Fnc;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control.Labels;

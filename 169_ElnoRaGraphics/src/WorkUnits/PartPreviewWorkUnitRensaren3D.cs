@@ -4,6 +4,7 @@ using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using ElnoRa.Graphics.Viewports;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using ValvoNia;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Graphics;
@@ -222,7 +223,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 {
                                     if (solidData.ElementData != null)
                                     {
-                                        if (solidData.ElementData.Subtype == ElementSubtype.Scribing)
+                                        if (solidData.ElementData.Subtype == ElementSubtype.ScribingTooling)
                                         {
                                             // With machined solids hidden, every element is drawn;
                                             // with them shown, virtual elements are left out.
@@ -556,12 +557,12 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                             vect *= 40;
 
-                                            var startPoint = ldct.Path3D.StartPoint.ToPoint3D();
+                                            var startPoint = EyeshotHelper.ToPoint3D(ldct.Path3D.StartPoint);
 
                                             // Read again from the path start so the translation
                                             // moves only the end point and leaves startPoint
                                             // unchanged.
-                                            var endPoint = ldct.Path3D.StartPoint.ToPoint3D();
+                                            var endPoint = EyeshotHelper.ToPoint3D(ldct.Path3D.StartPoint);
 
                                             endPoint.TransformBy(new Translation(vect.X, vect.Y, vect.Z));
 
@@ -612,9 +613,9 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                             // The exit pin starts at the end of the path and
                                             // reaches 40 further along the stored end direction.
-                                            var previousEndPoint = ldct.Path3D.EndPoint.ToPoint3D();
+                                            var previousEndPoint = EyeshotHelper.ToPoint3D(ldct.Path3D.EndPoint);
 
-                                            var endPoint = ldct.Path3D.EndPoint.ToPoint3D();
+                                            var endPoint = EyeshotHelper.ToPoint3D(ldct.Path3D.EndPoint);
 
                                             endPoint.TransformBy(new Translation(vect.X, vect.Y, vect.Z));
 

@@ -1,5 +1,6 @@
 using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 using ValvoNia.Base;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Threading;
 using ValvoNia.Cad.Cam3D;
@@ -26,6 +27,8 @@ using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using Layer = devDept.Eyeshot.Layer;
 using ThreadPool = ValvoNia.Base.Threading.ThreadPool;
+using Thread = System.Threading.Thread;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -143,7 +146,7 @@ namespace ElnoRa.Graphics.WorkUnits
                     {
                         RunModeling();
                     }
-                    else if (graphics.ContentType == GraphicContentType.Modified)
+                    else if (graphics.ContentType == GraphicContentType.Differential)
                     {
                         RunModeling();
                     }
@@ -223,7 +226,7 @@ namespace ElnoRa.Graphics.WorkUnits
             draftGraphics = null;
             holeLegendGraphics = null;
 
-            if (graphics.ContentType != GraphicContentType.Modified)
+            if (graphics.ContentType != GraphicContentType.Differential)
                 Part = null;
 
             HoleLegends = null;
@@ -900,7 +903,7 @@ namespace ElnoRa.Graphics.WorkUnits
                 {
                     var metadata = profileItemGraphics.ElementData;
 
-                    if (!(graphics == null || graphics.ContentType == GraphicContentType.Empty || (metadata != null && metadata.DifferentialType == DifferentialType.Deletion)))
+                    if (!(graphics == null || graphics.ContentType == GraphicContentType.Empty || (metadata != null && metadata.DifferentialType == DifferentialType.Removed)))
                         goto next;
                         
                     var profileItems = profileItemGraphics.Solid.GetSolids3D(Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.Tolerance);
@@ -961,13 +964,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                         // without advancing the bar. Added elements have their old
                                         // entities cleared before being rebuilt. Deleted elements
                                         // are only cleared.
-                                        if (graphics != null && graphics.ContentType == GraphicContentType.Modified)
+                                        if (graphics != null && graphics.ContentType == GraphicContentType.Differential)
                                         {
-                                            if (solidData.ElementData.DifferentialType == DifferentialType.None)
+                                            if (solidData.ElementData.DifferentialType == DifferentialType.Unchanged)
                                                 continue;
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Addition)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Added)
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Deletion)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
                                             {
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
                                                 continue;
@@ -988,12 +991,12 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     {
                                                         Solid obj = null;
 
-                                                        if (solidData.ElementData.Subtype == ElementSubtype.PartProfile)
+                                                        if (solidData.ElementData.Subtype == ElementSubtype.PartProfileItem)
                                                         {
                                                             obj = EyeshotHelper.GetSolidByIntersection(Part, outlineSolid, false);
                                                             subtractionSolids.Add(obj);
                                                         }
-                                                        else if (solidData.ElementData.Subtype == ElementSubtype.Outline)
+                                                        else if (solidData.ElementData.Subtype == ElementSubtype.OutlineContourTooling)
                                                         {
                                                             obj = outlineSolid;
 
@@ -1003,7 +1006,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             Outlines[solidData.ElementData.Face].Add(outlineSolid);
                                                         }
 
-                                                        if (obj != null && solidData.ElementData.Subtype != ElementSubtype.PartProfile)
+                                                        if (obj != null && solidData.ElementData.Subtype != ElementSubtype.PartProfileItem)
                                                         {
                                                             obj.Color = Part.Color;
                                                             obj.ColorMethod = Part.ColorMethod;
@@ -1052,13 +1055,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                         if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids && solidData.ElementData.IsVirtual)
                                             goto next;
 
-                                        if (graphics != null && graphics.ContentType == GraphicContentType.Modified)
+                                        if (graphics != null && graphics.ContentType == GraphicContentType.Differential)
                                         {
-                                            if (solidData.ElementData.DifferentialType == DifferentialType.None)
+                                            if (solidData.ElementData.DifferentialType == DifferentialType.Unchanged)
                                                 continue;
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Addition)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Added)
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Deletion)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
                                             {
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
                                                 continue;
@@ -1117,13 +1120,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                         if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids && solidData.ElementData.IsVirtual)
                                             goto next;
 
-                                        if (graphics != null && graphics.ContentType == GraphicContentType.Modified)
+                                        if (graphics != null && graphics.ContentType == GraphicContentType.Differential)
                                         {
-                                            if (solidData.ElementData.DifferentialType == DifferentialType.None)
+                                            if (solidData.ElementData.DifferentialType == DifferentialType.Unchanged)
                                                 continue;
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Addition)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Added)
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Deletion)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
                                             {
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
                                                 continue;
@@ -1182,13 +1185,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                         if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids && solidData.ElementData.IsVirtual)
                                             goto next;
 
-                                        if (graphics != null && graphics.ContentType == GraphicContentType.Modified)
+                                        if (graphics != null && graphics.ContentType == GraphicContentType.Differential)
                                         {
-                                            if (solidData.ElementData.DifferentialType == DifferentialType.None)
+                                            if (solidData.ElementData.DifferentialType == DifferentialType.Unchanged)
                                                 continue;
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Addition)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Added)
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Deletion)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
                                             {
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
                                                 continue;
@@ -1264,13 +1267,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                         if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids && solidData.ElementData.IsVirtual)
                                             goto next;
 
-                                        if (graphics != null && graphics.ContentType == GraphicContentType.Modified)
+                                        if (graphics != null && graphics.ContentType == GraphicContentType.Differential)
                                         {
-                                            if (solidData.ElementData.DifferentialType == DifferentialType.None)
+                                            if (solidData.ElementData.DifferentialType == DifferentialType.Unchanged)
                                                 continue;
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Addition)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Added)
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Deletion)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
                                             {
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
                                                 continue;
@@ -1329,13 +1332,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                         if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids && solidData.ElementData.IsVirtual)
                                             goto next;
 
-                                        if (graphics != null && graphics.ContentType == GraphicContentType.Modified)
+                                        if (graphics != null && graphics.ContentType == GraphicContentType.Differential)
                                         {
-                                            if (solidData.ElementData.DifferentialType == DifferentialType.None)
+                                            if (solidData.ElementData.DifferentialType == DifferentialType.Unchanged)
                                                 continue;
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Addition)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Added)
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Deletion)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
                                             {
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
                                                 continue;
@@ -1394,13 +1397,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                         if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids && solidData.ElementData.IsVirtual)
                                             goto next;
 
-                                        if (graphics != null && graphics.ContentType == GraphicContentType.Modified)
+                                        if (graphics != null && graphics.ContentType == GraphicContentType.Differential)
                                         {
-                                            if (solidData.ElementData.DifferentialType == DifferentialType.None)
+                                            if (solidData.ElementData.DifferentialType == DifferentialType.Unchanged)
                                                 continue;
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Addition)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Added)
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Deletion)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
                                             {
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
                                                 continue;
@@ -1420,6 +1423,73 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     foreach (Entity millingEntity in millingEntities)
                                                     {
                                                         AddEntity(millingEntity, solidData, ToolingType.Milling, "milling");
+                                                        if (IsCanceled())
+                                                            return;
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+
+                                next:
+                                if (!UpdateProgressBar())
+                                    return;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        // Called by RunModeling between AddChamfers and AddHoleLegends; its body did not come with the commit and is built as its siblings
+        // AddScribings and AddMillings are, from holeGraphics into Holes.
+        protected virtual void AddHoles()
+        {
+            if (holeGraphics != null)
+            {
+                if (holeGraphics.Solids != null)
+                {
+                    if (holeGraphics.Solids.Count > 0)
+                    {
+                        SetProgressBarText(Traduction.TradWord("Création des perçages..."));
+                        if (RefreshProgressBar())
+                        {
+                            Holes = new Dictionary<ElementFace, List<Entity>>();
+                            foreach (SolidData solidData in holeGraphics.Solids)
+                            {
+                                if (solidData.Solid != null)
+                                {
+                                    if (solidData.ElementData != null)
+                                    {
+                                        if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids && solidData.ElementData.IsVirtual)
+                                            goto next;
+
+                                        if (graphics != null && graphics.ContentType == GraphicContentType.Differential)
+                                        {
+                                            if (solidData.ElementData.DifferentialType == DifferentialType.Unchanged)
+                                                continue;
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Added)
+                                                DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
+                                            {
+                                                DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
+                                                continue;
+                                            }
+                                        }
+
+                                        var innerSolid = solidData.Solid;
+
+                                        if (innerSolid is PlanarSolid)
+                                        {
+                                            var holeEntities = ((PlanarSolid)innerSolid).GetEntities3D(0.01);
+
+                                            if (holeEntities != null)
+                                            {
+                                                if (holeEntities.Count > 0)
+                                                {
+                                                    foreach (Entity holeEntity in holeEntities)
+                                                    {
+                                                        AddEntity(holeEntity, solidData, ToolingType.Hole, "hole");
                                                         if (IsCanceled())
                                                             return;
                                                     }
@@ -1459,16 +1529,16 @@ namespace ElnoRa.Graphics.WorkUnits
                                         // && binds tighter than ||, so an entry is skipped when it
                                         // is virtual with machined solids shown, or when it is not
                                         // a Leadcut subtype and addOptions is false.
-                                        if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids && solidData.ElementData.IsVirtual || !(solidData.ElementData.Subtype == ElementSubtype.Leadcut || addOptions))
+                                        if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids && solidData.ElementData.IsVirtual || !(solidData.ElementData.Subtype == ElementSubtype.LeadcutTooling || addOptions))
                                             goto next;
 
-                                        if (graphics != null && graphics.ContentType == GraphicContentType.Modified)
+                                        if (graphics != null && graphics.ContentType == GraphicContentType.Differential)
                                         { 
-                                            if (solidData.ElementData.DifferentialType == DifferentialType.None)
+                                            if (solidData.ElementData.DifferentialType == DifferentialType.Unchanged)
                                                 continue;
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Addition)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Added)
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Deletion)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
                                             {
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
                                                 continue;
@@ -1527,13 +1597,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                         if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids && solidData.ElementData.IsVirtual)
                                             goto next;
 
-                                        if (graphics != null && graphics.ContentType == GraphicContentType.Modified)
+                                        if (graphics != null && graphics.ContentType == GraphicContentType.Differential)
                                         {
-                                            if (solidData.ElementData.DifferentialType == DifferentialType.None)
+                                            if (solidData.ElementData.DifferentialType == DifferentialType.Unchanged)
                                                 continue;
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Addition)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Added)
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Deletion)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
                                             {
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
                                                 continue;
@@ -1552,7 +1622,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 {
                                                     foreach (Entity toolpathEntity in toolpathEntities)
                                                     {
-                                                        AddEntity(toolpathEntity, solidData, ToolingType.Toolpath, "toolpath");
+                                                        AddEntity(toolpathEntity, solidData, ToolingType.ToolPath, "toolpath");
                                                         if (IsCanceled())
                                                             return;
                                                     }
@@ -1596,13 +1666,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                         if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids && solidData.ElementData.IsVirtual)
                                             goto next;
 
-                                        if (graphics != null && graphics.ContentType == GraphicContentType.Modified)
+                                        if (graphics != null && graphics.ContentType == GraphicContentType.Differential)
                                         {
-                                            if (solidData.ElementData.DifferentialType == DifferentialType.None)
+                                            if (solidData.ElementData.DifferentialType == DifferentialType.Unchanged)
                                                 continue;
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Addition)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Added)
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Deletion)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
                                             {
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
                                                 continue;
@@ -1671,13 +1741,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                         if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids && solidData.ElementData.IsVirtual)
                                             goto next;
 
-                                        if (graphics != null && graphics.ContentType == GraphicContentType.Modified)
+                                        if (graphics != null && graphics.ContentType == GraphicContentType.Differential)
                                         {
-                                            if (solidData.ElementData.DifferentialType == DifferentialType.None)
+                                            if (solidData.ElementData.DifferentialType == DifferentialType.Unchanged)
                                                 continue;
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Addition)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Added)
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
-                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Deletion)
+                                            else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
                                             {
                                                 DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
                                                 continue;
@@ -1837,7 +1907,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                 Folds[solidData.ElementData.Face].Add(entity);
                                 break;
-                            case ToolingType.Toolpath:
+                            case ToolingType.ToolPath:
                                 if (!Toolpaths.ContainsKey(solidData.ElementData.Face))
                                     Toolpaths.Add(solidData.ElementData.Face, new List<Entity>());
 
@@ -2000,7 +2070,7 @@ namespace ElnoRa.Graphics.WorkUnits
             AddToolingEntities(view, ToolingType.Hole);
             AddToolingEntities(view, ToolingType.Milling);
             AddToolingEntities(view, ToolingType.Label);
-            AddToolingEntities(view, ToolingType.Toolpath);
+            AddToolingEntities(view, ToolingType.ToolPath);
             AddToolingEntities(view, ToolingType.Leadcut);
             AddToolingEntities(view, ToolingType.Fold);
             AddToolingEntities(view, ToolingType.Draft);
@@ -2032,7 +2102,7 @@ namespace ElnoRa.Graphics.WorkUnits
                     if (Scribings != null && Scribings.ContainsKey(view) && Scribings[view] != null && Scribings[view].Count > 0)
                         entities = Scribings[view];
                     break;
-                case ToolingType.Toolpath:
+                case ToolingType.ToolPath:
                     if (Toolpaths != null && Toolpaths.ContainsKey(view) && Toolpaths[view] != null && Toolpaths[view].Count > 0)
                         entities = Toolpaths[view];
                     break;

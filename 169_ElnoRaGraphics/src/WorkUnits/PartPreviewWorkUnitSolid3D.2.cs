@@ -1,4 +1,7 @@
 using System;
+using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
+using ObjectType = Jalvavel.Graphics.ObjectType;
+using DeformationState = Jalvavel.Graphics.DeformationState;
 using System.Drawing;
 using System.Windows.Forms;
 using devDept.Eyeshot.Entities;

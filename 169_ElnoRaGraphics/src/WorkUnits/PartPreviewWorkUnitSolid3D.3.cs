@@ -1,4 +1,5 @@
 using System;
+using ProfileType = ValvoNia.Cad.Cam3D.ProfileType;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;

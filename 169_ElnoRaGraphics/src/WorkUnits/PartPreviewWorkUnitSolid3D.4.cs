@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 using System.Drawing;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.Solids;
@@ -89,7 +90,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                     profiles.Add(part);
                                 }
-                                else if (solidData.ElementData.Subtype == ElementSubtype.Outline)
+                                else if (solidData.ElementData.Subtype == ElementSubtype.OutlineContourTooling)
                                 {
                                     if (ako == false)
                                         part = outline;

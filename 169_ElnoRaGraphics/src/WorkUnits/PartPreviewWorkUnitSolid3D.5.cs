@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 using System.Linq;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;

@@ -11,6 +11,7 @@ using devDept.Eyeshot.Translators;
 using devDept.Graphics;
 using devDept.Geometry;
 using Jalvavel.Graphics;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -221,7 +222,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 // set. In any other mode the marking falls back to
                                                 // the flat 3D entities in the else branch, and no
                                                 // part is cut.
-                                                if ((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.real) || ((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.shading) && (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealMarkingsSolids == true)))
+                                                if ((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Real) || ((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.shading) && (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealMarkingsSolids == true)))
                                                 {
                                                     List<devDept.Eyeshot.Entities.Solid> marknesh = null;
                                                     // The shells are built through the viewport's invoke
@@ -265,7 +266,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             {
                                                                 // ShowColors is passed through so the resulting
                                                                 // solid follows the current colour display setting.
-                                                                Solid part = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(parts[p], marking, this.Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+                                                                Solid part = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(parts[p], marking, this.Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
                                                                 if (part != null)
                                                                 {
                                                                     parts[p] = part;
@@ -277,7 +278,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                 // ShowMarkings decides only whether the shell is
                                                                 // handed over for display. The cut into the parts
                                                                 // has already been made either way.
-                                                                if ((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.real) || ((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.shading) && (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealMarkingsSolids == true)))
+                                                                if ((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Real) || ((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.shading) && (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealMarkingsSolids == true)))
                                                                 {
                                                                     this.multiThreading.InvokeMethod(delegate
                                                                     {

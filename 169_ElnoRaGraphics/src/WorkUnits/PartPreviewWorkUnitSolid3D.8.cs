@@ -16,6 +16,7 @@ using ValvoNia.Cad.Graphics;
 using ValvoNia.Base;
 using ElnoRa;
 using ValvoNia.Cad;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Graphics.WorkUnits
 {

@@ -48,7 +48,7 @@ namespace ElnoRa.Graphics.WorkUnits
             {
                 if (viewport.GraphicsData != null
                     && viewport.GraphicsData.CadFile != null
-                    && viewport.GraphicsData.CadFile.FileType == ValvoNia.Cad.CadFileType.Step)
+                    && viewport.GraphicsData.CadFile.FileType == ValvoNia.Cad.CadFileType.STEP)
                 {
                     bool result = true;
                     StepFile stepFile = (StepFile)viewport.GraphicsData.CadFile;

@@ -21,6 +21,9 @@ namespace ElnoRa.Graphics.WorkUnits
 
         internal new ViewportEyeshot2D Viewport => (ViewportEyeshot2D)viewport;
 
+        // The faces to draw, which PartPreviewEyeshotCam2DWorkUnit2D's pieces read by this name; they are the options' own.
+        protected ElnoRa.Graphics.Options.FaceVisibility FaceVisibility => aom.FaceVisibility;
+
         #endregion
         #region Member
 

@@ -316,7 +316,7 @@ namespace ElnoRa.Graphics.WorkUnits
 								if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateFolds)
 								{
 									// Folds - Not deformable
-									if (!this.folds.ContainsKey(partId) && meshes[partId].ItemData.Deformation == DeformationState.NotDeformed)
+									if (!this.folds.ContainsKey(partId) && meshes[partId].ItemData.Deformation == DeformationState.Undeformed)
 									{
 										this.folds.Add(partId, partGraphic.FoldSolids);
 									}
@@ -770,7 +770,7 @@ namespace ElnoRa.Graphics.WorkUnits
 											{
 												// The mesh is added even if GetMesh returns null, so
 												// consumers of Parts must handle null values.
-												this.parts.Add(key, Jalvavel.Graphics.EyeshotHelper.GetMesh(data));
+												this.parts.Add(key, ValvoNia.Cad.Graphics.EyeshotHelper.GetMesh(data));
 
 												if (this.parts[key] != null)
 												{
@@ -1136,7 +1136,7 @@ namespace ElnoRa.Graphics.WorkUnits
 										{
 											// Only solids whose subtype is Leadcut are drawn. The
 											// others still advance the progress bar below.
-											if (subData.ElementData != null && subData.ElementData.Subtype == ElementSubtype.Leadcut)
+											if (subData.ElementData != null && subData.ElementData.Subtype == ElementSubtype.LeadcutTooling)
 											{
 												PrimitiveSolid solid = subData.Solid;
 

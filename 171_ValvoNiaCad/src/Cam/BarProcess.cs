@@ -6,5 +6,9 @@ namespace ValvoNia.Cad.Cam {
         Undefined = 0,
         Oxycutting,
         Plasma,
+        // Other-version members that NormeLin.Plm's CamBuilder names; own values (chosen).
+        All = 3,
+        Hydrotic = 4,
+        Saw = 5
     }
 }

@@ -24,5 +24,28 @@ namespace ValvoNia.Cad.Cam {
 
         /// <summary>Closed-polygon plate cam (NormeLin.Base Profile_Factory, another version); no part gives its value.</summary>
         bpoly = 0x100,
+        // Other-version names that NormeLin.Plm (030: Cam3DNestBarRowManager.cs, Cam3DPartRowManager.10.cs, Cam3DPartRowManager.2.cs, Cam3DPartRowManager.3.cs, Part_Row.12.cs, Part_Row.3.cs, Part_Row.4.cs, Part_Row.8.cs, Part_Row.UpdateDrilling.cs, Part_Row.myTyped.cs) reads; no part gives their values: chosen.
+        Bar = 257,
+        EMPTY = 258,
+        Line = 259,
+        NONE = 260,
+        PART = 261,
+        PLAN = 262,
+        PROFILE = 263,
+        PartMachine = 264,
+        Piece = 265,
+        normal = 266,
+        // Other-version members that NormeLin.Plm's CamBuilder pieces name; own values (chosen).
+        Cam = 267,
+        Part = 268,
+        PIECE = 269,
+        BOULON = 270,
+        COMPONENT = 271,
+        // Other-version members that NormeLin.Plm (Nestdet_Row) names; own value (chosen).
+        lop = 272,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        none = 273,
+        // Other-version member that Jalvavel.Processes.Plm's CheckWeightAreaProcess (082) names; own value (chosen).
+        None = 274,
     }
 }

@@ -428,6 +428,14 @@ namespace ValvoNia.Cad.Cam
         }
 
         /// <summary>
+        /// Stored form of a CAM text: the text zipped, the reverse of GetCamString.
+        /// </summary>
+        public static byte[] GetCamBytes(string camText)
+        {
+            return ValvoNia.Base.Tools.ConversionFunctions.ByteZip(ValvoNia.Base.Tools.ConversionFunctions.StringToByte(camText));
+        }
+
+        /// <summary>
         /// Profile name of a gusset plate: the gusset prefix of the unit followed by the thickness,
         /// rounded to 2 decimals in millimetres and in feet-inches otherwise, as IfcConverter names
         /// plates. The third argument is not read: its role did not come with the commit (the one

@@ -4,6 +4,9 @@ namespace ValvoNia.Cad.Cam {
     /// </summary>
     public enum InnerFacePart {
         Front,
-        Back
+        Back,
+        // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
+        Web = 2,
+        Flange = 3,
     }
 }

@@ -24,6 +24,36 @@ namespace ValvoNia.Cad.Cam {
         INF = 13,
         SUP = 14,
         XZ_INF = 15,
-        XZ_SUP = 16
+        XZ_SUP = 16,
+        // Other-version names that NormeLin.Plm (030: Part_Row.12.cs, Part_Row.13.cs, Part_Row.9.cs, Part_Row.CamDailyCut.cs, Part_Row.UpdateDrilling.cs) reads; no part gives their values: chosen.
+        Ame = 17,
+        BackWeb = 18,
+        BottomFlange = 19,
+        BottomFlangeBack = 20,
+        E = 21,
+        I = 22,
+        Outline = 23,
+        Recto = 24,
+        S = 25,
+        SBE = 26,
+        TopFlange = 27,
+        TopFlangeBack = 28,
+        Verso = 29,
+        Web = 30,
+        // Levels named by NormeLin.Plm's Part folders (PartTool_Factory, PartView, another version); own values (chosen).
+        undefined,
+        GLASS,
+        First,
+        Second,
+        Third,
+        Fourth,
+        bas,
+        hautgauche,
+        principal,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Upper = 40,
+        // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
+        InnerFront = 41,
+        InnerBack = 42,
     }
 }

@@ -13,6 +13,8 @@ namespace ValvoNia.Cad.Cam {
         Org_7 = 7,
         Org_8 = 8,
         Org_9 = 9,
-        CadReference = 99
+        CadReference = 99,
+        // Other-version member that NormeLin.Plm's CamBuilder names; own value (chosen).
+        SANS_REPERE = 100
     }
 }

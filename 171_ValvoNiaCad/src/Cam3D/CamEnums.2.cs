@@ -39,6 +39,8 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
         Source,
         Remainder,
+        // Other-version members that NormeLin.Plm (PlateOffcut_Row) names; own value (chosen).
+        Mesures = 6
     }
 
     /// <summary>
@@ -79,5 +81,7 @@ namespace ValvoNia.Cad.Cam3D
         Top,
         // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
         Right,
+        // Other-version names that NormeLin.Plm (030: Cam3DNestBarRowManager.cs) reads; no part gives their values: chosen.
+        Left = 3
     }
 }

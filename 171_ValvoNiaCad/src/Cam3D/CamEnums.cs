@@ -100,7 +100,9 @@ namespace ValvoNia.Cad.Cam3D
         [TradKeyWordAttribute("Soudure discontinue")]
         Chain,
         [TradKeyWordAttribute("Soudure alternee")]
-        Staggered
+        Staggered,
+        // Other-version names that NormeLin.Plm (030: AssemblyWeld_Row.cs) reads; no part gives their values: chosen.
+        None = 3
     }
 
     /// <summary>

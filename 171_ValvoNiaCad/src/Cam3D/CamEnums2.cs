@@ -51,7 +51,17 @@ namespace ValvoNia.Cad.Cam3D
         /// <summary>
         /// Bench CAM3D item
         /// </summary>
-        Bench = 10,        
+        Bench = 10,
+        // Other-version names that NormeLin.Plm (030: Cam3DBenchManager.cs, Cam3DNestBarRowManager.cs, Cam3DNeststkRowManager.cs) reads; no part gives their values: chosen.
+        CuttingItem = 11,
+        Nestbar = 12,
+        NestingStock = 13,
+        ProfileBench = 14,
+        // Other-version members that NormeLin.Plm (NestbarTable, Neststk_Table) names; own values (chosen).
+        CuttingBar = 15,
+        Profil = 16,
+        // Other-version member that NormeLin.Plm's Drawing_Base_Row gives as its type; own value (chosen).
+        Item = 17
     }
 
     /// <summary>
@@ -147,6 +157,12 @@ namespace ValvoNia.Cad.Cam3D
         Cutting = 24,
         // Other-version member that ValvoNia.Services.Cad (055, PartMacroService) names; a value of its own.
         PartMacro = 25,
+        // Other-version names that NormeLin.Plm (030: Cam3DBenchManager.cs, Cam3DNestdetRowManager.cs, Cam3DNestingRemainRowManager.cs, Cam3DNeststkRowManager.cs, Cam3DPartRowManager.2.cs) reads; no part gives their values: chosen.
+        Bench = 26,
+        Cam = 27,
+        NestBar = 28,
+        Nester = 29,
+        Optimizing = 30
     }
 
     /// <summary>

@@ -238,7 +238,15 @@ namespace ValvoNia.Cad.Cam3D
         /// Transformation
         /// </summary>
         [TradKeyWordAttribute("Transformation")]
-        Transform = 7
+        Transform = 7,
+        // Other-version names that NormeLin.Plm (030: Part_Row.7.cs) reads; no part gives their values: chosen.
+        Bending = 8,
+        Deburring = 9,
+        Laser2D = 10,
+        Leadcut = 11,
+        None = 12,
+        Punch = 13,
+        Tapping = 14
     }
 
     /// <summary>
@@ -300,7 +308,17 @@ namespace ValvoNia.Cad.Cam3D
         /// suppression
         /// </summary>
         [TradKeyWordAttribute("Suppression")]
-        Suppression
+        Suppression,
+        // Other-version names that NormeLin.Plm (030: Part_Row.5.cs) reads; no part gives their values: chosen.
+        BackChamfer = 11,
+        Countersink = 12,
+        DoubleChamfer = 13,
+        Fill = 14,
+        LowerChamfer = 15,
+        Radius = 16,
+        Three_D = 17,
+        UpperChamfer = 18,
+        Ws = 19
     }
 
     /// <summary>
@@ -330,7 +348,12 @@ namespace ValvoNia.Cad.Cam3D
         /// Remove the contour analysis
         /// </summary>
         [TradKeyWordAttribute("Supprimer analyse")]
-        RemoveAnalysis
+        RemoveAnalysis,
+        // Other-version names that NormeLin.Plm (030: Part_Row.11.cs) reads; no part gives their values: chosen.
+        Contours = 4,
+        LeadcutsToMacros = 5,
+        MacrosToLeadcuts = 6,
+        RemoveContourNumbers = 7
     }
 
     /// <summary>

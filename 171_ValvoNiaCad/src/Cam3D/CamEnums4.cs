@@ -156,6 +156,8 @@ namespace ValvoNia.Cad.Cam3D
         Dashed = 2,
         // Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
         DashDot = 3,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        Careful = 4
     }
 
     /// <summary>
@@ -243,5 +245,14 @@ namespace ValvoNia.Cad.Cam3D
         Bottom = 12,
         Web = 13,
         Top = 14,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        Left_middle_inside = 15,
+        Left_middle_middle = 16,
+        Left_middle_outside = 17,
+        Middle_middle_inside = 18,
+        Middle_middle_middle = 19,
+        Middle_middle_outside = 20,
+        Right_middle_middle = 21,
+        Right_middle_outside = 22
     }
 }

@@ -10,6 +10,19 @@ namespace ValvoNia.Cad.Cam3D
         Unknown = 0,
         Front = 1,
         Back = 2,
+        // Other-version members that NormeLin.Plm (NestBar_Row) names; own values (chosen).
+        First = 3,
+        Second = 4,
+        // Sides named by NormeLin.Plm's PartPb and PartBreak folders (another version); own values (chosen).
+        None,
+        Top,
+        Down,
+        RIGHT,
+        Side1,
+        Side2,
+        Undefine,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        Left = 12
     }
 
     /// <summary>
@@ -24,6 +37,11 @@ namespace ValvoNia.Cad.Cam3D
         Both = 3,
         // Other-version name that ValvoNia.Cn (193, SetupHelper) reads, with a value of its own.
         Free_Angle = 4,
+        // Other-version names that NormeLin.Plm (030: Part_Row.6.cs) reads; no part gives their values: chosen.
+        FlangeAngle = 5,
+        Line = 6,
+        WebAndFlangeAngle = 7,
+        WebAngle = 8
     }
 
     /// <summary>
@@ -40,6 +58,11 @@ namespace ValvoNia.Cad.Cam3D
         /// <summary>Named by Jalvavel.Fnc (FncConverter.GetBevelAttributes, another version); own values.</summary>
         Outter = 3,
         Inner = 4,
+        // Other-version members that NormeLin.Plm (CamChamfer_Row) names; own value (chosen).
+        ExtFaceOpen = 5,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        Front = 6,
+        Back = 7
     }
 
     /// <summary>
@@ -79,6 +102,21 @@ namespace ValvoNia.Cad.Cam3D
         HollCut = 12,
         TripleCut = 13,
         PunchReduction = 14,
+        // Other-version names that NormeLin.Plm (030: Part_Row.4.cs, Part_Row.5.cs) reads; no part gives their values: chosen.
+        BackChamfer = 15,
+        CHAMFER = 16,
+        Countersink = 17,
+        DoubleChamfer = 18,
+        Fill = 19,
+        LowerChamfer = 20,
+        Radius = 21,
+        Three_D = 22,
+        UpperChamfer = 23,
+        Ws = 24,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        KRPrep = 25,
+        SevenTwo = 26,
+        Symmetric = 27
     }
 
     /// <summary>
@@ -93,6 +131,8 @@ namespace ValvoNia.Cad.Cam3D
         Milling = 4,
         Notch = 5,
         Shear = 6,
+        // Process named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+        Thermal
     }
 
     /// <summary>
@@ -107,6 +147,22 @@ namespace ValvoNia.Cad.Cam3D
         Mark = 2,
         // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
         Internal = 3,
+        // Other-version names that NormeLin.Plm (030: Cam3DNestBarRowManager.cs, Part_Row.UpdateDrilling.cs) reads; no part gives their values: chosen.
+        InternalAndExternal = 4,
+        InternalContour = 5,
+        // Other-version members that NormeLin.Plm (NestingExtensions) names; own value (chosen).
+        CutOut = 6,
+        // Type named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+        In,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        Outlines = 8,
+        Cuts = 9,
+        Detail = 10,
+        input = 11,
+        outside = 12,
+        // Other-version names that ElnoRa.Graphics (169: BarNestingPreviewWorkUnitRensaren2D) compares entity data with; no part gives their values: chosen.
+        FACE = 13,
+        INTERNAL = 14
     }
 
     /// <summary>
@@ -198,6 +254,9 @@ namespace ValvoNia.Cad.Cam3D
         Message = 20,
         [TradKeyWordAttribute("ERREUR DE PARAMETRES")]
         SawingMacroParameter = 21,
+        // Details named by NormeLin.Plm's PartPb and PartBreak folders (another version); own values (chosen).
+        None,
+        BadCornerInPaired
     }
 
     /// <summary>
@@ -209,6 +268,8 @@ namespace ValvoNia.Cad.Cam3D
         Tooling = 1,
         Geometry = 2,
         Modeling = 3,
+        // Sources named by NormeLin.Plm's PartPb and PartBreak folders (another version); own values (chosen).
+        MODEL
     }
 
     /// <summary>
@@ -239,6 +300,17 @@ namespace ValvoNia.Cad.Cam3D
         Cambering = 20,
         Shortening = 21,
         Folding = 22,
+        // Kinds named by NormeLin.Plm's PartPb and PartBreak folders (another version); own values (chosen).
+        None,
+        FinalPath,
+        StrategyList,
+        MachiningException,
+        Dictionnary,
+        ProductionData,
+        CamUnknowPart,
+        CamErrorPart,
+        CamWarningPart,
+        CamWarningUnknowPart
     }
 
     /// <summary>
@@ -250,6 +322,10 @@ namespace ValvoNia.Cad.Cam3D
         Straight = 1,
         Rounded = 2,
         Angled = 3,
+        // Other-version members that NormeLin.Plm (FoldingParameters_Table) names; own value (chosen).
+        None = 4,
+        // Type named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+        Fold
     }
 
     /// <summary>
@@ -269,6 +345,25 @@ namespace ValvoNia.Cad.Cam3D
         Cone = 9,
         Spring = 10,
         Triangle = 11,
+        // Other-version names that NormeLin.Plm (030: Part_Row.UpdateDrilling.cs, PrivoVik3DPartHoleExtensions.cs) reads; no part gives their values: chosen.
+        DoubleSlotted = 12,
+        External = 13,
+        Hole = 14,
+        Hollow = 15,
+        IShaped = 16,
+        Round = 17,
+        RoundFlat = 18,
+        Slot = 19,
+        Square = 20,
+        Web = 21,
+        WeldClearance = 22,
+        // Other-version members that NormeLin.Plm (NestDetViewTable) names; own values (chosen).
+        FinalDrilling = 23,
+        Mould = 24,
+        NativeDrilling = 25,
+        ThroughVirtualDrilling = 26,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Oval = 27,
     }
 
     /// <summary>
@@ -318,6 +413,17 @@ namespace ValvoNia.Cad.Cam3D
         Countersink = 2,
         Counterbore = 3,
         Deburring = 4,
+        // Other-version names that NormeLin.Plm (030: PrivoVik3DPartHoleExtensions.cs) reads; no part gives their values: chosen.
+        Chamfer = 5,
+        CircularNibbling = 6,
+        RoundFlat = 7,
+        Thread = 8,
+        // Other-version members that NormeLin.Plm (NestDetViewTable) names; own values (chosen).
+        Chamfering = 9,
+        ChamferingDrilling = 10,
+        Sharpening = 11,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        REVIT_IMPORT = 12
     }
 
     /// <summary>
@@ -335,6 +441,19 @@ namespace ValvoNia.Cad.Cam3D
         Cutting = 6,
         EndDrilling = 7,
         Special = 99,
+        // Other-version names that NormeLin.Plm (030: PrivoVik3DPartHoleExtensions.cs, TrusquinsDiameterManager.cs) reads; no part gives their values: chosen.
+        Nibbling = 100,
+        NotchCenter = 101,
+        Other = 102,
+        Oxycutting = 103,
+        // Other-version members that NormeLin.Plm (Nestdet_Row, NestDetViewTable) names; own values (chosen).
+        NotchSaw = 104,
+        QualifiedDrilling = 105,
+        ReferencedDrilling = 106,
+        UndefinedDrill = 107,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        MARKING = 108,
+        NONE = 109
     }
 
     /// <summary>
@@ -361,6 +480,8 @@ namespace ValvoNia.Cad.Cam3D
         /// <summary>Named by Jalvavel.Fnc (FncConverter.GetProbingReference, another version); own values.</summary>
         Center = 5,
         Unknown = 6,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        BottomCenterToProfile = 7
     }
 
     /// <summary>

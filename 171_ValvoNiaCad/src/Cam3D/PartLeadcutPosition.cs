@@ -8,6 +8,8 @@ namespace ValvoNia.Cad.Cam3D
 		Unknown = 0,
 		Left = 1,
 		Intermediate = 2,
-		Right = 3
+		Right = 3,
+		// Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+		LeadCutMiddle = 4,
 	}
 }

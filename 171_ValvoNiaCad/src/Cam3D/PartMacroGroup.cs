@@ -17,5 +17,13 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
 		Corner = 8,
 		Manufacturing = 9,
+		// Other-version names that NormeLin.Plm (030: Part_Row.UpdateDrilling.cs) reads; no part gives their values: chosen.
+		Drilling = 10,
+		// Groups named by NormeLin.Plm's PartView (another version); own values (chosen).
+		Bouttons,
+		Marquage,
+		// Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+		Connection = 13,
+		MarkingSign = 14
 	}
 }

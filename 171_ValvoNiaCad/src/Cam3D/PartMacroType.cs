@@ -22,5 +22,20 @@ namespace ValvoNia.Cad.Cam3D
 		Default = 14,
 		Drill = 15,
 		LongitudinalCut = 16,
+		// Other-version names that NormeLin.Plm (030: Part_Row.11.cs, Part_Row.12.cs, Part_Row.7.cs) reads; no part gives their values: chosen.
+		Cut = 17,
+		Macro = 18,
+		Unattended = 19,
+		// Other-version members that NormeLin.Plm (Nestdet_Row) names; own value (chosen).
+		Cope = 20,
+		// Kinds named by NormeLin.Plm's Part folders (PartTool_Factory, PartView, another version); own values (chosen).
+		SAWING,
+		Unknown,
+		// Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+		Free = 23,
+		Optimised = 24,
+		Profile = 25,
+		// Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+		Codificated = 26
 	}
 }

@@ -23,5 +23,13 @@ namespace ValvoNia.Cad.Cam3D
 		Padding = 6,
 		// Other-version name that ValvoNia.Services.Cad (055, ScribingComputationOptions) sets as its default; a value of its own.
 		PlasmaCutting = 7,
+		// Other-version names that NormeLin.Plm (030: PrivoVik3DPartHoleExtensions.cs) reads; no part gives their values: chosen.
+		Embossing = 8,
+		Marking = 9,
+		Other = 10,
+		Transfer = 11,
+		// Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+		ByDisk = 12,
+		ByLaser = 14,
 	}
 }

@@ -7,6 +7,8 @@ namespace ValvoNia.Cad.Cam3D
 	{
 		Unknown = 0,
 		Pocketing = 1,
-		Milling = 2
+		Milling = 2,
+		// Type named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+		Line
 	}
 }

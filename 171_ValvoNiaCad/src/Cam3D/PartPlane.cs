@@ -58,5 +58,32 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version names of the inner sides that NormeLin.Plm (030, MacroHelper) reads, with values of their own.
 		LeftInside = 29,
 		RightInside = 30,
+		// Other-version names that NormeLin.Plm (030: Cam3DNestBarRowManager.cs, TrusquinsDiameterManager.cs) reads; no part gives their values: chosen.
+		TopWeb = 31,
+		_0X_0Y_90Z = 32,
+		_0X_90Y_0Z = 33,
+		_90X_0Y_0Z = 34,
+		_90X_90Y_0Z = 35,
+		// Other-version member that NormeLin.Plm's NotchTool names; own value (chosen).
+		Flange = 36,
+		// Planes named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+		Center,
+		Down,
+		Horizontal,
+		Side1,
+		// Other-version members that NormeLin.Plm (HoleTool) names; own value (chosen).
+		Vertical = 41,
+		// Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+		LeftFacePlane = 42,
+		RightFacePlane = 43,
+		TopFacePlane = 44,
+		// Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+		Undefined = 45,
+		TopView = 46,
+		RightView = 47,
+		RearView = 48,
+		LeftView = 49,
+		Rear = 50,
+		Z_NEGATIVE = 51
 	}
 }

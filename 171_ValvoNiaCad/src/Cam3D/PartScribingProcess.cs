@@ -10,5 +10,9 @@ namespace ValvoNia.Cad.Cam3D
 		Plasma = 2,
 		Inkjet = 3,
 		DotMarking = 4,
+		// Process named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+		Scribing,
+		// Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+		None = 6,
 	}
 }

@@ -8,5 +8,7 @@ namespace ValvoNia.Cad.Cam3D
 		Default = 0,
 		Low = 1,
 		High = 2,
+		// Quality named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+		Normal
 	}
 }

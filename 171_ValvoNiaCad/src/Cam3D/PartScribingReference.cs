@@ -8,6 +8,8 @@ namespace ValvoNia.Cad.Cam3D
 		Undefined = 0,
 		Top = 1,
 		Middle = 2,
-		Bottom = 3
+		Bottom = 3,
+		// Reference named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+		None
 	}
 }

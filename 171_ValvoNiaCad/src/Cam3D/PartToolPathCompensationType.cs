@@ -9,5 +9,7 @@ namespace ValvoNia.Cad.Cam3D
 		None = 0,
 		Left = 1,
 		Right = 2,
+		// Type named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+		NoCompensation
 	}
 }

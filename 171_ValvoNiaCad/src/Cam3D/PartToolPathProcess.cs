@@ -7,5 +7,7 @@ namespace ValvoNia.Cad.Cam3D
 	{
 		Unknown = -1,
 		Milling = 0,
+		// Process named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+		ResetProcess
 	}
 }

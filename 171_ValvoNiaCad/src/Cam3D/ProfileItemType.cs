@@ -31,5 +31,9 @@ namespace ValvoNia.Cad.Cam3D
 		Bar = 3,
 		// Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
 		Cutting = 4,
+		// Other-version names that NormeLin.Plm (030: Cam3DBenchManager.cs) reads; no part gives their values: chosen.
+		Spline = 5,
+		// Other-version name that ElnoRa.Graphics (169: BarNestingPreviewWorkUnitSolid3D) gives the leading leftover of a run; no part gives its value: chosen.
+		Cut1 = 6
 	}
 }

@@ -29,5 +29,32 @@ namespace ValvoNia.Cad.Cam3D
 		Arc = 4,
 		// Other-version member that ValvoNia.Services.Cad (055, PartBenchWithMagnetsExtensions) names; a value of its own.
 		Linear = 5,
+		// Other-version names that NormeLin.Plm (030: Cam3DBenchManager.cs, Cam3DNestBarRowManager.cs, Cam3DNestingRemainRowManager.cs, Cam3DNeststkRowManager.cs, Cam3DPartRowManager.2.cs, Cam3DPartRowManager.3.cs, Cam3DPartRowManager.4.cs, Cam3DPartRowManager.7.cs) reads; no part gives their values: chosen.
+		BARE = 6,
+		Bar = 7,
+		Cam = 8,
+		ConstantProfile = 9,
+		Contour = 10,
+		PLATBAR = 11,
+		Plant = 12,
+		Point = 13,
+		Profile = 14,
+		Rule = 15,
+		Simple = 16,
+		Surface = 17,
+		TransParency = 18,
+		// Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+		Deformed = 19,
+		Computed = 20,
+		Third = 21,
+		Single = 22,
+		Breaks = 23,
+		Profiled = 24,
+		Undefined = 25,
+		Structure = 26,
+		Tube = 27,
+		// Other-version names that AssemblyPreviewWorkUnitSolid3D (169) reads; no part gives their values: chosen.
+		WeldTypeProfile = 28,
+		ManchetteProfile = 29
 	}
 }

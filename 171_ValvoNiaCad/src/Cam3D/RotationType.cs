@@ -14,6 +14,16 @@ namespace ValvoNia.Cad.Cam3D
 		RotationY180Positive = 6,
 		RotationZ90Positive = 7,
 		RotationZ90Negative = 8,
-		RotationZ180Positive = 9
+		RotationZ180Positive = 9,
+		// Other-version names that NormeLin.Plm (030: Part_Row.11.cs) reads; no part gives their values: chosen.
+		UVU = 10,
+		V = 11,
+		// Other-version members that NormeLin.Plm's CamBuilder names; own values (chosen).
+		ReverseAxisX = 12,
+		RotateX = 13,
+		RotateY = 14,
+		MirrorFace = 15,
+		// Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+		Z180D = 16,
 	}
 }

@@ -31,7 +31,9 @@ namespace ValvoNia.Cad.Cam3D
 		Plate1 = 22,
 		Plate2 = 23,
 		Unknown1 = 24,
-		Unknown2 = 25
+		Unknown2 = 25,
+		// Other-version members that NormeLin.Plm (FoldingParameters_Row) names; own value (chosen).
+		None = 26
 	}
 
 }

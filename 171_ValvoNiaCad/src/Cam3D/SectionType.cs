@@ -128,5 +128,27 @@ namespace ValvoNia.Cad.Cam3D
 		TH = 23,
 		UB = 24,
 		UC = 25,
+		// Other-version names that NormeLin.Plm (030: Cam3DNestingRemainRowManager.cs, Cam3DNeststkRowManager.cs, Cam3DPartRowManager.3.cs, Part_Row.11.cs, PrivoVik3DPartHoleExtensions.cs) reads; no part gives their values: chosen.
+		Angle = 26,
+		BFlat = 27,
+		LFlat = 28,
+		Profil = 29,
+		Profile = 30,
+		Rectangular = 31,
+		Section = 32,
+		TubeRect = 33,
+		// Other-version members that NormeLin.Plm (FoldingParameters_Row) names; own values (chosen).
+		Sheet = 34,
+		Solid = 35,
+		// Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+		CProfil = 36,
+		LProfil = 37,
+		SYMMETRICAL = 38,
+		USERwire = 39,
+		Undefined = 40,
+		WIre = 41,
+		WPIpe = 42,
+		WRohr = 43,
+		WVerbundAbstand = 44
 	}
 }

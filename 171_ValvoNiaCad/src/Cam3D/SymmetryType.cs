@@ -16,5 +16,9 @@ namespace ValvoNia.Cad.Cam3D
 		All = 4,
 		Horizontal = 5,
 		Vertical = 6,
+		// Other-version names that NormeLin.Plm (030: TrusquinsDiameterManager.cs) reads; no part gives their values: chosen.
+		TrusquinsProcessRetournementGreen = 7,
+		TrusquinsProcessRetournementOrange = 8,
+		TrusquinsProcessRetournementRed = 9
 	}
 }

@@ -13,6 +13,8 @@ namespace ValvoNia.Cad.Cam3D
 		BottomBack = 6,
 		TopFront = 7,
 		MiddleFront = 8,
-		BottomFront = 9
+		BottomFront = 9,
+		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.4.cs) reads; no part gives their values: chosen.
+		None = 10
 	}
 }

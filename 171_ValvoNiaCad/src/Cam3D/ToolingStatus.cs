@@ -18,6 +18,31 @@ namespace ValvoNia.Cad.Cam3D
 		[TradKeyWord("Ne pas usiner")]
 		DoNotMachine = 1,
 		// Other-version name that ValvoNia.Cn (193, SetupHelper) reads, with a value of its own.
-		OFF = 2
+		OFF = 2,
+		// Other-version names that NormeLin.Plm (030: AssemblyWeld_Row.cs, Part_Row.7.cs, TrusquinsDiameterManager.cs) reads; no part gives their values: chosen.
+		Deleted = 3,
+		Scheduled = 4,
+		toAdd = 5,
+		toDelete = 6,
+		// Other-version members that NormeLin.Plm's LinearNesting pieces name; own values (chosen).
+		Negative = 7,
+		Value = 8,
+		// States named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+		Active,
+		Confirmed,
+		NEW,
+		ToCreate,
+		Valid,
+		// Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+		DISABLED = 14,
+		Undone = 15,
+		Remaining = 16,
+		Processed = 17,
+		Done = 18,
+		CutByPrism = 19,
+		Codificated = 20,
+		Machined = 21,
+		Planned = 22,
+		Started = 23
 	}
 }

@@ -108,6 +108,28 @@ namespace ValvoNia.Cad.Cam3D
 		/// Shortening tooling added to a part during detailing on site
 		/// </para>
 		/// </summary>
-		Shortening = 16
+		Shortening = 16,
+		// Kinds named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+		BLOCK,
+		MacroLabel,
+		None,
+		Opticut,
+		TextLabel,
+		// Other-version kinds that the ElnoRa.Graphics work units (169: PartPreviewEyeshotCam2DWorkUnit2D, PartPreviewWorkUnitSolid2D, PartPreviewWorkUnitRensaren2D) tag their entities with; no part gives their values: chosen.
+		Outline = 22,
+		Outlines = 23,
+		Machining = 24,
+		Label = 25,
+		Symbology = 26,
+		PATHTOOL = 27,
+		Others = 28,
+		ORIGIN_SYMBOL = 29,
+		MILLAGE = 30,
+		Layer = 31,
+		Level = 32,
+		Serie = 33,
+		Lock = 34,
+		Inline = 35,
+		Basket = 36
 	}
 }

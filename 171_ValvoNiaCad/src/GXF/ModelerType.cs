@@ -7,6 +7,10 @@ namespace ValvoNia.Cad.GXF
 	{
 		Undefined = 0,
 		_2D = 1,
-		_3D = 2
+		_3D = 2,
+		// Other-version name that ElnoRa.Graphics (169: GraphicControl.ShowGXF) writes into the GXF header; no part gives its value: chosen.
+		Eyeshot = 3,
+		// Other-version name that ElnoRa.Graphics (169: ViewportEyeshot.20 ConvertToGxf) writes into the GXF header; no part gives its value: chosen.
+		Draft = 4
 	}
 }

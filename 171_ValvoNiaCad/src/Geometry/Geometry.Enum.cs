@@ -373,6 +373,18 @@ namespace ValvoNia.Cad.Geometry
     // Other-version names that ValvoNia.UI.Cad (181) reads, with values of their own.
     Circle = 41,
     Ellipse = 42,
+    // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+    Chain = 43,
+    Contours = 44,
+    DeploymentZone = 45,
+    MovingPath = 46,
+    PATH2D_MILLING_OPTION_G0 = 47,
+    PATH2D_MILLING_OPTION_G176 = 48,
+    PATH2D_PATH_OPTION_G0 = 49,
+    PATH2D_PATH_OPTION_G176 = 50,
+    PositionXYNeutralLeadCuttingTool = 51,
+    TwinLines = 52,
+    XYNeutralArea = 53
 	}
 
 	/// <summary>

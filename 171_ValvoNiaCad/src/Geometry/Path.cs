@@ -191,7 +191,7 @@ namespace ValvoNia.Cad.Geometry
 		/// Writes UTF-8 XML with no declaration and no indenting. Returns null for a null path or
 		/// when serialization throws.
 		/// </summary>
-		public static byte[] GetBytesFromPath3D(Path3D path)
+		public static byte[] GetBytesFromPath3D(this Path3D path)
 		{
 			if (path != null)
 			{
@@ -220,7 +220,7 @@ namespace ValvoNia.Cad.Geometry
 		/// Reads what GetBytesFromPath3D writes. Returns null for null bytes or input that does not
 		/// parse.
 		/// </summary>
-		public static Path3D GetPath3DFromBytes(byte[] bytes)
+		public static Path3D GetPath3DFromBytes(this byte[] bytes)
 		{
 			if (bytes != null)
 			{

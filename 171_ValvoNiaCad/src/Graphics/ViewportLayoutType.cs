@@ -50,7 +50,9 @@ namespace ValvoNia.Cad.Graphics
 		PartMillingTooling = 11,
 		PartScribingTooling = 12,
 		PartFoldTooling = 13,
-		PartChamferTooling = 14
+		PartChamferTooling = 14,
+		// Other-version name that NormeLin.Plm (030: Cam3DPartRowManager.9) reads; no part gives its value: chosen.
+		Part = 15
 	}
 
   public enum GraphicStyle : int
@@ -78,6 +80,24 @@ namespace ValvoNia.Cad.Graphics
     Color = 11,
     Dark = 12,
     Light = 13,
+    // Other-version name that ElnoRa.Graphics (169: PartPreviewEyeshotCam2DViewport) reads; no part gives its value: chosen.
+    Inverted = 14,
+    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot2D, ViewportAutocad2D, ViewportCAM2D, ViewportEyeshotCAD) reads:
+    // Soft and Style take the UI colour table as SOFT does; Black gives the black background that Dark gives.
+    Soft = SOFT,
+    Style = SOFT,
+    Black = Dark,
+    // Normal and Grey both give the #C0C0C0 background, Clear and White the white one; values chosen.
+    Normal = 15,
+    Grey = Normal,
+    Clear = 16,
+    White = Clear,
+    // Chosen.
+    ShadedWireframe = 17,
+    Drafter = 18,
+    // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+    WhiteAndBlack = 19,
+    Wireframe = 20
   }
 
 	public enum ModellingType : int
@@ -89,7 +109,10 @@ namespace ValvoNia.Cad.Graphics
 		Brep = 3,
 		Curves = 4,
 		Region = 5,
-		Surface = 6
+		Surface = 6,
+		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.9.cs) reads; no part gives their values: chosen.
+		PolyBrep = 7,
+		Txpolybrep = 8
 	}
 
   /// <summary>
@@ -151,6 +174,39 @@ namespace ValvoNia.Cad.Graphics
     Real = 2,
     // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
     ProfileSolids = 3,
+    // Other-version names that ElnoRa.Graphics (169: GraphicControl, managers, previews) reads; no part gives their values: chosen.
+    Show = 4,
+    Hide = 5,
+    LowCad = 6,
+    None = 7,
+    Off = 8,
+    ModelsOnly = 9,
+    Both = 10,
+    Dotnet = 11,
+    Solid3DMonoSection = 12,
+    Solid3DSpecial = 13,
+    // Other-version names that the ElnoRa.Graphics work units (169: AssemblyPreviewWorkUnitSolid3D, BarNestingPreviewWorkUnitSolid3D,
+    // GraphicWorkUnitExtrudedCAD) read; no part gives their values: chosen.
+    Deformed = 14,
+    Sketch = 15,
+    AllForms = 16,
+    RealMachinings = 17,
+    Composed = 18,
+    Surfaces = 19,
+    Solids = 20,
+    Mixed = 21,
+    Solid = 22,
+    ALL_MODEL_ELEMENTS = 23,
+    MANAGED_MODEL_ELEMENTS_ONLY = 24,
+    // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+    Normal = 25,
+    PartiallyBasedOnLevelOfDetail = 26,
+    Mesh = 27,
+    AllSolids = 28,
+    shading = 29,
+    Virtual = 30,
+    Poligon = 31,
+    Open3D = 32
   }
 
   public enum ViewportLayoutType : int
@@ -171,6 +227,17 @@ namespace ValvoNia.Cad.Graphics
     Four = 6,
     // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
     SingleRight = 7,
+    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.21) lays out as one view, as the library's
+    // vertical and horizontal two-view layouts, and as four views.
+    SingleView = Single,
+    DualViewsLeftToRight = TwoVertical,
+    DualViewsTopToBottom = TwoHorizontal,
+    Garlavel = Four,
+    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.21/.29, ViewportVGraphic) reads; no part gives their values: chosen.
+    TripleViewLeftRight = 8,
+    TripleViewRightLeft = 9,
+    XY = 10,
+    None = 11,
   }
 
   /// <summary>
@@ -196,5 +263,15 @@ namespace ValvoNia.Cad.Graphics
     Rear = 7,
     // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
     Screenshot = 8,
+    // Other-version name that ElnoRa.Graphics (169: GraphicControl.9) reads; no part gives its value: chosen.
+    View2D = 9,
+    // Other-version name that ElnoRa.Graphics (169: ViewportEyeshot.24) reads and sets as the library's Rear view.
+    Back = Rear,
+    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.20/.24, ViewportVGraphic) reads; no part gives their values: chosen.
+    None = 10,
+    Ground = 11,
+    Other = 12,
+    Iso = 13,
+    Rotation = 14
   }
 }

@@ -18,6 +18,8 @@ namespace ValvoNia.Cad.Robot {
         [TradKeyWord("Droite avec pre trou")]
         StraightWithPreHole,
         [TradKeyWord("Arc avec pre trou")]
-        ArcWithPreHole
+        ArcWithPreHole,
+        // No lead-in, named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
+        None
     }
 }

@@ -43,6 +43,7 @@ namespace Jalvavel.Logic.Objects.Analysis
 
         public DateTime StartDate { get => startDate; set => startDate = value; }
         public DateTime EndDate { get => endDate; set => endDate = value; }
+        public int Lifecycle { get; set; }
         public int CompanyId { get => companyId; set => companyId = value; }
         public int WorkstationId { get => workstationId; set => workstationId = value; }
         public string WorkstationCnc { get => workstationCnc; set => workstationCnc = value; }

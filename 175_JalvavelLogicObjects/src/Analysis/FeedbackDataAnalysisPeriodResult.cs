@@ -21,6 +21,10 @@ namespace Jalvavel.Logic.Objects.Analysis
         public IAnalysisPeriod AnalysisPeriod { get; set; }
         public int MessageCount { get; set; }
         public int AlarmCount { get; set; }
+        public int NbAlarms { get => AlarmCount; set => AlarmCount = value; }
+        public int NbMessages { get => MessageCount; set => MessageCount = value; }
+        public System.DateTime? FirstOccurrenceDate { get; set; }
+        public string FormName { get; set; }
     }
 
     /// <summary>

@@ -20,6 +20,8 @@ public interface IAlarmAndMessageDetailsItem
     AlarmMessageInfoType FeedbackDataType { get; set; }
     int DataTypeInfo { get; set; }
     int DataTypeNumber { get; set; }
+    // The stage of the occurrence that NormeLin.Plm's FeedbackCslAlarmMessageProvider (another version) checks by name.
+    int Lifecycle { get; set; }
     /// <summary>
     /// The text shown for this item, possibly a default one.
     /// </summary>

@@ -9,4 +9,9 @@ public interface IFeedbackCslAlarmAndMessageSummary : ILogicObject
     IAnalysisPeriod AnalysisPeriod { get; set; }
     int MessageCount { get; set; }
     int AlarmCount { get; set; }
+    // The names NormeLin.Plm's FeedbackCslAlarmMessageProvider (another version) reads the summary columns by.
+    int NbAlarms { get; set; }
+    int NbMessages { get; set; }
+    System.DateTime? FirstOccurrenceDate { get; set; }
+    string FormName { get; set; }
 }

@@ -43,6 +43,7 @@ namespace ValvoNia.UI.Cad.WorkUnits
 {
     // ValvoNia.UI (052) holds a Traduction of its own that would hide the one this file calls.
     using Traduction = ValvoNia.Base.Traduction;
+    using PlanarEntity = ValvoNia.Cad.Graphics.Entities.PlanarEntity;
 
   /// <summary>
   /// The Cam3D 2D part preview work unit class.

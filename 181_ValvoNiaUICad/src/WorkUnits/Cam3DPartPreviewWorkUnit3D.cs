@@ -25,6 +25,7 @@ namespace ValvoNia.UI.Cad.WorkUnits
     // ValvoNia.UI (052) holds a Traduction and a Variables of its own that would hide the ones this file calls.
     using Traduction = ValvoNia.Base.Traduction;
     using Variables = ValvoNia.Base.Variables;
+    using PlanarEntity = ValvoNia.Cad.Graphics.Entities.PlanarEntity;
 
     /// <summary>
     /// The cam 3 d part preview work unit 3 d class

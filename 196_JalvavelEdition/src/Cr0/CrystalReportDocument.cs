@@ -16,6 +16,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using MessageBox = ElnoRa.Data.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.Base.Log;
+using NavigateEventHandler = CrystalDecisions.Windows.Forms.NavigateEventHandler;
+using NavigateEventArgs = CrystalDecisions.Windows.Forms.NavigateEventArgs;
 
 #endregion
 
@@ -154,7 +158,7 @@ namespace Jalvavel.Edition.Cr0
                 callingContext = null;
                 // The language is reset to its default so that the next OpenDocument starts from a
                 // known state.
-                lngId = Langue.fr;
+                lngId = Langue.FRANCAIS;
                 reportName = null;
                 emdocEntity = null;
                 fileName = null;

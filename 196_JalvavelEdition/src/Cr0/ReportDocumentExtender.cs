@@ -9,6 +9,7 @@ using NormeLin.Base;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Filter;
+using ReportParamsPromptManager = Jalvavel.Edition.Cr2.ReportParamsPromptManager;
 
 namespace Jalvavel.Edition.Cr0
 {
@@ -99,7 +100,7 @@ namespace Jalvavel.Edition.Cr0
 							var p = false;
 							// The label text is turned into a translation key first; the flag it
 							// sets is not used afterwards.
-							var s = ValvoNia.Base.Traduction.SentenceToKey(to.Text, ref p);
+							var s = ValvoNia.Base.Traduction.SentenceToKey(to.Text, out p);
 
 							to.Text = NormeLin.Base.Trad.Trad_Factory.GetStringTradLangCle(idLang, s.Trim(), null);
 						}

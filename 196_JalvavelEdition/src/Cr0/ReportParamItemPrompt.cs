@@ -10,6 +10,9 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Edition.Cr0;
 
+// 169 declares a namespace Jalvavel.Resources, which hides the using of this part's Properties for the name Resources.
+using Resources = Jalvavel.Edition.Properties.Resources;
+
 /// <summary>
 /// Builds the parameter tree for a report and reads the checked choices back into Crystal Reports
 /// parameter fields. Each top-level node carries the parameter name in its Tag, and that Tag is

@@ -10,7 +10,6 @@ using CrystalDecisions.Windows.Forms;
 using DevComponents.DotNetBar;
 
 using ValvoNia.Base;
-using ValvoNia.DataEnum;
 using ValvoNia.Base.Enums;
 using ValvoNia.UI;
 
@@ -23,6 +22,8 @@ using Jalvavel.Forms;
 using Jalvavel.Edition;
 using Jalvavel.Edition.Cr0;
 using SpControlContainerItem = DevComponents.DotNetBar.ControlContainerItem;
+using Traduction = ValvoNia.Base.Traduction;
+using SpIntegerInput = ElnoRa.SpIntegerInput;
 
 namespace Jalvavel.Edition.Cr1 {
 	[System.ComponentModel.DesignTimeVisible(false)]
@@ -205,7 +206,7 @@ namespace Jalvavel.Edition.Cr1 {
 			}
 			fIsOpen = false;
 			fCallingContext = null;
-			fLngId = ValvoNia.Base.Enums.Langue.FR_FR;
+			fLngId = ValvoNia.Base.Enums.Langue.FRANCAIS;
 			fReportRow = null;
 			fReportName = null;
 			fReportFileName = null;

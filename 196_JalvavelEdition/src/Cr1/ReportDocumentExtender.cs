@@ -12,6 +12,8 @@ namespace Jalvavel.Edition.Cr1
 	using System;
 	using System.Collections.Generic;
 	using System.Windows.Forms;
+	using Core = ValvoNia;
+	using ReportParamsPromptManager = Jalvavel.Edition.Cr2.ReportParamsPromptManager;
 
 	/// <summary>
 	/// Extensions methods for the ReportDocument object, easier way to use genericity
@@ -139,7 +141,7 @@ namespace Jalvavel.Edition.Cr1
 						{
 							// The displayed text is turned back into its translation key, then
 							// looked up in the target language.
-							String key = Traduction.SentenceToKey(txtObj.Text, ref found);
+							String key = Traduction.SentenceToKey(txtObj.Text, out found);
 							txtObj.Text = Trad_Factory.GetStringTradLangCle(idLang, key.Trim(), null);
 						}
 					}
@@ -413,7 +415,7 @@ namespace Jalvavel.Edition.Cr1
 								{
 									foreach (ReportParam rp in ListParamIso)
 									{
-										if (rp.Name == Core.Base.Parameters.ReportParameters_Iso)
+										if (rp.Name == ReportHelper.DefaultReportParamName)
 										{
 											ListTableIso.Add(rp.TableName);
 										}

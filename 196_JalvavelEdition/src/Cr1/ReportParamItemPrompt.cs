@@ -9,6 +9,8 @@ using System.Drawing;
 
 namespace Jalvavel.Edition.Cr1
 {
+	// 169 declares a namespace Jalvavel.Resources, which hides the using of this part's Properties for the name Resources.
+	using Resources = Jalvavel.Edition.Properties.Resources;
 	/// <summary>
 	/// Each top node's Tag holds the parameter name that GetParameterFields writes back.
 	/// </summary>

@@ -16,6 +16,9 @@ using ValvoNia.UI;
 using Jalvavel.Edition.Cr0;
 using Jalvavel.Edition.Enum;
 using MessageBox = ElnoRa.Data.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.Base.Log;
+using SpIntegerInput = ElnoRa.SpIntegerInput;
 
 namespace Jalvavel.Edition.Cr2
 {
@@ -238,7 +241,7 @@ namespace Jalvavel.Edition.Cr2
 			this.documentOpened = false;
 			this.reportName = null;
 			this.reportFile = null;
-			this.lngId = Langue.Français;
+			this.lngId = Langue.FRANCAIS;
 			this.callingContext = null;
 			this.reportRow = null;
 			// The page state is set back to a single page, so the navigation buttons end up

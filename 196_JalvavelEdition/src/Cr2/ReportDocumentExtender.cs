@@ -148,7 +148,7 @@ namespace Jalvavel.Edition.Cr2
                     var exactMatch = false;
                     var key = Traduction.SentenceToKey(
                         textObject.Text,
-                        ref exactMatch);
+                        out exactMatch);
                     // The text is first reduced to a translation key and then looked up in idLang;
                     // exactMatch is not consulted.
                     textObject.Text = Trad_Factory.GetStringTradLangCle(

@@ -2,12 +2,13 @@ using CrystalDecisions.Shared;
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using Jalvavel.Edition.Properties;
-using Jalvavel.Forms.MessageForms;
 using ElnoRa;
 using DevComponents.AdvTree;
 
 namespace Jalvavel.Edition.Cr2
 {
+    // 169 declares a namespace Jalvavel.Resources, which hides the using of this part's Properties for the name Resources.
+    using Resources = Jalvavel.Edition.Properties.Resources;
     public static class ReportParamItemPrompt
     {
         private static string _incompleteFormMessage;

@@ -9,13 +9,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base;
 using Jalvavel.Forms;
-using Jalvavel.Forms.SpLot;
-using Jalvavel.Processes.SpResult;
-using Jalvavel.Processes.SpTest;
-using Jalvavel.SpOdbc.SpRptSql;
-using Jalvavel.Processes.VerifyControl;
 using Table = CrystalDecisions.CrystalReports.Engine.Table;
-using Jalvavel.Processes.AdbViewer;
 
 namespace Jalvavel.Edition.Cr2
 {
@@ -210,7 +204,7 @@ namespace Jalvavel.Edition.Cr2
 
             // The loader is created with the calling context and run before printing, so the data
             // is in place when the report prints.
-            using (var loader = new ReportTableLoader(this, callingContext: this.mCallingContext))
+            using (var loader = new ReportTableLoader(this, null, callingContext: this.mCallingContext))
             {
                 // The caller's handler is attached only for the duration of the load. The finally
                 // block detaches it even when loading or printing throws.

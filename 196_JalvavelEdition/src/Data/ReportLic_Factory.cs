@@ -1,7 +1,6 @@
 using System;
 using System.Data.Common;
 using NormeLin;
-using NormeLin.Base.Edition;
 using NormeLin.Base.Edition.DataSets;
 
 namespace Jalvavel.Edition.Data

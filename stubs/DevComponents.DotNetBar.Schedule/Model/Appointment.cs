@@ -25,6 +25,8 @@ namespace DevComponents.Schedule.Model
         private bool locked;
         private object tag;
         private AppointmentRecurrence recurrence;
+        private string ownerKey;
+        private string description;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -47,6 +49,18 @@ namespace DevComponents.Schedule.Model
         public object Tag { get => tag; set { tag = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(Tag))); } }
 
         public AppointmentRecurrence Recurrence { get => recurrence; set { recurrence = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(Recurrence))); } }
+
+        /// <summary>The calendar owner (a view's owner key) the entry is shown under.</summary>
+        public string OwnerKey { get => ownerKey; set { ownerKey = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(OwnerKey))); } }
+
+        public string Description { get => description; set { description = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(Description))); } }
+
+        private bool visible = true;
+
+        /// <summary>The calendar model whose Appointments hold the entry; null while it is in none.</summary>
+        public CalendarModel Calendar { get; internal set; }
+
+        public bool Visible { get => visible; set { visible = value; OnPropertyChanged(new PropertyChangedEventArgs(nameof(Visible))); } }
 
         /// <summary>True when the entry spans a whole day or more, or runs over midnight.</summary>
         public bool IsMultiDayOrAllDayEvent => (EndTime - StartTime).TotalDays >= 1 || StartTime.Date != EndTime.Date;

@@ -6,7 +6,12 @@ namespace DevComponents.Schedule.Model
     {
         private int updateCount;
 
-        public AppointmentCollection Appointments { get; } = new AppointmentCollection();
+        public AppointmentCollection Appointments { get; }
+
+        public CalendarModel()
+        {
+            Appointments = new AppointmentCollection(this);
+        }
 
         public WorkDayCollection WorkDays { get; } = new WorkDayCollection();
 

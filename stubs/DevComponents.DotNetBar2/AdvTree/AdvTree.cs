@@ -31,6 +31,16 @@ namespace DevComponents.AdvTree
             };
             _view.AfterSelect += (s, e) =>
             {
+                Node selected = e.Node?.Tag as Node;
+                if (_lastSelected != null && _lastSelected != selected)
+                    _lastSelected.OnDeselected(eTreeAction.Mouse);
+                if (selected != null && selected != _lastSelected)
+                {
+                    selected.OnSelected(eTreeAction.Mouse);
+                    if (selected.Cells.Count > 0)
+                        CellSelected?.Invoke(this, new AdvTreeCellEventArgs(eTreeAction.Mouse, selected.Cells[0]));
+                }
+                _lastSelected = selected;
                 SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
                 SelectionChanged?.Invoke(this, EventArgs.Empty);
             };
@@ -199,6 +209,14 @@ namespace DevComponents.AdvTree
 
         public event AdvTreeCellEventHandler AfterCheck;
 
+        /// <summary>Raised when a node is selected, with its first cell.</summary>
+        public event AdvTreeCellEventHandler CellSelected;
+
+        private Node _lastSelected;
+
+        /// <summary>Whether lines are drawn between the rows; the stand-in's tree draws its rows itself.</summary>
+        public bool GridRowLines { get; set; }
+
         public event EventHandler SelectedIndexChanged;
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
@@ -206,6 +224,8 @@ namespace DevComponents.AdvTree
         public bool DragDropEnabled { get; set; } = true;
 
         public bool DragDropNodeCopyEnabled { get; set; } = true;
+
+        public bool AllowExternalDrop { get; set; } = true;
 
         public Color ExpandLineColor { get; set; } = Color.Empty;
 
@@ -248,6 +268,13 @@ namespace DevComponents.AdvTree
         public void EndUpdate()
         {
             if (_updateDepth > 0 && --_updateDepth == 0)
+                Rebuild();
+        }
+
+        /// <summary>Ends an update; the tree is laid out again only when asked.</summary>
+        public void EndUpdate(bool performLayoutAndRefresh)
+        {
+            if (_updateDepth > 0 && --_updateDepth == 0 && performLayoutAndRefresh)
                 Rebuild();
         }
 

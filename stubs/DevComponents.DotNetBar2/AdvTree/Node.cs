@@ -48,6 +48,16 @@ namespace DevComponents.AdvTree
 
         public CellCollection Cells { get; }
 
+        /// <summary>Called when the node becomes the selected node of its tree.</summary>
+        protected internal virtual void OnSelected(eTreeAction action)
+        {
+        }
+
+        /// <summary>Called when the node stops being the selected node of its tree.</summary>
+        protected internal virtual void OnDeselected(eTreeAction action)
+        {
+        }
+
         public NodeCollection Nodes { get; }
 
         public bool HasChildNodes => Nodes.Count > 0;
@@ -55,6 +65,12 @@ namespace DevComponents.AdvTree
         public Node Parent { get; internal set; }
 
         public bool Expanded { get; set; }
+
+        public void Expand() => Expanded = true;
+
+        public string Tooltip { get; set; }
+
+        public eCheckBoxStyle CheckBoxStyle { get; set; }
 
         public bool Visible { get; set; } = true;
 

@@ -34,6 +34,16 @@ namespace DevComponents.AdvTree
             base.InsertItem(index, item);
         }
 
+        /// <summary>Puts the rows in the order of their text.</summary>
+        public void Sort()
+        {
+            var sorted = new List<Node>(this);
+            sorted.Sort((a, b) => string.Compare(a.Text, b.Text, System.StringComparison.CurrentCulture));
+            Items.Clear();
+            foreach (Node node in sorted)
+                Items.Add(node);
+        }
+
         /// <summary>
         /// The rows named key, searched among these rows and, with includeSubNodes, their children.
         /// </summary>

@@ -66,6 +66,12 @@ namespace DevComponents.DotNetBar
             return null;
         }
 
+        /// <summary>The control that holds the item (a bar or a ribbon), looked up through its parents; null while the item is in none.</summary>
+        public object ContainerControl => GetOwner();
+
+        /// <summary>Whether the item opens its sub-items when the mouse passes over it.</summary>
+        protected bool m_AutoExpand;
+
         public bool Enabled { get; set; } = true;
 
         public bool BeginGroup { get; set; }

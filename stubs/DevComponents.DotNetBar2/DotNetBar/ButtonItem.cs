@@ -14,6 +14,9 @@ namespace DevComponents.DotNetBar
 
         public event EventHandler PopupClose;
 
+        /// <summary>Raised before the item's popup opens; a handler may cancel the opening.</summary>
+        public event DotNetBarPopupEventHandler PopupOpen;
+
         public virtual Icon Icon { get; set; }
 
         public Image Image { get; set; }

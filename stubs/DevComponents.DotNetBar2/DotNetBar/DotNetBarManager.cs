@@ -14,6 +14,15 @@ namespace DevComponents.DotNetBar
         /// <summary>Raised when another dock container item becomes active.</summary>
         public event EventHandler<ActiveDockContainerChangedEventArgs> ActiveDockContainerChanged;
 
+        /// <summary>Takes the bar from the manager and from the dock site that holds it; a null bar is ignored.</summary>
+        public void RemoveBar(Bar bar)
+        {
+            if (bar == null)
+                return;
+            Bars.Remove(bar);
+            bar.Parent?.Controls.Remove(bar);
+        }
+
         /// <summary>Reports that a dock container item became active or inactive.</summary>
         protected virtual void OnActiveDockContainerChanged(ActiveDockContainerChangedEventArgs e)
         {

@@ -26,5 +26,15 @@ namespace DevComponents.DotNetBar
         public int ItemSpacing { get; set; }
 
         public bool MultiLine { get; set; }
+
+        /// <summary>The control of the container that is active (what System.Windows.Forms.IContainerControl asks of a container).</summary>
+        public System.Windows.Forms.Control ActiveControl { get; set; }
+
+        /// <summary>Makes the control the active one of the container.</summary>
+        public bool ActivateControl(System.Windows.Forms.Control active)
+        {
+            ActiveControl = active;
+            return true;
+        }
     }
 }

@@ -67,7 +67,7 @@ namespace NormeLin.Plm.Analysis.AssemblyAnalysis
 
         public override object READY_TO_ASS => System.DBNull.Value;
 
-        public IExpandParentObject<IExpandChildObject> ParentRow => this.localParentRow;
+        public IExpandParentObject<IExpandChildObject> ParentRow => (IExpandParentObject<IExpandChildObject>)this.localParentRow;
 
         /// <summary>
         /// 0 with a parent, -1 otherwise; the constructor requires a parent, so this is always 0.

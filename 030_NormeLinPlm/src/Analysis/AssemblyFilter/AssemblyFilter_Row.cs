@@ -10,6 +10,14 @@ namespace NormeLin.Plm.Analysis.AssemblyFilter
     [DebuggerDisplay("{this.DisplayName}")]
     public class AssemblyFilter_Row : Assembly_Row, IFilterRow
     {
+        // The column names this row reads; each holds its own name.
+        public static class Description
+        {
+            public const string FieldName_ASS_ID = "ASS_ID";
+            public const string FieldName_CNT_NAM = "CNT_NAM";
+            public const string FieldName_DWG_ID = "DWG_ID";
+            public const string FieldName_DWG_NAM = "DWG_NAM";
+        }
 
         #region field and property
         /// <summary>

@@ -1362,7 +1362,7 @@ FROM cte_fab_weight as fab
                 INNER JOIN view_plm_optprt ON view_plm_opt.opt_id = view_plm_optprt.optprt_opt_id
                 INNER JOIN view_plm_optprt_val ON view_plm_optprt.optprt_id = view_plm_optprt_val.optprtval_optprt_id
                 INNER JOIN view_plm_sys_param ON  view_plm_optprt.optprt_optint_id = view_plm_sys_param.sprm_id
-                WHERE view_plm_sys_param.sprm_cod = '" + ProcessingProperties.CutModeOption + @"'
+                WHERE view_plm_sys_param.sprm_cod = '" + Param.CutModeOption + @"'
             )
 
             ,cte_opt_091_003_cpoin AS  (

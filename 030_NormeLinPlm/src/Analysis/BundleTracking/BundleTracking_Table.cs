@@ -74,7 +74,7 @@ namespace NormeLin.Plm.Analysis.BundleTracking
                 "\r\n WHERE c.CPY_ID = @CPY_ID";
             return new NormeLin.Base.Project.Project_Table(ConnexionManager.PlmMain.GetSP(ref da, query, "@CPY_ID", cpyId));
         }
-        public static NormeLin.Base.Project.Project_Table GetProjectWithBundleTrackingByProjectStatus(int cpyId, Core.Base.Enums.DrawingStatus[] projectStatus)
+        public static NormeLin.Base.Project.Project_Table GetProjectWithBundleTrackingByProjectStatus(int cpyId, ValvoNia.Base.Enums.DrawingStatus[] projectStatus)
         {
             string query = "SELECT DISTINCT c.*" +
                 "\r\n FROM mfg.DAT_JOI_FOU_FFC_V_FFC_HIS fi" +
@@ -86,7 +86,7 @@ namespace NormeLin.Plm.Analysis.BundleTracking
             if (!projectStatus.IsNull())
             {
                 query += "\r\n WHERE" + Environment.NewLine;
-                query = query + "c.CPY_STT IN " + Core.Base.Extensions.EnumExtensions.ToStringClause(projectStatus) + Environment.NewLine;
+                query = query + "c.CPY_STT IN " + ValvoNia.Base.Extensions.EnumExtensions.ToStringClause(projectStatus) + Environment.NewLine;
             }
             // This AND is appended in every case, so the text is only a valid filter when the
             // WHERE clause above was added.
@@ -96,7 +96,7 @@ namespace NormeLin.Plm.Analysis.BundleTracking
         /// <summary>
         /// Same query as the project lookup, but the rows are wrapped in a contract table.
         /// </summary>
-        public static NormeLin.Base.Contract.Contract_Table GetContractWithBundleTracking(int cpyId, Core.Base.Enums.DrawingStatus[] projectStatus)
+        public static NormeLin.Base.Contract.Contract_Table GetContractWithBundleTracking(int cpyId, ValvoNia.Base.Enums.DrawingStatus[] projectStatus)
         {
             string query = "SELECT DISTINCT c.*" +
                 "\r\n FROM mfg.DAT_JOI_FOU_FFC_V_FFC_HIS fi" +
@@ -106,7 +106,7 @@ namespace NormeLin.Plm.Analysis.BundleTracking
             if (!projectStatus.IsNull())
             {
                 query += "\r\n WHERE" + Environment.NewLine;
-                query = query + "c.CPY_STT IN " + Core.Base.Extensions.EnumExtensions.ToStringClause(projectStatus) + Environment.NewLine;
+                query = query + "c.CPY_STT IN " + ValvoNia.Base.Extensions.EnumExtensions.ToStringClause(projectStatus) + Environment.NewLine;
             }
             query += "AND c.CPY_id = @CPY_ID";
             return new NormeLin.Base.Contract.Contract_Table(ConnexionManager.PlmMain.GetSP(ref da, query, "@CPY_ID", cpyId));

@@ -150,9 +150,9 @@ namespace NormeLin.Plm.Analysis.CastingItems
         /// </summary>
         protected override SP_DataTable GetHistoDataTableForRow()
         {
-            if (this.CastingItemsTable.GetTable().Columns.Contains(this.CastingItemsTable.TBH_ID.Name))
+            if (this.CastingItemsTable.GetTable().Columns.Contains(this.CastingItemsTable.TBH_ID))
             {
-                return this.CastingItemsTable.HistoDataTable.GetSubDataTable($"{this.CastingItemsTable.TBH_ID.Name}='{this.TBH_ID}'");
+                return this.CastingItemsTable.HistoDataTable.GetSubDataTable($"{this.CastingItemsTable.TBH_ID}='{this.TBH_ID}'");
             }
 
             throw new InvalidOperationException("Colonne TBL_HISTO_ID manquante !");

@@ -237,19 +237,19 @@ namespace NormeLin.Plm.Analysis.CastingItems
             // requested, but it stays off unless cpyId is positive.
             sqlText = GetSqlCommandText(sqlText, cstNam, cstSup, cpyId, true, null, emptySupAuthorized);
 
-            var dbc = ((NormeLin.Base.ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(sqlText);
-            ((NormeLin.Base.ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "CopyID", DbType.Int32, cpyId);
+            var dbc = ((NormeLin.ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(sqlText);
+            ((NormeLin.ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "CopyID", DbType.Int32, cpyId);
             // Name and supplier are bound only under the same both-non-null rule used when
             // building supOptStr.
             if (cstNam != null && cstSup != null)
             {
-                ((NormeLin.Base.ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "CstNam", DbType.String, cstNam);
-                ((NormeLin.Base.ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "CstSup", DbType.String, cstSup);
+                ((NormeLin.ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "CstNam", DbType.String, cstNam);
+                ((NormeLin.ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "CstSup", DbType.String, cstSup);
             }
             SP_DataTable outTable = null;
             // _dad is static and is replaced on every call, so it only ever holds the adapter from
             // the last query run.
-            _dad = ((NormeLin.Base.ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbc, ref outTable, false, logElapsedTime: false);
+            _dad = ((NormeLin.ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbc, ref outTable, false);
             return new CastingItems_Table(outTable);
         }
 
@@ -265,16 +265,16 @@ namespace NormeLin.Plm.Analysis.CastingItems
             // Because itemFilter is passed here, it is checked against dico, and an unsupported
             // value throws before any command is created.
             sqlText = GetSqlCommandText(sqlText, cstNam, cstSup, cpyId, true, itemFilter, emptySupAuthorized);
-            var dbc = ((NormeLin.Base.ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(sqlText);
-            ((NormeLin.Base.ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "CopyID", DbType.Int32, cpyId);
-            ((NormeLin.Base.ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(dbc, "NestBarIDs", itemIds);
+            var dbc = ((NormeLin.ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(sqlText);
+            ((NormeLin.ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "CopyID", DbType.Int32, cpyId);
+            ((NormeLin.ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(dbc, "NestBarIDs", itemIds);
             if (cstNam != null && cstSup != null)
             {
-                ((NormeLin.Base.ConnectionFlavorBase)ConnexionManager.PlmMain).AddStringParameter(dbc, "CstNam", cstNam);
-                ((NormeLin.Base.ConnectionFlavorBase)ConnexionManager.PlmMain).AddStringParameter(dbc, "CstSup", cstSup);
+                ((NormeLin.ConnectionFlavorBase)ConnexionManager.PlmMain).AddStringParameter(dbc, "CstNam", cstNam);
+                ((NormeLin.ConnectionFlavorBase)ConnexionManager.PlmMain).AddStringParameter(dbc, "CstSup", cstSup);
             }
             SP_DataTable outTable = null;
-            _dad = ((NormeLin.Base.ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbc, ref outTable, false, logElapsedTime: false);
+            _dad = ((NormeLin.ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbc, ref outTable, false);
             return new CastingItems_Table(outTable);
         }
 

@@ -157,7 +157,7 @@ namespace NormeLin.Plm.Analysis.CastingItems
             {
                 List<string> displayNameSplit = new List<string>();
 
-                if (!MEF_NAM.ToStringValue(string.Empty).IsNullOrWhiteSpace()) displayNameSplit.Add(MEF_NAM.ToString());
+                if (!string.IsNullOrWhiteSpace(MEF_NAM.ToStringValue(string.Empty))) displayNameSplit.Add(MEF_NAM.ToString());
                 displayNameSplit.Add(FFC_NEST.ToString());
                 displayNameSplit.Add(NES_BON.ToString());
 

@@ -9,7 +9,7 @@ namespace NormeLin.Plm.Analysis.Dashboard {
     using System.Data.Common;
     using System.Diagnostics;
     using System.Linq;
-    using Core.Base.Extensions;
+    using ValvoNia.Base.Extensions;
     using NormeLin.Base.Trad;
     using ValvoNia.Base.Tools;
 

@@ -10,6 +10,11 @@ namespace NormeLin.Plm.Analysis.DrawingFilter
     [DebuggerDisplay("{this.DisplayName}")]
     public class DrawingFilter_Row : Drawing_Row, IFilterRow
     {
+        // The column names this row reads; each holds its own name.
+        public static class Description
+        {
+            public const string FieldName_COM_NAM = "COM_NAM";
+        }
 
         #region field and property
         

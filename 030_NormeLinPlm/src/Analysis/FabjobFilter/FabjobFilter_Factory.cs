@@ -102,7 +102,7 @@ namespace NormeLin.Plm.Analysis.FabjobFilter
                 cmd.Parameters.Add(new SqlParameter("@CPY_ID", cpyId));
                 if (isForSubcontracting)
                 {
-                    cmd.Parameters.Add(new SqlParameter("@STATUS_INDICATOR", (int)DrawingStatus.End));
+                    cmd.Parameters.Add(new SqlParameter("@STATUS_INDICATOR", (int)DrawingStatus.Termine));
                 }
                 else
                 {
@@ -155,7 +155,7 @@ namespace NormeLin.Plm.Analysis.FabjobFilter
                 cmd = ConnexionManager.PlmMain.GetCommand(sqlstatement + "@MEF_ID)");
                 ConnexionManager.PlmMain.AddIntListParameter(cmd, "@MEF_ID", mefIds);
                 cmd.Parameters.Add(new SqlParameter("@CPY_ID", cpyId));
-                cmd.Parameters.Add(new SqlParameter("@STATUS_INDICATOR", (int)DrawingStatus.End));
+                cmd.Parameters.Add(new SqlParameter("@STATUS_INDICATOR", (int)DrawingStatus.Termine));
                 _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dtblTemp);
                 dtblTemp.PrimaryKey = new DataColumn[] { dtblTemp.Columns["MEF_ID"] };
                 retour = new FabjobFilter_Table(dtblTemp);

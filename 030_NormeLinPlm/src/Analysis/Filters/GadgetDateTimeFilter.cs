@@ -10,7 +10,7 @@ namespace NormeLin.Plm.Analysis.Filters
         /// A default instance holds the current local time.
         /// </summary>
         DateTime _DateTime = DateTime.Now;
-        GadgetDateTimeFilterType _Type = GadgetDateTimeFilterType.ActualStart;
+        GadgetDateTimeFilterType _Type = GadgetDateTimeFilterType.StartDate;
 
         public DateTime DateTime => _DateTime;
 
@@ -20,13 +20,13 @@ namespace NormeLin.Plm.Analysis.Filters
         {
             get
             {
-                if (_Type == GadgetDateTimeFilterType.ActualStart)
+                if (_Type == GadgetDateTimeFilterType.StartDate)
                 {
-                    return GadgetFilterType.Start;
+                    return GadgetFilterType.StartDate;
                 }
-                if (_Type == GadgetDateTimeFilterType.ActualFinish)
+                if (_Type == GadgetDateTimeFilterType.EndDate)
                 {
-                    return GadgetFilterType.End;
+                    return GadgetFilterType.EndDate;
                 }
                 // Only ActualStart and ActualFinish map to a generic filter type; any other value
                 // throws.
@@ -62,7 +62,7 @@ namespace NormeLin.Plm.Analysis.Filters
             {
                 _DateTime = DateTime.Parse(tmpArr2[0], System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat);
                 // An unreadable type falls back to ActualStart.
-                _Type = (GadgetDateTimeFilterType)tmpArr2[1].ToEnumType(typeof(GadgetDateTimeFilterType), GadgetDateTimeFilterType.ActualStart);
+                _Type = (GadgetDateTimeFilterType)tmpArr2[1].ToEnumType(typeof(GadgetDateTimeFilterType), GadgetDateTimeFilterType.StartDate);
             }
         }
     }

@@ -27,7 +27,7 @@ namespace NormeLin.Plm.Analysis.Filters
         }
 
         public GadgetPeriodType PeriodType { get { return periodType; } }
-        GadgetFilterType IGadgetFilterBase.Type => GadgetFilterType.DatePeriod;
+        GadgetFilterType IGadgetFilterBase.Type => GadgetFilterType.Period;
 
         public DateTime StartDate { get { return startDate; } }
         public DateTime EndDate { get { return endDate; } }
@@ -89,36 +89,36 @@ namespace NormeLin.Plm.Analysis.Filters
             switch (periodType)
             {
                 case GadgetPeriodType.PreviousWeek:
-                    DateTimeFunctions.GetPreviousWeekPeriod(ref startDate, ref endDate);
+                    DateTimeFunctions.GetPreviousWeekPeriod(out startDate, out endDate);
                     break;
 
                 case GadgetPeriodType.CurrentWeek:
-                    DateTimeFunctions.GetCurrentWeekPeriod(ref startDate, ref endDate);
+                    DateTimeFunctions.GetCurrentWeekPeriod(out startDate, out endDate);
                     break;
 
                 case GadgetPeriodType.PreviousMonth:
-                    DateTimeFunctions.GetPreviousMonthPeriod(ref startDate, ref endDate);
+                    DateTimeFunctions.GetPreviousMonthPeriod(out startDate, out endDate);
                     break;
 
                 case GadgetPeriodType.CurrentMonth:
-                    DateTimeFunctions.GetCurrentMonthPeriod(ref startDate, ref endDate);
+                    DateTimeFunctions.GetCurrentMonthPeriod(out startDate, out endDate);
                     break;
 
                 case GadgetPeriodType.PreviousYear:
-                    DateTimeFunctions.GetPreviousYearPeriod(ref startDate, ref endDate);
+                    DateTimeFunctions.GetPreviousYearPeriod(out startDate, out endDate);
                     break;
 
                 case GadgetPeriodType.CurrentYear:
-                    DateTimeFunctions.GetCurrentYearPeriod(ref startDate, ref endDate);
+                    DateTimeFunctions.GetCurrentYearPeriod(out startDate, out endDate);
                     break;
 
-                case GadgetPeriodType.Yesterday:
-                    DateTimeFunctions.GetYesterdayPeriod(ref startDate, ref endDate);
+                case GadgetPeriodType.PreviousDay:
+                    DateTimeFunctions.GetYesterdayPeriod(out startDate, out endDate);
                     break;
 
-                case GadgetPeriodType.Today:
+                case GadgetPeriodType.CurrentDay:
                 default:
-                    DateTimeFunctions.GetTodayPeriod(ref startDate, ref endDate);
+                    DateTimeFunctions.GetTodayPeriod(out startDate, out endDate);
                     break;
             }
         }
@@ -152,7 +152,7 @@ namespace NormeLin.Plm.Analysis.Filters
                     endDate = endDate.AddYears(1);
                     break;
 
-                case GadgetPeriodType.Today:
+                case GadgetPeriodType.CurrentDay:
                 default:
                     startDate = startDate.AddDays(1);
                     endDate = endDate.AddDays(1);
@@ -185,7 +185,7 @@ namespace NormeLin.Plm.Analysis.Filters
                     endDate = endDate.AddYears(-1);
                     break;
 
-                case GadgetPeriodType.Today:
+                case GadgetPeriodType.CurrentDay:
                 default:
                     startDate = startDate.AddDays(-1);
                     endDate = endDate.AddDays(-1);
@@ -204,7 +204,7 @@ namespace NormeLin.Plm.Analysis.Filters
 
             // Compares with the period just before, one unit of the type back, e.g. a week of 8 to
             // 14 is compared with 1 to 7.
-            if (comparison == GadgetComparison.CompareWithPrevious)
+            if (comparison == GadgetComparison.PreviousPeriod)
             {
                 switch (periodType)
                 {
@@ -226,15 +226,15 @@ namespace NormeLin.Plm.Analysis.Filters
                         comparisonEndDate = endDate.AddYears(-1);
                         break;
 
-                    case GadgetPeriodType.Today:
-                    case GadgetPeriodType.Yesterday:
+                    case GadgetPeriodType.CurrentDay:
+                    case GadgetPeriodType.PreviousDay:
                     default:
                         comparisonStartDate = startDate.AddDays(-1);
                         comparisonEndDate = endDate.AddDays(-1);
                         break;
                 }
             }
-            else if (comparison == GadgetComparison.CompareWithSamePeriodLastYear)
+            else if (comparison == GadgetComparison.PreviousYear)
                 DateTimeFunctions.GetLastYearSamePeriod(ref comparisonStartDate, ref comparisonEndDate);
         }
 
@@ -268,8 +268,8 @@ namespace NormeLin.Plm.Analysis.Filters
                     output = string.Format("{0}", startDate.Year);
                     break;
 
-                case GadgetPeriodType.Today:
-                case GadgetPeriodType.Yesterday:
+                case GadgetPeriodType.CurrentDay:
+                case GadgetPeriodType.PreviousDay:
                 default:
                     output = Traduction.TradWord("Du") + " " + startDate.ToShortDateString();
                     break;
@@ -305,8 +305,8 @@ namespace NormeLin.Plm.Analysis.Filters
                     output = string.Format("{0}", comparisonStartDate.Year);
                     break;
 
-                case GadgetPeriodType.Today:
-                case GadgetPeriodType.Yesterday:
+                case GadgetPeriodType.CurrentDay:
+                case GadgetPeriodType.PreviousDay:
                 default:
                     output = Traduction.TradWord("Le") + " " + comparisonStartDate.ToShortDateString();
                     break;

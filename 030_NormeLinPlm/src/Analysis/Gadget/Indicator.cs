@@ -83,7 +83,7 @@ namespace NormeLin.Plm.Analysis.Gadget {
             string current = Value.ToString();
             // Time indicators hold seconds, so both values go through TimeSpan; FromSeconds(90000)
             // is one day and one hour, shown with days.
-            if (MeasureType == MeasurementType.Time)
+            if (MeasureType == MeasurementType.Temps)
             {
                 previous = ConversionFunctions.TimeSpanToString(TimeSpan.FromSeconds(PreviousValue), includeDays: true);
                 current = ConversionFunctions.TimeSpanToString(TimeSpan.FromSeconds(Value), includeDays: true);

@@ -94,11 +94,11 @@ namespace NormeLin.Plm.Analysis.GadgetFilterDef
         /// <param name="gadgetFilterType">Type de filtre</param>
         /// <param name="tableName">Nom de la table</param>
         /// <returns></returns>
-        public static System.Tuple<string, string> GetFilterParams(Core.Base.Enums.GadgetFilterType gadgetFilterType, string tableName)
+        public static System.Tuple<string, string> GetFilterParams(ValvoNia.Base.Enums.GadgetFilterType gadgetFilterType, string tableName)
         {
             System.Tuple<string, string> filterCondiion = null;
 
-            if (gadgetFilterType == Core.Base.Enums.GadgetFilterType.Company)
+            if (gadgetFilterType == ValvoNia.Base.Enums.GadgetFilterType.Company)
             {
                 // Upper-casing here makes matching case-insensitive, unlike GetCompanyFilter.
                 tableName = tableName.ToUpper();
@@ -109,7 +109,7 @@ namespace NormeLin.Plm.Analysis.GadgetFilterDef
                 else if (tableName == "O_OF")
                     filterCondiion = Tuple.Create("ofCpy.CPY_NAM AS Cpy", "ofCpy.CPY_NAM AS Cpy");
             }
-            else if (gadgetFilterType == Core.Base.Enums.GadgetFilterType.Machine)
+            else if (gadgetFilterType == ValvoNia.Base.Enums.GadgetFilterType.Machine)
             {
                 tableName = tableName.ToUpper();
                 if (tableName == "N_NESTING_NES")
@@ -119,7 +119,7 @@ namespace NormeLin.Plm.Analysis.GadgetFilterDef
                 else if (tableName == "O_OF")
                     filterCondiion = Tuple.Create("ofCpy.CPY_NAM AS Cpy", string.Empty);
             }
-            else if (gadgetFilterType == Core.Base.Enums.GadgetFilterType.Material)
+            else if (gadgetFilterType == ValvoNia.Base.Enums.GadgetFilterType.Material)
             {
                 tableName = tableName.ToUpper();
                 if (tableName == "N_NESTING_NES")

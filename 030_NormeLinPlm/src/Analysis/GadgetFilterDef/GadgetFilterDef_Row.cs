@@ -27,7 +27,7 @@ namespace NormeLin.Plm.Analysis.GadgetFilterDef
         /// <summary>
         /// Converts GFL_TYP to the filter type, using Page as the default passed to ToEnumType.
         /// </summary>
-        public Core.Base.Enums.GadgetFilterType FilterType { get { return GFL_TYP.ToEnumType(Core.Base.Enums.GadgetFilterType.Page); } }
+        public ValvoNia.Base.Enums.GadgetFilterType FilterType { get { return GFL_TYP.ToEnumType(ValvoNia.Base.Enums.GadgetFilterType.Page); } }
 
         #endregion
 

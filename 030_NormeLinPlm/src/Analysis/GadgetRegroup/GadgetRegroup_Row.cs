@@ -66,7 +66,7 @@ namespace NormeLin.Plm.Analysis.GadgetRegroup
         {
             RegroupDateMode mode = RegroupDateMode.Any;
 
-            if (!Core.Base.Tools.CompareFunctions.NullOrDbNull(GRE_TBL))
+            if (!ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(GRE_TBL))
             {
                 string val = GRE_TBL.ToString().Trim();
                 if (val == "Jour")

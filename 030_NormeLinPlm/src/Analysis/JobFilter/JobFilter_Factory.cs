@@ -110,7 +110,7 @@ namespace NormeLin.Plm.Analysis.JobFilter
             }
             catch (Exception ex)
             {
-                Core.Base.Logger.Log(Core.Base.Enums.LogEventType.E_SYSTEM, "JobFilter_Factory.GetJobFilterTable(4) : " + ex.Message);
+                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "JobFilter_Factory.GetJobFilterTable(4) : " + ex.Message);
                 retour = null;
             }
             return retour;

@@ -56,7 +56,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 sqlQuery += "FROM (" + Environment.NewLine;
                 sqlQuery += "SELECT TZP_MVT.ID ID_REF, WS.ID WS_ID, SUM(TZP_MVT_WS.NB_MVT_AFF) NB_MVT_AFF, SUM(TZP_MVT_WS.LEN) LEN_MVT_AFF, TZP_MVT_WS.WDT WDT_MVT_AFF" + Environment.NewLine;
                 sqlQuery += "FROM  TZP_MVT  INNER JOIN TEC_CYC_CUT ON TZP_MVT.TEC_CYC_CUT_ID=TEC_CYC_CUT.ID INNER JOIN TZP_MVT_TO_WS ON TZP_MVT.ID=TZP_MVT_TO_WS.TZP_MVT_ID INNER JOIN TZP_MVT_WS ON TZP_MVT_TO_WS.TZP_MVT_WS_ID=TZP_MVT_WS.ID INNER JOIN POS ON  TZP_MVT_WS.POS_ID=POS.ID INNER JOIN WS ON POS.WS_ID=WS.ID INNER JOIN WS_TYPE ON WS.WS_TYPE_ID=WS_TYPE.ID" + Environment.NewLine;
-                sqlQuery += "WHERE WS_TYPE.SLT ='cut' And TZP_MVT.TZP_TYP_MVT_ID=" + (int)StockMvt_TypeInOut.OUT + Environment.NewLine;
+                sqlQuery += "WHERE WS_TYPE.SLT ='cut' And TZP_MVT.TZP_TYP_MVT_ID=" + (int)ZalneBex.Enums.Stock.StockMovementType.Output + Environment.NewLine;
                 // A positive id selects that single workstation. Otherwise every workstation of
                 // the company is included except workstation 1. @ID is only bound in the first
                 // case, so this condition and the parameter block below must change together.
@@ -83,7 +83,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 // first branch.
                 sqlQuery += "SELECT TZP_IN.ID ID_REF, WS.ID WS_ID, NB_MVT_AFF NB_MVT_AFF, LEN LEN_MVT_AFF, WDT WDT_MVT_AFF" + Environment.NewLine;
                 sqlQuery += "FROM  TZP_MVT  INNER JOIN TZP_IN ON TZP_MVT.ID=TZP_IN.TZP_MVT_ID INNER JOIN POS ON  TZP_IN.POS_ID=POS.ID INNER JOIN WS ON POS.WS_ID=WS.ID INNER JOIN WS_TYPE ON WS.WS_TYPE_ID=WS_TYPE.ID" + Environment.NewLine;
-                sqlQuery += "WHERE WS_TYPE.SLT ='cut' And TZP_MVT.TZP_TYP_MVT_ID=" + (int)StockMvt_TypeInOut.OUT + Environment.NewLine;
+                sqlQuery += "WHERE WS_TYPE.SLT ='cut' And TZP_MVT.TZP_TYP_MVT_ID=" + (int)ZalneBex.Enums.Stock.StockMovementType.Output + Environment.NewLine;
                 sqlQuery += "AND WS.ID " + (id > 0 ? "=@ID " : "<>1 AND WS.CPY_ID=@CPY_ID ") + Environment.NewLine;
                 sqlQuery += "AND TZP_MVT.STAMP_COM >= @DAT1" + Environment.NewLine;
                 sqlQuery += "AND TZP_MVT.STAMP_COM < @DAT2" + Environment.NewLine;
@@ -201,7 +201,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 sqlQuery += "FROM (" + Environment.NewLine;
                 sqlQuery += "SELECT TZP_MVT.ID ID, TZP_MVT.ZF_ID ZF_ID, TZP_MVT.WS_ID WS_ID, TZP_MVT.NB_MVT_AFF NB_MVT_AFF, TZP_MVT.LEN LEN_MVT_AFF, TZP_MVT.WDT WDT_MVT_AFF" + Environment.NewLine;
                 sqlQuery += "FROM  TZP_MVT  INNER JOIN TEC_CYC_CUT ON TZP_MVT.TEC_CYC_CUT_ID=TEC_CYC_CUT.ID" + Environment.NewLine;
-                sqlQuery += "WHERE TZP_MVT.TZP_TYP_MVT_ID=" + (int)StockMvt_TypeInOut.OUT + Environment.NewLine;
+                sqlQuery += "WHERE TZP_MVT.TZP_TYP_MVT_ID=" + (int)ZalneBex.Enums.Stock.StockMovementType.Output + Environment.NewLine;
                 sqlQuery += (contract ? "AND TZP_MVT.CONTRACT = 1" : "AND TZP_MVT.CONTRACT <> 1") + Environment.NewLine;
                 sqlQuery += "AND TZP_MVT.STAMP_COM >= @DAT1" + Environment.NewLine;
                 sqlQuery += "AND TZP_MVT.STAMP_COM < @DAT2" + Environment.NewLine;

@@ -17,7 +17,7 @@ namespace NormeLin.Plm.Analysis.PartFilter
     public static class PartFilter_Factory
     {
         private static DbDataAdapter da;
-        public static PartFilter_Table GetPartFilterTable(int cpyId, Core.Base.Enums.DrawingStatus[] drawingStatus)
+        public static PartFilter_Table GetPartFilterTable(int cpyId, ValvoNia.Base.Enums.DrawingStatus[] drawingStatus)
         {
             try
             {

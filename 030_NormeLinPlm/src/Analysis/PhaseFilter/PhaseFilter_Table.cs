@@ -106,7 +106,7 @@ namespace NormeLin.Plm.Analysis.PhaseFilter
             {
                 // Failures are logged and an empty table is returned, so callers never receive
                 // null from this overload.
-                ValvoNia.Base.Logger.Log(Core.Base.Enums.LogEventType.ERROR, lm.iwe(2222160) + ex.Message);
+                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, lm.iwe(2222160) + ex.Message);
 
                 return new PhaseFilter_Table();
             }
@@ -183,7 +183,7 @@ namespace NormeLin.Plm.Analysis.PhaseFilter
             }
             catch (Exception ex)
             {
-                ValvoNia.Base.Logger.Log(Core.Base.Enums.LogEventType.ERROR,
+                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error,
                     lm.iwe(2198810) + ex.Message);
                 return new PhaseFilter_Table();
             }

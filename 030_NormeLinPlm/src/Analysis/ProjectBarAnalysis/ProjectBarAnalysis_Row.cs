@@ -10,7 +10,6 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.ProgressMonitor;
-using static ValvoNia.Base.Classe.GlobalVariable;
 
 namespace NormeLin.Plm.Analysis.ProjectBarAnalysis
 {
@@ -152,6 +151,8 @@ namespace NormeLin.Plm.Analysis.ProjectBarAnalysis
         /// Raises a change notification on the progress property so bound views redraw the loading
         /// state.
         /// </summary>
+        private const string C_PROP_ProgressMonitor = nameof(ProgressMonitor);
+
         public void UpdateProgressMonitor()
         {
             NotifyPropertyChanged(C_PROP_ProgressMonitor);

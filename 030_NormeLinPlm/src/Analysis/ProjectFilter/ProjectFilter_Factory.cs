@@ -371,8 +371,7 @@ namespace NormeLin.Plm.Analysis.ProjectFilter
             }
             if (dbCommand != null)
             {
-                // allowsDuplicate is false, so the helper is asked to reject duplicate rows.
-                connection.GetSPTableEtDataAdapter(dbCommand, ref dt, allowsDuplicate: false);
+                connection.GetSPTableEtDataAdapter(dbCommand, ref dt);
                 return new DataView(dt);
             }
             else
@@ -450,7 +449,7 @@ namespace NormeLin.Plm.Analysis.ProjectFilter
             }
             if (dbCommand != null)
             {
-                connection.GetSPTableEtDataAdapter(dbCommand, ref dt, allowsDuplicate: false);
+                connection.GetSPTableEtDataAdapter(dbCommand, ref dt);
                 return new DataView(dt);
             }
             else
@@ -508,7 +507,7 @@ namespace NormeLin.Plm.Analysis.ProjectFilter
             }
             if (dbCommand != null)
             {
-                ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dt, allowsDuplicate: false);
+                ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dt);
                 return new DataView(dt);
             }
             else

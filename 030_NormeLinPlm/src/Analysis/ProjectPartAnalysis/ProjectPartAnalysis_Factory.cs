@@ -316,7 +316,7 @@ select ass.* into #ASSTemp from ASS ass where ass.CPY_ID = @vCPY_ID" + Environme
 
             bool is_multiple = (analysisFilterObject.MultipleIds != null && analysisFilterObject.MultipleIds.Count() > 1);
 
-            NormeLin.Base.Project.Project_Factory.ProdMonitorRegroup regroup = NormeLin.Base.Project.Project_Factory.ProdMonitorRegroup.PART;
+            NormeLin.Base.Project.Project_Factory.ProdMonitorRegroup regroup = NormeLin.Base.Project.Project_Factory.ProdMonitorRegroup.Part;
 
             int maxRequestType = 4;
 
@@ -347,7 +347,7 @@ declare @vCMD_ID int" + Environment.NewLine;
                 fabRequest += NormeLin.Base.Project.Project_Factory.GetFabdetRequest(true, regroupId, cntId, comId, dwgId, assId, pceId, mefId, jobId, "", false, false, fasId);
             }
 
-            var (maxFieldList, maxIsMultiple, maxFasId, maxCntId, maxComId, maxDwgId, maxAssId, maxPceId, maxMefId, maxJobId) = NormeLin.Base.Project.Project_Factory.GetProductionMonitorMaxRequestComputedParameters(
+            var (maxFieldList, maxIsMultiple, maxFasId, maxCntId, maxComId, maxDwgId, maxAssId, (maxPceId, maxMefId, maxJobId)) = NormeLin.Base.Project.Project_Factory.GetProductionMonitorMaxRequestComputedParameters(
                 maxRequestType,
                 is_multiple,
                 fasId,
@@ -705,7 +705,7 @@ and (isnull(sub.SUB_QTY, 0) > 0" + Environment.NewLine;
 
                 if (sptable.Rows.Count > 0)
                 {
-                    NormeLin.Base.Project.Project_Factory.ProdMonitorRegroup regroup = NormeLin.Base.Project.Project_Factory.ProdMonitorRegroup.PART;
+                    NormeLin.Base.Project.Project_Factory.ProdMonitorRegroup regroup = NormeLin.Base.Project.Project_Factory.ProdMonitorRegroup.Part;
 
                     List<int> multiple = null;
 

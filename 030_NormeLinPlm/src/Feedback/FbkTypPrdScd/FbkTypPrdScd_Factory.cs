@@ -35,7 +35,7 @@ namespace NormeLin.Plm.Feedback.FbkTypPrdScd
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
 
-            return new FbkTypPrdScd_Table(cnxObject.GetEmptyDataTable(ConnexionManager.PlmTables.FBK_TYP_PRD_SCD_TABLE, ref MyApdapter));
+            return new FbkTypPrdScd_Table(cnxObject.GetEmptyDataTable(FbkTypPrdScd_Table.Description.Name, ref MyApdapter));
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace NormeLin.Plm.Feedback.FbkTypPrdScd
         {
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
-            return new FbkTypPrdScd_Table(cnxObject.GetSPAll(ConnexionManager.PlmTables.FBK_TYP_PRD_SCD_TABLE, ref MyApdapter));
+            return new FbkTypPrdScd_Table(cnxObject.GetSPAll(FbkTypPrdScd_Table.Description.Name, ref MyApdapter));
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace NormeLin.Plm.Feedback.FbkTypPrdScd
         {
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
-            return new FbkTypPrdScd_Table(cnxObject.GetSPById(ConnexionManager.PlmTables.FBK_TYP_PRD_SCD_TABLE,"FBK_TYP_ID", fbkTypId, ref MyApdapter));
+            return new FbkTypPrdScd_Table(cnxObject.GetSPById(FbkTypPrdScd_Table.Description.Name,"FBK_TYP_ID", fbkTypId, ref MyApdapter));
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace NormeLin.Plm.Feedback.FbkTypPrdScd
         {
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
-            return new FbkTypPrdScd_Table(cnxObject.GetSPById(ConnexionManager.PlmTables.FBK_TYP_PRD_SCD_TABLE, "SCE_ID", sceId, ref MyApdapter));
+            return new FbkTypPrdScd_Table(cnxObject.GetSPById(FbkTypPrdScd_Table.Description.Name, "SCE_ID", sceId, ref MyApdapter));
         }
         /// <summary>
         /// Return query for specific type of project
@@ -430,7 +430,7 @@ INNER JOIN GT_PRJ Pj ON Pj.PRJ_ID = J.PRJ_ID " + Environment.NewLine;
         {
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
-            cnxObject.DeleteAll(ConnexionManager.PlmTables.FBK_TYP_PRD_SCD_TABLE);
+            cnxObject.DeleteAll(FbkTypPrdScd_Table.Description.Name);
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ INNER JOIN GT_PRJ Pj ON Pj.PRJ_ID = J.PRJ_ID " + Environment.NewLine;
         {
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
-            return cnxObject.GetRowCount(ConnexionManager.PlmTables.FBK_TYP_PRD_SCD_TABLE);
+            return cnxObject.GetRowCount(FbkTypPrdScd_Table.Description.Name);
         }
 
         /// <summary>

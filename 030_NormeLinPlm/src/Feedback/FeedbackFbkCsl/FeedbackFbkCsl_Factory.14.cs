@@ -10,7 +10,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Windows.Forms;
 using static ValvoNia.Base.Literal;
-using static ValvoNia.Base.StaticLibrary;
 
 namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 {

@@ -43,7 +43,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
         public static FeedbackFbkCsl_Table GetPartsFeedback(int objId, DateTime startDate, DateTime endDate, bool includeWaiting, BarAnalysisFilter barAnalysisFilter = BarAnalysisFilter.Workstation, string filterGuid = null)
         {
             DbCommand sqlCommand;
-            Core.Base.SP_DataTable normeLinTable = null;
+            SP_DataTable normeLinTable = null;
 
             // This column name is pasted into the SQL text, not bound as a parameter, so it must
             // come from the enum attribute and never from user input.
@@ -127,7 +127,7 @@ Select * FROM FFC  ";
         public static Base.Operation.Operation_Table GetOperationsFeedbackForProject(int[] comIds)
         {
             DbCommand sqlCommand;
-            Core.Base.SP_DataTable normeLinTable = null;
+            SP_DataTable normeLinTable = null;
             string cmdTxt = "SELECT * FROM PRO_FEEDBACK_CSL";
             // The single placeholder stands for the whole array and is handed to
             // AddIntListParameter under the same name.
@@ -141,7 +141,7 @@ Select * FROM FFC  ";
         public static Base.Operation.Operation_Table GetOperationsFeedbackForPhase(AnalysisFilterObject analysisFilterObject)
         {
             DbCommand sqlCommand;
-            Core.Base.SP_DataTable normeLinTable = null;
+            SP_DataTable normeLinTable = null;
             string cmdTxt = "SELECT * FROM PHA_FEEDBACK_CSL";
             cmdTxt += Environment.NewLine + "WHERE PHA_ID IN (@phaId)";
             sqlCommand = ConnexionManager.PlmMain.GetCommand(cmdTxt);
@@ -153,7 +153,7 @@ Select * FROM FFC  ";
         public static Base.Operation.Operation_Table GetOperationsFeedbackForJob(AnalysisFilterObject analysisFilterObject)
         {
             DbCommand sqlCommand;
-            Core.Base.SP_DataTable normeLinTable = null;
+            SP_DataTable normeLinTable = null;
             string cmdTxt = "SELECT * FROM JOB_FEEDBACK_CSL";
             cmdTxt += Environment.NewLine + "WHERE JOB_ID IN (@jobId)";
             sqlCommand = ConnexionManager.PlmMain.GetCommand(cmdTxt);
@@ -165,7 +165,7 @@ Select * FROM FFC  ";
         public static FeedbackFbkCsl_Table GetPartBarForGuid(string guid)
         {
             DbCommand sqlCommand;
-            Core.Base.SP_DataTable normeLinTable = null;
+            SP_DataTable normeLinTable = null;
             string cmdTxt = "SELECT FFB_TYP_G Typ, FFB_MSG Message, FFB_NO_CONNECTED  NoConnected, FFB_DAT_CREATE DateCreate, FFB_DAT_UPDATE DateUpdate,LANG_ID , FFC_ILE_X_X BarId, FlavorId, STA_IDS FROM FFB_FEEDBACK_CSL_BAR";
             // TOP 1 with ORDER BY Id DESC keeps only the newest non-deleted bar carrying this
             // reference. Feedback from older bars with the same reference is not returned.
@@ -193,7 +193,7 @@ Select * FROM FFC  ";
         public static Base.Operation.Operation_Table GetOperationsFeedbackForContract(int[] cntIds)
         {
             DbCommand sqlCommand;
-            Core.Base.SP_DataTable normeLinTable = null;
+            SP_DataTable normeLinTable = null;
             string cmdTxt = "SELECT * FROM CNT_FEEDBACK_CSL";
             cmdTxt += Environment.NewLine + "WHERE CNT_ID IN (@cntId)";
             sqlCommand = ConnexionManager.PlmMain.GetCommand(cmdTxt);
@@ -214,7 +214,7 @@ Select * FROM FFC  ";
             try
             {
                 DbCommand sqlCommand;
-                Core.Base.SP_DataTable normeLinTable = null;
+                SP_DataTable normeLinTable = null;
                 string cmdTxt = "";
                 // In the dashboard rows, the three labels are concatenated into one message
                 // string, and LANG_ID is looked up through LNG_LANGUAGE with a LEFT JOIN. A row
@@ -322,7 +322,7 @@ from
             try
             {
                 DbCommand sqlCommand;
-                Core.Base.SP_DataTable normeLinTable = null;
+                SP_DataTable normeLinTable = null;
                 string cmdTxt = "";
                 cmdTxt += @"
 Select

@@ -14,5 +14,8 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
         /// Ratio Tonnage / heure
         /// </summary>
         KPI_WEIGHT_PER_HOUR = 1,
+
+        // The remnant KPI that GetWorkstationKpi reads (another version); value chosen.
+        REMNANT = 2,
     }
 }

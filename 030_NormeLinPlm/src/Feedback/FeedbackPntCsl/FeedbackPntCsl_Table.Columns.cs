@@ -3,6 +3,7 @@ namespace NormeLin.Plm.Feedback.FeedbackPntCsl
     // The column names FeedbackPntCsl_Row reads, each under the name of the property that reads it (c_kfFPC_ID is FPC_ID).
     public partial class FeedbackPntCsl_Table
     {
+        public const string c_kTableName = "WIP_FEEDBACK_PNT_CSL"; // the table SetDescription names
         public const string c_kfASS_ID = "ASS_ID";
         public const string c_kfCOM_ID = "COM_ID";
         public const string c_kfCPY_ID = "CPY_ID";

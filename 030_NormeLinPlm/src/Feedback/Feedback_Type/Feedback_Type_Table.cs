@@ -3,6 +3,7 @@ using System.Data;
 using ValvoNia;
 using NormeLin.Base.Feedback.Feedback_Type;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 
 namespace NormeLin.Plm.Feedback.Feedback_Type
 {

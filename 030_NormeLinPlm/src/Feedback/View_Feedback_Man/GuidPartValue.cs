@@ -13,7 +13,7 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
         int _keyRiId = -1;
         int _keyDiId = -1;
         int? _subAssId;
-        public GuidPartValue(int keyDiId,int keyRiId,string value,int? subAssId)
+        public GuidPartValue(int keyDiId,int keyRiId,string value,int? subAssId = null)
         {
             if (keyDiId <= 0)
             {

@@ -1702,7 +1702,7 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
             DbCommand dbCmd = ConnexionManager.PlmMain.GetCommand(global::lm.iwe(1605088));
             dbCmd.CommandTimeout = 500;
             dbCmd.CommandType = CommandType.StoredProcedure;
-            ConnexionManager.PlmMain.ExecDbCommandNonQuery(dbCmd, writeLog: true);
+            ConnexionManager.PlmMain.ExecDbCommandNonQuery(dbCmd);
         }
 
         public static void DeleteAll(ConnectionFlavorBase cnxObject = null)
@@ -1787,7 +1787,7 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
 			cnxObject.AddIntParameter(dbCmdGetProjectForPart, global::lm.iwe(1573378), empId);
 			cnxObject.AddIntParameter(dbCmdGetProjectForPart, global::lm.iwe(1574153), wsId);
 
-			return cnxObject.ExecDbCommandScalar(dbCmdGetProjectForPart, writeLog: false) != null;
+			return cnxObject.ExecDbCommandScalar(dbCmdGetProjectForPart) != null;
 		}
 		#endregion
 		

@@ -120,9 +120,10 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
             set { this["INPUT_DES"] = value; }
         }
 
-        public object INPUT_DONE
+        // A check state, as the feedback screens and sums read and write it.
+        public System.Windows.Forms.CheckState INPUT_DONE
         {
-            get { return this["INPUT_DONE"]; }
+            get { return (System.Windows.Forms.CheckState)ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this["INPUT_DONE"], 0); }
             set { this["INPUT_DONE"] = value; }
         }
 
@@ -270,9 +271,10 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
             set { this["NESTING_TRT_NAM"] = value; }
         }
 
-        public object PARTIAL_PRODUCTION_CHECK
+        // A check state, as the feedback screens and sums read and write it.
+        public System.Windows.Forms.CheckState PARTIAL_PRODUCTION_CHECK
         {
-            get { return this["PARTIAL_PRODUCTION_CHECK"]; }
+            get { return (System.Windows.Forms.CheckState)ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this["PARTIAL_PRODUCTION_CHECK"], 0); }
             set { this["PARTIAL_PRODUCTION_CHECK"] = value; }
         }
 

@@ -381,7 +381,7 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
                             // afterwards follow it in the final text, so changing this order
                             // changes the statement SQL Server receives.
                             processQuery += "EXECUTE [dbo].[Sp_ProcessingMonitorMan_Add] "
-                                            + dataRow.CHJ_ID.Value.ToString ( )
+                                            + dataRow.CHJ_ID.ToString ( )
                                             + ", " + pmpRow.EMP_ID.ToString ( )
                                             + ", " + pmpRow.PMP_DUR.ToString ( )
                                             + ", @PmpTyp" + iStr
@@ -469,7 +469,7 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
             connectionObject.AddInputParameter ( cmd , "@ModifOn" , "ModifOn" , GetColumnValue ( row , "ModifOn" ) );
 
             // procédure de feedback
-            connectionObject.AddIntParameter ( cmd , "@JobId" , dataRow.CHJ_ID );
+            connectionObject.AddIntParameter ( cmd , "@JobId" , dataRow.CHJ_ID.ToInt32Nullable ( ) );
             connectionObject.AddIntParameter ( cmd , "@PMBId" , dataRow.PMB_ID.ToInt32Nullable ( ) );
 
             var dateFinScheduleRevDate = dataRow.SCHEDULE_DATE.ToDateTime ( true );

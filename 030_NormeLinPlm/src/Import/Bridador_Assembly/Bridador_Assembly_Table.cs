@@ -17,6 +17,19 @@ namespace NormeLin.Plm.Import.Bridador_Assembly
 			this.CreateStandardColumn(new string[] { "NUM", "IFC", "GUID", "BOO_BOLT" });
 		}
 
+		public static class Description
+		{
+			// Names of the columns Bridador_Assembly_Row reads; each is the name of the same spelling.
+			public static class Fields
+			{
+				public const string BRIDADOR_ID = "BRIDADOR_ID";
+				public const string ASS_ID = "ASS_ID";
+				public const string ASS_PRI_NAM = "ASS_PRI_NAM";
+				public const string BOO_ADD = "BOO_ADD";
+				public const string BOO_BOLT = "BOO_BOLT";
+			}
+		}
+
 		protected override void GoFactorySave()
 		{
 			Bridador_Assembly_Factory.Save(this);

@@ -86,8 +86,8 @@ namespace NormeLin.Plm.Import.Bridador_Assembly_Weld_Guid
         /// </summary>
         public static Bridador_Assembly_Weld_Guid_Table GetByImportId(int iIdImport)
         {
-            return new Bridador_Assembly_Weld_Guid_Table(ConnexionManager.PlmMain.GetSPById(IMPORT_ID,
-                                                                                        tableName,
+            return new Bridador_Assembly_Weld_Guid_Table(ConnexionManager.PlmMain.GetSPById(tableName,
+                                                                                        IMPORT_ID,
                                                                                         iIdImport,
                                                                                         ref adpt,
                                                                                         ""));

@@ -414,23 +414,23 @@ namespace NormeLin.Plm.LinearNesting.Result
             switch(this.Type)
             {
                 case BreakType.WebBreak:
-                    partBreak.Type = PartBreakType.WebBreak;
+                    partBreak.Type = ValvoNia.Cad.Cam3D.PartBreakType.Web;
                     partBreak.WebAngle = this.webAngle;
                     break;
 
                 case BreakType.FlangeBreak:
-                    partBreak.Type = PartBreakType.FlangeBreak;
+                    partBreak.Type = ValvoNia.Cad.Cam3D.PartBreakType.Flange;
                     partBreak.FlangeAngle = this.flangeAngle;
                     break;
 
                 case BreakType.BothBreak:
-                    partBreak.Type = PartBreakType.BothBreak;
+                    partBreak.Type = ValvoNia.Cad.Cam3D.PartBreakType.Both;
                     partBreak.FlangeAngle = this.flangeAngle;
                     partBreak.WebAngle = this.webAngle;
                     break;
 
                 default:
-                    partBreak.Type = PartBreakType.None;
+                    partBreak.Type = ValvoNia.Cad.Cam3D.PartBreakType.Unknown;
                     break;
             }
 

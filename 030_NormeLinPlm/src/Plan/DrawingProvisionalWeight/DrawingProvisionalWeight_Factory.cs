@@ -4,6 +4,7 @@ using Jalvavel.Processes.Base;
 using System.Data.Common;
 using System.Data;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using Jalvavel.Processes;
 
 namespace NormeLin.Plm.Plan.DrawingProvisionalWeight

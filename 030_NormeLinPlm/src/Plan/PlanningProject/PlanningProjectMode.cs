@@ -6,6 +6,9 @@ namespace NormeLin.Plm.Plan.PlanningProject
     public enum PlanningProjectMode
     {
         Provisional,
-        Production
+        Production,
+        // Other-version members that PlanningProject_Factory and TaskItem_Factory name; own values (chosen).
+        Planning = 2,
+        Model = 3
     }
 }

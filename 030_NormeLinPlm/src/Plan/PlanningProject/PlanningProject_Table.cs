@@ -37,12 +37,12 @@ namespace NormeLin.Plm.Plan.PlanningProject
 
         protected override DbCommand BuildDeleteCommand(SP_DataRow row)
         {
-            DbCommand cmd = this.ConnexionManager.PlmMain.GetCommand(lm.Comuns.lm.iwecl(1086499));
+            DbCommand cmd = ConnexionManager.PlmMain.GetCommand(lm.Comuns.lm.iwecl(1086499));
             cmd.CommandType = CommandType.StoredProcedure;
             // The key is read from the row's Original version so a deleted or edited row still
             // targets the database record it was loaded with; Current values are unavailable on
             // deleted rows.
-            this.ConnexionManager.PlmMain.AddInputParameter(cmd, lm.Comuns.lm.iwecl(1089496), lm.Comuns.lm.iwecl(1089488), GetColumnValue((DataRow)row, lm.Comuns.lm.iwecl(1089488), DataRowVersion.Original), DataRowVersion.Original);
+            ConnexionManager.PlmMain.AddInputParameter(cmd, lm.Comuns.lm.iwecl(1089496), lm.Comuns.lm.iwecl(1089488), GetColumnValue((DataRow)row, lm.Comuns.lm.iwecl(1089488), DataRowVersion.Original), DataRowVersion.Original);
             return cmd;
         }
 

@@ -58,7 +58,7 @@ namespace NormeLin.Plm.Plan.ProjectProvisionalWeight
 
         public static ProjectProvisionalWeight_Table GetAll()
         {
-            return new ProjectProvisionalWeight_Table(ConnexionManager.PlmMain.GetSPAll("PROJECT_PROVISIONAL_WEIGHT", "COM_ID", ref adapter));
+            return new ProjectProvisionalWeight_Table(ConnexionManager.PlmMain.GetSPAll("PROJECT_PROVISIONAL_WEIGHT", ref adapter, "COM_ID"));
         }
 
         public static void DeleteAll()

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using ValvoNia.Base.Data;
+using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.Plan.ProjectProvisionalWeight
 {

@@ -11,6 +11,7 @@ using ValvoNia.Base;
 using NormeLin.Plm.Production;
 using System.ComponentModel;
 using ZalneBex.Enums;
+using Math = System.Math;
 
 namespace NormeLin.Plm.Plan.Task
 {

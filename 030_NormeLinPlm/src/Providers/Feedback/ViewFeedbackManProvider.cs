@@ -48,7 +48,7 @@ namespace NormeLin.Plm.Providers.Feedback
             // Both settings must match, so a workstation that handles without loading, or loads in
             // another mode, is rejected.
             WsParamGetter wsParamGet = new WsParamGetter(WSPARAM_Factory.GetByWsIds(new HashSet<int>() { workstationId }, Connection));
-            if (wsParamGet.GetHandlingValue(workstationId) != (int) Handling.DoHandlingAndLoad || wsParamGet.GetHandlingLoadValue(workstationId) != (int) LoadMode.Single)
+            if (wsParamGet.GetHandlingValue(workstationId) != (int) HandlingMode.DoHandlingAndLoad || wsParamGet.GetHandlingLoadValue(workstationId) != (int) LoadMode.Single)
             {
                 throw new InvalidOperationException();
             }

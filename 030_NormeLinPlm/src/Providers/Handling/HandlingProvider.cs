@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.Common;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.WorkstationType;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Providers.Handling;
@@ -349,7 +350,7 @@ namespace NormeLin.Plm.Providers.Handling
                 if (ex.InnerException != null)
                     msg = msg + Environment.NewLine + ex.InnerException.Message;
 
-                Log.WriteLog(LogEventType.ERROR, msg, "sp", "");
+                Log.WriteLog(LogEventType.Error, msg, "sp", "");
             }
         }
 

@@ -48,12 +48,12 @@ namespace NormeLin.Plm.Providers.Nesting
 
         #region public methods
 
-        public List<Logic.Objects.Nesting.INesting> GetNestings(int companyId, int fabjobId, Model.Enums.ProjectManager.ProjectStatusFilter projectStatusFilter)
+        public List<Jalvavel.Logic.Objects.Nesting.INesting> GetNestings(int companyId, int fabjobId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter projectStatusFilter)
         {
             return NestingMapper.NestingTableToNestingsList(Nesting_Factory.GetNestings(companyId, fabjobId, projectStatusFilter, Connection));
         }
 
-        public List<Logic.Objects.Nesting.INesting> GetNestingByIds(HashSet<int> nesIds)
+        public List<Jalvavel.Logic.Objects.Nesting.INesting> GetNestingByIds(HashSet<int> nesIds)
         {
             return NestingMapper.NestingTableToNestingsList(Nesting_Factory.GetByIds(nesIds));
         }
@@ -83,13 +83,13 @@ namespace NormeLin.Plm.Providers.Nesting
 
         #region nestingStocks
 
-        public List<Logic.Objects.Nesting.INeststk> GetNestingStocks(int companyId, int fabjobId, int nestingId)
+        public List<Jalvavel.Logic.Objects.Nesting.INeststk> GetNestingStocks(int companyId, int fabjobId, int nestingId)
         {
             var neststkList = NeststkMapper
                 .NeststkTableToNeststkList(
                     Neststk_Factory.GetByNestingStocks(companyId, fabjobId, nestingId, Connection));
 
-            return neststkList?.ToList();
+            return neststkList?.ToList<INeststk>();
         }
 
         public List<INeststk> GetNestingStocksForOtherNesting(HashSet<int> otherNestingIds)
@@ -98,7 +98,7 @@ namespace NormeLin.Plm.Providers.Nesting
                 .NeststkTableToNeststkList(
                     Neststk_Factory.GetByNesIds(otherNestingIds, Connection));
 
-            return neststkList?.ToList();
+            return neststkList?.ToList<INeststk>();
         }
 
         public bool BeginCreateNestingStocks()
@@ -137,7 +137,7 @@ namespace NormeLin.Plm.Providers.Nesting
                 EndCreateNestingStocks();
             }
 
-            return newNestingStockList?.ToList();
+            return newNestingStockList?.ToList<INeststk>();
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace NormeLin.Plm.Providers.Nesting
                             throw new ArgumentNullException(nameof(nestingStockTable));
 
                         // Cast throws InvalidCastException for any item that is not a Neststk.
-                        foreach (var nestingStock in neststkList.Cast<Neststk>())
+                        foreach (var nestingStock in neststkList.Cast<Jalvavel.Logic.Objects.Nesting.Neststk>())
                         {
                             // An id with no matching row throws before Commit, so no row in the
                             // list is saved.
@@ -213,7 +213,7 @@ namespace NormeLin.Plm.Providers.Nesting
                         {
                             Neststk_Factory.Save(nestingStockTable, Connection);
 
-                            updatedNestingStockList = NeststkMapper.NeststkTableToNeststkList(nestingStockTable).ToList();
+                            updatedNestingStockList = NeststkMapper.NeststkTableToNeststkList(nestingStockTable).ToList<INeststk>();
                         }
 
                         // Commit is reached only if every row was found and the save succeeded.
@@ -253,7 +253,7 @@ namespace NormeLin.Plm.Providers.Nesting
                 .NeststkTableToNeststkList(
                     Neststk_Factory.GetByPlateOffcut(plateOffcutId, Connection));
 
-            return neststkList?.ToList();
+            return neststkList?.ToList<INeststk>();
         }
 
         public List<INeststk> GetNestingStockByBookingIds(HashSet<int> bookingIds)
@@ -262,7 +262,7 @@ namespace NormeLin.Plm.Providers.Nesting
                 .NeststkTableToNeststkList(
                     Neststk_Factory.GetByBookingIds(bookingIds, Connection));
 
-            return neststkList?.ToList();
+            return neststkList?.ToList<INeststk>();
         }
 
         public List<INeststk> GetNeststkByCleImpIds(StockType stockType, HashSet<int> ids, bool withBarsQuantity)
@@ -271,7 +271,7 @@ namespace NormeLin.Plm.Providers.Nesting
                 .NeststkTableToNeststkList(
                     Neststk_Factory.GetByCleImpIds(stockType, ids, withBarsQuantity, Connection));
 
-            return neststkList?.ToList();
+            return neststkList?.ToList<INeststk>();
         }
 
         public IEnumerable<INeststk> GetNestingStocksByIds(HashSet<int> neststkIds, HashSet<StockType> stockTypes = null)
@@ -622,9 +622,9 @@ namespace NormeLin.Plm.Providers.Nesting
         /// <summary>
         /// An empty id set returns an empty list without a query. A null set throws.
         /// </summary>
-        public List<Logic.Objects.Nesting.PlateOffcut> GetPlateOffcutsByIds(HashSet<int> ploIds)
+        public List<Jalvavel.Logic.Objects.Nesting.PlateOffcut> GetPlateOffcutsByIds(HashSet<int> ploIds)
         {
-            var availablePlateOffcuts = new List<Logic.Objects.Nesting.PlateOffcut>();
+            var availablePlateOffcuts = new List<Jalvavel.Logic.Objects.Nesting.PlateOffcut>();
             if (ploIds.Count > 0)
                 availablePlateOffcuts = PlateOffcutMapper.PlateOffcutTableToPlateOffcutsList(
                     PlateOffcut_Factory.GetByIds(

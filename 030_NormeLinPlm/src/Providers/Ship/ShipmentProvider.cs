@@ -214,7 +214,7 @@ namespace NormeLin.Plm.Providers.Ship
 
                     // This snapshot of the saved movements, now holding their IDs, is both the
                     // input to the optional check and the list that gets re-priced.
-                    List<IStockMovement> postMovementChecker = StockMovementMapper.StockMovementTableToStockMovementsList(stockMovement_Table)?.ToList();
+                    List<IStockMovement> postMovementChecker = StockMovementMapper.StockMovementTableToStockMovementsList(stockMovement_Table, null, null)?.ToList<IStockMovement>();
 
                     if (shippingProductsDestockManager.CheckPostMvtFunction != null)
                     {
@@ -237,7 +237,7 @@ namespace NormeLin.Plm.Providers.Ship
                             }
                             database2.Save();
 
-                            postMovementChecker.AddRange(StockMovementMapper.StockMovementTableToStockMovementsList(stockMovement_Table2)?.ToList());
+                            postMovementChecker.AddRange(StockMovementMapper.StockMovementTableToStockMovementsList(stockMovement_Table2, null, null)?.ToList());
                         }
                     }
 
@@ -247,7 +247,7 @@ namespace NormeLin.Plm.Providers.Ship
 
                     if (shippingProductsDestockManager.IsValuationEnabled)
                     {
-                        if (shippingProductsDestockManager.ValuationType == StockValuationType.PMP)
+                        if (shippingProductsDestockManager.ValuationType == StockValuationType.WeightedAverageCost)
                         {
                             // Re-pricing at weighted average cost runs only when valuation is on
                             // and the type is PMP. Any other type leaves the prices as they were

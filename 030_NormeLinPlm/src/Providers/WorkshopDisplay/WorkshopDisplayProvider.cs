@@ -8,6 +8,7 @@ using Jalvavel.Logic.Objects.Providers.WorkshopDisplay;
 using Jalvavel.Logic.Objects.WorkshopDisplay;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Providers.Mappers.Fabjob;
+using NormeLin.Plm.Providers.Mappers.WorkshopDisplay;
 using ZalneBex.Enums.WorkshopDisplay;
 
 namespace NormeLin.Plm.Providers.WorkshopDisplay

@@ -32,6 +32,7 @@ using NormeLin.Plm.Ship.Vehicle;
 namespace NormeLin.Plm.Ship.Carriage
 {
     using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
+    using SearchEngine = ValvoNia.Base.Tools.SearchEngine;
     [DebuggerDisplay("CAR_ID={this.CAR_ID}, CAR_NAM={this.CAR_NAM}, VHC_ID={this.VHC_ID}, VHC_CLS_ID={this.VHC_CLS_ID}")]
     public class Carriage_Row : Row
 #if _ReadOnlyPropertyObject

@@ -153,13 +153,13 @@ namespace NormeLin.Plm.Ship.Carriage
                     if (row.State == System.Data.DataRowState.Modified)
                     {
                         // A missing original value becomes 0 through ToInt32(0).
-                        int oldID = GetColumnValue(row.DataRow, Auto.NOD_ID, System.Data.DataRowVersion.Original).ToInt32(0);
+                        int oldID = GetColumnValue(row.DataRow, "CAR_STA", System.Data.DataRowVersion.Original).ToInt32(0);
                         int newID = row.CAR_STA_Int;
  
-                        // Queues the follow-up updates only when the Auto.NOD_ID value differs
+                        // Queues the follow-up updates only when the CAR_STA value differs
                         // between its original and current versions; a row marked modified with
                         // that value unchanged adds nothing.
-                        if (!object.Equals(row.DataRow[Auto.NOD_ID, System.Data.DataRowVersion.Original], row.DataRow[Auto.NOD_ID, System.Data.DataRowVersion.Current]))
+                        if (!object.Equals(row.DataRow["CAR_STA", System.Data.DataRowVersion.Original], row.DataRow["CAR_STA", System.Data.DataRowVersion.Current]))
                         {
                             // Only statuses 0, 1, 2 and 4 are copied to shipments and packages;
                             // any other new value, such as 3, leaves them unchanged.

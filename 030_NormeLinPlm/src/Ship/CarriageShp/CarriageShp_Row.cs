@@ -28,7 +28,7 @@ public class CarriageShp_Row : Row, IReadOnlyPropertyObject
 				if (tbl.ShipmentTable != null)
 					shipmentRow = tbl.ShipmentTable.FindPrimaryKey(SHP_ID.ToInt32());
 				else
-					shipmentRow = new Shipment_Row(Shipment_Factory.GetById().GetTable());
+					shipmentRow = new Shipment_Row(Shipment_Factory.GetById(SHP_ID.ToInt32()).GetTable());
 			}
 			return shipmentRow;
 		}

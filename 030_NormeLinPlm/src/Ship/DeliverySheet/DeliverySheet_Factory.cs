@@ -28,6 +28,7 @@ using NormeLin.Plm.Ship.Shipment;
 using NormeLin.Plm.Ship.ShipmentDet;
 using NormeLin.Plm.Ship.ShipmentStatus;
 using NormeLin.Plm.Ws;
+using Encoding = System.Text.Encoding;
 
 namespace NormeLin.Plm.Ship.DeliverySheet
 {

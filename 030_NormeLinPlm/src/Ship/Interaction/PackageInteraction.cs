@@ -198,9 +198,9 @@ namespace NormeLin.Plm.Ship.Interaction
         private static int ExecCommandNonQuery(DbCommand dbCommand, string query)
         {
             int result = 0;
-            // autoClose:false keeps the connection open so the follow-up statement can run on it
+            // The connection is left open after the call, so the follow-up statement can run on it
             // straight after.
-            result = ConnexionManager.PlmMain.ExecDbCommandNonQuery(dbCommand, autoClose:false);
+            result = ConnexionManager.PlmMain.ExecDbCommandNonQuery(dbCommand);
             if (result > 0)
             {
                 // The query block is passed as a format argument, not as the format string, so any
@@ -216,7 +216,7 @@ namespace NormeLin.Plm.Ship.Interaction
                 dbCommand.Parameters.CopyTo(param, 0);
                 dbCommand.Parameters.Clear();
                 cmd.Parameters.AddRange(param);
-                result += ConnexionManager.PlmMain.ExecDbCommandNonQuery(cmd, autoClose: false);
+                result += ConnexionManager.PlmMain.ExecDbCommandNonQuery(cmd);
             }
             return result;
         }

@@ -15,6 +15,7 @@ using NormeLin.Plm.Ship.ShippingFreeProduct;
 
 namespace NormeLin.Plm.Ship.Package
 {
+    using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
 	/// <summary>
 	/// Row wrapper for one package; type-derived fields are read from the linked package type when
 	/// there is one, otherwise from the row's own columns.
@@ -751,7 +752,7 @@ namespace NormeLin.Plm.Ship.Package
 		{
 			if (cnxObject == null)
 			{
-				cnxObject = (global::ValvoNia.ConnectionMsSql)global::ValvoNia.ConnexionManager.PlmMain;
+				cnxObject = (global::NormeLin.ConnectionMsSql)global::NormeLin.ConnexionManager.PlmMain;
 			}
 			// Once the package has a non-zero status, an unforced check only copies that status
 			// into PKG_CHK and stops.
@@ -1071,7 +1072,7 @@ namespace NormeLin.Plm.Ship.Package
 
 		public bool CanDeleteObject()
 		{
-			return this.PackageStatus != PackageStatus.Shipped && this.PackageStatus != PackageStatus.Delivered;
+			return this.PackageStatus != PackageStatus.Sent && this.PackageStatus != PackageStatus.Delivered;
 		}
 
 

@@ -11,6 +11,7 @@ using Jalvavel.Logic.Objects;
 
 namespace NormeLin.Plm.Ship.Package
 {
+    using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
 	public class Package_Table : Table<Package_Row>, Commons.IPackage_Table
 	{
 		public const string Name = "PACKAGE";

@@ -16,6 +16,7 @@ using System.Diagnostics;
 
 namespace NormeLin.Plm.Ship.PackageDet
 {
+    using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
     [DebuggerDisplay("{this.GetDisplayedName()}")]
     public class PackageDet_Row :  Row, IReadOnlyPropertyObject, IWeightCheckable, IAssPriCheckable,  IComponentKind, IDetRow, SOLVEVAN_ProgressMonitorRow  
     {
@@ -1088,7 +1089,7 @@ namespace NormeLin.Plm.Ship.PackageDet
         /// </summary>
         public bool CanDeleteObject()
         {
-            if (PKG_STA.ToInt32(0) != (int)PackageStatus.Delivery)
+            if (PKG_STA.ToInt32(0) != (int)PackageStatus.Delivered)
             {
                 if (IsPart() == false || BOO_PRODUCT.ToInt32(0) != 1)
                 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.Ship.PackageDet
 {

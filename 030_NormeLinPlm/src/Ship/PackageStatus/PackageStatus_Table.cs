@@ -1,5 +1,6 @@
 using Core = ValvoNia;
 using Data = NormeLin;
+using ValvoNia.Base.Extensions;
 namespace NormeLin.Plm.Ship.PackageStatus
 {
     public class PackageStatus_Table : Table<PackageStatus_Row>
@@ -14,7 +15,7 @@ namespace NormeLin.Plm.Ship.PackageStatus
 
         protected override void SetDescription()
         {
-            nomTable = Logic.iwe(721905);
+            nomTable = lm.iwe(721905);
             CreateKey(new string[]
 			{
 				""

@@ -19,6 +19,30 @@ namespace NormeLin.Plm.Ship.PackageType
 		/// </summary>
 		public static int PKG_TYP_NAM_LENGTH { get { return 31; } }
 
+		// Names of the columns the rows read; each is the name of the same spelling.
+		public const string CPY_ID = "CPY_ID";
+		public const string PKG_CRE_DAT = "PKG_CRE_DAT";
+		public const string PKG_CRE_USR = "PKG_CRE_USR";
+		public const string PKG_GRS_HGT = "PKG_GRS_HGT";
+		public const string PKG_GRS_LEN = "PKG_GRS_LEN";
+		public const string PKG_GRS_WDT = "PKG_GRS_WDT";
+		public const string PKG_GRS_WGT = "PKG_GRS_WGT";
+		public const string PKG_MAX_WGT = "PKG_MAX_WGT";
+		public const string PKG_MOD = "PKG_MOD";
+		public const string PKG_NET_HGT = "PKG_NET_HGT";
+		public const string PKG_NET_LEN = "PKG_NET_LEN";
+		public const string PKG_NET_WDT = "PKG_NET_WDT";
+		public const string PKG_NET_WGT = "PKG_NET_WGT";
+		public const string PKG_NUM = "PKG_NUM";
+		public const string PKG_RES_PGM = "PKG_RES_PGM";
+		public const string PKG_TAR_WGT = "PKG_TAR_WGT";
+		public const string PKG_TYP_ID = "PKG_TYP_ID";
+		public const string PKG_TYP_NAM = "PKG_TYP_NAM";
+		public const string PKG_UPD_DAT = "PKG_UPD_DAT";
+		public const string PKG_UPD_STA = "PKG_UPD_STA";
+		public const string PKG_UPD_USR = "PKG_UPD_USR";
+		public const string PKG_USR_SID = "PKG_USR_SID";
+
 		protected override void SetDescription()
 		{
 			this.nomTable = "PACKAGE_TYPE";

@@ -1,6 +1,5 @@
 using Core = ValvoNia;
 using Data = NormeLin;
-using Math = System.Math;
 namespace NormeLin.Plm.Ship.Shipment
 {
     using Newtonsoft.Json;
@@ -10,6 +9,8 @@ namespace NormeLin.Plm.Ship.Shipment
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
     using ValvoNia.Base.Tools;
+    using Math = System.Math;
+    using WsType = ValvoNia.Base.WorkstationType.WsType;
     using NormeLin;
     using NormeLin.Base.Address;
     using NormeLin.Base.Customer;
@@ -179,7 +180,7 @@ namespace NormeLin.Plm.Ship.Shipment
         }
 
         /// <summary>
-        /// Returns PackageStatus.None when the column is absent from the loaded table or the value
+        /// Returns PackageStatus.Pending when the column is absent from the loaded table or the value
         /// does not convert.
         /// </summary>
         public PackageStatus ShipmentStatus
@@ -188,10 +189,10 @@ namespace NormeLin.Plm.Ship.Shipment
             {
                 if (this.ContainProperty(DBCN.SHP_STA))
                 {
-                    return this.SHP_STA.ToEnumType<PackageStatus>(PackageStatus.None);
+                    return this.SHP_STA.ToEnumType<PackageStatus>(PackageStatus.Pending);
                 }
 
-                return PackageStatus.None;
+                return PackageStatus.Pending;
             }
         }
 
@@ -1022,7 +1023,7 @@ namespace NormeLin.Plm.Ship.Shipment
                 return;
 
             if (force)
-                this.SHP_CHK = (int)PackageStatus.None;
+                this.SHP_CHK = (int)PackageStatus.Pending;
 
             PackageStatus tmpChk = (PackageStatus)this.SHP_CHK.ToInt32(0);
     

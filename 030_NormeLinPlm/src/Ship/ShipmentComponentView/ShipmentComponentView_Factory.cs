@@ -699,7 +699,7 @@ WHERE ass_id = @pArrowASS_ID) as ASP1 on asp1.ass_id=ass.ass_id " +
                 ConnexionManager.PlmMain.AddParameter(cmd, "@pArrowMEF_ID", DbType.Int32, mefId);
                 // Binds the workstation result type, which the site CTEs can reference as
                 // @pArrowResultBase.
-                ConnexionManager.PlmMain.AddParameter(cmd, "@pArrowResultBase", DbType.Int32, WorkstationType.WsType.Result);
+                ConnexionManager.PlmMain.AddParameter(cmd, "@pArrowResultBase", DbType.Int32, ValvoNia.Base.WorkstationType.WsType.Result);
                 dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref loTable);
                 // The total weight stays editable so the caller can recompute it per row.
                 loTable.Columns[FieldView.C_PDS_TOTAL.ToDescription()].ReadOnly = false;

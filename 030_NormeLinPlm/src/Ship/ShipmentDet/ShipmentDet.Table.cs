@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ValvoNia.Base.Extensions;
 using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Cn;

@@ -15,6 +15,7 @@ using NormeLin.Plm.Ship.ShippingFreeProduct;
 
 namespace NormeLin.Plm.Ship.ShipmentDet
 {
+    using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
 	[System.Diagnostics.DebuggerDisplay("SHP_DET_ID={this.SHP_DET_ID}, SHP_ID={this.SHP_ID}, {this.DisplayedName}, " +
 	                                    "LMF_ID = {this.LMF_ID}")]
 	public class ShipmentDet_Row : Row, IWeightCheckable, IAssPriCheckable, IComponentKind, IDetRow, SOLVEVAN_ProgressMonitorRow , IReadOnlyPropertyObject
@@ -124,6 +125,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
 		public object PRF_NAM { get { return ContainProperty(nameof(PRF_NAM)) ? this[nameof(PRF_NAM)] : DBNull.Value; } set { if (ContainProperty(nameof(PRF_NAM))) { this[nameof(PRF_NAM)] = value; } } }
 		public object SHP_CHK { get { return ContainProperty(nameof(SHP_CHK)) ? this[nameof(SHP_CHK)] : DBNull.Value; } set { if (ContainProperty(nameof(SHP_CHK))) { this[nameof(SHP_CHK)] = value; } } }
 		public object PDS { get { return ContainProperty(nameof(PDS)) ? this[nameof(PDS)] : DBNull.Value; } set { if (ContainProperty(nameof(PDS))) { this[nameof(PDS)] = value; } } }
+		public object PDS_NET_FORPACKAGE { get { return ContainProperty(nameof(PDS_NET_FORPACKAGE)) ? this[nameof(PDS_NET_FORPACKAGE)] : DBNull.Value; } set { if (ContainProperty(nameof(PDS_NET_FORPACKAGE))) { this[nameof(PDS_NET_FORPACKAGE)] = value; } } }
 		public object PDS_NET
 		{
 			// A package reads its net weight from PDS_NET_FORPACKAGE rather than PDS_NET. The

@@ -108,7 +108,7 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
             }
             catch (Exception e)
             {
-                Logger.Log(ValvoNia.Base.Enums.LogEventType.Error, "GetByShpIds : " + e.Message);
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "GetByShpIds : " + e.Message);
                 return null;
             }
         }
@@ -240,7 +240,7 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
             // Only added when the SQL uses @USR_ID from the user branch; in the other branch the
             // batch declares @USR_ID itself, so adding it would clash.
             if (CurrentUser.ID > 0)
-                ConnexionManager.PlmMain.AddParameter(cmd, "@USR_ID", DbType.Int32, CurrentUser.ID, DataRowVersion.Current);
+                ConnexionManager.PlmMain.AddParameter(cmd, "@USR_ID", DbType.Int32, CurrentUser.ID);
 
 
             return cmd;
@@ -291,7 +291,7 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
             ConnexionManager.PlmMain.AddParameter(cmd, "@EMP_ID", DbType.Int32, empIdValue);
 
             if (CurrentUser.ID > 0)
-                ConnexionManager.PlmMain.AddParameter(cmd, "@USR_ID", DbType.Int32, CurrentUser.ID, DataRowVersion.Current);
+                ConnexionManager.PlmMain.AddParameter(cmd, "@USR_ID", DbType.Int32, CurrentUser.ID);
 
             return cmd;
         }

@@ -51,7 +51,7 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
                     // Only the default (base) shipment status also resets the carriage status and
                     // adds a carriage status entry, both using the default package status and the
                     // same date and employee.
-                    if (this[i].SHS_STA.ToInt32() == (int)default(Core.Base.Enums.ShipmentStatus))
+                    if (this[i].SHS_STA.ToInt32() == (int)default(Core.Base.Enums.PackageStatus))
                     {
                         cmd = new DbRowCommand(Ship.Carriage.Carriage_Factory.GetCommandUpdateStaByShpId(this[i].SHP_ID.ToInt32(), default(Core.Base.Enums.PackageStatus)), this[i]);
                         dbRowCommandExecAfterCollection.Add(cmd);

@@ -10,6 +10,12 @@ namespace NormeLin.Plm.Ship.Shipment_Category
 
     public class Shipment_Category_Table : Table<Shipment_Category_Row>
     {
+        // Names of the columns the rows read; each is the name of the same spelling.
+        public const string SHP_CAT_ID = "SHP_CAT_ID";
+        public const string SHP_CAT_NAM = "SHP_CAT_NAM";
+        public const string SHP_CAT_DES = "SHP_CAT_DES";
+        public const string SHP_COLOR = "SHP_COLOR";
+
         /// <summary>
         /// Both constructors set the identity field, and SetDescription sets it again, so it holds
         /// whichever runs first.

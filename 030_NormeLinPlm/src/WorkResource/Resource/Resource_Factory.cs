@@ -13,6 +13,15 @@ namespace NormeLin.Plm.WorkResource.Resource
 {
     public static class Resource_Factory
     {
+        /// <summary>Column names of the resource hierarchy table (see SelectHierarchyQuery and GetById).</summary>
+        private static class Cols
+        {
+            public const string IdResource = "RSC_IDENTIFIER";
+            public const string Code = "RSC_CODE";
+            public const string P_RESOURCE_IDENTIFIER = "P_RESOURCE_IDENTIFIER";
+            public const string RscNomenclature = "RSC_NOMENCLATURE";
+        }
+
         /// <summary>
         /// Shared by all methods, not per table. Save relies on whatever adapter the last Get
         /// stored here, so a Save must follow the Get that produced the table it saves.

@@ -17,6 +17,9 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
         /// </summary>
         static DbDataAdapter cad;
 
+        // the table name that its own SQL reads (FROM PLM.ResourceCompanySchedule)
+        internal const string table = "PLM.ResourceCompanySchedule";
+
         public static ResourceCompanySchedule_Table GetAll()
         {
             // This sets the shared adapter so that a later Save writes this full list back.

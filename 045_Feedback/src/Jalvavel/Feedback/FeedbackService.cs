@@ -5,6 +5,7 @@ using ValvoNia.Base.Enums;
 using NormeLin.Base;
 using VelviLor;
 using VelviLor.Enforcers;
+using Licensing = VelviLor;
 using Jalvavel.Processes.Base.AzClient;
 using Jalvavel.Processes.Plm.Feedback;
 using TeldaRia;
@@ -316,19 +317,19 @@ namespace Jalvavel.Feedback
                 {
                     Log.WriteLog(LogEventType.Information, $"Snitch cloud and send plm execution history for {Manager.CustomerName}", "Feedback", "");
 
-                    var tier = CloudConnectionVariant.Primary;
-                    // The command line selects the cloud tier: "-umz" picks Debug and takes
-                    // priority over "-core", which picks Secondary; otherwise Primary is used.
+                    var tier = CloudConnectionVariant.Prod;
+                    // The command line selects the cloud tier: "-umz" picks the development account and takes
+                    // priority over "-core", which picks the test account; otherwise production is used.
                     if (Environment.CommandLine.IndexOf("-umz", StringComparison.OrdinalIgnoreCase) >= 0)
                     {
-                        tier = CloudConnectionVariant.Debug;
+                        tier = CloudConnectionVariant.Dev;
                     }
                     else if (Environment.CommandLine.IndexOf("-core", StringComparison.OrdinalIgnoreCase) >= 0)
                     {
-                        tier = CloudConnectionVariant.Secondary;
+                        tier = CloudConnectionVariant.Test;
                     }
 
-                    if (tier != CloudConnectionVariant.Primary)
+                    if (tier != CloudConnectionVariant.Prod)
                     {
                         Log.WriteLog(LogEventType.Error, "Current Cloud's stack used is => " + tier.ToString(), "Feedback", "");
 
@@ -497,15 +498,15 @@ namespace Jalvavel.Feedback
         {
             switch (status)
             {
-                case LicenceUpdateStatus.OK:
+                case LicenceUpdateStatus.StatusOk:
                     cloudLicenceUpdateStatus = SpAzClientHelper.CloudLicenceUpdateStatus.OK;
                     break;
 
-                case LicenceUpdateStatus.NoUpdate:
+                case LicenceUpdateStatus.AlreadyUpToDate:
                     cloudLicenceUpdateStatus = SpAzClientHelper.CloudLicenceUpdateStatus.NoUpdate;
                     break;
 
-                case LicenceUpdateStatus.Error:
+                case LicenceUpdateStatus.UpdateFailed:
                     cloudLicenceUpdateStatus = SpAzClientHelper.CloudLicenceUpdateStatus.Error;
                     break;
 

@@ -10,8 +10,6 @@ using ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.Filium;
-using ZalneBex.Base;
 
 namespace Jalvavel.Processes.Plm.Feedback.ConsistenceAndShaping
 {

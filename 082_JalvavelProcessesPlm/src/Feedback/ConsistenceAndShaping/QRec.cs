@@ -1,4 +1,3 @@
-using ElnoRa.DockedControl;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;

@@ -12,6 +12,9 @@ namespace NormeLin.Base.Feedback.Feedback_Type
              Assemblage = 2000,
              Soudure = 3000,
              Traitement = 4000,
-             Expedition = 5000
+             Expedition = 5000,
+             // Other-version members that NormeLin.Plm's Production and Analysis pieces name; own values (chosen).
+             FEEDBACK_OTHERIN = 5001,
+             FEEDBACK_NEST = 5002
     }
 }

@@ -31,6 +31,13 @@ namespace Jalvavel.RabbitMQ.Model.Feedback
 
 			[Description("P")]
 			Production = 'P',
+
+			// Other-version log types that Jalvavel.Processes.Plm's FeedbackProcess (082) reads (no letter or DB name of theirs shows); own values (chosen).
+			Notification = 1,
+			PPP = 2,
+			RTM = 3,
+			Pendant = 4,
+			IO = 5,
 		}
 
 		/// <summary>

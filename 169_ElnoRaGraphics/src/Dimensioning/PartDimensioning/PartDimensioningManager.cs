@@ -15,6 +15,7 @@ using GC = ElnoRa.Graphics;
 using GCD = ElnoRa.Graphics.Drafter;
 
 using CORE_UI = ValvoNia.UI;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ElnoRa.Graphics.Dimensioning.PartDimensioning
 {
@@ -70,7 +71,7 @@ namespace ElnoRa.Graphics.Dimensioning.PartDimensioning
                                 {
                                     // The 2D tab uses the dimensioning viewport, while the 3D tab
                                     // reuses the plain preview viewport.
-                                    viewport = new PartDimensioningViewport2D(this, "View 2D");
+                                    viewport = new Viewports.ViewportDimensioning2D(this, "View 2D");
                                 }
                             }
                         }

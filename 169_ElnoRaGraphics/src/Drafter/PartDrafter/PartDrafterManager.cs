@@ -9,6 +9,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ElnoRa.Graphics.Drafter.PartDrafter
 {

@@ -212,7 +212,7 @@ namespace ElnoRa.Graphics.Drafter.PartDrafter
 			// results are still read. During an abort, only the modeler is ended.
 			if (!isAborting)
 			{
-				exception = new Jalvavel.Graphics.GraphicException(Jalvavel.Graphics.EntityErrorType.UserAbort);
+				exception = new Jalvavel.Graphics.GraphicException(Jalvavel.Graphics.EntityErrorType.ModelingCancelled);
 				ReadWorkUnit();
 				base.WorkUnitCancelled();
 				return;

@@ -66,7 +66,7 @@ namespace ElnoRa.Graphics.Drafter.PartDrafter
                 #region 図形
 
                 if (graphics != null)
-                    if (graphics.Type == ObjectType.PART)
+                    if (graphics.Type == ObjectType.Part)
                     {
                         PartObject pt = (PartObject) graphics;
                         if (pt.Entities != null)
@@ -121,11 +121,11 @@ namespace ElnoRa.Graphics.Drafter.PartDrafter
 
                 // The first matching case wins. A part error code without an error object gives
                 // empty details. If none matches, the exception is left unchanged.
-                if (partGraphics != null && partGraphics.ErrorType != EntityErrorType.NONE && partGraphics.Error == null)
+                if (partGraphics != null && partGraphics.ErrorType != EntityErrorType.None && partGraphics.Error == null)
                     exception = new GraphicException(partGraphics.ErrorType, "");
                 else if (partGraphics != null && partGraphics.Error != null)
                     exception = new GraphicException(partGraphics.Error.ErrorType, partGraphics.Error.Details);
-                else if (graphics != null && graphics.Type != ObjectType.PART)
+                else if (graphics != null && graphics.Type != ObjectType.Part)
                     exception = new GraphicException(EntityErrorType.UNKNOWN, "");
                 else if (partGraphics == null)
                     exception = new GraphicException(EntityErrorType.UNEXPECTED, "");
@@ -166,7 +166,7 @@ namespace ElnoRa.Graphics.Drafter.PartDrafter
 		    // closed.
 		    if (!isAborting)
 		    {
-			    exception = new GraphicException(EntityErrorType.CANCELLED, "");
+			    exception = new GraphicException(EntityErrorType.ModelingCancelled, "");
 			    ReadWorkUnit();
 			    base.WorkUnitCancelled();
 		    }

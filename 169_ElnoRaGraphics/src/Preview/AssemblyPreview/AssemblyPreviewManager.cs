@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ElnoRa.Graphics.Preview.AssemblyPreview
 {
@@ -8,7 +9,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
             : base(control)
         {
             this.managerType = ManagerType.AssemblyPreview;
-            this.objectType = ObjectType.Assembly;
+            this.objectType = ObjectType.ProjectPreview;
             // Only these two types pass the supportedViewports check in CreateViewport.
             this.supportedViewports.Add(ViewportType.Mesh3D);
             this.supportedViewports.Add(ViewportType.Solid3D);

@@ -152,7 +152,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
                 bool noError = true;
 
                 // Vérifie la validité des données
-                if (graphics != null && graphics.Type == ObjectType.PROJECT_PREVIEW)
+                if (graphics != null && graphics.Type == ObjectType.ProjectPreview)
                 {
                     ProjectPreviewObject prGraphics = (ProjectPreviewObject)graphics;
 
@@ -247,7 +247,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
                 }
 
                 // Mise à jour de l'erreur.
-                if (graphics != null && graphics.Type != ObjectType.PROJECT_PREVIEW)
+                if (graphics != null && graphics.Type != ObjectType.ProjectPreview)
                 {
                     exception = new GraphicException(EntityErrorType.WrongData, "");
                 }
@@ -262,7 +262,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
                 }
                 else if (!noError)
                 {
-                    exception = new GraphicException(EntityErrorType.NoError, "");
+                    exception = new GraphicException(EntityErrorType.None, "");
                 }
             }
             catch
@@ -315,7 +315,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
             // cancelled pass can leave a partial display with a Cancelled error.
             ReadWorkUnit();
 
-            exception = new GraphicException(EntityErrorType.Cancelled, "");
+            exception = new GraphicException(EntityErrorType.ModelingCancelled, "");
 
             // S'assure que les propriétés sont renseignées avant d'appeler
             // l'évenènement.
@@ -339,7 +339,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
                     return;
                 }
 
-                if (graphics != null && graphics.Type == ObjectType.PROJECT_PREVIEW)
+                if (graphics != null && graphics.Type == ObjectType.ProjectPreview)
                 {
                     ProjectPreviewObject prGraphics = (ProjectPreviewObject)graphics;
 

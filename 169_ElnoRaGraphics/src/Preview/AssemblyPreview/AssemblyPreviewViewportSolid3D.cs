@@ -11,6 +11,7 @@ using ElnoRa.Graphics.WorkUnits;
 using Jalvavel.Graphics;
 using ElnoRa.Graphics.Properties;
 using ValvoNia.Cad.Geometry.Array;
+using Core = ValvoNia;
 
 
 namespace ElnoRa.Graphics.Preview.AssemblyPreview
@@ -100,7 +101,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
                 bool errorExist = false;
                 // Scans the parts only to decide what notification to raise; a part with no mesh
                 // or with an error does not stop the build.
-                if (graphics != null && graphics.Type == ObjectType.PROJECT_PREVIEW)
+                if (graphics != null && graphics.Type == ObjectType.ProjectPreview)
                 {
                     ProjectPreviewObject graph = graphics as ProjectPreviewObject;
                     if (graph.Entities != null && graph.Entities.Count > 0)
@@ -171,7 +172,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
                     EndModeler();
                 }
                 //Only for handling notificaton.
-                if (graphics != null && graphics.Type != ObjectType.PROJECT_PREVIEW)
+                if (graphics != null && graphics.Type != ObjectType.ProjectPreview)
                     exception = new GraphicException(EntityErrorType.SpecificError, "");
                 // NoModel is also set when graphics is not a project preview, since modelExist
                 // stays false.
@@ -217,7 +218,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
         {
             // Entities built before the cancel are still placed, then the cancel is reported.
             ReadWorkUnit();
-            exception = new GraphicException(EntityErrorType.UserCancelled, "");
+            exception = new GraphicException(EntityErrorType.ModelingCancelled, "");
             base.WorkUnitCancelled();
         }
 
@@ -231,7 +232,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
             {
                 if (graphics != null)
                 {
-                    if (graphics.Type == ObjectType.PROJECT_PREVIEW)
+                    if (graphics.Type == ObjectType.ProjectPreview)
                     {
                         ProjectPreviewObject graph = graphics as ProjectPreviewObject;
 
@@ -270,7 +271,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
                                 // In a partial build the first step places only the parts and the
                                 // last step places only the features, so each entity is
                                 // transformed in exactly one step; Completed does both at once.
-                                if (WorkUnit.Mode == ModelingMode.Completed || WorkUnit.Mode == ModelingMode.PartialFirstStep)
+                                if (WorkUnit.Mode == ModelingMode.Full || WorkUnit.Mode == ModelingMode.PartialFirstStep)
                                 {
                                     // Parts
                                     if (WorkUnit.Parts != null && WorkUnit.Parts.Count > 0)
@@ -296,7 +297,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
 
                                 // Features are transformed with the same matrix as their part so
                                 // they stay attached to it.
-                                if (WorkUnit.Mode == ModelingMode.Completed || WorkUnit.Mode == ModelingMode.PartialLastStep)
+                                if (WorkUnit.Mode == ModelingMode.Full || WorkUnit.Mode == ModelingMode.PartialLastStep)
                                 {
                                     // Scribing
                                     if (WorkUnit.Scribings != null && WorkUnit.Scribings.Count > 0)
@@ -503,7 +504,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
                             {
                                 // The partial-view button is shown only when the work unit reports
                                 // a partial view, so the user can ask for the rest of the model.
-                                if (tool.Name == Core.Base.Translations.VIEW_PARTIAL)
+                                if (tool.Name == "Preview")
                                 {
                                     tool.Visible = WorkUnit.PartialView;
                                 }

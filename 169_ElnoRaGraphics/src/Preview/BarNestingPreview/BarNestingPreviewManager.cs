@@ -2,6 +2,7 @@ using ValvoNia.Cad;
 using ValvoNia.UI;
 using System;
 using System.Collections.Generic;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ElnoRa.Graphics.Preview.BarNestingPreview
 {

@@ -52,7 +52,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
 				List<Item>						items;
 				BarNestingObject				cutting;
 
-				if (graphics != null && graphics.Type == ObjectType.BarNestingObject)
+				if (graphics != null && graphics.Type == ObjectType.BarNesting)
 				{
 					cutting = (BarNestingObject)graphics;
 
@@ -162,7 +162,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
 		protected override void DrawCAM()
 		// ---------------------------------------------------------------------------
 		{
-			DllImport.VGraphic.DessineBarre(Handle, cam.CamString, -1, big, Convert.ToInt32(representation),
+			ValvoNia.Base.DllImport.VGraphic.DessineBarre(Handle, cam.CamString, -1, big, Convert.ToInt32(representation),
 				Variables.AppName, bih, bii, Width, Height);
 		}
 		// ---------------------------------------------------------------------------

@@ -110,7 +110,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
         {
             // Flat mode with single-colour edges draws entities in their layer or entity colours
             // without shading.
-            base.Viewports[vptIndex].DisplayMode = displayType.Flat;
+            base.Viewports[vptIndex].DisplayMode = devDept.Eyeshot.displayType.Flat;
 
             base.Flat.EdgeColorMethod = edgeColorMethodType.SingleColor;
         }
@@ -227,7 +227,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
                 // launched.
                 if (bar != null)
                 {
-                    if (bar.ErrorType != g.EntityErrorType.NoError)
+                    if (bar.ErrorType != g.EntityErrorType.None)
                     {
                         this.exception = new g.GraphicException(bar.ErrorType);
                         return;

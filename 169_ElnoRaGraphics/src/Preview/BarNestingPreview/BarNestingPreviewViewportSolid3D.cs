@@ -19,6 +19,7 @@ using ElnoRa.Graphics.WorkUnits;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot;
 using devDept.Geometry;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 
 namespace ElnoRa.Graphics.Preview.BarNestingPreview
@@ -176,7 +177,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
 
                 StartModeler();
 
-                if (graphics != null && graphics.Type == ObjectType.Bar)
+                if (graphics != null && graphics.Type == ObjectType.BarNesting)
                 {
                     var bar = (BarNestingObject)graphics;
 
@@ -194,7 +195,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
                                 solid = stockProfileItem.FastProfileItemSolid;
                             }
                             else if (Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D
-                                .ModelingOptions.SolidsMode == SolidsMode.Solid3DReal || (Manager.Options.ViewportOptions.
+                                .ModelingOptions.SolidsMode == SolidsMode.Real || (Manager.Options.ViewportOptions.
                                 OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == 
                                 SolidsMode.Solid3DSpecial && Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D
                                 .ModelingOptions.ShowRealProfileSolids))
@@ -267,7 +268,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
                 // exception and do not stop the work already handed to the work unit.
                 if (stockProfileItem != null)
                 {
-                    if (stockProfileItem.ErrorType != EntityErrorType.NoErrors)
+                    if (stockProfileItem.ErrorType != EntityErrorType.None)
                     {
                         exception = new GraphicException(stockProfileItem.ErrorType, "");
                     }
@@ -277,7 +278,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
                 // type checks below never override it.
                 if (mainBarItem != null)
                 {
-                    if (mainBarItem.ErrorType != EntityErrorType.NoErrors)
+                    if (mainBarItem.ErrorType != EntityErrorType.None)
                     {
                         exception = new GraphicException(mainBarItem.ErrorType, "");
                         return;
@@ -292,7 +293,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
 
                 // The two checks are exclusive. A wrong object type is reported before a missing
                 // stock, and a null graphics with no stock reports no entity.
-                if (graphics != null && graphics.Type != ObjectType.Bar)
+                if (graphics != null && graphics.Type != ObjectType.BarNesting)
                 {
                     exception = new GraphicException(EntityErrorType.WrongEntity, "");
                 }
@@ -348,14 +349,14 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
         {
             ReadWorkUnit();
 
-            exception = new GraphicException(EntityErrorType.Cancelled, "");
+            exception = new GraphicException(EntityErrorType.ModelingCancelled, "");
 
             base.WorkUnitCancelled();
         }
 
         public override void SelectItem(Item item)
         {
-            if (graphics != null && graphics.Type == ObjectType.Bar)
+            if (graphics != null && graphics.Type == ObjectType.BarNesting)
             {
                 var bar = (BarNestingObject)graphics;
 
@@ -379,7 +380,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
 
                                     // A null item or one that is not a nesting part leaves every
                                     // entity's selection as it was. It does not clear them.
-                                    if (item != null && item.Type == ItemType.NestingPart)
+                                    if (item != null && item.Type == ItemType.NestingItem)
                                     {
                                         var part = (NestingItem)item;
 
@@ -399,7 +400,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
 
         public override void SelectItems(List<Item> items)
         {
-            if (graphics != null && graphics.Type == ObjectType.Bar)
+            if (graphics != null && graphics.Type == ObjectType.BarNesting)
             {
                 var bar = (BarNestingObject)graphics;
 
@@ -429,7 +430,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
                                         // not reset it. With a null items list nothing changes.
                                         foreach (var item2 in items)
                                         {
-                                            if (item2 is NestingItem part && part.Type == ItemType.NestingPart)
+                                            if (item2 is NestingItem part && part.Type == ItemType.NestingItem)
                                             {
                                                 var part2 = part;
 
@@ -460,7 +461,7 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
         /// </summary>
         public override void UnselectItems()
         {
-            if (graphics != null && graphics.Type == ObjectType.Bar)
+            if (graphics != null && graphics.Type == ObjectType.BarNesting)
             {
                 var bar = (BarNestingObject)graphics;
 

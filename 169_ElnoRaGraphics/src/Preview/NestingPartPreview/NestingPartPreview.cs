@@ -13,6 +13,10 @@ using ValvoNia.UI;
 using Jalvavel.Fnc;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
+using Traduction = ValvoNia.Base.Traduction;
+using ObjectType = Jalvavel.Graphics.ObjectType;
+using Variables = ValvoNia.Base.Variables;
+using GraphicsData = Jalvavel.Graphics.GraphicsData.GraphicsData;
 
 namespace ElnoRa.Graphics.Preview.NestingPartPreview
 {
@@ -255,7 +259,7 @@ namespace ElnoRa.Graphics.Preview.NestingPartPreview
             // still shows what was computed; an abort only closes the modeler.
             if (isAborting == false)
             {
-                exception = new GraphicException(EntityErrorType.OperationCancelled, "");
+                exception = new GraphicException(EntityErrorType.ModelingCancelled, "");
                 ReadWorkUnit();
                 base.WorkUnitCancelled();
                 return;
@@ -278,7 +282,7 @@ namespace ElnoRa.Graphics.Preview.NestingPartPreview
 
                 // The legend is taken only from a finished run or the last partial step, since
                 // earlier partial steps may not hold the final holes.
-                if (WorkUnit.Mode == ModelingMode.Complete || WorkUnit.Mode == ModelingMode.PartialLastStep)
+                if (WorkUnit.Mode == ModelingMode.Full || WorkUnit.Mode == ModelingMode.PartialLastStep)
                 {
                     if (WorkUnit.HoleLegends != null && WorkUnit.HoleLegends.Count > 0)
                     {

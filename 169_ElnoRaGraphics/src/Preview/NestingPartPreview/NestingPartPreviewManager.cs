@@ -1,5 +1,6 @@
 using ElnoRa.Graphics.Preview.PartPreview;
 using System.Collections.Generic;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ElnoRa.Graphics.Preview.NestingPartPreview
 {

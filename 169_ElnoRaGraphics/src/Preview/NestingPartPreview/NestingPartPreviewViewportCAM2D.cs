@@ -11,6 +11,7 @@ using Jalvavel.Graphics.GraphicsData;
 using System;
 using System.ComponentModel;
 using ElnoRa.Graphics.Properties;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ElnoRa.Graphics.Preview.NestingPartPreview
 {
@@ -36,7 +37,7 @@ namespace ElnoRa.Graphics.Preview.NestingPartPreview
 
 				StartModeler();
 
-				if (graphics != null && graphics.Type == ObjectType.Nesting)
+				if (graphics != null && graphics.Type == ObjectType.NestingPart)
 				{
 					NestingPartObject nestingPartObject = (NestingPartObject)(object)graphics;
 					if (((GraphicsObject)nestingPartObject).Entities != null)

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using ElnoRa.Graphics.Properties;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ElnoRa.Graphics.Preview.NestingPartPreview
 {
@@ -107,7 +108,7 @@ namespace ElnoRa.Graphics.Preview.NestingPartPreview
 				StartModeler();
 
 				// carrega mesh/brep do objeto atual (se existir)
-				if (graphics != null && graphics.Type == ObjectType.Nesting)
+				if (graphics != null && graphics.Type == ObjectType.NestingPart)
 				{
 					NestingPartObject nestingPartObject = (NestingPartObject)graphics;
 					if (((GraphicsObject)nestingPartObject).Entities != null)
@@ -156,7 +157,7 @@ namespace ElnoRa.Graphics.Preview.NestingPartPreview
 					}
 					else
 					{
-						ClearViewport(removeKeyedData: false);
+						ClearViewport(false);
 						status = ModelerStatus.Completed;
 						EndModeler();
 					}
@@ -170,7 +171,7 @@ namespace ElnoRa.Graphics.Preview.NestingPartPreview
 					{
 						exception = new GraphicException(((PartGraphics)part).Error.ErrorType, ((PartGraphics)part).Error.Details);
 					}
-					else if (graphics != null && graphics.Type != ObjectType.Nesting)
+					else if (graphics != null && graphics.Type != ObjectType.NestingPart)
 					{
 						exception = new GraphicException(EntityErrorType.InvalidGraphics);
 					}
@@ -182,7 +183,7 @@ namespace ElnoRa.Graphics.Preview.NestingPartPreview
 			}
 			catch
 			{
-				ClearViewport(removeKeyedData: false);
+				ClearViewport(false);
 				status = ModelerStatus.Completed;
 				EndModeler();
 			}
@@ -239,7 +240,7 @@ namespace ElnoRa.Graphics.Preview.NestingPartPreview
 
 				// Parts and the brep belong to the first step, the remaining entities to the last
 				// step; a complete run adds all of them.
-				if (WorkUnit.Mode == ModelingMode.Complete || WorkUnit.Mode == ModelingMode.PartialFirstStep)
+				if (WorkUnit.Mode == ModelingMode.Full || WorkUnit.Mode == ModelingMode.PartialFirstStep)
 				{
 					List<Mesh> parts = WorkUnit.Parts;
 					if (parts != null && parts.Count > 0)
@@ -256,7 +257,7 @@ namespace ElnoRa.Graphics.Preview.NestingPartPreview
 					return;
 				}
 
-				if (WorkUnit.Mode == ModelingMode.Complete || WorkUnit.Mode == ModelingMode.PartialFirstStep)
+				if (WorkUnit.Mode == ModelingMode.Full || WorkUnit.Mode == ModelingMode.PartialFirstStep)
 				{
 					if (WorkUnit.Brep != null)
 					{
@@ -270,7 +271,7 @@ namespace ElnoRa.Graphics.Preview.NestingPartPreview
 					return;
 				}
 
-				if (WorkUnit.Mode == ModelingMode.Complete || WorkUnit.Mode == ModelingMode.PartialLastStep)
+				if (WorkUnit.Mode == ModelingMode.Full || WorkUnit.Mode == ModelingMode.PartialLastStep)
 				{
 					if (WorkUnit.Scribings != null && WorkUnit.Scribings.Count > 0)
 					{

@@ -142,7 +142,7 @@ namespace ElnoRa.Graphics.Preview.NestingRemainPreview
 
                     // Errors are checked in priority order: an error from the remain data first,
                     // then a wrong object type, then missing remain data.
-                    if (gnestings != null && gnestings.ErrorType != EntityErrorType.Ok)
+                    if (gnestings != null && gnestings.ErrorType != EntityErrorType.None)
                         exception = new GraphicException(gnestings.ErrorType);
                     else if (graphics != null && graphics.Type != Jalvavel.Graphics.ObjectType.NestingRemain)
                         exception = new GraphicException(EntityErrorType.Type);
@@ -200,7 +200,7 @@ namespace ElnoRa.Graphics.Preview.NestingRemainPreview
             // Whatever the cancelled work produced is still read before the exception is marked as
             // Canceled.
             ReadWorkUnit();
-            exception = new GraphicException(EntityErrorType.Canceled);
+            exception = new GraphicException(EntityErrorType.ModelingCancelled);
             base.WorkUnitCancelled();
         }
 
@@ -233,7 +233,7 @@ namespace ElnoRa.Graphics.Preview.NestingRemainPreview
                     }
 
                     OnModelerCompleted();
-                    RefreshViewport(forceUpdate: true);
+                    RefreshViewport(true);
                 }
             }
             catch (Exception exception)

@@ -43,8 +43,8 @@ namespace ElnoRa.Graphics.Preview.NestingStockPreview
     protected override void SetLayersSettings()
     {
       base.SetLayersSettings();
-      if (!Layers.Contains(Resources.Culture["Layer_31866"]))
-        Layers.Add(Resources.Culture["Layer_31866"], Color.Gray);
+      if (!Layers.Contains(global::eu.bst(31866)))
+        Layers.Add(global::eu.bst(31866), Color.Gray);
       Layers.RemoveAt(0);
     }
 
@@ -148,7 +148,7 @@ namespace ElnoRa.Graphics.Preview.NestingStockPreview
     protected override void WorkUnitCancelled()
     {
       ReadWorkUnit();
-      exception = new Jalvavel.Graphics.GraphicException(EntityErrorType.Aborted);
+      exception = new Jalvavel.Graphics.GraphicException(EntityErrorType.ModelingCancelled);
       base.WorkUnitCancelled();
     }
 
@@ -168,7 +168,7 @@ namespace ElnoRa.Graphics.Preview.NestingStockPreview
         if (WorkUnit != null)
         {
           if (WorkUnit.ProfileItem != null)
-            Entities.Add(WorkUnit.ProfileItem, Resources.Culture["Layer_31841"]);
+            Entities.Add(WorkUnit.ProfileItem, global::eu.bst(31841));
 
           if (isAborting)
           {

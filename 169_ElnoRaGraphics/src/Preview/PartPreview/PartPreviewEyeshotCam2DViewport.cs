@@ -12,6 +12,7 @@ using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Graphics;
 using Jalvavel.Graphics.GraphicsData;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ElnoRa.Graphics.Preview.PartPreview {
     /// <summary>
@@ -114,7 +115,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview {
             base.Viewports[vptIndex].DisplayMode = devDept.Eyeshot.displayType.Flat;
             // Edges take each entity's own colour, which is what lets the layer and item colours
             // above show in flat mode.
-            base.Flat.EdgeColorMethod = edgeColorMethodType.EntityColor;
+            base.Flat.EdgeColorMethod = devDept.Eyeshot.Control.edgeColorMethodType.EntityColor;
         }
 
         /// <summary>
@@ -269,7 +270,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview {
             // A cancel that did not come from an abort is reported as OPERATIONCANCELLED and
             // whatever the work unit has built so far is still shown.
             if (!isAborting) {
-                exception = new GraphicException(EntityErrorType.OPERATIONCANCELLED, "");
+                exception = new GraphicException(EntityErrorType.ModelingCancelled, "");
 
                 ReadWorkUnit();
 
@@ -298,7 +299,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview {
             try {
                 System.Drawing.Color edgecolor = System.Drawing.Color.LightGray;
 
-                GraphicsOptions options = LocalSettings.GraphicOptions;
+                GraphicOptions options = LocalSettings.GraphicOptions;
 
                 // Results are added only when a work unit exists; otherwise the modeler completion
                 // is never raised from here.

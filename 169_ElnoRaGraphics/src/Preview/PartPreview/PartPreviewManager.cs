@@ -5,6 +5,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview
     using ElnoRa.Graphics;
 
     using GraphicControl = ElnoRa.Graphics.GraphicControl;
+    using ObjectType = Jalvavel.Graphics.ObjectType;
 
     /// <summary>
     /// Manager for part preview control

@@ -31,7 +31,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview
                 if (graphicsData.CadFile != null)
                     if (!String.IsNullOrEmpty(graphicsData.CadFile.FilePath))
                         if (File.Exists(graphicsData.CadFile.FilePath))
-                            if (CadFile.GetFileTypeFromFileName(graphicsData.CadFile.FilePath) == CadFileType.Autocad)
+                            if (ValvoNia.Cad.CadFile.GetFileTypeFromFileName(graphicsData.CadFile.FilePath) == CadFileType.Autocad)
                                 workUnit = new PartPreviewWorkUnitAutocad2D(this);
         }
         /// <summary>
@@ -48,7 +48,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview
                         if (graphicsData.CadFile != null)
                             if (!String.IsNullOrEmpty(graphicsData.CadFile.FilePath))
                                 if (File.Exists(graphicsData.CadFile.FilePath))
-                                    if (CadFile.GetFileTypeFromFileName(graphicsData.CadFile.FilePath) == CadFileType.Autocad)
+                                    if (ValvoNia.Cad.CadFile.GetFileTypeFromFileName(graphicsData.CadFile.FilePath) == CadFileType.Autocad)
                                         if (WorkUnit is PartPreviewWorkUnitAutocad2D)
                                         {
                                             PartPreviewWorkUnitAutocad2D unit = (PartPreviewWorkUnitAutocad2D)WorkUnit;
@@ -73,7 +73,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview
 
                     // Refreshes even when the file checks fail, so stale content is redrawn at the
                     // current size.
-                    RefreshViewport(updateSize: true);
+                    RefreshViewport(true);
                 }
             }
             catch (Exception ex)

@@ -17,11 +17,11 @@ namespace ElnoRa.Graphics.Preview.PartPreview
 		{
 			// A work unit is only created when the file exists and its name gives the DSTV type;
 			// otherwise workUnit keeps its previous value and ReadWorkUnit may return early.
-			if((this.graphicsData != (GraphicsData.CadFileData)null) && 
+			if((this.graphicsData != (Jalvavel.Graphics.GraphicsData.CadFileData)null) && 
 				  (this.graphicsData.CadFile != null) && 
 					!string.IsNullOrEmpty(this.graphicsData.CadFile.FilePath) &&
 					  System.IO.File.Exists(this.graphicsData.CadFile.FilePath) &&
-							(CadFile.GetFileTypeFromFileName(this.graphicsData.CadFile.FilePath) == CadFileType.Dstv))
+							(ValvoNia.Cad.CadFile.GetFileTypeFromFileName(this.graphicsData.CadFile.FilePath) == CadFileType.DSTV))
 			{
                 this.workUnit = new PartPreviewWorkUnitExtrudedDstv2D(this);
 			}
@@ -38,11 +38,11 @@ namespace ElnoRa.Graphics.Preview.PartPreview
 
 				// The build conditions are checked again because the file may have been removed or
 				// the data replaced while loading ran in the background.
-				if((this.graphicsData != (GraphicsData.CadFileData)null) && 
+				if((this.graphicsData != (Jalvavel.Graphics.GraphicsData.CadFileData)null) && 
 					 (this.graphicsData.CadFile != null) && 
 					  !string.IsNullOrEmpty(this.graphicsData.CadFile.FilePath) &&
 						System.IO.File.Exists(this.graphicsData.CadFile.FilePath) &&
-							(CadFile.GetFileTypeFromFileName(this.graphicsData.CadFile.FilePath) == CadFileType.Dstv) && 
+							(ValvoNia.Cad.CadFile.GetFileTypeFromFileName(this.graphicsData.CadFile.FilePath) == CadFileType.DSTV) && 
                         ((this.WorkUnit != null) && (this.WorkUnit is PartPreviewWorkUnitExtrudedDstv2D))) 
 				{
 

@@ -105,7 +105,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview
                 GraphicsData? input = null;
 
                 if (graphics != null)
-                    if (graphics.Type == ObjectType.PartObject)
+                    if (graphics.Type == ObjectType.Part)
                     {
                         PartObject obj1 = (PartObject)graphics;
 
@@ -171,7 +171,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview
                     exception = new GraphicException(part.ErrorType);
                 else if (part != null && part.Error != null)
                     exception = new GraphicException(part.Error.ErrorType, part.Error.Details);
-                else if (graphics != null && graphics.Type != ObjectType.PartObject)
+                else if (graphics != null && graphics.Type != ObjectType.Part)
                     exception = new GraphicException(EntityErrorType.InvalidType);
                 else if (part == null)
                     exception = new GraphicException(EntityErrorType.Empty);
@@ -245,7 +245,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview
                     }
 
                     OnModelerCompleted();
-                    RefreshViewport(updateSize: true);
+                    RefreshViewport(true);
                 }
             }
             catch (Exception ex)

@@ -39,7 +39,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview
                 FileData? editor = null;
 
                 if (graphics != null)
-                    if (graphics.Type == ObjectType.PartObject)
+                    if (graphics.Type == ObjectType.Part)
                     {
                         PartObject obj1 = (PartObject)graphics;
 

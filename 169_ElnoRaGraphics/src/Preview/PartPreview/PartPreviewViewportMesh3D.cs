@@ -206,7 +206,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview
 					// Error priority runs as follows: the part's own error type, then its detailed
 					// error, then a non-part object, then an empty part. Only the first match is
 					// kept. These exceptions are set whether or not modelling ran.
-					bool flag10 = partGraphics != null && partGraphics.ErrorType != Jalvavel.Graphics.EntityErrorType.NoError;
+					bool flag10 = partGraphics != null && partGraphics.ErrorType != Jalvavel.Graphics.EntityErrorType.None;
 					if (flag10)
 					{
 						this.exception = new GraphicException(partGraphics.ErrorType, "");
@@ -276,7 +276,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview
 			// Whatever the work unit finished before the cancel is still read in, and the error is
 			// then set to Cancelled, replacing any error set while reading.
 			this.ReadWorkUnit();
-			this.exception = new GraphicException(EntityErrorType.Cancelled, "");
+			this.exception = new GraphicException(EntityErrorType.ModelingCancelled, "");
 			base.WorkUnitCancelled();
 		}
 
@@ -295,7 +295,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview
 					// Parts are added only on the full pass or the first partial step, so a later
 					// partial step that loads the remaining features never adds the part body
 					// again.
-					bool flag2 = this.WorkUnit.Mode == ModelingMode.NotPartial || this.WorkUnit.Mode == ModelingMode.PartialFirstStep;
+					bool flag2 = this.WorkUnit.Mode == ModelingMode.Full || this.WorkUnit.Mode == ModelingMode.PartialFirstStep;
 					if (flag2)
 					{
 						bool flag3 = this.WorkUnit.Parts != null && this.WorkUnit.Parts.Count > 0;
@@ -315,7 +315,7 @@ namespace ElnoRa.Graphics.Preview.PartPreview
 						// and the legend are only read on the full pass or the last partial step.
 						// Between groups, isAborting is checked again, so a cancel made while
 						// entities are being added stops at the next group boundary.
-						bool flag5 = this.WorkUnit.Mode == ModelingMode.NotPartial || this.WorkUnit.Mode == ModelingMode.PartialLastStep;
+						bool flag5 = this.WorkUnit.Mode == ModelingMode.Full || this.WorkUnit.Mode == ModelingMode.PartialLastStep;
 						if (flag5)
 						{
 							bool flag6 = this.WorkUnit.Macros != null && this.WorkUnit.Macros.Count > 0;

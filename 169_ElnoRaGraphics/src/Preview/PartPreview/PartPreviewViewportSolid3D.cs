@@ -12,6 +12,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using ObjectType = Jalvavel.Graphics.ObjectType;
+using GraphicsData = Jalvavel.Graphics.GraphicsData.GraphicsData;
 
 #nullable enable
 namespace ElnoRa.Graphics.Preview.PartPreview;
@@ -150,7 +152,7 @@ try
                     // solid is used instead.
                     if (manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode ==
                         SolidsMode.Both || (manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode ==
-                        SolidsMode.RealSolids &&
+                        SolidsMode.Real &&
                         manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealProfileSolids)
                         )
                     {

@@ -16,11 +16,11 @@ namespace ElnoRa.Graphics.Preview.PartPreview
 		protected override void BuildWorkUnit()
 		{
 			// A work unit is only created when the file exists and its name gives the STEP type.
-			if((this.graphicsData != (GraphicsData.CadFileData)null) && 
+			if((this.graphicsData != (Jalvavel.Graphics.GraphicsData.CadFileData)null) && 
 				  (this.graphicsData.CadFile != null) && 
 					!string.IsNullOrEmpty(this.graphicsData.CadFile.FilePath) &&
 					  System.IO.File.Exists(this.graphicsData.CadFile.FilePath) &&
-							(CadFile.GetFileTypeFromFileName(this.graphicsData.CadFile.FilePath) == CadFileType.Step))
+							(ValvoNia.Cad.CadFile.GetFileTypeFromFileName(this.graphicsData.CadFile.FilePath) == CadFileType.STEP))
 			{
                 this.workUnit = new PartPreviewWorkUnitStep3D(this);
 			}
@@ -34,11 +34,11 @@ namespace ElnoRa.Graphics.Preview.PartPreview
 				{
 					return;
 				} 
-				if((this.graphicsData != (GraphicsData.CadFileData)null) && 
+				if((this.graphicsData != (Jalvavel.Graphics.GraphicsData.CadFileData)null) && 
 					 (this.graphicsData.CadFile != null) && 
 					  !string.IsNullOrEmpty(this.graphicsData.CadFile.FilePath) &&
 						System.IO.File.Exists(this.graphicsData.CadFile.FilePath) &&
-							(CadFile.GetFileTypeFromFileName(this.graphicsData.CadFile.FilePath) == CadFileType.Step) && 
+							(ValvoNia.Cad.CadFile.GetFileTypeFromFileName(this.graphicsData.CadFile.FilePath) == CadFileType.STEP) && 
                         ((this.WorkUnit != null) && (this.WorkUnit is PartPreviewWorkUnitStep3D))) 
 				{
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using devDept.Eyeshot;
 
-using Jalvavel.Forms;
 using Jalvavel.Graphics;
 
 namespace ElnoRa.Graphics.Preview.PlateNestingPreview

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using devDept.Eyeshot;
 using devDept.Graphics;
 
-using Jalvavel.Forms;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 

@@ -1,3 +1,4 @@
+using ObjectType = Jalvavel.Graphics.ObjectType;
 #pragma warning disable CS1591
 
 namespace ElnoRa.Graphics.Preview.ProjectPreview

@@ -1,5 +1,6 @@
 using ElnoRa.Graphics.Preview.PartPreview;
 using System.Collections.Generic;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 #pragma warning disable CS1591
 

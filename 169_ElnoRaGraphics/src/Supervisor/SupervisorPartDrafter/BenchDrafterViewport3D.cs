@@ -16,6 +16,7 @@ using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Block = devDept.Eyeshot.Block;
 using Point = devDept.Eyeshot.Entities.Point;
+using Math = System.Math;
 
 namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
 {
@@ -219,7 +220,7 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                 EndModeler();
                 return;
             }
-            exception = new GraphicException(EntityErrorType.MethodCancelled);
+            exception = new GraphicException(EntityErrorType.ModelingCancelled);
             ReadWorkUnit();
             base.WorkUnitCancelled();
         }
@@ -591,7 +592,7 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
 
                         string text = pos.ToString("0");
 
-                        if (Param.Unite == Unite.Feet)
+                        if (Param.Unite == Unite.Imperial)
                             text = ConversionFunctions.SetPiedPouce(pos);
 
                         DrawText((int)posProj.X, (int)posProj.Y, text, font, color, ContentAlignment.MiddleRight);
@@ -612,7 +613,7 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
             pos = (int)Math.Round(Entities.BoxMax.Y) - offset;
             var start = WorldToScreen(new Point3D(0, (int)pos, 0));
             string strPos = pos.ToString("0");
-            if (Param.Unite == Unite.Feet)
+            if (Param.Unite == Unite.Imperial)
                 strPos = ConversionFunctions.SetPiedPouce(pos);
 
             DrawText((int)start.X, (int)start.Y, strPos, font, color, ContentAlignment.MiddleRight);
@@ -620,7 +621,7 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
             pos = 0;
             start = WorldToScreen(new Point3D(0, pos, 0));
             strPos = pos.ToString("0");
-            if (Param.Unite == Unite.Feet)
+            if (Param.Unite == Unite.Imperial)
                 strPos = ConversionFunctions.SetPiedPouce(pos);
 
             DrawText((int)start.X, (int)start.Y, strPos, font, color, ContentAlignment.MiddleRight);
@@ -635,7 +636,7 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                         var posProj = WorldToScreen(new Point3D(pos, Entities.BoxMax.Y - offset, 0));
                         string text = pos.ToString("0");
 
-                        if (Param.Unite == Unite.Feet)
+                        if (Param.Unite == Unite.Imperial)
                             text = ConversionFunctions.SetPiedPouce(pos);
 
                         DrawText((int)posProj.X, (int)posProj.Y, text, font, color, Color.Transparent, ContentAlignment.BottomLeft,
@@ -656,7 +657,7 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
             start = WorldToScreen(new Point3D(pos, Entities.BoxMax.Y - offset, 0));
 
             strPos = pos.ToString("0");
-            if (Param.Unite == Unite.Feet)
+            if (Param.Unite == Unite.Imperial)
                 strPos = ConversionFunctions.SetPiedPouce(pos);
 
             DrawText((int)start.X, (int)start.Y, strPos, font, color, Color.Transparent, ContentAlignment.BottomLeft, RotateFlipType.Rotate270FlipX);
@@ -665,7 +666,7 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
             start = WorldToScreen(new Point3D(pos, Entities.BoxMax.Y - offset, 0));
 
             strPos = pos.ToString("0");
-            if (Param.Unite == Unite.Feet)
+            if (Param.Unite == Unite.Imperial)
                 strPos = ConversionFunctions.SetPiedPouce(pos);
 
             DrawText((int)start.X, (int)start.Y, strPos, font, color, Color.Transparent, ContentAlignment.BottomLeft, RotateFlipType.Rotate270FlipX);
@@ -681,7 +682,7 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
             RenderContext.DrawLine(startPos, botOrigin);
             RenderContext.DrawLine(botOrigin, botMax);
         }
-        protected override void SetDisplaySettings(int vptIndex) => Viewports[vptIndex].DisplayMode = displayType.Shaded;
+        protected override void SetDisplaySettings(int vptIndex) => Viewports[vptIndex].DisplayMode = devDept.Eyeshot.displayType.Shaded;
 
         protected override void SetCoordinateSystemIconSettings(int vptIndex)
         {

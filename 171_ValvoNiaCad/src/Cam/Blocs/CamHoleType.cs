@@ -64,5 +64,38 @@ namespace ValvoNia.Cad.Cam.Blocs {
 
         [TradKeyWord("SPECIAL")]
         P_SPECIAL = 99,
+        // Other-version names that NormeLin.Plm (030: PrivoVik3DPartHoleExtensions.cs) reads; no part gives their values: chosen.
+        DoubleHoleOrCylinder = 100,
+        External = 101,
+        Hollow = 102,
+        HollowII = 103,
+        HollowQ = 104,
+        None = 105,
+        Other = 106,
+        RndChamfer = 107,
+        RndDrilling = 108,
+        RndFlat = 109,
+        RndHollowFlat = 110,
+        RndHollowPunch = 111,
+        RndHollowSawing = 112,
+        RndMilling = 113,
+        RndThread = 114,
+        Slot = 115,
+        WC_Nibbling = 116,
+        WC_Oxycutting = 117,
+        // Drilling-model kinds that NormeLin.Plm (030: Part_Row.UpdateDrilling) reads under DrillingModelTypeEnum; each name carries its value.
+        DrillingBlock_85 = 85,
+        Spacer_86 = 86,
+        ScribingBlock_87 = 87,
+        // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
+        Hole = 120,
+        NotchFemale = 121,
+        NotchMale = 122,
+        NotchMark = 123,
+        NotchMarkD = 124,
+        NotchMarkG = 125,
+        NotchMarkHD = 126,
+        NotchFree4 = 127,
+        NotchElementFront = 128,
     }
 }

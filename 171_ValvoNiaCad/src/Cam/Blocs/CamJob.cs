@@ -14,6 +14,15 @@ namespace ValvoNia.Cad.Cam.Blocs
         /// </summary>
         public string lig { get { return m_lig; } set { m_lig = value; } }
 
+        // Job fields that NormeLin.Plm's CamBuilder (another version) sets: project, assembly, part, drawing, quantity and comment.
+        // Nothing in the tree shows the line they form, so Printf still writes lig.
+        public string aff { get; set; }
+        public string ass { get; set; }
+        public string pce { get; set; }
+        public string dwg { get; set; }
+        public int qte { get; set; }
+        public string cmt { get; set; }
+
         public CamJob()
         {
         }

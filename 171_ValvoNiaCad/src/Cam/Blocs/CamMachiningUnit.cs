@@ -13,6 +13,8 @@ namespace ValvoNia.Cad.Cam.Blocs {
 
         MeterPerHour,
 
-        KilogramPerHour
+        KilogramPerHour,
+        // Other-version member that NormeLin.Plm's CamBuilder names; own value (chosen).
+        NonInitialise = 5
     }
 }

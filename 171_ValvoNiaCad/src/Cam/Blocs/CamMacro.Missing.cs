@@ -22,4 +22,43 @@ public partial class CamMacro
         get { throw new NotSupportedException("CamMacro.Profondeur: its body did not come with the commit"); }
         set { throw new NotSupportedException("CamMacro.Profondeur: its body did not come with the commit"); }
     }
+
+    // Window-macro values that NormeLin.Plm Part_Row.9 (BuildCamForTToI_Macro, another version) sets: the macro name is nom under
+    // another name; which macro value each of the others stands for did not come with the commit, so each throws when reached.
+    public string Nom { get => nom; set => nom = value; }
+
+    /// <summary>Height of a T-to-I window macro.</summary>
+    public double H
+    {
+        get { throw new NotSupportedException("CamMacro.H: its body did not come with the commit"); }
+        set { throw new NotSupportedException("CamMacro.H: its body did not come with the commit"); }
+    }
+
+    /// <summary>Width of a T-to-I window macro.</summary>
+    public double B
+    {
+        get { throw new NotSupportedException("CamMacro.B: its body did not come with the commit"); }
+        set { throw new NotSupportedException("CamMacro.B: its body did not come with the commit"); }
+    }
+
+    /// <summary>Second height of a T-to-I window macro.</summary>
+    public double H1
+    {
+        get { throw new NotSupportedException("CamMacro.H1: its body did not come with the commit"); }
+        set { throw new NotSupportedException("CamMacro.H1: its body did not come with the commit"); }
+    }
+
+    /// <summary>Flange value of a T-to-I window macro.</summary>
+    public double Ailes
+    {
+        get { throw new NotSupportedException("CamMacro.Ailes: its body did not come with the commit"); }
+        set { throw new NotSupportedException("CamMacro.Ailes: its body did not come with the commit"); }
+    }
+
+    /// <summary>Roof value of a T-to-I window macro.</summary>
+    public double Roof
+    {
+        get { throw new NotSupportedException("CamMacro.Roof: its body did not come with the commit"); }
+        set { throw new NotSupportedException("CamMacro.Roof: its body did not come with the commit"); }
+    }
 }

@@ -30,6 +30,9 @@ namespace ValvoNia.Cad.Cam.Blocs {
         SmoothedDrillPoint = 19,
         AngleEndMills = 20,
         Front = 21,
-        Back = 22
+        Back = 22,
+        // Chamfer sides that NormeLin.Plm's PartTool_Factory (another version) counts; own values (chosen).
+        Left,
+        Right
     }
 }

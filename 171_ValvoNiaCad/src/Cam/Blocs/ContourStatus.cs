@@ -4,6 +4,8 @@ namespace ValvoNia.Cad.Cam.Blocs {
     /// </summary>
     public enum ContourStatus {
         Normal,
-        DoNotMachine
+        DoNotMachine,
+        // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
+        ToDelete = 2,
     }
 }

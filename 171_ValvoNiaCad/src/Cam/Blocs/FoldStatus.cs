@@ -4,6 +4,8 @@ namespace ValvoNia.Cad.Cam.Blocs {
     /// </summary>
     public enum FoldStatus {
         Normal,
-        DoNotMachine
+        DoNotMachine,
+        // State named by NormeLin.Plm's PartView (another version); own values (chosen).
+        Selected
     }
 }

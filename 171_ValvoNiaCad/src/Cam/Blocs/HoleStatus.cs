@@ -4,6 +4,13 @@ namespace ValvoNia.Cad.Cam.Blocs {
     /// </summary>
     public enum HoleStatus {
         Normal,
-        DoNotMachine
+        DoNotMachine,
+        // States named by NormeLin.Plm's PartView (another version); own values (chosen).
+        Deleted,
+        Manual,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Pending = 4,
+        // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
+        ToDelete = 5,
     }
 }

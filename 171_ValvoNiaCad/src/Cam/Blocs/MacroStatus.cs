@@ -4,6 +4,9 @@ namespace ValvoNia.Cad.Cam.Blocs {
     /// </summary>
     public enum MacroStatus {
         Normal,
-        DoNotMachine
+        DoNotMachine,
+        // States named by NormeLin.Plm's PartView (another version); own values (chosen).
+        Deleted,
+        Manual
     }
 }

@@ -34,5 +34,20 @@ namespace ValvoNia.Cad.Cam.Blocs {
         /// Named by NormeLin.Base (MacroTechnologiesListExtensions: clears the process) and other parts of another version; own value.
         /// </summary>
         None = 4,
+        // Other-version members that NormeLin.Plm (Nestdet_Row) names; own values (chosen).
+        itUsiEnd = 5,
+        itUsiHole = 6,
+        itUsiMill = 7,
+        itUsiRath = 8,
+        // Frame and housing macros named by NormeLin.Plm's Part folders (PartTool_Factory, PartView, another version); own values (chosen).
+        Cadre,
+        Logement_Timide,
+        Logement_Timide_Monte,
+        // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+        Laser = 12,
+        Oxycut = 13,
+        Saw = 14,
+        // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
+        Drilling = 15,
     }
 }

@@ -20,6 +20,12 @@ namespace ValvoNia.Cad.Cam.Blocs {
 
         Inkjet,
 
-        DotMarking
+        DotMarking,
+        // Other-version names that NormeLin.Plm (030: PrivoVik3DPartHoleExtensions.cs) reads; no part gives their values: chosen.
+        Embossing = 6,
+        Marking = 7,
+        None = 8,
+        Other = 9,
+        Transfer = 10
     }
 }

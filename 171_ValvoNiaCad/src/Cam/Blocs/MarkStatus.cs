@@ -6,6 +6,18 @@ namespace ValvoNia.Cad.Cam.Blocs {
         AutoWithLocation = -2,
         AutoWithoutLocation = -1,
         Normal = 0,
-        DoNotMachine = 1
+        DoNotMachine = 1,
+        // States named by NormeLin.Plm's PartView (another version); own values (chosen).
+        Auto,
+        Deleted,
+        Manual,
+        Neutral,
+        OnFlatStd,
+        OnSide,
+        // State that NormeLin.Plm's Part_Row.9 (another version, under the name CamStatus) skips marks in; own value (chosen).
+        Poinçonné,
+        // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
+        Ok = 20,
+        ToSuppress = 21,
     }
 }

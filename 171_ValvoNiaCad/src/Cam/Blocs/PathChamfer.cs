@@ -52,5 +52,9 @@ namespace ValvoNia.Cad.Cam.Blocs {
         /// <summary>Flags named only by CamConverter.21 (combined with Type1 to Type6), a piece of another version; nothing in this version sets them. Bits chosen above the compensation bits.</summary>
         Min = 0x20000,
         Max = 0x40000,
+        // Sides and no-side named by NormeLin.Plm's Part folders (PartTool_Factory, PartView, another version); own values (chosen).
+        Left,
+        Right,
+        undefined
     }
 }

@@ -8,6 +8,9 @@ namespace ValvoNia.Cad.Cam.Blocs {
         TalreRexCad = 0,
         PriorityUpdate = 99,
         NestingDeletion = 100,
-        PartDeletion = 101
+        PartDeletion = 101,
+        // Other-version members that NormeLin.Plm's CamBuilderBarUpdate names; own values (chosen).
+        Update = 102,
+        Delete = 103
     }
 }

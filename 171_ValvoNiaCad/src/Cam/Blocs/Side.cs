@@ -4,6 +4,9 @@ namespace ValvoNia.Cad.Cam.Blocs {
     /// </summary>
     public enum Side {
         Front,
-        Back
+        Back,
+        // Other-version members that NormeLin.Plm's CamBuilder names; own values (chosen).
+        SIDE1 = 2,
+        SIDE2 = 3
     }
 }

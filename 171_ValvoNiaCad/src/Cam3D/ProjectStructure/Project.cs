@@ -50,6 +50,9 @@ public sealed class Project : Cam3DList<ICam3DItem>,
         get => endDate;
         set => endDate = value;
     }
+    // The last update date that NormeLin.Plm's Cam3D managers (another version's pieces) set from the project row; the Cam3D file of
+    // this version does not keep it.
+    public DateTime LastUpdate { get; set; }
     private string manager;
     public string Manager {
         get => manager;

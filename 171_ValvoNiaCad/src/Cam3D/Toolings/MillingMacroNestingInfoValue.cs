@@ -7,6 +7,11 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 	{
 		No = 0,
 		Yes = 1,
-		PincherOppositeSide = 2
+		PincherOppositeSide = 2,
+		// Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
+		CompatibleDiabled = 3,
+		Incompatible = 4,
+		// Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
+		Exclusive = 5,
 	}
 }

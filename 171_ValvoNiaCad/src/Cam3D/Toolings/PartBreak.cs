@@ -23,7 +23,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
     /// tooling type and the break type.
     /// </summary>
     [DebuggerDisplay("ID={this.id} | {this.itemType} [Count={this.Count}, Type={this.toolingType}, Type={this.type}, Side={this.side}, WebAngle={this.webAngle}, FlangeAngle={this.flangeAngle}]")]
-    public sealed class PartBreak : PartTooling,  IEquatable<PartBreak>
+    public sealed partial class PartBreak : PartTooling,  IEquatable<PartBreak>
     {
         /// <summary>
         /// Open bounds for both cut angles. CheckCutAngle rejects ±90 itself, where the tangent

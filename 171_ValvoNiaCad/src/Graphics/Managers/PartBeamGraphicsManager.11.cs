@@ -8,6 +8,7 @@ using ValvoNia.Cad.Graphics.Model;
 using System;
 using System.Collections.Generic;
 using Color = System.Drawing.Color;
+using PlanarEntity = ValvoNia.Cad.Graphics.Entities.PlanarEntity;
 
 namespace ValvoNia.Cad.Graphics.Managers
 {

@@ -16,6 +16,7 @@ using devDept.Geometry;
 using devDept.Graphics;
 using ICurve3D = ValvoNia.Cad.Geometry.Geometry3D.ICurve3D;
 using Point3D = ValvoNia.Cad.Geometry.Geometry3D.Point3D;
+using PlanarEntity = ValvoNia.Cad.Graphics.Entities.PlanarEntity;
 
 #endregion
 

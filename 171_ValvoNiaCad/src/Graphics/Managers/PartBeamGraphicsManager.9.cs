@@ -12,6 +12,7 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics.Managers;
 using ValvoNia.Cad.Cam3D;
+using PlanarEntity = ValvoNia.Cad.Graphics.Entities.PlanarEntity;
 
 namespace ValvoNia.Cad.Graphics.Managers
 {

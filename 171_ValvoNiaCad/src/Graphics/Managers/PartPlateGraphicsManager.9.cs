@@ -16,6 +16,7 @@ using ValvoNia.Cad.Graphics.Model;
 using ValvoNia.Cad.Cam3D.Toolings;
 using System.Timers;
 using ValvoNia.Cad.Cam3D;
+using PlanarEntity = ValvoNia.Cad.Graphics.Entities.PlanarEntity;
 
 namespace ValvoNia.Cad.Graphics.Managers
 {

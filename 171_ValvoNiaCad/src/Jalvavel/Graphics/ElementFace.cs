@@ -25,6 +25,9 @@ namespace Jalvavel.Graphics
         Left = 5,
         Right = 6,
         InternalTop = 7,
-        InternalBottom = 8
+        InternalBottom = 8,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        Face = 9,
+        Rear = 10
     }
 }

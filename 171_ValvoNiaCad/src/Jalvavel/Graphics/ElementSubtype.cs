@@ -37,6 +37,19 @@ namespace Jalvavel.Graphics
         LeadcutOptionTooling,
         DraftTooling,
         WeldTooling,
-        NestingRemain
+        NestingRemain,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        Building = 27,
+        CUTTED_PART = 28,
+        Contact = 29,
+        Cutting = 30,
+        Perceur = 31,
+        Profile = 32,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits A-M) read; no part gives their values: chosen.
+        EXTRUDED_LEADCUT = 33,
+        Area = 34,
+        FastLeadcutSolid = 35,
+        HeadSaw = 36,
+        Planar = 37
     }
 }

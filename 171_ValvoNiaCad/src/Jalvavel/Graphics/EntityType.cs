@@ -21,6 +21,11 @@ namespace Jalvavel.Graphics
         NestingRemain = 13,
         PartSupervisor = 14,
         RollSupervisor = 15,
-        StlBarNesting
+        StlBarNesting,
+        // Other-version names that NormeLin.Plm (030: Cam3DAssemblyRowManager.cs, Cam3DDrawingRowManager.cs) reads; no part gives their values: chosen.
+        DrawingItem = 17,
+        PartItem = 18,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        Legend = 19
     }
 }

@@ -121,6 +121,9 @@ namespace Jalvavel.Graphics
         /// <summary>
         /// BarCad is the last member. Add new types after it so implicit values do not shift.
         /// </summary>
-        BarCad
+        BarCad,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        LegendItem = 105,
+        HolesPreview = 106
     }
 }

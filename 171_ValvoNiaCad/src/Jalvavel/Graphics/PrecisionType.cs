@@ -10,6 +10,8 @@ namespace Jalvavel.Graphics
         None = 1,
         Low = 2,
         Medium = 3,
-        High = 4
+        High = 4,
+        // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
+        Graphic = 5
     }
 }

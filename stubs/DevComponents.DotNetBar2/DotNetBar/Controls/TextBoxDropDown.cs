@@ -81,6 +81,9 @@ namespace DevComponents.DotNetBar.Controls
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 
+        /// <summary>The visual style of the control; the stand-in keeps it and draws in its own style.</summary>
+        public eDotNetBarStyle Style { get; set; }
+
         public string WatermarkText { get; set; } = "";
 
         /// <summary>

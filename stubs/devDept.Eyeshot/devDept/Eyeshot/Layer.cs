@@ -17,6 +17,12 @@ namespace devDept.Eyeshot
             Color = color;
         }
 
+        public Layer(string name, System.Drawing.Color color, bool visible)
+            : this(name, color)
+        {
+            Visible = visible;
+        }
+
         public string Name { get; set; }
 
         public bool Visible { get; set; } = true;

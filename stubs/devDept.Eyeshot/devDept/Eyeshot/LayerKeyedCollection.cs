@@ -19,6 +19,12 @@ namespace devDept.Eyeshot
             Add(item);
         }
 
+        /// <summary>Adds a layer of the given name and colour.</summary>
+        public void Add(string name, System.Drawing.Color color)
+        {
+            Add(new Layer(name, color));
+        }
+
         /// <summary>The layer of the given name, if there is one.</summary>
         public bool TryGetValue(string name, out Layer layer)
         {

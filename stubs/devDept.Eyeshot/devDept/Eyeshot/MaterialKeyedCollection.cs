@@ -11,5 +11,13 @@ namespace devDept.Eyeshot
         {
             return item.Name;
         }
+
+        /// <summary>Adds the material, replacing the one of the same name.</summary>
+        public void AddOrReplace(Material item)
+        {
+            if (Contains(item.Name))
+                Remove(item.Name);
+            Add(item);
+        }
     }
 }

@@ -25,9 +25,11 @@ namespace devDept.Eyeshot
             }
             catch (Exception)
             {
+                EndedShort = true;
                 WorkFailed(this);
                 return;
             }
+            EndedShort = args.Cancel;
             if (args.Cancel) WorkCancelled(this); else WorkCompleted(this);
         }
 
@@ -54,6 +56,9 @@ namespace devDept.Eyeshot
             _watch.Stop();
         }
 
+        /// <summary>True when the last run failed or was cancelled; the workspace then reports no completion.</summary>
+        internal bool EndedShort { get; set; }
+
         /// <summary>Milliseconds spent since the job started.</summary>
         public long ExecutionTime => _watch.ElapsedMilliseconds;
 
@@ -69,7 +74,7 @@ namespace devDept.Eyeshot
         }
 
         /// <summary>Reports progress; returns false when the worker was asked to stop.</summary>
-        protected bool UpdateProgressAndCheckCancelled(int current, int total, string text, BackgroundWorker worker, DoWorkEventArgs doWorkEventArgs, bool logarithmic)
+        protected bool UpdateProgressAndCheckCancelled(int current, int total, string text, BackgroundWorker worker, DoWorkEventArgs doWorkEventArgs, bool logarithmic = false)
         {
             if (worker != null && worker.WorkerReportsProgress && total > 0)
                 worker.ReportProgress((int)Math.Min(100L, 100L * current / total), text);

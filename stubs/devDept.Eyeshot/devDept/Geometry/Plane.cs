@@ -23,6 +23,12 @@ namespace devDept.Geometry
             AxisZ = z;
         }
 
+        /// <summary>The plane through three points: its origin at the first, its X axis toward the second.</summary>
+        public Plane(Point3D p1, Point3D p2, Point3D p3)
+            : this(p1, new Vector3D(p1, p2), new Vector3D(p1, p3))
+        {
+        }
+
         /// <summary>A plane through origin square to normal; AxisX is taken square to the normal, from the world axis least aligned with it.</summary>
         public Plane(Point3D origin, Vector3D normal)
         {

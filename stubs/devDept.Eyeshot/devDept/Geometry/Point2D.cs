@@ -37,6 +37,14 @@ namespace devDept.Geometry
             return new Point2D(X, Y);
         }
 
+        /// <summary>The point moved by the transformation (in the XY plane).</summary>
+        public virtual void TransformBy(Transformation transformation)
+        {
+            Point3D p = transformation.TransformPoint(new Point3D(X, Y, 0.0));
+            X = p.X;
+            Y = p.Y;
+        }
+
         public override string ToString()
         {
             return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}, {1}", X, Y);

@@ -57,7 +57,7 @@ namespace devDept.Geometry
             return Math.Sqrt(dx * dx + dy * dy + dz * dz);
         }
 
-        public void TransformBy(Transformation transformation)
+        public override void TransformBy(Transformation transformation)
         {
             Point3D p = transformation.TransformPoint(this);
             X = p.X;

@@ -15,6 +15,13 @@ namespace devDept.Geometry
 
         public double Length => System.Math.Sqrt(X * X + Y * Y);
 
+        /// <summary>Turns the vector round.</summary>
+        public virtual void Reverse()
+        {
+            X = -X;
+            Y = -Y;
+        }
+
         public override object Clone()
         {
             return new Vector2D(X, Y);

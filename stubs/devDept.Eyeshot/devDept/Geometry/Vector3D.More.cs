@@ -3,6 +3,9 @@ namespace devDept.Geometry
 {
     public partial class Vector3D
     {
+        /// <summary>The point with the vector's coordinates.</summary>
+        public Point3D AsPoint => new Point3D(X, Y, Z);
+
         /// <summary>The vector of the first three values of the array.</summary>
         public Vector3D(double[] coordinates)
             : this(coordinates[0], coordinates[1], coordinates[2])

@@ -3,8 +3,8 @@ using System;
 
 namespace devDept.Geometry
 {
-    /// <summary>A direction in space.</summary>
-    public partial class Vector3D : ICloneable
+    /// <summary>A direction in space; as in the library, a Vector2D with a Z.</summary>
+    public partial class Vector3D : Vector2D, ICloneable
     {
         public Vector3D()
         {
@@ -23,10 +23,6 @@ namespace devDept.Geometry
         {
         }
 
-        public double X { get; set; }
-
-        public double Y { get; set; }
-
         public double Z { get; set; }
 
         public static Vector3D AxisX => new Vector3D(1, 0, 0);
@@ -40,7 +36,7 @@ namespace devDept.Geometry
         public static Vector3D AxisMinusZ => new Vector3D(0, 0, -1);
 
         /// <summary>The length; setting it scales the vector to the new length, keeping its direction.</summary>
-        public double Length
+        public new double Length
         {
             get { return Math.Sqrt(X * X + Y * Y + Z * Z); }
             set
@@ -56,7 +52,7 @@ namespace devDept.Geometry
         }
 
         /// <summary>Turns the vector round, as Negate.</summary>
-        public void Reverse()
+        public override void Reverse()
         {
             Negate();
         }
@@ -99,7 +95,7 @@ namespace devDept.Geometry
         }
 
         /// <summary>Applies the linear part of the transformation (directions do not move).</summary>
-        public void TransformBy(Transformation transformation)
+        public override void TransformBy(Transformation transformation)
         {
             Vector3D v = transformation.TransformVector(this);
             X = v.X;
@@ -154,7 +150,7 @@ namespace devDept.Geometry
             return Math.Sqrt(dx * dx + dy * dy + dz * dz);
         }
 
-        public object Clone()
+        public override object Clone()
         {
             return new Vector3D(X, Y, Z);
         }

@@ -36,6 +36,18 @@ namespace devDept.Graphics
 
         public float Shininess { get; set; }
 
+        /// <summary>A description of the material.</summary>
+        public string Description { get; set; }
+
+        /// <summary>How much of the surroundings the material reflects, from 0 to 1.</summary>
+        public float Environment { get; set; }
+
+        /// <summary>The texture laid over the material, or null.</summary>
+        public System.Drawing.Bitmap TextureImage { get; set; }
+
+        /// <summary>How the texture is filtered where it is drawn smaller than it is.</summary>
+        public textureFilteringFunctionType MinifyingFunction { get; set; } = textureFilteringFunctionType.Linear;
+
         /// <summary>Frees the material's texture; the stand-in holds none.</summary>
         public void Dispose()
         {

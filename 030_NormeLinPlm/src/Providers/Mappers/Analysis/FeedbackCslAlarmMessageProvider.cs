@@ -70,7 +70,7 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
                     )
                         return FeedbackAnalysisQueryResultStatus.EmptyFeedback;
                     else
-                        return FeedbackAnalysisQueryResultStatus.SuccessfulQuery;
+                        return FeedbackAnalysisQueryResultStatus.Ok;
                 };
                 var feedbackWorkstationsResult = ToFeedbackWorkstationCollectionResult(dataTable, queryObject, stateformatter);
                 var periodLogAndAlarmWorkstationsDictionary = feedbackLogAndAlarmSummariesByPeriod;
@@ -80,7 +80,7 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
                 // stores the entries untyped. The keys are the same period instances used for
                 // analysisDataCollection.
                 Dictionary<IAnalysisPeriod, List<object>> feedbackAuditEntriesByPeriod = periodLogAndAlarmWorkstationsDictionary.ToDictionary(getkeyFunc, getValueFunc);
-                result = new FeedbackDataAnalysisPeriodResult(queryObject, feedbackWorkstationsResult, FeedbackAnalysisQueryResultStatus.SuccessfulQuery, analysisDataCollection, feedbackAuditEntriesByPeriod);
+                result = new FeedbackDataAnalysisPeriodResult(queryObject, feedbackWorkstationsResult, FeedbackAnalysisQueryResultStatus.Ok, analysisDataCollection, feedbackAuditEntriesByPeriod);
             }
 
             return result;
@@ -126,10 +126,10 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
                     else if (da[$"{nameof(IFeedbackCslAlarmAndMessageSummary.FirstOccurrenceDate)}"].IsNullOrDbNull())
                         return FeedbackAnalysisQueryResultStatus.IncompleteFeedbackRecord;
                     else
-                        return FeedbackAnalysisQueryResultStatus.SuccessfulQuery;
+                        return FeedbackAnalysisQueryResultStatus.Ok;
                 };
                 var feedbackWorkstationsResult = ToFeedbackWorkstationCollectionResult(dataTable, queryObject, stateformatter);
-                result = new FeedbackDataAnalysisPeriodResult(queryObject, feedbackWorkstationsResult, FeedbackAnalysisQueryResultStatus.SuccessfulQuery, analysisDataCollection, null);
+                result = new FeedbackDataAnalysisPeriodResult(queryObject, feedbackWorkstationsResult, FeedbackAnalysisQueryResultStatus.Ok, analysisDataCollection, null);
             }
 
             return result;
@@ -174,10 +174,10 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
                     else if (da[$"{nameof(IFeedbackCslAlarmAndMessageSummary.FirstOccurrenceDate)}"].IsNullOrDbNull())
                         return FeedbackAnalysisQueryResultStatus.IncompleteFeedbackRecord;
                     else
-                        return FeedbackAnalysisQueryResultStatus.SuccessfulQuery;
+                        return FeedbackAnalysisQueryResultStatus.Ok;
                 };
                 var feedbackWorkstationsResult = ToFeedbackWorkstationCollectionResult(dataTable, queryObject, stateformatter);
-                result = new FeedbackDataAnalysisPeriodResult(queryObject, feedbackWorkstationsResult, FeedbackAnalysisQueryResultStatus.SuccessfulQuery, analysisDataCollection, null);
+                result = new FeedbackDataAnalysisPeriodResult(queryObject, feedbackWorkstationsResult, FeedbackAnalysisQueryResultStatus.Ok, analysisDataCollection, null);
             }
 
             return result;
@@ -210,7 +210,7 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
                 else if (da[$"{nameof(IFeedbackCslAlarmAndMessageSummary.FirstOccurrenceDate)}"].IsNullOrDbNull())
                     return FeedbackAnalysisQueryResultStatus.IncompleteFeedbackRecord;
                 else
-                    return FeedbackAnalysisQueryResultStatus.SuccessfulQuery;
+                    return FeedbackAnalysisQueryResultStatus.Ok;
             };
 
             IFeedbackDataAnalysisPeriodResult result = null;
@@ -220,7 +220,7 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
                 var dataTable = analysisDataCollection[0].dataTable;
 
                 var feedbackWorkstationsResult = ToFeedbackWorkstationCollectionResult(dataTable, queryObject, dataRowtoPocoFunc);
-                result = new FeedbackDataAnalysisPeriodResult(queryObject, feedbackWorkstationsResult, FeedbackAnalysisQueryResultStatus.SuccessfulQuery, analysisDataCollection, null);
+                result = new FeedbackDataAnalysisPeriodResult(queryObject, feedbackWorkstationsResult, FeedbackAnalysisQueryResultStatus.Ok, analysisDataCollection, null);
             }
 
             return result;
@@ -256,7 +256,7 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
                 else if (da[$"{nameof(IAlarmAndMessageDetailsItem.Lifecycle)}"].IsNullOrDbNull())
                     return FeedbackAnalysisQueryResultStatus.IncompleteFeedbackRecord;
                 else
-                    return FeedbackAnalysisQueryResultStatus.SuccessfulQuery;
+                    return FeedbackAnalysisQueryResultStatus.Ok;
 
             };
             IFeedbackDataAnalysisPeriodResult result = null;
@@ -265,7 +265,7 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
             {
                 var dataTable = analysisDataCollection[0].dataTable;
                 var feedbackWorkstationsResult = ToFeedbackWorkstationCollectionResult(dataTable, queryObject, dataRowtoPocoFunc);
-                result = new FeedbackDataAnalysisPeriodResult(queryObject, feedbackWorkstationsResult, FeedbackAnalysisQueryResultStatus.SuccessfulQuery, analysisDataCollection, null);
+                result = new FeedbackDataAnalysisPeriodResult(queryObject, feedbackWorkstationsResult, FeedbackAnalysisQueryResultStatus.Ok, analysisDataCollection, null);
             }
 
             return result;
@@ -416,7 +416,7 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
 
             Func<IAnalysisPeriod, DataTable> getAnalysisDataByAnalysisPeriod = null;
 
-            if (queryMode == FeedbackCslDataViewQuery.FeedbackCsl)
+            if (queryMode == FeedbackCslDataViewQuery.AlarmMessageSummary)
             {
                 if (statMode == FeedbackAnalysisStatMode.Count)
                 {
@@ -425,7 +425,7 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
                      getAnalysisDataByAnalysisPeriod = analysisPeriod => FeedbackAlrCsl_Factory.GetAlarmAndMessageCountSummary(analysisPeriod.StartDate.ToDateTime(true), analysisPeriod.EndDate.ToDateTime(true), companyId, workstationId, workstationIds, base.Connection);
                 }
             }
-            else if (queryMode == FeedbackCslDataViewQuery.Generic)
+            else if (queryMode == FeedbackCslDataViewQuery.AlarmMessageCountDetail)
             {
                 if (statMode == FeedbackAnalysisStatMode.Count)
                 {
@@ -433,15 +433,15 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
                 }
                 
             }
-            else if (queryMode == FeedbackCslDataViewQuery.AlarmAndMessage)
+            else if (queryMode == FeedbackCslDataViewQuery.AlarmMessageTimeDetail)
             {
-                if (statMode == FeedbackAnalysisStatMode.Sum)
+                if (statMode == FeedbackAnalysisStatMode.Hours)
                 {
                     getAnalysisDataByAnalysisPeriod = analysisPeriod => FeedbackAlrCsl_Factory.GetAlarmsAndMessagesNbHoursByWsId(analysisPeriod.StartDate.ToDateTime(true), analysisPeriod.EndDate.ToDateTime(true), companyId, workstationId, workstationIds, base.Connection);
                 }
                 
             }
-            else if (queryMode == FeedbackCslDataViewQuery.AlarmMessageType)
+            else if (queryMode == FeedbackCslDataViewQuery.AlarmMessageCountDetailForType)
             {
                 if (statMode == FeedbackAnalysisStatMode.Count)
                 {
@@ -449,7 +449,7 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
                 }
 
             }
-            else if (queryMode == FeedbackCslDataViewQuery.AlarmMessageItemType && statMode == FeedbackAnalysisStatMode.ItemsList)
+            else if (queryMode == FeedbackCslDataViewQuery.AlarmMessageItemDetail && statMode == FeedbackAnalysisStatMode.ItemDetail)
             {
                 getAnalysisDataByAnalysisPeriod = analysisPeriod => FeedbackAlrCsl_Factory.GetAlarmAndMessageInfoDetails(analysisPeriod.StartDate.ToDateTime(true), analysisPeriod.EndDate.ToDateTime(true), companyId, workstationId, workstationIds, base.Connection);
             }

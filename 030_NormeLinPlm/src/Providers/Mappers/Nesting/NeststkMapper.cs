@@ -54,9 +54,9 @@ namespace NormeLin.Plm.Providers.Mappers.Nesting
                 // may differ from the stored one by surrounding whitespace.
                 neststk.Format = neststkRow.NST_FORMAT.ToTrimNullable();
                 neststk.DeliveryDate = neststkRow.NST_DATE_LIV.ToDateTimeNullable();
-                neststk.Rotation = neststkRow.NST_ROT.ToEnumType(default(Model.Enums.Nesting.NestingStockRotation));
-                neststk.LockFlag = neststkRow.NST_LCK.ToEnumType(default(Model.Enums.Nesting.NestingStockLock));
-                neststk.CutToLength = neststkRow.NST_CTL.ToEnumType(default(Model.Enums.Nesting.NestingStockCutToLength));
+                neststk.Rotation = neststkRow.NST_ROT.ToEnumType(default(ZalneBex.Enums.Nesting.NestingStockRotation));
+                neststk.LockFlag = neststkRow.NST_LCK.ToEnumType(default(ZalneBex.Enums.Nesting.NestingStockLock));
+                neststk.CutToLength = neststkRow.NST_CTL.ToEnumType(default(ZalneBex.Enums.Nesting.NestingStockCutToLength));
                 neststk.Order = neststkRow.NST_ORD.ToTrimNullable();
                 neststk.LeftGap = neststkRow.NST_GAP_LEFT.ToDoubleNullable();
                 neststk.RightGap = neststkRow.NST_GAP_RIGHT.ToDoubleNullable();
@@ -70,7 +70,7 @@ namespace NormeLin.Plm.Providers.Mappers.Nesting
                 neststk.Guid = neststkRow.NST_GUID.ToTrimNullable();                
                 neststk.Filename = neststkRow.NST_FILENAME.ToTrimNullable();                
                 neststk.StandardGap = neststkRow.NST_STD_GAP.ToInt32(default(int));
-                neststk.ImportFlag = neststkRow.NST_IMP.ToEnumType(default(Model.Enums.Nesting.NestingStockImportOrigin));
+                neststk.ImportFlag = neststkRow.NST_IMP.ToEnumType(default(ZalneBex.Enums.Nesting.NestingStockImportOrigin));
                 neststk.TrackingNumber = neststkRow.NST_CST.ToTrimNullable();
                 neststk.PlateOffcutId = neststkRow.PLO_ID.ToInt32Nullable();
                 neststk.TreatmentId = neststkRow.TRT_ID.ToInt32Nullable();

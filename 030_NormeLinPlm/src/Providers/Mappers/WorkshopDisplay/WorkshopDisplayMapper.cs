@@ -42,7 +42,7 @@ namespace NormeLin.Plm.Providers.Mappers.WorkshopDisplay
 				workshopDisplay.Name = workshopDisplayRow.WKD_NAM.ToTrim();
 				// The options column holds serialized settings. Options stay null when
 				// deserialization yields nothing or an empty list.
-				Param p = Param.Deserialize(workshopDisplayRow.WKD_OPT.ToString());
+				NormeLin.Plm.WorkshopDisplay.Options.Param p = NormeLin.Plm.WorkshopDisplay.Options.Param.Deserialize(workshopDisplayRow.WKD_OPT.ToString());
 				if (p != null)
 				{
 					if (p.List != null)

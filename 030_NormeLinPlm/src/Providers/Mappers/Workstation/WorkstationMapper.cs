@@ -16,7 +16,7 @@ namespace NormeLin.Plm.Providers.Mappers.Workstation
             IWorkstation w = null;
             if (wsRow != null)
             {
-                 w = MapperHelper.GetLogicObjectReference<Logic.Objects.Workstation.Workstation>(wsRow);
+                 w = MapperHelper.GetLogicObjectReference<Jalvavel.Logic.Objects.Workstation.Workstation>(wsRow);
                 w.IpAddress = wsRow.WS_IP_ADDRESS.ToTrim();
                 w.Description = wsRow.WS_DES.ToTrim();
                 w.Name = wsRow.WS_NAM.ToTrim();

@@ -9,5 +9,8 @@ namespace devDept.Eyeshot.Control
         public Color TopColor { get; set; } = Color.White;
 
         public Color BottomColor { get; set; } = Color.White;
+
+        /// <summary>True when the background is dark, so overlays are drawn in light colours.</summary>
+        public bool IsDark => (TopColor.GetBrightness() + BottomColor.GetBrightness()) / 2 < 0.5f;
     }
 }

@@ -8,8 +8,6 @@ namespace devDept.Eyeshot.Control
 {
     public partial class Design
     {
-        public LineTypeKeyedCollection LineTypes { get; } = new LineTypeKeyedCollection();
-
         public MaterialKeyedCollection Materials { get; } = new MaterialKeyedCollection();
 
         /// <summary>Runs the work unit in the calling thread.</summary>

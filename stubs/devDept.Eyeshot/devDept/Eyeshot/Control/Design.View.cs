@@ -44,6 +44,8 @@ namespace devDept.Eyeshot.Control
 
         public DisplayModeSettings Rendered { get; } = new DisplayModeSettings();
 
+        public DisplayModeSettings Flat { get; } = new DisplayModeSettings();
+
         public ProgressBar ProgressBar { get; } = new ProgressBar();
 
         public double GroundPlaneDistance { get; set; }
@@ -76,6 +78,16 @@ namespace devDept.Eyeshot.Control
         {
         }
 
+        /// <summary>Draws a text on a filled box over the view; the stand-in draws no view, so nothing is drawn.</summary>
+        public void DrawText(int x, int y, string text, Font font, Color color, Color fillColor, ContentAlignment alignment)
+        {
+        }
+
+        /// <summary>Draws a text on a filled box, turned as given, over the view; the stand-in draws no view, so nothing is drawn.</summary>
+        public void DrawText(int x, int y, string text, Font font, Color color, Color fillColor, ContentAlignment alignment, RotateFlipType rotateFlip)
+        {
+        }
+
         /// <summary>Draws the scene into the back buffer; the stand-in has no buffer.</summary>
         public void PaintBackBuffer()
         {
@@ -101,6 +113,12 @@ namespace devDept.Eyeshot.Control
         /// <summary>Fits the given entities, leaving a margin in pixels; the stand-in draws no scene, so the cameras stay.</summary>
         public void ZoomFit(System.Collections.Generic.IList<Entities.Entity> entities, bool selectedOnly, int margin)
         {
+        }
+
+        /// <summary>Turns the camera of the active viewport to the given standard view.</summary>
+        public void SetView(viewType view)
+        {
+            ActiveViewport.SetView(view);
         }
 
         /// <summary>Builds the view's toolbars and icons again after they changed; the stand-in draws none.</summary>

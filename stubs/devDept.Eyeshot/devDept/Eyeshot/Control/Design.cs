@@ -4,8 +4,5 @@ namespace devDept.Eyeshot.Control
     /// <summary>The design workspace control.</summary>
     public partial class Design : Workspace
     {
-        public LayerKeyedCollection Layers { get; } = new LayerKeyedCollection();
-
-        public BlockKeyedCollection Blocks { get; } = new BlockKeyedCollection();
     }
 }

@@ -9,6 +9,9 @@ namespace devDept.Eyeshot.Control
         /// <summary>The entities of the scene (the root block's entities).</summary>
         public EntityList Entities { get; } = new EntityList();
 
+        /// <summary>The blocks that the scene's block references draw.</summary>
+        public BlockKeyedCollection Blocks { get; } = new BlockKeyedCollection();
+
         /// <summary>The viewports of the control.</summary>
         public List<Viewport> Viewports => jjo;
 
@@ -18,6 +21,9 @@ namespace devDept.Eyeshot.Control
         public TextStyleKeyedCollection TextStyles { get; } = new TextStyleKeyedCollection { new TextStyle("Default", "Tahoma") };
 
         public MultiTouchSettings MultiTouch { get; } = new MultiTouchSettings();
+
+        /// <summary>How the selected entities are drawn.</summary>
+        public SelectionSettings Selection { get; } = new SelectionSettings();
 
         public bool AskForHardwareAcceleration { get; set; }
 

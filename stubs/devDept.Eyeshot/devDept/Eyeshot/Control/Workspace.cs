@@ -86,10 +86,16 @@ namespace devDept.Eyeshot.Control
         {
         }
 
-        /// <summary>Runs the job at once.</summary>
+        /// <summary>Raised when a job that the workspace ran has completed.</summary>
+        public event System.EventHandler<devDept.WorkCompletedEventArgs> WorkCompleted;
+
+        /// <summary>Runs the job at once, then tells of its completion unless it failed or was cancelled.</summary>
         public void StartWork(WorkUnit work)
         {
+            work.EndedShort = false;
             work.DoWork();
+            if (!work.EndedShort)
+                WorkCompleted?.Invoke(this, new devDept.WorkCompletedEventArgs(work));
         }
 
         /// <summary>Refreshes the view after a redraw. The renderer is a plain stand-in.</summary>

@@ -8,5 +8,6 @@ namespace devDept.Eyeshot.Control
         Solid,
         Wire,
         Shaded,
+        Ball,
     }
 }

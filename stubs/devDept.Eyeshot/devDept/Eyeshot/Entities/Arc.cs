@@ -13,5 +13,8 @@ namespace devDept.Eyeshot.Entities
 
         /// <summary>The point halfway along the arc.</summary>
         public Point3D MidPoint => PointAt((domainLow + domainHigh) / 2.0);
+
+        /// <summary>The angle the arc spans, in degrees.</summary>
+        public double AngleInDegrees => (domainHigh - domainLow) * 180.0 / System.Math.PI;
     }
 }

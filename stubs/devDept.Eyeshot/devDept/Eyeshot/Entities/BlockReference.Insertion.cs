@@ -22,6 +22,13 @@ namespace devDept.Eyeshot.Entities
             BlockName = blockName;
         }
 
+        /// <summary>An insertion of the named block at the point, turned about Z by the angle (radians).</summary>
+        public BlockReference(Point3D insertionPoint, string blockName, double rotationAngleInRadians)
+        {
+            Transformation = new Translation(insertionPoint.X, insertionPoint.Y, insertionPoint.Z) * new Rotation(rotationAngleInRadians, Vector3D.AxisZ);
+            BlockName = blockName;
+        }
+
         /// <summary>The name of the block the reference inserts.</summary>
         public string BlockName { get; set; }
 

@@ -63,6 +63,12 @@ namespace devDept.Eyeshot.Entities
         public int EdgeIndex { get; set; } = -1;
 
         /// <summary>The curves that make up the composite, nested composites opened up.</summary>
+        /// <summary>The curves of the composite as separate entities.</summary>
+        public Entity[] Explode()
+        {
+            return CurveList.OfType<Entity>().ToArray();
+        }
+
         public ICurve[] GetIndividualCurves()
         {
             return CurveList.SelectMany(c => c.GetIndividualCurves()).ToArray();

@@ -8,7 +8,7 @@ namespace devDept.Eyeshot.Entities
     /// Shared maths of the stand-in's circles, arcs, ellipses and elliptical arcs: the point at parameter t is
     /// Center + RadiusX cos t AxisX + RadiusY sin t AxisY of the curve's plane, whose origin is the center.
     /// </summary>
-    public abstract partial class ConicCurve : Entity, ICurve, IParametricCurve
+    public abstract partial class ConicCurve : PlanarEntity, ICurve, IParametricCurve
     {
         internal double domainLow;
 
@@ -41,8 +41,6 @@ namespace devDept.Eyeshot.Entities
             while (domainHigh <= domainLow)
                 domainHigh += 2.0 * Math.PI;
         }
-
-        public Plane Plane { get; private set; }
 
         public Point3D Center => new Point3D(Plane.Origin.X, Plane.Origin.Y, Plane.Origin.Z);
 

@@ -43,6 +43,22 @@ namespace devDept.Eyeshot.Entities
 
         public colorMethodType LineWeightMethod { get; set; } = colorMethodType.byLayer;
 
+        /// <summary>The name of the material the entity is drawn with.</summary>
+        public string MaterialName { get; set; }
+
+        /// <summary>Takes the drawing attributes (colour, layer, line type and weight, material) of the other entity.</summary>
+        public void CopyAttributes(Entity another)
+        {
+            Color = another.Color;
+            ColorMethod = another.ColorMethod;
+            LayerName = another.LayerName;
+            LineTypeName = another.LineTypeName;
+            LineTypeScale = another.LineTypeScale;
+            LineWeight = another.LineWeight;
+            LineWeightMethod = another.LineWeightMethod;
+            MaterialName = another.MaterialName;
+        }
+
         /// <summary>Moves the entity's geometry. An entity whose stand-in holds no geometry has nothing to move.</summary>
         public virtual void TransformBy(Transformation transformation)
         {
@@ -76,6 +92,12 @@ namespace devDept.Eyeshot.Entities
         public void Scale(Point3D center, double factor)
         {
             TransformBy(new Scaling(center, factor, factor, factor));
+        }
+
+        /// <summary>Scales about the origin by the factor of each axis.</summary>
+        public void Scale(Vector3D factors)
+        {
+            TransformBy(new Scaling(factors.X, factors.Y, factors.Z));
         }
 
         /// <summary>A copy of the entity; types holding geometry copy it so the copy moves on its own.</summary>

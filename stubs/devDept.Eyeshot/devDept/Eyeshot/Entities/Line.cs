@@ -42,6 +42,12 @@ namespace devDept.Eyeshot.Entities
         {
         }
 
+        /// <summary>The line of the segment, in the XY plane; a segment without points gives a line at the origin.</summary>
+        public Line(Segment2D segment)
+            : this(segment.P0 == null ? new Point3D() : new Point3D(segment.P0.X, segment.P0.Y, 0), segment.P1 == null ? new Point3D() : new Point3D(segment.P1.X, segment.P1.Y, 0))
+        {
+        }
+
         public Point3D StartPoint { get; set; }
 
         public Point3D EndPoint { get; set; }

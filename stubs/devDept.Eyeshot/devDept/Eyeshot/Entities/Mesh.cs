@@ -35,6 +35,15 @@ namespace devDept.Eyeshot.Entities
             SmoothPlusMesh,
         }
 
+        /// <summary>Which edges of a mesh are drawn.</summary>
+        public enum edgeStyleType
+        {
+            None,
+            Free,
+            Sharp,
+            Boundaries,
+        }
+
         public Mesh()
             : this(new Point3D[0], new IndexTriangle[0])
         {
@@ -49,6 +58,15 @@ namespace devDept.Eyeshot.Entities
         public Point3D[] Vertices { get; set; }
 
         public IndexTriangle[] Triangles { get; set; }
+
+        /// <summary>How the mesh is shaded and what its triangles carry.</summary>
+        public natureType MeshNature { get; set; } = natureType.Plain;
+
+        /// <summary>Which edges of the mesh are drawn.</summary>
+        public edgeStyleType EdgeStyle { get; set; } = edgeStyleType.Sharp;
+
+        /// <summary>The texture coordinates of the rich triangles, or null.</summary>
+        public System.Drawing.PointF[] TextureCoords { get; set; }
 
         /// <summary>The total area of the triangles, with the area-weighted centroid.</summary>
         public double GetArea(out Point3D centroid)

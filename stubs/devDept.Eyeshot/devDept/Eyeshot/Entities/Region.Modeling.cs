@@ -16,6 +16,15 @@ namespace devDept.Eyeshot.Entities
         {
         }
 
+        /// <summary>The disc of the given radius about the point given in the plane's own coordinates.</summary>
+        public static Region CreateCircle(Plane plane, Point2D center, double radius)
+        {
+            var c = new Point3D(plane.Origin.X + plane.AxisX.X * center.X + plane.AxisY.X * center.Y,
+                plane.Origin.Y + plane.AxisX.Y * center.X + plane.AxisY.Y * center.Y,
+                plane.Origin.Z + plane.AxisX.Z * center.X + plane.AxisY.Z * center.Y);
+            return new Region(new Circle(plane, c, radius), plane, false);
+        }
+
         public override void TransformBy(Transformation transformation)
         {
             foreach (Entity contour in ContourList.OfType<Entity>())

@@ -18,6 +18,12 @@ namespace devDept.Eyeshot.Entities
             return Solid.Prism(ContourList.Select(c => MeshBuilder.Loop(c)).ToList(), amount);
         }
 
+        /// <summary>The solid made by moving the region the given length along its plane's normal.</summary>
+        public Solid ExtrudeAsSolid(double amount, double tolerance)
+        {
+            return ExtrudeAsSolid(new Vector3D(Plane.AxisZ.X * amount, Plane.AxisZ.Y * amount, Plane.AxisZ.Z * amount), tolerance);
+        }
+
         /// <summary>The region as a flat solid of one face: the outline turning counter-clockwise about the plane's normal, the holes the other way.</summary>
         public Solid ConvertToSolid(double tolerance)
         {

@@ -111,5 +111,11 @@ namespace devDept.Eyeshot.Entities
             BoxMin = min;
             BoxMax = max;
         }
+
+        /// <summary>Booleans belong to the modelling kernel: the stand-in answers null, the failed operation.</summary>
+        public static Region[] Difference(Region a, Region b)
+        {
+            return null;
+        }
     }
 }

@@ -27,7 +27,7 @@ namespace devDept.Eyeshot.Entities
         public override void TransformBy(Transformation transformation)
         {
             foreach (Portion portion in Portions)
-                foreach (LinearPath loop in portion.Faces.SelectMany(f => f))
+                foreach (LinearPath loop in portion.Loops.SelectMany(f => f))
                     loop.TransformBy(transformation);
             Regen(0.0);
         }
@@ -36,7 +36,7 @@ namespace devDept.Eyeshot.Entities
         {
             var copy = new Solid();
             foreach (Portion portion in Portions)
-                copy.Portions.Add(new Portion(portion.Faces.Select(f => f.Select(l => (LinearPath)l.Clone()).ToArray()).ToArray(), portion.Color));
+                copy.Portions.Add(new Portion(portion.Loops.Select(f => f.Select(l => (LinearPath)l.Clone()).ToArray()).ToArray(), portion.Color));
             copy.Color = Color;
             copy.ColorMethod = ColorMethod;
             copy.LayerName = LayerName;
@@ -205,7 +205,7 @@ namespace devDept.Eyeshot.Entities
         {
             var meshes = new List<Mesh>();
             foreach (Portion portion in Portions)
-                foreach (LinearPath[] face in portion.Faces)
+                foreach (LinearPath[] face in portion.Loops)
                 {
                     List<List<Point3D>> loops = face.Select(l => l.Vertices.Take(l.Vertices.Length > 1 && l.Vertices[0].DistanceTo(l.Vertices[l.Vertices.Length - 1]) < 1e-12 ? l.Vertices.Length - 1 : l.Vertices.Length).ToList()).ToList();
                     if (loops.Count == 0 || loops[0].Count < 3)
@@ -221,7 +221,7 @@ namespace devDept.Eyeshot.Entities
         }
 
         /// <summary>The mesh conversion; the faces are kept exact, so the tolerances and the nature change nothing.</summary>
-        public Mesh ConvertToMesh(double chordalError, double angularTolerance, Mesh.natureType nature, bool optimize)
+        public Mesh ConvertToMesh(double chordalError, double angularTolerance, Mesh.natureType nature, bool computeNormals)
         {
             return ConvertToMesh();
         }

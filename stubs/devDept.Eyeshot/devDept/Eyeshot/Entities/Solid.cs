@@ -10,6 +10,9 @@ namespace devDept.Eyeshot.Entities
         /// <summary>The angle in radians above which the edge between two faces is drawn sharp.</summary>
         public double SmoothingAngle { get; set; }
 
+        /// <summary>How a texture is laid over the solid; null while it has none.</summary>
+        public TextureMappingData TextureMapping { get; set; }
+
         /// <summary>Booleans belong to the modelling kernel: the stand-in answers null, the failed operation.</summary>
         public static Solid[] Difference(Solid a, Solid b, bool keepColors = false, double tolerance = 0)
         {

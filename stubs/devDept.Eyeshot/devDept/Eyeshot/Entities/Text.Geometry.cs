@@ -48,9 +48,6 @@ namespace devDept.Eyeshot.Entities
             Height = height;
         }
 
-        /// <summary>The plane the text is written on; its origin is the insertion point.</summary>
-        public Plane Plane { get; set; }
-
         public double Height { get; set; }
 
         public alignmentType Alignment { get; set; } = alignmentType.BaselineLeft;

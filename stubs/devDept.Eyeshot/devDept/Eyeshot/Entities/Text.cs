@@ -2,7 +2,7 @@
 namespace devDept.Eyeshot.Entities
 {
     /// <summary>A text placed in space.</summary>
-    public partial class Text : Entity
+    public partial class Text : PlanarEntity
     {
         /// <summary>The point the text is placed at.</summary>
         public devDept.Geometry.Point3D InsertionPoint { get; set; }

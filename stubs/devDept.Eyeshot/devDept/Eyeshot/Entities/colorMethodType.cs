@@ -8,5 +8,6 @@ namespace devDept.Eyeshot.Entities
         byEntity,
         byParent,
         byBlock,
+        byFace,
     }
 }

@@ -77,8 +77,8 @@ namespace devDept.Eyeshot.Translators
                     w.Write(solid.Portions.Count);
                     foreach (Solid.Portion portion in solid.Portions)
                     {
-                        w.Write(portion.Faces.Length);
-                        foreach (LinearPath[] face in portion.Faces)
+                        w.Write(portion.Loops.Length);
+                        foreach (LinearPath[] face in portion.Loops)
                         {
                             w.Write(face.Length);
                             foreach (LinearPath loop in face)

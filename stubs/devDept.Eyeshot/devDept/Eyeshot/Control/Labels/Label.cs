@@ -26,5 +26,8 @@ namespace devDept.Eyeshot.Control.Labels
         public System.Drawing.ContentAlignment Alignment { get; set; } = System.Drawing.ContentAlignment.MiddleCenter;
 
         public System.Drawing.Color FillColor { get; set; } = System.Drawing.Color.Transparent;
+
+        /// <summary>The colour of the label's text and leader.</summary>
+        public System.Drawing.Color Color { get; set; }
     }
 }

@@ -24,8 +24,6 @@ namespace devDept.Eyeshot.Control.Labels
         /// <summary>The font the text is drawn with.</summary>
         public Font Font { get; set; }
 
-        /// <summary>The colour of the text.</summary>
-        public Color Color { get; set; }
 
         /// <summary>The screen offset of the text from the anchor point.</summary>
         public Vector2D Offset { get; set; }

@@ -23,7 +23,5 @@ namespace devDept.Eyeshot.Control.Labels
         /// <summary>The font the text is drawn with.</summary>
         public Font Font { get; set; }
 
-        /// <summary>The colour of the text.</summary>
-        public Color Color { get; set; }
     }
 }

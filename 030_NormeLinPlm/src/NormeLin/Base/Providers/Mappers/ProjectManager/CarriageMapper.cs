@@ -4,6 +4,7 @@ using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Objects.Ship;
 using Jalvavel.Logic.Objects.ProjectManager;
 using System.Collections.Generic;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Mappers.ProjectManager
 {
@@ -27,9 +28,9 @@ namespace NormeLin.Base.Providers.Mappers.ProjectManager
                 // carriage may belong to no project at all.
                 carriage.ProjectId = carriageRow.COM_ID.ToInt32Nullable();
                 carriage.Id = carriageRow.CAR_ID.ToInt32(0);
-                // An unreadable status defaults to WAITING rather than an unknown value, so a bad
+                // An unreadable status defaults to Pending rather than an unknown value, so a bad
                 // row looks like a pending carriage.
-                carriage.Status = carriageRow.CAR_STA.ToEnumType(PackageStatus.WAITING);
+                carriage.Status = carriageRow.CAR_STA.ToEnumType(PackageStatus.Pending);
                 carriage.PreparationDate = carriageRow.CAR_DAT_PREP.ToDateTimeNullable();
                 carriage.DrawingName = carriageRow.DWG_NAM.ToTrimNullable();
                 carriage.Name = carriageRow.CAR_NAM.ToTrim();

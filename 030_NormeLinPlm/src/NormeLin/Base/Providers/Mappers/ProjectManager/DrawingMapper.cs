@@ -3,6 +3,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Objects.ProjectManager;
 using System.Collections.Generic;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Mappers.ProjectManager
 {
@@ -21,9 +22,9 @@ namespace NormeLin.Base.Providers.Mappers.ProjectManager
 
                 drawing.ProductionStartDate = drawingRow.DWG_DEB_PROD.ToDateTimeNullable();
                 // An unreadable identifier becomes 0 and does not throw. Status falls back to
-                // UNKNOWN the same way.
+                // Unknown the same way.
                 drawing.Id = drawingRow.DWG_ID.ToInt32(0);
-                drawing.Status = drawingRow.DWG_CAT.ToEnumType(DrawingStatus.UNKNOWN);
+                drawing.Status = drawingRow.DWG_CAT.ToEnumType(DrawingStatus.Unknown);
                 drawing.ProjectId = drawingRow.COM_ID.ToInt32(0);
                 drawing.DeliveryDate = drawingRow.DWG_LIV.ToDateTimeNullable();
                 drawing.ProductionEndDate = drawingRow.DWG_FIN_PROD.ToDateTimeNullable();

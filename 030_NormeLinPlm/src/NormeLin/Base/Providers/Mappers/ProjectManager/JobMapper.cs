@@ -4,6 +4,7 @@ using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Objects.ProjectManager;
 using ZalneBex.Enums.ProjectManager;
 using System.Collections.Generic;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Mappers.ProjectManager
 {

@@ -21,7 +21,7 @@ namespace NormeLin.Base.Providers.Mappers.ProjectManager
 				package = MapperHelper.GetLogicObjectReference<Jalvavel.Logic.Objects.Ship.Package>(packageRow);
 				package.Id = packageRow.PKG_ID.ToInt32(0);
 				package.ProjectId = packageRow.PROJECT_COM_ID.ToInt32(0);
-				package.Status = packageRow.PKG_STA.ToEnumType(ValvoNia.Base.Enums.PackageStatus.NONE);
+				package.Status = packageRow.PKG_STA.ToEnumType(ValvoNia.Base.Enums.PackageStatus.Pending);
 				package.Number = packageRow.PKG_NUM.ToTrim();
 				package.DrawingName = packageRow.DWG_NAM.ToTrimNullable();
 				package.ProjectName = packageRow.PROJECT_COM_NAM.ToTrim();

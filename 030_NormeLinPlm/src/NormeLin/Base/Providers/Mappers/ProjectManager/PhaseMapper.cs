@@ -2,6 +2,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Objects.ProjectManager;
 using System.Collections.Generic;
+using Logic = Jalvavel.Logic;
 
 namespace NormeLin.Base.Providers.Mappers.ProjectManager
 {

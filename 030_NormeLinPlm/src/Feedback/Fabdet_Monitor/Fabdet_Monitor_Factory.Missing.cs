@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+
+namespace NormeLin.Plm.Feedback.Fabdet_Monitor
+{
+    // The factory of the fabrication detail monitor did not come with the commit; what its table and the
+    // consolidated feedback table and the production reads call throws NotSupportedException when reached.
+    public static partial class Fabdet_Monitor_Factory
+    {
+        public static Fabdet_Monitor_Table GetByPcsIdList(int[] pcsIds, bool exportMode) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetByPcsIdList: its body did not come with the commit");
+
+        // An empty monitor table with its described columns, as Jalvavel.Processes.Plm's FabdetMonitorManager starts from.
+        public static Fabdet_Monitor_Table GetEmpty() => new Fabdet_Monitor_Table();
+
+        public static Fabdet_Monitor_Table GetMonitorProblem(int[] ffcIds) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetMonitorProblem: its body did not come with the commit");
+
+        public static Fabdet_Monitor_Table GetFabdetMonitorForMefId(int mefId) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetFabdetMonitorForMefId: its body did not come with the commit");
+
+        public static void Save(Fabdet_Monitor_Table table) => throw new NotSupportedException("Fabdet_Monitor_Factory.Save: its body did not come with the commit");
+
+        public static DbCommand GetCommandToUpdateFabdetMonitor(IEnumerable<int> mefIds, bool updateQuantity, bool updateTime) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetCommandToUpdateFabdetMonitor: its body did not come with the commit");
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using ValvoNia.Base;
+using ValvoNia.Base.Data;
+using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.ProgressMonitor;
+using ValvoNia.Cad.Cam3D.Toolings;
+using NormeLin.Base.Profile;
+using NormeLin.Plm.LinearNesting;
+using NormeLin.Plm.Part;
+using NormeLin.Plm.Production;
+
+namespace NormeLin.Plm.Nestdet {
+    using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
+    // The other-version names the later pieces of this class call its fields by; each forwards to the field of Nestdet_Row.cs it stands for (their order, types and uses match).
+    public partial class Nestdet_Row {
+        private AutoMarkPartStat ffl { get => autoMarkPartStat; set => autoMarkPartStat = value; }
+        private DataTable ffm { get => cadDataTable; set => cadDataTable = value; }
+        private double ffn { get => cachedValue; set => cachedValue = value; }
+        private bool ffo { get => cachedFlag; set => cachedFlag = value; }
+        private bool ffp { get => wsStateFlag; set => wsStateFlag = value; }
+        private Dictionary<string, ProgressMonitorData> ffq { get => progressMonitorData; set => progressMonitorData = value; }
+        private double ffs { get => cachedValue2; set => cachedValue2 = value; }
+        private double fft { get => cachedValue3; set => cachedValue3 = value; }
+        private double ffu { get => cachedValue4; set => cachedValue4 = value; }
+        private double ffv { get => cachedValue5; set => cachedValue5 = value; }
+        private ref LinearNestingBreakTooling ffy => ref breakTooling1;
+        private ref LinearNestingBreakTooling ffz => ref breakTooling2;
+        private PartMacro fga { get => partMacro; set => partMacro = value; }
+        private bool? fgf { get => cachedCondition; set => cachedCondition = value; }
+        private Production_Entity_Row fgh { get => productionEntityRow; set => productionEntityRow = value; }
+        private HashSet<SetupWorkstation> fgi { get => setupWorkstations; set => setupWorkstations = value; }
+        private HashSet<SetupWorkstation> fgj { get => setupWorkstations2; set => setupWorkstations2 = value; }
+        private AlveolBeamDefinition fgk { get => alveolBeamDefinition; set => alveolBeamDefinition = value; }
+        private bool fgl { get => stateFlag; set => stateFlag = value; }
+        private MillingMacroNestingInfo fgn { get => millingMacroNestingInfo; set => millingMacroNestingInfo = value; }
+        private Profile_Row fgr { get => profileRow; set => profileRow = value; }
+        private NestDetRowNestingSubstitutions fgs { get => nestingSubstitutions; set => nestingSubstitutions = value; }
+        private Dictionary<string, bool> fgu { get => flagsByKey; set => flagsByKey = value; }
+        private string fgv { get => cachedText; set => cachedText = value; }
+
+        private void fgz() => FillNestingInfo();
+        // Columns that piece 2 names through nameof(Nestdet_Row.X); each is the column of its own name.
+        internal const string NAM = "NAM";
+        internal const string NED_BDN_ID = "NED_BDN_ID";
+        internal const string NED_GRP_NAM = "NED_GRP_NAM";
+        internal const string NED_MAT_ID = "NED_MAT_ID";
+        internal const string NED_PNT_ID = "NED_PNT_ID";
+        internal const string NED_QTY_USE = "NED_QTY_USE";
+        internal const string NED_TOL_COD_LIST = "NED_TOL_COD_LIST";
+        internal const string NED_TRT_ID = "NED_TRT_ID";
+
+        // The anchor the workstation plate gaps are matched on (Nestdet_Row.8).
+        public object ANC_ID
+        {
+            get { return this["ANC_ID"]; }
+            set { this["ANC_ID"] = value; }
+        }
+        // The typed table the later pieces read (this.Table.WsParamTable, NestwsPartTable, ToolmillTable, GetDeltaForMacro).
+        public new Nestdet_Table Table { get => base.Table as Nestdet_Table; set => base.Table = value; }
+        // Other-version names of the break calculation (fhc, Nestdet_Row.10) and of the standard edge gap load that the
+        // *_VIEW gap properties refresh before they read ffn (LoadStandardEdgeGap, Nestdet_Row.8).
+        private void RefreshBreak() => fhc();
+        private void _UpdateFlangeVisibility() => LoadStandardEdgeGap();
+        // Other-version name of the castellated-beam calculation that sets fgk and marks fgl (fhe, Nestdet_Row.10).
+        private void CalculateAlveolBeam() => fhe();
+        // Writes a notch width into the workstation part row of this detail (Nestdet_Row.7); its body did not come with the commit.
+        private void UpdateNestwsPart(ValvoNia.Cad.Cam3D.PartMacroPosition position, double width) => throw new System.NotSupportedException("Nestdet_Row.UpdateNestwsPart: its body did not come with the commit");
+        // The row of the target workstation that receives a moved quantity, and the move of one item's quantity onto it
+        // (Nestdet_Row.6 MoveToWorkstation); their bodies did not come with the commit.
+        private Nestdet_Row GetRowToInsert(object wsId, int qty) => throw new System.NotSupportedException("Nestdet_Row.GetRowToInsert: its body did not come with the commit");
+        private void MoveToWorkstation(NormeLin.Plm.NestItem.NestItem_Row nestItemRow, NormeLin.Plm.NestBar.NestBar_Row nestBarRow, Nestdet_Row target, NormeLin.Plm.NestItem.NestItem_Table nestItemTable, ref int qty) => throw new System.NotSupportedException("Nestdet_Row.MoveToWorkstation: its body did not come with the commit");
+        // The detail type column the production pieces test (0 is a part).
+        public object NED_TYPD
+        {
+            get { return this["NED_TYPD"]; }
+            set { this["NED_TYPD"] = value; }
+        }
+    }
+}

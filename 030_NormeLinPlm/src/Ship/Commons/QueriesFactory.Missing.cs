@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace NormeLin.Plm.Ship.Commons
+{
+    /// <summary>
+    /// The pattern queries and weight look-ups of the shipping screens. Their text did not come with the
+    /// commit: each form throws NotSupportedException when reached.
+    /// </summary>
+    public static class QueriesFactory
+    {
+        /// <summary>Command timeout of the shipment detail queries: the connection manager's default.</summary>
+        public const int DefaultCommandTimeout = ConnexionManager.DefaultCommandTimeout;
+
+        public static string GetPatternAssemblyQuery(int? wsId, bool joinShp, bool joinPkg, bool b)
+        {
+            throw new NotSupportedException("QueriesFactory.GetPatternAssemblyQuery: its body did not come with the commit");
+        }
+
+        public static string GetPatternPartQuery(bool a, int? wsId, bool joinShp, bool joinPkg)
+        {
+            throw new NotSupportedException("QueriesFactory.GetPatternPartQuery: its body did not come with the commit");
+        }
+
+        public static string GetPatternPartQuery(bool a, int? wsId, bool joinShp, bool joinPkg, bool e, bool f)
+        {
+            throw new NotSupportedException("QueriesFactory.GetPatternPartQuery: its body did not come with the commit");
+        }
+
+        public static string GetPatternPartQuery(bool a, int? wsId, bool joinShp, bool joinPkg, bool e, bool f, bool g)
+        {
+            throw new NotSupportedException("QueriesFactory.GetPatternPartQuery: its body did not come with the commit");
+        }
+
+        public static double GetProjectWeight(int comId)
+        {
+            throw new NotSupportedException("QueriesFactory.GetProjectWeight: its body did not come with the commit");
+        }
+
+        public static double GetCustomerWeight(int cliId)
+        {
+            throw new NotSupportedException("QueriesFactory.GetCustomerWeight: its body did not come with the commit");
+        }
+
+        public static double GetMefWeight(int mefId)
+        {
+            throw new NotSupportedException("QueriesFactory.GetMefWeight: its body did not come with the commit");
+        }
+
+        public static string GetSdOfMef(int mefId)
+        {
+            throw new NotSupportedException("QueriesFactory.GetSdOfMef: its body did not come with the commit");
+        }
+
+        public static DataView GetShipmentsListDrawing(ConnectionMsSql cnxObject, HashSet<int> shpIds)
+        {
+            throw new NotSupportedException("QueriesFactory.GetShipmentsListDrawing: its body did not come with the commit");
+        }
+    }
+}

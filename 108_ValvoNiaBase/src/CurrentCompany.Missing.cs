@@ -1,0 +1,10 @@
+using System;
+
+namespace ValvoNia.Base;
+
+// A member of another version that NormeLin.Plm's PackageView_Table reads (the ids of the current company list, space
+// separated); nothing in the tree shows its body.
+public static partial class CurrentCompany
+{
+    public static string ListIDWithSpace => throw new NotSupportedException("CurrentCompany.ListIDWithSpace: its body did not come with the commit");
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace ValvoNia.Base.Extensions
+{
+    // A member of another version that NormeLin.Plm's Part_Row.9 reads a column value with; nothing in the tree shows
+    // its body.
+    public static partial class ObjectExtensions
+    {
+        public static string ToString_NullMax(this object value)
+        {
+            throw new NotSupportedException("ObjectExtensions.ToString_NullMax: its body did not come with the commit");
+        }
+    }
+}

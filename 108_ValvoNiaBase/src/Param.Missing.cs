@@ -1,0 +1,36 @@
+using System;
+using ValvoNia.Base.Enums;
+
+namespace ValvoNia.Base;
+
+// Members of another version that NormeLin.Plm's PartView names; nothing in the tree shows their bodies.
+public static partial class Param
+{
+    public static ProfilePrefix GetTubeProfilePrefix(Unite unit = Unite.Metrique)
+    {
+        throw new NotSupportedException("Param.GetTubeProfilePrefix: its body did not come with the commit");
+    }
+
+    public static ProfilePrefix GetCaissonProfilePrefix(Unite unit = Unite.Metrique)
+    {
+        throw new NotSupportedException("Param.GetCaissonProfilePrefix: its body did not come with the commit");
+    }
+
+    public static ProfilePrefix GetSemelleProfilePrefix(Unite unit = Unite.Metrique)
+    {
+        throw new NotSupportedException("Param.GetSemelleProfilePrefix: its body did not come with the commit");
+    }
+
+    public static string EntityNamePartSeparator => throw new NotSupportedException("Param.EntityNamePartSeparator: its body did not come with the commit");
+
+    public static string EntityNamePartSeparatorPied => throw new NotSupportedException("Param.EntityNamePartSeparatorPied: its body did not come with the commit");
+
+    public static string EntityNameManualeStart => throw new NotSupportedException("Param.EntityNameManualeStart: its body did not come with the commit");
+
+    // The currency symbol that NormeLin.Plm's Analysis gadgets add to money values; nothing shows where it is read.
+    public static string Monnaie => throw new NotSupportedException("Param.Monnaie: its body did not come with the commit");
+
+    // The sys_param code (sprm_cod) of the cut-mode optimization option that NormeLin.Plm's BilanAnalysis reads;
+    // nothing shows the code (chosen: named after itself).
+    public const string CutModeOption = "CutModeOption";
+}

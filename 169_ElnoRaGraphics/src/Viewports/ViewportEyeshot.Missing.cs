@@ -1,0 +1,175 @@
+using System;
+using devDept.Eyeshot.Entities;
+using devDept.Geometry;
+
+namespace ElnoRa.Graphics.Viewports
+{
+    /// <summary>
+    /// Routines the pieces of this class call whose bodies did not come with the commit and that no
+    /// part or other version holds; each caller is named beside it.
+    /// </summary>
+    public abstract partial class ViewportEyeshot
+    {
+        // ViewportEyeshot.19: validates the perpendicular draft
+        private bool Draw_Perpendicular()
+        {
+            throw new NotSupportedException("ViewportEyeshot.Draw_Perpendicular: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.19: validates the rotation draft
+        private bool Draw_RotateObjects()
+        {
+            throw new NotSupportedException("ViewportEyeshot.Draw_RotateObjects: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.19: applies the origin draft
+        private void Draw_Origin()
+        {
+            throw new NotSupportedException("ViewportEyeshot.Draw_Origin: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.18: preview of the angle corner
+        private void DrawAngle()
+        {
+            throw new NotSupportedException("ViewportEyeshot.DrawAngle: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.18: preview of the tangent corner
+        private void DrawCornerTangent()
+        {
+            throw new NotSupportedException("ViewportEyeshot.DrawCornerTangent: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.18: preview of the rounded corner
+        private void DrawCornerRounded()
+        {
+            throw new NotSupportedException("ViewportEyeshot.DrawCornerRounded: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.18: preview of the origin
+        private void DrawOrigin()
+        {
+            throw new NotSupportedException("ViewportEyeshot.DrawOrigin: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.18: preview of the copy
+        private void DrawCopy()
+        {
+            throw new NotSupportedException("ViewportEyeshot.DrawCopy: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.18: perpendicular symbol at a foot point
+        private void DrawPerpendicularSymbol(Point3D point)
+        {
+            throw new NotSupportedException("ViewportEyeshot.DrawPerpendicularSymbol: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.21: draft overlay
+        private void DrawHorizontalRuler()
+        {
+            throw new NotSupportedException("ViewportEyeshot.DrawHorizontalRuler: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.21: draft overlay
+        private void DrawVerticalRuler()
+        {
+            throw new NotSupportedException("ViewportEyeshot.DrawVerticalRuler: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.21: draft overlay
+        private void DrawLines()
+        {
+            throw new NotSupportedException("ViewportEyeshot.DrawLines: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.21: draft overlay
+        private void DrawPoints()
+        {
+            throw new NotSupportedException("ViewportEyeshot.DrawPoints: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.21: layout of the viewports
+        private void UpdateViewportsSizeAndLocation()
+        {
+            throw new NotSupportedException("ViewportEyeshot.UpdateViewportsSizeAndLocation: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.11: live radial dimension overlay
+        private void DrawDimensionRadial()
+        {
+            throw new NotSupportedException("ViewportEyeshot.DrawDimensionRadial: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.13: before the dimensioning options are applied
+        private void PrepareDimensioning()
+        {
+            throw new NotSupportedException("ViewportEyeshot.PrepareDimensioning: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.13: after dimension blocks are removed
+        private void RefreshDimensioning()
+        {
+            throw new NotSupportedException("ViewportEyeshot.RefreshDimensioning: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.Events: after a draft point is added
+        private void InitializeSnapping()
+        {
+            throw new NotSupportedException("ViewportEyeshot.InitializeSnapping: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.27: Escape while a line is drafted
+        private void CancelDraftLine()
+        {
+            throw new NotSupportedException("ViewportEyeshot.CancelDraftLine: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.27: Escape while drafting
+        private void CancelDraftOperation()
+        {
+            throw new NotSupportedException("ViewportEyeshot.CancelDraftOperation: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.28: analysis of one entity
+        private void RunEntityAnalysis(Entity entity)
+        {
+            throw new NotSupportedException("ViewportEyeshot.RunEntityAnalysis: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot.7: the Auto dimensioning action
+        private void asv()
+        {
+            throw new NotSupportedException("ViewportEyeshot.asv: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot4mod: the angle corner curve
+        private CompositeCurve auz()
+        {
+            throw new NotSupportedException("ViewportEyeshot.auz: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot4mod: the tangent corner curve
+        private CompositeCurve avc()
+        {
+            throw new NotSupportedException("ViewportEyeshot.avc: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot4mod: the rounded corner curve
+        private CompositeCurve avf()
+        {
+            throw new NotSupportedException("ViewportEyeshot.avf: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot4mod: applies the moved curve
+        private void avs(CompositeCurve curve)
+        {
+            throw new NotSupportedException("ViewportEyeshot.avs: its body did not come with the commit");
+        }
+
+        // ViewportEyeshot4mod: clears the preview curve
+        private void avr()
+        {
+            throw new NotSupportedException("ViewportEyeshot.avr: its body did not come with the commit");
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Crystal Reports runtime (CrystalDecisions), which no registry serves.
+namespace CrystalDecisions.Shared
+{
+    public enum ExportDestinationType
+    {
+        NoDestination,
+        DiskFile
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the Crystal Reports runtime (CrystalDecisions), which no registry serves.
+namespace CrystalDecisions.Shared
+{
+    public enum ExportFormatType
+    {
+        NoFormat,
+        Excel,
+        ExcelRecord,
+        CharacterSeparatedValues,
+        PortableDocFormat,
+        WordForWindows,
+        Text
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Crystal Reports runtime (CrystalDecisions), which no registry serves.
+namespace CrystalDecisions.Shared
+{
+    public class ReportPageRequestContext
+    {
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the devDept Eyeshot library (devDept.Geometry), which no registry serves.
+namespace devDept.Geometry
+{
+    /// <summary>A smooth triangle with a colour of its own.</summary>
+    public class ColorSmoothTriangle : SmoothTriangle
+    {
+        public byte R { get; set; }
+
+        public byte G { get; set; }
+
+        public byte B { get; set; }
+    }
+}
