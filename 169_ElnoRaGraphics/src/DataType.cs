@@ -15,5 +15,9 @@ namespace ElnoRa.Graphics
         Step,
         STL,
         EMF,
+        // Other-version names that ValvoNia.Services.Cad (055: src/Modeler converters and computers) passes; values of their own: chosen.
+        Null = 9,
+        None = 10,
+        Algrebraic = 11,
     }
 }

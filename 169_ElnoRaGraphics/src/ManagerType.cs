@@ -27,5 +27,16 @@ namespace ElnoRa.Graphics
         SupervisorPreview = 1 << 11,
         StepPreview = 1 << 12,
         ProfilePreview = 1 << 13,
+        // Other-version managers that ValvoNia.Services.Cad (055: src/Modeler converters and computers) asks for; no manager of this
+        // version has them (left out of All), bits of their own: chosen.
+        Graphics3DManager = 1 << 14,
+        GraphicsPropertiesManager = 1 << 15,
+        Matter = 1 << 16,
+        BasicModeler = 1 << 17,
+        Opengl = 1 << 18,
+        Opengl2D = 1 << 19,
+        Part = 1 << 20,
+        Anotation = 1 << 21,
+        Profile = 1 << 22,
     }
 }

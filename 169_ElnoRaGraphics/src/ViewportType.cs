@@ -21,5 +21,16 @@ namespace ElnoRa.Graphics
         Rensaren2D = 1 << 7,
         Rensaren3D = 1 << 8,
         All = Solid3D | Mesh3D | Solid2D | CAM2D | CAD | GdiEMF | EyeshotCam2D | Rensaren2D | Rensaren3D,
+        // Other-version names that ValvoNia.Services.Cad (055: src/Modeler converters and computers) asks for; left out of All, bits of their own: chosen.
+        Bottom = 1 << 9,
+        Front = 1 << 10,
+        Right = 1 << 11,
+        Isometric = 1 << 12,
+        OneAxo = 1 << 13,
+        OneBack = 1 << 14,
+        OneFrontView = 1 << 15,
+        OneLeftView = 1 << 16,
+        Layout = 1 << 17,
+        Custom = 1 << 18,
     }
 }

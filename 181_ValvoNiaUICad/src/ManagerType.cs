@@ -24,5 +24,10 @@ namespace ValvoNia.UI.Cad
         PartDrafter = 1 << 8,
         NestingRemain = 1 << 9,
         ProjectPreview = 1 << 10,
+        // Other-version managers that ValvoNia.Services.Cad (055: src/Modeler) asks the B-rep preview for; no manager of this version has
+        // them (left out of All), bits of their own: chosen.
+        Graphics3DManager = 1 << 11,
+        Matter = 1 << 12,
+        Viewport = 1 << 13,
     }
 }

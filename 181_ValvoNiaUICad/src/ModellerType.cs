@@ -17,5 +17,9 @@ namespace ValvoNia.UI.Cad
         Cam3DWithProfileItemExtruded = 1 << 3,
         Cam3DWithContoursExtruded = 1 << 4,
         Cad = 1 << 5,
+        // Other-version modellers that ValvoNia.Services.Cad (055: src/Modeler) asks the B-rep preview for; left out of All, bits of their own: chosen.
+        OcctAndEyeshot = 1 << 6,
+        Brep = 1 << 7,
+        Viewport = 1 << 8,
     }
 }

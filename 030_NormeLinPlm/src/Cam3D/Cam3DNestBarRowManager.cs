@@ -29,6 +29,7 @@ using ValvoNia.Cad.Cam3D.ProfileItems;
 using NormeLin.Plm.LinearNesting.Result;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
+using ValvoNia.Cad.Stl;
 using NormeLin.Base.Project;
 using NestingType = ValvoNia.Base.Enums.NestingType;
 

@@ -38,5 +38,7 @@ namespace NormeLin.Plm.Enums
         Job = +32,
         // Another version's level that BilanAnalysisFactory filters on the company column for; chosen.
         Item = 33,
+        // Another version's filter that Jalvavel.Processes.Plm's Analysis/GenerateTracabilityFolder (082) passes to the casting query; own value (chosen).
+        ALL = 34,
     }
 }

@@ -70,7 +70,7 @@ namespace ValvoNia.Services.Cad.Modeler
 		{
 			// The non-Rensaren path creates viewports on the regular control; the Rensaren path uses
 			// the B-Rep preview control with full display.
-			if (!this.isRensaren)
+			if (!this.rensarenPreview)
 			{
 				if (this.control != null)
 				{
@@ -132,6 +132,12 @@ namespace ValvoNia.Services.Cad.Modeler
 					this.brepPreviewControl.SetDataSource(data);
 				}
 			}
+		}
+
+		// Its body did not come with the commit.
+		protected override GraphicEntityErrorType CheckGraphics(global::Jalvavel.Graphics.GraphicsObject graphics)
+		{
+			throw new NotSupportedException("AssemblyPreviewConverter.CheckGraphics: its body did not come with the commit");
 		}
 	}
 }

@@ -6,10 +6,12 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Graphics;
+using ValvoNia.Cad.Graphics.Options;
 using ValvoNia.UI.Cad.Preview;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Processes;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ValvoNia.Services.Cad.Modeler
 {

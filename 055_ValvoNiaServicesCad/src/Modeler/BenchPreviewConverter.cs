@@ -6,6 +6,7 @@ using ValvoNia.UI.Cad.Preview;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Processes;
+using ObjectType = Jalvavel.Graphics.ObjectType;
 
 namespace ValvoNia.Services.Cad.Modeler
 {

@@ -216,7 +216,7 @@ namespace ValvoNia.Services.Cad.Modeler
 
                 if (_partComputer == null)
                 {
-                    _partComputer = new ValvoNia.Cad.Cam3D.Modeling.PartDataComputer();
+                    _partComputer = new PartDataComputer();
                     volume = 0.0;
                 }
                 var res = _partComputer.Run(new List<dynamic>() { part, options });
@@ -320,7 +320,7 @@ namespace ValvoNia.Services.Cad.Modeler
         private BenchPreviewConverter _converterBench;
         private BarPreviewConverter _converter2dRensarenBar;
         private BarPreviewConverter _converter3dRensarenBar;
-        private ValvoNia.Cad.Cam3D.Modeling.PartDataComputer _partComputer;
+        private PartDataComputer _partComputer;
         #endregion
     }
 }

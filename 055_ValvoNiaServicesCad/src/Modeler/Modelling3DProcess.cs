@@ -13,6 +13,7 @@ using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
 using Jalvavel.Graphics;
 using Jalvavel.Processes;
+using LocalSettings = ValvoNia.Cad.LocalSettings;
 
 namespace ValvoNia.Services.Cad.Modeler
 {
@@ -23,7 +24,7 @@ namespace ValvoNia.Services.Cad.Modeler
         protected abstract void BuildViewports();
 
         protected PreviewControl control;
-        protected Core.UI.Cad.Preview.PreviewControl brepPreviewControl;
+        protected ValvoNia.UI.Cad.Preview.PreviewControl brepPreviewControl;
 
         protected abstract void SetGraphics();
         protected abstract GraphicEntityErrorType CheckGraphics(GraphicsObject graphics);
@@ -58,7 +59,7 @@ namespace ValvoNia.Services.Cad.Modeler
 
         protected IGraphicViewport Viewport => control?.GetViewports()?.FirstOrDefault();
 
-        protected Core.UI.Cad.Viewports.IGraphicViewport BrepViewport =>
+        protected ValvoNia.UI.Cad.Viewports.IGraphicViewport BrepViewport =>
             brepPreviewControl?.GetViewports()?.FirstOrDefault();
 
         /// <summary>

@@ -7,7 +7,6 @@ using ValvoNia.Cad.Graphics;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
-using Jalvavel.Math;
 
 namespace ValvoNia.Services.Cad.Modeler
 {
@@ -181,7 +180,7 @@ namespace ValvoNia.Services.Cad.Modeler
             return errorType switch
             {
                 EntityErrorType.None => GraphicEntityErrorType.None,
-                EntityErrorType.NoGrahics => GraphicEntityErrorType.EmptyGraphics,
+                EntityErrorType.NoGraphics => GraphicEntityErrorType.EmptyGraphics,
                 EntityErrorType.InvalidGraphics or EntityErrorType.SubToolpath or EntityErrorType.SubToolpathNoScribing or EntityErrorType.WrongToolpath => GraphicEntityErrorType.InvalidGraphics,
                 EntityErrorType.ModelingError or EntityErrorType.ModelingToolpathError or EntityErrorType.ModelingFoldsError or EntityErrorType.ModelingHoleError or EntityErrorType.ModelingToolpathFoldsHoleError => GraphicEntityErrorType.ModellingError,
                 EntityErrorType.ProfileError => GraphicEntityErrorType.ProfileError,
@@ -270,7 +269,7 @@ namespace ValvoNia.Services.Cad.Modeler
                                             // drop in volume is what this hole takes out of this
                                             // model.
                                             foreach (devDept.Eyeshot.Entities.Solid sol in extSols)
-                                                solid = Jalvavel.Graphics.EyeshotHelper.GetSolidByRemove(solid, sol, false);
+                                                solid = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(solid, sol, false);
                                             var newV = ValvoNia.Cad.Graphics.EyeshotHelper.GetVolume(solid);
                                             // The absolute difference keeps the removed volume
                                             // positive whichever way the two volume readings
@@ -304,5 +303,19 @@ namespace ValvoNia.Services.Cad.Modeler
             return res;
         }
         #endregion
+    }
+
+    /// <summary>
+    /// The entities a viewport shows, as PartDataComputer reads them (the other version's IGraphicViewport.GetEntities).
+    /// </summary>
+    internal static class GraphicViewportExtensions
+    {
+        /// <summary>
+        /// The entities of the viewport's Eyeshot scene; null for a viewport that is no Eyeshot workspace.
+        /// </summary>
+        public static List<devDept.Eyeshot.Entities.Entity> GetEntities(this ElnoRa.Graphics.IGraphicViewport viewport)
+        {
+            return (viewport as devDept.Eyeshot.Control.Workspace)?.Entities;
+        }
     }
 }

@@ -152,13 +152,13 @@ namespace ValvoNia.Services.Cad.Modeler
                 {
                     case PreviewStyle._2D:
                         {
-                            brepPreviewControl.CreateViewports(ValvoNia.UI.Cad.ManagerType.Graphics3DManager, DisplayType.Viewports2D, ValvoNia.UI.Cad.ModellerType.OcctAndEyeshot, String.Empty);
+                            brepPreviewControl.CreateViewports(ValvoNia.UI.Cad.ManagerType.Graphics3DManager, ValvoNia.Cad.Graphics.DisplayType.Display2D, ValvoNia.UI.Cad.ModellerType.OcctAndEyeshot, String.Empty);
                             brepPreviewControl.Activate(ValvoNia.UI.Cad.ManagerType.Graphics3DManager, true);
                             break;
                         }
                     case PreviewStyle._3D:
                         {
-                            brepPreviewControl.CreateViewports(ValvoNia.UI.Cad.ManagerType.Graphics3DManager, DisplayType.Viewports3D, ValvoNia.UI.Cad.ModellerType.OcctAndEyeshot, String.Empty);
+                            brepPreviewControl.CreateViewports(ValvoNia.UI.Cad.ManagerType.Graphics3DManager, ValvoNia.Cad.Graphics.DisplayType.Display3D, ValvoNia.UI.Cad.ModellerType.OcctAndEyeshot, String.Empty);
                             brepPreviewControl.Activate(ValvoNia.UI.Cad.ManagerType.Graphics3DManager, true);
                             break;
                         }

@@ -4,7 +4,6 @@ using System.IO;
 using ValvoNia.Cad.Cam3D;
 using Jalvavel.Processes;
 using ValvoNia.UI.Cad.Preview;
-using ValvoNia.Base.Diagnostics;
 using ElnoRa.Graphics;
 using ValvoNia.UI.Cad.Controls;
 
@@ -126,7 +125,7 @@ namespace ValvoNia.Services.Cad.Modeler
                 return;
             }
 
-            this.brepPreviewControl = new ValvoNia.UI.Cad.Preview.PreviewControl(Jalvavel.Base.String.EMPTY);
+            this.brepPreviewControl = new ValvoNia.UI.Cad.Preview.PreviewControl(string.Empty);
             if (this.brepPreviewControl == null) return;
             this.brepPreviewControl.ControlOptions.WorkAsync = false;
 
@@ -138,6 +137,12 @@ namespace ValvoNia.Services.Cad.Modeler
             this.brepPreviewControl.CreateControl();
 
             this.brepPreviewControl.Size = new System.Drawing.Size(300, 300);
+        }
+
+        // Modelling3DProcess.OnRun calls it after SetGraphics; its body did not come with the commit.
+        protected override void DoAction()
+        {
+            throw new NotSupportedException("PreviewConverter.DoAction: its body did not come with the commit");
         }
 
         #endregion Methods

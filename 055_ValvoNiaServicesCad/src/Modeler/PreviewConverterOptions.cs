@@ -1,5 +1,4 @@
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.OS;
 using ValvoNia.UI.Cad.Preview;
 using ValvoNia.Cad.Graphics.Options;
 

@@ -15,5 +15,7 @@ namespace ValvoNia.Services.Cad.Modeler
         STL,
         STEP,
         GXF,
+        // Other-version format that NormeLin.Plm (030: BenchProvider) asks bench previews in; a value of its own: chosen.
+        HOOPS_HSF = 5,
     }
 }

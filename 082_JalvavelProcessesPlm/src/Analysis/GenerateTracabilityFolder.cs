@@ -28,6 +28,9 @@ using Jalvavel.Processes.Plm.Met;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Directory = System.IO.Directory;
+using TradCombos = ValvoNia.Base.TradCombos;
+using Jalvavel.Processes.Plm.Import.Objects;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -206,7 +209,7 @@ namespace Jalvavel.Processes.Plm.Analysis
                     // Gerenration du plan atelier
                     if (Param.AnalyseExportRptShopDrawing)
                     {
-                        var fabJobTable = Fabjob_Factory.GetFabJobWithInfoNesting(CurrentCompany.ID, null, -1, comId, -1, -1, false, false, false, NormeLin.Base.Enums.MefArchiveStatusFilter.ALL, null);
+                        var fabJobTable = Fabjob_Factory.GetFabJobWithInfoNesting(CurrentCompany.ID, null, -1, comId, -1, -1, false, false, false, NormeLin.Base.Enums.MefArchiveStatusFilter.All, null);
 
                         // The filter is applied before Count, so only filtered fab jobs contribute
                         // material codes.

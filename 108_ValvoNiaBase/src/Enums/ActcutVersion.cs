@@ -50,5 +50,7 @@ public enum ActcutVersion
     RscEditor = 10011,
     ALMACAM = 10012,
     // Other-version name that Jalvavel.Processes.Plm's Met/PlateNestingCleaner (082) reads; no part pins its value (chosen).
-    Act2018 = 10013
+    Act2018 = 10013,
+    // Other-version name that Jalvavel.Processes.Plm's Analysis/GenerateTracabilityFolder (082) reads; no part pins its value (chosen).
+    Latest = 10014
 }

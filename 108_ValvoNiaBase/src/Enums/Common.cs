@@ -1258,6 +1258,8 @@ namespace ValvoNia.Base.Enums
         LinkFileDllDataImport = 24,
         /// <summary>The fallback type that Jalvavel.Processes.Plm's FeedbackExportProcess (082, another version) gives an unreadable LNK_TYP; own value (chosen).</summary>
         PPGM = 25,
+        /// <summary>The fallback type that Jalvavel.Processes.Plm's Analysis/GenerateTracabilityFolder (082) gives an unreadable LNK_TYP; own value (chosen).</summary>
+        PRODUCTION = 26,
     };
 
     /// <summary>

@@ -33,6 +33,9 @@ namespace ValvoNia.Base.TradCombos
         PlanningPrincipal = 22,
         Receipts = 23,
         SchedulingBoard = 24,
-        UsedPart = 25
+        UsedPart = 25,
+        // Other-version modules that Jalvavel.Processes.Plm's Analysis/GenerateTracabilityFolder (082) prints the nesting traceability reports of; own values (chosen).
+        NestingBar = 26,
+        NestingPlateFab = 27
     }
 }

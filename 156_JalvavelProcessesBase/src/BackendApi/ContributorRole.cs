@@ -6,5 +6,7 @@ namespace Jalvavel.Processes.Base.BackendApi;
 public enum ContributorRole
 {
     Employee,
-    User
+    User,
+    // another version's role (FeedbackProcess's service call to the stock back-end); value chosen
+    Owner = 2
 }

@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
+using LocalSettings = ValvoNia.Cad.LocalSettings;
 
 namespace Jalvavel.Processes.Base.Capture
 {

@@ -7,7 +7,7 @@ namespace ElnoRa.Graphics.Options
     /// tabs), previews, dimensioning, shop drawing and the 2D representation of the profile shown.
     /// Each group is created with the options, so a new instance has no null group.
     /// </summary>
-    public class GraphicOptions : ICloneable
+    public partial class GraphicOptions : ICloneable
     {
         private ViewportOptions viewportOptions;
         private ControlOptions controlOptions;

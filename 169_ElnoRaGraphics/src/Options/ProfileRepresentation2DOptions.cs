@@ -161,6 +161,27 @@ namespace ElnoRa.Graphics.Options
             OnPropertyChanged(e.PropertyName);
         }
 
+        /// <summary>
+        /// The same options stand in ValvoNia.Cad (171) too: ValvoNia.Services.Cad's preview converters (055) take them from
+        /// Representation2DOptions.GetByProfil for GraphicOptions.RepresentationOptions. Copied as the copy constructor does.
+        /// </summary>
+        public static implicit operator ProfileRepresentation2DOptions(ValvoNia.Cad.Graphics.Options.ProfileRepresentation2DOptions clone)
+        {
+            if (clone == null) return null;
+            var options = new ProfileRepresentation2DOptions();
+            options.profileType = clone.ProfileType;
+            options.representationMode = clone.RepresentationMode;
+            options.faceGap = clone.FaceGap;
+            options.automaticFaceGap = clone.AutomaticFaceGap;
+            options.faceVisibility = new FaceVisibility();
+            foreach (CF.PartPlane parameterName in clone.FaceVisibility.VisibleFaces.Keys)
+            {
+                options.faceVisibility.Add(parameterName, clone.FaceVisibility.VisibleFaces[parameterName]);
+            }
+            options.faceVisibility.PropertyChanged += options.FaceVisibility_PropertyChanged;
+            return options;
+        }
+
         public object Clone()
         {
             return new ProfileRepresentation2DOptions(this);

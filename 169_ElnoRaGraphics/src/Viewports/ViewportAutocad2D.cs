@@ -567,8 +567,9 @@ namespace ElnoRa.Graphics.Viewports
         {
             double dx = 0, vy = 0;
             // This prebuilt label is returned for every unit except Inch. Each coordinate is
-            // rounded to 2 decimals and then formatted with Tools.PrecisionFormat.
-            var label = "X: " + Math.Round(pt.X, 2).ToString(Tools.PrecisionFormat) + " Y: " + Math.Round(pt.Y, 2).ToString(Tools.PrecisionFormat) + " mm";
+            // rounded to 2 decimals and then formatted with ValvoNia.Base.Tools.Tools.PrecisionFormat (the alias `Tools`
+            // loses to the namespace ElnoRa.Graphics.Tools here).
+            var label = "X: " + Math.Round(pt.X, 2).ToString(ValvoNia.Base.Tools.Tools.PrecisionFormat) + " Y: " + Math.Round(pt.Y, 2).ToString(ValvoNia.Base.Tools.Tools.PrecisionFormat) + " mm";
             switch (manager.Options.DimensioningOptions.Unit)
             {
                 case Unite.Inch:

@@ -100,7 +100,7 @@ namespace ElnoRa.Graphics.Viewports
                             // queues each one as updated so the change is passed on as a drag
                             // result.
                             item.Rotate(angle, draftingPlane.AxisZ, _GraphicalPoint[0]);
-                            dragMessage.Add(new Tuple<dragAction, Entity>(dragAction.Updated, item));
+                            aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, item));
                         }
 
                         // Regenerated once after all entities are rotated so the display matches

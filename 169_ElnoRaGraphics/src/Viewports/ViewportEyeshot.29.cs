@@ -45,6 +45,12 @@ namespace ElnoRa.Graphics.Viewports
 		}
 		#endregion
 
+		// The item keys the 3D work units add their macro and chamfer solids under (PartPreviewWorkUnitSolid3D.5);
+		// nothing shows their values, so each is chosen after its name.
+		public string ITEM_MACROS => "ITEM_MACROS"; // chosen
+
+		public string ITEM_CHAMFERS => "ITEM_CHAMFERS"; // chosen
+
 		#region 2. INITIALIZE
 
 		/// <summary> DESCRIPTION: Updates control style /// </summary>

@@ -12,6 +12,7 @@ using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Graphics;
 using Environment = ValvoNia.Cad.Configurations.Environment;
+using Settings = ValvoNia.Cad.Configurations.Settings;
 using Jalvavel.Graphics;
 using ValvoNia.UI;
 
@@ -309,7 +310,7 @@ namespace ElnoRa.Graphics.Viewports
                         LeaderAndText contentLabel = new LeaderAndText(labelPos.X, labelPos.Y, labelPos.Z, content, new Font(Environment.Current.FontName, 9f), col, new Vector2D());
 
                         // Add dimension
-                        AddDimensioning(Settings.Current.GetValue("Entity.Manual.LinearDimension"),
+                        AnalyzeRadialDimensioning(Settings.Current.GetValue("Entity.Manual.LinearDimension"),
                             new List<Entity>() { dimGeometry },
                             contentLabel
                             );

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 
@@ -171,5 +173,31 @@ namespace ElnoRa.Graphics.Viewports
         {
             throw new NotSupportedException("ViewportEyeshot.avr: its body did not come with the commit");
         }
+
+        // PartPreviewWorkUnitSolid3D.5: adds a macro or chamfer solid under the item key the 3D viewport gives
+        internal void AddItem(string itemKey, Entity entity)
+        {
+            throw new NotSupportedException("ViewportEyeshot.AddItem: its body did not come with the commit");
+        }
+
+        // PartPreviewWorkUnitSolid3D.5: adds the pin solids of a chamfer under the item key, as one list
+        internal void AddItem(string itemKey, System.Collections.Generic.List<Entity> entities)
+        {
+            throw new NotSupportedException("ViewportEyeshot.AddItem: its body did not come with the commit");
+        }
+
+        /// <summary>True when an entity of the list lies on the given layer (PartPreviewWorkUnitSolid3D.9 asks whether
+        /// the macro or toolpath layer is in use).</summary>
+        internal bool IsEntityAttributesLayer(EntityList entities, string layerName)
+        {
+            return entities.Any(e => e.LayerName == layerName);
+        }
+
+        // Names the Escape handler (.27) and the corner finder (4mod) read that no piece declares and nothing shows.
+        private object draftLineEntity => throw new NotSupportedException("ViewportEyeshot.draftLineEntity: its body did not come with the commit");
+
+        private object dimensioningEntityData => throw new NotSupportedException("ViewportEyeshot.dimensioningEntityData: its body did not come with the commit");
+
+        private string LayerName => throw new NotSupportedException("ViewportEyeshot.LayerName: its body did not come with the commit");
     }
 }

@@ -34,7 +34,7 @@ namespace ElnoRa.Graphics.Viewports
                     Entities.UpdateBoundingBox();
                     Point3D min = Entities.BoxMin;
                     Point3D max = Entities.BoxMax;
-                    Point3D size = Entities.BoxSize;
+                    Point3D size = Entities.BoxSize.AsPoint;
                     // The outer check on the block name makes a second call a no-op while the box
                     // is shown; the inner block check at 86 can then never be false.
                     if (!Blocks.Contains("UserBoxSelection"))

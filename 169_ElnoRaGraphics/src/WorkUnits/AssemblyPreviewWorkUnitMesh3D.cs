@@ -16,6 +16,9 @@ using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
 
 using ThreadPool = ValvoNia.Base.Threading.ThreadPool;
+using ObjectType = Jalvavel.Graphics.ObjectType;
+using DeformationState = Jalvavel.Graphics.DeformationState;
+using LocalSettings = ValvoNia.Cad.LocalSettings;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
@@ -30,7 +33,7 @@ namespace ElnoRa.Graphics.WorkUnits
     /// <item>Modeling of welds</item>
     /// </list>
     /// </summary>
-    public sealed class AssemblyPreviewWorkUnitMesh3D : PreviewWorkUnit3D
+    public sealed partial class AssemblyPreviewWorkUnitMesh3D : PreviewWorkUnit3D
     {
 		#region 1.2. Objects, Fields and Properties
 		/// <summary>
@@ -1195,7 +1198,7 @@ namespace ElnoRa.Graphics.WorkUnits
 								if (meshData.Vertices != null && meshData.Triangles != null && meshData.ElementData != null)
 								{
 									#region 11.9.1. Entity mesh
-									parts[key] = meshData.GetMesh();
+									parts[key] = ValvoNia.Cad.Graphics.EyeshotHelper.GetMesh(meshData);
 									#endregion
 
 									if (parts[key] != null)
@@ -2052,7 +2055,7 @@ namespace ElnoRa.Graphics.WorkUnits
 								#region 11.9.7. Entity brep
 								// Each brep entry is rebuilt from the data's own brep. A null
 								// result keeps the null placeholder.
-								breps[key] = brepData.Brep.ToBrep();
+								breps[key] = ValvoNia.Cad.Graphics.EyeshotHelper.ToBrep(brepData.Brep);
 								#endregion
 
 								if (breps[key] != null)

@@ -189,7 +189,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
         int fourthIndex = 0;
         double angle = 0;
-        SymmetryType symmetry = SymmetryType.NoSymmetry;
+        SymmetryType symmetry = SymmetryType.None;
         bool stockTransformed;
 
         // Names the other pieces give these fields (the obfuscated build's, shown by their types and uses;
@@ -315,7 +315,7 @@ namespace ElnoRa.Graphics.WorkUnits
             this.markings = null;
             this.folds = null;
             this.angle = 0;
-            this.symmetry = SymmetryType.NoSymmetry;
+            this.symmetry = SymmetryType.None;
 
             this.firstIndex = 0;
             this.secondIndex = 0;

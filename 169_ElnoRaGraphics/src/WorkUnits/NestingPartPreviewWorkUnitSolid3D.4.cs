@@ -79,7 +79,7 @@ namespace ElnoRa.Graphics.WorkUnits
 													// cuts above stay on the worker thread.
 													multiThreading.InvokeMethod(delegate
 													{
-														viewport.Model.Solids.Add(macro);
+														viewport.Entities.Add(macro);
 													});
 												}
 												// Cancellation is checked after each produced solid,
@@ -193,7 +193,7 @@ namespace ElnoRa.Graphics.WorkUnits
 												{
 													multiThreading.InvokeMethod(delegate
 													{
-														viewport.Model.Solids.Add(chamfer);
+														viewport.Entities.Add(chamfer);
 													});
 												}
 												if (IsCanceled())

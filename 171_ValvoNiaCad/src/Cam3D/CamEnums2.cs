@@ -162,7 +162,10 @@ namespace ValvoNia.Cad.Cam3D
         Cam = 27,
         NestBar = 28,
         Nester = 29,
-        Optimizing = 30
+        Optimizing = 30,
+        // Other-version names that ValvoNia.Services.Cad (055: src/Modeler) sets on the Cam3D item of a CuttingNesting and of an Assembly row.
+        CuttingPlan = CuttingNesting,
+        Model = Assembly,
     }
 
     /// <summary>

@@ -149,6 +149,8 @@ namespace ValvoNia.Cad.Cam3D
 		WIre = 41,
 		WPIpe = 42,
 		WRohr = 43,
-		WVerbundAbstand = 44
+		WVerbundAbstand = 44,
+		// Other-version name that BarNestingEyeshotCam2DWorkUnit2D (169) reads; no part gives its value: chosen.
+		HEA = 45
 	}
 }

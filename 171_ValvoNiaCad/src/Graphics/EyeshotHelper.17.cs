@@ -18,6 +18,9 @@ namespace ValvoNia.Cad.Graphics
 {
     public static partial class EyeshotHelper
     {
+        // The form ElnoRa.Graphics' assembly preview (169) calls: the workspace entities that carry the given handle.
+        public static List<Entity> GetEntityByHandle(Guid handle, Workspace workspace) => workspace.Entities.Where(e => e.Handle == handle).ToList();
+
         /// <summary>
         /// Cuts a clone of the base solid by each half-plane in turn, then stores the result back
         /// on baseEntity, which is also returned. Both out lists stay null until something is added

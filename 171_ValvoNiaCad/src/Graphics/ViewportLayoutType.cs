@@ -31,6 +31,9 @@ namespace ValvoNia.Cad.Graphics
     Perspective = 1024,
     Standard = 2048,
     SteppedLines = 4096,
+    // Other-version names that ValvoNia.Services.Cad (055: src/Modeler AssemblyPreviewConverter, PartDataComputer) asks the B-rep preview for; values of their own: chosen.
+    Full = 8192,
+    Double = 16384,
   }
 
 	public enum EntityType : int
@@ -206,7 +209,13 @@ namespace ValvoNia.Cad.Graphics
     shading = 29,
     Virtual = 30,
     Poligon = 31,
-    Open3D = 32
+    Open3D = 32,
+    // Other-version names that ValvoNia.Services.Cad (055: src/Modeler converters and PartDataComputer) sets; no part gives their values: chosen.
+    LegacySolidLib = 33,
+    Flat = 34,
+    Body = 35,
+    // Other-version name that Jalvavel.Processes.Base (156: Capture/BaseCaptureManager) sets; no part gives its value: chosen.
+    ShellWire = 36,
   }
 
   public enum ViewportLayoutType : int

@@ -1,4 +1,4 @@
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using Jalvavel.Processes.Plm.Configuration;
 
 namespace Jalvavel.Processes.Plm.Api.Service

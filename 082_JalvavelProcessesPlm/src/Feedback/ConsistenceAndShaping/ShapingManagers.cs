@@ -15,6 +15,9 @@ namespace Jalvavel.Processes.Plm.Feedback.ConsistenceAndShaping
 {
     static partial class ShapingManager
     {
+        // The identifier that marks parts whose dates do not fit; nothing shows its value (chosen, after GroupingManager.AllOnesGuid).
+        internal static Guid DateError = new Guid("00000000000000000000000000000002");
+
         internal static void GroupRawRecors()
         {
             var qrowarr = NormeLin.Plm.Feedback.FeedbackFbkRaw.FeedbackFbkRaw_Factory.GetRawBarsAndPart4Grouping();
@@ -23,7 +26,7 @@ namespace Jalvavel.Processes.Plm.Feedback.ConsistenceAndShaping
             GroupingManager.BuildBarPartTree(qrowarr, false, out var bars, out var parts);
             // Marks every grouped raw part with the AllOnes identifier, which Finish and
             // PartDateTimeFits treat like an unassigned Guid.
-            foreach (var p in parts) p.Guid = AllOnes;
+            foreach (var p in parts) p.Guid = GroupingManager.AllOnesGuid;
 
             // One save covers the whole row array, including the Guid values just set on the
             // parts.

@@ -136,6 +136,31 @@ namespace Jalvavel.Graphics
         Undefined = 90,
         // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
         INCORRECT_GRAPHIC_DATA = 91,
-        NullEntity = 92
+        NullEntity = 92,
+        // Other-version names that ValvoNia.Services.Cad (055: src/Modeler PartDataComputer, PartPreviewConverter, BarPreviewConverter) reads; no part gives their values: chosen.
+        Invalid = 93,
+        EmptyProfile = 94,
+        ProfileError = 95,
+        IntersectionError = 96,
+        MillingError = 97,
+        DrillingError = 98,
+        HolesProfileError = 99,
+        HolesToolError = 100,
+        WrongToolpath = 101,
+        SubToolpath = 102,
+        SubToolpathNoScribing = 103,
+        ModelingFoldsError = 104,
+        ModelingHoleError = 105,
+        ModelingToolpathFoldsHoleError = 106,
+        ModelingToolpathError = 107,
+        LookingDirectionError = 108,
+        GraphicsError = 109,
+        GraphicsDValueError = 110,
+        ProfileInvalid = 111,
+        ProfileNotCompatible = 112,
+        WebFaceError = 113,
+        FlangeFaceError = 114,
+        Error = 115,
+        ModelingProfileError = 116,
     }
 }

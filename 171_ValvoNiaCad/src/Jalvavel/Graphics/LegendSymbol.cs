@@ -18,5 +18,9 @@ namespace Jalvavel.Graphics
         Triangle = 9,
         Hexagon = 10,
         Pentagon = 11,
+        // Other-version names that ElnoRa.Graphics (169) reads, with values of their own (chosen).
+        Cube = 12,
+        Sphere = 13,
+        Arrow = 14,
     }
 }

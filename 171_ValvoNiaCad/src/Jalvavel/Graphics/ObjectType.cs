@@ -25,6 +25,10 @@ namespace Jalvavel.Graphics
         // Other-version name that ElnoRa.Graphics (169: GraphicWorkUnitExtrudedCAD) reads for the extruded part of a CAD file; no part gives its value: chosen.
         EXTRUDED_PART = 14,
         // Other-version name (so spelt) that ElnoRa.Graphics (169: ViewportEyeshotCAD) expects for the graphics of a CAD file; no part gives its value: chosen.
-        Enity = 15
+        Enity = 15,
+        // Other-version name that ValvoNia.Services.Cad (055: AssemblyPreviewConverter) checks on a ProjectPreviewObject, whose type is always ProjectPreview.
+        Group = ProjectPreview,
+        // Other-version name that ValvoNia.Services.Cad (055: BarPreviewConverter) checks on a BarNestingObject, whose type is always BarNesting.
+        Cutting = BarNesting,
     }
 }

@@ -12,6 +12,8 @@ namespace Jalvavel.Graphics
         Medium = 3,
         High = 4,
         // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
-        Graphic = 5
+        Graphic = 5,
+        // Other-version name that ValvoNia.Services.Cad (055: src/Modeler PartDataComputer) asks hole solids for; no part gives its value: chosen.
+        Special = 6,
     }
 }

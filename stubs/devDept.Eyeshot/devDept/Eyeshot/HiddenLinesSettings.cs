@@ -36,6 +36,9 @@ namespace devDept.Eyeshot
 
         public Color WireColor { get; set; } = Color.Black;
 
+        /// <summary>Where the colour of the wires comes from.</summary>
+        public devDept.Eyeshot.Control.edgeColorMethodType WireColorMethod { get; set; }
+
         public float WireThickness { get; set; } = 1f;
     }
 }

@@ -6,6 +6,17 @@ namespace devDept.Eyeshot
     /// <summary>The layers, looked up by name.</summary>
     public class LayerKeyedCollection : KeyedCollection<string, Layer>
     {
+        /// <summary>The workspace whose layers these are; none for a file's layer table.</summary>
+        internal Control.Workspace Owner { get; set; }
+
+        /// <summary>Removes the owner's entities that lie on the named layer; the layer itself stays.</summary>
+        public void Empty(string layerName)
+        {
+            if (Owner == null)
+                return;
+            Owner.Entities.RemoveAll(entity => entity.LayerName == layerName);
+        }
+
         protected override string GetKeyForItem(Layer item)
         {
             return item.Name;

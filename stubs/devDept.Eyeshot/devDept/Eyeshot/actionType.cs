@@ -12,5 +12,9 @@ namespace devDept.Eyeshot
         Pan,
         Rotate,
         ZoomWindow,
+        // Names another version of the library gives; ElnoRa.Graphics sets them.
+        ZoomToFit,
+        MouseSelect,
+        Selecting,
     }
 }

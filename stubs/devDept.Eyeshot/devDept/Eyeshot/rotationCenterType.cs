@@ -7,5 +7,7 @@ namespace devDept.Eyeshot
         Point,
         ViewportCenter,
         Target,
+        // Names another version of the library gives; ElnoRa.Graphics sets them.
+        ModelCenter,
     }
 }

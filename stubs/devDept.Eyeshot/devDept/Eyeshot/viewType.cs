@@ -15,5 +15,7 @@ namespace devDept.Eyeshot
         Trimetric,
         Other,
         Plan,
+        // Names another version of the library gives; ElnoRa.Graphics sets them.
+        BackIso,
     }
 }

@@ -12,5 +12,7 @@ namespace devDept.Geometry
         Feet,
         Yards,
         Miles,
+        // The name another version of the library gives to Unitless.
+        NoUnits = Unitless,
     }
 }

@@ -16,7 +16,7 @@ namespace Jalvavel.Graphics.Solids
     /// solids, outlined by a rectangle, and boxed by extruding that rectangle.
     /// </summary>
     [Serializable]
-    public sealed class TextSolid : PrimitiveSolid, ICloneable
+    public sealed partial class TextSolid : PrimitiveSolid, ICloneable
     {
         public override int NbCurves
         {

@@ -5,5 +5,13 @@ namespace devDept.Eyeshot.Control
     {
         /// <summary>The settings of the hidden-lines display mode.</summary>
         public HiddenLinesSettings HiddenLines { get; } = new HiddenLinesSettings();
+
+        /// <summary>Whether the frame rate is shown; the stand-in's renderer draws nothing.</summary>
+        public bool ShowFps { get; set; }
+
+        /// <summary>How the bounding box of the scene is shown.</summary>
+        public BoundingBoxSettings BoundingBox => boundingBox ?? (boundingBox = new BoundingBoxSettings(Entities));
+
+        private BoundingBoxSettings boundingBox;
     }
 }

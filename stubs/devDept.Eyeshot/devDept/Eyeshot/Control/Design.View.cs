@@ -42,7 +42,7 @@ namespace devDept.Eyeshot.Control
 
         public DisplayModeSettings Shaded { get; } = new DisplayModeSettings();
 
-        public DisplayModeSettings Rendered { get; } = new DisplayModeSettings();
+        public DisplayModeSettings Rendered { get; } = new DisplayModeSettingsShaded();
 
         public DisplayModeSettings Flat { get; } = new DisplayModeSettings();
 

@@ -10,7 +10,9 @@ namespace devDept.Eyeshot.Control
         public enum styleType
         {
             Circular,
-            Ribbon
+            Ribbon,
+            // A name another version of the library gives; ElnoRa.Graphics sets it.
+            Flat,
         }
 
         public bool Visible { get; set; }

@@ -21,7 +21,9 @@ namespace devDept.Eyeshot.Control
             HorizontalTopRight,
             HorizontalBottomCenter,
             VerticalMiddleLeft,
-            VerticalMiddleRight
+            VerticalMiddleRight,
+            // A name another version of the library gives; ElnoRa.Graphics sets it.
+            BottomLeft,
         }
 
         public bool Visible { get; set; } = true;

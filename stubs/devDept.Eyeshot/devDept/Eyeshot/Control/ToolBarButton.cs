@@ -12,7 +12,10 @@ namespace devDept.Eyeshot.Control
         {
             PushButton,
             ToggleButton,
-            Separator
+            Separator,
+            // Names another version of the library gives; ElnoRa.Graphics sets them.
+            PushButtonWithText,
+            DropDownButton,
         }
 
         /// <summary>The handler of a button's click.</summary>
@@ -22,7 +25,7 @@ namespace devDept.Eyeshot.Control
         {
         }
 
-        public ToolBarButton(Image image, string name, string toolTipText, styleType style, bool enabled, bool visible)
+        public ToolBarButton(Image image, string name, string toolTipText, styleType style, bool enabled = true, bool visible = true)
         {
             Image = image;
             Name = name;
@@ -43,6 +46,15 @@ namespace devDept.Eyeshot.Control
         public bool Enabled { get; set; } = true;
 
         public bool Visible { get; set; } = true;
+
+        /// <summary>Where the button is drawn in the view; the stand-in's renderer lays out none, so it stays empty.</summary>
+        public Rectangle Bounds { get; set; }
+
+        /// <summary>True when the point lies on the visible button.</summary>
+        public bool Contains(Point location)
+        {
+            return Visible && Bounds.Contains(location);
+        }
 
         /// <summary>Whether a toggle button is down.</summary>
         public bool Pushed { get; set; }

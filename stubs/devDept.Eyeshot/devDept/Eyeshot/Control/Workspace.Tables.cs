@@ -5,7 +5,9 @@ namespace devDept.Eyeshot.Control
 {
     public abstract partial class Workspace
     {
-        public LayerKeyedCollection Layers { get; } = new LayerKeyedCollection();
+        private LayerKeyedCollection layers;
+
+        public LayerKeyedCollection Layers => layers ?? (layers = new LayerKeyedCollection { Owner = this });
 
         public LineTypeKeyedCollection LineTypes { get; } = new LineTypeKeyedCollection();
     }

@@ -5,7 +5,7 @@ namespace devDept.Eyeshot.Control
     /// <summary>The toolbar button that zooms with the mouse.</summary>
     public class ZoomToolBarButton : ToolBarButton
     {
-        public ZoomToolBarButton(string toolTip, styleType style, bool enabled, bool visible)
+        public ZoomToolBarButton(string toolTip, styleType style, bool enabled = true, bool visible = true)
             : base(null, "Zoom", toolTip, style, enabled, visible)
         {
         }

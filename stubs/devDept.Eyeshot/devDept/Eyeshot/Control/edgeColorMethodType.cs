@@ -8,5 +8,7 @@ namespace devDept.Eyeshot.Control
         EntityColor,
         SingleColor,
         EntityColorDarker,
+        // Names another version of the library gives; ElnoRa.Graphics sets them.
+        UseRenderingColor,
     }
 }

@@ -7,5 +7,7 @@ namespace devDept.Eyeshot.Control
     {
         EntityColor,
         SingleColor,
+        // Names another version of the library gives; ElnoRa.Graphics sets them.
+        ShadeOriginalEntityColor,
     }
 }

@@ -8,5 +8,7 @@ namespace devDept.Eyeshot.Control
         UpAxisY,
         UpAxisZ,
         UpAxisX,
+        // Names another version of the library gives; ElnoRa.Graphics sets them.
+        Manual,
     }
 }

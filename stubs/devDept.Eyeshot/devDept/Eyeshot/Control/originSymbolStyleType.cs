@@ -9,5 +9,7 @@ namespace devDept.Eyeshot.Control
         Wire,
         Shaded,
         Ball,
+        // Names another version of the library gives; ElnoRa.Graphics sets them.
+        CoordinateSystem,
     }
 }

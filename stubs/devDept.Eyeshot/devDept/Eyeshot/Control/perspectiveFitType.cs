@@ -8,5 +8,7 @@ namespace devDept.Eyeshot.Control
         Accurate,
         Quick,
         PointerPosition,
+        // Names another version of the library gives; ElnoRa.Graphics sets them.
+        ZoomExtentsFoV,
     }
 }

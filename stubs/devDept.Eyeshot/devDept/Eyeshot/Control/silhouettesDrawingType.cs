@@ -8,5 +8,7 @@ namespace devDept.Eyeshot.Control
         Never,
         LastFrame,
         Always,
+        // Names another version of the library gives; ElnoRa.Graphics sets them.
+        Optimized,
     }
 }

@@ -8,5 +8,7 @@ namespace devDept.Eyeshot.Control
         Automatic,
         Never,
         Always,
+        // Names another version of the library gives; ElnoRa.Graphics sets them.
+        None,
     }
 }

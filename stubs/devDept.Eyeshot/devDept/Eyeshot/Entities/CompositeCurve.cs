@@ -49,6 +49,12 @@ namespace devDept.Eyeshot.Entities
                 curve.Reverse();
         }
 
+        /// <summary>The parameter of the point the given point projects to: its nearest point on the curve.</summary>
+        public bool Project(Point3D point, out double t)
+        {
+            return ClosestPointTo(point, out t);
+        }
+
         public bool ClosestPointTo(Point3D point, out double t)
         {
             t = CurveTrim.ClosestParam(PointAt, 0.0, CurveList.Count, point);

@@ -7,6 +7,18 @@ namespace devDept.Eyeshot.Entities
 {
     public abstract partial class ConicCurve
     {
+        /// <summary>Points along the curve the given length apart, as GetPointsByLength.</summary>
+        public Point3D[] GetPointsByLengthPerSegment(double segmentLength)
+        {
+            return GetPointsByLength(segmentLength);
+        }
+
+        /// <summary>The points where this curve meets the other curve within the tolerance.</summary>
+        public Point3D[] IntersectWith(ICurve other, double tolerance, bool removeDuplicates)
+        {
+            return new CompositeCurve(this).IntersectWith(other, tolerance, removeDuplicates);
+        }
+
         public Vector3D TangentAt(double t)
         {
             return CurveShape.Tangent(this, t);

@@ -74,6 +74,12 @@ namespace devDept.Eyeshot.Entities
             domainHigh = -low;
         }
 
+        /// <summary>The parameter of the point the given point projects to: its nearest point on the curve.</summary>
+        public bool Project(Point3D point, out double t)
+        {
+            return ClosestPointTo(point, out t);
+        }
+
         public bool ClosestPointTo(Point3D point, out double t)
         {
             t = CurveTrim.ClosestParam(PointAt, domainLow, domainHigh, point);

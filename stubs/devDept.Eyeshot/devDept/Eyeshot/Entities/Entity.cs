@@ -6,6 +6,11 @@ namespace devDept.Eyeshot.Entities
     /// <summary>Base of every drawable object. The bounding box is filled by Regen.</summary>
     public abstract class Entity : IEntityInternal, System.ICloneable
     {
+        /// <summary>The entity's own identity, given when it is made.</summary>
+        public System.Guid Handle { get; } = System.Guid.NewGuid();
+
+        public object Tag { get; set; }
+
         internal double screenSize;
 
         internal bool isDirtyForFlattenTree;
@@ -143,6 +148,8 @@ namespace devDept.Eyeshot.Entities
                     return mesh.Vertices;
                 if (this is LinearPath path)
                     return path.Vertices;
+                if (this is Dimension dimension)
+                    return dimension.Vertices;
                 if (this is ICurve curve)
                     return MeshBuilder.Polyline(curve).ToArray();
                 return new devDept.Geometry.Point3D[0];

@@ -20,6 +20,9 @@ namespace devDept.Eyeshot.Entities
         /// <summary>The parameter of the curve's point nearest the given point.</summary>
         bool ClosestPointTo(Point3D point, out double t);
 
+        /// <summary>The parameter of the point the given point projects to on the curve (its nearest point).</summary>
+        bool Project(Point3D point, out double t);
+
         /// <summary>Points from the start point at every segmentLength along the curve, ending at the end point.</summary>
         Point3D[] GetPointsByLength(double segmentLength);
 

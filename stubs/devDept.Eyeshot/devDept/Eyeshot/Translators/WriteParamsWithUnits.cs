@@ -18,5 +18,17 @@ namespace devDept.Eyeshot.Translators
         public bool SelectedOnly { get; }
 
         public bool Purge { get; }
+
+        /// <summary>The author named in the file's header.</summary>
+        public string Author { get; set; }
+
+        /// <summary>The organization named in the file's header.</summary>
+        public string Organization { get; set; }
+
+        /// <summary>The system named in the file's header as the one that wrote it.</summary>
+        public string OriginatingSystem { get; set; }
+
+        /// <summary>The units the file is written in.</summary>
+        public devDept.Geometry.linearUnitsType Units { get; set; }
     }
 }

@@ -27,5 +27,10 @@ namespace devDept.Eyeshot.Control.Labels
 
         /// <summary>The screen offset of the text from the anchor point.</summary>
         public Vector2D Offset { get; set; }
+
+        /// <summary>Rebuilds the label's drawing data for the context; the stand-in's renderer draws nothing, so there is none to rebuild.</summary>
+        public void Regen(devDept.Graphics.RenderContextBase renderContext, float scaleFactor)
+        {
+        }
     }
 }

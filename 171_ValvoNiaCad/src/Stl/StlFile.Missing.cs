@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
-using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
 
-namespace NormeLin.Plm.Cam3D
+namespace ValvoNia.Cad.Stl
 {
     /// <summary>
-    /// The STL file of another version that Cam3DNestBarRowManager loads a bar's stored image into; nothing in the
-    /// tree shows its body, so building one throws NotSupportedException (the caller's catch leaves no CAD file).
+    /// The STL file that NormeLin.Plm's Cam3DNestBarRowManager loads a bar's stored image into and ElnoRa.Graphics'
+    /// bar-nesting CAD work unit reads; nothing in the tree shows its body, so building one throws NotSupportedException
+    /// (the loader's catch leaves no CAD file).
     /// </summary>
     public class StlFile : ICadGraphicsFile
     {
