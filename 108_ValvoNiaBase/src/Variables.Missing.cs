@@ -7,6 +7,9 @@ namespace ValvoNia.Base
     {
         public static NomenclatureDataSet DsNomenclature => throw new NotSupportedException("Variables.DsNomenclature: its body did not come with the commit");
 
+        // The company parameter that Jalvavel.Processes.Plm's BranoLiaHelper reads the stock interface's link id from; nothing shows its name (chosen: the name itself).
+        public const string BranoLiaInterfaceId = "BranoLiaInterfaceId";
+
         public static SapAttributeNames SapAttributes => throw new NotSupportedException("Variables.SapAttributes: its body did not come with the commit");
 
         // The shapes the callers read them by (table names and column names).

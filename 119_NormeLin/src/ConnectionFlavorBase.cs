@@ -34,6 +34,9 @@ namespace NormeLin
 		/// </summary>
 		public string SchemaName => "dbo";
 
+		// Another version's connection id that Jalvavel.Processes.Plm's ConfigurationParamsReader logs.
+		public int CnxId => throw new NotSupportedException("ConnectionFlavorBase.CnxId: its body did not come with the commit");
+
 		protected DbConnection connexion;
 
 		protected DbConnection connexion_for_saving;

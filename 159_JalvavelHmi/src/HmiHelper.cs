@@ -692,13 +692,28 @@ public class HmiHelper : IDisposable
         ProgramItem = 1 << 8,
         Piece = 1 << 10,
 
-        All = ProgramItem | Piece
+        All = ProgramItem | Piece,
+        // Another version's name that RensarenConsumer filters by; nothing shows its value (chosen). It holds
+        // neither flag above, so no parent_type filter is sent.
+        BarWorkPieceOrientation = 1 << 12
     }
 
     public enum RTMBackLogType
     {
         Actual,
-        Snapshot
+        Snapshot,
+        // Another version's name that RensarenConsumer reads the backlogs by; nothing shows its value (chosen).
+        DateTimeStart = 2
+    }
+
+    // Another version's profile types of a production record (ProductionInformations.ProfileType), which
+    // RensarenConsumer compares and writes as the feedback row type; nothing shows the texts: each is its own name (chosen).
+    public static class ProfileType
+    {
+        public const string Assembly = "Assembly";
+        public const string Plate = "Plate";
+        public const string Profile = "Profile";
+        public const string Rail = "Rail";
     }
 
     /// <summary>

@@ -7,6 +7,10 @@ namespace PelneRen.Client
 	{
 		Dev,
 		Test,
-		Prod
+		Prod,
+		// Another version's names (082's FeedbackCloudProcess: the default, and its /EXTRA1 and /EXTRA2 switches); values chosen
+		Public = 3,
+		Extra1 = 4,
+		Extra2 = 5
 	}
 }

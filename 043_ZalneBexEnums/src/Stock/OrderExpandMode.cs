@@ -40,6 +40,10 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>Order expansion named by NormeLin.Base (another version); no part gives its value.</summary>
 		ORDER_TO_DET_PROJECTS = 0x200,
 		/// <summary>Expands the supplier of the order, named by NormeLin.Base (another version); no part gives its value.</summary>
-		WithSupplier = 0x400
+		WithSupplier = 0x400,
+		/// <summary>Same as Details (BackendApiCallerStockMgr, another version).</summary>
+		Detail = Details,
+		/// <summary>Expands the order itself (BackendApiCallerStockMgr, another version); chosen value.</summary>
+		Header = 0x800
 	}
 }

@@ -36,6 +36,12 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>Adds the request numbers (NormeLin.Base, another version); no part gives its value.</summary>
 		ExpandRequestNumbers = 0x80,
 		/// <summary>Keeps only requests with imported details (NormeLin.Base, another version); no part gives its value.</summary>
-		FilterWithImportedDetails = 0x100
+		FilterWithImportedDetails = 0x100,
+		/// <summary>Same as Details (BackendApiCallerStockMgr, another version).</summary>
+		Detail = Details,
+		/// <summary>Expands the request itself (BackendApiCallerStockMgr, another version); chosen value.</summary>
+		Header = 0x200,
+		/// <summary>Expands the stock articles of the details (BackendApiCallerStockMgr, another version); chosen value.</summary>
+		StockArticle = 0x400
 	}
 }

@@ -1,12 +1,10 @@
 using QSP;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Traduction;
 using System;
 using System.Data.Common;
 using System.Linq;
 using ValvoNia.Base.Tools;
-using NormeLin.Base.Models;
 using ValvoNia.Base.Extensions;
 using System.Reflection;
 using ValvoNia.Base.Attributes;
@@ -87,7 +85,7 @@ namespace Jalvavel.Processes.Plm.Configuration
                         {
                             // FullPath parameters store a numeric id that is resolved into a
                             // profile prefix string.
-                            if (param.Tag.HasFlag(ParamTag.FullPath))
+                            if (param.Tag.HasFlag(ParamTag.ProfileAutoPrefix))
                             {
                                 paramValue = Profile_Factory.GetProfileAutoPrefix(paramValue.ToInt32(0), null);
                                 prop.SetValue(dto, paramValue);
@@ -127,7 +125,7 @@ namespace Jalvavel.Processes.Plm.Configuration
                 throw new ArgumentNullException(nameof(ConfigurationParamsReaderArgs));
             Param = param;
             OnLog(ValvoNia.Base.Enums.LogEventType.Information, Text + $" Process RUN {param.Args.CnxObject.CnxId}", "");
-            OnStarted(ValvoNia.Base.Traduction.TradWord.CONFIG_PARAMS);
+            OnStarted(TradWord.CONFIG_PARAMS);
             try
             {
                 Init();

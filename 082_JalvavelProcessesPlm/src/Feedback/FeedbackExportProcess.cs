@@ -139,7 +139,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                     Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, Utils.Ids.STR_11 + row.LNK_NAM.ToString());
                     // The full link path is passed, trimmed, as the working folder, not the parent
                     // folder checked by the caller.
-                    linkExport.Run(row, null, workDir);
+                    linkExport.Run(row, null, workDir, null);
 
                     Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, Utils.Ids.STR_12);
                     Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, Utils.Ids.STR_16);

@@ -21,7 +21,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Cn;
 using ValvoNia.Cad;
 using Jalvavel.Solrozo.Base;
-using ValvoNia.Cad.Trr3d;
 
 
 
@@ -150,9 +149,9 @@ namespace Jalvavel.Processes.Plm.Feedback
 
 
 			// Création d'un Fabdet -1 
-			fabdetRow.ASS_ID=fabdetMonitorRow.ASSID;
-			fabdetRow.PCE_ID=fabdetMonitorRow.PCEID;
-			fabdetRow.DWG_ID=fabdetMonitorRow.DWGID;
+			fabdetRow.ASS_ID=fabdetMonitorRow["FBR_ASMCOD"];
+			fabdetRow.PCE_ID=fabdetMonitorRow["FBR_PIECECOD"];
+			fabdetRow.DWG_ID=fabdetMonitorRow["FBR_DRWCOD"];
 			fabdetRow.LMF_QTY=1;
 
 			fabdetRow.MEF_ID=mdr_FabjobProdRow.MEF_ID;
@@ -163,7 +162,7 @@ namespace Jalvavel.Processes.Plm.Feedback
 			// Order is the count of links already recorded for the current processing, so the
 			// first part gets 0, the next 1, and so on. This only counts rows held in this table
 			// object since construction, for the processing set by the last CreateProcessing call.
-			pcfOrd=mp_ProcessingFabdetProdTable.Select(Production_Struct.PCS+"ID="+mdr_ProcessingProdRow.PCS_ID).Count();
+			pcfOrd=mp_ProcessingFabdetProdTable.Select(Processing_Fabdet_Cols.PCS_ID+"="+mdr_ProcessingProdRow.PCS_ID).Count();
 
 
 			// Création Processing_fabdet --> mp_ProcessingFabdetProdTable
@@ -244,28 +243,28 @@ namespace Jalvavel.Processes.Plm.Feedback
 			mdtb.Insert(mp_fabdetProdTable,1);
 			// Each dependency maps a child column to its parent column, so keys created for new
 			// parent rows are passed on to the children.
-			mdtb.AddDependency(mp_fabdetProdTable,new string[]{Fabjob_Structure.ID},mp_FabjobProdTable,new string[]{Fabjob_Structure.ID},"");
+			mdtb.AddDependency(mp_fabdetProdTable,new string[]{ValvoNia.Base.DbColumnsConst.MEF_ID},mp_FabjobProdTable,new string[]{ValvoNia.Base.DbColumnsConst.MEF_ID},"");
 
 			mp_ProcessingProdTable=Processing_Factory.GetByPcsId(-1);
 			mdtb.Insert(mp_ProcessingProdTable,2);
-			mdtb.AddDependency(mp_ProcessingProdTable,new string[]{Fabjob_Structure.ID},mp_FabjobProdTable,new string[]{Fabjob_Structure.ID},"");
+			mdtb.AddDependency(mp_ProcessingProdTable,new string[]{ValvoNia.Base.DbColumnsConst.MEF_ID},mp_FabjobProdTable,new string[]{ValvoNia.Base.DbColumnsConst.MEF_ID},"");
 
 			mp_prdEntProdTable=Production_Entity_Factory.GetEmpty();
 			mdtb.Insert(mp_prdEntProdTable,3);
-			mdtb.AddDependency(mp_ProcessingProdTable,new string[]{Fabdet_Struct.PCE},mp_prdEntProdTable,new string[]{Fabdet_Struct.PCE},"");
+			mdtb.AddDependency(mp_ProcessingProdTable,new string[]{Processing_Cols.PDE_ID},mp_prdEntProdTable,new string[]{Processing_Cols.PDE_ID},"");
 
 			mp_ProcessingFabdetProdTable=Processing_Fabdet_Factory.GetEmpty();
 			mdtb.Insert(mp_ProcessingFabdetProdTable,4);
-			mdtb.AddDependency(mp_ProcessingFabdetProdTable,new string[]{Production_Struct.PCS},mp_ProcessingProdTable,new string[]{Production_Struct.PCS},"");
-			mdtb.AddDependency(mp_ProcessingFabdetProdTable,new string[]{Fabdet_Monitor_Factory.LMF},mp_fabdetProdTable,new string[]{Fabdet_Monitor_Factory.LMF},"");
+			mdtb.AddDependency(mp_ProcessingFabdetProdTable,new string[]{Processing_Cols.PCS_ID},mp_ProcessingProdTable,new string[]{Processing_Cols.PCS_ID},"");
+			mdtb.AddDependency(mp_ProcessingFabdetProdTable,new string[]{Fabdet_Monitor_Table.LMF_ID},mp_fabdetProdTable,new string[]{Fabdet_Monitor_Table.LMF_ID},"");
 
 			mp_prcMonitorProdTable=Processing_Monitor_Factory.GetEmpty();
 			mdtb.Insert(mp_prcMonitorProdTable,5);
-			mdtb.AddDependency(mp_prcMonitorProdTable,new string[]{Production_Struct.PCS},mp_ProcessingProdTable,new string[]{Production_Struct.PCS},"");
+			mdtb.AddDependency(mp_prcMonitorProdTable,new string[]{Processing_Cols.PCS_ID},mp_ProcessingProdTable,new string[]{Processing_Cols.PCS_ID},"");
 
 			mp_fabdetMonitorProdTable=Fabdet_Monitor_Factory.GetEmpty();
 			mdtb.Insert(mp_fabdetMonitorProdTable,6);
-			mdtb.AddDependency(mp_fabdetMonitorProdTable,new string[]{Fabdet_Monitor_Factory.LMF},mp_fabdetProdTable,new string[]{Fabdet_Monitor_Factory.LMF},"");
+			mdtb.AddDependency(mp_fabdetMonitorProdTable,new string[]{Fabdet_Monitor_Table.LMF_ID},mp_fabdetProdTable,new string[]{Fabdet_Monitor_Table.LMF_ID},"");
 
 			
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Logging;
 using ValvoNia.Base.Tools;
 using NormeLin.Plm.Feedback.FeedbackAlrRaw;
 using NormeLin.Plm.Feedback.FeedbackFbkRaw;
@@ -13,6 +12,7 @@ using Jalvavel.Hmi.Gateway.Model;
 using Jalvavel.Hmi.Logs.Model;
 using Jalvavel.Hmi.Machine.Model;
 using Jalvavel.Hmi.Models;
+using MachineStatus = Jalvavel.Hmi.Models.MachineStatus;
 
 namespace Jalvavel.Processes.Plm.Feedback
 {
@@ -49,7 +49,7 @@ namespace Jalvavel.Processes.Plm.Feedback
             // On the first run the window starts at startDate inclusive, so a record stamped
             // exactly at startDate is kept. Later runs use a strict "greater than" against the
             // last returned time, so the newest record already stored is not read again.
-            var mode = HmiHelper.ODataOperator.Greater;
+            var mode = HmiHelper.ODataOperator.GreaterThan;
             if (lastLog < startDate)
             {
                 lastLog = startDate;
@@ -319,7 +319,7 @@ namespace Jalvavel.Processes.Plm.Feedback
             var arr = _helper.GetAlarmHistory(lastLog, kind);
             if (arr != null)
             {
-                Logs.WriteInformation($@"Got {arr.Count} Alarms");
+                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, $@"Got {arr.Count} Alarms");
                 if (arr.Count > 0)
                 {
                     var tab = FeedbackAlrRaw_Factory.GetById(-1);

@@ -6,7 +6,7 @@ using NormeLin;
 using NormeLin.Plm.Analysis.Casting;
 using NormeLin.Plm.Enums;
 using NormeLin.Plm.Report.Report_Traceability;
-using Jalvavel.Processes.Base.UI;
+using Core = ValvoNia;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Stock;
 using System;
@@ -43,10 +43,10 @@ namespace Jalvavel.Processes.Plm.Report
         /// <summary>
         /// Any exception is logged and ends the run as aborted; it is not rethrown.
         /// </summary>
-        protected override void OnRun(ValvoNia.Base.RunParam<object, object> param)
+        protected override void OnRun(RunParam<object, object> param)
         {
             DbCommand command = null;
-            OnLog(LogEventType.Warn, "Sp.Processes.Plm.ScNet.ScGenerateReport.OnRun", "");
+            OnLog(LogEventType.Warning, "Sp.Processes.Plm.ScNet.ScGenerateReport.OnRun", "");
             OnStarted("");
             try
             {

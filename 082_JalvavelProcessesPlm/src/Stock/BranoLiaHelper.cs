@@ -33,9 +33,9 @@ namespace Jalvavel.Processes.Plm.Stock
                     var dll = LinkDllLoader.GetDllLoader(Variables.InterfaceFolder.AddSlashToDirectory() + row.LNK_DLL);
                     if (dll != null)
                     {
-                        // An unknown link type maps to LinkType.Null, and a missing order maps to
+                        // An unknown link type maps to LinkType.None, and a missing order maps to
                         // -1.
-                        var ltype = (LinkType)row.LNK_TYP.ToEnumType(typeof(LinkType), LinkType.Null);
+                        var ltype = (LinkType)row.LNK_TYP.ToEnumType(typeof(LinkType), LinkType.None);
                         var oe = dll.LinkObjectCollection.GetItems(ltype, row.LNK_DLL_ORD.ToInt32(-1));
                         if (oe != null && oe.Length > 0)
                         {

@@ -1414,6 +1414,9 @@ namespace ValvoNia.Base.Enums
         // Other-version members that Jalvavel.Processes.Plm's Feedback consumers and cloud process (082) log at; own values (chosen).
         NOTIFY = 27,
         Return = 28,
+        // Other-version debug levels that Jalvavel.Processes.Plm's DocViewerProcess and GenerateReportPreviewPlate (082) log at; own values (chosen).
+        DebugLevel2 = 29,
+        DebugLevel5 = 30,
     }
 
     /// <summary>

@@ -310,7 +310,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                     try
                     {
                         var client = new StockManagementApiClient(httpClient);
-                        stockArticles = client.GetStockArticles(prfId, matId, trtId, pntId, productId, companyId).ToList<IStockArticleDto>();
+                        stockArticles = client.GetStockArticles(prfId, matId, trtId, pntId, productId, companyId, null, null).ToList<IStockArticleDto>();
                     }
                     catch (ApiException e)
                     {

@@ -1,52 +1,24 @@
 using Microsoft.Win32;
+using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Geometry;
 using NormeLin;
 using ZalneBex;
 using ZalneBex.Base;
 using ZalneBex.Enums.Base;
-using ZalneBex.Enums.Cad;
 using ZalneBex.Enums.ProjectManager;
 using ZalneBex.Enums.Stock;
-using ZalneBex.Nomenclatures;
-using ZalneBex.Order;
 using ZalneBex.ProjectManager;
-using ZalneBex.Production;
 using ZalneBex.Stock;
-using Jalvavel.Processes.Api.Model.CorporateTeam.Calendar;
-using Jalvavel.Processes.Api.Model.Files;
 using Jalvavel.Processes.Api.Model.Interfaces;
-using Jalvavel.Processes.Api.Model.Interfaces.Admin;
-using Jalvavel.Processes.Api.Model.Interfaces.CorporateTeam.Calendar;
-using Jalvavel.Processes.Api.Model.Interfaces.Files;
-using Jalvavel.Processes.Api.Model.Interfaces.Stock;
-using Jalvavel.Processes.Api.Model.Interfaces.UserModeration;
-using Jalvavel.Processes.Api.Model.Objects;
-using Jalvavel.Processes.Api.Model.Objects.Stock.Projects;
-using Jalvavel.Processes.Base.Interfaces.Shapes;
-using Jalvavel.Processes.Base.Interfaces.Stamping;
 using Jalvavel.Processes.Base.Nesting;
-using Jalvavel.Processes.Base.NestingService;
-using Jalvavel.Processes.Base.ShapeGeneratorService;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
-using static ZalneBex.Base.BaseControlOverride;
 
 using Color = System.Drawing.Color;
 using Size = System.Drawing.Size;
-using DeductionType = ZalneBex.Enums.Base.DeductionType;
-using Jalvavel.Processes.Base.Nesting.Strategies;
-using Jalvavel.Processes.Base.Nesting.Places;
-using Jalvavel.Processes.Base.Nesting.Types;
-using Jalvavel.Processes.Api.Model.Objects.Files;
-using ZalneBex.Enums.Files;
-using ZalneBex.Enums.Files.Cad;
-using Jalvavel.Processes.Base.Shapes;
-using Jalvavel.Processes.Base.SimulationShapes;
-using Jalvavel.Processes.Base.SimulationShapes.Shapes;
-using Sdf = ZalneBex.Data;
 
 namespace Jalvavel.Processes.Base.BackendApi
 {
@@ -160,7 +132,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 				{
 					try
 					{
-						return new PurchaseRequestApiClient(httpClient).GetPurchaseRequests(cpyId, cntId, comId, nesId, purStatus, purProductionChangeFilter, purchaseRequestExpandMode, purchaseRequestDetailExpandMode, purchaseRequestDetailImportStatus, stockArticleExpandMode, productExpandMode).ToList();
+						return new PurchaseRequestApiClient(httpClient).GetPurchaseRequests(cpyId, cntId, comId, nesId, purStatus, purProductionChangeFilter, purchaseRequestExpandMode, purchaseRequestDetailExpandMode, purchaseRequestDetailImportStatus, stockArticleExpandMode, productExpandMode).ToList<IPurchaseRequestDto>();
 					}
 					finally
 					{
@@ -359,7 +331,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 										ordStatus, orderProductionChangeFilter, orderExpandMode, orderDetailExpandMode,
 										trackingExpandMode, certificateExpandMode,
 										deliveryExpandMode, deliveryDetailExpandMode,
-										stockArticleExpandMode, productExpandMode).ToList();
+										stockArticleExpandMode, productExpandMode).ToList<IOrderDto>();
 					}
 					finally
 					{

@@ -9,7 +9,7 @@ using System.Net.Http.Headers;
 namespace Jalvavel.Processes.Base.BackendApi
 {
     [DebuggerDisplay("baseAddress={this.baseAddress}")]
-    public abstract class BackendApiClientBase
+    public abstract partial class BackendApiClientBase
     {
         public class LoginParams
         {

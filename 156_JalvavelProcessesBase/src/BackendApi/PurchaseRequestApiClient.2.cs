@@ -10,8 +10,8 @@ namespace Jalvavel.Processes.Base.BackendApi
         /// </summary>
         public bool ReadResponseAsString
         {
-            get => this.hrf;
-            set => this.hrf = value;
+            get => this._readResponseAsString;
+            set => this._readResponseAsString = value;
         }
 
         /// <returns>Success</returns>

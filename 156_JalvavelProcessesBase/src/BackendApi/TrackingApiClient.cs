@@ -1,14 +1,8 @@
 using NormeLin;
 using ZalneBex;
-using ZalneBex.Application;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Stock;
-using ZalneBex.Globals;
-using ZalneBex.Modules;
-using ZalneBex.Requests.Documents;
 using ZalneBex.Stock;
-using ZalneBex.Transfer;
-using Jalvavel.Processes.Base.Modules.Brokers;
 using System;
 using System.Collections.Generic;
 

@@ -1,10 +1,8 @@
 using ElnoRa;
 using ValvoNia.Base.Tools;
-using ValvoNia.Database.Connection;
 using ValvoNia.Single;
 using System;
 using System.Windows.Forms;
-using UserException = ValvoNia.Base.Exceptions.UserException;
 
 namespace Jalvavel.Processes.Base.Link;
 

@@ -18,6 +18,9 @@ namespace NormeLin.Plm.Analysis.Casting
         public object TRI_DOC_FLG { get { return this["TRI_DOC_FLG"]; } set { this["TRI_DOC_FLG"] = value; } }
         public object ITM_QTY { get { return this["ITM_QTY"]; } set { this["ITM_QTY"] = value; } }
         public object DOC_ID { get { return this["DOC_ID"]; } set { this["DOC_ID"] = value; } }
+        // Another version's column names, which Jalvavel.Processes.Plm's GenerateReportAnalysisTraceability reads through nameof (chosen: each reads the column of its own name).
+        public object CastNumber { get { return this["CastNumber"]; } }
+        public object Description { get { return this["Description"]; } }
         #endregion Fin Attributs
         #region Constructeurs
 

@@ -10,9 +10,7 @@ using System.Timers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.ActionScript;
-using Jalvavel.ActionScript.TaskClasses;
 using DataTable = System.Data.DataTable;
-using DataTableExtensions = Jalvavel.ActionScript.DataTableExtensions;
 using DataRow = System.Data.DataRow;
 
 

@@ -11,5 +11,16 @@ namespace Jalvavel.Hmi.Machine.Model
     [DataContract(Name = "RTMRecord")]
     public class RTMRecord
     {
+        /// <summary>
+        /// The RTM counters of the record, in order (the feedback rows read the first twenty).
+        /// </summary>
+        [DataMember(Name = "Values", EmitDefaultValue = true)]
+        public List<double> Values { get; set; }
+
+        /// <summary>
+        /// When the backlog ended.
+        /// </summary>
+        [DataMember(Name = "BackLogEndDate", EmitDefaultValue = true)]
+        public DateTime BackLogEndDate { get; set; }
     }
 }

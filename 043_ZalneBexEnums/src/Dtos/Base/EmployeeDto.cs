@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// An employee (ProjectManagerApiClient.GetEmployees).
+	/// </summary>
+	public class EmployeeDto : IEmployeeDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// An employee.
+	/// </summary>
+	public interface IEmployeeDto
+	{
+	}
+}

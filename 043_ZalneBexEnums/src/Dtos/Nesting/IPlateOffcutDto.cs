@@ -1,0 +1,9 @@
+namespace ZalneBex.Nesting
+{
+	/// <summary>
+	/// A plate offcut.
+	/// </summary>
+	public interface IPlateOffcutDto
+	{
+	}
+}

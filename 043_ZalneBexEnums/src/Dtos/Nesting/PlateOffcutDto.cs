@@ -1,0 +1,9 @@
+namespace ZalneBex.Nesting
+{
+	/// <summary>
+	/// A plate offcut (StockManagementApiClient, NestingApiClient).
+	/// </summary>
+	public class PlateOffcutDto : IPlateOffcutDto
+	{
+	}
+}

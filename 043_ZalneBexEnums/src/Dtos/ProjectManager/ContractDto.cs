@@ -1,0 +1,9 @@
+namespace ZalneBex.ProjectManager
+{
+	/// <summary>
+	/// A contract (ProjectManagerApiClient.GetContracts).
+	/// </summary>
+	public class ContractDto : IContractDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.ProjectManager
+{
+	/// <summary>
+	/// A contract.
+	/// </summary>
+	public interface IContractDto
+	{
+	}
+}

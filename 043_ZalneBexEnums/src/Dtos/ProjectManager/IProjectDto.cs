@@ -1,0 +1,9 @@
+namespace ZalneBex.ProjectManager
+{
+	/// <summary>
+	/// A project.
+	/// </summary>
+	public interface IProjectDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// The stock back-end's answer to an automatic stock output run (StockMovementApiClient.RunAutoStockOutput).
+	/// </summary>
+	public class AutoStockOutputResponseDto : IAutoStockOutputResponseDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A material certificate.
+	/// </summary>
+	public interface ICertificateDto
+	{
+	}
+}

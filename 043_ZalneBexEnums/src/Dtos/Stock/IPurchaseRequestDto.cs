@@ -1,0 +1,9 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A purchase request.
+	/// </summary>
+	public interface IPurchaseRequestDto
+	{
+	}
+}

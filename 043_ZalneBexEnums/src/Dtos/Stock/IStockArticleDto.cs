@@ -1,0 +1,9 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A stock article.
+	/// </summary>
+	public interface IStockArticleDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A supplier.
+	/// </summary>
+	public interface ISupplierDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A supplier order (OrderApiClient).
+	/// </summary>
+	public class OrderDto : IOrderDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A purchase request (PurchaseRequestApiClient).
+	/// </summary>
+	public class PurchaseRequestDto : IPurchaseRequestDto
+	{
+	}
+}

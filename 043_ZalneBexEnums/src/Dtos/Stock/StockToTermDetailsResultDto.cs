@@ -1,0 +1,9 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A data object of the stock back-end (Jalvavel.Processes.Base BackendApi clients).
+	/// </summary>
+	public class StockToTermDetailsResultDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A supplier (StockMgrApiClient.GetSuppliers).
+	/// </summary>
+	public class SupplierDto : ISupplierDto
+	{
+	}
+}
