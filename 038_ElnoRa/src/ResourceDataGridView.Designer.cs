@@ -47,6 +47,15 @@ namespace ElnoRa
 
         public static Bitmap Search => (Bitmap)ResourceManager.GetObject("Search", resourceCulture);
 
+        // Text resources that the grid columns read by number; the resource table did not come with the commit, so each reads nothing.
+        public static string _1022 => ResourceManager.GetString("1022", resourceCulture);
+        public static string _1045 => ResourceManager.GetString("1045", resourceCulture);
+        public static string _1057 => ResourceManager.GetString("1057", resourceCulture);
+        public static string _1105 => ResourceManager.GetString("1105", resourceCulture);
+        public static string _2601 => ResourceManager.GetString("2601", resourceCulture);
+        public static string _2920 => ResourceManager.GetString("2920", resourceCulture);
+        public static string _2931 => ResourceManager.GetString("2931", resourceCulture);
+
         internal static string child => ResourceManager.GetString("child", resourceCulture);
 
         internal static string close => ResourceManager.GetString("close", resourceCulture);

@@ -8,6 +8,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using DevComponents.Editors;
+// The name another version gives DotNetBar's date-time column.
+using DateTimeInputColumn = DevComponents.DotNetBar.Controls.DataGridViewDateTimeInputColumn;
 
 namespace ElnoRa
 {
@@ -480,7 +483,8 @@ namespace ElnoRa
             // defaultWidth is in logical units and is DPI-scaled.
             if (!String.IsNullOrWhiteSpace(col.HeaderText))
             {
-                col.Width = DpiManager.GetDefault().GetX(defaultWidth);
+                // SP_ImageColumn hides Width as read-only; the column's own width is set.
+                ((DataGridViewColumn)col).Width = DpiManager.GetDefault().GetX(defaultWidth);
             }
 
             return col;

@@ -152,11 +152,11 @@ namespace ElnoRa
 			{
 				info.ToolTipText = info.ToolTipText + cp.eab(1886) + Traduction.TradWord("temps main d'oeuvre non défini") + Environment.NewLine;
 			}
-			if ((packageStatus & PackageStatus.InconsistentMass) == PackageStatus.InconsistentMass)
+			if ((packageStatus & PackageStatus.ErrorOnWeight) == PackageStatus.ErrorOnWeight)
 			{
 				info.ToolTipText = info.ToolTipText + cp.eab(1886) + Traduction.TradWord("Masse incohérente") + Environment.NewLine;
 			}
-			if ((packageStatus & PackageStatus.InvalidQuantity) == PackageStatus.InvalidQuantity)
+			if ((packageStatus & PackageStatus.ErrorOnQty) == PackageStatus.ErrorOnQty)
 			{
 				info.ToolTipText = info.ToolTipText + cp.eab(1886) + Traduction.TradWord("Quantité invalide") + Environment.NewLine;
 			}

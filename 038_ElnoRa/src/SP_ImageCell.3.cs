@@ -3,6 +3,8 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.TradCombos;
+using ProjectTypeStd = ValvoNia.Base.Enums.ProjectTypeStd;
+using StockType = ValvoNia.Base.TradCombos.StockType;
 
 namespace ElnoRa
 {
@@ -20,7 +22,7 @@ namespace ElnoRa
                 from.ToolTipText = Traduction.TradWord(cp.eab(2097));
                 return;
             }
-            if (from.StringValue.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Catalogue) {
+            if (from.StringValue.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Catalog) {
                 from.Ico = Properties.Resources.affaires_catalogue;
                 from.ToolTipText = Traduction.TradWord(cp.eab(2287));
             }

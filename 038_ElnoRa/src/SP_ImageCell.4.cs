@@ -68,7 +68,7 @@ namespace ElnoRa {
             // Each code maps to exactly one icon and text; an unmatched or null value changes
             // nothing on the argument.
             if (a.StringValue == "OnlyVit") {
-                a.Ico = TradCombos.StockTypeImage.Stock2Stock16x16;
+                a.Ico = ValvoNia.Base.TradCombos.StockTypeImage.Stock2Stock16x16;
                 a.ToolTipText = Traduction.TradWord("Electronique non certifié");
             }
             else if (a.StringValue == "cshape") {

@@ -29,7 +29,7 @@ namespace ElnoRa
                 // This branch sets Ico, while the other three set Image, so the cell may draw them
                 // differently.
                 agVar.Ico = Resources._lock;
-                agVar.ToolTipText = TradWord(GetTradEnumKeyWord(mefStatus = MefArchiveStatus.Create));
+                agVar.ToolTipText = TradWord(GetTradEnumKeyWord(mefStatus = MefArchiveStatus.Created));
             }
 
             else if (agVar.StringValue == cp.eab(10353))
@@ -48,7 +48,7 @@ namespace ElnoRa
             {
                 // Shares the Create status with the first branch but shows a warning bitmap and a
                 // tooltip that does not come from the enum.
-                mefStatus = MefArchiveStatus.Create;
+                mefStatus = MefArchiveStatus.Created;
                 // Warning16x16 is converted to a bitmap here because Image is assigned rather than
                 // Ico.
                 agVar.Image = Resources.Warning16x16.ToBitmap();
@@ -88,13 +88,13 @@ namespace ElnoRa
         {
             // Value is converted once per comparison, so it may be converted twice when it is not
             // Toles.
-            if (agVar.Value.ToEnumType<NestingType>() == NestingType.Toles)
+            if (agVar.Value.ToEnumType<NestingType>() == NestingType.Tole)
             {
                 agVar.Ico = Resources.PlateNesting;
                 agVar.ToolTipText = TradWord(cp.eab(10369));
             }
 
-            else if (agVar.Value.ToEnumType<NestingType>() == NestingType.Riblons)
+            else if (agVar.Value.ToEnumType<NestingType>() == NestingType.Barre)
             {
                 agVar.Ico = Resources.BeamNesting;
                 agVar.ToolTipText = TradWord(cp.eab(12134));
@@ -326,7 +326,7 @@ namespace ElnoRa
             var superToolTip = agVar.Value as SuperTooltipInfo;
             if (superToolTip != null)
             {
-                agVar.Image = ReturnImgToCellTypeImageSuperTooltip(superToolTip);
+                agVar.Image = SetTooltip(superToolTip);
             }
             else
             {
@@ -334,7 +334,7 @@ namespace ElnoRa
                 agVar.Ico = null;
                 // Called with null after the fields are cleared. Its return value is discarded, so
                 // only its side effects matter.
-                ReturnImgToCellTypeImageSuperTooltip(null);
+                SetTooltip(null);
             }
         }
     }

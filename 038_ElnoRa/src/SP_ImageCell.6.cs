@@ -31,27 +31,27 @@ namespace ElnoRa
 			string str = cp.eab(21934).TradWord() + cp.eab(21916);
 			if (text == cp.eab(21608))
 			{
-				superTooltipInfo.TipType = SuperTooltipInfo.TooltipType.WarningReinforces;
+				superTooltipInfo.TipType = ValvoNia.Base.Controls.SuperTooltipInfo.TooltipType.WarningReinforces;
 				superTooltipInfo.HeaderText = str + cp.eab(21603).TradWord();
 			}
 			else if (text == cp.eab(21757))
 			{
-				superTooltipInfo.TipType = SuperTooltipInfo.TooltipType.WarningReinforces_Parts;
+				superTooltipInfo.TipType = ValvoNia.Base.Controls.SuperTooltipInfo.TooltipType.WarningReinforces_Parts;
 				superTooltipInfo.HeaderText = str + cp.eab(21726).TradWord();
 			}
 			else if (text == cp.eab(21646))
 			{
-				superTooltipInfo.TipType = SuperTooltipInfo.TooltipType.Cutting;
+				superTooltipInfo.TipType = ValvoNia.Base.Controls.SuperTooltipInfo.TooltipType.Cutting;
 				superTooltipInfo.HeaderText = str + cp.eab(21632).TradWord();
 			}
 			else if (text == cp.eab(21661))
 			{
-				superTooltipInfo.TipType = SuperTooltipInfo.TooltipType.Welding;
+				superTooltipInfo.TipType = ValvoNia.Base.Controls.SuperTooltipInfo.TooltipType.Welding;
 				superTooltipInfo.HeaderText = str + cp.eab(21663).TradWord();
 			}
 			// With no matching key the image is still built, from the default tip type and only
 			// the HeaderVisible flag set.
-			cell.Image = this._CreateTipImage(superTooltipInfo);
+			cell.Image = this.SetTooltip(superTooltipInfo);
 		}
 
 		private void SetAttentionTip(SP_ImageCell.CellValueInfo cell)
@@ -63,15 +63,15 @@ namespace ElnoRa
 			// HeaderVisible set.
 			if (cell.StringValue == cp.eab(23350))
 			{
-				superTooltipInfo.TipType = SuperTooltipInfo.TooltipType.Attention;
+				superTooltipInfo.TipType = ValvoNia.Base.Controls.SuperTooltipInfo.TooltipType.Attention;
 				superTooltipInfo.HeaderText = str + cp.eab(22788).TradWord();
 			}
 			else if (cell.StringValue == cp.eab(23023))
 			{
-				superTooltipInfo.TipType = SuperTooltipInfo.TooltipType.Critique;
+				superTooltipInfo.TipType = ValvoNia.Base.Controls.SuperTooltipInfo.TooltipType.Critique;
 				superTooltipInfo.HeaderText = str + cp.eab(24382).TradWord();
 			}
-			cell.Image = this._CreateTipImage(superTooltipInfo);
+			cell.Image = this.SetTooltip(superTooltipInfo);
 		}
 
 		private void SetLanguageIcon(SP_ImageCell.CellValueInfo cell)
@@ -89,50 +89,50 @@ namespace ElnoRa
 			default:
 				cell.Ico = null;
 				break;
-			case Langue.French:
+			case Langue.FRANCAIS:
 				cell.Ico = LanguageImage.France16x16;
 				break;
-			case Langue.English:
+			case Langue.ANGLAIS:
 				cell.Ico = LanguageImage.UnitedKingdom16x16;
 				break;
-			case Langue.Italian:
+			case Langue.ITALIEN:
 				cell.Ico = LanguageImage.Italy16x16;
 				break;
-			case Langue.German:
+			case Langue.ALLEMAND:
 				cell.Ico = LanguageImage.Germany16x16;
 				break;
-			case Langue.Spanish:
+			case Langue.ESPAGNOL:
 				cell.Ico = LanguageImage.Spain16x16;
 				break;
-			case Langue.Dutch:
+			case Langue.HOLLANDAIS:
 				cell.Ico = LanguageImage.Netherlands16x16;
 				break;
-			case Langue.Portuguese:
+			case Langue.PORTUGAIS:
 				cell.Ico = LanguageImage.Portugal16x16;
 				break;
-			case Langue.Russian:
+			case Langue.RUSSE:
 				cell.Ico = LanguageImage.Russia16x16;
 				break;
-			case Langue.American:
+			case Langue.ANGLAIS_US:
 				cell.Ico = LanguageImage.UnitedStates16x16;
 				break;
-			case Langue.Chinese:
+			case Langue.CHINOIS:
 				cell.Ico = LanguageImage.China16x16;
 				break;
-			case Langue.Polish:
+			case Langue.POLONAIS:
 				cell.Ico = LanguageImage.Poland16x16;
 				break;
-			case Langue.Korean:
+			case Langue.COREEN:
 				cell.Ico = LanguageImage.Korea16x16;
 				break;
-			case Langue.Turkish:
+			case Langue.TURQUE:
 				cell.Ico = LanguageImage.Turkish16x16;
 				break;
-			case Langue.Japanese:
+			case Langue.JAPONAIS:
 				cell.Ico = LanguageImage.Japan16x16;
 				break;
 			// Traditional and simplified Chinese share the same flag.
-			case Langue.ChineseTraditional:
+			case Langue.CHINOIS_TRADITION:
 				cell.Ico = LanguageImage.China16x16;
 				break;
 			}

@@ -142,7 +142,7 @@ namespace ElnoRa
                         break;
                     }
 
-                    case TransmittalStatus.Canceled:
+                    case TransmittalStatus.Aborted:
                     {
                         a.Ico = Resources.Aborted16;
                         break;
@@ -262,21 +262,21 @@ namespace ElnoRa
         {
             switch (a.StringValue.ToEnumType<PartSubcontractType>())
             {
-                case PartSubcontractType.OnlyInternal:
+                case PartSubcontractType.Internal:
                 {
                     a.Ico = Resources.SubInt_16;
                     a.ToolTipText = cp.eab(17001).TradWord();
                     break;
                 }
 
-                case PartSubcontractType.OnlyExternal:
+                case PartSubcontractType.External:
                 {
                     a.Ico = Resources.SubExt_16;
                     a.ToolTipText = cp.eab(17022).TradWord();
                     break;
                 }
 
-                case PartSubcontractType.IntermediateInternalExternal:
+                case PartSubcontractType.Both:
                 {
                     a.Ico = Resources.SubIntExt_16;
                     a.ToolTipText = cp.eab(16967).TradWord();

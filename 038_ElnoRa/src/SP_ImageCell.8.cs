@@ -5,6 +5,7 @@ using ValvoNia.Base;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Enums.Nesting;
 using ZalneBex.Enums;
+using ZalneBex.Enums.Logistics;
 
 using ElnoRa.Properties;
 

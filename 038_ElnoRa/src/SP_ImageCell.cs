@@ -251,61 +251,61 @@ namespace ElnoRa
             switch (columnVariables.ImageColumn.TypeColumn)
             {
                 case SP_ImageColumnType.SuperToolTipInfo:
-                    this.SuperToolTip(columnVariables);
+                    DictionnaryImageUrlSuperTootip(columnVariables);
                     break;
                 case SP_ImageColumnType.MasterPart:
-                    MasterPart(columnVariables);
+                    ApplyMasterPartImage(columnVariables);
                     break;
                 case SP_ImageColumnType.PartWithCam:
-                    PartWithCam(columnVariables);
+                    SetMasterHtmlIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.ProjectWithPhase:
-                    ProjectWithPhase(columnVariables);
+                    ApplyPhaseIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.UserTranslate:
-                    UserTranslate(columnVariables);
+                    ApplyUserTranslateIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.MefStatus:
                     MefStatus(columnVariables);
                     break;
                 case SP_ImageColumnType.Product:
-                    Product(columnVariables);
+                    ApplyProductIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.NestdetLock:
                     NestdetLock(columnVariables);
                     break;
                 case SP_ImageColumnType.Guid:
-                    Guid(columnVariables);
+                    ApplyGuidManagedIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.StockState:
                     StockState(columnVariables);
                     break;
                 case SP_ImageColumnType.Locked:
-                    Locked(columnVariables);
+                    ApplyProjectLockedIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.Activate:
-                    Activate(columnVariables);
+                    SetLogoEtatIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.CutToLength:
-                    CutToLength(columnVariables);
+                    ApplyCutTypeIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.Warning:
-                    Warning(columnVariables);
+                    ApplyWarningIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.StdProject:
-                    StdProject(columnVariables);
+                    ApplyProjectTypeIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.PartCheckState:
                     PartCheckState(columnVariables);
                     break;
                 case SP_ImageColumnType.InProduction:
-                    InProduction(columnVariables);
+                    ApplyProductionImage(columnVariables);
                     break;
                 case SP_ImageColumnType.MasterOrFinishedPart:
                     MasterOrFinishedPart(columnVariables);
                     break;
                 case SP_ImageColumnType.FinishedPart:
-                    FinishedPart(columnVariables);
+                    ApplyFabricationImage(columnVariables);
                     break;
                 case SP_ImageColumnType.Finished:
                     Finished(columnVariables);
@@ -321,10 +321,10 @@ namespace ElnoRa
                 case SP_ImageColumnType.CarriageCheckState:
                 case SP_ImageColumnType.ShipmentCheckState:
                 case SP_ImageColumnType.PackageCheckState:
-                    ShipmentCheckState(columnVariables);
+                    ApplyPackageCheckImage(columnVariables);
                     break;
                 case SP_ImageColumnType.PackageStatus:
-                    PackageStatus(columnVariables);
+                    ApplyPackageStatusImage(columnVariables);
                     break;
                 case SP_ImageColumnType.ShipmentElement:
                     ShipmentElement(columnVariables);
@@ -351,10 +351,10 @@ namespace ElnoRa
                     FeedbackItemType(columnVariables);
                     break;
                 case SP_ImageColumnType.Standard3ColorsDot:
-                    Standard3ColorsDot(columnVariables);
+                    SetButtonStateImage(columnVariables);
                     break;
                 case SP_ImageColumnType.ArcState:
-                    ArcState(columnVariables);
+                    SetArchiveIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.NestingStage:
                     NestingStage(columnVariables);
@@ -369,28 +369,28 @@ namespace ElnoRa
                     ReusableScrap(columnVariables);
                     break;
                 case SP_ImageColumnType.NestingType:
-                    NestingType(columnVariables);
+                    DictImageTypeNestingType(columnVariables);
                     break;
                 case SP_ImageColumnType.PlanningProjectState:
                     PlanningProjectState(columnVariables);
                     break;
                 case SP_ImageColumnType.CommercialLengths:
-                    CommercialLengths(columnVariables);
+                    DictImageTypeMarginValue(columnVariables);
                     break;
                 case SP_ImageColumnType.BookingError:
                     BookingError(columnVariables);
                     break;
                 case SP_ImageColumnType.BeamCuttingWorkstation:
-                    BeamCuttingWorkstation(columnVariables);
+                    DictImageBeamNest(columnVariables);
                     break;
                 case SP_ImageColumnType.PlateCuttingWorkstation:
-                    PlateCuttingWorkstation(columnVariables);
+                    DictImagePlateNest(columnVariables);
                     break;
                 case SP_ImageColumnType.DelayWeightWarning:
                     DelayWeightWarning(columnVariables);
                     break;
                 case SP_ImageColumnType.CheckingState:
-                    CheckingState(columnVariables);
+                    DictionnaryImageCheckingState(columnVariables);
                     break;
                 case SP_ImageColumnType.CheckingMultiUser:
                     CheckingMultiUser(columnVariables);
@@ -405,43 +405,43 @@ namespace ElnoRa
                     PartCheckStateSuperToolTip(columnVariables);
                     break;
                 case SP_ImageColumnType.CountryFlag:
-                    CountryFlag(columnVariables);
+                    SetLanguageIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.InformationSourceType:
-                    InformationSourceType(columnVariables);
+                    SetInformationSourceIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.FeedbackErrorItemType:
                     FeedbackErrorItemType(columnVariables);
                     break;
                 case SP_ImageColumnType.PartCheckImport:
-                    PartCheckImport(columnVariables);
+                    ApplyImportImage(columnVariables);
                     break;
                 case SP_ImageColumnType.PartCheckImportSuperToolTip:
                     PartCheckImportSuperToolTip(columnVariables);
                     break;
                 case SP_ImageColumnType.RefreshStock:
-                    RefreshStock(columnVariables);
+                    SetRefreshStockIconText(columnVariables);
                     break;
                 case SP_ImageColumnType.MessagePriority:
-                    MessagePriority(columnVariables);
+                    SetPriorityIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.FeedbackItemType32:
                     FeedbackItemType32(columnVariables);
                     break;
                 case SP_ImageColumnType.CncSent:
-                    CncSent(columnVariables);
+                    ApplySelectionImage(columnVariables);
                     break;
                 case SP_ImageColumnType.Attachment:
-                    Attachment(columnVariables);
+                    SetAttachmentIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.HasFeedback:
-                    HasFeedback(columnVariables);
+                    SetFeedbackIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.Blueprint:
-                    Blueprint(columnVariables);
+                    SetBlueprintIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.BlueprintProcess:
-                    BlueprintProcess(columnVariables);
+                    SetBlueprintEventIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.MefNesTyp:
                     MefNesTyp(columnVariables);
@@ -450,19 +450,19 @@ namespace ElnoRa
                     ItemRet(columnVariables);
                     break;
                 case SP_ImageColumnType.ProductionEntityType:
-                    ProductionEntityType(columnVariables);
+                    SetProductionEntityTypeImage(columnVariables);
                     break;
                 case SP_ImageColumnType.FeedbackValid:
                     FeedbackValid(columnVariables);
                     break;
                 case SP_ImageColumnType.TransmittalStatus:
-                    TransmittalStatus(columnVariables);
+                    SetTransmittalStatusImage(columnVariables);
                     break;
                 case SP_ImageColumnType.TransmittalEntityType:
-                    TransmittalEntityType(columnVariables);
+                    SetTransmittalEntityTypeImage(columnVariables);
                     break;
                 case SP_ImageColumnType.BluePrintHold:
-                    BluePrintHold(columnVariables);
+                    SetBlueprintHoldImage(columnVariables);
                     break;
                 case SP_ImageColumnType.AutoControle:
                     AutoControle(columnVariables);
@@ -471,22 +471,22 @@ namespace ElnoRa
                     ActivityStatus(columnVariables);
                     break;
                 case SP_ImageColumnType.PartContractorType:
-                    PartContractorType(columnVariables);
+                    SetSubcontractTypeImage(columnVariables);
                     break;
                 case SP_ImageColumnType.TubeCutFileStatus:
-                    TubeCutFileStatus(columnVariables);
+                    SetCutting3DFileStatusImage(columnVariables);
                     break;
                 case SP_ImageColumnType.ImportStatus:
-                    ImportStatus(columnVariables);
+                    SetImportStatusImage(columnVariables);
                     break;
                 case SP_ImageColumnType.EmpMood:
-                    EmpMood(columnVariables);
+                    SetEmployeeMoodImage(columnVariables);
                     break;
                 case SP_ImageColumnType.InventoryError:
                     InventoryError(columnVariables);
                     break;
                 case SP_ImageColumnType.ChamferType:
-                    ChamferType(columnVariables);
+                    SetChamferImage(columnVariables);
                     break;
                 case SP_ImageColumnType.HasCertificate:
                     HasCertificate(columnVariables);
@@ -495,55 +495,55 @@ namespace ElnoRa
                     StatusSemaphore(columnVariables);
                     break;
                 case SP_ImageColumnType.ReadOnly:
-                    ReadOnly(columnVariables);
+                    ReadOnlyState(columnVariables);
                     break;
                 case SP_ImageColumnType.FluxDirection:
-                    FluxDirection(columnVariables);
+                    LogIO(columnVariables);
                     break;
                 case SP_ImageColumnType.PartialProduction:
-                    PartialProduction(columnVariables);
+                    IsPartial(columnVariables);
                     break;
                 case SP_ImageColumnType.NstLock:
-                    NstLock(columnVariables);
+                    NeststkLock(columnVariables);
                     break;
                 case SP_ImageColumnType.WsSubTypeMachine:
                     WsSubTypeMachine(columnVariables);
                     break;
                 case SP_ImageColumnType.HasThresholds:
-                    HasThresholds(columnVariables);
+                    SetThresholdImage(columnVariables);
                     break;
                 case SP_ImageColumnType.OrderDetailProjectProductionChange:
-                    OrderDetailProjectProductionChange(columnVariables);
+                    ProductionChangePipeStockEvent(columnVariables);
                     break;
                 case SP_ImageColumnType.OrderDetailProductionChange:
-                    OrderDetailProductionChange(columnVariables);
+                    ProductionChangeStockEvent(columnVariables);
                     break;
                 case SP_ImageColumnType.OrderProductionChange:
-                    OrderProductionChange(columnVariables);
+                    OrderProductionChangeEvent(columnVariables);
                     break;
                 case SP_ImageColumnType.CarriageType:
                     CarriageType(columnVariables);
                     break;
                 case SP_ImageColumnType.PurchaseRequestProductionChange:
-                    PurchaseRequestProductionChange(columnVariables);
+                    PurchaseRequestProductionChangeEvent(columnVariables);
                     break;
                 case SP_ImageColumnType.PurchaseRequestDetailProductionChange:
-                    PurchaseRequestDetailProductionChange(columnVariables);
+                    PurchaseRequestDetailProductionChangeEvent(columnVariables);
                     break;
                 case SP_ImageColumnType.PriceEnquiryProductionChange:
-                    PriceEnquiryProductionChange(columnVariables);
+                    PriceEnquiryProductionChangeEvent(columnVariables);
                     break;
                 case SP_ImageColumnType.PriceEnquiryDetailProductionChange:
-                    PriceEnquiryDetailProductionChange(columnVariables);
+                    PriceEnquiryDetailProductionChangeEvent(columnVariables);
                     break;
                 case SP_ImageColumnType.AnyPartialQty:
-                    AnyPartialQty(columnVariables);
+                    IsBatch(columnVariables);
                     break;
                 case SP_ImageColumnType.NonConformance:
                     NonConformance(columnVariables);
                     break;
                 case SP_ImageColumnType.PartExport3DStatus:
-                    PartExport3DStatus(columnVariables);
+                    ProductionChange(columnVariables);
                     break;
                 case SP_ImageColumnType.Part3DCutting:
                     Part3DCutting(columnVariables);
@@ -576,7 +576,7 @@ namespace ElnoRa
                         result.Color = DevComponents.DotNetBar.eTooltipColor.Lemon;
                         break;
                     }
-                case Core.Base.Controls.SuperTooltipInfo.TooltipType.Ok:
+                case Core.Base.Controls.SuperTooltipInfo.TooltipType.Success:
                     {
                         result.BodyImage = Properties.Resources.Ok16x16.ToBitmap();
                         result.Color = DevComponents.DotNetBar.eTooltipColor.Green;
@@ -588,13 +588,13 @@ namespace ElnoRa
                         result.Color = DevComponents.DotNetBar.eTooltipColor.Green;
                         break;
                     }
-                case Core.Base.Controls.SuperTooltipInfo.TooltipType.Import:
+                case Core.Base.Controls.SuperTooltipInfo.TooltipType.ErrorImport:
                     {
                         result.BodyImage = Properties.Resources.Error_Import.ToBitmap();
                         result.Color = DevComponents.DotNetBar.eTooltipColor.Lemon;
                         break;
                     }
-                case Core.Base.Controls.SuperTooltipInfo.TooltipType.Import_OK:
+                case Core.Base.Controls.SuperTooltipInfo.TooltipType.ErrorImportChecked:
                     {
                         result.BodyImage = Properties.Resources.Error_Import_OK.ToBitmap();
                         result.Color = DevComponents.DotNetBar.eTooltipColor.Green;

@@ -105,9 +105,9 @@ namespace ElnoRa
             control.Dock = DockStyle.Fill;
 
             // seems that .net is computing the win size after the dockzone affectation causing weird situations
+            ExtProps.DockPanel.DockItem.Control.Controls.Clear ();
             ExtProps.DockPanel.DockItem.Control.Controls.Add (control);
             ExtProps.DockPanel.UndockFullScreen += DockPanel_DockPanel_UndockFullScreen;
-            ExtProps.DockPanel.DockItem.Control.Controls.Clear ();
             ExtProps.DockPanel.DockFullScreen += DockPanel_DockPanel_DockFullScreen;
 
             // A panel restored from the saved definition keeps its stored site and only gets its

@@ -9,6 +9,11 @@ namespace ZalneBex.Enums.Nesting
 		AutoNesting,
 		Stock,
 		ChangedByStock,
-		CreatedByStock
+		CreatedByStock,
+		// Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+		LockLogBase = 5,
+		LogBaseInLock = 6,
+		LogBaseResultLock = 7,
+		NestingStockCreated = 8
 	}
 }

@@ -8,6 +8,11 @@ namespace ZalneBex.Enums.Stock
 		NoChanges,
 		Reduced,
 		Deleted,
-		Increased
+		Increased,
+		// Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+		None = 4,
+		Modified = 5,
+		Removed = 6,
+		Created = 7
 	}
 }

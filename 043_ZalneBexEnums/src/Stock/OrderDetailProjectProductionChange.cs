@@ -8,6 +8,11 @@ namespace ZalneBex.Enums.Stock
 		NoChanges,
 		Changed,
 		Added,
-		New
+		New,
+		// Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+		None = 4,
+		Modified = 5,
+		Created = 6,
+		Removed = 7
 	}
 }

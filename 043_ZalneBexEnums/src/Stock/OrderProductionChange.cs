@@ -6,6 +6,9 @@ namespace ZalneBex.Enums.Stock
 	public enum OrderProductionChange
 	{
 		NoChanges,
-		Changed
+		Changed,
+		// Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+		None = 2,
+		Modified = 3
 	}
 }

@@ -9,6 +9,10 @@ namespace ZalneBex.Enums.Stock
 		Changed,
 		Deleted,
 		/// <summary>Value read from a row that holds none (NormeLin.Base PriceEnquiryMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
-		NotSet = 3
+		NotSet = 3,
+		// Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+		None = 4,
+		Modified = 5,
+		Created = 6
 	}
 }

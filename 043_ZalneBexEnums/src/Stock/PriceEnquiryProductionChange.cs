@@ -8,6 +8,9 @@ namespace ZalneBex.Enums.Stock
 		NoChanges,
 		Changed,
 		/// <summary>Value read from a row that holds none (NormeLin.Base PriceEnquiryMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
-		NotSet = 2
+		NotSet = 2,
+		// Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+		None = 3,
+		Modified = 4
 	}
 }

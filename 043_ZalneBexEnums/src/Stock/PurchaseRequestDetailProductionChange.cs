@@ -9,6 +9,9 @@ namespace ZalneBex.Enums.Stock
 		Changed,
 		Deleted,
 		/// <summary>Value read from a row that holds none (NormeLin.Base PurchaseRequestMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
-		None = 3
+		None = 3,
+		// Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+		Modified = 4,
+		Created = 5
 	}
 }

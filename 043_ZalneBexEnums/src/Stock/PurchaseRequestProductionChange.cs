@@ -8,6 +8,8 @@ namespace ZalneBex.Enums.Stock
 		NoChanges,
 		Changed,
 		/// <summary>Value read from a row that holds none (NormeLin.Base PurchaseRequestMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
-		None = 2
+		None = 2,
+		// Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+		Modified = 3
 	}
 }

@@ -131,7 +131,15 @@ public class SuperTooltipInfo : IComparable
         // Other-version members that NormeLin.Plm (NestDetViewRow) names; own value (chosen).
         DRG = 8,
         // Other-version member that NormeLin.Plm (OptimizeCutting's tooltip) gives once a check reports an error; own value (chosen).
-        Validation = 9
+        Validation = 9,
+        // Other-version members that ElnoRa's SP_ImageCell gives to its tooltips; own values (chosen).
+        OkUser = 10,
+        WarningReinforces = 11,
+        WarningReinforces_Parts = 12,
+        Cutting = 13,
+        Welding = 14,
+        Attention = 15,
+        Critique = 16
     }
 
     #endregion

@@ -9,5 +9,8 @@ public enum BlueprintEventProcess
     [Description("Manuel")]
     Manual,
     [Description("Transmission")]
-    Transmittal
+    Transmittal,
+    // Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+    User = 3,
+    Delivered = 4
 }

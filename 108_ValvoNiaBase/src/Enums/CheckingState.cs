@@ -13,4 +13,10 @@ public enum CheckingState
     Checking = 8,
     Machining = 9,
     Delete = 10,
+    // Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+    New = 11,
+    ToReport = 12,
+    InProcessChecking = 13,
+    HaveToProcessCheck = 14,
+    ReportingInProgress = 15
 }

@@ -2122,7 +2122,12 @@ namespace ValvoNia.Base.Enums
         ManuallyValidated = -9,
         PackingWarning = -10,
         // The fallback NormeLin.Plm's ShipmentMapper gives an unrecognised status; own value (chosen).
-        None = -11
+        None = -11,
+        // Other-version check flags that ElnoRa's SP_ImageCell tests (NotCompliant by equality); own values (chosen).
+        NotCompliant = -12,
+        ModifiedSinceImport = 0x20000000,
+        UndefinedLabourTime = 0x40000000,
+        FlowTntError = unchecked((int)0x80000000)
     }
 
     /// <summary>

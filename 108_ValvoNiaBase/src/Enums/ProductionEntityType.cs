@@ -54,6 +54,12 @@ namespace ValvoNia.Base.Enums
         SubBarOpt = 207,
         Tube = 208,
         // Other-version kind (ply rows summed from bar rows) that Jalvavel.Processes.Plm's CheckWeightAreaProcess (082) names; own value (chosen).
-        Pli = 209
+        Pli = 209,
+        // Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+        Fiber = 210,
+        BarBundle = 211,
+        StockItem = 212,
+        PartBundle = 213,
+        BarPack = 214
     }
 }

@@ -26,5 +26,9 @@ namespace ValvoNia.Base.Enums
         Aborted = 4,
         // Other-version status of a transmittal or action still being edited (NormeLin.Plm's TransmittalBase_Row and TransmittalActionBase_Row); own value (chosen).
         Edit = 5,
+        // Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+        Preparation = 6,
+        Received = 7,
+        ReceivedWithRemarks = 8
     }
 }

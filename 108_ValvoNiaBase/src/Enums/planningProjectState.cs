@@ -8,6 +8,9 @@ namespace ValvoNia.Base.Enums
         Unknow = -1,
         Normal = 0,
         Warning = 1,
-        Late = 2
+        Late = 2,
+        // Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+        Plan = 3,
+        Error = 4
     }
 }

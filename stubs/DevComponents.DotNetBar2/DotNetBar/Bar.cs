@@ -35,6 +35,49 @@ namespace DevComponents.DotNetBar
         /// <summary>The index of the selected tab of a docked bar.</summary>
         public int SelectedDockTab { get; set; }
 
+        /// <summary>The dock tab selected on the bar, or null; selecting one shows its caption on the bar when AutoSyncBarCaption is on.</summary>
+        public DockContainerItem SelectedDockContainerItem
+        {
+            get { return SelectedDockTab >= 0 && SelectedDockTab < Items.Count ? Items[SelectedDockTab] as DockContainerItem : null; }
+            set
+            {
+                int index = Items.IndexOf(value);
+                if (index < 0)
+                    return;
+                SelectedDockTab = index;
+                if (AutoSyncBarCaption)
+                    Text = value.Text;
+            }
+        }
+
+        /// <summary>The dock site that holds the bar, or null while it is not docked.</summary>
+        public Control DockedSite => Parent as DockSite;
+
+        public bool AutoHideTabTextAlwaysVisible { get; set; }
+
+        /// <summary>Whether the bar's caption follows the text of its selected dock tab.</summary>
+        public bool AutoSyncBarCaption { get; set; }
+
+        /// <summary>The menu the bar's customize button opens, or null.</summary>
+        public BaseItem CustomizeMenu { get; set; }
+
+        /// <summary>Hides the dock tab; the bar hides with its last visible tab, else another visible tab is selected.</summary>
+        public void CloseDockTab(DockContainerItem item)
+        {
+            item.Visible = false;
+            DockContainerItem next = null;
+            foreach (BaseItem other in Items)
+                if (other is DockContainerItem tab && tab.Visible)
+                {
+                    next = tab;
+                    break;
+                }
+            if (next == null)
+                Visible = false;
+            else if (SelectedDockContainerItem == item)
+                SelectedDockContainerItem = next;
+        }
+
         public bool MenuBar { get; set; }
 
         public bool ShowToolTips { get; set; }
@@ -112,6 +155,8 @@ namespace DevComponents.DotNetBar
             item.Click += (sender, e) => OnItemClick(item, e);
             if (item is ControlContainerItem container && container.Control != null && !Controls.Contains(container.Control))
                 Controls.Add(container.Control);
+            if (item is DockContainerItem dock && dock.Control != null && !Controls.Contains(dock.Control))
+                Controls.Add(dock.Control);
         }
 
         public bool IsMaximized { get; set; }

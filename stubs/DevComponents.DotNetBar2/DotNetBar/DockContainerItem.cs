@@ -11,6 +11,40 @@ namespace DevComponents.DotNetBar
             Name = name;
         }
 
+        /// <summary>A tab with the given name and caption.</summary>
+        public DockContainerItem(string name, string text)
+            : this(name)
+        {
+            Text = text;
+        }
+
+        public bool IsDisposed { get; private set; }
+
+        protected override void Dispose(bool disposing)
+        {
+            IsDisposed = true;
+            base.Dispose(disposing);
+        }
+
+        /// <summary>The width of the tab's content, in pixels.</summary>
+        public int Width
+        {
+            get { return Size.Width; }
+            set { Size = new System.Drawing.Size(value, Size.Height); }
+        }
+
+        /// <summary>The height of the tab's content, in pixels.</summary>
+        public int Height
+        {
+            get { return Size.Height; }
+            set { Size = new System.Drawing.Size(Size.Width, value); }
+        }
+
+        /// <summary>The index of the tab's image in the manager's image list; -1 for none.</summary>
+        public int ImageIndex { get; set; } = -1;
+
+        public eOrientation Orientation { get; set; }
+
         /// <summary>The control the tab hosts.</summary>
         public Control Control { get; set; }
 

@@ -12,6 +12,16 @@ namespace DevComponents.DotNetBar
         /// <summary>The document layout of the bars docked here.</summary>
         public DocumentDockContainer DocumentDockContainer { get; set; }
 
+        private DocumentDockUIManager _documentUIManager;
+
+        /// <summary>The manager that docks bars into this site's document layout.</summary>
+        public DocumentDockUIManager GetDocumentUIManager()
+        {
+            if (_documentUIManager == null)
+                _documentUIManager = new DocumentDockUIManager(this);
+            return _documentUIManager;
+        }
+
         /// <summary>Lays the docked bars out again.</summary>
         public void RecalcLayout()
         {

@@ -12,6 +12,6 @@ namespace DevComponents.DotNetBar
 
         public Bar Bar { get; }
 
-        public System.Drawing.Size LayoutBounds { get; }
+        public System.Drawing.Size LayoutBounds { get; set; }
     }
 }

@@ -7,6 +7,12 @@ namespace DevComponents.DotNetBar
 {
     public class DocumentDockContainer : DocumentBaseContainer
     {
+        /// <summary>An empty layout.</summary>
+        public DocumentDockContainer()
+            : this(new DocumentBaseContainer[0], eOrientation.Horizontal)
+        {
+        }
+
         public DocumentDockContainer(DocumentBaseContainer[] documents, eOrientation orientation)
         {
             Documents = new List<DocumentBaseContainer>(documents);

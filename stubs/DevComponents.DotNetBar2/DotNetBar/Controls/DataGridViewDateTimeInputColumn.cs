@@ -1,10 +1,34 @@
 // Stand-in for DevComponents.DotNetBar.Controls.DataGridViewDateTimeInputColumn of the DevComponents DotNetBar control library
-// (not served by any registry): a grid column of dates; here a text box column.
+// (not served by any registry): a grid column of dates; here a text box column whose calendar and format settings are
+// those of the date-time input it keeps.
 using System.Windows.Forms;
+using DevComponents.Editors;
+using DevComponents.Editors.DateTimeAdv;
 
 namespace DevComponents.DotNetBar.Controls
 {
     public class DataGridViewDateTimeInputColumn : DataGridViewTextBoxColumn
     {
+        public DateTimeInput DateTimeInput { get; } = new DateTimeInput();
+
+        public MonthCalendarItem MonthCalendar => DateTimeInput.MonthCalendar;
+
+        public InputButtonSettings ButtonDropDown => DateTimeInput.ButtonDropDown;
+
+        public eDateTimePickerFormat Format
+        {
+            get => DateTimeInput.Format;
+            set => DateTimeInput.Format = value;
+        }
+
+        public string CustomFormat
+        {
+            get => DateTimeInput.CustomFormat;
+            set => DateTimeInput.CustomFormat = value;
+        }
+
+        public bool AllowEmptyState { get; set; }
+
+        public eHorizontalAlignment InputHorizontalAlignment { get; set; }
     }
 }

@@ -20,5 +20,7 @@ namespace Jalvavel.Processes.Api.Model.Enums
         Good = 3,
         [Description("Happy")]
         Happy = 5,
+        // Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
+        NotGood = 1
     }
 }
