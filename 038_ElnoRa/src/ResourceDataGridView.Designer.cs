@@ -56,6 +56,13 @@ namespace ElnoRa
         public static string _2920 => ResourceManager.GetString("2920", resourceCulture);
         public static string _2931 => ResourceManager.GetString("2931", resourceCulture);
 
+        // The texts and icon of SP_DataGridViewEx's buttons; not in the resource table either, so each reads nothing.
+        public static string Name_btnNew => ResourceManager.GetString("Name_btnNew", resourceCulture);
+        public static string Name_btnEditGrid => ResourceManager.GetString("Name_btnEditGrid", resourceCulture);
+        public static string Name_btnDelete => ResourceManager.GetString("Name_btnDelete", resourceCulture);
+        public static string Name_SearchBar => ResourceManager.GetString("Name_SearchBar", resourceCulture);
+        public static Icon Icone_SearchBar => (Icon)ResourceManager.GetObject("Icone_SearchBar", resourceCulture);
+
         internal static string child => ResourceManager.GetString("child", resourceCulture);
 
         internal static string close => ResourceManager.GetString("close", resourceCulture);

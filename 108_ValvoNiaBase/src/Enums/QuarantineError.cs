@@ -58,15 +58,31 @@ namespace ValvoNia.Base.Enums
         [DescriptionAttribute("ERR_NEST")]
         ERR_NEST = 262144, // Flag: 2^18
 
-        // Errors that the feedback rows of another version name (NormeLin.Plm FeedbackHMasterRow, FeedbackHBaseRow); flags chosen.
-        NoProfile = 524288, // Flag: 2^19
-        NoDimensions = 1048576, // Flag: 2^20
-        NoMaterial = 2097152, // Flag: 2^21
-        NoSurface = 4194304, // Flag: 2^22
-        NoTreatment = 8388608, // Flag: 2^23
-        ProfileNotFound = 16777216, // Flag: 2^24
-        SourceProductionNotExists = 33554432, // Flag: 2^25
-        Ignored = 67108864, // Flag: 2^26
-        ERR_OUBLIP = 134217728, // Flag: 2^27
+        // Errors that the feedback rows of another version name (NormeLin.Plm FeedbackHMasterRow, FeedbackHBaseRow); where a flag
+        // above has the same meaning the name stands for it, the others take their own bit, chosen.
+        NoProfile = MissingProfile,
+        NoMaterial = MissingMaterial,
+        NoTreatment = MissingTreatment,
+        Ignored = ShouldIgnore,
+        NoDimensions = 524288, // Flag: 2^19
+        NoSurface = 1048576, // Flag: 2^20
+        ProfileNotFound = 2097152, // Flag: 2^21
+        SourceProductionNotExists = 4194304, // Flag: 2^22
+        ERR_OUBLIP = 8388608, // Flag: 2^23
+
+        // The checks of the feedback quarantine (Jalvavel.Processes.Plm QuarantineManager, another version): a failed date check is
+        // an impossible date, a bar without parts an empty bar, a part count below the planned one a wrong part count, and a
+        // station that wants a manual check marks the bar CheckManual; the others take their own bit, chosen (bit 31 stays free:
+        // the quarantine stores the mask negated).
+        Dates = ImpossibleDate,
+        BarParts = EmptyBar,
+        BarPartsReduced = WrongPartCount,
+        ConsolidationError = CheckManual,
+        BarMaxLen = 16777216, // Flag: 2^24
+        PartId = 33554432, // Flag: 2^25
+        BarMaxLenChanged = 67108864, // Flag: 2^26
+        PartIdChanged = 134217728, // Flag: 2^27
+        SourceBarRestNotFound2 = 268435456, // Flag: 2^28
+        BarCuttingStation = 536870912, // Flag: 2^29
     }
 }

@@ -79,6 +79,33 @@ namespace DevComponents.DotNetBar
             PopupClose?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// Opens the item's visible sub-items as a menu at the given screen point: PopupOpen runs first and
+        /// may cancel it; an entry shows the sub-item's text (and check), a click on it clicks the sub-item,
+        /// and closing the menu raises PopupClose.
+        /// </summary>
+        public void Popup(Point p)
+        {
+            PopupOpenEventArgs e = new PopupOpenEventArgs();
+            PopupOpen?.Invoke(this, e);
+            if (e.Cancel)
+                return;
+            System.Windows.Forms.ContextMenuStrip menu = new System.Windows.Forms.ContextMenuStrip();
+            foreach (BaseItem item in SubItems)
+            {
+                if (!item.Visible)
+                    continue;
+                BaseItem clicked = item;
+                System.Windows.Forms.ToolStripMenuItem entry = new System.Windows.Forms.ToolStripMenuItem(item.Text);
+                entry.Enabled = item.Enabled;
+                entry.Checked = (item as ButtonItem)?.Checked ?? false;
+                entry.Click += (sender, args) => clicked.RaiseClick();
+                menu.Items.Add(entry);
+            }
+            menu.Closed += (sender, args) => PopupClose?.Invoke(this, EventArgs.Empty);
+            menu.Show(p);
+        }
+
         public ButtonItem()
         {
         }

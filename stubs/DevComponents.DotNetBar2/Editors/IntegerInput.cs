@@ -1,7 +1,8 @@
 // Stand-in for DevComponents.Editors.IntegerInput of the DevComponents DotNetBar control library (not
 // served by any registry): the Windows Forms text box (unlike NumericUpDown, it takes the minimum height
 // that the application gives it); Value reads and writes its text as a whole number kept between
-// MinValue and MaxValue, and a change of the number raises ValueChanged.
+// MinValue and MaxValue, ValueObject reads null for an empty box (AllowEmptyState), ButtonClear empties
+// it, and a change of the number (or to or from empty) raises ValueChanged.
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -10,11 +11,13 @@ namespace DevComponents.Editors
 {
     public class IntegerInput : TextBox, System.ComponentModel.ISupportInitialize
     {
-        private int _lastValue;
+        private object _lastValue;
 
         public IntegerInput()
         {
             ButtonCustom = new InputButtonSettings(this, e => ButtonCustomClick?.Invoke(this, e));
+            ButtonClear = new InputButtonSettings(this, e => ValueObject = null);
+            _lastValue = ValueObject;
         }
 
         public event EventHandler ButtonCustomClick;
@@ -22,6 +25,32 @@ namespace DevComponents.Editors
         public event EventHandler ValueChanged;
 
         public InputButtonSettings ButtonCustom { get; }
+
+        public InputButtonSettings ButtonClear { get; }
+
+        /// <summary>Whether the box may stand empty, with ValueObject null.</summary>
+        public bool AllowEmptyState { get; set; } = true;
+
+        /// <summary>The number, boxed, or null while the box is empty; null or DBNull empties it.</summary>
+        public object ValueObject
+        {
+            get
+            {
+                if (AllowEmptyState && string.IsNullOrWhiteSpace(Text))
+                    return null;
+                return Value;
+            }
+            set
+            {
+                if (value == null || value is DBNull)
+                {
+                    if (AllowEmptyState)
+                        Text = "";
+                }
+                else
+                    Value = Convert.ToInt32(value);
+            }
+        }
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 
@@ -54,8 +83,8 @@ namespace DevComponents.Editors
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            int value = Value;
-            if (value != _lastValue)
+            object value = ValueObject;
+            if (!Equals(value, _lastValue))
             {
                 _lastValue = value;
                 OnValueChanged(EventArgs.Empty);
