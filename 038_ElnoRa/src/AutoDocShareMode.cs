@@ -6,6 +6,10 @@ namespace ElnoRa {
     public enum AutoDocShareMode {
         ShareNone = 0,
         ShareTab = 1,
-        ShareSite = 2
+        ShareSite = 2,
+        // The names Jalvavel.Forms.Data's FormStandardManager (143) docks with: alone, next to the panels of the site, as a tab.
+        Independent = ShareNone,
+        AddToExisting = ShareSite,
+        AddToExistingInTab = ShareTab
     }
 }

@@ -4,6 +4,8 @@ namespace ElnoRa {
     /// </summary>
     public enum DockingMode {
         Internal,
-        External
+        External,
+        // The name Jalvavel.Forms.Data's FormStandardManager (143) reads for a form docked outside its host (it takes it as DockMode.External).
+        FullScreen = External
     }
 }

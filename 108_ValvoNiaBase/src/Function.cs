@@ -7,7 +7,7 @@ namespace ValvoNia.Base
     /// name, the type that implements it, the company it applies to and its parameters.
     /// </summary>
     [Serializable]
-    public class Function
+    public partial class Function
     {
         public string Name { get; set; }
 

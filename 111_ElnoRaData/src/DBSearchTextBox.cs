@@ -721,7 +721,7 @@ namespace ElnoRa.Data
                             {
                                 if (bConfirmeCreation)
                                 {
-                                    if (ElnoRa.MessageBox.Show(Traduction.TradWord("Voulez-vous confirmer la création ?"), "", SP_Message_Image.Question, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                                    if (ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Voulez-vous confirmer la création ?"), "", SP_Message_Image.Question, MessageBoxButtons.YesNo) == DialogResult.Yes)
                                     {
                                         bBCsaved = true;
                                     }
@@ -978,9 +978,9 @@ namespace ElnoRa.Data
                     string sMsg = string.Empty;
                     int iResultat = -1;
                     // The second argument is true when auto-creation is off; sProfileTrouve, sMsg
-                    // and iResultat come back by ref and sMsg is shown in the tooltip, where an
+                    // and iResultat come back as out arguments and sMsg is shown in the tooltip, where an
                     // empty message hides it.
-                    NormeLin.Base.Profile.ProfileAutoState state = NormeLin.Base.Profile.Profile_Factory.CreeProfileAutoSiNecessaire(textBoxX1.Text, bAutoCreation == false, ref sProfileTrouve, ref sMsg, ref iResultat, null);
+                    NormeLin.Base.Profile.ProfileAutoState state = NormeLin.Base.Profile.Profile_Factory.CreeProfileAutoSiNecessaire(textBoxX1.Text, bAutoCreation == false, out sProfileTrouve, out sMsg, out iResultat, null);
                     if (state == ProfileAutoState.Aborted)
                     {
                         OnProfileAutoCreate(new EventArgs());
@@ -1380,7 +1380,7 @@ namespace ElnoRa.Data
                 string sMsg = "";
                 Profile_Category categorie = Profile_Category.None;
                 Image image = null;
-                if (NormeLin.Base.Profile.Profile_Factory.GetInfosProfileAuto(r, ref iId, ref sMsg, ref categorie, ref unite))
+                if (NormeLin.Base.Profile.Profile_Factory.GetInfosProfileAuto(r, out iId, out sMsg, out categorie, out unite))
                 {
                     // Profile types are loaded once and kept for later calls.
                     if (ProfileTypeCollection == null)
@@ -1791,7 +1791,7 @@ namespace ElnoRa.Data
         {
            
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DBSearchTextBox));
-            this.textBoxX1 = new ElnoRa.Data.TabTextBox();
+            this.textBoxX1 = new ElnoRa.TabTextBox();
             this.SuspendLayout();
             // 
             // textBoxX1

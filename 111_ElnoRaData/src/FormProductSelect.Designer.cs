@@ -41,7 +41,7 @@ namespace ElnoRa.Data
             this.btnReset = new DevComponents.DotNetBar.ButtonX();
             this.btnSearch = new DevComponents.DotNetBar.ButtonX();
             this.spProdSelector = new ElnoRa.SP_ProdSelect();
-            this.productDicoTreeProvider = new ElnoRa.SP_DBDictTreeProvider(this.components);
+            this.productDicoTreeProvider = new ElnoRa.Data.SP_DBDictTreeProvider(this.components);
             this.dgvListProduct = new ElnoRa.SP_DataGridView();
             this.productViewBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.lblResultCount = new DevComponents.DotNetBar.LabelItem();

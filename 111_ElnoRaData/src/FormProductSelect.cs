@@ -14,6 +14,7 @@ using NormeLin.Base.Product;
 using NormeLin.Base.ProductView;
 using ConversionFunctions=ValvoNia.Base.Tools.ConversionFunctions;
 using Module = ValvoNia.Base.Module.ModuleManager;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data
 {

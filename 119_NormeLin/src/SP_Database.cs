@@ -13,7 +13,7 @@ namespace NormeLin
 	/// <summary>
 	/// Défini une base de données MS SQL Server abstraite.
 	/// </summary>
-	public class SP_Database : IDisposable
+	public partial class SP_Database : IDisposable
 	{
 		/// <summary>
 		/// Evénement levé lors d'une exception durant protant sur la sauvegarde de la base de données.

@@ -3,6 +3,7 @@ using ElnoRa;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Core = ValvoNia;
 
 namespace Jalvavel.Forms
 {

@@ -23,6 +23,11 @@ namespace Jalvavel.Forms
 
         public event EventHandler Disposed;
 
+        /// <summary>
+        /// Raised once Load has run (ElnoRa.ManagedForm.Loaded, which 143's FormStandardManager forwards here).
+        /// </summary>
+        public event EventHandler Loaded;
+
         protected ObjectManager()
         {
             form = Activator.CreateInstance<T>();
@@ -46,6 +51,7 @@ namespace Jalvavel.Forms
             }
             Initialize();
             isLoad = true;
+            Loaded?.Invoke(this, EventArgs.Empty);
         }
 
         protected virtual void Initialize()

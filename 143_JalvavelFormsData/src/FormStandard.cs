@@ -11,6 +11,7 @@ using NormeLin.Base;
 using DevComponents.DotNetBar;
 using System.Drawing;
 using System.ComponentModel;
+using Variables = ValvoNia.UI.Variables;
 
 namespace Jalvavel.Forms.Data;
 
@@ -19,7 +20,7 @@ namespace Jalvavel.Forms.Data;
 /// by barManager, and background workers for loading, saving and cancelling.
 /// </summary>
 [DesignTimeVisible(false)]
-public class FormStandard : SpUserControl, IConfigSavingContainer
+public partial class FormStandard : SpUserControl, IConfigSavingContainer
 {
     internal HelpFileManager helpFileManager;
     internal string m_Titre;

@@ -7,6 +7,8 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Remoting;
 using ValvoNia.UI;
 using NormeLin.Base.Trad;
+using MessageBox = ElnoRa.MessageBox;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Data
 {
@@ -82,7 +84,7 @@ namespace Jalvavel.Forms.Data
 	/// <summary>
 	/// Méthode trad du Framework.
 	/// </summary>
-	public static class SP_Fonction_Form
+	public static partial class SP_Fonction_Form
 	{
 		#region Methodes
 

@@ -15,22 +15,22 @@ namespace Jalvavel.Forms.Data
     public void OnStartProgressBar(int iMax)
     {
       ProgressBarEventArgs e = new ProgressBarEventArgs(iMax);
-      if (this.afc != null)
-        this.afc((object) this, e);
+      if (this.StartProgressBar != null)
+        this.StartProgressBar((object) this, e);
     }
 
     public void OnStartProgressBar(int iMax, bool bVisibleAtEnd)
     {
       ProgressBarEventArgs e = new ProgressBarEventArgs(iMax, bVisibleAtEnd);
-      if (this.afc != null)
-        this.afc((object) this, e);
+      if (this.StartProgressBar != null)
+        this.StartProgressBar((object) this, e);
     }
 
     public void OnStartProgressBar(DevComponents.DotNetBar.eProgressItemType ProgressType)
     {
       ProgressBarEventArgs e = new ProgressBarEventArgs(ProgressType);
-      if (this.afc != null)
-        this.afc((object) this, e);
+      if (this.StartProgressBar != null)
+        this.StartProgressBar((object) this, e);
     }
 
     /// <summary>
@@ -42,8 +42,8 @@ namespace Jalvavel.Forms.Data
       int iStepPourcent1 = iStepPourcent;
       ProgressBarEventArgs e = new ProgressBarEventArgs(num, iStepPourcent1);
       e.iValueProgress = 0;
-      if (this.afc != null)
-        this.afc((object) this, e);
+      if (this.StartProgressBar != null)
+        this.StartProgressBar((object) this, e);
     }
 
     public void OnStartProgressBar(int iNbOccur, int iStepPourcent, bool bVisibleAtEnd)
@@ -53,29 +53,29 @@ namespace Jalvavel.Forms.Data
       int num1 = bVisibleAtEnd ? 1 : 0;
       ProgressBarEventArgs e = new ProgressBarEventArgs(num, iStepPourcent1, num1 != 0);
       e.iValueProgress = 0;
-      if (this.afc != null)
-        this.afc((object) this, e);
+      if (this.StartProgressBar != null)
+        this.StartProgressBar((object) this, e);
     }
 
     public void OnEndProgressBar()
     {
-      if (this.afd == null)
+      if (this.EndProgressBar == null)
         return;
-      this.afd((object) this, new EventArgs());
+      this.EndProgressBar((object) this, new EventArgs());
     }
 
     public void OnPerformProgressBar()
     {
-      if (this.afe == null)
+      if (this.PerformStep == null)
         return;
-      this.afe((object) this, new EventArgs());
+      this.PerformStep((object) this, new EventArgs());
     }
 
     public void OnProgressChangedProgressBar(ProgressChangedEventArgs e)
     {
-      if (this.afg == null)
+      if (this.ProgressChanged == null)
         return;
-      this.afg((object) this, e);
+      this.ProgressChanged((object) this, e);
     }
 
     /// <summary>
@@ -83,9 +83,9 @@ namespace Jalvavel.Forms.Data
     /// </summary>
     public void OnValueProgressBar(int value, string message)
     {
-      if (this.afe == null)
+      if (this.PerformStep == null)
         return;
-      this.afe((object) this, new EventArgs());
+      this.PerformStep((object) this, new EventArgs());
     }
 
     private void SetKeysEnabled(bool enabled)
@@ -102,13 +102,13 @@ namespace Jalvavel.Forms.Data
     {
       if (this.Form == null)
         return;
-      // The per-key flags adn and ado win over adp: when set, that key stays disabled whatever
+      // The per-key flags m_LockValue0 and m_LockValue1 win over adp: when set, that key stays disabled whatever
       // SetKeysEnabled last asked for.
-      if (this.adn)
+      if (this.m_LockValue0)
         ((FormStandard) this.Form).ecCle0.Enabled = false;
       else
         ((FormStandard) this.Form).ecCle0.Enabled = this.adp;
-      if (this.ado)
+      if (this.m_LockValue1)
         ((FormStandard) this.Form).ecCle1.Enabled = false;
       else
         ((FormStandard) this.Form).ecCle1.Enabled = this.adp;
@@ -116,7 +116,7 @@ namespace Jalvavel.Forms.Data
 
     public void ecCle0_KeySelected(object sender, KeySelectedEventArgs e)
     {
-      this.adr = e.ValeurRetour;
+      this.m_StrValue0 = e.ValeurRetour;
       this.adt = e.ValeurRetourCle;
       this.adq = e.IsNewKey;
       this.ApplyKeySelection();
@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Data
 
     public void ecCle1_KeySelected(object sender, KeySelectedEventArgs e)
     {
-      this.ads = e.ValeurRetour;
+      this.m_StrValue1 = e.ValeurRetour;
       this.adu = e.ValeurRetourCle;
       this.adq = e.IsNewKey;
       this.ApplyKeySelection();
@@ -133,32 +133,32 @@ namespace Jalvavel.Forms.Data
     /// <summary>
     /// Runs after either key is picked. With one key, a non-empty first value loads the record and
     /// an empty one returns focus to the first key. With two keys, both values must be non-empty
-    /// before ahg is called.
+    /// before InitFormLoading is called.
     /// </summary>
     private void ApplyKeySelection()
     {
       if (!((FormStandard) this.Form).m_ActiveKey2)
       {
-        if (this.adr != "")
+        if (this.m_StrValue0 != "")
         {
-          this.ahg();
+          this.InitFormLoading();
           return;
         }
         ((Control) ((FormStandard) this.Form).ecCle0).Focus();
         return;
       }
-      // With no first key, the second key is cleared in the control and in ads, so a stale second
+      // With no first key, the second key is cleared in the control and in m_StrValue1, so a stale second
       // value cannot be paired with a later first key.
-      if (this.adr == "")
+      if (this.m_StrValue0 == "")
       {
         ((Control) ((FormStandard) this.Form).ecCle1).Text = "";
-        this.ads = "";
+        this.m_StrValue1 = "";
         ((Control) ((FormStandard) this.Form).ecCle0).Focus();
         return;
       }
-      if (this.ads != "")
+      if (this.m_StrValue1 != "")
       {
-        this.ahg();
+        this.InitFormLoading();
         return;
       }
       // The first key is chosen but the second is still empty. On a multi-company setup where the
@@ -172,9 +172,9 @@ namespace Jalvavel.Forms.Data
         if (functionByTypeForCompany != null)
         {
           this.SetDroits(functionByTypeForCompany);
-          this.SetBtnNewEnabled(this.aef);
-          ((FormStandard) this.Form).ecCle1.AutoCreation = this.aei;
-          this.ahk(((FormStandard) this.Form).ecCle1);
+          this.SetBtnNewEnabled(this.m_creation);
+          ((FormStandard) this.Form).ecCle1.AutoCreation = this.m_AutoCreation;
+          this.ApplyAutoCreation(((FormStandard) this.Form).ecCle1);
         }
       }
     }
@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Data
     /// </summary>
     private void Key_Validating(object sender, CancelEventArgs e)
     {
-      if (!(this.adr == ""))
+      if (!(this.m_StrValue0 == ""))
         return;
       e.Cancel = true;
     }
@@ -205,14 +205,14 @@ namespace Jalvavel.Forms.Data
     {
       // Each table added to the database gets the change handlers, and SpDatabase_RemoveTable
       // removes the same pair, so a table that is removed and added again is not subscribed twice.
-      e.Table.RowDataColumnChange += new DataColumnChangeEventHandler(this.ahl);
-      e.Table.DataRowChange += new DataRowChangeEventHandler(this.ahm);
+      e.Table.RowDataColumnChange += new DataColumnChangeEventHandler(this.OnTableColumnChanged);
+      e.Table.DataRowChange += new DataRowChangeEventHandler(this.OnTableRowChanged);
     }
 
     private void SpDatabase_RemoveTable(object sender, SPDatabaseAddTableEventArgs e)
     {
-      e.Table.RowDataColumnChange -= new DataColumnChangeEventHandler(this.ahl);
-      e.Table.DataRowChange -= new DataRowChangeEventHandler(this.ahm);
+      e.Table.RowDataColumnChange -= new DataColumnChangeEventHandler(this.OnTableColumnChanged);
+      e.Table.DataRowChange -= new DataRowChangeEventHandler(this.OnTableRowChanged);
     }
 
     private void SpDatabase_Validate(object sender, ValidateEventArgs e) => this.OnSpDatabaseValidate(e);
@@ -225,14 +225,14 @@ namespace Jalvavel.Forms.Data
       if (!((System.ComponentModel.BackgroundWorker) ((FormStandard) this.Form).bgwfSave).IsBusy)
         return;
       int num = 0;
-      this.aep = this.SpDatabase.RowsUpdatedCount;
-      // Percentage of rows written so far against aeo. For example, 37 of 150 rows gives
+      this.m_iModification = this.SpDatabase.RowsUpdatedCount;
+      // Percentage of rows written so far against m_iModificationSave. For example, 37 of 150 rows gives
       // round(24.67) = 25. A zero total or zero count reports 0, and a count at or above the total
       // is capped at 100.
-      if (this.aeo != 0 && this.aep != 0)
+      if (this.m_iModificationSave != 0 && this.m_iModification != 0)
       {
-        if (this.aep < this.aeo)
-          num = (int) Math.Round((double) this.aep / (double) this.aeo * 100.0);
+        if (this.m_iModification < this.m_iModificationSave)
+          num = (int) Math.Round((double) this.m_iModification / (double) this.m_iModificationSave * 100.0);
         else
           num = 100;
       }

@@ -11,11 +11,9 @@ using System.Windows.Forms.Layout;
 using NormeLin.Base;
 using System.Drawing;
 using System.Windows.Forms;
-using ElnoRa.Data.Link;
 using System.Xml.Linq;
 using System.Web;
 using System.Collections.Generic;
-using ValvoNia.Base.Code;
 
 namespace Jalvavel.Forms.Data
 {
@@ -61,9 +59,9 @@ namespace Jalvavel.Forms.Data
             if (Form.DockingExtender != null)
             {
                 if (Form.DockingExtender.FormDockingMode == ElnoRa.DockingMode.FullScreen)
-                    DockingMode = DockMode.External;
+                    dockingMode = DockMode.External;
                 else
-                    DockingMode = DockMode.Internal;
+                    dockingMode = DockMode.Internal;
 
                 // Holding Alt while the form opens skips the saved bar definition and the
                 // full-screen restore. The panels below are still created from their declared dock
@@ -82,7 +80,7 @@ namespace Jalvavel.Forms.Data
                 }
 
                 // Gestion du docking fullscreen
-                if (aev != null)
+                if (_formFullScreenManager != null)
                 {
                     // This flag stays set only while the full-screen states are being restored,
                     // and it is cleared after the loop.
@@ -93,7 +91,7 @@ namespace Jalvavel.Forms.Data
                     {
                         // Layout is suspended while several panels may switch to full screen, then
                         // resumed once after the loop, so the bar manager lays out only once.
-                        aev.GetBarManager().SuspendLayout = true;
+                        _formFullScreenManager.GetBarManager().SuspendLayout = true;
 
                         for (int i = 0; i < Contents.Length; i++)
                         {
@@ -127,8 +125,8 @@ namespace Jalvavel.Forms.Data
                             }
                         }
 
-                        aev.GetBarManager().SuspendLayout = false;
-                        aev.GetBarManager().ParentForm.ResumeLayout();
+                        _formFullScreenManager.GetBarManager().SuspendLayout = false;
+                        _formFullScreenManager.GetBarManager().ParentForm.ResumeLayout();
                     }
 
                     aeu = false;
@@ -154,8 +152,8 @@ namespace Jalvavel.Forms.Data
             DockProp.DockPanel.DockItem.Control.Controls.Clear();
             DockProp.DockPanel.DockItem.Control.Controls.Add(Content);
 
-            DockProp.DockPanel.DockFullScreen += ahb;
-            DockProp.DockPanel.UndockFullScreen += ahc;
+            DockProp.DockPanel.DockFullScreen += AddDockPanel;
+            DockProp.DockPanel.UndockFullScreen += RemoveDockPanel;
 
             Content.Dock = DockStyle.Fill;
 
@@ -279,7 +277,7 @@ namespace Jalvavel.Forms.Data
 
         private DocumentDockUIManager GetSharedDockSite(DockSite ds)
         {
-            BarManager bm = GetBarManager();
+            DotNetBarManager bm = GetBarManager();
             foreach (Control c in ds.Controls)
             {
                 if (!(c is Bar))
@@ -369,10 +367,10 @@ namespace Jalvavel.Forms.Data
                     {
                         if (!(string.IsNullOrEmpty(tmpBarLastPosition)))
                         {
-                            aev = new FormFullScreenManager(Form);
-                            aev.Show();
-                            aev.Load();
-                            aev.SetDockString(tmpBarLastPosition);
+                            _formFullScreenManager = new FormFullScreenManager(Form);
+                            _formFullScreenManager.Show();
+                            _formFullScreenManager.Load();
+                            _formFullScreenManager.SetDockString(tmpBarLastPosition);
                         }
                     }
                 }

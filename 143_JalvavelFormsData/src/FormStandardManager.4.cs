@@ -21,6 +21,8 @@ using NormeLin.Base.Lock;
 using Jalvavel.Forms.Data.Link.Exceptions;
 using VelviLor;
 using Jalvavel.Logic.Objects;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
 #endregion
 
 namespace Jalvavel.Forms.Data
@@ -109,11 +111,11 @@ namespace Jalvavel.Forms.Data
                     // The full-screen manager exists only while at least one panel has been moved
                     // to the full-screen view; RemoveDockPanel clears it when its count reaches
                     // zero.
-                    if (aev != null)
+                    if (_formFullScreenManager != null)
                     {
                         // On sauvegarde les Dockings simples
                         SpConfiguration.SetAttribute($"{Form.Name}_config", "1", true);
-                        SpConfiguration.SetAttribute($"{Form.Name}_fullScreen", aev.GetDockString(), true);
+                        SpConfiguration.SetAttribute($"{Form.Name}_fullScreen", _formFullScreenManager.GetDockString(), true);
 
                         // On sauvegarde les dockings spdockpanel
                         var argser = ((FormStandard)Form).DockingExtender.GetControlsProperties();
@@ -171,11 +173,11 @@ namespace Jalvavel.Forms.Data
                     var dock = (DockPanel)sender;
                     // The full-screen view is created, loaded and shown when the first panel is
                     // moved to it.
-                    if (aev == null)
+                    if (_formFullScreenManager == null)
                     {
-                        aev = new FormFullScreenManager((UserControl)Form);
-                        ((ObjectManager<FormFullScreen>)aev).Load();
-                        ((FormManager<FormFullScreen>)aev).Show();
+                        _formFullScreenManager = new FormFullScreenManager((UserControl)Form);
+                        ((ObjectManager<FormFullScreen>)_formFullScreenManager).Load();
+                        ((FormManager<FormFullScreen>)_formFullScreenManager).Show();
                     }
                     if (dock is DockPanel)
                     {
@@ -187,7 +189,7 @@ namespace Jalvavel.Forms.Data
                             {
                                 ((BaseItem)dock.StateButton).Enabled = false;
                             }
-                            aev.AddDockPanel(dock, aeu);
+                            _formFullScreenManager.AddDockPanel(dock, aeu);
                         }
                     }
                 }
@@ -214,13 +216,13 @@ namespace Jalvavel.Forms.Data
                         }
                     }
                     ((BaseItem)dock.DockItem).Selected = true;
-                    if (aev != null)
+                    if (_formFullScreenManager != null)
                     {
                         // When the last panel has left the full-screen view, the reference is
                         // dropped, so the next move creates a new view.
-                        if (aev.NbDockPanels == 0)
+                        if (_formFullScreenManager.NbDockPanels == 0)
                         {
-                            aev = null;
+                            _formFullScreenManager = null;
                         }
                     }
                 }
@@ -383,25 +385,25 @@ namespace Jalvavel.Forms.Data
                 Form.Hide();
             }
 
-            ((Control)((FormStandard)Form).ecCle0).GotFocus -= new EventHandler(GotFocusCode);
+            ((Control)((FormStandard)Form).ecCle0).GotFocus -= new EventHandler(ecCle0_Validated);
             // Handlers are detached before the database object is disposed, so events raised
             // during its disposal do not reach this manager.
             if (SpDatabase != null)
             {
-                SpDatabase.OnSaveError -= new SP_Database.SaveError(SaveError);
-                SpDatabase.OnAddTable  -= new SP_Database.AddTable(AddTable);
-                SpDatabase.TableRemoved     -= new SP_Database.RemoveTable(RemoveTable);
+                SpDatabase.OnSaveError -= new SP_Database.SaveError(SpDatabase_SaveError);
+                SpDatabase.OnAddTable  -= new SP_Database.AddTable(SpDatabase_AddTable);
+                SpDatabase.TableRemoved     -= new SP_Database.RemoveTable(SpDatabase_RemoveTable);
                 SpDatabase.Validate         -= new ValidateEventHandler(SpDatabase_Validate);
             }
 
-            adw = null;
+            _champObligatoire = null;
 
             threading = null;
 
             // This throws if the field is already null, so the method must not run twice on the
             // same manager.
-            ael.Dispose();
-            ael = null;
+            _ribbonToolPanel.Dispose();
+            _ribbonToolPanel = null;
 
             base.Dispose();
             if (SpDatabase != null)

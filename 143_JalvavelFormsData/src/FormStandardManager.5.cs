@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar;
 using ElnoRa.Data;
 using ValvoNia.Base;
+using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Company;
 using Jalvavel.Forms.Data.Link;
@@ -13,7 +14,6 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Forms.Data
 {
-    using Customs;
     using Properties;
 
     public partial class FormStandardManager<T> : UserControlManager<T>, SOLVEVAN_SPForms, ElnoRa.ManagedForm where T : FormStandard
@@ -78,8 +78,8 @@ namespace Jalvavel.Forms.Data
             // identifier instead.
             Form.ecCle0.SelectKey(sText, true);
             m_LockValue0 = lockValue;
-            // The lock flag is stored first so that ApplyLockValues sees the new value.
-            ApplyLockValues();
+            // The lock flag is stored first so that RefreshKeysEnabled sees the new value.
+            RefreshKeysEnabled();
             // Once the first key is filled, input moves on to the second key.
             Form.ecCle1.Focus();
         }
@@ -104,7 +104,7 @@ namespace Jalvavel.Forms.Data
         {
             Form.ecCle0.SelectKey(sText, iId);
             m_LockValue0 = lockValue;
-            ApplyLockValues();
+            RefreshKeysEnabled();
             // SelectKey can release the form, so it is checked before focus moves on.
             if (Form != null)
                 Form.ecCle1.Focus();
@@ -142,7 +142,7 @@ namespace Jalvavel.Forms.Data
         {
             Form.ecCle1.SelectKey(sText, true);
             m_LockValue1 = lockValue;
-            ApplyLockValues();
+            RefreshKeysEnabled();
             // After the second key is filled, focus moves to the main panel for data entry.
             if (Form != null)
                 Form.pnlPrincipal.Focus();
@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Data
         {
             Form.ecCle1.SelectKey(sText, iId);
             m_LockValue1 = lockValue;
-            ApplyLockValues();
+            RefreshKeysEnabled();
             if (Form != null)
                 Form.pnlPrincipal.Focus();
         }
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Data
             // into account.
             m_ManageRightsForm = true;
             SetBtnDelVisible(false);
-            SetBtnDelEnabled(false);
+            SetBtnDeleteEnabled(false);
         }
 
         /// <summary>
@@ -277,8 +277,8 @@ namespace Jalvavel.Forms.Data
                 // Automatic creation follows the creation right, and both key controls are set up
                 // again before a company is preselected.
                 DAutoCreation(m_creation);
-                InitKeyControl(Form.ecCle0);
-                InitKeyControl(Form.ecCle1);
+                ApplyAutoCreation(Form.ecCle0);
+                ApplyAutoCreation(Form.ecCle1);
 
                 // With a creation right and at most one company record, the user-management screen
                 // keeps the company key visible and untouched.

@@ -3,14 +3,13 @@ namespace Jalvavel.Forms.Data
     using DevComponents.DotNetBar;
     using ElnoRa;
     using ElnoRa.Data;
-    using ElnoRa.Data.Datagrid;
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
+    using ValvoNia.Base.Extensions;
     using ValvoNia.UI;
     using NormeLin;
     using NormeLin.Base.Users;
     using Jalvavel.Forms.Data.Link.Exceptions;
-    using Jalvavel.Forms.Data.Link.Export.file;
     using Jalvavel.Processes.Api.BackendApi;
     using Jalvavel.Processes.Base.BackendApi;
     using System;
@@ -19,11 +18,12 @@ namespace Jalvavel.Forms.Data
     using System.Reflection;
     using System.Windows.Forms;
     using static Jalvavel.Forms.Data.FormStandard;
+    using Traduction = ValvoNia.Base.Traduction;
 
     public partial class FormStandardManager<T> : UserControlManager<T>, SOLVEVAN_SPForms, ManagedForm where T : FormStandard
     {
         /// <summary>
-        /// Only a box that already has AutoCreation on is touched: it takes the screen-wide aef
+        /// Only a box that already has AutoCreation on is touched: it takes the screen-wide m_creation
         /// value, so that setting can switch creation off but never switch it on for a box that had
         /// it off.
         /// </summary>
@@ -40,7 +40,7 @@ namespace Jalvavel.Forms.Data
             }
             if (autoCreation)
             {
-                searchTextBox.AutoCreation = aef;
+                searchTextBox.AutoCreation = m_creation;
             }
         }
 
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         private void OnSaveWorkerDoWork(global::System.Object sender, global::System.ComponentModel.DoWorkEventArgs e)
         {
-            using (IDataBaseInvoker invoker = new DataBaseInvoker(base.Form))
+            using (ControlInvoker invoker = new ControlInvoker(base.Form))
             {
                 SpDatabase.Save(invoker);
             }
@@ -164,7 +164,7 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         private void RefreshToolButtonState()
         {
-            ael.EnableToolButton = base.Form.pnlPrincipal.Visible && adj;
+            _ribbonToolPanel.EnableToolButton = base.Form.pnlPrincipal.Visible && adj;
         }
 
         /// <summary>
@@ -193,13 +193,13 @@ namespace Jalvavel.Forms.Data
 
         /// <summary>
         /// The list is built only on the first call. Bindings added to controls later are not
-        /// picked up until adv is reset to null.
+        /// picked up until _bindingSources is reset to null.
         /// </summary>
         private void CollectRightConfirmationBindings()
         {
-            if (adv==null)
+            if (_bindingSources==null)
             {
-                adv = new List<BindingSource>();
+                _bindingSources = new List<BindingSource>();
                 foreach (var control in Form.Controls)
                 {
                     BindingSource currentBindingSource=null;
@@ -267,13 +267,13 @@ namespace Jalvavel.Forms.Data
         }
 
         /// <summary>
-        /// Keeps adv free of duplicates by comparing references. Each check scans the list, so the
+        /// Keeps _bindingSources free of duplicates by comparing references. Each check scans the list, so the
         /// cost grows with the number of distinct sources.
         /// </summary>
         private void SetRightConfirmationOnControlBindings(global::System.Windows.Forms.BindingSource newBindingSource)
         {
             bool newADD = true;
-            foreach (var bindingSource in adv)
+            foreach (var bindingSource in _bindingSources)
             {
                 if (bindingSource==newBindingSource)
                 {
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Data
             }
             if (newADD==true)
             {
-                adv.Add(newBindingSource);
+                _bindingSources.Add(newBindingSource);
             }
         }
 
@@ -440,16 +440,16 @@ namespace Jalvavel.Forms.Data
         }
 
         /// <summary>
-        /// The user row is loaded once and cached in aez. Later changes to the user are not seen
+        /// The user row is loaded once and cached in UserConnected. Later changes to the user are not seen
         /// during the life of this manager.
         /// </summary>
         private Users_Row GetCurrentUser()
         {
-            if (aez==null)
+            if (UserConnected==null)
             {
-                aez =Users_Factory.GetById(ValvoNia.Base.CurrentUser.ID).GetFirst();
+                UserConnected =Users_Factory.GetById(ValvoNia.Base.CurrentUser.ID).GetFirst();
             }
-            return aez;
+            return UserConnected;
         }
 
         /// <summary>
@@ -462,9 +462,9 @@ namespace Jalvavel.Forms.Data
             var user = GetCurrentUser();
             if (user != null)
             {
-                // This reads the cached field aez rather than the local user variable. It holds
+                // This reads the cached field UserConnected rather than the local user variable. It holds
                 // the same object because GetCurrentUser has just filled it.
-                if (string.IsNullOrWhiteSpace(aez.USR_AD.ToStringValue()) == false)
+                if (string.IsNullOrWhiteSpace(UserConnected.USR_AD.ToStringValue()) == false)
                 {
                     retour = user.GetADCustomKey();
                 }
@@ -497,9 +497,9 @@ namespace Jalvavel.Forms.Data
 
         protected virtual void OnClosed()
         {
-            if (afa != null)
+            if (Closed != null)
             {
-                afa(this, new EventArgs());
+                Closed(this, new EventArgs());
             }
         }
 

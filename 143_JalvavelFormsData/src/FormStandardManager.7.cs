@@ -15,6 +15,9 @@ using Jalvavel.Forms;
 using TeldaRia;
 using ZalneBex;
 using MessageBoxSp = ElnoRa.MessageBox;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Data
 {
@@ -73,8 +76,8 @@ namespace Jalvavel.Forms.Data
         {
             threading.InvokeMethod(delegate
             {
-                if (m_listBindingSource != null)
-                    foreach (BindingSource bindingSource in m_listBindingSource)
+                if (_bindingSources != null)
+                    foreach (BindingSource bindingSource in _bindingSources)
                     {
                         // Bindings left suspended by a threaded save have to be resumed before
                         // EndEdit can commit the current row.
@@ -109,10 +112,10 @@ namespace Jalvavel.Forms.Data
         protected void SetStateString(string StateString)
         {
             // The change event fires only when the string actually changes.
-            if (StateString != m_StateString)
+            if (StateString != _stateString)
             {
-                m_StateString = StateString;
-                OnStateStringChanged(m_StateString);
+                _stateString = StateString;
+                OnStateStringChanged(_stateString);
             }
         }
 
@@ -143,7 +146,7 @@ namespace Jalvavel.Forms.Data
         {
             // A form is read-only when its record is write-locked or modification is not allowed.
             // The base version never changes canDelete.
-            return ((m_Verrou == Verrou.BloqueEnEcriture) || !m_bAutoriseModif);
+            return ((_verrou == Verrou.BloqueEnEcriture) || !m_modification);
         }
 
         /// <summary>
@@ -157,24 +160,24 @@ namespace Jalvavel.Forms.Data
             Form.dockingExtenderManager = new SpDockingExtenderManager(Form, Form.pnlPrincipal, Form.dockingExtender, Form.barManager);
             Form.dockingExtenderManager.AutoAddDocumentDockSite();
             Form.pnlPrincipal.Visible = false;
-            Enable_Keys(true);
+            SetKeysEnabled(true);
             deleting = false;
             Enable_BtnCancel(false);
             Enable_BtnSave(false);
             Enable_BtnPrint(false);
-            Enable_BtnDelete(false);
-            Enable_BtnNextInput(false);
-            Enable_BtnNew(m_bAutoriseCreation);
+            SetBtnDeleteEnabled(false);
+            SetEnableBtnNextDbInput(false);
+            SetBtnNewEnabled(m_creation);
             // A read-only state is undone only when it was set, so the editable state and the lock
             // icon are restored just for forms that were locked.
             if (isReadOnly)
             {
                 isReadOnly = false;
                 SetEditable(true);
-                m_controlReadOnlyManager.ReadOnly = false;
+                _controlReadOnlyManager.ReadOnly = false;
                 Form.pbLock.Visible = false;
             }
-            m_Verrou = Verrou.Modifiable;
+            _verrou = Verrou.Modifiable;
             // With two key fields, a filled first key is kept so that only the second key is
             // entered again. Both keys are reset only when the first key is hidden or empty.
             if (Form.m_ActiveKey2)
@@ -213,7 +216,7 @@ namespace Jalvavel.Forms.Data
         /// <param name="readOnly"></param>
         protected void ChangeFormStatus(bool readOnly)
         {
-            m_controlReadOnlyManager.ReadOnly = readOnly;
+            _controlReadOnlyManager.ReadOnly = readOnly;
             Form.pbLock.Visible = readOnly;
             SetEditable(!readOnly);
         }
@@ -221,11 +224,11 @@ namespace Jalvavel.Forms.Data
 
         protected void SetReadOnlyControlsException(params Control[] controls)
         {
-            m_controlReadOnlyManager.SetControlsException(controls);
+            _controlReadOnlyManager.SetControlsException(controls);
         }
 
         [Obsolete("No longer needed, the Bar can now be use by any controls or form that implement the " +
-                  nameof(IBarManagerController) +
+                  "IBarManagerController" +
                   " interface, without using the undesirable DockingExtender component from the Component Bar")]
         protected void CloseBarInBarManager()
         {
@@ -234,10 +237,10 @@ namespace Jalvavel.Forms.Data
             // end and not once per bar.
             Form.barManager.SuspendLayout = true;
 
-            if (m_formFullScreenManager != null)
+            if (_formFullScreenManager != null)
             {
-                m_formFullScreenManager.Close();
-                m_formFullScreenManager = null;
+                _formFullScreenManager.Close();
+                _formFullScreenManager = null;
             }
 
             if (Form.barManager.Bars != null)
@@ -374,8 +377,8 @@ namespace Jalvavel.Forms.Data
                 else
                 {
 
-                    // With two keys, the second key is validated only when m_strKey1 is not empty.
-                    if (m_strKey1 != "")
+                    // With two keys, the second key is validated only when m_StrValue0 is not empty.
+                    if (m_StrValue0 != "")
                     {
                         temp = Form.ecCle1.bConfirmeCreation;
                         Form.ecCle1.bConfirmeCreation = false;
@@ -412,7 +415,7 @@ namespace Jalvavel.Forms.Data
                             // nothing else runs and the buttons keep their state.
                             if (cancelEventArgs.Cancel) return;
 
-                            m_ChampObligatoire.Verify(false);
+                            _champObligatoire.Verify(false);
                             // Mandatory-field checks report through errorProviderForm, so any
                             // error found by Verify stops the save here.
                             if (!Form.errorProviderForm.HasError)
@@ -433,13 +436,13 @@ namespace Jalvavel.Forms.Data
                                     {
                                         bSave = true;
                                         // On stoppe la modification du contrôle en cours.
-                                        if (m_listBindingSource != null)
+                                        if (_bindingSources != null)
                                         {
                                             // Bindings are suspended only for the threaded save,
                                             // so edits in bound controls cannot change rows while
                                             // the worker reads them.
                                             if (SuspendBindingWhenThreadedSave)
-                                                foreach (BindingSource bindingSource in m_listBindingSource)
+                                                foreach (BindingSource bindingSource in _bindingSources)
                                                     bindingSource.SuspendBinding();
                                         }
                                         // RunWorkerAsync returns at once, so the finally block and
@@ -455,12 +458,12 @@ namespace Jalvavel.Forms.Data
                                 finally
                                 {
                                     // ...Puis on redemarre pour commencer la sauvegarde seulement.
-                                    if (m_listBindingSource != null)
+                                    if (_bindingSources != null)
                                     {
                                         // This block runs on both paths, even when Save throws:
                                         // any binding still suspended is resumed, then EndEdit
                                         // pushes the edit in progress into its row.
-                                        foreach (BindingSource bindingSource in m_listBindingSource)
+                                        foreach (BindingSource bindingSource in _bindingSources)
                                         {
                                             if (bindingSource.IsBindingSuspended)
                                                 bindingSource.ResumeBinding();
@@ -481,12 +484,12 @@ namespace Jalvavel.Forms.Data
                                 // reference is dropped right away.
                                 if (LockStandard != null && bEnCreation && !bSaveForNextInput)
                                 {
-                                    m_Verrou = LockFonction.AddVerrou(LockStandard.ProgramName, LockStandard.TableName, LockStandard.Key, ref m_Lock);
+                                    _verrou = LockFonction.AddVerrou(LockStandard.ProgramName, LockStandard.TableName, LockStandard.Key, out m_Lock);
                                 }
                                 bEnCreation = false;
                                 Enable_BtnSave(false);
                                 Enable_BtnCancel(false);
-                                Enable_BtnNextInput(!m_bDisableNextInput
+                                SetEnableBtnNextDbInput(!m_bDisableNextInput
                                                     && form != null
                                                     && Form.m_PnlRechercheStatus != PnlRechercheStatus.Ouvert
                                                     && m_bAutoriseSaisieSuivante);

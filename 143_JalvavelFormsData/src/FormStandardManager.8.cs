@@ -6,15 +6,10 @@ using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Lock;
-using NormeLin.Enums;
-using NormeLin.Tables.Objects;
-using NormeLin.ViewModels.History;
 using Jalvavel.Forms.Data.FileData;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Forms.Data.RabbitMQ.MessageAction;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Enums;
-using ZalneBex.Helpers;
 using TeldaRia;
 using System;
 using System.Collections.Generic;
@@ -333,9 +328,9 @@ namespace Jalvavel.Forms.Data
                 return;
             }
 
-            if (afh != null)
+            if (QueryShowMessagerie != null)
             {
-                afh(this, new EventArgs());
+                QueryShowMessagerie(this, new EventArgs());
                 return;
             }
             ShowMessageCreation();
@@ -382,7 +377,7 @@ namespace Jalvavel.Forms.Data
             base.Trad();
             // The title is translated only when one is set; otherwise the existing value is kept.
             if (((FormStandard)Form).m_Titre != null)
-                aem = Traduction.TradWord(((FormStandard)Form).m_Titre);
+                _formTitle = Traduction.TradWord(((FormStandard)Form).m_Titre);
         }
         /// <summary>
         /// Méthode d'implantation des evenements que déclenche la saisie 
@@ -390,41 +385,41 @@ namespace Jalvavel.Forms.Data
         protected override void HandleEvents()
         {
             base.HandleEvents();
-            ((FormStandard)Form).tsBtnCancel.Click += Action_CancelClicked;
-            ((FormStandard)Form).tsBtnDelete.Click += Action_DeleteClicked;
+            ((FormStandard)Form).tsBtnCancel.Click += OnCancelClick;
+            ((FormStandard)Form).tsBtnDelete.Click += OnDeleteClick;
             ((FormStandard)Form).ecCle0.KeySelected += ecCle0_KeySelected;
             // Form.Load is wired on the form itself rather than a toolbar control; it is removed
             // in UnhandleEvents only when the form is not null.
             Form.Load += Form_Load;
-            ((FormStandard)Form).tsBtnFind.Click += Action_FindClicked;
-            ((FormStandard)Form).tsBtnMessage.Click += Action_MessageClicked;
-            ((FormStandard)Form).tsBtnRename.Click += Action_RenameClicked;
-            ((FormStandard)Form).tsBtnEdit.Click += Action_EditeClicked;
-            ((FormStandard)Form).tsBtnNew.Click += Action_NewClicked;
-            ((FormStandard)Form).tsBtnSave.Click += Action_SaveClicked;
+            ((FormStandard)Form).tsBtnFind.Click += OnFindClick;
+            ((FormStandard)Form).tsBtnMessage.Click += OnNewMessageClick;
+            ((FormStandard)Form).tsBtnRename.Click += OnRenameClick;
+            ((FormStandard)Form).tsBtnEdit.Click += OnEditClick;
+            ((FormStandard)Form).tsBtnNew.Click += OnNewClick;
+            ((FormStandard)Form).tsBtnSave.Click += OnSaveClick;
             ((FormStandard)Form).ecCle1.KeySelected += ecCle1_KeySelected;
-            ((FormStandard)Form).btnHelp.Click += Action_Help;
-            ((Control)((FormStandard)Form).pnlPrincipal).VisibleChanged += pnlPrincipal_VisibleChanged;
-            ((Control)((FormStandard)Form).ecCle0).Validating += ecCle0_Validating;
+            ((FormStandard)Form).btnHelp.Click += OnHelpClick;
+            ((Control)((FormStandard)Form).pnlPrincipal).VisibleChanged += OnPanelPrincipalVisibleChanged;
+            ((Control)((FormStandard)Form).ecCle0).Validating += Key_Validating;
 
-            ((FormStandard)Form).tsBtnQuit.Click += Action_QuitClicked;
-            ((FormStandard)Form).tsBtnCopy.Click += Action_CopyClicked;
+            ((FormStandard)Form).tsBtnQuit.Click += OnQuitClick;
+            ((FormStandard)Form).tsBtnCopy.Click += OnCopyClick;
 
-            ((FormStandard)Form).tsBtnPrint.Click += Action_PrintClicked;
-            ((FormStandard)Form).tsBtnNextDbInput.Click += Action_NextDbInputClicked;
+            ((FormStandard)Form).tsBtnPrint.Click += OnPrintClick;
+            ((FormStandard)Form).tsBtnNextDbInput.Click += OnNextInputWithSaveClick;
 
-            ((FormStandard)Form).bgwfCancel.DoWork += BgwfCancel_DoWork;
+            ((FormStandard)Form).bgwfCancel.DoWork += OnCancelWorkerDoWork;
 
 
-            ((FormStandard)Form).bgwfSave.DoWork += BgwfSave_DoWork;
-            ((FormStandard)Form).bgwfSave.CanceledAction += BgwfSave_CanceledAction;
-            ((FormStandard)Form).bgwfLoad.DoWork += BgwfLoad_DoWork;
+            ((FormStandard)Form).bgwfSave.DoWork += OnSaveWorkerDoWork;
+            ((FormStandard)Form).bgwfSave.CanceledAction += OnSaveCanceled;
+            ((FormStandard)Form).bgwfLoad.DoWork += bgwfLoad_DoWork;
 
-            ((FormStandard)Form).tsBtnUndo.Click += Action_UndoClicked;
-            ((FormStandard)Form).tsBtnRedo.Click += Action_RedoClicked;
+            ((FormStandard)Form).tsBtnUndo.Click += OnUndoClick;
+            ((FormStandard)Form).tsBtnRedo.Click += OnRedoClick;
 
-            ((FormStandard)Form).tsBtnCut.Click += Action_CutClicked;
-            ((FormStandard)Form).tsBtnPaste.Click += Action_PasteClicked;
+            ((FormStandard)Form).tsBtnCut.Click += OnCutClick;
+            ((FormStandard)Form).tsBtnPaste.Click += OnPasteClick;
         }
 
         protected virtual void SaveHistory(object obj , string label = "")
@@ -433,25 +428,25 @@ namespace Jalvavel.Forms.Data
             // the undo/redo buttons keep their state.
             if (aej)
             {
-                if (afz == null)
-                    afz = new List<Tuple<object, string, DateTime>>();
+                if (_changeLog == null)
+                    _changeLog = new List<Tuple<object, string, DateTime>>();
 
                 // A position of -1 means nothing has been recorded yet, so there is nothing to
                 // trim.
-                if (aga > -1 && aga != afz.Count - 1)
+                if (aga > -1 && aga != _changeLog.Count - 1)
                 {
                     // Trims every entry after the current position before adding, so a new edit
                     // after an undo discards the redo branch. Example: 5 entries with position 2
                     // leaves entries 0..2, then the new one becomes index 3.
-                    for (int i = afz.Count - 1; i > aga; i--)
-                        afz.RemoveAt(i);
+                    for (int i = _changeLog.Count - 1; i > aga; i--)
+                        _changeLog.RemoveAt(i);
                 }
 
-                afz.Add(new Tuple<object, string, DateTime>(obj, label, DateTime.Now));
+                _changeLog.Add(new Tuple<object, string, DateTime>(obj, label, DateTime.Now));
                 // The position always points at the newest entry after a save; undo is only
                 // offered once there are at least two entries, since index 0 is the starting
                 // state.
-                aga = afz.Count - 1;
+                aga = _changeLog.Count - 1;
 
                 Enable_BtnUndo(aga > 0);
                 Enable_BtnRedo(false);
@@ -469,10 +464,10 @@ namespace Jalvavel.Forms.Data
             base.UnhandleEvents();
 
             if (((FormStandard)Form).tsBtnCancel != null)
-                ((FormStandard)Form).tsBtnCancel.Click -= Action_CancelClicked;
+                ((FormStandard)Form).tsBtnCancel.Click -= OnCancelClick;
 
             if (((FormStandard)Form).tsBtnDelete != null)
-                ((FormStandard)Form).tsBtnDelete.Click -= Action_DeleteClicked;
+                ((FormStandard)Form).tsBtnDelete.Click -= OnDeleteClick;
 
             if (((FormStandard)Form).ecCle0 != null)
                 ((FormStandard)Form).ecCle0.KeySelected -= ecCle0_KeySelected;
@@ -481,70 +476,70 @@ namespace Jalvavel.Forms.Data
                 Form.Load -= Form_Load;
 
             if (((FormStandard)Form).tsBtnFind != null)
-                ((FormStandard)Form).tsBtnFind.Click -= Action_FindClicked;
+                ((FormStandard)Form).tsBtnFind.Click -= OnFindClick;
 
             if (((FormStandard)Form).tsBtnMessage != null)
-                ((FormStandard)Form).tsBtnMessage.Click -= Action_MessageClicked;
+                ((FormStandard)Form).tsBtnMessage.Click -= OnNewMessageClick;
 
             if (((FormStandard)Form).tsBtnRename != null)
-                ((FormStandard)Form).tsBtnRename.Click -= Action_RenameClicked;
+                ((FormStandard)Form).tsBtnRename.Click -= OnRenameClick;
 
             if (((FormStandard)Form).tsBtnEdit != null)
-                ((FormStandard)Form).tsBtnEdit.Click -= Action_EditeClicked;
+                ((FormStandard)Form).tsBtnEdit.Click -= OnEditClick;
 
             if (((FormStandard)Form).tsBtnNew != null)
-                ((FormStandard)Form).tsBtnNew.Click -= Action_NewClicked;
+                ((FormStandard)Form).tsBtnNew.Click -= OnNewClick;
 
             if (((FormStandard)Form).tsBtnSave != null)
-                ((FormStandard)Form).tsBtnSave.Click -= Action_SaveClicked;
+                ((FormStandard)Form).tsBtnSave.Click -= OnSaveClick;
 
             if (((FormStandard)Form).ecCle1 != null)
                 ((FormStandard)Form).ecCle1.KeySelected -= ecCle1_KeySelected;
 
             if (((FormStandard)Form).btnHelp != null)
-                ((FormStandard)Form).btnHelp.Click -= Action_Help;
+                ((FormStandard)Form).btnHelp.Click -= OnHelpClick;
 
             if (((FormStandard)Form).pnlPrincipal != null)
-                ((FormStandard)Form).pnlPrincipal.VisibleChanged -= pnlPrincipal_VisibleChanged;
+                ((FormStandard)Form).pnlPrincipal.VisibleChanged -= OnPanelPrincipalVisibleChanged;
 
             if (((FormStandard)Form).ecCle0 != null)
-                ((FormStandard)Form).ecCle0.Validating -= ecCle0_Validating;
+                ((FormStandard)Form).ecCle0.Validating -= Key_Validating;
 
 
             if (((FormStandard)Form).tsBtnQuit != null)
-                ((FormStandard)Form).tsBtnQuit.Click -= Action_QuitClicked;
+                ((FormStandard)Form).tsBtnQuit.Click -= OnQuitClick;
 
             if (((FormStandard)Form).tsBtnCopy != null)
-                ((FormStandard)Form).tsBtnCopy.Click -= Action_CopyClicked;
+                ((FormStandard)Form).tsBtnCopy.Click -= OnCopyClick;
 
             if (((FormStandard)Form).tsBtnPrint != null)
-                ((FormStandard)Form).tsBtnPrint.Click -= Action_PrintClicked;
+                ((FormStandard)Form).tsBtnPrint.Click -= OnPrintClick;
 
             if (((FormStandard)Form).tsBtnNextDbInput != null)
-                ((FormStandard)Form).tsBtnNextDbInput.Click -= Action_NextDbInputClicked;
+                ((FormStandard)Form).tsBtnNextDbInput.Click -= OnNextInputWithSaveClick;
 
             if (((FormStandard)Form).bgwfCancel != null)
-                ((FormStandard)Form).bgwfCancel.DoWork -= BgwfCancel_DoWork;
+                ((FormStandard)Form).bgwfCancel.DoWork -= OnCancelWorkerDoWork;
 
             if (((FormStandard)Form).bgwfSave != null)
             {
-                ((FormStandard)Form).bgwfSave.DoWork -= BgwfSave_DoWork;
+                ((FormStandard)Form).bgwfSave.DoWork -= OnSaveWorkerDoWork;
 
-                ((FormStandard)Form).bgwfSave.CanceledAction -= BgwfSave_CanceledAction;
+                ((FormStandard)Form).bgwfSave.CanceledAction -= OnSaveCanceled;
             }
 
             if (((FormStandard)Form).bgwfLoad != null)
-                ((FormStandard)Form).bgwfLoad.DoWork -= BgwfLoad_DoWork;
+                ((FormStandard)Form).bgwfLoad.DoWork -= bgwfLoad_DoWork;
 
             if (((FormStandard)Form).tsBtnUndo != null)
-                ((FormStandard)Form).tsBtnUndo.Click -= Action_UndoClicked;
+                ((FormStandard)Form).tsBtnUndo.Click -= OnUndoClick;
             if (((FormStandard)Form).tsBtnRedo != null)
-                ((FormStandard)Form).tsBtnRedo.Click -= Action_RedoClicked;
+                ((FormStandard)Form).tsBtnRedo.Click -= OnRedoClick;
 
             if (((FormStandard)Form).tsBtnCut != null)
-                ((FormStandard)Form).tsBtnCut.Click -= Action_CutClicked;
+                ((FormStandard)Form).tsBtnCut.Click -= OnCutClick;
             if (((FormStandard)Form).tsBtnPaste != null)
-                ((FormStandard)Form).tsBtnPaste.Click -= Action_PasteClicked;
+                ((FormStandard)Form).tsBtnPaste.Click -= OnPasteClick;
         }
 
 

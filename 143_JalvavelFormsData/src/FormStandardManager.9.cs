@@ -1,14 +1,10 @@
 using DevComponents.DotNetBar;
 using ElnoRa;
 using ElnoRa.Data;
-using ValvoNia.Communication;
-using ValvoNia.OutilException;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base.Lock;
 using Jalvavel.Logic.Objects.Exceptions;
-using Jalvavel.Logic.Objects.Exceptions.Logic;
-using Jalvavel.Logic.Objects.ExtensionsMethod;
 using TeldaRia;
 using System;
 using System.Collections.Generic;
@@ -29,7 +25,7 @@ namespace Jalvavel.Forms.Data
 
                         // The history is reset to an empty list with index -1 before the optional
                         // starting entry is saved, so that entry becomes the first one.
-                        afz = new System.Collections.Generic.List<Tuple<object, string, DateTime>>();
+                        _changeLog = new System.Collections.Generic.List<Tuple<object, string, DateTime>>();
                         aga = -1;
 
                         if (newPosition != null)
@@ -46,13 +42,13 @@ namespace Jalvavel.Forms.Data
                         if (!aej)
                                 return null;
 
-                        if (afz != null && afz.Count > 0)
+                        if (_changeLog != null && _changeLog.Count > 0)
                         {
                                 // Only the upper bound is checked, so position must not be
                                 // negative. The other methods only call this with an index that
                                 // has already been checked.
-                                if (position < afz.Count)
-                                        return afz[position];
+                                if (position < _changeLog.Count)
+                                        return _changeLog[position];
                         }
 
                         return null;
@@ -74,7 +70,7 @@ namespace Jalvavel.Forms.Data
                         if (!aej)
                                 return;
 
-                        if (afz != null && afz.Count > 0)
+                        if (_changeLog != null && _changeLog.Count > 0)
                         {
                                 // The index stops at 0. With count 3 and index 1, one call moves
                                 // to 0 and a second call leaves it at 0.
@@ -100,7 +96,7 @@ namespace Jalvavel.Forms.Data
                         if (!aej)
                                 return null;
 
-                        if (afz != null && afz.Count > 0)
+                        if (_changeLog != null && _changeLog.Count > 0)
                         {
                                 if (aga > 0)
                                         return GetHistoryAtPosition(aga - 1);
@@ -119,23 +115,23 @@ namespace Jalvavel.Forms.Data
                         // history is treated as not started and the index is left unchanged.
                         if (aga > -1)
                         {
-                                if (afz != null && afz.Count > 0)
+                                if (_changeLog != null && _changeLog.Count > 0)
                                 {
                                         // The index is capped at the last entry. With count 3 and
                                         // index 1, one call moves to 2 and further calls stay at
                                         // 2.
-                                        if (aga < afz.Count - 1)
+                                        if (aga < _changeLog.Count - 1)
                                                 aga++;
                                 }
                         }
 
                         Enable_BtnUndo(true);
 
-                        if (afz != null && afz.Count > 0 && aga > -1)
+                        if (_changeLog != null && _changeLog.Count > 0 && aga > -1)
                         {
                                 // Redo stays on only while an entry remains after the index. At
                                 // the last entry, or with an empty list, it is turned off.
-                                if (aga < afz.Count - 1)
+                                if (aga < _changeLog.Count - 1)
                                         Enable_BtnRedo(true);
                                 else
                                         Enable_BtnRedo(false);
@@ -150,9 +146,9 @@ namespace Jalvavel.Forms.Data
                         if (!aej)
                                 return null;
 
-                        if (aga > -1 && afz != null && afz.Count > 0)
+                        if (aga > -1 && _changeLog != null && _changeLog.Count > 0)
                         {
-                                if (aga < afz.Count - 1)
+                                if (aga < _changeLog.Count - 1)
                                         return GetHistoryAtPosition(aga + 1);
                         }
 
@@ -169,7 +165,7 @@ namespace Jalvavel.Forms.Data
                         // so an unstarted history stays at -1.
                         if (aga > -1)
                         {
-                                if (afz != null && afz.Count > 0)
+                                if (_changeLog != null && _changeLog.Count > 0)
                                 {
                                         aga = 0;
                                 }
@@ -178,9 +174,9 @@ namespace Jalvavel.Forms.Data
                         // Undo is always off at the first entry, since nothing comes before it.
                         Enable_BtnUndo(false);
 
-                        if (afz != null && afz.Count > 0 && aga > -1)
+                        if (_changeLog != null && _changeLog.Count > 0 && aga > -1)
                         {
-                                if (aga < afz.Count - 1)
+                                if (aga < _changeLog.Count - 1)
                                         Enable_BtnRedo(true);
                                 else
                                         Enable_BtnRedo(false);
@@ -194,7 +190,7 @@ namespace Jalvavel.Forms.Data
                         if (!aej)
                                 return null;
 
-                        if (aga > -1 && afz != null && afz.Count > 0)
+                        if (aga > -1 && _changeLog != null && _changeLog.Count > 0)
                                 return GetHistoryAtPosition(0);
 
                         return null;
@@ -207,11 +203,11 @@ namespace Jalvavel.Forms.Data
 
                         if (aga > -1)
                         {
-                                if (afz != null && afz.Count > 0)
-                                        aga = afz.Count - 1;
+                                if (_changeLog != null && _changeLog.Count > 0)
+                                        aga = _changeLog.Count - 1;
                         }
 
-                        if (afz != null && afz.Count > 0 && aga > -1)
+                        if (_changeLog != null && _changeLog.Count > 0 && aga > -1)
                         {
                                 // After jumping to the end, undo depends on whether more than one
                                 // entry exists. With a single entry the index is 0 and undo stays
@@ -233,8 +229,8 @@ namespace Jalvavel.Forms.Data
                         if (!aej)
                                 return null;
 
-                        if (aga > -1 && afz != null && afz.Count > 0)
-                                return GetHistoryAtPosition(afz.Count - 1);
+                        if (aga > -1 && _changeLog != null && _changeLog.Count > 0)
+                                return GetHistoryAtPosition(_changeLog.Count - 1);
 
                         return null;
                 }
@@ -247,7 +243,7 @@ namespace Jalvavel.Forms.Data
 
                         // A single entry is only the starting point, so at least two are needed
                         // before there is anything to navigate.
-                        if (afz != null && afz.Count > 1)
+                        if (_changeLog != null && _changeLog.Count > 1)
                                 return true;
 
                         return false;
@@ -260,7 +256,7 @@ namespace Jalvavel.Forms.Data
 
                         // With an empty list and index -1, Count - 1 is also -1, so this returns
                         // true.
-                        if (afz != null && aga == afz.Count - 1)
+                        if (_changeLog != null && aga == _changeLog.Count - 1)
                                 return true;
 
                         return false;
@@ -283,9 +279,9 @@ namespace Jalvavel.Forms.Data
                 /// </summary>
                 protected void ChampObligatoire(params Control[] BradavanControl)
                 {
-                        // The whole array is passed to adw in one call. Removal works one control
+                        // The whole array is passed to _champObligatoire in one call. Removal works one control
                         // at a time.
-                        adw.Add(BradavanControl);
+                        _champObligatoire.Add(BradavanControl);
                 }
 
                 /// <summary>
@@ -293,7 +289,7 @@ namespace Jalvavel.Forms.Data
                 /// </summary>
                 protected void RemoveChampObligatoire(Control control)
                 {
-                        adw.Remove(control);
+                        _champObligatoire.Remove(control);
                 }
 
                 /// <summary>
@@ -307,7 +303,7 @@ namespace Jalvavel.Forms.Data
 
                 protected void ResetChampsObligatoire()
                 {
-                        adw.Clear();
+                        _champObligatoire.Clear();
                 }
 
                 /// <summary>
@@ -318,7 +314,7 @@ namespace Jalvavel.Forms.Data
                         ((FormStandard)this.Form).errorProviderForm.ClearError();
                         // Errors are cleared first, so HasError reflects only this check. The
                         // false argument matches the summary's "no popup" behaviour.
-                        adw.Verify(false);
+                        _champObligatoire.Verify(false);
                         return !((FormStandard)this.Form).errorProviderForm.HasError;
                 }
 
@@ -326,9 +322,9 @@ namespace Jalvavel.Forms.Data
 
                 protected void RemoveBgwfLoadDefaultWork()
                 {
-                        // This detaches the default load work held in ahi, so a screen can replace
+                        // This detaches the default load work held in bgwfLoad_DoWork, so a screen can replace
                         // it through SetBgwfLoadDoWork.
-                        UnSetBgwfLoadDoWork(this.ahi);
+                        UnSetBgwfLoadDoWork(this.bgwfLoad_DoWork);
                 }
 
                 protected void SetBgwfLoadDoWork(System.ComponentModel.DoWorkEventHandler doWorkEventHandler)
@@ -375,7 +371,7 @@ namespace Jalvavel.Forms.Data
 
 
 
-                private class ControlInvoker : IDataBaseInvoker
+                private class ControlInvoker : IDataBaseInvoker, IDisposable
                 {
                         private Control control;
 
@@ -426,10 +422,10 @@ namespace Jalvavel.Forms.Data
                         // locks.
                         if (this.adx == Verrou.No && LockStandard != null && !adq)
                         {
-                                // When aef, aeg and aeh are all false, only a View lock is taken.
+                                // When m_creation, m_modification and m_delete are all false, only a View lock is taken.
                                 // If any of them is true, a lock through the other overloads is
                                 // taken instead.
-                                if (!aef && !aeg && !aeh)
+                                if (!m_creation && !m_modification && !m_delete)
                                 {
                                         // Without a key, the lock covers the program and table as
                                         // a whole. With a key, it covers that record, and m_Lock

@@ -201,7 +201,7 @@ namespace Jalvavel.Forms.Data
         NormeLin.Base.Users.Users_Row UserConnected { get; set; }
 
         private EventHandler _loadedHandler;
-        private ProgressChangedEventHandler _progressChangedHandler;
+        private System.ComponentModel.ProgressChangedEventHandler _progressChangedHandler;
         private EventHandler _savedHandler;
         private bool _isNew;
         private bool _isModified;

@@ -13,6 +13,12 @@ namespace ValvoNia.Base.Configuration
         public const int IdMultiSociete = 99999;
 
         /// <summary>
+        /// The name of the company table, as a key field's Table names it (the Company_Factory queries and the
+        /// company screens' ecCle0.Table use "Company").
+        /// </summary>
+        public const string TableCompany = "Company";
+
+        /// <summary>
         /// Appended to the program's name to give the name of its local settings file.
         /// </summary>
         public const string LocalSettingsFilename = ".LocalSettings.xml";

@@ -1324,7 +1324,11 @@ namespace ValvoNia.Base.Enums
         /// <summary>A lock taken while a record is being created (Lock_Factory LCK_TYPE_CREATE).</summary>
         Create = 6,
         /// <summary>Software lock (NormeLin.Base LockProvider); named by NormeLin.Base (another version); no part gives its value.</summary>
-        Logiciel = 7
+        Logiciel = 7,
+        // The names Jalvavel.Forms.Data's FormStandardManager (143) locks with: a view-only lock, and a lock that leaves
+        // others a view of the record (non-blocking, as Standard).
+        View = Visualisation,
+        Shared = Standard
     }
 
     /// <summary>
@@ -1417,6 +1421,11 @@ namespace ValvoNia.Base.Enums
         // Other-version debug levels that Jalvavel.Processes.Plm's DocViewerProcess and GenerateReportPreviewPlate (082) log at; own values (chosen).
         DebugLevel2 = 29,
         DebugLevel5 = 30,
+        // The names Jalvavel.Forms.Data's FormStandardManager (143) traces its closing and its save steps at, as Trace.
+        TraceDev = Trace,
+        THREAD_Form_Save = Trace,
+        // The name ElnoRa's Function_Form (038) logs the opening of a function at, as Info.
+        Access = Info,
     }
 
     /// <summary>
@@ -2757,7 +2766,9 @@ namespace ValvoNia.Base.Enums
         /// </summary>
         Visible = 0,// état normal, l’élément est visible dans la liste de sélection
         Non_Visible_Delete_Inactif = 1,// élément supprimé, mais, il n’a pas été importé de plan ou avait une mesure associé     
-        Non_Visible_Delete_Actif = 2// élément en cours de suppression par le client d’import- coéleur passe en vert pour prévenir que l’objet à bien été importé, et contient les bonnes infos
+        Non_Visible_Delete_Actif = 2,// élément en cours de suppression par le client d’import- coéleur passe en vert pour prévenir que l’objet à bien été importé, et contient les bonnes infos
+        // The name Jalvavel.Forms.Data's FormStandardManager (143) reads for a search panel that is shown, as Visible.
+        Ouvert = Visible
     };
 
     /// <summary>

@@ -16,6 +16,10 @@ namespace ValvoNia.Base.Enums
         // Another version's name (FormSplashScreen of Jalvavel.Forms asks with it), given its own value.
         Sp_Security = 8,
         // Another version's name (ElnoRa's SP_DataGridView shows a debugging message with it), given its own value (chosen).
-        Debug = 9
+        Debug = 9,
+        // The names Jalvavel.Forms.Data's FormStandardManager (143) asks with for the same images.
+        Interrogation = Question,
+        Information = Info,
+        Attention = Warning
     }
 }

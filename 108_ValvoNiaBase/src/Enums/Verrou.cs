@@ -16,6 +16,11 @@ namespace ValvoNia.Base.Enums
         /// <summary>Another user holds the record; a read-only visualization lock was placed instead.</summary>
         LockVisualisationOk = 6,
         // Other-version result that Jalvavel.Processes.Plm's FeedbackProcess (082) tests its service lock for; own value (chosen).
-        LockedWithLinkToDeleteFirst = 7
+        LockedWithLinkToDeleteFirst = 7,
+        // The names Jalvavel.Forms.Data's FormStandardManager (143) uses: no lock asked yet and nothing blocking (the zero
+        // default), and a record that another user holds, only viewed (the result AddVerrou gives for it).
+        No = Add,
+        Modifiable = Add,
+        BloqueEnEcriture = LockVisualisationOk
     }
 }

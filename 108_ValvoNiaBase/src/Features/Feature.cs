@@ -6,6 +6,7 @@ namespace ValvoNia.Base
     /// A licensed feature: ID is the feature name the licence server knows it by.
     /// Two features are the same feature when their IDs are equal.
     /// </summary>
+    [System.Serializable]
     public class Feature
     {
         public Feature(string id, string name, string category, bool unlimited = false, bool active = true)

@@ -6,10 +6,9 @@ using System.Net;
 using System.Reflection;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Interfaces;
 using ZalneBex.Base;
 using ZalneBex.Documents;
 using ZalneBex.Enums.Base;
@@ -57,8 +56,8 @@ namespace Jalvavel.Processes.Base.BackendApi
 			return result;
 		}
 
-		public List<IMaterialDto> GetMaterialsList(MaterialExpandMode materialExpandMode = MaterialExpandMode.Minimal,
-		                                           int companyId = BaseConstant.Absent)
+		public List<IMaterialDto> GetMaterialsList(MaterialExpandMode materialExpandMode = MaterialExpandMode.None,
+		                                           int companyId = -1)
 		{
 			List<IMaterialDto> result = null;
 			if (LogIn())
@@ -170,8 +169,8 @@ namespace Jalvavel.Processes.Base.BackendApi
 			return result;
 		}
 
-		public List<ITreatmentDto> GetTreatmentsList(TreatmentExpandMode treatmentExpandMode = TreatmentExpandMode.Minimal,
-		                                             int companyId = BaseConstant.Absent)
+		public List<ITreatmentDto> GetTreatmentsList(TreatmentExpandMode treatmentExpandMode = TreatmentExpandMode.None,
+		                                             int companyId = -1)
 		{
 			List<ITreatmentDto> result = null;
 			if (LogIn())
@@ -237,7 +236,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 			// The backend parameter name is read from the ParamInitAttribute on the GeneralParam
 			// property, so renaming the property is safe but changing the attribute's ParamName
 			// changes which setting is queried.
-			var property = typeof(GeneralParam).GetProperty(nameof(GeneralParam.ManagementContractsEnabled), BindingFlags.Instance | BindingFlags.Public);
+			var property = typeof(GeneralParam).GetProperty(nameof(GeneralParam.Contract), BindingFlags.Instance | BindingFlags.Public);
 
 			if (property != null)
 			{

@@ -8,5 +8,7 @@ public enum ContributorRole
     Employee,
     User,
     // another version's role (FeedbackProcess's service call to the stock back-end); value chosen
-    Owner = 2
+    Owner = 2,
+    // another version's role (143's FormStandardManager builds its BackendApiCallerBaseInfo with it); value chosen
+    System = 3
 }

@@ -29,6 +29,9 @@ namespace DevComponents.DotNetBar
 
         public bool DockTabCloseButtonVisible { get; set; }
 
+        /// <summary>The height, in pixels, of the tab strip of a docked bar.</summary>
+        public int DockTabStripHeight { get; set; }
+
         /// <summary>The tab strip of a docked bar, null while it shows no tabs.</summary>
         public TabStrip DockTabControl { get; set; }
 
@@ -61,10 +64,33 @@ namespace DevComponents.DotNetBar
         /// <summary>The menu the bar's customize button opens, or null.</summary>
         public BaseItem CustomizeMenu { get; set; }
 
-        /// <summary>Hides the dock tab; the bar hides with its last visible tab, else another visible tab is selected.</summary>
+        /// <summary>Closes the dock tab as if from code (see the overload with a source).</summary>
         public void CloseDockTab(DockContainerItem item)
         {
-            item.Visible = false;
+            CloseDockTab(item, eEventSource.Code);
+        }
+
+        /// <summary>
+        /// Closes the dock tab: the manager of the bar's dock site raises DockTabClosing first, whose handler may cancel
+        /// or ask that the tab be taken out of the bar; else the tab is hidden. With no visible tab left the manager
+        /// raises BarClosing (sender: the bar), and unless a handler cancels it the bar hides; else another visible
+        /// tab is selected.
+        /// </summary>
+        public void CloseDockTab(DockContainerItem item, eEventSource source)
+        {
+            DotNetBarManager manager = (DockedSite as DockSite)?.Owner;
+            DockTabClosingEventArgs closing = new DockTabClosingEventArgs(item, source);
+            manager?.RaiseDockTabClosing(this, closing);
+            if (closing.Cancel)
+                return;
+            if (closing.RemoveDockTab)
+            {
+                Items.Remove(item);
+                if (item.Control != null)
+                    Controls.Remove(item.Control);
+            }
+            else
+                item.Visible = false;
             DockContainerItem next = null;
             foreach (BaseItem other in Items)
                 if (other is DockContainerItem tab && tab.Visible)
@@ -73,10 +99,26 @@ namespace DevComponents.DotNetBar
                     break;
                 }
             if (next == null)
-                Visible = false;
-            else if (SelectedDockContainerItem == item)
+            {
+                BarClosingEventArgs barClosing = new BarClosingEventArgs(source);
+                manager?.RaiseBarClosing(this, barClosing);
+                if (!barClosing.Cancel)
+                    Visible = false;
+            }
+            else if (SelectedDockContainerItem == item || !Items.Contains(item))
                 SelectedDockContainerItem = next;
         }
+
+        /// <summary>The size of the images the bar's items show.</summary>
+        public eBarImageSize ImageSize { get; set; }
+
+        /// <summary>Whether the bar keeps its place across (horizontal) or along (vertical) its dock site; the stand-in's bars are not dragged, so these only hold the setting.</summary>
+        public bool LockedHorizontal { get; set; }
+
+        public bool LockedVertical { get; set; }
+
+        /// <summary>Whether the user may drag the bar; the stand-in's bars are not dragged, so this only holds the setting.</summary>
+        public bool Movable { get; set; } = true;
 
         public bool MenuBar { get; set; }
 
@@ -152,6 +194,7 @@ namespace DevComponents.DotNetBar
 
         private void OnItemAdded(BaseItem item)
         {
+            item.Owner = this;
             item.Click += (sender, e) => OnItemClick(item, e);
             if (item is ControlContainerItem container && container.Control != null && !Controls.Contains(container.Control))
                 Controls.Add(container.Control);

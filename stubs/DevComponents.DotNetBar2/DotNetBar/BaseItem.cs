@@ -74,6 +74,26 @@ namespace DevComponents.DotNetBar
 
         public bool Enabled { get; set; } = true;
 
+        private bool _selected;
+
+        /// <summary>Whether the item is the selected one of its container; a change calls OnSelectedChanged.</summary>
+        public bool Selected
+        {
+            get { return _selected; }
+            set
+            {
+                if (_selected == value)
+                    return;
+                _selected = value;
+                OnSelectedChanged();
+            }
+        }
+
+        /// <summary>Called when Selected changes; the item's container follows it where it can.</summary>
+        protected virtual void OnSelectedChanged()
+        {
+        }
+
         public bool BeginGroup { get; set; }
 
         public bool CanCustomize { get; set; } = true;

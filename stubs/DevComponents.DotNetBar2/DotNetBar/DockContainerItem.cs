@@ -48,7 +48,16 @@ namespace DevComponents.DotNetBar
         /// <summary>The control the tab hosts.</summary>
         public Control Control { get; set; }
 
-        public bool Selected { get; set; }
+        /// <summary>Selecting the tab makes it the selected tab of the bar that holds it.</summary>
+        protected override void OnSelectedChanged()
+        {
+            base.OnSelectedChanged();
+            if (Selected && GetOwner() is Bar bar)
+                bar.SelectedDockContainerItem = this;
+        }
+
+        /// <summary>Whether the tab shows a close button; Inherit follows its bar's DockTabCloseButtonVisible.</summary>
+        public eDockContainerClose CanClose { get; set; }
 
         public eDotNetBarStyle Style { get; set; }
 

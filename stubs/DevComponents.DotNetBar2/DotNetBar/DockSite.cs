@@ -12,6 +12,17 @@ namespace DevComponents.DotNetBar
         /// <summary>The document layout of the bars docked here.</summary>
         public DocumentDockContainer DocumentDockContainer { get; set; }
 
+        /// <summary>The manager that names this site as one of its dock sites, or null.</summary>
+        internal DotNetBarManager Owner { get; set; }
+
+        /// <summary>A bar put in a site of a manager joins the manager's bars.</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (Owner != null && e.Control is Bar bar && !Owner.Bars.Contains(bar))
+                Owner.Bars.Add(bar);
+        }
+
         private DocumentDockUIManager _documentUIManager;
 
         /// <summary>The manager that docks bars into this site's document layout.</summary>

@@ -1,6 +1,7 @@
 // Stand-in for DevComponents.DotNetBar.DotNetBarManager of the DevComponents DotNetBar control library
 // (not served by any registry): the component that owns a form's bars and reports the active dock container;
-// it docks bars into the form's dock sites and saves and restores their arrangement as XML definitions.
+// it docks bars into the form's dock sites and saves and restores their arrangement as XML definitions; a bar
+// put in one of its dock sites joins its bars, and it raises DockTabClosing and BarClosing when a bar closes a tab.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,8 +12,69 @@ namespace DevComponents.DotNetBar
 {
     public class DotNetBarManager : Component
     {
-        /// <summary>The bars the manager owns.</summary>
+        public DotNetBarManager()
+        {
+        }
+
+        /// <summary>A manager that the container disposes with its other components.</summary>
+        public DotNetBarManager(IContainer container)
+            : this()
+        {
+            container?.Add(this);
+        }
+
+        /// <summary>The bars the manager owns; a bar put in one of its dock sites joins them.</summary>
         public List<Bar> Bars { get; } = new List<Bar>();
+
+        /// <summary>The items the manager holds for its bars.</summary>
+        public SubItemsCollection Items { get; } = new SubItemsCollection();
+
+        /// <summary>The shortcuts that the manager passes on to the focused control instead of keeping for its items.</summary>
+        public List<eShortcut> AutoDispatchShortcuts { get; } = new List<eShortcut>();
+
+        /// <summary>The images the items of the bars take by index.</summary>
+        public System.Windows.Forms.ImageList Images { get; set; }
+
+        /// <summary>The form whose keys and dock sites the manager serves.</summary>
+        public System.Windows.Forms.Form ParentForm { get; set; }
+
+        /// <summary>The user control whose keys and dock sites the manager serves, in place of a form.</summary>
+        public System.Windows.Forms.UserControl ParentUserControl { get; set; }
+
+        public eDotNetBarStyle Style { get; set; }
+
+        /// <summary>The key text the designer wrote; the stand-in keeps it and checks nothing.</summary>
+        public string LicenseKey { get; set; } = "";
+
+        /// <summary>Whether the bars take the application's shared colour scheme.</summary>
+        public bool UseGlobalColorScheme { get; set; }
+
+        /// <summary>Whether the user may customise the bars.</summary>
+        public bool AllowUserBarCustomize { get; set; } = true;
+
+        /// <summary>Whether the bars shown in the document area take the document bar look.</summary>
+        public bool ApplyDocumentBarStyle { get; set; } = true;
+
+        /// <summary>Whether a right click on a bar opens the customise menu.</summary>
+        public bool ShowCustomizeContextMenu { get; set; } = true;
+
+        public delegate void BarClosingEventHandler(object sender, BarClosingEventArgs e);
+
+        /// <summary>Raised, with the bar as sender, when a bar is about to close; a handler may keep it open.</summary>
+        public event BarClosingEventHandler BarClosing;
+
+        /// <summary>Raised, with the bar as sender, when a dock tab of one of the bars is about to close.</summary>
+        public event DockTabClosingEventHandler DockTabClosing;
+
+        internal void RaiseBarClosing(Bar bar, BarClosingEventArgs e)
+        {
+            BarClosing?.Invoke(bar, e);
+        }
+
+        internal void RaiseDockTabClosing(Bar bar, DockTabClosingEventArgs e)
+        {
+            DockTabClosing?.Invoke(bar, e);
+        }
 
         /// <summary>Raised when another dock container item becomes active.</summary>
         public event EventHandler<ActiveDockContainerChangedEventArgs> ActiveDockContainerChanged;
@@ -34,16 +96,42 @@ namespace DevComponents.DotNetBar
             base.Dispose(disposing);
         }
 
-        public DockSite LeftDockSite { get; set; }
+        private DockSite _leftDockSite, _rightDockSite, _topDockSite, _bottomDockSite, _fillDockSite;
+        private DockSite _toolbarLeftDockSite, _toolbarRightDockSite, _toolbarTopDockSite, _toolbarBottomDockSite;
 
-        public DockSite RightDockSite { get; set; }
+        /// <summary>Makes the site one of the manager's: the bars it holds, and those put in it later, join Bars.</summary>
+        private void SetSite(ref DockSite field, DockSite site)
+        {
+            if (field != null && field.Owner == this)
+                field.Owner = null;
+            field = site;
+            if (site == null)
+                return;
+            site.Owner = this;
+            foreach (System.Windows.Forms.Control control in site.Controls)
+                if (control is Bar bar && !Bars.Contains(bar))
+                    Bars.Add(bar);
+        }
 
-        public DockSite TopDockSite { get; set; }
+        public DockSite LeftDockSite { get { return _leftDockSite; } set { SetSite(ref _leftDockSite, value); } }
 
-        public DockSite BottomDockSite { get; set; }
+        public DockSite RightDockSite { get { return _rightDockSite; } set { SetSite(ref _rightDockSite, value); } }
+
+        public DockSite TopDockSite { get { return _topDockSite; } set { SetSite(ref _topDockSite, value); } }
+
+        public DockSite BottomDockSite { get { return _bottomDockSite; } set { SetSite(ref _bottomDockSite, value); } }
 
         /// <summary>The site of the document area in the middle of the form.</summary>
-        public DockSite FillDockSite { get; set; }
+        public DockSite FillDockSite { get { return _fillDockSite; } set { SetSite(ref _fillDockSite, value); } }
+
+        /// <summary>The sites at the form's edges that hold tool bars.</summary>
+        public DockSite ToolbarLeftDockSite { get { return _toolbarLeftDockSite; } set { SetSite(ref _toolbarLeftDockSite, value); } }
+
+        public DockSite ToolbarRightDockSite { get { return _toolbarRightDockSite; } set { SetSite(ref _toolbarRightDockSite, value); } }
+
+        public DockSite ToolbarTopDockSite { get { return _toolbarTopDockSite; } set { SetSite(ref _toolbarTopDockSite, value); } }
+
+        public DockSite ToolbarBottomDockSite { get { return _toolbarBottomDockSite; } set { SetSite(ref _toolbarBottomDockSite, value); } }
 
         /// <summary>While true, the manager does not lay the bars out after each change.</summary>
         public bool SuspendLayout { get; set; }

@@ -6,6 +6,9 @@ namespace DevComponents.DotNetBar
 {
     public class LabelItem : BaseItem
     {
+        /// <summary>The icon the label shows beside its text, or null.</summary>
+        public Icon Icon { get; set; }
+
         public Color BackColor { get; set; } = Color.Empty;
 
         public Color ForeColor { get; set; } = Color.Empty;

@@ -1,12 +1,12 @@
 // Stand-in for DevComponents.DotNetBar.SubItemsCollection of the DevComponents DotNetBar control
-// library (not served by any registry): the items a container holds, in order; it tells its owner
-// when items come in.
+// library (not served by any registry): the items a container holds, in order, as a CollectionBase;
+// it tells its owner when items come in.
 using System;
-using System.Collections.ObjectModel;
+using System.Collections;
 
 namespace DevComponents.DotNetBar
 {
-    public class SubItemsCollection : Collection<BaseItem>
+    public class SubItemsCollection : CollectionBase
     {
         private readonly Action<BaseItem> _added;
 
@@ -17,6 +17,17 @@ namespace DevComponents.DotNetBar
         public SubItemsCollection(Action<BaseItem> added)
         {
             _added = added;
+        }
+
+        public BaseItem this[int index]
+        {
+            get { return (BaseItem)List[index]; }
+            set { List[index] = value; }
+        }
+
+        public int Add(BaseItem item)
+        {
+            return List.Add(item);
         }
 
         public void Add(BaseItem item, int position)
@@ -30,10 +41,52 @@ namespace DevComponents.DotNetBar
                 Add(item);
         }
 
-        protected override void InsertItem(int index, BaseItem item)
+        public void Insert(int index, BaseItem item)
         {
-            base.InsertItem(index, item);
-            _added?.Invoke(item);
+            List.Insert(index, item);
+        }
+
+        public int IndexOf(BaseItem item)
+        {
+            return List.IndexOf(item);
+        }
+
+        public bool Contains(BaseItem item)
+        {
+            return List.Contains(item);
+        }
+
+        /// <summary>Takes the item out and tells whether it was there; an item the collection does not hold is ignored.</summary>
+        public bool Remove(BaseItem item)
+        {
+            int index = IndexOf(item);
+            if (index < 0)
+                return false;
+            RemoveAt(index);
+            return true;
+        }
+
+        public void CopyTo(BaseItem[] array, int index)
+        {
+            List.CopyTo(array, index);
+        }
+
+        protected override void OnValidate(object value)
+        {
+            if (!(value is BaseItem))
+                throw new ArgumentException("SubItemsCollection holds only BaseItem objects.", nameof(value));
+        }
+
+        protected override void OnInsertComplete(int index, object value)
+        {
+            base.OnInsertComplete(index, value);
+            _added?.Invoke((BaseItem)value);
+        }
+
+        protected override void OnSetComplete(int index, object oldValue, object newValue)
+        {
+            base.OnSetComplete(index, oldValue, newValue);
+            _added?.Invoke((BaseItem)newValue);
         }
 
         public BaseItem this[string name]

@@ -9,6 +9,24 @@ namespace DevComponents.DotNetBar
         F2,
         Del,
         AltDown,
-        CtrlF2
+        CtrlF2,
+        F1,
+        Ins,
+        CtrlA,
+        CtrlC,
+        CtrlD,
+        CtrlF,
+        CtrlM,
+        CtrlN,
+        CtrlO,
+        CtrlP,
+        CtrlQ,
+        CtrlR,
+        CtrlS,
+        CtrlT,
+        CtrlV,
+        CtrlX,
+        CtrlY,
+        CtrlZ
     }
 }

@@ -56,7 +56,13 @@ namespace DevComponents.DotNetBar.Ribbon
 
         internal IList<BaseItem> QatItems
         {
-            get { return itemPanelQat.Items; }
+            get
+            {
+                List<BaseItem> items = new List<BaseItem>();
+                foreach (BaseItem item in itemPanelQat.Items)
+                    items.Add(item);
+                return items;
+            }
         }
 
         public void LoadItems(RibbonControl ribbon)

@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A company (BaseInfosApiClient.GetCompanies).
+	/// </summary>
+	public class CompanyDto : ICompanyDto
+	{
+	}
+}

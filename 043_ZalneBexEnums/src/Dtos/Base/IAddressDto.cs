@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// An address.
+	/// </summary>
+	public interface IAddressDto
+	{
+	}
+}

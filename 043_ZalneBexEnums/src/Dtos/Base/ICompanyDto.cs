@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A company.
+	/// </summary>
+	public interface ICompanyDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A country.
+	/// </summary>
+	public interface ICountryDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A material.
+	/// </summary>
+	public interface IMaterialDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A product.
+	/// </summary>
+	public interface IProductDto
+	{
+	}
+}

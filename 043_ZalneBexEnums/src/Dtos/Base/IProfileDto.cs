@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A profile.
+	/// </summary>
+	public interface IProfileDto
+	{
+	}
+}

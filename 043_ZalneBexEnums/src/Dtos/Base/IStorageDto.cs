@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A storage.
+	/// </summary>
+	public interface IStorageDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A treatment.
+	/// </summary>
+	public interface ITreatmentDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A unit.
+	/// </summary>
+	public interface IUnitDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A user.
+	/// </summary>
+	public interface IUserDto
+	{
+	}
+}

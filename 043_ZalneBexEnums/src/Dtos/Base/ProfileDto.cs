@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A profile (BaseInfosApiClient.GetProfiles).
+	/// </summary>
+	public class ProfileDto : IProfileDto
+	{
+	}
+}

@@ -1,0 +1,211 @@
+// The members of FormStandardManager<T> that its pieces use and that no piece declares: the fields
+// behind its properties, buttons, keys and history, the ManagedForm members, and the routines
+// whose bodies did not come with the commit (these throw).
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using DevComponents.DotNetBar;
+using ElnoRa;
+using ElnoRa.Data;
+using NormeLin;
+using ValvoNia.Base;
+using ValvoNia.Base.Enums;
+
+namespace Jalvavel.Forms.Data
+{
+    public partial class FormStandardManager<T>
+    {
+        #region Fields
+
+        // Each button keeps the state asked for (afj, afl, ...) and a hard disable (afk, afm, ...):
+        // New, Save, Cancel, Undo, Redo, Delete, Print, NextDbInput.
+        private bool afj, afk, afl, afm, afn, afo, afp, afq, afr, afs, aft, afu, afv, afw, afx, afy;
+
+        // The two keys: their lock flags, values, key ids, whether the key picked is new, and
+        // whether the key boxes are enabled.
+        private bool m_LockValue0, m_LockValue1;
+        private string m_StrValue0 = "";
+        private string m_StrValue1 = "";
+        private string adt, adu;
+        private bool adq;
+        private bool adp;
+
+        // The rights of SetDroits and the AutoCreation the key box had when creation was asked.
+        private Function m_Function;
+        private bool m_creation, m_modification, m_delete;
+        private bool m_AutoCreation;
+        private bool m_ManageRightsForm;
+        private string m_Text;
+
+        // Save: changed rows before the save and rows written so far, the last percentage
+        // reported, the threshold above which the save runs on the worker (50, the example that
+        // Action_Save gives), and its flags.
+        private int m_iModificationSave, m_iModification, aeq;
+        private int m_iModificationBulk = 50;
+        private bool m_threadSaveEnabled;
+        private bool bSave, bSaveForNextInput, bEnCreation;
+        private bool m_bDisableNextInput;
+        private bool m_bAutoriseSaisieSuivante = true;
+
+        /// <summary>
+        /// Bindings are suspended while a save runs on the worker (FormPartManager of 053 sets it).
+        /// </summary>
+        protected bool SuspendBindingWhenThreadedSave { get; set; }
+
+        // History (undo/redo): whether it is kept, and the current position (-1: nothing kept).
+        private bool aej;
+        private int aga = -1;
+
+        // Closing requested, modal, the docking of a panel being restored to full screen, the
+        // messaging dialog asked for, the ribbon tools button allowed (as FormStandardForApiManager's
+        // withRibbon), the first data change seen and the load running.
+        private bool adh, adl, aeu, aey, ady;
+        private bool adj = true;
+        private bool aec, aed;
+
+        // The lock of the current record.
+        private Verrou adx;
+
+        // The tool buttons disabled while a record is modified, and those that were enabled.
+        private List<BaseItem> adz = new List<BaseItem>();
+        private List<BaseItem> aea = new List<BaseItem>();
+
+        // The sub-screen opened from this one (OpenModalManagedForm).
+        private SpFormManager<SpForm> aet;
+        private ManagedForm aes;
+
+        #endregion
+
+        #region ManagedForm / SOLVEVAN_SPForms
+
+        public event ProgressChangedEventHandler ProgressChanged;
+
+        public event EventHandler QueryShowMessagerie;
+
+        public event EventHandler SpDisposing;
+
+        public bool FermetureSurAutreSaisie
+        {
+            get { return Form.FermetureSurAutreSaisie; }
+            set { Form.FermetureSurAutreSaisie = value; }
+        }
+
+        /// <summary>
+        /// True when one item of the tools menu is visible.
+        /// </summary>
+        public bool HaveTools
+        {
+            get
+            {
+                for (int i = 0; i < Form.tsBtnTools.SubItems.Count; i++)
+                {
+                    if (Form.tsBtnTools.SubItems[i].Visible)
+                        return true;
+                }
+                return false;
+            }
+        }
+
+        public string StateString => _stateString;
+
+        public string Titre => Form.m_Titre;
+
+        public string Name => Form.Name;
+
+        public ButtonItem BtnTools => Form.tsBtnTools;
+
+        public Icon Icon => Form.m_Icon;
+
+        public string TradTitre => _formTitle;
+
+        public RibbonToolPanel RibbonToolPanel => _ribbonToolPanel;
+
+        public Function Function => m_Function;
+
+        public ManagedForm ParentForm
+        {
+            get { return _managedFormParent; }
+            set { _managedFormParent = value; }
+        }
+
+        #endregion
+
+        #region Routines
+
+        protected virtual void OnStateStringChanged(string stateString)
+        {
+            StateStringChanged?.Invoke(this, new StateStringChangedEventArgs(stateString));
+        }
+
+        /// <summary>
+        /// Saves the panel sizes and bar layout (CloseAction logs "SavingLayoutConfig" before calling
+        /// it), then tells SpDisposing's handlers that the screen is going.
+        /// </summary>
+        protected virtual void OnDisposing()
+        {
+            SaveBarManagerConfig();
+            SpDisposing?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void SetBtnDelVisible(bool visible)
+        {
+            Form.tsBtnDelete.Visible = visible;
+        }
+
+        protected void Action_Cancel()
+        {
+            throw new NotImplementedException("FormStandardManager.Action_Cancel: its body did not come with the commit");
+        }
+
+        private void ThreadForm()
+        {
+            throw new NotImplementedException("FormStandardManager.ThreadForm (the record load): its body did not come with the commit");
+        }
+
+        private void ahw()
+        {
+            throw new NotImplementedException("FormStandardManager.ahw (open or new after a clear): its body did not come with the commit");
+        }
+
+        private void agp(bool searchPanelVisible)
+        {
+            throw new NotImplementedException("FormStandardManager.agp (tool state of the search panel): its body did not come with the commit");
+        }
+
+        private void DAutoCreation(bool creation)
+        {
+            throw new NotImplementedException("FormStandardManager.DAutoCreation: its body did not come with the commit");
+        }
+
+        private void Form_Load(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("FormStandardManager.Form_Load: its body did not come with the commit");
+        }
+
+        protected virtual void SetEditable(bool editable)
+        {
+            throw new NotImplementedException("FormStandardManager.SetEditable: its body did not come with the commit");
+        }
+
+        protected void OpenModalManagedForm(ManagedForm managedForm, bool suspendBinding, Function function)
+        {
+            throw new NotImplementedException("FormStandardManager.OpenModalManagedForm: its body did not come with the commit");
+        }
+
+        /// <summary>
+        /// The closure that shows a save error on the form's thread (SpDatabase_SaveError).
+        /// </summary>
+        private sealed class an
+        {
+            public NormeLinBaseSaveErrorEventArgs e;
+
+            public void ajh()
+            {
+                throw new NotImplementedException("FormStandardManager: the save-error display did not come with the commit");
+            }
+        }
+
+        #endregion
+    }
+}
