@@ -9,6 +9,7 @@ using ValvoNia.Base.Collections;
 using ElnoRa.NormeLinGridView.Filters;
 using ElnoRa.Data;
 using ElnoRa.Data.NormeLinGridView.Filters;
+using DbSearchTextBoxFilter = ElnoRa.Data.NormeLinGridView.Filters.DbSearchTextBoxFilter;
 using NormeLin;
 using ValvoNia.Base.Tools;
 

@@ -8,6 +8,8 @@ using DevComponents.Editors;
 using DevComponents.Editors.DateTimeAdv;
 using DevComponents.DotNetBar.Controls;
 using ValvoNia.UI;
+using Core = ValvoNia;
+using Controls = ElnoRa;
 
 namespace Jalvavel.Forms.Data
 {
@@ -93,8 +95,8 @@ namespace Jalvavel.Forms.Data
                     {
                         DataGridViewX dg = (DataGridViewX)ctrl;
                         bool error = false;
-                        // Here res takes the value of the row-error flag itself.
-                        Controls.SP_DataGridViewX.HaveRowError(dg, ref error);
+                        // Here res takes the grid's can-save flag: true when no row in error blocks saving.
+                        Controls.SP_DataGridViewX.HaveRowError(dg, out error);
                         res = error;
                     }
                     else

@@ -2,6 +2,7 @@
 // (not served by any registry): keeps the tooltip of each component; shown as a plain Windows Forms tooltip where the component is a control.
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -36,6 +37,9 @@ namespace DevComponents.DotNetBar
 
         public SuperTooltipInfo DefaultTooltipSettings { get; set; } = new SuperTooltipInfo();
 
+        /// <summary>Whether ShowTooltip(source) places the tooltip just below the control rather than at the pointer.</summary>
+        public bool PositionBelowControl { get; set; } = true;
+
         public void SetSuperTooltip(object component, SuperTooltipInfo info)
         {
             if (info == null)
@@ -58,7 +62,22 @@ namespace DevComponents.DotNetBar
             SuperTooltipEventArgs e = new SuperTooltipEventArgs(source, info);
             BeforeTooltipDisplay?.Invoke(this, e);
             if (!e.Cancel && source is Control control && info != null)
-                _toolTip.Show(info.BodyText, control);
+            {
+                if (PositionBelowControl)
+                    _toolTip.Show(info.BodyText, control, 0, control.Height);
+                else
+                    _toolTip.Show(info.BodyText, control);
+            }
+        }
+
+        /// <summary>Shows the source's tooltip with its top-left corner at a point in screen coordinates.</summary>
+        public void ShowTooltip(object source, Point screenLocation)
+        {
+            SuperTooltipInfo info = GetSuperTooltip(source);
+            SuperTooltipEventArgs e = new SuperTooltipEventArgs(source, info);
+            BeforeTooltipDisplay?.Invoke(this, e);
+            if (!e.Cancel && source is Control control && info != null)
+                _toolTip.Show(info.BodyText, control, control.PointToClient(screenLocation));
         }
 
         public void HideTooltip()

@@ -8,6 +8,7 @@ namespace DevComponents.DotNetBar
         OrangeWithBackground,
         Flat,
         BlueWithBackground,
-        OfficeSkyBlue
+        OfficeSkyBlue,
+        Magenta
     }
 }

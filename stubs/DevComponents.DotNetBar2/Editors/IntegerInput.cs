@@ -9,7 +9,7 @@ using DevComponents.DotNetBar;
 
 namespace DevComponents.Editors
 {
-    public class IntegerInput : TextBox, System.ComponentModel.ISupportInitialize
+    public class IntegerInput : VisualControlBase, System.ComponentModel.ISupportInitialize
     {
         private object _lastValue;
 
@@ -51,8 +51,6 @@ namespace DevComponents.Editors
                     Value = Convert.ToInt32(value);
             }
         }
-
-        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 
         public int MinValue { get; set; } = int.MinValue;
 

@@ -59,6 +59,22 @@ namespace DevComponents.DotNetBar.Controls
 
         public Color FocusHighlightColor { get; set; } = Color.FromArgb(255, 255, 213);
 
+        private bool _foreColorSet;
+
+        /// <summary>
+        /// As with the .NET Framework text box, a text colour never set (or reset to Empty) reads as WindowText, not
+        /// the parent's: under Mono it reads the parent's, and a parent that reads its own colour from the box loops.
+        /// </summary>
+        public override Color ForeColor
+        {
+            get { return _foreColorSet ? base.ForeColor : SystemColors.WindowText; }
+            set
+            {
+                _foreColorSet = !value.IsEmpty;
+                base.ForeColor = value;
+            }
+        }
+
         protected override void OnEnter(EventArgs e)
         {
             if (FocusHighlightEnabled && !FocusHighlightColor.IsEmpty)

@@ -1,0 +1,13 @@
+// Stand-in for DevComponents.Editors.VisualControlBase of the DevComponents DotNetBar control library
+// (not served by any registry): the base of the input controls (IntegerInput here); a Windows Forms
+// text box carrying the BackgroundStyle that the control is drawn with.
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+
+namespace DevComponents.Editors
+{
+    public class VisualControlBase : TextBox
+    {
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+    }
+}
