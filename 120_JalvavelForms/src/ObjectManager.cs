@@ -9,7 +9,7 @@ namespace Jalvavel.Forms
     /// translates it and binds its events; Dispose unbinds them and disposes the object.
     /// (Written from its callers: the class did not come with the commit.)
     /// </summary>
-    public abstract class ObjectManager<T> : IObjectManager where T : class
+    public abstract partial class ObjectManager<T> : IObjectManager where T : class
     {
         protected internal T form;
 
@@ -51,7 +51,7 @@ namespace Jalvavel.Forms
             }
             Initialize();
             isLoad = true;
-            Loaded?.Invoke(this, EventArgs.Empty);
+            OnLoaded();
         }
 
         protected virtual void Initialize()

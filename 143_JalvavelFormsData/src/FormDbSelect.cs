@@ -3,6 +3,8 @@ using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 using System;
 using System.ComponentModel.Design;
 using System.Windows.Forms;

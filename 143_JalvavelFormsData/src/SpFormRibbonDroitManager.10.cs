@@ -19,6 +19,9 @@ namespace Jalvavel.Forms.Data
     using ValvoNia.Base.Configuration;
     using ValvoNia.Base.Enums;
     using ValvoNia.UI;
+    using Log = ValvoNia.Base.Log;
+    using Traduction = ValvoNia.Base.Traduction;
+    using Variables = ValvoNia.Base.Variables;
     using Jalvavel.Processes.Api.Model;
 
     public partial class SpFormRibbonDroitManager : FormManager<SpFormRibbonDroit>
@@ -144,7 +147,7 @@ namespace Jalvavel.Forms.Data
             }
             // This runs on both success and failure, so the excluded list and the info filter are
             // rebuilt for whichever user is current after login.
-            anf = new ExcludedManager();
+            ExcludedManager = new ExcludedManager();
             base.Form.pnlSpInfo.UpdateFilter();
             return d;
         }

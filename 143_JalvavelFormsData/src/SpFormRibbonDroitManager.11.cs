@@ -13,13 +13,15 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
-using ValvoNia.Base.Resources;
 using ValvoNia.Single;
 using ValvoNia.UI;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 using NormeLin.Base.Lock;
 using NormeLin.Base.Param;
-using Jalvavel.Forms.Data.Auth;
 using Jalvavel.Forms.Data.RabbitMQ.MessageAction;
+using BaseItem = DevComponents.DotNetBar.BaseItem;
 using Jalvavel.RabbitMQ.Helper;
 
 namespace Jalvavel.Forms.Data
@@ -174,9 +176,9 @@ namespace Jalvavel.Forms.Data
 
 		protected virtual void OnManagedFormChanged(ManagedFormChangedEventArgs e)
 		{
-			if (aoa != null)
+			if (ManagedFormChanged != null)
 			{
-				aoa(this, e);
+				ManagedFormChanged(this, e);
 			}
 		}
 
@@ -216,15 +218,15 @@ namespace Jalvavel.Forms.Data
 			if (!e.Cancel)
 			{
 				// Each pass disposes the current screen; a false return from Dispose cancels the
-				// close and ends the loop. The ang flag stays true only while disposal keeps
+				// close and ends the loop. The Closing flag stays true only while disposal keeps
 				// succeeding.
 				while (true)
 				{
 					if (currentManagedForm != null && !e.Cancel)
 					{
-						ang = true;
+						Closing = true;
 						e.Cancel = !currentManagedForm.Dispose();
-						ang = !e.Cancel;
+						Closing = !e.Cancel;
 						continue;
 					}
 					// Runs only once every screen has been disposed without a cancel.
@@ -244,7 +246,7 @@ namespace Jalvavel.Forms.Data
 
 		private void UpdateSpRibbonPanel(object sender, EventArgs e)
 		{
-			ant.CheckUpdate(false);
+			_updatechecker.CheckUpdate(false);
 			base.Form.pnlSpInfo.UpdateData();
 			base.Form.pnlMessage.UpdateData(UpdateDataMode.Refresh);
 			base.Form.SuspendLayout();
@@ -257,7 +259,7 @@ namespace Jalvavel.Forms.Data
 		}
 
 		/// <summary>
-		/// With a null ribbon bar or row, a successful check calls ash through anm instead of
+		/// With a null ribbon bar or row, a successful check calls ash through MultiThreading instead of
 		/// updating a ribbon bar. Connection exceptions are logged, not rethrown.
 		/// </summary>
 		private void CheckPlateNestingConnection(DevComponents.DotNetBar.RibbonBar ribbonBar, DataRow row)
@@ -270,16 +272,16 @@ namespace Jalvavel.Forms.Data
 					{
 						if (ribbonBar != null && row != null)
 						{
-							app(ribbonBar, row, true);
+							CreateRibbonButton(ribbonBar, row, true);
 						}
 						else
 						{
-							anm.InvokeMethod(new MethodInvoker(ash));
+							MultiThreading.InvokeMethod(new MethodInvoker(ash));
 						}
 					}
 					else
 					{
-						anm.InvokeMethod(new MethodInvoker(asi));
+						MultiThreading.InvokeMethod(new MethodInvoker(asi));
 					}
 				}
 				catch (Exception exception)
@@ -289,7 +291,7 @@ namespace Jalvavel.Forms.Data
 			}
 			else
 			{
-				anm.InvokeMethod(new MethodInvoker(asj));
+				MultiThreading.InvokeMethod(new MethodInvoker(asj));
 			}
 		}
 
@@ -349,16 +351,16 @@ namespace Jalvavel.Forms.Data
 			if (state.errorMesssage.Equals(global::ck.bhx(400)))
 			{
 				ActcutManager.CheckSolrozoCamConnectionErrorEvent -= OnCheckSolrozoCamConnectionError;
-				anm.InvokeMethod(new MethodInvoker(state.ati));
+				MultiThreading.InvokeMethod(new MethodInvoker(state.ati));
 				return;
 			}
 			Log.WriteLog(LogEventType.Error, state.errorMesssage, "", "");
-			anm.InvokeMethod(new MethodInvoker(state.atj));
+			MultiThreading.InvokeMethod(new MethodInvoker(state.atj));
 			// Errors starting with ck.bhx(431) are logged and handled by atj, but atk is skipped
 			// for them.
 			if (!state.errorMesssage.StartsWith(global::ck.bhx(431)))
 			{
-				anm.InvokeMethod(new MethodInvoker(state.atk));
+				MultiThreading.InvokeMethod(new MethodInvoker(state.atk));
 			}
 		}
 

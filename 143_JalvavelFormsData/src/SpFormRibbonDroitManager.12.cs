@@ -13,6 +13,7 @@ using NormeLin.Base.Lock_Licence;
 using NormeLin.Base.Param;
 using NormeLin.Base.UserGroup;
 using Jalvavel.Forms.Data.RabbitMQ.MessageAction;
+using BaseItem = DevComponents.DotNetBar.BaseItem;
 using Jalvavel.Forms.Update;
 using Jalvavel.Update.Db;
 using System;
@@ -82,8 +83,8 @@ namespace Jalvavel.Forms.Data
     {
       // Refreshes the release note file before reading availability, so the button reflects the
       // current file.
-      this.anx.UpdateReleaseNoteFile();
-      ((BaseItem) this.Form.btnReleaseNote).Visible = this.anx.ReleaseNoteAvailable;
+      this.releaseNoteManager.UpdateReleaseNoteFile();
+      ((BaseItem) this.Form.btnReleaseNote).Visible = this.releaseNoteManager.ReleaseNoteAvailable;
     }
 
     private void ari()
@@ -100,7 +101,7 @@ namespace Jalvavel.Forms.Data
       this.Form.barCom.Visible = false;
     }
 
-    private void ark(object sender, UpdateMessageCollectionEventArgs e)
+    private void pnlMessage_UpdateMessageCollection(object sender, UpdateMessageCollectionEventArgs e)
     {
       // Ignores events from senders that are not message panels or are already disposed, so no
       // update is forwarded from a closed panel.
@@ -109,21 +110,21 @@ namespace Jalvavel.Forms.Data
       this.OnUpdateMessageCollection(e);
     }
 
-    private void arl(object sender, EventArgs e)
+    private void pnlMessage_MessagesUpdated(object sender, EventArgs e)
     {
       this.arf();
     }
 
-    private void arm(object sender, ImageGuidEventArgs e)
+    private void pnlSpInfo_CloseAsking(object sender, ImageGuidEventArgs e)
     {
       // Answering No adds the image to the exclusion list, so it will not be shown again. Yes just
       // refreshes the layout.
-      if (ElnoRa.MessageBox.Show(Traduction.TradWord("Voulez vous vraiment supprimer cette information ?"), Traduction.TradWord("Suppression de l'information"), SP_Message_Image.question, MessageBoxButtons.YesNo) == DialogResult.No && this.anf != null)
-        this.anf.AddExcluded(e.Guid);
+      if (ElnoRa.MessageBox.Show(Traduction.TradWord("Voulez vous vraiment supprimer cette information ?"), Traduction.TradWord("Suppression de l'information"), SP_Message_Image.question, MessageBoxButtons.YesNo) == DialogResult.No && this.ExcludedManager != null)
+        this.ExcludedManager.AddExcluded(e.Guid);
       this.arf();
     }
 
-    private void arn(object sender, EventArgs e)
+    private void pnlSpInfoLarge_OpenEditPanel(object sender, EventArgs e)
     {
       FormEditSpInfoImageManager infoImageManager = new FormEditSpInfoImageManager();
       try
@@ -138,31 +139,31 @@ namespace Jalvavel.Forms.Data
       }
     }
 
-    private void aro(object sender, ImageGuidEventArgs e)
+    private void pnlSpInfo_ImageLoading(object sender, ImageGuidEventArgs e)
     {
       // Cancels loading of an image already excluded through the delete prompt; without an
       // exclusion list nothing is cancelled.
-      if (this.anf == null || !this.anf.IsExcluded(e.Guid))
+      if (this.ExcludedManager == null || !this.ExcludedManager.IsExcluded(e.Guid))
         return;
       ((CancelEventArgs) e).Cancel = true;
     }
 
-    private void arp(object sender, EventArgs e)
+    private void pnlSpInfoLarge_CloseCurrentImage(object sender, EventArgs e)
     {
       this.arf();
     }
 
-    private void arq(object sender, EventArgs e)
+    private void pnlSpInfo_Loaded(object sender, EventArgs e)
     {
       this.arf();
     }
 
-    private void arr(object sender, UpdateSpInfoVersionEventArgs e)
+    private void pnlSpInfo_UpdateSpInfoVersion(object sender, UpdateSpInfoVersionEventArgs e)
     {
       Param_Factory.EcritParam("UPD_IN_PROGRESS", "LAST_VERSION", (object) e.Version);
     }
 
-    private void ars(object sender, SpVersionEventArgs e)
+    private void GetDbVersion(object sender, SpVersionEventArgs e)
     {
       int result = 0;
       // Reads the stored database version; a null result means the parameter row is absent, and
@@ -186,7 +187,7 @@ namespace Jalvavel.Forms.Data
         e.Version = new SpVersion(1, 0, 0, 0, 0, (string) null);
     }
 
-    private void art(object sender, LockActionAskingEventArgs e)
+    private void LockFonction_ActionAsking(object sender, LockActionAskingEventArgs e)
     {
       SP_Message_Image image;
       // Only action and access errors map to an icon. Any other message type throws before a

@@ -10,7 +10,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Style;
 using DevComponents.Editors;
 using DevComponents.Editors.DateTimeAdv;
 using Jalvavel.Solrozo.Base.Helpers;
@@ -20,40 +19,24 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.ProfileManagement.Enums;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Tools.Upgrade;
-using ValvoNia.Base.Types;
-using ValvoNia.Single.Database;
-using ValvoNia.Single.Library;
-using ValvoNia.Single.ProcessManagement;
-using ValvoNia.Single.Update;
-using ValvoNia.Single.Update.Types;
 using ValvoNia.UI;
-using ValvoNia.UI.Ribbon;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Lock_Licence;
 using NormeLin.Base.Param;
-using NormeLin.Base.RabbitMQ;
-using NormeLin.Base.Workflow;
-using NormeLin.Connection;
-using NormeLin.Connection.Updates;
-using NormeLin.Database;
-using NormeLin.Factory;
-using Jalvavel.Forms.Data.DatabaseManager;
 using Jalvavel.Forms.Data.FileData;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Forms.Data.Link.Exceptions;
 using Jalvavel.Forms.Data.RabbitMQ.MessageAction;
-using Jalvavel.Forms.Data.SpDatabaseProfileManagement;
-using Jalvavel.Forms.Data.SpParameters;
+using BaseItem = DevComponents.DotNetBar.BaseItem;
 using Jalvavel.Forms.Update;
 using ZalneBex.Exceptions;
 using Jalvavel.Processes;
-using Jalvavel.Processes.Objects;
 using SX;
-using SX.Client.Objects;
 
 namespace Jalvavel.Forms.Data
 {
@@ -103,7 +86,7 @@ namespace Jalvavel.Forms.Data
 						}
 					}
 				}
-				MessageBox.Show(text, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				System.Windows.Forms.MessageBox.Show(text, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
@@ -113,12 +96,12 @@ namespace Jalvavel.Forms.Data
 			// released.
 			ProtectionHelper.DeleteEventProtectManager();
 			ProtectionHelper.DisposeManager();
-			// The lock licence is deleted only when anr was set, so a session that never took a
+			// The lock licence is deleted only when drLock was set, so a session that never took a
 			// lock makes no delete call.
-			bool flag = this.anr != null;
+			bool flag = this.drLock != null;
 			if (flag)
 			{
-				Lock_Licence_Factory.DelLockLicence(this.anq, this.anr);
+				Lock_Licence_Factory.DelLockLicence(this.dtLock, this.drLock);
 			}
 			ConnexionManager.PlmMain.CloseConnexion();
 			DisposablePool.Dispose();
@@ -143,8 +126,8 @@ namespace Jalvavel.Forms.Data
 		{
 			// The update checker is created before aqh and aqg run and before base.Load, so its
 			// FormUpdateOpening handler is attached before any of them can raise it.
-			this.ant = new UpdateChecker(base.Form);
-			this.ant.FormUpdateOpening += this.are;
+			this._updatechecker = new UpdateChecker(base.Form);
+			this._updatechecker.FormUpdateOpening += this.are;
 			this.aqh();
 			this.aqg();
 			base.Load();
@@ -164,7 +147,7 @@ namespace Jalvavel.Forms.Data
 					// user is only asked to choose when a path is set but does not exist.
 					throw new Exception("Le dossier " + ValvoNia.Base.Param.sBaseFolder);
 				}
-				bool flag2 = Directory.Exists(ValvoNia.Base.Param.sBaseFolder);
+				bool flag2 = System.IO.Directory.Exists(ValvoNia.Base.Param.sBaseFolder);
 				if (flag2)
 				{
 					Log.WriteLog(LogEventType.INFO, "Initialisation des paramètres de connexion", "Programme", ValvoNia.Base.Param.sBaseFolder);
@@ -179,9 +162,9 @@ namespace Jalvavel.Forms.Data
 					throw new Exception("Le dossier " + ValvoNia.Base.Param.sBaseFolder);
 				}
 				DialogResult dialogResult = DialogResult.None;
-				// The folder dialog is shown through anm.InvokeMethod, and the result is captured
+				// The folder dialog is shown through MultiThreading.InvokeMethod, and the result is captured
 				// in a local so the loop can test it after the call returns.
-				this.anm.InvokeMethod(delegate()
+				this.MultiThreading.InvokeMethod(delegate()
 				{
 					dialogResult = this.form.fbdChangeBaseFolder.ShowDialog();
 				});

@@ -11,6 +11,9 @@ using ValvoNia.Base.Module;
 using ValvoNia.Base.Remoting;
 using ValvoNia.Base.Tools;
 using ValvoNia.UI;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Module;
@@ -18,8 +21,6 @@ using NormeLin.Base.Param;
 using NormeLin.Base.Trad;
 using NormeLin.Base.UsedModule;
 using NormeLin.Base.UserGroup;
-using Jalvavel.Forms.KernelForm;
-using Jalvavel.Forms.MainFormular;
 using VelviLor;
 
 namespace Jalvavel.Forms.Data
@@ -28,7 +29,7 @@ namespace Jalvavel.Forms.Data
 	{
 		/// <summary>
 		/// Runs the whole start-up sequence on the splash screen's worker, reporting progress
-		/// through e. UI work is marshalled through anm.InvokeMethod or Form.Invoke. Any exception
+		/// through e. UI work is marshalled through MultiThreading.InvokeMethod or Form.Invoke. Any exception
 		/// stops the remaining steps and ends in the catch below.
 		/// </summary>
 		private void OnSplashScreenLoading(object sender, SplashScreenLoadingEventArgs e)
@@ -61,7 +62,7 @@ namespace Jalvavel.Forms.Data
 
 				e.StepString = ck.bhx(50571);
 
-				anm.InvokeMethod(new MethodInvoker(arw));
+				MultiThreading.InvokeMethod(new MethodInvoker(arw));
 
 				e.ProgressValue = 8;
 
@@ -98,7 +99,7 @@ namespace Jalvavel.Forms.Data
 				// A failed version check skips every remaining step, including licences and
 				// identification. The message differs depending on whether a process has been
 				// queued to run on exit.
-				if (!AutoUpdateHelper.CheckVersion(currentVersion, updateLocation, buildNumber, checkLocation, anm))
+				if (!AutoUpdateHelper.CheckVersion(currentVersion, updateLocation, buildNumber, checkLocation, MultiThreading))
 				{
 					if (RunOnExit.ProcessToRun == null)
 					{
@@ -114,7 +115,7 @@ namespace Jalvavel.Forms.Data
 
 					e.ProgressBarVisible = false;
 
-					anm.InvokeMethod(new MethodInvoker(ary));
+					MultiThreading.InvokeMethod(new MethodInvoker(ary));
 				}
 
 				else
@@ -167,7 +168,7 @@ namespace Jalvavel.Forms.Data
 
 					ProtectionHelper.GestionProtection((System.Windows.Forms.Form)base.Form, false);
 
-					anm.InvokeMethod(new MethodInvoker(() =>
+					MultiThreading.InvokeMethod(new MethodInvoker(() =>
 					{
 					}));
 
@@ -227,7 +228,7 @@ namespace Jalvavel.Forms.Data
 
 					Param.UseSpecificDC = Param_Factory.ValeurParam(ck.bhx(56917), "").ToString().Trim();
 
-					anm.InvokeMethod(new MethodInvoker(arz));
+					MultiThreading.InvokeMethod(new MethodInvoker(arz));
 
 					// Identification runs on the splash screen's thread. A false result shows a
 					// message and stops the start-up without throwing.
@@ -239,7 +240,7 @@ namespace Jalvavel.Forms.Data
 
 						e.ProgressBarVisible = false;
 
-						anm.InvokeMethod(new MethodInvoker(asa));
+						MultiThreading.InvokeMethod(new MethodInvoker(asa));
 					}
 
 					else
@@ -256,7 +257,7 @@ namespace Jalvavel.Forms.Data
 
 						if (Param.TestEnv)
 						{
-							anm.InvokeMethod(new MethodInvoker(asb));
+							MultiThreading.InvokeMethod(new MethodInvoker(asb));
 						}
 
 						e.StepString = ck.bhx(57079);
@@ -365,7 +366,7 @@ namespace Jalvavel.Forms.Data
 
 						aqq();
 
-						anm.InvokeMethod(new MethodInvoker(asc));
+						MultiThreading.InvokeMethod(new MethodInvoker(asc));
 
 						e.ProgressValue = 80;
 
@@ -373,13 +374,13 @@ namespace Jalvavel.Forms.Data
 
 						Trad_Factory.InitDicoTblCol();
 
-						anm.InvokeMethod(new MethodInvoker(asd));
+						MultiThreading.InvokeMethod(new MethodInvoker(asd));
 
 						e.ProgressValue = 90;
 
 						e.StepString = ck.bhx(55342);
 
-						anm.InvokeMethod(new MethodInvoker(ase));
+						MultiThreading.InvokeMethod(new MethodInvoker(ase));
 
 						e.ProgressValue = 100;
 
@@ -402,7 +403,7 @@ namespace Jalvavel.Forms.Data
 
 									if (warningDate > licenseWarning.featureInfo.ValidityDate.Value)
 									{
-										anm.InvokeMethod(new MethodInvoker(licenseWarning.atq));
+										MultiThreading.InvokeMethod(new MethodInvoker(licenseWarning.atq));
 										break;
 									}
 								}
@@ -416,7 +417,7 @@ namespace Jalvavel.Forms.Data
 						// The database warning is shown at 90 percent usage or more.
 						if (databaseWarning.percentUsed >= 90)
 						{
-							anm.InvokeMethod(new MethodInvoker(databaseWarning.atp));
+							MultiThreading.InvokeMethod(new MethodInvoker(databaseWarning.atp));
 						}
 
 						// Runs only after every preceding step succeeds. The progress bar is
@@ -451,7 +452,7 @@ namespace Jalvavel.Forms.Data
 					e.ShowExceptionMessage(ex, false, null);
 				}
 
-				anm.InvokeMethod(new MethodInvoker(asf));
+				MultiThreading.InvokeMethod(new MethodInvoker(asf));
 			}
 
 			// Reached on success, on failure and on early stops alike.
@@ -550,7 +551,7 @@ namespace Jalvavel.Forms.Data
 
 						if (moduleLauncher.btnFunction != null)
 						{
-							anm.InvokeMethod(new MethodInvoker(moduleLauncher.ats));
+							MultiThreading.InvokeMethod(new MethodInvoker(moduleLauncher.ats));
 
 							return;
 						}

@@ -2,7 +2,10 @@ using DevComponents.DotNetBar;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.UI;
-using ValvoNia.UI.Variables;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using Core = ValvoNia;
 using NormeLin;
 using NormeLin.Base.Company;
 using NormeLin.Base.Lock;
@@ -80,7 +83,7 @@ namespace Jalvavel.Forms.Data
             changeCurrentManagedFormTitle();
 
             // The screen's ribbon panel is loaded into the main ribbon next to the menu group.
-            currentManagedForm.RibbonToolPanel.Load(Form.ribbonControl, ann);
+            currentManagedForm.RibbonToolPanel.Load(Form.ribbonControl, content);
 
             // Resize UserControl
             currentManagedForm.GetUserControl().Dock = DockStyle.Fill;
@@ -111,8 +114,8 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         private void load_Manager()
         {
-            ano = currentManagedForm.GetBarManager();
-            ano.ParentForm = Form;
+            barManager = currentManagedForm.GetBarManager();
+            barManager.ParentForm = Form;
         }
 
         private void changeCurrentManagedFormTitle()
@@ -142,7 +145,7 @@ namespace Jalvavel.Forms.Data
                     Form.ribbonControl.TitleText = TitleColor;
             }
 
-            ann.GroupTitle = Traduction.TradWord("Menu");
+            content.GroupTitle = Traduction.TradWord("Menu");
             Form.Invalidate();
         }
 
@@ -152,8 +155,8 @@ namespace Jalvavel.Forms.Data
             // licence lock is taken for the session.
             LockFonction.DelVerrou(Env.MachineID);
             Lock_Licence_Factory.DelLockLicenceForWorkstation();
-            anq = Lock_Licence_Factory.GetLockForModule(-1, null);
-            anr = Lock_Licence_Factory.AddLockLicence(anq, DBNull.Value, ank, null, null, null);
+            dtLock = Lock_Licence_Factory.GetLockForModule(-1, null);
+            drLock = Lock_Licence_Factory.AddLockLicence(dtLock, DBNull.Value, ThisModule, null, null, null);
         }
         #endregion
 
@@ -204,7 +207,7 @@ namespace Jalvavel.Forms.Data
                 }
 
                 //CloseLock
-                LockedModule lm = anv.GetLast();
+                LockedModule lm = lockedModuleManager.GetLast();
                 // Only the most recently locked module is checked, so closing a screen releases a
                 // lock only when that lock belongs to this screen's protected feature; the entry
                 // is removed from the list either way.
@@ -226,18 +229,18 @@ namespace Jalvavel.Forms.Data
                                     // same feature keep their licence lock.
                                     if (VelviLor.Manager.NbRemainingRef(f) == 0)
                                     {
-                                    Lock_Licence_Factory.DelLockLicence(anq, lm.LockLicenceModuleRow);
+                                    Lock_Licence_Factory.DelLockLicence(dtLock, lm.LockLicenceModuleRow);
                                     }
                                 }
                             }
                         }
                     }
-                    anv.Remove(lm);
+                    lockedModuleManager.Remove(lm);
                 }
 
                 Form.panel1.Controls.Remove(currentManagedForm.GetUserControl());
 
-                anp.Remove(currentManagedForm);
+                bradavanManagedForm.Remove(currentManagedForm);
 
                 // The handlers added when the screen was opened are detached so the closed screen
                 // no longer reaches this window.
@@ -249,14 +252,14 @@ namespace Jalvavel.Forms.Data
                 currentManagedForm.SpDisposing -= new EventHandler(currentManagedForm_SpDisposing);
                 currentManagedForm.Disposed -= new EventHandler(currentManagedForm_Disposed);
 
-                ano = null;
+                barManager = null;
             }
             // After closing, the screen opened most recently before it (last in the list) becomes
             // current again, so screens are restored in reverse order of opening.
-            if (anp.Count != 0)
+            if (bradavanManagedForm.Count != 0)
             {
                 // Update
-                currentManagedForm = anp[anp.Count - 1];
+                currentManagedForm = bradavanManagedForm[bradavanManagedForm.Count - 1];
 
                 // Reafficher toolBar
                 load_Manager();
@@ -294,7 +297,7 @@ namespace Jalvavel.Forms.Data
 
                 currentManagedForm = null;
                 changeCurrentManagedFormTitle();
-                ano = null;
+                barManager = null;
 
                 Form.Refresh();
 
@@ -340,7 +343,7 @@ namespace Jalvavel.Forms.Data
             try
             {
                 if (Variables.TimeSelectDB > 0)
-                    anm.InvokeMethod(delegate
+                    MultiThreading.InvokeMethod(delegate
                     {
                         using (SqlDataBaseExplorerDialogue frm = new SqlDataBaseExplorerDialogue())
                         {
@@ -428,14 +431,14 @@ namespace Jalvavel.Forms.Data
         }
 
         /// <summary>
-        /// Runs the evaluation licence dialog on the thread used by anm. Returns true only for
+        /// Runs the evaluation licence dialog on the thread used by MultiThreading. Returns true only for
         /// ResultOk; NotNow and unknown results return false, and an invalid licence cancels
         /// startup.
         /// </summary>
         private bool LicenceEval()
         {
             bool bRetour = false;
-            anm.InvokeMethod(delegate
+            MultiThreading.InvokeMethod(delegate
             {
                 using (var spLic = new SpSpLicence())
                 {

@@ -9,15 +9,8 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 
 using NormeLin;
-using NormeLin.InfoGreff;
 
-using NormeLin.FileData;
-using NormeLin.Bill.Bill ;
 using NormeLin.Base.Param;
-using NormeLin.Mail.Mail;
-using NormeLin.Base.Acte ;
-using NormeLin.Link;
-using Jalvavel.Forms.Service.Message;
 using ElnoRa;
 
 namespace Jalvavel.Forms.Data
@@ -311,7 +304,7 @@ namespace Jalvavel.Forms.Data
 
                 // The news filter is reset on every sign-in, even when neither user nor company
                 // changed.
-                anf = new NormeLin.Base.News_Read.ExcludedManager();
+                ExcludedManager = new NormeLin.Base.News_Read.ExcludedManager();
                 Form.pnlSpInfo.UpdateFilter();
             }
         }

@@ -31,10 +31,10 @@ namespace Jalvavel.Forms.Data
 
         protected virtual void ActionMenu()
         {
-            if (anu != null)
+            if (ButtonImport != null)
             {
-                anu.Refresh(LinkType.ImportAlm);
-                anu.BtnImport.Visible = anu.BtnImport.SubItems.Count > 0;
+                ButtonImport.Refresh(LinkType.ImportAlm);
+                ButtonImport.BtnImport.Visible = ButtonImport.BtnImport.SubItems.Count > 0;
             }
         }
 
@@ -100,7 +100,7 @@ namespace Jalvavel.Forms.Data
             int currentCategory = -1;
             int currentGroup = -1;
             int currentModule = -1;
-            DataTable menu = Module_Factory.GetMenuCategory(ank);
+            DataTable menu = Module_Factory.GetMenuCategory(ThisModule);
             for (int i = 0; i < menu.Rows.Count; i++)
             {
                 if (CurrentCompany.ID != Constants.IdMultiSociete || currentModule != Convert.ToInt32(menu.Rows[i][ck.bhx(61513)]))
@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Data
                     {
                         if (menu.Rows[i][ck.bhx(61664)] == (object)DBNull.Value)
                         {
-                            app(bar, menu.Rows[i], true);
+                            CreateRibbonButton(bar, menu.Rows[i], true);
                         }
                         else
                         {

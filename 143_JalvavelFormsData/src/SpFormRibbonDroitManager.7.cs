@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using ElnoRa;
 using ElnoRa.Data;
-using ElnoRa.Form;
 using ValvoNia.Base;
 using Jalvavel.Forms;
 

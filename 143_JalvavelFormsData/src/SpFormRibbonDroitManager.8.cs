@@ -1,14 +1,10 @@
 using ElnoRa;
-using ElnoRa.Adapt;
 using ElnoRa.Data;
 using ElnoRa.Link;
 using ValvoNia.Base;
 using ValvoNia.Base.Module;
 using NormeLin.Base.Link;
 using NormeLin.Base.Param;
-using Jalvavel.Forms.Adapt;
-using Jalvavel.Forms.Adapt.Manager;
-using Jalvavel.Forms.Data.DataImportForms;
 using Jalvavel.Forms.Data.Link;
 using VelviLor;
 using System;
@@ -16,10 +12,8 @@ using System.Data;
 using DevComponents.DotNetBar;
 
 using System.Windows.Forms;
-using ElnoRa.Data.ConfigDataGrid;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Base.BackendApi;
-using Jalvavel.Logic.Objects.Link;
 using Jalvavel.Processes.Api.Model.Link;
 
 namespace Jalvavel.Forms.Data
@@ -38,7 +32,7 @@ namespace Jalvavel.Forms.Data
             switch (Convert.ToInt32(Row[SpFormRibbonDroit.TYPE_EVT]))
             {
                 case 1:
-                    var btnbase = app(root, Row, false);
+                    var btnbase = CreateRibbonButton(root, Row, false);
 
                     btnbase.AutoExpandOnClick = true;
                     SetTradControlRecursifException(btnbase);
@@ -58,7 +52,7 @@ namespace Jalvavel.Forms.Data
 
                 case 2:
                     if (!Param.Contract) break;
-                    app(root, Row, true);
+                    CreateRibbonButton(root, Row, true);
 
                     break;
                 case 3:
@@ -73,19 +67,19 @@ namespace Jalvavel.Forms.Data
                     // Cases 4, 15, 23, 25, 29, 32 and 44 pass a single integer to the function and
                     // hook Function_End, so the screen's menu is rebuilt through ActionMenu once
                     // that function finishes.
-                    var btnclick = app(root, Row, true).Tag as Function_Form;
+                    var btnclick = CreateRibbonButton(root, Row, true).Tag as Function_Form;
                     btnclick.SetParameterFunction(new object[] { 0 });
                     btnclick.Function_End += btnclick_Function_End;
                     break;
                 case 5:
-                    ((app(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 1, 12 });
+                    ((CreateRibbonButton(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 1, 12 });
                     break;
                 case 6:
                     var rbSet = apo(root, Row);
                     rbSet.Click += btnConfigDataGrid_Click;
                     break;
                 case 7:
-                    ButtonItem ddItem = app(root, Row, true);
+                    ButtonItem ddItem = CreateRibbonButton(root, Row, true);
 
                     ddItem.Enabled =
                         (ModuleManager.Manager.HaveModule(Features.AnyNesting)
@@ -110,7 +104,7 @@ namespace Jalvavel.Forms.Data
                 case 8:
 
                     if (CurrentCompany.Multi) break;
-                    var ddItem1 = app(root, Row, true);
+                    var ddItem1 = CreateRibbonButton(root, Row, true);
                     var function2 = (ddItem1.Tag as Function_Form);
                     // Unlike case 1, this reads Function without a null check, so the Tag must
                     // hold a Function_Form here, as in cases 17, 18 and 20.
@@ -119,7 +113,7 @@ namespace Jalvavel.Forms.Data
                         anl.Add(ddItem1);
                     break;
                 case 9:
-                    var btnException = app(root, Row, true);
+                    var btnException = CreateRibbonButton(root, Row, true);
                     if (ModuleManager.Manager.HaveModule(Features.PartManager))
                         btnException.Text = "Import EQ";
 
@@ -133,16 +127,16 @@ namespace Jalvavel.Forms.Data
                     // parameter must be valid for one company, and in a single company
                     // Param.GestionProduit decides.
                     if (CurrentCompany.Multi && Param_Factory.IsBooleanParamValidForOneCompany(ParamConstantes.ProductManagement)
-                        || (!CurrentCompany.Multi && Param.GestionProduit)) app(root, Row, true);
+                        || (!CurrentCompany.Multi && Param.GestionProduit)) CreateRibbonButton(root, Row, true);
                     
 
                     break;
                 case 11:
-                    if (Variables.IsModeDebugTech) app(root, Row, true);
+                    if (Variables.IsModeDebugTech) CreateRibbonButton(root, Row, true);
                     break;
                 case 12:
                     
-                    ((app(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { ank });
+                    ((CreateRibbonButton(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { ThisModule });
                     break;
                 case 13:
                     var function1 = new Function_Form(Row);
@@ -151,22 +145,22 @@ namespace Jalvavel.Forms.Data
                 case 14:
                     // The button is shown when at least one of the five strict settings is on.
                     if (!Param.ProfileStrict && !Param.MaterialStrict && !Param.TreatmentStrict && !Param.PaintingStrict && !Param.ProductStrict) break;
-                    app(root, Row, true);
+                    CreateRibbonButton(root, Row, true);
                     break;
 
                 case 15:
-                    var btnclick1 = app(root, Row, true).Tag as Function_Form;
+                    var btnclick1 = CreateRibbonButton(root, Row, true).Tag as Function_Form;
                     btnclick1.SetParameterFunction(new object[] { 2 });
                     btnclick1.Function_End += btnclick_Function_End;
                     break;
 
                 case 16:
-                    ((app(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 3 });
+                    ((CreateRibbonButton(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 3 });
                     break;
 
                 case 17:
                     if (!Param.Refresh3D) break;
-                    var btnRefresh3d = app(root, Row, true);
+                    var btnRefresh3d = CreateRibbonButton(root, Row, true);
                     var btnf3d = btnRefresh3d.Tag as Function_Form;
                     btnRefresh3d.Enabled = btnf3d.Function.bCreation;
                     if (!btnRefresh3d.Enabled)
@@ -177,7 +171,7 @@ namespace Jalvavel.Forms.Data
                     break;
                 case 18:
                     if (CurrentCompany.Multi) break;
-                    var btnWebService = app(root, Row, true);
+                    var btnWebService = CreateRibbonButton(root, Row, true);
                     var btnWebServicef3d = btnWebService.Tag as Function_Form;
                     btnWebService.Enabled = btnWebServicef3d.Function.bCreation;
                     // Same rule as the other creation-right cases, written with an early break:
@@ -187,7 +181,7 @@ namespace Jalvavel.Forms.Data
                     anl.Add(btnWebService);
                     break;
                 case 19:
-                    var btnExcel = (app(root, Row, true).Tag as Function_Form);
+                    var btnExcel = (CreateRibbonButton(root, Row, true).Tag as Function_Form);
 
                     // The parameter object is built by reflection from an assembly and type named
                     // by these strings, through a create method, then given Id -1 and the current
@@ -201,7 +195,7 @@ namespace Jalvavel.Forms.Data
                     btnExcel.SetParameterFunction(new object[] { parameter });
                     break;
                 case 20:
-                    var btnDxf = app(root, Row, true);
+                    var btnDxf = CreateRibbonButton(root, Row, true);
                     var btnDxffctr = btnDxf.Tag as Function_Form;
                     btnDxf.Enabled = btnDxffctr.Function.bCreation;
                     if (!btnDxf.Enabled)
@@ -212,35 +206,35 @@ namespace Jalvavel.Forms.Data
                     CurrentUser.BradavanUserFunction.Add(function2t.Function);
                     break;
                 case 22:
-                    var btnWafeModel = app(root, Row, true);
+                    var btnWafeModel = CreateRibbonButton(root, Row, true);
                     TraiteEvtFunctionSpec(btnWafeModel, 22);
                     break;
                 case 23:
-                    var btnclick2 = app(root, Row, true).Tag as Function_Form;
+                    var btnclick2 = CreateRibbonButton(root, Row, true).Tag as Function_Form;
                     btnclick2.SetParameterFunction(new object[] { 6 });
                     btnclick2.Function_End += btnclick_Function_End;
                     break;
                 case 24:
-                    ((app(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 7 });
+                    ((CreateRibbonButton(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 7 });
                     break;
                 case 25:
-                    var btnclick3 = app(root, Row, true).Tag as Function_Form;
+                    var btnclick3 = CreateRibbonButton(root, Row, true).Tag as Function_Form;
                     btnclick3.SetParameterFunction(new object[] { 8 });
                     btnclick3.Function_End += btnclick_Function_End;
                     break;
                 case 26:
-                    ((app(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 9 });
+                    ((CreateRibbonButton(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 9 });
                     break;
                 case 27:
-                    ((app(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 10 });
+                    ((CreateRibbonButton(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 10 });
                     break;
                 case 28:
                     if (!ModuleManager.Manager.HaveModule(Features.ProductionManager)) break;
-                    ((app(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 11 });
+                    ((CreateRibbonButton(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 11 });
                     break;
                 case 29:
                     if (!ModuleManager.Manager.HaveModule(Features.ProductionFeedback)) break;
-                    var btnclick4 = app(root, Row, true).Tag as Function_Form;
+                    var btnclick4 = CreateRibbonButton(root, Row, true).Tag as Function_Form;
                     btnclick4.SetParameterFunction(new object[] { 13 });
                     btnclick4.Function_End += btnclick_Function_End;
                     break;
@@ -250,58 +244,58 @@ namespace Jalvavel.Forms.Data
                     break;
                 case 31:
                     if (!Param.GestionNormeEN1090) break;
-                    app(root, Row, true);
+                    CreateRibbonButton(root, Row, true);
                     break;
                 case 32:
-                    var btnclick6 = app(root, Row, true).Tag as Function_Form;
+                    var btnclick6 = CreateRibbonButton(root, Row, true).Tag as Function_Form;
                     btnclick6.SetParameterFunction(new object[] { 14 });
                     btnclick6.Function_End += btnclick_Function_End;
                     break;
                 case 33:
-                    var btn = app(root, Row, true);
+                    var btn = CreateRibbonButton(root, Row, true);
                     // The Tag is cleared so that this button does not start a Function_Form on
-                    // click. Its import is run through the ButtonImport held in anu, which raises
+                    // click. Its import is run through the ButtonImport held in the ButtonImport field, which raises
                     // RunLink.
                     btn.Tag = null;
-                    anu = new ButtonImport();
-                    // The button is translated before anu is wired to it.
+                    ButtonImport = new ButtonImport();
+                    // The button is translated before ButtonImport is wired to it.
                     SetTradControlRecursifException(btn);
 
-                    anu.CompanyId = CurrentCompany.ID;
+                    ButtonImport.CompanyId = CurrentCompany.ID;
 
-                    anu.BtnImport = btn;
-                    anu.RunLink += new RunLinkEventHandler(RunLinkImport);
+                    ButtonImport.BtnImport = btn;
+                    ButtonImport.RunLink += new RunLinkEventHandler(RunLinkImport);
 
                     break;
                 case 34:
                     if (!Manager.HaveAutorisation(Features.AllSectionNesting))
                         break;
-                    app(root, Row, true);
+                    CreateRibbonButton(root, Row, true);
                     break;
                 case 35:
                     if (!Manager.HaveAutorisation(Features.PlateNesting))
                         break;
-                    app(root, Row, true);
+                    CreateRibbonButton(root, Row, true);
                     break;
                 case 36:
                     if (!Param.BundleStock)
                         break;
-                    app(root, Row, true);
+                    CreateRibbonButton(root, Row, true);
                     break;
                 case 37:
                     var function3 = new Function_Form(Row);
                     CurrentUser.BradavanUserFunction.Add(function3.Function);
                     break;
                 case 38:
-                    var btnBarCheck = app(root, Row, true);
+                    var btnBarCheck = CreateRibbonButton(root, Row, true);
                     TraiteEvtFunctionSpec(btnBarCheck, 38);
                     break;
                 case 39:
-                    var btnBarLotImport = app(root, Row, true);
+                    var btnBarLotImport = CreateRibbonButton(root, Row, true);
                     TraiteEvtFunctionSpec(btnBarLotImport, 39);
                     break;
                 case 40:
-                    var btnBarTestGeneration = app(root, Row, true);
+                    var btnBarTestGeneration = CreateRibbonButton(root, Row, true);
                     TraiteEvtFunctionSpec(btnBarTestGeneration, 40);
                     break;
                 case 41:
@@ -309,55 +303,55 @@ namespace Jalvavel.Forms.Data
                     // MacroMilling, or MacroRobot with oxy or plasma and without MacroFenlavan.
                     if (!Param.MacroTelsazo
                         || ((!Param.MacroRobot || Param.MacroFenlavan || (!Param.MacroOxy && !Param.MacroPlasma)) && !Param.MacroMilling)) break;
-                    app(root, Row, true);
+                    CreateRibbonButton(root, Row, true);
                     break;
                 case 42:
                     if (!Manager.HaveAutorisation(Features.ProductionFeedback))
                         break;
-                    app(root, Row, true);
+                    CreateRibbonButton(root, Row, true);
                     break;
                 case 43:
                     aqw(root, Row);
                     break;
                 case 44:
                     if (!ModuleManager.Manager.HaveModule(Features.ProductionFeedback)) break;
-                    var btnclick5 = app(root, Row, true).Tag as Function_Form;
+                    var btnclick5 = CreateRibbonButton(root, Row, true).Tag as Function_Form;
                     btnclick5.SetParameterFunction(new object[] { 15 });
                     btnclick5.Function_End += btnclick_Function_End;
                     break;
                 case 45:
                     if (!Param.PackageManagement)
                         break;
-                    app(root, Row, true);
+                    CreateRibbonButton(root, Row, true);
                     break;
                 case 46:
                     if (!Param.BlueprintManagement)
                         break;
-                    app(root, Row, true);
+                    CreateRibbonButton(root, Row, true);
                     break;
                 case 47:
-                    var btnBarExportAll = app(root, Row, true);
+                    var btnBarExportAll = CreateRibbonButton(root, Row, true);
                     TraiteEvtFunctionSpec(btnBarExportAll, 47);
                     break;
                 case 48:
                     if (!ModuleManager.Manager.HaveModule(Features.Palletization))
                         break;
-                    app(root, Row, true);
+                    CreateRibbonButton(root, Row, true);
                     break;
                 case 49:
                     if (!Param.SubContracting) break;
-                    ((app(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { Param.SubContracting });
+                    ((CreateRibbonButton(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { Param.SubContracting });
                     break;
                 case 50:
-                    ((app(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 19 });
+                    ((CreateRibbonButton(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { 19 });
                     break;
                 case 51:
                     if (!Param.NstScrapOptionsManagement) break;
-                    ((app(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { true });
+                    ((CreateRibbonButton(root, Row, true).Tag as Function_Form)).SetParameterFunction(new object[] { true });
                     break;
                 case 53:
                     ButtonItem btnApi = null;
-                    btnApi = app(root, Row, true);
+                    btnApi = CreateRibbonButton(root, Row, true);
                     // Stock management can only disable a button that was enabled before this
                     // check. The tooltip is set only when this check disables it.
                     if (btnApi.Enabled)

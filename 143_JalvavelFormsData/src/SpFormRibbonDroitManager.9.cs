@@ -10,9 +10,7 @@ using System.Linq;
 
 using ValvoNia.Base.Enums;
 
-using ValvoNia.UI.Base;
 
-using ValvoNia.Win.Forms;
 using Jalvavel.Logic.Objects;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -142,13 +140,13 @@ namespace Jalvavel.Forms.Data
 
                             // A lock row is added only for the first open of this key; later opens
                             // reuse the existing row found by its OldID.
-                            if (!anv.ContainProtectKey(protectKeyDescriptor))
+                            if (!lockedModuleManager.ContainProtectKey(protectKeyDescriptor))
                             {
-                                lock_Licence_Row = Lock_Licence_Factory.AddLockLicence(anq, protectKeyDescriptor.OldID, functionForm.Function.Name);
+                                lock_Licence_Row = Lock_Licence_Factory.AddLockLicence(dtLock, protectKeyDescriptor.OldID, functionForm.Function.Name);
                             }
                             else
                             {
-                                lock_Licence_Row = anq.FirstOrDefault((Lock_Licence_Row o) => o.GetField_ProtectKey().DecimalValue == protectKeyDescriptor.OldID);
+                                lock_Licence_Row = dtLock.FirstOrDefault((Lock_Licence_Row o) => o.GetField_ProtectKey().DecimalValue == protectKeyDescriptor.OldID);
                             }
 
                             lockedModule = new LockedModule(protectKeyDescriptor, lock_Licence_Row);
@@ -192,7 +190,7 @@ namespace Jalvavel.Forms.Data
                             Log.WriteLog(LogEventType.RESOURCE_CREATE, "Création du formulaire", UsedSoftware, moduleForm.Name);
                             // The form is registered and linked to this manager before Load so
                             // that its load code can reach the ribbon manager.
-                            anp.Add(moduleForm);
+                            bradavanManagedForm.Add(moduleForm);
                             FormStandard formStandard = moduleForm.GetUserControl() as FormStandard;
                             if (formStandard != null)
                             {
@@ -207,14 +205,14 @@ namespace Jalvavel.Forms.Data
                             // The locked module is recorded before the form is shown and removed
                             // again if showing throws, so a failed open leaves no stale entry in
                             // the list.
-                            anv.Add(lockedModule);
+                            lockedModuleManager.Add(lockedModule);
                             try
                             {
                                 aon(moduleForm);
                             }
                             catch
                             {
-                                anv.Remove(lockedModule);
+                                lockedModuleManager.Remove(lockedModule);
                                 throw;
                             }
 
@@ -229,7 +227,7 @@ namespace Jalvavel.Forms.Data
                                 // lock row deleted only if the release succeeds.
                                 if (Licensing.Manager.ReleaseLicense(currentManagedForm.Function.ProtectKey, waiting: true))
                                 {
-                                    Lock_Licence_Factory.DelLockLicence(anq, lock_Licence_Row);
+                                    Lock_Licence_Factory.DelLockLicence(dtLock, lock_Licence_Row);
                                 }
                             }
 
@@ -251,7 +249,7 @@ namespace Jalvavel.Forms.Data
                         {
                             if (Licensing.Manager.ReleaseLicense(currentManagedForm.Function.ProtectKey, waiting: true))
                             {
-                                Lock_Licence_Factory.DelLockLicence(anq, lock_Licence_Row);
+                                Lock_Licence_Factory.DelLockLicence(dtLock, lock_Licence_Row);
                             }
                         }
 
@@ -291,9 +289,9 @@ namespace Jalvavel.Forms.Data
                 RibbonTabItem ribbonTabItem = base.Form.ribbonControl.Items[i] as RibbonTabItem;
                 if (ribbonTabItem != null)
                 {
-                    // Tabs belonging to the ann group keep their enabled state whatever is passed
+                    // Tabs belonging to the content group keep their enabled state whatever is passed
                     // in.
-                    if (ribbonTabItem.Group == null || ribbonTabItem.Group != ann)
+                    if (ribbonTabItem.Group == null || ribbonTabItem.Group != content)
                     {
                         ribbonTabItem.Enabled = enabled;
                     }

@@ -8,7 +8,13 @@ using DevComponents.DotNetBar;
 using ValvoNia.Base.Enums;
 using ElnoRa;
 using ValvoNia.UI;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using Core = ValvoNia;
+using Controls = ElnoRa;
 using Jalvavel.Forms.Data.RabbitMQ.MessageAction;
+using BaseItem = DevComponents.DotNetBar.BaseItem;
 using Jalvavel.Forms.Update;
 using ExcludedManager = NormeLin.Base.News_Read.ExcludedManager;
 using System.Drawing;
@@ -171,16 +177,16 @@ namespace Jalvavel.Forms.Data
         {
             base.HandleEvents();
 
-            Form.ribbonControl.SelectedRibbonTabChanged += ribbonControl_SelectedRibbonTabChanged;
-            ((Form)Form).FormClosing += SpFormRibbonDroitManager_FormClosing;
+            Form.ribbonControl.SelectedRibbonTabChanged += RefreshSelectedRibbonLayout;
+            ((Form)Form).FormClosing += OnMainFormClosing;
 
-            Form.ribbonControl.ExpandedChanged += ribbonControl_ExpandedChanged;
-            Form.ribbonControl.BeforeQatCustomizeDialog += ribbonControl_BeforeQatCustomizeDialog;
+            Form.ribbonControl.ExpandedChanged += RibbonControl_ExpandedChanged;
+            Form.ribbonControl.BeforeQatCustomizeDialog += RibbonControl_BeforeQatCustomizeDialog;
 
             Form.AppCommandClose.Executed += appCommandClose_Executed;
 
-            Form.btnInformation.Click += btnInformation_Click;
-            Form.btnAboutNotifyIcon.Click += btnInformation_Click;
+            Form.btnInformation.Click += OnAboutClick;
+            Form.btnAboutNotifyIcon.Click += OnAboutClick;
             ((BaseItem)Form.btnOpenManuals).Click += btnOpenManuals_Click;
             ((BaseItem)Form.btnOpenManualsNotifyIcon).Click += btnOpenManuals_Click;
             ((BaseItem)Form.btnSendToSelbeRel).Click += btnSendToSelbeRel_Click;
@@ -218,8 +224,8 @@ namespace Jalvavel.Forms.Data
             // runs.
             LockFonction.ActionAsking += LockFonction_ActionAsking;
 
-            Core.Base.Variables.LangueChanged += Variables_LangueChanged;
-            Core.UI.Variables.SoftStyleChanged += Variables_SoftStyleChanged;
+            Core.Base.Variables.LangueChanged += OnLangueChanged;
+            Core.UI.Variables.SoftStyleChanged += OnSoftStyleChanged;
 
             Form.btnMessage.Click += btnMessage_Click;
             Form.pnlSpInfo.Loaded += pnlSpInfo_Loaded;
@@ -235,7 +241,7 @@ namespace Jalvavel.Forms.Data
             Form.pnlSpInfoLarge.CloseCurrentImage += pnlSpInfoLarge_CloseCurrentImage;
             Form.pnlSpInfoLarge.CloseAsking += pnlSpInfo_CloseAsking;
 
-            Traduction.MissingWord += Traduction_MissingWord;
+            Traduction.MissingWord += OnMissingWord;
             Updater.GetDbVersion += GetDbVersion;
         }
 
@@ -247,16 +253,16 @@ namespace Jalvavel.Forms.Data
         {
             base.UnhandleEvents();
 
-            Form.ribbonControl.SelectedRibbonTabChanged -= ribbonControl_SelectedRibbonTabChanged;
-            ((Form)Form).FormClosing -= SpFormRibbonDroitManager_FormClosing;
+            Form.ribbonControl.SelectedRibbonTabChanged -= RefreshSelectedRibbonLayout;
+            ((Form)Form).FormClosing -= OnMainFormClosing;
 
-            Form.ribbonControl.ExpandedChanged -= ribbonControl_ExpandedChanged;
-            Form.ribbonControl.BeforeQatCustomizeDialog -= ribbonControl_BeforeQatCustomizeDialog;
+            Form.ribbonControl.ExpandedChanged -= RibbonControl_ExpandedChanged;
+            Form.ribbonControl.BeforeQatCustomizeDialog -= RibbonControl_BeforeQatCustomizeDialog;
 
             Form.AppCommandClose.Executed -= appCommandClose_Executed;
             
-            Form.btnInformation.Click -= btnInformation_Click;
-            Form.btnAboutNotifyIcon.Click -= btnInformation_Click;
+            Form.btnInformation.Click -= OnAboutClick;
+            Form.btnAboutNotifyIcon.Click -= OnAboutClick;
             ((BaseItem)Form.btnOpenManuals).Click -= btnOpenManuals_Click;
             ((BaseItem)Form.btnOpenManualsNotifyIcon).Click -= btnOpenManuals_Click;
             ((BaseItem)Form.btnSendToSelbeRel).Click -= btnSendToSelbeRel_Click;
@@ -284,8 +290,8 @@ namespace Jalvavel.Forms.Data
 
             LockFonction.ActionAsking -= LockFonction_ActionAsking;
 
-            Core.Base.Variables.LangueChanged -= Variables_LangueChanged;
-            Core.UI.Variables.SoftStyleChanged -= Variables_SoftStyleChanged;
+            Core.Base.Variables.LangueChanged -= OnLangueChanged;
+            Core.UI.Variables.SoftStyleChanged -= OnSoftStyleChanged;
 
             Form.btnMessage.Click -= btnMessage_Click;
             Form.pnlSpInfo.Loaded -= pnlSpInfo_Loaded;
@@ -301,7 +307,7 @@ namespace Jalvavel.Forms.Data
             Form.pnlSpInfoLarge.CloseCurrentImage -= pnlSpInfoLarge_CloseCurrentImage;
             Form.pnlSpInfoLarge.CloseAsking -= pnlSpInfo_CloseAsking;
 
-            Traduction.MissingWord -= Traduction_MissingWord;
+            Traduction.MissingWord -= OnMissingWord;
             Updater.GetDbVersion -= GetDbVersion;
         }
 

@@ -23,7 +23,7 @@ namespace DevComponents.AdvTree
             _view.HideSelection = false;
             _view.AfterCheck += (s, e) =>
             {
-                if (e.Node.Tag is Node node)
+                if (!_showingChecked && e.Node.Tag is Node node)
                 {
                     node.Checked = e.Node.Checked;
                     AfterCheck?.Invoke(this, new AdvTreeCellEventArgs(eTreeAction.Mouse, node.Cells[0]));
@@ -106,9 +106,111 @@ namespace DevComponents.AdvTree
 
         public ColumnHeaderCollection Columns { get; } = new ColumnHeaderCollection();
 
+        /// <summary>The selected row, or null; setting a row selects it (the tree is redrawn first when the row is not shown yet).</summary>
         public Node SelectedNode
         {
             get { return _view.SelectedNode?.Tag as Node; }
+            set { _view.SelectedNode = FindView(value); }
+        }
+
+        /// <summary>Whether a double click opens or closes a row; the stand-in's tree view handles double clicks as Windows does, so this only holds the setting.</summary>
+        public bool DoubleClickTogglesNode { get; set; } = true;
+
+        /// <summary>How far right a dragged row must be dropped to become a child; the stand-in's tree does not drag rows, so this only holds the setting.</summary>
+        public int DropAsChildOffset { get; set; }
+
+        /// <summary>How selected rows are marked; the stand-in's tree view marks them its own way, so this only holds the setting.</summary>
+        public eSelectionStyle SelectionBoxStyle { get; set; }
+
+        /// <summary>The pictures of a checked and an unchecked check box; the stand-in's tree view draws its own check boxes, so these only hold the setting.</summary>
+        public Image CheckBoxImageChecked { get; set; }
+
+        public Image CheckBoxImageUnChecked { get; set; }
+
+        /// <summary>
+        /// The first row whose text is text (ignoreCase: in any case), searched from startFromNode down through the
+        /// rows below it, in order; with no start row, through the whole tree. Null when there is none.
+        /// </summary>
+        public Node FindNodeByText(string text, Node startFromNode, bool ignoreCase)
+        {
+            System.StringComparison comparison = ignoreCase ? System.StringComparison.CurrentCultureIgnoreCase : System.StringComparison.CurrentCulture;
+            if (startFromNode == null)
+                return FindNodeByText(Nodes, text, comparison);
+            if (string.Equals(startFromNode.Text, text, comparison))
+                return startFromNode;
+            return FindNodeByText(startFromNode.Nodes, text, comparison);
+        }
+
+        private static Node FindNodeByText(NodeCollection nodes, string text, System.StringComparison comparison)
+        {
+            foreach (Node node in nodes)
+            {
+                if (string.Equals(node.Text, text, comparison))
+                    return node;
+                Node found = FindNodeByText(node.Nodes, text, comparison);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private bool _showingChecked;
+
+        /// <summary>The tree-view row that shows the node; the tree is redrawn first when the node is not shown yet. Null for null or a node of no tree.</summary>
+        private TreeNode FindView(Node node)
+        {
+            if (node == null || node.TreeControl != this)
+                return null;
+            TreeNode view = FindView(_view.Nodes, node);
+            if (view == null)
+            {
+                Rebuild();
+                view = FindView(_view.Nodes, node);
+            }
+            return view;
+        }
+
+        private static TreeNode FindView(TreeNodeCollection views, Node node)
+        {
+            foreach (TreeNode view in views)
+            {
+                if (view.Tag == node)
+                    return view;
+                TreeNode found = FindView(view.Nodes, node);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>Scrolls the tree view so that the node shows.</summary>
+        internal void EnsureVisible(Node node)
+        {
+            FindView(node)?.EnsureVisible();
+        }
+
+        /// <summary>Puts the node's Checked on its tree-view row, if shown, without raising AfterCheck.</summary>
+        internal void ShowChecked(Node node)
+        {
+            if (_updateDepth > 0)
+                return;
+            TreeNode view = FindView(_view.Nodes, node);
+            if (view == null || view.Checked == node.Checked)
+                return;
+            _showingChecked = true;
+            try
+            {
+                view.Checked = node.Checked;
+            }
+            finally
+            {
+                _showingChecked = false;
+            }
+        }
+
+        internal void RaiseAfterCheck(Node node, eTreeAction action)
+        {
+            AfterCheck?.Invoke(this, new AdvTreeCellEventArgs(action, node.Cells[0]));
         }
 
         /// <summary>The selected rows (the stand-in selects one row at a time).</summary>

@@ -45,5 +45,11 @@ namespace DevComponents.AdvTree
         public bool Editable { get; set; } = true;
 
         public eCellEditorType EditorType { get; set; }
+
+        /// <summary>The text shown when the mouse rests on the cell.</summary>
+        public string Tooltip { get; set; }
+
+        /// <summary>Where the cell's image stands against its text.</summary>
+        public eCellPartAlignment ImageAlignment { get; set; }
     }
 }

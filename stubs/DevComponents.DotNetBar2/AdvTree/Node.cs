@@ -38,7 +38,45 @@ namespace DevComponents.AdvTree
 
         public bool CheckBoxThreeState { get; set; }
 
-        public bool Checked { get; set; }
+        private bool _checked;
+
+        /// <summary>Whether the row's check box is checked; the tree's check box follows it.</summary>
+        public bool Checked
+        {
+            get { return _checked; }
+            set
+            {
+                if (_checked == value)
+                    return;
+                _checked = value;
+                TreeControl?.ShowChecked(this);
+            }
+        }
+
+        /// <summary>Checks or unchecks the row, then raises the tree's AfterCheck with its first cell and the given cause.</summary>
+        public void SetChecked(bool value, eTreeAction actionSource)
+        {
+            Checked = value;
+            TreeControl?.RaiseAfterCheck(this, actionSource);
+        }
+
+        /// <summary>Whether the row is among its tree's selected rows.</summary>
+        public bool IsSelected => TreeControl != null && TreeControl.SelectedNodes.Contains(this);
+
+        /// <summary>Scrolls the tree (opening the rows above) so that the row shows.</summary>
+        public void EnsureVisible()
+        {
+            TreeControl?.EnsureVisible(this);
+        }
+
+        /// <summary>Scrolls the tree so that the row shows; the stand-in's tree scrolls as little as it can, which brings a row below the view to the bottom.</summary>
+        public void EnsureVisible(eEnsureVisibleOption option)
+        {
+            TreeControl?.EnsureVisible(this);
+        }
+
+        /// <summary>Where the row's image stands against its text.</summary>
+        public eCellPartAlignment ImageAlignment { get; set; }
 
         public object DataKey { get; set; }
 

@@ -120,6 +120,11 @@ namespace DevComponents.DotNetBar
         /// <summary>Whether the user may drag the bar; the stand-in's bars are not dragged, so this only holds the setting.</summary>
         public bool Movable { get; set; } = true;
 
+        /// <summary>Whether the user may move the bar, and reorder its tabs; the stand-in's bars are not dragged, so these only hold the setting.</summary>
+        public bool CanMove { get; set; } = true;
+
+        public bool CanReorderTabs { get; set; } = true;
+
         public bool MenuBar { get; set; }
 
         public bool ShowToolTips { get; set; }

@@ -15,13 +15,31 @@ namespace DevComponents.DotNetBar
         }
 
         /// <summary>The item's bindings to data sources.</summary>
-        public System.Windows.Forms.ControlBindingsCollection DataBindings { get; }
+        public System.Windows.Forms.ControlBindingsCollection DataBindings { get; private set; }
 
         public System.Windows.Forms.BindingContext BindingContext { get; set; } = new System.Windows.Forms.BindingContext();
 
         public event EventHandler Click;
 
-        public SubItemsCollection SubItems { get; }
+        public SubItemsCollection SubItems { get; private set; }
+
+        /// <summary>
+        /// A copy of the item, in no container: it holds the same settings, tag and click handlers, and a copy of
+        /// each sub-item; its bindings start empty.
+        /// </summary>
+        public virtual BaseItem Copy()
+        {
+            BaseItem copy = (BaseItem)MemberwiseClone();
+            copy.Parent = null;
+            copy.Owner = null;
+            copy.Site = null;
+            copy.SubItems = new SubItemsCollection(item => item.Parent = copy);
+            foreach (BaseItem item in SubItems)
+                copy.SubItems.Add(item.Copy());
+            copy.DataBindings = new System.Windows.Forms.ControlBindingsCollection(copy);
+            copy.BindingContext = new System.Windows.Forms.BindingContext();
+            return copy;
+        }
 
         public BaseItem Parent { get; internal set; }
 
@@ -73,6 +91,15 @@ namespace DevComponents.DotNetBar
         protected bool m_AutoExpand;
 
         public bool Enabled { get; set; } = true;
+
+        /// <summary>Whether the item shows its sub-items (a side bar panel is open).</summary>
+        public virtual bool Expanded { get; set; }
+
+        /// <summary>Opens the item's sub-items.</summary>
+        public void Expand()
+        {
+            Expanded = true;
+        }
 
         private bool _selected;
 

@@ -23,6 +23,16 @@ namespace DevComponents.DotNetBar
 
         public bool AutoCheckOnClick { get; set; }
 
+        /// <summary>The symbol (a character of the symbol font) shown in place of an image; the stand-in draws no symbol.</summary>
+        public string Symbol { get; set; } = "";
+
+        public Color SymbolColor { get; set; } = Color.Empty;
+
+        public float SymbolSize { get; set; }
+
+        /// <summary>The key that picks the item while the ribbon shows its key tips; the stand-in shows no key tips.</summary>
+        public string KeyTips { get; set; } = "";
+
         public bool AutoExpandOnClick { get; set; }
 
         public eButtonStyle ButtonStyle { get; set; }

@@ -32,6 +32,20 @@ namespace DevComponents.DotNetBar
         /// <summary>The size of the button's symbol; the stand-in draws no symbol.</summary>
         public float SymbolSize { get; set; }
 
+        /// <summary>The symbol (a character of the symbol font) shown in place of an image, and its font; the stand-in draws no symbol.</summary>
+        public string Symbol { get; set; } = "";
+
+        public eSymbolSet SymbolSet { get; set; }
+
+        /// <summary>Whether a click opens the drop-down of sub-items.</summary>
+        public bool ShowSubItems { get; set; } = true;
+
+        /// <summary>Whether a click toggles Checked.</summary>
+        public bool AutoCheckOnClick { get; set; }
+
+        /// <summary>Raised when Checked changes.</summary>
+        public event System.EventHandler CheckedChanged;
+
         public eImagePosition ImagePosition { get; set; }
 
         public Image HoverImage { get; set; }
@@ -61,16 +75,21 @@ namespace DevComponents.DotNetBar
             get { return _checked; }
             set
             {
+                if (_checked == value)
+                    return;
                 _checked = value;
                 FlatStyle = value ? FlatStyle.Flat : FlatStyle.Standard;
+                CheckedChanged?.Invoke(this, System.EventArgs.Empty);
             }
         }
 
-        /// <summary>Opens the drop-down: raises PopupShowing, then shows the sub-items' controls below the button.</summary>
+        /// <summary>Toggles Checked when AutoCheckOnClick is set, then opens the drop-down (unless ShowSubItems is off): raises PopupShowing, then shows the sub-items' controls below the button.</summary>
         protected override void OnClick(System.EventArgs e)
         {
+            if (AutoCheckOnClick)
+                Checked = !Checked;
             base.OnClick(e);
-            if (SubItems.Count == 0) return;
+            if (SubItems.Count == 0 || !ShowSubItems) return;
             PopupShowing?.Invoke(this, System.EventArgs.Empty);
             var menu = new ContextMenuStrip();
             foreach (BaseItem item in SubItems)

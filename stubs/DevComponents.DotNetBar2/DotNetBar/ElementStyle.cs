@@ -90,6 +90,29 @@ namespace DevComponents.DotNetBar
 
         public eColorSchemePart BorderTopColorSchemePart { get; set; }
 
+        /// <summary>The border width of every side at once.</summary>
+        public int BorderWidth
+        {
+            get { return BorderTopWidth; }
+            set { BorderTopWidth = BorderBottomWidth = BorderLeftWidth = BorderRightWidth = value; }
+        }
+
+        /// <summary>The padding of every side at once.</summary>
+        public int Padding
+        {
+            get { return PaddingTop; }
+            set { PaddingTop = PaddingBottom = PaddingLeft = PaddingRight = value; }
+        }
+
+        /// <summary>Whether a text wider than the element goes on over more lines.</summary>
+        public bool WordWrap { get; set; }
+
+        public eCornerType CornerTypeTopLeft { get; set; } = eCornerType.Inherit;
+
+        public Color TextShadowColor { get; set; } = Color.Empty;
+
+        public Point TextShadowOffset { get; set; }
+
         /// <summary>A new style holding the same settings.</summary>
         public ElementStyle Copy()
         {

@@ -29,6 +29,11 @@ namespace DevComponents.DotNetBar
 
         public bool TitleVisible { get; set; } = true;
 
+        /// <summary>The style of the bar's background, and the one used while the mouse is over it.</summary>
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+        public ElementStyle BackgroundMouseOverStyle { get; } = new ElementStyle();
+
         public void InvalidateLayout()
         {
             Invalidate();

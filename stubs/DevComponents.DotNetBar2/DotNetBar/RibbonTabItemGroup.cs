@@ -9,5 +9,11 @@ namespace DevComponents.DotNetBar
         public string GroupTitle { get; set; } = "";
 
         public string Name { get; set; }
+
+        /// <summary>The colour the group's title is painted in.</summary>
+        public eRibbonTabGroupColor Color { get; set; }
+
+        /// <summary>The style of the group's title.</summary>
+        public ElementStyle Style { get; } = new ElementStyle();
     }
 }

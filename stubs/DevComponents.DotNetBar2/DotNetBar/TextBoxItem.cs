@@ -15,6 +15,23 @@ namespace DevComponents.DotNetBar
             TextBox.GotFocus += (s, e) => GotFocus?.Invoke(this, e);
             TextBox.LostFocus += (s, e) => LostFocus?.Invoke(this, e);
             TextBox.KeyPress += (s, e) => KeyPress?.Invoke(this, e);
+            TextBox.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
+        }
+
+        public event KeyEventHandler KeyUp;
+
+        public bool Focused => TextBox.Focused;
+
+        public int MaxLength
+        {
+            get { return TextBox.MaxLength; }
+            set { TextBox.MaxLength = value; }
+        }
+
+        public HorizontalAlignment TextAlign
+        {
+            get { return TextBox.TextAlign; }
+            set { TextBox.TextAlign = value; }
         }
 
         public event KeyPressEventHandler KeyPress;

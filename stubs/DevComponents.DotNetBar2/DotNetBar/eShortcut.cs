@@ -27,6 +27,7 @@ namespace DevComponents.DotNetBar
         CtrlV,
         CtrlX,
         CtrlY,
-        CtrlZ
+        CtrlZ,
+        CtrlEnter
     }
 }

@@ -122,7 +122,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             Color transparency = iconToApply.GetPixel(1, 1);
 
             // prepare the image to draw over
-            Graphics ctx = Graphics.FromImage(Image);
+            System.Drawing.Graphics ctx = System.Drawing.Graphics.FromImage(Image);
 
             // g is the overlay's side, about half the larger image dimension; for a 16x16 image g
             // is 9, drawn at (7,7) in the bottom-right corner.

@@ -31,7 +31,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
         {
             itemSubType = 0;
             // Uses the same icon as an Employee group in MessageGroupItem.
-            Image = Resources.Function_Icon_77.ToBitmap();
+            Image = Properties.Resources.Function_Icon_77.ToBitmap();
             this.itemType = MessageTypeEx.Employee;
         }
     }

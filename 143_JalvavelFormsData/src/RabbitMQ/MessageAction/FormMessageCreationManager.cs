@@ -12,7 +12,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
     using Jalvavel.RabbitMQ.Helper;
 
 
-    public class FormMessageCreationManager : FormManager<FormMessageCreation>
+    public partial class FormMessageCreationManager : FormManager<FormMessageCreation>
     {
         #region *** Variables
         MessageGroup_Table _messageGroups;
@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             else
             {
                 if (!string.IsNullOrEmpty(Form.msgAction.ErrorMessage))
-                    ElnoRa.MessageBox.Show(Form.msgAction.ErrorMessage, Form.Text, ValvoNia.Base.Enums.SP_Message_Image.ERROR);
+                    ElnoRa.MessageBox.Show(Form.msgAction.ErrorMessage, Form.Text, ValvoNia.Base.Enums.SP_Message_Image.Error);
             }
         }
 

@@ -6,6 +6,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
 using NormeLin.Base.Messagerie;
 using Jalvavel.RabbitMQ.Helper;
 namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
@@ -22,11 +23,11 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		{
 			get
 			{
-				if (this.awp == null)
+				if (this._CurrentUserItem == null)
 				{
-					this.awp = this.azp();
+					this._CurrentUserItem = this.azp();
 				}
-				return this.awp;
+				return this._CurrentUserItem;
 			}
 		}
 
@@ -58,7 +59,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		{
 			get
 			{
-				BaseItem baseItem = this.awu;
+				BaseItem baseItem = this._DragDropInfo;
 				MessageTypeEx groupType;
 				if (baseItem == null)
 				{
@@ -77,9 +78,9 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			get
 			{
 				int wsId;
-				if (this.awu != null && this.awu.ItemType == MessageTypeEx.Workstation)
+				if (this._DragDropInfo != null && this._DragDropInfo.ItemType == MessageTypeEx.Workstation)
 				{
-					wsId = this.awu.PlmId;
+					wsId = this._DragDropInfo.PlmId;
 				}
 				else
 				{
@@ -93,11 +94,11 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		{
 			get
 			{
-				return this.axx.Message;
+				return this.MyMessageControl.Message;
 			}
 			internal set
 			{
-				this.axx.Message = value;
+				this.MyMessageControl.Message = value;
 			}
 		}
 
@@ -112,7 +113,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			this.aye();
 			this.sbpiDepartement.Visible = false;
 			this.sbpiSite.Visible = false;
-			this.awl = new MultiThreading(this);
+			this._Mt = new MultiThreading(this);
 		}
 
 		/// <summary>
@@ -121,7 +122,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		protected override void Dispose(bool disposing)
 		{
 			this.ayd();
-			NormeLin.Base.Messagerie.MessageType_Table messageTypes = this.awy;
+			NormeLin.Base.Messagerie.MessageType_Table messageTypes = this._MessagesType;
 			int hasMessageTypes;
 			if (messageTypes != null)
 			{
@@ -133,7 +134,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			}
 			if (hasMessageTypes != 0)
 			{
-				this.awy.Filter = string.Empty;
+				this._MessagesType.Filter = string.Empty;
 			}
 			if (disposing && this.axq != null)
 			{
@@ -156,7 +157,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			this.errorProviderForm.ClearError();
 			bool result = false;
 			MessageType_Row messageType_Row = this.SelectedMessageType;
-			List<string> routeKeys = this.azj(this.awu);
+			List<string> routeKeys = this.azj(this._DragDropInfo);
 			bool noMessageType;
 			if (messageType_Row != null)
 			{
@@ -194,17 +195,17 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 					if (flag)
 					{
 						this.ErrorMessage = Traduction.TradWord("Veuillez entrer votre message");
-						this.errorProviderForm.SetError(this.axx.txEditor, this.ErrorMessage);
+						this.errorProviderForm.SetError(this.MyMessageControl.txEditor, this.ErrorMessage);
 					}
 					else
 					{
-						int id = this.azo(this.awu);
+						int id = this.azo(this._DragDropInfo);
 						string route = this.azl(id);
 						// The history is restarted when keepHistory is false or nothing is held
 						// yet; otherwise the new message is appended and the whole list is sent.
-						if (!keepHistory || this.aww == null)
+						if (!keepHistory || this._MessagesV2 == null)
 						{
-							this.aww = new List<MessageContent>();
+							this._MessagesV2 = new List<MessageContent>();
 						}
 						MessageContent messageContent = new MessageContent
 						{
@@ -219,8 +220,8 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 						messageContent.IssuerType = this.CurrentUser.Type;
 						// The message is added to the history before publishing, so a failed
 						// publish still leaves it in the list.
-						this.aww.Add(messageContent);
-						BaseItem baseItem = this.awu;
+						this._MessagesV2.Add(messageContent);
+						BaseItem baseItem = this._DragDropInfo;
 						int currentConversationId;
 						if (baseItem != null)
 						{
@@ -235,7 +236,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 						// Row values missing or not convertible default to 0, except the duration,
 						// which defaults to 5.
 						result = MessageHelper.PublishMessage(routeKeys, conversationId, messageType_Row.MTP_NAM.ToStringValue(null), 
-							this.aww, 
+							this._MessagesV2, 
 							(MessagePriority)messageType_Row.MTP_PRI.ToInt32(0), 
 							(ValvoNia.Base.Enums.MessageType)messageType_Row.MTP_TYP.ToInt32(0), 
 							(MessageColor)messageType_Row.MTP_COL.ToInt32(0), messageType_Row.MTP_DUR.ToInt32(5), route, 
@@ -251,8 +252,8 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 						{
 							// The editor is cleared only after a successful publish, so the
 							// operator can retry with the same text.
-							this.axx.SetExchanges(this.CurrentUser, this.azg(conversationId, messageContent));
-							this.axx.Message = string.Empty;
+							this.MyMessageControl.SetExchanges(this.CurrentUser, this.azg(conversationId, messageContent));
+							this.MyMessageControl.Message = string.Empty;
 						}
 					}
 				}
@@ -263,7 +264,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		public void InitMessageActionControlValues(int mtpId, int mgpPid, int conversationID, string message, string routeReply, List<MessageContent> messageContents)
 		{
 			// The caller's list is held directly, so later sends with keepHistory append to it.
-			this.aww = messageContents;
+			this._MessagesV2 = messageContents;
 			this.SelectMessageTypeRow(mtpId);
 			this.awz = mgpPid;
 			this.axa = routeReply;
@@ -293,8 +294,8 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 				this.axu.Height = (int)Math.Round(this.axr.Height * 0.2, 0).ToInt32(80);
 			}
 			this.azh(conversationID);
-			this.axx.SetExchanges(this.CurrentUser, messageContents);
-			this.axx.Focus();
+			this.MyMessageControl.SetExchanges(this.CurrentUser, messageContents);
+			this.MyMessageControl.Focus();
 		}
 
 		public void InitStandardMessageActionControlValues(int mtpId, int mgpPid, string message, MessageTypeEx groupItemType, string itemName)
@@ -306,7 +307,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			this.axh = itemName;
 			this.Message = message;
 			this.axu.Height = (int)Math.Round(this.axr.Height * 0.2, 0).ToInt32(80);
-			this.axx.Focus();
+			this.MyMessageControl.Focus();
 		}
 
 		/// <summary>
@@ -318,7 +319,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			this.Message = msgAction.Message;
 			this.EnableTouchMode = msgAction.EnableTouchMode;
 			this.axg = msgAction.SelectedGroupType;
-			BaseItem baseItem = msgAction.awu;
+			BaseItem baseItem = msgAction._DragDropInfo;
 			string text;
 			if (baseItem == null)
 			{
@@ -329,9 +330,9 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 				text = baseItem.Text;
 			}
 			this.axh = text;
-			this.aww = msgAction.aww;
-			this.axx.SetExchanges(this.CurrentUser, this.aww);
-			this.axx.Focus();
+			this._MessagesV2 = msgAction._MessagesV2;
+			this.MyMessageControl.SetExchanges(this.CurrentUser, this._MessagesV2);
+			this.MyMessageControl.Focus();
 		}
 
 		private void SelectMessageTypeRow(int mtpId)
@@ -372,11 +373,11 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			this.axa = null;
 			this.axc = -1;
 			this.axe = -1;
-			this.awu = null;
+			this._DragDropInfo = null;
 			this.ayj();
 			this.awt = null;
 			this.awx = null;
-			this.awy = null;
+			this._MessagesType = null;
 			this.axb = null;
 			this.axd = null;
 			this.axf = null;
@@ -391,7 +392,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		{
 			// Replaces the identity used as issuer on sent messages; CurrentUser builds one lazily
 			// only while none is set.
-			this.awp = new MessageActionControl.CurrentUserItem
+			this._CurrentUserItem = new MessageActionControl.CurrentUserItem
 			{
 				Id = endpointPlmId,
 				Name = endpointName,
@@ -401,7 +402,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 
 		public void TradHeaders()
 		{
-			this.axi.ToolTipText = Traduction.TradWord("Photo");
+			this.imageColumn1.ToolTipText = Traduction.TradWord("Photo");
 			this.axj.HeaderText = Traduction.TradWord("Description");
 		}
 
@@ -412,8 +413,8 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			this.bsEmployees.DataSourceChanged += new EventHandler(this.ayg);
 			this.bsUsers.DataSourceChanged += new EventHandler(this.ayh);
 			this.dgvTypes.SelectionChanged += new ElnoRa.DataGridViewSelectionChangedEventHandler(this.azd);
-			this.axx.QueryMessageSendEvent += new EventHandler(this.azq);
-			this.axx.txEditor.MessageChanged += new EventHandler(this.azi);
+			this.MyMessageControl.QueryMessageSendEvent += new EventHandler(this.azq);
+			this.MyMessageControl.txEditor.MessageChanged += new EventHandler(this.azi);
 		}
 	}
 }

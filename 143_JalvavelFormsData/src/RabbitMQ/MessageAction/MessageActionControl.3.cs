@@ -10,23 +10,10 @@ using ElnoRa;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Users;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Extensions;
-using ElnoRa.Data.RabbitMQ;
-using ElnoRa.Data.RabbitMQ.EventArgs;
-using ElnoRa.EventArgs;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base.Messagerie;
-using NormeLin.Base.Store;
-using NormeLin.Ext.EventArgs;
-using NormeLin.Ext.Filters;
-using NormeLin.Ext.Models;
-using NormeLin.Ext.Row;
-using NormeLin.Users;
-using Jalvavel.Forms.Data.Executables;
 using Jalvavel.Forms.Data.Link.Exceptions;
-using Jalvavel.Forms.Data.Main.Users;
-using Jalvavel.RabbitMQ.Commands;
 
 namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction;
 
@@ -42,16 +29,16 @@ public partial class MessageActionControl : SpUserControl {
     dgvTypes.SelectionChanged -= dgvTypes_SelectionChanged;
     bsEmployees.DataSourceChanged -= bsEmployees_DataSourceChanged;
     bsUsers.DataSourceChanged -= bsUsers_DataSourceChanged;
-    axx.QueryMessageSendEvent -= txMessage_QueryMessageSendEvent;
-    axx.txEditor.MessageChanged -= txEditor_MessageChanged;
+    MyMessageControl.QueryMessageSendEvent -= txMessage_QueryMessageSendEvent;
+    MyMessageControl.txEditor.MessageChanged -= txEditor_MessageChanged;
   }
 
   private void InitializeColumns()
   {
-    axi = SP_DataGridViewColumn.AddImageColumn(global::ck.bhx(54028), (SP_ImageColumnType)29, true);
-    axi.Frozen = true;
-    axi.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-    dgvTypes.Columns.Add((DataGridViewColumn)axi);
+    imageColumn1 = SP_DataGridViewColumn.AddImageColumn(global::ck.bhx(54028), (SP_ImageColumnType)29, true);
+    imageColumn1.Frozen = true;
+    imageColumn1.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+    dgvTypes.Columns.Add((DataGridViewColumn)imageColumn1);
     axj = SP_DataGridViewColumn.AddTextBoxColumn(global::ck.bhx(54020), global::ck.bhx(54044));
     axj.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
     dgvTypes.Columns.Add(axj);
@@ -65,49 +52,49 @@ public partial class MessageActionControl : SpUserControl {
   /// </summary>
   private async void bsWorkstations_DataSourceChanged(object sender, EventArgs e)
   {
-    awl.StartProgress();
+    _Mt.StartProgress();
     try
     {
       if (((BaseItem)sbpiWorkstation).Expanded)
         await LoadWorkstationsAsync();
-      awl.StopProgress();
+      _Mt.StopProgress();
     }
     catch (Exception ex)
     {
       ErrorForm.ShowError((Exception)null, (string)null, ex, false, (bool?)null, (bool?)null, (IWin32Window)this);
-      awl.StopProgress();
+      _Mt.StopProgress();
     }
   }
 
   private async void bsEmployees_DataSourceChanged(object sender, EventArgs e)
   {
-    awl.StartProgress();
+    _Mt.StartProgress();
     try
     {
       if (((BaseItem)sbpiEmploye).Expanded)
         await LoadEmployeesAsync();
-      awl.StopProgress();
+      _Mt.StopProgress();
     }
     catch (Exception ex)
     {
       ErrorForm.ShowError((Exception)null, (string)null, ex, false, (bool?)null, (bool?)null, (IWin32Window)this);
-      awl.StopProgress();
+      _Mt.StopProgress();
     }
   }
 
   private async void bsUsers_DataSourceChanged(object sender, EventArgs e)
   {
-    awl.StartProgress();
+    _Mt.StartProgress();
     try
     {
       if (((BaseItem)sbpiUser).Expanded)
         await LoadUsersAsync();
-      awl.StopProgress();
+      _Mt.StopProgress();
     }
     catch (Exception ex)
     {
       ErrorForm.ShowError((Exception)null, (string)null, ex, false, (bool?)null, (bool?)null, (IWin32Window)this);
-      awl.StopProgress();
+      _Mt.StopProgress();
     }
   }
 
@@ -119,7 +106,7 @@ public partial class MessageActionControl : SpUserControl {
   {
     if (dgvTypes.SelectedRows.Count <= 0)
       return;
-    awl.StartProgress();
+    _Mt.StartProgress();
     try
     {
       // The selected row's ID value picks the list; with no selected row the handler returns
@@ -148,12 +135,12 @@ public partial class MessageActionControl : SpUserControl {
           ClearAllItems();
           break;
       }
-      awl.StopProgress();
+      _Mt.StopProgress();
     }
     catch (Exception ex)
     {
       ErrorForm.ShowError((Exception)null, (string)null, ex, false, (bool?)null, (bool?)null, (IWin32Window)this);
-      awl.StopProgress();
+      _Mt.StopProgress();
     }
   }
 
@@ -173,9 +160,9 @@ public partial class MessageActionControl : SpUserControl {
 
   private void ClearEmployees()
   {
-    // awu is the current selection; it is reset only when it belongs to the list being cleared.
-    if ((object)awu is EmployeeItem)
-      awu = null;
+    // _DragDropInfo is the current selection; it is reset only when it belongs to the list being cleared.
+    if ((object)_DragDropInfo is EmployeeItem)
+      _DragDropInfo = null;
     // Click handlers are detached recursively before Clear so that removed items keep no reference
     // to this control.
     foreach (BaseItem subItem in ((BaseItem)sbpiEmploye).SubItems)
@@ -186,8 +173,8 @@ public partial class MessageActionControl : SpUserControl {
 
   private void ClearUsers()
   {
-    if ((object)awu is UserItem)
-      awu = null;
+    if ((object)_DragDropInfo is UserItem)
+      _DragDropInfo = null;
     foreach (BaseItem subItem in ((BaseItem)sbpiUser).SubItems)
       UnregisterItemClick(subItem);
     ((CollectionBase)((BaseItem)sbpiUser).SubItems).Clear();
@@ -196,8 +183,8 @@ public partial class MessageActionControl : SpUserControl {
 
   private void ClearMessageGroups()
   {
-    if ((object)awu is MessageGroupItem)
-      awu = null;
+    if ((object)_DragDropInfo is MessageGroupItem)
+      _DragDropInfo = null;
     foreach (BaseItem subItem in ((BaseItem)axz).SubItems)
       UnregisterItemClick(subItem);
     ((CollectionBase)((BaseItem)axz).SubItems).Clear();
@@ -213,8 +200,8 @@ public partial class MessageActionControl : SpUserControl {
 
   private void ExpandAll()
   {
-    // Expansion touches controls, so it runs through awl.InvokeMethod and stays on the UI thread.
-    this.awl.InvokeMethod((MethodInvoker)delegate
+    // Expansion touches controls, so it runs through _Mt.InvokeMethod and stays on the UI thread.
+    this._Mt.InvokeMethod((MethodInvoker)delegate
     {
       sbpiUser.Expand();
       sbpiEmploye.Expand();
@@ -249,8 +236,8 @@ public partial class MessageActionControl : SpUserControl {
     
     List<BaseRow> where1 = ((IEnumerable<BaseRow>)AdsQueryGroups).Where((arg) => !hashSet.Contains(ObjectExtensions.ToInt32(arg["Id"], -1))).ToList();
     
-    // Sub-items must be added on the UI thread, so the loop is marshalled through awl.
-    this.awl.InvokeMethod((MethodInvoker)delegate
+    // Sub-items must be added on the UI thread, so the loop is marshalled through _Mt.
+    this._Mt.InvokeMethod((MethodInvoker)delegate
     {
       foreach (BaseRow where2 in where1)
       {
@@ -289,7 +276,7 @@ public partial class MessageActionControl : SpUserControl {
 
     List<BaseRow> where1 = AdsQueryEmployees;
 
-    this.awl.InvokeMethod((MethodInvoker)delegate
+    this._Mt.InvokeMethod((MethodInvoker)delegate
     {
       foreach (BaseRow where2 in where1)
       {

@@ -1,6 +1,5 @@
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
-using ValvoNia.Base.Entities;
 using ValvoNia.Base.Enums;
 using ValvoNia.UI;
 using NormeLin.Base;
@@ -102,40 +101,40 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             {
                 // Clicking the group that is already active does nothing, and OnSelectMessageGroup
                 // is not raised again.
-                if (awu == newChecked)
+                if (_DragDropInfo == newChecked)
                 {
                     return;
                 }
-                else if (awu != null)
+                else if (_DragDropInfo != null)
                 {
                     // The previous item and its parent are unchecked before the new ones are
                     // checked, so only one group and its parent show as active.
-                    awu.Checked = false;
-                    var parent = awu.Parent as BaseItem;
+                    _DragDropInfo.Checked = false;
+                    var parent = _DragDropInfo.Parent as BaseItem;
                     if (parent != null)
                     {
                         parent.Checked = false;
                     }
                 }
 
-                awu = newChecked;
-                awu.Checked = true;
-                var parentItem = awu.Parent as BaseItem;
+                _DragDropInfo = newChecked;
+                _DragDropInfo.Checked = true;
+                var parentItem = _DragDropInfo.Parent as BaseItem;
                 if (parentItem != null)
                 {
                     parentItem.Checked = true;
                 }
 
-                aww?.Clear();
+                _MessagesV2?.Clear();
                 // An id of -1 means there is no stored conversation, and the exchange view is
                 // given null to show it empty.
-                if (awu.PlmId != -1 && awu.ConversationId != -1)
+                if (_DragDropInfo.PlmId != -1 && _DragDropInfo.ConversationId != -1)
                 {
-                    ShowConversation(awu.ConversationId);
+                    ShowConversation(_DragDropInfo.ConversationId);
                 }
                 else
                 {
-                    axx.SetExchanges(bms, null);
+                    MyMessageControl.SetExchanges(bms, null);
                 }
             }
 
@@ -144,7 +143,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 
         private void ShowConversation(int conversationId)
         {
-            axx.SetExchanges(bms, GetConversationMessages(conversationId));
+            MyMessageControl.SetExchanges(bms, GetConversationMessages(conversationId));
         }
 
         /// <summary>

@@ -12,19 +12,15 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
+using Variables = ValvoNia.Base.Variables;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Messagerie;
-using Jalvavel.Forms.Data.Solrozo;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Forms.Data.Link.Exceptions;
-using Jalvavel.Forms.Data.Message.ModuleAction.Controls;
-using Jalvavel.Forms.Data.Property;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.Solrozo.MessageDossier;
 using Jalvavel.RabbitMQ.Helper;
 using TeldaRia;
-using WS_SP_SOLEIL;
 
 #endregion
 

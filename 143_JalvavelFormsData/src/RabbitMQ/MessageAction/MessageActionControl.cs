@@ -9,12 +9,10 @@ using Jalvavel.RabbitMQ.Helper;
 using ValvoNia.UI;
 using Jalvavel.RabbitMQ;
 using ValvoNia.Base;
-using ValvoNia.DotNetBar;
 using NormeLin.Base.Messagerie;
 using DevComponents.DotNetBar;
 using NormeLin.Base.Users;
 using NormeLin.Base.Employee;
-using Jalvavel.RabbitMQ.Processes.RabbitMQ;
 using ValvoNia.Base.Enums;
 
 

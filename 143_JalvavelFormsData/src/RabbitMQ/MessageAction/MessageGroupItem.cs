@@ -33,17 +33,17 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             switch (elementType)
             {
                 case MessageTypeEx.Workstation:
-                   Image = Resources.Function_Icon_29.ToBitmap();
+                   Image = Properties.Resources.Function_Icon_29.ToBitmap();
                     break;
                 case MessageTypeEx.User:
-                    Image = Resources.Function_Icon_24.ToBitmap();
+                    Image = Properties.Resources.Function_Icon_24.ToBitmap();
                     break;
                 case MessageTypeEx.Employee:
-                    Image = Resources.Function_Icon_77.ToBitmap();
+                    Image = Properties.Resources.Function_Icon_77.ToBitmap();
                     break;
                 // The default type gets a generic icon, and SetActive skips overlays for it.
                 case default(MessageTypeEx):
-                    Image = Resources.spIcon.ToBitmap();
+                    Image = Properties.Resources.spIcon.ToBitmap();
                     break;
             }
         }

@@ -10,6 +10,7 @@ using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
 using Jalvavel.Forms.Data.Properties;
 using Jalvavel.RabbitMQ.Helper;
 using ColumnHeader = DevComponents.AdvTree.ColumnHeader;
@@ -130,11 +131,11 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
         {
             MessageTypeEx issuerType = message.IssuerType;
             if (issuerType == MessageTypeEx.Application) {
-                cell.Images.Image = Resources.Function_Icon_24.ToBitmap();
+                cell.Images.Image = Properties.Resources.Function_Icon_24.ToBitmap();
             } else if (issuerType == MessageTypeEx.User) {
-                cell.Images.Image = Resources.Function_Icon_77.ToBitmap();
+                cell.Images.Image = Properties.Resources.Function_Icon_77.ToBitmap();
             } else {
-                cell.Images.Image = Resources.spIcon.ToBitmap();
+                cell.Images.Image = Properties.Resources.spIcon.ToBitmap();
             }
         }
 
@@ -168,9 +169,9 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             // Own messages get no issuer image, so a blank canvas the size of spIcon is created so
             // the badge still lands in the same corner as on other messages.
             if (cellImage.Images.Image == null) {
-                cellImage.Images.Image = new Bitmap(Resources.spIcon.Width, Resources.spIcon.Height);
+                cellImage.Images.Image = new Bitmap(Properties.Resources.spIcon.Width, Properties.Resources.spIcon.Height);
             }
-            Graphics graphics = Graphics.FromImage(cellImage.Images.Image);
+            System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(cellImage.Images.Image);
             // The badge covers a little more than a quarter of the issuer image and sits in its
             // bottom-right corner. For a 24x24 image, size is (24+2)/2 = 13, so it is drawn at
             // (11,11) with size 13x13.

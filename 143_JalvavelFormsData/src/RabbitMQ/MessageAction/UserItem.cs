@@ -29,7 +29,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
         {
             itemSubType = 0;
             // Uses the same icon as a User group in MessageGroupItem.
-            Image = Resources.Function_Icon_24.ToBitmap();
+            Image = Properties.Resources.Function_Icon_24.ToBitmap();
             itemType = MessageTypeEx.User;
         }
     }

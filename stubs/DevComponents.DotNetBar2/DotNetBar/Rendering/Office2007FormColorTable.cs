@@ -7,5 +7,8 @@ namespace DevComponents.DotNetBar.Rendering
     public class Office2007FormColorTable
     {
         public Color BackColor { get; set; } = SystemColors.Control;
+
+        /// <summary>The colours of an active form.</summary>
+        public Office2007FormStateColorTable Active { get; set; } = new Office2007FormStateColorTable();
     }
 }
