@@ -3,7 +3,7 @@ using System.Drawing;
 
 namespace Jalvavel.Edition
 {
-    partial class FormConfigGeneralReportFilter : Jalvavel.Forms.FormBaseDialog
+    public partial class FormConfigGeneralReportFilter : Jalvavel.Forms.FormBaseDialog
     {
         private IContainer components;
 

@@ -1,6 +1,7 @@
 using ElnoRa;
 using ElnoRa.Data;
 using Jalvavel.Forms.Data;
+using Jalvavel.Edition.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
 

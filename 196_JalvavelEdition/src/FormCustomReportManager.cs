@@ -11,9 +11,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.TradCombos;
-using ValvoNia.UI.Features.Edition.CustomReport._00_Base.DataAdapters;
-using ValvoNia.UI.Features.Edition.CustomReport._00_Base.GridConfigurator;
-using ValvoNia.UI.Features.Edition.CustomReport.View;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Group_ForUsers;
@@ -21,6 +18,7 @@ using NormeLin.Base.Lock;
 using NormeLin.Base.ReportPartialCommon;
 using NormeLin.Base.ReportUgr;
 using Jalvavel.Forms.Data;
+using Jalvavel.Edition.Data;
 using VelviLor;
 using MessageBox = ElnoRa.MessageBox;
 

@@ -21,6 +21,7 @@
   using Jalvavel.Processes.Base;
   using ValvoNia.Base;
   using ValvoNia.Base.Extensions;
+  using Traduction = ValvoNia.Base.Traduction;
 
   namespace Jalvavel.Edition
   {
@@ -44,7 +45,7 @@
 
         form.btnInstallCR.Enabled = false;
 
-        this.LockStandard = new Data.Base.Lock.LockStandard(this.Name, "Edition");
+        this.LockStandard = new NormeLin.Base.Lock.LockStandard(this.Name, "Edition");
       }
 
       //******************************************
@@ -94,7 +95,7 @@
       //************************************************************************
       private void OpenReport()
       {
-        if (form.dgvReport.CurrentRow != null && Verrou != Core.Base.Enums.Verrou.Locked) {
+        if (form.dgvReport.CurrentRow != null && Verrou != ValvoNia.Base.Enums.Verrou.LockVisualisationOk) {
           ReportCRFull_Row row;
           row = form.dgvReport.CurrentRow.DataBoundItem as ReportCRFull_Row;
 
@@ -197,7 +198,7 @@
 
         LoadReport();
 
-        if (Verrou == Core.Base.Enums.Verrou.Locked) {
+        if (Verrou == ValvoNia.Base.Enums.Verrou.LockVisualisationOk) {
           Form.dgvReport.AllowUserToAddRows = false;
         }
       }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Edition
 {
-    partial class FormSelectUserGroup : Jalvavel.Forms.FormBaseDialog
+    public partial class FormSelectUserGroup : Jalvavel.Forms.FormBaseDialog
     {
         private IContainer components;
 
