@@ -14,7 +14,8 @@ namespace ValvoNia.Base
     /// <summary>
     /// The choices a MissingWordEventHandler can make about a word that is not found.
     /// </summary>
-    public enum MissingWordAction { Added, Skip, Cancel }
+    // Repair and Return are the names SpFormRibbonDroitManager (143) answers with: it adds the word (as Added does) or returns it as it is (Skip).
+    public enum MissingWordAction { Added, Skip, Cancel, Repair = Added, Return = Skip }
 
     public delegate void MissingWordEventHandler(MissingWordEventArgs e);
 

@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Data
 					// Runs only once every screen has been disposed without a cancel.
 					if (!e.Cancel)
 					{
-						aqa(CurrentUser.ID, CurrentCompany.ID);
+						SaveQuickAccessToolbar(CurrentUser.ID, CurrentCompany.ID);
 					}
 					break;
 				}

@@ -274,7 +274,7 @@ namespace Jalvavel.Forms.Data
       // result is returned unchanged.
       bool flag = Param_Factory.UpdateParam("NATIONAL_REFERENTIAL_PATH", (object) pathToWrite);
       if (flag)
-        this.aow(1);
+        this.AddSloanFlagActivation(1);
       return flag;
     }
 
@@ -340,7 +340,7 @@ namespace Jalvavel.Forms.Data
     private void ash()
     {
       ((BaseItem) this.Form.btnSolrozoCam).Tooltip = "G\x00E9n\x00E9ration d'Solrozo-CAM";
-      ((BaseItem) this.Form.btnSolrozoCam).Visible = this.aqy();
+      ((BaseItem) this.Form.btnSolrozoCam).Visible = this.ForceSolrozoConnection();
     }
 
     private void asi()

@@ -246,9 +246,9 @@ namespace Jalvavel.Forms.Data
 			FormSplashScreen formSplashScreen = new FormSplashScreen(base.Form.Text, Variables.VersionApplicationNewFormat(0));
 			try
 			{
-				formSplashScreen.SplashScreenLoading += this.aoi;
+				formSplashScreen.SplashScreenLoading += this.OnSplashScreenLoading;
 				formSplashScreen.ShowDialog();
-				formSplashScreen.SplashScreenLoading -= this.aoi;
+				formSplashScreen.SplashScreenLoading -= this.OnSplashScreenLoading;
 			}
 			finally
 			{

@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Data
 
 					// Identification runs on the splash screen's thread. A false result shows a
 					// message and stops the start-up without throwing.
-					if (!(bool)splashScreen.Invoke(new av(Identification)))
+					if (!(bool)splashScreen.Invoke(new BoolResultDelegate(Identification)))
 					{
 						e.StepString = ck.bhx(56971);
 
@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Data
 
 						// The flags returned here decide which of the optional steps below run.
 						// Each step tests its own bit.
-						at steps = (at)base.Form.Invoke(new ax(aov));
+						at steps = (at)base.Form.Invoke(new IntResultDelegate(CheckSloanParamActivation));
 
 						if ((steps & at.UpdateBaseFolder) == at.UpdateBaseFolder)
 						{
@@ -296,11 +296,11 @@ namespace Jalvavel.Forms.Data
 						{
 							e.StepString = ck.bhx(56704);
 
-							if (!(bool)base.Form.Invoke(new ay(PlateOffcutsImport), new object[] { splashScreen, e }))
+							if (!(bool)base.Form.Invoke(new SplashScreenLoadingDelegate(PlateOffcutsImport), new object[] { splashScreen, e }))
 							{
-								// A failed import is recorded through aow with its own code: 2, 4
+								// A failed import is recorded through AddSloanFlagActivation with its own code: 2, 4
 								// or 8 depending on the step.
-								aow(2);
+								AddSloanFlagActivation(2);
 							}
 
 							e.StepString = ck.bhx(56764);
@@ -316,9 +316,9 @@ namespace Jalvavel.Forms.Data
 						{
 							e.StepString = ck.bhx(56428);
 
-							if (!(bool)base.Form.Invoke(new ay(IniInterfaceImport), new object[] { splashScreen, e }))
+							if (!(bool)base.Form.Invoke(new SplashScreenLoadingDelegate(IniInterfaceImport), new object[] { splashScreen, e }))
 							{
-								aow(4);
+								AddSloanFlagActivation(4);
 							}
 
 							e.StepString = ck.bhx(56448);
@@ -334,7 +334,7 @@ namespace Jalvavel.Forms.Data
 
 							if (!InitGapCoefficientProcess(splashScreen, e))
 							{
-								aow(8);
+								AddSloanFlagActivation(8);
 							}
 						}
 
@@ -354,7 +354,7 @@ namespace Jalvavel.Forms.Data
 
 						e.StepString = ck.bhx(55380);
 
-						aqw(null, null);
+						CheckPlateNestingConnection(null, null);
 
 						e.ProgressValue = 70;
 
@@ -442,7 +442,7 @@ namespace Jalvavel.Forms.Data
 				{
 					Log.WriteLog(LogEventType.Error, ck.bhx(55424), ck.bhx(55432), "");
 
-					e.ShowExceptionMessage(ex, true, new aw(DeleteUsedModules));
+					e.ShowExceptionMessage(ex, true, new ActionDelegate(DeleteUsedModules));
 				}
 
 				else

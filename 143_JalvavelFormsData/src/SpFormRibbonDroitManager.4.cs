@@ -69,10 +69,10 @@ namespace Jalvavel.Forms.Data
 
             // Change Event
             currentManagedForm.Disposed += new EventHandler(currentManagedForm_Disposed);
-            currentManagedForm.StateStringChanged += new StateStringChangedEventHandler(currentManagedForm_StateStringChanged);
+            currentManagedForm.StateStringChanged += new StateStringChangedEventHandler(SpFormManager_StateStringChanged);
             currentManagedForm.StartProgressBar += new StartProgressBarHandler(currentManagedForm_StartProgressBar);
-            currentManagedForm.EndProgressBar += new EventHandler(currentManagedForm_EndProgressBar);
-            currentManagedForm.PerformStep += new EventHandler(currentManagedForm_PerformStep);
+            currentManagedForm.EndProgressBar += new EventHandler(SpFormManager_ProgressEnded);
+            currentManagedForm.PerformStep += new EventHandler(SpFormManager_StepCompleted);
             currentManagedForm.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(currentManagedForm_ProgressChanged);
             currentManagedForm.SpDisposing += new EventHandler(currentManagedForm_SpDisposing);
 
@@ -244,10 +244,10 @@ namespace Jalvavel.Forms.Data
 
                 // The handlers added when the screen was opened are detached so the closed screen
                 // no longer reaches this window.
-                currentManagedForm.StateStringChanged -= new StateStringChangedEventHandler(currentManagedForm_StateStringChanged);
+                currentManagedForm.StateStringChanged -= new StateStringChangedEventHandler(SpFormManager_StateStringChanged);
                 currentManagedForm.StartProgressBar -= new StartProgressBarHandler(currentManagedForm_StartProgressBar);
-                currentManagedForm.EndProgressBar -= new EventHandler(currentManagedForm_EndProgressBar);
-                currentManagedForm.PerformStep -= new EventHandler(currentManagedForm_PerformStep);
+                currentManagedForm.EndProgressBar -= new EventHandler(SpFormManager_ProgressEnded);
+                currentManagedForm.PerformStep -= new EventHandler(SpFormManager_StepCompleted);
                 currentManagedForm.ProgressChanged -= new System.ComponentModel.ProgressChangedEventHandler(currentManagedForm_ProgressChanged);
                 currentManagedForm.SpDisposing -= new EventHandler(currentManagedForm_SpDisposing);
                 currentManagedForm.Disposed -= new EventHandler(currentManagedForm_Disposed);

@@ -86,7 +86,7 @@ namespace Jalvavel.Forms.Data
             RibbonPanel panel = null;
             RibbonBar bar = null;
             int tabKeyTip = 65;
-            aqb();
+            RemoveManagedQuickAccessItems();
             bradavanButtonItem.Clear();
             anl.Clear();
             CurrentUser.BradavanUserFunction.Clear();
@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Data
                     currentModule = Convert.ToInt32(menu.Rows[i][ck.bhx(61513)]);
                     if (currentCategory != Convert.ToInt32(menu.Rows[i][ck.bhx(61567)]))
                     {
-                        apn(panel, bar);
+                        RemoveEmptyRibbonBar(panel, bar);
                         AssignKeyTips(panel);
                         bool authorized = true;
                         if (menu.Rows[i][ck.bhx(61558)] != (object)DBNull.Value)
@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Data
                     {
                         if (panel != null)
                         {
-                            apn(panel, bar);
+                            RemoveEmptyRibbonBar(panel, bar);
                             currentGroup = Convert.ToInt32(menu.Rows[i][ck.bhx(61608)]);
                             bar = new RibbonBar();
                             bar.LicenseKey = ck.bhx(61639);
@@ -234,12 +234,12 @@ namespace Jalvavel.Forms.Data
                     }
                 }
             }
-            apn(panel, bar);
+            RemoveEmptyRibbonBar(panel, bar);
             AssignKeyTips(panel);
             base.Form.ribbonControl.ResumeLayout();
             Trad();
             ActionMenu();
-            apz();
+            LoadQuickAccessToolbar();
             bool tabSelected = false;
             if (selectedTabName != null)
             {
@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Data
             {
                 base.Form.ribbonControl.SelectFirstVisibleRibbonTab();
             }
-            aob();
+            ClearQuickAccessTooltip();
             Log.WriteLog(LogEventType.Info, ck.bhx(65313), ck.bhx(64938), "");
         }
 

@@ -311,7 +311,7 @@ namespace Jalvavel.Forms.Data
                     CreateRibbonButton(root, Row, true);
                     break;
                 case 43:
-                    aqw(root, Row);
+                    CheckPlateNestingConnection(root, Row);
                     break;
                 case 44:
                     if (!ModuleManager.Manager.HaveModule(Features.ProductionFeedback)) break;

@@ -1260,6 +1260,9 @@ namespace ValvoNia.Base.Enums
         PPGM = 25,
         /// <summary>The fallback type that Jalvavel.Processes.Plm's Analysis/GenerateTracabilityFolder (082) gives an unreadable LNK_TYP; own value (chosen).</summary>
         PRODUCTION = 26,
+        // Other-version import that Jalvavel.Forms.Data's SpFormRibbonDroitManager (143) refreshes its import button with; own value (chosen).
+        [LinkTypeKind(LinkTypeKind.Import)]
+        ImportAlm = 27,
     };
 
     /// <summary>
@@ -1426,6 +1429,13 @@ namespace ValvoNia.Base.Enums
         THREAD_Form_Save = Trace,
         // The name ElnoRa's Function_Form (038) logs the opening of a function at, as Info.
         Access = Info,
+        // The names Jalvavel.Forms.Data's SpFormRibbonDroitManager (143) logs at: NORMAL and EXCEPTION as the levels that mean the same;
+        // its resource marks around a screen's creation and release (RESOURCE_*) are another version's levels: own values (chosen).
+        NORMAL = Info,
+        EXCEPTION = Error,
+        RESOURCE_REQUEST = 31,
+        RESOURCE_CREATE = 32,
+        RESOURCE_FREE = 33,
     }
 
     /// <summary>
@@ -1815,7 +1825,10 @@ namespace ValvoNia.Base.Enums
         // The name Jalvavel.Edition's CrystalReportManager (196) gives Information.
         Info = Information,
         // Other-version member CrystalReportManager (196) gives a version text when no runtime is found; a value of its own (chosen).
-        None = 5
+        None = 5,
+        // Other-version members that Jalvavel.Forms.Data's MessageTWControl (143) draws an icon for; own values (chosen).
+        Debug = 6,
+        Commentary = 7
     }
 
 
@@ -1846,7 +1859,15 @@ namespace ValvoNia.Base.Enums
         Utilisateurs = 13,
         WebServices = 14,
         OperationGroup = 15,
-        ElectronicProject = 16
+        ElectronicProject = 16,
+        // (None/NONE/NA, MessageGroup and WORKSTATION, which Jalvavel.Forms.Data's message screens (143) read, are not aliased:
+        // BaseItem.RoutingKey writes ItemType.ToString(), which a second name would make ambiguous; those callers name Undef,
+        // MessageGroupe and Workstation.)
+        // Other-version members that the same screens name; own values (chosen).
+        MessageGroup_OWNER = 17,
+        PRIVATE_CHAT = 18,
+        Contact = 19,
+        Application = 20
     }
 
     /// <summary>

@@ -20,6 +20,9 @@ namespace ValvoNia.Base.Enums
         // The names Jalvavel.Forms.Data's FormStandardManager (143) asks with for the same images.
         Interrogation = Question,
         Information = Info,
-        Attention = Warning
+        Attention = Warning,
+        // The names Jalvavel.Forms.Data's SpFormRibbonDroitManager (143) asks and warns with, for the same images.
+        question = Question,
+        Exclamation = Warning
     }
 }

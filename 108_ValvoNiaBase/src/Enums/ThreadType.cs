@@ -35,7 +35,9 @@ namespace ValvoNia.Base.Enums
         PreviewWorkUnit,
         Modeling,
         Draw,
-        Drafter
+        Drafter,
+        // The name Jalvavel.Forms.Data's SpFormRibbonDroitManager (143) registers its start-up thread under, as Background.
+        BACKGROUND = Background
     }
 
 

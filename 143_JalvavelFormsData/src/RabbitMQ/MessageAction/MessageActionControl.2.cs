@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			{
 				if (this._CurrentUserItem == null)
 				{
-					this._CurrentUserItem = this.azp();
+					this._CurrentUserItem = this.GetCurrentUser();
 				}
 				return this._CurrentUserItem;
 			}
@@ -63,7 +63,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 				MessageTypeEx groupType;
 				if (baseItem == null)
 				{
-					groupType = MessageTypeEx.None;
+					groupType = MessageTypeEx.Undef;
 				}
 				else
 				{
@@ -106,11 +106,11 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		{
 			this.azr();
 			this.awz = -1;
-			this.axc = -1;
-			this.axe = -1;
+			this._UserId = -1;
+			this._EmployeeId = -1;
 			this.axa = null;
 			this.AttachEvents();
-			this.aye();
+			this.InitializeColumns();
 			this.sbpiDepartement.Visible = false;
 			this.sbpiSite.Visible = false;
 			this._Mt = new MultiThreading(this);
@@ -121,7 +121,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			this.ayd();
+			this.UnregisterEvents();
 			NormeLin.Base.Messagerie.MessageType_Table messageTypes = this._MessagesType;
 			int hasMessageTypes;
 			if (messageTypes != null)
@@ -136,9 +136,9 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			{
 				this._MessagesType.Filter = string.Empty;
 			}
-			if (disposing && this.axq != null)
+			if (disposing && this.components != null)
 			{
-				this.axq.Dispose();
+				this.components.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			this.errorProviderForm.ClearError();
 			bool result = false;
 			MessageType_Row messageType_Row = this.SelectedMessageType;
-			List<string> routeKeys = this.azj(this._DragDropInfo);
+			List<string> routeKeys = this.GetRoutingKeys(this._DragDropInfo);
 			bool noMessageType;
 			if (messageType_Row != null)
 			{
@@ -199,8 +199,8 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 					}
 					else
 					{
-						int id = this.azo(this._DragDropInfo);
-						string route = this.azl(id);
+						int id = this.GetIdGroupReply(this._DragDropInfo);
+						string route = this.GetReplyTopic(id);
 						// The history is restarted when keepHistory is false or nothing is held
 						// yet; otherwise the new message is appended and the whole list is sent.
 						if (!keepHistory || this._MessagesV2 == null)
@@ -252,7 +252,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 						{
 							// The editor is cleared only after a successful publish, so the
 							// operator can retry with the same text.
-							this.MyMessageControl.SetExchanges(this.CurrentUser, this.azg(conversationId, messageContent));
+							this.MyMessageControl.SetExchanges(this.CurrentUser, this.GetConversationMessages(conversationId, messageContent));
 							this.MyMessageControl.Message = string.Empty;
 						}
 					}
@@ -273,11 +273,11 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			{
 				// The reply route fills the group type and item name through the out fields;
 				// without one they are reset to None and null.
-				this.azn(routeReply, out this.axg, out this.axh);
+				this.SendMessage(routeReply, out this._Sender, out this.axh);
 			}
 			else
 			{
-				this.axg = MessageTypeEx.None;
+				this._Sender = MessageTypeEx.Undef;
 				this.axh = null;
 			}
 			this.Message = string.Empty;
@@ -293,17 +293,17 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			{
 				this.axu.Height = (int)Math.Round(this.axr.Height * 0.2, 0).ToInt32(80);
 			}
-			this.azh(conversationID);
+			this.ClearConversations(conversationID);
 			this.MyMessageControl.SetExchanges(this.CurrentUser, messageContents);
 			this.MyMessageControl.Focus();
 		}
 
 		public void InitStandardMessageActionControlValues(int mtpId, int mgpPid, string message, MessageTypeEx groupItemType, string itemName)
 		{
-			this.azh(-1);
+			this.ClearConversations(-1);
 			this.SelectMessageTypeRow(mtpId);
 			this.awz = mgpPid;
-			this.axg = groupItemType;
+			this._Sender = groupItemType;
 			this.axh = itemName;
 			this.Message = message;
 			this.axu.Height = (int)Math.Round(this.axr.Height * 0.2, 0).ToInt32(80);
@@ -318,7 +318,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		{
 			this.Message = msgAction.Message;
 			this.EnableTouchMode = msgAction.EnableTouchMode;
-			this.axg = msgAction.SelectedGroupType;
+			this._Sender = msgAction.SelectedGroupType;
 			BaseItem baseItem = msgAction._DragDropInfo;
 			string text;
 			if (baseItem == null)
@@ -361,7 +361,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 
 		public void SetLogin(string plmUserName, string plmPassWord, int employeeId, string employeeName)
 		{
-			this.awn = plmUserName;
+			this._CurrentUserName = plmUserName;
 			this.currentEmployeeName = employeeName;
 			this.currentEmployeeId = employeeId;
 			this.awo = plmPassWord;
@@ -371,21 +371,21 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		{
 			this.awz = -1;
 			this.axa = null;
-			this.axc = -1;
-			this.axe = -1;
+			this._UserId = -1;
+			this._EmployeeId = -1;
 			this._DragDropInfo = null;
-			this.ayj();
-			this.awt = null;
-			this.awx = null;
+			this.ClearAllItems();
+			this._Bindings = null;
+			this._MessageGroup = null;
 			this._MessagesType = null;
-			this.axb = null;
-			this.axd = null;
-			this.axf = null;
+			this._Users = null;
+			this._Employees = null;
+			this._Workstations = null;
 		}
 
 		internal void RefreshPanels()
 		{
-			this.ayp();
+			this.RefreshAll();
 		}
 
 		public void SetCurrentEndpoint(MessageTypeEx endpointType, int endpointPlmId, string endpointName)
@@ -408,13 +408,13 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 
 		private void AttachEvents()
 		{
-			this.bsMessageGroup.DataSourceChanged += new EventHandler(this.ayi);
-			this.bsWorkstations.DataSourceChanged += new EventHandler(this.ayf);
-			this.bsEmployees.DataSourceChanged += new EventHandler(this.ayg);
-			this.bsUsers.DataSourceChanged += new EventHandler(this.ayh);
-			this.dgvTypes.SelectionChanged += new ElnoRa.DataGridViewSelectionChangedEventHandler(this.azd);
-			this.MyMessageControl.QueryMessageSendEvent += new EventHandler(this.azq);
-			this.MyMessageControl.txEditor.MessageChanged += new EventHandler(this.azi);
+			this.bsMessageGroup.DataSourceChanged += new EventHandler(this.bsMessageGroup_DataSourceChanged);
+			this.bsWorkstations.DataSourceChanged += new EventHandler(this.bsWorkstations_DataSourceChanged);
+			this.bsEmployees.DataSourceChanged += new EventHandler(this.bsEmployees_DataSourceChanged);
+			this.bsUsers.DataSourceChanged += new EventHandler(this.bsUsers_DataSourceChanged);
+			this.dgvTypes.SelectionChanged += new ElnoRa.DataGridViewSelectionChangedEventHandler(this.CheckedChanged);
+			this.MyMessageControl.QueryMessageSendEvent += new EventHandler(this.bbiSpSaveMessage_Click);
+			this.MyMessageControl.txEditor.MessageChanged += new EventHandler(this.Messagerie_Exchange_Changed);
 		}
 	}
 }

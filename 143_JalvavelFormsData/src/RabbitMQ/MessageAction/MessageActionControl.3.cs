@@ -26,11 +26,11 @@ public partial class MessageActionControl : SpUserControl {
   {
     bsMessageGroup.DataSourceChanged -= bsMessageGroup_DataSourceChanged;
     bsWorkstations.DataSourceChanged -= bsWorkstations_DataSourceChanged;
-    dgvTypes.SelectionChanged -= dgvTypes_SelectionChanged;
+    dgvTypes.SelectionChanged -= CheckedChanged;
     bsEmployees.DataSourceChanged -= bsEmployees_DataSourceChanged;
     bsUsers.DataSourceChanged -= bsUsers_DataSourceChanged;
-    MyMessageControl.QueryMessageSendEvent -= txMessage_QueryMessageSendEvent;
-    MyMessageControl.txEditor.MessageChanged -= txEditor_MessageChanged;
+    MyMessageControl.QueryMessageSendEvent -= bbiSpSaveMessage_Click;
+    MyMessageControl.txEditor.MessageChanged -= Messagerie_Exchange_Changed;
   }
 
   private void InitializeColumns()
@@ -55,7 +55,7 @@ public partial class MessageActionControl : SpUserControl {
     _Mt.StartProgress();
     try
     {
-      if (((BaseItem)sbpiWorkstation).Expanded)
+      if (((DevComponents.DotNetBar.BaseItem)sbpiWorkstation).Expanded)
         await LoadWorkstationsAsync();
       _Mt.StopProgress();
     }
@@ -71,7 +71,7 @@ public partial class MessageActionControl : SpUserControl {
     _Mt.StartProgress();
     try
     {
-      if (((BaseItem)sbpiEmploye).Expanded)
+      if (((DevComponents.DotNetBar.BaseItem)sbpiEmploye).Expanded)
         await LoadEmployeesAsync();
       _Mt.StopProgress();
     }
@@ -87,7 +87,7 @@ public partial class MessageActionControl : SpUserControl {
     _Mt.StartProgress();
     try
     {
-      if (((BaseItem)sbpiUser).Expanded)
+      if (((DevComponents.DotNetBar.BaseItem)sbpiUser).Expanded)
         await LoadUsersAsync();
       _Mt.StopProgress();
     }
@@ -114,22 +114,22 @@ public partial class MessageActionControl : SpUserControl {
       switch (((BaseRow)dgvTypes.SelectedRows[0].DataBoundItem)["ID"].ToString())
       {
         case "users":
-          if (((BaseItem)sbpiUser).Expanded)
+          if (((DevComponents.DotNetBar.BaseItem)sbpiUser).Expanded)
             await LoadUsersAsync();
           else
-            ((BaseItem)sbpiUser).Expand();
+            ((DevComponents.DotNetBar.BaseItem)sbpiUser).Expand();
           break;
         case "employees":
-          if (((BaseItem)sbpiEmploye).Expanded)
+          if (((DevComponents.DotNetBar.BaseItem)sbpiEmploye).Expanded)
             await LoadEmployeesAsync();
           else
-            ((BaseItem)sbpiEmploye).Expand();
+            ((DevComponents.DotNetBar.BaseItem)sbpiEmploye).Expand();
           break;
         case "workstations":
-          if (((BaseItem)sbpiWorkstation).Expanded)
+          if (((DevComponents.DotNetBar.BaseItem)sbpiWorkstation).Expanded)
             await LoadWorkstationsAsync();
           else
-            ((BaseItem)sbpiWorkstation).Expand();
+            ((DevComponents.DotNetBar.BaseItem)sbpiWorkstation).Expand();
           break;
         default:
           ClearAllItems();
@@ -154,8 +154,8 @@ public partial class MessageActionControl : SpUserControl {
 
   private void ClearWorkstations()
   {
-    ((CollectionBase)((BaseItem)sbpiWorkstation).SubItems).Clear();
-    ((BaseItem)sbpiWorkstation).Refresh();
+    ((CollectionBase)((DevComponents.DotNetBar.BaseItem)sbpiWorkstation).SubItems).Clear();
+    ((DevComponents.DotNetBar.BaseItem)sbpiWorkstation).Refresh();
   }
 
   private void ClearEmployees()
@@ -165,35 +165,35 @@ public partial class MessageActionControl : SpUserControl {
       _DragDropInfo = null;
     // Click handlers are detached recursively before Clear so that removed items keep no reference
     // to this control.
-    foreach (BaseItem subItem in ((BaseItem)sbpiEmploye).SubItems)
+    foreach (BaseItem subItem in ((DevComponents.DotNetBar.BaseItem)sbpiEmploye).SubItems)
       UnregisterItemClick(subItem);
-    ((CollectionBase)((BaseItem)sbpiEmploye).SubItems).Clear();
-    ((BaseItem)sbpiEmploye).Refresh();
+    ((CollectionBase)((DevComponents.DotNetBar.BaseItem)sbpiEmploye).SubItems).Clear();
+    ((DevComponents.DotNetBar.BaseItem)sbpiEmploye).Refresh();
   }
 
   private void ClearUsers()
   {
     if ((object)_DragDropInfo is UserItem)
       _DragDropInfo = null;
-    foreach (BaseItem subItem in ((BaseItem)sbpiUser).SubItems)
+    foreach (BaseItem subItem in ((DevComponents.DotNetBar.BaseItem)sbpiUser).SubItems)
       UnregisterItemClick(subItem);
-    ((CollectionBase)((BaseItem)sbpiUser).SubItems).Clear();
-    ((BaseItem)sbpiUser).Refresh();
+    ((CollectionBase)((DevComponents.DotNetBar.BaseItem)sbpiUser).SubItems).Clear();
+    ((DevComponents.DotNetBar.BaseItem)sbpiUser).Refresh();
   }
 
   private void ClearMessageGroups()
   {
     if ((object)_DragDropInfo is MessageGroupItem)
       _DragDropInfo = null;
-    foreach (BaseItem subItem in ((BaseItem)axz).SubItems)
+    foreach (BaseItem subItem in ((DevComponents.DotNetBar.BaseItem)sbpiMessageGroup).SubItems)
       UnregisterItemClick(subItem);
-    ((CollectionBase)((BaseItem)axz).SubItems).Clear();
-    ((BaseItem)axz).Refresh();
+    ((CollectionBase)((DevComponents.DotNetBar.BaseItem)sbpiMessageGroup).SubItems).Clear();
+    ((DevComponents.DotNetBar.BaseItem)sbpiMessageGroup).Refresh();
   }
 
   private void UnregisterItemClick(BaseItem item)
   {
-    ((BaseItem)item).Click -= mgrItem_Click;
+    ((BaseItem)item).Click -= GroupItem_Click;
     foreach (BaseItem subItem in ((BaseItem)item).SubItems)
       UnregisterItemClick(subItem);
   }
@@ -243,15 +243,15 @@ public partial class MessageActionControl : SpUserControl {
       {
         WorkstationItem workstationItem = new WorkstationItem();
         ((ExplorerBarItem)workstationItem).ItemData = (BaseRow)where2;
-        ((BaseItem)sbpiWorkstation).SubItems.Add((BaseItem)workstationItem);
-        ((BaseItem)sbpiWorkstation).Expand();
+        ((DevComponents.DotNetBar.BaseItem)sbpiWorkstation).SubItems.Add((BaseItem)workstationItem);
+        ((DevComponents.DotNetBar.BaseItem)sbpiWorkstation).Expand();
       }
     });
   }
 
   private int GetMessageGroupConversationId(NormeLin.Base.Messagerie.MessageGroup_Row row)
   {
-    return GetConversationId(MessageTypeEx.MessageGroup, ObjectExtensions.ToInt32((object)row.MGP_ID, -1));
+    return GetConversationId(MessageTypeEx.MessageGroupe, ObjectExtensions.ToInt32((object)row.MGP_ID, -1));
   }
 
   private async Task LoadEmployeesAsync()
@@ -282,7 +282,7 @@ public partial class MessageActionControl : SpUserControl {
       {
         EmployeeItem employeeItem = new EmployeeItem();
         ((ExplorerBarItem)employeeItem).ItemData = (BaseRow)where2;
-        ((BaseItem)sbpiEmploye).SubItems.Add((BaseItem)employeeItem);
+        ((DevComponents.DotNetBar.BaseItem)sbpiEmploye).SubItems.Add((BaseItem)employeeItem);
       }
       ((BindingSource)bsEmployees).DataSource = AdsQueryEmployees;
     });
@@ -294,14 +294,14 @@ public partial class MessageActionControl : SpUserControl {
   }
 
   /// <summary>
-  /// Returns the conversation id between the current endpoint (bms) and the given recipient, or -1
+  /// Returns the conversation id between the current endpoint (CurrentUser) and the given recipient, or -1
   /// when either endpoint or the conversation cannot be found. When the recipient resolves to the
   /// current endpoint itself, a user or employee gets its self-conversation, while a message group
   /// gets -1.
   /// </summary>
   private int GetConversationId(MessageTypeEx type, int id)
   {
-    int plmId = GetEndpointId((int)bms.Type, bms.Id);
+    int plmId = GetEndpointId((int)CurrentUser.Type, CurrentUser.Id);
     if (plmId == -1)
       return -1;
     int num = GetEndpointId((int)type, id);
@@ -309,7 +309,7 @@ public partial class MessageActionControl : SpUserControl {
     // recipient endpoint, skip the two-endpoint lookup below.
     if (num == -1 || num == plmId)
     {
-      if (num != -1 && type != MessageTypeEx.MessageGroup)
+      if (num != -1 && type != MessageTypeEx.MessageGroupe)
       {
         NormeLin.Base.Messagerie.MessageConversationEndpoint_Table ht = MessageConversationEndpoint_Factory.GetFromSelfEndPointId(plmId);
         return ht == null ? -1 : ObjectExtensions.ToInt32((object)ht.FirstOrDefault()?.MCN_ID, -1);
@@ -317,7 +317,7 @@ public partial class MessageActionControl : SpUserControl {
       return -1;
     }
     // The last argument tells the factory whether the second endpoint is a message group.
-    NormeLin.Base.Messagerie.MessageConversationEndpoint_Table source = MessageConversationEndpoint_Factory.GetFromEndPointsId(plmId, num, type == MessageTypeEx.MessageGroup);
+    NormeLin.Base.Messagerie.MessageConversationEndpoint_Table source = MessageConversationEndpoint_Factory.GetFromEndPointsId(plmId, num, type == MessageTypeEx.MessageGroupe);
     return source == null ? -1 : ObjectExtensions.ToInt32((object)source.FirstOrDefault()?.MCN_ID, -1);
   }
 

@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin.Base;
 using NormeLin.Base.Employee;
@@ -19,14 +20,14 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
     {
         private int GetEmployeeTarget(Employee_Row employee)
         {
-            return GetTargetMenu(MessageTypeEx.Employee, employee.EMP_ID.ToInt32(-1));
+            return GetConversationId(MessageTypeEx.Employee, employee.EMP_ID.ToInt32(-1));
         }
 
         private async Task LoadEmployeeListAsync()
         {
             var employees = await Task.Run(() =>
             {
-                return Employee_Factory.GetList(null);
+                return Employee_Factory.GetAll(null);
             });
 
             // The control may have been closed while the list was loading in the background.
@@ -44,7 +45,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 
         private int GetWsTarget(MessageWS_Item ws)
         {
-            return GetTargetMenu(MessageTypeEx.Workstation, ws.WsId);
+            return GetConversationId(MessageTypeEx.Workstation, ws.WsId);
         }
 
         private async Task LoadWsListAsync()
@@ -134,7 +135,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                 }
                 else
                 {
-                    MyMessageControl.SetExchanges(bms, null);
+                    MyMessageControl.SetExchanges(CurrentUser, null);
                 }
             }
 
@@ -143,7 +144,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 
         private void ShowConversation(int conversationId)
         {
-            MyMessageControl.SetExchanges(bms, GetConversationMessages(conversationId));
+            MyMessageControl.SetExchanges(CurrentUser, GetConversationMessages(conversationId));
         }
 
         /// <summary>
@@ -152,11 +153,11 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
         /// </summary>
         private List<MessageContent> GetConversationMessages(int conversationId, MessageContent newMessage = null)
         {
-            if (awv == null)
+            if (_Messages == null)
             {
-                awv = new Dictionary<int, List<MessageContent>>();
+                _Messages = new Dictionary<int, List<MessageContent>>();
             }
-            if (!awv.TryGetValue(conversationId, out List<MessageContent> result))
+            if (!_Messages.TryGetValue(conversationId, out List<MessageContent> result))
             {
                 var messageViews = MessageView_Factory.GetForConversationId(conversationId);
                 if (messageViews != null && messageViews.Count > 0)
@@ -201,7 +202,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                         result.Add(msg);
                     }
 
-                    awv.Add(conversationId, result);
+                    _Messages.Add(conversationId, result);
                 }
                 else
                 {
@@ -212,7 +213,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                     {
                         result = new List<MessageContent>();
                     }
-                    awv.Add(conversationId, result);
+                    _Messages.Add(conversationId, result);
                 }
             }
 
@@ -235,18 +236,18 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
         /// </summary>
         private void ClearConversations(int conversationId = -1)
         {
-            if (awv != null)
+            if (_Messages != null)
             {
                 if (conversationId != -1)
                 {
-                    if (awv.ContainsKey(conversationId))
+                    if (_Messages.ContainsKey(conversationId))
                     {
-                        awv.Remove(conversationId);
+                        _Messages.Remove(conversationId);
                     }
                 }
                 else
                 {
-                    awv.Clear();
+                    _Messages.Clear();
                 }
             }
         }
@@ -262,10 +263,10 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             if (baseItem != null)
             {
                 // Group items resolve their routing keys from the matching group row. The row is
-                // found with azu; when no row matches, no group keys are added.
+                // found with FilterMessageGroup; when no row matches, no group keys are added.
                 if (baseItem is MessageGroupItem)
                 {
-                    var groupRow = MessageGroup?.FirstOrDefault(azu);
+                    var groupRow = MessageGroup?.FirstOrDefault(FilterMessageGroup);
                     routingKeys = GetRoutingKeys(groupRow);
                 }
                 else
@@ -303,7 +304,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             List<string> routingKeys = new List<string>();
             if (messageGroup != null)
             {
-                var msgCategory = GetCategory(out MessageTypeEx msgSource, out string msgSourceValue);
+                var msgCategory = GetFinalTopic(out MessageTypeEx msgSource, out string msgSourceValue);
                 var routingKey = messageGroup.GetRoutingKey();
                 if (!string.IsNullOrEmpty(routingKey))
                 {

@@ -39,9 +39,9 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 
             // When the selected group row matches both the reply group id and the channel name,
             // the returned topic is cleared, so the reply does not target the group's own channel.
-            if (SELECTED_ITEM is MessageGroupItem)
+            if (_DragDropInfo is MessageGroupItem)
             {
-                MessageGroup_Row xMessageGroup_Row = MessageGroup?.FirstOrDefault(x => x.MGP_ID.ToInt32() == pIdGroupReply && Convert.ToString(x.MGP_NAME) == xFinalTopic);
+                MessageGroup_Row xMessageGroup_Row = MessageGroup?.FirstOrDefault(x => x.MGP_ID.ToInt32() == pIdGroupReply && Convert.ToString(x.MGP_NAM) == xFinalTopic);
                 if (xMessageGroup_Row != null)
                 {
                     xTopic = string.Empty;
@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 
         private string GetFinalTopic(out MessageTypeEx pType, out string pName)
         {
-            pType = MessageTypeEx.NA;
+            pType = MessageTypeEx.Undef;
             pName = string.Empty;
             if (COMMUNICATION_SELECTED != null)
             {
@@ -61,7 +61,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                 pName = COMMUNICATION_SELECTED.Name;
             }
 
-            if (pType == MessageTypeEx.NA || string.IsNullOrEmpty(pName))
+            if (pType == MessageTypeEx.Undef || string.IsNullOrEmpty(pName))
             {
                 return string.Empty;
             }
@@ -72,7 +72,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 
         private bool SendMessage(string pTopic, out MessageTypeEx pType, out string pCode)
         {
-            pType = MessageTypeEx.NA;
+            pType = MessageTypeEx.Undef;
             pCode = string.Empty;
 
             // A topic without a dot cannot be split into type and code, so it is rejected.
@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             }
             else
             {
-                pType = MessageTypeEx.NA;
+                pType = MessageTypeEx.Undef;
             }
             return true;
         }
@@ -138,8 +138,8 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             {
                 // In the asset application the sender is the logged-in user, in the container
                 // application the current contact.
-                xRes.Name = CurrentUser.Login;
-                xRes.Id = CurrentUser.ID;
+                xRes.Name = ValvoNia.Base.CurrentUser.Login;
+                xRes.Id = ValvoNia.Base.CurrentUser.ID;
                 xRes.Type = MessageTypeEx.User;
             }
             else if (Variables.AppName == "Jalvavel.Container.WinForm")
@@ -164,25 +164,25 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 
         protected virtual void OnSelectMessageType()
         {
-            if (SelectMessageType != null)
+            if (_SelectMessageTypeHandler != null)
             {
-                SelectMessageType(this, new EventArgs());
+                _SelectMessageTypeHandler(this, new EventArgs());
             }
         }
 
         protected virtual void OnSelectMessageGroup()
         {
-            if (SelectMessageGroup != null)
+            if (_SelectMessageGroupHandler != null)
             {
-                SelectMessageGroup(this, new EventArgs());
+                _SelectMessageGroupHandler(this, new EventArgs());
             }
         }
 
         protected virtual void OnMessageChanged()
         {
-            if (MessageChanged != null)
+            if (_MessageChangedHandler != null)
             {
-                MessageChanged(this, new EventArgs());
+                _MessageChangedHandler(this, new EventArgs());
             }
         }
         #endregion

@@ -32,7 +32,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
         #region Private Methods
         
         /// <summary>
-        /// Reapplies active markers to the sub-groups of each top-level group already in sbpiGroup,
+        /// Reapplies active markers to the sub-groups of each top-level group already in sbpiMessageGroup,
         /// so it changes nothing if the group list has not been built yet or no bindings are
         /// returned.
         /// </summary>
@@ -42,7 +42,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             if (bindings == null || bindings.Count <= 0)
                 return;
 
-            foreach (MessageGroupItem groupitem in sbpiGroup.SubItems)
+            foreach (MessageGroupItem groupitem in sbpiMessageGroup.SubItems)
                 LoadSubGroups(groupitem, bindings);
         }
 
@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
         {
             // The bar is shown only for a non-empty list, but an empty list still falls through
             // and loads nothing.
-            sbpiGroup.Visible = MessageGroup is { Count: > 0 };
+            sbpiMessageGroup.Visible = MessageGroup is { Count: > 0 };
             if (MessageGroup == null)
                 return;
 
@@ -67,21 +67,21 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                 //On recherche les groupes qui ont pas un pid et on les ajoute
                 if (msgGrpRow.MGP_PID == DBNull.Value)
                 {
-                    int conversationid = GetConversationId(msgGrpRow);
-                    var groupitem = new MessageGroupItem(msgGrpRow.MGP_ID.ToInt32(0), msgGrpRow.MGP_NAM.ToString(), msgGrpRow.MGP_TYP.ToEnumType(MessageTypeEx.NONE), conversationid);
-                    sbpiGroup.SubItems.Add(groupitem);
+                    int conversationid = GetMessageGroupConversationId(msgGrpRow);
+                    var groupitem = new MessageGroupItem(msgGrpRow.MGP_ID.ToInt32(0), msgGrpRow.MGP_NAM.ToString(), msgGrpRow.MGP_TYP.ToEnumType(MessageTypeEx.Undef), conversationid);
+                    sbpiMessageGroup.SubItems.Add(groupitem);
                     groupitem.Available = true;
-                    groupitem.Click += Item_Click;
+                    groupitem.Click += GroupItem_Click;
                     grpItems.Add(groupitem);
 
                     // Auto-opens a top-level group only when its id equals LimitRolePlmId and no
                     // ItemType is requested, then expands the group bar so the opened item shows.
                     if (LimitRolePlmId != groupitem.PlmId)
                         continue;
-                    if (ItemType != MessageTypeEx.NONE)
+                    if (ItemType != MessageTypeEx.Undef)
                         continue;
                     groupitem.RaiseClick();
-                    sbpiGroup.Expanded = true;
+                    sbpiMessageGroup.Expanded = true;
                     continue;
                 }
 
@@ -101,10 +101,10 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                 {
                     // A sub-group takes its parent's ConversationId rather than computing its own.
                     MessageGroupItem groupitem = new(msgGrpRow.MGP_ID.ToInt32(0), msgGrpRow.MGP_NAM.ToString(),
-                        msgGrpRow.MGP_TYP.ToEnumType(MessageTypeEx.NONE), parent.ConversationId);
+                        msgGrpRow.MGP_TYP.ToEnumType(MessageTypeEx.Undef), parent.ConversationId);
 
                     //Ajoutons l'image au groupe
-                    if (groupitem.ItemType == MessageTypeEx.WORKSTATION &&
+                    if (groupitem.ItemType == MessageTypeEx.Workstation &&
                         Workstations is { Count: > 0 })
                     {
                         // Only a workstation whose CmpId matches this group id gives its image;
@@ -116,8 +116,8 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 
                     parent.SubItems.Add(groupitem);
                     grpItems.Add(groupitem);
-                    MarkActiveItem(bindings, groupitem);
-                    groupitem.Click += Item_Click;
+                    FillBindings(bindings, groupitem);
+                    groupitem.Click += GroupItem_Click;
                     groupitem.ItemAlignment = eItemAlignment.Far;
 
                     //Ajoutons la taille requise pour afficher les onglets ouvert
@@ -127,15 +127,15 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                 }
 
                 //Si on a pas trouver le groupe parent en fait sa rien, car on va ajouter le groupe en premier niveau
-                int pitConversationId = GetConversationId(msgGrpRow);
-                var pitGroupItem = new MessageGroupItem(msgGrpRow.MGP_ID.ToInt32(0), msgGrpRow.MGP_NAM.ToString(),msgGrpRow.MGP_TYP.ToEnumType(MessageTypeEx.NONE), pitConversationId);
-                sbpiGroup.SubItems.Add(pitGroupItem);
-                MarkActiveItem(bindings, pitGroupItem);
+                int pitConversationId = GetMessageGroupConversationId(msgGrpRow);
+                var pitGroupItem = new MessageGroupItem(msgGrpRow.MGP_ID.ToInt32(0), msgGrpRow.MGP_NAM.ToString(),msgGrpRow.MGP_TYP.ToEnumType(MessageTypeEx.Undef), pitConversationId);
+                sbpiMessageGroup.SubItems.Add(pitGroupItem);
+                FillBindings(bindings, pitGroupItem);
                 grpItems.Add(pitGroupItem);
-                pitGroupItem.Click += Item_Click;
+                pitGroupItem.Click += GroupItem_Click;
             }
 
-            sbpiGroup.Refresh();
+            sbpiMessageGroup.Refresh();
         }
 
         private async Task LoadEmployee()
@@ -152,9 +152,9 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                 var empItem = new EmployeeItem(item.EMP_ID.ToInt32(0), item.EMP_BADGE_NUM.ToString(), GetEmployeeFullName(item));
 
                 sbpiEmploye.SubItems.Add(empItem);
-                empItem.Click += Item_Click;
+                empItem.Click += GroupItem_Click;
 
-                MarkActiveItem(bindings, empItem);
+                FillBindings(bindings, empItem);
 
                 // The private chat is opened by matching the displayed full name, so two employees
                 // with the same name both raise a click.
