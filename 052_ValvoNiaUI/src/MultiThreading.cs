@@ -147,6 +147,23 @@ namespace ValvoNia.UI
         }
 
         /// <summary>
+        /// Shows that work is running on the element: the wait cursor, set on the interface thread
+        /// (a progress API that Jalvavel.Forms.Data's message screens call; StopProgress ends it).
+        /// </summary>
+        public void StartProgress()
+        {
+            InvokeMethod(() => { if (_control != null) _control.UseWaitCursor = true; });
+        }
+
+        /// <summary>
+        /// Ends what StartProgress shows.
+        /// </summary>
+        public void StopProgress()
+        {
+            InvokeMethod(() => { if (_control != null) _control.UseWaitCursor = false; });
+        }
+
+        /// <summary>
         /// Explicit implementation adapts a plain Action to MethodInvoker for the instance
         /// overload.
         /// </summary>

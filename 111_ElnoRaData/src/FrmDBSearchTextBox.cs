@@ -232,7 +232,7 @@ namespace ElnoRa.Data
             }
         }
 
-        private static string EscapeLike(string text)
+        internal static string EscapeLike(string text)
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             foreach (char ch in text)

@@ -291,17 +291,7 @@ namespace ElnoRa
             text = text.Trim();
             if (text == string.Empty)
                 return;
-            System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            foreach (char ch in text)
-            {
-                if (ch == '*' || ch == '%' || ch == '[' || ch == ']')
-                    sb.Append('[').Append(ch).Append(']');
-                else if (ch == '\'')
-                    sb.Append("''");
-                else
-                    sb.Append(ch);
-            }
-            parts.Add("CONVERT(" + column + ", 'System.String') LIKE '*" + sb + "*'");
+            parts.Add("CONVERT(" + column + ", 'System.String') LIKE '*" + ElnoRa.Data.FrmDBSearchTextBox.EscapeLike(text) + "*'");
         }
     }
 }

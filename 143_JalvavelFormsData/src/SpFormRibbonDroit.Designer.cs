@@ -140,6 +140,7 @@ namespace Jalvavel.Forms.Data
             this.pnlLeft.Size = new System.Drawing.Size(400, 500);
             this.pnlSpInfoLarge.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlSpInfoLarge.Name = "pnlSpInfoLarge";
+            this.pnlSpInfoLarge.IsLarge = true;
             this.pnlRight.Controls.Add(this.pnlMessage);
             this.pnlRight.Controls.Add(this.pnlSpInfo);
             this.pnlRight.Dock = System.Windows.Forms.DockStyle.Right;

@@ -11,6 +11,8 @@ namespace NormeLin.Base.Lock
         Retry,
         Ignore,
         /// <summary>No button chosen (the prompt was not answered); treated as a cancel.</summary>
-        None
+        None,
+        /// <summary>Name of another version (SpFormRibbonDroitManager, 143): alias of Ok.</summary>
+        OK = Ok
     }
 }

@@ -6,6 +6,10 @@ namespace NormeLin.Base.Lock
     public enum LockMessageType
     {
         Error, 
-        Warning
+        Warning,
+        // Names of another version that SpFormRibbonDroitManager (143) reads: a failed action is an error,
+        // a refused access (a lock held elsewhere) a warning, as LockFonction and LockRequete raise them.
+        ActionError = Error,
+        AccessError = Warning
     }
 }

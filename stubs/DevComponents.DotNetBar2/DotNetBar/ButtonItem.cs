@@ -21,6 +21,9 @@ namespace DevComponents.DotNetBar
 
         public Image Image { get; set; }
 
+        /// <summary>The look the item is drawn in; the stand-in draws every style alike.</summary>
+        public eDotNetBarStyle Style { get; set; }
+
         public bool AutoCheckOnClick { get; set; }
 
         /// <summary>The symbol (a character of the symbol font) shown in place of an image; the stand-in draws no symbol.</summary>

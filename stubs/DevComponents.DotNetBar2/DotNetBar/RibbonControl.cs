@@ -14,6 +14,9 @@ namespace DevComponents.DotNetBar
 
         public SubItemsCollection QuickToolbarItems { get; }
 
+        /// <summary>The groups that tabs of the ribbon belong to.</summary>
+        public RibbonTabItemGroupCollection TabGroups { get; } = new RibbonTabItemGroupCollection();
+
         /// <summary>
         /// Puts the toolbar list of a customise panel back on the ribbon's quick access toolbar.
         /// </summary>
@@ -48,6 +51,65 @@ namespace DevComponents.DotNetBar
                     value.Panel?.BringToFront();
                 }
                 SelectedRibbonTabChanged?.Invoke(this, System.EventArgs.Empty);
+            }
+        }
+
+        /// <summary>The texts the ribbon shows for its quick access toolbar and its minimise/restore commands.</summary>
+        public RibbonLocalization SystemText { get; } = new RibbonLocalization();
+
+        /// <summary>The strip that shows the ribbon's tabs and items.</summary>
+        public RibbonStrip RibbonStrip { get; } = new RibbonStrip();
+
+        /// <summary>The text shown in the ribbon's title bar.</summary>
+        public string TitleText { get; set; } = "";
+
+        private bool _expanded = true;
+
+        public event System.EventHandler ExpandedChanged;
+
+        /// <summary>Whether the ribbon shows its panels (false: only the tabs); a change raises ExpandedChanged.</summary>
+        public bool Expanded
+        {
+            get { return _expanded; }
+            set
+            {
+                if (_expanded == value)
+                    return;
+                _expanded = value;
+                if (_selectedRibbonTabItem?.Panel != null)
+                    _selectedRibbonTabItem.Panel.Visible = value;
+                ExpandedChanged?.Invoke(this, System.EventArgs.Empty);
+            }
+        }
+
+        /// <summary>Raised before the quick access toolbar customise dialog opens; a handler may cancel it.</summary>
+        public event QatCustomizeDialogEventHandler BeforeQatCustomizeDialog;
+
+        /// <summary>Asks the handlers of BeforeQatCustomizeDialog; true when none cancelled the dialog.</summary>
+        public bool OnBeforeQatCustomizeDialog()
+        {
+            var e = new QatCustomizeDialogEventArgs();
+            BeforeQatCustomizeDialog?.Invoke(this, e);
+            return !e.Cancel;
+        }
+
+        /// <summary>Puts an item on the quick access toolbar.</summary>
+        public void AddItemToQuickAccessToolbar(BaseItem item)
+        {
+            QuickToolbarItems.Add(item);
+        }
+
+        /// <summary>Selects the first visible tab of the ribbon.</summary>
+        public void SelectFirstVisibleRibbonTab()
+        {
+            foreach (BaseItem item in Items)
+            {
+                RibbonTabItem tab = item as RibbonTabItem;
+                if (tab != null && tab.Visible)
+                {
+                    SelectedRibbonTabItem = tab;
+                    return;
+                }
             }
         }
 

@@ -61,7 +61,7 @@ public partial class MessageActionControl : SpUserControl {
     }
     catch (Exception ex)
     {
-      ErrorForm.ShowError((Exception)null, (string)null, ex, false, (bool?)null, (bool?)null, (IWin32Window)this);
+      ElnoRa.MessageBox.Show(ex);
       _Mt.StopProgress();
     }
   }
@@ -77,7 +77,7 @@ public partial class MessageActionControl : SpUserControl {
     }
     catch (Exception ex)
     {
-      ErrorForm.ShowError((Exception)null, (string)null, ex, false, (bool?)null, (bool?)null, (IWin32Window)this);
+      ElnoRa.MessageBox.Show(ex);
       _Mt.StopProgress();
     }
   }
@@ -93,7 +93,7 @@ public partial class MessageActionControl : SpUserControl {
     }
     catch (Exception ex)
     {
-      ErrorForm.ShowError((Exception)null, (string)null, ex, false, (bool?)null, (bool?)null, (IWin32Window)this);
+      ElnoRa.MessageBox.Show(ex);
       _Mt.StopProgress();
     }
   }
@@ -111,7 +111,7 @@ public partial class MessageActionControl : SpUserControl {
     {
       // The selected row's ID value picks the list; with no selected row the handler returns
       // before showing progress.
-      switch (((BaseRow)dgvTypes.SelectedRows[0].DataBoundItem)["ID"].ToString())
+      switch (((Row)dgvTypes.SelectedRows[0].DataBoundItem)["ID"].ToString())
       {
         case "users":
           if (((DevComponents.DotNetBar.BaseItem)sbpiUser).Expanded)
@@ -139,7 +139,7 @@ public partial class MessageActionControl : SpUserControl {
     }
     catch (Exception ex)
     {
-      ErrorForm.ShowError((Exception)null, (string)null, ex, false, (bool?)null, (bool?)null, (IWin32Window)this);
+      ElnoRa.MessageBox.Show(ex);
       _Mt.StopProgress();
     }
   }
@@ -232,17 +232,16 @@ public partial class MessageActionControl : SpUserControl {
     // Workstations that already have a type-2 endpoint are left out of the list. Ids that cannot
     // be converted become -1 on both sides, so a row without an Id is dropped when some endpoint
     // also fails to convert.
-    HashSet<int> hashSet = MessageEndpoints.Where((arg) => arg.MEP_TYPE == 2).Select((arg) => ObjectExtensions.ToInt32(arg.MEP_PLM_ID, -1)).ToHashSet();
+    HashSet<int> hashSet = MessageEndpoints.Where((arg) => ObjectExtensions.ToInt32(arg.MEP_TYPE, 0) == 2).Select((arg) => ObjectExtensions.ToInt32(arg.MEP_ID_ITEM, -1)).ToHashSet();
     
-    List<BaseRow> where1 = ((IEnumerable<BaseRow>)AdsQueryGroups).Where((arg) => !hashSet.Contains(ObjectExtensions.ToInt32(arg["Id"], -1))).ToList();
+    List<Row> where1 = ((IEnumerable<Row>)AdsQueryGroups).Where((arg) => !hashSet.Contains(ObjectExtensions.ToInt32(arg["Id"], -1))).ToList();
     
     // Sub-items must be added on the UI thread, so the loop is marshalled through _Mt.
     this._Mt.InvokeMethod((MethodInvoker)delegate
     {
-      foreach (BaseRow where2 in where1)
+      foreach (Row where2 in where1)
       {
-        WorkstationItem workstationItem = new WorkstationItem();
-        ((ExplorerBarItem)workstationItem).ItemData = (BaseRow)where2;
+        WorkstationItem workstationItem = WorkstationItemFromRow(where2);
         ((DevComponents.DotNetBar.BaseItem)sbpiWorkstation).SubItems.Add((BaseItem)workstationItem);
         ((DevComponents.DotNetBar.BaseItem)sbpiWorkstation).Expand();
       }
@@ -274,14 +273,13 @@ public partial class MessageActionControl : SpUserControl {
     if (AdsQueryEmployees is null || AdsQueryEmployees.Count <= 0)
         return;
 
-    List<BaseRow> where1 = AdsQueryEmployees;
+    List<Row> where1 = AdsQueryEmployees;
 
     this._Mt.InvokeMethod((MethodInvoker)delegate
     {
-      foreach (BaseRow where2 in where1)
+      foreach (Row where2 in where1)
       {
-        EmployeeItem employeeItem = new EmployeeItem();
-        ((ExplorerBarItem)employeeItem).ItemData = (BaseRow)where2;
+        EmployeeItem employeeItem = EmployeeItemFromRow(where2);
         ((DevComponents.DotNetBar.BaseItem)sbpiEmploye).SubItems.Add((BaseItem)employeeItem);
       }
       ((BindingSource)bsEmployees).DataSource = AdsQueryEmployees;
@@ -325,7 +323,7 @@ public partial class MessageActionControl : SpUserControl {
   {
     // MessageEndpoints may be null; the null-conditional chain then yields -1. With duplicate
     // endpoint rows for the same type and id, the first match wins.
-    NormeLin.Base.Messagerie.MessageEndpoint_Row val = MessageEndpoints?.Where((arg) => arg.MEP_TYPE == endPointType && ObjectExtensions.ToInt32((object)arg.MEP_PLM_ID, -1) == endPointPlmId).FirstOrDefault();
+    NormeLin.Base.Messagerie.MessageEndpoint_Row val = MessageEndpoints?.Where((arg) => ObjectExtensions.ToInt32(arg.MEP_TYPE, 0) == endPointType && ObjectExtensions.ToInt32((object)arg.MEP_ID_ITEM, -1) == endPointPlmId).FirstOrDefault();
     return ObjectExtensions.ToInt32((object)val?.MEP_ID, -1);
   }
 }

@@ -52,7 +52,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
         {
             var wss = await Task.Run(() =>
             {
-                return MessageWS_Factory.GetItems();
+                return MessageWS_Factory.GetByEmployeeIdAndCompanyId(-1, CurrentCompany.ID);
             });
 
             // Same disposal guard as in the employee load, for the same reason.
@@ -73,14 +73,14 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             // clearing it.
             if (bindings != null && bindings.Count() > 0)
             {
-                var @checked = bindings.Exists(l => l.SourceValue.Equals(baseItem.Tag));
+                var @checked = bindings.Exists(l => l.RoutingKey.Equals(baseItem.Tag));
                 baseItem.SetActive(@checked);
             }
         }
 
         private void FillGroupBindings(MessageGroupItem groupItem, List<MessageHelper.Bindings> bindings)
         {
-            var ckeck = bindings.Exists(l => l.SourceValue.Equals(groupItem.RoutingKey));
+            var ckeck = bindings.Exists(l => l.RoutingKey.Equals(groupItem.RoutingKey));
             groupItem.SetActive(ckeck);
             // The foreach casts every sub-item to MessageGroupItem, so any other item type in
             // SubItems throws InvalidCastException.

@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
         {
             // A missing or unreadable item id becomes -1 and a missing type becomes 0, so these
             // rows only match when those exact values are asked for.
-            return EndPointsDb.Any(item => item.MEP_ID_ITEM.ToInt32(-1) == endPointPlmId &&
+            return MessageEndpoints.Any(item => item.MEP_ID_ITEM.ToInt32(-1) == endPointPlmId &&
                                             item.MEP_TYPE.ToInt32(0) == endPointType);
         }
 

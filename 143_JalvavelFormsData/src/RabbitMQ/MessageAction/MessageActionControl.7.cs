@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                 return;
 
             foreach (MessageGroupItem groupitem in sbpiMessageGroup.SubItems)
-                LoadSubGroups(groupitem, bindings);
+                FillGroupBindings(groupitem, bindings);
         }
 
         private async Task InitControlAsync()
@@ -107,9 +107,9 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                     if (groupitem.ItemType == MessageTypeEx.Workstation &&
                         Workstations is { Count: > 0 })
                     {
-                        // Only a workstation whose CmpId matches this group id gives its image;
+                        // Only a workstation whose CpyId matches this group id gives its image;
                         // with no match the item keeps its default image.
-                        MessageWS_Item? ws = Workstations.FirstOrDefault(x => x != null && x.CmpId == msgGrpRow.MGP_ID.ToInt32(0));
+                        MessageWS_Item? ws = Workstations.FirstOrDefault(x => x != null && x.CpyId == msgGrpRow.MGP_ID.ToInt32(0));
                         if (ws != null)
                             groupitem.SetImage(ws.WsImage);
                     }
@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             var bindings = await GetActiveItems();
             foreach (Employee_Row item in Employees)
             {
-                var empItem = new EmployeeItem(item.EMP_ID.ToInt32(0), item.EMP_BADGE_NUM.ToString(), GetEmployeeFullName(item));
+                var empItem = new EmployeeItem(item.EMP_ID.ToInt32(0), item.FULL_NAME, GetEmployeeTarget(item));
 
                 sbpiEmploye.SubItems.Add(empItem);
                 empItem.Click += GroupItem_Click;
