@@ -3,7 +3,6 @@ using ValvoNia.Base.Enums;
 using DevComponents.DotNetBar;
 using System;
 using System.Collections.Generic;
-using NormeLin.Base.Function;
 
 namespace ElnoRa.Data
 {

@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Data
         private void LoadLangue()
         {
             string attribute = SpConfiguration.GetAttribute("Langue", true);
-            Langue langue = Langue.Francais;
+            Langue langue = Langue.FRANCAIS;
             if (!string.IsNullOrEmpty(attribute))
             {
                 try

@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Data
 			ConnexionManager.PlmMain.CloseConnexion();
 			DisposablePool.Dispose();
 			// This undoes the HandleDotNetBarLocalizationKeys call made in InitEnvironnement.
-			Traduction.UnhandleDotNetBarLocalizationKeys();
+			ValvoNia.UI.Traduction.UnhandleDotNetBarLocalizationKeys();
 			ActcutManager.DisposeAgiApplication();
 			bool flag2 = this.frmMessage != null;
 			if (flag2)
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Data
 
 		public void InitEnvironnement()
 		{
-			Traduction.HandleDotNetBarLocalizationKeys();
+			ValvoNia.UI.Traduction.HandleDotNetBarLocalizationKeys();
 			// Several ribbon texts share one resource key. For example, the customize text and the
 			// customize menu label both use UserIndividuel.
 			base.Form.ribbonControl.SystemText.QatCustomizeText = LanguageProvider.TranslationResources.GetString("Ribbon.Prefixes.UserIndividuel");

@@ -373,7 +373,7 @@ namespace Jalvavel.Forms.Data
             try
             {
                 // Connexion PLM main
-                ConnexionManager.PlmMain.GetOpenConnection();
+                _ = ConnexionManager.PlmMain.Connection;
 
                 // Databases whose name contains "Cpn_" or "PLM" are refused as not valid for this
                 // application.

@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Configuration;
 using NormeLin.Base.Module;
 using NormeLin.Base.Param;
 using System;

@@ -87,6 +87,32 @@ namespace Jalvavel.Forms.Data
             Close();
         }
 
+        /// <summary>The application and translation resources that the error text and the ribbon's system texts are read from;
+        /// no part holds them and their resources did not come with the commit.</summary>
+        private static class LanguageProvider
+        {
+            public static System.Resources.ResourceManager AppResources { get { throw Lost("LanguageProvider.AppResources"); } }
+            public static System.Resources.ResourceManager TranslationResources { get { throw Lost("LanguageProvider.TranslationResources"); } }
+        }
+
+        /// <summary>Parameter names and data folders of another version; no part holds them or shows their texts.</summary>
+        private static class DataParameters
+        {
+            public static string SLOAN_INT_ACTIVATION { get { throw Lost("DataParameters.SLOAN_INT_ACTIVATION"); } }
+            public static string SLOAN_INT_ACTIVATION_FIELD { get { throw Lost("DataParameters.SLOAN_INT_ACTIVATION_FIELD"); } }
+            public static string GlobalConfigPathFiles { get { throw Lost("DataParameters.GlobalConfigPathFiles"); } }
+            public static string BillingStrategyStrDirectory { get { throw Lost("DataParameters.BillingStrategyStrDirectory"); } }
+            public static string GenericFileNamingDirectory { get { throw Lost("DataParameters.GenericFileNamingDirectory"); } }
+            public static string NotificationFilesPath { get { throw Lost("DataParameters.NotificationFilesPath"); } }
+        }
+
+        /// <summary>The template data folders of another version; no part holds them or shows their texts.</summary>
+        private static class TemplateDataParameter
+        {
+            public static string TemplateDataPath { get { throw Lost("TemplateDataParameter.TemplateDataPath"); } }
+            public static string TemplateDataWordPath { get { throw Lost("TemplateDataParameter.TemplateDataWordPath"); } }
+        }
+
         private static NotImplementedException Lost(string name)
         {
             return new NotImplementedException("SpFormRibbonDroitManager." + name + " did not come with the commit.");

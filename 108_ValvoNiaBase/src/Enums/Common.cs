@@ -1263,6 +1263,15 @@ namespace ValvoNia.Base.Enums
         // Other-version import that Jalvavel.Forms.Data's SpFormRibbonDroitManager (143) refreshes its import button with; own value (chosen).
         [LinkTypeKind(LinkTypeKind.Import)]
         ImportAlm = 27,
+        // Other-version kinds that ElnoRa.Data's ButtonImport (111) fills its drop-down with (Any is its default); own values (chosen).
+        Any = 28,
+        Function = 29,
+        Document = 30,
+        Report = 31,
+        Template = 32,
+        Mail = 33,
+        Chart = 34,
+        Module = 35,
     };
 
     /// <summary>
