@@ -10,6 +10,10 @@ namespace ValvoNia.Base
         // The company parameter that Jalvavel.Processes.Plm's BranoLiaHelper reads the stock interface's link id from; nothing shows its name (chosen: the name itself).
         public const string BranoLiaInterfaceId = "BranoLiaInterfaceId";
 
+        // The running version as text in another version's formats (0, 1 and 2: the PLM main window shows 0 on its splash and 0 with 1
+        // in its label, 120's FormAbout "0.1" when a public name is set and 2 otherwise, 159's HMI files write 2); nothing shows the formats.
+        public static string VersionApplicationNewFormat(short format) => throw new NotImplementedException("Variables.VersionApplicationNewFormat: its body did not come with the commit");
+
         public static SapAttributeNames SapAttributes => throw new NotSupportedException("Variables.SapAttributes: its body did not come with the commit");
 
         // The shapes the callers read them by (table names and column names).

@@ -20,8 +20,8 @@ namespace Jalvavel.Forms
         {
             SetTradControlException(Form.lblCustomer, Form.lblCurVerVal, Form.lblEndDateVal, Form.lblMaxVerVal, Form.lblMaxVerCaption);
             Form.lblCustomer.Text = string.Empty;
-            Form.openFileDialog1.Filter = string.Format(@"Fichier Jalvavel|*{0}", Param.SpLicenceExtension);
-            Form.openFileDialog1.FileName = Param.sSupportFileName;
+            Form.openFileDialog1.Filter = string.Format(@"Fichier Jalvavel|*{0}", Path.GetExtension(SupportFile.SupportFileName));
+            Form.openFileDialog1.FileName = SupportFile.SupportFileName;
             Form.openFileDialog1.InitialDirectory = Param.sBaseFolder;
         }
 
@@ -91,7 +91,7 @@ namespace Jalvavel.Forms
                 kf = new SupportFile(false);
             }
             else
-            if (Path.Combine(path, Param.SupportFileName) == kf.FullPath) return;
+            if (Path.Combine(path, SupportFile.SupportFileName) == kf.FullPath) return;
             else maj = true;
 
             kf.PathToFile = path;
@@ -131,7 +131,7 @@ namespace Jalvavel.Forms
                                 // Only an imported licence that passed CheckRows is copied,
                                 // overwriting the one in the program folder; a failed copy
                                 // replaces the details with the exception text.
-                                File.Copy(kf.FullPath, Path.Combine(Param.sBaseFolder, Param.SupportFileName), true);
+                                File.Copy(kf.FullPath, Path.Combine(Param.sBaseFolder, SupportFile.SupportFileName), true);
                                 Form.symbolBox1.Visible = true;
                             }
                             catch (Exception ex)
@@ -160,7 +160,7 @@ namespace Jalvavel.Forms
 
         private void ShowNoSupportFile()
         {
-            ShowErrorMessage(Traduction.TradWord("Pas de fichier") + " " + Param.sSupportFileName);
+            ShowErrorMessage(Traduction.TradWord("Pas de fichier") + " " + SupportFile.SupportFileName);
         }
 
         private void ShowErrorMessage(string err)

@@ -108,46 +108,39 @@ namespace Jalvavel.Forms.Data {
 			string[] specificExtensionList = { @".html", @".htm", @".xml" };
 			string languageSuffix = null;
 			switch (Variables.Langue) {
-				case Langue.Francais:
+				case Langue.FRANCAIS:
 					languageSuffix = @"FR";
 					break;
-				case Langue.Anglais:
+				case Langue.ANGLAIS:
 					languageSuffix = @"EN";
 					break;
 				// German has no own suffix here and falls back to FR.
-				case Langue.Deutsch:
+				case Langue.ALLEMAND:
 					languageSuffix = @"FR";
 					break;
-				case Langue.Espagnol:
+				case Langue.ESPAGNOL:
 					languageSuffix = @"ES";
 					break;
-				case Langue.Chinois:
+				case Langue.CHINOIS:
 					languageSuffix = @"CN";
 					break;
-				case Langue.Korean:
+				case Langue.COREEN:
 					languageSuffix = @"KO";
 					break;
-				case Langue.Italien:
+				case Langue.ITALIEN:
 					languageSuffix = @"IT";
 					break;
-				case Langue.US:
+				case Langue.ANGLAIS_US:
 					languageSuffix = @"US";
 					break;
-				case Langue.Neutral_Standard:
-				case Langue.Neutralise:
-					languageSuffix = @"FR";
-					break;
-				case Langue.PortugalPortuguês:
+				case Langue.PORTUGAIS:
 					languageSuffix = @"PT";
 					break;
-				case Langue.JapanJapanese:
+				case Langue.JAPONAIS:
 					languageSuffix = @"JP";
 					break;
-				case Langue.Polska:
+				case Langue.POLONAIS:
 					languageSuffix = @"PL";
-					break;
-				case Langue.Rumanian:
-					languageSuffix = @"RU";
 					break;
 				default:
 					languageSuffix = @"FR"; // Par défaut
@@ -158,7 +151,7 @@ namespace Jalvavel.Forms.Data {
 			releaseNoteDirectoryFullPath = Path.Combine(Variables.ExecutableFolder, @"Notes de version");
 			// Without the folder the result is null and the release note is reported as
 			// unavailable.
-			if (Directory.Exists(releaseNoteDirectoryFullPath)) {
+			if (System.IO.Directory.Exists(releaseNoteDirectoryFullPath)) {
 				releaseNotefileFullPath = GetTheFirstAvailableReleaseNoteFile(Path.Combine(releaseNoteDirectoryFullPath, string.Format(@"{0}{1}.{2}.{3}{4}", fileName, Variables.VersionApplication.Major, Variables.VersionApplication.Minor, Variables.VersionApplication.Build, languageSuffix)), specificExtensionList);
 				if (releaseNotefileFullPath == null) {
 					releaseNotefileFullPath = GetTheFirstAvailableReleaseNoteFile(Path.Combine(releaseNoteDirectoryFullPath, string.Format(@"{0}{1}.{2}.{3}{4}", fileName, Variables.VersionApplication.Major, Variables.VersionApplication.Minor, Variables.VersionApplication.Build, @"FR")), specificExtensionList);

@@ -301,7 +301,7 @@ namespace Jalvavel.Forms.Data
 
         private void RibbonControl_ExpandedChanged(object sender, EventArgs e)
         {
-            SpConfiguration.SetAttribute("evnoren_internal1", base.Form.ribbonControl.Expanded.ToString(), waiting: true);
+            SpConfiguration.SetAttribute("evnoren_internal1", base.Form.ribbonControl.Expanded.ToString());
         }
 
         private void RibbonControl_BeforeQatCustomizeDialog(object sender, QatCustomizeDialogEventArgs e)
@@ -334,7 +334,7 @@ namespace Jalvavel.Forms.Data
             int num;
             // The toolbar is stored per user and company as a comma-separated list of item names,
             // for example "mnuA,mnuB".
-            string attribute = SpConfiguration.GetAttribute("evnoren_internal_" + CurrentUser.ID.ToString() + "_" + CurrentCompany.ID.ToString(), waiting: true);
+            string attribute = SpConfiguration.GetAttribute("evnoren_internal_" + CurrentUser.ID.ToString() + "_" + CurrentCompany.ID.ToString());
             if (!string.IsNullOrEmpty(attribute))
             {
                 string[] array = attribute.Split(',');
@@ -423,7 +423,7 @@ namespace Jalvavel.Forms.Data
                     num++;
                     continue;
                 }
-                SpConfiguration.SetAttribute("evnoren_internal_" + userId.ToString() + "_" + companyId.ToString(), text, waiting: true);
+                SpConfiguration.SetAttribute("evnoren_internal_" + userId.ToString() + "_" + companyId.ToString(), text);
                 break;
             }
         }

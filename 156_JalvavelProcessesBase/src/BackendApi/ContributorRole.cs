@@ -10,5 +10,7 @@ public enum ContributorRole
     // another version's role (FeedbackProcess's service call to the stock back-end); value chosen
     Owner = 2,
     // another version's role (143's FormStandardManager builds its BackendApiCallerBaseInfo with it); value chosen
-    System = 3
+    System = 3,
+    // another version's role (143's PLM main window builds its BackendApiCallerDiagnostic with it to test the diagnostic rights); value chosen
+    Supervision = 4
 }

@@ -27,5 +27,9 @@ namespace DevComponents.DotNetBar
         public eCornerType CornerType { get; set; }
 
         public int MarginLeft { get; set; }
+
+        public Image BackgroundImage { get; set; }
+
+        public eBackgroundImagePosition BackgroundImagePosition { get; set; } = eBackgroundImagePosition.Tile;
     }
 }

@@ -37,6 +37,18 @@ namespace DevComponents.DotNetBar
                     e.Graphics.FillRectangle(b, r);
             }
 
+            Image img = Style.BackgroundImage;
+            if (img != null)
+            {
+                if (Style.BackgroundImagePosition == eBackgroundImagePosition.TopLeft)
+                    e.Graphics.DrawImage(img, r.Left, r.Top, img.Width, img.Height);
+                else if (Style.BackgroundImagePosition == eBackgroundImagePosition.Center)
+                    e.Graphics.DrawImage(img, r.Left + (r.Width - img.Width) / 2, r.Top + (r.Height - img.Height) / 2, img.Width, img.Height);
+                else
+                    using (var tb = new TextureBrush(img))
+                        e.Graphics.FillRectangle(tb, r);
+            }
+
             if (Style.Border != eBorderType.None && Style.BorderSide != eBorderSide.None)
             {
                 Color bc = Style.BorderColor.GetColor();
