@@ -71,18 +71,16 @@ namespace DevComponents.DotNetBar
         }
 
         /// <summary>
-        /// Closes the dock tab: the manager of the bar's dock site raises DockTabClosing first, whose handler may cancel
-        /// or ask that the tab be taken out of the bar; else the tab is hidden. With no visible tab left the manager
+        /// Closes the dock tab: the manager of the bar's dock site raises DockTabClosing first, whose handler may ask
+        /// that the tab be taken out of the bar; else the tab is hidden. With no visible tab left the manager
         /// raises BarClosing (sender: the bar), and unless a handler cancels it the bar hides; else another visible
         /// tab is selected.
         /// </summary>
         public void CloseDockTab(DockContainerItem item, eEventSource source)
         {
             DotNetBarManager manager = (DockedSite as DockSite)?.Owner;
-            DockTabClosingEventArgs closing = new DockTabClosingEventArgs(item, source);
+            DockTabClosingEventArgs closing = new DockTabClosingEventArgs(item);
             manager?.RaiseDockTabClosing(this, closing);
-            if (closing.Cancel)
-                return;
             if (closing.RemoveDockTab)
             {
                 Items.Remove(item);
@@ -100,7 +98,7 @@ namespace DevComponents.DotNetBar
                 }
             if (next == null)
             {
-                BarClosingEventArgs barClosing = new BarClosingEventArgs(source);
+                BarClosingEventArgs barClosing = new BarClosingEventArgs();
                 manager?.RaiseBarClosing(this, barClosing);
                 if (!barClosing.Cancel)
                     Visible = false;

@@ -6,14 +6,6 @@ namespace DevComponents.DotNetBar
 {
     public class BarClosingEventArgs : EventArgs
     {
-        public BarClosingEventArgs(eEventSource source)
-        {
-            Source = source;
-        }
-
-        /// <summary>What closes it: code, the mouse or the keyboard.</summary>
-        public eEventSource Source { get; }
-
         /// <summary>Set by a handler to keep the bar open.</summary>
         public bool Cancel { get; set; }
     }

@@ -21,14 +21,8 @@ namespace DevComponents.DotNetBar
 
         public event EventHandler Click;
 
-        /// <summary>Raised when the item is double-clicked (RaiseDoubleClick).</summary>
+        /// <summary>Raised when the item is double-clicked.</summary>
         public event EventHandler DoubleClick;
-
-        /// <summary>Double-clicks the item.</summary>
-        public void RaiseDoubleClick()
-        {
-            DoubleClick?.Invoke(this, EventArgs.Empty);
-        }
 
         public SubItemsCollection SubItems { get; private set; }
 

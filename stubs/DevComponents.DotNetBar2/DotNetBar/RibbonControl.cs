@@ -85,14 +85,6 @@ namespace DevComponents.DotNetBar
         /// <summary>Raised before the quick access toolbar customise dialog opens; a handler may cancel it.</summary>
         public event QatCustomizeDialogEventHandler BeforeQatCustomizeDialog;
 
-        /// <summary>Asks the handlers of BeforeQatCustomizeDialog; true when none cancelled the dialog.</summary>
-        public bool OnBeforeQatCustomizeDialog()
-        {
-            var e = new QatCustomizeDialogEventArgs();
-            BeforeQatCustomizeDialog?.Invoke(this, e);
-            return !e.Cancel;
-        }
-
         /// <summary>Puts an item on the quick access toolbar.</summary>
         public void AddItemToQuickAccessToolbar(BaseItem item)
         {

@@ -6,7 +6,6 @@ namespace DevComponents.DotNetBar
     public enum eBarImageSize
     {
         Default,
-        Medium,
         Large
     }
 }
