@@ -6,6 +6,8 @@ namespace ElnoRa {
         Internal,
         External,
         // The name Jalvavel.Forms.Data's FormStandardManager (143) reads for a form docked outside its host (it takes it as DockMode.External).
-        FullScreen = External
+        FullScreen = External,
+        // The name 196's report-set screen (FormEdition) sets; the only reader (FormStandardManager) tests FullScreen alone.
+        Manual
     }
 }

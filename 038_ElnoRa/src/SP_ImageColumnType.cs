@@ -108,6 +108,8 @@ namespace ElnoRa
         /// <summary>
         /// Add new members at the end so the values of existing ones stay the same.
         /// </summary>
-        Part3DCutting
+        Part3DCutting,
+        // The flag columns of 196's report-set screen (FormEditionManager); the cell draws no icon for it
+        CheckBox
     }
 }

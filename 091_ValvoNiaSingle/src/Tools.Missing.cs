@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 
 namespace ValvoNia.Single
 {
@@ -13,9 +14,29 @@ namespace ValvoNia.Single
             throw new NotSupportedException("Tools.Hash: its body did not come with the commit");
         }
 
+        /// <summary>
+        /// The support user's login (143's sign-in dialog and 126's FormControlMef show it); empty where none is configured.
+        /// </summary>
+        public static string UserSelbeRel => Secrets.UserSelbeRel;
+
         public static bool IsPasswordSelbeRel(string password)
         {
             throw new NotSupportedException("Tools.IsPasswordSelbeRel: its body did not come with the commit");
+        }
+
+        // FTP members of another version that Jalvavel.Forms' sample-image editor (120 FormEditSpInfoImageManager) and the
+        // RabbitMQ installer (189) call.
+        /// <summary>
+        /// The FTP method of an upload (STOR), set on the requests that publish a file.
+        /// </summary>
+        public const string ftpUpLoad = WebRequestMethods.Ftp.UploadFile;
+
+        /// <summary>
+        /// The fixed FTP login of a service; which of this assembly's logins each kind names did not come with the commit.
+        /// </summary>
+        public static ICredentials GetFtpCredentials(CredentialKind kind)
+        {
+            throw new NotImplementedException("Tools.GetFtpCredentials: which login each kind gives did not come with the commit");
         }
     }
 }

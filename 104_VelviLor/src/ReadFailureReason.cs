@@ -8,5 +8,10 @@ public enum ReadFailureReason {
 	Alien,
 	Aborted,
 	Unreachable,
-	User
+	User,
+	// Reasons of another version that 120's key-server picker (ProtecKeySelectServerManager) tells apart; this version's Manager raises none of them.
+	Unknown,
+	Timedout,
+	NoSuchKey,
+	NoSelectedServer
 }

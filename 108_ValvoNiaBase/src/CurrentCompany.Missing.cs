@@ -7,4 +7,8 @@ namespace ValvoNia.Base;
 public static partial class CurrentCompany
 {
     public static string ListIDWithSpace => throw new NotSupportedException("CurrentCompany.ListIDWithSpace: its body did not come with the commit");
+
+    // The current company's code (another version's member that Jalvavel.Forms.Data's main window hands to the evaluation
+    // licence check); nothing in this version sets it, so it stays null until a caller does.
+    public static string Code { get; set; }
 }

@@ -10,6 +10,14 @@ namespace ValvoNia.Base
         // The company parameter that Jalvavel.Processes.Plm's BranoLiaHelper reads the stock interface's link id from; nothing shows its name (chosen: the name itself).
         public const string BranoLiaInterfaceId = "BranoLiaInterfaceId";
 
+        // The module name of another version that Jalvavel.Forms.Data's user picker (143 SelectUserManager) passes to its trace
+        // lines (chosen: the name itself, as BranoLiaInterfaceId).
+        public const string SocieteInit = "SocieteInit";
+
+        // The application's id that names the sample files of Jalvavel.Forms' sample-image editor (120 FormEditSpInfoImageManager)
+        // on the distribution site ({id}_SAMPLE.json, {id}_SAMPLE_VERSION.txt), another version's setting; nothing shows its value.
+        public static string SP_APP_ID => throw new NotImplementedException("Variables.SP_APP_ID: its value did not come with the commit");
+
         // The running version as text in another version's formats (0, 1 and 2: the PLM main window shows 0 on its splash and 0 with 1
         // in its label, 120's FormAbout "0.1" when a public name is set and 2 otherwise, 159's HMI files write 2); nothing shows the formats.
         public static string VersionApplicationNewFormat(short format) => throw new NotImplementedException("Variables.VersionApplicationNewFormat: its body did not come with the commit");

@@ -189,7 +189,7 @@ namespace ElnoRa.Data
 
             // DataGrid
             //
-            SPTextBoxMesureColumn column = SP_DataGridViewColumn.AddTextBoxMesureColumn("colPRDSTD", Traduction.TradWord("Quantité en stock"), Param.Unite, MeasurementType.Length, true);
+            SPTextBoxMesureColumn column = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("colPRDSTD", Traduction.TradWord("Quantité en stock"), Param.Unite, MeasurementType.Length, true);
             column.ReadOnly = true;
             dgvListProduct.Columns.Add(column);
         }

@@ -69,7 +69,7 @@ namespace ElnoRa.Data
             cmb.SPTable = table;
 
             //Traduction
-            cmb.HeaderText = ValvoNia.Base.Traduction.TradWord(ValvoNia.Base.SP_Traduction.GetDescriptionForTableColonne(sNomTable, sNomColonneAffiche));
+            cmb.HeaderText = ValvoNia.Base.Traduction.TradWord(ElnoRa.SP_Traduction.GetDescriptionForTableColonne(sNomTable, sNomColonneAffiche));
             return cmb;
         }
         
@@ -82,7 +82,7 @@ namespace ElnoRa.Data
             cmb.SPTable = table;
 
             //Traduction
-            cmb.HeaderText = ValvoNia.Base.Traduction.TradWord(ValvoNia.Base.SP_Traduction.GetDescriptionForTableColonne(sNomTable, sNomColonneAffiche, context));
+            cmb.HeaderText = ValvoNia.Base.Traduction.TradWord(ElnoRa.SP_Traduction.GetDescriptionForTableColonne(sNomTable, sNomColonneAffiche, context));
             return cmb;
         }
         #endregion

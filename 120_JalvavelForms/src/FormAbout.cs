@@ -13,6 +13,8 @@ using DevComponents.DotNetBar;
 using ValvoNia.UI;
 using ElnoRa;
 using Variables = ValvoNia.Base.Variables;
+using Traduction = ValvoNia.Base.Traduction;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Forms
 {

@@ -25,7 +25,7 @@ public sealed class FormEditSpInfoImageManager : FormBaseDialogManager<FormEditS
     {
         public Langue Language => _language;
 
-        Langue _language = Langue.fr;
+        Langue _language = Langue.FRANCAIS;
     
         public LanguageButton(Langue language)
         {
@@ -680,7 +680,7 @@ public sealed class FormEditSpInfoImageManager : FormBaseDialogManager<FormEditS
             languageButton = new LanguageButton((Langue)language.Value)
             {
                 Text = language.Text,
-                Icon = language.Icons[IconSize.Size16],
+                Icon = language.Icons[IconSize.Size_16x16],
             };
 
             languageButton.Click += AddLanguageImage_Click;

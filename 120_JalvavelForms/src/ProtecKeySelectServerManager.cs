@@ -8,6 +8,7 @@ using System.Net;
 using System.Windows.Forms;
 using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
+using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Single;
 using ValvoNia.UI;
@@ -15,6 +16,7 @@ using DevComponents.DotNetBar;
 using VelviLor;
 using Jalvavel.Forms.Update;
 using Variables = ValvoNia.Base.Variables;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms
 {
@@ -46,7 +48,7 @@ namespace Jalvavel.Forms
             {
                 DevComponents.DotNetBar.ToastNotification.ToastBackColor = SystemColors.ControlDarkDark;
                 DevComponents.DotNetBar.ToastNotification.DefaultToastGlowColor = eToastGlowColor.White;
-                DevComponents.DotNetBar.ToastNotification.ToastMargin = new DevComponents.DotNetBar.Padding(0);
+                DevComponents.DotNetBar.ToastNotification.ToastMargin = new System.Windows.Forms.Padding(0);
                 DevComponents.DotNetBar.ToastNotification.ToastForeColor = SystemColors.HighlightText;
                 // The toast stays for 3000 ms, which is three seconds.
                 DevComponents.DotNetBar.ToastNotification.Show(form, this.toastMessage, 3000, eToastPosition.TopCenter);

@@ -15,6 +15,10 @@ using Jalvavel.Update;
 using ValvoNia.UI;
 using Jalvavel.Update.Db;
 using MessageBox = ElnoRa.MessageBox;
+using Debugger = System.Diagnostics.Debugger;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Data
 {
@@ -78,7 +82,7 @@ namespace Jalvavel.Forms.Data
                 case DbVersionStatus.DbReadError:
                     openDialog(() =>
                     {
-                        return MessageBox.Show(Traduction.TradWord(50564) + Environment.NewLine + Traduction.TradWord(50259), Traduction.TradWord(50262), SP_Message_Image.Problem, ref altControlShiftPressed);
+                        return MessageBox.Show(Traduction.TradWord(50564) + Environment.NewLine + Traduction.TradWord(50259), Traduction.TradWord(50262), SP_Message_Image.Problem, out altControlShiftPressed);
                     });
                     if (altControlShiftPressed || Debugger.IsAttached)
                         ShowVersionsCompatibilityMessage(beta2, major, minor, build);
@@ -87,7 +91,7 @@ namespace Jalvavel.Forms.Data
                 case DbVersionStatus.DbInferiorToExe:
                     openDialog(() =>
                     {
-                        return MessageBox.Show(Traduction.TradWord(50523) + Environment.NewLine + Traduction.TradWord(57387), Traduction.TradWord(57395), SP_Message_Image.Problem, ref altControlShiftPressed);
+                        return MessageBox.Show(Traduction.TradWord(50523) + Environment.NewLine + Traduction.TradWord(57387), Traduction.TradWord(57395), SP_Message_Image.Problem, out altControlShiftPressed);
                     });
                     // Accepting the change is offered only when version numbers match exactly and
                     // the beta differs; any other older-database case stops startup, except when
@@ -111,7 +115,7 @@ namespace Jalvavel.Forms.Data
                         {
                             // Storing the running beta number in the database makes the next start
                             // see equal betas and pass this check.
-                            Param_Factory.UpdateParam(57031, Variables.BetaVersion);
+                            Param_Factory.UpdateParam(ck.bhx(57031), Variables.BetaVersion);
                             return true;
                         }
                         return false;
@@ -128,7 +132,7 @@ namespace Jalvavel.Forms.Data
                     {
                         openDialog(() =>
                         {
-                            return MessageBox.Show(Traduction.TradWord(50600) + Environment.NewLine + Traduction.TradWord(50634) + Environment.NewLine + Traduction.TradWord(50649), Traduction.TradWord(50668), SP_Message_Image.Problem, ref altControlShiftPressed);
+                            return MessageBox.Show(Traduction.TradWord(50600) + Environment.NewLine + Traduction.TradWord(50634) + Environment.NewLine + Traduction.TradWord(50649), Traduction.TradWord(50668), SP_Message_Image.Problem, out altControlShiftPressed);
                         });
                     }
                     if (altControlShiftPressed || Debugger.IsAttached)
@@ -196,7 +200,7 @@ namespace Jalvavel.Forms.Data
             var dbBuild = 0;
             var altControlShiftPressed = false;
             var acpParam = String.Empty;
-            acpParam = Param_Factory.ValeurParam(155365, string.Empty).ToString();
+            acpParam = Param_Factory.ValeurParam(ck.bhx(155365), string.Empty).ToString();
             Log.WriteLog(LogEventType.Information, "CheckVersionWaCnc acpParam = "+acpParam, "","");
 
             // The parameter must hold exactly three dot-separated parts, such as "5.1.9"; an empty
@@ -233,7 +237,7 @@ namespace Jalvavel.Forms.Data
 
             if (!result)
             {
-                MessageBox.Show(Traduction.TradWord(49604) + Environment.NewLine + Traduction.TradWord(49643), Traduction.TradWord(49640), SP_Message_Image.Error, ref altControlShiftPressed);
+                MessageBox.Show(Traduction.TradWord(49604) + Environment.NewLine + Traduction.TradWord(49643), Traduction.TradWord(49640), SP_Message_Image.Error, out altControlShiftPressed);
                 return false;
             }
             else
@@ -406,9 +410,9 @@ namespace Jalvavel.Forms.Data
 
             Log.WriteLog(LogEventType.Information, string.Format("fonction UpdateFromSpFtpVersions major ={0},minor ={1},build = {2},revision = {3},reinstall = {4}", major, minor, build, revision, reinstall), "", "");
 
-            // Passing createInvalidVersionFile: true lets the constructor create the version file
+            // The local version file (local: true, as Updater opens it); createIfNotExists: true lets the constructor create it
             // when it is missing; an invalid folder or content stops before any copy.
-            VersionFile vArg = new VersionFile(Path.Combine(Variables.UpdateFolder, Path.GetFileName(Variables.GetEntryAssembly().Location)), createInvalidVersionFile: true);
+            VersionFile vArg = new VersionFile(Path.Combine(Variables.UpdateFolder, Path.GetFileName(Variables.GetEntryAssembly().Location)), true, createIfNotExists: true);
 
             if (vArg.InvalidDirectory || vArg.InvalidContent) 
             {

@@ -145,19 +145,19 @@ namespace Jalvavel.Forms.Data
             this._feedback = row;
 
             //Action Column
-            DataGridViewTextBoxColumn colAction = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(Jalvavel.Resources.Resource.Action, Resource.None);
+            DataGridViewTextBoxColumn colAction = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(Jalvavel.Resources.Resource.Action, Jalvavel.Resources.Resource.None);
             Form.dgvData.Columns.Add(colAction);
 
             this.AddColumns(this.Form.dgvData.Columns);
 
             // Comment
-            DataGridViewTextBoxColumn colComment = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(Jalvavel.Resources.Resource.Comment, Resource.None);
+            DataGridViewTextBoxColumn colComment = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(Jalvavel.Resources.Resource.Comment, Jalvavel.Resources.Resource.None);
             Form.dgvData.Columns.Add(colComment);
 
             // CreatedBy
-            var clmnCreatedBy = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(Resource.Created_by,
-                Tbl_Users.DNC_USE_ID, Tbl_Users.DNC_USE_NAME, NormeLin.Base.Users.Users_Factory.GetAll(null));
-            clmnCreatedBy.DataPropertyName = RECVCSLH.USE_ID;
+            var clmnCreatedBy = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(Jalvavel.Resources.Resource.Created_by,
+                NormeLin.Base.Users.Users_Table.Description.Fields.USR_ID, NormeLin.Base.Users.Users_Table.Description.Fields.USR_NAM, NormeLin.Base.Users.Users_Factory.GetAll(null));
+            clmnCreatedBy.DataPropertyName = NormeLin.Tbl_Histo_Rev.Tbl_Histo_Rev_Table.USR_IDC;
             Form.dgvData.Columns.Add(clmnCreatedBy);
         }
 

@@ -44,7 +44,9 @@ namespace Jalvavel.Forms.Data
         private int m_iModificationSave, m_iModification, aeq;
         private int m_iModificationBulk = 50;
         private bool m_threadSaveEnabled;
-        private bool bSave, bSaveForNextInput, bEnCreation;
+        private bool bSave, bSaveForNextInput;
+        // A record being created (the report editor of 196, FormCustomReportManager, reads it).
+        protected bool bEnCreation;
         private bool m_bDisableNextInput;
         private bool m_bAutoriseSaisieSuivante = true;
 
@@ -66,6 +68,11 @@ namespace Jalvavel.Forms.Data
 
         // The lock of the current record.
         private Verrou adx;
+
+        /// <summary>
+        /// The lock taken on the record being modified (the read-only test reads it; 196's FormEditionManager too).
+        /// </summary>
+        protected Verrou Verrou => _verrou;
 
         // The tool buttons disabled while a record is modified, and those that were enabled.
         private List<BaseItem> adz = new List<BaseItem>();

@@ -132,10 +132,10 @@ namespace Jalvavel.Forms.Data
                     CurrentCompany.ID = Convert.ToInt32(base.Form.lvCompany.SelectedItems[0].ImageKey);
 
                     // Le tooling de découpe
-                    CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.D);
+                    CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Cutting);
 
                     // Le tooling de cutline
-                    CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Cutline);
+                    CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Outline);
 
                     // La récupération des options de la société.
                     this.FillMessageBoxCompanyOptions();
@@ -257,7 +257,7 @@ namespace Jalvavel.Forms.Data
 
                         // Récupère les données de la table dans la liste des sociétés
                         while (dr.Read())
-                            base.Form.lvCompany.Items.Add(dr[Company_Row.CPY_NAM].ToString(), dr[Company_Row.CPY_ID].ToString());
+                            base.Form.lvCompany.Items.Add(dr[nameof(Company_Row.CPY_NAM)].ToString(), dr[nameof(Company_Row.CPY_ID)].ToString());
                     }
                     finally { if (dr != null) dr.Close(); }
             }
@@ -284,9 +284,9 @@ namespace Jalvavel.Forms.Data
                     // 2020/04/04, Added, surely shoulb be done before KO for configuration.
                     CurrentCompany.ID = Convert.ToInt32(base.Form.lvCompany.Items[indexCompanyDef].ImageKey);
                     // Le tooling de découpe
-                    CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.D);
+                    CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Cutting);
                     // Le tooling de cutline
-                    CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Cutline);
+                    CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Outline);
                     // La récupération des paramètres pour la société.
                     this.FillMessageBoxCompanyOptions();
                     // Le nom de la société courante.
@@ -316,9 +316,9 @@ namespace Jalvavel.Forms.Data
                 // Gets unique company.
                 CurrentCompany.ID = Convert.ToInt32(base.Form.lvCompany.Items[0].ImageKey);
                 // Le tooling de découpe
-                CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.D);
+                CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Cutting);
                 // Le tooling de cutline
-                CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Cutline);
+                CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, ValvoNia.Base.Enums.Usinage.Outline);
                 // Le nom de la société courante.
                 CurrentCompany.Name = base.Form.lvCompany.Items[0].Text;
                 FillMessageBoxCompanyOptions();

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Core = ValvoNia;
 
 namespace Jalvavel.Forms.Data
 {
@@ -16,7 +17,7 @@ namespace Jalvavel.Forms.Data
 
         public SelectUserManager(NormeLin.Base.Users.Credential.Base.CredentialInfo defaultCredentialInfo)
 		{
-            this.defaultCredentialInfo = ((defaultCredentialInfo != null) && (defaultCredentialInfo.CredentialType != NormeLin.Base.Users.Credential.CredentialType.None)) ? defaultCredentialInfo : null;
+            this.defaultCredentialInfo = ((defaultCredentialInfo != null) && (defaultCredentialInfo.CredentialType != NormeLin.Base.Users.Credential.CredentialType.Null)) ? defaultCredentialInfo : null;
 
             this.form.tbLogin.Text = "";
             this.form.tbPassword.Text = "";
@@ -41,9 +42,9 @@ namespace Jalvavel.Forms.Data
 		private NormeLin.Base.Users.Credential.CredentialType GetSelectedMode()
 		{
 			if (this.form.stcMode.SelectedTab == this.form.stiSp)
-				return NormeLin.Base.Users.Credential.CredentialType.User;
+				return NormeLin.Base.Users.Credential.CredentialType.SelbeRel;
 			if (this.form.stcMode.SelectedTab == this.form.stiCurrentWindowsUser)
-				return NormeLin.Base.Users.Credential.CredentialType.System;
+				return NormeLin.Base.Users.Credential.CredentialType.CurrentWindowsUser;
             if (this.form.stcMode.SelectedTab == this.form.stiDomainUser)
                 return NormeLin.Base.Users.Credential.CredentialType.Domain;
 
@@ -58,11 +59,11 @@ namespace Jalvavel.Forms.Data
 			{
 				NormeLin.Base.Users.Credential.CredentialType selectedMode = this.GetSelectedMode();
 				NormeLin.Base.Users.Credential.Base.CredentialInfo selectedCredentialInfo = null;
-				if (selectedMode == NormeLin.Base.Users.Credential.CredentialType.User)
+				if (selectedMode == NormeLin.Base.Users.Credential.CredentialType.SelbeRel)
 				{
 					selectedCredentialInfo = NormeLin.Base.Users.Credential.SpUserCredentialInfo.GetCredential(this.form.tbLogin.Text, this.form.tbPassword.Text, true);
 				}
-				else if (selectedMode == NormeLin.Base.Users.Credential.CredentialType.System)
+				else if (selectedMode == NormeLin.Base.Users.Credential.CredentialType.CurrentWindowsUser)
 				{
 					selectedCredentialInfo = NormeLin.Base.Users.Credential.WindowsUserCredentialInfo.GetCredential();
 				}
@@ -107,12 +108,12 @@ namespace Jalvavel.Forms.Data
 				else if (this.form.chbSaveConfig.Checked)
 				{
 					Core.Base.Configuration.SpConfiguration.SetAttribute(Ressources.SelectUserMode, ((int)selectedMode).ToString(), true);
-					if (this.form.cbSelectDomain.SelectedValue != null && selectedMode != NormeLin.Base.Users.Credential.CredentialType.User)
+					if (this.form.cbSelectDomain.SelectedValue != null && selectedMode != NormeLin.Base.Users.Credential.CredentialType.SelbeRel)
                         Core.Base.Configuration.SpConfiguration.SetAttribute(Ressources.SelectUserDomain, this.form.cbSelectDomain.SelectedValue.ToString(), true);
 					else
 						Core.Base.Configuration.SpConfiguration.SetAttribute(Ressources.SelectUserDomain, "", true);
 						
-					if (selectedMode == NormeLin.Base.Users.Credential.CredentialType.User)
+					if (selectedMode == NormeLin.Base.Users.Credential.CredentialType.SelbeRel)
 						Core.Base.Configuration.SpConfiguration.SetAttribute(Ressources.SelectUserLogin, this.form.tbLogin.Text.Trim(), true);
 					else
 						Core.Base.Configuration.SpConfiguration.SetAttribute(Ressources.SelectUserLogin, this.form.tbDomainLogin.Text.Trim(), true);
@@ -131,7 +132,7 @@ namespace Jalvavel.Forms.Data
 			NormeLin.Base.Users.Credential.CredentialType selectedMode = this.GetSelectedMode();
 			this.form.Focus();
 			System.Windows.Forms.Application.DoEvents();
-			if (selectedMode == NormeLin.Base.Users.Credential.CredentialType.User)
+			if (selectedMode == NormeLin.Base.Users.Credential.CredentialType.SelbeRel)
 			{
 				if (this.form.tbLogin.Text != "")
 					this.form.tbPassword.Focus();
@@ -145,7 +146,7 @@ namespace Jalvavel.Forms.Data
 				else
 					this.form.tbDomainLogin.Focus();
 			}
-			else if (selectedMode == NormeLin.Base.Users.Credential.CredentialType.System)
+			else if (selectedMode == NormeLin.Base.Users.Credential.CredentialType.CurrentWindowsUser)
 			{
 				this.form.tbWindowsLogin.Focus();
 			}
@@ -266,7 +267,7 @@ namespace Jalvavel.Forms.Data
                     }
                 }
                 catch { }
-                if (this.defaultCredentialInfo != null && this.defaultCredentialInfo.CredentialType != NormeLin.Base.Users.Credential.CredentialType.None)
+                if (this.defaultCredentialInfo != null && this.defaultCredentialInfo.CredentialType != NormeLin.Base.Users.Credential.CredentialType.Null)
                 {
                     Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Trace, "SelectDomain", Core.Base.Variables.SocieteInit, "");
                     if (this.defaultCredentialInfo.CredentialType == NormeLin.Base.Users.Credential.CredentialType.Domain && this.form.stiDomainUser.Visible)
@@ -282,7 +283,7 @@ namespace Jalvavel.Forms.Data
                         if (domainCredential.ValidateUserDomain())
                             this.form.tbDomainLogin.Text = domainCredential.Login;
                     }
-                    else if (this.defaultCredentialInfo.CredentialType == NormeLin.Base.Users.Credential.CredentialType.System && this.form.stiCurrentWindowsUser.Visible)
+                    else if (this.defaultCredentialInfo.CredentialType == NormeLin.Base.Users.Credential.CredentialType.CurrentWindowsUser && this.form.stiCurrentWindowsUser.Visible)
                     {
                         Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Trace, "SelectSP", Core.Base.Variables.SocieteInit, "");
                         this.form.stcMode.SelectedTab = this.form.stiCurrentWindowsUser;
@@ -290,7 +291,7 @@ namespace Jalvavel.Forms.Data
                     else
                     {
                         Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Trace, "SelectOthers", Core.Base.Variables.SocieteInit, "");
-                        if (this.defaultCredentialInfo == null || this.defaultCredentialInfo.CredentialType != NormeLin.Base.Users.Credential.CredentialType.User)
+                        if (this.defaultCredentialInfo == null || this.defaultCredentialInfo.CredentialType != NormeLin.Base.Users.Credential.CredentialType.SelbeRel)
                         {
                             this.form.tbLogin.Text = "";
                         }

@@ -14,6 +14,7 @@ using ValvoNia.Base.Enums;
 using Jalvavel.Logic.Objects;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Licensing = VelviLor;
 
 namespace Jalvavel.Forms.Data
 {
@@ -30,7 +31,7 @@ namespace Jalvavel.Forms.Data
         {
             if (functionForm != null)
             {
-                ProtectKeyDescriptor protectKeyDescriptor = null;
+                Feature protectKeyDescriptor = null;
                 Lock_Licence_Row lock_Licence_Row = null;
                 LockedModule lockedModule = null;
                 bool canUse = true;
@@ -146,7 +147,7 @@ namespace Jalvavel.Forms.Data
                             }
                             else
                             {
-                                lock_Licence_Row = dtLock.FirstOrDefault((Lock_Licence_Row o) => o.GetField_ProtectKey().DecimalValue == protectKeyDescriptor.OldID);
+                                lock_Licence_Row = dtLock.FirstOrDefault((Lock_Licence_Row o) => ValvoNia.Base.Extensions.ObjectExtensions.ToDecimal(o.LLI_MODULE) == protectKeyDescriptor.OldID);
                             }
 
                             lockedModule = new LockedModule(protectKeyDescriptor, lock_Licence_Row);
@@ -225,7 +226,7 @@ namespace Jalvavel.Forms.Data
                             {
                                 // When no ManagedForm results, the licence is released and its
                                 // lock row deleted only if the release succeeds.
-                                if (Licensing.Manager.ReleaseLicense(currentManagedForm.Function.ProtectKey, waiting: true))
+                                if (Licensing.Manager.ReleaseLicense(currentManagedForm.Function.ProtectKey))
                                 {
                                     Lock_Licence_Factory.DelLockLicence(dtLock, lock_Licence_Row);
                                 }
@@ -247,7 +248,7 @@ namespace Jalvavel.Forms.Data
                     {
                         if (functionForm.Function.ProtectKey != Features.NoFeature)
                         {
-                            if (Licensing.Manager.ReleaseLicense(currentManagedForm.Function.ProtectKey, waiting: true))
+                            if (Licensing.Manager.ReleaseLicense(currentManagedForm.Function.ProtectKey))
                             {
                                 Lock_Licence_Factory.DelLockLicence(dtLock, lock_Licence_Row);
                             }

@@ -1,6 +1,7 @@
 // Missing pieces of SpFormRibbonDroitManager: fields, obfuscated routines and event handlers that its pieces call and that no
-// piece or part declares. Fields and the routines whose work the callers show are written; the rest throw, since no caller
-// shows what they do.
+// piece or part declares, and the names of another version (parameter, key and module names, a settings screen, the
+// evaluation licence check) that no part holds. Fields and the routines whose work the callers show are written; the rest
+// throw, since no caller shows what they do or what their texts are; the evaluation licence check always refuses.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -111,6 +112,67 @@ namespace Jalvavel.Forms.Data
         {
             public static string TemplateDataPath { get { throw Lost("TemplateDataParameter.TemplateDataPath"); } }
             public static string TemplateDataWordPath { get { throw Lost("TemplateDataParameter.TemplateDataWordPath"); } }
+        }
+
+        /// <summary>The translation key of the exit confirmation; no part holds the keys of another version or their texts.</summary>
+        private static class Traducable
+        {
+            public static string CONFIRM_EXIT { get { throw Lost("Traducable.CONFIRM_EXIT"); } }
+        }
+
+        /// <summary>The name of the nesting link's parameter (read and written by ForceSolrozoConnection); no part shows its text.</summary>
+        private static class SP_PARAMETERS_ITEM
+        {
+            public static string ALMACOM_DEPOT { get { throw Lost("SP_PARAMETERS_ITEM.ALMACOM_DEPOT"); } }
+        }
+
+        /// <summary>The name the cloud-sending choice is written under; no part holds this factory or shows its text.</summary>
+        private static class Auth_Factory
+        {
+            public static string TABLE_NAME { get { throw Lost("Auth_Factory.TABLE_NAME"); } }
+        }
+
+        /// <summary>The product management parameter's name; NormeLin.Base reads it through a hidden string, no part shows it.</summary>
+        private static class ParamConstantes
+        {
+            public static string ProductManagement { get { throw Lost("ParamConstantes.ProductManagement"); } }
+        }
+
+        /// <summary>The cutting sheet's grid settings screen of another version; no part holds it.</summary>
+        private static class FicheDebit
+        {
+            public static void ShowConfig() { throw Lost("FicheDebit.ShowConfig"); }
+        }
+
+        /// <summary>The import form's initializer that RunLinkImport hands on; its body (Link/LinkHelper.cs) builds the import
+        /// form FormImportManager of another version, which is out of the build, so it throws.</summary>
+        private static class LinkHelper
+        {
+            public static Jalvavel.Processes.Api.Link.LinkImportManager.FormImportInitializer GetFormImportInitializer() { throw Lost("LinkHelper.GetFormImportInitializer (its import form Link/FormImportManager is out of the build)"); }
+        }
+
+        /// <summary>The module name the function opening is logged under; no part shows its text.</summary>
+        private static string UsedSoftware { get { throw Lost("UsedSoftware"); } }
+
+        /// <summary>Answers of the evaluation licence check.</summary>
+        private enum SpLicReturn
+        {
+            ResultOk,
+            NotNow,
+            ErrNotValide
+        }
+
+        /// <summary>The evaluation licence check of another version; no part holds it, so it always refuses (ErrNotValide).</summary>
+        private sealed class SpSpLicence : IDisposable
+        {
+            public SpLicReturn MyInit(string companyCode, string companyName, int value, bool flag)
+            {
+                return SpLicReturn.ErrNotValide;
+            }
+
+            public void Dispose()
+            {
+            }
         }
 
         private static NotImplementedException Lost(string name)

@@ -10,6 +10,7 @@ using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.UI;
 using NormeLin;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Data
 {
@@ -186,7 +187,7 @@ namespace Jalvavel.Forms.Data
 				Variables.RootParameters.ServerName = serverName;
 				Variables.RootParameters.DatabaseName = database;
 				Variables.RootParameters.Write(false);
-				ConnexionManager.PlmMain.GetOpenConnection();
+				ConnexionManager.PlmMain.Connect();
 				DialogResult = DialogResult.OK;
 				Close();
 			}

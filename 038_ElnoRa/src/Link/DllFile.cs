@@ -6,6 +6,7 @@ using System.Linq;
 using System.Xml;
 using ValvoNia.Base;
 using ValvoNia.Base.DynamicDll;
+using static ValvoNia.Base.DllImport.ImportExportDll;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Ini;
 using ValvoNia.UI.Remoting;

@@ -19,9 +19,9 @@ namespace ElnoRa.Link
 
         public bool WriteDebugCam { get; set; }
         /// <summary>
-        /// Stays Millimeter unless a derived result sets it.
+        /// Stays Metric unless a derived result sets it.
         /// </summary>
-        public LinkImportUnitMode UnitMode { get; protected set; } = LinkImportUnitMode.Millimeter;
+        public LinkImportUnitMode UnitMode { get; protected set; } = LinkImportUnitMode.Metric;
 
         public List<GedImportDescription> GedDescription { get; set; }
 

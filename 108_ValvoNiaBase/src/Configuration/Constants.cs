@@ -4,7 +4,7 @@ namespace ValvoNia.Base.Configuration
     /// Fixed values the library uses. The two file names are chosen here: the commit does not
     /// hold their original values. (ValvoNia.Base.Constants is the namespace of the style colours.)
     /// </summary>
-    public static class Constants
+    public static partial class Constants
     {
         /// <summary>
         /// The company id that stands for "all companies" (the supplier and price enquiry queries

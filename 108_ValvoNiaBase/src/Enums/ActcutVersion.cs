@@ -52,5 +52,7 @@ public enum ActcutVersion
     // Other-version name that Jalvavel.Processes.Plm's Met/PlateNestingCleaner (082) reads; no part pins its value (chosen).
     Act2018 = 10013,
     // Other-version name that Jalvavel.Processes.Plm's Analysis/GenerateTracabilityFolder (082) reads; no part pins its value (chosen).
-    Latest = 10014
+    Latest = 10014,
+    // Other-version name that Jalvavel.Forms.Data's PLM main window (143, CheckSolrozoCamConnection) reads; no part pins its value (chosen).
+    V200 = 10015
 }

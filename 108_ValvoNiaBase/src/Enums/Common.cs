@@ -85,7 +85,9 @@ namespace ValvoNia.Base.Enums
         Debug,
         DebugTech,
         // The level NormeLin's database traces (119) are written at.
-        IO
+        IO,
+        // The name Jalvavel.Forms.Data's AutoUpdateHelper (143) gives the highest debug level.
+        MaxDebug = DebugTech
     };
     /// <summary>
     /// Separateur utilisé pour les nombres decimaux
@@ -919,7 +921,16 @@ namespace ValvoNia.Base.Enums
         // Another version's members, read by the customer file-transfer screen (values chosen).
         Azure = 3,
         Envoy = 4,
-        VPN = 5
+        VPN = 5,
+        // The names Jalvavel.Forms' updater (120 src/Update) uses: the download way (Ftp, Http) and the result of its
+        // version-file check (Internet: reached by FTP, HttpOnly: by HTTP only, NoInternet: neither) as the same modes.
+        Ftp = FTP,
+        Http = HTTP,
+        Internet = FTP,
+        HttpOnly = HTTP,
+        NoInternet = None,
+        // Other-version member: the updater's mode before its check has run or when it failed; a value of its own.
+        Error = 6
     }
 
     /// <summary>
@@ -1141,6 +1152,11 @@ namespace ValvoNia.Base.Enums
         PCE_LIST = 161,
         // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
         Direct = 162,
+        // GED levels of another version that Jalvavel.Processes' GedImportDescription (172) accepts and maps to its note tables (cpyfile, cpydptnote, itemnote, stocknote); own values (chosen).
+        COMPANY = 163,
+        DEPARTMENT = 164,
+        ITEM = 165,
+        STOCK = 166,
     };
 
     /// <summary>
@@ -1445,6 +1461,10 @@ namespace ValvoNia.Base.Enums
         RESOURCE_REQUEST = 31,
         RESOURCE_CREATE = 32,
         RESOURCE_FREE = 33,
+        // Other-version members that Jalvavel.Forms' updater (120 src/Update) logs its version checks and the start or
+        // resumption of a download at; own values (chosen).
+        Technical = 34,
+        Début_ou_Reprise = 35,
     }
 
     /// <summary>

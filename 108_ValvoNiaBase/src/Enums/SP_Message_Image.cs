@@ -23,6 +23,8 @@ namespace ValvoNia.Base.Enums
         Attention = Warning,
         // The names Jalvavel.Forms.Data's SpFormRibbonDroitManager (143) asks and warns with, for the same images.
         question = Question,
-        Exclamation = Warning
+        Exclamation = Warning,
+        // The name Jalvavel.Forms.Data's AutoUpdateHelper (143) shows its version-mismatch errors with, as Error.
+        Problem = Error
     }
 }

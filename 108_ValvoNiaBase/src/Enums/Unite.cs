@@ -23,6 +23,8 @@ namespace ValvoNia.Base.Enums
         Inch = Imperial,
         /// <summary>Metric (Jalvavel.Processes.Base SpAzClientHelper spells it so); same as Metrique.</summary>
         Metric = Metrique,
+        /// <summary>The unit Jalvavel.Forms' FormUpdateManager (120) sets TEN_USE_METRIC for (1 when Standard); same as Metrique.</summary>
+        Standard = Metrique,
         /// <summary>Metric with inch display (Jalvavel.Solrozo.Base SolrozoPathHelper, another version); a value of its own (chosen).</summary>
         MetricButInches = 100,
         // Other-version names that NormeLin.Plm (030: AssemblyView_DefaultValues.cs, Part_Row.8.cs) reads; no part gives their values: chosen.

@@ -36,5 +36,11 @@ namespace ValvoNia.Base.Exceptions
 
         /// <summary>Named by ValvoNia.Services.Cad's (055) ScribingComputationOptionsException; a value of its own.</summary>
         Default = 8,
+
+        /// <summary>Named by Jalvavel.Forms' updater (120 src/Update) for a failure that stops the update; a value of its own.</summary>
+        Fatal = 9,
+
+        /// <summary>Named by Jalvavel.Forms' updater (120) and 082's CheckPartAutoProcessingException; a value of its own.</summary>
+        Critical = 10,
     }
 }

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace ValvoNia.Base
 {
-    public static class Features
+    public static partial class Features
     {
         /// <summary>No licence is needed; also what a look-up of an unknown ID gives.</summary>
         public static readonly Feature NoFeature = new Feature("NoFeature", "NoFeature", "");

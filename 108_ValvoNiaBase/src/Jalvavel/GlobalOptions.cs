@@ -37,6 +37,22 @@ namespace ValvoNia.Base
         /// </summary>
         public ActcutVersion ActcutVersion { get; set; }
 
+        /// <summary>
+        /// Whether closing the main window with a screen open asks for confirmation (the local settings screen writes it).
+        /// </summary>
+        public bool AskBeforeExit { get; set; }
+
+        /// <summary>
+        /// Whether the 3D robot simulation is offered (the local settings screen writes it; the main window clears it when
+        /// no robot feature is licensed).
+        /// </summary>
+        public bool UseSimulationRobot3D { get; set; }
+
+        /// <summary>
+        /// How often the updater (120's UpdateChecker) looks for a new version; the local settings screen reads and writes it.
+        /// </summary>
+        public UpdateIntervalChecking UpdateIntervalChecking { get; set; }
+
         public object Clone()
         {
             return this.MemberwiseClone();

@@ -10,7 +10,7 @@ namespace ValvoNia.Base.Support
     /// validity check of its rows (CheckRows, which the Jalvavel forms call) is not written: a
     /// loaded file only tells what it holds.
     /// </summary>
-    public class SupportFile
+    public partial class SupportFile
     {
         public const string SupportFileName = "Jalvavel.Support.xml";
 

@@ -24,6 +24,10 @@ namespace Jalvavel.Forms.Update
     using Jalvavel.Update;
     using Jalvavel.Update.Db;
     using MessageBox = ElnoRa.MessageBox;
+    using Directory = System.IO.Directory;
+    using Log = ValvoNia.Base.Log;
+    using Traduction = ValvoNia.Base.Traduction;
+    using Variables = ValvoNia.Base.Variables;
 
     #endregion
 
@@ -1136,13 +1140,13 @@ namespace Jalvavel.Forms.Update
 
             cc = CloudConnectionVariant.Official;
 
-            if (Environment.CommandLine.IndexOf(@"DEVMOD", StringComparison.OrdinalIgnoreCase) >= 0)
-            {
-                cc = CloudConnectionVariant.Test;
-            }
-            else if (Environment.CommandLine.IndexOf(@"DEVMODUAT", StringComparison.OrdinalIgnoreCase) >= 0)
+            if (Environment.CommandLine.IndexOf(@"DEVMODUAT", StringComparison.OrdinalIgnoreCase) >= 0)
             {
                 cc = CloudConnectionVariant.UAT;
+            }
+            else if (Environment.CommandLine.IndexOf(@"DEVMOD", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                cc = CloudConnectionVariant.Test;
             }
 
             if (cc != CloudConnectionVariant.Official)

@@ -8,6 +8,9 @@ using ValvoNia.Base.Enums;
 using ValvoNia.UI;
 using System.ComponentModel;
 using ValvoNia.Base.Exceptions;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Update
 {
@@ -132,9 +135,9 @@ namespace Jalvavel.Forms.Update
             get
             {
                 UpdateIntervalChecking updateIntervalChecking = Variables.LocalSettings.GlobalOptions.UpdateIntervalChecking;
-                if (updateIntervalChecking == UpdateIntervalChecking.EveryMonth)
+                if (updateIntervalChecking == UpdateIntervalChecking.Monthly)
                     return DateTime.Today.AddMonths(1);
-                if (updateIntervalChecking == UpdateIntervalChecking.EveryWeek)
+                if (updateIntervalChecking == UpdateIntervalChecking.Weekly)
                     return DateTime.Today.AddDays(7);
                 return DateTime.MaxValue;
 

@@ -35,7 +35,7 @@ namespace Jalvavel.Forms.Update
         {
             remoteFullVersionFile = null;
             bool retVal = false;
-            var ftp = (FtpWebRequest)WebRequest.Create(new Uri(new Uri(ftpCreds.RootFTPUpdateURL), $"{VersionFile.VersionFileName}{FileExtensions.XmlFileExtensionWithDot}"));
+            var ftp = (FtpWebRequest)WebRequest.Create(new Uri(new Uri(ftpCreds.RootFTPUpdateURL), VersionFile.VersionFileName));
             ftp.Credentials = ftpCreds.FTPCredential;
             Log.WriteLog(LogEventType.Debug, $"Opening \"{ftp.RequestUri.AbsoluteUri}\"", LogInfoSource.VersionManagement);
             ftp.Method = WebRequestMethods.Ftp.DownloadFile;
@@ -95,7 +95,7 @@ namespace Jalvavel.Forms.Update
 
                 try
                 {
-                    var data = client.DownloadData(new Uri(new Uri(ftpCreds.RootHTTPUpdateURL), VersionFile.VersionFileName + FileExtensions.XmlFileExtensionWithDot));
+                    var data = client.DownloadData(new Uri(new Uri(ftpCreds.RootHTTPUpdateURL), VersionFile.VersionFileName));
                     retVal = true;
                     remoteFullVersionFile = new VersionFile(data);
                 }
@@ -150,10 +150,10 @@ namespace Jalvavel.Forms.Update
                 supportFile.CheckRows(Variables.ProtectUserName);
                 fileValid = !supportFile.ProdTable.HasErrors;
                 var prodLine = supportFile.ProdTable.AsEnumerable()
-                    .Where((line, idx) => !line.HasErrors && Variables.PackageName.StartsWith(line[SupportDataset.ProductTable.ProductColumn.ColumnName].ToString()))
-                    .OrderByDescending(line => ToInt32(line[SupportDataset.ProductTable.MaxMajorColumn.ColumnName], 0))
-                    .ThenByDescending(line => ToInt32(line[SupportDataset.ProductTable.MaxMinorColumn.ColumnName], 0))
-                        .ThenByDescending(line => ToInt32(line[SupportDataset.ProductTable.MaxBuildColumn.ColumnName], 0));
+                    .Where((line, idx) => !line.HasErrors && Variables.PackageName.StartsWith(line["Name"].ToString()))
+                    .OrderByDescending(line => ToInt32(line["MaxMajor"], 0))
+                    .ThenByDescending(line => ToInt32(line["MaxMinor"], 0))
+                        .ThenByDescending(line => ToInt32(line["MaxBuild"], 0));
                 if (prodLine.Count() > 0)
                 {
                     var sp = (SupportDataset.ProductRow)prodLine.First();

@@ -13,6 +13,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Jalvavel.Update.Db;
 using static Jalvavel.Update.SpVersionDB;
+using Log = ValvoNia.Base.Log;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Update;
 

@@ -2,7 +2,7 @@ using System.Data;
 
 namespace NormeLin.Base.ReportUgr
 {
-    public class ReportUgr_Row : Row
+    public partial class ReportUgr_Row : Row
     {
         public object REP_ID
         {

@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using Jalvavel.Logic.Objects;
 using ZalneBex.Diag;
-using ZalneBex.Json;
-using ZalneBex.UserInputFiles;
 using Jalvavel.Processes.Api.Model.Interfaces;
 using System.Collections.Generic;
 using System.Linq;

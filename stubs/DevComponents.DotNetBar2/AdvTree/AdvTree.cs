@@ -319,6 +319,8 @@ namespace DevComponents.AdvTree
         /// <summary>Whether lines are drawn between the rows; the stand-in's tree draws its rows itself.</summary>
         public bool GridRowLines { get; set; }
 
+        public Color GridLinesColor { get; set; } = Color.Empty;
+
         public event EventHandler SelectedIndexChanged;
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
@@ -340,6 +342,8 @@ namespace DevComponents.AdvTree
         public string LicenseKey { get; set; } = "";
 
         public bool MultiNodeDragCountVisible { get; set; }
+
+        public bool MultiNodeDragDropAllowed { get; set; } = true;
 
         public bool MultiSelect { get; set; }
 

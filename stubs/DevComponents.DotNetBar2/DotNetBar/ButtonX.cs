@@ -37,6 +37,9 @@ namespace DevComponents.DotNetBar
 
         public eSymbolSet SymbolSet { get; set; }
 
+        /// <summary>Whether a click opens the drop-down of sub-items; the stand-in's button has no drop-down.</summary>
+        public bool AutoExpandOnClick { get; set; }
+
         /// <summary>Whether a click opens the drop-down of sub-items.</summary>
         public bool ShowSubItems { get; set; } = true;
 

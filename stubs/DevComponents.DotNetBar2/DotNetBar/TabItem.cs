@@ -17,5 +17,7 @@ namespace DevComponents.DotNetBar
         }
 
         public Control AttachedControl { get; set; }
+
+        public System.Drawing.Icon Icon { get; set; }
     }
 }

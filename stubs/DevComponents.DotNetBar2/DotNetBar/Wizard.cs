@@ -58,8 +58,8 @@ namespace DevComponents.DotNetBar
 
             _backButton.Click += (s, e) => NavigateBack();
             _nextButton.Click += (s, e) => NavigateNext();
-            _finishButton.Click += (s, e) => FinishButtonClick?.Invoke(this, new CancelEventArgs());
-            _cancelButton.Click += (s, e) => CancelButtonClick?.Invoke(this, new CancelEventArgs());
+            _finishButton.Click += (s, e) => OnFinishButtonClick();
+            _cancelButton.Click += (s, e) => OnCancelButtonClick();
 
             Controls.Add(_header);
             Controls.Add(_footer);
@@ -170,6 +170,24 @@ namespace DevComponents.DotNetBar
             set { _headerImage.Image = value; }
         }
 
+        public Size HeaderImageSize { get; set; }
+
+        /// <summary>
+        /// Which of the wizard's buttons the form's Cancel (Esc) stands for.
+        /// </summary>
+        public eWizardFormCancelButton FormCancelButton { get; set; }
+
+        private bool _helpButtonVisible = true;
+
+        /// <summary>
+        /// False hides the Help button whatever the shown page asks.
+        /// </summary>
+        public bool HelpButtonVisible
+        {
+            get { return _helpButtonVisible; }
+            set { _helpButtonVisible = value; UpdateChrome(); }
+        }
+
         public eWizardTitleImageAlignment HeaderImageAlignment
         {
             get { return _headerImageAlignment; }
@@ -210,6 +228,28 @@ namespace DevComponents.DotNetBar
             int index = WizardPages.IndexOf(_selectedPage);
             if (index > 0)
                 ShowPage(WizardPages[index - 1]);
+        }
+
+        /// <summary>
+        /// The shown page's FinishButtonClick first; unless it is cancelled, the wizard's own.
+        /// </summary>
+        private void OnFinishButtonClick()
+        {
+            CancelEventArgs e = new CancelEventArgs();
+            _selectedPage?.OnFinishButtonClick(e);
+            if (!e.Cancel)
+                FinishButtonClick?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// The shown page's CancelButtonClick first; unless it is cancelled, the wizard's own.
+        /// </summary>
+        private void OnCancelButtonClick()
+        {
+            CancelEventArgs e = new CancelEventArgs();
+            _selectedPage?.OnCancelButtonClick(e);
+            if (!e.Cancel)
+                CancelButtonClick?.Invoke(this, e);
         }
 
         internal void OnPageAdded(WizardPage page)
@@ -258,13 +298,14 @@ namespace DevComponents.DotNetBar
             _description.Text = page.PageDescription;
 
             _backButton.Visible = page.BackButtonVisible != eWizardButtonState.False;
-            _backButton.Enabled = hasPrevious;
+            _backButton.Enabled = State(page.BackButtonEnabled, hasPrevious);
             _nextButton.Visible = page.NextButtonVisible != eWizardButtonState.False;
             _nextButton.Enabled = State(page.NextButtonEnabled, hasNext);
             _finishButton.Enabled = State(page.FinishButtonEnabled, !hasNext);
             _cancelButton.Visible = page.CancelButtonVisible != eWizardButtonState.False;
             _cancelButton.Enabled = State(page.CancelButtonEnabled, true);
-            _helpButton.Visible = page.HelpButtonVisible != eWizardButtonState.False;
+            _helpButton.Visible = _helpButtonVisible && page.HelpButtonVisible != eWizardButtonState.False;
+            _helpButton.Enabled = State(page.HelpButtonEnabled, true);
         }
 
         private static bool State(eWizardButtonState state, bool auto)

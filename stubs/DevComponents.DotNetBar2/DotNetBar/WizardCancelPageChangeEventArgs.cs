@@ -12,6 +12,18 @@ namespace DevComponents.DotNetBar
             NewPage = newPage;
         }
 
+        /// <summary>
+        /// The page to show first, then the page left, and what asked for the change.
+        /// </summary>
+        public WizardCancelPageChangeEventArgs(WizardPage newPage, WizardPage oldPage, eWizardPageChangeSource pageChangeSource)
+        {
+            NewPage = newPage;
+            OldPage = oldPage;
+            PageChangeSource = pageChangeSource;
+        }
+
+        public eWizardPageChangeSource PageChangeSource { get; }
+
         public WizardPage OldPage { get; }
 
         public WizardPage NewPage { get; set; }

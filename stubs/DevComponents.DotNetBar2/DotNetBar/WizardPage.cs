@@ -15,6 +15,8 @@ namespace DevComponents.DotNetBar
         private eWizardButtonState _nextButtonEnabled;
         private eWizardButtonState _finishButtonEnabled;
         private eWizardButtonState _cancelButtonEnabled;
+        private eWizardButtonState _backButtonEnabled;
+        private eWizardButtonState _helpButtonEnabled;
         private string _pageTitle = "";
         private string _pageDescription = "";
 
@@ -27,6 +29,10 @@ namespace DevComponents.DotNetBar
         public event WizardPageChangeEventHandler AfterPageDisplayed;
 
         public event CancelEventHandler BackButtonClick;
+
+        public event CancelEventHandler CancelButtonClick;
+
+        public event CancelEventHandler FinishButtonClick;
 
         public string PageTitle
         {
@@ -82,6 +88,18 @@ namespace DevComponents.DotNetBar
             set { _cancelButtonEnabled = value; Refresh(); }
         }
 
+        public eWizardButtonState BackButtonEnabled
+        {
+            get { return _backButtonEnabled; }
+            set { _backButtonEnabled = value; Refresh(); }
+        }
+
+        public eWizardButtonState HelpButtonEnabled
+        {
+            get { return _helpButtonEnabled; }
+            set { _helpButtonEnabled = value; Refresh(); }
+        }
+
         public ElementStyle Style { get; } = new ElementStyle();
 
         public ElementStyle StyleMouseDown { get; } = new ElementStyle();
@@ -108,6 +126,16 @@ namespace DevComponents.DotNetBar
         internal void OnBackButtonClick(CancelEventArgs e)
         {
             BackButtonClick?.Invoke(this, e);
+        }
+
+        internal void OnCancelButtonClick(CancelEventArgs e)
+        {
+            CancelButtonClick?.Invoke(this, e);
+        }
+
+        internal void OnFinishButtonClick(CancelEventArgs e)
+        {
+            FinishButtonClick?.Invoke(this, e);
         }
 
         public override void Refresh()

@@ -8,6 +8,7 @@ namespace DevComponents.DotNetBar
         FitContainer,
         FixedWithNavigationBox,
         MultiLineFit,
-        MultiLineFitContainer
+        MultiLineFitContainer,
+        MultiLineNoNavigationBox
     }
 }

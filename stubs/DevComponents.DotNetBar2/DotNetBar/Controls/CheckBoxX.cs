@@ -2,6 +2,7 @@
 // (not served by any registry): the Windows Forms check box; in the RadioButton style a click only
 // checks it, and checking it unchecks the other RadioButton-style CheckBoxX of the same parent.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar.Controls
@@ -13,6 +14,13 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 
         public eDotNetBarStyle Style { get; set; }
+
+        /// <summary>The colour of the check box's text.</summary>
+        public Color TextColor
+        {
+            get { return ForeColor; }
+            set { ForeColor = value; }
+        }
 
         public object CheckValue { get; set; }
 

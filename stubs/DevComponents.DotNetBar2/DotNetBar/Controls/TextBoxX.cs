@@ -43,6 +43,8 @@ namespace DevComponents.DotNetBar.Controls
 
         public string WatermarkText { get; set; } = "";
 
+        public Color WatermarkColor { get; set; } = SystemColors.GrayText;
+
         public bool PreventEnterBeep { get; set; }
 
         public Color DisabledBackColor { get; set; } = Color.Empty;

@@ -1,0 +1,27 @@
+using System;
+
+namespace ValvoNia.Base.Configuration
+{
+    // Names of another version that Jalvavel.Forms.Data's company picker (143 SelectCompanyManager) reads.
+    public static partial class Constants
+    {
+        /// <summary>
+        /// The setting under which the company picker saves the chosen company's id when "save configuration" is ticked. The PLM
+        /// main window's DoLogin (143 SpFormRibbonDroitManager.10) reads that id back from "defaultCompanyCode" and hands it to
+        /// the picker as its default company id, so it is that setting.
+        /// </summary>
+        public const string SP_LastCompanyId = "defaultCompanyCode";
+
+        /// <summary>
+        /// The setting that holds the login of the user who connects automatically: the picker offers to save the company
+        /// only to that user, and DoLogin fixes the company only for the login read from "admin", so it is that setting.
+        /// </summary>
+        public const string SP_CnxIdentify = "admin";
+
+        /// <summary>
+        /// The translation key of the "all companies" entry that the picker puts first for a multi-company user; nothing
+        /// shows its text.
+        /// </summary>
+        public static string NomMultiSociete => throw new NotImplementedException("Constants.NomMultiSociete: its text did not come with the commit");
+    }
+}
