@@ -5,11 +5,7 @@ namespace DevComponents.DotNetBar
 {
     public enum eToastGlowColor
     {
-        None,
-        Red,
         Blue,
-        Green,
-        Orange,
         White
     }
 }
