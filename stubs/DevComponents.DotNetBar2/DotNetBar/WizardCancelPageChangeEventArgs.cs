@@ -13,16 +13,13 @@ namespace DevComponents.DotNetBar
         }
 
         /// <summary>
-        /// The page to show first, then the page left, and what asked for the change.
+        /// The page to show first, then the page left, and what asked for the change (which the stand-in does not keep).
         /// </summary>
         public WizardCancelPageChangeEventArgs(WizardPage newPage, WizardPage oldPage, eWizardPageChangeSource pageChangeSource)
         {
             NewPage = newPage;
             OldPage = oldPage;
-            PageChangeSource = pageChangeSource;
         }
-
-        public eWizardPageChangeSource PageChangeSource { get; }
 
         public WizardPage OldPage { get; }
 

@@ -4,7 +4,6 @@ namespace DevComponents.DotNetBar
 {
     public enum eSymbolSet
     {
-        Awesome,
         Material
     }
 }
