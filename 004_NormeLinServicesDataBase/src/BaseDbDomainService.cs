@@ -109,13 +109,13 @@ public abstract class BaseDbDomainService<TRepository, TEntity, TDomainLink>(
 	}
 
 
-	public async Task AddRangeAsync(IEnumerable<TEntity> entities, CancellationToken cancellationToken = default) =>
+	public async Task AddPrepared(IEnumerable<TEntity> entities, CancellationToken cancellationToken = default) =>
 		await Repository.Add(entities, cancellationToken);
 
-	public async Task UpdateRangeAsync(IEnumerable<TEntity> entities, CancellationToken cancellationToken = default) =>
+	public async Task UpdatePrepared(IEnumerable<TEntity> entities, CancellationToken cancellationToken = default) =>
 		await Repository.Update(entities, cancellationToken);
 
-	public async Task<int> RemoveRangeAsync(IEnumerable<TEntity> entities, bool saveChanges = true, CancellationToken cancellationToken = default)
+	public async Task<int> Remove(IEnumerable<TEntity> entities, bool saveChanges = true, CancellationToken cancellationToken = default)
 	{
 		await Repository.Remove(entities, cancellationToken);
 
@@ -133,7 +133,7 @@ public abstract class BaseDbDomainService<TRepository, TEntity, TDomainLink>(
 	public async Task<Result<IReadOnlyList<TDomainLink>>> GetAll(CancellationToken cancellationToken = default) =>
 		await GetAll(null, null, false, cancellationToken);
 
-	public async Task<IReadOnlyList<TEntity>> GetAllAsync(bool tracked = false, CancellationToken cancellationToken = default) =>
+	public async Task<IReadOnlyList<TEntity>> GetAllAsEntityList(bool tracked = false, CancellationToken cancellationToken = default) =>
 		await Repository.GetAll(tracked, null, null, null, cancellationToken);
 
 	public async Task<Result<IReadOnlyList<TDomainLink>>> GetAll(Func<Task<IReadOnlyList<TEntity>>>? getFunction, Func<IReadOnlyList<TDomainLink>, Task<Result>>? expandFunction = null, bool tracked = false, CancellationToken cancellationToken = default)

@@ -1,6 +1,5 @@
 using AutoMapper;
 using GarteVia.Core.Messaging;
-using NormeLin.Services.Helpers;
 using ZalneBex.Core;
 using GarteVia.Core.SqlData.Services.Database;
 using System;
@@ -39,7 +38,7 @@ namespace NormeLin.Services.DataBase
         /// <summary>
         /// Remove entity from database by id.
         /// </summary>
-        public async Task<Result<int>> RemoveByIds(IEnumerable<int> ids, CancellationToken cancellationToken = default)
+        public async Task<Result<int>> DeleteByIds(IEnumerable<int> ids, CancellationToken cancellationToken = default)
         {
             // Null and empty input both fail here, before any query runs, so callers can't tell
             // them apart from other invalid responses.

@@ -1,4 +1,6 @@
 using Jalvavel.Analysis.Application;
+using Jalvavel.Analysis.Services;
+using Jalvavel.Analysis.Services.SqlData.InMemory;
 using GarteVia.Core;
 using GarteVia.Core.Endpoints;
 using GarteVia.Core.Extensions.Application;
@@ -19,6 +21,8 @@ namespace GarteVia.Analysis.API
 
             var backend = new BackendAnalysis(builder.Host.GetHostType());
             builder.Services.AddApplicationLayer(backend);
+            builder.Services.AddAnalysisSqlInMemoryMocking()
+                .AddAnalysisServices();
             builder.Services.AddAutoMapper(cfg => { },
                 typeof(Jalvavel.Analysis.HttpServices.AssemblyRef).Assembly,
                 typeof(Jalvavel.Analysis.Services.AssemblyRef).Assembly);

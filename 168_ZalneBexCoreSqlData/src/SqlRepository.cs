@@ -85,7 +85,7 @@ public abstract partial class SqlRepository<TEntity> : ISqlRepository<TEntity>
         return dbContext.GetUserId();
     }
 
-    protected async Task<int> ExecuteNonQuery(string query, IEnumerable<DbParameter> parameters, CancellationToken cancellationToken)
+    protected async Task<int> ExecuteNonQuery(string query, IEnumerable<DbParameter>? parameters = null, CancellationToken cancellationToken = default)
     {
         // The command is disposed even when execution throws.
         DbCommand? cmd = null;

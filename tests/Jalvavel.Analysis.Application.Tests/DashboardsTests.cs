@@ -12,6 +12,10 @@ using Jalvavel.Analysis.HttpServices.Dashboards.Dto;
 using Jalvavel.Analysis.HttpServices.Dashboards.Endpoints.GetAll;
 using Jalvavel.Analysis.Lib.Enums;
 using Jalvavel.Analysis.Services.DataBase.Dashboards;
+using Jalvavel.Analysis.Services.SqlData;
+using ZalneBex.Default.Entities.Production.Fabjob;
+using ZalneBex.Default.Entities.ProjectManager.Project;
+using ZalneBex.Default.Entities.Stock.Order;
 using FluentValidation;
 using MediatR;
 using Microsoft.AspNetCore.Mvc.Testing;
@@ -90,6 +94,53 @@ namespace Jalvavel.Analysis.Application.Tests
 
             Assert.True(result.IsFailure);
             Assert.Equal(default, service.Asked);
+        }
+
+        private sealed class SignedInUser : ZalneBex.Core.SqlData.IDbInfo
+        {
+            public string DatabaseServer => "";
+            public string DatabaseName => "";
+            public string DatabaseUser => "";
+            public string DatabasePassword => "";
+            public int? UserId => 1;
+            public bool IsDatabaseConfigured() => false;
+            public string GetConnectionString() => "";
+        }
+
+        [Fact]
+        public async Task Api_BuildsTheCompanysDashboardFromTheDatabaseStore()
+        {
+            // The signed-in user that the context stamps on the rows the test saves.
+            await using var factory = new WebApplicationFactory<GarteVia.Analysis.API.Program>().WithWebHostBuilder(b => b
+                .ConfigureTestServices(s => s.AddScoped<ZalneBex.Core.SqlData.IDbInfo, SignedInUser>()));
+            using var scope = factory.Services.CreateScope();
+            var db = scope.ServiceProvider.GetRequiredService<AnalysisDbContext>();
+            var start = new DateTime(2026, 3, 2);
+            db.Projects.AddRange(new ProjectEntity { Id = 3101, Name = "P1", CompanyId = 31, StartDate = start.AddDays(2) },
+                                 new ProjectEntity { Id = 3102, Name = "P2", CompanyId = 32, StartDate = start.AddDays(2) });
+            db.Fabjobs.Add(new FabjobEntity { Id = 3101, Name = "F1", CompanyId = 31, ProductionStartDate = start.AddDays(-3), ProductionEndDate = start.AddDays(40) });
+            db.Orders.Add(new OrderEntity { Id = 3101, Number = "O1", CompanyId = 31, ProjectId = 3102, DeliveryDate = start.AddDays(50) });
+            await db.SaveChangesAsync();
+
+            var result = await scope.ServiceProvider.GetRequiredService<ISender>().Send(new GetAllDashboardsQueryDto(31, start, start.AddDays(28)));
+
+            Assert.True(result.IsSuccess);
+            Assert.IsType<DbDashboardService>(scope.ServiceProvider.GetRequiredService<IDbDashboardService>());
+            Assert.Equal(new[] { ("P1", DashboardCardSubTypeDto.Project), ("F1", DashboardCardSubTypeDto.Fabjob) },
+                         result.Value.DashboardCards.Select(c => (c.Label, c.SubType)));
+        }
+
+        [Fact]
+        public async Task WeekContext_NumbersWeeksFromTheCompanysFirstDayByTheFourDayRule()
+        {
+            var monday = await new ObvaTec.Tools.WeekService().GetContext(DayOfWeek.Monday);
+            var sunday = await new ObvaTec.Tools.WeekService().GetContext(DayOfWeek.Sunday);
+
+            var lastOf2026 = monday.GetWeekNumber(new DateTime(2027, 1, 1));
+            Assert.Equal((2026, 53, new DateTime(2026, 12, 28)), (lastOf2026.Year, lastOf2026.Number, lastOf2026.FirstDate));
+            Assert.Equal((2027, 1), (lastOf2026.GetNext().Year, lastOf2026.GetNext().Number));
+            var sundayWeek = sunday.GetWeekNumber(new DateTime(2026, 1, 3));
+            Assert.Equal((2025, 53, new DateTime(2025, 12, 28)), (sundayWeek.Year, sundayWeek.Number, sundayWeek.FirstDate));
         }
 
         [Fact]

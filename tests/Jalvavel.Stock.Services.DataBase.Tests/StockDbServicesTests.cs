@@ -125,5 +125,20 @@ namespace Jalvavel.Stock.Services.DataBase.Tests
             Assert.Equal(11, Assert.Single(ofCompany.Value!).Id);
             Assert.Equal(2, ofAll.Value!.Count);
         }
+
+        [Fact]
+        public async Task UpdateWithRules_RefusesAPartThatGivesAnotherArticlesCombination()
+        {
+            var services = await Services();
+            var articles = services.GetRequiredService<IDbStockArticleService>();
+            var added = await articles.AddWithRules(new[] { 7701, 7702 }.Select(partId =>
+                new StockArticleLink { Data = new Jalvavel.Stock.StockArticles.StockArticle { PartId = partId, ValuationUnitId = 1 } }), 1);
+
+            var updated = await articles.UpdateWithRules(new[] { new StockArticleLink
+                { Id = added.Value![1].Id, Data = new Jalvavel.Stock.StockArticles.StockArticle { PartId = 7701, ValuationUnitId = 1 } } }, 1, false);
+
+            var error = Assert.Single(Assert.IsAssignableFrom<GarteVia.Core.Messaging.IValidationResult>(updated).Errors);
+            Assert.Equal($"Zadaná kombinace článku již existuje v ID: {added.Value[0].Id}", error.Message);
+        }
     }
 }

@@ -62,7 +62,7 @@ namespace NormeLin.HttpServices.Tests
                 var result = await client.GetProfileIdForStock(new GetProfileIdForStockQueryDto(new[] { 40 }));
 
                 var (request, body) = Assert.Single(backend.Received);
-                Assert.Equal((HttpMethod.Post, "http://data.test/profile/stock", "Bearer tok"), (request.Method, request.RequestUri!.ToString(), request.Headers.Authorization!.ToString()));
+                Assert.Equal((HttpMethod.Post, "http://data.test/Stock/Profile", "Bearer tok"), (request.Method, request.RequestUri!.ToString(), request.Headers.Authorization!.ToString()));
                 Assert.Equal("{\"ProfileIds\":[40]}", body);
                 Assert.True(result.IsSuccess);
                 Assert.Equal(41, result.Value.ProfileIdDictionary[40]);

@@ -30,6 +30,19 @@ namespace VelviLor.Assist.Tests
         }
 
         [Fact]
+        public void EachPageFillsTheAreaBetweenTheHeaderAndTheFooter()
+        {
+            using (var wizard = new LicensingAssistWizard(useLDK: true))
+            {
+                var control = Field<Wizard>(wizard, "wizardControl");
+                wizard.Show();
+
+                // The form's client area is 580 by 400; the header is 60 pixels high, the footer 46.
+                Assert.Equal(new System.Drawing.Rectangle(0, 60, 580, 294), control.SelectedPage.Bounds);
+            }
+        }
+
+        [Fact]
         public void LdkAndRmsTogetherAreRefused()
         {
             Assert.Throws<ArgumentException>(() => new LicensingAssistWizard(useLDK: true, useRMS: true));

@@ -5,16 +5,15 @@ using GarteVia.Core.Messaging;
 using GarteVia.Core.Services.Parameters;
 using GarteVia.Core.Settings;
 using GarteVia.Core.SqlData.Services.Database;
+using GarteVia.Core.SqlData.Extensions.Data;
 using NormeLin.Lib.Enums;
 using NormeLin.Lib.Extensions;
 using NormeLin.Lib.Parameters;
-using NormeLin.Services.DataBase.Profiles.UsedStates;
 using ObvaTec.Errors;
 using ObvaTec.Extensions;
 using ObvaTec.Parameters;
 using ZalneBex.Core;
 using ZalneBex.Core.Extensions;
-using ZalneBex.Core.Services.DataFilters;
 using ZalneBex.Default.Entities.Common.Profile;
 using ZalneBex.Default.Entities.Stock.StockArticle;
 using ZalneBex.Default.Entities.Stock.StorageThreshold;
@@ -26,7 +25,7 @@ namespace NormeLin.Services.DataBase.Profiles;
 /// <summary>
 ///     Handles creating, updating, deleting and retrieving profile data by using a <see cref="IProfileRepository" />
 /// </summary>
-public class DbProfileService : BaseDbIdDomainService<IProfileRepository, ProfileEntity, ProfileLink>, IDbProfileService
+public partial class DbProfileService : BaseDbIdDomainService<IProfileRepository, ProfileEntity, ProfileLink>, IDbProfileService
 {
     #region Constructors
 
@@ -44,9 +43,9 @@ public class DbProfileService : BaseDbIdDomainService<IProfileRepository, Profil
 
     #region Methods
 
-    public override async Task<Result<int>> DeleteById(int id, CancellationToken cancellationToken = default)
+    public async Task<Result<int>> Delete(int id, CancellationToken cancellationToken = default)
     {
-        logger.LogTrace("DeleteById...");
+        logger.LogTrace("Delete...");
         // Loaded untracked and removed through the repository; an empty or null lookup result
         // means the id does not exist, and Failure, not NotFound, is returned in that case.
         var getResult = await GetByIdsAsEntityList([id], false, cancellationToken);
@@ -62,7 +61,7 @@ public class DbProfileService : BaseDbIdDomainService<IProfileRepository, Profil
         return Result.Failure<int>(BaseDbServiceError.EntityNotFound(id));
     }
 
-    public async Task<Result<byte[]>> GetImage(int id, CancellationToken cancellationToken = default)
+    public async Task<Result<byte[]>> GetProfileImageById(int id, CancellationToken cancellationToken = default)
     {
         // Loaded untracked because it is only read.
         var entity = await Repository.GetById(id, cancellationToken, false);
@@ -74,7 +73,7 @@ public class DbProfileService : BaseDbIdDomainService<IProfileRepository, Profil
 
         // Only the plate-equality category carries an image; every other category gives NotFound
         // with an Invalid error naming that category rather than an empty image.
-        if (entity.Category != ProfileCategoryEntity.PlateEquality)
+        if (entity.Category != ProfileCategoryEntity.Plate)
         {
             return Result.NotFound<byte[]>(Invalid(entity.Category.AsEnum<ProfileCategory>()));
         }
@@ -99,7 +98,7 @@ public class DbProfileService : BaseDbIdDomainService<IProfileRepository, Profil
     }
 
     /// <inheritdoc />
-    public async Task<Result<IReadOnlyDictionary<int, int?>>> GetIdForStock(IEnumerable<int> profileIds,
+    public async Task<Result<IReadOnlyDictionary<int, int?>>> GetProfileIdForStock(IEnumerable<int> profileIds,
         CancellationToken cancellationToken = default)
     {
         // The stock lookup depends on the configured default stock unit system, mapped to its
@@ -112,14 +111,14 @@ public class DbProfileService : BaseDbIdDomainService<IProfileRepository, Profil
     }
 
     /// <inheritdoc />
-    public override async Task<Result<IReadOnlyList<ProfileLink>>> Replace(IEnumerable<ProfileLink> dataList,
-        Func<IEnumerable<ProfileLink>, Task<Result>>? itemFallbackValidationAction = null, CancellationToken cancellationToken = default)
+    public async Task<Result<IReadOnlyList<ProfileLink>>> UpdateItems(IEnumerable<ProfileLink> dataList,
+        CancellationToken cancellationToken = default)
     {
-        logger.LogTrace("Replace...");
+        logger.LogTrace("UpdateItems...");
 
         if (dataList == null)
             return await Task.FromResult(Result.Failure<IReadOnlyList<ProfileLink>>(
-                BaseDbServiceError.ArgumentNullError(nameof(dataList), $"{nameof(Replace)}")));
+                BaseDbServiceError.ArgumentNullError(nameof(dataList), $"{nameof(UpdateItems)}")));
 
         // check, which profiles exist
         var profileIds = new HashSet<int>();
@@ -127,10 +126,10 @@ public class DbProfileService : BaseDbIdDomainService<IProfileRepository, Profil
         {
             // Only updates pass this check; an item marked for adding fails the whole call before
             // any entity is loaded or changed.
-            if (!profile.CheckAction(canUpdate: true)) // add = false
+            if (!profile.CheckAction(isUpdateAllowed: true)) // add = false
             {
                 return await Task.FromResult(Result.Failure<IReadOnlyList<ProfileLink>>(
-                    InvalidDomainAction(profile.Action, nameof(Replace))));
+                    InvalidDomainAction(profile.Action, nameof(UpdateItems))));
             }
 
             // Id is read with .Value, so an item without an id throws here; duplicate ids collapse
@@ -192,7 +191,7 @@ public class DbProfileService : BaseDbIdDomainService<IProfileRepository, Profil
 
         if (visible is not null)
         {
-            filter = filter is null ? p => p.Visible == visible : filter.And(p => p.Visible == visible);
+            filter = filter is null ? p => p.Visible == visible : filter.AndAlso(p => p.Visible == visible);
         }
 
         return await GetAll(async () =>
@@ -203,14 +202,14 @@ public class DbProfileService : BaseDbIdDomainService<IProfileRepository, Profil
                 null, // sorting
                 null,
                 cancellationToken);
-        }, async list => await ApplyAdditionalProperties(list, additionalProperties, cancellationToken), cancellationToken);
+        }, async list => await ApplyAdditionalProperties(list, additionalProperties, cancellationToken), cancellationToken: cancellationToken);
     }
 
     /// <inheritdoc />
-    public async Task<Result<ProfileLink>> Create(ProfileLink profile,
+    public async Task<Result<ProfileLink>> Add(ProfileLink profile,
         CancellationToken cancellationToken = default)
     {
-        logger.LogTrace("Create...");
+        logger.LogTrace("Add...");
         var result = await Add([profile], cancellationToken);
 
         if (result.IsFailure)
@@ -223,7 +222,7 @@ public class DbProfileService : BaseDbIdDomainService<IProfileRepository, Profil
     }
 
     /// <inheritdoc />
-    public override async Task<Result<IReadOnlyList<ProfileLink>>> Add(IEnumerable<ProfileLink> entities,
+    public async Task<Result<IReadOnlyList<ProfileLink>>> Add(IEnumerable<ProfileLink> entities,
         CancellationToken cancellationToken = default)
     {
         logger.LogTrace("Add...");
@@ -242,10 +241,10 @@ public class DbProfileService : BaseDbIdDomainService<IProfileRepository, Profil
     }
 
     /// <inheritdoc />
-    public async Task<Result<ProfileLink>> UpdateItem(ProfileLink profile,
+    public async Task<Result<ProfileLink>> Update(ProfileLink profile,
         CancellationToken cancellationToken = default)
     {
-        logger.LogTrace("UpdateItem...");
+        logger.LogTrace("Update...");
         var result = await UpdateItems([profile], cancellationToken);
 
         if (result.IsFailure)

@@ -1,7 +1,6 @@
 using GarteVia.Core.Messaging;
 using GarteVia.Core.Services.WorkUnit;
 using NormeLin.Lib.Enums;
-using NormeLin.Workers;
 using ObvaTec.Process;
 using ZalneBex.Default.Entities.Common.Profile;
 using ZalneBex.Default.Entities.Stock.StockArticle;

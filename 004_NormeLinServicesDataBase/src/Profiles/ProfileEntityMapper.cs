@@ -10,177 +10,72 @@ public class ProfileEntityMapper : AutoMapper.Profile
 {
     public ProfileEntityMapper()
     {
-        // Each column is filled through GetNullableDoubleValue or GetNullableByteArrayValue for
-        // one ProfileDim key, so adding a dimension means adding both an entry here and a matching
-        // block in the reverse map below.
+        // Each length column is filled from the dim of the same name in the description (null where the
+        // description holds no value for it), the geometry and image columns from the byte-array dims.
         CreateMap<global::NormeLin.Profiles.Profile, ProfileEntity>()
-            .ForMember(entity => entity.Name, opt => opt.MapFrom(data => data.Name))
-            .ForMember(entity => entity.Note,
+            .ForMember(entity => entity.Description,
                 opt => opt.MapFrom(data => data.Description == null ? string.Empty : data.Description))
-            .ForMember(entity => entity.MaximumScrap, opt => opt.MapFrom(data => data.MaximumScrap))
-            .ForMember(entity => entity.UnitSystemId, opt => opt.MapFrom(data => data.ProfileDescription.Unit))
-            .ForMember(entity => entity.CategoryId, opt => opt.MapFrom(data => data.ProfileDescription.Category))
-            .ForMember(entity => entity.ADim, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.A)))
-            .ForMember(entity => entity.BDim, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.B)))
-            .ForMember(entity => entity.XDim, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.X)))
-            .ForMember(entity => entity.YDim, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.Y)))
-            .ForMember(entity => entity.SDim, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.S)))
-            .ForMember(entity => entity.TDim, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.T)))
-            .ForMember(entity => entity.TwistAngle, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.C)))
-            .ForMember(entity => entity.RollRadius, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.R)))
-            .ForMember(entity => entity.Exp, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.Exp)))
-            .ForMember(entity => entity.LengthStep, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.LengthStep)))
-            .ForMember(entity => entity.LengthStep2, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.LengthStep2)))
-            .ForMember(entity => entity.LengthExtra, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.LengthExtra)))
-            .ForMember(entity => entity.HeightDim, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.Height)))
-            .ForMember(entity => entity.SectionArea, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.SectionArea)))
-            .ForMember(entity => entity.Gauge, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.Gauge)))
-            .ForMember(entity => entity.UnitWeightPerMeter, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.UnitWeightPerMeter)))
-            .ForMember(entity => entity.RollingMargins, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.RollingMargins)))
-            .ForMember(entity => entity.SmallRadius, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.SmallRadius)))
-            .ForMember(entity => entity.Coeff, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableDoubleValue(ProfileDim.Coeff)))
-            .ForMember(entity => entity.SerializedGeometry, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableByteArrayValue(ProfileDim.SerializedGeometry)))
-            .ForMember(entity => entity.TwistStep, opt => opt.MapFrom(data =>
-                data.ProfileDescription.GetNullableByteArrayValue(ProfileDim.TwistStep)))
-            .ForMember(entity => entity.NestingTypeId, opt => opt.MapFrom(data =>
-                ProfileHelper.GetNestingType(data.ProfileDescription.Category)))
-            .ForMember(entity => entity.h, opt => opt.Ignore())
-            .ForMember(entity => entity.EnableForBundle, opt => opt.Ignore())
-            .ForMember(entity => entity.s, opt => opt.Ignore())
-            .ForMember(entity => entity.hl, opt => opt.Ignore());
+            .ForMember(entity => entity.Unit, opt => opt.MapFrom(data => data.ProfileDescription.Unit.AsEnum<UnitSystemEntity>()))
+            .ForMember(entity => entity.Category, opt => opt.MapFrom(data => data.ProfileDescription.Category.AsEnum<ProfileCategoryEntity>()))
+            .ForMember(entity => entity.H, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.H)))
+            .ForMember(entity => entity.H1, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.H1)))
+            .ForMember(entity => entity.B, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.B)))
+            .ForMember(entity => entity.C, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.C)))
+            .ForMember(entity => entity.A, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.A)))
+            .ForMember(entity => entity.A1, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.A1)))
+            .ForMember(entity => entity.E, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.E)))
+            .ForMember(entity => entity.R, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.R)))
+            .ForMember(entity => entity.B1, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.B1)))
+            .ForMember(entity => entity.C1, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.C1)))
+            .ForMember(entity => entity.E1, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.E1)))
+            .ForMember(entity => entity.R1, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.R1)))
+            .ForMember(entity => entity.R2, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.R2)))
+            .ForMember(entity => entity.Ex, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.Ex)))
+            .ForMember(entity => entity.Ey, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.Ey)))
+            .ForMember(entity => entity.Tr, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.Tr)))
+            .ForMember(entity => entity.Tr1, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.Tr1)))
+            .ForMember(entity => entity.Prc, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.Prc)))
+            .ForMember(entity => entity.Prc1, opt => opt.MapFrom(data => GetDouble(data, ProfileDim.Prc1)))
+            .ForMember(entity => entity.Geometry, opt => opt.MapFrom(data => GetBytes(data, ProfileDim.Geometry)))
+            .ForMember(entity => entity.Image, opt => opt.MapFrom(data => GetBytes(data, ProfileDim.Image)));
 
-        // Only ProfileDescription is built by hand; the remaining members rely on AutoMapper's
-        // name matching, and unit system, category and the note-to-description pair are not set in
-        // this block.
+        // The profile is built for the entity's category and unit system; each column that holds a value
+        // becomes the value of its dim.
         CreateMap<ProfileEntity, global::NormeLin.Profiles.Profile>()
-            .ForMember(data => data.ProfileDescription, opt => opt.MapFrom((entity, data, _, _) => new()
+            .ConvertUsing((entity, _, _) =>
             {
-                ADim = new()
+                var profile = new global::NormeLin.Profiles.Profile(entity.Category.AsEnum<ProfileCategory>(), entity.Unit.AsEnum<UnitSystem>())
                 {
-                    Dim = ProfileDim.A,
-                    Value = entity.ADim ?? 0
-                },
-                BDim = new()
-                {
-                    Dim = ProfileDim.B,
-                    Value = entity.BDim ?? 0
-                },
-                XDim = new()
-                {
-                    Dim = ProfileDim.X,
-                    Value = entity.XDim ?? 0
-                },
-                YDim = new()
-                {
-                    Dim = ProfileDim.Y,
-                    Value = entity.YDim ?? 0
-                },
-                SDim = new()
-                {
-                    Dim = ProfileDim.S,
-                    Value = entity.SDim ?? 0
-                },
-                TDim = new()
-                {
-                    Dim = ProfileDim.T,
-                    Value = entity.TDim ?? 0
-                },
-                TwistAngle = new()
-                {
-                    Dim = ProfileDim.C,
-                    Value = entity.TwistAngle
-                },
-                RollRadius = new()
-                {
-                    Dim = ProfileDim.R,
-                    Value = entity.RollRadius
-                },
-                Exp = new()
-                {
-                    Dim = ProfileDim.Exp,
-                    Value = entity.Exp
-                },
-                LengthStep = new()
-                {
-                    Dim = ProfileDim.LengthStep,
-                    Value = entity.LengthStep
-                },
-                LengthStep2 = new()
-                {
-                    Dim = ProfileDim.LengthStep2,
-                    Value = entity.LengthStep2
-                },
-                LengthExtra = new()
-                {
-                    Dim = ProfileDim.LengthExtra,
-                    Value = entity.LengthExtra
-                },
-                Height = new()
-                {
-                    Dim = ProfileDim.Height,
-                    Value = entity.HeightDim
-                },
-                SectionArea = new()
-                {
-                    Dim = ProfileDim.SectionArea,
-                    Value = entity.SectionArea
-                },
-                Gauge = new()
-                {
-                    Dim = ProfileDim.Gauge,
-                    Value = entity.Gauge
-                },
-                UnitWeightPerMeter = new()
-                {
-                    Dim = ProfileDim.UnitWeightPerMeter,
-                    Value = entity.UnitWeightPerMeter
-                },
-                RollingMargins = new()
-                {
-                    Dim = ProfileDim.RollingMargins,
-                    Value = entity.RollingMargins
-                },
-                SmallRadius = new()
-                {
-                    Dim = ProfileDim.SmallRadius,
-                    Value = entity.SmallRadius
-                },
-                Coeff = new()
-                {
-                    Dim = ProfileDim.Coeff,
-                    Value = entity.Coeff
-                },
-                SerializedGeometry = new()
-                {
-                    Dim = ProfileDim.SerializedGeometry,
-                    Value = entity.SerializedGeometry ?? new byte[0]
-                },
-                TwistStep = new()
-                {
-                    Dim = ProfileDim.TwistStep,
-                    Value = entity.TwistStep ?? new byte[0]
-                }
-            }));
+                    Name = entity.Name,
+                    Description = entity.Description,
+                    MaximumScrap = entity.MaximumScrap,
+                    LinearWeight = entity.LinearWeight,
+                    LinearSurface = entity.LinearSurface,
+                    Section = entity.Section
+                };
+                SetDouble(profile, ProfileDim.H, entity.H);
+                SetDouble(profile, ProfileDim.H1, entity.H1);
+                SetDouble(profile, ProfileDim.B, entity.B);
+                SetDouble(profile, ProfileDim.C, entity.C);
+                SetDouble(profile, ProfileDim.A, entity.A);
+                SetDouble(profile, ProfileDim.A1, entity.A1);
+                SetDouble(profile, ProfileDim.E, entity.E);
+                SetDouble(profile, ProfileDim.R, entity.R);
+                SetDouble(profile, ProfileDim.B1, entity.B1);
+                SetDouble(profile, ProfileDim.C1, entity.C1);
+                SetDouble(profile, ProfileDim.E1, entity.E1);
+                SetDouble(profile, ProfileDim.R1, entity.R1);
+                SetDouble(profile, ProfileDim.R2, entity.R2);
+                SetDouble(profile, ProfileDim.Ex, entity.Ex);
+                SetDouble(profile, ProfileDim.Ey, entity.Ey);
+                SetDouble(profile, ProfileDim.Tr, entity.Tr);
+                SetDouble(profile, ProfileDim.Tr1, entity.Tr1);
+                SetDouble(profile, ProfileDim.Prc, entity.Prc);
+                SetDouble(profile, ProfileDim.Prc1, entity.Prc1);
+                SetBytes(profile, ProfileDim.Geometry, entity.Geometry);
+                SetBytes(profile, ProfileDim.Image, entity.Image);
+                return profile;
+            });
         // Flattens the link by mapping its Data profile through the map above; the key, audit
         // dates and user ids are ignored so that mapping a link onto an existing record leaves
         // those columns as the database holds them.
@@ -205,5 +100,23 @@ public class ProfileEntityMapper : AutoMapper.Profile
                 CreationUserId = source.CreationUserId,
                 ModificationUserId = source.ModificationUserId
             });
+    }
+
+    private static double? GetDouble(global::NormeLin.Profiles.Profile profile, ProfileDim dim)
+        => profile.ProfileDescription?.GetValue(dim) is DoubleProfileDimValue value ? value.Value : null;
+
+    private static byte[]? GetBytes(global::NormeLin.Profiles.Profile profile, ProfileDim dim)
+        => profile.ProfileDescription?.GetValue(dim) is ByteArrayProfileDimValue value ? value.Value : null;
+
+    private static void SetDouble(global::NormeLin.Profiles.Profile profile, ProfileDim dim, double? value)
+    {
+        if (value is not null)
+            profile.ProfileDescription[dim] = new DoubleProfileDimValue(new DoubleProfileDimDescription(dim)) { Value = value.Value };
+    }
+
+    private static void SetBytes(global::NormeLin.Profiles.Profile profile, ProfileDim dim, byte[]? value)
+    {
+        if (value is not null)
+            profile.ProfileDescription[dim] = new ByteArrayProfileDimValue(new ByteArrayProfileDimDescription(dim)) { Value = value };
     }
 }

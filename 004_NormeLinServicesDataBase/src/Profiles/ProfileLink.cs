@@ -1,9 +1,5 @@
 using Microsoft.EntityFrameworkCore;
-using GarteVia.Core.SqlData.DataBase;
 using NormeLin.Profiles;
-using NormeLin.Profiles.Lib;
-using NormeLin.QualityGroups.Lib;
-using NormeLin.SpecifierSequences.Lib;
 using NormeLin.Lib;
 using Profile = NormeLin.Profiles.Profile;
 

@@ -1,7 +1,4 @@
-using GarteVia.Core.SqlData.DataBase;
 using NormeLin.Profiles;
-using NormeLin.Profiles.Lib;
-using NormeLin.Goods;
 using NormeLin.Lib;
 
 namespace NormeLin.Services.DataBase.Profiles;

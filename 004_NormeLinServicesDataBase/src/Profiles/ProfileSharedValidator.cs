@@ -1,9 +1,6 @@
 using FluentValidation;
 using GarteVia.Core.SqlData.Extensions.Data;
-using NormeLin.Lib.Shared;
 using NormeLin.Profiles;
-using NormeLin.Profiles.Lib;
-using NormeLin.QualityGroups;
 using NormeLin.Lib;
 
 namespace NormeLin.Services.DataBase.Profiles;
@@ -15,11 +12,12 @@ public partial class ProfileSharedValidator : AbstractValidator<IProfileShared>
     /// </summary>
     public ProfileSharedValidator()
     {
+        // The lengths are those of the profile table's columns (ProfileConfiguration).
         RuleFor(x => x.Name)
-            .SetNameRules();
+            .SetNameRules(31);
             
         RuleFor(x => x.Description)
-            .SetNullableTextRules();
+            .SetNullableTextRules(30);
 
         // MaximumScrap uses the same double rules as the physical measures.
         RuleFor(x => x.MaximumScrap)

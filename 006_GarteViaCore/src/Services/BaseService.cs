@@ -31,4 +31,10 @@ public abstract class BaseService : IService
     {
         return ServiceProvider.GetRequiredService<T>();
     }
+
+    /// <summary>
+    /// The parameter service of the application parameters T, as the service provider holds it.
+    /// </summary>
+    protected Parameters.IApplicationParameterService<T> GetParameters<T>() where T : ObvaTec.Parameters.ApplicationParameters, new()
+        => GetService<Parameters.IApplicationParameterService<T>>();
 }

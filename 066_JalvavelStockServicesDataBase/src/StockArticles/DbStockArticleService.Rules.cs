@@ -109,7 +109,8 @@ public partial class DbStockArticleService
             | materialHasChanged
             | (stockArticleToPrepare.TreatmentId ?? 0) != (existingStockArticle?.TreatmentId ?? 0)
             | (stockArticleToPrepare.PaintingId ?? 0) != (existingStockArticle?.PaintingId ?? 0)
-            | productHasChanged;
+            | productHasChanged
+            | (stockArticleToPrepare.PartId ?? 0) != (existingStockArticle?.PartId ?? 0);
         var valuationUnitIdHasChanged = (stockArticleToPrepare.ValuationUnitId ?? 0) != (existingStockArticle?.ValuationUnitId ?? 0);
 
         StockArticleUsedType stockArticleUsedType = existingStockArticle is not null
@@ -117,7 +118,7 @@ public partial class DbStockArticleService
                 ? exisitingStockArticleIsUsedType
                 : 0;
 
-        // Articles already used in stock keep their linked profile, material, treatment, painting and product.
+        // Articles already used in stock keep their linked profile, material, treatment, painting, product and part.
         if (existingStockArticle is not null && hasLinkedEntityId
             && (stockArticleUsedType == StockArticleUsedType.Used || stockArticleUsedType == StockArticleUsedType.UsedWithDimensions))
             preparedEntity.Validations.Add(new(nameof(StockArticleEntity), "U článku v používaném skladu není možné změnit materiál, povrchovou úpravu, motiv, profil a profilový produkt."));

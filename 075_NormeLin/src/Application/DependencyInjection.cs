@@ -1,7 +1,9 @@
 using System.Reflection;
+using FluentValidation;
 using Microsoft.Extensions.DependencyInjection;
 using GarteVia.Core;
 using GarteVia.Core.Behaviors;
+using GarteVia.Core.Endpoints;
 using GarteVia.Core.SqlData.Behaviors;
 using GarteVia.Core.SqlData.Dto;
 using NormeLin.HttpServices;
@@ -14,6 +16,20 @@ namespace NormeLin.Application;
 /// </summary>
 public static class DependencyInjection
 {
+    /// <summary>
+    /// The data application layer as the Data API program joins it: AddMyApplicationServices (handlers, behaviors,
+    /// save-id validators, database services), the request validators and mappers of this assembly, the DTO
+    /// mappers of the HTTP services and this assembly's endpoints.
+    /// </summary>
+    public static IServiceCollection AddDataApplicationLayer(this IServiceCollection services, IBackend backend)
+    {
+        backend.AddMyApplicationServices(services);
+        services.AddValidatorsFromAssembly(Assembly.GetExecutingAssembly());
+        services.AddAutoMapper(Assembly.GetExecutingAssembly(), typeof(HttpServices.AssemblyRef).Assembly);
+        services.AddEndpoints(Assembly.GetExecutingAssembly());
+        return services;
+    }
+
     /// <summary>
     /// 指定されたバックエンド情報を基に、アプリケーションのサービスとミドルウェアを依存性注入コンテナに追加します。
     /// </summary>

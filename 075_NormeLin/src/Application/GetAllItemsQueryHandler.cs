@@ -4,7 +4,6 @@ using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Dto;
 using GarteVia.Core.SqlData.Endpoints.GetAllItems;
 using NormeLin.Services.DataBase;
-using NormeLin.Services.Exceptions;
 
 namespace NormeLin.Application;
 
@@ -15,7 +14,7 @@ namespace NormeLin.Application;
 /// <typeparam name="TGetAllItemsQueryDto">Тип DTO запроса получения списка сущностей <see cref="TResponseDto"/>.</typeparam>
 /// <typeparam name="TResponseDto">Тип возвращаемого объекта - RTO, который имплементирует <see cref="BaseDto"/>.</typeparam>
 /// <typeparam name="TDbService">Тип сервиса предоставляющего доступ к БД. Имплементируют <see cref="IDbDomainService"/></typeparam>
-public abstract class GetAllItemsQueryHandler<TGetAllItemsQueryDto, TResponseDto, TDbService, TDomainLink> : 
+public abstract partial class GetAllItemsQueryHandler<TGetAllItemsQueryDto, TResponseDto, TDbService, TDomainLink> : 
     GetItemsQueryHandler<TGetAllItemsQueryDto, TResponseDto, TDbService>
     where TGetAllItemsQueryDto : IGetItemsQuery<TResponseDto>
     where TResponseDto : class

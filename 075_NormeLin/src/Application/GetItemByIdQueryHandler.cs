@@ -6,7 +6,6 @@ using GarteVia.Core.SqlData.Dto;
 using GarteVia.Core.SqlData.Endpoints;
 using GarteVia.Core.SqlData.Endpoints.GetItemById;
 using NormeLin.Services.DataBase;
-using NormeLin.Services.Exceptions;
 
 namespace NormeLin.Application;
 
@@ -16,7 +15,7 @@ namespace NormeLin.Application;
 /// <typeparam name="TGetByIdQueryDto">Тип DTO запроса на получение сущности.</typeparam>
 /// <typeparam name="TResponseDto">Тип сущности - возвращаемый объект.</typeparam>
 /// <typeparam name="TDbService">Тип сервиса для взаимодействия с БД.</typeparam>
-public abstract class GetItemByIdQueryHandler<TGetByIdQueryDto, TResponseDto, TDbService, TDomainLink> : 
+public abstract partial class GetItemByIdQueryHandler<TGetByIdQueryDto, TResponseDto, TDbService, TDomainLink> : 
     BaseDbDomainQueryHandler<TGetByIdQueryDto, TResponseDto, TDbService>
     where TGetByIdQueryDto : BaseGetByIdQueryDto<TResponseDto>
     where TResponseDto : class

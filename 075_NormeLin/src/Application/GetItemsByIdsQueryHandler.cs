@@ -5,7 +5,6 @@ using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Dto;
 using GarteVia.Core.SqlData.Endpoints.GetItemsByIds;
 using NormeLin.Services.DataBase;
-using NormeLin.Services.Exceptions;
 
 namespace NormeLin.Application;
 
@@ -16,7 +15,7 @@ namespace NormeLin.Application;
 /// <typeparam name="TResponseDto">Тип возвращаемого объекта.</typeparam>
 /// <typeparam name="TDbService">Тип сервиса для взаимодействия с БД. Должен реализовывать
 /// <see cref="IDbIdDomainService"/>.</typeparam>
-public abstract class GetItemsByIdsQueryHandler<TGetItemsByIdsQueryDto, TResponseDto, TDbService, TDomainLink> : 
+public abstract partial class GetItemsByIdsQueryHandler<TGetItemsByIdsQueryDto, TResponseDto, TDbService, TDomainLink> : 
     GetItemsQueryHandler<TGetItemsByIdsQueryDto, TResponseDto, TDbService>
     where TGetItemsByIdsQueryDto: BaseGetByIdsQueryDto<TResponseDto>
     where TResponseDto : class

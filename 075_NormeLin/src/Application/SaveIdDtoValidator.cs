@@ -48,7 +48,7 @@ public class SaveIdDtoValidator<T> : AbstractValidator<ISaveIdDto<T>>, ISaveIdDt
                 }
             }
             // --- 削除操作 ---
-            else if (saveId.Action == SaveIdActionDto.Delete)
+            else if (saveId.Action == SaveIdActionDto.Keep)
             {
                 // Delete は ID が必須で、Data の存在は許可しない
                 if (saveId.Id == null || saveId.Data != null)
@@ -60,7 +60,7 @@ public class SaveIdDtoValidator<T> : AbstractValidator<ISaveIdDto<T>>, ISaveIdDt
                 }
             }
             // --- 作成操作 ---
-            else if (saveId.Action == SaveIdActionDto.Create)
+            else if (saveId.Action == SaveIdActionDto.Add)
             {
                 // Create は ID が存在してはならず、Data が必要
                 if (saveId.Id != null || saveId.Data == null)

@@ -10,7 +10,7 @@ internal static class ApiRoutes
     {
         public static string GetTemplate() => "Materials/GetTemplate";
 
-        public static string GetByIds() => "Materials/GetByIds";
+        public static string GetByIds() => "material/GetItemsByIdsQueryDto";
 
         public static string Add() => "Materials";
 

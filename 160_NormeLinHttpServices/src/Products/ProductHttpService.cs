@@ -43,7 +43,7 @@ public class ProductHttpService : DataHttpService, IProductHttpService
     /// GetByIdsAsync unchanged.
     /// </summary>
     public async Task<Result<IReadOnlyDictionary<int, ProductDto>>> GetByIds(GetProductByIdsQueryDto query, CancellationToken cancellationToken)
-         => await GetByIdsAsync<ProductDto>(Routing.Products, query.Ids, product => product.Id, null, cancellationToken);
+         => await GetByIdsAsync<ProductDto>($"{Routing.Products}/GetItemsByIdsQueryDto", query.Ids, product => product.Id, null, cancellationToken);
 
     /// <summary>
     /// The template route is a fixed path segment under the products route, beside the id-based

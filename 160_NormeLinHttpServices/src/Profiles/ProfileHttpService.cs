@@ -62,7 +62,7 @@ public class ProfileHttpService(IHttpService httpService, IUserContext userConte
     {
         // Results are keyed by each profile's Id, so a profile missing on the server has no entry
         // rather than a null value.
-        return await GetByIdsAsync<ProfileDto>("profiles", query.Ids, profile => profile.Id, null, cancellationToken);
+        return await GetByIdsAsync<ProfileDto>("Profiles/GetItemsByIdsQueryDto", query.Ids, profile => profile.Id, null, cancellationToken);
     }
     public async Task<Result<FileContentHttpResult>> GetImage(GetProfileImageQueryDto query, CancellationToken cancellationToken)
     {
@@ -73,7 +73,7 @@ public class ProfileHttpService(IHttpService httpService, IUserContext userConte
     {
         // Uses POST even though it only looks up a profile, so the query object travels as the
         // request body.
-        return await CallEndpoint<GetProfileIdForStockQueryDto, GetProfileIdForStockResponseDto>(HttpMethodType.Post, $"profile/stock", command, cancellationToken);
+        return await CallEndpoint<GetProfileIdForStockQueryDto, GetProfileIdForStockResponseDto>(HttpMethodType.Post, $"Stock/Profile", command, cancellationToken);
     }
 
     public async Task<Result<ProfileTemplateResponseDto>> GetTemplate(GetProfileTemplateQueryDto query, CancellationToken cancellationToken)

@@ -53,6 +53,26 @@ public static class ParameterExtensions
     }
     
     /// <summary>
+    /// Written for the build (ParameterRepository calls it): each pair becomes one row of TAB_GENERIC_STRING_STRING.
+    /// </summary>
+    public static DbParameter GetDbParameter(this IEnumerable<(string, string)> values, string parameterName)
+    {
+        if (values is null)
+        {
+            throw new ArgumentNullException(nameof(values));
+        }
+
+        var table = TabGenericStringString.GetDataTable();
+
+        foreach (var value in values)
+        {
+            table.Rows.Add(value.Item1, value.Item2);
+        }
+
+        return TableVariablesHelper.GetParameter(table, parameterName);
+    }
+
+    /// <summary>
     /// Uses the ID column and removes duplicates first; e.g. 3, 3, 5 gives two rows, 3 and 5, in no
     /// guaranteed order.
     /// </summary>

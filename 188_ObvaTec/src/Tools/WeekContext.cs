@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace ObvaTec.Tools;
 
-public class WeekContext
+public partial class WeekContext
 {
     private SortedList<Week, Week>? _weekList;
     private Dictionary<int, Week>? _dicWeek;

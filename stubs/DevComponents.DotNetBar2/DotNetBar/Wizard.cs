@@ -1,6 +1,6 @@
 // Stand-in for DevComponents.DotNetBar.Wizard of the DevComponents DotNetBar control library (not served
-// by any registry): a header with the shown page's title, the pages in their order, and a footer with
-// Back, Next, Finish, Cancel and Help. Next raises the page's NextButtonClick and, unless cancelled,
+// by any registry): a header with the shown page's title, the pages in their order, each in the area between
+// the header and a footer with Back, Next, Finish, Cancel and Help. Next raises the page's NextButtonClick and, unless cancelled,
 // shows the following page; Back shows the previous one. A page is shown only if its
 // BeforePageDisplayed is not cancelled. A button state Auto follows the page's place in the order.
 using System.ComponentModel;
@@ -257,10 +257,12 @@ namespace DevComponents.DotNetBar
             page.Owner = this;
             page.Visible = false;
             Controls.Add(page);
+            LayoutPages();
             if (_selectedPage == null)
             {
                 _selectedPage = page;
                 page.Visible = true;
+                page.BringToFront();
             }
             UpdateChrome();
         }
@@ -325,6 +327,25 @@ namespace DevComponents.DotNetBar
             _description.Bounds = new Rectangle(HeaderDescriptionIndent, _header.Height / 2, _header.Width - HeaderDescriptionIndent - 8, _header.Height / 2 - 4);
             _title.BringToFront();
             _description.BringToFront();
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            LayoutPages();
+        }
+
+        /// <summary>
+        /// Each interior page fills the area between the header and the footer; an exterior one (a
+        /// welcome or closing page) the area above the footer, over the header.
+        /// </summary>
+        private void LayoutPages()
+        {
+            int bottom = System.Math.Max(_header.Height, ClientSize.Height - _footer.Height);
+            foreach (WizardPage page in WizardPages)
+                page.Bounds = page.InteriorPage
+                    ? new Rectangle(0, _header.Height, ClientSize.Width, bottom - _header.Height)
+                    : new Rectangle(0, 0, ClientSize.Width, bottom);
         }
 
         private void LayoutFooter()

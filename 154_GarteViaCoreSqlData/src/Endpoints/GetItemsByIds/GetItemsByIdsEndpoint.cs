@@ -27,7 +27,7 @@ public abstract class GetItemsByIdsEndpoint<TGetItemsByIdsQueryDto, TResponseDto
     /// Uses the generic query type's name, so every derived endpoint shares this operation id; Name
     /// prefixes EntityName to keep it distinct.
     /// </summary>
-    private string OperationIdValue => nameof(GetItemsByIdsQueryDto<TResponseDto>);
+    private string OperationIdValue => "GetItemsByIdsQueryDto";
     protected virtual string DisplayEntityName => EntityName;
 
     public GetItemsByIdsEndpoint( IBackend backend, ILogger<GetItemsByIdsEndpoint<TGetItemsByIdsQueryDto,TResponseDto>> logger, IHttpContextAccessor httpContextAccessor )

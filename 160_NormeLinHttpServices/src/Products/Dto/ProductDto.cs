@@ -8,7 +8,7 @@ namespace NormeLin.HttpServices.Products.Dto;
 /// same-named parameters, so values can be changed after construction; equality still compares
 /// every property value.
 /// </summary>
-public record ProductDto(
+public partial record ProductDto(
     int Id,
     string Name,
     string Code,

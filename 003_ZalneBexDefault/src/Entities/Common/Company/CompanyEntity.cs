@@ -7,4 +7,9 @@ namespace ZalneBex.Default.Entities.Common.Company;
 /// </summary>
 public sealed class CompanyEntity : BaseIdEntity
 {
+    public string Name { get; set; }
+
+    public string Description { get; set; }
+
+    public string ColorCode { get; set; }
 }

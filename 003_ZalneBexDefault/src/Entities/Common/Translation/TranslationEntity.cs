@@ -6,7 +6,7 @@ namespace ZalneBex.Default.Entities.Common.Translation;
 /// <summary>
 /// Written here: no part held this entity. It carries the members its callers use.
 /// </summary>
-public sealed class TranslationEntity : BaseEntity
+public sealed class TranslationEntity : BaseIdEntity
 {
     public Language Language { get; set; }
     public string Key { get; set; }

@@ -6,7 +6,7 @@ namespace ZalneBex.Default.Entities.Common.UserTranslation;
 /// <summary>
 /// Written here: no part held this entity. It carries the members its callers use.
 /// </summary>
-public sealed class UserTranslationEntity : BaseEntity
+public sealed class UserTranslationEntity : BaseIdEntity
 {
     public Language Language { get; set; }
     public string Key { get; set; }

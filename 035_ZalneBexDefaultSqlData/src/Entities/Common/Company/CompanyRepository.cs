@@ -22,13 +22,24 @@ namespace ZalneBex.Default.SqlData.Entities.Common.Company
             // A null description is stored as empty text, so callers never see null in the tuple.
             // Duplicate ids in the input do not break the dictionary, since each row comes back
             // once per id.
-            return await GetSelectByIds(ids, select: i => new { i.Id, i.Name, i.Description }).ToDictionaryAsync(i => i.Id, i => (i.Name, i.Description ?? string.Empty), cancellationToken);
+            return await GetSelectByIds(ids, selector: i => new { i.Id, i.Name, i.Description }).ToDictionaryAsync(i => i.Id, i => (i.Name, i.Description ?? string.Empty), cancellationToken);
         }
-        public async Task<CompanyEntity> Get(int id, bool tracked, CancellationToken cancellationToken)
+        /// <summary>
+        /// Written for the build (no piece holds it): the name and colour code of the companies asked for, of every
+        /// company when no id is given.
+        /// </summary>
+        public async Task<IDictionary<int, (string? name, string? colorCode)>> GetAllDescriptionData(IEnumerable<int> ids, CancellationToken cancellationToken)
+        {
+            var idList = ids?.ToList();
+            var companies = await GetAll(false, idList is null ? null : i => idList.Contains(i.Id), cancellationToken: cancellationToken);
+            return companies.ToDictionary(i => i.Id, i => ((string?)i.Name, (string?)i.ColorCode));
+        }
+
+        public async Task<CompanyEntity> GetById(int id, CancellationToken cancellationToken = default, bool tracked = false)
         {
             return await Get(tracked, i => i.Id == id, null, cancellationToken);
         }
-        public async Task<IReadOnlyList<CompanyEntity>> Get(IEnumerable<int> ids, bool tracked, CancellationToken cancellationToken)
+        public async Task<IReadOnlyList<CompanyEntity>> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken = default, bool tracked = false)
         {
             return await GetByIds(ids, tracked).ToListAsync(cancellationToken);
         }

@@ -27,7 +27,7 @@ public class ParameterRepository : SqlRepository<ParameterEntity>, IParameterRep
   {
   }
 
-  public async Task<IEnumerable<ParameterEntity>> GetAsync(List<(int id, string name)> list, bool tracked, CancellationToken cancellationToken = default)
+  public async Task<IEnumerable<ParameterEntity>> GetByList(List<(int id, string name)> list, bool tracked = false, CancellationToken cancellationToken = default)
   {
     var sql = @"SELECT * FROM Parameter";
     var parameters = new List<DbParameter>();    
@@ -36,7 +36,7 @@ public class ParameterRepository : SqlRepository<ParameterEntity>, IParameterRep
     return await ExecuteSql(sql, parameters, tracked).ToListAsync(cancellationToken);
   }
 
-  public async Task<IReadOnlyList<(int id, string name)>> GetAsync(ParameterEntity entity, int? companyId = null, CancellationToken cancellationToken = default)
+  public async Task<IReadOnlyList<(int id, string name)>> GetResultTableQueryResult(ParameterEntity entity, int? companyId, CancellationToken cancellationToken = default)
   {
     if (entity == null) throw new ArgumentNullException(nameof(entity));
     var sql = string.Empty;
@@ -85,7 +85,7 @@ public class ParameterRepository : SqlRepository<ParameterEntity>, IParameterRep
     return queryResult.Select(i => (i.Key, i.Value)).ToList();
   }
 
-  public async Task<bool> IsValidAsync(string? item, ParameterEntity entity, int? companyId = null, CancellationToken cancellationToken = default)
+  public async Task<bool> ExecuteValidationQuery(ParameterEntity entity, int? companyId, CancellationToken cancellationToken = default)
   {
     if (entity == null) throw new ArgumentNullException(nameof(entity));
     if (entity.ValidationQuery == null) throw new ArgumentNullException(nameof(entity.ValidationQuery));

@@ -5,8 +5,6 @@ namespace ZalneBex.Default.SqlData.Entities.Common.Translation
     using ZalneBex.Core.SqlData;
     using ZalneBex.Core.SqlData.Extensions;
     using ZalneBex.Default;
-    using ZalneBex.Default.Dto.QStock;
-    using ZalneBex.Default.Dto.Sde;
     using ZalneBex.Default.Entities.Common.Translation;
     using ZalneBex.Default.Enums;
     using System.Linq.Expressions;
@@ -18,7 +16,7 @@ namespace ZalneBex.Default.SqlData.Entities.Common.Translation
         {
         }
 
-        public async Task<IReadOnlyList<TranslationEntity>> GetAll(Language language, bool tracked, CancellationToken cancellationToken, bool onlyFrontEndKey = false)
+        public async Task<IReadOnlyList<TranslationEntity>> GetByLanguage(Language language, bool onlyFrontEndKey = false, bool tracked = false, CancellationToken cancellationToken = default)
         {
             Expression<Func<TranslationEntity, bool>> predicate = e => e.Language == language;
 
@@ -28,11 +26,11 @@ namespace ZalneBex.Default.SqlData.Entities.Common.Translation
                 predicate = predicate.AndAlso(e => !string.IsNullOrEmpty(e.FrontEndKey));
 
             return await GetAll(tracked,
-                predicate: predicate,
+                filter: predicate,
                     cancellationToken: cancellationToken);
         }
 
-        public async Task FlushAndInsert(List<TranslationEntity> list, bool isTrad, bool usedForMobile, CancellationToken cancellationToken, IProgress<int>? progress)
+        public async Task ReplaceAll(List<TranslationEntity> list, IProgress<int>? progress = null, CancellationToken cancellationToken = default)
         {
             if (list == null)
                 throw new ArgumentNullException(nameof(list));
@@ -122,6 +120,15 @@ namespace ZalneBex.Default.SqlData.Entities.Common.Translation
             {
                 progress.Report(100);   // finished
             }
+        }
+
+        /// <summary>
+        /// Written for the build (no piece holds it): each key that has a front-end key, with that front-end key, once.
+        /// </summary>
+        public async Task<IReadOnlyList<(string key, string value)>> GetKeyConverter(CancellationToken cancellationToken = default)
+        {
+            var translations = await GetAll(false, filter: e => e.FrontEndKey != null && e.FrontEndKey != "", cancellationToken: cancellationToken);
+            return translations.Select(e => (e.Key, e.FrontEndKey)).Distinct().ToList();
         }
 
         public async Task<IReadOnlyList<(string Key, string Message)>> GetEnVariables(CancellationToken cancellationToken)

@@ -2,12 +2,23 @@ using System;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using NLog;
+using Jalvavel.Analysis.Services.DataBase.Dashboards;
 using ZalneBex.Core.SqlData;
 
 namespace Jalvavel.Analysis.Services;
 
 public static class DependencyInjection
 {
+    /// <summary>
+    /// Written for the build (nothing registered the analysis database services): the dashboard service that the
+    /// dashboards handler takes, scoped as the other backends register their database services.
+    /// </summary>
+    public static IServiceCollection AddAnalysisServices(this IServiceCollection services)
+    {
+        services.AddScoped<IDbDashboardService, DbDashboardService>();
+        return services;
+    }
+
     /// <summary>
     /// Picks the database provider for a context from IDbInfo, resolved per call from the service
     /// provider.

@@ -3,7 +3,6 @@ using FluentValidation;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.SqlData.Messaging.Commands;
 using NormeLin.HttpServices.Materials.Dto;
 using NormeLin.HttpServices.Materials.Endpoints.Add;
 using NormeLin.Services.DataBase.Materials;

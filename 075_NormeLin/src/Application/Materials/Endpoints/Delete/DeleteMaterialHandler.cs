@@ -5,7 +5,6 @@ using GarteVia.Core.Messaging;
 using NormeLin.HttpServices.Materials.Endpoints.Delete;
 using NormeLin.Services.DataBase.Materials;
 using AutoMapper;
-using GarteVia.Core.SqlData.Messaging.Commands;
 
 namespace NormeLin.Application.Materials.Endpoints.Delete;
 

@@ -1,7 +1,6 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core;
-using GarteVia.Core.SqlData.Messaging.Queries;
 using GarteVia.Core.Messaging;
 using NormeLin.HttpServices.Materials.Dto;
 using NormeLin.HttpServices.Materials.Endpoints.GetAll;

@@ -2,7 +2,6 @@ using AutoMapper;
 using FluentValidation;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core;
-using GarteVia.Core.SqlData.Messaging.Queries;
 using NormeLin.HttpServices.Materials.Dto;
 using NormeLin.HttpServices.Materials.Endpoints.GetById;
 using NormeLin.Services.DataBase.Materials;

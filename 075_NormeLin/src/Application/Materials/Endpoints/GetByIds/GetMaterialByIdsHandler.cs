@@ -3,7 +3,6 @@ using Microsoft.Extensions.Logging;
 using GarteVia.Core;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Dto;
-using GarteVia.Core.SqlData.Messaging.Queries;
 using NormeLin.HttpServices.Materials.Dto;
 using NormeLin.HttpServices.Materials.Endpoints.GetByIds;
 using NormeLin.Services.DataBase.Materials;

@@ -10,7 +10,7 @@ namespace NormeLin.Application.Profiles.Endpoints.Add;
 /// <summary>
 /// Generic add handler that stores DataProfileDto through IDbProfileService and returns ProfileDto.
 /// </summary>
-public class AddProfileHandler(
+public partial class AddProfileHandler(
     ILogger<AddProfileHandler> logger,
     IMapper mapper,
     IDbProfileService dbService)

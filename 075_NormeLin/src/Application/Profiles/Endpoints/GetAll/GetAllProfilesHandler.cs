@@ -14,7 +14,7 @@ namespace NormeLin.Application.Profiles.Endpoints.GetAll;
 /// Generic list handler over IDbProfileService. Unlike the id handlers, it takes no link type
 /// argument.
 /// </summary>
-public class GetAllProfilesHandler(
+public partial class GetAllProfilesHandler(
     ILogger<GetAllProfilesHandler> logger,
     IMapper mapper,
     IDbProfileService dbService)

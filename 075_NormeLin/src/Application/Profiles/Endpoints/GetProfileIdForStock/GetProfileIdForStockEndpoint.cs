@@ -13,7 +13,7 @@ using MediatR;
 
 namespace NormeLin.Application.Profiles.Endpoints.GetProfileIdForStock;
 
-public class GetProfileIdForStockEndpoint : EndpointBase
+public partial class GetProfileIdForStockEndpoint : EndpointBase
 {
     public GetProfileIdForStockEndpoint(
         IBackend backend,
@@ -30,7 +30,7 @@ public class GetProfileIdForStockEndpoint : EndpointBase
     public sealed override Delegate Handler => async Task<Results<Ok<GetProfileIdForStockResponseDto>, BadRequest<ProblemDetails>>> (
         ISender sender,
         CancellationToken cancellationToken,
-        [AsParameters] GetProfileIdForStockQueryDto query
+        [FromBody] GetProfileIdForStockQueryDto query
         ) =>
     {
         var result = await sender.Send(query, cancellationToken);
@@ -64,5 +64,5 @@ public class GetProfileIdForStockEndpoint : EndpointBase
     /// </summary>
     public sealed override string GroupName => Constants.DataEpNames.GroupNameStock;
 
-    public sealed override HttpMethodType Method => HttpMethodType.Get;
+    public sealed override HttpMethodType Method => HttpMethodType.Post;
 }

@@ -2,7 +2,7 @@ using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
 using NormeLin.Application.Profiles.Endpoints.Update;
-using NormeLin.Backend.Core.SqlData.Endpoints.UpdateById;
+using NormeLin.HttpServices.Profiles.Endpoints.Update;
 using NormeLin.HttpServices.Profiles.Dto;
 using NormeLin.Services.DataBase.Profiles;
 
@@ -12,7 +12,7 @@ namespace NormeLin.Application.Profiles.Endpoints.Update;
 /// Update-by-id handler for profiles. Its type arguments must match those of UpdateProfileEndpoint,
 /// and all persistence goes through IDbProfileService.
 /// </summary>
-public class UpdateProfileHandler: 
+public partial class UpdateProfileHandler: 
     IdUpdateCommandHandler<UpdateProfileCommandDto, ProfileDto,IDbProfileService, DataProfileDto>
 {
     public UpdateProfileHandler(

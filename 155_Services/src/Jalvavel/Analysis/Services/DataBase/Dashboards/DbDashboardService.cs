@@ -126,7 +126,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
 
             // This adds project cards at the front of the list. A project with dates in the window
             // gets a Project card, and one with production dates in the window gets a
-            // ProjectProjection card. A project with neither can still appear as a plain Project
+            // ProjectProduction card. A project with neither can still appear as a plain Project
             // card if another card links to it.
             async Task AddPresentProjectEntity()
             {
@@ -177,7 +177,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
                     }
 
                     // A linked project with no plain dates in the window still gets a Project
-                    // card, but only when it has no projection card. This means a linked project
+                    // card, but only when it has no production card. This means a linked project
                     // always appears at least once.
                     if (presetEndDate || (!presetProductionDate && drawingIds.Contains(p.Id)))
                     {
@@ -185,7 +185,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
                         // project processed ends up first in the list.
                         dashboardCards.Insert(0, new DashboardCard
                         {
-                            Type = DashboardCardType.Construction,
+                            Type = DashboardCardType.Project,
                             SubType = DashboardCardSubType.Project,
                             Id = p.Id,
                             Label = p.Name,
@@ -204,8 +204,8 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
                     {
                         dashboardCards.Insert(0, new DashboardCard
                         {
-                            Type = DashboardCardType.Construction,
-                            SubType = DashboardCardSubType.ProjectProjection,
+                            Type = DashboardCardType.Project,
+                            SubType = DashboardCardSubType.ProjectProduction,
                             Id = p.Id,
                             Label = p.Name,
                             StartDate = p.ProductionStartDate,
@@ -264,12 +264,12 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
                     }
 
                     // As with projects, a linked drawing gets a plain Drawing card only when it
-                    // has no DrawingProjection card.
+                    // has no DrawingProduction card.
                     if (presetEndDate || (!presetProductionDate && shipmentprojectIds.Contains(d.Id)))
                     {
                         dashboardCards.Insert(0, new DashboardCard
                         {
-                            Type = DashboardCardType.Construction,
+                            Type = DashboardCardType.Project,
                             SubType = DashboardCardSubType.Drawing,
                             Id = d.Id,
                             Label = d.Name,
@@ -292,8 +292,8 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
                     {
                         dashboardCards.Insert(0, new DashboardCard
                         {
-                            Type = DashboardCardType.Construction,
-                            SubType = DashboardCardSubType.DrawingProjection,
+                            Type = DashboardCardType.Project,
+                            SubType = DashboardCardSubType.DrawingProduction,
                             Id = d.Id,
                             Label = d.Name,
                             StartDate = d.ProductionStartDate,
@@ -348,7 +348,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
                     {
                         dashboardCards.Insert(0, new DashboardCard
                         {
-                            Type = DashboardCardType.Construction,
+                            Type = DashboardCardType.Project,
                             SubType = DashboardCardSubType.Job,
                             Id = j.Id,
                             Label = j.Name,
@@ -375,7 +375,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
                     {
                         dashboardCards.Insert(0, new DashboardCard
                         {
-                            Type = DashboardCardType.Construction,
+                            Type = DashboardCardType.Project,
                             SubType = DashboardCardSubType.Job,
                             Id = j.Id,
                             Label = j.Name,
@@ -398,7 +398,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
             }
             // This adds a Phase card at the front of the list for every phase returned. Its ids
             // come from PhaseScheduling cards, and these ids are phase ids. The status is always
-            // None, with no mapping.
+            // Unknown, with no mapping.
             async Task AddPresentPhaseEntity()
             {
                 var phaseRepository = _serviceProvider.GetRequiredService<IPhaseRepository>();
@@ -426,13 +426,13 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
 
                     dashboardCards.Insert(0, new DashboardCard
                     {
-                        Type = DashboardCardType.Construction,
+                        Type = DashboardCardType.Project,
                         SubType = DashboardCardSubType.Phase,
                         Id = p.Id,
                         Label = p.Name,
                         StartDate = p.ProductionStartDate,
                         EndDate = p.ProductionEndDate,
-                        Status = DashboardCardSubStatus.None,
+                        Status = DashboardCardSubStatus.Unknown,
                         Projects = new List<(int, string)>(1)
                             {
                                 (p.ProjectId, p.ProjectName)
@@ -490,7 +490,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
 
                     dashboardCards.Add(new DashboardCard
                     {
-                        Type = DashboardCardType.Merchandise,
+                        Type = DashboardCardType.Stock,
                         SubType = DashboardCardSubType.Order,
                         Id = o.Id,
                         Label = o.Number,
@@ -522,7 +522,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
 
                     dashboardCards.Add(new DashboardCard
                     {
-                        Type = DashboardCardType.Logistics,
+                        Type = DashboardCardType.Shipping,
                         SubType = DashboardCardSubType.Package,
                         Id = p.Id,
                         Label = p.Name,
@@ -554,7 +554,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
 
                     dashboardCards.Add(new DashboardCard
                     {
-                        Type = DashboardCardType.Logistics,
+                        Type = DashboardCardType.Shipping,
                         SubType = DashboardCardSubType.Shipment,
                         Id = s.Id,
                         Label = s.Name,
@@ -587,7 +587,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
 
                     dashboardCards.Add(new DashboardCard
                     {
-                        Type = DashboardCardType.Logistics,
+                        Type = DashboardCardType.Shipping,
                         SubType = DashboardCardSubType.Carriage,
                         Id = c.Id,
                         Label = c.Name,
@@ -628,7 +628,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
                         Label = item.Name,
                         StartDate = item.StartDate,
                         EndDate = item.EndDate,
-                        Status = DashboardCardSubStatus.None,
+                        Status = DashboardCardSubStatus.Unknown,
                         Projects = new List<(int, string)>(1)
                             {
                                 (item.Id, item.Name)
@@ -652,7 +652,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
                         Label = item.Name,
                         StartDate = item.StartDate,
                         EndDate = item.EndDate,
-                        Status = DashboardCardSubStatus.None,
+                        Status = DashboardCardSubStatus.Unknown,
                         Projects = new List<(int, string)>(1)
                             {
                                 (item.ProjectId, item.ProjectName)
@@ -682,7 +682,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
                             Label = item.Name,
                             StartDate = item.StartDate,
                             EndDate = item.EndDate,
-                            Status = DashboardCardSubStatus.None,
+                            Status = DashboardCardSubStatus.Unknown,
                             Projects = new List<(int, string)>(1)
                             {
                                 (item.ProjectId, item.ProjectName)
@@ -714,7 +714,7 @@ namespace Jalvavel.Analysis.Services.DataBase.Dashboards
                             Label = item.Name,
                             StartDate = item.StartDate,
                             EndDate = item.EndDate,
-                            Status = DashboardCardSubStatus.None,
+                            Status = DashboardCardSubStatus.Unknown,
                             Projects = new List<(int, string)>(1)
                                 {
                                     (item.ProjectId, item.ProjectName)

@@ -1,0 +1,24 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using ZalneBex.Default.Entities.Common.Profile;
+
+namespace NormeLin.Services.SqlData;
+
+/// <summary>
+/// The model of the in-memory store: DataDbContext takes every entity configuration of the default database, and the
+/// in-memory store keeps the tables whose repositories it has (DataSqlInMemoryMocking), without the tables their
+/// references lead to.
+/// </summary>
+public class DataInMemoryModelCustomizer(ModelCustomizerDependencies dependencies) : ModelCustomizer(dependencies)
+{
+    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity) };
+
+    public override void Customize(ModelBuilder modelBuilder, DbContext context)
+    {
+        base.Customize(modelBuilder, context);
+
+        foreach (var entityType in modelBuilder.Model.GetEntityTypes().Select(e => e.ClrType).Distinct().ToList())
+            if (!KeptEntityTypes.Contains(entityType))
+                modelBuilder.Ignore(entityType);
+    }
+}

@@ -1,0 +1,40 @@
+using FluentValidation;
+using GarteVia.Core.Services.Database;
+using GarteVia.Core.Services.Parameters;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection.Extensions;
+using NormeLin.Lib.Parameters;
+using NormeLin.Services.DataBase.Profiles;
+using NormeLin.Services.SqlData;
+using ZalneBex.Core;
+using ZalneBex.Core.SqlData;
+using ZalneBex.Default.Entities.Common.Profile;
+
+namespace NormeLin.Services;
+
+/// <summary>
+/// The data layer for a run without SQL Server (the program's --useDb): DataDbContext on an EF Core in-memory
+/// database, its unit of work, repositories that query it through LINQ, the entity mappers, the validators, the
+/// database services whose repositories the store has, and the data parameters read from the configuration.
+/// </summary>
+public static class DataSqlInMemoryMocking
+{
+    public static IServiceCollection AddDataSqlInMemoryMocking(this IServiceCollection services)
+    {
+        services.AddValidatorsFromAssembly(typeof(ProfileSharedValidator).Assembly);
+
+        // One named in-memory store, so every scope of the program sees the same rows.
+        services.TryAddScoped<IDbInfo, DbInfo>();
+        services.AddDbContext<DataDbContext>(options => options.UseInMemoryDatabase("Data")
+            .ReplaceService<Microsoft.EntityFrameworkCore.Infrastructure.IModelCustomizer, DataInMemoryModelCustomizer>());
+        services.AddScoped<IDbContext>(serviceProvider => serviceProvider.GetRequiredService<DataDbContext>());
+        services.AddScoped<IUnitOfWork, SqlUnitOfWork>();
+        services.AddScoped<IProfileRepository, ProfileInMemoryRepository>();
+        services.AddAutoMapper(typeof(ProfileEntityMapper).Assembly);
+        services.TryAddSingleton(typeof(IApplicationParameterService<DataParameters>), typeof(DataInMemoryParameterService<DataParameters>));
+
+        services.AddDataService<DbProfileService, ProfileLink, ProfileEntity>();
+        return services;
+    }
+}

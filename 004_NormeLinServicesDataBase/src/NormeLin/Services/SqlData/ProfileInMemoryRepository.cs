@@ -1,0 +1,66 @@
+using Microsoft.EntityFrameworkCore;
+using ZalneBex.Core.SqlData;
+using ZalneBex.Default.Entities.Common.Profile;
+using ZalneBex.Default.Entities.Stock.StockArticle;
+using ZalneBex.Default.Entities.Stock.StorageThreshold;
+using ZalneBex.Default.Enums;
+
+namespace NormeLin.Services.SqlData;
+
+/// <summary>
+/// IProfileRepository over the in-memory DataDbContext, through LINQ. The in-memory store holds the profiles only:
+/// no parts, production entities, stock articles, thresholds or profile equivalences refer to them.
+/// </summary>
+public class ProfileInMemoryRepository(IDbContext dbContext) : SqlRepository<ProfileEntity>(dbContext), IProfileRepository
+{
+    public async Task<ProfileEntity> GetById(int id, CancellationToken cancellationToken = default, bool tracked = false)
+        => (await Get(tracked, e => e.Id == id, null, cancellationToken))!;
+
+    public Task<IReadOnlyList<ProfileEntity>> GetByIds(IEnumerable<int> ids, CancellationToken cancellationToken = default, bool tracked = false)
+    {
+        var idList = ids.ToList();
+        return GetAll(tracked, e => idList.Contains(e.Id), null, null, cancellationToken);
+    }
+
+    /// <summary>
+    /// Nothing in the store uses a profile.
+    /// </summary>
+    public Task<HashSet<int>> GetUsedProfile(CancellationToken cancellationToken = default) => Task.FromResult(new HashSet<int>());
+
+    /// <summary>
+    /// No table of the store refers to a profile, so there is no reference to repoint.
+    /// </summary>
+    public Task ReplaceProfileByAnother(int oldId, int newId, IEnumerable<ZalneBex.Core.TableVariables.TableAndColumn> exclude, CancellationToken cancellationToken = default)
+        => Task.CompletedTask;
+
+    /// <summary>
+    /// The store holds no equivalences between profiles.
+    /// </summary>
+    public Task DeleteProfileEquivalence(int id, int equivId, CancellationToken cancellationToken = default) => Task.CompletedTask;
+
+    public Task<IEnumerable<int>> GetPartsForProfile(int id, CancellationToken cancellationToken = default) => Task.FromResult(Enumerable.Empty<int>());
+
+    public Task<IEnumerable<int>> GetProductionEntityForProfile(int id, CancellationToken cancellationToken = default) => Task.FromResult(Enumerable.Empty<int>());
+
+    /// <summary>
+    /// A profile of the stock unit system is its own stock profile; one of the other unit system would take its
+    /// equivalent, and the store holds none, so it maps to null, as an id that no profile has.
+    /// </summary>
+    public async Task<IReadOnlyDictionary<int, int?>> GetIdForStock(IEnumerable<int> ids, UnitSystemEntity stockUnitSystem, CancellationToken cancellationToken = default)
+    {
+        var idList = ids.Distinct().ToList();
+        var inStockUnit = (await dbContext.Set<ProfileEntity>().AsNoTracking()
+                .Where(p => idList.Contains(p.Id) && p.Unit == stockUnitSystem).Select(p => p.Id).ToListAsync(cancellationToken))
+            .ToHashSet();
+        return idList.ToDictionary(id => id, id => inStockUnit.Contains(id) ? id : (int?)null);
+    }
+
+    public Task<IReadOnlyList<ProfileEntity>> GetByUnitSystemForStock(UnitSystemEntity unitSystem, CancellationToken cancellationToken = default)
+        => GetAll(false, p => p.Unit == unitSystem, null, null, cancellationToken);
+
+    public Task<IReadOnlyList<ProfileResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
+        => Task.FromResult<IReadOnlyList<ProfileResults.ForStockArticle>>([]);
+
+    public Task<IReadOnlyList<ProfileResults.ForStorageThreshold>> GetForStorageThreshold(StorageThresholdFilter? filters = null, CancellationToken cancellationToken = default)
+        => Task.FromResult<IReadOnlyList<ProfileResults.ForStorageThreshold>>([]);
+}

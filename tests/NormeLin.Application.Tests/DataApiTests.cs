@@ -1,0 +1,73 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Security.Claims;
+using System.Text;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.AspNetCore.TestHost;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.IdentityModel.JsonWebTokens;
+using Microsoft.IdentityModel.Tokens;
+using Xunit;
+
+namespace NormeLin.Application.Tests
+{
+    /// <summary>
+    /// GarteVia.Data.API started as its Main starts it, and GarteVia.Stock.API sending its data calls
+    /// (Services:DataUri) to it, both taking the same bearer tokens, as the user's token goes from one to the other.
+    /// </summary>
+    public class DataApiTests
+    {
+        private static readonly byte[] Key = Encoding.ASCII.GetBytes("data-api-tests-signing-key-0123456789");
+
+        private static IWebHostBuilder Bearer(IWebHostBuilder builder) => builder
+            .UseSetting("Authentication:Schemes:Bearer:ValidIssuer", "tests")
+            .UseSetting("Authentication:Schemes:Bearer:ValidAudiences:0", "apis")
+            .UseSetting("Authentication:Schemes:Bearer:SigningKeys:0:Issuer", "tests")
+            .UseSetting("Authentication:Schemes:Bearer:SigningKeys:0:Value", Convert.ToBase64String(Key));
+
+        private static string Token() => new JsonWebTokenHandler().CreateToken(new SecurityTokenDescriptor
+        {
+            Issuer = "tests",
+            Audience = "apis",
+            Subject = new ClaimsIdentity([new Claim("name", "anna"), new Claim("role", "User"), new Claim("Identifier", "3")]),
+            SigningCredentials = new SigningCredentials(new SymmetricSecurityKey(Key), SecurityAlgorithms.HmacSha256),
+        });
+
+        private static StringContent Json(string json) => new(json, Encoding.UTF8, "application/json");
+
+        [Fact]
+        public async Task AProfileArticle_AddedThroughTheStockApi_IsCheckedAgainstTheDataApi()
+        {
+            // The host settings reach each Main as "--key=value" arguments: "--useDb" runs the program on its in-memory store.
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            await using var stock = new WebApplicationFactory<GarteVia.Stock.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true")
+                .UseSetting("Services:DataUri", "http://localhost/api/")
+                .ConfigureTestServices(services => services.ConfigureHttpClientDefaults(client =>
+                    client.ConfigurePrimaryHttpMessageHandler(() => data.Server.CreateHandler()))));
+            using var dataClient = data.CreateClient();
+            using var stockClient = stock.CreateClient();
+            dataClient.DefaultRequestHeaders.Authorization = stockClient.DefaultRequestHeaders.Authorization =
+                new AuthenticationHeaderValue("Bearer", Token());
+
+            var added = await dataClient.PostAsync("/api/Profile",
+                Json("{\"data\":{\"name\":\"IPE 220\",\"category\":4,\"unit\":0,\"profileDescription\":{},\"maximumScrap\":0}}"));
+            var addedBody = await added.Content.ReadAsStringAsync();
+            Assert.True(added.IsSuccessStatusCode, addedBody);
+            var profileId = JsonDocument.Parse(addedBody).RootElement.GetProperty("id").GetInt32();
+
+            var article = await stockClient.PostAsync("/api/article", Json($"{{\"companyId\":1,\"data\":{{\"profileId\":{profileId},\"valuationUnitId\":1}}}}"));
+            var unknown = await stockClient.PostAsync("/api/article", Json($"{{\"companyId\":1,\"data\":{{\"profileId\":{profileId + 1000},\"valuationUnitId\":1}}}}"));
+
+            var articleBody = await article.Content.ReadAsStringAsync();
+            Assert.True(article.StatusCode == HttpStatusCode.OK, articleBody);
+            Assert.Contains("IPE 220", articleBody);
+            Assert.Equal(HttpStatusCode.BadRequest, unknown.StatusCode);
+            Assert.Contains($"Aucun profil de stock défini pour le profil '{profileId + 1000}'", await unknown.Content.ReadAsStringAsync());
+        }
+    }
+}

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using GarteVia.Core;
+using GarteVia.Core.Messaging;
+using GarteVia.Core.SqlData;
+using MediatR;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using NormeLin.HttpServices.Profiles.Dto;
+using NormeLin.HttpServices.Profiles.Endpoints.Add;
+using NormeLin.HttpServices.Profiles.Endpoints.Delete;
+using NormeLin.HttpServices.Profiles.Endpoints.GetAll;
+using NormeLin.HttpServices.Profiles.Endpoints.GetById;
+using NormeLin.HttpServices.Profiles.Endpoints.GetProfileIdForStock;
+using NormeLin.HttpServices.Profiles.Endpoints.Update;
+using NormeLin.HttpServices.Units.Dto;
+using NormeLin.Services;
+using Xunit;
+
+namespace NormeLin.Application.Tests
+{
+    /// <summary>
+    /// The master-data jobs sent through MediatR as GarteVia.Data.API's Main joins them with --useDb
+    /// (AddDataSqlInMemoryMocking, AddDataApplicationLayer): validation behavior, handlers, DTO mappers and the
+    /// database services over the in-memory DataDbContext. The store is shared, so each test writes its own rows.
+    /// </summary>
+    public class DataJobsTests
+    {
+        private sealed class DataBackend : SqlBackendBase
+        {
+            public DataBackend() : base(new BackendRunArgs(new[] { "--useDb" })) { }
+
+            public override ObvaTec.Enums.BackendApplication BackendType => ObvaTec.Enums.BackendApplication.Data;
+        }
+
+        /// <summary>The in-memory store as a signed-in user (id 3) sees it: the contexts stamp that user on what they write.</summary>
+        private sealed class SignedInStore : ZalneBex.Core.SqlData.IDbInfo
+        {
+            public string DatabaseServer => string.Empty;
+            public string DatabaseName => "Data";
+            public string DatabaseUser => string.Empty;
+            public string DatabasePassword => string.Empty;
+            public int? UserId => 3;
+            public bool IsDatabaseConfigured() => false;
+            public string GetConnectionString() => string.Empty;
+        }
+
+        private readonly ServiceProvider program;
+
+        public DataJobsTests()
+        {
+            var services = new ServiceCollection();
+            services.AddLogging();
+            services.AddScoped<ZalneBex.Core.SqlData.IDbInfo, SignedInStore>();
+            services.AddSingleton<IConfiguration>(new ConfigurationBuilder().Build());
+            // The settings that the program's host (AddBackend) registers and the profile service takes.
+            services.AddSingleton(new GarteVia.Core.Settings.ApplicationsSettings());
+            services.AddDataSqlInMemoryMocking().AddDataApplicationLayer(new DataBackend());
+            program = services.BuildServiceProvider();
+        }
+
+        private ISender Sender() => program.CreateScope().ServiceProvider.GetRequiredService<ISender>();
+
+        private static DataProfileDto Profile(string name, UnitSystemDto unit = UnitSystemDto.Metric)
+            => new(name, ProfileCategoryDto.StandardIBeam, unit, new(), "", 0, LinearWeight: 6.0, Section: 764);
+
+        private async Task<ProfileDto> Added(string name, UnitSystemDto unit = UnitSystemDto.Metric)
+        {
+            var result = await Sender().Send(new AddProfileCommandDto(Profile(name, unit)));
+            Assert.True(result.IsSuccess, result.Error?.Message);
+            return result.Value;
+        }
+
+        [Fact]
+        public async Task AddProfile_StoresItAndAnswersItWithItsId()
+        {
+            var result = await Sender().Send(new AddProfileCommandDto(Profile("IPE 80")));
+
+            Assert.True(result.IsSuccess, result.Error?.Message);
+            Assert.True(result.Value.Id > 0);
+            Assert.Equal(("IPE 80", 6.0, 764.0), (result.Value.Name, result.Value.LinearWeight, result.Value.Section));
+        }
+
+        [Fact]
+        public async Task GetProfile_GivesTheProfileOfTheId()
+        {
+            var added = await Added("IPE 100");
+
+            var result = await Sender().Send(new GetProfileByIdQueryDto(added.Id, null));
+
+            Assert.Equal(("IPE 100", ProfileCategoryDto.StandardIBeam), (result.Value.Name, result.Value.Category));
+        }
+
+        [Fact]
+        public async Task ListProfiles_GivesTheProfilesAsDtos()
+        {
+            var added = await Added("IPE 120");
+
+            var result = await Sender().Send(new GetAllProfileQueryDto(ProfileCategoryDto.StandardIBeam, null));
+
+            Assert.Contains(result.Value.Items, profile => profile.Id == added.Id && profile.Name == "IPE 120");
+        }
+
+        [Fact]
+        public async Task UpdateProfile_ChangesTheStoredProfile()
+        {
+            var added = await Added("IPE 140");
+
+            var result = await Sender().Send(new UpdateProfileCommandDto(added.Id, Profile("IPE 140 S355")));
+            var read = await Sender().Send(new GetProfileByIdQueryDto(added.Id, null));
+
+            Assert.True(result.IsSuccess, result.Error?.Message);
+            Assert.Equal("IPE 140 S355", read.Value.Name);
+        }
+
+        [Fact]
+        public async Task DeleteProfile_RemovesIt()
+        {
+            var added = await Added("IPE 160");
+
+            var result = await Sender().Send(new DeleteProfileCommandDto() with { Id = added.Id });
+            var read = await Sender().Send(new GetProfileByIdQueryDto(added.Id, null));
+
+            Assert.Equal(1, result.Value.Count);
+            Assert.True(read.IsFailure);
+        }
+
+        [Fact]
+        public async Task AddProfile_WithoutItsDimensions_IsRefusedByItsValidator()
+        {
+            var profile = Profile("IPE 180");
+            profile.ProfileDescription = null!;
+
+            var result = await Sender().Send(new AddProfileCommandDto(profile));
+
+            var refusal = Assert.IsAssignableFrom<IValidationResult>(result);
+            Assert.Contains(refusal.Errors, error => error.Message.Contains("must be provided"));
+        }
+
+        [Fact]
+        public async Task ProfileIdForStock_IsTheProfileInTheStockUnitSystem_AndNoneForTheOther()
+        {
+            var metric = await Added("HEA 100");
+            var imperial = await Added("W 4X13", UnitSystemDto.Imperial);
+
+            var result = await Sender().Send(new GetProfileIdForStockQueryDto(new[] { metric.Id, imperial.Id }));
+
+            Assert.Equal(metric.Id, result.Value.ProfileIdDictionary[metric.Id]);
+            Assert.Null(result.Value.ProfileIdDictionary[imperial.Id]);
+        }
+    }
+}
