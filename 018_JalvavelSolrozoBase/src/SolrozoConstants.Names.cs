@@ -16,6 +16,11 @@ namespace Jalvavel.Solrozo.Base
         public const string Tuningstartstr = "Tuningstartstr";
         public const string Ureanotation = "Ureanotation";
 
+        public static class NameCodes
+        {
+            public const string SafeUnderOneMeterBoring = "SafeUnderOneMeterBoring";  // the tool name AgiApplication's tool reading compares with
+        }
+
         public static partial class Common
         {
             public const string Actcut3DServiceName = "Actcut3DServiceName";

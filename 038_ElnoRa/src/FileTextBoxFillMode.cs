@@ -5,7 +5,9 @@ namespace ElnoRa {
     /// Whether the file path is filled by dialog, by typing, or both.
     /// </summary>
     public enum FileTextBoxFillMode {
-        OnlyByDialog, OnlyByTextBox, Both
+        OnlyByDialog, OnlyByTextBox, Both,
+        // Other-version member that 153's transmission export options set on their program box; own value (chosen).
+        Lower
     }
 
 }

@@ -42,6 +42,30 @@ namespace ElnoRa
 		private string? _exePath;
 		private DpiEx dpiManager;
 
+		/// <summary>
+		/// The checked nodes of the whole tree, depth first (another version's member, named by 143's data checker).
+		/// </summary>
+		[Browsable(false)]
+		public List<Node> CheckedNodes
+		{
+			get
+			{
+				List<Node> nodes = new List<Node>();
+				AddCheckedNodes(Nodes, nodes);
+				return nodes;
+			}
+		}
+
+		private static void AddCheckedNodes(NodeCollection nodes, List<Node> checkedNodes)
+		{
+			foreach (Node node in nodes)
+			{
+				if (node.Checked)
+					checkedNodes.Add(node);
+				AddCheckedNodes(node.Nodes, checkedNodes);
+			}
+		}
+
 		private Color? _unfocusedSelectedNodeTextcolor;
 		/// <summary>
 		/// Gets or sets alternative color to use for node text color when tree looses focus. This allows

@@ -24,6 +24,12 @@ public static class Constants
     /// </summary>
     public static readonly Color AlarmColor = Color.FromArgb(255, 165, 0);
     
+    // Another version's names of UI elements; ElnoRa's charts (038) name their chart and its series with it; the text is chosen.
+    public static class Actions
+    {
+        public const string Chart = "Chart";
+    }
+
     public static class Colors
     {
         public static class Blue

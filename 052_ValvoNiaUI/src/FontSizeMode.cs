@@ -23,6 +23,16 @@ namespace ValvoNia.UI
         /// <summary>
         /// Named by the profile category combo boxes (another version); own value, handled as Control is not.
         /// </summary>
-        Relative
+        Relative,
+
+        /// <summary>
+        /// Named by 010's plate-nesting export options (another version); own value, handled as Control is not.
+        /// </summary>
+        Large,
+
+        /// <summary>
+        /// Named by 153's transmission export options (another version); own value, handled as Control is not.
+        /// </summary>
+        CanGrow
     }
 }

@@ -126,7 +126,7 @@ namespace Jalvavel.Processes.Plm
         /// <summary>
         /// Constructeur.
         /// </summary>
-        public Refresh3D(Refresh3DPartLevel level, int[] ids, Cam3DUpdateToolingsSource toolingsSource = Cam3DUpdateToolingsSource.None, bool unComputedOnly = false)
+        public Refresh3D(Refresh3DPartLevel level, int[] ids, Cam3DUpdateToolingsSource toolingsSource = Cam3DUpdateToolingsSource.Undefined, bool unComputedOnly = false)
         {
             m_UnComputedOnly = unComputedOnly;
 
@@ -138,14 +138,14 @@ namespace Jalvavel.Processes.Plm
             switch (m_Level)
             {
                 case Refresh3DPartLevel.ImportedAssemblies:
-                case Refresh3DPartLevel.Projects:
-                case Refresh3DPartLevel.Drawings:
-                case Refresh3DPartLevel.Assemblies:
-                case Refresh3DPartLevel.AllParts:
-                case Refresh3DPartLevel.SelectedParts:
+                case Refresh3DPartLevel.Project:
+                case Refresh3DPartLevel.Drawing:
+                case Refresh3DPartLevel.Assembly:
+                case Refresh3DPartLevel.Part:
+                case Refresh3DPartLevel.Import:
 
                     // These levels use the ids as their scope, so an empty array is rejected up
-                    // front. Parts and any other level do not read m_Ids for scope and pass with
+                    // front. Application and any other level do not read m_Ids for scope and pass with
                     // any array. A null array throws here for the listed levels.
                     if (m_Ids.Length == 0)
                     {
@@ -181,7 +181,7 @@ namespace Jalvavel.Processes.Plm
                 if (GetIdsFromPartLevel())
                 {
                     // Génération des éléments nécessaires en fonction du niveau des pièces à Refresh 
-                    if (m_Level == Refresh3DPartLevel.Parts)
+                    if (m_Level == Refresh3DPartLevel.Application)
                     {
                         // On génère le profil Cam3D des profilés à partir du profil déjà existant
                         GetPartProfile();
@@ -283,12 +283,12 @@ namespace Jalvavel.Processes.Plm
             // The enterprise parameter is read only when the caller gave no tooling source. A
             // non-zero PRM_N selects ProfileTable, and zero or a missing row selects
             // ProfileIndividualFlag.
-            if (m_Source == Cam3DUpdateToolingsSource.None)
+            if (m_Source == Cam3DUpdateToolingsSource.Undefined)
             {
                 try
                 {
                     // On récupère les paramètres de l'entreprise
-                    Param_Table e = Param_Factory.GetParam(ParamFlags.Param, "PLM_3D_UTILISER_TABLEAU_PERCAGE_TOOLING");
+                    Param_Table e = Param_Factory.GetParam(CurrentCompany.ID, "PLM_3D_UTILISER_TABLEAU_PERCAGE_TOOLING");
 
                     // Si les percages sur les toolings seront construit à partir du tableau de percage des profiles ou du flag sur chaque percage individuel.
                     m_Source = (e.Count > 0 && Convert.ToBoolean(Convert.ToInt32((e.GetFirst().PRM_N).ToString()))) ? Cam3DUpdateToolingsSource.ProfileTable : Cam3DUpdateToolingsSource.ProfileIndividualFlag;
@@ -301,9 +301,9 @@ namespace Jalvavel.Processes.Plm
             }
 
             // Si le niveau des pièces à Refresh  est la sélection de pièces, on force la méthode de construction des percages.
-            if (m_Level == Refresh3DPartLevel.SelectedParts)
+            if (m_Level == Refresh3DPartLevel.Import)
             {
-                // SelectedParts always uses per-drilling flags, and this overrides even a source
+                // Import always uses per-drilling flags, and this overrides even a source
                 // given explicitly by the caller.
                 m_Source = Cam3DUpdateToolingsSource.ProfileIndividualFlag;
             }
@@ -320,21 +320,21 @@ namespace Jalvavel.Processes.Plm
             // En fonction du niveau des pièces à Refresh  on a pas les mêmes méthodes pour récupérer les données
             switch (m_Level)
             {
-                case Refresh3DPartLevel.Parts:
+                case Refresh3DPartLevel.Application:
 
                     // On récupère les pièces de l'application
                     return GetAllPartIds();
 
-                case Refresh3DPartLevel.SelectedParts:
+                case Refresh3DPartLevel.Import:
 
                     // On récupère les pièces sélectionnées
                     return GetSelectedPartIds();
 
                 case Refresh3DPartLevel.ImportedAssemblies:
-                case Refresh3DPartLevel.Projects:
-                case Refresh3DPartLevel.Drawings:
-                case Refresh3DPartLevel.Assemblies:
-                case Refresh3DPartLevel.AllParts:
+                case Refresh3DPartLevel.Project:
+                case Refresh3DPartLevel.Drawing:
+                case Refresh3DPartLevel.Assembly:
+                case Refresh3DPartLevel.Part:
 
                     // On reconstruit un niveau des pièces sélectionné
                     return GetSelectedLevelPartIds();
@@ -372,7 +372,7 @@ namespace Jalvavel.Processes.Plm
         {
             // Initialisations
             int count = m_Ids[0];
-            // For SelectedParts the ids array is read by position: entry 0 is passed as the count
+            // For Import the ids array is read by position: entry 0 is passed as the count
             // and entry 1 as the part level. The constructor only checks that the array is not
             // empty, so a one-element array throws here.
             int partLevel = m_Ids[1];
@@ -407,7 +407,7 @@ namespace Jalvavel.Processes.Plm
 
             switch (m_Level)
             {
-                case Refresh3DPartLevel.Projects:
+                case Refresh3DPartLevel.Project:
 
                     // On génère la liste d'objet pour récupérer les pièces des projets
                     List<SqlDataRecord> IdListProject = new List<SqlDataRecord>();
@@ -428,7 +428,7 @@ namespace Jalvavel.Processes.Plm
                     m_PartIds = Part_Factory.GetProjectsPartIdsForRefresh3D(IdListProject, m_UnComputedOnly);
                     break;
 
-                case Refresh3DPartLevel.Drawings:
+                case Refresh3DPartLevel.Drawing:
 
                     // On génère la liste d'objet pour récupérer les pièces des projets
                     List<SqlDataRecord> IdListDrawing = new List<SqlDataRecord>();
@@ -446,7 +446,7 @@ namespace Jalvavel.Processes.Plm
                     m_PartIds = Part_Factory.GetDrawingsPartIdsForRefresh3D(IdListDrawing, m_UnComputedOnly);
                     break;
 
-                case Refresh3DPartLevel.Assemblies:
+                case Refresh3DPartLevel.Assembly:
 
                     // On génère la liste d'objet pour récupérer les pièces des assemblages
                     List<SqlDataRecord> IdListAssemblies = new List<SqlDataRecord>();
@@ -464,7 +464,7 @@ namespace Jalvavel.Processes.Plm
                     m_PartIds = Part_Factory.GetAssembliesPartIdsForRefresh3D(IdListAssemblies, m_UnComputedOnly);
                     break;
 
-                case Refresh3DPartLevel.AllParts:
+                case Refresh3DPartLevel.Part:
 
                     // On génère la liste d'objet pour récupérer toutes les pièces
                     List<SqlDataRecord> IdListParts = new List<SqlDataRecord>();
@@ -503,9 +503,9 @@ namespace Jalvavel.Processes.Plm
         /// <param name="idList"> Liste d'objet avec les ids des pièces dont il faut récupérer les profilés</param>
         private void GetPartProfile(List<SqlDataRecord> idList = null)
         {
-            // Profiles are loaded once, for the Parts level only, and DoStuff reuses them in every
+            // Profiles are loaded once, for the Application level only, and DoStuff reuses them in every
             // batch.
-            if (m_Level == Refresh3DPartLevel.Parts && idList == null)
+            if (m_Level == Refresh3DPartLevel.Application && idList == null)
             {
                 // On génère le profil Cam3D des profilés à partir du profil déjà existant
                 m_Profiles = Profile_Factory.GetAll();
@@ -580,25 +580,25 @@ namespace Jalvavel.Processes.Plm
                 // On met à jour les informations en fonction de la source choisi par l'utilisateur
                 m_Cam3DPartTableManager.Context.ToolingsSource = m_Source;
 
-                m_Cam3DPartTableManager.Context.Mode = Cam3DUpdateMode.Refresh;
+                m_Cam3DPartTableManager.Context.Mode = NormeLin.Cam3DUpdateMode.Refresh3D;
 
                 OnLog(LogEventType.Trace, "Génération des données Cam3D", "");
 
                 // Profiles are added as a table loaded on demand, and only if the context does not
                 // already hold one, so the table is never registered twice.
-                if (m_Level == Refresh3DPartLevel.Parts && m_Profiles != null && !m_Cam3DPartTableManager.Context.ContainTable(Cam3DUpdateContextSource.PartProfile))
+                if (m_Level == Refresh3DPartLevel.Application && m_Profiles != null && !m_Cam3DPartTableManager.Context.ContainTable(Cam3DUpdateContextSource.Profile))
                 {
-                    m_Cam3DPartTableManager.Context.AddLoadingTable(Cam3DUpdateContextSource.PartProfile, LoadProfileTable);
+                    m_Cam3DPartTableManager.Context.AddLoadingTable(Cam3DUpdateContextSource.Profile, LoadProfileTable);
                 }
 
                 OnLog(LogEventType.Trace, "Mise à jour des caractéristique de géometrie des pièces", "");
 
                 m_Cam3DPartTableManager.Load();
 
-                // Part and weld updates are turned on only for SelectedParts. For every other
+                // Part and weld updates are turned on only for Import. For every other
                 // level both flags are false.
-                bool part = m_Level == Refresh3DPartLevel.SelectedParts ? true : false;
-                bool weld = m_Level == Refresh3DPartLevel.SelectedParts ? true : false;
+                bool part = m_Level == Refresh3DPartLevel.Import ? true : false;
+                bool weld = m_Level == Refresh3DPartLevel.Import ? true : false;
 
                 // Rows[i] is assumed to line up with idList[i], and the manager is assumed to hold
                 // at least as many rows as the batch.

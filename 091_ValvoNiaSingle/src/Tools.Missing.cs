@@ -9,6 +9,10 @@ namespace ValvoNia.Single
     /// </summary>
     public static partial class Tools
     {
+        // The task folder that Jalvavel.Solrozo.Base's AgiApplication (018) reads the parts' geometry from; nothing in the
+        // tree shows where it is.
+        public static string MefTask => throw new NotSupportedException("Tools.MefTask: its body did not come with the commit");
+
         public static string Hash(string password)
         {
             throw new NotSupportedException("Tools.Hash: its body did not come with the commit");

@@ -6,6 +6,9 @@ namespace ValvoNia.Base;
 // Members of another version that NormeLin.Plm's PartView names; nothing in the tree shows their bodies.
 public static partial class Param
 {
+    // The folder of the ini files beside the program, where BackupToSteelProcess (156) looks for a newer backup file.
+    public static string sIniDirectory => throw new NotSupportedException("Param.sIniDirectory: its value did not come with the commit");
+
     public static ProfilePrefix GetTubeProfilePrefix(Unite unit = Unite.Metrique)
     {
         throw new NotSupportedException("Param.GetTubeProfilePrefix: its body did not come with the commit");

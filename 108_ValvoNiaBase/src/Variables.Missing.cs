@@ -14,6 +14,10 @@ namespace ValvoNia.Base
         // lines (chosen: the name itself, as BranoLiaInterfaceId).
         public const string SocieteInit = "SocieteInit";
 
+        // The named pipe that Jalvavel.Run (150) pushes its progress messages to in development mode; nothing shows its name
+        // (chosen: the program's name, as BranoLiaInterfaceId).
+        public const string PipeNameSpRun = "Jalvavel.Run";
+
         // The application's id that names the sample files of Jalvavel.Forms' sample-image editor (120 FormEditSpInfoImageManager)
         // on the distribution site ({id}_SAMPLE.json, {id}_SAMPLE_VERSION.txt), another version's setting; nothing shows its value.
         public static string SP_APP_ID => throw new NotImplementedException("Variables.SP_APP_ID: its value did not come with the commit");

@@ -81,6 +81,10 @@ namespace NormeLin
         SolinestToolingsEvenIfLinked,
         // Other-version source that Jalvavel.Processes.Plm's CheckWeightAreaProcess (082) names; own value at the end (chosen).
         RegenerateToolings,
+        // Other-version sources that Jalvavel.Processes.Plm's Refresh3D (082) and the 3D refresh service (068) name; own values at the end (chosen).
+        ProfileTable,
+        ProfileIndividualFlag,
+        models,
     }
 
     /// <summary>

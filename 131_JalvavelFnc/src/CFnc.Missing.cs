@@ -63,6 +63,21 @@ namespace Jalvavel.Fnc
             throw new NotSupportedException("CFnc.Clone: its body did not come with the commit");
         }
 
+        /// <summary>The bars of the file, beside its parts (Jalvavel.Processes.Plm's MinosseProgram, 082, renames their part marks).</summary>
+        public List<Jalvavel.Fnc.Entity.BarEntity> Bars { get; } = new List<Jalvavel.Fnc.Entity.BarEntity>();
+
+        /// <summary>The part of the project (its head's contract) with this mark, or null (Jalvavel.Processes.Plm's MinosseLogMessage, 082).</summary>
+        public Jalvavel.Fnc.Entity.PartEntity GetPart(string projectName, string partName)
+        {
+            return this.Parts.Find(p => p.Head.Contract == projectName && p.Head.Mark == partName);
+        }
+
+        /// <summary>The bars that hold the part (Jalvavel.Processes.Plm's MinosseLogMessage, 082); how a bar's blocks name their part is in no piece.</summary>
+        public Jalvavel.Fnc.Entity.BarEntity[] FindBar(Jalvavel.Fnc.Entity.PartEntity part)
+        {
+            throw new NotSupportedException("CFnc.FindBar: its body did not come with the commit");
+        }
+
         /// <summary>The profile category of a bench program of another version (NormeLin.Plm's Cam3DBenchManager compares it with PRF_CAT).</summary>
         public static string GetCamProfile(string program, string profile)
         {

@@ -25,6 +25,8 @@ namespace Jalvavel.Forms.Data
     using Jalvavel.Processes.ProgramManager.Params;
     using ValvoNia.UI;
     using System.Data.Common;
+    using Directory = System.IO.Directory;
+    using Traduction = ValvoNia.Base.Traduction;
 
     public class BackupToSteelManager : FormManager<FormBackupToSteel>
     {

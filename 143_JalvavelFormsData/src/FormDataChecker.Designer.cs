@@ -6,6 +6,7 @@ using ValvoNia.Base.Enums;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using ColumnHeader = System.Windows.Forms.ColumnHeader;
 
 namespace Jalvavel.Forms.Data
 {

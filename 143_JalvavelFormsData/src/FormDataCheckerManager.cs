@@ -16,6 +16,10 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin.Base;
 using Jalvavel.Processes;
+using Log = ValvoNia.Base.Log;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
+using Param = NormeLin.Base.Param;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Data
 {
@@ -383,8 +387,7 @@ namespace Jalvavel.Forms.Data
                     return SystemColors.ControlText;
                 case LogEventType.Error:
                     return Color.Red;
-                case LogEventType.Exception:
-                    return Color.Red;
+                // Exception is another name of Error (108): the Error case colours it.
                 case LogEventType.FifthLevel:
                     return SystemColors.ControlText;
                 case LogEventType.FinalResult:

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;
-using ValvoNia.Base.Data.Enums;
 
 namespace Jalvavel.Forms.Data
 {

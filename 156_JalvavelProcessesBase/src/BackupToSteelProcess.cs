@@ -18,9 +18,14 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Processes.Base
 {
+    // The server and transfer events are System.ComponentModel's, not the progress types of Jalvavel.Processes.
+    using ProgressChangedEventArgs = System.ComponentModel.ProgressChangedEventArgs;
+    using ProgressChangedEventHandler = System.ComponentModel.ProgressChangedEventHandler;
+
     public class BackupToSteelProcess : ApplicationProcess<BackupToSteelProcessArgs, object>
     {
         private const string BackupStepName = "Sauvegarde de la base";
@@ -343,7 +348,7 @@ namespace Jalvavel.Processes.Base
                     bool missingRights = false;
                     // The source database is opened with a rights check. Without sysadmin rights
                     // the copy is refused before anything is created.
-                    var sourceDB = new PlmDataBase(sqlServer, Variables.RootParameters.DatabaseName, ref missingRights);
+                    var sourceDB = new PlmDataBase(sqlServer, Variables.RootParameters.DatabaseName, out missingRights);
                     if (missingRights)
                     {
                         throw new Exception("veuillez séléctionner une base avec les droits sysadmin");

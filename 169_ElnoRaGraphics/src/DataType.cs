@@ -19,5 +19,7 @@ namespace ElnoRa.Graphics
         Null = 9,
         None = 10,
         Algrebraic = 11,
+        // Other-version name that Jalvavel.Viewer (114: SelbeRelViewerManager) opens IFC files with; a value of its own: chosen.
+        Ifc = 12,
     }
 }

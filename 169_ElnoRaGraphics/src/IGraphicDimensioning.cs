@@ -30,5 +30,8 @@ namespace ElnoRa.Graphics
         bool ActivateSnapPointsPerpendicular { get; set; }
 
         bool ShowSnapPointsPerpendicular { get; set; }
+
+        // Jalvavel.Viewer (114) hands the viewport the dimensioning settings its options dialog gives (ViewportEyeshot holds it).
+        void SetDimensioningOptions(ElnoRa.Graphics.Options.DimensioningOptions options);
     }
 }

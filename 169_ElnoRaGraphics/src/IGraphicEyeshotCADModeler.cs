@@ -10,6 +10,9 @@ namespace ElnoRa.Graphics
     {
         event EventHandler CadFileLoaded;
 
+        // Jalvavel.Viewer (114) applies its DSTV options when a file has been read; ViewportEyeshotCAD raises it.
+        event EventHandler CadFileRead;
+
         ICadGraphicsFile CadFile { get; }
     }
 }

@@ -38,5 +38,9 @@ namespace ElnoRa.Graphics
         Part = 1 << 20,
         Anotation = 1 << 21,
         Profile = 1 << 22,
+        // Other-version manager that Jalvavel.Viewer (114: SelbeRelViewerManager) adds and activates; no manager of this version has it (left out of All), a bit of its own: chosen.
+        HandleEntities = 1 << 23,
+        // Other-version manager that Jalvavel.WorkshopDisplay (081: Project3DItemControl) adds and activates for a project's 3D view; left out of All, a bit of its own: chosen.
+        Modeling = 1 << 24,
     }
 }

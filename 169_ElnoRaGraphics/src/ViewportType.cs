@@ -32,5 +32,10 @@ namespace ElnoRa.Graphics
         OneLeftView = 1 << 16,
         Layout = 1 << 17,
         Custom = 1 << 18,
+        // Other-version layouts that Jalvavel.Viewer (114: SelbeRelViewerManager) creates; left out of All, bits of their own: chosen.
+        OneViewport = 1 << 19,
+        MultipleViewports = 1 << 20,
+        // Other-version view that Jalvavel.WorkshopDisplay (081: Project3DItemControl) creates and selects; left out of All, a bit of its own: chosen.
+        Perspective = 1 << 21,
     }
 }

@@ -21,6 +21,9 @@ namespace ValvoNia.Cad {
 
         EMF,
         Tecnometal,
-        STL
+        STL,
+        // Other-version names that Jalvavel.Viewer (114: ViewerFile, ViewerDirectory) reads; no part gives their values: chosen.
+        Dwg = 100,
+        Project = 101
     }
 }

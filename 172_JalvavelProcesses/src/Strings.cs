@@ -21,5 +21,6 @@ namespace Jalvavel.Processes
 
         internal static string ProcessList => ResourceManager.GetString("ProcessList", Culture);
         internal static string FormatProcessError => ResourceManager.GetString("FormatProcessError", Culture);
+        internal static string RabbitMQServiceReset => ResourceManager.GetString("RabbitMQServiceReset", Culture);
     }
 }

@@ -37,6 +37,8 @@ namespace TeldaRia
         [EnumMember]
         [TradKeyWord("MobileFeedbackRestAPIContract")]
         MobileFeedbackRestAPIContract = 0x40,
+        // The name the mobile feedback REST service (145) gives its own contract.
+        SpRestAPIService = MobileFeedbackRestAPIContract,
         [EnumMember]
         [TradKeyWord("InterfaceServiceContract")]
         InterfaceServiceContract = 0x80,
@@ -75,6 +77,13 @@ namespace TeldaRia
         // Other-version member the Feedback service (045) reports when its work folder is missing; the highest, so OveralStatus takes it over Error.
         [EnumMember]
         Critical,
+        // The names the mobile REST service (145) gives the same states: Ok and Running for OK (its overall check wants Running), Stopped for its "NOK" states.
+        Ok = OK,
+        Running = OK,
+        Stopped = Error,
+        // The state the mobile REST service (145) cancels its web API on (a licence removed); own value (chosen), above Critical.
+        [EnumMember]
+        Removed = Critical + 1,
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ namespace Jalvavel.Solrozo.Base.Applications
         {
             // An encoder is only created when a code page is configured; otherwise it stays null
             // and derived classes must allow for that.
-            if (Param.CodePage != -1)
+            if (Param.CodePage != CodePage.Undefined)
                 encoder = new ValvoNia.Base.Tools.ExportEncoder();
         }
 

@@ -57,7 +57,7 @@ namespace Jalvavel.Solrozo.Base.Applications {
           Length = z.Length,
           Position = z.Position,
           Width = z.Width,
-          Clamps = this.CopyClampsEx(z.Clamps)
+          Clamps = this.CopyZoneClamps(z.Clamps)
         };
 
         zones.Add(pnZone);

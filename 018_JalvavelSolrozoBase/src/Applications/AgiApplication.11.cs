@@ -23,23 +23,23 @@ namespace Jalvavel.Solrozo.Base.Applications
             var toolings = new List<GenericTool>();
             try
             {
-                var toolCodesIn = (int[])ReadArray<int>(objs, "toolCodesIn");
+                var toolCodesIn = (int[])ReadAgiToolingValues<int>(objs, "toolCodesIn");
                 // No tool codes means nothing to read, so the other arrays are never fetched.
                 if (toolCodesIn.Length == 0)
                     return toolings;
 
-                var toolNamesIn = (string[])ReadArray<string>(objs, "toolNamesIn");
-                var diamstersIn = (double[])ReadArray<double>(objs, "toolDiamtersIn");
+                var toolNamesIn = (string[])ReadAgiToolingValues<string>(objs, "toolNamesIn");
+                var diamstersIn = (double[])ReadAgiToolingValues<double>(objs, "toolDiamtersIn");
 
 
-                var widthsIn = (double[])ReadArray<double>(objs, "toolWidthsIn");
-                var quantitiesIn = (double[])ReadArray<double>(objs, "toolQuantitiesIn");
-                var gCodeLenghtsIn = (double[])ReadArray<double>(objs, "gCodeLenghtsIn");
+                var widthsIn = (double[])ReadAgiToolingValues<double>(objs, "toolWidthsIn");
+                var quantitiesIn = (double[])ReadAgiToolingValues<double>(objs, "toolQuantitiesIn");
+                var gCodeLenghtsIn = (double[])ReadAgiToolingValues<double>(objs, "gCodeLenghtsIn");
 
                 // Lookup table is the turret codes plus punch codes plus the cutting tool, so a
                 // code found here gets its type from it.
                 toolCodes = SolrozoConstants.ToolCodes.GetTurretCodes();
-                toolCodes.AddRange(SolrozoConstants.ToolCodes.GetByType(ToolType.Punch));
+                toolCodes.AddRange(SolrozoConstants.ToolCodes.GetByType(ToolType.Punching));
                 toolCodes.Add(new SolrozoConstants.ToolCodes.Cut());
 
                 for (int i = 0; i < toolCodesIn.Length; i++)
@@ -53,7 +53,7 @@ namespace Jalvavel.Solrozo.Base.Applications
                     // unmatched codes stay Undefined.
                     aGenericTool.Type = (attainedCode != null && attainedCode.ToolType != null) ?
                        attainedCode.ToolType.Value : (attainedCode != null && attainedCode.Code == 1)
-                            ? ToolType.Cut : ToolType.Undefined;
+                            ? ToolType.Cutting : ToolType.Undefined;
                     if (diamstersIn.Length > i)
                     {
                         aGenericTool.Diameter = diamstersIn[i];

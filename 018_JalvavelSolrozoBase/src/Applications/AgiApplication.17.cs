@@ -17,7 +17,7 @@ namespace Jalvavel.Solrozo.Base.Applications
 		{
 			List<PlateNesting> result = new List<PlateNesting>();
 
-			Log.Event(LogEventType.CreateNesting, "AgiApplication: " + agiNesting.Key);
+			Log.WriteLog(LogEventType.CreateNesting, "AgiApplication: " + agiNesting.Key);
 
 			PlateNesting plateNesting = new PlateNesting
 			{
@@ -38,10 +38,10 @@ namespace Jalvavel.Solrozo.Base.Applications
 				UtilWidth = agiNesting.UtilWidth,
 				WidthUsed = agiNesting.WidthUsed,
 				StockPlate = stockPlate,
-				NestResults = this.AgiPositionsToResults(agiNesting),
-				Positions = this.AgiPositions(agiNesting),
-				AdvFrontLines = this.AgiAdvFrontLines(this.AgiFrontLines(agiNesting)),
-				Zones = this.AgiZones(agiNesting)
+				NestResults = this.CopyNestResults(agiNesting),
+				Positions = this.CopyPositions(agiNesting),
+				AdvFrontLines = this.CopyAdvFrontLines(this.GetAdvFrontLines(agiNesting)),
+				Zones = this.CopyNestZones(agiNesting)
 			};
 
 			result.Add(plateNesting);
@@ -76,7 +76,7 @@ namespace Jalvavel.Solrozo.Base.Applications
 			{
 				// Positions are rebuilt from the nesting on each pass, so each copy gets its own
 				// list; a pass yielding no positions adds no record.
-				List<PnPosition> list = AgiPositions(agiNesting);
+				List<PnPosition> list = CopyPositions(agiNesting);
 				if (list != null && list.Count > 0)
 				{
 					PlateNesting plateNesting2 = new PlateNesting(plateNesting);

@@ -70,9 +70,9 @@ namespace Jalvavel.Solrozo.Base.Applications
         protected void RaiseAgiFileCreatedEvent(string agiFilePath , MaterialData materialData)
         {
             // Skipped when no listener is attached, so raising with no subscribers does nothing.
-            if (yo != null)
+            if (AgiFileCreated != null)
             {
-                yo(agiFilePath, materialData);
+                AgiFileCreated(agiFilePath, materialData);
             }
 
         }
@@ -80,18 +80,18 @@ namespace Jalvavel.Solrozo.Base.Applications
 
         protected void RaiseAgiFileReadEvent(string agiFilePath, MaterialData materialData, List<PlateNesting> plateNestings)
         {
-            if (yp != null)
+            if (AgiFileRead != null)
             {
-                yp(agiFilePath, materialData, plateNestings);
+                AgiFileRead(agiFilePath, materialData, plateNestings);
             }
 
         }
 
         protected void RaiseBeforeOptimizeEvent(string agiFilePath, MaterialData materialData)
         {
-            if (yq != null)
+            if (BeforeOptimize != null)
             {
-                yq(agiFilePath, materialData);
+                BeforeOptimize(agiFilePath, materialData);
             }
 
         }

@@ -17,20 +17,20 @@ namespace Jalvavel.Solrozo.Base.Applications
         protected void RaiseOptimizeCompletedEvent(string agiFilePath,MaterialData materialData)
         {
             // Raised only when a handler is attached; otherwise nothing happens.
-            if (yr != null)
-                yr(agiFilePath, materialData);
+            if (OptimizeCompleted != null)
+                OptimizeCompleted(agiFilePath, materialData);
         }
 
         protected void RaiseBeforePathFinderEvent(string agiFilePath, MaterialData materialData)
         {
-            if (ys != null)
-                ys(agiFilePath,materialData);
+            if (BeforePathFinder != null)
+                BeforePathFinder(agiFilePath,materialData);
         }
 
         protected void RaisePathFinderCompletedEvent(string agiFilePath, MaterialData materialData)
         {
-            if (yt != null)
-                yt(agiFilePath, materialData);
+            if (PathFinderCompleted != null)
+                PathFinderCompleted(agiFilePath, materialData);
         }
 
 

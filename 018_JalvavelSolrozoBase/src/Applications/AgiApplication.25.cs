@@ -36,7 +36,7 @@ namespace Jalvavel.Solrozo.Base.Applications
                 {
                     // The lookup uses materialData.NestParts, not the nestParts argument; the
                     // argument only switches this pass on.
-                    var part = materialData.NestParts.Find(p => p.Ned.Key == partKey);
+                    var part = materialData.NestParts.Find(p => p.NestdetId.ToString() == partKey);
                     var manager = aRin.Managers[partKey];
                     if (part != null)
                     {
@@ -110,7 +110,7 @@ namespace Jalvavel.Solrozo.Base.Applications
                     foreach (var nestResult in plateNesting.NestResults)
                     {
                         // если детали из раскладки нет в материале, добавляем ее в список
-                        if (!materialData.NestParts.Exists(p => p.Ned.Key == nestResult.Key))
+                        if (!materialData.NestParts.Exists(p => p.NestdetId.ToString() == nestResult.Key))
                         {
                             // A key missing from several nestings is added each time; the Union
                             // below removes the repeats.

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Linq;
 using System.Windows.Forms;
 

@@ -4,6 +4,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
+using Log = ValvoNia.Base.Log;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;

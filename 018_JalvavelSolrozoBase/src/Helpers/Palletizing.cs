@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
@@ -15,7 +16,7 @@ using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Solrozo.Base.Helpers
 {
-    public static class Palletizing
+    public static partial class Palletizing
     {
         #region Methode
         public static ValvoNia.Base.Enums.SortwareVersion? GetLatestVersion()
@@ -29,10 +30,10 @@ namespace Jalvavel.Solrozo.Base.Helpers
                 var info = FileVersionInfo.GetVersionInfo(path);
 
 
-                // The enum member name is "v" plus the major, minor and build parts with no
-                // separator, so file version 2.1.3 looks for "v213"; if no member has that name
-                // the result stays null.
-                if (Enum.TryParse($"v{Convert.ToString(info.FileMajorPart)}{Convert.ToString(info.FileMinorPart)}{Convert.ToString(info.FileBuildPart)}", out ValvoNia.Base.Enums.SortwareVersion verVal))
+                // The enum member name is "Sortware" plus the major, minor and build parts with no
+                // separator, so file version 1.1.0 looks for "Sortware110"; if no member has that
+                // name the result stays null.
+                if (Enum.TryParse($"Sortware{Convert.ToString(info.FileMajorPart)}{Convert.ToString(info.FileMinorPart)}{Convert.ToString(info.FileBuildPart)}", out ValvoNia.Base.Enums.SortwareVersion verVal))
                 {
                     version = verVal;
                 }
@@ -197,23 +198,23 @@ namespace Jalvavel.Solrozo.Base.Helpers
             Langue palletLanguage = Langue.ANGLAIS;
             appLanguage = ValvoNia.Base.Variables.Langue;
 
-            if (appLanguage == ValvoNia.Base.Enums.Langue.Francais)
+            if (appLanguage == ValvoNia.Base.Enums.Langue.FRANCAIS)
             {
                 palletLanguage = Langue.FRANCAIS;
             }
-            else if (appLanguage == ValvoNia.Base.Enums.Langue.Anglais)
+            else if (appLanguage == ValvoNia.Base.Enums.Langue.ANGLAIS)
             {
                 palletLanguage = Langue.ANGLAIS;
             }
-            else if (appLanguage == ValvoNia.Base.Enums.Langue.Espagnol)
+            else if (appLanguage == ValvoNia.Base.Enums.Langue.ESPAGNOL)
             {
                 palletLanguage = Langue.ESPAGNOL;
             }
-            else if (appLanguage == ValvoNia.Base.Enums.Langue.Italien)
+            else if (appLanguage == ValvoNia.Base.Enums.Langue.ITALIEN)
             {
                 palletLanguage = Langue.ITALIEN;
             }
-            else if (appLanguage.AreIn(ValvoNia.Base.Enums.Langue.Chinois, ValvoNia.Base.Enums.Langue.Japonais))
+            else if (appLanguage.AreIn(ValvoNia.Base.Enums.Langue.CHINOIS, ValvoNia.Base.Enums.Langue.JAPONAIS))
             {
                 palletLanguage = Langue.CHINOIS;
             }

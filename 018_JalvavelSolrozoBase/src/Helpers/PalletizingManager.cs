@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Reflection;
 using Jalvavel.Solrozo.Base.Interfaces.Palletizing;
 using ValvoNia.Base;

@@ -10,7 +10,7 @@ namespace Jalvavel.Solrozo.Base.Ini
     /// Represents a block within a section of a drafter.ini file.
     /// </summary>
     [DebuggerDisplay("BeginTag={this.BeginTag}, Values={this.Values}")]
-    public class DrafterIniBlock
+    public partial class DrafterIniBlock
     {
         #region Properties
 

@@ -6,7 +6,7 @@ namespace Jalvavel.Solrozo.Base.Model
     /// Tool entry read from a remote system: label, code and available quantity.
     /// </summary>
     [Serializable]
-    public class RemoteTool
+    public partial class RemoteTool
     {
         #region ---------- Fields ----------
 

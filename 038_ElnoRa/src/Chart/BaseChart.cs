@@ -3,7 +3,7 @@ namespace ElnoRa.Chart;
 using Core = ValvoNia;
 using System;
 using System.Drawing;
-using Drawing = Core.UI.Constants.Colors;
+using Drawing = ValvoNia.UI.Constants.Colors;
 
 /// <summary>
 /// Provides a base implementation for charts.

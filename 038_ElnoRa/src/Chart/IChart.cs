@@ -7,7 +7,7 @@ namespace ElnoRa.Chart {
     /// A chart wrapper; it is IDisposable, so the owner disposes it.
     /// </summary>
     public interface IChart : IDisposable {
-        BaseChart GetChart();
+        DevComponents.DotNetBar.Charts.BaseChart GetChart();
 
         string Title { get; set; }
 

@@ -6,9 +6,9 @@ using System.Data.Common;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base;
-using ValvoNia.UI.Models;
 using NormeLin.Plm.Analysis;
 using Jalvavel.Processes.Base;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.Analysis
 {

@@ -5,18 +5,9 @@ using System.Data;
 using System.Data.Common;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.Import;
-using Jalvavel.Processes.Plm.Connections;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cn;
-using ValvoNia.Standard;
-using ValvoNia.Projects;
-using ValvoNia.CentralKit;
-using ValvoNia.Offer;
-using ValvoNia.ProductionTree;
-using ValvoNia.Geometry;
-using ValvoNia.Bom;
-using ValvoNia.Itl;
 using ValvoNia.Cad;
 using NormeLin;
 using NormeLin.Base;
@@ -24,17 +15,13 @@ using NormeLin.Base.Tools;
 using NormeLin.Base.Enums;
 using NormeLin.Base.Feedback;
 using NormeLin.Base.Project;
-using NormeLin.Base.Standard.Formula_Factory;
-using NormeLin.Project;
-using NormeLin.ProductionTree;
 using NormeLin.Plm;
 using NormeLin.Plm.Enums;
 using NormeLin.Plm.Production;
 using NormeLin.Plm.Analysis.BilanAnalysis;
 using ValvoNia.Single;
-using Sp.Global;
-using Jalvavel.Processes.Plm.ChainingClass;
-using Jalvavel.Processes.Plm.FormulaFramework.Connections;
+using Data = NormeLin;
+using Feedback_Type = NormeLin.Base.Feedback.Feedback_Type;
 
 namespace Jalvavel.Processes.Plm.Analysis
 {
@@ -66,24 +53,24 @@ namespace Jalvavel.Processes.Plm.Analysis
                 ProgressBarLevel structLevel;
                 switch (pai)
                 {
-                    case ProjectAnalysisFilter.CNT_ID:
+                    case ProjectAnalysisFilter.Contract:
                         structLevel = ProgressBarLevel.None;
                         break;
-                    case ProjectAnalysisFilter.COM_ID:
-                        structLevel = ProgressBarLevel.Com;
+                    case ProjectAnalysisFilter.Project:
+                        structLevel = ProgressBarLevel.Project;
                         break;
-                    case ProjectAnalysisFilter.DWG_ID:
-                        structLevel = ProgressBarLevel.Dwg;
+                    case ProjectAnalysisFilter.Drawing:
+                        structLevel = ProgressBarLevel.Drawing;
                         break;
-                    case ProjectAnalysisFilter.ASS_ID:
-                        structLevel = ProgressBarLevel.Ass;
+                    case ProjectAnalysisFilter.Assembly:
+                        structLevel = ProgressBarLevel.Assembly;
                         break;
-                    case ProjectAnalysisFilter.PCE_ID:
-                        structLevel = ProgressBarLevel.Pce;
+                    case ProjectAnalysisFilter.Part:
+                        structLevel = ProgressBarLevel.Part;
                         break;
                     // Any level not listed here falls back to the fabjob level.
                     default:
-                        structLevel = ProgressBarLevel.Fasjob;
+                        structLevel = ProgressBarLevel.Fabjob;
                         break;
                 }
 
@@ -100,7 +87,7 @@ namespace Jalvavel.Processes.Plm.Analysis
                     (this.runParam.Args.CpyId, this.runParam.Args.AnalysisFilterObject.CntId, this.runParam.Args.AnalysisFilterObject.ComId,
                     this.runParam.Args.AnalysisFilterObject.DwgId, this.runParam.Args.AnalysisFilterObject.AssId, this.runParam.Args.AnalysisFilterObject.PceId,
                     this.runParam.Args.AnalysisFilterObject.MefId, this.runParam.Args.AnalysisFilterObject.FasId, this.runParam.Args.AnalysisFilterObject.JobId,
-                    this.runParam.Args.AnalysisFilterObject.Level, Project_Factory.ProdMonitorRegroup.None);
+                    this.runParam.Args.AnalysisFilterObject.Level, Project_Factory.ProdMonitorRegroup.Undefined);
 
                 // Chargement du bilan de temps
                 BilanAnalysisFactory.dctBilanTimData = BilanAnalysisFactory.GetTimeBilanInSelection(this.runParam.Args.CpyId, this.runParam.Args.AnalysisFilterObject.CntId, this.runParam.Args.AnalysisFilterObject.ComId,

@@ -74,7 +74,7 @@ namespace Jalvavel.Processes.Plm.Employee
             {
                 // Only BadgeProd treats an empty or null table as an error; the other modes fall
                 // through and return an empty list.
-                if (_param.Args.BadgeMode == BadgeMode.BadgeProd)
+                if (_param.Args.BadgeMode == EmployeeReaderBadgeMode.First)
                     throw new BusinessException(BusinessErrorMessage.Employee_is_Unknow);
             }
 
@@ -93,7 +93,7 @@ namespace Jalvavel.Processes.Plm.Employee
 
                     // In BadgeProd with a badge, only the first non-null row is kept, so duplicate
                     // badges resolve to one employee.
-                    if (!string.IsNullOrWhiteSpace(_param.Args.EmployeeBadge) && _param.Args.BadgeMode == BadgeMode.BadgeProd)
+                    if (!string.IsNullOrWhiteSpace(_param.Args.EmployeeBadge) && _param.Args.BadgeMode == EmployeeReaderBadgeMode.First)
                         break;
                 }
             }
@@ -334,7 +334,7 @@ namespace Jalvavel.Processes.Plm.Employee
                             // BadgeProd collapses the list to one employee so the extra loading
                             // below applies. In other modes employee stays null, so a badge list
                             // gets no companies, workstations or authorisations.
-                            if (param.Args.BadgeMode == BadgeMode.BadgeProd)
+                            if (param.Args.BadgeMode == EmployeeReaderBadgeMode.First)
                             {
                                 if (employees != null && employees.Count > 0)
                                 {

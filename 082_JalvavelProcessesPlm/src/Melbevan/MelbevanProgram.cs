@@ -36,7 +36,7 @@ namespace Jalvavel.Processes.Plm.Melbevan
         /// </summary>
         public static void CheckFolder(string folderPath, string folderTypeName)
         {
-            if (!Directory.Exists(folderPath))
+            if (!System.IO.Directory.Exists(folderPath))
             {
                 string path = null;
                 if (string.IsNullOrEmpty(folderPath))

@@ -9,5 +9,7 @@ namespace Jalvavel.Processes.Plm.Minosse
         TimeCalulator,
         RobotSimulation,
         TTSTimeCalc,
+        // Other-version mode that MinosseProgram tests after the time calculations; own value (chosen).
+        BrutStimeCalculator,
     }
 }

@@ -383,7 +383,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                 throw new ArgumentNullException();
 
             if (file != null)
-                file.Write(m_FncFilePath);
+                file.WriteTo(m_FncFilePath);
             // On commence la simulation
             DoLog(LogEventType.Information, "START M15 MINOSSE", "", "");
 

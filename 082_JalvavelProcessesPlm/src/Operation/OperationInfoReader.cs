@@ -2,6 +2,7 @@ using ValvoNia.Base.Enums;
 using Jalvavel.Processes.Base;
 using NormeLin.Base.Operation;
 using System;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.Operation
 {

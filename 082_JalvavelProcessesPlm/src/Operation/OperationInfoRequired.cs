@@ -5,6 +5,8 @@ namespace Jalvavel.Processes.Plm.Operation
     /// </summary>
     public enum OperationInfoRequired
     {
-        EmployeeDayDuration
+        EmployeeDayDuration,
+        // Other-version member that OperationInfoReader answers (an operation's own time); own value (chosen).
+        OperationSpecificTime = 1
     }
 }

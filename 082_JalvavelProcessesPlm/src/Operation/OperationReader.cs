@@ -7,6 +7,7 @@ using NormeLin.Base.Operation;
 using System.Linq;
 using System.Collections.Generic;
 using Jalvavel.Processes.Plm.Ancillary;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.Operation
 {

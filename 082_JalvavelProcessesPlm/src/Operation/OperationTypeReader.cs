@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using NormeLin.Base.OperationType;
 using System.Linq;
 using Jalvavel.Processes.Plm.Ancillary;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.Operation
 {

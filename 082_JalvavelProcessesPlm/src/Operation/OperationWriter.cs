@@ -1,13 +1,9 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Logic;
-using PelneRen.Client.Logic;
 using NormeLin;
 using NormeLin.Base.Operation;
-using NormeLin.Plm.Project;
 using Jalvavel.Logic;
-using Jalvavel.Processes.Api.Extensions;
 using Jalvavel.Processes.Api.Model;
 using System;
 using System.Collections.Generic;
@@ -100,8 +96,8 @@ namespace Jalvavel.Processes.Plm.Operation
         {
             // Original holds the id assigned when the row was created in memory (zero or
             // negative); Current holds the id the database returned on insert.
-            int tempId = args.datarow[NormeLin.Base.Operation.Operation_Row.T.OPE_ID_ColumnName, System.Data.DataRowVersion.Original].ToInt32(0);
-            int newId = args.datarow[NormeLin.Base.Operation.Operation_Row.T.OPE_ID_ColumnName, System.Data.DataRowVersion.Current].ToInt32(0);
+            int tempId = args.datarow[NormeLin.Base.Operation.Operation_Table.Description.Fields.OPE_ID, System.Data.DataRowVersion.Original].ToInt32(0);
+            int newId = args.datarow[NormeLin.Base.Operation.Operation_Table.Description.Fields.OPE_ID, System.Data.DataRowVersion.Current].ToInt32(0);
 
             // Nothing to remap when the id did not change, for example on an update of an existing
             // row.

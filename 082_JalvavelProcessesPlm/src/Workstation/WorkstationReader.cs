@@ -1,6 +1,4 @@
-using ValvoNia.Base.BusinessObject;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.DataAccess;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.WorkstationType;

@@ -1,6 +1,7 @@
 using Newtonsoft.Json.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using Features = ValvoNia.Base.Features; // the licensed features, not the EMS feature list of VelviLor.EMS5.Model
 using VelviLor.EMS5.Api;
 using VelviLor.EMS5.Client;
 using VelviLor.EMS5.Model;
@@ -247,7 +248,7 @@ namespace VelviLor.EMS5
             attr.AssociatedAttribute.Value = _getLockCode(attr.Value);
             var ppaa = new BulkActivationActivationProductKeys(products);
             var aa = new ActivationAttributes(new List<ActivationAttribute> { attr });
-            var bulkAct = new BulkActivation(updateIfPresent: default, activatorID: default, activatees: default, activationProductKeys: ppaa, activationAttributes: aa, device: default, licenseKeys: default, customAttributes: default);
+            var bulkAct = new BulkActivation(sendNotification: default, activatorEmailId: default, activatees: default, activationProductKeys: ppaa, activationAttributes: aa, device: default, licenseKeys: default, customAttributes: default);
             var act = activationApi.AddActivation(bulkAct, null, null, true);
             // Every licence key of every returned activation is joined with newlines into one
             // string.

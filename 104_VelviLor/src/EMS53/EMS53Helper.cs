@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ValvoNia.Base;
+using Enums = ValvoNia.Base.Enums;
 using VelviLor.EMS53.Activation;
 using VelviLor.EMS53.Entitlement;
 using VelviLor.EMS53.Keys;

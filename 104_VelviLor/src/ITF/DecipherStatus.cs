@@ -16,6 +16,8 @@ namespace VelviLor.ITF
         /// <summary>
         /// An enum constant representing the tampered result option.
         /// </summary>
-        TamperedResult
+        TamperedResult,
+        // Other-version member: the licence or customer file that Jalvavel.Run (150) is handed does not exist; chosen.
+        FileDoesNotExist
     }
 }

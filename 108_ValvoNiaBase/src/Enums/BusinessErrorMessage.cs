@@ -12,6 +12,8 @@ public enum BusinessErrorMessage
 
     [TradKeyWord("NO_EMPLOYEE_FOUND")]
     NoEmployeeFound,
+    // The name 082's EmployeeReader (another version) gives the same error.
+    Employee_is_Unknow = NoEmployeeFound,
 
     [TradKeyWord("EXISTING_TRACKING")]
     ExistingTracking,
@@ -57,10 +59,18 @@ public enum BusinessErrorMessage
 
     [TradKeyWord("NO_OPERATION_FOUND")]
     NoOperationFound,
+    // The name 082's OperationReader (another version) gives the same error for an id with no row.
+    OperationIdUnknown = NoOperationFound,
 
     [TradKeyWord("NO_OPERATION_TYPE_FOUND")]
     NoOperationTypeFound,
 
     [TradKeyWord("NO_OPERATION_IN_CHECKING_PROGRESS")]
-    NoOperationInCheckingProgress
+    NoOperationInCheckingProgress,
+
+    // The general error the mobile REST service's session check (145, another version) answers with its key; own value (chosen).
+    ERREUR,
+
+    // 082's OperationService (another version) refuses to stop a checking that is not in progress; own value (chosen).
+    StartCheckingHasNotBeenCalled
 }

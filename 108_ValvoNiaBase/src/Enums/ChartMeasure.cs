@@ -11,6 +11,11 @@ namespace ValvoNia.Base.Enums
         TimeSeconds = 2,
         TimeMinutes = 3,
         TimeHours = 4,
-        Percent = 5
+        Percent = 5,
+        // Other-version measures that Jalvavel.WorkshopDisplay's balance charts (081) switch on; own values (chosen).
+        Occupation = 7,
+        Workload = 8,
+        Count = 9,
+        WorkloadAndCount = 10
     }
 }

@@ -18,5 +18,12 @@ public enum CheckingState
     ToReport = 12,
     InProcessChecking = 13,
     HaveToProcessCheck = 14,
-    ReportingInProgress = 15
+    ReportingInProgress = 15,
+    // Other-version names of 082's operation service and reader: an operation back to no checking
+    // (Operation.IsInCheckingProgress reads None as not started) and one being checked (StartChecking sets InProgress).
+    NotStarted = None,
+    CheckingProgress = InProgress,
+    // Other-version members of 082's operation service (a stopped checking) and reader (an unvalidated operation with an end); own values (chosen).
+    Stopped = 16,
+    AllHerbBetweenStartDateTimeAndEndDateTimeInParameter = 17
 }

@@ -55,7 +55,9 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Macro")]
         Macro = 0,
         [TradKeyWord("Coupe")]
-        Cut = 1
+        Cut = 1,
+        // Other-version member that ElnoRa.Data's AnalysisParamsOptions (111) sets by default; own value (chosen).
+        DecoupesFusionnees = 2
     };
 
     /// <summary>
@@ -286,7 +288,9 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Expediteur")]
         Shipper = 0x4,
         [TradKeyWord("Utilisation du Stock")]
-        StockManager = 0x8
+        StockManager = 0x8,
+        // The name 082's employee mapper (another version) gives the stock function.
+        Stocker = StockManager
     }
 
     /// <summary>
@@ -312,7 +316,10 @@ namespace ValvoNia.Base.Enums
         Service = 2,
         Process = 3,
         Interface = 4,
-        Programmation = 5
+        Programmation = 5,
+        // Other-version modes: 156's LinkHelper refuses an export without a threading manager in Server mode, 153's transmission export writes its debug copy and starts no converter in Debug mode; own values (chosen).
+        Server = 6,
+        Debug = 7
     }
 
     /// <summary>
@@ -889,6 +896,12 @@ namespace ValvoNia.Base.Enums
         Sixteenth = 2,
         ThirtySecond = 3,
         Sixtyfourth = 4,
+        // The names the mobile REST service (145) gives the same roundings (Float: no imperial rounding, its "FracturedRound").
+        Float = None,
+        Eight = Eighth,
+        Sixteen = Sixteenth,
+        Thirtytwo = ThirtySecond,
+        SixtyFour = Sixtyfourth,
     }
 
 
@@ -930,7 +943,11 @@ namespace ValvoNia.Base.Enums
         HttpOnly = HTTP,
         NoInternet = None,
         // Other-version member: the updater's mode before its check has run or when it failed; a value of its own.
-        Error = 6
+        Error = 6,
+        // Other-version members that BackupToSteelProcess (156) switches on: no internet (as NoInternet), and a test
+        // mode of its own (chosen).
+        NotInternet = None,
+        Test = 7
     }
 
     /// <summary>
@@ -1029,7 +1046,10 @@ namespace ValvoNia.Base.Enums
         FermerPasIncrementNumBloc = 9,
 
         /// <summary>Lead cut on the highest length, which NormeLin.Base Param_Factory (another version) saves when contour analysis is off; no part gives its value.</summary>
-        HighestLength = 10
+        HighestLength = 10,
+
+        /// <summary>Adjustable lead cuts, the mode under which ElnoRa.Data's AnalysisParamsOptions (111, another version) applies its lead-cut settings; own value (chosen).</summary>
+        Reglables = 11
     }
 
     /// <summary>
@@ -1288,6 +1308,17 @@ namespace ValvoNia.Base.Enums
         Mail = 33,
         Chart = 34,
         Module = 35,
+        // Other-version kinds: the fallback types that 156's LinkHelper gives an unreadable LNK_TYP (Import, Export), and the custom export that its LinkManager runs like Export; own values (chosen).
+        [LinkTypeKind(LinkTypeKind.Import)]
+        Import = 36,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        Export = 37,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        CustomExport = 38,
+        // Other-version export kind that Jalvavel.Forms.Data's ExportSelectManager (143) lists by default and reads an
+        // unreadable LNK_TYP as; own value (chosen).
+        [LinkTypeKind(LinkTypeKind.Export)]
+        Diffusion = 39,
     };
 
     /// <summary>
@@ -1392,6 +1423,12 @@ namespace ValvoNia.Base.Enums
         TRACE = Trace,
         Ne_Pas_Afficher = Debug,
         DebugLog = Debug,
+        // The name 082's EmployeeReader uses for the same level.
+        DevDebugMessage = Debug,
+        // The name the mobile REST service (145) uses for a start-up information line.
+        Launch = Info,
+        // The name VelviLor's EMS5 helper uses for the line its EMS 5.3 twin logs as Error.
+        eLicensingError = Error,
         InformationLog = Info,
         WarningLog = Warning,
         /// <summary>Same as Trace.</summary>
@@ -1465,6 +1502,28 @@ namespace ValvoNia.Base.Enums
         // resumption of a download at; own values (chosen).
         Technical = 34,
         Début_ou_Reprise = 35,
+        // The name Jalvavel.Win32's Program (185) logs the library requests of its remote clients at, as Info.
+        AppRemoteControlInfo = Info,
+        // The names the 3D refresh service (068) logs at: Dbg, Wrn and Inf as the levels that mean the same; its alert
+        // level (Alr) is another version's: own value (chosen).
+        SstDbgCompleteInfo = Debug,
+        SstWrnProtectedFunction = Warning,
+        SstInfBySolutionProcess = Info,
+        SstAlrUnauthorizedActionPerformed = 36,
+        // The names Jalvavel.Solrozo.Base's AgiApplication (018) logs at: TRACE_ERROR as the level that means the same;
+        // its nesting-creation mark is another version's level: own value (chosen).
+        TRACE_ERROR = Error,
+        CreateNesting = 37,
+        // Other-version member that Jalvavel.Processes.Plm's MelbevanProgram (082) leaves out of its progress messages with Message; own value (chosen).
+        Critical = 38,
+        // Other-version member that Jalvavel.Run (150) logs its demo-mode line at; own value (chosen).
+        Security = 39,
+        // Other-version members that Jalvavel.Forms.Data's data checker (143 FormDataCheckerManager) colours its log lines by; own values (chosen).
+        Comment = 40,
+        FirstLevel = 41,
+        FifthLevel = 42,
+        EighthLevel = 43,
+        FinalResult = 44,
     }
 
     /// <summary>
@@ -1531,6 +1590,8 @@ namespace ValvoNia.Base.Enums
         EvoopSystemPlasma_B = 11,
         Oxy = 12,
         Sirio = 13,
+        // Other-version member: the virtual robot that Jalvavel.Processes.Plm's MinosseProgram (082) simulates on by default; own value (chosen).
+        Virtual = 14,
     }
 
     /// <summary>
@@ -1544,7 +1605,9 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Tangent")]
         Tangent = 1,      // Rond sur tangente
         [TradKeyWord("Centre")]
-        Center = 2        // Rond sur centre
+        Center = 2,       // Rond sur centre
+        // Other-version member that ElnoRa.Data's AnalysisParamsOptions (111) sets by default; own value (chosen).
+        Aucun = 3
     }
 
     /// <summary>   
@@ -1633,7 +1696,9 @@ namespace ValvoNia.Base.Enums
         Dimension = 26,
         // Other-version members that NormeLin.Plm's Production and Analysis pieces name; own values (chosen).
         NoDimension = 29,
-        Money = 30
+        Money = 30,
+        // Other-version member that ElnoRa.Data's AnalysisParamsControl (111) gives its angle inputs; own value (chosen).
+        angle2 = 31
     };
 
     /// <summary>
@@ -1930,7 +1995,9 @@ namespace ValvoNia.Base.Enums
         Enable = 1,  // Activé
         Mandatory = 2,// Obligatoire en feedback
         /// <summary>No mood state; named by NormeLin.Base Employee_Factory (another version); no part gives its value.</summary>
-        None = 3
+        None = 3,
+        /// <summary>The mood state 082's EmployeeService (another version) assumes when no mood is recorded today; no part gives its value (chosen).</summary>
+        Presence = 4
     }
 
     /// <summary>
@@ -2045,7 +2112,9 @@ namespace ValvoNia.Base.Enums
         Roll = 50,
         NestingPlan = 51,
         // Other-version members that NormeLin.Plm (CheckDataNestingMef) names; own value (chosen).
-        PART = 52
+        PART = 52,
+        // Other-version member: the nesting type of the bars that 010's plate-nesting export looks up by process; own value (chosen).
+        Normal = 53
     }
 
     /// <summary>
@@ -2056,7 +2125,10 @@ namespace ValvoNia.Base.Enums
         [Description("Temporaire")]
         Pending = 0,
         [Description("Validé")]
-        Validated = 1
+        Validated = 1,
+        // Other-version members that 082's operation reader filters by; own values (chosen).
+        Done = 2,
+        NotStarted = 3
     }
 
     /// <summary>
@@ -2818,7 +2890,9 @@ namespace ValvoNia.Base.Enums
         Non_Visible_Delete_Inactif = 1,// élément supprimé, mais, il n’a pas été importé de plan ou avait une mesure associé     
         Non_Visible_Delete_Actif = 2,// élément en cours de suppression par le client d’import- coéleur passe en vert pour prévenir que l’objet à bien été importé, et contient les bonnes infos
         // The name Jalvavel.Forms.Data's FormStandardManager (143) reads for a search panel that is shown, as Visible.
-        Ouvert = Visible
+        Ouvert = Visible,
+        // Other-version member that Jalvavel.Forms.Data's data checker (143) hides its search panel with; own value (chosen).
+        Masque = 3
     };
 
     /// <summary>

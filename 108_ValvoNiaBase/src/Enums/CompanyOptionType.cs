@@ -19,6 +19,11 @@ public enum CompanyOptionType
     RotationPriority=1024,
     Layout=2048,
     Tooling=4096,
+    // The names 082's company mapper (another version) gives the same options (the same CPY_*_OPT columns).
+    AutomaticMark = AutoMark,
+    LeadCuts = Leadcut,
+    PositionMark = ErectionMark,
+    Probing = ProbingAssignment,
     /// <summary>
     /// All sets every option bit from 1 to 4096, which gives 8191. A new option must be added here
     /// as well.

@@ -11,6 +11,9 @@ namespace ValvoNia.Base.Enums
         Drawing = 3,
         Assembly = 4,
         Part = 5,
-        Import = 6
+        Import = 6,
+        // Other-version levels that Jalvavel.Processes.Plm's Refresh3D (082) and the 3D refresh service (068) name; own values at the end (chosen).
+        ImportedAssemblies = 7,
+        NonReleased = 8
     }
 }

@@ -31,6 +31,13 @@ namespace ValvoNia.Base.Enums
         [Description("userId")]
         UserId,
         [Description("companyId")]
-        CompanyId
+        CompanyId,
+        // The licence file, the customer file and the multi-user flag of Jalvavel.Run (150); chosen.
+        [Description("licenceFile")]
+        LicenceFile,
+        [Description("customerFile")]
+        CustomerFile,
+        [Description("multiUser")]
+        MultiUser
     }
 }

@@ -13,5 +13,7 @@ namespace ValvoNia.Base.Enums
         RabbitMQServiceResetProcess = 5,
         PostImportProcess = 6,
         PowerShellScriptRunnerProcess = 7,
+        // Restoring a database copy (the duplicator, 192); chosen.
+        RestoreProgram = 8,
     }
 }

@@ -25,6 +25,8 @@ namespace ValvoNia.Base.Enums
         question = Question,
         Exclamation = Warning,
         // The name Jalvavel.Forms.Data's AutoUpdateHelper (143) shows its version-mismatch errors with, as Error.
-        Problem = Error
+        Problem = Error,
+        // The name Jalvavel.WorkshopDisplay's FormMainManager (081) warns with when no display is set up: the exclamation image in its 24-pixel size, as Exclamation.
+        Exclamation_24 = Warning
     }
 }

@@ -56,5 +56,10 @@ namespace ValvoNia.Base.Enums
         Neuf = 37,
         Off = 38,
         PurchaseCreated = 39,
+        // Other-version members that Jalvavel.Solrozo.Base's AgiApplication (018) orders its stock plates by; own values (chosen).
+        RivetProfil = 40,
+        MainMaterial = 41,
+        CottrellMaterial = 42,
+        WallMaterial = 43,
     }
 }

@@ -48,5 +48,7 @@ namespace ValvoNia.Base.Enums
         PiedPouce = Imperial,
         Pied_Pouce = Imperial,
         FootInch = Imperial,
+        // The unit that the feedback export options' designer (143, FormBaseFeedbackExportOptions) and 116's Excel import options set on their unit pickers; own value (chosen).
+        Centimeter = 113,
     }
 }

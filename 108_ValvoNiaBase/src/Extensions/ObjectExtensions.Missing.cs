@@ -10,5 +10,11 @@ namespace ValvoNia.Base.Extensions
         {
             throw new NotSupportedException("ObjectExtensions.ToString_NullMax: its body did not come with the commit");
         }
+
+        // Called by Jalvavel.Solrozo.Base's Palletizing: whether the value is one of the values given.
+        public static bool AreIn<T>(this T value, params T[] values)
+        {
+            return Array.IndexOf(values, value) >= 0;
+        }
     }
 }

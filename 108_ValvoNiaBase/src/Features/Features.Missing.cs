@@ -12,5 +12,7 @@ namespace ValvoNia.Base
         public static readonly Feature TelsazoMtFeasability = new Feature("TelsazoMtFeasability", "TelsazoMtFeasability", "");
         /// <summary>Import of PNI projects (one of the features that enable the main window's import button).</summary>
         public static readonly Feature PNIImport = new Feature("PNIImport", "PNIImport", "");
+        /// <summary>Workshop monitoring (the mobile REST service (145) leases it for a monitoring session).</summary>
+        public static readonly Feature WorkshopMonitoring = new Feature("WorkshopMonitoring", "WorkshopMonitoring", "");
     }
 }

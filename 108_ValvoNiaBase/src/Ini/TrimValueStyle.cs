@@ -7,6 +7,8 @@ namespace ValvoNia.Base.Ini
     {
         Trim,
         TrimRight,
-        NONE
+        NONE,
+        // Other-version member that Jalvavel.Processes.Plm's MinosseProgram (082) opens the robot's ReserveRC file with; own value (chosen).
+        Login
     }
 }

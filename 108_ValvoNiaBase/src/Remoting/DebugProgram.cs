@@ -7,6 +7,9 @@ namespace ValvoNia.Base.Remoting
     {
         None,
         Plm,
-        WorkshopAssistant
+        WorkshopAssistant,
+        // Other-version programs that Jalvavel.Win32's Program (185) restarts in debug mode; own values (chosen).
+        SOLROZO,
+        SOLROZO_TUBE
     }
 }

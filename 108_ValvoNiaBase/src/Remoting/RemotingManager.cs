@@ -28,12 +28,23 @@ namespace ValvoNia.Base.Remoting
             return client[name];
         }
 
-        public static void Load(bool serviceMode = false)
+        /// <summary>
+        /// Starts the remoting helper once. With throwException false (another version's parameter, which
+        /// ElnoRa.Data's AnalysisParamsOptions passes), a failed start leaves the manager unloaded instead of throwing.
+        /// </summary>
+        public static void Load(bool serviceMode = false, bool throwException = true)
         {
             if (!IsLoaded)
             {
                 client = new RemotingClient(serviceMode);
-                client.Load();
+                try
+                {
+                    client.Load();
+                }
+                catch when (!throwException)
+                {
+                    client = null;
+                }
             }
         }
 

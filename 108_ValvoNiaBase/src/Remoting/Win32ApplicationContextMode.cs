@@ -10,6 +10,8 @@ namespace ValvoNia.Base.Remoting
         Service,
         ServiceWithComOLE,
         // of another version: ProcessDomainRunner (156) runs processes in this mode; no caller pins its value
-        Process = 100
+        Process = 100,
+        // of another version: Jalvavel.Win32's ServiceApplicationContext (185) runs a plain wait loop in this mode; own value (chosen)
+        Console = 101
     }
 }

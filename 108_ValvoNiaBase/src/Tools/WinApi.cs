@@ -127,6 +127,18 @@ namespace ValvoNia.Base.Tools
         [DllImport("kernel32.dll")]
         private static extern IntPtr LocalFree(IntPtr hMem);
 
+        [DllImport("shell32.dll", CharSet = CharSet.Unicode)]
+        private static extern IntPtr FindExecutable(string lpFile, string lpDirectory, StringBuilder lpResult);
+
+        /// <summary>
+        /// The executable Windows associates with the file (shell32 FindExecutable); empty when none is.
+        /// </summary>
+        public static string FindExecutable(string file)
+        {
+            var result = new StringBuilder(260);
+            return FindExecutable(file, null, result).ToInt64() > 32 ? result.ToString() : string.Empty;
+        }
+
         /// <summary>
         /// Splits a command line into its arguments as Windows does (CommandLineToArgvW).
         /// </summary>

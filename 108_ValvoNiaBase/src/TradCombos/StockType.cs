@@ -26,5 +26,9 @@ namespace ValvoNia.Base.TradCombos
 		public Icon Icon32x32 { get { return _icon_32x32; } set { _icon_32x32 = value; } }
 		public Icon Icon32x32Composed { get { return _icon_32x32_composed; } set { _icon_32x32_composed = value; } }
 		public Color Color { get { return _color; } set { _color = value; } }
+		// Members of another version that Jalvavel.Solrozo.Base's AgiApplication (018) matches entries by: the entry as the
+		// core enum (its Index, as AgiApplication converts it elsewhere), and the CAM program's bar-type code, which no part fills.
+		public Enums.StockType NumText => (Enums.StockType)Index;
+		public string Trussardi { get; set; }
 	}
 }

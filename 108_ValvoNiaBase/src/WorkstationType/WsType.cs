@@ -82,5 +82,16 @@ namespace ValvoNia.Base.WorkstationType
         mtc = 4030,
         mtcC = 4031,
         mtcP = 4032,
+        // Other-version member: the workstation kind that 010's plate-nesting export serves; own value (chosen).
+        Low = 4033,
+        // Other-version member: the workstation kind that 153's transmission export serves; own value (chosen).
+        Cnc = 4034,
+        // Other-version members that 082's WorkstationReader names (Undefined is its default for an unreadable type); own values (chosen).
+        Undefined = 4035,
+        OutsourcingWorkstation = 4036,
+        Url = 4037,
+        ProductionSchedulingWorkstation = 4038,
+        MachineFile = 4039,
+        Handling = 4040,
     }
 }

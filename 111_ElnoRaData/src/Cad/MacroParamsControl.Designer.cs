@@ -1,7 +1,6 @@
 using ElnoRa.Graphics;
 using System.Drawing;
 using NormeLin.Base;
-using DatagridexView = NormeLin.DataGridView;
 using ValvoNia.UI;
 using DevComponents.DotNetBar;
 using ValvoNia.Cad;
@@ -137,7 +136,7 @@ namespace ElnoRa.Data.Cad
             // 
             // bsOptions
             // 
-            this.bsOptions.DataSource = typeof(ValvoNia.Cad.MacroParamsOptions);
+            this.bsOptions.DataSource = typeof(MacroParamsOptions);
             // 
             // chkRobotFenlavan
             // 

@@ -4,7 +4,6 @@ using ValvoNia.Cad;
 using ValvoNia.UI;
 using NormeLin.Base;
 using System.ComponentModel;
-using DatagridexView = NormeLin.DataGridView;
 
 namespace ElnoRa.Data.Cad
 {

@@ -38,6 +38,9 @@ namespace Jalvavel.Fnc.BarBlock
         Plasma = 3,
         ShearForPlate = 4,
         OxycuttingPlasma = 5,
+        // Other-version members: the controllers that Jalvavel.Processes.Plm's MinosseLogError (082) names in its error texts; own values (chosen).
+        Fanuc = 6,
+        Sinumerik = 7,
     }
 
     public enum PlatTypeValue

@@ -7,7 +7,7 @@ namespace NormeLin.Base.BackupToSteel
     /// <summary>
     /// Reads plate nesting data for the rack assignment tables.
     /// </summary>
-    public static class BackupToSteel_Factory
+    public static partial class BackupToSteel_Factory
     {
         private static DbDataAdapter m_adapter;
 

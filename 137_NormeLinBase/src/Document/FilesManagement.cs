@@ -6,7 +6,7 @@ using ValvoNia.Base;
 
 namespace NormeLin.Base.Document
 {
-	public static class FilesManagement
+	public static partial class FilesManagement
 	{
 		public static bool IsReady
 		{

@@ -45,7 +45,9 @@ namespace NormeLin.Base.Project
             Mef = 16,
             // Other-version members that NormeLin.Plm's Analysis factories (BilanAnalysis, AssemblyAnalysis) test; own bits (chosen).
             BetweenAll = 32,
-            PartUnit = 64
+            PartUnit = 64,
+            // Other-version member that Jalvavel.Processes.Plm's BilanProductionLoader (082) groups the production monitor by; own bit (chosen).
+            ByTeam = 128
         }
 
         private struct MonitoringLevelRequest

@@ -1,5 +1,4 @@
 using ElnoRa.Data;
-using Jalvavel.Forms.Data.Link.Properties;
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -9,6 +9,7 @@ using DevComponents.DotNetBar.Controls;
 using ElnoRa;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Forms.Data.Properties;
+using Core = ValvoNia;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using ElnoRa.Data;
-using Jalvavel.Forms.Data.Link.Properties;
 
 namespace Jalvavel.Forms.Data.Link
 {

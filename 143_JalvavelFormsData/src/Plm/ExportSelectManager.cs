@@ -9,10 +9,7 @@ namespace Jalvavel.Forms.Data.Plm
     using ValvoNia.Base.Extensions;
     using ValvoNia.Base.Tools;
     using NormeLin.Base.Link;
-    using NormeLin.Manager;
-    using Jalvavel.Forms.Data.Dependencies;
     using Jalvavel.Forms.Data.Link;
-    using Jalvavel.Forms.Data.Main;
     using Jalvavel.Processes;
     using Jalvavel.Processes.Api.Link;
     using Jalvavel.Processes.Api.Model.Link;
@@ -28,6 +25,8 @@ namespace Jalvavel.Forms.Data.Plm
     using System.Threading;
     using System.Windows.Forms;
     using System.Xml;
+    using Core = ValvoNia;
+    using Directory = System.IO.Directory;
 
     #endregion
 

@@ -1,8 +1,7 @@
 using Newtonsoft.Json;
 using Jalvavel.Logic.Objects.Stock.ExportDataPNI;
-using ZalneBex.Json;
+using Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN;
 using ZalneBex.Stock;
-using ZalneBex.UserInputFiles;
 using Jalvavel.Processes.Api.Model.Interfaces;
 using System;
 using System.Collections.Generic;

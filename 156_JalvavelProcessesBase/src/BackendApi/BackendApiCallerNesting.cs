@@ -1,9 +1,7 @@
 using Newtonsoft.Json;
 using Jalvavel.Logic.Objects.Stock.ExportDataPNI;
-using ZalneBex.Json;
 using ZalneBex.Nesting;
 using ZalneBex.Stock;
-using ZalneBex.UserInputFiles;
 using Jalvavel.Processes.Api.Model.Interfaces;
 using System;
 using System.Net.Http;

@@ -10,7 +10,8 @@ namespace Jalvavel.Processes.Base.BackendApi
 {
     // The NSwag-generated body of this client did not come with the commit: its constructor keeps the
     // HttpClient as the other generated clients do, and the calls that its other piece and
-    // BackendApiCallerBaseInfo make throw.
+    // BackendApiCallerBaseInfo make are written on the back-end's base-info routes (177's BaseInfosController,
+    // under api/sp/backend/baseinfos).
     public partial class BaseInfosApiClient
     {
         private HttpClient _httpClient;
@@ -22,97 +23,97 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         public virtual Task<IEnumerable<StorageDto>> SaveStoragesAsync(IEnumerable<StorageDto> storages, CancellationToken cancellationToken)
         {
-            throw new NotSupportedException("BaseInfosApiClient.SaveStoragesAsync: its body did not come with the commit");
+            return SendAsync<IEnumerable<StorageDto>>(_httpClient, "POST", "api/sp/backend/baseinfos/storages/save", storages, cancellationToken);
         }
 
         public virtual Task<IEnumerable<TreatmentDto>> GetTreatmentsAsync(TreatmentExpandMode? treatmentExpandMode, int? companyId, CancellationToken cancellationToken)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetTreatmentsAsync: its body did not come with the commit");
+            return SendAsync<IEnumerable<TreatmentDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/treatments", Value("treatmentExpandMode", treatmentExpandMode), Value("companyId", companyId)), null, cancellationToken);
         }
 
         public virtual Task<int> DeleteTreatmentsAsync(IEnumerable<int> treatmentIdToDeleteList, CancellationToken cancellationToken)
         {
-            throw new NotSupportedException("BaseInfosApiClient.DeleteTreatmentsAsync: its body did not come with the commit");
+            return SendAsync<int>(_httpClient, "DELETE", "api/sp/backend/baseinfos/treatments", treatmentIdToDeleteList, cancellationToken);
         }
 
         public virtual Task<IEnumerable<TreatmentDto>> SaveTreatmentsAsync(IEnumerable<TreatmentSaveDto> treatmentToSaveList, CancellationToken cancellationToken)
         {
-            throw new NotSupportedException("BaseInfosApiClient.SaveTreatmentsAsync: its body did not come with the commit");
+            return SendAsync<IEnumerable<TreatmentDto>>(_httpClient, "POST", "api/sp/backend/baseinfos/treatments/save", treatmentToSaveList, cancellationToken);
         }
 
         public virtual Task<IEnumerable<UnitDto>> GetActiveUnitsAsync(CancellationToken cancellationToken)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetActiveUnitsAsync: its body did not come with the commit");
+            return SendAsync<IEnumerable<UnitDto>>(_httpClient, "GET", "api/sp/backend/baseinfos/units", null, cancellationToken);
         }
 
         public virtual Task<IEnumerable<UserDto>> GetUsersAsync(CancellationToken cancellationToken)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetUsersAsync: its body did not come with the commit");
+            return SendAsync<IEnumerable<UserDto>>(_httpClient, "GET", "api/sp/backend/baseinfos/users", null, cancellationToken);
         }
 
         public virtual Task<IEnumerable<EnumValueDto>> GetEnumValuesByEnumIdsAsync(IEnumerable<int> enumIds, CancellationToken cancellationToken)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetEnumValuesByEnumIdsAsync: its body did not come with the commit");
+            return SendAsync<IEnumerable<EnumValueDto>>(_httpClient, "PATCH", "api/sp/backend/baseinfos/enumvalues", enumIds, cancellationToken);
         }
 
         public virtual Task<IEnumerable<ProductDto>> GetProductsAsync(ProductExpandMode? productExpandMode, CancellationToken cancellationToken)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetProductsAsync: its body did not come with the commit");
+            return SendAsync<IEnumerable<ProductDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/products", Value("productExpandMode", productExpandMode)), null, cancellationToken);
         }
 
         public virtual IEnumerable<CompanyDto> GetCompanies(int userId)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetCompanies: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<CompanyDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/companies", Value("userId", userId)), null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public virtual IEnumerable<MaterialDto> GetMaterials(MaterialExpandMode? materialExpandMode, int? companyId)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetMaterials: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<MaterialDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/materials", Value("materialExpandMode", materialExpandMode), Value("companyId", companyId)), null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public virtual IEnumerable<ProfileDto> GetProfiles()
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetProfiles: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<ProfileDto>>(_httpClient, "GET", "api/sp/backend/baseinfos/profiles", null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public virtual IEnumerable<ProfileDto> GetProfilesOfDefaultStockUnit()
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetProfilesOfDefaultStockUnit: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<ProfileDto>>(_httpClient, "GET", "api/sp/backend/baseinfos/profiles/defaultstockunit", null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public virtual IEnumerable<ProfileDto> GetProfilesForUnit(int unit)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetProfilesForUnit: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<ProfileDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/profiles/forunit", Value("unitId", unit)), null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public virtual IEnumerable<ContactDto> GetContacts(int supplierId)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetContacts: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<ContactDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/contacts", Value("supplierId", supplierId)), null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public virtual IEnumerable<StorageDto> GetStorages(int? companyId)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetStorages: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<StorageDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/storages", Value("companyId", companyId)), null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public virtual IEnumerable<LocationDto> GetLocations(int? companyId, int? storageId)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetLocations: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<LocationDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/locations", Value("companyId", companyId), Value("storageId", storageId)), null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public virtual IEnumerable<LocationDto> GetDefaultLocationForCompany(int companyId)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetDefaultLocationForCompany: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<LocationDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/defaultlocation", Value("companyId", companyId)), null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public virtual IEnumerable<CountryDto> GetCountries()
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetCountries: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<CountryDto>>(_httpClient, "GET", "api/sp/backend/baseinfos/countries", null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public virtual IEnumerable<AddressDto> GetAddresses(int? companyId, int? contractId, int? projectId, int? supplierId, AddressScope scope)
         {
-            throw new NotSupportedException("BaseInfosApiClient.GetAddresses: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<AddressDto>>(_httpClient, "GET", Query("api/sp/backend/baseinfos/addresses", Value("companyId", companyId), Value("contractId", contractId), Value("projectId", projectId), Value("supplierId", supplierId), Value("scope", scope)), null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
     }
 }

@@ -6,7 +6,7 @@ using ZalneBex.Base;
 namespace Jalvavel.Processes.Base.BackendApi
 {
     // The back-end's configuration client (NSwag), which no part holds: its constructor keeps the
-    // HttpClient as the other generated clients do, and the call BackendApiCallerBaseInfo makes throws.
+    // HttpClient as the other generated clients do, and the call BackendApiCallerBaseInfo makes is written on the back-end's route (177's ConfigurationController: PATCH api/sp/backend/conf/parameters).
     public partial class ConfigurationApiClient : BackendApiClientBase
     {
         private HttpClient _httpClient;
@@ -18,7 +18,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         public virtual IEnumerable<ParameterDto> GetParameters(int companyId, IEnumerable<string> paramNames)
         {
-            throw new NotSupportedException("ConfigurationApiClient.GetParameters: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<IEnumerable<ParameterDto>>(_httpClient, "PATCH", Query("api/sp/backend/conf/parameters", Value("companyId", companyId)), paramNames, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
     }
 }

@@ -5,7 +5,7 @@ using Jalvavel.Logic.Objects;
 namespace Jalvavel.Processes.Base.BackendApi
 {
     // The back-end's local parameters client (NSwag), which no part holds: its constructor keeps the
-    // HttpClient as the other generated clients do, and the calls BackendApiCallerDiagnostic makes throw.
+    // HttpClient as the other generated clients do, and the calls BackendApiCallerDiagnostic makes are written on the back-end's routes (177's LocalParamController, under api/sp/backend/localparams).
     public partial class LocalParamApiClient : BackendApiClientBase
     {
         private HttpClient _httpClient;
@@ -17,12 +17,12 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         public virtual ILocalParams Get()
         {
-            throw new NotSupportedException("LocalParamApiClient.Get: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<Jalvavel.Logic.Objects.LocalParams>(_httpClient, "GET", "api/sp/backend/localparams", null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public virtual ILocalParams Patch(LocalParams body)
         {
-            throw new NotSupportedException("LocalParamApiClient.Patch: its body did not come with the commit");
+            return System.Threading.Tasks.Task.Run(() => SendAsync<Jalvavel.Logic.Objects.LocalParams>(_httpClient, "PATCH", "api/sp/backend/localparams/change", body, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
     }
 }

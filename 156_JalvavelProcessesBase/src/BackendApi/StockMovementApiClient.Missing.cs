@@ -9,9 +9,13 @@ using ZalneBex.Stock;
 namespace Jalvavel.Processes.Base.BackendApi
 {
     // The NSwag-generated body of this client did not come with the commit: its constructor keeps the
-    // HttpClient as the other generated clients do, and the calls its callers make throw.
+    // HttpClient as the other generated clients do, and its calls are written on the back-end's stock movement routes
+    // (177's StockMovementController, under api/sp/backend/stock). GetAllAutoStockOutputsAsync matches no route there
+    // and nothing shows its work: it throws.
     public partial class StockMovementApiClient
     {
+        private const string Route = "api/sp/backend/stock/";
+
         private HttpClient _httpClient;
 
         public StockMovementApiClient(HttpClient httpClient)
@@ -21,22 +25,22 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         public Task<IEnumerable<StockMovementDto>> GetStockMovementsAsync(StockMovementFilterDto stockMovementFilterDto, CancellationToken cancellationToken)
         {
-            throw new NotSupportedException("StockMovementApiClient.GetStockMovementsAsync: its body did not come with the commit");
+            return SendAsync<IEnumerable<StockMovementDto>>(_httpClient, "PATCH", Route + "stockmovements", stockMovementFilterDto, cancellationToken);
         }
 
         public Task<IEnumerable<StockMovementDto>> SaveStockInputAsync(string transactionToken, StockMovementDto stockInput, CancellationToken cancellationToken)
         {
-            throw new NotSupportedException("StockMovementApiClient.SaveStockInputAsync: its body did not come with the commit");
+            return SendAsync<IEnumerable<StockMovementDto>>(_httpClient, "POST", Query(Route + "input", Value("transactionToken", transactionToken)), stockInput, cancellationToken);
         }
 
         public Task<IEnumerable<StockMovementDto>> SaveStockOutputAsync(StockMovementDto stockOutput, CancellationToken cancellationToken)
         {
-            throw new NotSupportedException("StockMovementApiClient.SaveStockOutputAsync: its body did not come with the commit");
+            return SendAsync<IEnumerable<StockMovementDto>>(_httpClient, "POST", Route + "output", stockOutput, cancellationToken);
         }
 
         public Task<AutoStockOutputResponseDto> RunAutoStockOutputAsync(int? companyId, CancellationToken cancellationToken)
         {
-            throw new NotSupportedException("StockMovementApiClient.RunAutoStockOutputAsync: its body did not come with the commit");
+            return SendAsync<AutoStockOutputResponseDto>(_httpClient, "POST", Query(Route + "autooutput", Value("companyId", companyId)), null, cancellationToken);
         }
 
         public Task<IEnumerable<AutoStockOutputResultDto>> GetAllAutoStockOutputsAsync(IEnumerable<FeedbackBarStockDto> feedbackBarStockList, CancellationToken cancellationToken)
@@ -46,57 +50,57 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         public IEnumerable<StockMovementDto> GetStockMovements(StockMovementFilterDto stockMovementFilterDto)
         {
-            throw new NotSupportedException("StockMovementApiClient.GetStockMovements: its body did not come with the commit");
+            return Task.Run(() => GetStockMovementsAsync(stockMovementFilterDto, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public IEnumerable<StockMovementDto> GetStockMovementsPMP(IEnumerable<StockMovementDto> stockMovementList)
         {
-            throw new NotSupportedException("StockMovementApiClient.GetStockMovementsPMP: its body did not come with the commit");
+            return Task.Run(() => SendAsync<IEnumerable<StockMovementDto>>(_httpClient, "PATCH", Route + "pmp", stockMovementList, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public IEnumerable<StockMovementProjectDto> GetStockMovementProjects(int idStockMovement)
         {
-            throw new NotSupportedException("StockMovementApiClient.GetStockMovementProjects: its body did not come with the commit");
+            return Task.Run(() => SendAsync<IEnumerable<StockMovementProjectDto>>(_httpClient, "GET", Query(Route + "projects", Value("idStockMovement", idStockMovement)), null, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public bool SaveInternalMovements(IEnumerable<StockInternalMovementDto> internalMovements)
         {
-            throw new NotSupportedException("StockMovementApiClient.SaveInternalMovements: its body did not come with the commit");
+            return Task.Run(() => SendAsync<bool>(_httpClient, "POST", Route + "internal", internalMovements, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public TrackingBarcodeInfoDto GetStockMovementBarcodeInfos(StockMovementBarcodeArgsDto stockMovementBarcodeArgs)
         {
-            throw new NotSupportedException("StockMovementApiClient.GetStockMovementBarcodeInfos: its body did not come with the commit");
+            return Task.Run(() => SendAsync<TrackingBarcodeInfoDto>(_httpClient, "PATCH", Route + "stockmovement/barcode", stockMovementBarcodeArgs, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public bool DeleteStockMovementsById(int companyId, IEnumerable<int> stockMovementIds)
         {
-            throw new NotSupportedException("StockMovementApiClient.DeleteStockMovementsById: its body did not come with the commit");
+            return Task.Run(() => SendAsync<bool>(_httpClient, "DELETE", Query(Route + "stockmovement", Value("companyId", companyId)), stockMovementIds, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public IEnumerable<StockMovementDto> SaveStockInput(string transactionToken, StockMovementDto stockInput)
         {
-            throw new NotSupportedException("StockMovementApiClient.SaveStockInput: its body did not come with the commit");
+            return Task.Run(() => SaveStockInputAsync(transactionToken, stockInput, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public IEnumerable<StockMovementDto> SaveStockOutput(StockMovementDto stockOutput)
         {
-            throw new NotSupportedException("StockMovementApiClient.SaveStockOutput: its body did not come with the commit");
+            return Task.Run(() => SaveStockOutputAsync(stockOutput, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public AutoStockOutputResponseDto RunAutoStockOutput(int? companyId)
         {
-            throw new NotSupportedException("StockMovementApiClient.RunAutoStockOutput: its body did not come with the commit");
+            return Task.Run(() => RunAutoStockOutputAsync(companyId, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public IEnumerable<AutoStockOutputResultDto> RunManualAutoStockOutput(IEnumerable<FeedbackBarStockDto> feedbackBarStockList)
         {
-            throw new NotSupportedException("StockMovementApiClient.RunManualAutoStockOutput: its body did not come with the commit");
+            return Task.Run(() => SendAsync<IEnumerable<AutoStockOutputResultDto>>(_httpClient, "POST", Route + "autooutput/manual", feedbackBarStockList, CancellationToken.None)).GetAwaiter().GetResult();
         }
 
         public IEnumerable<AutoStockOutputResultDto> FixAutoStockOutput(IEnumerable<FeedbackBarStockDto> feedbackBarStockList)
         {
-            throw new NotSupportedException("StockMovementApiClient.FixAutoStockOutput: its body did not come with the commit");
+            return Task.Run(() => SendAsync<IEnumerable<AutoStockOutputResultDto>>(_httpClient, "POST", Route + "autooutput/fix", feedbackBarStockList, CancellationToken.None)).GetAwaiter().GetResult();
         }
     }
 }

@@ -6,7 +6,7 @@ using ZalneBex.Diag;
 namespace Jalvavel.Processes.Base.BackendApi
 {
     // The back-end's test client (NSwag), which no part holds: its constructor keeps the HttpClient as
-    // the other generated clients do, and the call BackendApiCallerDiagnostic makes throws.
+    // the other generated clients do, and the call BackendApiCallerDiagnostic makes is written on the back-end's route (177's TestController: GET api/sp/backend/test/diag).
     public partial class TestApiClient : BackendApiClientBase
     {
         private HttpClient _httpClient;
@@ -18,7 +18,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         public virtual IEnumerable<IDiagnosticDto> Diagnostic()
         {
-            throw new NotSupportedException("TestApiClient.Diagnostic: its body did not come with the commit");
+            return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<IDiagnosticDto>(System.Threading.Tasks.Task.Run(() => SendAsync<System.Collections.Generic.List<ZalneBex.Diag.DiagnosticDto>>(_httpClient, "GET", "api/sp/backend/test/diag", null, System.Threading.CancellationToken.None)).GetAwaiter().GetResult()));
         }
     }
 }

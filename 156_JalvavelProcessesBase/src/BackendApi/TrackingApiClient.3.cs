@@ -5,7 +5,6 @@ namespace Jalvavel.Processes.Base.BackendApi
     using System.Threading;
     using System.Threading.Tasks;
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
     public partial class TrackingApiClient : BackendApiClientBase
     {
         public async Task<IEnumerable<TrackingDto>> GetTrackingsAsync(TrackingListFilterDto trackingListFilterDto)

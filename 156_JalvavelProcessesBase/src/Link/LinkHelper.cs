@@ -87,7 +87,7 @@ namespace Jalvavel.Processes.Base.Link
                             // A plug-in without a valid licence stops the export with a
                             // ProtectException before any options are applied.
                             if (!instance.CheckLicense())
-                                throw new ProtectException(null);
+                                throw new ProtectException((string)null);
 
                             // Form-based plug-ins show their own dialog and are disposed
                             // afterwards; only the others run directly with stored options and the

@@ -199,5 +199,66 @@ namespace ElnoRa.Graphics.Viewports
         private object dimensioningEntityData => throw new NotSupportedException("ViewportEyeshot.dimensioningEntityData: its body did not come with the commit");
 
         private string LayerName => throw new NotSupportedException("ViewportEyeshot.LayerName: its body did not come with the commit");
+
+        // IGraphicEyeshotModeler members that Jalvavel.Viewer (114: SelbeRelViewerManager) calls: the drawing's layers,
+        // blocks and entities, shown or hidden one by one, as the sibling version of this viewport does
+        // (181: ViewportEyeshot_LayersBlocksEntries): an unknown layer or block is ignored, a block shows through its entities.
+        public System.Collections.Generic.List<Layer> GetLayers()
+        {
+            return new System.Collections.Generic.List<Layer>(Layers);
+        }
+
+        public System.Collections.Generic.Dictionary<string, Block> GetBlocks()
+        {
+            return (Blocks as System.Collections.Generic.ICollection<Block>).ToDictionary(b => b.Name);
+        }
+
+        public System.Collections.Generic.List<Entity> GetEntities()
+        {
+            return new System.Collections.Generic.List<Entity>(Entities);
+        }
+
+        public void ShowLayer(Layer layer) => SetLayerVisible(layer.Name, true);
+
+        public void HideLayer(Layer layer) => SetLayerVisible(layer.Name, false);
+
+        private void SetLayerVisible(string layerName, bool visible)
+        {
+            if (Layers.Contains(layerName))
+            {
+                Layers[layerName].Visible = visible;
+                RefreshViewport(false);
+            }
+        }
+
+        public void ShowBlock(string blockName) => SetBlockVisible(blockName, true);
+
+        public void HideBlock(string blockName) => SetBlockVisible(blockName, false);
+
+        private void SetBlockVisible(string blockName, bool visible)
+        {
+            if (Blocks.Contains(blockName))
+            {
+                var block = Blocks[blockName];
+                if (block.Entities != null && block.Entities.Count > 0)
+                {
+                    foreach (var e in block.Entities)
+                    {
+                        e.Visible = visible;
+                    }
+                    RefreshViewport(false);
+                }
+            }
+        }
+
+        public void ShowEntity(Entity entity) => SetEntityVisible(entity, true);
+
+        public void HideEntity(Entity entity) => SetEntityVisible(entity, false);
+
+        private void SetEntityVisible(Entity entity, bool visible)
+        {
+            entity.Visible = visible;
+            RefreshViewport(false);
+        }
     }
 }

@@ -338,6 +338,24 @@ namespace ValvoNia.Cad.Dstv
             this.comment4 = cmt4;
         }
 
+        // A copy of the given options (Jalvavel.Viewer (114) edits a copy of its DSTV options in its options dialog); the
+        // lists are shared with the source.
+        public DstvOptions(DstvOptions options)
+        {
+            this.prefixCategoryLinkList = options.prefixCategoryLinkList;
+            this.scribing = options.scribing;
+            this.scribingKo = options.scribingKo;
+            this.topFlangeClockwiseRadius = options.topFlangeClockwiseRadius;
+            this.deletePointing = options.deletePointing;
+            this.deleteMarking = options.deleteMarking;
+            this.ignoreChamfers = options.ignoreChamfers;
+            this.drillingMappingRules = options.drillingMappingRules;
+            this.comment1 = options.comment1;
+            this.comment2 = options.comment2;
+            this.comment3 = options.comment3;
+            this.comment4 = options.comment4;
+        }
+
         #endregion Constructor
     }
 

@@ -100,7 +100,10 @@ namespace ValvoNia.Cad.Graphics
     Drafter = 18,
     // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
     WhiteAndBlack = 19,
-    Wireframe = 20
+    Wireframe = 20,
+    // Other-version names that Jalvavel.Viewer (114: ViewerOptions) starts its 2D and 3D styles with; no part gives their values: chosen.
+    Flat = 21,
+    RenderShaded = 22
   }
 
 	public enum ModellingType : int

@@ -107,6 +107,14 @@ namespace ValvoNia.Cad.Step
             set { userDefinedAttributes = value; }
         }
 
+        // Another version's part of a whole STEP file, its solid not picked (Jalvavel.Viewer (114: ViewerFile) builds one
+        // before converting the file); this version's part is one solid of the file, and nothing shows how the other one
+        // picks or joins its solids.
+        public StepPart(StepFile stepFile) : base(stepFile)
+        {
+            throw new System.NotSupportedException("StepPart(StepFile): its body did not come with the commit");
+        }
+
         public StepPart(StepFile stepFile, Brep entity, int layerId, Stack<BlockReference> blockStack = null) : base(stepFile)
         {
             this.entity = entity;

@@ -33,7 +33,10 @@ namespace TeldaRia.ServiceContracts
         [EnumMember]
         Error,
         [EnumMember]
-        Unknown
+        Unknown,
+        // Other-version state that the 3D refresh service (068) sets when a run ends; own value (chosen).
+        [EnumMember]
+        Completed
     }
 
     /// <summary>

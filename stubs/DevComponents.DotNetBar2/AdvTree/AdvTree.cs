@@ -47,11 +47,14 @@ namespace DevComponents.AdvTree
             _view.BeforeExpand += (s, e) => e.Cancel = RaiseCancel(BeforeExpand, e.Node, eTreeAction.Expand);
             _view.BeforeCollapse += (s, e) => e.Cancel = RaiseCancel(BeforeCollapse, e.Node, eTreeAction.Collapse);
             _view.NodeMouseClick += (s, e) => { if (e.Node.Tag is Node node) InvokeNodeClick(new TreeNodeMouseEventArgs(node, e.Button, e.Clicks, e.Delta, e.X, e.Y)); };
+            _view.NodeMouseDoubleClick += (s, e) => { if (e.Node.Tag is Node node) NodeDoubleClick?.Invoke(this, new TreeNodeMouseEventArgs(node, e.Button, e.Clicks, e.Delta, e.X, e.Y)); };
             _view.ItemDrag += (s, e) => { if (((TreeNode)e.Item).Tag is Node node) OnBeforeNodeDragStart(new AdvTreeNodeCancelEventArgs(eTreeAction.Mouse, node)); };
             Controls.Add(_view);
         }
 
         public event TreeNodeMouseEventHandler NodeClick;
+
+        public event TreeNodeMouseEventHandler NodeDoubleClick;
 
         public event CellEditEventHandler BeforeCellEdit;
 
@@ -139,6 +142,34 @@ namespace DevComponents.AdvTree
             if (string.Equals(startFromNode.Text, text, comparison))
                 return startFromNode;
             return FindNodeByText(startFromNode.Nodes, text, comparison);
+        }
+
+        /// <summary>The first node, depth first, whose Name is the given name; null when none is.</summary>
+        public Node FindNodeByName(string name)
+        {
+            return FindNodeByName(Nodes, name);
+        }
+
+        private static Node FindNodeByName(NodeCollection nodes, string name)
+        {
+            foreach (Node node in nodes)
+            {
+                if (node.Name == name)
+                    return node;
+                Node found = FindNodeByName(node.Nodes, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        public eExpandButtonType ExpandButtonType { get; set; }
+
+        /// <summary>The indent of each level of nodes, in pixels.</summary>
+        public int Indent
+        {
+            get { return _view.Indent; }
+            set { _view.Indent = value; }
         }
 
         private static Node FindNodeByText(NodeCollection nodes, string text, System.StringComparison comparison)

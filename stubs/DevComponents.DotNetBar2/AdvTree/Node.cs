@@ -36,6 +36,9 @@ namespace DevComponents.AdvTree
 
         public bool CheckBoxVisible { get; set; }
 
+        /// <summary>Whether the node's style background spans the whole row.</summary>
+        public bool FullRowBackground { get; set; }
+
         public bool CheckBoxThreeState { get; set; }
 
         private bool _checked;
@@ -79,6 +82,8 @@ namespace DevComponents.AdvTree
         public eCellPartAlignment ImageAlignment { get; set; }
 
         public object DataKey { get; set; }
+
+        public string DataKeyString { get; set; }
 
         public object ContextMenu { get; set; }
 

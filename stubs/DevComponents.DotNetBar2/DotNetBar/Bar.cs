@@ -110,6 +110,8 @@ namespace DevComponents.DotNetBar
         /// <summary>The size of the images the bar's items show.</summary>
         public eBarImageSize ImageSize { get; set; }
 
+        public eBackgroundImagePosition BackgroundImagePosition { get; set; }
+
         /// <summary>Whether the bar keeps its place across (horizontal) or along (vertical) its dock site; the stand-in's bars are not dragged, so these only hold the setting.</summary>
         public bool LockedHorizontal { get; set; }
 
@@ -120,6 +122,11 @@ namespace DevComponents.DotNetBar
 
         /// <summary>Whether the user may move the bar, and reorder its tabs; the stand-in's bars are not dragged, so these only hold the setting.</summary>
         public bool CanMove { get; set; } = true;
+
+        public bool CanAutoHide { get; set; } = true;
+
+        /// <summary>The border drawn around the bar while it is docked.</summary>
+        public eBorderType DockedBorderStyle { get; set; }
 
         public bool CanReorderTabs { get; set; } = true;
 

@@ -79,6 +79,9 @@ namespace DevComponents.DotNetBar
         /// <summary>Raised when another dock container item becomes active.</summary>
         public event EventHandler<ActiveDockContainerChangedEventArgs> ActiveDockContainerChanged;
 
+        /// <summary>Raised for each dock tab as Definition writes it, with the element that holds it.</summary>
+        public event SerializeItemEventHandler SerializeItem;
+
         /// <summary>Takes the bar from the manager and from the dock site that holds it; a null bar is ignored.</summary>
         public void RemoveBar(Bar bar)
         {
@@ -232,6 +235,7 @@ namespace DevComponents.DotNetBar
                         tab.SetAttribute("text", item.Text);
                         tab.SetAttribute("visible", item.Visible ? "1" : "0");
                         element.AppendChild(tab);
+                        SerializeItem?.Invoke(this, new SerializeItemEventArgs(item, tab));
                     }
                     root.AppendChild(element);
                 }

@@ -113,6 +113,10 @@ namespace DevComponents.DotNetBar
 
         public Point TextShadowOffset { get; set; }
 
+        public Image BackgroundImage { get; set; }
+
+        public eStyleBackgroundImage BackgroundImagePosition { get; set; }
+
         /// <summary>A new style holding the same settings.</summary>
         public ElementStyle Copy()
         {

@@ -30,6 +30,8 @@ namespace DevComponents.DotNetBar
 
         public bool ReorderTabsEnabled { get; set; } = true;
 
+        public bool AutoCloseTabs { get; set; }
+
         public Font TabFont { get; set; }
 
         public Font SelectedTabFont { get; set; }

@@ -108,6 +108,11 @@ namespace DevComponents.DotNetBar
 
         public bool AntiAlias { get; set; } = true;
 
+        /// <summary>False for a welcome or closing page, which the real wizard draws without its header.</summary>
+        public bool InteriorPage { get; set; } = true;
+
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
+
         internal void OnBeforePageDisplayed(WizardCancelPageChangeEventArgs e)
         {
             BeforePageDisplayed?.Invoke(this, e);

@@ -5,6 +5,7 @@ namespace DevComponents.DotNetBar
     public enum eBorderType
     {
         None,
-        SingleLine
+        SingleLine,
+        DoubleLine
     }
 }

@@ -23,6 +23,11 @@ namespace DevComponents.DotNetBar
         ItemBackground2,
         ControlText,
         BarDockedBackground,
-        ItemPressedText
+        ItemPressedText,
+        TitleText,
+        TabItemBackground,
+        TabItemBackground2,
+        TabItemBorder,
+        TabItemText
     }
 }

@@ -28,6 +28,8 @@ namespace DevComponents.DotNetBar
         CtrlX,
         CtrlY,
         CtrlZ,
-        CtrlEnter
+        CtrlEnter,
+        CtrlLeft,
+        CtrlRight
     }
 }

@@ -5,6 +5,7 @@ namespace DevComponents.DotNetBar
     public enum eStyle
     {
         Office2019Colorful,
-        Metro
+        Metro,
+        Office2007Silver
     }
 }

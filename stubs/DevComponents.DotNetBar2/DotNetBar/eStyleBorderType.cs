@@ -5,6 +5,7 @@ namespace DevComponents.DotNetBar
     public enum eStyleBorderType
     {
         None,
-        Solid
+        Solid,
+        Etched
     }
 }

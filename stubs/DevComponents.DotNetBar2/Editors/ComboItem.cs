@@ -34,9 +34,10 @@ namespace DevComponents.Editors
 
         public Color ForeColor { get; set; } = Color.Empty;
 
+        /// <summary>The text the list shows; an entry built from no text shows empty.</summary>
         public override string ToString()
         {
-            return Text;
+            return Text ?? string.Empty;
         }
     }
 }

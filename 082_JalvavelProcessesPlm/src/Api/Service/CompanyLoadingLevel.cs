@@ -6,6 +6,8 @@ namespace Jalvavel.Processes.Plm.Api.Service
     public enum CompanyLoadingLevel
     {
         Minimal,
-        FeedbackMobileService
+        FeedbackMobileService,
+        // The name the mobile feedback service (145, another version) gives its own level: the companies with their parameters.
+        Parameters = FeedbackMobileService
     }
 }

@@ -11,6 +11,7 @@ namespace Jalvavel.Processes.Plm.Api.Service
 {
     using Employee = Jalvavel.Processes.Api.Model.Employee;
     using MoodStatus = ValvoNia.Base.Enums.MoodStatus;
+    using Data = NormeLin;
 
     /// <summary>
     /// Every lookup opens its own EmployeeReader and disposes it before returning; what gets loaded

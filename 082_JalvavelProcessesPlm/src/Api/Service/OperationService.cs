@@ -517,7 +517,7 @@ namespace Jalvavel.Processes.Plm.Api.Service
                 DateTime endDateTime = default(DateTime);
                 // The today period fills both bounds, and only operations with Done status inside
                 // it are read.
-                DateTimeFunctions.GetTodayPeriod(ref startDateTime, ref endDateTime);
+                DateTimeFunctions.GetTodayPeriod(out startDateTime, out endDateTime);
 
                 OperationReaderArgs args = new OperationReaderArgs();
                 args.StartDateTime = startDateTime;

@@ -4,6 +4,8 @@ using Jalvavel.Processes.Plm.Workstation;
 
 namespace Jalvavel.Processes.Plm.Api.Service
 {
+    using Workstation = Jalvavel.Processes.Api.Model.Workstation;
+
     public class WorkstationService
     {
         public Workstation GetWorkstation(int wsId)

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using RestSharp;
 using VelviLor.EMS5.Client;
 using VelviLor.EMS5.Model;
-using Helper = VelviLor.EMS53.EMS53Helper;
+using Helper = afl; // the hidden-strings piece (afl.kcm) that this piece reads its texts through
 
 namespace VelviLor.EMS5.Api
 {

@@ -12,6 +12,7 @@ namespace VelviLor.EMS5.Api
     /// </summary>
     public partial class CustomerApi : ICustomerApi
     {
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in CustomerApi.3.cs; one copy is built
         /// <summary>
         /// Add contacts for an existing  Customer 
         /// </summary>
@@ -107,6 +108,7 @@ namespace VelviLor.EMS5.Api
                 localVarResponse.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
                 (object) this.Configuration.ApiClient.Deserialize(localVarResponse, typeof(object)));
         }
+#endif
 
         /// <summary>
         /// adds a new Customer

@@ -120,6 +120,7 @@ namespace VelviLor.EMS5.Api
             
     }
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in Download.Api.cs; one copy is built
         /// <summary>
         /// Replace associates an entitlement, product, or license key in EMS to an ELD Download record.
         /// </summary>
@@ -134,7 +135,9 @@ namespace VelviLor.EMS5.Api
              await ReplaceAssociatedProductAsyncWithHttpInfo(downloadId, body);
 
         }
+#endif
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in Download.Api.cs; one copy is built
         /// <summary>
         /// Replace associates an entitlement, product, or license key in EMS to an ELD Download record.
         /// </summary>
@@ -220,6 +223,7 @@ namespace VelviLor.EMS5.Api
                 null);
             
         }
+#endif
         /// <summary>
         /// Replaces an ELD Download record.
         /// </summary>
@@ -320,6 +324,7 @@ namespace VelviLor.EMS5.Api
             
         }
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in Download.Api.cs; one copy is built
         /// <summary>
         /// Replaces an ELD Download record.
         /// </summary>
@@ -336,7 +341,9 @@ namespace VelviLor.EMS5.Api
              return localVarResponse.Data;
 
         }
+#endif
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in Download.Api.cs; one copy is built
         /// <summary>
         /// Replaces an ELD Download record.
         /// </summary>
@@ -419,6 +426,7 @@ namespace VelviLor.EMS5.Api
             (Download) Configuration.ApiClient.Deserialize(response, typeof(Download)));
             
         }
+#endif
         /// <summary>
         /// Searches the repository table for ELD Download records.
         /// </summary>

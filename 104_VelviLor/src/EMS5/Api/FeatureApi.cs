@@ -269,6 +269,7 @@ namespace VelviLor.EMS5.Api {
             
         }
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FeatureApi.2.cs; one copy is built
         /// <summary>
         /// Returns a collection of resources.
         /// </summary>
@@ -302,7 +303,9 @@ namespace VelviLor.EMS5.Api {
                 return localVarResponse.Data;
 
         }
+#endif
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FeatureApi.2.cs; one copy is built
         /// <summary>
         /// Returns a collection of resources.
         /// </summary>
@@ -421,6 +424,7 @@ namespace VelviLor.EMS5.Api {
                 (Features) Configuration.ApiClient.Deserialize(localVarResponse, typeof(Features)));
             
         }
+#endif
 
         /// <summary>
         /// Update selected Feature properties.

@@ -223,6 +223,7 @@ namespace VelviLor.EMS5.Api
                 (EntitlementFingerprints)Configuration.ApiClient.Deserialize(httpResponse, typeof(EntitlementFingerprints)));
         }
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.2.cs; one copy is built
         /// <summary>
         ///     Get Fingerprint
         /// </summary>
@@ -239,7 +240,9 @@ namespace VelviLor.EMS5.Api
             ApiResponse<VelviLor.EMS5.Model.Fingerprint> response = await GetFingerprintAsyncWithHttpInfo(customerId, fingerprintId);
             return response.Data;
         }
+#endif
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.2.cs; one copy is built
         /// <summary>
         ///     Get Fingerprint
         /// </summary>
@@ -314,6 +317,7 @@ namespace VelviLor.EMS5.Api
                 httpResponse.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
                 (VelviLor.EMS5.Model.Fingerprint)Configuration.ApiClient.Deserialize(httpResponse, typeof(VelviLor.EMS5.Model.Fingerprint)));
         }
+#endif
 
         #endregion
     }

@@ -12,6 +12,7 @@ namespace VelviLor.EMS5.Api
     /// </summary>
     public partial class FingerprintApi : IFingerprintApi, IApiAccessor
     {
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.2.cs; one copy is built
         /// <summary>
         /// Gets a fingerprint of a customer
         /// </summary>
@@ -104,7 +105,9 @@ namespace VelviLor.EMS5.Api
                 localVarResponse.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
                 (Fingerprint) Configuration.ApiClient.Deserialize(localVarResponse, typeof(Fingerprint)));
         }
+#endif
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.2.cs; one copy is built
         /// <summary>
         /// Lists the fingerprints of a product key
         /// </summary>
@@ -126,7 +129,9 @@ namespace VelviLor.EMS5.Api
             return (ProductKeyFingerprints) localVarResponse.Data;
 
         }
+#endif
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.2.cs; one copy is built
         /// <summary>
         /// Lists the fingerprints of a product key
         /// </summary>
@@ -236,6 +241,7 @@ namespace VelviLor.EMS5.Api
                 localVarResponse.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
                 (ProductKeyFingerprints) Configuration.ApiClient.Deserialize(localVarResponse, typeof(ProductKeyFingerprints)));
         }
+#endif
 
         /// <summary>
         /// Lists the fingerprints of a product key variant

@@ -125,6 +125,7 @@ namespace VelviLor.EMS5.Api
                 null);
         }
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.4.cs; one copy is built
         /// <summary>
         /// Delete fingerprint(s) Indicates which entitlement or sub-entitlement the fingerprint is used to identify. Overview of the product’s capabilities and the entitlements supported can be found in the EMSDesign document. 
         /// </summary>
@@ -141,6 +142,7 @@ namespace VelviLor.EMS5.Api
             await DeleteFingerprintsAsyncWithHttpInfo(entitlementId, fingerprintId, comments, executedBy);
 
         }
+#endif
 
         /// <summary>
         /// Delete fingerprint(s) Indicates which entitlement or sub-entitlement the fingerprint is used to identify. Overview of the product’s capabilities and the entitlements supported can be found in the EMSDesign document. 
@@ -334,6 +336,7 @@ namespace VelviLor.EMS5.Api
                 (EntitlementFingerprints)Configuration.ApiClient.Deserialize(response, typeof(EntitlementFingerprints)));
         }
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.5.cs; one copy is built
         /// <summary>
         /// Retrieve the fingerprints of an entitlement Indicates which entitlement or sub-entitlement the fingerprint is used to identify. Overview of the product’s capabilities and the entitlements supported can be found in the EMSDesign document. 
         /// </summary>
@@ -354,7 +357,9 @@ namespace VelviLor.EMS5.Api
             return localVarResponse.Data;
 
         }
+#endif
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.5.cs; one copy is built
         /// <summary>
         /// Retrieve the fingerprints of an entitlement Indicates which entitlement or sub-entitlement the fingerprint is used to identify. Overview of the product’s capabilities and the entitlements supported can be found in the EMSDesign document. 
         /// </summary>
@@ -438,6 +443,7 @@ namespace VelviLor.EMS5.Api
                 response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
                 (EntitlementFingerprints)Configuration.ApiClient.Deserialize(response, typeof(EntitlementFingerprints)));
         }
+#endif
         /// <summary>
         /// Retrieve the list of fingerprint Ids for the given customer Id and fingerprint Id Overview of the product’s capabilities and the entitlements supported can be found in the EMSDesign document. 
         /// </summary>

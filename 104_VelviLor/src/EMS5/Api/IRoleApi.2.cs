@@ -9,7 +9,7 @@ namespace VelviLor.EMS5.Api
 	/// Most write calls carry optional comments and executedBy strings alongside the body. GetRole
 	/// and SearchRoles have no such parameters.
 	/// </summary>
-	public interface IRoleApi : IApiAccessor
+	public partial interface IRoleApi : IApiAccessor
 	{
 		Role AddRole(Role body, string comments = default, string executedBy = default, bool? returnResource = default);
 		ApiResponse<Role> AddRoleWithHttpInfo(Role body, string comments = default, string executedBy = default, bool? returnResource = default);
@@ -45,11 +45,21 @@ namespace VelviLor.EMS5.Api
 		Task AssociateUserAsync(string roleId, RoleUsers body, string comments = default, string executedBy = default);
 		Task<ApiResponse<object>> AssociateUserAsyncWithHttpInfo(string roleId, RoleUsers body, string comments = default, string executedBy = default);
 		Task DeleteRoleAsync(string roleId, string comments = default, string executedBy = default);
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in IRoleApi.cs; one copy is built
 		Task<ApiResponse<object>> DeleteRoleAsyncWithHttpInfo(string roleId, string comments = default, string executedBy = default);
+#endif
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in IRoleApi.cs; one copy is built
 		Task DeleteRoleUsersAsync(string roleId, string id, string comments = default, string executedBy = default);
+#endif
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in IRoleApi.cs; one copy is built
 		Task<ApiResponse<object>> DeleteRoleUsersAsyncWithHttpInfo(string roleId, string id, string comments = default, string executedBy = default);
+#endif
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in IRoleApi.cs; one copy is built
 		Task<Role> GetRoleAsync(string roleId);
+#endif
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in IRoleApi.cs; one copy is built
 		Task<ApiResponse<Role>> GetRoleAsyncWithHttpInfo(string roleId);
+#endif
 		Task PartialAssociateUsersAsync(string roleId, RoleUsers body, string comments = default, string executedBy = default);
 		Task<ApiResponse<object>> PartialAssociateUsersAsyncWithHttpInfo(string roleId, RoleUsers body, string comments = default, string executedBy = default);
 		Task<Role> PartialUpdateRoleAsync(string roleId, Role body, string comments = default, string executedBy = default, bool? returnResource = default);

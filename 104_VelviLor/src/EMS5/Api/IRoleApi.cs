@@ -8,7 +8,7 @@ namespace VelviLor.EMS5.Api
     /// The WithHttpInfo forms also return the status code and headers. The short forms return only
     /// the body, or nothing.
     /// </summary>
-    public interface IRoleApi
+    public partial interface IRoleApi
     {
         #region Asynchronous Operations
         System.Threading.Tasks.Task<VelviLor.EMS5.Client.ApiResponse<object>> DeleteRoleAsyncWithHttpInfo (string roleId, string comments, string executedBy);

@@ -139,6 +139,7 @@ namespace VelviLor.EMS5.Api
                 (Partner)this.Configuration.ApiClient.Deserialize(localVarResponse, typeof(Partner)));
 
         }
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.2.cs; one copy is built
         /// <summary>
         /// Searches for all partner users in the requested partner account
         /// </summary>
@@ -157,7 +158,9 @@ namespace VelviLor.EMS5.Api
 
             return localVarResponse.Data;
         }
+#endif
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.2.cs; one copy is built
         /// <summary>
         /// Searches for all partner users in the requested partner account
         /// </summary>
@@ -249,6 +252,8 @@ namespace VelviLor.EMS5.Api
                 (PartnerUsers)this.Configuration.ApiClient.Deserialize(localVarResponse, typeof(PartnerUsers)));
 
         }
+#endif
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.2.cs; one copy is built
         /// <summary>
         /// Searches for partner accounts
         /// </summary>
@@ -281,5 +286,6 @@ namespace VelviLor.EMS5.Api
 
             return localVarResponse.Data;
         }
+#endif
     }
 }

@@ -10,6 +10,7 @@ namespace VelviLor.EMS5.Api
 {
     public partial class PartnerApi : IPartnerApi, IApiAccessor
     {
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.3.cs; one copy is built
         /// <summary>
         /// Adds a user to a partner with a POST. A null partnerId or body is rejected locally with
         /// a 400 ApiException before any request is built.
@@ -109,6 +110,7 @@ namespace VelviLor.EMS5.Api
                 response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
                 (PartnerUser) Configuration.ApiClient.Deserialize(response, typeof(PartnerUser)));
         }
+#endif
 
         /// <summary>
         /// Discards the status and headers. Failures surface only through ExceptionFactory or the
@@ -198,12 +200,15 @@ namespace VelviLor.EMS5.Api
                 null);
         }
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.3.cs; one copy is built
         public async Task DeletePartnerAsync(string partnerId, string comments = default(string), string executedBy = default(string))
         {
              await DeletePartnerAsyncWithHttpInfo(partnerId, comments, executedBy);
 
         }
+#endif
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.3.cs; one copy is built
         /// <summary>
         /// Async twin of DeletePartnerWithHttpInfo. It builds the same path, headers and
         /// parameters, and only the transport call is awaited.
@@ -279,6 +284,7 @@ namespace VelviLor.EMS5.Api
                 response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
                 null);
         }
+#endif
 
         /// <summary>
         /// Discards the status and headers. Failures surface only through ExceptionFactory or the
@@ -373,12 +379,15 @@ namespace VelviLor.EMS5.Api
                 null);
         }
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.4.cs; one copy is built
         public async Task DeletePartnerUserAsync(string partnerId, string userId, string comments = default(string), string executedBy = default(string))
         {
              await DeletePartnerUserAsyncWithHttpInfo(partnerId, userId, comments, executedBy);
 
         }
+#endif
 
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.4.cs; one copy is built
         /// <summary>
         /// Async twin of DeletePartnerUserWithHttpInfo. It must build exactly the same request.
         /// </summary>
@@ -458,6 +467,7 @@ namespace VelviLor.EMS5.Api
                 response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
                 null);
         }
+#endif
         /// <summary>
         /// Returns only the deserialized Partner. The status code and headers are dropped, so
         /// callers that need them should use GetPartnerWithHttpInfo.

@@ -11,8 +11,6 @@ using System.Runtime.Serialization.Json;
 using System.Security.Cryptography.X509Certificates;
 using System.Web;
 using Microsoft.CSharp.RuntimeBinder;
-using FileParameter = VelviLor.EMS5.Client.FileParameter;
-using OpenAPIDateConverter = VelviLor.EMS5.Client.OpenAPIDateConverter;
 using RestSharpMethod = RestSharp.Method;
 using System.Runtime.CompilerServices;
 

@@ -1,4 +1,3 @@
-using System = global::System;
 
 namespace VelviLor.EMS53.Activation
 {

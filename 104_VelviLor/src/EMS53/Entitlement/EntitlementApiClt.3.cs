@@ -1,4 +1,4 @@
-using VelviLor.Common;using VelviLor.Common.Header.Line;using VelviLor.EMS53.Activation;using VelviLor.EMS53.Entitlement;using System.Collections.Generic;using System.Text;using System.Linq;using System.IO;using System.Net.Http;using System.Net;using System.Threading;using System.Threading.Tasks;using System;
+using VelviLor.Common;using VelviLor.EMS53.Activation;using VelviLor.EMS53.Entitlement;using System.Collections.Generic;using System.Text;using System.Linq;using System.IO;using System.Net.Http;using System.Net;using System.Threading;using System.Threading.Tasks;using System;
 
 
 
@@ -8,7 +8,6 @@ using VelviLor.Common;using VelviLor.Common.Header.Line;using VelviLor.EMS53.Act
 #pragma warning disable 114 // Disable "CS0114 member hides inherited member"
 
 namespace VelviLor.EMS53.Entitlement{
-[System.CodeDom.Compiler.GeneratedCode("NSwag", "14.6.3.0 (NJsonSchema v11.5.2.0 (Newtonsoft.Json v13.0.0.0))")]
 public partial class EntitlementApiClt : ApiClt
 {
     public virtual async System.Threading.Tasks.Task<SearchEntitlementResponse> SearchEntitlementAsync(System.Guid? id, string eId, string itemExternalId, string productKey, string externalId, string refId1, string refId2, System.Collections.Generic.IEnumerable<EntitlementState> state, string createdBy, System.DateTimeOffset? creationDateFrom, System.DateTimeOffset? creationDateTo, System.DateTimeOffset? startDateFrom, System.DateTimeOffset? startDateTo, System.DateTimeOffset? endDateFrom, System.DateTimeOffset? endDateTo, System.DateTimeOffset? modifiedDateFrom, System.DateTimeOffset? modifiedDateTo, string lastModifiedBy, string fingerprintFriendlyName, string contactName, string contactEmailId, string contactExternalId, string customerId, string customerName, string customerIdentifier, string marketGroupId, string marketGroupName, string partnerName, string partnerIdentifier, string partnerExternalId, string featureId, string featureName, string featureExternalId, string productId, string productName, string productVersion, string productDescription, string productSuiteName, string suiteExternalId, string productFamilyId, string productFamilyName, string productExternalId, string productIdentifier, bool? isTest, bool? isAvailableQuantity, bool? isOwnerAssigned, bool? excludeExpired, string lmAttributeName, string lmAttributeValue, string batchJobId, bool? raw, int? pageStartIndex, int? pageSize, SearchPattern? searchPattern, EntitlementSortProperties? sortByAsc, EntitlementSortProperties? sortByDesc, EntitlementEmbed? embed, System.Threading.CancellationToken cancellationToken)

@@ -45,7 +45,7 @@ namespace VelviLor.EMS53.Entitlement {
         protected Newtonsoft.Json.JsonSerializerSettings JsonSerializerSettings { get { return _settings ?? ixv.Value; } }
         
         /// <param name="returnResource">Shows resources provided in the Location header for all newly created resource.</param>
-        /// <exception cref="EntitlementApiException"> A server side error occurred.</exception>
+        /// <exception cref="EntitlementApiExcept"> A server side error occurred.</exception>
         public virtual CreateEntitlementResponse AddEntitlement(CreateEntitlementRequest body, string comments = null, string executedBy = null, bool? returnResource = null)
         {
             return System.Threading.Tasks.Task.Run(async () => await AddEntitlementAsync(body, comments, executedBy, returnResource)).GetAwaiter().GetResult();
@@ -53,7 +53,7 @@ namespace VelviLor.EMS53.Entitlement {
         
                 
         /// <param name="returnResource">Shows resources provided in the Location header for all newly created resource.</param>
-        /// <exception cref="EntitlementApiException"> A server side error occurred.</exception>
+        /// <exception cref="EntitlementApiExcept"> A server side error occurred.</exception>
         public virtual async System.Threading.Tasks.Task<CreateEntitlementResponse> AddEntitlementAsync(CreateEntitlementRequest body, string comments = null, string executedBy = null, bool? returnResource = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
 
@@ -110,37 +110,37 @@ namespace VelviLor.EMS53.Entitlement {
                         else
                         if (status_ == "500") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "500", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("A server side error occurred.", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("A server side error occurred.", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "400") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "400", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Bad Input", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Bad Input", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "422") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "422", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Unprocessable Entity", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Unprocessable Entity", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "401") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "401", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Unauthorized", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Unauthorized", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "403") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "403", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Forbidden (Access denied)", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Forbidden (Access denied)", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "409") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "409", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Conflict", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Conflict", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "default", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("The HTTP status code of the response was not expected (" + status_ + ").", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("The HTTP status code of the response was not expected (" + status_ + ").", Int32.Parse(status_), responseData_, headers_);
                         }
                     }
                     finally
@@ -158,14 +158,14 @@ namespace VelviLor.EMS53.Entitlement {
         }
         
         
-        /// <exception cref="EntitlementApiException"> A server side error occurred.</exception>
+        /// <exception cref="EntitlementApiExcept"> A server side error occurred.</exception>
         public virtual SearchEntitlementResponse SearchEntitlements(string id = null, string eId = null, string productKey = null, string itemExternalId = null, string externalId = null, string refId1 = null, string refId2 = null, string state = null, string createdBy = null, string creationDateFrom = null, string creationDateTo = null, string startDateFrom = null, string startDateTo = null, string endDateFrom = null, string endDateTo = null, string modifiedDateFrom = null, string modifiedDateTo = null, string lastModifiedBy = null, string fingerprintFriendlyName = null, string contactName = null, string contactEmailId = null, string contactExternalId = null, string customerId = null, string customerName = null, string customerIdentifier = null, string marketGroupId = null, string marketGroupName = null, string partnerName = null, string partnerIdentifier = null, string partnerExternalId = null, string featureId = null, string featureName = null, string featureExternalId = null, string productId = null, string productName = null, string productVersion = null, string productDescription = null, string productSuiteName = null, string suiteExternalId = null, string productFamilyId = null, string productFamilyName = null, string productExternalId = null, string productIdentifier = null, bool? isTest = null, bool? isAvailableQuantity = null, bool? isOwnerAssigned = null, bool? excludeExpired = null, string lmAttributeName = null, string lmAttributeValue = null, string batchJobId = null, string raw = null, int? pageStartIndex = null, int? pageSize = null, SearchPattern? searchPattern = null, SortByAsc? sortByAsc = null, SortByDesc? sortByDesc = null, string embed = null)
         {
             return System.Threading.Tasks.Task.Run(async () => await SearchEntitlementsAsync(id, eId, productKey, itemExternalId, externalId, refId1, refId2, state, createdBy, creationDateFrom, creationDateTo, startDateFrom, startDateTo, endDateFrom, endDateTo, modifiedDateFrom, modifiedDateTo, lastModifiedBy, fingerprintFriendlyName, contactName, contactEmailId, contactExternalId, customerId, customerName, customerIdentifier, marketGroupId, marketGroupName, partnerName, partnerIdentifier, partnerExternalId, featureId, featureName, featureExternalId, productId, productName, productVersion, productDescription, productSuiteName, suiteExternalId, productFamilyId, productFamilyName, productExternalId, productIdentifier, isTest, isAvailableQuantity, isOwnerAssigned, excludeExpired, lmAttributeName, lmAttributeValue, batchJobId, raw, pageStartIndex, pageSize, searchPattern, sortByAsc, sortByDesc, embed)).GetAwaiter().GetResult();
         }
         
                 
-        /// <exception cref="EntitlementApiException"> A server side error occurred.</exception>
+        /// <exception cref="EntitlementApiExcept"> A server side error occurred.</exception>
         public virtual async System.Threading.Tasks.Task<SearchEntitlementResponse> SearchEntitlementsAsync(string id = null, string eId = null, string productKey = null, string itemExternalId = null, string externalId = null, string refId1 = null, string refId2 = null, string state = null, string createdBy = null, string creationDateFrom = null, string creationDateTo = null, string startDateFrom = null, string startDateTo = null, string endDateFrom = null, string endDateTo = null, string modifiedDateFrom = null, string modifiedDateTo = null, string lastModifiedBy = null, string fingerprintFriendlyName = null, string contactName = null, string contactEmailId = null, string contactExternalId = null, string customerId = null, string customerName = null, string customerIdentifier = null, string marketGroupId = null, string marketGroupName = null, string partnerName = null, string partnerIdentifier = null, string partnerExternalId = null, string featureId = null, string featureName = null, string featureExternalId = null, string productId = null, string productName = null, string productVersion = null, string productDescription = null, string productSuiteName = null, string suiteExternalId = null, string productFamilyId = null, string productFamilyName = null, string productExternalId = null, string productIdentifier = null, bool? isTest = null, bool? isAvailableQuantity = null, bool? isOwnerAssigned = null, bool? excludeExpired = null, string lmAttributeName = null, string lmAttributeValue = null, string batchJobId = null, string raw = null, int? pageStartIndex = null, int? pageSize = null, SearchPattern? searchPattern = null, SortByAsc? sortByAsc = null, SortByDesc? sortByDesc = null, string embed = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
 
@@ -434,32 +434,32 @@ namespace VelviLor.EMS53.Entitlement {
                         else
                         if (status_ == "500") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "500", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("A server side error occurred.", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("A server side error occurred.", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "400") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "400", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Bad Input", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Bad Input", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "422") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "422", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Unprocessable Entity", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Unprocessable Entity", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "401") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "401", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Unauthorized", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Unauthorized", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "403") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "403", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Forbidden (Access denied)", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Forbidden (Access denied)", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "default", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("The HTTP status code of the response was not expected (" + status_ + ").", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("The HTTP status code of the response was not expected (" + status_ + ").", Int32.Parse(status_), responseData_, headers_);
                         }
                     }
                     finally
@@ -477,14 +477,14 @@ namespace VelviLor.EMS53.Entitlement {
         }
         
         
-        /// <exception cref="EntitlementApiException"> A server side error occurred.</exception>
+        /// <exception cref="EntitlementApiExcept"> A server side error occurred.</exception>
         public virtual GetEntitlementResponse GetEntitlement(string entitlementId)
         {
             return System.Threading.Tasks.Task.Run(async () => await GetEntitlementAsync(entitlementId)).GetAwaiter().GetResult();
         }
         
                 
-        /// <exception cref="EntitlementApiException"> A server side error occurred.</exception>
+        /// <exception cref="EntitlementApiExcept"> A server side error occurred.</exception>
         public virtual async System.Threading.Tasks.Task<GetEntitlementResponse> GetEntitlementAsync(string entitlementId, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
 
@@ -527,37 +527,37 @@ namespace VelviLor.EMS53.Entitlement {
                         else
                         if (status_ == "500") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "500", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("A server side error occurred.", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("A server side error occurred.", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "400") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "400", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Bad Input", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Bad Input", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "422") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "422", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Unprocessable Entity", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Unprocessable Entity", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "401") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "401", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Unauthorized", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Unauthorized", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "403") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "403", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Forbidden (Access denied)", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Forbidden (Access denied)", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "404") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "404", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Resource not found.", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Resource not found.", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "default", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("The HTTP status code of the response was not expected (" + status_ + ").", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("The HTTP status code of the response was not expected (" + status_ + ").", Int32.Parse(status_), responseData_, headers_);
                         }
                     }
                     finally
@@ -579,7 +579,7 @@ namespace VelviLor.EMS53.Entitlement {
         /// Updates the entitlement completely
         /// </summary>
         /// <param name="returnResource">Shows resources provided for the given Http Method.</param>
-        /// <exception cref="EntitlementApiException"> A server side error occurred.</exception>
+        /// <exception cref="EntitlementApiExcept"> A server side error occurred.</exception>
         public virtual UpdateEntitlementResponse UpdateEntitlement(string entitlementId, UpdateEntitlementRequest body, string comments = null, string executedBy = null, bool? returnResource = null)
         {
             return System.Threading.Tasks.Task.Run(async () => await UpdateEntitlementAsync(entitlementId, body, comments, executedBy, returnResource)).GetAwaiter().GetResult();
@@ -590,7 +590,7 @@ namespace VelviLor.EMS53.Entitlement {
         /// Updates the entitlement completely
         /// </summary>
         /// <param name="returnResource">Shows resources provided for the given Http Method.</param>
-        /// <exception cref="EntitlementApiException"> A server side error occurred.</exception>
+        /// <exception cref="EntitlementApiExcept"> A server side error occurred.</exception>
         public virtual async System.Threading.Tasks.Task<UpdateEntitlementResponse> UpdateEntitlementAsync(string entitlementId, UpdateEntitlementRequest body, string comments = null, string executedBy = null, bool? returnResource = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
 
@@ -651,42 +651,42 @@ namespace VelviLor.EMS53.Entitlement {
                         else
                         if (status_ == "500") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "500", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("A server side error occurred.", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("A server side error occurred.", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "400") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "400", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Bad Input", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Bad Input", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "422") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "422", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Unprocessable Entity", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Unprocessable Entity", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "401") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "401", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Unauthorized", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Unauthorized", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "403") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "403", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Forbidden (Access denied)", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Forbidden (Access denied)", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "404") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "404", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Resource not found.", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Resource not found.", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "409") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "409", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Conflict", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Conflict", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "default", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("The HTTP status code of the response was not expected (" + status_ + ").", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("The HTTP status code of the response was not expected (" + status_ + ").", Int32.Parse(status_), responseData_, headers_);
                         }
                     }
                     finally
@@ -708,7 +708,7 @@ namespace VelviLor.EMS53.Entitlement {
         /// Updates the entitlement partially Updates the entitlement comments / attributes / properties / start date / end date / available quantity during run time An entitlement with the following state cannot be updated: DELETED_EXTERNALLY, REVOKED_EXTERNALLY, CONSUMED_EXTERNALLY, REVOKED_INTERNALLY, DELETED_INTERNALLY
         /// </summary>
         /// <param name="returnResource">Shows resources provided for the given Http Method.</param>
-        /// <exception cref="EntitlementApiException"> A server side error occurred.</exception>
+        /// <exception cref="EntitlementApiExcept"> A server side error occurred.</exception>
         public virtual PatchEntitlementResponse PartialUpdateEntitlement(string entitlementId, PatchEntitlementRequest body, bool? regenerateLicense = null, string comments = null, string executedBy = null, bool? returnResource = null)
         {
             return System.Threading.Tasks.Task.Run(async () => await PartialUpdateEntitlementAsync(entitlementId, body, regenerateLicense, comments, executedBy, returnResource)).GetAwaiter().GetResult();
@@ -719,7 +719,7 @@ namespace VelviLor.EMS53.Entitlement {
         /// Updates the entitlement partially Updates the entitlement comments / attributes / properties / start date / end date / available quantity during run time An entitlement with the following state cannot be updated: DELETED_EXTERNALLY, REVOKED_EXTERNALLY, CONSUMED_EXTERNALLY, REVOKED_INTERNALLY, DELETED_INTERNALLY
         /// </summary>
         /// <param name="returnResource">Shows resources provided for the given Http Method.</param>
-        /// <exception cref="EntitlementApiException"> A server side error occurred.</exception>
+        /// <exception cref="EntitlementApiExcept"> A server side error occurred.</exception>
         public virtual async System.Threading.Tasks.Task<PatchEntitlementResponse> PartialUpdateEntitlementAsync(string entitlementId, PatchEntitlementRequest body, bool? regenerateLicense = null, string comments = null, string executedBy = null, bool? returnResource = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
 
@@ -784,42 +784,42 @@ namespace VelviLor.EMS53.Entitlement {
                         else
                         if (status_ == "500") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "500", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("A server side error occurred.", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("A server side error occurred.", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "400") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "400", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Bad Input", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Bad Input", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "422") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "422", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Unprocessable Entity", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Unprocessable Entity", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "401") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "401", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Unauthorized", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Unauthorized", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "403") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "403", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Forbidden (Access denied)", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Forbidden (Access denied)", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "404") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "404", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Resource not found.", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Resource not found.", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "409") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "409", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Conflict", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Conflict", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "default", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("The HTTP status code of the response was not expected (" + status_ + ").", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("The HTTP status code of the response was not expected (" + status_ + ").", Int32.Parse(status_), responseData_, headers_);
                         }
                     }
                     finally
@@ -837,14 +837,14 @@ namespace VelviLor.EMS53.Entitlement {
         }
         
         
-        /// <exception cref="EntitlementApiException"> A server side error occurred.</exception>
+        /// <exception cref="EntitlementApiExcept"> A server side error occurred.</exception>
         public virtual void DeleteEntitlement(string entitlementId, string comments = null, string executedBy = null)
         {
             System.Threading.Tasks.Task.Run(async () => await DeleteEntitlementAsync(entitlementId, comments, executedBy)).GetAwaiter().GetResult();
         }
         
                 
-        /// <exception cref="EntitlementApiException"> A server side error occurred.</exception>
+        /// <exception cref="EntitlementApiExcept"> A server side error occurred.</exception>
         public virtual async System.Threading.Tasks.Task DeleteEntitlementAsync(string entitlementId, string comments = null, string executedBy = null, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken))
         {
 
@@ -894,42 +894,42 @@ namespace VelviLor.EMS53.Entitlement {
                         else
                         if (status_ == "500") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "500", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("A server side error occurred.", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("A server side error occurred.", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "400") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "400", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Bad Input", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Bad Input", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "422") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "422", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Unprocessable Entity", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Unprocessable Entity", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "401") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "401", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Unauthorized", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Unauthorized", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "403") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "403", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Forbidden (Access denied)", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Forbidden (Access denied)", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "404") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "404", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Resource not found.", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Resource not found.", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         if (status_ == "409") {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "409", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("Conflict", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("Conflict", Int32.Parse(status_), responseData_, headers_);
                         }
                         else
                         {
                             var responseData_ = await ReadResultAndSetHeaders(response_, headers_, "default", "application/json", cancellationToken).ConfigureAwait(false);
-                            throw new EntitlementApiException("The HTTP status code of the response was not expected (" + status_ + ").", Int32.Parse(status_), responseData_, headers_);
+                            throw new EntitlementApiExcept("The HTTP status code of the response was not expected (" + status_ + ").", Int32.Parse(status_), responseData_, headers_);
                         }
                     }
                     finally

@@ -3,7 +3,7 @@
 namespace VelviLor.EMS53.Entitlement
 {
     [System.CodeDom.Compiler.GeneratedCode("NSwag", "14.6.3.0 (NJsonSchema v11.5.2.0 (Newtonsoft.Json v13.0.0.0))")]
-    public class EntitlementApiExcept : System.Exception
+    public partial class EntitlementApiExcept : System.Exception
     {
         private int statusCode;
 

@@ -15,6 +15,8 @@ namespace NormeLin.Base.Feedback.Feedback_Type
              Expedition = 5000,
              // Other-version members that NormeLin.Plm's Production and Analysis pieces name; own values (chosen).
              FEEDBACK_OTHERIN = 5001,
-             FEEDBACK_NEST = 5002
+             FEEDBACK_NEST = 5002,
+             // Other-version member that Jalvavel.Processes.Plm's BilanProductionLoader (082) reads the planned bar figures from; own value (chosen).
+             BarPermanent = 5003
     }
 }

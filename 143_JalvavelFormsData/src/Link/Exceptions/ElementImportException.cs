@@ -1,10 +1,7 @@
 using ElnoRa;
 using ValvoNia;
 using ValvoNia.Base;
-using NormeLin.Linq.Source;
-using Jalvavel.Forms.Base.Data;
 using ZalneBex;
-using Jalvavel.Processes.Api.Model.Link.Element;
 using System;
 
 namespace Jalvavel.Forms.Data.Link.Exceptions

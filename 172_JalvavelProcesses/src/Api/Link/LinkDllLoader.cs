@@ -12,7 +12,7 @@ using Jalvavel.Processes.Api.Model.Link;
 
 namespace Jalvavel.Processes.Api.Link
 {
-    public class LinkDllLoader
+    public partial class LinkDllLoader
     {
         // загружаемая библиотека (сборка)
         // the loaded library (assembly)
@@ -49,27 +49,28 @@ namespace Jalvavel.Processes.Api.Link
             {
                 if (interfaceList == null)
                 {
+                    // One link-type interface a LinkType value, by its full name (MyInterfaceFilter compares full names).
                     interfaceList = new string[uint.Parse("10") + uint.Parse("10")];
-                    interfaceList[int.Parse("0")] = "ILinkPayments" ;
-                    interfaceList[int.Parse("1")] = "ILinkForecasting";
-                    interfaceList[int.Parse("2")] = "ILinkCRM";
-                    interfaceList[int.Parse("3")] = "ILinkSalesOrders";
-                    interfaceList[int.Parse("4")] = "ILinkCombined";
-                    interfaceList[int.Parse("5")] = "ILinkPublicHolidays";
-                    interfaceList[int.Parse("6")] = "ILinkGL";
-                    interfaceList[int.Parse("7")] = "ILinkBC_In";
-                    interfaceList[int.Parse("8")] = "ILinkBC_Out";
-                    interfaceList[int.Parse("9")] = "ILinkAppointmentManagement";
-                    interfaceList[int.Parse("10")] = "ILinkCashPosting" ;
-                    interfaceList[int.Parse("11")] = "ILinkMoneyVault" ;
-                    interfaceList[int.Parse("12")] = "ILinkStockAlerts" ;
-                    interfaceList[int.Parse("13")] = "ILinkVatPostings";
-                    interfaceList[int.Parse("14")] = "ILinkBookings";
-                    interfaceList[int.Parse("15")] = "ILinkForward";
-                    interfaceList[int.Parse("16")] = "ILinkStatus";
-                    interfaceList[int.Parse("17")] = "ILinkBarclays";
-                    interfaceList[int.Parse("18")] = "ILinkStockManager";
-                    interfaceList[int.Parse("19")] = "ILinkMessage";
+                    interfaceList[int.Parse("0")] = "Jalvavel.Processes.Api.Model.Link.IProjectImport";
+                    interfaceList[int.Parse("1")] = "Jalvavel.Processes.Base.Link.IProjectExport";
+                    interfaceList[int.Parse("2")] = "Jalvavel.Processes.Base.Link.INestingStockImport";
+                    interfaceList[int.Parse("3")] = "Jalvavel.Processes.Base.Link.INestingStockExport";
+                    interfaceList[int.Parse("4")] = "Jalvavel.Processes.Base.Link.IPlmWorkstationImport";
+                    interfaceList[int.Parse("5")] = "Jalvavel.Processes.Base.Link.IPlmWorkstationExport";
+                    interfaceList[int.Parse("6")] = "Jalvavel.Processes.Api.Model.Link.IFabricationJobImport";
+                    interfaceList[int.Parse("7")] = "Jalvavel.Processes.Base.Link.IFabricationJobExport";
+                    interfaceList[int.Parse("8")] = "Jalvavel.Processes.Base.Link.IFeedbackDataImport";
+                    interfaceList[int.Parse("9")] = "Jalvavel.Processes.Base.Link.IFeedbackDataExport";
+                    interfaceList[int.Parse("10")] = "Jalvavel.Processes.Base.Link.IFabJobSimulationImport";
+                    interfaceList[int.Parse("11")] = "Jalvavel.Processes.Base.Link.IFabJobSimulationExport";
+                    interfaceList[int.Parse("12")] = "Jalvavel.Processes.Base.Link.IProjectExportInterface";
+                    interfaceList[int.Parse("13")] = "Jalvavel.Processes.Base.Link.IFabJobProductionImport";
+                    interfaceList[int.Parse("14")] = "Jalvavel.Processes.Base.Link.IDataImport";
+                    interfaceList[int.Parse("15")] = "Jalvavel.Processes.Api.Model.Link.IStockInfoImport";
+                    interfaceList[int.Parse("16")] = "Jalvavel.Processes.Base.Link.ILinkWebApi";
+                    interfaceList[int.Parse("17")] = "Jalvavel.Processes.Base.Link.ILinkPostPro";
+                    interfaceList[int.Parse("18")] = "Jalvavel.Processes.Base.Link.ILinkTransmission";
+                    interfaceList[int.Parse("19")] = "Jalvavel.Processes.Base.Link.IStockDataExport";
                 }
                 return interfaceList;
             }

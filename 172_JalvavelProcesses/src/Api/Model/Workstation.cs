@@ -101,6 +101,11 @@ namespace Jalvavel.Processes.Api.Model
         [Description("Max Time")]
         public int FbkMaxTime { get; set; }
 
+        // Other-version setting that the mobile feedback service (145) fills from the workstation parameters.
+        [DataMember]
+        [Description("Only Order Outline")]
+        public bool FbkOnlyOrderOutline { get; set; }
+
         [DataMember]
         [Description("Production Time Input")]
         public int FbkProTimeInput { get; set; }

@@ -30,6 +30,17 @@ namespace Jalvavel.Processes.ProgramManager.Params
         SolrozoCamOnly,
 
         // Other-version member: the mode MaintenancePlanProcess (082) backs the .met files up with, nest by nest; a value of its own.
-        BackupOrRestoreNestByNest
+        BackupOrRestoreNestByNest,
+
+        // Other-version members that BackupToSteelProcess (156) reads: the .met files sent only, saved with a steel
+        // export, saved with a project export (values chosen).
+        SendOnly,
+        OnExportSteel,
+        OnExportProject,
+
+        // Other-version members that the backup-to-steel screen (143) sets: the checked nests only, every plate
+        // nesting (values chosen).
+        SelectedOnly,
+        AllPlateNesting
     }
 }

@@ -9,6 +9,8 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class CheckBoxX : CheckBox
     {
+        public bool FocusCuesEnabled { get; set; } = true;
+
         private eCheckBoxStyle _checkBoxStyle;
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();

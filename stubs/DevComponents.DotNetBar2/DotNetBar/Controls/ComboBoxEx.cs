@@ -9,6 +9,8 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class ComboBoxEx : ComboBox
     {
+        public bool FocusCuesEnabled { get; set; } = true;
+
         public eDotNetBarStyle Style { get; set; }
 
         /// <summary>Whether the item height follows the font (kept for callers; the stand-in keeps ItemHeight as set).</summary>

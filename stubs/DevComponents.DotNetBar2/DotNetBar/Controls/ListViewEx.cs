@@ -6,6 +6,8 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class ListViewEx : ListView
     {
+        public bool FocusCuesEnabled { get; set; } = true;
+
         public DevComponents.DotNetBar.ElementStyle Border { get; } = new DevComponents.DotNetBar.ElementStyle();
 
         public System.Drawing.Color DisabledBackColor { get; set; } = System.Drawing.Color.Empty;

@@ -6,6 +6,12 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class ProgressBarX : ProgressBar
     {
+        public ProgressBarX()
+        {
+            // The DotNetBar bar takes a transparent background (it paints over its parent).
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 
         /// <summary>The colours of the chunk gradient; a plain progress bar paints in its own colour.</summary>

@@ -18,6 +18,9 @@ namespace devDept.Eyeshot
 
         public string Name { get; set; }
 
+        /// <summary>The block's description text.</summary>
+        public string Description { get; set; }
+
         public List<Entity> Entities { get; } = new List<Entity>();
 
         /// <summary>The units the block's entities are drawn in.</summary>

@@ -31,7 +31,7 @@ namespace Jalvavel.Processes.Base.BackendService.Clients.Cad
             var __query = new BackendServiceQuery
             {
                 Url = "api/cad/v2/interface/ifc/convertIfcToCam3DWorkUnit",
-                Method = System.Net.Http.HttpMethod.Post,
+                Method = HttpMethod.Post,
                 ContentType = ContentType.MultipartFormData,
                 AcceptType = ContentType.Json
             };
@@ -54,7 +54,7 @@ namespace Jalvavel.Processes.Base.BackendService.Clients.Cad
             var __query = new BackendServiceQuery
             {
                 Url = "api/cad/v2/interface/ifc/convertIfcToCam3DWorkUnitStatus",
-                Method = System.Net.Http.HttpMethod.Get
+                Method = HttpMethod.Get
             };
 
             return await CallAsync<ConvertIfcToCam3DWorkUnitStatusResponseDto>(__query, queryDto, cancellationToken).ConfigureAwait(false);

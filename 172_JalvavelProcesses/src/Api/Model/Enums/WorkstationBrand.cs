@@ -34,6 +34,29 @@ namespace Jalvavel.Processes.Api.Model.Enums
         Zinser,
         Promotec,
         Lvd,
-        NordaVan
+        NordaVan,
+        // Other-version members that 082's WorkstationReader maps one to one from NormeLin.Plm's brands; own values (chosen, as there).
+        AllWorkstations = 28,
+        PlanWorkstationFilter = 29,
+        WebFactorPlan = 30,
+        WebFactorFeedback = 31,
+        DeviceManager = 32,
+        BridgePlan = 33,
+        BridgeFeedback = 34,
+        MobilePlan = 35,
+        MobileFeedback = 36,
+        EasyTaskMachine = 37,
+        EasyTaskPoste = 38,
+        EntermWorkstation = 39,
+        MobileBridge = 40,
+        ProjectPlan = 41,
+        PlanProd = 42,
+        PlanCombo = 43,
+        GanttTargetAlert = 44,
+        GanttBaseLine = 45,
+        GanttDragableBaseLine = 46,
+        GanttEndDateOnlyDraggable = 47,
+        GanttProject = 48,
+        PlanLot = 49
         }
 }

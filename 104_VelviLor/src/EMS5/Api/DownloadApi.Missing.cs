@@ -1,0 +1,52 @@
+using System.Threading.Tasks;
+using VelviLor.EMS5.Client;
+using VelviLor.EMS5.Model;
+
+namespace VelviLor.EMS5.Api
+{
+    /// <summary>
+    /// The members of DownloadApi that no piece holds, written as ReportApi has them: the client works on the given
+    /// configuration (the shared default without one) and errors come back through the default exception factory.
+    /// </summary>
+    public partial class DownloadApi
+    {
+        private ExceptionFactory _exceptionFactory = (name, response) => null;
+
+        public DownloadApi(Configuration configuration = null)
+        {
+            this.Configuration = configuration ?? Configuration.Default;
+            ExceptionFactory = Configuration.DefaultExceptionFactory;
+        }
+
+        public Configuration Configuration { get; set; }
+
+        public string GetBasePath()
+        {
+            return this.Configuration.ApiClient.RestClient.BaseUrl.ToString();
+        }
+
+        public ExceptionFactory ExceptionFactory
+        {
+            get
+            {
+                if (_exceptionFactory != null && _exceptionFactory.GetInvocationList().Length > 1)
+                    throw new System.InvalidOperationException("Multicast delegate for ExceptionFactory is unsupported.");
+                return _exceptionFactory;
+            }
+            set { _exceptionFactory = value; }
+        }
+
+        /// <summary>
+        /// The client the pieces call ParameterToString on: the configuration's.
+        /// </summary>
+        public ApiClient ApiClient => this.Configuration.ApiClient;
+
+        public ApiResponse<Downloads> SearchDownloadsWithHttpInfo(string id = null, string name = null, string version = null, string productName = null, string state = null, string releaseDate = null, string downloadFileName = null, string associateDownloadName = null, string associateDownloadVersion = null, string eId = null, string entId = null, string lineItemId = null, string pkId = null, string aId = null, uint? pageStartIndex = null, uint? pageSize = null, string searchPattern = null, string sortByAsc = null, string sortByDesc = null, string embed = null, string creationDateFrom = null, string creationDateTo = null, string raw = null) => throw NoPath("SearchDownloads");
+
+        // Declared by no piece's request (its path, verb and body are in no part), so it cannot be sent.
+        private static System.NotSupportedException NoPath(string operation)
+        {
+            return new System.NotSupportedException("The request of the EMS operation " + operation + " is in no part of the commit.");
+        }
+    }
+}
