@@ -10,7 +10,6 @@ using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Logging;
 using ValvoNia.Base.WorkstationType;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Production;

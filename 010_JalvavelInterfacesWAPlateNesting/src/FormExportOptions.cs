@@ -49,13 +49,13 @@ namespace Jalvavel.Interfaces.WA.PlateNesting.Export
       this.lblBloc = new LabelX();
       this.lblCast = new LabelX();
       this.tbExportPath2 = new PathTextBox();
-      ((ISupportInitialize) ((FormBaseDialog) this).stateBar).BeginInit();
+      ((ISupportInitialize) this.stateBar).BeginInit();
       ((Control) ((FormBaseDialog) this).pnlPrincipal).SuspendLayout();
       ((ISupportInitialize) this.bsOptions).BeginInit();
       ((Control) this).SuspendLayout();
       this.bsOptions.DataSource = (object) typeof (ExportOptions);
-      ((FormBaseDialog) this).stateBar.Location = new Point(0, 144);
-      ((FormBaseDialog) this).stateBar.Size = new Size(468, 42);
+      this.stateBar.Location = new Point(0, 144);
+      this.stateBar.Size = new Size(468, 42);
       ((Control) ((FormBaseDialog) this).pnlPrincipal).Controls.Add((Control) this.lblCast);
       ((Control) ((FormBaseDialog) this).pnlPrincipal).Controls.Add((Control) this.lblBloc);
       ((Control) ((FormBaseDialog) this).pnlPrincipal).Controls.Add((Control) this.tbCast);
@@ -123,9 +123,9 @@ namespace Jalvavel.Interfaces.WA.PlateNesting.Export
       ((Form) this).ClientSize = new Size(468, 186);
       ((Control) this).Name = "FormExportOptions";
       this.ShowInTaskbar = false;
-      ((Control) this).Controls.SetChildIndex((Control) ((FormBaseDialog) this).stateBar, 0);
+      ((Control) this).Controls.SetChildIndex((Control) this.stateBar, 0);
       ((Control) this).Controls.SetChildIndex((Control) ((FormBaseDialog) this).pnlPrincipal, 0);
-      ((ISupportInitialize) ((FormBaseDialog) this).stateBar).EndInit();
+      ((ISupportInitialize) this.stateBar).EndInit();
       ((Control) ((FormBaseDialog) this).pnlPrincipal).ResumeLayout(false);
       ((ISupportInitialize) this.bsOptions).EndInit();
       ((Control) this).ResumeLayout(false);

@@ -10,7 +10,7 @@ using NormeLin.Base;
 using NormeLin.Base.Users;
 using NormeLin.Base.Company;
 using ValvoNia.Base;
-using ValvoNia.Base.Variables;
+using Directory = System.IO.Directory;
 using Jalvavel.Btrieve.Base;
 
 namespace Jalvavel.Migration
@@ -439,12 +439,12 @@ namespace Jalvavel.Migration
         private void wpDataBase_BeforePageDisplayed(object sender, WizardCancelPageChangeEventArgs e)
         {
             // The settings are decrypted before ServerName and DatabaseName are read from them.
-            if (RootParameters.Crypted)
+            if (Variables.RootParameters.Crypted)
             {
-                RootParameters.NewDecrypt();
+                Variables.RootParameters.NewDecrypt();
             }
-            string server = RootParameters.ServerName;
-            string database = RootParameters.DatabaseName;
+            string server = Variables.RootParameters.ServerName;
+            string database = Variables.RootParameters.DatabaseName;
             form.tbServerName.Text = server;
             form.tbDataBase.Text = database;
 

@@ -1,7 +1,6 @@
 using System.ServiceProcess;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Services;
 using TeldaRia.ServiceParams;
 using TeldaRia;
 using Jalvavel.Refresh3D;

@@ -54,7 +54,7 @@ namespace Jalvavel.Refresh3D
         public override ServiceIdentity GetIdentity()
         {
             ServiceIdentity identity = base.GetIdentity();
-            identity.ServiceContract = TeldaRia.ServiceContractType.SolveVanRefresh3DService;
+            identity.ServiceContract = TeldaRia.ServiceContractType.Refresh3DContract;
             Log.WriteLog(LogEventType.SstWrnProtectedFunction, identity.ToString());
             return identity;
         }
@@ -116,32 +116,32 @@ namespace Jalvavel.Refresh3D
                     EyeshotHelper.Build3DEnvironment();
                 }
 
-                // A second request while a run is active gets AlreadyBusy instead of starting a
+                // A second request while a run is active gets InProgress instead of starting a
                 // parallel run on the same process object.
                 if (!(refresh3DProcess.IsBusy))
                 {
-                    // The thread is not joined or kept; the call returns Started as soon as the
+                    // The thread is not joined or kept; the call returns OK as soon as the
                     // thread is launched, and outcome is reported only through the event handlers.
                     var refreshThread = new Thread(() => refresh3DProcess.Run());
 
                     // Run in a separate thread in order to avoid a blocking process.
                     refreshThread.Start();
 
-                    returnValue = PerformApplicationLevelRefresh3DStatus.Started;
+                    returnValue = PerformApplicationLevelRefresh3DStatus.OK;
                 }
                 else
                 {
                     Log.WriteLog(LogEventType.SstAlrUnauthorizedActionPerformed, "3D refresh process is already busy. Skipping.");
                     // Disabling here also stops memory logging for the run that is already busy.
                     Log.DisableMemoryLog();
-                    returnValue = PerformApplicationLevelRefresh3DStatus.AlreadyBusy;
+                    returnValue = PerformApplicationLevelRefresh3DStatus.InProgress;
                 }
             }
             catch (Exception exception)
             {
                 Log.WriteLog(exception, "Exception occurring while trying to perform 3D refresh.");
                 Log.DisableMemoryLog();
-                returnValue = PerformApplicationLevelRefresh3DStatus.Failed;
+                returnValue = PerformApplicationLevelRefresh3DStatus.Error;
             }
 
             return returnValue;
@@ -216,7 +216,7 @@ namespace Jalvavel.Refresh3D
 
             Log.WriteLog(LogEventType.SstInfBySolutionProcess, "Refresh3DService.Refresh3DProcessAborted()");
             // StatusMessage becomes null when the abort carries no exception.
-            refresh3DStatus.OveralStatus = Refresh3DStatus.Failed;
+            refresh3DStatus.OveralStatus = Refresh3DStatus.Error;
             refresh3DStatus.StatusMessage = e.Exception?.Message;
             Log.DisableMemoryLog();
         }

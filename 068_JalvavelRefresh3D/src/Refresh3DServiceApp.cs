@@ -1,6 +1,5 @@
 using System.ComponentModel;
 
-using ValvoNia.Base.Services;
 using ValvoNia.Base.Tools;
 using TeldaRia;
 using TeldaRia.ServiceContracts;

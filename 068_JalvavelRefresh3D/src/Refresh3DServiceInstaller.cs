@@ -1,7 +1,6 @@
 using System.ComponentModel;
 
 
-using ValvoNia.Base.Services;
 
 using System.ServiceModel;
 

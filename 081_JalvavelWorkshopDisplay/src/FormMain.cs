@@ -11,8 +11,6 @@ using NormeLin.Plm;
 using Jalvavel.Forms.Data;
 using Jalvavel.Processes.Plm;
 
-using static NormeLin.GlobalData;
-using static Jalvavel.Forms.GlobalFunctions;
 using static System.Environment;
 
 

@@ -16,9 +16,12 @@ using VelviLor;
 using System;
 using System.Windows.Forms;
 using ValvoNia.Base.Module;
-using ValvoNia.Cad.Enums;
 using System.IO;
 using System.Collections.Generic;
+using ValvoNia.Base.Extensions;
+using Core = ValvoNia;
+using Variables = ValvoNia.Base.Variables;
+using Log = ValvoNia.Base.Log;
 
 namespace Jalvavel.WorkshopDisplay
 {
@@ -184,7 +187,7 @@ namespace Jalvavel.WorkshopDisplay
             // With no configuration the rest is skipped, whichever button closes the message.
             if (this.workshopDisplayTable == null || this.workshopDisplayTable.Count == 0)
             {
-                DialogResult res = Controls.MessageBox.Show(Core.Base.Traduction.TradWord("Aucune configuration de Workshop Display trouvée.\r\nVeuillez en renseigner une avant de lancer le module."), 
+                DialogResult res = ElnoRa.MessageBox.Show(Core.Base.Traduction.TradWord("Aucune configuration de Workshop Display trouvée.\r\nVeuillez en renseigner une avant de lancer le module."), 
                     "Erreur", Core.Base.Enums.SP_Message_Image.Exclamation_24, MessageBoxButtons.OK);
                 if (res == DialogResult.OK || res == DialogResult.Cancel)
                 {

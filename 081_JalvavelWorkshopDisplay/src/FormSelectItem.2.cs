@@ -9,6 +9,8 @@ using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using Jalvavel.Forms;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.WorkshopDisplay
 {

@@ -6,8 +6,6 @@ using NormeLin;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Analysis.DashboardGadget;
 using NormeLin.Plm.Enums;
-using NormeLin.Plm.Workshop.Drawing;
-using NormeLin.Plm.Workshop.Project3D;
 using NormeLin.Plm.WorkshopDisplay;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
 using NormeLin.Plm.WorkshopDisplay.Options;
@@ -19,7 +17,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
-using ValvoNia.Base.Config;
 
 namespace Jalvavel.WorkshopDisplay
 {

@@ -9,6 +9,8 @@ using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.UI;
 using ElnoRa;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.UI.Variables;
 
 namespace Jalvavel.Viewer
 {

@@ -8,6 +8,7 @@ using Jalvavel.Forms;
 using Jalvavel.Viewer;
 using devDept.Eyeshot.Translators;
 using System;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Viewer
 {

@@ -367,7 +367,7 @@ namespace Jalvavel.Viewer {
             this.unitPicker.Name = "unitPicker";
             this.unitPicker.Size = new System.Drawing.Size(250, 20);
             this.unitPicker.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.unitPicker.SP_Unite = ValvoNia.Base.Enums.Unite.Millimeters;
+            this.unitPicker.SP_Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.unitPicker.SP_UniteObject = 0;
             this.unitPicker.TabIndex = 1;
             //

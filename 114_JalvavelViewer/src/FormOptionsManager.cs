@@ -13,6 +13,9 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Viewer
 {
+    // 169 declares a namespace Jalvavel.Resources, which hides the using of this part's Properties for the name Resources.
+    using Resources = Jalvavel.Viewer.Properties.Resources;
+
     /// <summary>
     /// Form manager of <see cref="FormOptions"/> dialog
     /// </summary>
@@ -265,7 +268,7 @@ namespace Jalvavel.Viewer
                     TexteBoxMesure txtBox = (TexteBoxMesure)ctrl;
                     if (txtBox != null)
                     {
-                        if (txtBox.SP_Type == MeasurementType.LENGTH)
+                        if (txtBox.SP_Type == MeasurementType.Distance)
                         {
                             txtBox.SP_Unite = Form.unitPicker.SP_Unite;
                         }

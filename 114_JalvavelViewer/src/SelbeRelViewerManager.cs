@@ -21,6 +21,10 @@ using Jalvavel.Forms.Update;
 using Jalvavel.Graphics;
 using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
 using Variables = ValvoNia.Base.Variables;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Directory = System.IO.Directory;
+using UpdateMode = Jalvavel.Forms.Update.UpdateMode;
 
 namespace Jalvavel.Viewer
 {
@@ -537,47 +541,47 @@ namespace Jalvavel.Viewer
             string langue = string.Empty;
             switch (Variables.Langue)
             {
-                case Langue.fr:
+                case Langue.FRANCAIS:
                     langue = "fr";
                     break;
 
-                case Langue.en:
+                case Langue.ANGLAIS:
                     langue = "en";
                     break;
 
-                case Langue.de:
+                case Langue.ALLEMAND:
                     langue = "de";
                     break;
 
-                case Langue.es:
+                case Langue.ESPAGNOL:
                     langue = "es";
                     break;
 
-                case Langue.it:
+                case Langue.ITALIEN:
                     langue = "it";
                     break;
 
-                case Langue.pt:
+                case Langue.PORTUGAIS:
                     langue = "pt";
                     break;
 
-                case Langue.tr:
+                case Langue.TURQUE:
                     langue = "tr";
                     break;
 
-                case Langue.zh:
+                case Langue.CHINOIS:
                     langue = "zh";
                     break;
 
-                case Langue.nl:
+                case Langue.HOLLANDAIS:
                     langue = "nl";
                     break;
 
-                case Langue.pl:
+                case Langue.POLONAIS:
                     langue = "pl";
                     break;
 
-                case Langue.ja:
+                case Langue.JAPONAIS:
                     langue = "ja";
                     break;
 
@@ -617,7 +621,7 @@ namespace Jalvavel.Viewer
         void LoadLangueConfigFile()
         {
             string s = SpConfiguration.GetAttribute("langue", true);
-            Langue l = Langue.en;
+            Langue l = Langue.ANGLAIS;
             if (!string.IsNullOrEmpty(s))
             {
                 try
@@ -708,7 +712,8 @@ namespace Jalvavel.Viewer
         {
             try
             {
-                using (FormUpdateManager form = new FormUpdateManager(UpdateMode.Manual))
+                // Another version's Manual mode: this version's manual update (FormUpdateLoader) starts with no mode set.
+                using (FormUpdateManager form = new FormUpdateManager(UpdateMode.Null))
                 {
                     form.Load();
                     form.ShowDialog();
@@ -826,7 +831,7 @@ namespace Jalvavel.Viewer
             // that follows it.
             if (result == DialogResult.OK)
             {
-                e.Action = MissingWordAction.Key;
+                e.Action = MissingWordAction.Added;
             }
             if (result == DialogResult.Cancel)
             {
@@ -834,7 +839,7 @@ namespace Jalvavel.Viewer
             }
             else
             {
-                e.Action = MissingWordAction.Key;
+                e.Action = MissingWordAction.Added;
             }
         }
 
@@ -1131,7 +1136,7 @@ namespace Jalvavel.Viewer
                         Log.WriteLog(LogEventType.Information, "File Type", "MainForm_Shown", type.ToString());
                         // Unknown extensions are dropped silently; no message is shown for an
                         // unsupported file passed on the command line.
-                        if (type != CadFileType.Unknow)
+                        if (type != CadFileType.Unknown)
                         {
                             this.OpenCadFile(type, cmd);
                         }
@@ -1146,7 +1151,7 @@ namespace Jalvavel.Viewer
         /// </summary>
         void LiveSession_FilePathLoading(object sender, FilePathLoadingEventArgs e)
         {
-            CadFileType type = CadFileType.Unknow;
+            CadFileType type = CadFileType.Unknown;
             Log.WriteLog(LogEventType.Information, "LoadingFilePath", "FilePathLoading", "");
             if (e != null)
             {
@@ -1161,7 +1166,7 @@ namespace Jalvavel.Viewer
                         {
                             type = CadFile.GetFileTypeFromFileName(e.FilePath);
                             Log.WriteLog(LogEventType.Information, "Preloaded FileType", "FilePathLoading", type.ToString());
-                            if (type != CadFileType.Unknow)
+                            if (type != CadFileType.Unknown)
                             {
                                 // OpenCadFile only reaches the picked file for known types; Cam,
                                 // Cam3D and Fnc also need the license flag, otherwise a message
@@ -1233,13 +1238,13 @@ namespace Jalvavel.Viewer
                             base.Form.SetFileText(null);
                             this.CleanDataLayoutDoc();
                             Log.WriteLog(LogEventType.Information, "ResetForm CreateViewports", "Viewports", "");
-                            ((GraphicControl)base.Form.preview).CreateViewports(ViewportType.MultipleViewports, ManagerType.All, "", DataType.Unknow, "", "");
+                            ((GraphicControl)base.Form.preview).CreateViewports(ViewportType.MultipleViewports, ManagerType.All, "", DataType.Unknown, "", "");
                         }
                     }
                     else
                     {
                         Log.WriteLog(LogEventType.Information, "ResetForm CreateViewports", "Viewports", "");
-                        ((GraphicControl)base.Form.preview).CreateViewports(ViewportType.MultipleViewports, ManagerType.All, "", DataType.Unknow, "", "");
+                        ((GraphicControl)base.Form.preview).CreateViewports(ViewportType.MultipleViewports, ManagerType.All, "", DataType.Unknown, "", "");
                     }
                 }
             }
@@ -1254,7 +1259,7 @@ namespace Jalvavel.Viewer
         /// when the current 3D modeler is not already a CAD modeler of that type, so opening a
         /// second file of the same type keeps the viewport.
         /// </summary>
-        void EnabledForm(ElnoRa.Graphics.DataType type = Controls.Graphics.DataType.Unknow)
+        void EnabledForm(ElnoRa.Graphics.DataType type = ElnoRa.Graphics.DataType.Unknown)
         {
             try
             {
@@ -1304,7 +1309,7 @@ namespace Jalvavel.Viewer
             ViewerEntity cadFileLoaded = e.Argument as ViewerEntity;
             cadFileLoaded.LoadProgressChanged += this.GoBackGroundWorkerProgressChanged;
             Log.WriteLog(LogEventType.Information, "BackgroundWorker loading", "BackgroundWorker_DoWork", "");
-            if (cadFileLoaded.Type == CadFileType.DstvNc1)
+            if (cadFileLoaded.Type == CadFileType.DSTV)
                 cadFileLoaded.Load(this.ViewerOptions.DstvOptions);
             else
                 cadFileLoaded.Load(null);
@@ -1492,11 +1497,11 @@ namespace Jalvavel.Viewer
             if (modeler != null)
             {
                 ICadFile cadFile = modeler.CadFile;
-                if (cadFile != null && ((ICadObject)cadFile).FileType == CadFileType.DstvNc1)
+                if (cadFile != null && ((ICadObject)cadFile).FileType == CadFileType.DSTV)
                 {
                     if (this.ViewerOptions.DstvOptions != null)
                     {
-                        ((IDstvFile)cadFile).SetOptions(this.ViewerOptions.DstvOptions.Scribing, this.ViewerOptions.DstvOptions.ScribingKO, this.ViewerOptions.DstvOptions.TopFlangeClockwiseRadius);
+                        ((IDstvFile)cadFile).SetOptions(this.ViewerOptions.DstvOptions.Scribing, this.ViewerOptions.DstvOptions.ScribingKo, this.ViewerOptions.DstvOptions.TopFlangeClockwiseRadius);
                     }
                 }
             }
@@ -1533,24 +1538,24 @@ namespace Jalvavel.Viewer
         void OpenCam3DFile(object sender, EventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = CadFile.GetFileDialogFilterForType(CadFileType.Cam3D);
+            dialog.Filter = CadFile.GetFileDialogFilterForType(CadFileType.CAM3D);
             dialog.InitialDirectory = SpConfiguration.GetAttribute("folderbrowsercad3d", true);
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 this.ResetForm();
-                this.LoadCadFile(CadFileType.Cam3D, dialog.FileName);
+                this.LoadCadFile(CadFileType.CAM3D, dialog.FileName);
             }
         }
 
         void OpenCamFile(object sender, EventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = CadFile.GetFileDialogFilterForType(CadFileType.Cam);
+            dialog.Filter = CadFile.GetFileDialogFilterForType(CadFileType.CAM);
             dialog.InitialDirectory = SpConfiguration.GetAttribute("folderbrowsercam", true);
             if (dialog.ShowDialog(base.Form) == DialogResult.OK)
             {
                 this.ResetForm();
-                this.LoadCadFile(CadFileType.Cam, dialog.FileName);
+                this.LoadCadFile(CadFileType.CAM, dialog.FileName);
             }
         }
 
@@ -1571,24 +1576,24 @@ namespace Jalvavel.Viewer
         void OpenFncFile(object sender, EventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = CadFile.GetFileDialogFilterForType(CadFileType.Fnc);
+            dialog.Filter = CadFile.GetFileDialogFilterForType(CadFileType.FNC);
             dialog.InitialDirectory = SpConfiguration.GetAttribute("folderbrowsercamfnc", true);
             if (dialog.ShowDialog(base.Form) == DialogResult.OK)
             {
                 this.ResetForm();
-                this.LoadCadFile(CadFileType.Fnc, dialog.FileName);
+                this.LoadCadFile(CadFileType.FNC, dialog.FileName);
             }
         }
 
         void OpenIfcFile(object sender, EventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = CadFile.GetFileDialogFilterForType(CadFileType.Ifc);
+            dialog.Filter = CadFile.GetFileDialogFilterForType(CadFileType.IFC);
             dialog.InitialDirectory = SpConfiguration.GetAttribute("folderbrowsercamifc", true);
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 this.EnabledForm(DataType.Ifc);
-                this.LoadCadFile(CadFileType.Ifc, dialog.FileName);
+                this.LoadCadFile(CadFileType.IFC, dialog.FileName);
             }
         }
 
@@ -1599,7 +1604,7 @@ namespace Jalvavel.Viewer
             if (dialog.ShowDialog(this.Form.Handle) == DialogResult.OK)
             {
                 this.EnabledForm(DataType.Step);
-                this.LoadCadDirectory(CadFileType.Step, dialog.SelectedPath);
+                this.LoadCadDirectory(CadFileType.STEP, dialog.SelectedPath);
             }
         }
 
@@ -1610,7 +1615,7 @@ namespace Jalvavel.Viewer
             if (dialog.ShowDialog(this.Form.Handle) == DialogResult.OK)
             {
                 this.EnabledForm(DataType.Dstv);
-                this.LoadCadDirectory(CadFileType.DstvNc1, dialog.SelectedPath);
+                this.LoadCadDirectory(CadFileType.DSTV, dialog.SelectedPath);
             }
         }
 
@@ -1673,13 +1678,13 @@ namespace Jalvavel.Viewer
         {
             switch (type)
             {
-                case CadFileType.Step:
+                case CadFileType.STEP:
                     Log.WriteLog(LogEventType.Information, "OpenCadFile", "Open", "");
                     this.EnabledForm(DataType.Step);
                     this.LoadCadFile(type, filepath);
                     break;
 
-                case CadFileType.DstvNc1:
+                case CadFileType.DSTV:
                     Log.WriteLog(LogEventType.Information, "OpenCadFile", "Open", "");
                     this.EnabledForm(DataType.Dstv);
                     this.LoadCadFile(type, filepath);
@@ -1691,15 +1696,15 @@ namespace Jalvavel.Viewer
                     this.LoadCadFile(type, filepath);
                     break;
 
-                case CadFileType.Ifc:
+                case CadFileType.IFC:
                     Log.WriteLog(LogEventType.Information, "OpenCadFile", "Open", "");
                     this.EnabledForm(DataType.Ifc);
                     this.LoadCadFile(type, filepath);
                     break;
 
-                case CadFileType.Cam:
-                case CadFileType.Cam3D:
-                case CadFileType.Fnc:
+                case CadFileType.CAM:
+                case CadFileType.CAM3D:
+                case CadFileType.FNC:
                     if (this.licModuleViewerActivated)
                     {
                         Log.WriteLog(LogEventType.Information, "OpenCadFile Part", "Open", "");
@@ -1867,7 +1872,7 @@ namespace Jalvavel.Viewer
                         {
                             // Assumes a file is open; ViewerFileToLoad being null here would throw
                             // and land in the catch below.
-                            if (this.ViewerFileToLoad.Type == CadFileType.Cam || this.ViewerFileToLoad.Type == CadFileType.Cam3D || this.ViewerFileToLoad.Type == CadFileType.Fnc)
+                            if (this.ViewerFileToLoad.Type == CadFileType.CAM || this.ViewerFileToLoad.Type == CadFileType.CAM3D || this.ViewerFileToLoad.Type == CadFileType.FNC)
                                 Log.WriteLog(LogEventType.Exception, "Part graphic error for selection ", "Part", selectedPartObject.Part.ErrorType.ToString());
                         }
                     }

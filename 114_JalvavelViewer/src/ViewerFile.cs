@@ -7,7 +7,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Hsm;
 using ValvoNia.Cad.Autocad;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
@@ -20,9 +19,13 @@ using ValvoNia.Cad.Step;
 using Jalvavel.Fnc;
 using Jalvavel.Viewer.Properties;
 using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
+using DstvOptions = ValvoNia.Cad.Dstv.DstvOptions;
 
 namespace Jalvavel.Viewer
 {
+    // 169 declares a namespace Jalvavel.Resources, which hides the using of this part's Properties for the name Resources.
+    using Resources = Jalvavel.Viewer.Properties.Resources;
+
     /// <summary>
     /// Wraps one part file of a fixed CadFileType. Its parts can be read by index only after Load
     /// has filled them; before that, the indexer and Count throw InvalidOperationException.
@@ -34,7 +37,7 @@ namespace Jalvavel.Viewer
         private string filePath;
         private bool disposed;
         private List<Part> parts;
-        private CadFileType fileType = CadFileType.Cam3D;
+        private CadFileType fileType = CadFileType.CAM3D;
 
         public event ProgressChangedEventHandler LoadProgressChanged;
 
@@ -192,19 +195,19 @@ namespace Jalvavel.Viewer
             // when it is a DstvOptions; every other loader ignores it.
             switch (fileType)
             {
-                case CadFileType.Cam:
+                case CadFileType.CAM:
                     return Load3DCAM(e);
-                case CadFileType.Cam3D:
+                case CadFileType.CAM3D:
                     return Load3DCAM3D(e);
-                case CadFileType.Fnc:
+                case CadFileType.FNC:
                     return Load3DFNC(e);
-                case CadFileType.Dstv:
+                case CadFileType.DSTV:
                     return Load3DDSTV(e);
                 case CadFileType.Dwg:
                     return Load3DDWG(e);
-                case CadFileType.Step:
+                case CadFileType.STEP:
                     return Load3DStep(e);
-                case CadFileType.Dxf:
+                case CadFileType.Autocad:
                     return Load3DDxf(e);
                 default:
                     throw new InvalidOperationException(Resources.FileType_NotSuppported_Exception);
@@ -216,7 +219,7 @@ namespace Jalvavel.Viewer
             // Each loader checks the type again even though Load3D already dispatches on fileType.
             // A call for the wrong type is logged and throws InvalidOperationException rather than
             // reading the file with the wrong reader.
-            if (fileType == CadFileType.Cam)
+            if (fileType == CadFileType.CAM)
             {
                 Log.WriteLog(LogEventType.Information, Resources.CCam_Name, Resources.CadType_CAM_LoadAndGet3D);
                 CCam cam = new CCam(this.filePath);
@@ -256,7 +259,7 @@ namespace Jalvavel.Viewer
             List<Cam3D> cam3Ds = null;
             bool opened = false;
 
-            if (fileType == CadFileType.Cam3D)
+            if (fileType == CadFileType.CAM3D)
             {
                 Log.WriteLog(LogEventType.Information, Resources.File_Name, Resources.File_LoadIn3D);
 
@@ -293,7 +296,7 @@ namespace Jalvavel.Viewer
         {
             List<Cam3D> cam3Ds = null;
 
-            if (fileType == CadFileType.Fnc)
+            if (fileType == CadFileType.FNC)
             {
                 Log.WriteLog(LogEventType.Information, Resources.File_Name, Resources.File_LoadIn3D);
 
@@ -327,7 +330,7 @@ namespace Jalvavel.Viewer
 
         private List<Cam3D> Load3DDSTV(object e = null)
         {
-            if (fileType == CadFileType.Dstv)
+            if (fileType == CadFileType.DSTV)
             {
                 Log.WriteLog(LogEventType.Information, Resources.File_Name, Resources.File_LoadIn3D);
 
@@ -340,7 +343,7 @@ namespace Jalvavel.Viewer
                 {
                     if (e is DstvOptions)
                     {
-                        options = new DstvOptions(((DstvOptions)e).ScribingKO,
+                        options = new DstvOptions(((DstvOptions)e).ScribingKo,
                             ((DstvOptions)e).TopFlangeClockwiseRadius);
                     }
                 }
@@ -394,7 +397,7 @@ namespace Jalvavel.Viewer
 
         private List<Cam3D> Load3DStep(object e = null)
         {
-            if (fileType == CadFileType.Step)
+            if (fileType == CadFileType.STEP)
             {
                 Log.WriteLog(LogEventType.Information, Resources.CadType_Step_Name, Resources.CadType_Step_LoadAndGet3D);
 
@@ -440,7 +443,7 @@ namespace Jalvavel.Viewer
 
         private List<Cam3D> Load3DDxf(object e = null)
         {
-            if (fileType == CadFileType.Dxf)
+            if (fileType == CadFileType.Autocad)
             {
                 Log.WriteLog(LogEventType.Information, Resources.CadType_Dxf_Name, Resources.CadType_Dxf_LoadAndGet3D);
 

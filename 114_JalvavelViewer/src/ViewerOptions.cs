@@ -1,5 +1,7 @@
 using ValvoNia.Base.Configuration;
 using ValvoNia.Cad.Graphics;
+using ValvoNia.Cad.Dstv;
+using ElnoRa.Graphics.Options;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -312,11 +314,11 @@ namespace Jalvavel.Viewer
 
             if (bool.TryParse(SpConfiguration.GetAttribute("Dstv_ScribingKO", true), out bool scribingKO))
             {
-                DstvOptions.ScribingKO = scribingKO;
+                DstvOptions.ScribingKo = scribingKO;
             }
             else
             {
-                DstvOptions.ScribingKO = false;
+                DstvOptions.ScribingKo = false;
             }
 
             if (int.TryParse(SpConfiguration.GetAttribute("Dimensioning_colorLinear", true), out int dim_ColorLinear))
@@ -438,7 +440,7 @@ namespace Jalvavel.Viewer
 
             // Local settings must exist before the graphic styles are read from them. With nothing
             // loaded yet, the file is loaded first.
-            if (Core.Base.Variables.LocalSettings == null)
+            if (ValvoNia.Base.Variables.LocalSettings == null)
             {
                 ValvoNia.Base.Configuration.LocalSettingsHelper.LoadFile(null);
             }
@@ -459,7 +461,7 @@ namespace Jalvavel.Viewer
             SpConfiguration.SetAttribute("Tolerance", tolerance.ToString(), true);
             SpConfiguration.SetAttribute("Dstv_TopFlangeClockwiseRadius", this.DstvOptions.TopFlangeClockwiseRadius.ToString(), true);
             SpConfiguration.SetAttribute("Dstv_Scribing", this.DstvOptions.Scribing.ToString(), true);
-            SpConfiguration.SetAttribute("Dstv_ScribingKO", this.DstvOptions.ScribingKO.ToString(), true);
+            SpConfiguration.SetAttribute("Dstv_ScribingKO", this.DstvOptions.ScribingKo.ToString(), true);
             // Saved as is. An empty value makes the next load fall back to the PLM licence server
             // setting.
             SpConfiguration.SetAttribute("Key_Server", keyServer, true);

@@ -1,24 +1,22 @@
 using System;
 using System.Web.Http;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
-using Jalvavel.Rest.FeedbackMobile.Ancillary.Utils;
+using static Jalvavel.Rest.FeedbackMobile.Ancillary.Utils;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 using Jalvavel.Rest.FeedbackMobile.Json;
 using Jalvavel.Rest.FeedbackMobile.Security;
 using Jalvavel.Rest.FeedbackMobile.Service;
 using Jalvavel.Rest.FeedbackMobile.Session;
 using ValvoNia.Base;
-using ValvoNia.Base.Security;
 using ValvoNia.Base.Enums;
 using Swashbuckle.Swagger.Annotations;
 using Jalvavel.Processes.Api.Model;
-using Jalvavel.Processes.Enums;
 
 namespace Jalvavel.Rest.FeedbackMobile
 {
     /// <summary>
     /// Every action reads the session keyed by the token in
-    /// Request.Properties["AuthorizationToken"], so the attributes on this class must put that
+    /// Request.Properties["AuthorisationToken"] (where FbkAuthorizeAttribute and SwsAuthorizeAttribute store it), so the attributes on this class must put that
     /// entry in place before an action runs; if it is missing, AuthToken throws.
     /// </summary>
     [SessionManager]
@@ -26,7 +24,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     public class AuthController : ApiController
     {
         private EmployeeServiceCached employeeService;
-        public string AuthToken => Request.Properties["AuthorizationToken"].ToString();
+        public string AuthToken => Request.Properties["AuthorisationToken"].ToString();
 
         public AuthController(){
             employeeService = new EmployeeServiceCached();

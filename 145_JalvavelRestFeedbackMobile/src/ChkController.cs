@@ -471,9 +471,9 @@ namespace Jalvavel.Rest.FeedbackMobile
         /// </summary>
         public string AuthToken
         {
-            // The indexer on Request.Properties throws KeyNotFoundException when "AuthToken" was
-            // never stored for the request. ToString() throws if the stored value is null.
-            get { return Request.Properties["AuthToken"].ToString(); }
+            // The indexer on Request.Properties throws KeyNotFoundException when ChkAuthorize never
+            // stored "Authorization" for the request. ToString() throws if the stored value is null.
+            get { return Request.Properties["Authorization"].ToString(); }
         } 
     }
 }

@@ -23,7 +23,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     /// Every action in this controller requires the FbkAuthorize filter to pass before it runs.
     /// </summary>
     [FbkAuthorize]
-    public class FbkController : ApiController
+    public partial class FbkController : ApiController
     {
 
         //static storage of mime boundary.  Gets reset every time the service is restarted.

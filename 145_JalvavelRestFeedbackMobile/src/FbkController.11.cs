@@ -22,7 +22,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     /// Every action in this controller needs the FbkAuthorize check to pass before it runs.
     /// </summary>
     [FbkAuthorize]
-    public class FbkController : ApiController
+    public partial class FbkController : ApiController
     {
         private static string boundary;
 

@@ -22,7 +22,7 @@ namespace Jalvavel.Rest.FeedbackMobile
 {
     /* API Methods */
     [FbkAuthorize]
-    public class FbkController : ApiController
+    public partial class FbkController : ApiController
     {
         #region GET METHODS
 
@@ -74,14 +74,14 @@ namespace Jalvavel.Rest.FeedbackMobile
 
         #region Props 
         /// <summary>
-        /// Reads the value stored under "Authorization" in the request properties; indexing throws
+        /// Reads the value FbkAuthorize stores under "AuthorisationToken" in the request properties; indexing throws
         /// if it was never set, so it relies on FbkAuthorize having run first.
         /// </summary>
         public string AuthToken
         {
             get
             {
-                return Request.Properties["Authorization"].ToString();
+                return Request.Properties["AuthorisationToken"].ToString();
             }
         }
         #endregion Props    

@@ -15,7 +15,7 @@ using System.Web.Http;
 namespace Jalvavel.Rest.FeedbackMobile
 {
     [FbkAuthorize] // Used for authorization
-    public class FbkController : ApiController
+    public partial class FbkController : ApiController
     {
         public string AuthToken
         {

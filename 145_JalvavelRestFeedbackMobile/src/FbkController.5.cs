@@ -21,7 +21,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     /// FeedbackMobileService with it, so no service state is shared between requests.
     /// </summary>
     [FbkAuthorize]
-    public class FbkController : ApiController
+    public partial class FbkController : ApiController
     {
         /// <summary>
         /// Reads the raw header value named by FbkAuthorize.Header from the current HTTP context;

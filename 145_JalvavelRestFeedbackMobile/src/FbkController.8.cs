@@ -17,7 +17,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     ///     Feedback Controller
     /// </summary>
     [FbkAuthorize]
-    public class FbkController : ApiController
+    public partial class FbkController : ApiController
     {
         /// <summary>
         /// AuthToken has only a getter and nothing shown assigns it, so every service built below

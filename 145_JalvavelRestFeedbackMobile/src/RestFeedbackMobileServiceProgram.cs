@@ -1,6 +1,6 @@
 using ValvoNia.Base.Tools;
-using ValvoNia.Users;
 using TeldaRia;
+using Core = ValvoNia;
 
 namespace Jalvavel.Rest.FeedbackMobile
 {

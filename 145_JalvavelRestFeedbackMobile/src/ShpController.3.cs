@@ -16,7 +16,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     /// Controller for shipping
     /// </summary>
     [FbkAuthorize]
-    public class ShpController : ApiController
+    public partial class ShpController : ApiController
     {
         /// <summary>
         /// Current authentication token

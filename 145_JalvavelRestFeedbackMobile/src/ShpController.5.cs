@@ -19,7 +19,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     /// only for requests that filter let through.
     /// </summary>
     [FbkAuthorize]
-    public class ShpController : ApiController
+    public partial class ShpController : ApiController
     {
         /// <summary>
         /// Throws if the request has no Authorization header; each action reads this inside its

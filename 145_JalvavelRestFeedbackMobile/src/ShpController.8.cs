@@ -47,7 +47,7 @@ namespace Jalvavel.Rest.FeedbackMobile
         private static string[] imagesTypes = new string[] { "", "", "" };
 
         /// <summary>
-        /// Token that each service call is built with. It is read from the request's "AuthToken"
+        /// Token that each service call is built with. It is read from the request's "AuthorisationToken"
         /// property, so a missing key throws KeyNotFoundException, which an action's catch reports
         /// as an Error rather than a Fail.
         /// </summary>
@@ -57,7 +57,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             {
                 // ToString() is called on the stored object, so a null value throws here instead
                 // of returning null.
-                return Request.Properties["AuthToken"].ToString();
+                return Request.Properties["AuthorisationToken"].ToString();
             }
         }
 

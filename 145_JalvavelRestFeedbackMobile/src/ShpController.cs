@@ -20,7 +20,7 @@ using ValvoNia.Base.Enums;
 namespace Jalvavel.Rest.FeedbackMobile
 {
     [FbkAuthorize]
-    public class ShpController : ApiController
+    public partial class ShpController : ApiController
     {
         public string AuthToken { get { return Request.Headers.Authorization.Parameter; } }
 

@@ -1,22 +1,18 @@
 using ValvoNia.Base;
-using ValvoNia.Base.CommandPerformer;
 using ValvoNia.Base.Enums;
 using NormeLin.Base;
 using Jalvavel.Forms;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.ProgramManager;
-using Jalvavel.Run.Forms;
-using Jalvavel.Run.Forms.Controls;
 using Jalvavel.Run.Runner;
-using Jalvavel.Run.Runner.ProcessCommands;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
 namespace Jalvavel.Run
 {
-    public class ProcessList : ApplicationProcess<ProcessListArgs, object>
+    public partial class ProcessList : ApplicationProcess<ProcessListArgs, object>
     {
         private BaseProcessRunner _process = null;
 
@@ -72,12 +68,18 @@ namespace Jalvavel.Run
         public static BaseProcessRunner[] GetAllProcess()
         {
             return new List<BaseProcessRunner> {
+#if PLM_RUNNERS // not yet in the build (see Jalvavel.Run.csproj)
                 new PlateNestingTechnosCheckerRunner(),
+#endif
                 new BackupToSteelProcessRunner(),
+#if WS_MEMORY_DUMP_RUNNER // not yet in the build (see Jalvavel.Run.csproj)
                 new WsMemoryDumpRunner(),
+#endif
                 new ActivateRabbitMQServiceRunner(),
                 new ResetRabbitMQServiceRunner(),
+#if PLM_RUNNERS
                 new PostImportProcessRunner(),
+#endif
                 new PowerShellScriptRunnerProcessRunner()
             }.ToArray();
         }

@@ -27,6 +27,8 @@ using NormeLin.Base.Users;
 using NormeLin.Base.Param;
 using VelviLor.ITF;
 using NormeLin.Base.Trad;
+using Log = ValvoNia.Base.Log;
+using RemotingManager = ValvoNia.Base.Remoting.RemotingManager;
 
 namespace Jalvavel.Run
 {
@@ -61,7 +63,7 @@ namespace Jalvavel.Run
                         InitConsole();
                     else
                     {
-                        if (displayMode == DisplayMode.WindowsForm || displayMode == DisplayMode.Log)
+                        if (displayMode == DisplayMode.Window || displayMode == DisplayMode.Log)
                         {
                             Application.EnableVisualStyles();
                             Application.SetCompatibleTextRenderingDefault(false);
@@ -155,14 +157,14 @@ namespace Jalvavel.Run
                         {
                             switch (key.Value)
                             {
-                                case RunProgramParam.ProcessFile:
+                                case RunProgramParam.Params:
                                     // A later process-file switch replaces the parameters read
                                     // from an earlier one. The result may be null, which the code
                                     // after the loop and Run both check for.
                                     programManagerParam = ReadFile(value.ToString());
                                     break;
 
-                                case RunProgramParam.Developpement:
+                                case RunProgramParam.NamedPipeFeedback:
                                     developpement = value.ToInt32(0) == 1;
                                     break;
 
@@ -187,7 +189,7 @@ namespace Jalvavel.Run
                                         // when its status reports success. An empty value is
                                         // treated as an argument error, and any other status
                                         // leaves the value null.
-                                        if (dex.Status == DecipherStatus.Success)
+                                        if (dex.Status == DecipherStatus.OK)
                                         {
                                             if (dex.DecipheredValue != string.Empty)
                                             {
@@ -218,7 +220,7 @@ namespace Jalvavel.Run
 
                                         // Same handling as the licence file. The value is later
                                         // set as the customer name on every process.
-                                        if (dex.Status == DecipherStatus.Success)
+                                        if (dex.Status == DecipherStatus.OK)
                                         {
                                             if (dex.DecipheredValue != string.Empty)
                                             {
@@ -234,17 +236,17 @@ namespace Jalvavel.Run
                                     }
                                     break;
 
-                                case RunProgramParam.Langue:
+                                case RunProgramParam.Language:
                                     ValvoNia.Base.Variables.Langue = (Langue)value.ToInt32(0);
                                     break;
 
-                                case RunProgramParam.EnumColorScheme:
+                                case RunProgramParam.SoftStylePlm:
                                     ValvoNia.UI.Variables.SoftStyle = (ColorSchemePlm)value.ToInt32(0);
                                     break;
                                 case RunProgramParam.MultiUser:
                                     multiUser = value.ToBoolean(false);
                                     break;
-                                case RunProgramParam.UserID:
+                                case RunProgramParam.UserId:
                                     // An unknown user ID leaves the current user unchanged and
                                     // does not count as an argument error.
                                     Users_Row user = Users_Factory.GetById(value.ToInt32(0)).GetFirst();
@@ -256,7 +258,7 @@ namespace Jalvavel.Run
                                     CurrentUser.Name = user.USR_FNM.ToString().Trim() + " " + user.USR_NAM.ToString().Trim();
                                     CurrentUser.Login = user.USR_LOG.ToString().Trim();
                                     break;
-                                case RunProgramParam.CompanyID:
+                                case RunProgramParam.CompanyId:
                                     CurrentCompany.ID = value.ToInt32(0);
                                     break;
                                 default:
@@ -323,7 +325,7 @@ namespace Jalvavel.Run
             // new window gets a 180-column buffer, and its window is clamped to the largest size
             // the screen allows, up to 180 by 60.
             bool attachConsole = ConsoleHelper.AttachConsoleWindow();
-            Console.OutputEncoding = Encoding.Unicode;
+            Console.OutputEncoding = System.Text.Encoding.Unicode;
             if (!attachConsole)
             {
                 Console.SetBufferSize(180, 3000);
@@ -429,7 +431,7 @@ namespace Jalvavel.Run
                         process.Log += logEventHandler;
                         process.ProgressChanged += progressChangedEventHandler;
 
-                        if (displayMode == DisplayMode.WindowsForm || displayMode == DisplayMode.Log)
+                        if (displayMode == DisplayMode.Window || displayMode == DisplayMode.Log)
                         {
                             using (FormProcess formProcess = new FormProcess(process, true, false, true, displayMode == DisplayMode.Log))
                             {

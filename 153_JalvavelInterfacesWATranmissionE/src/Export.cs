@@ -14,6 +14,8 @@ using Jalvavel.Processes.Api.Link;
 using ElnoRa;
 using System.Text;
 using Jalvavel.Processes.Plm.Minosse;
+using Core = ValvoNia;
+using Licensing = VelviLor;
 
 namespace Jalvavel.Interfaces.WA.Tranmission.Export
 {
@@ -282,7 +284,7 @@ namespace Jalvavel.Interfaces.WA.Tranmission.Export
         public DialogResult ShowDialogOptions()
         {
             if (!CheckLicense())
-                throw new Licensing.ProtectException(null);
+                throw new Licensing.ProtectException((string)null);
 
 
             DialogResult dr = System.Windows.Forms.DialogResult.None;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
+using Debugger = System.Diagnostics.Debugger;
 using System.Drawing;
 using ValvoNia.UI;
 using ValvoNia.Base;

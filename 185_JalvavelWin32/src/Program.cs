@@ -3,10 +3,10 @@ using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Remoting;
 using Jalvavel.Btrieve.Data;
 using ValvoNia.Base;
-using ValvoNia.Base.DllImport.Btrieve;
-using ValvoNia.Base.DllImport.CncDll;
-using ValvoNia.Base.DllImport.ImportExportDll;
-using ValvoNia.Base.DllImport.VFiche;
+using static ValvoNia.Base.DllImport.Btrieve;
+using static ValvoNia.Base.DllImport.CncDll;
+using static ValvoNia.Base.DllImport.ImportExportDll;
+using static ValvoNia.Base.DllImport.VFiche;
 using ValvoNia.Base.DynamicDll;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Remoting;
@@ -16,6 +16,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Debugger = System.Diagnostics.Debugger;
+using RemotingManager = ValvoNia.Base.Remoting.RemotingManager;
 
 namespace Jalvavel.Win32
 {

@@ -4,6 +4,8 @@ using Jalvavel.Processes.Plm.Analysis;
 using Jalvavel.WorkshopDisplay.Controls.BalanceControls;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
 using NormeLin.Plm.Enums;
+using Core = ValvoNia;
+using Data = NormeLin;
 
 namespace Jalvavel.WorkshopDisplay.Controls
 {
@@ -59,23 +61,23 @@ namespace Jalvavel.WorkshopDisplay.Controls
 		private void BuildControl()
 		{
 			Control control = null;
-			if (this.typeBalance == BalanceAnalysis.BalanceInMEF)
+			if (this.typeBalance == BalanceAnalysis.Job)
 			{
 				control = new BalanceInMefControl(this.arguments);
 			}
-			if (this.typeBalance == BalanceAnalysis.BalanceNesting)
+			if (this.typeBalance == BalanceAnalysis.Nestings)
 			{
 				control = new BalanceNestingControl(this.arguments);
 			}
-			if (this.typeBalance == BalanceAnalysis.BalanceOperation)
+			if (this.typeBalance == BalanceAnalysis.Operations)
 			{
 				control = new BalanceOperationControl(this.arguments);
 			}
-			if (this.typeBalance == BalanceAnalysis.BalanceProduction)
+			if (this.typeBalance == BalanceAnalysis.Production)
 			{
 				control = new BalanceProductionControl(this.arguments);
 			}
-			if (this.typeBalance == BalanceAnalysis.BalanceFBK)
+			if (this.typeBalance == BalanceAnalysis.FeedbackType)
 			{
 				control = new BalanceFbkTypeControl(this.arguments);
 			}

@@ -9,11 +9,11 @@ using ElnoRa.Graphics.Preview;
 using NormeLin;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Cam3D;
-using NormeLin.Plm.Cam3DTags;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;
 using Jalvavel.Graphics;
 using Jalvavel.WorkshopDisplay.Properties;
 using System.Linq;
+using Log = ValvoNia.Base.Log;
 
 namespace Jalvavel.WorkshopDisplay.Controls
 {
@@ -150,7 +150,7 @@ namespace Jalvavel.WorkshopDisplay.Controls
             // activation are left as they are.
             if (this.previewControl.GetManager(ElnoRa.Graphics.ManagerType.Modeling) == null)
             {
-                this.previewControl.Options.LoadFromLocalSettings(Resources.OptionsName, false, false, true);
+                this.previewControl.Options.LoadFromLocalSettings(Properties.Resources.OptionsName, false, false, true);
                 this.previewControl.Options.ControlOptions.TabOptions.Enabled = false;
                 this.previewControl.Options.ControlOptions.MenuOptions.Enabled = false;
                 this.previewControl.Options.ControlOptions.TabOptions.IsVisible = false;

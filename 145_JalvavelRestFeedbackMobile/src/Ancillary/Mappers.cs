@@ -15,6 +15,7 @@ using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
 using Jalvavel.Rest.FeedbackMobile.Repository;
 using System;
+using Data = NormeLin;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;

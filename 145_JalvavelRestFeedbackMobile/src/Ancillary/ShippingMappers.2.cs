@@ -1,10 +1,7 @@
 using NormeLin;
 using NormeLin.Base.Address;
-using NormeLin.Base.Common;
 using NormeLin.Base.Country;
-using NormeLin.Base.Enterprise;
 using NormeLin.Base.Project_Address;
-using NormeLin.Base.User_Address;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Ship.Carriage;
 using NormeLin.Plm.Ship.Commons;

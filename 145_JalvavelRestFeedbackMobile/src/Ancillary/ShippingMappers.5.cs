@@ -2,13 +2,11 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
 {
     using Model.Shipping;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Base.RestApi.Model.Root;
     using NormeLin;
     using NormeLin.Plm.Ship.Package;
     using NormeLin.Plm.Ship.PackageDet;
     using NormeLin.Plm.Ship.PackageType;
     using NormeLin.Plm.Ship.PackageView;
-    using Jalvavel.Logic.Transform.Sp.Logic.Bs.Ship;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics.Contracts;
@@ -18,7 +16,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
     /// Maps package view and package detail rows to the data objects of the mobile shipping API.
     /// Throughout, a null or DBNull column leaves the target property at its default value.
     /// </summary>
-    public class ShippingMappers
+    public partial class ShippingMappers
     {
         public static List<ShipmentDetail> ShipmentComponentPkgTableToShipmentDet(
             ConnectionMsSql sqlConnection,

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.Ship.CarriageType;
 using NormeLin.Plm.Ship.Package;
 using NormeLin.Plm.Ship.PackageComponentView;
 using NormeLin.Plm.Ship.PackageDet;
 using NormeLin.Plm.Ship.PackageType;
-using Jalvavel.Logic.DataAccess.Plm.Ship;
-using Jalvavel.Processes.Session;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
 namespace Jalvavel.Rest.FeedbackMobile.Ancillary {
     /// <summary>

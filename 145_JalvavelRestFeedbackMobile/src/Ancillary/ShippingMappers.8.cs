@@ -1,4 +1,5 @@
 using System;
+using Data = NormeLin;
 using System.Collections.Generic;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Jalvavel.Solrozo.PlmArchivable.Business;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Plm.Ship.Carriage;
@@ -13,12 +12,10 @@ using NormeLin.Base.Country;
 using NormeLin.Base.Project_Address;
 using NormeLin.Base.Customer_Address;
 using NormeLin.Plm.Ship.Shipment;
-using NormeLin.Plm.Ship.PackageLine;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
 using ShipmentAddress = Jalvavel.Rest.FeedbackMobile.Model.Shipping.Address;
 using ShipmentPackage = Jalvavel.Rest.FeedbackMobile.Model.Shipping.Package;
 using Project = Jalvavel.Rest.FeedbackMobile.Model.Project;
-using Jalvavel.Rest.FeedbackMobile.Model.Shipping.SearchShipping;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using System.Web;
-using ValvoNia.Base.Annotations;
 
 namespace Jalvavel.Rest.FeedbackMobile.Json
 {

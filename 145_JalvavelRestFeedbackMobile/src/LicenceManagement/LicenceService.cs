@@ -3,12 +3,8 @@ using System.Web;
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using Jalvavel.Rest.FeedbackMobile.Model;
-using Jalvavel.Rest.FeedbackMobile.Model.Jet;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
-using Jalvavel.Rest.FeedbackMobile.Model.Plm;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
-using Jalvavel.Rest.FeedbackMobile.OdataV3;
-using Jalvavel.Rest.FeedbackMobile.Model.Workflows;
 using NormeLin.Base.Lock_Licence;
 
 namespace Jalvavel.Rest.FeedbackMobile.LicenceManagement

@@ -12,6 +12,9 @@ namespace Jalvavel.Rest.FeedbackMobile.Model
     [Description("ConfigurationFbk")]
     public class ConfigurationFbk
     {
+        /// <summary>The workstation parameter that keeps the last assembly tracking (read back by WsParamGetter.GetLastCastInput).</summary>
+        public const string LAST_ASSY_TRACK_ID = NormeLin.Plm.WSPARAM.WsParamGetter.FbkKeepCastInput;
+
         /// <summary>
         /// Activation du temps de production individuel ou non des contrats
         /// </summary>

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Runtime.Serialization;
-using NormeLin.Plm.Fbk;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 using Jalvavel.Rest.FeedbackMobile.Model.Shipping;
 

@@ -7,7 +7,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
     /// Read-only view of one assembly part row; every property returns the raw column value as
     /// object, so callers must handle DBNull and convert types themselves.
     /// </summary>
-    public class AssemblyRow : Row
+    public partial class AssemblyRow : Row
     {
         public AssemblyRow(DataRow dtRow) : base(dtRow)
         { }

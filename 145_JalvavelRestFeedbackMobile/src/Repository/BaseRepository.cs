@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;
@@ -28,6 +28,9 @@ using Jalvavel.Rest.FeedbackMobile.Service;
 using Jalvavel.Rest.FeedbackMobile.Session;
 using System.Diagnostics;
 using NormeLin.Plm.EmpWs;
+using AssemblyTrackingInfo = NormeLin.Plm.Feedback.AssemblyTrackingInfo;
+using Usinage = ValvoNia.Base.Enums.Usinage;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
@@ -285,8 +288,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // This writes to static CurrentCompany state, not to the repository, so it affects
             // everything else that reads CurrentCompany.
             CurrentCompany.ID = cpyId;
-            CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.AireBrute, this.sqlConnection);
-            CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Decollage, this.sqlConnection);
+            CurrentCompany.UsiOutline = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Outline, this.sqlConnection);
+            CurrentCompany.UsiCutting = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Cutting, this.sqlConnection);
         }
 
 
@@ -368,7 +371,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             ws.LastTrackingId = tmp != null ? tmp.TrackingNumber : null;
             ws.LastSupplier = tmp != null ? tmp.Supplier : null;
             // No last traking in params sub table. Calling view 'VIEW_FEEDBACK_MAN' to get last tracking id
-            if (ws.LastTrackingId.IsNullOrWhiteSpace())
+            if (string.IsNullOrWhiteSpace(ws.LastTrackingId))
             {
                 tmp = View_Feedback_Man_Factory.GetLastWsTrackingId(wsId, -1, -1);
                 ws.LastTrackingId = tmp != null ? tmp.TrackingNumber : null;
@@ -616,7 +619,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // Loads the companies into the session employee at parameter level and returns its
             // complete list.
             employeeService.LoadEmployeeCompanies(employee, CompanyLoadingLevel.Parameters);
-            return employee.GetAllCompanies();
+            return employee.Companies;
         }
 
         private List<Workstation> LoadWorkstations(int empId, int cpyId, bool withLastActivity = false,bool withLastFbkIds= false)

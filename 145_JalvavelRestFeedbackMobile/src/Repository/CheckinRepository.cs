@@ -1,8 +1,7 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Log;
-using ValvoNia.Helper.Exceptions;
+using static ValvoNia.Base.Log;
 using NormeLin;
 using NormeLin.Plm.EmployeeActivity;
 using NormeLin.Plm.WsActivity;
@@ -11,14 +10,10 @@ using Jalvavel.Processes.Api.Model.Enums;
 using Jalvavel.Processes.Plm.Api.Service;
 using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 using Jalvavel.Rest.FeedbackMobile.Model;
-using Jalvavel.Rest.FeedbackMobile.Model.Enums;
 using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
-using Jalvavel.Rest.FeedbackMobile.Model.Request.Timetracking;
 using Jalvavel.Rest.FeedbackMobile.Service;
-using Jalvavel.TeldaRia.Models;
 using System;
 using System.Linq;
-using NormeLin.Plm.Employee;
 using static Jalvavel.Rest.FeedbackMobile.Ancillary.Utils;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
@@ -42,14 +37,14 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         public void CheckInWorkstation(int empId, int wsId, DateTime? startDate = null)
         {
             var employeeUsedId = GetEmployeeUsedId(empId);
-            WsActivity_Factory.CheckInWorkstation(wsId, startDate: startDate, fb: sqlConnection, intoEmployeeId: employeeUsedId.ToInt32(-1));
+            WsActivity_Factory.CheckInWorkstation(wsId, startDate: startDate, cnxObject: sqlConnection, userIdc: employeeUsedId.ToInt32(-1));
         }
         public void CheckOutWorkstation(int empId, int wsId, DateTime? endDate = null)
         {
             var employeeUsedId = GetEmployeeUsedId(empId);
 
             // Unlike check-in, the employee used id is passed here without conversion to int.
-            WsActivity_Factory.CheckOutWorkstation(wsId, endDate: endDate, fb: sqlConnection, intoEmployeeId: employeeUsedId);
+            WsActivity_Factory.CheckOutWorkstation(wsId, endDate: endDate, cnxObject: sqlConnection, userIdc: employeeUsedId);
         }
         /// <summary>
         /// The employee row is keyed by empId, while intoEmployeeId carries the used id converted
@@ -59,13 +54,13 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         public void CheckInEmployee(int empId, DateTime? startDate = null, bool employeeAttendanceAnalysis = false)
         {
             var employeeUsedId = GetEmployeeUsedId(empId);
-            EmployeeActivity_Factory.CheckInEmployee(empId, startDate: startDate, fb: sqlConnection, employeeAttendanceAnalysis: employeeAttendanceAnalysis, intoEmployeeId: employeeUsedId.ToInt32(-1));
+            EmployeeActivity_Factory.CheckInEmployee(empId, startDate: startDate, cnxObject: sqlConnection, employeeAttendanceAnalysis: employeeAttendanceAnalysis, userIdc: employeeUsedId.ToInt32(-1));
         }
         public void CheckOutEmployee(int empId, DateTime? endDate = null, bool employeeAttendanceAnalysis = false)
         {
             var employeeUsedId = GetEmployeeUsedId(empId);
             // The used id is passed unconverted, the same as in CheckOutWorkstation.
-            EmployeeActivity_Factory.CheckOutEmployee(empId, endDate: endDate, fb: sqlConnection, intoEmployeeId: employeeUsedId, employeeAttendanceAnalysis: employeeAttendanceAnalysis);
+            EmployeeActivity_Factory.CheckOutEmployee(empId, endDate: endDate, cnxObject: sqlConnection, userIdc: employeeUsedId, employeeAttendanceAnalysis: employeeAttendanceAnalysis);
         }
 
         /// <summary>
@@ -103,15 +98,13 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             }
             lastEmployeeActivity.LastEmployeeActivity = GetLastEmployeeActivityStringStatus(empId, employeeAttendanceAnalysis);
 
-            // skipValidation and keepConnectionOpened are both passed as true, so the connection
-            // stays open for the presence query below.
-            var activityInfo = EmployeeActivity_Factory.GetActivityInfo(empId: empId, skipValidation: true, keepConnectionOpened: true);
+            var activityInfo = EmployeeActivity_Factory.GetActivityInfo(empId: empId);
             if ((activityInfo != null))
             {
                 lastEmployeeActivity.LastAttendanceDuration = activityInfo.LastAttendanceDuration;
                 lastEmployeeActivity.TodayAttendanceDuration = activityInfo.TodayAttendanceDuration;
                 //Aggiungo il tempo dalle operazioni oggi
-                if (empSession != null && empSession.TimeAttendanceMode == Utils.TimeAttendanceMode.OperationsEnabled)
+                if (empSession != null && empSession.TimeAttendanceMode == TimeAttendanceMode.OperationsEnabled)
                 {
                     var operationService = new OperationService();
                     // Passing -1 as the workstation id asks for the duration across all
@@ -119,7 +112,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     lastEmployeeActivity.TodayOperationDuration = operationService.GetTodayDuration(empId, -1);
                 }
 
-                var employeActivityRow = new EmployeeActivity_Table(EmployeeActivity_Factory.GetLastPresenceForEmployee(empId, sqlConnection))
+                var employeActivityRow = EmployeeActivity_Factory.GetLastPresenceForEmployee(empId, sqlConnection)
                     .GetFirst();
                 if(employeActivityRow != null)
                 {

@@ -1,6 +1,6 @@
 using Jalvavel.ApiException;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;
@@ -48,7 +48,7 @@ using NormeLin.Base.Referencial;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
-    public class FeedbackMobileRepository : BaseRepository
+    public partial class FeedbackMobileRepository : BaseRepository
     {
         public ConfigurationFbk GetCompanyConfiguration(int cpyId)
         {

@@ -4,7 +4,7 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Configuration.Attributes;
 using ValvoNia.Base.Configuration.Exceptions;
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
@@ -54,7 +54,7 @@ using Jalvavel.Logic.Tools.Flashing;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
-    public class FeedbackMobileRepository : BaseRepository
+    public partial class FeedbackMobileRepository : BaseRepository
     {
         public OfflineDatas GetOfflineData(int empId, int cpyId, int wsId)
         {

@@ -4,7 +4,7 @@ using System.Linq;
 
 using SP.Rest.Interfaces;
 using Jalvavel.Base.Admin;
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.CoreFactory;
 using ValvoNia.Base.Enums;
 using NormeLin;
@@ -23,7 +23,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
     /// Saves offline-captured feedback and lists neighbouring process workstations for a piece.
     /// Queries use the sqlConnection inherited from BaseRepository.
     /// </summary>
-    public class FeedbackMobileRepository : BaseRepository
+    public partial class FeedbackMobileRepository : BaseRepository
     {
         /// <summary>
         /// Each workstation of each company is handled on its own. Company operations are saved

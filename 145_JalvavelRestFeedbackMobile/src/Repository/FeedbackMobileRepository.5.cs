@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Profile;

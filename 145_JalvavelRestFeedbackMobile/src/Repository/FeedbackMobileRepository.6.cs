@@ -12,7 +12,7 @@ using Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {

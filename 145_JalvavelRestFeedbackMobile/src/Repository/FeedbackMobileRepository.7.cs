@@ -1,5 +1,5 @@
 using Jalvavel.Processes.Api.Model;
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 
 using System;
 using System.Collections.Generic;
@@ -26,7 +26,7 @@ using Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
-    public class FeedbackMobileRepository : BaseRepository
+    public partial class FeedbackMobileRepository : BaseRepository
     {
         #region Part
 

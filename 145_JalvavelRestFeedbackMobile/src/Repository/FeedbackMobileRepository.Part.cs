@@ -1,6 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Extensions;

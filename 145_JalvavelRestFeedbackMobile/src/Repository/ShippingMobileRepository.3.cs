@@ -26,7 +26,7 @@ using NormeLin.Base.Project_Address;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
-    public class ShippingMobileRepository : BaseRepository
+    public partial class ShippingMobileRepository : BaseRepository
     {
         public void DeleteCarriage(int cpyId, List<int> carIds)
         {

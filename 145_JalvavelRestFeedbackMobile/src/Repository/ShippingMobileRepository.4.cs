@@ -10,7 +10,7 @@ using ValvoNia.Base.Enums;
 using System.Collections.Generic;
 using Jalvavel.Rest.FeedbackMobile.Operations.ShippingOperation;
 using NormeLin.Base.ProjectView;
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using NormeLin.Plm.Drawing;
 using Jalvavel.Rest.FeedbackMobile.ConfigurationParameters;
 using ValvoNia.Base.Extensions;
@@ -31,7 +31,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
     /// <summary>
     /// Repository used to manage the shipping mobile process
     /// </summary>
-    public class ShippingMobileRepository : BaseRepository
+    public partial class ShippingMobileRepository : BaseRepository
     {
         /// <summary>
         /// Gets the available package composition.

@@ -18,7 +18,7 @@ using Param = ValvoNia.Base.Param;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
-    public class ShippingMobileRepository : BaseRepository
+    public partial class ShippingMobileRepository : BaseRepository
     {
         public ShippingMobileRepository(string token = null) : base(token)
         {

@@ -1,7 +1,7 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Log;
+using static ValvoNia.Base.Log;
 using NormeLin;
 using NormeLin.Plm.Employee;
 using NormeLin.Plm.EmployeeActivity;

@@ -8,7 +8,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
   using ValvoNia.Base;
   using ValvoNia.Base.Collections;
-  using ValvoNia.Base.ConfigurationParams;
+  using static ValvoNia.Base.ConfigurationParams;
   using ValvoNia.Base.Enums;
   using ValvoNia.Base.Extensions;
   using NormeLin.Plm.Feedback.View_Feedback_Man;

@@ -16,7 +16,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
     using NormeLin.Plm.Ws;
     using Sp.Logger;
 
-    public class TimeTrackingRepository : BaseRepository
+    public partial class TimeTrackingRepository : BaseRepository
     {
         public ProductionEntities ResumeTracking(int empId, int prodId)
         {

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
-    public class TimeTrackingRepository : BaseRepository
+    public partial class TimeTrackingRepository : BaseRepository
     {
         public void StopTrackingForBars(int empId, int jobId, Bars bars)
         {

@@ -1,4 +1,4 @@
-using ValvoNia.Base.ConfigurationParams;
+using static ValvoNia.Base.ConfigurationParams;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Errors;
 using ValvoNia.Base.Extensions;
@@ -13,7 +13,7 @@ using System.Linq;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
-    public class TimeTrackingRepository : BaseRepository
+    public partial class TimeTrackingRepository : BaseRepository
     {
         public Bundles GetBundlesFromJob(int empId, int jobId)
         {

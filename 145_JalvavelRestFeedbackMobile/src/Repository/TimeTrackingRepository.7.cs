@@ -22,7 +22,7 @@ using System.Linq;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
-    public class TimeTrackingRepository : BaseRepository
+    public partial class TimeTrackingRepository : BaseRepository
     {
 
         /// <summary>

@@ -6,7 +6,7 @@ using Jalvavel.Rest.FeedbackMobile.Model.Feedback;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
-  public class TimeTrackingRepository : BaseRepository
+  public partial class TimeTrackingRepository : BaseRepository
   {
 
     /// <summary>

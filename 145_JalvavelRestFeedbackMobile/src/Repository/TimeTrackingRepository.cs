@@ -15,7 +15,7 @@ using static Jalvavel.Rest.FeedbackMobile.Ancillary.Mappers;
 
 namespace Jalvavel.Rest.FeedbackMobile.Repository
 {
-    public class TimeTrackingRepository : BaseRepository
+    public partial class TimeTrackingRepository : BaseRepository
     {
         /// <summary>
         /// A null token is passed on to the base repository as is.

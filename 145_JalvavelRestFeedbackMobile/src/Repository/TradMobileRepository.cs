@@ -1,6 +1,8 @@
 using ValvoNia.Base;
 using ValvoNia.Base.TradCombos;
 using Jalvavel.Rest.FeedbackMobile.Model;
+using Language = ValvoNia.Base.TradCombos.Language;
+using Data = NormeLin;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,6 +2,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Jalvavel.Rest.FeedbackMobile.LicenceManagement;
 using Jalvavel.Rest.FeedbackMobile.Model;
+using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 using Jalvavel.Rest.FeedbackMobile.Repository;
 using Jalvavel.Rest.FeedbackMobile.Service;
 using Jalvavel.Rest.FeedbackMobile.Session;

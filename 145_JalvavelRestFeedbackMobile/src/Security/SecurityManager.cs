@@ -8,6 +8,7 @@ using System.Web.Http;
 using System.Web.Http.Controllers;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using Jalvavel.Rest.FeedbackMobile.FeedbackException;
 using Jalvavel.Rest.FeedbackMobile.Repository;
 
 namespace Jalvavel.Rest.FeedbackMobile.Security

@@ -2,6 +2,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Service
 {
 	using ValvoNia.Base;
 	using NormeLin;
+	using Core = ValvoNia;
 	using Jalvavel.Processes.Api.Model;
 	using Jalvavel.Processes.Plm.Api.Service;
 	using Jalvavel.Rest.FeedbackMobile.Repository;

@@ -2,8 +2,8 @@ using System;
 using NormeLin;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Rest.FeedbackMobile.Ancillary.Utils;
-using Jalvavel.Rest.FeedbackMobile.LicenceManagement.LicenceContext;
+using static Jalvavel.Rest.FeedbackMobile.Ancillary.Utils;
+using static Jalvavel.Rest.FeedbackMobile.LicenceManagement.LicenceContext;
 
 namespace Jalvavel.Rest.FeedbackMobile.Session
 {

@@ -1,8 +1,9 @@
 using System.Collections.Generic;
+using Core = ValvoNia;
 using System.Runtime.Caching;
 using System.Security.Cryptography;
 using Jalvavel.Rest.FeedbackMobile.LicenceManagement;
-using Jalvavel.Rest.FeedbackMobile.LicenceManagement.LicenceContext;
+using static Jalvavel.Rest.FeedbackMobile.LicenceManagement.LicenceContext;
 using Jalvavel.Rest.FeedbackMobile.Service;
 
 namespace Jalvavel.Rest.FeedbackMobile.Session

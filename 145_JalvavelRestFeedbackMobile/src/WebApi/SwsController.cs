@@ -145,9 +145,9 @@ namespace Jalvavel.Rest.FeedbackMobile.WebApi
         {
             get
             {
-                // Throws if the authorize filter did not store "Authorization"; that exception
+                // Throws if the authorize filter did not store "AuthorisationToken"; that exception
                 // comes back as Error from the action.
-                return this.Request.Properties["Authorization"].ToString();
+                return this.Request.Properties["AuthorisationToken"].ToString();
             }
         }
         #endregion Properties  

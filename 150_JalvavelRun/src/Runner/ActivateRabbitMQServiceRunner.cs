@@ -8,7 +8,7 @@ namespace Jalvavel.Run.Runner
     internal class ActivateRabbitMQServiceRunner : BaseProcess<RabbitMQServiceActivationProcess>
     {
         public ActivateRabbitMQServiceRunner()
-             : base(RunProgramProcess.RunRabbitMqConsumer)
+             : base(RunProgramProcess.RabbitMQServiceActivationProcess)
         {
 
         }

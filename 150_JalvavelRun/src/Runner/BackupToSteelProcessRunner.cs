@@ -10,7 +10,7 @@ namespace Jalvavel.Run.Runner
         /// Ties this runner to the BackupToSteelProcess program entry.
         /// </summary>
         public BackupToSteelProcessRunner()
-            : base(RunProgramProcess.BackupToSteelProcess)
+            : base(RunProgramProcess.BackupDataBase)
         {
 
         }

@@ -10,7 +10,7 @@ namespace Jalvavel.Run.Runner
     public class PlateNestingTechnosCheckerRunner : BaseProcess<PlateNestingTechnosChecker>
     {
         public PlateNestingTechnosCheckerRunner()
-            : base(RunProgramProcess.UpdatePnTechnoCatalog)
+            : base(RunProgramProcess.PlateNestingTechnosChecker)
         {}
 
         protected override PlateNestingTechnosChecker GetNewProcess()

@@ -7,7 +7,7 @@ namespace Jalvavel.Run.Runner
     internal class ResetRabbitMQServiceRunner : BaseProcess<Processes.RabbitMQServiceResetProcess>
     {
         public ResetRabbitMQServiceRunner()
-            : base(RunProgramProcess.ResetRabbitMqConsumer)
+            : base(RunProgramProcess.RabbitMQServiceResetProcess)
         {
 
         }

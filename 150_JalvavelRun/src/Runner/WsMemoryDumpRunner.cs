@@ -10,7 +10,7 @@ namespace Jalvavel.Run.Runner
         /// Ties this runner to the MemoryDumpProcess program entry.
         /// </summary>
         public WsMemoryDumpRunner()
-            : base(RunProgramProcess.MemoryDumpProcess)
+            : base(RunProgramProcess.WsMemoryDump)
         {
 
         }

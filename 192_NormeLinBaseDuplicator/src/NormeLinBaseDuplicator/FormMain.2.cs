@@ -8,6 +8,7 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using ValvoNia.Base;
 using NormeLin.BackupLight;
+using Directory = System.IO.Directory;
 
 namespace NormeLinBaseDuplicator;
 

@@ -9,6 +9,8 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using Directory = System.IO.Directory;
+using Core = ValvoNia;
 
 
 #pragma warning disable CS8625

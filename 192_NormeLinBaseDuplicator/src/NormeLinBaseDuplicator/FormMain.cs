@@ -17,6 +17,7 @@ using Microsoft.Win32;
 using NormeLin.BackupLight;
 using NormeLinBaseDuplicator.Controller;
 using ValvoNia.Base;
+using Directory = System.IO.Directory;
 #endregion
 
 namespace NormeLinBaseDuplicator
@@ -278,7 +279,7 @@ namespace NormeLinBaseDuplicator
                     }
                     catch (Exception Ex)
                     {
-                        this.AddLog(Ex.Message);
+                        AddLog(Ex.Message);
                     }
                 }
             }

@@ -16,6 +16,9 @@ using NormeLin.Base.Project;
 using Jalvavel.Processes.Plm.Analysis;
 using Jalvavel.WorkshopDisplay.Properties;
 using static ElnoRa.Chart.ChartControl;
+using ChartControl = ElnoRa.Chart.ChartControl;
+using Traduction = ValvoNia.Base.Traduction;
+using Constants = ValvoNia.UI.Constants;
 
 namespace Jalvavel.WorkshopDisplay.Controls.BalanceControls
 {

@@ -12,6 +12,7 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin.Base.Project;
 using Jalvavel.Processes.Plm.Analysis;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.WorkshopDisplay.Controls.BalanceControls
 {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using ElnoRa;
 using ElnoRa.Chart;
+using ChartControl = ElnoRa.Chart.ChartControl;
 
 #endregion
 

@@ -17,8 +17,11 @@ using NormeLin.Base;
 using NormeLin.Base.Project;
 using Jalvavel.Forms;
 using Jalvavel.Processes.Plm.Analysis;
-using Jalvavel.Processes.Plm.Project;
 using Jalvavel.WorkshopDisplay.Properties;
+using Traduction = ValvoNia.Base.Traduction;
+using Constants = ValvoNia.UI.Constants;
+using ChartControl = ElnoRa.Chart.ChartControl;
+using TradCombos = ValvoNia.Base.TradCombos;
 
 #endregion
 

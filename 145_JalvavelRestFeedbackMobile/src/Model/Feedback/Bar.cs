@@ -4,8 +4,6 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Feedback
     using System.ComponentModel;
     using System.Runtime.Serialization;
     using NormeLin.Base;
-    using Jalvavel.Rest.FeedbackMobile.Model.Kit;
-    using Jalvavel.Rest.FeedbackMobile.Base;
 
     /// <summary>
     /// Bar

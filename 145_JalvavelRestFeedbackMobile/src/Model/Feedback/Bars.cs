@@ -4,7 +4,6 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Feedback
     using System.ComponentModel;
     using System.Linq;
     using System.Runtime.Serialization;
-    using Jalvavel.Rest.FeedbackMobile.Base;
 
     /// <summary>
     /// Bars

@@ -2,10 +2,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Feedback
 {
     using System.ComponentModel;
     using System.Runtime.Serialization;
-    using Jalvavel.Rest.FeedbackMobile.Base;
     using Jalvavel.Rest.FeedbackMobile;
     using NormeLin.Plm;
-    using Jalvavel.Rest.FeedbackMobile.Model.DeltaNesting;
     using Jalvavel.Processes.Api.Model;
     using System.Collections.Generic;
 

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
-using Jalvavel.Base;
-using NormeLin.Base.Mappings;
 
 namespace Jalvavel.Rest.FeedbackMobile.Model.Feedback
 {

@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using Jalvavel.Base;
-using NormeLin.Mappings;
 using Jalvavel.Processes.Api.Model;
 
 namespace Jalvavel.Rest.FeedbackMobile.Model.Feedback {

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Runtime.Serialization;
 using System.Web;
 using Jalvavel.Rest.FeedbackMobile.Ancillary;
-using TeldaRia.ServiceBase;
 
 namespace Jalvavel.Rest.FeedbackMobile.Model.Shipping
 {

@@ -7,8 +7,6 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Web;
 using Units = ValvoNia.Base.Enums.Unite;
-using TextAlign = ValvoNia.Base.Enums.TextAlign;
-using TextVAlign = ValvoNia.Base.Enums.TextVAlign;
 
 namespace Jalvavel.Rest.FeedbackMobile.Model.Shipping
 {

@@ -1,5 +1,4 @@
 using Jalvavel.Processes.Api.Model;
-using Jalvavel.Processes.Plm.Api.Model;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 

@@ -1,4 +1,3 @@
-using Jalvavel.Processes.Plm.Api.Model;
 using System.Runtime.Serialization;
 
 namespace Jalvavel.Rest.FeedbackMobile.Model.Feedback.TimeTracking {

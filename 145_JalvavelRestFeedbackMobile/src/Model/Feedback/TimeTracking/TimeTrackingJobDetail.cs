@@ -1,4 +1,3 @@
-using Jalvavel.Processes.Plm.Api.Model;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 

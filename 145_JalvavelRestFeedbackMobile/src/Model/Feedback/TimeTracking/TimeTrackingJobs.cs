@@ -1,5 +1,3 @@
-using Jalvavel.Processes.Plm.Api.Model;
-using Jalvavel.Processes.Plm.Services;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 

@@ -1,0 +1,290 @@
+// Designer part of SelbeRelViewer (in no part; written from its manager's uses, see SelbeRelViewer.cs).
+namespace Jalvavel.Viewer
+{
+    partial class SelbeRelViewer
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.ribbonControl = new DevComponents.DotNetBar.RibbonControl();
+            this.ribbonPanelFile = new DevComponents.DotNetBar.RibbonPanel();
+            this.rtiFile = new DevComponents.DotNetBar.RibbonTabItem();
+            this.rbSPFileOpen = new DevComponents.DotNetBar.RibbonBar();
+            this.rbFileOpen = new DevComponents.DotNetBar.RibbonBar();
+            this.rbDimensioning = new DevComponents.DotNetBar.RibbonBar();
+            this.rbSettings = new DevComponents.DotNetBar.RibbonBar();
+            this.rbHelp = new DevComponents.DotNetBar.RibbonBar();
+            this.btnOpenCamFile = new DevComponents.DotNetBar.ButtonItem();
+            this.btnOpenCam3DFile = new DevComponents.DotNetBar.ButtonItem();
+            this.btnOpenFncFile = new DevComponents.DotNetBar.ButtonItem();
+            this.btnOpenDstvFile = new DevComponents.DotNetBar.ButtonItem();
+            this.btnOpenStepFile = new DevComponents.DotNetBar.ButtonItem();
+            this.btnOpenAutocadFile = new DevComponents.DotNetBar.ButtonItem();
+            this.btnOpenIfcFile = new DevComponents.DotNetBar.ButtonItem();
+            this.btnCloseFile = new DevComponents.DotNetBar.ButtonItem();
+            this.btnOptions = new DevComponents.DotNetBar.ButtonItem();
+            this.btnUpdate = new DevComponents.DotNetBar.ButtonItem();
+            this.btnOpenManuals = new DevComponents.DotNetBar.ButtonItem();
+            this.btnLicenseTerms = new DevComponents.DotNetBar.ButtonItem();
+            this.btnInformation = new DevComponents.DotNetBar.ButtonItem();
+            this.btnSendToSelbeRel = new DevComponents.DotNetBar.ButtonItem();
+            this.btnQuit = new DevComponents.DotNetBar.ButtonItem();
+            this.toolbarDimensioning = new ElnoRa.Graphics.Dimensioning.ToolbarDimensioning();
+            this.AppCommandClose = new DevComponents.DotNetBar.Command(this.components);
+            this.dotNetBarManager = new DevComponents.DotNetBar.DotNetBarManager(this.components);
+            this.dockSiteFill = new DevComponents.DotNetBar.DockSite();
+            this.dockSiteLeft = new DevComponents.DotNetBar.DockSite();
+            this.dockSiteRight = new DevComponents.DotNetBar.DockSite();
+            this.dockSiteTop = new DevComponents.DotNetBar.DockSite();
+            this.dockSiteBottom = new DevComponents.DotNetBar.DockSite();
+            this.barFiles = new DevComponents.DotNetBar.Bar();
+            this.barViewSettings = new DevComponents.DotNetBar.Bar();
+            this.barView = new DevComponents.DotNetBar.Bar();
+            this.wpFilesContainer = new DevComponents.DotNetBar.DockContainerItem("wpFilesContainer");
+            this.wpModelContainer = new DevComponents.DotNetBar.DockContainerItem("wpModelContainer");
+            this.wpViewSettingsContainer = new DevComponents.DotNetBar.DockContainerItem("wpViewSettingsContainer");
+            this.wpViewContainer = new DevComponents.DotNetBar.DockContainerItem("wpViewContainer");
+            this.pnlFiles = new DevComponents.DotNetBar.PanelDockContainer();
+            this.pnlModel = new DevComponents.DotNetBar.PanelDockContainer();
+            this.pnlViewSettings = new DevComponents.DotNetBar.PanelDockContainer();
+            this.pnlView = new DevComponents.DotNetBar.PanelDockContainer();
+            this.partExplorer = new Jalvavel.Viewer.PartExplorer();
+            this.partInfo = new Jalvavel.Viewer.PartInfo();
+            this.cadLayers = new Jalvavel.Viewer.CadLayers();
+            this.cadBlocks = new Jalvavel.Viewer.CadBlocks();
+            this.cadEntities = new Jalvavel.Viewer.CadEntities();
+            this.preview = new ElnoRa.Graphics.Preview.PreviewControl();
+            this.spInfoPanel = new ElnoRa.SpInfo.SpInfoPanel();
+            this.SuspendLayout();
+            //
+            // ribbonControl: one tab, File, whose panel holds the open, dimensioning, settings and help bars
+            //
+            this.ribbonControl.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ribbonControl.Name = "ribbonControl";
+            this.ribbonControl.Size = new System.Drawing.Size(1024, 150);
+            this.ribbonControl.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.rtiFile });
+            this.ribbonControl.Controls.Add(this.ribbonPanelFile);
+            this.rtiFile.Name = "rtiFile";
+            this.rtiFile.Text = "File";
+            this.rtiFile.Panel = this.ribbonPanelFile;
+            this.ribbonPanelFile.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ribbonPanelFile.Name = "ribbonPanelFile";
+            this.ribbonPanelFile.Controls.Add(this.rbHelp);
+            this.ribbonPanelFile.Controls.Add(this.rbSettings);
+            this.ribbonPanelFile.Controls.Add(this.rbDimensioning);
+            this.ribbonPanelFile.Controls.Add(this.rbFileOpen);
+            this.ribbonPanelFile.Controls.Add(this.rbSPFileOpen);
+            this.rbSPFileOpen.Dock = System.Windows.Forms.DockStyle.Left;
+            this.rbSPFileOpen.Name = "rbSPFileOpen";
+            this.rbSPFileOpen.Text = "Parts";
+            this.rbSPFileOpen.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.btnOpenCamFile, this.btnOpenCam3DFile, this.btnOpenFncFile });
+            this.rbFileOpen.Dock = System.Windows.Forms.DockStyle.Left;
+            this.rbFileOpen.Name = "rbFileOpen";
+            this.rbFileOpen.Text = "Files";
+            this.rbFileOpen.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.btnOpenDstvFile, this.btnOpenStepFile, this.btnOpenAutocadFile, this.btnOpenIfcFile, this.btnCloseFile });
+            this.rbDimensioning.Dock = System.Windows.Forms.DockStyle.Left;
+            this.rbDimensioning.Name = "rbDimensioning";
+            this.rbDimensioning.Text = "Dimensioning";
+            this.rbDimensioning.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.toolbarDimensioning });
+            this.rbSettings.Dock = System.Windows.Forms.DockStyle.Left;
+            this.rbSettings.Name = "rbSettings";
+            this.rbSettings.Text = "Settings";
+            this.rbSettings.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.btnOptions, this.btnUpdate });
+            this.rbHelp.Dock = System.Windows.Forms.DockStyle.Left;
+            this.rbHelp.Name = "rbHelp";
+            this.rbHelp.Text = "Help";
+            this.rbHelp.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.btnOpenManuals, this.btnLicenseTerms, this.btnInformation, this.btnSendToSelbeRel, this.btnQuit });
+            this.btnOpenCamFile.Name = "btnOpenCamFile";
+            this.btnOpenCamFile.Text = "CAM";
+            this.btnOpenCam3DFile.Name = "btnOpenCam3DFile";
+            this.btnOpenCam3DFile.Text = "CAM 3D";
+            this.btnOpenFncFile.Name = "btnOpenFncFile";
+            this.btnOpenFncFile.Text = "FNC";
+            this.btnOpenDstvFile.Name = "btnOpenDstvFile";
+            this.btnOpenDstvFile.Text = "DSTV";
+            this.btnOpenStepFile.Name = "btnOpenStepFile";
+            this.btnOpenStepFile.Text = "STEP";
+            this.btnOpenAutocadFile.Name = "btnOpenAutocadFile";
+            this.btnOpenAutocadFile.Text = "AutoCAD";
+            this.btnOpenIfcFile.Name = "btnOpenIfcFile";
+            this.btnOpenIfcFile.Text = "IFC";
+            this.btnCloseFile.Name = "btnCloseFile";
+            this.btnCloseFile.Text = "Close";
+            this.btnOptions.Name = "btnOptions";
+            this.btnOptions.Text = "Options";
+            this.btnUpdate.Name = "btnUpdate";
+            this.btnUpdate.Text = "Update";
+            this.btnOpenManuals.Name = "btnOpenManuals";
+            this.btnOpenManuals.Text = "Manuals";
+            this.btnLicenseTerms.Name = "btnLicenseTerms";
+            this.btnLicenseTerms.Text = "License terms";
+            this.btnInformation.Name = "btnInformation";
+            this.btnInformation.Text = "Information";
+            this.btnSendToSelbeRel.Name = "btnSendToSelbeRel";
+            this.btnSendToSelbeRel.Text = "Send to SelbeRel";
+            this.btnQuit.Name = "btnQuit";
+            this.btnQuit.Text = "Quit";
+            this.toolbarDimensioning.Name = "toolbarDimensioning";
+            this.AppCommandClose.Name = "AppCommandClose";
+            //
+            // dotNetBarManager: the files and model tabs on the left, the view settings on the right, the preview in the fill site
+            //
+            this.dotNetBarManager.ParentForm = this;
+            this.dotNetBarManager.FillDockSite = this.dockSiteFill;
+            this.dockSiteFill.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dockSiteFill.DocumentDockContainer = new DevComponents.DotNetBar.DocumentDockContainer();
+            this.dockSiteFill.Name = "dockSiteFill";
+            this.dotNetBarManager.LeftDockSite = this.dockSiteLeft;
+            this.dockSiteLeft.Dock = System.Windows.Forms.DockStyle.Left;
+            this.dockSiteLeft.DocumentDockContainer = new DevComponents.DotNetBar.DocumentDockContainer();
+            this.dockSiteLeft.Name = "dockSiteLeft";
+            this.dotNetBarManager.RightDockSite = this.dockSiteRight;
+            this.dockSiteRight.Dock = System.Windows.Forms.DockStyle.Right;
+            this.dockSiteRight.DocumentDockContainer = new DevComponents.DotNetBar.DocumentDockContainer();
+            this.dockSiteRight.Name = "dockSiteRight";
+            this.dotNetBarManager.TopDockSite = this.dockSiteTop;
+            this.dockSiteTop.Dock = System.Windows.Forms.DockStyle.Top;
+            this.dockSiteTop.DocumentDockContainer = new DevComponents.DotNetBar.DocumentDockContainer();
+            this.dockSiteTop.Name = "dockSiteTop";
+            this.dotNetBarManager.BottomDockSite = this.dockSiteBottom;
+            this.dockSiteBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.dockSiteBottom.DocumentDockContainer = new DevComponents.DotNetBar.DocumentDockContainer();
+            this.dockSiteBottom.Name = "dockSiteBottom";
+            this.dockSiteLeft.Size = new System.Drawing.Size(260, 550);
+            this.dockSiteRight.Size = new System.Drawing.Size(300, 550);
+            this.barFiles.Name = "barFiles";
+            this.barFiles.Text = "Files";
+            this.barFiles.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.barFiles.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.wpFilesContainer, this.wpModelContainer });
+            this.dockSiteLeft.Controls.Add(this.barFiles);
+            this.barViewSettings.Name = "barViewSettings";
+            this.barViewSettings.Text = "View settings";
+            this.barViewSettings.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.barViewSettings.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.wpViewSettingsContainer });
+            this.dockSiteRight.Controls.Add(this.barViewSettings);
+            this.barView.Name = "barView";
+            this.barView.Text = "View";
+            this.barView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.barView.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] { this.wpViewContainer });
+            this.dockSiteFill.Controls.Add(this.barView);
+            this.wpFilesContainer.Text = "Files";
+            this.wpFilesContainer.Control = this.pnlFiles;
+            this.pnlFiles.Name = "pnlFiles";
+            this.pnlFiles.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.barFiles.Controls.Add(this.pnlFiles);
+            this.wpModelContainer.Text = "Model";
+            this.wpModelContainer.Control = this.pnlModel;
+            this.pnlModel.Name = "pnlModel";
+            this.pnlModel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.barFiles.Controls.Add(this.pnlModel);
+            this.wpViewSettingsContainer.Text = "View settings";
+            this.wpViewSettingsContainer.Control = this.pnlViewSettings;
+            this.pnlViewSettings.Name = "pnlViewSettings";
+            this.pnlViewSettings.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.barViewSettings.Controls.Add(this.pnlViewSettings);
+            this.wpViewContainer.Text = "View";
+            this.wpViewContainer.Control = this.pnlView;
+            this.pnlView.Name = "pnlView";
+            this.pnlView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.barView.Controls.Add(this.pnlView);
+            this.pnlFiles.Controls.Add(this.partExplorer);
+            this.pnlFiles.Controls.Add(this.spInfoPanel);
+            this.pnlModel.Controls.Add(this.partInfo);
+            this.pnlViewSettings.Controls.Add(this.cadEntities);
+            this.pnlViewSettings.Controls.Add(this.cadBlocks);
+            this.pnlViewSettings.Controls.Add(this.cadLayers);
+            this.pnlView.Controls.Add(this.preview);
+            this.partExplorer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.partExplorer.Name = "partExplorer";
+            this.spInfoPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.spInfoPanel.Name = "spInfoPanel";
+            this.spInfoPanel.Size = new System.Drawing.Size(260, 150);
+            this.partInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.partInfo.Name = "partInfo";
+            this.cadLayers.Dock = System.Windows.Forms.DockStyle.Top;
+            this.cadLayers.Name = "cadLayers";
+            this.cadLayers.Size = new System.Drawing.Size(300, 180);
+            this.cadBlocks.Dock = System.Windows.Forms.DockStyle.Top;
+            this.cadBlocks.Name = "cadBlocks";
+            this.cadBlocks.Size = new System.Drawing.Size(300, 180);
+            this.cadEntities.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.cadEntities.Name = "cadEntities";
+            this.preview.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.preview.Name = "preview";
+            //
+            // SelbeRelViewer
+            //
+            this.ClientSize = new System.Drawing.Size(1024, 700);
+            this.Controls.Add(this.dockSiteFill);
+            this.Controls.Add(this.dockSiteRight);
+            this.Controls.Add(this.dockSiteLeft);
+            this.Controls.Add(this.dockSiteTop);
+            this.Controls.Add(this.dockSiteBottom);
+            this.Controls.Add(this.ribbonControl);
+            this.Name = "SelbeRelViewer";
+            this.Text = "SelbeRel Viewer";
+            this.ResumeLayout(false);
+        }
+
+        public DevComponents.DotNetBar.RibbonControl ribbonControl;
+        public DevComponents.DotNetBar.RibbonPanel ribbonPanelFile;
+        public DevComponents.DotNetBar.RibbonTabItem rtiFile;
+        public DevComponents.DotNetBar.RibbonBar rbSPFileOpen;
+        public DevComponents.DotNetBar.RibbonBar rbFileOpen;
+        public DevComponents.DotNetBar.RibbonBar rbDimensioning;
+        public DevComponents.DotNetBar.RibbonBar rbSettings;
+        public DevComponents.DotNetBar.RibbonBar rbHelp;
+        public DevComponents.DotNetBar.ButtonItem btnOpenCamFile;
+        public DevComponents.DotNetBar.ButtonItem btnOpenCam3DFile;
+        public DevComponents.DotNetBar.ButtonItem btnOpenFncFile;
+        public DevComponents.DotNetBar.ButtonItem btnOpenDstvFile;
+        public DevComponents.DotNetBar.ButtonItem btnOpenStepFile;
+        public DevComponents.DotNetBar.ButtonItem btnOpenAutocadFile;
+        public DevComponents.DotNetBar.ButtonItem btnOpenIfcFile;
+        public DevComponents.DotNetBar.ButtonItem btnCloseFile;
+        public DevComponents.DotNetBar.ButtonItem btnOptions;
+        public DevComponents.DotNetBar.ButtonItem btnUpdate;
+        public DevComponents.DotNetBar.ButtonItem btnOpenManuals;
+        public DevComponents.DotNetBar.ButtonItem btnLicenseTerms;
+        public DevComponents.DotNetBar.ButtonItem btnInformation;
+        public DevComponents.DotNetBar.ButtonItem btnSendToSelbeRel;
+        public DevComponents.DotNetBar.ButtonItem btnQuit;
+        public ElnoRa.Graphics.Dimensioning.ToolbarDimensioning toolbarDimensioning;
+        public DevComponents.DotNetBar.Command AppCommandClose;
+        public DevComponents.DotNetBar.DotNetBarManager dotNetBarManager;
+        public DevComponents.DotNetBar.DockSite dockSiteFill;
+        public DevComponents.DotNetBar.DockSite dockSiteLeft;
+        public DevComponents.DotNetBar.DockSite dockSiteRight;
+        public DevComponents.DotNetBar.DockSite dockSiteTop;
+        public DevComponents.DotNetBar.DockSite dockSiteBottom;
+        public DevComponents.DotNetBar.Bar barFiles;
+        public DevComponents.DotNetBar.Bar barViewSettings;
+        public DevComponents.DotNetBar.Bar barView;
+        public DevComponents.DotNetBar.DockContainerItem wpFilesContainer;
+        public DevComponents.DotNetBar.DockContainerItem wpModelContainer;
+        public DevComponents.DotNetBar.DockContainerItem wpViewSettingsContainer;
+        public DevComponents.DotNetBar.DockContainerItem wpViewContainer;
+        public DevComponents.DotNetBar.PanelDockContainer pnlFiles;
+        public DevComponents.DotNetBar.PanelDockContainer pnlModel;
+        public DevComponents.DotNetBar.PanelDockContainer pnlViewSettings;
+        public DevComponents.DotNetBar.PanelDockContainer pnlView;
+        public Jalvavel.Viewer.PartExplorer partExplorer;
+        public Jalvavel.Viewer.PartInfo partInfo;
+        public Jalvavel.Viewer.CadLayers cadLayers;
+        public Jalvavel.Viewer.CadBlocks cadBlocks;
+        public Jalvavel.Viewer.CadEntities cadEntities;
+        public ElnoRa.Graphics.Preview.PreviewControl preview;
+        public ElnoRa.SpInfo.SpInfoPanel spInfoPanel;
+    }
+}
