@@ -110,6 +110,10 @@ namespace ElnoRa
         /// </summary>
         Part3DCutting,
         // The flag columns of 196's report-set screen (FormEditionManager); the cell draws no icon for it
-        CheckBox
+        CheckBox,
+        // The user column of 112's lock screen (FormLockManager), another version's member; the cell draws no icon for it (chosen)
+        User,
+        // The booking column of 112's product dimension list (FormListProductDimensionManager), another version's member; the cell draws no icon for it (chosen)
+        ImageBookProduct
     }
 }

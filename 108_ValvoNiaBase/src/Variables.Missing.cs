@@ -5,6 +5,9 @@ namespace ValvoNia.Base
     // Settings of another version that NormeLin.Plm's production (ProductionEntity.4) reads; nothing in the tree shows them.
     public static partial class Variables
     {
+        // The font family of the screens (141's PeriodToolBar); no part gives its value: chosen as the family the designers of the tree's screens give ("Segoe UI").
+        public static string FamilyDefaultFont => "Segoe UI";
+
         public static NomenclatureDataSet DsNomenclature => throw new NotSupportedException("Variables.DsNomenclature: its body did not come with the commit");
 
         // The company parameter that Jalvavel.Processes.Plm's BranoLiaHelper reads the stock interface's link id from; nothing shows its name (chosen: the name itself).

@@ -17,7 +17,7 @@ namespace ElnoRa.Data
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SourceDest));
             this.pnlMain = new DevComponents.DotNetBar.PanelEx();
-            this.sptable = new SP_TableLayoutPanel();
+            this.sptable = new SpTableLayoutPanel();
             this.lvSource2 = new DevComponents.DotNetBar.Controls.ListViewEx();
             this.barSource = new DevComponents.DotNetBar.Bar();
             this.labelItem2 = new DevComponents.DotNetBar.LabelItem();
@@ -274,7 +274,7 @@ namespace ElnoRa.Data
         }
 
         private DevComponents.DotNetBar.PanelEx pnlMain;
-        private SP_TableLayoutPanel sptable;
+        private SpTableLayoutPanel sptable;
         private DevComponents.DotNetBar.Controls.ListViewEx lvSource;
         private DevComponents.DotNetBar.Controls.ListViewEx lvDest;
         private DevComponents.DotNetBar.Bar barSource;

@@ -1,6 +1,5 @@
 using ValvoNia.UI;
 using NormeLin;
-using NormeLinbase;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Api.Model;
 using System;
@@ -11,7 +10,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using NormeLin.ServicesClient;
 
 namespace ElnoRa.Data
 {

@@ -10,8 +10,6 @@ using Jalvavel.Graphics;
 using ValvoNia.Base;
 using Jalvavel.Processes.Base;
 using ValvoNia.Base.Tools;
-using Jalvavel.Processes.SQL_CAO_Json;
-using NormeLin.Json;
 using DevComponents.AdvTree;
 
 namespace ElnoRa.Data

@@ -85,6 +85,16 @@ namespace NormeLin
         ProfileTable,
         ProfileIndividualFlag,
         models,
+        // The name 082's PartWeightChecker (DataChecker) gives GetToolingsFromDatabase.
+        Database = GetToolingsFromDatabase,
+        // Other-version sources that Jalvavel.Processes.Plm's part actions, synchronisation, replace processes and post-import
+        // (082) name; own values at the end (chosen).
+        FromDbObjects,
+        PartTool,
+        ForceDetection,
+        FromUser,
+        PlmPartToolingTable,
+        REFRESH_PART,
     }
 
     /// <summary>

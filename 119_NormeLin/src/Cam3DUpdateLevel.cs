@@ -146,6 +146,27 @@ namespace NormeLin
         View,
         // Other-version level that Jalvavel.Processes.Plm's CheckWeightAreaProcess (082) names; own value at the end (chosen).
         UserGeneratedIfDifferent,
+        // Other-version levels that Jalvavel.Processes.Plm's part actions, synchronisation, replace processes, Minosse and
+        // Rensaren checks, time calculation and automatic marking (082) name; own values at the end (chosen).
+        Production1Full,
+        UpToDef,
+        Tooling_Hole,
+        Tooling,
+        Ending,
+        Eqp,
+        Brut,
+        AutoInsertPlate,
+        LoadPierce,
+        OnlyDatas,
+        Topology,
+        Machining,
+        Tooling_Notch_Nri01,
+        UpdateProfil,
+        UpdateMatiere,
+        PartPath,
+        Cad3DData,
+        UpdateNomenclatures,
+        LazyCam3D,
 
 	}
 }

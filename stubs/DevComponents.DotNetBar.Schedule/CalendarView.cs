@@ -7,5 +7,11 @@ namespace DevComponents.DotNetBar.Schedule
     public class CalendarView : Control
     {
         public AppointmentCategoryColorCollection CategoryColors { get; } = new AppointmentCategoryColorCollection();
+
+        public TimeIndicatorCollection TimeIndicators { get; } = new TimeIndicatorCollection();
+
+        public System.DateTime TimeLineViewStartDate { get; set; } = System.DateTime.Today;
+
+        public System.DateTime TimeLineViewEndDate { get; set; } = System.DateTime.Today.AddDays(1);
     }
 }

@@ -20,5 +20,7 @@ namespace SmartXLS
 
         /// <summary>In twentieths of a point.</summary>
         public int FontSize { get; set; } = 11 * 20;
+
+        public bool MergeCells { get; set; }
     }
 }

@@ -19,5 +19,8 @@ namespace NormeLin.Plm.Enums
         Comment2 = 64,
         Comment3 = 128,
         Comment4 = 256,
+        // The names Jalvavel.Processes.Plm's part synchronisation (082 SynchPart) gives no mismatch, as None.
+        NO_MISMATCH = None,
+        NoMissmatch = None,
     }
 }

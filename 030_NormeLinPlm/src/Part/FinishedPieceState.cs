@@ -7,13 +7,25 @@ namespace NormeLin.Plm.Part
     {
         No,
         Yes,
-        Both
+        Both,
+        // The names Jalvavel.Processes.Plm's part actions (082 PartActionBase, AutoMarkOptions) give the same states.
+        None = No,
+        IsMasterPart = Yes,
+        Master = Yes,
+        // Other-version state that PartActionBase (082) counts as a master part; own value (chosen).
+        IsRegistered = 3
     }
 
     public enum FinishedPieceState
     {
         No,
         Yes,
-        Both
+        Both,
+        // The names Jalvavel.Processes.Plm's part actions (082 PartActionBase, AutoMarkOptions) give the same states.
+        None = No,
+        IsFinished = Yes,
+        Finish = Yes,
+        // Other-version state that PartActionBase (082) counts as a finished part; own value (chosen).
+        IsRegistered = 3
     }
 }

@@ -17,6 +17,13 @@ namespace NormeLin.Plm.Subcontracting
         Tooling,
 
         // Grouping by subcontractor of another version that SubcontractingPart_Item tests.
-        Subcontractor
+        Subcontractor,
+
+        // Members of another version that 141's SubcontractingGroupingSelector names: Subcontractors is the
+        // grouping by subcontractor above; None, Jobs and Projects have values of their own (chosen).
+        Subcontractors = Subcontractor,
+        None = 100,
+        Jobs = 101,
+        Projects = 102
     }
 }

@@ -18,5 +18,12 @@ namespace NormeLin.Plm.WSPARAM
         Multi,
         // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
         Integer = 5,
+        // Other-version members that Jalvavel.Processes.Plm's time calculation (082 TimeCalculation) reads its parameters by; own values (chosen).
+        General = 6,
+        All = 7,
+        ConstCharact = 8,
+        FncParam = 9,
+        IntParameter = 10,
+        Standard = 11,
     }
 }

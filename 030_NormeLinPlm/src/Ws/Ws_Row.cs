@@ -57,6 +57,17 @@ namespace NormeLin.Plm.Ws
             get { return this["WS_ID"]; }
         }
 
+        /// <summary>
+        /// The column names under the names that 141's SpWorkstationTree reads a row by.
+        /// </summary>
+        public static class Cols
+        {
+            public const string Fld_Ws_Id = "WS_ID";
+            public const string Parent_Id = "WS_PID";
+            public const string Type = "WS_TYP";
+            public const string Libelle = "WS_NAM";
+        }
+
         public object WS_NAM
         {
             get { return this["WS_NAM"]; }

@@ -9,6 +9,8 @@ namespace ZalneBex.Enums.Analysis
 		Day = 1,
 		Week = 2,
 		Month = 3,
-		Year = 4
+		Year = 4,
+		/// <summary>The current day (062's IFeedbackService default, another version); chosen value.</summary>
+		Today = 5
 	}
 }

@@ -25,6 +25,8 @@ namespace ZalneBex.Enums.Base
 		/// <summary>No scope: the empty set of flags, which NormeLin.Base Address_Factory reads as no filter.</summary>
 		None = Undefined,
 		/// <summary>Addresses excluded from search (ADR_EXCLUDE_FROM_SEARCH = 1); named by NormeLin.Base Address_Factory (another version), a flag of its own outside All.</summary>
-		Exclude = 16
+		Exclude = 16,
+		/// <summary>No scope, as None (IBaseInfoService.GetAddresses' default, another version's name).</summary>
+		Nothing = Undefined
 	}
 }

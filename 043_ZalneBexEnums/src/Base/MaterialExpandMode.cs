@@ -12,6 +12,8 @@ namespace ZalneBex.Enums.Base
 		Type = 1,
 		Codes = 2,
 		Equivalences = 4,
-		All = 7
+		All = 7,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Default = 8
 	}
 }

@@ -11,6 +11,16 @@ namespace ZalneBex.Enums.Base
 		None = 0,
 		Unit = 1,
 		FunctionalFamily = 2,
-		All = 3
+		All = 3,
+		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
+		Nothing = None,
+		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
+		NONE = None,
+		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
+		none = None,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Default = 4,
+		ProductOnly = 8,
+		StockArticleType = 16
 	}
 }

@@ -10,6 +10,8 @@ namespace ZalneBex.Enums.Base
 	public enum StorageExpandMode
 	{
 		None = 0,
-		Location = 1
+		Location = 1,
+		/// <summary>No expansion, as None (062's IBaseInfoService, another version's name).</summary>
+		NoExpand = None
 	}
 }

@@ -10,6 +10,8 @@ namespace ZalneBex.Enums.Base
 	public enum TreatmentExpandMode
 	{
 		None = 0,
-		Toolings = 1
+		Toolings = 1,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Default = 2
 	}
 }

@@ -7,6 +7,8 @@ namespace ZalneBex.Enums.Diag
 	{
 		Ok,
 		Warning,
-		Error
+		Error,
+		// Another version's name of Error: a check that could not run (062's DiagnosticService).
+		Fail = Error
 	}
 }

@@ -12,6 +12,10 @@ namespace ZalneBex.Enums.EntryPointCaller
 		[TradKeyWordAttribute("Base")]
 		Basic,
 		[TradKeyWordAttribute("Bearer token (PLM)")]
-		Bearer
+		Bearer,
+		/// <summary>Another version's names of None, Basic and Bearer (062's WaEntryPointCaller and services).</summary>
+		NONE = None,
+		BASIC = Basic,
+		BEARER = Bearer
 	}
 }

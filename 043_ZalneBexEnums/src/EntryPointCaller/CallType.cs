@@ -10,6 +10,9 @@ namespace ZalneBex.Enums.EntryPointCaller
 		[TradKeyWordAttribute("HttpGet")]
 		Get,
 		[TradKeyWordAttribute("HttpPost")]
-		Post
+		Post,
+		// Another version's names of Get and Post (Jalvavel.Logic's EntryPointCallerService).
+		Http_Get_Call = Get,
+		Http_Post_Call = Post
 	}
 }

@@ -12,6 +12,15 @@ namespace ZalneBex.Enums.EntryPointCaller
 		[TradKeyWordAttribute("Json")]
 		ApplicationJson,
 		[TradKeyWordAttribute("Text")]
-		ApplicationText
+		ApplicationText,
+		/// <summary>Another version's names of ApplicationJson and ApplicationText (062's entry point caller).</summary>
+		Json = ApplicationJson,
+		JSON = ApplicationJson,
+		PlainText = ApplicationText,
+		/// <summary>No media type (062's ExportDataService clears a call's body with it); chosen value.</summary>
+		UNKNOWN = 3,
+		// Another version's name of ApplicationXml, and an HTML text (Jalvavel.Logic's EntryPointCallerService; own value, chosen).
+		XmlText = ApplicationXml,
+		HtmlText = 4
 	}
 }

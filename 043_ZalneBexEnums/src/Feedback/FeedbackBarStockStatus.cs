@@ -20,6 +20,13 @@ namespace ZalneBex.Enums.Feedback
 		/// <summary>Default of a new row when stock feedback runs automatically (NormeLin.Base FeedbackBarStock_Factory).</summary>
 		None = 100,
 		/// <summary>Default of a new row when stock feedback waits to be processed (NormeLin.Base FeedbackBarStock_Factory).</summary>
-		ToBeProcessed = 101
+		ToBeProcessed = 101,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		ToConfirm = 102,
+		Ok = 103,
+		Anomaly = 104,
+		Output = 105,
+		Pending = 106,
+		Novalidated = 107
 	}
 }

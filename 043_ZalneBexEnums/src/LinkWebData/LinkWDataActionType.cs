@@ -7,6 +7,9 @@ namespace ZalneBex.Enums.LinkWebData
 	{
 		U,
 		I,
-		O
+		O,
+		/// <summary>Another version's names of U (update) and I (insert), 062's ExportDataService and ImportDataService.</summary>
+		Update = U,
+		Create = I
 	}
 }

@@ -7,6 +7,9 @@ namespace ZalneBex.Enums.Nesting
 	{
 		None,
 		TypeChange,
-		StockChange
+		StockChange,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		SendToNesting = 3,
+		Keep = 4
 	}
 }

@@ -8,6 +8,9 @@ namespace ZalneBex.Enums.Nesting
 		NotImported,
 		Imported,
 		BusinessLength,
-		CuttingSheetImport
+		CuttingSheetImport,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		ChangeTypePurchaseRequestUsed = 4,
+		ChangeTypePurchaseRequestNotUsed = 5
 	}
 }

@@ -14,6 +14,23 @@ namespace ZalneBex.Enums.Nesting
 		LockLogBase = 5,
 		LogBaseInLock = 6,
 		LogBaseResultLock = 7,
-		NestingStockCreated = 8
+		NestingStockCreated = 8,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		In_Order = 9,
+		Free = 10,
+		BardeAutocaled = 11,
+		NestingStock = 12,
+		UsedByPurchaseRequest = 13,
+		UsedByNesting = 14,
+		Ready = 15,
+		NeedCalculation = 16,
+		SCRAP = 17,
+		OPEN = 18,
+		AllProduction = 19,
+		PercentProduction = 20,
+		Block = 21,
+		MergeResult = 22,
+		Virtual = 23,
+		Released = 24
 	}
 }

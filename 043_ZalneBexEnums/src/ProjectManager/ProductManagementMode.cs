@@ -12,6 +12,10 @@ namespace ZalneBex.Enums.ProjectManager
 		[TradKeyWordAttribute("Longueur")]
 		Length,
 		[TradKeyWordAttribute("Largeur")]
-		Width
+		Width,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		LM = 3,
+		SM = 4,
+		IM = 5
 	}
 }

@@ -7,6 +7,9 @@ namespace ZalneBex.Enums.Stock
 	{
 		Customer,
 		SubContractor,
-		Supplier
+		Supplier,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Delivery = 3,
+		Invoice = 4
 	}
 }

@@ -31,6 +31,14 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>Expansion of the booking's location (NormeLin.Base BookingProvider).</summary>
 		Location = 2048,
 		/// <summary>Expanded results, IBookingProvider.GetBookings' default.</summary>
-		Yes = 4096
+		Yes = 4096,
+		/// <summary>Another version's names of None and All (062's IBookingRepository).</summary>
+		NONE = None,
+		ALL = All,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		/// <summary>Same as Products.</summary>
+		Product = Products,
+		Tracking = 4098,
+		StockArticleExpand = 4099
 	}
 }

@@ -12,6 +12,10 @@ namespace ZalneBex.Enums.Stock
 		Trackings = 1,
 		Documents = 2,
 		Country = 4,
-		All = 7
+		All = 7,
+		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
+		NONE = None,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Heat = 8
 	}
 }

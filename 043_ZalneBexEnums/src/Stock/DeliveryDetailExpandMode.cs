@@ -12,6 +12,13 @@ namespace ZalneBex.Enums.Stock
 		Trackings = 1,
 		Projects = 2,
 		StockArticle = 4,
-		All = 7
+		All = 7,
+		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
+		NONE = None,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Basic = 8,
+		ExpandTrackings = 16,
+		ExpandDeliveryDetailProjects = 32,
+		ExpandStockArticles = 64
 	}
 }

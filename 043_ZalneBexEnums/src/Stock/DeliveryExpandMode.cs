@@ -16,6 +16,19 @@ namespace ZalneBex.Enums.Stock
 		All = 0x1F,
 		AllExceptDocuments = 7,
 		/// <summary>Expands the trackings of the delivery lines (NormeLin.Base DeliveryProvider).</summary>
-		Tracking = 0x20
+		Tracking = 0x20,
+		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
+		DonTExpand = None,
+		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
+		NONE = None,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Basic = 64,
+		ExpandOrder = 128,
+		ExpandEmployee = 256,
+		ExpandDeliveryDetails = 512,
+		ExpandDocuments = 1024,
+		DeliveryDetail = 2048,
+		Delivery = 4096,
+		OrderModifiedBy = 8192
 	}
 }

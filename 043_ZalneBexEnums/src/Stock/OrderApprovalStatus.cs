@@ -6,6 +6,9 @@ namespace ZalneBex.Enums.Stock
 	public enum OrderApprovalStatus
 	{
 		None = 0,
-		Approved = 1
+		Approved = 1,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Validated = 2,
+		AwaitingApproval = 3
 	}
 }

@@ -13,6 +13,14 @@ namespace ZalneBex.Enums.Stock
 		None = 4,
 		Modified = 5,
 		Removed = 6,
-		Created = 7
+		Created = 7,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		ToProduce = 8,
+		Produced = 9,
+		NewInDetail = 10,
+		Ready = 11,
+		Increase = 12,
+		Decrease = 13,
+		Partial = 14
 	}
 }

@@ -10,6 +10,12 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("En cours")]
 		InProgress,
 		[TradKeyWordAttribute("Solde_")]
-		Cleared
+		Cleared,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Close = 2,
+		FullyDelivered = 3,
+		New = 4,
+		Finished = 5,
+		Active = 6
 	}
 }

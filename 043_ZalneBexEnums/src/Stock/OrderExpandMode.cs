@@ -6,7 +6,7 @@ namespace ZalneBex.Enums.Stock
 	/// All is 255. AllExceptProgressPercentageDeliveryNumbers is 63, the low six bits.
 	/// </summary>
 	[Flags]
-	public enum OrderExpandMode
+	public enum OrderExpandMode : long
 	{
 		None = 0,
 		Company = 1,
@@ -44,6 +44,33 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>Same as Details (BackendApiCallerStockMgr, another version).</summary>
 		Detail = Details,
 		/// <summary>Expands the order itself (BackendApiCallerStockMgr, another version); chosen value.</summary>
-		Header = 0x800
+		Header = 0x800,
+		/// <summary>Same as Company (the spelling Jalvavel.Logic's stock services use).</summary>
+		COMPANY = Company,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		ExpandStockArticleReturnableInfo = 4096,
+		ExpandDetailInfo = 8192,
+		ExpandStatusInfo = 16384,
+		ExpandSupplierInfo = 32768,
+		ExpandCompanyInfo = 65536,
+		ExpandStockArticleInfo = 131072,
+		Simple = 262144,
+		InvoiceDetail = 524288,
+		OrderDetails = 1048576,
+		CompanyCode = 2097152,
+		RECEPTION = 4194304,
+		Order = 8388608,
+		Customer = 16777216,
+		PaymentMode = 33554432,
+		OrderDetail = 67108864,
+		OrderStatus = 134217728,
+		EntityOnly = 268435456,
+		OrderDetailsWithProjects = 536870912,
+		Deliveries = 1073741824,
+		History = 2147483648,
+		DeliveryPercentage = 4294967296,
+		/// <summary>Same as DeliveryNumbers.</summary>
+		DeliveryNumber = DeliveryNumbers,
+		Supplier = 17179869184
 	}
 }

@@ -16,6 +16,16 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>Cancelled order, named by NormeLin.Base (another version); no part gives its value.</summary>
 		ORD_CANCELED = 3,
 		/// <summary>Closed order, named by NormeLin.Base Order_Factory (another version); no part gives its value.</summary>
-		Closed = 4
+		Closed = 4,
+		/// <summary>Same as Pending (the spelling Jalvavel.Logic's stock services use).</summary>
+		PENDING = Pending,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Emmited = 5,
+		InProcess = 6,
+		FullyDelivered = 7,
+		New = 8,
+		INPROGRESS = 9,
+		ValidatedOrder = 10,
+		InProgress = 11
 	}
 }

@@ -14,6 +14,11 @@ namespace ZalneBex.Enums.Stock
 		IsPudLinkedNst = 4,
 		Responses = 8,
 		HasResponses = 0x10,
-		PriceEnquiry = 0x20
+		PriceEnquiry = 0x20,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Full = 64,
+		General = 128,
+		PRRs = 256,
+		withPurchaseRequestDetailsId = 512
 	}
 }

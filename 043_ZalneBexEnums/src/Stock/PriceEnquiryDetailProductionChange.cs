@@ -13,6 +13,14 @@ namespace ZalneBex.Enums.Stock
 		// Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
 		None = 4,
 		Modified = 5,
-		Created = 6
+		Created = 6,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Urgent = 7,
+		Ordered = 8,
+		Produced = 9,
+		AddPriceEnquiryDetailId = 10,
+		/// <summary>Same as NoChanges.</summary>
+		NoChange = NoChanges,
+		NotApplicable = 12
 	}
 }

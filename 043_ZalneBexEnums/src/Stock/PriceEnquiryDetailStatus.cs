@@ -12,6 +12,14 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("Solde_")]
 		Cleared,
 		/// <summary>Value read from a row that holds none (NormeLin.Base PriceEnquiryMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
-		NotSet = 2
+		NotSet = 2,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Order = 3,
+		Invalid = 4,
+		Wip = 5,
+		Published = 6,
+		Treated = 7,
+		MultiSelected = 8,
+		Lost = 9
 	}
 }

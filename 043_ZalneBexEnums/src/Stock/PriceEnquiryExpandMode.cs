@@ -18,6 +18,15 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>Adds the ids of the linked purchase requests (NormeLin.Base PriceEnquiry_Factory, another version); no part gives its value.</summary>
 		IdPurchaseRequest = 0x40,
 		/// <summary>Adds the ids of the linked subcontractings (NormeLin.Base PriceEnquiry_Factory, another version); no part gives its value.</summary>
-		IdSubcontracting = 0x80
+		IdSubcontracting = 0x80,
+		/// <summary>No expansion, as None (062's PriceEnquiryRepository, another version's name).</summary>
+		WithoutExpand = None,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		PriceEnquirySuppliers = 256,
+		Responses = 512,
+		General = 1024,
+		PENDs = 2048,
+		/// <summary>Same as Details.</summary>
+		detail = Details
 	}
 }

@@ -11,6 +11,10 @@ namespace ZalneBex.Enums.Stock
 		NotSet = 2,
 		// Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
 		None = 3,
-		Modified = 4
+		Modified = 4,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		HasChanges = 5,
+		/// <summary>Same as NoChanges.</summary>
+		NoChange = NoChanges
 	}
 }

@@ -18,6 +18,12 @@ namespace ZalneBex.Enums.Stock
 		[Description("Termine")]
 		Finished = 4,
 		/// <summary>Leaves archived enquiries out (IPriceEnquiryProvider.GetPriceEnquiries' default).</summary>
-		NotArchivedOnly = 8
+		NotArchivedOnly = 8,
+		/// <summary>Every status, archived ones too: no filter (IPriceEnquiryService.GetPriceEnquiries' default).</summary>
+		All = Pending | Validated | Finished,
+		/// <summary>No status given, as None (062's PriceEnquiryRepository, another version's name).</summary>
+		Undefined = None,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		CurrencyPriceEnquiry = 16
 	}
 }

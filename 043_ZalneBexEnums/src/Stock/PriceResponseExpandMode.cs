@@ -9,6 +9,8 @@ namespace ZalneBex.Enums.Stock
 	public enum PriceResponseExpandMode
 	{
 		None = 0,
-		ValuationUnit = 1
+		ValuationUnit = 1,
+		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
+		none = None
 	}
 }

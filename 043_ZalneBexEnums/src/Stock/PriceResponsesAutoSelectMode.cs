@@ -15,6 +15,10 @@ namespace ZalneBex.Enums.Stock
 		[TradKeyWordAttribute("DmdPrixSelectAuto Fournisseur Par Tous Detail")]
 		CheapestSupplierByEnquiryDetail = 2,
 		[TradKeyWordAttribute("DmdPrixSelectAuto Fournisseur Par Certain Detail")]
-		CheapestSupplierBySomeEnquiryDetail = 3
+		CheapestSupplierBySomeEnquiryDetail = 3,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		ForAll = 4,
+		SelectLowestPrice = 5,
+		SelectHighestOccurrenceOfSupplierCommonOnAll = 6
 	}
 }

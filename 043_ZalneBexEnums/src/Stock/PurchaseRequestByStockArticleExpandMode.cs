@@ -14,6 +14,9 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>Expansion named by NormeLin.Base (another version); no part gives its value.</summary>
 		Regroup = 4,
 		/// <summary>Named by NormeLin.Base (another version); no part gives its value.</summary>
-		CUF = 8
+		CUF = 8,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		UnitaryWeights = 16,
+		Equality = 32
 	}
 }

@@ -11,6 +11,9 @@ namespace ZalneBex.Enums.Stock
 		None = 0,
 		StockArticle = 1,
 		All = 1,
-		PriceEnquiryDetail = 2
+		PriceEnquiryDetail = 2,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		PurchaseRequest = 4,
+		withEmployeeResponsible = 8
 	}
 }

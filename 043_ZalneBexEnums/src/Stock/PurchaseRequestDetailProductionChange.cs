@@ -12,6 +12,10 @@ namespace ZalneBex.Enums.Stock
 		None = 3,
 		// Other-version members that ElnoRa's SP_ImageCell shows icons for; own values (chosen).
 		Modified = 4,
-		Created = 5
+		Created = 5,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		ExternalChanged = 6,
+		LocalChanged = 7,
+		NewPurchaseRequest = 8
 	}
 }

@@ -42,6 +42,10 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>Expands the request itself (BackendApiCallerStockMgr, another version); chosen value.</summary>
 		Header = 0x200,
 		/// <summary>Expands the stock articles of the details (BackendApiCallerStockMgr, another version); chosen value.</summary>
-		StockArticle = 0x400
+		StockArticle = 0x400,
+		/// <summary>Same as Detail (the spelling Jalvavel.Logic's stock services use).</summary>
+		detail = Detail,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		HistoryStatus = 2048
 	}
 }

@@ -16,6 +16,9 @@ namespace ZalneBex.Enums.Stock
 		/// <summary>Request status named by NormeLin.Base (another version); no part gives its value.</summary>
 		Created = 3,
 		/// <summary>Invalid request status named by NormeLin.Base (another version); no part gives its value.</summary>
-		NonValide = 4
+		NonValide = 4,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		Valid = 5,
+		Processed = 6
 	}
 }

@@ -12,6 +12,17 @@ namespace ZalneBex.Enums.Stock
 		None,
 		EqualityProfile,
 		Product,
-		All
+		All,
+		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
+		Nothing = None,
+		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
+		NONE = None,
+		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
+		none = None,
+		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+		WithProduct = 4,
+		Basic = 8,
+		ProfileOnly = 16,
+		Profile = 32
 	}
 }

@@ -53,6 +53,15 @@ namespace ZalneBex.Enums.Stock
         /// <summary>Same as OrdersChangedByProduction.</summary>
         ORDERS_CHANGED_BY_PROD = OrdersChangedByProduction,
         /// <summary>Same as PriceEnquiriesChangedByProduction.</summary>
-        PriceEnquiryChangedByProduction = PriceEnquiriesChangedByProduction
+        PriceEnquiryChangedByProduction = PriceEnquiriesChangedByProduction,
+        // Other-version names that Jalvavel.Logic's stock services (Services/Stock) use.
+        /// <summary>Same as Orders.</summary>
+        Order = Orders,
+        /// <summary>Same as MissingProducts.</summary>
+        MissingProduct = MissingProducts,
+        /// <summary>Same as PurchaseRequestsChangedByProduction.</summary>
+        PurchaseRequestChangedByProduction = PurchaseRequestsChangedByProduction,
+        /// <summary>Same as OrdersChangedByProduction.</summary>
+        OrderChangedByProduction = OrdersChangedByProduction
     }
 }

@@ -24,5 +24,9 @@ namespace ZalneBex.Enums.Stock
         /// d'un BRA en cours
         /// </summary>
         Booked,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        CurrentStock = 4,
+        QuantityToBeDelivered = 5,
+        QuantityBooked = 6
     }
 }

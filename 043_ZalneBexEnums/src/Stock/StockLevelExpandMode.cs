@@ -12,5 +12,8 @@ namespace ZalneBex.Enums.Stock
         Tracking,
 
         All,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        WithStockArticle = 4,
+        WithTracking = 5
     }
 }

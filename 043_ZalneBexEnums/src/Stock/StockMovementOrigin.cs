@@ -39,6 +39,21 @@ namespace ZalneBex.Enums.Stock
         /// <summary>Named by NormeLin.Base (another version); no part gives its value.</summary>
         OriginalInventory = 10,
         /// <summary>Named by NormeLin.Base (another version); no part gives its value.</summary>
-        ExternalDocument = 11
+        ExternalDocument = 11,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        Production = 12,
+        Reception = 13,
+        Packing = 14,
+        Cancel = 15,
+        Automatic = 16,
+        StockInventory = 17,
+        Move = 18,
+        ProjectReturn = 19,
+        Optimisation = 20,
+        ComputationNoPlateOffcut = 21,
+        // A movement made by the movement generator (Jalvavel.Logic's StockMovementRepository, another version); own value (chosen).
+        MOVEMENT_GENERATOR = 40,
+        // A movement made for a packaging list (Jalvavel.Logic's ShipmentService, another version); own value (chosen).
+        PackagingList = 41
     }
 }

@@ -15,6 +15,11 @@ namespace ZalneBex.Enums.Stock
         /// </summary>
         Scrap,
         /// <summary>Value read from a row that holds none (NormeLin.Base StockMovementProjectMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
-        None = 2
+        None = 2,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        Weight = 3,
+        Link = 4,
+        // A share given as a percentage (Jalvavel.Logic's ShipmentService, another version); own value (chosen).
+        Percentage = 5
     }
 }

@@ -12,5 +12,17 @@ namespace ZalneBex.Enums.Stock
         /// </summary>
         WeightedAverageCost,
         BatchPrice,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        PMP = 2,
+        Batch = 3,
+        Aspect = 4,
+        PMPFromWAV = 5,
+        AjustPriceAlways = 6,
+        Pmp = 7,
+        ArticlePriceValuation = 8,
+        PieceMeterPriceValuation = 9,
+        None = 10,
+        SemiWap = 11,
+        TrackingBased = 12
     }
 }

@@ -8,5 +8,8 @@ namespace ZalneBex.Enums.Stock
         None,
 
         Addresses,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        WithAddresses = 2,
+        Id = 3
     }
 }

@@ -8,5 +8,8 @@ namespace ZalneBex.Enums.Stock
         Tracking,
 
         StockMovement,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        Barcode = 2,
+        QRCode = 3
     }
 }

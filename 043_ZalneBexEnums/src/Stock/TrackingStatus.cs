@@ -8,5 +8,9 @@ namespace ZalneBex.Enums.Stock
         InProgress,
 
         Cleared,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        AvailableInStock = 2,
+        Available = 3,
+        Pending = 4
     }
 }

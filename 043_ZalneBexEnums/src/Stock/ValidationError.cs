@@ -36,5 +36,17 @@ namespace ZalneBex.Enums.Stock
         /// Bit 31 is the int sign bit, so unchecked is needed and NotFound is negative.
         /// </summary>
         NotFound = unchecked((int)0b1000_0000_0000_0000_0000_0000_0000_0000),
+        /// <summary>Same as NotFound (the spelling Jalvavel.Logic's stock services use).</summary>
+        NOT_FOUND = NotFound,
+        /// <summary>No error, as None (Jalvavel.Logic's stock services).</summary>
+        OK = None,
+        /// <summary>Same as WrongProfile (Jalvavel.Logic's stock services).</summary>
+        PROFILE_NOT_MATCH = WrongProfile,
+        /// <summary>Same as WrongMaterial (Jalvavel.Logic's stock services).</summary>
+        MATERIAL_NOT_MATCH = WrongMaterial,
+        /// <summary>Same as TooLong (Jalvavel.Logic's stock services).</summary>
+        REMNANT_TOO_LONG = TooLong,
+        // Other-version member that Jalvavel.Logic's stock services name; own value (chosen).
+        WRONG_FORMAT = 0b0000_0001_0000_0000
     }
 }

@@ -18,5 +18,8 @@ namespace ZalneBex.Enums.WorkshopDisplay
 
         // Member of another version (WorkshopDisplay_Factory expands workstation, post and path columns with it); value chosen as the next free flag.
         Workshop = 4,
+        // Other-version flags that Jalvavel.Logic's WorkshopDisplay mapper and service name (the document list of an item, the display's options); own values (chosen).
+        DocumentList = 8,
+        Options = 16
     }
 }

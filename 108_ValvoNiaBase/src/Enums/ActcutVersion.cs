@@ -56,5 +56,7 @@ public enum ActcutVersion
     // Other-version name that Jalvavel.Forms.Data's PLM main window (143, CheckSolrozoCamConnection) reads; no part pins its value (chosen).
     V200 = 10015,
     // Other-version name that 010's plate-nesting export passes when it reads program names without a version: the unknown version.
-    NotDefined = ActcutUnknown
+    NotDefined = ActcutUnknown,
+    // The name 082's PlateNestingMenusChecker (DataChecker) gives the unknown version.
+    Unknow = ActcutUnknown
 }

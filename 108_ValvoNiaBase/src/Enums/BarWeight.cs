@@ -10,5 +10,7 @@ public enum BarWeight
     _Profile_Conf_ = 4,
     FeedbackChild = 5,
     // Other-version member that Jalvavel.Processes.Plm's CheckWeightAreaProcess (082) names; own value (chosen).
-    Nominal = 6
+    Nominal = 6,
+    // Other-version member that 082's ProductionEntityWeightChecker (DataChecker) names; own value (chosen).
+    CALCULATED = 7
 }

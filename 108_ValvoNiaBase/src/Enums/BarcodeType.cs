@@ -163,5 +163,8 @@ public enum BarcodeType
     ProctMecIdPssCtmNomMatrice = 131,
     ReceptionRef = 132,
     ShippingRef = 133,
-    SpecImageNomPssCtm = 134
+    SpecImageNomPssCtm = 134,
+    // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+    StockLabel = 135,
+    StockArticleMovementLabel = 136
 }

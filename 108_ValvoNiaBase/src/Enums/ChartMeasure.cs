@@ -16,6 +16,14 @@ namespace ValvoNia.Base.Enums
         Occupation = 7,
         Workload = 8,
         Count = 9,
-        WorkloadAndCount = 10
+        WorkloadAndCount = 10,
+        // The name Jalvavel.Processes.Plm's GadgetLoader (082) gives a time it has turned into hours, as TimeHours.
+        HeureDecimal = TimeHours,
+        // Other-version members that GadgetLoader (082) sets; own values (chosen).
+        None = 11,
+        Time = 12,
+        Money = 13,
+        // The name 038's XyChart gives a percentage axis (fixed to 0-100), as Percent.
+        Prct = Percent
     }
 }

@@ -72,6 +72,9 @@ namespace ValvoNia.Base.Enums
         /// </summary>
         Analyze = 0,
         Fix,
+        // The names the data checkers of other versions (082's DataChecker) give the two modes: listing the anomalies, or correcting them.
+        Analysis = Analyze, Check = Analyze, Checking = Analyze, Control = Analyze, Test = Analyze, Verification = Analyze, ReportOnly = Analyze,
+        Apply = Fix, Calculate = Fix, Clean = Fix, Correct = Fix, Correction = Fix, Corrector = Fix, FixErrors = Fix, Repair = Fix, Update = Fix
     };
 
 
@@ -687,7 +690,9 @@ namespace ValvoNia.Base.Enums
         PreviousPeriod,
         PreviousYear,
         // Other-version members that NormeLin.Plm's Analysis gadgets name; own values (chosen).
-        Greater = 100
+        Greater = 100,
+        // The default comparison of 141's GadgetSetting.AddFilterValue (a period filter); own value (chosen).
+        Equal = 101
     }
 
     /// <summary>
@@ -700,7 +705,9 @@ namespace ValvoNia.Base.Enums
         /// names.
         /// </summary>
         StartDate = 1,
-        EndDate = 2
+        EndDate = 2,
+        // The name 141's GadgetControl gives the start of a start-end filter, as StartDate.
+        Start = StartDate
     }
 
 
@@ -719,7 +726,9 @@ namespace ValvoNia.Base.Enums
         FeedbackType = 6,
         Period = 7,
         Operator = 8,
-        ProfilesGroup = 9
+        ProfilesGroup = 9,
+        // The internal-company filter that 141's GadgetSetting.SetDefaultFilters adds; own value (chosen).
+        ItlId = 10
     };
 
     public enum GadgetDefaultType
@@ -779,7 +788,13 @@ namespace ValvoNia.Base.Enums
         Company = 100,
         Machine = 101,
         Material = 102,
-        Page = 103
+        Page = 103,
+        // The name Jalvavel.Processes.Plm's GadgetLoader (082) reads a GadgetStringListFilter under.
+        String = StringList,
+        // The names 141's GadgetSetting reads a filter's type under: an id list, and the two kinds that GadgetDateTimeFilter gives.
+        List = IdList,
+        Date = StartDate,
+        DateTime = EndDate
     }
 
     /// <summary>
@@ -797,7 +812,9 @@ namespace ValvoNia.Base.Enums
         CurrentMonth,
         PreviousMonth,
         CurrentYear,
-        PreviousYear
+        PreviousYear,
+        // Other-version member: the default period that 141's GadgetControl gives an indicator tile (its dates fall back to today's period); own value (chosen).
+        XPeriods = 100
     }
 
     /// <summary>
@@ -832,7 +849,15 @@ namespace ValvoNia.Base.Enums
         Indicator,
         // Other-version members that NormeLin.Plm's Analysis gadgets name; own values (chosen).
         Digit = 100,
-        Line = 101
+        Line = 101,
+        // The name Jalvavel.Processes.Plm's GadgetLoader (082) casts to a PieChart for.
+        Pie = PieChart,
+        // Other-version member that GadgetLoader (082) draws as a staircase series; own value (chosen).
+        Staircase = 102,
+        // The name 141's GadgetControl gives the gadget it shows as indicators (GadgetLoader's Indicator), as Indicator.
+        Histogram = Indicator,
+        // Other-version member that 141's GadgetControl adds no comparison series to; own value (chosen).
+        StandardList = 103
     }
 
     public enum GrpFabCutToLength
@@ -1524,6 +1549,32 @@ namespace ValvoNia.Base.Enums
         FifthLevel = 42,
         EighthLevel = 43,
         FinalResult = 44,
+        // Other-version member that Jalvavel.Processes.Plm's GadgetLoader (082) logs its queries at; own value (chosen).
+        Console = 45,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        Header = 46,
+        Data = 47,
+        Custom = 48,
+        Begin = 49,
+        Response = 50,
+        VerboseExtended = 51,
+        Booking = 52,
+        BarStockOut = 53,
+        // The names 082's data checkers (DataChecker) log their results at: the levels that mean the same (the data checker screen's Comment for a comment line);
+        // a cancelled run and a detail line are another version's levels: own values (chosen).
+        ProcessOK = Success,
+        ProcessWarning = Warning,
+        ProcessComment = Comment,
+        Failure = Error,
+        Cancelled = 54,
+        Detail = 55,
+        // The name Jalvavel.Logic's MelbevanApi uses for a progress line ("Processing DB: n").
+        Processing = Info,
+        // Other-version member that Jalvavel.Processes.Plm's MultiTimeCalcProcess (082) logs its start and end at; own value (chosen).
+        Transaction = 56,
+        // Other-version members that 141's workstation OEE loader (Analysis/WsOee) logs at; own values (chosen).
+        Explicit = 67,
+        SpNotice = 68
     }
 
     /// <summary>
@@ -1698,7 +1749,23 @@ namespace ValvoNia.Base.Enums
         NoDimension = 29,
         Money = 30,
         // Other-version member that ElnoRa.Data's AnalysisParamsControl (111) gives its angle inputs; own value (chosen).
-        angle2 = 31
+        angle2 = 31,
+        // The name Jalvavel.Processes.Plm's GadgetLoader (082) reads for a time in seconds, as Temps.
+        Time = Temps,
+        // Other-version members that GadgetLoader (082) switches its chart unit on; own values (chosen).
+        DoublePercent = 32,
+        Minute = 33,
+        StockVariation = 34,
+        // Other-version member that Jalvavel.Forms.Base's product dimension list (112) gives its length columns; own value (chosen).
+        NoUnit = 35,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        Mm = 36,
+        // The name ElnoRa.Data.Alridex's PartInfoControl (141) gives a value with no unit of its own, as Autre.
+        Other = Autre,
+        // The name 141's GadgetControl reads for a value row with no readable unit (GadgetValues_Row.MeasureType's default), as NoDimension.
+        None = NoDimension,
+        // The name 141's PartErrorList gives a length, as Distance.
+        MT_LENGTH = Distance
     };
 
     /// <summary>
@@ -2114,7 +2181,10 @@ namespace ValvoNia.Base.Enums
         // Other-version members that NormeLin.Plm (CheckDataNestingMef) names; own value (chosen).
         PART = 52,
         // Other-version member: the nesting type of the bars that 010's plate-nesting export looks up by process; own value (chosen).
-        Normal = 53
+        Normal = 53,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        Rectangulaire = 54,
+        Libre = 55
     }
 
     /// <summary>
@@ -2454,7 +2524,9 @@ namespace ValvoNia.Base.Enums
         // Other-version check results that NormeLin.Plm's Drawing_Row stores as 4, 5 and 6; own values (chosen).
         Ok = 21,
         Warning = 22,
-        Error = 23
+        Error = 23,
+        // The name Jalvavel.Processes.Plm's PartActionBase (082) resets an element's part-check state to once a part changed, as UnChecked.
+        No = UnChecked
     };
 
 
@@ -2670,7 +2742,9 @@ namespace ValvoNia.Base.Enums
         AUTO_ONLY_APPRO,
         AUTO_MANUEL_AND_AUTO_APPRO,
         MANUAL,
-        AUTO
+        AUTO,
+        // Other-version mode that 082's AssemblyMasterPartChecker (DataChecker) tests; own value (chosen).
+        Cost
     }
 
     /// <summary>
@@ -2892,7 +2966,14 @@ namespace ValvoNia.Base.Enums
         // The name Jalvavel.Forms.Data's FormStandardManager (143) reads for a search panel that is shown, as Visible.
         Ouvert = Visible,
         // Other-version member that Jalvavel.Forms.Data's data checker (143) hides its search panel with; own value (chosen).
-        Masque = 3
+        Masque = 3,
+        // Other-version member that Jalvavel.Forms.Base's FormProfileEquality (112) sets; own value (chosen).
+        Collapsed = 4,
+        // Other-version members that Jalvavel.Forms.Base's FormCompare, FormConfiguration, FormInfoDatabase and FormFamily (112) set; own values (chosen).
+        FromSetting = 5,
+        VisibleAndLocked = 6,
+        Beyond = 7,
+        Desactiver = 8
     };
 
     /// <summary>

@@ -770,5 +770,9 @@ namespace ValvoNia.Base.Enums
         Error = 606,
         // Other-version name that ElnoRa.Graphics (169: PartPreviewEyeshotCam2DWorkUnit2D) tests for light channel profiles; no part gives its value: chosen.
         LW_Channel_profil = 607,
+        // The name 082's ProfileWeightChecker (DataChecker) gives ANGLE.
+        Angle = ANGLE,
+        // Other-version name that 082's TNestingProfileChecker (DataChecker) nests as a T-nesting profile; no part gives its value: chosen.
+        Listel = 608,
     }
 }

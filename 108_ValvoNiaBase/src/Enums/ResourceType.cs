@@ -24,5 +24,7 @@ namespace ValvoNia.Base.Enums
         Ws = 13,
         // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
         WorkStation = 14,
+        // The spelling 141's plan resources (EmployeeItem) use; same as Employe.
+        Employee = Employe,
     }
 }

@@ -6,6 +6,9 @@ namespace ValvoNia.Base.Enums
     public enum ScrapType
     {
         MaxLength = 0,
-        MaxPercentage = 1
+        MaxPercentage = 1,
+        // Another version's names of MaxLength and MaxPercentage (Jalvavel.Logic's ProfileRepository).
+        ByDefaultLength = MaxLength,
+        BottomBarPercentage = MaxPercentage
     }
 }

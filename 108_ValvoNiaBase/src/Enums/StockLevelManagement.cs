@@ -12,6 +12,16 @@ namespace ValvoNia.Base.Enums
         BookingArticle = 3,
         // Other-version members that NormeLin.Plm (NestkImpToNestDorrevik) names; own values (chosen).
         St_country = 4,
-        St_groupC = 5
+        St_groupC = 5,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        PurchaseRequest = 6,
+        ProjectLevel = 7,
+        ContractLevel = 8,
+        Site = 9,
+        Predictive = 10,
+        ManagementWithWarehouse = 11,
+        // Another version's names of Project and Contract (Jalvavel.Logic's ServiceBase).
+        ByProject = Project,
+        ByContract = Contract
     }
 }

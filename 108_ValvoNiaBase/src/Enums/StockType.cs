@@ -61,5 +61,19 @@ namespace ValvoNia.Base.Enums
         MainMaterial = 41,
         CottrellMaterial = 42,
         WallMaterial = 43,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        In_Order = 44,
+        Out_Delivered = 45,
+        CommissionDetail = 46,
+        PurchaseRequestDetail = 47,
+        Production = 48,
+        Delivery = 49,
+        MATERIAL = 50,
+        Client = 51,
+        Assembly = 52,
+        PO = 53,
+        Booking = 54,
+        Nesting = 55,
+        OrderDetailProject = 56
     }
 }

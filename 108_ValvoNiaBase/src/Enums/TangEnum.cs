@@ -93,5 +93,10 @@ namespace ValvoNia.Base.Enums
         Unknow = Int32.MaxValue,
         /// <summary>The value of an unset tang in NormeLin.Plm's Ws_Row (another version); no part gives its value (chosen).</summary>
         Undefined = -1,
+        // Punching machines that Jalvavel.Logic's MelbevanApi names (another version); own values (chosen).
+        Lochung_Vertikal_4_TB = 43,
+        Lochung_Vertikal_Links_TB = 44,
+        Lochung_Horizontal_3_TB = 45,
+        Lochung_Horizontal_Links_3_TB = 46
     }
 }

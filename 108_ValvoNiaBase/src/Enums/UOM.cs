@@ -12,6 +12,8 @@ namespace ValvoNia.Base.Enums
         mm = 0,
         MM = 1,
         @in = 2,
-        IN = 3
+        IN = 3,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        MILLIMETER = 4
     }
 }

@@ -50,5 +50,11 @@ namespace ValvoNia.Base.Enums
         FootInch = Imperial,
         // The unit that the feedback export options' designer (143, FormBaseFeedbackExportOptions) and 116's Excel import options set on their unit pickers; own value (chosen).
         Centimeter = 113,
+        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
+        kg = 114,
+        // The unit 141's MacroEditor refuses as a default unit ("f", another version); own value (chosen).
+        f = 115,
+        // The unit 082's TNestingProfileChecker (DataChecker) names its rounded dimensions in (another version); own value (chosen).
+        m_inch = 116
     }
 }

@@ -21,6 +21,8 @@ namespace ValvoNia.Base.Enums
         // default), and a record that another user holds, only viewed (the result AddVerrou gives for it).
         No = Add,
         Modifiable = Add,
-        BloqueEnEcriture = LockVisualisationOk
+        BloqueEnEcriture = LockVisualisationOk,
+        // The name Jalvavel.Forms.Base's FormHolidaysManager (112) gives the read-only lock.
+        READONLY = ReadOnly
     }
 }

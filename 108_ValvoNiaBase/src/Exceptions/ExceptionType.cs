@@ -42,5 +42,8 @@ namespace ValvoNia.Base.Exceptions
 
         /// <summary>Named by Jalvavel.Forms' updater (120) and 082's CheckPartAutoProcessingException; a value of its own.</summary>
         Critical = 10,
+
+        /// <summary>The name 082's BeltaZo data checker exceptions (DateExpirationExceptions) give Info.</summary>
+        Information = Info,
     }
 }

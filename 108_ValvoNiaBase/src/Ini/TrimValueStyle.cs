@@ -9,6 +9,8 @@ namespace ValvoNia.Base.Ini
         TrimRight,
         NONE,
         // Other-version member that Jalvavel.Processes.Plm's MinosseProgram (082) opens the robot's ReserveRC file with; own value (chosen).
-        Login
+        Login,
+        // Other-version member that Jalvavel.Processes.Plm's TimeEmulationProcess2 (082) reads its ini file with; own value (chosen).
+        Both
     }
 }

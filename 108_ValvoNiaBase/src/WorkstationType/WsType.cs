@@ -93,5 +93,7 @@ namespace ValvoNia.Base.WorkstationType
         ProductionSchedulingWorkstation = 4038,
         MachineFile = 4039,
         Handling = 4040,
+        // Other-version member: the kind 141's plan resources (WorkstationItem) take for an unreadable WS_TYP; own value (chosen).
+        Production = 4041,
     }
 }

@@ -22,6 +22,9 @@ namespace NormeLin.Base.Enums
         /// <summary>Filter of another version (NormeLin.Plm): all projects, whatever their archive state (ProjectFilter_Factory filters only when the value differs from it); no part gives its value, chosen.</summary>
         ShowAll = 5,
         /// <summary>Filter of another version (NormeLin.Plm): the default filter of the fabrication-job list for nesting (Fabjob_Factory); no part gives its value, chosen.</summary>
-        SmartNestingFilter = 6
+        SmartNestingFilter = 6,
+        /// <summary>Filters of another version that 141's MefStateFilterSelector offers (active fabrication jobs; those not archived); own values (chosen).</summary>
+        None = 7,
+        NotArchived = 8
     }
 }

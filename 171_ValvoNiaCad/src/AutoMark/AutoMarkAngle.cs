@@ -10,6 +10,14 @@ namespace ValvoNia.Cad.AutoMark {
         Horizontal,
 
         [TradKeyWord("Vertical")]
-        Vertical
+        Vertical,
+
+        // The names Jalvavel.Processes.Plm's AutoMarkProcess (082) gives the two orientations (0 and 90 degrees).
+        Zero = Horizontal,
+        Ninety = Vertical,
+        Degree0 = Horizontal,
+        Degree90 = Vertical,
+        // Other-version angle that PlateAutoMarkProcessRunArgs (082) takes as its default; own value (chosen).
+        Beta20 = 2
     }
 }

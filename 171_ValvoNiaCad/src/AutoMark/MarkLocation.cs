@@ -83,5 +83,16 @@ namespace ValvoNia.Cad.AutoMark {
         /// </summary>
         [TradKeyWord("Bas droite")]
         BottomRight,
+
+        // Other-version members that Jalvavel.Processes.Plm's AutoMarkTypeOptions (082) takes as its defaults; own values (chosen).
+        Edge,
+        OnHanch,
+        NearChanch,
+        // Other-version member that Jalvavel.Processes.Plm's PlateAutoMarkProcessRunArgs (082) takes as its default; own value (chosen).
+        Inside,
+        // The names Jalvavel.Processes.Plm's PlateAutoMarkProcess (082) gives the bottom anchors (box corner min, bottom midpoint, bottom right).
+        LeftCenter = BottomLeft,
+        RightCenter = BottomCenter,
+        RightLeft = BottomRight,
     }
 }

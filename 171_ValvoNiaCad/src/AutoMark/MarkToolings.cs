@@ -12,6 +12,16 @@ namespace ValvoNia.Cad.AutoMark {
         Folding = 2,
         Marking = 4,
         Scribing = 8,
-        Inline = 16
+        Inline = 16,
+        // The name Jalvavel.Processes.Plm's AutoMarkTypeOptions (082) gives the drillings, as Drilling.
+        Drill = Drilling,
+        // Other-version flags that AutoMarkTypeOptions (082) sets by default; own values (chosen).
+        Lite = 32,
+        Punch = 64,
+        Etching = 128,
+        // Other-version flag that Jalvavel.Processes.Plm's PlateAutoMarkProcessRunArgs (082) sets by default; own value (chosen).
+        Angel = 256,
+        // Other-version flag that Jalvavel.Processes.Plm's PlateAutoMarkProcess (082) always sets for the engraved solids; own value (chosen).
+        Engraved = 512
     }
 }

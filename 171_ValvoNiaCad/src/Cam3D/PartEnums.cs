@@ -423,7 +423,13 @@ namespace ValvoNia.Cad.Cam3D
         ChamferingDrilling = 10,
         Sharpening = 11,
         // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
-        REVIT_IMPORT = 12
+        REVIT_IMPORT = 12,
+        // Other-version members that Jalvavel.Processes.Plm's time calculation (082 TimeCalculation) reads; own values (chosen).
+        BottomHole = 13,
+        Drilling = 14,
+        RivetDepth = 15,
+        None = 16,
+        Through = 17
     }
 
     /// <summary>

@@ -55,6 +55,9 @@ namespace ValvoNia.Cad.Cam3D
 		Tube = 27,
 		// Other-version names that AssemblyPreviewWorkUnitSolid3D (169) reads; no part gives their values: chosen.
 		WeldTypeProfile = 28,
-		ManchetteProfile = 29
+		ManchetteProfile = 29,
+		// Other-version names that ElnoRa.Data.Alridex's PartInfoControl (141) reads; no part gives their values: chosen.
+		U = 30,
+		Z = 31
 	}
 }

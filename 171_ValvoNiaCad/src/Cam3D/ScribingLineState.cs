@@ -12,6 +12,8 @@ namespace ValvoNia.Cad.Cam3D
 		[TradKeyWord("Partiel")]
 		Partial = 1,
 		[TradKeyWord("Complete")]
-		Full = 2
+		Full = 2,
+		// The state of another version that 141's ScribingSelector opens its scribing pop-up for; own value (chosen).
+		Active = 3
 	}
 }

@@ -98,6 +98,7 @@ namespace Jalvavel.Logic.Objects.Base
             get { return fEmail; }
             set { fEmail = value; }
         }
+        public string Email2 { get; set; } // second Email of contact
         #endregion
     }
 }

@@ -57,5 +57,9 @@ namespace Jalvavel.Logic.Objects.Base
         /// The Email
         /// </summary>
         string Email { get; set; }
+        /// <summary>
+        /// The second Email
+        /// </summary>
+        string Email2 { get; set; }
     }
 }

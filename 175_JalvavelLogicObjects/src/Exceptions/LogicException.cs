@@ -19,6 +19,14 @@ namespace Jalvavel.Logic.Objects.Exceptions
 		public ErrorCode ErrorCode { get; private set; }
 
 		/// <summary>
+		/// Builds the exception from its error code alone, with no message (062's StockMovementRepository).
+		/// </summary>
+		public LogicException(ErrorCode errorCode)
+			: this(errorCode, null, null, null)
+		{
+		}
+
+		/// <summary>
 		/// Builds the exception from its error code and its message, with no detailed message.
 		/// </summary>
 		public LogicException(ErrorCode errorCode, string message)

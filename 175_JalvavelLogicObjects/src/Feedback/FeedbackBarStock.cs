@@ -26,6 +26,8 @@ namespace Jalvavel.Logic.Objects.Feedback
 
         public int BarId { get; set; }
 
+        public int PiecesQuantityDone { get; set; }
+
         public string WsName { get; set; }
 
         public int? ContractId { get; set; }

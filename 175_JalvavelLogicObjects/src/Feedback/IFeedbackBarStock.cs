@@ -22,6 +22,8 @@ namespace Jalvavel.Logic.Objects.Feedback
 
         int BarId { get; set; }
 
+        int PiecesQuantityDone { get; set; }
+
         string WsName { get; set; }
 
         string ContractName { get; set; }

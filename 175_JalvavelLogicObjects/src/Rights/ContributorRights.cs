@@ -87,6 +87,8 @@ namespace Jalvavel.Logic.Objects.Rights
             }
         }
 
+        public bool Visible { get; set; }
+
         public bool IsAdmin
         {
             get

@@ -33,6 +33,11 @@ namespace Jalvavel.Logic.Objects.Rights
         string GroupName { get; set; }
 
         /// <summary>
+        /// Whether the contributor is shown in the lists.
+        /// </summary>
+        bool Visible { get; set; }
+
+        /// <summary>
         ///     Indicate whether the contributor is an administrator
         /// </summary>
         bool IsAdmin { get; set; }

@@ -6,7 +6,7 @@ namespace Jalvavel.Logic.Objects.Stock
     /// <summary>
     /// List of delivery details, in the order they were added.
     /// </summary>
-    public class DeliveryDetailList : List<IDeliveryDetail>
+    public class DeliveryDetailList : List<IDeliveryDetail>, IDeliveryDetailList
     {
     }
 }

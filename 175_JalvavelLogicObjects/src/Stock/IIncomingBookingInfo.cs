@@ -22,6 +22,8 @@ namespace Jalvavel.Logic.Objects.Stock
 
         double Weight { set; get; }
 
+        string StockArticleNumber { set; get; }
+
         #endregion
 
     }

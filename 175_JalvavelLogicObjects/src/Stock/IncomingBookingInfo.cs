@@ -14,5 +14,6 @@ namespace Jalvavel.Logic.Objects.Stock
         public string ProjectName { get; set; }
         public double Quantity { get; set; }
         public double Weight { get; set; }
+        public string StockArticleNumber { get; set; }
     }
 }

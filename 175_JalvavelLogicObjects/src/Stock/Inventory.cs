@@ -22,6 +22,7 @@ namespace Jalvavel.Logic.Objects.Stock
 		public int? TrackingId { get; set; }
 		public string TrackingName { get; set; }
 		public IPlateOffcut PlateOffcut { get; set; }
+		public int? PlateOffcutId { get; set; }
 		public int StorageId { get; set; }
 		public int LocationId { get; set; }
 		public DateTime InventoryDateTime { get; set; }

@@ -6,7 +6,7 @@ namespace Jalvavel.Logic.Objects.Stock
     /// <summary>
     /// List of order details, in the order they were added.
     /// </summary>
-    public class OrderDetailList : List<IOrderDetail>
+    public class OrderDetailList : List<IOrderDetail>, IOrderDetailList
     {
     }
 }

@@ -12,6 +12,15 @@ namespace Jalvavel.Logic.Objects.WorkUnit
         /// <summary>
         /// Progress is given as a percentage.
         /// </summary>
-        Percent = 1
+        Percent = 1,
+        /// <summary>
+        /// Another version's names: no progress (InlineWorkUnit) and a finite, counted progress
+        /// (BenchDataWorkUnit).
+        /// </summary>
+        Disabled = NoProgression,
+        FINITE = Percent,
+        // Other-version modes (Jalvavel.Logic's BenchDataService, WorkUnitRunningContext): a progress with no end, a progress the unit reports itself; own values (chosen).
+        INFINITE = 2,
+        Manual = 3
     }
 }

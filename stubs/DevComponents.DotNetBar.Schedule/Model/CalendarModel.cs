@@ -15,6 +15,18 @@ namespace DevComponents.Schedule.Model
 
         public WorkDayCollection WorkDays { get; } = new WorkDayCollection();
 
+        public OwnerCollection Owners { get; } = new OwnerCollection();
+
+        /// <summary>The entries of the model that fall on the given day.</summary>
+        public Day GetDay(System.DateTime date)
+        {
+            var day = new Day(date.Date);
+            foreach (Appointment appointment in Appointments)
+                if (appointment.StartTime < day.Date.AddDays(1) && appointment.EndTime > day.Date)
+                    day.Appointments.Add(appointment);
+            return day;
+        }
+
         public void BeginUpdate()
         {
             updateCount++;

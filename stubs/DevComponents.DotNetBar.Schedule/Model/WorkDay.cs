@@ -13,6 +13,10 @@ namespace DevComponents.Schedule.Model
             WorkEndTime = workEndTime;
         }
 
+        public WorkDay(DayOfWeek dayOfWeek) : this(dayOfWeek, new WorkTime(8, 0), new WorkTime(17, 0))
+        {
+        }
+
         public DayOfWeek DayOfWeek { get; set; }
 
         public WorkTime WorkStartTime { get; set; }

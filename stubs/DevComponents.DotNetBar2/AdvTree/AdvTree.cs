@@ -60,6 +60,14 @@ namespace DevComponents.AdvTree
 
         public event AdvTreeNodeCancelEventHandler BeforeNodeDragStart;
 
+        /// <summary>Raised while a node is dragged over the tree; a handler refuses the drop with AllowDrop = false.</summary>
+        public event EventHandler<TreeDragFeedbackEventArgs> NodeDragFeedback;
+
+        protected virtual void OnNodeDragFeedback(TreeDragFeedbackEventArgs e)
+        {
+            NodeDragFeedback?.Invoke(this, e);
+        }
+
         public event MouseEventHandler ColumnHeaderMouseDown;
 
         /// <summary>Raised when a column's width changed (the stand-in's columns change only through code).</summary>
@@ -124,6 +132,19 @@ namespace DevComponents.AdvTree
 
         /// <summary>How selected rows are marked; the stand-in's tree view marks them its own way, so this only holds the setting.</summary>
         public eSelectionStyle SelectionBoxStyle { get; set; }
+
+        public bool AllowUserToResizeColumns { get; set; } = true;
+
+        public System.Drawing.Color AlternateRowColor { get; set; }
+
+        public eMultiSelectRule MultiSelectRule { get; set; }
+
+        public bool SelectionFocusAware { get; set; } = true;
+
+        public bool ShowToolTips { get; set; } = true;
+
+        /// <summary>Whether a selected row is marked across all its columns (nothing is drawn).</summary>
+        public bool FullRowSelect { get; set; }
 
         /// <summary>The pictures of a checked and an unchecked check box; the stand-in's tree view draws its own check boxes, so these only hold the setting.</summary>
         public Image CheckBoxImageChecked { get; set; }
@@ -287,6 +308,96 @@ namespace DevComponents.AdvTree
             AfterCellEdit?.Invoke(this, e);
         }
 
+        private object _dataSource;
+        private string _displayMembers = "";
+        private string _valueMember = "";
+        private System.ComponentModel.IBindingList _boundList;
+
+        /// <summary>The list the tree shows one row per item of; a change of the list redraws the rows.</summary>
+        public object DataSource
+        {
+            get { return _dataSource; }
+            set
+            {
+                if (_boundList != null)
+                    _boundList.ListChanged -= OnBoundListChanged;
+                _dataSource = value;
+                _boundList = value == null ? null : System.Windows.Forms.ListBindingHelper.GetList(value) as System.ComponentModel.IBindingList;
+                if (_boundList != null)
+                    _boundList.ListChanged += OnBoundListChanged;
+                LoadFromDataSource();
+            }
+        }
+
+        /// <summary>The item fields shown in a bound row's cells, separated by commas.</summary>
+        public string DisplayMembers
+        {
+            get { return _displayMembers; }
+            set { _displayMembers = value ?? ""; LoadFromDataSource(); }
+        }
+
+        /// <summary>The item field a bound row keeps as its DataKey.</summary>
+        public string ValueMember
+        {
+            get { return _valueMember; }
+            set { _valueMember = value ?? ""; LoadFromDataSource(); }
+        }
+
+        private void OnBoundListChanged(object sender, System.ComponentModel.ListChangedEventArgs e) => LoadFromDataSource();
+
+        private void LoadFromDataSource()
+        {
+            if (_dataSource == null)
+                return;
+            System.Collections.IList list = System.Windows.Forms.ListBindingHelper.GetList(_dataSource) as System.Collections.IList;
+            if (list == null)
+                return;
+            string[] members = _displayMembers.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            Nodes.Clear();
+            foreach (object item in list)
+            {
+                System.ComponentModel.PropertyDescriptorCollection fields = System.ComponentModel.TypeDescriptor.GetProperties(item);
+                var node = new Node();
+                for (int i = 0; i < members.Length; i++)
+                {
+                    string text = Convert.ToString(fields.Find(members[i].Trim(), true)?.GetValue(item));
+                    if (i == 0)
+                        node.Text = text;
+                    else
+                        node.Cells.Add(new Cell(text));
+                }
+                if (_valueMember.Length > 0)
+                    node.DataKey = fields.Find(_valueMember, true)?.GetValue(item);
+                Nodes.Add(node);
+            }
+            Rebuild();
+        }
+
+        /// <summary>Closes every row of the tree.</summary>
+        public void CollapseAll()
+        {
+            foreach (Node node in Nodes)
+                Collapse(node);
+            Rebuild();
+            _view.CollapseAll();
+        }
+
+        private static void Collapse(Node node)
+        {
+            node.Expanded = false;
+            foreach (Node child in node.Nodes)
+                Collapse(child);
+        }
+
+        /// <summary>Whether the vertical scroll bar may show.</summary>
+        public bool VScrollBarVisible { get; set; } = true;
+
+        /// <summary>
+        /// The tree's own vertical scroll bar; the stand-in's rows scroll inside their view, which keeps no
+        /// separate bar, so there is none.
+        /// </summary>
+        public ScrollBar VScrollBar => null;
+
         public void ExpandAll()
         {
             Rebuild();
@@ -421,6 +532,14 @@ namespace DevComponents.AdvTree
         }
 
         public event AdvTreeNodeCancelEventHandler BeforeExpand;
+
+        /// <summary>Raised after a row was added to the tree or under one of its rows.</summary>
+        public event TreeNodeCollectionEventHandler AfterNodeInsert;
+
+        internal void RaiseAfterNodeInsert(Node node, Node parentNode)
+        {
+            AfterNodeInsert?.Invoke(this, new TreeNodeCollectionEventArgs(eTreeAction.Code, node, parentNode));
+        }
 
         public event AdvTreeNodeCancelEventHandler BeforeCollapse;
 

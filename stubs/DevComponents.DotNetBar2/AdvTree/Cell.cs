@@ -24,11 +24,17 @@ namespace DevComponents.AdvTree
 
         public bool Enabled { get; set; } = true;
 
+        /// <summary>Whether the text is read as markup (nothing is drawn).</summary>
+        public bool TextMarkupEnabled { get; set; }
+
         public ElementStyle StyleNormal { get; set; }
 
         public ElementStyle StyleDisabled { get; set; }
 
         public Control HostedControl { get; set; }
+
+        /// <summary>A DotNetBar item shown in the cell (a button, a check box ...).</summary>
+        public DevComponents.DotNetBar.BaseItem HostedItem { get; set; }
 
         public string Name { get; set; } = "";
 

@@ -11,6 +11,9 @@ namespace DevComponents.AdvTree
         /// <summary>The index of the picture in the tree's image list, -1 for none.</summary>
         public int ImageIndex { get; set; } = -1;
 
+        /// <summary>The key of the picture in the tree's image list.</summary>
+        public string ImageKey { get; set; }
+
         /// <summary>Clears the image, so the cell shows none.</summary>
         public void ResetImage()
         {

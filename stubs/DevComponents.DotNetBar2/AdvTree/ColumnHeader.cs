@@ -31,6 +31,8 @@ namespace DevComponents.AdvTree
 
         public bool Visible { get; set; } = true;
 
+        public bool DoubleClickAutoSize { get; set; } = true;
+
         public int DisplayIndex { get; set; } = -1;
 
         public int MinimumWidth { get; set; }

@@ -107,9 +107,47 @@ namespace DevComponents.AdvTree
 
         public Node Parent { get; internal set; }
 
-        public bool Expanded { get; set; }
+        private bool _expanded;
+
+        /// <summary>Whether the row shows its children; a change goes through OnExpandChanging first.</summary>
+        public bool Expanded
+        {
+            get { return _expanded; }
+            set
+            {
+                if (_expanded == value)
+                    return;
+                OnExpandChanging(value, eTreeAction.Code);
+                _expanded = value;
+            }
+        }
+
+        /// <summary>Called before the row opens or closes.</summary>
+        protected virtual void OnExpandChanging(bool expanded, eTreeAction action)
+        {
+        }
 
         public void Expand() => Expanded = true;
+
+        /// <summary>A new row with this row's texts, name, picture and tag, without its child rows.</summary>
+        public virtual Node Copy()
+        {
+            var copy = new Node(Text) { Name = Name, Image = Image, ImageIndex = ImageIndex, ImageKey = ImageKey, Tag = Tag, Tooltip = Tooltip, DataKey = DataKey };
+            for (int i = 1; i < Cells.Count; i++)
+                copy.Cells.Add(new Cell(Cells[i].Text));
+            return copy;
+        }
+
+        /// <summary>Opens the row and every row under it.</summary>
+        public void ExpandAll()
+        {
+            Expanded = true;
+            foreach (Node child in Nodes)
+                child.ExpandAll();
+        }
+
+        /// <summary>The key of the row's picture in the tree's image list.</summary>
+        public string ImageKey { get; set; }
 
         public string Tooltip { get; set; }
 
@@ -146,6 +184,16 @@ namespace DevComponents.AdvTree
         }
 
         internal AdvTree OwnerTree { get; set; }
+
+        /// <summary>The texts of the rows from the top down to this one, joined by the tree's path separator.</summary>
+        public string FullPath
+        {
+            get
+            {
+                string separator = TreeControl?.PathSeparator ?? "\\";
+                return Parent == null ? Text : Parent.FullPath + separator + Text;
+            }
+        }
 
         public string TagString { get; set; }
     }

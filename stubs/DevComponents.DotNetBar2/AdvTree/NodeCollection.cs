@@ -32,6 +32,8 @@ namespace DevComponents.AdvTree
                 item.OwnerTree = Tree;
             }
             base.InsertItem(index, item);
+            if (!_selection)
+                (Tree ?? _owner?.TreeControl)?.RaiseAfterNodeInsert(item, _owner);
         }
 
         /// <summary>Puts the rows in the order of their text.</summary>

@@ -5,6 +5,7 @@ namespace DevComponents.AdvTree
     public enum eCellPartAlignment
     {
         Default,
-        NearTop
+        NearTop,
+        NearCenter
     }
 }

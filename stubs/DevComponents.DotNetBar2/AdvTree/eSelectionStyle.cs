@@ -4,6 +4,8 @@ namespace DevComponents.AdvTree
 {
     public enum eSelectionStyle
     {
-        HighlightCells
+        HighlightCells,
+        NodeMarker,
+        FullRowSelect
     }
 }

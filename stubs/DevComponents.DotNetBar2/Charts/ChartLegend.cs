@@ -16,6 +16,8 @@ namespace DevComponents.DotNetBar.Charts
         public Direction Direction { get; set; }
         public LegendTrackingMode TrackingMode { get; set; }
         public int MaxVerticalPct { get; set; }
+        public int MaxHorizontalPct { get; set; }
+        public bool ShowCheckBoxes { get; set; }
         public bool ShowPieSeriesInLegend { get; set; }
         public VisualStyles<BaseVisualStyle> ChartLegendVisualStyles { get; } = new VisualStyles<BaseVisualStyle>();
         public VisualStyles<BaseVisualStyle> ChartLegendItemVisualStyles { get; } = new VisualStyles<BaseVisualStyle>();

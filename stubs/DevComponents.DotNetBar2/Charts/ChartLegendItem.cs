@@ -7,6 +7,7 @@ namespace DevComponents.DotNetBar.Charts
     public class ChartLegendItem : IDisposable
     {
         public string Text { get; set; }
+        public bool IsMouseOver { get; set; }
 
         public void InvalidateStyle()
         {

@@ -7,6 +7,7 @@ namespace DevComponents.DotNetBar.Charts
     public class ChartTitle
     {
         public string Text { get; set; }
+        public bool Visible { get; set; } = true;
         public XyAlignment XyAlignment { get; set; }
         public BaseVisualStyle ChartTitleVisualStyle { get; } = new BaseVisualStyle();
     }

@@ -7,6 +7,7 @@ namespace DevComponents.DotNetBar.Charts
     {
         NotSet,
         LeftToRight,
-        TopToBottom
+        TopToBottom,
+        RightTop
     }
 }

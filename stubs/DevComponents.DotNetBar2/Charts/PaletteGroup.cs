@@ -6,6 +6,7 @@ namespace DevComponents.DotNetBar.Charts
     public enum PaletteGroup
     {
         NotSet,
-        Alternative1
+        Alternative1,
+        Purple
     }
 }

@@ -6,6 +6,9 @@ namespace DevComponents.DotNetBar.Charts
     public enum SeriesType
     {
         NotSet,
-        Pie
+        Pie,
+        Line,
+        HorizontalStackedBar,
+        VerticalStackedBar
     }
 }

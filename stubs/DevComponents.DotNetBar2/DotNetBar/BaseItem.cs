@@ -10,7 +10,7 @@ namespace DevComponents.DotNetBar
     {
         public BaseItem()
         {
-            SubItems = new SubItemsCollection(item => item.Parent = this);
+            SubItems = new SubItemsCollection(item => { item.Parent = this; OnItemAdded(item); });
             DataBindings = new System.Windows.Forms.ControlBindingsCollection(this);
         }
 
@@ -124,9 +124,14 @@ namespace DevComponents.DotNetBar
         {
         }
 
-        public bool BeginGroup { get; set; }
+        public virtual bool BeginGroup { get; set; }
 
-        public bool CanCustomize { get; set; } = true;
+        /// <summary>Called when an item comes into SubItems.</summary>
+        protected virtual void OnItemAdded(BaseItem objItem)
+        {
+        }
+
+        public virtual bool CanCustomize { get; set; } = true;
 
         public bool GlobalItem { get; set; } = true;
 

@@ -79,12 +79,26 @@ namespace DevComponents.DotNetBar
 
         public object CommandParameter { get; set; }
 
+        /// <summary>The mouse pointer over the button.</summary>
+        public System.Windows.Forms.Cursor Cursor { get; set; }
+
+        /// <summary>Whether the text is underlined, and whether it is under the mouse (nothing is drawn).</summary>
+        public bool FontUnderline { get; set; }
+
+        public bool HotFontUnderline { get; set; }
+
         protected override void OnClick()
         {
             if (AutoCheckOnClick)
                 Checked = !Checked;
             base.OnClick();
             Command?.Execute(this);
+        }
+
+        /// <summary>Raises PopupOpen, before the item's menu opens.</summary>
+        protected virtual void OnPopupOpen(PopupOpenEventArgs e)
+        {
+            PopupOpen?.Invoke(this, e);
         }
 
         public void ClosePopup()
@@ -100,7 +114,7 @@ namespace DevComponents.DotNetBar
         public void Popup(Point p)
         {
             PopupOpenEventArgs e = new PopupOpenEventArgs();
-            PopupOpen?.Invoke(this, e);
+            OnPopupOpen(e);
             if (e.Cancel)
                 return;
             System.Windows.Forms.ContextMenuStrip menu = new System.Windows.Forms.ContextMenuStrip();

@@ -117,6 +117,15 @@ namespace DevComponents.DotNetBar
 
         public eStyleBackgroundImage BackgroundImagePosition { get; set; }
 
+        /// <summary>Takes the font and text colour that the given style sets.</summary>
+        public void ApplyFontStyle(ElementStyle style)
+        {
+            if (style.Font != null)
+                Font = style.Font;
+            if (!style.TextColor.IsEmpty)
+                TextColor = style.TextColor;
+        }
+
         /// <summary>A new style holding the same settings.</summary>
         public ElementStyle Copy()
         {

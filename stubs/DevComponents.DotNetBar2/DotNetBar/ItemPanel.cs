@@ -23,6 +23,11 @@ namespace DevComponents.DotNetBar
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
 
+        /// <summary>Whether the panel scrolls items that do not fit (nothing is drawn).</summary>
+        public bool AutoScroll { get; set; }
+
+        public eDotNetBarStyle Style { get; set; }
+
         public bool ContainerControlProcessDialogKey { get; set; }
 
         public bool DragDropSupport { get; set; }

@@ -26,7 +26,15 @@ namespace DevComponents.DotNetBar
 
         public eCornerType CornerType { get; set; }
 
+        /// <summary>Diameter of the rounded corners.</summary>
+        public int CornerDiameter { get; set; }
+
         public int MarginLeft { get; set; }
+
+        public int MarginRight { get; set; }
+
+        /// <summary>How text too long for the item is cut (nothing is drawn).</summary>
+        public StringTrimming TextTrimming { get; set; }
 
         public Image BackgroundImage { get; set; }
 

@@ -9,6 +9,9 @@ namespace DevComponents.DotNetBar
         /// <summary>The icon the label shows beside its text, or null.</summary>
         public Icon Icon { get; set; }
 
+        /// <summary>The width of the label in pixels; 0 sizes it to its text.</summary>
+        public int Width { get; set; }
+
         public Color BackColor { get; set; } = Color.Empty;
 
         public Color ForeColor { get; set; } = Color.Empty;

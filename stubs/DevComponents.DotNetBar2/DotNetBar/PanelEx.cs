@@ -9,6 +9,9 @@ namespace DevComponents.DotNetBar
 {
     public class PanelEx : Panel
     {
+        /// <summary>Whether a docked panel's text is kept within the panel's bounds.</summary>
+        public bool TextDockConstrained { get; set; } = true;
+
         public PanelEx()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);

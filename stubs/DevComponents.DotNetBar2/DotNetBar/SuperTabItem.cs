@@ -10,6 +10,9 @@ namespace DevComponents.DotNetBar
     {
         public Control AttachedControl { get; set; }
 
+        /// <summary>The index of the tab's picture in the strip's image list, -1 for none.</summary>
+        public int ImageIndex { get; set; } = -1;
+
         public Icon Icon { get; set; }
 
         public ImageAlignment ImageAlignment { get; set; }

@@ -1,5 +1,8 @@
 // Stand-in for DevComponents.DotNetBar.SuperTabStrip of the DevComponents DotNetBar control library (not
-// served by any registry): a strip of tabs; tabs drawn at a fixed size when FixedTabSize is set.
+// served by any registry): a strip of tabs; tabs drawn at a fixed size when FixedTabSize is set. It shows a
+// button per visible tab, raises SelectedTabChanging (which may cancel) and SelectedTabChanged when the
+// selection moves, and with AutoSelectAttachedControl shows only the selected tab's AttachedControl.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -7,9 +10,96 @@ namespace DevComponents.DotNetBar
 {
     public class SuperTabStrip : Control
     {
-        public SubItemsCollection Tabs { get; } = new SubItemsCollection();
+        private readonly ToolStrip _strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+        private BaseItem _selectedTab;
+        private int _updating;
+
+        public SuperTabStrip()
+        {
+            Tabs = new SubItemsCollection(item => RefreshStrip());
+            Controls.Add(_strip);
+        }
+
+        public SubItemsCollection Tabs { get; }
 
         /// <summary>The size of every tab; a zero width or height means the tab is sized to its text.</summary>
         public Size FixedTabSize { get; set; }
+
+        public bool AutoSelectAttachedControl { get; set; } = true;
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public bool ContainerControlProcessDialogKey { get; set; }
+        public SuperTabControlBox ControlBox { get; } = new SuperTabControlBox();
+        public ImageList ImageList { get; set; }
+        public ImageList Images { get; set; }
+        public bool ReorderTabsEnabled { get; set; } = true;
+        public Font SelectedTabFont { get; set; }
+        public Font TabFont { get; set; }
+        public Image TabCloseButtonHot { get; set; }
+
+        public event EventHandler<SuperTabStripSelectedTabChangingEventArgs> SelectedTabChanging;
+        public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
+
+        public BaseItem SelectedTab
+        {
+            get { return _selectedTab != null && Tabs.Contains(_selectedTab) ? _selectedTab : null; }
+            set { SelectTab(value, eEventSource.Code); }
+        }
+
+        public int SelectedTabIndex
+        {
+            get { return SelectedTab == null ? -1 : Tabs.IndexOf(SelectedTab); }
+            set { SelectTab(value >= 0 && value < Tabs.Count ? Tabs[value] : null, eEventSource.Code); }
+        }
+
+        /// <summary>Holds the strip's buttons back until EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            _updating++;
+        }
+
+        public void EndUpdate()
+        {
+            if (_updating > 0)
+                _updating--;
+            RefreshStrip();
+        }
+
+        private void SelectTab(BaseItem tab, eEventSource source)
+        {
+            BaseItem old = SelectedTab;
+            if (tab == old)
+                return;
+            var changing = new SuperTabStripSelectedTabChangingEventArgs(old, tab, source);
+            SelectedTabChanging?.Invoke(this, changing);
+            if (changing.Cancel)
+                return;
+            _selectedTab = tab;
+            if (AutoSelectAttachedControl)
+            {
+                foreach (BaseItem item in Tabs)
+                {
+                    if (item is SuperTabItem tabItem && tabItem.AttachedControl != null)
+                        tabItem.AttachedControl.Visible = item == tab;
+                }
+            }
+            RefreshStrip();
+            SelectedTabChanged?.Invoke(this, new SuperTabStripSelectedTabChangedEventArgs(old, tab, source));
+        }
+
+        private void RefreshStrip()
+        {
+            if (_updating > 0)
+                return;
+            _strip.Items.Clear();
+            foreach (BaseItem item in Tabs)
+            {
+                if (!item.Visible)
+                    continue;
+                BaseItem tab = item;
+                var button = new ToolStripButton(item.Text) { Checked = item == SelectedTab };
+                button.Click += (s, e) => SelectTab(tab, eEventSource.Mouse);
+                _strip.Items.Add(button);
+            }
+        }
     }
 }

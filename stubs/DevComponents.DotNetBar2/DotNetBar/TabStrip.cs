@@ -18,6 +18,11 @@ namespace DevComponents.DotNetBar
 
         public delegate void SelectedTabChangedEventHandler(object sender, TabStripTabChangedEventArgs e);
 
+        /// <summary>Raised before the selected tab changes; a handler that cancels keeps the old tab.</summary>
+        public event TabStrip.SelectedTabChangingEventHandler SelectedTabChanging;
+
+        public delegate void SelectedTabChangingEventHandler(object sender, TabStripTabChangingEventArgs e);
+
         public TabsCollection Tabs { get; }
 
         /// <summary>The colours of the tabs.</summary>
@@ -35,6 +40,12 @@ namespace DevComponents.DotNetBar
 
         public bool CloseButtonVisible { get; set; }
 
+        /// <summary>Whether the close and navigation box shows only when the tabs need it.</summary>
+        public bool AutoHideSystemBox { get; set; } = true;
+
+        /// <summary>Whether each tab shows its close button even when not selected.</summary>
+        public bool CloseButtonOnTabsAlwaysDisplayed { get; set; } = true;
+
         public Font SelectedTabFont { get; set; }
 
         public eTabStripStyle Style { get; set; }
@@ -51,6 +62,10 @@ namespace DevComponents.DotNetBar
                 if (_selectedTab == value)
                     return;
                 TabItem old = _selectedTab;
+                var changing = new TabStripTabChangingEventArgs(old, value, eEventSource.Code);
+                SelectedTabChanging?.Invoke(this, changing);
+                if (changing.Cancel)
+                    return;
                 _selectedTab = value;
                 if (AutoSelectAttachedControl)
                 {

@@ -6,6 +6,9 @@ namespace DevComponents.DotNetBar
     {
         None,
         SingleLine,
-        DoubleLine
+        DoubleLine,
+        Single,
+        Etched,
+        RaisedInner
     }
 }

@@ -9,6 +9,7 @@ namespace DevComponents.DotNetBar
         Flat,
         BlueWithBackground,
         OfficeSkyBlue,
-        Magenta
+        Magenta,
+        BlueOrb
     }
 }

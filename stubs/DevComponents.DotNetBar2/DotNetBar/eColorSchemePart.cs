@@ -28,6 +28,10 @@ namespace DevComponents.DotNetBar
         TabItemBackground,
         TabItemBackground2,
         TabItemBorder,
-        TabItemText
+        TabItemText,
+        ItemPressedBackground,
+        ItemDesignTimeBorder,
+        ItemDisabledText,
+        BarDockedBorder2
     }
 }

@@ -14,6 +14,7 @@ namespace DevComponents.DotNetBar
         Windows7,
         Metro,
         Office2000,
-        Office2003
+        Office2003,
+        Office2016
     }
 }

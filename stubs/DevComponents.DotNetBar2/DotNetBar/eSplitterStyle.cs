@@ -6,6 +6,8 @@ namespace DevComponents.DotNetBar
     public enum eSplitterStyle
     {
         Office2003,
-        Office2007
+        Office2007,
+        Style2007,
+        Office2010
     }
 }

@@ -9,6 +9,7 @@ namespace DevComponents.DotNetBar
         FixedWithNavigationBox,
         MultiLineFit,
         MultiLineFitContainer,
-        MultiLineNoNavigationBox
+        MultiLineNoNavigationBox,
+        SingleLineFixed
     }
 }

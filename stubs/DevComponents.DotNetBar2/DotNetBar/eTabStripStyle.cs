@@ -8,6 +8,14 @@ namespace DevComponents.DotNetBar
         Flat,
         Office2007,
         Office2007Document,
-        Metro
+        Metro,
+        SimulatedTheme,
+        Office2010BackstageBlue,
+        BrowserTabReversed,
+        OutlookNonEdge,
+        Office2010Backstage,
+        StyleManagerControlled,
+        OneNote,
+        VS2005Document
     }
 }

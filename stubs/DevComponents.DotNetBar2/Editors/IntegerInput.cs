@@ -54,6 +54,13 @@ namespace DevComponents.Editors
 
         public int MinValue { get; set; } = int.MinValue;
 
+        /// <summary>Whether the value can only be read: the box takes no typing.</summary>
+        public bool IsInputReadOnly
+        {
+            get { return ReadOnly; }
+            set { ReadOnly = value; }
+        }
+
         public int MaxValue { get; set; } = int.MaxValue;
 
         public bool ShowUpDown { get; set; }

@@ -10,5 +10,7 @@ namespace NormeLin.Plm.Analysis.GadgetRegroup
         Week,
         Month,
         Year,
+        // The name Jalvavel.Processes.Plm's GadgetLoader (082) uses for no date regroup, which GetDateRegroupementype gives as Any.
+        None = Any,
     }
 }

@@ -34,6 +34,16 @@ namespace NormeLin.Plm.Plan.Task
         #endregion
         public event EventHandler LinksInitialize;
 
+        // Names of the row properties, as PropertyChanged raises them (the column names; "Links" for the links).
+        public const string IdPropertyName = "TSK_ID";
+        public const string NamPropertyName = "TSK_NAM";
+        public const string DurationPropertyName = "TSK_DURATION";
+        public const string EarlyStartPropertyName = "TSK_EARLY_START";
+        public const string LateStartPropertyName = "TSK_LATE_START";
+        public const string EarlyFinishPropertyName = "TSK_EARLY_FINISH";
+        public const string LateFinishPropertyName = "TSK_LATE_FINISH";
+        public const string LinksPropertyName = "Links";
+
         #region Properties
         public object TSK_ID { get { return this["TSK_ID"]; } }
         public object TSK_NAM { get { return this["TSK_NAM"]; } set { this["TSK_NAM"] = value; } }

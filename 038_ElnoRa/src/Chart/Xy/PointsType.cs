@@ -6,6 +6,10 @@ namespace ElnoRa.Chart.Xy {
     public enum PointsType {
         Bar,
         PointLine,
-        PointDashLine
+        PointDashLine,
+        // Other-version members that Jalvavel.Processes.Plm's GadgetLoader (082) passes; own values (chosen).
+        Undefined,
+        Comparison,
+        Staircase
     }
 }

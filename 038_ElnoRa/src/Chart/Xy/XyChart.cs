@@ -7,6 +7,9 @@ using ValvoNia.Base;
 using System.ComponentModel;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
+using DevComponents.DotNetBar.Charts;
+using DevComponents.DotNetBar.Charts.Style;
+using Colors = ValvoNia.UI.Constants.Colors;
 
 namespace ElnoRa.Chart.Xy
 {

@@ -8,6 +8,11 @@ namespace ZalneBex.Enums.Analysis.Kpi
 		[ValvoNia.Base.Attributes.TradKeyWordAttribute("Nombre alarmes")]
 		AlarmCount,
 		[ValvoNia.Base.Attributes.TradKeyWordAttribute("Nombre messages")]
-		MessageCount
+		MessageCount,
+		/// <summary>Another version's names of AlarmCount and MessageCount (062's KpiResponseMapper and FeedbackCslKpiService).</summary>
+		Alarm = AlarmCount,
+		Message = MessageCount,
+		AlarmsCount = AlarmCount,
+		MessagesCount = MessageCount
 	}
 }

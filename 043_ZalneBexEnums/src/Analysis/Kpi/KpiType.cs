@@ -5,6 +5,10 @@ namespace ZalneBex.Enums.Analysis.Kpi
     /// </summary>
     public enum KpiType
     {
-        Count
+        Count,
+        /// <summary>
+        /// An alarm indicator (062's KpiResponseMapper); chosen value.
+        /// </summary>
+        Alarm = 1
     }
 }

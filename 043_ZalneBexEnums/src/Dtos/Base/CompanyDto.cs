@@ -5,5 +5,10 @@ namespace ZalneBex.Base
 	/// </summary>
 	public class CompanyDto : ICompanyDto
 	{
+		public string Description { get; set; }
+
+		public int Id { get; set; }
+
+		public string Name { get; set; }
 	}
 }

@@ -5,5 +5,8 @@ namespace ZalneBex.Base
 	/// </summary>
 	public class CountryDto : ICountryDto
 	{
+		public int? Id { get; set; }
+
+		public string Name { get; set; }
 	}
 }

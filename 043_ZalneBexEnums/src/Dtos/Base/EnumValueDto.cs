@@ -5,5 +5,12 @@ namespace ZalneBex.Base
 	/// </summary>
 	public class EnumValueDto : IEnumValueDto
 	{
+		public int Id { get; set; }
+
+		public int Index { get; set; }
+
+		public string Text { get; set; }
+
+		public string TranslatedText { get; set; }
 	}
 }

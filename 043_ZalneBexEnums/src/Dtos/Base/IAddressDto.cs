@@ -5,5 +5,16 @@ namespace ZalneBex.Base
 	/// </summary>
 	public interface IAddressDto
 	{
+		string Address1 { get; set; }
+
+		string Address2 { get; set; }
+
+		string City { get; set; }
+
+		string CountryName { get; set; }
+
+		string ZipCode { get; set; }
+
+		string FullAddress { get; set; }
 	}
 }

@@ -5,5 +5,8 @@ namespace ZalneBex.Base
 	/// </summary>
 	public interface ICompanyDto
 	{
+		int Id { get; set; }
+
+		string Name { get; set; }
 	}
 }

@@ -5,5 +5,6 @@ namespace ZalneBex.Base
 	/// </summary>
 	public interface IContactDto
 	{
+		string Email2 { get; set; }
 	}
 }

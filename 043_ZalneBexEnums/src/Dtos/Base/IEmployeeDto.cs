@@ -5,5 +5,12 @@ namespace ZalneBex.Base
 	/// </summary>
 	public interface IEmployeeDto
 	{
+		string Badge { get; set; }
+
+		string FirstName { get; set; }
+
+		int Id { get; set; }
+
+		string Name { get; set; }
 	}
 }

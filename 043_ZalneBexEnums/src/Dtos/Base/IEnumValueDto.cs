@@ -5,5 +5,12 @@ namespace ZalneBex.Base
 	/// </summary>
 	public interface IEnumValueDto
 	{
+		int Id { get; set; }
+
+		int Index { get; set; }
+
+		string Text { get; set; }
+
+		string TranslatedText { get; set; }
 	}
 }

@@ -5,5 +5,14 @@ namespace ZalneBex.Base
 	/// </summary>
 	public interface ILocationDto
 	{
+		int Id { get; set; }
+
+		bool IsDefault { get; set; }
+
+		string Name { get; set; }
+
+		IStorageDto Storage { get; set; }
+
+		int StorageId { get; set; }
 	}
 }

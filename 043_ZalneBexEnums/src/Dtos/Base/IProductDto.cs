@@ -1,3 +1,5 @@
+using ZalneBex.Enums.ProjectManager;
+
 namespace ZalneBex.Base
 {
 	/// <summary>
@@ -5,5 +7,26 @@ namespace ZalneBex.Base
 	/// </summary>
 	public interface IProductDto
 	{
+		string Code { get; set; }
+
+		int FunctionalFamilyId { get; set; }
+
+		int Id { get; set; }
+
+		ProductManagementMode ManagementMode { get; set; }
+
+		string Name { get; set; }
+
+		int TreatmentId { get; set; }
+
+		int UnitId { get; set; }
+
+		double UnitaryWeight { get; set; }
+
+		FunctionalFamilyDto FunctionalFamily { get; set; }
+
+		TreatmentDto Treatment { get; set; }
+
+		UnitDto Unit { get; set; }
 	}
 }

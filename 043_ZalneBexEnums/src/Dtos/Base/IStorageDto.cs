@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ZalneBex.Base
 {
 	/// <summary>
@@ -5,5 +7,14 @@ namespace ZalneBex.Base
 	/// </summary>
 	public interface IStorageDto
 	{
+		int CompanyId { get; set; }
+
+		int Id { get; set; }
+
+		double MaxLength { get; set; }
+
+		string Name { get; set; }
+
+		List<LocationDto> Locations { get; set; }
 	}
 }

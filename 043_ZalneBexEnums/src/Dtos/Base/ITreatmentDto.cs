@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ZalneBex.Base
 {
 	/// <summary>
@@ -5,5 +7,8 @@ namespace ZalneBex.Base
 	/// </summary>
 	public interface ITreatmentDto
 	{
+		int Id { get; set; }
+
+		List<ToolingDto> Toolings { get; set; }
 	}
 }

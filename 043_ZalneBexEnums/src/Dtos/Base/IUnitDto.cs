@@ -5,5 +5,20 @@ namespace ZalneBex.Base
 	/// </summary>
 	public interface IUnitDto
 	{
+		string Category { get; set; }
+
+		double Coefficient { get; set; }
+
+		int Id { get; set; }
+
+		bool IsBaseUnit { get; set; }
+
+		bool IsMetricUnit { get; set; }
+
+		bool IsSystemUnit { get; set; }
+
+		string Name { get; set; }
+
+		string Symbol { get; set; }
 	}
 }

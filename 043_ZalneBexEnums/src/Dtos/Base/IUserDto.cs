@@ -5,5 +5,18 @@ namespace ZalneBex.Base
 	/// </summary>
 	public interface IUserDto
 	{
+		bool Enabled { get; set; }
+
+		string FirstName { get; set; }
+
+		int Id { get; set; }
+
+		string Login { get; set; }
+
+		string Name { get; set; }
+
+		string Pwd { get; set; }
+
+		bool Visible { get; set; }
 	}
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ZalneBex.Base
 {
 	/// <summary>
@@ -5,5 +7,14 @@ namespace ZalneBex.Base
 	/// </summary>
 	public class StorageDto : IStorageDto
 	{
+		public int CompanyId { get; set; }
+
+		public int Id { get; set; }
+
+		public double MaxLength { get; set; }
+
+		public string Name { get; set; }
+
+		public List<LocationDto> Locations { get; set; }
 	}
 }

@@ -5,5 +5,24 @@ namespace ZalneBex.Nesting
 	/// </summary>
 	public interface IPlateOffcutDto
 	{
+		int Id { get; set; }
+
+		double Length { get; set; }
+
+		int MaterialId { get; set; }
+
+		string Name { get; set; }
+
+		int ProfileId { get; set; }
+
+		int Reusable { get; set; }
+
+		string TrackingNumber { get; set; }
+
+		int? TreatmentId { get; set; }
+
+		double? Weight { get; set; }
+
+		double Width { get; set; }
 	}
 }

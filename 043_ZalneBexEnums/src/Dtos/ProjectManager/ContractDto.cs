@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ZalneBex.ProjectManager
 {
 	/// <summary>
@@ -5,5 +7,12 @@ namespace ZalneBex.ProjectManager
 	/// </summary>
 	public class ContractDto : IContractDto
 	{
+		public string Description { get; set; }
+
+		public int Id { get; set; }
+
+		public string Name { get; set; }
+
+		public List<ProjectDto> Projects { get; set; }
 	}
 }

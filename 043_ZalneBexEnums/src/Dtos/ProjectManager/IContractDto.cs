@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ZalneBex.ProjectManager
 {
 	/// <summary>
@@ -5,5 +7,12 @@ namespace ZalneBex.ProjectManager
 	/// </summary>
 	public interface IContractDto
 	{
+		string Description { get; set; }
+
+		int Id { get; set; }
+
+		string Name { get; set; }
+
+		List<ProjectDto> Projects { get; set; }
 	}
 }

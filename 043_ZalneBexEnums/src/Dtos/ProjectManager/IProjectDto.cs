@@ -1,3 +1,6 @@
+using System;
+using ValvoNia.Base.Enums;
+
 namespace ZalneBex.ProjectManager
 {
 	/// <summary>
@@ -5,5 +8,18 @@ namespace ZalneBex.ProjectManager
 	/// </summary>
 	public interface IProjectDto
 	{
+		int CompanyId { get; set; }
+
+		int ContractId { get; set; }
+
+		string Description { get; set; }
+
+		int Id { get; set; }
+
+		string Name { get; set; }
+
+		DrawingStatus Status { get; set; }
+
+		DateTime? FinalDate { get; set; }
 	}
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
@@ -5,5 +7,6 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public class AutoStockOutputResponseDto : IAutoStockOutputResponseDto
 	{
+		public List<AutoStockOutputResultDto> Results { get; set; }
 	}
 }

@@ -1,3 +1,5 @@
+using ZalneBex.Enums.Feedback;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
@@ -5,5 +7,11 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public class AutoStockOutputResultDto : IAutoStockOutputResultDto
 	{
+		public int BarId { get; set; }
+		public int BookingId { get; set; }
+		public int CompanyId { get; set; }
+		public int FfcId { get; set; }
+		public string Message { get; set; }
+		public FeedbackBarStockStatus Status { get; set; }
 	}
 }

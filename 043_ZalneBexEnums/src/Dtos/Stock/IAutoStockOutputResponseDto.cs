@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
@@ -6,5 +8,6 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public interface IAutoStockOutputResponseDto
 	{
+		List<AutoStockOutputResultDto> Results { get; set; }
 	}
 }

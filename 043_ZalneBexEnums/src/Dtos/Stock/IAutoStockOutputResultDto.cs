@@ -1,3 +1,5 @@
+using ZalneBex.Enums.Feedback;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
@@ -5,5 +7,11 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public interface IAutoStockOutputResultDto
 	{
+		int BarId { get; set; }
+		int BookingId { get; set; }
+		int CompanyId { get; set; }
+		int FfcId { get; set; }
+		string Message { get; set; }
+		FeedbackBarStockStatus Status { get; set; }
 	}
 }

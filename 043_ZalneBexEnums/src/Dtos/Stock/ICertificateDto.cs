@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using ZalneBex.Base;
+using ZalneBex.Documents;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
@@ -5,5 +10,18 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public interface ICertificateDto
 	{
+		IEnumValueDto CertificateType { get; set; }
+		int CompanyId { get; set; }
+		DateTime? ControlDateTime { get; set; }
+		CountryDto Country { get; set; }
+		int? CountryId { get; set; }
+		int DocumentFlag { get; set; }
+		List<DocumentDto> Documents { get; set; }
+		int Id { get; set; }
+		string Number { get; set; }
+		bool OnlyAddDocuments { get; set; }
+		DateTime? ShippingDateTime { get; set; }
+		ISupplierDto Supplier { get; set; }
+		List<TrackingDto> Trackings { get; set; }
 	}
 }

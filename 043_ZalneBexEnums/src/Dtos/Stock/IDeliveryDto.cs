@@ -1,3 +1,8 @@
+using ZalneBex.Documents;
+using System.Collections.Generic;
+using System;
+using ZalneBex.Base;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
@@ -5,5 +10,27 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public interface IDeliveryDto
 	{
+		string Comment1 { get; set; }
+		string Comment2 { get; set; }
+		string Comment3 { get; set; }
+		int CompanyId { get; set; }
+		DateTime DeliveryDateTime { get; set; }
+		int DeliveryDetailId { get; set; }
+		EmployeeDto Employee { get; set; }
+		int? EmployeeId { get; set; }
+		int Id { get; set; }
+		ILocationDto Location { get; set; }
+		int? LocationId { get; set; }
+		string Number { get; set; }
+		bool OnlyAddDocuments { get; set; }
+		IOrderDto Order { get; set; }
+		int OrderId { get; set; }
+		StorageDto Storage { get; set; }
+		int? StorageId { get; set; }
+		double? TotalAmount { get; set; }
+
+		DeliveryDetailDtoList Details { get; set; }
+
+		List<DocumentDto> Documents { get; set; }
 	}
 }

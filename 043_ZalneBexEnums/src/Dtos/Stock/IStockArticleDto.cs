@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using ZalneBex.Base;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
@@ -5,5 +8,25 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public interface IStockArticleDto
 	{
+		bool DeleteThresholdsNotInList { get; set; }
+		IProfileDto EqualityProfile { get; set; }
+		string ExtKey { get; set; }
+		int Id { get; set; }
+		IMaterialDto Material { get; set; }
+		int? MaterialId { get; set; }
+		string Name { get; set; }
+		int? PaintingId { get; set; }
+		int? PceId { get; set; }
+		IProductDto Product { get; set; }
+		int? ProductId { get; set; }
+		IProfileDto Profile { get; set; }
+		int? ProfileId { get; set; }
+		IEnumerable<IStorageThresholdDto> StorageThresholds { get; set; }
+		TreatmentDto Treatment { get; set; }
+		int? TreatmentId { get; set; }
+		IUnitDto ValuationUnit { get; set; }
+		int? ValuationUnitId { get; set; }
+
+		bool ThresholdFlag { get; set; }
 	}
 }

@@ -1,3 +1,6 @@
+using ZalneBex.Enums.Stock;
+using ZalneBex.ProjectManager;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
@@ -5,5 +8,11 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public interface IStockMovementProjectDto
 	{
+		StockMovementProjectAllocationType AllocationType { get; set; }
+		int Order { get; set; }
+		IProjectDto Project { get; set; }
+		int ProjectId { get; set; }
+		int StockMovementId { get; set; }
+		double? Weight { get; set; }
 	}
 }

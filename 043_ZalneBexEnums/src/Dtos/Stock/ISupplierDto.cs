@@ -1,3 +1,6 @@
+using ZalneBex.Enums.Stock;
+using System.Collections.Generic;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
@@ -5,5 +8,12 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public interface ISupplierDto
 	{
+		string Code { get; set; }
+		string Description { get; set; }
+		int Id { get; set; }
+		string Name { get; set; }
+		SupplierType SupplierType { get; set; }
+
+		List<SupplierAddressDto> Addresses { get; set; }
 	}
 }

@@ -1,3 +1,6 @@
+using ZalneBex.Base;
+using ZalneBex.Nesting;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
@@ -5,5 +8,10 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public interface ITrackingBarcodeInfoDto
 	{
+		double Length { get; set; }
+		LocationDto Location { get; set; }
+		PlateOffcutDto PlateOffcut { get; set; }
+		TrackingDto Tracking { get; set; }
+		double Width { get; set; }
 	}
 }

@@ -5,5 +5,7 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public class ImportOrderDetailsResponse
 	{
+		public int[] ClearedPurchaseRequest { get; set; }
+		public OrderDetailDtoList OrderDetailDtoList { get; set; }
 	}
 }

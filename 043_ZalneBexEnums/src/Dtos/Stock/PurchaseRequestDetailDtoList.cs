@@ -5,7 +5,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// The lines of a purchase request, as PurchaseRequestApiClient saves and reads them.
 	/// </summary>
-	public class PurchaseRequestDetailDtoList : List<PurchaseRequestDetailDto>
+	public class PurchaseRequestDetailDtoList : List<PurchaseRequestDetailDto>, IPurchaseRequestDetailDtoList
 	{
 		public PurchaseRequestDetailDtoList()
 		{

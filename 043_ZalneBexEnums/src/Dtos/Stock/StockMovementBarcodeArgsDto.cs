@@ -1,9 +1,15 @@
+using System;
+using ZalneBex.Enums.Stock;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
 	/// The arguments of a stock movement barcode query (StockMovementApiClient.GetStockMovementBarcodeInfos).
 	/// </summary>
-	public class StockMovementBarcodeArgsDto
+	public class StockMovementBarcodeArgsDto : IStockMovementBarcodeArgsDto
 	{
+		public DateTime DateTime { get; set; }
+		public TrackingExpandMode ExpandMode { get; set; }
+		public int StockMovementId { get; set; }
 	}
 }

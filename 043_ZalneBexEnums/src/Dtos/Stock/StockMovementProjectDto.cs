@@ -1,3 +1,6 @@
+using ZalneBex.Enums.Stock;
+using ZalneBex.ProjectManager;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
@@ -5,5 +8,11 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public class StockMovementProjectDto : IStockMovementProjectDto
 	{
+		public StockMovementProjectAllocationType AllocationType { get; set; }
+		public int Order { get; set; }
+		public IProjectDto Project { get; set; }
+		public int ProjectId { get; set; }
+		public int StockMovementId { get; set; }
+		public double? Weight { get; set; }
 	}
 }

@@ -1,9 +1,23 @@
+using System.Collections.Generic;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
 	/// A data object of the stock back-end (Jalvavel.Processes.Base BackendApi clients).
 	/// </summary>
-	public class StockToTermDetailsResultDto
+	public class StockToTermDetailsResultDto : IStockToTermDetailsResultDto
 	{
+		public double CurrentQuantity { get; set; }
+		public double CurrentWeight { get; set; }
+		public double Length { get; set; }
+		public int StockArticleId { get; set; }
+		public double Width { get; set; }
+
+		public string CurrentQuantityThresholdMessage { get; set; }
+
+		public IEnumerable<IncomingBookingInfoDto> IncomingBookings { get; set; }
+		public IEnumerable<IncomingOrderInfoDto> IncomingOrders { get; set; }
+
+		public Dictionary<int, StockToTermWeekDto> Weeks { get; set; }
 	}
 }

@@ -3,7 +3,9 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock back-end (Jalvavel.Processes.Base BackendApi clients).
 	/// </summary>
-	public class SupplierImportResultDto
+	public class SupplierImportResultDto : ISupplierImportResultDto
 	{
+		public string Details { get; set; }
+		public int LineNumber { get; set; }
 	}
 }

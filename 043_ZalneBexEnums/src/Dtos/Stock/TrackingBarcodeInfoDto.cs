@@ -1,3 +1,6 @@
+using ZalneBex.Base;
+using ZalneBex.Nesting;
+
 namespace ZalneBex.Stock
 {
 	/// <summary>
@@ -5,5 +8,10 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public class TrackingBarcodeInfoDto : ITrackingBarcodeInfoDto
 	{
+		public double Length { get; set; }
+		public LocationDto Location { get; set; }
+		public PlateOffcutDto PlateOffcut { get; set; }
+		public TrackingDto Tracking { get; set; }
+		public double Width { get; set; }
 	}
 }

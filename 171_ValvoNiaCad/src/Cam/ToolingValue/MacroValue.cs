@@ -10,6 +10,9 @@ namespace ValvoNia.Cad.Cam.ToolingValue;
 
 public class MacroValue : INotifyPropertyChanged, IComparable
 {
+    /// <summary>The name of the property that holds a macro value (the editors' Value), as their PropertyChanged raises it.</summary>
+    public const string PropertyName = "Value";
+
     private string macroName;
     private CamMacroTechnology process;
     private double valueA;

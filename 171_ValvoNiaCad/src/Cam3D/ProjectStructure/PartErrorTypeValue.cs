@@ -13,5 +13,12 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         FoldingIllegal,
         OpenShell,
         ReplacedByDstv,
+        // Other-version members (ValvoNia.Base.TradCombos.PartErrorTypeValue) that Jalvavel.Processes.Plm's part error fixes and import (082) name; own values (chosen).
+        Empty,
+        HoleError,
+        Macro,
+        Part,
+        PartMacroProblem,
+        PartMajorError,
     }
 }

@@ -7,6 +7,15 @@ namespace DevComponents.DotNetBar.Charts.Style
 {
     public class Background : IDisposable
     {
+        public Background()
+        {
+        }
+
+        public Background(Color color)
+        {
+            Color1 = color;
+        }
+
         public Color Color1 { get; set; }
         public Color Color2 { get; set; }
         public HatchFillType HatchFillType { get; set; }

@@ -16,6 +16,7 @@ namespace DevComponents.DotNetBar.Charts.Style
         public DropShadowVisualStyle DropShadow { get; } = new DropShadowVisualStyle();
         public Font Font { get; set; }
         public Color TextColor { get; set; }
+        public BorderColor BorderColor { get; set; } = new BorderColor();
         public Alignment Alignment { get; set; }
 
         public virtual void Dispose()

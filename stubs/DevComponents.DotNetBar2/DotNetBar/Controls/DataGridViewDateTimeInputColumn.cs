@@ -29,6 +29,20 @@ namespace DevComponents.DotNetBar.Controls
 
         public bool AllowEmptyState { get; set; }
 
+        /// <summary>The earliest date the column's input takes.</summary>
+        public System.DateTime MinDate
+        {
+            get => DateTimeInput.MinDate;
+            set => DateTimeInput.MinDate = value;
+        }
+
+        /// <summary>The latest date the column's input takes.</summary>
+        public System.DateTime MaxDate
+        {
+            get => DateTimeInput.MaxDate;
+            set => DateTimeInput.MaxDate = value;
+        }
+
         public eHorizontalAlignment InputHorizontalAlignment { get; set; }
     }
 }

@@ -5,18 +5,14 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar.Layout
 {
-    public class LayoutControlItem
+    public class LayoutControlItem : LayoutItemBase
     {
         public Control Control { get; set; }
 
-        public string Name { get; set; }
-
-        public string Text { get; set; } = "";
-
-        public int Width { get; set; }
-
-        public int Height { get; set; }
-
-        public Size MinSize { get; set; }
+        internal override void Arrange(Rectangle bounds)
+        {
+            if (Control != null)
+                Control.Bounds = bounds;
+        }
     }
 }

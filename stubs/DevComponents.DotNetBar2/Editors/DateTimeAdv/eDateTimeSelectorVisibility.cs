@@ -7,6 +7,7 @@ namespace DevComponents.Editors.DateTimeAdv
     {
         DateSelector,
         TimeSelector,
-        Both
+        Both,
+        Hidden
     }
 }

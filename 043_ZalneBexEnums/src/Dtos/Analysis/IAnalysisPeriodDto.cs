@@ -1,0 +1,9 @@
+namespace ZalneBex.Analysis
+{
+	/// <summary>
+	/// An analysis period.
+	/// </summary>
+	public interface IAnalysisPeriodDto
+	{
+	}
+}

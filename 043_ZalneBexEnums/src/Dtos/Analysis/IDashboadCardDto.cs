@@ -1,0 +1,9 @@
+namespace ZalneBex.Analysis
+{
+	/// <summary>
+	/// A dashboard card.
+	/// </summary>
+	public interface IDashboadCardDto
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace ZalneBex.Analysis
+{
+	/// <summary>
+	/// A counted indicator value.
+	/// </summary>
+	public interface IKpiCountValueDto
+	{
+		int Value { get; set; }
+	}
+}

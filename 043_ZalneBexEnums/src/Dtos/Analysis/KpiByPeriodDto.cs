@@ -1,0 +1,9 @@
+namespace ZalneBex.Analysis
+{
+	/// <summary>
+	/// Key performance indicators of one period.
+	/// </summary>
+	public class KpiByPeriodDto : IKpiByPeriodDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Analysis
+{
+	/// <summary>
+	/// Key performance indicators of one workstation.
+	/// </summary>
+	public class KpiByWorkstationDto : IKpiByWorkstationDto
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace ZalneBex.Analysis
+{
+	/// <summary>
+	/// A counted indicator value.
+	/// </summary>
+	public class KpiCountValueDto : IKpiCountValueDto
+	{
+		public int Value { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Analysis
+{
+	/// <summary>
+	/// A key performance indicator answer for one key.
+	/// </summary>
+	public class KpiKeyResponseDto : IKpiKeyResponseDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A functional family.
+	/// </summary>
+	public interface IFunctionalFamilyDto
+	{
+	}
+}

@@ -1,0 +1,12 @@
+namespace ZalneBex.Base
+{
+	/// <summary>
+	/// A tooling.
+	/// </summary>
+	public interface IToolingDto
+	{
+		int? CompanyId { get; set; }
+
+		int Id { get; set; }
+	}
+}

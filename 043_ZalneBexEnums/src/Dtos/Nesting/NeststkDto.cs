@@ -1,0 +1,56 @@
+using ValvoNia.Base.Enums;
+using ZalneBex.Enums.Nesting;
+using ZalneBex.Stock;
+
+namespace ZalneBex.Nesting
+{
+	/// <summary>
+	/// A nesting stock row (a part of a nesting taken from stock or to buy).
+	/// </summary>
+	public class NeststkDto : INeststkDto
+	{
+		public int? ContractId { get; set; }
+
+		public NestingStockImportOrigin ImportFlag { get; set; }
+
+		public double? Length { get; set; }
+
+		public int? LocationId { get; set; }
+
+		public int? MaterialId { get; set; }
+
+		public int NestingId { get; set; }
+
+		public int? OriginId { get; set; }
+
+		public int? PlateOffcutId { get; set; }
+
+		public int ProfileId { get; set; }
+
+		public int? ProjectId { get; set; }
+
+		public int? Quantity { get; set; }
+
+		public StockType? StockType { get; set; }
+
+		public int? StorageId { get; set; }
+
+		public string TrackingNumber { get; set; }
+
+		public int? TreatmentId { get; set; }
+
+		public double? Width { get; set; }
+
+		public int? BarsQuantity { get; set; }
+
+		public int Id { get; set; }
+
+		public int PurchaseRequestDetailNumber { get; set; }
+
+		public IStockArticleDto StockArticle { get; set; }
+
+		public int? StockArticleId { get; set; }
+
+		public int? TrackingId { get; set; }
+	}
+}

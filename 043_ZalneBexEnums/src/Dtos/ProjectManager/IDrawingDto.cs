@@ -1,0 +1,9 @@
+namespace ZalneBex.ProjectManager
+{
+	/// <summary>
+	/// A drawing of a project.
+	/// </summary>
+	public interface IDrawingDto
+	{
+	}
+}

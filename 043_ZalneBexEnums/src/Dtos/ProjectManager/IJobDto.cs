@@ -1,0 +1,9 @@
+namespace ZalneBex.ProjectManager
+{
+	/// <summary>
+	/// A job of a project.
+	/// </summary>
+	public interface IJobDto
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.ProjectManager
+{
+	/// <summary>
+	/// A phase of a project.
+	/// </summary>
+	public interface IPhaseDto
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using ZalneBex.Enums.Stock;
+
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
+	/// </summary>
+	public class GenerateTrackingLabelsArgsDto
+	{
+		public string Guid { get; set; }
+
+		public TrackingLabelBarcodeType BarcodeType { get; set; }
+	}
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
+	/// </summary>
+	public interface IImportInventoryDetailsResponse
+	{
+		List<string> ErrorList { get; set; }
+		List<IStockMovementDto> ProcessedInventories { get; set; }
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+using ZalneBex.Base;
+using ZalneBex.Enums.Stock;
+
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
+	/// </summary>
+	public interface IPurchaseRequestStatusDto
+	{
+		EmployeeDto Employee { get; set; }
+		int? EmployeeId { get; set; }
+		int PurchaseRequestId { get; set; }
+		PurchaseRequestStatusValue Status { get; set; }
+		DateTime StatusDateTime { get; set; }
+	}
+}

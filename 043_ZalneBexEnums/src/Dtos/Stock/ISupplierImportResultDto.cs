@@ -1,0 +1,11 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
+	/// </summary>
+	public interface ISupplierImportResultDto
+	{
+		string Details { get; set; }
+		int LineNumber { get; set; }
+	}
+}

@@ -1,0 +1,10 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
+	/// </summary>
+	public interface ITrackingLabelsGenerationResultDto
+	{
+		string Guid { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A data object of the stock services (Jalvavel.Logic).
+	/// </summary>
+	public interface ITrackingOriginDto
+	{
+	}
+}

@@ -1,0 +1,15 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A data object of the stock services (Jalvavel.Logic).
+	/// </summary>
+	public class OrderDetailToProcessProductionChangeDto : IOrderDetailToProcessProductionChangeDto
+	{
+		public int Id { get; set; }
+		public double Length { get; set; }
+		public double NewQuantity { get; set; }
+		public double Quantity { get; set; }
+		public string StockArticleName { get; set; }
+		public double Width { get; set; }
+	}
+}

@@ -1,0 +1,16 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A data object of the stock services (Jalvavel.Logic).
+	/// </summary>
+	public class PriceEnquiryDetailToProcessProductionChangeDto : IPriceEnquiryDetailToProcessProductionChangeDto
+	{
+		public int Id { get; set; }
+		public double Length { get; set; }
+		public double PudPreviousQuantity { get; set; }
+		public double PudQuantity { get; set; }
+		public double Quantity { get; set; }
+		public string StockArticleName { get; set; }
+		public double Width { get; set; }
+	}
+}

@@ -1,0 +1,18 @@
+namespace ZalneBex.Stock
+{
+	/// <summary>
+	/// A data object of the stock services (Jalvavel.Logic).
+	/// </summary>
+	public class PriceEnquirySupplierDto : IPriceEnquirySupplierDto
+	{
+		public int NewOrderEmployeeId { get; set; }
+		public string NewOrderNumber { get; set; }
+		public int? PriceEnquiryId { get; set; }
+		public int SupplierId { get; set; }
+		public string SupplierReference { get; set; }
+
+		public string SupplierName { get; set; }
+
+		public bool IsToExportAtMail { get; set; }
+	}
+}

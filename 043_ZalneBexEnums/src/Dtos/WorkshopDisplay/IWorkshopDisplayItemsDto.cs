@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace ZalneBex.WorkshopDisplay
+{
+	/// <summary>
+	/// The items of a workshop display.
+	/// </summary>
+	public interface IWorkshopDisplayItemsDto : IList<IWorkshopDisplayItemDto>
+	{
+	}
+}
