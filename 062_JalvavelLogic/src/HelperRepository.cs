@@ -8,7 +8,6 @@ namespace Jalvavel.Logic
     using ZalneBex.Base;
     using ZalneBex.Enums;
 
-    using HelpersGeneric = ValvoNia.Base.Helpers;
 
     internal static partial class Helper
     {

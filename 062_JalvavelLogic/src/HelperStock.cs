@@ -5,7 +5,6 @@ namespace Jalvavel.Logic
 
     using ValvoNia.Base.Extensions;
     using Jalvavel.Logic.Services.Base;
-    using Jalvavel.Logic.Services.LineCalculation;
     using ZalneBex.Base;
     using ZalneBex.Stock;
 
@@ -13,7 +12,7 @@ namespace Jalvavel.Logic
     /// Line amount and unit price routines mirror each other per unit category, so a change to one
     /// formula needs the matching change in the other.
     /// </summary>
-    public static class HelperStock
+    public static partial class HelperStock
     {
         /// <summary>
         /// Returns 0 for a null article or when neither profile and material nor product gives a

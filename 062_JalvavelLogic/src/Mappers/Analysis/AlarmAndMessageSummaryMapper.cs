@@ -1,8 +1,8 @@
 using Jalvavel.Logic.Objects.Analysis;
 using Jalvavel.Logic.Objects.Analysis.Helpers;
-using ZalneBex.Analysis;
 using ZalneBex.Enums.Analysis;
 using System.Collections.Generic;
+using ZalneBex.Analysis;
 
 namespace Jalvavel.Logic.Mappers.Analysis
 {

@@ -1,6 +1,6 @@
-using ZalneBex.Analysis;
 using Jalvavel.Logic.Objects.Analysis;
 using System.Collections.Generic;
+using ZalneBex.Analysis;
 
 namespace Jalvavel.Logic.Mappers.Analysis
 {

@@ -1,7 +1,7 @@
 using Jalvavel.Logic.Objects.Analysis;
-using ZalneBex.Analysis;
 using System.Collections.Generic;
 using System.Linq;
+using ZalneBex.Analysis;
 
 namespace Jalvavel.Logic.Mappers.Analysis
 {

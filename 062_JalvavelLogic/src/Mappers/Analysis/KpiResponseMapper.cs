@@ -1,6 +1,6 @@
 using System;
-using ZalneBex.Analysis;
 using ZalneBex.Enums.Analysis.Kpi;
+using ZalneBex.Analysis;
 
 namespace Jalvavel.Logic.Mappers.Analysis
 {

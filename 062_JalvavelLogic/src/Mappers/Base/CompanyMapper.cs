@@ -15,7 +15,7 @@ namespace Jalvavel.Logic.Mappers.Base
         #region Methodes Internal
 
         internal static CompanyDto CompanyToCompanyDto(
-            ICompany company)
+            this ICompany company)
         {
             CompanyDto _dtoObj = null;
 

@@ -1,10 +1,10 @@
 #region using
 
-using JetBrains.Annotations;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Objects.Base;
 using ZalneBex.Base;
 using System.Collections.Generic;
+using JetBrains.Annotations;
 
 #endregion using
 

@@ -20,7 +20,7 @@ namespace Jalvavel.Logic.Mappers.Exceptions
             // branch would never run for it.
             if (ex is LogicException logicException)
             {
-                if (logicException.ErrorCode == Model.Enums.ErrorCode.ExistingMachineCharacteristics)
+                if (logicException.ErrorCode == ZalneBex.Enums.ErrorCode.ExistingMachineCharacteristics)
                 {
                     statusCode = HttpStatusCode.Conflict;
                 }

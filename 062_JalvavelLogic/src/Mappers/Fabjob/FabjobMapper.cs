@@ -1,6 +1,6 @@
 using Jalvavel.Logic.Objects.Fabjob;
-using ZalneBex.Fabjob;
 using System.Collections.Generic;
+using ZalneBex.Fabjob;
 
 namespace Jalvavel.Logic.Mappers.Fabjob
 {

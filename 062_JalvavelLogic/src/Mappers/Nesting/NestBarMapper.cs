@@ -14,7 +14,7 @@ namespace Jalvavel.Logic.Mappers.Nesting
             /// Builds a new bar from a transfer object by copying each property one to one. A null
             /// input gives null, not an empty bar.
             /// </summary>
-            internal static Objects.Nesting.INestBar NestBarDto(Model.Nesting.INestBarDto nestBarDto)
+            internal static Objects.Nesting.INestBar NestBarDto(ZalneBex.Nesting.INestBarDto nestBarDto)
             {
                 Objects.Nesting.INestBar nestBar = null;
                 if (nestBarDto != null)
@@ -94,15 +94,15 @@ namespace Jalvavel.Logic.Mappers.Nesting
             /// Builds a new transfer object from a bar by copying each property one to one. A null
             /// bar gives null.
             /// </summary>
-            internal static Model.Nesting.INestBarDto NestBar(Objects.Nesting.INestBar nestBar)
+            internal static ZalneBex.Nesting.INestBarDto NestBar(Objects.Nesting.INestBar nestBar)
             {
-                Model.Nesting.INestBarDto nestBarDto = null;
+                ZalneBex.Nesting.INestBarDto nestBarDto = null;
                 if (nestBar != null)
                 {
                     // This direction also copies ContractId and ProjectId, which the
                     // transfer-to-bar mapping leaves out. If a field is added to either side, both
                     // initialisers need updating.
-                    nestBarDto = new Model.Nesting.NestBarDto
+                    nestBarDto = new ZalneBex.Nesting.NestBarDto
                     {
                         Id = nestBar.Id,
                         NestingId = nestBar.NestingId,
@@ -171,9 +171,9 @@ namespace Jalvavel.Logic.Mappers.Nesting
             /// <summary>
             /// Always returns a list, never null. A null or empty input gives an empty list.
             /// </summary>
-            internal static List<Model.Nesting.INestBarDto> NestBarList(List<Objects.Nesting.INestBar> nestBars)
+            internal static List<ZalneBex.Nesting.INestBarDto> NestBarList(List<Objects.Nesting.INestBar> nestBars)
             {
-                var nestBarDtos = new List<Model.Nesting.INestBarDto>();
+                var nestBarDtos = new List<ZalneBex.Nesting.INestBarDto>();
                 if ((nestBars != null) && (nestBars.Count > 0))
                 {
                     // Order and count are kept as they are. A null element becomes a null entry in

@@ -3,8 +3,8 @@ namespace Jalvavel.Logic.Mappers.Nesting
     using Logic.Objects.Nesting;
     using Logic.Objects.Stock;
     using Mappers.Stock;
-    using Model.Nesting;
-    using Model.Stock;
+    using ZalneBex.Nesting;
+    using ZalneBex.Stock;
     using ValvoNia.Base.Extensions;
 
     /// <summary>

@@ -14,7 +14,7 @@ namespace Jalvavel.Logic.Mappers.Nesting
             /// Builds a new item from a transfer object by copying each property one to one. A null
             /// input gives null.
             /// </summary>
-            internal static Objects.Nesting.INestItem NestItemDto(Model.Nesting.INestItemDto nestItemDto)
+            internal static Objects.Nesting.INestItem NestItemDto(ZalneBex.Nesting.INestItemDto nestItemDto)
             {
                 Objects.Nesting.INestItem nestItem = null;
                 if (nestItemDto != null)
@@ -51,12 +51,12 @@ namespace Jalvavel.Logic.Mappers.Nesting
             /// <summary>
             /// Builds a new transfer object from an item. A null item gives null.
             /// </summary>
-            internal static Model.Nesting.INestItemDto NestItem(Objects.Nesting.INestItem nestItem)
+            internal static ZalneBex.Nesting.INestItemDto NestItem(Objects.Nesting.INestItem nestItem)
             {
-                Model.Nesting.INestItemDto nestItemDto = null;
+                ZalneBex.Nesting.INestItemDto nestItemDto = null;
                 if (nestItem != null)
                 {
-                    nestItemDto = new Model.Nesting.NestItemDto
+                    nestItemDto = new ZalneBex.Nesting.NestItemDto
                     {
                         BarId = nestItem.BarId,
                         Order = nestItem.Order,
@@ -82,9 +82,9 @@ namespace Jalvavel.Logic.Mappers.Nesting
             /// <summary>
             /// Always returns a list, never null. A null or empty input gives an empty list.
             /// </summary>
-            internal static List<Model.Nesting.INestItemDto> NestItemList(List<Objects.Nesting.INestItem> nestItems)
+            internal static List<ZalneBex.Nesting.INestItemDto> NestItemList(List<Objects.Nesting.INestItem> nestItems)
             {
-                var nestItemDtos = new List<Model.Nesting.INestItemDto>();
+                var nestItemDtos = new List<ZalneBex.Nesting.INestItemDto>();
                 if ((nestItems != null) && (nestItems.Count > 0))
                 {
                     // Order and count are kept as they are. A null element maps to a null entry,

@@ -12,12 +12,12 @@ namespace Jalvavel.Logic.Mappers.Nesting
         /// Returns null for null input. The return type is the concrete transfer class, so the list
         /// and dictionary methods below can store it as the interface.
         /// </summary>
-        internal static Model.Nesting.NestingDto NestingToNestingDto(Objects.Nesting.INesting nesting)
+        internal static ZalneBex.Nesting.NestingDto NestingToNestingDto(Objects.Nesting.INesting nesting)
         {
-            Model.Nesting.NestingDto nestingDto = null;
+            ZalneBex.Nesting.NestingDto nestingDto = null;
             if (nesting != null)
             {
-                nestingDto = new Model.Nesting.NestingDto();
+                nestingDto = new ZalneBex.Nesting.NestingDto();
                 nestingDto.Id = nesting.Id;
                 nestingDto.Number = nesting.Number;
                 nestingDto.Description = nesting.Description;
@@ -29,7 +29,7 @@ namespace Jalvavel.Logic.Mappers.Nesting
         /// <summary>
         /// Reverse of NestingToNestingDto, covering the same four fields. A null input gives null.
         /// </summary>
-        internal static Objects.Nesting.Nesting NestingDtoToNesting(Model.Nesting.INestingDto nestingDto)
+        internal static Objects.Nesting.Nesting NestingDtoToNesting(ZalneBex.Nesting.INestingDto nestingDto)
         {
             Objects.Nesting.Nesting nesting = null;
             if (nestingDto != null)
@@ -48,12 +48,12 @@ namespace Jalvavel.Logic.Mappers.Nesting
         /// Unlike the bar and item list mappers, a null input gives null here, and only a non-null
         /// input gives a list, which may be empty.
         /// </summary>
-        internal static List<Model.Nesting.INestingDto> NestingListToNestingListDto(List<Objects.Nesting.INesting> nestingList)
+        internal static List<ZalneBex.Nesting.INestingDto> NestingListToNestingListDto(List<Objects.Nesting.INesting> nestingList)
         {
-            List<Model.Nesting.INestingDto> nestingListDto = null;
+            List<ZalneBex.Nesting.INestingDto> nestingListDto = null;
             if (nestingList != null)
             {
-                nestingListDto = new List<Model.Nesting.INestingDto>();
+                nestingListDto = new List<ZalneBex.Nesting.INestingDto>();
                 if (nestingList.Count > 0)
                 {
                     foreach (var nesting in nestingList)
@@ -67,12 +67,12 @@ namespace Jalvavel.Logic.Mappers.Nesting
         /// Extension method that keys each mapped plan by its Id. A null list gives null, and an
         /// empty list gives an empty dictionary.
         /// </summary>
-        internal static Dictionary<int, Model.Nesting.INestingDto> ToDtoDictionary(this List<Objects.Nesting.INesting> nestingList)
+        internal static Dictionary<int, ZalneBex.Nesting.INestingDto> ToDtoDictionary(this List<Objects.Nesting.INesting> nestingList)
         {
-            Dictionary<int, Model.Nesting.INestingDto> nestingListDto = null;
+            Dictionary<int, ZalneBex.Nesting.INestingDto> nestingListDto = null;
             if (nestingList != null)
             {
-                nestingListDto = new Dictionary<int, Model.Nesting.INestingDto>();
+                nestingListDto = new Dictionary<int, ZalneBex.Nesting.INestingDto>();
                 if (nestingList.Count > 0)
                 {
                     // Dictionary.Add throws ArgumentException if two plans share an Id. A null

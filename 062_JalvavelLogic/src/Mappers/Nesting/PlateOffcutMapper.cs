@@ -1,7 +1,7 @@
 namespace Jalvavel.Logic.Mappers.Nesting
 {
     using Logic.Objects.Nesting;
-    using Model.Nesting;
+    using ZalneBex.Nesting;
 
     /// <summary>
     ///     Mapper for PlateOffcut.

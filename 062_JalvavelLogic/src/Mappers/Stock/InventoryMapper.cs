@@ -6,7 +6,6 @@ namespace Jalvavel.Logic.Mappers.Stock
     using Jalvavel.Logic.Mappers.Base;
     using Jalvavel.Logic.Mappers.Nesting;
     using Jalvavel.Logic.Objects.Stock;
-    using Jalvavel.Logic.Objects.Rolling;
 
     public static class InventoryMapper
     {

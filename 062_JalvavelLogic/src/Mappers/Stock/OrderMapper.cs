@@ -2,9 +2,6 @@ using Jalvavel.Logic.Mappers.Base;
 using Jalvavel.Logic.Mappers.ProjectManager;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.Objects.Production;
-using Jalvavel.Logic.Objects.QM.TestManager;
-using Jalvavel.Logic.Objects.Settings;
 using Jalvavel.Logic.Objects.Stock;
 using ZalneBex.Base;
 using ZalneBex.ProjectManager;
@@ -153,7 +150,7 @@ namespace Jalvavel.Logic.Mappers.Stock
                 // 0, so 0 means "no week known".
                 if (info.DeliveryDateTime != null)
                 {
-                    Tools.WeekNumber weekNumber = Tools.WeekNumber.GetWeekNumber(result.DeliveryDateTime.Value);
+                    ValvoNia.Base.Tools.WeekNumber weekNumber = ValvoNia.Base.Tools.WeekNumber.GetWeekNumber(result.DeliveryDateTime.Value);
                     result.WeekNumber = weekNumber != null ? weekNumber.Number : 0;
                 }
             }
@@ -481,7 +478,7 @@ namespace Jalvavel.Logic.Mappers.Stock
                     // The "as" cast yields null if the mapper returns an approval type other than
                     // OrderApprovalDto, and a null LastApproval also maps to null.
                     result.LastApproval = OrderMapper.ToOrderApprovalDto(order.LastApproval) as OrderApprovalDto;
-                    result.Details = OrderDetailList(order.Details);
+                    result.Details = OrderDetailList((IOrderDetailList)order.Details);
                     result.Statuses = OrderStatusList(order.Statuses);
                     result.CertificateFlag = order.CertificateFlag;
                 }

@@ -1,4 +1,3 @@
-using Jalvavel.Logic.Helpers;
 using Jalvavel.Logic.Mappers.Base;
 using Jalvavel.Logic.Mappers.Nesting;
 using Jalvavel.Logic.Objects.Stock;

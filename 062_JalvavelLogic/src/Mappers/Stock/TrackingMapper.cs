@@ -17,7 +17,7 @@ namespace Jalvavel.Logic.Mappers.Stock
 		/// Copies only the control and shipping dates, country, certificate type, supplier and
 		/// company. Id, Number, DocumentFlag and Documents on the target are left as they were.
 		/// </summary>
-		internal static void UpdateCertificateProperties(ICertificate source, ICertificate target, IEnumerable<ITracking> targetTrackings)
+		internal static void UpdateCertificateProperties(ICertificate source, ICertificate target, IEnumerable<ITracking> targetTrackings = null)
 		{
 			if (target == null)
 			{

@@ -1,15 +1,13 @@
 using Jalvavel.Logic.Mappers.Base;
 using Jalvavel.Logic.Objects.Analysis;
 using Jalvavel.Logic.Objects.WorkshopDisplay;
-using Jalvavel.Logic.Objects.WorkshopDisplay.Interfaces;
 using Jalvavel.Logic.Objects.WorkshopDisplay.Items;
 using Jalvavel.Logic.Services.WorkshopDisplay;
 using ZalneBex.Base;
 using ZalneBex.Enums.WorkshopDisplay;
-using ZalneBex.WorkshopDisplay;
-using ZalneBex.WorkshopDisplay.Interfaces;
 using System;
 using System.Collections.Generic;
+using ZalneBex.WorkshopDisplay;
 
 namespace Jalvavel.Logic.Mappers.WorkshopDisplay
 {    

@@ -1,6 +1,6 @@
 using System;
+using static Jalvavel.Logic.Services.Melbevan.MelbevanApi;
 using Jalvavel.Logic.Objects.Workstation;
-using Jalvavel.Logic.Services.Melbevan.MelbevanApi;
 using ZalneBex.Workstation;
 
 namespace Jalvavel.Logic.Mappers.Workstation

@@ -1,7 +1,7 @@
 using Jalvavel.Logic.Objects.Workstation;
-using ZalneBex.Workstation;
 using System;
 using System.Collections.Generic;
+using ZalneBex.Workstation;
 
 namespace Jalvavel.Logic.Mappers.Workstation
 {

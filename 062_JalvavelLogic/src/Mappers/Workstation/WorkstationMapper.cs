@@ -1,8 +1,8 @@
 using Jalvavel.Logic.Objects.Analysis;
 using Jalvavel.Logic.Objects.Workstation;
+using System.Collections.Generic;
 using ZalneBex.Analysis;
 using ZalneBex.Workstation;
-using System.Collections.Generic;
 
 namespace Jalvavel.Logic.Mappers.Workstation
 {

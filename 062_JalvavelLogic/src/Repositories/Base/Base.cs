@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using NormeLin.Base.Providers.Base;
-using NormeLin.Base.Providers.Objects.Base;
 using Jalvavel.Logic.Objects.Providers.Base;
 
 namespace Jalvavel.Logic.Repositories.Base

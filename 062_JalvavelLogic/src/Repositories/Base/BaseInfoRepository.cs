@@ -1,15 +1,10 @@
 using NormeLin.Base.Providers.Base;
-using NormeLin.Base.Providers.Objects.Base;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Providers.Base;
 using Jalvavel.Logic.Objects.Stock;
 using ZalneBex.Enums.Base;
 using System;
 using System.Collections.Generic;
-using ValvoNia.Base.Plugins;
-using Jalvavel.Logic.Base.WebRequest;
-using Jalvavel.Logic.Objects.Report;
-using Jalvavel.Logic.Objects.BusComp;
 using ZalneBex.Enums.Stock;
 using Jalvavel.Logic.Objects.Rights;
 using Newtonsoft.Json;
@@ -302,7 +297,7 @@ namespace Jalvavel.Logic.Repositories.Base
         }
 
 
-        public List<ILink> GetLinkByIds(HashSet<int> lnkIds, Core.Base.Enums.LinkType type)
+        public List<ILink> GetLinkByIds(HashSet<int> lnkIds, ValvoNia.Base.Enums.LinkType type)
         {
             return baseInfosProvider.GetLinkByIds(lnkIds, type);
         }
@@ -343,12 +338,12 @@ namespace Jalvavel.Logic.Repositories.Base
             baseInfosProvider.ManagePainting(paintingManager);
         }
 
-        public List<ITooling> GetToolingForMachining(int companyId, Core.Base.Enums.Usinage machining)
+        public List<ITooling> GetToolingForMachining(int companyId, ValvoNia.Base.Enums.Usinage machining)
         {
             return baseInfosProvider.GetToolingForMachining(companyId, machining);
         }
 
-        public bool HasToolingForMachining(int companyId, Core.Base.Enums.Usinage machining)
+        public bool HasToolingForMachining(int companyId, ValvoNia.Base.Enums.Usinage machining)
         {
             return baseInfosProvider.HasToolingForMachining(companyId, machining);
         }

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.Objects.File;
 using ZalneBex.Enums.Base;
 using System;
 

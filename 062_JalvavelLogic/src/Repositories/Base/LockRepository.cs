@@ -1,5 +1,4 @@
 using NormeLin.Base.Providers.Base;
-using NormeLin.Base.Providers.Objects.Base;
 using Jalvavel.Logic.Objects.Providers.Base;
 
 namespace Jalvavel.Logic.Repositories.Base
@@ -18,7 +17,7 @@ namespace Jalvavel.Logic.Repositories.Base
 
         #region ILockRepository  Members
 
-        public (Core.Base.Enums.Verrou lockResult, int lockId) AddLock(string programName, string tableName, string key1, string machineId = null)
+        public (ValvoNia.Base.Enums.Verrou result, int lockId) AddLock(string programName, string tableName, string key1, string machineId = null)
         {
             return lockProvider.AddLock(programName, tableName, key1, machineId);
         }

@@ -1,6 +1,5 @@
 using NormeLin.Base.Providers.Base;
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.Objects.Report;
 using System.Collections.Generic;
 
 

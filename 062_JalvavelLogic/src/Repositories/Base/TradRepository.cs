@@ -1,5 +1,4 @@
 using NormeLin.Base.Providers.Base;
-using NormeLin.Base.Providers.Objects.Base;
 using Jalvavel.Logic.Objects.Providers.Base;
 using System.Collections.Generic;
 

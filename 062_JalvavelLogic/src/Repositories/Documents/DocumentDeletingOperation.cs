@@ -1,4 +1,3 @@
-using Jalvavel.Logic.Objects.Documents.Interfaces;
 using System;
 using System.IO;
 using Jalvavel.Logic.Repositories.Base.Interfaces;

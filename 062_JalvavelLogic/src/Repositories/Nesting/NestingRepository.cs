@@ -225,7 +225,7 @@ namespace Jalvavel.Logic.Repositories.Nesting
         /// <summary>
         /// Each entry pairs a project id with a contract id.
         /// </summary>
-        public Dictionary<int, (int prjId, int conId)> GetProjectContractForCutPartByNedIds(HashSet<int> mefIdList)
+        public Dictionary<int, (int cntId, int pjtId)> GetProjectContractForCutPartByNedIds(HashSet<int> mefIdList)
         {
             return this.nestingProvider.GetProjectContractForCutPartByNedIds(mefIdList);
         }

@@ -38,7 +38,7 @@ namespace Jalvavel.Logic.Repositories.Stock
         /// All search keys are forwarded unchanged; by default only active bookings are returned
         /// and expansion stops at the first match.
         /// </summary>
-        public List<IBooking> GetBookings(int cpyId, int cntId, int comId, int nesId, int staId, double len, double wdt, int ploId, int trkId, int locId, BookingStatus bookingStatusFilter = BookingStatus.ActiveOnly, BookingExpandMode bookingExpandMode = BookingExpandMode.First)
+        public List<IBooking> GetBookings(int cpyId, int cntId, int comId, int nesId, int staId, double len, double wdt, int ploId, int trkId, int locId, BookingStatus bookingStatusFilter = BookingStatus.NONE, BookingExpandMode bookingExpandMode = BookingExpandMode.ALL)
         {
             return bookingProvider.GetBookings(cpyId, cntId, comId, nesId, staId, len, wdt, ploId, trkId, locId, bookingStatusFilter, bookingExpandMode);
         }

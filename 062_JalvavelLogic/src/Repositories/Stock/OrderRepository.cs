@@ -181,7 +181,7 @@ namespace Jalvavel.Logic.Repositories.Stock
             return orderProvider.GetCompanyId(ordId);
         }
 
-        public (double? Price, int? UnitId) GetPriceUnitFromLastDetail(int supplierId, int stockArticleId)
+        public (double? prdPrice, int? prdQty) GetPriceUnitFromLastDetail(int supplierId, int stockArticleId)
         {
             return orderProvider.GetPriceUnitFromLastDetail(supplierId, stockArticleId);
         }
@@ -247,7 +247,7 @@ namespace Jalvavel.Logic.Repositories.Stock
         /// The two flags choose which parts of each tuple the provider fills; parts not asked for
         /// can come back null.
         /// </summary>
-        public Dictionary<int, (int? productionProgressPercentage, int? deliveryNumbersQty, string productionNotes)> GetOrderProgressPercentageDeliveryNumbersByIds(HashSet<int> ordIds, bool withProgressPercentage, bool withDeliveryNumbers)
+        public Dictionary<int, (int? progressPercentage, int? deliveryNumbers, string deliveryNumber)> GetOrderProgressPercentageDeliveryNumbersByIds(HashSet<int> ordIds, bool withProgressPercentage, bool withDeliveryNumbers)
         {
             return orderProvider.GetOrderProgressPercentageDeliveryNumbersByIds(ordIds, withProgressPercentage, withDeliveryNumbers);
         }

@@ -240,7 +240,7 @@ namespace Jalvavel.Logic.Repositories.Stock
         {
             return baseInfosProvider.GetProfilesForUnit(unitId);
         }
-        public (IProfile profile, IProfile equality) GetProfileWithEquality(int profileId)
+        public (IProfile, IProfile) GetProfileWithEquality(int profileId)
         {
             return baseInfosProvider.GetProfileWithEquality(profileId);
         }

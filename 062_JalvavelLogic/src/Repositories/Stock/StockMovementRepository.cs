@@ -5,7 +5,6 @@ using Jalvavel.Logic.Objects.Providers;
 using Jalvavel.Logic.Objects.Providers.Stock;
 using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Objects.Stock.Args;
-using Jalvavel.Logic.Objects.Tasks;
 using ZalneBex.Enums.Stock;
 using System;
 using System.Collections.Generic;
@@ -75,7 +74,7 @@ namespace Jalvavel.Logic.Repositories.Stock
                 foreach (var mvtGrp in stockMovements.GroupBy(mvt => mvt.CompanyId))
                 {
                     int companyId = mvtGrp.Key;
-                    Log.WriteLog(Core.Base.Enums.LogEventType.INFO, "Contrôle mouvements pour la company=" + companyId.ToString());
+                    Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, "Contrôle mouvements pour la company=" + companyId.ToString());
                     StockMovementList stockMovementsToSave = new StockMovementList();
                     // The earliest new movement date bounds both the existing-movement query and
                     // the stock-level snapshot, so later movements are replayed from one
@@ -103,7 +102,7 @@ namespace Jalvavel.Logic.Repositories.Stock
                         && mvt.Width == stockMovement.Width
                         && mvt.PlateOffcutId == stockMovement.PlateOffcutId
                         && mvt.LocationId == stockMovement.LocationId
-                        && mvt.MvtOrigin == Model.Enums.Stock.StockMovementOrigin.MOVEMENT_GENERATOR
+                        && mvt.MvtOrigin == ZalneBex.Enums.Stock.StockMovementOrigin.MOVEMENT_GENERATOR
                         && mvt.MvtType == StockMovementType.OUT
                         && mvt.MvtDateTime > stockMovement.MvtDateTime).OrderBy(mvt => mvt.MvtDateTime).FirstOrDefault();
 
@@ -117,7 +116,7 @@ namespace Jalvavel.Logic.Repositories.Stock
                             {
                                 updatedStockMovement.Quantity -= stockMovement.Quantity;
                                 if (updatedStockMovement.Quantity < 0)
-                                    throw new LogicException(Model.Enums.ErrorCode.StockMovementError);
+                                    throw new LogicException(ZalneBex.Enums.ErrorCode.StockMovementError);
                             }
 
                             stockMovementsToSave.Add(updatedStockMovement);
@@ -159,7 +158,7 @@ namespace Jalvavel.Logic.Repositories.Stock
                                     {
                                         qty -= itm.Quantity;
                                         if (qty < 0)
-                                            throw new LogicException(Model.Enums.ErrorCode.StockMovementError);
+                                            throw new LogicException(ZalneBex.Enums.ErrorCode.StockMovementError);
                                     }
                                 }
                             }
@@ -188,7 +187,7 @@ namespace Jalvavel.Logic.Repositories.Stock
                 foreach (var mvtGrp in stockMovements.GroupBy(mvt => mvt.CompanyId))
                 {
                     int companyId = mvtGrp.Key;
-                    Log.WriteLog(Core.Base.Enums.LogEventType.INFO, "Contrôle mouvements pour la company=" + companyId.ToString());
+                    Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, "Contrôle mouvements pour la company=" + companyId.ToString());
                     // Reset for each company, so the returned list holds only the adjustments of
                     // the last company group processed. It is null when the input is null or
                     // empty.
@@ -248,7 +247,7 @@ namespace Jalvavel.Logic.Repositories.Stock
                         && mvt.Width == stockMovementToControl.Width
                         && mvt.PlateOffcutId == stockMovementToControl.PlateOffcutId
                         && mvt.LocationId == stockMovementToControl.LocationId
-                         && mvt.MvtOrigin == Model.Enums.Stock.StockMovementOrigin.MOVEMENT_GENERATOR
+                         && mvt.MvtOrigin == ZalneBex.Enums.Stock.StockMovementOrigin.MOVEMENT_GENERATOR
                         && mvt.MvtType == StockMovementType.OUT
                         && mvt.MvtDateTime > stockMovementToControl.MvtDateTime).OrderBy(mvt => mvt.MvtDateTime).FirstOrDefault();
 
@@ -260,7 +259,7 @@ namespace Jalvavel.Logic.Repositories.Stock
                             {
                                 updatedStockMovement.Quantity -= stockMovementToControl.Quantity;
                                 if(updatedStockMovement.Quantity < 0)
-                                    throw new LogicException(Model.Enums.ErrorCode.StockMovementError);
+                                    throw new LogicException(ZalneBex.Enums.ErrorCode.StockMovementError);
                             }
                             bradavanStockMovement.Add(updatedStockMovement);
 
@@ -295,7 +294,7 @@ namespace Jalvavel.Logic.Repositories.Stock
                                     {
                                         qty -= itm.Quantity;
                                         if (qty < 0)
-                                            throw new LogicException(Model.Enums.ErrorCode.StockMovementError);
+                                            throw new LogicException(ZalneBex.Enums.ErrorCode.StockMovementError);
                                     }
                                 }
                             }

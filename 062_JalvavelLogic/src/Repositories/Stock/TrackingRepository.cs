@@ -5,7 +5,6 @@ using Jalvavel.Logic.Objects.Providers.Stock;
 using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Mappers.Stock;
 using System.Linq;
-using Jalvavel.Logic.Objects.Handling.Enums;
 using Jalvavel.Logic.Repositories.Stock;
 using ZalneBex.Enums.Stock;
 

@@ -1,5 +1,4 @@
 using ValvoNia.Base.Enums;
-using ZalneBex.Analysis;
 using ZalneBex.ProjectManager;
 using System;
 using System.Collections.Generic;
@@ -20,6 +19,7 @@ using Jalvavel.Logic.Services.Ship;
 using Jalvavel.Logic.Services.Stock;
 using Jalvavel.Logic.Services.Base;
 using ValvoNia.Base;
+using ZalneBex.Analysis;
 namespace Jalvavel.Logic.Services.Analysis
 {
     /// <summary>

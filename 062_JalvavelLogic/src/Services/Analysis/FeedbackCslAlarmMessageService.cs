@@ -9,9 +9,9 @@ using Jalvavel.Logic.Objects.Analysis.Helpers;
 using Jalvavel.Logic.Repositories.Analysis;
 using Jalvavel.Logic.Objects.Exceptions;
 using ZalneBex;
-using ZalneBex.Analysis;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Analysis;
+using ZalneBex.Analysis;
 
 namespace Jalvavel.Logic.Services.Analysis
 {

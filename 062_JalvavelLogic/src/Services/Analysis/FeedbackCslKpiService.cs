@@ -2,12 +2,12 @@ using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Mappers.Analysis;
 using Jalvavel.Logic.Objects.Analysis;
 using Jalvavel.Logic.Objects.Analysis.Helpers;
-using ZalneBex.Analysis;
 using ZalneBex.Enums.Analysis;
 using ZalneBex.Enums.Analysis.Kpi;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ZalneBex.Analysis;
 
 namespace Jalvavel.Logic.Services.Analysis
 {

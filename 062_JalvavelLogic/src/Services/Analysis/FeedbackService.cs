@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Jalvavel.Logic.Objects.Analysis;
-using ZalneBex.Analysis;
 using ZalneBex.Enums.Analysis;
+using ZalneBex.Analysis;
 
 namespace Jalvavel.Logic.Services.Analysis
 {

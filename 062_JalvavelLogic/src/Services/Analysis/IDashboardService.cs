@@ -1,6 +1,6 @@
-using ZalneBex.Analysis;
 using System;
 using System.Collections.Generic;
+using ZalneBex.Analysis;
 
 namespace Jalvavel.Logic.Services.Analysis
 {

@@ -2,27 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Jalvavel.Logic.Managers.Base;
 using Jalvavel.Logic.Mappers.Base;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Repositories.Base;
-using Jalvavel.Logic.Validators.Base;
 using ZalneBex.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Dto;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Dao.Base;
-using Jalvavel.Logic.Dao.Finance;
-using Jalvavel.Logic.Objects.Finance;
-using Jalvavel.Logic.Storage.Base;
-using Jalvavel.Logic.Mappers.Finance;
 using Jalvavel.Logic.Objects.Stock;
 using ZalneBex.Enums.Base;
 using Jalvavel.Logic.Mappers.Stock;
 using ZalneBex.Exceptions;
-using Jalvavel.Logic.Repositories.Finance;
-using Jalvavel.Logic.Objects.Planning;
-using Jalvavel.Logic.Mappers.Planning;
 using ZalneBex.Enums;
 using Jalvavel.Logic.Services.Analysis;
 

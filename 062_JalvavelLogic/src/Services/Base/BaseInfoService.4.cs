@@ -1,5 +1,4 @@
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Static;
 using Jalvavel.Logic.Mappers.Base;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Repositories.Base;

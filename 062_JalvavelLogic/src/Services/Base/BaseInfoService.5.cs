@@ -3,6 +3,7 @@ using Jalvavel.Logic.Mappers.Base;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Repositories.Base;
 using ZalneBex.Base;
+using ZalneBex.Stock;
 using ZalneBex.Enums.Base;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,40 +1,18 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Setting;
-using Jalvavel.Logic.Managers.Base;
-using Jalvavel.Logic.Managers.Provider;
 using Jalvavel.Logic.Mappers.Base;
-using Jalvavel.Logic.Mappers.Provider;
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.Objects.Provider;
 using Jalvavel.Logic.Objects.Rights;
 using Jalvavel.Logic.Repositories.Base;
-using Jalvavel.Logic.Repositories.Provider;
-using Jalvavel.Logic.Services.Base.Exceptions;
-using Jalvavel.Logic.Services.Field;
-using Jalvavel.Logic.Validator.Base;
 using ZalneBex.Base;
 using ZalneBex.Enums.Base;
-using ZalneBex.File;
-using ZalneBex.Field;
-using ZalneBex.Provider;
 using ZalneBex.Rights;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using ValvoNia.Base.Module;
-using Jalvavel.Logic.Objects.Provider.SmartStore;
-using Jalvavel.Logic.Repositories.File;
-using ZalneBex.Enums.Tool;
-using Jalvavel.Logic.Mappers.Tool;
-using ZalneBex.Tool;
-using Jalvavel.Logic.Services.Provider;
-using ValvoNia.Base.Logger;
 using BusinessErrorMessageEnum = ZalneBex.Enums.BusinessErrorMessageEnum;
-using ValvoNia.Base.Setting.Application;
-using Jalvavel.Logic.Services.File;
-using Jalvavel.Logic.Services.Schedule;
 
 namespace Jalvavel.Logic.Services.Base
 {

@@ -1,10 +1,8 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using Jalvavel.Logic.Mappers.Base;
-using Jalvavel.Logic.Mappers.Enum;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Repositories.Base;
-using Jalvavel.Logic.Repositories.Planning;
 using ZalneBex.Base;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Base;

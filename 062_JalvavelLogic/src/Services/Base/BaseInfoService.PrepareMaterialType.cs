@@ -7,35 +7,14 @@ using System.Transactions;
 using Newtonsoft.Json;
 
 using ValvoNia;
-using Jalvavel.Logic.DataTypes.Composite;
-using Jalvavel.Logic.Dto.Base;
-using Jalvavel.Logic.Exceptions;
-using Jalvavel.Logic.Extensions.Base;
-using Jalvavel.Logic.Helpers.Base;
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.Services.CommonServices;
-using Sp.Resources;
 using ZalneBex.Base;
 using ZalneBex.Enums;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Enums;
-using Jalvavel.Logic.Extensions;
-using Jalvavel.Logic.Helpers;
 using Jalvavel.Logic.Services;
 using ZalneBex;
-using ZalneBex.DataManagement;
-using ZalneBex.RuleManagement;
-using ZalneBex.Treeview;
-using Jalvavel.Logic.Attributes;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Logic.Objects.DataManagement;
-using Jalvavel.Logic.Services.Common;
-using Jalvavel.Logic.Dto.ApiReponses;
-using Jalvavel.Logic.Objects.RuleManagement;
-using Jalvavel.Logic.Comparer;
-using ZalneBex.Settings;
-using ValvoNia.Interfaces;
 
 namespace Jalvavel.Logic.Services.Base
 {

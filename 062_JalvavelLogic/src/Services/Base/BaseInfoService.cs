@@ -1,11 +1,8 @@
 namespace Jalvavel.Logic.Services.Base
 {
-    using Core.Base;
-    using Core.Base.Enums;
-    using Model;
-    using Model.Base;
-    using Model.Enums;
-    using Model.Enums.Base;
+    using ZalneBex.Base;
+    using ZalneBex.Enums;
+    using ZalneBex.Enums.Base;
     using Objects.Base;
     using Repositories.Base;
     using Repositories.Stock;

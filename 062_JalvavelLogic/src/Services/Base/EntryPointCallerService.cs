@@ -1,4 +1,3 @@
-using Jalvavel.Logic.Entities.Base;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -22,6 +22,7 @@ using System.Text;
 using System.Transactions;
 using System.Xml;
 using System.Xml.Serialization;
+using Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN;
 
 namespace Jalvavel.Logic.Services.Base
 {

@@ -2,6 +2,7 @@ using Jalvavel.Logic.Objects.Stock.ExportDataPNI;
 using ZalneBex.Base;
 using ZalneBex.Stock;
 using System.Collections.Generic;
+using Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN;
 
 namespace Jalvavel.Logic.Services.Base
 {

@@ -1,4 +1,3 @@
-using Jalvavel.Logic.Objects.Utils;
 using System.Collections.Generic;
 
 namespace Jalvavel.Logic.Services.Base

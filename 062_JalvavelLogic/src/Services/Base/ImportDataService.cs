@@ -19,6 +19,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Transactions;
+using Jalvavel.Logic.Objects.Stock.ExportDataSOLVIVAN;
 
 namespace Jalvavel.Logic.Services.Base
 {

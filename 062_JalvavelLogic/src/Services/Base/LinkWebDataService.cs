@@ -3,37 +3,13 @@ using Jalvavel.Logic.Repositories.Base;
 using Jalvavel.Logic.Repositories.Stock;
 using Jalvavel.Logic.Services.Base;
 using ZalneBex.Base;
-using ZalneBex.Company;
-using ZalneBex.Customer;
-using ZalneBex.Documents.BlankingOrder;
-using ZalneBex.Documents.BundleMaterialNeedEntry;
-using ZalneBex.Documents.Command;
-using ZalneBex.Documents.EntryDocument;
-using ZalneBex.Documents.InventoryDocument;
-using ZalneBex.Documents.ProductionOrder;
-using ZalneBex.Documents.Receipt;
-using ZalneBex.Documents.ShipmentDocument;
-using ZalneBex.Document_Relation;
 using ZalneBex.Enums;
 using ZalneBex.Enums.LinkWebData;
-using ZalneBex.Employee;
-using ZalneBex.EntityVerifier;
-using ZalneBex.Label;
-using ZalneBex.Machine;
-using ZalneBex.Person;
-using ZalneBex.Product;
 using ZalneBex.Stock;
-using ZalneBex.Stock.BundleMaterial;
-using ZalneBex.WorkShedule;
 using System.Collections.Generic;
-using ZalneBex.Documents.IssuingInventoryDocument;
-using ZalneBex.Documents.ReceiptDelivery;
 using ValvoNia.Base.Enums;
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.Checkers.Product;
 using System.Linq;
-using ZalneBex.MiscellaneousInflow;
-using ZalneBex.MiscellaneousOutflow;
 
 namespace Jalvavel.Logic.Services.Base
 {

@@ -1,7 +1,6 @@
 using ValvoNia.Base.Enums;
 using Jalvavel.Logic.Repositories.Base;
 using Jalvavel.Logic.Services.Base;
-using ZalneBex.DataModelBase;
 
 namespace Jalvavel.Logic.Services.Base
 {
@@ -28,7 +27,7 @@ namespace Jalvavel.Logic.Services.Base
         /// Returns the lock together with an id; machineId is optional and passed on even when
         /// null.
         /// </summary>
-        public (Verrou verrou, int idE) AddLock(string programName, string tableName, string key1, string machineId = null)
+        public (Verrou code, int lockId) AddLock(string programName, string tableName, string key1, string machineId = null)
         {
             return lockRepository.AddLock(programName, tableName, key1, machineId);
         }

@@ -1,13 +1,8 @@
 using Jalvavel.Logic.Mappers.Base;
-using Jalvavel.Logic.Objects.Sale;
 using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Repositories.Base;
 using Jalvavel.Logic.Services.Base;
-using ZalneBex.Documents.Final_Invoice;
-using ZalneBex.Final_Invoice.Payement;
-using ZalneBex.Sales.Abstract;
 using ZalneBex.Stock;
-using ZalneBex.Stock.FootPrint;
 using System.Collections.Generic;
 
 

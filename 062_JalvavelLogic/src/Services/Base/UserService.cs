@@ -3,7 +3,6 @@ using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Repositories.Base;
 using Jalvavel.Logic.Services.Base;
 using ZalneBex.Base;
-using ZalneBex.User;
 
 namespace Jalvavel.Logic.Services.Base
 {

@@ -1,4 +1,5 @@
 using ZalneBex.Enums;
+using EntryPointCaller = ZalneBex.Enums.EntryPointCaller;
 using System;
 using System.Net.Http;
 using System.Net.Http.Headers;

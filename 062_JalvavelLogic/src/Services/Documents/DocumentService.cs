@@ -291,7 +291,7 @@ namespace Jalvavel.Logic.Services.Documents
                     throw new ArgumentOutOfRangeException(msg);
                 }
 
-                if (!Directory.Exists(path)) {
+                if (!System.IO.Directory.Exists(path)) {
                     string msg = DT.GetText(2214) + path + DT.GetText(2201);
 
                     Log.WriteLog(LogEventType.Error, msg);

@@ -1,7 +1,7 @@
 using Jalvavel.Logic.Objects.Fabjob;
-using ZalneBex.Fabjob;
 using System;
 using System.Collections.Generic;
+using ZalneBex.Fabjob;
 
 namespace Jalvavel.Logic.Services.Fabjob
 {

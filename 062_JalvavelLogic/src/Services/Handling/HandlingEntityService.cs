@@ -7,7 +7,6 @@ using Jalvavel.Logic.Repositories.Handling;
 using Jalvavel.Logic.Repositories.Processing;
 using ZalneBex.Enums.Feedback;
 using ZalneBex.Handling;
-using ZalneBex.Handling.Interfaces;
 
 namespace Jalvavel.Logic.Services.Handling
 {

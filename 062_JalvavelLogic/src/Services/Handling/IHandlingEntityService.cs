@@ -1,5 +1,4 @@
 using ZalneBex.Handling;
-using ZalneBex.Handling.Interfaces;
 
 namespace Jalvavel.Logic.Services.Handling
 {

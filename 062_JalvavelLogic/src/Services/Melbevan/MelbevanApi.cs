@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Core;
 using Jalvavel.Logic.Repositories.Stock;
 using System;
 using System.Collections.Generic;

@@ -166,7 +166,7 @@ namespace Jalvavel.Logic.Services.Nesting
         /// </summary>
         /// <param name="mefIdList">The list of MEF IDs.</param>
         /// <returns>A dictionary where keys are MEF IDs and values are tuples containing contract and project IDs.</returns>
-        Dictionary<int, (int contractId, int projectId)> GetProjectContractForCutPartByNedIds(HashSet<int> mefIdList);
+        Dictionary<int, (int ProjectId, int ContractId)> GetProjectContractForCutPartByNedIds(HashSet<int> mefIdList);
 
         #endregion
     }

@@ -1,9 +1,7 @@
-using ValvoNia.Base.Classes;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.Objects.Logic;
 using Jalvavel.Logic.Objects.Nesting;
 using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Repositories.Nesting;
@@ -11,7 +9,6 @@ using Jalvavel.Logic.Repositories.Stock;
 using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Stock;
 using ZalneBex.Enums.Stock;
-using ZalneBex.Events;
 using ZalneBex.Nesting;
 using ZalneBex.Stock;
 using System;
@@ -35,12 +32,12 @@ namespace Jalvavel.Logic.Services.Nesting
             NestingStockDtoList ls = nestingNestingStockDto.NestingStockDtoList;
             // Only rows with no PlateOffcutId are processed, so CreateBooking never attaches a
             // PlateOffcut when called from this method.
-            List<ZalneBex.Nesting.INeststkDto> ls_ = ls.Where((Model.Nesting.NeststkDto a) => { return a.PlateOffcutId == null; }).ToList<Model.Nesting.INeststkDto>();
+            List<ZalneBex.Nesting.INeststkDto> ls_ = ls.Where((ZalneBex.Nesting.NeststkDto a) => { return a.PlateOffcutId == null; }).ToList<ZalneBex.Nesting.INeststkDto>();
             using (IEnumerator<ZalneBex.Nesting.INeststkDto> nestingStockDtoListEnumerator = ls_.GetEnumerator())
             {
                 while (nestingStockDtoListEnumerator.MoveNext())
                 {
-                    Model.Nesting.INeststkDto nstToProcess = nestingStockDtoListEnumerator.Current;
+                    ZalneBex.Nesting.INeststkDto nstToProcess = nestingStockDtoListEnumerator.Current;
                     // TrackingId is taken from OriginId before the lookups, because the booking
                     // lookup below matches on it and CreateBooking reads TrackingId.Value, which
                     // throws if OriginId was null.

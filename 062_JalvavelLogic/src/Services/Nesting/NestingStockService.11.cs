@@ -1,9 +1,7 @@
 using Newtonsoft.Json;
 using ValvoNia.Base;
-using ValvoNia.Base.Classes;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Extensions.Nesting;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Nesting;
 using Jalvavel.Logic.Objects.Stock;

@@ -2,25 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Base.Enums;
-using Jalvavel.Logic.Helpers.Nesting.BookingHelper;
-using Jalvavel.Logic.Helpers.Stock;
 using Jalvavel.Logic.Mappers.Nesting;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects.Nesting;
 using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Repositories.Nesting;
-using ZalneBex.Doc;
 using ZalneBex.Enums.Nesting;
-using ZalneBex.Fabjob;
 using ZalneBex.Nesting;
 using ZalneBex.Stock;
 using System.Transactions;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Services.Fabjob;
 using Jalvavel.Logic.Services.Stock;
-using ZalneBex.Purchase;
-using ZalneBex.Request;
-using ZalneBex.Uom;
+using ZalneBex.Fabjob;
 using DataSet = System.Data.DataSet;
 
 namespace Jalvavel.Logic.Services.Nesting

@@ -1,12 +1,7 @@
 #region Using
 
-using ValvoNia.Base.Cache;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Helpers;
-using Jalvavel.Logic.Managers;
-using Jalvavel.Logic.Managers.Base;
-using Jalvavel.Logic.Managers.Nesting;
 using Jalvavel.Logic.Mappers.Nesting;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects;
@@ -19,7 +14,6 @@ using ZalneBex.Enums;
 using ZalneBex.Enums.Nesting;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Nesting;
-using ZalneBex.Product;
 using ZalneBex.Stock;
 using System;
 using System.Collections.Generic;

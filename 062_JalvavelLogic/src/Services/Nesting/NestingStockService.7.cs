@@ -4,26 +4,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Infra;
-using ValvoNia.Base.Utils.Helpers;
-using Jalvavel.Logic.Helpers.Base.CacheHelper;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Nesting;
 using Jalvavel.Logic.Objects.Stock;
-using Jalvavel.Logic.Objects.Stock.Dto;
-using Jalvavel.Logic.Repositories.Client;
 using Jalvavel.Logic.Repositories.Nesting;
-using Jalvavel.Logic.Repositories.Project;
 using Jalvavel.Logic.Repositories.Stock;
-using Jalvavel.Logic.Repositories.SystemManagement.Email.Contact;
 using Jalvavel.Logic.Services.Base;
-using Jalvavel.Logic.Services.Email;
 using ZalneBex;
 using ZalneBex.Enums.Nesting;
 using ZalneBex.Enums.Stock;
-using ZalneBex.Infra;
 using ZalneBex.Nesting;
-using ZalneBex.Project;
 using ZalneBex.Stock;
 #endregion
 

@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Services;
 using Jalvavel.Logic.Repositories.Ship;
-using ZalneBex.QueryObjects;
-using Jalvavel.Logic.Services.Master;
 using ZalneBex;
-using Sp.Resource.Logic;
-using Jalvavel.Logic.Objects.Plant;
 using Jalvavel.Logic.Objects.Ship;
 using ZalneBex.Enums;
 using Jalvavel.Logic.Objects.Exceptions;
-using static Jalvavel.Logic.Services.Ship.ShipDashboardService;
 
 namespace Jalvavel.Logic.Services.Ship
 {

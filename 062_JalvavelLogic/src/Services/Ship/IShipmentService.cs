@@ -1,7 +1,7 @@
 using Jalvavel.Logic.Objects.Ship;
-using ZalneBex.Ship;
 using System;
 using System.Collections.Generic;
+using ZalneBex.Ship;
 
 namespace Jalvavel.Logic.Services.Ship
 {

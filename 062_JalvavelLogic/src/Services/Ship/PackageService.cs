@@ -4,16 +4,11 @@ using ZalneBex;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Services;
 using Jalvavel.Logic.Repositories.Ship;
-using Jalvavel.Logic.Repositories.YGG;
 using System.Linq.Expressions;
-using ZalneBex.QueryObjects;
-using Jalvavel.Logic.Services.Master;
 using Jalvavel.Logic.Objects.Ship;
-using Jalvavel.Logic.Objects.Plant;
 using ZalneBex.Enums;
 using Jalvavel.Logic.Services.Stock;
 using Jalvavel.Logic.Objects.Exceptions;
-using static Jalvavel.Logic.Services.Ship.ShipDashboardService;
 
 namespace Jalvavel.Logic.Services.Ship
 {

@@ -1,7 +1,8 @@
+using ZalneBex.Ship;
+using ObvaTec.Framework.Lab.Secrets;
 namespace Jalvavel.Logic.Services.Ship
 {
     using ValvoNia.Base.Extensions;
-    using ObvaTec.Framework.Lab.Secrets;
     using Jalvavel.Logic.Mappers.Ship;
     using Jalvavel.Logic.Mappers.Stock;
     using Jalvavel.Logic.Objects.Base;
@@ -13,7 +14,6 @@ namespace Jalvavel.Logic.Services.Ship
     using ZalneBex.Enums;
     using ZalneBex.Enums.Stock;
     using ZalneBex.ProjectManager;
-    using ZalneBex.Ship;
     using ZalneBex.Stock;
     using System;
     using System.Collections.Generic;

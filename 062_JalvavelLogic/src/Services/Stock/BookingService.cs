@@ -7,7 +7,6 @@ using System.Transactions;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Common;
 using Jalvavel.Logic.Mappers.Nesting;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects;
@@ -20,6 +19,7 @@ using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Nesting;
 using ZalneBex;
 using ZalneBex.Base;
+using ZalneBex.Enums;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Nesting;
 using ZalneBex.Enums.Stock;
@@ -270,7 +270,7 @@ namespace Jalvavel.Logic.Services.Stock
                 return null;
             }
 
-            return bookingList.ToList().ToDtoList();
+            return bookingList.ToList<IBooking>().ToDtoList();
         }
 
         /// <summary>
@@ -594,7 +594,7 @@ namespace Jalvavel.Logic.Services.Stock
                 throw new LogicException(ErrorCode.Stock_InventorySpecificationRequired, null, "Stock article specification required");
             }
 
-            return bookingRepository.GetStockArticleBookings(stockMovement, contractId, projectId, nestingId).ToList().ToDtoList();
+            return bookingRepository.GetStockArticleBookings(stockMovement, contractId, projectId, nestingId).ToList<IBooking>().ToDtoList();
         }
 
         /// <summary>
@@ -648,7 +648,7 @@ namespace Jalvavel.Logic.Services.Stock
             var bookingList = bookingRepository.GetByIds(bookingIdList) as BookingList;
             if (bookingList != null)
             {
-                return bookingList.ToList();
+                return bookingList.ToList<IBooking>();
             }
 
             return null;
@@ -1316,10 +1316,10 @@ namespace Jalvavel.Logic.Services.Stock
                     // Bookings with an unsaved stock article get it created or matched first, so
                     // the booking points at a real stock article id.
                     var sta = stockManagementService.Value.GetOrCreateStockArticlePOCO(booking.StockArticle, false);
-                    if (sta.StockArticlePoco != null && booking.StockArticleId != sta.StockArticlePoco.Id)
+                    if (sta.stockArticle != null && booking.StockArticleId != sta.stockArticle.Id)
                     {
-                        booking.StockArticle.Id = sta.StockArticlePoco.Id;
-                        booking.StockArticleId = sta.StockArticlePoco.Id;
+                        booking.StockArticle.Id = sta.stockArticle.Id;
+                        booking.StockArticleId = sta.stockArticle.Id;
                     }
                 }
 
@@ -1416,10 +1416,10 @@ namespace Jalvavel.Logic.Services.Stock
                         if (booking.StockArticle != null && booking.StockArticle.Id <= 0)
                         {
                             var sta = stockManagementService.Value.GetOrCreateStockArticlePOCO(booking.StockArticle, false);
-                            if (sta.StockArticlePoco != null && booking.StockArticleId != sta.StockArticlePoco.Id)
+                            if (sta.stockArticle != null && booking.StockArticleId != sta.stockArticle.Id)
                             {
-                                booking.StockArticle.Id = sta.StockArticlePoco.Id;
-                                booking.StockArticleId = sta.StockArticlePoco.Id;
+                                booking.StockArticle.Id = sta.stockArticle.Id;
+                                booking.StockArticleId = sta.stockArticle.Id;
                             }
                         }
                     }

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
-using Sp.Base;
-using Sp.Cache.Base;
-using Sp.Cache.Stock;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Mappers.Nesting;
@@ -21,9 +18,7 @@ using ZalneBex.Enums;
 using ZalneBex.Enums.Nesting;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Base;
-using ZalneBex.Fabjob;
 using ZalneBex.Nesting;
-using ZalneBex.Resources;
 using ZalneBex.Stock;
 
 namespace Jalvavel.Logic.Services.Stock

@@ -9,22 +9,15 @@ using Jalvavel.Logic.Repositories.Analysis;
 using Jalvavel.Logic.Repositories.Stock;
 using Jalvavel.Logic.Services.Analysis;
 using Jalvavel.Logic.Services.Base;
-using Jalvavel.Logic.Services.Parameter;
-using ZalneBex.Analysis;
-using ZalneBex.Enums.Footprint;
 using ZalneBex.Enums.Stock;
-using ZalneBex.Parameter;
 using ZalneBex.Stock;
-using ValvoNia.Base.Logger;
 using System.Dynamic;
 using System.Transactions;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Analysis;
 using ZalneBex;
 using DataTable = System.Data.DataTable;
-using ZalneBex.Packing;
 using System.Data;
-using Jalvavel.Logic.Utilitaries;
 
 
 namespace Jalvavel.Logic.Services.Stock

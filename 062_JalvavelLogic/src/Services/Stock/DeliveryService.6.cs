@@ -1,30 +1,22 @@
-using SX.WebCore.MvcInfrastructure.Filters;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Documents;
-using Jalvavel.Logic.Objects.Productions;
 using Jalvavel.Logic.Objects.Stock;
-using Jalvavel.Logic.Repositories.Archive;
 using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Documents;
-using Jalvavel.Logic.Services.Productions;
-using Jalvavel.Logic.Services.Stock.Filters;
 using ZalneBex.Base;
 using ZalneBex.Documents;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Documents;
 using ZalneBex.Enums.Stock;
-using ZalneBex.Productions;
 using ZalneBex.Stock;
-using ZalneBex.Stock.Exports;
 using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
 using IDocument = Jalvavel.Logic.Objects.Documents.IDocument;
 using IDocumentOrigin = Jalvavel.Logic.Objects.Documents.IDocumentOrigin;
 using IStockMovement = Jalvavel.Logic.Objects.Stock.IStockMovement;
-using ZalneBex.Utilities.Exports;
 
 namespace Jalvavel.Logic.Services.Stock
 {

@@ -1,8 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Helpers.Stock;
-using Jalvavel.Logic.Helpers.Tools;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Stock;
@@ -13,7 +11,6 @@ using Jalvavel.Logic.Services.Nesting;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Stock;
-using ZalneBex.Tools.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -272,7 +269,7 @@ namespace Jalvavel.Logic.Services.Stock
 
             deliveryToDelete.RemoveFromDeliveryDetailProjects(ref deliveryToDelete);
 
-            var modificationNotifications = ModificationNotificationRepository.GetFilteredBy(mdf => mdf.Action == Model.Enums.ModificationNotificationActions.Edited &&
+            var modificationNotifications = ModificationNotificationRepository.GetFilteredBy(mdf => mdf.Action == ZalneBex.Enums.ModificationNotificationActions.Edited &&
                                                                                                     ((mdf.ObjectLinkType == ObjectLinkType.Delivery && mdf.ObjectLinkId == deliveryToDelete.Id) 
                                                                                                     || (mdf.ObjectLinkType == ObjectLinkType.Order && mdf.ObjectLinkId == deliveryToDelete.OrderId)
                                                                                                     ));

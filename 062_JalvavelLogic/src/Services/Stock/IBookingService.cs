@@ -59,7 +59,7 @@ namespace Jalvavel.Logic.Services.Stock
         /// </summary>
         bool Unbook(IStockMovementDto stockOutput, int contractId = -1, int projectId = -1, int nestingId = -1);
 
-        (IEnumerable<IBookingDto> bookingList, HashSet<int> nestingIdList) GetUnbooks(IStockMovementDto stockOutput, int contractId = -1, int projectId = -1, int nestingId = -1);
+        (IEnumerable<IBookingDto> UpdateList, HashSet<int> DeleteIdSet) GetUnbooks(IStockMovementDto stockOutput, int contractId = -1, int projectId = -1, int nestingId = -1);
 
         /// <summary>
         /// Unbooks the given quantity from one booking; by default nesting quantities are adjusted

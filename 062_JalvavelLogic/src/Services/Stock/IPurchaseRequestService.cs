@@ -166,13 +166,13 @@ namespace Jalvavel.Logic.Services.Stock
         /// </summary>
         void ManagePurchaseRequest(IPurchaseRequestManager purchaseRequestManager);
 
-        (IPurchaseRequestSave purchaseRequestSave, IPurchaseRequestStatusSave statusSave) PreparePurchaseRequestAfterSaveDetails(
+        (IPurchaseRequestSave purDtoToUpdate, IPurchaseRequestStatusSave purDtoStatusToCreate) PreparePurchaseRequestAfterSaveDetails(
             IPurchaseRequestDto existingPurchaseRequestDto, bool useInnerDetails,
             Objects.Stock.PurchaseRequestDetailList existingDetailList);
 
         ISimpleIndicatorDto GetPurchaseRequestsChangedByProductionIndicator(int companyId = -1);
 
-        (IPurchaseRequestToProcessProductionChangeDto data, IPurchaseRequestDto impactedPur) GetPurchaseRequestDetailToProcessProductionChange(int? purId, int? pudId);
+        (IPurchaseRequestToProcessProductionChangeDto purchaseRequestToProcessProductionChange, IPurchaseRequestDto existingPur) GetPurchaseRequestDetailToProcessProductionChange(int? purId, int? pudId);
 
         /// <summary>
         /// Uses the same optional request/detail pair as the lookup above, plus the list of details

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.Logic.Mappers.Stock;
-using ZalneBex.Configuration.Company;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Ship;
@@ -334,7 +333,7 @@ namespace Jalvavel.Logic.Services.Stock
                     // null both when none are below and when no thresholds exist.
                     IEnumerable<IStockLevelDto> stockArticlesBelowStocks = default;
 
-                    var storageThresholds = stockManagementService.Value.GetStorageThresholds(companyId);
+                    var storageThresholds = stockManagementService.Value.GetStorageThresholds(companyId, null);
 
                     if (storageThresholds?.Any() == true)
                     {

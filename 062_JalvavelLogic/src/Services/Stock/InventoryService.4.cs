@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ValvoNia.Base.Enums;
-using ValvoNia.Translator;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Exceptions;
@@ -17,7 +16,6 @@ using ZalneBex.Base;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Stock;
-using ZalneBex.IO.FileStreamHelper;
 using ZalneBex.Nesting;
 using ZalneBex.Stock;
 

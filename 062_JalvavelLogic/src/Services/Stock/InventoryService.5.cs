@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Base;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Repositories.Base;
 using Jalvavel.Logic.Repositories.Nesting;
@@ -13,7 +12,6 @@ using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Nesting;
 using ZalneBex.Stock;
-using SX.WebCore.MessagesManager;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -3,10 +3,6 @@ using System.Linq;
 
 //Models
 using ZalneBex.Base;
-using ZalneBex.Manufacturing;
-using ZalneBex.Geometry;
-using ZalneBex.Order;
-using ZalneBex.Products;
 using ZalneBex.Nesting;
 using ZalneBex.Stock;
 
@@ -18,10 +14,7 @@ using Jalvavel.Logic.Services.Stock;
 //Enums
 using ZalneBex.Enums;
 using ZalneBex.Enums.Stock;
-using ZalneBex.Enums.Manufacturing;
 using ValvoNia.Base.Enums;
-using ZalneBex.Enums.Document;
-using ZalneBex.Enums.Order;
 using ParameterizationDocumentTreatmentDto = ZalneBex.Productions.ParameterizationDocumentTreatmentDto;
 using JobInstructionDto = ZalneBex.Productions.JobInstructionDto;
 using System.Transactions;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Extensions;
-using Jalvavel.Logic.Helpers;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Exceptions;

@@ -3,12 +3,6 @@ namespace Jalvavel.Logic.Services.Stock
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Base.Helpers;
-    using ValvoNia.Base.Models;
-    using ValvoNia.Common;
-    using ValvoNia.Common.Mappers;
-    using ValvoNia.Common.Models;
-    using Jalvavel.Logic.Interfaces;
     using Jalvavel.Logic.Objects.Stock;
     using ZalneBex;
     using ZalneBex.Enums;

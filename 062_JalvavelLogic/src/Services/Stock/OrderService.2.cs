@@ -1,21 +1,13 @@
 #region Using Directives
 
-using SX.WebCore.Services;
 
 using System.Collections.Generic;
 using System.Linq;
-using ZalneBex.AccountancyManagement;
-using ZalneBex.Enums.AccountancyManagement;
 using ZalneBex.Enums.Base;
-using ZalneBex.Enums.Catalog;
-using ZalneBex.Enums.General;
 using ZalneBex.Enums.ProjectManager;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Exceptions;
-using ZalneBex.General;
-using ZalneBex.Objects;
 using ZalneBex.ProjectManager;
-using ZalneBex.Security;
 using ZalneBex.Stock;
 
 #endregion

@@ -5,21 +5,16 @@ using System.Linq;
 using System.Linq.Expressions;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Mappers.Stock;
-using Jalvavel.Logic.Mappers.Stock.Order_Mapper;
 using Jalvavel.Logic.Objects.Stock;
-using ZalneBex.AccountingModel.Filters;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Stock;
-using ZalneBex.PostProcessing.Stock;
 using ZalneBex.Stock;
-using ZalneBex.Stock.Filters;
 using System.Transactions;
 using ValvoNia.Base.Enums;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Exceptions;
 using Jalvavel.Logic.Objects.Nesting;
 using ZalneBex.Base;
-using ZalneBex.Enums.Culture;
 using ZalneBex.Enums.Nesting;
 
 namespace Jalvavel.Logic.Services.Stock

@@ -3,19 +3,12 @@ namespace Jalvavel.Logic.Services.Stock;
 using System.Collections.Generic;
 using System.Transactions;
 using Jalvavel.Logic.Objects.Exceptions;
-using Jalvavel.Logic.SubModel.Stock;
-using Jalvavel.Logic.Validation.Plat;
-using Jalvavel.Logic.Validation.Stock;
-using ZalneBex.Plat;
 using ZalneBex.Stock;
 using ZalneBex.Enums.Stock;
 using ZalneBex;
 using ZalneBex.Enums;
 using Jalvavel.Logic.Repositories.Stock;
 using System.Linq;
-using ValvoNia.Collections;
-using ValvoNia.Common;
-using ValvoNia.Domain;
 
 /// <summary>
 /// Implements business logic for PriceEnquiry.

@@ -35,7 +35,7 @@ namespace Jalvavel.Logic.Services.Stock
                         priceEnquiryToSave.Number = GetPriceEnquiryAutoNumber(priceEnquiryToSave.CompanyId, DateTime.Now.RemoveMs());
                         if (string.IsNullOrWhiteSpace(priceEnquiryToSave.Number))
                         {
-                            throw new LogicException(Model.Enums.ErrorCode.None, null, Resources.Strings.CannotComputePriceEnquiryNumberLog + priceEnquiryToSave.Number);
+                            throw new LogicException(ZalneBex.Enums.ErrorCode.None, null, Resources.Strings.CannotComputePriceEnquiryNumberLog + priceEnquiryToSave.Number);
                         }
                     }
                 }
@@ -58,7 +58,7 @@ namespace Jalvavel.Logic.Services.Stock
             {
                 if (string.IsNullOrWhiteSpace(priceEnquiryToSave.Number) == true)
                 {
-                    throw new LogicException(Model.Enums.ErrorCode.NullValueError, null, Resources.Strings.EmptyPriceEnquiryNumberLog);
+                    throw new LogicException(ZalneBex.Enums.ErrorCode.NullValueError, null, Resources.Strings.EmptyPriceEnquiryNumberLog);
                 }
             }
 

@@ -1,31 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZalneBex.Dtos;
-using ZalneBex.Dtos.Analysis;
-using ZalneBex.Dtos.Common;
-using ZalneBex.Dtos.Production;
-using Jalvavel.Logic.LocalResources;
-using ValvoNia.Base.File;
-using ValvoNia.Base.Log;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects.Stock;
-using Jalvavel.Logic.Objects.PredefinedFilters;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Enums;
 using Jalvavel.Logic.Repositories.Stock;
-using Jalvavel.Logic.Repositories.Production;
-using Jalvavel.Logic.Repositories.Logistic;
 using Jalvavel.Logic.Repositories.Analysis;
-using Jalvavel.Logic.UnitOfWork;
-using Jalvavel.Logic.Services.Common;
 using Jalvavel.Logic.Services.Base;
-using Jalvavel.Logic.Repositories.Common;
-using Jalvavel.Logic.Repositories.Config;
 using Jalvavel.Logic.Objects.Exceptions;
-using ZalneBex.Enums.Common;
 using ZalneBex.Enums.Analysis;
-using ZalneBex.Enums.Production;
 using System.Collections.Concurrent;
 
 namespace Jalvavel.Logic.Services.Stock
@@ -157,7 +141,7 @@ namespace Jalvavel.Logic.Services.Stock
         /// Returns the first purchase request and detail whose detail Id matches. Returns (null,
         /// null) when the list is empty or null, or when nothing matches.
         /// </summary>
-        private (Model.Stock.IPurchaseRequestDto, Model.Stock.IPurchaseRequestDetailDto) FindPurchaseRequestDtoAndDetailDto(int purchaseRequestDetailId)
+        private (ZalneBex.Stock.IPurchaseRequestDto, ZalneBex.Stock.IPurchaseRequestDetailDto) FindPurchaseRequestDtoAndDetailDto(int purchaseRequestDetailId)
         {
             if (purchaseRequestList?.Any() == true)
             {

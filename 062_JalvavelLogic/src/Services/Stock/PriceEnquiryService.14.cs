@@ -5,22 +5,18 @@ using Jalvavel.Logic.Mappers.Stock;
 using ZalneBex.Documents;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Stock;
-using Jalvavel.Logic.Resources;
 using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Stock;
 using Jalvavel.Logic.Services.Stock.IO;
 using ZalneBex;
-using ZalneBex.Administration;
 using ZalneBex.Base;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Exceptions;
 using ZalneBex.Stock;
-using ZalneBex.UsefulData;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Jalvavel.Logic.Repositories.Stock;
-using SX.WebCore.Exceptions;
 
 
 namespace Jalvavel.Logic.Services.Stock

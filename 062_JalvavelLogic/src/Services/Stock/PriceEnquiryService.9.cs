@@ -5,7 +5,6 @@ using System.IO.Compression;
 using System.Transactions;
 using Jalvavel.Logic.Objects;
 using Jalvavel.Logic.Objects.Exceptions;
-using Jalvavel.Logic.Tools;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using Newtonsoft.Json;

@@ -26,7 +26,7 @@ namespace Jalvavel.Logic.Services.Stock
     /// <summary>
     /// The purchase request service
     /// </summary>
-    internal class PurchaseRequestService : ServiceBase, IPurchaseRequestService
+    internal partial class PurchaseRequestService : ServiceBase, IPurchaseRequestService
     {
         #region Fields
 

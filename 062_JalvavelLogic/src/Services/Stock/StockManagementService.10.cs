@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Diagnostics.CodeAnalysis;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Logging;
 using Jalvavel.Logic.Mappers.Base;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects.Base;
@@ -13,7 +12,6 @@ using Jalvavel.Logic.Repositories.Stock;
 using ZalneBex.Base;
 using ZalneBex.Enums;
 using ZalneBex.Stock;
-using ZalneBex.System;
 
 namespace Jalvavel.Logic.Services.Stock
 {

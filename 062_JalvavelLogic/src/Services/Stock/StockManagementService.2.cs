@@ -1,8 +1,3 @@
-using Jalvavel.Logic.Filters.Base;
-using Jalvavel.Logic.Filters.Stock;
-using Jalvavel.Logic.Managers.Analysis;
-using Jalvavel.Logic.Managers.Base;
-using Jalvavel.Logic.Managers.Stock;
 using Jalvavel.Logic.Mappers.Analysis;
 using Jalvavel.Logic.Mappers.Base;
 using Jalvavel.Logic.Mappers.Stock;
@@ -17,11 +12,9 @@ using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Stock;
 using ZalneBex.Base;
 using ZalneBex.Stock;
-using Spec;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Jalvavel.Logic.Managers.Base.ProductComposedManager;
 
 namespace Jalvavel.Logic.Services.Stock
 {
@@ -106,7 +99,7 @@ namespace Jalvavel.Logic.Services.Stock
                 else
                     msg = string.Format(Endec.wz("eqkxgTJ8EG2+uCAYv81aS+yIR7Llw0E0+VTq+1XHh6B/daWwsjYdIzg+k7jteFi4bckIqllPAOuPpBweg8Gqdf0xSDWu2j7/mulDitrTEVw="), stockArticle.ProfileId, stockArticle.MaterialId, stockArticle.TreatmentId, stockArticle.PaintingId);
 
-                throw GetBusinessErrorLogicException(Model.Enums.BusinessErrorMessageEnum.AlreadyExists, Endec.wz("C2a752GL06PoMVWzHdDKvs7oYy+wA4DYy6M/cnJ4p7wp+oDr1g6BSwo7aEd2GLJ4ROBJ8QoL9vsbLF+q0PgMCQ==") + msg);
+                throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.AlreadyExists, Endec.wz("C2a752GL06PoMVWzHdDKvs7oYy+wA4DYy6M/cnJ4p7wp+oDr1g6BSwo7aEd2GLJ4ROBJ8QoL9vsbLF+q0PgMCQ==") + msg);
             }
 
             return StockArticleMapper.ToDto.StockArticle(stockArticlePoco);
@@ -127,7 +120,7 @@ namespace Jalvavel.Logic.Services.Stock
             //contrôle : au moins un identifiant doit être renseigné
             if (stockArticle.ProfileId <= 0 && stockArticle.MaterialId <= 0 && stockArticle.TreatmentId <= 0 && stockArticle.PaintingId <= 0 && stockArticle.ProductId <= 0 && stockArticle.PceId <= 0)
             {
-                throw new LogicException(Model.Enums.ErrorCode.InvalidData, null, Endec.wz("iXxm8/xOAfeHPUNv3S2ScKJcH+F2zE0AVq7h60RBZFVQEtFfngW3r6q5lneViXtxppeNivcOm6D/FsAkmhtGQ38SOj/WiGymxJlyW9JyIaiLtVSbsnOHV8HWfYH4WFvx"));
+                throw new LogicException(ZalneBex.Enums.ErrorCode.InvalidData, null, Endec.wz("iXxm8/xOAfeHPUNv3S2ScKJcH+F2zE0AVq7h60RBZFVQEtFfngW3r6q5lneViXtxppeNivcOm6D/FsAkmhtGQ38SOj/WiGymxJlyW9JyIaiLtVSbsnOHV8HWfYH4WFvx"));
             }
 
             //on prepare les stockArticles afin de faire l'enregistrement groupe
@@ -175,7 +168,7 @@ namespace Jalvavel.Logic.Services.Stock
         /// <param name="trtId">Represente l'id de traitement</param>
         /// <param name="productId">Represente l'id de produit</param>
         /// <param name="profileCategory">Represente la catégorie du profil.</param>
-        public List<IStockArticleDto> GetStockArticles(int prfId, int matId, int trtId, int pntId, int productId, bool withEquivalentProfile, bool onlyProfiles, bool onlyProducts, string profileCategory, int companyId, Model.Enums.Stock.StockArticleExpandMode stockArticleExpandMode, Model.Enums.Base.ProductExpandMode productExpandMode)
+        public List<IStockArticleDto> GetStockArticles(int prfId, int matId, int trtId, int pntId, int productId, bool withEquivalentProfile, bool onlyProfiles, bool onlyProducts, string profileCategory, int companyId, ZalneBex.Enums.Stock.StockArticleExpandMode stockArticleExpandMode, ZalneBex.Enums.Base.ProductExpandMode productExpandMode)
         {
             // The companyId is passed through to the repository here, whereas the dictionary
             // variant leaves it at its default of -1 and sends no company filter.
@@ -190,7 +183,7 @@ namespace Jalvavel.Logic.Services.Stock
         /// <param name="matId">Represente l'id de matiere</param>
         /// <param name="trtId">Represente l'id de traitement</param>
         /// <param name="productId">Represente l'id de produit</param>
-        public Dictionary<int, IStockArticleDto> GetStockArticlesAsDictionary(int prfId, int matId, int trtId, int pntId, int productId, bool withEquivalentProfile, bool onlyProfiles, bool onlyProducts, ValvoNia.Base.Enums.Profile_Category? profileCategory, int? functionalFamilyId, Model.Enums.Stock.StockArticleExpandMode stockArticleExpandMode, Model.Enums.Base.ProductExpandMode productExpandMode)
+        public Dictionary<int, IStockArticleDto> GetStockArticlesAsDictionary(int prfId, int matId, int trtId, int pntId, int productId, bool withEquivalentProfile, bool onlyProfiles, bool onlyProducts, ValvoNia.Base.Enums.Profile_Category? profileCategory, int? functionalFamilyId, ZalneBex.Enums.Stock.StockArticleExpandMode stockArticleExpandMode, ZalneBex.Enums.Base.ProductExpandMode productExpandMode)
         {
             string profileCategoryStr = null;
             // Undefined is treated like null, so no category filter is applied in either case.
@@ -209,18 +202,18 @@ namespace Jalvavel.Logic.Services.Stock
             return stockArticleRepository.GetStockArticles(prfId, matId, trtId, pntId, productId, withEquivalentProfile, onlyProfiles, onlyProducts, profileCategory , functionalFamilyId , companyId);
         }
 
-        public List<IStockArticleDto> GetStockArticlesByIds(HashSet<int> stockArticleIds, Model.Enums.Stock.StockArticleExpandMode stockArticleExpandMode, Model.Enums.Base.ProductExpandMode productExpandMode)
+        public List<IStockArticleDto> GetStockArticlesByIds(HashSet<int> stockArticleIds, ZalneBex.Enums.Stock.StockArticleExpandMode stockArticleExpandMode, ZalneBex.Enums.Base.ProductExpandMode productExpandMode)
         {
             // The WithEqualityProfile expand flag also decides whether the repository loads
             // equality profiles, not just how the results are expanded afterwards.
-            List<IStockArticleDto> result = StockArticleMapper.ToDto.StockArticleList(GetStockArticlesByIdsPOCO(stockArticleIds, stockArticleExpandMode.HasFlag(Model.Enums.Stock.StockArticleExpandMode.WithEqualityProfile)));          
+            List<IStockArticleDto> result = StockArticleMapper.ToDto.StockArticleList(GetStockArticlesByIdsPOCO(stockArticleIds, stockArticleExpandMode.HasFlag(ZalneBex.Enums.Stock.StockArticleExpandMode.WithEqualityProfile)));          
             ExpandStockArticles(result, stockArticleExpandMode, productExpandMode);
             return result;
         }
 
-        public Dictionary<int, IStockArticleDto> GetStockArticlesByIdsAsDictionary(HashSet<int> stockArticleIds, Model.Enums.Stock.StockArticleExpandMode stockArticleExpandMode, Model.Enums.Base.ProductExpandMode productExpandMode)
+        public Dictionary<int, IStockArticleDto> GetStockArticlesByIdsAsDictionary(HashSet<int> stockArticleIds, ZalneBex.Enums.Stock.StockArticleExpandMode stockArticleExpandMode, ZalneBex.Enums.Base.ProductExpandMode productExpandMode)
         {
-            List<IStockArticleDto> stockArtDto = StockArticleMapper.ToDto.StockArticleList(GetStockArticlesByIdsPOCO(stockArticleIds, stockArticleExpandMode.HasFlag(Model.Enums.Stock.StockArticleExpandMode.WithEqualityProfile)));
+            List<IStockArticleDto> stockArtDto = StockArticleMapper.ToDto.StockArticleList(GetStockArticlesByIdsPOCO(stockArticleIds, stockArticleExpandMode.HasFlag(ZalneBex.Enums.Stock.StockArticleExpandMode.WithEqualityProfile)));
             ExpandStockArticles(stockArtDto, stockArticleExpandMode, productExpandMode);
 
             return stockArtDto?.ToDictionary(sta => sta.Id);

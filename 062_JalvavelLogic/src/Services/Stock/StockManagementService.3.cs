@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.Logic.Repositories.Stock;
 using Jalvavel.Logic.Services.Base;
-using Jalvavel.Logic.Services.Workflow;
 using ZalneBex.Stock;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;

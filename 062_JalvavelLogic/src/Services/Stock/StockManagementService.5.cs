@@ -7,7 +7,6 @@ using Jalvavel.Logic.Repositories.ProjectManager;
 using Jalvavel.Logic.Repositories.Stock;
 using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Nesting;
-using Jalvavel.Logic.Services.Project;
 using ZalneBex.Base;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Feedback;

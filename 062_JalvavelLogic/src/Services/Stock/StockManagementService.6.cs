@@ -1,17 +1,13 @@
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Repositories.Base;
-using Jalvavel.Logic.Repositories.Base.SourceQuery;
 using Jalvavel.Logic.Repositories.Stock;
-using Jalvavel.Logic.Security;
 using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Stock;
-using ZalneBex.Commons;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Stock;
-using ZalneBex.Trad;
 using System;
 using System.Collections.Generic;
 using System.Linq;

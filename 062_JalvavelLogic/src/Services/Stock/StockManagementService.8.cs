@@ -1,15 +1,9 @@
 using ValvoNia.Base.Enums;
-using Sp.Log;
-using Jalvavel.Logic.Helpers;
-using Jalvavel.Logic.Mappers.AuMSCore;
-using Jalvavel.Logic.Mappers.Res;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.AuMSCore;
 using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Objects.Exceptions;
 using Jalvavel.Logic.Repositories.Stock;
-using ZalneBex.AuMSCore;
 using ZalneBex.Base;
 using ZalneBex.Stock;
 using ZalneBex.Enums;
@@ -18,17 +12,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using ZalneBex.Articles;
 using System.Collections;
-using ValvoNia.Base.Helpers;
-using ZalneBex.Common;
-using Jalvavel.Logic.Services.Articles;
-using Jalvavel.Logic.Services.Adm;
 using System.Transactions;
 using Jalvavel.Logic.Services.Stock.IO;
 using static Jalvavel.Logic.Services.Stock.IO.SupplierImport;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Objects.Base.Extensions;
 using Jalvavel.Logic.Services.Base;
 
 namespace Jalvavel.Logic.Services.Stock

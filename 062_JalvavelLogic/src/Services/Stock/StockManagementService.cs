@@ -1,30 +1,21 @@
 using Newtonsoft.Json.Linq;
-using Jalvavel.Logic.Converters;
-using Jalvavel.Logic.Extensions;
 using Jalvavel.Logic.Mappers.Base;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Stock;
-using Jalvavel.Logic.Repositories.Base.QueryObjects;
 using Jalvavel.Logic.Repositories.Stock;
-using Jalvavel.Logic.Repositories.Stock.QueryObjects;
 using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Nesting;
 using ZalneBex.Base;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Stock;
-using ZalneBex.SX962;
 using ZalneBex.Stock;
-using SX;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
-using static ZalneBex.Base.BaseConstants;
-using static ZalneBex.Base.ValidationConstants;
-using static ZalneBex.Stock.StockConstants;
 
 namespace Jalvavel.Logic.Services.Stock
 {

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.DI;
 using Jalvavel.Logic.Objects.Feedback;
 using Jalvavel.Logic.Objects.ProjectManager;
 using Jalvavel.Logic.Objects.Stock;

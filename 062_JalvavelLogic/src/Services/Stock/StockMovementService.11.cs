@@ -2,13 +2,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.Logic.Repositories.Base;
 using Jalvavel.Logic.Objects.Base;
-using Jalvavel.Logic.Objects.Archiving;
-using Jalvavel.Logic.Objects.Application;
 using Jalvavel.Logic.Objects.Feedback;
 using ZalneBex;
 using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Repositories.Stock;
-using Jalvavel.Logic.Objects.ActionView;
 
 namespace Jalvavel.Logic.Services.Stock
 {

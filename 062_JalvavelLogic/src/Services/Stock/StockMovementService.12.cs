@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Enums.Extensions;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects;

@@ -241,7 +241,7 @@ namespace Jalvavel.Logic.Services.Stock {
                                     NestingId = ns.NestingId,
                                     StockArticleId = scrapStock.StockArticleId,
                                     StockArticle = scrapStock.StockArticle,
-                                    Status = Model.Enums.Stock.BookingStatus.Book
+                                    Status = ZalneBex.Enums.Stock.BookingStatus.Book
                                 };
 
                                 // Free-nesting offcut rows are booked at their own size and
@@ -260,7 +260,7 @@ namespace Jalvavel.Logic.Services.Stock {
                                     var newScrap = newScraps?.FirstOrDefault();
 
                                     ns.StockType = StockType.Scrap;
-                                    ns.ImportFlag = Model.Enums.Nesting.NestingStockImportOrigin.AutoRemnant;
+                                    ns.ImportFlag = ZalneBex.Enums.Nesting.NestingStockImportOrigin.AutoRemnant;
                                     // The nesting stock row now points to the booking it came
                                     // from.
                                     ns.OriginId = $"{newScrap.Id}";
@@ -329,7 +329,7 @@ namespace Jalvavel.Logic.Services.Stock {
                                 // The original row is kept but locked as replaced. A clone
                                 // carrying the remnant size and booking becomes the new nesting
                                 // stock row.
-                                ns.LockFlag = Model.Enums.Nesting.NestingStockLock.AddedRemnantNest;
+                                ns.LockFlag = ZalneBex.Enums.Nesting.NestingStockLock.AddedRemnantNest;
 
                                 ns.StockType = StockType.Scrap;
                                 ns.OriginId = null;
@@ -355,7 +355,7 @@ namespace Jalvavel.Logic.Services.Stock {
                                 plateOffcutNestingStock.PlateOffcutId = null;
 
                                 plateOffcutNestingStock.OriginId = $"{newScrap2.Id}";
-                                plateOffcutNestingStock.LockFlag = Model.Enums.Nesting.NestingStockLock.AdditionnedPlateOffcutNest;
+                                plateOffcutNestingStock.LockFlag = ZalneBex.Enums.Nesting.NestingStockLock.AdditionnedPlateOffcutNest;
 
                                 listNestingStockForSave.Add(plateOffcutNestingStock);
 

@@ -3,7 +3,6 @@ namespace Jalvavel.Logic.Services.Stock {
     using ValvoNia.Base.Enums;
     using Jalvavel.Logic.Mappers.Feedback;
     using Jalvavel.Logic.Objects;
-    using Jalvavel.Logic.Objects.Collections;
     using Jalvavel.Logic.Objects.Stock;
     using ZalneBex.Enums;
     using ZalneBex.Enums.Feedback;

@@ -1,4 +1,3 @@
-using Jalvavel.Logic.Constants;
 using Jalvavel.Logic.Mappers.Nesting;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects.Base;

@@ -6,14 +6,10 @@ using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Services.Analysis;
 using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Nesting;
-using Jalvavel.Logic.Services.Nesting.Extensions;
-using Jalvavel.Logic.Services.Stock.Extensions;
 using ZalneBex.Base;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Nesting;
-using ZalneBex.Nesting.Outputs;
-using ZalneBex.Order;
 using ZalneBex.Stock;
 using System;
 using System.Collections.Generic;
@@ -45,7 +41,7 @@ namespace Jalvavel.Logic.Services.Stock
                 // Movements dated in the future are rejected.
                 if (inernalMovement.Datetime > DateTime.Now)
                 {
-                    throw GetBusinessErrorLogicException(Model.Enums.BusinessErrorMessageEnum.INVALID_DATE, string.Format(Constant.STOCK_INTERNAL_MOVEMENT_DATE_GREATER_THAN_NOW_ERROR_MESSAGE, Constant.ALIAS_STOCKMOVEMENT_DATETIME, inernalMovement.Datetime));
+                    throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INVALID_DATE, string.Format(Constant.STOCK_INTERNAL_MOVEMENT_DATE_GREATER_THAN_NOW_ERROR_MESSAGE, Constant.ALIAS_STOCKMOVEMENT_DATETIME, inernalMovement.Datetime));
                 }
 
                 if (inernalMovement.StockArticleId <= 0)
@@ -67,7 +63,7 @@ namespace Jalvavel.Logic.Services.Stock
                 // exit and entry that cancel out.
                 if (inernalMovement.DestinationLocationId == inernalMovement.CurrentLocationId)
                 {
-                    throw GetBusinessErrorLogicException(Model.Enums.BusinessErrorMessageEnum.INVALID_DATE, string.Format(Constant.PROPERTY_NOT_DIFFERENT_FROM_OTHER_ERROR_MESSAGE, Constant.ALIAS_STOCKMOVEMENT_DESTINATIONLOCATIONID, Constant.ALIAS_STOCKMOVEMENT_CURRENTLOCATIONID, inernalMovement.CurrentLocationId));
+                    throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INVALID_DATE, string.Format(Constant.PROPERTY_NOT_DIFFERENT_FROM_OTHER_ERROR_MESSAGE, Constant.ALIAS_STOCKMOVEMENT_DESTINATIONLOCATIONID, Constant.ALIAS_STOCKMOVEMENT_CURRENTLOCATIONID, inernalMovement.CurrentLocationId));
                 }
 
 
@@ -94,7 +90,7 @@ namespace Jalvavel.Logic.Services.Stock
             Dictionary<int, IStockArticleDto> stockArticlesDictionary = null;
             if (stockArticleIds.Any())
             {
-                stockArticlesDictionary = stockManagementService.Value.GetStockArticlesByIdsAsDictionary(stockArticleIds, StockArticleExpandMode.None, Model.Enums.Base.ProductExpandMode.None);
+                stockArticlesDictionary = stockManagementService.Value.GetStockArticlesByIdsAsDictionary(stockArticleIds, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None);
             }
 
             Dictionary<int, ILocationDto> locationDictionary = null;
@@ -131,8 +127,8 @@ namespace Jalvavel.Logic.Services.Stock
                     {
                         CompanyId = internalMovement.CompanyId,
                         MvtDateTime = internalMovement.Datetime,
-                        MvtType = Model.Enums.Stock.StockMovementType.Exit,
-                        MvtOrigin = Model.Enums.Stock.StockMovementOrigin.StockMovement,
+                        MvtType = ZalneBex.Enums.Stock.StockMovementType.Exit,
+                        MvtOrigin = ZalneBex.Enums.Stock.StockMovementOrigin.StockMovement,
                         Length = internalMovement.Length,
                         Width = internalMovement.Width,
                         Quantity = internalMovement.DestinationQuantity,
@@ -153,7 +149,7 @@ namespace Jalvavel.Logic.Services.Stock
                     }
                     else
                     {
-                        throw GetBusinessErrorLogicException(Model.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_STOCKARTICLEID, internalMovement.StockArticleId));
+                        throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_STOCKARTICLEID, internalMovement.StockArticleId));
                     }
 
                     ILocationDto location;
@@ -164,7 +160,7 @@ namespace Jalvavel.Logic.Services.Stock
                     }
                     else
                     {
-                        throw GetBusinessErrorLogicException(Model.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_CURRENTLOCATIONID, internalMovement.CurrentLocationId));
+                        throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_CURRENTLOCATIONID, internalMovement.CurrentLocationId));
                     }
 
                     ITrackingDto tracking;
@@ -174,7 +170,7 @@ namespace Jalvavel.Logic.Services.Stock
                     }
                     else
                     {
-                        throw GetBusinessErrorLogicException(Model.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_TRACKINGID, internalMovement.TrackingId));
+                        throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_TRACKINGID, internalMovement.TrackingId));
                     }
 
                     if (isNOOFFCUTMovement)
@@ -191,7 +187,7 @@ namespace Jalvavel.Logic.Services.Stock
                         }
                         else
                         {
-                            throw GetBusinessErrorLogicException(Model.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_PLATEOFFCUTID, internalMovement.PlateOffcutId));
+                            throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_PLATEOFFCUTID, internalMovement.PlateOffcutId));
                         }
                     }
 
@@ -199,7 +195,7 @@ namespace Jalvavel.Logic.Services.Stock
                     // Reads the current level at the source, filtered down to the tracking,
                     // location and optional offcut, to know how much is in stock and how much of
                     // it is reserved before the exit is recorded.
-                    var stockLevels = this.stockManagementService.Value.GetStockLevels(new Model.Stock.StockLevelFilterDto
+                    var stockLevels = this.stockManagementService.Value.GetStockLevels(new ZalneBex.Stock.StockLevelFilterDto
                     {
                         CompanyId = internalMovement.CompanyId,
 
@@ -263,8 +259,8 @@ namespace Jalvavel.Logic.Services.Stock
                         {
                             CompanyId = internalMovement.CompanyId,
                             MvtDateTime = internalMovement.Datetime,
-                            MvtType = Model.Enums.Stock.StockMovementType.Entry,
-                            MvtOrigin = Model.Enums.Stock.StockMovementOrigin.StockMovement,
+                            MvtType = ZalneBex.Enums.Stock.StockMovementType.Entry,
+                            MvtOrigin = ZalneBex.Enums.Stock.StockMovementOrigin.StockMovement,
                             Length = internalMovement.Length,
                             Width = internalMovement.Width,
                             Quantity = internalMovement.DestinationQuantity,
@@ -286,7 +282,7 @@ namespace Jalvavel.Logic.Services.Stock
                         }
                         else
                         {
-                            throw GetBusinessErrorLogicException(Model.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_DESTINATIONLOCATIONID, internalMovement.DestinationLocationId));
+                            throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_DESTINATIONLOCATIONID, internalMovement.DestinationLocationId));
                         }
 
                         var inputMovement_Created = CreateStockMovement(inputMovement);
@@ -313,7 +309,7 @@ namespace Jalvavel.Logic.Services.Stock
                             // Consumir i actualizar material de nesting
 
                             var bookings = bookingService.Value.GetBookings(internalMovement.CompanyId, -1, -1, -1, internalMovement.StockArticleId, internalMovement.Length, internalMovement.Width, internalMovement.PlateOffcutId ?? -1, internalMovement.TrackingId, internalMovement.CurrentLocationId,
-                            BookingStatus.UnbookedStock, BookingExpandMode.Nesting, StockArticleExpandMode.None, Model.Enums.Base.ProductExpandMode.None);
+                            BookingStatus.UnbookedStock, BookingExpandMode.Nesting, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None);
 
                             // Actualizar reserves tot a la nova localització (excepte nesting)
                             if (internalMovement.DestinationQuantity == stockQuantity)
@@ -358,7 +354,7 @@ namespace Jalvavel.Logic.Services.Stock
 
                                     if (booking is null)
                                     {
-                                        throw GetBusinessErrorLogicException(Model.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.BOOKING_NOT_FOUND_ERROR_MESSAGE, Constant.ALIAS_STOCKMOVEMENT_BOOKINGS, internalMovementBooking.Id));
+                                        throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.BOOKING_NOT_FOUND_ERROR_MESSAGE, Constant.ALIAS_STOCKMOVEMENT_BOOKINGS, internalMovementBooking.Id));
                                     }
 
                                     booking.Tracking = outputMovement.Tracking;

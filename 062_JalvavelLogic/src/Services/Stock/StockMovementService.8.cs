@@ -7,8 +7,6 @@ using System.Linq;
 using Jalvavel.Logic.Mappers.Stock;
 using ZalneBex.Stock;
 using System.Collections.Generic;
-using Jalvavel.Logic.Repositories.Manufacturing;
-using Jalvavel.Logic.Services.Stock.StockValuations;
 using ZalneBex.Enums.Stock;
 
 
@@ -40,14 +38,14 @@ namespace Jalvavel.Logic.Services.Stock
                         // stock effect grows, meaning a larger In or a smaller Out; every other
                         // case becomes Out, including an unchanged quantity, which gives a
                         // zero-quantity Out.
-                        if ((sm.MvtType == Model.Enums.Stock.StockMovementType.In && sm.Quantity > sm.PreviousQuantity) ||
-                            (sm.MvtType == Model.Enums.Stock.StockMovementType.Out && sm.Quantity < sm.PreviousQuantity))
+                        if ((sm.MvtType == ZalneBex.Enums.Stock.StockMovementType.In && sm.Quantity > sm.PreviousQuantity) ||
+                            (sm.MvtType == ZalneBex.Enums.Stock.StockMovementType.Out && sm.Quantity < sm.PreviousQuantity))
                         {
-                            sm.MvtType = Model.Enums.Stock.StockMovementType.In;
+                            sm.MvtType = ZalneBex.Enums.Stock.StockMovementType.In;
                         }
                         else
                         {
-                            sm.MvtType = Model.Enums.Stock.StockMovementType.Out;
+                            sm.MvtType = ZalneBex.Enums.Stock.StockMovementType.Out;
                         }
 
                         // Example: an In whose quantity changes from 10 to 7 gives Out 3. An Out
@@ -63,7 +61,7 @@ namespace Jalvavel.Logic.Services.Stock
                     {
                         // Standard cost valuation does not depend on movement quantities, so the
                         // weighted average repricing runs only for the other valuation types.
-                        if (SpConfiguration.Value.GetCompanyConfiguration(cpyId).ValuationType != Model.Enums.Stock.StockValuationType.StandardCost)
+                        if (SpConfiguration.Value.GetCompanyConfiguration(cpyId).ValuationType != ZalneBex.Enums.Stock.StockValuationType.StandardCost)
                             UpdateStockMovementsPriceWithPMPPOCO(stockMovements.ToList<IStockMovement>());
                     }
 
@@ -173,7 +171,7 @@ namespace Jalvavel.Logic.Services.Stock
             List<IStockMovementProjectDto> ret = null;
             if (stockMovementList != null && stockMovementList.Any())
             {
-                var outputStockMovementIds = stockMovementList.Where(x => x.MvtType == Model.Enums.Stock.StockMovementType.Out).Select(x => x.Id).ToList();
+                var outputStockMovementIds = stockMovementList.Where(x => x.MvtType == ZalneBex.Enums.Stock.StockMovementType.Out).Select(x => x.Id).ToList();
                 var projectsFromNesting = GetProjectsFromNestingPOCO(outputStockMovementIds, paramPreAssembly);
                 var dorrevikMvtProjectslst = new List<IStockMovementProjectsCreation>();
                 foreach (var osmId in outputStockMovementIds)

@@ -3,28 +3,19 @@ using System.Linq;
 using System.Collections.Generic;
 using ValvoNia.Base.Enums;
 using Jalvavel.Logic.Objects.Stock;
-using Jalvavel.Logic.Services.NewStockArticlesGeneration;
 using Jalvavel.Logic.Repositories.Stock;
 using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Feedback;
 using Jalvavel.Logic.Services.Nesting;
-using Jalvavel.Logic.Services.ProductionPlanning;
 using Jalvavel.Logic.Services.Ship;
 using Jalvavel.Logic.Services.Stock;
 using ZalneBex;
-using ZalneBex.AutomaticLoading;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Feedback;
 using ZalneBex.Enums.Stock;
 using Jalvavel.Logic.Mappers.Stock;
 using ZalneBex.Feedback;
 using ZalneBex.Stock;
-using ZalneBex.StockArticle;
-using ZalneBex.Tools;
-using ZalneBex.Tools.StockArticleManagement;
-using ZalneBex.Tools.StockArticleProperty;
-using Jalvavel.Logic.Utils;
-using SX.Docs;
 
 namespace Jalvavel.Logic.Services.Stock
 {

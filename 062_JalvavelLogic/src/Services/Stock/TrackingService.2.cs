@@ -11,18 +11,14 @@ using Jalvavel.Logic.Repositories.Stock;
 using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Documents;
 using ZalneBex;
-using ZalneBex.Analysis;
 using ZalneBex.Base;
-using ZalneBex.Base.FilterDto;
 using ZalneBex.Documents;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Analysis;
 using ZalneBex.Enums.Stock;
-using ZalneBex.Registration;
 using ZalneBex.Stock;
 using Jalvavel.Logic.Mappers.Base;
 using Jalvavel.Logic.Mappers.Stock;
-using ZalneBex.Analysis.BaseElements.Base;
 
 namespace Jalvavel.Logic.Services.Stock
 {

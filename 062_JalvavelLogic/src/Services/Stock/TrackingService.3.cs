@@ -1,4 +1,3 @@
-using ok = ValvoNia.Base.Resource;
 
 namespace Jalvavel.Logic.Services.Stock
 {

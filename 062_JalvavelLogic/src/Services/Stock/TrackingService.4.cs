@@ -7,10 +7,6 @@ using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Repositories.Stock;
 using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Nesting;
-using Jalvavel.Logic.Services.Production;
-using Jalvavel.Logic.Services.Stock.Validators;
-using Jalvavel.Logic.Services.Stock.Factories;
-using Jalvavel.Logic.Exports.Stock;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Stock;
 using Jalvavel.Logic.Mappers.Base;
@@ -19,8 +15,6 @@ using System.Transactions;
 using ZalneBex.Nesting;
 using ZalneBex.Base;
 using Jalvavel.Logic.Mappers.Nesting;
-using Jalvavel.Logic.Mappers.Custom.Stock;
-using ZalneBex.Custom.Stock.LossVolume;
 using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Logic.Services.Stock

@@ -1,5 +1,4 @@
 using ValvoNia.Base.Extensions;
-using Jalvavel.Logic.Base;
 using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Repositories.Base;
 using Jalvavel.Logic.Repositories.Stock;
@@ -8,7 +7,6 @@ using Jalvavel.Logic.Services.Nesting;
 using ZalneBex.Enums.Analysis;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Stock;
-using ZalneBex.Extensions.Base;
 using ZalneBex.Nesting;
 using ZalneBex.Stock;
 using System;

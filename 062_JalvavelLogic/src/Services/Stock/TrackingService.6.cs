@@ -11,10 +11,8 @@ using Jalvavel.Logic.Repositories.Base;
 using Jalvavel.Logic.Repositories.Stock;
 using Jalvavel.Logic.Services.Analysis;
 using Jalvavel.Logic.Services.Base;
-using Jalvavel.Logic.Mappers.Nest;
 using Jalvavel.Logic.Objects.Base;
 using Jalvavel.Logic.Objects.Stock;
-using Jalvavel.Logic.Services.Model;
 using Jalvavel.Logic.Services.Nesting;
 using Jalvavel.Logic.Services.Stock;
 

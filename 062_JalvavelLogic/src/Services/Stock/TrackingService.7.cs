@@ -2,39 +2,23 @@ namespace Jalvavel.Logic.Services.Stock
 {
     using ValvoNia.Base;
     using ValvoNia.Base.Extensions;
-    using Jalvavel.Logic.Adapters.Documents;
-    using Jalvavel.Logic.Adapters.Stock;
-    using Jalvavel.Logic.Adapters.Supplier;
-    using Jalvavel.Logic.Adapters.Systems;
-    using Jalvavel.Logic.Contracts.Services.Nesting;
-    using Jalvavel.Logic.Contracts.Services.Project;
-    using Jalvavel.Logic.Contracts.Services.Stock;
     using Jalvavel.Logic.Mappers.Stock;
     using Jalvavel.Logic.Objects.Documents;
-    using Jalvavel.Logic.Objects.ERP.S3File;
-    using Jalvavel.Logic.Objects.ERP.SAGE;
     using Jalvavel.Logic.Objects.Nesting;
     using Jalvavel.Logic.Objects.Stock;
-    using Jalvavel.Logic.Objects.Supplier;
-    using Jalvavel.Logic.Objects.Systems;
     using Jalvavel.Logic.Repositories.Documents;
     using Jalvavel.Logic.Repositories.Stock;
     using Jalvavel.Logic.Services.Base;
     using Jalvavel.Logic.Services.Documents;
-    using Jalvavel.Logic.Services.System;
     using ZalneBex.Documents;
     using ZalneBex.Enums;
     using ZalneBex.Enums.Documents;
     using ZalneBex.Enums.Stock;
-    using ZalneBex.Enums.Systems;
-    using ZalneBex.Shopfloor;
     using ZalneBex.Stock;
-    using ZalneBex.System;
     using System;
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
-    using static ZalneBex.Constants.Sp8Constants;
 
     internal partial class TrackingService : ServiceBase, ITrackingService
     {

@@ -5,7 +5,6 @@ namespace Jalvavel.Logic.Services.Stock
     using ZalneBex.Enums.Base;
     using ZalneBex.Enums.Documents;
     using ZalneBex.Enums.Stock;
-    using ZalneBex.Resources;
     using ZalneBex.Stock;
     using System;
     using System.Collections.Generic;

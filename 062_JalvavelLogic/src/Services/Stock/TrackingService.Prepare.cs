@@ -3,7 +3,6 @@ namespace Jalvavel.Logic.Services.Stock
     using System.Collections.Generic;
     using ZalneBex.Enums;
     using ZalneBex.Enums.Base;
-    using ZalneBex.Resources;
     using Jalvavel.Logic.Objects.Exceptions;
     using System.Linq;
     using ZalneBex.Stock;
@@ -101,7 +100,7 @@ namespace Jalvavel.Logic.Services.Stock
                         // example 0 or null is refused.
                         if (tracking.BatchPrice == null || tracking.BatchPrice <= 0)
                         {
-                            throw new LogicException(errorCode: Model.Enums.ErrorCode.DataContractValidation, errorCodeSub: null, errorMessage: ErrMsg.GL_ErrMsg_Dorrevik_TrackingMis_20969);
+                            throw new LogicException(errorCode: ZalneBex.Enums.ErrorCode.DataContractValidation, errorCodeSub: null, errorMessage: ErrMsg.GL_ErrMsg_Dorrevik_TrackingMis_20969);
                         }
                     }
 

@@ -68,7 +68,7 @@ namespace Jalvavel.Logic.Services.Stock
         /// Documents without a positive cpyId throws. Trackings are never expanded further from
         /// here.
         /// </summary>
-        public List<Model.Stock.ICertificateDto> GetCertificates(int cpyId = -1, int ordId = -1, int supId = -1, int crtId = -1, int trkId = -1, int staId = -1, CertificateExpandMode certificateExpandMode = CertificateExpandMode.None)
+        public List<ZalneBex.Stock.ICertificateDto> GetCertificates(int cpyId = -1, int ordId = -1, int supId = -1, int crtId = -1, int trkId = -1, int staId = -1, CertificateExpandMode certificateExpandMode = CertificateExpandMode.None)
         {
             var certificate = TrackingMapper.ToDto.CertificateList(trackingRepository.GetCertificates(cpyId: cpyId, ordId: ordId, supId: supId, crtId: crtId, trkId: trkId, staId: staId));
 
@@ -77,15 +77,15 @@ namespace Jalvavel.Logic.Services.Stock
             return certificate;
         }
 
-        public Model.Stock.ICertificateDto GetCertificate(int certificateId, CertificateExpandMode certificateExpandMode, TrackingExpandMode trackingExpandMode, DeliveryExpandMode deliveryExpandMode, DeliveryDetailExpandMode deliveryDetailExpandMode, int? cpyId)
+        public ZalneBex.Stock.ICertificateDto GetCertificate(int certificateId, CertificateExpandMode certificateExpandMode, TrackingExpandMode trackingExpandMode, DeliveryExpandMode deliveryExpandMode, DeliveryDetailExpandMode deliveryDetailExpandMode, int? cpyId)
         {
             // The expand mode goes to the repository as well as to ExpandCertificates.
-            Model.Stock.ICertificateDto certificate = TrackingMapper.ToDto.Certificate(trackingRepository.GetCertificate(certificateId: certificateId, certificateExpandMode: certificateExpandMode));
+            ZalneBex.Stock.ICertificateDto certificate = TrackingMapper.ToDto.Certificate(trackingRepository.GetCertificate(certificateId: certificateId, certificateExpandMode: certificateExpandMode));
 
             // A missing certificate is returned as null without expansion.
             if (certificate != null)
             {
-                ExpandCertificates(new List<Model.Stock.ICertificateDto>() { certificate }, certificateExpandMode: certificateExpandMode, trackingExpandMode: trackingExpandMode, deliveryExpandMode: deliveryExpandMode, deliveryDetailExpandMode: deliveryDetailExpandMode, cpyId: cpyId);
+                ExpandCertificates(new List<ZalneBex.Stock.ICertificateDto>() { certificate }, certificateExpandMode: certificateExpandMode, trackingExpandMode: trackingExpandMode, deliveryExpandMode: deliveryExpandMode, deliveryDetailExpandMode: deliveryDetailExpandMode, cpyId: cpyId);
             }
 
             return certificate;

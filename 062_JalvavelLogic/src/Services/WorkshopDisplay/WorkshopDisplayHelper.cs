@@ -61,7 +61,7 @@ namespace Jalvavel.Logic.Services.WorkshopDisplay
         /// The key is the Base64 text of the SHA-1 hash of the UTF-8 path, so the same full path
         /// always yields the same key and a renamed or moved file gets a different one.
         /// </summary>
-        public static string GetHashForPath(string imagePath)
+        public static string GetHashForPath(this string imagePath)
         {
             var imageBytes = Encoding.UTF8.GetBytes(imagePath);
             var sha1 = new SHA1CryptoServiceProvider();

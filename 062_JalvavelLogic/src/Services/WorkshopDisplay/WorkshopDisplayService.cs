@@ -2,12 +2,12 @@ using Jalvavel.Logic.Mappers.WorkshopDisplay;
 using Jalvavel.Logic.Objects.WorkshopDisplay.Items;
 using Jalvavel.Logic.Repositories.WorkshopDisplay;
 using ZalneBex.Enums.WorkshopDisplay;
-using ZalneBex.WorkshopDisplay;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
+using ZalneBex.WorkshopDisplay;
 
 namespace Jalvavel.Logic.Services.WorkshopDisplay
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Jalvavel.Logic.Mappers.Workstation;
 using Jalvavel.Logic.Repositories.Workstation;
-using ZalneBex.Enums.Import;
 using ZalneBex.Workstation;
 
 namespace Jalvavel.Logic.Services.Workstation

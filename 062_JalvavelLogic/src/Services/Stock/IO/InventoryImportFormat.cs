@@ -215,7 +215,7 @@ namespace Jalvavel.Logic.Services.Stock.IO
                             {
                                 // A failure in one cell is logged and that cell is skipped. The
                                 // row is still marked Correct below.
-                                ex.WriteLog("", "", false);
+                                Log.WriteLog(ex, "", "", false);
                             }
                         }
                     }
@@ -230,7 +230,7 @@ namespace Jalvavel.Logic.Services.Stock.IO
             {
                 // An unexpected failure leaves Error as Unknow, so the returned record reports
                 // IsValid false.
-                ex.WriteLog("", "", false);
+                Log.WriteLog(ex, "", "", false);
             }
             return importFormat;
         }

@@ -6,7 +6,6 @@ using Jalvavel.Logic.Services;
 using ZalneBex;
 using ZalneBex.Enums;
 using ZalneBex.Stock;
-using Sp.Resource.Logic;
 
 using System;
 using System.Collections.Generic;
