@@ -13,6 +13,7 @@ using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.UI;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Base
 {

@@ -20,6 +20,8 @@ using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Level = ValvoNia.Base.Enums.Level;
 using MouseButtons = System.Windows.Forms.MouseButtons;
+using Representation2DOptions = ValvoNia.Cad.Graphics.Options.Representation2DOptions;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Base
 {

@@ -1,3 +1,5 @@
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
+using Traduction = ValvoNia.Base.Traduction;
 namespace Jalvavel.Forms.Base
 {
     using System;

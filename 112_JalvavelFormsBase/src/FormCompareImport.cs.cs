@@ -1,6 +1,5 @@
 using DevComponents.DotNetBar;
 using System.Windows.Forms;
-using ValvoNia.Data;
 using NormeLin;
 using System.Collections.Generic;
 

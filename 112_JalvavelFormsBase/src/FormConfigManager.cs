@@ -35,6 +35,8 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using SpBase = ValvoNia.Base;
+using Directory = System.IO.Directory;
+using LinkHelper = Jalvavel.Processes.Api.Link.LinkHelper;
 
 namespace Jalvavel.Forms.Base
 {

@@ -464,14 +464,14 @@ namespace Jalvavel.Forms.Base
         }
 
         internal DevComponents.DotNetBar.Controls.CheckBoxX chbDisplayPassword;
-        internal Controls.SPTextBox tbPassword;
-        internal Controls.SPTextBox tbUser;
-        internal Controls.SPTextBox tbDomain;
+        internal ElnoRa.SPTextBox tbPassword;
+        internal ElnoRa.SPTextBox tbUser;
+        internal ElnoRa.SPTextBox tbDomain;
         internal DevComponents.DotNetBar.Controls.CheckBoxX chbUser;
         internal DevComponents.DotNetBar.Controls.CheckBoxX chbCurrentUser;
         internal DevComponents.DotNetBar.WizardPage wpSelectLdap;
         internal DevComponents.DotNetBar.WizardPage wpSelectUsers;
-        internal Controls.SpListView lvUsers;
+        internal ElnoRa.SpListView lvUsers;
         internal DevComponents.DotNetBar.Wizard wizardControl;
         private DevComponents.DotNetBar.LabelX labelX4;
         internal System.ComponentModel.BackgroundWorker bgwImport;

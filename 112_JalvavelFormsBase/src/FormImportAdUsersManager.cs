@@ -17,6 +17,8 @@ using MessageBox = ElnoRa.Data.MessageBox;
 using Node = DevComponents.AdvTree.Node;
 using ValvoNia.Base;
 using Jalvavel.Forms.Base.Properties;
+using Math = System.Math;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Base
 {

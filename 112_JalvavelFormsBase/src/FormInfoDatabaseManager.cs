@@ -27,6 +27,10 @@ using System.Drawing;
 using Jalvavel.Processes.Base.AzClient;
 using System.IO;
 using System.Windows.Forms;
+using Log = ValvoNia.Base.Log;
+using Math = System.Math;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Base
 {

@@ -5,6 +5,7 @@ using NormeLin.Base.Feedback.LinkFabdetMonitor;
 using ElnoRa;
 using ValvoNia.Base;
 using Jalvavel.Forms.Data;
+using DateTimeInputColumn = DevComponents.DotNetBar.Controls.DataGridViewDateTimeInputColumn;
 
 namespace Jalvavel.Forms.Base
 {

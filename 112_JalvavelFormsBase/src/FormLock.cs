@@ -6,6 +6,7 @@ using DevComponents.DotNetBar.Controls;
 using ValvoNia.Base.Enums;
 using NormeLin.Base;
 using Jalvavel.Forms.Data;
+using LockSummary = NormeLin.Base.LockSummary;
 
 namespace Jalvavel.Forms.Base
 {
@@ -481,7 +482,7 @@ namespace Jalvavel.Forms.Base
             Icon = (Icon)resources.GetObject(global::StringTable.Get(15466));
             LabelKey1 = global::StringTable.Get(15729);
             Name = global::StringTable.Get(15854);
-            PnlRechercheVisible = PnlRechercheStatus.Hidden;
+            PnlRechercheVisible = PnlRechercheStatus.Masque;
             Size = new Size(1000, 583);
             Titre = global::StringTable.Get(15839);
             ((ISupportInitialize)tsButtonBar).EndInit();

@@ -1,4 +1,3 @@
-using bl = global::bl;
 using ValvoNia.Base;
 using ElnoRa;
 using ElnoRa.Data;
@@ -8,6 +7,7 @@ using NormeLin.Base.LockSummary;
 using NormeLin.Base.Lock_Licence;
 using NormeLin.Base.Lock;
 using System.Windows.Forms;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
 
 namespace Jalvavel.Forms.Base
 {

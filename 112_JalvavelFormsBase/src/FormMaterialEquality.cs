@@ -122,7 +122,7 @@ namespace Jalvavel.Forms.Base
             base.Icon = ((System.Drawing.Icon)(resources.GetObject((global::bl.bfi(28474)))));
             this.MinimumSize = new System.Drawing.Size(890, 690);
             base.Name = (global::bl.bfi(28436));
-            base.PnlRechercheVisible = PnlRechercheStatus.Opened;
+            base.PnlRechercheVisible = PnlRechercheStatus.Ouvert;
             base.Size = new System.Drawing.Size(890, 690);
             base.Titre = (global::bl.bfi(26848));
             base.Controls.SetChildIndex(toolBarDockSiteBottom, 0);

@@ -294,7 +294,7 @@ namespace Jalvavel.Forms.Base
 		protected override void Trad()
 		{
 			base.Trad();
-			base.Form.sdMatCod.EnTeteSource = Core.Base.Traduction.TradWord(global::bl.bfi(16172));
+			base.Form.sdMatCod.EnTeteSource = ValvoNia.Base.Traduction.TradWord(global::bl.bfi(16172));
 		}
 
 		private void OnMaterialInsertedInDatabase(object sender, SPRowInsertInDatabaseEventArgs e)

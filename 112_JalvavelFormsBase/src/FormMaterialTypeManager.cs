@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Base
             {
                 if (this._Material_TypTable.SelectDataRows("MAT_TYP_NAM = " + _Material_TypRow.MAT_TYP_COD_TYP + " AND MAT_TYP_ID !=" + _Material_TypRow.MAT_TYP_ID).Length != 0)
                 {
-                    Controls.MessageBox.Show(Traduction.TradWord(SpChms.Megabox_MatTyp_LeTypeMatExiste), Form.Titre, SP_Message_Image.Stop, System.Windows.Forms.MessageBoxButtons.OK);
+                    ElnoRa.MessageBox.Show(Traduction.TradWord(SpChms.Megabox_MatTyp_LeTypeMatExiste), Form.Titre, SP_Message_Image.Error, System.Windows.Forms.MessageBoxButtons.OK);
                     e.Cancel = true;
                 }
             }

@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Base
             this.tsButtonBar.BeginInit();
             this.pnlRecherche.SuspendLayout();
             this.pnlPrincipal.SuspendLayout();
-            this.errorProviderForm.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.errorProviderForm).BeginInit();
             this.pnlGeneral.SuspendLayout();
             this.groupPanelGeneral.SuspendLayout();
             ((global::System.ComponentModel.ISupportInitialize)(this.nestbarTypeRowBindingSource)).BeginInit();
@@ -316,7 +316,7 @@ namespace Jalvavel.Forms.Base
             this.tsButtonBar.EndInit();
             this.pnlRecherche.ResumeLayout(false);
             this.pnlPrincipal.ResumeLayout(false);
-            this.errorProviderForm.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.errorProviderForm).EndInit();
             this.pnlGeneral.ResumeLayout(false);
             this.groupPanelGeneral.ResumeLayout(false);
             ((global::System.ComponentModel.ISupportInitialize)(this.nestbarTypeRowBindingSource)).EndInit();

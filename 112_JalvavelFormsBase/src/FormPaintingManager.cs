@@ -19,13 +19,10 @@ using NormeLin.Base.StockArticle;
 
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using NormeLin.Base.Tooling.Facilities;
 using NormeLin.Base.Lock;
 using Jalvavel.Processes.Base.ReplaceProcess;
-using NormeLin.Base.CondType;
 using NormeLin.Plm.Enums;
 using ValvoNia.Base.Module;
-using NormeLin.Plm.ConnectableSubProject;
 
 namespace Jalvavel.Forms.Base
 {
@@ -137,7 +134,7 @@ namespace Jalvavel.Forms.Base
 		}
 		void btnReplace_Click(object sender, EventArgs e)
 		{
-			Log.WriteLogClickButton(Form.btnReplace);
+			ValvoNia.UI.Log.WriteLogClickButton(Form.btnReplace);
 
 			try
 			{
@@ -158,7 +155,7 @@ namespace Jalvavel.Forms.Base
 								formGg.Champ = "PNT_NOM";
 								formGg.ChampCle = "PNT_ID";
 								formGg.Table = "Painting";
-								formGg.Title = Traduction.TradWord("Moulage");
+								formGg.Title = ValvoNia.Base.Traduction.TradWord("Moulage");
 								formGg.Load();
 								if (formGg.ShowDialog() == DialogResult.OK)
 								{
@@ -198,7 +195,7 @@ namespace Jalvavel.Forms.Base
 			hasTooling = toolingTable.Count > 0;
 			if (hasTooling)
 			{
-				form.SourceDestTooling.EnTeteSource = Traduction.TradWord("Outillages");
+				form.SourceDestTooling.EnTeteSource = ValvoNia.Base.Traduction.TradWord("Outillages");
 				form.SourceDestTooling.DestAdd += SourceDestTooling_DestAdd;
 				form.SourceDestTooling.DestRemove += SourceDestTooling_DestRemove;
 			}
@@ -210,10 +207,10 @@ namespace Jalvavel.Forms.Base
 				form.cbPntUsi.ValueMember = "Value";
 
 				TradComboList<TradComboListItem> items = null;
-				items = TradComboListHelper.GetAll<NormeLin.Plm.Enums.PartToolings>(PartToolings.Specific);
+				items = TradComboListHelper.GetAll<NormeLin.Plm.Enums.PartToolings>(PartToolings.SubContract);
 
 				// With subcontracting all usage types are offered; otherwise the list is built
-				// with PartToolings.Specific passed in.
+				// with PartToolings.SubContract left out.
 				if (ValvoNia.Base.Param.SubContracting)
 					items = TradComboListHelper.GetAll<NormeLin.Plm.Enums.PartToolings>();
 

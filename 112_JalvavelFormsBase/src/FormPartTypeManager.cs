@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Base
             this.partTypeRow = new Part_Type_Row(this.partTypeTable.GetTable());
             // The passed-in name is cut to its first 31 characters, the same limit set on the type
             // box's MaxLength.
-            this.partTypeRow.PCE_TYP_NAM = Tools.StringFunctions.SP_Substring(Nom, 0, 31);
+            this.partTypeRow.PCE_TYP_NAM = ValvoNia.Base.Tools.StringFunctions.SP_Substring(Nom, 0, 31);
             this.partTypeTable.NewRow(this.partTypeRow);
         }
 

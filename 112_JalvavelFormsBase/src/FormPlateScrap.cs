@@ -4,7 +4,6 @@ namespace Jalvavel.Forms.Base
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
     using NormeLin.Base;
-    using NormeLin.Base.CompanyEquipment;
     using NormeLin.Base.Lock;
     using NormeLin.Base.PlateScrap;
     using Jalvavel.Forms.Data;

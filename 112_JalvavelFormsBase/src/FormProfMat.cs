@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Base
             this.tsButtonBar.BeginInit();
             this.pnlRecherche.SuspendLayout();
             this.pnlPrincipal.SuspendLayout();
-            this.errorProviderForm.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.errorProviderForm).BeginInit();
             base.SuspendLayout();
             this.tsButtonBar.Size = new Size(730, 0x2b);
             this.pnlRecherche.Location = new Point(0, 0x2b);
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Base
             this.tsButtonBar.EndInit();
             this.pnlRecherche.ResumeLayout(false);
             this.pnlPrincipal.ResumeLayout(false);
-            this.errorProviderForm.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.errorProviderForm).EndInit();
             base.ResumeLayout(false);
         }
     }

@@ -6,12 +6,12 @@ namespace Jalvavel.Forms.Base {
     using System.Drawing;
     using System.Windows.Forms;
 
-    using Core.Base;
-    using Core.Base.Collections;
-    using Core.Base.Extensions;
-    using Core.UI;
-    using Controls.Data;
-    using Controls.Data.SourceDest;
+    using ValvoNia.Base;
+    using ValvoNia.Base.Collections;
+    using ValvoNia.Base.Extensions;
+    using ValvoNia.UI;
+    using ElnoRa.Data;
+    using static ElnoRa.Data.SourceDest;
     using NormeLin.Base.Lock;
     using NormeLin.Base.Material;
     using NormeLin.Base.Profile;
@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Base {
         private void LoadMaterialIntoLv(int prfId) {
             mMat.RemoveFilter();
 
-            form.sdProfMat.ClearItems(TargetLv.Destination);
+            form.sdProfMat.ClearItems(TargetLv.Dest);
 
             mProfMat.Filter = string.Format("PRF_ID={0}", prfId);
 
@@ -83,7 +83,7 @@ namespace Jalvavel.Forms.Base {
 
                     var matName = mMat.FindPrimaryKey(itMat.MAT_ID.ToInt32()).MAT_NAM.ToString();
 
-                    form.sdProfMat.AddToListView(itMat.MAT_ID.ToString(), matName, TargetLv.Destination, false, false);
+                    form.sdProfMat.AddToListView(itMat.MAT_ID.ToString(), matName, TargetLv.Dest, false, false);
                 }
             }
         }
@@ -157,9 +157,9 @@ namespace Jalvavel.Forms.Base {
 
         protected override void Trad() {
             base.Trad();
-            form.sdProfMat.EnTeteSource2 = Core.Base.Traduction.TradWord("Materiaux complets");
-            form.sdProfMat.EnTeteDestination = Core.Base.Traduction.TradWord("Materiaux disponibles");
-            form.sdProfMat.EnTeteSource = Core.Base.Traduction.TradWord("Profilé");
+            form.sdProfMat.EnTeteSource2 = ValvoNia.Base.Traduction.TradWord("Materiaux complets");
+            form.sdProfMat.EnTeteDestination = ValvoNia.Base.Traduction.TradWord("Materiaux disponibles");
+            form.sdProfMat.EnTeteSource = ValvoNia.Base.Traduction.TradWord("Profilé");
         }
         private void SWCpyIdEnter(object sender, EventArgs e) {
             form.ecCle0.Requete= Group_ForUsers_Factory.ReqCompanyForUserCourant;
@@ -193,7 +193,7 @@ namespace Jalvavel.Forms.Base {
             }
             mProfMat.Remove(drpMatExt);
 
-            if (form.sdProfMat.GetItems(TargetLv.Destination).Count == 1) {
+            if (form.sdProfMat.GetItems(TargetLv.Dest).Count == 1) {
                 var itemClast = form.sdProfMat.GetSelectedItem(TargetLv.Source);
 
                 if (itemClast.Font.Bold) {

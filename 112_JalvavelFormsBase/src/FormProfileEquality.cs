@@ -189,7 +189,7 @@ namespace Jalvavel.Forms.Base
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MinimumSize = new System.Drawing.Size(890, 690);
             this.Name = "FormProfileEquality";
-            this.PnlRechercheVisible = Core.Base.Enums.PnlRechercheStatus.Collapsed;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Collapsed;
             this.Size = new System.Drawing.Size(890, 690);
             this.Titre = "Equivalent**";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);

@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Base
         internal ButtonItem btnFilter;
         internal ButtonItem buttonItem1;
         internal ButtonItem btnCleaning;
-        internal ProgressBarItem pgbClean;
+        internal ElnoRa.ProgressBarItem pgbClean;
         internal ButtonItem btnEditCategoryListDelInused;
         internal ButtonItem btnEditProfileListPrfAuto;
         internal ButtonItem btnReplace;
@@ -94,7 +94,7 @@ namespace Jalvavel.Forms.Base
             btnFilter = new ButtonItem();
             btnNew = new ButtonItem();
             btnDel = new ButtonItem();
-            pgbClean = new ProgressBarItem();
+            pgbClean = new ElnoRa.ProgressBarItem();
             btnRemoveProfil = new ButtonItem();
             tvEditProfile = new SpTreeView();
             cmbEditProfileList = new ContextMenuBar();
@@ -417,7 +417,7 @@ namespace Jalvavel.Forms.Base
             Controls.SetChildIndex(pnlRecherche, 0);
             Controls.SetChildIndex(pnlPrincipal, 0);
             Name = "FormProfileManagement";
-            PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Hidden;
+            PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
             Size = new System.Drawing.Size(800, 450);
             // 
             // buttonItem1

@@ -9,7 +9,6 @@ namespace Jalvavel.Forms.Base
 	using ValvoNia.Base.Enums;
 	using ValvoNia.Base.Extensions;
 	using ValvoNia.Base.TradCombos;
-	using ValvoNia.Base.Tree;
 	using ValvoNia.UI;
 	using NormeLin;
 	using NormeLin.Base.Company;

@@ -7,7 +7,6 @@ using System.Linq;
 using DevComponents.AdvTree;
 using ElnoRa;
 using ValvoNia.Base;
-using ValvoNia.Base.Component;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Profile;

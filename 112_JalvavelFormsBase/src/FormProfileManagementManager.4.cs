@@ -11,7 +11,6 @@ using NormeLin.Base.Profile;
 using ValvoNia.Base.Profile;
 using ValvoNia.Single;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.UI;
 using NormeLin;
 using Jalvavel.Forms.Data;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DevComponents.AdvTree;
 using Jalvavel.Forms.Data;
-using ElnoRa.Graphics.MasterPiece;
 using ValvoNia.Base;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.Enums;
@@ -11,13 +10,8 @@ using NormeLin.Base.Profile;
 using Jalvavel.Processes.Base.ReplaceProcess;
 using System.Windows.Forms;
 using ElnoRa;
-using ValvoNia.UI.Misc;
 using DevComponents.DotNetBar;
-using Jalvavel.Processes.Base.Enums;
-using ElnoRa.Graphics.Components.Text.BaseDataItem;
-using ElnoRa.Graphics.Managers;
 using ElnoRa.Graphics;
-using ElnoRa.Graphics.Components.Text;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using ElnoRa.Data;
@@ -27,8 +21,6 @@ namespace Jalvavel.Forms.Base
     using ValvoNia.Base.Collections;
     using ValvoNia.Base.Module;
     using ValvoNia.Base.Profile;
-    using ValvoNia.Cad.Base.Dxf;
-    using ZalneBex.Enums.Model;
    
 
     public partial class FormProfileManagementManager : FormStandardManager<FormProfileManagement>

@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Base
             ((System.ComponentModel.ISupportInitialize)errorProviderForm).BeginInit();
             pnlCentre.SuspendLayout();
             groupPanel1.SuspendLayout();
-            bsProjectCategory.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)bsProjectCategory).BeginInit();
             SuspendLayout();
             // 
             // tsButtonBar
@@ -260,7 +260,7 @@ namespace Jalvavel.Forms.Base
             ((System.ComponentModel.ISupportInitialize)errorProviderForm).EndInit();
             pnlCentre.ResumeLayout(false);
             groupPanel1.ResumeLayout(false);
-            bsProjectCategory.EndInit();
+            ((System.ComponentModel.ISupportInitialize)bsProjectCategory).EndInit();
             ResumeLayout(false);
 
         }

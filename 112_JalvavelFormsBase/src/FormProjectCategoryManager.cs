@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Base
             if (_Row != null && _Row.State != DataRowState.Added && _Row.State != DataRowState.Detached)
             {
                 Retour =
-                    new Controls.Data.FormRetour(
+                    new ElnoRa.Data.FormRetour(
                         _Row.COM_CAT_ID.ToString(),
                         _Row.COM_CAT_NAM.ToString());
             }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ElnoRa.Data;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Section;
-using NormeLin.Base.Security;
 using NormeLin.Base.Lock;
 using Jalvavel.Forms.Data;
 using ValvoNia.UI;

@@ -257,7 +257,7 @@ namespace Jalvavel.Forms.Base {
       this.colValueMin.Resizable = System.Windows.Forms.DataGridViewTriState.False;
       this.colValueMin.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
       this.colValueMin.Type = CoreEnums.MeasurementType.Length;
-      this.colValueMin.Unite = CoreEnums.Unite.eMm0;
+      this.colValueMin.Unite = CoreEnums.Unite.Mm;
       this.colValueMin.VideSiZero = true;
       this.colValueMin.Width = 70;
       // 
@@ -272,7 +272,7 @@ namespace Jalvavel.Forms.Base {
       this.colValueMax.Resizable = System.Windows.Forms.DataGridViewTriState.False;
       this.colValueMax.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
       this.colValueMax.Type = CoreEnums.MeasurementType.Length;
-      this.colValueMax.Unite = CoreEnums.Unite.eMm0;
+      this.colValueMax.Unite = CoreEnums.Unite.Mm;
       this.colValueMax.VideSiZero = true;
       this.colValueMax.Width = 70;
       // 
@@ -287,7 +287,7 @@ namespace Jalvavel.Forms.Base {
       this.colIMin.Resizable = System.Windows.Forms.DataGridViewTriState.False;
       this.colIMin.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
       this.colIMin.Type = CoreEnums.MeasurementType.Length;
-      this.colIMin.Unite = CoreEnums.Unite.eMm0;
+      this.colIMin.Unite = CoreEnums.Unite.Mm;
       this.colIMin.VideSiZero = true;
       this.colIMin.Width = 70;
       // 
@@ -302,7 +302,7 @@ namespace Jalvavel.Forms.Base {
       this.colIMax.Resizable = System.Windows.Forms.DataGridViewTriState.False;
       this.colIMax.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
       this.colIMax.Type = CoreEnums.MeasurementType.Length;
-      this.colIMax.Unite = CoreEnums.Unite.eMm0;
+      this.colIMax.Unite = CoreEnums.Unite.Mm;
       this.colIMax.VideSiZero = true;
       this.colIMax.Width = 70;
       // 
@@ -317,7 +317,7 @@ namespace Jalvavel.Forms.Base {
       this.colHMax.Resizable = System.Windows.Forms.DataGridViewTriState.False;
       this.colHMax.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
       this.colHMax.Type = CoreEnums.MeasurementType.Length;
-      this.colHMax.Unite = CoreEnums.Unite.eMm0;
+      this.colHMax.Unite = CoreEnums.Unite.Mm;
       this.colHMax.VideSiZero = true;
       this.colHMax.Width = 70;
       // 
@@ -332,7 +332,7 @@ namespace Jalvavel.Forms.Base {
       this.colHMin.Resizable = System.Windows.Forms.DataGridViewTriState.False;
       this.colHMin.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
       this.colHMin.Type = CoreEnums.MeasurementType.Length;
-      this.colHMin.Unite = CoreEnums.Unite.eMm0;
+      this.colHMin.Unite = CoreEnums.Unite.Mm;
       this.colHMin.VideSiZero = true;
       this.colHMin.Width = 70;
       // 
@@ -347,7 +347,7 @@ namespace Jalvavel.Forms.Base {
       this.colLMax.Resizable = System.Windows.Forms.DataGridViewTriState.False;
       this.colLMax.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
       this.colLMax.Type = CoreEnums.MeasurementType.Length;
-      this.colLMax.Unite = CoreEnums.Unite.eMm0;
+      this.colLMax.Unite = CoreEnums.Unite.Mm;
       this.colLMax.VideSiZero = true;
       this.colLMax.Width = 70;
       // 
@@ -362,7 +362,7 @@ namespace Jalvavel.Forms.Base {
       this.colLMin.Resizable = System.Windows.Forms.DataGridViewTriState.False;
       this.colLMin.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
       this.colLMin.Type = CoreEnums.MeasurementType.Length;
-      this.colLMin.Unite = CoreEnums.Unite.eMm0;
+      this.colLMin.Unite = CoreEnums.Unite.Mm;
       this.colLMin.VideSiZero = true;
       this.colLMin.Width = 70;
       // 
@@ -377,7 +377,7 @@ namespace Jalvavel.Forms.Base {
       this.colActive.Resizable = System.Windows.Forms.DataGridViewTriState.False;
       this.colActive.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
       this.colActive.Type = CoreEnums.MeasurementType.Length;
-      this.colActive.Unite = CoreEnums.Unite.eMm0;
+      this.colActive.Unite = CoreEnums.Unite.Mm;
       this.colActive.VideSiZero = true;
       // 
       // bsScrapTable

@@ -8,7 +8,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base.Scrap;
-using NormeLin.Base.Session;
 using Jalvavel.Forms.Data;
 
 namespace Jalvavel.Forms.Base
@@ -85,7 +84,7 @@ namespace Jalvavel.Forms.Base
 
       // When the lock state is Libre, rows cannot be deleted from the grid by keyboard. btnDelete
       // still removes them.
-      if (Verrou == Enums.Verrou.Libre)
+      if (Verrou == ValvoNia.Base.Enums.Verrou.No)
         Form.dgvData.AllowUserToDeleteRows = false;
     }
 

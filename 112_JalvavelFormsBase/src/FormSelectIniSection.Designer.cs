@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Base
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormSelectIniSection));
             this.btnOk = new DevComponents.DotNetBar.ButtonItem();
             this.btnCancel = new DevComponents.DotNetBar.ButtonItem();
-            this.cbSection = new Core.UI.SpComboBox();
+            this.cbSection = new ValvoNia.UI.SpComboBox();
             this.labelX1 = new DevComponents.DotNetBar.LabelX();
             ((System.ComponentModel.ISupportInitialize)(this.stateBar)).BeginInit();
             this.pnlPrincipal.SuspendLayout();
@@ -123,7 +123,7 @@ namespace Jalvavel.Forms.Base
 
         internal DevComponents.DotNetBar.ButtonItem btnOk;
         internal DevComponents.DotNetBar.ButtonItem btnCancel;
-        internal Core.UI.SpComboBox cbSection;
+        internal ValvoNia.UI.SpComboBox cbSection;
         private DevComponents.DotNetBar.LabelX labelX1;
     }
 }

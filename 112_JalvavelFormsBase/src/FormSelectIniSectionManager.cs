@@ -1,5 +1,4 @@
 using System;
-using SP.Forms.Base;
 using ElnoRa;
 using Jalvavel.Forms.Data;
 using ValvoNia.Base.Ini;
@@ -94,7 +93,7 @@ namespace Jalvavel.Forms.Base
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-			Core.UI.Log.WriteLogClickButton(this.Form.btnOk);
+			ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnOk);
 			try
 			{
 				FormSelectIniSectionManager_Item item = this.Form.cbSection.SelectedItem as FormSelectIniSectionManager_Item;
@@ -108,20 +107,20 @@ namespace Jalvavel.Forms.Base
 			}
 			catch (Exception ex)
 			{
-				Controls.MessageBox.Show(ex);
+				ElnoRa.MessageBox.Show(ex);
 			}
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-			Core.UI.Log.WriteLogClickButton(this.Form.btnCancel);
+			ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnCancel);
 			try
 			{
 				this.Form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			}
 			catch (Exception ex)
 			{
-				Controls.MessageBox.Show(ex);
+				ElnoRa.MessageBox.Show(ex);
 			}
         }
 

@@ -5,6 +5,7 @@ using DevComponents.DotNetBar;
 using ElnoRa;
 using ValvoNia.Base.Enums;
 using DevComponents.DotNetBar.Layout;
+using Jalvavel.Forms.Data;
 
 namespace Jalvavel.Forms.Base
 {

@@ -7,7 +7,6 @@ using ElnoRa.Data.StockProducts;
 using Jalvavel.Forms.Data;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.SqlClient;
 using NormeLin.Base.Group_ForUsers;
 using NormeLin.Base.Lock;
 using ElnoRa.Data;

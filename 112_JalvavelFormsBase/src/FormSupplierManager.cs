@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ElnoRa.Base;
 using ElnoRa.Data;
 using ElnoRa.Graphics;
 using NormeLin;
@@ -69,7 +68,7 @@ namespace Jalvavel.Forms.Base
             form.lblFbkAuto.Visible = false;
             form.chbFbkAuto.Visible = false;
 
-            form.cboUnit.DataSource = TradComboListHelper.GetAllWithTrad<Core.Base.Enums.Unite>(Core.Base.Enums.Unite.None);
+            form.cboUnit.DataSource = TradComboListHelper.GetAllWithTrad<ValvoNia.Base.Enums.Unite>(ValvoNia.Base.Enums.Unite.None);
         }
         /// <summary>
         /// Initialise la fiche Sous-traitant

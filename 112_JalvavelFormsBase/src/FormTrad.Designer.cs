@@ -180,7 +180,7 @@ namespace Jalvavel.Forms.Base
 			this.HelpId = 86;
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Name = "FormTrad";
-			this.PnlRechercheVisible = PnlRechercheStatus.Hidden;
+			this.PnlRechercheVisible = PnlRechercheStatus.Masque;
 			this.Titre = "Traductions";
 			this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);
 			this.Controls.SetChildIndex(this.toolBarDockSiteTop, 0);

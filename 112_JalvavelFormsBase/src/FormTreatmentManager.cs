@@ -211,7 +211,7 @@ namespace Jalvavel.Forms.Base
 			base.BeforeSave(e);
 			SpDatabase.dbcExecAfterLastTable.Clear();
 
-			if (Core.Base.Module.ModuleManager.Manager.HaveModule(Core.Base.Features.SuppliesManagement))
+			if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.SuppliesManagement))
 			{
 				if (savedTreatmentName != treatmentRow.TRT_NOM.ToString())
 				{

@@ -9,16 +9,12 @@ using System.ComponentModel.Design;
 
 
 using SP = ElnoRa;
-using SpBO;
 using ElnoRa.Data;
 using ValvoNia.UI;
 using ValvoNia.Base;
 using ElnoRa.Graphics;
 using NormeLin.Base;
-using NormeLin.Base.Function;
 using NormeLin.Base.UserGroup;
-using NormeLin.Base.FunctionGroup;
-using NormeLin.Plm.Site;
 
 using DataS = NormeLin;
 using Jalvavel.Forms.Data;
@@ -518,7 +514,7 @@ namespace Jalvavel.Forms.Base
             this.tbApprovalAmount.MinimumSize = new System.Drawing.Size(60, 20);
             this.tbApprovalAmount.Name = "tbApprovalAmount";
             this.tbApprovalAmount.Size = new System.Drawing.Size(159, 20);
-            this.tbApprovalAmount.SP_Type = ValvoNia.Base.Enums.MeasurementType.UNDEFINED;
+            this.tbApprovalAmount.SP_Type = ValvoNia.Base.Enums.MeasurementType.Autre;
             this.tbApprovalAmount.SP_Type_Int = -1;
             this.tbApprovalAmount.TabIndex = 1;
             this.tbApprovalAmount.TextBoxBackColor = System.Drawing.SystemColors.Window;

@@ -9,8 +9,6 @@ using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Layout;
-using ValvoNia.Base.Sql;
 using NormeLin;
 using NormeLin.Base.Company;
 using NormeLin.Base.Group_ForUsers;

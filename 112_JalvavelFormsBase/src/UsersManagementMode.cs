@@ -1,7 +1,6 @@
 using System.Security.AccessControl;
 using System.Windows.Forms;
 
-using NormeLin.Plm.WMS;
 using ValvoNia.UI;
 using Jalvavel.Forms.Base;
 

@@ -1,10 +1,6 @@
-using NormeLin.Plm.Art;
-using NormeLin.Plm.Bom;
 using Jalvavel.Forms.Base;
 using VelviLor;
 using Jalvavel.Processes.Api;
-using Jalvavel.Processes.Api.Enums;
-using Jalvavel.Processes.Api.Model.Items.Objects.Bom;
 using System;
 using System.Windows.Forms;
 

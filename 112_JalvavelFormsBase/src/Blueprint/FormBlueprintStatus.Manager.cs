@@ -143,7 +143,7 @@ namespace Jalvavel.Forms.Base.Blueprint
             string error = null;
             // The typed text is trimmed before the duplicate check, so a name differing only in
             // outer spaces counts as already used in the company.
-            e.Cancel = BlueprintStatus_Factory.ExisteStatusForCompany(ValvoNia.Base.CurrentCompany.ID, Form.ecCle0.Text.Trim(), ref error);
+            e.Cancel = BlueprintStatus_Factory.ExisteStatusForCompany(ValvoNia.Base.CurrentCompany.ID, Form.ecCle0.Text.Trim(), out error);
             if(e.Cancel)
                 ElnoRa.MessageBox.Show(Traduction.TradWord(error), "", SP_Message_Image.Warning, MessageBoxButtons.OK);
         }

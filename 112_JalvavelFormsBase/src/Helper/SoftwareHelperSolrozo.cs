@@ -70,7 +70,7 @@ namespace Jalvavel.Forms.Base.Helper
                 var lSoftwares = GetEnumDescriptions();
                 if((lSoftwares != null) && (lSoftwares.Count > 0))
                 {
-                    var lSoftwareData = Data.Base.Software_Factory.GetBySoftwareNames(lSoftwares);
+                    var lSoftwareData = NormeLin.Base.Software_Factory.GetBySoftwareNames(lSoftwares);
                     // The loaded rows are taken out of the database, if already held, and added
                     // again so the current set is the one registered.
                     if (spDatabase.Contains(lSoftwareData))
@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Base.Helper
                                 if (data != null)
                                 {
                                     // Rows are only created when a matching licence entry exists.
-                                    softwareRow = new Data.Base.Software_Row(lSoftwareData.GetDataTable()) { SFT_SOFT_NAM = software, SFT_LICENCE_COD = solrozoLicenceInfos.DongleId };
+                                    softwareRow = new NormeLin.Base.Software_Row(lSoftwareData.GetDataTable()) { SFT_SOFT_NAM = software, SFT_LICENCE_COD = solrozoLicenceInfos.DongleId };
                                     lSoftwareData.NewRow(softwareRow);
                                 }
                             }

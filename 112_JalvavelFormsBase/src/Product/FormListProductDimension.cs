@@ -2,7 +2,7 @@ using DevComponents.DotNetBar;
 using NormeLin.Base.ProductDimension;
 
 namespace Jalvavel.Forms.Base.Product {
-	public class FormListProductDimension : Core.UI.Forms.FormBaseDialog {
+	public class FormListProductDimension : Jalvavel.Forms.FormBaseDialog {
 		#region InnerTypes -----------------------------------------
 		#endregion
 
@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Base.Product {
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormListProductDimension));
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
 			this.components = new System.ComponentModel.Container();
-			this.dgvProductDimension = new Controls.SP_DataGridView();
+			this.dgvProductDimension = new ElnoRa.SP_DataGridView();
 			this.bsProductDimension = new System.Windows.Forms.BindingSource(this.components);
 			this.btnOk = new DevComponents.DotNetBar.ButtonItem();
 			this.btnCancel = new DevComponents.DotNetBar.ButtonItem();
@@ -131,7 +131,7 @@ namespace Jalvavel.Forms.Base.Product {
 		private System.ComponentModel.IContainer components;
 		internal DevComponents.DotNetBar.ButtonItem btnOk;
 		internal DevComponents.DotNetBar.ButtonItem btnCancel;
-		internal Controls.SP_DataGridView dgvProductDimension;
+		internal ElnoRa.SP_DataGridView dgvProductDimension;
 		internal System.Windows.Forms.BindingSource bsProductDimension;
 
 		#endregion

@@ -46,16 +46,16 @@ namespace Jalvavel.Forms.Base.Product
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormProductDimension));
-            this.tbmLength = new Controls.TexteBoxMesure();
+            this.tbmLength = new ElnoRa.TexteBoxMesure();
             this.lblLength = new DevComponents.DotNetBar.LabelX();
             this.lblWidth = new DevComponents.DotNetBar.LabelX();
-            this.tbmWidth = new Controls.TexteBoxMesure();
-            this.iiQuantityMin = new Controls.SpIntegerInput();
+            this.tbmWidth = new ElnoRa.TexteBoxMesure();
+            this.iiQuantityMin = new ElnoRa.SpIntegerInput();
             this.lblQuantityMin = new DevComponents.DotNetBar.LabelX();
-            this.iiQuantityMax = new Controls.SpIntegerInput();
+            this.iiQuantityMax = new ElnoRa.SpIntegerInput();
             this.lblQuantityMax = new DevComponents.DotNetBar.LabelX();
             this.chbUseUp = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.iiQuantityAlert = new Controls.SpIntegerInput();
+            this.iiQuantityAlert = new ElnoRa.SpIntegerInput();
             this.lblQuantityAlert = new DevComponents.DotNetBar.LabelX();
             this.labelX3 = new DevComponents.DotNetBar.LabelX();
             this.labelX4 = new DevComponents.DotNetBar.LabelX();

@@ -70,7 +70,7 @@ namespace Jalvavel.Forms.Base.Product
             // Only a change to the Quantitys property triggers a refresh; resets, adds and deletes
             // carry no descriptor and are ignored here.
             if (e.PropertyDescriptor != null)
-                if (e.PropertyDescriptor.Name ==nameof(ProductDimension_Row.Quantitys)) BSSet();
+                if (e.PropertyDescriptor.Name ==nameof(ProductDimension_Row.PDM_QTY)) BSSet();
 
         }
 

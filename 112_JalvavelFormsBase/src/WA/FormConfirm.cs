@@ -153,18 +153,18 @@ namespace Jalvavel.Forms.Base.WA
             Console.WriteLine(@"FormProd.OnReadBarcode() : " + m_scanning);
             try
             {
-                var type = WaHelper.GetBarcodeType(code);
-                if (type == BarcodeType.Fonction)
+                var type = ValvoNia.Base.WA.WaHelper.GetBarcodeType(code);
+                if (type == BarcodeType.Action)
                 {
                     var action = WaHelper.GetBarcodeAction(code);
                     // Only the Valider and Annuler function codes close the dialog; other codes
                     // are read without effect.
-                    if (action == ProdFbkBarcodeAction.Valider)
+                    if (action == ProdFbkBarcodeAction.Validate)
                     {
                         DialogResult = System.Windows.Forms.DialogResult.OK;
                         Close();
                     }
-                    else if (action == ProdFbkBarcodeAction.Annuler)
+                    else if (action == ProdFbkBarcodeAction.Cancel)
                     {
                         DialogResult = System.Windows.Forms.DialogResult.Cancel;
                         Close();

@@ -28,16 +28,16 @@ namespace Jalvavel.Forms.Base.WA
 
         public override bool ProcessBarCode(string barCode)
         {
-            ProdFbkBarcodeAction action = ProdFbkBarcodeAction.None;
+            ProdFbkBarcodeAction action = ProdFbkBarcodeAction.Unknown;
 
             Console.WriteLine("Processo Barcode su Forms, barcode=" + barCode);
                                             
             try
             {
-                if (WaHelper.GetBarcodeType(barCode) == BarcodeType.GS1_128_AIM)
+                if (ValvoNia.Base.WA.WaHelper.GetBarcodeType(barCode) == BarcodeType.Action)
                 {
                     action = WaHelper.GetBarcodeAction(barCode);
-                    // Only GS1-128 AIM codes are read as actions; any other type returns false and
+                    // Only action barcodes are read as actions; any other type returns false and
                     // is not handled here.
                     return ProcessBarCodeAction(action);
                 }
@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Base.WA
 
         public virtual bool ProcessBarCodeAction(ProdFbkBarcodeAction action)
         {
-            if (action == ProdFbkBarcodeAction.Save)
+            if (action == ProdFbkBarcodeAction.Validate)
             {
                 // Save is reported as handled even when the OK button is hidden and no click takes
                 // place.

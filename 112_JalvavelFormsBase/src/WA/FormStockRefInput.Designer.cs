@@ -32,8 +32,8 @@ namespace Jalvavel.Forms.Base.WA
         internal DevComponents.DotNetBar.LabelX lblRemnant;
         internal DevComponents.DotNetBar.LabelX lblFoundRemnant;
         internal DevComponents.DotNetBar.LabelX lblExpectedRemnant;
-        internal Controls.Data.DBSearchTextBox dbstbStorage;
-        internal Controls.Data.DBSearchTextBox dbstbLocation;
+        internal ElnoRa.Data.DBSearchTextBox dbstbStorage;
+        internal ElnoRa.Data.DBSearchTextBox dbstbLocation;
         internal DevComponents.DotNetBar.LabelX lblRemnantStorage;
         internal DevComponents.DotNetBar.LabelX lblRemnantWarehouse;
         internal DevComponents.DotNetBar.LabelX labelX3;

@@ -13,11 +13,7 @@ namespace Jalvavel.Forms.Base.WA
     using NormeLin.Plm.Enums;
     using ValvoNia.Base.Extensions;
     using ValvoNia.Base.Enums;
-    using ValvoNia.Base.Helpers;
-    using NormeLin.Plm.AgentData;
     using ValvoNia.UI;
-    using ValvoNia.Single.Domain;
-    using ValvoNia.Single.StaticClasses;
 
     /// <summary>
     /// Manager for the dialog shown when a scanned stock bar does not match the planned bar; the

@@ -3,7 +3,6 @@ namespace Jalvavel.Forms.Base.WA
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Layout;
     using ValvoNia.UI;
-    using Jalvavel.Forms.Base.WA.Controls;
     using Jalvavel.Forms.Data;
     using System.ComponentModel;
 

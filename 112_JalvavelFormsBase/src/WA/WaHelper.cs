@@ -22,7 +22,7 @@ namespace Jalvavel.Forms.Base.WA {
 			var action = default(ProdFbkBarcodeAction);
 			// Only action barcodes are matched; any other type, or an inner value equal to no enum
 			// description ignoring case, yields default(ProdFbkBarcodeAction).
-			if(Core.Base.WA.WaHelper.GetBarcodeType(barCode) == BarcodeType.Action) {
+			if(ValvoNia.Base.WA.WaHelper.GetBarcodeType(barCode) == BarcodeType.Action) {
 				var enumValue = Enum
 					.GetValues(typeof(ProdFbkBarcodeAction))
 					.Cast<ProdFbkBarcodeAction>()
