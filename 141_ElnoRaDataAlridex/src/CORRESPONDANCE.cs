@@ -1,5 +1,6 @@
 using NormeLin;
 using NormeLin.Plm;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;

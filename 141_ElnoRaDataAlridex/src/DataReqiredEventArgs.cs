@@ -2,13 +2,9 @@ using ValvoNia.Base;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ValvoNia.Base.Caches;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm;
-using NormeLin.Plm.Base;
-using NormeLin.Plm.Cad;
-using NormeLin.Show;
 
 namespace ElnoRa.Data.Alridex
 {
@@ -27,7 +23,7 @@ namespace ElnoRa.Data.Alridex
         Dictionary<string, LoadView> _data = new Dictionary<string, LoadView> { };
         Dictionary<string, string> _indexes = new Dictionary<string, string> { };
         Dictionary<string, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType> _progressesTypes =
-            new Dictionary<string, Processes.Plm.ProgressMonitor.ProgressType> { };
+            new Dictionary<string, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType> { };
         Dictionary<string, bool> _Superposes = new Dictionary<string, bool> { };
         Dictionary<string, bool> _CheckSubRows = new Dictionary<string, bool> { };
         Dictionary<string, Jalvavel.Processes.Plm.ProgressMonitor.ProgressMonitorDisplayInfo> _displays =
@@ -111,7 +107,7 @@ namespace ElnoRa.Data.Alridex
             _data = new Dictionary<string, LoadView> { };
             _table = table;
             _progressesTypes =
-             new Dictionary<string, Processes.Plm.ProgressMonitor.ProgressType> { };
+             new Dictionary<string, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType> { };
             _displays =
             new Dictionary<string, Jalvavel.Processes.Plm.ProgressMonitor.ProgressMonitorDisplayInfo> { };
             _indexes = new Dictionary<string, string> { };

@@ -5,6 +5,8 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin.Plm.Drawing;
 using System;
+using Core = ValvoNia;
+using Traduction = ValvoNia.Base.Traduction;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.Common;
@@ -17,7 +19,7 @@ namespace ElnoRa.Data.Alridex
         private PieChart pieChart;
         private IContainer components;
         private DevComponents.DotNetBar.PanelEx panelEx2;
-        private ChartControl chartControl1;
+        private ElnoRa.Chart.ChartControl chartControl1;
         public int ComID
         {
             get
@@ -89,7 +91,7 @@ namespace ElnoRa.Data.Alridex
         private void InitializeComponent()
         {
             panelEx2 = new DevComponents.DotNetBar.PanelEx();
-            chartControl1 = new ChartControl();
+            chartControl1 = new ElnoRa.Chart.ChartControl();
             panelEx2.SuspendLayout();
             SuspendLayout();
 

@@ -412,7 +412,7 @@ namespace ElnoRa.Data.Alridex
                     if (_keepFreeStartDate && _lastStartDateChanged != null)
                     {
                         start = (DateTime)this._lastStartDateChanged;
-                        DateTimeFunctions.GetOneDayPeriod(ref start, ref end);
+                        DateTimeFunctions.GetOneDayPeriod(ref start, out end);
                     }
                     else
                         DateTimeFunctions.GetTodayPeriod(out start, out end);

@@ -12,6 +12,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
+using Debugger = System.Diagnostics.Debugger;
 
 namespace ElnoRa.Data.Alridex
 {

@@ -6,7 +6,6 @@ using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.Tools;
 using NormeLin;
 using ZalneBex.Enums;
-using Jalvavel.Processes.Plm.Processes;
 using Jalvavel.Processes.Plm.ProgressMonitor;
 
 using System;

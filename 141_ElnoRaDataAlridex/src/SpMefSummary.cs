@@ -9,15 +9,10 @@ using DevComponents.DotNetBar.Controls;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
 using NormeLin.Plm;
-using NormeLin.Plm.Base;
 using NormeLin.Plm.Ws;
-using NormeLin.Show;
 using ZalneBex;
-using ZalneBex.Constants;
 using Jalvavel.Processes.Base;
 using ValvoNia.Base.Extensions;
-using ElnoRa.Enum;
-using ElnoRa.Data.Tools;
 using ColumnHeader = DevComponents.AdvTree.ColumnHeader;
 using Node = DevComponents.AdvTree.Node;
 

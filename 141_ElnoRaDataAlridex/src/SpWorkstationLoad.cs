@@ -7,7 +7,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.ProgressMonitor;
 using ValvoNia.Base.Tools;
-using ValvoNia.UI.Constants;
+using static ValvoNia.UI.Constants;
 using NormeLin.Plm.Ws;
 using System;
 using System.Drawing;

@@ -1,3 +1,5 @@
+using Controls = ElnoRa;
+
 namespace ElnoRa.Data.Alridex.Blueprints
 {
     partial class BlueprintNewRevParams

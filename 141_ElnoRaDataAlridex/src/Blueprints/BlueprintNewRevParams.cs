@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Core = ValvoNia;
 
 namespace ElnoRa.Data.Alridex.Blueprints
 {

@@ -73,10 +73,10 @@ namespace ElnoRa.Data.Alridex.Dashboard
             _stripTab.SelectedTabChanged += this._stripTab_SelectedTabChanged;
             // Tab insertions and the initial selection are batched until EndUpdate.
             _stripTab.BeginUpdate();
-            var drTab = this.Data.DashboardTable.SelectDataRows(string.Empty, DashboardTable.OrdinalCol + " ASC");
-            // Rows come ordinal ascending but are walked backwards while each tab is inserted at
-            // index 0, so the tabs end up in ordinal order. Example: ordinals 1,2,3 are inserted
-            // as 3, then 2, then 1, giving tabs 1,2,3.
+            var drTab = this.Data.DashboardTable.SelectDataRows(string.Empty, "DSH_ID ASC");
+            // Rows come id ascending (plm_dashboard holds no ordinal) but are walked backwards while
+            // each tab is inserted at index 0, so the tabs end up in id order. Example: ids 1,2,3
+            // are inserted as 3, then 2, then 1, giving tabs 1,2,3.
             for (int i = drTab.Length - 1; i >= 0; i--)
             {
                 var rec = (Dashboard_Row)drTab[i].ToSpRow();
@@ -184,7 +184,7 @@ namespace ElnoRa.Data.Alridex.Dashboard
             if (_loadingcomplete?.Count == 0)
             {
                 if (Completed != null)
-                    Completed(this, new CompletedEventArgs());
+                    Completed(this, new CompletedEventArgs((string)null));
             }
         }
 

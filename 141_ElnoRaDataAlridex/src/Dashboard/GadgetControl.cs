@@ -24,6 +24,8 @@ using System.Drawing;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using GadgetType = ValvoNia.Base.Enums.GadgetType;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data.Alridex.Dashboard
 {
@@ -60,7 +62,7 @@ namespace ElnoRa.Data.Alridex.Dashboard
 
         private IContainer components;
         private ButtonX btStatus;
-        private ChartControl chartControl1;
+        private ElnoRa.Chart.ChartControl chartControl1;
         private GadgetSettingControl gadgetSettingControl1;
         private GadgetIndicator gadgetIndicatorControl;
         internal PanelEx pnlGadget;
@@ -950,7 +952,7 @@ namespace ElnoRa.Data.Alridex.Dashboard
         {
             this.btStatus = new ButtonX();
             this.pnlGadget = new PanelEx();
-            this.chartControl1 = new ChartControl();
+            this.chartControl1 = new ElnoRa.Chart.ChartControl();
             this.pnlFilter = new PanelEx();
             this.gadgetIndicatorControl = new GadgetIndicator();
             this.gadgetSettingControl1 = new GadgetSettingControl();

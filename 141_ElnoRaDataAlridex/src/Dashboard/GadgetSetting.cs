@@ -75,10 +75,11 @@ namespace ElnoRa.Data.Alridex.Dashboard
                     using(XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.Unicode))
                     {
                         serializer.Serialize(xmlTextWriter, gadget);
-                        // Closing the writer flushes it into the buffer before the bytes are read.
-                        // ToArray still works on a closed MemoryStream.
+                        // Closing the writer flushes it into the buffer before the bytes are read
+                        // (and drops the writer's BaseStream, so the buffer is read through its
+                        // own variable). ToArray still works on a closed MemoryStream.
                         xmlTextWriter.Close();
-                        strRes = encoding.GetString(((MemoryStream)xmlTextWriter.BaseStream).ToArray());
+                        strRes = encoding.GetString(memoryStream.ToArray());
                     }
 
                     memoryStream.Close();
@@ -155,7 +156,7 @@ namespace ElnoRa.Data.Alridex.Dashboard
                 }
                 catch (Exception _e)
                 {
-                    MessageBox.Show(_e.Message, "Dashboard", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    System.Windows.Forms.MessageBox.Show(_e.Message, "Dashboard", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -179,12 +180,12 @@ namespace ElnoRa.Data.Alridex.Dashboard
                 {
                     foreach (Ws_Row row in ws)
                     {
-                        AddFilterValue((int)GadgetType.WsId, row.WS_ID.ToInt32());
+                        AddFilterValue((int)GadgetDefaultFilter.Workstation, row.WS_ID.ToInt32());
                     }
                 }
 
-                AddFilterValue((int)GadgetType.ItlId,  DataConstant.SOCIETY_INTERNAL_CODE);
-                AddFilterValue((int)GadgetType.Period, GadgetPeriodType.Day, comparison);
+                AddFilterValue((int)GadgetDefaultFilter.ItlId,  CurrentCompany.Code);
+                AddFilterValue((int)GadgetDefaultFilter.Period, GadgetPeriodType.CurrentDay, comparison);
 
                 // Default grouping for the default filters.
                 SelectedRegroupementId = 1;

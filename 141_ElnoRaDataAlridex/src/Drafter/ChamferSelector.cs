@@ -475,7 +475,7 @@ namespace ElnoRa.Data.Alridex.Drafter
         /// <summary>
         /// Méthode qui gère le déssin dur le panel
         /// </summary>
-        private void DrawingOnPanel(Graphics G)
+        private void DrawingOnPanel(System.Drawing.Graphics G)
         {
             // Length of the uncut stock drawn beside the profile, 1.5 times the thickness. For
             // example, a thickness of 10 gives 15.

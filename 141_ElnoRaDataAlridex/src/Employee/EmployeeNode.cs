@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ElnoRa.Data.Nodes;
 using ValvoNia.Base;
-using NormeLin.Base.Employee.View;
 using NormeLin.Plm.EmpWs;
 using DevComponents.AdvTree;
 using ValvoNia.Base.Enums;

@@ -2,7 +2,7 @@ using DevComponents.AdvTree;
 using ElnoRa.Data.Nodes;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using NormeLin.Base.Employee.View;
+using WorkstationType = ValvoNia.Base.WorkstationType;
 using NormeLin.Plm.EmpWs;
 using NormeLin.Plm.Ws;
 using System;

@@ -1,6 +1,7 @@
 namespace ElnoRa.Data.Alridex.EnumEditor
 {
     using ValvoNia.Base.Collections;
+    using ValvoNia.Base;
     using ElnoRa;
     using System.ComponentModel;
     using System.Linq;

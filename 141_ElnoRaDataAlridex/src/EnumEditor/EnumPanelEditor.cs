@@ -7,6 +7,7 @@ using DevComponents.DotNetBar;
 using ValvoNia.UI;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base;
+using Traduction = ValvoNia.Base.Traduction;
 using Jalvavel;
 
 namespace ElnoRa.Data.Alridex.EnumEditor

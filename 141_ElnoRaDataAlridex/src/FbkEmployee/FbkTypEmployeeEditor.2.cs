@@ -5,12 +5,10 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using ElnoRa.Message;
 using NormeLin.Plm;
 using ZalneBex.Plm;
 using Jalvavel.Processes.Plm;
 using System.Linq;
-using DevComponents.DotNetBar.Editors;
 
 namespace ElnoRa.Data.Alridex.FbkEmployee
 {

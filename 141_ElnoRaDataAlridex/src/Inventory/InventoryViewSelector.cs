@@ -1,5 +1,4 @@
 using ElnoRa;
-using ZalneBex.Project;
 using Jalvavel.Processes.Plm;
 using System.ComponentModel;
 using System.Drawing;

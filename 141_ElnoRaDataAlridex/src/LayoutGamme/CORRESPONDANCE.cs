@@ -1,10 +1,8 @@
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Schedule;
-using ElnoRa.Document;
 using NormeLin.Plm;
 using Jalvavel.Forms.Base;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.LayoutGame;
 using System.Data.OleDb;
 using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
 using System;
-using ElnoRa.Data.Alridex.LayoutGamme.Cad;
 using NormeLin.Plm.WsPathViewView;
 using NormeLin.Plm;
 

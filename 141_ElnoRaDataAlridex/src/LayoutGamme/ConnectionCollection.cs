@@ -3,13 +3,10 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Design;
 using System.Drawing.Design;
-using ElnoRa.PlmDrawer;
 using System.Drawing.Drawing2D;
 
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using NormeLin.Plm;
-using NormeLin.Plm.Gamme;
-using ElnoRa.Data.Alridex.LayoutGamme.Cad;
 using ValvoNia.Cad;
 using ElnoRa.Data.Alridex.LayoutGamme.Serialization;
 

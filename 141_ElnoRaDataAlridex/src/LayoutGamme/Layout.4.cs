@@ -1,12 +1,7 @@
 using ElnoRa;
 using ElnoRa.Data.Alridex.LayoutGamme.Serialization;
 using ValvoNia.Base;
-using NormeLin.Plm.Dto.SynchronizeDatabase.Productive;
-using NormeLin.Plm.Dto.SynchronizeDatabase.Productive.GammeManagementTool;
-using NormeLin.Plm.Dto.SynchronizeDatabase.Productive.ProductionManagementTool;
-using NormeLin.SynchronizeDataBase.Sql;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Plm.As400;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -5,11 +5,9 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using ElnoRa;
-using ElnoRa.Data.Alridex.Documents.Cad;
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using ValvoNia.Base;
 using NormeLin.Plm;
-using NormeLin.Plm.DataSet;
 
 namespace ElnoRa.Data.Alridex.LayoutGamme
 {

@@ -1,6 +1,5 @@
 using ElnoRa.Data.Alridex.Cad;
 using ElnoRa.Data.Alridex.Plan.DataControl;
-using ValvoNia.Base.Loggin;
 using ValvoNia.Base.Tools;
 using System;
 using System.Collections.Generic;

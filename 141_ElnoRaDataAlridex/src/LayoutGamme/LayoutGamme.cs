@@ -5,23 +5,11 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using NormeLin.Plm.DataSets;
-using NormeLin.Plm.XmlMarkups;
-using ValvoNia.Cad.Windows.Api;
 using System.Drawing.Drawing2D;
 using DevComponents.AdvTree;
-using ValvoNia.Base.Common;
-using ValvoNia.Base.Media;
-using ValvoNia.UI.Windows.Forms.Controls;
-using NormeLin.Base.DataSets;
-using NormeLin.Base.XmlMarkups;
 using NormeLin.Plm;
-using Jalvavel.Processes.Plm.KeyFactory;
 using NormeLin.Base;
-using Jalvavel.Forms.Base.Dialogs;
 
-using ElnoRa.Data.Alridex.LayoutGamme.Properties;
-using Jalvavel.Processes.Plm.Ven;
 using ValvoNia.Base.WorkstationType;
 using FileType = ValvoNia.Base.Enums.FileType;
 

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Jalrenor.ClassBase;
 using ElnoRa.Data.Alridex.Properties;
 using ElnoRa.Data.Alridex.LayoutGamme.Serialization;
 using ValvoNia.Base;

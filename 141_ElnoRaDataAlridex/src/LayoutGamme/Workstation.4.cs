@@ -4,7 +4,6 @@ using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using ElnoRa.Data.Alridex.Properties;
 using ElnoRa.ZoneControl;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Interface;
 using ValvoNia.Base.Tools;
 using NormeLin.Plm.WorkstationView;
 using ZalneBex.Enums;

@@ -9,21 +9,14 @@ using System.Xml.Serialization;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Interaction;
-using ValvoNia.Base.Localization;
-using ValvoNia.Base.Property;
 using ValvoNia.Base.Tools;
-using ElnoRa.Base;
 using Jalvavel.Processes.Base;
 using NormeLin.Base;
 using Jalvavel.Forms.Base;
-using Jalvavel.Forms.Base.Data.TreeGridView;
-using Jalvavel.Processes.Base.ToolDataTreeGridView;
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using NormeLin.Plm;
 using NormeLin.Plm.WorkstationView;
 using SPC = ElnoRa.Data.Alridex;
-using Jalvavel.Processes.CodeProperty;
 using ElnoRa.ZoneControl;
 
 namespace ElnoRa.Data.Alridex.LayoutGamme

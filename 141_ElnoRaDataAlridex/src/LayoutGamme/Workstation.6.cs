@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Drawing;
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
-using NormeLin.Plm.Linq;
 using System.Windows.Forms;
-using ElnoRa.Data.Alridex.LayoutGamme.InfoPanel;
 using NormeLin.Base;
-using NormeLin.Base.Linq;
 using NormeLin.Plm;
-using ElnoRa.Data.Alridex.TimesForm;
 using ElnoRa.ZoneControl;
-using NormeLin.Plm.Linq.Internals;
 
 namespace ElnoRa.Data.Alridex.LayoutGamme
 {

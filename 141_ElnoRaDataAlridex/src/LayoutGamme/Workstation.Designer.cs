@@ -6,8 +6,6 @@ using NormeLin.Plm;
 using ElnoRa.Data.Alridex.Production;
 using NormeLin;
 using ElnoRa.Data.Alridex.Cad;
-using NormeLin.Plm.Vo;
-using NormeLin.Base.Vo;
 
 namespace ElnoRa.Data.Alridex.LayoutGamme
 {

@@ -1,7 +1,6 @@
 using DevComponents.Editors;
 using ElnoRa;
 using ValvoNia.Base.Enums;
-using ValvoNia.UI.Base;
 using System;
 using System.ComponentModel;
 using ValvoNia.Cad.Cam.ToolingValue;

@@ -85,7 +85,7 @@ namespace ElnoRa.Data.Alridex.MacroEditor
         /// </summary>
         /// <see cref="DataGridViewPaintParts "/>
         /// <see cref="DataGridViewCellPaintingEventArgs"/>
-        protected override void Paint(Graphics graphics, 
+        protected override void Paint(System.Drawing.Graphics graphics, 
             Rectangle clipBounds, 
             Rectangle cellBounds, 
             int rowIndex,

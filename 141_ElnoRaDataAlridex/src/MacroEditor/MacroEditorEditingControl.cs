@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Editors;
 using ValvoNia.Cad.Cam.ToolingValue;
 
 namespace ElnoRa.Data.Alridex.MacroEditor

@@ -1,4 +1,3 @@
-using ElnoRa.CustomItems;
 using ElnoRa.Data.Alridex.Properties;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;

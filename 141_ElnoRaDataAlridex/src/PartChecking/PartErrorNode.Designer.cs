@@ -11,6 +11,8 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.TradCombos;
 using DevComponents.DotNetBar;
+using PartPbSuivi = NormeLin.Plm.PartPbSuivi;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data.Alridex.PartChecking
 {

@@ -1,12 +1,8 @@
 using System.Windows.Forms;
 using NormeLin.Plm;
 using NormeLin;
-using static NormeLin.Plm.Plm_Table;
 using DlhSoft.Windows.Controls;
-using DlhSoft.ProjectData;
 using DlhSoft.Windows.Data;
-using static ElnoRa.Data.Alridex.Plan.Plan;
-using ElnoRa.Document;
 
 namespace ElnoRa.Data.Alridex.Plan
 {
@@ -30,9 +26,9 @@ namespace ElnoRa.Data.Alridex.Plan
     {
         TimeSpanValue = 0,
         PercentValue,
+        /// <summary>The lag read as a time span: the other version's name of TimeSpanValue.</summary>
+        DateTimeOffset = TimeSpanValue,
     }
-
-    public delegate void TimeLinePageChangingEventHandler(object sender, TimeLinePageChangingEventArgs e);
 
     public delegate void TaskEventHandler(object sender, TaskEventArgs e);
 

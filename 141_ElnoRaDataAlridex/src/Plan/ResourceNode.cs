@@ -9,8 +9,8 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.WorkstationType;
 using ElnoRa;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
 using NormeLin.Plm.WorkResource;
-using NormeLin.Plm.WorkResource.Plan;
 using NormeLin.Plm.WorkResource.ResourceCategory;
 using DevComponents.DotNetBar;
 using DevComponents.AdvTree;
@@ -24,7 +24,7 @@ namespace ElnoRa.Data.Alridex.Plan
         private bool _isRootNode = false;
         private BaseItem _sourceItem;
         private ResourceNode _parentNode;
-        private Resource.Resource_Row _sourceRow;
+        private NormeLin.Plm.WorkResource.Resource.Resource_Row _sourceRow;
         private ResourceCategory_Table _resourceCategoryTable;
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace ElnoRa.Data.Alridex.Plan
         /// </summary>
         static WorkstationTypeCollection _wsIcons = WorkstationTypeCollection.GetAll();
 
-        public Resource.Resource_Row UnderlyingResource { get { return _sourceRow; } }
+        public NormeLin.Plm.WorkResource.Resource.Resource_Row UnderlyingResource { get { return _sourceRow; } }
         /// <summary>
         /// Only Workstation rows are split by sub-type into Site, Department or plain Workstation;
         /// Labor and unknown codes all map to Undef.
@@ -145,7 +145,7 @@ namespace ElnoRa.Data.Alridex.Plan
         /// The category table is required; the row and schedule array are dereferenced without
         /// checks, so they must not be null either.
         /// </summary>
-        public ResourceNode(Resource.Resource_Row sourceRow, DataRow[] scdDataRows, ResourceCategory_Table resourceCategoryTable, BaseItem sourceItem = null, ResourceNode parentNode = null)
+        public ResourceNode(NormeLin.Plm.WorkResource.Resource.Resource_Row sourceRow, DataRow[] scdDataRows, ResourceCategory_Table resourceCategoryTable, BaseItem sourceItem = null, ResourceNode parentNode = null)
         {
             if (resourceCategoryTable == null)
             {
@@ -248,7 +248,7 @@ namespace ElnoRa.Data.Alridex.Plan
         /// Hands out the row only once: the first call clears the root flag and disables the source
         /// item, so later calls return null.
         /// </summary>
-        public Resource.Resource_Row GetResourceRow2Add()
+        public NormeLin.Plm.WorkResource.Resource.Resource_Row GetResourceRow2Add()
         {
             if (this._sourceItem != null)
             {

@@ -12,6 +12,8 @@ using System.Windows.Forms.Integration;
 using DlhSoft.Windows.Controls;
 using DlhSoft.Windows.Data;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.Base.Log;
 using DlhSoft.Windows.Controls.Pert;
 using NormeLin.Plm.Plan.PlanningProject;
 using NormeLin.Plm.Plan.Task;
@@ -21,7 +23,6 @@ using ValvoNia.Base.Enums;
 using ElnoRa.Data.Alridex.Plan.Network;
 using System.Windows.Media;
 using System.Windows.Controls;
-using Jalvavel.Forms.Base;
 
 namespace ElnoRa.Data.Alridex.Plan
 {
@@ -57,13 +58,13 @@ namespace ElnoRa.Data.Alridex.Plan
 			items = new ObservableCollection<TaskItem>();
 
 			resourceManager = new ResourceManager(resources);
-			manager = new TaskManager(items, resourceManager, Schedule.Continuous, false, true, true);
+			manager = new TaskManager(items, resourceManager, DlhSoft.Windows.Data.Schedule.Continuous, false, true, true);
 
 			// Create the Gantt chart.
 			this.ganttChart = new DlhSoft.Windows.Controls.GanttChartView();
 
 			// Configure the Gantt chart view.
-			this.ganttChart.Schedule = Schedule.Continuous;
+			this.ganttChart.Schedule = DlhSoft.Windows.Data.Schedule.Continuous;
 			// Initial page only; the visible Gantt timeline is not used since the host stays
 			// hidden.
 			this.ganttChart.TimelinePageStart = DateTime.Now;

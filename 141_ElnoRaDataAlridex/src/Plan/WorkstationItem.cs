@@ -44,7 +44,7 @@ namespace ElnoRa.Data.Alridex.Plan
 				base.Text = $"{wsRow.WS_NAM}";
 				// An unrecognised WS_TYP falls back to Production; no icon is set if no type
 				// matches.
-				WorkstationType wsType = workstationTypes.GetByWsType(wsRow.WS_TYP.ToEnumType(typeof(ValvoNia.Base.WorkstationType.WsType), WsType.Production));
+				WorkstationType wsType = workstationTypes.GetByWsType((WsType)wsRow.WS_TYP.ToEnumType(typeof(ValvoNia.Base.WorkstationType.WsType), WsType.Production));
 				if (!(wsType == null))
 				{
 					Icon = wsType.Icon32;

@@ -8,6 +8,7 @@ using DevComponents.DotNetBar.Controls;
 using ValvoNia.Base;
 using ValvoNia.Cad.Scribing;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data.Alridex.Scribing
 {

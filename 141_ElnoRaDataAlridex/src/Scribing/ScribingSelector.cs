@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar.Controls;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Scribing;
 using System;
@@ -93,7 +94,7 @@ namespace ElnoRa.Data.Alridex.Scribing
         /// This paints nothing while there are no editable sections, even if the outline list holds
         /// curves.
         /// </summary>
-        private void _DrawDrawing(Graphics g)
+        private void _DrawDrawing(System.Drawing.Graphics g)
         {
             if (_Sections!=null && _Sections.Count>0)
             {

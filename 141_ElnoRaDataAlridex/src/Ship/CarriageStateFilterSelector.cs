@@ -1,6 +1,7 @@
 using ElnoRa;
 using ElnoRa.Data.Alridex.Plan;
 using System;
+using Core = ValvoNia;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-using DlhSoft.Data.Controls.GanttChart.ResourceGanttChart;
 using NormeLin;
 using NormeLin.Plm.WorkResource.Resource;
 using System.ComponentModel;

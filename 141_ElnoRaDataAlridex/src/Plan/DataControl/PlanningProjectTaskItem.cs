@@ -96,7 +96,7 @@ namespace ElnoRa.Data.Alridex.Plan.DataControl
                     Markers.Add(
                             new Marker(
                                 10,
-                                Resources.errorProviderIcon,
+                                Properties.Resources.errorProviderIcon,
                                 Traduction.TradWord("Une ou plusieurs tâches sont invalides")));
                 }
             }

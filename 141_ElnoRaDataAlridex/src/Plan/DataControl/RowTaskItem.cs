@@ -151,7 +151,7 @@ namespace ElnoRa.Data.Alridex.Plan.DataControl
                 // so the start value at lock time is what stays fixed.
                 MinStart = Start;
                 MaxStart = Start;
-                SetLockMarker(new Marker(-20, Resources.taskLocked16, Traduction.TradWord("Tâche verrouillé")));
+                SetLockMarker(new Marker(-20, Properties.Resources.taskLocked16, Traduction.TradWord("Tâche verrouillé")));
             }
             else
             {

@@ -1,7 +1,6 @@
 using DlhSoft.Windows.Data;
 using System;
 using System.Windows;
-using DlhSoft.Windows.Globalization;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using NormeLin;

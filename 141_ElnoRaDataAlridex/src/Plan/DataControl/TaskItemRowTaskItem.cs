@@ -1,4 +1,3 @@
-using DlhSoft.Data.Controls.GanttChart.ResourceGanttChart;
 using ElnoRa.Data.Alridex.Production;
 using NormeLin.Plm.Plan.TaskItem;
 using NormeLin.Plm.WorkResource.Resource;

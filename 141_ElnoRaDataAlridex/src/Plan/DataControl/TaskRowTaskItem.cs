@@ -214,7 +214,7 @@ namespace ElnoRa.Data.Alridex.Plan.DataControl
                     // add min max node marker marker
                     PutMinMaxMarker(new Marker(
                         10,
-                        Resources.errorProviderIcon,
+                        Properties.Resources.errorProviderIcon,
                         errorMessage));
 
                     if(this.planningProjectTaskItem != null)

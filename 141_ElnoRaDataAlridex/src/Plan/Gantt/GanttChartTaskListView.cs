@@ -1,4 +1,3 @@
-using DlhSoft.HierarchicalData.Core;
 using DlhSoft.Windows.Data;
 using ElnoRa.Data;
 using ElnoRa.Printing;
@@ -112,7 +111,7 @@ namespace ElnoRa.Data.Alridex.Plan.Gantt
         [Browsable(true)]
         [Description("Indique que l'utilisateur à double cliquer sur une tache.")]
         [Category("SelbeRel")]
-        public event Plm.Plan.TaskEventHandler TaskDoubleClic;
+        public event TaskEventHandler TaskDoubleClic;
 
         [Browsable(true)]
         [Description("Indique un changement sur la position des scroll bar.")]
@@ -229,7 +228,7 @@ namespace ElnoRa.Data.Alridex.Plan.Gantt
         {
             if (this.TaskDoubleClic != null)
             {
-                this.TaskDoubleClic(this, new Plm.Plan.TaskEventArgs(task));
+                this.TaskDoubleClic(this, new TaskEventArgs(task));
             }
         }
 

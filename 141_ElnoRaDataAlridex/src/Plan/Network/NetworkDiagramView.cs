@@ -13,6 +13,7 @@ using DlhSoft.Windows.Controls.Pert;
 using ElnoRa.Printing;
 using ValvoNia.Base;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data.Alridex.Plan.Network
 {

@@ -200,7 +200,7 @@ namespace ElnoRa.Data.Alridex.Plan.Schedule {
 				return;
 			// Resource and assignment rows are swallowed on purpose so only a double-click on a
 			// task raises TaskDoubleClic.
-			if (originalItemDataContext is Resource) {
+			if (originalItemDataContext is DlhSoft.Windows.Data.Resource) {
 				return;
 			} else if (originalItemDataContext is Assignment) {
 				return;
