@@ -13,6 +13,8 @@ using NormeLin.Plm;
 using NormeLin.Plm.Part;
 using ValvoNia.Cad;
 using System.Linq;
+using Core = ValvoNia;
+using LocalSettings = ValvoNia.Cad.LocalSettings;
 
 namespace Jalvavel.Processes.Plm
 {
@@ -212,7 +214,7 @@ namespace Jalvavel.Processes.Plm
                 }
                 catch (Exception ex)
                 {
-                    Log.WriteLog(ex, "Catch : Error creating part marking", "", false);
+                    ValvoNia.Base.Log.WriteLog(ex, "Catch : Error creating part marking", "", false);
                 }
             }
 

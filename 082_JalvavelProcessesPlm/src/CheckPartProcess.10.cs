@@ -8,31 +8,23 @@ using devDept.Geometry;
 using ElnoRa.Graphics;
 using ValvoNia.Base;
 using ValvoNia.Cad;
-using ValvoNia.Cad.BendPlane;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Graphics;
-using ValvoNia.Plm.Cam3D;
 using ValvoNia.Services.Cad;
 using ValvoNia.UI;
 using NormeLin.Base.EventClass;
 using Jalvavel.Fnc;
 using Jalvavel.Graphics;
-using Jalvavel.Graphics.BendPlane;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
 using VelviLor;
 using TeldaRia;
-using TeldaRia.Client;
 
 using NormeLin;
 using Jalvavel.Logic.Objects;
 using NormeLin.Plm;
-using Jalvavel.Processes.Plm.Send;
-using ValvoNia.Base.Resources;
-using TeldaRia.Data.Cam;
-using ValvoNia.Cad.Cam3D.Parameters;
 
 namespace Jalvavel.Processes.Plm
 {

@@ -3,36 +3,19 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Operations.Involutes;
-using ValvoNia.Cad.Cam3D.Operations.Notches;
-using ValvoNia.Cad.Cam3D.Operations.Rotations;
 using ValvoNia.Cad.Cam3D.ProfileItems;
-using ValvoNia.Cad.Cam3D.ProfileItems.Std;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Cam3D.Xml;
-using ValvoNia.Cad.Cam3D.Xml.Objects;
-using ValvoNia.Cad.LocalSettings;
-using ValvoNia.Cad.Services.Cad.Exceptions;
-using ValvoNia.Cad.Services.Cad.Interfaces;
-using ValvoNia.Cad.Services.Cad.Structures;
-using ValvoNia.Cad.Services.Cad.Toolings;
-using ValvoNia.Graphics.GraphicsData;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Graphics;
 using Jalvavel.Graphics;
 using NormeLin.Base.EventClass;
 using NormeLin.Plm.Part;
-using NormeLin.Topologys;
-using Sp.Definitions;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
-using Jalvavel.Process.Base;
-using Jalvavel.Processes.Plm.Bar;
 using Jalvavel.Processes.Plm.Import.Objects;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
-using Jalvavel.Processes.Plm.SharedResources;
-using Jalvavel.Processes.Plm.SharedResources.PartToolings;
 
 namespace Jalvavel.Processes.Plm
 {

@@ -1,9 +1,7 @@
 using ValvoNia.Base;
-using ValvoNia.Base.Diagnostics;
 using NormeLin.Base.EventClass;
 using Jalvavel.Logic;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Cad;
 using Jalvavel.Processes.Plm.Minosse;
 using ValvoNia.Cad;
 using System;
@@ -15,9 +13,6 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.PartData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Tools;
-using Jalvavel.Processes.Plm.Data;
-using ValvoNia.Cad.Cam3D.Settings;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
 
 namespace Jalvavel.Processes.Plm

@@ -7,9 +7,7 @@ using devDept.Eyeshot.Entities;
 using ValvoNia.Cad.Cam3D;
 using NormeLin.Base;
 using NormeLin.Base.EventClass;
-using NormeLin.Plm.PartInfo;
 using Jalvavel.Graphics.GraphicsData;
-using Jalvavel.Processes.Plm.ZlsPlanning;
 namespace Jalvavel.Processes.Plm
 {
 	public partial class CheckPartProcess : ApplicationProcess<CheckPartArgs, UpdateData[]>

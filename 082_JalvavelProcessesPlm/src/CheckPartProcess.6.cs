@@ -4,7 +4,6 @@ using System.Linq;
 using devDept.Eyeshot.Entities;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.PartData;
-using NormeLin.Plm.PartCheck;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Base;
 using Jalvavel.Graphics;

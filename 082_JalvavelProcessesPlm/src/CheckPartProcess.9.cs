@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;

@@ -1,19 +1,15 @@
+using Data = NormeLin;
 using ValvoNia.Base;
-using ValvoNia.Base.Messages.Process.Plm.Part;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.AssemblyData;
 using ValvoNia.Cad.Cam3D.PartData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Toolings.Parameters;
-using NormeLin.Base.Cam3D;
 using NormeLin.Base.EventClass;
 using NormeLin.Plm;
 using NormeLin.Plm.Part;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.Minosse;
 using Jalvavel.Processes.Plm.NotchTool;
-using Jalvavel.Processes.Plm.Nr01;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,16 +18,8 @@ using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
 using System.Collections;
 using ValvoNia.Base.Enums;
-using Jalvavel.Processes.Plm.Special;
-using ValvoNia.Cad.Cam3D.Measures;
-using Jalvavel.Processes.Plm.MeshWriter;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
-using static ValvoNia.Base.Enums.StringLanguageCode;
-using ValvoNia.Cn.Messages;
-using NormeLin.Plm.FabJob;
-using ValvoNia.Cn.Geometries;
-using ValvoNia.Cn.Geometries.Classes;
 
 namespace Jalvavel.Processes.Plm
 {

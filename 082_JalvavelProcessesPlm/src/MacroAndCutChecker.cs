@@ -9,20 +9,11 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Cam3D.PartData;
-using ValvoNia.Cad.Cam3D.Profiles;
 using ValvoNia.Base.Enums;
-using ValvoNia.Cad.Cam3D.Toolings.Processings;
-using ValvoNia.Mathematic;
 using Jalvavel;
-using ValvoNia.Cad.Cam3D.SurfacePrograms;
-using ValvoNia.Cad.Cam3D.Profiles.CatalogueDescription;
-using ValvoNia.Cad.Cam3D.Profiles.GeometricDescription;
 using Jalvavel.Fnc;
 using Jalvavel.Logic;
-using VelviLor.Base;
-using ValvoNia.UI.Trees;
 using NormeLin.Plm.WsMacro;
-using Jalvavel.Processes.Plm.ProductionLaser;
 using Jalvavel.Processes.Plm.ProductionTree;
 
 namespace Jalvavel.Processes.Plm

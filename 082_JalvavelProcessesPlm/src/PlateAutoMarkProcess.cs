@@ -16,7 +16,7 @@ namespace Jalvavel.Processes.Plm
   /// Process that places an engraved identification mark on a plate part and returns a clone of the
   /// computed marking, moved to the chosen point.
   /// </summary>
-  public class PlateAutoMarkProcess :
+  public partial class PlateAutoMarkProcess :
     ApplicationProcess<PlateAutoMarkProcessRunArgs, PartMarking>
   {
 

@@ -7,7 +7,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.UI.Constants;
+using static ValvoNia.UI.Constants;
 using NormeLin;
 using NormeLin.Plm.Analysis.Filters;
 using NormeLin.Plm.Analysis.Gadget;

@@ -1,5 +1,4 @@
 using NormeLin.Plm.Enums;
-using Jalvavel.Processes.Base.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +6,6 @@ using System.Text;
 using System.Xml.Serialization;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using NormeLin.Plm.Validations;
 
 namespace Jalvavel.Processes.Plm.AutoProcessing
 {

@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Plm.Enums;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Plurality;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -15,7 +14,6 @@ using NormeLin.Plm.Assembly;
 using NormeLin.Plm.AssemblyView;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Drawing;
-using ValvoNia.Services.Cad.ExportConfigurationTransfer;
 using Jalvavel.Processes.Plm.BuildPartGuid;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.BaseData;
@@ -24,8 +22,8 @@ using Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction;
 using Jalvavel.Processes.Plm.RotationAnalyse.Settings;
 using NormeLin.Base.Company;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Enums.FileNames;
 using Jalvavel.Processes.Plm.RotationAnalyse;
+using Data = NormeLin;
 
 namespace Jalvavel.Processes.Plm.AutoProcessing
 {

@@ -1,6 +1,5 @@
 using Microsoft.SqlServer.Server;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.Masterentity;
 using NormeLin.Plm.Part;
 using Jalvavel.Processes.Base.Capture;
 using System;

@@ -96,7 +96,7 @@ namespace Jalvavel.Processes.Plm.Capture
 						{
 							// A failed bar is logged and skipped; the loop goes on with the next
 							// one.
-							Log.WriteLog(arg, GetType().FullName + ".GetResult()", "", false);
+							ValvoNia.Base.Log.WriteLog(arg, GetType().FullName + ".GetResult()", "", false);
 						}
 						if (value != null)
 						{

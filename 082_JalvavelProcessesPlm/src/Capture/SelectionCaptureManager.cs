@@ -6,10 +6,7 @@ using NormeLin.Base;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Base.Capture;
 using NormeLin.Plm.Part;
-using Jalvavel.Time;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Image;
-using ValvoNia.Base.IO;
 
 namespace Jalvavel.Processes.Plm.Capture
 {

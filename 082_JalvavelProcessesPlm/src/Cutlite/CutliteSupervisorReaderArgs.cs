@@ -79,7 +79,7 @@ namespace Jalvavel.Processes.Plm.Cutlite
         public CutliteSupervisorReaderArgs() 
         {
             // French is the default; callers override it after construction.
-            this.Language = Langue.Fra;
+            this.Language = Langue.FRANCAIS;
            
         }
     }

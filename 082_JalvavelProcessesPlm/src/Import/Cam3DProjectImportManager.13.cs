@@ -5,7 +5,6 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Cam3DItemData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.LocalSettings;
 using Jalvavel.Processes.Base;
 using System;
 using System.Collections.Generic;

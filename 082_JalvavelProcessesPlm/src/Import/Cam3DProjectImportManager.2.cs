@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 
 namespace Jalvavel.Processes.Plm.Import

@@ -6,18 +6,13 @@ using NormeLin.Plm;
 using ElnoRa.Link;
 using Jalvavel.Pni;
 using Jalvavel.Processes.Plm.Import.Objects;
-using Jalvavel.Processes.Plm.Objects;
-using Jalvavel.Processes.Plm.UI;
 using Jalvavel.Processes.Plm.ProductionTree;
-using Jalvavel.Processes.ProductionTree;
-using Jalvavel.Processes.ProductionTree.ProductionTree;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using ValvoNia.Base.Attributes;
-using Jalvavel.Processes.Plm.Events;
 
 namespace Jalvavel.Processes.Plm.Import
 {

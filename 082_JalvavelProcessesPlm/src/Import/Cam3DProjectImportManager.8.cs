@@ -10,8 +10,6 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Traductions;
-using ValvoNia.Base.UpdateClasses;
 using NormeLin.Base.Contract;
 using Jalvavel.Processes.Plm.Import.ImportManager;
 using Jalvavel.Processes.Plm.Import.Objects;

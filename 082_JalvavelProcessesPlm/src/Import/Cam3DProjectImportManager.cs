@@ -3,24 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Assembly;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using NormeLin;
 using NormeLin.Base.MacroTechnologies;
-using NormeLin.Logic.Objects.Bridador.Operation;
-using NormeLin.Plm.ExperenceTips;
-using NormeLin.Plm.Import.FileInformation;
 using NormeLin.Plm.Import.Bridador_Project;
-using NormeLin.Plm.Import.Bridador_StockItem;
-using NormeLin.Plm.Import.Bridador_Structure;
-using NormeLin.Plm.ImportExport;
-using NormeLin.Plm.UserIndividualization;
-using Jalvavel.Fnc.UI;
-using Jalvavel.Processes.Plm.Import.AssemblyInformation;
-using Jalvavel.Processes.Plm.Import.Exceptions;
 using Jalvavel.Processes.Plm.Import.Objects;
 using Jalvavel.Processes.Plm.AutoProcessing;
-using Jalvavel.Processes.Plm.PartReference.BtlSerialization;
 
 namespace Jalvavel.Processes.Plm.Import
 {

@@ -5,14 +5,9 @@ using System.Collections.Generic;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Enum;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Array;
-using Jalvavel.Process.Base;
 using Jalvavel.Processes.Plm.Import.Objects;
-using Jalvavel.Processes.Plm.Obj;
-using Jalvavel.Processes.Plm.Vehicle;
-using Sp.SQL.QBuilder;
 using ValvoNia.Base.Extensions;
 
 #endregion //RĂŠfĂŠrences

@@ -3,22 +3,16 @@ using System.IO;
 using System.Linq;
 using System.Management;
 
-using ValvoNia.Base.Types;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Processes.Base.Managers;
 using Jalvavel.Processes.Plm.Import.Objects;
 using ValvoNia.Base;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Base.Tools;
-using NormeLin.Plm.Classes;
 using NormeLin.Plm.Enums;
-using Jalvavel.Processes.Base.Objects;
 using Jalvavel.Processes.Plm.Properties;
-using Jalvavel.Processes.Plm.Extensions;
 using ValvoNia.Services.Cad;
 using NormeLin.Base.Enums;
 using Jalvavel.Logic;
-using ValvoNia.Base.Classes;
 using Jalvavel.Processes.Plm.NotchTool.Macros;
 
 namespace Jalvavel.Processes.Plm.Import

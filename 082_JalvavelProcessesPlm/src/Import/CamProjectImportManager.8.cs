@@ -11,16 +11,13 @@ using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Services;
 using NormeLin.Base.Part_Type;
 using Jalvavel.Logic;
-using Jalvavel.Processes.Plm.Extensions;
 using Jalvavel.Processes.Plm.Import.Objects;
 using Jalvavel.Processes.Plm.PartAction.Actions;
-using Jalvavel.Processes.Plm.ProductionTree.Objects;
 using TeldaRia;
 using ValvoNia.Base.Tools;
 using Jalvavel.Logic.Objects;
 using NormeLin;
 using NormeLin.Base.Profile;
-using Jalvavel.Logic.Algebre;
 
 namespace Jalvavel.Processes.Plm.Import {
     public partial class CamProjectImportManager : FileProjectImportManager {

@@ -1,3 +1,5 @@
+using Core = ValvoNia;
+using Data = NormeLin;
 namespace Jalvavel.Processes.Plm.Import
 {
     using System;
@@ -15,7 +17,6 @@ namespace Jalvavel.Processes.Plm.Import
     using NormeLin.Plm.PartTool;
     using ValvoNia.Base.Extensions;
     using Jalvavel.Processes.Plm.AutoProcessing;
-    using NormeLin.Plm.EnumConvert;
     using NotchTool;
     using RotationAnalyse.Settings;
     using Usinage = ValvoNia.Base.Enums.Usinage;

@@ -1,7 +1,8 @@
+using Core = ValvoNia;
+using Data = NormeLin;
 using System;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.Import.ImportManager;
-using Jalvavel.Processes.Plm.ITD;
 using ValvoNia.Base;
 
 namespace Jalvavel.Processes.Plm.Import

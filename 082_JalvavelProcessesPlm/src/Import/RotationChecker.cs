@@ -1,15 +1,13 @@
+using Core = ValvoNia;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Analyzer3D;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cad.Cam.TubeCheckingRet;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Exceptions;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Services.Cad.Logic3D.Cam3D;
 using Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction;
 using Jalvavel.Processes.Plm.RotationAnalyse;
 using Jalvavel.Processes.Plm.RotationAnalyse.Settings;

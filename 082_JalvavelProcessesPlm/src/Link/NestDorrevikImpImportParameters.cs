@@ -22,6 +22,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
+using Data = NormeLin;
 
 namespace Jalvavel.Processes.Plm.Link
 {

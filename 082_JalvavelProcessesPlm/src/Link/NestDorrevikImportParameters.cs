@@ -17,6 +17,7 @@ using NormeLin.Plm.Plate_Offcut;
 using NormeLin.Plm.NestItem;
 using System;
 using System.Windows.Forms;
+using Data = NormeLin;
 
 namespace Jalvavel.Processes.Plm.Link
 {

@@ -68,8 +68,8 @@ namespace Jalvavel.Processes.Plm.Macro
             {
                 // The error entry holds only the process name; the exception text is written only
                 // when advanced logs are on.
-                Log.WriteLog(LogEventType.Error, Name + " [Run]", "", "");
-                if (_advancedLog) Log.WriteLog(LogEventType.Error, @"[ApplicationProcess - Exception]  : " + ex.Message, "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Error, Name + " [Run]", "", "");
+                if (_advancedLog) ValvoNia.Base.Log.WriteLog(LogEventType.Error, @"[ApplicationProcess - Exception]  : " + ex.Message, "", "");
                 param.Result = false;
             }
             

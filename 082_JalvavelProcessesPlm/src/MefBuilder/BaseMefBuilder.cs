@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using NormeLin.Plm.MefBuilder;
-using NormeLin.Plm.NomenFlat;
 
 namespace Jalvavel.Processes.Plm.MefBuilder
 {

@@ -1,5 +1,4 @@
 using NormeLin.Plm.MefBuilder;
-using Jalvavel.Processes.Plm.Enums;
 using System.Runtime.CompilerServices;
 
 namespace Jalvavel.Processes.Plm.MefBuilder

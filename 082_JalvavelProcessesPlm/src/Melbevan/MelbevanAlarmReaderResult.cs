@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NormeLin.Base;
-using Jalvavel.Logic.Objects.Pgs;
 using Jalvavel.Processes.Plm.InterfaceService;
 
 namespace Jalvavel.Processes.Plm.Melbevan

@@ -1,9 +1,9 @@
+using Sp = Jalvavel;
 namespace Jalvavel.Processes.Plm.Met
 {
     using Jalvavel.Solrozo.Base.Model;
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
-    using ValvoNia.UI.Constants;
     using NormeLin.Base.Equivalence;
     using NormeLin.Base.Location;
     using NormeLin.Base.Profile;

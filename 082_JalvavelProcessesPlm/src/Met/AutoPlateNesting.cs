@@ -9,7 +9,6 @@ using NormeLin.Base.MaterialEquality;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.PlateNesting;
 using NormeLin.Plm.WsPlateGap;
-using Jalvavel.Processes.Plm.Base;
 using Jalvavel.Processes.Plm.Import.Objects;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using System;
 using System.Collections;
 using System.Collections.Generic;

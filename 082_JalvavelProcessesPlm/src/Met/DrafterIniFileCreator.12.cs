@@ -10,22 +10,14 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.AutoMark;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Cad.Profiles;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.CodiceProjet;
-using ValvoNia.Base.Miscellaneous;
-using ValvoNia.Base.Strings;
 
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.WSPARAM;
-using Torneria.Object.PartsList.Entities;
 
 using Jalvavel.Processes.Plm.PartAction.Actions;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
-using Jalvavel.Processes.Plm.QualityMark;
-using Jalvavel.Processes.Plm.AutoMarkingOpti;
-using Jalvavel.Processes.Plm.Localisation;
 using DrawableEntity = ValvoNia.Cad.Cam3D.Toolings.DrawableEntity;
 
 namespace Jalvavel.Processes.Plm.Met

@@ -2,48 +2,18 @@ namespace Jalvavel.Processes.Plm.Met
 {
     using Jalvavel.Solrozo.Base;
     using Jalvavel.Solrozo.Base.Helpers;
-    using PelneRen.BussinessLogic.AutoMultiplicity;
-    using PelneRen.Entities.Models.AutoMultiplicity;
     using ElnoRa.Graphics;
-    using ElnoRa.Graphics.Icons;
-    using ElnoRa.Progress;
     using ValvoNia.Base.Collections;
     using ValvoNia.Base.Extensions;
     using ValvoNia.Base.Ini;
-    using ValvoNia.Base.Logging;
-    using ValvoNia.Base.Resources;
-    using ValvoNia.Base.Texts;
-    using ValvoNia.Base.Utils;
-    using NormeLin.Plm.Data;
-    using NormeLin.Plm.Met.Cfg.Cfg_Const;
-    using NormeLin.Plm.Met.Cfg.Cfg_Precegui;
     using NormeLin.Plm.Nestdet;
-    using NormeLin.Plm.NestFlaPlate;
-    using NormeLin.Plm.NestFlaPlate.Operations;
     using NormeLin.Plm.WSPARAM;
-    using Sp.Elements;
     using Jalvavel.Processes.Base;
-    using Jalvavel.Processes.Plm.AtlasHelper;
-    using Jalvavel.Processes.Plm.Base;
     using Jalvavel.Processes.Plm.DataChecker.PlateNesting;
-    using Jalvavel.Processes.Plm.Model;
     using Jalvavel.Processes.Plm.NotchTool.Macros;
     using Jalvavel.Processes.Plm.ProductionTree.Serialization;
-    using Jalvavel.Processes.Plm.Progress;
-    using Jalvavel.Processes.Plm.Service;
-    using Jalvavel.Processes.Plm.Services;
-    using SpMet.Forms;
-    using SpMet.ProcessTree;
-    using SpMet.Properties;
     using System.IO;
     using System.Windows.Forms;
-    using static ValvoNia.Base.Texts.StringConstants;
-    using static Jalvavel.Elements.SolrozoVariablesConstants;
-    using static Jalvavel.Elements.SolrozoVariablesConverter;
-    using static Jalvavel.Processes.Plm.AtlasHelper.AtlasHelperFunctions;
-    using static Jalvavel.Processes.Plm.Base.MetFunctions;
-    using static Jalvavel.Processes.Plm.Base.PlmStringConstants;
-    using static Jalvavel.Processes.Plm.Model.CadFunctions;
     using static Jalvavel.Processes.Plm.ProductionTree.Serialization.Profiles;
 
     /// <summary>

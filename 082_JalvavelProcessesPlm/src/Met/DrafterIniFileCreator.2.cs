@@ -1,4 +1,3 @@
-using Jalvavel.Processes.Manufacturing;
 
 namespace Jalvavel.Processes.Plm.Met
 {

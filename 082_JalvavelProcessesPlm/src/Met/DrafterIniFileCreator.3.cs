@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Ini;
 using Jalvavel.Solrozo.Base.Interfaces;
@@ -13,12 +12,10 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Utilities;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling;
-using ValvoNia.Cad.Geometry.Operation;
 using NormeLin.Plm.WSPARAM;
 
 namespace Jalvavel.Processes.Plm.Met

@@ -8,16 +8,13 @@ using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling;
-using ValvoNia.Base.Models;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Helpers.Drx_Dpr;
 using Jalvavel.Solrozo.Base.Helpers;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Model3D;
 
 namespace Jalvavel.Processes.Plm.Met
 {

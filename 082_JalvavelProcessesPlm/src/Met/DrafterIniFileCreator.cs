@@ -4,8 +4,6 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants;
-using Jalvavel.Solrozo.Base.DataConsistency.CheckWSDataConsistency;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Ini;
 using Jalvavel.Solrozo.Base.Interfaces;
@@ -22,25 +20,15 @@ using NormeLin.Base;
 using NormeLin.Plm;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.GrpWstoolRemoved;
-using NormeLin.Plm.Material;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Parts;
-using NormeLin.Plm.Process;
 using NormeLin.Plm.Production;
 using NormeLin.Plm.WSPARAM;
 using NormeLin.Plm.Ws;
-using NormeLin.Plm.WstoolRemoved;
 using VelviLor;
-using Jalvavel.Processes.Base.FAB1.Objects;
-using Jalvavel.Processes.Plm.Cam;
-using Jalvavel.Processes.Plm.Generate;
-using Jalvavel.Processes.Plm.Generate.Markings;
-using Jalvavel.Processes.Plm.Logics;
 using Jalvavel.Processes.Plm.Met;
 using Jalvavel.Processes.Plm.NotchTool.Macros;
 using Jalvavel.Processes.Plm.PartAction.Actions;
-using Jalvavel.Processes.Plm.PartMarking;
 
 namespace Jalvavel.Processes.Plm.Met
 {

@@ -7,8 +7,6 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using NormeLin.Plm;
-using Jalvavel.Processes.Base.Handlers;
-using Jalvavel.Processes.Plm.Met.Handlers;
 using Jalvavel.Processes.Plm.PartAction.Actions;
 using System;
 using System.Collections.Generic;

@@ -6,25 +6,15 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.WS;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.File;
-using ValvoNia.Cad.Cam3D.Project;
-using ValvoNia.Cad.Cam3D.Project.Objects;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Cad.Cam3D.Toolings.Geometries;
-using ValvoNia.Cad.Objects;
-using ValvoNia.Cad.Objects.Geometries;
 using NormeLin;
 using NormeLin.Plm.Cam3D;
-using NormeLin.Plm.Cam3D.Assemblies.Completions;
-using NormeLin.Plm.Cam3D.Customizations.Manager2D;
-using NormeLin.Plm.Cam3D.Serialization;
 using NormeLin.Plm.Nestdet;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 
-using ValvoNia.Base.ActionScript;
 
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Helpers;
@@ -33,27 +23,16 @@ using Jalvavel.Solrozo.Base.Model;
 
 using NormeLin.Plm.PlateNesting;
 using NormeLin.Plm.WSPARAM;
-using NormeLin.Plm.Cam3D.Contours.Manager2DBridges;
 
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.Met;
 
 using ValvoNia.Cad.Cam3D.Toolings;
 
-using ValvoNia.Cad.Cam3D.Toolings.Geometries.Symbols;
-using NormeLin.Ada.CommonFixturing;
-using NormeLin.Ada.Drilling;
 using NormeLin.Plm.PartTool;
 using NormeLin.Base.Tooling;
 using NormeLin.Base.Material_Cod;
-using ValvoNia.Base.Collections.ExtensionMethods;
 using Newtonsoft.Json;
-using NormeLin.Base.SolrozoCamMesh;
-using ValvoNia.Base.ReflexivityAttribute;
-using Jalvavel.Solrozo.Base.Models;
-using NormeLin.Plm.Nestdet.Extensions;
-using ValvoNia.Base.Ensembles.Producers;
-using ValvoNia.SPParameters.Calcul;
 using NormeLin.Plm;
 
 namespace Jalvavel.Processes.Plm.Met

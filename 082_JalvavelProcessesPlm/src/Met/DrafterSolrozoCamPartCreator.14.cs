@@ -8,24 +8,14 @@ using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Helpers;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using NormeLin.Base.Sql;
-using NormeLin.Cad;
-using NormeLin.Plm.MachineTypes;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Plates;
 using NormeLin.Plm.PlateNesting;
-using NormeLin.Plm.Sym;
-using NormeLin.Plm.Toolings;
 using NormeLin.Plm.WSPARAM;
 using Jalvavel.Logic;
-using Jalvavel.Logic.Helpers;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Plm.Cad;
-using Jalvavel.Processes.Plm.Util;
 using IPart = Jalvavel.Solrozo.Base.Interfaces.IPart;
 
 namespace Jalvavel.Processes.Plm.Met {

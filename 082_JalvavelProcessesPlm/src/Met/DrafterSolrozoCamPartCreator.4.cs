@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Cad;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ namespace Jalvavel.Processes.Plm.Met
     using ValvoNia.Cad.Cam3D;
     using ValvoNia.Cad.Cam3D.Toolings;
     using ValvoNia.Cad.Geometry.Geometry3D;
-    using NormeLin.Base.Objects;
     using NormeLin.Plm.WSPARAM;
     using System;
     using System.Collections.Generic;

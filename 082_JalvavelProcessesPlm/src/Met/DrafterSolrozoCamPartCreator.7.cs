@@ -1,15 +1,12 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Geometry.Checks;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Services.Cad;
-using ValvoNia.Services.Cad.Cam3D;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using NormeLin.Plm;
-using NormeLin.Plm.Parts;
 using NormeLin.Plm.WSPARAM;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,21 +1,13 @@
 using System;
 using Jalvavel.Processes.Base;
-using ValvoNia.CNC.Thermal;
 using NormeLin;
-using NormeLin.Plm.Met;
 using Jalvavel.ActionScript;
 using Jalvavel.Solrozo.Base;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using Jalvavel.Processes.Feedback;
-using ValvoNia.Operations;
-using ValvoNia.Operations.Laser.Curves;
-using ValvoNia.Operations.Curves;
 using NormeLin.Base;
 using NormeLin.Base.ReportPreviewPlate;
 using ValvoNia.Base.Extensions;
-using NormeLin.Edition;
-using NormeLin.Laser.Rm;
 using System.IO;
 using Jalvavel.Solrozo.Base.Helpers;
 

@@ -3,9 +3,7 @@ using System.IO;
 
 using ValvoNia.Base.Module;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Base.DataFilter;
 using NormeLin.Plm;
-using Jalvavel.Processes.Plm.Base.Helpers;
 using Jalvavel.Solrozo.Base.Helpers;
 
 namespace Jalvavel.Processes.Plm.Met

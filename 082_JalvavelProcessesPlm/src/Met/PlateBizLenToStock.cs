@@ -9,7 +9,6 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.PlateBizLen;
-using NormeLin.Plm.Ms_User;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.PlateNesting;
 using NormeLin.Plm.WsPlateBizLenExcl;

@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using System.Collections.Generic;
 
 namespace Jalvavel.Processes.Plm.Met

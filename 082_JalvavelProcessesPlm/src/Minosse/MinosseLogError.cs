@@ -2,7 +2,7 @@ namespace Jalvavel.Processes.Plm.Minosse
 {
     using System;
     using System.Collections.Generic;
-    using Fnc.BarBlock;
+    using Jalvavel.Fnc.BarBlock;
     public class MinosseLogError
     {
         MinosseLogMessage m_logMessage;

@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Project;

@@ -1,3 +1,5 @@
+using Core = ValvoNia;
+using Data = NormeLin;
 namespace Jalvavel.Processes.Plm.Nesting
 {
     using ValvoNia.Base.Extensions;

@@ -1,8 +1,8 @@
+using Data = NormeLin;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ValvoNia.Base;
-using NormeLin.Plm.PlateParameters;
 using NormeLin.Plm.Ws;
 using Jalvavel.Processes.Base;
 using ValvoNia.Base.Enums;
@@ -10,12 +10,10 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Base.WorkstationType;
 using NormeLin.Base.ToolMill;
-using NormeLin.Plm.Generic;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.WsCutParamset;
 using NormeLin.Plm.WSPARAM;
-using Jalvavel.Processes.Plm.Met.RecalcPlateNesting;
 using Jalvavel.Processes.Plm.Minosse;
 
 namespace Jalvavel.Processes.Plm.Nesting

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Cad.Drawing.Database;
 using NormeLin;
 using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.Fabjob;

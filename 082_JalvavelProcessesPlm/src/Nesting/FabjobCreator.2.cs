@@ -3,7 +3,6 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Resources;
 using ValvoNia.Base.Tools;
 using NormeLin;
 using NormeLin.Plm;

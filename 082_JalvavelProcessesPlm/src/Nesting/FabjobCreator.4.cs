@@ -19,7 +19,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using Jalvavel.Processes.Base.Nesting;
-using static Jalvavel.Processes.Plm.Lang;
 
 namespace Jalvavel.Processes.Plm.Nesting
 {

@@ -16,7 +16,6 @@ using NormeLin.Base.Treatment;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Ws;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Base.Arguments;
 using Jalvavel.Processes.Base.Nesting;
 
 namespace Jalvavel.Processes.Plm.Nesting

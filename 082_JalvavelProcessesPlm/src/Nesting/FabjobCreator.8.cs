@@ -13,27 +13,12 @@ using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.WsPlateGap;
 using NormeLin.Plm.Nestdet;
-using Jalvavel.Processes.Base.Cad;
 using Jalvavel.Processes.Base.Nesting;
 using NormeLin.Plm.Nesting;
-using ErrorEventHandler = ValvoNia.Base.Context.ErrorEventHandler;
 using NormeLin.Base.Product;
-using NormeLin.Plm.NestBar_NumPlate;
-using Jalvavel.Processes.Base.Profile;
 using NormeLin.Base.Project;
-using NormeLin.Plm.NestBar_NumPlate_Detail;
 using NormeLin.Base.Material;
 using NormeLin.Base.Material_Cod_Thk;
-using Jalvavel.Processes.Base.Material;
-using Jalvavel.Processes.Plm.IOFileJob.FIL;
-using NormeLin.Plm.NestingErr;
-using NormeLin.Plm.NestingErrDetail;
-using NormeLin.Plm.CodFil;
-using NormeLin.Plm.CodFil_Thk;
-using Jalvavel.Processes.Base.Cod_Pri;
-using Jalvavel.Processes.Base.Fil_Jbs;
-using Jalvavel.Processes.Plm.IOFileJob.ZQP;
-using Jalvavel.Processes.Base.IO;
 
 namespace Jalvavel.Processes.Plm.Nesting
 {

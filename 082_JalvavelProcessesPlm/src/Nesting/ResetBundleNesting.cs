@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using System.Collections.Generic;
 using NormeLin;
 using NormeLin.Base.BundleStock;

@@ -1,3 +1,4 @@
+using Data = NormeLin;
 using System;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;

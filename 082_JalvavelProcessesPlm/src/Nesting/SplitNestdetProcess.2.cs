@@ -3,24 +3,18 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Newtonsoft.Json;
-using ElnoRa.Graphics.Messages;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Base;
 using NormeLin;
 using NormeLin.Base.Tooling;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.ForceMove;
 using NormeLin.Plm.GrpFab;
-using NormeLin.Plm.MachPce;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Nesting;
-using NormeLin.Plm.NestUsePce;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.ToolStd;
 using Jalvavel.Logic.Objects;
-using Jalvavel.Processes.Plm.Nesting.Rules;
 using Jalvavel.Processes.Plm.PartAction.Actions;
 
 namespace Jalvavel.Processes.Plm.Nesting

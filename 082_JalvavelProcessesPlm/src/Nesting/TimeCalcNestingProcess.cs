@@ -1,9 +1,9 @@
+using Core = ValvoNia;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using ValvoNia.Base.Enums;
 using NormeLin;
-using NormeLin.Plm.OptimizeCutting;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.WSPARAM;
 using Jalvavel.Pni;

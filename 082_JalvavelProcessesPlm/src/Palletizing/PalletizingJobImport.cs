@@ -8,7 +8,6 @@ using System.Xml.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Impl.Base;
 using NormeLin.Base.Pallet;
 using NormeLin.Base.Pallet_Nesting;
 using NormeLin.Base.Pallet_PartsStack;
@@ -87,14 +86,14 @@ namespace Jalvavel.Processes.Plm.Palletizing
         protected override void OnRun(RunParam<object, object> param)
         {
             var sw = Stopwatch.StartNew();
-            Log.WriteLog(LogEventType.Info, string.Format("Import nesting => Nes {0}, Mef {1} Files {2}", _nesId, _mefId, _fileNameList != null ? _fileNameList.Count : 0), "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Import nesting => Nes {0}, Mef {1} Files {2}", _nesId, _mefId, _fileNameList != null ? _fileNameList.Count : 0), "", "");
 
             OnLog(LogEventType.Trace, string.Format("{0}...", Text));
 
             // A null or empty list ends the run here without calling OnCompleted.
             if (_fileNameList == null || _fileNameList.Count < 1)
             {
-                Log.WriteLog(LogEventType.Warning, "Failed files list is empty", "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Warning, "Failed files list is empty", "", "");
                 return;
             }
 
@@ -110,9 +109,9 @@ namespace Jalvavel.Processes.Plm.Palletizing
 
                 var swFile = Stopwatch.StartNew();
                 OnLog(LogEventType.Trace, Traduction.TradWord("Import") + ": " + filename);
-                Log.WriteLog(LogEventType.Info, string.Format("Import - index {0}/{1}: {2}", nbIndex, _fileNameList.Count, filename), "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Import - index {0}/{1}: {2}", nbIndex, _fileNameList.Count, filename), "", "");
                 ImportPallet(filename);
-                Log.WriteLog(LogEventType.Info, string.Format("Import successfully - index {0}/{1}, Time {2}", nbIndex, _fileNameList.Count, swFile.ElapsedMilliseconds), "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Import successfully - index {0}/{1}, Time {2}", nbIndex, _fileNameList.Count, swFile.ElapsedMilliseconds), "", "");
             }
 
             if (!Cancel)
@@ -120,7 +119,7 @@ namespace Jalvavel.Processes.Plm.Palletizing
             else
                 OnLog(LogEventType.Trace, Traduction.TradWord("Cancel by user"));
 
-            Log.WriteLog(LogEventType.Info, string.Format("Import completed, Time {0}", sw.ElapsedMilliseconds), "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Import completed, Time {0}", sw.ElapsedMilliseconds), "", "");
 
             OnCompleted(Traduction.TradWord("ExpResult"));
         }
@@ -132,7 +131,7 @@ namespace Jalvavel.Processes.Plm.Palletizing
         private void ImportPallet(string filePath)
         {
             var sw = Stopwatch.StartNew();         
-            Log.WriteLog(LogEventType.Info, "Import==>" + filePath, "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, "Import==>" + filePath, "", "");
 
             // A missing file aborts the process, but the loop in OnRun still goes on to the next
             // file.
@@ -152,13 +151,13 @@ namespace Jalvavel.Processes.Plm.Palletizing
             {
                 OnStarted(Traduction.TradWord("Import") + "...");
                 OnLog(LogEventType.Trace, Traduction.TradWord("Import") + "...");
-                Log.WriteLog(LogEventType.Info, "Load pallet file", "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Info, "Load pallet file", "", "");
 
                 JobResult jobResult;
 
                 if (TryLoadPalletFromCnc(filePath, out jobResult) && !Cancel)
                 {
-                    Log.WriteLog(LogEventType.Info, string.Format("Pallet nestings {0}", jobResult?.JobPalletNestings?.Count ?? 0), "", "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Pallet nestings {0}", jobResult?.JobPalletNestings?.Count ?? 0), "", "");
 
                     OnStarted(Traduction.TradWord("DelExistingPallets"));
                     OnLog(LogEventType.Trace, Traduction.TradWord("DelExistingPallets"));
@@ -214,10 +213,10 @@ namespace Jalvavel.Processes.Plm.Palletizing
                     }
                 }
                 else
-                    Log.WriteLog(LogEventType.Warning, "Pallet file " + filePath + " not found", "", "");
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Warning, "Pallet file " + filePath + " not found", "", "");
             }
 
-            Log.WriteLog(LogEventType.Info, string.Format("ImportPallet {0}, Time {1}", filePath, sw.ElapsedMilliseconds), "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("ImportPallet {0}, Time {1}", filePath, sw.ElapsedMilliseconds), "", "");
         }
 
         /// <summary>
@@ -261,7 +260,7 @@ namespace Jalvavel.Processes.Plm.Palletizing
             // empty job file still clears earlier data.
             if (jobResult == null || jobResult.JobPalletNestings == null || jobResult.JobPalletNestings.Count < 1)
             {
-                Log.WriteLog(LogEventType.Warning, "Aucun pallet à importer", "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Warning, "Aucun pallet à importer", "", "");
                 return;
             }
 
@@ -272,7 +271,7 @@ namespace Jalvavel.Processes.Plm.Palletizing
             NbTotal = jobResult.JobPalletNestings.Count;
             NbProcessed = 0;
 
-            Log.WriteLog(LogEventType.Info, string.Format("NbTotal {0}", NbTotal), "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("NbTotal {0}", NbTotal), "", "");
 
             OnProgressChanged(-1, "", null);
 
@@ -306,7 +305,7 @@ namespace Jalvavel.Processes.Plm.Palletizing
                 // short.
                 if (nbIndex == 1 || nbIndex%25 == 0)
                 {
-                    Log.WriteLog(LogEventType.Info,
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Info,
                         string.Format("index: {0}/{1}, Processed {2}", nbIndex, NbTotal, NbProcessed), "", "");
                 }
 
@@ -351,7 +350,7 @@ namespace Jalvavel.Processes.Plm.Palletizing
                 OnProgressChanged(-1, "", null);
             }
 
-            Log.WriteLog(LogEventType.Info, string.Format("FillDatabase processed {0}, Time {1}", NbProcessed, sw.ElapsedMilliseconds), "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("FillDatabase processed {0}, Time {1}", NbProcessed, sw.ElapsedMilliseconds), "", "");
         }
 
         /// <summary>
@@ -422,7 +421,7 @@ namespace Jalvavel.Processes.Plm.Palletizing
 
                     if (nstBar == null)
                     {
-                        Log.WriteLog(LogEventType.Warning, "bar not find " + jobNestedPartGrp.Key + ", partId " + partId + " ", "", "");
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Warning, "bar not find " + jobNestedPartGrp.Key + ", partId " + partId + " ", "", "");
                         // An unknown bar or a missing nest item ends the grouping loop for this
                         // stack. A new row is still added below, possibly without ITM_ID or
                         // positions.
@@ -433,7 +432,7 @@ namespace Jalvavel.Processes.Plm.Palletizing
                     NestItem_Row nestItemRow;
                     if (_nestItemTable == null || !_nestItemTable.TryGetValue(nestItemKey, out nestItemRow))
                     {
-                        Log.WriteLog(LogEventType.Warning, string.Format("Pallet part not imported {0}-{1}. Reason: NED_ID and BAR_ID doesn't match", nestDetRow.NED_ID, nstBar.BAR_ID), "", "");
+                        ValvoNia.Base.Log.WriteLog(LogEventType.Warning, string.Format("Pallet part not imported {0}-{1}. Reason: NED_ID and BAR_ID doesn't match", nestDetRow.NED_ID, nstBar.BAR_ID), "", "");
                         break;
                     }
 

@@ -28,7 +28,7 @@ namespace Jalvavel.Processes.Plm.PartAction
     /// GetDescription; this class handles selection, element locks, batched saves, progress,
     /// cancellation and the updated, not-updated and treated part sets returned in the result.
     /// </summary>
-    public abstract class PartActionBase : ApplicationProcess<object, PartActionResult>
+    public abstract partial class PartActionBase : ApplicationProcess<object, PartActionResult>
     {
         #region Variable locale
 

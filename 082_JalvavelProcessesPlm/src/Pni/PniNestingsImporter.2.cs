@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Jalvavel.Solrozo.Base.DataStructures;
-using Jalvavel.Solrozo.Base.Extensions;
 using Jalvavel.Solrozo.Base.Helpers;
-using ElnoRa.Logging.ObjectChangeLogging;
 using ValvoNia.Base;
 using ValvoNia.Base.Exceptions;
 using NormeLin.Plm.Extensions;
@@ -11,6 +8,7 @@ using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Base.Nesting;
 using Jalvavel.Pni;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.Pni
 {

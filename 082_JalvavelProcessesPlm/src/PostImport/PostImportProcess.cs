@@ -6,6 +6,7 @@ using Jalvavel.Processes.Plm.AutoProcessing;
 using Jalvavel.Processes.Plm.Import;
 using Jalvavel.Processes.Plm.PartAction;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
+using Data = NormeLin;
 
 namespace Jalvavel.Processes.Plm.PostImport
 {

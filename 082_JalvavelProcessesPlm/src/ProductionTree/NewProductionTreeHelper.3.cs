@@ -1,7 +1,5 @@
-using DebugTools;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Production;
-using Sp.Dialogs.MessageTranslate;
 using Jalvavel.Processes.Plm.Import.Objects;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
 using System;

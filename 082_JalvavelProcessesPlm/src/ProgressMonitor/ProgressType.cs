@@ -20,6 +20,10 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
         [TradKeyWord("Poids")]
         AnalysisWeight,
         [TradKeyWord("Temps")]
-        AnalysisTime
+        AnalysisTime,
+        // Other-version member that ProgressMonitorHelper.GetProgressMonitorData switches on (stock types of a scheduling view); own value (chosen).
+        Scheduling = 100,
+        // Other-version member that 141's ProgressMonitorManager falls back to for a view with no progress type of its own; own value (chosen).
+        Materiel = 101
     }
 }

@@ -12,7 +12,6 @@ using NormeLin.Base.Profile;
 using NormeLin.Base.PlateScrap;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
 using NormeLin.Plm.PlateNesting;
-using ValvoNia.Cn.Base;
 using Jalvavel.Processes.Base;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.Solrozo.Base.Helpers;
@@ -22,9 +21,7 @@ using Jalvavel.Processes.Plm.ProductionTree.Serialization;
 using ValvoNia.Cad.Dstv;
 using ValvoNia.Services.Cad;
 using NormeLin.Plm.LinearNesting;
-using ValvoNia.Services.Plm;
 using ValvoNia.Single;
-using ValvoNia.Base.Communication.Enums;
 
 namespace Jalvavel.Processes.Plm.Psr
 {
@@ -242,7 +239,7 @@ namespace Jalvavel.Processes.Plm.Psr
                 if (opId >= 0 || dateStart != null)
                 {
                     Int32 nextOpId = dateStart != null ? 0 : FeedbackFbkCsl_Factory.GetOperationPsrNextLastId(CurrentCompany.ID, opId);
-                    Log.WriteLog(LogEventType.INFO, "Operation PSR next id: " + nextOpId.ToString());
+                    ValvoNia.Base.Log.WriteLog(LogEventType.INFO, "Operation PSR next id: " + nextOpId.ToString());
                     if (nextOpId > opId)
                     {
                         if (dateStart == null)
@@ -302,7 +299,7 @@ namespace Jalvavel.Processes.Plm.Psr
             {
                 // Any failure empties the whole result. Nothing is returned partly built, and the
                 // LastId values are not advanced.
-                Log.WriteLog(LogEventType.ERROR, ex.Message);
+                ValvoNia.Base.Log.WriteLog(LogEventType.ERROR, ex.Message);
                 param.Result?.Reset();
             }
         }
@@ -369,7 +366,7 @@ namespace Jalvavel.Processes.Plm.Psr
                 // skipped. Its bars and parts then get no tracking elements.
                 if (trackElements.Count <= 0)
                 {
-                    Log.WriteLog(LogEventType.DATA_NOT_FOUND, "No Op Tracking Time Warning: " + selectString);
+                    ValvoNia.Base.Log.WriteLog(LogEventType.DATA_NOT_FOUND, "No Op Tracking Time Warning: " + selectString);
                     continue;
                 }
 
@@ -479,7 +476,7 @@ namespace Jalvavel.Processes.Plm.Psr
                 }
                 catch (Exception ex)
                 {
-                    Log.WriteLog(ex);
+                    ValvoNia.Base.Log.WriteLog(ex);
                     retDt = null;
                 }
             }

@@ -44,7 +44,7 @@ public class RensarenSupervisorReaderArgs
     {
         // French is the default, so alarm texts are looked up unless a caller sets Language to
         // null.
-        _Language = (Langue?)Langue.FR;
+        _Language = (Langue?)Langue.FRANCAIS;
     }
 
 }

@@ -1,4 +1,3 @@
-using NormeLin.Base.Conditions;
 using ValvoNia.Base;
 using System;
 using NormeLin.Plm;

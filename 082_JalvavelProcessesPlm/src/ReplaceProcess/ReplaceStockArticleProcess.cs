@@ -1,9 +1,6 @@
-using NormeLin.Base.Conditions;
 using ValvoNia.Base;
 using System;
-using NormeLin.Base.SP_Link_Export;
 using NormeLin.Base.StockArticle;
-using NormeLin.Base.XE_Solution;
 using NormeLin.Base.Order;
 using NormeLin.Base.PriceEnquiry;
 using NormeLin.Base.PurchaseRequest;

@@ -1,7 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin;
-using NormeLin.Base.Conditions;
 using NormeLin.Plm;
 
 namespace Jalvavel.Processes.Plm.Report

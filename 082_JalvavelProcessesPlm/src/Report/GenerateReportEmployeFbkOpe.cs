@@ -5,12 +5,10 @@ using System.Data.Common;
 
 using ValvoNia.Base;
 using NormeLin;
-using NormeLin.Plm.GetData.Report_Employe_Fbk_Ope;
 using Jalvavel.Edition;
 using Jalvavel.Processes.Base;
 using ValvoNia.Base.Enums;
 
-using NormeLin.Plm.ProductionTree.SelectEmp;
 
 namespace Jalvavel.Processes.Plm.Report
 {

@@ -4,7 +4,6 @@ using System.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin;
-using NormeLin.Base.Conditions;
 using NormeLin.Plm;
 using NormeLin.Plm.Report.Report_Production_Tooling;
 using Extensions = ValvoNia.Base.Extensions;

@@ -1,11 +1,8 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Lock;
-using NormeLin.Base.Message;
 using NormeLin.Plm.Ship.Package;
 using NormeLin.Plm.Ship.Shipment;
-using NormeLin.Plm.Ship.ShipmentFromCam;
-using NormeLin.Plm.Ship.ShipmentFromUser;
 using Jalvavel.Processes.Base;
 using System;
 using System.Collections.Generic;

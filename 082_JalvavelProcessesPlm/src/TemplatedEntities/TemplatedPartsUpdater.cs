@@ -165,7 +165,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                     }
                 }
 
-                Log.WriteLog(LogEventType.InformativeUser, $"Updating part {projectEntity}", "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.InformativeUser, $"Updating part {projectEntity}", "", "");
             }
             finally
             {

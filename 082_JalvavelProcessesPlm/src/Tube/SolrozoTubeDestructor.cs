@@ -1,12 +1,8 @@
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Sp.Control;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base;
-using NormeLin.Queries;
-using Sp.Events;
-using Jalvavel.Logic.Plm.Objects;
 using System;
 using System.Collections.Generic;
 
@@ -121,14 +117,14 @@ namespace Jalvavel.Processes.Plm.Tube
             // instance stay in it.
             removedBars.Add(msg);
 
-            Log.WriteLog(LogEventType.Information , msg, "TUBE_DESTRUCTION");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Information , msg, "TUBE_DESTRUCTION");
             Console.WriteLine(msg);
             OnProgressChanged(-1 , msg, null);
         }
 
         private void TubeProxy_ConnectionError(string msg)
         {
-            Log.WriteLog(LogEventType.Error , msg, "TUBE_DESTRUCTION");
+            ValvoNia.Base.Log.WriteLog(LogEventType.Error , msg, "TUBE_DESTRUCTION");
             Console.WriteLine(msg);
             OnLog(LogEventType.Error, msg, "");
         }

@@ -1,9 +1,6 @@
-using Jalvavel.Processes.Plm.Context;
 using System.Collections.Generic;
 using Jalvavel.Processes.Base;
-using Jalvavel.Logic.Stat;
 using NormeLin;
-using NormeLin.Plm.Entities;
 using Jalvavel.Logic;
 using Jalvavel.Logic.Objects;
 using ValvoNia.Base;
@@ -32,9 +29,9 @@ namespace Jalvavel.Processes.Plm.Workstation
         public int EmpId { get => _empId; set => _empId = value; }
 
         /// <summary>
-        /// Defaults to Langue.Francais, so a caller that never sets Language gets French output.
+        /// Defaults to Langue.FRANCAIS, so a caller that never sets Language gets French output.
         /// </summary>
-        Langue language = Langue.Francais;
+        Langue language = Langue.FRANCAIS;
         public Langue Language
         {
             get

@@ -334,7 +334,7 @@ namespace Jalvavel.Processes.Plm.Workstation
         /// Rensaren/Xblade machines. The whole body sits in an empty catch, so any failure leaves
         /// the items partly updated and reports nothing.
         /// </summary>
-        private void LoadRensarenLiveMonitoringResults(System.Collections.Generic.List<Jalvavel.Processes.Api.Model.MonitoringWorkstationItem> wsItems, Jalvavel.Processes.Api.Model.Workstation[] wsList, ValvoNia.Base.Enums.Langue lgMsg = ValvoNia.Base.Enums.Langue.FR)
+        private void LoadRensarenLiveMonitoringResults(System.Collections.Generic.List<Jalvavel.Processes.Api.Model.MonitoringWorkstationItem> wsItems, Jalvavel.Processes.Api.Model.Workstation[] wsList, ValvoNia.Base.Enums.Langue lgMsg = ValvoNia.Base.Enums.Langue.FRANCAIS)
         {
             try
             {
@@ -771,7 +771,7 @@ namespace Jalvavel.Processes.Plm.Workstation
         /// Loads one workstation. With an employee id, it has to be among that employee's
         /// workstations. Otherwise it is loaded directly by id.
         /// </summary>
-        private Jalvavel.Processes.Api.Model.MonitoringWorkstationItem GetMonitoringWorkstationItem(int empId, int cpyId, int wsId, ValvoNia.Base.Enums.Langue lgMsg = ValvoNia.Base.Enums.Langue.FR)
+        private Jalvavel.Processes.Api.Model.MonitoringWorkstationItem GetMonitoringWorkstationItem(int empId, int cpyId, int wsId, ValvoNia.Base.Enums.Langue lgMsg = ValvoNia.Base.Enums.Langue.FRANCAIS)
         {
             System.Diagnostics.Stopwatch stopWatch = new System.Diagnostics.Stopwatch();
 
@@ -849,7 +849,7 @@ namespace Jalvavel.Processes.Plm.Workstation
             }
         }
 
-        private System.Collections.Generic.List<Jalvavel.Processes.Api.Model.MonitoringWorkstationItem> GetMonitoringWorkstationByCompanyId(int cpyId, Jalvavel.Processes.Api.Model.Workstation[] forceWorkstations = null, ValvoNia.Base.Enums.Langue lgMsg = ValvoNia.Base.Enums.Langue.FR)
+        private System.Collections.Generic.List<Jalvavel.Processes.Api.Model.MonitoringWorkstationItem> GetMonitoringWorkstationByCompanyId(int cpyId, Jalvavel.Processes.Api.Model.Workstation[] forceWorkstations = null, ValvoNia.Base.Enums.Langue lgMsg = ValvoNia.Base.Enums.Langue.FRANCAIS)
         {
             System.Collections.Generic.List<Jalvavel.Processes.Api.Model.MonitoringWorkstationItem> result;
 

@@ -67,7 +67,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             // Each log line prints the elapsed time split into components. For example, 75.3 s
             // prints as "01min 15s 300ms". The minutes component wraps at each hour, so runs over
             // 60 min show only the remainder.
-            Log.WriteLog(LogEventType.Debug, "End process " 
+            ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process " 
                 + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                 + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s " 
                 + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -90,7 +90,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             // Ignored and a warning is raised.
             if (hasScribings || hasMarkings)
             {
-                Log.WriteLog(LogEventType.Debug, "End process " 
+                ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process " 
                     + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                     + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s " 
                     + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -104,7 +104,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                     {
                         foreach (var p in parts)
                         {
-                            Log.WriteLog(LogEventType.Debug, "End process " 
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process " 
                                 + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                 + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s " 
                                 + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -128,7 +128,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                     var hasScribings_prt = Part_Factory.HasScribings(part_filtred.PCE_ID.ToInt32(), 2);//PartScribingType.Scribing
                                     if (hasScribings_prt)
                                     {
-                                        Log.WriteLog(LogEventType.Debug, "End process "
+                                        ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                     + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                     + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                     + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -148,7 +148,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                         {
                                             isValid=part_filtred.DeleteScribings(PartScribingType.Scribing);
                                         }));
-                                        Log.WriteLog(LogEventType.Debug, "End process "
+                                        ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                     + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                     + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                     + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -160,7 +160,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                     var hasMarkings_prt = Part_Factory.HasMarkings(part_filtred.PCE_ID.ToInt32(), 4);
                                     if (hasMarkings_prt)
                                     {
-                                        Log.WriteLog(LogEventType.Debug, "End process "
+                                        ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                     + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                     + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                     + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -173,7 +173,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                         {
                                             isValid=part_filtred.DeleteMarkings(PartMarkingType.Marking);
                                         }));
-                                        Log.WriteLog(LogEventType.Debug, "End process "
+                                        ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                     + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                     + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                     + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -187,7 +187,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                     // Other parts keep their head values.
                                     if (part_filtred.PCE_ID.ToInt32() == assemblyRow.ASS_PRI.ToInt32())
                                     {
-                                        Log.WriteLog(LogEventType.Debug, "End process "
+                                        ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                     + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                     + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                     + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -204,7 +204,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                         m.WriteHead(LINK_TYPE.LT_CNSTRCTBG, "0");
                                         m.WriteHead(LINK_TYPE.LT_DRWBG, "0");
                                         part_filtred.UpdateCam3DWithCam(m);
-                                        Log.WriteLog(LogEventType.Debug, "End process "
+                                        ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                     + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                     + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                     + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -222,7 +222,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                     if (!part_filtred.SuspendManagerUpdating == false)
                                     {
                                         //Lecture des données d'outillage sur les Usinages
-                                        Log.WriteLog(LogEventType.Debug, "End process "
+                                        ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                     + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                     + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                     + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -251,7 +251,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                         // Restores the unfiltered view of the shared tool table.
                                         // It must stay after the loop that reads it.
                                         parttoolTable.Filter = null;
-                                        Log.WriteLog(LogEventType.Debug, "End process "
+                                        ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                     + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                     + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                     + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -269,7 +269,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                             part_filtred.SuspendManagerUpdating = false;
                                             part_filtred.UpdateCam3DWithCam(part_filtred.GetManager().Cam);
                                             part_filtred.GetManager().Update(false, true);
-                                            Log.WriteLog(LogEventType.Debug, "End process "
+                                            ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                     + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                     + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                     + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -280,7 +280,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                     }
                                 }
                             }
-                            Log.WriteLog(LogEventType.Debug, "End process "
+                            ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                 + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                 + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                 + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -300,14 +300,14 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                     // the last delete call, or false if none ran. Parts handled before the failure
                     // stay modified.
                     actionAssemblyRowResult = ActionAssemblyRowResult.NotUpdated;
-                    Log.WriteLog(LogEventType.Debug, "End process "
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                 + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                 + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                 + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
                                 + " ass.Id : " + assemblyRow.ASS_ID.ToString()
                                 + " ass.Name : " + assemblyRow.ASS_NAM.ToString()
                                 + " exception");
-                    Log.WriteLog(ex, "Exception");
+                    ValvoNia.Base.Log.WriteLog(ex, "Exception");
                 }
             }
             else
@@ -315,7 +315,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 // Ignored rows never touch parts. The warning is prefixed with checkedElementName
                 // so the user can tell which element lacked tooling.
                 actionAssemblyRowResult = ActionAssemblyRowResult.Ignored;
-                Log.WriteLog(LogEventType.Debug, "End process "
+                ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                 + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                 + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                 + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"
@@ -324,7 +324,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                 + " ignored");
                 base.OnLog(LogEventType.Warning, String.Format("{0} {1}", checkedElementName, Traduction.TradWord("Outillage de traçage et marquage manquant.")));
             }
-            Log.WriteLog(LogEventType.Debug, "End process "
+            ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                 + toolConnectorWatch.Elapsed.Minutes.ToString("00")
                                 + "min " + toolConnectorWatch.Elapsed.Seconds.ToString("00") + "s "
                                 + toolConnectorWatch.Elapsed.Milliseconds.ToString("000") + "ms (North)"

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -20,7 +21,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Assembly
 {
     [ApplicationProcessDescription(
             category: "Assemblage",
-            title: "Item/Quantite"
+            displayName: "Item/Quantite"
             )]
      public class AssemblyItemQuantityChecker : DataCheckerProcess
      {

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -22,7 +23,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Assembly
 {
     [ApplicationProcessDescription(
             category: "Assemblage",
-            title: "Piece Maitre Manquante"
+            displayName: "Piece Maitre Manquante"
             )]
     public class AssemblyMasterPartChecker : DataCheckerProcess
     {

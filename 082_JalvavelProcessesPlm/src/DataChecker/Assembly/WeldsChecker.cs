@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -19,7 +20,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Assembly
 {
     [ApplicationProcessDescription(
             category: "Assemblage",
-            title: "Soudures"
+            displayName: "Soudures"
             )]
     public class WeldsChecker : DataCheckerProcess
     {

@@ -5,7 +5,6 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base.Param;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Base.ScriptRunner;
-using Jalvavel.Processes.Base.ProcessIO;
 using Jalvavel.Processes.Plm.Import.Objects;
 using Jalvavel.Processes.ProgramManager.Params;
 using TeldaRia;

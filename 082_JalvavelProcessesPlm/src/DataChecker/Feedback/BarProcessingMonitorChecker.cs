@@ -11,10 +11,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Feedback
     /// Lists feedback records for processed bars that carry an error code; in repair mode it resets
     /// them in one call instead of listing them.
     /// </summary>
-    [ApplicationProcessDescriptionAttribute(Category = "Remontee",
-        DisplayName = "Barres",
-        IsDefault = true,
-        IsSupported = true)]
+    [ApplicationProcessDescriptionAttribute("Remontee", "Barres")]
     public class BarProcessingMonitorChecker : DataCheckerProcess
     {
         public override string Name

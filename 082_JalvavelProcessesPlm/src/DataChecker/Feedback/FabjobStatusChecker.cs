@@ -12,10 +12,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Feedback
     /// Flags open fabrication jobs whose state marks them as finished but whose status is not 60,
     /// and in repair mode sets 60.
     /// </summary>
-    [ApplicationProcessDescriptionAttribute(Category = "Statuts",
-        DisplayName = "Mise en fabrication",
-        IsDefault = true,
-        IsSupported = true)]
+    [ApplicationProcessDescriptionAttribute("Statuts", "Mise en fabrication")]
     public class FabjobStatusChecker : DataCheckerProcess
     {
         public override string Name

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using NormeLin.Base.Common;
 using NormeLin.Plm.Feedback.FeedbackAlrCsl;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
 using NormeLin.Plm.Feedback.FeedbackRtmCsl;

@@ -2,9 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Project;
-using NormeLin.TableAdapter;
-using Jalvavel.Logic.Common;
-using Jalvavel.Update.DataSet;
 using System;
 
 namespace Jalvavel.Processes.Plm.DataChecker.Feedback

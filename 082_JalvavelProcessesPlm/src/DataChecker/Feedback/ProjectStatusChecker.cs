@@ -12,10 +12,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Feedback
     /// Flags projects whose state marks them as finished but whose category COM_CAT is not 60, and
     /// in repair mode sets 60.
     /// </summary>
-    [ApplicationProcessDescriptionAttribute(Category = "Statuts",
-        DisplayName = "Affaire",
-        IsDefault = true,
-        IsSupported = true)]
+    [ApplicationProcessDescriptionAttribute("Statuts", "Affaire")]
     public class ProjectStatusChecker : DataCheckerProcess
     {
         public override string Name

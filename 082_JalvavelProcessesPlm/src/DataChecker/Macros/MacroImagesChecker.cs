@@ -1,4 +1,4 @@
-using NormeLin.Plm.Macro;
+using Core = ValvoNia;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.Macro;
 using Jalvavel.Processes.Plm.Macro.Helpers;
@@ -53,12 +53,12 @@ namespace Jalvavel.Processes.Plm.DataChecker.Macros
         }
 
 
-        private void ResolveOnLog(object sender, Core.Base.LogEventArgs e)
+        private void ResolveOnLog(object sender, LogEventArgs e)
         {
             OnLog(sender, e);
         }
 
-        private void ResolveOnProgressChanged(object sender, Core.Base.ProgressChangedEventArgs e)
+        private void ResolveOnProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             OnProgressChanged(sender, e);
         }

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using NormeLin.Plm.Fabdet;
 
 using Jalvavel.Processes.Base;

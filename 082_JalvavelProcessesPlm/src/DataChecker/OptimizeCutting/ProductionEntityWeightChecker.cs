@@ -1,15 +1,14 @@
+using Core = ValvoNia;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Material;
 using NormeLin.Base.Profile;
-using NormeLin.ObjectFactory;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
 using NormeLin.Plm.NestItem;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Production;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.Import.Base;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,9 +1,7 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Types;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Drawing;
-using Jalvavel.Processes.Base.ProcessIO;
 using Jalvavel.Processes.Plm.Import.Objects;
 using System;
 using System.Data;

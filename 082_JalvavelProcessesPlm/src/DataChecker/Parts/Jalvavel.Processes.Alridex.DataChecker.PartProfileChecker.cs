@@ -10,8 +10,6 @@ using NormeLin.Base.Profile;
 using NormeLin.Plm.Cam3D;
 using NormeLin.Plm.Part;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Base.Traitement;
-using ABC.Tools;
 
 namespace Jalvavel.Processes.Plm.DataChecker.Parts
 {

@@ -2,7 +2,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using NormeLin.Plm.Part;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Plm.Editor.Raw;
 using System;
 using System.ComponentModel;
 
@@ -12,7 +11,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Parts
 	/// Registered as a standalone process; category and display name here are also read back at run
 	/// time to build the start message.
 	/// </summary>
-	[ApplicationProcessDescriptionAttribute("Pieces","Donnees graphiques",available:true,isStandalone:true)]
+	[ApplicationProcessDescriptionAttribute("Pieces","Donnees graphiques",enabled:true)]
 	public class PartGraphicsChecker:DataCheckerProcess
 	{
 		public override string Name { get { return nameof(PartGraphicsChecker); } }

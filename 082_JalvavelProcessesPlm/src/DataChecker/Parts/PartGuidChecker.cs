@@ -2,7 +2,6 @@ using ValvoNia.Base.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;
-using NormeLin.Base.Parameters;
 using NormeLin.Plm.KeyAss_Guid;
 using NormeLin.Plm.KeyDwg_Guid;
 using Jalvavel.Processes.Base;
@@ -20,7 +19,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Parts
     /// </summary>
     [ApplicationProcessDescription("Pieces", "Guid", true, true, "GESTION_GUID", 1)]
 
-    public class PartGuidChecker : DataCheckerProcess
+    public partial class PartGuidChecker : DataCheckerProcess
     {
         /// <summary>
         /// Champ privé stockage temporaire des GUID d'Dwg

@@ -3,13 +3,7 @@ using System.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Mails;
-using ValvoNia.Base.Traductions;
-using ValvoNia.Cad.Cam.Scripting.Macro;
-using ValvoNia.Cad.Cam.Scripting.Macro.CamMacros;
 using NormeLin.Plm.Part;
-using Jalvavel.Logic.Registries;
-using Jalvavel.Processes.Plm.Core.Logic;
 
 
 namespace Jalvavel.Processes.Plm.DataChecker.Parts

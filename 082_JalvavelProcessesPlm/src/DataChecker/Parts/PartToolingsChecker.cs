@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Traductions;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Scripting.Macro;
-using ValvoNia.Cad.Cam.Scripting.Macro.CamMacros;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.PartData;
 using ValvoNia.Cad.Cam3D.Toolings;
@@ -13,10 +10,6 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using NormeLin;
 using NormeLin.Plm;
 using NormeLin.Plm.Part;
-using Jalvavel.Logic.Registries;
-using Jalvavel.Processes.Plm.Core.Logic;
-using Jalvavel.Processes.Plm.Cam3D;
-using Jalvavel.Processes.Plm.Cam3D.PartData;
 
 
 namespace Jalvavel.Processes.Plm.DataChecker.Parts

@@ -9,6 +9,7 @@ using NormeLin.Base.Profile;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Cam3DUpdateMode = NormeLin.Cam3DUpdateMode;
 
 namespace Jalvavel.Processes.Plm.DataChecker.Parts
 {

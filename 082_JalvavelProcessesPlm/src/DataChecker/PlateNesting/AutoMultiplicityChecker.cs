@@ -8,10 +8,8 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Ws;
-using Jalvavel.Processes.Plm.Met.RecalcPlateNesting;
 using System.Linq;
 using System.Xml.Linq;
-using Jalvavel.Solrozo.Base.Helpers.Solrozo;
 using static Jalvavel.Solrozo.Base.SolrozoConstants;
 
 namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting

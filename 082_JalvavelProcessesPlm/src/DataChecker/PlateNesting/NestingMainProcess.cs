@@ -1,3 +1,4 @@
+using Sp = Jalvavel;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -5,9 +6,7 @@ using System.Linq;
 using System.Text;
 using Jalvavel.Processes;
 using ValvoNia.Base;
-using ValvoNia.Cad.Helpers;
 using ValvoNia.Base.Enums;
-using Dbs = NormeLin.Plm.PlateSe;
 using Eys = devDept.Eyeshot;
 using Newtonsoft.Json;
 using Jalvavel.Solrozo.Base.Helpers;

@@ -1,15 +1,14 @@
+using Sp = Jalvavel;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Directory = System.IO.Directory;
 using Jalvavel.Solrozo.Base.Helpers;
-using ElnoRa.Trace;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.FileManager;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.DataChecker;
 
 namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 {
@@ -150,7 +149,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             {
                 // The stream is null when no resource has this exact name, and CopyTo then throws,
                 // which aborts the run.
-                using (Stream resource = Assembly.GetExecutingAssembly().GetManifestResourceStream(fileSourcePath))
+                using (Stream resource = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(fileSourcePath))
                 using (FileStream file = new FileStream(filePath, FileMode.OpenOrCreate))
                     resource.CopyTo(file);
 

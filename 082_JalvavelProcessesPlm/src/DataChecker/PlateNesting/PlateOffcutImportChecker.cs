@@ -1,3 +1,4 @@
+using Sp = Jalvavel;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,17 +8,15 @@ using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cn;
-using ValvoNia.FileManager;
 using NormeLin;
-using NormeLin.Base.Array_Ansys;
 using NormeLin.Base.Material_Cod;
 using NormeLin.Base.PlateScrap;
 using NormeLin.Base.Storage;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Plate_Offcut;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.DataChecker;
 using PlateOffcutDir = NormeLin.Plm.PlateOffcutDir;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 {
@@ -130,7 +129,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                                 {
                                     OnLog(LogEventType.Error, file);
                                     OnLog(LogEventType.Error, ex.Message);
-                                    Log.WriteLog(ex, "");
+                                    ValvoNia.Base.Log.WriteLog(ex, "");
                                 }
 
                                 OnProgressChanged(-1, GetProgressDisplay(), null);

@@ -1,19 +1,16 @@
 namespace Jalvavel.Processes.Plm.DataChecker.Profiles
 {
-  using Core.Base;
-  using Core.Base.Enums;
-  using Core.Base.Extensions;
-  using Core.Services.Cad;
-  using Licensing;
+  using ValvoNia.Base;
+  using ValvoNia.Base.Enums;
+  using ValvoNia.Base.Extensions;
+  using ValvoNia.Services.Cad;
   using Logic.Objects;
-  using Model;
-  using Data;
-  using Data.Base.Matprofupd;
-  using Data.Base.Profile;
+  using NormeLin;
+  using NormeLin.Base.Matprofupd;
+  using NormeLin.Base.Profile;
   using System;
   using System.Collections.Generic;
   using System.Linq;
-  using Base.ApplicationProcess;
 
   [ApplicationProcessDescription("Profils", "Poids/Surface", true, true)]
   public class ProfileWeightChecker : DataCheckerProcess

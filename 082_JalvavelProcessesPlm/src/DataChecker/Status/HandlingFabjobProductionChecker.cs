@@ -1,20 +1,19 @@
 namespace Jalvavel.Processes.Plm.DataChecker.Status
 {
-    using Core.Base.Logging;
-    using Core.Base.Enums;
-    using Data.Plm.Fabjob;
-    using Data.Plm.Feedback.View_Feedback_Man;
-    using Data.Plm.Ws;
-    using Data.Plm.Handling;
+    using ValvoNia.Base.Enums;
+    using NormeLin.Plm.Fabjob;
+    using NormeLin.Plm.Feedback.View_Feedback_Man;
+    using NormeLin.Plm.Ws;
+    using NormeLin.Plm.Handling;
     using System.Linq;
     using System;
     using System.Data;
-    using Data.Base.Company;
+    using NormeLin.Base.Company;
     using System.Collections.Generic;
     using Base;
-    using Data;
-    using Core.Base;
-    using Core.Base.Extensions;
+    using NormeLin;
+    using ValvoNia.Base;
+    using ValvoNia.Base.Extensions;
 
     /// <summary>
     /// Registers this check under the "Statuts" category for bars handled on a loading station.

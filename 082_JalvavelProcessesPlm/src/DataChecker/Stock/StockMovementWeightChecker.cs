@@ -1,8 +1,7 @@
 namespace Jalvavel.Processes.Plm.DataChecker.Stock
 {
-    using Core.Base.Enums;
-    using Core.Base.Logging;
-    using Data.Base.StockMovement;
+    using ValvoNia.Base.Enums;
+    using NormeLin.Base.StockMovement;
     using Base;
     using ValvoNia.Base;
     using ValvoNia.Base.Extensions;

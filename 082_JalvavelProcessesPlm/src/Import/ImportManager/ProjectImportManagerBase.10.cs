@@ -6,7 +6,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Geometry.Array;
-using ValvoNia.Services.Cad.FileServices;
 using NormeLin;
 using NormeLin.Plm;
 using NormeLin.Plm.KeyAss_Guid;
@@ -14,9 +13,6 @@ using NormeLin.Plm.KeyAss_Item;
 using NormeLin.Plm.KeyDwg_Item;
 using NormeLin.Plm.Import.Bridador_KeyAss_Guid;
 using Jalvavel.Processes.Base;
-using TeldaRia.ProductionTree;
-using Sp.Tools.IO.Files;
-using Sp.Tools.Plm;
 using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Processes.Plm.Import.ImportManager
@@ -44,7 +40,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			DataTable dtKeyAssGuid = KeyAss_Guid.GetTable();
 			// The Status column exists only on this working copy, so existing GUID rows can be
 			// marked as matched during the run.
-			dtKeyAssGuid.Columns.Add(new DataColumn(Bridador_KeyAss_GuidTable.Bridador_KeyAss_GuidColumn.Status.ToString(), typeof(string)));
+			dtKeyAssGuid.Columns.Add(new DataColumn(NormeLin.Plm.Import.Bridador_KeyAss_GuidTable.Bridador_KeyAss_GuidColumn.Status.ToString(), typeof(string)));
 			KeyAss_Guid_Row keyAssGuidRow = null;
 			jpb = Bridador_KeyAss_Guid_Factory.GetTblEmpty();
 			StartProgress("");
@@ -198,7 +194,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						// the import.
 						if (drExtGuidComp != null)
 						{
-							drExtGuidComp[Bridador_KeyAss_GuidTable.Bridador_KeyAss_GuidColumn.Status.ToString()] = "LOAD";
+							drExtGuidComp[NormeLin.Plm.Import.Bridador_KeyAss_GuidTable.Bridador_KeyAss_GuidColumn.Status.ToString()] = "LOAD";
 							keyAssGuidRow = (KeyAss_Guid_Row)drExtGuidComp.ToSpRow();
 						}
 					}

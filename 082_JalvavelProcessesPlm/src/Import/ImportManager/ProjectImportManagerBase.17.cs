@@ -9,19 +9,12 @@ using NormeLin.Base.Project;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Import.Bridador_Project;
 using NormeLin.Base.Contract;
-using NormeLin.Plm.Assembly_Input;
 using System.Linq;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Company;
-using NormeLin.Base.Database;
-using NormeLin.Base.Param_Database_BatchPes;
-using NormeLin.Plm.Assembly_Additional_Input;
 using Jalvavel.Processes.Plm.Import.Objects;
 using Jalvavel.Processes.Base;
-using NormeLin.Plm.Base.Import;
-using NormeLin.Plm.Base;
-using NormeLin.Plm.Base.Serialize_Table;
 
 namespace Jalvavel.Processes.Plm.Import.ImportManager
 {

@@ -1,8 +1,8 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Geometry.Array;
-using ValvoNia.Logic;
 using NormeLin;
 using NormeLin.Base.Tooling;
 using NormeLin.Plm;
@@ -10,7 +10,6 @@ using NormeLin.Plm.AssemblyBlockTooling;
 using NormeLin.Plm.Import.Bridador_Assembly_Block_Tooling;
 using NormeLin.Plm.Import.Bridador_Assembly_Weld;
 using NormeLin.Plm.Import.Bridador_Assembly_Weld_Guid;
-using NormeLin.Plm.Import.Bridador_AssemblyTool;
 using Jalvavel.Processes.Plm.Import.Objects;
 using System;
 using System.Linq;

@@ -5,9 +5,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.Material;
 using NormeLin.Base.Profile;
-using NormeLin.ConnexionManager;
 using NormeLin.Plm.Drawing;
-using NormeLin.Plm.Import.Bridador_Component;
 using NormeLin.Plm.Import.Bridador_Drawing;
 using NormeLin.Plm.Import.Bridador_Part;
 using NormeLin.Plm.Import.Bridador_PartTool;
@@ -15,7 +13,6 @@ using NormeLin.Plm.Import.Bridador_Phase;
 using NormeLin.Plm.Import.Bridador_Job;
 using NormeLin.Plm.MetaData;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.ProductionTree.Component;
 using Jalvavel.Processes.Plm.Import.Objects;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
@@ -25,8 +22,6 @@ using NormeLin.Plm.Ship.Interaction;
 using Jalvavel.Processes.Base;
 using NormeLin.Base.EventClass;
 using System.Xml.Linq;
-using Jalvavel.Logic.EyeshotExtensions;
-using NormeLin.Plm.Import.Bridador_Bending_Dimension;
 using NormeLin.Base;
 
 namespace Jalvavel.Processes.Plm.Import.ImportManager

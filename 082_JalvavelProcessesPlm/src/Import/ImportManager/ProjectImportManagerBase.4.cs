@@ -20,7 +20,6 @@ using NormeLin.Plm.Drawing;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Import.Bridador_Project;
-using Jalvavel.Processes.Plm.Commun;
 using NormeLin.Plm.PartGraphics;
 using Microsoft.SqlServer.Server;
 using Jalvavel.Processes.Plm.Import.Objects;

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Single;
 using NormeLin.Plm;

@@ -30,19 +30,19 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager {
 		/// down receive it.
 		/// </summary>
 		private NormeLin.Plm.Import.Bridador_KeyDwg_Item.Bridador_KeyDwg_Item_Table bridadorKeyDwgItemTable;
-		private Bridador_KeyAss_Guid.Bridador_KeyAss_Guid_Table bridadorKeyAssGuidTable;
-		private Bridador_KeyAss_Item.Bridador_KeyAss_Item_Table bridadorKeyAssItemTable;
-		private Bridador_Assembly.Bridador_Assembly_Table bridadorAssemblyTable;
-		private Bridador_Drawing.Bridador_Drawing_Table bridadorDrawingTable;
-		private Bridador_Part.Bridador_Part_Table bridadorPartTable;
-		private Bridador_KeyDwg.Bridador_KeyDwg_Table bridadorKeyDwgTable;
-		private Bridador_KeyAss.Bridador_KeyAss_Table bridadorKeyAssTable;
-		private Bridador_PartTool.Bridador_PartTool_Table bridadorPartToolTable;
-		private Bridador_Part_Pb_Suivi.Bridador_Part_Pb_Suivi_Table bridadorPartPbSuiviTable;
-		private Bridador_Assembly_Block_Tooling.Bridador_Assembly_Block_Tooling_Table bridadorAssBlockToolingTable;
-		private Bridador_Assembly_Weld.Bridador_Assembly_Weld_Table bridadorAssWeldTable;
-		private Bridador_Assembly_Weld_Guid.Bridador_Assembly_Weld_Guid_Table bridadorAssWeldGuidTable;
-		private Bridador_AssemblyTool.Bridador_AssemblyTool_Table bridadorAssToolTable;
+		private NormeLin.Plm.Import.Bridador_KeyAss_Guid.Bridador_KeyAss_Guid_Table bridadorKeyAssGuidTable;
+		private NormeLin.Plm.Import.Bridador_KeyAss_Item.Bridador_KeyAss_Item_Table bridadorKeyAssItemTable;
+		private NormeLin.Plm.Import.Bridador_Assembly.Bridador_Assembly_Table bridadorAssemblyTable;
+		private NormeLin.Plm.Import.Bridador_Drawing.Bridador_Drawing_Table bridadorDrawingTable;
+		private NormeLin.Plm.Import.Bridador_Part.Bridador_Part_Table bridadorPartTable;
+		private NormeLin.Plm.Import.Bridador_KeyDwg.Bridador_KeyDwg_Table bridadorKeyDwgTable;
+		private NormeLin.Plm.Import.Bridador_KeyAss.Bridador_KeyAss_Table bridadorKeyAssTable;
+		private NormeLin.Plm.Import.Bridador_PartTool.Bridador_PartTool_Table bridadorPartToolTable;
+		private NormeLin.Plm.Import.Bridador_Part_Pb_Suivi.Bridador_Part_Pb_Suivi_Table bridadorPartPbSuiviTable;
+		private NormeLin.Plm.Import.Bridador_Assembly_Block_Tooling.Bridador_Assembly_Block_Tooling_Table bridadorAssBlockToolingTable;
+		private NormeLin.Plm.Import.Bridador_Assembly_Weld.Bridador_Assembly_Weld_Table bridadorAssWeldTable;
+		private NormeLin.Plm.Import.Bridador_Assembly_Weld_Guid.Bridador_Assembly_Weld_Guid_Table bridadorAssWeldGuidTable;
+		private NormeLin.Plm.Import.Bridador_AssemblyTool.Bridador_AssemblyTool_Table bridadorAssToolTable;
 		private NormeLin.Base.Project.Project_Table projectTable;
 		private NormeLin.Plm.Drawing.Drawing_Table drawingTable;
 		private NormeLin.Plm.Assembly.Assembly_Table assemblyTable;
@@ -137,62 +137,62 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager {
 			get { return bridadorKeyDwgItemTable; }
 		}
 
-		protected Bridador_KeyAss_Guid.Bridador_KeyAss_Guid_Table BridadorKeyAssGuidTable {
+		protected NormeLin.Plm.Import.Bridador_KeyAss_Guid.Bridador_KeyAss_Guid_Table BridadorKeyAssGuidTable {
 
 			get { return bridadorKeyAssGuidTable; }
 		}
 
-		protected Bridador_KeyAss_Item.Bridador_KeyAss_Item_Table BridadorKeyAssItemTable {
+		protected NormeLin.Plm.Import.Bridador_KeyAss_Item.Bridador_KeyAss_Item_Table BridadorKeyAssItemTable {
 
 			get { return bridadorKeyAssItemTable; }
 		}
 
-		protected Bridador_Assembly.Bridador_Assembly_Table BridadorAssemblyTable {
+		protected NormeLin.Plm.Import.Bridador_Assembly.Bridador_Assembly_Table BridadorAssemblyTable {
 
 			get { return bridadorAssemblyTable; }
 		}
 
-		protected Bridador_AssemblyTool.Bridador_AssemblyTool_Table BridadorAssToolTable {
+		protected NormeLin.Plm.Import.Bridador_AssemblyTool.Bridador_AssemblyTool_Table BridadorAssToolTable {
 
 			get { return bridadorAssToolTable; }
 		}
 
-		protected Bridador_Assembly_Block_Tooling.Bridador_Assembly_Block_Tooling_Table BridadorAssBTTable {
+		protected NormeLin.Plm.Import.Bridador_Assembly_Block_Tooling.Bridador_Assembly_Block_Tooling_Table BridadorAssBTTable {
 
 			get { return bridadorAssBlockToolingTable; }
 		}
 
-		protected Bridador_Assembly_Weld.Bridador_Assembly_Weld_Table BridadorAssWeldTable {
+		protected NormeLin.Plm.Import.Bridador_Assembly_Weld.Bridador_Assembly_Weld_Table BridadorAssWeldTable {
 
 			get { return bridadorAssWeldTable; }
 		}
 
-		protected Bridador_Assembly_Weld_Guid.Bridador_Assembly_Weld_Guid_Table BridadorAssWeldGuidTable {
+		protected NormeLin.Plm.Import.Bridador_Assembly_Weld_Guid.Bridador_Assembly_Weld_Guid_Table BridadorAssWeldGuidTable {
 
 			get { return bridadorAssWeldGuidTable; }
 		}
 
-		protected Bridador_Drawing.Bridador_Drawing_Table BridadorDrawingTable {
+		protected NormeLin.Plm.Import.Bridador_Drawing.Bridador_Drawing_Table BridadorDrawingTable {
 
 			get { return bridadorDrawingTable; }
 		}
 
-		protected Bridador_Part.Bridador_Part_Table BridadorPartTable {
+		protected NormeLin.Plm.Import.Bridador_Part.Bridador_Part_Table BridadorPartTable {
 
 			get { return bridadorPartTable; }
 		}
 
-		protected Bridador_KeyDwg.Bridador_KeyDwg_Table BridadorKeyDwgTable {
+		protected NormeLin.Plm.Import.Bridador_KeyDwg.Bridador_KeyDwg_Table BridadorKeyDwgTable {
 
 			get { return bridadorKeyDwgTable; }
 		}
 
-		protected Bridador_KeyAss.Bridador_KeyAss_Table BridadorKeyAssTable {
+		protected NormeLin.Plm.Import.Bridador_KeyAss.Bridador_KeyAss_Table BridadorKeyAssTable {
 
 			get { return bridadorKeyAssTable; }
 		}
 
-		protected Bridador_PartTool.Bridador_PartTool_Table BridadorPartToolTable {
+		protected NormeLin.Plm.Import.Bridador_PartTool.Bridador_PartTool_Table BridadorPartToolTable {
 
 			get { return bridadorPartToolTable; }
 		}

@@ -5,7 +5,6 @@ using ValvoNia.Cad.Cam.Blocs.Welding;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Services.Cad.Cam3D;
 using NormeLin.Plm.AssemblyWeldGuid;
 
 namespace Jalvavel.Processes.Plm.Import.Objects

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cad.Cam.Config;
 using ValvoNia.Cad.Cam3D.Lotting;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry.Array;

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 namespace Jalvavel.Processes.Plm.Import.Objects
 {
     using ValvoNia.Cad.Cam;

@@ -6,10 +6,9 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Cad.AutoMark;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.NestedPart;
-using ValvoNia.Base.Params;
 using ValvoNia.Base.Collections;
 using ValvoNia.Cad.Cam.Blocs;
+using Core = ValvoNia;
 
 
 
@@ -310,7 +309,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                         }
                         else if (numchar < 0)
                         {
-                            val = StringFunctions.GetLastSubString(val, Math.Abs(numchar));
+                            val = StringFunctions.GetLastSubString(val, System.Math.Abs(numchar));
                         }
                     }
                 }

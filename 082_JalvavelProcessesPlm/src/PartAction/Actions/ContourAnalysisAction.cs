@@ -4,6 +4,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
 using NormeLin.Plm.Part;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.PartAction.Actions
 {

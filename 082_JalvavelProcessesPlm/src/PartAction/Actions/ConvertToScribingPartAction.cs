@@ -2,7 +2,6 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
 {
     using ValvoNia.Base;
     using NormeLin.Plm.Part;
-    using NormeLin.Plm.Tree;
     using System;
 
     public class ConvertToScribingPartAction : PartActionBase
@@ -59,7 +58,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
             {
                 // Any failure is logged rather than rethrown, so one part failing does not stop
                 // the other parts; that part returns false.
-                Log.WriteLog(ex, "", "");
+                ValvoNia.Base.Log.WriteLog(ex, "", "");
 
             }
             finally

@@ -8,7 +8,7 @@ using ElnoRa;
 
 namespace Jalvavel.Processes.Plm.PartAction.Actions
 {
-	public class MarkNameInfo : EnumItemSelectorParam
+	public partial class MarkNameInfo : EnumItemSelectorParam
 	{
 		private string name;
 		private string description;

@@ -9,5 +9,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
 
         ExecuteCanonical,
         ExtractSnapshots,
+        // Other-version member that TimeEmulationProcess names; own value (chosen).
+        Emulator,
     }
 }

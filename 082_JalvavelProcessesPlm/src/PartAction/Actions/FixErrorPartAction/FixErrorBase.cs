@@ -1,7 +1,7 @@
 using System;
 using ValvoNia.Base.TradCombos;
+using PartErrorTypeValue = ValvoNia.Cad.Cam3D.ProjectStructure.PartErrorTypeValue;
 using NormeLin.Plm.Part;
-using Sp.Categories.Base;
 
 namespace Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction
 {

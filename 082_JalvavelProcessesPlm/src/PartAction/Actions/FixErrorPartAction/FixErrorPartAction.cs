@@ -1,7 +1,7 @@
 using NormeLin.Plm;
 using NormeLin.Plm.Part;
-using Jalvavel.Processes.Plm.NotchTool.Components;
 using ValvoNia.Base.TradCombos;
+using PartErrorTypeValue = ValvoNia.Cad.Cam3D.ProjectStructure.PartErrorTypeValue;
 using System;
 using System.Data;
 using System.Linq;

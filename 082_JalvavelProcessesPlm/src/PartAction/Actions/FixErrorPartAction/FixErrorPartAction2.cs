@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Collections.ObjectModel;
 using ValvoNia.Base.TradCombos;
+using PartErrorTypeValue = ValvoNia.Cad.Cam3D.ProjectStructure.PartErrorTypeValue;
 using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction

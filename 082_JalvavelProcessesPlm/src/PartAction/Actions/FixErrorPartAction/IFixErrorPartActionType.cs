@@ -1,4 +1,5 @@
 using ValvoNia.Base.TradCombos;
+using PartErrorTypeValue = ValvoNia.Cad.Cam3D.ProjectStructure.PartErrorTypeValue;
 using NormeLin.Plm.Part;
 
 namespace Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction

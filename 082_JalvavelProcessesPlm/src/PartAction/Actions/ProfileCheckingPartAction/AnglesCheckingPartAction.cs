@@ -1,16 +1,16 @@
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Services.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using NormeLin.Plm.Part;
 using Jalvavel.Processes.Plm.AutoProcessing;
 using Jalvavel.Processes.Plm.RotationAnalyse;
-using Jalvavel.Processes.Plm.ToolingCheck;
+using ToolingType = Jalvavel.Processes.Plm.RotationAnalyse.ToolingType;
 using System;
 using System.Linq;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
 {

@@ -6,6 +6,7 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.RotationAnalyse;
+using ToolingType = Jalvavel.Processes.Plm.RotationAnalyse.ToolingType;
 
 namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
 {

@@ -3,19 +3,16 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Materials;
-using ValvoNia.Cad.Cam3D.Settings;
 using ValvoNia.Cad.Cam3D.Toolings;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.ProductionHole;
-using ValvoNia.Cad.Production.BendStrategy.AssemblyCompensation.BendCalculationStrategy;
 using NormeLin.Plm;
 using NormeLin.Plm.Part;
 using Jalvavel.Processes.Plm.AutoProcessing;
-using Jalvavel.Processes.Plm.PartAction.Arguments.ProfileArgument;
-using Jalvavel.Processes.Plm.PartAction.Base;
 using Jalvavel.Processes.Plm.ProductionTree.Serialization;
-using Jalvavel.Processes.Plm.ProductionTree.Serialization.Profiles;
+using static Jalvavel.Processes.Plm.ProductionTree.Serialization.Profiles;
 using Jalvavel.Processes.Plm.RotationAnalyse;
 
 namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction

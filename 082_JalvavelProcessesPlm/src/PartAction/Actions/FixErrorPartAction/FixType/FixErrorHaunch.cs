@@ -1,12 +1,13 @@
 using NormeLin.Plm.Part;
 using System.Collections.Generic;
 using System.Linq;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction.FixType
 {
 	public abstract class FixErrorHaunch : FixErrorBase<FixErrorHaunchType>
 	{
-		public override Core.Base.TradCombos.PartErrorTypeValue ErrorType { get { return Core.Base.TradCombos.PartErrorTypeValue.PartMajorError; } }
+		public override Core.Cad.Cam3D.ProjectStructure.PartErrorTypeValue ErrorType { get { return Core.Cad.Cam3D.ProjectStructure.PartErrorTypeValue.PartMajorError; } }
 
 		protected FixErrorHaunch(FixErrorHaunchType fixType, string name) : base(fixType, name)
 		{

@@ -1,8 +1,10 @@
 using ValvoNia.Base.TradCombos;
+using PartErrorTypeValue = ValvoNia.Cad.Cam3D.ProjectStructure.PartErrorTypeValue;
 using NormeLin.Plm.Part;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction.FixType
 {
