@@ -201,7 +201,7 @@ namespace Jalvavel.WorkshopDisplay
                 wsDItems.Add(wsItem.WKD_ID.ToInt32(0));
             }
 
-            string wrkp = SpConfiguration.GetAttribute("SelectedWorksp", true);
+            string wrkp = SpConfiguration.GetAttribute("SelectedItem", true);
 
             // The saved choice is used only if it is non-empty, not forced open, and still among
             // the loaded IDs. Order matters: Convert.ToInt32 throws FormatException on non-numeric

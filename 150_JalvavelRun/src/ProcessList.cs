@@ -72,9 +72,7 @@ namespace Jalvavel.Run
                 new PlateNestingTechnosCheckerRunner(),
 #endif
                 new BackupToSteelProcessRunner(),
-#if WS_MEMORY_DUMP_RUNNER // not yet in the build (see Jalvavel.Run.csproj)
                 new WsMemoryDumpRunner(),
-#endif
                 new ActivateRabbitMQServiceRunner(),
                 new ResetRabbitMQServiceRunner(),
 #if PLM_RUNNERS

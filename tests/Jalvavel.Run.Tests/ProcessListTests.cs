@@ -43,5 +43,24 @@ namespace Jalvavel.Run.Tests
             Assert.Contains("Erreur lors du démarrage du service", progress);
             Assert.Contains(logs, l => l.Type == LogEventType.Error && l.Message == "Erreur sur le démarrage du service");
         }
+
+        [Fact]
+        public void The_memory_dump_runs_through_its_runner_and_writes_no_file_when_no_controller_answers()
+        {
+            // No controller library (MT_CLIENT) and no controller on this machine: the connection fails and is logged.
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "wsdump-" + System.Guid.NewGuid() + ".txt");
+            var dump = new WsMemoryDumpArgs { IpAdresse = "127.0.0.1", FileName = file };
+            var logs = new List<LogEventArgs>();
+
+            using (var list = new ProcessList())
+            {
+                list.Log += (s, e) => logs.Add(e);
+                list.Run(new ProcessListArgs(new ProcessArgs[] { dump }));
+            }
+
+            Assert.NotNull(ProcessList.GetProcess(RunProgramProcess.WsMemoryDump));
+            Assert.DoesNotContain(logs, l => l.Message == "Unknown process");
+            Assert.False(System.IO.File.Exists(file));
+        }
     }
 }

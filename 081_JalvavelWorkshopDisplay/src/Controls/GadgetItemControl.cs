@@ -1,5 +1,6 @@
 using ElnoRa.Data.Alridex.Dashboard;
 using ValvoNia.Base.Extensions;
+using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm.Analysis.DashboardGadget;
 using NormeLin.Plm.WorkshopDisplay.DisplayItems;

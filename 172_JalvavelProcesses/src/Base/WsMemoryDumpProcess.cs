@@ -5,7 +5,7 @@ namespace Jalvavel.Processes.Base
 	/// <summary>
 	/// Service mémoire Workshop
 	/// </summary>
-	public class WsMemoryDumpProcess : ApplicationProcess<Jalvavel.Processes.ProgramManager.Params.WsMemoryDumpArgs, object>
+	public partial class WsMemoryDumpProcess : ApplicationProcess<Jalvavel.Processes.ProgramManager.Params.WsMemoryDumpArgs, object>
 	{
 		/// <summary>
 		/// Décription du processus
