@@ -7,7 +7,9 @@ namespace ElnoRa {
     public enum FileTextBoxFillMode {
         OnlyByDialog, OnlyByTextBox, Both,
         // Other-version member that 153's transmission export options set on their program box; own value (chosen).
-        Lower
+        Lower,
+        // Other-version member that 111's PropertyExplorer sets; own value (chosen).
+        WithDefaultFolder
     }
 
 }

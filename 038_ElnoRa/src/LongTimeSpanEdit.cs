@@ -63,7 +63,7 @@ namespace ElnoRa
             hours = 0;
             if (int.TryParse(items[0], out hours) == false) { return false; }
             if (int.TryParse(items[1], out minutes) == false) { return false; }
-            if (extractSeconds == false)
+            if (extractSeconds)
             {
                 if (int.TryParse(items[2], out seconds) == false) { return false; }
             }
@@ -278,7 +278,7 @@ namespace ElnoRa
         public static TimeSpan DoubleToTimeSpan(double doubleValue, ValueType type)
         {
             // The sign is dropped, so -90 seconds and 90 seconds give the same TimeSpan.
-            doubleValue = Math.Abs(doubleValue);
+            doubleValue = System.Math.Abs(doubleValue);
 
             TimeSpan res;
             switch (type)

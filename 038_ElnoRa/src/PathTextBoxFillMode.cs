@@ -4,7 +4,9 @@ namespace ElnoRa {
     /// Whether the folder path is filled by dialog, by typing, or both.
     /// </summary>
     public enum PathTextBoxFillMode {
-        OnlyByDialog, OnlyByTextBox, Both
+        OnlyByDialog, OnlyByTextBox, Both,
+        // Other-version member that 111's PropertyExplorer sets; own value (chosen).
+        WithDefaultFolder
     }
 
 

@@ -114,6 +114,7 @@ namespace ElnoRa
         // The user column of 112's lock screen (FormLockManager), another version's member; the cell draws no icon for it (chosen)
         User,
         // The booking column of 112's product dimension list (FormListProductDimensionManager), another version's member; the cell draws no icon for it (chosen)
-        ImageBookProduct
+        ImageBookProduct,
+        Select // the yes/no machining columns of 181's FormExportDDXUProfilesManager, another version's member; the cell draws no icon for it (chosen)
     }
 }

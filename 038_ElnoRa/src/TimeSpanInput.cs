@@ -20,7 +20,7 @@ namespace ElnoRa
     /// </summary>
     [DefaultBindingProperty("Value")]
     [Description("Contrôle permettant d'étiter un temp.")]
-    public class TimeSpanInput : 
+    public partial class TimeSpanInput : 
         
         Control, 
         
@@ -405,7 +405,7 @@ namespace ElnoRa
             // With abs left at true, the sign is discarded, so -30 seconds becomes 30 seconds.
             if (abs)
             {
-                doubleValue = Math.Abs(doubleValue);
+                doubleValue = System.Math.Abs(doubleValue);
             }
 
             TimeSpan timeSpanValue = TimeSpan.Zero;

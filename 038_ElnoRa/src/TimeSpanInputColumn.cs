@@ -14,7 +14,7 @@ namespace ElnoRa
         /// <summary>
         /// Seconds unless set otherwise. It decides how the bound value is interpreted.
         /// </summary>
-        private ValueType cellValueType = ValueType.Seconds;
+        private ValueType cellValueType = ElnoRa.ValueType.Seconds;
         private bool editSecond;
         private bool showSign;
 

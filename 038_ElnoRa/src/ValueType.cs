@@ -5,6 +5,10 @@ namespace ElnoRa {
     public enum ValueType {
         Milliseconds,
         Seconds,
-        Minutes
+        Minutes,
+        // chosen: another version's unit that 111's AssCatTimeEditor sets; the conversions know only the three above
+        TextBox = 3,
+        // chosen: another version's unit that 141's WeldingTimesEditor sets; the conversions know only the first three
+        TimeSpan = 4
     }
 }

@@ -258,7 +258,7 @@ namespace ValvoNia.Base
 
             while (tokenIndex < filterTokens.Length)
             {
-                string token = filterTokens[tokenIndex].Replace("*", "");
+                string token = filterTokens[tokenIndex];
                 DirectoryInfo directory = new System.IO.DirectoryInfo(SourceFolder);
                 FileInfo[] filesInfo = null;
                 // A failing search for one token is swallowed, so that token adds nothing and the

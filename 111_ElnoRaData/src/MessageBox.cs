@@ -10,5 +10,10 @@ namespace ElnoRa.Data
             // The qualified name avoids calling this same method recursively.
             return ElnoRa.MessageBox.Show(ex);
         }
+
+        public static System.Windows.Forms.DialogResult Show(string message)
+        {
+            return ElnoRa.MessageBox.Show(message, string.Empty);
+        }
     }
 }

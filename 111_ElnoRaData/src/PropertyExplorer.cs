@@ -20,7 +20,7 @@ namespace ElnoRa.Data;
 /// editor control hosted in the value cell and bound to the parameter's Val. Editors are rebuilt
 /// from scratch on each BuildPropertyExplorer call.
 /// </summary>
-public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEVAN_PropertyRow<T>
+public partial class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEVAN_PropertyRow<T>
 {
     // current widths of items for property's details
     private const int PropertyExplorer_HostedDataGridWidth = ModuleExplorer_FormWidth;
@@ -56,7 +56,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
     /// </summary>
     public PropertyExplorer()
     {
-        this.dpiManager = Core.Base.DpiManager.GetDefault();
+        this.dpiManager = ValvoNia.Base.DpiManager.GetDefault();
         this.controlsList = new List<Control>();
         DevComponents.AdvTree.ColumnHeader parameterColumn = new(Profil_Pe_Col_Parameters);
         parameterColumn.MinimumWidth = this.dpiManager.GetX(300);
@@ -69,10 +69,10 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
         valueColumn.Editable = true;
         this.Columns.Add(valueColumn);
 
-        this.propertyNodeStyle = PropertyElementStyle.Copy();
+        this.propertyNodeStyle = ValvoNia.UI.Variables.PropertyElementStyle.Copy();
         this.Styles.Add(propertyNodeStyle);
 
-        this.categoryNodeStyle = CategoryElementStyle.Copy();
+        this.categoryNodeStyle = ValvoNia.UI.Variables.CategoryElementStyle.Copy();
 
         this.Styles.Add(categoryNodeStyle);
         this.ExpandButtonType = DevComponents.AdvTree.eExpandButtonType.Glyph;
@@ -203,7 +203,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
             combobox.Size = new System.Drawing.Size(ModuleExplorer_HostedComboBoxWidth, ModuleExplorer_FixedWidthControls);
             combobox.MinimumSize = new System.Drawing.Size(ModuleExplorer_HostedComboBoxWidth, ModuleExplorer_FixedWidthControls);
             combobox.MaximumSize = new System.Drawing.Size(ModuleExplorer_HostedComboBoxWidth, ModuleExplorer_FixedWidthControls);
-            combobox.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+            combobox.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
             combobox.Dock = DockStyle.Left;
             this.Controls.Add(combobox);
             cell.HostedControl = combobox;
@@ -223,7 +223,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
             textboxMesure.Size = new System.Drawing.Size(this.dpiManager.GetX(ModuleExplorer_HostedDoubleInputWidth), this.dpiManager.GetY(ModuleExplorer_FixedWidthControls));
             textboxMesure.MinimumSize = new System.Drawing.Size(ModuleExplorer_HostedDoubleInputWidth, ModuleExplorer_FixedWidthControls);
             textboxMesure.MaximumSize = new System.Drawing.Size(ModuleExplorer_HostedDoubleInputWidth, ModuleExplorer_FixedWidthControls);
-            textboxMesure.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+            textboxMesure.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
             textboxMesure.Dock = DockStyle.Left;
 
             // A bound of 0 is taken to mean "no bound", so a real limit of exactly zero cannot be
@@ -251,7 +251,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
         }
         else if (parameters.ChpAff != null && parameters.ChpAff.Length > 0)
         {
-            var searchControl = new ElnoRa.DBSearchTextBox();
+            var searchControl = new ElnoRa.Data.DBSearchTextBox();
             this.controlsList.Add(searchControl);
             searchControl.Name = "DBSearchTextBox" + name;
             searchControl.ModeRequete = false;
@@ -262,7 +262,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
             searchControl.Size = new System.Drawing.Size(ModuleExplorer_HostedDBSearchWidth, ModuleExplorer_FixedWidthControls);
             searchControl.MinimumSize = new System.Drawing.Size(ModuleExplorer_HostedDBSearchWidth, ModuleExplorer_FixedWidthControls);
             searchControl.MaximumSize = new System.Drawing.Size(ModuleExplorer_HostedDBSearchWidth, ModuleExplorer_FixedWidthControls);
-            searchControl.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+            searchControl.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
             searchControl.Dock = DockStyle.Left;
             searchControl.SelectProfileAuto = parameters.AutoSelectProfileAuto;
             // A table request switches the search box from plain table/field lookup to the custom
@@ -294,7 +294,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
             checkboxX.Size = new System.Drawing.Size(ModuleExplorer_HostedCheckBoxWidth, ModuleExplorer_FixedWidthControls);
             checkboxX.MinimumSize = new System.Drawing.Size(ModuleExplorer_HostedCheckBoxWidth, ModuleExplorer_FixedWidthControls);
             checkboxX.MaximumSize = new System.Drawing.Size(ModuleExplorer_HostedCheckBoxWidth, ModuleExplorer_FixedWidthControls);
-            checkboxX.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+            checkboxX.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
             checkboxX.DataBindings.Add(new("Checked", spPropParameterNode.BindingSource, "Val", true, DataSourceUpdateMode.OnPropertyChanged));
             checkboxX.Dock = DockStyle.Left;
             this.Controls.Add(checkboxX);
@@ -314,7 +314,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
             intinput.Size = new System.Drawing.Size(ModuleExplorer_HostedIntInputWidth, ModuleExplorer_FixedWidthControls);
             intinput.MinimumSize = new System.Drawing.Size(ModuleExplorer_HostedIntInputWidth, ModuleExplorer_FixedWidthControls);
             intinput.MaximumSize = new System.Drawing.Size(ModuleExplorer_HostedIntInputWidth, ModuleExplorer_FixedWidthControls);
-            intinput.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+            intinput.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
             intinput.DataBindings.Add(new("Value", spPropParameterNode.BindingSource, "Val", true, DataSourceUpdateMode.OnPropertyChanged));
             // MinValue is always applied, even when it is 0. MaxValue is applied only when it is
             // positive, so 0 or a negative value leaves the control's default maximum in place.
@@ -342,7 +342,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
             doubleinput.Size = new System.Drawing.Size(ModuleExplorer_HostedNumericsWidth, ModuleExplorer_FixedWidthControls);
             doubleinput.MinimumSize = new System.Drawing.Size(ModuleExplorer_HostedNumericsWidth, ModuleExplorer_FixedWidthControls);
             doubleinput.MaximumSize = new System.Drawing.Size(ModuleExplorer_HostedNumericsWidth, ModuleExplorer_FixedWidthControls);
-            doubleinput.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+            doubleinput.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
             doubleinput.MinValue = parameters.MinValue;
             if (parameters.MaxValue > 0)
             {
@@ -389,7 +389,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
                         // whole grid through the catch.
                         if (table.Columns[i].ExtendedProperties["TYPE"] != null && table.Columns[i].ExtendedProperties["TYPE"].ToString().Trim().ToUpperInvariant() != "MODE")
                         {
-                            var measurementType = (Core.Base.Enums.MeasurementType)Convert.ToInt32(table.Columns[i].ExtendedProperties["TYPE"].ToString());
+                            var measurementType = (ValvoNia.Base.Enums.MeasurementType)Convert.ToInt32(table.Columns[i].ExtendedProperties["TYPE"].ToString());
                             gridViewColumn = new SPTextBoxMesureColumn { Unite = Param.Unite, Type = measurementType, AffichageUnite = false };
                         }
                         else
@@ -446,7 +446,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
                 filetextbox.Size = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
                 filetextbox.MinimumSize = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
                 filetextbox.MaximumSize = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
-                filetextbox.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+                filetextbox.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
                 filetextbox.ValidateOnValidPath = false;
                 filetextbox.DataBindings.Add(new("Text", spPropParameterNode.BindingSource, "Val", true, DataSourceUpdateMode.OnPropertyChanged));
 
@@ -470,7 +470,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
                 pathtextbox.Size = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
                 pathtextbox.MinimumSize = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
                 pathtextbox.MaximumSize = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
-                pathtextbox.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+                pathtextbox.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
                 pathtextbox.ValidateOnValidPath = false;
                 pathtextbox.DataBindings.Add(new("Text", spPropParameterNode.BindingSource, "Val", true, DataSourceUpdateMode.OnPropertyChanged));
 
@@ -491,7 +491,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
             textbox.Size = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
             textbox.MinimumSize = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
             textbox.MaximumSize = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
-            textbox.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+            textbox.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
             textbox.DataBindings.Add(new("Text", spPropParameterNode.BindingSource, "Val", true, DataSourceUpdateMode.OnPropertyChanged));
 
             this.Controls.Add(textbox);
@@ -512,7 +512,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
             textboxcom.MaximumSize = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
             // Comments are limited to 250 characters.
             textboxcom.MaxLength = 250;
-            textboxcom.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+            textboxcom.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
             textboxcom.DataBindings.Add(new("Text", spPropParameterNode.BindingSource, "Val", true, DataSourceUpdateMode.OnPropertyChanged));
 
             this.Controls.Add(textboxcom);
@@ -531,7 +531,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
             password.Size = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
             password.MinimumSize = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
             password.MaximumSize = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
-            password.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+            password.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
             password.UseSystemPasswordChar = true;
             password.DataBindings.Add(new("Text", spPropParameterNode.BindingSource, "Val", true, DataSourceUpdateMode.OnPropertyChanged));
 
@@ -540,7 +540,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
         }
         else if (parameters.Typ.ToString().Trim() == "date")
         {
-            var date = new Core.UI.SpDateTimeInput();
+            var date = new ValvoNia.UI.SpDateTimeInput();
             this.controlsList.Add(date);
             date.Name = "DateTime" + name;
             date.Dock = DockStyle.Left;
@@ -556,7 +556,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
             date.Size = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
             date.MinimumSize = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
             date.MaximumSize = new System.Drawing.Size(PropertyExplorer_HostedDataGridWidth, ModuleExplorer_FixedWidthControls);
-            date.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+            date.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
             date.DataBindings.Add(new("Value", spPropParameterNode.BindingSource, "Val", true, DataSourceUpdateMode.OnPropertyChanged));
             this.Controls.Add(date);
             cell.HostedControl = date;
@@ -619,7 +619,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
             // Initial selection is pushed from Val before binding. A null Val throws here.
             multiSelect.SetSelectedValues(parameters.Val.ToString());
 
-            multiSelect.Scale(new System.Drawing.SizeF(this.dpiManager.XFactor, this.dpiManager.YFactor));
+            multiSelect.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
             // Unlike the other editors, this one binds to the row itself rather than the node's
             // BindingSource.
             multiSelect.DataBindings.Add("SelectedValue", spPropParameterNode.DataSource, "Val", true, DataSourceUpdateMode.OnPropertyChanged);
@@ -745,7 +745,7 @@ public class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T : SOLVEV
         // swallowed, so the grid does not throw.
         if (e.Exception is ConstraintException)
         {
-            ElnoRa.MessageBox.Show(Traduction.TradWord(Profil_Pe_Err_GeneralMsg), Traduction.TradWord(Profil_Pe_Err_GeneralMsgTitre), Core.Base.Enums.SP_Message_Image.Error);
+            ElnoRa.MessageBox.Show(Traduction.TradWord(Profil_Pe_Err_GeneralMsg), Traduction.TradWord(Profil_Pe_Err_GeneralMsgTitre), ValvoNia.Base.Enums.SP_Message_Image.Error);
         }
     }
     #endregion

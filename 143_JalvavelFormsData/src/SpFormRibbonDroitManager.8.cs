@@ -6,6 +6,7 @@ using ValvoNia.Base.Module;
 using NormeLin.Base.Link;
 using NormeLin.Base.Param;
 using Jalvavel.Forms.Data.Link;
+using LinkHelper = Jalvavel.Forms.Data.Link.LinkHelper;
 using VelviLor;
 using System;
 using System.Data;

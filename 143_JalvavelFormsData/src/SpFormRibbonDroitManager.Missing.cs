@@ -144,13 +144,6 @@ namespace Jalvavel.Forms.Data
             public static void ShowConfig() { throw Lost("FicheDebit.ShowConfig"); }
         }
 
-        /// <summary>The import form's initializer that RunLinkImport hands on; its body (Link/LinkHelper.cs) builds the import
-        /// form FormImportManager of another version, which is out of the build, so it throws.</summary>
-        private static class LinkHelper
-        {
-            public static Jalvavel.Processes.Api.Link.LinkImportManager.FormImportInitializer GetFormImportInitializer() { throw Lost("LinkHelper.GetFormImportInitializer (its import form Link/FormImportManager is out of the build)"); }
-        }
-
         /// <summary>The module name the function opening is logged under; no part shows its text.</summary>
         private static string UsedSoftware { get { throw Lost("UsedSoftware"); } }
 

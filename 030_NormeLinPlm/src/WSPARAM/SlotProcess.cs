@@ -12,6 +12,8 @@ namespace NormeLin.Plm.WSPARAM
         PunchingBothEnds,   // Poinçonnage aux deux extrêmités
         PunchingSlot,       // Poinçonnage fente
         Nibbling,           // Grignotage
-        TrueHole            // Vraie lumière
+        TrueHole,           // Vraie lumière
+        // Other-version member that 082's DrillingPartTimeCalc (TimeCalculation) names; no part gives its value: chosen.
+        NibblingAndMachining = 8
     }
 }

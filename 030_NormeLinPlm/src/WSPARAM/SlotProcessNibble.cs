@@ -4,7 +4,9 @@ namespace NormeLin.Plm.WSPARAM
     {
         NibblingSlot,               // Grignotage fente
         CircularNibblingDrilling,   // Grignotage circulaire perçage
-        SlotNibblingPunching        // Grignotage fente poinçonnage
+        SlotNibblingPunching,       // Grignotage fente poinçonnage
+        // Other-version member that 082's DrillingPartTimeCalc (TimeCalculation) names; no part gives its value: chosen.
+        NibblingAndScrapRemovalBySidedrift = 3
 
     }
 }

@@ -12,7 +12,9 @@ namespace NormeLin.Plm.WSPARAM
 
         DrillOrPunch = Drill | Punch,
         DrillOrCut = Drill | Cut,
-        DrillOrPunchOrCut = Drill | Punch | Cut
+        DrillOrPunchOrCut = Drill | Punch | Cut,
+        // Other-version member that 082's DrillingPartTimeCalc (TimeCalculation) names; no part gives its value: chosen.
+        Nibbling = 8
     }
 
 }

@@ -14,6 +14,11 @@ namespace ZalneBex.Enums.Base
 		Equivalences = 4,
 		All = 7,
 		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
-		Default = 8
+		Default = 8,
+		// Other-version members that Jalvavel.Logic's BaseInfoService names: aliases where the name pins the member, else own values (chosen).
+		NoExpand = None,
+		Code = Codes,
+		Equivalence = Equivalences,
+		WithLinkedMaterialType_WithCompany_WithDefaultDensity = Type | 16
 	}
 }

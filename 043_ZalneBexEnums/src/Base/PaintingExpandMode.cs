@@ -9,6 +9,9 @@ namespace ZalneBex.Enums.Base
 	public enum PaintingExpandMode
 	{
 		None = 0,
-		Toolings = 1
+		Toolings = 1,
+		// Other-version members that Jalvavel.Logic's BaseInfoService names: aliases where the name pins the member, else own values (chosen).
+		WithToolings = Toolings,
+		ToolingOnly = Toolings
 	}
 }

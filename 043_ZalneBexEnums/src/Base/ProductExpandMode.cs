@@ -11,6 +11,7 @@ namespace ZalneBex.Enums.Base
 		None = 0,
 		Unit = 1,
 		FunctionalFamily = 2,
+		FunctionnalFamily = FunctionalFamily,
 		All = 3,
 		/// <summary>Same as None (the spelling Jalvavel.Logic's stock services use).</summary>
 		Nothing = None,

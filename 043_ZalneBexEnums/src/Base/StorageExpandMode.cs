@@ -12,6 +12,8 @@ namespace ZalneBex.Enums.Base
 		None = 0,
 		Location = 1,
 		/// <summary>No expansion, as None (062's IBaseInfoService, another version's name).</summary>
-		NoExpand = None
+		NoExpand = None,
+		// Other-version members that Jalvavel.Logic's BaseInfoService names: aliases where the name pins the member, else own values (chosen).
+		WithLocation_Dis_NF = Location | 2
 	}
 }

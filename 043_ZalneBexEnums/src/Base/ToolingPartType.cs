@@ -11,6 +11,9 @@ namespace ZalneBex.Enums.Base
 		MasterParts,
 		OtherParts,
 		FinishedParts,
-		FinishedPartsOrMasterParts
+		FinishedPartsOrMasterParts,
+		// Other-version members that Jalvavel.Logic's BaseInfoService names: aliases where the name pins the member, else own values (chosen).
+		Unknown = 5,
+		Undefined = Unknown
 	}
 }

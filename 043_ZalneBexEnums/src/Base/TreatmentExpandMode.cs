@@ -12,6 +12,10 @@ namespace ZalneBex.Enums.Base
 		None = 0,
 		Toolings = 1,
 		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
-		Default = 2
+		Default = 2,
+		// Other-version members that Jalvavel.Logic's BaseInfoService names: aliases where the name pins the member, else own values (chosen).
+		NoExpand = None,
+		Tooling = Toolings,
+		TreatmentTooling = Toolings
 	}
 }

@@ -23,5 +23,12 @@ namespace ValvoNia.Base.Configuration
         /// shows its text.
         /// </summary>
         public static string NomMultiSociete => throw new NotImplementedException("Constants.NomMultiSociete: its text did not come with the commit");
+
+        // Setting names (chosen) under which 143's link import screen (FormImportManager) keeps its size, its per-link sort
+        // column and order (the link id is appended) and its column widths; the screen both writes and reads them.
+        public const string ATTR_CNF_FORM_SIZE_SEG = "FormSize_";
+        public const string ATTR_CNF_FORM_SORTCOLUMN_SEG = "FormSortColumn_";
+        public const string ATTR_CNF_FORM_SORTCOLUMNORDER_SEG = "FormSortColumnOrder_";
+        public const string ATTR_CNF_COL_WIDTHS_LINK_IMPORT_SEG = "ColWidthsLinkImport";
     }
 }

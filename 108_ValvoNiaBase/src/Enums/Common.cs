@@ -100,7 +100,8 @@ namespace ValvoNia.Base.Enums
     public enum DecimalSeparator
     {
         Dot = 0,
-        Comma = 1
+        Comma = 1,
+        Point = Dot
     }
 
     /// <summary>

@@ -774,5 +774,11 @@ namespace ValvoNia.Base.Enums
         Angle = ANGLE,
         // Other-version name that 082's TNestingProfileChecker (DataChecker) nests as a T-nesting profile; no part gives its value: chosen.
         Listel = 608,
+        // Other-version names that 082's TimeCalculationBase measures a profile's length by (channel with corner, solid round, round tube, flat, trapezoid); no part gives their values: chosen.
+        U_Eck = 609,
+        Ring = 610,
+        Toroidal = 611,
+        FlatSectionSteel = 612,
+        Stainless_steel_products = 613,
     }
 }

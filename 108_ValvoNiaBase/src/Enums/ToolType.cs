@@ -48,6 +48,11 @@ namespace ValvoNia.Base.Enums
         Usinate = 21,
         // Other-version members that NormeLin.Plm's Production and Analysis pieces name; own values (chosen).
         ProfilePackaging = 24,
-        CompositionPackaging = 25
+        CompositionPackaging = 25,
+        // Other-version members that 082's DrillingPartTimeCalc (TimeCalculation) names; no part gives their values: chosen.
+        DrillInThePunching = 26,
+        PeckDrillInSlot = 27,
+        PeckDrillInSlotFromTop = 28,
+        PeckinDrill = 29
     }
 }

@@ -300,6 +300,10 @@ namespace ValvoNia.Base.Enums
         ToolForPrototype,
         // The company's cutting and outline correspondences that Jalvavel.Processes.Plm's MaintenancePlanProcess (082) looks up (143's SelectCompanyManager names them D and Cutline, in no part); own values (chosen).
         Cutting,
-        Outline
+        Outline,
+        // The machinings that Jalvavel.Logic's BaseInfoService asks toolings of for paintings (Z3D, Treatment) and treatments (Polishing); own values (chosen).
+        Z3D,
+        Polishing,
+        Treatment
     }
 }

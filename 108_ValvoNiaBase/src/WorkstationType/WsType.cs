@@ -95,5 +95,30 @@ namespace ValvoNia.Base.WorkstationType
         Handling = 4040,
         // Other-version member: the kind 141's plan resources (WorkstationItem) take for an unreadable WS_TYP; own value (chosen).
         Production = 4041,
+        // Other-version members: the assembling workstation that keeps statistics, timed as an assembly one, and the
+        // untyped workstation that 082's CopingPartTimeCalc times like a saw (082 TimeCalculation); own values (chosen).
+        AssembleWithStatistics = 4042,
+        None = 4043,
+        // Other-version members that 082's time calculation (TimeCalculation: the cutting, trim-cut calculators and
+        // TimeCalculationProcess) tells workstations apart by; no part gives their values: own values (chosen).
+        CouplingDevice = 4044,
+        Coping = 4045,
+        SawWithDisk = 4046,
+        CloseContour = 4047,
+        ConstructionLine = 4048,
+        EndChamfer = 4049,
+        AXXIS = 4050,
+        OXYCUTTER = 4051,
+        PBN = 4052,
+        RATIONAL_D = 4053,
+        SMARTDRILL = 4054,
+        THERMIC_TRIM = 4055,
+        WorkingCell = 4056,
+        Other = 4057,
+        CR4 = 4058,
+        EquivalentMachine = 4059,
+        EquivalentCell = 4060,
+        Cell = 4061,
+        RobotCell = 4062,
     }
 }

@@ -8,6 +8,7 @@ using ValvoNia.UI;
 using NormeLin;
 using ZalneBex;
 using Jalvavel.Processes;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Data.Link
 {

@@ -6,36 +6,24 @@ using System.Windows.Forms;
 using static ValvoNia.Base.Extensions.ObjectExtensions;
 using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
-using ValvoNia.Base.Debug;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Events;
-using ValvoNia.Base.Logging;
-using ValvoNia.Base.Reflection;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.WaitDialog;
 using ElnoRa;
 using ElnoRa.Link;
 using NormeLin;
 using NormeLin.Base.Document;
-using NormeLin.Base.Folder;
 using NormeLin.Base.Link;
-using NormeLin.Base.Protocol;
-using NormeLin.Document;
-using NormeLin.Folder;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data.FileData;
 using Jalvavel.Forms.Data.Link.Exceptions;
-using Jalvavel.Logic.Definition;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Api;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Link;
-using static Jalvavel.Processes.Api.Model.Link.LinkFactory;
-using Jalvavel.Protocol;
 using TeldaRia;
-using TeldaRia.FileData;
+using Constants = ValvoNia.Base.Configuration.Constants;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Forms.Data.Link
 {
@@ -419,8 +407,7 @@ namespace Jalvavel.Forms.Data.Link
                 string widthValues = SpConfiguration.GetAttribute(Constants.ATTR_CNF_COL_WIDTHS_LINK_IMPORT_SEG, true);
                 if (!string.IsNullOrWhiteSpace(widthValues))
                 {
-                    // Splits on ',' although SaveColumsWidth joins with '|'.
-                    string[] values = widthValues.Split(new char[] { ',' },
+                    string[] values = widthValues.Split(new char[] { '|' },
                         StringSplitOptions.RemoveEmptyEntries);
                     if (values.Length != 0)
                     {

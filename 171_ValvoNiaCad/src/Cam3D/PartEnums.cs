@@ -364,6 +364,8 @@ namespace ValvoNia.Cad.Cam3D
         ThroughVirtualDrilling = 26,
         // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
         Oval = 27,
+        // Other-version member that 082's DrillingPartTimeCalc (TimeCalculation) names; no part gives its value: chosen.
+        Base = 28,
     }
 
     /// <summary>
@@ -459,7 +461,9 @@ namespace ValvoNia.Cad.Cam3D
         UndefinedDrill = 107,
         // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
         MARKING = 108,
-        NONE = 109
+        NONE = 109,
+        // Other-version member that 082's DrillingPartTimeCalc (TimeCalculation) names; no part gives its value: chosen.
+        DrillingInPunching = 110
     }
 
     /// <summary>

@@ -31,5 +31,7 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
 		ByDisk = 12,
 		ByLaser = 14,
+		// Other-version name that 082's MarkingPartTimeCalc times as punch marking ("Poincon"); no part gives its value: chosen.
+		Punching = 15,
 	}
 }

@@ -479,6 +479,14 @@ namespace DevComponents.AdvTree
 
         public bool GridColumnLines { get; set; } = true;
 
+        /// <summary>Whether the grid column lines can be dragged to resize columns.</summary>
+        public bool GridColumnLineResizeEnabled { get; set; } = true;
+
+        /// <summary>The gradient colours of the expand buttons.</summary>
+        public System.Drawing.Color ExpandBackColor { get; set; }
+
+        public System.Drawing.Color ExpandBackColor2 { get; set; }
+
         public ImageList ImageList { get; set; }
 
         public string LicenseKey { get; set; } = "";

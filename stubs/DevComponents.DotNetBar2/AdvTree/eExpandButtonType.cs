@@ -5,6 +5,7 @@ namespace DevComponents.AdvTree
     public enum eExpandButtonType
     {
         Rectangle,
-        Triangle
+        Triangle,
+        Glyph
     }
 }

@@ -8,6 +8,7 @@ namespace DevComponents.DotNetBar
         Default,
         Green,
         Lemon,
-        Red
+        Red,
+        System
     }
 }

@@ -14,6 +14,12 @@ namespace DevComponents.Editors
 
         public event EventHandler ValueChanged;
 
+        /// <summary>The style the input paints its background with.</summary>
+        public DevComponents.DotNetBar.ElementStyle BackgroundStyle { get; } = new DevComponents.DotNetBar.ElementStyle();
+
+        /// <summary>The button that switches the input to free-text entry.</summary>
+        public InputButtonSettings ButtonFreeText { get; } = new InputButtonSettings();
+
         public double MinValue { get; set; } = double.MinValue;
 
         public double MaxValue { get; set; } = double.MaxValue;

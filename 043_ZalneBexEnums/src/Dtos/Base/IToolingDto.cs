@@ -8,5 +8,7 @@ namespace ZalneBex.Base
 		int? CompanyId { get; set; }
 
 		int Id { get; set; }
+
+		ValvoNia.Base.Enums.Usinage Machining { get; set; }
 	}
 }

@@ -6,5 +6,8 @@ namespace DevComponents.DotNetBar.Controls
     {
         /// <summary>The style the panel paints (the same as Style).</summary>
         public ElementStyle BackgroundStyle => Style;
+
+        /// <summary>Whether the panel draws a drop shadow.</summary>
+        public bool IsShadowEnabled { get; set; }
     }
 }

@@ -16,6 +16,9 @@ namespace DevComponents.Editors.DateTimeAdv
 
         public InputButtonSettings ButtonClear { get; } = new InputButtonSettings();
 
+        /// <summary>Whether the input may hold no date (the clear button empties it).</summary>
+        public bool AllowEmptyState { get; set; }
+
         public MonthCalendarItem MonthCalendar { get; } = new MonthCalendarItem();
 
         public eDotNetBarStyle Style { get; set; }

@@ -1,0 +1,27 @@
+// Stand-in for DevComponents.DotNetBar.Controls.EditToken of the DevComponents DotNetBar control library (not served by
+// any registry): one token a TokenEditor offers or holds selected.
+namespace DevComponents.DotNetBar.Controls
+{
+    public class EditToken
+    {
+        public EditToken(string value)
+        {
+            Value = value;
+        }
+
+        public EditToken(string value, string text)
+        {
+            Value = value;
+            Text = text;
+        }
+
+        public string Value { get; set; }
+
+        private string text;
+
+        /// <summary>The text shown; the value when none is given.</summary>
+        public string Text { get => text ?? Value; set => text = value; }
+
+        public object Tag { get; set; }
+    }
+}
