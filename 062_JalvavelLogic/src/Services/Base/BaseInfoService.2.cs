@@ -146,7 +146,7 @@ namespace Jalvavel.Logic.Services.Base
                 return;
             }
 
-            var hasToolingForMachining = HasToolingForMachining();
+            var hasToolingForMachining = HasToolingForMachining(-1, ValvoNia.Base.Enums.Usinage.Polishing);
             var subcontractingEnabled = SpConfiguration.Value.GeneralConfiguration.SubcontractingEnabled;
 
             int localId = -1;
@@ -204,7 +204,7 @@ namespace Jalvavel.Logic.Services.Base
                 }
             }
             // Stays null when no treatment lists tooling ids.
-            List<IToolingDto> toolings = null;
+            Dictionary<int, IToolingDto> toolings = null;
             if (existingToolingIdSet.Any())
             {
                 toolings = GetToolingByIds(existingToolingIdSet);
@@ -215,7 +215,7 @@ namespace Jalvavel.Logic.Services.Base
             Dictionary<int, List<IToolingDto>> existingToolingDictionary = null;
             if (existingTreatmentIdSet.Any())
             {
-                existingToolingDictionary = GetToolingByTreatmentIdsAsDictionaryByTreatmentId(existingTreatmentIdSet);
+                existingToolingDictionary = GetToolingByTreatmentIdsAsDictionaryByTreatmentId(existingTreatmentIdSet, -1);
             }
 
             PrepareTreatmentToolings(treatmentManager, treatmentToPrepareList, itemName, toolings, existingToolingDictionary);
@@ -331,7 +331,7 @@ namespace Jalvavel.Logic.Services.Base
             }
             // Stays null when no material type lists code ids. The dictionary below stays null
             // when all the material types are new.
-            List<IMaterialCodeDto> materialCodes = null;
+            Dictionary<int, IMaterialCodeDto> materialCodes = null;
             if (existingMaterialCodeIdSet.Any())
             {
                 materialCodes = GetMaterialCodeByIds(existingMaterialCodeIdSet);
@@ -340,7 +340,7 @@ namespace Jalvavel.Logic.Services.Base
             Dictionary<int, List<IMaterialCodeDto>> existingMaterialCodeDictionary = null;
             if (existingMaterialTypeIdSet.Any())
             {
-                existingMaterialCodeDictionary = GetMaterialCodeByMaterialTypeIdsAsDictionaryByMaterialTypeId(existingMaterialTypeIdSet);
+                existingMaterialCodeDictionary = GetMaterialCodeByMaterialTypeIdsAsDictionaryByMaterialTypeId(existingMaterialTypeIdSet, -1);
             }
 
             PrepareMaterialTypeMaterialCodes(materialTypeManager, materialTypeToPrepareList, itemName, materialCodes, existingMaterialCodeDictionary);

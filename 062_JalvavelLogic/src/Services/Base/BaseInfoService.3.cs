@@ -37,7 +37,7 @@ namespace Jalvavel.Logic.Services.Base
                 foreach (var materialType in materialTypeToExpandList)
                 {
                     if (materialType.Id > 0)
-                        materialTypeIds.Add(materialType.Id);
+                        materialTypeIds.Add(materialType.Id.Value);
                 }
 
                 Dictionary<int, List<IMaterialCodeDto>> materialCodeByMaterialType = null;
@@ -54,7 +54,7 @@ namespace Jalvavel.Logic.Services.Base
                     // When some codes exist, a type without an entry gets an empty list instead.
                     if (expandMaterialCode && hasMaterialCodes)
                     {
-                        if (materialCodeByMaterialType.TryGetValue(materialTypeDto.Id, out List<IMaterialCodeDto> materialCodes))
+                        if (materialCodeByMaterialType.TryGetValue(materialTypeDto.Id.GetValueOrDefault(), out List<IMaterialCodeDto> materialCodes))
                             materialTypeDto.MaterialCodes = materialCodes != null ? materialCodes.Cast<MaterialCodeDto>().ToList() : null;
                         else
                             materialTypeDto.MaterialCodes = new List<MaterialCodeDto>();

@@ -56,7 +56,7 @@ namespace Jalvavel.Logic.Services.Base
             {
                 CheckIdForCreateOrUpdate(countryToSave.Id, isCreateAllowed, isUpdateAllowed, itemName);
                 // A country name is limited to 50 characters.
-                CheckTextLength(countryToSave.Name, true, 50, itemName, nameof(Country.MaxSize.Name));
+                CheckTextLength(countryToSave.Name, true, 50, itemName, nameof(countryToSave.Name));
                 var countrySave = CountryMapper.ToSavePoco(countryToSave);
                 if (countrySave.Id <= 0)
                 {
@@ -298,7 +298,7 @@ namespace Jalvavel.Logic.Services.Base
             // When there is no tooling for Usinage.Z3D machining, the tooling part type and status
             // of every painting are forced to Unknown. This happens before the subcontracting
             // check, so that check can then no longer fail.
-            var hasToolingForMachining = HasToolingForMachining(-1, Usinage.Z3D);
+            var hasToolingForMachining = HasToolingForMachining(-1, ValvoNia.Base.Enums.Usinage.Z3D);
 
             const string itemName = nameof(Painting);
             var tempId = -1;
@@ -310,12 +310,12 @@ namespace Jalvavel.Logic.Services.Base
             {
                 CheckIdForCreateOrUpdate(paintingToSave.Id, isCreateAllowed, isUpdateAllowed, itemName);
                 // A painting name is limited to 31 characters.
-                CheckTextLength(paintingToSave.Name, true, 31, itemName, nameof(Painting.MaxSize.Name));
+                CheckTextLength(paintingToSave.Name, true, 31, itemName, nameof(paintingToSave.Name));
                 // A thickness of zero or less is rejected before anything is mapped, so one bad
                 // item aborts the whole batch.
                 if (paintingToSave.Thickness <= 0)
                 {
-                    throw GetBusinessErrorLogicException(BusinessErrorMessageEnum.CheckFieldAndRetry, string.Format(Translate.Key(DictionaryTermKeyEnum.PAINTING_THICKNESS_MUST_BE_GREATER_THAN_ZERO), itemName, Painting.FieldTitle.Thickness, paintingToSave.Thickness));
+                    throw GetBusinessErrorLogicException(BusinessErrorMessageEnum.CheckFieldAndRetry, string.Format(Translate.Key(DictionaryTermKeyEnum.PAINTING_THICKNESS_MUST_BE_GREATER_THAN_ZERO), itemName, nameof(paintingToSave.Thickness), paintingToSave.Thickness));
                 }
                 if (!hasToolingForMachining)
                 {
@@ -353,7 +353,7 @@ namespace Jalvavel.Logic.Services.Base
 
             // Both lookups stay null when there is nothing to fetch, and CheckPainting gets these
             // nulls.
-            List<ITooling> toolings = null;
+            Dictionary<int, IToolingDto> toolings = null;
             if (toolingId.Any())
             {
                 toolings = GetToolingByIds(toolingId);

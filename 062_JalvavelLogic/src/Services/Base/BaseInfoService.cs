@@ -3,6 +3,7 @@ namespace Jalvavel.Logic.Services.Base
     using ZalneBex.Base;
     using ZalneBex.Enums;
     using ZalneBex.Enums.Base;
+    using ValvoNia.Base.Enums;
     using Objects.Base;
     using Repositories.Base;
     using Repositories.Stock;
@@ -176,7 +177,7 @@ namespace Jalvavel.Logic.Services.Base
                 materialCodes = GetMaterialCodeByIds(codeIdSet);
             existingMaterialCodeDictionary = null;
             if (materialIdSet.Any())
-                existingMaterialCodeDictionary = GetMaterialCodeByMaterialIdsAsDictionaryByMaterialId(materialIdSet);
+                existingMaterialCodeDictionary = GetMaterialCodeByMaterialIdsAsDictionaryByMaterialId(materialIdSet, -1);
             // This relies on materialCodes and existingMaterialCodeDictionary being set just
             // above, and either one may be null.
             KeepOriginalMaterialCodeSaveAndPrepareMaterialToUpdateIfNecessary();

@@ -22,7 +22,7 @@ using ZalneBex.Enums.Stock;
 using ZalneBex.Stock;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
-using Helper = Jalvavel.Logic.Mappers.Base.Helper;
+using Helper = Jalvavel.Logic.Helper;
 
 namespace Jalvavel.Logic.Services.Stock
 {

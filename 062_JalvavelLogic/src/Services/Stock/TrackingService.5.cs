@@ -25,7 +25,7 @@ namespace Jalvavel.Logic.Services.Stock
         /// Only builds the tracking and its origin link; nothing is saved here. The caller persists
         /// both in order.
         /// </summary>
-        public (ITracking tracking, ITrackingOrigin trackingIdOrigin) PrepareNewTrackingForScrapReintegration(int outputTrackingId,string outputTrackingNumber, IStockMovement stockInput)
+        public (ITracking, ITrackingOrigin) PrepareNewTrackingForScrapReintegration(int outputTrackingId,string outputTrackingNumber, IStockMovement stockInput)
         {
             // An empty output number would give the new record a number starting with "_" and an
             // unusable comment, so it is refused up front.
