@@ -35,7 +35,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 					{
 						foreach (TransformError error in errors)
 						{
-							if (error.Type == TransformCheckError.Warning)
+							if (error.Type == TransformErrorType.Warning)
 							{
 								#region Warnings
 								List<string> barPartMessages = new List<string>();
@@ -74,16 +74,16 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 								list.Add(new ProjectCheckerLogMessage(ProjectCheckerLogType.Warning, "Transform ditched", messageDetails));
 								#endregion
 							}
-							else // TransformCheckError.Error
+							else // TransformErrorType.Length
 								list.Add(new ProjectCheckerLogMessage(ProjectCheckerLogType.Error, "Critical error - Work Package failed validation", null));
 						}
 						// Any error, warning or critical, means transforms were removed, so the
 						// job is marked for cleanup.
 						programHasChanges = true;
 					}
-					// Empty batches are dropped only when the EmptyBatches flag is part of the
+					// Empty batches are dropped only when the EmptyBatch flag is part of the
 					// requested check.
-					if ((check & ProjectCheck.EmptyBatches) > 0)
+					if ((check & ProjectCheck.EmptyBatch) > 0)
 					{
 						if (batch.Transforms.Count == 0)
 						{ // Empty batches

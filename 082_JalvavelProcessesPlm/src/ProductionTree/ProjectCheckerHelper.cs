@@ -110,9 +110,9 @@ namespace Jalvavel.Processes.Plm.ProductionTree
             }
 
             List<TransformError> errors = new List<TransformError>();
-            // This is a flags test; only the Length check is run here, and other flags return no
+            // This is a flags test; only the CheckLength check is run here, and other flags return no
             // errors.
-            if ((check & ProjectCheck.Length) > 0)
+            if ((check & ProjectCheck.CheckLength) > 0)
             {
                 foreach (Transform transform in batch.Transforms)
                 {

@@ -7,9 +7,9 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Toolings;
 using NormeLin.Plm;
 using NormeLin.Plm.Extensions;
+using WSPARAM = NormeLin.Plm.WSPARAM;
 using Jalvavel.Processes.Plm.TimeCalculation.Part;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using Sp.Enum.Plm;
 
 namespace Jalvavel.Processes.Plm.TimeCalculation
 {

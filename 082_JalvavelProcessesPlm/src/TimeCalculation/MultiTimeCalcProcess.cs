@@ -1,4 +1,3 @@
-using abc;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin;

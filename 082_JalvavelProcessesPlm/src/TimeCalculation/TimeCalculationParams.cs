@@ -32,7 +32,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation
     /// Holds lazily filled caches of workstation, part and assembly data for time calculations; an
     /// instance never refreshes its caches, so it suits one calculation run.
     /// </summary>
-    public class TimeCalculationParams
+    public partial class TimeCalculationParams
     {
         #region Default parameters for formulas
 
@@ -443,32 +443,32 @@ namespace Jalvavel.Processes.Plm.TimeCalculation
             return CalcTime(entityLength, GetMovingSpeed(wsId));
         }
         /// <summary>
-        /// A missing or unreadable mode falls back to All, which enables timing for both parts and
+        /// A missing or unreadable mode falls back to Always, which enables timing for both parts and
         /// nestings.
         /// </summary>
         public TimeCalcMod GetTimeCalculationMod(int wsId)
         {
-            return GetParameterValue(wsId, global::abc.lch(6198), WsParamType.General).ToEnumType(TimeCalcMod.All);
+            return GetParameterValue(wsId, global::abc.lch(6198), WsParamType.General).ToEnumType(TimeCalcMod.Always);
         }
         public bool UseTelsazoTime(int wsId)
         {
             return GetParameterValue(wsId, global::abc.lch(8007), WsParamType.General).ToBoolean(false);
         }
         /// <summary>
-        /// Parts are timed when the mode is All or OpOnly; NestOnly leaves them out.
+        /// Parts are timed when the mode is Always or Parts; Nestings leaves them out.
         /// </summary>
         public bool IsTimeCalculationEnabledForParts(int wsId)
         {
             var @enum = GetTimeCalculationMod(wsId);
-            return @enum == TimeCalcMod.All || @enum == TimeCalcMod.OpOnly;
+            return @enum == TimeCalcMod.Always || @enum == TimeCalcMod.Parts;
         }
         /// <summary>
-        /// Nestings are timed when the mode is All or NestOnly; OpOnly leaves them out.
+        /// Nestings are timed when the mode is Always or Nestings; Parts leaves them out.
         /// </summary>
         public bool IsTimeCalculationEnabledForNestings(int wsId)
         {
             var @enum = GetTimeCalculationMod(wsId);
-            return @enum == TimeCalcMod.All || @enum == TimeCalcMod.NestOnly;
+            return @enum == TimeCalcMod.Always || @enum == TimeCalcMod.Nestings;
         }
 
         #endregion Extractors

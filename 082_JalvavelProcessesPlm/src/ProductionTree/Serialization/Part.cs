@@ -2,7 +2,6 @@ using ValvoNia.Base.Collections;
 using NormeLin;
 using NormeLin.Plm.PartTool;
 using Jalvavel.Fnc.Entity;
-using Jalvavel.Processes.Plm.NotchTool.Macros;
 using System;
 using System.Diagnostics;
 using System.Linq;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Cad.Geometry.Bars;
-using ValvoNia.Cad.Geometry.Plates;
 using NormeLin;
 using NormeLin.Plm.OptimizeCuttingView;
 using ValvoNia.Cad.Cam3D;
@@ -14,9 +12,6 @@ using Jalvavel.Processes.Plm.TimeCalculation.Bar.Xls;
 using NormeLin.Plm.Nestdet;
 using Jalvavel.Processes.Plm.TimeCalculation.Part;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.RH.BaseEntityHelpers;
-using NormeLin.Base.Bases;
-using Jalvavel.Processes.Base.PluginHelpers;
 using NormeLin.Plm;
 using NormeLin.Plm.Neststk;
 
@@ -47,7 +42,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Bar
 						BarNesting nesting = Cam3D.Optimizing.Cuttings.GetFirst() as BarNesting;
 						if(nesting != null)
 						{
-							var toolings = nesting.GetCuttingToolings(ToolingType.Hole);
+							var toolings = nesting.GetCuttingToolings(ValvoNia.Cad.Cam3D.ToolingType.Hole);
 							if(toolings != null)
 							{
 								if(toolings.Count > 0)

@@ -4,9 +4,7 @@ using NormeLin.Plm.Nestdet;
 namespace Jalvavel.Processes.Plm.TimeCalculation.Bar
 {
     using ValvoNia.Cad.Geometry;
-    using ValvoNia.Data;
     using ValvoNia.Base;
-    using ValvoNia.Services.Cad.Serialization.TimeCalculation;
     using NormeLin.Plm.OptimizeCuttingView;
     using NormeLin.Plm.WsCutParamset;
     using Jalvavel.Processes.Plm.TimeCalculation.Part;

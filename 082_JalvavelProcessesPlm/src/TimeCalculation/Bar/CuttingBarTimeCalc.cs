@@ -4,13 +4,12 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Bar
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
     using ValvoNia.Base.Tools;
+    using Math = System.Math;
     using ValvoNia.Base.WorkstationType;
     using ValvoNia.Cad.Cam3D;
     using ValvoNia.Cad.Cam3D.BaseData;
     using ValvoNia.Cad.Cam3D.Toolings;
     using ValvoNia.Cad.Geometry;
-    using ValvoNia.Data;
-    using ValvoNia.Services.Cad.Serialization.TimeCalculation;
     using NormeLin.Plm.OptimizeCuttingView;
     using NormeLin.Plm.WSPARAM;
     using NormeLin.Plm.WsCutParamset;
@@ -57,7 +56,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Bar
                 // Picks the row whose range WSC_EP1..WSC_EPAIS_TOPT contains the thickness,
                 // formatted with two decimals. The filter is left set on the shared table
                 // afterwards.
-                string thicknessFilter = string.Format("WSC_EP1 <=  {0} AND WSC_EPAIS_TOPT >= {0}", thickness.DoubleToString(2));
+                string thicknessFilter = string.Format("WSC_EP1 <=  {0} AND WSC_EPAIS_TOPT >= {0}", ConversionFunctions.DoubleToString(thickness, 2));
                 wsCutParams.Filter = thicknessFilter;
 
                 wsCutRowMatch = wsCutParams.GetFirst();

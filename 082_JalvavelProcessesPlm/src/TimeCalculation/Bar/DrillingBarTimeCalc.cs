@@ -3,25 +3,18 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ValvoNia.Base.Container;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.FileSystems;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Toolings.MachineLocalization.Extensions;
-using ValvoNia.Cad.Cam3D.Toolings.Parameters;
-using ValvoNia.Cad.Cam3D.Toolings.Parameters.Extensions;
-using ValvoNia.Cad.Cam3D.Toolings.Settings;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
-using ValvoNia.Services.Cad.Cam3D.Interfaces.FileFormats.Toolings;
 using NormeLin.Plm;
 using NormeLin.Plm.Extensions;
 using NormeLin.Plm.Nestdet;
 using Jalvavel.Processes.Plm.TimeCalculation;
 using Jalvavel.Processes.Plm.TimeCalculation.Part;
-using Jalvavel.Processes.Logger;
 using Jalvavel.Pni;
+using PartPlane = ValvoNia.Cad.Cam3D.PartPlane;
 
 #endregion
 
@@ -94,7 +87,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Bar
                 duration += GetFeederTime(topHoles, null, false);
                 posLastMachinedHole = topHoles[topHoles.Count - 1];
             }
-            var webHoles = NestingHoles.Where(ph => ph.RefPoints.Plane == PartPlane.Web1 || ph.RefPoints.Plane == PartPlane.Web2).OrderBy(ph => ph.GetFirstPoint().X).ToList();
+            var webHoles = NestingHoles.Where(ph => ph.RefPoints.Plane == PartPlane.FrontWeb || ph.RefPoints.Plane == PartPlane.BackWeb).OrderBy(ph => ph.GetFirstPoint().X).ToList();
             if (webHoles.Count > 0)
             {
                 duration += GetFeederTime(webHoles, posLastMachinedHole, false);
@@ -185,7 +178,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Bar
                 lastPosMachinedHole = topHoles[topHoles.Count - 1];
             }
 
-            var webHoles = NestingHoles.Where(ph => ph.RefPoints.Plane == PartPlane.Web1 || ph.RefPoints.Plane == PartPlane.Web2).OrderBy(ph => SelectOrder(ph)).ThenBy(ph => ph.GetFirstPoint().X).ToList();
+            var webHoles = NestingHoles.Where(ph => ph.RefPoints.Plane == PartPlane.FrontWeb || ph.RefPoints.Plane == PartPlane.BackWeb).OrderBy(ph => SelectOrder(ph)).ThenBy(ph => ph.GetFirstPoint().X).ToList();
             if (webHoles.Count > 0)
             {
                 duration += GetFeederTime(webHoles, lastPosMachinedHole, true);
@@ -461,8 +454,8 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Bar
                         height = profile.GetFlangeThickness(false);
                         break;
 
-                    case PartPlane.Web1:  // Hole refers to the web side one
-                    case PartPlane.Web2:  //Hole refers to the web side two
+                    case PartPlane.FrontWeb:  // Hole refers to the web side one
+                    case PartPlane.BackWeb:  //Hole refers to the web side two
                         height = profile.GetWebThickness(false);
                         break;
                 }

@@ -1,22 +1,15 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Madb.ConfigFilesHelper;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ValvoNia.Base.WorkstationType;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.Bars;
-using ValvoNia.Cad.Geometry.Plates;
 using NormeLin.Plm;
 using NormeLin.Plm.WsCutParamset;
-using Jalvavel.Processes.Plm.TimeCalculation.CuttingOptimisation.Algorithm;
 using Jalvavel.Processes.Plm.TimeCalculation.Part;
 using System;
 using ValvoNia.Base.Properties;
-using ValvoNia.Base.RH.BaseEntityHelpers;
-using ValvoNia.Base.RH.Domains;
-using NormeLin.Base.Bases;
-using Jalvavel.Processes.Base.PluginHelpers;
 
 namespace Jalvavel.Processes.Plm.TimeCalculation.Bar
 {
@@ -94,7 +87,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Bar
 		public override double Calculate()
 		{
 			var time = base.Calculate();
-			WsType wsType = Parameters.GetWsRow(WsId).WS_TYPint.To<WsType>();
+			WsType wsType = (WsType)Parameters.GetWsRow(WsId).WS_TYPint;
 
 			// Resets cutSpeed here because CalculateTrimTime leaves it holding the last web
 			// lookup.

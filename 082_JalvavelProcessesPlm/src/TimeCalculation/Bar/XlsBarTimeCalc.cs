@@ -3,12 +3,10 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Xls;
 using NormeLin.Plm.OptimizeCuttingView;
-using Jalvavel.Processes.Plm.TimeCalculation.Base;
 using Jalvavel.Processes.Plm.TimeCalculation.Bar.Xls;
 using Jalvavel.Processes.Plm.TimeCalculation.Xls;
 using System;
 using System.Data.OleDb;
-using Jalvavel.Processes.Base.PluginHelpers;
 
 namespace Jalvavel.Processes.Plm.TimeCalculation.Bar
 {

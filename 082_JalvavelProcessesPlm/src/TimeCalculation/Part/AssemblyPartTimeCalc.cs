@@ -20,7 +20,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
             double num = base.Calculate();
 
             ValvoNia.Base.WorkstationType.WsType eWsTyp = (ValvoNia.Base.WorkstationType.WsType)this.Parameters.GetWsRow(this.WsId).WS_TYPint;
-            if (eWsTyp == ValvoNia.Base.WorkstationType.WsType.Assemble || eWsTyp == ValvoNia.Base.WorkstationType.WsType.AssembleWithStatistics)
+            if (eWsTyp == ValvoNia.Base.WorkstationType.WsType.Assembly || eWsTyp == ValvoNia.Base.WorkstationType.WsType.AssembleWithStatistics)
             {
                 if (this.PartToolRow != null)
                 {

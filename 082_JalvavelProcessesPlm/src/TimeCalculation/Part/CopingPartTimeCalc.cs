@@ -74,8 +74,8 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
     {
       double result = base.Calculate();
       // Only these workstation types add notching time; any other type returns just the base time.
-      var wsType = (WorkstationType.WsType)Parameters.GetWsRow(WsId).WS_TYPint;
-      if (wsType == WorkstationType.WsType.None || wsType == WorkstationType.WsType.SawDevice || wsType == WorkstationType.WsType.NotchDevice)
+      var wsType = (ValvoNia.Base.WorkstationType.WsType)Parameters.GetWsRow(WsId).WS_TYPint;
+      if (wsType == ValvoNia.Base.WorkstationType.WsType.None || wsType == ValvoNia.Base.WorkstationType.WsType.Saw || wsType == ValvoNia.Base.WorkstationType.WsType.Notch)
       {
         if (PartToolRow != null)
         {

@@ -3,6 +3,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Geometry;
@@ -91,7 +92,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
       {
         // Vertical reach of the slanted saw blade. For example, height 200 at 5 degrees gives
         // about 17.5.
-        var heightForCut = profile.GetHeight() * Math.Tan(SawAngle.DegreesToRadians());
+        var heightForCut = profile.GetHeight() * Math.Tan(Utility.DegreesToRadians(SawAngle));
         var thickness = profile.GetTopFlangeThickness();
         ConfigParamByThickness(thickness);
         // The angled cut runs on both sides, hence twice heightForCut.
@@ -105,7 +106,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
         widthCutTime += CalcTime(2.0 * widthForCut, CuttingSpeed * 100.0);
         // The web is crossed at the saw angle, so its cut thickness is the web thickness divided
         // by sin(angle).
-        thickness += profile.GetWebThickness() / Math.Sin(SawAngle.DegreesToRadians());
+        thickness += profile.GetWebThickness() / Math.Sin(Utility.DegreesToRadians(SawAngle));
 
         ConfigParamByThickness(thickness);
         webCutTime += CalcTime(heightForCut, CuttingSpeed * 100.0);
@@ -125,11 +126,11 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
       int numberForOp = 2;
       // Read before the switch because the saw branch relies on it when no thickness row matches.
       CuttingSpeed = Parameters.GetParameterValue(WsId, "WKS_SERV_CUTSPEED", WsParamType.FncParam).ToDouble(DefaultCuttingSpeed);
-      WorkstationType.WsType wsType = (WorkstationType.WsType)Parameters.GetWsRow(WsId).WS_TYPint;
+      ValvoNia.Base.WorkstationType.WsType wsType = (ValvoNia.Base.WorkstationType.WsType)Parameters.GetWsRow(WsId).WS_TYPint;
       switch (wsType)
       {
-        case WorkstationType.WsType.CouplingDevice:
-        case WorkstationType.WsType.Coping:
+        case ValvoNia.Base.WorkstationType.WsType.CouplingDevice:
+        case ValvoNia.Base.WorkstationType.WsType.Coping:
           result += Parameters.GetParameterValue(WsId, "WKS_SERV_MER", WsParamType.FncParam).ToDouble(DefaultCuttingTime);
           if(PartToolRow != null)
           {
@@ -139,7 +140,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
               numberForOp += PartToolRow.PTO_QT2.ToInt32() - 1;
           }
           break;
-        case WorkstationType.WsType.SawDevice:
+        case ValvoNia.Base.WorkstationType.WsType.Saw:
           result += CalculatedCuttingHeight();
           if (PartToolRow != null)
           {
@@ -149,10 +150,10 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
               numberForOp += PartToolRow.PTO_QT2.ToInt32() - 1;
           }
           break;
-        case WorkstationType.WsType.SawWithDisk:
+        case ValvoNia.Base.WorkstationType.WsType.SawWithDisk:
           // Saw with disk adds no time of its own, but the base time is still multiplied.
           break;
-        case WorkstationType.WsType.NotchDevice:
+        case ValvoNia.Base.WorkstationType.WsType.Notch:
           CopingPartTimeCalc calc = new CopingPartTimeCalc();
           calc.Configure(NestdetRow, PartToolRow, WsId, Parameters);
           // Notching reuses the coping calculator over the full profile length with a fixed probe

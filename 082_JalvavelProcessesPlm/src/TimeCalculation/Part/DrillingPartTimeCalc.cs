@@ -5,6 +5,7 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
+using Math = System.Math;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
@@ -169,7 +170,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
 				switch (hole.RefPoints.Plane)
 				{
 				case PartPlane.Web:
-				case PartPlane.WebBack:
+				case PartPlane.BackWeb:
 					result = profile.GetWebThickness(false);
 					break;
 				case PartPlane.TopFlange:

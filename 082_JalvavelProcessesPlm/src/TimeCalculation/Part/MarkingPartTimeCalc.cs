@@ -37,7 +37,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
 					// A marking with no process of its own falls back to the workstation's default
 					// tracing type before choosing its parameter keys.
 					PartMarkingProcess? streamType = marking.Process;
-					if(streamType == null || streamType == PartMarkingProcess.None)
+					if(streamType == null || streamType == PartMarkingProcess.Undefined)
 						streamType = Parameters.GetParameterValue(this.WsId, "Marquage_ Type_Tracé").ToEnumType<PartMarkingProcess>();
 
 					switch(streamType)
@@ -58,7 +58,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
 							letterMarkingTimeByDefault = DefaultLetterMarkingTimeByScribing;
 							break;
 
-						case PartMarkingProcess.Plasma:
+						case PartMarkingProcess.PlasmaCutting:
 							markingProbingTimeKey = "Ajout_T_Marqu_Plasma";
 							markingProbingTimeByDefault = DefaultMarkingProbingTimeByPlasma;
 

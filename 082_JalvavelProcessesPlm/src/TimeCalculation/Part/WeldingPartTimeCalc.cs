@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Enums;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
@@ -23,7 +22,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
         {
             double num1 = base.Calculate();
             ValvoNia.Base.WorkstationType.WsType eWsTyp = (ValvoNia.Base.WorkstationType.WsType) this.Parameters.GetWsRow(this.WsId).WS_TYPint;
-            if (eWsTyp == ValvoNia.Base.WorkstationType.WsType.Assemble || eWsTyp == ValvoNia.Base.WorkstationType.WsType.AssembleWithStatistics)
+            if (eWsTyp == ValvoNia.Base.WorkstationType.WsType.Assembly || eWsTyp == ValvoNia.Base.WorkstationType.WsType.AssembleWithStatistics)
             {
                 if (this.PartToolRow != null)
                 {
@@ -50,10 +49,10 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
                                     // A weld contributes one line per side, so a double-sided weld
                                     // counts once above and once below, each under its own size.
                                     source1.AddRange(itm.GetWelds()
-                                                        .Where(weld => weld.AboveLine != null && weld.AboveLine.Type != WeldType.None)
+                                                        .Where(weld => weld.AboveLine != null && weld.AboveLine.Type != AssemblyWeldType.None)
                                                         .Select(weld => weld.AboveLine));
                                     source1.AddRange(itm.GetWelds()
-                                                        .Where(weld => weld.BelowLine != null && weld.BelowLine.Type != WeldType.None)
+                                                        .Where(weld => weld.BelowLine != null && weld.BelowLine.Type != AssemblyWeldType.None)
                                                         .Select(weld => weld.BelowLine));
                                 }
 

@@ -9,7 +9,6 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.PartTool;
-using Jalvavel.Processes.Plm.Project;
 using Jalvavel.Processes.Plm.TimeCalculation.Part.Xls;
 
 namespace Jalvavel.Processes.Plm.TimeCalculation.Part
