@@ -17,4 +17,6 @@ public sealed class AdditionalProperties
     public void Set<T>(int key, T value) => store[key] = value!;
 
     public int[] GetAllKeys() => store.Keys.ToArray();
+
+    public IReadOnlyDictionary<int, object> GetAll() => store;
 }

@@ -44,6 +44,8 @@ namespace GarteVia.Service.Services
                 else
                     logger.Warn("Database is not configured. ServiceDbContext will not be used.");
             });
+
+            services.AddScoped<IDiagnosticService, DiagnosticService>();
         }
     }
 }

@@ -38,7 +38,7 @@ public abstract class
 			// and ActionName, and the method is always POST.
 			return TypedResults.Accepted(
 				links.GetPathByName(ctx,
-					Name + WorkUnitCommandDto.GetPascalCaseRoute(),
+					Name + ControllerConstants.WorkUnitSuffix,
 					new
 					{
 						Guid = result.Value.Guid

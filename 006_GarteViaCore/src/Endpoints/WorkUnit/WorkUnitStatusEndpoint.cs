@@ -40,7 +40,7 @@ public abstract class WorkUnitStatusEndpoint<TWorkUnitStatusQueryDto>(
 		var workUnitStatus = result.Value;
 		// NotStarted and Running both map to 202 with an empty location, so a client keeps polling
 		// until the status leaves these two states.
-		if (workUnitStatus.Value.Status is WorkUnitStatusValueDto.NotStarted or WorkUnitStatusValueDto.Running)
+		if (workUnitStatus.Value.Status is WorkUnitStatusValueDto.Pending or WorkUnitStatusValueDto.Running)
 			return (await Task.FromResult(TypedResults.Accepted("", workUnitStatus.Value)));
 
 		if (workUnitStatus.Value.Status is WorkUnitStatusValueDto.Completed)

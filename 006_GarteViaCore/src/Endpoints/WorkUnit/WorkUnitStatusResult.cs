@@ -8,7 +8,7 @@ namespace GarteVia.Core.Endpoints.WorkUnit;
 /// <summary>
 /// Non-generic shortcut for the plain WorkUnitStatusDto case.
 /// </summary>
-public class WorkUnitStatusResult : WorkUnitStatusResult<WorkUnitStatusDto>
+public partial class WorkUnitStatusResult : WorkUnitStatusResult<WorkUnitStatusDto>
 {
     private WorkUnitStatusResult(WorkUnitStatusDto value, Error? error)
         : base(value, error)

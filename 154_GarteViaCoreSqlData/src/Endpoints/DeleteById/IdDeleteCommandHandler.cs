@@ -1,5 +1,4 @@
 using AutoMapper;
-using GarteVia.Core.Endpoints.Delete;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Dto;
 using GarteVia.Core.SqlData.Extensions.Data;

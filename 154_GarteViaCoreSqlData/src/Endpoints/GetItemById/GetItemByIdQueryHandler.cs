@@ -1,3 +1,9 @@
+using AutoMapper;
+using GarteVia.Core.Messaging;
+using GarteVia.Core.Extensions.Data;
+using GarteVia.Core.SqlData.Services.Database;
+using ZalneBex.Core;
+
 namespace GarteVia.Core.SqlData.Endpoints.GetItemById;
 
 /// <summary>

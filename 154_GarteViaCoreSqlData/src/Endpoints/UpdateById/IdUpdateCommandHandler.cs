@@ -72,10 +72,7 @@ public abstract class IdUpdateCommandHandler<
     /// </summary>
     protected TDbService DbService => dbService ?? throw new InvalidOperationException();
 
-    async Task<Result<TResponseDto>> ICommandHandler<
-        TIdUpdateCommandDto,
-        TResponseDto
-    >.HandleAsync(TIdUpdateCommandDto command, CancellationToken cancellationToken)
+    public virtual async Task<Result<TResponseDto>> Handle(TIdUpdateCommandDto command, CancellationToken cancellationToken)
     {
         var result = await Update(
             command,

@@ -9,7 +9,7 @@ using ZalneBex.Core;
 
 namespace GarteVia.Core.SqlData.Extensions.Data;
 
-public static class EntityListExtensions
+public static partial class EntityListExtensions
 {
     public static IReadOnlyDictionary<int, TDto> ToDtoDictionary<TDto>(
         this IReadOnlyList<IIdEntity> list,

@@ -19,7 +19,7 @@ namespace GarteVia.Service.Services.Backend;
 /// catches its own exceptions, logs them and returns a Result, so callers never see a thrown
 /// exception.
 /// </summary>
-public class DiagnosticService : IDiagnosticService
+public partial class DiagnosticService : IDiagnosticService
 {
     /// <summary>
     /// All four dependencies are required. A null argument throws ArgumentNullException at

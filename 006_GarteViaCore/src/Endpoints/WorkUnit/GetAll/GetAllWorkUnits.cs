@@ -8,7 +8,6 @@ using MediatR;
 using Microsoft.Extensions.Logging;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
-using GarteVia.Core.Ioc;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.Dto.WorkUnit;
 using ObvaTec.Process;
@@ -78,7 +77,7 @@ public abstract class GetAllWorkUnitsQueryHandler
 
         // OnlyActive also defaults to true, so a request with no parameters returns only the
         // caller's active units.
-        var all = await _taskQueue.GetAll(owner, OnlyActive: query.OnlyActive.GetValueOrDefault(true));
+        var all = await _taskQueue.GetAll(owner, onlyActive: query.OnlyActive.GetValueOrDefault(true));
         var data = new List<WorkUnitIdentityDto>();
 
         foreach (var item in all)
@@ -96,12 +95,12 @@ public abstract class GetAllWorkUnitsQueryHandler
             (
             Guid: item.Guid,
             TypeGuid: item.TypeGuid,
-            Progression: item.Progression,
-            Notification: item.Notification,
-            Cancellation: default,
+            ProgressEnabled: item.Progression,
+            NotificationEnabled: item.Notification,
+            NotificationHubUrl: default,
             SupportCancellation: item.SupportCancellation,
             Label: item.Label,
-            FromMyUser: fromMyUser
+            IsMine: fromMyUser
             );
 
             data.Add(dto);

@@ -4,6 +4,7 @@ using MediatR;
 using ObvaTec.Enums;
 using GarteVia.Core.Dto.WorkUnit;
 using ObvaTec.Errors;
+using GarteVia.Core.Messaging;
 
 namespace GarteVia.Core.Endpoints.WorkUnit.Run;
 
@@ -31,7 +32,7 @@ public class RunWorkUnitEndpoint(IBackend backend, ILogger<RunWorkUnitEndpoint> 
 
     public sealed override string Description => "Retrieves the run specific a work unit.";
 
-    public sealed override string GroupName => Groups.WorkUnit;
+    public sealed override string GroupName => WorkUnitStatusResult.WORK_UNIT_ENDPOINTS_GROUP;
 
     public sealed override string OperationId => "RunWorkUnit";
 
@@ -41,5 +42,5 @@ public class RunWorkUnitEndpoint(IBackend backend, ILogger<RunWorkUnitEndpoint> 
     /// </summary>
     public sealed override string Route => "/work-units/{guid:guid}/run";
 
-    public override HttpMethodType Method => HttpMethodType.POST;
+    public override HttpMethodType Method => HttpMethodType.Post;
 }

@@ -5,7 +5,7 @@ using ZalneBex.Default.Entities.Common.Country;
 
 namespace ZalneBex.Default.SqlData.Entities.Common.Country;
 
-public class CountryRepository(IDbContext db) : SqlRepository<CountryEntity>(db), ICountryRepository
+public partial class CountryRepository(IDbContext db) : SqlRepository<CountryEntity>(db), ICountryRepository
 {
     /// <summary>
     /// Throws UnknownException carrying the id instead of returning null, so callers never check
