@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
+using TradCombos = ValvoNia.Base.TradCombos;
 
 namespace Jalvavel.Edition
 {

@@ -63,8 +63,8 @@ partial class NibblingOptionControl
 		// spTextBoxMesure1
 		//
 		this.spTextBoxMesure1.BackColor = System.Drawing.Color.Transparent;
-		this.spTextBoxMesure1.DataBindings.Add(new System.Windows.Forms.Binding("Nombre", this.bsNibblingOpt, "IndRoughness", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-		this.spTextBoxMesure1.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsNibblingOpt, "IsNibbling", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+		this.spTextBoxMesure1.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsNibblingOpt, "Roughness", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+		this.spTextBoxMesure1.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsNibblingOpt, "ActivateConversion", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 		this.spTextBoxMesure1.Location = new System.Drawing.Point(144, 33);
 		this.spTextBoxMesure1.Margin = new System.Windows.Forms.Padding(0);
 		this.spTextBoxMesure1.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -82,7 +82,7 @@ partial class NibblingOptionControl
 		// lblRoughness
 		//
 		this.lblRoughness.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-		this.lblRoughness.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsNibblingOpt, "IsNibbling", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+		this.lblRoughness.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsNibblingOpt, "ActivateConversion", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 		this.lblRoughness.Location = new System.Drawing.Point(28, 32);
 		this.lblRoughness.Name = "lblRoughness";
 		this.lblRoughness.Size = new System.Drawing.Size(113, 23);
@@ -92,7 +92,7 @@ partial class NibblingOptionControl
 		// chkNibbling
 		//
 		this.chkNibbling.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-		this.chkNibbling.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsNibblingOpt, "IsNibbling", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+		this.chkNibbling.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsNibblingOpt, "ActivateConversion", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 		this.chkNibbling.Location = new System.Drawing.Point(3, 3);
 		this.chkNibbling.Name = "chkNibbling";
 		this.chkNibbling.Size = new System.Drawing.Size(138, 23);
@@ -118,7 +118,7 @@ partial class NibblingOptionControl
 		this.dgvNibblingTools.CanEditGrid = true;
 		this.dgvNibblingTools.CanShowToolBar = true;
 		this.dgvNibblingTools.ColumnHeaderVisible = true;
-		this.dgvNibblingTools.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsNibblingOpt, "IsNibbling", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+		this.dgvNibblingTools.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsNibblingOpt, "ActivateConversion", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 		this.dgvNibblingTools.DataMember = "";
 		this.dgvNibblingTools.DataSource = this.bindingSource1;
 		dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;

@@ -11,6 +11,8 @@ using ValvoNia.Base;
 
 namespace ValvoNia.UI.Cad.Controls;
 
+using Traduction = ValvoNia.Base.Traduction;
+
 public partial class NibblingOptionControl : SpUserControl
 {
 	private NibblingOptions _options;
@@ -89,9 +91,9 @@ public partial class NibblingOptionControl : SpUserControl
 		columnNbCoup.Width = dgvNibblingTools.Width / 3;
 		columnLongueur.Width = dgvNibblingTools.Width / 3;
 
-		columnDiametre.DataPropertyName = "Diametre";
+		columnDiametre.DataPropertyName = "Diameter";
 		columnNbCoup.DataPropertyName = "NbCoup";
-		columnLongueur.DataPropertyName = "Longueur";
+		columnLongueur.DataPropertyName = "Length";
 
 		columnDiametre.Name = "Diametre";
 		columnNbCoup.Name = "NbCoup";

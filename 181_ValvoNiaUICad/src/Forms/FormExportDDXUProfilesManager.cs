@@ -16,6 +16,8 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 
 namespace ValvoNia.UI.Cad.Forms
 {
+	using Traduction = ValvoNia.Base.Traduction;
+
 	public sealed class FormExportDDXUProfilesManager : FormBaseDialogManager<FormExportDDXUProfiles>
 	{
 		#region private\t...........................................................................................................................
@@ -211,16 +213,16 @@ namespace ValvoNia.UI.Cad.Forms
 					// A countersink counts as front-web when it is on the front side of a web hole
 					// or on the back side of a back-plane hole, so both planes are read as seen
 					// from the web.
-					dgvRow.CountersinkWeb = prt.GetToolings()?.Holes?.Where(h => h.Plane == PartPlane.Web).SelectMany(h => h.Options).Where(o => o.Type == PartHoleOptionType.CounterSink && o.Side == PartHoleOptionSide.Front)?.Count() > 0 ||
-						prt.GetToolings()?.Holes?.Where(h => h.Plane == PartPlane.Back).SelectMany(h => h.Options).Where(o => o.Type == PartHoleOptionType.CounterSink && o.Side == PartHoleOptionSide.Back)?.Count() > 0;
+					dgvRow.CountersinkWeb = prt.GetToolings()?.Holes?.Where(h => h.Plane == PartPlane.Web).SelectMany(h => h.Options).Where(o => o.Type == PartHoleOptionType.Countersink && o.Side == PartHoleOptionSide.Front)?.Count() > 0 ||
+						prt.GetToolings()?.Holes?.Where(h => h.Plane == PartPlane.Back).SelectMany(h => h.Options).Where(o => o.Type == PartHoleOptionType.Countersink && o.Side == PartHoleOptionSide.Back)?.Count() > 0;
 				}
 
 				if(!dgvRow.CountersinkBackWeb)
 				{
 					// Mirror of the front-web test: back side of a web hole, or front side of a
 					// back-plane hole.
-					dgvRow.CountersinkBackWeb = prt.GetToolings()?.Holes?.Where(h => h.Plane == PartPlane.Web).SelectMany(h => h.Options).Where(o => o.Type == PartHoleOptionType.CounterSink && o.Side == PartHoleOptionSide.Back)?.Count() > 0 ||
-						prt.GetToolings()?.Holes?.Where(h => h.Plane == PartPlane.Back).SelectMany(h => h.Options).Where(o => o.Type == PartHoleOptionType.CounterSink && o.Side == PartHoleOptionSide.Front)?.Count() > 0;
+					dgvRow.CountersinkBackWeb = prt.GetToolings()?.Holes?.Where(h => h.Plane == PartPlane.Web).SelectMany(h => h.Options).Where(o => o.Type == PartHoleOptionType.Countersink && o.Side == PartHoleOptionSide.Back)?.Count() > 0 ||
+						prt.GetToolings()?.Holes?.Where(h => h.Plane == PartPlane.Back).SelectMany(h => h.Options).Where(o => o.Type == PartHoleOptionType.Countersink && o.Side == PartHoleOptionSide.Front)?.Count() > 0;
 				}
 
 				//U up

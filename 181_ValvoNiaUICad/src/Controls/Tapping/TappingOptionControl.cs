@@ -8,6 +8,8 @@ using System.Windows.Forms;
 
 namespace ValvoNia.UI.Cad.Controls.Tapping
 {
+    using Traduction = ValvoNia.Base.Traduction;
+
     public class TappingOptionControl : SpUserControl
     {
         #region Champs privés
@@ -79,17 +81,17 @@ namespace ValvoNia.UI.Cad.Controls.Tapping
             heightColumn.Name = "Height";
             // The unit is read once here, so a later change to Param.Unite is not reflected until
             // the control is rebuilt.
-            heightColumn.Unite = Core.Base.Param.Unite;
+            heightColumn.Unite = Param.Unite;
             heightColumn.Width = 160;
             widthColumn.DataPropertyName = "Width";
             widthColumn.HeaderText = Traduction.TradWord("Width");
             widthColumn.Name = "Width";
-            widthColumn.Unite = Core.Base.Param.Unite;
+            widthColumn.Unite = Param.Unite;
             widthColumn.Width = 160;
             thicknessColumn.DataPropertyName = "Thickness";
             thicknessColumn.HeaderText = Traduction.TradWord("Thickness");
             thicknessColumn.Name = "Thickness";
-            thicknessColumn.Unite = Core.Base.Param.Unite;
+            thicknessColumn.Unite = Param.Unite;
             thicknessColumn.Width = 160;
         }
 

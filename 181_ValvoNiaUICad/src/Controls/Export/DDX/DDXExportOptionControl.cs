@@ -2,20 +2,17 @@
 
 using System.Windows.Forms;
 using Eyeshot = devDept.Eyeshot;
-using EyeshotDesign = devDept.Eyeshot.Design;
 using EyeshotEntities = devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Entities;
-using Geom = Jalvavel.Geometrie;
 using ValvoNia.Cad;
 using System.ComponentModel.Design;
 using ValvoNia.UI.Cad.Menu;
-using Jalvavel.Forms;
 using ValvoNia.Cad.DDX;
 
 #endregion
 
 namespace ValvoNia.UI.Cad.Controls.Export.DDX {
-    public class DDXExportOptionControl : ElnoRa.SpUserControl, System.ComponentModel.INotifyPropertyChanged {
+    public class DDXExportOptionControl : SpUserControl, System.ComponentModel.INotifyPropertyChanged {
         #region private attributes
 
         private EwxConverterOptions options_;
@@ -234,7 +231,7 @@ namespace ValvoNia.UI.Cad.Controls.Export.DDX {
             // 
             // tappingControl1
             // 
-            this.tappingControl1.DataBindings.Add (new System.Windows.Forms.Binding ("SelectedObject", this.bsOptions, "Tapping", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tappingControl1.DataBindings.Add (new System.Windows.Forms.Binding ("Options", this.bsOptions, "TappingOptions", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tappingControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tappingControl1.Location = new System.Drawing.Point (0, 0);
             this.tappingControl1.Name = "tappingControl1";
@@ -289,7 +286,7 @@ namespace ValvoNia.UI.Cad.Controls.Export.DDX {
             // 
             // autoMarkProfileOptions
             // 
-            this.autoMarkProfileOptions.DataBindings.Add (new System.Windows.Forms.Binding ("SelectedObject", this.bsOptions, "Dossier", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.autoMarkProfileOptions.DataBindings.Add (new System.Windows.Forms.Binding ("Options", this.bsOptions, "AutoMarkOptions", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.autoMarkProfileOptions.Dock = System.Windows.Forms.DockStyle.Fill;
             this.autoMarkProfileOptions.Location = new System.Drawing.Point (0, 0);
             this.autoMarkProfileOptions.Name = "autoMarkProfileOptions";
@@ -350,7 +347,7 @@ namespace ValvoNia.UI.Cad.Controls.Export.DDX {
             this.chkRemoveBackWeb.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             // The checkbox writes RemoveBackWebAtEnds back as soon as it toggles. Formatting is
             // enabled, so the value goes through the binding's type conversion.
-            this.chkRemoveBackWeb.DataBindings.Add (new System.Windows.Forms.Binding ("Checked", this.bsOptions, "RemoveBackWebAtEnds", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkRemoveBackWeb.DataBindings.Add (new System.Windows.Forms.Binding ("Checked", this.bsOptions, "RemoveBackWebToolings", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkRemoveBackWeb.Location = new System.Drawing.Point (257, 21);
             this.chkRemoveBackWeb.Name = "chkRemoveBackWeb";
             this.chkRemoveBackWeb.Size = new System.Drawing.Size (219, 23);
@@ -363,7 +360,7 @@ namespace ValvoNia.UI.Cad.Controls.Export.DDX {
             this.tbmToolHolderDiam.BackColor = System.Drawing.Color.Transparent;
             // The tool-holder diameter is written back to the options on each value change, not on
             // focus loss.
-            this.tbmToolHolderDiam.DataBindings.Add (new System.Windows.Forms.Binding("Value", this.bsOptions, "ToolHolderDiam", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmToolHolderDiam.DataBindings.Add (new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "ToolHolderDiameter", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmToolHolderDiam.Location = new System.Drawing.Point (144, 50);
             this.tbmToolHolderDiam.Margin = new System.Windows.Forms.Padding (0);
             this.tbmToolHolderDiam.MaximumSize = new System.Drawing.Size (1000, 20);
@@ -393,7 +390,7 @@ namespace ValvoNia.UI.Cad.Controls.Export.DDX {
             this.tbmEdgeGap.BackColor = System.Drawing.Color.Transparent;
             // The edge gap is bound the same way as the diameter. Each change updates EdgeGap on
             // the current options immediately.
-            this.tbmEdgeGap.DataBindings.Add (new System.Windows.Forms.Binding ("Value", this.bsOptions, "EdgeGap", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmEdgeGap.DataBindings.Add (new System.Windows.Forms.Binding ("SP_Val", this.bsOptions, "EdgeGap", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmEdgeGap.Location = new System.Drawing.Point (144, 21);
             this.tbmEdgeGap.Margin = new System.Windows.Forms.Padding (0);
             this.tbmEdgeGap.MaximumSize = new System.Drawing.Size (1000, 20);
