@@ -449,6 +449,10 @@ namespace ElnoRa.Data
         [Description("booléen spécifiant si on doit ajouter une ligne (VIDE) pour permettre le vidage du champ depuis la DBSTD.")]
         public bool HasEmptyRow { get { return _HasEmptyRow; } set { _HasEmptyRow = value; } }
 
+        /// <summary>Another version's name of AllowDBNull (an empty value is stored as DBNull).</summary>
+        [Browsable(false)]
+        public bool AllowEmptyValue { get { return AllowDBNull; } set { AllowDBNull = value; } }
+
         /// <summary>
         /// Liste de caractère interdit.
         /// </summary>

@@ -167,6 +167,8 @@ namespace NormeLin
         Cad3DData,
         UpdateNomenclatures,
         LazyCam3D,
+        // Other-version level that 121 (WA.DraneRa.Export) names; own value at the end (chosen).
+        Plm,
 
 	}
 }

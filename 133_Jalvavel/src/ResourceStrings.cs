@@ -12,6 +12,9 @@ internal sealed class ResourceStrings
 	// The name other parts' callers (193) use for the same lookup.
 	public static string LookupString(int id) => Get(id);
 
+	// The name Jalvavel.Interfaces.Bit's exports (117) use for the same lookup.
+	public static string Lookup(int id) => Get(id);
+
 	public static string DecodeName(int key)
 	{
 		char[] chars = "ûñöÁØ".ToCharArray();

@@ -15,4 +15,15 @@ public class LinkObjectInfoAttribute : Attribute
     {
         LinkIdt = linkIdt;
     }
+
+    /// <summary>Link identifiers of another version, named by object type (values chosen).</summary>
+    public enum ProjectObjectTypeLocal
+    {
+        None = 0,
+        Mac = 1,
+    }
+
+    public LinkObjectInfoAttribute(ProjectObjectTypeLocal type) : this((int)type)
+    {
+    }
 }

@@ -2131,6 +2131,8 @@ namespace ValvoNia.Base.Enums
         EclateCote = 4,
         /// <summary>The English name of Tole (NormeLin.Plm's NestItem_Row builds a plate nesting item for it; Jalvavel.Processes.Base's CuttingSheetImportInfo).</summary>
         Plate = Tole,
+        /// <summary>The English name of Barre (Jalvavel.Interfaces.WA.DraneRa.Export reads the bar nestings of its processes under it).</summary>
+        Bar = Barre,
         // Other-version members that NormeLin.Plm's nesting, optimizing, stock and workstation files name; no part gives their values (chosen, in order from 5).
         Init = 5,
         Cnc = 6,
@@ -2185,7 +2187,9 @@ namespace ValvoNia.Base.Enums
         Normal = 53,
         // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
         Rectangulaire = 54,
-        Libre = 55
+        Libre = 55,
+        /// <summary>Nesting of specific parts (Jalvavel.Interfaces.Bit's DPR export lists its workstations, another version); no part gives its value.</summary>
+        PartSpec = 56 // chosen
     }
 
     /// <summary>
@@ -2452,7 +2456,11 @@ namespace ValvoNia.Base.Enums
         CutsOnly = 19,
         Manual = 20,
         None = 21,
-        Partial = 22
+        Partial = 22,
+        /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+        Imported = 23,
+        /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+        Required = 24,
     };
 
     /// <summary>

@@ -14,5 +14,7 @@ namespace ValvoNia.Base
         public static readonly Feature PNIImport = new Feature("PNIImport", "PNIImport", "");
         /// <summary>Workshop monitoring (the mobile REST service (145) leases it for a monitoring session).</summary>
         public static readonly Feature WorkshopMonitoring = new Feature("WorkshopMonitoring", "WorkshopMonitoring", "");
+        /// <summary>Custom import/export interfaces (the customer-specific link plug-ins take it when they are built).</summary>
+        public static readonly Feature CustomInterface = new Feature("CustomInterface", "CustomInterface", "");
     }
 }

@@ -226,7 +226,7 @@ namespace ValvoNia.Base.Tools
         /// </summary>
         /// <param name="fileName"></param>
         /// <returns></returns>
-        public static string ReplaceInvalidFileChars(string fileName)
+        public static string ReplaceInvalidFileChars(this string fileName)
         {
             return ReplaceInvalidFileChars(fileName, string.Empty);
         }

@@ -166,6 +166,10 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version names that ValvoNia.Services.Cad (055: src/Modeler) sets on the Cam3D item of a CuttingNesting and of an Assembly row.
         CuttingPlan = CuttingNesting,
         Model = Assembly,
+        // Other-version name that 121 (WA.DraneRa.Export) reads for a bar nest row's Cam3D (030 builds those as NestBar).
+        Bar = NestBar,
+        /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+        Cad = 31,
     }
 
     /// <summary>

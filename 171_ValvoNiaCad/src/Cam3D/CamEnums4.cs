@@ -253,6 +253,9 @@ namespace ValvoNia.Cad.Cam3D
         Middle_middle_middle = 19,
         Middle_middle_outside = 20,
         Right_middle_middle = 21,
-        Right_middle_outside = 22
+        Right_middle_outside = 22,
+        // Other-version names that 121 (WA.DraneRa.Export) reads; no part gives their values: chosen.
+        FaceAndFrontStop = 23,
+        XOriginTopSideEndScrap = 24
     }
 }

@@ -22,7 +22,11 @@ namespace ValvoNia.Cad.Cam3D
         Side2,
         Undefine,
         // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
-        Left = 12
+        Left = 12,
+        /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+        Web = 13,
+        /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+        Flanges = 14,
     }
 
     /// <summary>
@@ -41,7 +45,9 @@ namespace ValvoNia.Cad.Cam3D
         FlangeAngle = 5,
         Line = 6,
         WebAndFlangeAngle = 7,
-        WebAngle = 8
+        WebAngle = 8,
+        /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+        ByStandAlone = 9,
     }
 
     /// <summary>
@@ -366,6 +372,8 @@ namespace ValvoNia.Cad.Cam3D
         Oval = 27,
         // Other-version member that 082's DrillingPartTimeCalc (TimeCalculation) names; no part gives its value: chosen.
         Base = 28,
+        /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+        Elliptical = 29,
     }
 
     /// <summary>
@@ -491,7 +499,9 @@ namespace ValvoNia.Cad.Cam3D
         Center = 5,
         Unknown = 6,
         // Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
-        BottomCenterToProfile = 7
+        BottomCenterToProfile = 7,
+        /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+        BottomLeftEdge = 8,
     }
 
     /// <summary>
@@ -505,5 +515,7 @@ namespace ValvoNia.Cad.Cam3D
         ScribingToPointing = 3,
         Probing = 4,
         LeadIn = 5,
+        /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+        InProfileWeb = 6,
     }
 }

@@ -36,6 +36,8 @@ namespace ValvoNia.Cad.Cam3D
 		Optimised = 24,
 		Profile = 25,
 		// Other-version names that the ElnoRa.Graphics work units (169, WorkUnits N-Z) read; no part gives their values: chosen.
-		Codificated = 26
+		Codificated = 26,
+		/// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+		SimpleTemplate = 27,
 	}
 }

@@ -16,6 +16,8 @@ namespace ValvoNia.Cad.Cam3D
 		Automatic = 7,
 		Auto = 8,
 		Code = 9,
-		Fabrication = 10
+		Fabrication = 10,
+		// Other-version member that 121 (WA.DraneRa.Export) names; own value (chosen).
+		Top = 11
 	}
 }

@@ -84,6 +84,13 @@ namespace ValvoNia.Cad.Cam3D
 		RearView = 48,
 		LeftView = 49,
 		Rear = 50,
-		Z_NEGATIVE = 51
+		Z_NEGATIVE = 51,
+		// Other-version names that 121 (WA.DraneRa.Export, FormManualSetupManager) reads; no part gives their values: chosen.
+		XMax = 52,
+		XMin = 53,
+		YMax = 54,
+		YMin = 55,
+		/// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+		TopSide = 56,
 	}
 }

@@ -34,6 +34,8 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version names that NormeLin.Plm (030: Cam3DBenchManager.cs) reads; no part gives their values: chosen.
 		Spline = 5,
 		// Other-version name that ElnoRa.Graphics (169: BarNestingPreviewWorkUnitSolid3D) gives the leading leftover of a run; no part gives its value: chosen.
-		Cut1 = 6
+		Cut1 = 6,
+		/// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+		Start = 7,
 	}
 }

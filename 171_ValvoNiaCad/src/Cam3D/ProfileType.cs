@@ -58,6 +58,8 @@ namespace ValvoNia.Cad.Cam3D
 		ManchetteProfile = 29,
 		// Other-version names that ElnoRa.Data.Alridex's PartInfoControl (141) reads; no part gives their values: chosen.
 		U = 30,
-		Z = 31
+		Z = 31,
+		/// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
+		StandardProfile = 32,
 	}
 }

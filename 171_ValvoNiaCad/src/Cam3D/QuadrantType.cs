@@ -9,5 +9,11 @@ namespace ValvoNia.Cad.Cam3D
 		BottomRight = 2,
 		TopRight = 3,
 		TopLeft = 4,
+		// Other-version names that 121 (WA.DraneRa.Export) reads; no part gives their values: chosen.
+		Horizontal = 5,
+		FrontVertical = 6,
+		FrontHorizontal = 7,
+		Vertical = 8,
+		Right = 9,
 	}
 }

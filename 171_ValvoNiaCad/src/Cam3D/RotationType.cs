@@ -25,5 +25,9 @@ namespace ValvoNia.Cad.Cam3D
 		MirrorFace = 15,
 		// Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
 		Z180D = 16,
+		// Other-version names that 121 (WA.DraneRa.Export) reads; RotXY: own value (chosen).
+		RotX = RotateX,
+		RotY = RotateY,
+		RotXY = 17,
 	}
 }

@@ -151,6 +151,8 @@ namespace ValvoNia.Cad.Cam3D
 		WRohr = 43,
 		WVerbundAbstand = 44,
 		// Other-version name that BarNestingEyeshotCam2DWorkUnit2D (169) reads; no part gives its value: chosen.
-		HEA = 45
+		HEA = 45,
+		// Other-version name that 121 (WA.DraneRa.Export, FormExportOptions) reads; no part gives its value: chosen.
+		Circular = 46
 	}
 }

@@ -19,6 +19,10 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version names that NormeLin.Plm (030: TrusquinsDiameterManager.cs) reads; no part gives their values: chosen.
 		TrusquinsProcessRetournementGreen = 7,
 		TrusquinsProcessRetournementOrange = 8,
-		TrusquinsProcessRetournementRed = 9
+		TrusquinsProcessRetournementRed = 9,
+		// Other-version names that 121 (WA.DraneRa.Export) reads.
+		X = SymmetryX,
+		Y = SymmetryY,
+		Both = SymmetryXY
 	}
 }

@@ -130,6 +130,14 @@ namespace ValvoNia.Cad.Cam3D
 		Serie = 33,
 		Lock = 34,
 		Inline = 35,
-		Basket = 36
+		Basket = 36,
+		// Other-version names that 121 (WA.DraneRa.Export) reads: the saw cut of a bar is its Break (121's NestingToolingData); Notch, Slot and FreeContour: chosen.
+		PartCut = Break,
+		Cut = Break,
+		PartHole = Hole,
+		PartMarking = Marking,
+		Notch = 37,
+		Slot = 38,
+		FreeContour = 39
 	}
 }

@@ -10,6 +10,7 @@ namespace DevComponents.DotNetBar
         MultiLineFit,
         MultiLineFitContainer,
         MultiLineNoNavigationBox,
-        SingleLineFixed
+        SingleLineFixed,
+        SingleLineAutoSize
     }
 }

@@ -16,6 +16,7 @@ namespace DevComponents.DotNetBar
         Office2010Backstage,
         StyleManagerControlled,
         OneNote,
-        VS2005Document
+        VS2005Document,
+        OutlookPanel
     }
 }

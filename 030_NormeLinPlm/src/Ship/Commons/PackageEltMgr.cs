@@ -91,12 +91,12 @@ namespace NormeLin.Plm.Ship.Commons
             return dt;
         }
 
-        public static PackageAssemblyView_Table GetAssemblies(int comId, int? wsId, ConnectionMsSql cnxObject = null, int currentPkgQty = 0) 
+        public static PackageAssemblyView_Table GetAssemblies(int comId, int? wsId = null, ConnectionMsSql cnxObject = null, int currentPkgQty = 0) 
         {
             return PackageComponentView_Factory.GetAssembliesByComId(comId, wsId,cnxObject, currentPkgQty);
         }
 
-        public static PackagePartView_Table GetParts(int comId, int? wsId, ConnectionMsSql cnxObject = null, int currentPkgQty = 0) 
+        public static PackagePartView_Table GetParts(int comId, int? wsId = null, ConnectionMsSql cnxObject = null, int currentPkgQty = 0) 
         {
             return PackageComponentView_Factory.GetPartsByComId(comId, wsId,cnxObject, currentPkgQty);
         }
