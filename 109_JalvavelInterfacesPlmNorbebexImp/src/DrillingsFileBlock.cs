@@ -6,8 +6,8 @@ namespace Jalvavel.Interfaces.Plm.Norbebex.Imp1.Import
 	using System.Collections.Generic;
 	using System.Diagnostics;
 
-	using Core.Base;
-	using Core.Base.Extensions;
+	using ValvoNia.Base;
+	using ValvoNia.Base.Extensions;
 
     /// <summary>
     /// Drilling block: a count line, then one line per drilling with six space-separated fields.

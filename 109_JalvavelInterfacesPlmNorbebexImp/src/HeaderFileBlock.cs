@@ -1,6 +1,6 @@
 namespace Jalvavel.Interfaces.Plm.Norbebex.Imp1.Import
 {
-    using Core.Base.Extensions;
+    using ValvoNia.Base.Extensions;
 
 	/// <summary>
 	/// Fixed seven-line block, with each field at the line given by its index constant.

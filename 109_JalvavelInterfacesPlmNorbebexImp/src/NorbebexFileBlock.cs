@@ -3,9 +3,9 @@ namespace Jalvavel.Interfaces.Plm.Norbebex.Imp1.Import
     using System.IO;
     using System.Collections.Generic;
 
-    using Core.Base;
-    using Core.Base.Extensions;
-	using Core.Base.Tools;
+    using ValvoNia.Base;
+    using ValvoNia.Base.Extensions;
+	using ValvoNia.Base.Tools;
 	
 	internal abstract class NorbebexFileBlock
     {

@@ -22,6 +22,8 @@ using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace Jalvavel.Interfaces.WA.DraneRa.Export
 {

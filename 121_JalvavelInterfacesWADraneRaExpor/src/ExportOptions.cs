@@ -3,6 +3,7 @@ using Jalvavel.Processes.Api.Model.Link;
 using ValvoNia.Cad.Cam3D;
 using System.Xml.Serialization;
 using ValvoNia.Cad.AutoMark;
+using AutoMark = ValvoNia.Cad.AutoMark;
 using ValvoNia.Cad.Dstv.Export;
 
 namespace Jalvavel.Interfaces.WA.DraneRa.Export

@@ -10,6 +10,7 @@ using ValvoNia.Cad.Cam3D;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using Jalvavel.Forms.Data.Link;
+using SpDoubleInput = ValvoNia.UI.SpDoubleInput;
 
 namespace Jalvavel.Interfaces.WA.DraneRa.Export
 {

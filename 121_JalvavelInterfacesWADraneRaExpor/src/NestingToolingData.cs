@@ -4,6 +4,7 @@ using System.Linq;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Cam3D.Toolings;
+using Cam3DItemData = ValvoNia.Cad.Cam3D.Cam3DItemData;
 
 namespace Jalvavel.Interfaces.WA.DraneRa.Export;
 

@@ -1,6 +1,5 @@
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ValvoNia.Base.Hardware;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
@@ -10,6 +9,7 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using Jalvavel.Interfaces.Dorlafen.Xml;
 using System;
 using System.Linq;
+using Math = System.Math;
 
 namespace Jalvavel.Interfaces.Dorlafen.Converter
 {

@@ -63,7 +63,7 @@ namespace Jalvavel.Interfaces.Dorlafen.Import {
 			// The licence is checked inside the background work, so a missing or invalid feature
 			// fails the import before any file is opened.
 			if (!this.CheckLicense()) {
-				throw new ProtectException(null);
+				throw new ProtectException();
 			}
 
 			importResult = new Import.ImportResult();

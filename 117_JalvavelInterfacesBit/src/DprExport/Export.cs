@@ -1,17 +1,17 @@
+using Controls = ElnoRa;
+using Core = ValvoNia;
+using Data = NormeLin;
 namespace Jalvavel.Interfaces.Bit.DprExport
 {
     using Processes.Api.Link;
     using Processes.Api.Model.Link;
     using Processes.Base.Link;
-    using Base;
     using Core.Base.Extensions;
-    using Core.Base.IO.Logger;
-    using Data.Base.Part;
     using Data.Base.Project;
     using Data.Base.Profile;
     using Forms;
-    using Licensing;
     using Processes;
+    using VelviLor;
     using System;
     using System.Linq;
     using System.Windows.Forms;
@@ -24,7 +24,7 @@ namespace Jalvavel.Interfaces.Bit.DprExport
     using Core.Base.Attributes;
 
     [LinkObjectInfo(LinkObjectInfoAttribute.ProjectObjectTypeLocal.None)]
-    public class Export : IProjectExport
+    public partial class Export : IProjectExport
     {
         #region DprFile
 

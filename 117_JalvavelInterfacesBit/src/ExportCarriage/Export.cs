@@ -1,10 +1,12 @@
+using Core = ValvoNia;
+using Data = NormeLin;
 namespace Jalvavel.Interfaces.Bit.ExportCarriage
 {
     using Processes.Api.Link;
     using Processes.Api.Model.Link;
     using Processes.Base.Link;
     using Core.Base.Extensions;
-    using Licensing;
+    using VelviLor;
     using System;
     using System.Windows.Forms;
     using Data.Base.Link;

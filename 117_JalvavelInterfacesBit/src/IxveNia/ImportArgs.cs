@@ -1,5 +1,3 @@
-using Jalvavel.Logic.Stock.Import;
-using ZalneBex.Process.Base;
 
 namespace Jalvavel.Interfaces.Bit.IxveNia {
     /// <summary>

@@ -1,5 +1,4 @@
 namespace Jalvavel.Interfaces.Tornetor.CustomerImport {
-    using Prisavex;
     using NormeLin.Base;
     using NormeLin.Base.Link;
     using Jalvavel.Forms;

@@ -3,7 +3,6 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base.Address;
 using NormeLin.Base.Customer;
 using NormeLin.Base.Customer_Address;
-using Jalvavel.Interfaces.Tornetor.CodeGenDomain.Database;
 using Jalvavel.Processes;
 using System;
 using System.Data;

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.Connection;
-using NormeLin.Base.AdapterBuilder;
 using VelviLor;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Forms;

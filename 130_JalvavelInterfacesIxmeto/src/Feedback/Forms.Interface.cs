@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ElnoRa;
-using NormeLin.Plm.Database;
 using ValvoNia.Base;
 using Jalvavel.Forms;
 using Jalvavel.Processes.Base;
@@ -116,7 +115,7 @@ namespace Jalvavel.Interfaces.Ixmeto.Feedback
             this.iiLastId.BackgroundStyle.Class = "TextBoxBorder";
             this.iiLastId.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiLastId.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiLastId.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "LastExportId", true));
+            this.iiLastId.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "LastProcessedFeedbackId", true));
             this.iiLastId.Enabled = false;
             this.iiLastId.Location = new System.Drawing.Point(168, 14);
             this.iiLastId.LockUpdateCheckedObject = true;
@@ -208,7 +207,7 @@ namespace Jalvavel.Interfaces.Ixmeto.Feedback
             this.labelX4.TabIndex = 6;
             this.labelX4.Text = "RECEPTION CONTRAT";
             // cbContract
-            this.cbContract.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "ReceptionContract", true));
+            this.cbContract.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "Contract", true));
             this.cbContract.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.cbContract.Location = new System.Drawing.Point(168, 63);
             this.cbContract.Name = "cbContract";

@@ -105,12 +105,12 @@ namespace Jalvavel.Interfaces.Taltanor.FeedbackExport
             {
                 // The filter expression and the company name both come from the string resources
                 // and are passed to DataTable.Select.
-                var velberexRows = CompanyTable.Select(string.Format(StringResources.GetString(27570), StringResources.GetString(27383)));
+                var velberexRows = CompanyTable.Select(string.Format(ResourceStrings.GetString(27570), ResourceStrings.GetString(27383)));
 
                 if (velberexRows.Length == 1)
                     velberexCpyId = velberexRows[0].CPY_ID;
 
-                var taltanorRows = CompanyTable.Select(string.Format(StringResources.GetString(27570), StringResources.GetString(27372)));
+                var taltanorRows = CompanyTable.Select(string.Format(ResourceStrings.GetString(27570), ResourceStrings.GetString(27372)));
 
                 if (taltanorRows.Length == 1)
                     taltanorCpyId = taltanorRows[0].CPY_ID;

@@ -138,7 +138,7 @@ namespace Jalvavel.Interfaces.Taltanor.FeedbackExport
             this.iiLastId.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiLastId.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.iiLastId.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            this.iiLastId.DataBindings.Add(new System.Windows.Forms.Binding(StringResources.GetString(27059), this.bsOptions, StringResources.GetString(27055), true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.iiLastId.DataBindings.Add(new System.Windows.Forms.Binding(ResourceStrings.GetString(27059), this.bsOptions, ResourceStrings.GetString(27055), true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.iiLastId.Location = new System.Drawing.Point(149, 29);
             // 
             // tbCSVSeparator
@@ -186,7 +186,7 @@ namespace Jalvavel.Interfaces.Taltanor.FeedbackExport
             this.grpTaltanor.Controls.Add(this.lblShippingWs);
             this.grpTaltanor.DisabledBackColor = System.Drawing.Color.Empty;
             this.grpTaltanor.Location = new System.Drawing.Point(10, 120);
-            this.grpTaltanor.Name = StringResources.GetString(26975);
+            this.grpTaltanor.Name = ResourceStrings.GetString(26975);
             this.grpTaltanor.Size = new System.Drawing.Size(543, 134);
             this.grpTaltanor.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
             this.grpTaltanor.Style.BackColorGradientAngle = 90;
@@ -212,7 +212,7 @@ namespace Jalvavel.Interfaces.Taltanor.FeedbackExport
             // 
             // dbstbShippingWs
             // 
-            this.dbstbShippingWs.DataBindings.Add(new System.Windows.Forms.Binding("Approved", this.bsOptions, "ShippingWorkshop", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.dbstbShippingWs.DataBindings.Add(new System.Windows.Forms.Binding("ValeurCleInt", this.bsOptions, "ShippingWsId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.dbstbShippingWs.Location = new System.Drawing.Point(149, 66);
             this.dbstbShippingWs.Margin = new System.Windows.Forms.Padding(0);
             this.dbstbShippingWs.Name = "dbstbShippingWs";
@@ -244,7 +244,7 @@ namespace Jalvavel.Interfaces.Taltanor.FeedbackExport
             // 
             // dbstbTaltanorCpyId
             // 
-            this.dbstbTaltanorCpyId.DataBindings.Add(new System.Windows.Forms.Binding("Approved", this.bsOptions, "CpyId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.dbstbTaltanorCpyId.DataBindings.Add(new System.Windows.Forms.Binding("ValeurCleInt", this.bsOptions, "TaltanorCpyId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.dbstbTaltanorCpyId.Location = new System.Drawing.Point(149, 22);
             this.dbstbTaltanorCpyId.Margin = new System.Windows.Forms.Padding(0);
             this.dbstbTaltanorCpyId.Name = "dbstbTaltanorCpyId";
@@ -301,7 +301,7 @@ namespace Jalvavel.Interfaces.Taltanor.FeedbackExport
             this.grpVelberex.Controls.Add(this.lblProductionWs);
             this.grpVelberex.DisabledBackColor = System.Drawing.Color.Empty;
             this.grpVelberex.Location = new System.Drawing.Point(10, 270);
-            this.grpVelberex.Name = StringResources.GetString(26964);
+            this.grpVelberex.Name = ResourceStrings.GetString(26964);
             this.grpVelberex.Size = new System.Drawing.Size(540, 134);
             this.grpVelberex.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
             this.grpVelberex.Style.BackColorGradientAngle = 90;
@@ -327,7 +327,7 @@ namespace Jalvavel.Interfaces.Taltanor.FeedbackExport
             // 
             // dbstbVelberexCpyId
             // 
-            this.dbstbVelberexCpyId.DataBindings.Add(new System.Windows.Forms.Binding("Approved", this.bsOptions, "CpyIdVelberex", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.dbstbVelberexCpyId.DataBindings.Add(new System.Windows.Forms.Binding("ValeurCleInt", this.bsOptions, "VelberexCpyId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.dbstbVelberexCpyId.Location = new System.Drawing.Point(149, 22);
             this.dbstbVelberexCpyId.Margin = new System.Windows.Forms.Padding(0);
             this.dbstbVelberexCpyId.MaxLength = 32767;
@@ -366,7 +366,7 @@ namespace Jalvavel.Interfaces.Taltanor.FeedbackExport
             // 
             // dbstbProductionWs
             // 
-            this.dbstbProductionWs.DataBindings.Add(new System.Windows.Forms.Binding("Approved", this.bsOptions, "ProductionWorkshop", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.dbstbProductionWs.DataBindings.Add(new System.Windows.Forms.Binding("ValeurCleInt", this.bsOptions, "ProductionWsId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.dbstbProductionWs.Location = new System.Drawing.Point(149, 66);
             this.dbstbProductionWs.Margin = new System.Windows.Forms.Padding(0);
             this.dbstbProductionWs.MaxLength = 32767;

@@ -9,6 +9,7 @@ using NormeLin.Plm.Ws;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Data.Link;
+using Controls = ElnoRa;
 
 namespace Jalvavel.Interfaces.Taltanor.FeedbackExport
 {
