@@ -60,14 +60,6 @@ namespace DevComponents.AdvTree
 
         public event AdvTreeNodeCancelEventHandler BeforeNodeDragStart;
 
-        /// <summary>Raised while a node is dragged over the tree; a handler refuses the drop with AllowDrop = false.</summary>
-        public event EventHandler<TreeDragFeedbackEventArgs> NodeDragFeedback;
-
-        protected virtual void OnNodeDragFeedback(TreeDragFeedbackEventArgs e)
-        {
-            NodeDragFeedback?.Invoke(this, e);
-        }
-
         public event MouseEventHandler ColumnHeaderMouseDown;
 
         /// <summary>Raised when a column's width changed (the stand-in's columns change only through code).</summary>
