@@ -23,6 +23,9 @@ using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using FeedbacksDataRow = NormeLin.Plm.Feedback.Feedbacks.FeedbackRow;
+using Licensing = VelviLor;
+using Directory = System.IO.Directory;
+using Math = System.Math;
 
 
 namespace Jalvavel.Interfaces.Feedback.Mivifen
@@ -386,7 +389,7 @@ namespace Jalvavel.Interfaces.Feedback.Mivifen
 								Log.WriteLog(LogEventType.Information, string.Format("Updating {0} rows", fb.Feedback.Rows.Count), this.Name);
 								// Only DoneWithFile counts as success. Any other result is logged
 								// rather than rethrown, so the worker still completes.
-								if (fb.UpdateDB(ref error) != UpdateError.DoneWithFile)
+								if (fb.UpdateDB(ref error) != UpdateError.None)
 								{
 									throw new Exception(error);
 								}
@@ -431,7 +434,7 @@ namespace Jalvavel.Interfaces.Feedback.Mivifen
 		{
 			if (!this.CheckLicense())
 			{
-				throw new VelviLor.ProtectException(null);
+				throw new VelviLor.ProtectException((string)null);
 			}
 			this.m_filePath = filePath;
 			// The worker is created once and reused. Calling Run while it is still busy makes
@@ -451,7 +454,7 @@ namespace Jalvavel.Interfaces.Feedback.Mivifen
 		{
 			if (!this.CheckLicense())
 			{
-				throw new VelviLor.ProtectException(null);
+				throw new VelviLor.ProtectException((string)null);
 			}
 			DialogResult dialogResult = DialogResult.None;
 			using (FormImportOptionsManager fm = new FormImportOptionsManager(this.m_importOption, m_readonly))
@@ -473,7 +476,7 @@ namespace Jalvavel.Interfaces.Feedback.Mivifen
 					throw new ArgumentOutOfRangeException();
 				}
 				this.m_importOption = o;
-				Param p = Param.UniteDefaut;
+				bool p = Param.UniteDefaut;
 			}
 		}
 
@@ -496,7 +499,7 @@ namespace Jalvavel.Interfaces.Feedback.Mivifen
 			{
 				this.m_importOption = new ImportOptions();
 			}
-			Param p = Param.UniteDefaut;
+			bool p = Param.UniteDefaut;
 		}
 
 		public bool CheckLicense()
@@ -843,7 +846,7 @@ namespace Jalvavel.Interfaces.Feedback.Mivifen
 									{
 										Log.WriteLog(LogEventType.Information, string.Format("Updating {0} rows", oFeedback.Feedback.Rows.Count), this.Name);
 										string error = "";
-										if (oFeedback.UpdateDB(ref error) != UpdateError.DoneWithFile)
+										if (oFeedback.UpdateDB(ref error) != UpdateError.None)
 										{
 											throw new Exception(error);
 										}

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 namespace Jalvavel.Interfaces.Feedback.TALLALOR
 {
     partial class FormImportOptions

@@ -7,16 +7,12 @@ using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Persistence;
-using ValvoNia.Cad.Naming;
 using NormeLin;
 using NormeLin.Base.Feedback;
 using Jalvavel.Forms;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Api.Model.Log;
-using Jalvavel.Forms.Log;
 
 namespace Jalvavel.Interfaces.Feedback.TALLALOR
 {

@@ -1,8 +1,5 @@
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Feedback;
-using NormeLin.Plm.ParamValues_m.Indexes.Id_d;
-using NormeLin.Plm.ParamValues_m.Indexes.IdIndustry_d;
-using Jalvavel.Forms.Data.Generic;
 using Jalvavel.Interfaces.Feedback.DstvPlus.Import;
 using System;
 using System.Data.SqlTypes;

@@ -376,7 +376,7 @@ namespace Jalvavel.Interfaces.Feedback.Cutlite.Import
                             // Any result other than Ok is turned into an exception, so save errors
                             // go to the same log path as other failures. The exception is caught
                             // here and the run continues to save the options and commit.
-                            if (this.feedbacks.UpdateDB(ref errors, ConnexionManager.PlmMain) != UpdateError.Ok)
+                            if (this.feedbacks.UpdateDB(ref errors, ConnexionManager.PlmMain) != UpdateError.None)
                             {
                                 throw new Exception(errors);
                             }
@@ -1026,7 +1026,7 @@ namespace Jalvavel.Interfaces.Feedback.Cutlite.Import
         {
             if (this.CheckLicense() == false)
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             this.LastException = null;
@@ -1054,7 +1054,7 @@ namespace Jalvavel.Interfaces.Feedback.Cutlite.Import
 
             if (this.CheckLicense() == false)
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             DialogResult result = DialogResult.None;

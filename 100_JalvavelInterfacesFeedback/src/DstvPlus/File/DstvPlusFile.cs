@@ -81,14 +81,14 @@ namespace Jalvavel.Interfaces.Feedback.DstvPlus.File
         }
 
         /// <summary>
-        /// The enum name is built from the enum type name plus the code, and undefined names fall
-        /// back to DstvProfil.T. The returned char is the enum's numeric value.
+        /// The member name is built from the members' prefix (PRF_) plus the code, and undefined names fall
+        /// back to DstvProfil.PRF_T. The returned char is the enum's numeric value.
         /// </summary>
         public static char GetProgarlaVelChar(string progarlaVel)
         {
-            DstvProfil dstvProfil = DstvProfil.T;
+            DstvProfil dstvProfil = DstvProfil.PRF_T;
 
-            var val = typeof(DstvProfil).Name + progarlaVel;
+            var val = "PRF_" + progarlaVel;
             if (Enum.IsDefined(typeof(DstvProfil), val))
             {
                 dstvProfil = (DstvProfil)Enum.Parse(
@@ -112,7 +112,8 @@ namespace Jalvavel.Interfaces.Feedback.DstvPlus.File
 
                 #region format error
 
-                if (!lines.First().Contains(Environment.NewLine))
+                // A file whose text holds no line break is not a DSTV+ file (its lines never hold one, so the text is read).
+                if (!System.IO.File.ReadAllText(filePath).Contains(Environment.NewLine))
                 {
                     throw new DSTVFormatException(filePath);
                 }

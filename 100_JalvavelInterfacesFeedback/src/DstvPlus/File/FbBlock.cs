@@ -8,7 +8,7 @@ namespace Jalvavel.Interfaces.Feedback.DstvPlus.File
 	using System.Diagnostics;
 
 	[DebuggerDisplay("NestingName={this.NestingName}, RunNumberNesting={this.RunNumberNesting}, NumbersOfBarsRequired={this.NumbersOfBarsRequired}")]
-	public class FbBlock
+	public partial class FbBlock
 	{
 		// Fields
 		public const string IDENTIFIER_BON = "BON ";

@@ -73,9 +73,9 @@ namespace Jalvavel.Interfaces.Feedback.DstvPlus.File
                 // The run and use times are read as text and converted with TimeToInt, so their
                 // format is set by that extension.
                 String turnTime = fields[i++].ToTrimmedString();
-                block.RunTimePart = turnTime.TimeToInt();
+                block.RunTimePart = DateTimeFunctions.TimeToInt(turnTime);
                 String utilTime = fields[i++].ToTrimmedString();
-                block.UtilTimePart = utilTime.TimeToInt();
+                block.UtilTimePart = DateTimeFunctions.TimeToInt(utilTime);
             }
             return block;
         }

@@ -15,7 +15,7 @@ namespace Jalvavel.Interfaces.Feedback.DstvPlus.Import
             // workstation table.
             base.Form.dbstbWs.ModeRequete = true;
             base.Form.dbstbWs.Requete = Ws_Factory.QueryForWorstationsWithFeedback(CurrentCompany.ID, true);
-            base.Form.cbTraceability.DataSource = Tools.TradComboListHelper.GetAllWithTrad(typeof(ImportOptions.DSTVPlusOptionTraceability));
+            base.Form.cbTraceability.DataSource = ValvoNia.Base.Tools.TradComboListHelper.GetAllWithTrad(typeof(ImportOptions.DSTVPlusOptionTraceability));
             this._OptionsData = options;
             // Binding the live options object last means edits write straight into the caller's
             // instance.

@@ -1,4 +1,3 @@
-using ValvoNia.Base.String;
 using ValvoNia.Cad.Dstv;
 using NormeLin;
 using Jalvavel.Interfaces.Feedback.Ixnolio.File.NstFile;
@@ -79,7 +78,7 @@ namespace Jalvavel.Interfaces.Feedback.Ixnolio.File {
 
         public string ProfileName { get; private set; }
 
-        public Core.Base.Enums.Profile_Category ProfileCategory { get; private set; }
+        public ValvoNia.Base.Enums.Profile_Category ProfileCategory { get; private set; }
 
         public string MaterialName { get; private set; }
 

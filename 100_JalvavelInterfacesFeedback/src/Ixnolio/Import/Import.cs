@@ -6,6 +6,7 @@ using NormeLin.Base.Link;
 using NormeLin.Plm.Feedback;
 using Jalvavel.Forms;
 using Jalvavel.Interfaces.Feedback.Ixnolio.File;
+using CsvFile = Jalvavel.Interfaces.Feedback.Ixnolio.File.CsvFile;
 using VelviLor;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
@@ -213,7 +214,7 @@ namespace Jalvavel.Interfaces.Feedback.Ixnolio.Import
                                                 // A failed feedback update is only logged, and it is
                                                 // not rethrown. The transaction below still commits,
                                                 // and the resume point still moves forward.
-                                                if (_Feedback.UpdateDB(ref massege, ConnexionManager.PlmMain, 30) != UpdateError.OK)
+                                                if (_Feedback.UpdateDB(ref massege, ConnexionManager.PlmMain, 30) != UpdateError.None)
                                                 {
                                                     throw new Exception(massege);
                                                 }
@@ -331,7 +332,7 @@ namespace Jalvavel.Interfaces.Feedback.Ixnolio.Import
                                         string massege = "";
                                         try
                                         {
-                                            if (_Feedback.UpdateDB(ref massege, ConnexionManager.PlmMain, 30) != UpdateError.OK)
+                                            if (_Feedback.UpdateDB(ref massege, ConnexionManager.PlmMain, 30) != UpdateError.None)
                                             {
                                                 throw new Exception(massege);
                                             }

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base.Tools;
 using System;
 using System.Collections.Generic;

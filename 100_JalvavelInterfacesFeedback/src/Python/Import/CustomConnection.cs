@@ -1,13 +1,5 @@
 using ValvoNia.Base;
 using NormeLin;
-using NormeLin.Base.Connection;
-using NormeLin.Base.Factory;
-using NormeLin.TypedDs.Base;
-using NormeLin.TypedDs.Base.ClassMap;
-using NormeLin.TypedDs.Base.DB;
-using NormeLin.TypedDs.Base.Enums;
-using NormeLin.TypedDs.Base.Utils;
-using NormeLin.TypedDs.Path;
 namespace Jalvavel.Interfaces.Feedback.Python.Import
 {
     /// <summary>

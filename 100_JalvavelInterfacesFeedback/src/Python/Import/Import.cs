@@ -1,9 +1,8 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Heavy.Progress;
 using NormeLin;
 using NormeLin.Base.Link;
-using NormeLin.Factory;
 using NormeLin.Plm.Feedback;
 using Jalvavel.Interfaces.Feedback.Python.File;
 using VelviLor;
@@ -18,7 +17,7 @@ using System.Windows.Forms;
 
 namespace Jalvavel.Interfaces.Feedback.Python.Import {
 
-    [ValvoNia.Base.Attributes.LinkObjectInfoAttribute(ValvoNia.Base.Enums.EnumLinkType.FEEDBACK_IMPORT)]
+    [ValvoNia.Base.Attributes.LinkObjectInfoAttribute((int)ValvoNia.Base.Enums.LinkType.FeedbackDataImport)]
     public class Import : Jalvavel.Processes.Base.Link.IFeedbackDataImport {
         #region [Private members]
 
@@ -203,7 +202,7 @@ namespace Jalvavel.Interfaces.Feedback.Python.Import {
             // warning is logged.
             if (String.IsNullOrEmpty(_options.WorkstationName) || string.IsNullOrWhiteSpace(_options.WorkstationName))
             {
-                ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.LOG_WARNING, "Veuillez reseigner une cnc", "", "");
+                ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Warning, "Veuillez reseigner une cnc", "", "");
                 return;
             }
             ConnectionFlavorBase[] connections = null;
@@ -280,7 +279,7 @@ namespace Jalvavel.Interfaces.Feedback.Python.Import {
                             {
                                 try
                                 {
-                                    ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.LOG_INFO, string.Format("Import de {0} pieces en base ", _tableFeedback.Feedback.Rows.Count), this.Name, "");
+                                    ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Info, string.Format("Import de {0} pieces en base ", _tableFeedback.Feedback.Rows.Count), this.Name, "");
                                     string message = "";
                                     // The feedback rows always go to the main connection, never to
                                     // the optional custom database.

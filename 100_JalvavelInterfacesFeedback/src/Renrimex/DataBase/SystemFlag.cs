@@ -1,4 +1,3 @@
-using Npgsql;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Interfaces.Feedback.Renrimex.Import;
 using System;

@@ -1,3 +1,6 @@
+using Licensing = VelviLor;
+using FeedbackAlrRaw = NormeLin.Plm.Feedback.FeedbackAlrRaw;
+using PartKey = Jalvavel.Interfaces.Feedback.Renrimex.DataBase.PartKey;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Enums;
@@ -26,7 +29,7 @@ using System.Linq;
 namespace Jalvavel.Interfaces.Feedback.Renrimex.Import
 {
     [LinkObjectInfo(LINK_FILE_TYPE.LINK_OT_DATA)]
-    public class Import : IFeedbackDataImport, ILinkImport, ILinkDataImport, ILinkObject, SOLVEVANReadOnly
+    public partial class Import : IFeedbackDataImport, ILinkImport, ILinkDataImport, ILinkObject, SOLVEVANReadOnly
     {
         private BackgroundWorker backgroundWorker;
         private bool _ReadOnly = false;

@@ -1,3 +1,5 @@
+using Core = ValvoNia;
+using Data = NormeLin;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 
 namespace Jalvavel.Interfaces.Feedback.Sicam.File

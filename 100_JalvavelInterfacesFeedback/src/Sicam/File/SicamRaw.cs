@@ -13,7 +13,7 @@ namespace Jalvavel.Interfaces.Feedback.Sicam.File
     /// One stored feedback record: batch index, workstation, optional start and end time stamps and
     /// exactly ColumnCount data fields.
     /// </summary>
-    public class SicamRaw
+    public partial class SicamRaw
     {
         #region Constantes
         /// <summary>

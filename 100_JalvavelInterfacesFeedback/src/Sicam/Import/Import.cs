@@ -16,7 +16,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ElnoRa.Link;
 using Jalvavel.Interfaces.Feedback.Sicam.File;
-using Jalvavel.Processes.Api.Model.ExternalSystem;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Base.Link;
@@ -357,7 +356,7 @@ namespace Jalvavel.Interfaces.Feedback.Sicam.Import
 		/// </summary>
 		public void Run(string[] filePath,ILinkImportParameters parameters)
 		{
-			if (!CheckLicense()) throw new ProtectException(null);
+			if (!CheckLicense()) throw new ProtectException((string)null);
 			_Parameters = parameters;
 			_Filepaths = filePath;
 			if(_BWDoImport == null)
@@ -373,7 +372,7 @@ namespace Jalvavel.Interfaces.Feedback.Sicam.Import
 
 		public System.Windows.Forms.DialogResult ShowDialogOptions()
 		{
-			if (!CheckLicense()) throw new ProtectException(null);
+			if (!CheckLicense()) throw new ProtectException((string)null);
 			DialogResult result = DialogResult.None;
 			using (FormImportOptionsManager form = new FormImportOptionsManager(_ImportOptions, _ReadOnly))
 			{

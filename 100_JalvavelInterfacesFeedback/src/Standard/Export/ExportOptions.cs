@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
+using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Xls;
 using Jalvavel.Processes.Api.Model.Link;
@@ -103,7 +104,7 @@ namespace Jalvavel.Interfaces.Feedback.Standard.Export
             this.PartNameColumnIndex = 18;
             this.ExportBars = true;
             this.ExportHeader = false;
-            this.Format = InterfaceFileFormat.Csv;
+            this.Format = InterfaceFileFormat.CSV;
             // The material name is off by default, although its header title exists. Turning it on
             // needs a free index, for example 19, since 0 to 18 are already in use.
             this.MaterialNameColumnIndex = -1;

@@ -370,10 +370,10 @@ namespace Jalvavel.Interfaces.Feedback.Tekla4D.Cam3D
                     aCam3DFile.ProgramData.Parameters.Add(ProgramDataParameterKeyNames.ProgramDescription, Name);
                     aCam3DFile.ProgramData.Parameters.Add(ProgramDataParameterKeyNames.Version, Application.ProductVersion);
 
-                    aCam3DFile.SaveTo(outputDir, Cam3DObjectType.Cam3D);
+                    aCam3DFile.SaveTo(outputDir, Cam3DObjectType.Default);
 
                     if (Variables.IsModeDebugTech)
-                        aCam3DFile.SaveToDebug(outputDir, Cam3DObjectType.Cam3D, false);
+                        aCam3DFile.SaveToDebug(outputDir, Cam3DObjectType.Default, false);
                 }
             }
         }
