@@ -13,7 +13,6 @@ using NormeLin.Base.Lock;
 using ElnoRa.Data;
 using NormeLin.Plm.Drawing;
 using NormeLin.Base.Project;
-using NormeLin.Plm.Main.DRG;
 using ValvoNia.Base.Enums;
 
 namespace Jalvavel.Forms.Plm

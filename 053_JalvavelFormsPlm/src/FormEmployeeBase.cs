@@ -7,6 +7,7 @@ using ElnoRa;
 using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.UI;
+using SpDateTimeInput = ValvoNia.UI.SpDateTimeInput;
 using NormeLin.Base.Employee;
 using Jalvavel.Forms.Data;
 

@@ -18,7 +18,6 @@ using Jalvavel.Processes.Api.Model;
 using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Base;
 
 using MoveEventHandler = ElnoRa.Data.SourceDest.MoveEventHandler;
 

@@ -9,7 +9,6 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using ElnoRa.Data.Nodes;
 using ElnoRa.Data.Alridex.Employee;
-using ElnoRa.Dialogs;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;

@@ -1566,7 +1566,7 @@ namespace Jalvavel.Forms.Plm
             this.prefixMinAmeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.prefixMinAmeColumn.SupportNullValue = false;
             this.prefixMinAmeColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.prefixMinAmeColumn.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.prefixMinAmeColumn.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.prefixMinAmeColumn.VideSiZero = true;
             this.prefixMinAmeColumn.Width = 70;
             // 
@@ -1582,7 +1582,7 @@ namespace Jalvavel.Forms.Plm
             this.prefixMinAileColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.prefixMinAileColumn.SupportNullValue = false;
             this.prefixMinAileColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.prefixMinAileColumn.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.prefixMinAileColumn.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.prefixMinAileColumn.VideSiZero = true;
             this.prefixMinAileColumn.Width = 70;
             // 
@@ -1598,7 +1598,7 @@ namespace Jalvavel.Forms.Plm
             this.prefixMinEAmeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.prefixMinEAmeColumn.SupportNullValue = false;
             this.prefixMinEAmeColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.prefixMinEAmeColumn.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.prefixMinEAmeColumn.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.prefixMinEAmeColumn.VideSiZero = true;
             this.prefixMinEAmeColumn.Width = 70;
             // 
@@ -1614,7 +1614,7 @@ namespace Jalvavel.Forms.Plm
             this.prefixMinEAileColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.prefixMinEAileColumn.SupportNullValue = false;
             this.prefixMinEAileColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.prefixMinEAileColumn.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.prefixMinEAileColumn.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.prefixMinEAileColumn.VideSiZero = true;
             this.prefixMinEAileColumn.Width = 70;
             // 
@@ -1630,7 +1630,7 @@ namespace Jalvavel.Forms.Plm
             this.prefixMaxAmeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.prefixMaxAmeColumn.SupportNullValue = false;
             this.prefixMaxAmeColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.prefixMaxAmeColumn.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.prefixMaxAmeColumn.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.prefixMaxAmeColumn.VideSiZero = true;
             this.prefixMaxAmeColumn.Width = 70;
             // 
@@ -1646,7 +1646,7 @@ namespace Jalvavel.Forms.Plm
             this.prefixMaxAileColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.prefixMaxAileColumn.SupportNullValue = false;
             this.prefixMaxAileColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.prefixMaxAileColumn.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.prefixMaxAileColumn.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.prefixMaxAileColumn.VideSiZero = true;
             this.prefixMaxAileColumn.Width = 70;
             // 
@@ -1662,7 +1662,7 @@ namespace Jalvavel.Forms.Plm
             this.prefixMaxEAmeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.prefixMaxEAmeColumn.SupportNullValue = false;
             this.prefixMaxEAmeColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.prefixMaxEAmeColumn.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.prefixMaxEAmeColumn.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.prefixMaxEAmeColumn.VideSiZero = true;
             this.prefixMaxEAmeColumn.Width = 70;
             // 
@@ -1678,7 +1678,7 @@ namespace Jalvavel.Forms.Plm
             this.prefixMaxEAileColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.prefixMaxEAileColumn.SupportNullValue = false;
             this.prefixMaxEAileColumn.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.prefixMaxEAileColumn.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.prefixMaxEAileColumn.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.prefixMaxEAileColumn.VideSiZero = true;
             this.prefixMaxEAileColumn.Width = 70;
             // 
@@ -1711,7 +1711,7 @@ namespace Jalvavel.Forms.Plm
             this.dataGridViewTextBoxMinAme.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.dataGridViewTextBoxMinAme.SupportNullValue = false;
             this.dataGridViewTextBoxMinAme.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.dataGridViewTextBoxMinAme.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.dataGridViewTextBoxMinAme.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.dataGridViewTextBoxMinAme.VideSiZero = true;
             this.dataGridViewTextBoxMinAme.Width = 70;
             // 
@@ -1727,7 +1727,7 @@ namespace Jalvavel.Forms.Plm
             this.dataGridViewTextBoxMinAile.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.dataGridViewTextBoxMinAile.SupportNullValue = false;
             this.dataGridViewTextBoxMinAile.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.dataGridViewTextBoxMinAile.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.dataGridViewTextBoxMinAile.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.dataGridViewTextBoxMinAile.VideSiZero = true;
             this.dataGridViewTextBoxMinAile.Width = 70;
             // 
@@ -1743,7 +1743,7 @@ namespace Jalvavel.Forms.Plm
             this.dataGridViewTextBoxMinEAme.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.dataGridViewTextBoxMinEAme.SupportNullValue = false;
             this.dataGridViewTextBoxMinEAme.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.dataGridViewTextBoxMinEAme.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.dataGridViewTextBoxMinEAme.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.dataGridViewTextBoxMinEAme.VideSiZero = true;
             this.dataGridViewTextBoxMinEAme.Width = 70;
             // 
@@ -1759,7 +1759,7 @@ namespace Jalvavel.Forms.Plm
             this.dataGridViewTextBoxMinEAile.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.dataGridViewTextBoxMinEAile.SupportNullValue = false;
             this.dataGridViewTextBoxMinEAile.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.dataGridViewTextBoxMinEAile.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.dataGridViewTextBoxMinEAile.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.dataGridViewTextBoxMinEAile.VideSiZero = true;
             this.dataGridViewTextBoxMinEAile.Width = 70;
             // 
@@ -1775,7 +1775,7 @@ namespace Jalvavel.Forms.Plm
             this.dataGridViewTextBoxMaxAme.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.dataGridViewTextBoxMaxAme.SupportNullValue = false;
             this.dataGridViewTextBoxMaxAme.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.dataGridViewTextBoxMaxAme.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.dataGridViewTextBoxMaxAme.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.dataGridViewTextBoxMaxAme.VideSiZero = true;
             this.dataGridViewTextBoxMaxAme.Width = 70;
             // 
@@ -1791,7 +1791,7 @@ namespace Jalvavel.Forms.Plm
             this.dataGridViewTextBoxMaxAile.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.dataGridViewTextBoxMaxAile.SupportNullValue = false;
             this.dataGridViewTextBoxMaxAile.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.dataGridViewTextBoxMaxAile.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.dataGridViewTextBoxMaxAile.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.dataGridViewTextBoxMaxAile.VideSiZero = true;
             this.dataGridViewTextBoxMaxAile.Width = 70;
             // 
@@ -1807,7 +1807,7 @@ namespace Jalvavel.Forms.Plm
             this.dataGridViewTextBoxMaxEAme.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.dataGridViewTextBoxMaxEAme.SupportNullValue = false;
             this.dataGridViewTextBoxMaxEAme.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.dataGridViewTextBoxMaxEAme.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.dataGridViewTextBoxMaxEAme.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.dataGridViewTextBoxMaxEAme.VideSiZero = true;
             this.dataGridViewTextBoxMaxEAme.Width = 70;
             // 
@@ -1823,7 +1823,7 @@ namespace Jalvavel.Forms.Plm
             this.dataGridViewTextBoxMaxEAile.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.dataGridViewTextBoxMaxEAile.SupportNullValue = false;
             this.dataGridViewTextBoxMaxEAile.Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.dataGridViewTextBoxMaxEAile.Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.dataGridViewTextBoxMaxEAile.Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.dataGridViewTextBoxMaxEAile.VideSiZero = true;
             this.dataGridViewTextBoxMaxEAile.Width = 70;
             // 

@@ -227,7 +227,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void btnObligatoireRemove_Click(object sender, EventArgs e)
         {
-            if (this.Verrou == Verrou.Verrouille)
+            if (this.Verrou == Verrou.BloqueEnEcriture)
             {
                 return;
             }
@@ -269,7 +269,7 @@ namespace Jalvavel.Forms.Plm
 
         private void btnInterditRemove_Click(object sender, EventArgs e)
         {
-            if (this.Verrou == Verrou.Verrouille)
+            if (this.Verrou == Verrou.BloqueEnEcriture)
             {
                 return;
             }
@@ -540,7 +540,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void btnRemove_Click(object sender, EventArgs e)
         {
-            if (this.Verrou == Verrou.Verrouille)
+            if (this.Verrou == Verrou.BloqueEnEcriture)
             {
                 return;
             }
@@ -919,7 +919,7 @@ namespace Jalvavel.Forms.Plm
             if (NormeLin.Plm.Part.Part_Factory.HasPartForThisGroup(Convert.ToInt32(this._row.GRP_ID)))
             {
                 if (ElnoRa.MessageBox.Show(Traduction.TradWord(global::aps.aicm(35195)) + Environment.NewLine + Traduction.TradWord(global::aps.aicm(35260)),
-                    Traduction.TradWord(global::aps.aicm(35305)), SP_Message_Image.Stop,
+                    Traduction.TradWord(global::aps.aicm(35305)), SP_Message_Image.Error,
                     MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 {
                     e.Cancel = true;
@@ -1074,7 +1074,7 @@ namespace Jalvavel.Forms.Plm
             this.Form.tbmMaxWeight.SP_Unite = Param.Unite;
             this.Form.tbmMaxLength.SP_Unite = Param.Unite;
             this.Form.tbmMaxDiam.SP_Unite = Param.Unite;
-            this.Form.dgvGrpDet.Enabled = this.Verrou != Verrou.Verrouille;
+            this.Form.dgvGrpDet.Enabled = this.Verrou != Verrou.BloqueEnEcriture;
             this.Form.tbGrpNam.Focus();
         }
 

@@ -1,3 +1,4 @@
+using Variables = ValvoNia.Base.Variables;
 using DevComponents.DotNetBar;
 using ElnoRa;
 using ValvoNia.Base;

@@ -4,6 +4,7 @@ using ElnoRa;
 using ElnoRa.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.UI;
+using SpDateTimeInput = ValvoNia.UI.SpDateTimeInput;
 using NormeLin.Plm.Phase;
 using Jalvavel.Forms.Data;
 using System;

@@ -14,11 +14,9 @@ using Jalvavel.Forms.Data;
 using ValvoNia.Base.Enums;
 using NormeLin.Plm.Enums;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.UpdatesManagement;
 using Jalvavel.Forms.Plm.ProjectScheduling;
 using ValvoNia.Base.Module;
 using NormeLin.Plm.Phase_Fbk_Typ;
-using ZalneBex.Application;
 using NormeLin.Plm;
 
 

@@ -67,7 +67,7 @@ namespace Jalvavel.Forms.Plm
             // The converter works on linear measures in the current unit with two decimals; it is
             // only used for the thickness conversion in feet and inches.
             this.unitConverter.SP_Nb_Decimale = 2;
-            this.unitConverter.SP_Type = MeasurementType.LINEAR;
+            this.unitConverter.SP_Type = MeasurementType.Distance;
             this.unitConverter.SP_Unite = Param.Unite;
         }
 
@@ -150,7 +150,7 @@ namespace Jalvavel.Forms.Plm
                     // is used without a null check, so every row reaching this cell must be bound
                     // to a PlateOffcut_Row.
                     Double thickness = offcutRow.PRF_A.ToDouble();
-                    if (Param.Unite == Unite.Pied_Po)
+                    if (Param.Unite == Unite.Pied_Pouce)
                     {
                         // In the feet and inches unit, the raw thickness is run through the
                         // converter and turned into feet-and-inches form before the comparison, so
@@ -214,7 +214,7 @@ namespace Jalvavel.Forms.Plm
             // A zero length is still shown instead of leaving the cell blank.
             lengthColumn.VideSiZero = false;
             lengthColumn.Unite = Param.Unite;
-            lengthColumn.Type = MeasurementType.LINEAR;
+            lengthColumn.Type = MeasurementType.Distance;
             lengthColumn.AffichageUnite = true;
             lengthColumn.ReadOnly = true;
             lengthColumn.DataPropertyName = "POC_L";

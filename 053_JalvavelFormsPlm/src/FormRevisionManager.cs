@@ -91,7 +91,7 @@ namespace Jalvavel.Forms.Plm
                 if (Project_Factory.ProjectElementHaveLock(projectKey))
                 {
 
-                    ElnoRa.MessageBox.Show(Traduction.TradWord(526), Traduction.TradWord(310), ValvoNia.Base.Enums.SP_Message_Image.Critical);
+                    ElnoRa.MessageBox.Show(Traduction.TradWord(526), Traduction.TradWord(310), ValvoNia.Base.Enums.SP_Message_Image.Error);
 
                     // Cancelling stops the whole save, so neither the revision nor the project
                     // counter is written.

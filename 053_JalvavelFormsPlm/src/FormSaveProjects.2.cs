@@ -216,7 +216,7 @@ namespace Jalvavel.Forms.Plm
             this.lvProjects.Name = "lvProjects";
             this.lvProjects.Size = new System.Drawing.Size(534, 267);
             this.lvProjects.SortColumn = 0;
-            this.lvProjects.SortColumnOrder = System.Windows.Forms.SortOrder.None;
+            this.lvProjects.SortColumnOrder = (int)System.Windows.Forms.SortOrder.None;
             this.lvProjects.TabIndex = 2;
             // 
             // 

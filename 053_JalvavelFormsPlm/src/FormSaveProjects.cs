@@ -9,7 +9,6 @@ using Jalvavel.Edition;
 using Jalvavel.Fnc;
 using Jalvavel.Forms.Base;
 using DevComponents.DotNetBar;
-using ValvoNia.Base.Util;
 
 namespace Jalvavel.Forms.Plm
 {

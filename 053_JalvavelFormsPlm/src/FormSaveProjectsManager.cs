@@ -222,7 +222,7 @@ namespace Jalvavel.Forms.Plm
                                 // -1 when it cannot be read; the other levels are left empty.
                                 ContractElement
                                         cPhase = new ContractElement(),
-                                        cCompany = new ContractElement(Enums.Level.COMPANY,
+                                        cCompany = new ContractElement(ValvoNia.Base.Enums.Level.COMPANY,
                                         pro.COM_ID.ToInt32(-1),
                                         ProjectGuid.Null,
                                         pro.COM_NAM.ToString().Trim()),
@@ -232,13 +232,13 @@ namespace Jalvavel.Forms.Plm
                                 ContractElementDef cDefinition;
 
                                 // Stays 0 unless the phase box is both shown and ticked.
-                                Enums.TopLevel topLevelOfDef = 0;
+                                ValvoNia.Base.Enums.TopLevel topLevelOfDef = 0;
 
                                 if (Form.chbPhase.Visible)
                                 {
                                     if (Form.chbPhase.Checked)
                                     {
-                                        topLevelOfDef = Enums.TopLevel.PHASE;
+                                        topLevelOfDef = ValvoNia.Base.Enums.TopLevel.Phase;
                                     }
                                 }
 
@@ -247,7 +247,7 @@ namespace Jalvavel.Forms.Plm
                                 cCalendar,
                                 cProject,
                                 cTask,
-                                Enums.Level.COMPANY,
+                                ValvoNia.Base.Enums.Level.COMPANY,
                                 topLevelOfDef);
 
                                 _conElements.Add(cDefinition);
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm
         {
             // Runs on the worker thread; the table is passed back through Result and used only in
             // the completed handler on the UI thread.
-            args.Result = Project_Factory.GetByCntIdAndCpyId(CurrentCompany.ID, -1);
+            args.Result = Project_Factory.GetByCntIdAndCpyId(CurrentCompany.ID, -1, false, false, null);
         }
 
         /// <summary>

@@ -1,20 +1,14 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Style;
 using ElnoRa;
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using ValvoNia.Base;
-using NormeLin.Plm.Client;
 using Jalvavel.Logic;
 using ZalneBex;
 using TeldaRia;
 using System.Drawing;
 using System.Windows.Forms;
 using Jalvavel.Processes.Base;
-using Jalvavel.Config;
-using DlhSoft.ProjectData.GanttChart.WinForms.Controls;
-using TeldaRia.Cn;
-using ZalneBex.Logic.Plm.ProcessStates;
 
 namespace Jalvavel.Forms.Plm
 {

@@ -7,8 +7,6 @@ using ElnoRa.Data;
 using ValvoNia.Base;
 using NormeLin.Base.Lock;
 using NormeLin.Base.Tooling;
-using NormeLin.Base.Type;
-using NormeLin.Plm.MachineNC;
 using NormeLin.Plm.PartTool;
 using Jalvavel.Forms.Data;
 

@@ -123,7 +123,7 @@ namespace Jalvavel.Forms.Plm
             this.tbmJobWeight.MaximumSize = new Size(0x3e8, 100);
             this.tbmJobWeight.MinimumSize = new Size(0x3c, 20);
             this.tbmJobWeight.Name = "tbmJobWeight";
-            this.tbmJobWeight.SP_Type = MeasurementType.Unidad;
+            this.tbmJobWeight.SP_Type = MeasurementType.Poids;
             this.tbmJobWeight.SP_Type_Int = 1;
             this.tbmJobWeight.Size = new Size(0x7a, 20);
             this.tbmJobWeight.TabIndex = 6;

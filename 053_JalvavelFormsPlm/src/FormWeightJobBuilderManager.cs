@@ -1,3 +1,4 @@
+using Controls = ElnoRa;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

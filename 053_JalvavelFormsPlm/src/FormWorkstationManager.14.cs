@@ -141,7 +141,7 @@ namespace Jalvavel.Forms.Plm
                                 // The codes come from the distinct material code types in the
                                 // material type table. When that table is empty or has no usable
                                 // type, the default material code list is used instead.
-                                var matTypes = spTableMatType.Where(matTyp => !matTyp.MAT_TYP_COD_TYP.IsNullOrDbNull()).Select(matTyp => matTyp.MAT_TYP_COD_TYP.ToEnumType<MaterialCodeType>(MaterialCodeType.Undefined)).Distinct().ToList();
+                                var matTypes = spTableMatType.Where(matTyp => !matTyp.MAT_TYP_COD_TYP.IsNullOrDbNull()).Select(matTyp => matTyp.MAT_TYP_COD_TYP.ToEnumType<MaterialCodeType>(MaterialCodeType.Nothing)).Distinct().ToList();
                                 if (matTypes.Any())
                                 {
                                     materialCodes = new List<FncMaterialCode>();

@@ -1,4 +1,3 @@
-using Jalvavel.Forms.Base.Intelligence;
 
 namespace Jalvavel.Forms.Plm
 {

@@ -1,3 +1,4 @@
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using System;
 using System.Data;
 using System.IO;

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base.Exceptions;
 
 namespace Jalvavel.Forms.Plm

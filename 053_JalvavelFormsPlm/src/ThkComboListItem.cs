@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
@@ -33,7 +34,7 @@ namespace Jalvavel.Forms.Plm
       thkUnitConverter = new UnitConverter();
       thkUnitConverter.SP_Unite = Core.Base.Param.Unite;
       thkUnitConverter.SP_Type = Core.Base.Enums.MeasurementType.MASSE_METRIQUE;
-      thkUnitConverter.SP_separation_decimale = Core.Base.Enums.DecimalSeparator.POINT;
+      thkUnitConverter.SP_separation_decimale = Core.Base.Enums.DecimalSeparator.Point;
       // Thickness is shown with two decimals and a point separator, so 12.5 displays as "12.50"
       // followed by the unit label.
       thkUnitConverter.SP_Nb_Decimale = 2;

@@ -1,3 +1,4 @@
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 

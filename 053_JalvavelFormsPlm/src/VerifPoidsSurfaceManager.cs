@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Threading;
 using System.Threading;
-using ValvoNia.Base.Events;
 using System.ComponentModel;
 using ElnoRa.Data;
 using DevComponents.DotNetBar;

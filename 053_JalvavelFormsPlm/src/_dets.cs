@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using System.Collections.Generic;
 
@@ -26,7 +27,7 @@ namespace Jalvavel.Forms.Plm
         /// Undefined is only the field's starting value; the constructor always replaces it, so the
         /// level is fixed once the set is created.
         /// </summary>
-        private Core.Base.Enums.Level mLevel = Core.Base.Enums.Level.Undefined;
+        private Core.Base.Enums.Level mLevel = Core.Base.Enums.Level.Null;
 
         public SelectedElementLevel(Core.Base.Enums.Level level)
         {
@@ -214,12 +215,12 @@ namespace Jalvavel.Forms.Plm
         private void vOLCHECKPL1_Click(object sender, EventArgs e)
         {
             // The main button checks only the parts not yet checked.
-            this.OnCheckParts(Core.Base.Enums.CheckPartFilter.OnlyElementNotChecked);
+            this.OnCheckParts(Core.Base.Enums.CheckPartFilter.UncheckedParts);
         }
         private void vOLCHECKPL2_Click(object sender, EventArgs e)
         {
             // The drop-down entry checks all parts, whatever their state.
-            this.OnCheckParts(Core.Base.Enums.CheckPartFilter.AllElement);
+            this.OnCheckParts(Core.Base.Enums.CheckPartFilter.AllParts);
         }
 
 
@@ -245,7 +246,7 @@ namespace Jalvavel.Forms.Plm
         /// Lets code outside the toolbar start the same check as a click; with no argument it
         /// behaves like the main button.
         /// </summary>
-        public void RaiseCheckPart(ValvoNia.Base.Enums.CheckPartFilter filter = ValvoNia.Base.Enums.CheckPartFilter.OnlyElementNotChecked)
+        public void RaiseCheckPart(ValvoNia.Base.Enums.CheckPartFilter filter = ValvoNia.Base.Enums.CheckPartFilter.UncheckedParts)
         {
             this.OnCheckParts(filter);
         }
@@ -270,11 +271,11 @@ namespace Jalvavel.Forms.Plm
         /// Left empty on purpose: the labels are already translated by the text setters whenever
         /// they change.
         /// </summary>
-        void Controls.ICustomTradItem.DoTrad()
+        void ElnoRa.ICustomTradItem.DoTrad()
         {
         }
 
-        bool Controls.ICustomTradItem.TradSubItems
+        bool ElnoRa.ICustomTradItem.TradSubItems
         {
             get
             {

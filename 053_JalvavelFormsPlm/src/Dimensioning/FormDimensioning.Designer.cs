@@ -280,7 +280,7 @@ namespace Jalvavel.Forms.Plm.Dimensioning
             this.DockingExtender = this.dockExtender1;
             this.HelpId = 250;
             this.Name = "FormDimensioning";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Open;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Ouvert;
             this.Size = new System.Drawing.Size(957, 496);
             this.dockExtender1.GetSpDockProperties(this).ConfigSerializationName = "";
             this.dockExtender1.GetSpDockProperties(this).DockPanel = null;

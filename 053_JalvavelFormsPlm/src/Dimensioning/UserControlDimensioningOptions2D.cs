@@ -11,6 +11,7 @@ namespace Jalvavel.Forms.Plm.Dimensioning
     using System;
     using System.Drawing;
     using System.Windows.Forms;
+    using Traduction = ValvoNia.Base.Traduction;
 
     public partial class UserControlDimensioningOptions2D : SpUserControl
     {

@@ -6,7 +6,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.FbkEmployee;
 
 using ElnoRa.Data.Alridex.FbkEmployee;
 

@@ -5,7 +5,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using Jalvavel.Fnc.Tools;
 using Jalvavel.Forms.Plm.Actcut;
-using ZalneBex.Mac;
 using DevComponents.DotNetBar;
 using Jalvavel.Solrozo.Base.Enums;
 namespace Jalvavel.Forms.Plm.MachineTools

@@ -1,7 +1,6 @@
 using DevComponents.AdvTree;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ZalneBex.Mac;
 using Jalvavel.Forms.Plm.Actcut;
 namespace Jalvavel.Forms.Plm.MachineTools
 {

@@ -4,7 +4,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Hmi;
-using Jalvavel.Hmi.Plm;
 using ZalneBex.Plm;
 using Jalvavel.Processes.Plm;
 using System;

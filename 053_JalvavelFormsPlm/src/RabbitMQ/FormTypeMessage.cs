@@ -14,7 +14,6 @@ using DevComponents.DotNetBar;
 using NormeLin.Base;
 using NormeLin.Base.Enums;
 using NormeLin.Base.Messagerie;
-using DetailsView = ElnoRa.Data.DetailsView;
 using ComboBox = System.Windows.Forms.ComboBox;
 
 namespace Jalvavel.Forms.Plm.RabbitMQ

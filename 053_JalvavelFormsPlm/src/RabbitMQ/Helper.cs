@@ -38,15 +38,15 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             // Alarm and Message have their own icons; every other kind shows the information icon.
             if (alertType == MessageType.Alarm)
             {
-                icon = Resources.Alarms.ToBitmap();
+                icon = Properties.Resources.Alarms.ToBitmap();
             }
             else if (alertType == MessageType.Message)
             {
-                icon = Resources.Messages.ToBitmap();
+                icon = Properties.Resources.Messages.ToBitmap();
             }
             else
             {
-                icon = Resources.Informations.ToBitmap();
+                icon = Properties.Resources.Informations.ToBitmap();
             }
             // The colour value is cast straight into the DotNetBar alert colour, so both enums
             // must keep matching values.

@@ -3,7 +3,6 @@ using ElnoRa.Graphics;
 using ValvoNia.Base.Enums;
 using NormeLin;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.StatisticMarket.FL.GridDefinition;
 using Jalvavel.Hmi;
 using VelviLor;
 using System.ComponentModel;

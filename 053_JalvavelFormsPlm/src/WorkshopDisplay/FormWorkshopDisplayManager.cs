@@ -590,9 +590,9 @@ namespace Jalvavel.Forms.Plm.WorkshopDisplay
                                 // project names, so a renamed project shows its new name. Select
                                 // returns an empty array when the project is no longer in the
                                 // company, and indexing [0] then throws.
-                                DataRow[] lToReplace = _dtProjectNames.Select("PRJ_ID=" + p.Id.ToString()); ;
+                                DataRow[] lToReplace = _dtProjectNames.Select("PrjId=" + p.Id.ToString()); ;
 
-                                p.Name = lToReplace[0]["PRJ_NAM"].ToString();
+                                p.Name = lToReplace[0]["PrjName"].ToString();
                             }
 
                 if(oElement is WorkshopBalance)
@@ -600,9 +600,9 @@ namespace Jalvavel.Forms.Plm.WorkshopDisplay
                         if(((WorkshopProjectFilter)((WorkshopObjectWithFilter)((WorkshopBalance)oElement)).FilterParam).ProjectList.Count > 0)
                             foreach(Project p in ((WorkshopProjectFilter)((WorkshopObjectWithFilter)((WorkshopBalance)oElement)).FilterParam).ProjectList)
                             {
-                                DataRow[] lToReplace = _dtProjectNames.Select("PRJ_ID=" + p.Id.ToString()); ;
+                                DataRow[] lToReplace = _dtProjectNames.Select("PrjId=" + p.Id.ToString()); ;
 
-                                p.Name = lToReplace[0]["PRJ_NAM"].ToString();
+                                p.Name = lToReplace[0]["PrjName"].ToString();
                             }
             }
 

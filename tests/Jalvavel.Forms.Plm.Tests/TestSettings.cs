@@ -1,0 +1,4 @@
+using Xunit;
+
+// Mono's Windows Forms is not safe for windows made on several threads at once: the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
