@@ -2,18 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using SolrozoDataInput;
 using AgiModels;
 using ValvoNia.Base;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.DA;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Enums.Alm;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Helpers;
-using Jalvavel.Solrozo.Base.UI.Res.TXT;
 
 namespace Jalvavel.Solrozo.V310
 {
@@ -102,7 +97,7 @@ namespace Jalvavel.Solrozo.V310
                                         // Only nest results whose nested part matches a NesTnaID
                                         // in this batch are changed; all others are left as they
                                         // are.
-                                        NestdetUpdateInfo nestdetUpdateInfo = nnc.FirstOrDefault(nci => nci.NesTnaID == agiNestResult.nestedPart);
+                                        NestdetUpdateInfo nestdetUpdateInfo = nnc.FirstOrDefault(nci => nci.NedId == agiNestResult.nestedPart);
                                         if (nestdetUpdateInfo == null)
                                         {
                                             continue;
@@ -220,15 +215,15 @@ namespace Jalvavel.Solrozo.V310
                                         // with "NST" replaced by "N€" and ".agm" added.
                                         string offCutName = string.Concat(nestingName.Item2.Replace("NST", "N€"), ".agm");
 
-                                        bradavanMetOffcutPath.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetResulPath(), offCutName).ToList());
+                                        bradavanMetOffcutPath.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetResulPath(), offCutName).ToList());
                                         // When MetDeleteOffcuts is set, the offcut files that
                                         // start with the nesting name minus "NST" are also
                                         // gathered for deletion.
                                         if (Param.MetDeleteOffcuts)
                                         {
                                             string offCutPrefix = nestingName.Item2.Replace("NST", string.Empty);
-                                            bradavanMetOffcutPath.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), string.Concat(offCutPrefix, "*.agm")));
-                                            bradavanMetOffcutPath.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), string.Concat(offCutPrefix, ResourceLoader.GetSetting(16257))));
+                                            bradavanMetOffcutPath.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), string.Concat(offCutPrefix, "*.agm")));
+                                            bradavanMetOffcutPath.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), string.Concat(offCutPrefix, ResourceLoader.GetSetting(16257))));
                                         }
                                         foreach (string offCutFilePath in bradavanMetOffcutPath)
                                         {
@@ -256,10 +251,10 @@ namespace Jalvavel.Solrozo.V310
                                             // The date is read for every material with plate
                                             // nestings, but it is stamped only on the one that
                                             // matches this file.
-                                            string date = GetAgiFileDate(material);
+                                            DateTime date = GetAgiFileDate(material);
                                             if (string.Concat(metResulPath, material.GetFileName()) == agiFileStep0)
                                             {
-                                                material.PlateNestings.ForEach(pln => pln.MefGriPlaneNestingDate = date);
+                                                material.PlateNestings.ForEach(pln => pln.FileDateUTC = date);
                                             }
                                         }
                                     }

@@ -3,14 +3,13 @@ using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Nesting;
 using ValvoNia.Base;
+using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using ValvoNia.Base.Drawing;
 
 namespace Jalvavel.Solrozo.V310
 {
@@ -28,7 +27,7 @@ namespace Jalvavel.Solrozo.V310
 
                 // Matches files named with the job number followed by an underscore, so job 12
                 // does not pick up 120_x.btl.
-                var agiFile = Directory.GetFiles(agiOutputPath, string.Format("{0}_*.btl", nesBon));
+                var agiFile = System.IO.Directory.GetFiles(agiOutputPath, string.Format("{0}_*.btl", nesBon));
 
                 for (var idx = 0; idx < agiFile.Length; idx++)
                 {
@@ -39,7 +38,7 @@ namespace Jalvavel.Solrozo.V310
                         continue;
 
 
-                    Log.WriteLog(LogEventType.TraceDebug, "Loading Agi " + f);
+                    Log.WriteLog(LogEventType.Debug, "Loading Agi " + f);
 
 
                     LoadAgiRin(f);
@@ -76,7 +75,7 @@ namespace Jalvavel.Solrozo.V310
                     }
                 }
 
-                Log.WriteLog(LogEventType.TraceDebug, "Agi loading success");
+                Log.WriteLog(LogEventType.Debug, "Agi loading success");
 
             }
             catch (Exception ex)

@@ -4,15 +4,6 @@ using System.Collections.Generic;
 using AgiModels;
 using System.IO;
 using ValvoNia.Base;
-using Jalvavel.Solrozo.Base.Integration;
-using Jalvavel.Solrozo.Base.Progresses;
-using Jalvavel.Solrozo.Base.DatabaseOperationHelpers;
-using Jalvavel.Solrozo.Base.Batch;
-using ValvoNia.Base.Database;
-using Jalvavel.Solrozo.Base.Commons;
-using static SP.D2.NET2.CVSelectiveD2Worker;
-using static SP.D2.NET2.CVDesignedD2Worker;
-using SP.D2.NET2;
 
 namespace Jalvavel.Solrozo.V310
 {

@@ -41,7 +41,7 @@ namespace Jalvavel.Solrozo.V310
                                 {
                                     // Only the first stock plate with the old number is used. If
                                     // none exists, the format is left unchanged.
-                                    StockPlate stockPlateSearch = md.StockPlates.FirstOrDefault(p => p.FormatId == currentOldFormatId);
+                                    StockPlate stockPlateSearch = md.StockPlates.FirstOrDefault(p => p.Id == currentOldFormatId);
                                     if (stockPlateSearch != null)
                                     {
                                         ChangeAgiFormatToNewAgiFormat(format, stockPlateSearch, GetFormatKey(format.Key, context.FormatKeys));

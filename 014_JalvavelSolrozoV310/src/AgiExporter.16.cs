@@ -37,7 +37,7 @@ namespace Jalvavel.Solrozo.V310
                 {
                     if (context.Format.Count > 0)
                     {
-                        Log.Add(LogEventType.Initialisation, context.Format.Count + " NewFormat");
+                        Log.WriteLog(LogEventType.Info, context.Format.Count + " NewFormat");
                         foreach (StockPlate sp in md.StockPlates)
                         {
                             foreach (AgiFormat format in context.Format)

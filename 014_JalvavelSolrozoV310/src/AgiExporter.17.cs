@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 
-using Jalvavel.Collections;
 using Jalvavel.Solrozo.Base;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;

@@ -1,4 +1,3 @@
-using IWshRuntimeLibrary;
 using Nester;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
@@ -24,7 +23,7 @@ namespace Jalvavel.Solrozo.V310
         {
             if (platenestings != null && platenestings.Count > 0)
             {
-                Nester.Document document = null;
+                global::Nester.Document document = null;
                 bool isAgiOpen = false;
                 string clampFilePath = Path.Combine(SolrozoPathHelper.GetMetRscPath(), agiFileName, SolrozoConstants.Agi.Clamp_Template_Name + "." + SolrozoConstants.Fileexntension.json);
                 Ani.clampTemplate clampTemplate = null;
@@ -78,9 +77,9 @@ namespace Jalvavel.Solrozo.V310
             }
         }
 
-        bool OpenDocument(string agiFilePath, out Nester.Document document)
+        bool OpenDocument(string agiFilePath, out global::Nester.Document document)
         {
-            document = (Nester.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("1E007443-628C-4D7A-8452-CF65F80F1FDC")));
+            document = (global::Nester.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("1E007443-628C-4D7A-8452-CF65F80F1FDC")));
             // Saves and closes whatever this COM instance already has open. The exception when
             // nothing is open is ignored.
             try // Close Agi if any open 
@@ -120,15 +119,15 @@ namespace Jalvavel.Solrozo.V310
             context.NestingDocumentSetPartToPartGaps(md.StandardGap, md.CommonCutGap, md.SkeletonGap, 0);
             NestingDocumentSynchronize(context.GetApplicationObject);
             if(md.PlateNestings != null)
-                md.PlateNestings.ForEach(plate => { plate.Stage = SolrozoConstants.PlateNesting.NestingStage.INITIAL; });
+                md.PlateNestings.ForEach(plate => { plate.Stage = SolrozoConstants.PlateNesting.NestingStage.Standby; });
             SaveAgiRin(true, agiFilePath);
 
             //Save Agi Data
             if(md.PlateNestings != null) { 
                 // The date is read after SaveAgiRin, so every plate gets the stamp of the saved
                 // file.
-                string agistr = GetAgiFileDate(md);
-                md.PlateNestings.ForEach(plate => { plate.NestingFileDate = agistr; });
+                DateTime agistr = GetAgiFileDate(md);
+                md.PlateNestings.ForEach(plate => { plate.FileDateUTC = agistr; });
             }
         }
         #endregion

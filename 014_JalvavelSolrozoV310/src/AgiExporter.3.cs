@@ -1,7 +1,6 @@
 using AgiModels;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
-using Jalvavel.Solrozo.Base.Extensions;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -152,7 +151,7 @@ namespace Jalvavel.Solrozo.V310
 
                 // Every plate nesting of the material, old and new, gets the current agi file
                 // date.
-                materialData.PlateNestings.ForEach(pn => { pn.AgiFileDate = agiFileDate; });
+                materialData.PlateNestings.ForEach(pn => { pn.FileDateUTC = agiFileDate; });
             }
         }
 

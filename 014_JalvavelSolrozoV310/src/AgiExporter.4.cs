@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using Jalvavel.Solrozo.Base.Applications;
-using Jalvavel.Solrozo.Base.Applications.Dpr;
-using Jalvavel.Solrozo.Base.BossTyping;
 using Jalvavel.Solrozo.Base.Model;
 
 namespace Jalvavel.Solrozo.V310

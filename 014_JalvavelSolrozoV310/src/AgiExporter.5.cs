@@ -45,7 +45,7 @@ namespace Jalvavel.Solrozo.V310
                                     // the nesting's FormatKey. The first record returned is
                                     // assumed to exist and supplies the format key and the
                                     // fallback name below.
-                                    List<PlateNesting> newPlateNestings = ReadPlateNestings(agiPlateNesting, ConvertFormat(context.formats[agiPlateNesting.FormatKey]), forceExplode);
+                                    List<PlateNesting> newPlateNestings = CreatePlateNestings(agiPlateNesting, FormatToStockPlate(context.formats[agiPlateNesting.FormatKey]), forceExplode);
                                     currentPlateNestings.AddRange(newPlateNestings);
                                     addedFormats.Add(newPlateNestings[0].FormatKey);
 
@@ -90,7 +90,7 @@ namespace Jalvavel.Solrozo.V310
                                     {
                                         if (p.StockPlates != null)
                                         {
-                                            p.StockPlates.Remove(p.StockPlates.Find(s => s.FormatKey == formatKey));
+                                            p.StockPlates.Remove(p.StockPlates.Find(s => s.FormatReference == formatKey));
                                         }
                                         context.formats.Remove(formatKey);
                                     }

@@ -44,7 +44,7 @@ namespace Jalvavel.Solrozo.V310
                         {
                             // A new nesting engine document is created through COM for every
                             // material, by class id.
-                            Nester.Document nesterDocument = (Nester.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("25273EDE-D2C6-4C87-9E0B-30375486E77F")));
+                            global::Nester.Document nesterDocument = (global::Nester.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("25273EDE-D2C6-4C87-9E0B-30375486E77F")));
                             if (doNesterOptimize)
                             {
                                 // The file is opened without its nestings so the optimizer
@@ -115,7 +115,7 @@ namespace Jalvavel.Solrozo.V310
                                                     // Picks the first stock plate of the same material
                                                     // type whose width, length and thickness are all at
                                                     // least those of the nesting's plate.
-                                                    StockPlate stockPlate = material.StockPlates.FirstOrDefault(d => (d.MaterialType == plateNesting.StockPlate.MaterialType) && (CoreUtils.FloatAboveOrEqual(d.Width, plateNesting.StockPlate.Width)) && (CoreUtils.FloatAboveOrEqual(d.Length, plateNesting.StockPlate.Length)) && (CoreUtils.FloatAboveOrEqual(d.Thickness, plateNesting.StockPlate.Thickness)));
+                                                    StockPlate stockPlate = material.StockPlates.FirstOrDefault(d => (d.MaterialId == plateNesting.StockPlate.MaterialId) && (CoreUtils.FloatAboveOrEqual(d.Width, plateNesting.StockPlate.Width)) && (CoreUtils.FloatAboveOrEqual(d.Length, plateNesting.StockPlate.Length)) && (CoreUtils.FloatAboveOrEqual(d.Thickness, plateNesting.StockPlate.Thickness)));
                                                     if (stockPlate != null)
                                                     {
                                                         base.UpdateAgiNestingFormatInfos((object)agiNesting, stockPlate);
@@ -129,7 +129,7 @@ namespace Jalvavel.Solrozo.V310
                                             // The sub-category is written only when a code type is
                                             // set; the category is always written, as a single
                                             // character.
-                                            if (material.MaterialCodeTyp != MaterialCodeType.NONE)
+                                            if (material.MaterialCodeTyp != MaterialCodeType.Nothing)
                                             {
                                                 agiNesting.NestInfos.SetFieldValue("SIS_SOUSCATEGORIE", (int)material.MaterialCodeTyp);
                                             }

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Jalvavel.Solrozo.Base.Applications;
-using Jalvavel.Solrozo.Base.Applications.Electron;
-using Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
-using Jalvavel.Solrozo.Base.Misc;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
 using Jalvavel.Solrozo.Base.Model;
 
 namespace Jalvavel.Solrozo.V310
@@ -31,12 +29,12 @@ namespace Jalvavel.Solrozo.V310
 
 						plateNesting.Key = stage.Key;
 						plateNesting.Name = stage.DisplayName;
-						plateNesting.Stage = this.GetNestingStage(stage);
+						plateNesting.Stage = (Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage)this.AgiNestingStage(stage);
 						// A null lead cut count leaves the record's value unset.
 						if (stage.LeadCutNumber != null)
 							plateNesting.LeadCutNumber = stage.LeadCutNumber ?? 0;
 
-						List<GenericTool> turretToolList = GetStageTools(stage);
+						List<GenericTool> turretToolList = ReadAgiNestingToolings(stage);
 
 						// With no tools, the turret tool list is left unassigned rather than
 						// empty.
@@ -46,7 +44,7 @@ namespace Jalvavel.Solrozo.V310
 
 							plateNesting.TurretToolList.AddRange(turretToolList);
 						}
-						List<PlateNestingInfos> StagePartInfos = GetStagePartInfos(stage);
+						List<PlateNestingInfos> StagePartInfos = GetPlateNestingInfos(stage);
 
 						// Part placements are likewise assigned only when at least one exists.
 						if (StagePartInfos != null && StagePartInfos.Count > 0)

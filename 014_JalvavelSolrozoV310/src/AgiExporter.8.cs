@@ -14,13 +14,11 @@ using ValvoNia.Base;
 
 using ValvoNia.Base.Enums;
 
-using Jalvavel.Solrozo.Base.Managers;
 
 using Jalvavel.Solrozo.Base.Helpers;
 
 using Jalvavel.Solrozo.Base.Model;
 
-using Jalvavel.Solrozo.Base.Db;
 
 
 
@@ -139,7 +137,7 @@ namespace Jalvavel.Solrozo.V310
 
                                     {
 
-                                        plateNesting.AgiJobFilePath = agiFileDate;
+                                        plateNesting.FileDateUTC = agiFileDate;
 
                                     });
 

@@ -4,11 +4,9 @@ using System.IO;
 using System.Linq;
 using AgiModels;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.Agi;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Base.Intermediaire;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -32,7 +30,7 @@ namespace Jalvavel.Solrozo.V310
 
                 // When the existing file cannot be updated in place, it is closed, deleted and
                 // rebuilt from the material data, and no incremental step below runs.
-                if (this.MustRecreateAgi(materialData, context))
+                if (this.IsPlateParamsModified(materialData, context))
                 {
                     DisposeAgiRin();
                     if (SolrozoHelper.TryDeleteFile(filename)) Log.WriteLog(LogEventType.Warning, $"{Strings.MsgCantDeleteFile}{filename}", "", "");
@@ -42,7 +40,7 @@ namespace Jalvavel.Solrozo.V310
 
                 // The returned keys are the parts to withdraw from the file; null or empty means
                 // nothing is withdrawn and only the nesting infos are refreshed.
-                List<string> partsInAgi = FetchPartsInAgi(materialData, context, materialData.NestParts, mefId);
+                List<string> partsInAgi = GetListPartParamsModified(materialData, context, materialData.NestParts, mefId);
                 if (partsInAgi != null && partsInAgi.Count > 0)
                 {
                     List<string> partKeyRemoveToAdd = new List<string>();
@@ -90,7 +88,7 @@ namespace Jalvavel.Solrozo.V310
                     {
                         // Withdrawn parts get a used quantity of zero so they count as fully
                         // available again.
-                        NestPart nestPart = materialData.NestParts.Find(np => np.Key == partKey);
+                        NestPart nestPart = materialData.NestParts.Find(np => np.NestdetId.ToString() == partKey);
                         if (nestPart != null)
                             nestPart.UsedQuantity = 0;
 
@@ -114,9 +112,9 @@ namespace Jalvavel.Solrozo.V310
                     {
                         // Without withdrawn parts, every nesting is still tagged with the
                         // generation method, material family and profile category.
-                        nest.NestInfos.SetFieldValue(SolrozoConstants.DPR_GENERATION_METHOD, dprGenerationMethod);
-                        nest.NestInfos.SetFieldValue(SolrozoConstants.DPR_MATERIAL_FAMILY, materialData.MaterialCodeTyp);
-                        nest.NestInfos.SetFieldValue(SolrozoConstants.DPR_PROFILE_CATEGORY, ((char)materialData.ProfileCategory).ToString());
+                        nest.NestInfos.SetFieldValue(SolrozoConstants.NestingFields.PlmDprMethod, dprGenerationMethod);
+                        nest.NestInfos.SetFieldValue(SolrozoConstants.NestingFields.MaterialCodTyp, materialData.MaterialCodeTyp);
+                        nest.NestInfos.SetFieldValue(SolrozoConstants.NestingFields.ProfileCat, ((char)materialData.ProfileCategory).ToString());
                     }
                 }
 
@@ -137,7 +135,7 @@ namespace Jalvavel.Solrozo.V310
                     foreach (var agiPart in agiPartSet1)
                     {
                         //Finds the matching NestPart
-                        NestPart np = materialData.NestParts.Find(n => n.Key == agiPart.Key);
+                        NestPart np = materialData.NestParts.Find(n => n.NestdetId.ToString() == agiPart.Key);
                         if (np != null)
                         {
                             agiPart.SetGaps(np.GapType, np.GapLeft, np.GapRight, np.GapBottom, np.GapTop);
@@ -193,7 +191,7 @@ namespace Jalvavel.Solrozo.V310
                     {
                         // New parts are written into the existing part set with the current mef
                         // id.
-                        SaveAgiParts(context.PartSet, oNestPartSaved, mefId);
+                        AddParts(context.PartSet, oNestPartSaved, mefId);
                     }
                     #endregion
                 }
@@ -221,7 +219,7 @@ namespace Jalvavel.Solrozo.V310
                                 if (initialQty != format.QtyInit)
                                     format.QtyInit = initialQty;
 
-                                UpdateAgiFormatInfos(format, stockPlate, GetFormatNestings(format.Key, context.AgiNestings));
+                                UpdateAgiFormatInfos(format, stockPlate, FindNestings(format.Key, context.AgiNestings));
                                 break;
                             }
                         }
@@ -233,7 +231,7 @@ namespace Jalvavel.Solrozo.V310
                     }
 
                     if (selectedStockPlates.Count > 0)
-                        CreateAgiFormats(context.AgiFormats, selectedStockPlates);
+                        AddFormats(context.AgiFormats, selectedStockPlates);
 
                     foreach (AgiFormat format in context.AgiFormats)
                     {
@@ -267,19 +265,19 @@ namespace Jalvavel.Solrozo.V310
                                 // The order number is written only when the plate has one, so an
                                 // existing value is not blanked.
                                 if (!string.IsNullOrEmpty(solrozo.StockPlate.Commande))
-                                    agiNesting.NestInfos.SetFieldValue(SolrozoConstants.AL_NEST_ORDER_NUMBER, solrozo.StockPlate.Commande);
+                                    agiNesting.NestInfos.SetFieldValue(SolrozoConstants.NestingFields.Commande, solrozo.StockPlate.Commande);
                             }
 
                             // A bundle id of zero means no bundle and leaves the field untouched.
                             if (solrozo.BundleId != 0)
-                                agiNesting.NestInfos.SetFieldValue(SolrozoConstants.NEST_BUNDLE, solrozo.BundleId);
+                                agiNesting.NestInfos.SetFieldValue(SolrozoConstants.NestingFields.BundleId, solrozo.BundleId);
 
                             if (barIdts != null && barIdts.Count > 0)
                             {
                                 // Tag ids are keyed by nesting name; nestings without an entry
                                 // keep their current tag.
                                 if (barIdts.ContainsKey(agiNesting.Name))
-                                    agiNesting.NestInfos.SetFieldValue(SolrozoConstants.NEST_TAG_ID, barIdts[agiNesting.Name]);
+                                    agiNesting.NestInfos.SetFieldValue(SolrozoConstants.NestingFields.Number, barIdts[agiNesting.Name]);
                             }
                         }
                     }
@@ -293,7 +291,7 @@ namespace Jalvavel.Solrozo.V310
                 if (materialData.PlateNestings != null)
                 {
                     // Nom de l'AGI + date de modification
-                    string agiFileDate = GetAgiFileDate(materialData);
+                    DateTime agiFileDate = GetAgiFileDate(materialData);
                     // Award names use the file name and modification date, plus the plate nesting
                     // id.
                     materialData.PlateNestings.ForEach(pn =>
@@ -303,7 +301,7 @@ namespace Jalvavel.Solrozo.V310
                         // An award name already present is kept; only an empty one is filled in.
                         if (agiNesting["AWARD_NAME"].IsNullOrEmpty())
                         {
-                            agiNesting.NestInfos.SetFieldValue("AWARD_NAME", string.Format(Constants.AWARD_NAME, agiFileDate, pn.Id));
+                            agiNesting.NestInfos.SetFieldValue("AWARD_NAME", string.Format(Constants.AWARD_NAME, agiFileDate, pn.BarId));
                         }
                     });
                 }

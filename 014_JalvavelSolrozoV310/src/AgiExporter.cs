@@ -24,7 +24,7 @@ namespace Jalvavel.Solrozo.V310
         /// <summary>
         /// 版本。
         /// </summary>
-        public override ActcutVersion Version => ActcutVersion.V310;
+        public override ActcutVersion Version => ActcutVersion.Actcut310;
 
         /// <summary>
         /// AGI应用对象。

@@ -1,6 +1,5 @@
 using System;
 
-using Jalvavel.Base;
 using Jalvavel.Solrozo.Base;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -21,7 +20,7 @@ namespace Jalvavel.Solrozo.V310
   /// <summary>
   /// Fixed to V310, the release this viewer belongs to.
   /// </summary>
-  public override ActcutVersion Version { get { return ActcutVersion.V310; } }
+  public override ActcutVersion Version { get { return ActcutVersion.Actcut310; } }
 
   #endregion
 

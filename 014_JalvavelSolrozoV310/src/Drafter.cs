@@ -6,7 +6,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using ActCut;
 using Drafter;
-using Jalvavel.Solrozo.Base.SolrozoConstants;
+using static Jalvavel.Solrozo.Base.SolrozoConstants;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
@@ -16,6 +16,9 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using DrafterToolType = Drafter.ToolType;
 using ToolType = ValvoNia.Base.Enums.ToolType;
+using ToolingType = Drafter.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Solrozo.V310
 {
@@ -51,7 +54,7 @@ namespace Jalvavel.Solrozo.V310
 		{
 			get
 			{
-				return ActcutVersion.v310;
+				return ActcutVersion.Actcut310;
 			}
 		}
 
@@ -123,12 +126,12 @@ namespace Jalvavel.Solrozo.V310
 				{
 					switch (fix.Usinage)
 					{
-						case Usinage.TravailMecanise:
+						case Usinage.Aucun:
 
 							FixCutHoleTool(fix);
 
 							break;
-						case Usinage.Taraudage:
+						case Usinage.Coupe:
 							if (!string.IsNullOrEmpty(fix.RunSpBasic))
 							{
 								if (!string.IsNullOrEmpty(fix.PartComment))
@@ -150,7 +153,7 @@ namespace Jalvavel.Solrozo.V310
 							}
 
 							break;
-						case Usinage.Max:
+						case Usinage.Chanfrein:
 							if (!string.IsNullOrEmpty(fix.MillChamfer))
 							{
 								DrafterRunSPMacro(fix.MillChamfer, fix.WsName);
@@ -179,7 +182,7 @@ namespace Jalvavel.Solrozo.V310
 							{
 								switch (fix.Tool.Type)
 								{
-									case ToolType.Punch:
+									case ToolType.Punching:
 										FixPunchTools(fix);
 										break;
 									case ToolType.Milling:
@@ -323,15 +326,15 @@ namespace Jalvavel.Solrozo.V310
 					if (dprFix.HoleDepth == 0)
 					{
 						double holeDiameter = 0;
-						// holeDiameter is an output of GetPreTrou. It is the pre-drill diameter,
+						// holeDiameter is an output of GetTypePreTrou. It is the pre-drill diameter,
 						// and it is also the tapping diameter looked up in the tool list.
-						var preTroue = (MacroHMill.PreTrouType)iRscEditor.GetPreTrou(toolClass, out holeDiameter);
+						var preTroue = (MacroHMill.PreTrouType)iRscEditor.GetTypePreTrou(toolClass, out holeDiameter);
 
-						if (preTroue == MacroHMill.PreTrouType.Foret)
+						if (preTroue == MacroHMill.PreTrouType.CutBefore)
 						{
 							CreatePreDrillHoles(holeDiameter, objectCollection);
 						}
-						else if (preTroue == MacroHMill.PreTrouType.Fraisage)
+						else if (preTroue == MacroHMill.PreTrouType.Drill)
 						{
 							// A milled pre-hole needs a tool list that holds a tapping tool of
 							// that diameter. Without one, no pre-hole is made and no message is

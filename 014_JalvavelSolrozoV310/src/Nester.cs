@@ -1,6 +1,5 @@
 using Jalvavel.Solrozo.Base.Applications;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Helpers;
 
 namespace Jalvavel.Solrozo.V310
 {
@@ -14,7 +13,7 @@ namespace Jalvavel.Solrozo.V310
         /// <summary>
         /// Version selects which installed suite this adapter resolves against.
         /// </summary>
-        public override ActcutVersion Version => ActcutVersion.JetCut_3_10;
+        public override ActcutVersion Version => ActcutVersion.Actcut310;
 
         public Nester()
         {

@@ -10,7 +10,7 @@ namespace Jalvavel.Solrozo.V310
     internal class ProtectionManagerApi : ProtectionManagerApiApplication
     {
         public override string ExeName => "SolrozoProtectionManagerApi.dll";
-        public override ActcutVersion Version => ActcutVersion.JetCut_3_10;
+        public override ActcutVersion Version => ActcutVersion.Actcut310;
 
         public override SolrozoLicenceInfosList GetSolrozoLicenceInfos()
         {

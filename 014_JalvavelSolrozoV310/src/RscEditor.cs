@@ -10,7 +10,7 @@ using ValvoNia.Base.Enums;
 
 namespace Jalvavel.Solrozo.V310
 {
-	internal class RscEditor : RscEditorApplication
+	internal partial class RscEditor : RscEditorApplication
 	{
         #region RscEditor specific
         private ARsc34.ActcutRsc actcutRsc;
@@ -25,7 +25,7 @@ namespace Jalvavel.Solrozo.V310
 
 		public override ActcutVersion Version
 		{
-            get { return ActcutVersion.ACTCUT31_V310; }
+            get { return ActcutVersion.Actcut310; }
 		}
 
 		#region RscEditor specific
@@ -153,12 +153,12 @@ namespace Jalvavel.Solrozo.V310
 		{
             ToolType? tooltype = plmTool.Type;
             
-            ToolType toolType = tooltype ?? ToolType.NONE;
+            ToolType toolType = tooltype ?? ToolType.Unknow;
 
 			Object toolSelected = null;
 			// A tool with no type is never looked up, so the resource database is not opened for
 			// it.
-			if (toolType == ToolType.NONE)
+			if (toolType == ToolType.Unknow)
 				return toolSelected;
 			InitializeRscEditor();
 			// Get techno

@@ -13,6 +13,6 @@ namespace Jalvavel.Solrozo.V310
         /// <summary>
         /// Ties this launcher to release 3.10.
         /// </summary>
-        public override ActcutVersion Version => ActcutVersion.Value310;
+        public override ActcutVersion Version => ActcutVersion.Actcut310;
     }
 }

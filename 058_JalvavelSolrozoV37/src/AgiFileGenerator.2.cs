@@ -30,7 +30,7 @@ namespace Jalvavel.Solrozo.V37
             }
             catch (Exception sp)
             {
-                Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Error, "AgiFileGenerator.CreateAgiFiles-> Error in connection.Initialize" +
+                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "AgiFileGenerator.CreateAgiFiles-> Error in connection.Initialize" +
                     Environment.NewLine + "WsName = {0}" + Environment.NewLine + "Thickness = {1} " +
                     Environment.NewLine + "MaterialCode = {2}", "", "");
                 throw sp;

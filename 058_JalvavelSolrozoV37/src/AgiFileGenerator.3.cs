@@ -123,7 +123,7 @@ namespace Jalvavel.Solrozo.V37
             // A null plate list skips the stage reset but still saves the material and gaps.
             if (md.PlateNestings != null)
             {
-                md.PlateNestings.ForEach(plate => plate.Stage = NestingStage.NotNesting);
+                md.PlateNestings.ForEach(plate => plate.Stage = NestingStage.Standby);
             }
 
             // Plates are reset to NotNesting before the save, so the saved file holds the reset

@@ -2,7 +2,6 @@ using AgiModel;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Settings.Miscellaneous;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
@@ -113,14 +112,14 @@ namespace Jalvavel.Solrozo.V37
                     }
                 }
             }
-            SaveAgiRin(requestAgiWidget: true);
+            SaveAgiRin(true);
             if (materialData.PlateNestings != null)
             {
-                string agiFileDate = GetAgiFileDate(materialData);
+                var agiFileDate = GetAgiFileDate(materialData);
                 // Every plate, old and merged, gets the same file date read after the save.
                 materialData.PlateNestings.ForEach(delegate(PlateNesting plate)
                 {
-                    plate.AgiFileDate = agiFileDate;
+                    plate.FileDateUTC = agiFileDate;
                 });
             }
         }

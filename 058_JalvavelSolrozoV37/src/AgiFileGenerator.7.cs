@@ -107,7 +107,7 @@ namespace Jalvavel.Solrozo.V37
                                                 agiNesting.NestInfos.SetFieldValue("BUNDLE", plateNesting.BundleId);
                                             // ALL is not a single steel type, so STEEL_TYPE is
                                             // written only for a specific material code.
-                                            if (materialData.MaterialCodeTyp != MaterialCodeType.ALL)
+                                            if (materialData.MaterialCodeTyp != MaterialCodeType.All)
                                                 agiNesting.NestInfos.SetFieldValue("STEEL_TYPE", (int)materialData.MaterialCodeTyp);
                                             agiNesting.NestInfos.SetFieldValue("PROFIL_TYPE", ((char)materialData.ProfileCategory).ToString());
                                         }

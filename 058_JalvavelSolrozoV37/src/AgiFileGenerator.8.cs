@@ -248,15 +248,15 @@ namespace Jalvavel.Solrozo.V37
                                         List<string> metFilesToDel = new List<string>();
                                         //Update tpl id: replace HFJO par *
                                         var metFilePattern = tplDel.Item2.Replace("HFJO", "*") + ".met";
-                                        metFilesToDel.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetResulPath(), metFilePattern).ToList());
+                                        metFilesToDel.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetResulPath(), metFilePattern).ToList());
                                         //Remove Offcut files
                                         if (Param.MetDeleteOffcuts)
                                         {
                                             // Offcut files are matched on the name with the marker
                                             // stripped, followed by any suffix.
                                             string tplDelRaw = tplDel.Item2.Replace("HFJO", string.Empty);
-                                            metFilesToDel.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), tplDelRaw + "*.*mf1"));
-                                            metFilesToDel.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), tplDelRaw + "*.*bradavan"));
+                                            metFilesToDel.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), tplDelRaw + "*.*mf1"));
+                                            metFilesToDel.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), tplDelRaw + "*.*bradavan"));
                                         }
 
                                         foreach (string currentMetPath in metFilesToDel)
@@ -297,7 +297,7 @@ namespace Jalvavel.Solrozo.V37
                                             {
                                                 // Only plates of the material mapped to this file
                                                 // receive the new file date.
-                                                currentMatData.PlateNestings.ForEach(plateNesting => plateNesting.AgiFileDate = agiFileDate);
+                                                currentMatData.PlateNestings.ForEach(plateNesting => plateNesting.FileDateUTC = agiFileDate);
                                             }
 
 

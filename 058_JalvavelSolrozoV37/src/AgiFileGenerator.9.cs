@@ -15,16 +15,16 @@ namespace Jalvavel.Solrozo.V37
         /// </summary>
         /// <param name="nesBon">Nest number</param>
         /// <param name="agiOutputPath">Path where is AGI's location</param>
-        public override Jalvavel.Solrozo.Base.Model.PartsUsedInAgi GetPartsUsedInAgi(int nesBon, string agiOutputPath, string agiFileName = null)
+        public override Jalvavel.Solrozo.Base.PartsUsedInAgi GetPartsUsedInAgi(int nesBon, string agiOutputPath, string agiFileName = null)
         {
             // The result is built even when no file matches, so an empty folder yields an empty
             // usage list rather than null.
-            var partsUsed = new Jalvavel.Solrozo.Base.Model.PartsUsedInAgi(agiFileName);
+            var partsUsed = new Jalvavel.Solrozo.Base.PartsUsedInAgi(agiFileName);
             try
             {
                 // The pattern matches any name starting with the nest number, so nest 12 also
                 // picks up files of nest 123.
-                var agiFiles = Directory.GetFiles(agiOutputPath, nesBon + "*.amg");
+                var agiFiles = System.IO.Directory.GetFiles(agiOutputPath, nesBon + "*.amg");
                 for (var p = 0; p < agiFiles.Length; p++)
                 {
                     var agiFile = agiFiles[p];
@@ -34,7 +34,7 @@ namespace Jalvavel.Solrozo.V37
                     {
                         continue;
                     }
-                    Log.WriteLog(ValvoNia.Base.Enums.LogEventType.SaveLogEvent, "Procesing AGI: " + agiFile, "", "");
+                    Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, "Procesing AGI: " + agiFile, "", "");
 
                     LoadAgiRin(agiFile);
                     // LoadAgiRin reports failure only through connection; a file that did not load
@@ -98,7 +98,7 @@ namespace Jalvavel.Solrozo.V37
                     }
                 }
 
-                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.SaveLogEvent, "END PartsUsedInAgi", "", "");
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, "END PartsUsedInAgi", "", "");
             }
             catch (Exception ex)
             {

@@ -10,16 +10,16 @@ namespace Jalvavel.Solrozo.V37
 {
     internal partial class AgiFileGenerator : AgiApplication
     {
-        object connection ;
+        dynamic connection ;
         #region properties
         /// <summary>
         /// ExeName returns null for this version.
         /// </summary>
         public override string ExeName => null;
 
-        public override ActcutVersion Version => ActcutVersion.V37;
+        public override ActcutVersion Version => ActcutVersion.Actcut37;
 
-        protected object Document { get => connection; }
+        protected dynamic Document { get => connection; }
         #endregion
 
         #region methods

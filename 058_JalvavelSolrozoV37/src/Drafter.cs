@@ -20,7 +20,7 @@ namespace Jalvavel.Solrozo.V37
 		private global::Drafter.Document _drafterApp;
 		private global::Drafter.Contours _contours;
 		public override string ExeName { get { return "ARsc34Auto.exe"; } }
-		public override ActcutVersion Version { get { return ActcutVersion.V37; } }
+		public override ActcutVersion Version { get { return ActcutVersion.Actcut37; } }
 		private void DisposeDrafter()
 		{
 			try
@@ -113,7 +113,7 @@ namespace Jalvavel.Solrozo.V37
 									else
 										FixTools(dprFix);
 									continue;
-								case ToolType.Unknown:// CutHole cas d'un usinage brut
+								case ToolType.Unknow:// CutHole cas d'un usinage brut
 									if (!dprFix.IsContourInline)
 										continue;
 									FixCutHoleTool(dprFix);

@@ -12,6 +12,6 @@ namespace Jalvavel.Solrozo.V37
     {
         public override string ExeName { get { return "PathfinderRelease.exe"; } }
 
-        public override ActcutVersion Version => ActcutVersion.V37;
+        public override ActcutVersion Version => ActcutVersion.Actcut37;
     }
 }

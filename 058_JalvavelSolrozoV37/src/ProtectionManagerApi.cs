@@ -9,11 +9,11 @@ using System.IO;
 
 namespace Jalvavel.Solrozo.V37
 {
-    class ProtectionManagerApi : ProtectionManagerApiApplication
+    partial class ProtectionManagerApi : ProtectionManagerApiApplication
     {
         public override string ExeName { get { return "ProtectionManagerRelease.exe"; } }
 
-        public override ActcutVersion Version => ActcutVersion.V39;
+        public override ActcutVersion Version => ActcutVersion.Actcut39;
 
         public override SolrozoLicenceInfosList GetSolrozoLicenceInfos()
         {

@@ -13,11 +13,11 @@ namespace Jalvavel.Solrozo.V37
     /// <summary>
     /// Description of RscEditor.
     /// </summary>
-    internal class RscEditor : RscEditorApplication
+    internal partial class RscEditor : RscEditorApplication
     {
         public override string ExeName => $"ARsc{(int)Version}";
 
-        public override ActcutVersion Version => ActcutVersion.V37;
+        public override ActcutVersion Version => ActcutVersion.Actcut37;
 
         #region RscEditorElements
         private ActcutRsc _actcutRscObject;
@@ -157,13 +157,13 @@ namespace Jalvavel.Solrozo.V37
         public override object GetToolClass(GenericTool plmTool)
         {
             ToolType? toolType = null;
-            ToolType type = ToolType.None;
+            ToolType type = ToolType.Unknow;
 
             object o = null;
 
             toolType = plmTool.Type;
-            type = toolType.GetValueOrDefault(ToolType.None);
-            if (type == ToolType.None) { return o; }
+            type = toolType.GetValueOrDefault(ToolType.Unknow);
+            if (type == ToolType.Unknow) { return o; }
 
             InitializeRscEditor();
             if (_activeTechnoObject != null)
@@ -319,7 +319,7 @@ namespace Jalvavel.Solrozo.V37
             // parameter, or uses an unknown mode.
             if (actTool is ARsc34.Tool tool)
             {
-                ARsc34.Parameter param = tool[SolrozoConstants.MacroHMill.PPCParam.PPCParamPreTrou];
+                ARsc34.Parameter param = tool[SolrozoConstants.MacroHMill.PPCParam.TypePreTrou];
                 if (param != null)
                 {
                     int retour = Convert.ToInt32(param.GetValue());
@@ -337,7 +337,7 @@ namespace Jalvavel.Solrozo.V37
 
                         case 2:
                             // PPCPT_WITH_TOOLS
-                            paramD = tool[SolrozoConstants.MacroHMill.PPCParam.PPCParamDiametrePreTrou];
+                            paramD = tool[SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou];
                             break;
                     }
 

@@ -147,7 +147,7 @@ namespace Jalvavel.Solrozo.V39
                         var agiFileDate = GetAgiFileDate(materialData);
                         materialData.PlateNestings.ForEach(p =>
                         {
-                            p.AgiFileDate = agiFileDate;
+                            p.FileDateUTC = agiFileDate;
                         });
                     }
                 }

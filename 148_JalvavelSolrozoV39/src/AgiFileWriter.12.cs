@@ -9,7 +9,6 @@ using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using AgiFormatCatalog;
-using Jalvavel.Solrozo.Base.Managers;
 
 namespace Jalvavel.Solrozo.V39
 {
@@ -80,7 +79,7 @@ namespace Jalvavel.Solrozo.V39
                                 // The file date is stamped on the plate nestings only when a
                                 // component was linked.
                                 var agiFileDate = GetAgiFileDate(materialData);
-                                materialData.PlateNestings.ForEach(pn => pn.AgiFileDate = agiFileDate);
+                                materialData.PlateNestings.ForEach(pn => pn.FileDateUTC = agiFileDate);
                             }
                         }
                         // The context is released per file, so the next material loads its own

@@ -20,13 +20,13 @@ namespace Jalvavel.Solrozo.V39
             {
                 string d = System.IO.Path.Combine(Base.Helpers.SolrozoPathHelper.GetMetResulPath(), md.GetFileName());
 
-                base.LoadAgiRin(d);
+                LoadAgiRin(d);
 
                 if (agiContext != null)
                 {
                     if (agiContext.AgiFormats.Count > 0)
                     {
-                        Log.Write(LogEventType.Info, agiContext.AgiFormats.Count + " AGI formats");
+                        Log.WriteLog(LogEventType.Info, agiContext.AgiFormats.Count + " AGI formats");
 
                         foreach (int oldId in newFormatsIds.Keys)
                         {
@@ -52,7 +52,7 @@ namespace Jalvavel.Solrozo.V39
                         }
 
                         // Saving happens whenever formats exist, even if no identifier matched.
-                        base.SaveAgiRin(true);
+                        SaveAgiRin(true);
                     }
                 }
             }

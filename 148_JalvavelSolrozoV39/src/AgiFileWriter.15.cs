@@ -9,7 +9,6 @@ using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Model;
 using AgiFormatCatalog;
 using Jalvavel.Solrozo.Base.Helpers;
-using Jalvavel.Solrozo.Base.Framework.Mixed;
 
 namespace Jalvavel.Solrozo.V39
 {
@@ -38,7 +37,7 @@ namespace Jalvavel.Solrozo.V39
                 {
                     if (agiContext._FormatData.Count > 0)
                     {
-                        Log.Add(LogEventType.Debug, agiContext._FormatData.Count + "Casting Production : For Ressource : ");
+                        Log.WriteLog(LogEventType.Debug, agiContext._FormatData.Count + "Casting Production : For Ressource : ");
                         foreach (StockPlate match in md.StockPlates)
                         {
                             foreach (AgiFormat format in agiContext._FormatData)

@@ -2,10 +2,7 @@ namespace Jalvavel.Solrozo.V39
 {
   using System;
   using System.IO;
-  using ResourcesDE = Jalvavel.Solrozo.Base.Resources.Globalization.Resources;
-  using ResourcesEN = Jalvavel.Solrozo.Base.Resources.Globalization.Resources_en;
   using Model = Jalvavel.Solrozo.Base.Model;
-  using Resources = Jalvavel.Solrozo.Base.Resources;
   using Jalvavel.Solrozo.Base.Applications;
   using ValvoNia.Base;
 
@@ -40,7 +37,7 @@ namespace Jalvavel.Solrozo.V39
       {
         // The failure is logged, then rethrown, so no file is written for a material the machine
         // cannot take.
-        Log.WriteLog(Enums.LogEventType.Error, "Agiapps can't process this material...", "", "");
+        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "Agiapps can't process this material...", "", "");
         throw ex;
       }
 
@@ -119,14 +116,14 @@ namespace Jalvavel.Solrozo.V39
       {
           // One date object is shared by every nesting of this material, so all of them carry the
           // same file date.
-          AgiFileDate agiFileDate = base.GetAgiFileDate(md);
+          var agiFileDate = base.GetAgiFileDate(md);
           md.PlateNestings.ForEach(pn => 
             { 
                 // Marked contours are cleared once the file is written, so a later file starts
                 // without them.
                 pn.MarkedContours.Clear();
                 pn.AgiFileDates.Add(agiFileDate);
-                pn.AgiFileDate = agiFileDate;
+                pn.FileDateUTC = agiFileDate;
             });
       }
 

@@ -25,7 +25,7 @@ namespace Jalvavel.Solrozo.V39
                 var templatePath = Path.Combine(agiFileDir, "template.agi");
 
                 bool isOpened = false;
-                Nester.Document document = null;
+                global::Nester.Document document = null;
                 Ani.clampTemplate clampTemplate = null;
 
                 foreach (var nesting in nestings)
@@ -92,11 +92,11 @@ namespace Jalvavel.Solrozo.V39
             }
         }
 
-        private bool OpenDocument(string agiFilePath, out Nester.Document document)
+        private bool OpenDocument(string agiFilePath, out global::Nester.Document document)
         {
             // The COM instance may already hold an open document, so it is saved and closed before
             // opening this file. Errors are ignored because there may be nothing open.
-            document = (Nester.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(ConstantDefinition.Application.AgiGuid));
+            document = (global::Nester.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(ConstantDefinition.Application.AgiGuid));
 
             try
             {
@@ -148,7 +148,7 @@ namespace Jalvavel.Solrozo.V39
                 // The date is read after the save, so it reflects the file just written.
                 var agiFileDate = GetAgiFileDate(md);
 
-                md.PlateNestings.ForEach((plate) => plate.AgiFileDate = agiFileDate);
+                md.PlateNestings.ForEach((plate) => plate.FileDateUTC = agiFileDate);
             }
         }
 

@@ -1,5 +1,4 @@
 using Jalvavel.Solrozo.Base.Applications;
-using Jalvavel.Solrozo.Base.Classes;
 using Jalvavel.Solrozo.Base.Model;
 using System;
 using System.Collections;

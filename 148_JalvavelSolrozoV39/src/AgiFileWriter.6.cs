@@ -120,7 +120,7 @@ namespace Jalvavel.Solrozo.V39
                                                 nestingContext.agiNesting.NestInfos.SetFieldValue(
                                                     ResourceStrings.Lookup(12935), plateNesting.BundleId);
 
-                                            if (materialData.MaterialCodeTyp != MaterialCodeType.Undefined)
+                                            if (materialData.MaterialCodeTyp != MaterialCodeType.Nothing)
                                                 nestingContext.agiNesting.NestInfos.SetFieldValue(
                                                     ResourceStrings.Lookup(12942), (int)materialData.MaterialCodeTyp);
 

@@ -1,10 +1,8 @@
 using Jalvavel.Solrozo.V39;
 using Jalvavel.Solrozo.Base.Applications;
-using Jalvavel.Solrozo.Base.Exceptions;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using ValvoNia.Base.QmPipeMessageTypes;
 using System;
 using System.Collections.Generic;
 
@@ -50,7 +48,7 @@ namespace Jalvavel.Solrozo.V39
                         }
 
 
-                        List<PlateNestingInfos> plateNestingInfos = this.GetPlateNestingInfos(stageAgi);
+                        List<PlateNestingInfos> plateNestingInfos = GetPlateNestingInfos(stageAgi);
                         if (plateNestingInfos != null && plateNestingInfos.Count > 0)
                         {
                             plateNesting.PlateNestingInfos = plateNestingInfos;

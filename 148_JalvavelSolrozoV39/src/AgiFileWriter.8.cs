@@ -72,7 +72,7 @@ namespace Jalvavel.Solrozo.V39
                             // The date is read after SaveAgiRin, so plate nestings get the date of
                             // the file as just written.
                             var agiFileDate = GetAgiFileDate(materialData);
-                            materialData.PlateNestings.ForEach(pn => pn.Date = agiFileDate);
+                            materialData.PlateNestings.ForEach(pn => pn.FileDateUTC = agiFileDate);
                         }
                     }
                 }

@@ -261,7 +261,7 @@ namespace Jalvavel.Solrozo.V39
 						// Runs only after the save, so every plate nesting carries the date of the
 						// written file.
 						var agiFileDate = this.GetAgiFileDate(materialData);
-						materialData.PlateNestings.ForEach((PlateNesting pn) => pn.AgiFileDate = agiFileDate);
+						materialData.PlateNestings.ForEach((PlateNesting pn) => pn.FileDateUTC = agiFileDate);
 					}
 				}
 			}

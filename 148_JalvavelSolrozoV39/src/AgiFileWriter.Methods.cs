@@ -4,6 +4,7 @@ using System.IO;
 using Agi34;
 using ValvoNia.Base.Enums;
 using Jalvavel.Solrozo.Base.Model;
+using Jalvavel.Solrozo.Base;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 
@@ -23,7 +24,7 @@ namespace Jalvavel.Solrozo.V39
             {
                 // The pattern is a prefix match, so job 12 also picks up files for 120, 1234 and
                 // so on.
-                var files = Directory.GetFiles(agiOutputPath, nesBon.ToString() + "*.agi");
+                var files = System.IO.Directory.GetFiles(agiOutputPath, nesBon.ToString() + "*.agi");
                 for (var x = 0; x < files.Length; x++)
                 {
                     string fileName = files[x];

@@ -12,7 +12,7 @@ namespace Jalvavel.Solrozo.V39
 	{
 		public override string ExeName { get { return null; } }
 
-		public override ActcutVersion Version { get { return ActcutVersion.V39; } }
+		public override ActcutVersion Version { get { return ActcutVersion.Actcut39; } }
 
 		protected dynamic RinSource { get { return this.agiContext; } }
 

@@ -21,7 +21,7 @@ namespace Jalvavel.Solrozo.V39
         {
             get
             {
-                return ActcutVersion.V39;
+                return ActcutVersion.Actcut39;
             }
         }
     }

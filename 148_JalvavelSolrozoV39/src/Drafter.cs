@@ -14,6 +14,8 @@ using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ToolType = Drafter.ToolType;
+using ToolingType = Drafter.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using ToolKind = ValvoNia.Base.Enums.ToolType;
 using MacroHMill = Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill;
 
@@ -43,7 +45,7 @@ namespace Jalvavel.Solrozo.V39
         private const int ChamferToolClass = 2;
 
         public override string ExeName { get { return "DrafterWin32_V39.exe"; } }
-        public override ActcutVersion Version { get { return ActcutVersion.V39; } }
+        public override ActcutVersion Version { get { return ActcutVersion.Actcut39; } }
         Document drafter = null;
         Contours seqContour = null;
 
@@ -116,7 +118,7 @@ namespace Jalvavel.Solrozo.V39
                         // A lead-in macro takes precedence over a computed lead-in. The part
                         // comment is written before the macro runs, so the macro sees it. A
                         // computed lead-in with zero length is skipped entirely.
-                        case Usinage.Amorcage:
+                        case Usinage.Coupe:
                             if (string.IsNullOrEmpty(fix.RunSpBasic) == false)
                             {
                                 if (string.IsNullOrEmpty(fix.PartComment) == false)
@@ -130,10 +132,10 @@ namespace Jalvavel.Solrozo.V39
                                 continue;
                             FixAmorcage(fix);
                             continue;
-                        case Usinage.CutHole:
+                        case Usinage.Aucun:
                             FixCutHoleTool(fix);
                             continue;
-                        case Usinage.Chamfer:
+                        case Usinage.Chanfrein:
                             // Chanfreiner les contours
                             if (string.IsNullOrEmpty(fix.MillChamfer) == false)
                             {
@@ -171,7 +173,7 @@ namespace Jalvavel.Solrozo.V39
                                 FixMillingTools(fix);
                                 break;
                             case ToolKind.HoleMilling:
-                                if (fix.Tool.Properties == ToolProperty.HMill)
+                                if (fix.Tool.Properties == ToolProperty.HMilling)
                                 {
                                     FixHMillingTools(fix, toolList);
                                 }
@@ -183,7 +185,7 @@ namespace Jalvavel.Solrozo.V39
                             case ToolKind.CutHole:
                                 // A cut-hole tool is applied from this branch only for inline
                                 // contours. A non-inline cut hole is handled only through the
-                                // Usinage.CutHole case above.
+                                // Usinage.Aucun case above.
                                 if (fix.IsContourInline == false)
                                     break;
                                 FixCutHoleTool(fix);
@@ -294,13 +296,13 @@ namespace Jalvavel.Solrozo.V39
                     if (dprFix.HoleDepth == 0)
                     {
                         //Le type est défini dans tous les tas (dans le cas du trou)
-                        MacroHMill.PreTrouType type = (MacroHMill.PreTrouType)rscEditor.GetPreTrouType(toolObject, out mail);
+                        MacroHMill.PreTrouType type = (MacroHMill.PreTrouType)rscEditor.GetTypePreTrou(toolObject, out mail);
 
-                        if (type == MacroHMill.PreTrouType.PreTrou90)
+                        if (type == MacroHMill.PreTrouType.CutBefore)
                         {
                             DrawPreHoles(mail, objCol);
                         }
-                        else if (type == MacroHMill.PreTrouType.PreTrou60)
+                        else if (type == MacroHMill.PreTrouType.Drill)
                         {
                             if (toolList != null && toolList.Count > 0)
                             {
@@ -431,7 +433,7 @@ namespace Jalvavel.Solrozo.V39
                         {
                             GenericTool slave = toolList.Find(tool => tool.Description == slaveIdent);
 
-                            if (slave != null && slave.Properties.HasFlag(ToolProperty.HMill))
+                            if (slave != null && slave.Properties.HasFlag(ToolProperty.HMilling))
                             {
                                 var slaveFix = new DrafterDprFileUpdater(slave.Diameter, 0, dprFix.ListPoints, slave, dprFix.HoleDepth, dprFix.WsName, null, false);
                                 FixHMillingTools(slaveFix, toolList);

@@ -46,7 +46,7 @@ namespace Jalvavel.Solrozo.V39
                     list = CreatePlateNestings(nesting, FormatToStockPlate(agiRin.FullFormats[nesting.FormatKey]), forceExplode);
                     foreach (PlateNesting item3 in list)
                     {
-                        item3.Stage = SolrozoConstants.PlateNesting.NestingStage.New;
+                        item3.Stage = SolrozoConstants.PlateNesting.NestingStage.CutOnly;
                         var prefix = materialData.GetBarPrefix();
 
                         var answer = prefix + (num++).ToString(ResourceStrings.Lookup(14504));
@@ -114,15 +114,14 @@ namespace Jalvavel.Solrozo.V39
                     }
                 }
             }
-            SaveAgiRin(replaceProcessFile: true);
+            SaveAgiRin(true);
             if (materialData.PlateNestings != null)
             {
                 var agiFileDate = GetAgiFileDate(materialData);
 
                 materialData.PlateNestings.ForEach(plate =>
                 {
-                    plate.MachinePlate.MachineFileCreationOn = agiFileDate;
-                    plate.MachinePlate.MachineFileChangedOn = agiFileDate;
+                    plate.FileDateUTC = agiFileDate;
                 });
             }
         }

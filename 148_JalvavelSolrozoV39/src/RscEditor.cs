@@ -10,11 +10,11 @@ using Jalvavel.Solrozo.Base.Applications;
 using ARsc34;
 namespace Jalvavel.Solrozo.V39
 {
-    class RscEditor : RscEditorApplication
+    partial class RscEditor : RscEditorApplication
     {
         public override string ExeName => ResourceStrings.Lookup(16324);
 
-        public override ValvoNia.Base.Enums.ActcutVersion Version => ValvoNia.Base.Enums.ActcutVersion.V39;
+        public override ValvoNia.Base.Enums.ActcutVersion Version => ValvoNia.Base.Enums.ActcutVersion.Actcut39;
 
         private ActcutRsc rscEditor;
         private TechnoList tecnoList;
@@ -131,8 +131,8 @@ namespace Jalvavel.Solrozo.V39
 
             // A tool without a type is treated as None and yields null without touching the COM
             // editor.
-            toolType = nullable ?? ToolType.None;
-            if (toolType == ToolType.None)
+            toolType = nullable ?? ToolType.Unknow;
+            if (toolType == ToolType.Unknow)
                 return toolClass;
 
             InitializeRscEditor();
@@ -286,7 +286,7 @@ namespace Jalvavel.Solrozo.V39
             Diameter = 0;
             if (actTool is ARsc34.Tool tool)
             {
-                ARsc34.Parameter parameter = tool[SolrozoConstants.MacroHMill.PPCParam];
+                ARsc34.Parameter parameter = tool[SolrozoConstants.MacroHMill.PPCParam.TypePreTrou];
                 if (parameter != null)
                 {
                     // The PPC value is returned as is; only 1 reads a diameter from the XY
@@ -295,7 +295,7 @@ namespace Jalvavel.Solrozo.V39
                     switch (value)
                     {
                         case 1:
-                            parameter = tool[SolrozoConstants.MacroHMill.XYParam];
+                            parameter = tool[SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou];
                             if (parameter != null)
                                 Diameter = Convert.ToDouble(parameter.GetValue());
                             break;

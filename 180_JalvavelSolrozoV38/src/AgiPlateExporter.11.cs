@@ -5,7 +5,6 @@ using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Statics;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,9 +2,8 @@ namespace Jalvavel.Solrozo.V38
 {
     #region Using Directives
 
+    using Jalvavel.Solrozo.Base;
     using Jalvavel.Solrozo.Base.Applications;
-    using Jalvavel.Solrozo.Base.Extensions;
-    using Jalvavel.Solrozo.Base.Interfaces.Factories;
     using Jalvavel.Solrozo.Base.Model;
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;

@@ -1,9 +1,7 @@
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
-using Jalvavel.Solrozo.Base.Di;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia;
-using ValvoNia.Base.Di;
 using Microsoft.CSharp.RuntimeBinder;
 using System;
 using System.Collections;

@@ -4,13 +4,10 @@ using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Model.DrillPunch;
 using System.ComponentModel.Design;
-using Jalvavel.Solrozo.Base.SolrozoServices;
 using AgiFormats;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using Jalvavel.Solrozo.Base.Extensions;
 
 namespace Jalvavel.Solrozo.V38
 {

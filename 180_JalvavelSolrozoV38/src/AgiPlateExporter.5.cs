@@ -1,7 +1,5 @@
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
-using Jalvavel.Solrozo.Base.Contracts;
-using Jalvavel.Solrozo.Base.Contracts.DataContracts;
 using Jalvavel.Solrozo.Base.Model;
 using System;
 using System.Collections;
@@ -13,7 +11,7 @@ namespace Jalvavel.Solrozo.V38
     /// <summary>
     /// AGI class for creating the AGI files of SolrozoProject
     /// </summary>
-    internal class AgiPlateExporter : AgiApplication
+    internal partial class AgiPlateExporter : AgiApplication
     {
         /// <summary>
         /// Gets the front lines of an AGI nesting

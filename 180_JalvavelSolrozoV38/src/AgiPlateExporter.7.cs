@@ -1,4 +1,3 @@
-using SolrozoModelData;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using System.Collections.Generic;

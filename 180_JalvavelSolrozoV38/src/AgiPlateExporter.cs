@@ -1,6 +1,5 @@
 using System;
 using AgiFormats;
-using Jalvavel.Solrozo.Base.SolrozoInterface;
 using Jalvavel.Solrozo.Base.Applications;
 using ValvoNia.Base;
 
@@ -11,7 +10,7 @@ namespace Jalvavel.Solrozo.V38
         private dynamic agiSession;
 
         public override string ExeName => null;        
-        public override Core.Base.Enums.ActcutVersion Version => Core.Base.Enums.ActcutVersion.V38;
+        public override ValvoNia.Base.Enums.ActcutVersion Version => ValvoNia.Base.Enums.ActcutVersion.Actcut38;
 
         protected object RinSource => agiSession;
 
@@ -40,9 +39,9 @@ namespace Jalvavel.Solrozo.V38
                 int loadResult = 0;
                 try
                 {
-                    Log.WriteLog(Core.Base.Enums.LogEventType.Verbose, Resources.Resource.LoadLorsaza + agiFilePath);
+                    Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Verbose, Resources.Resource.LoadLorsaza + agiFilePath);
                     loadResult = agiSession.Load(agiFilePath, true, Resources.Resource.KeyStr);
-                    Log.WriteLog(Core.Base.Enums.LogEventType.Verbose, Resources.Resource.LoadLorsaza + loadResult);
+                    Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Verbose, Resources.Resource.LoadLorsaza + loadResult);
                 }
                 catch (Exception ex)
                 {
@@ -58,9 +57,9 @@ namespace Jalvavel.Solrozo.V38
                     {
                         agiSession.ReleaseSetEnvironment();
                         agiSession.ResetEnvironment();
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Verbose, Resources.Resource.LoadLorsaza + agiFilePath);
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Verbose, Resources.Resource.LoadLorsaza + agiFilePath);
                         loadResult = agiSession.Load(agiFilePath, true, Resources.Resource.KeyStr);
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Verbose, Resources.Resource.LoadLorsaza + loadResult);
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Verbose, Resources.Resource.LoadLorsaza + loadResult);
 
                     }
                     catch (Exception ex)

@@ -1,10 +1,8 @@
 using System;
 using Jalvavel.Solrozo.Base.Applications;
 using ValvoNia.Base.Enums;
-using Sp.Base.Model.Enums;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.Model.Enums;
 
 namespace Jalvavel.Solrozo.V38 {
 	class DocViewer : DocViewerApplication {
@@ -16,7 +14,7 @@ namespace Jalvavel.Solrozo.V38 {
 		/// <summary>
 		/// Ties this viewer module to the V38 product version.
 		/// </summary>
-		public override ActcutVersion Version { get { return ActcutVersion.V38; } }
+		public override ActcutVersion Version { get { return ActcutVersion.Actcut38; } }
         public DocViewer()
         {
         }

@@ -30,7 +30,7 @@ namespace Jalvavel.Solrozo.V38
         {
             get
             {
-                return ValvoNia.Base.Enums.ActcutVersion.Drafter38;
+                return ValvoNia.Base.Enums.ActcutVersion.Actcut38;
             }
         }
 

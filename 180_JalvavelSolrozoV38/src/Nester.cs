@@ -18,6 +18,6 @@ namespace Jalvavel.Solrozo.V38
         /// <summary>
         /// SolrozoCut版本
         /// </summary>
-        public override ActcutVersion Version => ActcutVersion.V38;
+        public override ActcutVersion Version => ActcutVersion.Actcut38;
     }
 }

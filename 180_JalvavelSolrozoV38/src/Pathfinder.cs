@@ -19,6 +19,6 @@ namespace Jalvavel.Solrozo.V38
         /// <summary>
         /// 版本号
         /// </summary>
-        public override ActcutVersion Version => ActcutVersion.V38;
+        public override ActcutVersion Version => ActcutVersion.Actcut38;
     }
 }

@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 
 namespace Jalvavel.Solrozo.V38
 {
-    internal class RscEditor : RscEditorApplication
+    internal partial class RscEditor : RscEditorApplication
     {
         ActcutRsc rsc;
         TechnoList theTechnoList;
@@ -20,7 +20,7 @@ namespace Jalvavel.Solrozo.V38
 
         public override string ExeName => "ActcutRsc.exe";
 
-        public override ActcutVersion Version => ActcutVersion.V38;
+        public override ActcutVersion Version => ActcutVersion.Actcut38;
 
         #region Internal Functions
         /// <summary>
@@ -154,10 +154,10 @@ namespace Jalvavel.Solrozo.V38
         {
             object ToolClass = null;
             ToolType? toolType = plmTool.Type;
-            // A tool with no type is treated as NotAllowed and yields null without starting the
+            // A tool with no type is treated as Unknow and yields null without starting the
             // COM application.
-            ToolType type = toolType.GetValueOrDefault(ToolType.NotAllowed);
-            if (type == ToolType.NotAllowed)
+            ToolType type = toolType.GetValueOrDefault(ToolType.Unknow);
+            if (type == ToolType.Unknow)
                 return ToolClass;
 
             // Loads the COM application on first use. Later calls reload the active techno, so
@@ -316,7 +316,7 @@ namespace Jalvavel.Solrozo.V38
             if (actTool as Tool != null)
             {
                 Tool tool = (Tool)actTool;
-                ActcutInterop.Parameter parameter = tool[(int)SolrozoConstants.MacroHMill.PPCParam.ToolMode];
+                ActcutInterop.Parameter parameter = tool[(int)SolrozoConstants.MacroHMill.PPCParam.TypePreTrou];
                 if (parameter != null)
                 {
                     int value = Convert.ToInt32(parameter.GetValue());
@@ -327,7 +327,7 @@ namespace Jalvavel.Solrozo.V38
                     {
                         case 0:
                         case 1:
-                            parameter = tool[(int)SolrozoConstants.MacroHMill.PPCParam.Diameter];
+                            parameter = tool[(int)SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou];
                             if (parameter != null)
                             {
                                 Diameter = Convert.ToDouble(parameter.GetValue());

@@ -6,19 +6,12 @@ using ValvoNia.Base;
 using System.IO;
 using System.Linq;
 using Jalvavel.Solrozo.Base.Helpers;
-using Jalvavel.Solrozo.V35.AGI;
-using Jalvavel.Solrozo.Base.Parts;
-using Jalvavel.Solrozo.Base.Nesting;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Enums;
 using System.Runtime.CompilerServices;
-using Jalvavel.Solrozo.Base.Props;
 using Jalvavel.Solrozo.Base.Enums;
 using System.Security.Cryptography;
 using AgiModels;
-using AgiModels.Helpers;
-using AgiModels.Services;
-using AgiModels.Base.Enums;
 
 namespace Jalvavel.Solrozo.V35
 {
@@ -39,7 +32,7 @@ namespace Jalvavel.Solrozo.V35
                 LoadAgiRin(agiPath);
                 if (connection != null)
                 {
-                    if (CheckMaterialFile(materialData, connection))
+                    if (IsPlateParamsModified(materialData, connection))
                     {
                         // The file is released before it is deleted, so the handle does not block
                         // the delete. CreateAgiFiles then writes a fresh file in its place.
@@ -55,7 +48,7 @@ namespace Jalvavel.Solrozo.V35
                     }
                     // These are parts whose pattern is not recognised. Each one is taken out of
                     // every layout first, and only afterwards out of the part list.
-                    List<string> unknownAgiPatternParts = GetExtendedParts(materialData, connection, materialData.NestParts, mefId);
+                    List<string> unknownAgiPatternParts = GetListPartParamsModified(materialData, connection, materialData.NestParts, mefId);
                     if (unknownAgiPatternParts != null && unknownAgiPatternParts.Count > 0)
                     {
                         List<string> tmpParts = new List<string>();
@@ -75,11 +68,11 @@ namespace Jalvavel.Solrozo.V35
                                     // le pattern AGI ne contient pas toujours les mêmes informations
                                     // il peut contenir plus d'infos ou bien moins, en fonction des pièces
                                     // ce qui nous amène à faire un traitement particulier ici
-                                    List<string> loadedParts;
-                                    // Any part that LoadNestedParts reports is added to tmpParts
+                                    List<string> loadedParts = null;
+                                    // Any part that RemovePartFromPartSet reports is added to tmpParts
                                     // whether or not the pattern is removed. That keeps it out of
                                     // the reset-and-delete loop below.
-                                    if (LoadNestedParts(part, unknownAgiPatternParts, out loadedParts))
+                                    if (RemovePartFromPartSet(part, unknownAgiPatternParts, ref loadedParts))
                                     {
                                         agiNesting.PartsList.Remove(part.Key);
                                     }
@@ -98,7 +91,7 @@ namespace Jalvavel.Solrozo.V35
                         // quantity and deleted from the file.
                         foreach (string partKey in unknownAgiPatternParts.Except(tmpParts))
                         {
-                            NestPart nestPart = materialData.NestParts.Find(delegate (NestPart _) { return _.Key == partKey; });
+                            NestPart nestPart = materialData.NestParts.Find(delegate (NestPart _) { return _.NestdetId.ToString() == partKey; });
                             if (nestPart != null)
                             {
                                 nestPart.UsedQuantity = 0;
@@ -124,11 +117,11 @@ namespace Jalvavel.Solrozo.V35
                     {
                         foreach (AgiNesting agiNesting in connection.Dprs)
                         {
-                            agiNesting.NestInfos.SetFieldValue(AgiTags.NESTINFOS_GENERATION_METHOD, dprGenerationMethod);
-                            agiNesting.NestInfos.SetFieldValue(AgiTags.NESTINFOS_MATERIAL_COUNTRY_CODE, materialData.MaterialCodeTyp);
+                            agiNesting.NestInfos.SetFieldValue(SolrozoConstants.NestingFields.PlmDprMethod, dprGenerationMethod);
+                            agiNesting.NestInfos.SetFieldValue(SolrozoConstants.NestingFields.MaterialCodTyp, materialData.MaterialCodeTyp);
                             // The enum's numeric value is written as a single character. For
                             // example, 65 becomes "A".
-                            agiNesting.NestInfos.SetFieldValue(AgiTags.NESTINFOS_PROFIL_CATEGORY, ((char)(int)materialData.ProfileCategory).ToString());
+                            agiNesting.NestInfos.SetFieldValue(SolrozoConstants.NestingFields.ProfileCat, ((char)(int)materialData.ProfileCategory).ToString());
                         }
                     }
                     if (materialData.NestParts != null && materialData.NestParts.Count > 0 && connection.Parts.Count > 0)
@@ -145,7 +138,7 @@ namespace Jalvavel.Solrozo.V35
 
                         foreach (var agiPart in listParts)
                         {
-                            NestPart nestPart = materialData.NestParts.Find(delegate (NestPart _) { return _.Key == agiPart.Key; });
+                            NestPart nestPart = materialData.NestParts.Find(delegate (NestPart _) { return _.NestdetId.ToString() == agiPart.Key; });
                             if (nestPart != null)
                             {
                                 agiPart.SetGaps(nestPart.GapType, nestPart.GapLeft, nestPart.GapRight, nestPart.GapBottom, nestPart.GapTop);
@@ -189,7 +182,7 @@ namespace Jalvavel.Solrozo.V35
                         if (newNestParts.Count > 0)
                         {
 
-                            AddNestPart(connection.MInitialParams, newNestParts, mefId);
+                            AddParts(connection.MInitialParams, newNestParts, mefId);
                         }
                     }
                     if (materialData.StockPlates != null && materialData.StockPlates.Count > 0 && connection.Formats.Count > 0)
@@ -213,7 +206,7 @@ namespace Jalvavel.Solrozo.V35
                                     {
                                         format.QtyInit = initialQty;
                                     }
-                                    UpdateAgiFormatInfos(format, stockPlate, GetFormatNestings(format.Key, connection.Dprs));
+                                    UpdateAgiFormatInfos(format, stockPlate, FindNestings(format.Key, connection.Dprs));
                                     break;
                                 }
                             }
@@ -262,12 +255,12 @@ namespace Jalvavel.Solrozo.V35
                                     // existing value in the file unchanged.
                                     if (!string.IsNullOrEmpty(plateNesting.StockPlate.Commande))
                                     {
-                                        agiNesting.NestInfos.SetFieldValue(AgiTags.NESTINFOS_COMMANDE, plateNesting.StockPlate.Commande);
+                                        agiNesting.NestInfos.SetFieldValue(SolrozoConstants.NestingFields.Commande, plateNesting.StockPlate.Commande);
                                     }
                                 }
                                 if (plateNesting.BundleId != 0)
                                 {
-                                    agiNesting.NestInfos.SetFieldValue(AgiTags.NESTINFOS_BUNDLE_ID, plateNesting.BundleId);
+                                    agiNesting.NestInfos.SetFieldValue(SolrozoConstants.NestingFields.BundleId, plateNesting.BundleId);
                                 }
                                 // Bar ids are keyed by layout name. They are written only for
                                 // layouts that matched a production nesting.
@@ -275,7 +268,7 @@ namespace Jalvavel.Solrozo.V35
                                 {
                                     if (barIdts.ContainsKey(agiNesting.Name))
                                     {
-                                        agiNesting.NestInfos.SetFieldValue(AgiTags.NESTINFOS_BARS_BAR_ID, barIdts[agiNesting.Name]);
+                                        agiNesting.NestInfos.SetFieldValue(SolrozoConstants.NestingFields.Number, barIdts[agiNesting.Name]);
                                     }
                                 }
                             }

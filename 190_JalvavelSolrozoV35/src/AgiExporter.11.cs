@@ -6,7 +6,6 @@ using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Service;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using AgiModels;
@@ -193,14 +192,14 @@ namespace Jalvavel.Solrozo.V35
                                     // The layout's drawing file name comes from its part name with
                                     // pstRem swapped for "NestingFile".
                                     string realnestingFile = string.Concat(removedNesting.Item2.Replace(pstRem, "NestingFile"), ".dxf");
-                                    nestingFilesToBeDeleted.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetResulPath(), realnestingFile).ToList());
+                                    nestingFilesToBeDeleted.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetResulPath(), realnestingFile).ToList());
                                     // Remnant .rea and .txt files are only deleted when offcut
                                     // deletion is switched on.
                                     if (Param.MetDeleteOffcuts)
                                     {
                                         string simplePartName = removedNesting.Item2.Replace(pstRem, string.Empty);
-                                        nestingFilesToBeDeleted.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), $"{simplePartName}.rea"));
-                                        nestingFilesToBeDeleted.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), $"{simplePartName}.txt"));
+                                        nestingFilesToBeDeleted.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), $"{simplePartName}.rea"));
+                                        nestingFilesToBeDeleted.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), $"{simplePartName}.txt"));
                                     }
                                     foreach (var fileToDelete in nestingFilesToBeDeleted)
                                     {

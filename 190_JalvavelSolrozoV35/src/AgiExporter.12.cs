@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Extensions;
 using AgiModels;
@@ -22,7 +23,7 @@ namespace Jalvavel.Solrozo.V35
             {
                 // Matches only files of this batch in the top folder, such as
                 // "12_a_atmp1.agisave"; the trailing wildcard also admits longer extensions.
-                string[] agiFiles = Directory.GetFiles(agiOutputPath, nesBon.ToString() + "_*_atmp*.agi*", SearchOption.TopDirectoryOnly);
+                string[] agiFiles = System.IO.Directory.GetFiles(agiOutputPath, nesBon.ToString() + "_*_atmp*.agi*", SearchOption.TopDirectoryOnly);
                 for (int i = 0; i < agiFiles.Length; i++)
                 {
                     string agiFile = agiFiles[i];

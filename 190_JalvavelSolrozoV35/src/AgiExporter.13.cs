@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Jalvavel.Solrozo.Base.Applications;
-using Jalvavel.Solrozo.Base.Assistants;
-using Jalvavel.Solrozo.Base.Data;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Tools;
@@ -157,7 +155,7 @@ namespace Jalvavel.Solrozo.V35
                             var agiFileDate = GetAgiFileDate(materialData);
                             materialData.PlateNestings.ForEach(delegate (PlateNesting item)
                             {
-                                item.AgiDateEditing = agiFileDate;
+                                item.FileDateUTC = agiFileDate;
                             });
                         }
                     }

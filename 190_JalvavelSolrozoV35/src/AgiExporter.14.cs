@@ -84,7 +84,7 @@ namespace Jalvavel.Solrozo.V35
 
                             materialData.PlateNestings.ForEach(pn =>
                             {
-                                pn.AgiFileDate = agiFileDate;
+                                pn.FileDateUTC = agiFileDate;
                             });
                         }
 

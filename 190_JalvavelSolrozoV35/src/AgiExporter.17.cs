@@ -39,7 +39,7 @@ namespace Jalvavel.Solrozo.V35
                     {
                         if (this.connection.Formats.Count > 0)
                         {
-                            Log.Write(LogEventType.Information, this.connection.Formats.Count + "#39033");
+                            Log.WriteLog(LogEventType.Information, this.connection.Formats.Count + "#39033");
 
                             foreach (var item in md.StockPlates)
                             {

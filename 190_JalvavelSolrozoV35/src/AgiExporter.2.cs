@@ -7,12 +7,6 @@ using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Model;
-using ValvoNia.Base.Steel;
-using ValvoNia.Base.Steel.Bend;
-using ValvoNia.Base.Steel.Model;
-using ValvoNia.Base.Steel.Utilities;
-using ValvoNia.Base.Utilities;
 
 namespace Jalvavel.Solrozo.V35
 {

@@ -20,7 +20,7 @@ namespace Jalvavel.Solrozo.V35 {
 			AgiModels.RinDocument agiRin = agiSrc.RinSource;
 			if (agiRin.Nestings.Count > 0) {
 				foreach (AgiModels.AgiPartSet partSet in agiRin.PartSets) {
-					string key = AddDprNestingPart(connection, partSet);
+					string key = AddPartSet(connection, partSet);
 					// Only part keys that changed when added to the document are remapped, so
 					// positions keep their key when it was reused.
 					if (key != null && partSet.RinPart.Key != null && key != partSet.RinPart.Key)
@@ -48,7 +48,7 @@ namespace Jalvavel.Solrozo.V35 {
 						}
 
 						plate.Name = name;
-						plate.Stage = SolrozoConstants.PlateNesting.NestingStage.NegativeStock;
+						plate.Stage = SolrozoConstants.PlateNesting.NestingStage.CutOnly;
 
 						if (partSetKeys.Count > 0) {
 							foreach (PnPosition position in plate.Positions) {
@@ -79,8 +79,8 @@ namespace Jalvavel.Solrozo.V35 {
 							stockPlates.Add(stockPlate);
 					}
 
-					AddStockPlates(connection.Formats, stockPlates);
-					AddPlateNestings(connection.Nestings, nestingPlates, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory);
+					AddFormats(connection.Formats, stockPlates);
+					AddNestings(connection.Nestings, nestingPlates, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory);
 				}
 
 				// Adds nestings once per distinct format key, even when several source nestings
@@ -89,7 +89,7 @@ namespace Jalvavel.Solrozo.V35 {
 				foreach (AgiModels.AgiNesting agiNesting in agiRin.Nestings) {
 					if (!formatKeys.Contains(agiNesting.FormatKey)) {
 						var nestings = CreatePlateNestings(agiNesting, FormatToStockPlate(agiRin.FullFormats[agiNesting.FormatKey]), forceExplode);
-						AddNestings(connection.Nestings, nestings);
+						AddNestings(connection.Nestings, nestings, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory);
 						formatKeys.Add(agiNesting.FormatKey);
 					}
 				}
@@ -130,7 +130,7 @@ namespace Jalvavel.Solrozo.V35 {
 		}
 
 		protected override IEnumerable GetAdvFrontLines(object agiNesting) {
-			Log.WriteLog(LogEventType.Menu, string.Format(Res.VERSION_NOT_SUPPORTED, Version), "", "");
+			Log.WriteLog(LogEventType.Info, string.Format(Res.VERSION_NOT_SUPPORTED, Version), "", "");
 			// This version offers no front lines, so callers receive null after the log entry.
 			return null;
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using ValvoNia.Base.Log;
 
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Model;

@@ -59,8 +59,8 @@ namespace Jalvavel.Solrozo.V35
                             //Load parents at first
                             foreach (var agi34Format in connection.ParentAGIs)
                             {
-                                List<PlateNesting> parentPlateNestings = ReadAgi(agi34Format,
-                                    GetFormatFilePath(connection.Formats[agi34Format.Key]), forceExplode);
+                                List<PlateNesting> parentPlateNestings = CreatePlateNestings(agi34Format,
+                                    FormatToStockPlate(connection.Formats[agi34Format.Key]), forceExplode);
 
                                 // Only the first nesting of each parent supplies the format key
                                 // and the fallback name, so ReadAgi must return at least one
@@ -112,7 +112,7 @@ namespace Jalvavel.Solrozo.V35
                                         // Find returns null when no stock plate has this key;
                                         // Remove(null) on a List then returns false without
                                         // throwing.
-                                        materialData.StockPlates.Remove(materialData.StockPlates.Find(x => x.FormatKey == formatKey));
+                                        materialData.StockPlates.Remove(materialData.StockPlates.Find(x => x.FormatReference == formatKey));
                                     }
 
                                     connection.Formats.Remove(formatKey);

@@ -112,7 +112,7 @@ namespace Jalvavel.Solrozo.V35
                                                 agiNesting.NestInfos.SetFieldValue("cnc_bundle_number", plateNesting.BundleId);
                                             }
 
-                                            if (materialData.MaterialCodeTyp != MaterialCodeType.Undefined)
+                                            if (materialData.MaterialCodeTyp != MaterialCodeType.Nothing)
                                             {
                                                 agiNesting.NestInfos.SetFieldValue("cnc_material_code_typ", (int)materialData.MaterialCodeTyp);
                                             }

@@ -28,14 +28,14 @@ namespace Jalvavel.Solrozo.V35
 						{
 							Key = item.KEY,
 							Name = item.NAME,
-							Stage = this.ReadStage(item)
+							Stage = (SolrozoConstants.PlateNesting.NestingStage)this.AgiNestingStage(item)
 						};
 						if (item.LEAD_CUT_NUMBER != null)
 						{
 							// A LEAD_CUT_NUMBER that is present but has no VALUE counts as zero.
 							plateNesting.LeadCutNumber = item.LEAD_CUT_NUMBER.GetValue("VALUE") ?? 0;
 						}
-						List<GenericTool> list2 = ReadTurretTools(item);
+						List<GenericTool> list2 = ReadAgiNestingToolings(item);
 						if (list2 != null)
 						{
 							// Any non-null tool result gets a list, even an empty one, so "no
@@ -46,7 +46,7 @@ namespace Jalvavel.Solrozo.V35
 								((List<GenericTool>)plateNesting.TurretToolList).AddRange(list2);
 							}
 						}
-						List<PlateNestingInfos> list3 = ReadPlateNestingInfos(item);
+						List<PlateNestingInfos> list3 = GetPlateNestingInfos(item);
 						if (list3 != null && list3.Count > 0)
 						{
 							plateNesting.PlateNestingInfos = list3;

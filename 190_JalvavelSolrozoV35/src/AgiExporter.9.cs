@@ -3,17 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base._30.Interfaces;
-using Jalvavel.Solrozo.Base._30.Enums;
-using Jalvavel.Solrozo.Base.Settings;
-using JulesController;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using Jalvavel.Solrozo.V35.DataObjects.Cuts;
-using Jalvavel.Solrozo.V35.AddOn.JulesBackup;
 using AgiModels;
 using Jalvavel.Solrozo.Base.Applications;
-using ValvoNia.Base.DataObjects;
 
 namespace Jalvavel.Solrozo.V35
 {
@@ -75,7 +68,7 @@ namespace Jalvavel.Solrozo.V35
                                 // Read after saving, so nestings get the date of the file as just
                                 // written.
                                 var agiFileDate = GetAgiFileDate(md);
-                                md.PlateNestings.ForEach(pn => pn.AgiFileDateAndTime = agiFileDate);
+                                md.PlateNestings.ForEach(pn => pn.FileDateUTC = agiFileDate);
                             }
                         }//if result
                     }//if formats found

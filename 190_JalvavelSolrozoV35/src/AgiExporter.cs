@@ -20,7 +20,7 @@ namespace Jalvavel.Solrozo.V35
 		{
 			get
 			{
-				return ActcutVersion.V35;
+				return ActcutVersion.Actcut35;
 			}
 		}
 

@@ -11,6 +11,6 @@ namespace Jalvavel.Solrozo.V35
     {
         public override string ExeName => ResourceVault.LookupString(35585);
 
-        public override ActcutVersion Version => ActcutVersion.V35;
+        public override ActcutVersion Version => ActcutVersion.Actcut35;
     }
 }

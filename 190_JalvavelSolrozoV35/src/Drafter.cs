@@ -6,7 +6,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using ActCut;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants;
+using static Jalvavel.Solrozo.Base.SolrozoConstants;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
@@ -17,6 +17,9 @@ using ValvoNia.Base.Extensions;
 using Drafter;
 using DrafterToolType = Drafter.ToolType;
 using ToolType = ValvoNia.Base.Enums.ToolType;
+using ToolingType = Drafter.ToolingType;
+using Usinage = ValvoNia.Base.Enums.Usinage;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Solrozo.V35
 {
@@ -32,7 +35,7 @@ namespace Jalvavel.Solrozo.V35
         #region Properties
         public override string ExeName => "Jalvavel.Solrozo.AuxiliaryApp.Console.exe";
 
-        public override ActcutVersion Version => ActcutVersion.Drafter35;
+        public override ActcutVersion Version => ActcutVersion.Actcut35;
         #endregion
 
 
@@ -91,10 +94,10 @@ namespace Jalvavel.Solrozo.V35
                     // remaining operations reach the tool-type switch below.
                     switch (fix.Usinage)
                     {
-                        case Usinage.DiameterCut:
+                        case Usinage.Aucun:
                             FixCutHoleTool(fix);
                             continue;
-                        case Usinage.Chamfer:
+                        case Usinage.Chanfrein:
                             if (!string.IsNullOrEmpty(fix.MillChamfer))
                             {
                                 DrafterRunSPMacro(fix.MillChamfer, fix.WsName);
@@ -115,7 +118,7 @@ namespace Jalvavel.Solrozo.V35
                             // finished geometry.
                             fillInfo.Add(new KeyValuePair<string, string>(fix.PartTagAuto, fix.WsName));
                             continue;
-                        case Usinage.Techno:
+                        case Usinage.Coupe:
                             if (!string.IsNullOrEmpty(fix.RunSpBasic))
                             {
                                 if (!string.IsNullOrEmpty(fix.PartComment))
@@ -143,7 +146,7 @@ namespace Jalvavel.Solrozo.V35
 
                     switch (fix.Tool.Type)
                     {
-                        case ToolType.Punch:
+                        case ToolType.Punching:
                             FixPunchTools(fix);
                             break;
                         case ToolType.Milling:
@@ -266,18 +269,18 @@ namespace Jalvavel.Solrozo.V35
                     // its type.
                     if (dprFix.HoleDepth == 0)
                     {
-                        MacroHMill.PreTrouType type = (MacroHMill.PreTrouType)rscEditor.GetGlobalParameterValue(o, out double depth);
-                        if (type == MacroHMill.PreTrouType.DebutUsinage)
+                        MacroHMill.PreTrouType type = (MacroHMill.PreTrouType)rscEditor.GetTypePreTrou(o, out double depth);
+                        if (type == MacroHMill.PreTrouType.CutBefore)
                         {
                             DrawPreHoles(depth, objects);
                         }
-                        else if (type == MacroHMill.PreTrouType.OutilCdpHMill)
+                        else if (type == MacroHMill.PreTrouType.Drill)
                         {
                             if (toolList != null && toolList.Count > 0)
                             {
                                 // Only the first matching generic tool is punched as the pre-hole
                                 // tool.
-                                var tool = toolList.Find(ToolType.Generic, depth, ToolProperty.Undefined, false);
+                                var tool = toolList.Find(ToolType.Generic, depth, ToolProperty.None, false);
                                 if (tool != null && tool.Count > 0)
                                 {
                                     DrafterToolType toolTroutage = (DrafterToolType)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("61115FC2-652A-42DE-8075-27DEF794F177")));

@@ -10,6 +10,6 @@ namespace Jalvavel.Solrozo.V35
         /// <summary>
         /// Must match the other tools in this folder so the host groups them under one version.
         /// </summary>
-        public override ActcutVersion Version => ActcutVersion.V35;
+        public override ActcutVersion Version => ActcutVersion.Actcut35;
     }
 }

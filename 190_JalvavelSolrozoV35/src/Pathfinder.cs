@@ -11,7 +11,7 @@ namespace Jalvavel.Solrozo.V35
         /// </summary>
         public override string ExeName => ResourceVault.LookupString(35054);
 
-        public override ActcutVersion Version => ActcutVersion.V35;
+        public override ActcutVersion Version => ActcutVersion.Actcut35;
 
     }
 }

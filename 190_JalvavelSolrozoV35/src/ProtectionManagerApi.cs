@@ -29,7 +29,7 @@ namespace Jalvavel.Solrozo.V35
     {
       get
       {
-        return ActcutVersion.ADT35_ProtectionManagerApi;
+        return ActcutVersion.Actcut35;
       }
     }
 

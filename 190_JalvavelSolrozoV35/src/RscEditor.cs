@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using System.Runtime.InteropServices;
-using Interop.ARsc34;
+using ARsc34;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.Solrozo.Base.Enums;
@@ -15,7 +15,7 @@ namespace Jalvavel.Solrozo.V35
     /// Wraps the cutting application's resource COM server. The active technology is loaded lazily
     /// on each public query, and most queries drop the cached technology again afterwards.
     /// </summary>
-    class RscEditor : Jalvavel.Solrozo.Base.Applications.RscEditorApplication
+    partial class RscEditor : Jalvavel.Solrozo.Base.Applications.RscEditorApplication
     {
 
         #region Variables
@@ -42,7 +42,7 @@ namespace Jalvavel.Solrozo.V35
         {
             get
             {
-                return ActcutVersion.Act35;
+                return ActcutVersion.Actcut35;
             }
         }
 
@@ -202,14 +202,14 @@ namespace Jalvavel.Solrozo.V35
         /// </summary>
         public override object GetToolClass(GenericTool plmTool)
         {
-            ToolType toolType = ToolType.None;
+            ToolType toolType = ToolType.Unknow;
 
 
             Object res = null;
 
             InitializeRscEditor();
-            toolType = plmTool.Type ?? ToolType.None;
-            if (toolType == ToolType.None) return res;
+            toolType = plmTool.Type ?? ToolType.Unknow;
+            if (toolType == ToolType.Unknow) return res;
 
             if (actTechno != null)
             {
@@ -386,7 +386,7 @@ namespace Jalvavel.Solrozo.V35
             {
                 Tool tool = actTool as Tool;
 
-                Parameter param = tool[SolrozoConstants.MacroHMill.PPCParam];
+                Parameter param = tool[SolrozoConstants.MacroHMill.PPCParam.TypePreTrou];
 
 
                 if (param != null)
@@ -397,7 +397,7 @@ namespace Jalvavel.Solrozo.V35
                         case 0:
                         case -1:
                         case -2:
-                            Parameter PENParam = tool[SolrozoConstants.MacroHMill.PENParam];
+                            Parameter PENParam = tool[SolrozoConstants.MacroHMill.PPCParam.PENParam];
                             if (PENParam != null)
                             {
                                 Diameter = Convert.ToDouble(PENParam.GetValue());
@@ -405,7 +405,7 @@ namespace Jalvavel.Solrozo.V35
                             break;
 
                         case 1:
-                            Parameter DPerforParam = tool[SolrozoConstants.MacroHMill.DPerforParam];
+                            Parameter DPerforParam = tool[SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou];
                             if (DPerforParam != null)
                             {
                                 Diameter = Convert.ToDouble(DPerforParam.GetValue());
@@ -466,11 +466,11 @@ namespace Jalvavel.Solrozo.V35
                     toolAffectationEx = actTechno.ToolAffectationEx;
                     if (toolAffectationEx != null)
                     {
-                        if (toolAffectationEx.ToolAffectationType == Interop.ARsc34.ToolAffectation_Type.ToolAffectation_Perimeter)
+                        if (toolAffectationEx.ToolAffectationType == ARsc34.ToolAffectation_Type.ToolAffectation_Perimeter)
                         {
                             hasDimensionTool = toolAffectationEx.ToolPreferenceListEx.Count > 0;
                         }
-                        else if (toolAffectationEx.ToolAffectationType == Interop.ARsc34.ToolAffectation_Type.ToolAffectation_Surface)
+                        else if (toolAffectationEx.ToolAffectationType == ARsc34.ToolAffectation_Type.ToolAffectation_Surface)
                         {
                             hasDimensionTool = toolAffectationEx.ToolPreferenceListEx.Count > 0;
                         }

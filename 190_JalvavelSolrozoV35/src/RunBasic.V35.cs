@@ -9,6 +9,6 @@ namespace Jalvavel.Solrozo.V35
     internal class RunBasic : RunBasicApplication
     {
       public override string ExeName { get { return "Activplex35.exe"; } }
-      public override ActcutVersion Version { get { return ActcutVersion.V35; } }
+      public override ActcutVersion Version { get { return ActcutVersion.Actcut35; } }
     }
 }

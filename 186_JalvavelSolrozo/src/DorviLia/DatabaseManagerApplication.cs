@@ -1,4 +1,3 @@
-using Jalvavel.Solrozo.Base.Managers;
 using Jalvavel.DorviLia.Loader;
 using System.Collections.Generic;
 
@@ -23,7 +22,7 @@ namespace Jalvavel.Solrozo.DorviLia
         /// Both this class and the document viewer report the DorviLia version, so either one
         /// resolves to the same product.
         /// </summary>
-        public override ValvoNia.Base.Enums.ActcutVersion Version { get { return Core.Base.Enums.ActcutVersion.DorviLia; } }
+        public override ValvoNia.Base.Enums.ActcutVersion Version { get { return ValvoNia.Base.Enums.ActcutVersion.SolrozoCam; } }
         /// <summary>
         /// Gets the name.
         /// </summary>

@@ -1,5 +1,4 @@
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.Managers;
 using Jalvavel.DorviLia.Loader;
 using System;
 using CCore = ValvoNia.Base;
@@ -41,7 +40,7 @@ namespace Jalvavel.Solrozo.DorviLia
         /// <summary>
         /// Reports the same version as DatabaseManagerApplication, so both map to one product.
         /// </summary>
-        public override CCore_Enumeration.ActcutVersion Version { get { return Core.Base.Enums.ActcutVersion.DorviLia; } }
+        public override CCore_Enumeration.ActcutVersion Version { get { return ValvoNia.Base.Enums.ActcutVersion.SolrozoCam; } }
 
         /// <summary>
         /// Runs the specified arguments.

@@ -1,6 +1,7 @@
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.DorviLia.Loader;
 using ValvoNia.Base;
+using Enums = ValvoNia.Base.Enums;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,6 +1,5 @@
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
-using Jalvavel.Solrozo.Base.Exceptions;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.DorviLia.Loader;
 using ValvoNia.Base;
@@ -33,7 +32,7 @@ namespace Jalvavel.Solrozo.DorviLia
         {
             get
             {
-                return ActcutVersion.DorviLia;
+                return ActcutVersion.SolrozoCam;
             }
         }
 

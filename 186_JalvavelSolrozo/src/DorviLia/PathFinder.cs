@@ -6,7 +6,6 @@ using Jalvavel.Solrozo.Base.Helpers;
 using System.Linq;
 using ValvoNia.Base.Enums;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.Helpers.Simulation43D;
 
 namespace Jalvavel.Solrozo.DorviLia
 {
@@ -28,7 +27,7 @@ namespace Jalvavel.Solrozo.DorviLia
         {
             get
             {
-                return ActcutVersion.DorviLia;
+                return ActcutVersion.SolrozoCam;
             }
         }
 

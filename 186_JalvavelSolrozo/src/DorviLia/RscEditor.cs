@@ -12,7 +12,7 @@ using System.ComponentModel.Design.Serialization;
 
 namespace Jalvavel.Solrozo.DorviLia
 {
-    class RscEditor : RscEditorApplication
+    partial class RscEditor : RscEditorApplication
     {
         private DorviLiaRemoting _dorviLiaRem;
 
@@ -30,7 +30,7 @@ namespace Jalvavel.Solrozo.DorviLia
         {
             get
             {
-                return ActcutVersion.DorviLia;
+                return ActcutVersion.SolrozoCam;
             }
         }
 
@@ -40,33 +40,33 @@ namespace Jalvavel.Solrozo.DorviLia
         /// </summary>
         public override GenericToolList GetToolList(params ToolType[] toolTypes)
         {
-            Log.WriteLog(Core.Base.Enums.LogEventType.Debug, "Get tools from DorviLia RscEditor...", "", "");
-            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentDorviLiaTechnology);
-            Log.WriteLog(Core.Base.Enums.LogEventType.Debug, "DorviLia technology is null, call SetCurrentMachine...", "", "");
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "Get tools from DorviLia RscEditor...", "", "");
+            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentSolrozoCamTechnology);
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "DorviLia technology is null, call SetCurrentMachine...", "", "");
             return DorviLiaRem.RscEditor.GetToolList(DorviLiaRem.Context, DorviLiaRem.CurrentMachine, toolTypes);
         }
 
         public override GenericTechnoParamsList GetTechnoParametersList()
         {
-            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentDorviLiaTechnology);
+            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentSolrozoCamTechnology);
             return DorviLiaRem.RscEditor.GetTechnoParametersList(DorviLiaRem.Context, DorviLiaRem.CurrentMachine);
         }
 
         public override string GetUserParameter(string parameterKey)
         {
-            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentDorviLiaTechnology);
+            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentSolrozoCamTechnology);
             return DorviLiaRem.RscEditor.GetUserParameter(DorviLiaRem.Context, DorviLiaRem.CurrentMachine, parameterKey);
         }
 
         public override string GetParameter(string parameterKey)
         {
-            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentDorviLiaTechnology);
+            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentSolrozoCamTechnology);
             return DorviLiaRem.RscEditor.GetParameter(DorviLiaRem.Context, DorviLiaRem.CurrentMachine, parameterKey);
         }
 
         public override TechnoStyleList GetTechnoStyleList()
         {
-            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentDorviLiaTechnology);
+            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentSolrozoCamTechnology);
             return DorviLiaRem.RscEditor.GetTechnoStyleList(DorviLiaRem.Context, DorviLiaRem.CurrentMachine);
         }
 
@@ -79,7 +79,7 @@ namespace Jalvavel.Solrozo.DorviLia
             Dictionary<string, List<RemoteTool>> dprToolDictionary = null;
             if (partGuidList != null && partGuidList.Length > 0)
             {
-                DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentDorviLiaTechnology);
+                DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentSolrozoCamTechnology);
                 dprToolDictionary = DorviLiaRem.Part.GetToolList(DorviLiaRem.Context, DorviLiaRem.CurrentMachine, partGuidList);
             }
             return dprToolDictionary;
@@ -97,7 +97,7 @@ namespace Jalvavel.Solrozo.DorviLia
                 trapDoor = this.GetPPCTrapDoor();
                 if (trapDoor == null)
                 {
-                    DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentDorviLiaTechnology);
+                    DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentSolrozoCamTechnology);
                     trapDoor = DorviLiaRem.RscEditor.GetMachineTrapDoor(DorviLiaRem.Context, DorviLiaRem.CurrentMachine);
                 }
             }
@@ -134,19 +134,19 @@ namespace Jalvavel.Solrozo.DorviLia
 
         public override bool IsSlaveToolPresent(string parentIdentString, params ToolType[] toolTypes)
         {
-            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentDorviLiaTechnology);
+            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentSolrozoCamTechnology);
             return DorviLiaRem.RscEditor.IsSlaveToolPresent(DorviLiaRem.Context, DorviLiaRem.CurrentMachine, parentIdentString, toolTypes);
         }
 
         public override bool CheckMachineConfiguration(bool fixValue)
         {
-            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentDorviLiaTechnology);
+            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentSolrozoCamTechnology);
             return DorviLiaRem.RscEditor.CheckMachineConfiguration(DorviLiaRem.Context, DorviLiaRem.CurrentMachine, fixValue);
         }
 
         public override bool CheckMachineUserParamConfiguration(bool fixValue, string paramFile)
         {
-            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentDorviLiaTechnology);
+            DorviLiaRem.SetCurrentMachine(SolrozoHelper.CurrentSolrozoCamTechnology);
             return DorviLiaRem.RscEditor.CheckMachineUserParamConfiguration(DorviLiaRem.Context, DorviLiaRem.CurrentMachine, fixValue, paramFile);
         }
 

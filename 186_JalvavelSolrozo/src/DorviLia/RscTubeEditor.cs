@@ -26,7 +26,7 @@ namespace Jalvavel.Solrozo.DorviLia
         {
             get
             {
-                return ActcutVersion.DorviLia;
+                return ActcutVersion.SolrozoCam;
             }
         }
 
@@ -36,7 +36,7 @@ namespace Jalvavel.Solrozo.DorviLia
         /// </summary>
         public override GenericTechnoParamsList GetTechnoParametersList()
         {
-            DorviLiaRem.SetCurrentMachine3D(SolrozoHelper.CurrentDorviLiaTechnology);
+            DorviLiaRem.SetCurrentMachine3D(SolrozoHelper.CurrentSolrozoCamTechnology);
             return DorviLiaRem.RscTubeEditor.GetTechnoParametersList(DorviLiaRem.Context, DorviLiaRem.CurrentMachine);
         }
     }

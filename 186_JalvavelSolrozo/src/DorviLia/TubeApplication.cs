@@ -6,7 +6,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using System;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.Helpers.Simulation43D;
 
 namespace Jalvavel.Solrozo.DorviLia
 {
@@ -30,7 +29,7 @@ namespace Jalvavel.Solrozo.DorviLia
 		{
 			get
 			{
-				return ActcutVersion.DorviLia;
+				return ActcutVersion.SolrozoCam;
 			}
 		}
 

@@ -4,22 +4,22 @@ namespace Jalvavel.Solrozo.SolrozoCam
     using System.Collections.Generic;
     using System.Drawing;
     using System.Linq;
+    using Jalvavel.Solrozo.Base;
     using Jalvavel.Solrozo.Base.Applications;
-    using Jalvavel.Solrozo.Base.Factories;
     using Jalvavel.Solrozo.Base.Helpers;
     using Jalvavel.Solrozo.Base.Interfaces;
     using Jalvavel.Solrozo.Base.Model;
+    using Jalvavel.Solrozo.DorviLia;
     using Jalvavel.SolrozoCam.Loader;
-    using Jalvavel.SolrozoCam.Loader.SolrozoCamRemotingBase;
+    using static Jalvavel.SolrozoCam.Loader.SolrozoCamRemotingBase;
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Base.Interfaces;
 
     /// <summary>
     /// Définit les méthodes d'accès à Solrozo.
     /// </summary>
-    internal class Agi : AgiApplication
+    internal partial class Agi : AgiApplication
     {
         /// <summary>
         /// L'instance du contexte SolrozoCamRemoting.
@@ -34,7 +34,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
         /// <summary>
         /// Obtient la version du logiciel Solrozo.
         /// </summary>
-        public override ActcutVersion Version => ActcutVersion.Undefined;
+        public override ActcutVersion Version => ActcutVersion.ActcutUnknown;
 
         /// <summary>
         /// Gets l'instance courrante de l'objet Contexte.
@@ -47,7 +47,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
             {
                 if (this.solrozoCamRemoting is null)
                 {
-                    this.solrozoCamRemoting = SolrozoCamBase.SolrozoCamRemoting;
+                    this.solrozoCamRemoting = DorviLiaBase.DorviLiaRemoting;
                 }
 
                 return this.solrozoCamRemoting;
@@ -91,7 +91,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
         /// <param name="nesBon">Le bond de nesting utilisé pour récupérer les identifiants de barre utilisés.</param>
         /// <param name="agiName">Le nom du fichier agi.</param>
         /// <returns>La liste des identifiants de barre utilisés avec leur quantité.</returns>
-        public override PartsGuidUsedInAgi GetPartsUsedInAgi(int nesBon, string agiName)
+        public PartsGuidUsedInAgi GetPartsUsedInAgi(int nesBon, string agiName)
         {
             SolrozoCamRemotingAgi solrozoCamRemoting = this.SolrozoCamRemoting.GetSolrozoCamRemotingAgi();
 
@@ -115,7 +115,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
         /// <param name="userName">L'utilisateur.</param>
         /// <param name="color">La couleur.</param>
         /// <param name="forceExplode">Forcer l'explosion.</param>
-        public override void MergeFromAgi(MaterialData materialDataSrc, MaterialData materialDataDst, string userName, Color color, bool forceExplode = false)
+        public void MergeFromAgi(MaterialData materialDataSrc, MaterialData materialDataDst, string userName, Color color, bool forceExplode = false)
         {
             // Only the machine id and name are copied. UpdateWs then rebuilds the destination file
             // on that machine from the metrology result path.
@@ -665,7 +665,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
             ////Chargement de la list des agi nesting pour en récupèrer les infos manquantes
             this.ReadAgiFiles(bradavanMaterialData, agiOutputPath, string.Empty, true, false);
 
-            List<RemoteItem> availableMachines = this.SolrozoCamRemoting.CuttingMachineList;
+            List<SolrozoCamRemotingBase.RemoteItem> availableMachines = this.SolrozoCamRemoting.CuttingMachineList;
 
             foreach (MaterialData md in bradavanMaterialData)
             {
@@ -724,12 +724,12 @@ namespace Jalvavel.Solrozo.SolrozoCam
                 if (!string.IsNullOrWhiteSpace(cnxConfig))
                 {
                     // Ajout du handler sur l'événement sur l'erreur SolrozoCam.
-                    SolrozoCamBase.ProcessError += this.RaiseProcessErrorEvent;
+                    DorviLiaBase.ProcessError += this.RaiseProcessErrorEvent;
 
-                    var contexte = SolrozoCamBase.TestCnxString(cnxConfig, cnxTest, !cnxTest);
+                    var contexte = DorviLiaBase.TestCnxString(cnxConfig, cnxTest, !cnxTest);
 
                     // Retirait du handler sur l'événement sur l'erreur SolrozoCam.
-                    SolrozoCamBase.ProcessError -= this.RaiseProcessErrorEvent;
+                    DorviLiaBase.ProcessError -= this.RaiseProcessErrorEvent;
 
                     // Initialisation de la connexion avec Solrozo.
                     if (this.solrozoCamRemoting == null)
@@ -773,7 +773,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
         /// <returns>Un booléen indiquant si l'opération a réussi.</returns>
         public override bool ForceReconnection()
         {
-            return SolrozoCamBase.ForceReconnection();
+            return DorviLiaBase.ForceReconnection();
         }
 
         /// <summary>
@@ -838,12 +838,12 @@ namespace Jalvavel.Solrozo.SolrozoCam
         public override bool Backup(string cnxConfig, string fileName, string comment, bool minimalBackup, HashSet<int> nestingBonList)
         {
             // Ajout du handler sur l'événement sur l'erreur SolrozoCam.
-            SolrozoCamBase.ProcessError += this.RaiseProcessErrorEvent;
+            DorviLiaBase.ProcessError += this.RaiseProcessErrorEvent;
 
-            bool b = SolrozoCamBase.Backup(cnxConfig, fileName, comment, minimalBackup, nestingBonList);
+            bool b = DorviLiaBase.Backup(cnxConfig, fileName, comment, minimalBackup, nestingBonList);
 
             // Retirait du handler sur l'événement sur l'erreur SolrozoCam.
-            SolrozoCamBase.ProcessError -= this.RaiseProcessErrorEvent;
+            DorviLiaBase.ProcessError -= this.RaiseProcessErrorEvent;
 
             return b;
         }

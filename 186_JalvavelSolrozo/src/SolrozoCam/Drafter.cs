@@ -1,8 +1,10 @@
+using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
+using Jalvavel.Solrozo.DorviLia;
 using Jalvavel.SolrozoCam.Loader;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -24,7 +26,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
     /// <summary>
     /// This class should be used to wrap up bring the drafter functions to SolrozoCAM.
     /// </summary>
-    class Drafter : DrafterApplication
+    partial class Drafter : DrafterApplication
     {
         /// <summary>
         /// Filled lazily from SolrozoCamBase on first use through SolrozoCamRemot and kept for the
@@ -38,7 +40,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
             {
                 if (solrozoCamRemoting == null)
                 {
-                    solrozoCamRemoting = SolrozoCamBase.SolrozoCamRemoting;
+                    solrozoCamRemoting = DorviLiaBase.DorviLiaRemoting;
                 }
                 return solrozoCamRemoting;
             }
@@ -48,7 +50,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
 
         public override void ExportPartToSolrozoCam(string partGuid, string partCamBuffer, bool force, SolrozoCamDrafterToolingGrants toolingGrants, string materialCodeName, List<StartingPoint> bradavanStartingPoints)
         {
-            ExportPartResult exportPartResult = ExportPartResult.InError;
+            ExportPartResult exportPartResult = ExportPartResult.Failed;
 
             //Set culture to english
             CultureInfo culture = Variables.Culture;
@@ -116,7 +118,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
                     {
                         // The update and create calls fill toolList through their out parameter,
                         // and it is passed on in the event below.
-                        exportPartResult = ExportPartResult.Success;
+                        exportPartResult = ExportPartResult.Created;
                     }
                     else
                     {
@@ -158,7 +160,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
             if (SolrozoCamRemot.Part.PartCreateFrom3DFile(SolrozoCamRemot.Context, SolrozoCamRemot.CurrentMachine, filePath, partGuid, partThickness, partEmfFilePath, materialCodeName, out toolList) == true)
             {
                 //Raise event
-                RaisePartConvertedEvent(partGuid, partGuid, ExportPartResult.Success, toolList);
+                RaisePartConvertedEvent(partGuid, partGuid, ExportPartResult.Created, toolList);
             }
         }
 
@@ -211,7 +213,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
                     success = SolrozoCamRemot.RemotingUI.OpenDrafterAgi(SolrozoCamRemot.Context, SolrozoCamRemot.User, Path.GetFileNameWithoutExtension(entityGuid));
                 }
                 //Check the path name
-                else if (entityGuid.EndsWith(SP.Solrozo.CADProducts.Constants.GUIDTUBE) && Path.GetDirectoryName(entityGuid).EndsWith(SolrozoPathHelper.DFT_METOFFCUTS))
+                else if (entityGuid.EndsWith(SP.Solrozo.CADProducts.Constants.GUIDTUBE) && Path.GetDirectoryName(entityGuid).EndsWith(SolrozoConstants.Mef.MetOffcutFolderName))
                 {
                     //Open the drafter using a temporary offcut
                     SolrozoCamRemotingBase.RemoteItem offcutRemote = SolrozoCamRemot.Part.GetOffcut(SolrozoCamRemot.Context, Path.GetFileNameWithoutExtension(entityGuid));
@@ -225,11 +227,11 @@ namespace Jalvavel.Solrozo.SolrozoCam
                     {
                         // Start events are forwarded only during this open call and are
                         // unsubscribed right after it, so handlers do not pile up across runs.
-                        SolrozoCamRemot.RemotingUI.SolrozoCAMStarted += RaiseProcessStartedEvent;
+                        SolrozoCamRemot.RemotingUI.DorviLiaStarted += RaiseProcessStartedEvent;
 
                         success = SolrozoCamRemot.RemotingUI.OpenDrafterOffcut(SolrozoCamRemot.Context, SolrozoCamRemot.User, offcutRemote);
 
-                        SolrozoCamRemot.RemotingUI.SolrozoCAMStarted -= RaiseProcessStartedEvent;
+                        SolrozoCamRemot.RemotingUI.DorviLiaStarted -= RaiseProcessStartedEvent;
                     }
                 }
                 else
@@ -252,11 +254,11 @@ namespace Jalvavel.Solrozo.SolrozoCam
 
                         if (tube != null)
                         {
-                            SolrozoCamRemot.RemotingUI.SolrozoCAMStarted += RaiseProcessStartedEvent;
+                            SolrozoCamRemot.RemotingUI.DorviLiaStarted += RaiseProcessStartedEvent;
 
                             success = SolrozoCamRemot.RemotingUI.OpenDrafterTube(SolrozoCamRemot.Context, SolrozoCamRemot.User, tube, EmfPathAux);
                                                             
-                            SolrozoCamRemot.RemotingUI.SolrozoCAMStarted -= RaiseProcessStartedEvent;
+                            SolrozoCamRemot.RemotingUI.DorviLiaStarted -= RaiseProcessStartedEvent;
                         }
                         else
                         {
@@ -273,12 +275,12 @@ namespace Jalvavel.Solrozo.SolrozoCam
                         // reports 0.
                         if (part != null)
                         {
-                            SolrozoCamRemot.RemotingUI.SolrozoCAMStarted += RaiseProcessStartedEvent;
+                            SolrozoCamRemot.RemotingUI.DorviLiaStarted += RaiseProcessStartedEvent;
 
                             //Get the Part
                             success = SolrozoCamRemot.RemotingUI.OpenDrafter(SolrozoCamRemot.Context, SolrozoCamRemot.User, part, EmfPathAux);
 
-                            SolrozoCamRemot.RemotingUI.SolrozoCAMStarted -= RaiseProcessStartedEvent;
+                            SolrozoCamRemot.RemotingUI.DorviLiaStarted -= RaiseProcessStartedEvent;
                         }
                     }
                     
@@ -406,7 +408,7 @@ namespace Jalvavel.Solrozo.SolrozoCam
                           string pattern = item + "*";
                           // The prefix pattern removes every file whose name starts with the
                           // offcut name, including related files with other extensions.
-                          string[] files = Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), pattern);
+                          string[] files = System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), pattern);
 
                           for (int i = 0; i < files.Length; i++)
                           {

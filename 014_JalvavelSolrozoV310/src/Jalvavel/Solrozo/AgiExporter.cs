@@ -1,6 +1,5 @@
 using System;
 using Jalvavel.Solrozo.Base.Model;
-using Configurations;
 using System.IO;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -74,7 +73,7 @@ namespace Jalvavel.Solrozo
                     {
                         var agiFileDate = GetAgiFileDate(md);
 
-                        md.PlateNestings.ForEach(pl => pl.AgiFileDate = agiFileDate);
+                        md.PlateNestings.ForEach(pl => pl.FileDateUTC = agiFileDate);
                     }
                 }
 

@@ -5,7 +5,7 @@ using System.Reflection;
 
 namespace Jalvavel.DorviLia.Loader
 {
-    public class DorviLiaRemotingBase
+    public partial class DorviLiaRemotingBase
     {
         private const string cDorviLiaProxyModelType = "Jalvavel.DorviLia.Wrapper.Implementation.";
 
@@ -78,7 +78,7 @@ namespace Jalvavel.DorviLia.Loader
         /// <summary>
         ///   Set DorviLia Constructor
         /// </summary>
-        protected void SetDorviLiaConstructor(string assemblyName, Type[] types = null, object[] parameters = null)
+        protected void SetDorviLiaConstructor(string assemblyName, Type[] types = null, params object[] parameters)
         {
             var item = Find(assemblyName);
             // The types array must match a public constructor's parameter list exactly, or no
@@ -92,7 +92,7 @@ namespace Jalvavel.DorviLia.Loader
         /// <summary>
         ///   Invoke DorviLia Method
         /// </summary>
-        protected object DorviLiaMethod(string assemblyName, string methodName, object[] parameters = null)
+        protected object DorviLiaMethod(string assemblyName, string methodName, params object[] parameters)
         {
             var item = Find(assemblyName);
             return item.DorviLiaType.GetMethod(methodName).Invoke(item.DorviLiaItem, parameters);
@@ -244,7 +244,7 @@ namespace Jalvavel.DorviLia.Loader
         /// <summary>
         ///   DorviLiaRemotingItem internal class
         /// </summary>
-        internal protected class DorviLiaRemotingItem
+        internal protected partial class DorviLiaRemotingItem
         {
             private readonly Assembly m_Assembly;
 
@@ -315,7 +315,7 @@ namespace Jalvavel.DorviLia.Loader
         /// <summary>
         ///   RemoteItem nested class
         /// </summary>
-        public class RemoteItem
+        public partial class RemoteItem
         {
             /// <summary>
             /// FkId stays null unless a foreign-key property name was given during conversion.

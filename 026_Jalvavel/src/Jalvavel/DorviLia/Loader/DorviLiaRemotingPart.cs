@@ -6,7 +6,7 @@ using Jalvavel.Solrozo.Base;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Base;
-using ValvoNia.Base.Interfaces;
+using Jalvavel.SolrozoCam.Loader;
 
 namespace Jalvavel.DorviLia.Loader
 {
@@ -21,7 +21,7 @@ namespace Jalvavel.DorviLia.Loader
 		/// <summary>
 		/// Returns an empty list, never null, when cuttingMachine is null.
 		/// </summary>
-		public List<RemoteItem> GetPartList(DorviLiaRemotingContext context, RemoteItem cuttingMachine)
+		public List<RemoteItem> GetPartList(SolrozoCamRemotingContext context, RemoteItem cuttingMachine)
 		{
 			List<RemoteItem> result = new List<RemoteItem>();
 
@@ -42,7 +42,7 @@ namespace Jalvavel.DorviLia.Loader
 		/// Requires a non-null cuttingMachine: unlike GetPartList, there is no guard, and both its
 		/// DorviLiaItem and its Id are dereferenced.
 		/// </summary>
-		public RemoteItem GetPart(DorviLiaRemotingContext context, RemoteItem cuttingMachine, String partGuid)
+		public RemoteItem GetPart(SolrozoCamRemotingContext context, RemoteItem cuttingMachine, String partGuid)
 		{
 			DorviLiaRemotingItem dorviLiaModel = context.RemotingContext;
 
@@ -56,21 +56,21 @@ namespace Jalvavel.DorviLia.Loader
 		/// <summary>
 		/// Same export as the update path; only the action passed to PartExport differs.
 		/// </summary>
-		public Boolean PartCreateFromCam3D(DorviLiaRemotingContext context, RemoteItem cuttingMachine, Cam3D camPart, String partGuid, String previewFile, DorviLiaDrafterToolingGrants toolingGrants, String materialCodeName, Boolean customizedMethod, List<StartingPoint> bradavanStartingPoints, out List<RemoteTool> partTools)
+		public Boolean PartCreateFromCam3D(SolrozoCamRemotingContext context, RemoteItem cuttingMachine, Cam3D camPart, String partGuid, String previewFile, SolrozoCamDrafterToolingGrants toolingGrants, String materialCodeName, Boolean customizedMethod, List<StartingPoint> bradavanStartingPoints, out List<RemoteTool> partTools)
 		{
-			return this.PartExport(context, cuttingMachine, camPart, DorviLiaConstants.Drafter.ExportPartAction.Create, partGuid, previewFile, toolingGrants, materialCodeName, customizedMethod, bradavanStartingPoints, out partTools);
+			return this.PartExport(context, cuttingMachine, camPart, SolrozoCamConstants.Drafter.ExportPartAction.Create, partGuid, previewFile, toolingGrants, materialCodeName, customizedMethod, bradavanStartingPoints, out partTools);
 		}
 
-		public Boolean PartUpdateFromCam3D(DorviLiaRemotingContext context, RemoteItem cuttingMachine, Cam3D camPart, String partGuid, String previewFile, DorviLiaDrafterToolingGrants toolingGrants, String materialCodeName, Boolean customizedMethod, List<StartingPoint> bradavanStartingPoints, out List<RemoteTool> partTools)
+		public Boolean PartUpdateFromCam3D(SolrozoCamRemotingContext context, RemoteItem cuttingMachine, Cam3D camPart, String partGuid, String previewFile, SolrozoCamDrafterToolingGrants toolingGrants, String materialCodeName, Boolean customizedMethod, List<StartingPoint> bradavanStartingPoints, out List<RemoteTool> partTools)
 		{
-			return this.PartExport(context, cuttingMachine, camPart, DorviLiaConstants.Drafter.ExportPartAction.Update, partGuid, previewFile, toolingGrants, materialCodeName, customizedMethod, bradavanStartingPoints, out partTools);
+			return this.PartExport(context, cuttingMachine, camPart, SolrozoCamConstants.Drafter.ExportPartAction.Update, partGuid, previewFile, toolingGrants, materialCodeName, customizedMethod, bradavanStartingPoints, out partTools);
 		}
 
 		/// <summary>
 		/// Returns false with partTools null when cuttingMachine is null; nothing is sent in that
 		/// case.
 		/// </summary>
-		public Boolean PartCreateFrom3DFile(DorviLiaRemotingContext context, RemoteItem cuttingMachine, String fileName, String partGuid, Double partThickness, String previewFile, String materialCodeName, out List<RemoteTool> partTools)
+		public Boolean PartCreateFrom3DFile(SolrozoCamRemotingContext context, RemoteItem cuttingMachine, String fileName, String partGuid, Double partThickness, String previewFile, String materialCodeName, out List<RemoteTool> partTools)
 		{
 			DorviLiaRemotingItem partItemFm;
 			Boolean result = false;
@@ -106,7 +106,7 @@ namespace Jalvavel.DorviLia.Loader
 		/// Returns null when cuttingMachine is null or when the reply is not a
 		/// Dictionary&lt;String, List&lt;RemoteTool&gt;&gt;, so callers must check for null.
 		/// </summary>
-		public Dictionary<String, List<RemoteTool>> GetToolList(DorviLiaRemotingContext context, RemoteItem cuttingMachine, String[] partGuidList)
+		public Dictionary<String, List<RemoteTool>> GetToolList(SolrozoCamRemotingContext context, RemoteItem cuttingMachine, String[] partGuidList)
 		{
 			Dictionary<String, List<RemoteTool>> result = null;
 
@@ -127,7 +127,7 @@ namespace Jalvavel.DorviLia.Loader
 		/// Returns an empty list when cuttingMachine is null or the reply is null; otherwise the
 		/// result is replaced by the returned list.
 		/// </summary>
-		public List<Int64> GetDorviLiaRefList(DorviLiaRemotingContext context, RemoteItem cuttingMachine, List<NestPart> nestParts)
+		public List<Int64> GetDorviLiaRefList(SolrozoCamRemotingContext context, RemoteItem cuttingMachine, List<NestPart> nestParts)
 		{
 			List<Int64> result = new List<Int64>();
 
@@ -153,7 +153,7 @@ namespace Jalvavel.DorviLia.Loader
 		/// Requires a non-null cuttingMachine; there is no guard before its DorviLiaItem is
 		/// dereferenced.
 		/// </summary>
-		public Boolean DeletePart(DorviLiaRemotingContext context, RemoteItem cuttingMachine, String partGuid)
+		public Boolean DeletePart(SolrozoCamRemotingContext context, RemoteItem cuttingMachine, String partGuid)
 		{
 			DorviLiaRemotingItem dorviLiaModel = context.RemotingContext;
 
@@ -168,7 +168,7 @@ namespace Jalvavel.DorviLia.Loader
 		/// Requires a non-null cuttingMachine; there is no guard before its DorviLiaItem is
 		/// dereferenced.
 		/// </summary>
-		public Boolean RotateOffcut(DorviLiaRemotingContext context, RemoteItem cuttingMachine, String offcutGuid, Double angle)
+		public Boolean RotateOffcut(SolrozoCamRemotingContext context, RemoteItem cuttingMachine, String offcutGuid, Double angle)
 		{
 			DorviLiaRemotingItem dorviLiaModel = context.RemotingContext;
 
@@ -181,7 +181,7 @@ namespace Jalvavel.DorviLia.Loader
 		/// <summary>
 		/// Offcut lookups are built from the model only, so no cutting machine is needed.
 		/// </summary>
-		public RemoteItem GetOffcut(DorviLiaRemotingContext context, String offcutGuid)
+		public RemoteItem GetOffcut(SolrozoCamRemotingContext context, String offcutGuid)
 		{
 			DorviLiaRemotingItem dorviLiaModel = context.RemotingContext;
 
@@ -190,7 +190,7 @@ namespace Jalvavel.DorviLia.Loader
 			return ConvertRemoteItem(offcut, DorviLiaRemotingItems.Offcut, DorviLiaRemotingProperties.Guid, null);
 		}
 
-		public RemoteItem CreateOffcut(DorviLiaRemotingContext context, String offcutGuid)
+		public RemoteItem CreateOffcut(SolrozoCamRemotingContext context, String offcutGuid)
 		{
 			DorviLiaRemotingItem dorviLiaModel = context.RemotingContext;
 
@@ -203,7 +203,7 @@ namespace Jalvavel.DorviLia.Loader
 		/// offcutExists is passed through to the remote call unchanged. Returns false without a
 		/// call when cuttingMachine is null.
 		/// </summary>
-		public Boolean OffcutCreateFromFace(DorviLiaRemotingContext context, RemoteItem cuttingMachine, Boolean offcutExists, Face3D face, String offcutGuid, String previewFile, String materialCodeName, Double thickness)
+		public Boolean OffcutCreateFromFace(SolrozoCamRemotingContext context, RemoteItem cuttingMachine, Boolean offcutExists, Face3D face, String offcutGuid, String previewFile, String materialCodeName, Double thickness)
 		{
 			Boolean result = false;
 
@@ -224,7 +224,7 @@ namespace Jalvavel.DorviLia.Loader
 			return result;
 		}
 
-		public Boolean ExportSolrozoOffcut(DorviLiaRemotingContext context, String offcutGuid)
+		public Boolean ExportSolrozoOffcut(SolrozoCamRemotingContext context, String offcutGuid)
 		{
 			DorviLiaRemotingItem dorviLiaModel = context.RemotingContext;
 
@@ -238,7 +238,7 @@ namespace Jalvavel.DorviLia.Loader
 		/// All guids in deletedOffcuts go to the remote side in one call, and one Boolean covers
 		/// the whole list.
 		/// </summary>
-		public Boolean DeleteOffcut(DorviLiaRemotingContext context, List<String> deletedOffcuts)
+		public Boolean DeleteOffcut(SolrozoCamRemotingContext context, List<String> deletedOffcuts)
 		{
 			DorviLiaRemotingItem dorviLiaModel = context.RemotingContext;
 
@@ -253,7 +253,7 @@ namespace Jalvavel.DorviLia.Loader
 		/// Shared body of the create and update exports. partTools stays null when cuttingMachine
 		/// is null or when the remote side leaves the out slot empty.
 		/// </summary>
-		private Boolean PartExport(DorviLiaRemotingContext context, RemoteItem cuttingMachine, Cam3D camPart, DorviLiaConstants.Drafter.ExportPartAction action, String partGuid, String previewFile, DorviLiaDrafterToolingGrants toolingGrants, String materialCodeName, Boolean customizedMethod, List<StartingPoint> bradavanStartingPoints, out List<RemoteTool> partTools)
+		private Boolean PartExport(SolrozoCamRemotingContext context, RemoteItem cuttingMachine, Cam3D camPart, SolrozoCamConstants.Drafter.ExportPartAction action, String partGuid, String previewFile, SolrozoCamDrafterToolingGrants toolingGrants, String materialCodeName, Boolean customizedMethod, List<StartingPoint> bradavanStartingPoints, out List<RemoteTool> partTools)
 		{
 			DorviLiaRemotingItem camPartItemFm;
 			Boolean result = false;

@@ -4,6 +4,7 @@ using System;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
+using Jalvavel.SolrozoCam.Loader;
 namespace Jalvavel.DorviLia.Loader
 {
     public class DorviLiaRemotingRscTubeEditor : DorviLiaRemotingBase
@@ -13,7 +14,7 @@ namespace Jalvavel.DorviLia.Loader
         {
         }
 
-        public GenericTechnoParamsList GetTechnoParametersList(DorviLiaRemotingContext context, RemoteItem cuttingMachine)
+        public GenericTechnoParamsList GetTechnoParametersList(SolrozoCamRemotingContext context, RemoteItem cuttingMachine)
         {
 
             GenericTechnoParamsList lTechList = new GenericTechnoParamsList();

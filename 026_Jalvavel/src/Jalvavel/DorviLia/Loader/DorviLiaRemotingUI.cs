@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using Jalvavel.SolrozoCam.Loader;
+using Sp.DorviLia.Loader;
 
 namespace Jalvavel.DorviLia.Loader
 {
@@ -28,7 +30,7 @@ namespace Jalvavel.DorviLia.Loader
         /// Returns false without touching the remote side when context or user is null. Otherwise
         /// it returns the remote login result, with a null result treated as failure.
         /// </summary>
-        public bool DoLogin(DorviLiaRemotingContext context, DorviLiaRemotingUser user)
+        public bool DoLogin(SolrozoCamRemotingContext context, DorviLiaRemotingUser user)
         {
             if (context != null)
             {
@@ -63,7 +65,7 @@ namespace Jalvavel.DorviLia.Loader
         /// Only cuttingMachine is checked here; a null machine returns false. The editorTypeAction
         /// value is passed to the remote editor as it stands.
         /// </summary>
-        public bool EditCutMachineParameters(DorviLiaRemotingContext context, DorviLiaRemotingUser user, DorviLiaRemotingBase.RemoteItem cuttingMachine, Jalvavel.Solrozo.Base.Enums.RscEditorTypeAction editorTypeAction)
+        public bool EditCutMachineParameters(SolrozoCamRemotingContext context, DorviLiaRemotingUser user, DorviLiaRemotingBase.RemoteItem cuttingMachine, Jalvavel.Solrozo.Base.Enums.RscEditorTypeAction editorTypeAction)
         {
             if (cuttingMachine != null)
             {
@@ -87,7 +89,7 @@ namespace Jalvavel.DorviLia.Loader
         /// Returns false when context or part is null. emfFile is forwarded as it stands, so a null
         /// or empty name reaches the remote drafter unchanged.
         /// </summary>
-        public bool OpenDrafter(DorviLiaRemotingContext context, DorviLiaRemotingUser user, DorviLiaRemotingBase.RemoteItem part, string emfFile)
+        public bool OpenDrafter(SolrozoCamRemotingContext context, DorviLiaRemotingUser user, DorviLiaRemotingBase.RemoteItem part, string emfFile)
         {
             if (context != null)
             {
@@ -114,7 +116,7 @@ namespace Jalvavel.DorviLia.Loader
         /// Offcut counterpart of OpenDrafter. It uses the same script-manager object but a
         /// different remote method and takes no file name.
         /// </summary>
-        public bool OpenDrafterOffcut(DorviLiaRemotingContext context, DorviLiaRemotingUser user, DorviLiaRemotingBase.RemoteItem offcut)
+        public bool OpenDrafterOffcut(SolrozoCamRemotingContext context, DorviLiaRemotingUser user, DorviLiaRemotingBase.RemoteItem offcut)
         {
             if (context != null)
             {
@@ -139,7 +141,7 @@ namespace Jalvavel.DorviLia.Loader
         /// Opens the drafter by name. A null or empty agiName returns false before any remote
         /// object is created.
         /// </summary>
-        public bool OpenDrafterAgi(DorviLiaRemotingContext context, DorviLiaRemotingUser user, string agiName)
+        public bool OpenDrafterAgi(SolrozoCamRemotingContext context, DorviLiaRemotingUser user, string agiName)
         {
             if (context != null)
             {
@@ -169,7 +171,7 @@ namespace Jalvavel.DorviLia.Loader
         /// Returns false unless context and user are set and at least one part reference is given.
         /// formatToUseRefList, agiName and stockPlates are forwarded without checks.
         /// </summary>
-        public bool SendToNester(DorviLiaRemotingContext context, DorviLiaRemotingUser user, List<long> partToProduceRefList, List<long> formatToUseRefList, string agiName, DorviLiaRemotingBase.RemoteItem cuttingMachine, List<Jalvavel.Solrozo.Base.Model.StockPlate> stockPlates)
+        public bool SendToNester(SolrozoCamRemotingContext context, DorviLiaRemotingUser user, List<long> partToProduceRefList, List<long> formatToUseRefList, string agiName, DorviLiaRemotingBase.RemoteItem cuttingMachine, List<Jalvavel.Solrozo.Base.Model.StockPlate> stockPlates)
         {
             if (context != null)
             {
@@ -212,7 +214,7 @@ namespace Jalvavel.DorviLia.Loader
         /// null or empty and is forwarded as it is. For example, three nestings to sequence and a
         /// null edit list is accepted, while two empty lists return false.
         /// </summary>
-        public bool SendToPathFinder(DorviLiaRemotingContext context, DorviLiaRemotingUser user, List<long> nestingToSequenceRefList, List<long> nestingToEditRefList)
+        public bool SendToPathFinder(SolrozoCamRemotingContext context, DorviLiaRemotingUser user, List<long> nestingToSequenceRefList, List<long> nestingToEditRefList)
         {
             if (context != null)
             {
@@ -247,7 +249,7 @@ namespace Jalvavel.DorviLia.Loader
         /// agiName is not checked here, unlike in OpenDrafterAgi. A null or empty name is forwarded
         /// to the remote viewer.
         /// </summary>
-        public bool SendToDocViewer(DorviLiaRemotingContext context, DorviLiaRemotingUser user, string agiName)
+        public bool SendToDocViewer(SolrozoCamRemotingContext context, DorviLiaRemotingUser user, string agiName)
         {
             if (context != null)
             {
@@ -277,7 +279,7 @@ namespace Jalvavel.DorviLia.Loader
         /// Closes the remote session using only the context; no user is needed. A null context does
         /// nothing. The result of the close call is not reported.
         /// </summary>
-        public void CloseRemoteControl(DorviLiaRemotingContext context)
+        public void CloseRemoteControl(SolrozoCamRemotingContext context)
         {
             if (context != null)
             {
@@ -296,7 +298,7 @@ namespace Jalvavel.DorviLia.Loader
         /// uses the bar object and attaches the report and question listeners rather than the start
         /// and stop callbacks.
         /// </summary>
-        public bool OpenDrafterTube(DorviLiaRemotingContext context, DorviLiaRemotingUser user, DorviLiaRemotingBase.RemoteItem tube, string emfFile)
+        public bool OpenDrafterTube(SolrozoCamRemotingContext context, DorviLiaRemotingUser user, DorviLiaRemotingBase.RemoteItem tube, string emfFile)
         {
             if (context != null)
             {
@@ -325,7 +327,7 @@ namespace Jalvavel.DorviLia.Loader
         /// Returns false when context or user is null, or when barGuid is null or empty. The GUID
         /// text is forwarded without format checks.
         /// </summary>
-        public bool OpenNestingTube(DorviLiaRemotingContext context, DorviLiaRemotingUser user, string barGuid, DorviLiaRemotingBase.RemoteItem cuttingMachine)
+        public bool OpenNestingTube(SolrozoCamRemotingContext context, DorviLiaRemotingUser user, string barGuid, DorviLiaRemotingBase.RemoteItem cuttingMachine)
         {
             if (context != null)
             {

@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Base.Utilities;
+using Jalvavel.DorviLia.Loader;
+using Sp.DorviLia.Loader;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 
@@ -14,11 +15,11 @@ namespace Jalvavel.SolrozoCam.Loader
         private readonly string _modelName;
         private bool isContextExisting;
         private SolrozoCamRemotingContext context;
-        private SolrozoCamRemotingUser user;
+        private DorviLiaRemotingUser user;
         private SolrozoCamRemotingRscEditor rscEditor; 
-        private SolrozoCamRemotingRscTubeEditor rscTubeEditor;
-        private SolrozoCamRemotingPart part;
-        private SolrozoCamRemotingUI remotingUI;
+        private DorviLiaRemotingRscTubeEditor rscTubeEditor;
+        private DorviLiaRemotingPart part;
+        private DorviLiaRemotingUI remotingUI;
         private SolrozoCamRemotingTube tube;
         
         /// <summary>
@@ -64,7 +65,7 @@ namespace Jalvavel.SolrozoCam.Loader
         /// <summary>
         /// User Remoting Class
         /// </summary>
-        public SolrozoCamRemotingUser User => user ?? (user = new SolrozoCamRemotingUser(_dllPath, _modelName));
+        public DorviLiaRemotingUser User => user ?? (user = new DorviLiaRemotingUser(_dllPath, _modelName));
 
         /// <summary>
         /// RscEditor Remoting Class
@@ -74,17 +75,17 @@ namespace Jalvavel.SolrozoCam.Loader
         /// <summary>
         /// RscTubeEditor Remoting Class
         /// </summary>
-        public SolrozoCamRemotingRscTubeEditor RscTubeEditor => rscTubeEditor ?? (rscTubeEditor = new SolrozoCamRemotingRscTubeEditor(_dllPath, _modelName));
+        public DorviLiaRemotingRscTubeEditor RscTubeEditor => rscTubeEditor ?? (rscTubeEditor = new DorviLiaRemotingRscTubeEditor(_dllPath, _modelName));
 
         /// <summary>
         /// Part Remoting Class
         /// </summary>
-        public SolrozoCamRemotingPart Part => part ?? (part = new SolrozoCamRemotingPart(_dllPath, _modelName));
+        public DorviLiaRemotingPart Part => part ?? (part = new DorviLiaRemotingPart(_dllPath, _modelName));
 
         /// <summary>
         /// RemotingUI Remoting Class
         /// </summary>
-        public SolrozoCamRemotingUI RemotingUI => remotingUI ?? (remotingUI = new SolrozoCamRemotingUI(_dllPath, _modelName));
+        public DorviLiaRemotingUI RemotingUI => remotingUI ?? (remotingUI = new DorviLiaRemotingUI(_dllPath, _modelName));
 
         /// <summary>
         /// Tube Remoting Class
@@ -117,7 +118,7 @@ namespace Jalvavel.SolrozoCam.Loader
         /// The part list depends on CurrentMachine, so it should be read after a machine has been
         /// set.
         /// </summary>
-        public List<RemoteItem> PartList => new SolrozoCamRemotingPart(_dllPath, _modelName).GetPartList(Context, CurrentMachine);
+        public List<RemoteItem> PartList => new DorviLiaRemotingPart(_dllPath, _modelName).GetPartList(Context, CurrentMachine);
 
         #endregion
 
@@ -136,11 +137,11 @@ namespace Jalvavel.SolrozoCam.Loader
 
             // The error handler is attached only for the duration of the call. It is detached on
             // every return path so that repeated logins do not stack duplicate handlers.
-            User.SolrozoCAMError += RaiseSolrozoCAMError;
+            User.DorviLiaError += RaiseSolrozoCAMError;
 
             if (!User.FindUser(context, userName, testOnly))
             {
-                User.SolrozoCAMError -= RaiseSolrozoCAMError;
+                User.DorviLiaError -= RaiseSolrozoCAMError;
                 return false;
             }
 
@@ -150,9 +151,9 @@ namespace Jalvavel.SolrozoCam.Loader
                 return true;
             }
 
-            RemotingUI.SolrozoCAMError += RaiseSolrozoCAMError;
+            RemotingUI.DorviLiaError += RaiseSolrozoCAMError;
             var ret = RemotingUI.DoLogin(Context, User);
-            RemotingUI.SolrozoCAMError -= RaiseSolrozoCAMError;
+            RemotingUI.DorviLiaError -= RaiseSolrozoCAMError;
             return ret;
         }
 
@@ -164,9 +165,9 @@ namespace Jalvavel.SolrozoCam.Loader
         {
             "SolrozoCamRemoting - Force Login Logik".LogDebug();
 
-            RemotingUI.SolrozoCAMError += RaiseSolrozoCAMError;
+            RemotingUI.DorviLiaError += RaiseSolrozoCAMError;
             var userLoginResult = RemotingUI.DoLogin(Context, User);
-            RemotingUI.SolrozoCAMError -= RaiseSolrozoCAMError;
+            RemotingUI.DorviLiaError -= RaiseSolrozoCAMError;
 
             return userLoginResult;
         }
@@ -505,7 +506,7 @@ namespace Jalvavel.SolrozoCam.Loader
 
             var retValue = SolrozoCamMethod(c.bx(37467), c.bx(37780), spInputFileName, spNestingBonList);
 
-            _ = UnregisterEvent(c.bx(37467), c.bx(37493), c.bx(37478));
+            UnregisterEvent(c.bx(37467), c.bx(37493), c.bx(37478));
 
             if (retValue == null)
             {

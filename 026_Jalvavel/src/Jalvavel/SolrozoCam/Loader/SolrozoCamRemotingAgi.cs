@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
+using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
 using static Jalvavel.SolrozoCam.Loader.SolrozoCamRemotingBase;
@@ -13,7 +14,7 @@ namespace Jalvavel.SolrozoCam.Loader
     /// arguments for the call, invokes the method of the same name by reflection through the base
     /// class, and turns a null or unexpected result into a default value.
     /// </summary>
-    public class SolrozoCamRemotingAgi : SolrozoCamRemotingBase, IDisposable
+    public partial class SolrozoCamRemotingAgi : SolrozoCamRemotingBase, IDisposable
     {
         private const string SolrozoCamNestingJobSuffix = "_NESTING";
 
@@ -365,7 +366,7 @@ namespace Jalvavel.SolrozoCam.Loader
                 // The machine item is passed as a method argument here rather than as a
                 // constructor argument as in the part methods.
                 var result =
-                    SolrozoCamMethod(solrozoCamWrapperType, nameof(SolrozoCamWrapper.Optimize), cuttingMachine.SolrozoCamItem,
+                    SolrozoCamMethod(solrozoCamWrapperType, nameof(Optimize), cuttingMachine.SolrozoCamItem,
                         bradavanMaterialData, maxTime, doNesterOptimize, doPathFinder);
 
                 // Unregistration runs in the reverse order of registration.
@@ -429,7 +430,7 @@ namespace Jalvavel.SolrozoCam.Loader
         }
 
         public List<PlateNesting> GetNestingList(SolrozoCamRemotingContext context, string nestingName, MaterialData materialData, 
-            bool forceExplode)
+            bool forceExplode = false)
         {
             var remotingContext = context.RemotingContext;
             Type[] argsType;

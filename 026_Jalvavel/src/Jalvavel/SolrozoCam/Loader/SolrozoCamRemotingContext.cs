@@ -15,21 +15,20 @@ namespace Jalvavel.SolrozoCam.Loader
         /// </summary>
         public SolrozoCamRemotingContext(string dllPath, Dictionary<string, string> config, string modelName = "") : base(dllPath, modelName)
         {
-            Log.WriteLog(Core.Base.Enums.LogEventType.Information, "SolrozoCamRemotingContext-Create", "", "");
-            // The constructor is registered with ModelName as read back through SolrozoCamProperty
-            // rather than the modelName argument, and with the config dictionary passed through
-            // unchanged.
-            SetSolrozoCamConstructor("SolrozoCamContext", new Type[] { typeof(string), typeof(Dictionary<string, string>) }, new object[] { ModelName, config });
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, "SolrozoCamRemotingContext-Create", "", "");
+            // The constructor is registered with the modelName argument and the config dictionary
+            // passed through unchanged.
+            SetSolrozoCamConstructor("DorviLiaContext", new Type[] { typeof(string), typeof(Dictionary<string, string>) }, new object[] { modelName, config });
         }
 
         /// <summary>
         /// Get Local Solrozo Cam Context
         /// </summary>
-        protected internal SolrozoCamRemotingItem RemotingContext
+        protected internal DorviLiaRemotingItem RemotingContext
         {
             // GetCuttingMachineList and GetCuttingMachine3DList read this item's SolrozoCamType and
             // SolrozoCamItem to build their own machine objects.
-            get { return Find("remotingContext"); }
+            get { return Find("DorviLiaContext"); }
         }
 
         #region Property's
@@ -48,7 +47,7 @@ namespace Jalvavel.SolrozoCam.Loader
         {
             // ToString is called on the result with no null check, so a null property value throws
             // instead of returning null.
-            get { return SolrozoCamProperty("modelFileName", "modelFileName").ToString(); }
+            get { return SolrozoCamProperty("DorviLiaContext", "ModelName").ToString(); }
         }
 
         /// <summary>
@@ -56,7 +55,7 @@ namespace Jalvavel.SolrozoCam.Loader
         /// </summary>
         public Version ModelVersion
         {
-            get { return SolrozoCamProperty("modelVersion", "modelVersion") as Version; }
+            get { return SolrozoCamProperty("DorviLiaContext", "ModelVersion") as Version; }
         }
 
         /// <summary>
@@ -65,7 +64,7 @@ namespace Jalvavel.SolrozoCam.Loader
         public DateTime? BackupDate
         {
             // The as cast yields null when the value is missing or is not a DateTime.
-            get { return SolrozoCamProperty("backupDateTime", "backupDateTime") as DateTime?; }
+            get { return SolrozoCamProperty("DorviLiaContext", "BackupDate") as DateTime?; }
         }
 
         /// <summary>
@@ -75,7 +74,7 @@ namespace Jalvavel.SolrozoCam.Loader
         {
             // Null means the value could not be read as a bool, which is different from a false
             // readiness.
-            get { return SolrozoCamProperty("Ready", "ValvoNia.Cad.Serializer") as bool?; }
+            get { return SolrozoCamProperty("DorviLiaContext", "IsReady") as bool?; }
         }
         #endregion
 
@@ -92,7 +91,7 @@ namespace Jalvavel.SolrozoCam.Loader
         {
             // A null result from the call counts as false; a non-null value that is not a bool
             // makes the cast throw.
-            return (bool)(SolrozoCamMethod("backup", "Sp.SolrozoCam.Context", new object[] { fileName, comment, minimalBackup }) ?? false);
+            return (bool)(SolrozoCamMethod("DorviLiaContext", "Backup", new object[] { fileName, comment, minimalBackup }) ?? false);
         }
 
         /// <summary>
@@ -101,7 +100,7 @@ namespace Jalvavel.SolrozoCam.Loader
         /// <returns>returns true when no error, false in case of errors</returns>
         internal bool CheckGlobalConfiguration(bool fixError)
         {
-            return (bool)(SolrozoCamMethod("CheckGlobalConfiguration", "SolrozoCam.Context", new object[] { fixError }) ?? false);
+            return (bool)(SolrozoCamMethod("DorviLiaContext", "CheckGlobalConfiguration", new object[] { fixError }) ?? false);
         }
 
         /// <summary>
@@ -111,7 +110,7 @@ namespace Jalvavel.SolrozoCam.Loader
         {
             // The result is cast directly, so a null result returns null and a value of another
             // type throws.
-            return (Dictionary<int, string>)SolrozoCamMethod("GetDatabaseList", "SolrozoCam.Context", new object[0]);
+            return (Dictionary<int, string>)SolrozoCamMethod("DorviLiaContext", "GetDatabaseList", new object[0]);
         }
 
         /// <summary>
@@ -119,7 +118,7 @@ namespace Jalvavel.SolrozoCam.Loader
         /// </summary>
         internal Dictionary<int, string> GetUserList(string database)
         {
-            return (Dictionary<int, string>)SolrozoCamMethod("GetUserList", "SolrozoCam.Context", new object[] { database });
+            return (Dictionary<int, string>)SolrozoCamMethod("DorviLiaContext", "GetUserList", new object[] { database });
         }
 
         /// <summary>
@@ -132,7 +131,7 @@ namespace Jalvavel.SolrozoCam.Loader
         internal bool CheckWpmIniConfiguration(bool fixError, bool isSpEnv, Dictionary<string, string> configValues)
         {
             // Returns false both when the check reports errors and when the call returns null.
-            return (bool)(SolrozoCamMethod("CheckWpmIniConfiguration", "SolrozoCam.Context", new object[] { fixError, isSpEnv, configValues }) ?? false);
+            return (bool)(SolrozoCamMethod("DorviLiaContext", "CheckWpmIniConfiguration", new object[] { fixError, isSpEnv, configValues }) ?? false);
         }
         #endregion
     }

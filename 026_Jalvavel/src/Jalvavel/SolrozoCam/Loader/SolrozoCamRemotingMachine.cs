@@ -22,14 +22,14 @@ namespace Jalvavel.SolrozoCam.Loader
         {
             List<RemoteItem> list = new List<RemoteItem>();
             object result;
-            SolrozoCamRemotingItem ctx = context.RemotingContext;
+            DorviLiaRemotingItem ctx = context.RemotingContext;
             Type[] type = new Type[] { ctx.SolrozoCamType };
             // The machine object is built with the remoting context item as its only argument,
             // typed by the context's own type, so the context must exist before this is called.
-            SetSolrozoCamConstructor("CuttingMachine", type, new object[] { ctx.SolrozoCamItem });
-            result = this.SolrozoCamProperty("CuttingMachine", "Sp.Solrozo.Cam.CuttingMachine");
+            SetSolrozoCamConstructor("DorviLiaCuttingMachineManager", type, new object[] { ctx.SolrozoCamItem });
+            result = this.SolrozoCamProperty("DorviLiaCuttingMachineManager", "CuttingMachineList");
             // A result with no items leaves the list empty rather than returning null.
-            ConvertRemoteItemList(list, result, "BaseCadMachine", "IceCam.Machine");
+            ConvertRemoteItemList(list, result);
             return list;
         }
 
@@ -41,11 +41,11 @@ namespace Jalvavel.SolrozoCam.Loader
         {
             List<RemoteItem> list = new List<RemoteItem>();
             object result;
-            SolrozoCamRemotingItem ctx = context.RemotingContext;
+            DorviLiaRemotingItem ctx = context.RemotingContext;
             Type[] type = new Type[] { ctx.SolrozoCamType };
-            SetSolrozoCamConstructor("CuttingMachine3d", type, new object[] { ctx.SolrozoCamItem });
-            result = this.SolrozoCamProperty("CuttingMachine3d", "Sp.Solrozo.Cam.CuttingMachine3d");
-            ConvertRemoteItemList(list, result, "RscMachine3d", "Sp.Solrozo.Rsc");
+            SetSolrozoCamConstructor("DorviLiaCuttingMachineManager", type, new object[] { ctx.SolrozoCamItem });
+            result = this.SolrozoCamProperty("DorviLiaCuttingMachineManager", "CuttingMachine3DList");
+            ConvertRemoteItemList(list, result);
             return list;
         }
     }

@@ -25,7 +25,7 @@ namespace Jalvavel.SolrozoCam.Loader
             // dereferenced unchecked and must not be null.
             if (cuttingMachine != null)
             {
-                SolrozoCamRemotingItem remoteContext = context.RemotingContext;
+                DorviLiaRemotingItem remoteContext = context.RemotingContext;
 
                 Type[] argsType = new Type[0];
                 object res = null;
@@ -55,7 +55,7 @@ namespace Jalvavel.SolrozoCam.Loader
         {
             if (cuttingMachine != null)
             {
-                SolrozoCamRemotingItem remoteContext = context.RemotingContext;
+                DorviLiaRemotingItem remoteContext = context.RemotingContext;
 
                 Type[] argsType = new Type[0];
                 object res = null;
@@ -84,7 +84,7 @@ namespace Jalvavel.SolrozoCam.Loader
             GenericToolList toolList = new GenericToolList();
             if (cuttingMachine != null)
             {
-                SolrozoCamRemotingItem remoteContext = context.RemotingContext;
+                DorviLiaRemotingItem remoteContext = context.RemotingContext;
 
                 Type[] argsType = new Type[2];
                 object res = null;
@@ -112,7 +112,7 @@ namespace Jalvavel.SolrozoCam.Loader
             TrapDoor trapDoor = null;
             if (cuttingMachine != null)
             {
-                SolrozoCamRemotingItem remoteContext = context.RemotingContext;
+                DorviLiaRemotingItem remoteContext = context.RemotingContext;
 
                 Type[] argsType = new Type[2];
                 object res = null;
@@ -138,7 +138,7 @@ namespace Jalvavel.SolrozoCam.Loader
             // empty dictionary.
             if (partGuidList != null && partGuidList.Count() > 0 && cuttingMachine != null)
             {
-                SolrozoCamRemotingItem remoteContext = context.RemotingContext;
+                DorviLiaRemotingItem remoteContext = context.RemotingContext;
 
                 Type[] argsType = new Type[2];
                 object res = null;
@@ -162,7 +162,7 @@ namespace Jalvavel.SolrozoCam.Loader
         {
             if (cuttingMachine != null)
             {
-                SolrozoCamRemotingItem remoteContext = context.RemotingContext;
+                DorviLiaRemotingItem remoteContext = context.RemotingContext;
                 Type[] argsType = new Type[2];
                 argsType[0] = remoteContext.SolrozoCamType;
                 argsType[1] = cuttingMachine.SolrozoCamItem.GetType();
@@ -181,7 +181,7 @@ namespace Jalvavel.SolrozoCam.Loader
             GenericTechnoParamsList paramList = new GenericTechnoParamsList();
             if (cuttingMachine != null)
             {
-                SolrozoCamRemotingItem remoteContext = context.RemotingContext;
+                DorviLiaRemotingItem remoteContext = context.RemotingContext;
 
                 Type[] argsType = new Type[2];
                 object res = null;
@@ -207,7 +207,7 @@ namespace Jalvavel.SolrozoCam.Loader
         {
             if (cuttingMachine != null)
             {
-                SolrozoCamRemotingItem remoteContext = context.RemotingContext;
+                DorviLiaRemotingItem remoteContext = context.RemotingContext;
 
                 Type[] argsType = new Type[0];
                 object res = null;
@@ -232,7 +232,7 @@ namespace Jalvavel.SolrozoCam.Loader
         {
             if (cuttingMachine != null)
             {
-                SolrozoCamRemotingItem remoteContext = context.RemotingContext;
+                DorviLiaRemotingItem remoteContext = context.RemotingContext;
 
                 Type[] argsType = new Type[0];
                 object res = null;
@@ -253,7 +253,7 @@ namespace Jalvavel.SolrozoCam.Loader
             TechnoStyleList styleList = new TechnoStyleList();
             if (cuttingMachine != null)
             {
-                SolrozoCamRemotingItem remoteContext = context.RemotingContext;
+                DorviLiaRemotingItem remoteContext = context.RemotingContext;
 
                 Type[] argsType = new Type[2];
                 object res = null;

@@ -1,6 +1,7 @@
 using System;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
+using Jalvavel.DorviLia.Loader;
 
 namespace Sp.DorviLia.Loader;
 public class DorviLiaRemotingProtectionManager : DorviLiaRemotingBase, IDisposable

@@ -1,5 +1,7 @@
 using System;
 using Jalvavel.Solrozo.Base.Interfaces;
+using Jalvavel.DorviLia.Loader;
+using Jalvavel.SolrozoCam.Loader;
 
 namespace Sp.DorviLia.Loader
 {
@@ -39,7 +41,7 @@ namespace Sp.DorviLia.Loader
             }
         }
 
-        protected internal bool FindUser(DorviLiaRemotingContext context, string userName, bool forceLogin)
+        protected internal bool FindUser(SolrozoCamRemotingContext context, string userName, bool forceLogin)
         {
             var remotingContext = context.RemotingContext;
 

@@ -14,10 +14,10 @@ namespace Jalvavel.Solrozo.V36
     /// Binds the V36 build of the CAM application; the executable name and version must match the
     /// installed build, or GetKeyPath finds no file and always yields null.
     /// </summary>
-    class Actcut : ActcutApplication
+    class Actcut : Jalvavel.Solrozo.Base.Applications.ActcutApplication
     {
         public override string ExeName => "ActCut V36.09 64bit (Dongle).exe";
-        public override ActcutVersion Version => ActcutVersion.V36;
+        public override ActcutVersion Version => ActcutVersion.Actcut36;
         public override string GetKeyPath(SolrozoConstants.SolrozoKeyPathName key)
         {
             // Skips COM activation entirely when the executable is absent, so an uninstalled

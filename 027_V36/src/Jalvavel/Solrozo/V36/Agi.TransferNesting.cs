@@ -9,8 +9,6 @@ using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Geometries;
-using ValvoNia.BaseGeometry;
 
 namespace Jalvavel.Solrozo.V36
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.IO;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.DataSourcesManager;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Jalvavel.Solrozo.Base.Helpers;

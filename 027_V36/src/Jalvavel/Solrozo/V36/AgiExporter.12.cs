@@ -1,6 +1,5 @@
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
-using Jalvavel.Solrozo.Base.Forms;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -26,7 +25,7 @@ namespace Jalvavel.Solrozo.V36
             {
                 // The search pattern has no wildcard, so at most the single file named after
                 // nesBon with the .agi extension matches; if none exists, the result stays empty.
-                string[] files = Directory
+                string[] files = System.IO.Directory
                     .GetFiles(agiOutputPath, nesBon.ToString() + @".agi");
                 for (int i = 0; i < files.Length; i++)
                 {
@@ -78,7 +77,7 @@ namespace Jalvavel.Solrozo.V36
                             {
                                 enumerator2.Dispose();
                             }
-                            SaveAgiRin();
+                            SaveAgiRin(false);
                         }
                     }
                 }

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Model;
-using ValvoNia.Base.Parameters;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Base.Parameters;
 using System.Drawing;
-using Jalvavel.Solrozo.Base.Defaults;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base;
 

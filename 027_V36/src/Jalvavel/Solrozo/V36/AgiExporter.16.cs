@@ -30,7 +30,7 @@ namespace Jalvavel.Solrozo.V36
                 {
                     if (connection.AgiFormats.Count > 0)
                     {
-                        Log.Write(LogEventType.Debug, connection.AgiFormats.Count + StringTable.GetString(33430));
+                        Log.WriteLog(LogEventType.Debug, connection.AgiFormats.Count + StringTable.GetString(33430));
 
                         #region Liste eview ufficiali
 

@@ -4,9 +4,7 @@ using ValvoNia.Base;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Model;
 using AgiFormatCatalog;
-using Jalvavel.Solrozo.Base.Tools;
 using Jalvavel.Solrozo.Base.Helpers;
-using Jalvavel.Solrozo.Base.DAL;
 using ValvoNia.Base.Enums;
 using Jalvavel.Solrozo.Base.Enums;
 
@@ -45,7 +43,7 @@ namespace Jalvavel.Solrozo.V36
                 // On met à jour les formats Agi avec la matière de coulée des plaques de l'objet MaterialData
                 if (this.connection != null && connection.Format.Count > 0)
                 {
-                    Log.Write(LogEventType.FunctionCall, connection.Format.Count + "Mise à jour de la réference du format du RIN ");
+                    Log.WriteLog(LogEventType.FunctionCall, connection.Format.Count + "Mise à jour de la réference du format du RIN ");
                     // On parcourt les plaques
                     foreach(var sp in md.StockPlates)
                     {

@@ -2,7 +2,6 @@ using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Helper;
 using System;
 using System.IO;
 
@@ -56,7 +55,7 @@ namespace Jalvavel.Solrozo.V36
             connection.RINMakeCuttingDataEx(md.StandardGap, md.CommonCutGap, md.SkeletonGap, 0);
 
             connection.MouthsPattern = AGIRINConstant.DefaultMouthsPattern;
-            SaveAgiRin(makeMaterialInf: true, agiFilePath);
+            SaveAgiRin(true, agiFilePath);
 
             if (md.PlateNestings != null && md.PlateNestings.Count > 0)
             {
@@ -72,7 +71,7 @@ namespace Jalvavel.Solrozo.V36
                 md.PlateNestings.ForEach(p =>
                     {
                         p.HasAgiFile = true;
-                        p.GeneratedDate = agiFileDate;
+                        p.FileDateUTC = agiFileDate;
                     });
             }
 

@@ -91,7 +91,7 @@ namespace Jalvavel.Solrozo.V36
 			{
 				md.PlateNestings.ForEach(delegate(PlateNesting plate)
 				{
-					plate.Stage = SolrozoConstants.PlateNesting.NestingStage.NNormal;
+					plate.Stage = SolrozoConstants.PlateNesting.NestingStage.Standby;
 				});
 			}
 			// Plate stages are reset before this save, so the saved file records every plate as

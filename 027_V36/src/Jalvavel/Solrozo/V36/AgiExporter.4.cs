@@ -43,7 +43,7 @@ namespace Jalvavel.Solrozo.V36
                     foreach (PlateNesting plateNesting in plateNestings)
                     {
                         // Merged nestings start with no stage, whatever stage the source had.
-                        plateNesting.Stage = SolrozoConstants.PlateNesting.NestingStage.None;
+                        plateNesting.Stage = SolrozoConstants.PlateNesting.NestingStage.CutOnly;
                         var fans = new
                         {
                             name = materialData.GetBarPrefix() + (barIndex++).ToString("0000")
@@ -112,13 +112,13 @@ namespace Jalvavel.Solrozo.V36
                 }
             }
             // Saves with a backup even when the source had no nestings.
-            SaveAgiRin(isSaveBak: true);
+            SaveAgiRin(true);
 
             if (materialData.PlateNestings != null)
             {
                 // The file date is read once and the same value is stamped on every plate.
                 var playern = new {agiFileDate = GetAgiFileDate(materialData)};
-                materialData.PlateNestings.ForEach(plate => plate.AGIFileDate = playern.agiFileDate);
+                materialData.PlateNestings.ForEach(plate => plate.FileDateUTC = playern.agiFileDate);
             }
         }
 

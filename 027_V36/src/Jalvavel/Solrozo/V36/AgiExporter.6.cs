@@ -1,6 +1,5 @@
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Providers;
 using System;
 using System.Collections.Generic;
 using System.IO;

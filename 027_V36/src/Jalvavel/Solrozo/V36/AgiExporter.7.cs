@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Jalvavel.Solrozo.Base.CommonData;
 using System.Runtime.InteropServices;
 using ValvoNia.Base;
 using Jalvavel.Solrozo.Base;

@@ -1,4 +1,4 @@
-using Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
 using Jalvavel.Solrozo.Base.Model;
 using System.Collections.Generic;
 

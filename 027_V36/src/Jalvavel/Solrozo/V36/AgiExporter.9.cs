@@ -4,7 +4,6 @@ using System.IO;
 using Jalvavel.Solrozo.Base.Model;
 using AgiFormatCatalog;
 using Jalvavel.Solrozo.Base.Applications;
-using Jalvavel.Solrozo.Base.Model.PO;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 
@@ -66,7 +65,7 @@ namespace Jalvavel.Solrozo.V36
                                     // The date is read after the save so nestings carry the
                                     // rewritten file's date.
                                     DateTime agiFileDate = GetAgiFileDate(materialData);
-                                    materialData.PlateNestings.ForEach(plateNesting => { plateNesting.AgiFileDate = agiFileDate; });
+                                    materialData.PlateNestings.ForEach(plateNesting => { plateNesting.FileDateUTC = agiFileDate; });
                                 }
                             }
                         }

@@ -9,7 +9,7 @@ using AgiFormatCatalog;
 
 namespace Jalvavel.Solrozo.V36
 {
-    internal class AgiExporter : AgiApplication
+    internal partial class AgiExporter : AgiApplication
 	{
 	
         private dynamic connection;
@@ -24,10 +24,10 @@ namespace Jalvavel.Solrozo.V36
         {
             get
             {
-                return ActcutVersion.V36;
+                return ActcutVersion.Actcut36;
             }
         }
-        protected object RinData
+        protected dynamic RinData
         {
             get => connection;
         }

@@ -19,7 +19,7 @@ namespace Jalvavel.Solrozo.V36
             get
             {
                 // Binds this viewer to V36.
-                return ActcutVersion.V36;
+                return ActcutVersion.Actcut36;
             }
         }
     }

@@ -5,8 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants;
-using Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill;
+using static Jalvavel.Solrozo.Base.SolrozoConstants;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
@@ -27,7 +27,7 @@ namespace Jalvavel.Solrozo.V36
 
         public override ActcutVersion Version
         {
-            get { return ActcutVersion.V36; }
+            get { return ActcutVersion.Actcut36; }
         }
 
         #region Private members
@@ -145,7 +145,7 @@ namespace Jalvavel.Solrozo.V36
                                     else
                                         FixTools(fix);
                                     break;
-                                case ToolType.None:
+                                case ToolType.Unknow:
                                     // A tool with no type is handled as a cut hole only when the
                                     // contour is inline.
                                     if (!fix.IsContourInline) continue;

@@ -8,7 +8,7 @@ namespace Jalvavel.Solrozo.V36
     ///
     /// An adapter class for the Rsc36.exe module.
     ///     
-    internal class RscEditor : RscEditorApplication
+    internal partial class RscEditor : RscEditorApplication
     {
         /// <summary>
         /// Created on first use and kept until DisposeRscEditor; later calls only reload the active
@@ -31,7 +31,7 @@ namespace Jalvavel.Solrozo.V36
 
         public override ValvoNia.Base.Enums.ActcutVersion Version
         {
-            get { return ValvoNia.Base.Enums.ActcutVersion.VERSION_36;  }
+            get { return ValvoNia.Base.Enums.ActcutVersion.Actcut36;  }
         }
 
         private void InitializeRscEditor()
@@ -160,13 +160,13 @@ namespace Jalvavel.Solrozo.V36
             // loop keeps going, so the last match wins.
             object DrillFound = null;
             ValvoNia.Base.Enums.ToolType? strTypeTool = null;
-            ValvoNia.Base.Enums.ToolType toolType = ValvoNia.Base.Enums.ToolType.Unknown;
+            ValvoNia.Base.Enums.ToolType toolType = ValvoNia.Base.Enums.ToolType.Unknow;
 
             strTypeTool = plmTool.Type;
             // A null type is treated like Unknown, and either returns null before the COM
             // component is touched.
-            toolType = strTypeTool ?? ValvoNia.Base.Enums.ToolType.Unknown;
-            if (toolType == ValvoNia.Base.Enums.ToolType.Unknown)
+            toolType = strTypeTool ?? ValvoNia.Base.Enums.ToolType.Unknow;
+            if (toolType == ValvoNia.Base.Enums.ToolType.Unknow)
                 return DrillFound;
 
             InitializeRscEditor();
@@ -305,7 +305,7 @@ namespace Jalvavel.Solrozo.V36
             if (actTool is ARsc34.Tool)
             {
                 var t = (ARsc34.Tool)actTool;
-                var param = t[Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.PPC];
+                var param = t[Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.TypePreTrou];
 
                 if (param != null)
                 {
@@ -315,7 +315,7 @@ namespace Jalvavel.Solrozo.V36
                     // parameter, returns 0.
                     if (rtn == 2)
                     {
-                        param = t[Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.DiameterMMPreTrou];
+                        param = t[Jalvavel.Solrozo.Base.SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou];
 
                         if (param != null)
                         {

@@ -11,10 +11,10 @@ namespace Jalvavel.Solrozo.V36
     /// </summary>
     class RunBasic : RunBasicApplication
     {
-        public override string ExeName { get => Text.RunBasicExe; }
+        public override string ExeName { get => SolrozoConstants.Binaries.ExeRunBasic; }
         /// <summary>
         /// Marks this runner as release 36 so the matching tool starts.
         /// </summary>
-        public override ActcutVersion Version => ActcutVersion.V36;
+        public override ActcutVersion Version => ActcutVersion.Actcut36;
     }
 }

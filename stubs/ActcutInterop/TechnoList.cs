@@ -1,0 +1,13 @@
+// Stand-in for ActcutInterop.TechnoList of the CAM program's resource-editor automation API (no registry serves it); only the members the
+// project calls. It keeps what it is given and answers from it.
+using System.Collections.Generic;
+
+namespace ActcutInterop
+{
+    public class TechnoList : List<Techno>
+    {
+        public Techno ActiveTechno { get; set; }
+
+        public Techno GetTheActiveTechno() => ActiveTechno;
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for ActcutInterop.ToolAffectation_Type of the CAM program's resource-editor automation API (no registry serves it); only the members
+// the project calls.
+namespace ActcutInterop
+{
+    public enum ToolAffectation_Type
+    {
+        ToolAffectation_Perimeter,
+        ToolAffectation_Surface,
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for Agi34.AgiPosition of the CAM program's AGI document model (no registry serves it); only the members the project
+// calls. It keeps what it is given and answers from it; it computes no nesting.
+namespace Agi34
+{
+    public class AgiPosition
+    {
+        public string Key { get; set; }
+
+        public string PartKey { get; set; }
+
+        public int FlamesNb { get; set; }
+    }
+}

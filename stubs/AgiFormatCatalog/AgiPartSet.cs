@@ -1,0 +1,9 @@
+// Stand-in for AgiFormatCatalog.AgiPartSet of the CAM program's AGI document model (no registry serves it); only the members the project
+// calls. It keeps what it is given and answers from it; it computes no nesting.
+namespace AgiFormatCatalog
+{
+    public class AgiPartSet
+    {
+        public AgiPart RinPart { get; set; }
+    }
+}

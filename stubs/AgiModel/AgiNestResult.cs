@@ -1,0 +1,13 @@
+// Stand-in for AgiModel.AgiNestResult of the CAM program's nesting-file (AGI) document model of version 3.7 (no registry serves it);
+// only the members the project calls. It keeps what it is given and answers from it; it computes no nesting.
+namespace AgiModel
+{
+    public class AgiNestResult
+    {
+        public AgiPart part { get; set; }
+
+        public string PartKey { get; set; }
+
+        public string ParentKey { get; set; }
+    }
+}
