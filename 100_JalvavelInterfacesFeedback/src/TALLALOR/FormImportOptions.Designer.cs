@@ -1,3 +1,4 @@
+using Controls = ElnoRa;
 using Core = ValvoNia;
 namespace Jalvavel.Interfaces.Feedback.TALLALOR
 {

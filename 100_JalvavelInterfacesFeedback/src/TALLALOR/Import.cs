@@ -1,3 +1,4 @@
+using Licensing = VelviLor;
 using System;
 using System.Collections.Generic;
 using System.Data;
