@@ -27,7 +27,7 @@ namespace QuavoRio
     /// <returns>Return "" if no error</returns>
     internal static string GetTeklaApiManagerFilename(TeklaVersion version)
     {
-      if (version == TeklaVersion.None)
+      if (version == TeklaVersion.TeklaUnknown)
         return string.Empty;
       string name = Enum.GetName(typeof(TeklaVersion), version);
       string Result = string.Empty;
@@ -45,7 +45,7 @@ namespace QuavoRio
     /// <returns>Return "" if no error</returns>
     internal static string GetTeklaApiManagerName(TeklaVersion version)
     {
-      if (version == TeklaVersion.None)
+      if (version == TeklaVersion.TeklaUnknown)
         return string.Empty;
       string name = Enum.GetName(typeof(TeklaVersion), version);
       string result = string.Empty;
@@ -62,7 +62,7 @@ namespace QuavoRio
     /// <returns>Return "" if no error</returns>
     internal static string GetTeklaApiManagerClassName(TeklaVersion version)
     {
-      if (version == TeklaVersion.None)
+      if (version == TeklaVersion.TeklaUnknown)
         return string.Empty;
       string name = Enum.GetName(typeof(TeklaVersion), version);
       string result = string.Empty;
@@ -107,7 +107,7 @@ namespace QuavoRio
           }
         }
 
-        // An empty filename means None or a too-short enum name, so there is nothing to load.
+        // An empty filename means TeklaUnknown or a too-short enum name, so there is nothing to load.
         string fileName = GetTeklaApiManagerFilename(version);
         if (string.IsNullOrEmpty(fileName))
         {
@@ -306,29 +306,25 @@ namespace QuavoRio
     {
       switch (langue)
       {
-        case Langue.Deutsch:
+        case Langue.ALLEMAND:
           return "Deutsch";
-        case Langue.English:
+        case Langue.ANGLAIS:
           return "English";
-        case Langue.Espanol:
+        case Langue.ESPAGNOL:
           return "Espanol";
-        case Langue.Francais:
+        case Langue.FRANCAIS:
           return "Français";
-        case Langue.Italiano:
+        case Langue.ITALIEN:
           return "Italiano";
-        case Langue.Nederlands:
+        case Langue.HOLLANDAIS:
           return "Nederlands";
-        case Langue.Portugues:
+        case Langue.PORTUGAIS:
           return "Português";
-        case Langue.Russian:
+        case Langue.RUSSE:
           return "Русский";
-        case Langue.Polish:
+        case Langue.POLONAIS:
           return "Polski";
-        case Langue.Czech:
-          return "Čeština";
-        case Langue.Brazilian:
-          return "Brasil";
-        case Langue.Chinese:
+        case Langue.CHINOIS:
           return "简体中文";
       }
       // Values without a case keep their enum name.
@@ -337,7 +333,7 @@ namespace QuavoRio
 
     private static string TradExportType(ExportType exportType)
     {
-      if (exportType == ExportType.CamExport)
+      if (exportType == ExportType.ModelExport)
         return "KISS (3D CAM)";
       else if (exportType == ExportType.BaseDataExport)
         return "ISO View";

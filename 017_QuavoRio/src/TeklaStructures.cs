@@ -106,7 +106,7 @@ namespace QuavoRio
             this.application = application;
             this.api = null;
             this.apiDomain = null;
-            this.connectionStatus = TeklaConnectionStatus.Disconnected;
+            this.connectionStatus = TeklaConnectionStatus.NotConnected;
             this.isMacro = true;
             this.staticLink = true;
             this.version = TeklaVersion.Latest;
@@ -127,7 +127,7 @@ namespace QuavoRio
             }
             this.api = null;
             this.apiDomain = null;
-            this.connectionStatus = TeklaConnectionStatus.Disconnected;
+            this.connectionStatus = TeklaConnectionStatus.NotConnected;
             this.isMacro = false;
             this.staticLink = true;
             this.version = TeklaVersion.Latest;
@@ -136,7 +136,7 @@ namespace QuavoRio
 
         /// <summary>
         /// The API is disposed before the domain that hosts it is unloaded. Afterwards the object
-        /// reports Disconnected.
+        /// reports NotConnected.
         /// </summary>
         internal virtual void Dispose()
         {
@@ -149,7 +149,7 @@ namespace QuavoRio
             {
                 TeklaHelper.UnloadApi(ref this.apiDomain);
             }
-            this.connectionStatus = TeklaConnectionStatus.Disconnected;
+            this.connectionStatus = TeklaConnectionStatus.NotConnected;
         }
 
         /// <summary>
@@ -191,11 +191,11 @@ namespace QuavoRio
             if (this.bgwfApplication == null || (this.bgwfApplication != null && !this.bgwfApplication.CancellationPending))
             {
                 // Without the teklaglobalserver process there is nothing to connect to. Any loaded
-                // domain is unloaded and the status becomes DisconnectedOpen.
+                // domain is unloaded and the status becomes ConnectionFailed.
                 if (!TeklaHelper.IsProcessRunning("teklaglobalserver"))
                 {
                     TeklaHelper.UnloadApi(ref this.apiDomain);
-                    this.connectionStatus = TeklaConnectionStatus.DisconnectedOpen;
+                    this.connectionStatus = TeklaConnectionStatus.ConnectionFailed;
                     return;
                 }
                 // A separate domain is created only for dynamic linking. With static linking,
@@ -240,7 +240,7 @@ namespace QuavoRio
                     }
                     // On a failed connection the API is dropped, and the status signals that the
                     // application is open but not connected.
-                    this.connectionStatus = TeklaConnectionStatus.DisconnectedOpen;
+                    this.connectionStatus = TeklaConnectionStatus.ConnectionFailed;
                     TeklaHelper.UnloadApi(ref this.apiDomain);
                     if (this.apiDomain != null)
                     {
@@ -263,7 +263,7 @@ namespace QuavoRio
             else
             {
                 // A pending cancellation skips the attempt entirely.
-                this.connectionStatus = TeklaConnectionStatus.DisconnectedOpen;
+                this.connectionStatus = TeklaConnectionStatus.ConnectionFailed;
                 return;
             }
         }

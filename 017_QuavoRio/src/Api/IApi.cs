@@ -6,7 +6,7 @@ namespace QuavoRio.Api
     /// <summary>
     /// Entry point for one connection to the modelling application, independent of its version.
     /// </summary>
-    public interface IApi
+    public partial interface IApi
     {
         TeklaVersion Version { get; }
         bool Connected { get; }

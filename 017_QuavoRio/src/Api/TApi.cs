@@ -10,7 +10,7 @@ namespace QuavoRio.Api
     /// called across application-domain boundaries. Derived classes fill the protected fields when
     /// they connect.
     /// </summary>
-    public abstract class TApi : MarshalByRefObject, IApi
+    public abstract partial class TApi : MarshalByRefObject, IApi
     {
         /// <summary>
         /// Stays Unknown until a derived class sets a concrete version.
@@ -64,7 +64,7 @@ namespace QuavoRio.Api
     }
 
     [Serializable]
-    public class TIdentifier : IIdentifier
+    public partial class TIdentifier : IIdentifier
     {
         protected Object obj;  
 
@@ -106,7 +106,7 @@ namespace QuavoRio.Api
     }
 
     [Serializable]
-    public class TTeklaStructuresInfo : ITeklaStructuresInfo
+    public partial class TTeklaStructuresInfo : ITeklaStructuresInfo
     {
         protected Object obj;
 
@@ -118,7 +118,7 @@ namespace QuavoRio.Api
     }
 
     [Serializable]
-    public class TTeklaStructuresSettings : ITeklaStructuresSettings
+    public partial class TTeklaStructuresSettings : ITeklaStructuresSettings
     {
         protected Object obj;
 

@@ -1,3 +1,5 @@
+using Controls = ElnoRa;
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Enums;
@@ -30,7 +32,7 @@ namespace QuavoRio.Application
         protected Settings settings;
         protected Controls.SimpleManagedForm main;
         protected TranslationsFile translations;
-        protected Forms.BackGroundWorkerForm bgWorker;
+        protected Jalvavel.Forms.BackGroundWorkerForm bgWorker;
 
         protected TeklaStructures ts;
         protected string logFilePath;
@@ -79,7 +81,7 @@ namespace QuavoRio.Application
         {
             get { return translations; }
         }
-        internal Forms.BackGroundWorkerForm BgWorker
+        internal Jalvavel.Forms.BackGroundWorkerForm BgWorker
         {
             get { return bgWorker; }
         }
@@ -118,7 +120,7 @@ namespace QuavoRio.Application
         /// </summary>
         internal TeklaApplication()
         {
-            this.type = Core.Cad.Tekla.TeklaApplication.None;
+            this.type = Core.Cad.Tekla.TeklaApplication.Unknown;
 
             this.name = string.Empty;
             this.encryptKey = string.Empty;
@@ -273,7 +275,7 @@ namespace QuavoRio.Application
             // between is used.
             if (Variables.RootParameters.Tech)
             {
-                Variables.DebugLevel = DebugLevel.All;
+                Variables.DebugLevel = DebugLevel.MaxDebug;
             }
             else
             {
@@ -400,8 +402,8 @@ namespace QuavoRio.Application
             for (int i = 0; i < supportedVersion.Length; i++)
             {
                 s = supportedVersion[i];
-                // None is left out of the help list because it is not a version a user can select.
-                if (s == Enum.GetName(typeof(Core.Cad.Tekla.TeklaVersion), Core.Cad.Tekla.TeklaVersion.None))
+                // TeklaUnknown is left out of the help list because it is not a version a user can select.
+                if (s == Enum.GetName(typeof(Core.Cad.Tekla.TeklaVersion), Core.Cad.Tekla.TeklaVersion.TeklaUnknown))
                 {
                     continue;
                 }
@@ -444,7 +446,7 @@ namespace QuavoRio.Application
             // session.
             Variables.LocalSettings.GlobalOptions.WriteInLogFile = true;
             Variables.LocalSettings.GlobalOptions.MaxLogFileSize = 0;
-            Variables.LocalSettings.GlobalOptions.LogLevel = LogLevel.All;
+            Variables.LocalSettings.GlobalOptions.LogLevel = LogLevel.Debug;
             Core.Base.Log.StartSession(LogTarget.File, logFilePath, "SPPlateUltime");
         }
         /// <summary>
@@ -459,7 +461,7 @@ namespace QuavoRio.Application
 
         /// <summary>
         /// The user is asked only in debug mode. Otherwise e.Action keeps the value the caller set.
-        /// Yes maps to Update, No to None and Cancel to Close.
+        /// Yes maps to Added, No to Skip and Cancel to Cancel.
         /// </summary>
         internal void TranslationMissingWord(MissingWordEventArgs e)
         {
@@ -468,15 +470,15 @@ namespace QuavoRio.Application
                 DialogResult Dialogueresult = MessageBox.Show(e.MissingWord, "Missing Word", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information);
                 if (Dialogueresult == DialogResult.Yes)
                 {
-                    e.Action = Core.Base.MissingWordAction.Update;
+                    e.Action = Core.Base.MissingWordAction.Added;
                 }
                 else if (Dialogueresult == DialogResult.No)
                 {
-                    e.Action = Core.Base.MissingWordAction.None;
+                    e.Action = Core.Base.MissingWordAction.Skip;
                 }
                 else if (Dialogueresult == DialogResult.Cancel)
                 {
-                    e.Action = Core.Base.MissingWordAction.Close;
+                    e.Action = Core.Base.MissingWordAction.Cancel;
                 }
             }
         }

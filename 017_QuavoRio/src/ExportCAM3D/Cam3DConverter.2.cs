@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using QuavoRio.Api.Catalogs;
 using System;
 using System.Collections;

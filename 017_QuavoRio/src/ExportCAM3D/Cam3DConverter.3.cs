@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using ValvoNia.Cad.Cam3D;
+using BaseData = ValvoNia.Cad.Cam3D.BaseData;
 using QuavoRio.Api.Catalogs;
 
 namespace QuavoRio.ExportCAM3D

@@ -1,5 +1,4 @@
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Writer.Wall;
 using QuavoRio.Api.Catalogs;
 using System;
 

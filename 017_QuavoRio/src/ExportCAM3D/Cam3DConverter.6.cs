@@ -3,9 +3,7 @@ using System;
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.Single;
-using ValvoNia.Cad.Cam3D.Groups;
 
-using QuavoRio.Base;
 using QuavoRio.Api;
 using QuavoRio.Properties;
 

@@ -8,6 +8,7 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.CompanyData;
 using QuavoRio.Api.Catalogs;
+using Math = System.Math;
 
 namespace QuavoRio.ExportCAM3D
 {

@@ -6,7 +6,6 @@ using QuavoRio.Api.Model;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using QuavoRio.Api.Exceptions;
 
 namespace QuavoRio.ExportCAM3D
 {

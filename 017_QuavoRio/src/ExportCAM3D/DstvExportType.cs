@@ -12,6 +12,8 @@ namespace QuavoRio.ExportCAM3D
         /// <summary>
         /// Export des pièces en erreur
         /// </summary>
-        PartsWIthErrors
+        PartsWIthErrors,
+        // Named by ExportCAM3DUserOptions; a value of its own (chosen).
+        PartsWIthCNCData = 2
     }
 }

@@ -28,10 +28,13 @@ namespace QuavoRio.ExportCAM3D
     using QuavoRio.Application;
     using QuavoRio.ExportCAM3D.Export;
     using QuavoRio.ExportCAM3D.Export.ProjectStructure;
-    using QuavoRio.ExportCAM3D.Export.Solid;
     using static ValvoNia.Base.Traduction;
     using static ValvoNia.Resources.Strings;
     using Part = QuavoRio.ExportCAM3D.Export.ProjectStructure.Part;
+    using Math = System.Math;
+    using Directory = System.IO.Directory;
+    using Log = ValvoNia.Base.Log;
+    using Encoding = System.Text.Encoding;
 
     /// <summary>
     /// The export CAM3s D.
@@ -1391,7 +1394,7 @@ namespace QuavoRio.ExportCAM3D
                                 if (ReadTeklaOptions())
                                 {
                                     // CodePage from TS option.
-                                    if (Application.Settings.UserOptions.CodePage != CodePage.CPUndefined)
+                                    if (Application.Settings.UserOptions.CodePage != CodePage.Undefined)
                                     {
                                         // An explicit user code page always wins over the system
                                         // code page.
@@ -1430,7 +1433,7 @@ namespace QuavoRio.ExportCAM3D
                                         {
                                             // Used when the system code page has no matching enum
                                             // member.
-                                            Param.CodePage = CodePage.CP1252;
+                                            Param.CodePage = CodePage.Ansi_1252;
                                         }
                                     }
 
@@ -1441,7 +1444,7 @@ namespace QuavoRio.ExportCAM3D
                                         // Any defined export type other than BaseDataExport does
                                         // nothing in this block, and CreateCam3D also leaves cam3D
                                         // null for it.
-                                        if (exportType != ExportType.Undefined)
+                                        if (exportType != ExportType.ModelExport)
                                         {
                                             if (exportType == ExportType.BaseDataExport)
                                             {
@@ -1492,10 +1495,10 @@ namespace QuavoRio.ExportCAM3D
                                             // status can be changed during the model export, for
                                             // example by SetupGlobalCS, and then the log file is
                                             // not flushed or handed to the form.
-                                            if (status == ApplicationStatus.Ok)
+                                            if (status == ApplicationStatus.Success)
                                             {
                                                 // Close and retrieve log file.
-                                                if (Options.SelectedExportType == ExportType.Undefined)
+                                                if (Options.SelectedExportType == ExportType.ModelExport)
                                                 {
                                                     // time is taken when the export starts, so the log
                                                     // records the start time rather than the end time.
@@ -1526,7 +1529,7 @@ namespace QuavoRio.ExportCAM3D
                     $"{ExportLogFile.LogIx}{TradWord(CreationOfMessage)}{ExportLogFile.NewLineIx}");
 
                 // Ecrit le fichier unique.
-                if (Application.Settings.UserOptions.FileExportType == (int)FileExportType.OneFile)
+                if (Application.Settings.UserOptions.FileExportType == (int)FileExportType.OneFilePerProject)
                 {
                     if (cam3D == null)
                     {
@@ -1554,7 +1557,7 @@ namespace QuavoRio.ExportCAM3D
                     cam3DFile.ProgramData.Parameters.Add("Organization", environment);
                     string exportFilename = string.Empty;
                     ExportType exportType = Options.SelectedExportType;
-                    if (exportType != ExportType.Undefined)
+                    if (exportType != ExportType.ModelExport)
                     {
                         // Types other than BaseDataExport leave exportFilename empty here.
                         if (exportType == ExportType.BaseDataExport)
@@ -1576,12 +1579,12 @@ namespace QuavoRio.ExportCAM3D
                     {
                         cam3DFile.SaveToDebug(
                             Path.Combine(Application.WorkingDirectory, exportFilename),
-                            Cam3DObjectType.File,
+                            Cam3DObjectType.Default,
                             false);
                     }
                     else
                     {
-                        cam3DFile.SaveTo(Path.Combine(Application.WorkingDirectory, exportFilename), Cam3DObjectType.File);
+                        cam3DFile.SaveTo(Path.Combine(Application.WorkingDirectory, exportFilename), Cam3DObjectType.Default);
                     }
 
                     bgwfApplication.AddLogMessage($"{ExportLogFile.LogIx}{TradWord(ExportCAM3DElt004)}{ExportLogFile.NewLineIx}");
@@ -1589,7 +1592,7 @@ namespace QuavoRio.ExportCAM3D
 
                 // Not else-if: both checks run, though one FileExportType value can match only one
                 // of them.
-                if (Application.Settings.UserOptions.FileExportType == (int)FileExportType.FilePerDrawing)
+                if (Application.Settings.UserOptions.FileExportType == (int)FileExportType.OnFilePerDwg)
                 {
                     // ecrit un fichier par dessin.
                     WriteFilePerDrawing();
@@ -1975,17 +1978,17 @@ namespace QuavoRio.ExportCAM3D
                     if (avance != currentProgress)
                     {
                         currentProgress = avance;
-                        if (Application.Settings.UserOptions.FileNamePrefix == (int)FileNamePrefix.NoPrefix)
+                        if (Application.Settings.UserOptions.FileNamePrefix == (int)FileNamePrefix.Number)
                         {
                             bgwfApplication.ReportProgress(
                                 currentProgress,
-                                TradWord(Project) + ": " + api.CurrentModel.GetProjectInfo().ProjectNumber + ExportCAM3DElt002 + (phasesCam3D[phaseKey] != null ? phasesCam3D[phaseKey].ToString() : null) + ExportLogFile.NewLineIx);
+                                TradWord(ValvoNia.Resources.Strings.Project) + ": " + api.CurrentModel.GetProjectInfo().ProjectNumber + ExportCAM3DElt002 + (phasesCam3D[phaseKey] != null ? phasesCam3D[phaseKey].ToString() : null) + ExportLogFile.NewLineIx);
                         }
-                        if (Application.Settings.UserOptions.FileNamePrefix == (int)FileNamePrefix.DrawingPrefix)
+                        if (Application.Settings.UserOptions.FileNamePrefix == (int)FileNamePrefix.Description)
                         {
                             bgwfApplication.ReportProgress(
                                 currentProgress,
-                                TradWord(Project) + ": " + api.CurrentModel.GetProjectInfo().ProjectNumber + ExportCAM3DElt002 + (cam3D.ProjectStructure.Drawings[0].Description) + ExportLogFile.NewLineIx);
+                                TradWord(ValvoNia.Resources.Strings.Project) + ": " + api.CurrentModel.GetProjectInfo().ProjectNumber + ExportCAM3DElt002 + (cam3D.ProjectStructure.Drawings[0].Description) + ExportLogFile.NewLineIx);
                         }
                     }
 
@@ -2006,7 +2009,7 @@ namespace QuavoRio.ExportCAM3D
                     cam3DFile.ProgramData.Parameters.Add("Organization", environment);
                     string exportFilename = string.Empty;
                     ExportType exportType = Options.SelectedExportType;
-                    if (exportType != ExportType.Undefined)
+                    if (exportType != ExportType.ModelExport)
                     {
                         if (exportType == ExportType.BaseDataExport)
                         {
@@ -2018,7 +2021,7 @@ namespace QuavoRio.ExportCAM3D
                     else
                     {
                         // Ajout numero d'affaire :
-                        if (Application.Settings.UserOptions.FileNamePrefix == (int)FileNamePrefix.NoPrefix)
+                        if (Application.Settings.UserOptions.FileNamePrefix == (int)FileNamePrefix.Number)
                         {
                             exportFilename = api.CurrentModel.GetProjectInfo().ProjectNumber +
                                              ExportCAM3DElt002 +
@@ -2028,7 +2031,7 @@ namespace QuavoRio.ExportCAM3D
                         // NoPrefix and DrawingPrefix are tested independently; any other prefix
                         // value leaves exportFilename empty and the file is saved under the
                         // working directory path alone.
-                        if (Application.Settings.UserOptions.FileNamePrefix == (int)FileNamePrefix.DrawingPrefix)
+                        if (Application.Settings.UserOptions.FileNamePrefix == (int)FileNamePrefix.Description)
                         {
                             exportFilename = api.CurrentModel.GetProjectInfo().ProjectNumber +
                                              ExportCAM3DElt002 +
@@ -2041,12 +2044,12 @@ namespace QuavoRio.ExportCAM3D
                     {
                         cam3DFile.SaveToDebug(
                             Path.Combine(Application.WorkingDirectory, exportFilename),
-                            Cam3DObjectType.File,
+                            Cam3DObjectType.Default,
                             false);
                     }
                     else
                     {
-                        cam3DFile.SaveTo(Path.Combine(Application.WorkingDirectory, exportFilename), Cam3DObjectType.File);
+                        cam3DFile.SaveTo(Path.Combine(Application.WorkingDirectory, exportFilename), Cam3DObjectType.Default);
                     }
 
                     bgwfApplication.AddLogMessage(
@@ -2071,7 +2074,7 @@ namespace QuavoRio.ExportCAM3D
         {
             // Si l'export est un export de grille, on ne crée pas l'objet Cam3D:
             ExportType exportType = Options.SelectedExportType;
-            if (exportType != ExportType.Undefined)
+            if (exportType != ExportType.ModelExport)
             {
                 // Export types other than base data and model export create no Cam3D object at
                 // all.
@@ -2080,18 +2083,18 @@ namespace QuavoRio.ExportCAM3D
                     return;
                 }
 
-                cam3D = new Cam3D(Cam3DType.BaseData);
+                cam3D = new Cam3D(Cam3DType.TeklaBaseDataExport);
             }
             else
             {
                 // OneFile and FilePerDrawing are tested independently; any other file export type
                 // leaves both cam3D and phasesCam3D empty.
-                if (Application.Settings.UserOptions.FileExportType == (int)FileExportType.OneFile)
+                if (Application.Settings.UserOptions.FileExportType == (int)FileExportType.OneFilePerProject)
                 {
-                    cam3D = new Cam3D(Cam3DType.Pieces);
+                    cam3D = new Cam3D(Cam3DType.TeklaModelExport);
                 }
 
-                if (Application.Settings.UserOptions.FileExportType == (int)FileExportType.FilePerDrawing)
+                if (Application.Settings.UserOptions.FileExportType == (int)FileExportType.OnFilePerDwg)
                 {
                     // Uses exportPhases as it stands after the model check, since Export calls
                     // this after ModelChecker.
@@ -2099,7 +2102,7 @@ namespace QuavoRio.ExportCAM3D
                     {
                         // Keyed by phase number, so two phases with the same number share one
                         // Cam3D entry and the last one created wins.
-                        phasesCam3D[phase.PhaseNumber] = new Cam3D(Cam3DType.Pieces);
+                        phasesCam3D[phase.PhaseNumber] = new Cam3D(Cam3DType.TeklaModelExport);
                     }
                 }
             }

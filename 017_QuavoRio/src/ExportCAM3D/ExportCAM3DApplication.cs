@@ -148,11 +148,11 @@ namespace QuavoRio.ExportCAM3D
 
 		private void ExportCAM3D()
 		{
-			Log.WriteLog(LogEventType.ACTION, av.ti(33444), av.ti(33458), "");
+			Log.WriteLog(LogEventType.Info, av.ti(33444), av.ti(33458), "");
 			// Settings are saved before connecting, so the choices used for this run persist even
 			// if the connection or export fails.
 			this.settings.SaveSettings();
-			Log.WriteLog(LogEventType.ACTION, av.ti(33485), av.ti(33458), "");
+			Log.WriteLog(LogEventType.Info, av.ti(33485), av.ti(33458), "");
 			this.timer = new Stopwatch();
 			this.bgWorker.AddLogMessage(av.ti(33502) + Traduction.TradWord(av.ti(33497)) + av.ti(33512) + DateTime.Now.ToShortDateString() + av.ti(33520) + DateTime.Now.ToLongTimeString());
 			this.bgWorker.AddLogMessage(string.Empty);
@@ -161,10 +161,10 @@ namespace QuavoRio.ExportCAM3D
 			Exception exception = null;
 			try
 			{
-				Log.WriteLog(LogEventType.ACTION, av.ti(33534), av.ti(33458), "");
+				Log.WriteLog(LogEventType.Info, av.ti(33534), av.ti(33458), "");
 				this.ts = new ExportCAM3D(this);
 				this.ts.ConnectToApiManager(this.version);
-				if (this.ts.ConnectionStatus == TeklaConnectionStatus.CONNECTED)
+				if (this.ts.ConnectionStatus == TeklaConnectionStatus.Connected)
 				{
 					flag = true;
 				}
@@ -231,8 +231,8 @@ namespace QuavoRio.ExportCAM3D
 				return;
 			}
 
-			Log.WriteLog(LogEventType.ACTION, av.ti(32808), av.ti(33458), "");
-			Log.WriteLog(LogEventType.ACTION, av.ti(32870), av.ti(33458), "");
+			Log.WriteLog(LogEventType.Info, av.ti(32808), av.ti(33458), "");
+			Log.WriteLog(LogEventType.Info, av.ti(32870), av.ti(33458), "");
 			string modelPath = this.ts.GetModelPath();
 			// An empty model path means no model is open. The export stops here, before any folder
 			// is chosen.
@@ -299,7 +299,7 @@ namespace QuavoRio.ExportCAM3D
 
 			try
 			{
-				Log.WriteLog(LogEventType.ACTION, av.ti(32946), av.ti(33458), "");
+				Log.WriteLog(LogEventType.Info, av.ti(32946), av.ti(33458), "");
 				// The worker is handed to the exporter before Export runs, so the export can
 				// report progress and honour cancellation through it.
 				this.ts.BgwfApplication = this.bgWorker;
@@ -368,11 +368,11 @@ namespace QuavoRio.ExportCAM3D
 			// The progress is still set to 100 below.
 			if (!((BackgroundWorker)this.bgWorker).CancellationPending)
 			{
-				Log.WriteLog(LogEventType.ACTION, av.ti(33074), av.ti(33458), "");
+				Log.WriteLog(LogEventType.Info, av.ti(33074), av.ti(33458), "");
 			}
 			else
 			{
-				Log.WriteLog(LogEventType.ACTION, av.ti(33107), av.ti(33458), "");
+				Log.WriteLog(LogEventType.Info, av.ti(33107), av.ti(33458), "");
 			}
 			// Only this success path stops the stopwatch. The early exits read Elapsed while it is
 			// still running.

@@ -2,7 +2,7 @@ using System;
 
 namespace QuavoRio.ExportCAM3D
 {
-    using Core.Base;
+    using ValvoNia.Base;
 
     /// <summary>
     /// Log row for one assembly; only Ok counts as valid, unlike part rows where Warning also

@@ -6,7 +6,7 @@ using TSMU = QuavoRio.Api.Utilities;
 
 namespace QuavoRio.ExportCAM3D
 {
-    public class ExportLogFile
+    public partial class ExportLogFile
     {
         #region Fields
         private string filePath;

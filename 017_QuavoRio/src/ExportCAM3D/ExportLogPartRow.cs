@@ -2,7 +2,7 @@ using System;
 
 namespace QuavoRio.ExportCAM3D
 {
-    using Core.Base;
+    using ValvoNia.Base;
 
     /// <summary>
     /// Log row for one part with its owning assembly; Ok and Warning both count as valid.

@@ -12,6 +12,8 @@ namespace QuavoRio.ExportCAM3D
         /// <summary>
         /// Export des données de bases
         /// </summary>
-        BaseDataExport
+        BaseDataExport,
+        // Named by ModelChecker (such an export skips the ids and the numbering check); a value of its own (chosen).
+        Package = 2
     }
 }

@@ -2,7 +2,7 @@ using System;
 
 namespace QuavoRio.ExportCAM3D
 {
-    using Core.Base;
+    using ValvoNia.Base;
 
     internal class ExportTypeCollection : TradComboList<ExportTypeItem>
     {

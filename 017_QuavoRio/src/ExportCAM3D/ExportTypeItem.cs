@@ -2,7 +2,7 @@ using System;
 
 namespace QuavoRio.ExportCAM3D
 {
-    using Core.Base;
+    using ValvoNia.Base;
 
     /// <summary>
     /// Selection-box item that keeps the ExportType alongside its numeric value and translated

@@ -12,6 +12,8 @@ namespace QuavoRio.ExportCAM3D
         /// <summary>
         /// Un export de modèle génère un fichier par plan
         /// </summary>
-        OnFilePerDwg
+        OnFilePerDwg,
+        // Named by Project.GetProject (addresses are left out of such a file); a value of its own (chosen).
+        CAMXML = 2
     }
 }

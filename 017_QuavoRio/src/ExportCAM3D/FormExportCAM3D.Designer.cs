@@ -328,7 +328,7 @@ namespace QuavoRio.ExportCAM3D
             // 
             // FormExportCAM3D
             // 
-            AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+            ((System.Windows.Forms.ContainerControl)this).AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             ClientSize = new System.Drawing.Size(689, 436);
             Name = "FormExportCAM3D";
             Text = "NC Export";

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 namespace QuavoRio.ExportCAM3D
 {
     public class FormExportCAM3DOptions : QuavoRio.Forms.FormOptions

@@ -32,7 +32,7 @@ namespace QuavoRio.ExportCAM3D
         {
             base.Initialize();
 
-            this.form.ts.SelectedTab = Form.tiOptions;
+            this.form.OptionsTabs.SelectedTab = Form.tiOptions;
 
             ///////////////
             // Tradution //

@@ -50,7 +50,7 @@ namespace QuavoRio.ExportCAM3D
                         plmEntityValue = (PlmEntity)Enum.Parse(typeof(PlmEntity), value);
                     else
                     {
-                        PlmEntity = new PlmEntityComboBoxDataItem(ExportCAM3D.PlmEntity.Undefined);
+                        PlmEntity = new PlmEntityComboBoxDataItem(QuavoRio.ExportCAM3D.PlmEntity.Undefined);
                         return;
                     }
                     PlmEntity = new PlmEntityComboBoxDataItem(plmEntityValue);
@@ -60,7 +60,7 @@ namespace QuavoRio.ExportCAM3D
                     // A name that does not parse as a PlmEntity, such as an unknown or renamed
                     // member from a saved file, falls back to Undefined instead of throwing, so
                     // deserialization of the rest of the mapping continues.
-                    PlmEntity = new PlmEntityComboBoxDataItem(ExportCAM3D.PlmEntity.Undefined);
+                    PlmEntity = new PlmEntityComboBoxDataItem(QuavoRio.ExportCAM3D.PlmEntity.Undefined);
                 }
             }
         }
@@ -92,7 +92,7 @@ namespace QuavoRio.ExportCAM3D
                         plmPropertyValue = (PlmProperty)Enum.Parse(typeof(PlmProperty), value);
                     else
                     {
-                        PlmProperty = new PlmPropertyComboBoxDataItem(ExportCAM3D.PlmProperty.Undefined);
+                        PlmProperty = new PlmPropertyComboBoxDataItem(QuavoRio.ExportCAM3D.PlmProperty.Undefined);
                         return;
                     }
                     PlmProperty = new PlmPropertyComboBoxDataItem(plmPropertyValue);
@@ -101,7 +101,7 @@ namespace QuavoRio.ExportCAM3D
                 {
                     // An unparsable property name falls back to Undefined rather than failing the
                     // load, matching the entity setter.
-                    PlmProperty = new PlmPropertyComboBoxDataItem(ExportCAM3D.PlmProperty.Undefined);
+                    PlmProperty = new PlmPropertyComboBoxDataItem(QuavoRio.ExportCAM3D.PlmProperty.Undefined);
                 }
             }
         }
@@ -117,13 +117,13 @@ namespace QuavoRio.ExportCAM3D
                 switch (PlmEntity.Value)
                 {
 
-                    case ExportCAM3D.PlmEntity.Project:
-                    case ExportCAM3D.PlmEntity.Contract:
+                    case QuavoRio.ExportCAM3D.PlmEntity.Project:
+                    case QuavoRio.ExportCAM3D.PlmEntity.Contract:
                         return Traduction.TradWord(Traduction.GetTradEnumKeyWord(TeklaEntity.Project));
-                    case ExportCAM3D.PlmEntity.Drawing:
-                    case ExportCAM3D.PlmEntity.Assembly:
+                    case QuavoRio.ExportCAM3D.PlmEntity.Drawing:
+                    case QuavoRio.ExportCAM3D.PlmEntity.Assembly:
                         return Traduction.TradWord(Traduction.GetTradEnumKeyWord(TeklaEntity.Assembly));
-                    case ExportCAM3D.PlmEntity.Part:
+                    case QuavoRio.ExportCAM3D.PlmEntity.Part:
                         return Traduction.TradWord(Traduction.GetTradEnumKeyWord(TeklaEntity.Part));
                     default:
                         return Traduction.TradWord(Traduction.GetTradEnumKeyWord(TeklaEntity.Undefined));
@@ -143,9 +143,9 @@ namespace QuavoRio.ExportCAM3D
         /// </summary>
         public UserPropertyMapping()
         {
-            plmEntity = new PlmEntityComboBoxDataItem(ExportCAM3D.PlmEntity.Undefined);
+            plmEntity = new PlmEntityComboBoxDataItem(QuavoRio.ExportCAM3D.PlmEntity.Undefined);
             teklaUdaName = string.Empty;
-            plmProperty = new PlmPropertyComboBoxDataItem(ExportCAM3D.PlmProperty.Undefined);
+            plmProperty = new PlmPropertyComboBoxDataItem(QuavoRio.ExportCAM3D.PlmProperty.Undefined);
         }
 
         public UserPropertyMapping(PlmEntity plmEntity, PlmProperty plmProperty, string teklaUdaName)

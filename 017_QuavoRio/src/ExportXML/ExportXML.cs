@@ -13,6 +13,11 @@ using QuavoRio.Application;
 using QuavoRio.Api.Model;
 using QuavoRio.Api.Model.Operations;
 using QuavoRio.Api.Model.UI;
+using Directory = System.IO.Directory;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using TeklaVersion = ValvoNia.Cad.Tekla.TeklaVersion;
 
 namespace QuavoRio.ExportXML
 {
@@ -187,9 +192,9 @@ namespace QuavoRio.ExportXML
                     // "V" plus digits form.
                     if (actualProgramVersion != System.Enum.GetName(typeof(TeklaVersion), this.version))
                     {
-                        this.bgwfApplication.AddLogMessage(Translation.Error + Traduction.TradWord(ValvoNia.Base.ProjectTranslation.ModelIncompatible));
-                        this.bgwfApplication.AddLogMessage(Translation.Error + Traduction.TradWord(ValvoNia.Base.ProjectTranslation.TeklaInstalled) + Translation.TwoPoints + GetVersion());
-                        this.bgwfApplication.AddLogMessage(Translation.Error + Traduction.TradWord(ValvoNia.Base.ProjectTranslation.TeklaNeeded) + Translation.TwoPoints + actualMajorRelease);
+                        this.bgwfApplication.AddLogMessage(Translation.Error + Traduction.TradWord(ProjectTranslation.ModelIncompatible));
+                        this.bgwfApplication.AddLogMessage(Translation.Error + Traduction.TradWord(ProjectTranslation.TeklaInstalled) + Translation.TwoPoints + GetVersion());
+                        this.bgwfApplication.AddLogMessage(Translation.Error + Traduction.TradWord(ProjectTranslation.TeklaNeeded) + Translation.TwoPoints + actualMajorRelease);
                         Log.WriteLog(LogEventType.ERROR, ProjectTranslation.TS__ModelIncompatible, ProjectTranslation.Program, string.Empty);
                         Log.WriteLog(LogEventType.ERROR, "Incorrect Tekla Structures version. Need For", ProjectTranslation.Program, GetVersion());
                         Log.WriteLog(LogEventType.ERROR, "Incorrect Tekla Structures version. Installed", ProjectTranslation.Program, actualMajorRelease);
@@ -200,8 +205,8 @@ namespace QuavoRio.ExportXML
                 // An empty model name is taken to mean no model is open or connected.
                 if (String.IsNullOrEmpty(this.api.CurrentModel.GetInfo().ModelName))
                 {
-                    this.bgwfApplication.AddLogMessage(Translation.Error + Traduction.TradWord(Api.ProjectTranslation.ModelNotConnected));
-                    Log.WriteLog(LogEventType.ERROR, Api.ProjectTranslation.TS__ModelNotConnected, ProjectTranslation.Program, string.Empty);
+                    this.bgwfApplication.AddLogMessage(Translation.Error + Traduction.TradWord(ProjectTranslation.ModelNotConnected));
+                    Log.WriteLog(LogEventType.ERROR, ProjectTranslation.TS__ModelNotConnected, ProjectTranslation.Program, string.Empty);
                     return ModelExportCheckingStatus.InvalidModelName;
                 }
 
@@ -333,7 +338,7 @@ namespace QuavoRio.ExportXML
                 // gathered even when the first one is already out of date.
                 if (!isNumberingUpToDate)
                 {
-                    this.bgwfApplication.AddLogMessage(Translation.Error + Traduction.TradWord(ValvoNia.Base.ProjectTranslation.TeklaModelNumberingNotUpToDate));
+                    this.bgwfApplication.AddLogMessage(Translation.Error + Traduction.TradWord(ProjectTranslation.TeklaModelNumberingNotUpToDate));
                     Log.WriteLog(LogEventType.WARNING, ProjectTranslation.TS__ModelNumberingNotUpToDate, ProjectTranslation.Program, string.Empty);
                     return ModelExportCheckingStatus.NumberingNotUpToDate;
                 }
@@ -385,8 +390,8 @@ namespace QuavoRio.ExportXML
                 {
                     if (this.Application.Settings.FormSettings.ModelExport == ModelExportType.WholeModel || this.Application.Settings.FormSettings.ModelExport == ModelExportType.OnlySelection)
                     {
-                        this.bgwfApplication.AddLogMessage(Translation.Information + Traduction.TradWord(Api.ProjectTranslation.NumberOfAssemblyType) + Translation.TwoPoints + this.assIds.Count.ToString());
-                        Log.WriteLog(LogEventType.DEBUG, Api.ProjectTranslation.TS__NumberOfAssemblyType, ProjectTranslation.Program, this.assIds.Count.ToString());
+                        this.bgwfApplication.AddLogMessage(Translation.Information + Traduction.TradWord(ProjectTranslation.NumberOfAssemblyType) + Translation.TwoPoints + this.assIds.Count.ToString());
+                        Log.WriteLog(LogEventType.DEBUG, ProjectTranslation.TS__NumberOfAssemblyType, ProjectTranslation.Program, this.assIds.Count.ToString());
 
                         if (this.bgwfApplication.CancellationPending) { return; }
 

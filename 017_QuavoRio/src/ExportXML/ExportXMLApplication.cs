@@ -46,9 +46,9 @@ namespace QuavoRio.ExportXML
         {
             // Export type, name from the resource table, no licence check, and options enabled;
             // not running until an export starts.
-            type = ValvoNia.Cad.Tekla.TeklaApplication.Export;
+            type = ValvoNia.Cad.Tekla.TeklaApplication.ExportXML;
 
-            name = AV.TI(7610);
+            name = av.ti(7610);
             useLicence = false;
             useOptions = true;
 
@@ -81,10 +81,10 @@ namespace QuavoRio.ExportXML
             // Settings migration order: a settings file already in the roaming profile wins and
             // nothing is copied. Otherwise a copy beside the executable is moved into the profile;
             // failing that, the older-format file is used.
-            var settingsFile = Path.Combine(Variables.UserRoamingProfileFolder, AV.TI(7654));
+            var settingsFile = Path.Combine(Variables.UserRoamingProfileFolder, av.ti(7654));
             if (!File.Exists(settingsFile))
             {
-                var infoFilePath = Path.Combine(Variables.ExecutableFolder, AV.TI(7654));
+                var infoFilePath = Path.Combine(Variables.ExecutableFolder, av.ti(7654));
                 if (File.Exists(infoFilePath))
                 {
                     // Copy first, then try to delete. A failed delete is ignored, so the profile
@@ -102,14 +102,14 @@ namespace QuavoRio.ExportXML
                 }
                 else
                 {
-                    var settings1File = Path.Combine(Variables.UserRoamingProfileFolder, AV.TI(6663));
+                    var settings1File = Path.Combine(Variables.UserRoamingProfileFolder, av.ti(6663));
                     // An older-format file already in the profile is read directly; the newer file
                     // is expected to come from the save after load.
                     if (File.Exists(settings1File))
                         ((ExportXMLSettings) settings).LoadFromOldSettings();
                     else
                     {
-                        var settingsOldFilePath = Path.Combine(Variables.ExecutableFolder, AV.TI(6663));
+                        var settingsOldFilePath = Path.Combine(Variables.ExecutableFolder, av.ti(6663));
                         if (File.Exists(settingsOldFilePath))
                         {
                             // The older-format file is moved into the profile before it is read,
@@ -130,7 +130,7 @@ namespace QuavoRio.ExportXML
             }
 
             // Always opens the profile path, whether or not any file was migrated above.
-            settings.Open(Path.Combine(Variables.UserRoamingProfileFolder, AV.TI(7654)));
+            settings.Open(Path.Combine(Variables.UserRoamingProfileFolder, av.ti(7654)));
         }
 
         /// <inheritdoc />
@@ -237,10 +237,10 @@ namespace QuavoRio.ExportXML
             bgWorker.AddLogMessage(string.Empty);
             // The cancel text is written both to the run log and to the file log, and the status
             // is then marked Cancelled.
-            bgWorker.AddLogMessage(AV.TI(6762) + Traduction.TradWord(AV.TI(6790)) + AV.TI(6805));
+            bgWorker.AddLogMessage(av.ti(6762) + Traduction.TradWord(av.ti(6790)) + av.ti(6805));
             bgWorker.AddLogMessage(string.Empty);
-            Log.WriteLog(LogEventType.EndProcess, AV.TI(6762) + Traduction.TradWord(AV.TI(6790)) + AV.TI(6805),
-                AV.TI(6800), "");
+            Log.WriteLog(LogEventType.Info, av.ti(6762) + Traduction.TradWord(av.ti(6790)) + av.ti(6805),
+                av.ti(6800), "");
             ((ExportXML) ts).Status = ApplicationStatus.Cancelled;
         }
 
@@ -267,26 +267,26 @@ namespace QuavoRio.ExportXML
         /// </summary>
         private void ExportXML()
         {
-            Log.WriteLog(LogEventType.EventInFile, AV.TI(6900), AV.TI(6912), "");
+            Log.WriteLog(LogEventType.Info, av.ti(6900), av.ti(6912), "");
 
             // Both the current and the older settings formats are written before every export, so
             // the two files stay in step.
             Settings.SaveSettings();
             Settings.SaveToOldSettings();
 
-            Log.WriteLog(LogEventType.EventInFile, AV.TI(6941), AV.TI(6912), "");
+            Log.WriteLog(LogEventType.Info, av.ti(6941), av.ti(6912), "");
             timer = new System.Diagnostics.Stopwatch();
             // The start line is written before the timer starts, so the elapsed time does not
             // include the settings save above.
-            bgWorker.AddLogMessage(AV.TI(6958) + Traduction.TradWord(AV.TI(6953)) + AV.TI(6968) +
-                                   DateTime.Now.ToShortDateString() + AV.TI(6976) + DateTime.Now.ToLongTimeString());
+            bgWorker.AddLogMessage(av.ti(6958) + Traduction.TradWord(av.ti(6953)) + av.ti(6968) +
+                                   DateTime.Now.ToShortDateString() + av.ti(6976) + DateTime.Now.ToLongTimeString());
             bgWorker.AddLogMessage(string.Empty);
             timer.Start();
             var apiManagerConnect = false;
             Exception ex = null;
             try
             {
-                Log.WriteLog(LogEventType.EventInFile, AV.TI(6990), AV.TI(6912), "");
+                Log.WriteLog(LogEventType.Info, av.ti(6990), av.ti(6912), "");
                 // The connection object is created inside the try so that a failure while
                 // constructing or connecting is caught and shown like a connection error.
                 ts = new ExportXML(this);
@@ -297,8 +297,8 @@ namespace QuavoRio.ExportXML
             }
             catch (Exception exception)
             {
-                Log.WriteLog(exception, AV.TI(7019) + version,
-                    AV.TI(6912), false);
+                Log.WriteLog(exception, av.ti(7019) + version,
+                    av.ti(6912), false);
                 ex = exception;
             }
 
@@ -306,32 +306,32 @@ namespace QuavoRio.ExportXML
             // status and the warning path runs. Otherwise the exception text is shown as an error.
             if (!apiManagerConnect || ts == null || ex != null)
             {
-                Log.WriteLog(LogEventType.Error, AV.TI(7070), AV.TI(6912), "");
+                Log.WriteLog(LogEventType.Error, av.ti(7070), av.ti(6912), "");
 
                 if (ex == null)
                 {
-                    var msg = Traduction.TradWord(AV.TI(7084));
+                    var msg = Traduction.TradWord(av.ti(7084));
                     MessageBox.Show(msg, name, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    Log.WriteLog(LogEventType.EndProcess, msg, AV.TI(6912), "");
+                    Log.WriteLog(LogEventType.Info, msg, av.ti(6912), "");
 
                     // Every failure path reports -1 progress, writes its message and the end time
                     // and elapsed time into the run log, then calls EndLogMode before returning.
                     bgWorker.ReportProgress(-1, string.Empty);
                     bgWorker.AddLogMessage(string.Empty);
-                    bgWorker.AddLogMessage(Traduction.TradWord(AV.TI(7109)) + AV.TI(7158));
+                    bgWorker.AddLogMessage(Traduction.TradWord(av.ti(7109)) + av.ti(7158));
                     bgWorker.AddLogMessage(msg);
                     bgWorker.AddLogMessage(string.Empty);
 
                     bgWorker.AddLogMessage(string.Empty);
-                    bgWorker.AddLogMessage(AV.TI(6958) + Traduction.TradWord(AV.TI(7154)) + AV.TI(6968) +
-                                           DateTime.Now.ToShortDateString() + AV.TI(6976) +
+                    bgWorker.AddLogMessage(av.ti(6958) + Traduction.TradWord(av.ti(7154)) + av.ti(6968) +
+                                           DateTime.Now.ToShortDateString() + av.ti(6976) +
                                            DateTime.Now.ToLongTimeString());
                     bgWorker.AddLogMessage(string.Empty);
-                    bgWorker.AddLogMessage(AV.TI(6147) + Traduction.TradWord(AV.TI(6157)) + AV.TI(6170) +
-                                           timer.Elapsed.Hours.ToString(AV.TI(6182)) + AV.TI(6188) +
-                                           timer.Elapsed.Minutes.ToString(AV.TI(6182)) + AV.TI(6194) +
-                                           timer.Elapsed.Seconds.ToString(AV.TI(6182)) + AV.TI(6230) +
-                                           timer.Elapsed.Milliseconds.ToString(AV.TI(6257)) + AV.TI(6294));
+                    bgWorker.AddLogMessage(av.ti(6147) + Traduction.TradWord(av.ti(6157)) + av.ti(6170) +
+                                           timer.Elapsed.Hours.ToString(av.ti(6182)) + av.ti(6188) +
+                                           timer.Elapsed.Minutes.ToString(av.ti(6182)) + av.ti(6194) +
+                                           timer.Elapsed.Seconds.ToString(av.ti(6182)) + av.ti(6230) +
+                                           timer.Elapsed.Milliseconds.ToString(av.ti(6257)) + av.ti(6294));
                     bgWorker.AddLogMessage(string.Empty);
 
                     bgWorker.EndLogMode();
@@ -341,28 +341,28 @@ namespace QuavoRio.ExportXML
                     return;
                 }
 
-                var exceptionMsg = Traduction.TradWord(AV.TI(6291));
+                var exceptionMsg = Traduction.TradWord(av.ti(6291));
                 exceptionMsg += Environment.NewLine + Environment.NewLine;
-                exceptionMsg += ex.GetType() + AV.TI(6170) + ex.Message;
+                exceptionMsg += ex.GetType() + av.ti(6170) + ex.Message;
                 MessageBox.Show(exceptionMsg, name, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Log.WriteLog(ex, AV.TI(6912), "", false);
+                Log.WriteLog(ex, av.ti(6912), "", false);
 
                 bgWorker.ReportProgress(-1, string.Empty);
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(Traduction.TradWord(AV.TI(6313)) + AV.TI(7158));
+                bgWorker.AddLogMessage(Traduction.TradWord(av.ti(6313)) + av.ti(7158));
                 bgWorker.AddLogMessage(exceptionMsg);
                 bgWorker.AddLogMessage(string.Empty);
 
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(AV.TI(6958) + Traduction.TradWord(AV.TI(7154)) + AV.TI(6968) +
-                                       DateTime.Now.ToShortDateString() + AV.TI(6976) +
+                bgWorker.AddLogMessage(av.ti(6958) + Traduction.TradWord(av.ti(7154)) + av.ti(6968) +
+                                       DateTime.Now.ToShortDateString() + av.ti(6976) +
                                        DateTime.Now.ToLongTimeString());
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(AV.TI(6147) + Traduction.TradWord(AV.TI(6157)) + AV.TI(6170) +
-                                       timer.Elapsed.Hours.ToString(AV.TI(6182)) + AV.TI(6188) +
-                                       timer.Elapsed.Minutes.ToString(AV.TI(6182)) + AV.TI(6194) +
-                                       timer.Elapsed.Seconds.ToString(AV.TI(6182)) + AV.TI(6230) +
-                                       timer.Elapsed.Milliseconds.ToString(AV.TI(6257)) + AV.TI(6294));
+                bgWorker.AddLogMessage(av.ti(6147) + Traduction.TradWord(av.ti(6157)) + av.ti(6170) +
+                                       timer.Elapsed.Hours.ToString(av.ti(6182)) + av.ti(6188) +
+                                       timer.Elapsed.Minutes.ToString(av.ti(6182)) + av.ti(6194) +
+                                       timer.Elapsed.Seconds.ToString(av.ti(6182)) + av.ti(6230) +
+                                       timer.Elapsed.Milliseconds.ToString(av.ti(6257)) + av.ti(6294));
                 bgWorker.AddLogMessage(string.Empty);
 
                 bgWorker.EndLogMode();
@@ -371,8 +371,8 @@ namespace QuavoRio.ExportXML
             }
 
             // Get the export path
-            Log.WriteLog(LogEventType.EventInFile, AV.TI(6383), AV.TI(6912), "");
-            Log.WriteLog(LogEventType.EventInFile, AV.TI(6403), AV.TI(6912), "");
+            Log.WriteLog(LogEventType.Info, av.ti(6383), av.ti(6912), "");
+            Log.WriteLog(LogEventType.Info, av.ti(6403), av.ti(6912), "");
             // An empty model path stops the export before any folder is chosen.
             var dir = ts.GetModelPath();
             if (!string.IsNullOrEmpty(dir))
@@ -380,32 +380,32 @@ namespace QuavoRio.ExportXML
                 // When exporting into the model folder, a fixed subfolder name is combined with
                 // the model path; otherwise the path from the form settings is used.
                 if (Settings.FormSettings.ExportInModelFolder)
-                    workingDirectory = Path.Combine(dir, AV.TI(6436));
+                    workingDirectory = Path.Combine(dir, av.ti(6436));
                 else
                     workingDirectory = Settings.FormSettings.ExportPath;
             }
             else
             {
-                var errMsg = Traduction.TradWord(AV.TI(6451));
+                var errMsg = Traduction.TradWord(av.ti(6451));
                 MessageBox.Show(errMsg, name, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Log.WriteLog(LogEventType.Error, errMsg, AV.TI(6912), "");
+                Log.WriteLog(LogEventType.Error, errMsg, av.ti(6912), "");
 
                 bgWorker.ReportProgress(-1, string.Empty);
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(Traduction.TradWord(AV.TI(7109)) + AV.TI(7158));
+                bgWorker.AddLogMessage(Traduction.TradWord(av.ti(7109)) + av.ti(7158));
                 bgWorker.AddLogMessage(errMsg);
                 bgWorker.AddLogMessage(string.Empty);
 
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(AV.TI(6958) + Traduction.TradWord(AV.TI(7154)) + AV.TI(6968) +
-                                       DateTime.Now.ToShortDateString() + AV.TI(6976) +
+                bgWorker.AddLogMessage(av.ti(6958) + Traduction.TradWord(av.ti(7154)) + av.ti(6968) +
+                                       DateTime.Now.ToShortDateString() + av.ti(6976) +
                                        DateTime.Now.ToLongTimeString());
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(AV.TI(6147) + Traduction.TradWord(AV.TI(6157)) + AV.TI(6170) +
-                                       timer.Elapsed.Hours.ToString(AV.TI(6182)) + AV.TI(6188) +
-                                       timer.Elapsed.Minutes.ToString(AV.TI(6182)) + AV.TI(6194) +
-                                       timer.Elapsed.Seconds.ToString(AV.TI(6182)) + AV.TI(6230) +
-                                       timer.Elapsed.Milliseconds.ToString(AV.TI(6257)) + AV.TI(6294));
+                bgWorker.AddLogMessage(av.ti(6147) + Traduction.TradWord(av.ti(6157)) + av.ti(6170) +
+                                       timer.Elapsed.Hours.ToString(av.ti(6182)) + av.ti(6188) +
+                                       timer.Elapsed.Minutes.ToString(av.ti(6182)) + av.ti(6194) +
+                                       timer.Elapsed.Seconds.ToString(av.ti(6182)) + av.ti(6230) +
+                                       timer.Elapsed.Milliseconds.ToString(av.ti(6257)) + av.ti(6294));
                 bgWorker.AddLogMessage(string.Empty);
                 bgWorker.EndLogMode();
 
@@ -415,26 +415,26 @@ namespace QuavoRio.ExportXML
             // not exist yet passes this check.
             if (System.IO.Directory.Exists(workingDirectory) && !ValvoNia.Base.Directory.HasWriteAccess(workingDirectory))
             {
-                var errMsg = Traduction.TradWord(AV.TI(6552)) + AV.TI(6584) + workingDirectory + AV.TI(6605);
+                var errMsg = Traduction.TradWord(av.ti(6552)) + av.ti(6584) + workingDirectory + av.ti(6605);
                 MessageBox.Show(errMsg, name, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Log.WriteLog(LogEventType.Error, errMsg, AV.TI(6912), "");
+                Log.WriteLog(LogEventType.Error, errMsg, av.ti(6912), "");
 
                 bgWorker.ReportProgress(-1, string.Empty);
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(Traduction.TradWord(AV.TI(7109)) + AV.TI(7158));
+                bgWorker.AddLogMessage(Traduction.TradWord(av.ti(7109)) + av.ti(7158));
                 bgWorker.AddLogMessage(errMsg);
                 bgWorker.AddLogMessage(string.Empty);
 
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(AV.TI(6958) + Traduction.TradWord(AV.TI(7154)) + AV.TI(6968) +
-                                       DateTime.Now.ToShortDateString() + AV.TI(6976) +
+                bgWorker.AddLogMessage(av.ti(6958) + Traduction.TradWord(av.ti(7154)) + av.ti(6968) +
+                                       DateTime.Now.ToShortDateString() + av.ti(6976) +
                                        DateTime.Now.ToLongTimeString());
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(AV.TI(6147) + Traduction.TradWord(AV.TI(6157)) + AV.TI(6170) +
-                                       timer.Elapsed.Hours.ToString(AV.TI(6182)) + AV.TI(6188) +
-                                       timer.Elapsed.Minutes.ToString(AV.TI(6182)) + AV.TI(6194) +
-                                       timer.Elapsed.Seconds.ToString(AV.TI(6182)) + AV.TI(6230) +
-                                       timer.Elapsed.Milliseconds.ToString(AV.TI(6257)) + AV.TI(6294));
+                bgWorker.AddLogMessage(av.ti(6147) + Traduction.TradWord(av.ti(6157)) + av.ti(6170) +
+                                       timer.Elapsed.Hours.ToString(av.ti(6182)) + av.ti(6188) +
+                                       timer.Elapsed.Minutes.ToString(av.ti(6182)) + av.ti(6194) +
+                                       timer.Elapsed.Seconds.ToString(av.ti(6182)) + av.ti(6230) +
+                                       timer.Elapsed.Milliseconds.ToString(av.ti(6257)) + av.ti(6294));
                 bgWorker.AddLogMessage(string.Empty);
                 bgWorker.EndLogMode();
 
@@ -444,7 +444,7 @@ namespace QuavoRio.ExportXML
             // Export in XML format
             try
             {
-                Log.WriteLog(LogEventType.EventInFile, AV.TI(26128), AV.TI(6912), "");
+                Log.WriteLog(LogEventType.Info, av.ti(26128), av.ti(6912), "");
                 // The worker is handed over before Export so the export can report progress and
                 // log lines through it.
                 ts.BgwfApplication = bgWorker;
@@ -452,29 +452,29 @@ namespace QuavoRio.ExportXML
             }
             catch (ExportXMLException eXE)
             {
-                var ex1 = Traduction.TradWord(AV.TI(26164));
+                var ex1 = Traduction.TradWord(av.ti(26164));
                 ex1 += Environment.NewLine + Environment.NewLine;
-                ex1 += eXE.GetType() + AV.TI(6170) + eXE.Message;
+                ex1 += eXE.GetType() + av.ti(6170) + eXE.Message;
                 MessageBox.Show(ex1, name, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Log.WriteLog(eXE, AV.TI(6912), "", false);
+                Log.WriteLog(eXE, av.ti(6912), "", false);
 
                 bgWorker.ReportProgress(-1, string.Empty);
-                bgWorker.AddLogMessage(AV.TI(26221) + Traduction.TradWord(AV.TI(26219)) + AV.TI(6605));
+                bgWorker.AddLogMessage(av.ti(26221) + Traduction.TradWord(av.ti(26219)) + av.ti(6605));
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(Traduction.TradWord(AV.TI(6313)) + AV.TI(7158));
+                bgWorker.AddLogMessage(Traduction.TradWord(av.ti(6313)) + av.ti(7158));
                 bgWorker.AddLogMessage(ex1);
                 bgWorker.AddLogMessage(string.Empty);
 
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(AV.TI(6958) + Traduction.TradWord(AV.TI(7154)) + AV.TI(6968) +
-                                       DateTime.Now.ToShortDateString() + AV.TI(6976) +
+                bgWorker.AddLogMessage(av.ti(6958) + Traduction.TradWord(av.ti(7154)) + av.ti(6968) +
+                                       DateTime.Now.ToShortDateString() + av.ti(6976) +
                                        DateTime.Now.ToLongTimeString());
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(AV.TI(6147) + Traduction.TradWord(AV.TI(6157)) + AV.TI(6170) +
-                                       timer.Elapsed.Hours.ToString(AV.TI(6182)) + AV.TI(6188) +
-                                       timer.Elapsed.Minutes.ToString(AV.TI(6182)) + AV.TI(6194) +
-                                       timer.Elapsed.Seconds.ToString(AV.TI(6182)) + AV.TI(6230) +
-                                       timer.Elapsed.Milliseconds.ToString(AV.TI(6257)) + AV.TI(6294));
+                bgWorker.AddLogMessage(av.ti(6147) + Traduction.TradWord(av.ti(6157)) + av.ti(6170) +
+                                       timer.Elapsed.Hours.ToString(av.ti(6182)) + av.ti(6188) +
+                                       timer.Elapsed.Minutes.ToString(av.ti(6182)) + av.ti(6194) +
+                                       timer.Elapsed.Seconds.ToString(av.ti(6182)) + av.ti(6230) +
+                                       timer.Elapsed.Milliseconds.ToString(av.ti(6257)) + av.ti(6294));
                 bgWorker.AddLogMessage(string.Empty);
                 bgWorker.EndLogMode();
 
@@ -482,29 +482,29 @@ namespace QuavoRio.ExportXML
             }
             catch (Exception eFE)
             {
-                var ex1 = Traduction.TradWord(AV.TI(26364));
+                var ex1 = Traduction.TradWord(av.ti(26364));
                 ex1 += Environment.NewLine + Environment.NewLine;
-                ex1 += eFE.GetType() + AV.TI(6170) + eFE.Message;
+                ex1 += eFE.GetType() + av.ti(6170) + eFE.Message;
                 MessageBox.Show(ex1, name, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Log.WriteLog(eFE, AV.TI(6912), "", false);
+                Log.WriteLog(eFE, av.ti(6912), "", false);
 
                 bgWorker.ReportProgress(-1, string.Empty);
-                bgWorker.AddLogMessage(AV.TI(26221) + Traduction.TradWord(AV.TI(26219)) + AV.TI(6605));
+                bgWorker.AddLogMessage(av.ti(26221) + Traduction.TradWord(av.ti(26219)) + av.ti(6605));
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(Traduction.TradWord(AV.TI(6313)) + AV.TI(7158));
+                bgWorker.AddLogMessage(Traduction.TradWord(av.ti(6313)) + av.ti(7158));
                 bgWorker.AddLogMessage(ex1);
                 bgWorker.AddLogMessage(string.Empty);
 
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(AV.TI(6958) + Traduction.TradWord(AV.TI(7154)) + AV.TI(6968) +
-                                       DateTime.Now.ToShortDateString() + AV.TI(6976) +
+                bgWorker.AddLogMessage(av.ti(6958) + Traduction.TradWord(av.ti(7154)) + av.ti(6968) +
+                                       DateTime.Now.ToShortDateString() + av.ti(6976) +
                                        DateTime.Now.ToLongTimeString());
                 bgWorker.AddLogMessage(string.Empty);
-                bgWorker.AddLogMessage(AV.TI(6147) + Traduction.TradWord(AV.TI(6157)) + AV.TI(6170) +
-                                       timer.Elapsed.Hours.ToString(AV.TI(6182)) + AV.TI(6188) +
-                                       timer.Elapsed.Minutes.ToString(AV.TI(6182)) + AV.TI(6194) +
-                                       timer.Elapsed.Seconds.ToString(AV.TI(6182)) + AV.TI(6230) +
-                                       timer.Elapsed.Milliseconds.ToString(AV.TI(6257)) + AV.TI(6294));
+                bgWorker.AddLogMessage(av.ti(6147) + Traduction.TradWord(av.ti(6157)) + av.ti(6170) +
+                                       timer.Elapsed.Hours.ToString(av.ti(6182)) + av.ti(6188) +
+                                       timer.Elapsed.Minutes.ToString(av.ti(6182)) + av.ti(6194) +
+                                       timer.Elapsed.Seconds.ToString(av.ti(6182)) + av.ti(6230) +
+                                       timer.Elapsed.Milliseconds.ToString(av.ti(6257)) + av.ti(6294));
                 bgWorker.AddLogMessage(string.Empty);
                 bgWorker.EndLogMode();
 
@@ -514,24 +514,24 @@ namespace QuavoRio.ExportXML
             // A cancelled run still reaches this point and ends with 100 percent; only the file
             // log entry differs.
             if (!bgWorker.CancellationPending)
-                Log.WriteLog(LogEventType.EventInFile, AV.TI(26436), AV.TI(6912), "");
+                Log.WriteLog(LogEventType.Info, av.ti(26436), av.ti(6912), "");
             else
-                Log.WriteLog(LogEventType.EventInFile, AV.TI(26459), AV.TI(6912), "");
+                Log.WriteLog(LogEventType.Info, av.ti(26459), av.ti(6912), "");
 
             // Only the success path stops the timer; the failure paths read Elapsed while it is
             // still running.
             timer.Stop();
 
-            bgWorker.ReportProgress(100, Traduction.TradWord(AV.TI(26482)));
+            bgWorker.ReportProgress(100, Traduction.TradWord(av.ti(26482)));
             bgWorker.AddLogMessage(string.Empty);
-            bgWorker.AddLogMessage(AV.TI(6958) + Traduction.TradWord(AV.TI(7154)) + AV.TI(6968) +
-                                   DateTime.Now.ToShortDateString() + AV.TI(6976) + DateTime.Now.ToLongTimeString());
+            bgWorker.AddLogMessage(av.ti(6958) + Traduction.TradWord(av.ti(7154)) + av.ti(6968) +
+                                   DateTime.Now.ToShortDateString() + av.ti(6976) + DateTime.Now.ToLongTimeString());
             bgWorker.AddLogMessage(string.Empty);
-            bgWorker.AddLogMessage(AV.TI(6147) + Traduction.TradWord(AV.TI(6157)) + AV.TI(6170) +
-                                   timer.Elapsed.Hours.ToString(AV.TI(6182)) + AV.TI(6188) +
-                                   timer.Elapsed.Minutes.ToString(AV.TI(6182)) + AV.TI(6194) +
-                                   timer.Elapsed.Seconds.ToString(AV.TI(6182)) + AV.TI(6230) +
-                                   timer.Elapsed.Milliseconds.ToString(AV.TI(6257)) + AV.TI(6294));
+            bgWorker.AddLogMessage(av.ti(6147) + Traduction.TradWord(av.ti(6157)) + av.ti(6170) +
+                                   timer.Elapsed.Hours.ToString(av.ti(6182)) + av.ti(6188) +
+                                   timer.Elapsed.Minutes.ToString(av.ti(6182)) + av.ti(6194) +
+                                   timer.Elapsed.Seconds.ToString(av.ti(6182)) + av.ti(6230) +
+                                   timer.Elapsed.Milliseconds.ToString(av.ti(6257)) + av.ti(6294));
             bgWorker.AddLogMessage(string.Empty);
 
             bgWorker.EndLogMode();
@@ -564,8 +564,8 @@ namespace QuavoRio.ExportXML
                 return;
 
             // Removes both substrings wherever they occur before the text goes into the run log.
-            errorMessage = errorMessage.Replace(AV.TI(25561), "");
-            errorMessage = errorMessage.Replace(AV.TI(24576), "");
+            errorMessage = errorMessage.Replace(av.ti(25561), "");
+            errorMessage = errorMessage.Replace(av.ti(24576), "");
             bgWorker.AddLogMessage(errorMessage);
         }
 

@@ -88,13 +88,13 @@ namespace QuavoRio.ExportXML
                     switch (strStatus)
                     {
 
-                        case StringWMStatus.Initialize:
+                        case StringWMStatus.Initializing:
                             // A new buffer is created on each Initialize. Finalise or SendByte
                             // before the first Initialize finds a null list and throws.
                             this.progressionBytes = new System.Collections.ArrayList();
                             break;
 
-                        case StringWMStatus.SendByte:
+                        case StringWMStatus.SendingString:
                             // A byte of value zero cannot be sent, because an LParam of zero is
                             // skipped.
                             if (m.LParam != IntPtr.Zero)
@@ -104,7 +104,7 @@ namespace QuavoRio.ExportXML
                             }
                             break;
 
-                        case StringWMStatus.Finalise:
+                        case StringWMStatus.Ended:
 
                             // Finalise does not clear the buffer. A second Finalise raises the
                             // same text again.
@@ -133,18 +133,18 @@ namespace QuavoRio.ExportXML
                     switch (errorStatus)
                     {
 
-                        case StringWMStatus.Initialize:
+                        case StringWMStatus.Initializing:
                             this.errorBytes = new System.Collections.ArrayList();
                             break;
 
-                        case StringWMStatus.SendByte:
+                        case StringWMStatus.SendingString:
                             if (m.LParam != IntPtr.Zero)
                             {
                                 this.errorBytes.Add((byte)(IntPtr)m.LParam);
                             }
                             break;
 
-                        case StringWMStatus.Finalise:
+                        case StringWMStatus.Ended:
 
                             byte[] bytes = (byte[])this.errorBytes.ToArray(typeof(Byte));
 
@@ -437,7 +437,7 @@ namespace QuavoRio.ExportXML
 			// 
 			// FormExportXML
 			// 
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+			((System.Windows.Forms.ContainerControl)this).AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
 			this.ClientSize = new System.Drawing.Size(798, 247);
 			this.Name = "FormExportXML";
 			this.Text = "Export XML";

@@ -6,8 +6,8 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Jalvavel.Forms;
 using QuavoRio.Application;
-using QuavoRio.Application.Settings;
 using QuavoRio.Forms;
+using Directory = System.IO.Directory;
 
 namespace QuavoRio.ExportXML;
 
@@ -62,7 +62,7 @@ internal sealed class FormExportXMLManager : FormMainManager<FormExportXML>
 	protected override void Initialize()
 	{
 		base.Initialize();
-		ExportXMLFormSettings.ExportXMLFormSettingsBase formSettings = Application.Settings.FormSettings;
+		ExportXMLFormSettings formSettings = Application.Settings.FormSettings;
 		base.Form.ClientSize = new System.Drawing.Size(800, 240);
 		form.mnuOpen.Visible = false;
 		ModelExportType modelExport = formSettings.ModelExport;
@@ -224,23 +224,23 @@ internal sealed class FormExportXMLManager : FormMainManager<FormExportXML>
 			Langue language = Application.Settings.Language;
 			switch (language)
 			{
-			case Langue.fr:
+			case Langue.FRANCAIS:
 				Application.Settings.UserOptions.Language = "FR";
 				break;
-			case Langue.ar:
+			case Langue.ALLEMAND:
 				Application.Settings.UserOptions.Language = "DE";
 				break;
-			case Langue.es:
+			case Langue.ESPAGNOL:
 				Application.Settings.UserOptions.Language = "SP";
 				break;
-			case Langue.it:
+			case Langue.ITALIEN:
 				Application.Settings.UserOptions.Language = "PO";
 				break;
-			case Langue.po:
-			case Langue.en:
-			case Langue.cn:
-			case Langue.jp:
-			case Langue.nl:
+			case Langue.PORTUGAIS:
+			case Langue.ANGLAIS:
+			case Langue.CHINOIS:
+			case Langue.JAPONAIS:
+			case Langue.HOLLANDAIS:
 			default:
 				Application.Settings.UserOptions.Language = "EN";
 				break;

@@ -399,7 +399,7 @@ namespace QuavoRio.ExportXML
             this.unitPicker.MinimumSize = new System.Drawing.Size(250, 20);
             this.unitPicker.Name = "unitPicker";
             this.unitPicker.Size = new System.Drawing.Size(250, 20);
-            this.unitPicker.SP_Type = ValvoNia.Base.Enums.MeasurementType.Unknown;
+            this.unitPicker.SP_Type = ValvoNia.Base.Enums.MeasurementType.Autre;
             this.unitPicker.SP_Unite = ValvoNia.Base.Enums.Unite.Mm;
             this.unitPicker.SP_UniteObject = 0;
             this.unitPicker.TabIndex = 4;

@@ -1,8 +1,8 @@
+using Core = ValvoNia;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ElnoRa;
-using Jalvavel.Forms.Core;
 using QuavoRio.Application;
 using QuavoRio.Forms;
 
@@ -135,7 +135,7 @@ namespace QuavoRio.ExportXML
 						{
 							// Only length fields follow the picker; other measurement types keep
 							// their own unit.
-							if (tbmCoor.SP_Type == Core.Base.Enums.MeasurementType.Longueur)
+							if (tbmCoor.SP_Type == Core.Base.Enums.MeasurementType.Distance)
 								tbmCoor.SP_Unite = form.unitPicker.SP_Unite;
 						}
 					}
@@ -154,7 +154,7 @@ namespace QuavoRio.ExportXML
 					{
 						if (tbmCoor.SP_Val > 0)
 						{
-							if (tbmCoor.SP_Type == Core.Base.Enums.MeasurementType.Longueur)
+							if (tbmCoor.SP_Type == Core.Base.Enums.MeasurementType.Distance)
 								tbmCoor.SP_Unite = form.unitPicker.SP_Unite;
 						}
 					}

@@ -96,7 +96,7 @@ namespace QuavoRio.Files
 		/// </summary>
 		protected virtual void InitializeSettings()
 		{
-			language = Langue.Francais;
+			language = Langue.FRANCAIS;
 			style = ColorSchemePlm.PSSteel;
 		}
 
@@ -194,11 +194,11 @@ namespace QuavoRio.Files
 						{
 							//Version
 							AssemblyName versionTransport = Assembly.GetExecutingAssembly().GetName();
-							writer.WriteComment(Application.CompanyName);
+							writer.WriteComment(System.Windows.Forms.Application.CompanyName);
 							writer.WriteComment(DateTime.Now.ToString(Variables.Culture));
 
 							//Informations du package de transport
-							writer.WriteComment(string.Format(Traduction.TradWord("unk_package_infos"), Application.ProductName, Application.ProductVersion));
+							writer.WriteComment(string.Format(Traduction.TradWord("unk_package_infos"), System.Windows.Forms.Application.ProductName, System.Windows.Forms.Application.ProductVersion));
 							writer.WriteComment(string.Format(Traduction.TradWord("unk_package_infos"), versionTransport.Name, versionTransport.Version.ToString()));
 
 							//Sauvegarde du conteneur

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 namespace QuavoRio.Forms
 {
     using System;
@@ -12,6 +13,10 @@ namespace QuavoRio.Forms
     using ValvoNia.UI;
     using Jalvavel.Forms;
     using QuavoRio.Application;
+    using TeklaApplication = QuavoRio.Application.TeklaApplication;
+    using Log = ValvoNia.UI.Log;
+    using Variables = ValvoNia.Base.Variables;
+    using Directory = System.IO.Directory;
 #pragma warning disable CS0612
     using static ValvoNia.Base.Traduction;
 
@@ -103,7 +108,7 @@ namespace QuavoRio.Forms
             form.lblCopyrightValue.Text = copyright;
 
             string lastVersions = string.Empty;
-            // Names come in declaration order and still include None, which the loop skips.
+            // Names come in declaration order and still include TeklaUnknown, which the loop skips.
             string[] versions    = Enum.GetNames(typeof(TeklaVersion));
             int j = -1;
             bool lastIsVisible = false;
@@ -111,13 +116,13 @@ namespace QuavoRio.Forms
             for (int i = 0; i < versions.Length; i++)
             {
                 string version = versions[i];
-                if (version != Enum.GetName(typeof(TeklaVersion), TeklaVersion.None))
+                if (version != Enum.GetName(typeof(TeklaVersion), TeklaVersion.TeklaUnknown))
                 {
                     // j counts only real versions, so the first one is 0.
                     j++;
 
                     // Shows the first four versions (j 0 to 3) and the last eight, because the
-                    // bound uses the name count that still includes None. With 20 names there are
+                    // bound uses the name count that still includes TeklaUnknown. With 20 names there are
                     // 19 versions: j 0 to 3 and 11 to 18 are listed, and 4 to 10 become one "...".
                     // With 12 or fewer versions everything is listed and no ellipsis appears.
                     if (j <= 3 || j >= (Enum.GetNames(typeof(TeklaVersion)).Length - 9))

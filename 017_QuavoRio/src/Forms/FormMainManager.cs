@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using ElnoRa;
 using ValvoNia.UI;
@@ -242,9 +243,10 @@ namespace QuavoRio.Forms
             // Simple check for friendly GUI
             try
             {
+                // Another version's manual-check mode: this version's manual update (FormUpdateLoader) starts with no mode set.
                 // The manual check shows the update dialog, and any failure is reported in a box
                 // instead of closing the main form.
-                using (FormUpdateManager form = new FormUpdateManager(UpdateMode.ManualCheck))
+                using (FormUpdateManager form = new FormUpdateManager(UpdateMode.Null))
                 {
                     form.Load();
                     form.ShowDialog();

@@ -1,3 +1,4 @@
+using Controls = ElnoRa;
 using System;
 using System.Windows.Forms;
 using Jalvavel.Forms;

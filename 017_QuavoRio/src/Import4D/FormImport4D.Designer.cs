@@ -192,7 +192,7 @@ namespace QuavoRio.Import4D
          this.cbxResetModel.TabIndex = 0;
          this.cbxResetModel.Text = "Reset all phases before import";
          // FormImport4D
-         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+         ((System.Windows.Forms.ContainerControl)this).AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
          this.ClientSize = new System.Drawing.Size(688, 381);
          this.Name = "FormImport4D";
          this.Text = "Import 4D";

@@ -8,6 +8,7 @@ using ValvoNia.Base;
 using ValvoNia.Cad;
 using QuavoRio.Forms;
 using QuavoRio.Application;
+using Directory = System.IO.Directory;
 
 namespace QuavoRio.Import4D
 {

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
@@ -21,6 +22,13 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
+using Math = System.Math;
+using Directory = System.IO.Directory;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using Assembly = ValvoNia.Cad.Cam3D.ProjectStructure.Assembly;
+using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
 
 namespace QuavoRio.Import4D
 {
@@ -31,7 +39,7 @@ namespace QuavoRio.Import4D
     /// the file. Each step returns false or sets an error status to stop the run, and each one
     /// first checks for a cancellation request.
     /// </summary>
-    internal sealed class Import4D : TeklaStructures
+    internal sealed partial class Import4D : TeklaStructures
     {
         #region Fields
 
@@ -370,7 +378,7 @@ namespace QuavoRio.Import4D
 
                         if (!bgwfApplication.CancellationPending)
                         {
-                            if (status == ApplicationStatus.OK)
+                            if (status == ApplicationStatus.Success)
                             {
                                 // The import log is shown to the user only when no step set an
                                 // error.

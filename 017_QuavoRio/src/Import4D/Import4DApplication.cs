@@ -1,5 +1,4 @@
 using ValvoNia.Base;
-using ValvoNia.Cad.Enums;
 using Jalvavel.Forms;
 using System;
 using System.IO;
@@ -7,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.ComponentModel;
 using ValvoNia.Base.Enums;
-using ValvoNia.Single.Cad.Tekla;
 using QuavoRio.Application;
 
 namespace QuavoRio.Import4D
@@ -153,7 +151,7 @@ namespace QuavoRio.Import4D
             bgWorker.AddLogMessage(string.Empty);
             bgWorker.AddLogMessage(Traduction.TradWord("Annulation de l'import sur demande utilisateur"));
             bgWorker.AddLogMessage(string.Empty);
-            Log.WriteLog(LogEventType.ProcessError, Traduction.TradWord("Annulation de l'import sur demande utilisateur"), MethodBase.GetCurrentMethod().Name, "");
+            Log.WriteLog(LogEventType.Error, Traduction.TradWord("Annulation de l'import sur demande utilisateur"), MethodBase.GetCurrentMethod().Name, "");
             ((Import4D)this.ts).Status = ApplicationStatus.Cancelled;
         }
 
@@ -162,12 +160,12 @@ namespace QuavoRio.Import4D
             string _Message;
             Exception _Exception;
             
-            Log.WriteLog(LogEventType.CodeInformation, "Import4d : Running", MethodBase.GetCurrentMethod().Name, "");
+            Log.WriteLog(LogEventType.Info, "Import4d : Running", MethodBase.GetCurrentMethod().Name, "");
 
             // Settings are saved before the import starts so an automatic 4D import later uses the
             // values currently on the form.
             settings.SaveSettings();
-            Log.WriteLog(LogEventType.CodeInformation, "Sauvegarde des paramètres du formulaire pour prise en compte lors d'un import auto 4D", MethodBase.GetCurrentMethod().Name, "");
+            Log.WriteLog(LogEventType.Info, "Sauvegarde des paramètres du formulaire pour prise en compte lors d'un import auto 4D", MethodBase.GetCurrentMethod().Name, "");
 
             //-- Lancement du chrono de process
             this.timer = new System.Diagnostics.Stopwatch();
@@ -185,12 +183,12 @@ namespace QuavoRio.Import4D
             //-- Initialisation de l'api tekla
             try
             {
-                Log.WriteLog(LogEventType.CodeInformation, "Initialisation de l'api Tekla", MethodBase.GetCurrentMethod().Name, "");
+                Log.WriteLog(LogEventType.Info, "Initialisation de l'api Tekla", MethodBase.GetCurrentMethod().Name, "");
                 this.ts = new Import4D(this);
                 this.ts.ConnectToApiManager(this.version);
                 // _Error is set to true when the connection succeeds, so below it acts as a
                 // success flag: false means the connection failed.
-                if (this.ts.ConnectionStatus == ValvoNia.Cad.Tekla.TeklaConnectionStatus.Succeeded) _Error = true;
+                if (this.ts.ConnectionStatus == ValvoNia.Cad.Tekla.TeklaConnectionStatus.Connected) _Error = true;
             }
             catch (Exception _e)
             {
@@ -202,7 +200,7 @@ namespace QuavoRio.Import4D
             // is shown.
             if (!_Error || ts == null || _Exception != null)
             {
-                Log.WriteLog(LogEventType.FunctionError, "Interface tekla indisponible", MethodBase.GetCurrentMethod().Name, "");
+                Log.WriteLog(LogEventType.Error, "Interface tekla indisponible", MethodBase.GetCurrentMethod().Name, "");
 
                 if (_Exception == null)
                 {
@@ -212,7 +210,7 @@ namespace QuavoRio.Import4D
                                     this.name,
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Warning);
-                    Log.WriteLog(LogEventType.ProcessError, _Message, MethodBase.GetCurrentMethod().Name, "");
+                    Log.WriteLog(LogEventType.Error, _Message, MethodBase.GetCurrentMethod().Name, "");
                 }
                 else
                 {
@@ -246,10 +244,10 @@ namespace QuavoRio.Import4D
             #endregion
 
             //-- On verifie maintenant que la source d'import en projet ou en fichier
-            Log.WriteLog(LogEventType.CodeInformation, "Vérification que la source d'import en projet ou en fichier", MethodBase.GetCurrentMethod().Name, "");
+            Log.WriteLog(LogEventType.Info, "Vérification que la source d'import en projet ou en fichier", MethodBase.GetCurrentMethod().Name, "");
 
             //-- On prepare le chemin du workingdirectory
-            Log.WriteLog(LogEventType.CodeInformation, "Préparation du chemin du répertoire de travail", MethodBase.GetCurrentMethod().Name, "");
+            Log.WriteLog(LogEventType.Info, "Préparation du chemin du répertoire de travail", MethodBase.GetCurrentMethod().Name, "");
             // The working directory changes only when the model path is non-empty. With no open
             // model, workingDirectory keeps whatever value it already had.
             string _ModelPath = this.ts.GetModelPath();
@@ -276,7 +274,7 @@ namespace QuavoRio.Import4D
                                     this.name,
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Hand);
-                    Log.WriteLog(LogEventType.ProcessError, _Message, MethodBase.GetCurrentMethod().Name, "");
+                    Log.WriteLog(LogEventType.Error, _Message, MethodBase.GetCurrentMethod().Name, "");
                     //-- Finally : Gestion du message d'échec de process
                     ((BackgroundWorker)bgWorker).ReportProgress(-1, string.Empty);
                     bgWorker.AddLogMessage(string.Empty);
@@ -295,7 +293,7 @@ namespace QuavoRio.Import4D
 
             try
             {
-                Log.WriteLog(LogEventType.CodeInformation, "Lancement du process d'import", MethodBase.GetCurrentMethod().Name, "");
+                Log.WriteLog(LogEventType.Info, "Lancement du process d'import", MethodBase.GetCurrentMethod().Name, "");
 
                 this.ts.BgwfApplication = bgWorker;
 
@@ -358,11 +356,11 @@ namespace QuavoRio.Import4D
             // the code log tells a cancelled run from a completed one.
             if (((BackgroundWorker)bgWorker).CancellationPending)
             {
-                Log.WriteLog(LogEventType.CodeInformation, "Arrêt du process par l'utilisateur", MethodBase.GetCurrentMethod().Name, "");
+                Log.WriteLog(LogEventType.Info, "Arrêt du process par l'utilisateur", MethodBase.GetCurrentMethod().Name, "");
             }
             else
             {
-                Log.WriteLog(LogEventType.CodeInformation, "Arrêt normal du process", MethodBase.GetCurrentMethod().Name, "");
+                Log.WriteLog(LogEventType.Info, "Arrêt normal du process", MethodBase.GetCurrentMethod().Name, "");
             }
 
             this.timer.Stop();

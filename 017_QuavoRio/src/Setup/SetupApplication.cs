@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Tekla;
@@ -167,7 +168,7 @@ namespace QuavoRio.Setup
                                             {
                                                 // Logging must not stop the install, so any failure
                                                 // here is swallowed.
-                                                Core.Base.Log.WriteLog(LogEventType.DebugProgram, $"{application} -> {language} -> {version} -> {folder}");
+                                                Core.Base.Log.WriteLog(LogEventType.Debug, $"{application} -> {language} -> {version} -> {folder}");
                                             }
                                             catch
                                             {
@@ -348,7 +349,7 @@ namespace QuavoRio.Setup
                             {
                                 string currentVersionName = validVersionNames[x];
 
-                                if (currentVersionName != Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), ValvoNia.Cad.Tekla.TeklaVersion.Unknown))
+                                if (currentVersionName != Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), ValvoNia.Cad.Tekla.TeklaVersion.TeklaUnknown))
                                 {
                                     string version2 = currentVersionName.Replace(".", string.Empty);
 
@@ -658,7 +659,7 @@ namespace QuavoRio.Setup
                         {
                             var version = arrayVersions[j];
 
-                            if (version != System.Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), TeklaVersion.Unknown))
+                            if (version != System.Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), TeklaVersion.TeklaUnknown))
                             {
                                 if (string.IsNullOrEmpty(language) == false)
                                 {
@@ -1048,7 +1049,7 @@ namespace QuavoRio.Setup
             {
                 var version = arrayVersions[j];
 
-                if (version != System.Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), TeklaVersion.Unknown))
+                if (version != System.Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), TeklaVersion.TeklaUnknown))
                 {
                     // double.Parse throws if a version name does not reduce to a number, which
                     // would stop the installer outside any retry dialog.
@@ -1099,7 +1100,7 @@ namespace QuavoRio.Setup
 
                         bool isVersionValid = false;
 
-                        if (version != System.Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), TeklaVersion.Unknown))
+                        if (version != System.Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), TeklaVersion.TeklaUnknown))
                         {
                             // The version is reshaped like the enum names in the registry search:
                             // "v" is removed, and a three-character result gains ".0" before its
@@ -1205,7 +1206,7 @@ namespace QuavoRio.Setup
             {
                 var version = arrayVersions[j];
 
-                if (version != System.Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), TeklaVersion.Unknown))
+                if (version != System.Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), TeklaVersion.TeklaUnknown))
                 {
                     if (double.Parse(version.Replace(@"v", string.Empty).Replace("_", "").Replace(@".5", ".5")) / 10d >= 17)
                     {
@@ -1219,7 +1220,7 @@ namespace QuavoRio.Setup
         {
             try
             {
-                if (version != System.Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), TeklaVersion.Unknown))
+                if (version != System.Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), TeklaVersion.TeklaUnknown))
                 {
                     // The key is built the same way as in AddVersionToolbar. It must equal a
                     // versionFolders key, or the version is skipped without a message.

@@ -41,8 +41,8 @@ namespace QuavoRio.TeklaLink
                     {
                         TeklaSelectionStatus teklaSelectionStatus4 = SelectModel();
                         // A message is shown only when isMacro is set and the selection returned
-                        // ElementSelected. Every other outcome returns silently.
-                        if (!isMacro || teklaSelectionStatus4 != TeklaSelectionStatus.ElementSelected)
+                        // Success. Every other outcome returns silently.
+                        if (!isMacro || teklaSelectionStatus4 != TeklaSelectionStatus.Success)
                         {
                             break;
                         }
@@ -59,13 +59,13 @@ namespace QuavoRio.TeklaLink
                         // Status values not listed below return without any message.
                         switch (teklaSelectionStatus)
                         {
-                            case TeklaSelectionStatus.ElementSelected:
+                            case TeklaSelectionStatus.Success:
                                 MessageBox.Show(Messages.NoPhasesSelected, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 return;
-                            case TeklaSelectionStatus.NotPhaseFound:
+                            case TeklaSelectionStatus.PhaseNotFound:
                                 MessageBox.Show(Messages.NoStructureOpen, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 return;
-                            case TeklaSelectionStatus.NotElementFound:
+                            case TeklaSelectionStatus.NoComponentFound:
                                 MessageBox.Show(Messages.PhasesNotFound, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 return;
                         }
@@ -80,13 +80,13 @@ namespace QuavoRio.TeklaLink
                         }
                         switch (teklaSelectionStatus)
                         {
-                            case TeklaSelectionStatus.ElementSelected:
+                            case TeklaSelectionStatus.Success:
                                 MessageBox.Show(Messages.NoAssembliesSelected, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 return;
-                            case TeklaSelectionStatus.NotPhaseFound:
+                            case TeklaSelectionStatus.PhaseNotFound:
                                 MessageBox.Show(Messages.NoStructureOpen, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 return;
-                            case TeklaSelectionStatus.NotElementFound:
+                            case TeklaSelectionStatus.NoComponentFound:
                                 MessageBox.Show(Messages.AssembliesNotFound, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 return;
                         }
@@ -101,13 +101,13 @@ namespace QuavoRio.TeklaLink
                         }
                         switch (teklaSelectionStatus)
                         {
-                            case TeklaSelectionStatus.ElementSelected:
+                            case TeklaSelectionStatus.Success:
                                 MessageBox.Show(Messages.NoPartsSelected, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 return;
-                            case TeklaSelectionStatus.NotPhaseFound:
+                            case TeklaSelectionStatus.PhaseNotFound:
                                 MessageBox.Show(Messages.NoStructureOpen, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 return;
-                            case TeklaSelectionStatus.NotElementFound:
+                            case TeklaSelectionStatus.NoComponentFound:
                                 MessageBox.Show(Messages.PartsNotFound, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 return;
                         }
@@ -132,14 +132,14 @@ namespace QuavoRio.TeklaLink
         }
 
         /// <summary>
-        /// Passes an empty list to the selector. Select returning true maps to ElementSelected. A
+        /// Passes an empty list to the selector. Select returning true maps to Success. A
         /// missing selector or a false result maps to NoElementSelected.
         /// </summary>
         public TeklaSelectionStatus SelectModelByName(string modelName)
         {
             if (!CheckModel(modelName))
             {
-                return TeklaSelectionStatus.ModelNameWrong;
+                return TeklaSelectionStatus.InvalidModel;
             }
             UI.IModelObjectSelector modelObjectSelector = (UI.IModelObjectSelector)api.CreateNewInstance(typeof(UI.IModelObjectSelector));
             ArrayList arrayList = new ArrayList();
@@ -149,7 +149,7 @@ namespace QuavoRio.TeklaLink
                 {
                     return TeklaSelectionStatus.NoElementSelected;
                 }
-                return TeklaSelectionStatus.ElementSelected;
+                return TeklaSelectionStatus.Success;
             }
             return TeklaSelectionStatus.NoElementSelected;
         }
@@ -186,7 +186,7 @@ namespace QuavoRio.TeklaLink
         }
 
         /// <summary>
-        /// Returns ExecutionCancelled before any model access when a background worker exists and
+        /// Returns SelectionCancelled (FilteringCancelled when filtering) before any model access when a background worker exists and
         /// has a cancellation pending. With no worker, the work always runs. Phase selection always
         /// goes through the filter-based path here.
         /// </summary>
@@ -198,7 +198,7 @@ namespace QuavoRio.TeklaLink
             {
                 return SelectPhasesWithFilter(modelName, mode, phases);
             }
-            return TeklaSelectionStatus.ExecutionCancelled;
+            return TeklaSelectionStatus.SelectionCancelled;
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace QuavoRio.TeklaLink
                 IModel currentModel = api.CurrentModel;
                 if (!CheckModel(modelName))
                 {
-                    return TeklaSelectionStatus.ModelNameWrong;
+                    return TeklaSelectionStatus.InvalidModel;
                 }
                 bool result = false;
                 List<IPhase> list = new List<IPhase>();
@@ -223,7 +223,7 @@ namespace QuavoRio.TeklaLink
                 {
                     if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                     {
-                        return TeklaSelectionStatus.ExecutionCancelled;
+                        return TeklaSelectionStatus.SelectionCancelled;
                     }
                     if (phase == null)
                     {
@@ -272,7 +272,7 @@ namespace QuavoRio.TeklaLink
                 // If no key matched a phase, the assembly walk is skipped entirely.
                 if ((!result ? 0 : 1) == 0 || list.Count <= 0)
                 {
-                    return TeklaSelectionStatus.NotPhaseFound;
+                    return TeklaSelectionStatus.PhaseNotFound;
                 }
                 UI.IModelObjectSelector modelObjectSelector = (UI.IModelObjectSelector)api.CreateNewInstance(typeof(UI.IModelObjectSelector));
                 ArrayList arrayList = new ArrayList();
@@ -283,7 +283,7 @@ namespace QuavoRio.TeklaLink
                     {
                         if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                         {
-                            return TeklaSelectionStatus.ExecutionCancelled;
+                            return TeklaSelectionStatus.SelectionCancelled;
                         }
                         if (allObjectsWithType.Current == null)
                         {
@@ -316,13 +316,13 @@ namespace QuavoRio.TeklaLink
                     // The selector receives the whole collected list in a single call.
                     if ((modelObjectSelector.Select(arrayList) ? 0 : 1) == 0)
                     {
-                        return TeklaSelectionStatus.ElementSelected;
+                        return TeklaSelectionStatus.Success;
                     }
                     return TeklaSelectionStatus.NoElementSelected;
                 }
-                return TeklaSelectionStatus.NotElementFound;
+                return TeklaSelectionStatus.NoComponentFound;
             }
-            return TeklaSelectionStatus.ExecutionCancelled;
+            return TeklaSelectionStatus.SelectionCancelled;
         }
 
         /// <summary>
@@ -338,7 +338,7 @@ namespace QuavoRio.TeklaLink
                 IModel currentModel = api.CurrentModel;
                 if (!CheckModel(modelName))
                 {
-                    return TeklaSelectionStatus.ModelNameWrong;
+                    return TeklaSelectionStatus.InvalidModel;
                 }
                 bool result = false;
                 List<IPhase> list = new List<IPhase>();
@@ -346,7 +346,7 @@ namespace QuavoRio.TeklaLink
                 {
                     if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                     {
-                        return TeklaSelectionStatus.ExecutionCancelled;
+                        return TeklaSelectionStatus.SelectionCancelled;
                     }
                     if (phase == null)
                     {
@@ -398,11 +398,11 @@ namespace QuavoRio.TeklaLink
                             continue;
                     }
                 }
-                // NotPhaseFound is returned when no key matched any phase. This covers an empty
+                // PhaseNotFound is returned when no key matched any phase. This covers an empty
                 // key array, which leaves the list empty.
                 if ((!result ? 0 : 1) == 0 || list.Count <= 0)
                 {
-                    return TeklaSelectionStatus.NotPhaseFound;
+                    return TeklaSelectionStatus.PhaseNotFound;
                 }
                 // One phase attribute expression is shared by every comparison. Each key becomes
                 // "phase IS_EQUAL key". The key goes into the filter untrimmed and with its
@@ -452,7 +452,7 @@ namespace QuavoRio.TeklaLink
                             {
                                 if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                                 {
-                                    return TeklaSelectionStatus.ExecutionCancelled;
+                                    return TeklaSelectionStatus.SelectionCancelled;
                                 }
                                 if (objectsByFilter.Current == null)
                                 {
@@ -473,24 +473,24 @@ namespace QuavoRio.TeklaLink
                                 arrayList.Add(modelObject);
                             }
                         }
-                        // An empty result gives NotElementFound. If selection is attempted and the
+                        // An empty result gives NoComponentFound. If selection is attempted and the
                         // application rejects it, the result is NoElementSelected.
                         if (arrayList.Count > 0)
                         {
                             if ((modelObjectSelector.Select(arrayList) ? 0 : 1) == 0)
                             {
-                                return TeklaSelectionStatus.ElementSelected;
+                                return TeklaSelectionStatus.Success;
                             }
                             return TeklaSelectionStatus.NoElementSelected;
                         }
-                        return TeklaSelectionStatus.NotElementFound;
+                        return TeklaSelectionStatus.NoComponentFound;
                     }
                 }
                 // This is reached only when no filter expression could be built, which means the
                 // key array was empty.
                 return TeklaSelectionStatus.NoElementSelected;
             }
-            return TeklaSelectionStatus.ExecutionCancelled;
+            return TeklaSelectionStatus.SelectionCancelled;
         }
 
         /// <summary>
@@ -533,7 +533,7 @@ namespace QuavoRio.TeklaLink
             {
                 return SelectAssembliesWithFilter(modelName, phaseSelection, phaseKey, assemblySelection, assemblyKeys);
             }
-            return TeklaSelectionStatus.ExecutionCancelled;
+            return TeklaSelectionStatus.SelectionCancelled;
         }
 
         /// <summary>
@@ -549,7 +549,7 @@ namespace QuavoRio.TeklaLink
                 IModel currentModel = api.CurrentModel;
                 if (!CheckModel(modelName))
                 {
-                    return TeklaSelectionStatus.ModelNameWrong;
+                    return TeklaSelectionStatus.InvalidModel;
                 }
                 bool result = false;
                 IPhase result2 = null;
@@ -562,7 +562,7 @@ namespace QuavoRio.TeklaLink
                     {
                         if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                         {
-                            return TeklaSelectionStatus.ExecutionCancelled;
+                            return TeklaSelectionStatus.SelectionCancelled;
                         }
                         if (enumerator.Current == null)
                         {
@@ -607,7 +607,7 @@ namespace QuavoRio.TeklaLink
                     }
                 }
                 // Work continues if no phase was requested, or if the requested phase was found.
-                // Otherwise the method returns NotPhaseFound.
+                // Otherwise the method returns PhaseNotFound.
                 if (string.IsNullOrEmpty(phaseKey) || (result && result2 != null))
                 {
                     UI.IModelObjectSelector modelObjectSelector = (UI.IModelObjectSelector)api.CreateNewInstance(typeof(UI.IModelObjectSelector));
@@ -619,7 +619,7 @@ namespace QuavoRio.TeklaLink
                         {
                             if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                             {
-                                return TeklaSelectionStatus.ExecutionCancelled;
+                                return TeklaSelectionStatus.SelectionCancelled;
                             }
                             if (allObjectsWithType.Current == null)
                             {
@@ -689,15 +689,15 @@ namespace QuavoRio.TeklaLink
                     {
                         if ((modelObjectSelector.Select(arrayList) ? 0 : 1) == 0)
                         {
-                            return TeklaSelectionStatus.ElementSelected;
+                            return TeklaSelectionStatus.Success;
                         }
                         return TeklaSelectionStatus.NoElementSelected;
                     }
-                    return TeklaSelectionStatus.NotElementFound;
+                    return TeklaSelectionStatus.NoComponentFound;
                 }
-                return TeklaSelectionStatus.NotPhaseFound;
+                return TeklaSelectionStatus.PhaseNotFound;
             }
-            return TeklaSelectionStatus.ExecutionCancelled;
+            return TeklaSelectionStatus.SelectionCancelled;
         }
 
         /// <summary>
@@ -711,7 +711,7 @@ namespace QuavoRio.TeklaLink
                 IModel currentModel = api.CurrentModel;
                 if (!CheckModel(modelName))
                 {
-                    return TeklaSelectionStatus.ModelNameWrong;
+                    return TeklaSelectionStatus.InvalidModel;
                 }
                 bool result = false;
                 IPhase result2 = null;
@@ -724,7 +724,7 @@ namespace QuavoRio.TeklaLink
                     {
                         if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                         {
-                            return TeklaSelectionStatus.ExecutionCancelled;
+                            return TeklaSelectionStatus.SelectionCancelled;
                         }
                         if (enumerator.Current == null)
                         {
@@ -844,7 +844,7 @@ namespace QuavoRio.TeklaLink
                                 {
                                     if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                                     {
-                                        return TeklaSelectionStatus.ExecutionCancelled;
+                                        return TeklaSelectionStatus.SelectionCancelled;
                                     }
                                     if (objectsByFilter.Current == null)
                                     {
@@ -869,18 +869,18 @@ namespace QuavoRio.TeklaLink
                             {
                                 if ((modelObjectSelector.Select(arrayList) ? 0 : 1) == 0)
                                 {
-                                    return TeklaSelectionStatus.ElementSelected;
+                                    return TeklaSelectionStatus.Success;
                                 }
                                 return TeklaSelectionStatus.NoElementSelected;
                             }
-                            return TeklaSelectionStatus.NotElementFound;
+                            return TeklaSelectionStatus.NoComponentFound;
                         }
                     }
                     return TeklaSelectionStatus.NoElementSelected;
                 }
-                return TeklaSelectionStatus.NotPhaseFound;
+                return TeklaSelectionStatus.PhaseNotFound;
             }
-            return TeklaSelectionStatus.ExecutionCancelled;
+            return TeklaSelectionStatus.SelectionCancelled;
         }
 
         /// <summary>
@@ -920,7 +920,7 @@ namespace QuavoRio.TeklaLink
             {
                 return SelectPartsWithFilter(modelName, phaseSelection, phaseKey, assemblySelection, assemblyKey, partSelection, partKeys);
             }
-            return TeklaSelectionStatus.ExecutionCancelled;
+            return TeklaSelectionStatus.SelectionCancelled;
         }
 
         /// <summary>
@@ -936,7 +936,7 @@ namespace QuavoRio.TeklaLink
                 IModel currentModel = api.CurrentModel;
                 if (!CheckModel(modelName))
                 {
-                    return TeklaSelectionStatus.ModelNameWrong;
+                    return TeklaSelectionStatus.InvalidModel;
                 }
                 bool result = false;
                 IPhase result2 = null;
@@ -947,7 +947,7 @@ namespace QuavoRio.TeklaLink
                     {
                         if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                         {
-                            return TeklaSelectionStatus.ExecutionCancelled;
+                            return TeklaSelectionStatus.SelectionCancelled;
                         }
                         if (enumerator.Current == null)
                         {
@@ -1008,7 +1008,7 @@ namespace QuavoRio.TeklaLink
                         {
                             if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                             {
-                                return TeklaSelectionStatus.ExecutionCancelled;
+                                return TeklaSelectionStatus.SelectionCancelled;
                             }
                             if (allObjectsWithType.Current == null)
                             {
@@ -1120,15 +1120,15 @@ namespace QuavoRio.TeklaLink
                     {
                         if ((modelObjectSelector.Select(arrayList) ? 0 : 1) == 0)
                         {
-                            return TeklaSelectionStatus.ElementSelected;
+                            return TeklaSelectionStatus.Success;
                         }
                         return TeklaSelectionStatus.NoElementSelected;
                     }
-                    return TeklaSelectionStatus.NotElementFound;
+                    return TeklaSelectionStatus.NoComponentFound;
                 }
-                return TeklaSelectionStatus.NotPhaseFound;
+                return TeklaSelectionStatus.PhaseNotFound;
             }
-            return TeklaSelectionStatus.ExecutionCancelled;
+            return TeklaSelectionStatus.SelectionCancelled;
         }
 
         /// <summary>
@@ -1142,7 +1142,7 @@ namespace QuavoRio.TeklaLink
                 IModel currentModel = api.CurrentModel;
                 if (!CheckModel(modelName))
                 {
-                    return TeklaSelectionStatus.ModelNameWrong;
+                    return TeklaSelectionStatus.InvalidModel;
                 }
                 bool result = false;
                 IPhase result2 = null;
@@ -1153,7 +1153,7 @@ namespace QuavoRio.TeklaLink
                     {
                         if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                         {
-                            return TeklaSelectionStatus.ExecutionCancelled;
+                            return TeklaSelectionStatus.SelectionCancelled;
                         }
                         if (enumerator.Current == null)
                         {
@@ -1285,7 +1285,7 @@ namespace QuavoRio.TeklaLink
                                 {
                                     if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                                     {
-                                        return TeklaSelectionStatus.ExecutionCancelled;
+                                        return TeklaSelectionStatus.SelectionCancelled;
                                     }
                                     if (objectsByFilter.Current == null)
                                     {
@@ -1308,24 +1308,24 @@ namespace QuavoRio.TeklaLink
                             {
                                 if ((modelObjectSelector.Select(arrayList) ? 0 : 1) == 0)
                                 {
-                                    return TeklaSelectionStatus.ElementSelected;
+                                    return TeklaSelectionStatus.Success;
                                 }
                                 return TeklaSelectionStatus.NoElementSelected;
                             }
-                            return TeklaSelectionStatus.NotElementFound;
+                            return TeklaSelectionStatus.NoComponentFound;
                         }
                     }
                     // This is reached when partKeys is empty.
                     return TeklaSelectionStatus.NoElementSelected;
                 }
-                return TeklaSelectionStatus.NotPhaseFound;
+                return TeklaSelectionStatus.PhaseNotFound;
             }
-            return TeklaSelectionStatus.ExecutionCancelled;
+            return TeklaSelectionStatus.SelectionCancelled;
         }
 
         /// <summary>
         /// This is the filter counterpart of SelectElements. Messages appear only when isMacro is
-        /// set. For phases, assemblies and parts, only NotPhaseFound and FilterApplied produce a
+        /// set. For phases, assemblies and parts, only PhaseNotFound and Success produce a
         /// message.
         /// </summary>
         internal void FilterElements(SelectionMode selection, TeklaObject element, string[] keys)
@@ -1339,7 +1339,7 @@ namespace QuavoRio.TeklaLink
                 case TeklaObject.Model:
                     {
                         TeklaFilteringStatus teklaFilteringStatus3 = FilterModel();
-                        if (!isMacro || teklaFilteringStatus3 != TeklaFilteringStatus.FilterApplied)
+                        if (!isMacro || teklaFilteringStatus3 != TeklaFilteringStatus.Success)
                         {
                             break;
                         }
@@ -1353,11 +1353,11 @@ namespace QuavoRio.TeklaLink
                         {
                             break;
                         }
-                        if (teklaFilteringStatus2 == TeklaFilteringStatus.NotPhaseFound)
+                        if (teklaFilteringStatus2 == TeklaFilteringStatus.PhaseNotFound)
                         {
                             MessageBox.Show(Messages.PhasesError, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
-                        else if (teklaFilteringStatus2 == TeklaFilteringStatus.FilterApplied)
+                        else if (teklaFilteringStatus2 == TeklaFilteringStatus.Success)
                         {
                             MessageBox.Show(Messages.NoPhasesFiltered, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
@@ -1370,11 +1370,11 @@ namespace QuavoRio.TeklaLink
                         {
                             break;
                         }
-                        if (teklaFilteringStatus == TeklaFilteringStatus.NotPhaseFound)
+                        if (teklaFilteringStatus == TeklaFilteringStatus.PhaseNotFound)
                         {
                             MessageBox.Show(Messages.PhasesError, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
-                        else if (teklaFilteringStatus == TeklaFilteringStatus.FilterApplied)
+                        else if (teklaFilteringStatus == TeklaFilteringStatus.Success)
                         {
                             MessageBox.Show(Messages.NoAssembliesFiltered, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
@@ -1387,11 +1387,11 @@ namespace QuavoRio.TeklaLink
                         {
                             break;
                         }
-                        if (teklaFilteringStatus == TeklaFilteringStatus.NotPhaseFound)
+                        if (teklaFilteringStatus == TeklaFilteringStatus.PhaseNotFound)
                         {
                             MessageBox.Show(Messages.PhasesError, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
-                        else if (teklaFilteringStatus == TeklaFilteringStatus.FilterApplied)
+                        else if (teklaFilteringStatus == TeklaFilteringStatus.Success)
                         {
                             MessageBox.Show(Messages.NoPartsFiltered, application.Name, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
@@ -1424,7 +1424,7 @@ namespace QuavoRio.TeklaLink
                 IModel currentModel = api.CurrentModel;
                 if (!CheckModel(modelName))
                 {
-                    return TeklaFilteringStatus.ModelNameWrong;
+                    return TeklaFilteringStatus.InvalidModel;
                 }
                 IBinaryFilterExpressionCollection binaryFilterExpressionCollection = (IBinaryFilterExpressionCollection)api.CreateNewInstance(typeof(IBinaryFilterExpressionCollection), null);
                 if ((binaryFilterExpressionCollection != null))
@@ -1450,17 +1450,17 @@ namespace QuavoRio.TeklaLink
                         // old filter.
                         iView.ViewFilter = "QuavoRio.obj_filter";
                         iView.Modify();
-                        // FilterApplied is returned only when the redraw succeeds. Otherwise
+                        // Success is returned only when the redraw succeeds. Otherwise
                         // control falls through to NoFilterApplied.
                         if (viewHandler.RedrawView(iView))
                         {
-                            return TeklaFilteringStatus.FilterApplied;
+                            return TeklaFilteringStatus.Success;
                         }
                     }
                 }
                 return TeklaFilteringStatus.NoFilterApplied;
             }
-            return TeklaFilteringStatus.ExecutionCancelled;
+            return TeklaFilteringStatus.FilteringCancelled;
         }
 
         private TeklaFilteringStatus FilterPhases(SelectionMode mode, string[] keys)
@@ -1502,7 +1502,7 @@ namespace QuavoRio.TeklaLink
                 IModel currentModel = api.CurrentModel;
                 if (!CheckModel(modelName))
                 {
-                    return TeklaFilteringStatus.ModelNameWrong;
+                    return TeklaFilteringStatus.InvalidModel;
                 }
                 bool result = false;
                 List<IPhase> list = new List<IPhase>();
@@ -1510,7 +1510,7 @@ namespace QuavoRio.TeklaLink
                 {
                     if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                     {
-                        return TeklaFilteringStatus.ExecutionCancelled;
+                        return TeklaFilteringStatus.FilteringCancelled;
                     }
                     if (phase == null)
                     {
@@ -1554,11 +1554,11 @@ namespace QuavoRio.TeklaLink
                             continue;
                     }
                 }
-                // NotPhaseFound is returned when no key matched, which also covers an empty key
+                // PhaseNotFound is returned when no key matched, which also covers an empty key
                 // array.
                 if ((!result ? 0 : 1) == 0 || list.Count <= 0)
                 {
-                    return TeklaFilteringStatus.NotPhaseFound;
+                    return TeklaFilteringStatus.PhaseNotFound;
                 }
                 AssemblyFilter.IPhase psPhase = (AssemblyFilter.IPhase)api.CreateNewInstance(typeof(AssemblyFilter.IPhase), null);
                 List<IBinaryFilterExpression> list2 = new List<IBinaryFilterExpression>();
@@ -1608,14 +1608,14 @@ namespace QuavoRio.TeklaLink
                             iView.Modify();
                             if (viewHandler.RedrawView(iView))
                             {
-                                return TeklaFilteringStatus.FilterApplied;
+                                return TeklaFilteringStatus.Success;
                             }
                         }
                     }
                 }
                 return TeklaFilteringStatus.NoFilterApplied;
             }
-            return TeklaFilteringStatus.ExecutionCancelled;
+            return TeklaFilteringStatus.FilteringCancelled;
         }
 
         /// <summary>
@@ -1644,7 +1644,7 @@ namespace QuavoRio.TeklaLink
 
         /// <summary>
         /// Writes Filter/Assemblies.obj_filter containing "phase = phaseKey AND (assemblyPos = k1
-        /// OR ...)". The phase term is left out when phaseKey is empty. NotPhaseFound is returned
+        /// OR ...)". The phase term is left out when phaseKey is empty. PhaseNotFound is returned
         /// when a phase key is given but no phase matches it.
         /// </summary>
         public TeklaFilteringStatus FilterAssemblies(string modelName, SelectionMode phaseSelection, string phaseKey, SelectionMode assemblySelection, string[] assemblyKeys)
@@ -1654,7 +1654,7 @@ namespace QuavoRio.TeklaLink
                 IModel currentModel = api.CurrentModel;
                 if (!CheckModel(modelName))
                 {
-                    return TeklaFilteringStatus.ModelNameWrong;
+                    return TeklaFilteringStatus.InvalidModel;
                 }
                 bool result = false;
                 IPhase result2 = null;
@@ -1665,7 +1665,7 @@ namespace QuavoRio.TeklaLink
                     {
                         if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                         {
-                            return TeklaFilteringStatus.ExecutionCancelled;
+                            return TeklaFilteringStatus.FilteringCancelled;
                         }
                         if (enumerator.Current == null)
                         {
@@ -1779,16 +1779,16 @@ namespace QuavoRio.TeklaLink
                                 iView.Modify();
                                 if (viewHandler.RedrawView(iView))
                                 {
-                                    return TeklaFilteringStatus.FilterApplied;
+                                    return TeklaFilteringStatus.Success;
                                 }
                             }
                         }
                     }
                     return TeklaFilteringStatus.NoFilterApplied;
                 }
-                return TeklaFilteringStatus.NotPhaseFound;
+                return TeklaFilteringStatus.PhaseNotFound;
             }
-            return TeklaFilteringStatus.ExecutionCancelled;
+            return TeklaFilteringStatus.FilteringCancelled;
         }
 
         private TeklaFilteringStatus FilterParts(SelectionMode mode, string[] keys)
@@ -1823,7 +1823,7 @@ namespace QuavoRio.TeklaLink
                 IModel currentModel = api.CurrentModel;
                 if (!CheckModel(modelName))
                 {
-                    return TeklaFilteringStatus.ModelNameWrong;
+                    return TeklaFilteringStatus.InvalidModel;
                 }
                 bool result = false;
                 IPhase result2 = null;
@@ -1834,7 +1834,7 @@ namespace QuavoRio.TeklaLink
                     {
                         if (((bgwfApplication == null) ? 0 : 1) != 0 && (!((BackgroundWorker)bgwfApplication).CancellationPending ? 0 : 1) != 0)
                         {
-                            return TeklaFilteringStatus.ExecutionCancelled;
+                            return TeklaFilteringStatus.FilteringCancelled;
                         }
                         if (enumerator.Current == null)
                         {
@@ -1969,16 +1969,16 @@ namespace QuavoRio.TeklaLink
                                 iView.Modify();
                                 if (viewHandler.RedrawView(iView))
                                 {
-                                    return TeklaFilteringStatus.FilterApplied;
+                                    return TeklaFilteringStatus.Success;
                                 }
                             }
                         }
                     }
                     return TeklaFilteringStatus.NoFilterApplied;
                 }
-                return TeklaFilteringStatus.NotPhaseFound;
+                return TeklaFilteringStatus.PhaseNotFound;
             }
-            return TeklaFilteringStatus.ExecutionCancelled;
+            return TeklaFilteringStatus.FilteringCancelled;
         }
     }
 }

@@ -58,8 +58,8 @@ namespace QuavoRio.V2019
 		}
 
 		/// <summary>
-		/// Resolves a wrapper by name: a leading "T" becomes "I", and the dot-free full name minus
-		/// the type name becomes the nested path. Throws TypeLoadException when nothing is created.
+		/// Resolves a wrapper by name: a leading "I" becomes "T", and the full name minus
+		/// "QuavoRio.Api." and the type name becomes the sub-namespace. Throws TypeLoadException when nothing is created.
 		/// </summary>
 		public override object CreateNewInstance(Type type, params object[] args)
 		{
@@ -72,19 +72,19 @@ namespace QuavoRio.V2019
 				TypeName = type.Name;
 				string Namespace = this.GetType().Namespace;
 
-				if (type.FullName.Contains("."))
+				if (type.FullName.Contains("QuavoRio.Api."))
 				{
-					// Only the first "T" is replaced, so "TPoint" looks up "IPoint".
-					if (TypeName.Substring(0, 1) == "T") { TypeName = "I" + TypeName.Substring(1, TypeName.Length - 1); }
+					// Only the first "I" is replaced, so "IPoint" looks up "TPoint".
+					if (TypeName.Substring(0, 1) == "I") { TypeName = "T" + TypeName.Substring(1, TypeName.Length - 1); }
 
 					Path = type.FullName;
-					Path = Path.Replace(".", string.Empty);
+					Path = Path.Replace("QuavoRio.Api.", string.Empty);
 
-					if (Path.Contains("+"))
+					if (Path.Contains("."))
 					{
-						// For a nested type, only the "+Name" suffix is removed, so the outer
-						// class names stay in the path.
-						Path = Path.Replace("+" + type.Name, string.Empty);
+						// Only the ".Name" suffix is removed, so the sub-namespace stays in
+						// the path.
+						Path = Path.Replace("." + type.Name, string.Empty);
 					}
 					else
 					{
@@ -95,13 +95,13 @@ namespace QuavoRio.V2019
 
 				if (string.IsNullOrEmpty(Path) == true)
 				{
-					tp = Type.GetType(Namespace + "+" + TypeName);
+					tp = Type.GetType(Namespace + "." + TypeName);
 				}
 				else
 				{
-					// Type.GetType with "+" looks for nested types inside the namespace string
-					// taken as a type name, e.g. "Ns+Outer+IName".
-					tp = Type.GetType(Namespace + "+" + Path + "+" + TypeName);
+					// e.g. "Ns.Model.TBeam"; Type.GetType without an assembly name searches this
+					// assembly.
+					tp = Type.GetType(Namespace + "." + Path + "." + TypeName);
 				}
 
 				if (tp != null)
@@ -153,26 +153,24 @@ namespace QuavoRio.V2019
 				Type objectFromType = objectFrom.GetType();
 				string Namespace = this.GetType().Namespace;
 
-				if (objectFromType.FullName.Contains("."))
+				if (objectFromType.FullName.Contains("Tekla.Structures."))
 				{
-					TypeName = "I" + objectFromType.Name;
+					TypeName = "T" + objectFromType.Name;
 				
 					Path = objectFromType.FullName;
-					Path = Path.Replace(".", string.Empty);
-					// Strips only the "+Name" part, so for a non-nested type the path stays as the
-					// full name without dots.
-					Path = Path.Replace("+" + objectFromType.Name, string.Empty);
+					Path = Path.Replace("Tekla.Structures.", string.Empty);
+					Path = Path.Replace("." + objectFromType.Name, string.Empty);
 				}
 				tp = null;
 				if (string.IsNullOrEmpty(TypeName) == false)
 				{
 					if (string.IsNullOrEmpty(Path) == true)
 					{
-						tp = Type.GetType(Namespace + "+" + TypeName);
+						tp = Type.GetType(Namespace + "." + TypeName);
 					}
 					else
 					{
-						tp = Type.GetType(Namespace + "+" + Path + "+" + TypeName);
+						tp = Type.GetType(Namespace + "." + Path + "." + TypeName);
 					}
 				}
 

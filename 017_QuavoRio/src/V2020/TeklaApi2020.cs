@@ -68,7 +68,7 @@ namespace QuavoRio.V2020
         /// <summary>
         /// Resolves a concrete type in this assembly's namespace from an interface or base type and
         /// constructs it with args. For example, an interface in namespace QuavoRio.Api.Model
-        /// named TFoo becomes IFoo and is looked up as this namespace plus ".Api.Model.IFoo".
+        /// named IFoo becomes TFoo and is looked up as this namespace plus ".Model.TFoo".
         /// Throws TypeLoadException when no type is found or construction returns null.
         /// </summary>
         public override object CreateNewInstance(Type type, params object[] args)
@@ -87,18 +87,15 @@ namespace QuavoRio.V2020
 
                 //Check if this is our type in that case we have to 
                 //replace or include more namespaces
-                if (type.FullName.Contains("QuavoRio"))
+                if (type.FullName.Contains("QuavoRio.Api."))
                 {
-                    // Only a leading "T" is swapped for "I"; any other name is looked up
+                    // Only a leading "I" is swapped for "T"; any other name is looked up
                     // unchanged.
-                    if (typeName.Substring(0, 1) == "T")
-                        typeName = "I" + typeName.Substring(1, typeName.Length - 1);
+                    if (typeName.Substring(0, 1) == "I")
+                        typeName = "T" + typeName.Substring(1, typeName.Length - 1);
 
-                    // Stripping the root namespace leaves a leading dot, such as ".Api.Model", so
-                    // the string joined later contains two dots between segments unless typeSpace
-                    // is empty.
                     typeSpace = type.FullName;
-                    typeSpace = typeSpace.Replace("QuavoRio", string.Empty);
+                    typeSpace = typeSpace.Replace("QuavoRio.Api.", string.Empty);
 
                     if (typeSpace.Contains("."))
                         typeSpace = typeSpace.Replace("." + type.Name, string.Empty);
@@ -158,8 +155,8 @@ namespace QuavoRio.V2020
 
         /// <summary>
         /// Builds the wrapper for objectFrom by prefixing "T" to its type name and searching this
-        /// namespace, passing objectFrom to the constructor. Unlike CreateNewInstance, the leading
-        /// character is not replaced, so an "IFoo" source maps to "TIFoo".
+        /// namespace, passing objectFrom to the constructor: Tekla.Structures.Model.Beam maps to
+        /// this namespace plus ".Model.TBeam".
         /// </summary>
         public override object CreateInstanceFrom(object objectFrom)
         {
@@ -177,14 +174,14 @@ namespace QuavoRio.V2020
 
                 //Check if this is our type in that case we have to 
                 //replace or include more namespaces
-                if (type.FullName.Contains("QuavoRio"))
+                if (type.FullName.Contains("Tekla.Structures."))
                 {
-                    // typeName is set only for types whose full name contains the root namespace;
+                    // typeName is set only for types under Tekla.Structures;
                     // for any other type it stays empty, no lookup is made, and the
                     // TypeLoadException below is thrown.
                     typeName = "T" + type.Name;
                     typeSpace = type.FullName;
-                    typeSpace = typeSpace.Replace("QuavoRio", string.Empty);
+                    typeSpace = typeSpace.Replace("Tekla.Structures.", string.Empty);
 
                     if (typeSpace.Contains("." + type.Name))
                         typeSpace = typeSpace.Replace("." + type.Name, string.Empty);
@@ -224,43 +221,43 @@ namespace QuavoRio.V2020
             {
                 // For the listed wrapper names a failed lookup returns null instead of throwing,
                 // so callers of those types must handle a null result.
-                if (typeName != typeof(QuavoRio.V2020.Model.TAssemblyEnumerator).Name) //Exception, because reflection is not perfect
-                    if (typeName != typeof(QuavoRio.V2020.Model.TBooleanPartEnumerator).Name) //Exception, because reflection is not perfect
-                        if (typeName != typeof(QuavoRio.V2020.Model.TBooleanPartSecond).Name) //Exception, because reflection is not perfect
-                            if (typeName != typeof(QuavoRio.V2020.Model.TCommonPartEnumerator).Name) //Exception, because reflection is not perfect
-                                if (typeName != typeof(QuavoRio.V2020.Model.TMainPartEnumerator).Name) //Exception, because reflection is not perfect
-                                    if (typeName != typeof(QuavoRio.V2020.Model.TSubPartEnumerator).Name) //Exception, because reflection is not perfect
-                                        if (typeName != typeof(QuavoRio.V2020.Model.TComponentEnumerator).Name) //Exception, because reflection is not perfect
-                                            if (typeName != typeof(QuavoRio.V2020.Model.TConcretePartEnumerator).Name) //Exception, because reflection is not perfect
-                                                if (typeName != typeof(QuavoRio.V2020.Model.TCustomPartEnumerator).Name) //Exception, because reflection is not perfect
+                if (typeName != "TAssemblyEnumerator") //Exception, because reflection is not perfect
+                    if (typeName != "TBooleanPartEnumerator") //Exception, because reflection is not perfect
+                        if (typeName != "TBooleanPartSecond") //Exception, because reflection is not perfect
+                            if (typeName != "TCommonPartEnumerator") //Exception, because reflection is not perfect
+                                if (typeName != "TMainPartEnumerator") //Exception, because reflection is not perfect
+                                    if (typeName != "TSubPartEnumerator") //Exception, because reflection is not perfect
+                                        if (typeName != "TComponentEnumerator") //Exception, because reflection is not perfect
+                                            if (typeName != "TConcretePartEnumerator") //Exception, because reflection is not perfect
+                                                if (typeName != "TCustomPartEnumerator") //Exception, because reflection is not perfect
                                                     if (typeName != typeof(QuavoRio.V2020.Model.TModelObjectEnumerator).Name) //Exception, because reflection is not perfect
-                                                        if (typeName != typeof(QuavoRio.V2020.Model.TPartEnumerator).Name) //Exception, because reflection is not perfect
-                                                            if (typeName != typeof(QuavoRio.V2020.Model.TPartMark).Name) //Exception, because reflection is not perfect
-                                                                if (typeName != typeof(QuavoRio.V2020.Model.TRebarGroupEnumerator).Name) //Exception, because reflection is not perfect
-                                                                    if (typeName != typeof(QuavoRio.V2020.Model.TReinforcingBarEnumerator).Name) //Exception, because reflection is not perfect
-                                                                        if (typeName != typeof(QuavoRio.V2020.Model.TWeldEnumerator).Name) //Exception, because reflection is not perfect
-                                                                            if (typeName != typeof(QuavoRio.V2020.BrowserAccess.TBrowserObject).Name) //Exception, because reflection is not perfect
-                                                                                if (typeName != typeof(QuavoRio.V2020.BrowserAccess.TBrowserItem).Name) //Exception, because reflection is not perfect
-                                                                                    if (typeName != typeof(QuavoRio.V2020.Collections.TPoints).Name) //Exception, because reflection is not perfect
-                                                                                        if (typeName != typeof(QuavoRio.V2020.Filtering.TGroupFilter).Name) //Exception, because reflection is not perfect
-                                                                                            if (typeName != typeof(QuavoRio.V2020.Filtering.TNameFilterExpression).Name) //Exception, because reflection is not perfect
-                                                                                                if (typeName != typeof(QuavoRio.V2020.Finishes.TVisualFinishBulk).Name) //Exception, because reflection is not perfect
-                                                                                                    if (typeName != typeof(QuavoRio.V2020.Finishes.TVisualFinishBrush).Name) //Exception, because reflection is not perfect
-                                                                                                        if (typeName != typeof(QuavoRio.V2020.Finishes.TVisualFinishPull).Name) //Exception, because reflection is not perfect
-                                                                                                            if (typeName != typeof(QuavoRio.V2020.Finishes.TVisualFinishSweep).Name) //Exception, because reflection is not perfect
-                                                                                                                if (typeName != typeof(QuavoRio.V2020.Finishes.TVisualFinishSpray).Name) //Exception, because reflection is not perfect
-                                                                                                                    if (typeName != typeof(QuavoRio.V2020.ModelingTools.TOBB).Name) //Exception, because reflection is not perfect
-                                                                                                                        if (typeName != typeof(QuavoRio.V2020.Modifiers.TNameMod).Name) //Exception, because reflection is not perfect
-                                                                                                                            if (typeName != typeof(QuavoRio.V2020.Modifiers.TMaterialMod).Name) //Exception, because reflection is not perfect
-                                                                                                                                if (typeName != typeof(QuavoRio.V2020.Modifiers.TNumberMod).Name) //Exception, because reflection is not perfect
-                                                                                                                                    if (typeName != typeof(QuavoRio.V2020.Properties.TAssemblyProperty).Name) //Exception, because reflection is not perfect
-                                                                                                                                        if (typeName != typeof(QuavoRio.V2020.Properties.TDoubleProperty).Name) //Exception, because reflection is not perfect
-                                                                                                                                            if (typeName != typeof(QuavoRio.V2020.Properties.TIntegerProperty).Name) //Exception, because reflection is not perfect
-                                                                                                                                                if (typeName != typeof(QuavoRio.V2020.Properties.TStringProperty).Name) //Exception, because reflection is not perfect
-                                                                                                                                                    if (typeName != typeof(QuavoRio.V2020.Tools.TCheckAndRepair).Name) //Exception, because reflection is not perfect
-                                                                                                                                                        if (typeName != typeof(QuavoRio.V2020.Tools.TMergeMacro).Name) //Exception, because reflection is not perfect
-                                                                                                                                                            if (typeName != typeof(QuavoRio.V2020.Tools.TMergeMacroComponent).Name) //Exception, because reflection is not perfect
-                                                                                                                                                                if (typeName != typeof(QuavoRio.V2020.Tools.TMessageBox).Name) //Exception, because reflection is not perfect
+                                                        if (typeName != "TPartEnumerator") //Exception, because reflection is not perfect
+                                                            if (typeName != "TPartMark") //Exception, because reflection is not perfect
+                                                                if (typeName != "TRebarGroupEnumerator") //Exception, because reflection is not perfect
+                                                                    if (typeName != "TReinforcingBarEnumerator") //Exception, because reflection is not perfect
+                                                                        if (typeName != "TWeldEnumerator") //Exception, because reflection is not perfect
+                                                                            if (typeName != "TBrowserObject") //Exception, because reflection is not perfect
+                                                                                if (typeName != "TBrowserItem") //Exception, because reflection is not perfect
+                                                                                    if (typeName != "TPoints") //Exception, because reflection is not perfect
+                                                                                        if (typeName != "TGroupFilter") //Exception, because reflection is not perfect
+                                                                                            if (typeName != "TNameFilterExpression") //Exception, because reflection is not perfect
+                                                                                                if (typeName != "TVisualFinishBulk") //Exception, because reflection is not perfect
+                                                                                                    if (typeName != "TVisualFinishBrush") //Exception, because reflection is not perfect
+                                                                                                        if (typeName != "TVisualFinishPull") //Exception, because reflection is not perfect
+                                                                                                            if (typeName != "TVisualFinishSweep") //Exception, because reflection is not perfect
+                                                                                                                if (typeName != "TVisualFinishSpray") //Exception, because reflection is not perfect
+                                                                                                                    if (typeName != "TOBB") //Exception, because reflection is not perfect
+                                                                                                                        if (typeName != "TNameMod") //Exception, because reflection is not perfect
+                                                                                                                            if (typeName != "TMaterialMod") //Exception, because reflection is not perfect
+                                                                                                                                if (typeName != "TNumberMod") //Exception, because reflection is not perfect
+                                                                                                                                    if (typeName != "TAssemblyProperty") //Exception, because reflection is not perfect
+                                                                                                                                        if (typeName != "TDoubleProperty") //Exception, because reflection is not perfect
+                                                                                                                                            if (typeName != "TIntegerProperty") //Exception, because reflection is not perfect
+                                                                                                                                                if (typeName != "TStringProperty") //Exception, because reflection is not perfect
+                                                                                                                                                    if (typeName != "TCheckAndRepair") //Exception, because reflection is not perfect
+                                                                                                                                                        if (typeName != "TMergeMacro") //Exception, because reflection is not perfect
+                                                                                                                                                            if (typeName != "TMergeMacroComponent") //Exception, because reflection is not perfect
+                                                                                                                                                                if (typeName != "TMessageBox") //Exception, because reflection is not perfect
                                                                                                                                                                     throw new TypeLoadException(objectFrom.GetType().FullName);
             }
 
@@ -350,43 +347,43 @@ namespace QuavoRio.V2020
             {
                 // For the exempted names Cast returns null instead of throwing; for any other name
                 // a failed lookup throws with the name of the original wrapper type.
-                if (objectName != typeof(QuavoRio.V2020.Model.TAssemblyEnumerator).Name) //Exception, because reflection is not perfect
-                    if (objectName != typeof(QuavoRio.V2020.Model.TBooleanPartEnumerator).Name) //Exception, because reflection is not perfect
-                        if (objectName != typeof(QuavoRio.V2020.Model.TBooleanPartSecond).Name) //Exception, because reflection is not perfect
-                            if (objectName != typeof(QuavoRio.V2020.Model.TCommonPartEnumerator).Name) //Exception, because reflection is not perfect
-                                if (objectName != typeof(QuavoRio.V2020.Model.TMainPartEnumerator).Name) //Exception, because reflection is not perfect
-                                    if (objectName != typeof(QuavoRio.V2020.Model.TSubPartEnumerator).Name) //Exception, because reflection is not perfect
-                                        if (objectName != typeof(QuavoRio.V2020.Model.TComponentEnumerator).Name) //Exception, because reflection is not perfect
-                                            if (objectName != typeof(QuavoRio.V2020.Model.TConcretePartEnumerator).Name) //Exception, because reflection is not perfect
-                                                if (objectName != typeof(QuavoRio.V2020.Model.TCustomPartEnumerator).Name) //Exception, because reflection is not perfect
+                if (objectName != "TAssemblyEnumerator") //Exception, because reflection is not perfect
+                    if (objectName != "TBooleanPartEnumerator") //Exception, because reflection is not perfect
+                        if (objectName != "TBooleanPartSecond") //Exception, because reflection is not perfect
+                            if (objectName != "TCommonPartEnumerator") //Exception, because reflection is not perfect
+                                if (objectName != "TMainPartEnumerator") //Exception, because reflection is not perfect
+                                    if (objectName != "TSubPartEnumerator") //Exception, because reflection is not perfect
+                                        if (objectName != "TComponentEnumerator") //Exception, because reflection is not perfect
+                                            if (objectName != "TConcretePartEnumerator") //Exception, because reflection is not perfect
+                                                if (objectName != "TCustomPartEnumerator") //Exception, because reflection is not perfect
                                                     if (objectName != typeof(QuavoRio.V2020.Model.TModelObjectEnumerator).Name) //Exception, because reflection is not perfect
-                                                        if (objectName != typeof(QuavoRio.V2020.Model.TPartEnumerator).Name) //Exception, because reflection is not perfect
-                                                            if (objectName != typeof(QuavoRio.V2020.Model.TPartMark).Name) //Exception, because reflection is not perfect
-                                                                if (objectName != typeof(QuavoRio.V2020.Model.TRebarGroupEnumerator).Name) //Exception, because reflection is not perfect
-                                                                    if (objectName != typeof(QuavoRio.V2020.Model.TReinforcingBarEnumerator).Name) //Exception, because reflection is not perfect
-                                                                        if (objectName != typeof(QuavoRio.V2020.Model.TWeldEnumerator).Name) //Exception, because reflection is not perfect
-                                                                            if (objectName != typeof(QuavoRio.V2020.BrowserAccess.TBrowserObject).Name) //Exception, because reflection is not perfect
-                                                                                if (objectName != typeof(QuavoRio.V2020.BrowserAccess.TBrowserItem).Name) //Exception, because reflection is not perfect
-                                                                                    if (objectName != typeof(QuavoRio.V2020.Collections.TPoints).Name) //Exception, because reflection is not perfect
-                                                                                        if (objectName != typeof(QuavoRio.V2020.Filtering.TGroupFilter).Name) //Exception, because reflection is not perfect
-                                                                                            if (objectName != typeof(QuavoRio.V2020.Filtering.TNameFilterExpression).Name) //Exception, because reflection is not perfect
-                                                                                                if (objectName != typeof(QuavoRio.V2020.Finishes.TVisualFinishBulk).Name) //Exception, because reflection is not perfect
-                                                                                                    if (objectName != typeof(QuavoRio.V2020.Finishes.TVisualFinishBrush).Name) //Exception, because reflection is not perfect
-                                                                                                        if (objectName != typeof(QuavoRio.V2020.Finishes.TVisualFinishPull).Name) //Exception, because reflection is not perfect
-                                                                                                            if (objectName != typeof(QuavoRio.V2020.Finishes.TVisualFinishSweep).Name) //Exception, because reflection is not perfect
-                                                                                                                if (objectName != typeof(QuavoRio.V2020.Finishes.TVisualFinishSpray).Name) //Exception, because reflection is not perfect
-                                                                                                                    if (objectName != typeof(QuavoRio.V2020.ModelingTools.TOBB).Name) //Exception, because reflection is not perfect
-                                                                                                                        if (objectName != typeof(QuavoRio.V2020.Modifiers.TNameMod).Name) //Exception, because reflection is not perfect
-                                                                                                                            if (objectName != typeof(QuavoRio.V2020.Modifiers.TMaterialMod).Name) //Exception, because reflection is not perfect
-                                                                                                                                if (objectName != typeof(QuavoRio.V2020.Modifiers.TNumberMod).Name) //Exception, because reflection is not perfect
-                                                                                                                                    if (objectName != typeof(QuavoRio.V2020.Properties.TAssemblyProperty).Name) //Exception, because reflection is not perfect
-                                                                                                                                        if (objectName != typeof(QuavoRio.V2020.Properties.TDoubleProperty).Name) //Exception, because reflection is not perfect
-                                                                                                                                            if (objectName != typeof(QuavoRio.V2020.Properties.TIntegerProperty).Name) //Exception, because reflection is not perfect
-                                                                                                                                                if (objectName != typeof(QuavoRio.V2020.Properties.TStringProperty).Name) //Exception, because reflection is not perfect
-                                                                                                                                                    if (objectName != typeof(QuavoRio.V2020.Tools.TCheckAndRepair).Name) //Exception, because reflection is not perfect
-                                                                                                                                                        if (objectName != typeof(QuavoRio.V2020.Tools.TMergeMacro).Name) //Exception, because reflection is not perfect
-                                                                                                                                                            if (objectName != typeof(QuavoRio.V2020.Tools.TMergeMacroComponent).Name) //Exception, because reflection is not perfect
-                                                                                                                                                                if (objectName != typeof(QuavoRio.V2020.Tools.TMessageBox).Name) //Exception, because reflection is not perfect
+                                                        if (objectName != "TPartEnumerator") //Exception, because reflection is not perfect
+                                                            if (objectName != "TPartMark") //Exception, because reflection is not perfect
+                                                                if (objectName != "TRebarGroupEnumerator") //Exception, because reflection is not perfect
+                                                                    if (objectName != "TReinforcingBarEnumerator") //Exception, because reflection is not perfect
+                                                                        if (objectName != "TWeldEnumerator") //Exception, because reflection is not perfect
+                                                                            if (objectName != "TBrowserObject") //Exception, because reflection is not perfect
+                                                                                if (objectName != "TBrowserItem") //Exception, because reflection is not perfect
+                                                                                    if (objectName != "TPoints") //Exception, because reflection is not perfect
+                                                                                        if (objectName != "TGroupFilter") //Exception, because reflection is not perfect
+                                                                                            if (objectName != "TNameFilterExpression") //Exception, because reflection is not perfect
+                                                                                                if (objectName != "TVisualFinishBulk") //Exception, because reflection is not perfect
+                                                                                                    if (objectName != "TVisualFinishBrush") //Exception, because reflection is not perfect
+                                                                                                        if (objectName != "TVisualFinishPull") //Exception, because reflection is not perfect
+                                                                                                            if (objectName != "TVisualFinishSweep") //Exception, because reflection is not perfect
+                                                                                                                if (objectName != "TVisualFinishSpray") //Exception, because reflection is not perfect
+                                                                                                                    if (objectName != "TOBB") //Exception, because reflection is not perfect
+                                                                                                                        if (objectName != "TNameMod") //Exception, because reflection is not perfect
+                                                                                                                            if (objectName != "TMaterialMod") //Exception, because reflection is not perfect
+                                                                                                                                if (objectName != "TNumberMod") //Exception, because reflection is not perfect
+                                                                                                                                    if (objectName != "TAssemblyProperty") //Exception, because reflection is not perfect
+                                                                                                                                        if (objectName != "TDoubleProperty") //Exception, because reflection is not perfect
+                                                                                                                                            if (objectName != "TIntegerProperty") //Exception, because reflection is not perfect
+                                                                                                                                                if (objectName != "TStringProperty") //Exception, because reflection is not perfect
+                                                                                                                                                    if (objectName != "TCheckAndRepair") //Exception, because reflection is not perfect
+                                                                                                                                                        if (objectName != "TMergeMacro") //Exception, because reflection is not perfect
+                                                                                                                                                            if (objectName != "TMergeMacroComponent") //Exception, because reflection is not perfect
+                                                                                                                                                                if (objectName != "TMessageBox") //Exception, because reflection is not perfect
                                                                                                                                                                     throw new TypeLoadException(objectFrom.GetType().FullName);
             }
 

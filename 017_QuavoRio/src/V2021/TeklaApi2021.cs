@@ -54,8 +54,8 @@ namespace QuavoRio.V2021
         }
 
         /// <summary>
-        /// Maps a type from a versioned namespace to the class of the same short name in this
-        /// assembly's namespace, with a leading "T" swapped for "I". It throws TypeLoadException
+        /// Maps an interface under QuavoRio.Api to the class of the same sub-namespace in this
+        /// assembly's namespace, with a leading "I" swapped for "T". It throws TypeLoadException
         /// when no type is found or construction gives null.
         /// </summary>
         public override object CreateNewInstance(Type type, params Object[] args)
@@ -69,19 +69,19 @@ namespace QuavoRio.V2021
             {
                 objTargetName = type.Name;
                 string ourNamespace = this.GetType().Namespace;
-                // Only types whose full name holds the Tekla prefix followed by "V" are renamed
+                // Only types under "QuavoRio.Api." are renamed
                 // and have their sub-namespace taken out. Any other type is looked up by its own
                 // short name directly under this namespace.
-                if (type.FullName.Contains($"{Api.Namespaces.Tekla}V") == true)
+                if (type.FullName.Contains("QuavoRio.Api.") == true)
                 {
-                    if (objTargetName.Substring(0, 1) == "T")
+                    if (objTargetName.Substring(0, 1) == "I")
                     {
-                        objTargetName = "I" + objTargetName.Substring(1, objTargetName.Length - 1);
+                        objTargetName = "T" + objTargetName.Substring(1, objTargetName.Length - 1);
                     }
                     typeNamespace = type.FullName;
                     // After the prefix is removed, any remaining dotted part is kept as the
                     // sub-namespace that gets placed between ourNamespace and the target name.
-                    typeNamespace = typeNamespace.Replace($"{Api.Namespaces.Tekla}V", string.Empty);
+                    typeNamespace = typeNamespace.Replace("QuavoRio.Api.", string.Empty);
                     if (typeNamespace.Contains($".") == true)
                     {
                         typeNamespace = typeNamespace.Replace($".{type.Name}", string.Empty);
@@ -147,9 +147,8 @@ namespace QuavoRio.V2021
         }
 
         /// <summary>
-        /// Wraps a raw host model object in this namespace's TComponent&lt;Name&gt; class, keeping
-        /// the host object's sub-namespace. For example, a host type named Beam becomes
-        /// TComponentBeam.
+        /// Wraps a raw host object in this namespace's T&lt;Name&gt; class, keeping the host
+        /// object's sub-namespace. For example, Tekla.Structures.Model.Beam becomes Model.TBeam.
         /// </summary>
         public override object CreateInstanceFrom(object objectFrom)
         {
@@ -164,7 +163,7 @@ namespace QuavoRio.V2021
                 string ourNamespace = this.GetType().Namespace;
                 if (t.FullName.Contains($"{Api.Namespaces.Model}") == true)
                 {
-                    actualClassType = $"TComponent{t.Name}";
+                    actualClassType = $"T{t.Name}";
                     nameSpace = t.FullName;
                     nameSpace = nameSpace.Replace($"{Api.Namespaces.Model}", string.Empty);
                     nameSpace = nameSpace.Replace($".{t.Name}", string.Empty);

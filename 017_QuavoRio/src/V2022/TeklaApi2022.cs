@@ -76,22 +76,22 @@ namespace QuavoRio.V2022
             {
                 instanceName = type.Name;
                 string currentNamespace = this.GetType().Namespace;
-                if (type.FullName.Contains(ValvoNia.Base.StringUtil.ti(10450)))
+                if (type.FullName.Contains(av.ti(10450)))
                 {
                     // Only the first character is swapped. The rest of the type name is kept, so
                     // the lookup depends on both naming schemes sharing everything after that
                     // first character.
-                    if (instanceName.Substring(0, 1) == ValvoNia.Base.StringUtil.ti(10492))
+                    if (instanceName.Substring(0, 1) == av.ti(10492))
                     {
-                        instanceName = ValvoNia.Base.StringUtil.ti(10490) + instanceName.Substring(1, instanceName.Length - 1);
+                        instanceName = av.ti(10490) + instanceName.Substring(1, instanceName.Length - 1);
                     }
                     ns = type.FullName;
-                    ns = ns.Replace(ValvoNia.Base.StringUtil.ti(10450), string.Empty);
+                    ns = ns.Replace(av.ti(10450), string.Empty);
                     // The separator and the type name are removed together where possible, so that
                     // no trailing separator is left in the sub-namespace.
-                    if (ns.Contains(ValvoNia.Base.StringUtil.ti(10488)))
+                    if (ns.Contains(av.ti(10488)))
                     {
-                        ns = ns.Replace(ValvoNia.Base.StringUtil.ti(10488) + type.Name, string.Empty);
+                        ns = ns.Replace(av.ti(10488) + type.Name, string.Empty);
                     }
                     else
                     {
@@ -105,11 +105,11 @@ namespace QuavoRio.V2022
                 {
                     // Type.GetType without an assembly-qualified name searches only the calling
                     // assembly and mscorlib, so target types must live in this assembly.
-                    nativeType = System.Type.GetType(currentNamespace + ValvoNia.Base.StringUtil.ti(10488) + instanceName);
+                    nativeType = System.Type.GetType(currentNamespace + av.ti(10488) + instanceName);
                 }
                 else
                 {
-                    nativeType = System.Type.GetType(currentNamespace + ValvoNia.Base.StringUtil.ti(10488) + ns + ValvoNia.Base.StringUtil.ti(10488) + instanceName);
+                    nativeType = System.Type.GetType(currentNamespace + av.ti(10488) + ns + av.ti(10488) + instanceName);
                 }
                 if (nativeType != null)
                 {
@@ -160,12 +160,12 @@ namespace QuavoRio.V2022
                 // inner exception, so it is swallowed and the method ends in the fallback below.
                 Type typeFrom = objectFrom.GetType();
                 string currentNamespace = this.GetType().Namespace;
-                if (typeFrom.FullName.Contains(ValvoNia.Base.StringUtil.ti(10525)))
+                if (typeFrom.FullName.Contains(av.ti(10525)))
                 {
-                    instanceName = ValvoNia.Base.StringUtil.ti(10539) + typeFrom.Name;
+                    instanceName = av.ti(10539) + typeFrom.Name;
                     ns = typeFrom.FullName;
-                    ns = ns.Replace(ValvoNia.Base.StringUtil.ti(10525), string.Empty);
-                    ns = ns.Replace(ValvoNia.Base.StringUtil.ti(10537) + typeFrom.Name, string.Empty);
+                    ns = ns.Replace(av.ti(10525), string.Empty);
+                    ns = ns.Replace(av.ti(10537) + typeFrom.Name, string.Empty);
                 }
                 nativeType = null;
                 // An empty instanceName means the object lay outside the mapped namespace, so no
@@ -174,11 +174,11 @@ namespace QuavoRio.V2022
                 {
                     if (string.IsNullOrEmpty(ns))
                     {
-                        nativeType = System.Type.GetType(currentNamespace + ValvoNia.Base.StringUtil.ti(10537) + instanceName);
+                        nativeType = System.Type.GetType(currentNamespace + av.ti(10537) + instanceName);
                     }
                     else
                     {
-                        nativeType = System.Type.GetType(currentNamespace + ValvoNia.Base.StringUtil.ti(10537) + ns + ValvoNia.Base.StringUtil.ti(10537) + instanceName);
+                        nativeType = System.Type.GetType(currentNamespace + av.ti(10537) + ns + av.ti(10537) + instanceName);
                     }
                 }
                 if (nativeType != null)
@@ -200,79 +200,79 @@ namespace QuavoRio.V2022
             // unmapped type throws TypeLoadException with the source type's full name.
             if (apiObjecct == null)
             {
-                if (instanceName == ValvoNia.Base.StringUtil.ti(10551))
+                if (instanceName == av.ti(10551))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10559))
+                else if (instanceName == av.ti(10559))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10562))
+                else if (instanceName == av.ti(10562))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10581))
+                else if (instanceName == av.ti(10581))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10585))
+                else if (instanceName == av.ti(10585))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10605))
+                else if (instanceName == av.ti(10605))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10623))
+                else if (instanceName == av.ti(10623))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10629))
+                else if (instanceName == av.ti(10629))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10634))
+                else if (instanceName == av.ti(10634))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10654))
+                else if (instanceName == av.ti(10654))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10664))
+                else if (instanceName == av.ti(10664))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10680))
+                else if (instanceName == av.ti(10680))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10690))
+                else if (instanceName == av.ti(10690))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10709))
+                else if (instanceName == av.ti(10709))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10727))
+                else if (instanceName == av.ti(10727))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10731))
+                else if (instanceName == av.ti(10731))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10751))
+                else if (instanceName == av.ti(10751))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(10745))
+                else if (instanceName == av.ti(10745))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(13834))
+                else if (instanceName == av.ti(13834))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(13848))
+                else if (instanceName == av.ti(13848))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(13865))
+                else if (instanceName == av.ti(13865))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(13886))
+                else if (instanceName == av.ti(13886))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(13889))
+                else if (instanceName == av.ti(13889))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(13913))
+                else if (instanceName == av.ti(13913))
                 {
                 }
-                else if (instanceName == ValvoNia.Base.StringUtil.ti(13932))
+                else if (instanceName == av.ti(13932))
                 {
                 }
                 else
@@ -298,7 +298,7 @@ namespace QuavoRio.V2022
             {
                 Type typeFrom = objectFrom.GetType();
                 string currentNamespace = this.GetType().Namespace;
-                if (typeFrom.FullName.Contains(ValvoNia.Base.StringUtil.ti(14066)))
+                if (typeFrom.FullName.Contains(av.ti(14066)))
                 {
                     // The namespace check alone is not enough, because only ITekla exposes the
                     // inner object that is needed.
@@ -307,12 +307,12 @@ namespace QuavoRio.V2022
                     {
                         innerObject = tObject.Obj;
                         typeFrom = innerObject.GetType();
-                        if (typeFrom.FullName.Contains(ValvoNia.Base.StringUtil.ti(13594)))
+                        if (typeFrom.FullName.Contains(av.ti(13594)))
                         {
-                            instanceNativeName = ValvoNia.Base.StringUtil.ti(13608) + typeFrom.Name;
+                            instanceNativeName = av.ti(13608) + typeFrom.Name;
                             apiInstanceName = typeFrom.FullName;
-                            apiInstanceName = apiInstanceName.Replace(ValvoNia.Base.StringUtil.ti(13594), string.Empty);
-                            apiInstanceName = apiInstanceName.Replace(ValvoNia.Base.StringUtil.ti(13622) + typeFrom.Name, string.Empty);
+                            apiInstanceName = apiInstanceName.Replace(av.ti(13594), string.Empty);
+                            apiInstanceName = apiInstanceName.Replace(av.ti(13622) + typeFrom.Name, string.Empty);
                         }
                     }
                 }
@@ -321,11 +321,11 @@ namespace QuavoRio.V2022
                 {
                     if (string.IsNullOrEmpty(apiInstanceName))
                     {
-                        nativeType = System.Type.GetType(currentNamespace + ValvoNia.Base.StringUtil.ti(13622) + instanceNativeName);
+                        nativeType = System.Type.GetType(currentNamespace + av.ti(13622) + instanceNativeName);
                     }
                     else
                     {
-                        nativeType = System.Type.GetType(currentNamespace + ValvoNia.Base.StringUtil.ti(13622) + apiInstanceName + ValvoNia.Base.StringUtil.ti(13622) + instanceNativeName);
+                        nativeType = System.Type.GetType(currentNamespace + av.ti(13622) + apiInstanceName + av.ti(13622) + instanceNativeName);
                     }
                 }
                 if (nativeType != null)
@@ -347,79 +347,79 @@ namespace QuavoRio.V2022
             // TypeLoadException with the original wrapper's type name.
             if (nativeObject == null)
             {
-                if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13620))
+                if (instanceNativeName == av.ti(13620))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13628))
+                else if (instanceNativeName == av.ti(13628))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13647))
+                else if (instanceNativeName == av.ti(13647))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13650))
+                else if (instanceNativeName == av.ti(13650))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13670))
+                else if (instanceNativeName == av.ti(13670))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13674))
+                else if (instanceNativeName == av.ti(13674))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13692))
+                else if (instanceNativeName == av.ti(13692))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13698))
+                else if (instanceNativeName == av.ti(13698))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13719))
+                else if (instanceNativeName == av.ti(13719))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13723))
+                else if (instanceNativeName == av.ti(13723))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13749))
+                else if (instanceNativeName == av.ti(13749))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13765))
+                else if (instanceNativeName == av.ti(13765))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13775))
+                else if (instanceNativeName == av.ti(13775))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13778))
+                else if (instanceNativeName == av.ti(13778))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13796))
+                else if (instanceNativeName == av.ti(13796))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13800))
+                else if (instanceNativeName == av.ti(13800))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(13820))
+                else if (instanceNativeName == av.ti(13820))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(12806))
+                else if (instanceNativeName == av.ti(12806))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(12823))
+                else if (instanceNativeName == av.ti(12823))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(12837))
+                else if (instanceNativeName == av.ti(12837))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(12854))
+                else if (instanceNativeName == av.ti(12854))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(12859))
+                else if (instanceNativeName == av.ti(12859))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(12878))
+                else if (instanceNativeName == av.ti(12878))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(12902))
+                else if (instanceNativeName == av.ti(12902))
                 {
                 }
-                else if (instanceNativeName == ValvoNia.Base.StringUtil.ti(12905))
+                else if (instanceNativeName == av.ti(12905))
                 {
                 }
                 else

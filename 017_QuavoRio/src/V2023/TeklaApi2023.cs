@@ -62,7 +62,7 @@ namespace QuavoRio.V2023
         }
 
         /// <summary>
-        /// Maps a wrapper type from any versioned namespace to the same-named type under this
+        /// Maps an interface under QuavoRio.Api to the "T" type of the same sub-namespace under this
         /// adapter's namespace and instantiates it; throws TypeLoadException when no such type
         /// resolves.
         /// </summary>
@@ -78,18 +78,17 @@ namespace QuavoRio.V2023
                 typeName = type.Name;
                 string ns = this.GetType().Namespace;
 
-                // Only types whose full name holds ".V" are remapped; for any other type
+                // Only types under "QuavoRio.Api." are remapped; for any other type
                 // typeNamespace stays empty and the lookup uses the bare name directly under this
                 // namespace.
-                if (type.FullName.Contains(".V"))
+                if (type.FullName.Contains("QuavoRio.Api."))
                 {
-                    // A leading "T" becomes "I", so a request for TPoint looks up IPoint.
-                    if (typeName.Substring(0, 1) == "T")
-                        typeName = "I" + typeName.Substring(1, typeName.Length - 1);
+                    // A leading "I" becomes "T", so a request for IPoint looks up TPoint.
+                    if (typeName.Substring(0, 1) == "I")
+                        typeName = "T" + typeName.Substring(1, typeName.Length - 1);
                     typeNamespace = type.FullName;
-                    // Every ".V" occurrence is stripped, so "QuavoRio.V2023.Solid.TEdge"
-                    // becomes "Jalvavel.Tekla2023.Solid.TEdge" before the type name is cut off.
-                    typeNamespace = typeNamespace.Replace(".V", string.Empty);
+                    // "QuavoRio.Api.Solid.IEdge" becomes "Solid.IEdge" before the type name is cut off.
+                    typeNamespace = typeNamespace.Replace("QuavoRio.Api.", string.Empty);
 
                     // The type's original name, not the renamed one, is removed here, leaving only
                     // the namespace part to append after ns.
@@ -147,8 +146,8 @@ namespace QuavoRio.V2023
         }
 
         /// <summary>
-        /// Wraps a native object in the "I"-prefixed type of the same name under this adapter's
-        /// namespace, passing the object to its single-argument constructor.
+        /// Wraps a native object in the "T"-prefixed type of the same name and sub-namespace under
+        /// this adapter's namespace (Tekla.Structures.Model.Beam -> Model.TBeam), passing the object to its single-argument constructor.
         /// </summary>
         public override object CreateInstanceFrom(object objectFrom)
         {
@@ -163,20 +162,18 @@ namespace QuavoRio.V2023
                 Type exportedType = objectFrom.GetType();
                 string ns = this.GetType().Namespace;
 
-                // Unlike CreateNewInstance, "I" is prepended without dropping a leading "T", so an
-                // exported TPoint maps to ITPoint.
-                if (exportedType.FullName.Contains(".V"))
+                if (exportedType.FullName.Contains("Tekla.Structures."))
                 {
-                    interfaceTypeName = "I" + exportedType.Name;
+                    interfaceTypeName = "T" + exportedType.Name;
                     interfaceTypeNamespace = exportedType.FullName;
-                    interfaceTypeNamespace = interfaceTypeNamespace.Replace(".V", string.Empty);
+                    interfaceTypeNamespace = interfaceTypeNamespace.Replace("Tekla.Structures.", string.Empty);
                     interfaceTypeNamespace = interfaceTypeNamespace.Replace("." + exportedType.Name, string.Empty);
                     
                 };
 
                 t = null;
 
-                // An object whose type name lacks ".V" leaves interfaceTypeName empty, so no
+                // An object outside Tekla.Structures leaves interfaceTypeName empty, so no
                 // lookup is attempted and the result is null.
                 if (string.IsNullOrEmpty(interfaceTypeName) == false)
                 {

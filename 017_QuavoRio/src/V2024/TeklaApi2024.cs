@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Win32;
+using Directory = System.IO.Directory;
 
 namespace QuavoRio.V2024
 {
@@ -80,15 +81,15 @@ namespace QuavoRio.V2024
             {
                 text = type.Name;
                 string @namespace = GetType().Namespace;
-                if (type.FullName.Contains(".V20"))
+                if (type.FullName.Contains("QuavoRio.Api."))
                 {
-                    // A leading "T" is dropped, so "TBeam" becomes "QuavoRio.Beam".
-                    if (text.Substring(0, 1) == "T")
+                    // A leading "I" becomes "T", so "IBeam" becomes "TBeam".
+                    if (text.Substring(0, 1) == "I")
                     {
-                        text = "QuavoRio." + text.Substring(1, text.Length - 1);
+                        text = "T" + text.Substring(1, text.Length - 1);
                     }
                     text2 = type.FullName;
-                    text2 = text2.Replace(".V20", string.Empty);
+                    text2 = text2.Replace("QuavoRio.Api.", string.Empty);
                     if (text2.Contains("."))
                     {
                         text2 = text2.Replace("." + type.Name, string.Empty);
@@ -99,7 +100,7 @@ namespace QuavoRio.V2024
                     }
                 }
                 type2 = null;
-                // With no ".V20" in the full name the sub-namespace stays empty and only the bare
+                // With no "QuavoRio.Api." in the full name the sub-namespace stays empty and only the bare
                 // name is looked up in this namespace.
                 if (string.IsNullOrEmpty(text2))
                 {
@@ -157,13 +158,13 @@ namespace QuavoRio.V2024
 			{
 				Type type2 = objectFrom.GetType();
 				string @namespace = GetType().Namespace;
-				// Objects whose type has no ".V20" in its full name leave the name empty, so no
+				// Objects outside Tekla.Structures leave the name empty, so no
 				// lookup happens and the call ends in TypeLoadException.
-				if (type2.FullName.Contains(".V20"))
+				if (type2.FullName.Contains("Tekla.Structures."))
 				{
-					text = "QuavoRio.V20" + type2.Name;
+					text = "T" + type2.Name;
 					text2 = type2.FullName;
-                    text2 = text2.Replace(".V20", string.Empty);
+                    text2 = text2.Replace("Tekla.Structures.", string.Empty);
 					text2 = text2.Replace("." + type2.Name, string.Empty);
 				}
 				type = null;

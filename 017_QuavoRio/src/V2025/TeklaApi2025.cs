@@ -154,13 +154,13 @@ namespace QuavoRio.V2025 {
             {
                 Type tf = objectFrom.GetType();
                 string nspace2025 = this.GetType().Namespace;
-                if (tf.FullName.Contains(global::QuavoRio.V2018.TeklaApi2018.TeklaSkeyPreName))
+                if (tf.FullName.Contains("Tekla.Structures."))
                 {
                     // Here the source is a concrete object, so "T" is prefixed to its type name
                     // instead of replacing a leading "I".
                     typeN = "T" + tf.Name;
                     nspace = tf.FullName;
-                    nspace = nspace.Replace(global::QuavoRio.V2018.TeklaApi2018.TeklaSkeyPreName, string.Empty);
+                    nspace = nspace.Replace("Tekla.Structures.", string.Empty);
                     nspace = nspace.Replace("." + tf.Name, string.Empty);
                 }
                 t = null;
@@ -391,7 +391,7 @@ namespace QuavoRio.V2025 {
 
         public override System.Reflection.Assembly DomainAssemblyResolve(object sender, System.ResolveEventArgs args)
         {
-            Log.WriteLog(Core.Base.Enums.LogEventType.InformationalStartup, "DomainAssemblyResolve - " + args.Name, "", "");
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, "DomainAssemblyResolve - " + args.Name, "", "");
 
             // Only these framework assembly families are looked up in the install folder; any
             // other name returns null so normal probing carries on.

@@ -6,6 +6,7 @@ using System.Reflection;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using Microsoft.Win32;
+using Directory = System.IO.Directory;
 
 namespace QuavoRio.V2026{
     public class TeklaApi2026 : QuavoRio.Api.TApi, QuavoRio.Api.IApi{
@@ -59,19 +60,19 @@ namespace QuavoRio.V2026{
                 typeName = type.Name;
 				string myNameSpace = this.GetType().Namespace;
 
-				// Only types under "Api.Model.Impl." are remapped: a leading "T" becomes "I" and
-				// the sub-namespace after "Api.Model.Impl." is kept, so the lookup happens under
+				// Only types under "QuavoRio.Api." are remapped: a leading "I" becomes "T" and
+				// the sub-namespace after "QuavoRio.Api." is kept, so the lookup happens under
 				// this class's namespace. Other types are looked up by their bare name in this
 				// namespace.
-				if(type.FullName.Contains("Api.Model.Impl.")){
-					if(typeName.Substring(0,1) == "T"){
-						typeName = "I" + typeName.Substring(1, typeName.Length - 1);
+				if(type.FullName.Contains("QuavoRio.Api.")){
+					if(typeName.Substring(0,1) == "I"){
+						typeName = "T" + typeName.Substring(1, typeName.Length - 1);
 					}
 
 					typeNameSpace = type.FullName;
-					typeNameSpace = typeNameSpace.Replace("Api.Model.Impl.", string.Empty);
+					typeNameSpace = typeNameSpace.Replace("QuavoRio.Api.", string.Empty);
 					
-					// Without a dot the type sits directly under "Api.Model.Impl.", and removing
+					// Without a dot the type sits directly under "QuavoRio.Api.", and removing
 					// the type name leaves an empty namespace.
 					if(typeNameSpace.Contains(".")){
 						typeNameSpace = typeNameSpace.Replace("." + type.Name, string.Empty);
@@ -119,9 +120,9 @@ namespace QuavoRio.V2026{
         }
 
         /// <summary>
-        /// Wraps a Tekla.Structures.Model object in the matching "T"-prefixed type of this
+        /// Wraps a Tekla.Structures object in the matching "T"-prefixed type of this
         /// namespace, whose constructor takes the Tekla object, e.g. Tekla.Structures.Model.Beam
-        /// maps to &lt;this namespace&gt;.TBeam.
+        /// maps to &lt;this namespace&gt;.Model.TBeam.
         /// </summary>
         public override object CreateInstanceFrom(object objectFrom) {
 			Type classType = null;
@@ -134,13 +135,13 @@ namespace QuavoRio.V2026{
 
 				string myNameSpace = this.GetType().Namespace;
 
-				// Objects outside Tekla.Structures.Model leave typeName empty, so no type is
+				// Objects outside Tekla.Structures leave typeName empty, so no type is
 				// looked up and the call ends in TypeLoadException.
-				if(objectFromType.FullName.Contains("Tekla.Structures.Model.")){
+				if(objectFromType.FullName.Contains("Tekla.Structures.")){
 					typeName = "T" + objectFromType.Name;
 
 					typeNameSpace = objectFromType.FullName;
-					typeNameSpace = typeNameSpace.Replace("Tekla.Structures.Model.", string.Empty);
+					typeNameSpace = typeNameSpace.Replace("Tekla.Structures.", string.Empty);
 					typeNameSpace = typeNameSpace.Replace("." + objectFromType.Name, string.Empty);
 
 				}

@@ -9,7 +9,7 @@ namespace QuavoRio.Api.Catalogs
    *  Represents a class to create a CatalorroLor bolt from catalog including stud and rebar dowels
    *  \par
   */
-  public class TBoltItem : IBoltItem
+  public partial class TBoltItem : IBoltItem
   {
     /// <summary>
     /// Null after the parameterless constructor. Subclasses are expected to fill it before the

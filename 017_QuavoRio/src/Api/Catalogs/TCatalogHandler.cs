@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Catalogs
 	 *  \brief
 	 *  Represents a class to create a handler which enables access to the catalog database and catalog tables. 
 	*/
-	public class TCatalogHandler : ICatalogHandler
+	public partial class TCatalogHandler : ICatalogHandler
   {
     /// <summary>
     /// Null after the parameterless constructor; only the Object constructor sets it.

@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Catalogs
    *  Represents a library profile item inherited from ProfileItem.
    *  \par
    */
-  public class TLibraryProfileItem : TProfileItem, ILibraryProfileItem
+  public partial class TLibraryProfileItem : TProfileItem, ILibraryProfileItem
   {
     /*!
      *  \brief

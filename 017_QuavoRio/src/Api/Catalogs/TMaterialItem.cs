@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Catalogs
    *  Represents a CatalorroLor which specifies the material literal.
    *  \par
   */
-  public class TMaterialItem : IMaterialItem
+  public partial class TMaterialItem : IMaterialItem
   {
     /// <summary>
     /// Null after the parameterless constructor; set only by the Object constructor.

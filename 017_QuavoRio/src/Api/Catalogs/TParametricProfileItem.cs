@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Catalogs
 	 *  Represents a parametric profile item inherited from ProfileItem. It represents a catalog profile item which is created in parametric profile catalog.
 	 *  \par
 	*/
-	public class TParametricProfileItem : TProfileItem, IParametricProfileItem
+	public partial class TParametricProfileItem : TProfileItem, IParametricProfileItem
   {
 		/*!
 		 *  \brief

@@ -9,7 +9,7 @@ namespace QuavoRio.Api.Catalogs
 	 *  This class defines the profile names available in the catalog, with specifications on how the profiles can be 
    *  used in Tekla Structures.
 	*/
-  public class TProfileItem
+  public partial class TProfileItem
   {
     /// <summary>
     /// Null after the parameterless constructor. Subclasses for library and parametric profiles set
@@ -275,7 +275,12 @@ namespace QuavoRio.Api.Catalogs
       /*! @brief
 * RCX profile
 */
-      PROFILE_RCX_DEFAULT = 106001
+      PROFILE_RCX_DEFAULT = 106001,
+      // named by 017's ExportCAM3D Cam3DConverter (other Tekla versions; chosen values)
+      PROFILE_PD_HXAGONAL = 106002,
+      PROFILE_T_FORMED = 106003,
+      PROFILE_T_HQ = 106004,
+      PROFILE_T_PD = 106005
     }
 		#endregion
 
@@ -432,7 +437,10 @@ namespace QuavoRio.Api.Catalogs
       /*! @brief
 * User-parametric profiles.
 */
-      PROFILE_USER_PARAMETRIC = 999
+      PROFILE_USER_PARAMETRIC = 999,
+      // named by 017's ExportCAM3D Cam3DConverter (other Tekla versions; chosen values)
+      PROFILE_T_SAW = 1000,
+      PROFILE_CH = 1001
     }
 		#endregion
 	}

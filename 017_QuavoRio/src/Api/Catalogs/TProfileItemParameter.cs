@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Catalogs
 	 *  Represents a CatalorroLor which describes the various properties-value pair for a Profile item in catalog e.g. width-20mm, weight-543kg/cm3.
 	 *  \par
 	*/
-	public class TProfileItemParameter : IProfileItemParameter
+	public partial class TProfileItemParameter : IProfileItemParameter
   {
     protected Object obj;
     public Object Obj => obj;

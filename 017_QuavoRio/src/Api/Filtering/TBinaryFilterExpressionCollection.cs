@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Filtering
 	/// pakkaa Tekla.Structures.Filtering.BinaryFilterExpressionCollection
 	/// </summary>
 	[Serializable]
-	public class TBinaryFilterExpressionCollection : TFilterExpression, IBinaryFilterExpressionCollection
+	public partial class TBinaryFilterExpressionCollection : TFilterExpression, IBinaryFilterExpressionCollection
 	{
 		/// <summary>
 		/// Creates a new empty IBinaryFilterExpressionCollection

@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Filtering
   /// Wraps a whole filter built from expressions or loaded from a filter file.
   /// </summary>
   [Serializable]
-  public class TFilter : IFilter
+  public partial class TFilter : IFilter
   {
     /// <summary>
     /// Null after either the expression constructor or the file constructor; only the Object

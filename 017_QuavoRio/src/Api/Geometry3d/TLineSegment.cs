@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Geometry3d
 	/// </summary>
 
 	[Serializable]
-	public class TLineSegment : ILineSegment
+	public partial class TLineSegment : ILineSegment
 	{
 		protected object obj;
 		/// <summary>

@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Geometry3d
 	/// pakkaa Tekla.Structures.Geometry3d.Matrix
 	/// </summary>
 	[Serializable]
-	public class TMatrix : IMatrix
+	public partial class TMatrix : IMatrix
 	{
 		protected object obj;
 

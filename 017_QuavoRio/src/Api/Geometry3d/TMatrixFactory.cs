@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Geometry3d
 	/// pakkaa Tekla.Structures.Geometry3d.MatrixFactory
 	/// </summary>
 	[Serializable]
-	public class TMatrixFactory : IMatrixFactory
+	public partial class TMatrixFactory : IMatrixFactory
 	{
 		/// <summary>
 		/// Default implementation of IMatrixFactory

@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Geometry3d
 	/// pakkaa Tekla.Structures.Geometry3d.Point
 	/// </summary>
 	[Serializable]
-	public class TPoint : IPoint
+	public partial class TPoint : IPoint
 	{
 		protected object obj;
 		private double m_X;

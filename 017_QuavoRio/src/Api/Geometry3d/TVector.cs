@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Geometry3d
 	/// pakkaa Tekla.Structures.Geometry3d.Vector
 	/// </summary>
 	[Serializable]
-	public class TVector : TPoint, IVector
+	public partial class TVector : TPoint, IVector
 	{
 		/// <summary>
 		/// Default implementation of IVector

@@ -213,7 +213,7 @@ namespace QuavoRio.Api.Model {
     }
 
     [Serializable]
-    public class TDetail : TBaseComponent, IDetail
+    public partial class TDetail : TBaseComponent, IDetail
     {
 
 
@@ -486,7 +486,7 @@ namespace QuavoRio.Api.Model {
     /// Carries the clash-check events. It is not marked Serializable, unlike the data types around
     /// it, so it should not be placed inside one of them that is meant to be serialized.
     /// </summary>
-    public class TEvents : IEvents, ITekla, QuavoRio.Api.Events.IIEvents {
+    public partial class TEvents : IEvents, ITekla, QuavoRio.Api.Events.IIEvents {
 
     protected object obj;
 

@@ -3,7 +3,7 @@ using System;
 namespace QuavoRio.Api.Model
 {
     [Serializable]
-    public class TAssembly : TModelObject, IAssembly
+    public partial class TAssembly : TModelObject, IAssembly
     {
         /// <summary>
         /// UNKNOWN_ASSEMBLY is last and has no explicit value, so adding a type before it shifts

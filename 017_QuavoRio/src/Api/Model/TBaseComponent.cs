@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Model
     /// concrete component kinds derive from it.
     /// </summary>
     [Serializable]
-    public abstract class TBaseComponent 
+    public abstract partial class TBaseComponent 
         : TModelObject, IBaseComponent
     {
         #region IBaseComponent Members

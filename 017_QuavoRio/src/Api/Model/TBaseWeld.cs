@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Model
     /// property is virtual so a subclass can override any single setting.
     /// </summary>
     [Serializable]
-    public abstract class TBaseWeld : TModelObject, IBaseWeld
+    public abstract partial class TBaseWeld : TModelObject, IBaseWeld
     {
         /// <summary>
         /// Enums are declared in order with no explicit values, so each member's integer is its

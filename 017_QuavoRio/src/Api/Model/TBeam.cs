@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Model
     /// Serializable so a beam with its points and offsets can be copied as a value object.
     /// </summary>
     [Serializable]
-    public class TBeam : TPart, IBeam
+    public partial class TBeam : TPart, IBeam
     {
         public enum BeamTypeEnum
         {

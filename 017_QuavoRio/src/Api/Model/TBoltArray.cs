@@ -6,7 +6,7 @@ namespace QuavoRio.Api.Model
     /// Adds no members to TBoltGroup and only passes the object along to the base.
     /// </summary>
     [Serializable]
-    public class TBoltArray : TBoltGroup, IBoltArray
+    public partial class TBoltArray : TBoltGroup, IBoltArray
     {
         public TBoltArray()
         {

@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Model {
 	/// with no range checks or defaults beyond the field defaults.
 	/// </summary>
 	[Serializable]
-	public abstract class TBoltGroup : TModelObject,IBoltGroup {
+	public abstract partial class TBoltGroup : TModelObject,IBoltGroup {
 		/// <summary>
 		/// Declaration order sets the underlying values, so HOLE_TYPE_OVERSIZED is 0 and a new
 		/// group starts with that hole type; reordering changes stored data.

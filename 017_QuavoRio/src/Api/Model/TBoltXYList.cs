@@ -6,7 +6,7 @@ namespace QuavoRio.Api.Model {
 	/// Adds no members of its own; it only supplies a concrete type over TBoltGroup.
 	/// </summary>
 	[Serializable]
-	public class TBoltXYList:TBoltGroup,IBoltXYList {
+	public partial class TBoltXYList:TBoltGroup,IBoltXYList {
 		public TBoltXYList() {	
 		}
 

@@ -3,7 +3,7 @@ using QuavoRio.Api.Geometry3d;
 
 namespace QuavoRio.Api.Model {
 	[Serializable]
-	public class TBooleanPart: TBoolean,IBooleanPart {
+	public partial class TBooleanPart: TBoolean,IBooleanPart {
 		/// <summary>
 		/// Explicit values 1 and 2 mean the zero default of Type matches no member until it is set.
 		/// </summary>

@@ -1,8 +1,7 @@
 using System;
 
 namespace QuavoRio.Api.Model {
-	[Serializable]
-	public class TChamfer: IChamfer {
+	public partial class TChamfer: IChamfer {
 
 		/// <summary>
 		/// CHAMFER_NONE is 0, so a default chamfer has no chamfer type.
@@ -16,12 +15,6 @@ namespace QuavoRio.Api.Model {
 			CHAMFER_SQUARE,
 			CHAMFER_SQUARE_PARALLEL,
 			CHAMFER_LINE_AND_ARC
-		}
-
-		public object Obj{
-			get{
-				return obj;
-			}
 		}
 
 		public virtual double DZ1 {
@@ -69,17 +62,11 @@ namespace QuavoRio.Api.Model {
 			}
 		}
 
-		protected object obj;
-
 		private double dz1;
 		private double dz2;
 		private ChamferTypeEnum type;
 		private double x;
 		private double y;
-
-		public TChamfer() {
-			obj=null;
-		}
 
 		/// <summary>
 		/// Sets only X, Y and Type; DZ1 and DZ2 stay 0 and Obj is null.
@@ -91,11 +78,5 @@ namespace QuavoRio.Api.Model {
 			type=Type;
 		}
 
-		/// <summary>
-		/// Wraps obj without reading any values, so X, Y, DZ1, DZ2 and Type keep their defaults.
-		/// </summary>
-		public TChamfer(object obj) {
-			this.obj=obj;
-		}
 	}
 }

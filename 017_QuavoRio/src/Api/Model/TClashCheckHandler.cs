@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Model
     /// caller.
     /// </summary>
     [System.SerializableAttribute]
-    public abstract class TClashCheckHandler : TBaseClass
+    public abstract partial class TClashCheckHandler : TBaseClass
     {
         public TClashCheckHandler(object obj)
             : base(obj)

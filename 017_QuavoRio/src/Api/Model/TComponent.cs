@@ -6,7 +6,7 @@ namespace QuavoRio.Api.Model
     /// Abstract component contract. Version assemblies override it to reach the library component.
     /// </summary>
     [System.SerializableAttribute()]
-    public abstract class TComponent : TBaseComponent, IComponent
+    public abstract partial class TComponent : TBaseComponent, IComponent
     {
         public TComponent() { }
         public TComponent(object obj) : base(obj) { }

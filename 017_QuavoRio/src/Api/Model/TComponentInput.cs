@@ -9,7 +9,7 @@ namespace  QuavoRio.Api.Model
 	/// enumerate and copy inputs directly.
 	/// </summary>
 	[System.SerializableAttribute]
-	public abstract class TComponentInput : TBaseClass, IComponentInput, System.Collections.IEnumerable, System.Collections.ICollection
+	public abstract partial class TComponentInput : TBaseClass, IComponentInput, System.Collections.IEnumerable, System.Collections.ICollection
 	{
 		public TComponentInput( object obj ):base(obj)
 		{

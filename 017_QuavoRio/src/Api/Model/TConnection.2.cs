@@ -3,8 +3,7 @@ using Tekla.Structures;
 using QuavoRio.Api.Geometry3d;
 
 namespace QuavoRio.Api.Model {
-	[Serializable]
-	public class TConnection: TBaseComponent,IConnection {
+	public partial class TConnection: TBaseComponent,IConnection {
 		public virtual AutoDirectionTypeEnum AutoDirectionType {
 			get {
 				return auto_direction_type;
@@ -56,12 +55,6 @@ namespace QuavoRio.Api.Model {
 			}
 		}
 
-
-		public TConnection() {
-		}
-
-		public TConnection(object obj):base(obj) {
-		}
 
 		private AutoDirectionTypeEnum auto_direction_type;
 		private int cls;

@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Model
     /// library enums.
     /// </summary>
     [System.SerializableAttribute()]
-    public abstract class TConnection : TBaseComponent, IConnection
+    public abstract partial class TConnection : TBaseComponent, IConnection
     {
         public TConnection() { }
         public TConnection(object obj) : base(obj) { }
@@ -22,20 +22,10 @@ namespace QuavoRio.Api.Model
         public abstract bool SetSecondaryObject(IModelObject M);
         public abstract bool SetSecondaryObjects(ArrayList Secondaries);
 
-        public abstract AutoDirectionTypeEnum AutoDirectionType { get; set; }
-
-        public abstract int Class { get; set; }
-
-        public abstract string Code { get; set; }
-
-        public abstract PositionTypeEnum PositionType { get; set; }
-
         /// <summary>
         /// Status has no setter because it is reported by the model.
         /// </summary>
         public abstract Api.ConnectionStatusEnum Status { get; }
 
-        /// <summary>向量</summary>
-        public abstract Api.Geometry3d.IVector UpVector { get; set; }
     }
 }

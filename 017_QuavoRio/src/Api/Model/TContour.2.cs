@@ -2,15 +2,7 @@ using System;
 using System.Collections;
 
 namespace QuavoRio.Api.Model {
-	[Serializable]
-	public class TContour: IContour {
-		protected object obj;
-		public object Obj{
-			get{
-				return obj;
-			}
-		}
-
+	public partial class TContour: IContour {
 		/// <summary>
 		/// Untyped ArrayList that starts null; callers must create it and cast its elements on
 		/// reading.
@@ -22,14 +14,6 @@ namespace QuavoRio.Api.Model {
 			set {
 				contour_points=value;
 			}
-		}
-
-		public TContour() {
-			obj=null;
-		}
-
-		public TContour(object obj) {
-			this.obj=obj;
 		}
 
 		private ArrayList contour_points;

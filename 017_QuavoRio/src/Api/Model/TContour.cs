@@ -9,7 +9,7 @@ namespace  QuavoRio.Api.Model
     /// constructor.
     /// </summary>
     [System.SerializableAttribute]
-    public abstract class TContour : TBaseClass, IContour
+    public abstract partial class TContour : TBaseClass, IContour
     {
 
         public TContour()
@@ -23,8 +23,6 @@ namespace  QuavoRio.Api.Model
 
         public abstract void AddContourPoint(IContourPoint Point);
 
-        /// <summary>Value of the property is IContourPoint.</summary>
-        public abstract System.Collections.ArrayList ContourPoints { get; set; }
 
         /// <summary>
         /// FACE_FRONT is 0 and FACE_BACK is 1.

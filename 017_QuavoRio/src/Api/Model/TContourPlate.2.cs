@@ -1,10 +1,9 @@
 using System;
 
 namespace QuavoRio.Api.Model {
-	[Serializable]
-	public class TContourPlate: TPart,IContourPlate {
+	public partial class TContourPlate: TPart,IContourPlate {
 		/// <summary>
-		/// Not used by any member here; UNKNOWN is the default value 0.
+		/// UNKNOWN is the default value 0.
 		/// </summary>
 		public enum ContourPlateTypeEnum{
 			UNKNOWN,
@@ -22,12 +21,6 @@ namespace QuavoRio.Api.Model {
 			set {
 				contour=value;
 			}
-		}
-
-		public TContourPlate() {
-		}
-
-		public TContourPlate(object obj):base(obj) {
 		}
 
 		private IContour contour;

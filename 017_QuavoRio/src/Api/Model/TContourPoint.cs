@@ -9,7 +9,7 @@ namespace  QuavoRio.Api.Model
 	/// Abstract contour point that extends the point wrapper.
 	/// </summary>
 	[System.SerializableAttribute]
-	public abstract class TContourPoint : QuavoRio.Api.Geometry3d.TPoint, QuavoRio.Api.Model.IContourPoint
+	public abstract partial class TContourPoint : QuavoRio.Api.Geometry3d.TPoint, QuavoRio.Api.Model.IContourPoint
 	{
 
 	    public TContourPoint()
@@ -26,8 +26,6 @@ namespace  QuavoRio.Api.Model
 
 		public TContourPoint(object obj):base(obj){}
 
-        /// <summary>Value of the property is IChamfer.</summary>
-        public abstract IChamfer Chamfer { get; set; }
 
         public abstract void SetPoint(IPoint P);
 

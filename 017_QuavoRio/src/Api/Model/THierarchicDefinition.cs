@@ -7,7 +7,7 @@ using System.Collections;
 /// given.
 /// </summary>
 [Serializable]
-public class THierarchicDefinition : TModelObject, IHierarchicDefinition
+public partial class THierarchicDefinition : TModelObject, IHierarchicDefinition
     {
     private string _CustomType;
     private bool _Drawable;

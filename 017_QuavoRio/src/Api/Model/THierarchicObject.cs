@@ -6,7 +6,7 @@ using System.Collections;
 /// Hierarchic object whose Definition and Father references are kept exactly as assigned.
 /// </summary>
 [Serializable]
-public class THierarchicObject : TModelObject, IHierarchicObject
+public partial class THierarchicObject : TModelObject, IHierarchicObject
     {
     private IHierarchicDefinition _Definition;
     private IHierarchicObject _Father;

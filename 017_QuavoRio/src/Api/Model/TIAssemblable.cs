@@ -4,7 +4,7 @@ namespace QuavoRio.Api.Model;
 /// Represents an object that has `IAssemblable` capabilities"/>
 /// </summary>
 [Serializable]
-public class TIAssemblable : IIAssemblable
+public partial class TIAssemblable : IIAssemblable
     {
     /// <summary>
     /// Only holder of the wrapped native object; there is no setter, so it is fixed at

@@ -4,7 +4,7 @@
 namespace QuavoRio.Api.Model;
 
 [Serializable]
-public class TLogicalWeld : TBaseWeld, ILogicalWeld
+public partial class TLogicalWeld : TBaseWeld, ILogicalWeld
     {
   // Constructors 
 

@@ -6,7 +6,7 @@ namespace QuavoRio.Api.Model;
 /// Represents the model in which Modeling Objects are created.
 /// </summary>
 [Serializable]
-public class TModel: IModel
+public partial class TModel: IModel
     {
     /// <summary>
     /// Set only by the constructors; there is no setter.

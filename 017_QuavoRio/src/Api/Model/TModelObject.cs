@@ -9,7 +9,7 @@ using QuavoRio.Api.Geometry3d;
 /// Represents the most basic Modeling Object type. All Modeling Objects inherit from this Type.
 /// </summary>
 [Serializable]
-public abstract class TModelObject:
+public abstract partial class TModelObject:
     TObject, IModelObject
     {
   /// <summary>

@@ -5,7 +5,7 @@ namespace QuavoRio.Api.Model;
 /// Represents an enumerator for a collection of Modeling Objects.
 /// </summary>
 [Serializable]
-public class TModelObjectEnumerator: IModelObjectEnumerator
+public partial class TModelObjectEnumerator: IModelObjectEnumerator
     {
     protected object obj;
     /// <summary>

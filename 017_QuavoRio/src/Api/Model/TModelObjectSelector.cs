@@ -5,7 +5,7 @@ namespace QuavoRio.Api.Model;
 /// This selection can be based on Modeling Object type and/or filter name.
 /// </summary>
 [Serializable]
-public class TModelObjectSelector: IModelObjectSelector
+public partial class TModelObjectSelector: IModelObjectSelector
     {
     protected object obj;
 

@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Model
     /// TModelObject.
     /// </summary>
     [Serializable()]
-    public class TPart : TModelObject, IPart
+    public partial class TPart : TModelObject, IPart
     {
         /// <summary>
         /// The integer values are explicit, so casting to or from int gives 0 for precast and 1 for

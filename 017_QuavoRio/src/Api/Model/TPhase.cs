@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Model
     /// null.
     /// </summary>
     [Serializable()]
-    public class TPhase : IPhase, ITekla
+    public partial class TPhase : IPhase, ITekla
     {
         /// <summary>
         /// Kept as an int, not a bool, so it is not limited to 0 and 1 here.

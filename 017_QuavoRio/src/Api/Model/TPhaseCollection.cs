@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Model
     /// Holds only the handle; it exposes no phases of its own.
     /// </summary>
     [Serializable()]
-    public class TPhaseCollection : IPhaseCollection, ITekla
+    public partial class TPhaseCollection : IPhaseCollection, ITekla
     {
         protected object obj;
         public object Obj

@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Model
     /// int casts.
     /// </summary>
     [Serializable()]
-    public class TPolyBeam : TPart, IPolyBeam
+    public partial class TPolyBeam : TPart, IPolyBeam
     {
         public enum PolyBeamTypeEnum : int
         {

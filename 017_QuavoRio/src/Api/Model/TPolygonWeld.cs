@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Model
     /// Adds a polygon to the shared weld settings in TBaseWeld, which also keeps the handle.
     /// </summary>
     [Serializable()]
-    public class TPolygonWeld : TBaseWeld, IPolygonWeld
+    public partial class TPolygonWeld : TBaseWeld, IPolygonWeld
     {
         /// <summary>
         /// Null until assigned.

@@ -9,7 +9,7 @@ namespace QuavoRio.Api.Model
     /// instance cannot be built without one.
     /// </summary>
     [Serializable()]
-    public class TProjectInfo : IProjectInfo, ITekla
+    public partial class TProjectInfo : IProjectInfo, ITekla
     {
         protected object obj;
         private string address;

@@ -9,7 +9,7 @@ namespace QuavoRio.Api.Model
     /// Wraps a solid handle only; the creation type values 0 to 4 are fixed for int casts.
     /// </summary>
     [Serializable()]
-    public class TSolid : ISolid, ITekla, IISolid
+    public partial class TSolid : ISolid, ITekla, IISolid
     {
         public enum SolidCreationTypeEnum : int
         {

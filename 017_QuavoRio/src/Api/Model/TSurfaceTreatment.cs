@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Model
     /// subclasses can map it onto the wrapped application object.
     /// </summary>
     [Serializable]
-    public class TSurfaceTreatment 
+    public partial class TSurfaceTreatment 
         : TModelObject, ISurfaceTreatment
     {
         /// <summary>

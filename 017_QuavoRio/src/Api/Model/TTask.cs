@@ -20,7 +20,7 @@ namespace QuavoRio.Api.Model
 	/// TTASK can be used from all the operations.
 	/// </summary>
 	[Serializable]
-	public class TTask : TModelObject, ITask, IModelObject, IObject, ITekla
+	public partial class TTask : TModelObject, ITask, IModelObject, IObject, ITekla
 	{
 		/// <summary>
 		/// Actual dates and work amounts are stored exactly as assigned, with no check that the end

@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Model
 	/// pakkaa Tekla.Structures.Model.TransformationPlane
 	/// </summary>
 	[Serializable]
-	public class TTransformationPlane : ITransformationPlane
+	public partial class TTransformationPlane : ITransformationPlane
 	{
 		protected object obj;
 

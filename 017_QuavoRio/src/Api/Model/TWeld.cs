@@ -23,7 +23,7 @@ namespace QuavoRio.Api.Model
 	/// Tekla.Structures.Model.ContourPlate, Tekla.Structures.Model.Part, PolyBeam or SpiralBeam, the main part is always decided
 	/// </remarks>
 	[Serializable]
-	public class TWeld : TBaseWeld, IWeld, IBaseWeld, IModelObject, IObject, ITekla
+	public partial class TWeld : TBaseWeld, IWeld, IBaseWeld, IModelObject, IObject, ITekla
 	{
 		/// <summary>
 		/// Specifies on which side of the Part the weld is positioned. Applied in case of Part to Part weld.

@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Model
 	/// pakkaa Tekla.Structures.Model.WorkPlaneHandler
 	/// </summary>
 	[Serializable]
-	public class TWorkPlaneHandler : IWorkPlaneHandler
+	public partial class TWorkPlaneHandler : IWorkPlaneHandler
 	{
 		protected object obj;
 

@@ -3,7 +3,7 @@ using System;
 namespace QuavoRio.Api.Solid
 {
     [Serializable]
-    public class TEdge : IEdge
+    public partial class TEdge : IEdge
     {
         protected Object obj; 
       

@@ -3,7 +3,7 @@ using System;
 namespace QuavoRio.Api.Solid
 {
     [Serializable]
-    public class TFace : IFace
+    public partial class TFace : IFace
     {
         protected Object obj;
 

@@ -3,7 +3,7 @@ using System;
 namespace QuavoRio.Api.Solid
 {
     [Serializable]
-    public class TLoop 
+    public partial class TLoop 
         : ILoop
     {
         protected Object obj;  

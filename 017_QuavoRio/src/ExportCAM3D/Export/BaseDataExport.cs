@@ -8,6 +8,7 @@ using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.CompanyData;
 using QuavoRio.Api.Catalogs;
 using QuavoRio.Api.Model;
+using Directory = System.IO.Directory;
 
 namespace QuavoRio.ExportCAM3D.Export
 {
@@ -125,7 +126,7 @@ namespace QuavoRio.ExportCAM3D.Export
                 if (profileItem is ILibraryProfileItem)
                 {
                   ILibraryProfileItem prof = (ILibraryProfileItem) profileItem;
-                  ValvoNia.Cad.Cam3D.BaseData.Profile prof1 = this.ExportCAM3D.Converter.ConvertProfile(prof, prof.ProfileName, (List<CatalogPython>) null, 0.0, (string) null);
+                  ValvoNia.Cad.Cam3D.BaseData.Profile prof1 = this.ExportCAM3D.Converter.ConvertProfile(prof, prof.ProfileName, (IPart) null, 0.0, null);
                   if (prof1 != (ValvoNia.Cad.Cam3D.BaseData.Profile) null)
                   {
                     // The converted profile is passed by ref and post-processed before it is

@@ -1,20 +1,22 @@
 using ValvoNia.Base;
 using ValvoNia.Cad;
+using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.PartData;
 using QuavoRio.Api.Model.Operations;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Directory = System.IO.Directory;
 
 namespace QuavoRio.ExportCAM3D.Export
 {
     /// <summary>
     /// Exportación en formato Dstv de las piezas y tornillos
     /// </summary>
-    public class DstvExport : ExportCAM3DBase
+    public partial class DstvExport : ExportCAM3DBase
     {
-        internal DstvExport(Export.ExportCAM3D exportCAM3D) : base(exportCAM3D) { }
+        internal DstvExport(ExportCAM3D exportCAM3D) : base(exportCAM3D) { }
 
         /// <summary>
         /// Exportar Dstv de las piezas
@@ -90,12 +92,13 @@ namespace QuavoRio.ExportCAM3D.Export
                     if (part == null) continue;
 
                     // Recoger el contenido del Dstv
-                    iOperation.CreateNCFilesByPartId(Type.PlatesAndBeamNCFiles, Path.Combine(folderName, part.GetProject().SourceName + ".nc3"), ExportCAM3D.IpartsGuids[id].IPart.Identifier, out item, createSeparateProfilePlates: createSeparateProfilePlates);
+                    // This version's operation takes no createSeparateProfilePlates (the Scribing option).
+                    iOperation.CreateNCFilesByPartId(PlatesAndBeamNCFiles, Path.Combine(folderName, part.GetProject().SourceName + ".nc3"), ExportCAM3D.IpartsGuids[id].IPart.Identifier, out item);
 
                     var cadFile = new PartCadFile();
                     cadFile.PartId = part.Id;
                     cadFile.Content = item;
-                    cadFile.FileType = CadFileType.Dstv;
+                    cadFile.FileType = CadFileType.DSTV;
 
                     // Type 0 stores all files in one data set; any other value files them under
                     // the phase of the part's assembly.

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base.Tools;
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Tekla;
@@ -9,6 +10,7 @@ using QuavoRio.ExportCAM3D.Export;
 using System;
 using System.Collections;
 using System.Drawing;
+using TeklaVersion = ValvoNia.Cad.Tekla.TeklaVersion;
 
 namespace QuavoRio.ExportCAM3D.Export
 {
@@ -71,7 +73,7 @@ namespace QuavoRio.ExportCAM3D.Export
 
                 // Package exports skip collecting IDs and checking numbering and go straight to
                 // Valid.
-                if (ExportCAM3D.Options.SelectedExportType != Core.Cad.Cam3D.Cam3DExportType.Package)
+                if (ExportCAM3D.Options.SelectedExportType != ExportType.Package)
                 {
                     bool bIsNumberingUpToDate = true;
                     IOperation operation = (IOperation)ExportCAM3D.Api.CreateNewInstance(typeof(IOperation), null);

@@ -1,8 +1,8 @@
+using Core = ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam3D;
 using Jalvavel.Forms;
-using QuavoRio.Api.Kernel;
 using QuavoRio.Api.Model;
 using QuavoRio.ExportCAM3D.Export.PartGeometry;
 using QuavoRio.ExportCAM3D.Export.ProjectStructure;
@@ -20,7 +20,7 @@ namespace QuavoRio.ExportCAM3D.Export
     /// geometry, then optionally DSTV. Cancellation is checked between stages and an early return
     /// skips the summary.
     /// </summary>
-    public class ModelExport : ExportCAM3DBase
+    public partial class ModelExport : ExportCAM3DBase
     {
         #region Constructors
 
@@ -179,7 +179,7 @@ namespace QuavoRio.ExportCAM3D.Export
                                                 // Cam3D; otherwise the same PartsGeometries instance
                                                 // is called once per phase, in the key order of
                                                 // PhasesCam3D.
-                                                if (this.ExportCAM3D.Application.Settings.UserOptions.FileExportType == Api.Enums.FileExportType.OneFile)
+                                                if (this.ExportCAM3D.Application.Settings.UserOptions.FileExportType == (int)FileExportType.OneFilePerProject)
                                                 {
                                                     partsGeometries.GetPartsGeometries(this.ExportCAM3D.Cam3D);
                                                 }
@@ -282,7 +282,7 @@ namespace QuavoRio.ExportCAM3D.Export
                         // same model give different customer descriptions.
                         customer.Description = Guid.NewGuid().ToString();
 
-                        if (this.ExportCAM3D.Application.Settings.UserOptions.FileExportType == Api.Enums.FileExportType.OneFile)
+                        if (this.ExportCAM3D.Application.Settings.UserOptions.FileExportType == (int)FileExportType.OneFilePerProject)
                         {
                             this.ExportCAM3D.Cam3D.BaseData.Customers.Add(customer);
                         }
@@ -328,7 +328,7 @@ namespace QuavoRio.ExportCAM3D.Export
                         address.Description = Guid.NewGuid().ToString();
                         address.Address1 = projInfo.Address.Trim();
 
-                        if (this.ExportCAM3D.Application.Settings.UserOptions.FileExportType == Api.Enums.FileExportType.OneFile)
+                        if (this.ExportCAM3D.Application.Settings.UserOptions.FileExportType == (int)FileExportType.OneFilePerProject)
                         {
                             this.ExportCAM3D.Cam3D.BaseData.Addresses.Add(address);
                         }

@@ -76,7 +76,7 @@ namespace QuavoRio.Import4D.Xml
 
             if (this.productionTypes != null && this.productionTypes.Count > 0)
             {
-                foreach (Import4D.Xml.ProductionType xmlType in this.productionTypes)
+                foreach (ProductionType xmlType in this.productionTypes)
                 {
                     //General
                     FeedbackType fbType = new FeedbackType();
@@ -101,7 +101,7 @@ namespace QuavoRio.Import4D.Xml
 
                 if (this.project.Phases != null && this.project.Phases.Count > 0)
                 {
-                    foreach (Import4D.Xml.Phase xmlPhase in this.project.Phases)
+                    foreach (Phase xmlPhase in this.project.Phases)
                     {
                         //Drawing
                         Drawing drawing = new Drawing();
@@ -113,7 +113,7 @@ namespace QuavoRio.Import4D.Xml
 
                         if (xmlPhase.Assemblies != null && xmlPhase.Assemblies.Count > 0)
                         {
-                            foreach (Import4D.Xml.Assembly xmlAssembly in xmlPhase.Assemblies)
+                            foreach (Assembly xmlAssembly in xmlPhase.Assemblies)
                             {
                                 // Assemblies are shared across phases by name: a repeated name
                                 // adds another drawing link instead of a new assembly.
@@ -143,7 +143,7 @@ namespace QuavoRio.Import4D.Xml
                                 //Add deliveries
                                 if (xmlAssembly.Types != null && xmlAssembly.Types.Count > 0)
                                 {
-                                    foreach (Import4D.Xml.Type xmlType in xmlAssembly.Types)
+                                    foreach (Type xmlType in xmlAssembly.Types)
                                     {
                                         ProductionFeedback deliveryAssembly = new ProductionFeedback();
                                         deliveryAssembly.DrawingId = drawing.Id;
@@ -166,7 +166,7 @@ namespace QuavoRio.Import4D.Xml
 
                                 if (xmlAssembly.Parts != null && xmlAssembly.Parts.Count > 0)
                                 {
-                                    foreach (Import4D.Xml.Part xmlPart in xmlAssembly.Parts)
+                                    foreach (Part xmlPart in xmlAssembly.Parts)
                                     {
                                         // Parts are also matched by name across assemblies,
                                         // getting one assembly link per occurrence.
@@ -193,7 +193,7 @@ namespace QuavoRio.Import4D.Xml
 
                                         if (xmlPart.Types != null && xmlPart.Types.Count > 0)
                                         {
-                                            foreach (Import4D.Xml.Type xmlType in xmlPart.Types)
+                                            foreach (Type xmlType in xmlPart.Types)
                                             {
                                                 //Deliveries
                                                 ProductionFeedback deliveryPart = new ProductionFeedback();

@@ -43,7 +43,7 @@ namespace QuavoRio.V2019.Filtering
         /// <summary>
         /// The expression's Obj must be a Tekla FilterExpression, or the cast throws.
         /// </summary>
-        public TFilter(QuavoRio.Api.Filtering.IFilterExpression FilterExpression) : base() 
+        public TFilter(QuavoRio.Api.Filtering.IFilterExpression FilterExpression) : base((object)null) 
         { 
             this.obj = new global::Tekla.Structures.Filtering.Filter((global::Tekla.Structures.Filtering.FilterExpression)FilterExpression.Obj);
         }
@@ -51,12 +51,12 @@ namespace QuavoRio.V2019.Filtering
         /// <summary>
         /// Loads the filter from a file; a null Provider goes straight to the Tekla constructor.
         /// </summary>
-        public TFilter(string FullFileName, IFormatProvider Provider = null) : base()
+        public TFilter(string FullFileName, IFormatProvider Provider = null) : base((object)null)
         { 
             this.obj = new global::Tekla.Structures.Filtering.Filter(FullFileName, Provider);
         }
         
-        public TFilter(object obj) : base() { this.obj = obj; }
+        public TFilter(object obj) : base((object)null) { this.obj = obj; }
 		#endregion
         #region Methods
         public override string CreateFile(QuavoRio.Api.Filtering.FilterExpressionFileType FilterExpressionFileType, string FullFileName)

@@ -7,7 +7,7 @@ namespace QuavoRio.V2019.Model
     /// 螺栓組類
     /// </summary>
     [Serializable()]
-    public abstract class TBoltGroup: TModelObject, QuavoRio.Api.Model.IBoltGroup
+    public abstract partial class TBoltGroup: TModelObject, QuavoRio.Api.Model.IBoltGroup
     {
         /// <summary>
         /// Leaves obj unset; each concrete subclass must create its own Tekla object.

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using QuavoRio.Api.Geometry;
 using QuavoRio.Api.Model;
-using Jalvavel.Utilities;
 using Tekla.Structures.Catalogs;
 using Tekla.Structures.Model;
 using ICollection = System.Collections.ICollection;

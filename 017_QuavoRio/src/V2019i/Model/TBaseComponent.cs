@@ -1,8 +1,5 @@
 using System;
 using QuavoRio.Api.Model;
-using QuavoRio.Api.ui;
-using QuavoRio.V2019i.ui;
-using Jalvavel.Utilities;
 using Tekla.Structures.Model;
 using ICollection = System.Collections.ICollection;
 

@@ -7,7 +7,7 @@ namespace QuavoRio.V2019i.Model
     /// Adapts the host BentPlate, created through a wrapped host object.
     /// </summary>
     [Serializable]
-    public class TBentPlate : TPart, IBentPlate, IPart, IModelObject, IObject, ITekla, IIAssemblable
+    public class TBentPlate : TPart, IBentPlate, IPart, IModelObject, IObject, QuavoRio.Api.ITekla, IIAssemblable
     {
         /// <summary>
         /// Reports double.MaxValue when nothing is wrapped, so a missing plate never reads as zero

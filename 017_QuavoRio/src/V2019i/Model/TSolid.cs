@@ -48,11 +48,11 @@ namespace QuavoRio.V2019i.Model
         /// </summary>
         public override IFaceEnumerator GetFaceEnumerator()
         {
-            return new TFaceEnumerator(((global::Tekla.Structures.Model.Solid)obj).GetFaceEnumerator());
+            return new QuavoRio.V2019i.Solid.TFaceEnumerator(((global::Tekla.Structures.Model.Solid)obj).GetFaceEnumerator());
         }
         public override IEdgeEnumerator GetEdgeEnumerator()
         {
-            return new TEdgeEnumerator(((global::Tekla.Structures.Model.Solid)obj).GetEdgeEnumerator());
+            return new QuavoRio.V2019i.Solid.TEdgeEnumerator(((global::Tekla.Structures.Model.Solid)obj).GetEdgeEnumerator());
         }
         /// <summary>
         /// The ArrayList is the Tekla result, passed back unwrapped, so its items are Tekla types,

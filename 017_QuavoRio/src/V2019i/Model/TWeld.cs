@@ -7,7 +7,7 @@ namespace QuavoRio.V2019i.Model
     /// Adapts the host Weld; enum values are mapped by name between the neutral and host types.
     /// </summary>
     [Serializable]
-    public class TWeld : TBaseWeld, IWeld, IBaseWeld, IModelObject, IObject, ITekla
+    public class TWeld : TBaseWeld, IWeld, IBaseWeld, IModelObject, IObject, QuavoRio.Api.ITekla
     {
         public virtual QuavoRio.Api.Model.TWeld.WeldPositionEnum Position
         {

@@ -1,10 +1,5 @@
 using System;
-using QuavoRio.Api.Geometry;
 using QuavoRio.Api.Solid;
-using QuavoRio.Api.ui;
-using QuavoRio.V2019i.Geometry;
-using QuavoRio.V2019i.ui;
-using Jalvavel.Utilities;
 namespace QuavoRio.V2019i.Solid
 {
     [Serializable]

@@ -1,9 +1,6 @@
 using ValvoNia.Base;
 using QuavoRio.Api.Model;
-using QuavoRio.Api.Utilities;
-using QuavoRio.V2020.Geometry2d;
 using QuavoRio.V2020.Geometry3d;
-using QuavoRio.V2020.ModelInformation;
 using System;
 using System.Collections;
 using Tekla.Structures;
@@ -21,7 +18,7 @@ namespace QuavoRio.V2020.Model
     /// nothing.
     /// </summary>
     [Serializable]
-    public abstract class TBoltGroup : TModelObject, IBoltGroup
+    public abstract partial class TBoltGroup : TModelObject, IBoltGroup
     {
 
         #region 构造方法

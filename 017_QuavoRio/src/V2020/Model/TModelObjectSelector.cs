@@ -1,5 +1,4 @@
 using QuavoRio.Api;
-using QuavoRio.Api.Attributes;
 using QuavoRio.Api.Filtering;
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;

@@ -1,4 +1,3 @@
-using QuavoRio.Api.Attributes;
 using System;
 using TS = Tekla.Structures;
 using TSM = Tekla.Structures.Model;

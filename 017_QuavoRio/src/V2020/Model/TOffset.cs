@@ -1,4 +1,3 @@
-using QuavoRio.Api.Attributes;
 using QuavoRio.Api.Model;
 using System;
 using TS = Tekla.Structures;

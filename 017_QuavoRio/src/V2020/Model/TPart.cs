@@ -1,5 +1,4 @@
 using QuavoRio.Api;
-using QuavoRio.Api.Attributes;
 using QuavoRio.Api.Forming;
 using QuavoRio.Api.Model;
 using System;

@@ -1,4 +1,3 @@
-using QuavoRio.Api.Attributes;
 using System;
 using System.Collections;
 using TS = Tekla.Structures;

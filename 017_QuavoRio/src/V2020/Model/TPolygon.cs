@@ -1,4 +1,3 @@
-using QuavoRio.Api.Attributes;
 using System.Collections;
 using TSM = Tekla.Structures.Model;
 

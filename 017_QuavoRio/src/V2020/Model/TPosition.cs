@@ -98,7 +98,7 @@ namespace QuavoRio.V2020.Model
         /// The parameterless form always starts with a fresh library Position, so setters take
         /// effect.
         /// </summary>
-        public TPosition() { Obj = new global::Tekla.Structures.Model.Position(); }
+        public TPosition() { obj = new global::Tekla.Structures.Model.Position(); }
         public TPosition(object obj) : base(obj) { }
     }
 }

@@ -25,7 +25,7 @@ namespace QuavoRio.V2020.Model
         /// <summary>
         /// A fresh Profile is created so ProfileString writes are not dropped.
         /// </summary>
-        public TProfile() { Obj = new global::Tekla.Structures.Model.Profile(); }
+        public TProfile() { obj = new global::Tekla.Structures.Model.Profile(); }
         public TProfile(object obj) : base(obj) { }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using static QuavoRio.Api.Model.TReferenceModel;
 
 namespace QuavoRio.V2020.Model
 {
@@ -106,11 +107,11 @@ namespace QuavoRio.V2020.Model
             }
         }
 
-        public TReferenceModel() : base() { Obj = new global::Tekla.Structures.Model.ReferenceModel(); }
+        public TReferenceModel() : base() { obj = new global::Tekla.Structures.Model.ReferenceModel(); }
         /// <summary>
         /// Position must be non-null and wrap a library Point or the cast throws.
         /// </summary>
-        public TReferenceModel(string Filename, Api.Geometry3d.IPoint Position, double Scale) : base() { Obj = new global::Tekla.Structures.Model.ReferenceModel(Filename, (global::Tekla.Structures.Geometry3d.Point)Position.Obj, Scale); }
+        public TReferenceModel(string Filename, Api.Geometry3d.IPoint Position, double Scale) : base() { obj = new global::Tekla.Structures.Model.ReferenceModel(Filename, (global::Tekla.Structures.Geometry3d.Point)Position.Obj, Scale); }
         public TReferenceModel(object obj) : base(obj) { }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using static QuavoRio.Api.Model.TSurfaceTreatment;
 
 namespace QuavoRio.V2020.Model
 {
@@ -184,7 +185,7 @@ namespace QuavoRio.V2020.Model
         /// <summary>
         /// A fresh library SurfaceTreatment is created so setters take effect before Insert.
         /// </summary>
-        public TSurfaceTreatment() { Obj = new global::Tekla.Structures.Model.SurfaceTreatment(); }
+        public TSurfaceTreatment() { obj = new global::Tekla.Structures.Model.SurfaceTreatment(); }
         public TSurfaceTreatment(object obj) : base(obj) { }
     }
 }

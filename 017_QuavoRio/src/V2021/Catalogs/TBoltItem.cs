@@ -14,7 +14,7 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                if (!IsAllocated)
+                if (obj == null)
                     return new List<double>();
 
                 // Returns the Tekla list itself, not a copy. An unallocated item returns a fresh
@@ -27,14 +27,14 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                if (!IsAllocated)
+                if (obj == null)
                     return 0.0;
 
                 return ((TeklaContents.BoltItem)obj).Size;
             }
             set
             {
-                if (IsAllocated)
+                if (obj != null)
                     ((TeklaContents.BoltItem)obj).Size = value;
             }
         }
@@ -43,14 +43,14 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                if (!IsAllocated)
+                if (obj == null)
                     return string.Empty;
 
                 return ((TeklaContents.BoltItem)obj).Standard;
             }
             set
             {
-                if (IsAllocated)
+                if (obj != null)
                     ((TeklaContents.BoltItem)obj).Standard = value;
             }
         }
@@ -59,7 +59,7 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                if (!IsAllocated)
+                if (obj == null)
                     return BoltItemTypeEnum.BOLT_UNKNOWN;
 
                 // Converted by member name, so both BoltItemTypeEnum definitions must keep the
@@ -70,7 +70,7 @@ namespace QuavoRio.V2021.Catalogs
             }
             set
             {
-                if (IsAllocated)
+                if (obj != null)
                     ((TeklaContents.BoltItem)obj).Type = (TeklaContents.BoltItem.BoltItemTypeEnum)Enum.Parse(
                         typeof(TeklaContents.BoltItem.BoltItemTypeEnum)
                         , Enum.GetName(typeof(TeklaContents.BoltItem.BoltItemTypeEnum), value));
@@ -82,7 +82,7 @@ namespace QuavoRio.V2021.Catalogs
         public TBoltItem(object obj) : base(obj) { }
 
         /// <summary>
-        /// Not guarded by IsAllocated, so calling it when obj is null throws.
+        /// Not guarded by a null check of obj, so calling it when obj is null throws.
         /// </summary>
         public override bool ExportBoltStandard(ref string filename)
         {

@@ -27,7 +27,7 @@ namespace QuavoRio.V2021.Catalogs
             get
             {
                 // Returns the raw Tekla item, so callers wrap it in TBoltItem themselves.
-                return HasBeenBound
+                return obj != null
                     ? ((global::Tekla.Structures.Catalogs.BoltItemEnumerator)obj).Current
                     : null;
             }

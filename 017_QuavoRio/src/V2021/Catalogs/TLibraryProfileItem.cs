@@ -15,13 +15,13 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                return IsAllocated
+                return obj != null
                     ? ((global::Tekla.Structures.Catalogs.LibraryProfileItem)obj).ProfileName
                     : string.Empty;
             }
             set
             {
-                if (IsAllocated)
+                if (obj != null)
                     ((global::Tekla.Structures.Catalogs.LibraryProfileItem)obj).ProfileName = value;
             }
         }

@@ -13,13 +13,13 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                return IsAllocated
+                return obj != null
                     ? ((global::Tekla.Structures.Catalogs.MaterialItem)obj).MaterialName
                     : string.Empty;
             }
             set
             {
-                if (IsAllocated)
+                if (obj != null)
                     ((global::Tekla.Structures.Catalogs.MaterialItem)obj).MaterialName = value;
             }
         }
@@ -28,7 +28,7 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                if (!IsAllocated)
+                if (obj == null)
                     return MaterialItemTypeEnum.MATERIAL_UNKNOWN;
 
                 // Converted by member name, so both MaterialItemTypeEnum definitions must keep the
@@ -39,7 +39,7 @@ namespace QuavoRio.V2021.Catalogs
             }
             set
             {
-                if (IsAllocated)
+                if (obj != null)
                     ((global::Tekla.Structures.Catalogs.MaterialItem)obj).Type =
                         (global::Tekla.Structures.Catalogs.MaterialItem.MaterialItemTypeEnum)Enum.Parse(
                             typeof(global::Tekla.Structures.Catalogs.MaterialItem.MaterialItemTypeEnum)

@@ -26,7 +26,7 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                return HasBeenBound ? ((global::Tekla.Structures.Catalogs.MaterialItemEnumerator)obj).Current : null;
+                return obj != null ? ((global::Tekla.Structures.Catalogs.MaterialItemEnumerator)obj).Current : null;
             }
         }
         

@@ -14,13 +14,13 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                return IsAllocated
+                return obj != null
                     ? ((global::Tekla.Structures.Catalogs.ParametricProfileItem)obj).ProfilePrefix
                     : string.Empty;
             }
             set
             {
-                if (IsAllocated)
+                if (obj != null)
                     ((global::Tekla.Structures.Catalogs.ParametricProfileItem)obj).ProfilePrefix = value;
             }
         }

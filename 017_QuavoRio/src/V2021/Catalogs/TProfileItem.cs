@@ -16,7 +16,7 @@ namespace QuavoRio.V2021.Catalogs
             {
                 // Returns null, not an empty list, when unallocated, so callers must check for
                 // null.
-                return IsAllocated
+                return obj != null
                     ? ((global::Tekla.Structures.Catalogs.ProfileItem)obj).aProfileItemParameters
                     : null;
             }
@@ -26,7 +26,7 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                return IsAllocated
+                return obj != null
                     ? ((global::Tekla.Structures.Catalogs.ProfileItem)obj).ParameterString
                     : string.Empty;
             }
@@ -36,7 +36,7 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                if (IsAllocated)
+                if (obj != null)
                 {
                     // Unlike the other enum mappings, this tries GetName against the wrapper's
                     // enum. If the value has no name there, it falls back to
@@ -61,7 +61,7 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                if (!IsAllocated)
+                if (obj == null)
                     return Api.Catalogs.TProfileItem.ProfileItemTypeEnum.PROFILE_UNKNOWN;
 
                 // No fallback here. A Tekla profile type with no matching name makes Enum.Parse
@@ -94,7 +94,7 @@ namespace QuavoRio.V2021.Catalogs
         //     An indicator of success
         public override bool IsProfileUserDefined()
         {
-            // Not guarded by IsAllocated.
+            // Not guarded by a null check of obj.
             return ((global::Tekla.Structures.Catalogs.ProfileItem)obj).IsProfileUserDefined();
         }
 

@@ -26,7 +26,7 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                return HasBeenBound
+                return obj != null
                     ? ((global::Tekla.Structures.Catalogs.ProfileItemEnumerator)obj).Current
                     : null;
             }
@@ -45,13 +45,13 @@ namespace QuavoRio.V2021.Catalogs
             {
                 // Reads false before binding, which matches the default. A write before binding is
                 // lost.
-                return HasBeenBound
+                return obj != null
                     ? ((global::Tekla.Structures.Catalogs.ProfileItemEnumerator)obj).SelectInstances
                     : false;
             }
             set
             {
-                if (HasBeenBound)
+                if (obj != null)
                     ((global::Tekla.Structures.Catalogs.ProfileItemEnumerator)obj).SelectInstances = value;
             }
         }

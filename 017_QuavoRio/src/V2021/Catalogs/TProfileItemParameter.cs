@@ -13,7 +13,7 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                return IsAllocated
+                return obj != null
                     ? ((global::Tekla.Structures.Catalogs.ProfileItemParameter)obj).CrossSectionNumber
                     : 0;
             }
@@ -23,7 +23,7 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                if (!IsAllocated)
+                if (obj == null)
                     return ParameterUnitTypeEnum.INPUT_NONE;
 
                 // A unit type with no matching name makes Enum.Parse throw.
@@ -37,7 +37,7 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                return IsAllocated
+                return obj != null
                     ? ((global::Tekla.Structures.Catalogs.ProfileItemParameter)obj).Property
                     : string.Empty;
             }
@@ -47,7 +47,7 @@ namespace QuavoRio.V2021.Catalogs
         {
             get
             {
-                return IsAllocated
+                return obj != null
                     ? ((global::Tekla.Structures.Catalogs.ProfileItemParameter)obj).Symbol
                     : string.Empty;
             }
@@ -58,7 +58,7 @@ namespace QuavoRio.V2021.Catalogs
             get
             {
                 // Returns 0.0 when unallocated, so it cannot be told apart from a real zero value.
-                return IsAllocated
+                return obj != null
                     ? ((global::Tekla.Structures.Catalogs.ProfileItemParameter)obj).Value
                     : 0.0;
             }

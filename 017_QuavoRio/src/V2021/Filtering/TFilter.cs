@@ -18,7 +18,7 @@ namespace QuavoRio.V2021.Filtering
             // Returns null while nothing is allocated.
             get
             {
-                return IsAllocated
+                return obj != null
                     ? new TFilterExpression(((global::Tekla.Structures.Filtering.Filter)obj).FilterExpression)
                     : null;
             }
@@ -26,7 +26,7 @@ namespace QuavoRio.V2021.Filtering
             {
                 // Writes while unallocated are dropped silently. A null value throws here because
                 // value.Obj is read.
-                if (IsAllocated)
+                if (obj != null)
                     ((global::Tekla.Structures.Filtering.Filter)obj).FilterExpression =
                         (global::Tekla.Structures.Filtering.FilterExpression)value.Obj;
             }

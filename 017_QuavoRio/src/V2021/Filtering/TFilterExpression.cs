@@ -23,13 +23,13 @@ namespace QuavoRio.V2021.Filtering
         {
             get
             {
-                return IsAllocated
+                return obj != null
                     ? ((global::Tekla.Structures.Filtering.FilterExpression)obj).IsEnable
                     : false;
             }
             set
             {
-                if (IsAllocated)
+                if (obj != null)
                     ((global::Tekla.Structures.Filtering.FilterExpression)obj).IsEnable = value;
             }
         }

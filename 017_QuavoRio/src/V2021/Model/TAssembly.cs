@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
 
-using Jalvavel.Common;
 using QuavoRio.Api.Model;
 using QuavoRio.Api;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using Jalvavel.Common;
 using QuavoRio.Api.Model;
 using QuavoRio.Api;
 

@@ -1,7 +1,5 @@
 using System;
 using QuavoRio.Api;
-using QuavoRio.Api.CustomException.Model;
-using QuavoRio.Api.CustomException.Userinterface;
 using QuavoRio.Api.Model;
 
 namespace QuavoRio.V2021.Model

@@ -13,7 +13,7 @@ namespace QuavoRio.V2021.Model
     /// bolt group and falls back to a default when none is attached.
     /// </summary>
     [Serializable]
-    public abstract class TBoltGroup : TModelObject, IBoltGroup
+    public abstract partial class TBoltGroup : TModelObject, IBoltGroup
     {
         #region Attribue
         public virtual bool Bolt

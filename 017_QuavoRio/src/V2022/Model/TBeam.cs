@@ -1,6 +1,7 @@
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;
 using QuavoRio.V2022.Geometry3d;
+using TPoint = QuavoRio.V2022.Geometry3d.TPoint;
 using System;
 
 namespace QuavoRio.V2022.Model

@@ -2,6 +2,7 @@ using QuavoRio.Api;
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;
 using QuavoRio.V2022.Geometry3d;
+using TPoint = QuavoRio.V2022.Geometry3d.TPoint;
 using System;
 using System.Collections;
 
@@ -12,7 +13,7 @@ namespace QuavoRio.V2022.Model
     /// BoltGroup.
     /// </summary>
     [Serializable]
-    public abstract class TBoltGroup
+    public abstract partial class TBoltGroup
         :TModelObject, IBoltGroup
     {
         /// <summary>

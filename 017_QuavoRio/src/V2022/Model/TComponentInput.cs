@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using QuavoRio.Api;
 using QuavoRio.Api.Geometry3d;
-using QuavoRio.Api.Collections;
 using QuavoRio.Api.Model;
 
 namespace QuavoRio.V2022.Model

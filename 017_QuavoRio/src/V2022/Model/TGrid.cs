@@ -1,5 +1,4 @@
 using QuavoRio.Api;
-using QuavoRio.Api.Boost;
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;
 using System;

@@ -1,6 +1,4 @@
-using Jalvavel.Extensions;
 using QuavoRio.Api;
-using QuavoRio.Api.Boost;
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;
 using System;

@@ -65,10 +65,10 @@ namespace QuavoRio.V2023.Model
 		/// <summary>
 		/// P must wrap a Geometry3d.Point; the point object is passed as-is, not copied here.
 		/// </summary>
-		public override bool AddOneInputPosition(Tekla.Api.Geometry3d.IPoint P){
+		public override bool AddOneInputPosition(QuavoRio.Api.Geometry3d.IPoint P){
             return ((Model.ComponentInput)this.obj).AddOneInputPosition((Geometry3d.Point)P.Obj);
 		}
-		public override bool AddTwoInputPositions(Tekla.Api.Geometry3d.IPoint Position1, Tekla.Api.Geometry3d.IPoint Position2){
+		public override bool AddTwoInputPositions(QuavoRio.Api.Geometry3d.IPoint Position1, QuavoRio.Api.Geometry3d.IPoint Position2){
             return ((Model.ComponentInput)this.obj).AddTwoInputPositions((Geometry3d.Point)Position1.Obj, (Geometry3d.Point)Position2.Obj);
 		}
 		

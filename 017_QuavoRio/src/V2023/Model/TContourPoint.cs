@@ -41,7 +41,7 @@ namespace QuavoRio.V2023.Model
 		/// <summary>
 		/// No null guard; throws if nothing is wrapped.
 		/// </summary>
-		public virtual void SetPoint(Tekla.Api.Geometry3d.IPoint P){
+		public virtual void SetPoint(QuavoRio.Api.Geometry3d.IPoint P){
             ((Model.ContourPoint)this.obj).SetPoint((Geometry3d.Point)P.Obj);
 		}
 		

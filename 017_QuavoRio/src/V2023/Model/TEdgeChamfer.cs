@@ -1,7 +1,6 @@
 using System;
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;
-using QuavoRio.Api.Model.Pours;
 using QuavoRio.V2023.Geometry3d;
 using global::Tekla.Structures.Model;
 

@@ -1,6 +1,5 @@
 using System;
 using QuavoRio.Api.Model;
-using QuavoRio.Api.Model.Pours;
 using global::Tekla.Structures.Model;
 
 namespace QuavoRio.V2023.Model

@@ -264,7 +264,7 @@ namespace QuavoRio.V2023.Model
 		{
 			// Starts from an empty Task that is not yet in the model; Insert must be called before
 			// it exists there.
-			obj = (Object)new Task();
+			obj = (object)new Task();
 		}
 
 		/// <summary>
@@ -276,14 +276,14 @@ namespace QuavoRio.V2023.Model
 		public TTask (IIdentifier ID) : base()
 		{
 			// The wrapper's Obj is cast to Identifier, so ID must wrap a Tekla Identifier.
-			obj = (Object)new Task((Identifier)ID.Obj);
+			obj = (object)new Task((Identifier)ID.Obj);
 		}
 
 		/// <summary>
 		/// Initializes a new instance that wraps an existing task object.
 		/// </summary>
 		/// <param name="obj"> The wrapped task object</param>
-		public TTask (Object obj) : base(obj)
+		public TTask (object obj) : base(obj)
 		{
 		}
 		#endregion

@@ -83,7 +83,7 @@ namespace QuavoRio.V2023.Model
 		/// Initializes a new instance that wraps an existing transformation plane object.
 		/// </summary>
 		/// <param name="obj"> The wrapped transformation plane object</param>
-		public TTransformationPlane (Object obj) : base(obj)
+		public TTransformationPlane (object obj) : base(obj)
 		{
 		}
 		#endregion

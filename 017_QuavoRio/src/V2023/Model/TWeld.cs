@@ -41,14 +41,14 @@ namespace QuavoRio.V2023.Model
 		/// </summary>
 		public TWeld () : base()
 		{
-			obj = (Object)new Weld();
+			obj = (object)new Weld();
 		}
 
 		/// <summary>
 		/// Initializes a new instance that wraps an existing weld object.
 		/// </summary>
 		/// <param name="obj"> The wrapped weld object</param>
-		public TWeld (Object obj) : base(obj)
+		public TWeld (object obj) : base(obj)
 		{
 		}
 		#endregion

@@ -4,8 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using TColor = ValvoNia.Cad.TColor;
-using Jalvavel.Base;
 
 namespace QuavoRio.V2024.Model
 {

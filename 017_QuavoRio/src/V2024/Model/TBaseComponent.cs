@@ -1,3 +1,4 @@
+using QuavoRio.Api;
 using QuavoRio.Api.Model;
 using System;
 

@@ -2,8 +2,6 @@ using QuavoRio.Api.Model;
 using QuavoRio.V2024.Geometry3d;
 using System;
 using System.Linq;
-using TColor = ValvoNia.Cad.TColor;
-using Jalvavel.Base;
 
 namespace QuavoRio.V2024.Model
 {

@@ -2,6 +2,7 @@ using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Solid;
 using QuavoRio.V2024.Geometry3d;
 using System;
+using TVector = QuavoRio.V2024.Geometry3d.TVector;
 
 namespace QuavoRio.V2024.Solid
 {

@@ -2,6 +2,8 @@ using System;
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;
 using QuavoRio.V2025.Geometry3d;
+using TPoint = QuavoRio.V2025.Geometry3d.TPoint;
+using TVector = QuavoRio.V2025.Geometry3d.TVector;
 
 namespace QuavoRio.V2025.Model
 {

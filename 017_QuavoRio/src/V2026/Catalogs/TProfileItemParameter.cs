@@ -4,7 +4,7 @@ using System;
 namespace QuavoRio.V2026.Catalogs
 {
     [Serializable]
-    public class TProfileItemParameter : Tekla.Api.Catalogs.TProfileItemParameter
+    public class TProfileItemParameter : Api.Catalogs.TProfileItemParameter
     {
         public override int CrossSectionNumber
         {

@@ -4,6 +4,7 @@ using QuavoRio.Api.Model;
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.V2026.Geometry3d;
 using static QuavoRio.Api.Model.TBeam;
+using TPoint = QuavoRio.V2026.Geometry3d.TPoint;
 
 namespace QuavoRio.V2026.Model
 {

@@ -12,6 +12,7 @@ using BoltHoleTypeEnum = QuavoRio.Api.Model.TBoltGroup.BoltHoleTypeEnum;
 using BoltPlainHoleTypeEnum = QuavoRio.Api.Model.TBoltGroup.BoltPlainHoleTypeEnum;
 using BoltRotateSlotsEnum = QuavoRio.Api.Model.TBoltGroup.BoltRotateSlotsEnum;
 using BoltThreadInMaterialEnum = QuavoRio.Api.Model.TBoltGroup.BoltThreadInMaterialEnum;
+using TPoint = QuavoRio.V2026.Geometry3d.TPoint;
 
 namespace QuavoRio.V2026.Model
 {

@@ -1,4 +1,3 @@
-using Melviren.Core.Base;
 using QuavoRio.Api.Model;
 using System;
 using QuavoRio.V2026.Model;

@@ -1,4 +1,3 @@
-using Melviren.Core.Base;
 using System;
 using QuavoRio.Api.Model;
 

@@ -1,4 +1,3 @@
-using Melviren.Core.Base;
 using System;
 
 namespace QuavoRio.V2026.Model

@@ -1,4 +1,3 @@
-using Melviren.Core.Base;
 using QuavoRio.Api.Model;
 using System;
 

@@ -1,4 +1,3 @@
-using Melviren.Core.Base;
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;
 using QuavoRio.V2026.Model;

@@ -1,10 +1,10 @@
 using System;
-using Melviren.Core.Base;
 using QuavoRio.Api;
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;
 using QuavoRio.V2026.Geometry3d;
 using TS = global::Tekla;
+using TVector = QuavoRio.V2026.Geometry3d.TVector;
 
 namespace QuavoRio.V2026.Model
 {

@@ -1,4 +1,3 @@
-using Melviren.Core.Base;
 using System;
 using System.Collections;
 using QuavoRio.Api.Model;

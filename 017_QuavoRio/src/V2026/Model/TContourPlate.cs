@@ -39,7 +39,7 @@ namespace QuavoRio.V2026.Model
 
         public TContourPlate()
         {
-            this.Obj = new Tek.ContourPlate();
+            this.obj = new Tek.ContourPlate();
         }
 
         public TContourPlate(object obj)

@@ -26,7 +26,7 @@ namespace QuavoRio.V2026.Model
 
         public TContourPoint()
         {
-            this.Obj = new Tek.ContourPoint();
+            this.obj = new Tek.ContourPoint();
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace QuavoRio.V2026.Model
         /// </summary>
         public TContourPoint(QuavoRio.Api.Geometry3d.IPoint P, QuavoRio.Api.Model.IChamfer C)
         {
-            this.Obj = new Tek.ContourPoint((global::Tekla.Structures.Geometry3d.Point)P.Obj, (global::Tekla.Structures.Model.Chamfer)C.Obj);
+            this.obj = new Tek.ContourPoint((global::Tekla.Structures.Geometry3d.Point)P.Obj, (global::Tekla.Structures.Model.Chamfer)C.Obj);
         }
 
         public TContourPoint(object obj)

@@ -57,7 +57,7 @@ namespace QuavoRio.V2026.Model
 
         public TControlPlane()
         {
-            this.Obj = new Tek.ControlPlane();
+            this.obj = new Tek.ControlPlane();
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace QuavoRio.V2026.Model
         /// </summary>
         public TControlPlane(QuavoRio.Api.Model.IPlane P, bool IsMagnetic)
         {
-            this.Obj = new Tek.ControlPlane((global::Tekla.Structures.Model.Plane)P.Obj, IsMagnetic);
+            this.obj = new Tek.ControlPlane((global::Tekla.Structures.Model.Plane)P.Obj, IsMagnetic);
         }
 
         public TControlPlane(object obj)

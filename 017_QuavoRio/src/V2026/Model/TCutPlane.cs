@@ -26,7 +26,7 @@ namespace QuavoRio.V2026.Model
 
         public TCutPlane()
         {
-            this.Obj = new Tek.CutPlane();
+            this.obj = new Tek.CutPlane();
         }
 
         /// <summary>

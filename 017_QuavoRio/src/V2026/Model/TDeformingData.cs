@@ -68,7 +68,7 @@ namespace QuavoRio.V2026.Model
 
         public TDeformingData()
         {
-            this.Obj = new _Tekla.DeformingData();
+            this.obj = new _Tekla.DeformingData();
         }
 
         /// <summary>

@@ -96,7 +96,7 @@ namespace QuavoRio.V2026.Model
 
         public TDetail()
         {
-            this.Obj = new Tek.Detail();
+            this.obj = new Tek.Detail();
         }
 
         public TDetail(object obj)

@@ -124,13 +124,13 @@ namespace QuavoRio.V2026.Model
 
         public TEdgeChamfer()
         {
-            this.Obj = new EdgeChamfer();
+            this.obj = new EdgeChamfer();
         }
 
         public TEdgeChamfer(QuavoRio.Api.Geometry3d.IPoint FirstEnd, QuavoRio.Api.Geometry3d.IPoint SecondEnd)
         {
             // Both ends are dereferenced at once, so either being null throws here.
-            this.Obj = new EdgeChamfer((global::Tekla.Structures.Geometry3d.Point)FirstEnd.Obj, (global::Tekla.Structures.Geometry3d.Point)SecondEnd.Obj);
+            this.obj = new EdgeChamfer((global::Tekla.Structures.Geometry3d.Point)FirstEnd.Obj, (global::Tekla.Structures.Geometry3d.Point)SecondEnd.Obj);
         }
 
         public TEdgeChamfer(object obj)

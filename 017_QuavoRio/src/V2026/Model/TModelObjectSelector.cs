@@ -32,7 +32,7 @@ namespace QuavoRio.V2026.Model
     }
 
     /// <summary>
-    /// Maps each neutral type to the release-bound wrapper type of the same short name, found by
+    /// Maps each neutral type to the release type of the same short name less its "I", found by
     /// name in the release assembly. Types that cannot be resolved are silently dropped.
     /// </summary>
     public override IModelObjectEnumerator GetAllObjectsWithType(Type[] TypeFilter)
@@ -49,19 +49,19 @@ namespace QuavoRio.V2026.Model
         while (index < TypeFilter.Length)
         {
           Type type = TypeFilter[index];
-          string str1 = "QuavoRio.V2026.Model";
+          string str1 = "Tekla.Structures";
           name = type.Name;
-          // Only types under the neutral namespace have a leading "T" stripped and a sub-namespace
+          // Only types under the neutral namespace have a leading "I" stripped and a sub-namespace
           // taken. Other types keep their plain name and no sub-namespace.
           if (type.FullName.Contains("QuavoRio"))
           {
-            if (name.Substring(0, 1) == "T")
+            if (name.Substring(0, 1) == "I")
               name = name.Substring(1, name.Length - 1);
-            // For example, QuavoRio.Api.Model.TBeam gives the name "Beam" and str2
-            // ".Api.Model". The candidate type is then built from that sub-namespace and the
-            // stripped name.
+            // For example, QuavoRio.Api.Model.IBeam gives the name "Beam" and str2
+            // "Model". The candidate type, Tekla.Structures.Model.Beam, is then built from that
+            // sub-namespace and the stripped name.
             str2 = type.FullName;
-            str2 = str2.Replace("QuavoRio", string.Empty);
+            str2 = str2.Replace("QuavoRio.Api.", string.Empty);
             str2 = str2.Replace("." + type.Name, string.Empty);
           }
           // str2 is not reset between iterations, so a type without the neutral prefix reuses the

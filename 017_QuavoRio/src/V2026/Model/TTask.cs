@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using QuavoRio.Api.Extensions;
  
 namespace QuavoRio.V2026.Model
 {

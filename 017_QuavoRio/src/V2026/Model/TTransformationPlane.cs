@@ -1,7 +1,6 @@
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;
 using System;
-using QuavoRio.Api.Extensions;
 
 namespace QuavoRio.V2026.Model
 {

@@ -8,7 +8,7 @@ namespace QuavoRio.Api.Model.Operations
 	/// pakkaa Tekla.Structures.Model.Operations.Operation
 	/// </summary>
 	[Serializable]
-	public class TOperation : IOperation
+	public partial class TOperation : IOperation
 	{
 		/// <summary>
 		/// Default implementation of IOperation

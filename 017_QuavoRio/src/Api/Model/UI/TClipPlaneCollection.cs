@@ -10,7 +10,7 @@ namespace QuavoRio.Api.Model.UI
 	/// pakkaa Tekla.Structures.Model.UI.ClipPlaneCollection
 	/// </summary>
 	[Serializable]
-	public class TClipPlaneCollection : IClipPlaneCollection
+	public partial class TClipPlaneCollection : IClipPlaneCollection
 	{
 		protected object obj;
 

@@ -11,7 +11,7 @@ namespace QuavoRio.Api.Model.UI
 	///
 	/// </summary>
 	[Serializable]
-	public class TModelObjectSelector : IModelObjectSelector
+	public partial class TModelObjectSelector : IModelObjectSelector
 	{
 		protected object obj;
 

@@ -10,7 +10,7 @@ namespace QuavoRio.Api.Model.UI
 	/// pakkaa Tekla.Structures.Model.UI.ModelViewEnumerator
 	/// </summary>
 	[Serializable]
-	public class TModelViewEnumerator : IModelViewEnumerator
+	public partial class TModelViewEnumerator : IModelViewEnumerator
 	{
 		protected object obj;
 

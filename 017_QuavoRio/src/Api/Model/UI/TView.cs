@@ -9,7 +9,7 @@ namespace QuavoRio.Api.Model.UI
 	/// pakkaa Tekla.Structures.Model.UI.View
 	/// </summary>
 	[Serializable]
-	public class TView : IView
+	public partial class TView : IView
 	{
 		/// <summary>
 		/// Declared values are 0 and 1, so a new TView has DISPLAY_VIEW_PLANE as its default

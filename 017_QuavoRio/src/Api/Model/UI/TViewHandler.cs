@@ -7,7 +7,7 @@ namespace QuavoRio.Api.Model.UI
 	/// pakkaa Tekla.Structures.Model.UI.ViewHandler
 	/// </summary>
 	[Serializable]
-	public class TViewHandler : IViewHandler
+	public partial class TViewHandler : IViewHandler
 	{
 		/// <summary>
 		/// Default implementation of IViewHandler

@@ -2,7 +2,6 @@ using dNPart = QuavoRio.Api.Model.IPart;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using System.Collections.Generic;
-using QuavoRio.Common;
 
 namespace QuavoRio.ExportCAM3D.Export.BaseData
 {
@@ -31,7 +30,7 @@ namespace QuavoRio.ExportCAM3D.Export.BaseData
             // An empty or null finish leaves Cam3dPainting null.
             if (!string.IsNullOrEmpty(iPart.Finish))
             {
-                if (ExportCAM3D.Application.Settings.UserOptions.PartFinishType == Interface.EnumApplicationSettings.PartFinishType.Painting)
+                if (ExportCAM3D.Application.Settings.UserOptions.PartFinishType == PartFinishType.Painting)
                 {
                     cam3dPainting = cam3D.BaseData.Paintings.FindByName(iPart.Finish);
 

@@ -5,8 +5,6 @@ namespace QuavoRio.ExportCAM3D.Export.BaseData
     using System.Collections.Generic;
     using ValvoNia.Base;
     using ValvoNia.Cad.Cam3D;
-    using ValvoNia.Cad.TeklaStructures.Cam3d;
-    using ValvoNia.Cad.TeklaStructures.Cam3d.Object;
     using QuavoRio.ExportCAM3D.Export.ProjectStructure;
 
     /// <summary>
@@ -243,7 +241,7 @@ namespace QuavoRio.ExportCAM3D.Export.BaseData
                             // entry for the same part.
                             if (cam3dprofileC != null && profileItem.ProfileItemSubType == Api.Catalogs.TProfileItem.ProfileItemSubTypeEnum.PROFILE_CC_NOT_SYMMETRICAL && Math.Abs(cam3dprofileC.B) < 0.000001)
                             {
-                                if (this.ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == true)
+                                if (this.ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == 1)
                                 {
                                     this.ExportCAM3D.ErrorParts[part] = profileGuid;
                                 }

@@ -27,7 +27,7 @@ namespace QuavoRio.ExportCAM3D.Export.BaseData
         {
             if (!string.IsNullOrEmpty(iPart.Finish))
             {
-                if (ExportCAM3D.Application.Settings.UserOptions.PartFinishType == Interface.EnumApplicationSettings.PartFinishType.Treatment)
+                if (ExportCAM3D.Application.Settings.UserOptions.PartFinishType == PartFinishType.Treatment)
                 {
                     // Reuse by name keeps one treatment entry per distinct finish string.
                     cam3dTreatment = cam3D.BaseData.Treatments.FindByName(iPart.Finish);

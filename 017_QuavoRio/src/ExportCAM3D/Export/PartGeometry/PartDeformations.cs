@@ -4,6 +4,7 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using QuavoRio.Api;
 using QuavoRio.Api.Model;
 using System;
+using ValvoNia.Cad.Cam3D;
 
 namespace QuavoRio.ExportCAM3D.Export.PartGeometry
 {

@@ -212,7 +212,8 @@ namespace QuavoRio.ExportCAM3D.Export.PartGeometry
                     // Placement of a secondary part relative to its main part: invert the main
                     // part matrix, then multiply by the part-to-world matrix. This maps part
                     // coordinates into the main part's frame.
-                    resultMatrix = Matrix.Inverse(WCSToPartCoordinatesSystem) * PartToWCS;
+                    WCSToPartCoordinatesSystem.Inverse(out Matrix partCoordinatesSystemToWCS);
+                    resultMatrix = partCoordinatesSystemToWCS * PartToWCS;
                 }
             }
 

@@ -5,7 +5,6 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using QuavoRio.Api.Model;
-using QuavoRio.ExportCAM3D.Settings;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,6 +12,7 @@ using System.Diagnostics;
 using System.Linq;
 using Cam3DLotting = ValvoNia.Cad.Cam3D.Lotting;
 using Cam3DProjectStructure = ValvoNia.Cad.Cam3D.ProjectStructure;
+using Math = System.Math;
 
 namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
 {

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.CompanyData;
 using ValvoNia.Cad.Cam3D.PartData;
@@ -16,6 +17,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using Encoding = ValvoNia.Base.Tools.Encoding;
+using PartDeformations = QuavoRio.ExportCAM3D.Export.PartGeometry.PartDeformations;
 
 namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
 {
@@ -238,7 +240,7 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
             {
                 // The name check exits early: the part is not added to the Cam3D project and no
                 // dimensions are read.
-                if (ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == true)
+                if (ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == 1)
                 {
                     ExportCAM3D.ErrorParts[iPart] = Guid;
                 }
@@ -282,7 +284,7 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
 
             if (profile.Cam3DProfile == null)
             {
-                if (ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == true)
+                if (ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == 1)
                 {
                     ExportCAM3D.ErrorParts[iPart] = Guid;
                 }
@@ -469,7 +471,7 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                             neutralFiberPoints[i + 1].Clone() as Point2D);
 
                         intersection = null;
-                        if (Line2D.Intersection(lineCurrent, lineNeutral, out intersection) == LineIntersectionType.Intercept)
+                        if (Line2D.Intersection(lineCurrent, lineNeutral, out intersection) == LineIntersectionType.UniquePoint)
                         {
                             // Only valid points are considered
                             if (intersection != null && !double.IsNaN(distance))
@@ -1002,7 +1004,7 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                 partCam3d.AddError(new PartError(PartErrorSourceType.Profile, PartErrorType.NoDimensions));
                 errors.Add("length");
 
-                if (ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == true)
+                if (ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == 1)
                 {
                     ExportCAM3D.ErrorParts[iPart] = Guid;
                 }
@@ -1013,7 +1015,7 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                 partCam3d.AddError(new PartError(PartErrorSourceType.Profile, PartErrorType.NoDimensions));
                 errors.Add("width");
 
-                if (ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == true)
+                if (ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == 1)
                 {
                     ExportCAM3D.ErrorParts[iPart] = Guid;
                 }
@@ -1149,7 +1151,7 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
 
                 partCam3d.AddError(new PartError(PartErrorSourceType.Part, PartErrorType.UnknownElementType));
 
-                if (ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == true)
+                if (ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == 1)
                 {
                     ExportCAM3D.ErrorParts[iPart] = Guid;
                 }
@@ -1543,7 +1545,7 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                     // Where two neighbouring offset lines are parallel or do not meet, no corner
                     // point is added and the result is shorter than the input; callers check the
                     // count against foldingAngles for this reason.
-                    if (Line2D.Intersection(line1, line2, out intersection) == LineIntersectionType.Intercept)
+                    if (Line2D.Intersection(line1, line2, out intersection) == LineIntersectionType.UniquePoint)
                     {
                         if (intersection != null)
                         {

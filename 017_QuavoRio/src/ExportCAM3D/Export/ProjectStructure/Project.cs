@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam3D.BaseData;
@@ -70,7 +71,7 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
             if (this.projectInfo == null) { throw new ExportCAM3DException("ErrGettingProject"); }
             
             project = new ValvoNia.Cad.Cam3D.ProjectStructure.Project();
-            project.Origin = ProjectOrigin.TEKLA;
+            project.Origin = ProjectOrigin.TeklaStructures;
             // ProjectNumber, Name, StartDate, EndDate and Address are trimmed with no null check,
             // so a null value there throws NullReferenceException.
             project.Name = projectInfo.ProjectNumber.Trim();            
@@ -101,7 +102,7 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
             }
             //Addresses
             //IF CAM3D format manages addresses we should add them on the project or on the constructionsite
-            if (ExportCAM3D.Application.Settings.UserOptions.FileExportType != FileExportType.CAMXML)
+            if (ExportCAM3D.Application.Settings.UserOptions.FileExportType != (int)FileExportType.CAMXML)
             {
                 //Export the your project address only if it has been defined
                 if (!string.IsNullOrEmpty(projectInfo.Address.Trim()) && ExportCAM3D.Cam3D.BaseData.Addresses != null && ExportCAM3D.Cam3D.BaseData.Addresses.Count>0)
@@ -163,7 +164,7 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                     {
                         // PlmEntity.Value throws InvalidOperationException for a mapping whose
                         // entity has no value.
-                        List<UserPropertyMapping> bradavanAtts = ExportCAM3D.Application.Settings.UserOptions.UserAttributesProperties.Where(att => att.PlmEntity.Value == ValvoNia.Cad.Cam3D.Enums.PlmEntity.Project)?.ToList();
+                        List<UserPropertyMapping> bradavanAtts = ExportCAM3D.Application.Settings.UserOptions.UserAttributesProperties.Where(att => att.PlmEntity.Value == PlmEntity.Project)?.ToList();
                         if (bradavanAtts != null && bradavanAtts.Count > 0) 
                         {
                             foreach (var att in bradavanAtts)
@@ -180,25 +181,25 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                                         // message.
                                         switch (att.PlmProperty.Value)
                                         {
-                                            case Core.Cad.Cam3D.Enums.PlmProperty.Description:
+                                            case PlmProperty.Description:
                                                 project.Description = Encoding.ToUnicode(udaValue);
                                                 break;
-                                            case Core.Cad.Cam3D.Enums.PlmProperty.Comment1:
+                                            case PlmProperty.Comment1:
                                                 project.Comment1 = Encoding.ToUnicode(udaValue);
                                                 break;
-                                            case Core.Cad.Cam3D.Enums.PlmProperty.Comment2:
+                                            case PlmProperty.Comment2:
                                                 project.Comment2 = Encoding.ToUnicode(udaValue);
                                                 break;
-                                            case Core.Cad.Cam3D.Enums.PlmProperty.Comment3:
+                                            case PlmProperty.Comment3:
                                                 project.Comment3 = Encoding.ToUnicode(udaValue);
                                                 break;
-                                            case Core.Cad.Cam3D.Enums.PlmProperty.Client:
+                                            case PlmProperty.Client:
                                                 customer = Encoding.ToUnicode(udaValue);
                                                 break;
-                                            case Core.Cad.Cam3D.Enums.PlmProperty.Designer:
+                                            case PlmProperty.Designer:
                                                 designer = Encoding.ToUnicode(udaValue);
                                                 break;
-                                            case Core.Cad.Cam3D.Enums.PlmProperty.Object:
+                                            case PlmProperty.Object:
                                                 project.Obj = Encoding.ToUnicode(udaValue);
                                                 break;
                                         }
@@ -225,7 +226,7 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                     if (ExportCAM3D.Application.Settings.UserOptions.UserAttributesProperties != null &&
                         ExportCAM3D.Application.Settings.UserOptions.UserAttributesProperties.Count > 0)
                     {
-                        List<UserPropertyMapping> bradavanAtts = ExportCAM3D.Application.Settings.UserOptions.UserAttributesProperties.Where(att => att.PlmEntity.Value == ValvoNia.Cad.Cam3D.Enums.PlmEntity.Contract)?.ToList();
+                        List<UserPropertyMapping> bradavanAtts = ExportCAM3D.Application.Settings.UserOptions.UserAttributesProperties.Where(att => att.PlmEntity.Value == PlmEntity.Contract)?.ToList();
                         if (bradavanAtts != null && bradavanAtts.Count > 0)
                         {
                             foreach (var att in bradavanAtts)
@@ -241,10 +242,10 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                                     {
                                         switch (att.PlmProperty.Value)
                                         {
-                                            case Core.Cad.Cam3D.Enums.PlmProperty.Description:
+                                            case PlmProperty.Description:
                                                 project.Description = Encoding.ToUnicode(udaValue);
                                                 break;
-                                            case Core.Cad.Cam3D.Enums.PlmProperty.Name:
+                                            case PlmProperty.Name:
                                                 this.contractName = Encoding.ToUnicode(udaValue);
                                                 break;
                                             default: break;

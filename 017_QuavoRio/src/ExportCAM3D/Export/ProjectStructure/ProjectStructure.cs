@@ -11,6 +11,7 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
     using ValvoNia.Cad.Cam3D.ProjectStructure;
     using QuavoRio.Api.Model;
     using QuavoRio.ExportCAM3D.Export.Toolings;
+    using Directory = System.IO.Directory;
     
     /// <summary>
     /// ProjectStructure

@@ -3,7 +3,6 @@ using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Topology;
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;
 using QuavoRio.Api.Model.Welding;
@@ -193,7 +192,7 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
                                         var weldLineProperties = GetWeldLinesProperties(weld, assemblyWelding);
                                         assemblyWelding.AboveLine = weldLineProperties.Item1;
                                         assemblyWelding.BelowLine = weldLineProperties.Item2;
-                                        assemblyWelding.Shape = weld.IntermittentType;
+                                        assemblyWelding.Shape = (AssemblyWeldShape)weld.IntermittentType;
 
                                         var shapeLines = GetWeldShapeLines(weld, assemblyWelding);
                                         assemblyWelding.ShapeAboveLine = shapeLines.Item1;
@@ -273,11 +272,11 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
             AssemblyWeldLine weldLineAbove = new AssemblyWeldLine(assemblyWeld)
             {
                 Prefix = weld.PrefixAboveLine,
-                Type = weld.TypeAbove,
+                Type = (AssemblyWeldType)weld.TypeAbove,
                 Size = weld.SizeAbove,
                 Angle = weld.AngleAbove,
-                Contour = weld.ContourAbove,
-                Finish = weld.FinishAbove,
+                Contour = (AssemblyWeldContour)weld.ContourAbove,
+                Finish = (AssemblyWeldFinish)weld.FinishAbove,
                 Root = weld.RootFaceAbove,
                 EffectiveThroat = weld.EffectiveThroatAbove,
                 Opening = weld.RootOpeningAbove
@@ -286,11 +285,11 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
             AssemblyWeldLine weldLineBelow = new AssemblyWeldLine(assemblyWeld)
             {
                 Prefix = weld.PrefixBelowLine,
-                Type = weld.TypeBelow,
+                Type = (AssemblyWeldType)weld.TypeBelow,
                 Size = weld.SizeBelow,
                 Angle = weld.AngleBelow,
-                Contour = weld.ContourBelow,
-                Finish = weld.FinishBelow,
+                Contour = (AssemblyWeldContour)weld.ContourBelow,
+                Finish = (AssemblyWeldFinish)weld.FinishBelow,
                 Root = weld.RootFaceBelow,
                 EffectiveThroat = weld.EffectiveThroatBelow,
                 Opening = weld.RootOpeningBelow
@@ -371,17 +370,17 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
             switch (value)
             {
                 case TBaseWeld.WeldProcessTypeEnum.WELD_PROCESS_SMAW:
-                    return AssemblyWeldProcess.Smaw;
+                    return AssemblyWeldProcess.SMAW;
                 case TBaseWeld.WeldProcessTypeEnum.WELD_PROCESS_SAW:
-                    return AssemblyWeldProcess.Saw;
+                    return AssemblyWeldProcess.SAW;
                 case TBaseWeld.WeldProcessTypeEnum.WELD_PROCESS_GMAW:
-                    return AssemblyWeldProcess.Gmaw;
+                    return AssemblyWeldProcess.GMAW;
                 case TBaseWeld.WeldProcessTypeEnum.WELD_PROCESS_FCAW:
-                    return AssemblyWeldProcess.Fcaw;
+                    return AssemblyWeldProcess.FCAW;
                 case TBaseWeld.WeldProcessTypeEnum.WELD_PROCESS_ESW:
-                    return AssemblyWeldProcess.Esw;
+                    return AssemblyWeldProcess.ESW;
                 case TBaseWeld.WeldProcessTypeEnum.WELD_PROCESS_EGW:
-                    return AssemblyWeldProcess.Egw;
+                    return AssemblyWeldProcess.EGW;
                 default:
                     return AssemblyWeldProcess.Unknown;
             }

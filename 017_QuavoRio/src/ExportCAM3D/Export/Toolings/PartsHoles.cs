@@ -10,21 +10,19 @@ using System.Windows.Input;
 using Newtonsoft.Json;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Extensions;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Exceptions;
 using ValvoNia.Cad.Extensions;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Solid;
 using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;
 using QuavoRio.Api.Catalogs;
 using QuavoRio.ExportCAM3D.Export.ProjectStructure;
 using Part = ValvoNia.Cad.Cam3D.ProjectStructure.Part;
 using ExportPart = QuavoRio.ExportCAM3D.Export.ProjectStructure.Part;
+using Assembly = ValvoNia.Cad.Cam3D.ProjectStructure.Assembly;
 
 namespace QuavoRio.ExportCAM3D.Export.Toolings
 {
@@ -86,7 +84,7 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
                             // A bolt group that cannot be instantiated is recorded as an error
                             // only when DSTV parts are exported. In every case the group is
                             // skipped.
-                            if (ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == true)
+                            if (ExportCAM3D.Application.Settings.UserOptions.ExportDSTVParts == 1)
                             {
                                 ExportCAM3D.ErrorParts[part.IPart] = error;
                             }
@@ -202,7 +200,7 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
                                     // this part and face.
                                     hole.RefPoints = new PartHoleRefPoints(hole, planeBolt,hole.RefPoints.Reference, refPoint, 0);
                                     hole.Diameter = 0;
-                                    hole.Process = PartHoleProcess.Marking;
+                                    hole.Process = PartHoleProcess.MARKING;
                                     hole.RefPoints.Reference = GetHoleReference(boltParts[0], planeBolt);
                                     hole.Origin = ToolingOrigin.Center;
 
@@ -1548,15 +1546,14 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
                         if ( boltProductClass != string.Empty) product.ProductClass = boltProductClass;
                         product.Name = name;
                         product.TreatmentId = part.TreatmentId;
-                        // A missing product family is created with the product class as Id and the
-                        // bolt standard as Name.
-                        ProductFamily productFamily = cam3D.BaseData.ProductFamilies.Find(product.ProductClass, b.BoltStandard, b.BoltStandard);
+                        // A missing product family is created with the bolt standard as Name (this
+                        // version's ProductFamily numbers its own Id and holds no description; the
+                        // bolt group gives no grade).
+                        ProductFamily productFamily = cam3D.BaseData.ProductFamilies.FindByName(b.BoltStandard);
                         if (productFamily == null)
                         {
                             productFamily = new ProductFamily();
-                            productFamily.Id = product.ProductClass;
                             productFamily.Name = b.BoltStandard;
-                            productFamily.Description = b.BoltGrade;
 
                             cam3D.BaseData.ProductFamilies.Add(productFamily);
                         }

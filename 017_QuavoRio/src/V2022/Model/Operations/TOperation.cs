@@ -65,7 +65,7 @@ namespace QuavoRio.V2022.Model.Operations
 		public override IModelObject CopyObject(IModelObject Object, IVector CopyVector)
 		{
 			// The copy is wrapped as a plain TModelObject, so its concrete wrapper type is lost.
-			return new TModelObject(Tekla.Structures.Model.Operations.Operation.CopyObject((Tekla.Structures.Model.ModelObject)Object.Obj, (Tekla.Structures.Geometry3d.Vector)CopyVector.Obj));
+			return new QuavoRio.V2022.Model.TModelObject(Tekla.Structures.Model.Operations.Operation.CopyObject((Tekla.Structures.Model.ModelObject)Object.Obj, (Tekla.Structures.Geometry3d.Vector)CopyVector.Obj));
 		}
 		#endregion Public methods
 	}

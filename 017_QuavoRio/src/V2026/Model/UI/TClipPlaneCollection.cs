@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using QuavoRio.Api.Model.UI;
-using QuavoRio.Api.Extensions;
  
 namespace QuavoRio.V2026.Model.UI
 {

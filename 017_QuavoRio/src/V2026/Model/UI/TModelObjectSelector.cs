@@ -2,7 +2,6 @@ using System.Collections;
 using QuavoRio.Api.Model;
 using QuavoRio.Api.Model.UI;
 using System;
-using QuavoRio.Api.Extensions;
 
 namespace QuavoRio.V2026.Model.UI
 {

@@ -1,6 +1,5 @@
 using System;
 using QuavoRio.Api.Model.UI;
-using QuavoRio.Api.Extensions;
  
 namespace QuavoRio.V2026.Model.UI
 {

@@ -2,7 +2,6 @@ using QuavoRio.Api.Geometry3d;
 using QuavoRio.Api.Model;
 using QuavoRio.Api.Model.UI;
 using System;
-using QuavoRio.Api.Extensions;
 
 namespace QuavoRio.V2026.Model.UI
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using QuavoRio.Api.Model;
 using QuavoRio.Api.Model.Welding;
-using QuavoRio.Api.Extensions;
  
 namespace QuavoRio.V2026.Model.Welding
 {

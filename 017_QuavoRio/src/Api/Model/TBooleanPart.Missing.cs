@@ -1,0 +1,15 @@
+using System.Collections;
+using System;
+
+namespace QuavoRio.Api.Model
+{
+    /// <summary>
+    /// Written piece: the members of the interface that this wrapper base declared for the
+    /// versions to override. The base holds no native object of its own, so what needs one is
+    /// not supported here.
+    /// </summary>
+    public partial class TBooleanPart
+    {
+        public virtual bool SetOperativePart(IPart Part) => throw new NotSupportedException("TBooleanPart.SetOperativePart: the version's wrapper does this");
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections;
+using System;
+
+namespace QuavoRio.Api.Model
+{
+    /// <summary>
+    /// Written piece: the members of the interface that this wrapper base declared for the
+    /// versions to override. The base holds no native object of its own, so what needs one is
+    /// not supported here.
+    /// </summary>
+    public partial class TPhase
+    {
+        public virtual bool Delete() => throw new NotSupportedException("TPhase.Delete: the version's wrapper does this");
+        public virtual bool Insert() => throw new NotSupportedException("TPhase.Insert: the version's wrapper does this");
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections;
+using System;
+
+namespace QuavoRio.Api.Model
+{
+    /// <summary>
+    /// Written piece: the members of the interface that this wrapper base declared for the
+    /// versions to override. The base holds no native object of its own, so what needs one is
+    /// not supported here.
+    /// </summary>
+    public partial class TPolyBeam
+    {
+        public virtual bool AddContourPoint(IContourPoint ContourPoint) => throw new NotSupportedException("TPolyBeam.AddContourPoint: the version's wrapper does this");
+        public virtual TPolyBeam.PolyBeamTypeEnum Type => throw new NotSupportedException("TPolyBeam.Type: the version's wrapper does this");
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the Tekla Structures open API (no registry serves it): only what QuavoRio calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Tekla.Structures.Model;
+
+namespace Tekla.Structures.Filtering
+{
+
+    [Serializable]
+    public class DateTimeConstantFilterExpression : ConstantFilterExpression
+    {
+        public DateTimeConstantFilterExpression(DateTime Value) { this.Value = Value; }
+        public DateTimeConstantFilterExpression(DateTime Value, IFormatProvider Provider) { this.Value = Value; }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the Tekla Structures open API (no registry serves it): only what QuavoRio calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Tekla.Structures;
+using Tekla.Structures.Geometry3d;
+
+namespace Tekla.Structures.Model
+{
+
+    public enum ConnectionStatusEnum { STATUS_UNKNOWN, STATUS_OK, STATUS_WARNING, STATUS_ERROR }
+}

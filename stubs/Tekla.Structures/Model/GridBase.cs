@@ -1,0 +1,17 @@
+// Stand-in for the Tekla Structures open API (no registry serves it): only what QuavoRio calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Tekla.Structures;
+using Tekla.Structures.Geometry3d;
+
+namespace Tekla.Structures.Model
+{
+
+    [Serializable]
+    public abstract class GridBase : ModelObject
+    {
+        public string Name { get; set; } = string.Empty;
+        public bool IsMagnetic { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for the Tekla Structures open API (no registry serves it): only what QuavoRio calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Tekla.Structures;
+using Tekla.Structures.Geometry3d;
+
+namespace Tekla.Structures.Model
+{
+
+    [Serializable]
+    public abstract class GridSurface : ModelObject
+    {
+        public GridBase Parent { get; set; }
+    }
+}
