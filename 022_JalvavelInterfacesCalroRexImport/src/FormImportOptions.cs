@@ -15,7 +15,7 @@ namespace Jalvavel.Interfaces.CalroRex.Import
         internal BindingSource bsOptions;
         internal UnitPicker upImportUnit;
         internal ButtonX btnStepOptions;
-        private Controls.Data.NotchTransformOptionsControl notchTransformOptionsControl1;
+        private ElnoRa.Data.NotchTransformOptionsControl notchTransformOptionsControl1;
 
         public FormImportOptions()
         {
@@ -58,7 +58,7 @@ namespace Jalvavel.Interfaces.CalroRex.Import
             this.upImportUnit.Name = "upImportUnit";
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
             this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Millimetre;
+            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
             this.upImportUnit.SP_UniteObject = 0;
             this.upImportUnit.TabIndex = 0;
             //
@@ -87,7 +87,7 @@ namespace Jalvavel.Interfaces.CalroRex.Import
             //
             //notchTransformOptionsControl1
             //
-            this.notchTransformOptionsControl1 = new Controls.Data.NotchTransformOptionsControl();
+            this.notchTransformOptionsControl1 = new ElnoRa.Data.NotchTransformOptionsControl();
             this.notchTransformOptionsControl1.Location = new System.Drawing.Point(12, 38);
             this.notchTransformOptionsControl1.Name = "notchTransformOptionsControl1";
             this.notchTransformOptionsControl1.Size = new System.Drawing.Size(326, 221);

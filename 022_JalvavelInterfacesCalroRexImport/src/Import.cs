@@ -178,7 +178,7 @@ namespace Jalvavel.Interfaces.CalroRex.Import
                         if (iniSection != null)
                         {
                             IniFile xmlOptions = iniSection.ExtractInNewFile("EtapeImportInter");
-                            XmlDocument xmlDocument = XmlHelper.GetXmlDocument();
+                            XmlDocument xmlDocument = XmlHelper.GetXmlDocument(null);
                             IniXmlManager.SaveIn(xmlOptions, xmlDocument);
                             options.StepOptions = xmlDocument;
                         }

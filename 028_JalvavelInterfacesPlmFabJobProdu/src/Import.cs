@@ -136,7 +136,7 @@ namespace Jalvavel.Interfaces.Plm.FabJobProduction.Ein
         public void Run(string[] files, ILinkImportParameters parameters)
 		{
 			// The licence is checked once per call, before any file is opened.
-			if (!CheckLicense()) throw new VelviLor.ProtectException(null);
+			if (!CheckLicense()) throw new VelviLor.ProtectException((string)null);
 
 			foreach (string currentFile in files)
 			{

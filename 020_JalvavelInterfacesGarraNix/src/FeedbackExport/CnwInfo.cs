@@ -1,17 +1,11 @@
-using Lib_Cam.Utils;
-using STD_T;
 using System;
 using System.Diagnostics;
 using NormeLin.Plm;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Ws;
-using NormeLin.Base.Enum;
-using NormeLin.ConnectionFlavor;
 using ValvoNia.Base;
-using ValvoNia.Base.Classes;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
-using ValvoNia.Cad.Cam.Enums;
 
 namespace Jalvavel.Interfaces.GarraNix.FeedbackExport
 {

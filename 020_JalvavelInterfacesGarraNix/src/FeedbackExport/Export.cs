@@ -5,8 +5,6 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.ObjectListView;
-using Jalvavel.Interfaces.GarraNix.ImportData;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
@@ -18,11 +16,8 @@ using NormeLin.Base;
 using NormeLin.Base.Link;
 using NormeLin.Plm;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
-using NormeLin.Plm.Feedback.FeedbackFbkCslListener;
-using NormeLin.Plm.Feedback.FeedbackFbkStr;
 using System.IO;
 using System.Windows.Forms.VisualStyles;
-using NormeLin.Plm.Link;
 
 namespace Jalvavel.Interfaces.GarraNix.FeedbackExport
 {

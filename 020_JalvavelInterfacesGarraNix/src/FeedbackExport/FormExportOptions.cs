@@ -164,7 +164,7 @@ namespace Jalvavel.Interfaces.GarraNix.FeedbackExport
             // 
             // upImportUnit
             // 
-            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("NumericUnit", this.bsOptions, "Unit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_UniteObject", this.bsOptions, "Unit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // FormExportOptions
             // 

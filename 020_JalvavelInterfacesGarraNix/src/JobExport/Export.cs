@@ -3,7 +3,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Log;
 using ValvoNia.Base.Tools;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Nesting;
@@ -21,7 +20,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using ValvoNia.Base.Tasks.Notification;
 
 namespace Jalvavel.Interfaces.GarraNix.JobExport
 {

@@ -90,9 +90,9 @@ namespace Jalvavel.Interfaces.GarraNix.JobExport
 			this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
 			this.upImportUnit.Name = "upImportUnit";
 			this.upImportUnit.Size = new System.Drawing.Size(250, 20);
-			this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Longueur;
-			this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.US_in;
-			this.upImportUnit.SP_UniteObject = ValvoNia.Base.Enums.Unite.US_in;
+			this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Distance;
+			this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Imperial;
+			this.upImportUnit.SP_UniteObject = (int)ValvoNia.Base.Enums.Unite.Imperial;
 			this.upImportUnit.TabIndex = 4;
 			this.upImportUnit.Visible = false;
 			// 

@@ -1,6 +1,5 @@
 using System;
 using ValvoNia.Base;
-using ValvoNia.Base.Connection;
 
 namespace Jalvavel.Interfaces.Velrevia.Base
 {

@@ -76,7 +76,7 @@ namespace Jalvavel.Interfaces.Velrevia.Base
                 {
                     if (passwordEncrypted != null)
                     {
-                        passwordDecrypted = passwordEncrypted.DecryptAndUncompress();
+                        passwordDecrypted = Tools.DecryptAndUncompress(passwordEncrypted);
                     }
                 }
 
@@ -87,7 +87,7 @@ namespace Jalvavel.Interfaces.Velrevia.Base
             {
                 passwordDecrypted = value;
                 // Both fields are kept in step, so reading either form returns the same password.
-                passwordEncrypted = value.EncryptAndCompress();
+                passwordEncrypted = Tools.EncryptAndCompress(value);
             }
         }
 
@@ -101,7 +101,7 @@ namespace Jalvavel.Interfaces.Velrevia.Base
                 passwordEncrypted = value;
                 // Deserialization goes through this setter, so the plain password is available
                 // right after loading.
-                passwordDecrypted = value.DecryptAndUncompress();
+                passwordDecrypted = Tools.DecryptAndUncompress(value);
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;
-using ValvoNia.Base.Model;
 using NormeLin;
 using ValvoNia.Base.Extensions;
 
@@ -126,7 +125,7 @@ namespace Jalvavel.Interfaces.Velrevia.Base
             {
                 // A blank or whitespace-only table name or site counts as missing.
                 if (this.WsId <= 0 || (string.IsNullOrWhiteSpace(this.TableName) || string.IsNullOrWhiteSpace(this.Site)))
-                    return Traduction.TradWord(NormeLin.RowErrorMsg.NullOrEmpty.GetDescription());
+                    return Traduction.TradWord(NormeLin.RowErrorMsg.Mandatory.GetDescription());
 
                 return null;
             }
@@ -142,7 +141,7 @@ namespace Jalvavel.Interfaces.Velrevia.Base
                 if (((columnName == "WsId") && this.WsId < 0)
                     || ((columnName == "TableName") && String.IsNullOrWhiteSpace(this.TableName))
                     || ((columnName == "Site") && String.IsNullOrWhiteSpace(this.Site)))
-                    return Traduction.TradWord(NormeLin.RowErrorMsg.NullOrEmpty.GetDescription());
+                    return Traduction.TradWord(NormeLin.RowErrorMsg.Mandatory.GetDescription());
 
                 return null;
             }

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;
-using ValvoNia.Base.Model;
 using NormeLin;
 
 namespace Jalvavel.Interfaces.Velrevia.Base

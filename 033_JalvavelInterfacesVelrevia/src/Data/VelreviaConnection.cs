@@ -58,9 +58,9 @@ namespace Jalvavel.Interfaces.Velrevia.Data
 		{
 			// Logs the command text and each parameter, with the name padded to 11 characters,
 			// before the adapter is built.
-			Log.WriteLog(LogEventType.DbAccess, $"{Traduction.bg(18536)}{dc.CommandText}");
+			Log.WriteLog(LogEventType.DbCommand, $"{Traduction.bg(18536)}{dc.CommandText}");
 			foreach (DbParameter p in dc.Parameters)
-				Log.WriteLog(LogEventType.DbAccess, $"{Traduction.bg(17890)}{p.ParameterName.PadRight(11)}{Traduction.bg(17919)}{p.Value}{Traduction.bg(17688)}");
+				Log.WriteLog(LogEventType.DbCommand, $"{Traduction.bg(17890)}{p.ParameterName.PadRight(11)}{Traduction.bg(17919)}{p.Value}{Traduction.bg(17688)}");
 
 			return GetSPTableEtDataAdapter(dc, ref dt, true, false);
 		}
@@ -83,7 +83,7 @@ namespace Jalvavel.Interfaces.Velrevia.Data
 				cntString = cnb.ToString();
 				cnb.Remove(Traduction.bg(17631));
 
-				Log.WriteLog(LogEventType.DbAccess, $"{Traduction.bg(17627)}{cnb}");
+				Log.WriteLog(LogEventType.DbCommand, $"{Traduction.bg(17627)}{cnb}");
 			}
 
 			return cntString;
@@ -124,9 +124,9 @@ namespace Jalvavel.Interfaces.Velrevia.Data
 		{
 			((OdbcCommand)dc).SwapParams();
 
-			Log.WriteLog(LogEventType.DbAccess, Traduction.bg(17563) + dc.CommandText);
+			Log.WriteLog(LogEventType.DbCommand, Traduction.bg(17563) + dc.CommandText);
 			foreach (DbParameter p in dc.Parameters)
-				Log.WriteLog(LogEventType.DbAccess, Traduction.bg(17510) + p.ParameterName.PadRight(11) + Traduction.bg(17507) + p.Value + Traduction.bg(17535));
+				Log.WriteLog(LogEventType.DbCommand, Traduction.bg(17510) + p.ParameterName.PadRight(11) + Traduction.bg(17507) + p.Value + Traduction.bg(17535));
 
 			return base.GetReader(dc);
 		}

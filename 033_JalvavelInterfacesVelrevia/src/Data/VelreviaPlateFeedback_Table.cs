@@ -1,6 +1,5 @@
 using System.Data.Odbc;
 using ValvoNia.Base;
-using NormeLin.SPForm;
 using Jalvavel.Interfaces.Velrevia.Base;
 using Jalvavel.Processes.Base;
 

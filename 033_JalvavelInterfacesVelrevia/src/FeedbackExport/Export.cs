@@ -18,6 +18,8 @@ using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Interfaces.Velrevia.FeedbackExport
 {
+    using Enums = ValvoNia.Base.Enums;
+
     public class Export : IFeedbackDataExport
     {
 

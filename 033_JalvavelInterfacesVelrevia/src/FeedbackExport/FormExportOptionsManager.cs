@@ -1,19 +1,15 @@
 using DevComponents.DotNetBar;
 using ElnoRa;
 using ValvoNia.Base;
-using ValvoNia.Base.Commons;
-using NormeLin.SPForm;
 using Jalvavel.Forms.Data;
 using Jalvavel.Interfaces.Velrevia.Base;
-using Jalvavel.Processes.Base.Options;
-using Jalvavel.Processes.Base.Options.FormExportOption;
 using System;
+using Core = ValvoNia;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using ElnoRa.Data;
 using NormeLin.Plm.Ws;
-using ValvoNia.UI.Helpers;
 
 namespace Jalvavel.Interfaces.Velrevia.FeedbackExport
 {

@@ -1,4 +1,5 @@
 using System;
+using Core = ValvoNia;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -9,8 +10,6 @@ using VelviLor;
 using Jalvavel.Interfaces.Velrevia.Base;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Api.Parameters;
-using Jalvavel.Processes.Base.Parameters;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
@@ -168,14 +167,14 @@ namespace Jalvavel.Interfaces.Velrevia.StockExport
                         exportFileName = Path.Combine(exportFolderPath, idFabjob + ".csv");
                         // Code page 1252 is used, not UTF-8, so characters outside that code page
                         // are not written as typed.
-                        sw = new StreamWriter(exportFileName, false, Encoding.GetEncoding(1252));
+                        sw = new StreamWriter(exportFileName, false, System.Text.Encoding.GetEncoding(1252));
                         Log.WriteLog(Core.Base.Enums.LogEventType.Debug, "File generated into  " + exportFileName);
                     }
                     // Missing or unconvertible dimensions become 0 before the conversion to feet.
                     // The columns are written in the order T_C, T_W, T_L.
-                    topT = (rw["T_C"].ToDouble(0)).ToFeetString();
-                    topB = (rw["T_W"].ToDouble(0)).ToFeetString();
-                    topL = (rw["T_L"].ToDouble(0)).ToFeetString();
+                    topT = (rw["T_C"].ToDouble(0)).SetPiedPouce();
+                    topB = (rw["T_W"].ToDouble(0)).SetPiedPouce();
+                    topL = (rw["T_L"].ToDouble(0)).SetPiedPouce();
                     fjId = idFabjob;
 
                     // Column order in each line: REQID, ACTION, ORDERID, JOB, the three

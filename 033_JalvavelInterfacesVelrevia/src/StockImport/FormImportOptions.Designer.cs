@@ -12,7 +12,7 @@ namespace Jalvavel.Interfaces.Velrevia.StockImport
         private DevComponents.DotNetBar.TabItem tiOptions;
         internal DevComponents.DotNetBar.PanelEx pnlOptions;
         internal DevComponents.DotNetBar.LabelX lblSite;
-        internal Controls.SPTextBox tbSite;
+        internal ElnoRa.SPTextBox tbSite;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -42,7 +42,7 @@ namespace Jalvavel.Interfaces.Velrevia.StockImport
             this.tiOptions = new DevComponents.DotNetBar.TabItem(this.components);
             this.pnlOptions = new DevComponents.DotNetBar.PanelEx();
             this.lblSite = new DevComponents.DotNetBar.LabelX();
-            this.tbSite = new Controls.SPTextBox();
+            this.tbSite = new ElnoRa.SPTextBox();
             ((System.ComponentModel.ISupportInitialize)(this.bsOptions)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.stateBar)).BeginInit();
             this.pnlPrincipal.SuspendLayout();

@@ -1,7 +1,5 @@
 using DevComponents.DotNetBar;
 using ElnoRa;
-using ElnoRa.Adapters;
-using ElnoRa.Data.Adapters;
 using NormeLin;
 using Jalvavel.Forms;
 using Jalvavel.Interfaces.Velrevia.Base;

@@ -11,7 +11,8 @@ using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Helpers;
+using FeedbackFbkCsl = NormeLin.Plm.Feedback.FeedbackFbkCsl;
+using Jalvavel.Interfaces.Evvetia.Base;
 using NormeLin.Base.Link;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Feedback;
@@ -165,7 +166,7 @@ namespace Jalvavel.Interfaces.Evvetia.FeedbackExport
         {
             if (!this.CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             if (linkData == null)
@@ -177,7 +178,7 @@ namespace Jalvavel.Interfaces.Evvetia.FeedbackExport
             // is written and LastProcessedFeedbackId is left unchanged.
             if (!Param.Surface)
             {
-                Log.WriteLog(Core.Base.Enums.LogEventType.Warning, "Surface: Nesting using part surfaces is not supported!", "", "");
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Warning, "Surface: Nesting using part surfaces is not supported!", "", "");
                 return;
             }
 
@@ -190,10 +191,10 @@ namespace Jalvavel.Interfaces.Evvetia.FeedbackExport
                 }
             }
 
-            string planType = FeedbackFbkCsl.EVVETIA_COURSE;
+            string planType = Helper.ProjectPrefix;
             // Only feedback after LastProcessedFeedbackId is fetched, so rows already exported are
             // not read again.
-            FeedbackFbkCsl.FeedbackFbkCsl_Table tbl = FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetBarCutForEvvetiaExport(Core.Base.CurrentCompany.ID, planId, this.options.LastProcessedFeedbackId, planType);
+            FeedbackFbkCsl.FeedbackFbkCsl_Table tbl = FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetBarCutForEvvetiaExport(CurrentCompany.ID, planId, this.options.LastProcessedFeedbackId, planType);
 
             if (tbl.Count > 0)
             {
@@ -241,9 +242,9 @@ namespace Jalvavel.Interfaces.Evvetia.FeedbackExport
 
                         // The plan-type prefix is removed so that only the bare project name is
                         // exported.
-                        if (feedbackExportInfo.ProjectName.StartsWith(FeedbackFbkCsl.EVVETIA_COURSE))
+                        if (feedbackExportInfo.ProjectName.StartsWith(Helper.ProjectPrefix))
                         {
-                            feedbackExportInfo.ProjectName = feedbackExportInfo.ProjectName.Substring(FeedbackFbkCsl.EVVETIA_COURSE.Length);
+                            feedbackExportInfo.ProjectName = feedbackExportInfo.ProjectName.Substring(Helper.ProjectPrefix.Length);
                         }
 
                         if (producedPartQty >= plannedPartQty)
@@ -400,7 +401,7 @@ namespace Jalvavel.Interfaces.Evvetia.FeedbackExport
         {
             if (!this.CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             DialogResult result = DialogResult.None;

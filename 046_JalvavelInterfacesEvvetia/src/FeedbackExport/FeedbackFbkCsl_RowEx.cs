@@ -5,7 +5,7 @@ using System.Linq;
 
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Extensions;
-using NormeLin.Plm.Feedback;
+using FeedbackFbkCsl = NormeLin.Plm.Feedback.FeedbackFbkCsl;
 
 namespace Jalvavel.Interfaces.Evvetia.FeedbackExport
 {

@@ -95,14 +95,14 @@ namespace Jalvavel.Interfaces.Evvetia.ProjectImport
             //
             // upImportUnit
             //
-            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("UnitValue", this.bsOptions, "Unit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.upImportUnit.DataBindings.Add(new System.Windows.Forms.Binding("SP_Unite", this.bsOptions, "Unit", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.upImportUnit.Location = new System.Drawing.Point(156, 25);
             this.upImportUnit.MaximumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.Name = "upImportUnit";
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
             this.upImportUnit.SP_Type = MeasurementType.Computer;
-            this.upImportUnit.SP_Unite = Unite.cm;
+            this.upImportUnit.SP_Unite = Unite.Centimeter;
             this.upImportUnit.SP_UniteObject = 1;
             this.upImportUnit.TabIndex = 5;
             //

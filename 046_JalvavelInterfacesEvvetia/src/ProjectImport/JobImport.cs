@@ -88,7 +88,7 @@ namespace Jalvavel.Interfaces.Evvetia.ProjectImport
         {
             this.bgwImport.LogEnabled = true;
             if (!this.CheckLicense())
-                throw new Licensing.ProtectException(null);
+                throw new ProtectException((string)null);
             string tempFile = System.IO.Path.Combine(Variables.TempDirectory, Variables.TempImportCamFileName);
             // Headers are appended to this file for every part, so a stale file from an earlier
             // run is removed first.
@@ -228,7 +228,7 @@ namespace Jalvavel.Interfaces.Evvetia.ProjectImport
         {
             //Vérification de la protection
             if (!this.CheckLicense())
-                throw new Licensing.ProtectException(null);
+                throw new ProtectException((string)null);
             DialogResult returnValue = DialogResult.None;
             using (FormImportOptionsManager manager = new FormImportOptionsManager(options, readOnly))
             {

@@ -100,15 +100,15 @@ namespace Jalvavel.Interfaces.Lorralix.ExportJob
         // Wenn es kein Fabjob übergeben wurde dann nichts machen
         if( fabJobId <= 0 )
         {
-          Log.WriteLog( Enums.LogEventType.Warning, "No FabJob ID found", "", "" );
+          Log.WriteLog( LogEventType.Warning, "No FabJob ID found", "", "" );
           return;
         }
 
-        DataTable resultTableFabJobNestings = Fabjob_Factory.GetFabjobNestings( fabJobId );
+        DataTable resultTableFabJobNestings = Fabjob_Factory.GetFabjobNestings( fabJobId, null );
 
         if( resultTableFabJobNestings == null || resultTableFabJobNestings.Rows.Count == 0 )
         {
-          Log.WriteLog( Enums.LogEventType.Warning, "Keine Zuschnitte zum Fabjob", "", "" );
+          Log.WriteLog( LogEventType.Warning, "Keine Zuschnitte zum Fabjob", "", "" );
           return;
         }
 

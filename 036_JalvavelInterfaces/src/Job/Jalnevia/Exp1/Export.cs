@@ -49,7 +49,7 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Exp1
                 throw new ProtectException();
             }
             const DialogResult retVal = DialogResult.None;
-            Controls.MessageBox.Show(Traduction.TradWord("No options available. Abort export ..."), Traduction.TradWord("Error"), SP_Message_Image.Error);
+            ElnoRa.MessageBox.Show(Traduction.TradWord("No options available. Abort export ..."), Traduction.TradWord("Error"), SP_Message_Image.Error);
 
             return retVal;
         }

@@ -83,7 +83,7 @@ namespace Jalvavel.Interfaces.Plm.Jalnevia.Exp2.Export
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException();
             }
 
             DataTable dtStockInfo = null;
@@ -200,7 +200,7 @@ namespace Jalvavel.Interfaces.Plm.Jalnevia.Exp2.Export
                                     item1.PceLen = barItemRow["ND_PMLEN"].ToDouble(0);
                                     item1.Quantity = barItemRow["ND_EXTQTY"].ToInt32(0);
 
-                                    item1.RetState = PartRetState.NoRetrim;
+                                    item1.RetState = PartRetState.Number;
 
                                     item1.Encoder = new ExportEncoder();
 
@@ -267,7 +267,7 @@ namespace Jalvavel.Interfaces.Plm.Jalnevia.Exp2.Export
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException();
             }
 
             // The dialog only shows an information message, and the result is always
