@@ -3,15 +3,11 @@ using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.TradCombos;
-using ValvoNia.UI.Data;
 using ValvoNia.UI.Forms;
-using ValvoNia.UI.Reports;
 using NormeLin;
 using NormeLin.Base.Address;
 using NormeLin.Base.Filter;
 using NormeLin.Base.Link;
-using NormeLin.Plm.Inv.Order;
-using NormeLin.Plm.Inv.OrderDet;
 using NormeLin.Plm.Ship.Carriage;
 using NormeLin.Plm.Ship.Package;
 using NormeLin.Plm.Ship.ShipmentDet;
@@ -46,7 +42,7 @@ namespace Jalvavel.Interfaces.Minonix.ExportCarriage
         {
             if (!this.CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             var result = System.Windows.Forms.DialogResult.None;
@@ -117,7 +113,7 @@ namespace Jalvavel.Interfaces.Minonix.ExportCarriage
         {
             if (!this.CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             List<string> cmList;

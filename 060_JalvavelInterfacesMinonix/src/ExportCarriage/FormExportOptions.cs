@@ -33,7 +33,7 @@ namespace Jalvavel.Interfaces.Minonix.ExportCarriage
         }
 
         /// <summary>
-        /// The picker binds DBId to ReportId through bsOptions, so a chosen template is written to
+        /// The picker binds its key (ValeurCleInt) to ReportId through bsOptions, so a chosen template is written to
         /// the options when the binding pushes its value.
         /// </summary>
         private void InitializeComponent()
@@ -43,7 +43,7 @@ namespace Jalvavel.Interfaces.Minonix.ExportCarriage
             this.dbSearchReport = new ElnoRa.Data.DBSearchTextBox();
             this.labelX1 = new DevComponents.DotNetBar.LabelX();
             this.bsOptions = new System.Windows.Forms.BindingSource(this.components);
-            ((BindingSource)this.bsOptions).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bsOptions)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.stateBar)).BeginInit();
             this.pnlPrincipal.SuspendLayout();
             this.SuspendLayout();
@@ -59,7 +59,7 @@ namespace Jalvavel.Interfaces.Minonix.ExportCarriage
             this.dbSearchReport.bConfirmeCreation = true;
             this.dbSearchReport.AffichageIcone = true;
             this.dbSearchReport.AllowDBNull = true;
-            this.dbSearchReport.DataBindings.Add(new System.Windows.Forms.Binding("DBId", this.bsOptions, "ReportId", true));
+            this.dbSearchReport.DataBindings.Add(new System.Windows.Forms.Binding("ValeurCleInt", this.bsOptions, "ReportId", true));
             this.dbSearchReport.ForbiddenChar = null;
             this.dbSearchReport.GetValRequete = false;
             this.dbSearchReport.HasEmptyRow = false;

@@ -1,8 +1,6 @@
 using Jalvavel.Forms;
 using NormeLin;
 using Jalvavel.Forms.Data.Link;
-using NormeLin.Plm.Link;
-using ValvoNia.UI.CommonForms;
 
 namespace Jalvavel.Interfaces.Minonix.ExportCarriage
 {

@@ -65,7 +65,7 @@ namespace Jalvavel.Interfaces.Minonix.ExportTracking
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             System.Windows.Forms.DialogResult result = System.Windows.Forms.DialogResult.None;
@@ -129,7 +129,7 @@ namespace Jalvavel.Interfaces.Minonix.ExportTracking
         {
             if (!CheckLicense())
             {
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             }
 
             // Read the data from table FEEDBACK_FBK_Csl

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ElnoRa;
+using MessageBox = System.Windows.Forms.MessageBox;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Interfaces.Minonix.ProAlphaImport;
 using VelviLor;

@@ -179,7 +179,7 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
         {
             // The dialog is refused without a valid licence.
             if (!CheckLicense())
-                throw new ProtectException(null);
+                throw new ProtectException((string)null);
             DialogResult result = DialogResult.None;
             using (FormProAlphaImportOptionsManager manager = new FormProAlphaImportOptionsManager(options, readOnly))
             {

@@ -1,4 +1,3 @@
-using ElnoRa.Dialogs;
 using ValvoNia;
 using NormeLin;
 using ZalneBex;
@@ -10,7 +9,7 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport {
     /// Carries the chosen import options to the import operation; the reference is fixed at
     /// construction and never replaced.
     /// </summary>
-    public class ProAlphaImportArgs {
+    public partial class ProAlphaImportArgs {
 
         readonly ProAlphaImportOptions options;
 

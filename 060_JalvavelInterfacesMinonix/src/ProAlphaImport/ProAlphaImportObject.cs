@@ -113,7 +113,7 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                             Contract_Row _contract_Row = this.contractTable.FirstOrDefault(x => x.CNT_NAM.ToString().Trim() == orderMaterialEnquiry.Project);
                             if (_contract_Row == null)
                             {
-                                Log.WriteLog(LogEventType.Warning, "Création du client :" + orderMaterialEnquiry.Project);
+                                ValvoNia.Base.Log.WriteLog(LogEventType.Warning, "Création du client :" + orderMaterialEnquiry.Project);
                                 _contract_Row = new Contract_Row(contractTable.GetTable()) { CNT_NAM = orderMaterialEnquiry.Project };
                                 this.contractTable.NewRow(_contract_Row);
                                 // Saving straight away gives the new contract its CNT_ID, which
@@ -123,7 +123,7 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                             Project_Row _project_Row = this.projectTable.FirstOrDefault(x => x.COM_NAM.ToString().Trim() == orderMaterialEnquiry.Project);
                             if (_project_Row == null)
                             {
-                                Log.WriteLog(LogEventType.Warning, "Création du projet :" + orderMaterialEnquiry.Project);
+                                ValvoNia.Base.Log.WriteLog(LogEventType.Warning, "Création du projet :" + orderMaterialEnquiry.Project);
                                 _project_Row = new Project_Row(projectTable.GetTable()) { CPY_ID= CurrentCompany.ID.ToString(),CNT_ID=_contract_Row.CNT_ID, COM_NAM = orderMaterialEnquiry.Project,COM_ORI=9 };
                                 this.projectTable.NewRow(_project_Row);
                                 this.database.Save();
@@ -292,7 +292,7 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                                     var material_Row = this.materialTable.FirstOrDefault(x => x.MAT_NAM.ToString().Trim() == orderMaterialEnquiryData.ProductItem.Material);
                                     if (material_Row == null)
                                     {
-                                        Log.WriteLog(LogEventType.Warning, "Création du matériaux :" + orderMaterialEnquiryData.ProductItem.Material);
+                                        ValvoNia.Base.Log.WriteLog(LogEventType.Warning, "Création du matériaux :" + orderMaterialEnquiryData.ProductItem.Material);
                                         // New materials get a fixed description and a density of
                                         // 7.85; they are saved with the database save below,
                                         // before the API call.
@@ -322,17 +322,17 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                             // per failed order, closed by a line of hashes.
                             using (StreamWriter w = new StreamWriter(ValvoNia.Base.Param.sBaseFolder + "importError.log", true))
                             {
-                                Log.WriteLog(api, "", "", false);
+                                ValvoNia.Base.Log.WriteLog(api, "", "", false);
                                 w.WriteLine(DateTime.Now.ToString() + ";" + orderMaterialEnquiry.Number + " " + api.Message);
                                 if (!string.IsNullOrEmpty(api.Response))
                                 {
-                                    Log.WriteLog(LogEventType.Error, api.Response.ToString());
+                                    ValvoNia.Base.Log.WriteLog(LogEventType.Error, api.Response.ToString());
                                     w.WriteLine(api.Response.ToString());
                                 }
                                 // api.Result is used without a null test.
                                 if (!string.IsNullOrEmpty(api.Result.DetailedMessage))
                                 {
-                                    Log.WriteLog(LogEventType.Error, api.Result.Message + ";" + api.Result.DetailedMessage);
+                                    ValvoNia.Base.Log.WriteLog(LogEventType.Error, api.Result.Message + ";" + api.Result.DetailedMessage);
                                     w.WriteLine(api.Result.DetailedMessage);
                                 }
                                 w.WriteLine("################################");
@@ -350,7 +350,7 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                 }
                 catch (Exception ex)
                 {
-                    Log.WriteLog(ex);
+                    ValvoNia.Base.Log.WriteLog(ex);
                     return false;
                 }
                 finally
@@ -475,7 +475,7 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
             {
                 if (type != "")
                 {
-                    Log.WriteLog(LogEventType.Warning, "Création du profil :" + prf);
+                    ValvoNia.Base.Log.WriteLog(LogEventType.Warning, "Création du profil :" + prf);
                     profile_Row = new Profile_Row(profileTable.GetTable()) { PRF_NAM = prf, PRF_DES = "Acier", PRF_CAT = type, PRF_PDS = 1 };
                     NormeLin.Base.Profile.Profile_Row.ComputeProfileWeight(profile_Row);
                     // A computed weight of zero is replaced by 0.01 so the profile never has zero
@@ -594,8 +594,8 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                 tmp.ProductItem.Profile = profile;
                 // Line numbers run from 1 in the order they are added.
                 tmp.OrderLine = p.Items.Count + 1;
-                tmp.ProductItem.Length = l1;
-                tmp.ProductItem.Width = e1;
+                tmp.ProductItem.Length = new Measurement(UOM.mm, l1);
+                tmp.ProductItem.Width = new Measurement(UOM.mm, e1);
                 tmp.ProductItem.Material = epaisseur;
                 tmp.ProductItem.Quantity = i;
                 p.Items.Add(tmp);

@@ -6,6 +6,7 @@ using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Dstv;
 using ValvoNia.Cad.Dstv.Entity;
 using Jalvavel.Interfaces.Fenlenix.File;
+using HoleType = Jalvavel.Interfaces.Fenlenix.File.HoleType;
 
 namespace Jalvavel.Interfaces.Fenlenix.Job;
 
