@@ -1,5 +1,4 @@
 using ValvoNia.Base.Attributes;
-using ValvoNia.Base.Enum;
 
 namespace Jalvavel.Interfaces.Plm
 {

@@ -58,7 +58,7 @@ namespace Jalvavel.Interfaces.Plm.Cam3D
         /// <summary>
         /// NoChange is the default, so an untouched option leaves the imported units as they are.
         /// </summary>
-        public LinkImportUnitMode unitMode = LinkImportUnitMode.NoChange;
+        public LinkImportUnitMode unitMode = LinkImportUnitMode.FileUnit;
 
         #endregion
 

@@ -15,12 +15,12 @@ namespace Jalvavel.Interfaces.Plm.Common
         /// Must match the DefaultValue attribute below and the designer's initial check on rbQ1, or
         /// the designer and the buttons disagree at startup.
         /// </summary>
-        private QuadrantType _quadrant = QuadrantType.QuadrantIH;
+        private QuadrantType _quadrant = QuadrantType.TopRight;
 
         [Category("SP_Configuration")]
         [Browsable(true)]
         [Description("Type de mesure à afficher")]
-        [DefaultValue(QuadrantType.QuadrantIH)]
+        [DefaultValue(QuadrantType.TopRight)]
         public QuadrantType Quadrant
         {
             get { return _quadrant; }
@@ -82,10 +82,10 @@ namespace Jalvavel.Interfaces.Plm.Common
 
         private void CheckRadioButton()
         {
-            rbQ1.Checked = (_quadrant == QuadrantType.QuadrantIH);
-            rbQ2.Checked = (_quadrant == QuadrantType.QuadrantIIH);
-            rbQ3.Checked = (_quadrant == QuadrantType.QuadrantIII);
-            rbQ4.Checked = (_quadrant == QuadrantType.QuadrantIV);
+            rbQ1.Checked = (_quadrant == QuadrantType.TopRight);
+            rbQ2.Checked = (_quadrant == QuadrantType.TopLeft);
+            rbQ3.Checked = (_quadrant == QuadrantType.Default);
+            rbQ4.Checked = (_quadrant == QuadrantType.BottomRight);
         }
 
         /// <summary>
@@ -94,10 +94,10 @@ namespace Jalvavel.Interfaces.Plm.Common
         /// </summary>
         private void RadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            if (rbQ1.Checked) _quadrant = QuadrantType.QuadrantIH;
-            if (rbQ2.Checked) _quadrant = QuadrantType.QuadrantIIH;
-            if (rbQ3.Checked) _quadrant = QuadrantType.QuadrantIII;
-            if (rbQ4.Checked) _quadrant = QuadrantType.QuadrantIV;
+            if (rbQ1.Checked) _quadrant = QuadrantType.TopRight;
+            if (rbQ2.Checked) _quadrant = QuadrantType.TopLeft;
+            if (rbQ3.Checked) _quadrant = QuadrantType.Default;
+            if (rbQ4.Checked) _quadrant = QuadrantType.BottomRight;
 
             // _quadrant is written directly, so this bypasses the setter's equality check and
             // always notifies.

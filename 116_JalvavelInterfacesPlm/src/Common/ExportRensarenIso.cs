@@ -9,7 +9,6 @@ using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Neststk;
 using Jalvavel.Fnc;
 using Jalvavel.Hmi.Models;
-using Jalvavel.Interfaces.Plm.Tallalor.Gcode;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,7 +1,7 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Utilities;
+using ValvoNia.Cad.Cam3D.Cam3DItemData;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,7 +66,7 @@ namespace Jalvavel.Interfaces.Plm.Common
         /// stack quadrants, origins, offsets or rotations; they are then applied in the order
         /// quadrant, origin, offset, rotations.
         /// </summary>
-        public NestingToolingData(BarNesting barNesting, List<RotationType> rotationType, QuadrantType quadrantType = QuadrantType.First, OriginType originType = OriginType.LowerLeft, Cam3DItemData.Cam3DItemOffset barOffset = null)
+        public NestingToolingData(BarNesting barNesting, List<RotationType> rotationType, QuadrantType quadrantType = QuadrantType.TopRight, OriginType originType = OriginType.BottomLeft, Cam3DItemOffset barOffset = null)
         {
             nestingToolings = new List<Tuple<PartTooling, double>>();
             nestingDistinctToolings = new List<Tuple<PartTooling, double>>();
@@ -198,16 +198,16 @@ namespace Jalvavel.Interfaces.Plm.Common
                                     // Fourth keep the later one. Other values keep both.
                                     switch (quadrantType)
                                     {
-                                        case QuadrantType.First:
+                                        case QuadrantType.TopRight:
                                             pToRemove.Add(nestingBreaks[i]);
                                             break;
-                                        case QuadrantType.Third:
+                                        case QuadrantType.Default:
                                             pToRemove.Add(nestingBreaks[i]);
                                             break;
-                                        case QuadrantType.Second:
+                                        case QuadrantType.TopLeft:
                                             pToRemove.Add(nestingBreaks[i - 1]);
                                             break;
-                                        case QuadrantType.Fourth:
+                                        case QuadrantType.BottomRight:
                                             pToRemove.Add(nestingBreaks[i - 1]);
                                             break;
                                         default:

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Directory = System.IO.Directory;
 using System.Linq;
 using System.Windows.Forms;
 using ValvoNia.Base;
@@ -30,7 +31,7 @@ namespace Jalvavel.Interfaces.Plm.EasyCheck
     /// <summary>
     /// Describes this class to the link loader through its attribute.
     /// </summary>
-    [LinkObjectInfo(links: 36)]
+    [LinkObjectInfo(36)]
     public class Export : IProjectExport
     {
         #region Fields
@@ -80,7 +81,7 @@ namespace Jalvavel.Interfaces.Plm.EasyCheck
 
             var returnResult = DialogResult.None;
 
-            using (var f = new FormExportOptionsManager(options: this.exportOptions, readOnly: this.readOnly))
+            using (var f = new FormExportOptionsManager(this.exportOptions, this.readOnly))
             {
                 f.Load();
                 returnResult = f.ShowDialog();
@@ -110,7 +111,7 @@ namespace Jalvavel.Interfaces.Plm.EasyCheck
         //---------------------------------------------------------------------
         public string SerializeOptions()
         {
-            return LinkDllLoader.Serialize(options: this.exportOptions);
+            return LinkDllLoader.Serialize(this.exportOptions);
         }
         //---------------------------------------------------------------------
         public void DeserializeOptions(string xml)
@@ -188,7 +189,7 @@ namespace Jalvavel.Interfaces.Plm.EasyCheck
                                 if (!string.IsNullOrEmpty(exportFolderPath) && selectionId > -1)
                                 {
                                     this.selectionId = selectionId;
-                                    this.assemblies = Assembly_Factory.GetAssembliesFromSelection(idSelect: selectionId);
+                                    this.assemblies = Assembly_Factory.GetAssembliesFromSelection(selectionId);
                                 }
                             }
                         }
@@ -198,7 +199,7 @@ namespace Jalvavel.Interfaces.Plm.EasyCheck
                     // nothing is exported and no progress is reported.
                     if (this.assemblies != null && this.assemblies.Count > 0)
                     {
-                        exportThreading.ReportProgress(progressPercentage: 0);
+                        exportThreading.ReportProgress(0);
 
                         var percentage = 0;
                         var n = 0;
@@ -210,25 +211,25 @@ namespace Jalvavel.Interfaces.Plm.EasyCheck
                             // assemblies it is 0 before the first and then 33, 66 and 100 after
                             // each one in turn.
                             percentage = (int)((float)n / (float)this.assemblies.Count * 100f);
-                            exportThreading.ReportProgress(progressPercentage: percentage);
+                            exportThreading.ReportProgress(percentage);
                             strFilterNoRadKey = string.Format(format: ih.ffq(78913), arg0: assemblyRow.ASS_ID);
                             this.assemblies.Filter = strFilterNoRadKey;
                             // The filter above narrows the table to the current assembly, so
                             // ExportAssemblies sees exactly one row and takes the single-assembly
                             // naming path. The filter is cleared afterwards so that Count and the
                             // next iteration see the whole table again.
-                            exportThreading.InvokMethod(method: new MethodInvoker(() => this.ExportAssemblies(this.assemblies, exportFolderPath)));
+                            exportThreading.InvokMethod(new MethodInvoker(() => this.ExportAssemblies(this.assemblies, exportFolderPath)));
                             n++;
                             this.assemblies.Filter = string.Empty;
                             percentage = (int)((float)n / (float)this.assemblies.Count * 100f);
-                            exportThreading.ReportProgress(progressPercentage: percentage);
+                            exportThreading.ReportProgress(percentage);
                         }
                     }
                 }
             }
             else
             {
-                ElnoRa.MessageBox.Show(Traduction.TradWord(ih.ffq(78946)), ih.ffq(78975), SP_Message_Image.SP_Critical, MessageBoxButtons.OK);
+                ElnoRa.MessageBox.Show(Traduction.TradWord(ih.ffq(78946)), ih.ffq(78975), SP_Message_Image.Error, MessageBoxButtons.OK);
             }
         }
         //---------------------------------------------------------------------
@@ -308,7 +309,7 @@ namespace Jalvavel.Interfaces.Plm.EasyCheck
                 {
                     var assembly = ((Assembly_Row)rowItem).Cam3D.ProjectStructure.Assemblies.FirstOrDefault();
                     if (assembly != null)
-                        Modeler3D.GetInstance().GetNewAssemblyPreview(obj: assembly, previewStreamFormat: PreviewStreamFormat.ASM, targetStream: dataStream, options: viewportOptions);
+                        Modeler3D.GetInstance().GetNewAssemblyPreview(assembly, PreviewStreamFormat.ASM, dataStream, viewportOptions);
                 }
                 if (dataStream != null && dataStream.Length > 0)
                 {

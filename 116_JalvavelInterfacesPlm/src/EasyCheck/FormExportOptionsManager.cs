@@ -1,9 +1,4 @@
 using Jalvavel.Forms.Data.Link;
-using Jalvavel.Interfaces.Plm.Tallalor;
-using Jalvavel.Interfaces.Plm.Tallalor.Xml;
-using Jalvavel.Interfaces.Plm.NordaVan.Export;
-using Jalvavel.Interfaces.Plm.Labeling;
-using Jalvavel.Interfaces.Plm.Zalmeto.Export;
 using System.Windows.Forms;
 
 namespace Jalvavel.Interfaces.Plm.EasyCheck

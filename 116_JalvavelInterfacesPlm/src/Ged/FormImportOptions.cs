@@ -1,6 +1,5 @@
 using DevC = DevComponents.DotNetBar.Controls;
 using DevDP = DevComponents.DotNetBar;
-using DevDA = DevComponents.DotNetBar.Analytics;
 
 using System.ComponentModel;
 using System.Drawing;
@@ -17,10 +16,8 @@ using Jalvavel.Forms;
 using ValvoNia.Services.Cad;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Fnc;
-using Jalvavel.Processes.Cad;
 using SX = System.Xml;
 using ElnoRa;
-using ValvoNia.Cad.MtStructure;
 using NormeLin.Base.Project;
 
 namespace Jalvavel.Interfaces.Plm.Ged

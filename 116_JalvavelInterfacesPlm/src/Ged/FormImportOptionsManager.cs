@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using DevC = DevComponents.DotNetBar.Controls;
 using DevDP = DevComponents.DotNetBar;
-using DevDA = DevComponents.DotNetBar.Analytics;
 
 using Jalvavel.Solrozo.Base;
 using ValvoNia.Base;

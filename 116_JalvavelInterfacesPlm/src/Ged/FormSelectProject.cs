@@ -1,6 +1,5 @@
 using DevC = DevComponents.DotNetBar.Controls;
 using DevDP = DevComponents.DotNetBar;
-using DevDA = DevComponents.DotNetBar.Analytics;
 
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,12 +14,10 @@ using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.UI;
 using ValvoNia.UI.Cad;
-using NormeLin.Base.Entreprise;
 using NormeLin.Base.Project;
 using Jalvavel.Forms;
 using ValvoNia.Services.Cad;
 using Jalvavel.Fnc;
-using Jalvavel.Processes.Cad;
 
 namespace Jalvavel.Interfaces.Plm.Ged
 {

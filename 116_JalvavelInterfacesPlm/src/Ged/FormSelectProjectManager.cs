@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevC = DevComponents.DotNetBar.Controls;
 using DevDP = DevComponents.DotNetBar;
-using DevDA = DevComponents.DotNetBar.Analytics;
 
 using Jalvavel.Solrozo.Base;
 using ValvoNia.Base;
@@ -14,6 +13,8 @@ using NormeLin.Base.Project;
 using Jalvavel.Forms;
 using ValvoNia.Services.Cad;
 using Jalvavel.Fnc;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Interfaces.Plm.Ged
 {

@@ -10,7 +10,6 @@ using System.IO;
 using System.Windows.Forms;
 using ValvoNia.Base.Enums;
 using System.Collections.Generic;
-using ValvoNia.Base.Enums.Csv;
 using ElnoRa.Link;
 
 namespace Jalvavel.Interfaces.Plm.Ged
@@ -354,7 +353,7 @@ namespace Jalvavel.Interfaces.Plm.Ged
 
         public override DialogResult ShowDialogOptions()
         {
-            if (CheckLicense() != true) { throw new VelviLor.ProtectException(null); }
+            if (CheckLicense() != true) { throw new VelviLor.ProtectException((string)null); }
             DialogResult result = DialogResult.None;
             using (FormImportOptionsManager formImportOptionsManager = new FormImportOptionsManager(this.importOptions, this.isReadOnly))
             {

@@ -1,5 +1,4 @@
 using ElnoRa.Link;
-using ValvoNia.Base.Enums.Csv;
 using System;
 using System.ComponentModel;
 

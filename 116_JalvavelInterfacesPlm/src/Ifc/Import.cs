@@ -18,7 +18,7 @@ using ElnoRa.Link;
 
 namespace Jalvavel.Interfaces.Plm.Ifc
 {
-    [LinkObjectInfo(LinkObject.Project)]
+    [LinkObjectInfo((int)Common.LinkObjectInfoId.Ifc)]
     public class Import : BackgroundImport, IProjectImport
     {
         private bool readOnly;
@@ -263,7 +263,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc
                         {
                             result = ifcFile.ConvertToCam3D(importOptions.ConverterOptions);
                         }
-                        Cam3D cam3D = result as Cam3D;
+                        ValvoNia.Cad.Cam3D.Cam3D cam3D = result as ValvoNia.Cad.Cam3D.Cam3D;
                         if (cam3D != null)
                         {
                             if (bgwImport.CancellationPending)
@@ -455,7 +455,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc
             /// <summary>
             /// Null models are ignored, so the Cam3D list only ever holds converted results.
             /// </summary>
-            public void Add(Cam3D cam3D)
+            public void Add(ValvoNia.Cad.Cam3D.Cam3D cam3D)
             {
                 if (cam3D != null)
                 {

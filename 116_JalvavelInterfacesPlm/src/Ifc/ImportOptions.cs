@@ -82,7 +82,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc
         {
             // Defaults are metres and fresh converter options. DeserializeOptions relies on these
             // when the stored options cannot be read.
-            unitMode = LinkImportUnitMode.Meter;
+            unitMode = LinkImportUnitMode.Metric;
             converterOptions = new IfcConverterOptions();
         }
 

@@ -99,7 +99,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api
         {
             // Millimetres is only the fallback; the unit in the application parameters takes
             // priority when UniteDefaut is set.
-            this.unitMode  = LinkImportUnitMode.Mm;// If unit is defined in the app param, it overwrite the unit param! 
+            this.unitMode  = LinkImportUnitMode.Metric;// If unit is defined in the app param, it overwrite the unit param! 
             this.converterOptions = new IfcConverterOptions();
         }
 

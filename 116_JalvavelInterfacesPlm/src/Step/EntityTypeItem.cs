@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 
 using ValvoNia.Base;
-using ValvoNia.Cad.Interface;
 
 namespace Jalvavel.Interfaces.Plm.Step
 {

@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 
 using ValvoNia.Base;
-using ValvoNia.Cad.Interface;
 
 namespace Jalvavel.Interfaces.Plm.Step
 {

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using System;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;

@@ -45,14 +45,14 @@ namespace Jalvavel.Interfaces.Plm.Step
 				{
 					if (value == null) { throw new Exception(); }
 					// Enum.Parse is case-sensitive here and accepts numeric strings; any unknown
-					// name, or a null value via the thrown exception, falls back to None so
+					// name, or a null value via the thrown exception, falls back to Undefined so
 					// deserialization never fails on a bad value.
 					ValvoNia.Cad.Import.PlmEntity enumValue = (ValvoNia.Cad.Import.PlmEntity)Enum.Parse(typeof(ValvoNia.Cad.Import.PlmEntity), value);
 					this.PlmEntity = new PlmEntityComboBoxDataItem(enumValue);
 				}
 				catch
 				{
-					this.PlmEntity = new PlmEntityComboBoxDataItem(ValvoNia.Cad.Import.PlmEntity.None);
+					this.PlmEntity = new PlmEntityComboBoxDataItem(ValvoNia.Cad.Import.PlmEntity.Undefined);
 				}
 			}
 		}
@@ -80,7 +80,7 @@ namespace Jalvavel.Interfaces.Plm.Step
 				{
 					if (value == null) { throw new Exception(); }
 					// Same fallback rule as PlmEntityName: null or unparsable text becomes
-					// PlmProperty.None.
+					// PlmProperty.Undefined.
 					ValvoNia.Cad.Import.PlmProperty enumValue = (ValvoNia.Cad.Import.PlmProperty)Enum.Parse(typeof(ValvoNia.Cad.Import.PlmProperty), value);
 					this.PlmProperty = new PlmPropertyComboBoxDataItem(enumValue);
 				}
@@ -88,7 +88,7 @@ namespace Jalvavel.Interfaces.Plm.Step
 				{
 					// The item is built without a filter entity, so the record type is not carried
 					// into the property item on load.
-					this.PlmProperty = new PlmPropertyComboBoxDataItem(ValvoNia.Cad.Import.PlmProperty.None);
+					this.PlmProperty = new PlmPropertyComboBoxDataItem(ValvoNia.Cad.Import.PlmProperty.Undefined);
 				}
 			}
 		}
@@ -109,10 +109,10 @@ namespace Jalvavel.Interfaces.Plm.Step
 		#endregion
 		#region Constructor
 		/// <summary>
-		/// Parameterless form is needed by XmlSerializer; it starts with None values and an empty
+		/// Parameterless form is needed by XmlSerializer; it starts with Undefined values and an empty
 		/// name, which Error reports as invalid.
 		/// </summary>
-		public UserPropertyMapping() : this(ValvoNia.Cad.Import.PlmEntity.None, ValvoNia.Cad.Import.PlmProperty.None, string.Empty) { }
+		public UserPropertyMapping() : this(ValvoNia.Cad.Import.PlmEntity.Undefined, ValvoNia.Cad.Import.PlmProperty.Undefined, string.Empty) { }
 		public UserPropertyMapping(ValvoNia.Cad.Import.PlmEntity plmEntity, ValvoNia.Cad.Import.PlmProperty plmProperty, String stepUDAName)
 		{
 			this.plmEntity = new PlmEntityComboBoxDataItem(plmEntity);
@@ -132,7 +132,7 @@ namespace Jalvavel.Interfaces.Plm.Step
 		#region IDataErrorInfo Members
 		public String Error
 		{
-			// Reports the generic message when any of the three columns is invalid; a None entity
+			// Reports the generic message when any of the three columns is invalid; an Undefined entity
 			// or property is not null and so passes.
 			get { return this["PlmEntity"] != null || this["PlmProperty"] != null || string.IsNullOrEmpty(this.stepUDAName) == true ? Traduction.TradWord("Valeur non valide") : null; }
 		}

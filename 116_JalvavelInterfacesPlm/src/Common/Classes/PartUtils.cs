@@ -6,14 +6,10 @@ using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Export;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.Rectangles;
-using ValvoNia.Cad.Graphics.Drawing;
 using ValvoNia.Cad.Graphics;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Geometry.Point;
 using System;
 using System.Collections.Generic;
-using ValvoNia.Cad.Cam3D.IndexedFlowSolver;
 
 
 namespace Jalvavel.Interfaces.Plm.Common.Classes

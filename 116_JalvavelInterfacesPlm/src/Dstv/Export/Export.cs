@@ -44,7 +44,6 @@ using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Planning;
 using NormeLin.Plm.Ws;
 using Jalvavel.Fnc;
 using VelviLor;

@@ -5,7 +5,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
-using ValvoNia.Cn.Plm.Dstv.Export;
 
 namespace Jalvavel.Interfaces.Plm.Dstv.Export
 {

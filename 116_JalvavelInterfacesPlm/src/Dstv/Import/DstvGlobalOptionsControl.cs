@@ -138,7 +138,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
          if (Verify() == true) {
             ValvoNia.Base.Ini.IniFile file = new ValvoNia.Base.Ini.IniFile();
 
-            file.Open(System.IO.Path.Combine(ValvoNia.Base.Param.sBaseFolder, "FileType.ini"), ValvoNia.Base.Ini.TrimValueStyle.None);
+            file.Open(System.IO.Path.Combine(ValvoNia.Base.Param.sBaseFolder, "FileType.ini"), ValvoNia.Base.Ini.TrimValueStyle.NONE);
             // The entry key is the selected format ID and its value reads "label (extensions)", so
             // a later save for the same ID replaces the earlier one.
             file.SetString("FileType", cbNomenclature.SelectedValue.ToString(), string.Format("{0} ({1})", cbNomenclature.Text, tbExtensions.Text));

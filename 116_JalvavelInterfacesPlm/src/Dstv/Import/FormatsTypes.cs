@@ -57,7 +57,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
             iniFile = new IniFile();
 
             // Values are not trimmed here, so spaces around ";" stay in the name and extensions.
-            iniFile.Open(Path.Combine(Param.sBaseFolder, "Nomenclature.ini"), TrimValueStyle.None);
+            iniFile.Open(Path.Combine(Param.sBaseFolder, "Nomenclature.ini"), TrimValueStyle.NONE);
 
             id = 0;
             value = "";

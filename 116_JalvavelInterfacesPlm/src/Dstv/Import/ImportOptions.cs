@@ -3,7 +3,6 @@ using System;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Dstv;
-using SX.WinForms.BaseObject;
 
 namespace Jalvavel.Interfaces.Plm.Dstv.Import
 {

@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using ValvoNia.Base;
 using ValvoNia.Cad.Dstv;
 using Jalvavel.Processes.Base;
-using SX.Extensions.Reflection;
 
 namespace Jalvavel.Interfaces.Plm.Dstv.Import
 {

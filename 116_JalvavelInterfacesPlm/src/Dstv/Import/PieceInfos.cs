@@ -1,8 +1,6 @@
 using ValvoNia.Base;
 using ValvoNia.Cad.Dstv;
-using ValvoNia.Workflow;
 using Jalvavel.Processes.Base;
-using SX.Extensions.IO;
 
 namespace Jalvavel.Interfaces.Plm.Dstv.Import
 {

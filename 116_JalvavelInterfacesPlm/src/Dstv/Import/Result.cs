@@ -1,4 +1,3 @@
-using PriroBex;
 using System.Collections.Generic;
 
 namespace Jalvavel.Interfaces.Plm.Dstv.Import

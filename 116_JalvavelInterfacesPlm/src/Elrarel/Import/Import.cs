@@ -10,6 +10,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Import
     using Jalvavel.Forms;
     using Jalvavel.Forms.Data.Link;
     using VelviLor;
+    using Licensing = VelviLor;
     using Jalvavel.Processes.Api.Link;
     using Jalvavel.Processes.Api.Model.Link;
     using System;
@@ -17,7 +18,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Import
     using System.IO;
     using System.Windows.Forms;
 
-    [LinkObjectInfo(LinkObjectType.Elrarel)]
+    [LinkObjectInfo((int)Common.LinkObjectInfoId.Elrarel)]
     public class Import : BackgroundImport, IProjectImport
     {
         private FeatureInfo _featureInfo;

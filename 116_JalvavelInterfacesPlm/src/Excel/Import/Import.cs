@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 using NormeLin;
 using VelviLor;
 using Jalvavel.Processes.Api.Model;
@@ -28,7 +29,6 @@ using NormeLin.Plm.KeyAss;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Tools;
-using NormeLin.Base.Project.Profile;
 using ValvoNia.Cad.Cam.Blocs;
 using Jalvavel.Fnc;
 using ValvoNia.Base.Extensions;
@@ -38,7 +38,7 @@ using NormeLin.Plm.Drawing;
 
 namespace Jalvavel.Interfaces.Plm.Excel.Import
 {
-    [Core.Base.Attributes.LinkObjectInfo(DocumentLinkType.ExcelImport)]
+    [ValvoNia.Base.Attributes.LinkObjectInfo((int)Common.LinkObjectInfoId.Excel)]
     public class Import : BackgroundImport, IProjectImport, ILinkImport, ILinkDataImport, ILinkObject, SOLVEVANReadOnly
     {
         private bool _ReadOnly = false;

@@ -5,7 +5,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Ini;
 using ValvoNia.Base.Xls;
 using NormeLin.Plm;
-using NormeLin.Plm.DataClasses;
 
 namespace Jalvavel.Interfaces.Plm.Excel.Import
 {
@@ -23,7 +22,7 @@ namespace Jalvavel.Interfaces.Plm.Excel.Import
         /// Defaults to the unit held in Param.Unite when the options object is created, not at
         /// import time.
         /// </summary>
-        Enums.Unite unit = Param.Unite;
+        ValvoNia.Base.Enums.Unite unit = Param.Unite;
         InterfaceFileFormat format;
         /// <summary>
         /// Only applies when Format selects CSV; a semicolon is the default separator.
@@ -97,7 +96,7 @@ namespace Jalvavel.Interfaces.Plm.Excel.Import
         /// </summary>
         public override bool CanDeleteImportedFiles => false;
 
-        public Enums.Unite Unit
+        public ValvoNia.Base.Enums.Unite Unit
         {
             get => unit;
             set => unit = value;

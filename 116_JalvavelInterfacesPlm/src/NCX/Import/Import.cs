@@ -22,6 +22,8 @@ using ElnoRa.Link;
 
 namespace Jalvavel.Interfaces.Plm.NCX.Import
 {
+    // the Cam3D model class, not the sibling namespace Jalvavel.Interfaces.Plm.Cam3D
+    using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
     /// <summary>
     /// NCX import: reads every selected file and merges the toolpaths into one Cam3D result,
     /// logging per-file failures instead of stopping.

@@ -180,8 +180,8 @@ namespace Jalvavel.Interfaces.Plm.Tekla.Import
             this.upImportUnit.MinimumSize = new System.Drawing.Size(250, 20);
             this.upImportUnit.Name = "upImportUnit";
             this.upImportUnit.SP_Type = ValvoNia.Base.Enums.MeasurementType.Length;
-            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Millimeter;
-            this.upImportUnit.SP_UniteObject = ValvoNia.Base.Enums.Unite.Millimeter;
+            this.upImportUnit.SP_Unite = ValvoNia.Base.Enums.Unite.Metrique;
+            this.upImportUnit.SP_UniteObject = (int)ValvoNia.Base.Enums.Unite.Metrique;
             this.upImportUnit.Size = new System.Drawing.Size(250, 20);
             this.upImportUnit.TabIndex = 15;
             // 

@@ -16,6 +16,8 @@ using Jalvavel.Processes.Api.Model.Link;
 
 namespace Jalvavel.Interfaces.Plm.Tekla.Import
 {
+	// the Cam3D model class, not the sibling namespace Jalvavel.Interfaces.Plm.Cam3D
+	using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
 	[LinkObjectInfo(31)]
 	class Import : BackgroundImport, IProjectImport
 	{
@@ -66,7 +68,7 @@ namespace Jalvavel.Interfaces.Plm.Tekla.Import
 		public Import()
 		{
 			if (Manager.Initialized)
-				licInfo = Manager.CompleteFeatureInfoList[Core.Base.Features.TEKLAImport];
+				licInfo = Manager.CompleteFeatureInfoList[Features.TEKLAImport];
 			options = new ImportOptions();
 		}
 
@@ -152,7 +154,7 @@ namespace Jalvavel.Interfaces.Plm.Tekla.Import
 						// 00:00:01:250 despite the two-digit format.
 						var finTraitement = String.Format("Fin Traitement : {0:00}:{1:00}:{2:00}:{3:00}", sw.Elapsed.Hours, sw.Elapsed.Minutes, sw.Elapsed.Seconds, sw.Elapsed.Milliseconds);
 						result.Log += finTraitement;
-						Log.WriteLog(LogEventType.INFO_Execution, finTraitement);
+						Log.WriteLog(LogEventType.Info, finTraitement);
 						// Add ignores a null Cam3D, so a file that yields nothing adds no entry.
 						result.Add(cam);
 					}

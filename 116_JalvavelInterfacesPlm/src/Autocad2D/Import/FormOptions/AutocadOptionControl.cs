@@ -162,7 +162,7 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Import.FormOptions
 			this.tbmDefaultScale.Name = "tbmDefaultScale";
 			this.tbmDefaultScale.ObjectValue = 1D;
 			this.tbmDefaultScale.Size = new System.Drawing.Size(146, 20);
-			this.tbmDefaultScale.SP_Type = ValvoNia.Base.Enums.MeasurementType.DIMENSION_SANS_UNITE;
+			this.tbmDefaultScale.SP_Type = ValvoNia.Base.Enums.MeasurementType.Unitaire;
 			this.tbmDefaultScale.SP_Type_Int = 8;
 			this.tbmDefaultScale.SP_Val = 1D;
 			this.tbmDefaultScale.TabIndex = 7;
@@ -373,7 +373,7 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Import.FormOptions
 			this.tbSelectionScale.ObjectValue = 5D;
 			this.tbSelectionScale.Size = new System.Drawing.Size(120, 20);
 			this.tbSelectionScale.SP_Nb_Decimale = 0;
-			this.tbSelectionScale.SP_Type = ValvoNia.Base.Enums.MeasurementType.DIMENSION_SANS_UNITE;
+			this.tbSelectionScale.SP_Type = ValvoNia.Base.Enums.MeasurementType.Unitaire;
 			this.tbSelectionScale.SP_Type_Int = 8;
 			this.tbSelectionScale.SP_Val = 5D;
 			this.tbSelectionScale.TabIndex = 9;
