@@ -98,6 +98,8 @@ namespace ZalneBex.Enums
 		// Other-version members that Jalvavel.Logic's ShipmentService names; own values (chosen).
 		TechnicalError = 101,
 		Unknown = 102,
-		NoResultAvailable = 103
+		NoResultAvailable = 103,
+		// StockMovementService.SaveInternalMovements (chosen)
+		INVALID_DATE = 104
 	}
 }

@@ -11,6 +11,8 @@ namespace ZalneBex.Enums.Nesting
 		CuttingSheetImport,
 		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
 		ChangeTypePurchaseRequestUsed = 4,
-		ChangeTypePurchaseRequestNotUsed = 5
+		ChangeTypePurchaseRequestNotUsed = 5,
+		// StockMovementService.ManageRemnants: a remnant added by the automatic stock output (chosen)
+		AutoRemnant = 6
 	}
 }

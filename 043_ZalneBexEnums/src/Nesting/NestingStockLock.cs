@@ -31,6 +31,9 @@ namespace ZalneBex.Enums.Nesting
 		Block = 21,
 		MergeResult = 22,
 		Virtual = 23,
-		Released = 24
+		Released = 24,
+		// StockMovementService.ManageRemnants (chosen)
+		AddedRemnantNest = 25,
+		AdditionnedPlateOffcutNest = 26
 	}
 }

@@ -23,6 +23,8 @@ namespace ZalneBex.Enums.Stock
         PieceMeterPriceValuation = 9,
         None = 10,
         SemiWap = 11,
-        TrackingBased = 12
+        TrackingBased = 12,
+        // StockMovementService.UpdateStockMovementsPOCO (chosen)
+        StandardCost = 13
     }
 }

@@ -15,11 +15,6 @@ namespace ZalneBex.Enums.Stock
 
         PrefixYearIncrement = 5,
 
-        PrefixYearMonthIncrement = 6,
-        // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
-        PrefixYear = 7,
-        PrefixYearMonth = 8,
-        Year = 9,
-        YearMonth = 10
+        PrefixYearMonthIncrement = 6
     }
 }

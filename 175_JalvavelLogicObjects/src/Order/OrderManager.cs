@@ -17,7 +17,7 @@ namespace Jalvavel.Logic.Objects.Order
     /// OrderManager collects order changes to save: updates keyed in one list, plus new statuses
     /// and approvals in plain lists.
     /// </summary>
-    public class OrderManager : IOrderManager, ILogicObject
+    public class OrderManager : IOrderManager, Jalvavel.Logic.Objects.Stock.IOrderManager, ILogicObject
     {
         #region Properties
 

@@ -8,6 +8,7 @@ namespace ZalneBex.Base
 	public interface ITreatmentDto
 	{
 		int Id { get; set; }
+		string Name { get; set; }
 
 		List<ToolingDto> Toolings { get; set; }
 	}

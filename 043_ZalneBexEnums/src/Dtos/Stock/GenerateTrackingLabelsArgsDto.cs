@@ -8,6 +8,7 @@ namespace ZalneBex.Stock
 	public class GenerateTrackingLabelsArgsDto
 	{
 		public string Guid { get; set; }
+		public System.Collections.Generic.List<TrackingLabelsInfoDto> LabelsInfos { get; set; }
 
 		public TrackingLabelBarcodeType BarcodeType { get; set; }
 	}

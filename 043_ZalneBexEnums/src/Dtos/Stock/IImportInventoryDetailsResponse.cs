@@ -8,6 +8,6 @@ namespace ZalneBex.Stock
 	public interface IImportInventoryDetailsResponse
 	{
 		List<string> ErrorList { get; set; }
-		List<IStockMovementDto> ProcessedInventories { get; set; }
+		Dictionary<ZalneBex.IO.FileStreamHelper.ImportedDataStatus, List<InventoryDto>> ProcessedInventories { get; set; }
 	}
 }

@@ -5,5 +5,7 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public interface IImportOrderDetailsResponse
 	{
+		int[] ClearedPurchaseRequest { get; set; }
+		OrderDetailDtoList OrderDetailDtoList { get; set; }
 	}
 }

@@ -12,6 +12,7 @@ namespace ZalneBex.Stock
 		double Amount { get; set; }
 		string CertificateNumber { get; set; }
 		int CompanyId { get; set; }
+		int StorageCompanyId { get; set; }
 		string ErrorMessage { get; set; }
 		string HeatNumbers { get; set; }
 		int Id { get; set; }

@@ -5,7 +5,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface IInventorySaveDto
+	public interface IInventorySaveDto : IStockArticleToCreateDto
 	{
 		string CertificateNumber { get; set; }
 		string ErrorMessage { get; set; }
@@ -22,9 +22,9 @@ namespace ZalneBex.Stock
 		int? TrackingId { get; set; }
 		double Width { get; set; }
 
-		int MaterialId { get; set; }
-		int ProductId { get; set; }
-		int ProfileId { get; set; }
-		int TreatmentId { get; set; }
+		int? MaterialId { get; set; }
+		int? ProductId { get; set; }
+		int? ProfileId { get; set; }
+		int? TreatmentId { get; set; }
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace ZalneBex.Stock
 {
@@ -7,6 +8,7 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public interface IStockInternalMovementDto
 	{
+		List<StockInternalMovementBookingDto> Bookings { get; set; }
 		int CompanyId { get; set; }
 		int CurrentLocationId { get; set; }
 		DateTime Datetime { get; set; }

@@ -11,8 +11,8 @@ namespace ZalneBex.Stock
 		DateTime DateTime { get; set; }
 		double Length { get; set; }
 		int LocationId { get; set; }
-		int PlateOffcutId { get; set; }
-		int TrackingId { get; set; }
+		int? PlateOffcutId { get; set; }
+		int? TrackingId { get; set; }
 		double Width { get; set; }
 
 		TrackingExpandMode ExpandMode { get; set; }

@@ -8,7 +8,7 @@ namespace ZalneBex.Stock
 	/// <summary>
 	/// A data object of the stock services (Jalvavel.Logic Services/Stock).
 	/// </summary>
-	public interface ITrackingDto
+	public interface ITrackingDto : System.ICloneable
 	{
 		double? BatchPrice { get; set; }
 		ICertificateDto Certificate { get; set; }

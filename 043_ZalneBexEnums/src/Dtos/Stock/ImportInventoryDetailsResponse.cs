@@ -8,6 +8,6 @@ namespace ZalneBex.Stock
 	public class ImportInventoryDetailsResponse : IImportInventoryDetailsResponse
 	{
 		public List<string> ErrorList { get; set; }
-		public List<IStockMovementDto> ProcessedInventories { get; set; }
+		public Dictionary<ZalneBex.IO.FileStreamHelper.ImportedDataStatus, List<InventoryDto>> ProcessedInventories { get; set; }
 	}
 }

@@ -12,6 +12,7 @@ namespace ZalneBex.Stock
 		public double Amount { get; set; }
 		public string CertificateNumber { get; set; }
 		public int CompanyId { get; set; }
+		public int StorageCompanyId { get; set; }
 		public string ErrorMessage { get; set; }
 		public string HeatNumbers { get; set; }
 		public int Id { get; set; }

@@ -22,9 +22,11 @@ namespace ZalneBex.Stock
 		public int? TrackingId { get; set; }
 		public double Width { get; set; }
 
-		public int MaterialId { get; set; }
-		public int ProductId { get; set; }
-		public int ProfileId { get; set; }
-		public int TreatmentId { get; set; }
+		public int? MaterialId { get; set; }
+		public string NewStockArticleExternalKey { get; set; }
+		public int NewStockArticleValuationUnitId { get; set; }
+		public int? ProductId { get; set; }
+		public int? ProfileId { get; set; }
+		public int? TreatmentId { get; set; }
 	}
 }

@@ -7,18 +7,18 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public class OrderDetailSaveDto
 	{
-		public int ContractId { get; set; }
-		public int Id { get; set; }
+		public int? ContractId { get; set; }
+		public int? Id { get; set; }
 		public double Length { get; set; }
-		public string Number { get; set; }
-		public double Price { get; set; }
+		public int Number { get; set; }
+		public double? Price { get; set; }
 		public OrderDetailProductionChange ProductionChange { get; set; }
-		public int ProjectId { get; set; }
+		public int? ProjectId { get; set; }
 		public double Quantity { get; set; }
 		public OrderDetailStatus Status { get; set; }
-		public int StockArticleId { get; set; }
-		public int UnitId { get; set; }
-		public double Weight { get; set; }
+		public int? StockArticleId { get; set; }
+		public int? UnitId { get; set; }
+		public double? Weight { get; set; }
 		public double Width { get; set; }
 
 		public double? AdditionalCost { get; set; }
@@ -29,5 +29,6 @@ namespace ZalneBex.Stock
 		public int? PurchaseRequestDetailId { get; set; }
 		public string Text { get; set; }
 		public int? TreatmentId { get; set; }
+		public System.Collections.Generic.List<OrderDetailProjectSaveDto> Projects { get; set; }
 	}
 }

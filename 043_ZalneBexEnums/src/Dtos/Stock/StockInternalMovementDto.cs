@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 
 namespace ZalneBex.Stock
@@ -7,6 +8,7 @@ namespace ZalneBex.Stock
 	/// </summary>
 	public class StockInternalMovementDto : IStockInternalMovementDto
 	{
+		public List<StockInternalMovementBookingDto> Bookings { get; set; }
 		public int CompanyId { get; set; }
 		public int CurrentLocationId { get; set; }
 		public DateTime Datetime { get; set; }

@@ -52,5 +52,10 @@ namespace ZalneBex.Stock
 		public MaterialDto Material { get; set; }
 		public int? OriginDataInt2 { get; set; }
 		public string OriginDataString { get; set; }
+	
+		/// <summary>
+		/// A shallow copy (StockMovementService copies a movement before it turns it into its direct output or a destock).
+		/// </summary>
+		public object Clone() => MemberwiseClone();
 	}
 }

@@ -11,8 +11,8 @@ namespace ZalneBex.Stock
 		public DateTime DateTime { get; set; }
 		public double Length { get; set; }
 		public int LocationId { get; set; }
-		public int PlateOffcutId { get; set; }
-		public int TrackingId { get; set; }
+		public int? PlateOffcutId { get; set; }
+		public int? TrackingId { get; set; }
 		public double Width { get; set; }
 		public TrackingExpandMode ExpandMode { get; set; }
 	}

@@ -42,5 +42,10 @@ namespace ZalneBex.Stock
 		public double Width { get; set; }
 
 		public TrackingOriginDtoList TrackingOrigins { get; set; }
+	
+		/// <summary>
+		/// A shallow copy (StockMovementService.SaveStockInput keeps the tracking as it came before it creates a new one).
+		/// </summary>
+		public object Clone() => MemberwiseClone();
 	}
 }

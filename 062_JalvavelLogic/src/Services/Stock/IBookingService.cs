@@ -46,12 +46,12 @@ namespace Jalvavel.Logic.Services.Stock
         /// <summary>
         /// manageNestingQuantity decides whether nesting quantities follow the update.
         /// </summary>
-        List<IBookingDto> UpdateBookings(List<IBookingSaveDto> bookingDtoList, bool manageNestingQuantity);
+        List<IBookingDto> UpdateBookings(List<IBookingSaveDto> bookingDtoList, bool manageNestingQuantity = true);
 
         /// <summary>
         /// Saves the bookings, with manageNestingQuantity controlling nesting quantity updates.
         /// </summary>
-        List<IBookingDto> SaveBookings(List<IBookingSaveDto> bookingDtoList, bool manageNestingQuantity);
+        List<IBookingDto> SaveBookings(List<IBookingSaveDto> bookingDtoList, bool manageNestingQuantity = true);
 
         /// <summary>
         /// Unbooks for a stock output, optionally narrowed by contract, project or nesting; -1

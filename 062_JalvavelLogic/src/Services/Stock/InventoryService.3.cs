@@ -71,7 +71,7 @@ namespace Jalvavel.Logic.Services.Stock
                 // zero.
                 inventoryList.ForEach(inv => inv.Quantity = 0);
 
-                stockLevels = this.stockManagementService.Value.GetStockQuantities(cpyId, inventoryDate.Value);
+                stockLevels = this.stockManagementService.Value.GetStockQuantities(cpyId, inventoryDate.Value, StockLevelExpandMode.None, StockArticleExpandMode.None, TrackingExpandMode.None);
 
                 if (stockLevels != null && stockLevels.Any())
                 {
@@ -234,7 +234,7 @@ namespace Jalvavel.Logic.Services.Stock
                                 }
                                 else
                                 {
-                                    stockQuantitiesByDate = this.stockManagementService.Value.GetStockQuantities(cpyId, inventoryDateCurrent);
+                                    stockQuantitiesByDate = this.stockManagementService.Value.GetStockQuantities(cpyId, inventoryDateCurrent, StockLevelExpandMode.None, StockArticleExpandMode.None, TrackingExpandMode.None);
                                 }
 
                                 var stockLevelsByDateFromAllWorkshopsFilter = new StockLevelFilterDto { CompanyId = cpyId, StorageDetail = true, TrackingDetail = true };
@@ -256,7 +256,7 @@ namespace Jalvavel.Logic.Services.Stock
 
                                 // Existing movements for these trackings up to this date are used
                                 // to check each counted quantity.
-                                stockMovementsByDateFromAllWorkshops = stockMovementService.Value.GetByTrackingIds(trackingIds, inventoryDateCurrent);
+                                stockMovementsByDateFromAllWorkshops = stockMovementService.Value.GetByTrackingIds(trackingIds, null, inventoryDateCurrent);
                             }
 
                             // Lines without a tracking get a new tracking and, if needed, a
@@ -628,7 +628,7 @@ namespace Jalvavel.Logic.Services.Stock
             // Only the rejected lines that already existed are reloaded and returned; newly
             // created rejected lines are not added to the list.
             if (inventoryIds != null && inventoryIds.Any())
-                inventories = this.GetInventory(cpyId, hashSetInventoryIds: inventoryIds.ToHashSet());
+                inventories = this.GetInventory(cpyId, inventoryIds: inventoryIds.ToHashSet());
 
             return inventories;
         }

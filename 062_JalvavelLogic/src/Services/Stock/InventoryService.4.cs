@@ -99,7 +99,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <inheritdoc/>
-        public (MemoryStream InventoryFile, string FileName) DownloadInventories(int cpyId, DateTime inventoryDate, int langNumber, bool withCombinationNotInStock, bool withProductsNotInStock)
+        public (MemoryStream excelStream, string fileName) DownloadInventories(int cpyId, DateTime inventoryDate, int langNumber, bool withCombinationNotInStock, bool withProductsNotInStock)
         {
             // Carries the request flags and collected results through the three Fill steps below,
             // which share and add to the same lists and sets.
@@ -176,15 +176,15 @@ namespace Jalvavel.Logic.Services.Stock
             scanConfiguration.CompanyId = cpyId;
 
             scanConfiguration.Profiles = this.baseInfoService.Value.GetProfiles();
-            scanConfiguration.Materials = this.baseInfoService.Value.GetMaterials();
-            scanConfiguration.Treatments = this.baseInfoService.Value.GetTreatments();
+            scanConfiguration.Materials = this.baseInfoService.Value.GetMaterials(MaterialExpandMode.Default, cpyId);
+            scanConfiguration.Treatments = this.baseInfoService.Value.GetTreatments(TreatmentExpandMode.Default, cpyId);
             scanConfiguration.Storages = this.baseInfoService.Value.GetStorages(cpyId);
             // Passing null returns locations without a further filter beyond the company.
             scanConfiguration.Locations = this.baseInfoService.Value.GetLocations(cpyId, null);
             scanConfiguration.Suppliers = this.orderService.Value.GetOrderSuppliers(cpyId);
             scanConfiguration.Units = this.baseInfoService.Value.GetActiveUnits();
             scanConfiguration.Trackings = this.trackingService.Value.GetTrackings(new TrackingListFilterDto { CompanyId = cpyId, ExpandMode = TrackingExpandMode.NONE });
-            scanConfiguration.PlateOffcuts = this.nestingService.Value.GetPlateOffcuts(cpyId);
+            scanConfiguration.PlateOffcuts = this.nestingService.Value.GetPlateOffcuts(cpyId, -1, -1, -1, -1, -1);
 
             ((SolveVanBaseConfiguration)SpConfiguration.Value.GeneralConfiguration).LoadParameters(new string[] { Translator.GetString(0xe75b), Translator.GetString(0xe752) });
             ((SolveVanBaseConfiguration)SpConfiguration.Value.GetCompanyConfiguration(cpyId)).LoadParameters(new string[] { Translator.GetString(0xe2f6), Translator.GetString(0xe0cf) });
@@ -212,7 +212,7 @@ namespace Jalvavel.Logic.Services.Stock
 
             var trackListFilter = new TrackingListFilterDto
             {
-                TrackingId = trackingBarcodeArgs.TrackingId,
+                TrackingId = trackingBarcodeArgs.TrackingId.GetValueOrDefault(),
                 ExpandMode = TrackingExpandMode.STOCK_ARTICLE | TrackingExpandMode.CERTIFICATE | TrackingExpandMode.SUPPLIER,
             };
 

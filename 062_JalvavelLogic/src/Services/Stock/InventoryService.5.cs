@@ -61,11 +61,11 @@ namespace Jalvavel.Logic.Services.Stock
 
             // When the id is not valid or no tracking is found, tracking stays null and the later
             // reads of its StockArticleId and Id throw.
-            if (trackingBarcodeArgs.TrackingId.IsValid())
+            if (trackingBarcodeArgs.TrackingId > 0)
             {
                 ITrackingListFilterDto trackingListFilterDto = new TrackingListFilterDto
                 {
-                    TrackingId = trackingBarcodeArgs.TrackingId,
+                    TrackingId = trackingBarcodeArgs.TrackingId.GetValueOrDefault(),
                     ExpandMode = TrackingExpandMode.BasicInfo | TrackingExpandMode.StockArticle
                 };
                 List<ITrackingDto> trackingList = trackingService.Value.GetTrackings(trackingListFilterDto);
@@ -233,12 +233,12 @@ namespace Jalvavel.Logic.Services.Stock
             ImportInventoryDetailsResponse result;
             bool isValuationEnabled;
             bool isProductManagementEnabled;
-            StockValuation stockValuationType;
+            StockValuationType stockValuationType;
             List<InventoryDto> inventoriesDto;
 
             // The listed parameters are loaded into the company configuration before its valuation
             // and product-management flags are read below.
-            SpCompanyConfiguration cpyConfig = SpConfiguration.Value.GetCompanyConfiguration(cpyId);
+            Objects.Base.ICompanyConfiguration cpyConfig = SpConfiguration.Value.GetCompanyConfiguration(cpyId);
 
             ((SolveVanBaseConfiguration)cpyConfig).LoadParameters(new string[]
             {
@@ -261,11 +261,11 @@ namespace Jalvavel.Logic.Services.Stock
             // are still priced below even when errors exist.
             result.ErrorList = InventoryImport.Import(tradList, fileExtension, fileContent, cpyId, inventoriesDto, isValuationEnabled, isProductManagementEnabled);
 
-            // Average prices are requested only when at least one row was imported; otherwise
-            // ProcessedInventories stays unset.
+            // The rows are checked, priced and filed by status only when at least one row was
+            // imported; otherwise ProcessedInventories stays unset.
             if (inventoriesDto.Count > 0)
             {
-                result.ProcessedInventories = GetPMPForInventories(inventoriesDto);
+                result.ProcessedInventories = ProcessImportedInventories(inventoriesDto, cpyId, isProductManagementEnabled, isValuationEnabled, stockValuationType);
             }
 
             return result;

@@ -29,20 +29,20 @@ namespace Jalvavel.Logic.Services.Stock
             // exact name.
             var profiles = baseInfoService.Value.GetProfiles();
             var materials = baseInfoService
-                .Value.GetMaterials(MaterialExpandMode.Default);
-            var treatments = baseInfoService.Value.GetTreatments(TreatmentExpandMode.Default);
+                .Value.GetMaterials(MaterialExpandMode.Default, cpyId);
+            var treatments = baseInfoService.Value.GetTreatments(TreatmentExpandMode.Default, cpyId);
             List<IProductDto> productEnumerable = null;
             // Products are loaded only when product management is on. The product branch below is
             // reached only in that case, so the list is never used while null.
             if (isProductManagementEnabled)
                 productEnumerable = baseInfoService.Value.GetAllProducts(ProductExpandMode.Default);
             var stockArticles = stockManagementService.Value
-                .GetStockArticles();
+                .GetStockArticles(-1, -1, -1, -1, -1, false, false, false, null, cpyId, StockArticleExpandMode.None, ProductExpandMode.None);
 
             var storages = baseInfoService.Value.GetStorages(cpyId);
             List<ISupplierDto> suppliers = null;
             var units = baseInfoService.Value.GetActiveUnits();
-            var locations = baseInfoService.Value.GetLocations(cpyId);
+            var locations = baseInfoService.Value.GetLocations(cpyId, null);
 
             // Only the numbers present in the file are queried, and the call is skipped when there
             // are none. Tracking is assumed non-null on every input row here.
@@ -113,7 +113,7 @@ namespace Jalvavel.Logic.Services.Stock
                             stockArtInRepo = stockManagementService.Value.CreateStockArticle(
                                 inventoryDto.StockArticle.ProfileId,
                                 inventoryDto.StockArticle.MaterialId,
-                                inventoryDto.StockArticle.TreatmentId);
+                                inventoryDto.StockArticle.TreatmentId, null, null, null);
                             if (stockArtInRepo != null)
                             {
                                 // The created article is added to the cached list, so later rows
@@ -165,7 +165,7 @@ namespace Jalvavel.Logic.Services.Stock
                         if (stockArtInRepo == null)
                         {
                             stockArtInRepo = stockManagementService.Value.CreateStockArticle(
-                                productId: product.Id);
+                                null, null, null, null, product.Id, null);
                             if (stockArtInRepo != null)
                             {
                                 // Same caching as above, so one product yields one stock article

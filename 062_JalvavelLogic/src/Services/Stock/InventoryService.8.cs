@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Services.Base;
 using ZalneBex;
+using ZalneBex.IO;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Nesting;
 using ZalneBex.Stock;
@@ -9,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
-using LogicResources = Jalvavel.Logic.Resources.Stock.InventoryService;
 
 namespace Jalvavel.Logic.Services.Stock
 {

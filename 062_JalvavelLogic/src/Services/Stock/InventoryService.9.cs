@@ -15,8 +15,6 @@ using Jalvavel.Logic.Services.Stock;
 using ZalneBex.Enums;
 using ZalneBex.Enums.Stock;
 using ValvoNia.Base.Enums;
-using ParameterizationDocumentTreatmentDto = ZalneBex.Productions.ParameterizationDocumentTreatmentDto;
-using JobInstructionDto = ZalneBex.Productions.JobInstructionDto;
 using System.Transactions;
 
 namespace Jalvavel.Logic.Services.Stock
@@ -131,7 +129,7 @@ namespace Jalvavel.Logic.Services.Stock
             mvt.PlateOffcut = inventory.PlateOffcut ?? ((stockLevel?.PlateOffcut?.Id ?? 0) > 0
                             ? (stockLevel.PlateOffcut as PlateOffcutDto)
                             : null);
-            mvt.StockArticle = inventory.StockArticle;
+            mvt.StockArticle = inventory.StockArticle as StockArticleDto;
             mvt.StockArticleId = inventory.StockArticleId;
             mvt.IsFixedPrice = false;
             if (isValuationEnabled && stockValuationType == StockValuationType.PMPFromWAV)
@@ -180,7 +178,7 @@ namespace Jalvavel.Logic.Services.Stock
             mvt.Location = inventory.Location ?? outputMovement.Location;
             mvt.Tracking = trackingCreated ?? inventory.Tracking ?? outputMovement.Tracking;
             mvt.PlateOffcut = inventory.PlateOffcut ?? outputMovement.PlateOffcut;
-            mvt.StockArticle = inventory.StockArticle;
+            mvt.StockArticle = inventory.StockArticle as StockArticleDto;
             mvt.StockArticleId = inventory.StockArticleId;
             mvt.IsFixedPrice = false;
 

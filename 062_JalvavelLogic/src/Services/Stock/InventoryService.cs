@@ -75,7 +75,7 @@ namespace Jalvavel.Logic.Services.Stock
             }
 
             IInventoryManager inventoryManager = new InventoryManager() { CompanyId = cpyId };
-            PrepareCreateInventories(inventoryManager, inventorySaveDtoList, createInventory: true, resetInventory: false, resetErrorMessage: true);
+            PrepareCreateInventories(inventoryManager, inventorySaveDtoList, isCreateAllowed: true, isUpdateAllowed: false, resetErrorMessage: true);
             ManageInventories(inventoryManager);
 
             // No company filter is applied because the ids alone identify the records just
@@ -123,7 +123,7 @@ namespace Jalvavel.Logic.Services.Stock
                 // company setting.
                 if (!stockArticleCpyId.HasValue)
                 {
-                    stockArticleCpyId = this.stockManagementService.Value.GetOrCreateStockArticle(plateOffcutInventorySaveDto.ProfileId, plateOffcutInventorySaveDto.MaterialId, plateOffcutInventorySaveDto.TreatmentId, null, null, null, stockProductCode: null, valuationEnabled).Id;
+                    stockArticleCpyId = this.stockManagementService.Value.GetOrCreateStockArticle(plateOffcutInventorySaveDto.ProfileId, plateOffcutInventorySaveDto.MaterialId, plateOffcutInventorySaveDto.TreatmentId, null, null, null, extKey: null, valuationEnabled).Id;
                 }
 
                 // InventoryId -1 marks the record as new. A null treatment is stored as -1.
@@ -155,7 +155,7 @@ namespace Jalvavel.Logic.Services.Stock
             }
 
             IInventoryManager inventoryManager = new InventoryManager() { CompanyId = cpyId };
-            PrepareCreateInventories(inventoryManager, inventoryToSaveList, createInventory: true, resetInventory: false, resetErrorMessage: true);
+            PrepareCreateInventories(inventoryManager, inventoryToSaveList, isCreateAllowed: true, isUpdateAllowed: false, resetErrorMessage: true);
             ManageInventories(inventoryManager);
 
             int? inventoryCpyId = null;
@@ -176,7 +176,7 @@ namespace Jalvavel.Logic.Services.Stock
             IInventoryManager inventoryManager = new InventoryManager() { CompanyId = cpyId };
             // resetInventory is true here, unlike the create methods, so saved entries may update
             // existing records as well as create new ones.
-            PrepareCreateInventories(inventoryManager, inventorySaveDtoList, createInventory: true, resetInventory: true, resetErrorMessage: resetErrorMessage);
+            PrepareCreateInventories(inventoryManager, inventorySaveDtoList, isCreateAllowed: true, isUpdateAllowed: true, resetErrorMessage: resetErrorMessage);
 
             // Gestion des inventaires à supprimer
             if (deleteNotInList == true)
@@ -222,7 +222,7 @@ namespace Jalvavel.Logic.Services.Stock
         /// them. A null cpyId leaves the company out of the filter, which is how callers fetch
         /// records just created by id.
         /// </summary>
-        public List<IInventoryDto> GetInventory(int? cpyId, HashSet<int> inventoryIds, HashSet<int> trackingIds, InventoryExpandMode inventoryExpandMode, StockArticleExpandMode stockArticleExpandMode, ProductExpandMode productExpandMode)
+        public List<IInventoryDto> GetInventory(int? cpyId, HashSet<int> inventoryIds = null, HashSet<int> trackingIds = null, InventoryExpandMode inventoryExpandMode = InventoryExpandMode.None, StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.None, ProductExpandMode productExpandMode = ProductExpandMode.None)
         {
             IInventoryList inventoryList = this.inventoryRepository.GetInventory(cpyId, inventoryIds, trackingIds);
 

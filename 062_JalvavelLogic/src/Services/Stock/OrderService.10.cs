@@ -160,7 +160,7 @@ namespace Jalvavel.Logic.Services.Stock
             // The status is set on the loaded order before mapping, so the update record carries
             // the Approved state.
             order.ApprovalStatus = OrderApprovalStatus.Approved;
-            orderManager = new OrderManager();
+            orderManager = new Objects.Order.OrderManager();
 
             orderToSave = OrderMapper.ToOrderSave(order);
             orderToApprove = new OrderApprovalSave()
@@ -215,7 +215,7 @@ namespace Jalvavel.Logic.Services.Stock
             ProductExpandMode productExpandMode,
             bool loadLastApprovals = false)
         {
-            var orders = OrderMapper.ToDto(
+            var orders = OrderMapper.ToDto.OrderList(
                 orderRepository
                 .GetOrderByDetailIds(odtIds));
             ExpandOrders(

@@ -61,7 +61,7 @@ namespace Jalvavel.Logic.Services.Stock
                     // real ids.
                     HashSet<int> purchaseRequestDetailIds = orderDetailToExpandList.Where(odt => odt.PurchaseRequestDetailId.HasValue).Select(odt => odt.PurchaseRequestDetailId.Value).ToHashSet();
 
-                    purchaseRequestList = purchaseRequestService.Value.GetPurchaseRequestsByDetailIds(purchaseRequestDetailIds);
+                    purchaseRequestList = purchaseRequestService.Value.GetPurchaseRequestsByDetailIds(purchaseRequestDetailIds, PurchaseRequestExpandMode.None, PurchaseRequestDetailExpandMode.None);
 
                     purchaseRequestDetailList = purchaseRequestService.Value.GetPurchaseRequestDetails(purchaseRequestDetailIds.ToArray(), PurchaseRequestDetailExpandMode.PurchaseRequest, stockArticleExpandMode, productExpandMode);
                 }

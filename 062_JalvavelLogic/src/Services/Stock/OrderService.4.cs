@@ -167,7 +167,7 @@ namespace Jalvavel.Logic.Services.Stock
         /// </summary>
         /// <param name="ordIds">Ids</param>
         /// <returns>List of orders</returns>
-        public List<IOrderDto> GetOrdersByIds(HashSet<int> ordIds, OrderExpandMode orderExpandMode, OrderDetailExpandMode orderDetailExpandMode, TrackingExpandMode trackingExpandMode, CertificateExpandMode certificateExpandMode, DeliveryExpandMode deliveryExpandMode, DeliveryDetailExpandMode deliveryDetailExpandMode, StockArticleExpandMode stockArticleExpandMode, ProductExpandMode productExpandMode, bool loadLastApprovals = false)
+        public List<IOrderDto> GetOrdersByIds(HashSet<int> ordIds, OrderExpandMode orderExpandMode = OrderExpandMode.None, OrderDetailExpandMode orderDetailExpandMode = OrderDetailExpandMode.None, TrackingExpandMode trackingExpandMode = TrackingExpandMode.None, CertificateExpandMode certificateExpandMode = CertificateExpandMode.None, DeliveryExpandMode deliveryExpandMode = DeliveryExpandMode.None, DeliveryDetailExpandMode deliveryDetailExpandMode = DeliveryDetailExpandMode.None, StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.None, ProductExpandMode productExpandMode = ProductExpandMode.None, bool loadLastApprovals = false)
         {
             var res = OrderMapper.ToDto.OrderList(this.orderRepository.GetOrdersByIds(ordIds, orderExpandMode));
 
@@ -180,7 +180,7 @@ namespace Jalvavel.Logic.Services.Stock
         /// <summary>
         /// Get order by id
         /// </summary>
-        public IOrderDto GetOrderById(int ordId, OrderExpandMode orderExpandMode, OrderDetailExpandMode orderDetailExpandMode, TrackingExpandMode trackingExpandMode, CertificateExpandMode certificateExpandMode, DeliveryExpandMode deliveryExpandMode, DeliveryDetailExpandMode deliveryDetailExpandMode, StockArticleExpandMode stockArticleExpandMode, ProductExpandMode productExpandMode)
+        public IOrderDto GetOrderById(int ordId, OrderExpandMode orderExpandMode = OrderExpandMode.None, OrderDetailExpandMode orderDetailExpandMode = OrderDetailExpandMode.None, TrackingExpandMode trackingExpandMode = TrackingExpandMode.None, CertificateExpandMode certificateExpandMode = CertificateExpandMode.None, DeliveryExpandMode deliveryExpandMode = DeliveryExpandMode.None, DeliveryDetailExpandMode deliveryDetailExpandMode = DeliveryDetailExpandMode.None, StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.None, ProductExpandMode productExpandMode = ProductExpandMode.None)
         {
             var res = GetOrdersByIds(new HashSet<int> { ordId }, orderExpandMode, orderDetailExpandMode, trackingExpandMode, certificateExpandMode, deliveryExpandMode, deliveryDetailExpandMode, stockArticleExpandMode, productExpandMode, true);
 

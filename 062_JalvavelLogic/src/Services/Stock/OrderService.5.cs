@@ -6,6 +6,7 @@ using System.Linq.Expressions;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Logic.Mappers.Stock;
 using Jalvavel.Logic.Objects.Stock;
+using ZalneBex.Enums;
 using ZalneBex.Enums.Base;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Stock;
@@ -69,7 +70,7 @@ namespace Jalvavel.Logic.Services.Stock
                     }
                     else if (orderDetailDto.StockArticleId <= 0)
                     {
-                        throw new LogicException(ErrorCode.InvalidState, null, "Le champ stockArticle ne peut pas être vide.");
+                        throw new LogicException(ErrorCode.MandatoryPropertyMissing, null, "Le champ stockArticle ne peut pas être vide.");
                     }
 
                     // This holds at most the one article of this line.
@@ -91,14 +92,14 @@ namespace Jalvavel.Logic.Services.Stock
                         stockArticlesDict,
                         null,
                         orderDetailDto.StockArticleId ?? orderDetailDto.StockArticle?.Id ?? 0,
-                        dimensionsMustBeInt: true,
+                        isMandatory: true,
                         orderDetailDto.Length,
                         orderDetailDto.Width,
                         false,
                         null,
                         null,
                         Resources.STR_OrderDetail,
-                        removeExtension: true
+                        checkDimensions: true
                     );
 
                     orderDetailDto.Length = newLength;
@@ -131,7 +132,7 @@ namespace Jalvavel.Logic.Services.Stock
                             // Once anything is delivered, none of the key fields above may change.
                             if (orderDetailDb.DeliveredQuantity > 0)
                             {
-                                throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStateTransition, "Cette commande ne peut être modifiées car elle a déjà été livrée.");
+                                throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStatus, "Cette commande ne peut être modifiées car elle a déjà été livrée.");
                             }
 
                             bool hasNew = false;
@@ -172,7 +173,7 @@ namespace Jalvavel.Logic.Services.Stock
                                 {
                                     if (hasNew || hasExisting || hasDeleted)
                                     {
-                                        throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStateTransition,
+                                        throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStatus,
                                             "Des changements de production ont été détectés mais aucune modification n'a été enregistrée");
                                     }
                                 }
@@ -181,7 +182,7 @@ namespace Jalvavel.Logic.Services.Stock
                                 {
                                     if (!hasNew || hasExisting)
                                     {
-                                        throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStateTransition,
+                                        throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStatus,
                                             "Des changements de production ont été détectés mais les changements de production ne correspondent pas au changements de status");
                                     }
                                 }
@@ -190,7 +191,7 @@ namespace Jalvavel.Logic.Services.Stock
                                 {
                                     if (!hasDeleted)
                                     {
-                                        throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStateTransition,
+                                        throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStatus,
                                            "Des changements de production ont été détectés mais les changements de production ne correspondent pas au changements de status");
                                     }
                                 }
@@ -199,7 +200,7 @@ namespace Jalvavel.Logic.Services.Stock
                                 {
                                     if (hasExisting || hasDeleted)
                                     {
-                                        throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStateTransition,
+                                        throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStatus,
                                             "Des changements de production ont été détectés mais les changements de production ne correspondent pas au changements de status");
                                     }
                                 }
@@ -209,7 +210,7 @@ namespace Jalvavel.Logic.Services.Stock
 
                             if (orderDetailDto.Quantity < deliveredQuantity)
                             {
-                                throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStateTransition,
+                                throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStatus,
                                     string.Format("{0}{1}{2} ne peut pas être inférieur à la quantité livrée {2}{3}",
                                            "Quantité commandée", "Quantité livrée", Environment.NewLine, orderDetailDto.Quantity, deliveredQuantity));
                             }
@@ -273,7 +274,7 @@ namespace Jalvavel.Logic.Services.Stock
 
                 // The weight list is read back at 279 after this call, so it is expected to be
                 // filled in place.
-                var productArticleWeightDto = StockArticleWeightMapper.ToDto.OrderDetailDtoList(orderDetailDtoList?.ToList());
+                var productArticleWeightDto = StockArticleWeightMapper.ToDto.OrderDetailDtoList(orderDetailDtoList?.ToList<IOrderDetailDto>());
                 stockManagementService.Value.GetStockArticlesUnitaryWeight(productArticleWeightDto);
 
                 var neststkUpsertList = new List<INeststk>();
@@ -361,7 +362,7 @@ namespace Jalvavel.Logic.Services.Stock
                                 {
                                     // A reservation is tied to its project link through
                                     // OperationId.
-                                    var neststkCurrent = neststkList?.FirstOrDefault(n => n.OperationId == odpCurrent.Id);
+                                    var neststkCurrent = neststkList?.FirstOrDefault(n => n.OriginId.ToInt32(0) == odpCurrent.Id);
 
                                     if (neststkCurrent != null)
                                     {
@@ -487,7 +488,7 @@ namespace Jalvavel.Logic.Services.Stock
                                 {
                                     foreach (var odpCurrent in odtCurrent.OrderDetailProjects)
                                     {
-                                        var neststkCurrent = neststkList?.FirstOrDefault(n => n.OperationId == odpCurrent.Id);
+                                        var neststkCurrent = neststkList?.FirstOrDefault(n => n.OriginId.ToInt32(0) == odpCurrent.Id);
 
                                         if (neststkCurrent != null)
                                         {
@@ -540,7 +541,7 @@ namespace Jalvavel.Logic.Services.Stock
                 // new values.
                 UpdateOrderFromDetails(new HashSet<int>() { ordId}, valuationEnabled , orderApprovalEnabled);
 
-                odtl = OrderMapper.ToDto.OrderDetailList(orderDetails);
+                odtl = OrderMapper.ToDto.OrderDetailList((IOrderDetailList)orderDetails);
 
                 if (neststkDeleteList.Any())
                 {

@@ -80,17 +80,17 @@ namespace Jalvavel.Logic.Services.Stock
 
                             // No lookup is made when no detail carries a nesting, and the list
                             // stays null; the null-conditional below covers that case.
-                            List<INeststk> neststksGenerated =
+                            List<Objects.Nesting.INeststk> neststksGenerated =
                                 purchaseReqDetIds.Any() ?
                                 nestingStockService.Value.GetNeststkByCleImpIdsPOCO(StockType.PO, purchaseReqDetIds, false) : null;
                             foreach (var pud in purchaseRequestDetails)
                             {
-                                var orderDetailTmp = pud.ToOrderDetail();
+                                var orderDetailTmp = OrderMapper.ToDto.PurchaseRequestDetailToOrderDetail(pud);
                                 if (pud.PurchaseRequestNestingId > 0)
                                 {
                                     // A nesting detail with no matching nesting-stock record is
                                     // still imported, but without a project link.
-                                    var neststkGenerated = neststksGenerated?.FirstOrDefault(p => p.CleImpId == pud.Id);
+                                    var neststkGenerated = neststksGenerated?.FirstOrDefault(p => ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(p.OriginId, 0) == pud.Id);
                                     if (neststkGenerated != null)
                                     {
                                         var neststRelation = new OrderDetailProjectDto()
@@ -115,7 +115,7 @@ namespace Jalvavel.Logic.Services.Stock
                         IOrderDto order = null;
                         // Weights are fetched for all lines in one call before the loop; lines
                         // that already have a weight simply do not use theirs.
-                        var stockArticleWeightsPO = orderDetails.ToList().ToDto().ToList();
+                        var stockArticleWeightsPO = StockArticleWeightMapper.ToDto.OrderDetailDtoList(orderDetails.ToList<IOrderDetailDto>());
                         stockManagementService.Value.GetStockArticlesUnitaryWeight(stockArticleWeightsPO);
                         foreach (var odt in orderDetails)
                         {
@@ -136,7 +136,7 @@ namespace Jalvavel.Logic.Services.Stock
                             // pieces at a unit weight of 2.5 give 10.
                             if ((odt.Weight ?? 0) == 0)
                             {
-                                var stockArticleWeightPO = stockArticleWeightsPO.ToDto().GetStockArticleWeightDto(odt);
+                                var stockArticleWeightPO = StockArticleWeightMapper.ToDto.GetStockArticleWeightDto(stockArticleWeightsPO, odt);
                                 odt.Weight = odt.Quantity * stockArticleWeightPO.UnitaryWeight;
                             }
 
@@ -172,9 +172,9 @@ namespace Jalvavel.Logic.Services.Stock
 
                     // This runs even when no order line was built, so the order totals are still
                     // recomputed.
-                    var orderDetailList = orderDetails.ToPoco();
+                    var orderDetailList = OrderMapper.ToPoco.OrderDetailDtoList(orderDetails);
                     orderDetailList = (OrderDetailList)orderRepository.ImportOrderDetails(ordId, orderDetailList);
-                    modified = orderDetailList.ToDto();
+                    modified = OrderMapper.ToDto.OrderDetailList((IOrderDetailList)orderDetailList);
                     // Totals are recomputed only after the repository has saved the lines, so they
                     // include the imported ones.
                     UpdateOrderFromDetails(new HashSet<int> { ordId }, valuationEnabled, false);
@@ -205,19 +205,19 @@ namespace Jalvavel.Logic.Services.Stock
         /// <inheritdoc />
         public OrderDetailDtoList GetOrderDetailListForStockArticle(int cpyId, int staId, double length, double? width)
         {
-            return orderRepository.GetOrderDetailListForStockArticle(cpyId, staId, length, width).ToDto();
+            return OrderMapper.ToDto.OrderDetailList((IOrderDetailList)orderRepository.GetOrderDetailListForStockArticle(cpyId, staId, length, width));
         }
 
         /// <inheritdoc />
         public OrderDetailProjectDtoList GetOrderDetailProjectListByIds(HashSet<int> orderDetPrjList)
         {
-            return orderRepository.GetOrderDetailProjectListByIds(orderDetPrjList).ToDto();
+            return OrderMapper.ToDto.OrderDetailProjectList(orderRepository.GetOrderDetailProjectListByIds(orderDetPrjList));
         }
 
         /// <inheritdoc />
         public OrderDetailProjectDtoList GetOrderDetailProjectListByOrderDetailIds(HashSet<int> orderDetList)
         {
-            return orderRepository.GetOrderDetailProjectListByOrderDetailIds(orderDetList).ToDto();
+            return OrderMapper.ToDto.OrderDetailProjectList(orderRepository.GetOrderDetailProjectListByOrderDetailIds(orderDetList));
         }
 
         /// <inheritdoc />
@@ -226,8 +226,8 @@ namespace Jalvavel.Logic.Services.Stock
             // Profile and material together take precedence over product. At least one of the two
             // keys must be positive, or the call throws before any lookup.
             var stockArticles = (profileId > 0 && materialId > 0)
-                ? stockManagementService.Value.GetStockArticlesPOCO(profileId, materialId, treatmentId, -1, -1, allTreatments: false, throwExceptionIfOneIsMissing: true, coverWithDefaultProduct: false, productCategory: null)
-                : productId > 0 ? stockManagementService.Value.GetStockArticlesPOCO(-1, -1, -1, -1, productId, false, false, true)
+                ? stockManagementService.Value.GetStockArticlesPOCO(profileId, materialId, treatmentId, -1, -1, false, true, false, null, null)
+                : productId > 0 ? stockManagementService.Value.GetStockArticlesPOCO(-1, -1, -1, -1, productId, false, false, true, null, null)
                 : throw GetBusinessErrorLogicException(BusinessErrorMessageEnum.DataNotValid, "Missing mandatory parameters to suggest price or unit.");
             // Only the first matching stock article is used.
             var stockArticle = stockArticles?.FirstOrDefault();
@@ -302,7 +302,7 @@ namespace Jalvavel.Logic.Services.Stock
 
         public List<IOrderDto> GetOrdersForCertificate(int cpyId, bool onlyMissingCertificate)
         {
-            return orderRepository.GetOrdersForCertificate(cpyId, onlyMissingCertificate).ToDto();
+            return OrderMapper.ToDto.OrderList(orderRepository.GetOrdersForCertificate(cpyId, onlyMissingCertificate));
         }
 
         #endregion Public Methods

@@ -202,7 +202,7 @@ namespace Jalvavel.Logic.Services.Stock
             // Only the first neststk for an odp is taken; any further rows for the same odp are
             // ignored.
             isInNeststk = existingNeststkList.FirstOrDefault(nesDorrevik =>
-              nesDorrevik.OdpId == orderDetailProject.Id);
+              ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nesDorrevik.OriginId, 0) == orderDetailProject.Id);
             }
 
           // Check if neststk exist
@@ -460,9 +460,9 @@ namespace Jalvavel.Logic.Services.Stock
       }
 
     public List<IOrderDetailDto> GetOrderDetailByOrderIds(HashSet<int> ordIds, OrderDetailExpandMode orderDetailExpandMode,
-        TrackingExpandMode trackingExpandMode, CertificateExpandMode certificateExpandMode, DeliveryExpandMode deliveryExpandMode,
-        DeliveryDetailExpandMode deliveryDetailExpandMode, StockArticleExpandMode stockArticleExpandMode,
-        ProductExpandMode productExpandMode)
+        TrackingExpandMode trackingExpandMode = TrackingExpandMode.None, CertificateExpandMode certificateExpandMode = CertificateExpandMode.None, DeliveryExpandMode deliveryExpandMode = DeliveryExpandMode.None,
+        DeliveryDetailExpandMode deliveryDetailExpandMode = DeliveryDetailExpandMode.None, StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.None,
+        ProductExpandMode productExpandMode = ProductExpandMode.None)
       {
       // Allocations are loaded only when the OrderDetailProjects flag is set; the other expand
       // modes are applied afterwards in ExpandOrderDetails.

@@ -55,10 +55,9 @@ namespace Jalvavel.Logic.Services.Stock
                                                         DeliveryExpandMode.None,
                                                         DeliveryDetailExpandMode.None,
                                                         StockArticleExpandMode.None,
-                                                        ProductExpandMode.None,
-                                                        checkRights: false);
+                                                        ProductExpandMode.None);
 
-                IOrderManager orderManager = new OrderManager();
+                IOrderManager orderManager = new Objects.Order.OrderManager();
                 foreach (IOrderDto order in orders)
                 {
                     // companyId is taken from the first order and drives the integration check for
@@ -145,7 +144,7 @@ namespace Jalvavel.Logic.Services.Stock
                                     });
                                     // Every order's details are saved under the first order's
                                     // company id.
-                                    SaveOrderDetails(order1CompanyId, order.Id, orderDetailDtoList, updateOnlyExecutedCounters: false);
+                                    SaveOrderDetails(order1CompanyId, order.Id, orderDetailDtoList, false);
                                 }
                             }
                         }
@@ -215,8 +214,7 @@ namespace Jalvavel.Logic.Services.Stock
                                           DeliveryExpandMode.None,
                                           DeliveryDetailExpandMode.None,
                                           StockArticleExpandMode.None,
-                                          ProductExpandMode.None,
-                                          checkRights: false);
+                                          ProductExpandMode.None);
                 }
             }
             // Reached for an empty id set or when no order needed a change.

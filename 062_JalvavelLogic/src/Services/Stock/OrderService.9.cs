@@ -39,7 +39,7 @@ namespace Jalvavel.Logic.Services.Stock
       // any line rolls back the order header as well.
       using (var ts = new TransactionScope())
       {
-        var orderDto = saveDto.Order.ToDto();
+        var orderDto = OrderMapper.ToDto.Order(saveDto.Order);
         if (orderDto.Id > 0)
         {
           // The stored status is read before saving so a status change can be detected and
@@ -129,7 +129,7 @@ namespace Jalvavel.Logic.Services.Stock
           var saveStockArticlesDictionary = default(IDictionary<Int32, IStockArticleDto>);
           if (stockArticleIds.Any() == true)
           {
-            saveStockArticlesDictionary = stockManagementService.Value.GetStockArticlesByIdsAsDictionary(stockArticleIds, StockArticleExpandMode.None, ProductExpandMode.None);
+            saveStockArticlesDictionary = stockManagementService.Value.GetStockArticlesByIdsAsDictionary(stockArticleIds, StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None);
           }
           var projectsList = default(List<OrderDetailProjectDto>);
           if (projectIds.Any())
@@ -269,7 +269,7 @@ namespace Jalvavel.Logic.Services.Stock
       {
         // The order is reloaded with company code so callers get stored values, including those
         // filled in by the save.
-        response = GetOrderById(savedOrderId.Value, expandMode: OrderExpandMode.CompanyCode);
+        response = GetOrderById(savedOrderId.Value, orderExpandMode: OrderExpandMode.CompanyCode);
       }
       return response;
     }
@@ -281,7 +281,7 @@ namespace Jalvavel.Logic.Services.Stock
     /// </summary>
     public IOrderDto DuplicateOrder(Int32 id, String newNumber, Int32? supplierId, Int32? employeeId)
     {
-      var order = GetOrdersByIds(new HashSet<Int32>() { id }, expandMode: OrderExpandMode.CompanyCode)?.FirstOrDefault();
+      var order = GetOrdersByIds(new HashSet<Int32>() { id }, orderExpandMode: OrderExpandMode.CompanyCode)?.FirstOrDefault();
       if (order == null)
       {
         throw GetBusinessErrorLogicException(BusinessErrorMessageEnum.ObjectWithIdNotFound, String.Format(SharedResource.OrderWithIdNotFound, id));

@@ -28,7 +28,7 @@ namespace Jalvavel.Logic.Services.Stock
                 // This takes the first booking, in the order GetBookingsByCompany returns them,
                 // whose dimensions match the reported thickness, width and length. It returns null
                 // when the list is empty or nothing matches.
-                candidate = bookingList.FirstOrDefault(x => this.GetDimensionMatch(x.Dimension1, x.Dimension2, x.Dimension3, feedbackBarStock.Thickness, feedbackBarStock.Width, feedbackBarStock.Length));
+                candidate = bookingList.FirstOrDefault(x => this.ExactMatchOk(x, feedbackBarStock));
             }
             return candidate;
         }
@@ -45,10 +45,9 @@ namespace Jalvavel.Logic.Services.Stock
                 // booking matches the reported dimensions exactly.
                 if (stockDimensionTolerance > 0)
                 {
-                    // The ref overload of GetDimensionMatch is used here, not the one that
-                    // compares the three dimension fields, because this case compares within
-                    // stockDimensionTolerance.
-                    bookingList = bookingList.Where(x => this.GetDimensionMatch(ref x, feedbackBarStock.Thickness, feedbackBarStock.Width, feedbackBarStock.Length)).ToList();
+                    // ToleranceOk is used here, not ExactMatchOk, because this case compares
+                    // within stockDimensionTolerance.
+                    bookingList = bookingList.Where(x => this.ToleranceOk(x, feedbackBarStock)).ToList();
 
                     // ToList never yields null, so the null checks only guard the count. More than
                     // one match is narrowed by the smallest size gap, and a single match is taken
@@ -76,7 +75,7 @@ namespace Jalvavel.Logic.Services.Stock
             {
                 // This works like Case03 but draws on stock levels instead of company bookings.
                 // The order of the list decides between several matches.
-                candidate = stockLevelList.FirstOrDefault(x => this.GetDimensionMatch(x.Dimension1, x.Dimension2, x.Dimension3, feedbackBarStock.Thickness, feedbackBarStock.Width, feedbackBarStock.Length));
+                candidate = stockLevelList.FirstOrDefault(x => this.ExactMatchOk(x, feedbackBarStock));
             }
             return candidate;
         }
@@ -95,7 +94,7 @@ namespace Jalvavel.Logic.Services.Stock
                 {
                     // The filtered list is kept separate because StockLevelList and
                     // List<StockLevel> are different types.
-                    List<StockLevel> filteredStockLevels = stockLevelList.Where(x => this.GetDimensionMatch(ref x, feedbackBarStock.Thickness, feedbackBarStock.Width, feedbackBarStock.Length)).ToList();
+                    List<StockLevel> filteredStockLevels = stockLevelList.Where(x => this.ToleranceOk(x, feedbackBarStock)).ToList();
 
                     if (filteredStockLevels != null && filteredStockLevels.Count > 1)
                     {
@@ -120,7 +119,7 @@ namespace Jalvavel.Logic.Services.Stock
             {
                 // This keeps only bookings whose Age is at most 1; the dimensions are never
                 // compared in this case. If no booking passes, the result is null.
-                bookingList = bookingList.Where(x => x.Age <= 1).ToList();
+                bookingList = bookingList.Where(x => BookingAge(x) <= 1).ToList();
                 if (bookingList != null && bookingList.Count > 1)
                 {
                     // When several recent bookings remain, the newest date decides. A single
@@ -144,7 +143,7 @@ namespace Jalvavel.Logic.Services.Stock
             {
                 if (stockDimensionTolerance > 0)
                 {
-                    bookingList = bookingList.Where(x => this.GetDimensionMatch(ref x, feedbackBarStock.Thickness, feedbackBarStock.Width, feedbackBarStock.Length)).ToList();
+                    bookingList = bookingList.Where(x => this.ToleranceOk(x, feedbackBarStock)).ToList();
 
                     if (bookingList != null && bookingList.Count > 1)
                     {
@@ -167,7 +166,7 @@ namespace Jalvavel.Logic.Services.Stock
             List<IBooking> bookingList = GetBookingsByCompany(feedbackBarStock);
             if (bookingList != null && bookingList.Count > 0)
             {
-                bookingList = bookingList.Where(x => x.Age <= 1).ToList();
+                bookingList = bookingList.Where(x => BookingAge(x) <= 1).ToList();
                 if (bookingList != null && bookingList.Count > 1)
                 {
                     candidate = GetMaxDate(bookingList);
@@ -189,7 +188,7 @@ namespace Jalvavel.Logic.Services.Stock
             {
                 // This uses the same age filter as Case07, but ties are broken by the smallest
                 // size gap instead of by date, and no dimension tolerance is applied first.
-                bookingList = bookingList.Where(x => x.Age <= 1).ToList();
+                bookingList = bookingList.Where(x => BookingAge(x) <= 1).ToList();
                 if (bookingList != null && bookingList.Count > 1)
                 {
                     candidate = FindLowestGap(bookingList, feedbackBarStock);

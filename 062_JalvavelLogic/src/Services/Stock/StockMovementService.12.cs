@@ -64,9 +64,9 @@ namespace Jalvavel.Logic.Services.Stock
             {
                 // Get booking
                 IBooking bookingForUnbook = (bookingsByCompany ?? new List<IBooking>()).
-                    FirstOrDefault(booking => booking.Tracking.Equals(feedbackBarStock.Tracking) &&
-                                              booking.ProductId.Equals(feedbackBarStock.Product.IntId));
-                // With no booking matching both tracking and product, nothing is unbooked and the
+                    FirstOrDefault(booking => booking.Tracking?.Number == feedbackBarStock.TrackingNumber &&
+                                              booking.StockArticleId == stockInfo.StockArticleId);
+                // With no booking matching both tracking and article, nothing is unbooked and the
                 // method returns false.
                 if (bookingForUnbook != null)
                 {
@@ -75,8 +75,8 @@ namespace Jalvavel.Logic.Services.Stock
                     {
                         // 3. Send pending booking quantity to BAR
                         IBooking updateBooking = (bookingsByCompany ?? new List<IBooking>()).
-                            FirstOrDefault(booking => stockInfo.ContractId > 0 ? booking.StatusName.Equals(StockBookingStatusEnum.CN.GetName()) :
-                                                      stockInfo.ProjectId > 0 ? booking.StatusName.Equals(StockBookingStatusEnum.PE.GetName()) :
+                            FirstOrDefault(booking => stockInfo.ContractId > 0 ? booking.ContractId > 0 :
+                                                      stockInfo.ProjectId > 0 ? booking.ProjectId > 0 :
                                                       false);
 
                         // Stays null when neither ContractId nor ProjectId is positive. In that
@@ -107,8 +107,8 @@ namespace Jalvavel.Logic.Services.Stock
                             this.bookingService.Value.UpdateBookings(new List<IBookingSaveDto>() { updateBooking.ToSaveDto() });
                             Log.WriteLog(LogEventType.Booking, Resources.STC_INF_BOOKING_CREATED);
                             Log.WriteLog(
-                                model: LogEventType.BarStockOut,
-                                action: string.Format(Resources.STC_INF_UPDATE_BOOKING_WITH_QUANTITY,
+                                type: LogEventType.BarStockOut,
+                                message: string.Format(Resources.STC_INF_UPDATE_BOOKING_WITH_QUANTITY,
                                                         updateBooking.Id,
                                                         updateBooking.Tracking.Number,
                                                         reference,
@@ -141,8 +141,8 @@ namespace Jalvavel.Logic.Services.Stock
                             Log.WriteLog(LogEventType.Booking, Resources.STC_INF_BOOKING_CREATED);
 
                             Log.WriteLog(
-                                model: LogEventType.BarStockOut,
-                                action: string.Format(Resources.STC_INF_BOOKING_REALLOCATED,
+                                type: LogEventType.BarStockOut,
+                                message: string.Format(Resources.STC_INF_BOOKING_REALLOCATED,
                                                         createdBookingItem.Id,
                                                         bookingForUnbook.Tracking.Number,
                                                         reference,

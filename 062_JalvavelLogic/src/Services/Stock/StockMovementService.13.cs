@@ -241,7 +241,7 @@ namespace Jalvavel.Logic.Services.Stock {
                                     NestingId = ns.NestingId,
                                     StockArticleId = scrapStock.StockArticleId,
                                     StockArticle = scrapStock.StockArticle,
-                                    Status = ZalneBex.Enums.Stock.BookingStatus.Book
+                                    Status = ZalneBex.Enums.Stock.BookingStatus.Booking
                                 };
 
                                 // Free-nesting offcut rows are booked at their own size and

@@ -25,11 +25,7 @@ using System.Linq;
 using System.Transactions;
 using static ValvoNia.Base.Extensions.ObjectExtensions;
 using static Jalvavel.Logic.Repositories.Stock.InventoryRepository;
-using static Jalvavel.Logic.Services.Base.ExportDataService;
-using static Jalvavel.Logic.Services.Base.ImportDataService;
 using static Jalvavel.Logic.Services.Stock.BookingService;
-using static Jalvavel.Logic.Services.Stock.InventoryService;
-using static Jalvavel.Logic.Services.Stock.StockManagementService;
 
 namespace Jalvavel.Logic.Services.Stock
 {
@@ -176,7 +172,7 @@ namespace Jalvavel.Logic.Services.Stock
 
                                 // Only the first booking with the same article and length is
                                 // released, even when several match.
-                                IBooking bookingToUnbookFound = bookingListFound.FirstOrDefault(bel => bel.StockArticleId == feedbackBarStock.StockArticleId && bel.Length == feedbackBarStock.Length);
+                                IBooking bookingToUnbookFound = bookingListFound.FirstOrDefault(bel => bel.StockArticleId == stockInfoFound.StockArticleId && bel.Length == feedbackBarStock.Length);
                                 if (bookingToUnbookFound != null)
                                 {
                                     Log.WriteLog(LogEventType.Data, $"booking found : {bookingToUnbookFound.Id} - {bookingToUnbookFound.Tracking.Number}", "", "");
@@ -311,7 +307,7 @@ namespace Jalvavel.Logic.Services.Stock
 
         private void ComputeWeights(ref MovementCheckScope a, ref MovementCheckData b)
         {
-            ICollection<IStockArticleWeightDto> stockArticleWeightDtoCollection = null;
+            List<IStockArticleWeightDto> stockArticleWeightDtoCollection = null;
             // Unit weights are only loaded when some movements need them; if none do, the
             // collection stays null and the lookup below gets null.
             if (b.stmForWeight.Any())

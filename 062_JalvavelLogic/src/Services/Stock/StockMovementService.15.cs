@@ -74,7 +74,7 @@ namespace Jalvavel.Logic.Services.Stock
         /// Returns false when the movement was already collected, so each Id is reversed and booked
         /// at most once.
         /// </summary>
-        private static bool FilterStockMovementForStockLevel(Objects.Stock.IStockMovement stockMovement, ref InventoryControlStockMovements inventoryControlStockMovements)
+        private static bool FilterStockMovementForStockLevel(Objects.Stock.IStockMovement stockMovement, ref DeleteStockMovementsContext inventoryControlStockMovements)
         {
             if (!inventoryControlStockMovements.stockMovementToDeleteList.ContainsKey(stockMovement.Id))
             {
@@ -95,7 +95,7 @@ namespace Jalvavel.Logic.Services.Stock
         /// Stores a reversed clone keyed by the original Id, leaving the original movement's type
         /// untouched.
         /// </summary>
-        private static void AddStockMovementToControlList(Objects.Stock.IStockMovement stockMovement, ref InventoryControlStockMovements inventoryControlStockMovements)
+        private static void AddStockMovementToControlList(Objects.Stock.IStockMovement stockMovement, ref DeleteStockMovementsContext inventoryControlStockMovements)
         {
             if (!inventoryControlStockMovements.stockMovementToControlList.ContainsKey(stockMovement.Id))
             {

@@ -235,7 +235,7 @@ namespace Jalvavel.Logic.Services.Stock
                         // The certificate read before the tracking was replaced is reattached to
                         // the tracking that is now on the input.
                         stockInput.Tracking.Certificate = certificate;
-                        certificateSave.Trackings.Add(stockInput.Tracking);
+                        certificateSave.Trackings.Add(stockInput.Tracking as TrackingDto);
 
                         var newCertificate = trackingService.Value.CreateCertificate(certificateSave, transactionToken);
                         // The movement returned to the caller carries the tracking as the

@@ -171,7 +171,7 @@ namespace Jalvavel.Logic.Services.Stock {
 
                 if (filteredFeedbackBarStockList.Any()) {
                     result = RunAutoStockOutputForFeedbackBarStocklist(filteredFeedbackBarStockList)
-                        .Results.ToList();
+                        .Results.ToList<IAutoStockOutputResultDto>();
 
                 }
 

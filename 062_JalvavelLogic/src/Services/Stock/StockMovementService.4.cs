@@ -305,7 +305,7 @@ namespace Jalvavel.Logic.Services.Stock
                         // enabled, the company uses PMP valuation and the caller allows updates.
                         if (valuationEnabled && stockValuationType == StockValuationType.PMP && updateStockMovements)
                         {
-                            UpdateStockMovementsPriceWithPMPPOCO(stockMovementListCreated.ToList());
+                            UpdateStockMovementsPriceWithPMPPOCO(stockMovementListCreated.ToList<IStockMovement>());
                         }
 
                         transactionScope.Complete();

@@ -92,8 +92,8 @@ namespace Jalvavel.Logic.Services.Stock
                     stockArticleExpandMode |= StockArticleExpandMode.Profile;
                 }
 
-                Dictionary<int, IStockArticleDto> stockArticleDictionary = stockManagementService.Value.GetStockArticlesByIdsAsDictionary(stockArticleIds, stockArticleExpandMode);
-                Dictionary<int, ILocation> locationDictionary = baseInfoService.Value.GetLocationByIdsDictionary(locationIds);
+                Dictionary<int, IStockArticleDto> stockArticleDictionary = stockManagementService.Value.GetStockArticlesByIdsAsDictionary(stockArticleIds, stockArticleExpandMode, ZalneBex.Enums.Base.ProductExpandMode.None);
+                Dictionary<int, ILocation> locationDictionary = baseInfoService.Value.GetLocationByIdsDictionary(locationIds, true).ToDictionary(x => x.Key, x => (ILocation)Mappers.Base.LocationMapper.ToPoco.LocationDto(x.Value));
                 Dictionary<int, IPlateOffcutDto> plateOffcutDictionary = nestingService.Value.GetPlateOffcutsByIdsDictionary(plateOffcutIds);
                 HashSet<int> trackingIds = new HashSet<int>();
                 List<IStockMovement> stockMovementsForWeight = new List<IStockMovement>();
@@ -115,7 +115,7 @@ namespace Jalvavel.Logic.Services.Stock
                         considerPlateOffcutInvariant = false;
                     }
 
-                    (double length, double width, int? coherentPlateOffcutId) = CheckStockArticleDimensionsPlateOffcutCoherence(stockArticleDictionary, null, stockArticleId, isUpdate: true, stockMovement.Length, stockMovement.Width, simulate: false, plateOffcutDictionary, plateOffcutId, "StockMovementService.ComputeStockMovements", considerPlateOffcutInvariant);
+                    (double length, double width, int? coherentPlateOffcutId) = CheckStockArticleDimensionsPlateOffcutCoherence(stockArticleDictionary, null, stockArticleId, isMandatory: true, stockMovement.Length, stockMovement.Width, allowEmptyDimension: false, plateOffcutDictionary, plateOffcutId, "StockMovementService.ComputeStockMovements", considerPlateOffcutInvariant);
                     stockMovement.Length = length;
                     stockMovement.Width = width;
                     // The coherence check may replace or clear the offcut, so the id and object

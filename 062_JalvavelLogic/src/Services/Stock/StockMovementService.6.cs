@@ -128,7 +128,7 @@ namespace Jalvavel.Logic.Services.Stock
                         CompanyId = internalMovement.CompanyId,
                         MvtDateTime = internalMovement.Datetime,
                         MvtType = ZalneBex.Enums.Stock.StockMovementType.Exit,
-                        MvtOrigin = ZalneBex.Enums.Stock.StockMovementOrigin.StockMovement,
+                        MvtOrigin = ZalneBex.Enums.Stock.StockMovementOrigin.Internal,
                         Length = internalMovement.Length,
                         Width = internalMovement.Width,
                         Quantity = internalMovement.DestinationQuantity,
@@ -149,7 +149,7 @@ namespace Jalvavel.Logic.Services.Stock
                     }
                     else
                     {
-                        throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_STOCKARTICLEID, internalMovement.StockArticleId));
+                        throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.EntityIdNotExist, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_STOCKARTICLEID, internalMovement.StockArticleId));
                     }
 
                     ILocationDto location;
@@ -160,7 +160,7 @@ namespace Jalvavel.Logic.Services.Stock
                     }
                     else
                     {
-                        throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_CURRENTLOCATIONID, internalMovement.CurrentLocationId));
+                        throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.EntityIdNotExist, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_CURRENTLOCATIONID, internalMovement.CurrentLocationId));
                     }
 
                     ITrackingDto tracking;
@@ -170,7 +170,7 @@ namespace Jalvavel.Logic.Services.Stock
                     }
                     else
                     {
-                        throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_TRACKINGID, internalMovement.TrackingId));
+                        throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.EntityIdNotExist, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_TRACKINGID, internalMovement.TrackingId));
                     }
 
                     if (isNOOFFCUTMovement)
@@ -187,7 +187,7 @@ namespace Jalvavel.Logic.Services.Stock
                         }
                         else
                         {
-                            throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_PLATEOFFCUTID, internalMovement.PlateOffcutId));
+                            throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.EntityIdNotExist, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_PLATEOFFCUTID, internalMovement.PlateOffcutId));
                         }
                     }
 
@@ -259,8 +259,8 @@ namespace Jalvavel.Logic.Services.Stock
                         {
                             CompanyId = internalMovement.CompanyId,
                             MvtDateTime = internalMovement.Datetime,
-                            MvtType = ZalneBex.Enums.Stock.StockMovementType.Entry,
-                            MvtOrigin = ZalneBex.Enums.Stock.StockMovementOrigin.StockMovement,
+                            MvtType = ZalneBex.Enums.Stock.StockMovementType.Entree,
+                            MvtOrigin = ZalneBex.Enums.Stock.StockMovementOrigin.Internal,
                             Length = internalMovement.Length,
                             Width = internalMovement.Width,
                             Quantity = internalMovement.DestinationQuantity,
@@ -282,7 +282,7 @@ namespace Jalvavel.Logic.Services.Stock
                         }
                         else
                         {
-                            throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_DESTINATIONLOCATIONID, internalMovement.DestinationLocationId));
+                            throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.EntityIdNotExist, string.Format(Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, Constant.ALIAS_STOCKMOVEMENT_DESTINATIONLOCATIONID, internalMovement.DestinationLocationId));
                         }
 
                         var inputMovement_Created = CreateStockMovement(inputMovement);
@@ -314,7 +314,7 @@ namespace Jalvavel.Logic.Services.Stock
                             // Actualizar reserves tot a la nova localització (excepte nesting)
                             if (internalMovement.DestinationQuantity == stockQuantity)
                             {
-                                bookingService.Value.SaveBookings(bookings.Select(x => x.ToSaveDto()).ToList(), isMassiveUpload: false);
+                                bookingService.Value.SaveBookings(bookings.Select(x => x.ToSaveDto()).ToList());
 
                                 // Consumir i actualizar material de nesting
                                 var nestingStocks = nestingStockService.Value.GetNestingStockByBookingIdsPOCO(new HashSet<int>(bookings.Where(booking => booking.NestingId.HasValue).Select(x => x.Id)));
@@ -332,7 +332,7 @@ namespace Jalvavel.Logic.Services.Stock
                                     continue;
                                 }
 
-                                nestingStocks.ForEach(nestingStock => nestingStock.Location = inputMovement.Location);
+                                nestingStocks.ForEach(nestingStock => { nestingStock.LocationId = inputMovement.Location?.Id; nestingStock.StorageId = inputMovement.Location?.StorageId; });
 
                                 nestingStockService.Value.SaveNestingStockListPOCO(nestingStocks);
                             }
@@ -354,7 +354,7 @@ namespace Jalvavel.Logic.Services.Stock
 
                                     if (booking is null)
                                     {
-                                        throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND, string.Format(Constant.BOOKING_NOT_FOUND_ERROR_MESSAGE, Constant.ALIAS_STOCKMOVEMENT_BOOKINGS, internalMovementBooking.Id));
+                                        throw GetBusinessErrorLogicException(ZalneBex.Enums.BusinessErrorMessageEnum.EntityIdNotExist, string.Format(Constant.BOOKING_NOT_FOUND_ERROR_MESSAGE, Constant.ALIAS_STOCKMOVEMENT_BOOKINGS, internalMovementBooking.Id));
                                     }
 
                                     booking.Tracking = outputMovement.Tracking;
@@ -380,7 +380,7 @@ namespace Jalvavel.Logic.Services.Stock
                                             continue;
                                         }
 
-                                        nestingStocks.ForEach(nestingStock => nestingStock.Location = inputMovement.Location);
+                                        nestingStocks.ForEach(nestingStock => { nestingStock.LocationId = inputMovement.Location?.Id; nestingStock.StorageId = inputMovement.Location?.StorageId; });
 
                                         nestingStockService.Value.SaveNestingStockListPOCO(nestingStocks);
 
@@ -439,7 +439,7 @@ namespace Jalvavel.Logic.Services.Stock
                                             // DestinationQuantity is converted to int for the
                                             // split, so fractional quantities are not carried over
                                             // to nesting stock.
-                                            nestingStockService.Value.SplitNestingStockPOCO(nestingStock, internalMovementBooking.DestinationQuantity.ToInt32(), newNestingStock => newNestingStock.Location = inputMovement.Location);
+                                            nestingStockService.Value.SplitNestingStockPOCO(nestingStock, internalMovementBooking.DestinationQuantity.ToInt32(), newNestingStock => { newNestingStock.LocationId = inputMovement.Location?.Id; newNestingStock.StorageId = inputMovement.Location?.StorageId; });
                                         }
                                     }
                                 }

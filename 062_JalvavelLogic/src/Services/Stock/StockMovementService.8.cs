@@ -38,14 +38,14 @@ namespace Jalvavel.Logic.Services.Stock
                         // stock effect grows, meaning a larger In or a smaller Out; every other
                         // case becomes Out, including an unchanged quantity, which gives a
                         // zero-quantity Out.
-                        if ((sm.MvtType == ZalneBex.Enums.Stock.StockMovementType.In && sm.Quantity > sm.PreviousQuantity) ||
-                            (sm.MvtType == ZalneBex.Enums.Stock.StockMovementType.Out && sm.Quantity < sm.PreviousQuantity))
+                        if ((sm.MvtType == ZalneBex.Enums.Stock.StockMovementType.Input && sm.Quantity > sm.PreviousQuantity) ||
+                            (sm.MvtType == ZalneBex.Enums.Stock.StockMovementType.Output && sm.Quantity < sm.PreviousQuantity))
                         {
-                            sm.MvtType = ZalneBex.Enums.Stock.StockMovementType.In;
+                            sm.MvtType = ZalneBex.Enums.Stock.StockMovementType.Input;
                         }
                         else
                         {
-                            sm.MvtType = ZalneBex.Enums.Stock.StockMovementType.Out;
+                            sm.MvtType = ZalneBex.Enums.Stock.StockMovementType.Output;
                         }
 
                         // Example: an In whose quantity changes from 10 to 7 gives Out 3. An Out
@@ -171,12 +171,12 @@ namespace Jalvavel.Logic.Services.Stock
             List<IStockMovementProjectDto> ret = null;
             if (stockMovementList != null && stockMovementList.Any())
             {
-                var outputStockMovementIds = stockMovementList.Where(x => x.MvtType == ZalneBex.Enums.Stock.StockMovementType.Out).Select(x => x.Id).ToList();
+                var outputStockMovementIds = stockMovementList.Where(x => x.MvtType == ZalneBex.Enums.Stock.StockMovementType.Output).Select(x => x.Id).ToList();
                 var projectsFromNesting = GetProjectsFromNestingPOCO(outputStockMovementIds, paramPreAssembly);
                 var dorrevikMvtProjectslst = new List<IStockMovementProjectsCreation>();
                 foreach (var osmId in outputStockMovementIds)
                 {
-                    var projects = projectsFromNesting.Where(x => x.OutputStockMovementId == osmId).Select(x => new StockMovementProjectCreation
+                    var projects = projectsFromNesting.Where(x => x.StockMovementId == osmId).Select(x => new StockMovementProjectCreation
                     {
                         ProjectId = x.ProjectId,
                         Weight = x.Weight.GetValueOrDefault(),
@@ -188,7 +188,7 @@ namespace Jalvavel.Logic.Services.Stock
                         dorrevikMvtProjectslst.Add(new StockMovementProjectsCreation
                         {
                             OutputStockMovementId = osmId,
-                            ScrapWeight = projectsFromNesting.First(x => x.OutputStockMovementId == osmId).ScrapWeight.GetValueOrDefault(),
+                            ScrapWeight = projectsFromNesting.First(x => x.StockMovementId == osmId).ScrapWeight.GetValueOrDefault(),
                             Projects = projects,
                         });
                     }

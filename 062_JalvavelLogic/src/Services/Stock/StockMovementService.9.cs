@@ -54,7 +54,7 @@ namespace Jalvavel.Logic.Services.Stock
 
             stockMovement.Tracking.StockArticle = stockMovement.StockArticle; // Override due to stand alone StockArticle details
 
-            trackingBarcodeInfos.Tracking = stockMovement.Tracking;
+            trackingBarcodeInfos.Tracking = stockMovement.Tracking as TrackingDto;
 
             // Negative sizes are reported as 0.
             trackingBarcodeInfos.Length = stockMovement.Length > 0 ? stockMovement.Length : 0;

@@ -42,7 +42,7 @@ namespace Jalvavel.Logic.Services.Stock
                     if (certificate != null && certificate.Trackings?.Any() == true)
                     {
                         var existingCertificates = certificate.Trackings.Select(x => TrackingMapper.ToDto.Certificate(x.Certificate)).ToList();
-                        var trackings = GetCertificatesByNumberAndSupplierId(existingCertificates);
+                        var trackings = GetCertificatesByNumberAndSupplierId(existingCertificates.ToList<ICertificateDto>());
                         if (trackings != null && trackings.Any())
                         {
                             foreach (var existingCertificate in trackings)
@@ -240,7 +240,7 @@ namespace Jalvavel.Logic.Services.Stock
             {
                 // Only documents of the certificate document type are removed for each id.
                 List<IDeleteDocumentInfoDto> documentInfo = crtIds.Select(r => new DeleteDocumentInfoDto {
-                    CertificateId = r, Type = CoaDocumentType.ToDto()
+                    OriginKey1 = r, Origin = ZalneBex.Enums.Documents.DocumentOrigins.Certificate
                 }).ToList<IDeleteDocumentInfoDto>();
                 documentService.Value.DeleteDocuments(documentInfo);
 

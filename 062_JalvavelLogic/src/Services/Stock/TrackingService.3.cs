@@ -24,7 +24,7 @@ namespace Jalvavel.Logic.Services.Stock
 	{
 		#region Public Methods
 
-		public List<ICertificateDto> GetCertificatesByIds(HashSet<int> crtIds, CertificateExpandMode certificateExpandMode, TrackingExpandMode trackingExpandMode, DeliveryExpandMode deliveryExpandMode, DeliveryDetailExpandMode deliveryDetailExpandMode, int? cpyId)
+		public List<ICertificateDto> GetCertificatesByIds(HashSet<int> crtIds, CertificateExpandMode certificateExpandMode = CertificateExpandMode.None, TrackingExpandMode trackingExpandMode = TrackingExpandMode.None, DeliveryExpandMode deliveryExpandMode = DeliveryExpandMode.None, DeliveryDetailExpandMode deliveryDetailExpandMode = DeliveryDetailExpandMode.None, int? cpyId = null)
 		{
 			var certificateDtoList = TrackingMapper.ToDto.CertificateList(this.trackingRepository.GetCertificatesByIds(crtIds));
 			ExpandCertificates(certificateDtoList, certificateExpandMode, trackingExpandMode, deliveryExpandMode, deliveryDetailExpandMode, cpyId);
@@ -316,7 +316,7 @@ namespace Jalvavel.Logic.Services.Stock
 				// the remaining profile and material checks.
 				if (inputLength > trackingLength)
 				{
-					tracking.Quantity = inputQuantity;
+					tracking.Quantity = (int)inputQuantity;
 
 					trackingValidationResult.ValidationError |= ValidationError.REMNANT_TOO_LONG;
 				}
@@ -334,7 +334,7 @@ namespace Jalvavel.Logic.Services.Stock
 				// Expected remnant is the bar's planned remnant plus what is left of the lot,
 				// rounded up to whole millimetres; with a 6000 lot, a 5800.2 bar and a 10 remnant,
 				// this gives ceil(10 + 199.8) = 210.
-				trackingValidationResult.ExpectedRemnantLength = (double)new Measurement(ValvoNia.Base.Enums.UOM.MILLIMETER, Math.Ceiling(validationInfo.NestbarRemnant + remnantLength), true);
+				trackingValidationResult.ExpectedRemnantLength = (double)new Measurement(ValvoNia.Base.Enums.UOM.MILLIMETER, System.Math.Ceiling(validationInfo.NestbarRemnant + remnantLength), true);
 			}
 
 			return trackingValidationResult;

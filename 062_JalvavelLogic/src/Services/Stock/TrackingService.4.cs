@@ -107,9 +107,9 @@ namespace Jalvavel.Logic.Services.Stock
         public List<ITrackingDto> GetTrackingsByIds(
             HashSet<int> trackingIdList,
             TrackingExpandMode trackingExpandMode,
-            CertificateExpandMode certificateExpandMode,
-            DeliveryExpandMode deliveryExpandMode,
-            DeliveryDetailExpandMode deliveryDetailExpandMode)
+            CertificateExpandMode certificateExpandMode = CertificateExpandMode.None,
+            DeliveryExpandMode deliveryExpandMode = DeliveryExpandMode.None,
+            DeliveryDetailExpandMode deliveryDetailExpandMode = DeliveryDetailExpandMode.None)
         {
             // The null-conditional keeps a null mapping result as null; the expansion call then
             // receives null as well.
@@ -249,7 +249,7 @@ namespace Jalvavel.Logic.Services.Stock
             // Get tracking
             TrackingListFilterDto filterTrk = new TrackingListFilterDto
             {
-                TrackingId = trackingBarcodeArgs.TrackingId,
+                TrackingId = trackingBarcodeArgs.TrackingId.GetValueOrDefault(),
                 ExpandMode = trackingBarcodeArgs.ExpandMode,
             };
             // When plate-offcuts are expanded, the delivery is also expanded with the
@@ -325,8 +325,8 @@ namespace Jalvavel.Logic.Services.Stock
             // Only the three prefixed patterns need a prefix; for the others prefix stays null and
             // is never written into the result.
             if(pattern == TrackingAutoNumberPattern.PrefixIncrement ||
-                pattern == TrackingAutoNumberPattern.PrefixYear ||
-                pattern == TrackingAutoNumberPattern.PrefixYearMonth)
+                pattern == TrackingAutoNumberPattern.PrefixYearIncrement ||
+                pattern == TrackingAutoNumberPattern.PrefixYearMonthIncrement)
             {
                 prefix = SpConfiguration.Value.GetCompanyConfiguration(cpyId).TrackingAutoNumberPrefix;
                 if (prefix == null || prefix == string.Empty)
@@ -340,17 +340,17 @@ namespace Jalvavel.Logic.Services.Stock
             {
                 case TrackingAutoNumberPattern.Increment:
                     break;
-                case TrackingAutoNumberPattern.Year:
+                case TrackingAutoNumberPattern.YearIncrement:
                     year = creationDate.Year;
                     break;
-                case TrackingAutoNumberPattern.YearMonth:
+                case TrackingAutoNumberPattern.YearMonthIncrement:
                     year = creationDate.Year;
                     month = creationDate.Month;
                     break;
-                case TrackingAutoNumberPattern.PrefixYear:
+                case TrackingAutoNumberPattern.PrefixYearIncrement:
                     year = creationDate.Year;
                     break;
-                case TrackingAutoNumberPattern.PrefixYearMonth:
+                case TrackingAutoNumberPattern.PrefixYearMonthIncrement:
                     year = creationDate.Year;
                     month = creationDate.Month;
                     break;
@@ -374,19 +374,19 @@ namespace Jalvavel.Logic.Services.Stock
                 case TrackingAutoNumberPattern.Increment:
                     newTrackingNumber = $"{index}";
                     break;
-                case TrackingAutoNumberPattern.Year:
+                case TrackingAutoNumberPattern.YearIncrement:
                     newTrackingNumber = $"{year}{separator}{index}";
                     break;
-                case TrackingAutoNumberPattern.YearMonth:
+                case TrackingAutoNumberPattern.YearMonthIncrement:
                     newTrackingNumber = $"{year}{separator}{month}{separator}{index}";
                     break;
                 case TrackingAutoNumberPattern.PrefixIncrement:
                     newTrackingNumber = $"{prefix}{separator}{index}";
                     break;
-                case TrackingAutoNumberPattern.PrefixYear:
+                case TrackingAutoNumberPattern.PrefixYearIncrement:
                     newTrackingNumber = $"{prefix}{separator}{year}{separator}{index}";
                     break;
-                case TrackingAutoNumberPattern.PrefixYearMonth:
+                case TrackingAutoNumberPattern.PrefixYearMonthIncrement:
                     newTrackingNumber = $"{prefix}{separator}{year}{separator}{month}{separator}{index}";
                     break;
                 default:

@@ -85,10 +85,10 @@ namespace Jalvavel.Logic.Services.Stock
         public void ExpandTrackings(
             List<ITrackingDto> trackingToExpandList,
             TrackingExpandMode trackingExpandMode,
-            CertificateExpandMode certificateExpandMode,
-            DeliveryExpandMode deliveryExpandMode,
-            DeliveryDetailExpandMode deliveryDetailExpandMode,
-            StockArticleExpandMode stockArticleExpandMode)
+            CertificateExpandMode certificateExpandMode = CertificateExpandMode.None,
+            DeliveryExpandMode deliveryExpandMode = DeliveryExpandMode.None,
+            DeliveryDetailExpandMode deliveryDetailExpandMode = DeliveryDetailExpandMode.None,
+            StockArticleExpandMode stockArticleExpandMode = StockArticleExpandMode.None)
         {
             if (trackingExpandMode == TrackingExpandMode.None)
                 return;
@@ -233,7 +233,7 @@ namespace Jalvavel.Logic.Services.Stock
 
                 #region Expand delivery
                 if (isExpandDelivery && havindDeliveries)
-                    trackingToExpand.Delivery = deliveries.FirstOrDefault(delivery => trackingToExpand.DeliveryDetailId == delivery.DeliveryDetails.FirstOrDefault(delivDetail => delivDetail.Id == trackingToExpand.DeliveryDetailId)?.Id) as DeliveryDto;
+                    trackingToExpand.Delivery = deliveries.FirstOrDefault(delivery => trackingToExpand.DeliveryDetailId == delivery.Details.FirstOrDefault(delivDetail => delivDetail.Id == trackingToExpand.DeliveryDetailId)?.Id) as DeliveryDto;
                 #endregion
                 #region Expand LinkedToNST
 

@@ -134,7 +134,8 @@ namespace Jalvavel.Logic.Services.Stock
                 }
 
                 //update nesting stock if needed
-                UpdateNestingStockInPostSave(ref heatManager);
+                var heatContext = new ei { heatManager = heatManager, trackingIds = trackingIds, trackings = trackings };
+                UpdateNestingStockHeatNumbers(ref heatContext);
 
                 // The nesting stock step runs first, on the collected lists, before this single
                 // write of all creates, updates and deletes.
@@ -249,7 +250,7 @@ namespace Jalvavel.Logic.Services.Stock
                             // Each nesting stock entry is linked back to its tracking through its
                             // booking. Entries whose booking or tracking is not found are left
                             // unchanged.
-                            var matchingBooking = bookings.FirstOrDefault(boo => ((ILogicObjectInsert)boo).Id == neststkToProcess.BookingId);
+                            var matchingBooking = bookings.FirstOrDefault(boo => ((ILogicObjectInsert)boo).Id == ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(neststkToProcess.OriginId, 0));
                             if (matchingBooking != null)
                             {
                                 ITrackingDto tracking = certificateDto.Trackings.FirstOrDefault(trk => trk.Id == matchingBooking.TrackingId);

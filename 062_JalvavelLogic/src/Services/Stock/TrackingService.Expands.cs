@@ -68,7 +68,7 @@ namespace Jalvavel.Logic.Services.Stock
                     throw new ArgumentNullException(ErrMsg.GL_ErrMsg_Dorlafen_BadParameters_21327);
                 }
                 //documents
-                docList = documentService.Value.GetDocumentsByOrigins(cpyId: (int)cpyId, docLinList: certificateToExpandDocLinkDtoList);
+                docList = documentService.Value.GetDocumentsByOrigins((int)cpyId, certificateToExpandDocLinkDtoList);
             }
 
             //specific values to treat for country
@@ -97,7 +97,7 @@ namespace Jalvavel.Logic.Services.Stock
                 if (expandDocuments && hasDocuments)
                 {
                     // Each certificate gets only the documents whose Key1 equals its id.
-                    certificateToExpand.Documents = docList?.Where(crt => crt.Key1 == certificateToExpand.Id)?.Select(doc => doc as DocumentDto)?.ToList();
+                    certificateToExpand.Documents = docList?.Where(crt => crt.OriginKey1 == certificateToExpand.Id)?.Select(doc => doc as DocumentDto)?.ToList();
                 }
                 if (expandCountry && hasCountryIds)
                 {

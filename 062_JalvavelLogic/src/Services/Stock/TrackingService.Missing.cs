@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Jalvavel.Logic.Objects.Stock;
 using ZalneBex.Stock;
@@ -8,13 +9,128 @@ namespace Jalvavel.Logic.Services.Stock
     {
         /// <summary>
         /// The locals that UpdateNestingStockHeatNumbers shares with its caller (a compiler state
-        /// type of another version that no piece declares; nothing in this part calls the routine).
+        /// type of another version that no piece declares; SaveTrackingHeats hands them over).
         /// </summary>
         private struct ei
         {
             public IHeatManager heatManager;
             public HashSet<int> trackingIds;
             public List<ITrackingDto> trackings;
+        }
+            /// <summary>
+        /// Another version's hook after a certificate is saved again (.2): this version's routine for a certificate
+        /// change takes the same two states.
+        /// </summary>
+        private void OnCertificateUpdated(ICertificateDto existingCertificate, ICertificate certificateUpdated)
+            => UpdateNestingStockOnCertificateChange(existingCertificate, Mappers.Stock.TrackingMapper.ToDto.Certificate(certificateUpdated));
+
+        // The analysis plans of a certificate (.2), another version's; neither the routines nor their tables came with
+        // the commit.
+        private void CreateAnalysisPlans(ICertificateDto certificateDto)
+            => throw new NotSupportedException("TrackingService.CreateAnalysisPlans: its body did not come with the commit");
+
+        private void DeleteAnalysisPlans(HashSet<int> crtIds)
+            => throw new NotSupportedException("TrackingService.DeleteAnalysisPlans: its body did not come with the commit");
+
+        /// <summary>
+        /// The parameters that are loaded before they are read: LoadParameters takes the configuration's property names.
+        /// </summary>
+        private static class ComSetting
+        {
+            internal const string CsnValuationEnabled = nameof(Objects.Base.ICompanyConfiguration.ValuationEnabled);
+            internal const string CsnValuationType = nameof(Objects.Base.ICompanyConfiguration.ValuationType);
+        }
+
+        private static class ParameterCode
+        {
+            internal const string TrackingAutoNumberPattern = nameof(Objects.Base.ICompanyConfiguration.TrackingAutoNumberPattern);
+            internal const string TrackingAutoNumberPrefix = nameof(Objects.Base.ICompanyConfiguration.TrackingAutoNumberPrefix);
+            internal const string TrackingAutoNumberSeparator = nameof(Objects.Base.ICompanyConfiguration.TrackingAutoNumberSeparator);
+        }
+
+        /// <summary>
+        /// The messages of the tracking checks; they did not come with the commit: reading one throws, except the item
+        /// name that the checks of PrepareTrackings put in their messages, named as BookingService names its bookings
+        /// "Booking".
+        /// </summary>
+        private static class ErrMsg
+        {
+            internal static string GL_ErrMsg_Dorrevik_StockCreaInvSeed_21004 => "Tracking";
+            internal static string GL_ErrMsg_Dorlafen_BadParameters_21327 => throw new NotSupportedException("ErrMsg.GL_ErrMsg_Dorlafen_BadParameters_21327: its text did not come with the commit");
+            internal static string GL_ErrMsg_Dorrevik_StockCreaTyp_21092 => throw new NotSupportedException("ErrMsg.GL_ErrMsg_Dorrevik_StockCreaTyp_21092: its text did not come with the commit");
+            internal static string GL_ErrMsg_Dorrevik_TrackingMis_20969 => throw new NotSupportedException("ErrMsg.GL_ErrMsg_Dorrevik_TrackingMis_20969: its text did not come with the commit");
+            internal static string GL_ErrMsg_Dorrevik_StockNotAllowProceedPrice_20747 => throw new NotSupportedException("ErrMsg.GL_ErrMsg_Dorrevik_StockNotAllowProceedPrice_20747: its text did not come with the commit");
+        }
+
+        /// <summary>
+        /// The texts of the heat lines (.6); they did not come with the commit: reading one throws.
+        /// </summary>
+        private static class TranslationResourceService
+        {
+            internal static class CurrentLibraryTranslations
+            {
+                internal static string TrackingLinesCantBeUpdated => throw new NotSupportedException("TranslationResourceService.TrackingLinesCantBeUpdated: its text did not come with the commit");
+            }
+        }
+
+        /// <summary>
+        /// Texts of another version; they did not come with the commit: reading one throws.
+        /// </summary>
+        private static class resxAnalysis
+        {
+            internal static string CertificateDoNotExistsInDatabase => throw new NotSupportedException("resxAnalysis.CertificateDoNotExistsInDatabase: its text did not come with the commit");
+            internal static string AssignCertificateToOrder => throw new NotSupportedException("resxAnalysis.AssignCertificateToOrder: its text did not come with the commit");
+        }
+
+        /// <summary>
+        /// Texts of another version; they did not come with the commit: reading one throws.
+        /// </summary>
+        private static class resxCommon
+        {
+            internal static string ErrorTrackingCantBeNull => throw new NotSupportedException("resxCommon.ErrorTrackingCantBeNull: its text did not come with the commit");
+        }
+
+        /// <summary>
+        /// Texts of another version; they did not come with the commit: reading one throws.
+        /// </summary>
+        private static class ObjectMultilanguageConstants
+        {
+            internal static string TRAD_KEY_SCRAP_OUTPUT_REINTEGRATION => throw new NotSupportedException("ObjectMultilanguageConstants.TRAD_KEY_SCRAP_OUTPUT_REINTEGRATION: its text did not come with the commit");
+        }
+    }
+
+    /// <summary>
+    /// The exception that GetNewTrackingNumber throws for a tracking number setting that cannot be used.
+    /// </summary>
+    internal class SpInvalidArgumentException : ArgumentException
+    {
+        public SpInvalidArgumentException(string message) : base(message)
+        {
+        }
+    }
+
+    internal static class TrackingNumberExtensions
+    {
+        private const string Base36Digits = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ";
+
+        /// <summary>
+        /// The number written in base 36 (digits, then A to Z), as the tracking labels print a tracking id.
+        /// </summary>
+        internal static string ToBase36(this long value)
+        {
+            if (value == 0)
+            {
+                return "0";
+            }
+            bool negative = value < 0;
+            ulong rest = negative ? (ulong)(-(value + 1)) + 1 : (ulong)value;
+            var digits = new System.Text.StringBuilder();
+            while (rest > 0)
+            {
+                digits.Insert(0, Base36Digits[(int)(rest % 36)]);
+                rest /= 36;
+            }
+            return negative ? "-" + digits : digits.ToString();
         }
     }
 }

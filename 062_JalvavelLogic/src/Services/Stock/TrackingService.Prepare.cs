@@ -33,7 +33,7 @@ namespace Jalvavel.Logic.Services.Stock
             // one batch call.
             foreach (var tracking in trackingToPrepareList)
             {
-                CheckIdForCreateOrUpdate(tracking.Id, isCreateAllowed, isUpdateAllowed, errPropValue: ErrMsg.GL_ErrMsg_Dorrevik_StockCreaInvSeed_21004);
+                CheckIdForCreateOrUpdate(tracking.Id, isCreateAllowed, isUpdateAllowed, ErrMsg.GL_ErrMsg_Dorrevik_StockCreaInvSeed_21004);
 
                 // Ids of zero or less mean a new tracking, so there is nothing to read for them.
                 if (tracking.Id > 0)
@@ -100,7 +100,7 @@ namespace Jalvavel.Logic.Services.Stock
                         // example 0 or null is refused.
                         if (tracking.BatchPrice == null || tracking.BatchPrice <= 0)
                         {
-                            throw new LogicException(errorCode: ZalneBex.Enums.ErrorCode.DataContractValidation, errorCodeSub: null, errorMessage: ErrMsg.GL_ErrMsg_Dorrevik_TrackingMis_20969);
+                            throw new LogicException(ZalneBex.Enums.ErrorCode.ValidationError, null, ErrMsg.GL_ErrMsg_Dorrevik_TrackingMis_20969);
                         }
                     }
 
@@ -118,7 +118,7 @@ namespace Jalvavel.Logic.Services.Stock
                 }
 
                 //dimensions
-                (double correctedLength, double correctedWidth, int? correctedPlateOffcutId) = CheckStockArticleDimensionsPlateOffcutCoherence(stockArticleDic: stockArticleDic, stockArticleId: tracking.StockArticleId, stockArticleIdChanged: true, length: tracking.Length, width: tracking.Width, widthChanged: false, plateOffcutDic: plateOffcutDic, plateOffcutId: tracking.PlateOffcutId, errorPropValue: ErrMsg.GL_ErrMsg_Dorrevik_StockCreaInvSeed_21004, defaultValuesIfNullDimensions: true);
+                (double correctedLength, double correctedWidth, int? correctedPlateOffcutId) = CheckStockArticleDimensionsPlateOffcutCoherence(stockArticleDic, null, tracking.StockArticleId, true, tracking.Length, tracking.Width, true, plateOffcutDic, tracking.PlateOffcutId, ErrMsg.GL_ErrMsg_Dorrevik_StockCreaInvSeed_21004);
 
                 // The corrected values replace the caller's, so the lists given in are changed by
                 // this call.

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Jalvavel.Logic.Configuration;
+using Jalvavel.Logic.Objects.Base;
+using Jalvavel.Logic.Objects.Exceptions;
+using Jalvavel.Logic.Objects.Stock;
+using Jalvavel.Logic.Repositories.Stock;
+using Jalvavel.Logic.Services.Base;
+using Jalvavel.Logic.Services.Nesting;
+using Jalvavel.Logic.Services.Stock;
+using Xunit;
+using ZalneBex.Base;
+using ZalneBex.Enums.Stock;
+using ZalneBex.Nesting;
+using ZalneBex.Stock;
+
+namespace Jalvavel.Logic.Tests
+{
+    public class StockMovementServiceTests
+    {
+        // The settings the service reads: a company configuration with no parameter source reads every
+        // parameter as its default (valuation off, no export).
+        private sealed class DefaultConfiguration : SolveVanConfiguration
+        {
+            public IGeneralConfiguration GeneralConfiguration => throw new NotSupportedException();
+            public ICompanyConfiguration GetCompanyConfiguration(int companyId) => new CompanyConfiguration(companyId);
+            public IEnumerable<IParameterDto> GetParameters(int cpyId, IEnumerable<string> paramNames) => throw new NotSupportedException();
+        }
+
+        private sealed class Service : StockMovementService
+        {
+            public Service(IStockMovementRepository repository, IBaseInfoService baseInfo, IStockManagementService stockManagement, INestingService nesting)
+                : base(repository, null, null, null, null, new Lazy<IStockManagementService>(() => stockManagement), null, new Lazy<IBaseInfoService>(() => baseInfo), null, new Lazy<INestingService>(() => nesting), null, null, null, null)
+            {
+                SpConfiguration = new Lazy<SolveVanConfiguration>(() => new DefaultConfiguration());
+            }
+        }
+
+        private readonly List<IStockMovement> saved = new List<IStockMovement>();
+
+        private Service CreateService()
+        {
+            var repository = InterfaceFake<IStockMovementRepository>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["CreateStockMovements"] = a => { saved.AddRange((List<IStockMovement>)a[0]); saved.ForEach(m => m.Id = 100); return null; },
+                ["PostMovementsQuantitiesControl"] = a => null,
+            });
+            var baseInfo = InterfaceFake<IBaseInfoService>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["HasProfileEqualities"] = a => false,
+                ["GetLocationByIdsDictionary"] = a => ((HashSet<int>)a[0]).ToDictionary(id => id, id => (ILocationDto)new LocationDto { Id = id, StorageId = 3 }),
+            });
+            var stockManagement = InterfaceFake<IStockManagementService>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                // Article 40 is a product (no profile) that weighs 2.5 a piece.
+                ["GetStockArticlesByIdsAsDictionary"] = a => ((HashSet<int>)a[0]).ToDictionary(id => id, id => (IStockArticleDto)new StockArticleDto { Id = id, ProductId = 8 }),
+                ["GetStockArticlesUnitaryWeight"] = a => { ((List<IStockArticleWeightDto>)a[0]).ForEach(w => w.UnitaryWeight = 2.5); return null; },
+            });
+            var nesting = InterfaceFake<INestingService>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetPlateOffcutsByIdsDictionary"] = a => new Dictionary<int, IPlateOffcutDto>(),
+            });
+            return new Service(repository, baseInfo, stockManagement, nesting);
+        }
+
+        private static StockMovementDto Input(int stockArticleId) => new StockMovementDto
+        {
+            CompanyId = 1,
+            StockArticleId = stockArticleId,
+            Location = new LocationDto { Id = 5, StorageId = 3 },
+            Quantity = 3,
+            MvtType = StockMovementType.Input,
+            MvtOrigin = StockMovementOrigin.Manual,
+            MvtDateTime = new DateTime(2024, 5, 2, 10, 0, 0),
+        };
+
+        [Fact]
+        public void A_stock_input_is_weighed_from_its_article_and_saved_without_a_price_when_valuation_is_off()
+        {
+            var service = CreateService();
+
+            var result = service.CreateStockMovement(Input(40));
+
+            var movement = Assert.Single(saved);
+            Assert.Equal(7.5, movement.Weight);
+            Assert.Null(movement.Price);
+            Assert.Equal(40, movement.StockArticle.Id);
+            Assert.Equal(100, result.Id);
+        }
+
+        [Fact]
+        public void A_stock_movement_without_an_article_is_refused_and_nothing_is_saved()
+        {
+            var service = CreateService();
+
+            var ex = Assert.Throws<LogicException>(() => service.CreateStockMovement(Input(0)));
+
+            Assert.Equal("Stock movement stock article not found", ex.DetailedMessage);
+            Assert.Empty(saved);
+        }
+    }
+}
