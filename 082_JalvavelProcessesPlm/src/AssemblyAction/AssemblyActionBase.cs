@@ -4,8 +4,6 @@ using NormeLin.Base.Project;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.AssemblyView;
 using NormeLin.Plm.Drawing;
-using NormeLin.Plm.Lock;
-using NormeLin.Plm.LogPieceCtrl;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Part_Rev;
 using NormeLin.Plm.PartLog;
@@ -19,16 +17,10 @@ using System.Threading;
 using System.Windows.Forms;
 using NormeLin.Base;
 using NormeLin.Base.Lock;
-using NormeLin.Base.Logger;
-using NormeLin.Base.Person;
-using NormeLin.Base.Script;
 using Jalvavel.Pni;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.InterProcess;
-using ValvoNia.Base.Modeling3D;
-using ValvoNia.Base.Lic;
 
 namespace Jalvavel.Processes.Plm.AssemblyAction
 {
@@ -36,7 +28,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction
     /// Base for processes that apply one action to every assembly under the selected projects,
     /// drawings or views. Subclasses supply the description and the per-row action.
     /// </summary>
-    public abstract class AssemblyActionBase : ApplicationProcess<object, AssemblyActionResult>
+    public abstract partial class AssemblyActionBase : ApplicationProcess<object, AssemblyActionResult>
     {
         protected bool saveCheckAnswer = false;
         protected bool checkAnswer = false;
@@ -291,7 +283,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction
                                         db.Add(partLogTable);
                                         // Links each part log to its part by PRT_IDN, so saving
                                         // writes the logs together with their parts.
-                                        db.AddDependency(partLogTable,new string[]{LogPiece_Base_Row.PRT_IDN},partTable,new string[]{LogPiece_Base_Row.PRT_IDN},"(entre les pieces et ses logs)");
+                                        db.AddDependency(partLogTable,new string[]{abc.lch(104097)},partTable,new string[]{abc.lch(104097)},"(entre les pieces et ses logs)");
                                     }
 
                                     if (form.SelectedLevel != Level.View)
@@ -433,11 +425,11 @@ namespace Jalvavel.Processes.Plm.AssemblyAction
                                             {
                                                 case Level.Project:
                                                     ((Project_Row) selectedItem[selectedItemIndex])
-                                                        .SetPartCheckState(PartCheckState.NoCheck);
+                                                        .SetPartCheckState(PartCheckState.UnChecked);
                                                     break;
                                                 case Level.Drawing:
                                                     ((Drawing_Row) selectedItem[selectedItemIndex])
-                                                        .SetPartCheckState(PartCheckState.NoCheck);
+                                                        .SetPartCheckState(PartCheckState.UnChecked);
                                                     break;
                                             }
                                         }
@@ -504,7 +496,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction
                                                             // each view saves on its own below.
                                                             generalizeOperations++;
                                                             assemblyViewRow.SetPartCheckState(
-                                                                PartCheckState.NoCheck);
+                                                                PartCheckState.UnChecked);
                                                             actionOkAssemblies.Add(
                                                                 assemblyViewRow.ASS_ID.ToInt32(0));
                                                         }
@@ -670,11 +662,11 @@ namespace Jalvavel.Processes.Plm.AssemblyAction
             switch (level)
             {
                 case Level.Project:
-                    return new LockRequete(LockMessageConstants.MESSAGE_KEY_PROJECT, Part_Factory.GetLockRequestFromProjectId(elementId), name);
+                    return new LockRequete(abc.lch(109762), Part_Factory.GetLockRequestFromProjectId(elementId), name);
                 case Level.Drawing:
-                    return new LockRequete(LockMessageConstants.MESSAGE_KEY_PROJECT, Part_Factory.GetLockRequestFromDrawingId(elementId), name);
+                    return new LockRequete(abc.lch(109762), Part_Factory.GetLockRequestFromDrawingId(elementId), name);
                 case Level.View:
-                    return new LockRequete(LockMessageConstants.MESSAGE_KEY_PROJECT, Part_Factory.GetLockRequestFromAssemblyId(elementId), name);
+                    return new LockRequete(abc.lch(109762), Part_Factory.GetLockRequestFromAssemblyId(elementId), name);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(level));
             }

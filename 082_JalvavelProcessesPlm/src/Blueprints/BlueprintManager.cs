@@ -412,7 +412,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
 			// are made, and DOC_NUM stays empty.
 			if (String.IsNullOrWhiteSpace(bp.DocPath) == false) {
 				docRow = CreateBlueprintDoc(bp, ref docNum);
-				docRow.PutFile(new FileInfo(bp.DocPath));
+				docRow.PutFile(new FileInfo(bp.DocPath), true);
 			}
 			// Links need a document number, so references without a document only get BPR_ID set
 			// below.
@@ -737,7 +737,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
 				if (modified)
 				{
 					var oldSize = docRow.DOC_SIZE.ToInt64(0);
-					docRow.PutFile(file);
+					docRow.PutFile(file, true);
 					log.AppendLine("Blueprint doc updated (old size:" + oldSize + ", new size:" + docRow.DOC_SIZE.ToInt64(0) + ")");
 					// Only newly linked references get the doc flag here. References that were
 					// already linked are left as they are.

@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.Blueprints
 {
@@ -131,7 +132,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
                 switch (actionInput.Outcome)
                 {
                     case ActionOutcome.OK:
-                        actionStatus = TransmittalStatus.OK;
+                        actionStatus = TransmittalStatus.ReturnedOk;
                         // Negative target ids (ToInt32(-1) on an empty column) mean "leave the
                         // drawing status unchanged".
                         if (tat.Ok >= 0) // there is a target status defined for ok
@@ -141,7 +142,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
                         }
                         break;
                     case ActionOutcome.KO:
-                        actionStatus = TransmittalStatus.KO;
+                        actionStatus = TransmittalStatus.ReturnedKo;
                         OnLog(LogEventType.Message, $"Setting blueprint {bpr.BPR_NAM} rev {bprRev} to status {tat.Name}");
                         if (tat.Ko >= 0)
                             bpr.BST_ID = tat.Ko;
@@ -154,8 +155,8 @@ namespace Jalvavel.Processes.Plm.Blueprints
                         status = action.TAC_STA.ToEnumType<TransmittalStatus?>();
                     // The overall outcome starts as the first recorded answer and turns KO as soon
                     // as any later answer is KO; once KO it stays KO.
-                    if (status != null && status == TransmittalStatus.OK && actionStatus == TransmittalStatus.KO)
-                        status = TransmittalStatus.KO;
+                    if (status != null && status == TransmittalStatus.ReturnedOk && actionStatus == TransmittalStatus.ReturnedKo)
+                        status = TransmittalStatus.ReturnedKo;
                 }
                 action.TAC_RESP_CMT = actionInput.OutcomeComment;
                 // Counter i advances only for answers that get this far, so skipped answers do not

@@ -178,7 +178,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             if (partAdditionalQty == null)
             {
                 ContractElement assemmblyContract = new ContractElement(ValvoNia.Base.Enums.Level.ASSEMBLY, assemblyAdditionalQty.ASS_ID.ToInt32());
-                Data.Base.Contract.Contract_Factory.CopieContractElements(new ContractElement(ValvoNia.Base.Enums.Level.PART, partRowTmp.PCE_ID.ToInt32()), assemmblyContract, partRowName, newquantity, false, null);
+                Data.Base.Contract.Contract_Factory.CopieContractElements(new ContractElement(ValvoNia.Base.Enums.Level.Part, partRowTmp.PCE_ID.ToInt32()), assemmblyContract, partRowName, newquantity, false, null);
 
                 Part_Table partTable = Part_Factory.GetByPceNamAndComId(partRowName, projectRowAdditionalQty.COM_ID.ToInt32(), null);
                 partAdditionalQty = partTable.FirstOrDefault();

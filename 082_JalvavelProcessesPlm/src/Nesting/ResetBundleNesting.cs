@@ -16,7 +16,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         /// <summary>
         /// Resets the bundle stock.
         /// </summary>
-        public static void ResetBundleStock(Neststk_Row nestDorrevikRowBase,             BundleStock_Table bundleStockTable,OptimizeCuttingViewTable optimizeCuttingViewTable, Bundle_Nesting.Bundle_Nesting_Table bundleNestingTable)
+        public static void ResetBundleStock(Neststk_Row nestDorrevikRowBase,             BundleStock_Table bundleStockTable,OptimizeCuttingViewTable optimizeCuttingViewTable, Data.Plm.Bundle_Nesting.Bundle_Nesting_Table bundleNestingTable)
         {
             //== If there is no bundle then nothing to do.
             Neststk_Row nstRowBundleToCreate=null;

@@ -8,12 +8,10 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
     using ValvoNia.Cad.Cam3D.ProjectStructure;
     using ValvoNia.Cad.Cam3D.Toolings;
     using ValvoNia.Cad.Geometry.Geometry3D;
-    using NormeLin.Base.Part;
     using NormeLin.Plm.Assembly;
     using NormeLin.Plm.Part;
     using NormeLin.Plm.PartTool;
     using Jalvavel.Graphics;
-    using Jalvavel.Graphics.Files.Spg.Png;
     using Jalvavel.Processes.Plm.ProductionTree.Serialization;
     using System;
     using System.Collections.Generic;
@@ -86,7 +84,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
         /// <param name="checkedElementName">Name of the checked element.</param>
         /// <param name="param">The parameter.</param>
         /// <returns></returns>
-        protected override (ActionAssemblyRowResult result, bool updatePartAndTooling) ActionAssemblyRow(Assembly_Row assemblyRow, Part_Table partTable, PartTool_Table parttoolTable,
+        protected override (ActionAssemblyRowResult, bool) ActionAssemblyRow(Assembly_Row assemblyRow, Part_Table partTable, PartTool_Table parttoolTable,
            string checkedElementName, object param)
         {
             // The options are validated again for every assembly row, so an invalid or missing
@@ -99,7 +97,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
             // Without the 3D engine no geometry exists to compute marks from, so the row is only
             // logged as missing elevation data and returned as NotUpdated.
-            if (LocalSettings.GraphicOptions.Activate3DEngine)
+            if (ValvoNia.Cad.LocalSettings.GraphicOptions.Activate3DEngine)
             {
                 try
                 {
@@ -180,7 +178,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 }
                 catch (Exception ex)
                 {
-                    Log.WriteLog(ex, Traduction.TradWord("ERR_UPDATE_COLIS"), "", false);
+                    ValvoNia.Base.Log.WriteLog(ex, Traduction.TradWord("ERR_UPDATE_COLIS"), "", false);
                 }
                 finally
                 {
@@ -234,7 +232,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                             assemblyPart.AddTooling(partMarking);
 
                             // Create markings in table of markings
-                            OnInvokeMethod(() => isValid = partRow.AddMarkings(new List<PartMarking>() { partMarking }, PartMarkingType.Erection));
+                            OnInvokeMethod(() => isValid = partRow.AddMarkings(new List<PartMarking>() { partMarking }, PartMarkingType.ErectionMark));
 
                             // Tooling correspondences are rebuilt from the part's Cam after the
                             // marking is stored, so the tooling table includes the new erection
@@ -306,7 +304,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                 foreach (var scribing in scribingList)
                                 {
                                     var partScribing = new PartScribing(scribing.Item1, scribing.Item2);
-                                    partScribing.Type = PartScribingType.Erection;
+                                    partScribing.Type = PartScribingType.ErectionMark;
                                     listToAdd.Add(partScribing);
                                     part.AddTooling(partScribing);
 
@@ -339,7 +337,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                         // All scribings for this part are written in one call. As
                                         // with markings, isValid holds only the result of the last
                                         // call.
-                                        OnInvokeMethod(() => isValid = dbPartRow.AddScribings(listToAdd, PartScribingType.Erection));
+                                        OnInvokeMethod(() => isValid = dbPartRow.AddScribings(listToAdd, PartScribingType.ErectionMark));
                                     }
 
                                     // The correspondences are refreshed after AddScribings so the
@@ -384,7 +382,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             var checkErrorLevel = assemblyRow.ASS_CHK.ToEnumType<PartCheckState>();
             // Only assemblies whose check state is Warnings or ErrorsAndWarnings qualify for
             // erection marks. Every other state, including a clean check, is rejected.
-            return checkErrorLevel == PartCheckState.ErrorsAndWarnings || checkErrorLevel == PartCheckState.Warnings;
+            return checkErrorLevel == PartCheckState.ErrorsAndWarnings || checkErrorLevel == PartCheckState.Warning;
         }
     }
 }

@@ -8,7 +8,7 @@ using NormeLin.Plm.Part;
 
 namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 {
-    public class AddScribingAssemblyAction : AssemblyActionBase
+    public partial class AddScribingAssemblyAction : AssemblyActionBase
     {
         public override string Name => "Traçage des pièces";
 

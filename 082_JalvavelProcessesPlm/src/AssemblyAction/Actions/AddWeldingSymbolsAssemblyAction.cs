@@ -14,7 +14,6 @@ using ValvoNia.Cad.Cam3D.WeldingSymbol;
 
 using NormeLin.Plm;
 
-using ValvoNia.Cad.Cam3D.Computation;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
@@ -22,9 +21,6 @@ using ValvoNia.Base.Extensions;
 
 using ValvoNia.Services.Cad;
 
-using Jalvavel.Logic.Objects.Specializations;
-using Jalvavel.Logic.Objects.Generic;
-using Jalvavel.Logic.Objects.Operations;
 using Jalvavel.Logic;
 
 namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
@@ -95,7 +91,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
             // Welding symbols are computed only when the 3D engine is on; otherwise the row stays
             // NotUpdated, valid stays false and a warning is logged instead.
-            if (LocalSettings.GraphicOptions.Activate3DEngine)
+            if (ValvoNia.Cad.LocalSettings.GraphicOptions.Activate3DEngine)
             {
                 try
                 {
@@ -242,7 +238,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                         assemblyRow.DisposeManager();
                     }
                 }
-                catch (Exception ex) { Log.WriteLog(ex, "Erreur", "", false); }
+                catch (Exception ex) { ValvoNia.Base.Log.WriteLog(ex, "Erreur", "", false); }
             }
             else
                 OnLog(LogEventType.Warning, string.Format("Aucunes symboles de soudure dans la piece {0} pour la tâche {1}", checkedElementName, Traduction.TradWord("Moteur 3d désactivé ")));

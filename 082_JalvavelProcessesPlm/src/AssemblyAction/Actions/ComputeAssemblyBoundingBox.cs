@@ -8,7 +8,6 @@ using NormeLin.Plm.Assembly;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Processes.Base;
-using Jalvavel.Services.GraphicsServer.Client;
 
 namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Services;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.PartData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
@@ -11,13 +10,12 @@ using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Geometry.LogicOperator;
 using ValvoNia.Services.Cad.Scribing;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
 using static abc;
-using devDept = devDept.Eyeshot.Entities;
+using EyeshotEntities = devDept.Eyeshot.Entities;
 using CadEyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 
 namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
@@ -92,7 +90,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
         private PartGraphics partGraphics;
         private Matrix assemblyTransformation;
         private Matrix partTransformation;
-        private devDept.Solid partSolid;
+        private EyeshotEntities.Solid partSolid;
         private List<Face3D> faces;
         private DefaultPartType partType;
         private PartPlane markPlane;
@@ -475,7 +473,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
             return paths;
         }
-        private static devDept.Solid GetPartSolid(PartGraphics graphicsItem)
+        private static EyeshotEntities.Solid GetPartSolid(PartGraphics graphicsItem)
         {
             if (graphicsItem != null && graphicsItem.Type == EntityType.Part)
             {
@@ -483,7 +481,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 {
                     try
                     {
-                        devDept.Solid solid = null;
+                        EyeshotEntities.Solid solid = null;
                         var profileSolid = graphicsItem.FastDeformedPartProfileSolid;
                         if (null == profileSolid)
                             profileSolid = graphicsItem.FastPartProfileSolid;
@@ -550,11 +548,11 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             }
             return null;
         }
-        private List<devDept.Solid> GetFaceSolids(double offset = 0)
+        private List<EyeshotEntities.Solid> GetFaceSolids(double offset = 0)
         {
             var face = faces[faceIndex];
             var cs = face.GetPlane(true).CS;
-            var solids = new List<devDept.Solid>();
+            var solids = new List<EyeshotEntities.Solid>();
 
             if (face != null && face.Outline != null && face.Outline.Curves != null && face.Outline.Curves.Count > 0 && cs != null)
             {
@@ -569,11 +567,11 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                     // keeping marks away from edges. The call here passes 0, so no offset is
                     // applied.
                     var offsetCurve = outline.Offset(-1.0 * offset, CadEyeshotHelper.ToVector3D(cs.AxisZ), Core.Cad.LocalSettings.GraphicOptions.Tolerance, true).FirstOrDefault();
-                    if (offsetCurve is devDept.CompositeCurve)
-                        outline = offsetCurve as devDept.CompositeCurve;
+                    if (offsetCurve is EyeshotEntities.CompositeCurve)
+                        outline = offsetCurve as EyeshotEntities.CompositeCurve;
                 }
 
-                List<devDept.CompositeCurve> inlines = new List<devDept.CompositeCurve>();
+                List<EyeshotEntities.CompositeCurve> inlines = new List<EyeshotEntities.CompositeCurve>();
                 if (face.Inlines != null && face.Inlines.Count > 0)
                 {
                     foreach (var path in face.Inlines)
@@ -587,8 +585,8 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                             if (offset > 0)
                             {
                                 var offsetCurve = inline.Offset(offset, CadEyeshotHelper.ToVector3D(cs.AxisZ), Core.Cad.LocalSettings.GraphicOptions.Tolerance, true).FirstOrDefault();
-                                if (offsetCurve is devDept.CompositeCurve)
-                                    inline = offsetCurve as devDept.CompositeCurve;
+                                if (offsetCurve is EyeshotEntities.CompositeCurve)
+                                    inline = offsetCurve as EyeshotEntities.CompositeCurve;
                             }
                             inlines.Add(inline);
                         }
@@ -622,7 +620,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                     // A scribing pass is run on the whole assembly so that the existing scribing
                     // paths on the main part can be kept clear of the erection mark.
                     var scribingResult = scribingProcess.Run(new ComputeScribingProcessRunArgs(null, null) { Assembly = assembly, Graphics = graphics != null ? graphics : null, AddScribingOnSecondaries = false, MaximumDistance = options.MaximumDistance, EdgeGap = 0, ProfileOptions = new ValvoNia.Cad.Scribing.ProfileScribingOptions(), IsWeldingProcess = true, Unfolded = false, AddMarking = false, MarkingMainPartOnly = false, AddPositioningMark = false, FlangeGap = 0, NoWeldingCheck = true, Trim = false });
-                    List<devDept.Solid> scribingSolids = new List<devDept.Solid>();
+                    List<EyeshotEntities.Solid> scribingSolids = new List<EyeshotEntities.Solid>();
                     if (null != scribingResult)
                     {
                         if (scribingResult.Scribings != null && scribingResult.Scribings.Count > 0)
@@ -678,8 +676,8 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             private double height;
             private double edgeGap;
             private List<Point3D> candidates;
-            private List<devDept.Solid> faceSolids;
-            private devDept.Solid markSolid;
+            private List<EyeshotEntities.Solid> faceSolids;
+            private EyeshotEntities.Solid markSolid;
             private bool originAtStart;
             #endregion
 
@@ -688,7 +686,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             #endregion
 
             #region Constructor
-            public ErectionMarkPlacement(List<devDept.Solid> faceSolid, CoordinateSystem3D cs, Point2D offset, bool originAtStart, double width = 0, double height = 0, double edgeGap = 0)
+            public ErectionMarkPlacement(List<EyeshotEntities.Solid> faceSolid, CoordinateSystem3D cs, Point2D offset, bool originAtStart, double width = 0, double height = 0, double edgeGap = 0)
             {
                 faceSolids = faceSolid;
                 coordinateSystem = cs;
@@ -803,7 +801,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 {
                     if (point != null)
                     {
-                        var solid = markSolid.Clone() as devDept.Solid;
+                        var solid = markSolid.Clone() as EyeshotEntities.Solid;
                         solid.TransformBy(new global::devDept.Geometry.Translation(new global::devDept.Geometry.Vector3D(point.X, point.Y, point.Z)));
                         if (faceSolids.Count > 0)
                         {
@@ -814,12 +812,12 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                 // solid that covers the whole mark, leaving no difference. A split
                                 // or empty intersection means the mark crosses a hole, a scribing
                                 // or an edge.
-                                var intersection = devDept.Solid.Intersection(face, solid, 0);
+                                var intersection = EyeshotEntities.Solid.Intersection(face, solid, 0);
                                 if (intersection != null)
                                 {
                                     if (intersection.Length == 1)
                                     {
-                                        var difference = devDept.Solid.Difference(solid, intersection[0], 0);
+                                        var difference = EyeshotEntities.Solid.Difference(solid, intersection[0], 0);
                                         fits = difference == null || difference.Length == 0 ? true : false;
                                     }
                                     else

@@ -1,6 +1,5 @@
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Helpers;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
@@ -9,7 +8,6 @@ using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using Jalvavel.Processes.Base.References;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

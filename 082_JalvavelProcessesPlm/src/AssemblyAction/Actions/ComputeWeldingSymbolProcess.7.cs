@@ -1,14 +1,10 @@
 using DevComponents.DotNetBar.Controls;
 using System;
 using System.Collections.Generic;
-using ValvoNia.Cad.Toolings;
 using System.Windows.Forms;
 using System.Drawing;
-using ValvoNia.Cad.Entities;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Serialization;
-using ValvoNia.Cad.Cam3D.SearchResult;
 using ValvoNia.Cad.Graphics;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot;

@@ -120,7 +120,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                     {
                         if (profile.Solid != null)
                         {
-                            var solids = profile.Solid.GetSolids3D(LocalSettings.GraphicOptions.Tolerance);
+                            var solids = profile.Solid.GetSolids3D(ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
                             if (solids != null && solids.Count > 0)
                             {
                                 // Only the first solid produced from the profile is used as the
@@ -160,7 +160,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                             {
                                                                 var ro =
                                                                     ((PrimitiveSolid) (ExtrudedSolid) ss).GetSolids3D(
-                                                                        LocalSettings.GraphicOptions.Tolerance);
+                                                                        ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
                                                                 if (ro != null && ro.Count > 0)
                                                                 {
                                                                     foreach (var r in ro)
@@ -261,7 +261,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                             {
                                                                 var ro =
                                                                     ((PrimitiveSolid) (ExtrudedSolid) ss).GetSolids3D(
-                                                                        LocalSettings.GraphicOptions.Tolerance);
+                                                                        ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
                                                                 if (ro != null && ro.Count > 0)
                                                                 {
                                                                     foreach (var r in ro)
@@ -308,7 +308,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                             {
                                                                 var ro =
                                                                     ((PrimitiveSolid) (ExtrudedSolid) ss).GetSolids3D(
-                                                                        LocalSettings.GraphicOptions.Tolerance);
+                                                                        ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
                                                                 if (ro != null && ro.Count > 0)
                                                                 {
                                                                     foreach (var r in ro)
@@ -348,7 +348,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                             {
                                                                 var ro =
                                                                     ((PrimitiveSolid) (ExtrudedSolid) ss).GetSolids3D(
-                                                                        LocalSettings.GraphicOptions.Tolerance);
+                                                                        ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
                                                                 if (ro != null && ro.Count > 0)
                                                                 {
                                                                     foreach (var r in ro)
@@ -406,14 +406,14 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                 // The outline is cloned, so polygonizing and projecting never
                                 // change the face's own geometry.
                                 var fCopy = (Path3D) face.Outline.Clone();
-                                fCopy.Polygonize(LocalSettings.GraphicOptions.Tolerance);
+                                fCopy.Polygonize(ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
                                 // Projecting onto the plane through cs.Origin with normal AxisZ
                                 // flattens a 3D outline, so the extrusion gives a prism with a
                                 // flat top.
                                 fCopy.ProjectTo(new PlanarSurface(cs.Origin, cs.AxisZ));
                                 var mainCurve = fCopy.ToCompositeCurve();
 
-                                ((Entity) mainCurve).Regen(LocalSettings.GraphicOptions.Tolerance);
+                                ((Entity) mainCurve).Regen(ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
                                 // A roundOut of 0 or below skips the offset. The outline then
                                 // keeps its exact projected shape.
                                 if (roundOut > 0.0)
@@ -424,7 +424,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                     // = 2 the outline is offset by -2 and each hole by +2. Only
                                     // the first offset curve is kept.
                                     var subRound = mainCurve
-                                        .Offset(-1 * roundOut, cs.AxisZ.ToVector3D(), LocalSettings.GraphicOptions.Tolerance, true)
+                                        .Offset(-1 * roundOut, cs.AxisZ.ToVector3D(), ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance, true)
                                         .FirstOrDefault();
                                     // If the offset produces no curve, or a curve that is not a
                                     // CompositeCurve, the unrounded outline is used.
@@ -447,14 +447,14 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                 if (iL.Curves.Count > 0)
                                                 {
                                                     var fCopyIn = (Path3D) iL.Clone();
-                                                    fCopyIn.Polygonize(LocalSettings.GraphicOptions.Tolerance);
+                                                    fCopyIn.Polygonize(ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
                                                     fCopyIn.ProjectTo(new PlanarSurface(cs.Origin, cs.AxisZ));
                                                     var inCurve = fCopyIn.ToCompositeCurve();
                                                     if (roundOut > 0.0)
                                                     {
                                                         var subRound = inCurve.Offset(roundOut,
                                                                 cs.AxisZ.ToVector3D(),
-                                                                LocalSettings.GraphicOptions.Tolerance, true)
+                                                                ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance, true)
                                                             .FirstOrDefault();
 
                                                         // As for the outline, a failed or non-composite
@@ -474,7 +474,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                 // the face is.
                                 var cMainSolid = EyeshotHelper.GetExtrudedSolid(mainCurve,
                                     cs.AxisZ.ToVector3D() * -10,
-                                    LocalSettings.GraphicOptions.Tolerance);
+                                    ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
                                 if (cMainSolid != null)
                                 {
                                     if (inCurves != null)
@@ -485,7 +485,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                             {
                                                 var cSolid = EyeshotHelper.GetExtrudedSolid(iC,
                                                     cs.AxisZ.ToVector3D() * -10,
-                                                    LocalSettings.GraphicOptions.Tolerance);
+                                                    ValvoNia.Cad.LocalSettings.GraphicOptions.Tolerance);
                                                 if (cSolid != null)
                                                 {
                                                     // Each hole is extruded with the same depth and

@@ -7,8 +7,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Plm.AssemblyAction.Queries;
-using Jalvavel.Processes.Plm.AssemblyAction.Queryables;
 using devDept.Eyeshot.Entities;
 
 namespace Jalvavel.Processes.Plm.AssemblyAction.Actions

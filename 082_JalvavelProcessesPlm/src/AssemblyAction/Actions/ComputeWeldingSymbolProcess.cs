@@ -8,7 +8,6 @@ using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using Jalvavel.Graphics;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.ProcessRequest;
 using devDept.Eyeshot.Entities;
 using System;
 using System.Collections.Generic;

@@ -2,17 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Traductions;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.LocalSettings;
 using Jalvavel.Graphics;
 using Jalvavel.Graphics.GraphicsData;
 using Jalvavel.Graphics.Solids;
 using devDept.Eyeshot.Entities;
 using Geometry3D = ValvoNia.Cad.Geometry.Geometry3D;
+using ValvoNia.Base;
+using static ValvoNia.Cad.LocalSettings;
+using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 
 namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 {
@@ -493,12 +494,12 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                                 // In the non-deformed case the result replaces the
                                                                 // solid. In the deformed case it is only stored in
                                                                 // lessdM so that chamfers can use it.
-                                                                if (ess.ElementData.Subtype == ElementSubtype.Marking)
+                                                                if (ess.ElementData.Subtype == ElementSubtype.MarkingTooling)
                                                                 {
                                                                     os2 = EyeshotHelper.GetSolidByIntersection(os, o, false);
                                                                     lessdM.Add(os2);
                                                                 }
-                                                                else if (ess.ElementData.Subtype == ElementSubtype.Chamfer)
+                                                                else if (ess.ElementData.Subtype == ElementSubtype.ChamferTooling)
                                                                 {
                                                                     // For a non-deformed plate, the chamfer solid is
                                                                     // used as the solid found.
@@ -530,7 +531,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                                     // Marking results never replace the solid for a
                                                                     // deformed plate, because there they serve only as
                                                                     // input to the chamfer step.
-                                                                    if (!bDM || ess.ElementData.Subtype != ElementSubtype.Marking)
+                                                                    if (!bDM || ess.ElementData.Subtype != ElementSubtype.MarkingTooling)
                                                                         os = os2;
                                                                 }
                                                             }

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Cad.Cam3D;
+using Core = ValvoNia;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartTool;
@@ -28,7 +31,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             return "";
         }
 
-        protected override (ActionAssemblyRowResult result, bool IsValid) ActionAssemblyRow(
+        protected override (ActionAssemblyRowResult, bool) ActionAssemblyRow(
             Assembly_Row assemblyRow, Part_Table partTable,
             PartTool_Table parttoolTable, string checkedElementName, object param)
         {
@@ -41,8 +44,8 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
             // Both checks look only at the Tag type. If neither kind is present, nothing is
             // deleted, an info message is logged and the result stays NotUpdated.
-            hasErectionMarkScribing = Assembly_Factory.HasScribings(assemblyRow.ASS_ID.ToInt32(), (int) PartScribingType.Tag);
-            hasErectionMarkMarking = Assembly_Factory.HasMarkings(assemblyRow.ASS_ID.ToInt32(), (int) PartMarkingType.Tag);
+            hasErectionMarkScribing = Assembly_Factory.HasScribings(assemblyRow.ASS_ID.ToInt32(), (int) PartScribingType.ErectionMark);
+            hasErectionMarkMarking = Assembly_Factory.HasMarkings(assemblyRow.ASS_ID.ToInt32(), (int) PartMarkingType.ErectionMark);
             if (hasErectionMarkScribing || hasErectionMarkMarking)
             {
                 try
@@ -67,12 +70,12 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                             {
                                 if (hasErectionMarkScribing)
                                 {
-                                    isValid = partRow.DeleteScribings(Core.Cad.Cam3D.PartScribingType.Tag);
+                                    isValid = partRow.DeleteScribings(Core.Cad.Cam3D.PartScribingType.ErectionMark);
                                 }
 
                                 if (hasErectionMarkMarking)
                                 {
-                                    isValid = isValid & partRow.DeleteMarkings(Core.Cad.Cam3D.PartMarkingType.Tag);
+                                    isValid = isValid & partRow.DeleteMarkings(Core.Cad.Cam3D.PartMarkingType.ErectionMark);
                                 }
                             });
 
@@ -108,7 +111,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 {
                     // The exception is logged and not rethrown, so result keeps the value it had
                     // when the failure occurred.
-                    Log.WriteLog(e, "projectMessages.updateModel", "");
+                    ValvoNia.Base.Log.WriteLog(e, "projectMessages.updateModel", "");
                 }
             }
             else

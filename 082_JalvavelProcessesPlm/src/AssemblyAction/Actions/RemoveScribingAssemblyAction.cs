@@ -20,7 +20,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
     /// It resets the scribing head links on the main part, then rebuilds tool correspondence and
     /// CAM for each changed part.
     /// </summary>
-    public class RemoveScribingAssemblyAction : AssemblyActionBase
+    public partial class RemoveScribingAssemblyAction : AssemblyActionBase
     {
         #region NAME PROPERTY
 
@@ -146,7 +146,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                         // delete returned.
                                         base.OnInvokeMethod(new MethodInvoker(() =>
                                         {
-                                            isValid=part_filtred.DeleteScribings(PartScribingType.Scribing);
+                                            isValid=part_filtred.DeleteScribings(PartScribingType.Assembly);
                                         }));
                                         ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                     + toolConnectorWatch.Elapsed.Minutes.ToString("00")
@@ -171,7 +171,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                         part_filtred.SuspendManagerUpdating = true;
                                         base.OnInvokeMethod(new MethodInvoker(() =>
                                         {
-                                            isValid=part_filtred.DeleteMarkings(PartMarkingType.Marking);
+                                            isValid=part_filtred.DeleteMarkings(PartMarkingType.Assembly);
                                         }));
                                         ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "End process "
                                     + toolConnectorWatch.Elapsed.Minutes.ToString("00")

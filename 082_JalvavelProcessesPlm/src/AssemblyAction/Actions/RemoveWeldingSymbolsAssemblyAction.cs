@@ -6,9 +6,8 @@ using ValvoNia.Cad.Cam3D;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartTool;
-using Jalvavel.Logic.Notch;
-using Jalvavel.Processes.Plm.NotchTool.Macros;
 using System;
+using Data = NormeLin;
 
 namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 {
@@ -42,7 +41,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
         /// Runs only when the assembly has both a remove-welding-symbols tooling and welding-symbol
         /// scribings; otherwise it logs an error and returns NotUpdated with isValid false.
         /// </summary>
-        protected override (ActionAssemblyRowResult Result, bool IsValid) ActionAssemblyRow(Data.Plm.Assembly.Assembly_Row assemblyRow, Data.Plm.Part.Part_Table partTable, Data.Plm.PartTool.PartTool_Table parttoolTable, string checkedElementName, object param)
+        protected override (ActionAssemblyRowResult, bool) ActionAssemblyRow(Data.Plm.Assembly.Assembly_Row assemblyRow, Data.Plm.Part.Part_Table partTable, Data.Plm.PartTool.PartTool_Table parttoolTable, string checkedElementName, object param)
         {
             OnProcessStarting(param);
             var isValid = false;
@@ -93,7 +92,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 {
                     // Any exception is logged and swallowed, so the caller gets isValid false with
                     // whatever result had been reached.
-                    Log.WriteLog(ex, "RemoveWeldingSymbolsAssemblyAction.ActionAssemblyRow", "", false);
+                    ValvoNia.Base.Log.WriteLog(ex, "RemoveWeldingSymbolsAssemblyAction.ActionAssemblyRow", "", false);
                 }
             }
             else

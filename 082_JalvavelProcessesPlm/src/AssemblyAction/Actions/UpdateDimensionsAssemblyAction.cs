@@ -4,7 +4,6 @@ using ValvoNia.Cad;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartTool;
-using Jalvavel.Processes.Plm.Tools;
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -58,7 +57,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                 options = new UpdateDimensionsOptions();
             }
 
-            if (LocalSettings.GraphicOptions.Activate3DEngine)
+            if (ValvoNia.Cad.LocalSettings.GraphicOptions.Activate3DEngine)
             {
                 Assembly_Table table = ((Assembly_Row)assemblyRow).Table as Assembly_Table;
                 try
@@ -115,7 +114,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                     // The warning always names the missing edition manager as the cause, whatever
                     // exception was actually thrown; the exception itself goes to the log file.
                     OnLog(LogEventType.Warning, string.Format(Translations.ASSEMBLY_ACTION_UPDATE_DIMENSION_ACTION_FAILED, checkedElementName, Traduction.TradWord(Translations.NO_EDITION_MANAGER)), "");
-                    Log.WriteLog(ex,"UpdateDimensionsAssemblyAction::ActionAssemblyRow", "", false);
+                    ValvoNia.Base.Log.WriteLog(ex,"UpdateDimensionsAssemblyAction::ActionAssemblyRow", "", false);
                 }
 
                 finally

@@ -147,7 +147,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 			}
 			catch (Exception ex)
 			{
-				Log.WriteLog(ex, "", "", false);
+				ValvoNia.Base.Log.WriteLog(ex, "", "", false);
 				return new ValueTuple<ActionAssemblyRowResult, bool>(ActionAssemblyRowResult.NotUpdated, false);
 			}
 			// When the tool writes no import file, nothing is imported and the row still counts as
@@ -162,7 +162,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 				}
 				catch (Exception ex)
 				{
-					Log.WriteLog(ex, "", "", false);
+					ValvoNia.Base.Log.WriteLog(ex, "", "", false);
 					return new ValueTuple<ActionAssemblyRowResult, bool>(ActionAssemblyRowResult.NotUpdated, false);
 				}
 				finally

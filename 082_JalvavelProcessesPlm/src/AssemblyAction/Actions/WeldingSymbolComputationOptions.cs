@@ -310,7 +310,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             // MaxDistance of 100 is at least 10.
             Precision = 1.5;
             EdgeGap = 1.0;
-            Details = WeldingSymbolPrecisionLevel.Advanced;
+            Details = WeldingSymbolPrecisionLevel.Detailed;
             FontHeight = 10.0;
             MaxDistance = 100;
             FontWidth = 10.0;

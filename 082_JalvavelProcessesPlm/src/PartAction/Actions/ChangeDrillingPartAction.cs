@@ -3,7 +3,6 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
     using ValvoNia.Base;
     using NormeLin.Plm.CamDrilling;
 	using NormeLin.Plm.Part;
-    using NormeLin.Plm.Tree;
     using System;
     
     public class ChangeDrillingPartAction : PartActionBase{

@@ -5,7 +5,6 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
     using ValvoNia.Cad.Cam.Blocs;
     using NormeLin.Base.MacroTechnologies;
     using NormeLin.Plm.Part;
-    using NormeLin.Plm.Tree;
     using NormeLin.Plm.WsMacro;
     using System;
     using System.Collections.Generic;
@@ -71,7 +70,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                 // to choose its own through SetDefaultMacroType.
                 if (args.MacroProcess != MacroProcessTooling.Default)
                 {
-                    OnInvokeMethod(() => result |= partRow.SetMacroType(args.MacroProcess, macroTechnologies, out macroUndefined));
+                    OnInvokeMethod(() => result |= partRow.SetMacroType((ValvoNia.Cad.Cam.Blocs.MacroType)args.MacroProcess, macroTechnologies, out macroUndefined));
                     // Macros with no definition do not stop the action; they are listed,
                     // comma-separated, in a warning naming the element.
                     if (macroUndefined != null && macroUndefined.Count > 0)

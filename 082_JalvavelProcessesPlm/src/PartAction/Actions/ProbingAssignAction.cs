@@ -14,7 +14,6 @@ using DevComponents.DotNetBar;
 using System.IO;
 using System.Xml.Serialization;
 using ValvoNia.Base.Enums;
-using Jalvavel.Processes.Plm.AssemblyWeld;
 using NormeLin.Base.Part_Type;
 using Jalvavel.Processes.Plm.AutoProcessing;
 

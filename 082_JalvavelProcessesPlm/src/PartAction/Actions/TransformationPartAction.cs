@@ -47,12 +47,12 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                 try
                 {
                     bool result = false;
-                    // Rotate receives the identity by ref and returns the applied transformation.
+                    // Rotate returns the applied transformation (out).
                     // The matrix is stored only when the rotation succeeded.
                     Transformation3D tr = new Identity3D();
                     OnInvokeMethod( delegate ()
                         {
-                            result = partRow.Rotate( rotationType, ref tr );
+                            result = partRow.Rotate( rotationType, out tr );
                         } );
                     if ( result )
                     {

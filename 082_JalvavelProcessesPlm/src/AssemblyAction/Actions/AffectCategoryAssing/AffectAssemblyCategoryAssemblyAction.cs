@@ -5,6 +5,7 @@ using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartTool;
 using System.Collections.Generic;
+using Core = ValvoNia;
 
 namespace Jalvavel.Processes.Plm.AssemblyAction.Actions.AffectCategoryAssing
 {
@@ -21,7 +22,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions.AffectCategoryAssing
         {
         }
 
-        protected override (ActionAssemblyRowResult Result, bool IsValid) ActionAssemblyRow(Assembly_Row assemblyRow, Part_Table partTable, PartTool_Table parttoolTable, string checkedElementName, object param)
+        protected override (ActionAssemblyRowResult, bool) ActionAssemblyRow(Assembly_Row assemblyRow, Part_Table partTable, PartTool_Table parttoolTable, string checkedElementName, object param)
         {
             // _partTable is filled in OnLoadData; this method depends on that load having run
             // before it, or it dereferences null.

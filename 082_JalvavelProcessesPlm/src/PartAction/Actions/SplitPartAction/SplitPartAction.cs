@@ -1,8 +1,6 @@
 using System;
-using Sp.Categories.Base;
+using Core = ValvoNia;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Profile;
-using Jalvavel.Processes.Plm.Profil;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.PartView;
