@@ -12,6 +12,7 @@ using ValvoNia.Base;
 using NormeLin.Plm;
 using System.Xml.Serialization;
 using ElnoRa.Data.Alridex.LayoutGamme;
+using GrpFab = NormeLin.Plm.GrpFab;
 
 namespace ElnoRa.Data.Alridex
 {

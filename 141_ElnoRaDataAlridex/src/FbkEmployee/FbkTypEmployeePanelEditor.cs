@@ -9,6 +9,8 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using ValvoNia.Base.Extensions;
 using System.Drawing;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.UI.Variables;
 
 namespace ElnoRa.Data.Alridex.FbkEmployee
 {
@@ -127,7 +129,7 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
                 
                 tsi.FocusHighlightColor = System.Drawing.SystemColors.Window;
                 tsi.FocusHighlightEnabled = true;
-                tsi.ValueType = Controls.ValueType.Time;
+                tsi.ValueType = ValueType.Time;
                 tsi.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
                 tsi.DisabledBackColor = Color.White;
 

@@ -1,7 +1,6 @@
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Schedule;
 using NormeLin.Plm;
-using Jalvavel.Forms.Base;
 using Jalvavel.Processes.Plm;
 using System.Data.OleDb;
 using System.Windows.Forms;

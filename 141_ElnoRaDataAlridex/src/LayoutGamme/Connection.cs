@@ -224,7 +224,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 			return new RectangleF(left - lineWidth * 20, top - lineWidth * 20, right - left + lineWidth * 40, bottom - top + lineWidth * 40);
 		}
 
-		public void Draw(Graphics g, bool selected) {
+		public void Draw(System.Drawing.Graphics g, bool selected) {
 			float a = 1;
 			if (this.layout != null)
 				a = this.layout.ScaleFactor;

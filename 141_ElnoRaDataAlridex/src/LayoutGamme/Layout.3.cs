@@ -1,8 +1,4 @@
-using ElnoRa.Data.Alridex.Cad;
 using ElnoRa.Data.Alridex.Production;
-using Jalvavel.Forms;
-using Jalvavel.Forms.Base;
-using Jalvavel.Forms.Plm;
 using ZalneBex;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Plm;

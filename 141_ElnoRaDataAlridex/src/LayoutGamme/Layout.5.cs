@@ -9,6 +9,8 @@ using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using ValvoNia.Base;
 using NormeLin.Plm;
 
+using WorkstationType = ValvoNia.Base.WorkstationType;
+
 namespace ElnoRa.Data.Alridex.LayoutGamme
 {
     public partial class Layout : Panel
@@ -126,7 +128,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
         #region Méthodes
 
-        private void ScanningBackGroundWithLines(Graphics g, Color c)
+        private void ScanningBackGroundWithLines(System.Drawing.Graphics g, Color c)
         {
             Pen rp = new Pen(c, 1);
             // Grid spacing is 25 pixels times bmc; with bmc = 2 lines fall every 50 pixels, the
@@ -148,7 +150,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             }
         }
 
-        private void DrawConnections(Graphics g)
+        private void DrawConnections(System.Drawing.Graphics g)
         {
             foreach (var connection in blv)
             {

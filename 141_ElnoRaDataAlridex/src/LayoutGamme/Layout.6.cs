@@ -1,4 +1,3 @@
-using ElnoRa.Data.Alridex.Cad;
 using ElnoRa.Data.Alridex.Plan.DataControl;
 using ValvoNia.Base.Tools;
 using System;

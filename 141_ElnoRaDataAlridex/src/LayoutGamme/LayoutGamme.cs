@@ -11,7 +11,10 @@ using NormeLin.Plm;
 using NormeLin.Base;
 
 using ValvoNia.Base.WorkstationType;
-using FileType = ValvoNia.Base.Enums.FileType;
+
+using WorkstationType = ValvoNia.Base.WorkstationType;
+
+using WorkstationView = NormeLin.Plm.WorkstationView;
 
 namespace ElnoRa.Data.Alridex.LayoutGamme
 {

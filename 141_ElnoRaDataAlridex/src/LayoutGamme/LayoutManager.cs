@@ -1,9 +1,7 @@
-using ElnoRa.Data.Alridex.Cad;
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm;
 using NormeLin.Plm.Production;
-using Jalvavel.Forms.Base;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -6,13 +6,16 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using DevComponents.DotNetBar;
-using DlhSoft.HierarchicalData.Core;
 
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using ElnoRa.Data.Alridex.Properties;
 using ElnoRa.ZoneControl;
 using ValvoNia.Base;
 using NormeLin.Plm;
+
+using WorkstationType = ValvoNia.Base.WorkstationType;
+
+using WorkstationView = NormeLin.Plm.WorkstationView;
 
 namespace ElnoRa.Data.Alridex.LayoutGamme;
 

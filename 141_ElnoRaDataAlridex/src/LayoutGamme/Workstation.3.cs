@@ -15,6 +15,8 @@ using NormeLin.Plm.WorkstationView;
 
 #endregion
 
+using WorkstationType = ValvoNia.Base.WorkstationType;
+
 namespace ElnoRa.Data.Alridex.LayoutGamme
 {
     public partial class Workstation : PictureBox, IGridItem

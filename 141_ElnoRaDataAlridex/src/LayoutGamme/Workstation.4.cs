@@ -110,7 +110,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 			return new PointF(x, y);
 		}
 
-		internal void MyBackgroundPaint(Graphics graphics)
+		internal void MyBackgroundPaint(System.Drawing.Graphics graphics)
 		{
 			// The expanded state is reset whenever btb() is false, so an expanded tile collapses
 			// as soon as the condition stops holding.

@@ -12,12 +12,13 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using Jalvavel.Processes.Base;
 using NormeLin.Base;
-using Jalvavel.Forms.Base;
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using NormeLin.Plm;
 using NormeLin.Plm.WorkstationView;
 using SPC = ElnoRa.Data.Alridex;
 using ElnoRa.ZoneControl;
+
+using WorkstationView = NormeLin.Plm.WorkstationView;
 
 namespace ElnoRa.Data.Alridex.LayoutGamme
 {
@@ -28,7 +29,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         /// on the parent Layout's Mode and ReadOnly state. At the end it disposes the cached paths
         /// and clears the one-shot flags.
         /// </summary>
-        internal void MyPaint(Graphics graphics)
+        internal void MyPaint(System.Drawing.Graphics graphics)
         {
             ProgressMonitor.ProgressMonitorData progressMonitorData = default;
             Layout layout = Parent as Layout;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using NormeLin.Plm;
 using ElnoRa.Data.Alridex.Production;
 using NormeLin;
-using ElnoRa.Data.Alridex.Cad;
 
 namespace ElnoRa.Data.Alridex.LayoutGamme
 {

@@ -21,6 +21,8 @@ using NormeLin.Plm;
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using ValvoNia.Cad;
 
+using WorkstationView = NormeLin.Plm.WorkstationView;
+
 namespace ElnoRa.Data.Alridex.LayoutGamme
 {
     [DebuggerDisplay("Text={this.WorkstationItem.Text}"), DesignTimeVisible(false)]

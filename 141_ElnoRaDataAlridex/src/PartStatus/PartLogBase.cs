@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ElnoRa.Data.Alridex.Cad;
 using ElnoRa.Data.Alridex.LayoutGamme;
 using ElnoRa.Data.Alridex.Production;
 using ValvoNia.UI;

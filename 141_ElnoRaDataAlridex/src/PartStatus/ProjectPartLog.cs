@@ -13,6 +13,7 @@ using NormeLin.Base.Users;
 using NormeLin.Plm.PartLog;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
+using Variables = ValvoNia.UI.Variables;
 
 namespace ElnoRa.Data.Alridex.PartStatus
 {
@@ -271,7 +272,7 @@ namespace ElnoRa.Data.Alridex.PartStatus
           GridRow row = new GridRow();
           // The user action only applies to user-triggered entries. Other triggers get an empty
           // cell.
-          GridCell userActionCell = triggerEnum != PartLogTrigger.eUser ? new GridCell() : new GridCell((object) (PartLogUserAction) partLogRow.PLG_TRG_USER_ACTION.ToInt32(0));
+          GridCell userActionCell = triggerEnum != PartLogTrigger.User ? new GridCell() : new GridCell((object) (PartLogUserAction) partLogRow.PLG_TRG_USER_ACTION.ToInt32(0));
           GridCell nameCell = new GridCell((object) partLogRow.PCE_NAM.ToString().Trim());
           // An entry without a part id gets a prefix on its name and a background whose hue is
           // moved by 100 from the light and normal colours, so it stands out in every selection
@@ -320,15 +321,15 @@ namespace ElnoRa.Data.Alridex.PartStatus
           // The change type is a flag set. Each of the three flags becomes its own check box, so
           // one entry can mark several kinds of change.
           PartLogChangeType partLogChangeType = (PartLogChangeType) partLogRow.PLG_TYP_CHANGE.ToInt32(0);
-          if (partLogChangeType.HasFlag((Enum) PartLogChangeType.CHANGE_CHARACTERISTICS))
+          if (partLogChangeType.HasFlag((Enum) PartLogChangeType.Characteristics))
             row.Cells.Add(new GridCell((object) true));
           else
             row.Cells.Add(new GridCell((object) false));
-          if (partLogChangeType.HasFlag((Enum) PartLogChangeType.CHANGE_DRAW))
+          if (partLogChangeType.HasFlag((Enum) PartLogChangeType.Drawing))
             row.Cells.Add(new GridCell((object) true));
           else
             row.Cells.Add(new GridCell((object) false));
-          if (partLogChangeType.HasFlag((Enum) PartLogChangeType.CHANGE_STAT))
+          if (partLogChangeType.HasFlag((Enum) PartLogChangeType.Status))
             row.Cells.Add(new GridCell((object) true));
           else
             row.Cells.Add(new GridCell((object) false));

@@ -77,7 +77,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme.ItemList
 
             LockFilePath = string.Empty;
 
-            Status = WsItemStatus.Unknown;
+            Status = WsItemStatus.Unknow;
             Program = string.Empty;
             // Sentinel that CapacityFormatted tests for; 0 would instead be displayed as "0%".
             Capacity = float.MinValue;

@@ -14,6 +14,9 @@ using Jalvavel.Processes.Api.Model;
 
 
 
+using Core = ValvoNia;
+using WorkstationView = NormeLin.Plm.WorkstationView;
+
 namespace ElnoRa.Data.Alridex.LayoutGamme.ItemList
 {
     [DebuggerDisplay("Name={this.Name}, Text={this.Text}")]
