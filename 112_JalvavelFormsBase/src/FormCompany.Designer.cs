@@ -594,7 +594,7 @@ namespace Jalvavel.Forms.Base
             this.materialUpgradeEditor.MaterialTable = null;
             this.materialUpgradeEditor.MaximumSize = new System.Drawing.Size(400, 10000);
             this.materialUpgradeEditor.MinimumSize = new System.Drawing.Size(400, 50);
-            this.materialUpgradeEditor.Mode = NormeLin.Base.Equivalence.ExplorerModeEquivalence.Debutant;
+            this.materialUpgradeEditor.Mode = NormeLin.Base.Equivalence.ExplorerModeEquivalence.Company;
             this.materialUpgradeEditor.Name = "materialUpgradeEditor";
             this.materialUpgradeEditor.ProfileTable = null;
             this.materialUpgradeEditor.Size = new System.Drawing.Size(400, 208);
@@ -645,7 +645,7 @@ namespace Jalvavel.Forms.Base
             this.profileUpgradeEditor.MaterialTable = null;
             this.profileUpgradeEditor.MaximumSize = new System.Drawing.Size(400, 10000);
             this.profileUpgradeEditor.MinimumSize = new System.Drawing.Size(400, 50);
-            this.profileUpgradeEditor.Mode = NormeLin.Base.Equivalence.ExplorerModeEquivalence.Debutant;
+            this.profileUpgradeEditor.Mode = NormeLin.Base.Equivalence.ExplorerModeEquivalence.Company;
             this.profileUpgradeEditor.Name = "profileUpgradeEditor";
             this.profileUpgradeEditor.ProfileTable = null;
             this.profileUpgradeEditor.Size = new System.Drawing.Size(400, 208);

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Jalvavel.Forms.Data;
 using DevComponents.DotNetBar;
 using NormeLin.Base.Address;
-using NormeLin.Base.Sql;
 using System.Data.SqlClient;
 using ElnoRa.Data;
 using System.ComponentModel;

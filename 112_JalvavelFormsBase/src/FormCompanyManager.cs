@@ -286,7 +286,7 @@ namespace Jalvavel.Forms.Base
                 {
                     SpDatabase.Add(materialEquivalenceTable);
                     Form.materialUpgradeEditor.Type = NormeLin.Base.Equivalence.EquivalenceType.Material;
-                    Form.materialUpgradeEditor.Mode = NormeLin.Base.Equivalence.ExplorerModeEquivalence.Values;
+                    Form.materialUpgradeEditor.Mode = NormeLin.Base.Equivalence.ExplorerModeEquivalence.Company;
                     Form.materialUpgradeEditor.CompanyTable = companyTable;
                     Form.materialUpgradeEditor.MaterialTable = NormeLin.Base.Material.Material_Factory.GetMaterialWithEquivalenceUse(Convert.ToInt32(companyRow.CPY_ID));
                     Form.materialUpgradeEditor.ID = Convert.ToInt32(companyRow.CPY_ID);
@@ -342,7 +342,7 @@ namespace Jalvavel.Forms.Base
                 {
                     SpDatabase.Add(profileEquivalenceTable);
                     Form.profileUpgradeEditor.Type = NormeLin.Base.Equivalence.EquivalenceType.Profile;
-                    Form.profileUpgradeEditor.Mode = NormeLin.Base.Equivalence.ExplorerModeEquivalence.Values;
+                    Form.profileUpgradeEditor.Mode = NormeLin.Base.Equivalence.ExplorerModeEquivalence.Company;
                     Form.profileUpgradeEditor.CompanyTable = companyTable;
                     Form.profileUpgradeEditor.ProfileTable = NormeLin.Base.Profile.Profile_Factory.GetProfileWithEquivalenceUse(Convert.ToInt32(companyRow.CPY_ID));
                     Form.profileUpgradeEditor.MaterialTable = NormeLin.Base.Material.Material_Factory.GetAll().GetTable();

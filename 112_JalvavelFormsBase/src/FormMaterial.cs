@@ -346,7 +346,7 @@ namespace Jalvavel.Forms.Base
 			this.NuanceequivalenceEditor.MaterialTable = null;
 			this.NuanceequivalenceEditor.MaximumSize = new global::System.Drawing.Size(400, 10000);
 			this.NuanceequivalenceEditor.MinimumSize = new global::System.Drawing.Size(400, 50);
-			this.NuanceequivalenceEditor.Mode = global::NormeLin.Base.Equivalence.ExplorerModeEquivalence.InfoEnabled;
+			this.NuanceequivalenceEditor.Mode = global::NormeLin.Base.Equivalence.ExplorerModeEquivalence.Element;
 			this.NuanceequivalenceEditor.Name = "Nuanceequivalence";
 			this.NuanceequivalenceEditor.ProfileTable = null;
 			this.NuanceequivalenceEditor.Size = new global::System.Drawing.Size(400, 300);

@@ -146,7 +146,7 @@ namespace Jalvavel.Forms.Base
 				{
 					SpDatabase.Add((SOLVEVAN_Table)(object)equivalenceTable);
 					base.Form.NuanceequivalenceEditor.Type = EquivalenceType.Material;
-					base.Form.NuanceequivalenceEditor.Mode = ExplorerModeEquivalence.Material;
+					base.Form.NuanceequivalenceEditor.Mode = ExplorerModeEquivalence.Element;
 					if (CurrentCompany.Multi)
 					{
 						base.Form.NuanceequivalenceEditor.CompanyTable = compWithEquiv;

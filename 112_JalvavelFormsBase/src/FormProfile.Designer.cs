@@ -1497,7 +1497,7 @@ namespace Jalvavel.Forms.Base
             this.equivalenceEditor1.MaterialTable = null;
             this.equivalenceEditor1.MaximumSize = new System.Drawing.Size(400, 10000);
             this.equivalenceEditor1.MinimumSize = new System.Drawing.Size(400, 50);
-            this.equivalenceEditor1.Mode = NormeLin.Base.Equivalence.ExplorerModeEquivalence.Editing;
+            this.equivalenceEditor1.Mode = NormeLin.Base.Equivalence.ExplorerModeEquivalence.Element;
             this.equivalenceEditor1.Name = "equivalenceEditor1";
             this.equivalenceEditor1.ProfileTable = null;
             this.equivalenceEditor1.Size = new System.Drawing.Size(400, 450);

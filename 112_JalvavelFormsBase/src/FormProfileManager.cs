@@ -1071,7 +1071,7 @@ namespace Jalvavel.Forms.Base
                         _P_Table.OnAfterInsertRowInDatabase += _P_Table_AfterInsertRowInDatabase;
 
                         Form.equivalenceEditor1.Type = EquivalenceType.Profile;
-                        Form.equivalenceEditor1.Mode = ExplorerModeEquivalence.Material;
+                        Form.equivalenceEditor1.Mode = ExplorerModeEquivalence.Element;
 
                         if (CurrentCompany.Multi)
                         {

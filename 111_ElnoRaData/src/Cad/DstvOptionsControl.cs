@@ -11,6 +11,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Dstv;
 using ValvoNia.UI;
 using Padding = System.Windows.Forms.Padding;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace ElnoRa.Data.Cad
 {
