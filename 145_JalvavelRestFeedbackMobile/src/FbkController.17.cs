@@ -61,7 +61,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             {
                 // Only unexpected exceptions are logged, and only with the three ids; the
                 // exception message goes back to the client but not into this log line.
-                ValvoNia.Base.Log.WriteLog(LogEventType.LogError, "GetProcessingsForWorkstationAndBundle Error - [" + empId + "|" + wsId + "|" + bundleId);
+                ValvoNia.Base.Log.WriteLog(LogEventType.Error, "GetProcessingsForWorkstationAndBundle Error - [" + empId + "|" + wsId + "|" + bundleId);
                 jsonResult.status = JsonResult<List<Bundle>>.Status.Error.ToString();
                 jsonResult.message = ex.Message;
                 jsonResult.data = null;

@@ -21,19 +21,19 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
         {
             var ss = new ShipmentStatus();
             if (shipmentStatusRow.SHP_ID != null && shipmentStatusRow.SHP_ID != DBNull.Value)
-                ss.ShipmentId = shipmentStatusRow.SHP_ID;
+                ss.ShipmentId = shipmentStatusRow.SHP_ID.ToInt32();
             if (shipmentStatusRow.SHS_STA != null && shipmentStatusRow.SHS_STA != DBNull.Value)
-                ss.ShipmentStatusId = shipmentStatusRow.SHS_STA;
+                ss.ShipmentStatusId = shipmentStatusRow.SHS_STA.ToInt32();
             if (shipmentStatusRow.SHS_STA_TXT != null && shipmentStatusRow.SHS_STA_TXT != DBNull.Value)
-                ss.ShipmentStatusLabel = shipmentStatusRow.SHS_STA_TXT;
+                ss.ShipmentStatusLabel = shipmentStatusRow.SHS_STA_TXT.ToString();
             if (shipmentStatusRow.EMP_ID != null && shipmentStatusRow.EMP_ID != DBNull.Value)
-                ss.ShipmentEmployeeId = shipmentStatusRow.EMP_ID;
+                ss.ShipmentEmployeeId = shipmentStatusRow.EMP_ID.ToInt32();
             if (shipmentStatusRow.EMP_NAME != null && shipmentStatusRow.EMP_NAME != DBNull.Value)
-                ss.ShipmentEmployeeName = shipmentStatusRow.EMP_NAME;
+                ss.ShipmentEmployeeName = shipmentStatusRow.EMP_NAME.ToString();
             if (shipmentStatusRow.EMP_REG_NUM != null && shipmentStatusRow.EMP_REG_NUM != DBNull.Value)
-                ss.ShipmentEmployeeNum = shipmentStatusRow.EMP_REG_NUM;
+                ss.ShipmentEmployeeNum = shipmentStatusRow.EMP_REG_NUM.ToString();
             if (shipmentStatusRow.EMP_1ST_NAME != null && shipmentStatusRow.EMP_1ST_NAME != DBNull.Value)
-                ss.ShipmentEmployeeFirstName = shipmentStatusRow.EMP_1ST_NAME;
+                ss.ShipmentEmployeeFirstName = shipmentStatusRow.EMP_1ST_NAME.ToString();
             // The date is sent as DateTime ticks after ToDateTime(true).
             // Utils.ConvertLongToDateTime turns such ticks back into a DateTime.
             if (shipmentStatusRow.SHS_DAT != null && shipmentStatusRow.SHS_DAT != DBNull.Value)
@@ -72,19 +72,19 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
         {
             var pt = new PackageStatus();
             if (packageStatusRow.PKG_ID != null && packageStatusRow.PKG_ID != DBNull.Value)
-                pt.PackageId = packageStatusRow.PKG_ID;
+                pt.PackageId = packageStatusRow.PKG_ID.ToInt32();
             if (packageStatusRow.PKS_STA != null && packageStatusRow.PKS_STA != DBNull.Value)
-                pt.PackageStatusId = packageStatusRow.PKS_STA;
+                pt.PackageStatusId = packageStatusRow.PKS_STA.ToInt32();
             if (packageStatusRow.PKS_STA_TXT != null && packageStatusRow.PKS_STA_TXT != DBNull.Value)
-                pt.PackageStatusLabel = packageStatusRow.PKS_STA_TXT;
+                pt.PackageStatusLabel = packageStatusRow.PKS_STA_TXT.ToString();
             if (packageStatusRow.EMP_ID != null && packageStatusRow.EMP_ID != DBNull.Value)
-                pt.PackageEmployeeId = packageStatusRow.EMP_ID;
+                pt.PackageEmployeeId = packageStatusRow.EMP_ID.ToInt32();
             if (packageStatusRow.EMP_NAME != null && packageStatusRow.EMP_NAME != DBNull.Value)
-                pt.PackageEmployeeName = packageStatusRow.EMP_NAME;
+                pt.PackageEmployeeName = packageStatusRow.EMP_NAME.ToString();
             if (packageStatusRow.EMP_REG_NUM != null && packageStatusRow.EMP_REG_NUM != DBNull.Value)
-                pt.PackageEmployeeNum = packageStatusRow.EMP_REG_NUM;
+                pt.PackageEmployeeNum = packageStatusRow.EMP_REG_NUM.ToString();
             if (packageStatusRow.EMP_1ST_NAME != null && packageStatusRow.EMP_1ST_NAME != DBNull.Value)
-                pt.PackageEmployeeFirstName = packageStatusRow.EMP_1ST_NAME;
+                pt.PackageEmployeeFirstName = packageStatusRow.EMP_1ST_NAME.ToString();
             // PKS_DAT goes out as ticks, like the shipment and carriage dates, so clients read all
             // three the same way.
             if (packageStatusRow.PKS_DAT != null && packageStatusRow.PKS_DAT != DBNull.Value)
@@ -119,19 +119,19 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
         {
             var cs = new CarriageStatus();
             if (carriageStatusRow.CAR_ID != null && carriageStatusRow.CAR_ID != DBNull.Value)
-                cs.CarriageId = carriageStatusRow.CAR_ID;
+                cs.CarriageId = carriageStatusRow.CAR_ID.ToInt32();
             if (carriageStatusRow.CAS_STA != null && carriageStatusRow.CAS_STA != DBNull.Value)
-                cs.CarriageStatusId = carriageStatusRow.CAS_STA;
+                cs.CarriageStatusId = carriageStatusRow.CAS_STA.ToInt32();
             if (carriageStatusRow.CAS_STA_TXT != null && carriageStatusRow.CAS_STA_TXT != DBNull.Value)
-                cs.CarriageStatusLabel = carriageStatusRow.CAS_STA_TXT;
+                cs.CarriageStatusLabel = carriageStatusRow.CAS_STA_TXT.ToString();
             if (carriageStatusRow.EMP_ID != null && carriageStatusRow.EMP_ID != DBNull.Value)
-                cs.CarriageEmployeeId = carriageStatusRow.EMP_ID;
+                cs.CarriageEmployeeId = carriageStatusRow.EMP_ID.ToInt32();
             if (carriageStatusRow.EMP_NAME != null && carriageStatusRow.EMP_NAME != DBNull.Value)
-                cs.CarriageEmployeeName = carriageStatusRow.EMP_NAME;
+                cs.CarriageEmployeeName = carriageStatusRow.EMP_NAME.ToString();
             if (carriageStatusRow.EMP_REG_NUM != null && carriageStatusRow.EMP_REG_NUM != DBNull.Value)
-                cs.CarriageEmployeeNum = carriageStatusRow.EMP_REG_NUM;
+                cs.CarriageEmployeeNum = carriageStatusRow.EMP_REG_NUM.ToString();
             if (carriageStatusRow.EMP_1ST_NAME != null && carriageStatusRow.EMP_1ST_NAME != DBNull.Value)
-                cs.CarriageEmployeeFirstName = carriageStatusRow.EMP_1ST_NAME;
+                cs.CarriageEmployeeFirstName = carriageStatusRow.EMP_1ST_NAME.ToString();
             // CarriageStatusDate stays at its default when CAS_DAT is null or DBNull, so clients
             // cannot tell a missing date from the default value.
             if (carriageStatusRow.CAS_DAT != null && carriageStatusRow.CAS_DAT != DBNull.Value)
@@ -168,9 +168,9 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
         {
             var ws = new Site();
             if (wsRow.WS_ID != null && wsRow.WS_ID != DBNull.Value)
-                ws.Id = wsRow.WS_ID;
+                ws.Id = wsRow.WS_ID.ToInt32();
             if (wsRow.WS_NAM != null && wsRow.WS_NAM != DBNull.Value)
-                ws.Name = wsRow.WS_NAM;
+                ws.Name = wsRow.WS_NAM.ToString();
             return ws;
         }
 

@@ -80,7 +80,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
             var shipment = new Shipment();
             if (shipmentRow.ADR_ID.ToInt32() > 0)
             {
-                shipment.Address = AddressRowToAddress(addressTable.FirstOrDefault(x => x.ADR_ID == shipmentRow.ADR_ID.ToInt32()), countryTable);
+                shipment.Address = AddressRowToAddress(addressTable.FirstOrDefault(x => x.ADR_ID.ToInt32() == shipmentRow.ADR_ID.ToInt32()), countryTable);
                 // A name stored on the shipment row wins; otherwise the name falls back to the
                 // first project address, then to the first customer address of the project's
                 // customer.
@@ -100,7 +100,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
                     else
                     {
                         //search in project table
-                        var projectRow = projectTable.FirstOrDefault(x => x.COM_ID == shipmentRow.COM_ID.ToInt32());
+                        var projectRow = projectTable.FirstOrDefault(x => x.COM_ID.ToInt32() == shipmentRow.COM_ID.ToInt32());
                         // Assumes the project loaded earlier contains this shipment's COM_ID; with
                         // a cpyId filter a project of another company yields no row here.
                         if (projectRow.CLI_ID != null && projectRow.CLI_ID != DBNull.Value)
@@ -133,7 +133,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Ancillary
                 shipment.ComId = (int)shipmentRow.COM_ID;
                 // Same lookup as for the address name, so the project must again be present in
                 // projectTable.
-                var projectRow = projectTable.FirstOrDefault(x => x.COM_ID == shipmentRow.COM_ID.ToInt32());
+                var projectRow = projectTable.FirstOrDefault(x => x.COM_ID.ToInt32() == shipmentRow.COM_ID.ToInt32());
                 if (projectRow.COM_NAM != null && projectRow.COM_NAM != DBNull.Value)
                 {
                     shipment.ComName = (string)projectRow.COM_NAM;

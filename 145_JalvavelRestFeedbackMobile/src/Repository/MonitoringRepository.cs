@@ -47,7 +47,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             return monitoringItems;
         }
 
-        public MonitoringWorkstationItem GetMonitoringWorkstationItemByWsId(int empId, int cpyId, int wsId, Core.Base.Enums.Langue language = Core.Base.Enums.Langue.Fre)
+        public MonitoringWorkstationItem GetMonitoringWorkstationItemByWsId(int empId, int cpyId, int wsId, ValvoNia.Base.Enums.Langue language = ValvoNia.Base.Enums.Langue.FRANCAIS)
         {
             MonitoringWorkstationItem item = null;
 
@@ -152,7 +152,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         /// <summary>
         /// With no connection given, the PLM main connection is used.
         /// </summary>
-        public static ShipmentDetControl_Table GetByShpId(int shpId, Data.ConnectionMsSql cnxObject = null)
+        public static ShipmentDetControl_Table GetByShpId(int shpId, ConnectionMsSql cnxObject = null)
         {
             string sql = "";
 
@@ -190,7 +190,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         /// <summary>
         /// Uses the adapter from the last load, which must be the one that produced tbl.
         /// </summary>
-        public static void Save(ShipmentDetControl_Table tbl, Data.ConnectionMsSql cnxObject = null)
+        public static void Save(ShipmentDetControl_Table tbl, ConnectionMsSql cnxObject = null)
         {
 
             if (cnxObject == null)
@@ -206,7 +206,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
     /// The three properties below add the extra columns to the base shipment detail row; they
     /// return the raw cell value, which may be DBNull.
     /// </summary>
-    public class ShipmentDetControl_Row : Data.Plm.Ship.ShipmentDet.ShipmentDet_Row
+    public class ShipmentDetControl_Row : NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row
     {
         public System.Object PRF_ID
         {

@@ -60,7 +60,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Service
         /// <param name="wsId"></param>
         /// <param name="language"></param>
         /// <returns></returns>
-        public MonitoringWorkstationItem GetMonitoringWorkstation(int empId, int cpyId, int wsId, Langue language = Langue.FR_FR)
+        public MonitoringWorkstationItem GetMonitoringWorkstation(int empId, int cpyId, int wsId, Langue language = Langue.FRANCAIS)
         {
             // The language defaults to FR_FR when the caller leaves it out.
             return monitoringRepository.GetMonitoringWorkstationItemByWsId(empId, cpyId, wsId, language);

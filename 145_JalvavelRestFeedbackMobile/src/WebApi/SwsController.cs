@@ -54,7 +54,7 @@ namespace Jalvavel.Rest.FeedbackMobile.WebApi
             {
                 // The message is appended directly after the id with no separator, so 12 and
                 // "Timeout" become "[12Timeout".
-                Log.WriteLog(LogEventType.LogError, "MonitoringCompanies Error - [" + empId + ex.Message);
+                Log.WriteLog(LogEventType.Error, "MonitoringCompanies Error - [" + empId + ex.Message);
                 jsonResult.status = JsonResult<List<Company>>.Status.Error.ToString();
                 jsonResult.message = ex.Message;
                 jsonResult.data = null;
@@ -88,7 +88,7 @@ namespace Jalvavel.Rest.FeedbackMobile.WebApi
             {
                 // This logs under the same label as MonitoringCompanies, so entries from both
                 // actions share one prefix and are told apart only by the ids.
-                Log.WriteLog(LogEventType.LogError, "MonitoringCompanies Error - [" + cpyId + "|" + empId + ex.Message);
+                Log.WriteLog(LogEventType.Error, "MonitoringCompanies Error - [" + cpyId + "|" + empId + ex.Message);
                 jsonResult.status = JsonResult<List<MonitoringWorkstationItem>>.Status.Error.ToString();
                 jsonResult.message = ex.Message;
                 jsonResult.data = null;
@@ -110,7 +110,7 @@ namespace Jalvavel.Rest.FeedbackMobile.WebApi
                 // Any languageId that is negative or not a defined Langue value falls back to
                 // en_US, so a bad value never fails the request. For example, -1, the default,
                 // always gives en_US.
-                var language = Langue.en_US;
+                var language = Langue.ANGLAIS_US;
                 if (languageId >= 0 && Enum.IsDefined(typeof(Langue), languageId))
                     language = (Langue)languageId;
 
@@ -129,7 +129,7 @@ namespace Jalvavel.Rest.FeedbackMobile.WebApi
             catch (Exception ex)
             {
                 // The id order is cpyId, empId, wsId, unlike the parameter order.
-                Log.WriteLog(LogEventType.LogError, $"MonitoringCompanies Error - [{cpyId}|{empId}|{wsId}|" + ex.Message);
+                Log.WriteLog(LogEventType.Error, $"MonitoringCompanies Error - [{cpyId}|{empId}|{wsId}|" + ex.Message);
                 jsonResult.status = JsonResult<MonitoringWorkstationItem>.Status.Error.ToString();
                 jsonResult.message = ex.Message;
                 jsonResult.data = null;

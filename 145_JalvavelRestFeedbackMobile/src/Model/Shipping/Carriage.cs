@@ -185,7 +185,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Shipping
         /// the true argument lives in the Ancillary extension and must match the other date
         /// properties.
         /// </summary>
-        public DateTime? CarriageDepartureForecastDateDt => CarriageDepartureForecastDate.ConvertLongToNullableDateTime(true);
+        public DateTime? CarriageDepartureForecastDateDt => Utils.ConvertLongToNullableDateTime(CarriageDepartureForecastDate, true);
 
         /// <summary>
         /// Durée prévue (en minutes).
@@ -205,7 +205,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Shipping
         /// it has no [DataMember]. Setting the long changes it, and it has no setter of its own. It
         /// stays null while the real departure has not been recorded.
         /// </summary>
-        public DateTime? CarriageDepartureRealDateDt => CarriageDepartureRealDate.ConvertLongToNullableDateTime(true);
+        public DateTime? CarriageDepartureRealDateDt => Utils.ConvertLongToNullableDateTime(CarriageDepartureRealDate, true);
 
         /// <summary>
         /// Date de livraison reelle de retour des transports
@@ -218,7 +218,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Shipping
         /// CarriageReturnRealDate is null. It passes the same true flag, so all carriage dates are
         /// converted the same way.
         /// </summary>
-        public DateTime? CarriageReturnRealDateDt => CarriageReturnRealDate.ConvertLongToNullableDateTime(true);
+        public DateTime? CarriageReturnRealDateDt => Utils.ConvertLongToNullableDateTime(CarriageReturnRealDate, true);
 
         /// <summary>
         /// Distance parcourue (kms)

@@ -46,7 +46,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Shipping
         /// to a DateTime. Keep the true argument aligned with PackageStatus so that the two kinds
         /// of status compare consistently.
         /// </summary>
-        public DateTime CarriageStatusDateDt => CarriageStatusDate.ConvertLongToDateTime(true);
+        public DateTime CarriageStatusDateDt => Utils.ConvertLongToDateTime(CarriageStatusDate, true);
 
         /// <summary>
         /// Id de l'employee.

@@ -46,7 +46,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Shipping
         /// returning null. It uses the same true flag as the carriage dates so that all statuses
         /// are read in the same way.
         /// </summary>
-        public DateTime PackageStatusDateDt => PackageStatusDate.ConvertLongToDateTime(true);
+        public DateTime PackageStatusDateDt => Utils.ConvertLongToDateTime(PackageStatusDate, true);
 
         /// <summary>
         /// Id de l'employee.
