@@ -89,6 +89,9 @@ namespace DevComponents.AdvTree
 
         public ElementStyle Style { get; set; }
 
+        /// <summary>The style the node takes while selected; the stand-in holds it.</summary>
+        public ElementStyle StyleSelected { get; set; }
+
         public CellCollection Cells { get; }
 
         /// <summary>Called when the node becomes the selected node of its tree.</summary>

@@ -8,6 +8,7 @@ namespace DevComponents.AdvTree
         NumericInteger,
         NumericDouble,
         NumericCurrency,
-        Custom
+        Custom,
+        TextBox
     }
 }

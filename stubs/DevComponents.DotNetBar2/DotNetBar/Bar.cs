@@ -15,6 +15,8 @@ namespace DevComponents.DotNetBar
 
         public SubItemsCollection Items { get; }
 
+        public BarBackgroundStyle BackgroundStyle { get; } = new BarBackgroundStyle();
+
         /// <summary>A bar with the given caption.</summary>
         public Bar(string text)
             : this()

@@ -8,6 +8,9 @@ namespace DevComponents.DotNetBar
 {
     public class BaseItem : Component, System.Windows.Forms.IBindableComponent
     {
+        // 017's option screens focus their OK item; an item of the stand-in draws nothing and takes no input focus.
+        public virtual void Focus() { }
+
         public BaseItem()
         {
             SubItems = new SubItemsCollection(item => { item.Parent = this; OnItemAdded(item); });
@@ -169,7 +172,7 @@ namespace DevComponents.DotNetBar
             Click?.Invoke(this, EventArgs.Empty);
         }
 
-        public string Name { get; set; }
+        public virtual string Name { get; set; }
 
         public virtual string Text { get; set; }
 

@@ -37,6 +37,8 @@ namespace DevComponents.DotNetBar
         public string KeyTips { get; set; } = "";
 
         public bool AutoExpandOnClick { get; set; }
+        public ePopupSide PopupSide { get; set; }
+        public eButtonImageListSelection ImageListSizeSelection { get; set; }
 
         public eButtonStyle ButtonStyle { get; set; }
 

@@ -34,6 +34,7 @@ namespace DevComponents.DotNetBar
 
         /// <summary>The symbol (a character of the symbol font) shown in place of an image, and its font; the stand-in draws no symbol.</summary>
         public string Symbol { get; set; } = "";
+        public System.Drawing.Color SymbolColor { get; set; }
 
         public eSymbolSet SymbolSet { get; set; }
 

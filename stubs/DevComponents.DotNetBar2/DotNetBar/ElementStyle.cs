@@ -31,6 +31,8 @@ namespace DevComponents.DotNetBar
 
         public Color BorderColor { get; set; } = Color.Empty;
         public Color BorderBottomColor { get; set; } = Color.Empty;
+        public Color BorderLeftColor { get; set; } = Color.Empty;
+        public Color BorderRightColor { get; set; } = Color.Empty;
         public eColorSchemePart TextColorSchemePart { get; set; }
 
         public eColorSchemePart BackColorSchemePart { get; set; }

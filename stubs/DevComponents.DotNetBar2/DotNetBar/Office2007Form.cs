@@ -14,6 +14,9 @@ namespace DevComponents.DotNetBar
             set { _titleText = value ?? ""; Text = _titleText; }
         }
 
+        /// <summary>Whether the caption is drawn with the Windows glass effect: the plain form has none.</summary>
+        public bool IsGlassEnabled => false;
+
         private bool _closeEnabled = true;
 
         /// <summary>Whether the close box of the caption is enabled (CS_NOCLOSE when not).</summary>

@@ -40,6 +40,8 @@ namespace DevComponents.DotNetBar
 
         public bool CloseButtonVisible { get; set; }
 
+        public bool ShowFocusRectangle { get; set; }
+
         /// <summary>Whether the close and navigation box shows only when the tabs need it.</summary>
         public bool AutoHideSystemBox { get; set; } = true;
 
@@ -83,6 +85,20 @@ namespace DevComponents.DotNetBar
         {
             get { return _selectedTab == null ? -1 : Tabs.IndexOf(_selectedTab); }
             set { SelectedTab = value >= 0 && value < Tabs.Count ? Tabs[value] : null; }
+        }
+
+        /// <summary>Selects the next visible tab after the selected one; false when there is none.</summary>
+        public bool SelectNextTab()
+        {
+            for (int i = SelectedTabIndex + 1; i < Tabs.Count; i++)
+            {
+                if (Tabs[i].Visible)
+                {
+                    SelectedTab = Tabs[i];
+                    return true;
+                }
+            }
+            return false;
         }
 
         internal void OnTabAdded(TabItem tab)

@@ -32,6 +32,8 @@ namespace DevComponents.DotNetBar
         ItemPressedBackground,
         ItemDesignTimeBorder,
         ItemDisabledText,
-        BarDockedBorder2
+        BarDockedBorder2,
+        BarDockedText,
+        MenuText
     }
 }

@@ -5,6 +5,7 @@ namespace DevComponents.DotNetBar
     public enum eStyleBackgroundImage
     {
         Stretch,
-        TopLeft
+        TopLeft,
+        Center
     }
 }

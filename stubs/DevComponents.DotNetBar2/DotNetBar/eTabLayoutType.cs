@@ -11,6 +11,8 @@ namespace DevComponents.DotNetBar
         MultiLineFitContainer,
         MultiLineNoNavigationBox,
         SingleLineFixed,
-        SingleLineAutoSize
+        SingleLineAutoSize,
+        // The spelling 100's Renrimex options screen uses.
+        MultilineNoNavigationBox = MultiLineNoNavigationBox
     }
 }

@@ -17,6 +17,8 @@ namespace DevComponents.DotNetBar
         StyleManagerControlled,
         OneNote,
         VS2005Document,
-        OutlookPanel
+        OutlookPanel,
+        Office2007Dock,
+        Office2010
     }
 }

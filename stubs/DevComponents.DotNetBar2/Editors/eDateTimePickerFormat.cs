@@ -5,6 +5,7 @@ namespace DevComponents.Editors
     public enum eDateTimePickerFormat
     {
         Time,
-        Custom
+        Custom,
+        ShortDate
     }
 }

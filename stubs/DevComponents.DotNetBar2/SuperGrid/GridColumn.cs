@@ -1,10 +1,43 @@
 // Stand-in for DevComponents.DotNetBar.SuperGrid.GridColumn of the DevComponents DotNetBar control library
-// (not served by any registry): a grid column and its header text.
+// (not served by any registry): a grid column, its name, header text, sizing and merging options, the editor its
+// cells are shown with and its place among the panel's columns.
+using System;
+using DevComponents.DotNetBar.SuperGrid.Style;
 
 namespace DevComponents.DotNetBar.SuperGrid
 {
     public class GridColumn
     {
+        public GridColumn()
+        {
+        }
+
+        public GridColumn(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; set; }
+
         public string Text { get; set; } = "";
+
+        public string HeaderText { get; set; }
+
+        public bool AllowEdit { get; set; } = true;
+
+        public ColumnAutoSizeMode AutoSizeMode { get; set; }
+
+        public CellHighlightMode CellHighlightMode { get; set; }
+
+        public CellMergeMode CellMergeMode { get; set; }
+
+        public Type EditorType { get; set; }
+
+        public object[] EditorParams { get; set; }
+
+        public CellVisualStyles CellStyles { get; } = new CellVisualStyles();
+
+        /// <summary>The column's index in its panel's columns; -1 until it is added.</summary>
+        public int ColumnIndex { get; internal set; } = -1;
     }
 }

@@ -30,6 +30,11 @@ namespace DevComponents.DotNetBar.Controls
 
         public object CheckValueUnchecked { get; set; }
 
+        public object CheckValueIndeterminate { get; set; }
+
+        /// <summary>Whether the check box shows its text; the text is kept while hidden.</summary>
+        public bool TextVisible { get; set; } = true;
+
         public eCheckBoxStyle CheckBoxStyle
         {
             get { return _checkBoxStyle; }

@@ -9,5 +9,8 @@ namespace DevComponents.DotNetBar.Controls
 
         /// <summary>Whether the panel draws a drop shadow.</summary>
         public bool IsShadowEnabled { get; set; }
+
+        /// <summary>Whether the title is drawn in a box (kept; the stand-in draws no title box).</summary>
+        public bool DrawTitleBox { get; set; }
     }
 }

@@ -54,8 +54,8 @@ namespace DevComponents.Editors.DateTimeAdv
         /// <summary>The format of the picker, in DotNetBar's names.</summary>
         public new eDateTimePickerFormat Format
         {
-            get { return base.Format == DateTimePickerFormat.Time ? eDateTimePickerFormat.Time : eDateTimePickerFormat.Custom; }
-            set { base.Format = value == eDateTimePickerFormat.Time ? DateTimePickerFormat.Time : DateTimePickerFormat.Custom; }
+            get { return base.Format == DateTimePickerFormat.Time ? eDateTimePickerFormat.Time : base.Format == DateTimePickerFormat.Short ? eDateTimePickerFormat.ShortDate : eDateTimePickerFormat.Custom; }
+            set { base.Format = value == eDateTimePickerFormat.Time ? DateTimePickerFormat.Time : value == eDateTimePickerFormat.ShortDate ? DateTimePickerFormat.Short : DateTimePickerFormat.Custom; }
         }
 
         public bool IsEmpty

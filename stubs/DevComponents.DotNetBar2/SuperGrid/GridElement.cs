@@ -1,0 +1,13 @@
+// Stand-in for DevComponents.DotNetBar.SuperGrid.GridElement of the DevComponents DotNetBar control library
+// (not served by any registry): an element of a grid, with its bounds and its location within the grid.
+using System.Drawing;
+
+namespace DevComponents.DotNetBar.SuperGrid
+{
+    public abstract class GridElement
+    {
+        public Rectangle Bounds { get; set; }
+
+        public Point LocationRelative { get; set; }
+    }
+}

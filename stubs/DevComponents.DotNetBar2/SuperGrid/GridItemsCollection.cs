@@ -1,0 +1,30 @@
+// Stand-in for DevComponents.DotNetBar.SuperGrid.GridItemsCollection of the DevComponents DotNetBar control library (not served by any
+// registry): the rows of a panel; each row added takes its index.
+using System.Collections.ObjectModel;
+
+namespace DevComponents.DotNetBar.SuperGrid
+{
+    public class GridItemsCollection : Collection<GridElement>
+    {
+        protected override void InsertItem(int index, GridElement item)
+        {
+            base.InsertItem(index, item);
+            Renumber();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            Renumber();
+        }
+
+        private void Renumber()
+        {
+            for (int i = 0; i < Count; i++)
+            {
+                if (this[i] is GridRow row)
+                    row.RowIndex = i;
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for DevComponents.DotNetBar.SuperGrid.Style.CellVisualStyle of the DevComponents DotNetBar control library
+// (not served by any registry): the colours and font a grid cell is drawn with.
+using System.Drawing;
+
+namespace DevComponents.DotNetBar.SuperGrid.Style
+{
+    public class CellVisualStyle
+    {
+        public Color TextColor { get; set; } = Color.Empty;
+
+        public Color BackColor { get; set; } = Color.Empty;
+
+        public Font Font { get; set; }
+
+        public Alignment Alignment { get; set; }
+
+        public Background Background { get; set; }
+    }
+}
