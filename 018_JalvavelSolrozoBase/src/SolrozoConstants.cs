@@ -12,6 +12,8 @@ namespace Jalvavel.Solrozo.Base{
     public const int TrapDoorUnloadWidth = 2500;
     public const string PlmTempDirRoot = "SelbeRel";
     public const string SolrozoCamTempDirRoot = "SPSolrozo";
+    // The class id of the resource editor's automation object (ARsc34.ActcutRsc), as the 3.6 library creates it.
+    public const string RscEditorClass = "ff76b566-fa4f-11dc-8aff-000e0c77e4c8";
     #region ;;;;;;;;;;;;;;;;;;;;; ToolCodes
     /// <summary>
     /// Each call builds new instances, so callers may change the returned objects without affecting
@@ -698,7 +700,12 @@ namespace Jalvavel.Solrozo.Base{
       public enum PPCParam
       {
         TypePreTrou      = 1,
-        DiametrePreTrou  = 2
+        DiametrePreTrou  = 2,
+        // The tool parameters the 3.10 library (014) and the 3.5 one (190) read in GetTypePreTrou; own values (chosen).
+        TechnoType_Usure = 3,
+        Usure            = 4,
+        GraduationMin    = 5,
+        PENParam         = 6
       }
       #endregion
       #region ;;;;;;;;;;;;;;;;;;;;;;;;; PPC Default Param
@@ -786,7 +793,20 @@ namespace Jalvavel.Solrozo.Base{
         DocViewer  = 3,
         // Other-version members that NormeLin.Plm (PlateNestingHelper) names; own values (chosen).
         Nesting = 4,
-        Cutting = 5
+        Cutting = 5,
+        // The stage the 3.5 (190) and 3.10 (014) libraries reset every plate to when its workshop changes, so all is
+        // computed again; a value of its own (chosen).
+        Standby = 6,
+        // The stage the 3.7 (058), 3.9 (148) and 3.6 (027) libraries give plate nestings merged in from another file; a
+        // value of its own (chosen).
+        CutOnly = 7,
+        // The stages 186's DorviLia PathFinder asks the loader for the nestings at (the main reference lists on the
+        // cutting and the laser machines, the folded nestings); values of their own (chosen).
+        MainRefListOnCU = 8,
+        MainRefListOnLM = 9,
+        NestingFolded = 10,
+        // The stage the 3.9 library (148) gives plates while a nesting file waits for the nester; a value of its own (chosen).
+        Waiting = 11
       }
       public enum OptimizeMethod {
         Normal,

@@ -9,7 +9,9 @@ namespace ElnoRa {
         // Other-version member that 153's transmission export options set on their program box; own value (chosen).
         Lower,
         // Other-version member that 111's PropertyExplorer sets; own value (chosen).
-        WithDefaultFolder
+        WithDefaultFolder,
+        // Other-version member that 017's 4D import sets on its input-file box; own value (chosen).
+        Simple
     }
 
 }

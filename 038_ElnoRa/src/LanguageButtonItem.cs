@@ -96,7 +96,7 @@ namespace ElnoRa
             Langue langue = (Langue)a_tl.Value;
             ButtonItem bp = new ButtonItem();
             bp.CanCustomize = false;
-            bp.Icon = a_tl.Icons[Core.Base.IconSize.Normal];
+            bp.Icon = a_tl.Icons[Core.Base.IconSize.Size_16x16];
             bp.ImageFixedSize = new Size(20, 20);
             bp.Name = "btnLangue" + langue.ToString();
             bp.Text = a_tl.Text;

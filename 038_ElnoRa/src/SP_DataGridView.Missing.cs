@@ -53,6 +53,14 @@ namespace ElnoRa
 
         #region Properties
 
+        /// <summary>The table shown, kept in the field the pieces declare (the designers of 116's storage screen set it).</summary>
+        [Browsable(false)]
+        public System.Data.DataTable DataTable
+        {
+            get { return alx; }
+            set { alx = value; }
+        }
+
         [Browsable(false)]
         public int IndexColumnRecherche
         {

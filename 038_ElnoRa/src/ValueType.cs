@@ -9,6 +9,8 @@ namespace ElnoRa {
         // chosen: another version's unit that 111's AssCatTimeEditor sets; the conversions know only the three above
         TextBox = 3,
         // chosen: another version's unit that 141's WeldingTimesEditor sets; the conversions know only the first three
-        TimeSpan = 4
+        TimeSpan = 4,
+        // chosen: another version's unit that 141's FbkTypEmployeePanelEditor and 085's manual bar screen set; the conversions know only the first three
+        Time = 5
     }
 }

@@ -25,6 +25,15 @@ namespace ValvoNia.Single
         }
 
         /// <summary>
+        /// The form 017's 4D import calls (another version): the decrypted text, or the text as it was when it cannot be decrypted.
+        /// </summary>
+        public static string Decrypt(InputKind kind, string value)
+        {
+            Decrypt(kind, ref value);
+            return value;
+        }
+
+        /// <summary>
         /// Decrypts in place what Encrypt wrote; false, with value left as it was, when the text
         /// cannot be decrypted.
         /// </summary>

@@ -26,6 +26,9 @@ public static partial class Param
 
     public static string EntityNamePartSeparator => throw new NotSupportedException("Param.EntityNamePartSeparator: its body did not come with the commit");
 
+    // The separator GarraNix's (020) feedback header line is joined with when written as text.
+    public static string SaSf => throw new NotSupportedException("Param.SaSf: its value did not come with the commit");
+
     public static string EntityNamePartSeparatorPied => throw new NotSupportedException("Param.EntityNamePartSeparatorPied: its body did not come with the commit");
 
     public static string EntityNameManualeStart => throw new NotSupportedException("Param.EntityNameManualeStart: its body did not come with the commit");

@@ -29,7 +29,15 @@ namespace ValvoNia.Base
         // in its label, 120's FormAbout "0.1" when a public name is set and 2 otherwise, 159's HMI files write 2); nothing shows the formats.
         public static string VersionApplicationNewFormat(short format) => throw new NotImplementedException("Variables.VersionApplicationNewFormat: its body did not come with the commit");
 
+        // The language-string lookup by id that 100's Sicam feedback import reads its texts and formats through: a hidden-string
+        // lookup; it decodes nothing and hands the id on to this assembly's hidden-string runtime (cd), as Locale does.
+        public static string GetLanguageString(int id) => cd.caa(id);
+
         public static SapAttributeNames SapAttributes => throw new NotSupportedException("Variables.SapAttributes: its body did not come with the commit");
+
+        // Another version's setting that QuavoRio's main window (017 FormMainManager) shows its Update menu by; nothing in the
+        // tree sets it, so the menu stays hidden.
+        public static bool HasUpdates { get; set; }
 
         // The shapes the callers read them by (table names and column names).
         public sealed class NomenclatureDataSet
@@ -49,5 +57,12 @@ namespace ValvoNia.Base
         {
             public string WsId { get; }
         }
+
+        // The DSTV export of 017's ExportCAM3D: its temporary folder under TempDirectory, the name of its report definition (the
+        // name DstvExport's comments give) and the model's sub-folder that holds it; nothing shows the
+        // folder names (chosen).
+        public const string TempImportDstvFolder = "ImportDstv";
+        public const string CAM3DPaName_Dstv = "aReportDataDef_M_CAM3Dpa_dstv.def";
+        public const string CAM3DPaTeklaSubDirectory = "attributes";
     }
 }

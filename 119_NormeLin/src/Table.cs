@@ -82,7 +82,7 @@ namespace NormeLin
     /**! Primary key 
        Example:_ChampId = "ART_ID"
     */
-    protected string sChampId;
+    protected string sChampId = string.Empty;
 
     /**! Table Name
        Example:_Nomtable = "TABLE_ARTICLE"

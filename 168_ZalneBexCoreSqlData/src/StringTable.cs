@@ -10,6 +10,9 @@ internal sealed class StringTable
 {
     public static string Get(int p) => Table.Instance.Get(p);
 
+    // The version libraries (027, 058, 148) call the same lookup under this name.
+    public static string GetString(int p) => Get(p);
+
     public static string Decode(int p)
     {
         char[] by = "ö×÷ÔÂ".ToCharArray();

@@ -3,7 +3,7 @@ using System.IO;
 /// <summary>
 /// The piece that StringTable calls on its packed resource. It decodes nothing: it hands its input on unchanged.
 /// </summary>
-internal static class av
+internal static partial class av
 {
   public static Stream jo(Stream source) => source;
 }

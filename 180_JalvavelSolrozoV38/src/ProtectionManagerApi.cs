@@ -24,7 +24,7 @@ namespace Jalvavel.Solrozo.V38
         /// <summary>
         /// 版本号
         /// </summary>
-        public override ActcutVersion Version => ActcutVersion.V39;
+        public override ActcutVersion Version => ActcutVersion.Actcut39;
 
         /// <summary>
         /// 获取 Alma授权 信息类

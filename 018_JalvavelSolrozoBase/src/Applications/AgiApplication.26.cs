@@ -14,9 +14,9 @@ namespace Jalvavel.Solrozo.Base.Applications
         /// Finds the partset containing the supplied position and removes the parts whose keys are given. Returns true if no part is left in the set, so the whole partSet can be removed.
         /// The method will ultimately remove the parts that are containing the given keys
         /// </summary>
-        protected bool RemovePartFromPartSet(dynamic position, List<string> agiPartKeysToRemove, out List<string> agiPartSetKeys)
+        protected bool RemovePartFromPartSet(dynamic position, List<string> agiPartKeysToRemove, ref List<string> agiPartSetKeys)
         {
-            // The out list is always assigned, and stays empty when no key matches.
+            // The list is always replaced, and stays empty when no key matches.
             agiPartSetKeys = new List<string>();
             var parts = new List<object>();
             var item = position.Layout.FunctionalGroup[position.Index];

@@ -38,6 +38,11 @@ namespace Jalvavel.Solrozo.Base.Enums
         /// Impossible de trouver la tole
         /// </summary>
         [TradKeyWord("PIECE_NON_TROUVEE")]
-        NotFound
+        NotFound,
+
+        // The results 186's SolrozoCam drafter also gives a part export (values of their own, chosen): a part it does
+        // not send (a complex part, or one whose creation failed) and a tube that the CAM program does not hold.
+        HasCam = 5,
+        IsTube = 6
     }
 }

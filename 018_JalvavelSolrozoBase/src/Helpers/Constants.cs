@@ -26,5 +26,6 @@ namespace Jalvavel.Solrozo.Base.Helpers
         public const string RegSolrozoCutRoot = "RegSolrozoCutRoot";
         public const string RegSolrozoCutRootCurrentUser = "RegSolrozoCutRootCurrentUser";
         public const string TEMP_TEXT = "TEMP_TEXT";
+        public const string AWARD_NAME = "{0}_{1}";  // the 3.10 library (014) formats it with the file date and the plate nesting id
     }
 }

@@ -21,7 +21,7 @@ namespace Jalvavel.Solrozo.Base.Model
             return FindAll(match => match.MainCode == 10151);
         }
 
-        public List<GenericTool> Find(ToolType toolType, double Diametre, ToolProperty properties, bool disabled)
+        public List<GenericTool> Find(ToolType toolType, double Diametre, ToolProperty properties = ToolProperty.None, bool disabled = false)
         {
             if (this.Count > 0)
             {

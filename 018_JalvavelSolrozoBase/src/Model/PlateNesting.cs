@@ -9,7 +9,7 @@ namespace Jalvavel.Solrozo.Base.Model
     ///     Plate nesting
     /// </summary>
     [Serializable, DebuggerDisplay(@"Name={this.Name}, Key={this.Key}, Stage={this.Stage}, FormatKey={this.FormatKey}, FormatId={this.FormatIdentifier}, UsedQty={this.UsedQuantity}, Index={this.Index}")]
-    public class PlateNesting
+    public partial class PlateNesting
     {
         #region Public Properties
 

@@ -59,6 +59,8 @@ namespace NormeLin.Plm.Enums
         GanttDragableBaseLine = 46,
         GanttEndDateOnlyDraggable = 47,
         GanttProject = 48,
-        PlanLot = 49
+        PlanLot = 49,
+        // Other-version member that 100's DSTV+ feedback import compares a workstation's brand with; own value (chosen).
+        ThreeDStation = 50
     }
 }

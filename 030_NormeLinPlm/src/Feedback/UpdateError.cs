@@ -13,6 +13,11 @@ namespace NormeLin.Plm.Feedback
         Point = 2,
         RTM = 4,
         Alarm = 8,
+        // Other versions' names of None (no step failed), as the feedback imports (100) compare with them.
+        OK = None,
+        Success = None,
+        Noerror = None,
+        NOERROR = None,
     }
 
 }

@@ -15,6 +15,8 @@ namespace NormeLin.Plm.GrpFab
         "WS_ID={this.WS_ID}")]
     public class GrpFab_Row : Row
     {
+        /// <summary>The GRP_NAM column; its ColumnName is the name PropertyChanged gives when the name changes.</summary>
+        public static readonly DataColumn GRP_NAMColumn = new DataColumn("GRP_NAM");
 
 
         #region Data column Properties

@@ -7,7 +7,7 @@ namespace NormeLin.Plm.Production
     /// through the base indexer, so values stay untyped objects and may be DBNull.
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("PCS_ID={this.PCS_ID}, LMF_ID={this.LMF_ID}, PCF_QTY={this.PCF_QTY}")]
-    public class Processing_Fabdet_Row : Row
+    public partial class Processing_Fabdet_Row : Row
     {
         /// <summary>
         /// Kept in memory only, never written to the underlying DataRow.

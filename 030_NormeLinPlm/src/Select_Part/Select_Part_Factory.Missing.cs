@@ -12,5 +12,24 @@ namespace NormeLin.Plm.Select_Part
         {
             throw new NotSupportedException("Select_Part_Factory.Save: its body did not come with the commit");
         }
+
+        /// <summary>
+        /// Adds the parts of the given contract elements to the selection and tells what was added
+        /// (053's SaveProject and SelectionPart call it); its body did not come with the commit either.
+        /// </summary>
+        public static SelectInfo AddToSelectionTable(ValvoNia.Base.ContractElementDefCollection elements, NormeLin.Plm.Selection.Selection_Row selection,
+            Select_Part_Table parts, bool newSelection, bool productManagement)
+        {
+            throw new NotSupportedException("Select_Part_Factory.AddToSelectionTable: its body did not come with the commit");
+        }
+
+        /// <summary>
+        /// The assembly's ventilation in a selection, as Fabdet_Factory.GetAssemblyVentilationByMefId gives it for a job
+        /// (116's EasyCheck export reads its project, drawing and assembly names from it); its body did not come with the commit.
+        /// </summary>
+        public static System.Data.DataTable GetAssemblyVentilationBySelectId(int selectId, int assId)
+        {
+            throw new NotSupportedException("Select_Part_Factory.GetAssemblyVentilationBySelectId: its body did not come with the commit");
+        }
     }
 }

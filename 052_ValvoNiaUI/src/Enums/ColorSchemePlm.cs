@@ -28,5 +28,7 @@ namespace ValvoNia.UI.Enums
         // Named by ElnoRa.Graphics ViewportAutocad2D (another version); own values (chosen).
         Default = 7,
         Custom = 8,
+        // Named by QuavoRio's settings (017, another version) as their default; own value (chosen).
+        PSSteel = 9,
     }
 }

@@ -17,5 +17,7 @@ namespace ValvoNia.Services.Cad.Modeler
         GXF,
         // Other-version format that NormeLin.Plm (030: BenchProvider) asks bench previews in; a value of its own: chosen.
         HOOPS_HSF = 5,
+        // Other-version format that 116's EasyCheck export writes its assembly files in; a value of its own: chosen.
+        ASM = 6,
     }
 }

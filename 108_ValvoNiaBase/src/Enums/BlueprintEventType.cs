@@ -4,5 +4,7 @@ public enum BlueprintEventType
 {
     Info,
     Warning,
-    Error
+    Error,
+    // Other-version member: 082's BlueprintManager logs the changes made to a blueprint row with it; own value (chosen).
+    Modification = 3
 }

@@ -656,7 +656,11 @@ namespace ValvoNia.Base.Enums
         /// <summary>
         /// TXT takes the implicit value 1.
         /// </summary>
-        TXT
+        TXT,
+
+        // A name that GarraNix's (020) job export gives a format it writes; own value (chosen).
+        /// <summary>The Easnest 1.7 file the job export writes (a .csv).</summary>
+        Easnest_1_7 = 2
 
     }
 
@@ -1203,6 +1207,8 @@ namespace ValvoNia.Base.Enums
         DEPARTMENT = 164,
         ITEM = 165,
         STOCK = 166,
+        // Other-version level that Jalvavel.Processes.Plm's AssemblyActionBase (082) runs on when assembly-view rows (AssemblyView_Row) are selected; own value (chosen).
+        View = 167,
     };
 
     /// <summary>
@@ -1575,7 +1581,17 @@ namespace ValvoNia.Base.Enums
         Transaction = 56,
         // Other-version members that 141's workstation OEE loader (Analysis/WsOee) logs at; own values (chosen).
         Explicit = 67,
-        SpNotice = 68
+        SpNotice = 68,
+        // Other-version member that 100's DSTV+ feedback import logs at; own value (chosen).
+        DataImport = 69,
+        // The level the 3.9 CAM library (148) logs its format changes at for the screen; own value (chosen).
+        MessageGUI = 70,
+        // The level the 3.6 CAM library (027) traces its format updates at; own value (chosen).
+        FunctionCall = 71,
+        // Other-version member that QuavoRio's Tekla 2024 link (017) logs its assembly-resolve lines at; own value (chosen).
+        Do = 72,
+        // Other-version member that the 3.9 CAM library's Drafter (148) logs its timings at; own value (chosen).
+        Performance = 73
     }
 
     /// <summary>
@@ -1766,7 +1782,11 @@ namespace ValvoNia.Base.Enums
         // The name 141's GadgetControl reads for a value row with no readable unit (GadgetValues_Row.MeasureType's default), as NoDimension.
         None = NoDimension,
         // The name 141's PartErrorList gives a length, as Distance.
-        MT_LENGTH = Distance
+        MT_LENGTH = Distance,
+        // Other-version member that 053's ThkComboListItem gives its thickness converter; own value (chosen).
+        MASSE_METRIQUE = 37,
+        // Other-version member that 046's Evvetia import options give their unit picker; own value (chosen).
+        Computer = 38
     };
 
     /// <summary>
@@ -1990,7 +2010,10 @@ namespace ValvoNia.Base.Enums
         None = 5,
         // Other-version members that Jalvavel.Forms.Data's MessageTWControl (143) draws an icon for; own values (chosen).
         Debug = 6,
-        Commentary = 7
+        Commentary = 7,
+        // Other-version members that Jalvavel.Forms.Plm's RabbitMQ Helper (053) picks the alarm and message icons by; own values (chosen).
+        Alarm = 8,
+        Message = 9
     }
 
 
@@ -2534,6 +2557,10 @@ namespace ValvoNia.Base.Enums
         Ok = 21,
         Warning = 22,
         Error = 23,
+        // Other-version assembly check states that Jalvavel.Processes.Plm's assembly actions (082 AddErectionMarksAssemblyAction, AddScribingAssemblyAction) read from ASS_CHK; own values (chosen).
+        ErrorsAndWarnings = 24,
+        Assembly = 25,
+        PartAssembly = 26,
         // The name Jalvavel.Processes.Plm's PartActionBase (082) resets an element's part-check state to once a part changed, as UnChecked.
         No = UnChecked
     };
@@ -3024,7 +3051,9 @@ namespace ValvoNia.Base.Enums
         None,
         Low,
         High,
-        VeryHigh
+        VeryHigh,
+        // 017 ExportCAM3D (chosen)
+        CASTED = 4
     }
     /// <summary>
     /// Priorité de nesting pour l'optimiseur :

@@ -780,5 +780,7 @@ namespace ValvoNia.Base.Enums
         Toroidal = 611,
         FlatSectionSteel = 612,
         Stainless_steel_products = 613,
+        // Other-version name that 111's DstvOptionsControl gives a new prefix row (a category that maps nothing); no part gives its value: chosen.
+        Not_Used = 614,
     }
 }

@@ -15,6 +15,10 @@ namespace ValvoNia.Base.Enums
         Drilling = 4,
         Drilling_And_Countersinking = 8,
         // Other-version flag that Jalvavel.Solrozo.Base's SolrozoHelper (018) reads; chosen as the next free flag.
-        ManualLoad = 16
+        ManualLoad = 16,
+        // Flags the 3.10 (014) and 3.5 (190) Drafters read (a horizontal tool, a helical-milling tool); chosen as the
+        // next free flags.
+        Horizontal = 32,
+        HMilling = 64
     }
 }

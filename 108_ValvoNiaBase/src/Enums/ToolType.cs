@@ -53,6 +53,18 @@ namespace ValvoNia.Base.Enums
         DrillInThePunching = 26,
         PeckDrillInSlot = 27,
         PeckDrillInSlotFromTop = 28,
-        PeckinDrill = 29
+        PeckinDrill = 29,
+        // The tool types the 3.10 (014) and 3.5 (190) Drafters name; values of their own (chosen).
+        CutHole = 30,
+        CombinedPunch = 31,
+        CombinedMill = 32,
+        Generic = 33,
+        Consumable = 34,
+        Brush = 35,
+        // The names the 3.9 Drafter (148) gives tool types; values of their own (chosen).
+        HoleMilling = 36,
+        CutWaste = 37,
+        CutChamfer = 38,
+        MarkingPunch = 39
     }
 }

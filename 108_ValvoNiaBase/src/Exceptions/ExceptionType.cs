@@ -43,6 +43,9 @@ namespace ValvoNia.Base.Exceptions
         /// <summary>Named by Jalvavel.Forms' updater (120) and 082's CheckPartAutoProcessingException; a value of its own.</summary>
         Critical = 10,
 
+        /// <summary>Named by 053's SiteLicenseException for a failed site-licence activation; a value of its own (chosen).</summary>
+        Activation = 11,
+
         /// <summary>The name 082's BeltaZo data checker exceptions (DateExpirationExceptions) give Info.</summary>
         Information = Info,
     }

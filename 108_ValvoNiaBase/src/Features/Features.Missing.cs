@@ -16,5 +16,19 @@ namespace ValvoNia.Base
         public static readonly Feature WorkshopMonitoring = new Feature("WorkshopMonitoring", "WorkshopMonitoring", "");
         /// <summary>Custom import/export interfaces (the customer-specific link plug-ins take it when they are built).</summary>
         public static readonly Feature CustomInterface = new Feature("CustomInterface", "CustomInterface", "");
+        /// <summary>Feedback interfaces of Jalvavel.Interfaces.Feedback (100): each link checks its own before it runs or shows its options.</summary>
+        public static readonly Feature PythonExport = new Feature("PythonExport", "PythonExport", "");
+        public static readonly Feature RenrimexExport = new Feature("RenrimexExport", "RenrimexExport", "");
+        public static readonly Feature CntledAutomationExport = new Feature("CntledAutomationExport", "CntledAutomationExport", "");
+        public static readonly Feature T4DExport = new Feature("T4DExport", "T4DExport", "");
+        public static readonly Feature WeldingExport = new Feature("WeldingExport", "WeldingExport", "");
+        public static readonly Feature DSTVppimport = new Feature("DSTVppimport", "DSTVppimport", "");
+        public static readonly Feature IxnoLioExport = new Feature("IxnoLioExport", "IxnoLioExport", "");
+        public static readonly Feature MivifenInterface = new Feature("MivifenInterface", "MivifenInterface", "");
+        /// <summary>Import interfaces of Jalvavel.Interfaces.Plm (116): each link checks its own before it runs.</summary>
+        public static readonly Feature NCXImport = new Feature("NCXImport", "NCXImport", "");
+        public static readonly Feature TEKLAImport = new Feature("TEKLAImport", "TEKLAImport", "");
+        public static readonly Feature EasyCheck = new Feature("EasyCheck", "EasyCheck", "");
+        public static readonly Feature ElrarelImport = new Feature("ElrarelImport", "ElrarelImport", "");
     }
 }

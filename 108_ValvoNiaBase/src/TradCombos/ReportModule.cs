@@ -36,6 +36,8 @@ namespace ValvoNia.Base.TradCombos
         UsedPart = 25,
         // Other-version modules that Jalvavel.Processes.Plm's Analysis/GenerateTracabilityFolder (082) prints the nesting traceability reports of; own values (chosen).
         NestingBar = 26,
-        NestingPlateFab = 27
+        NestingPlateFab = 27,
+        // Other-version module that the Minonix carriage export (060) prints its carriage slip under; own value (chosen).
+        CarriageOrder = 28
     }
 }

@@ -53,6 +53,8 @@ namespace NormeLin.Base.Filter
         SubProfile = 44,
         Broach = 45,
         WorkOrder = 46,
-        CompanyOrderWithUnallocatedPurchaseOrderComponent = 47
+        CompanyOrderWithUnallocatedPurchaseOrderComponent = 47,
+        // Other-version name that the Minonix carriage export (060) builds its report filter with; own value (chosen).
+        None = 48
     }
 }

@@ -199,7 +199,7 @@ namespace NormeLin.Base.Profile
         /// <summary> for profile equaliser equivalence </summary>
         /// <param name="idList"> id of profile to process </param>
         /// <param name="beams"> true if id are from beams table; default=false </param>
-        public static DbCommand GetCommandForIdList(List<int> idList, bool beams)
+        public static DbCommand GetCommandForIdList(List<int> idList, bool beams = false)
         {
             DbCommand dbCmd;
 

@@ -12,5 +12,7 @@ public enum ContributorRole
     // another version's role (143's FormStandardManager builds its BackendApiCallerBaseInfo with it); value chosen
     System = 3,
     // another version's role (143's PLM main window builds its BackendApiCallerDiagnostic with it to test the diagnostic rights); value chosen
-    Supervision = 4
+    Supervision = 4,
+    // another version's role (060's ProAlpha import builds its BackendApiCallerImportData with it); value chosen
+    COMPANY = 5
 }

@@ -47,5 +47,7 @@ namespace ValvoNia.Cad.Cam {
         none = 273,
         // Other-version member that Jalvavel.Processes.Plm's CheckWeightAreaProcess (082) names; own value (chosen).
         None = 274,
+        // Other-version member that 046's Evvetia job import gives a cam it builds itself; own value (chosen).
+        PieceCam3D = 275,
     }
 }

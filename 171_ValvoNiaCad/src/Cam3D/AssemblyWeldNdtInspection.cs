@@ -70,6 +70,18 @@ namespace ValvoNia.Cad.Cam3D {
         D,
         
         [TradKeyWord("Soudure test E")]
-        E
+        E,
+
+        // 017 ExportCAM3D (chosen)
+
+        NoInspection = 95,
+
+        FullNoReport = 96,
+
+        FullWithReport = 97,
+
+        OtherOppositeSide = 98,
+
+        Otheralong = 99
     }
 }

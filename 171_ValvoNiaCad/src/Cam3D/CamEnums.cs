@@ -82,7 +82,9 @@ namespace ValvoNia.Cad.Cam3D
         [TradKeyWordAttribute("Soudure procede PEW")]
         PEW,
         [TradKeyWordAttribute("Soudure procede SW")]
-        SW
+        SW,
+        // 017 ExportCAM3D (chosen)
+        Unknown = 33
     }
 
     /// <summary>

@@ -170,6 +170,14 @@ namespace ValvoNia.Cad.Cam3D
         Bar = NestBar,
         /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
         Cad = 31,
+        /// <summary>Named by Jalvavel.Interfaces.Feedback's Tekla4D export (100, another version): a model carrying production feedback; no part gives its value (chosen).</summary>
+        Production = 32,
+        // 017's 4D import: the type of the check file it reads back (chosen)
+        CHECK = 33,
+        // 116's NCX import: the model that merges the toolpaths of its files (chosen)
+        CamByTool = 34,
+        // 116's Elrarel import: the model its files are read into (chosen)
+        Elrarel = 35
     }
 
     /// <summary>

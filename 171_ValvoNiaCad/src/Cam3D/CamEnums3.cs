@@ -94,6 +94,8 @@ namespace ValvoNia.Cad.Cam3D
         /// CNC part type
         /// </summary>
         CncPart,
+        // The type 186's SolrozoCam drafter parses every part buffer as; a value of its own (chosen).
+        Busbar = 2,
     }
 
     /// <summary>
@@ -372,7 +374,10 @@ namespace ValvoNia.Cad.Cam3D
         /// <summary>
         /// Standard CAO file used
         /// </summary>
-        CadFile
+        CadFile,
+        // 017 ExportCAM3D (chosen)
+        Architectural = 3,
+        UseCamGeometry = 4
     }
 
     /// <summary>
@@ -452,6 +457,8 @@ namespace ValvoNia.Cad.Cam3D
         /// Execution class 4, not produced
         /// </summary>
         Exc4,
+        // 017 ExportCAM3D (chosen)
+        NEUTRAL = 5
     }
 
     /// <summary>

@@ -193,6 +193,10 @@ namespace ValvoNia.Cad.Cam3D
         StartExtrusion = 1,
         EndExtrusion = 2,
         FoldingNode = 3,
+        // 017 ExportCAM3D (chosen)
+        Start = 4,
+        Mid = 5,
+        Stop = 6
     }
 
     /// <summary>
@@ -203,6 +207,8 @@ namespace ValvoNia.Cad.Cam3D
     {
         Undeformed = 0,
         Deformed = 1,
+        // 017 ExportCAM3D (chosen)
+        Folded = 2
     }
 
     /// <summary>
@@ -275,7 +281,13 @@ namespace ValvoNia.Cad.Cam3D
         Geometry = 2,
         Modeling = 3,
         // Sources named by NormeLin.Plm's PartPb and PartBreak folders (another version); own values (chosen).
-        MODEL
+        MODEL,
+        // 017 ExportCAM3D (chosen)
+        Part = 5,
+        Profile = 6,
+        Material = 7,
+        Assembly = 8,
+        Project = 9
     }
 
     /// <summary>
@@ -316,7 +328,16 @@ namespace ValvoNia.Cad.Cam3D
         CamUnknowPart,
         CamErrorPart,
         CamWarningPart,
-        CamWarningUnknowPart
+        CamWarningUnknowPart,
+        // 017 ExportCAM3D (chosen)
+        NoDimensions = 33,
+        ConicalAngle = 34,
+        NeutralFiber = 35,
+        BooleanAdd = 36,
+        UnknownElementType = 37,
+        UnknownMaterials = 38,
+        UnknownSecType = 39,
+        PartOutsideTheProject = 40
     }
 
     /// <summary>
@@ -331,7 +352,13 @@ namespace ValvoNia.Cad.Cam3D
         // Other-version members that NormeLin.Plm (FoldingParameters_Table) names; own value (chosen).
         None = 4,
         // Type named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
-        Fold
+        Fold,
+        // 017 ExportCAM3D (chosen)
+        Compression = 6,
+        Not_defined = 7,
+        FOLD_TYPE_MIN = 8,
+        FOLD_TYPE_MID = 9,
+        FOLD_TYPE_MAX = 10
     }
 
     /// <summary>
@@ -374,6 +401,8 @@ namespace ValvoNia.Cad.Cam3D
         Base = 28,
         /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
         Elliptical = 29,
+        // 017 ExportCAM3D (chosen)
+        Obround = 30
     }
 
     /// <summary>
@@ -439,7 +468,9 @@ namespace ValvoNia.Cad.Cam3D
         Drilling = 14,
         RivetDepth = 15,
         None = 16,
-        Through = 17
+        Through = 17,
+        // 017 ExportCAM3D (chosen)
+        WorkArea = 18
     }
 
     /// <summary>
@@ -471,7 +502,10 @@ namespace ValvoNia.Cad.Cam3D
         MARKING = 108,
         NONE = 109,
         // Other-version member that 082's DrillingPartTimeCalc (TimeCalculation) names; no part gives its value: chosen.
-        DrillingInPunching = 110
+        DrillingInPunching = 110,
+        // 017 ExportCAM3D (chosen)
+        NotMachined = 111,
+        Pocket = 112
     }
 
     /// <summary>
@@ -502,6 +536,10 @@ namespace ValvoNia.Cad.Cam3D
         BottomCenterToProfile = 7,
         /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
         BottomLeftEdge = 8,
+        // 017 ExportCAM3D (chosen)
+        Left = 9,
+        Right = 10,
+        None = 11
     }
 
     /// <summary>

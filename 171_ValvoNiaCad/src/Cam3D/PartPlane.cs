@@ -92,5 +92,7 @@ namespace ValvoNia.Cad.Cam3D
 		YMin = 55,
 		/// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
 		TopSide = 56,
+		// 017 ExportCAM3D (chosen)
+		None = 57
 	}
 }

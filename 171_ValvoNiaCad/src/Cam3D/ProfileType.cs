@@ -61,5 +61,8 @@ namespace ValvoNia.Cad.Cam3D
 		Z = 31,
 		/// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
 		StandardProfile = 32,
+		// 017 ExportCAM3D (chosen)
+		Normal = 33,
+		Type1 = 34
 	}
 }

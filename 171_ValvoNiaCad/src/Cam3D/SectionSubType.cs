@@ -33,7 +33,12 @@ namespace ValvoNia.Cad.Cam3D
 		Unknown1 = 24,
 		Unknown2 = 25,
 		// Other-version members that NormeLin.Plm (FoldingParameters_Row) names; own value (chosen).
-		None = 26
+		None = 26,
+		// 017 ExportCAM3D (chosen)
+		SECTION_PROFILE_ANGLE_BENDING = 27,
+		SECTION_PROFILE_ALL_FOLDING = 28,
+		// Other-version member that 116's STEP import helper (StepImportHelper.FindBaseProfile) names; own value (chosen).
+		FlatBar = 29
 	}
 
 }

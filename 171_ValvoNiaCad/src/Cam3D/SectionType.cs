@@ -153,6 +153,13 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version name that BarNestingEyeshotCam2DWorkUnit2D (169) reads; no part gives its value: chosen.
 		HEA = 45,
 		// Other-version name that 121 (WA.DraneRa.Export, FormExportOptions) reads; no part gives its value: chosen.
-		Circular = 46
+		Circular = 46,
+		// 017 ExportCAM3D (chosen)
+		Bar = 47,
+		PlateSection = 48,
+		Flat = 49,
+		IProfile = 50,
+		SECTION_PROFILE_ANGLE = 51,
+		SECTION_PROFILE_ALL = 52
 	}
 }

@@ -37,6 +37,10 @@ namespace ValvoNia.Cad.Cam3D
 		/// </summary>
 		Analyzed = 4,
 		// Origin named by NormeLin.Plm's Part folders (another version, defaults of their rows); own values (chosen).
-		WEB
+		WEB,
+		// 017 ExportCAM3D (chosen)
+		Center = 6,
+		// 017 ExportCAM3D (chosen)
+		Tekla = 7
 	};
 }

@@ -138,6 +138,10 @@ namespace ValvoNia.Cad.Cam3D
 		PartMarking = Marking,
 		Notch = 37,
 		Slot = 38,
-		FreeContour = 39
+		FreeContour = 39,
+		// Other-version kinds of a nesting's toolings that 116's NestingToolingData collects; no part gives their values: chosen.
+		Stamp = 40,
+		Micro_Joints = 41,
+		Common_Line = 42
 	}
 }

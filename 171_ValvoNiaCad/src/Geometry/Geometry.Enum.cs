@@ -310,7 +310,11 @@ namespace ValvoNia.Cad.Geometry
   {
     Unknown = 0,
     Folded = 1,
-    Unfolded = 2
+    Unfolded = 2,
+    // 017 ExportCAM3D (chosen)
+    NotDeformed = 3,
+    DeformFlatPlate = 4,
+    DeformModel = 5
   }
 
   public enum GeometrySource : int
@@ -319,7 +323,9 @@ namespace ValvoNia.Cad.Geometry
     Default = 1,
     CAD = 2,
     Manual = 3,
-    Automatic = 4
+    Automatic = 4,
+    // 017 ExportCAM3D (chosen)
+    Tekla = 5
   }
 
 
@@ -384,7 +390,9 @@ namespace ValvoNia.Cad.Geometry
     PATH2D_PATH_OPTION_G176 = 50,
     PositionXYNeutralLeadCuttingTool = 51,
     TwinLines = 52,
-    XYNeutralArea = 53
+    XYNeutralArea = 53,
+		// 017 ExportCAM3D (chosen)
+		PolygonBRep = 54
 	}
 
 	/// <summary>
@@ -419,7 +427,9 @@ namespace ValvoNia.Cad.Geometry
 		HalfPlane = 6,
 		PlanarCurve = 7,
 		Solid = 8,
-		Text = 9
+		Text = 9,
+		// 017 ExportCAM3D (chosen)
+		Polygon = 10
 	}
 
 	public enum PathIntersectionType : int

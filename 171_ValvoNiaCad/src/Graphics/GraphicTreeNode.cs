@@ -176,7 +176,9 @@ namespace ValvoNia.Cad.Graphics
 		Standard = 28,
 		Debug = 29,
 		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.2.cs) reads; no part gives their values: chosen.
-		LongVersion = 30
+		LongVersion = 30,
+		// Other-version name that 116's EasyCheck export asks its assembly previews in (chosen).
+		BoundingSphere = 31
 	}
 
 	public enum UpdateMode : int

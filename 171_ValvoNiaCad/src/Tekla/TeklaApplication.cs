@@ -12,6 +12,10 @@ namespace ValvoNia.Cad.Tekla
         ExportCAM3D,
         Import4D,
         TeklaLink,
-        Setup
+        Setup,
+        // Another version's plug-in applications that QuavoRio's setup (017) writes menu files for; own values (chosen).
+        Import4DPlugin = 6,
+        SingleImportPlugin = 7,
+        ExportPlugin = 8
     }
 }

@@ -10,6 +10,9 @@ namespace ValvoNia.Cad.Tekla
         Success,
         FilteringError,
         FilteringCancelled,
-        InvalidModel
+        InvalidModel,
+        // Another version's outcomes that QuavoRio's TeklaLink (017) returns; own values (chosen).
+        NoFilterApplied = 6,
+        NotModelOpen = 7
     }
 }

@@ -11,6 +11,9 @@ namespace ValvoNia.Cad.Tekla
         Success,
         SelectionError,
         SelectionCancelled,
-        InvalidModel
+        InvalidModel,
+        // Another version's outcomes that QuavoRio's TeklaLink (017) returns; own values (chosen).
+        NoElementSelected = 7,
+        NotModelOpen = 8
     }
 }

@@ -17,6 +17,8 @@ namespace ValvoNia.Cad.Tekla
         Tekla2023,
         Tekla2024,
         Tekla2025,
-        Tekla2026
+        Tekla2026,
+        // Another version's "any version" that QuavoRio (017) connects with (the newest running one); own value (chosen).
+        Latest = 99
     }
 }

@@ -19,6 +19,13 @@ namespace NormeLin.Plm.Feedback.Fabdet_Monitor
 
         public static void Save(Fabdet_Monitor_Table table) => throw new NotSupportedException("Fabdet_Monitor_Factory.Save: its body did not come with the commit");
 
+        // The monitor reads of 100's Tekla4D feedback export (quantities of a link, then its parts and assemblies by row id).
+        public static System.Data.DataTable GetTekla4DMonitorQty(int lnkId, int cpyId) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetTekla4DMonitorQty: its body did not come with the commit");
+
+        public static System.Data.DataTable GetTekla4DExportForParts(int[] rowIds) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetTekla4DExportForParts: its body did not come with the commit");
+
+        public static System.Data.DataTable GetTekla4DExportForAssemblies(int[] rowIds) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetTekla4DExportForAssemblies: its body did not come with the commit");
+
         public static DbCommand GetCommandToUpdateFabdetMonitor(IEnumerable<int> mefIds, bool updateQuantity, bool updateTime) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetCommandToUpdateFabdetMonitor: its body did not come with the commit");
     }
 }

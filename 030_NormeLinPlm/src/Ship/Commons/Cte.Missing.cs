@@ -193,6 +193,11 @@ namespace NormeLin.Plm.Ship.Commons
             throw new NotSupportedException("Cte.GetCteCarPceWithMefId: its body did not come with the commit");
         }
 
+        public static string GetCarPceForMefAssociation()
+        {
+            throw new NotSupportedException("Cte.GetCarPceForMefAssociation: its body did not come with the commit");
+        }
+
         public static string CteSetRightPartFieldToUse(string query, WeightType weightType)
         {
             throw new NotSupportedException("Cte.CteSetRightPartFieldToUse: its body did not come with the commit");

@@ -22,6 +22,8 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public double R { set { r = value; } get => r; }
         public double C { set { c = value; } get => c; }
+        // The lip angle that 017's ExportCAM3D (Cam3DConverter) sets to 90 on a converted CC profile.
+        public double angle;
 
         public C2_Profile()
         {

@@ -12,6 +12,8 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 		[TradKeyWord("AWS24")]
 		AWS24 = 0,
 		[TradKeyWord("ISO2553")]
-		ISO2553 = 1
+		ISO2553 = 1,
+		// Other-version member that Jalvavel.Processes.Plm's WeldingSymbolComputationOptions (082) takes as its default mode; own value (chosen).
+		Auto = 2
 	}
 }

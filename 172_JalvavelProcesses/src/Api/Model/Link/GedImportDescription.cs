@@ -46,6 +46,10 @@ namespace Jalvavel.Processes.Api.Model.Link
                 case Level.DEPARTMENT:
                 case Level.ITEM:
                 case Level.STOCK:
+                case Level.Project:
+                case Level.Drawing:
+                case Level.Assembly:
+                case Level.Part:
 
                     this.level = level;
 

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+
+namespace Jalvavel.Solrozo.Base.Model
+{
+    // Members of a plate nesting that other versions of the CAM libraries name. First the laser settings that the 3.7
+    // library (058) logs before it writes a nesting file (another version's fields: nothing in the tree fills them).
+    public partial class PlateNesting
+    {
+        public double Time_Heat { get; set; }
+        public double BdJumpLen { get; set; }
+        public double BdJumpUpEle { get; set; }
+        public double BdJumpDnEle { get; set; }
+        public double BdJumpUpFreq { get; set; }
+        public double BdJumpDnFreq { get; set; }
+        public double BdJumpUpPulse { get; set; }
+        public double BdJumpDnPulse { get; set; }
+        public double BdJumpTime { get; set; }
+        public double BdCoolTime { get; set; }
+        public double UpperFreq { get; set; }
+        public double LowerFreq { get; set; }
+        public double UpperDuty { get; set; }
+        public double LowerDuty { get; set; }
+        public double Upelec { get; set; }
+        public double UpelecA { get; set; }
+        public double UpPulse { get; set; }
+        public double LowElec { get; set; }
+        public double LowElecB { get; set; }
+        public double LowPulse { get; set; }
+
+        // The 3.9 library (148) clears a nesting's marked contours and keeps each file date it was written with, once
+        // its nesting file is written.
+        public List<object> MarkedContours { get; set; } = new List<object>();
+        public List<DateTime> AgiFileDates { get; set; } = new List<DateTime>();
+
+        // The 3.6 library (027) marks the nestings it has written a nesting file for.
+        public bool HasAgiFile { get; set; }
+    }
+}
