@@ -18,7 +18,6 @@ using NormeLin.Plm.Drawing;
 using System.Collections.Generic;
 using NormeLin.Base.Project;
 using System.Windows.Forms;
-using NormeLin.Base.Drp;
 using NormeLin.Base.Document;
 
 namespace Jalvavel.Forms.Plm

@@ -303,7 +303,7 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
             for (j = 0; j < LWs.Length; j++)
             {
                 rowWs = LWs[j];
-                LFbk.Add(rowWs[Ws_Table.TYP_ID].ToInt32());
+                LFbk.Add(rowWs[Ws_Table.Description.Fields.FDB_TYP_ID].ToInt32());
             }
 
             valueDay.FbkTypIds = LFbk;

@@ -5,6 +5,9 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Feedback;
+using Feedback_Type = NormeLin.Plm.Feedback.Feedback_Type;
+using FbkTypCapacity = NormeLin.Plm.Feedback.FbkTypCapacity;
+using FbkTypDefaultCapacity = NormeLin.Plm.Feedback.FbkTypDefaultCapacity;
 
 namespace Jalvavel.Forms.Plm.EmployeeScheduling
 {

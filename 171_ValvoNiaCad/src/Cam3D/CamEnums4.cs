@@ -198,6 +198,8 @@ namespace ValvoNia.Cad.Cam3D
     {
         Add = 0,
         Merge = 1,
+        // Other-version mode that 082's Treatment_Import links metadata with (replaces the value held); own value (chosen).
+        Overwrite = 2,
     }
 
     /// <summary>
@@ -210,6 +212,8 @@ namespace ValvoNia.Cad.Cam3D
         DateTime = 2,
         Xml = 3,
         String = 4,
+        // Other-version type that 082's Treatment_Import links as its string value; own value (chosen).
+        Boolean = 5,
     }
 
     /// <summary>

@@ -26,6 +26,11 @@ namespace NormeLin.Plm.Feedback.Fabdet_Monitor
 
         public static System.Data.DataTable GetTekla4DExportForAssemblies(int[] rowIds) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetTekla4DExportForAssemblies: its body did not come with the commit");
 
+        // The monitors whose station stop and counters disagree (OTM_ID, STA_CNT, CHECK_CNT, CHECK_CNL), and their repair, as 082's ProcessingFabDetMonitorChecker reads and calls them.
+        public static System.Data.DataTable GetFabDetMonitorError() => throw new NotSupportedException("Fabdet_Monitor_Factory.GetFabDetMonitorError: its body did not come with the commit");
+
+        public static void UpdateFabdetMonitor(HashSet<int> otmIds, bool stationStop, bool countersUpdated) => throw new NotSupportedException("Fabdet_Monitor_Factory.UpdateFabdetMonitor: its body did not come with the commit");
+
         public static DbCommand GetCommandToUpdateFabdetMonitor(IEnumerable<int> mefIds, bool updateQuantity, bool updateTime) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetCommandToUpdateFabdetMonitor: its body did not come with the commit");
     }
 }

@@ -31,7 +31,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Stock
             {
                 OnInitializing(Traduction.TradWord("En cours d'inistialisation"));
 
-                if (Mode == Enums.DataCheckerMode.Check)
+                if (Mode == ValvoNia.Base.Enums.DataCheckerMode.Check)
                 {
                     var updatePrice = false;
                     // Both flags default to false, so a company missing either setting leaves
@@ -46,7 +46,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Stock
 
                     // Prices are recalculated only when updating is enabled and weighted average
                     // cost is selected.
-                    if (updatePrice && pmp) StockMovement_Factory.UpdateStockMovementsPriceWithPMP();
+                    if (updatePrice && pmp) StockMovement_Factory.UpdateStockMovementsPriceWithPMP(null);
                 }
 
                 OnCompleted(Traduction.TradWord("Vérification terminée"));

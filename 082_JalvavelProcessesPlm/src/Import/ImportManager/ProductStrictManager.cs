@@ -83,10 +83,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			_productStrictTable = Product_Strict_Factory.GetAll();
 
 			// Mise à jour de la primaryKey pour la recherche
-			_productStrictTable.SetPrimaryKey(Product_Strict_Table.PRDS_NAME);
+			_productStrictTable.SetPrimaryKey(nameof(Product_Strict_Row.PRDS_NAME));
 			// The product table is searched by name, so this key must be set before any lookup on
 			// it.
-			_productTable.SetPrimaryKey(Product_Table.PRD_NAME);
+			_productTable.SetPrimaryKey(Product_Table.Description.Fields.PRD_NAME);
 
 			// Set List in member
 			_productStrictList = productStrictList;

@@ -400,9 +400,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             switch (unite)
             {
-                case Unite.MM:
+                case Unite.Metrique:
                     return Traduction.TradWord(abc.lch(165128));
-                case Unite.POUCE:
+                case Unite.Imperial:
                     return Traduction.TradWord(abc.lch(165147));
                 default:
                     return string.Empty;
@@ -416,7 +416,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// </summary>
         private static string GetDoubleToString(double value)
         {
-            if (Param.Unite == Unite.POUCE)
+            if (Param.Unite == Unite.Imperial)
             {
                 return ConversionFunctions.SetPiedPouce(value, 3, 0);
             }

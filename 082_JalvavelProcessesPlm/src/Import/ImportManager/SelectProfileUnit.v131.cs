@@ -71,7 +71,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 					iProfileDimB.A = profileParam[2];
 					iProfileDimB.E = profileParam[3];
 					break;
-				case Profile_Category.round:
+				case Profile_Category.Q:
 					iProfileDimA.A = profileParam[0];
 					iProfileDimB.A = profileParam[0];
 					break;

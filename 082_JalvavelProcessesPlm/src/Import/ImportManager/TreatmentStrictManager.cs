@@ -29,10 +29,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             tretmentTable = treatmentTable;
             // Keying on TRT_NOM lets rows be found by treatment name.
-            tretmentTable.SetPrimaryKey(Treatment_Row._TRT_NOM);
+            tretmentTable.SetPrimaryKey(Treatment_Table.Description.Fields.TRT_NOM);
             tretmentKeys = bradavanTreatmentKey;
             this.treatmentStrictTable = Treatment_Strict_Factory.GetAll();
-            treatmentStrictTable.SetPrimaryKey(Treatment_Strict_Row._TRT_NOM);
+            treatmentStrictTable.SetPrimaryKey("TRS_NAM");
             this.treatmentStrictList = treatmentStrictList;
 
             // Update Treatment strict
@@ -165,7 +165,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                 // The primary key is set again after the save, so name lookups on the treatment
                 // table keep working.
-                tretmentTable.SetPrimaryKey(Treatment_Row._TRT_NOM);
+                tretmentTable.SetPrimaryKey(Treatment_Table.Description.Fields.TRT_NOM);
                 return true;
             }
             return false;

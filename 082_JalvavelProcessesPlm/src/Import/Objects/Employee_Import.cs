@@ -38,7 +38,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             EMP_REG_NUM = cam.ReadHead("EMP_NAME", 31);
             EMP_NAME = cam.ReadHead("EMP_NAME", 31);
         }
-        public void SetWithCam3D(Employee employee)
+        public void SetWithCam3D(ValvoNia.Cad.Cam3D.BaseData.Employee employee)
         {
             EMP_REG_NUM = employee.EmpRegNum.FormatStringName(64, true);
             EMP_NAME = employee.EmpName.FormatStringName(64, true);

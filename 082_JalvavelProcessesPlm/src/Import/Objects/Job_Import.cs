@@ -75,8 +75,8 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         public void SetWithCam3D(Job job)
         {
             phaseName = StringExtensions.FormatStringName(job.Name, 15, true).Trim();
-            jobDescription = StringExtensions.FormatStringName(job.Description, 128);
-            jobComment = StringExtensions.FormatStringName(job.Commentary, 59);
+            jobDescription = StringExtensions.FormatStringName(job.Description, 128, false);
+            jobComment = StringExtensions.FormatStringName(job.Commentary, 59, false);
             // DateTime.MinValue marks an unset delivery date, so the previous delivery value is
             // kept instead of writing that date as text.
             if (job.DeliveryDate != DateTime.MinValue) jobDelivery = job.DeliveryDate.ToString();

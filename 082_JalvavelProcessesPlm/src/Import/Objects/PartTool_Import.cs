@@ -36,7 +36,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         /// <summary>
         /// PTO_DES is left untouched here, unlike SetWithCam.
         /// </summary>
-        public void SetWithPartToolTemp(PartTool.PartTool_Temp PartToolTemp)
+        public void SetWithPartToolTemp(NormeLin.Plm.PartTool.PartTool_Temp PartToolTemp)
         {
 
             PTO_QTY = PartToolTemp.PTO_QTY;
@@ -59,7 +59,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         public Double PTO_QT4;
         public Int32 PTO_USI;
 
-        public void SetInRow(PartTool.PartTool_Row PartTool_Row)
+        public void SetInRow(NormeLin.Plm.PartTool.PartTool_Row PartTool_Row)
         {
             PartTool_Row.PTO_QTY = this.PTO_QTY;
             // A null description is written as DBNull so the column stores NULL.

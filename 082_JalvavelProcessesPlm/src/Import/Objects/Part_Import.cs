@@ -288,7 +288,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         /// A ProductId of -1 means an ordinary part, so geometry, naming, material and unit are
         /// read. Any other id reads only the product (bolt) details and sets BOO_BOLT.
         /// </summary>
-        public void SetWithCam3D(Part part, LinkImportUnitMode unitMode = LinkImportUnitMode.PartUnit)
+        public void SetWithCam3D(Part part, LinkImportUnitMode unitMode = LinkImportUnitMode.FileUnit)
         {
             if (part.ProductId == -1)
             {
@@ -390,15 +390,15 @@ namespace Jalvavel.Processes.Plm.Import.Objects
                 {
                     unit = Param.Unite;
                 }
-                else if (unitMode == LinkImportUnitMode.Inch)
+                else if (unitMode == LinkImportUnitMode.Imperial)
                 {
                     unit = Unite.Inch;
                 }
-                else if (unitMode == LinkImportUnitMode.Millimeter)
+                else if (unitMode == LinkImportUnitMode.Metric)
                 {
                     unit = Unite.Millimetre;
                 }
-                else if (unitMode == LinkImportUnitMode.PartUnit)
+                else if (unitMode == LinkImportUnitMode.FileUnit)
                 {
                     unit = part.Unit;
                 }

@@ -280,7 +280,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         /// Fills this import from a 3D profile by first converting it to a CAM shape, so the same
         /// dimension set is used as for a CAM file. Metadata is linked as well.
         /// </summary>
-        public void SetWithCam3D(Profile profile, LinkImportUnitMode unitMode = LinkImportUnitMode.UseEnvVariableAndFallBackToCam)
+        public void SetWithCam3D(Profile profile, LinkImportUnitMode unitMode = LinkImportUnitMode.FileUnit)
         {
             CamShape shape = CamConverter.GetCamShape(profile);
 
@@ -314,11 +314,11 @@ namespace Jalvavel.Processes.Plm.Import.Objects
             Unite unit;
             if (ValvoNia.Base.Param.UniteDefaut)
                 unit = ValvoNia.Base.Param.Unite;
-            else if (unitMode == LinkImportUnitMode.ForceImperial)
+            else if (unitMode == LinkImportUnitMode.Imperial)
                 unit = Unite.Imperial;
-            else if (unitMode == LinkImportUnitMode.ForceMetric)
+            else if (unitMode == LinkImportUnitMode.Metric)
                 unit = Unite.Metric;
-            else if (unitMode == LinkImportUnitMode.UseEnvVariableAndFallBackToCam)
+            else if (unitMode == LinkImportUnitMode.FileUnit)
                 unit = shape.Unit;
             else throw new InvalidOperationException("Unhandled LinkImportUnitMode.");
             PRF_UNI = unit;
