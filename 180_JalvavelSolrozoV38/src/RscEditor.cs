@@ -1,4 +1,6 @@
-using ActcutInterop;
+using ARsc34;
+// The 3.8 interop holds the resource editor types of ARsc34 under its own name.
+using ActcutInterop = ARsc34;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
 using Jalvavel.Solrozo.Base.Model;

@@ -15,19 +15,12 @@ namespace Drafter
         // The part's profiles as the project adds, copies and deletes them.
         public Contours Contours { get; } = new Contours();
 
-        // The file last opened and saved: folder, name and extension.
-        public string OpenedFile { get; private set; }
-
-        public string SavedFile { get; private set; }
-
         // Punches made: the points and the tool of each.
         public List<KeyValuePair<object, ToolType>> Punches { get; } = new List<KeyValuePair<object, ToolType>>();
 
-        public void FileOpen(string folder, string name, string extension, bool readOnly, int mode) =>
-            OpenedFile = System.IO.Path.Combine(folder ?? "", name + extension);
+        public void FileOpen(string folder, string name, string extension, bool readOnly, int mode) { }
 
-        public void FileSave(string folder, string name, string extension, int mode) =>
-            SavedFile = System.IO.Path.Combine(folder ?? "", name + extension);
+        public void FileSave(string folder, string name, string extension, int mode) { }
 
         public void Clean() { }
 

@@ -5,7 +5,7 @@ using Ani;
 namespace Nester
 {
     // The nester's document over one nesting file. The stand-in keeps each saved file's nestings by path (Files), so a
-    // later open of that path answers them; it computes no nesting (Optimize keeps its time only) and draws nothing.
+    // later open of that path answers them; it computes no nesting and draws nothing.
     public class Document
     {
         public static Dictionary<string, List<INesting>> Files { get; } = new Dictionary<string, List<INesting>>();
@@ -17,8 +17,6 @@ namespace Nester
         public INesting CurrentNesting { get; set; }
 
         public List<ZoneTemplate> ZoneTemplates { get; } = new List<ZoneTemplate>();
-
-        public int OptimizeTime { get; private set; }
 
         public View View { get; } = new View();
 
@@ -46,7 +44,6 @@ namespace Nester
 
         public void Optimize(int maxTime, int option)
         {
-            OptimizeTime = maxTime;
         }
 
         public void UpdateGraphic()

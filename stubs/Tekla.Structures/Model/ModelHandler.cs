@@ -19,12 +19,6 @@ namespace Tekla.Structures.Model
             return true;
         }
 
-        public bool IsModelOpened(out string ModelName)
-        {
-            ModelName = ModelStore.Current == null ? string.Empty : ModelStore.Current.Name;
-            return ModelStore.Current != null;
-        }
-
         public bool Close()
         {
             bool wasOpen = ModelStore.Current != null;
