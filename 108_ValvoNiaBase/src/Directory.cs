@@ -11,6 +11,9 @@ namespace ValvoNia.Base
 {
     public class Directory
     {
+        /// <summary>File-name prefix of an export with no name of its own (166's Ralnenex export; value chosen).</summary>
+        public const string Afficheur = "Afficheur";
+
         /// <summary>
         /// Starts as ArchSubdirName. The setter is static, so a change applies to every later
         /// ArchiveFile(string) call in the process.

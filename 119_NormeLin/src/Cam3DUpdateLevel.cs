@@ -169,6 +169,8 @@ namespace NormeLin
         LazyCam3D,
         // Other-version level that 121 (WA.DraneRa.Export) names; own value at the end (chosen).
         Plm,
+        // Other-version level that 166 (Ralnenex export, loading only the parts' Cam3D) names; own value at the end (chosen).
+        Minimum,
 
 	}
 }

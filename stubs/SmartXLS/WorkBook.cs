@@ -1,5 +1,5 @@
 // Stand-in for SmartXLS.WorkBook (SmartXLS is not served by any registry). It holds the cells in
-// memory, reads and writes CSV, and reads the values, formulas and defined names of .xlsx files.
+// memory, reads and writes CSV, reads the values, formulas and defined names of .xlsx files and writes their values.
 // It does not calculate formulas (recalc keeps the last values) and cannot read or write the
 // binary .xls format: those calls throw NotSupportedException.
 using System;
@@ -51,7 +51,20 @@ namespace SmartXLS
         /// <summary>Separator of the CSV calls; 0 until set.</summary>
         public char CSVSeparator { get; set; }
 
-        public int NumSheets => sheets.Count;
+        /// <summary>Setting it adds sheets (named Sheet1, Sheet2, ...) or drops the last ones.</summary>
+        public int NumSheets
+        {
+            get => sheets.Count;
+            set
+            {
+                while (sheets.Count < value)
+                    sheets.Add(new SheetData { Name = "Sheet" + (sheets.Count + 1) });
+                if (value > 0 && sheets.Count > value)
+                    sheets.RemoveRange(value, sheets.Count - value);
+                if (Sheet >= sheets.Count)
+                    Sheet = sheets.Count - 1;
+            }
+        }
 
         public int LastRow => CurrentCells.Count == 0 ? 0 : CurrentCells.Keys.Max(k => (int)(k >> 20));
 
@@ -85,6 +98,8 @@ namespace SmartXLS
         }
 
         public string getSheetName(int sheet) => sheets[sheet].Name;
+
+        public void setSheetName(int sheet, string name) => sheets[sheet].Name = name;
 
         public int getType(int row, int col) => getType(Sheet, row, col);
 
@@ -188,6 +203,22 @@ namespace SmartXLS
         {
             var r = Resolve(rangeName);
             setNumber(r.Sheet, r.Row1, r.Col1, number);
+        }
+
+        /// <summary>Enters the text as typed in a cell: a number or a date (of the current culture, kept as its serial
+        /// number) is stored as a number, a text starting with '=' as a formula, anything else as text.</summary>
+        public void setEntry(int row, int col, string entry)
+        {
+            if (string.IsNullOrEmpty(entry))
+                setText(Sheet, row, col, entry);
+            else if (entry[0] == '=')
+                setFormula(Sheet, row, col, entry.Substring(1));
+            else if (double.TryParse(entry, NumberStyles.Float, CultureInfo.CurrentCulture, out double number))
+                setNumber(Sheet, row, col, number);
+            else if (DateTime.TryParse(entry, CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime date))
+                setNumber(Sheet, row, col, date.ToOADate());
+            else
+                setText(Sheet, row, col, entry);
         }
 
         /// <summary>The formula is kept as written; the stand-in does not calculate it.</summary>
@@ -526,7 +557,7 @@ namespace SmartXLS
             writeCSV(fileName, separator, false, false);
         }
 
-        /// <summary>Writes the current sheet's values (numbers and texts, no styles) as an .xlsx workbook.</summary>
+        /// <summary>Writes every sheet's values (numbers and texts, no styles) as an .xlsx workbook.</summary>
         public void writeXLSX(string fileName)
         {
             using (var stream = File.Create(fileName))
@@ -541,32 +572,36 @@ namespace SmartXLS
                     using (var writer = new StreamWriter(zip.CreateEntry(name).Open(), new UTF8Encoding(false)))
                         new XDocument(new XDeclaration("1.0", "UTF-8", "yes"), root).Save(writer);
                 };
+                var numbers = Enumerable.Range(1, sheets.Count).ToList();
                 add("[Content_Types].xml", new XElement(ct + "Types",
                     new XElement(ct + "Default", new XAttribute("Extension", "rels"), new XAttribute("ContentType", "application/vnd.openxmlformats-package.relationships+xml")),
                     new XElement(ct + "Default", new XAttribute("Extension", "xml"), new XAttribute("ContentType", "application/xml")),
                     new XElement(ct + "Override", new XAttribute("PartName", "/xl/workbook.xml"), new XAttribute("ContentType", "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml")),
-                    new XElement(ct + "Override", new XAttribute("PartName", "/xl/worksheets/sheet1.xml"), new XAttribute("ContentType", "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml"))));
+                    numbers.Select(n => new XElement(ct + "Override", new XAttribute("PartName", "/xl/worksheets/sheet" + n + ".xml"), new XAttribute("ContentType", "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml")))));
                 add("_rels/.rels", new XElement(pkg + "Relationships",
                     new XElement(pkg + "Relationship", new XAttribute("Id", "rId1"), new XAttribute("Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument"), new XAttribute("Target", "xl/workbook.xml"))));
                 add("xl/workbook.xml", new XElement(ns + "workbook", new XAttribute(XNamespace.Xmlns + "r", rel),
-                    new XElement(ns + "sheets", new XElement(ns + "sheet", new XAttribute("name", getSheetName(Sheet)), new XAttribute("sheetId", 1), new XAttribute(rel + "id", "rId1")))));
+                    new XElement(ns + "sheets", numbers.Select(n => new XElement(ns + "sheet", new XAttribute("name", getSheetName(n - 1)), new XAttribute("sheetId", n), new XAttribute(rel + "id", "rId" + n))))));
                 add("xl/_rels/workbook.xml.rels", new XElement(pkg + "Relationships",
-                    new XElement(pkg + "Relationship", new XAttribute("Id", "rId1"), new XAttribute("Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet"), new XAttribute("Target", "worksheets/sheet1.xml"))));
-                var data = new XElement(ns + "sheetData");
-                foreach (var row in CurrentCells.OrderBy(c => c.Key).GroupBy(c => (int)(c.Key >> 20)))
+                    numbers.Select(n => new XElement(pkg + "Relationship", new XAttribute("Id", "rId" + n), new XAttribute("Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet"), new XAttribute("Target", "worksheets/sheet" + n + ".xml")))));
+                foreach (int n in numbers)
                 {
-                    var r = new XElement(ns + "row", new XAttribute("r", row.Key + 1));
-                    foreach (var cell in row)
+                    var data = new XElement(ns + "sheetData");
+                    foreach (var row in sheets[n - 1].Cells.OrderBy(c => c.Key).GroupBy(c => (int)(c.Key >> 20)))
                     {
-                        string reference = ColumnName((int)(cell.Key & 0xFFFFF)) + (row.Key + 1).ToString(CultureInfo.InvariantCulture);
-                        if (cell.Value.Type == TypeNumber)
-                            r.Add(new XElement(ns + "c", new XAttribute("r", reference), new XElement(ns + "v", cell.Value.Number.ToString("R", CultureInfo.InvariantCulture))));
-                        else
-                            r.Add(new XElement(ns + "c", new XAttribute("r", reference), new XAttribute("t", "inlineStr"), new XElement(ns + "is", new XElement(ns + "t", cell.Value.Text ?? ""))));
+                        var r = new XElement(ns + "row", new XAttribute("r", row.Key + 1));
+                        foreach (var cell in row)
+                        {
+                            string reference = ColumnName((int)(cell.Key & 0xFFFFF)) + (row.Key + 1).ToString(CultureInfo.InvariantCulture);
+                            if (cell.Value.Type == TypeNumber)
+                                r.Add(new XElement(ns + "c", new XAttribute("r", reference), new XElement(ns + "v", cell.Value.Number.ToString("R", CultureInfo.InvariantCulture))));
+                            else
+                                r.Add(new XElement(ns + "c", new XAttribute("r", reference), new XAttribute("t", "inlineStr"), new XElement(ns + "is", new XElement(ns + "t", cell.Value.Text ?? ""))));
+                        }
+                        data.Add(r);
                     }
-                    data.Add(r);
+                    add("xl/worksheets/sheet" + n + ".xml", new XElement(ns + "worksheet", data));
                 }
-                add("xl/worksheets/sheet1.xml", new XElement(ns + "worksheet", data));
             }
         }
 

@@ -443,6 +443,107 @@ namespace NormeLin.Plm.Feedback {
                 }
                 set { this["type_g"] = value; }
             }
+            // The record's other fields that 136's Btrieve feedback import writes (sbr, the bar code status, as its text).
+            public double rmt14 {
+                get {
+                    try { return (double)this["rmt14"]; }
+                    catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'rmt14' in table 'Feedback' is DBNull.", e); }
+                }
+                set { this["rmt14"] = value; }
+            }
+            public double rmt15 {
+                get {
+                    try { return (double)this["rmt15"]; }
+                    catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'rmt15' in table 'Feedback' is DBNull.", e); }
+                }
+                set { this["rmt15"] = value; }
+            }
+            public double rmt16 {
+                get {
+                    try { return (double)this["rmt16"]; }
+                    catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'rmt16' in table 'Feedback' is DBNull.", e); }
+                }
+                set { this["rmt16"] = value; }
+            }
+            public double rmt17 {
+                get {
+                    try { return (double)this["rmt17"]; }
+                    catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'rmt17' in table 'Feedback' is DBNull.", e); }
+                }
+                set { this["rmt17"] = value; }
+            }
+            public double rmt18 {
+                get {
+                    try { return (double)this["rmt18"]; }
+                    catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'rmt18' in table 'Feedback' is DBNull.", e); }
+                }
+                set { this["rmt18"] = value; }
+            }
+            public double rmt20 {
+                get {
+                    try { return (double)this["rmt20"]; }
+                    catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'rmt20' in table 'Feedback' is DBNull.", e); }
+                }
+                set { this["rmt20"] = value; }
+            }
+            public double np0 {
+                get {
+                    try { return (double)this["np0"]; }
+                    catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'np0' in table 'Feedback' is DBNull.", e); }
+                }
+                set { this["np0"] = value; }
+            }
+            public double hgt {
+                get {
+                    try { return (double)this["hgt"]; }
+                    catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'hgt' in table 'Feedback' is DBNull.", e); }
+                }
+                set { this["hgt"] = value; }
+            }
+            public double tot_man {
+                get {
+                    try { return (double)this["tot_man"]; }
+                    catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'tot_man' in table 'Feedback' is DBNull.", e); }
+                }
+                set { this["tot_man"] = value; }
+            }
+            public double cust {
+                get {
+                    try { return (double)this["cust"]; }
+                    catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'cust' in table 'Feedback' is DBNull.", e); }
+                }
+                set { this["cust"] = value; }
+            }
+            public int qi {
+                get {
+                    try { return (int)this["qi"]; }
+                    catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'qi' in table 'Feedback' is DBNull.", e); }
+                }
+                set { this["qi"] = value; }
+            }
+            public int FFR_PRC_CNT {
+                get {
+                    try { return (int)this["FFR_PRC_CNT"]; }
+                    catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'FFR_PRC_CNT' in table 'Feedback' is DBNull.", e); }
+                }
+                set { this["FFR_PRC_CNT"] = value; }
+            }
+            public string ope {
+                get { return this.IsNull("ope") ? null : (string)this["ope"]; }
+                set { this["ope"] = value; }
+            }
+            public string fo {
+                get { return this.IsNull("fo") ? null : (string)this["fo"]; }
+                set { this["fo"] = value; }
+            }
+            public string cbr {
+                get { return this.IsNull("cbr") ? null : (string)this["cbr"]; }
+                set { this["cbr"] = value; }
+            }
+            public string sbr {
+                get { return this.IsNull("sbr") ? null : (string)this["sbr"]; }
+                set { this["sbr"] = value; }
+            }
         }
     }
 }

@@ -14,6 +14,15 @@ namespace NormeLin.Plm.Select_Part
         }
 
         /// <summary>
+        /// The part selection table of the given selection, as Selection_Factory.GetById gives the selection
+        /// (089's and 128's Excel imports start a new selection from GetById(-1)); its body did not come with the commit.
+        /// </summary>
+        public static Select_Part_Table GetById(int iIdSelection)
+        {
+            throw new NotSupportedException("Select_Part_Factory.GetById: its body did not come with the commit");
+        }
+
+        /// <summary>
         /// Adds the parts of the given contract elements to the selection and tells what was added
         /// (053's SaveProject and SelectionPart call it); its body did not come with the commit either.
         /// </summary>

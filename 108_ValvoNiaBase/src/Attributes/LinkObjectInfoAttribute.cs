@@ -16,6 +16,11 @@ public class LinkObjectInfoAttribute : Attribute
         LinkIdt = linkIdt;
     }
 
+    /// <summary>Without an identifier (as several plug-ins write it), the link's identifier is 0.</summary>
+    public LinkObjectInfoAttribute()
+    {
+    }
+
     /// <summary>Link identifiers of another version, named by object type (values chosen).</summary>
     public enum ProjectObjectTypeLocal
     {

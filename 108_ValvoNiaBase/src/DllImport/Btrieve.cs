@@ -34,6 +34,16 @@ namespace ValvoNia.Base.DllImport
             bool OpenFile(string fullFilePath);
         }
 
+        /// <summary>
+        /// The Btrieve status codes that IBaseTable.State holds after a call (0 for success, 4 for a key value not found),
+        /// as 136's feedback import compares them.
+        /// </summary>
+        public static class BdlOfsRetVal
+        {
+            public const int BDL_OFS_OK = 0;
+            public const int BDL_OFS_KEY_NOT_FOUND = 4;
+        }
+
         public interface IRemonte : IBaseTable
         {
             rec_remonte RecRemonte { get; }

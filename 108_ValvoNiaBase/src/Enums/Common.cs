@@ -323,7 +323,9 @@ namespace ValvoNia.Base.Enums
         Programmation = 5,
         // Other-version modes: 156's LinkHelper refuses an export without a threading manager in Server mode, 153's transmission export writes its debug copy and starts no converter in Debug mode; own values (chosen).
         Server = 6,
-        Debug = 7
+        Debug = 7,
+        // Other-version mode in which 166's Ralnenex export asks no file name; own value (chosen).
+        Basic_Mode = 8
     }
 
     /// <summary>
@@ -1591,7 +1593,11 @@ namespace ValvoNia.Base.Enums
         // Other-version member that QuavoRio's Tekla 2024 link (017) logs its assembly-resolve lines at; own value (chosen).
         Do = 72,
         // Other-version member that the 3.9 CAM library's Drafter (148) logs its timings at; own value (chosen).
-        Performance = 73
+        Performance = 73,
+        // Other-version member that 191's Lanrinix stock export logs its run, its file and its end at; own value (chosen).
+        ExportStarted = 74,
+        // Other-version member that 136's Telvabex feedback import logs its process start and end at; own value (chosen).
+        Process = 75
     }
 
     /// <summary>
@@ -1786,7 +1792,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 053's ThkComboListItem gives its thickness converter; own value (chosen).
         MASSE_METRIQUE = 37,
         // Other-version member that 046's Evvetia import options give their unit picker; own value (chosen).
-        Computer = 38
+        Computer = 38,
+        // Other-version member that 107's stock import options give their unit picker; own value (chosen).
+        NA = 39
     };
 
     /// <summary>

@@ -782,5 +782,15 @@ namespace ValvoNia.Base.Enums
         Stainless_steel_products = 613,
         // Other-version name that 111's DstvOptionsControl gives a new prefix row (a category that maps nothing); no part gives its value: chosen.
         Not_Used = 614,
+        // Other-version names that Jalvavel.Interfaces.Dalsanix's nesting export (163) maps to its file's categories or renames the tubes of; no part gives their values: chosen.
+        ND = 615,
+        RT = 616,
+        IX = 617,
+        UX = 618,
+        IVX = 619,
+        UVX = 620,
+        TX = 621,
+        HX = 622,
+        ProfilTube = 623,
     }
 }

@@ -27,6 +27,8 @@ namespace ValvoNia.Base.Enums
         // The name Jalvavel.Forms.Data's AutoUpdateHelper (143) shows its version-mismatch errors with, as Error.
         Problem = Error,
         // The name Jalvavel.WorkshopDisplay's FormMainManager (081) warns with when no display is set up: the exclamation image in its 24-pixel size, as Exclamation.
-        Exclamation_24 = Warning
+        Exclamation_24 = Warning,
+        // Another version's name (191's Lanrinix feedback export shows its success message with it); no member means the same: own value (chosen).
+        ImageSuccess = 10
     }
 }

@@ -74,6 +74,12 @@ namespace ValvoNia.Base.Enums
         PO = 53,
         Booking = 54,
         Nesting = 55,
-        OrderDetailProject = 56
+        OrderDetailProject = 56,
+        // Other-version members that Jalvavel.Interfaces.Dalsanix's nesting export (163) maps a bar's stock type from; own values (chosen).
+        OffCut = 57,
+        Part = 58,
+        RemainderPart = 59,
+        WipPart = 60,
+        NonStandardPart = 61
     }
 }

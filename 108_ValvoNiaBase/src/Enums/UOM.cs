@@ -14,6 +14,8 @@ namespace ValvoNia.Base.Enums
         @in = 2,
         IN = 3,
         // Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
-        MILLIMETER = 4
+        MILLIMETER = 4,
+        // The unit Jalvavel.Interfaces.Pronest's nesting reader gives the plate thickness it reads from the material text (chosen).
+        Thickness = 5
     }
 }

@@ -55,6 +55,8 @@ namespace ValvoNia.Base.Enums
         // The unit 141's MacroEditor refuses as a default unit ("f", another version); own value (chosen).
         f = 115,
         // The unit 082's TNestingProfileChecker (DataChecker) names its rounded dimensions in (another version); own value (chosen).
-        m_inch = 116
+        m_inch = 116,
+        // The unit 107's stock import options designer sets on its unit picker (another version); own value (chosen).
+        NA = 117
     }
 }

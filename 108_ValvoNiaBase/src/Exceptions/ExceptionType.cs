@@ -48,5 +48,8 @@ namespace ValvoNia.Base.Exceptions
 
         /// <summary>The name 082's BeltaZo data checker exceptions (DateExpirationExceptions) give Info.</summary>
         Information = Info,
+
+        /// <summary>Named by the FabTrol export's (113) ExportErrorException for an error the user must act on; a value of its own (chosen).</summary>
+        USER = 12,
     }
 }

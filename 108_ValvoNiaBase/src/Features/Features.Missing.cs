@@ -30,5 +30,9 @@ namespace ValvoNia.Base
         public static readonly Feature TEKLAImport = new Feature("TEKLAImport", "TEKLAImport", "");
         public static readonly Feature EasyCheck = new Feature("EasyCheck", "EasyCheck", "");
         public static readonly Feature ElrarelImport = new Feature("ElrarelImport", "ElrarelImport", "");
+        /// <summary>The ProNest interfaces of Jalvavel.Interfaces.Pronest (152): its feedback and job imports check it before they run or show their options.</summary>
+        public static readonly Feature PronestInterface = new Feature("PronestInterface", "PronestInterface", "");
+        /// <summary>The FabTrol interfaces (113's feedback export and job import, 077's FabtrolPro job import): each link checks it before it runs or shows its options.</summary>
+        public static readonly Feature FABTROLInterface = new Feature("FABTROLInterface", "FABTROLInterface", "");
     }
 }

@@ -49,5 +49,7 @@ namespace ValvoNia.Cad.Cam {
         None = 274,
         // Other-version member that 046's Evvetia job import gives a cam it builds itself; own value (chosen).
         PieceCam3D = 275,
+        // Other-version member that 098's ZalleDex import gives the cam it builds (InitCam then sets CAM_PIECE); own value (chosen).
+        Implantation = 276,
     }
 }

@@ -55,5 +55,8 @@ namespace ValvoNia.Cad.Cam {
         // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
         InnerFront = 41,
         InnerBack = 42,
+        // Other-version members that 098's ZalleDex import gives its holes and marks (web: Dessus, flange: Dessous); own values (chosen).
+        Dessus = 43,
+        Dessous = 44,
     }
 }

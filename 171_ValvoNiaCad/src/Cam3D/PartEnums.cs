@@ -402,7 +402,11 @@ namespace ValvoNia.Cad.Cam3D
         /// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
         Elliptical = 29,
         // 017 ExportCAM3D (chosen)
-        Obround = 30
+        Obround = 30,
+        // Other-version members that 166 (Ralnenex export) names; own values (chosen).
+        Free = 31,
+        Slot_Mark_Line = 32,
+        Outer_Machining = 33
     }
 
     /// <summary>

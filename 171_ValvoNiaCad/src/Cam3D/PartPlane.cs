@@ -93,6 +93,10 @@ namespace ValvoNia.Cad.Cam3D
 		/// <summary>Named by Jalvavel.Interfaces.Dorlafen's Xml3DConverter (012, another version); no part gives its value (chosen).</summary>
 		TopSide = 56,
 		// 017 ExportCAM3D (chosen)
-		None = 57
+		None = 57,
+		// Other-version members that 166 (Ralnenex export) names; own values (chosen).
+		Internal = 58,
+		Opposite_Internal = 59,
+		Opposite_Outer = 60
 	}
 }

@@ -17,6 +17,9 @@ namespace DevComponents.DotNetBar
 
         public BarBackgroundStyle BackgroundStyle { get; } = new BarBackgroundStyle();
 
+        /// <summary>The button of the bar that accepts a dialog, or null.</summary>
+        public ButtonItem OkButton { get; set; }
+
         /// <summary>A bar with the given caption.</summary>
         public Bar(string text)
             : this()

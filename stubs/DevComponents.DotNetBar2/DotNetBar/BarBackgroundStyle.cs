@@ -5,5 +5,8 @@ namespace DevComponents.DotNetBar
     public class BarBackgroundStyle : ElementStyle
     {
         public new eBorderType Border { get; set; } = eBorderType.None;
+
+        /// <summary>Where the bar's items are aligned.</summary>
+        public eStyleTabAlignment TabAlignment { get; set; }
     }
 }

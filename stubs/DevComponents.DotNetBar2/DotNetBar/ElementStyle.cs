@@ -23,6 +23,12 @@ namespace DevComponents.DotNetBar
 
         public eStyleTextAlignment TextAlignment { get; set; } = eStyleTextAlignment.Near;
 
+        /// <summary>The horizontal alignment of the element's text.</summary>
+        public StringAlignment Alignment { get; set; } = StringAlignment.Near;
+
+        /// <summary>The colour-scheme part the style class takes its colour from.</summary>
+        public eColorSchemePart ClassColor { get; set; }
+
         public Color BackColor { get; set; } = Color.Empty;
 
         public Color BackColor2 { get; set; } = Color.Empty;

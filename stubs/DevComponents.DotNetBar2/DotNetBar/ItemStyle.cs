@@ -24,6 +24,22 @@ namespace DevComponents.DotNetBar
 
         public int BorderWidth { get; set; } = 1;
 
+        public eStyleBorderType BorderTop { get; set; }
+
+        public eStyleBorderType BorderBottom { get; set; }
+
+        public eStyleBorderType BorderLeft { get; set; }
+
+        public eStyleBorderType BorderRight { get; set; }
+
+        public int BorderTopWidth { get; set; }
+
+        public int BorderBottomWidth { get; set; }
+
+        public int BorderLeftWidth { get; set; }
+
+        public int BorderRightWidth { get; set; }
+
         public eCornerType CornerType { get; set; }
 
         /// <summary>Diameter of the rounded corners.</summary>

@@ -1,6 +1,7 @@
 // Stand-in for DevComponents.DotNetBar.SuperTabControl of the DevComponents DotNetBar control library
 // (not served by any registry): a tabbed container; it keeps its tab items in order, shows a button per
-// visible tab in a strip along the top, and shows only the selected tab's AttachedControl.
+// visible tab in a strip along the top, shows only the selected tab's AttachedControl, and raises SelectedTabChanging
+// (which may cancel) and SelectedTabChanged when the selection changes.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -35,6 +36,8 @@ namespace DevComponents.DotNetBar
         public Font TabFont { get; set; }
 
         public Font SelectedTabFont { get; set; }
+
+        public event EventHandler<SuperTabStripSelectedTabChangingEventArgs> SelectedTabChanging;
 
         public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
 
@@ -72,6 +75,10 @@ namespace DevComponents.DotNetBar
             if (tab == _selectedTab)
                 return;
             SuperTabItem old = _selectedTab;
+            var changing = new SuperTabStripSelectedTabChangingEventArgs(old, tab, source);
+            SelectedTabChanging?.Invoke(this, changing);
+            if (changing.Cancel)
+                return;
             _selectedTab = tab;
             ShowSelectedPanel();
             RefreshStrip();

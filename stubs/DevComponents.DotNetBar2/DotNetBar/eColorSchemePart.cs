@@ -34,6 +34,7 @@ namespace DevComponents.DotNetBar
         ItemDisabledText,
         BarDockedBorder2,
         BarDockedText,
-        MenuText
+        MenuText,
+        ColorSchemeText
     }
 }

@@ -15,6 +15,7 @@ namespace DevComponents.DotNetBar
         Metro,
         Office2000,
         Office2003,
-        Office2016
+        Office2016,
+        Windows2000
     }
 }

@@ -13,6 +13,7 @@ namespace DevComponents.DotNetBar
         SingleLineFixed,
         SingleLineAutoSize,
         // The spelling 100's Renrimex options screen uses.
-        MultilineNoNavigationBox = MultiLineNoNavigationBox
+        MultilineNoNavigationBox = MultiLineNoNavigationBox,
+        MultiLineWithNavigationBox
     }
 }

@@ -19,6 +19,7 @@ namespace DevComponents.DotNetBar
         VS2005Document,
         OutlookPanel,
         Office2007Dock,
-        Office2010
+        Office2010,
+        VS2010
     }
 }

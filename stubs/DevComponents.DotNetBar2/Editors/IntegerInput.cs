@@ -9,7 +9,7 @@ using DevComponents.DotNetBar;
 
 namespace DevComponents.Editors
 {
-    public class IntegerInput : VisualControlBase, System.ComponentModel.ISupportInitialize
+    public class IntegerInput : NumericInputBase, System.ComponentModel.ISupportInitialize
     {
         private object _lastValue;
 
@@ -21,8 +21,6 @@ namespace DevComponents.Editors
         }
 
         public event EventHandler ButtonCustomClick;
-
-        public event EventHandler ValueChanged;
 
         public InputButtonSettings ButtonCustom { get; }
 
@@ -94,11 +92,6 @@ namespace DevComponents.Editors
                 _lastValue = value;
                 OnValueChanged(EventArgs.Empty);
             }
-        }
-
-        protected virtual void OnValueChanged(EventArgs e)
-        {
-            ValueChanged?.Invoke(this, e);
         }
 
         public InputButtonSettings ButtonFreeText { get; } = new InputButtonSettings();

@@ -32,5 +32,8 @@ namespace NormeLin.Plm.Feedback.Fabdet_Monitor
         public static void UpdateFabdetMonitor(HashSet<int> otmIds, bool stationStop, bool countersUpdated) => throw new NotSupportedException("Fabdet_Monitor_Factory.UpdateFabdetMonitor: its body did not come with the commit");
 
         public static DbCommand GetCommandToUpdateFabdetMonitor(IEnumerable<int> mefIds, bool updateQuantity, bool updateTime) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetCommandToUpdateFabdetMonitor: its body did not come with the commit");
+
+        // The rows of a link's fabrication details that the FabTrol API export (113) sends, by company and link.
+        public static System.Data.DataTable GetForFabtrolApiExport(int cpyId, int lnkId) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetForFabtrolApiExport: its body did not come with the commit");
     }
 }

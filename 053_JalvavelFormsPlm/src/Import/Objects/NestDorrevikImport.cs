@@ -7,16 +7,14 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Tools;
-using ValvoNia.Plm.Tools;
+using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin.Base.Link;
 using NormeLin.Plm.Neststk;
 using Jalvavel.Processes.Api.Model.Link;
-using ElnoRa.Data.Link;
 using NormeLin;
 using NormeLin.Plm.Nestdet;
 using Jalvavel.Forms.Data.Plm;
-using Jalvavel.Logic.Base.Conversion;
 using Jalvavel.Processes.Plm.Link;
 using NormeLin.Base.Profile;
 using NormeLin.Base.Material;
@@ -246,9 +244,8 @@ namespace Jalvavel.Forms.Plm.Import.Objects
             }
             try
             {
-                var dr =
-                    table.SelectDataRows(rowNameField.StringToRowFilter() + NormeLin.Sql.SqlConstants.EQUAL + importedNameValue.StringToRowFilter() +
-                        NormeLin.Sql.SqlConstants.AND_OPERATOR + SOLVEVAN_Row.ROW__DELETED + NormeLin.Sql.SqlConstants.NOT_EQUAL + SP_Rows_Status.DELETE.ToString().StringToRowFilter());
+                // SelectDataRows reads the current rows only, so deleted rows are left out (as in 119's Table.GetTableIdValue).
+                var dr = table.SelectDataRows(rowNameField.StringToRowFilter() + "=" + importedNameValue.StringToRowFilter());
                 if (dr.Length > 0)
                 {
                     var id = Convert.ToInt32(dr[0][rowIdField]);

@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Data.Link.Exceptions
             // Form_ErrorDetails
             // 
             this.DoubleBuffered = true;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            ((ContainerControl) this).AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.ClientSize = new System.Drawing.Size(848, 365);
             this.Controls.Add(this.dgvDetails);
             this.Controls.Add(this.barButton);

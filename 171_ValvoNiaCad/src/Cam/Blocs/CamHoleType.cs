@@ -97,5 +97,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         NotchMarkHD = 126,
         NotchFree4 = 127,
         NotchElementFront = 128,
+        // Other-version member that 098's ZalleDex import gives its holes; own value (chosen).
+        De_base = 129,
     }
 }

@@ -16,9 +16,15 @@ namespace DevComponents.DotNetBar.Validator
 
         public Highlighter Highlighter { get; set; }
 
+        /// <summary>Shows the failing validator's message beside the control.</summary>
+        public ErrorProvider ErrorProvider { get; set; }
+
         public string LicenseKey { get; set; } = "";
 
         public eValidationType ValidationType { get; set; }
+
+        /// <summary>The handler the designer sets for custom validators with no handler of their own; this stand-in's CustomValidator passes without one, so it is not raised.</summary>
+        public event ValidateValueEventHandler CustomValidatorValidateValue;
 
         public void SetValidator1(Control control, ValidatorBase validator)
         {
@@ -49,6 +55,7 @@ namespace DevComponents.DotNetBar.Validator
         {
             bool valid = validator.Validate(control);
             Highlighter?.SetHighlightColor(control, valid ? eHighlightColor.None : validator.HighlightColor);
+            ErrorProvider?.SetError(control, valid ? "" : validator.ErrorMessage);
             return valid;
         }
     }

@@ -10,6 +10,7 @@ namespace DevComponents.DotNetBar.Validator
         Blue,
         Green,
         Orange,
-        Custom
+        Custom,
+        Yellow
     }
 }

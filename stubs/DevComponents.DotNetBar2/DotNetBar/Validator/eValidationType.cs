@@ -7,6 +7,7 @@ namespace DevComponents.DotNetBar.Validator
     {
         Manual,
         ValidatingEventPerControl,
-        Immediate
+        Immediate,
+        EntireContainer
     }
 }
